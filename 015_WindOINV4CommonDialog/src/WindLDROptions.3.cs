@@ -588,7 +588,7 @@ namespace WindOINV4.CommonDialog
             colorPickerButtonGridColor.SelectedColor = fbdPreference.GridColor;
             // Any style other than Dots or Line shows as None. This method only ticks one box and
             // never clears the other two.
-            if (fbdPreference.GridStyle == GridStyle.Dots)
+            if (fbdPreference.GridStyle == GridStyle.Dot)
             {
                 checkBoxDot.Checked = true;
             }
@@ -632,7 +632,7 @@ namespace WindOINV4.CommonDialog
             fbdPreference.GridColor = colorPickerButtonGridColor.SelectedColor;
             // None takes priority over Dots, and Dots over Line. If no box is checked, the style
             // becomes Line.
-            fbdPreference.GridStyle = checkBoxNone.Checked ? GridStyle.None : (checkBoxDot.Checked ? GridStyle.Dots : GridStyle.Line);
+            fbdPreference.GridStyle = checkBoxNone.Checked ? GridStyle.Plane : (checkBoxDot.Checked ? GridStyle.Dot : GridStyle.Line);
             fbdPreference.GridSize = new Size(integerInputHorizontal.Value, integerInputVerticle.Value);
         }
         private void btnFbdDefSettings_Click(object sender, EventArgs e)

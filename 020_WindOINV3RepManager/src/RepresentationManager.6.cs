@@ -651,7 +651,7 @@ namespace WindOINV3.RepManager
                 ErrorLogHandler.Instance.AddErrorLog(
                             new ErrorLog(ex.Message,
                                 ex.StackTrace,
-                                WindLDR.Globals.Enums.ErrorType.Exception), null);
+                                WindLDR.Globals.Enums.ErrorType.Developer), null);
             }
         }
 

@@ -1156,7 +1156,7 @@ namespace WindLDR.PLCCommunication
                         case EnumPLCTypes.FC4A_C24R2:
                             plcCode = FC4A_C24R2_CODE;
                             break;
-                        case EnumPLCTypes.FC4A_D20:
+                        case EnumPLCTypes.FC4A_D20_RF:
                             plcCode = FC4A_D20_CODE;
                             break;
                         case EnumPLCTypes.FC4A_D20:
@@ -1453,7 +1453,7 @@ namespace WindLDR.PLCCommunication
                 case EnumPLCTypes.FC4A_C24R2:
                     plcCode = FC4A_C24R2_CODE;
                     break;
-                case EnumPLCTypes.FC4A_D20:
+                case EnumPLCTypes.FC4A_D20_RF:
                     plcCode = FC4A_D20_CODE;
                     break;
                 case EnumPLCTypes.FC4A_D20:
@@ -1536,7 +1536,7 @@ namespace WindLDR.PLCCommunication
                 case EnumPLCTypes.FC4A_C24R2:
                 case EnumPLCTypes.FC4A_C10R2:
                 case EnumPLCTypes.FC4A_C16R2:
-                case EnumPLCTypes.FC4A_D20:
+                case EnumPLCTypes.FC4A_D20_RF:
                 case EnumPLCTypes.FC4A_D20:
                 case EnumPLCTypes.FC4A_D40:
                 default:
@@ -1959,7 +1959,7 @@ namespace WindLDR.PLCCommunication
                         }
                         else if (opType == '2')
                         {
-                            plcType = EnumPLCTypes.FC4A_D20;
+                            plcType = EnumPLCTypes.FC4A_D20_RF;
                         }
                         else if (opType == '3')
                         {

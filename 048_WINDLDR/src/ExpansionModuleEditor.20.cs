@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Forms;
 using PLCCommunication;
-using WindLDR.CommonClasses.DataClasses.ErrorLogHandler;
+using CommonClasses.DataClasses.ErrorLogHandler;
 using WindLDR.CommonClasses.DataClasses.RepositoryHandler;
 using WindLDR.CommonClasses.DataClasses.RepositoryHandler.ProcessInfo;
 using WindLDR.CommonExceptions;

@@ -185,7 +185,7 @@ namespace WINDLDR
                         {
                             string strLog = string.Format("AddListOfConfiguredModules : node {0}, FC6A-EXM1M {1} ", i, counter);
                             ErrorLogHandler.Instance.AddErrorLog(
-                                                new ErrorLog(strLog, "Info", WindLDR.Globals.Enums.ErrorType.Exception));
+                                                new ErrorLog(strLog, "Info", WindLDR.Globals.Enums.ErrorType.Developer));
                             return false;
                         }
                     }
@@ -195,7 +195,7 @@ namespace WINDLDR
                         {
                             string strLog = string.Format("AddListOfConfiguredModules : node {0}, FC6A-EXM1M {1} ", i, counter);
                             ErrorLogHandler.Instance.AddErrorLog(
-                                                new ErrorLog(strLog, "Info", WindLDR.Globals.Enums.ErrorType.Exception));
+                                                new ErrorLog(strLog, "Info", WindLDR.Globals.Enums.ErrorType.Developer));
                             return false;
                         }
                     }
@@ -234,7 +234,7 @@ namespace WINDLDR
                         {
                             string strLog = string.Format("AddListOfConfiguredModules : node {0}, FC6A-EXM1S or FC6A-EXM1S4 {1} ", i, slaveCount);
                             ErrorLogHandler.Instance.AddErrorLog(
-                                                new ErrorLog(strLog, "Info", WindLDR.Globals.Enums.ErrorType.Exception));
+                                                new ErrorLog(strLog, "Info", WindLDR.Globals.Enums.ErrorType.Developer));
                             return false;
                         }
                     }
@@ -245,7 +245,7 @@ namespace WINDLDR
                         {
                             string strLog = string.Format("AddListOfConfiguredModules : node {0}, FC6A-EXM1Sor FC6A-EXM1S4 {1} ", i, slaveCount);
                             ErrorLogHandler.Instance.AddErrorLog(
-                                                new ErrorLog(strLog, "Info", WindLDR.Globals.Enums.ErrorType.Exception));
+                                                new ErrorLog(strLog, "Info", WindLDR.Globals.Enums.ErrorType.Developer));
                             return false;
                         }
                     }
@@ -327,7 +327,7 @@ namespace WINDLDR
                             else
                             {
                                 ErrorLogHandler.Instance.AddErrorLog(
-                                                        new ErrorLog("Expansion Module can be added only at right side of EXM1S ", "Info", WindLDR.Globals.Enums.ErrorType.Exception));
+                                                        new ErrorLog("Expansion Module can be added only at right side of EXM1S ", "Info", WindLDR.Globals.Enums.ErrorType.Developer));
                             }
                             return false;
                         }

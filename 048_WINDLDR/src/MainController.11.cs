@@ -712,11 +712,11 @@ namespace WINDLDR
                 // hit passes or nothing more is found.
                 do
                 {
-                    if ((parameterSetting & Search.SearchBackward) == Search.SearchBackward)
+                    if ((parameterSetting & Search.Backward) == Search.Backward)
                     {
                         currentPosition = new Point(currentPosition.X - 1, currentPosition.Y);
                     }
-                    else if ((parameterSetting & Search.SearchForward) == Search.SearchForward)
+                    else if ((parameterSetting & Search.Forward) == Search.Forward)
                     {
                         if (selectedProgramSearch == xmlResourceManager.GetMLString("ALL_PROGRAMS_0"))
                         {
@@ -754,7 +754,7 @@ namespace WINDLDR
                         int currentLadderIdInside = ((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID;
                         IProgram periProgram = mainForm.ScreenManager.GetProgram(currentLadderIdInside);
 
-                        if ((parameterSetting & Search.SearchBackward) == Search.SearchBackward)
+                        if ((parameterSetting & Search.Backward) == Search.Backward)
                         {
                             IRung rung = periProgram.RungList[periProgram.RungList.Count - 1];
                             Point endPos = rung.RungElementList[rung.RungElementList.Count - 1].EndPosition;
@@ -904,7 +904,7 @@ namespace WINDLDR
         {
             // The visited-hit list only applies to one program, so it is cleared before moving on.
             listOfFoundInstrucions.Clear();
-            if (selectedProgramSearch.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")) && ((parameterSetting & Search.SearchForward) == Search.SearchForward))
+            if (selectedProgramSearch.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")) && ((parameterSetting & Search.Forward) == Search.Forward))
             {
                 int ladderElement = GetCurrentArrayElement(currentLadderId);
                 // Forward wraps from the last tab to the first: index last becomes -1 and is then
@@ -935,7 +935,7 @@ namespace WINDLDR
 
                 return isFound;
             }
-            else if (selectedProgramSearch.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")) && ((parameterSetting & Search.SearchBackward) == Search.SearchBackward))
+            else if (selectedProgramSearch.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")) && ((parameterSetting & Search.Backward) == Search.Backward))
             {
                 int ladderElement = GetCurrentArrayElement(currentLadderId);
                 // Backward wraps from the first tab to the last: index 0 becomes Length and is

@@ -322,7 +322,7 @@ namespace WINDLDR
 
                 if (imodule == null)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("IModule Type received from WNV is null.' - WM_CHANGED_TYPE", "Info", Globals.Enums.ErrorType.Exception));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("IModule Type received from WNV is null.' - WM_CHANGED_TYPE", "Info", Globals.Enums.ErrorType.Developer));
                     return false;
                 }
                 // The converted Key is unused, but a Key that is not a number still throws here.
@@ -346,7 +346,7 @@ namespace WINDLDR
 
                     default:
                         Globals.Functions.GlobalFunctions.IsEnhancedFT1ATouchAnalogSelected = false;
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Incorrect Model type received.' - WM_CHANGED_TYPE", "Info", Globals.Enums.ErrorType.Exception));
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Incorrect Model type received.' - WM_CHANGED_TYPE", "Info", Globals.Enums.ErrorType.Developer));
                         break;
                 }
 
@@ -377,7 +377,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Issue with received Model type - WM_CHANGED_TYPE " + ex.Message, "Info", Globals.Enums.ErrorType.Exception));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Issue with received Model type - WM_CHANGED_TYPE " + ex.Message, "Info", Globals.Enums.ErrorType.Developer));
             }
 
             // True is returned even after an exception was caught and logged.
@@ -443,7 +443,7 @@ namespace WINDLDR
             if (!canConvert)
             {
                 string errMsg = string.Format("nv4Timer_Elapsed : handle Error = '{0}'", CommunicationManager.TCE.NV4Communicator.Instance.NV4Handler);
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(errMsg, String.Empty, Globals.Enums.ErrorType.Exception));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(errMsg, String.Empty, Globals.Enums.ErrorType.Developer));
                 // The form must be closed on its own thread, so the shutdown is marshalled with
                 // Invoke.
                 mainForm.Invoke(new MethodInvoker(() =>
@@ -460,7 +460,7 @@ namespace WINDLDR
             if ((System.Diagnostics.Process.GetProcessById((Int32)ProcessID) == null) || (ProcessID == 0))
             {
                 string commErrMsg = "Since the process of NV4 does not exist, this application is terminated.";
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(commErrMsg, String.Empty, Globals.Enums.ErrorType.Exception));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(commErrMsg, String.Empty, Globals.Enums.ErrorType.Developer));
                 mainForm.Invoke(new MethodInvoker(() =>
          {
              KillWindLDRProcess();
@@ -519,7 +519,7 @@ namespace WINDLDR
 
             if (tempFolderPath == null)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Temporary folder path received from WNV2 is either null or blank - WM_TEMP_FOLDER_PATH", "Info", Globals.Enums.ErrorType.Exception));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Temporary folder path received from WNV2 is either null or blank - WM_TEMP_FOLDER_PATH", "Info", Globals.Enums.ErrorType.Developer));
                 return false;
             }
             else
@@ -616,7 +616,7 @@ namespace WINDLDR
                     }
                     if (files.Length <= 0)
                     {
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Project file received from WNV2 is empty. - WM_OPEN_PROJECT ", "Info", Globals.Enums.ErrorType.Exception));
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Project file received from WNV2 is empty. - WM_OPEN_PROJECT ", "Info", Globals.Enums.ErrorType.Developer));
                         return false;
                     }
 
@@ -646,14 +646,14 @@ namespace WINDLDR
                     else
                     {
                         mainForm.HideMainForm();
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Project file received from WNV2 not with correct Extension. - WM_OPEN_PROJECT ", "Info", Globals.Enums.ErrorType.Exception));
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Project file received from WNV2 not with correct Extension. - WM_OPEN_PROJECT ", "Info", Globals.Enums.ErrorType.Developer));
                         return false;
                     }
                     return true;
                 }
                 else
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Temporary folder path received from WNV2 is either null or blank. - WM_OPEN_PROJECT ", "Info", Globals.Enums.ErrorType.Exception));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Temporary folder path received from WNV2 is either null or blank. - WM_OPEN_PROJECT ", "Info", Globals.Enums.ErrorType.Developer));
                     return false;
                 }
             }

@@ -78,7 +78,7 @@ namespace WINDLDR
         /// <returns>System.Boolean.</returns>
         bool OnSaveProject(ref IComSerialize Data, ref IComSerialize Tag)
         {
-            WindLDR.CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddReceivedAppInterfaceLog("WindO/I-NV3", "WM_NV_SAVE_PROJECT");
+            CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddReceivedAppInterfaceLog("WindO/I-NV3", "WM_NV_SAVE_PROJECT");
 
             //The initial project file name
             string strFilePath = mainForm.NV2IComCommunicator.ProjectFileName;
@@ -175,7 +175,7 @@ namespace WINDLDR
         /// <returns>System.Boolean.</returns>
         bool OnCloseProject(ref IComSerialize Data, ref IComSerialize Tag)
         {
-            WindLDR.CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddReceivedAppInterfaceLog("WindO/I-NV3", "WM_CLOSE_PROJECT");
+            CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddReceivedAppInterfaceLog("WindO/I-NV3", "WM_CLOSE_PROJECT");
 
             // The ID must be set before CloseProject, because the status sender sends nothing
             // unless the ID is the close or exit request.
@@ -194,7 +194,7 @@ namespace WINDLDR
         }
         bool OnExitProject(ref IComSerialize Data, ref IComSerialize Tag)
         {
-            WindLDR.CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddReceivedAppInterfaceLog("WindO/I-NV3", "WM_EXIT_PROJECT");
+            CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddReceivedAppInterfaceLog("WindO/I-NV3", "WM_EXIT_PROJECT");
 
             // The ID and the closing reason are set before Close, so they are already in place
             // while the closing events raised by Close run.
@@ -212,7 +212,7 @@ namespace WINDLDR
         /// <returns>System.Boolean.</returns>
         bool OnDownLoadProject(ref IComSerialize Data, ref IComSerialize Tag)
         {
-            WindLDR.CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddReceivedAppInterfaceLog("WindO/I-NV3", "WM_COMPILE_PROJECT");
+            CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddReceivedAppInterfaceLog("WindO/I-NV3", "WM_COMPILE_PROJECT");
 
             //The compile project message has been sent from NV
             bool CompilationResultForNV2 = ConvertProgramToCodeFileForNV2(true);
@@ -228,7 +228,7 @@ namespace WINDLDR
         }
         bool OnOnTagCommentUpdation(ref IComSerialize Data, ref IComSerialize Tag)
         {
-            WindLDR.CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddReceivedAppInterfaceLog("WindO/I-NV3", "WM_UPDATE_DEVICE");
+            CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddReceivedAppInterfaceLog("WindO/I-NV3", "WM_UPDATE_DEVICE");
 
             UpdateDeviceInformationForNV2(ref Data, ref Tag);
             return true;
@@ -304,7 +304,7 @@ namespace WINDLDR
         /// <returns>System.Boolean.</returns>
         bool OnLdrShow(ref IComSerialize Data, ref IComSerialize Tag)
         {
-            WindLDR.CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddReceivedAppInterfaceLog("WindO/I-NV3", "WM_SHOW_LDR");
+            CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddReceivedAppInterfaceLog("WindO/I-NV3", "WM_SHOW_LDR");
 
             // Only when the form is minimized and not hidden for FT1A touch is the second
             // ShowMainForm argument true.
@@ -374,7 +374,7 @@ namespace WINDLDR
         /// <param name="value">true- compile successful, false compile failed</param>
         public void SendCompileMessageStatusToNV2(bool value, bool projectModifed)
         {
-            WindLDR.CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddSentAppInterfaceLog("WindO/I-NV3", "WM_COMPILE_PROJECT_STATUS");
+            CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddSentAppInterfaceLog("WindO/I-NV3", "WM_COMPILE_PROJECT_STATUS");
             IComMessage dataToSend = new IComMessage();
             TCE.ICore.Data.IComString intVal = new TCE.ICore.Data.IComString();
 
@@ -407,11 +407,11 @@ namespace WINDLDR
 
             if (mainForm.CurrentMessageID == (int)WindLDRMessages.WLRNV_CLOSE_PROJECT)
             {
-                WindLDR.CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddSentAppInterfaceLog("WindO/I-NV3", "WM_CLOSE_PROJECT_STATUS");
+                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddSentAppInterfaceLog("WindO/I-NV3", "WM_CLOSE_PROJECT_STATUS");
             }
             else if (mainForm.CurrentMessageID == (int)WindLDRMessages.WLRNV_EXIT_PROJECT)
             {
-                WindLDR.CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddSentAppInterfaceLog("WindO/I-NV3", "WM_EXIT_PROJECT_STATUS");
+                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddSentAppInterfaceLog("WindO/I-NV3", "WM_EXIT_PROJECT_STATUS");
             }
 
             if (mainForm.CurrentMessageID == (int)WindLDRMessages.WLRNV_CLOSE_PROJECT ||
@@ -543,7 +543,7 @@ namespace WINDLDR
         /// </summary>
         private void SendMonitoringNotificationMessageToWNV2()
         {
-            WindLDR.CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddSentAppInterfaceLog("WindO/I-NV3", "WM_MONITOR_FUNCTION");
+            CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddSentAppInterfaceLog("WindO/I-NV3", "WM_MONITOR_FUNCTION");
 
             IComMessage dataToSend = new IComMessage();
             TCE.ICore.Data.IComString intVal = new TCE.ICore.Data.IComString();
@@ -603,7 +603,7 @@ namespace WINDLDR
         /// <returns>System.Boolean.</returns>
         private bool OnMonitoringData(ref IComSerialize Data, ref IComSerialize Tag)
         {
-            WindLDR.CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddReceivedAppInterfaceLog("WindO/I-NV3", "WM_MONITOR_FUNCTION_STATUS");
+            CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddReceivedAppInterfaceLog("WindO/I-NV3", "WM_MONITOR_FUNCTION_STATUS");
 
             // This is a direct cast, so data that is not an IComString throws
             // InvalidCastException. The null check only catches null Data.

@@ -786,7 +786,7 @@ namespace WINDLDR
                 if (tagInfo == null || !CommunicationManager.TCE.NV4Communicator.Instance.SetTagInfoFromNV4(mainForm.tagManager, tagInfo, this.CreateSymbolTableAction))
                 {
                     ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(
-                        "Error UpdateTagInfoFromNV4 for ShowBACnetDialog", string.Empty, Enums.ErrorType.Exception));
+                        "Error UpdateTagInfoFromNV4 for ShowBACnetDialog", string.Empty, Enums.ErrorType.Developer));
 
                     retnum = NV4IFReturnValue.UnknownError;
                     return retnum;
@@ -863,7 +863,7 @@ namespace WINDLDR
                 if (tagInfo == null || !CommunicationManager.TCE.NV4Communicator.Instance.SetTagInfoFromNV4(mainForm.tagManager, tagInfo, this.CreateSymbolTableAction))
                 {
                     ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(
-                        "Error UpdateTagInfoFromNV4 for ShowExpansionModuleEditorDialog", string.Empty, Enums.ErrorType.Exception));
+                        "Error UpdateTagInfoFromNV4 for ShowExpansionModuleEditorDialog", string.Empty, Enums.ErrorType.Developer));
 
                     retnum = NV4IFReturnValue.UnknownError;
                     return retnum;

@@ -786,7 +786,7 @@ namespace WINDLDR
                         switch (GlobalFunctions.PLCType)
                         {
                             case EnumPLCTypes.FC6A_C24:
-                            case EnumPLCTypes.FC6A_C24:
+                            case EnumPLCTypes.FC6A_C24R2_UC32A:
                                 param.PageListNo1 = (int)CartridgePage[0] - 1;
                                 param.Width1 = (int)(Width / 2.75);
                                 param.Height1 = (int)(Height / 2.25);
@@ -795,7 +795,7 @@ namespace WINDLDR
                                 break;
 
                             case EnumPLCTypes.FC6A_C16:
-                            case EnumPLCTypes.FC6A_C16:
+                            case EnumPLCTypes.FC6A_C16R2_UC32A:
                                 param.PageListNo1 = (int)CartridgePage[0] - 1;
                                 param.Width1 = (int)(Width / 3.3);
                                 param.Height1 = (int)(Height / 2.3);
@@ -803,7 +803,7 @@ namespace WINDLDR
                                 param.DrawLeft1 = Left + (int)(Width / Area2Column1WidthRatio);
                                 break;
 
-                            case EnumPLCTypes.FC6A_C24:
+                            case EnumPLCTypes.FC6A_C24R2_DC24A:
                                 param.PageListNo1 = (int)CartridgePage[0] - 1;
                                 param.PageListNo2 = (int)CartridgePage[1] - 1;
                                 param.Width1 = (int)(Width / 4.9);
@@ -816,7 +816,7 @@ namespace WINDLDR
                                 param.DrawLeft2 = Left + (int)(Width / 2.06);
                                 break;
 
-                            case EnumPLCTypes.FC6A_C24:
+                            case EnumPLCTypes.FC6A_C24R2_DC32A:
                                 param.PageListNo1 = (int)CartridgePage[0] - 1;
                                 param.PageListNo2 = (int)CartridgePage[1] - 1;
                                 param.Width1 = (int)(Width / 4.9);
@@ -829,8 +829,8 @@ namespace WINDLDR
                                 param.DrawLeft2 = Left + (int)(Width / 2.06);
                                 break;
 
-                            case EnumPLCTypes.FC6A_C16:
-                            case EnumPLCTypes.FC6A_C16:
+                            case EnumPLCTypes.FC6A_C16R2_DC24A:
+                            case EnumPLCTypes.FC6A_C16R2_DC32A:
                                 param.PageListNo1 = (int)CartridgePage[0] - 1;
                                 param.Width1 = (int)(Width / 2.75);
                                 param.Height1 = (int)(Height / 2.25);

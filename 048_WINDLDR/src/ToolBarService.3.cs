@@ -424,19 +424,19 @@ namespace WINDLDR
             mlText = xmlResourceManager.GetMLString("ALLIGNLEFT_0");
             ButtonItem item = new ButtonItem("AllignLeft", mlText);
             item.Click += new EventHandler(ArrangeMenu_OnClick);
-            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ALLIGN_LEFT).ToString(), TextPart.FIRST_SET);
+            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ALLIGN_LEFT).ToString(), TextPart.DATA_TEXT);
             mainForm.MainContextMenu.SubItems["Arrange"].SubItems.Add(item);
 
             mlText = xmlResourceManager.GetMLString("ALLIGNCENTER_0");
             item = new ButtonItem("AllignCenter", mlText);
             item.Click += new EventHandler(ArrangeMenu_OnClick);
-            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ALLIGN_CENTER).ToString(), TextPart.FIRST_SET);
+            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ALLIGN_CENTER).ToString(), TextPart.DATA_TEXT);
             mainForm.MainContextMenu.SubItems["Arrange"].SubItems.Add(item);
 
             mlText = xmlResourceManager.GetMLString("ALLIGNRIGHT_0");
             item = new ButtonItem("AllignRight", mlText);
             item.Click += new EventHandler(ArrangeMenu_OnClick);
-            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ALLIGN_RIGHT).ToString(), TextPart.FIRST_SET);
+            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ALLIGN_RIGHT).ToString(), TextPart.DATA_TEXT);
             mainForm.MainContextMenu.SubItems["Arrange"].SubItems.Add(item);
 
             mlText = xmlResourceManager.GetMLString("ALLIGNTOP_0");
@@ -445,32 +445,32 @@ namespace WINDLDR
             // Separators split the submenu into horizontal alignment, vertical alignment and
             // spacing groups.
             item.BeginGroup = true;
-            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ALLIGN_TOP).ToString(), TextPart.FIRST_SET);
+            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ALLIGN_TOP).ToString(), TextPart.DATA_TEXT);
             mainForm.MainContextMenu.SubItems["Arrange"].SubItems.Add(item);
 
             mlText = xmlResourceManager.GetMLString("ALLIGNMIDDLE_0");
             item = new ButtonItem("AllignMiddle", mlText);
             item.Click += new EventHandler(ArrangeMenu_OnClick);
-            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ALLIGN_MIDDLE).ToString(), TextPart.FIRST_SET);
+            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ALLIGN_MIDDLE).ToString(), TextPart.DATA_TEXT);
             mainForm.MainContextMenu.SubItems["Arrange"].SubItems.Add(item);
 
             mlText = xmlResourceManager.GetMLString("ALLIGNBOTTOM_0");
             item = new ButtonItem("AllignBottom", mlText);
             item.Click += new EventHandler(ArrangeMenu_OnClick);
-            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ALLIGN_BOTTOM).ToString(), TextPart.FIRST_SET);
+            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ALLIGN_BOTTOM).ToString(), TextPart.DATA_TEXT);
             mainForm.MainContextMenu.SubItems["Arrange"].SubItems.Add(item);
 
             mlText = xmlResourceManager.GetMLString("ALLIGNHORIZONTAL_0");
             item = new ButtonItem("HorizontalSpacing", mlText);
             item.Click += new EventHandler(ArrangeMenu_OnClick);
             item.BeginGroup = true;
-            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ARRANGE_HORIZONTAL).ToString(), TextPart.FIRST_SET);
+            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ARRANGE_HORIZONTAL).ToString(), TextPart.DATA_TEXT);
             mainForm.MainContextMenu.SubItems["Arrange"].SubItems.Add(item);
 
             mlText = xmlResourceManager.GetMLString("ALLIGVERTICAL_0");
             item = new ButtonItem("VerticalSpacing", mlText);
             item.Click += new EventHandler(ArrangeMenu_OnClick);
-            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ARRANGE_VERTICALLY).ToString(), TextPart.FIRST_SET);
+            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ARRANGE_VERTICALLY).ToString(), TextPart.DATA_TEXT);
             mainForm.MainContextMenu.SubItems["Arrange"].SubItems.Add(item);
         }
         /// <summary>

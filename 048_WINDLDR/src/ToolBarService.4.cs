@@ -49,12 +49,12 @@ namespace WINDLDR
 
             // The command tag and cursor name are written into the menu item's tag and then read
             // back from it below. The item's tag stays the single place these values are stored.
-            menuItem.Tag = GlobalFunctions.SetTextPart(menuItem.Tag.ToString(), "1003", TextPart.DefaultCommandTag);
-            menuItem.Tag = GlobalFunctions.SetTextPart(menuItem.Tag.ToString(), "TextObject.CUR", TextPart.CursorName);
+            menuItem.Tag = GlobalFunctions.SetTextPart(menuItem.Tag.ToString(), "1003", TextPart.DATA_TEXT);
+            menuItem.Tag = GlobalFunctions.SetTextPart(menuItem.Tag.ToString(), "TextObject.CUR", TextPart.CURSORNAME_TEXT);
 
             System.Reflection.Assembly myAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-            tag = Convert.ToInt32(GlobalFunctions.GetTextPart(menuItem.Tag.ToString(), TextPart.DefaultCommandTag));
-            tagName = GlobalFunctions.GetTextPart(menuItem.Tag.ToString(), TextPart.CursorName);
+            tag = Convert.ToInt32(GlobalFunctions.GetTextPart(menuItem.Tag.ToString(), TextPart.DATA_TEXT));
+            tagName = GlobalFunctions.GetTextPart(menuItem.Tag.ToString(), TextPart.CURSORNAME_TEXT);
 
             // The resource name is built from the cursor name, for example
             // "WINDLDR.Resources.Cursors.TextObject.CUR". When no such resource exists the stream
@@ -70,13 +70,13 @@ namespace WINDLDR
                 // other parts and only these two are replaced.
                 if (mainForm.GetActiveDocument().Tag != null)
                 {
-                    mainForm.GetActiveDocument().Tag = GlobalFunctions.SetTextPart(mainForm.GetActiveDocument().Tag.ToString(), tag.ToString(), TextPart.DefaultCommandTag);
-                    mainForm.GetActiveDocument().Tag = GlobalFunctions.SetTextPart(mainForm.GetActiveDocument().Tag.ToString(), tagName, TextPart.CursorName);
+                    mainForm.GetActiveDocument().Tag = GlobalFunctions.SetTextPart(mainForm.GetActiveDocument().Tag.ToString(), tag.ToString(), TextPart.DATA_TEXT);
+                    mainForm.GetActiveDocument().Tag = GlobalFunctions.SetTextPart(mainForm.GetActiveDocument().Tag.ToString(), tagName, TextPart.CURSORNAME_TEXT);
                 }
                 else
                 {
-                    mainForm.GetActiveDocument().Tag = GlobalFunctions.SetTextPart(string.Empty, tag.ToString(), TextPart.DefaultCommandTag);
-                    mainForm.GetActiveDocument().Tag = GlobalFunctions.SetTextPart(mainForm.GetActiveDocument().Tag.ToString(), tagName, TextPart.CursorName);
+                    mainForm.GetActiveDocument().Tag = GlobalFunctions.SetTextPart(string.Empty, tag.ToString(), TextPart.DATA_TEXT);
+                    mainForm.GetActiveDocument().Tag = GlobalFunctions.SetTextPart(mainForm.GetActiveDocument().Tag.ToString(), tagName, TextPart.CURSORNAME_TEXT);
                 }
             }
         }
@@ -211,14 +211,14 @@ namespace WINDLDR
                     {
                         // The direction comes from the tag's command part, not from the button
                         // name as in LineMenu_OnClick.
-                        if (GlobalFunctions.GetTextPart(((ButtonItem)sender).Tag.ToString(), TextPart.DefaultCommandTag).Equals("horizontal"))
+                        if (GlobalFunctions.GetTextPart(((ButtonItem)sender).Tag.ToString(), TextPart.DATA_TEXT).Equals("horizontal"))
                         {
                             // Shift plus an arrow key is passed so the cursor move draws a line,
                             // as the keyboard path does.
                             MainController.mainForm.ScreenManager.MoveCursorRight(diagramId,
                                 Keys.Shift | Keys.Right, true);
                         }
-                        else if (GlobalFunctions.GetTextPart(((ButtonItem)sender).Tag.ToString(), TextPart.DefaultCommandTag).Equals("vertical"))
+                        else if (GlobalFunctions.GetTextPart(((ButtonItem)sender).Tag.ToString(), TextPart.DATA_TEXT).Equals("vertical"))
                         {
                             MainController.mainForm.ScreenManager.MoveCursorDownOneLadderLine(diagramId,
                                  Keys.Shift | Keys.Down);
@@ -398,7 +398,7 @@ namespace WINDLDR
             {
                 // The tag's command part must be a decimal from 0 to 65535, or UInt16.Parse
                 // throws. The parsed value is then widened to uint.
-                uint index = UInt16.Parse(GlobalFunctions.GetTextPart(((ButtonItem)sender).Tag.ToString(), TextPart.DefaultCommandTag));
+                uint index = UInt16.Parse(GlobalFunctions.GetTextPart(((ButtonItem)sender).Tag.ToString(), TextPart.DATA_TEXT));
                 // Indices 0 to 9 are the fixed numbered bookmarks and take no comment. Any higher
                 // index is a custom bookmark, and the item's string form is passed as its comment.
                 if (index < 10)
@@ -421,7 +421,7 @@ namespace WINDLDR
         {
             // The tag is parsed before the page check, so a malformed tag throws even when no
             // ladder page is active.
-            uint index = UInt16.Parse(GlobalFunctions.GetTextPart(((ButtonItem)sender).Tag.ToString(), TextPart.DefaultCommandTag));
+            uint index = UInt16.Parse(GlobalFunctions.GetTextPart(((ButtonItem)sender).Tag.ToString(), TextPart.DATA_TEXT));
             if (mainForm.GetActiveDocument() is LadderEditorPage)
             {
                 MainController.Instance.JumpToBookmark(index, ((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID);
@@ -457,7 +457,7 @@ namespace WINDLDR
                 // For i = 3 the name is "&3 Bookmark 3" and the text is "3 Bookmark 3".
                 menuItem = new ButtonItem("&" + i.ToString() + " Bookmark " + i.ToString(), i.ToString() + " Bookmark " + i.ToString());
                 // The tag carries the index that SetBookmark_OnClick parses back.
-                menuItem.Tag = GlobalFunctions.SetTextPart(menuItem.Tag.ToString(), i.ToString(), TextPart.DefaultCommandTag);
+                menuItem.Tag = GlobalFunctions.SetTextPart(menuItem.Tag.ToString(), i.ToString(), TextPart.DATA_TEXT);
                 if (i < 10)
                 {
                     string key = "Control+D" + i.ToString();
@@ -502,7 +502,7 @@ namespace WINDLDR
                 AddSeperator();
                 ButtonItem menuItem = null;
                 menuItem = new ButtonItem("btnSetBookmark" + BookmarkTempIndex, TempbookmarkComment);
-                menuItem.Tag = GlobalFunctions.SetTextPart(menuItem.Tag.ToString(), BookmarkTempIndex.ToString(), TextPart.DefaultCommandTag);
+                menuItem.Tag = GlobalFunctions.SetTextPart(menuItem.Tag.ToString(), BookmarkTempIndex.ToString(), TextPart.DATA_TEXT);
                 // Removing the handler before adding it keeps exactly one handler attached.
                 menuItem.Click -= SetBookmark_OnClick;
                 menuItem.Click += SetBookmark_OnClick;
@@ -514,7 +514,7 @@ namespace WINDLDR
 
                 ButtonItem menuItem1 = null;
                 menuItem1 = new ButtonItem("btnJumpToBookmark" + BookmarkTempIndex, TempbookmarkComment);
-                menuItem1.Tag = GlobalFunctions.SetTextPart(menuItem1.Tag.ToString(), BookmarkTempIndex.ToString(), TextPart.DefaultCommandTag);
+                menuItem1.Tag = GlobalFunctions.SetTextPart(menuItem1.Tag.ToString(), BookmarkTempIndex.ToString(), TextPart.DATA_TEXT);
                 menuItem1.Click -= JumptoBookmark_OnClick;
                 menuItem1.Click += JumptoBookmark_OnClick;
                 mainForm.MainContextMenu.SubItems["Jump to the Bookmarks"].SubItems.Add(menuItem1);
@@ -569,7 +569,7 @@ namespace WINDLDR
                 // These are the same names and tags as the set menu, so each jump entry pairs with
                 // the set entry of the same index.
                 ButtonItem menuItem = new ButtonItem("&" + i.ToString() + " Bookmark " + i.ToString(), i.ToString() + " Bookmark " + i.ToString());
-                menuItem.Tag = GlobalFunctions.SetTextPart(menuItem.Tag.ToString(), i.ToString(), TextPart.DefaultCommandTag);
+                menuItem.Tag = GlobalFunctions.SetTextPart(menuItem.Tag.ToString(), i.ToString(), TextPart.DATA_TEXT);
                 string key = "Shift+D" + i.ToString();
                 // This only shows "Shift+Dn" as text. No shortcut is registered on the item here.
                 menuItem.AlternateShortCutText = key;
@@ -613,7 +613,7 @@ namespace WINDLDR
             // Custom entries share the "btnSetBookmark" name prefix with the fixed ones and are
             // told apart by their index.
             menuItem = new ButtonItem("btnSetBookmark" + bookmarkId, comment);
-            menuItem.Tag = GlobalFunctions.SetTextPart(menuItem.Tag.ToString(), bookmarkId.ToString(), TextPart.DefaultCommandTag);
+            menuItem.Tag = GlobalFunctions.SetTextPart(menuItem.Tag.ToString(), bookmarkId.ToString(), TextPart.DATA_TEXT);
             menuItem.Click -= SetBookmark_OnClick;
             menuItem.Click += SetBookmark_OnClick;
             mainForm.MainContextMenu.SubItems["Set the Bookmarks"].SubItems.Add(menuItem);
@@ -622,7 +622,7 @@ namespace WINDLDR
 
             ButtonItem menuItem1 = null;
             menuItem1 = new ButtonItem("btnJumpToBookmark" + bookmarkId, comment);
-            menuItem1.Tag = GlobalFunctions.SetTextPart(menuItem1.Tag.ToString(), bookmarkId.ToString(), TextPart.DefaultCommandTag);
+            menuItem1.Tag = GlobalFunctions.SetTextPart(menuItem1.Tag.ToString(), bookmarkId.ToString(), TextPart.DATA_TEXT);
             menuItem1.Click -= JumptoBookmark_OnClick;
             menuItem1.Click += JumptoBookmark_OnClick;
             mainForm.MainContextMenu.SubItems["Jump to the Bookmarks"].SubItems.Add(menuItem1);
@@ -657,7 +657,7 @@ namespace WINDLDR
                 // The text "& Bookmark 3" has no digit after the ampersand, and the name
                 // "btnSetBookmark3" follows the custom entries' pattern.
                 menuItem = new ButtonItem("btnSetBookmark" + i.ToString(), "& Bookmark " + i.ToString());
-                menuItem.Tag = GlobalFunctions.SetTextPart(menuItem.Tag.ToString(), i.ToString(), TextPart.DefaultCommandTag);
+                menuItem.Tag = GlobalFunctions.SetTextPart(menuItem.Tag.ToString(), i.ToString(), TextPart.DATA_TEXT);
                 if (i < 10)
                 {
                     string key = "Control+D" + i.ToString();

@@ -310,7 +310,7 @@ namespace WINDLDR
                 // result of SetTextPart, with "5011" as the tag value, then replaces it.
                 buttonItem.Tag = 5011;
                 buttonItem.Tag = WindLDR.Globals.Functions.GlobalFunctions.SetTextPart(buttonItem.Tag.ToString(),
-                    5011.ToString(), WindLDR.Globals.Enums.TextPart.TagValue);
+                    5011.ToString(), WindLDR.Globals.Enums.TextPart.DATA_TEXT);
                 mainForm.MainContextMenu.SubItems["online"].SubItems.Add(buttonItem);
 
 
@@ -333,7 +333,7 @@ namespace WINDLDR
                 buttonItem.AlternateShortCutText = "F8";
                 buttonItem.Click += new EventHandler(OnlineMenu_OnClick);
                 buttonItem.Tag = WindLDR.Globals.Functions.GlobalFunctions.SetTextPart(buttonItem.Tag.ToString(),
-                   5000.ToString(), WindLDR.Globals.Enums.TextPart.TagValue);
+                   5000.ToString(), WindLDR.Globals.Enums.TextPart.DATA_TEXT);
                 mainForm.MainContextMenu.SubItems["online"].SubItems.Add(buttonItem);
 
                 menuCaption = xmlResourceManager.GetMLString("START_PLC_0", "Start &PLC");
@@ -455,7 +455,7 @@ namespace WINDLDR
                 buttonItem.AlternateShortCutText = "F5";
                 buttonItem.Click += new EventHandler(OnlineMenu_OnClick);
                 buttonItem.Tag = WindLDR.Globals.Functions.GlobalFunctions.SetTextPart(buttonItem.Tag.ToString(),
-                    5011.ToString(), WindLDR.Globals.Enums.TextPart.TagValue);
+                    5011.ToString(), WindLDR.Globals.Enums.TextPart.DATA_TEXT);
                 mainForm.MonitoringContextMenu.SubItems.Add(buttonItem);
 
                 strm = _assem.GetManifestResourceStream("WINDLDR.Resources.Monitor32.png");
@@ -467,7 +467,7 @@ namespace WINDLDR
                 buttonItem.AlternateShortCutText = "F8";
                 buttonItem.Click += new EventHandler(OnlineMenu_OnClick);
                 buttonItem.Tag = WindLDR.Globals.Functions.GlobalFunctions.SetTextPart(buttonItem.Tag.ToString(),
-                   5000.ToString(), WindLDR.Globals.Enums.TextPart.TagValue);
+                   5000.ToString(), WindLDR.Globals.Enums.TextPart.DATA_TEXT);
                 mainForm.MonitoringContextMenu.SubItems.Add(buttonItem);
 
                 menuCaption = xmlResourceManager.GetMLString("START_PLC_0", "Start &PLC");

@@ -2417,7 +2417,7 @@ namespace WindOINV3.ProjectDB
             {
                 // The profile is read only when its registered name is not an existing file; all
                 // failures are swallowed.
-                if (Configuration.Default.SetProfileInfo(ConfigType.File, Path.GetFileName(file)))
+                if (Configuration.Default.SetProfileInfo(ConfigType.INI_PROFILE, Path.GetFileName(file)))
                 {
                     Configuration.Default.Profiles[Path.GetFileName(file)].Name = file;
                     if (!System.IO.File.Exists(Configuration.Default.Profiles[Path.GetFileName(file)].ToString()))

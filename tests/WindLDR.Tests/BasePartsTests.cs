@@ -72,10 +72,12 @@ namespace WindLDR.Tests
 
             ErrorLogHandler.Instance.ReadValuesFromIniFile();
             ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Disk full", "at Save()", ErrorType.Exception));
+            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Model type received", "Info", ErrorType.Developer));
 
             string log = File.ReadAllText(Path.Combine(Path.GetTempPath(), logName));
             Assert.Contains("Disk full", log);
             Assert.Contains("Exception Type", log);
+            Assert.Contains("Developer Type", log.Substring(log.IndexOf("Model type received")));
             File.Delete(Path.Combine(Path.GetTempPath(), logName));
             File.Delete(ini);
         }
@@ -108,6 +110,42 @@ namespace WindLDR.Tests
             Assert.Equal(new[] { "D (Data Register)" }, devices.Keys);
             Assert.Equal(7999u, devices["D (Data Register)"].Max1);
             Assert.Single(devices["D (Data Register)"].DeviceRanges);
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void ConfigurationFile_TagRangeReaderReadsOneDeviceWithEachRangeRow()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "<Devices><T><ID>T</ID><StartRange>0</StartRange><EndRange>255</EndRange><isBitDevice>False</isBitDevice><ResourceID>IDS_TEST_TIMER</ResourceID></T>"
+                + "<T><ID>T</ID><StartRange>1000</StartRange><EndRange>1023.0</EndRange><isBitDevice>False</isBitDevice><ResourceID>IDS_TEST_TIMER</ResourceID></T></Devices>");
+            Config.ConfigManager.Instance.TceDispSettting.INTERVAL = 50000;
+            var reader = new TagRangeReader { ConfigFile = path };
+            var devices = new Dictionary<string, IDeviceProperty>();
+
+            reader.Read(devices);
+
+            IDeviceProperty timer = Assert.Single(devices).Value;
+            Assert.Equal(255u, timer.Max1);
+            Assert.Equal(4u, timer.Digit);
+            Assert.Equal(new uint[] { 0, 1000 }, new[] { timer.DeviceRanges[0].Min, timer.DeviceRanges[1].Min });
+            Assert.Equal(1023u, timer.DeviceRanges[1].Max);
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void StartLogoSettings_SavedValuesReadBackByKey()
+        {
+            string path = Path.GetTempFileName();
+            WindOINV3.ConfigurationManager.StartLogoIniFileUtility.SaveAllValueForLogoIni(path, new List<KeyValuePair<string, string>>
+            {
+                new KeyValuePair<string, string>("LogoFile", "C:\\logo.bmp"),
+                new KeyValuePair<string, string>("Caption", "a=b"),
+            });
+
+            Assert.Equal("C:\\logo.bmp", WindOINV3.ConfigurationManager.StartLogoIniFileUtility.ReadStringValueFromStartLogoIni(path, "LogoFile"));
+            Assert.Equal("a=b", WindOINV3.ConfigurationManager.StartLogoIniFileUtility.ReadStringValueFromStartLogoIni(path, "Caption"));
+            Assert.Equal(string.Empty, WindOINV3.ConfigurationManager.StartLogoIniFileUtility.ReadStringValueFromStartLogoIni(path, "Missing"));
             File.Delete(path);
         }
     }

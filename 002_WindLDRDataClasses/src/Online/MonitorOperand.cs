@@ -686,7 +686,7 @@ namespace WindLDR.DataClasses.Online
                     // offset/16; BIT uses offset/2 as it stands.
                     endOperand.IncrementWordAdress(offset / 2);
                     break;
-                case EnumDataTypes.Bit:
+                case EnumDataTypes.BOOLEAN:
                     if (IsBitTypeOperand())
                     {
                         endOperand.IncrementBitAddress(offset);
@@ -759,7 +759,7 @@ namespace WindLDR.DataClasses.Online
                 case EnumDataTypes.Bit:
                     endOperand.IncrementWordAdress(offset / 2);
                     break;
-                case EnumDataTypes.Bit:
+                case EnumDataTypes.BOOLEAN:
                     if (IsBitTypeOperand())
                     {
                         endOperand.IncrementBitAddress(offset);

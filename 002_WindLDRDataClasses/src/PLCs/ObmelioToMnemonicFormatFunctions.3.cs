@@ -498,7 +498,7 @@ namespace WindLDR.DataClasses.PLCs
             var res = XMLResourceManager.Default;
             switch (codeIndex)
             {
-                case (int)EnumDataTypes.Bit:    //BOOL
+                case (int)EnumDataTypes.BOOLEAN:    //BOOL
                     return EnumOperandSettingDataType.BOOL_DATA;
                 case (int)EnumDataTypes.CHAR:    //CHAR
                     return EnumOperandSettingDataType.CHAR_DATA;
@@ -506,7 +506,7 @@ namespace WindLDR.DataClasses.PLCs
                     return EnumOperandSettingDataType.BYTE_DATA;
                 case (int)EnumDataTypes.Integer:    //INT
                     return EnumOperandSettingDataType.WORD_BIN;
-                case (int)EnumDataTypes.Long:    //DINT
+                case (int)EnumDataTypes.DINT:    //DINT
                     return EnumOperandSettingDataType.DWORD_BIN;
                 case (int)EnumDataTypes.Long:    //LONG
                     return EnumOperandSettingDataType.DWORD_INTEGER;

@@ -46,11 +46,11 @@ namespace WindLDR.DataClasses.PLCs
                         }
                         break;
                     case EnumPLCTypes.FC5A_C24R2:
-                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.eFC5A_C24R2C:
                     case EnumPLCTypes.eFC5A_C40R2:
                     case EnumPLCTypes.eFC5A_C40R2C:
-                    case EnumPLCTypes.FC5A_C24R2:
-                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.eFC5A_C24RM:
+                    case EnumPLCTypes.eFC5A_C24RS:
                     case EnumPLCTypes.eFC5A_C40RM:
                     case EnumPLCTypes.eFC5A_C40RS:
                     // The listed C24 and C40 types share the default branch, so they fail without
@@ -76,7 +76,7 @@ namespace WindLDR.DataClasses.PLCs
                 switch (GetPLCType())
                 {
                     case EnumPLCTypes.FC5A_C24R2:
-                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.eFC5A_C24R2C:
                     case EnumPLCTypes.eFC5A_C40R2:
                     case EnumPLCTypes.eFC5A_C40R2C:
                     case EnumPLCTypes.eFC5A_D2SR:
@@ -95,8 +95,8 @@ namespace WindLDR.DataClasses.PLCs
                             inputValidation = true;
                         }
                         break;
-                    case EnumPLCTypes.FC5A_C24R2:
-                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.eFC5A_C24RM:
+                    case EnumPLCTypes.eFC5A_C24RS:
                     case EnumPLCTypes.eFC5A_C40RM:
                     case EnumPLCTypes.eFC5A_C40RS:
                     default:
@@ -119,7 +119,7 @@ namespace WindLDR.DataClasses.PLCs
                 switch (GetPLCType())
                 {
                     case EnumPLCTypes.FC5A_C24R2:
-                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.eFC5A_C24R2C:
                     case EnumPLCTypes.eFC5A_C40R2:
                     case EnumPLCTypes.eFC5A_C40R2C:
                     case EnumPLCTypes.eFC5A_D2SR:
@@ -138,8 +138,8 @@ namespace WindLDR.DataClasses.PLCs
                             inputValidation = true;
                         }
                         break;
-                    case EnumPLCTypes.FC5A_C24R2:
-                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.eFC5A_C24RM:
+                    case EnumPLCTypes.eFC5A_C24RS:
                     case EnumPLCTypes.eFC5A_C40RM:
                     case EnumPLCTypes.eFC5A_C40RS:
                     default:
@@ -160,7 +160,7 @@ namespace WindLDR.DataClasses.PLCs
             switch (GetPLCType())
             {
                 case EnumPLCTypes.FC5A_C24R2:
-                case EnumPLCTypes.FC5A_C24R2:
+                case EnumPLCTypes.eFC5A_C24R2C:
                     {
                         inputValidation = false;
                         break;
@@ -185,8 +185,8 @@ namespace WindLDR.DataClasses.PLCs
                         }
                         break;
                     }
-                case EnumPLCTypes.FC5A_C24R2:
-                case EnumPLCTypes.FC5A_C24R2:
+                case EnumPLCTypes.eFC5A_C24RM:
+                case EnumPLCTypes.eFC5A_C24RS:
                 case EnumPLCTypes.eFC5A_C40RM:
                 case EnumPLCTypes.eFC5A_C40RS:
                 default:
@@ -211,7 +211,7 @@ namespace WindLDR.DataClasses.PLCs
                 switch (GetPLCType())
                 {
                     case EnumPLCTypes.FC5A_C24R2:
-                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.eFC5A_C24R2C:
                         {
                             inputValidation = false;
                             break;
@@ -236,8 +236,8 @@ namespace WindLDR.DataClasses.PLCs
                             }
                             break;
                         }
-                    case EnumPLCTypes.FC5A_C24R2:
-                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.eFC5A_C24RM:
+                    case EnumPLCTypes.eFC5A_C24RS:
                     case EnumPLCTypes.eFC5A_C40RM:
                     case EnumPLCTypes.eFC5A_C40RS:
                     default:
@@ -273,7 +273,7 @@ namespace WindLDR.DataClasses.PLCs
                     switch (GetPLCType())
                     {
                         case EnumPLCTypes.FC5A_C24R2:
-                        case EnumPLCTypes.FC5A_C24R2:
+                        case EnumPLCTypes.eFC5A_C24R2C:
                             {
                                 inputValidation = false;
                                 break;
@@ -298,8 +298,8 @@ namespace WindLDR.DataClasses.PLCs
                                 }
                                 break;
                             }
-                        case EnumPLCTypes.FC5A_C24R2:
-                        case EnumPLCTypes.FC5A_C24R2:
+                        case EnumPLCTypes.eFC5A_C24RM:
+                        case EnumPLCTypes.eFC5A_C24RS:
                         case EnumPLCTypes.eFC5A_C40RM:
                         case EnumPLCTypes.eFC5A_C40RS:
                         default:
@@ -322,7 +322,7 @@ namespace WindLDR.DataClasses.PLCs
                 switch (GetPLCType())
                 {
                     case EnumPLCTypes.FC5A_C24R2:
-                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.eFC5A_C24R2C:
                         {
                             inputValidation = false;
                             break;
@@ -347,8 +347,8 @@ namespace WindLDR.DataClasses.PLCs
                             }
                             break;
                         }
-                    case EnumPLCTypes.FC5A_C24R2:
-                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.eFC5A_C24RM:
+                    case EnumPLCTypes.eFC5A_C24RS:
                     case EnumPLCTypes.eFC5A_C40RM:
                     case EnumPLCTypes.eFC5A_C40RS:
                     default:
@@ -372,7 +372,7 @@ namespace WindLDR.DataClasses.PLCs
                 switch (GetPLCType())
                 {
                     case EnumPLCTypes.FC5A_C24R2:
-                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.eFC5A_C24R2C:
                         {
                             inputValidation = false;
                             break;
@@ -397,8 +397,8 @@ namespace WindLDR.DataClasses.PLCs
                             }
                             break;
                         }
-                    case EnumPLCTypes.FC5A_C24R2:
-                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.eFC5A_C24RM:
+                    case EnumPLCTypes.eFC5A_C24RS:
                     case EnumPLCTypes.eFC5A_C40RM:
                     case EnumPLCTypes.eFC5A_C40RS:
                     default:
@@ -426,7 +426,7 @@ namespace WindLDR.DataClasses.PLCs
                         switch (GetPLCType())
                         {
                             case EnumPLCTypes.FC5A_C24R2:
-                            case EnumPLCTypes.FC5A_C24R2:
+                            case EnumPLCTypes.eFC5A_C24R2C:
                                 {
                                     inputValidation = false;
                                     break;
@@ -451,8 +451,8 @@ namespace WindLDR.DataClasses.PLCs
                                     }
                                     break;
                                 }
-                            case EnumPLCTypes.FC5A_C24R2:
-                            case EnumPLCTypes.FC5A_C24R2:
+                            case EnumPLCTypes.eFC5A_C24RM:
+                            case EnumPLCTypes.eFC5A_C24RS:
                             case EnumPLCTypes.eFC5A_C40RM:
                             case EnumPLCTypes.eFC5A_C40RS:
                             default:
@@ -498,7 +498,7 @@ namespace WindLDR.DataClasses.PLCs
                                             inputValidation = false;
                                             break;
                                         }
-                                    case EnumPLCTypes.FC5A_C24R2:
+                                    case EnumPLCTypes.eFC5A_C24R2C:
                                     case EnumPLCTypes.eFC5A_D2SR:
                                     case EnumPLCTypes.eFC5A_D2SK:
                                         {

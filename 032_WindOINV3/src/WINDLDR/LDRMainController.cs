@@ -361,7 +361,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message,ex.StackTrace, Enums.ErrorType.Exception));
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message,ex.StackTrace, Enums.ErrorType.Developer));
                 Console.WriteLine(ex.Message);
             }
         }

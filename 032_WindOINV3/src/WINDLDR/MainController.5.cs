@@ -302,7 +302,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLog errorLog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
+                ErrorLog errorLog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Developer);
                 ErrorLogHandler.Instance.AddErrorLog(errorLog, null);
                 return false;
             }
@@ -429,7 +429,7 @@ namespace WINDLDR
             catch (Exception ex)
             {
                 MessageBox.Show(xmlResourceManager.GetMLString("UNKNOWN_ERROR_0"), string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                ErrorLog errorLog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
+                ErrorLog errorLog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Developer);
                 ErrorLogHandler.Instance.AddErrorLog(errorLog, null);
                 // After an exception this returns true, not false, so callers do not run their own
                 // failure handling on top of the error shown here.

@@ -629,7 +629,7 @@ namespace WINDLDR
                 result = (int)WindLDRState.ASSOCIATIONSIMULATING;
             }
             else if (GlobalFunctions.IsSimulationRunning && mainForm.EditorMode == EnumEditorMode.ASSOCIATIONSIMUALTION ||
-                mainForm.EditorMode == EnumEditorMode.SIMULATION || mainForm.EditorMode == EnumEditorMode.DIRECTSIMULATION)
+                mainForm.EditorMode == EnumEditorMode.Simulation || mainForm.EditorMode == EnumEditorMode.DIRECTSIMULATION)
             {
                 result = (int)WindLDRState.NORMALSIMULATING;
             }
@@ -718,7 +718,7 @@ namespace WINDLDR
             }
 			else if (commandLineArguments.Any(arg => arg.Trim().StartsWith("/NV4SIMUHWND:")))
 			{
-				invoker = TALVINIAApplications.NV4SIMULATION;
+				invoker = TALVINIAApplications.NV4SIMULATOR;
             }
 
             try
@@ -1100,8 +1100,8 @@ namespace WINDLDR
             // current and the previous program type.
             if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) == false)
             {
-                GlobalFunctions.ProgramType = FT1AProgramType.LADDER;
-                GlobalFunctions.OldProgramType = FT1AProgramType.LADDER;
+                GlobalFunctions.ProgramType = FT1AProgramType.Ladder;
+                GlobalFunctions.OldProgramType = FT1AProgramType.Ladder;
                 return true;
             }
 

@@ -870,7 +870,7 @@ namespace WINDLDR
                 bool enable = false;
                 // In the recipe editor the subroutine group is the only ribbon group that can be
                 // on, and only while in View mode.
-                if (GlobalFunctions.EditorMode == EnumEditorMode.View)
+                if (GlobalFunctions.EditorMode == EnumEditorMode.VIEW)
                 {
                     enable = true;
                 }
@@ -891,7 +891,7 @@ namespace WINDLDR
             }
             else if (GetActiveDocument() is ExpansionModuleEditor)
             {
-                if (GlobalFunctions.EditorMode == EnumEditorMode.View)
+                if (GlobalFunctions.EditorMode == EnumEditorMode.VIEW)
                 {
                     ButtonSelectCoilMain.Enabled = true;
                     ButtonSelectCoil.Enabled = true;
@@ -938,7 +938,7 @@ namespace WINDLDR
                     // cannot be edited through keys that have no enabled button.
                     TCEManager.Instance.EnableDisableShorCuts(false);
                 }
-                else if (GlobalFunctions.EditorMode == EnumEditorMode.CrossReference
+                else if (GlobalFunctions.EditorMode == EnumEditorMode.CROSSREFERENCE
                     || GlobalFunctions.EditorMode == EnumEditorMode.Search)
                 {
                     ButtonDelete.Enabled = ButtonDeleteSelection.Enabled = false;
@@ -952,7 +952,7 @@ namespace WINDLDR
             }
             else
             {
-                if (GlobalFunctions.EditorMode == EnumEditorMode.View)
+                if (GlobalFunctions.EditorMode == EnumEditorMode.VIEW)
                 {
                     EnableDisableRibbonControls(this.RibInstruction, true);
                     EnableDisableRibbonControls(this.RibLine, true);
@@ -986,7 +986,7 @@ namespace WINDLDR
                     // states are not overwritten.
                     EnabledisableColumnButton();
                 }
-                else if (GlobalFunctions.EditorMode == EnumEditorMode.CrossReference
+                else if (GlobalFunctions.EditorMode == EnumEditorMode.CROSSREFERENCE
                     || GlobalFunctions.EditorMode == EnumEditorMode.Search)
                 {
                     ButtonSelectCoilMain.Enabled
@@ -1014,7 +1014,7 @@ namespace WINDLDR
             // These checks run after all the editor branches so they override whatever a branch
             // enabled. When the simulator starts the form in View mode, New and Close stay off.
             if (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.NewV4Simulator
-                && GlobalFunctions.EditorMode == EnumEditorMode.View)
+                && GlobalFunctions.EditorMode == EnumEditorMode.VIEW)
             {
                 this.btnNew.Enabled = false;
                 this.btnClose.Enabled = false;

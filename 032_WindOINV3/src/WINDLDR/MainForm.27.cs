@@ -199,7 +199,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLog errorLog = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception);
+                ErrorLog errorLog = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Developer);
                 ErrorLogHandler.Instance.AddErrorLog(errorLog, null);
             }
         }
@@ -211,7 +211,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLog errorLog = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception);
+                ErrorLog errorLog = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Developer);
                 ErrorLogHandler.Instance.AddErrorLog(errorLog, null);
             }
         }
@@ -232,7 +232,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLog errorLog = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception);
+                ErrorLog errorLog = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Developer);
                 ErrorLogHandler.Instance.AddErrorLog(errorLog, null);
             }
         }
@@ -245,7 +245,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLog errorLog = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception);
+                ErrorLog errorLog = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Developer);
                 ErrorLogHandler.Instance.AddErrorLog(errorLog, null);
             }
         }
@@ -269,7 +269,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLog errorLog = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception);
+                ErrorLog errorLog = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Developer);
                 ErrorLogHandler.Instance.AddErrorLog(errorLog, null);
             }
         }

@@ -281,7 +281,7 @@ namespace WINDLDR {
                 // Items with no Tag or an empty Tag keep whatever tooltip they already have.
                 if( item.Tag != null && !item.Tag.ToString().Equals( string.Empty ) ) {
                     string textPart = string.Empty;
-                    textPart = GlobalFunctions.GetTextPart( item.Tag.ToString() , TextPart.ToolTipTextpart );
+                    textPart = GlobalFunctions.GetTextPart( item.Tag.ToString() , TextPart.TOOLTIP_TEXT );
                     item.Tooltip = XMLResourceManager.Default.GetMLString( textPart );
                 }
                 if( item.SubItems.Count > 0 ) {
@@ -300,7 +300,7 @@ namespace WINDLDR {
             string textPart = string.Empty;
             foreach( BaseItem item in control.SubItems ) {
                 if( item.Tag != null && !string.IsNullOrEmpty( item.Tag.ToString() ) ) {
-                    textPart = GlobalFunctions.GetTextPart( item.Tag.ToString() , TextPart.ToolTipTextpart );
+                    textPart = GlobalFunctions.GetTextPart( item.Tag.ToString() , TextPart.TOOLTIP_TEXT );
                     item.Tooltip = XMLResourceManager.Default.GetMLString( textPart );
                 }
                 if( item.SubItems.Count > 0 ) {

@@ -149,7 +149,7 @@ namespace WindOINV3
             try
             {
                 string s = Path.GetFileName(file);
-                if (Configuration.Default.SetProfileInfo(ConfigType.WindLDR, s))
+                if (Configuration.Default.SetProfileInfo(ConfigType.INI_PROFILE, s))
                 {
                     IProfile updatedIni = Configuration.Default.Profiles[s];
                     updatedIni.Name = file;
@@ -211,7 +211,7 @@ namespace WindOINV3
             int Max = 255;
             int Min = 0;
             string[] SplitStr = null;
-            if (Configuration.Default.SetProfileInfo(ConfigType.WindLDR, Path.GetFileName(file)))
+            if (Configuration.Default.SetProfileInfo(ConfigType.INI_PROFILE, Path.GetFileName(file)))
             {
                 Configuration.Default.Profiles[Path.GetFileName(file)].Name = file;
                 if (File.Exists(Configuration.Default.Profiles[Path.GetFileName(file)].ToString()) == false)

@@ -628,7 +628,7 @@ namespace WindOINV3
                 // The EXTENSION section is looked for only when the profile path does not exist as
                 // a file. The result is false if the profile cannot be set up or if anything
                 // throws.
-                if (Configuration.Default.SetProfileInfo(ConfigType.GenParam, Path.GetFileName(excDriverFile)))
+                if (Configuration.Default.SetProfileInfo(ConfigType.INI_PROFILE, Path.GetFileName(excDriverFile)))
                 {
                     Configuration.Default.Profiles[Path.GetFileName(excDriverFile)].Name = excDriverFile;
                     if (!File.Exists(Configuration.Default.Profiles[Path.GetFileName(excDriverFile)].ToString()))

@@ -109,7 +109,7 @@ namespace WindOINV3
             {
                 // Errors from the menu handler are logged rather than thrown, so a failed
                 // duplicate does not break the UI event.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Developer), null);
             }
         }
 

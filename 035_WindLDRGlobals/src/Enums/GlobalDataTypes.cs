@@ -438,6 +438,9 @@ namespace WindLDR.Globals.Enums
         WORD_SIZE = 315,
         binary = 316,
         pDWORD = 317,
+        S32 = 318,
+        BOOLEAN = 319,
+        DINT = 320,
     }
 
     public enum EnumDeviceType
@@ -1460,6 +1463,7 @@ namespace WindLDR.Globals.Enums
         pWTBit,
         pWXBit,
         pWYBit,
+        z,
     };
 
     // Note: exclude reserved and undefined
@@ -1852,6 +1856,17 @@ namespace WindLDR.Globals.Enums
         eFC5A_D3RS = 329,
         eFC5A_SlimType = 330,
         eFC5A_SlimTypeT = 331,
+        eFC5A_C24R2C = 332,
+        eFC5A_C24RM = 333,
+        eFC5A_C24RS = 334,
+        FT1A_24RH_B = 335,
+        FC4A_D20_RF = 336,
+        FC6A_C24R2_UC32A = 337,
+        FC6A_C16R2_UC32A = 338,
+        FC6A_C24R2_DC24A = 339,
+        FC6A_C24R2_DC32A = 340,
+        FC6A_C16R2_DC24A = 341,
+        FC6A_C16R2_DC32A = 342,
     }
     
     public enum EnumResetInput

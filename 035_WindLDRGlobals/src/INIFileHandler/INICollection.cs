@@ -35,5 +35,11 @@ namespace WindLDR.Globals.INIFileHandler
             }
             return iniFile;
         }
+
+        /// <summary>Forgets the settings file of a path, so the next GetINIFile reads it again.</summary>
+        public void RemoveINIFile(string fileName)
+        {
+            iniFiles.Remove(fileName);
+        }
     }
 }

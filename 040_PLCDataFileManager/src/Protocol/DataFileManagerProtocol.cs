@@ -1413,7 +1413,7 @@ namespace PLCDataFileManager.Protocol
             if (currnetInterval >= maxTimeIntervalForFormat)
             {
                 formatTimer.Stop();
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("[After 5 min] formatingIsInProgress set to Falase", "Info", ErrorType.Exception));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("[After 5 min] formatingIsInProgress set to Falase", "Info", ErrorType.Developer));
                 formatingIsInProgress = false;
                 cardFormatState = SDCardFormatState.FORMAT_ERR;
                 return;

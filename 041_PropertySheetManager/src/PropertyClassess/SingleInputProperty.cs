@@ -868,13 +868,13 @@ namespace PropertySheetManager.PropertyClassess
                             var empty2 = new OperandStruct();
                             empty2.EnumOperandFieldType = !isTagSymbol
                                 ? EnumOperandFieldType.DeviceAddress
-                                : EnumOperandFieldType.Tag;
+                                : EnumOperandFieldType.TagName;
                             // With no address typed, the address is resolved from the tag name and
                             // the operand is marked as a tag.
                             if (deviceAdrControl.Text.Trim().Equals(string.Empty))
                             {
                                 empty2.AllocationNumber = symbolTable.GetAllocationNumber(deviceControl.Text.Trim());
-                                empty2.EnumOperandFieldType = EnumOperandFieldType.Tag;
+                                empty2.EnumOperandFieldType = EnumOperandFieldType.TagName;
                             }
                             else
                             {
@@ -928,11 +928,11 @@ namespace PropertySheetManager.PropertyClassess
                             var empty2 = new OperandStruct();
                             empty2.EnumOperandFieldType = !isTagSymbol
                                 ? EnumOperandFieldType.DeviceAddress
-                                : EnumOperandFieldType.Tag;
+                                : EnumOperandFieldType.TagName;
                             if (deviceAdrControl.Text.Trim().Equals(string.Empty))
                             {
                                 empty2.AllocationNumber = symbolTable.GetAllocationNumber(deviceControl.Text.Trim());
-                                empty2.EnumOperandFieldType = EnumOperandFieldType.Tag;
+                                empty2.EnumOperandFieldType = EnumOperandFieldType.TagName;
                             }
                             else
                             {
@@ -1046,14 +1046,14 @@ namespace PropertySheetManager.PropertyClassess
 
                             var empty3 = new OperandStruct();
                             empty3.EnumOperandFieldType = isTagSymbol
-                                ? EnumOperandFieldType.Tag
+                                ? EnumOperandFieldType.TagName
                                 : EnumOperandFieldType.DeviceAddress;
                             // An address starting with "U" and longer than one character is always
                             // sent as a tag.
                             if ((operadAddress2.Length > 1) &&
                                 operadAddress2.Substring(0, 1) == "U")
                             {
-                                empty3.EnumOperandFieldType = EnumOperandFieldType.Tag;
+                                empty3.EnumOperandFieldType = EnumOperandFieldType.TagName;
                             }
                             empty3.AllocationNumber = operadAddress2;
                             symbolRefSource.Add(empty3);

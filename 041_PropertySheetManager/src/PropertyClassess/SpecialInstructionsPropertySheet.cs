@@ -663,7 +663,7 @@ namespace PropertySheetManager.PropertyClassess
                         if (GetSymbolRef != null)
                         {
                             operandStruct = FillOperand(!isTagSymbol, false);
-                            operandStruct.EnumOperandFieldType = isTagSymbol ? EnumOperandFieldType.Tag : EnumOperandFieldType.Numeric;
+                            operandStruct.EnumOperandFieldType = isTagSymbol ? EnumOperandFieldType.TagName : EnumOperandFieldType.Numeric;
 
                             // An allocation that starts with "U" is stored as a tag operand even
                             // when it was entered as a number.
@@ -671,7 +671,7 @@ namespace PropertySheetManager.PropertyClassess
                             {
                                 if (allocationNumber.Substring(0, 1).Equals("U"))
                                 {
-                                    operandStruct.EnumOperandFieldType = EnumOperandFieldType.Tag;
+                                    operandStruct.EnumOperandFieldType = EnumOperandFieldType.TagName;
                                 }
 
                             }
@@ -755,7 +755,7 @@ namespace PropertySheetManager.PropertyClassess
             {
                 operandStruct.RepeatFlag = true;
             }
-            operandStruct.EnumOperandFieldType = isNumeric ? EnumOperandFieldType.Numeric : EnumOperandFieldType.Tag;
+            operandStruct.EnumOperandFieldType = isNumeric ? EnumOperandFieldType.Numeric : EnumOperandFieldType.TagName;
 
             return operandStruct;
         }

@@ -581,7 +581,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					case EnumDataTypes.DF:
 						character = "DEC(L)";
 						break;
-					case EnumDataTypes.Long:
+					case EnumDataTypes.S32:
 						character = "DEC(I)";
 						break;
 					case EnumDataTypes.Double:

@@ -91,7 +91,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 			{
 				return EnumOperandFieldType.PortNumber;
 			}
-			return EnumOperandFieldType.Tag;
+			return EnumOperandFieldType.TagName;
 		}
 
 		public override int GetRawMonitorType(int ithOperand, string allocationNumber)
@@ -186,7 +186,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 		private void AppendLod(string TagName, IMnemonicList mnemonicList, ISymbolTable symbolTable, Point startPoint)
 		{
 			NormallyOpen normallyOpen = new NormallyOpen(startPoint);
-			OperandStruct o = new OperandStruct(EnumOperandFieldType.Tag, false, symbolTable.GetAllocationNumber(TagName));
+			OperandStruct o = new OperandStruct(EnumOperandFieldType.TagName, false, symbolTable.GetAllocationNumber(TagName));
 			normallyOpen.SetOperand(0, o);
 			normallyOpen.AppendMnemonicEx(mnemonicList, "LOD", symbolTable, 0);
 		}
@@ -201,7 +201,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 		private void AppendOr(string TagName, IMnemonicList mnemonicList, ISymbolTable symbolTable, Point startPoint)
 		{
 			NormallyOpen normallyOpen = new NormallyOpen(startPoint);
-			OperandStruct o = new OperandStruct(EnumOperandFieldType.Tag, false, symbolTable.GetAllocationNumber(TagName));
+			OperandStruct o = new OperandStruct(EnumOperandFieldType.TagName, false, symbolTable.GetAllocationNumber(TagName));
 			normallyOpen.SetOperand(0, o);
 			normallyOpen.AppendMnemonicEx(mnemonicList, "OR", symbolTable, 0);
 		}
@@ -209,7 +209,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 		private void AppendRst(string TagName, IMnemonicList mnemonicList, ISymbolTable symbolTable, Point startPoint)
 		{
 			Reset reset = new Reset(startPoint);
-			OperandStruct o = new OperandStruct(EnumOperandFieldType.Tag, false, symbolTable.GetAllocationNumber(TagName));
+			OperandStruct o = new OperandStruct(EnumOperandFieldType.TagName, false, symbolTable.GetAllocationNumber(TagName));
 			reset.SetOperand(0, o);
 			// The step is emitted with the "OR" instruction string, which is the same string
 			// AppendSet passes.
@@ -219,7 +219,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 		private void AppendSet(string TagName, IMnemonicList mnemonicList, ISymbolTable symbolTable, Point startPoint)
 		{
 			Set set = new Set(startPoint);
-			OperandStruct o = new OperandStruct(EnumOperandFieldType.Tag, false, symbolTable.GetAllocationNumber(TagName));
+			OperandStruct o = new OperandStruct(EnumOperandFieldType.TagName, false, symbolTable.GetAllocationNumber(TagName));
 			set.SetOperand(0, o);
 			set.AppendMnemonicEx(mnemonicList, "OR", symbolTable, 0);
 		}
@@ -350,7 +350,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 			monitorOperand.IncrementOperand(1u);
 			this.AddSymbol(monitorOperand.OperandString, symbolTable, false);
 			text2 = monitorOperand.OperandString;
-			operand = new OperandStruct(EnumOperandFieldType.Tag, false, text2);
+			operand = new OperandStruct(EnumOperandFieldType.TagName, false, text2);
 			operand.AllocationNumber = text2;
 			userCommunication.SetOperand(2, operand);
 			string text4 = this.GetOperand(6).AllocationNumber;
@@ -363,7 +363,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 				text2 = text4[0].ToString() + (allocationNumberValue + 2).ToString("0000");
 			}
 			this.AddSymbol(text2, symbolTable, false);
-			operand = new OperandStruct(EnumOperandFieldType.Tag, false, text2);
+			operand = new OperandStruct(EnumOperandFieldType.TagName, false, text2);
 			operand.AllocationNumber = text2;
 			userCommunication.SetOperand(3, operand);
 			int index = 0;
@@ -401,7 +401,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 			}
 			else
 			{
-				symbolFromAllocationNumber.SetSymbolType(EnumOperandFieldType.Tag);
+				symbolFromAllocationNumber.SetSymbolType(EnumOperandFieldType.TagName);
 			}
 			symbolTable.Add(symbolFromAllocationNumber);
 			if (!string.IsNullOrEmpty(allocationNumber))

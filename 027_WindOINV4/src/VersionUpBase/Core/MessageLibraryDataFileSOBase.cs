@@ -72,7 +72,7 @@ namespace WindOINV4.VersionUpBase.Core
                     catch (Exception ex)
                     {
                         hasError = false;
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Developer), null);
                     }
                 }
             }

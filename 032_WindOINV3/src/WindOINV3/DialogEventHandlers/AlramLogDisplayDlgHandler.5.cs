@@ -592,7 +592,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Errors are logged and not shown, so a failed height calculation leaves the
                 // previous limits in place.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e1.Message, e1.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e1.Message, e1.StackTrace, ErrorType.Developer), null);
             }
         }
 
@@ -637,7 +637,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch(Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Developer), null);
             }
         }
         /// <summary>
@@ -671,7 +671,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch(Exception e1)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e1.Message, e1.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e1.Message, e1.StackTrace, ErrorType.Developer), null);
             }
         }
 
@@ -698,7 +698,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception e1)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e1.Message, e1.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e1.Message, e1.StackTrace, ErrorType.Developer), null);
             }
         }
 

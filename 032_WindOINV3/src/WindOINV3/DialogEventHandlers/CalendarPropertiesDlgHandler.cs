@@ -319,7 +319,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // A failure while moving focus is logged as Information and swallowed, so the
                 // dialog stays open.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Developer), null);
             }
 
         }
@@ -360,7 +360,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // A failure here is logged as Information and swallowed, the same as in the
                 // date-panel handler.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Developer), null);
             }
 
         }

@@ -382,7 +382,7 @@ namespace WindOINV3.DialogEventHandlers
             var binSupported = true;
             var filePath = ConfigurationDataBase.Default.OItypeData.QueryDriverDevTableFilename(protocol);
             var fileName = Path.GetFileName(filePath);
-            if (Configuration.Default.SetProfileInfo(ConfigType.DeviceFile, fileName))
+            if (Configuration.Default.SetProfileInfo(ConfigType.INI_PROFILE, fileName))
             {
                 var profile = Configuration.Default.Profiles[fileName];
                 profile.Name = filePath;

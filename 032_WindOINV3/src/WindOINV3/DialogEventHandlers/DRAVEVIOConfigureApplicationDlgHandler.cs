@@ -174,7 +174,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Developer), null);
             }
         }
 
@@ -229,7 +229,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Developer), null);
             }
             finally
             {
@@ -257,7 +257,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Developer), null);
             }
         }
 
@@ -274,7 +274,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Developer), null);
             }
         }
 
@@ -315,7 +315,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Developer), null);
             }
         }
 
@@ -470,7 +470,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Developer), null);
             }
         }
 
@@ -695,7 +695,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Developer), null);
             }
         }
 
@@ -718,7 +718,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Developer), null);
             }
         }
 
@@ -769,7 +769,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Developer), null);
             }
         }
 
@@ -855,7 +855,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Developer), null);
             }
         }
 
@@ -932,7 +932,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Developer), null);
             }
         }
     }

@@ -43,7 +43,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // The failure is only logged with INFO severity and never rethrown, so the cancel
                 // click ends quietly and the dialog may stay open.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Developer), null);
             }
         }
     }

@@ -376,7 +376,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Developer), null);
             }
         }
 
@@ -392,7 +392,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Developer), null);
             }
         }
 
@@ -408,7 +408,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Developer), null);
             }
         }
 

@@ -1138,7 +1138,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Any exception is only logged as Information; no message is shown and the dialog
                 // stays open.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Developer), null);
             }
         }
         #endregion

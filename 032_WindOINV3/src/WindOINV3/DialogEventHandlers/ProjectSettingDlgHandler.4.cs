@@ -373,7 +373,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Failures outside the file reading, such as in the dialogs, are only logged and
                 // not shown to the user.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Developer), null);
             }
         }
 

@@ -563,7 +563,7 @@ namespace WindOINV3.Windows
             {
                 // Errors in the hover handler are logged and swallowed, so moving the mouse over
                 // the grid never raises.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Developer), null);
             }
         }
         #endregion

@@ -2174,7 +2174,7 @@ namespace WindLDR.MonitorSimulationManager
                 case EnumOperandTypes.DL_RD:
                 case EnumOperandTypes.TC:
                 case EnumOperandTypes.Z:
-                case EnumOperandTypes.Z:
+                case EnumOperandTypes.z:
                 case EnumOperandTypes.DL_WR:
                     {
                         return true;

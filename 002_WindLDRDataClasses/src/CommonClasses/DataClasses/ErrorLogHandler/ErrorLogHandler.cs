@@ -185,5 +185,29 @@ namespace CommonClasses.DataClasses.ErrorLogHandler
                 }
             }
         }
+
+        /// <summary>
+        /// Logs a message WindLDR received from another application (name) through its interface.
+        /// </summary>
+        public void AddReceivedAppInterfaceLog(string application, string message)
+        {
+            AddErrorLog(new ErrorLog(application + " -> WindLDR : " + message, string.Empty, ErrorType.Developer));
+        }
+
+        /// <summary>
+        /// Logs a message WindLDR sent to another application (name) through its interface.
+        /// </summary>
+        public void AddSentAppInterfaceLog(string application, string message)
+        {
+            AddErrorLog(new ErrorLog("WindLDR -> " + application + " : " + message, string.Empty, ErrorType.Developer));
+        }
+
+        /// <summary>
+        /// Logs one call of the panel editor's (NV4) interface: direction, method, arguments and result.
+        /// </summary>
+        public void AddSentAppInterfaceLogNV4(string direction, string method, string arguments, string result)
+        {
+            AddErrorLog(new ErrorLog(direction + " : " + method + "(" + arguments + ") = " + result, string.Empty, ErrorType.Developer));
+        }
     }
 }

@@ -98,7 +98,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 switch (m_Parameter.DataType)
                 {
-                    case EnumDataTypes.Bit:
+                    case EnumDataTypes.Word:
                         {
                             s1Increment = s2Increment = d1Increment = 1;
 
@@ -161,7 +161,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             Set16BitValue(d1, mathResult.value16Bit.usLowLow16Bit, a_SimPLC, EnumOperandTypes.N);
                         }
                         break;
-                    case EnumDataTypes.Bit:
+                    case EnumDataTypes.Double:
                         {
                             s1Increment = s2Increment = d1Increment = 2;
 

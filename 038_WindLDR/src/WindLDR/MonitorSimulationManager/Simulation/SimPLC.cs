@@ -1275,7 +1275,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 case EnumPLCTypes.FT1A_X12:
                 case EnumPLCTypes.FT1A_14SH_E:
                 case EnumPLCTypes.FT1A_X24:
-                case EnumPLCTypes.FT1A_X24:
+                case EnumPLCTypes.FT1A_24RH_B:
                     data = 100;
                     break;
 
@@ -1325,7 +1325,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     case EnumPLCTypes.FT1A_X24:
                         data = 2;
                         break;
-                    case EnumPLCTypes.FT1A_X24:
+                    case EnumPLCTypes.FT1A_24RH_B:
                         data = 3;
                         break;
                     case EnumPLCTypes.FT1A_30RT_E:
@@ -1809,7 +1809,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         case EnumPLCTypes.FT1A_X12:
                         case EnumPLCTypes.FT1A_14SH_E:
                         case EnumPLCTypes.FT1A_X24:
-                        case EnumPLCTypes.FT1A_X24:
+                        case EnumPLCTypes.FT1A_24RH_B:
                             {
                                 int hexValue = 100;
                                 Version = Convert.ToUInt16(hexValue.ToString(), 16);
@@ -2585,7 +2585,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                                 {
                                                     edits = SetOperandVailedError(revDevNo);
                                                 }
-                                                else if (!monOperand.IsValidOperandRange(EnumDataTypes.Bit, temp - 1, EnumPLCTypes.FT1A_X40))
+                                                else if (!monOperand.IsValidOperandRange(EnumDataTypes.BOOLEAN, temp - 1, EnumPLCTypes.FT1A_X40))
                                                 {
                                                     edits = SetOperandVailedError(revDevNo);
                                                 }
@@ -2971,7 +2971,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                             {
                                                 edits = SetOperandVailedError(revDevNo);
                                             }
-                                            else if (!monOperand.IsValidOperandRange(EnumDataTypes.Bit, temp - 1, EnumPLCTypes.FT1A_X40))
+                                            else if (!monOperand.IsValidOperandRange(EnumDataTypes.BOOLEAN, temp - 1, EnumPLCTypes.FT1A_X40))
                                             {
                                                 edits = SetOperandVailedError(revDevNo);
                                             }
@@ -5328,7 +5328,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         case EnumPLCTypes.FT1A_X24:
                             Code = 34;
                             break;
-                        case EnumPLCTypes.FT1A_X24:
+                        case EnumPLCTypes.FT1A_24RH_B:
                             Code = 35;
                             break;
                         case EnumPLCTypes.FT1A_30RT_E:
