@@ -164,19 +164,19 @@ namespace WindOINV3.DialogManager
                         SelectedPattern=ePattern.E_FORE100;
                         break;
                     case "btnPatternPercent25":
-                        SelectedPattern=ePattern.Percent25;
+                        SelectedPattern=ePattern.E_FORE25;
                         break;
                     case "btnPatternPercent50":
-                        SelectedPattern=ePattern.Percent50;
+                        SelectedPattern=ePattern.E_FORE50;
                         break;
                     case "btnPatternBack100":
                         SelectedPattern=ePattern.E_BACK100;
                         break;
                     case "btnPatternHorizontal":
-                        SelectedPattern=ePattern.Horizontal;
+                        SelectedPattern=ePattern.E_HORIZONTAL_LINES;
                         break;
                     case "btnPatternVertical":
-                        SelectedPattern=ePattern.Vertical;
+                        SelectedPattern=ePattern.E_VERTICAL_LINES;
                         break;
                     case "btnPatternSlantUp":
                         SelectedPattern=ePattern.E_SLANT_UP;
@@ -185,7 +185,7 @@ namespace WindOINV3.DialogManager
                         SelectedPattern=ePattern.E_SLANT_DOWN;
                         break;
                     case "btnPatternCrossHutch":
-                        SelectedPattern=ePattern.CrossHutch;
+                        SelectedPattern=ePattern.E_CROSS_HATCH;
                         break;
                     case "btnPatternTint":
                         SelectedPattern=ePattern.E_TINT;
@@ -249,9 +249,9 @@ namespace WindOINV3.DialogManager
 			// to keep this bitmap.
 			Bitmap bitmap = new Bitmap(20, 20);
 			Graphics graphics = Graphics.FromImage(bitmap);
-			// Invender has no resource image, so a 12x12 box with both diagonals is drawn inside a
+			// E_INVALID_PATTERN has no resource image, so a 12x12 box with both diagonals is drawn inside a
 			// 4-pixel margin, from (4,4) to (16,16).
-			if (selectedPattern == ePattern.Invender)
+			if (selectedPattern == ePattern.E_INVALID_PATTERN)
 			{
 				graphics.DrawRectangle(new Pen(Color.Black), new Rectangle(4, 4, 12, 12));
 				graphics.DrawLine(new Pen(Color.Black), new Point(4, 4), new Point(16, 16));
@@ -271,11 +271,11 @@ namespace WindOINV3.DialogManager
 						image1 = (Image)resources.GetObject("btnPatternFore100.Image");
 						btnPatternFore100.Checked = true;
 						break;
-					case ePattern.Percent25:
+					case ePattern.E_FORE25:
 						image1 = (Image)resources.GetObject("btnPatternPercent25.Image");
 						btnPatternPercent25.Checked = true;
 						break;
-					case ePattern.Percent50:
+					case ePattern.E_FORE50:
 						image1 = (Image)resources.GetObject("btnPatternPercent50.Image");
 						btnPatternPercent50.Checked = true;
 						break;
@@ -283,11 +283,11 @@ namespace WindOINV3.DialogManager
 						image1 = (Image)resources.GetObject("btnPatternBack100.Image");
 						btnPatternBack100.Checked = true;
 						break;
-					case ePattern.Horizontal:
+					case ePattern.E_HORIZONTAL_LINES:
 						image1 = (Image)resources.GetObject("btnPatternHorizontal.Image");
 						btnPatternHorizontal.Checked = true;
 						break;
-					case ePattern.Vertical:
+					case ePattern.E_VERTICAL_LINES:
 						image1 = (Image)resources.GetObject("btnPatternVertical.Image");
 						btnPatternVertical.Checked = true;
 						break;
@@ -299,7 +299,7 @@ namespace WindOINV3.DialogManager
 						image1 = (Image)resources.GetObject("btnPatternSlantDown.Image");
 						btnPatternSlantDown.Checked = true;
 						break;
-					case ePattern.CrossHutch:
+					case ePattern.E_CROSS_HATCH:
 						image1 = (Image)resources.GetObject("btnPatternCrossHutch.Image");
 						btnPatternCrossHutch.Checked = true;
 						break;

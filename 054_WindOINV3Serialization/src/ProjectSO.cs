@@ -1132,7 +1132,7 @@ namespace WindOINV3.Serialization
                     break;
 
                 case 0x0A:
-                    Temp = eDataType.FLOAT;
+                    Temp = eDataType.E_DT_FLOAT32;
                     break;
 
                 case 0x0B:

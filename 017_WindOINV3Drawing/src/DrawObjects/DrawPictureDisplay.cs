@@ -6,7 +6,6 @@ using WindOINV3.CDC;
 using WindOINV3.Common.CDC.DataDisplayCDC;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.PictureManager;
-using WindOINV3.RepresentationManager;
 
 namespace WindOINV3.Drawing.DrawObjects
 {
@@ -49,7 +48,7 @@ namespace WindOINV3.Drawing.DrawObjects
             ResizeRectangle(endpt, refpoint, Minsize);
         }
 
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.NonMovableFront, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             pictureDisplayComponent = (PartObjectComponent)datacomponent;
             PictureDisplayCDC pictureDisplayCDC = pictureDisplayComponent.partDataCDC as PictureDisplayCDC;

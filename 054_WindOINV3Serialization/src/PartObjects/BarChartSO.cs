@@ -1009,7 +1009,7 @@ namespace WindOINV3.Serialization.PartObjects
                     barChartCDC.DataType = eDataType.DWORD_NEGATIVE;
                     break;
                 case 13:
-                    barChartCDC.DataType = eDataType.FLOAT;
+                    barChartCDC.DataType = eDataType.E_DT_FLOAT32;
                     break;
                 default:
                     break;
@@ -1056,7 +1056,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref data, 3, true);
                     break;
 
-                case eDataType.FLOAT:
+                case eDataType.E_DT_FLOAT32:
                     BitOperations.SetBitAtPosition(ref data, 0, true);
                     BitOperations.SetBitAtPosition(ref data, 1, false);
                     BitOperations.SetBitAtPosition(ref data, 2, true);
@@ -1387,7 +1387,7 @@ namespace WindOINV3.Serialization.PartObjects
             switch(minMaxMode)
             {
                 case eMinMaxMode.DIRECT_SET:
-                    if(eDataType.FLOAT == barChartCDC.DataType)
+                    if(eDataType.E_DT_FLOAT32 == barChartCDC.DataType)
                     {
                         this.actionDataRange1Struct.MinStruct.MinData.FloatMinVal[0] = (float)barChartCDC.Min;
                     }
@@ -1413,7 +1413,7 @@ namespace WindOINV3.Serialization.PartObjects
             switch(minMaxMode)
             {
                 case eMinMaxMode.DIRECT_SET:
-                    if(eDataType.FLOAT == barChartCDC.DataType)
+                    if(eDataType.E_DT_FLOAT32 == barChartCDC.DataType)
                     {
                         this.actionDataRange1Struct.MaxStruct.MaxData.FloatMaxVal[0] = (float)barChartCDC.Max;
                     }
@@ -1437,7 +1437,7 @@ namespace WindOINV3.Serialization.PartObjects
             switch(minMaxMode)
             {
                 case eMinMaxMode.DIRECT_SET:
-                    if(eDataType.FLOAT == barChartCDC.DataType)
+                    if(eDataType.E_DT_FLOAT32 == barChartCDC.DataType)
                     {
                         this.actionDataRange1Struct.OriginStruct.OriginData.FloatOriginVal[0] = (float)barChartCDC.Origin;
                     }
@@ -1469,7 +1469,7 @@ namespace WindOINV3.Serialization.PartObjects
             else
             {
                 barChartCDC.MinMaxMode_Maximum = eMinMaxMode.DIRECT_SET;
-                if(eDataType.FLOAT == barChartCDC.DataType)
+                if(eDataType.E_DT_FLOAT32 == barChartCDC.DataType)
                 {
                     // The float goes through its invariant string to reach a double, so 0.1f
                     // becomes 0.1 and not 0.100000001490116.
@@ -1495,7 +1495,7 @@ namespace WindOINV3.Serialization.PartObjects
             else
             {
                 barChartCDC.MinMaxMode_Minimum = eMinMaxMode.DIRECT_SET;
-                if(eDataType.FLOAT == barChartCDC.DataType)
+                if(eDataType.E_DT_FLOAT32 == barChartCDC.DataType)
                 {
                     barChartCDC.Min = Convert.ToDouble(this.actionDataRange1Struct.MinStruct.MinData.FloatMinVal[0].ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                 }
@@ -1517,7 +1517,7 @@ namespace WindOINV3.Serialization.PartObjects
             else
             {
                 barChartCDC.MinMaxMode_Origin = eMinMaxMode.DIRECT_SET;
-                if(eDataType.FLOAT == barChartCDC.DataType)
+                if(eDataType.E_DT_FLOAT32 == barChartCDC.DataType)
                 {
                     barChartCDC.Origin = Convert.ToDouble(this.actionDataRange1Struct.OriginStruct.OriginData.FloatOriginVal[0].ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                 }
@@ -1657,7 +1657,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 barChartCDC.commonDataOverStruct.eMinMaxMode = eMinMaxMode.DIRECT_SET;
 
-                if(eDataType.FLOAT == barChartCDC.DataType)
+                if(eDataType.E_DT_FLOAT32 == barChartCDC.DataType)
                 {
                     barChartCDC.commonDataOverStruct.dMin = Convert.ToDouble(this.actionDataRange1Struct.MinUnion.FloatMinVal[0].ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                     barChartCDC.commonDataOverStruct.dMax = Convert.ToDouble(this.actionDataRange1Struct.MaxUnion.FloatMaxVal[0].ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
@@ -1717,7 +1717,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 case eCheckState.E_UNCHECKED:
                     BitOperations.SetBitAtPosition(ref setMaxMinRptBlink, 1, false);
-                    if(eDataType.FLOAT == barChartCDC.DataType)
+                    if(eDataType.E_DT_FLOAT32 == barChartCDC.DataType)
                     {
                         this.actionDataRange1Struct.MaxUnion.FloatMaxVal[0] = 0;
                         this.actionDataRange1Struct.MaxUnion.FloatMaxVal[1] = 0;
@@ -1734,7 +1734,7 @@ namespace WindOINV3.Serialization.PartObjects
                     switch(barChartCDC.commonDataOverStruct.eMinMaxMode)
                     {
                         case eMinMaxMode.DIRECT_SET:
-                            if(eDataType.FLOAT == barChartCDC.DataType)
+                            if(eDataType.E_DT_FLOAT32 == barChartCDC.DataType)
                             {
                                 this.actionDataRange1Struct.MaxUnion.FloatMaxVal[0] = (float)barChartCDC.commonDataOverStruct.dMax;
                                 // Only the first element carries the limit, and the second is
@@ -1771,7 +1771,7 @@ namespace WindOINV3.Serialization.PartObjects
                     switch(barChartCDC.commonDataOverStruct.eMinMaxMode)
                     {
                         case eMinMaxMode.DIRECT_SET:
-                            if(eDataType.FLOAT == barChartCDC.DataType)
+                            if(eDataType.E_DT_FLOAT32 == barChartCDC.DataType)
                             {
                                 this.actionDataRange1Struct.MinUnion.FloatMinVal[0] = (float)barChartCDC.commonDataOverStruct.dMin;
                                 this.actionDataRange1Struct.MinUnion.FloatMinVal[1] = 0;
@@ -2157,7 +2157,7 @@ namespace WindOINV3.Serialization.PartObjects
             // an empty union, because the scale has no device form.
             if(barChartCDC.MinMaxMode_Maximum == eMinMaxMode.DIRECT_SET)
             {
-                if(eDataType.FLOAT == barChartCDC.DataType)
+                if(eDataType.E_DT_FLOAT32 == barChartCDC.DataType)
                 {
                     this.scaleDataStruct.MaxStruct.MaxData.FloatMaxVal[0] = (float)barChartCDC.Max;
                 }
@@ -2173,7 +2173,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             if(barChartCDC.MinMaxMode_Minimum == eMinMaxMode.DIRECT_SET)
             {
-                if(eDataType.FLOAT == barChartCDC.DataType)
+                if(eDataType.E_DT_FLOAT32 == barChartCDC.DataType)
                 {
                     this.scaleDataStruct.MinStruct.MinData.FloatMinVal[0] = (float)barChartCDC.Min;
                 }

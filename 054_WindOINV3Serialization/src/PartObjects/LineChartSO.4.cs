@@ -76,8 +76,8 @@ namespace WindOINV3.Serialization.PartObjects
         {
             // Bits 3 and 4 of DataTypeFlag choose device or value mode.
             // GetDisplayPointAndScrollSize reads these modes, so this method must run before it.
-            lineChartCDC.AxisData.XAxisData.ValueDeviceMode_DisplayPoint = BitOperations.GetBitAtPosition(primaryDataRange1Struct.DataTypeFlag, 3) == true ? eMinMaxMode.eMM_Device : eMinMaxMode.eMM_Value;
-            lineChartCDC.AxisData.XAxisData.ValueDeviceMode_ScrollSize = BitOperations.GetBitAtPosition(primaryDataRange1Struct.DataTypeFlag, 4) == true ? eMinMaxMode.eMM_Device : eMinMaxMode.eMM_Value;
+            lineChartCDC.AxisData.XAxisData.ValueDeviceMode_DisplayPoint = BitOperations.GetBitAtPosition(primaryDataRange1Struct.DataTypeFlag, 3) == true ? eMinMaxMode.E_DEVICE_MINMAX : eMinMaxMode.E_VALUE_MINMAX;
+            lineChartCDC.AxisData.XAxisData.ValueDeviceMode_ScrollSize = BitOperations.GetBitAtPosition(primaryDataRange1Struct.DataTypeFlag, 4) == true ? eMinMaxMode.E_DEVICE_MINMAX : eMinMaxMode.E_VALUE_MINMAX;
             // Both the ON and OFF image IDs take the same ComplexID.
             lineChartCDC.OFFImageID = primaryDataRange1Struct.ComplexID;
             lineChartCDC.ONImageID = primaryDataRange1Struct.ComplexID;
@@ -137,10 +137,10 @@ namespace WindOINV3.Serialization.PartObjects
         {
             // In DeviceFlag, bit 0 governs the minimum and bit 1 governs the maximum. The two
             // limits can therefore use different modes.
-            yScaleStr.ValueDeviceMode_Min = BitOperations.GetBitAtPosition(yAxisStr.DeviceFlag, 0) == true ? eMinMaxMode.eMM_Device : eMinMaxMode.eMM_Value;
-            yScaleStr.ValueDeviceMode_Max = BitOperations.GetBitAtPosition(yAxisStr.DeviceFlag, 1) == true ? eMinMaxMode.eMM_Device : eMinMaxMode.eMM_Value;
+            yScaleStr.ValueDeviceMode_Min = BitOperations.GetBitAtPosition(yAxisStr.DeviceFlag, 0) == true ? eMinMaxMode.E_DEVICE_MINMAX : eMinMaxMode.E_VALUE_MINMAX;
+            yScaleStr.ValueDeviceMode_Max = BitOperations.GetBitAtPosition(yAxisStr.DeviceFlag, 1) == true ? eMinMaxMode.E_DEVICE_MINMAX : eMinMaxMode.E_VALUE_MINMAX;
 
-            if (yScaleStr.ValueDeviceMode_Max == eMinMaxMode.eMM_Value)
+            if (yScaleStr.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX)
             {
                 // yScaleStr.DataType must already be set before this call, because it chooses how
                 // the raw union is formatted.
@@ -162,7 +162,7 @@ namespace WindOINV3.Serialization.PartObjects
                     yScaleStr.Max = ((int)yAxisStr.maximumStruct.MaxUnionData.NonFloatMaxVal[0]).ToString();
                 }
             }
-            else if (eMinMaxMode.eMM_Device == yScaleStr.ValueDeviceMode_Max)
+            else if (eMinMaxMode.E_DEVICE_MINMAX == yScaleStr.ValueDeviceMode_Max)
             {
                 // In device mode only MaxDevice is set, and Max keeps its previous text.
                 yScaleStr.MaxDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(yAxisStr.maximumStruct.MaxUnionData.MaxDeviceInfo, eCompTypeNumerics.WORD_R_RW.ToString());
@@ -170,7 +170,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // The minimum follows the same three-way formatting as the maximum above, and is
             // driven by DeviceFlag bit 0.
-            if (yScaleStr.ValueDeviceMode_Min == eMinMaxMode.eMM_Value)
+            if (yScaleStr.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX)
             {
                 if (eDataType.Real == yScaleStr.DataType)
                 {
@@ -185,7 +185,7 @@ namespace WindOINV3.Serialization.PartObjects
                     yScaleStr.Min = ((int)yAxisStr.minimumStruct.MinUnionData.NonFloatMinVal[0]).ToString();
                 }
             }
-            else if (eMinMaxMode.eMM_Device == yScaleStr.ValueDeviceMode_Min)
+            else if (eMinMaxMode.E_DEVICE_MINMAX == yScaleStr.ValueDeviceMode_Min)
             {
                 // In device mode only MinDevice is set, and Min keeps its previous text.
                 yScaleStr.MinDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(yAxisStr.minimumStruct.MinUnionData.MinDeviceInfo, eCompTypeNumerics.WORD_R_RW.ToString());
@@ -201,7 +201,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             // This relies on the modes that GetPrimaryDataRange1Struct has already decoded. Only
             // the first element of each Value array is used.
-            if (lineChartCDC.AxisData.XAxisData.ValueDeviceMode_DisplayPoint == eMinMaxMode.eMM_Value)
+            if (lineChartCDC.AxisData.XAxisData.ValueDeviceMode_DisplayPoint == eMinMaxMode.E_VALUE_MINMAX)
             {
                 lineChartCDC.AxisData.XAxisData.DisplayPoint = primaryDataRange2Struct.DisplayPoint.Value[0];
             }
@@ -211,7 +211,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // is stored as WORD_R_RW.
                 lineChartCDC.AxisData.XAxisData.DisplayPointDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(primaryDataRange2Struct.DisplayPoint.DeviceInfo, eCompTypeNumerics.WORD_RW.ToString());
             }
-            if (lineChartCDC.AxisData.XAxisData.ValueDeviceMode_ScrollSize == eMinMaxMode.eMM_Value)
+            if (lineChartCDC.AxisData.XAxisData.ValueDeviceMode_ScrollSize == eMinMaxMode.E_VALUE_MINMAX)
             {
                 lineChartCDC.AxisData.XAxisData.ScrollSize = primaryDataRange2Struct.ScrollSize.Value[0];
             }

@@ -469,7 +469,7 @@ namespace WindOINV3.Serialization.PartObjects
                 {
                     BitOperations.SetBitAtPosition(ref yAxisInfo.DataOverFlag, 0, true);
 
-                    if (CDC.eDataType.FLOAT == yScaleStr.DataType)
+                    if (CDC.eDataType.E_DT_FLOAT32 == yScaleStr.DataType)
                     {
                         // The limit text is parsed with the invariant culture, so "1.5" reads the
                         // same whatever the machine locale is.
@@ -491,7 +491,7 @@ namespace WindOINV3.Serialization.PartObjects
                 {
                     BitOperations.SetBitAtPosition(ref yAxisInfo.DataOverFlag, 1, true);
 
-                    if (CDC.eDataType.FLOAT == yScaleStr.DataType)
+                    if (CDC.eDataType.E_DT_FLOAT32 == yScaleStr.DataType)
                     {
                         yAxisInfo.maxData.MaxUnionData.FloatMaxValue[0] = (float)Convert.ToDouble(yScaleStr.DataOverMax, CultureInfo.InvariantCulture);
                     }

@@ -1871,7 +1871,7 @@ namespace WindOINV3.Serialization.PartObjects
             switch (iDataTypeValue)
             {
                 case 1:
-                    meterCDC.DataType = eDataType.Bin32;
+                    meterCDC.DataType = eDataType.E_DT_BIN32_PLUSMINUS;
                     break;
                 case 2:
                     meterCDC.DataType = eDataType.BIN8;
@@ -1883,13 +1883,13 @@ namespace WindOINV3.Serialization.PartObjects
                     meterCDC.DataType = eDataType.UN18_BCD4_s;
                     break;
                 case 10:
-                    meterCDC.DataType = eDataType.Bin16;
+                    meterCDC.DataType = eDataType.E_DT_BIN16_PLUSMINUS;
                     break;
                 case 11:
                     meterCDC.DataType = eDataType.UN20_V_BCD4_s;
                     break;
                 case 13:
-                    meterCDC.DataType = eDataType.FLOAT;
+                    meterCDC.DataType = eDataType.E_DT_FLOAT32;
                     break;
                 default:
                     break;
@@ -2150,7 +2150,7 @@ namespace WindOINV3.Serialization.PartObjects
                     // Only slot [0] is filled; the float and integer forms are chosen by DataType.
                     // A negative Max cast to uint wraps, for example -1 becomes 0xFFFFFFFF, which
                     // GetData reads back as -1 for signed types.
-                    if (eDataType.FLOAT == meterCDC.DataType)
+                    if (eDataType.E_DT_FLOAT32 == meterCDC.DataType)
                     {
                         this.actionDataRange1Struct.Maximum.MaxData.FloatMaxValue[0] = (float)meterCDC.Max;
                     }
@@ -2181,7 +2181,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 case eMinMaxMode.E_VALUE_MINMAX:
                     BitOperations.SetBitAtPosition(ref this.actionDataRange1Struct.MeterCondition, 0, false);
-                    if (eDataType.FLOAT == meterCDC.DataType)
+                    if (eDataType.E_DT_FLOAT32 == meterCDC.DataType)
                     {
                         this.actionDataRange1Struct.Minimum.MinData.FloatMinValue[0] = (float)meterCDC.Min;
                     }
@@ -2234,7 +2234,7 @@ namespace WindOINV3.Serialization.PartObjects
                         1,
                         true);
                     break;
-                case eDataType.Bin16:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     BitOperations.SetBitAtPosition(
                             ref this.actionDataRange1Struct.DataType,
                             1,
@@ -2259,7 +2259,7 @@ namespace WindOINV3.Serialization.PartObjects
                         3,
                         true);
                     break;
-                case eDataType.Bin32:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     BitOperations.SetBitAtPosition(
                         ref this.actionDataRange1Struct.DataType,
                         0,
@@ -2275,7 +2275,7 @@ namespace WindOINV3.Serialization.PartObjects
                         3,
                         true);
                     break;
-                case eDataType.FLOAT:
+                case eDataType.E_DT_FLOAT32:
                     BitOperations.SetBitAtPosition(
                         ref this.actionDataRange1Struct.DataType,
                         0,
@@ -2501,7 +2501,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             if (meterCDC.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX)
             {
-                if (eDataType.FLOAT == meterCDC.DataType)
+                if (eDataType.E_DT_FLOAT32 == meterCDC.DataType)
                 {
                     this.scaleDataStruct.MaxStruct.MaxData.FloatMaxValue[0] = (float)meterCDC.Max;
                 }
@@ -2517,7 +2517,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             if (meterCDC.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX)
             {
-                if (eDataType.FLOAT == meterCDC.DataType)
+                if (eDataType.E_DT_FLOAT32 == meterCDC.DataType)
                 {
                     this.scaleDataStruct.MinStruct.MinData.FloatMinValue[0] = (float)meterCDC.Min;
                 }
@@ -3003,9 +3003,9 @@ namespace WindOINV3.Serialization.PartObjects
                 if (!BitOperations.GetBitAtPosition(this.actionDataRange1Struct.MeterCondition, 2))
                 {
                     meterCDC.ValueDeviceMode_Limit1 = eMinMaxMode.E_VALUE_MINMAX;
-                    if (eDataType.FLOAT != meterCDC.DataType)
+                    if (eDataType.E_DT_FLOAT32 != meterCDC.DataType)
                     {
-                        if (meterCDC.DataType == eDataType.Bin16)
+                        if (meterCDC.DataType == eDataType.E_DT_BIN16_PLUSMINUS)
                         {
                             // BIN16 goes through long so the value stays unsigned; other integer
                             // types are read as signed int.
@@ -3038,9 +3038,9 @@ namespace WindOINV3.Serialization.PartObjects
                 if (!BitOperations.GetBitAtPosition(this.actionDataRange1Struct.MeterCondition, 3))
                 {
                     meterCDC.ValueDeviceMode_Limit2 = eMinMaxMode.E_VALUE_MINMAX;
-                    if (eDataType.FLOAT != meterCDC.DataType)
+                    if (eDataType.E_DT_FLOAT32 != meterCDC.DataType)
                     {
-                        if (meterCDC.DataType == eDataType.Bin16)
+                        if (meterCDC.DataType == eDataType.E_DT_BIN16_PLUSMINUS)
                         {
                             meterCDC.Limit2 = ((long)this.arrRangeData[1].BoundryValue.MinData.NonFloatMinVal[0]).ToString();
                         }
@@ -3069,9 +3069,9 @@ namespace WindOINV3.Serialization.PartObjects
                 if (!BitOperations.GetBitAtPosition(this.actionDataRange1Struct.MeterCondition, 4))
                 {
                     meterCDC.ValueDeviceMode_Limit3 = eMinMaxMode.E_VALUE_MINMAX;
-                    if (eDataType.FLOAT != meterCDC.DataType)
+                    if (eDataType.E_DT_FLOAT32 != meterCDC.DataType)
                     {
-                        if (meterCDC.DataType == eDataType.Bin16)
+                        if (meterCDC.DataType == eDataType.E_DT_BIN16_PLUSMINUS)
                         {
                             meterCDC.Limit3 = ((long)this.arrRangeData[2].BoundryValue.MinData.NonFloatMinVal[0]).ToString();
                         }
@@ -3100,9 +3100,9 @@ namespace WindOINV3.Serialization.PartObjects
                 if (!BitOperations.GetBitAtPosition(this.actionDataRange1Struct.MeterCondition, 5))
                 {
                     meterCDC.ValueDeviceMode_Limit4 = eMinMaxMode.E_VALUE_MINMAX;
-                    if (eDataType.FLOAT != meterCDC.DataType)
+                    if (eDataType.E_DT_FLOAT32 != meterCDC.DataType)
                     {
-                        if (meterCDC.DataType == eDataType.Bin16)
+                        if (meterCDC.DataType == eDataType.E_DT_BIN16_PLUSMINUS)
                         {
                             meterCDC.Limit4 = ((long)this.arrRangeData[3].BoundryValue.MinData.NonFloatMinVal[0]).ToString();
                         }

@@ -1129,8 +1129,8 @@ namespace WindOINV3.Serialization.PartObjects
 
                 // Only the value range keeps an unsigned form; angles and centre points pass false
                 // for isUBin32 and are stored as signed or float.
-                bool isUInt32 = pictureDisplayCDC.DataType == eDataType.UBIN32;
-                bool isFloat = pictureDisplayCDC.DataType == eDataType.FLOAT;
+                bool isUInt32 = pictureDisplayCDC.DataType == eDataType.E_DT_BIN32_PLUS;
+                bool isFloat = pictureDisplayCDC.DataType == eDataType.E_DT_FLOAT32;
 
                 pictureDisplayActionDataRangeStruct.MinValueRange = SetMaxMinStruct(pictureDisplayCDC.ValueRangeMethod, pictureDisplayCDC.ValueRangeMin,
                     pictureDisplayCDC.ValueRangeMinDeviceName, (float)(pictureDisplayCDC.ValueRangeMinF), pictureDisplayCDC.ValueRangeMinU, isFloat, isUInt32);
@@ -1459,12 +1459,12 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                if (pictureDisplayCDC.DataType == eDataType.FLOAT)
+                if (pictureDisplayCDC.DataType == eDataType.E_DT_FLOAT32)
                 {
                     pictureDisplayCDC.ValueRangeMinF = Convert.ToDouble(pictureDisplayActionDataRangeStruct.MinValueRange.FixedValueF[0]);
                     pictureDisplayCDC.ValueRangeMaxF = Convert.ToDouble(pictureDisplayActionDataRangeStruct.MaxValueRange.FixedValueF[0]);
                 }
-                else if (pictureDisplayCDC.DataType == eDataType.UBIN32)
+                else if (pictureDisplayCDC.DataType == eDataType.E_DT_BIN32_PLUS)
                 {
                     pictureDisplayCDC.ValueRangeMinU = pictureDisplayActionDataRangeStruct.MinValueRange.FixedValueU[0];
                     pictureDisplayCDC.ValueRangeMaxU = pictureDisplayActionDataRangeStruct.MaxValueRange.FixedValueU[0];
@@ -1484,7 +1484,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                if (pictureDisplayCDC.DataType == eDataType.FLOAT)
+                if (pictureDisplayCDC.DataType == eDataType.E_DT_FLOAT32)
                 {
                     // Float angles and centre points are cast to int, so fractional parts are
                     // dropped on load.
@@ -1506,7 +1506,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                if (pictureDisplayCDC.DataType == eDataType.FLOAT)
+                if (pictureDisplayCDC.DataType == eDataType.E_DT_FLOAT32)
                 {
                     pictureDisplayCDC.CenterPtX = (int)pictureDisplayActionDataRangeStruct.XCenterPoint.FixedValueF[0];
                     pictureDisplayCDC.CenterPtY = (int)pictureDisplayActionDataRangeStruct.YCenterPoint.FixedValueF[0];
@@ -1823,22 +1823,22 @@ namespace WindOINV3.Serialization.PartObjects
                     displayCDC.DataType = eDataType.BCD16D;
                     break;
                 case 2:
-                    displayCDC.DataType = eDataType.Bin16;
+                    displayCDC.DataType = eDataType.E_DT_BIN16_PLUSMINUS;
                     break;
                 case 3:
                     displayCDC.DataType = eDataType.BCD32D;
                     break;
                 case 9:
-                    displayCDC.DataType = eDataType.UBIN16;
+                    displayCDC.DataType = eDataType.E_DT_BIN16_PLUS;
                     break;
                 case 10:
-                    displayCDC.DataType = eDataType.UBIN32;
+                    displayCDC.DataType = eDataType.E_DT_BIN32_PLUS;
                     break;
                 case 11:
-                    displayCDC.DataType = eDataType.Bin32;
+                    displayCDC.DataType = eDataType.E_DT_BIN32_PLUSMINUS;
                     break;
                 case 13:
-                    displayCDC.DataType = eDataType.FLOAT;
+                    displayCDC.DataType = eDataType.E_DT_FLOAT32;
                     break;
             }
         }
@@ -1850,7 +1850,7 @@ namespace WindOINV3.Serialization.PartObjects
             // 13; GetRotationDataType maps them back. Any other type writes 0.
             switch (dataType)
             {
-                case eDataType.Bin16:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     BitOperations.SetBitAtPosition(ref displayDataType, 1, true);
                     BitOperations.SetBitAtPosition(ref displayDataType, 2, false);
                     break;
@@ -1858,11 +1858,11 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref displayDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref displayDataType, 1, true);
                     break;
-                case eDataType.UBIN32:
+                case eDataType.E_DT_BIN32_PLUS:
                     BitOperations.SetBitAtPosition(ref displayDataType, 1, true);
                     BitOperations.SetBitAtPosition(ref displayDataType, 3, true);
                     break;
-                case eDataType.Bin32:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     BitOperations.SetBitAtPosition(ref displayDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref displayDataType, 1, true);
                     BitOperations.SetBitAtPosition(ref displayDataType, 3, true);
@@ -1870,11 +1870,11 @@ namespace WindOINV3.Serialization.PartObjects
                 case eDataType.BCD16D:
                     BitOperations.SetBitAtPosition(ref displayDataType, 0, true);
                     break;
-                case eDataType.UBIN16:
+                case eDataType.E_DT_BIN16_PLUS:
                     BitOperations.SetBitAtPosition(ref displayDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref displayDataType, 3, true);
                     break;
-                case eDataType.FLOAT:
+                case eDataType.E_DT_FLOAT32:
                     BitOperations.SetBitAtPosition(ref displayDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref displayDataType, 1, false);
                     BitOperations.SetBitAtPosition(ref displayDataType, 2, true);

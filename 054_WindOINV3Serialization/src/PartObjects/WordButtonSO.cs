@@ -752,7 +752,7 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
                 // Bit 1 is cleared explicitly so that FLOAT always ends up as code 13 (bits 0, 2
                 // and 3). That is the only pattern Read and Write decode as floats.
-                case eDataType.FLOAT:
+                case eDataType.E_DT_FLOAT32:
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, false);
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 2, true);
@@ -773,7 +773,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // An OFF value is stored only for the two ON/OFF modes. In every other mode the OFF
             // slot keeps whatever it already held.
-            if (l_pWordButtonCDC.DataType == eDataType.FLOAT)
+            if (l_pWordButtonCDC.DataType == eDataType.E_DT_FLOAT32)
             {
                 this.m_WriteCommandActionDataRange1Struct.m_unionOnData.m_fData = (float)l_pWordButtonCDC.Value;
                 if (l_pWordButtonCDC.ActionMode == eActionMode.SETDATA_MULTIPLESETMULTIPLERESET_OPERATIONMODE ||
@@ -840,7 +840,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_iMulticandData1 = 2;
                     break;
                 case 13:
-                    pWordButtonCDC.DataType = eDataType.FLOAT;
+                    pWordButtonCDC.DataType = eDataType.E_DT_FLOAT32;
                     l_iMulticandData1 = 2;
                     break;
                 default:
@@ -877,7 +877,7 @@ namespace WindOINV3.Serialization.PartObjects
                 pWordButtonCDC.ActionMode = eActionMode.SETDATA_MULTIPLESETMULTIPLERESET;
             }
 
-            if (pWordButtonCDC.DataType == eDataType.FLOAT)
+            if (pWordButtonCDC.DataType == eDataType.E_DT_FLOAT32)
             {
                 // The float is formatted with the invariant culture and parsed back so that the
                 // editor sees the short decimal form. For example, 0.1f becomes 0.1 rather than
@@ -1054,7 +1054,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
                     break;
-                case eDataType.FLOAT:
+                case eDataType.E_DT_FLOAT32:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, false);
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 2, true);
@@ -1120,7 +1120,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                if (l_pWordButtonCDC.DataType == eDataType.FLOAT)
+                if (l_pWordButtonCDC.DataType == eDataType.E_DT_FLOAT32)
                 {
                     this.m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1[0] = (float)l_pWordButtonCDC.Value;
                     // Only the first slot carries the operand. The second slot is zeroed so that
@@ -1178,7 +1178,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_pWordButtonCDC.DataType = eDataType.DBIT;
                     break;
                 case 13:
-                    l_pWordButtonCDC.DataType = eDataType.FLOAT;
+                    l_pWordButtonCDC.DataType = eDataType.E_DT_FLOAT32;
                     break;
                 default:
                     l_pWordButtonCDC.DataType = eDataType.E_DT_WORD;
@@ -1226,7 +1226,7 @@ namespace WindOINV3.Serialization.PartObjects
             else
             {
                 l_pWordButtonCDC.SourceData = eSourceData.NUMBER;
-                if (l_pWordButtonCDC.DataType == eDataType.FLOAT)
+                if (l_pWordButtonCDC.DataType == eDataType.E_DT_FLOAT32)
                 {
                     if (this.m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1 != null)
                     {
@@ -1338,7 +1338,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                if (l_pWordButtonCDC.DataType == eDataType.FLOAT)
+                if (l_pWordButtonCDC.DataType == eDataType.E_DT_FLOAT32)
                 {
                     this.m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1[0] = (float)l_pWordButtonCDC.Value;
                     this.m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1[1] = 0;
@@ -1426,7 +1426,7 @@ namespace WindOINV3.Serialization.PartObjects
             else
             {
                 l_pWordButtonCDC.SourceData = eSourceData.NUMBER;
-                if (l_pWordButtonCDC.DataType == eDataType.FLOAT)
+                if (l_pWordButtonCDC.DataType == eDataType.E_DT_FLOAT32)
                 {
                     l_pWordButtonCDC.Value = this.m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1[0];
                 }

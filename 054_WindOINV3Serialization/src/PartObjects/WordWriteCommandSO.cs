@@ -762,7 +762,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 0, true);
                     l_iMulBet = 1;
                     break;
-                case eDataType.FLOAT:
+                case eDataType.E_DT_FLOAT32:
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 3, true);
                     l_iMulBet = 2;
@@ -838,7 +838,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_iMulDiv = 2;  
                     break;
                 case (int)WORDDATATRANSFER.REAL:
-                    l_pWordWriteCommandCDC.DataType = eDataType.FLOAT;
+                    l_pWordWriteCommandCDC.DataType = eDataType.E_DT_FLOAT32;
                     l_iMulDiv = 2;
                     break;
                 case (int)WORDDATATRANSFER.LONG:
@@ -1014,7 +1014,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eDataType.DoubleWord:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     break;
-                case eDataType.FLOAT:
+                case eDataType.E_DT_FLOAT32:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
                     break;
@@ -1120,7 +1120,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_pWordWriteCommandCDC.DataType = eDataType.Real;
                     break;
                 case (int)WORDDATATRANSFER.REAL:
-                    l_pWordWriteCommandCDC.DataType = eDataType.FLOAT;
+                    l_pWordWriteCommandCDC.DataType = eDataType.E_DT_FLOAT32;
                     break;
                 case (int)WORDDATATRANSFER.LONG:
                     l_pWordWriteCommandCDC.DataType = eDataType.Long;
@@ -1219,7 +1219,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eDataType.DoubleWord:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     break;
-                case eDataType.FLOAT:
+                case eDataType.E_DT_FLOAT32:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
                     break;
@@ -1307,7 +1307,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_pWordWriteCommandCDC.DataType = eDataType.DoubleWord;
                     break;
                 case (int)WORDDATATRANSFER.REAL:
-                    l_pWordWriteCommandCDC.DataType = eDataType.FLOAT;
+                    l_pWordWriteCommandCDC.DataType = eDataType.E_DT_FLOAT32;
                     break;
                 case (int)WORDDATATRANSFER.LONG:
                     l_pWordWriteCommandCDC.DataType = eDataType.Long;

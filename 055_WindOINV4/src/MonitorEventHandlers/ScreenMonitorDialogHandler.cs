@@ -517,24 +517,24 @@ namespace WindOINV4.MonitorEventHandlers
 
             switch (dataType)
             {
-                case eDataType.UBIN16:
+                case eDataType.E_DT_BIN16_PLUS:
                     isSucceed = ushort.TryParse(value, out ushort ubin16value);
                     enteredValue = ubin16value;
                     break;
-                case eDataType.Bin16:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     isSucceed = short.TryParse(value, out short bin16value);
                     // Masks the sign-extended short down to its 16-bit two's-complement pattern.
                     // For example, "-1" gives 0xFFFF (65535), not -1.
                     enteredValue = bin16value & 0xFFFF;
                     break;
-                case eDataType.UBIN32:
+                case eDataType.E_DT_BIN32_PLUS:
                     isSucceed = uint.TryParse(value, out uint ubin32value);
                     var uint32bytearray = BitConverter.GetBytes(ubin32value);
                     // Reinterprets the uint bits as an int. For example, "4294967295" becomes -1,
                     // and the bit pattern stays 0xFFFFFFFF.
                     enteredValue = (int)BitConverter.ToUInt32(uint32bytearray, 0);
                     break;
-                case eDataType.Bin32:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     isSucceed = int.TryParse(value, out int bin32value);
                     // The round trip through bytes leaves bin32value unchanged, so the entered
                     // value is the parsed int.
@@ -1031,7 +1031,7 @@ namespace WindOINV4.MonitorEventHandlers
         {
             switch (dataType)
             {
-                case eDataType.UBIN16: //UBIN16
+                case eDataType.E_DT_BIN16_PLUS: //UBIN16
                     monitorDataGridView.numericUpDownValue.Minimum = 0;
                     monitorDataGridView.numericUpDownValue.Maximum = 65535;
                     monitorDataGridView.numericUpDownHexValue.Minimum = 0;
@@ -1039,7 +1039,7 @@ namespace WindOINV4.MonitorEventHandlers
                     monitorDataGridView.monitorNumericUpDown.numericUpDown.Minimum = 0;
                     monitorDataGridView.monitorNumericUpDown.numericUpDown.Maximum = 65535;
                     break;
-                case eDataType.UBIN32: //UBIN32
+                case eDataType.E_DT_BIN32_PLUS: //UBIN32
                     monitorDataGridView.numericUpDownValue.Minimum = 0;
                     monitorDataGridView.numericUpDownValue.Maximum = uint.MaxValue;
                     monitorDataGridView.numericUpDownHexValue.Minimum = 0;
@@ -1047,7 +1047,7 @@ namespace WindOINV4.MonitorEventHandlers
                     monitorDataGridView.monitorNumericUpDown.numericUpDown.Minimum = 0;
                     monitorDataGridView.monitorNumericUpDown.numericUpDown.Maximum = uint.MaxValue;
                     break;
-                case eDataType.Bin16: //BIN16
+                case eDataType.E_DT_BIN16_PLUSMINUS: //BIN16
                     monitorDataGridView.numericUpDownValue.Minimum = -32768;
                     monitorDataGridView.numericUpDownValue.Maximum = 32767;
                     monitorDataGridView.numericUpDownHexValue.Minimum = 0;
@@ -1055,7 +1055,7 @@ namespace WindOINV4.MonitorEventHandlers
                     monitorDataGridView.monitorNumericUpDown.numericUpDown.Minimum = 0;
                     monitorDataGridView.monitorNumericUpDown.numericUpDown.Maximum = 65535;
                     break;
-                case eDataType.Bin32: //BIN32
+                case eDataType.E_DT_BIN32_PLUSMINUS: //BIN32
                     monitorDataGridView.numericUpDownValue.Minimum = int.MinValue;
                     monitorDataGridView.numericUpDownValue.Maximum = int.MaxValue;
                     monitorDataGridView.numericUpDownHexValue.Minimum = 0;
@@ -1242,7 +1242,7 @@ namespace WindOINV4.MonitorEventHandlers
             monitorDataGridView.checkedListBoxValue.SetItemChecked(0, isHexadecimalVisible);
             monitorDataGridView.checkedListBoxValue.SetItemChecked(1, isBinaryVisible);
             // UBin16 is selected at first. The combo is set to the row's type when it opens.
-            PopulateDataTypeCombo(monitorDataGridView.cmbDataType, eDataType.UBIN16);
+            PopulateDataTypeCombo(monitorDataGridView.cmbDataType, eDataType.E_DT_BIN16_PLUS);
             monitorDataGridView.btnDeviceAddress.Image = Resources.ToggleButton;
             monitorDataGridView.btnValue.Image = Resources.ToggleButton;
             this.SetBtnDeviceAddressLocation(monitorDataGridView);
@@ -1861,7 +1861,7 @@ namespace WindOINV4.MonitorEventHandlers
                 eDataType dataType = this.DataSource[cdcdeviceaddress].DataTypeValue;
                 int basenumber;
                 // 16-bit types give a 16-digit binary string. Every other type uses 32 digits.
-                if (dataType == eDataType.UBIN16 || dataType == eDataType.Bin16 || dataType == eDataType.E_DT_BCD4)
+                if (dataType == eDataType.E_DT_BIN16_PLUS || dataType == eDataType.E_DT_BIN16_PLUSMINUS || dataType == eDataType.E_DT_BCD4)
                 {
                     basenumber = 16;
                 }
@@ -1897,7 +1897,7 @@ namespace WindOINV4.MonitorEventHandlers
                 cdcdeviceaddress = this.GetDeviceAddressInDataSource(cdcdeviceaddress);
                 eDataType dataType = this.DataSource[cdcdeviceaddress].DataTypeValue;
                 int basenumber;
-                if (dataType == eDataType.UBIN16 || dataType == eDataType.Bin16 || dataType == eDataType.E_DT_BCD4)
+                if (dataType == eDataType.E_DT_BIN16_PLUS || dataType == eDataType.E_DT_BIN16_PLUSMINUS || dataType == eDataType.E_DT_BCD4)
                 {
                     basenumber = 16;
                 }
@@ -2257,10 +2257,10 @@ namespace WindOINV4.MonitorEventHandlers
         /// </summary>
         public void PopulateDataTypeCombo(ComboBoxEx cmbDataType, eDataType dataType)
         {
-            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.UBIN16));
-            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.Bin16));
-            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.UBIN32));
-            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.Bin32));
+            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_DT_BIN16_PLUS));
+            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_DT_BIN16_PLUSMINUS));
+            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_DT_BIN32_PLUS));
+            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_DT_BIN32_PLUSMINUS));
             cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_DT_BCD4));
             cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_DT_BCD8));
             cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_DT_FLOAT32));
@@ -2287,16 +2287,16 @@ namespace WindOINV4.MonitorEventHandlers
             switch (index)
             {
                 case 0:
-                    type = eDataType.UBIN16;
+                    type = eDataType.E_DT_BIN16_PLUS;
                     break;
                 case 1:
-                    type = eDataType.Bin16;
+                    type = eDataType.E_DT_BIN16_PLUSMINUS;
                     break;
                 case 2:
-                    type = eDataType.UBIN32;
+                    type = eDataType.E_DT_BIN32_PLUS;
                     break;
                 case 3:
-                    type = eDataType.Bin32;
+                    type = eDataType.E_DT_BIN32_PLUSMINUS;
                     break;
                 case 4:
                     type = eDataType.E_DT_BCD4;
@@ -2356,19 +2356,19 @@ namespace WindOINV4.MonitorEventHandlers
             eDataType type = eDataType.Unknown;
             if (dataTypeString == "UBIN16(W)")
             {
-                type = eDataType.UBIN16;
+                type = eDataType.E_DT_BIN16_PLUS;
             }
             else if (dataTypeString == "BIN16(I)")
             {
-                type = eDataType.Bin16;
+                type = eDataType.E_DT_BIN16_PLUSMINUS;
             }
             else if (dataTypeString == "UBIN32(D)")
             {
-                type = eDataType.UBIN32;
+                type = eDataType.E_DT_BIN32_PLUS;
             }
             else if (dataTypeString == "BIN32(L)")
             {
-                type = eDataType.Bin32;
+                type = eDataType.E_DT_BIN32_PLUSMINUS;
             }
             else if (dataTypeString == "BCD4(B)")
             {

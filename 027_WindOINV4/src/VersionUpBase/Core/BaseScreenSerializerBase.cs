@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Common.ExceptionHandling;
 using WindLDR.Globals.Enums;
 using WindOINV3.Common.HelperClasses;
 
@@ -107,7 +106,7 @@ namespace WindOINV4.VersionUpBase.Core
 
         protected virtual void ReadPartsLinkData(BinaryReaderEx br)
         {
-            base.ReadPartsLinkData(this.headerRangeStruct.PartsLinkDataPtr, this.headerRangeStruct.ReadTablePtr, br);
+            base.ReadPartsLinkData(this.headerRangeStruct.PartsLinkDataPtr, this.headerRangeStruct.ReadTablePtr, br, eScreenType.E_BASE_SCREEN);
         }
 
         protected virtual void ReadPartsData(BinaryReaderEx br)

@@ -5,8 +5,6 @@ using WindOINV3.Common;
 using WindOINV3.Common.Enums;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.Logger;
-using WindOINV3.RepresentationManager;
 using WindOINV4.VersionUpBase.PartObjects;
 using WindOINV4.VersionUpBase.Shapes;
 using WindOINV4.VersionUpBase.Structures;
@@ -195,11 +193,11 @@ namespace WindOINV4.VersionUpBase.Core
             if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.8.0") ==
                       WNVManagerConstants.VersionCompareResult.IsLess) // NV3 version less than 1.8.0
             {
-                base.ReadPartsLinkData(popupRangeStruct.PartsLinkDataPtr, popupRangeStruct.ReadTablePtr, br, eScreenType.GlobalPopup);
+                base.ReadPartsLinkData(popupRangeStruct.PartsLinkDataPtr, popupRangeStruct.ReadTablePtr, br, eScreenType.E_POPUP_SCREEN);
             }
             else
             {
-                base.ReadPartsLinkData(popupRangeStructNew.PartsLinkDataPtr, popupRangeStructNew.ReadTablePtr, br, eScreenType.GlobalPopup);
+                base.ReadPartsLinkData(popupRangeStructNew.PartsLinkDataPtr, popupRangeStructNew.ReadTablePtr, br, eScreenType.E_POPUP_SCREEN);
             }
         }
 

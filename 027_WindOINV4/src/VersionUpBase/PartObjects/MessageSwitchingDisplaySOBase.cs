@@ -8,7 +8,6 @@ using WindLDR.Globals;
 using WindLDR.Globals.Functions;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Global.Methods;
 using WindOINV3.ProjectDB;
 using WindOINV4.VersionUpBase.Enums;
 
@@ -345,7 +344,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         public override UInt32 GetSize()
         {
             /* add appearance data range size */
-            return base.GetSize() + GetVisibleTriggerObjectSize() + GetAppearanceDataRangeStructSize() + (UInt32)appearanceDataRangePointer;
+            return base.GetSize() + (UInt32)GetVisibleTriggerObjectSize() + GetAppearanceDataRangeStructSize() + (UInt32)appearanceDataRangePointer;
         }
 
         /// <summary>

@@ -6,17 +6,11 @@ namespace WindOINV4.VersionUpBase.PartObjects
     using System.Drawing;
 
     using WindOINV3.RepManager.RepresentationClasses;
-    using WindOINV3.RepManager.ElementClasses;
-    using WindOINV3.PartsManager.Classes;
-    using WindOINV3.RepManager.EMLITEs;
-    using WindOINV3.RepManager.DisplayClasses;
     using WindOINV3.ProjectDB;
     using WindOINV3.RepManager;
-    using WindOINV3.RepManager.Common.Classes;
 
 
     using WindOINV3.Common.HelperClasses;
-    using WindOINV3.Common.Forms;
     using WindOINV3.Common;
 
     using WindLDR.Globals;
@@ -669,7 +663,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         public override uint GetSize()
         {
-            return (uint)(base.GetSize() + GetHeaderSize() + m_sPartsName.Get4nAlignedTextLength() + m_sComment.Get4nAlignedTextLength() + GetActionDataRange() + GetActionDataRangeSize() + GetTriggerObjectSize() + GetAppearanceDataRangeStructSize() +
+            return (uint)(base.GetSize() + GetHeaderSize() + Helper.Get4nAlignedTextLength(m_sPartsName) + Helper.Get4nAlignedTextLength(m_sComment) + GetActionDataRange() + GetActionDataRangeSize() + GetTriggerObjectSize() + GetAppearanceDataRangeStructSize() +
                 Marshal.SizeOf(displayTriggerInfo) + displayTriggerInfo.SizeOfTriggerCondition);
         }
         

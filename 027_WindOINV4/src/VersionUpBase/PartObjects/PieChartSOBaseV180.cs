@@ -7,7 +7,6 @@ using WindOINV3.Common.HelperClasses;
 using WindOINV3.Global;
 using WindOINV3.RepManager.RepresentationClasses;
 using WindOINV3.Serialization;
-using WindOINV4.VersionUpBase.Classes;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.VersionUpBase.Enums;
 using WindOINV4.VersionUpBase.Shapes;
@@ -249,7 +248,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 + (uint)Helper.Get4nAlignedTextLength(m_sPartsName)
                 + (uint)Helper.Get4nAlignedTextLength(m_sComment)
                 + (uint)Marshal.SizeOf(actionDataRangeStructureNew)
-                + GetFlangeDataStructSize()
+                + (uint)GetFlangeDataStructSize()
                 + (uint)(flangeDataStruct.OffLibraryNo * Marshal.SizeOf(typeof(LayerDataCDC.LAYERDATA_STRUCT)))
                 + (uint)(flangeDataStruct.OnLibraryNo * Marshal.SizeOf(typeof(LayerDataCDC.LAYERDATA_STRUCT)))
                 + (uint)(actionDataRangeStructureNew.DataNo * Marshal.SizeOf(typeof(DEVICE_STRUCT)))

@@ -8,14 +8,11 @@ using WindOINV3.Global;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Constant;
 using WindOINV3.Data;
-using WindOINV3.DataInterface;
 using WindOINV3.RepManager;
 using WindOINV3.RepManager.RepresentationClasses;
 using WindOINV3.FontManager;
 using WindOINV3.ProjectDB;
-using ExceptionManager;
 
 using WindOINV4.VersionUpBase.Structures;
 using WindOINV4.VersionUpBase.Enums ;
@@ -820,8 +817,8 @@ namespace WindOINV4.VersionUpBase.PartObjects
                         + (uint) GetTriggerObjectSize()
                         + (uint) GetVisibleTriggerObjectSize()
                         + (uint) (Marshal.SizeOf(m_HeaderRangeStruct))
-                        + Helper.Get4nAlignedTextLength(m_sPartsName, null)
-                        + Helper.Get4nAlignedTextLength(m_sComment, null)
+                        + (uint) Helper.Get4nAlignedTextLength(m_sPartsName, null)
+                        + (uint) Helper.Get4nAlignedTextLength(m_sComment, null)
                         + (uint) GetActionDataRange1Size()
                         + (uint) (Marshal.SizeOf(layerData) * (int)m_ActionDataRange1Struct.OffLibraryNo)
                         + (uint) (Marshal.SizeOf(layerData) * (int)m_ActionDataRange1Struct.OnLibraryNo)

@@ -5,9 +5,8 @@ using System.Runtime.InteropServices;
 using WindLDR.Globals;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.RepManager.RepresentationClasses.LayerDataCDC;
+using static WindOINV3.RepManager.RepresentationClasses.LayerDataCDC;
 using WindOINV4.VersionUpBase.Enums;
-using WindOINV4.VersionUpBase.OINModel;
 using WindOINV4.VersionUpBase.Structures;
 
 namespace WindOINV4.VersionUpBase.PartObjects
@@ -844,7 +843,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         public override void SetPartsLinkData(ref PartsLinkDataSOBase partsLinkData, uint partsDataPtr)
         {
             // 23 is the same value the header constructor puts in PartID.
-            base.SetPartsLinkData(ref partsLinkData, partsDataPtr, 23, m_HeaderRangeStruct.PartNo, isUsePartsAddInfo: true);
+            base.SetPartsLinkData(ref partsLinkData, partsDataPtr, 23, m_HeaderRangeStruct.PartNo, isVisible: true);
         }
 
         public override void SetCurrentMode(short currentMode)

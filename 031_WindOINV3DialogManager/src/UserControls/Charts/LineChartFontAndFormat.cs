@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV3.Common.ExceptionHandling;
 using WindOINV3.CDC;
 using WindOINV3.Common.MultiOIType;
 

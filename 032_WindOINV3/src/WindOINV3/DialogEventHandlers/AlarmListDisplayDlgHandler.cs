@@ -2402,7 +2402,7 @@ namespace WindOINV3.DialogEventHandlers
             this.optionPropertiesTabPage.numXcoordinatas.Value = this.alarmListDisplayCDC_LocalCopy.CordinateX;
             this.optionPropertiesTabPage.numCoordinatsY.Value = this.alarmListDisplayCDC_LocalCopy.CordinateY;
             this.SetScreenNoSettingMethodValue();
-            if (this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.BASE_SCREEN)
+            if (this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.E_REF_BASESCREN)
             {
                 // Screen number limits: 3000 for base screens, 3015 for popup screens.
                 this.optionPropertiesTabPage.numBlockNum.MaxValue = 3000;
@@ -2501,7 +2501,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.SetRefrencesScreenValueOnCDC();
                 this.SetRefreanceScreenName();
 
-                if (this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.BASE_SCREEN)
+                if (this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.E_REF_BASESCREN)
                 {
                     this.optionPropertiesTabPage.numBlockNum.MaxValue = 3000;
                     this.FormatDgvSetting();
@@ -2562,7 +2562,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eRefScreenType.VOID: this.optionPropertiesTabPage.cmbReferenceScreen.SelectedIndex = 0;
                     break;
 
-                case eRefScreenType.BASE_SCREEN: this.optionPropertiesTabPage.cmbReferenceScreen.SelectedIndex = 1;
+                case eRefScreenType.E_REF_BASESCREN: this.optionPropertiesTabPage.cmbReferenceScreen.SelectedIndex = 1;
                     break;
 
                 case eRefScreenType.E_REF_POPUPSCREEN: this.optionPropertiesTabPage.cmbReferenceScreen.SelectedIndex = 2;
@@ -2582,7 +2582,7 @@ namespace WindOINV3.DialogEventHandlers
                 case 0: this.alarmListDisplayCDC_LocalCopy.RefScreenType = eRefScreenType.VOID;
                     break;
 
-                case 1: this.alarmListDisplayCDC_LocalCopy.RefScreenType = eRefScreenType.BASE_SCREEN;
+                case 1: this.alarmListDisplayCDC_LocalCopy.RefScreenType = eRefScreenType.E_REF_BASESCREN;
                     break;
 
                 case 2: this.alarmListDisplayCDC_LocalCopy.RefScreenType = eRefScreenType.E_REF_POPUPSCREEN;
@@ -3007,7 +3007,7 @@ namespace WindOINV3.DialogEventHandlers
             // These strings must match the screen Type values compared by IsScreenPresent and
             // GetScreenTitleByScreenNo.
             string currentSelectedScreenType = "Base Screen";
-            if (this.alarmListDisplayCDC_LocalCopy.RefScreenType != eRefScreenType.BASE_SCREEN)
+            if (this.alarmListDisplayCDC_LocalCopy.RefScreenType != eRefScreenType.E_REF_BASESCREN)
             {
                 currentSelectedScreenType = "Popup Screen";
             }
@@ -3078,7 +3078,7 @@ namespace WindOINV3.DialogEventHandlers
         private void SetOpationTabData()
         {
             // Coordinates apply only to popups, so they are stored as 0 for the other types.
-            if (this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.VOID || this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.BASE_SCREEN)
+            if (this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.VOID || this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.E_REF_BASESCREN)
             {
                 this.alarmListDisplayCDC_LocalCopy.CordinateX = 0;
                 this.alarmListDisplayCDC_LocalCopy.CordinateY = 0;
@@ -3116,7 +3116,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     this.optionPropertiesTabPage.numBlockNum.Text = "";
                 }
-                if (this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.BASE_SCREEN)
+                if (this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.E_REF_BASESCREN)
                 {
                     this.optionPropertiesTabPage.numBlockNum.MaxValue = 3000;
                 }
@@ -3148,7 +3148,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Titles typed in the grid are written back to the existing screens of the selected
             // type.
-            if (this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.E_REF_POPUPSCREEN || this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.BASE_SCREEN)
+            if (this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.E_REF_POPUPSCREEN || this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.E_REF_BASESCREN)
             {
                 String strScreenTitle;
                 int currentScreenNo;

@@ -151,7 +151,7 @@ namespace WindOINV3.DialogEventHandlers
 			      
 			      generalTbItem.Text = generalTabTitleString;          
 			
-			      if (KeyButtonCDC_LocalCopy.CurrentMode == eCurrentMode.WNV_BASIC_SETTING)
+			      if (KeyButtonCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
 			      {
 				        partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
 			      }
@@ -219,7 +219,7 @@ namespace WindOINV3.DialogEventHandlers
 			      keyButtonPropertiesGeneralTabPage.offTextBtn.Visible = false;
 			      keyButtonPropertiesGeneralTabPage.onTextBtn.Visible = false;
 			
-			      if (KeyButtonCDC_LocalCopy.CurrentMode == eCurrentMode.WNV_BASIC_SETTING)
+			      if (KeyButtonCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
 			      {
 				        partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
 			      }
@@ -275,10 +275,10 @@ namespace WindOINV3.DialogEventHandlers
 			      
 			      switch (KeyButtonCDC_LocalCopy.ViewMode)
 			      {
-				        case eViewMode.WNV_NO_IMAGE:
+				        case eViewMode.E_NOIMAGE:
 					          keyButtonPropertiesGeneralTabPage.viewSwithchingMethodNoImageRb.Checked = true;
 					          break;
-				        case eViewMode.WNV_DEVICE:
+				        case eViewMode.E_DEVICE:
 					          keyButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceRb.Checked = true;
 					          break;
 				        default:
@@ -292,7 +292,7 @@ namespace WindOINV3.DialogEventHandlers
 			      //Common
 			      if (KeyButtonCDC_LocalCopy.CurrentMode == eCurrentMode.INVALID)
 			      {
-				        KeyButtonCDC_LocalCopy.CurrentMode = eCurrentMode.WNV_BASIC_SETTING;
+				        KeyButtonCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
 			      }
 
 			      if (KeyButtonCDC_LocalCopy.KeyCode == Constants.DEFAULT_KEY)
@@ -334,14 +334,14 @@ namespace WindOINV3.DialogEventHandlers
 		
 		    private void SetCurrentModeOnUI()
 		    {
-			      if (KeyButtonCDC_LocalCopy.CurrentMode == eCurrentMode.WNV_BASIC_SETTING)
+			      if (KeyButtonCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
 			      {
 				        partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
 				        keyButtonPropertiesGeneralTabPage.groupBox2.Visible = false;
 				        keyButtonPropertiesGeneralTabPage.scrollSizeLbl.Visible = false;
 				        keyButtonPropertiesGeneralTabPage.scrollSizeIntegerInput.Visible = false;
 			      }
-			      else if (KeyButtonCDC_LocalCopy.CurrentMode == eCurrentMode.WNV_ADVANCED_SETTING)
+			      else if (KeyButtonCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
 			      {
 				        partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
 				
@@ -716,7 +716,7 @@ namespace WindOINV3.DialogEventHandlers
 		    
 		    private void LoadScrollSizeGroup()
 		    {
-			      if (KeyButtonCDC_LocalCopy.CurrentMode == eCurrentMode.WNV_ADVANCED_SETTING)
+			      if (KeyButtonCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
 			      {
 				        if (KeyButtonCDC_LocalCopy.KeyCode == KeyButtonConstants.SCROLL_SIZE ||
 				            KeyButtonCDC_LocalCopy.KeyCode == KeyButtonConstants.ANALOG_CURSOR_SIZE ||
@@ -744,7 +744,7 @@ namespace WindOINV3.DialogEventHandlers
 				
 		    private void SetScrollSizeGroup()
 		    {
-			      if (KeyButtonCDC_LocalCopy.CurrentMode == eCurrentMode.WNV_ADVANCED_SETTING)
+			      if (KeyButtonCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
 			      {
 				        if (KeyButtonCDC_LocalCopy.KeyCode == KeyButtonConstants.SCROLL_SIZE ||
 				            KeyButtonCDC_LocalCopy.KeyCode == KeyButtonConstants.ANALOG_CURSOR_SIZE ||
@@ -2059,13 +2059,13 @@ namespace WindOINV3.DialogEventHandlers
 		    /// </summary>
 		    protected override void BtnAdvancedBasic_Click()
 		    {
-			      if (newPartLabelCDC.CurrentMode == eCurrentMode.WNV_BASIC_SETTING)
+			      if (newPartLabelCDC.CurrentMode == eCurrentMode.E_BASIC_MODE)
 			      {
-				        newPartLabelCDC.CurrentMode = eCurrentMode.WNV_ADVANCED_SETTING;
+				        newPartLabelCDC.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
 			      }
-			      else if (newPartLabelCDC.CurrentMode == eCurrentMode.WNV_ADVANCED_SETTING)
+			      else if (newPartLabelCDC.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
 			      {
-				        newPartLabelCDC.CurrentMode = eCurrentMode.WNV_BASIC_SETTING;
+				        newPartLabelCDC.CurrentMode = eCurrentMode.E_BASIC_MODE;
 			      }
 				  KeyButtonCDC_LocalCopy.CurrentMode = newPartLabelCDC.CurrentMode;
 		    }
@@ -2074,7 +2074,7 @@ namespace WindOINV3.DialogEventHandlers
 		    {
 			      WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(keyButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx1.Text);
 
-			      if (((PartDataCDC)KeyButtonCDC_LocalCopy).CurrentMode == eCurrentMode.WNV_ADVANCED_SETTING)
+			      if (((PartDataCDC)KeyButtonCDC_LocalCopy).CurrentMode == eCurrentMode.E_ADVANCED_MODE)
 			      {
 				        CheckAndAddTrigerConditionDevices();
 				        CheckAndAddTrigerConditionDevicesForVisibleCondition();
@@ -2104,13 +2104,13 @@ namespace WindOINV3.DialogEventHandlers
 			      // Returning to basic mode discards the advanced settings: view mode, trigger
 			      // device, scroll size, trigger conditions and options. Cancelling aborts the
 			      // save.
-			      if (KeyButtonCDC_LocalCopy.CurrentMode == eCurrentMode.WNV_BASIC_SETTING)
+			      if (KeyButtonCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
 			      {
 				        if (System.Windows.Forms.MessageBox.Show(errMessageAdvancedModeReturnToDefault, dialogTitleString
 				                                                 , MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.OK)
 				        {
 					          result = true;
-					          KeyButtonCDC_LocalCopy.ViewMode = eViewMode.WNV_BUTTON;
+					          KeyButtonCDC_LocalCopy.ViewMode = eViewMode.E_BUTTON;
 					          keyButtonPropertiesGeneralTabPage.viewSwitchingMethodeButtonRb.Checked = true;
 					          keyButtonPropertiesGeneralTabPage.groupBox2.Text = string.Empty;
 						      KeyButtonCDC_LocalCopy.SReferenceOrTriggerDevice = string.Empty;
@@ -2131,7 +2131,7 @@ namespace WindOINV3.DialogEventHandlers
 		
 		    private void SetButtonState()
 		    {
-			      KeyButtonCDC_LocalCopy.ViewMode = eViewMode.WNV_BUTTON;
+			      KeyButtonCDC_LocalCopy.ViewMode = eViewMode.E_BUTTON;
 						keyButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx1.Text = string.Empty;
 						keyButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx1.Enabled = false;
 						keyButtonPropertiesGeneralTabPage.deviceBrowseBtn.Enabled = false;
@@ -2139,7 +2139,7 @@ namespace WindOINV3.DialogEventHandlers
 		
 		    private void SetNoImageState()
 		    {
-			      KeyButtonCDC_LocalCopy.ViewMode = eViewMode.WNV_NO_IMAGE;
+			      KeyButtonCDC_LocalCopy.ViewMode = eViewMode.E_NOIMAGE;
 						keyButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx1.Text = string.Empty;
 						keyButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx1.Enabled = false;
 						keyButtonPropertiesGeneralTabPage.deviceBrowseBtn.Enabled = false;
@@ -2147,7 +2147,7 @@ namespace WindOINV3.DialogEventHandlers
 		
 		    private void SetDeviceState()
 		    {
-			      KeyButtonCDC_LocalCopy.ViewMode = eViewMode.WNV_DEVICE;
+			      KeyButtonCDC_LocalCopy.ViewMode = eViewMode.E_DEVICE;
 						if (!keyButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx1.Enabled)
 						{
 										keyButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx1.Enabled = true;
@@ -2398,7 +2398,7 @@ namespace WindOINV3.DialogEventHandlers
 							  case KeyButtonConstants.UPDATE_MANAGE_COLLECT_DATA:
 							  //Technology - Collect Data
 							  case KeyButtonConstants.UPDATE_TECHNOLOGY_COLLECT_DATA:
-								if (KeyButtonCDC_LocalCopy.CurrentMode == eCurrentMode.WNV_ADVANCED_SETTING)
+								if (KeyButtonCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
 								{
 									KeyButtonCDC_LocalCopy.ScrollSizeNo = keyButtonPropertiesGeneralTabPage.scrollSizeIntegerInput.Value;
 								}
@@ -2777,7 +2777,7 @@ namespace WindOINV3.DialogEventHandlers
 					          case 2:
 						            // In no-image mode the registration text tab is disabled and
 						            // all label text and text IDs are cleared.
-						            if (((PartImageCDC)KeyButtonCDC_LocalCopy).ViewMode == eViewMode.WNV_NO_IMAGE)
+						            if (((PartImageCDC)KeyButtonCDC_LocalCopy).ViewMode == eViewMode.E_NOIMAGE)
 						            {
 							              registrationTextPropertiesTabPage.Enabled = false;
 							              registrationTextPropertiesTabPage.offTextTextIDTxtBx.Text = string.Empty;

@@ -551,11 +551,11 @@ namespace WindOINV3.DialogEventHandlers
         private eDataType GetDataType(int selectedIndex)
         {
             // Any index outside 0 to 6, including -1 when nothing is selected, yields Float.
-            var dataType = eDataType.FLOAT;
+            var dataType = eDataType.E_DT_FLOAT32;
             switch (selectedIndex)
             {
                 case 0:
-                    dataType = eDataType.FLOAT;
+                    dataType = eDataType.E_DT_FLOAT32;
                     break;
 
                 case 1:

@@ -137,10 +137,10 @@ namespace WindOINV3.DialogEventHandlers
         private void InitDataTypeList()
         {
             dataTypeList = new List<DataTypeCDCForPictureDisplay>();
-            dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "UBIN16(W)", MaxValue = 65535, MinValue = 0, DataType = eDataType.UBIN16 });
-            dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "BIN16(I)", MaxValue = 32767, MinValue = -32768, DataType = eDataType.Bin16 });
-            dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "UBIN32(D)", MaxValue = 4294967295, MinValue = 0, DataType = eDataType.UBIN32 });
-            dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "BIN32(L)", MaxValue = 2147483647, MinValue = -2147483648, DataType = eDataType.Bin32 });
+            dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "UBIN16(W)", MaxValue = 65535, MinValue = 0, DataType = eDataType.E_DT_BIN16_PLUS });
+            dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "BIN16(I)", MaxValue = 32767, MinValue = -32768, DataType = eDataType.E_DT_BIN16_PLUSMINUS });
+            dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "UBIN32(D)", MaxValue = 4294967295, MinValue = 0, DataType = eDataType.E_DT_BIN32_PLUS });
+            dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "BIN32(L)", MaxValue = 2147483647, MinValue = -2147483648, DataType = eDataType.E_DT_BIN32_PLUSMINUS });
             // For BCD4 the minimum is -999 and the maximum is 9999. A negative value keeps one
             // digit less than a positive one. BCD8 follows the same rule: -9999999 to 99999999.
             dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "BCD4(B)", MaxValue = 9999, MinValue = -999, DataType = eDataType.E_DT_BCD4 });
@@ -191,7 +191,7 @@ namespace WindOINV3.DialogEventHandlers
                     Helper.FormTextForFloat32(ref floatValue, "0");
                     dynamicRotationDialog.txtValueMax.Text = floatValue;
                 }
-                else if (dynamicCDC_LocalCopy.DataType == eDataType.UBIN32)
+                else if (dynamicCDC_LocalCopy.DataType == eDataType.E_DT_BIN32_PLUS)
                 { 
                     // UBIN32 has its own unsigned fields, because values up to 4294967295 do not
                     // fit the signed ones.
@@ -966,7 +966,7 @@ namespace WindOINV3.DialogEventHandlers
                                 dynamicCDC_LocalCopy.ValueRangeMinU = 0;
                                 dynamicCDC_LocalCopy.ValueRangeMaxU = 0;
                             }
-                            else if (dynamicCDC_LocalCopy.DataType == eDataType.UBIN32)
+                            else if (dynamicCDC_LocalCopy.DataType == eDataType.E_DT_BIN32_PLUS)
                             {
                                 // ValidateRangeOfValue has checked min < max, and the control
                                 // bounds keep the values between 0 and 4294967295, so the cast to
@@ -1069,7 +1069,7 @@ namespace WindOINV3.DialogEventHandlers
                             dynamicCDC_LocalCopy.ValueRangeMinU = 0;
                             dynamicCDC_LocalCopy.ValueRangeMaxU = 0;
                         }
-                        else if (dynamicCDC_LocalCopy.DataType == eDataType.UBIN32)
+                        else if (dynamicCDC_LocalCopy.DataType == eDataType.E_DT_BIN32_PLUS)
                         {
                             dynamicCDC_LocalCopy.ValueRangeMinU = 0;
                             dynamicCDC_LocalCopy.ValueRangeMaxU = (uint)dynamicRotationDialog.integerInputValueMax.Value;
@@ -1233,7 +1233,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // These four types take two words of the device, so the address must have room for
             // two.
-            if (dataType == eDataType.UBIN32 || dataType == eDataType.Bin32 || dataType == eDataType.E_DT_BCD8 || dataType == eDataType.E_DT_FLOAT32)
+            if (dataType == eDataType.E_DT_BIN32_PLUS || dataType == eDataType.E_DT_BIN32_PLUSMINUS || dataType == eDataType.E_DT_BCD8 || dataType == eDataType.E_DT_FLOAT32)
             {
                 is32bitDevice = true;
             }

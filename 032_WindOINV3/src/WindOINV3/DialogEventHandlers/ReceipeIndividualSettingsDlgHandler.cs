@@ -385,16 +385,16 @@ namespace WindOINV3.DialogEventHandlers
             string datatype = string.Empty;
             switch (_eDataType)
             {
-                case eDataType.UBIN16:
+                case eDataType.E_DT_BIN16_PLUS:
                     datatype = "UBIN16(W)";
                     break;
-                case eDataType.Bin16:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     datatype = "BIN16(I)";
                     break;
-                case eDataType.UBIN32:
+                case eDataType.E_DT_BIN32_PLUS:
                     datatype = "UBIN32(D)";
                     break;
-                case eDataType.Bin32:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     datatype = "BIN32(L)";
                     break;
                 case eDataType.E_DT_BCD4:
@@ -416,22 +416,22 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="dataTypeIndex">integer</param>
         /// <param name="defaultValue">eDataType</param>
         /// <returns>eDataType</returns>
-        private eDataType SetDatatype(int dataTypeIndex, eDataType defaultValue = eDataType.UBIN16)
+        private eDataType SetDatatype(int dataTypeIndex, eDataType defaultValue = eDataType.E_DT_BIN16_PLUS)
         {
             eDataType dataType = defaultValue;
             switch (dataTypeIndex)
             {
                 case 0:
-                    dataType = eDataType.UBIN16;
+                    dataType = eDataType.E_DT_BIN16_PLUS;
                     break;
                 case 1:
-                    dataType = eDataType.Bin16;
+                    dataType = eDataType.E_DT_BIN16_PLUSMINUS;
                     break;
                 case 2:
-                    dataType = eDataType.UBIN32;
+                    dataType = eDataType.E_DT_BIN32_PLUS;
                     break;
                 case 3:
-                    dataType = eDataType.Bin32;
+                    dataType = eDataType.E_DT_BIN32_PLUSMINUS;
                     break;
                 case 4:
                     dataType = eDataType.E_DT_BCD4;

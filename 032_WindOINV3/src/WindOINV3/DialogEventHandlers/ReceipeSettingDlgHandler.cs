@@ -338,16 +338,16 @@ namespace WindOINV3.DialogEventHandlers
                 // These labels must match GetDataType exactly, so that a value read back from the
                 // grid converts to the same data type.
                 case "UBIN16(W)":
-                    dataType = eDataType.UBIN16;
+                    dataType = eDataType.E_DT_BIN16_PLUS;
                     break;
                 case "BIN16(I)":
-                    dataType = eDataType.Bin16;
+                    dataType = eDataType.E_DT_BIN16_PLUSMINUS;
                     break;
                 case "UBIN32(D)":
-                    dataType = eDataType.UBIN32;
+                    dataType = eDataType.E_DT_BIN32_PLUS;
                     break;
                 case "BIN32(L)":
-                    dataType = eDataType.Bin32;
+                    dataType = eDataType.E_DT_BIN32_PLUSMINUS;
                     break;
                 case "BCD4(B)":
                     dataType = eDataType.E_DT_BCD4;
@@ -1113,16 +1113,16 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (_RecipeChannelCDC)
             {
-                case eDataType.UBIN16:
+                case eDataType.E_DT_BIN16_PLUS:
                     sDataType = "UBIN16(W)";
                     break;
-                case eDataType.Bin16:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     sDataType = "BIN16(I)";
                     break;
-                case eDataType.UBIN32:
+                case eDataType.E_DT_BIN32_PLUS:
                     sDataType = "UBIN32(D)";
                     break;
-                case eDataType.Bin32:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     sDataType = "BIN32(L)";
                     break;
                 case eDataType.E_DT_BCD4:

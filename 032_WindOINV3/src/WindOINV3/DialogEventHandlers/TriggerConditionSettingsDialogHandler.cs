@@ -152,7 +152,7 @@ namespace WindOINV3.DialogEventHandlers
                     lowerLimit = -9999999;
                     upperLimit = 99999999;
                     break;
-                case eDataType.SingleFloat:
+                case eDataType.E_DT_FLOAT32:
                     lowerLimit = -9999999;
                     upperLimit = 99999999;
                     break;
@@ -283,7 +283,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     dblValue = Double.Parse(value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture);
 
-                    if (CurrentDataType == eDataType.SingleFloat)
+                    if (CurrentDataType == eDataType.E_DT_FLOAT32)
                     {
                         double negativeNormalizedMaxLimit = -1.18e-38;
                         double negativeNormalizedMinLimit = -3.4e38;
@@ -350,7 +350,7 @@ namespace WindOINV3.DialogEventHandlers
                 sTriggerOperatorInfo condition_4 = new sTriggerOperatorInfo();
 
                 if (triggerConditionSettingDialog.rbValue_1.Checked &&
-                    CurrentDataType != eDataType.SingleFloat)
+                    CurrentDataType != eDataType.E_DT_FLOAT32)
                 {
                     operand_1.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE;
                     operand_1.m_dValue = Convert.ToDouble(triggerConditionSettingDialog.numInput_1.Value);
@@ -366,7 +366,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
                 else if (triggerConditionSettingDialog.rbValue_1.Checked &&
-                    CurrentDataType == eDataType.SingleFloat)
+                    CurrentDataType == eDataType.E_DT_FLOAT32)
                 {
                     // For SingleFloat the value comes from the text box, because numInput cannot
                     // hold float exponents. Returning here leaves the lists partly filled and the
@@ -433,7 +433,7 @@ namespace WindOINV3.DialogEventHandlers
                     objTriggerConditionSettingsCDC.arrInputOperators.Add(condition_1);
                 }
                 if (triggerConditionSettingDialog.rbValue_2.Checked &&
-                    CurrentDataType != eDataType.SingleFloat)
+                    CurrentDataType != eDataType.E_DT_FLOAT32)
                 {
                     operand_2.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE;
                     operand_2.m_dValue = Convert.ToDouble(triggerConditionSettingDialog.numInput_2.Value);
@@ -445,7 +445,7 @@ namespace WindOINV3.DialogEventHandlers
                     conditionValue += triggerConditionSettingDialog.numInput_2.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (triggerConditionSettingDialog.rbValue_2.Checked &&
-                    CurrentDataType == eDataType.SingleFloat)
+                    CurrentDataType == eDataType.E_DT_FLOAT32)
                 {
                     if (!ValidateValue(triggerConditionSettingDialog.txtDisplayDevice_2.Text.ToString(), errMessageInvalidValue, out operand_2.m_dValue))
                     {
@@ -504,7 +504,7 @@ namespace WindOINV3.DialogEventHandlers
                         objTriggerConditionSettingsCDC.arrInputOperators.Add(condition_2);
                     }
                     if (triggerConditionSettingDialog.rbValue_3.Checked &&
-                         CurrentDataType != eDataType.SingleFloat)
+                         CurrentDataType != eDataType.E_DT_FLOAT32)
                     {
                         operand_3.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE;
                         operand_3.m_dValue = Convert.ToDouble(triggerConditionSettingDialog.numInput_3.Value);
@@ -516,7 +516,7 @@ namespace WindOINV3.DialogEventHandlers
                         conditionValue += triggerConditionSettingDialog.numInput_3.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (triggerConditionSettingDialog.rbValue_3.Checked &&
-                         CurrentDataType == eDataType.SingleFloat)
+                         CurrentDataType == eDataType.E_DT_FLOAT32)
                     {
                         if (!ValidateValue(triggerConditionSettingDialog.txtDisplayDevice_3.Text.ToString(), errMessageInvalidValue, out operand_3.m_dValue))
                         {
@@ -570,7 +570,7 @@ namespace WindOINV3.DialogEventHandlers
                             objTriggerConditionSettingsCDC.arrInputOperators.Add(condition_3);
                         }
                         if (triggerConditionSettingDialog.rbValue_4.Checked &&
-                            CurrentDataType != eDataType.SingleFloat)
+                            CurrentDataType != eDataType.E_DT_FLOAT32)
                         {
                             operand_4.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE;
                             operand_4.m_dValue = Convert.ToDouble(triggerConditionSettingDialog.numInput_4.Value);
@@ -582,7 +582,7 @@ namespace WindOINV3.DialogEventHandlers
                             conditionValue += triggerConditionSettingDialog.numInput_4.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                         }
                         else if (triggerConditionSettingDialog.rbValue_4.Checked &&
-                            CurrentDataType == eDataType.SingleFloat)
+                            CurrentDataType == eDataType.E_DT_FLOAT32)
                         {
                             if (!ValidateValue(triggerConditionSettingDialog.txtDisplayDevice_4.Text.ToString(), errMessageInvalidValue, out operand_4.m_dValue))
                             {
@@ -636,7 +636,7 @@ namespace WindOINV3.DialogEventHandlers
                                 objTriggerConditionSettingsCDC.arrInputOperators.Add(condition_4);
                             }
                             if (triggerConditionSettingDialog.rbValue_5.Checked &&
-                             CurrentDataType != eDataType.SingleFloat)
+                             CurrentDataType != eDataType.E_DT_FLOAT32)
                             {
                                 operand_5.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE;
                                 operand_5.m_dValue = Convert.ToDouble(triggerConditionSettingDialog.numInput_5.Value);
@@ -648,7 +648,7 @@ namespace WindOINV3.DialogEventHandlers
                                 conditionValue += triggerConditionSettingDialog.numInput_5.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                             }
                             else if (triggerConditionSettingDialog.rbValue_5.Checked &&
-                                CurrentDataType == eDataType.SingleFloat)
+                                CurrentDataType == eDataType.E_DT_FLOAT32)
                             {
                                 if (!ValidateValue(triggerConditionSettingDialog.txtDisplayDevice_5.Text.ToString(), errMessageInvalidValue, out operand_5.m_dValue))
                                 {
@@ -806,7 +806,7 @@ namespace WindOINV3.DialogEventHandlers
                 triggerConditionSettingDialog.chkNot_5.Enabled = false;
                 triggerConditionSettingDialog.chkNot_5.Checked = false;
                 triggerConditionSettingDialog.txtDisplayDevice_5.Enabled = false;
-                if (CurrentDataType == eDataType.SingleFloat)
+                if (CurrentDataType == eDataType.E_DT_FLOAT32)
                 {
                     triggerConditionSettingDialog.txtDisplayDevice_5.Text = "0";
                     txtDisplayDevice_1_LostFocus(triggerConditionSettingDialog.txtDisplayDevice_5, new EventArgs());
@@ -836,7 +836,7 @@ namespace WindOINV3.DialogEventHandlers
                 triggerConditionSettingDialog.chkNot_4.Enabled = false;
                 triggerConditionSettingDialog.chkNot_4.Checked = false;
                 triggerConditionSettingDialog.txtDisplayDevice_4.Enabled = false;
-                if (CurrentDataType == eDataType.SingleFloat)
+                if (CurrentDataType == eDataType.E_DT_FLOAT32)
                 {
                     triggerConditionSettingDialog.txtDisplayDevice_4.Text = "0";
                     txtDisplayDevice_1_LostFocus(triggerConditionSettingDialog.txtDisplayDevice_4, new EventArgs());
@@ -872,7 +872,7 @@ namespace WindOINV3.DialogEventHandlers
                 triggerConditionSettingDialog.chkNot_3.Enabled = false;
                 triggerConditionSettingDialog.chkNot_3.Checked = false;
                 triggerConditionSettingDialog.txtDisplayDevice_3.Enabled = false;
-                if (CurrentDataType == eDataType.SingleFloat)
+                if (CurrentDataType == eDataType.E_DT_FLOAT32)
                 {
                     triggerConditionSettingDialog.txtDisplayDevice_3.Text = "0";
                     txtDisplayDevice_1_LostFocus(triggerConditionSettingDialog.txtDisplayDevice_3, new EventArgs());
@@ -901,7 +901,7 @@ namespace WindOINV3.DialogEventHandlers
         private void rbValue_5_CheckedChanged(object sender, EventArgs e)
         {
             if (triggerConditionSettingDialog.rbValue_5.Checked
-                && CurrentDataType != eDataType.SingleFloat)
+                && CurrentDataType != eDataType.E_DT_FLOAT32)
             {
                 triggerConditionSettingDialog.numInput_5.Visible = true;
                 triggerConditionSettingDialog.numInput_5.Value = 0;
@@ -911,7 +911,7 @@ namespace WindOINV3.DialogEventHandlers
 
             }
             else if (triggerConditionSettingDialog.rbValue_5.Checked
-                  && CurrentDataType == eDataType.SingleFloat)
+                  && CurrentDataType == eDataType.E_DT_FLOAT32)
             {
                 triggerConditionSettingDialog.numInput_5.Visible = false;
                 triggerConditionSettingDialog.txtDisplayDevice_5.Visible = true;
@@ -925,7 +925,7 @@ namespace WindOINV3.DialogEventHandlers
         private void rbValue_4_CheckedChanged(object sender, EventArgs e)
         {
             if (triggerConditionSettingDialog.rbValue_4.Checked
-               && CurrentDataType != eDataType.SingleFloat)
+               && CurrentDataType != eDataType.E_DT_FLOAT32)
             {
                 triggerConditionSettingDialog.numInput_4.Visible = true;
                 triggerConditionSettingDialog.numInput_4.Value = 0;
@@ -934,7 +934,7 @@ namespace WindOINV3.DialogEventHandlers
                 triggerConditionSettingDialog.txtDisplayDevice_4.Text = string.Empty;
             }
             else if (triggerConditionSettingDialog.rbValue_4.Checked
-                && CurrentDataType == eDataType.SingleFloat)
+                && CurrentDataType == eDataType.E_DT_FLOAT32)
             {
                 triggerConditionSettingDialog.numInput_4.Visible = false;
                 triggerConditionSettingDialog.txtDisplayDevice_4.Visible = true;
@@ -947,7 +947,7 @@ namespace WindOINV3.DialogEventHandlers
         private void rbValue_3_CheckedChanged(object sender, EventArgs e)
         {
             if (triggerConditionSettingDialog.rbValue_3.Checked
-                && CurrentDataType != eDataType.SingleFloat)
+                && CurrentDataType != eDataType.E_DT_FLOAT32)
             {
                 triggerConditionSettingDialog.numInput_3.Visible = true;
                 triggerConditionSettingDialog.numInput_3.Value = 0;
@@ -956,7 +956,7 @@ namespace WindOINV3.DialogEventHandlers
                 triggerConditionSettingDialog.txtDisplayDevice_3.Text = string.Empty;
             }
             else if (triggerConditionSettingDialog.rbValue_3.Checked
-                  && CurrentDataType == eDataType.SingleFloat)
+                  && CurrentDataType == eDataType.E_DT_FLOAT32)
             {
                 triggerConditionSettingDialog.numInput_3.Visible = false;
                 triggerConditionSettingDialog.txtDisplayDevice_3.Visible = true;
@@ -969,7 +969,7 @@ namespace WindOINV3.DialogEventHandlers
         private void rbValue_2_CheckedChanged(object sender, EventArgs e)
         {
             if (triggerConditionSettingDialog.rbValue_2.Checked
-               && CurrentDataType != eDataType.SingleFloat)
+               && CurrentDataType != eDataType.E_DT_FLOAT32)
             {
                 triggerConditionSettingDialog.numInput_2.Visible = true;
                 triggerConditionSettingDialog.numInput_2.Value = 0;
@@ -978,7 +978,7 @@ namespace WindOINV3.DialogEventHandlers
                 triggerConditionSettingDialog.txtDisplayDevice_2.Text = string.Empty;
             }
             else if (triggerConditionSettingDialog.rbValue_2.Checked
-                && CurrentDataType == eDataType.SingleFloat)
+                && CurrentDataType == eDataType.E_DT_FLOAT32)
             {
                 triggerConditionSettingDialog.numInput_2.Visible = false;
                 triggerConditionSettingDialog.txtDisplayDevice_2.Visible = true;
@@ -991,7 +991,7 @@ namespace WindOINV3.DialogEventHandlers
         private void rbValue_1_CheckedChanged(object sender, EventArgs e)
         {
             if (triggerConditionSettingDialog.rbValue_1.Checked
-                && CurrentDataType != eDataType.SingleFloat)
+                && CurrentDataType != eDataType.E_DT_FLOAT32)
             {
                 triggerConditionSettingDialog.numInput_1.Visible = true;
                 triggerConditionSettingDialog.numInput_1.Value = 0;
@@ -1000,7 +1000,7 @@ namespace WindOINV3.DialogEventHandlers
                 triggerConditionSettingDialog.txtDisplayDevice_1.Text = string.Empty;
             }
             else if (triggerConditionSettingDialog.rbValue_1.Checked
-                  && CurrentDataType == eDataType.SingleFloat)
+                  && CurrentDataType == eDataType.E_DT_FLOAT32)
             {
                 triggerConditionSettingDialog.numInput_1.Visible = false;
                 triggerConditionSettingDialog.txtDisplayDevice_1.Visible = true;
@@ -1022,7 +1022,7 @@ namespace WindOINV3.DialogEventHandlers
                 triggerConditionSettingDialog.txtDisplayDevice_5.Visible = true;
                 triggerConditionSettingDialog.btnDisplayDevice_5.Visible = true;
                 //Clear the text box so that the user doesn't need to delete the value manually
-                if (CurrentDataType == eDataType.SingleFloat) // Clearing only for Single floats since Only Single Floats can have decimal values.
+                if (CurrentDataType == eDataType.E_DT_FLOAT32) // Clearing only for Single floats since Only Single Floats can have decimal values.
                 {
                     triggerConditionSettingDialog.txtDisplayDevice_5.Text = string.Empty;
                 }
@@ -1037,7 +1037,7 @@ namespace WindOINV3.DialogEventHandlers
                 triggerConditionSettingDialog.txtDisplayDevice_4.Visible = true;
                 triggerConditionSettingDialog.btnDisplayDevice_4.Visible = true;
                 //Clear the text box so that the user doesn't need to delete the value manually
-                if (CurrentDataType == eDataType.SingleFloat) // Clearing only for Single floats since Only Single Floats can have decimal values.
+                if (CurrentDataType == eDataType.E_DT_FLOAT32) // Clearing only for Single floats since Only Single Floats can have decimal values.
                 {
                     triggerConditionSettingDialog.txtDisplayDevice_4.Text = string.Empty;
                 }
@@ -1052,7 +1052,7 @@ namespace WindOINV3.DialogEventHandlers
                 triggerConditionSettingDialog.txtDisplayDevice_3.Visible = true;
                 triggerConditionSettingDialog.btnDisplayDevice_3.Visible = true;
                 //Clear the text box so that the user doesn't need to delete the value manually
-                if (CurrentDataType == eDataType.SingleFloat) // Clearing only for Single floats since Only Single Floats can have decimal values.
+                if (CurrentDataType == eDataType.E_DT_FLOAT32) // Clearing only for Single floats since Only Single Floats can have decimal values.
                 {
                     triggerConditionSettingDialog.txtDisplayDevice_3.Text = string.Empty;
                 }
@@ -1067,7 +1067,7 @@ namespace WindOINV3.DialogEventHandlers
                 triggerConditionSettingDialog.txtDisplayDevice_2.Visible = true;
                 triggerConditionSettingDialog.btnDisplayDevice_2.Visible = true;
                 //Clear the text box so that the user doesn't need to delete the value manually
-                if (CurrentDataType == eDataType.SingleFloat) // Clearing only for Single floats since Only Single Floats can have decimal values.
+                if (CurrentDataType == eDataType.E_DT_FLOAT32) // Clearing only for Single floats since Only Single Floats can have decimal values.
                 {
                     triggerConditionSettingDialog.txtDisplayDevice_2.Text = string.Empty;
                 }
@@ -1082,7 +1082,7 @@ namespace WindOINV3.DialogEventHandlers
                 triggerConditionSettingDialog.txtDisplayDevice_1.Visible = true;
                 triggerConditionSettingDialog.btnDisplayDevice_1.Visible = true;
                 //Clear the text box so that the user doesn't need to delete the value manually
-                if (CurrentDataType == eDataType.SingleFloat) // Clearing only for Single floats since Only Single Floats can have decimal values.
+                if (CurrentDataType == eDataType.E_DT_FLOAT32) // Clearing only for Single floats since Only Single Floats can have decimal values.
                 {
                     triggerConditionSettingDialog.txtDisplayDevice_1.Text = string.Empty;
                 }
@@ -1642,7 +1642,7 @@ namespace WindOINV3.DialogEventHandlers
             switch (number)
             {
                 case 1:
-                    if (checkValue && CurrentDataType != eDataType.SingleFloat)
+                    if (checkValue && CurrentDataType != eDataType.E_DT_FLOAT32)
                     {
                         if (value < triggerConditionSettingDialog.numInput_1.Minimum)
                         {
@@ -1655,7 +1655,7 @@ namespace WindOINV3.DialogEventHandlers
                         triggerConditionSettingDialog.rbValue_1.Checked = true;
                         triggerConditionSettingDialog.numInput_1.Value = value;
                     }
-                    else if (checkValue && CurrentDataType == eDataType.SingleFloat)
+                    else if (checkValue && CurrentDataType == eDataType.E_DT_FLOAT32)
                     {
 
                         triggerConditionSettingDialog.rbValue_1.Checked = true;
@@ -1671,7 +1671,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case 2:
-                    if (checkValue && CurrentDataType != eDataType.SingleFloat)
+                    if (checkValue && CurrentDataType != eDataType.E_DT_FLOAT32)
                     {
                         if (value < triggerConditionSettingDialog.numInput_2.Minimum)
                         {
@@ -1684,7 +1684,7 @@ namespace WindOINV3.DialogEventHandlers
                         triggerConditionSettingDialog.rbValue_2.Checked = true;
                         triggerConditionSettingDialog.numInput_2.Value = value;
                     }
-                    else if (checkValue && CurrentDataType == eDataType.SingleFloat)
+                    else if (checkValue && CurrentDataType == eDataType.E_DT_FLOAT32)
                     {
 
                         triggerConditionSettingDialog.rbValue_2.Checked = true;
@@ -1700,7 +1700,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case 3:
-                    if (checkValue && CurrentDataType != eDataType.SingleFloat)
+                    if (checkValue && CurrentDataType != eDataType.E_DT_FLOAT32)
                     {
                         if (value < triggerConditionSettingDialog.numInput_3.Minimum)
                         {
@@ -1713,7 +1713,7 @@ namespace WindOINV3.DialogEventHandlers
                         triggerConditionSettingDialog.rbValue_3.Checked = true;
                         triggerConditionSettingDialog.numInput_3.Value = value;
                     }
-                    else if (checkValue && CurrentDataType == eDataType.SingleFloat)
+                    else if (checkValue && CurrentDataType == eDataType.E_DT_FLOAT32)
                     {
 
                         triggerConditionSettingDialog.rbValue_3.Checked = true;
@@ -1729,7 +1729,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case 4:
-                    if (checkValue && CurrentDataType != eDataType.SingleFloat)
+                    if (checkValue && CurrentDataType != eDataType.E_DT_FLOAT32)
                     {
                         if (value < triggerConditionSettingDialog.numInput_4.Minimum)
                         {
@@ -1742,7 +1742,7 @@ namespace WindOINV3.DialogEventHandlers
                         triggerConditionSettingDialog.rbValue_4.Checked = true;
                         triggerConditionSettingDialog.numInput_4.Value = value;
                     }
-                    else if (checkValue && CurrentDataType == eDataType.SingleFloat)
+                    else if (checkValue && CurrentDataType == eDataType.E_DT_FLOAT32)
                     {
 
                         triggerConditionSettingDialog.rbValue_4.Checked = true;
@@ -1758,7 +1758,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case 5:
-                    if (checkValue && CurrentDataType != eDataType.SingleFloat)
+                    if (checkValue && CurrentDataType != eDataType.E_DT_FLOAT32)
                     {
                         if (value < triggerConditionSettingDialog.numInput_5.Minimum)
                         {
@@ -1771,7 +1771,7 @@ namespace WindOINV3.DialogEventHandlers
                         triggerConditionSettingDialog.rbValue_5.Checked = true;
                         triggerConditionSettingDialog.numInput_5.Value = value;
                     }
-                    else if (checkValue && CurrentDataType == eDataType.SingleFloat)
+                    else if (checkValue && CurrentDataType == eDataType.E_DT_FLOAT32)
                     {
 
                         triggerConditionSettingDialog.rbValue_5.Checked = true;
@@ -1795,14 +1795,14 @@ namespace WindOINV3.DialogEventHandlers
         private void setOperand(string operand, int number, bool isValue)
         {
             int value = 0;
-            if (isValue && CurrentDataType != eDataType.SingleFloat)
+            if (isValue && CurrentDataType != eDataType.E_DT_FLOAT32)
             {
                 int.TryParse(operand, out value);
             }
             switch (number)
             {
                 case 1:
-                    if (isValue && CurrentDataType != eDataType.SingleFloat)
+                    if (isValue && CurrentDataType != eDataType.E_DT_FLOAT32)
                     {
                         if (value < triggerConditionSettingDialog.numInput_1.Minimum)
                         {
@@ -1815,7 +1815,7 @@ namespace WindOINV3.DialogEventHandlers
                         triggerConditionSettingDialog.rbValue_1.Checked = true;
                         triggerConditionSettingDialog.numInput_1.Value = value;
                     }
-                    else if (isValue && CurrentDataType == eDataType.SingleFloat)
+                    else if (isValue && CurrentDataType == eDataType.E_DT_FLOAT32)
                     {
 
                         triggerConditionSettingDialog.rbValue_1.Checked = true;
@@ -1831,7 +1831,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case 2:
-                    if (isValue && CurrentDataType != eDataType.SingleFloat)
+                    if (isValue && CurrentDataType != eDataType.E_DT_FLOAT32)
                     {
                         if (value < triggerConditionSettingDialog.numInput_2.Minimum)
                         {
@@ -1844,7 +1844,7 @@ namespace WindOINV3.DialogEventHandlers
                         triggerConditionSettingDialog.rbValue_2.Checked = true;
                         triggerConditionSettingDialog.numInput_2.Value = value;
                     }
-                    else if (isValue && CurrentDataType == eDataType.SingleFloat)
+                    else if (isValue && CurrentDataType == eDataType.E_DT_FLOAT32)
                     {
 
                         triggerConditionSettingDialog.rbValue_2.Checked = true;
@@ -1860,7 +1860,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case 3:
-                    if (isValue && CurrentDataType != eDataType.SingleFloat)
+                    if (isValue && CurrentDataType != eDataType.E_DT_FLOAT32)
                     {
                         if (value < triggerConditionSettingDialog.numInput_3.Minimum)
                         {
@@ -1873,7 +1873,7 @@ namespace WindOINV3.DialogEventHandlers
                         triggerConditionSettingDialog.rbValue_3.Checked = true;
                         triggerConditionSettingDialog.numInput_3.Value = value;
                     }
-                    else if (isValue && CurrentDataType == eDataType.SingleFloat)
+                    else if (isValue && CurrentDataType == eDataType.E_DT_FLOAT32)
                     {
 
                         triggerConditionSettingDialog.rbValue_3.Checked = true;
@@ -1889,7 +1889,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case 4:
-                    if (isValue && CurrentDataType != eDataType.SingleFloat)
+                    if (isValue && CurrentDataType != eDataType.E_DT_FLOAT32)
                     {
                         if (value < triggerConditionSettingDialog.numInput_4.Minimum)
                         {
@@ -1902,7 +1902,7 @@ namespace WindOINV3.DialogEventHandlers
                         triggerConditionSettingDialog.rbValue_4.Checked = true;
                         triggerConditionSettingDialog.numInput_4.Value = value;
                     }
-                    else if (isValue && CurrentDataType == eDataType.SingleFloat)
+                    else if (isValue && CurrentDataType == eDataType.E_DT_FLOAT32)
                     {
 
                         triggerConditionSettingDialog.rbValue_4.Checked = true;
@@ -1918,7 +1918,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case 5:
-                    if (isValue && CurrentDataType != eDataType.SingleFloat)
+                    if (isValue && CurrentDataType != eDataType.E_DT_FLOAT32)
                     {
                         if (value < triggerConditionSettingDialog.numInput_5.Minimum)
                         {
@@ -1931,7 +1931,7 @@ namespace WindOINV3.DialogEventHandlers
                         triggerConditionSettingDialog.rbValue_5.Checked = true;
                         triggerConditionSettingDialog.numInput_5.Value = value;
                     }
-                    else if (isValue && CurrentDataType == eDataType.SingleFloat)
+                    else if (isValue && CurrentDataType == eDataType.E_DT_FLOAT32)
                     {
 
                         triggerConditionSettingDialog.rbValue_5.Checked = true;

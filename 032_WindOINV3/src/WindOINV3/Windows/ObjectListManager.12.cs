@@ -700,7 +700,7 @@ namespace WindOINV3.Windows
                         break;
                     }
 
-                case eDataType.FLOAT:
+                case eDataType.E_DT_FLOAT32:
                     {
                         convertedDataType = Enums.eDataType.REAL;
                         break;

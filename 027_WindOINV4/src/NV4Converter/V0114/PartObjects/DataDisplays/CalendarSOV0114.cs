@@ -4,9 +4,8 @@ using System.Runtime.InteropServices;
 
 using WindOINV3.Common.HelperClasses;
 using WindLDR.Globals;
-using LogicalOperators;
 using WindOINV3.Common;
-using WindOINV3.CommonOperations;
+using CDC = WindOINV3.CDC;
 
 using WindOINV4.VersionUpBase.PartObjects;
 
@@ -462,7 +461,7 @@ namespace WindOINV4.NV4Converter.V0114.PartObjects.DataDisplays
             {
                 //alarm calendar
                 //Get language
-                WindLDROptions.WindLDROptionsData windLDROptionsDataObj = WindLDROptions.WindLDROptionsData.Instance;
+                WindLDR.Globals.WindLDROptions.WindLDROptionsData windLDROptionsDataObj = WindLDR.Globals.WindLDROptions.WindLDROptionsData.Instance;
                 // Compares the exact language strings with case-sensitive ordinal matching.
                 if (string.Equals(windLDROptionsDataObj.SelectedLanguage, "English"))
                 {
