@@ -456,7 +456,7 @@ namespace WindOINV3.Serialization
                     eDatatype = eDataType.Long;
                     break;
                 case 0xD:
-                    eDatatype = eDataType.FLOAT;
+                    eDatatype = eDataType.E_DT_FLOAT32;
                     break;
                 default:
                     break;
@@ -695,7 +695,7 @@ namespace WindOINV3.Serialization
                 case eDataType.Long:
                     strDataType = xmlResourceManager.GetMLString("IDS_Long", "Long");
                     break;
-                case eDataType.FLOAT:
+                case eDataType.E_DT_FLOAT32:
                     strDataType = xmlResourceManager.GetMLString("IDS_Float", "Float");
                     break;
                 case eDataType.E_DT_BCD4:

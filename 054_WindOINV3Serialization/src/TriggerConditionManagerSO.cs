@@ -458,7 +458,7 @@ namespace WindOINV3.Serialization
                     BitOperations.SetBitAtPosition(ref iDataType, 1, true);
                     BitOperations.SetBitAtPosition(ref iDataType, 3, true);
                     break;
-                case eDataType.FLOAT:
+                case eDataType.eFloat:
                     BitOperations.SetBitAtPosition(ref iDataType, 0, true);
                     break;
                 case eDataType.DOUBLE:

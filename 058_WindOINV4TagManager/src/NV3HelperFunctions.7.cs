@@ -721,7 +721,7 @@ namespace WindOINV4.TagManager
                 {
                     if (refDoc.PrgFile.IsABNativeTag() && WindLDR.Globals.Functions.GlobalFunctions.IsConvertingOldProject)
                     {
-                        if (dataType.Equals(eDataType.INT32) || dataType.Equals(eDataType.UINT32) || dataType.Equals(eDataType.FLOAT)
+                        if (dataType.Equals(eDataType.INT32) || dataType.Equals(eDataType.UINT32) || dataType.Equals(eDataType.E_DT_FLOAT32)
                             || dataType.Equals(eDataType.DOUBLE))
                         {
                             deviceStr = TCE.TCEManager.Instance.IncrementDeviceAddressForConvert(deviceStr, 32);
@@ -746,7 +746,7 @@ namespace WindOINV4.TagManager
                     // 32-bit and wider types take one extra step, so DOUBLE moves two words here,
                     // the same as INT32.
                     if (dataType == eDataType.UINT32 || dataType == eDataType.INT32
-                        || dataType == eDataType.FLOAT || dataType == eDataType.DOUBLE)
+                        || dataType == eDataType.E_DT_FLOAT32 || dataType == eDataType.DOUBLE)
                     {
                         deviceStr = TCE.TCEManager.Instance.IncrementDeviceAddress(deviceStr);
                     }

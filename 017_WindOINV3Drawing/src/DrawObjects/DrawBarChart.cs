@@ -538,13 +538,13 @@ namespace WindOINV3.Drawing.DrawObjects
                 case eLineStyle.E_SOLID:
                     p.DashStyle = DashStyle.Solid;
                     break;
-                case eLineStyle.E_DOTTED:
+                case eLineStyle.Dot:
                     p.DashStyle = DashStyle.Dot;
                     break;
-                case eLineStyle.DashDot:
+                case eLineStyle.Dash_Dot:
                     p.DashPattern = new float[] { 8, 8, 8, 8 };
                     break;
-                case eLineStyle.E_DASHED:
+                case eLineStyle.Dash:
                     p.DashPattern = new float[] { 6, 2, 6, 2 };
                     break;
                 case eLineStyle.LDash_SDash:
@@ -633,13 +633,13 @@ namespace WindOINV3.Drawing.DrawObjects
                 case eLineStyle.E_SOLID:
                     p.DashStyle = DashStyle.Solid;
                     break;
-                case eLineStyle.E_DOTTED:
+                case eLineStyle.Dot:
                     p.DashStyle = DashStyle.Dot;
                     break;
-                case eLineStyle.DashDot:
+                case eLineStyle.Dash_Dot:
                     p.DashPattern = new float[] { 8, 8, 8, 8 };
                     break;
-                case eLineStyle.E_DASHED:
+                case eLineStyle.Dash:
                     p.DashPattern = new float[] { 6, 2, 6, 2 };
                     break;
                 case eLineStyle.LDash_SDash:

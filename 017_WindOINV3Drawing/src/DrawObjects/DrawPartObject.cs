@@ -973,7 +973,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 case eFloatingSymbol.E_PERIOD_SYMBOL:
                     symbolText = ".";
                     break;
-                case eFloatingSymbol.SLASH:
+                case eFloatingSymbol.Slash:
                     symbolText = "/";
                     break;
                 case eFloatingSymbol.E_COLON_SYMBOL:

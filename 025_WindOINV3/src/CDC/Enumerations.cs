@@ -584,7 +584,6 @@ namespace WindOINV3.CDC
  E_REF_BASESCREN = 1,
  E_REF_POPUPSCREEN = 2,
  AMC,
- BASE_SCREEN,
  CORDINATE,
  FULL,
  Method,
@@ -1923,7 +1922,6 @@ namespace WindOINV3.CDC
  WordTriggerType,
  eAlwaysEnabled,
  eNoTrigger,
- eSatisfyingCondition,
  eTIMETrigger,
  eUntilCondition,
  eUntilOffCondition,
@@ -2038,9 +2036,6 @@ namespace WindOINV3.CDC
  Undefined,
  VIEW_MODE_NORMAL,
  ViewNormal,
- WNV_BUTTON,
- WNV_DEVICE,
- WNV_NO_IMAGE,
  eModeView,
  enIndirectOperation
  };

@@ -412,8 +412,6 @@ namespace WindOINV3.CDC
         Trigger,
         V40Mode,
         V51Mode,
-        WNV_ADVANCED_SETTING,
-        WNV_BASIC_SETTING,
         WindowOpen,
         Word
     }
@@ -686,9 +684,7 @@ namespace WindOINV3.CDC
         BCDFloat,
         BCD_BD,
         BIN,
-        Bin16,
         BIN16I,
-        Bin32,
         BIN32L,
         BIN8,
         BIT_R_RW,
@@ -736,7 +732,6 @@ namespace WindOINV3.CDC
         EXPFLOAT_STD_FULL,
         EXP_REAL,
         Expression,
-        FLOAT,
         FLOATING_POINT,
         FLOAT_INVERTED,
         FLOAT_REAL,
@@ -802,15 +797,12 @@ namespace WindOINV3.CDC
         SignedFloat,
         SignedInt,
         SingleFlag,
-        SingleFloat,
         StringNoSpace,
         Time,
         TimeData,
         TimeFor8BitMPU,
         TimeNoSpace,
-        UBIN16,
         UBIN16W,
-        UBIN32,
         UBIN32D,
         UDInt,
         UINT,
@@ -847,6 +839,7 @@ namespace WindOINV3.CDC
         WORD_RW,
         WORD_R_RW,
         WordBin,
+        eFloat,
         eNI_BCD,
         eNI_BINARY,
         eNI_COMPLEMENT_BINARY,
@@ -2635,8 +2628,6 @@ namespace WindOINV3.CDC
         /// Enum to support VerticalPeakGraph
         /// </summary>
         E_VERTICAL_PEAK,
-        BarChartHorizontal,
-        BarChartVertical,
         BarChart_H,
         BarChart_V,
         HEIGHT,
@@ -3577,9 +3568,7 @@ namespace WindOINV3.CDC
         Normal,
         Smart,
         Variable,
-        With_Value,
-        eMM_Device,
-        eMM_Value
+        With_Value
     }
 
     /// <summary>
@@ -4270,37 +4259,10 @@ namespace WindOINV3.CDC
         /// Enum to support logical not.
         /// </summary>
         E_LOGICAL_NOT,
-        BitwiseANDOperator,
-        BitwiseNOTOperator,
-        BitwiseOperator,
-        BitwiseXOROperator,
-        GreaterThanComparison,
-        GreaterThanEqualComparison,
-        IsSameAsComparison,
-        LessThanComparison,
-        LessThanEqualComparison,
-        LogicalANDOperator,
-        LogicalOROperator,
-        ModuloOperator,
-        NoOperator,
-        NotEqualComparison,
-        ShiftLeftOperator,
-        ShiftRightOperator,
-        TildOperator,
-        eAdd,
-        eCharMatch,
-        eDiv,
-        eEqual,
-        eGreaterThanOrEqual,
-        eLessThanOrEqual,
         eLogicalAND,
         eLogicalOR,
-        eMod,
-        eMult,
-        eNone,
-        eNotEqual,
-        eSub,
-        eXOR
+        NoOperator,
+        eNone
     }
     /// <summary>
     /// Enum to support Data order

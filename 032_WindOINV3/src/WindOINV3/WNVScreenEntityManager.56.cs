@@ -271,11 +271,11 @@ namespace WindOINV3
                     BarChartCDC barchartCDC = (com as PartObjectComponent).partDataCDC as BarChartCDC;
                     // Horizontal charts measure the X-axis tick font and vertical charts the
                     // Y-axis tick font.
-                    if (barchartCDC.GraphType == eGraphType.BarChartHorizontal || barchartCDC.GraphType == eGraphType.LineChartWithPointsHorizontal)
+                    if (barchartCDC.GraphType == eGraphType.E_HORIZONTAL_BAR || barchartCDC.GraphType == eGraphType.LineChartWithPointsHorizontal)
                     {
                         txtSize = GetTxtSizeByRatio(Helper.GetChartObjectScaleFontType(barchartCDC.AxisData.XScalePageStr.Tick_byFontType, barchartCDC.FontType), barchartCDC.AxisData.XScalePageStr.TickWidthMagnification, barchartCDC.AxisData.XScalePageStr.TickHeightMagnification, barchartCDC.AxisData.XScalePageStr.Tick_byFontWidth, barchartCDC.OutlineFontSize, isOldSupportFreeFont, wConvertRatio, hConvertRatio, isZoomingConversion);
                     }
-                    else if (barchartCDC.GraphType == eGraphType.BarChartVertical || barchartCDC.GraphType == eGraphType.LineChartWithPointsVertical)
+                    else if (barchartCDC.GraphType == eGraphType.E_VERTICAL_BAR || barchartCDC.GraphType == eGraphType.LineChartWithPointsVertical)
                     {
                         txtSize = GetTxtSizeByRatio(Helper.GetChartObjectScaleFontType(barchartCDC.AxisData.YScalePageStr.Tick_byFontType, barchartCDC.FontType), barchartCDC.AxisData.YScalePageStr.TickWidthMagnification, barchartCDC.AxisData.YScalePageStr.TickHeightMagnification, barchartCDC.AxisData.YScalePageStr.Tick_byFontWidth,barchartCDC.OutlineFontSize, isOldSupportFreeFont, wConvertRatio, hConvertRatio, isZoomingConversion);
                     }
@@ -450,7 +450,7 @@ namespace WindOINV3
                     break;
                 case "BARCHART":
                     BarChartCDC barchartCDC = (com as PartObjectComponent).partDataCDC as BarChartCDC;
-                    if (barchartCDC.GraphType == eGraphType.BarChartHorizontal || barchartCDC.GraphType == eGraphType.LineChartWithPointsHorizontal)
+                    if (barchartCDC.GraphType == eGraphType.E_HORIZONTAL_BAR || barchartCDC.GraphType == eGraphType.LineChartWithPointsHorizontal)
                     {
                         GetFontSizeOrMagnification(com, txtSize, Helper.GetChartObjectScaleFontType(barchartCDC.AxisData.XScalePageStr.Tick_byFontType, barchartCDC.FontType), 0f, ref secondFontSize, ref lineSpacingSize, ref widthMag, ref heightMag, ref firstFontSize);
                         // The chart's outline size is stored on the chart itself, while
@@ -461,7 +461,7 @@ namespace WindOINV3
                         barchartCDC.AxisData.XScalePageStr.TickHeightMagnification = heightMag;
                         barchartCDC.AxisData.XScalePageStr.Tick_byFontWidth = (byte)firstFontSize;
                     }
-                    else if (barchartCDC.GraphType == eGraphType.BarChartVertical || barchartCDC.GraphType == eGraphType.LineChartWithPointsVertical)
+                    else if (barchartCDC.GraphType == eGraphType.E_VERTICAL_BAR || barchartCDC.GraphType == eGraphType.LineChartWithPointsVertical)
                     {
                         GetFontSizeOrMagnification(com, txtSize, Helper.GetChartObjectScaleFontType(barchartCDC.AxisData.YScalePageStr.Tick_byFontType, barchartCDC.FontType), 0f, ref secondFontSize, ref lineSpacingSize, ref widthMag, ref heightMag, ref firstFontSize);
                         barchartCDC.OutlineFontSize = secondFontSize;

@@ -525,7 +525,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 3, true);//D3
                     break;
 
-                case eDataType.FLOAT:
+                case eDataType.E_DT_FLOAT32:
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 0, true);//D0
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 1, false);//D1
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 2, false);//D2
@@ -979,7 +979,7 @@ namespace WindOINV3.Serialization.PartObjects
             // CDC.
             switch (m_ActionDataRange1Struct.m_byDataType & 0x0f)
             {
-                case 0x01: potentiometerCDC.DataType = eDataType.FLOAT;
+                case 0x01: potentiometerCDC.DataType = eDataType.E_DT_FLOAT32;
                     break;
 
                 case 0x02: potentiometerCDC.DataType = eDataType.INT;

@@ -406,7 +406,7 @@ namespace WindOINV3.DialogEventHandlers
             addEditDataSettingsDlg.cmBoxDataType.DataSource = new List<DeviceDataTypeCDCForDataSetting>();
             addEditDataSettingsDlg.cmBoxDataType.DataSource = decDataSettingsCDCList;
            
-            if (advRangeCopy.Datatype == eDataType.UBIN32)
+            if (advRangeCopy.Datatype == eDataType.E_DT_BIN32_PLUS)
             {
                 // Index 2 is the position of "UBIN32(D)" in decDataSettingsCDCList; reordering
                 // that list must update this line and the hex counterpart.
@@ -437,7 +437,7 @@ namespace WindOINV3.DialogEventHandlers
             addEditDataSettingsDlg.cmBoxDataType.DataSource = new List<DeviceDataTypeCDCForDataSetting>();
             addEditDataSettingsDlg.cmBoxDataType.DataSource = hexDataSettingsCDCList;
 
-            if (advRangeCopy.Datatype == eDataType.UBIN32)
+            if (advRangeCopy.Datatype == eDataType.E_DT_BIN32_PLUS)
             {
                 // Index 1 is the position of "UBIN32(D)" in hexDataSettingsCDCList, which holds
                 // only UBIN16 and UBIN32.
@@ -519,7 +519,7 @@ namespace WindOINV3.DialogEventHandlers
             // PopulateFloatingSymbolCombo must follow eFloatingSymbol.
             addEditDataSettingsDlg.cmbFloatingSymbol.SelectedIndex = (int)advRangeCopy.FloatingSymbol;
 
-            if (advRangeCopy.Datatype == eDataType.UBIN32 || advRangeCopy.Datatype == eDataType.UBIN16)
+            if (advRangeCopy.Datatype == eDataType.E_DT_BIN32_PLUS || advRangeCopy.Datatype == eDataType.E_DT_BIN16_PLUS)
             {
                 addEditDataSettingsDlg.radioHexadecimal.Enabled = true;
             }
@@ -588,28 +588,28 @@ namespace WindOINV3.DialogEventHandlers
                 DisplayText = "UBIN16(W)",
                 MaxValue = 5,
                 MinValue = 1,
-                DataType = eDataType.UBIN16
+                DataType = eDataType.E_DT_BIN16_PLUS
             });
             decDataSettingsCDCList.Add(new DeviceDataTypeCDCForDataSetting()
             {
                 DisplayText = "BIN16(I)",
                 MaxValue = 5,
                 MinValue = 1,
-                DataType = eDataType.Bin16
+                DataType = eDataType.E_DT_BIN16_PLUSMINUS
             });
             decDataSettingsCDCList.Add(new DeviceDataTypeCDCForDataSetting()
             {
                 DisplayText = "UBIN32(D)",
                 MaxValue = 10,
                 MinValue = 1,
-                DataType = eDataType.UBIN32
+                DataType = eDataType.E_DT_BIN32_PLUS
             });
             decDataSettingsCDCList.Add(new DeviceDataTypeCDCForDataSetting()
             {
                 DisplayText = "BIN32(L)",
                 MaxValue = 10,
                 MinValue = 1,
-                DataType = eDataType.Bin32
+                DataType = eDataType.E_DT_BIN32_PLUSMINUS
             });
             decDataSettingsCDCList.Add(new DeviceDataTypeCDCForDataSetting()
             {
@@ -630,7 +630,7 @@ namespace WindOINV3.DialogEventHandlers
                 DisplayText = "Float32(F)",
                 MaxValue = 10,
                 MinValue = 1,
-                DataType = eDataType.FLOAT
+                DataType = eDataType.E_DT_FLOAT32
             });
             decDataSettingsCDCList.Add(new DeviceDataTypeCDCForDataSetting()
             {
@@ -649,14 +649,14 @@ namespace WindOINV3.DialogEventHandlers
                 DisplayText = "UBIN16(W)",
                 MaxValue = 4,
                 MinValue = 1,
-                DataType = eDataType.UBIN16
+                DataType = eDataType.E_DT_BIN16_PLUS
             });
             hexDataSettingsCDCList.Add(new DeviceDataTypeCDCForDataSetting()
             {
                 DisplayText = "UBIN32(D)",
                 MaxValue = 8,
                 MinValue = 1,
-                DataType = eDataType.UBIN32
+                DataType = eDataType.E_DT_BIN32_PLUS
             });
         }
 
@@ -671,16 +671,16 @@ namespace WindOINV3.DialogEventHandlers
             switch (dataTypeText)
             {
                 case "UBIN16(W)":
-                    dataType = eDataType.UBIN16;
+                    dataType = eDataType.E_DT_BIN16_PLUS;
                     break;
                 case "BIN16(I)":
-                    dataType = eDataType.Bin16;
+                    dataType = eDataType.E_DT_BIN16_PLUSMINUS;
                     break;
                 case "UBIN32(D)":
-                    dataType = eDataType.UBIN32;
+                    dataType = eDataType.E_DT_BIN32_PLUS;
                     break;
                 case "BIN32(L)":
-                    dataType = eDataType.Bin32;
+                    dataType = eDataType.E_DT_BIN32_PLUSMINUS;
                     break;
                 case "BCD4(B)":
                     dataType = eDataType.E_DT_BCD4;
@@ -689,7 +689,7 @@ namespace WindOINV3.DialogEventHandlers
                     dataType = eDataType.E_DT_BCD8;
                     break;
                 case "Float32(F)":
-                    dataType = eDataType.FLOAT;
+                    dataType = eDataType.E_DT_FLOAT32;
                     break;
                 case "String(S)":
                     dataType = eDataType.E_DT_STRING;
@@ -698,7 +698,7 @@ namespace WindOINV3.DialogEventHandlers
                     dataType = eDataType.E_DT_BIT;
                     break;
                 default:
-                    dataType = eDataType.UBIN16;
+                    dataType = eDataType.E_DT_BIN16_PLUS;
                     break;
             }
             return dataType;
@@ -1049,11 +1049,11 @@ namespace WindOINV3.DialogEventHandlers
 
                             // Word count follows the data type: 32-bit, BCD8 and float use 2
                             // words; 16-bit, BCD4 and bit use 1.
-                            if (advRangeCopy.Datatype == eDataType.UBIN32 || advRangeCopy.Datatype == eDataType.Bin32 || advRangeCopy.Datatype == eDataType.E_DT_BCD8 || advRangeCopy.Datatype == eDataType.FLOAT)
+                            if (advRangeCopy.Datatype == eDataType.E_DT_BIN32_PLUS || advRangeCopy.Datatype == eDataType.E_DT_BIN32_PLUSMINUS || advRangeCopy.Datatype == eDataType.E_DT_BCD8 || advRangeCopy.Datatype == eDataType.E_DT_FLOAT32)
                             {
                                 advRangeCopy.Words = 2;
                             }
-                            else if (advRangeCopy.Datatype == eDataType.UBIN16 || advRangeCopy.Datatype == eDataType.Bin16 || advRangeCopy.Datatype == eDataType.E_DT_BCD4 || advRangeCopy.Datatype == eDataType.E_DT_BIT)
+                            else if (advRangeCopy.Datatype == eDataType.E_DT_BIN16_PLUS || advRangeCopy.Datatype == eDataType.E_DT_BIN16_PLUSMINUS || advRangeCopy.Datatype == eDataType.E_DT_BCD4 || advRangeCopy.Datatype == eDataType.E_DT_BIT)
                             {
                                 advRangeCopy.Words = 1;
                             }

@@ -233,19 +233,19 @@ namespace WindOINV3.DialogEventHandlers
                 case eDataType.E_DT_BCD8:
                     barChartPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 5;
                     break;
-                case eDataType.Bin16:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     barChartPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 1;
                     break;
-                case eDataType.Bin32:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     barChartPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 3;
                     break;
-                case eDataType.UBIN16:
+                case eDataType.E_DT_BIN16_PLUS:
                     barChartPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 0;
                     break;
-                case eDataType.UBIN32:
+                case eDataType.E_DT_BIN32_PLUS:
                     barChartPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 2;
                     break;
-                case eDataType.FLOAT:
+                case eDataType.E_DT_FLOAT32:
                     barChartPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 6;
                     break;
             }

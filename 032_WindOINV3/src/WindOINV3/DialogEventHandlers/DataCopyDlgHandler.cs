@@ -1846,7 +1846,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 isDefault = false;
             }
-            else if (dataCopyInfo.DataType != eDataType.UBIN16)
+            else if (dataCopyInfo.DataType != eDataType.E_DT_BIN16_PLUS)
             {
                 isDefault = false;
             }

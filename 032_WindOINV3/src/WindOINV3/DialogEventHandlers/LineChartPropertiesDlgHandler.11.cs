@@ -172,7 +172,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Non-float types show max and min in numeric up-down controls. Float values are kept
             // as text in separate text boxes, because a float range does not fit those controls.
-            if (yData.DataType != eDataType.FLOAT)
+            if (yData.DataType != eDataType.E_DT_FLOAT32)
             {
                 this.UpdateTextBoxValues(lineChartPropertyYAxisTabPage.txtMaxDevice, yData.MaxDevice);
                 this.UpdateTextBoxValues(lineChartPropertyYAxisTabPage.txtMinDevice, yData.MinDevice);
@@ -255,7 +255,7 @@ namespace WindOINV3.DialogEventHandlers
             SetDataOverRanges(yData.DataType);
             if (yData.MinChecked == eCheckState.E_CHECKED)
             {
-                if (yData.DataType == eDataType.FLOAT)
+                if (yData.DataType == eDataType.E_DT_FLOAT32)
                 {
                     floatMinValueDataOverLst[yNo - 1] = yData.DataOverMin;
                     lineChartPropertyYAxisTabPage.txtMinimum.TextChanged -= this.TxtValueDataOverMax_TextChanged;
@@ -291,7 +291,7 @@ namespace WindOINV3.DialogEventHandlers
 
             if (yData.MaxChecked == eCheckState.E_CHECKED)
             {
-                if (yData.DataType == eDataType.FLOAT)
+                if (yData.DataType == eDataType.E_DT_FLOAT32)
                 {
                     floatMaxValueDataOverLst[yNo - 1] = yData.DataOverMax;
                     lineChartPropertyYAxisTabPage.txtMaximum.TextChanged -= this.TxtValueDataOverMax_TextChanged;

@@ -41,7 +41,7 @@ namespace WindOINV3.DialogEventHandlers
             // by the range check below and resets the pair to 0 and 100.
             long val_min = 0, val_max = 0;
             bool result_min = true, result_max = true;
-            if (dataPrevType == eDataType.FLOAT)
+            if (dataPrevType == eDataType.E_DT_FLOAT32)
             {
                 // The previous type was FLOAT, so the old bounds are held as text in the float
                 // lists, not in the integer inputs. Thousands separators are stripped before
@@ -134,7 +134,7 @@ namespace WindOINV3.DialogEventHandlers
                     break;
                 // FLOAT uses the same -9999999 to 99999999 span as the signed 8-digit BCD type and
                 // FLOAT_REAL.
-                case eDataType.FLOAT: // Same to Long Real
+                case eDataType.E_DT_FLOAT32: // Same to Long Real
                     this.lowerLimit = -9999999;
                     this.upperLimit = 99999999;
                     break;
@@ -312,7 +312,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The data type combo index is compared directly to the enum value, so the item order
             // in the combo must match eDataType.
-            bool floatData = lineChartPropertyYAxisTabPage.cmbDataType.SelectedIndex==(int)eDataType.FLOAT;
+            bool floatData = lineChartPropertyYAxisTabPage.cmbDataType.SelectedIndex==(int)eDataType.E_DT_FLOAT32;
             // As in the minimum group, the value inputs and the device inputs are mutually
             // exclusive.
             bool maxVal = lineChartPropertyYAxisTabPage.rbMaxValue.Checked;
@@ -334,7 +334,7 @@ namespace WindOINV3.DialogEventHandlers
         private void EnableDisableRangeCtr()
         {
             // The combo index is treated as the eDataType value, as in EnableDisableMaxCtr.
-            bool floatData = lineChartPropertyYAxisTabPage.cmbDataType.SelectedIndex == (int)eDataType.FLOAT;
+            bool floatData = lineChartPropertyYAxisTabPage.cmbDataType.SelectedIndex == (int)eDataType.E_DT_FLOAT32;
             bool minVal = lineChartPropertyYAxisTabPage.chkMinimum.Checked;
             bool maxVal = lineChartPropertyYAxisTabPage.chkMaximum.Checked;
 
@@ -453,7 +453,7 @@ namespace WindOINV3.DialogEventHandlers
         private void ShowHideYFloatCtr()
         {
             // The combo index is assumed to equal the eDataType value.
-            bool floatData = lineChartPropertyYAxisTabPage.cmbDataType.SelectedIndex == (int)eDataType.FLOAT;
+            bool floatData = lineChartPropertyYAxisTabPage.cmbDataType.SelectedIndex == (int)eDataType.E_DT_FLOAT32;
 
             lineChartPropertyYAxisTabPage.yLblDigits.Visible = floatData;
             lineChartPropertyYAxisTabPage.yIntInptDigits.Visible = floatData;

@@ -519,7 +519,7 @@ namespace WindOINV3.DialogEventHandlers
                     // Float limits are parsed from the text boxes, and other types are read from
                     // the numeric inputs. CurrentDataType must therefore match the controls that
                     // were filled by DisplayMinMaxValuesFromCDC.
-                    if (CurrentDataType == eDataType.FLOAT)
+                    if (CurrentDataType == eDataType.E_DT_FLOAT32)
                     {
                         // double.Parse throws a FormatException if the text is not a valid
                         // invariant-culture number. This method does not catch it.
@@ -541,7 +541,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (dataOverPropertiesTabPage.chkMaximum.Checked)
                 {
                     commdataoverstruct.eMax = eCheckState.E_CHECKED;
-                    if (CurrentDataType == eDataType.FLOAT)
+                    if (CurrentDataType == eDataType.E_DT_FLOAT32)
                     {
                         commdataoverstruct.dMax = double.Parse(dataOverPropertiesTabPage.txtMaximum.Text,
                                           System.Globalization.CultureInfo.InvariantCulture);
@@ -710,7 +710,7 @@ namespace WindOINV3.DialogEventHandlers
             if (commdataoverstruct.eMax == eCheckState.E_CHECKED)
             {
                 dataOverPropertiesTabPage.chkMaximum.Checked = true;
-                if (CurrentDataType == eDataType.FLOAT)
+                if (CurrentDataType == eDataType.E_DT_FLOAT32)
                 {
                     // Keep the stored maximum in invariant form ahead of any formatting step, so
                     // the raw value saved in the CDC stays available to other code in this class.
@@ -746,7 +746,7 @@ namespace WindOINV3.DialogEventHandlers
             if (commdataoverstruct.eMin == eCheckState.E_CHECKED)
             {
                 dataOverPropertiesTabPage.chkMinimum.Checked = true;
-                if (CurrentDataType == eDataType.FLOAT)
+                if (CurrentDataType == eDataType.E_DT_FLOAT32)
                 {
                     floatMinValue = commdataoverstruct.dMin.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     // Detach and reattach around the load, the same way as for the maximum, so
@@ -775,7 +775,7 @@ namespace WindOINV3.DialogEventHandlers
         protected void SetDefaultDataForMinimum()
         {
             dataOverPropertiesTabPage.chkMinimum.Checked = false;
-            if (CurrentDataType == eDataType.FLOAT)
+            if (CurrentDataType == eDataType.E_DT_FLOAT32)
             {
                 dataOverPropertiesTabPage.txtMinimum.Text = "0";
             }
@@ -791,7 +791,7 @@ namespace WindOINV3.DialogEventHandlers
         protected void SetDefaultDataForMaximum()
         {
             dataOverPropertiesTabPage.chkMaximum.Checked = false;
-            if (CurrentDataType == eDataType.FLOAT)
+            if (CurrentDataType == eDataType.E_DT_FLOAT32)
             {
                 dataOverPropertiesTabPage.txtMaximum.Text = "100";
             }

@@ -555,12 +555,12 @@ namespace WindOINV3.DialogEventHandlers
             {
                 case 0:
                     {
-                        pieChartCDC_LocalCopy.DataType = eDataType.UBIN16;
+                        pieChartCDC_LocalCopy.DataType = eDataType.E_DT_BIN16_PLUS;
                         break;
                     }
                 case 1:
                     {
-                        pieChartCDC_LocalCopy.DataType = eDataType.UBIN32;
+                        pieChartCDC_LocalCopy.DataType = eDataType.E_DT_BIN32_PLUS;
                         break;
                     }
                 case 2:
@@ -728,12 +728,12 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (pieChartCDC_LocalCopy.DataType)
             {
-                case eDataType.UBIN16:
+                case eDataType.E_DT_BIN16_PLUS:
                     {
                         pieChartPropertiesGeneralTabPage.cmbDataType.SelectedIndex = 0;
                         break;
                     }
-                case eDataType.UBIN32:
+                case eDataType.E_DT_BIN32_PLUS:
                     {
                         pieChartPropertiesGeneralTabPage.cmbDataType.SelectedIndex = 1;
                         break;

@@ -61,7 +61,7 @@ namespace WindOINV3.Windows
         private List<ObjectListDisplayItem> displayList;
         private int shapeCount;
         private int partDrawCount;
-        ObjectListDisplayItem selectedCol = WindOINV3.CDC.ObjectListDisplayItem.OJLCNo;
+        ObjectListDisplayItem selectedCol = WindOINV3.CDC.ObjectListDisplayItem.ITEM_NO;
         #endregion
 
         private ObjectListManager()
@@ -214,13 +214,13 @@ namespace WindOINV3.Windows
             mainForm.wnvObjectList1.dataGridViewX.ColumnWidthChanged -= new System.Windows.Forms.DataGridViewColumnEventHandler(this.ObjectListGridView_ColumnWidthChanged);
             displayList = new List<ObjectListDisplayItem>(WindOINV4OptionsCDC.Instance.WorkSpaceSetupCDC.ArrObjectListDisplayItem);
             // The row-number column is always first, whatever the workspace setup lists.
-            displayList.Insert(0, ObjectListDisplayItem.OJLCNo);
+            displayList.Insert(0, ObjectListDisplayItem.ITEM_NO);
 
             InitChangableColumn();
 
-            InitColumn(ObjectListDisplayItem.OJLCEntityID, ObjectListDisplayItem.OJLCEntityID.ToString(), false);
-            InitColumn(ObjectListDisplayItem.OJLCComponentType, ObjectListDisplayItem.OJLCComponentType.ToString(), false);
-            InitColumn(ObjectListDisplayItem.OJLCGroup, ObjectListDisplayItem.OJLCGroup.ToString(), false);
+            InitColumn(ObjectListDisplayItem.ITEM_ENTITYID_INVISIBLE, ObjectListDisplayItem.ITEM_ENTITYID_INVISIBLE.ToString(), false);
+            InitColumn(ObjectListDisplayItem.ITEM_TYPE_INVISIBLE, ObjectListDisplayItem.ITEM_TYPE_INVISIBLE.ToString(), false);
+            InitColumn(ObjectListDisplayItem.ITEM_GROUP_INVISIBLE, ObjectListDisplayItem.ITEM_GROUP_INVISIBLE.ToString(), false);
             InitColumn(ObjectListDisplayItem.OJLCDevAddressNo, ObjectListDisplayItem.OJLCDevAddressNo.ToString(), false);
             InitColumn(ObjectListDisplayItem.OJLCDevAddressBitPosition, ObjectListDisplayItem.OJLCDevAddressBitPosition.ToString(), false);
             // The hidden bit-position columns are typed as bool and the data-type column as
@@ -228,8 +228,8 @@ namespace WindOINV3.Windows
             mainForm.wnvObjectList1.dataGridViewX.Columns[ObjectListDisplayItem.OJLCDevAddressBitPosition.ToString()].ValueType = typeof(bool);
             InitColumn(ObjectListDisplayItem.OJLCDevAddressBitPositionIsSelected, ObjectListDisplayItem.OJLCDevAddressBitPositionIsSelected.ToString(), false);
             mainForm.wnvObjectList1.dataGridViewX.Columns[ObjectListDisplayItem.OJLCDevAddressBitPositionIsSelected.ToString()].ValueType = typeof(bool);
-            InitColumn(ObjectListDisplayItem.OJLCDataType, ObjectListDisplayItem.OJLCDataType.ToString(), false);
-            mainForm.wnvObjectList1.dataGridViewX.Columns[ObjectListDisplayItem.OJLCDataType.ToString()].ValueType = typeof(eDataType);
+            InitColumn(ObjectListDisplayItem.ITEM_DATATYPE_INVISIBLE, ObjectListDisplayItem.ITEM_DATATYPE_INVISIBLE.ToString(), false);
+            mainForm.wnvObjectList1.dataGridViewX.Columns[ObjectListDisplayItem.ITEM_DATATYPE_INVISIBLE.ToString()].ValueType = typeof(eDataType);
 
             mainForm.wnvObjectList1.dataGridViewX.ColumnWidthChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.ObjectListGridView_ColumnWidthChanged);
         }
@@ -254,48 +254,48 @@ namespace WindOINV3.Windows
             {
                 switch (item)
                 {
-                    case ObjectListDisplayItem.OJLCNo:
-                        InitColumn(ObjectListDisplayItem.OJLCNo, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_NO_50"));
+                    case ObjectListDisplayItem.ITEM_NO:
+                        InitColumn(ObjectListDisplayItem.ITEM_NO, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_NO_50"));
                         break;
-                    case ObjectListDisplayItem.OJLCName:
-                        InitColumn(ObjectListDisplayItem.OJLCName, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_NAME_50"));
+                    case ObjectListDisplayItem.ITEM_NAME:
+                        InitColumn(ObjectListDisplayItem.ITEM_NAME, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_NAME_50"));
                         break;
-                    case ObjectListDisplayItem.OJLCType:
-                        InitColumn(ObjectListDisplayItem.OJLCType, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TYPE_50"));
+                    case ObjectListDisplayItem.ITEM_TYPE:
+                        InitColumn(ObjectListDisplayItem.ITEM_TYPE, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TYPE_50"));
 
                         break;
-                    case ObjectListDisplayItem.OJLCDevice:
-                        InitColumn(ObjectListDisplayItem.OJLCDevice, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_DEVICE_50"));
+                    case ObjectListDisplayItem.ITEM_DEVICE:
+                        InitColumn(ObjectListDisplayItem.ITEM_DEVICE, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_DEVICE_50"));
                         break;
-                    case ObjectListDisplayItem.OJLCTriggerType:
-                        InitColumn(ObjectListDisplayItem.OJLCTriggerType, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TRIGGER_TYPE_50"));
+                    case ObjectListDisplayItem.ITEM_TRIGGER_TYPE:
+                        InitColumn(ObjectListDisplayItem.ITEM_TRIGGER_TYPE, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TRIGGER_TYPE_50"));
                         break;
-                    case ObjectListDisplayItem.OJLCTriggerCondition:
-                        InitColumn(ObjectListDisplayItem.OJLCTriggerCondition, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TRIGGER_CONDITION_50"));
+                    case ObjectListDisplayItem.ITEM_TRIGGER_CONDITION:
+                        InitColumn(ObjectListDisplayItem.ITEM_TRIGGER_CONDITION, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TRIGGER_CONDITION_50"));
                         break;
-                    case ObjectListDisplayItem.OJLCTriggerTypeVisible:
-                        InitColumn(ObjectListDisplayItem.OJLCTriggerTypeVisible, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TRIGGER_TYPE_VISIBLE_50"));
+                    case ObjectListDisplayItem.ITEM_TRIGGER_TYPE_VISIBLE:
+                        InitColumn(ObjectListDisplayItem.ITEM_TRIGGER_TYPE_VISIBLE, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TRIGGER_TYPE_VISIBLE_50"));
                         break;
-                    case ObjectListDisplayItem.OJLCTriggerConditionVisible:
-                        InitColumn(ObjectListDisplayItem.OJLCTriggerConditionVisible, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TRIGGER_CONDITION_VISIBLE_50"));
+                    case ObjectListDisplayItem.ITEM_TRIGGER_CONDITION_VISIBLE:
+                        InitColumn(ObjectListDisplayItem.ITEM_TRIGGER_CONDITION_VISIBLE, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TRIGGER_CONDITION_VISIBLE_50"));
                         break;
-                    case ObjectListDisplayItem.OJLCTextID:
-                        InitColumn(ObjectListDisplayItem.OJLCTextID, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TEXT_ID_50"));
+                    case ObjectListDisplayItem.ITEM_TEXTID:
+                        InitColumn(ObjectListDisplayItem.ITEM_TEXTID, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TEXT_ID_50"));
                         break;
-                    case ObjectListDisplayItem.OJLCText:
-                        InitColumn(ObjectListDisplayItem.OJLCText, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TEXT_50"));
+                    case ObjectListDisplayItem.ITEM_TEXT:
+                        InitColumn(ObjectListDisplayItem.ITEM_TEXT, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TEXT_50"));
                         break;
-                    case ObjectListDisplayItem.OJLCDisplay:
-                        InitColumn(ObjectListDisplayItem.OJLCDisplay, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_DISPLAY_50"), UserManagerCDC.Instance.UseSecurityFunctions);
+                    case ObjectListDisplayItem.ITEM_SG_DISPLAY:
+                        InitColumn(ObjectListDisplayItem.ITEM_SG_DISPLAY, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_DISPLAY_50"), UserManagerCDC.Instance.UseSecurityFunctions);
                         break;
-                    case ObjectListDisplayItem.OJLCInput:
-                        InitColumn(ObjectListDisplayItem.OJLCInput, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_INPUT_50"), UserManagerCDC.Instance.UseSecurityFunctions);
+                    case ObjectListDisplayItem.ITEM_SG_INPUT:
+                        InitColumn(ObjectListDisplayItem.ITEM_SG_INPUT, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_INPUT_50"), UserManagerCDC.Instance.UseSecurityFunctions);
                         break;
-                    case ObjectListDisplayItem.OJLCLayer:
-                        InitColumn(ObjectListDisplayItem.OJLCLayer, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_LAYER_50"));
+                    case ObjectListDisplayItem.ITEM_LAYER:
+                        InitColumn(ObjectListDisplayItem.ITEM_LAYER, XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_LAYER_50"));
                         // Layer is sized to its header, so any stored width has no lasting effect
                         // on it.
-                        mainForm.wnvObjectList1.dataGridViewX.Columns[ObjectListDisplayItem.OJLCLayer.ToString()].AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;
+                        mainForm.wnvObjectList1.dataGridViewX.Columns[ObjectListDisplayItem.ITEM_LAYER.ToString()].AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;
                         break;
                     default:
                         break;
@@ -427,8 +427,8 @@ namespace WindOINV3.Windows
                     if (comp == null) { break; }
                     // Value.ToString() throws when a row's hidden type or id cell is null. Every
                     // row must be filled in through EditSeletcedRow before any lookup runs.
-                    string compType = mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.OJLCComponentType.ToString()].Value.ToString();
-                    string entityId = mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.OJLCEntityID.ToString()].Value.ToString();
+                    string compType = mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.ITEM_TYPE_INVISIBLE.ToString()].Value.ToString();
+                    string entityId = mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.ITEM_ENTITYID_INVISIBLE.ToString()].Value.ToString();
                     
                     // fix for SPECIAL TRIGGER CONDITION GROUP
                     if (comp is GroupComponent)
@@ -473,8 +473,8 @@ namespace WindOINV3.Windows
                 for (int i = 0; i < mainForm.wnvObjectList1.dataGridViewX.RowCount; i++)
                 {
                     if (comp == null) { break; }
-                    string compType = mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.OJLCComponentType.ToString()].Value.ToString();
-                    string entityId = mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.OJLCEntityID.ToString()].Value.ToString();
+                    string compType = mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.ITEM_TYPE_INVISIBLE.ToString()].Value.ToString();
+                    string entityId = mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.ITEM_ENTITYID_INVISIBLE.ToString()].Value.ToString();
 
                     // fix for SPECIAL TRIGGER CONDITION GROUP
                     if (comp is GroupComponent)
@@ -548,7 +548,7 @@ namespace WindOINV3.Windows
                     }
                     else
                     {
-                        SetLocalVaribles(comp, mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.OJLCGroup.ToString()].Value.ToString());
+                        SetLocalVaribles(comp, mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.ITEM_GROUP_INVISIBLE.ToString()].Value.ToString());
                         EditSeletcedRow(i, false, 0);
                         // Visibility is checked again only for back-layer components here.
                         if (comp.LayerOrder == LayerOrderFrontBack.BACK_LAYER)
@@ -596,7 +596,7 @@ namespace WindOINV3.Windows
                     }
                     else
                     {
-                        SetLocalVaribles(comp, mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.OJLCGroup.ToString()].Value.ToString());
+                        SetLocalVaribles(comp, mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.ITEM_GROUP_INVISIBLE.ToString()].Value.ToString());
                         EditSeletcedRow(i, false, 0);
                         if (comp.LayerOrder == LayerOrderFrontBack.BACK_LAYER)
                         {
@@ -658,7 +658,7 @@ namespace WindOINV3.Windows
             // row, as AddGroup writes them.
             while (j < mainForm.wnvObjectList1.dataGridViewX.RowCount)
             {
-                object refValue = mainForm.wnvObjectList1.dataGridViewX.Rows[j].Cells[ObjectListDisplayItem.OJLCGroup.ToString()].Value;
+                object refValue = mainForm.wnvObjectList1.dataGridViewX.Rows[j].Cells[ObjectListDisplayItem.ITEM_GROUP_INVISIBLE.ToString()].Value;
                 if (refValue == null || !refValue.ToString().Equals(comp.Name))
                 {
                     break;
@@ -671,8 +671,8 @@ namespace WindOINV3.Windows
         private IComponent GetComponentByIndex(int row, bool getComponentOnScreen, bool rightClick = false)
         {
             IComponent comp = null;
-            string compType = mainForm.wnvObjectList1.dataGridViewX.Rows[row].Cells[ObjectListDisplayItem.OJLCComponentType.ToString()].Value.ToString();
-            string entityId = mainForm.wnvObjectList1.dataGridViewX.Rows[row].Cells[ObjectListDisplayItem.OJLCEntityID.ToString()].Value.ToString();
+            string compType = mainForm.wnvObjectList1.dataGridViewX.Rows[row].Cells[ObjectListDisplayItem.ITEM_TYPE_INVISIBLE.ToString()].Value.ToString();
+            string entityId = mainForm.wnvObjectList1.dataGridViewX.Rows[row].Cells[ObjectListDisplayItem.ITEM_ENTITYID_INVISIBLE.ToString()].Value.ToString();
 
             // This reads the componentName field left by the last SetLocalVaribles call, not the
             // name in this row. When it holds the group label, no component is returned.
@@ -684,7 +684,7 @@ namespace WindOINV3.Windows
             {
                 if (getComponentOnScreen)
                 {
-                    string group = mainForm.wnvObjectList1.dataGridViewX.Rows[row].Cells[ObjectListDisplayItem.OJLCGroup.ToString()].Value.ToString();
+                    string group = mainForm.wnvObjectList1.dataGridViewX.Rows[row].Cells[ObjectListDisplayItem.ITEM_GROUP_INVISIBLE.ToString()].Value.ToString();
                     if (!string.IsNullOrEmpty(group))
                     {
                         compType = "GROUP";

@@ -111,7 +111,7 @@ namespace WindOINV3.Windows.Commands
                 // fractional DIV result whose text contains a '.'.
                 result = int.Parse(strResult, System.Globalization.NumberStyles.HexNumber);
             }
-            if (this.dataType == eDataType.FLOAT)
+            if (this.dataType == eDataType.E_DT_FLOAT32)
             {
                 PushToScriptStackAsDouble(result, stack);
             }
@@ -122,7 +122,7 @@ namespace WindOINV3.Windows.Commands
                 // overflow wraps. For example, Int16 32767+1 becomes -32768.
                 if (WNVManager.Default.projectSettingCDC.Calculate16bit == eCheckState.E_CHECKED && !Helper.IsBit32(this.dataType))
                 {
-                    if (this.dataType == eDataType.Bin16)
+                    if (this.dataType == eDataType.E_DT_BIN16_PLUSMINUS)
                     {
                         PushToScriptStack((ushort)((int)result & 0xFFFF), stack);
                     }

@@ -43,7 +43,7 @@ namespace WindOINV3.Windows.Commands
             {
                 // Codes 14 and 15 are SHL and SHR. They are rejected for Float.
                 case 14:
-                    if (dataType == eDataType.FLOAT)
+                    if (dataType == eDataType.E_DT_FLOAT32)
                     {
                         throw new Exception();
                     }
@@ -58,7 +58,7 @@ namespace WindOINV3.Windows.Commands
                     break;
 
                 case 15:
-                    if (dataType == eDataType.FLOAT)
+                    if (dataType == eDataType.E_DT_FLOAT32)
                     {
                         throw new Exception();
                     }
@@ -108,8 +108,8 @@ namespace WindOINV3.Windows.Commands
             ulong result = 0;
             switch (dataType)
             {
-                case eDataType.Bin16:
-                case eDataType.Bin32:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     result = (operatedVal >> (ushort)value);
                     break;
                 case eDataType.INT16:
@@ -135,15 +135,15 @@ namespace WindOINV3.Windows.Commands
         private bool InRangeOfShift(ulong shiftValue)
         {
             bool result = false;
-            if (dataType == eDataType.INT32 || dataType == eDataType.Dba || dataType == eDataType.FLOAT)
+            if (dataType == eDataType.INT32 || dataType == eDataType.Dba || dataType == eDataType.E_DT_FLOAT32)
             {
                 result = (shiftValue < 32 && shiftValue != 0);
             }
-            else if (dataType == eDataType.Bin32)
+            else if (dataType == eDataType.E_DT_BIN32_PLUSMINUS)
             {
                 result = (shiftValue < 32);
             }
-            else if (dataType == eDataType.Bin16)
+            else if (dataType == eDataType.E_DT_BIN16_PLUSMINUS)
             {
                 result = shiftValue < 16;
             }

@@ -70,7 +70,7 @@ namespace WindOINV3.Windows.Commands
             byte[] byteValue = BitConverter.GetBytes(value);
             switch (this.dataType)
             {
-                case eDataType.Bin16:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     if (isForArithmetic)
                         returnValue = BitConverter.ToUInt32(byteValue, 0);
                     else
@@ -85,10 +85,10 @@ namespace WindOINV3.Windows.Commands
                 case eDataType.INT32:
                     returnValue = BitConverter.ToInt32(byteValue, 0);
                     break;
-                case eDataType.Bin32:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     returnValue = BitConverter.ToUInt32(byteValue, 0);
                     break;
-                case eDataType.FLOAT:
+                case eDataType.E_DT_FLOAT32:
                     returnValue = BitConverter.ToSingle(byteValue, 0);
                     break;
                 case eDataType.Oda:
@@ -154,7 +154,7 @@ namespace WindOINV3.Windows.Commands
         private bool IsNumber(string input)
         {
             bool isNumber = true;
-            if (this.dataType == eDataType.FLOAT)
+            if (this.dataType == eDataType.E_DT_FLOAT32)
             {
                 float resultVal = 0;
                 if (!float.TryParse(input, System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture, out resultVal))
@@ -193,7 +193,7 @@ namespace WindOINV3.Windows.Commands
             {
                 operandValue = GetDeviceValueAsDataType(deviceList, tempOperand, isBit, monitorDevice);
             }
-            else if (this.dataType == eDataType.FLOAT)
+            else if (this.dataType == eDataType.E_DT_FLOAT32)
             {
                 operandValue = GetFloatValue(operand);
             }
@@ -247,13 +247,13 @@ namespace WindOINV3.Windows.Commands
 
                 switch (this.dataType)
                 {
-                    case eDataType.Bin16:
+                    case eDataType.E_DT_BIN16_PLUSMINUS:
                         operandValue = BitConverter.ToUInt16(tmepByte, 0);
                         break;
                     case eDataType.INT16:
                         operandValue = BitConverter.ToInt16(tmepByte, 0);
                         break;
-                    case eDataType.Bin32:
+                    case eDataType.E_DT_BIN32_PLUSMINUS:
                         operandValue = BitConverter.ToUInt32(tmepByte, 0);
                         break;
                     case eDataType.Oda:
@@ -280,7 +280,7 @@ namespace WindOINV3.Windows.Commands
                     case eDataType.INT32:
                         operandValue = BitConverter.ToInt32(tmepByte, 0);
                         break;
-                    case eDataType.FLOAT:
+                    case eDataType.E_DT_FLOAT32:
                         // A stored float pattern that is not a valid float throws.
                         float tempValue = BitConverter.ToSingle(BitConverter.GetBytes(operandValue), 0);
                         if (!GlobalFunctions.IsValidFloatValue(tempValue))
