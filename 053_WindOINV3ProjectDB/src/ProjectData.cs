@@ -954,7 +954,7 @@ namespace WindOINV3.ProjectDB
                     sKey = "RUNTIMEHG2G5F_VER";
                     break;
 
-                case eOIType.E_HG2GET:
+                case eOIType.E_HG2G:
                     sKey = "RUNTIME2GET_VER";
                     break;
 
@@ -1680,15 +1680,15 @@ namespace WindOINV3.ProjectDB
 
             switch (a_eOIType)
             {
-                case eOIType.E_HG1F:
-                case eOIType.E_HG2F:
+                case eOIType.E_HG2FC:
+                case eOIType.E_HG2FVGA:
                 case eOIType.E_HG2F:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG2F", string.Empty);
                     zipExtList.Add(sKey);
                     break;
 
                 case eOIType.E_HG2S:
-                case eOIType.E_HG2S:
+                case eOIType.E_HG2SC:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG2S", string.Empty);
                     zipExtList.Add(sKey);
                     break;
@@ -1710,7 +1710,7 @@ namespace WindOINV3.ProjectDB
 
                 case eOIType.E_HG2GET:
                 case eOIType.E_HG2GTFT:
-                case eOIType.E_HG2GET:
+                case eOIType.E_HG2G:
                 case eOIType.E_HG2GTFTET:
                 case eOIType.E_HG2G_5F:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG2G", string.Empty);
@@ -1749,8 +1749,8 @@ namespace WindOINV3.ProjectDB
             switch (a_eOIType)
             {
 
-                case eOIType.E_HG1F:
-                case eOIType.E_HG2F:
+                case eOIType.E_HG2FC:
+                case eOIType.E_HG2FVGA:
                 case eOIType.E_HG2F:
                     {
                         sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "DOWNLOADERZIPFILEEXTENSION", "HG2F", string.Empty);
@@ -1759,7 +1759,7 @@ namespace WindOINV3.ProjectDB
                     break;
 
                 case eOIType.E_HG2S:
-                case eOIType.E_HG2S:
+                case eOIType.E_HG2SC:
                     {
                         sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "DOWNLOADERZIPFILEEXTENSION", "HG2S", string.Empty);
                         zipExtList.Add(sKey);
@@ -1770,7 +1770,7 @@ namespace WindOINV3.ProjectDB
                 case eOIType.E_HG2GTFT:
                 case eOIType.E_HG2GTFTET:
                 case eOIType.E_HG2G_5F:
-                case eOIType.E_HG2GET:
+                case eOIType.E_HG2G:
                     {
                         sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "DOWNLOADERZIPFILEEXTENSION", "HG2G", string.Empty);
                         zipExtList.Add(sKey);
@@ -1895,7 +1895,7 @@ namespace WindOINV3.ProjectDB
             {
                 case eOIType.E_HG2GET:
                 case eOIType.E_HG2GTFT:
-                case eOIType.E_HG2GET:
+                case eOIType.E_HG2G:
                 case eOIType.E_HG2GTFTET:
                 case eOIType.E_HG2G_5F:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG2G", string.Empty);
@@ -1904,13 +1904,13 @@ namespace WindOINV3.ProjectDB
                 case eOIType.E_HG3GM:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG3G", string.Empty);
                     break;
-                case eOIType.E_HG1F:
-                case eOIType.E_HG2F:
+                case eOIType.E_HG2FC:
+                case eOIType.E_HG2FVGA:
                 case eOIType.E_HG2F:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG2F", string.Empty);
                     break;
                 case eOIType.E_HG2S:
-                case eOIType.E_HG2S:
+                case eOIType.E_HG2SC:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG2S", string.Empty);
                     break;
                 case eOIType.E_HG3F:

@@ -73,10 +73,10 @@ namespace WindOINV3.Drawing.DrawObjects
             int deviceCount = 0;
             if (IsDrawOutlineFont(barChartCDC.FontType.IsOutLineFont()))
             {
-                if (barChartCDC.GraphType == eGraphType.Horizontal || barChartCDC.GraphType == eGraphType.E_HORIZONTAL_PEAK)
+                if (barChartCDC.GraphType == eGraphType.E_HORIZONTAL_BAR || barChartCDC.GraphType == eGraphType.E_HORIZONTAL_PEAK)
                     OutlineTickSize = WNV4OutlineFont.GetOutlineTextSize(Convert.ToString('A'), barChartCDC.OutlineFontSize, 1, false,
                         barChartCDC.AxisData.XScalePageStr.Tick_byFontType == 1, 0);
-                else if (barChartCDC.GraphType == eGraphType.Vertical || barChartCDC.GraphType == eGraphType.E_VERTICAL_PEAK)
+                else if (barChartCDC.GraphType == eGraphType.E_VERTICAL_BAR || barChartCDC.GraphType == eGraphType.E_VERTICAL_PEAK)
                     OutlineTickSize = WNV4OutlineFont.GetOutlineTextSize(Convert.ToString('A'), barChartCDC.OutlineFontSize, 1, false,
                         barChartCDC.AxisData.YScalePageStr.Tick_byFontType == 1, 0);
             }
@@ -112,10 +112,10 @@ namespace WindOINV3.Drawing.DrawObjects
 
                 switch (barChartCDC.GraphType)
                 {
-                    case eGraphType.Horizontal:
+                    case eGraphType.E_HORIZONTAL_BAR:
                         DrawHorizontalBarGraph(graphics, barChartCDC, actBox, deviceCount);
                         break;
-                    case eGraphType.Vertical:
+                    case eGraphType.E_VERTICAL_BAR:
                         DrawVerticalBarGraph(graphics, barChartCDC, actBox, deviceCount);
                         break;
                     case eGraphType.E_HORIZONTAL_PEAK:
@@ -538,19 +538,19 @@ namespace WindOINV3.Drawing.DrawObjects
                 case eLineStyle.E_SOLID:
                     p.DashStyle = DashStyle.Solid;
                     break;
-                case eLineStyle.Dot:
+                case eLineStyle.E_DOTTED:
                     p.DashStyle = DashStyle.Dot;
                     break;
-                case eLineStyle.Dash_Dot:
+                case eLineStyle.E_LONGDASHED:
                     p.DashPattern = new float[] { 8, 8, 8, 8 };
                     break;
-                case eLineStyle.Dash:
+                case eLineStyle.E_DASHED:
                     p.DashPattern = new float[] { 6, 2, 6, 2 };
                     break;
-                case eLineStyle.LDash_SDash:
+                case eLineStyle.E_LONGDASHDOT:
                     p.DashPattern = new float[] { 11, 2, 1, 2 };
                     break;
-                case eLineStyle.Double_Dot:
+                case eLineStyle.E_LONGDASHDOTDOT:
                     p.DashPattern = new float[] { 8, 2, 1, 2, 1, 2 };
                     break;
             }
@@ -633,19 +633,19 @@ namespace WindOINV3.Drawing.DrawObjects
                 case eLineStyle.E_SOLID:
                     p.DashStyle = DashStyle.Solid;
                     break;
-                case eLineStyle.Dot:
+                case eLineStyle.E_DOTTED:
                     p.DashStyle = DashStyle.Dot;
                     break;
-                case eLineStyle.Dash_Dot:
+                case eLineStyle.E_LONGDASHED:
                     p.DashPattern = new float[] { 8, 8, 8, 8 };
                     break;
-                case eLineStyle.Dash:
+                case eLineStyle.E_DASHED:
                     p.DashPattern = new float[] { 6, 2, 6, 2 };
                     break;
-                case eLineStyle.LDash_SDash:
+                case eLineStyle.E_LONGDASHDOT:
                     p.DashPattern = new float[] { 11, 2, 1, 2 };
                     break;
-                case eLineStyle.Double_Dot:
+                case eLineStyle.E_LONGDASHDOTDOT:
                     p.DashPattern = new float[] { 8, 2, 1, 2, 1, 2 };
                     break;
             }
@@ -1425,7 +1425,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         bool IsHorizontalAxis(BarChartCDC barChartCDC)
         {
-            return (barChartCDC.GraphType == eGraphType.Horizontal || barChartCDC.GraphType == eGraphType.E_HORIZONTAL_PEAK) ? true : false;
+            return (barChartCDC.GraphType == eGraphType.E_HORIZONTAL_BAR || barChartCDC.GraphType == eGraphType.E_HORIZONTAL_PEAK) ? true : false;
         }
 
         #endregion [Horizontal / Vertical Devision]
@@ -1452,7 +1452,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     barRangeVirualScreenPosEdges.Y = barRegionRect.Y;
                     barRangeVirualScreenPosEdges.Height = (barRegionRect.Height - segment) / totalDeviceCount;
                     barRangeVirualScreenPosEdges.Y += lth_now + (barChartCDC.SpaceBetweenBars * (j + 1));
-                    if (barChartCDC.GraphType == eGraphType.Horizontal)
+                    if (barChartCDC.GraphType == eGraphType.E_HORIZONTAL_BAR)
                     {
                         // The length is rounded down to a whole multiple of the major divisions,
                         // so bar ends line up with the ticks.
@@ -1483,7 +1483,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     barRangeVirualScreenPosEdges.X = barRegionRect.X;
                     barRangeVirualScreenPosEdges.Width = (barRegionRect.Width - 1 - 1 - segment) / totalDeviceCount;
                     barRangeVirualScreenPosEdges.X = barRangeVirualScreenPosEdges.X + lth_start + (barChartCDC.SpaceBetweenBars * (j + 1));
-                    if (barChartCDC.GraphType == eGraphType.Vertical)
+                    if (barChartCDC.GraphType == eGraphType.E_VERTICAL_BAR)
                     {
                         int majorDevisionsWithEqualDistance = (barRegionRect.Height - 1) / barChartCDC.AxisData.YScalePageStr.MajorDivisions * barChartCDC.AxisData.YScalePageStr.MajorDivisions;  //For equal Distance
                         barRangeVirualScreenPosEdges.Y = barRegionRect.Top + majorDevisionsWithEqualDistance;

@@ -253,19 +253,19 @@ namespace WindOINV3.Drawing.DrawObjects
                 case eLineStyle.E_SOLID:
                     pen.DashStyle = DashStyle.Solid;
                     break;
-                case eLineStyle.Dot:
+                case eLineStyle.E_DOTTED:
                     pen.DashStyle = DashStyle.Dot;
                     break;
-                case eLineStyle.BroadDash:
+                case eLineStyle.E_LONGDASHED:
                     pen.DashPattern = new float[] { 8, 8, 8, 8 };
                     break;
                 case eLineStyle.E_DASHED:
                     pen.DashPattern = new float[] { 6, 2, 6, 2 };
                     break;
-                case eLineStyle.AlternateLongShrot:
+                case eLineStyle.E_LONGDASHDOT:
                     pen.DashPattern = new float[] { 11, 2, 1, 2 };
                     break;
-                case eLineStyle.AlternateLongShortShort:
+                case eLineStyle.E_LONGDASHDOTDOT:
                     pen.DashPattern = new float[] { 8, 2, 1, 2, 1, 2 };
                     break;
                 default:
@@ -391,7 +391,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     // side and the stamp is drawn at the axis, since both would share the left
                     // corner. The last stamp follows the same rule for scale 2 at lines 356 to
                     // 359.
-                    if (lineChartCDC.AxisData.YAxisData.YAxisCount > 0 && lineChartCDC.AxisData.YAxisData.LstYScaleData[0].YScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED && lineChartCDC.AxisData.YAxisData.LstYScaleData[0].YScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED && lineChartCDC.AxisData.YAxisData.NumericalPosition == eScaleType.Internal && lineChartCDC.DateAndTimeDataInfoCDC.DisplayPosition == eAxisDisplayPosition.Axis)
+                    if (lineChartCDC.AxisData.YAxisData.YAxisCount > 0 && lineChartCDC.AxisData.YAxisData.LstYScaleData[0].YScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED && lineChartCDC.AxisData.YAxisData.LstYScaleData[0].YScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED && lineChartCDC.AxisData.YAxisData.NumericalPosition == eScaleType.Inward && lineChartCDC.DateAndTimeDataInfoCDC.DisplayPosition == eAxisDisplayPosition.Axis)
                     {
                         flag = false;
                     }
@@ -399,7 +399,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 else if (i == tickTimeStampList.Count - 1)
                 {
                     sort = DateAndTimeDataStampSort.Right;
-                    if (lineChartCDC.AxisData.YAxisData.YAxisCount > 1 && lineChartCDC.AxisData.YAxisData.LstYScaleData[1].YScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED && lineChartCDC.AxisData.YAxisData.LstYScaleData[1].YScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED && lineChartCDC.AxisData.YAxisData.NumericalPosition == eScaleType.Internal && lineChartCDC.DateAndTimeDataInfoCDC.DisplayPosition == eAxisDisplayPosition.Axis)
+                    if (lineChartCDC.AxisData.YAxisData.YAxisCount > 1 && lineChartCDC.AxisData.YAxisData.LstYScaleData[1].YScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED && lineChartCDC.AxisData.YAxisData.LstYScaleData[1].YScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED && lineChartCDC.AxisData.YAxisData.NumericalPosition == eScaleType.Inward && lineChartCDC.DateAndTimeDataInfoCDC.DisplayPosition == eAxisDisplayPosition.Axis)
                     {
                         flag = false;
                     }
@@ -467,7 +467,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 // With ticks on the inner side of the axis, the text is raised a further 10 px so
                 // it clears the 10 px tick marks.
-                retPos.Y = lineChartCDC.AxisData.XAxisData.XScalePageStr.ScaleType == eScaleType.Internal ? (netHeight - 1 - 10 - oneLineHeightSpace) : (netHeight - 1 - oneLineHeightSpace);
+                retPos.Y = lineChartCDC.AxisData.XAxisData.XScalePageStr.ScaleType == eScaleType.Inward ? (netHeight - 1 - 10 - oneLineHeightSpace) : (netHeight - 1 - oneLineHeightSpace);
             }
             else
             {
@@ -499,7 +499,7 @@ namespace WindOINV3.Drawing.DrawObjects
             int oneLineHeight = isCursorDateTime ? GetCursorDateTimeHeight(lineChartCDC, true) : GetDateTimeDataStampHeight(lineChartCDC, true);
             if (cdc.DisplayPosition == eAxisDisplayPosition.Axis)
             {
-                retPos.Y = lineChartCDC.AxisData.XAxisData.XScalePageStr.ScaleType == eScaleType.Internal ? (netHeight - 1 - 10 - oneLineHeight) : (netHeight - 1 - oneLineHeight);
+                retPos.Y = lineChartCDC.AxisData.XAxisData.XScalePageStr.ScaleType == eScaleType.Inward ? (netHeight - 1 - 10 - oneLineHeight) : (netHeight - 1 - oneLineHeight);
             }
             else
             {
@@ -587,7 +587,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 timeToFormat = dateTime.ToString("HH:mm");
             }
-            if (eTime.HoursMinutesSeconds == cdc.Time)
+            if (eTime.E_TIME_HH_MM_SS == cdc.Time)
             {
                 timeToFormat = dateTime.ToString("HH:mm:ss");
             }
@@ -595,7 +595,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 timeToFormat = dateTime.ToString("mm:ss");
             }
-            if (cdc.ClockType == eClockTypeTrend.E_TIME_TREND || cdc.ClockType == eClockTypeTrend.DateAndTime)
+            if (cdc.ClockType == eClockTypeTrend.E_TIME_TREND || cdc.ClockType == eClockTypeTrend.E_DATEANDTIME_TREND)
             {
                 formattedTime = timeToFormat;
             }
@@ -607,20 +607,20 @@ namespace WindOINV3.Drawing.DrawObjects
             string dayToFormat = string.Empty;
             string yearToFormat = string.Empty;
             dayToFormat = date.ToString("dd");
-            if (cdc.Year == eYear.Abbr)
+            if (cdc.Year == eYear.E_DOUBLEFIGURES)
             {
                 yearToFormat = date.ToString("yy");
             }
-            else if (cdc.Year == eYear.Full)
+            else if (cdc.Year == eYear.E_FOURFIGURES)
             {
                 yearToFormat = date.ToString("yyyy");
             }
-            if (eMonth.Abbr == cdc.Month)
+            if (eMonth.E_MONTH_JANFEBMAR == cdc.Month)
             {
                 monthToFormat = date.ToString("MMM", DateTimeFormatInfo.InvariantInfo);
                 monthToFormat += ".";
             }
-            else if (cdc.Month == eMonth.Number)
+            else if (cdc.Month == eMonth.E_MONTH_123)
             {
                 monthToFormat = date.ToString("MM");
             }
@@ -664,7 +664,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         private void GetDrawingFont(LineChartCDC lineChartCDC, LineChartFontAndTimeDateCDC cdc, ref Font drawFont, ref FontStyle fontStyle)
         {
-            fontStyle = cdc.DateTextStyle == eTextStyle.Normal ? FontStyle.Regular : FontStyle.Italic;
+            fontStyle = cdc.DateTextStyle == eTextStyle.E_TS_REGULAR ? FontStyle.Regular : FontStyle.Italic;
             PartLabelCDC dataCDC = (PartLabelCDC)lineChartCDC.Clone();
             dataCDC.FontWidth = cdc.DateFontWidth;
             switch (cdc.DateFontType)
@@ -729,7 +729,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     DrawStrokeOrSevenSegmentText(graphics, drawFont, formattedDate, brushForTextColor, isDrawOutlineFont ? cdc.OutlineFontSize : cdc.DateFontWidth, Xdx, Ydx, lineChartCDC.FontType, true, 0, false, false, backGroundInfo);
                 }
             }
-            else if (cdc.ClockType == eClockTypeTrend.DateAndTime)
+            else if (cdc.ClockType == eClockTypeTrend.E_DATEANDTIME_TREND)
             {
                 if (cdc.DateFontType == 1 || cdc.DateFontType == 50)
                 {
@@ -758,7 +758,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 heigthOfDateAndTimeDataStamp = GetHeightOfDateAndTime(isDrawOutlineFont, lineChartCDC.DateAndTimeDataInfoCDC, isNetHeight);
                 // Date and time are stacked in two rows, so the height doubles.
-                heigthOfDateAndTimeDataStamp = lineChartCDC.DateAndTimeDataInfoCDC.ClockType == eClockTypeTrend.DateAndTime ? heigthOfDateAndTimeDataStamp * 2 : heigthOfDateAndTimeDataStamp;
+                heigthOfDateAndTimeDataStamp = lineChartCDC.DateAndTimeDataInfoCDC.ClockType == eClockTypeTrend.E_DATEANDTIME_TREND ? heigthOfDateAndTimeDataStamp * 2 : heigthOfDateAndTimeDataStamp;
             }
             return heigthOfDateAndTimeDataStamp;
         }
@@ -770,7 +770,7 @@ namespace WindOINV3.Drawing.DrawObjects
             if (lineChartCDC.AxisData.XAxisData.ShowCursor == eCheckState.E_CHECKED && lineChartCDC.ShowDateAndTimeUnderCursor == eCheckState.E_CHECKED)
             {
                 heigthOfCursor = GetHeightOfDateAndTime(isDrawOutlineFont, lineChartCDC.CursorInfoCDC, isNetHeight);
-                heigthOfCursor = lineChartCDC.CursorInfoCDC.ClockType == eClockTypeTrend.DateAndTime ? heigthOfCursor * 2 : heigthOfCursor;
+                heigthOfCursor = lineChartCDC.CursorInfoCDC.ClockType == eClockTypeTrend.E_DATEANDTIME_TREND ? heigthOfCursor * 2 : heigthOfCursor;
             }
             return heigthOfCursor;
         }
@@ -807,12 +807,12 @@ namespace WindOINV3.Drawing.DrawObjects
         private int GetCharacterCountForTime(LineChartFontAndTimeDateCDC cdc)
         {
             int lengthOfTimeText = 0;
-            if (cdc.ClockType == eClockTypeTrend.E_TIME_TREND || cdc.ClockType == eClockTypeTrend.DateAndTime)
+            if (cdc.ClockType == eClockTypeTrend.E_TIME_TREND || cdc.ClockType == eClockTypeTrend.E_DATEANDTIME_TREND)
             {
                 // "HH:mm" and "mm:ss" are 5 characters. "HH:mm:ss" adds 3 to make 8.
                 lengthOfTimeText = 5;
             }
-            if (eTime.HoursMinutesSeconds == cdc.Time)
+            if (eTime.E_TIME_HH_MM_SS == cdc.Time)
             {
                 lengthOfTimeText = lengthOfTimeText + 3;
             }
@@ -825,26 +825,26 @@ namespace WindOINV3.Drawing.DrawObjects
             switch (cdc.ClockType)
             {
                 case eClockTypeTrend.E_DATE_TREND:
-                case eClockTypeTrend.DateAndTime:
+                case eClockTypeTrend.E_DATEANDTIME_TREND:
                     if (eDateType.MonthDateYear == cdc.DateType || eDateType.DateMonthDateYear == cdc.DateType)
                     {
                         // Day and month only: "MM/dd" is 5 characters, and "MMM./dd" is 7.
-                        lengthOfDateText = cdc.Month == eMonth.Number ? 5 : 7;
+                        lengthOfDateText = cdc.Month == eMonth.E_MONTH_123 ? 5 : 7;
                     }
                     else
                     {
                         switch (cdc.Year)
                         {
-                            case eYear.Abbr:
+                            case eYear.E_DOUBLEFIGURES:
                                 // A full date with a two-digit year is 8 characters and with four
                                 // digits 10. An abbreviated month ("MMM.") is 2 longer than "MM".
                                 lengthOfDateText = 8;
                                 break;
-                            case eYear.Full:
+                            case eYear.E_FOURFIGURES:
                                 lengthOfDateText = 10;
                                 break;
                         }
-                        if (cdc.Month == eMonth.Abbr)
+                        if (cdc.Month == eMonth.E_MONTH_JANFEBMAR)
                         {
                             lengthOfDateText = lengthOfDateText + 2;
                         }
@@ -992,7 +992,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 {
                     winFontCDC = new WindowsFontCDC();
                     DrawingSite.DrawObject.GetFont(lineChartCDC.AxisData.XAxisData.XScalePageStr.TextID, ref tempFont, ref fontIndex,
-                        eTextStyle.Normal, ref winFontCDC);
+                        eTextStyle.E_TS_REGULAR, ref winFontCDC);
                     int characterWidth = (int)winFontCDC.CharacterPitch;
                     int characterHeight = (int)winFontCDC.CharacterPitch;
                     fontInfo = winFontCDC.FontInfo;
@@ -1107,7 +1107,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 {
                     winFontCDC = new WindowsFontCDC();
                     DrawingSite.DrawObject.GetFont(scaleInfo.YScalePageStr.TextID, ref tempFont, ref fontIndex,
-                        eTextStyle.Normal, ref winFontCDC);
+                        eTextStyle.E_TS_REGULAR, ref winFontCDC);
                     int characterWidth = (int)winFontCDC.CharacterPitch;
                     int characterHeight = (int)winFontCDC.CharacterPitch;
                     fontInfo = winFontCDC.FontInfo;
@@ -1167,7 +1167,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 bool isDateTimeStampOn = lineChartCDC.ShowDateAndTimeStamp == eCheckState.E_CHECKED;
                 // True when the X scale type is External. In that case major ticks reach 10 px and
                 // minor ticks 5 px below the axis; otherwise they point up into the channel.
-                bool scaleInternal = lineChartCDC.AxisData.XAxisData.XScalePageStr.ScaleType == eScaleType.External;
+                bool scaleInternal = lineChartCDC.AxisData.XAxisData.XScalePageStr.ScaleType == eScaleType.Outward;
                 double mjrXLen = 0, unitLen = 0;
                 double TemX1 = 0, TemY1 = 0, TemX2 = 0, TemY2 = 0;
 
@@ -1220,7 +1220,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         private int GetXAxisYPosition(LineChartCDC lineChartCDC, Rectangle boundary)
         {
-            bool scaleInternal = lineChartCDC.AxisData.XAxisData.XScalePageStr.ScaleType == eScaleType.External;
+            bool scaleInternal = lineChartCDC.AxisData.XAxisData.XScalePageStr.ScaleType == eScaleType.Outward;
             int retY = 0;
             int xScaleSideWidth = scaleInternal ? 10 * stx : 1;
             // When the box height left below the channel cannot hold the label row, the ticks and
@@ -1274,8 +1274,8 @@ namespace WindOINV3.Drawing.DrawObjects
                 double TemX2 = 0;
                 double x1mn = tempRegion.X;
                 double x2mn = tempRegion.Right;
-                bool tickOutward = lineChartCDC.AxisData.YAxisData.ScaleType == eScaleType.Internal;
-                bool tickNumberOutward = lineChartCDC.AxisData.YAxisData.NumericalPosition == eScaleType.Internal;
+                bool tickOutward = lineChartCDC.AxisData.YAxisData.ScaleType == eScaleType.Inward;
+                bool tickNumberOutward = lineChartCDC.AxisData.YAxisData.NumericalPosition == eScaleType.Inward;
                 int index = scaleInfo.No;
                 // Space kept for tick numbers between stacked axes, counted only when
                 // NumericalPosition is Internal. Example: 8 px digits, 3 digits, numbers shown
@@ -1982,8 +1982,8 @@ namespace WindOINV3.Drawing.DrawObjects
                     isTickNumberRegionOn = sny[i + 1] > 0 ? true : isTickNumberRegionOn;
                     int yTopMargin = GetYTopMargin(lineChartCDC, i, info);
                     rightSideSpace = Math.Max(rightSideSpace, yTopMargin);
-                    int tickInward = Convert.ToInt32(lineChartCDC.AxisData.YAxisData.ScaleType != eScaleType.Internal);
-                    int tickNumInward = Convert.ToInt32(lineChartCDC.AxisData.YAxisData.NumericalPosition != eScaleType.Internal);
+                    int tickInward = Convert.ToInt32(lineChartCDC.AxisData.YAxisData.ScaleType != eScaleType.Inward);
+                    int tickNumInward = Convert.ToInt32(lineChartCDC.AxisData.YAxisData.NumericalPosition != eScaleType.Inward);
                     // GetMaxDigitsOfYTickNumber reads the mjr_div_y field, so the field has to be
                     // set to this scale's divisions before the call.
                     mjr_div_y = info.YScalePageStr.MajorDivisions;
@@ -2100,7 +2100,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 mjr_div_x = lineChartCDC.AxisData.XAxisData.XScalePageStr.MajorDivisions;
                 sub_div_x = lineChartCDC.AxisData.XAxisData.XScalePageStr.MinorDivisions;
                 stamp_div_x = lineChartCDC.AxisData.XAxisData.XScalePageStr.MajorDivisions + 1;
-                if (lineChartCDC.AxisData.YAxisData.NumericalPosition == eScaleType.Internal)
+                if (lineChartCDC.AxisData.YAxisData.NumericalPosition == eScaleType.Inward)
                 {
                     // Tick numbers on the inner side of the axis do not stick out above the
                     // channel, so only 1 px of top space is kept.
@@ -2112,7 +2112,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 }
                 // The channel starts below the top space for tick numbers found above.
                 region.Y = boundary.Top + rightSideSpace;
-                int height = ((lineChartCDC.AxisData.XAxisData.XScalePageStr.ScaleType == eScaleType.External) ? (10 * stx) : 1);
+                int height = ((lineChartCDC.AxisData.XAxisData.XScalePageStr.ScaleType == eScaleType.Outward) ? (10 * stx) : 1);
                 height += stx;
                 int bleowHeight = slx * lblHeight;
                 int dateTimeOccupiedHeight = hdx > 0 ? hdx + 1 : 0;
@@ -2166,7 +2166,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 // 3 px more per shown label on the outermost scale of each side. When nothing is
                 // shown and the scale type is External, 1 px is given back.
                 additionalSpace = sly[yIndex + 1] * 3;
-                if (additionalSpace == 0 && lineChartCDC.AxisData.YAxisData.ScaleType == eScaleType.External)
+                if (additionalSpace == 0 && lineChartCDC.AxisData.YAxisData.ScaleType == eScaleType.Outward)
                 {
                     additionalSpace = -1;
                 }

@@ -90,7 +90,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 {
                     this.DrawPieGraph(graphics, pieChartCDC, totConfiguredChannel);
                 }
-                else if (pieChartCDC.PieChartType == ePieChartType.HorizontalGraph || pieChartCDC.PieChartType == ePieChartType.VerticalGraph)
+                else if (pieChartCDC.PieChartType == ePieChartType.E_HORIZONTAL_BAR_FOR_PIE || pieChartCDC.PieChartType == ePieChartType.E_VERTICAL_BAR_FOR_PIE)
                 {
                     this.DrawHorizontalOrVerticalBar(graphics, pieChartCDC, totConfiguredChannel);
                 }
@@ -169,25 +169,25 @@ namespace WindOINV3.Drawing.DrawObjects
             int iConfiguredChannels = totalChannelCount;
             int barWidth = 0;
             int barHeight = 0;
-            if (pieChartCDC.PieChartType == ePieChartType.HorizontalGraph)
+            if (pieChartCDC.PieChartType == ePieChartType.E_HORIZONTAL_BAR_FOR_PIE)
             {
                 // Integer division leaves any remainder unused at the far edge. Example: width 90
                 // with 4 channels gives 22-pixel bars and 2 spare pixels.
                 barWidth = rectBar.Width / iConfiguredChannels;
                 barHeight = rectBar.Height;
             }
-            else if (pieChartCDC.PieChartType == ePieChartType.VerticalGraph)
+            else if (pieChartCDC.PieChartType == ePieChartType.E_VERTICAL_BAR_FOR_PIE)
             {
                 barWidth = rectBar.Width;
                 barHeight = rectBar.Height / iConfiguredChannels;
             }
 
             Rectangle rect = new Rectangle();
-            if (pieChartCDC.PieChartType == ePieChartType.HorizontalGraph)
+            if (pieChartCDC.PieChartType == ePieChartType.E_HORIZONTAL_BAR_FOR_PIE)
             {
                 rect = new Rectangle(rectBar.X, rectBar.Y, barWidth, rectBar.Height);
             }
-            else if (pieChartCDC.PieChartType == ePieChartType.VerticalGraph)
+            else if (pieChartCDC.PieChartType == ePieChartType.E_VERTICAL_BAR_FOR_PIE)
             {
                 rect = new Rectangle(rectBar.X, rectBar.Y, rectBar.Width, barHeight);
             }
@@ -197,11 +197,11 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 this.DrawBar(graphics, rect, pieChartCDC, i);
 
-                if (pieChartCDC.PieChartType == ePieChartType.HorizontalGraph)
+                if (pieChartCDC.PieChartType == ePieChartType.E_HORIZONTAL_BAR_FOR_PIE)
                 {
                     rect.X = rect.Right;
                 }
-                else if (pieChartCDC.PieChartType == ePieChartType.VerticalGraph)
+                else if (pieChartCDC.PieChartType == ePieChartType.E_VERTICAL_BAR_FOR_PIE)
                 {
                     rect.Y = rect.Bottom;
                 }

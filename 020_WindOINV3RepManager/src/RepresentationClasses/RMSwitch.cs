@@ -246,7 +246,7 @@ namespace WindOINV3.RepManager.RepresentationClasses {
 					fontInfo = PartDataCDC.FontInfo,
 					xMagnification = xMagnification,
 					yMagnification = yMagnification,
-					textStyle = eTextStyle.Normal,
+					textStyle = eTextStyle.E_TS_REGULAR,
 					textColor = Color.Black,
 					backgroundColor = ConfigurationDataBase.Default.OItypeData.GetColorNone().RGBClr,
 					shadowColor = ConfigurationDataBase.Default.OItypeData.GetColorNone().RGBClr,
