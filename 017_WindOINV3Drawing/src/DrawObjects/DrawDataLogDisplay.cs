@@ -99,14 +99,14 @@ namespace WindOINV3.Drawing.DrawObjects
 
             // HALF maps to 0.5. Any other value is cast straight to its enum number and used as
             // the scale factor.
-            this.xMagnification = dataLogDisplayCDC.WidthMagnification == eMagnification.HALF ? (float)0.5 : (int)dataLogDisplayCDC.WidthMagnification;
-            this.yMagnification = dataLogDisplayCDC.HeightMagnification == eMagnification.HALF ? (float)0.5 : (int)dataLogDisplayCDC.HeightMagnification;
+            this.xMagnification = dataLogDisplayCDC.WidthMagnification == eMagnification.E_MAGNIFICATION_0_5 ? (float)0.5 : (int)dataLogDisplayCDC.WidthMagnification;
+            this.yMagnification = dataLogDisplayCDC.HeightMagnification == eMagnification.E_MAGNIFICATION_0_5 ? (float)0.5 : (int)dataLogDisplayCDC.HeightMagnification;
 
             float headerTextHeight = 0;
             int rowNumber = 0;
             if (dataLogDisplayCDC.UseLabel == eCheckState.E_CHECKED)
             {
-                if (dataLogDisplayCDC.AdjustHeightManually == eLineHeight.AUTO)
+                if (dataLogDisplayCDC.AdjustHeightManually == eLineHeight.Auto)
                 {
                     rowNumber = this.GetRowNumber(dataLogDisplayCDC, isOutlineFont);
                     // The automatic header height is the number of whole lines that fit into
@@ -222,7 +222,7 @@ namespace WindOINV3.Drawing.DrawObjects
             else
             {
                 float yMagnification = 0;
-                yMagnification = dataLogDisplayCDC.HeightMagnification == eMagnification.HALF ? (float)0.5 : (int)dataLogDisplayCDC.HeightMagnification;
+                yMagnification = dataLogDisplayCDC.HeightMagnification == eMagnification.E_MAGNIFICATION_0_5 ? (float)0.5 : (int)dataLogDisplayCDC.HeightMagnification;
                 // A bitmap font line is 16 pixels times the height magnification. HALF gives 8
                 // pixels, so DotsNumber 40 fits 5 header lines.
                 rowNumber = (short)(dataLogDisplayCDC.DotsNumber / (yMagnification * 16));
@@ -684,7 +684,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     textToBeDrawn = omitMark,
                     xMagnification = xMagnification,
                     yMagnification = yMagnification,
-                    textStyle = eTextStyle.NORMAL,
+                    textStyle = eTextStyle.Normal,
                     textColor = textColor,
                     backgroundColor = ConfigurationDataBase.Default.OItypeData.GetColorNone().RGBClr,
                     shadowColor = ConfigurationDataBase.Default.OItypeData.GetColorNone().RGBClr

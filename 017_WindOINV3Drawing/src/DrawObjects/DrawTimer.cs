@@ -45,7 +45,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// </summary>
         /// <param name="graphics"></param>
         /// <param name="isConnectionPointCorrect"></param>
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Table, bool isDrawingOnNMF=false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF=false)
         {
             objRACCDC = DrawingSite.DrawObject.raccdc;
             // Nothing is painted unless the command object allows drawing.
@@ -68,7 +68,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 string strDisplay = string.Empty;
                 // The label shows the constant preset value, or the referenced device name for any
                 // other mode.
-                if (localComponent.TimerPresetValueMode == eTimerPresetValueMode.Constant)
+                if (localComponent.TimerPresetValueMode == eTimerPresetValueMode.CONSTANT)
                 {
                     strDisplay = localComponent.PresetValue.ToString();
                 }
