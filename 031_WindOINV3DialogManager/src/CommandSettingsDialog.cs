@@ -8,7 +8,7 @@ using DevComponents.DotNetBar.Controls;
 using Message = System.Windows.Forms.Message;
 
 // UPD_20190612 BUG9037-9038
-using WindOINV3.GlobalLibrary;
+using WNVGlobalHelper = WindOINV3.GlobalLibrary.WNVGlobalHelper;
 
 namespace WindOINV3.DialogManager
 {
