@@ -4,28 +4,19 @@ using System.Linq;
 using System.Windows.Forms;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.DataType;
 using DevComponents.DotNetBar;
 using WindLDR.Globals.INIFileHandler;
-using DialogManager;
 using System.Drawing;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.ResourceManagement;
 using FBDScreenManager;
 using Globals.Globals.WindLDROptions;
-using FBD.Tools.Controls;
-using WindLDR.Globals.Interface;
 using FBD.CommonEnumerations;
 using WindLDR.Serialization;
 using System.IO;
 using WindLDR.ConfigurationManagement;
-using WindOIN_V4.DEBUGMESSAGE;
 using WindLDR.Globals.Functions;
-using WindOIN_V4.CommonClasses;
-using WindLDR.Globals.MessageConstants;
 using Globals.Globals;
-using Serialisation;
-using WindOIN_V4.ProjectDB;
 using System.Security.Cryptography.X509Certificates;
 
 namespace WindOINV4.CommonDialog
@@ -588,7 +579,7 @@ namespace WindOINV4.CommonDialog
             colorPickerButtonGridColor.SelectedColor = fbdPreference.GridColor;
             // Any style other than Dots or Line shows as None. This method only ticks one box and
             // never clears the other two.
-            if (fbdPreference.GridStyle == GridStyle.Dots)
+            if (fbdPreference.GridStyle == GridStyle.Dot)
             {
                 checkBoxDot.Checked = true;
             }
@@ -632,7 +623,7 @@ namespace WindOINV4.CommonDialog
             fbdPreference.GridColor = colorPickerButtonGridColor.SelectedColor;
             // None takes priority over Dots, and Dots over Line. If no box is checked, the style
             // becomes Line.
-            fbdPreference.GridStyle = checkBoxNone.Checked ? GridStyle.None : (checkBoxDot.Checked ? GridStyle.Dots : GridStyle.Line);
+            fbdPreference.GridStyle = checkBoxNone.Checked ? GridStyle.Plane : (checkBoxDot.Checked ? GridStyle.Dot : GridStyle.Line);
             fbdPreference.GridSize = new Size(integerInputHorizontal.Value, integerInputVerticle.Value);
         }
         private void btnFbdDefSettings_Click(object sender, EventArgs e)

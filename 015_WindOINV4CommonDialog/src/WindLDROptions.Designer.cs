@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using WindOINV4.WindGlobals;
 
 namespace WindOINV4.CommonDialog
 {

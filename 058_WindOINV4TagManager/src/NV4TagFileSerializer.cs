@@ -20,7 +20,6 @@ using WindOINV3.CDC;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.ProjectDB;
 using GartaVan.Controls.TagControlLib;
-using WindLDR.Globals.LanguageIndependence;
 
 
 namespace WindOINV4.TagManager

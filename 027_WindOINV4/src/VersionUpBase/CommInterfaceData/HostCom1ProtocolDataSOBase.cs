@@ -117,6 +117,15 @@ namespace WindOINV4.VersionUpBase.CommInterfaceData
         }
 
         /// <summary>
+        /// The 32 device entries of the IP information, as last read, for the tag editor's network
+        /// list.
+        /// </summary>
+        public virtual List<IP_ADDRESS_STRUCT> GetIpAddressListForTCE()
+        {
+            return ipAddressList;
+        }
+
+        /// <summary>
         /// Gives, for each of the 32 device entries, the protocol of the external device
         /// communication it is connected through; an entry connected to none gets an empty record.
         /// </summary>

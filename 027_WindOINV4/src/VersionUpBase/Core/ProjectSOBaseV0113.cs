@@ -80,8 +80,8 @@ namespace WindOINV4.VersionUpBase.Core
             /****** Read Group Information **************************************/
             for (int i = 0; i < CONSTANTS.MAX_GROUP; i++)
             {
-                groupInfoStruct.group[i].groupName = binaryReader.ReadBytes(CONSTANTS.MAX_USER_NAME_LENGTH);
-                groupInfoStruct.group[i].groupAuthority = binaryReader.ReadInt32();                
+                groupInfoStruct.Group[i].GroupName = binaryReader.ReadBytes(CONSTANTS.MAX_USER_NAME_LENGTH);
+                groupInfoStruct.Group[i].GroupAuthority = binaryReader.ReadInt32();                
             }            
         }
 

@@ -345,7 +345,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // The layer records sit between the two layer counts and passwordGroup. Their number
             // comes from offLibraryLayerNo and onLibraryLayerNo, so both counts must be written
             // before this call.
-            WriteLayerData(ref bw, (int)this.actionDataRange3Struct.offLibraryLayerNo, (int)this.actionDataRange3Struct.onLibraryLayerNo);
+            WriteLayerData(ref bw, this.actionDataRange3Struct.offLibraryLayerNo, this.actionDataRange3Struct.onLibraryLayerNo);
             bw.WriteByte(this.actionDataRange3Struct.passwordGroup);
             bw.WriteByte(this.actionDataRange3Struct.dummy2[0]);
             bw.WriteByte(this.actionDataRange3Struct.dummy2[1]);
@@ -479,7 +479,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             this.actionDataRange3Struct.onLibraryLayerNo = rw.ReadByte();
             // The layer counts read just above decide how many layer records are consumed here,
             // before passwordGroup.
-            ReadLayerData(ref rw, (int)this.actionDataRange3Struct.offLibraryLayerNo, (int)this.actionDataRange3Struct.onLibraryLayerNo);
+            ReadLayerData(ref rw, this.actionDataRange3Struct.offLibraryLayerNo, this.actionDataRange3Struct.onLibraryLayerNo);
             this.actionDataRange3Struct.passwordGroup = rw.ReadByte();
             this.actionDataRange3Struct.dummy2[0] = rw.ReadByte();
             this.actionDataRange3Struct.dummy2[1] = rw.ReadByte();

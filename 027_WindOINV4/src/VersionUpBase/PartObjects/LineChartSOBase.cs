@@ -13,8 +13,6 @@ using WindOINV3.RepManager.RepresentationClasses;
 
 namespace WindOINV4.VersionUpBase.PartObjects
 {
-    using DOCSIZE = CommonDefinitions.DATAOBJECTSIZE;
-    using ENCTYPE = CommonDefinitions.ENCODINGTYPE;
 
     /// <summary>
     /// Reads and writes the line chart part: header, name and comment, action range, primary data

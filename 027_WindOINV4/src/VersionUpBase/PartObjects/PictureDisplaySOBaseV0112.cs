@@ -27,7 +27,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // If the method is periodic switching, the slot holds two uint periods; otherwise it
             // holds a trigger device. The field that is not read keeps its previous or default
             // value.
-            if (this.actionRangeV0111.SwicthMethod != ((byte)PICTURE_SWITCH_METHOD.PERIODIC_SWITCHING))
+            if (this.actionRangeV0111.SwicthMethod != SWITCHMETHOD_FIXEDPERIOD)
             {
                 this.actionRangeV0111.TriggerDevice = this.ReadDeviceData(rw);
 
@@ -112,7 +112,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             bw.WriteByte(this.actionRangeV0111.OptionSettings);
             // Uses the same switch-method test as the reader. Periodic switching writes two uints;
             // any other method writes the trigger device.
-            if (this.actionRangeV0111.SwicthMethod != ((byte)PICTURE_SWITCH_METHOD.PERIODIC_SWITCHING))
+            if (this.actionRangeV0111.SwicthMethod != SWITCHMETHOD_FIXEDPERIOD)
             {
                 this.WriteDeviceData(ref bw,this.actionRangeV0111.TriggerDevice);
             }

@@ -10,7 +10,6 @@ using WindOINV3.Serialization;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.VersionUpBase.Enums;
 using WindOINV4.VersionUpBase.Shapes;
-using static WindLDR.Globals.Enumerations;
 using static WindOINV3.Common.Enums.WNVManagerConstants;
 
 namespace WindOINV4.VersionUpBase.PartObjects

@@ -3,6 +3,7 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using WindLDR.Globals;
+using WORDPARTID = WindOINV3.Serialization.WORDPARTID;
 
 namespace WindOINV4.VersionUpBase.PartObjects
 {
@@ -32,7 +33,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 this.m_byHeaderSize = 0;
                 // The default ID makes a newly built part a word command until ReadData loads
                 // another ID.
-                this.m_byPartID = (byte)WindPartsType.WORDCMD;
+                this.m_byPartID = (byte)WORDPARTID.PIDWW;
                 this.m_nPartNo = 0;
                 // This must run after the other fields are assigned; at that point the struct
                 // measures 4 bytes.
@@ -262,10 +263,10 @@ namespace WindOINV4.VersionUpBase.PartObjects
             bw.WriteShort(this.m_HeaderRangeStruct.m_nPartNo);
             // The part ID written just above selects the layout; an unknown ID writes only the
             // header, and GetSize reports 0 for it.
-            switch ((WindPartsType)m_HeaderRangeStruct.m_byPartID)
+            switch ((WORDPARTID)m_HeaderRangeStruct.m_byPartID)
             {
                 #region WordCommand
-                case WindPartsType.WORDCMD:
+                case WORDPARTID.PIDWW:
                     {
                         bw.WriteInt(this.m_iCurrentMode);
                         bw.WriteString(this.m_sPartsName);
@@ -302,7 +303,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                     }
                 #endregion
                 #region MoveCommand
-                case WindPartsType.MOVECMD:
+                case WORDPARTID.PIDWMC:
                     {
                         // The move part stores its mode as two shorts taken from
                         // m_HeaderRangeForMoveStruct instead of the int m_iCurrentMode used by the
@@ -324,7 +325,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                     }
                 #endregion
                 #region ArithCommand
-                case WindPartsType.ARITHCMD:
+                case WORDPARTID.PIDWAC:
                     {
                         bw.WriteInt(this.m_iCurrentMode);
                         bw.WriteString(this.m_sPartsName);
@@ -361,7 +362,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                     }
                 #endregion
                 #region LogiCommand
-                case WindPartsType.LOGICMD:
+                case WORDPARTID.PIDWLC:
                     {
                         bw.WriteInt(m_iCurrentMode);
                         bw.WriteString(this.m_sPartsName);
@@ -410,10 +411,10 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // The switch uses the part ID just read, so a stream from another part type takes its
             // own branch. An unknown ID reads only the header and leaves the other fields at their
             // current values.
-            switch ((WindPartsType)m_HeaderRangeStruct.m_byPartID)
+            switch ((WORDPARTID)m_HeaderRangeStruct.m_byPartID)
             {
                 #region WordCommand
-                case WindPartsType.WORDCMD:
+                case WORDPARTID.PIDWW:
                     {
                         // The reader takes an Int32 here to match the 4-byte WriteInt in
                         // WriteData.
@@ -450,7 +451,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                     }
                 #endregion
                 #region MoveCommand
-                case WindPartsType.MOVECMD:
+                case WORDPARTID.PIDWMC:
                     {
                         // Two shorts are read in the same order they were written, mode first and
                         // then revision.
@@ -474,7 +475,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                     }
                 #endregion
                 #region ArithCommand
-                case WindPartsType.ARITHCMD:
+                case WORDPARTID.PIDWAC:
                     {
                         this.m_iCurrentMode = rw.ReadInt32();
                         this.m_sPartsName = string.Empty;
@@ -510,7 +511,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                     }
                 #endregion
                 #region LogiCommand
-                case WindPartsType.LOGICMD:
+                case WORDPARTID.PIDWLC:
                     {
                         this.m_iCurrentMode = rw.ReadInt32();
                         this.m_sPartsName = string.Empty;
@@ -564,10 +565,10 @@ namespace WindOINV4.VersionUpBase.PartObjects
         public override uint GetSize()
         {
             uint size = 0;
-            switch ((WindPartsType)this.m_HeaderRangeStruct.m_byPartID)
+            switch ((WORDPARTID)this.m_HeaderRangeStruct.m_byPartID)
             {
 
-                case WindPartsType.WORDCMD:
+                case WORDPARTID.PIDWW:
                     {
                         // Word command: header 4, mode int 4, two aligned strings, the 12-byte
                         // action block, one device record, then the 4-byte transfer block.
@@ -585,7 +586,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                         break;
                     }
 
-                case WindPartsType.MOVECMD:
+                case WORDPARTID.PIDWMC:
                     {
                         size = (uint)(
                         base.GetSize() +
@@ -600,7 +601,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                         break;
                     }
 
-                case WindPartsType.ARITHCMD:
+                case WORDPARTID.PIDWAC:
                     {
                         // Arithmetic command: header, mode, two strings, 4 action bytes, the
                         // source device, the 8-byte second operand, then the destination device.
@@ -619,7 +620,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                         break;
                     }
 
-                case WindPartsType.LOGICMD:
+                case WORDPARTID.PIDWLC:
                     {
                         size = (uint)(
                         base.GetSize() +

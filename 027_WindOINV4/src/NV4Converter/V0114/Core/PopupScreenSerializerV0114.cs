@@ -43,7 +43,7 @@ namespace WindOINV4.NV4Converter.V0114.Core
 
                 switch (drawObjectType)
                 {
-                    case (byte)eDrawObjectGroupType.DRAWOBJECT_GROUP:
+                    case (byte)eScreenDataType.DRAWOBJECT:
                         {
                             vectorDataSOList.Add(CreateDrawObjectGroupSO(br, ref currentPos));
                             // The group advances currentPos past itself and its children, so the
@@ -109,7 +109,7 @@ namespace WindOINV4.NV4Converter.V0114.Core
 
                 switch (drawObjectType)
                 {
-                    case (byte)eDrawObjectGroupType.DRAWOBJECT_GROUP:
+                    case (byte)eScreenDataType.DRAWOBJECT:
                         {
                             drawObjectGroup.AddSubObjects(CreateDrawObjectGroupSO(br, ref currentPosition));
                             break;

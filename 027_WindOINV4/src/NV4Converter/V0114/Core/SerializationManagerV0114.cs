@@ -46,7 +46,7 @@ namespace WindOINV4.NV4Converter.V0114.Core
             PartSerializationObjectBase retObject = null;
 
             // Only these part IDs get V0114 types; other IDs use the base manager.
-            switch (partsLinkData.PartsLinkData2Struct.PartID)
+            switch ((ushort)partsLinkData.PartsLinkData2Struct.PartID)
             {
                 case (ushort)eDefaultObject_Indexes.CALENDAR_BIT_BUTTON:
                     {
@@ -96,7 +96,7 @@ namespace WindOINV4.NV4Converter.V0114.Core
             headerOffset--;
             byte actionMode = br.PeekByte(headerOffset);
 
-            switch (partsLinkData.PartsLinkData2Struct.PartID)
+            switch ((ushort)partsLinkData.PartsLinkData2Struct.PartID)
             {
                 case (ushort)eDefaultObject_Indexes.CALCULATION_BUTTON:
                 case (ushort)eDefaultObject_Indexes.CALCULATION_BUTTON2:

@@ -118,28 +118,28 @@ namespace WindOINV4.NV4Converter.V170.Core
                     // Only devices whose port is Omron with one of the three CS1W Ethernet
                     // protocols on that same port get a rewritten extension. All others keep their
                     // bytes unchanged.
-                    if ((externalDeviceCommunicationPort == eExternalDeviceCommunication.PortMode1
+                    if ((externalDeviceCommunicationPort == eExternalDeviceCommunication.EXTERNAL_DEVICE_COMMUNICATION_1
                       && hostCommProtocolDataStruct0.Manufacturer == (byte)eManufacturer.Omron
                       &&
                       (hostCommProtocolDataStruct0.Protocol2 == (byte)eHostComPort2Protocol.Cs1w_hostlink_udp
                       || hostCommProtocolDataStruct0.Protocol2 == (byte)eHostComPort2Protocol.Cs1w_hostlink_tcp
                       || hostCommProtocolDataStruct0.Protocol2 == (byte)eHostComPort2Protocol.Cs1w_fins_udp))
                       ||
-                      (externalDeviceCommunicationPort == eExternalDeviceCommunication.PortMode2
+                      (externalDeviceCommunicationPort == eExternalDeviceCommunication.EXTERNAL_DEVICE_COMMUNICATION_2
                       && hostCommProtocolDataStruct1.Manufacturer == (byte)eManufacturer.Omron
                       &&
                       (hostCommProtocolDataStruct1.Protocol2 == (byte)eHostComPort2Protocol.Cs1w_hostlink_udp
                       || hostCommProtocolDataStruct1.Protocol2 == (byte)eHostComPort2Protocol.Cs1w_hostlink_tcp
                       || hostCommProtocolDataStruct1.Protocol2 == (byte)eHostComPort2Protocol.Cs1w_fins_udp))
                       ||
-                      (externalDeviceCommunicationPort == eExternalDeviceCommunication.PortMode3
+                      (externalDeviceCommunicationPort == eExternalDeviceCommunication.EXTERNAL_DEVICE_COMMUNICATION_3
                       && hostCommProtocolDataStruct2.Manufacturer == (byte)eManufacturer.Omron
                       &&
                       (hostCommProtocolDataStruct2.Protocol2 == (byte)eHostComPort2Protocol.Cs1w_hostlink_udp
                       || hostCommProtocolDataStruct2.Protocol2 == (byte)eHostComPort2Protocol.Cs1w_hostlink_tcp
                       || hostCommProtocolDataStruct2.Protocol2 == (byte)eHostComPort2Protocol.Cs1w_fins_udp))
                       ||
-                      (externalDeviceCommunicationPort == eExternalDeviceCommunication.PortMode4
+                      (externalDeviceCommunicationPort == eExternalDeviceCommunication.EXTERNAL_DEVICE_COMMUNICATION_4
                       && hostCommProtocolDataStruct3.Manufacturer == (byte)eManufacturer.Omron
                       &&
                       (hostCommProtocolDataStruct3.Protocol2 == (byte)eHostComPort2Protocol.Cs1w_hostlink_udp

@@ -6,7 +6,6 @@ using WindOINV4.VersionUpBase.PartObjects;
 using WindOINV4.VersionUpBase.Structures;
 using WindOINV4.VersionUpBase.Core;
 
-using Config = WindOINV3.Common.Config;
 
 
 

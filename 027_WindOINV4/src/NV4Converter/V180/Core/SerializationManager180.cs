@@ -14,7 +14,6 @@ using WindOINV4.VersionUpBase.PartObjects;
 using WindOINV4.VersionUpBase.Enums;
 using WindOINV4.VersionUpBase.Structures;
 
-using Config = WindOINV3.Common.Config;
 using CDC = WindOINV3.CDC;
 using WindOINV4.NV4Converter.V180.Core;
 using WindOINV4.NV4Converter.V180.PartObjects.Buttons;
