@@ -538,13 +538,13 @@ namespace WindOINV3.Drawing.DrawObjects
                 case eLineStyle.E_SOLID:
                     p.DashStyle = DashStyle.Solid;
                     break;
-                case eLineStyle.Dot:
+                case eLineStyle.E_DOTTED:
                     p.DashStyle = DashStyle.Dot;
                     break;
-                case eLineStyle.Dash_Dot:
+                case eLineStyle.DashDot:
                     p.DashPattern = new float[] { 8, 8, 8, 8 };
                     break;
-                case eLineStyle.Dash:
+                case eLineStyle.E_DASHED:
                     p.DashPattern = new float[] { 6, 2, 6, 2 };
                     break;
                 case eLineStyle.LDash_SDash:
@@ -633,13 +633,13 @@ namespace WindOINV3.Drawing.DrawObjects
                 case eLineStyle.E_SOLID:
                     p.DashStyle = DashStyle.Solid;
                     break;
-                case eLineStyle.Dot:
+                case eLineStyle.E_DOTTED:
                     p.DashStyle = DashStyle.Dot;
                     break;
-                case eLineStyle.Dash_Dot:
+                case eLineStyle.DashDot:
                     p.DashPattern = new float[] { 8, 8, 8, 8 };
                     break;
-                case eLineStyle.Dash:
+                case eLineStyle.E_DASHED:
                     p.DashPattern = new float[] { 6, 2, 6, 2 };
                     break;
                 case eLineStyle.LDash_SDash:

@@ -973,7 +973,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 case eFloatingSymbol.E_PERIOD_SYMBOL:
                     symbolText = ".";
                     break;
-                case eFloatingSymbol.Slash:
+                case eFloatingSymbol.SLASH:
                     symbolText = "/";
                     break;
                 case eFloatingSymbol.E_COLON_SYMBOL:

@@ -291,11 +291,11 @@ namespace WINDLDR
 		/// </summary>
 		EventHandler lineTypeDotEvent = new EventHandler(delegate (object sender, EventArgs e)
 				{
-					WindOINV3.WNVScreenEntityManager.Default.ChangeLineType(WindOINV3.CDC.eLineStyle.Dot, false);
+					WindOINV3.WNVScreenEntityManager.Default.ChangeLineType(WindOINV3.CDC.eLineStyle.E_DOTTED, false);
 				});
 		EventHandler lineTypeDsahEvent = new EventHandler(delegate (object sender, EventArgs e)
 				{
-					WindOINV3.WNVScreenEntityManager.Default.ChangeLineType(WindOINV3.CDC.eLineStyle.Dash, false);
+					WindOINV3.WNVScreenEntityManager.Default.ChangeLineType(WindOINV3.CDC.eLineStyle.E_DASHED, false);
 				});
 		EventHandler lineTypeSolidEvent = new EventHandler(delegate (object sender, EventArgs e)
 				{
@@ -303,7 +303,7 @@ namespace WINDLDR
 				});
 		EventHandler lineTypeLongDashEvent = new EventHandler(delegate (object sender, EventArgs e)
 				{
-					WindOINV3.WNVScreenEntityManager.Default.ChangeLineType(WindOINV3.CDC.eLineStyle.LongDash, false);
+					WindOINV3.WNVScreenEntityManager.Default.ChangeLineType(WindOINV3.CDC.eLineStyle.E_LONGDASHED, false);
 				});
 		EventHandler lineTypeLongDashDotEvent = new EventHandler(delegate (object sender, EventArgs e)
 				{
@@ -442,7 +442,7 @@ namespace WINDLDR
 
         private AS_Interface userASInterface = new AS_Interface();
 
-        private Communication userCommunication = new Communication();
+        private WINDLDR.UserControls.Online.Communication userCommunication = new WINDLDR.UserControls.Online.Communication();
 
         private WINDLDR.UserControls.Configuration.PLCs UCPLCs = new WINDLDR.UserControls.Configuration.PLCs();
 
