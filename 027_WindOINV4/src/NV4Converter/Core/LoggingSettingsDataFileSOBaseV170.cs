@@ -135,7 +135,7 @@ namespace WindOINV4.NV4Converter.Core
                         channelDataStruct1 = channelDataStructArray[index];
 
                         // OutPut data length: add Bit 8, Bit 7 and Bit 6
-                        channelDataStruct1.Option = (UInt16)(channelDataStruct1.Option + 448);
+                        channelDataStruct1.Option = (Int16)(channelDataStruct1.Option + 448);
                         channelDataStructArray[index] = channelDataStruct1;
 
                         //The structure of Channel Name in CSV can be used
@@ -763,7 +763,7 @@ namespace WindOINV4.NV4Converter.Core
                         bw.Write(channelNamesStructArray[i].dummy2[j]);
                     }
                     bw.Write(channelNamesStructArray[i].sizeOfChannelName);
-                    bw.WriteString(channelNamesStructArray[i].channelName, System.Text.Encoding.UTF8);
+                    bw.WriteString(channelNamesStructArray[i].channelName, System.Text.Encoding.UTF8, 0);
 
                     // Update: string set (CSV)
                     bw.WriteUInt(stringSettingsPointer[i]);

@@ -41,7 +41,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             public HEADER_RANGE_STRUCT(bool dummy)
             {
                 HeaderSize = 0;
-                PartsID = (byte)WindLDR.CDC.ePART_CATEGORY.P_SELECTOR_SWITCH;
+                PartsID = WindOINV3.Common.Enums.SerializationConstants.PARTS_LINK_DATA_SELECTOR_SWITCH;
                 PartsNo = 0;
                 CurrentMode = 0;
                 // Default revision written for parts created here. A value read from a stream
@@ -676,7 +676,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // Links by the fixed selector-switch category and the part number read from the
             // header.
             base.SetPartsLinkData(ref partsLinkData, partsDataPtr,
-                (byte)CDC.ePART_CATEGORY.P_SELECTOR_SWITCH,
+                WindOINV3.Common.Enums.SerializationConstants.PARTS_LINK_DATA_SELECTOR_SWITCH,
                 headerRangeStruct.PartsNo, true);
         }
 
