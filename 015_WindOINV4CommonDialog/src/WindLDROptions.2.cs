@@ -876,7 +876,7 @@ namespace WindOINV4.CommonDialog
             this.commandsPanel.Items.Clear();
             cboCommands.Items.Add(xmlResourceManager.GetMLString("IDS_AllCommands", "All Commands"));
 
-            foreach (string tabName in this.windLDROptionsData.Commands)
+            foreach (string tabName in this.windLDROptionsData.CommandDetails.Keys)
             {
                 // Entries read "Ribbon - name Tab" in the current language, one per command tab
                 // after "All Commands".

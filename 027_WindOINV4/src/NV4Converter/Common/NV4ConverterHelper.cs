@@ -9,6 +9,7 @@ using WindLDR.Globals.Enums;
 using WindOINV3.CDC;
 using WindOINV3.Common.Enums;
 using WindOINV3.Common.HelperClasses;
+using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 using WindOINV4.VersionUpBase.PartObjects;
 using WindOINV4.VersionUpBase.Structures;
 
@@ -35,7 +36,7 @@ namespace WindOINV4.NV4Converter.Common
         {
             var headerLength = 0;
             var originPosition = br.BaseStream.Position;
-            switch (partsLinkData.PartsLinkData2Struct.PartID)
+            switch ((ushort)partsLinkData.PartsLinkData2Struct.PartID)
             {
                 case (ushort)PartsIdConstants.WORD_FILE_COMMAND:
                 case (ushort)PartsIdConstants.WORD_BIT_COMMAND:
@@ -192,16 +193,16 @@ namespace WindOINV4.NV4Converter.Common
             br.ReadShort();
             switch (type)
             {
-                // Only these hook types carry trailing data; other types end after the first four
+                // Only these part IDs carry trailing data; other parts end after the first four
                 // bytes.
-                case (byte)WindLDR.Globals.Enums.HookType.FOR_GET_WORD_ADDRESS:
-                case (byte)WindLDR.Globals.Enums.HookType.FOR_RECIPE:
-                case (byte)WindLDR.Globals.Enums.HookType.FOR_COMPARE_DIFFERNT_DEVICE:
+                case (byte)PartsIdConstants.WORD_FILE_COMMAND:
+                case (byte)PartsIdConstants.WORD_ANALOG_COMMAND:
+                case (byte)PartsIdConstants.WORD_EXT_ANALOG_COMMAND:
                     br.ReadInt32();
                     br.ReadString();
                     br.ReadString();
                     break;
-                case (byte)WindLDR.Globals.Enums.HookType.FOR_BIT_ADDRESS:
+                case (byte)PartsIdConstants.WORD_BIT_COMMAND:
                     br.ReadShort();
                     br.ReadShort();
                     br.ReadString();

@@ -1,4 +1,5 @@
 using WindOINV3.Common.HelperClasses;
+using WindOINV3.ProjectDB;
 using WindOINV4.VersionUpBase.Structures;
 
 namespace WindOINV4.VersionUpBase.CommInterfaceData
@@ -41,6 +42,15 @@ namespace WindOINV4.VersionUpBase.CommInterfaceData
         public override uint GetObjectSize()
         {
             return GetObjectSize(protocolDataStruct);
+        }
+
+        /// <summary>
+        /// Protocol name of external device communication 3, looked up from its codes, for the tag
+        /// editor.
+        /// </summary>
+        public virtual string GetProtocolForTCE()
+        {
+            return ConfigurationDataBase.Default.OItypeData.QueryProtocolString(protocolDataStruct.Manufacturer, protocolDataStruct.Protocol2, protocolDataStruct.Protocol1);
         }
     }
 }

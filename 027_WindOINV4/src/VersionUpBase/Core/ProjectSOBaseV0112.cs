@@ -74,9 +74,9 @@ namespace WindOINV4.VersionUpBase.Core
             /****** Write Group Information **************************************/
             for (int i = 0; i < CONSTANTS.MAX_GROUP; i++)
             {
-                binaryWriter.Write(groupInfoStruct.group[i].groupName);
+                binaryWriter.Write(groupInfoStruct.Group[i].GroupName);
                 // Authority goes out as a 4-byte int, matching the ReadInt32 on the read side.
-                binaryWriter.WriteInt(groupInfoStruct.group[i].groupAuthority);
+                binaryWriter.WriteInt(groupInfoStruct.Group[i].GroupAuthority);
             }            
         }
     }

@@ -135,15 +135,15 @@ namespace WindOINV4.VersionUpBase.Core
                 {
                     // Old files store only group names; authority is not in the file and is set to
                     // the fixed defaults below.
-                    groupInfoStruct.group[i].groupName = binaryReader.ReadBytes(CONSTANTS.MAX_USER_NAME_LENGTH);                    
+                    groupInfoStruct.Group[i].GroupName = binaryReader.ReadBytes(CONSTANTS.MAX_USER_NAME_LENGTH);                    
                 }
                 //Init with default values including Authority         
-                groupInfoStruct.group[0].groupAuthority = 0;
+                groupInfoStruct.Group[0].GroupAuthority = 0;
                 // These defaults exist only for the first four groups, so MAX_GROUP must be at
                 // least 4.
-                groupInfoStruct.group[1].groupAuthority = 131071;
-                groupInfoStruct.group[2].groupAuthority = 120928;
-                groupInfoStruct.group[3].groupAuthority = 36896;
+                groupInfoStruct.Group[1].GroupAuthority = 131071;
+                groupInfoStruct.Group[2].GroupAuthority = 120928;
+                groupInfoStruct.Group[3].GroupAuthority = 36896;
                 
                 return;
             }
@@ -179,8 +179,8 @@ namespace WindOINV4.VersionUpBase.Core
             /****** Read Group Information **************************************/
             for (int i = 0; i < CONSTANTS.MAX_GROUP; i++)
             {
-                groupInfoStruct.group[i].groupName = binaryReader.ReadBytes(CONSTANTS.MAX_USER_NAME_LENGTH);
-                groupInfoStruct.group[i].groupAuthority = binaryReader.ReadInt32();
+                groupInfoStruct.Group[i].GroupName = binaryReader.ReadBytes(CONSTANTS.MAX_USER_NAME_LENGTH);
+                groupInfoStruct.Group[i].GroupAuthority = binaryReader.ReadInt32();
             }
         }
 
@@ -233,8 +233,8 @@ namespace WindOINV4.VersionUpBase.Core
             /****** Write Group Information **************************************/
             for (int i = 0; i < CONSTANTS.MAX_GROUP; i++)
             {
-                binaryWriter.Write(groupInfoStruct.group[i].groupName);
-                binaryWriter.WriteInt(groupInfoStruct.group[i].groupAuthority);
+                binaryWriter.Write(groupInfoStruct.Group[i].GroupName);
+                binaryWriter.WriteInt(groupInfoStruct.Group[i].GroupAuthority);
             }            
         }        
     }

@@ -178,10 +178,10 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // Ethernet interface. This same test appears in ReadActionDataRange34 and
             // GetVariableActionDataRangeSize, and all three must stay in step.
             if (m_ActionDataRange1Struct.m_iOnData ==
-                (Int32)ActionModeType.ACTIONMODE_BIT_MERGE_SEND_MAIL ||
-                m_ActionDataRange1Struct.m_iOnData == (Int32)ActionModeType.ACTIONMODE_BIT_MERGE_SEND_MAIL_PLACE_INFORMATION)
+                (Int32)KeyData_Enum.KEY_KEEP_COMM ||
+                m_ActionDataRange1Struct.m_iOnData == (Int32)KeyData_Enum.KEY_KEEP_COMM2)
             {
-                if (m_ActionDataRange3Struct.m_iInterface_no == (int) LIMIT.DBPBUS_ETHERNET_INTERFACE)
+                if (m_ActionDataRange3Struct.m_iInterface_no == (int) DEVICE_INDEX_INFORMATION_Enum.DEVICE_INFO_CONTROLLER_ETHERNET)
                 {
                     bw.WriteByte(m_ActionDataRange4Struct.ethernetDestination);
                     bw.WriteByte(m_ActionDataRange4Struct.userWebPageFlag);
@@ -257,10 +257,10 @@ namespace WindOINV4.VersionUpBase.PartObjects
             m_ActionDataRange3Struct.m_byDummy4 = br.ReadByte();
             
             if (m_ActionDataRange1Struct.m_iOnData ==
-                (Int32)ActionModeType.ACTIONMODE_BIT_MERGE_SEND_MAIL ||
-                m_ActionDataRange1Struct.m_iOnData == (Int32)ActionModeType.ACTIONMODE_BIT_MERGE_SEND_MAIL_PLACE_INFORMATION)
+                (Int32)KeyData_Enum.KEY_KEEP_COMM ||
+                m_ActionDataRange1Struct.m_iOnData == (Int32)KeyData_Enum.KEY_KEEP_COMM2)
             {
-                if (m_ActionDataRange3Struct.m_iInterface_no == (int) LIMIT.DBPBUS_ETHERNET_INTERFACE)
+                if (m_ActionDataRange3Struct.m_iInterface_no == (int) DEVICE_INDEX_INFORMATION_Enum.DEVICE_INFO_CONTROLLER_ETHERNET)
                 {
                     m_ActionDataRange4Struct.ethernetDestination = br.ReadByte();
                     m_ActionDataRange4Struct.userWebPageFlag = br.ReadByte();
@@ -316,10 +316,10 @@ namespace WindOINV4.VersionUpBase.PartObjects
             }
 
             if (m_ActionDataRange1Struct.m_iOnData ==
-                (Int32)ActionModeType.ACTIONMODE_BIT_MERGE_SEND_MAIL || 
-                m_ActionDataRange1Struct.m_iOnData == (Int32)ActionModeType.ACTIONMODE_BIT_MERGE_SEND_MAIL_PLACE_INFORMATION)
+                (Int32)KeyData_Enum.KEY_KEEP_COMM || 
+                m_ActionDataRange1Struct.m_iOnData == (Int32)KeyData_Enum.KEY_KEEP_COMM2)
             {
-                if (m_ActionDataRange3Struct.m_iInterface_no == (int) LIMIT.DBPBUS_ETHERNET_INTERFACE)
+                if (m_ActionDataRange3Struct.m_iInterface_no == (int) DEVICE_INDEX_INFORMATION_Enum.DEVICE_INFO_CONTROLLER_ETHERNET)
                 {
                     size += (UInt32)Marshal.SizeOf(m_ActionDataRange4Struct);
                 }

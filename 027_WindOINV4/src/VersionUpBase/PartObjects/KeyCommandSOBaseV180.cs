@@ -59,10 +59,10 @@ namespace WindOINV4.VersionUpBase.PartObjects
             m_ActionDataRange3Struct.clearKeepDevice = br.ReadByte();
 
             if (m_ActionDataRange1Struct.m_iOnData ==
-                (Int32)ActionModeType.ACTIONMODE_BIT_MERGE_SEND_MAIL || 
-                m_ActionDataRange1Struct.m_iOnData == (Int32)ActionModeType.ACTIONMODE_BIT_MERGE_SEND_MAIL_PLACE_INFORMATION)
+                (Int32)KeyData_Enum.KEY_KEEP_COMM || 
+                m_ActionDataRange1Struct.m_iOnData == (Int32)KeyData_Enum.KEY_KEEP_COMM2)
             {
-                if (m_ActionDataRange3Struct.m_iInterface_no == (int) LIMIT.DBPBUS_ETHERNET_INTERFACE)
+                if (m_ActionDataRange3Struct.m_iInterface_no == (int) DEVICE_INDEX_INFORMATION_Enum.DEVICE_INFO_CONTROLLER_ETHERNET)
                 {
                     m_ActionDataRange4Struct.ethernetDestination = br.ReadByte();
                     m_ActionDataRange4Struct.userWebPageFlag = br.ReadByte();
@@ -125,10 +125,10 @@ namespace WindOINV4.VersionUpBase.PartObjects
             bw.WriteByte(m_ActionDataRange3Struct.clearKeepDevice);
 
             if (m_ActionDataRange1Struct.m_iOnData ==
-                (Int32)ActionModeType.ACTIONMODE_BIT_MERGE_SEND_MAIL ||
-                m_ActionDataRange1Struct.m_iOnData == (Int32)ActionModeType.ACTIONMODE_BIT_MERGE_SEND_MAIL_PLACE_INFORMATION)
+                (Int32)KeyData_Enum.KEY_KEEP_COMM ||
+                m_ActionDataRange1Struct.m_iOnData == (Int32)KeyData_Enum.KEY_KEEP_COMM2)
             {
-                if (m_ActionDataRange3Struct.m_iInterface_no == (int) LIMIT.DBPBUS_ETHERNET_INTERFACE)
+                if (m_ActionDataRange3Struct.m_iInterface_no == (int) DEVICE_INDEX_INFORMATION_Enum.DEVICE_INFO_CONTROLLER_ETHERNET)
                 {
                     bw.WriteByte(m_ActionDataRange4Struct.ethernetDestination);
                     bw.WriteByte(m_ActionDataRange4Struct.userWebPageFlag);
@@ -166,10 +166,10 @@ namespace WindOINV4.VersionUpBase.PartObjects
             }
 
             if (m_ActionDataRange1Struct.m_iOnData ==
-                (Int32)ActionModeType.ACTIONMODE_BIT_MERGE_SEND_MAIL ||
-                m_ActionDataRange1Struct.m_iOnData == (Int32)ActionModeType.ACTIONMODE_BIT_MERGE_SEND_MAIL_PLACE_INFORMATION)
+                (Int32)KeyData_Enum.KEY_KEEP_COMM ||
+                m_ActionDataRange1Struct.m_iOnData == (Int32)KeyData_Enum.KEY_KEEP_COMM2)
             {
-                if (m_ActionDataRange3Struct.m_iInterface_no == (int) LIMIT.DBPBUS_ETHERNET_INTERFACE)
+                if (m_ActionDataRange3Struct.m_iInterface_no == (int) DEVICE_INDEX_INFORMATION_Enum.DEVICE_INFO_CONTROLLER_ETHERNET)
                 {
                     size += (UInt32)Marshal.SizeOf(m_ActionDataRange4Struct);
                 }

@@ -394,7 +394,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         public override void SetPartsLinkData(ref PartsLinkDataSOBase partsLinkData, uint partsDataPtr)
         {
             // The literal 30 is passed through together with the header's part number.
-            base.SetPartsLinkData(ref partsLinkData, partsDataPtr, 30, (int)headerRangeStruct.partNo);
+            base.SetPartsLinkData(ref partsLinkData, partsDataPtr, 30, headerRangeStruct.partNo);
         }
 
         public override void SetCurrentMode(short currentMode)

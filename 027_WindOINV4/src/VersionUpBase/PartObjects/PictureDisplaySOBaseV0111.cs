@@ -18,7 +18,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         protected ACTIONDATARANGE_STRUCT_V0111 actionRangeV0111;
 
         public PictureDisplaySOBaseV0111() {
-            uint VersionNo = SerializationManagerBase.Default.VersionNo;
+            string VersionNo = SerializationManagerBase.Default.VersionNo;
             // Every field starts from the struct defaults, so a part that is never read still has
             // a full set of values and allocated arrays to write.
             actionRangeV0111 = new ACTIONDATARANGE_STRUCT_V0111(true);

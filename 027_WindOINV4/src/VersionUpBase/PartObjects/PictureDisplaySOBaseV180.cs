@@ -6,7 +6,6 @@ using WindOINV4.VersionUpBase.Enums;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using WNVManagerConstants = WindOINV3.Common.Enums.WNVManagerConstants;
-using ComnTagType = WindOINV3.Enums.ComnTagType;
 
 namespace WindOINV4.VersionUpBase.PartObjects
 {
@@ -82,7 +81,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 // place. The writer uses the same test, so both sides stay in step only if
                 // SwicthMethod is read before this point.
                 if (pictureDisplayActionDataRangeStructNew.SwicthMethod !=
-                        (byte)PictureDisplayImageTransitionConditions.FixedPeriod)
+                        SWITCHMETHOD_FIXEDPERIOD)
                     pictureDisplayActionDataRangeStructNew.TriggerDevice =
                         ReadDeviceData(rw);
                 else
@@ -392,7 +391,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 bw.WriteByte(pictureDisplayActionDataRangeStruct.DynamicMoving);
                 bw.WriteByte(pictureDisplayActionDataRangeStruct.OptionSettings);
                 if (pictureDisplayActionDataRangeStruct.SwicthMethod !=
-                        (byte)PictureDisplayImageTransitionConditions.FixedPeriod)
+                        SWITCHMETHOD_FIXEDPERIOD)
                     this.WriteDeviceData(ref bw, pictureDisplayActionDataRangeStruct.TriggerDevice);
                 else
                 {
@@ -443,7 +442,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 bw.WriteByte(pictureDisplayActionDataRangeStructNew.DynamicMoving);
                 bw.WriteByte(pictureDisplayActionDataRangeStructNew.OptionSettings);
                 if (pictureDisplayActionDataRangeStructNew.SwicthMethod !=
-                        (byte)PictureDisplayImageTransitionConditions.FixedPeriod)
+                        SWITCHMETHOD_FIXEDPERIOD)
                     this.WriteDeviceData(ref bw, pictureDisplayActionDataRangeStructNew.TriggerDevice);
                 else
                 {
@@ -533,7 +532,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // As in the newer layout, either a trigger device or two fixed-period ints occupy this
             // slot, depending on the switch method.
             if (actionDataRangeStruct190.SwicthMethod !=
-                    (byte)PictureDisplayImageTransitionConditions.FixedPeriod)
+                    SWITCHMETHOD_FIXEDPERIOD)
                 actionDataRangeStruct190.TriggerDevice =
                     ReadDeviceData(rw);
             else
@@ -582,9 +581,9 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // These flags choose how each range value is read. Only the min/max pair may be read
             // as REAL; the others pass false.
             bool isBitInt = (actionDataRangeStruct190.DataType ==
-                (byte)ComnTagType.INT);
+                (byte)CharacterDataType.DWordInteger);
             bool isBitReal = actionDataRangeStruct190.DataType ==
-                (byte)ComnTagType.REAL;
+                (byte)CharacterDataType.FloatNumber;
 
             // Specify-method bit 0 controls the min/max pair, bit 1 the start/end pair, and bit 2
             // the center point. Both values in a pair use the same bit, and the writer tests the
@@ -714,7 +713,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             bw.WriteByte(actionDataRangeStruct190.DynamicMoving);
             bw.WriteByte(actionDataRangeStruct190.OptionSettings);
             if (actionDataRangeStruct190.SwicthMethod !=
-                    (byte)PictureDisplayImageTransitionConditions.FixedPeriod)
+                    SWITCHMETHOD_FIXEDPERIOD)
                 this.WriteDeviceData(ref bw, actionDataRangeStruct190.TriggerDevice);
             else
             {
@@ -742,9 +741,9 @@ namespace WindOINV4.VersionUpBase.PartObjects
             bw.Write(actionDataRangeStruct190.DynamicDummy);
 
             bool isBitInt = (actionDataRangeStruct190.DataType ==
-            (byte)ComnTagType.INT);
+            (byte)CharacterDataType.DWordInteger);
             bool isBitReal = actionDataRangeStruct190.DataType ==
-                (byte)ComnTagType.REAL;
+                (byte)CharacterDataType.FloatNumber;
             // The same bit-to-pair mapping and REAL rule as the reader. A mismatch here would
             // shift every later field.
             WriteMaxMinStruct(

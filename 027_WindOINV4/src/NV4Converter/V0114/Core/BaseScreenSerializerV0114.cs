@@ -2,6 +2,7 @@ using System;
 
 using WindOINV3.Serialization;
 using WindOINV4.VersionUpBase.Core;
+using WindOINV4.VersionUpBase.Enums;
 using WindOINV3.Common.HelperClasses;
 
 using WindOINV4.VersionUpBase.Shapes;
@@ -36,16 +37,16 @@ namespace WindOINV4.NV4Converter.V0114.Core
                 br.Seek(currentPosition);
                 switch (cBaseType)
                 {
-                    case Helper.DrawObjectGroupShape:
+                    case (byte)eScreenDataType.DRAWOBJECT:
                         vectorDataSOList.Add(CreateDrawObjectGroupSO(br, ref currentPosition));
                         // Group reading advances currentPosition past all of its children, so the
                         // stream is moved there explicitly.
                         br.Seek(currentPosition);
                         break;
-                    case Helper.DrawPictureShape:
+                    case (byte)eScreenDataType.DRAWPICTURE:
                         vectorDataSOList.Add(ReadDrawPictureData(br));
                         break;
-                    case Helper.DrawTextShape:
+                    case (byte)eScreenDataType.TEXT:
                         vectorDataSOList.Add((IScreenEntitySerializerBase)ReadDrawTextData(br));
                         break;
                     default:
@@ -81,16 +82,16 @@ namespace WindOINV4.NV4Converter.V0114.Core
                 byte cType = br.ReadByte();
                 switch (cType)
                 {
-                    case Helper.DrawObjectGroupShape:
+                    case (byte)eScreenDataType.DRAWOBJECT:
                         // A nested group advances currentPosition through its ref parameter before
                         // the stream position is resynced.
                         groupSO.AddSubObjects(CreateDrawObjectGroupSO(br, ref currentPosition));
                         break;
-                    case Helper.DrawPictureShape:
+                    case (byte)eScreenDataType.DRAWPICTURE:
                         br.Seek(currentPosition);
                         groupSO.AddSubObjects(ReadDrawPictureData(br));
                         break;
-                    case Helper.DrawTextShape:
+                    case (byte)eScreenDataType.TEXT:
                         br.Seek(currentPosition);
                         groupSO.AddSubObjects(ReadDrawTextData(br));
                         break;
