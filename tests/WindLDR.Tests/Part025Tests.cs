@@ -41,5 +41,14 @@ namespace WindLDR.Tests
             DialogFactory.Default.DialogType = WNVOI3Dialogs.UserPasswordDialog;
             Assert.Null(DialogFactory.Default.CreateDialog());
         }
+
+        [Fact]
+        public void QRImage_IsItsModulesTimesTheDotSizeWithoutQuietZoneAndGrowsWithTheMessage()
+        {
+            // A short message fits version 1: 21 modules a side.
+            var small = Helper.GetQRImageSize("12345", ErrorCorrectionLevel.Medium, 2, System.Drawing.Color.Black, System.Drawing.Color.White);
+            Assert.Equal(new System.Drawing.Size(42, 42), small);
+            Assert.True(Helper.GetQRImageByLength(100, ErrorCorrectionLevel.High, 2).Width > small.Width);
+        }
     }
 }
