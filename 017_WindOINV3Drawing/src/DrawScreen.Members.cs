@@ -430,29 +430,33 @@ namespace WindOINV3.Drawing
         #region Scrolling
         public void IncreaseHorizontalScrollValue()
         {
-            ScrollProperties scroll = DrawingPanel.HorizontalScroll;
-            scroll.Value = Math.Min(scroll.Value + scroll.SmallChange, Math.Max(scroll.Minimum, scroll.Maximum - scroll.LargeChange + 1));
-            DrawingPanel.ReDrawActiveScreen(false, false);
+            StepScroll(DrawingPanel.HorizontalScroll, true);
         }
 
         public void DecreaseHorizontalScrollValue()
         {
-            ScrollProperties scroll = DrawingPanel.HorizontalScroll;
-            scroll.Value = Math.Max(scroll.Value - scroll.SmallChange, scroll.Minimum);
-            DrawingPanel.ReDrawActiveScreen(false, false);
+            StepScroll(DrawingPanel.HorizontalScroll, false);
         }
 
         public void IncreaseVerticalScrollValue()
         {
-            ScrollProperties scroll = DrawingPanel.VerticalScroll;
-            scroll.Value = Math.Min(scroll.Value + scroll.SmallChange, Math.Max(scroll.Minimum, scroll.Maximum - scroll.LargeChange + 1));
-            DrawingPanel.ReDrawActiveScreen(false, false);
+            StepScroll(DrawingPanel.VerticalScroll, true);
         }
 
         public void DecreaseVerticalScrollValue()
         {
-            ScrollProperties scroll = DrawingPanel.VerticalScroll;
-            scroll.Value = Math.Max(scroll.Value - scroll.SmallChange, scroll.Minimum);
+            StepScroll(DrawingPanel.VerticalScroll, false);
+        }
+
+        /// <summary>
+        /// Moves the scroll bar one small step, no further than the last page or the minimum,
+        /// and draws the active screen again.
+        /// </summary>
+        private void StepScroll(ScrollProperties scroll, bool increase)
+        {
+            scroll.Value = increase
+                ? Math.Min(scroll.Value + scroll.SmallChange, Math.Max(scroll.Minimum, scroll.Maximum - scroll.LargeChange + 1))
+                : Math.Max(scroll.Value - scroll.SmallChange, scroll.Minimum);
             DrawingPanel.ReDrawActiveScreen(false, false);
         }
         #endregion
