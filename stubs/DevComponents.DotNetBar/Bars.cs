@@ -370,6 +370,12 @@ namespace DevComponents.DotNetBar
 
         internal TabsCollection(TabStrip owner) => this.owner = owner;
 
+        public new int Add(TabItem item)
+        {
+            base.Add(item);
+            return Count - 1;
+        }
+
         protected override void InsertItem(int index, TabItem item)
         {
             base.InsertItem(index, item);

@@ -61,6 +61,7 @@ namespace DevComponents.Editors
         public double MinValue { get => (double)Minimum; set => Minimum = (decimal)value; }
         public double MaxValue { get => (double)Maximum; set => Maximum = (decimal)value; }
         public string DisplayFormat { get => null; set => DecimalPlaces = value.Contains(".") ? value.Length - value.IndexOf('.') - 1 : 0; }
+        public new double Increment { get => (double)base.Increment; set => base.Increment = (decimal)value; }
         public bool ShowUpDown { get; set; }
         public bool AutoOffFreeTextEntry { get; set; }
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
