@@ -20,6 +20,8 @@ namespace WLRNV4CommonLibraries.EDS
         ILLEGALFORMAT,
         ALREADYEXISTS,
         EDSFileCopyError,
+        ERROR_NO_CONNECTION,
+        ERROR_VENDCODE,
     }
 
     /// <summary>

@@ -45,6 +45,7 @@ namespace DevComponents.AdvTree
         public event TreeNodeMouseEventHandler NodeClick, NodeDoubleClick, NodeMouseDown;
         public event CellEditEventHandler AfterCellEdit;
         public event TreeDragFeedbackEventHander NodeDragFeedback;
+        public event TreeDragDropEventHandler BeforeNodeDrop;
         public event EventHandler NodeDragStart, SelectedIndexChanged, SelectionChanged;
         public event ScrollEventHandler Scroll;
 
@@ -127,6 +128,17 @@ namespace DevComponents.AdvTree
             var args = new TreeDragFeedbackEventArgs { Effect = e.AllowedEffect & DragDropEffects.Move, InsertPosition = target?.Index ?? Nodes.Count };
             NodeDragFeedback?.Invoke(this, args);
             e.Effect = args.Effect;
+        }
+
+        protected override void OnDragDrop(DragEventArgs e)
+        {
+            if (e.Data.GetData(typeof(Node)) is Node)
+            {
+                var args = new TreeDragDropEventArgs();
+                BeforeNodeDrop?.Invoke(this, args);
+                if (args.Cancel) return;
+            }
+            base.OnDragDrop(e);
         }
 
         protected override void WndProc(ref Message m)
@@ -365,4 +377,6 @@ namespace DevComponents.AdvTree
     public delegate void TreeDragFeedbackEventHander(object sender, TreeDragFeedbackEventArgs e);
 
     public class TreeDragDropEventArgs : CancelEventArgs { }
+
+    public delegate void TreeDragDropEventHandler(object sender, TreeDragDropEventArgs e);
 }

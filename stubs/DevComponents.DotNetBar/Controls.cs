@@ -609,6 +609,67 @@ namespace DevComponents.DotNetBar.Controls
     public class DataGridViewIntegerInputColumn : DataGridViewTextBoxColumn
     {
         public int MaxValue { get; set; } = int.MaxValue;
+        public int MinValue { get; set; } = int.MinValue;
+        public bool ShowUpDown { get; set; }
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+    }
+
+    // A text column whose editor opens DropDownControl below the cell on F4 or Alt+Down.
+    public class DataGridViewTextBoxDropDownColumn : DataGridViewTextBoxColumn
+    {
+        public DataGridViewTextBoxDropDownColumn()
+        {
+            CellTemplate = new DataGridViewTextBoxDropDownCell();
+        }
+
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public Editors.InputButtonSettings ButtonDropDown { get; } = new Editors.InputButtonSettings();
+        public Control DropDownControl { get; set; }
+        public Color BackColor { get; set; }
+        public Color ForeColor { get; set; }
+        public ImeMode ImeMode { get; set; }
+        public RightToLeft RightToLeft { get; set; }
+        public char PasswordChar { get; set; }
+        public string Text { get; set; }
+    }
+
+    public class DataGridViewTextBoxDropDownCell : DataGridViewTextBoxCell
+    {
+        public override Type EditType => typeof(DataGridViewTextBoxDropDownEditingControl);
+    }
+
+    public class DataGridViewTextBoxDropDownEditingControl : DataGridViewTextBoxEditingControl
+    {
+        Control DropDownControl => (EditingControlDataGridView?.CurrentCell?.OwningColumn as DataGridViewTextBoxDropDownColumn)?.DropDownControl;
+
+        public override bool EditingControlWantsInputKey(Keys keyData, bool dataGridViewWantsInputKey)
+        {
+            return keyData == Keys.F4 || keyData == (Keys.Alt | Keys.Down) || base.EditingControlWantsInputKey(keyData, dataGridViewWantsInputKey);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            var dropDown = DropDownControl;
+            if (dropDown != null && (e.KeyCode == Keys.F4 || (e.Alt && e.KeyCode == Keys.Down)))
+            {
+                if (!dropDown.Visible && dropDown.Parent != null)
+                {
+                    dropDown.Location = dropDown.Parent.PointToClient(PointToScreen(new Point(0, Height)));
+                    dropDown.BringToFront();
+                }
+                dropDown.Visible = !dropDown.Visible;
+                e.Handled = true;
+                return;
+            }
+            base.OnKeyDown(e);
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            var dropDown = DropDownControl;
+            if (dropDown != null && !dropDown.ContainsFocus) dropDown.Visible = false;
+            base.OnLeave(e);
+        }
     }
 
     public class DataGridViewIpAddressInputColumn : DataGridViewTextBoxColumn

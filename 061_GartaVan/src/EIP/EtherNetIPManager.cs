@@ -48,7 +48,7 @@ namespace GartaVan.EIP
         public Func<string, string, string> FuncGetMLString;
         public Func<string> FuncGlobalGetMessageBoxTitle;
         public Action<Form> ActMultiLanguageUpdateStrings;
-        public Action<Form, object[]> ActFormInitDiferent;
+        public Action<Control, object[]> ActFormInitDiferent;
         public Action ActShowHelp;
         public Action<string, string> ActAddErrorLog;
         public Func<string> FuncCurrentSeries;

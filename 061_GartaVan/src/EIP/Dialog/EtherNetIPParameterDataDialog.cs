@@ -126,11 +126,11 @@ namespace GartaVan.EIP.Dialog
 
 				switch (EDSDATAHelper.GetTypeFromTargetConfigFormat(edsFileKey, edsConnectionKey))
 				{
-					case EnumEDSTargetConfigFormat.ASSEMBLY:
-					case EnumEDSTargetConfigFormat.ASSEMBLY20:
+					case EnumEDSTargetConfigFormat.AssemData:
+					case EnumEDSTargetConfigFormat.AssemExaData:
 						if (!LoadEDSFormatForAssem()) { return false; }
 						break;
-					case EnumEDSTargetConfigFormat.PARAMETER:
+					case EnumEDSTargetConfigFormat.ParamData:
 						LoadEDSFormatForParam();
 						break;
 					case EnumEDSTargetConfigFormat.NoFormatAndSizeExists:
@@ -446,7 +446,7 @@ namespace GartaVan.EIP.Dialog
                 bool isUsingEnum = EDSDATAHelper.IsUsingEnum(param, edsParams, edsParams.data_type);
 
                 // Float text is normalised after editing, so "1.50" becomes "1.5".
-                if (type == EnumEDSInputMethodType.TEXTBOX_FLOAT)
+                if (type == EnumEDSInputMethodType.doubleInput)
                 {
                     string editTextData = this.treeGridView[e.ColumnIndex, e.RowIndex].Value.ToString();
                     this.treeGridView[e.ColumnIndex, e.RowIndex].Value = this.GetFormatedFloatValue(editTextData);
@@ -507,7 +507,7 @@ namespace GartaVan.EIP.Dialog
                 try
                 {
 
-                    if (type == EnumEDSInputMethodType.TEXTBOX)
+                    if (type == EnumEDSInputMethodType.textBox)
                     {
                         string editTextData = e.FormattedValue.ToString();
 
@@ -557,7 +557,7 @@ namespace GartaVan.EIP.Dialog
                             return;
                         }
                     }
-                    else if (type == EnumEDSInputMethodType.COMBOBOX_INTTEXT && isUsingEnum)
+                    else if (type == EnumEDSInputMethodType.integerInput && isUsingEnum)
                     {
                         decimal min = this.GetAdjustedMinValue(edsParams);
                         decimal max = this.GetAdjustedMaxValue(edsParams);
@@ -588,7 +588,7 @@ namespace GartaVan.EIP.Dialog
                             return;
                         }
                     }
-                    else if (type == EnumEDSInputMethodType.TEXTBOX_FLOAT)
+                    else if (type == EnumEDSInputMethodType.doubleInput)
                     {
 
                         float value;
@@ -676,7 +676,7 @@ namespace GartaVan.EIP.Dialog
                     // and the write width becomes 40 bits instead of the layout size.
                     if (retByteArray.Length < startByte + value.Length)
                     {
-                        if ((int)edsParams.data_type == (int)EnumEDSDataType.TempESIEDSLibrary_BITSTRING_Bit_length_undefined /* 222 */)
+                        if ((int)edsParams.data_type == (int)EnumEDSDataType.STRINGI /* 222 */)
                         {
                             int _min = edsParams.min;
                             int _max = edsParams.max;
@@ -762,10 +762,10 @@ namespace GartaVan.EIP.Dialog
                 // Keys are the enum name plus a 1-based counter, the same scheme
                 // GetParamsListFromAssembly uses. For dataByteSize 3, entries sit at bit offsets
                 // 0, 8 and 16 and allReadByteSize is 3.
-                string key = EnumEDSDataType.TempESIEDSLibrary_UNSIGNED_INTEGER_8.ToString() + (i + 1).ToString();
+                string key = EnumEDSDataType.UnDefinedByteData.ToString() + (i + 1).ToString();
 
                 edsData.CreateUndefindByteDataOfEDSDATA_PARAMS(key);
-                retList.Add(new EDSBinInfoData(curBitOffset, EtherNetIPParameterDataDialog.ToByteDivValue, EnumEDSDataType.TempESIEDSLibrary_UNSIGNED_INTEGER_8, key)); // byte -> bit
+                retList.Add(new EDSBinInfoData(curBitOffset, EtherNetIPParameterDataDialog.ToByteDivValue, EnumEDSDataType.UnDefinedByteData, key)); // byte -> bit
 
                 curBitOffset += EtherNetIPParameterDataDialog.ToByteDivValue;
             }
@@ -833,7 +833,7 @@ namespace GartaVan.EIP.Dialog
                     // .Value throws when a padding member has no size.
                     int dummyBitSizeValue = (int)assembParam_size.Value;
 
-                    retList.Add(new EDSBinInfoData(curBitOffset, dummyBitSizeValue, EnumEDSDataType.NOT_DEFINED, string.Empty));
+                    retList.Add(new EDSBinInfoData(curBitOffset, dummyBitSizeValue, EnumEDSDataType.NotSpecified, string.Empty));
                     curBitOffset += dummyBitSizeValue;
                     continue;
                 }
@@ -847,7 +847,7 @@ namespace GartaVan.EIP.Dialog
                     int sizeValue = (int)edsParamSizeValue.Value;
 
                     edsData.CreateUndefindByteDataOfEDSDATA_PARAMS(edsParamKey);
-                    retList.Add(new EDSBinInfoData(curBitOffset, sizeValue, EnumEDSDataType.TempESIEDSLibrary_UNSIGNED_INTEGER_8, edsParamKey)); // byte -> bit
+                    retList.Add(new EDSBinInfoData(curBitOffset, sizeValue, EnumEDSDataType.UnDefinedByteData, edsParamKey)); // byte -> bit
 
                     curBitOffset += sizeValue;
                     continue;
@@ -977,9 +977,9 @@ namespace GartaVan.EIP.Dialog
         #region SetMinMaxDefaultValue 
         private void GetMinMaxDefalutValue(EDSDATA_PARAMS edsParams, out string min, out string max, out string defalutValue)
         {
-            // The variable-length string type keeps its limits and default as text, so they are
-            // shown without conversion.
-            if ((int)edsParams.data_type == (int)EnumEDSDataType.TempESIEDSLibrary_STRING_variable_length_byte /* 202 */ )
+            // Type code 202 (REAL) keeps its limits and default as text, so they are shown without
+            // conversion.
+            if ((int)edsParams.data_type == (int)EnumEDSDataType.REAL /* 202 */ )
             {
                 min = edsParams.strMin;
                 max = edsParams.strMax;
@@ -1328,14 +1328,14 @@ namespace GartaVan.EIP.Dialog
 
             switch (type)
             {
-                case EnumEDSInputMethodType.COMBOBOX:
+                case EnumEDSInputMethodType.comboBoxBool:
                     var comboCell = new DataGridViewComboBoxCell();
                     comboCell.FlatStyle = FlatStyle.Flat;
 
                     // The value is read into a byte, so the selection compares its decimal text
                     // with the enum key: key "3" matches byte 3. Without a match the cell stays
                     // empty, and OK reports it as unconfigured.
-                    byte defalutByteValue = EDSDATAHelper.ConvertToValueFromByteArray(edsParams.data_type, setValueByteArray, readStartByte, readBytes);
+                    byte defalutByteValue = (byte)EDSDATAHelper.ConvertToValueFromByteArray(edsParams.data_type, setValueByteArray, readStartByte, readBytes);
 
                     // ENUM 인 경우
                     if (isUsingEnum)
@@ -1374,7 +1374,7 @@ namespace GartaVan.EIP.Dialog
                     treeGridView[columnIndex, rowIndex].ReadOnly = false;
 
                     break;
-                case EnumEDSInputMethodType.Data_input:
+                case EnumEDSInputMethodType.binaryEditor:
                     // Raw byte data must start on a byte boundary.
                     if (readStartByte % ToByteDivValue != 0) { throw new Exception("The read position of the binary data is not a multiple of 8."); }
                     int startByte = readStartByte / ToByteDivValue;
@@ -1419,9 +1419,9 @@ namespace GartaVan.EIP.Dialog
                         dicCurrentBynaryDataValuePerRow.Add(rowIndex, _return);
                     }
                     break;
-                case EnumEDSInputMethodType.TEXTBOX_FLOAT:
+                case EnumEDSInputMethodType.doubleInput:
                     var stringCellFloat = new DataGridViewTextBoxCell();
-                    float fvalue = EDSDATAHelper.ConvertToValueFromByteArray(edsParams.data_type, setValueByteArray, readStartByte, readBytes);
+                    float fvalue = (float)EDSDATAHelper.ConvertToValueFromByteArray(edsParams.data_type, setValueByteArray, readStartByte, readBytes);
                     stringCellFloat.Value = this.GetFormatedFloatValue(fvalue);
 
                     stringCellFloat.MaxInputLength = TextBoxCellMaxInputLength;
@@ -1429,7 +1429,7 @@ namespace GartaVan.EIP.Dialog
                     treeGridView[columnIndex, rowIndex] = stringCellFloat;
                     treeGridView[columnIndex, rowIndex].ReadOnly = false;
                     break;
-                case EnumEDSInputMethodType.COMBOBOX_INTTEXT:
+                case EnumEDSInputMethodType.integerInput:
                     dynamic value = EDSDATAHelper.ConvertToValueFromByteArray(edsParams.data_type, setValueByteArray, readStartByte, readBytes);
 
                     if (isUsingEnum)
@@ -1469,7 +1469,7 @@ namespace GartaVan.EIP.Dialog
 
                     treeGridView[columnIndex, rowIndex].ReadOnly = false;
                     break;
-                case EnumEDSInputMethodType.TEXTBOX:
+                case EnumEDSInputMethodType.textBox:
                     dynamic changedValue = EDSDATAHelper.ConvertToValueFromByteArray(edsParams.data_type, setValueByteArray, readStartByte, readBytes);
 
                     string str = EDSDATAHelper.ConvertToString(changedValue, edsParams.data_type);
@@ -1520,7 +1520,7 @@ namespace GartaVan.EIP.Dialog
             errorMsg = string.Empty;
             bool returnValue = true;
 
-            if (type == EnumEDSInputMethodType.Data_input)
+            if (type == EnumEDSInputMethodType.binaryEditor)
             {
                 if (!dicCurrentBynaryDataValuePerRow.ContainsKey(rowIndex))
                 {
@@ -1562,7 +1562,7 @@ namespace GartaVan.EIP.Dialog
             {
                 // Only 0 or 1 is produced. Enum key "0" or FALSE gives 0, and any other key or
                 // TRUE gives 1.
-                case EnumEDSInputMethodType.COMBOBOX:
+                case EnumEDSInputMethodType.comboBoxBool:
                     string selValue = treeGridView[columnIndex, rowIndex].Value.ToString();
 
                     if (isUsingEnum)
@@ -1592,7 +1592,7 @@ namespace GartaVan.EIP.Dialog
                         }
                     }
                     break;
-                case EnumEDSInputMethodType.Data_input:
+                case EnumEDSInputMethodType.binaryEditor:
                     if (dicCurrentBynaryDataValuePerRow.ContainsKey(rowIndex))
                     {
                         // The stored array itself is returned. Without one, the result stays null
@@ -1600,13 +1600,13 @@ namespace GartaVan.EIP.Dialog
                         returnByteArray = dicCurrentBynaryDataValuePerRow[rowIndex];
                     }
                     break;
-                case EnumEDSInputMethodType.TEXTBOX:
-                case EnumEDSInputMethodType.TEXTBOX_FLOAT:
+                case EnumEDSInputMethodType.textBox:
+                case EnumEDSInputMethodType.doubleInput:
                     string strvalue = treeGridView[columnIndex, rowIndex].Value.ToString();
                     returnByteArray = EDSDATAHelper.ConvertToByteArrayFromStrValue(edsParam.data_type, strvalue);
                     break;
 
-                case EnumEDSInputMethodType.COMBOBOX_INTTEXT:
+                case EnumEDSInputMethodType.integerInput:
                     string comboBoxValue = treeGridView[columnIndex, rowIndex].Value.ToString();
 
                     if (isUsingEnum)
@@ -1744,7 +1744,7 @@ namespace GartaVan.EIP.Dialog
                     // A 24-bit member becomes three keys, each sized 8.
                     for (int j = 0; j < edsParam_size / EtherNetIPParameterDataDialog.ToByteDivValue; j++)
                     {
-                        string paramStr = EnumEDSDataType.TempESIEDSLibrary_UNSIGNED_INTEGER_8.ToString() + curFindIndexNum.ToString();
+                        string paramStr = EnumEDSDataType.UnDefinedByteData.ToString() + curFindIndexNum.ToString();
                         curFindIndexNum++;
 
                         parametersList.Add(paramStr);
@@ -1772,7 +1772,7 @@ namespace GartaVan.EIP.Dialog
                                 // keys.
                                 for (int j = 0; j < (long)(temp1.Item2 / 8); j++)
                                 {
-                                    string paramStr = EnumEDSDataType.TempESIEDSLibrary_UNSIGNED_INTEGER_8.ToString() + curFindIndexNum.ToString();
+                                    string paramStr = EnumEDSDataType.UnDefinedByteData.ToString() + curFindIndexNum.ToString();
                                     curFindIndexNum++;
 
                                     parametersList.Add(paramStr);
@@ -1799,7 +1799,7 @@ namespace GartaVan.EIP.Dialog
                         {
                             for (int j = 0; j < (long)(temp.Item2 / 8); j++)
                             {
-                                string paramStr = EnumEDSDataType.TempESIEDSLibrary_UNSIGNED_INTEGER_8.ToString() + curFindIndexNum.ToString();
+                                string paramStr = EnumEDSDataType.UnDefinedByteData.ToString() + curFindIndexNum.ToString();
                                 curFindIndexNum++;
 
                                 parametersList.Add(paramStr);

@@ -20,7 +20,7 @@ namespace GartaVan.EIP.Dialog
         /// </summary>
         /// <param name="type"></param>
         /// <param name="index"></param>
-        private void ReshuffleDispTextEtherNetIPObjTree(EtherNetIP_ObjType type,int index, int indexsub)
+        private void ReshuffleDispTextEtherNetIPObjTree(EtherNetIP_ObjType type,int index, int indexsub = -1)
         {
             // CIP接続情報ツリーの表示を更新する
             Node selectedNode = advTreeEthernetObj.SelectedNode;

@@ -101,8 +101,8 @@ namespace GartaVan.EIP.Dialog
 						WLRNV4CommonLibraries.EDS.EnumEDSExitCode enumEDSExitCode = EDSController.GetNewFileName(filePath, (EnumEDSImportType)parent.Tag, ref newFileName);
 						if (enumEDSExitCode == EnumEDSExitCode.NOERROR)
 						{
-							// A name clash is looked for only in the Project directory.
-							DirectoryInfo info = new DirectoryInfo(EDSController.GetEDSFileFullPath("", EnumEDSImportType.ProjectRegistered));
+							// A name clash is looked for only in the EDS library, where the file is imported.
+							DirectoryInfo info = new DirectoryInfo(EDSController.GetEDSFileFullPath("", EnumEDSImportType.WindLDRRegistered));
 							FileInfo[] fis = info.GetFiles("*" + EDSConstants.EDSFileExtension, SearchOption.TopDirectoryOnly);
                             bool isNextFileAction = false;
 
@@ -121,9 +121,9 @@ namespace GartaVan.EIP.Dialog
 									else
 									{
 										// 同じファイル名が存在したら上書き  削除と追加を行う
-										Tuple<string, WLRNV4CommonLibraries.EDS.EnumEDSImportType> key = new Tuple<string, WLRNV4CommonLibraries.EDS.EnumEDSImportType>(newFileName, EnumEDSImportType.ProjectRegistered);
+										Tuple<string, WLRNV4CommonLibraries.EDS.EnumEDSImportType> key = new Tuple<string, WLRNV4CommonLibraries.EDS.EnumEDSImportType>(newFileName, EnumEDSImportType.WindLDRRegistered);
 										EDSDataManager.Instance.DeleteEDSData(key);
-										string delPath = EDSController.GetEDSFileFullPath(newFileName, EnumEDSImportType.ProjectRegistered);
+										string delPath = EDSController.GetEDSFileFullPath(newFileName, EnumEDSImportType.WindLDRRegistered);
 
 										if (!File.Exists(delPath))
 										{
@@ -170,7 +170,7 @@ namespace GartaVan.EIP.Dialog
 								fileName = newFileName;
 							}
 
-							EDSDATA data = EDSDataManager.Instance.GetEDSData(newFileName, EnumEDSImportType.ProjectRegistered);
+							EDSDATA data = EDSDataManager.Instance.GetEDSData(newFileName, EnumEDSImportType.WindLDRRegistered);
 							this.edsAppInfoManager.AddAppInfo(newFileName, new EDSAppInfo(data.VendName, data.VendCode, data.ProdName, data.Revision, data.IconContents));
 
                             // EDSファイル情報を保存
@@ -559,8 +559,8 @@ namespace GartaVan.EIP.Dialog
 
 				// projectのファイルパス
 				string projFileName = this.etherNetIPScanList[treeInfo.dataNo].EDSFileName;
-				string projPath = EDSController.GetEDSFileFullPath(projFileName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.ProjectRegistered);
-				string appPath = EDSController.GetEDSFileFullPath(projFileName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.WindLDRRegistered);
+				string projPath = EDSController.GetEDSFileFullPath(projFileName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.WindLDRRegistered);
+				string appPath = EDSController.GetEDSFileFullPath(projFileName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.ProjectRegistered);
 
 				// プロジェクトにファイルが存在していたら、上書き確認
 				if (File.Exists(projPath))
@@ -573,7 +573,7 @@ namespace GartaVan.EIP.Dialog
 				}
 
 				// EDSファイルの削除
-				Tuple<string, WLRNV4CommonLibraries.EDS.EnumEDSImportType> key = new Tuple<string, WLRNV4CommonLibraries.EDS.EnumEDSImportType>(Path.GetFileName(projPath), EnumEDSImportType.ProjectRegistered);
+				Tuple<string, WLRNV4CommonLibraries.EDS.EnumEDSImportType> key = new Tuple<string, WLRNV4CommonLibraries.EDS.EnumEDSImportType>(Path.GetFileName(projPath), EnumEDSImportType.WindLDRRegistered);
 				EDSDataManager.Instance.DeleteEDSData(key);
 
 				// プロジェクトのファイル削除
@@ -587,9 +587,9 @@ namespace GartaVan.EIP.Dialog
 
 				// プロジェクトにファイルをインポート
 				string newFileName = string.Empty;
-				// Reimports the App copy into the Project. The last argument is true here but
+				// Imports the project copy into the EDS library. The last argument is true here but
 				// false in the file import.
-				EnumEDSExitCode enumEDSExitCode = EDSController.ImportEDSOneFile(appPath, EnumEDSImportType.ProjectRegistered, ref newFileName, true);
+				EnumEDSExitCode enumEDSExitCode = EDSController.ImportEDSOneFile(appPath, EnumEDSImportType.WindLDRRegistered, ref newFileName, true);
 				// Messages are shown without a file name prefix, because only one file is involved
 				// here.
 				this.ShowErrorMessageToList(EDSDataManager.Instance.ImportErrList, string.Empty);
@@ -620,7 +620,7 @@ namespace GartaVan.EIP.Dialog
 				else
 				{
 					// プロジェクトに保存されているData情報を取得
-					EDSDATA data = EDSDataManager.Instance.GetEDSData(newFileName, EnumEDSImportType.ProjectRegistered);
+					EDSDATA data = EDSDataManager.Instance.GetEDSData(newFileName, EnumEDSImportType.WindLDRRegistered);
 
 					// EDSファイル情報を保存する
 					this.edsAppInfoManager.AddAppInfo(newFileName, new EDSAppInfo(data.VendName, data.VendCode, data.ProdName, data.Revision, data.IconContents));
@@ -690,26 +690,26 @@ namespace GartaVan.EIP.Dialog
 			// ファイル名を取得する
 			string fileName = key.Item1;
 			WLRNV4CommonLibraries.EDS.EnumEDSImportType fileType = key.Item2;
-			string projPath = EDSController.GetEDSFileFullPath(fileName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.ProjectRegistered);
-			string appPath = EDSController.GetEDSFileFullPath(fileName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.WindLDRRegistered);
+			string projPath = EDSController.GetEDSFileFullPath(fileName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.WindLDRRegistered);
+			string appPath = EDSController.GetEDSFileFullPath(fileName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.ProjectRegistered);
 
 			// プロジェクトとAppのEDSファイルの内容を比較する
-			if (fileType == WLRNV4CommonLibraries.EDS.EnumEDSImportType.ProjectRegistered && !EDSController.CompareToEDSProjectAndApp(fileName))
+			if (fileType == WLRNV4CommonLibraries.EDS.EnumEDSImportType.WindLDRRegistered && !EDSController.CompareToEDSProjectAndApp(fileName))
 			{
 				MessageBox.Show(EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_SETTING_EDS_MESSAGE_11", "The contents of the file are different. Cannot be replaced."), EtherNetIPManager.Instance.FuncGlobalGetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
 
 			// Appディレクトリにファイルをコピー
-			EDSController.EDSFileCopy(projPath, EnumEDSImportType.WindLDRRegistered, false, Path.GetFileName(projPath));
+			EDSController.EDSFileCopy(projPath, EnumEDSImportType.ProjectRegistered, false, Path.GetFileName(projPath));
 
 			// App dllに読み込む
 			string retName = string.Empty;
-			EDSDataManager.Instance.ReadEDSFile(appPath, ref retName, EnumEDSImportType.WindLDRRegistered, true);
+			EDSDataManager.Instance.ReadEDSFile(appPath, ref retName, EnumEDSImportType.ProjectRegistered, true);
 
 			// 転送先リストに読み込んだEDSファイルの情報を入れる
-			Tuple<string, EnumEDSImportType> keyMade = new Tuple<string, EnumEDSImportType>(Path.GetFileName(projPath), EnumEDSImportType.WindLDRRegistered);
-			// The data is looked up under the App key just loaded, not under the Project one.
+			Tuple<string, EnumEDSImportType> keyMade = new Tuple<string, EnumEDSImportType>(Path.GetFileName(projPath), EnumEDSImportType.ProjectRegistered);
+			// The data is looked up under the project key just loaded, not under the library one.
 			EDSDATA data = EDSDataManager.Instance.GetEDSData(keyMade);
 
 			// 転送先（開始）の情報
@@ -807,7 +807,7 @@ namespace GartaVan.EIP.Dialog
 						if (key != null)
 						{
 							// ファイルが使われているかチェック。使われていたら削除不可で通知
-							if (key.Item2 == EnumEDSImportType.WindLDRRegistered)
+							if (key.Item2 == EnumEDSImportType.ProjectRegistered)
 							{
 								string fileName = key.Item1.ToString();
 								bool isUsed = false;

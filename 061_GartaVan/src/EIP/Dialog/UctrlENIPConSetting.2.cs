@@ -554,7 +554,7 @@ namespace GartaVan.EIP.Dialog
                 }
             };
 
-            if (WLRNV4CommonLibraries.EDS.EDSDATAHelper.GetTypeFromTargetConfigFormat(etherNetIPScanList[Dat_Index].EDSFileName, etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].EDSConnectionKey) == WLRNV4CommonLibraries.EDS.EnumEDSTargetConfigFormat.None)
+            if (WLRNV4CommonLibraries.EDS.EDSDATAHelper.GetTypeFromTargetConfigFormat(etherNetIPScanList[Dat_Index].EDSFileName, etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].EDSConnectionKey) == WLRNV4CommonLibraries.EDS.EnumEDSTargetConfigFormat.ConfigurationData)
             {
                 showEtherNetIPConfigPramDialog();
                 return;

@@ -532,12 +532,12 @@ namespace GartaVan.EIP.Dialog
                 etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name == EtherNetIP_NameType.ExclusiveOwnerID)
             {
                 // Only exclusive-owner output takes its real-time format from the file. Index 1 is
-                // used only for NONE; MODELESS and all other values fall back to index 0.
+                // used only for the 32-bit header; MODELESS and all other values fall back to index 0.
                 if (conData.OTRealTimeFormat == EnumRealTimeFormat.RealTimeFormatModeless)
                 {
                     this.combRealTimeFormOUT.SelectedIndex = 0;
                 }
-                else if (conData.OTRealTimeFormat == EnumRealTimeFormat.NONE)
+                else if (conData.OTRealTimeFormat == EnumRealTimeFormat.RealTimeFormat32bitHeader)
                 {
                     this.combRealTimeFormOUT.SelectedIndex = 1;
                 }
