@@ -241,9 +241,14 @@ namespace DevComponents.AdvTree
 
         protected override void InsertItem(int index, Node item)
         {
+            // A list without a tree behind it, such as SelectedNodes, leaves the node where it is.
+            if (target == null)
+            {
+                base.InsertItem(index, item);
+                return;
+            }
             item.Owner?.Remove(item);
             base.InsertItem(index, item);
-            if (target == null) return;
             item.Owner = this;
             Place(item);
         }

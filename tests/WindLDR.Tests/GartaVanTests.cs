@@ -1,17 +1,22 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
 using GartaVan.AutoMapperHelpCommon;
 using GartaVan.BACNet;
 using GartaVan.BACNet.DataClasses;
 using GartaVan.EIP;
 using GartaVan.EIP.DataClasses;
+using GartaVan.EIP.Dialog;
 using GartaVan.MQTT;
 using GartaVan.MQTT.DataClasses;
 using GartaVan.MQTT.Serialization;
 using GartaVan.Print;
 using GartaVan.Print.DataClasses;
+using WLRNV4CommonLibraries.EDS;
 using Xunit;
 
 namespace WindLDR.Tests
@@ -42,7 +47,25 @@ namespace WindLDR.Tests
             bacnet.GetDefaultBACnetProtocolRevision = () => (int)PROTOCOLREVISION.PR16;
             bacnet.ConvertTagName = (tags, d) => "@" + d;
 
-            EtherNetIPManager.Instance.FuncGetTagNameForDevice = d => "@" + d;
+            var eip = EtherNetIPManager.Instance;
+            eip.FuncGetTagNameForDevice = d => "@" + d;
+            eip.FuncGetDeviceDataString = d => (d ?? string.Empty).TrimStart('@');
+            eip.FuncCheckENIPDeviceAddress = d => !string.IsNullOrEmpty(d);
+            eip.FuncIncrementOperandText = (d, n) => d + "+" + n;
+            eip.FuncGetMLString = (id, text) => text;
+            eip.FuncGlobalGetMessageBoxTitle = () => "WindLDR";
+            eip.FuncCurrentSeries = () => "Series";
+            eip.FuncGlobalParseValue = (text, fallback) => long.TryParse(text, out long value) ? value : fallback;
+            eip.ActMultiLanguageUpdateStrings = form => { };
+            eip.ActFormInitDiferent = (control, controls) => { };
+            eip.ActAddErrorLog = (message, trace) => { };
+            eip.ActCheckControlDeviceUsedCount = (List<EtherNetIPDevice> devices, ref string max, ref string min) => { };
+            eip.FuncGetAllocetedDeviceSize = (List<EtherNetIPConnectionPoint> points, List<EtherNetIPScan> scans, out List<EtherNetIPDevice> devices) => { devices = new List<EtherNetIPDevice>(); return 0; };
+            eip.FuncGetEtherNetIPScanConnAllocetedDeviceSize = (EtherNetIPConnection connection, bool input, out List<EtherNetIPDevice> devices) =>
+            {
+                devices = (input ? connection.DeviceListIN : connection.DeviceListOUT).Where(d => d.Size > 0).ToList();
+                return (uint)devices.Sum(d => d.Size);
+            };
 
             var print = PrintCommonManager.Instance;
             print.FuncGetMLString = id => id;
@@ -189,6 +212,86 @@ namespace WindLDR.Tests
             Assert.True(print.EnableBacnet);
             Assert.Equal("@D300", print.IPBaseDataOfBACnet.DeviceIDDataRegister);
             Assert.Equal("BACNET_DEVICE_ID_0", print.DeviceIDLabel);
+        }
+
+        private const string AdapterEds = @"[File]
+        DescText = ""Test adapter"";
+        CreateDate = 01-01-2020;
+        CreateTime = 12:00:00;
+        Revision = 1.1;
+[Device]
+        VendCode = 101;
+        VendName = ""Vendor"";
+        ProdType = 12;
+        ProdTypeStr = ""Communications Adapter"";
+        ProdCode = 5;
+        MajRev = 2;
+        MinRev = 3;
+        ProdName = ""Adapter"";
+[Params]
+        Param1 = 0,,,0x0000,0xC8,4,""RPI"",""us"","""",
+                10000,3200000,10000,,,,,,,,,;   $ UDINT
+[Connection Manager]
+        Connection1 = 0x04010002, 0x44640405, Param1, 4, , Param1, 8, , , 0, , ,
+                ""Exclusive Owner"", """", ""20 04 24 01 2C 64 2C 65"";
+";
+
+        [Fact]
+        public void EtherNetIPAdapter_AddedFromEDSFile()
+        {
+            // The EDS library and the project's folder of this run.
+            string run = "eip-" + Guid.NewGuid().ToString("N");
+            string project = Path.Combine(Path.GetTempPath(), run) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(project);
+            EDSManager.Instance.FolderPath = Path.DirectorySeparatorChar + run + Path.DirectorySeparatorChar;
+            EDSManager.Instance.FuncProjectTemporaryFolderPath = () => project;
+            EDSManager.Instance.ActAddErrorLog = (message, trace) => { };
+            try
+            {
+                string source = Path.Combine(project, "adapter.eds");
+                File.WriteAllText(source, AdapterEds);
+                string fileName = string.Empty;
+                Assert.Equal(EnumEDSExitCode.NOERROR, EDSController.ImportEDSOneFile(source, EnumEDSImportType.WindLDRRegistered, ref fileName, true));
+
+                using (var dialog = new EtherNetIPSettingDialog())
+                {
+                    dialog.EtherNetIPDataBase = new EtherNetIPDataBase();
+                    dialog.EtherNetIPConnectionPointList = new List<EtherNetIPConnectionPoint>();
+                    dialog.EtherNetIPScanList = new List<EtherNetIPScan>();
+                    dialog.Show();
+                    Application.DoEvents();
+
+                    // The EDS tree lists the library by vendor; the file's menu adds it as a target.
+                    var tree = (DevComponents.AdvTree.AdvTree)Field(dialog, "advTreeEDS");
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];
+                    dialog.GetType().GetMethod("buttonItemEDSAddTarget_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+
+                    var target = dialog.EtherNetIPScanList.Single();
+                    Assert.Equal("Adapter", target.NodeName);
+                    Assert.Equal(fileName, target.EDSFileName);
+                    Assert.Equal(101, target.EleckeyVendorID);
+                    Assert.Equal(5, target.EleckeyProductCode);
+                    Assert.Equal(EtherNetIP_CompatibilityCheck.CHECK_COMPATI, target.CompatibleCheck);
+                    var connection = target.ConList.Single();
+                    Assert.Equal(EtherNetIP_NameType.ExclusiveOwnerID, connection.Name);
+                    Assert.Equal(10, connection.RpiIN);  // the EDS gives 10000 us
+                    // The target's EDS file goes into the project, where its settings look it up.
+                    Assert.True(File.Exists(EDSController.GetEDSFileFullPath(fileName, EnumEDSImportType.ProjectRegistered)));
+                    Assert.NotNull(EDSDataManager.Instance.GetEDSData(fileName, EnumEDSImportType.ProjectRegistered));
+                    dialog.Close();
+                }
+            }
+            finally
+            {
+                Directory.Delete(project, true);
+                string library = Path.GetDirectoryName(EDSController.GetEDSWindLDRegisteredFolderName());
+                if (Directory.Exists(library)) Directory.Delete(library, true);
+            }
+        }
+
+        private static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
         [Fact]
