@@ -220,7 +220,7 @@ namespace WindLDR.Tests
         CreateTime = 12:00:00;
         Revision = 1.1;
 [Device]
-        VendCode = 101;
+        VendCode = 301;
         VendName = ""Vendor"";
         ProdType = 12;
         ProdTypeStr = ""Communications Adapter"";
@@ -241,6 +241,7 @@ namespace WindLDR.Tests
         {
             // The EDS library and the project's folder of this run.
             string run = "eip-" + Guid.NewGuid().ToString("N");
+            string fileName = string.Empty;
             string project = Path.Combine(Path.GetTempPath(), run) + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(project);
             EDSManager.Instance.FolderPath = Path.DirectorySeparatorChar + run + Path.DirectorySeparatorChar;
@@ -250,7 +251,6 @@ namespace WindLDR.Tests
             {
                 string source = Path.Combine(project, "adapter.eds");
                 File.WriteAllText(source, AdapterEds);
-                string fileName = string.Empty;
                 Assert.Equal(EnumEDSExitCode.NOERROR, EDSController.ImportEDSOneFile(source, EnumEDSImportType.WindLDRRegistered, ref fileName, true));
 
                 using (var dialog = new EtherNetIPSettingDialog())
@@ -269,7 +269,7 @@ namespace WindLDR.Tests
                     var target = dialog.EtherNetIPScanList.Single();
                     Assert.Equal("Adapter", target.NodeName);
                     Assert.Equal(fileName, target.EDSFileName);
-                    Assert.Equal(101, target.EleckeyVendorID);
+                    Assert.Equal(301, target.EleckeyVendorID);
                     Assert.Equal(5, target.EleckeyProductCode);
                     Assert.Equal(EtherNetIP_CompatibilityCheck.CHECK_COMPATI, target.CompatibleCheck);
                     var connection = target.ConList.Single();
@@ -283,6 +283,8 @@ namespace WindLDR.Tests
             }
             finally
             {
+                EDSDataManager.Instance.DeleteEDSData(Tuple.Create(fileName, EnumEDSImportType.WindLDRRegistered));
+                EDSDataManager.Instance.DeleteEDSData(Tuple.Create(fileName, EnumEDSImportType.ProjectRegistered));
                 Directory.Delete(project, true);
                 string library = Path.GetDirectoryName(EDSController.GetEDSWindLDRegisteredFolderName());
                 if (Directory.Exists(library)) Directory.Delete(library, true);
