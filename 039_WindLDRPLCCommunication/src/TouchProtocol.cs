@@ -10,7 +10,6 @@ using WindLDR.Serialization;
 using System.Data;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Online;
-using WindLDR.DataClasses.Offline;
 using System.Threading;
 using System.Globalization;
 using WindLDR.PLCCommunication.HGxG_Pass_Through;

@@ -1813,7 +1813,7 @@ namespace WindLDR.Serialization
                     ProcessValues(itemString, valueString, streamWriter);
 
                     // Maintenance-server connections have no receive timeout line.
-                    if (((FAS_FC5A_Book)fas).ServerConnections[serverModelIndex].GetCommunicationMode() != ConnectionSettings.CommunicationMode.maintenanceServer)
+                    if (((FAS_FC5A_Book)fas).ServerConnections[serverModelIndex].GetCommunicationMode() != ConnectionSettings.CommunicationMode.Maintenance)
                     {
                         itemString = str2Tabs + xmlResourceManager.GetMLString("RECEIVE_TIMEOUT_3");
                         // Timeout
@@ -1835,7 +1835,7 @@ namespace WindLDR.Serialization
                     }
                     ProcessValues(itemString, valueString, streamWriter);
 
-                    if (((FAS_FC5A_Book)fas).ServerConnections[serverModelIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.modbusServer)
+                    if (((FAS_FC5A_Book)fas).ServerConnections[serverModelIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.ModbusServer)
                     {
                         itemString = str2Tabs + xmlResourceManager.GetMLString("ENABLE_PT_OVER_MODBUS_RTU_1");
 
@@ -1867,8 +1867,8 @@ namespace WindLDR.Serialization
                 // entry under index + 8.
                 List<ushort> bDiscreteInputInfo = (List<ushort>)htModbusInfo[clinetModelIndex + 8];
 
-                if (((FAS_FC5A_Book)fas).ClientConnections[clinetModelIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.modbusClient ||
-                    ((FAS_FC5A_Book)fas).ClientConnections[clinetModelIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.maintenanceServer)
+                if (((FAS_FC5A_Book)fas).ClientConnections[clinetModelIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.ModbusClient ||
+                    ((FAS_FC5A_Book)fas).ClientConnections[clinetModelIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.Maintenance)
                 {
                     // A shallow copy of the table is passed on, so ModbusComSettingInfo does not
                     // work on the list stored in htModbusInfo.
@@ -2491,7 +2491,7 @@ namespace WindLDR.Serialization
 
                 List<ushort> bDiscreteInputInfo = (List<ushort>)htModbusInfo[i + 8];
 
-                if (((FAS_FT1A)fas).ConnectionSetting[i].GetCommunicationMode() == ConnectionSettings.CommunicationMode.modbusClient)
+                if (((FAS_FT1A)fas).ConnectionSetting[i].GetCommunicationMode() == ConnectionSettings.CommunicationMode.ModbusClient)
                 {
                     bModbusInfo = bDiscreteInputInfo.GetRange(0, bDiscreteInputInfo.Count);
 

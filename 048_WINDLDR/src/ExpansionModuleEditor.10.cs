@@ -13,9 +13,7 @@ namespace WINDLDR
     using WindLDR.CommonInterfaces;
     using WindLDR.CommonInterfaces.Serialization;
     using WindLDR.CommonInterfaces.TagManager;
-    using WindLDR.DataClasses.FBDCompilationDeCompilation;
     using WindLDR.DataClasses.Online;
-    using WindLDR.DataClasses.LAD;
     using WindLDR.DataClasses.PLCs;
     using WindLDR.Globals;
     using WindLDR.Globals.Constants.ProjectSettings;

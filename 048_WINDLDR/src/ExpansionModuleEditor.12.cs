@@ -12,17 +12,13 @@ using WindLDR.Globals.Functions;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DialogParameters;
 using WindLDR.CommonInterfaces;
-using WindLDR.DataClasses.FBD;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.ExpansionModules;
-using WindLDR.CommonInterfaces.Validation;
-using WindLDR.DataClasses.Gateway;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Extensions;
 using WindLDR.Resources;
 using WindLDR.Data;
 using WindLDR.DataClasses.Ladder;
-using WindLDR.DataClasses.SnippetsHelpers;
 using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 

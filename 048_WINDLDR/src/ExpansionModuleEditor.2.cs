@@ -9,7 +9,6 @@ using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Serialization;
 using WindLDR.Data;
-using WindLDR.DataClasses.TagDetails;
 using WindLDR.Globals;
 using WindLDR.Data.EnumCommTypes;
 using WindLDR.Data.FunctionAreas;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Online;
-using WindLDR.DataClasses.DocumentContainer;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using CommonClasses.Printing;

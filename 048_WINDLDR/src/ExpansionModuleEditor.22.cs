@@ -20,7 +20,6 @@ using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using CommonClasses;
 using MessageHandler;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.FBD;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.CommonInterfaces;

@@ -6,7 +6,6 @@ using CommonClasses.DataClasses.ErrorLogHandler;
 using CommonClasses.FormClasses.Base;
 
 using WindLDR.CommonInterfaces;
-using WindLDR.DataClasses.ConfigurationManagement;
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;

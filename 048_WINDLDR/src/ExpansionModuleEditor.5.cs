@@ -6,9 +6,7 @@ using WindLDR.Actions.Ladder;
 using WindLDR.Actions.PLC;
 using WindLDR.Actions.ES;
 using WindLDR.ConfigurationManagement;
-using WindLDR.DataClasses.DeviceRegisters;
 using WindLDR.DataClasses.ExpansionModules;
-using WindLDR.DataClasses.LadderClasses;
 using WindLDR.Globals;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
@@ -31,7 +29,6 @@ using System.Drawing.Printing;
 
 using DevComponents.DotNetBar;
 using SuperGrid = DevComponents.DotNetBar.SuperGrid;
-using WindLDR.CommonInterfaces.DataClasses.DeviceRegisters;
 using WindLDR.CommonInterfaces.RungManagement;
 using System.Linq;
 using WindLDR.CommonInterfaces;

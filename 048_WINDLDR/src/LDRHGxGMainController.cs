@@ -75,7 +75,7 @@ namespace WINDLDR
 
             // newTabPageForHGxG is replaced on every call; SaveProject and the open paths read its
             // FilePath and TemporaryFolderPath.
-            newTabPageForHGxG = CreateNewDocument(DocumentTypes.LDR);
+            newTabPageForHGxG = CreateNewDocument(DocumentTypes.MainProgram);
             if (isNewFile)
             {
                 // The default PLC must be loaded before PLCType is read below for the document and

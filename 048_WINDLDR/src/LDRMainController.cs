@@ -86,7 +86,7 @@ namespace WINDLDR
 
             // Creating new file instance
 
-            LadderEditorPage newLADDocument = (LadderEditorPage)CreateNewDocument(DocumentTypes.Ladder);
+            LadderEditorPage newLADDocument = (LadderEditorPage)CreateNewDocument(DocumentTypes.MainProgram);
 
             if (isNewFile)
             {
@@ -352,7 +352,7 @@ namespace WINDLDR
                 }
 
                 // Creating new file instance
-                LadderEditorPage subLADDocument = (LadderEditorPage)CreateNewDocument(DocumentTypes.SubRoutineWindow);
+                LadderEditorPage subLADDocument = (LadderEditorPage)CreateNewDocument(DocumentTypes.Subroutine);
 
                 subLADDocument.Text = subroutine.DisplayText;
                 subLADDocument.FilePath = subLADDocument.Text;
@@ -1075,7 +1075,7 @@ namespace WINDLDR
 
             switch (documentType)
             {
-                case DocumentTypes.Ladder:
+                case DocumentTypes.MainProgram:
                     {
                         document = new MainProgramPage();
                         int number = GetNextDocumentNo();
@@ -1108,7 +1108,7 @@ namespace WINDLDR
                         TagDataGridView.SymbolTable = mainForm.TagManager.GetSymbolTable(-1);
                         break;
                     }
-                case DocumentTypes.SubRoutineWindow:
+                case DocumentTypes.Subroutine:
                     {
                         document = new SubroutinePage();
                         break;
@@ -2412,7 +2412,6 @@ namespace WINDLDR
     using WindLDR.WndLDRDataManager.DataClasses;
     using WindLDR.CompareProject;
     using WindLDR.Data;
-    using WindLDR.DataClasses.ProjectInformation;
     using TCE.ICore.Data;
     using WindLDR.WCFNamedPipeHost;
     using WindLDR.DataClasses.Instructions.BoxElements;

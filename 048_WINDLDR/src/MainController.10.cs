@@ -850,11 +850,9 @@ namespace WINDLDR
     using WindOINV4.TagManager;
     using CommonClasses;
     using CommonInterfaces;
-    using WindLDR.CommonInterfaces.Debugger;
     using NV4Exception = WindLDR.CommonExceptions.Exception;
     using WindOINV4.MonitorManager;
     using WindLDR.CommonInterfaces.RungManagement;
-    using WindLDR.CommonInterfaces.RungElements;
     using WindLDR.ScreenEntityManager;
     using WindLDR.DialogManager;
     using System.ServiceModel;
@@ -862,7 +860,6 @@ namespace WINDLDR
     using WindLDR.DataClasses.CommunicationManager;
     using TCE.ICore.Interfaces;
     using TCE.ICore;
-    using WindLDR.CommonInterfaces.FBDScreenManager;
     using WindOINV4.WCFNetNamedPipeService;
     using WindLDR.ConfigurationManagement;
     using MessageBox = System.Windows.Forms.MessageBox;

@@ -30,12 +30,9 @@ using CommonInterfaces;
 using WindLDR.CommonInterfaces.Serialization;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.DialogManager;
-using WindLDR.CommonInterfaces.ResourceManagement;
-using WindLDR.CommonInterfaces.CRManager;
 using WindLDR.CommonInterfaces.CommunicationManager;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.PLCCommunication;
 
 using System.Diagnostics;
 using WindLDR.UserControls;
@@ -634,8 +631,6 @@ namespace WINDLDR
     using global::WindLDR.DialogManager;
     using WNV4CommonDialog;
     using global::WindLDR.CommonInterfaces.DialogManager;
-    using global::WindLDR.CommonInterfaces.PLC;
-    using global::WindLDR.CommonInterfaces.Printing;
 
     partial class MainController
     {

@@ -14,7 +14,6 @@ using WindLDR.Globals.WindLDROptions;
 using WindLDR.DataClasses;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.DialogManager;
-using WindLDR.CommonInterfaces.ToolBarManager;
 using WindLDR.Globals.Enums;
 using WindLDR.MessageHandler;
 using WindLDR.MonitorSimulationManager;

@@ -52,7 +52,6 @@
 
   using WindOINV4.WCFNetNamedPipeService;
   using WindLDR.DataClasses.PLCs;
-  using WindLDR.CommonInterfaces.StandardCommonInterfaces;
   using TCE.ICore.Interfaces;
   using WindLDR.ScriptManager.Enums;
   using WindLDR.ScriptManager.Interfaces;
@@ -908,10 +907,8 @@ namespace WINDLDR
     using System.Drawing;
     using WindLDR.CommonInterfaces;
     using WindLDR.CommonInterfaces.RungManagement;
-    using WindLDR.CommonInterfaces.ScriptManager;
     using WindLDR.CommonInterfaces.TagManager;
     using WindLDR.DataClasses;
-    using WindLDR.DataClasses.InitializeDatas;
     using WindLDR.DialogManager;
     using WindLDR.Globals;
     using WindLDR.Globals.Enums;

@@ -35,8 +35,6 @@ using WindLDR.CommunicationManager.CommunicationInterfaces;
 using WindLDR.CommunicationManager.CommunicationObjects.Messages;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.DataClasses.PLCs.Options;
-using WindLDR.DataClasses.SymbolTable;
 using WindLDR.FBDCommonInterfaces;
 using WindLDR.FBDDataClasses.Device;
 using WindLDR.FBDScreenManager;
@@ -86,11 +84,11 @@ namespace WINDLDR
             strFilePath = mainForm.NV2IComCommunicator.TemporaryFolderPath + strFilePath;
 
             // Get the number of rungs on the main program.
-            WindLDR.CommonInterfaces.IProgramEditor mainProgram = MainController.Instance.GetMainProgram();
+            CommonInterfaces.IProgramEditor mainProgram = MainController.Instance.GetMainProgram();
 
             // Find the document, which is confusingly stored in the main form.
             LDRDocument document = mainForm.FindDocument(
-                ((WindLDR.CommonInterfaces.IProgramEditor)mainProgram).ID);
+                ((CommonInterfaces.IProgramEditor)mainProgram).ID);
 
             // A main program with no elements may have no document yet. One is created here so the
             // save below has a target.

@@ -27,12 +27,10 @@ using WindLDR.Controller;
 using WindLDR.Screen;
 using WindLDR.DataClasses;
 using WindLDR.MessageHandler;
-using WindLDR.DataClasses.LadderInstruction;
 
 using WindLDR.Serialization;
 using WindLDR.LadderCompiler;
 using WindLDR.TagManager;
-using ORGMemory = WindLDR.DataClasses.LadderInstruction.DataObjects;
 
 using TALVINIA.WindLDRNV4CommonDialogs;
 using DevComponents.DotNetBar;
@@ -54,20 +52,15 @@ using TALVINIA.CommonDialog;
 using TALVINIA.WindLDR.WindLDRXMLDialog;
 using WindLDR.Globals.DevComponentHelpers;
 using WindLDR.CommonInterfaces.LadderCompiler;
-using WindLDR.CommonInterfaces.PageManager;
-using WindLDR.CommonInterfaces.FileHandler;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Controller.LadderEditor;
-using WindLDR.DataClasses.LadderInstruction.InstructionHelper;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.CommonInterfaces.ListItemId;
 using WindLDR.CommonInterfaces.Serialization;
 
 using TALVINIA.Messages;
 using ICom.Functions;
 using WindLDR.Globals.DataTypes;
-using WindLDR.CommonInterfaces.AuxillaryForms;
 using WindLDR.AuxillaryService;
 using WindLDR.WindLDRNV4AuxiliaryForms;
 using WindLDR.ConfigurationManagement.XMLParser;

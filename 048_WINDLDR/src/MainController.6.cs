@@ -841,7 +841,6 @@ namespace WINDLDR
     using WindLDR.Serialization;
     using WindLDR.CommonInterfaces.TagManager;
     using WindLDR.CommonInterfaces.Serialization;
-    using WindLDR.CommonInterfaces.ScreenEntityManagement;
     using Globals = WindLDR.Globals;
     using WindLDR.Globals.Functions;
     using CommonInterfaces;

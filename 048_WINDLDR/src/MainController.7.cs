@@ -31,16 +31,8 @@ using WindLDR.ScreenEntityManager;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.DialogManager;
-using WindLDR.CommonInterfaces.LocalizationManager;
-using WindLDR.CommonInterfaces.ScreenManagement;
-using WindLDR.CommonInterfaces.ToolbarManagement;
-using WindLDR.CommonInterfaces.UserRightManagement;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
-using WindLDR.CommonInterfaces.PLCMemoryMapManagement;
-using WindLDR.CommonInterfaces.FBDCommon;
 using WindLDR.CommonInterfaces.CommunicationManager;
-using WindLDR.CommonInterfaces.LocalizationManager.FTAMessageManager;
-using WindLDR.CommonInterfaces.SystemDataManager;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ScreenEntityManager.ProgramEditor;
 
@@ -70,7 +62,6 @@ using WindLDR.PropertySheetManager.PropertySheetService.FunctionblockDeviceParam
 using CommonClasses.MultiLingualMessageManager;
 using CrossReference.UIModule;
 using FBDDataClasses.LdrProgram;
-using WindLDR.CommonInterfaces.UserRightManagement.UserRightsManager;
 using WindLDR.Globals.WindLDROptions.WindLDROptionsData;
 using TCE;
 using TCE.ICore.Data;

@@ -44,7 +44,6 @@ using WindLDR.TagManager;
 using WindLDR.XMLSerialisation;
 using WindLDR.ConfigurationManagement;
 using PLCCommunication.Connections;
-using WindLDR.CommonInterfaces.Communication;
 using WindLDR.ComBase;
 using WindLDR.UserControls;
 using WindLDR.FBDSerialization;

@@ -736,7 +736,6 @@ namespace WINDLDR
     using WindLDR.Serialization.V10;
     using WindLDR.Globals.Objects;
     using WindLDR.Globals.Forms;
-    using WindLDR.CommonInterfaces.Tools;
     using DevComponents.DotNetBar;
     using WindLDR.DataClasses.Instructions;
     using WindLDR.EDS;
@@ -744,15 +743,10 @@ namespace WINDLDR
     using WindLDR.Globals.ResourceManagement;
     using WindLDR.Globals.Structures;
     using WindLDR.Globals.Enums;
-    using WindLDR.CommonInterfaces.RungInterfaces;
     using WindLDR.UIManager.ScriptManager;
     using WindLDR.Globals.Functions;
-    using WindLDR.CommonInterfaces.PropertySheetManager;
-    using WindLDR.DataClasses.PanelControlData;
     using WindLDR.CommonInterfaces.TagManager;
-    using WindLDR.CommonInterfaces.GlobalPropertySheetManager;
     using WindLDR.ScriptManager;
-    using WindLDR.CommonInterfaces.ConfigurationManagement;
     using WindLDR.Data.POU;
     using WindLDR.FBDDataClasses.ProjectOrgUnit;
     using WindLDR.PLCDataFileManagement;
@@ -765,7 +759,6 @@ namespace WINDLDR
     using FBD;
     using TCE;
     using ScriptRun = WindLDR.Serialization.ScriptRun;
-    using WindLDR.DataClasses.LanguageManager;
     using WindLDR.PLCDataFileManagement.KeepRelay;
     using WindLDR.Serialization.FC6AReadWrite;
     using WindLDR.NV4Converter;
@@ -783,7 +776,7 @@ namespace WINDLDR
          
             if (GlobalFunctions.IsFBDProgram())
             {
-                CommonInterfaces.FBCommonInterfaces.IFunctionBlock entity = mainForm.FBDScreenManager.GetSelectedView(-1).GetSelectedCircuitElement().AsFunctionBlock;
+                FBCommonInterfaces.IFunctionBlock entity = mainForm.FBDScreenManager.GetSelectedView(-1).GetSelectedCircuitElement().AsFunctionBlock;
                 string allocationNumber = entity.GetDeviceAddress();
                 Enums.EnumOperandTypes operandType = GlobalFunctions.GetOperandType(allocationNumber);
                 if (Enums.EnumOperandTypes.N != operandType && Enums.EnumOperandTypes.NIT != operandType)

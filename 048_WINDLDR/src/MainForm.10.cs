@@ -48,7 +48,6 @@ using WindLDR.CommonInterfaces;
 using WINDLDR.CommonInterfaces.CPU.Platform.Forms;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.PropertySheetManager;
-using WindLDR.CommonInterfaces.SmartLadder;
 using WindLDR.ScreenEntityManager;
 using WindLDR.BasicInstructionExecutor;
 using WindLDR.CommonComponents.PropertyGridControl;

@@ -827,7 +827,6 @@ namespace WINDLDR
     using FTSearch = TALVINIA.Instructions.FTString.FTSearch;
     using WindLDR;
     using WindLDR.CommonInterfaces;
-    using WindLDR.CommonInterfaces.Plugins;
     using WindLDR.CommonInterfaces.Serialization;
     using WindLDR.DataClasses;
     using CommonDialog;
@@ -842,8 +841,6 @@ namespace WINDLDR
     using WindLDR.MonitorSimulationManager.LadderMonitor;
     using WindLDR.MonitorSimulationManager.WatchTableManager;
     using WindLDR.CommandDispatcher;
-    using WindLDR.CommonInterfaces.Exceptions;
-    using WindLDR.CommonInterfaces.Serialization.Properties;
     using WindLDR.CommonInterfaces.TagManager;
     using WindLDR.ConfigurationManagement;
     using WindLDR.ConfigurationManagement.SettingsManagement.Options;

@@ -3137,7 +3137,6 @@ namespace WINDLDR
     using TCE.ICore;
     using TCE.ICore.Data;
     using WindLDR.CommonInterfaces;
-    using WindLDR.CommonInterfaces.PropertySheetManager;
     using WindLDR.CommonInterfaces.ScreenEntityManager;
     using WindLDR.DialogManager.DownLoadDlg;
     using WindLDR.DialogManager.GlobalVariable;

@@ -15,7 +15,7 @@ namespace WINDLDR
 
         public override DocumentTypes DocumentType
         {
-            get { return DocumentTypes.LadderEditor; }
+            get { return DocumentTypes.MainProgram; }
         }
     }
 }

@@ -10,8 +10,6 @@ using WindLDR.Core.Global.Classes.PLCs.FunctionAreaClasses;
 using WindLDR.Core.Global.Classes.ExpansionModules;
 using WindLDR.CoreServices.BaseCPUManagement.Classes;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.RungManagement.RungItems;
-using WindLDR.CommonInterfaces.SymbolsManagement;
 using WindLDR.tuv;
 
 using WindLDR.CommonClasses;

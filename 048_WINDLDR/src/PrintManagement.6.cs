@@ -15,7 +15,6 @@ using WindLDR.Globals.TagManager;
 using WindLDR.Globals.Utilities;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.ProjectManagement;
-using CPUModuleType = WindLDR.DataClasses.ExpansionModules.CPUModuleType;
 
 #endregion Using Directives
 

@@ -8,7 +8,6 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Data;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.ExpansionModules;
-using WindLDR.DataClasses.FAS;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Exceptions;
 using WindLDR.Globals.Constants;

@@ -9,7 +9,6 @@ using WindLDR.BlockDiagrams.ExpansionWindow;
 using WindLDR.Globals.ResourceManagement;
 using System.IO;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DataClasses.PLCs.GlobalFunctionAreaSettings;
 using WindLDR.Globals.Functions;
 using WindLDR.CommonInterfaces;
 using WindLDR.Globals.Enums;

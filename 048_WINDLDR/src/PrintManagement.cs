@@ -23,8 +23,6 @@ using FBCommonInterfaces;
 using WindLDR;
 using WindLDR.DataClasses.Ladder;
 using WindLDR.DataClasses;
-using WindLDR.CommonInterfaces.Configuration;
-using WindLDR.CommonInterfaces.Nodes;
 
 using WindLDR.DataClasses.ExpansionModules;
 using FC6ALibrary;
@@ -965,12 +963,10 @@ namespace WINDLDR
     using System.Text;
     using System.Windows.Forms;
     using WindLDR.CommonInterfaces.Serialization;
-    using WindLDR.CommonInterfaces.ApplicationRecovery;
     using System.Drawing.Printing;
     using WindLDR.Globals.Objects;
     using System.Drawing.Drawing2D;
     using WindLDR.DataClasses.PLCs;
-    using WindLDR.DataClasses.CrossReferenceManagement;
     using WindLDR.CommonInterfaces.RungManagement;
     using Globals = WindLDR.Globals;
     using WindLDROptions = WindLDR.Globals.WindLDROptions;

@@ -487,7 +487,7 @@ namespace WINDLDR
 
             if (null != program)
             {
-                List<CommonInterfaces.IOperandDataBackup> operandDataBackupCollection = program.LstOperandDataBackup;
+                List<WindLDR.CommonInterfaces.IOperandDataBackup> operandDataBackupCollection = program.LstOperandDataBackup;
                 int operandDataCount = operandDataBackupCollection.Count;
 
                 for (int i = 0; i < operandDataCount; i++)
@@ -745,7 +745,7 @@ namespace WINDLDR
 
             // The Tag indexes LstOperandDataBackup directly, so it must still match the list
             // position.
-            CommonInterfaces.IOperandDataBackup operandDataBackup = program.LstOperandDataBackup[(int)trvProjectWindow.SelectedNode.Tag];
+            WindLDR.CommonInterfaces.IOperandDataBackup operandDataBackup = program.LstOperandDataBackup[(int)trvProjectWindow.SelectedNode.Tag];
             OperandDataBackupSerializer serializer = new OperandDataBackupSerializer();
             serializer.ExportToCSV(operandDataBackup);
         }

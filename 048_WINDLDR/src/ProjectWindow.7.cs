@@ -18,12 +18,8 @@ using DevComponents.AdvTree;
 using WLRNV4Dialog = GartaVan;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
-using WindLDR.CommonInterfaces.PropertySheet;
 using WindLDR.CommunicationManager;
-using WindLDR.CommonInterfaces.TagManagement;
 using WindLDR.CommonClasses.SubroutineManagement;
-using WindLDR.CommonInterfaces.EditorManagement;
-using WindLDR.CommonInterfaces.CommunicationManagement;
 using WindLDR.PLCCommunication;
 using WindLDR.CommonInterfaces.RungManagement;
 

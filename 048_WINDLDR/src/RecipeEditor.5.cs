@@ -21,7 +21,6 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.TagManager;
 using Monitor;
 using LadderMonitor;
-using static WindLDR.DataClasses.WdrDataCollection;
 using WindLDR.CommonClasses.RDP.Model;
 using GartaVan;
 using WINDLDR.DataClasses.ProjectItemCollection;

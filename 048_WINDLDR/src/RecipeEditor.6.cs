@@ -16,7 +16,6 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Lpc;
 using WindLDR.DialogManager;
 using WindLDR.BaseFormPrinting;
-using WindLDR.CommonInterfaces.Localization;
 using WindLDR.BaseFormPrinting.Printing;
 using WindLDR.Globals;
 using WindLDR.CommonDialog;

@@ -20,7 +20,6 @@ using WindLDR.DialogManager;
 using WindLDR.UserControls;
 using WindLDR.Globals.Enums;
 using WindLDR.CommandProcessor.Commands;
-using WindLDR.DataClasses.RecipeBlock;
 using WindLDR.RecipeManager;
 
 namespace WINDLDR

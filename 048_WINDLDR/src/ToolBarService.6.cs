@@ -23,8 +23,6 @@ using WindLDR.Globals.PanelView;
 
 
 using FBCommonInterfaces;
-using FBCommonInterfaces.ToolBoxManager;
-using FBCommonInterfaces.CircuitDiagramLayoutManager;
 using DevComponents.DotNetBar;
 using WindLDR.Messages;
 using Utilities = WindLDR.Globals.Utilities;

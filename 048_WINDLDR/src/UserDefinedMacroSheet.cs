@@ -10,7 +10,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Functions;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses;
-using WindLDR.CommonInterfaces.FBDPropertySheetManager;
 using WindLDR.FBDPropertySheetManager;
 using WindLDR.MessageHandler;
 using WindLDR.GartaVan;

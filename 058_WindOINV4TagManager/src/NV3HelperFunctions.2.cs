@@ -8,10 +8,7 @@ using Data.Core;
 using CrossReference;
 using DevComponents.DotNetBar;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using WindLDR.CommonInterfaces.Connector;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.CommonInterfaces.View.Common;
-using WindLDR.CommonInterfaces.View.MainWindow;
 using WindLDR.Globals;
 using WindLDR.Globals.DataTypes;
 using WindLDR.Globals.Enums;
@@ -35,7 +32,6 @@ using TCE.ICore.Data;
 using TCE.ICore.Interfaces;
 using WindOINV3.CDC;
 using WindLDR.Scripting;
-using WindLDR.CommonInterfaces.Context;
 using System.Data;
 
 namespace WindOINV4.TagManager

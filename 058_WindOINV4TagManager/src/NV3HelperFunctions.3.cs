@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar.Controls;
-using WindLDR.CommonInterfaces.Globals;
 using WindOINV3.Global;
 using WindOINV3.DialogManager;
 using WindLDR.CommonInterfaces.TagManager;
@@ -31,7 +30,6 @@ namespace WindOINV4.TagManager
     using WindLDR.Globals;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
-    using CommonInterfaces.Util;
 
     /// <summary>
     /// This class cotains the common function to be used by TCE, CDC, TM and IOE

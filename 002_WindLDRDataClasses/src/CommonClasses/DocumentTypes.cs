@@ -8,6 +8,9 @@ namespace CommonClasses
     {
         MainProgram,
         Subroutine,
-        WebPage
+        WebPage,
+        UserDefineMacro,
+        HMI_RUNTIME,
+        Init
     }
 }

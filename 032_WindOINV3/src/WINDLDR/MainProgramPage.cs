@@ -21,7 +21,7 @@ namespace WINDLDR
         {
             get
             {
-                return CommonClasses.DocumentTypes.Main;
+                return CommonClasses.DocumentTypes.MainProgram;
             }
         }
     }

@@ -18,7 +18,7 @@ namespace WINDLDR
         {
             get
             {
-                return CommonClasses.DocumentTypes.Main;
+                return CommonClasses.DocumentTypes.MainProgram;
             }
         }
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.DataClasses.Instructions.FsarDataTypes;
 using WindLDR.DialogManager;
 using WindLDR.GlobalPropertySheetManager.GirdProperties;
 using WindLDR.Globals.Constants;

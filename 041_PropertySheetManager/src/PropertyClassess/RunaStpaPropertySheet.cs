@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
-using WindLDR.DataClasses.Instructions.FsarDataTypes;
 using WindLDR.TagManager;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Structures;

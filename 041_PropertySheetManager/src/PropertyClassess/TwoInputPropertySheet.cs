@@ -6,9 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-using WindLDR.CommonInterfaces.GridManagement;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.ResourceManagement;
 using WindLDR.DialogManager;
 using WindLDR.GlobalPropertySheetManager;
 using WindLDR.GlobalPropertySheetManager.Controls;

@@ -24,6 +24,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             ModbusServer,
             RemoteIOSlave,
             RemoteIOMaster,
+            ethernetIpAdapter,
         }
 
         public enum HostType
