@@ -347,7 +347,7 @@ namespace WindLDR.LadderCompiler
             // since the working string was overwritten by the S2 and S3 lines.
             mnemonicDataRegionPV = mnemonicDataRegionPV_For_End_Region.Replace("S1", "").Trim();
             var incrementOperand = GlobalFunctions.IncrementOperand(mnemonicDataRegionPV, 7);
-            Mnemonic _allocNo = new Mnemonic();
+            IMnemonic _allocNo = new Mnemonic();
             _allocNo.Operand = incrementOperand;
             rungElement.SetOperand(4, GetNewOperand(_allocNo, Array.Empty<EnumOperandFieldType>()));
             rungElement.GetOperandList();
