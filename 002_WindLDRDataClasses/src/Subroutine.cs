@@ -13,7 +13,6 @@ using WindLDR.Globals.Structures;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.MessageHandler;
 using Enums = WindLDR.Globals.Enums;
-using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WindLDR.DataClasses
 {
