@@ -1025,7 +1025,7 @@ namespace WINDLDR
         public void EXDListing()
         {
             ladder = mainForm.ScreenManager.GetMainProgram();
-            WindLDR.CommonInterfaces.ExDataRegisterSettings exd = ladder.ExDataRegisterSettings;
+            WindLDR.CommonInterfaces.IExpansionDataRegisterSettings exd = ladder.ExDataRegisterSettings;
             listEXDItems = new List<string>();
             listEXDValues = new List<string>();
 
