@@ -1,7 +1,7 @@
 namespace CommonClasses
 {
     /// <summary>
-    /// Underlying values are 0 to 2 in declaration order, so inserting or reordering members
+    /// Underlying values are 0 to 5 in declaration order, so inserting or reordering members
     /// changes them.
     /// </summary>
     public enum DocumentTypes
