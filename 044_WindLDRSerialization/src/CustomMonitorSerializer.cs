@@ -276,7 +276,7 @@ namespace WindLDR.Serialization
                 csvFilename = System.IO.Path.ChangeExtension(csvFilename, ".csv");
                 // The encoding is taken from the file itself, so both UTF-16 and UTF-8 exports can
                 // be read.
-                Encoding currentEncoding = INIFileHandler.INIFile.GetFileEncoding( csvFilename ) ;
+                Encoding currentEncoding = Globals.INIFileHandler.INIFile.GetFileEncoding( csvFilename ) ;
                     
                 stream = new FileStream(csvFilename, FileMode.Open, FileAccess.Read);
                 streamReader = new StreamReader(stream, currentEncoding);

@@ -1813,7 +1813,7 @@ namespace WindLDR.Serialization
                     ProcessValues(itemString, valueString, streamWriter);
 
                     // Maintenance-server connections have no receive timeout line.
-                    if (((FAS_FC5A_Book)fas).ServerConnections[serverModelIndex].GetCommunicationMode() != ConnectionSettings.CommunicationMode.maintenanceServer)
+                    if (((FAS_FC5A_Book)fas).ServerConnections[serverModelIndex].GetCommunicationMode() != ConnectionSettings.CommunicationMode.Maintenance)
                     {
                         itemString = str2Tabs + xmlResourceManager.GetMLString("RECEIVE_TIMEOUT_3");
                         // Timeout
@@ -1835,7 +1835,7 @@ namespace WindLDR.Serialization
                     }
                     ProcessValues(itemString, valueString, streamWriter);
 
-                    if (((FAS_FC5A_Book)fas).ServerConnections[serverModelIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.modbusServer)
+                    if (((FAS_FC5A_Book)fas).ServerConnections[serverModelIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.ModbusServer)
                     {
                         itemString = str2Tabs + xmlResourceManager.GetMLString("ENABLE_PT_OVER_MODBUS_RTU_1");
 
@@ -1867,8 +1867,8 @@ namespace WindLDR.Serialization
                 // entry under index + 8.
                 List<ushort> bDiscreteInputInfo = (List<ushort>)htModbusInfo[clinetModelIndex + 8];
 
-                if (((FAS_FC5A_Book)fas).ClientConnections[clinetModelIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.modbusClient ||
-                    ((FAS_FC5A_Book)fas).ClientConnections[clinetModelIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.maintenanceServer)
+                if (((FAS_FC5A_Book)fas).ClientConnections[clinetModelIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.ModbusClient ||
+                    ((FAS_FC5A_Book)fas).ClientConnections[clinetModelIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.Maintenance)
                 {
                     // A shallow copy of the table is passed on, so ModbusComSettingInfo does not
                     // work on the list stored in htModbusInfo.
@@ -2491,7 +2491,7 @@ namespace WindLDR.Serialization
 
                 List<ushort> bDiscreteInputInfo = (List<ushort>)htModbusInfo[i + 8];
 
-                if (((FAS_FT1A)fas).ConnectionSetting[i].GetCommunicationMode() == ConnectionSettings.CommunicationMode.modbusClient)
+                if (((FAS_FT1A)fas).ConnectionSetting[i].GetCommunicationMode() == ConnectionSettings.CommunicationMode.ModbusClient)
                 {
                     bModbusInfo = bDiscreteInputInfo.GetRange(0, bDiscreteInputInfo.Count);
 
@@ -2532,7 +2532,7 @@ namespace WindLDR.Serialization
                         valueString = ((FAS_FT1A)fas).ConnectionSetting[i].LocalPortNumber.ToString();
                         ProcessValues(itemString, valueString, streamWriter);
 
-                        if (((FAS_FT1A)fas).ConnectionSetting[i].GetCommunicationMode() != ConnectionSettings.CommunicationMode.ethernetIpAdapter)
+                        if (((FAS_FT1A)fas).ConnectionSetting[i].GetCommunicationMode() != ConnectionSettings.CommunicationMode.EthernetIpAdapter)
                         {
                             itemString = str2Tabs + xmlResourceManager.GetMLString("RECEIVE_TIMEOUT_3");
                             // Timeout
@@ -3019,6 +3019,80 @@ namespace WindLDR.Serialization
                 strValue = str2Tabs + ((FAS_FT1A)fas).GetDecimalSymbolForDataLogAndTrace();
                 this.ProcessValues(strItem, strValue, streamWriter);
             }
+        }
+
+        /// <summary>
+        /// FC4A "Others" rows, in the order of the FC4A settings comparison: input filters, clock
+        /// cartridge adjustment, memory cartridge download, user program protection, and the
+        /// AS-Interface master on T30RM and T40RM only.
+        /// </summary>
+        private void ListOthersDataForFC4A(IFunctionAreaSettings fas)
+        {
+            this.ListInputFilterGroupsAndProtection(fas);
+            if (GlobalFunctions.PLCType == EnumPLCTypes.FC4A_T30RM || GlobalFunctions.PLCType == EnumPLCTypes.FC4A_T40RM)
+            {
+                this.ProcessValues(strTab + xmlResourceManager.GetMLString("ASINTERFACE_1", "AS-Interface Master"), fas.GetASIInterfaceMasterAsString(), streamWriter);
+            }
+        }
+
+        /// <summary>
+        /// FC5A "Others" rows, in the order of the FC5A settings comparison. The AS-Interface row
+        /// is listed for FC5A_C24R2 only.
+        /// </summary>
+        private void ListOthersDataForFC5A(IFunctionAreaSettings fas)
+        {
+            this.ListInputFilterGroupsAndProtection(fas);
+            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_C24R2)
+            {
+                this.ProcessValues(strTab + xmlResourceManager.GetMLString("EX_MODULES_0", "Expansion Modules"), fas.GetASIInterfaceMasterAsString(), streamWriter);
+            }
+            this.ProcessValues(strTab + xmlResourceManager.GetMLString("IDS_CLOCK_CARTRIDGE", "Clock Cartridge"), fas.GetEnableClockCartridgeAsString(), streamWriter);
+            this.ProcessValues(strTab + xmlResourceManager.GetMLString("IDS_32BIT_DATA_STORAGE", "32-bit Data Storage Setting"), fas.GetFaEndianAsString(), streamWriter);
+            this.ProcessValues(strTab + xmlResourceManager.GetMLString("IDS_RUN_LED_FLASHING_MODE", "RUN LED Flashing Mode"), fas.GetLEDsettingsAsString(), streamWriter);
+        }
+
+        private void ListInputFilterGroupsAndProtection(IFunctionAreaSettings fas)
+        {
+            this.ProcessValues(strTab + xmlResourceManager.GetMLString("IDS_INPUT_FILTER", "Input Filter"), string.Empty, streamWriter);
+            for (int group = 1; group <= 4; group++)
+            {
+                this.ProcessValues(str2Tabs + xmlResourceManager.GetMLString("IDS_GROUP", "Group") + group.ToString(), fas.GetInputFilterGroupAsString(group), streamWriter);
+            }
+            this.ProcessValues(strTab + xmlResourceManager.GetMLString("IDS_CLOCK_CARTRIDGE_ADJUSTMENT", "Clock Cartridge Adjustment"), fas.GetEnableClockCartridgeAdjustmentAsString(), streamWriter);
+            this.ProcessValues(strTab + xmlResourceManager.GetMLString("IDS_MEM_CARTRIDGE_DWNLD", "Memory Cartridge Download Setting"), fas.GetEnableMemoryCartridgeAsString(), streamWriter);
+            this.ProcessValues(strTab + xmlResourceManager.GetMLString("IDS_PROTECT_USER_PROGRAM", "Protect User Program"), string.Empty, streamWriter);
+            this.ListReadWriteProtectProgramValues(fas.GetReadProtectProgramAsString(), fas.GetWriteProtectProgramAsString());
+        }
+
+        /// <summary>
+        /// OpenNet "Others" rows, in the order of the OpenNet settings comparison: high-speed
+        /// counter (details only when used), key matrix input (details only when used), user
+        /// program protection and part protection. Passwords are never listed.
+        /// </summary>
+        private void ListOthersDataForOpenNet(IFunctionAreaSettings fas)
+        {
+            string strUsed = xmlResourceManager.GetMLString("IDS_USED", "Used");
+            string strValue = fas.GetHscModeAsString();
+            this.ProcessValues(strTab + xmlResourceManager.GetMLString("IDS_HIGH_SPEED_COUNTER", "High-speed Counter"), strValue, streamWriter);
+            if (strValue != xmlResourceManager.GetMLString("IDS_UNUSED", "Unused"))
+            {
+                this.ProcessValues(str2Tabs + xmlResourceManager.GetMLString("IDS_PRESET_INPUT", "Preset Input"), fas.GetPresetInputAsString(), streamWriter);
+                this.ProcessValues(str2Tabs + xmlResourceManager.GetMLString("IDS_GATE_INPUT", "Gate Input"), fas.GetGateInputAsString(), streamWriter);
+                this.ProcessValues(str2Tabs + xmlResourceManager.GetMLString("IDS_COMPARISON_OUTPUT", "Comparison Output"), fas.GetHscUseComparisonOutputAsString(), streamWriter);
+                this.ProcessValues(str2Tabs + xmlResourceManager.GetMLString("IDS_CURRENT_VALUE_AUTOMATIC_RESET", "Current Value Automatic Reset"), fas.GetHscUseClearPresetValueAsString(), streamWriter);
+            }
+            strValue = fas.GetUseKeyMatrixAsString();
+            this.ProcessValues(strTab + xmlResourceManager.GetMLString("IDS_KEY_MATRIX_INPUT", "Key Matrix Input"), strValue, streamWriter);
+            if (strValue.Equals(strUsed))
+            {
+                this.ProcessValues(str2Tabs + xmlResourceManager.GetMLString("IDS_FIRST_INPUT_NUMBER", "First Input Number"), fas.GetKeyMatrixInputAsString(), streamWriter);
+                this.ProcessValues(str2Tabs + xmlResourceManager.GetMLString("IDS_QTY_OF_INPUTS", "Quantity of Inputs"), fas.GetKeyMatrixInputQuantityAsString(), streamWriter);
+                this.ProcessValues(str2Tabs + xmlResourceManager.GetMLString("IDS_FIRST_OUPUT_NUMBER", "First Output Number"), fas.GetKeyMatrixOutputAsString(), streamWriter);
+                this.ProcessValues(str2Tabs + xmlResourceManager.GetMLString("IDS_QTY_OF_OUTPUTS", "Quantity of Outputs"), fas.GetKeyMatrixOutputQuantityAsString(), streamWriter);
+                this.ProcessValues(str2Tabs + xmlResourceManager.GetMLString("IDS_FIRST_IR_FOR_STORING_INFO", "First Internal Relay for Storing Information"), fas.GetKeyMatrixInternalRelayAsString(), streamWriter);
+            }
+            this.ProcessValues(strTab + xmlResourceManager.GetMLString("IDS_PROTECT_USER_PROGRAM", "Protect User Program"), fas.GetUserProgramProtectModeAsString(), streamWriter);
+            this.ProcessValues(strTab + xmlResourceManager.GetMLString("IDS_PART_PROTECT", "Part Protect"), fas.GetUseUserProgramPartProtectAsString(), streamWriter);
         }
 
         private void ListCalendarClockData(IFunctionAreaSettings fas)

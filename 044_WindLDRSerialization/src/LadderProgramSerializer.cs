@@ -442,7 +442,7 @@ namespace WindLDR.Serialization
                 }
 
                 int l_iInstructionCount = 0;
-                IList allPrograms = ladder.AllPrograms;
+                IEnumerable<IProgram> allPrograms = ladder.AllPrograms;
                 foreach ( IProgram program in allPrograms )
                 {
                     string subName;
@@ -918,7 +918,7 @@ namespace WindLDR.Serialization
                     if ( GlobalFunctions.ApplicationInvoker != TALVINIAApplications.WindPST )
                     {
                         string l_sWLDSymbolFileFullName = Path.ChangeExtension( ladder.FileName, ".tag" );
-                        SymbolSerializerMain serializer = new SymbolSerializerMain( SymbolFileType.Tag );
+                        SymbolSerializerMain serializer = new SymbolSerializerMain( SymbolFileType.TagFile );
                         // The merged symbols are then saved as the ladder's .tag file, except when
                         // the invoker is WindPST.
                         serializer.Write( l_sWLDSymbolFileFullName, symbolTable );

@@ -3158,10 +3158,10 @@ namespace WindLDR.Serialization
                 byte programTypeAsByte = reader.ReadByte();
                 switch (programTypeAsByte)
                 {
-                    case (byte)EnumPLCProgramTypes.LogicProSingle:
+                    case (byte)FT1AProgramType.LogicProSingle:
                         programType = FT1AProgramType.LogicProSingle;
                         break;
-                    case (byte)EnumPLCProgramTypes.LogicProMulti:
+                    case (byte)FT1AProgramType.LogicProMulti:
                         programType = FT1AProgramType.LogicProMulti;
                         break;
                 }

@@ -24,6 +24,8 @@ namespace WindLDR.Globals.APIS
 		#endregion
 
 		#region shell 32
+		public const int CSIDL_APPDATA = 0x1A;
+
 		/// <summary>
 		/// The returned PIDL is passed to SHGetPathFromIDList, and the caller owns it.
 		/// </summary>

@@ -48,6 +48,9 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
             FC4A_K1A1 = 6,
             FC4A_K2C1 = 7,
             FC4A_K4A1 = 8,
+            Modbus_Network_Sending = 9,
+            Modbus_TCP_C_Port1 = 10,
+            MODBUS_TCP_C_Port2 = 11,
         }
 
         public enum Analog_Module_Type_for_File
@@ -71,6 +74,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
         {
             GROUP_FIRST = 0,
             GROUP_INDEPENDENT = 1,
+            DW_ADDRESS = 2,
         }
 
         public enum Signal_Type

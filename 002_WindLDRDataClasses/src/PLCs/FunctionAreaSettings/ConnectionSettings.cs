@@ -24,6 +24,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             ModbusServer,
             RemoteIOSlave,
             RemoteIOMaster,
+            EthernetIpAdapter,
         }
 
         public enum HostType

@@ -43,10 +43,10 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
 
                         // The Timer kind depends on position 0, not on the text, so a change in
                         // operand order would mistype the output.
-                        symbol = SymbolTable.Find(operandText, EnumOperandFieldType.Timer);
+                        symbol = SymbolTable.Find(operandText, EnumOperandFieldType.Timer, false);
                         if (symbol == null)
                         {
-                            symbol = new Symbol(operandText, string.Empty, operandText);
+                            symbol = new Symbol(operandText, string.Empty, operandText, false);
                             symbol.SetSymbolType(EnumOperandFieldType.Timer);
                             SymbolTable.Add(symbol);
                         }

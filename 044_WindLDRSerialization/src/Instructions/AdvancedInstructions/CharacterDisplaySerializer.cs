@@ -54,10 +54,10 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
                     // Only position 3 is registered as a Timer, whatever its text.
                     if (i == 3)
                     {
-                        symbol = SymbolTable.Find(operandText, EnumOperandFieldType.Timer);
+                        symbol = SymbolTable.Find(operandText, EnumOperandFieldType.Timer, false);
                         if (symbol == null)
                         {
-                            symbol = new Symbol(operandText, string.Empty, operandText);
+                            symbol = new Symbol(operandText, string.Empty, operandText, false);
                             symbol.SetSymbolType(EnumOperandFieldType.Timer);
                             SymbolTable.Add(symbol);
                         }

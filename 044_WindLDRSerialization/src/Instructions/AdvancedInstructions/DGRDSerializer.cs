@@ -62,10 +62,10 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
                             EnumOperandFieldType.BCDDisplay : EnumOperandFieldType.BINDisplay;
                         // Lookup is by name and kind, so the same name under the other display
                         // kind gets its own entry.
-                        symbol = SymbolTable.Find(operandText, type);
+                        symbol = SymbolTable.Find(operandText, type, false);
                         if (symbol == null)
                         {
-                            symbol = new Symbol(operandText, string.Empty, operandText);
+                            symbol = new Symbol(operandText, string.Empty, operandText, false);
                             symbol.SetSymbolType(type);
                             SymbolTable.Add(symbol);
                         }

@@ -60,10 +60,10 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
                         // other text gives BINDisplay.
                         EnumOperandFieldType type = operandText.StartsWith("BCD") ?
                             EnumOperandFieldType.BCDDisplay : EnumOperandFieldType.BINDisplay;
-                        symbol = SymbolTable.Find(operandText, type);
+                        symbol = SymbolTable.Find(operandText, type, false);
                         if (symbol == null)
                         {
-                            symbol = new Symbol(operandText, string.Empty, operandText);
+                            symbol = new Symbol(operandText, string.Empty, operandText, false);
                             symbol.SetSymbolType(type);
                             SymbolTable.Add(symbol);
                         }
@@ -73,10 +73,10 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
                     {
                         // Position 3 is typed as Timer by index alone, as in
                         // CharacterDisplaySerializer.
-                        symbol = SymbolTable.Find(operandText, EnumOperandFieldType.Timer);
+                        symbol = SymbolTable.Find(operandText, EnumOperandFieldType.Timer, false);
                         if (symbol == null)
                         {
-                            symbol = new Symbol(operandText, string.Empty, operandText);
+                            symbol = new Symbol(operandText, string.Empty, operandText, false);
                             symbol.SetSymbolType(EnumOperandFieldType.Timer);
                             SymbolTable.Add(symbol);
                         }

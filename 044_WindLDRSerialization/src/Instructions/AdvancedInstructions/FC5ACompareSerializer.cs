@@ -44,10 +44,10 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
                         EnumOperandFieldType type = (operandText.Equals("AND") ? EnumOperandFieldType.CompareAll : EnumOperandFieldType.CompareAny);
                         // Lookup is by name and kind, so repeated AND or OR operands share one
                         // table entry.
-                        symbol = SymbolTable.Find(operandText, type);
+                        symbol = SymbolTable.Find(operandText, type, false);
                         if (symbol == null)
                         {
-                            symbol = new Symbol(operandText, string.Empty, operandText);
+                            symbol = new Symbol(operandText, string.Empty, operandText, false);
                             symbol.SetSymbolType(type);
                             SymbolTable.Add(symbol);
                         }

@@ -47,10 +47,10 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
                             EnumOperandFieldType.READInterLock : EnumOperandFieldType.WRITEInterLock;
                         // Lookup includes the kind, so a READ symbol is never reused for a WRITE
                         // operand of the same name.
-                        symbol = SymbolTable.Find(operandText, type);
+                        symbol = SymbolTable.Find(operandText, type, false);
                         if (symbol == null)
                         {
-                            symbol = new Symbol(operandText, string.Empty, operandText);
+                            symbol = new Symbol(operandText, string.Empty, operandText, false);
                             symbol.SetSymbolType(type);
                             SymbolTable.Add(symbol);
                         }
