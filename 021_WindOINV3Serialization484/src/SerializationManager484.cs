@@ -317,25 +317,25 @@ namespace WindOINV3.Serialization484
             FileSerializationObjectBase so = null;
             switch (type)
             {
-                case SOType.BitmapDataFile:
+                case SOType.B2F:
                     so = new BitmapDataFileSO484(projectName);
                     break;
-                case SOType.LoggingSettingsDataFile:
+                case SOType.L2F:
                     so = new LoggingSettingsDataFileSO484();
                     break;
-                case SOType.MessageLibraryDataFile:
+                case SOType.M2F:
                     so = new MessageLibraryDataFileSO484();
                     break;
-                case SOType.CommInterfaceDataFile:
+                case SOType.P2F:
                     so = new CommInterfaceDataFileSO484(projectName);
                     break;
-                case SOType.ProjectFile:
+                case SOType.T2F:
                     so = new ProjectSO484();
                     break;
-                case SOType.SoundSettingsFile:
+                case SOType.U2F:
                     so = new SoundSettingsSO484();
                     break;
-                case SOType.ABTagDataFile:
+                case SOType.V2F:
                     so = new ABTagDataFileSO484();
                     break;
                 default:
@@ -355,10 +355,10 @@ namespace WindOINV3.Serialization484
             ScreenSerializerBase so = null;
             switch (type)
             {
-                case SOType.BaseScreenFile:
+                case SOType.BASE_SCREEN:
                     so = new BaseScreenSerializer484(filePath);
                     break;
-                case SOType.PopupScreenFile:
+                case SOType.POPUP_SCREEN:
                     so = new PopupScreenSerializer484(filePath);
                     break;
             }

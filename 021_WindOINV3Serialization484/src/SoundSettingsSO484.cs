@@ -3,6 +3,7 @@ using System.Text;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.ProjectDB;
+using WindOINV3.Serialization;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.VersionUpBase.Structures;
 

@@ -598,7 +598,7 @@ namespace WindOINV3.Serialization
             screenTitle = screenComponent.Title;
             headerRangeStuct.nScreenWidth = (short)screenComponent.Width;
             headerRangeStuct.nScreenHeight = (short)screenComponent.Height;
-            headerRangeStuct.passwordDisplay =  (ushort)Helper.GetSecurityGroup(screenComponent.DisplaySecurity);
+            headerRangeStuct.passwordDisplay =  (ushort)Helper.GetSecurityGroup(screenComponent.DisplaySecurity, (ushort)0);
             // The stored blink codes do not follow enum order: None is 0, CycleA is 2, CycleB is 1
             // and CycleC is 3. GetHeaderInfo reverses the same mapping, so the two switches have
             // to change together. Any other enum value leaves byBlink unchanged.
@@ -672,7 +672,7 @@ namespace WindOINV3.Serialization
             this.screenComponent.Title = screenTitle;            
             this.screenComponent.Width =  headerRangeStuct.nScreenWidth;
             this.screenComponent.Height =  headerRangeStuct.nScreenHeight;
-            this.screenComponent.DisplaySecurity =  Helper.GetSecurityGroup(headerRangeStuct.passwordDisplay);
+            this.screenComponent.DisplaySecurity =  Helper.GetSecurityGroup(headerRangeStuct.passwordDisplay, (ushort)0xFFFF);
             // This is the reverse of the mapping in SetHeaderInfo. A stored value outside 0 to 3
             // leaves Blink unchanged.
             switch (this.headerRangeStuct.byBlink)

@@ -5,6 +5,7 @@ using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
 using WindOINV3.CDC;
 using WindOINV3.Common;
+using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 using Fonts = WindOINV3.FontManager.Fonts;
 
 namespace WindOINV3.Serialization

@@ -243,7 +243,7 @@ namespace WindOINV3.Serialization
                     }
                 }
                 // The channel name is written last in each setting, after all its items.
-                bw.WriteString(settingStruct.ChannelName, Encoding.UTF8);
+                bw.WriteString(settingStruct.ChannelName, Encoding.UTF8, 0);
             }
         }
 

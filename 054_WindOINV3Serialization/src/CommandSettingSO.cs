@@ -324,11 +324,11 @@ namespace WindOINV3.Serialization
 		{
 			if (commandSettingCDC.eCheckClearCompletedDeviceAuto == eCheckState.E_CHECKED)
 			{
-				BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 4, a_btest: true);
+				BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 4, a_bSettingValue: true);
 			}
 			else
 			{
-				BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 4, a_btest: false);
+				BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 4, a_bSettingValue: false);
 			}
 
 			int count = commandSettingCDC.arrDataSettingCDC.Count;
@@ -344,7 +344,7 @@ namespace WindOINV3.Serialization
 				{
 					if (i == 0)
 					{
-						BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 0, a_btest: true);
+						BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 0, a_bSettingValue: true);
 						if (eDataSettingType.E_DATA_SETTING_TYPE_CONST_CHAR == dataSettingBaseCDC.DataSettingType)
 						{
 							text = ((DataSettingConstCharCDC)dataSettingBaseCDC).Data;
@@ -363,7 +363,7 @@ namespace WindOINV3.Serialization
 
 					if (i == count - 1)
 					{
-						BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 1, a_btest: true);
+						BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 1, a_bSettingValue: true);
 						if (eDataSettingType.E_DATA_SETTING_TYPE_CONST_CHAR == dataSettingBaseCDC.DataSettingType)
 						{
 							text = ((DataSettingConstCharCDC)dataSettingBaseCDC).Data;
@@ -397,8 +397,8 @@ namespace WindOINV3.Serialization
 
 						if (dataSettingBaseCDC2 != null && (eDataSettingType.E_DATA_SETTING_TYPE_CONST_CHAR == dataSettingBaseCDC2.DataSettingType || eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX == dataSettingBaseCDC2.DataSettingType))
 						{
-							BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 1, a_btest: true);
-							BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 2, a_btest: true);
+							BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 1, a_bSettingValue: true);
+							BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 2, a_bSettingValue: true);
 							if (eDataSettingType.E_DATA_SETTING_TYPE_CONST_CHAR == dataSettingBaseCDC2.DataSettingType)
 							{
 								text = ((DataSettingConstCharCDC)dataSettingBaseCDC2).Data;

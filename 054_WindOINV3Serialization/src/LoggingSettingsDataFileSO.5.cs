@@ -202,7 +202,7 @@ namespace WindOINV3.Serialization
                     // The channel name is written as UTF-8, while the string-set texts below use
                     // Encoding.Default. The two encodings must match what the reader expects for
                     // each field.
-                    bw.WriteString(channelNamesStructArray[intIndex].channelName, Encoding.UTF8);
+                    bw.WriteString(channelNamesStructArray[intIndex].channelName, Encoding.UTF8, 0);
                     // This per-channel string-settings pointer sits between the channel name and
                     // the optional twelve-byte block.
                     bw.WriteUInt(stringSettingsPointer[intIndex]);
@@ -240,7 +240,7 @@ namespace WindOINV3.Serialization
                         bw.Write(arrStringSetForLoggingSettings[intIndex].m_arrStringSet[intStringSetting].FloatingDigits);
                         bw.Write(arrStringSetForLoggingSettings[intIndex].m_arrStringSet[intStringSetting].FloatingSymbol);
                         bw.Write(arrStringSetForLoggingSettings[intIndex].m_arrStringSet[intStringSetting].TextID);                        
-                        bw.WriteString(arrStringSetForLoggingSettings[intIndex].m_arrStringSet[intStringSetting].String, Encoding.Default);
+                        bw.WriteString(arrStringSetForLoggingSettings[intIndex].m_arrStringSet[intStringSetting].String, Encoding.Default, 0);
                     }
                 }
             }
@@ -410,7 +410,7 @@ namespace WindOINV3.Serialization
                 bw.WriteShort(headerString.TextID);
                 // Only the header string is passed Encoding.Default explicitly. The other
                 // operation-log texts use WriteString's own encoding.
-                bw.WriteString(headerString.m_sString, Encoding.Default);
+                bw.WriteString(headerString.m_sString, Encoding.Default, 0);
             }
             else
             {
@@ -518,7 +518,7 @@ namespace WindOINV3.Serialization
             bw.WriteShort(batchStruct.TextID);
             // Only the batch and real-time texts are written with Encoding.Default explicitly. The
             // earlier alarm texts use WriteString's own encoding.
-            bw.WriteString(batchStruct.String, Encoding.Default);
+            bw.WriteString(batchStruct.String, Encoding.Default, 0);
             bw.Write(realTimeStruct.SizeOfString);
             bw.Write(realTimeStruct.DataType);
             bw.Write(realTimeStruct.Digits);
@@ -526,7 +526,7 @@ namespace WindOINV3.Serialization
             bw.Write(realTimeStruct.FloatingDigits);
             bw.Write(realTimeStruct.FloatingSymbol);
             bw.WriteShort(realTimeStruct.TextID);
-            bw.WriteString(realTimeStruct.String, Encoding.Default);
+            bw.WriteString(realTimeStruct.String, Encoding.Default, 0);
         }
     }
 }

@@ -198,11 +198,11 @@ namespace WindOINV3.Serialization
         {
             // Metafile exports store only the file name; ordinary saves store the full path given.
             if (IsNVMetafile) //NMF File name will be exported 
-                bw.WriteString(Path.GetFileName(this.FilePathNMF), Encoding.UTF8);
+                bw.WriteString(Path.GetFileName(this.FilePathNMF), Encoding.UTF8, 0);
             else
-                bw.WriteString(this.FilePathNMF, Encoding.UTF8);
+                bw.WriteString(this.FilePathNMF, Encoding.UTF8, 0);
 
-            bw.WriteString(this.FolderNameNMF, Encoding.UTF8);
+            bw.WriteString(this.FolderNameNMF, Encoding.UTF8, 0);
         }
 
         private void SetDataForLayerDataStruct()

@@ -86,7 +86,7 @@ namespace WindOINV3.Serialization
         {
             m_dwPartLibraryDataFileSize = 0;
             
-            m_sPartLibraryFilePath = temporaryFolderPath.AppendDirectorySeparator() + projectName + "." + ConfigurationDataBase.Default.ProjectData.QueryPartsLibdataFileExtn();
+            m_sPartLibraryFilePath = GlobalFunctions.AppendDirectorySeparator(temporaryFolderPath) + projectName + "." + ConfigurationDataBase.Default.ProjectData.QueryPartsLibdataFileExtn();
 
             m_RepresentationIDStructVector = new List<REPRESENTATIONID_STRUCT>();
             m_PartLibraryCDCArray = new List<WindOINV3.CDC.PartLibraryCDC>();

@@ -83,11 +83,11 @@ namespace WindOINV3.Serialization
             string sPath = string.Empty;
             if (string.IsNullOrEmpty(temporaryFolderPath))
             {
-                sPath = SerializationManager.Default.TemporaryFolderPath.AppendDirectorySeparator();
+                sPath = GlobalFunctions.AppendDirectorySeparator(SerializationManager.Default.TemporaryFolderPath);
             }
             else
             {
-                sPath = temporaryFolderPath.AppendDirectorySeparator();
+                sPath = GlobalFunctions.AppendDirectorySeparator(temporaryFolderPath);
             }
             string sProjectEXTN = ConfigurationDataBase.Default.ProjectData.QueryScriptDataFileExtn();
             string strAbsoluteFileName = sPath + projectName + "." + sProjectEXTN;
@@ -468,14 +468,14 @@ namespace WindOINV3.Serialization
         {
             // Trigger data plus byte code, plus two 2-byte text header fields, plus the text
             // padded to a 4-byte multiple.
-            return Marshal.SizeOf(TriggerData) + ArrByteData.Count + sizeof(short) + sizeof(short) + ScriptTextData.Get4nAlignedTextLength();
+            return Marshal.SizeOf(TriggerData) + ArrByteData.Count + sizeof(short) + sizeof(short) + CDC.Helper.Get4nAlignedTextLength(ScriptTextData);
         }
 
         public int GetObjectSize()//if added any new fields need to modify this function 
         {
             // Adds the 4-byte size and read table length fields, the 4-byte entry field and the
             // usage count to the script data, read table and padded name.
-            return Marshal.SizeOf(ScriptDataSize) + 4 + GetScriptDataSize() + (int)GetReadTableSize() + 4 + Marshal.SizeOf(NoOfTimesUsing) + m_sScriptName.Get4nAlignedTextLength();
+            return Marshal.SizeOf(ScriptDataSize) + 4 + GetScriptDataSize() + (int)GetReadTableSize() + 4 + Marshal.SizeOf(NoOfTimesUsing) + CDC.Helper.Get4nAlignedTextLength(m_sScriptName);
         }
 
         public uint GetReadTableSize()
@@ -507,7 +507,7 @@ namespace WindOINV3.Serialization
             }
             // The text length is narrowed to 16 bits; ReadData skips this field and relies on
             // WriteString's own length handling instead.
-            short nScirptTextLength = (short)ScriptTextData.GetByteCount();
+            short nScirptTextLength = (short)CDC.Helper.GetByteCount(ScriptTextData);
             binWriter.WriteShort(nScirptTextLength);
             short nDummy = 0;
             binWriter.WriteShort(nDummy);

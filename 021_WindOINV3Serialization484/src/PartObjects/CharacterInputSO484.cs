@@ -5,7 +5,6 @@ using WindOINV3.CDC;
 using WindOINV3.RepManager;
 using WindOINV3.Serialization484.Tools;
 using WindOINV4.VersionUpBase.PartObjects;
-using Globals = WindOINV3.Serialization484.Tools.Globals484;
 
 
 namespace WindOINV3.Serialization484.PartObjects

@@ -4,7 +4,6 @@ using WindOINV3.CDC;
 using WindOINV3.Serialization484.MultiOIType;
 using WindOINV3.Serialization484.Tools;
 using WindOINV4.VersionUpBase.PartObjects;
-using Globals = WindOINV3.Serialization484.Tools.Globals484;
 
 
 namespace WindOINV3.Serialization484.PartObjects

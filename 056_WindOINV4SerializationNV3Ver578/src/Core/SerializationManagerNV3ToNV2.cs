@@ -159,13 +159,13 @@ namespace WindOINV4.SerializationNV3Ver578.Core
             // factory with the same arguments.
             switch (type)
             {
-                case VersionUpBase.Enums.SOType.CommInterfaceFileSO:
+                case VersionUpBase.Enums.SOType.P2F:
                     singleSO = new CommInterfaceDataFileSONV3ToNV2(projectName);
                     break;
-                case VersionUpBase.Enums.SOType.ProjectSO:                    
+                case VersionUpBase.Enums.SOType.T2F:                    
                     singleSO = new ProjectSONV3ToNV2();                    
                     break;  
-                case VersionUpBase.Enums.SOType.LoggingFileSO:
+                case VersionUpBase.Enums.SOType.L2F:
                     singleSO = new LoggingSettingsDataFileSONV3ToNV2();
                     break;
                 default:
@@ -190,10 +190,10 @@ namespace WindOINV4.SerializationNV3Ver578.Core
             // fallback to the base class.
             switch (type)
             {                
-                case VersionUpBase.Enums.SOType.BaseScreenSerialiserType:
+                case VersionUpBase.Enums.SOType.BASE_SCREEN:
                     singleSO = new BaseScreenSerializerNV3ToNV2(filePath);
                     break;
-                case VersionUpBase.Enums.SOType.PopUpScreenSerialiserType:
+                case VersionUpBase.Enums.SOType.POPUP_SCREEN:
                     singleSO = new PopupScreenSerializerNV3ToNV2(filePath);               
                     break;               
             }

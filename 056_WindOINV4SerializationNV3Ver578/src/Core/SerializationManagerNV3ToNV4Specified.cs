@@ -104,13 +104,13 @@ namespace WindOINV4.SerializationNV3Ver578.Core
             FileSerializationObjectBase result = null;
             switch (type)
             {
-                case SOType.CommInterfaceDataFileSO:
+                case SOType.P2F:
                     result = new CommInterfaceDataFileSONV3ToNV4Specified(projectName);
                     break;
-                case SOType.LoggingSettingDataFileSO:
+                case SOType.L2F:
                     result = new LoggingSettingsDataFileSONV3ToNV4Specified();
                     break;
-                case SOType.ProjectSO:
+                case SOType.T2F:
                     result = new ProjectSONV3ToNV4Specified();
                     break;
                 default:
