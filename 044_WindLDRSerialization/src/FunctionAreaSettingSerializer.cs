@@ -2532,7 +2532,7 @@ namespace WindLDR.Serialization
                         valueString = ((FAS_FT1A)fas).ConnectionSetting[i].LocalPortNumber.ToString();
                         ProcessValues(itemString, valueString, streamWriter);
 
-                        if (((FAS_FT1A)fas).ConnectionSetting[i].GetCommunicationMode() != ConnectionSettings.CommunicationMode.EthernetIpAdapter)
+                        if (((FAS_FT1A)fas).ConnectionSetting[i].GetCommunicationMode() != ConnectionSettings.CommunicationMode.ethernetIpAdapter)
                         {
                             itemString = str2Tabs + xmlResourceManager.GetMLString("RECEIVE_TIMEOUT_3");
                             // Timeout

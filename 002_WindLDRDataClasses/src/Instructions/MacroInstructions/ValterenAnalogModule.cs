@@ -74,7 +74,6 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
         {
             GROUP_FIRST = 0,
             GROUP_INDEPENDENT = 1,
-            DW_ADDRESS = 2,
         }
 
         public enum Signal_Type

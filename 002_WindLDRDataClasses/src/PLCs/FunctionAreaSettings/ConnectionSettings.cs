@@ -24,7 +24,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             ModbusServer,
             RemoteIOSlave,
             RemoteIOMaster,
-            EthernetIpAdapter,
+            ethernetIpAdapter,
         }
 
         public enum HostType

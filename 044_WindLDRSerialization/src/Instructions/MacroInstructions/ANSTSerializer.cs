@@ -171,7 +171,7 @@ namespace WindLDR.Serialization.Instructions.MacroInstructions
                     }
 
                     valterenAnalogModulesOnPLCStack[loop_count].SetDRallocation(
-                            ValterenAnalogModules.GetGroupTopOperand(ValterenAnalogModule.Module_Group.DW_ADDRESS, moduleGroup++));
+                            ValterenAnalogModules.GetGroupTopOperand(ValterenAnalogModule.Module_Group.GROUP_FIRST, moduleGroup++));
                 }
                 else
                 {
