@@ -181,8 +181,8 @@ namespace WindOINV3.Serialization
                             // devices whose bit is above 15.
                             if (!ignoreIncreaseBitDevice || (ignoreIncreaseBitDevice && devProp.IsBit && readDeviceStruct.m_byBit > 15))
                             {
-                                DEVICE_STRUCT refDeviceStruct = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(devStruct, "ALL");
-                                DEVICE_STRUCT[] incrementedStructs = NV3HelperFunctions.GetIncrementedDeviceStructs(refDeviceStruct, devStruct, (int)deviceCount, doc);
+                                string refDeviceStruct = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(devStruct, "ALL");
+                                List<DEVICE_STRUCT> incrementedStructs = NV3HelperFunctions.GetIncrementedDeviceStructs(refDeviceStruct, devStruct, (int)deviceCount, doc);
                                 foreach (var item in incrementedStructs)
                                 {
                                     // The same struct is reused, so only the address changes for
@@ -233,8 +233,8 @@ namespace WindOINV3.Serialization
                         structReadDevice.m_byBit = devStruct.Bit;
                         AddDeviceToWriteTable(structReadDevice);
 
-                        DEVICE_STRUCT refDeviceStruct = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(devStruct, "ALL");
-                        DEVICE_STRUCT[] incrementedStructs = NV3HelperFunctions.GetIncrementedDeviceStructs(refDeviceStruct, devStruct, (int)deviceCount, doc);
+                        string refDeviceStruct = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(devStruct, "ALL");
+                        List<DEVICE_STRUCT> incrementedStructs = NV3HelperFunctions.GetIncrementedDeviceStructs(refDeviceStruct, devStruct, (int)deviceCount, doc);
                         foreach (var item in incrementedStructs)
                         {
                             structReadDevice.m_uiAddress = item.Address;

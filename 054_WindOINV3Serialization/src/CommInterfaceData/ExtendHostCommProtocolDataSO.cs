@@ -50,8 +50,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
             bw.WriteByte(protocolDataStruct.option);
             bw.WriteByte(protocolDataStruct.dummy);
 
-            WriteDeviceData(ref bw, ref monitorOutputAllErrorinformationStruct);
-            WriteDeviceData(ref bw, ref monitorOutputEachErrorinformationStruct);
+            InterfaceBaseSO.WriteDeviceData(ref bw, ref monitorOutputAllErrorinformationStruct);
+            InterfaceBaseSO.WriteDeviceData(ref bw, ref monitorOutputEachErrorinformationStruct);
 
             // The table always has exactly 64 entries; the list must hold at least 64 items or the
             // indexing throws.
@@ -77,8 +77,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
             protocolDataStruct.option = br.ReadByte();
             protocolDataStruct.dummy = br.ReadByte();
 
-            ReadDeviceData(ref br, ref monitorOutputAllErrorinformationStruct);
-            ReadDeviceData(ref br, ref monitorOutputEachErrorinformationStruct);
+            InterfaceBaseSO.ReadDeviceData(ref br, ref monitorOutputAllErrorinformationStruct);
+            InterfaceBaseSO.ReadDeviceData(ref br, ref monitorOutputEachErrorinformationStruct);
 
             // Entries are appended, not replaced, so a second read on the same object leaves
             // earlier entries at indexes 0 to 63.

@@ -22,11 +22,11 @@ public class HostCom1ProtocolDataSO : ProtocolDataBaseSO
 
   List<ExtensionBaseSO> extensionBaseClassArray = null;
 
-  protected PROTOCOL_DATA_STRUCT_HOST protocolDataStruct = null;
-  protected IP_ADDRESSINFO_STRUCT IPAddressInfoStruct = null;
+  protected PROTOCOL_DATA_STRUCT_HOST protocolDataStruct;
+  protected IP_ADDRESSINFO_STRUCT IPAddressInfoStruct;
   protected List<IP_ADDRESS_STRUCT> IPAddressList = null;
-  private IP_ADDRESS_STRUCT IPAddressStruct = null;
-  private EXTENSION_DATA_STRUCT extensionDataStruct = null;
+  private IP_ADDRESS_STRUCT IPAddressStruct;
+  private EXTENSION_DATA_STRUCT extensionDataStruct;
   protected WindOINV3.CDC.ProjectSettingCDC objProjectSettingCDC = null;
   #endregion
   

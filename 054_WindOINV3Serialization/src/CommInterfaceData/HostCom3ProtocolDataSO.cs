@@ -65,8 +65,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
             }
             // Both device structures are written at their marshalled size. This must stay in the
             // same order in ReadData and in the GetObjectSize sum.
-            WriteDeviceData(ref bw, ref this.protocolDataStruct.errorInfoDevice1N);
-            WriteDeviceData(ref bw, ref this.protocolDataStruct.stationErrorInfoDevice1N);
+            InterfaceBaseSO.WriteDeviceData(ref bw, ref this.protocolDataStruct.errorInfoDevice1N);
+            InterfaceBaseSO.WriteDeviceData(ref bw, ref this.protocolDataStruct.stationErrorInfoDevice1N);
             bw.WriteShort(this.protocolDataStruct.maxDev1N);
             for (int counter = 0; counter < this.protocolDataStruct.dummy2.Length; counter++)
             {
@@ -86,7 +86,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             bw.WriteByte(this.protocolDataStruct.useConnectionInfo);
             bw.WriteByte(this.protocolDataStruct.dummy5);
             bw.WriteUShort(this.protocolDataStruct.numberofMaxConnction);
-            WriteDeviceData(ref bw, ref this.protocolDataStruct.topDeviceofConnecInfo);
+            InterfaceBaseSO.WriteDeviceData(ref bw, ref this.protocolDataStruct.topDeviceofConnecInfo);
         }
 
         /// <param name="br">BinaryReader object</param>
@@ -115,8 +115,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 this.protocolDataStruct.dummy1[counter] =
                     br.ReadByte();
             }
-            ReadDeviceData(ref br, ref this.protocolDataStruct.errorInfoDevice1N);
-            ReadDeviceData(ref br, ref this.protocolDataStruct.stationErrorInfoDevice1N);
+            InterfaceBaseSO.ReadDeviceData(ref br, ref this.protocolDataStruct.errorInfoDevice1N);
+            InterfaceBaseSO.ReadDeviceData(ref br, ref this.protocolDataStruct.stationErrorInfoDevice1N);
             this.protocolDataStruct.maxDev1N = br.ReadShort();
             for (int counter = 0; counter <
                 this.protocolDataStruct.dummy2.Length; counter++)
@@ -136,7 +136,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             this.protocolDataStruct.useConnectionInfo = br.ReadByte();
             this.protocolDataStruct.dummy5 = br.ReadByte();
             this.protocolDataStruct.numberofMaxConnction = br.ReadUShort();
-            ReadDeviceData(ref br, ref this.protocolDataStruct.topDeviceofConnecInfo);
+            InterfaceBaseSO.ReadDeviceData(ref br, ref this.protocolDataStruct.topDeviceofConnecInfo);
 
             // The manufacturer, protocol1 and protocol2 codes just read are turned back into a
             // protocol name through the configuration database. A separate settings object is used

@@ -353,7 +353,7 @@ namespace WindOINV3.Serialization.PartObjects
 			primaryDataRange1Struct = new PRIMARYDATARANGE1_STRUCT(dummy: true);
 			screenPointStruct = new SCREENPOINT_STRUCT(dummy: true);
 			primaryDataRange2Struct = new PRIMARYDATARANGE2_STRUCT(dummy: true);
-			readDeviceStruct = new DEVICE_STRUCT(dummy: true);
+			readDeviceStruct = new DEVICE_STRUCT(true);
 			primaryDataRange3Struct = new PRIMARYDATARANGE3_STRUCT(dummy: true);
 			displayDataRangeStruct = new DISPLAYDATARANGE_STRUCT(dummy: true);
 			advanceDataRangeStruct = new ADVANCEDDATARANGE1_STRUCT(dummy: true);
@@ -750,43 +750,43 @@ namespace WindOINV3.Serialization.PartObjects
 			// after the string. Bits 2 and 7 keep their prior value, which is 66 by default.
 			if (eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton)
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 0, value: true);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 0, true);
 			}
 			else
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 0, value: false);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 0, false);
 			}
 			if (eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton || eCheckState.THREE_D == characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton)
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 1, value: true);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 1, true);
 			}
 			else
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 1, value: false);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 1, false);
 			}
 			if (eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice)
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 3, value: true);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 3, true);
 			}
 			else
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 3, value: false);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 3, false);
 			}
 			if (eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd)
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 4, value: true);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 4, true);
 			}
 			else
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 4, value: false);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 4, false);
 			}
 			if (eCheckState.E_CHECKED == characterInputCDC.NoTouchSound)
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 5, value: true);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 5, true);
 			}
 			else
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 5, value: false);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 5, false);
 			}
 			BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 6, characterInputCDC.WriteNULLAfterString == eCheckState.E_CHECKED);
 			advanceDataRangeStruct.alwaysEntryMode = (byte)((eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode) ? 1 : 0);
@@ -1038,13 +1038,13 @@ namespace WindOINV3.Serialization.PartObjects
 			// registered for reading, but it is always registered for writing.
 			if (advanceDataRangeStruct.indirectDevice == 0)
 			{
-				AddDeviceToReadTable(readDeviceStruct, readTableSO, bIsRWDevice: true, positiveNumberOfBytes);
+				AddDeviceToReadTable(readDeviceStruct, readTableSO, true, positiveNumberOfBytes);
 			}
 			AddDeviceToWriteTable(readDeviceStruct, readTableSO, positiveNumberOfBytes);
-			AddDeviceToReadTable(advanceDataRangeStruct.referenceDeviceStruct, readTableSO, bIsRWDevice: true, 1u);
-			AddDeviceToReadTable(advanceDataRangeStruct.triggerDeviceStruct, readTableSO, bIsRWDevice: true, 2u);
-			AddDeviceToReadTable(appearanceDataRangeStruct.changeColorTriggerDevice, readTableSO, bIsRWDevice: true, 1u);
-			AddDeviceToReadTable(appearanceDataRangeStruct.blinkTriggerDevice, readTableSO, bIsRWDevice: true, 1u);
+			AddDeviceToReadTable(advanceDataRangeStruct.referenceDeviceStruct, readTableSO, true, 1u);
+			AddDeviceToReadTable(advanceDataRangeStruct.triggerDeviceStruct, readTableSO, true, 2u);
+			AddDeviceToReadTable(appearanceDataRangeStruct.changeColorTriggerDevice, readTableSO, true, 1u);
+			AddDeviceToReadTable(appearanceDataRangeStruct.blinkTriggerDevice, readTableSO, true, 1u);
 			objTriggerConditionManagerSO.SetTriggerDeviceDataForReadTable(readTableSO);
 			objTriggerConditionManagerSO.SetVisibleTriggerDeviceDataForReadTable(readTableSO);
 		}
