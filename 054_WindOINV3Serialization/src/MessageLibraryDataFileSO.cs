@@ -11,6 +11,7 @@ using WindLDR.Globals.Functions;
 using WindOINV3.CDC;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.FontManager.Fonts;
+using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 using WindOINV3.ProjectDB;
 
 namespace WindOINV3.Serialization

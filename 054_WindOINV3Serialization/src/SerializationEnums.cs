@@ -114,4 +114,81 @@ namespace WindOINV3.Serialization
     {
         IsAction = 2
     }
+
+    /// <summary>
+    /// Bit positions in a trend graph pen's style byte: colour, line type and line thickness.
+    /// </summary>
+    public enum PenDataBitSetter
+    {
+        filterOn_LINECOLOR = 0,
+        filterOn_LINETYPE = 1,
+        filterOn_LINETHICKNESS = 2
+    }
+
+    /// <summary>
+    /// Bit positions in a trend graph Y axis's device flag: the minimum and the maximum taken from
+    /// a device.
+    /// </summary>
+    public enum YAxisDevice
+    {
+        BIT_FOR_MINIMUM_DEVICE = 0,
+        BIT_FOR_MAXIMUM_DEVICE = 1
+    }
+
+    /// <summary>
+    /// The bits of a trend graph Y axis's data type byte that the float type sets together.
+    /// </summary>
+    public enum YAxisDataType
+    {
+        FLOAT_POWER_VALUE = 0,
+        BLOCK_DATA = 2,
+        CONTINUOUS_DATA = 3
+    }
+
+    /// <summary>
+    /// Grid line codes of the trend graph: dotted 2 and solid 6, as the writer stores them.
+    /// </summary>
+    public enum GridTypeValue
+    {
+        SMALL_DASH = 1,
+        DOTTED = 2,
+        DOT_DASH = 3,
+        DOUBLE_DOT_DASH = 4,
+        LONG_DASH = 5,
+        SOLID = 6
+    }
+
+    /// <summary>
+    /// Writing direction byte of a text shape.
+    /// </summary>
+    public enum eDirection
+    {
+        Vertical = 1
+    }
+
+    /// <summary>
+    /// Mode byte of the close screen action: 1 takes the screen from the reference device.
+    /// </summary>
+    public enum eCloseScreenActionDataMode
+    {
+        CORRESPOND_SEQUENTIALLY = 0,
+        USE_REFERENCE_DEVICE = 1
+    }
+
+    /// <summary>
+    /// Conversion code of a BCC data setting: 0 pads with zeros, 2 drops the leading zeros.
+    /// </summary>
+    public enum eBCCDataSettingConversionType_ES
+    {
+        zerosPrefix = 0,
+        PurgeLeadingZeros = 2
+    }
+
+    /// <summary>
+    /// Bit positions passed to BitOperations.
+    /// </summary>
+    public static class BitNumber
+    {
+        public const int Bit6 = 6;
+    }
 }

@@ -811,7 +811,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 actionDataRange.switchLanguage = (byte)objPartDataCDC.UseTextBrowser;
             }
-            actionDataRange.passwordDisplay = ( ushort )Helper.GetSecurityGroup(objMessageSwitchingDisplayCDC.DisplaySecurity);
+            actionDataRange.passwordDisplay = ( ushort )Helper.GetSecurityGroup(objMessageSwitchingDisplayCDC.DisplaySecurity, (ushort)0);
             actionDataRange.speedScroll = objMessageSwitchingDisplayCDC.ScrollSpeed;
             actionDataRange.dummy4 = 0;
             actionDataRange.width = (System.Int16)Math.Abs(objMessageSwitchingDisplayCDC.ptEnd.X - objMessageSwitchingDisplayCDC.ptStart.X );

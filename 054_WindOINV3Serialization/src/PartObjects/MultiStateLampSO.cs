@@ -13,6 +13,7 @@ using WindOINV3.Common;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.Data.DataObjects;
+using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 using WindOINV3.PictureManager;
 using WindOINV3.ProjectDB;
 using WindOINV3.RepManager;
