@@ -191,4 +191,141 @@ namespace WindOINV3.Serialization
     {
         public const int Bit6 = 6;
     }
+
+    /// <summary>
+    /// Trigger type and link type codes of a bit write command's first link entry: trigger type 5
+    /// links with type 17, any other with 16.
+    /// </summary>
+    public static class SerializerCDC
+    {
+        public enum eTriggerType
+        {
+            IL = 5
+        }
+
+        public enum LinkType
+        {
+            CONDITON_OUTPUT_LINK = 16,
+            CONDITON_OUTPUT_LINK_IL = 17
+        }
+    }
+
+    /// <summary>
+    /// Link type of a part's two link entries: 16 (0x10) for the first, 48 (0x30) for the second.
+    /// </summary>
+    public enum eLinkType
+    {
+        eLINK_TYPE_BUTTON = 16,
+        eLINK_TYPE_GOTOSCREENBUTTON = 48
+    }
+
+    /// <summary>
+    /// Link type of a part's two link entries: 16 (0x10) for the first, 48 (0x30) for the second.
+    /// </summary>
+    public enum eLinkDataType
+    {
+        PARTS_LINK = 16,
+        PART_FUNCTION = 16,
+        ACTION_LINK = 48,
+        PART_CATEGORY = 48
+    }
+
+    /// <summary>
+    /// Link type of a part's two link entries: 16 (0x10) for the first, 48 (0x30) for the second.
+    /// </summary>
+    public enum ePartsLinkData
+    {
+        DISPLAY_START = 16,
+        PICTUREPARTSHEADER = 48
+    }
+
+    /// <summary>
+    /// Link type of the message switching display's first link entry.
+    /// </summary>
+    public enum PART_LINK_DATA_PART_TYPE
+    {
+        MESSAGESWITCHINGDISPLAY = 16
+    }
+
+    /// <summary>
+    /// Link type of the message switching display's second link entry.
+    /// </summary>
+    public enum PART_LINK_DATA_APPEARANCE_TYPE
+    {
+        MESSAGESWITCHINGDISPLAY = 48
+    }
+
+    /// <summary>
+    /// Part IDs of the message switching display's link entries: 2 (display) for the first, its
+    /// own part ID 28 for the second.
+    /// </summary>
+    public enum PART_ID_DATA_STRUCT
+    {
+        PART_ID_DATA_MESSAGESWITCHINGDISPLAY = 2,
+        PART_ID_DATA_MESSAGESWITCHINGDISPLAY_APPEARANCE = 28
+    }
+
+    /// <summary>
+    /// Link type and part ID of a first link entry that points at a trigger condition.
+    /// </summary>
+    public enum PARTOBJ_LINK
+    {
+        TRIGGER = 0x10
+    }
+
+    public enum PARTOBJ_ID
+    {
+        TRIGGER_CHECK_ID = 0x02
+    }
+
+    /// <summary>
+    /// Part ID of a button's first link entry (the reader's button type, 7).
+    /// </summary>
+    public enum PARTID
+    {
+        WIDBUTTON = 7
+    }
+
+    /// <summary>
+    /// Link type and first-entry part ID of the multi-function button's link entries.
+    /// </summary>
+    public static class LinkData
+    {
+        public enum ELDT
+        {
+            ELDT_POINTER_DISPLAY_LIST = 16,
+            ELDT_POINTER_EXT_DATA = 48
+        }
+
+        public enum EXTR
+        {
+            EXTR_MULTIFUNCTION_BUTTON = 7
+        }
+    }
+
+    /// <summary>
+    /// Part IDs written into part headers: key button 51, pilot lamp 12, numerical input 19.
+    /// </summary>
+    public static class PD_ByteArrayData
+    {
+        public const byte KEYBUTTON = 51;
+    }
+
+    public static class eGroupType
+    {
+        public const byte PILOT_LAMP = 12;
+    }
+
+    public enum EXT_PART_DATA_TYPE
+    {
+        NUMERICAL_INPUT = 19
+    }
+
+    /// <summary>
+    /// Library kind byte of a picture display's picture data.
+    /// </summary>
+    public enum eLibraryKind
+    {
+        DEFAULT = 0
+    }
 }
