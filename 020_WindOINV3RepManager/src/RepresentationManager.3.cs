@@ -435,7 +435,7 @@ namespace WindOINV3.RepManager
                 case eEntityType.E_BITBUTTON:
                 case eEntityType.E_WORDBUTTON:
                 case eEntityType.E_PRINTBUTTON:
-                case eEntityType.GOTO_BUTTON:
+                case eEntityType.E_GOTOSCREENBUTTON:
                 case eEntityType.GROUPBOX:
                 case eEntityType.PASSWORD_BUTTON:
                 case eEntityType.WORDSET_BUTTON:
@@ -454,7 +454,7 @@ namespace WindOINV3.RepManager
                 case eEntityType.ALARM_DISPLAY:
                     filePath = "mcal_vw2f.ini";
                     break;
-                case eEntityType.POLIT_LAMP:
+                case eEntityType.E_PILOTLAMP:
                     filePath = "mlmp_vw2f.ini";
                     break;
                 case eEntityType.E_KEYPAD:
@@ -463,7 +463,7 @@ namespace WindOINV3.RepManager
                 case eEntityType.E_CHARACTERINPUT:
                     filePath = "mcin_vw2f.ini";
                     break;
-                case eEntityType.NumericalInput:
+                case eEntityType.E_NUMERICINPUT:
                     filePath = "mnin_vw2f.ini";
                     break;
                 case eEntityType.E_METER:
@@ -487,7 +487,7 @@ namespace WindOINV3.RepManager
                 case eEntityType.E_LINECHART:
                     filePath = "mtrd_vw2f.ini";
                     break;
-                case eEntityType.SlideSwitch:
+                case eEntityType.E_SELECTORSWITCH:
                     filePath = "mssw_vw2f.ini";
                     break;
                 case eEntityType.E_DATALOGDISPLAY:
@@ -507,7 +507,7 @@ namespace WindOINV3.RepManager
                 case eEntityType.E_BITBUTTON:
                 case eEntityType.E_WORDBUTTON:
                 case eEntityType.E_PRINTBUTTON:
-                case eEntityType.GOTO_BUTTON:
+                case eEntityType.E_GOTOSCREENBUTTON:
                 case eEntityType.GROUPBOX:
                 case eEntityType.PASSWORD_BUTTON:
                 case eEntityType.WORDSET_BUTTON:
@@ -526,7 +526,7 @@ namespace WindOINV3.RepManager
                 case eEntityType.ALARM_DISPLAY:
                     filePath = "ccal_vw2f.ini";
                     break;
-                case eEntityType.POLIT_LAMP:
+                case eEntityType.E_PILOTLAMP:
                     filePath = "clmp_vw2f.ini";
                     break;
                 case eEntityType.E_KEYPAD:
@@ -535,7 +535,7 @@ namespace WindOINV3.RepManager
                 case eEntityType.E_CHARACTERINPUT:
                     filePath = "ccin_vw2f.ini";
                     break;
-                case eEntityType.NumericalInput:
+                case eEntityType.E_NUMERICINPUT:
                     filePath = "cnin_vw2f.ini";
                     break;
                 case eEntityType.E_METER:
@@ -559,7 +559,7 @@ namespace WindOINV3.RepManager
                 case eEntityType.E_LINECHART:
                     filePath = "CTRD_VW2F";
                     break;
-                case eEntityType.SlideSwitch:
+                case eEntityType.E_SELECTORSWITCH:
                     filePath = "cssw_vw2f.ini";
                     break;
                 case eEntityType.E_VIDEODISPLAY:

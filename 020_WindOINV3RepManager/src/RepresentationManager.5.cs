@@ -220,7 +220,7 @@ namespace WindOINV3.RepManager
             {
                 partTypeForComplex = 8;
             }
-            else if (entityType == eEntityType.BAR_GRAPH)
+            else if (entityType == eEntityType.E_BARCHART)
             {
                 partTypeForComplex = 6;
             }
@@ -446,10 +446,10 @@ namespace WindOINV3.RepManager
 
             #endregion
 
-            if (entityType == eEntityType.BAR_GRAPH)
+            if (entityType == eEntityType.E_BARCHART)
             {
                 // The current part name must be set to the bar graph before the lookup below.
-                SetPartCurrentName(eEntityType.BAR_GRAPH);
+                SetPartCurrentName(eEntityType.E_BARCHART);
 
                 //screen=>offImage
                 RepPartsMap
@@ -620,7 +620,7 @@ namespace WindOINV3.RepManager
             {
                 partTypeForComplex = 4;
             }
-            else if (entityType == eEntityType.BAR_GRAPH)
+            else if (entityType == eEntityType.E_BARCHART)
             {
                 partTypeForComplex = 6;
             }
@@ -655,7 +655,7 @@ namespace WindOINV3.RepManager
                 partLabelCDCList.Add(partLabelCDCOne);
 
                 if (entityType == eEntityType.MULTI_LINE_LABEL ||
-                    entityType == eEntityType.BAR_GRAPH)
+                    entityType == eEntityType.E_BARCHART)
                 {
                     PartLabelCDC partLabelCDCTwo = new PartLabelCDC();
 

@@ -268,7 +268,7 @@ namespace WindOINV3.RepManager
             if (partImageCDC.EntityType == eEntityType.AMBER_7_SEG || partImageCDC.EntityType == eEntityType.AMBER_16_SEG ||
                 partImageCDC.EntityType == eEntityType.LED_7_SEG || partImageCDC.EntityType == eEntityType.LED_FIXED_SIZE_7_SEG || partImageCDC.EntityType == eEntityType.LED_TITLE_7_SEG_WITH_DB ||
                 partImageCDC.EntityType == eEntityType.LED_FIXED_SIZE_10_SEG || partImageCDC.EntityType == eEntityType.XY_RECORDER || partImageCDC.EntityType == eEntityType.BIT_COMPARE_3 ||
-                partImageCDC.EntityType == eEntityType.GRAPH || partImageCDC.EntityType == eEntityType.LED_7_SEG_1MV || partImageCDC.EntityType == eEntityType.BAR_GRAPH || partImageCDC.EntityType == eEntityType.TREND_RECORDER ||
+                partImageCDC.EntityType == eEntityType.GRAPH || partImageCDC.EntityType == eEntityType.LED_7_SEG_1MV || partImageCDC.EntityType == eEntityType.E_BARCHART || partImageCDC.EntityType == eEntityType.TREND_RECORDER ||
                 partImageCDC.EntityType == eEntityType.AMBER_14_SEG_OUTLINE_FONT || partImageCDC.EntityType == eEntityType.AMBER_7_SEG_OUTLINE_FONT)
             {
                 // defaultRep is null unless it was loaded above. For the listed types without a
@@ -647,7 +647,7 @@ namespace WindOINV3.RepManager
             switch (partImageCDC.EntityType)
             {
                 case eEntityType.GRAPH:
-                case eEntityType.BAR_GRAPH:
+                case eEntityType.E_BARCHART:
                 case eEntityType.TREND_RECORDER:
                 case eEntityType.XY_RECORDER:
                     return true;

@@ -799,7 +799,7 @@ namespace WindOINV3.ProjectDB
             switch (entityType)
             {
                 case eEntityType.NUMERIC_INPUT_DISPLAY:
-                case eEntityType.NumericDisplay:
+                case eEntityType.E_NUMERICALDISPLAY:
                     // Font type 16 maps directly to the third item of the numeric list.
                     if (fontType == 16)
                     {
@@ -871,7 +871,7 @@ namespace WindOINV3.ProjectDB
 
             // Numeric objects get a fixed list of three items when outline fonts are enabled, or
             // four items otherwise, instead of the FontInformations list.
-            if (entityType == eEntityType.NUMERIC_INPUT_DISPLAY || entityType == eEntityType.NumericDisplay)
+            if (entityType == eEntityType.NUMERIC_INPUT_DISPLAY || entityType == eEntityType.E_NUMERICALDISPLAY)
             {
                 if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
                 {

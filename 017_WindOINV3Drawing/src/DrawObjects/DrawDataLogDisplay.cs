@@ -464,7 +464,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 else
                 {
                     fontIndex = datalogCDC.FontIndex;
-                    Encoding encoding = Helper.GetEncoding(fontIndex, eEntityType.PART_OBJECT_DATALOGDISPLAY, 0, DrawingSite.IsPartLibScreenPanel);
+                    Encoding encoding = Helper.GetEncoding(fontIndex, eEntityType.E_DATALOGDISPLAY, 0, DrawingSite.IsPartLibScreenPanel);
                     dataLogString = ProjectCDC.Instance.ChannelDataSettingCDC.ChannelDataArray[channelNumber].AdvancedChannelSettingArray[index].Label;
                     // The label is measured in encoded bytes, not characters, so multibyte text
                     // reaches the column width sooner than its length suggests.

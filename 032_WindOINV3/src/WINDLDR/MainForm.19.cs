@@ -217,7 +217,7 @@ namespace WINDLDR
         {
             SerializationManager.Default.TemporaryFolderPath = commCDC.UploadTemporaryFolderPath;
             ProjectSO projectSO = new ProjectSO();
-            eOIType oiType = eOIType.UNKNOWN;
+            eOIType oiType = eOIType.E_INVALID_HG;
 
             bool isCurrentVersionCompare = true;
             string version = string.Empty;

@@ -54,7 +54,7 @@ namespace WINDLDR
             {
                 countOfPartObject = countOfPartObject + 1;
                 PartDataCDC tempCommandCDC = (PartDataCDC)thisObj.LstCommandType[i];
-                if (tempCommandCDC.EntityType == eEntityType.ObjectGotoScreenButton)
+                if (tempCommandCDC.EntityType == eEntityType.E_GOTOSCREENBUTTON)
                 {
                     GotoScreenButtonCDC tempCDC = (GotoScreenButtonCDC)tempCommandCDC;
 
@@ -80,7 +80,7 @@ namespace WINDLDR
                         }
                     }
                 }
-                else if (tempCommandCDC.EntityType == eEntityType.ObjectBitWriteCommand)
+                else if (tempCommandCDC.EntityType == eEntityType.E_BITWRITECOMMAND)
                 {
                     BitWriteCommandCDC tempCDC = (BitWriteCommandCDC)tempCommandCDC;
 
@@ -100,7 +100,7 @@ namespace WINDLDR
                         }
                     }
                 }
-                else if (tempCommandCDC.EntityType == eEntityType.ObjectWordWriteCommand)
+                else if (tempCommandCDC.EntityType == eEntityType.E_WORDWRITECOMMAND)
                 {
                     var tempCDC = (WordWriteCommandCDC)tempCommandCDC;
 
@@ -146,7 +146,7 @@ namespace WINDLDR
                         }
                     }
                 }
-                else if (tempCommandCDC.EntityType == eEntityType.ObjectKeyButton)
+                else if (tempCommandCDC.EntityType == eEntityType.E_KEYBUTTON)
                 {
                     KeyButtonCDC tempCDC = (KeyButtonCDC)tempCommandCDC;
 
@@ -154,7 +154,7 @@ namespace WINDLDR
                     // touch the empty-device or trigger-condition flags.
                     CheckKeyButtonForNonKeyType(com, tempCDC, screen, nameOfScreen);
                 }
-                else if (tempCommandCDC.EntityType == eEntityType.ObjectScriptCommand)
+                else if (tempCommandCDC.EntityType == eEntityType.E_SCRIPTCOMMAND)
                 {
                     CheckScriptCommandForInvalidScriptID(com, (ScriptCommandCDC)tempCommandCDC, screen, nameOfScreen);
                 }

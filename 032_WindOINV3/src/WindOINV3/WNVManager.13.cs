@@ -119,31 +119,31 @@ namespace WindOINV3
             string secureFolderPath = startupPath + "ConfigurationData\\SecuritySettings" + Path.DirectorySeparatorChar;
             switch (ConfigurationDataBase.Default.GetCurrentOIType())
             {
-                case eOIType.OI_HG4G_G_SERIES:
+                case eOIType.E_HG3G:
                 case eOIType.OI_GLC300TR_SERIES:
                     secureFolderPath = secureFolderPath + "HG4G3G";
                     break;
-                case eOIType.OI_HG2G_5T_SERIES:
+                case eOIType.E_HG2G_5T:
                     secureFolderPath = secureFolderPath + "HG2G-5T";
                     break;
-                case eOIType.OI_HG2G_5F_SERIES:
+                case eOIType.E_HG2G_5F:
                     secureFolderPath = secureFolderPath + "HG2G-5F";
                     break;
-                case eOIType.OI_HG1G_G_SERIES:
+                case eOIType.E_HG1G:
                 case eOIType.OI_HG1G_T_SERIES:
                 case eOIType.GLC100TR_SERIES:
                 case eOIType.GLC100MR_LR_T_SERIES_ES3:
                     secureFolderPath = secureFolderPath + "HG1G";
                     break;
-                case eOIType.OI_HG_5G_4G_3G_V_SERIES:
+                case eOIType.E_HG5G4G3GV:
                 case eOIType.OI_HG_5G_SERIES:
                     secureFolderPath = secureFolderPath + "HG5G4G3GV";
                     break;
-                case eOIType.OI_HG2J_7U_SERIES:
+                case eOIType.E_HG2J_7U:
                 case eOIType.OI_HG2J_B_SERIES:
                     secureFolderPath = secureFolderPath + "HG2J-7U";
                     break;
-                case eOIType.OI_HG1J_4F_SERIES:
+                case eOIType.E_HG1J_4F:
                 case eOIType.OI_HG1J_9F_SERIES:
                     secureFolderPath = secureFolderPath + "HG1J-4F";
                     break;
@@ -322,7 +322,7 @@ namespace WindOINV3
                             ForeachClassProperties<MessageSwitchingDisplayCDC>(oldTopDeviceList, newTopDeviceList, (com as PartObjectComponent).partDataCDC as MessageSwitchingDisplayCDC);
                             break;
                         }
-                    case eEntityType.NumericDisplay:
+                    case eEntityType.E_NUMERICALDISPLAY:
                         {
                             ForeachClassProperties<NumericDisplayCDC>(oldTopDeviceList, newTopDeviceList, (com as PartObjectComponent).partDataCDC as NumericDisplayCDC);
                             break;

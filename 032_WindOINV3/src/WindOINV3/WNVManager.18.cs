@@ -346,7 +346,7 @@ namespace WindOINV3
             // Starts openable. It is cleared only when the project's OI type is listed in the
             // database with its third field false.
             Default.IsProjectOpenable = true;
-            eOIType oitype = eOIType.Obsolete;
+            eOIType oitype = eOIType.E_INVALID_HG;
             string version = string.Empty;
             bool isWinOI = false;
 

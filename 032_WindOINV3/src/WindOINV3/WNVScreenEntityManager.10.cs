@@ -286,7 +286,7 @@ namespace WindOINV3
                         UpdateTextIdUsedDictionary(0, ((MessageDisplayCDC)(oldPartDataCDC)).TextID, UsedIDCntFlg.WithoutUse);
                     }
                     break;
-                case eEntityType.MessageSwitch:
+                case eEntityType.E_MESSAGESWITCHINGDISPLAY:
                     if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         GetTextIdCountForMessageSwitchingDisplay(newPartDataCDC, oldPartDataCDC);
@@ -304,7 +304,7 @@ namespace WindOINV3
                         }
                     }
                     break;
-                case eEntityType.NumericalInput:
+                case eEntityType.E_NUMERICINPUT:
                     GetTextIdCountForNumaricalInput(newPartDataCDC, oldPartDataCDC);
                     break;
                 case eEntityType.E_NUMERICALDISPLAY:

@@ -271,7 +271,7 @@ namespace WindOINV3
                         case eEntityType.BUTTON:
                         case eEntityType.LAMP:
                         case eEntityType.E_NUMERICALDISPLAY:
-                        case eEntityType.NumericalInput:
+                        case eEntityType.E_NUMERICINPUT:
                         case eEntityType.E_MESSAGEDISPLAY:
                         case eEntityType.E_MULTISTATE_LAMP:
                             SetDataForTextAndPicMgr(groupComponent.ComponentList);

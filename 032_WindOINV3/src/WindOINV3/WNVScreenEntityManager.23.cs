@@ -192,7 +192,7 @@ namespace WindOINV3
                             }
 
                             break;
-                        case eEntityType.NumericDisplay:
+                        case eEntityType.E_NUMERICALDISPLAY:
                             if ((int)(objPartObjectComponent.partDataCDC as NumericDisplayCDC).UnitTextID == textId)
                             {
                                 (objPartObjectComponent.partDataCDC as NumericDisplayCDC).UnitTextID = (ulong)currentTextId;
@@ -427,7 +427,7 @@ namespace WindOINV3
                         case eEntityType.E_NUMERICINPUT:
                             AddTextIDToList((int)(objPartObjectComponent.partDataCDC as NumericalInputCDC).UnitTextID, tempMessageBrawserCDC.DisplayTextGroupIndex, ref idList, tempMessageBrawserCDC, messageBrowserCDCFromCopyInst, displayGrp, isPartLib);
                             break;
-                        case eEntityType.NumericDisplay:
+                        case eEntityType.E_NUMERICALDISPLAY:
                             AddTextIDToList((int)(objPartObjectComponent.partDataCDC as NumericDisplayCDC).UnitTextID, tempMessageBrawserCDC.DisplayTextGroupIndex, ref idList, tempMessageBrawserCDC, messageBrowserCDCFromCopyInst, displayGrp, isPartLib);
                             break;
                     }

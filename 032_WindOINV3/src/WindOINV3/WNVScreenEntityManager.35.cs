@@ -32,7 +32,7 @@ namespace WindOINV3
              defaultDataDisplayCDC.PlateColor = OptionsDataDisplayCDC.PlateColor;
 
              // Only the message switching display has a tab plate colour, so other types skip it.
-             if (defaultDataDisplayCDC.EntityType == eEntityType.PART_MESSAGE_SWITCHING_DISPLAY)
+             if (defaultDataDisplayCDC.EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY)
              {
                  defaultDataDisplayCDC.ViewTabPlateClr = OptionsDataDisplayCDC.ViewTabPlateClr;
              }
@@ -115,62 +115,62 @@ namespace WindOINV3
             PartLabelCDC partLabelCDC = null;
             switch (entityType)
             {
-                case eEntityType.PART_BIT_BUTTON:
+                case eEntityType.E_BITBUTTON:
                     partLabelCDC = m_defaultPropertiesContainerCDC.BitButtonObjectCDC;
                     break;
-                case eEntityType.PART_WORD_BUTTON:
+                case eEntityType.E_WORDBUTTON:
                     partLabelCDC = m_defaultPropertiesContainerCDC.WordButtonObjectCDC;
                     break;
-                case eEntityType.PART_GOTO_BUTTON:
+                case eEntityType.E_GOTOSCREENBUTTON:
                     partLabelCDC = m_defaultPropertiesContainerCDC.GotoButtonObjectCDC;
                     break;
-                case eEntityType.PART_KEY_BUTTON:
+                case eEntityType.E_KEYBUTTON:
                     partLabelCDC = m_defaultPropertiesContainerCDC.KeyButtonObjectCDC;
                     break;
-                case eEntityType.PART_MULTI_BUTTON:
+                case eEntityType.E_MULTIFUNCTION_BUTTON:
                     partLabelCDC = m_defaultPropertiesContainerCDC.MultiButtonObjectCDC;
                     break;
-                case eEntityType.PART_PRINT_BUTTON:
+                case eEntityType.E_PRINTBUTTON:
                     partLabelCDC = m_defaultPropertiesContainerCDC.PrintButtonObjectCDC;
                     break;
-                case eEntityType.PART_MULTI_STATE_LAMP:
+                case eEntityType.E_MULTISTATE_LAMP:
                     partLabelCDC = m_defaultPropertiesContainerCDC.MultiStateLampCDC;
                     break;
-                case eEntityType.PART_PILOT_LAMP:
+                case eEntityType.E_PILOTLAMP:
                     partLabelCDC = m_defaultPropertiesContainerCDC.PilotLampCDC;
                     break;
-                case eEntityType.PART_MESSAGE_DISPLAY:
+                case eEntityType.E_MESSAGEDISPLAY:
                     partLabelCDC = m_defaultPropertiesContainerCDC.MessageDisplayCDC;
                     break;
-                case eEntityType.PART_NUMERICAL_DISPLAY:
+                case eEntityType.E_NUMERICALDISPLAY:
                     partLabelCDC = m_defaultPropertiesContainerCDC.NumericalDisplayCDC;
                     break;
-                case eEntityType.PART_MESSAGE_SWITCHING_DISPLAY:
+                case eEntityType.E_MESSAGESWITCHINGDISPLAY:
                     partLabelCDC = m_defaultPropertiesContainerCDC.NumericalDisplayCDC;
                     break;
-                case eEntityType.PART_CHARACTOR_INPUT:
+                case eEntityType.E_CHARACTERINPUT:
                     partLabelCDC = m_defaultPropertiesContainerCDC.CharacterInputCDC;
                     break;
-                case eEntityType.PART_PIE_CHART:
+                case eEntityType.E_PIECHART:
                     partLabelCDC = m_defaultPropertiesContainerCDC.PieChartCDC;
                     break;
-                case eEntityType.PART_BAR_CHART:
+                case eEntityType.E_BARCHART:
                     partLabelCDC = m_defaultPropertiesContainerCDC.BarChartCDC;
                     break;
-                case eEntityType.PART_POTENTIOMETER:
+                case eEntityType.E_POTENTIOMETER:
                     // This assumes the default potentiometer list holds at least one entry; an
                     // empty list throws here.
                     partLabelCDC = m_defaultPropertiesContainerCDC.PotentiometerCDCList[0];
                     break;
-                case eEntityType.PART_SELECTOR_SWITCH:
+                case eEntityType.E_SELECTORSWITCH:
                     // This assumes the default selector switch list holds at least one entry; an
                     // empty list throws here.
                     partLabelCDC = m_defaultPropertiesContainerCDC.SelectorSwitchCDCList[0];
                     break;
-                case eEntityType.PART_LINE_CHART:
+                case eEntityType.E_LINECHART:
                     partLabelCDC = m_defaultPropertiesContainerCDC.LineChartCDC;
                     break;
-                case eEntityType.PART_VIDEO_DISPLAY:
+                case eEntityType.E_VIDEODISPLAY:
                     partLabelCDC = m_defaultPropertiesContainerCDC.VideoDisplayCDC;
                     break;
             }
@@ -276,11 +276,11 @@ namespace WindOINV3
             {
                 // 7-Segment uses its own index for each numeric or calendar entity type, so the
                 // source index is copied only for other types.
-                if ((destCDC.EntityType == eEntityType.PART_NUMERICAL_INPUT) || (destCDC.EntityType == eEntityType.PART_NUMERICAL_DISPLAY))
+                if ((destCDC.EntityType == eEntityType.E_NUMERICINPUT) || (destCDC.EntityType == eEntityType.E_NUMERICALDISPLAY))
                 {
                     destCDC.FontIndex = WindOINV3.CDC.Helper.Get7SegIndexOfNumInputNumDisplay();
                 }
-                else if (destCDC.EntityType == eEntityType.PART_CALENDAR)
+                else if (destCDC.EntityType == eEntityType.E_CALENDAR)
                 {
                     destCDC.FontIndex = WindOINV3.CDC.Helper.Get7SegIndexOfCalendar();
                 }
@@ -295,7 +295,7 @@ namespace WindOINV3
             {
                 // A Windows font on numeric input or display takes a fixed index from the helper,
                 // and other types keep the source index.
-                if ((destCDC.EntityType == eEntityType.PART_NUMERICAL_INPUT) || (destCDC.EntityType == eEntityType.PART_NUMERICAL_DISPLAY))
+                if ((destCDC.EntityType == eEntityType.E_NUMERICINPUT) || (destCDC.EntityType == eEntityType.E_NUMERICALDISPLAY))
                 {
                     destCDC.FontIndex = WindOINV3.CDC.Helper.GetWinFtIndexOfNumInputNumDisplay();
                 }
@@ -317,7 +317,7 @@ namespace WindOINV3
             string fontName = destCDC.FontName;
             if (!CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
             {
-                if ((destCDC.EntityType == eEntityType.PART_NUMERICAL_INPUT) || (destCDC.EntityType == eEntityType.PART_NUMERICAL_DISPLAY))
+                if ((destCDC.EntityType == eEntityType.E_NUMERICINPUT) || (destCDC.EntityType == eEntityType.E_NUMERICALDISPLAY))
                 {
                     fontName = (fontName == "Western") ? "Japanese" : fontName;
                 }
@@ -374,94 +374,94 @@ namespace WindOINV3
 
             switch (entityType)
             {
-                case eEntityType.PART_BIT_BUTTON:
+                case eEntityType.E_BITBUTTON:
                     GetLastSelectedPropetiesForButton(srcDefaultPropertiesContainerCDC.BitButtonObjectCDC,
                         m_defaultPropertiesContainerCDC.BitButtonObjectCDC,
                         partLabelCDC);
                     break;
-                case eEntityType.PART_WORD_BUTTON:
+                case eEntityType.E_WORDBUTTON:
                     GetLastSelectedPropetiesForButton(srcDefaultPropertiesContainerCDC.WordButtonObjectCDC,
                         m_defaultPropertiesContainerCDC.WordButtonObjectCDC,
                         partLabelCDC);
                     break;
-                case eEntityType.PART_GOTO_BUTTON:
+                case eEntityType.E_GOTOSCREENBUTTON:
                     GetLastSelectedPropetiesForButton(srcDefaultPropertiesContainerCDC.GotoButtonObjectCDC,
                         m_defaultPropertiesContainerCDC.GotoButtonObjectCDC,
                         partLabelCDC);
                     break;
-                case eEntityType.PART_KEY_BUTTON:
+                case eEntityType.E_KEYBUTTON:
                     GetLastSelectedPropetiesForButton(srcDefaultPropertiesContainerCDC.KeyButtonObjectCDC,
                         m_defaultPropertiesContainerCDC.KeyButtonObjectCDC,
                         partLabelCDC);
                     break;
-                case eEntityType.PART_MULTI_BUTTON:
+                case eEntityType.E_MULTIFUNCTION_BUTTON:
                     GetLastSelectedPropetiesForButton(srcDefaultPropertiesContainerCDC.MultiButtonObjectCDC,
                         m_defaultPropertiesContainerCDC.MultiButtonObjectCDC,
                         partLabelCDC);
                     break;
-                case eEntityType.PART_PRINT_BUTTON:
+                case eEntityType.E_PRINTBUTTON:
                     GetLastSelectedPropetiesForButton(srcDefaultPropertiesContainerCDC.PrintButtonObjectCDC,
                         m_defaultPropertiesContainerCDC.PrintButtonObjectCDC,
                         partLabelCDC);
                     break;
-                case eEntityType.PART_MULTI_STATE_LAMP:
+                case eEntityType.E_MULTISTATE_LAMP:
                     GetLastSelectedPropetiesForMultiStateLamp(srcDefaultPropertiesContainerCDC.MultiStateLampCDC,
                         m_defaultPropertiesContainerCDC.MultiStateLampCDC,
                         (MultiStateLampCDC)partLabelCDC);
                     break;
-                case eEntityType.PART_PILOT_LAMP:
+                case eEntityType.E_PILOTLAMP:
                     GetLastSelectedPropetiesForPilotLamp(srcDefaultPropertiesContainerCDC.PilotLampCDC,
                         m_defaultPropertiesContainerCDC.PilotLampCDC,
                         partLabelCDC);
                     break;
-                case eEntityType.PART_MESSAGE_DISPLAY:
+                case eEntityType.E_MESSAGEDISPLAY:
                     GetLastSelectedPropertiesForDataDisplay(srcDefaultPropertiesContainerCDC.MessageDisplayCDC,
                         m_defaultPropertiesContainerCDC.MessageDisplayCDC,
                         partLabelCDC);
                     break;
-                case eEntityType.PART_NUMERICAL_DISPLAY:
+                case eEntityType.E_NUMERICALDISPLAY:
                     GetLastSelectedPropertiesForDataDisplay(srcDefaultPropertiesContainerCDC.NumericalDisplayCDC,
                         m_defaultPropertiesContainerCDC.NumericalDisplayCDC,
                         partLabelCDC);
                     break;
-                case eEntityType.PART_MESSAGE_SWITCHING_DISPLAY:
+                case eEntityType.E_MESSAGESWITCHINGDISPLAY:
                     GetLastSelectedPropertiesForDataDisplay(srcDefaultPropertiesContainerCDC.MessageSwitchingDisplayCDC,
                         m_defaultPropertiesContainerCDC.MessageSwitchingDisplayCDC,
                         partLabelCDC);
                     break;
-                case eEntityType.PART_CHARACTOR_INPUT:
+                case eEntityType.E_CHARACTERINPUT:
                     GetSetLastSelectedPropetiesForDataInput(m_defaultPropertiesContainerCDC.CharacterInputCDC,
                         partLabelCDC, srcDefaultPropertiesContainerCDC.CharacterInputCDC);
                     break;
-                case eEntityType.PART_NUMERICAL_INPUT:
+                case eEntityType.E_NUMERICINPUT:
                     GetSetLastSelectedPropetiesForDataInput(m_defaultPropertiesContainerCDC.NumericalInputCDC,
                         partLabelCDC, srcDefaultPropertiesContainerCDC.NumericalInputCDC);
                     break;
-                case eEntityType.PART_CALENDAR:
+                case eEntityType.E_CALENDAR:
                     GetSetLastSelectedPropetiesForCalendar(m_defaultPropertiesContainerCDC.CalendarCDC,
                         partLabelCDC, srcDefaultPropertiesContainerCDC.CalendarCDC);
                     break;
-                case eEntityType.PART_KEYPAD:
+                case eEntityType.E_KEYPAD:
                     GetSetLastSelectedPropertiesForKeypad(m_defaultPropertiesContainerCDC.KeypadCDC,
                         partLabelCDC, srcDefaultPropertiesContainerCDC.KeypadCDC);
                     break;
-                case eEntityType.PART_METER:
+                case eEntityType.E_METER:
                     GetSetLastSelectedPropetiesForMeter(m_defaultPropertiesContainerCDC.MeterCDC, 
                         partLabelCDC, srcDefaultPropertiesContainerCDC.MeterCDC);
                     break;
-                case eEntityType.PART_ALARM_LOG_DISPLAY:
+                case eEntityType.E_ALARMLOGDISPLAY:
                     GetSetLastSelectedPropetiesForAlarmLogDisplay(m_defaultPropertiesContainerCDC.AlarmLogDisplayCDC,
                         partLabelCDC, srcDefaultPropertiesContainerCDC.AlarmLogDisplayCDC);
                     break;
-                case eEntityType.PART_PIE_CHART:
+                case eEntityType.E_PIECHART:
                     GetSetLastSelectedPropetiesForPieChart(m_defaultPropertiesContainerCDC.PieChartCDC,
                         partLabelCDC, srcDefaultPropertiesContainerCDC.PieChartCDC);
                     break;
-                case eEntityType.PART_BAR_CHART:
+                case eEntityType.E_BARCHART:
                     GetSetLastSelectedPropetiesForBarChart(m_defaultPropertiesContainerCDC.BarChartCDC,
                         partLabelCDC, srcDefaultPropertiesContainerCDC.BarChartCDC);
                     break;
-                case eEntityType.PART_POTENTIOMETER:
+                case eEntityType.E_POTENTIOMETER:
                     // The part-list flag is consumed by one call and then reset. Every later call
                     // takes the parameterless path until the flag is set again.
                     if (isGetPotentiometerPropForPartList)
@@ -475,19 +475,19 @@ namespace WindOINV3
                         GetSetLastSelectedPropetiesForPotentiometer(false);
                     }
                     break;
-                case eEntityType.PART_LINE_CHART:
+                case eEntityType.E_LINECHART:
                     GetSetLastSelectedPropetiesForLineChart(m_defaultPropertiesContainerCDC.LineChartCDC,
                         partLabelCDC, srcDefaultPropertiesContainerCDC.LineChartCDC);
                     break;
-                case eEntityType.PART_ALARM_LIST_DISPLAY:
+                case eEntityType.E_ALARMLISTDISPLAY:
                     GetSetLastSelectedPropetiesForAlarmListDisplay(m_defaultPropertiesContainerCDC.AlarmListDisplayCDC,
                         partLabelCDC, srcDefaultPropertiesContainerCDC.AlarmListDisplayCDC);
                     break;
-                case eEntityType.PART_DATA_LOG_DISPLAY:
+                case eEntityType.E_DATALOGDISPLAY:
                     GetSetLastSelectedPropetiesForDataLogDisplay(m_defaultPropertiesContainerCDC.DataLogDisplayCDC,
                         partLabelCDC, srcDefaultPropertiesContainerCDC.DataLogDisplayCDC);
                     break;
-                case eEntityType.PART_SELECTOR_SWITCH:
+                case eEntityType.E_SELECTORSWITCH:
                     // The part-list flag is consumed once here, the same way as for the
                     // potentiometer.
                     if (isGetSelectorSwitchPropForPartList)
@@ -501,11 +501,11 @@ namespace WindOINV3
                         GetSetLastSelectedPropetiesForSelectorSwitch(false);
                     }
                     break;
-                case eEntityType.PART_VIDEO_DISPLAY:
+                case eEntityType.E_VIDEODISPLAY:
                     GetSetLastSelectedPropetiesForVideoDisplay(m_defaultPropertiesContainerCDC.VideoDisplayCDC,
                         partLabelCDC, srcDefaultPropertiesContainerCDC.VideoDisplayCDC);
                     break;
-                case eEntityType.PART_QR_CODE_DISPLAY:
+                case eEntityType.E_QRCODEDISPLAY:
                     GetSetLastSelectedPropetiesForQRCodeDisplay(m_defaultPropertiesContainerCDC.QRCodeDisplayCDC,
                         partLabelCDC, srcDefaultPropertiesContainerCDC.QRCodeDisplayCDC);
                     break;
@@ -545,7 +545,7 @@ namespace WindOINV3
                 // This looks up the flag by key, so the dictionary must hold an entry for
                 // PART_MULTI_STATE_LAMP or it throws. When the flag is false, state 1 comes from
                 // the last-used part even though the other states came from the options.
-                if (!WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.PART_MULTI_STATE_LAMP])
+                if (!WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.E_MULTISTATE_LAMP])
                 {
                     destCDC.StateDataArray[1] = new MultiStateLampCDC.STATEDATA_STRUCT(defaultSrcCDC.StateDataArray[1]);
                 }
@@ -570,7 +570,7 @@ namespace WindOINV3
             }
 
             //Font Setting
-            if (WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.PART_MULTI_STATE_LAMP])
+            if (WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.E_MULTISTATE_LAMP])
             {
                 GetFontNameAndFontIndex(optionsSrcCDC, destCDC);
             }

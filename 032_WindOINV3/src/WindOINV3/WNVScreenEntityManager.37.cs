@@ -19,8 +19,8 @@ namespace WindOINV3
                 case eEntityType.E_BITBUTTON:
                 case eEntityType.E_WORDBUTTON:
                 case eEntityType.E_KEYBUTTON:
-                case eEntityType.GOTO_BUTTON:
-                case eEntityType.MultiButton:
+                case eEntityType.E_GOTOSCREENBUTTON:
+                case eEntityType.E_MULTIFUNCTION_BUTTON:
                 case eEntityType.E_PRINTBUTTON:
                     SetLastSelectedPropertiesForButtons(m_defaultPropertiesContainerCDC.BitButtonObjectCDC, partLabelCDC);
                     SetLastSelectedPropertiesForButtons(m_defaultPropertiesContainerCDC.WordButtonObjectCDC, partLabelCDC);
@@ -34,8 +34,8 @@ namespace WindOINV3
                     WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.E_BITBUTTON] = false;
                     WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.E_WORDBUTTON] = false;
                     WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.E_KEYBUTTON] = false;
-                    WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.GOTO_BUTTON] = false;
-                    WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.MultiButton] = false;
+                    WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.E_GOTOSCREENBUTTON] = false;
+                    WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.E_MULTIFUNCTION_BUTTON] = false;
                     WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.E_PRINTBUTTON] = false;
                     break;
                 #endregion
@@ -106,7 +106,7 @@ namespace WindOINV3
                 #endregion
 
                 #region 資料顯示標籤屬性
-                case eEntityType.ASCIIDISPLAY:
+                case eEntityType.E_MESSAGEDISPLAY:
                 case eEntityType.E_NUMERICALDISPLAY:
                 case eEntityType.DateTimeDisplay:
                     SetLastSelectedPropertiesForDataDisplay(partLabelCDC);
@@ -122,7 +122,7 @@ namespace WindOINV3
                     // null.
                     GetSetLastSelectedPropetiesForMeter(partLabelCDC as MeterCDC, m_defaultPropertiesContainerCDC.MeterCDC);
                     break;
-                case eEntityType.NumericalInput:
+                case eEntityType.E_NUMERICINPUT:
                     GetSetLastSelectedPropetiesForDataInput(partLabelCDC, m_defaultPropertiesContainerCDC.NumericalInputCDC);
                     break;
                 case eEntityType.E_KEYPAD:

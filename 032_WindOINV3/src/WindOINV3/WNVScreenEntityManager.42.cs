@@ -25,7 +25,7 @@ namespace WindOINV3
             // orders, key labels, message text and chart styling are applied regardless.
             switch (entityType)
             {
-                case eEntityType.KEYSWITCH:
+                case eEntityType.E_BITBUTTON:
                     if (WindOINV4OptionsCDC.Instance.IsSetDeviceDefault)
                     {
                         // The symbol is registered for the device first and only then converted to
@@ -37,7 +37,7 @@ namespace WindOINV3
                     }
                     break;
 
-                case eEntityType.WORDSWITCH:
+                case eEntityType.E_WORDBUTTON:
                     if (WindOINV4OptionsCDC.Instance.IsSetDeviceDefault)
                     {
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice("LDR 0000");
@@ -45,7 +45,7 @@ namespace WindOINV3
                             NV3HelperFunctions.GetDeviceAddressForCDCValues("LDR 0000");
                     }
                     break;
-                case eEntityType.MULTIFUNCTION:
+                case eEntityType.E_MULTIFUNCTION_BUTTON:
                     if (WindOINV4OptionsCDC.Instance.IsSetDeviceDefault)
                     {
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice("LM 0000");
@@ -68,7 +68,7 @@ namespace WindOINV3
                         (partLabelCDC as MultiFunctionButtonCDC).LstCommandType.Add(bitCommandCDC);
                     }
                     break;
-                case eEntityType.BAR_GRAPH:
+                case eEntityType.E_BARCHART:
                     this.SetBarChartDefaultSettings(partLabelCDC as BarChartCDC);
                     break;
                 case eEntityType.E_CHARACTERINPUT:
@@ -80,7 +80,7 @@ namespace WindOINV3
                     }
                     break;
 
-                case eEntityType.WL_MESSAGESWITCH:
+                case eEntityType.E_MESSAGESWITCHINGDISPLAY:
                     SetMessageSwitchDisplayDefaultSettings(partLabelCDC as MessageSwitchingDisplayCDC);
                     break;
                 case eEntityType.E_NUMERICINPUT:
@@ -91,7 +91,7 @@ namespace WindOINV3
                             NV3HelperFunctions.GetDeviceAddressForCDCValues("LDR 0000");
                     }
                     break;
-                case eEntityType.NumericDisplay:
+                case eEntityType.E_NUMERICALDISPLAY:
                     if (WindOINV4OptionsCDC.Instance.IsSetDeviceDefault)
                     {
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice("LDR 0000");
@@ -99,13 +99,13 @@ namespace WindOINV3
                             NV3HelperFunctions.GetDeviceAddressForCDCValues("LDR 0000");
                     }
                     break;
-                case eEntityType.PICTDISPLAY:
+                case eEntityType.E_PICTUREDISPLAY:
                     SetPictureDisplayDefaultSettings(partLabelCDC as PictureDisplayCDC);
                     break;
                 case eEntityType.E_METER:
                     SetMeterDefaultSettings(partLabelCDC as MeterCDC);
                     break;
-                case eEntityType.TRICOLORBAR:
+                case eEntityType.E_MULTISTATE_LAMP:
                     if (WindOINV4OptionsCDC.Instance.IsSetDeviceDefault)
                     {
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice("LDR 0000");
@@ -114,7 +114,7 @@ namespace WindOINV3
                     }
                     break;
 
-                case eEntityType.PIE_GRAPH:
+                case eEntityType.E_PIECHART:
                     SetPieChartDefaultSettings(partLabelCDC as PieChartCDC);
                     break;
                 case eEntityType.E_PILOTLAMP:
@@ -142,7 +142,7 @@ namespace WindOINV3
                     }
                     break;
 
-                case eEntityType.POT_METER:
+                case eEntityType.E_POTENTIOMETER:
                     if (WindOINV4OptionsCDC.Instance.IsSetDeviceDefault)
                     {
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice("LDR 0000");
@@ -178,22 +178,22 @@ namespace WindOINV3
                         selectorSwitchCDC.NotchList[1] = notchStr;
                     }
                     break;
-                case eEntityType.WL_LOGDISPLAY:
+                case eEntityType.E_ALARMLOGDISPLAY:
                     (partLabelCDC as AlarmLogDisplayCDC).SortType = eSortOrder.E_SORT_ASCENDING;
                     break;
-                case eEntityType.WL_DATALOG:
+                case eEntityType.E_DATALOGDISPLAY:
                     (partLabelCDC as DataLogDisplayCDC).SortOrder = eSortOrder.E_SORT_ASCENDING;
                     break;
-                case eEntityType.ASCIIDISPLAY:
+                case eEntityType.E_MESSAGEDISPLAY:
                     (partLabelCDC as MessageDisplayCDC).TextMessage = "TALVINIA";
                     break;
 
-                case eEntityType.VISION10KEYPAD:
+                case eEntityType.E_KEYBUTTON:
                     (partLabelCDC as KeyButtonCDC).KeyCode = 48;
                     (partLabelCDC as KeyButtonCDC).OFFLabel = "0";
                     (partLabelCDC as KeyButtonCDC).ONLabel = "0";
                     break;
-                case eEntityType.LINE_GRAPH:
+                case eEntityType.E_LINECHART:
                     this.SetLineChartDefaultSettings(partLabelCDC as LineChartCDC);
                     break;
             }

@@ -40,7 +40,7 @@ namespace WindOINV3
 
             switch (entityType)
             {
-                case eEntityType.CHARACTERINPUT_ELEM:
+                case eEntityType.E_CHARACTERINPUT:
                     {
                         var objCharacterinputCDC = partLabelCDC as CharacterInputCDC;
                         // The character-input font is recorded only when focus is not moved by the
@@ -52,7 +52,7 @@ namespace WindOINV3
                         }
                         break;
                     }
-                case eEntityType.BARCHART_ELEM:
+                case eEntityType.E_BARCHART:
                     {
                         // X-axis label fonts count only when the labels are shown.
                         if (((BarChartCDC)partLabelCDC).AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
@@ -61,7 +61,7 @@ namespace WindOINV3
                         }
                     }
                     break;
-                case eEntityType.LINECHART_ELEM:
+                case eEntityType.E_LINECHART:
                     {
                         if (((LineChartCDC)partLabelCDC).AxisData.XAxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
                         {
@@ -76,7 +76,7 @@ namespace WindOINV3
                         }
                     }
                     break;
-                case eEntityType.CALENDAR_ELEM:
+                case eEntityType.E_CALENDAR:
                     {
                         SetFontSettingsDafaultValueForPartObjects(((CalendarCDC)partLabelCDC).FontIndex, commCDC);
                     }
@@ -99,7 +99,7 @@ namespace WindOINV3
                 case eEntityType.CFN_ELEM:
                     break;
 
-                case eEntityType.DATALOGDISPLAY_ELEM:
+                case eEntityType.E_DATALOGDISPLAY:
                     SetFontSettingsDafaultValueForPartObjects(partLabelCDC.FontIndex, commCDC);
                     break;
 

@@ -397,7 +397,7 @@ namespace WindOINV3
                 else if ( compList[ i ].ComponentType == ComponentTypeNames.MULTIBUTTON || compList[ i ].ComponentType == ComponentTypeNames.MULTICOMMAND )
                 {
                     //Screen Button
-                    foreach ( GotoScreenButtonCDC tempCDC in ( ( MultiFunctionButtonCDC ) ( ( PartObjectComponent ) compList[ i ] ).partDataCDC ).LstCommandType.Where( s => s.EntityType == eEntityType.ENTITY_CDC_GOTOSCREENBUTTON || s.EntityType == eEntityType.ENTITY_CDC_GOTOSCREENCOMMAND ).ToList() )
+                    foreach ( GotoScreenButtonCDC tempCDC in ( ( MultiFunctionButtonCDC ) ( ( PartObjectComponent ) compList[ i ] ).partDataCDC ).LstCommandType.Where( s => s.EntityType == eEntityType.E_GOTOSCREENBUTTON || s.EntityType == eEntityType.E_GOTOSCREENCOMMAND ).ToList() )
                     {
                         eScreenCommand command = tempCDC.ScreenCommand;
                         if ( !CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable() )
@@ -409,7 +409,7 @@ namespace WindOINV3
                         }
                     }
                     //Key button
-                    foreach ( KeyButtonCDC tempCDC in ( ( MultiFunctionButtonCDC ) ( ( PartObjectComponent ) compList[ i ] ).partDataCDC ).LstCommandType.Where( s => s.EntityType == eEntityType.ENTITY_CDC_KEYBUTTON ).ToList() )
+                    foreach ( KeyButtonCDC tempCDC in ( ( MultiFunctionButtonCDC ) ( ( PartObjectComponent ) compList[ i ] ).partDataCDC ).LstCommandType.Where( s => s.EntityType == eEntityType.E_KEYBUTTON ).ToList() )
                     {
                         if ( !CurrentOITypeHelper.Instance.CurrentOIType.IsHiraganaKeyBoardEnabled() )
                         {

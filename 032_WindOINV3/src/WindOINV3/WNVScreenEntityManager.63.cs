@@ -58,11 +58,11 @@ namespace WindOINV3
                 {
                     switch (po.partDataCDC.EntityType)
                     {
-                        case eEntityType.NumericalInput:
+                        case eEntityType.E_NUMERICINPUT:
                             (po.partDataCDC as NumericalInputCDC).TextMessage = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (po.partDataCDC as NumericalInputCDC).UnitTextID - 1);
                             hasUsingTextManager = true;
                             break;
-                        case eEntityType.NumericDisplay:
+                        case eEntityType.E_NUMERICALDISPLAY:
                             (po.partDataCDC as NumericDisplayCDC).TextMessage = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (po.partDataCDC as NumericDisplayCDC).UnitTextID - 1);
                             hasUsingTextManager = true;
                             break;

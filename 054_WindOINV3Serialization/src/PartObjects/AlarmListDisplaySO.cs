@@ -1089,7 +1089,7 @@ namespace WindOINV3.Serialization.PartObjects
             GetBackupDeviceDataForPartLibrary(partDataCDC);
             GetData(ref partDataCDC);
             alarmLogDisplayCDC.ImageType = eImageType.OUTPUT;
-            alarmLogDisplayCDC.EntityType = eEntityType.MONITOR;
+            alarmLogDisplayCDC.EntityType = eEntityType.E_ALARMLISTDISPLAY;
             alarmLogDisplayCDC.Comment = m_sComment;
             partDataCDC.CurrentMode = GetCurrentMode(headerRangeStructure.currentMode);
 

@@ -275,7 +275,7 @@ namespace WindOINV3.Serialization.PartObjects
             GetData(ref partDataCDC);
 
             alarmLogDisplayCDC.ImageType = eImageType.IMAGE_OFF;
-            alarmLogDisplayCDC.EntityType = eEntityType.ET_PART;
+            alarmLogDisplayCDC.EntityType = eEntityType.E_ALARMLOGDISPLAY;
             alarmLogDisplayCDC.Comment = m_sComment;
             alarmLogDisplayCDC.CurrentMode = GetCurrentMode(headerRangeStructure.currentMode);
 

@@ -496,7 +496,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             this.GetData(ref pPartDataCDC, out layerFlg);
             lineComponent.LayerOrder = layerFlg;
-            lineComponent.partDataCDC.EntityType = eEntityType.PART_BIT_BUTTON;
+            lineComponent.partDataCDC.EntityType = eEntityType.E_BITBUTTON;
             lineComponent.partDataCDC.PartName = this.m_sPartsName;
             lineComponent.partDataCDC.Comment = this.m_sComment;
 
@@ -832,7 +832,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
 
             this.GetDataForMultiFunctionButton(ref pPartDataCDC);
-            pPartDataCDC.EntityType = eEntityType.PART_BIT_BUTTON;
+            pPartDataCDC.EntityType = eEntityType.E_BITBUTTON;
 
             switch (this.m_HeaderRangeStruct.m_byPartID)
             {

@@ -314,7 +314,7 @@ namespace WindOINV3.Serialization.PartObjects
             objBitWriteCommandComponent.StartPoint = new System.Drawing.Point(objPartDataCDC.ptStart.X, objPartDataCDC.ptStart.Y);
             objBitWriteCommandComponent.EndPoint = new System.Drawing.Point(objPartDataCDC.ptEnd.X, objPartDataCDC.ptEnd.Y);
             objBitWriteCommandComponent.partDataCDC.Comment = m_sComment;
-            objBitWriteCommandComponent.partDataCDC.EntityType = eEntityType.ENTITY_PART_OBJECT_BIT_COMMAND;
+            objBitWriteCommandComponent.partDataCDC.EntityType = eEntityType.E_BITWRITECOMMAND;
 
             switch (this.m_HeaderRangeStruct.m_byPartID)
             {

@@ -634,7 +634,7 @@ namespace WindOINV3.Serialization.PartObjects
             // Layer 1 means front, and any other value means back.
             partComponent.LayerOrder = (actionDataRange1Struct.Layer == 1) ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
 
-            calendarCDC.EntityType = (eEntityType.ENT_PART_CALENDAR);
+            calendarCDC.EntityType = (eEntityType.E_CALENDAR);
             m_sPartsName = calendarCDC.PartName;
             calendarCDC.CurrentMode = GetCurrentMode(headerRangeStruct.currentMode);
             calendarCDC.Comment = m_sComment;

@@ -1072,7 +1072,7 @@ namespace WindOINV3.Serialization.PartObjects
 			// The serial id read from the file is passed to the serialization manager so that
 			// later ids can take it into account.
 			SerializationManager.Default.SetCharacterInputSerialID(characterInputCDC.SerialId);
-			characterInputCDC.EntityType = eEntityType.OI_CHARACTER_INPUT;
+			characterInputCDC.EntityType = eEntityType.E_CHARACTERINPUT;
 			characterInputCDC.Comment = m_sComment;
 			characterInputCDC.CurrentMode = GetCurrentMode(headerRangeStruct.currentMode);
 			characterInputCDC.ptStart = new System.Drawing.Point(m_ptLeftTop.X, m_ptLeftTop.Y);

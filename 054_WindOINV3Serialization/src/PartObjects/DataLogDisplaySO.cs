@@ -1083,7 +1083,7 @@ namespace WindOINV3.Serialization.PartObjects
             this.GetData(ref partDataCDC);
 
             dataLogDisplayCDC.ImageType = eImageType.Ordinary;
-            dataLogDisplayCDC.EntityType = eEntityType.EP_DATALOGDISPLAY;
+            dataLogDisplayCDC.EntityType = eEntityType.E_DATALOGDISPLAY;
             dataLogDisplayCDC.Comment = this.m_sComment;
             dataLogDisplayCDC.CurrentMode = this.GetCurrentMode(this.headerRangeStructure.currentMode);
             dataLogDisplayComponent.LayerOrder = this.primaryDataRange1Struct.layerFlg == 1 ? LayerOrderFrontBack.Upper : LayerOrderFrontBack.Lower;

@@ -368,7 +368,7 @@ namespace WindOINV3.Serialization.PartObjects
                 messageEncoding = Helper.GetEncoding
                     (
                         Helper.GetFontIndexByFontType(actionDataRangeStruct.fontType)
-                        ,eEntityType.MessageDisplay1, 0,isPartLibrary
+                        ,eEntityType.E_MESSAGEDISPLAY, 0,isPartLibrary
                     );
 
                 sMessage = rw.ReadString(messageEncoding);
@@ -512,7 +512,7 @@ namespace WindOINV3.Serialization.PartObjects
             // start of 10 with a width of 5 ends at 14.
             partLabelCDC.ptEnd = new Point((m_ptLeftTop.X + actionDataRangeStruct.width - 1),
                                                      (m_ptLeftTop.Y + actionDataRangeStruct.height - 1));
-            messageDisplayCDC.EntityType = eEntityType.MessageDisplay1;
+            messageDisplayCDC.EntityType = eEntityType.E_MESSAGEDISPLAY;
             m_sPartsName = messageDisplayCDC.PartName;
             messageDisplayCDC.CurrentMode = GetCurrentMode((short)headerRangeStruct.currentMode);
             messageDisplayCDC.Comment = m_sComment;
@@ -696,7 +696,7 @@ namespace WindOINV3.Serialization.PartObjects
             messageEncoding = Helper.GetEncoding
                         (
                             iFontIndex
-                            , eEntityType.MessageDisplay1, 0, isPartLibrary
+                            , eEntityType.E_MESSAGEDISPLAY, 0, isPartLibrary
                         );
 
             if (objMessageDisplayCDC.TriggerConditionCDC.WhileNotSatisfyingCondition == eWhileNotSatisfyingCondition.Transparent)

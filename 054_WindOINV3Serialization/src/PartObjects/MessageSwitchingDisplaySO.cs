@@ -339,7 +339,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             Rectangle rectActBox = new Rectangle( );
             WindOINV3.RepManager.RepresentationManager.Default.OnGetActBoxRect( objMessageSwitchingDisplayCDC, objMessageSwitchingDisplayCDC, ref rectActBox, false, new Rectangle( ) );
-            messageEncoding = Helper.GetEncoding(objMessageSwitchingDisplayCDC.FontIndex, eEntityType.ENTITY_MESSAGE_SWITCH_DISPLAY, 0, isPartLibrary);
+            messageEncoding = Helper.GetEncoding(objMessageSwitchingDisplayCDC.FontIndex, eEntityType.E_MESSAGESWITCHINGDISPLAY, 0, isPartLibrary);
 
             // noOfMessages is the trimmed count, not the full list length.
             SetActionDataRangeStruct( objMessageSwitchingDisplayCDC, partData, component.LayerOrder, rectActBox, (System.Int16)messageCount );
@@ -442,7 +442,7 @@ namespace WindOINV3.Serialization.PartObjects
                     lstMessage = new List<string>();
                 }
 
-                Encoding encoding = Helper.GetEncoding(objMessageSwitchingDisplayCDC.FontIndex, eEntityType.ENTITY_MESSAGE_SWITCH_DISPLAY, 0, isPartLibrary);
+                Encoding encoding = Helper.GetEncoding(objMessageSwitchingDisplayCDC.FontIndex, eEntityType.E_MESSAGESWITCHINGDISPLAY, 0, isPartLibrary);
                 for (int loopIndex = 0; loopIndex < messageCount; loopIndex++)
                 {
                     int messageSize = encoding.GetByteCount(listmasterMessages[ loopIndex ].message);
@@ -670,7 +670,7 @@ namespace WindOINV3.Serialization.PartObjects
                 }
                 else
                 {
-                    Encoding encoding = Helper.GetEncoding(objMessageSwitchingDisplayCDC.FontIndex, eEntityType.ENTITY_MESSAGE_SWITCH_DISPLAY, 0, isPartLibrary);
+                    Encoding encoding = Helper.GetEncoding(objMessageSwitchingDisplayCDC.FontIndex, eEntityType.E_MESSAGESWITCHINGDISPLAY, 0, isPartLibrary);
                     for( int loopIndex = 0; loopIndex < messageCount; loopIndex++ )
                     {
                         messageIndexTableStruct = new MESSAGEINDEXTABLERANGE_STRUCT();
@@ -1472,7 +1472,7 @@ namespace WindOINV3.Serialization.PartObjects
                 String message = string.Empty;
                 // The encoding is derived from the stored font type, so messages decode with the
                 // same font mapping they were written with.
-                Encoding messageEncoding = Helper.GetEncoding( Helper.GetFontIndexByFontType( actionDataRange.fontType ), eEntityType.ENTITY_MESSAGE_SWITCH_DISPLAY, 0, isPartLibrary );
+                Encoding messageEncoding = Helper.GetEncoding( Helper.GetFontIndexByFontType( actionDataRange.fontType ), eEntityType.E_MESSAGESWITCHINGDISPLAY, 0, isPartLibrary );
                 for( int i = 0; i < actionDataRange.noOfMessages; i++ )
                 {
                     message = bw.ReadString( messageEncoding );
@@ -1637,7 +1637,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // gives an end X of 59.
                 partLabelCDC.ptEnd = new Point( m_ptLeftTop.X + actionDataRange.width - 1, m_ptLeftTop.Y + actionDataRange.height - 1 );
 
-                objMessageSwitchingDisplayCDC.EntityType = eEntityType.ENTITY_MESSAGE_SWITCH_DISPLAY;
+                objMessageSwitchingDisplayCDC.EntityType = eEntityType.E_MESSAGESWITCHINGDISPLAY;
                 m_sPartsName = objMessageSwitchingDisplayCDC.PartName;
                 objMessageSwitchingDisplayCDC.CurrentMode = GetCurrentMode( ( short )headerRangeStruct.currentMode );
                 objMessageSwitchingDisplayCDC.Comment = m_sComment;

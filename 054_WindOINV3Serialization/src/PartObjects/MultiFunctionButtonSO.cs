@@ -675,7 +675,7 @@ namespace WindOINV3.Serialization.PartObjects
                         // copied first. Types not listed leave their slot untouched.
                         switch (partDataCDC.EntityType)
                         {
-                            case eEntityType.BitWrite:
+                            case eEntityType.E_BITWRITECOMMAND:
                                 partDataCDC.ptStart = multiFunctionButtonCDC.ptStart;
                                 ((BitWriteCommandSO)partsDataSOContainer[i]).SetData(partDataCDC);
                                 // see above comment (KeyCommandSO)
@@ -684,13 +684,13 @@ namespace WindOINV3.Serialization.PartObjects
                                 // Bit-write commands also have the trigger device bit cleared. The
                                 // other command types below only set the trigger type.
                                 break;
-                            case eEntityType.WordWrite:
+                            case eEntityType.E_WORDWRITECOMMAND:
                                 partDataCDC.ptStart = multiFunctionButtonCDC.ptStart;
                                 ((WordWriteCommandSO)partsDataSOContainer[i]).SetData(partDataCDC);
                                 ((WordWriteCommandSO)partsDataSOContainer[i]).objTriggerConditionManagerSO.m_TriggerData.TriggerType = 64;
                                 break;
 
-                            case eEntityType.GOTO_SCREEN_CMD:
+                            case eEntityType.E_GOTOSCREENCOMMAND:
                                 partDataCDC.ptStart = multiFunctionButtonCDC.ptStart;
                                 ((GoToScreenCommandSO)partsDataSOContainer[i]).SetData(partDataCDC);                               
                                 ((GoToScreenCommandSO)partsDataSOContainer[i]).objTriggerConditionManagerSO.m_TriggerData.TriggerType = 64;
@@ -702,7 +702,7 @@ namespace WindOINV3.Serialization.PartObjects
                                 ((ScriptCommandSO)partsDataSOContainer[i]).objTriggerConditionManagerSO.m_TriggerData.TriggerType = 64;
                                 break;
 
-                            case eEntityType.PRINT_CMD:
+                            case eEntityType.E_PRINTCOMMAND:
                                 partDataCDC.ptStart = multiFunctionButtonCDC.ptStart;
                                 ((PrintCommandSO)partsDataSOContainer[i]).SetData(partDataCDC);
                                 ((PrintCommandSO)partsDataSOContainer[i]).objTriggerConditionManagerSO.m_TriggerData.TriggerType = 64;
@@ -1163,7 +1163,7 @@ namespace WindOINV3.Serialization.PartObjects
             // The component is created with the "MULTIBUTTON" key and expects a
             // MultiFunctionButtonCDC. That CDC is then read through both types.
             MultiFunctionButtonCDC mtMultiFunctionButtonCDC = mtPartObjectComponent.partDataCDC as MultiFunctionButtonCDC;
-            mtMultiFunctionButtonCDC.EntityType = eEntityType.MultiButton;
+            mtMultiFunctionButtonCDC.EntityType = eEntityType.E_MULTIFUNCTION_BUTTON;
             #endregion
 
             // With no parts, the layer, base data and mode come straight from this object.
@@ -1789,19 +1789,19 @@ namespace WindOINV3.Serialization.PartObjects
                     case eEntityType.E_KEYCOMMAND:
                         serializationObject = new KeyCommandSO(this.ScreenCountManager);
                         break;
-                    case eEntityType.BitWrite:
+                    case eEntityType.E_BITWRITECOMMAND:
                         serializationObject = new BitWriteCommandSO(this.ScreenCountManager);
                         break;
-                    case eEntityType.WordWrite:
+                    case eEntityType.E_WORDWRITECOMMAND:
                         serializationObject = new WordWriteCommandSO(this.ScreenCountManager);
                         break;
-                    case eEntityType.GOTO_SCREEN_CMD:
+                    case eEntityType.E_GOTOSCREENCOMMAND:
                         serializationObject = new GoToScreenCommandSO(this.ScreenCountManager);
                         break;
                     case eEntityType.Script:
                         serializationObject = new ScriptCommandSO(this.ScreenCountManager);
                         break;
-                    case eEntityType.PRINT_CMD:
+                    case eEntityType.E_PRINTCOMMAND:
                         serializationObject = new PrintCommandSO(this.ScreenCountManager);
                         break;
                 }
@@ -1816,7 +1816,7 @@ namespace WindOINV3.Serialization.PartObjects
         public override eEntityType GetEntityType()
         {
             // The serialized type is always MultiButton, whatever the first part is.
-            return eEntityType.MultiButton;
+            return eEntityType.E_MULTIFUNCTION_BUTTON;
         }
 
 

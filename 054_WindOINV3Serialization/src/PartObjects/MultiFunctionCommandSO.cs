@@ -173,7 +173,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // A key command is rebuilt as a KeyCommandCDC field by field, because KeyCommandSO
                 // takes that type rather than the KeyButtonCDC kept in the list. A field left out
                 // here is not saved.
-                if (commandDataCDC.EntityType == eEntityType.KEY_PAD_BUTTON)
+                if (commandDataCDC.EntityType == eEntityType.E_KEYCOMMAND)
                 {
                     KeyCommandCDC keyCommandCDC = new KeyCommandCDC();
                     keyCommandCDC.IsPartLibFirstSave = partDataCDC.IsPartLibFirstSave;
@@ -229,7 +229,7 @@ namespace WindOINV3.Serialization.PartObjects
                 switch (commandDataCDC.EntityType)
                 {
 
-                    case eEntityType.BIT_WRITE_CMD:
+                    case eEntityType.E_BITWRITECOMMAND:
                         ((BitWriteCommandSO)partsDataSOContainer[iCountIndex]).SetData(commandDataCDC);
 
                         // since trigger condition of First element will be serialized in Multi Function Part, will we be setting
@@ -247,7 +247,7 @@ namespace WindOINV3.Serialization.PartObjects
                         }
                         break;
 
-                    case eEntityType.WORD_WRITE_CMD:
+                    case eEntityType.E_WORDWRITECOMMAND:
                         ((WordWriteCommandSO)partsDataSOContainer[iCountIndex]).SetData(commandDataCDC);
 
                         // since trigger condition of First element will be serialized in Multi Function Part, will we be setting
@@ -260,7 +260,7 @@ namespace WindOINV3.Serialization.PartObjects
                         }
                         break;
 
-                    case eEntityType.GOTO_SCREEN_CMD:
+                    case eEntityType.E_GOTOSCREENCOMMAND:
                         ((GoToScreenCommandSO)partsDataSOContainer[iCountIndex]).SetData(commandDataCDC);
 
                         // since trigger condition of First element will be serialized in Multi Function Part, will we be setting
@@ -273,7 +273,7 @@ namespace WindOINV3.Serialization.PartObjects
                         }
                         break;
 
-                    case eEntityType.SCRIPT_CMD:
+                    case eEntityType.E_SCRIPTCOMMAND:
                         ((ScriptCommandSO)partsDataSOContainer[iCountIndex]).SetData(commandDataCDC);
 
                         // since trigger condition of First element will be serialized in Multi Function Part, will we be setting
@@ -286,7 +286,7 @@ namespace WindOINV3.Serialization.PartObjects
                         }
                         break;
                  
-                    case eEntityType.PRINT_CMD:
+                    case eEntityType.E_PRINTCOMMAND:
                         ((PrintCommandSO)partsDataSOContainer[iCountIndex]).SetData(commandDataCDC);
 
                         // since trigger condition of First element will be serialized in Multi Function Part, will we be setting
@@ -669,27 +669,27 @@ namespace WindOINV3.Serialization.PartObjects
                 partObjectSO = null;
                 switch (multiFunctionButtonCDC.LstCommandType[iCountIndex].EntityType)
                 {
-                    case eEntityType.KEY_PAD_BUTTON:
+                    case eEntityType.E_KEYCOMMAND:
                         partObjectSO = new KeyCommandSO(ScreenCountManager);
                         break;
 
-                    case eEntityType.BIT_WRITE_CMD:
+                    case eEntityType.E_BITWRITECOMMAND:
                         partObjectSO = new BitWriteCommandSO(ScreenCountManager);
                         break;
 
-                    case eEntityType.WORD_WRITE_CMD:
+                    case eEntityType.E_WORDWRITECOMMAND:
                         partObjectSO = new WordWriteCommandSO(ScreenCountManager);
                         break;
 
-                    case eEntityType.GOTO_SCREEN_CMD:
+                    case eEntityType.E_GOTOSCREENCOMMAND:
                         partObjectSO = new GoToScreenCommandSO(ScreenCountManager);
                         break;
 
-                    case eEntityType.PRINT_CMD:
+                    case eEntityType.E_PRINTCOMMAND:
                         partObjectSO = new PrintCommandSO(ScreenCountManager);
                         break;
 
-                    case eEntityType.SCRIPT_CMD:
+                    case eEntityType.E_SCRIPTCOMMAND:
                         partObjectSO = new ScriptCommandSO(ScreenCountManager);
                         break;
                 }

@@ -449,10 +449,10 @@ namespace WindOINV3.Serialization.PartObjects
             }
             // OFF and ON text can use different code pages, so each side gets its own encoding for
             // byte counts and for writing.
-            m_OFFEncoding = Helper.GetEncoding(l_pPilotLampCDC.FontIndex, eEntityType.PART_PILOT_LAMP,
+            m_OFFEncoding = Helper.GetEncoding(l_pPilotLampCDC.FontIndex, eEntityType.E_PILOTLAMP,
                                                         l_pPilotLampCDC.WinFontOFFCDC.CodePage, isPartLibrary);
 
-            m_ONEncoding = Helper.GetEncoding(l_pPilotLampCDC.FontIndex, eEntityType.PART_PILOT_LAMP,
+            m_ONEncoding = Helper.GetEncoding(l_pPilotLampCDC.FontIndex, eEntityType.E_PILOTLAMP,
                                                         l_pPilotLampCDC.WinFontONCDC.CodePage, isPartLibrary);
             // Text placement is based on the OFF label only; the ON label is assumed to fit the
             // same place.
@@ -749,7 +749,7 @@ namespace WindOINV3.Serialization.PartObjects
             // libraries.
             GetBackupDeviceDataForPartLibrary(partLabelCDC);
             GetData(ref cdc);
-            l_pPilotLampCDC.EntityType = eEntityType.PART_PILOT_LAMP;
+            l_pPilotLampCDC.EntityType = eEntityType.E_PILOTLAMP;
             l_pPilotLampCDC.Comment = m_sComment;
             l_pPilotLampCDC.CurrentMode = GetCurrentMode((short)m_HeaderRangeStruct.m_iCurrentMode);
 
@@ -1365,10 +1365,10 @@ namespace WindOINV3.Serialization.PartObjects
                 m_FontOFFData.Dummy3 = Convert.ToChar(br.ReadByte());
             }
             l_iFontIndex = ConfigurationDataBase.Default.GetFontIndex(m_ActionDataRange2Struct.m_byFontType,
-                eEntityType.PART_PILOT_LAMP);
+                eEntityType.E_PILOTLAMP);
             // The encoding relies on the charset just read; for other fonts the charset is the one
             // left in the font struct.
-            m_OFFEncoding = Helper.GetEncoding(l_iFontIndex, eEntityType.PART_PILOT_LAMP,
+            m_OFFEncoding = Helper.GetEncoding(l_iFontIndex, eEntityType.E_PILOTLAMP,
                 m_FontOFFData.CharSet, isPartLibrary);
             m_sOffTextData = br.ReadString(m_OFFEncoding);
             if (m_bIsWindowsFont)
@@ -1416,8 +1416,8 @@ namespace WindOINV3.Serialization.PartObjects
                 m_FontONData.Dummy3 = Convert.ToChar(br.ReadByte());
             }
             l_iFontIndex = ConfigurationDataBase.Default.GetFontIndex(m_ActionDataRange2Struct.m_byFontType,
-                eEntityType.PART_PILOT_LAMP);
-            m_ONEncoding = Helper.GetEncoding(l_iFontIndex, eEntityType.PART_PILOT_LAMP, m_FontONData.CharSet, isPartLibrary);
+                eEntityType.E_PILOTLAMP);
+            m_ONEncoding = Helper.GetEncoding(l_iFontIndex, eEntityType.E_PILOTLAMP, m_FontONData.CharSet, isPartLibrary);
 
             m_sOnTextData = br.ReadString(m_ONEncoding);
             if (m_bIsWindowsFont)

@@ -188,7 +188,7 @@ namespace WindOINV3.Serialization.PartObjects
             // change it between the two calls.
             lock (RepresentationManager.Default)
             {
-                RepresentationManager.Default.SetPartCurrentName(eEntityType.ENT_POTENTIOMETER);
+                RepresentationManager.Default.SetPartCurrentName(eEntityType.E_POTENTIOMETER);
                 rep = RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepresentationManager.Default.GetPartCurrentName(),
                                                                           (int)((component as GroupComponent).partDataCDC as PartImageCDC).OFFImageID);
             }
@@ -264,7 +264,7 @@ namespace WindOINV3.Serialization.PartObjects
             // The label is cloned and retyped as a potentiometer entity before the layer lookup,
             // so the component's own label is not changed.
             PartLabelCDC objPartLabelCDC = (PartLabelCDC)tempPartLabel__.Clone();
-            objPartLabelCDC.EntityType = eEntityType.ENT_POTENTIOMETER;
+            objPartLabelCDC.EntityType = eEntityType.E_POTENTIOMETER;
 
             //Save layer data. 
             SetLayerDataForSwitchData(objPartLabelCDC, ref switchDataStruct, ref offLayerDataList, ref onLayerDataList);
@@ -410,7 +410,7 @@ namespace WindOINV3.Serialization.PartObjects
             // parts map used for the OFF image lookup.
             lock (RepresentationManager.Default)
             {
-                RepresentationManager.Default.SetPartCurrentName(eEntityType.ENT_POTENTIOMETER);
+                RepresentationManager.Default.SetPartCurrentName(eEntityType.E_POTENTIOMETER);
                 rep = RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepresentationManager.Default.GetPartCurrentName(), objPotentiometerCDC.OFFImageID);
             }
             rep.GetBoundingRect(out left, out top, out right, out bottom);
@@ -659,7 +659,7 @@ namespace WindOINV3.Serialization.PartObjects
             // Each loaded part takes the next counter value as its entity ID before the group
             // component is built.
             EntityId = ++ScreenCountManager.PotentiometerCounter;
-            gComponent = new GroupComponent(EntityId, EntityId, -2, pStartPoint, pEndPoint, "POTENTIOMETER", eEntityType.ENT_POTENTIOMETER); // EntityID
+            gComponent = new GroupComponent(EntityId, EntityId, -2, pStartPoint, pEndPoint, "POTENTIOMETER", eEntityType.E_POTENTIOMETER); // EntityID
             partDataCDC = ((gComponent as GroupComponent).partDataCDC as PartDataCDC);
             objPotentiometerCDC = new PotentiometerCDC();
             var groupComponentList = (gComponent as GroupComponent).ComponentList;
@@ -679,8 +679,8 @@ namespace WindOINV3.Serialization.PartObjects
             GetBackupDeviceDataForPartLibrary(objPotentiometerCDC);
 
             GetData(ref partDataCDC);
-            (partDataCDC as ScreenEntityCDC).EntityType = eEntityType.ENT_POTENTIOMETER;
-            (objPotentiometerCDC as ScreenEntityCDC).EntityType = eEntityType.ENT_POTENTIOMETER;
+            (partDataCDC as ScreenEntityCDC).EntityType = eEntityType.E_POTENTIOMETER;
+            (objPotentiometerCDC as ScreenEntityCDC).EntityType = eEntityType.E_POTENTIOMETER;
 
             objPotentiometerCDC.Comment = m_sComment;
             objPotentiometerCDC.CurrentMode = GetCurrentMode(m_HeaderRangeStruct.m_nCurrentMode);
@@ -863,7 +863,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // The label is typed as a potentiometer only while the layer colours are resolved,
             // then it is set to ENT_2PB.
-            objPartLabelCDC.EntityType = eEntityType.ENT_POTENTIOMETER;
+            objPartLabelCDC.EntityType = eEntityType.E_POTENTIOMETER;
 
             //Layer Data
             GetLayerDataForSwitchData(ref objPartLabelCDC, switchDataStruct, SwitchOffLayerDatavectStruct, SwitchOnLayerDatavectStruct);

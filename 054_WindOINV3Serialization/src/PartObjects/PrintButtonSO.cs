@@ -219,7 +219,7 @@ namespace WindOINV3.Serialization.PartObjects
             GetData(ref tempPartDataCDC, out LayerOrderFrontBack layerOrderFrontBack);
             objPartComponent.LayerOrder = layerOrderFrontBack;
 
-            objPartComponent.partDataCDC.EntityType = eEntityType.PART_DATA_PD_ACTION_PRINT_TEXT_CDC;
+            objPartComponent.partDataCDC.EntityType = eEntityType.E_PRINTBUTTON;
             objPartComponent.partDataCDC.PartName = m_sPartsName;
             objPartComponent.partDataCDC.Comment = m_sComment;
 
@@ -341,7 +341,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             GetPrintButtonCDCData(ref objPrintButtonShapeComponent);
 
-            tempPartDataCDC.EntityType = eEntityType.PART_DATA_PD_ACTION_PRINT_TEXT_CDC;
+            tempPartDataCDC.EntityType = eEntityType.E_PRINTBUTTON;
             objPartComponent.StartPoint = new System.Drawing.Point(tempPartDataCDC.ptStart.X, tempPartDataCDC.ptStart.Y);
             objPartComponent.EndPoint = new System.Drawing.Point(tempPartDataCDC.ptEnd.X, tempPartDataCDC.ptEnd.Y);
             // Only a layer flag of exactly 1 gives layer order 1; any other value gives 0.

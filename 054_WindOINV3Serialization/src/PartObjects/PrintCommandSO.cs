@@ -171,7 +171,7 @@ namespace WindOINV3.Serialization.PartObjects
             GetBackupDeviceDataForPartLibrary(partDataCDC);
             GetData(ref partDataCDC);
 
-            printCommandCDC.EntityType = eEntityType.PD_PRINTCOMMAND;
+            printCommandCDC.EntityType = eEntityType.E_PRINTCOMMAND;
             printCommandCDC.Comment = this.m_sComment;
             GetPrintCommandCDCData(ref printCommandCDC);
             this.objTriggerConditionManagerSO.GetInputTriggerData(printCommandCDC.TriggerConditionCDC);

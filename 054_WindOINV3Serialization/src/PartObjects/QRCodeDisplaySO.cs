@@ -626,7 +626,7 @@ namespace WindOINV3.Serialization.PartObjects
             // SetAppearanceDataRangeStruct.
             objPartLabelCDC.ptEnd = new Point(appearanceStruct.leftTopPX + appearanceStruct.width, appearanceStruct.leftTopPY + appearanceStruct.height);
 
-            objQRCodeDisplayCDC.EntityType = eEntityType.ENTITY_QR_CODE_DISPLAY;
+            objQRCodeDisplayCDC.EntityType = eEntityType.E_QRCODEDISPLAY;
             this.m_sPartsName = objQRCodeDisplayCDC.PartName;
             objQRCodeDisplayCDC.CurrentMode = GetCurrentMode(headerRangeStruct.currentMode);
 

@@ -178,7 +178,7 @@ namespace WindOINV3.Serialization.PartObjects
             objPartComponent.LayerOrder = layerOrder;
 
             objScriptComponentCDC.ptStart = m_ptLeftTop;
-            objScriptComponentCDC.EntityType = eEntityType.DRAWSCRIPTCMD;
+            objScriptComponentCDC.EntityType = eEntityType.E_SCRIPTBUTTON;
             objScriptComponentCDC.ScriptID = (ulong)m_ActionDataRangeStruct.scriptID;
 
             // Bit 2 of the action/view mode byte selects monitor data when set and indicator when
@@ -241,7 +241,7 @@ namespace WindOINV3.Serialization.PartObjects
             // copy is in place first.
             GetBackupDeviceDataForPartLibrary(objPartDataCDC);
             GetDataForMultiFunctionButton(ref objPartDataCDC);
-            objPartDataCDC.EntityType = eEntityType.DRAWSCRIPTCMD;
+            objPartDataCDC.EntityType = eEntityType.E_SCRIPTBUTTON;
             objPartDataCDC.Comment = m_sComment;
 
             objButtonPartDataCDC.ptStart = m_ptLeftTop;
@@ -275,7 +275,7 @@ namespace WindOINV3.Serialization.PartObjects
 
         public override eEntityType GetEntityType()
         {
-            return eEntityType.DRAWSCRIPTCMD;
+            return eEntityType.E_SCRIPTBUTTON;
         }
 
         public void GetData(ReadTableSO a_ReadTableSO)

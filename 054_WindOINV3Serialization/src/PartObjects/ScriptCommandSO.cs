@@ -117,7 +117,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // Script commands use the switch-command entity type, not the script-command type that
             // buttons use.
-            partDataCDCObj.EntityType = eEntityType.DRAWSWITCHCMD;
+            partDataCDCObj.EntityType = eEntityType.E_SCRIPTCOMMAND;
 
             partDataCDCObj.ScriptID = (ulong)m_ActionDataRangeStruct.m_nScriptID;
             // Trigger data is filled after the base data so it isn't overwritten by GetData.
@@ -228,7 +228,7 @@ namespace WindOINV3.Serialization.PartObjects
 
         public override eEntityType GetEntityType()
         {
-            return eEntityType.DRAWSWITCHCMD;
+            return eEntityType.E_SCRIPTCOMMAND;
         }
 
         public void SetDataForMultiFunctionButton(IComponent component)

@@ -125,7 +125,7 @@ namespace WindOINV3.Serialization.PartObjects
             timer.EndPoint = new Point(partDataCDC.ptEnd.X, partDataCDC.ptEnd.Y);
 
             timer.partDataCDC.Comment = m_sComment;
-            partDataCDC.EntityType = eEntityType.ENTITY_PDTIMER;
+            partDataCDC.EntityType = eEntityType.E_TIMER;
 
             timerCDC.TimerAddress = m_ActionDataRangeStruct.m_nTimerAddress;
             timerCDC.TimerPresetValueMode = this.GetTimerMode(m_ActionDataRangeStruct.m_byTimerMode);

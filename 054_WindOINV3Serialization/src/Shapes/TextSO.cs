@@ -318,7 +318,7 @@ namespace WindOINV3.Serialization.Shapes
             // The encoding has to be picked after the font type and charset are known. The same
             // encoding is kept in textEncoding for a later GetSize or Write.
             writingFontIndex = Helper.GetFontIndexByFontType(m_TextStruct.m_byFontType);
-            textEncoding = Helper.GetEncoding(writingFontIndex, eEntityType.CdcTextStr, m_FontData.CharSet, 
+            textEncoding = Helper.GetEncoding(writingFontIndex, eEntityType.E_TEXT, m_FontData.CharSet, 
                 this.isPartLibrary);
             // The text comes after the fixed fields and any Windows-font blocks. The face name
             // follows the text, so the two strings must be read in this order.
@@ -460,7 +460,7 @@ namespace WindOINV3.Serialization.Shapes
             TextComponent textComponent = new TextComponent(screenCountManager == null ? 0 : ++screenCountManager.TextCounter);
             TextCDC cdcData = textComponent.TextCDC;
             cdcData.Text = m_sText;
-            cdcData.EntityType = eEntityType.CdcTextStr;
+            cdcData.EntityType = eEntityType.E_TEXT;
             // Set Windows Font Data
             cdcData.WinFontCDC = new WindowsFontCDC();
             cdcData.IsWindowsFont = m_bIsWindowsFont;

@@ -116,7 +116,7 @@ namespace WindOINV3.DialogEventHandlers
                             if (selectedComponent is GroupComponent)
                             {
                                 UpdateGroupComponent(this.selectedComponent, alramLogDisplayCDC_LocalCopy);
-                                SetDisplayImage(this.initialPartLabelCDC.OFFImageID, eEntityType.PartImage, _GroupComponent, this.selectedComponent);
+                                SetDisplayImage(this.initialPartLabelCDC.OFFImageID, eEntityType.E_PICTUREDISPLAY, _GroupComponent, this.selectedComponent);
                             }
                             else
                                 WNVScreenEntityManager.Default.SetImageProperties(initialPartLabelCDC, newPartLabelCDC);

@@ -184,7 +184,7 @@ namespace WindOINV3.DialogEventHandlers
                 // made through either name reach the working copy.
                 newPartLabelCDC = LineChartCDC_LocalCopy;
                 newPartLabelCDC.IsComplexComponent = isComplexComponent;
-                newPartLabelCDC.EntityType = eEntityType.EDS_ENTITY_TYPE_LINECHART;
+                newPartLabelCDC.EntityType = eEntityType.E_LINECHART;
                 Init(component);
             }
             catch (Exception ex)

@@ -142,8 +142,8 @@ namespace WindOINV3.DialogEventHandlers
             initialPartLabelCDC = (PartCommonDataCDC)MessageDisplayCDC_LocalCopy.Clone();
             newPartLabelCDC = MessageDisplayCDC_LocalCopy;
 
-            newPartLabelCDC.EntityType = eEntityType.PART_MESSAGE_DISPLAY;
-            WindOINV3.RepManager.RepresentationManager.Default.SetPartCurrentName(eEntityType.PART_MESSAGE_DISPLAY);
+            newPartLabelCDC.EntityType = eEntityType.E_MESSAGEDISPLAY;
+            WindOINV3.RepManager.RepresentationManager.Default.SetPartCurrentName(eEntityType.E_MESSAGEDISPLAY);
             Init();
         }
         #endregion

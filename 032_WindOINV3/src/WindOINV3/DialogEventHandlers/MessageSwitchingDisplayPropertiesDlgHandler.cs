@@ -80,7 +80,7 @@ namespace WindOINV3.DialogEventHandlers
             // newPartLabelCDC is the same object as the local copy, not a second clone. Writes
             // through either name change the same data.
             newPartLabelCDC                = MessageSwitchingDisplayCDC_LocalCopy;
-            newPartLabelCDC.EntityType     = eEntityType.MSG_SWITCH_DISPLAY;
+            newPartLabelCDC.EntityType     = eEntityType.E_MESSAGESWITCHINGDISPLAY;
             // Init ends in ShowDialog, so the constructor does not return until the dialog has
             // closed.
             Init();
@@ -974,7 +974,7 @@ namespace WindOINV3.DialogEventHandlers
                 if(valList.Count>0)
                 {
                     string[] valArray = valList.ToArray();
-                    Encoding textEncoding = WindOINV3.CDC.Helper.GetEncoding((Int32)oq.FontCmbBx.SelectedIndex, eEntityType.MSG_SWITCH_DISPLAY);
+                    Encoding textEncoding = WindOINV3.CDC.Helper.GetEncoding((Int32)oq.FontCmbBx.SelectedIndex, eEntityType.E_MESSAGESWITCHINGDISPLAY);
                     // Each message is checked against the text box's 3750-byte limit in the new
                     // encoding. Write-back only happens when this returns true.
                     if (WindOINV3.CDC.Helper.LimitTextBoxMaxByteLength(ref valArray, textEncoding, MessageSwitchingDisplayPropertiesmessagetabpage.txtMessage.MaxByteLength, dialogTitleString))
@@ -1016,7 +1016,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (!MessageSwitchingDisplayPropertiesmessagetabpage.chkTextManager.Checked)
                 {
                     int messageByteCount = 0;
-                    Encoding textEncoding = WindOINV3.CDC.Helper.GetEncoding((Int32)oq.FontCmbBx.SelectedIndex, eEntityType.MSG_SWITCH_DISPLAY);
+                    Encoding textEncoding = WindOINV3.CDC.Helper.GetEncoding((Int32)oq.FontCmbBx.SelectedIndex, eEntityType.E_MESSAGESWITCHINGDISPLAY);
                     string strMessage = string.Empty;
                     for (int i = 0; i < messageSettingsList.Count; i++)
                     {

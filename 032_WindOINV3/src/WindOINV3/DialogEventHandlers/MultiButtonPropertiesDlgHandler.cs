@@ -94,7 +94,7 @@ namespace WindOINV3.DialogEventHandlers
             // newPartLabelCDC and mulFuncBtnAdvBas point to the same object, so a change through
             // either one is seen by both.
             newPartLabelCDC = mulFuncBtnAdvBas;
-            newPartLabelCDC.EntityType = eEntityType.MultipleFunctionButton;
+            newPartLabelCDC.EntityType = eEntityType.E_MULTIFUNCTION_BUTTON;
             // Init opens the dialog modally, so the constructor does not return until the dialog
             // closes.
             Init();
@@ -346,7 +346,7 @@ namespace WindOINV3.DialogEventHandlers
                 // each dialog.
                 isFocusScreenNo = false;
                 //Whenever Current mode changes in command types,it sets Current mode in Multiple function button
-                if (mulFuncBtnAdvBas.CurrentMode != objPartDataCDC.CurrentMode && mulFuncBtnAdvBas.EntityType == eEntityType.MultipleFunctionButton)
+                if (mulFuncBtnAdvBas.CurrentMode != objPartDataCDC.CurrentMode && mulFuncBtnAdvBas.EntityType == eEntityType.E_MULTIFUNCTION_BUTTON)
                 {
                     base.BtnAdvancedBasic_Click();
                     this.SetCurrentModeOnUI();
@@ -580,11 +580,11 @@ namespace WindOINV3.DialogEventHandlers
             switch (generalTabPage.cmbCommandType.SelectedIndex)
             {
                 case 0:
-                    entityType = eEntityType.BitDeviceCommand;
+                    entityType = eEntityType.E_BITWRITECOMMAND;
                     break;
 
                 case 1:
-                    entityType = eEntityType.WordDeviceCommand;
+                    entityType = eEntityType.E_WORDWRITECOMMAND;
                     break;
 
                 case 2:
@@ -604,7 +604,7 @@ namespace WindOINV3.DialogEventHandlers
                     break;
 
                 default:
-                    entityType = eEntityType.BitDeviceCommand;
+                    entityType = eEntityType.E_BITWRITECOMMAND;
                     break;
             }
 
@@ -620,11 +620,11 @@ namespace WindOINV3.DialogEventHandlers
             switch (generalTabPage.cmbCommandType.SelectedIndex)
             {
                 case 0:
-                    mulFuncBtnAdvBas.CommandType = eEntityType.BitDeviceCommand;
+                    mulFuncBtnAdvBas.CommandType = eEntityType.E_BITWRITECOMMAND;
                     break;
 
                 case 1:
-                    mulFuncBtnAdvBas.CommandType = eEntityType.WordDeviceCommand;
+                    mulFuncBtnAdvBas.CommandType = eEntityType.E_WORDWRITECOMMAND;
                     break;
 
                 case 2:
@@ -644,7 +644,7 @@ namespace WindOINV3.DialogEventHandlers
                     break;
 
                 default:
-                    mulFuncBtnAdvBas.CommandType = eEntityType.BitDeviceCommand;
+                    mulFuncBtnAdvBas.CommandType = eEntityType.E_BITWRITECOMMAND;
                     break;
             }
 
@@ -880,11 +880,11 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (mulFuncBtnAdvBas.CommandType)
             {
-                case eEntityType.BitDeviceCommand:
+                case eEntityType.E_BITWRITECOMMAND:
                     generalTabPage.cmbCommandType.SelectedIndex = 0;
                     break;
 
-                case eEntityType.WordDeviceCommand:
+                case eEntityType.E_WORDWRITECOMMAND:
                     generalTabPage.cmbCommandType.SelectedIndex = 1;
                     break;
 
@@ -1018,14 +1018,14 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (entityType)
             {
-                case eEntityType.BitButtonCategory:
-                case eEntityType.BitDeviceCommand:
+                case eEntityType.E_BITBUTTON:
+                case eEntityType.E_BITWRITECOMMAND:
                     {
                         strCommandType = XMLResourceManager.Default.GetMLString("WNV_MULTI_BUTTON_PROPERTIES_DIALOG_BITWRITE_50");
                         break;
                     }
 
-                case eEntityType.WordDeviceCommand:
+                case eEntityType.E_WORDWRITECOMMAND:
                     {
                         strCommandType = XMLResourceManager.Default.GetMLString("WNV_MULTI_BUTTON_PROPERTIES_DIALOG_WORDWRITE_50");
                         break;
@@ -1037,21 +1037,21 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                     }
 
-                case eEntityType.ScriptButtonCategory:
+                case eEntityType.E_SCRIPTBUTTON:
                 case eEntityType.E_SCRIPTCOMMAND:
                     {
                         strCommandType = XMLResourceManager.Default.GetMLString("WNV_MULTI_BUTTON_PROPERTIES_DIALOG_SCRIPT_50");
                         break;
                     }
 
-                case eEntityType.GotoScreenButtonCategory:
+                case eEntityType.E_GOTOSCREENBUTTON:
                 case eEntityType.E_GOTOSCREENCOMMAND:
                     {
                         strCommandType = XMLResourceManager.Default.GetMLString("WNV_GOTOSCREEN_BUTTON_PROPERTIES_GENERAL_GOTOSCREENGROUP_50");
                         break;
                     }
 
-                case eEntityType.PrintButtonCategory:
+                case eEntityType.E_PRINTBUTTON:
                 case eEntityType.E_PRINTCOMMAND:
                     {
                         strCommandType = XMLResourceManager.Default.GetMLString("WNV_MULTI_BUTTON_PROPERTIES_DIALOG_PRINT_50");
@@ -1073,25 +1073,25 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (objPartDataCDC.EntityType)
             {
-                case eEntityType.BitDeviceCommand:
+                case eEntityType.E_BITWRITECOMMAND:
                     {
                         deviceName = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(((BitWriteCommandCDC)objPartDataCDC).SDestinationDevice, true);
                         break;
                     }
 
-                case eEntityType.BitButtonCategory:
+                case eEntityType.E_BITBUTTON:
                     {
                         deviceName = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(((BitButtonCDC)objPartDataCDC).SDestinationDevice, true);
                         break;
                     }
 
-                case eEntityType.WordDeviceCommand:
+                case eEntityType.E_WORDWRITECOMMAND:
                     {
                         deviceName = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(((WordWriteCommandCDC)objPartDataCDC).SDestinationDevice, true);
                         break;
                     }
 
-                case eEntityType.GotoScreenButtonCategory:
+                case eEntityType.E_GOTOSCREENBUTTON:
                 case eEntityType.E_GOTOSCREENCOMMAND:
                     {
                         if (((GotoScreenButtonCDC)objPartDataCDC).CheckUseRefDevice == eCheckState.E_CHECKED)
@@ -1114,14 +1114,14 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                     }
 
-                case eEntityType.ScriptButtonCategory:
+                case eEntityType.E_SCRIPTBUTTON:
                 case eEntityType.E_SCRIPTCOMMAND:
                     {
                         deviceName = ((ScriptCommandCDC)objPartDataCDC).ScriptID.ToString();
                         break;
                     }
 
-                case eEntityType.PrintButtonCategory:
+                case eEntityType.E_PRINTBUTTON:
                 case eEntityType.E_PRINTCOMMAND:
                     {
                         deviceName = string.Empty;
@@ -1171,8 +1171,8 @@ namespace WindOINV3.DialogEventHandlers
             WindOINV3.Common.IComponent component = null;
             switch (entityType)
             {
-                case eEntityType.BitButtonCategory:
-                case eEntityType.BitDeviceCommand:
+                case eEntityType.E_BITBUTTON:
+                case eEntityType.E_BITWRITECOMMAND:
                     {
                         component = new PartObjectComponent(objPartDataCDC.PartID, "BITCOMMAND");
                         if (isAdd)
@@ -1192,7 +1192,7 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                     }
 
-                case eEntityType.WordDeviceCommand:
+                case eEntityType.E_WORDWRITECOMMAND:
                     {
                         component = new PartObjectComponent(objPartDataCDC.PartID, "WORDCOMMAND");
                         if (isAdd)
@@ -1208,7 +1208,7 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                     }
 
-                case eEntityType.GotoScreenButtonCategory:
+                case eEntityType.E_GOTOSCREENBUTTON:
                 case eEntityType.E_GOTOSCREENCOMMAND:
                     {
                         component = new PartObjectComponent(objPartDataCDC.PartID, "GOTOSCREENCOMMAND");
@@ -1225,7 +1225,7 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                     }
 
-                case eEntityType.ScriptButtonCategory:
+                case eEntityType.E_SCRIPTBUTTON:
                 case eEntityType.E_SCRIPTCOMMAND:
                     {
                         component = new PartObjectComponent(objPartDataCDC.PartID, "SCRIPTCOMMAND");
@@ -1259,7 +1259,7 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                     }
 
-                case eEntityType.PrintButtonCategory:
+                case eEntityType.E_PRINTBUTTON:
                 case eEntityType.E_PRINTCOMMAND:
                     {
                         component = new PartObjectComponent(objPartDataCDC.PartID, "PRINTCOMMAND");
@@ -1289,7 +1289,7 @@ namespace WindOINV3.DialogEventHandlers
             PartDataCDC objPartDataCDC = null;
             switch (entityType)
             {
-                case eEntityType.BitDeviceCommand:
+                case eEntityType.E_BITWRITECOMMAND:
                     int newBitCommandPartID = ((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).GetFirstOrNextPartButtonID("BITCOMMAND");
                     // The ID is raised above any ID of the same type already in this dialog's
                     // list. Commands that are not saved yet are not seen by the screen, so without
@@ -1298,7 +1298,7 @@ namespace WindOINV3.DialogEventHandlers
                     objPartDataCDC = new BitWriteCommandCDC(newBitCommandPartID);
                     break;
 
-                case eEntityType.WordDeviceCommand:
+                case eEntityType.E_WORDWRITECOMMAND:
                     int newWordCommandPartID = ((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).GetFirstOrNextPartButtonID("WORDCOMMAND");
                     GetCurrentDialogMaxPartCommandID(entityType, ref newWordCommandPartID);
                     objPartDataCDC = new WordWriteCommandCDC(newWordCommandPartID);
@@ -1370,13 +1370,13 @@ namespace WindOINV3.DialogEventHandlers
             PartDataCDC copiedCdc = null;
             switch (selectedItem.EntityType)
             {
-                case eEntityType.BitDeviceCommand:
+                case eEntityType.E_BITWRITECOMMAND:
                     // The copy constructor makes a separate entry, so editing the copy does not
                     // change the source.
                     copiedCdc = new BitWriteCommandCDC(((BitWriteCommandCDC)selectedItem));
                     break;
 
-                case eEntityType.WordDeviceCommand:
+                case eEntityType.E_WORDWRITECOMMAND:
                     copiedCdc = new WordWriteCommandCDC(((WordWriteCommandCDC)selectedItem));
                     break;
 
@@ -1442,7 +1442,7 @@ namespace WindOINV3.DialogEventHandlers
 
                                 switch (entityType)
                                 {
-                                    case eEntityType.BitDeviceCommand:
+                                    case eEntityType.E_BITWRITECOMMAND:
                                         {
                                             deviceName = WindOINV4.TagManager.NV3HelperFunctions.ShowTCEDialogForAll(deviceName, "BIT_R_RW", false, false);
 
@@ -1460,7 +1460,7 @@ namespace WindOINV3.DialogEventHandlers
 
                                         }
 
-                                    case eEntityType.WordDeviceCommand:
+                                    case eEntityType.E_WORDWRITECOMMAND:
                                         {
                                             deviceName = WindOINV4.TagManager.NV3HelperFunctions.ShowTCEDialogForAll(deviceName, "WORD_R_RW", false, false);
 
@@ -1728,11 +1728,11 @@ namespace WindOINV3.DialogEventHandlers
             for (int i = 0; i < multiFunctionButtonCDC.LstCommandType.Count; i++)
             {
                 PartDataCDC objCDC = multiFunctionButtonCDC.LstCommandType[i];
-                if (objCDC.EntityType == eEntityType.BitDeviceCommand)
+                if (objCDC.EntityType == eEntityType.E_BITWRITECOMMAND)
                 {
                     this.AddBitWriteCommandDevicesToSymbolTable(objCDC);
                 }
-                else if (objCDC.EntityType == eEntityType.WordDeviceCommand)
+                else if (objCDC.EntityType == eEntityType.E_WORDWRITECOMMAND)
                 {
                     this.AddWordWriteCommandDevicesToSymbolTable(objCDC);
                 }
@@ -1955,13 +1955,13 @@ namespace WindOINV3.DialogEventHandlers
                     PartDataCDC objPartDataCDC = null;
                     switch (gotoCommandCDC.EntityType)
                     {
-                        case eEntityType.BitDeviceCommand:
+                        case eEntityType.E_BITWRITECOMMAND:
                             // The list stores a copy, not the object that the child dialog edited.
                             objPartDataCDC = new BitWriteCommandCDC(((BitWriteCommandCDC)gotoCommandCDC));
 
                             break;
 
-                        case eEntityType.WordDeviceCommand:
+                        case eEntityType.E_WORDWRITECOMMAND:
                             objPartDataCDC = new WordWriteCommandCDC(((WordWriteCommandCDC)gotoCommandCDC));
 
                             break;
@@ -1989,7 +1989,7 @@ namespace WindOINV3.DialogEventHandlers
                     mulFuncBtnAdvBas.LstCommandType.Add(objPartDataCDC);
 
                     //Whenever Current mode changes in command types,it sets Current mode in Multiple function button
-                    if (mulFuncBtnAdvBas.CurrentMode != objPartDataCDC.CurrentMode && mulFuncBtnAdvBas.EntityType == eEntityType.MultipleFunctionButton)
+                    if (mulFuncBtnAdvBas.CurrentMode != objPartDataCDC.CurrentMode && mulFuncBtnAdvBas.EntityType == eEntityType.E_MULTIFUNCTION_BUTTON)
                     {
                         base.BtnAdvancedBasic_Click();
                         this.SetCurrentModeOnUI();

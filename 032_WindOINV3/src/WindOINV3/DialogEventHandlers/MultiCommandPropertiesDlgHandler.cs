@@ -58,7 +58,7 @@ namespace WindOINV3.DialogEventHandlers
             initialPartLabelCDC = (PartLabelCDC)(cdc_LocalCopy).Clone();
             newPartLabelCDC = cdc_LocalCopy;
 
-            newPartLabelCDC.EntityType = eEntityType.ClickMultiCommand;
+            newPartLabelCDC.EntityType = eEntityType.E_MULTIFUNCTION_COMMAND;
             
             Init();
         }

@@ -56,7 +56,7 @@ namespace WindOINV3.DialogEventHandlers
                 // example the text ID and image updates on OK.
                 initialPartLabelCDC = (PartCommonDataCDC)NumericalDisplayCDC_LocalCopy.Clone();
                 newPartLabelCDC = NumericalDisplayCDC_LocalCopy;
-                newPartLabelCDC.EntityType = eEntityType.ENTITY_NUM_DISP;
+                newPartLabelCDC.EntityType = eEntityType.E_NUMERICALDISPLAY;
                 this.Init();
             }
             catch (Exception exc)
@@ -75,7 +75,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 initialPartLabelCDC = (PartCommonDataCDC)NumericalDisplayCDC_LocalCopy.Clone();
             }
-            newPartLabelCDC.EntityType = eEntityType.ENTITY_NUM_DISP;
+            newPartLabelCDC.EntityType = eEntityType.E_NUMERICALDISPLAY;
             dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_NUMERICALDISPLAY_PROPERTIES_DIALOG_TITLE_50");
             symbolTable = WNVManager.Default.NV3SymbolTable;
             DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;

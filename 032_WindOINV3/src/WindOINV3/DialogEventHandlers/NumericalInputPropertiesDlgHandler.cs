@@ -66,7 +66,7 @@ namespace WindOINV3.DialogEventHandlers
                 // local copy only at OK or in SaveDataOnGeneralTabPage.
                 tempNumericalCharacterInputFormatPageStruct = NumericalInputCDC_LocalCopy.StNumericalCharacterInputFormatPageStruct;
                 tempNumericalCharacterInputGeneralPageStruct = NumericalInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct;
-                newPartLabelCDC.EntityType = eEntityType.NumericalInput;
+                newPartLabelCDC.EntityType = eEntityType.E_NUMERICINPUT;
                 Init();
             }
             catch (Exception ex)

@@ -130,7 +130,7 @@ namespace WindOINV3.DialogEventHandlers
                     || entityType == eEntityType.ImgButton
                     || entityType == eEntityType.RoundButton
                     || entityType == eEntityType.CustomButton
-                    || entityType == eEntityType.MultiButton
+                    || entityType == eEntityType.E_MULTIFUNCTION_BUTTON
                     || entityType == eEntityType.E_SELECTORSWITCH)
                 {
                     InitOptionTabForButton();
@@ -147,12 +147,12 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     this.SetShowHideControls(false);
                     if (newPartLabelCDC.EntityType == eEntityType.BitSwitch
-                        || newPartLabelCDC.EntityType == eEntityType.NumericalInput
+                        || newPartLabelCDC.EntityType == eEntityType.E_NUMERICINPUT
                         || newPartLabelCDC.EntityType == eEntityType.IncrementalSwitch
                         || newPartLabelCDC.EntityType == eEntityType.MultiStateSwitch
                         || newPartLabelCDC.EntityType == eEntityType.Image
                         || newPartLabelCDC.EntityType == eEntityType.TextInput
-                        || newPartLabelCDC.EntityType == eEntityType.SlideSwitch)
+                        || newPartLabelCDC.EntityType == eEntityType.E_SELECTORSWITCH)
                     {
                         // These kinds have no on-delay, so the time label and field are hidden
                         // together with the checkbox.
@@ -160,18 +160,18 @@ namespace WindOINV3.DialogEventHandlers
                         this.optionPropertiesTabPage.ipTimeSec.Visible = false;
                         this.optionPropertiesTabPage.lblBitButtonOptionTime.Visible = false;
                     }
-                    if (newPartLabelCDC.EntityType == eEntityType.NumericDisplay
-                        || newPartLabelCDC.EntityType == eEntityType.NumericalInput
+                    if (newPartLabelCDC.EntityType == eEntityType.E_NUMERICALDISPLAY
+                        || newPartLabelCDC.EntityType == eEntityType.E_NUMERICINPUT
                         || newPartLabelCDC.EntityType == eEntityType.IncrementalSwitch
                         || newPartLabelCDC.EntityType == eEntityType.E_MULTISTATE_LAMP
                         || newPartLabelCDC.EntityType == eEntityType.MultiStateSwitch
                         || newPartLabelCDC.EntityType == eEntityType.TextInput
-                        || newPartLabelCDC.EntityType == eEntityType.SlideSwitch)
+                        || newPartLabelCDC.EntityType == eEntityType.E_SELECTORSWITCH)
                     {
                         // The taller page leaves room for the arithmetic rows.
                         this.optionPropertiesTabPage.Size = new Size(454, 460);
                         if (newPartLabelCDC.EntityType != eEntityType.MultiStateSwitch && newPartLabelCDC.EntityType != eEntityType.TextInput &&
-                            newPartLabelCDC.EntityType != eEntityType.SlideSwitch)
+                            newPartLabelCDC.EntityType != eEntityType.E_SELECTORSWITCH)
                         {
                             this.optionPropertiesTabPage.chkArithmeticOperation.Visible = true;
                             this.optionPropertiesTabPage.textArithmeticOperation.Visible = true;
@@ -179,16 +179,16 @@ namespace WindOINV3.DialogEventHandlers
                         this.optionPropertiesTabPage.chkOnDelay.Visible = false;
                         this.optionPropertiesTabPage.ipTimeSec.Visible = false;
                         this.optionPropertiesTabPage.lblBitButtonOptionTime.Visible = false;
-                        if (newPartLabelCDC.EntityType == eEntityType.NumericDisplay
+                        if (newPartLabelCDC.EntityType == eEntityType.E_NUMERICALDISPLAY
                             || newPartLabelCDC.EntityType == eEntityType.E_MULTISTATE_LAMP
                             || newPartLabelCDC.EntityType == eEntityType.MultiStateSwitch
                             || newPartLabelCDC.EntityType == eEntityType.TextInput
-                            || newPartLabelCDC.EntityType == eEntityType.SlideSwitch)
+                            || newPartLabelCDC.EntityType == eEntityType.E_SELECTORSWITCH)
                         {
                             this.optionPropertiesTabPage.chkNoCheckSound.Visible = false;
                         }
                         // Only a numerical input shows both an input and a display expression.
-                        if (newPartLabelCDC.EntityType == eEntityType.NumericalInput)
+                        if (newPartLabelCDC.EntityType == eEntityType.E_NUMERICINPUT)
                         {
                             this.optionPropertiesTabPage.chkInputArithmatic.Visible = true;
                             this.optionPropertiesTabPage.txtInputArithmatic.Visible = true;
@@ -213,12 +213,12 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     if (newPartLabelCDC.EntityType == eEntityType.BitSwitch ||
                         newPartLabelCDC.EntityType == eEntityType.Image ||
-                        newPartLabelCDC.EntityType == eEntityType.WORDSWITCH ||
+                        newPartLabelCDC.EntityType == eEntityType.E_WORDBUTTON ||
                         newPartLabelCDC.EntityType == eEntityType.TextInput ||
-                        newPartLabelCDC.EntityType == eEntityType.SlideSwitch)
+                        newPartLabelCDC.EntityType == eEntityType.E_SELECTORSWITCH)
                     {
                         if (newPartLabelCDC.EntityType == eEntityType.TextInput
-                            || newPartLabelCDC.EntityType == eEntityType.SlideSwitch)
+                            || newPartLabelCDC.EntityType == eEntityType.E_SELECTORSWITCH)
                         {
                             this.optionPropertiesTabPage.frontLayer.Location = new Point(8, 12);
                         }
@@ -243,7 +243,7 @@ namespace WindOINV3.DialogEventHandlers
                         this.SetOptionTabControlsVisiblityForPilotLamp(false);
                         this.optionPropertiesTabPage.frontLayer.Location = new Point(8, 12);
                     }
-                    if (newPartLabelCDC.EntityType == eEntityType.NumericDisplay)
+                    if (newPartLabelCDC.EntityType == eEntityType.E_NUMERICALDISPLAY)
                     {
                         this.optionPropertiesTabPage.chkArithmeticOperation.Location = new Point(8, 12);
                         // The expression box goes 6 px under its checkbox at the top of the tab,
@@ -412,7 +412,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 MessageDisplayCDC messageDisplay = (MessageDisplayCDC)(object)this.newPartLabelCDC;
             }
-            else if (this.newPartLabelCDC.EntityType == eEntityType.NumericDisplay)
+            else if (this.newPartLabelCDC.EntityType == eEntityType.E_NUMERICALDISPLAY)
             {
                 NumericDisplayCDC numericDisplays = (NumericDisplayCDC)(object)this.newPartLabelCDC;
                 SetCheckedStatusofCheckboxControl(optionPropertiesTabPage.chkArithmeticOperation, numericDisplays.DisplayArithmatic);
@@ -426,7 +426,7 @@ namespace WindOINV3.DialogEventHandlers
                 // The expression box accepts at most 120 characters.
                 optionPropertiesTabPage.textArithmeticOperation.MaxLength = 120;
             }
-            else if (this.newPartLabelCDC.EntityType == eEntityType.NumericalInput)
+            else if (this.newPartLabelCDC.EntityType == eEntityType.E_NUMERICINPUT)
             {
                 NumericalInputCDC numericDisplays = (NumericalInputCDC)(object)this.newPartLabelCDC;
                 SetCheckedStatusofCheckboxControl(optionPropertiesTabPage.chkArithmeticOperation, numericDisplays.DisplayArithmatic);

@@ -65,9 +65,9 @@ namespace WindOINV3.DialogEventHandlers
             //Add the 'While not satisfying' field updating condition to the TriggerConditionCDC 
             //of the EAV. This field 
             // is available only for Numeric display,Numeric Entry, Bar Graph and Gauge.
-            if (initialPartLabelCDC.EntityType == eEntityType.NumericDisplay ||
+            if (initialPartLabelCDC.EntityType == eEntityType.E_NUMERICALDISPLAY ||
                 initialPartLabelCDC.EntityType == eEntityType.NUMERIC_ENTRY ||
-                initialPartLabelCDC.EntityType == eEntityType.BAR_GRAPH || 
+                initialPartLabelCDC.EntityType == eEntityType.E_BARCHART || 
                 initialPartLabelCDC.EntityType == eEntityType.GAUGE)
             {
                 // Each radio pair belongs to a different part type; only the pair shown for this

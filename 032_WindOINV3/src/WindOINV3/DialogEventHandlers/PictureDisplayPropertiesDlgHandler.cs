@@ -86,7 +86,7 @@ namespace WindOINV3.DialogEventHandlers {
             // shows in both.
             this.initialPartLabelCDC = (PictureDisplayCDC)pictureDisplayCDC_LocalCopy.Clone();
             this.newPartLabelCDC = pictureDisplayCDC_LocalCopy;
-            this.newPartLabelCDC.EntityType = eEntityType.PartImage;
+            this.newPartLabelCDC.EntityType = eEntityType.E_PICTUREDISPLAY;
 
             Init();
         }

@@ -66,7 +66,7 @@ namespace WindOINV3.DialogEventHandlers
             // newPartLabelCDC and pieChartCDC_LocalCopy are the same object, so mode and image
             // changes made through either name land in the copy that is saved on OK.
             newPartLabelCDC = pieChartCDC_LocalCopy;
-            newPartLabelCDC.EntityType = eEntityType.ePieChartDlg;
+            newPartLabelCDC.EntityType = eEntityType.E_PIECHART;
             tempPatternPicker.SelectedComponent = selectedComponent.ComponentType;
             Init();
         }

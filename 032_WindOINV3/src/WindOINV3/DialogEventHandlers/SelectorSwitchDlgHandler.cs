@@ -67,7 +67,7 @@ namespace WindOINV3.DialogEventHandlers
             // newPartLabelCDC is the same object as selectorSwitchCDCLocalCopy, not a copy, so the
             // EntityType set on the next line also changes the local copy.
             newPartLabelCDC = selectorSwitchCDCLocalCopy;
-            newPartLabelCDC.EntityType = CDC.eEntityType.optPartLabel;
+            newPartLabelCDC.EntityType = CDC.eEntityType.E_SELECTORSWITCH;
             Init(component);
         }
 
@@ -792,7 +792,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 if (listOfText.Count > 0)
                 {
-                    Encoding encodingForFontIndex = CDC.Helper.GetEncoding(this.selectorSwitchCDCLocalCopy.FontIndex, CDC.eEntityType.optPartLabel, 0, false);
+                    Encoding encodingForFontIndex = CDC.Helper.GetEncoding(this.selectorSwitchCDCLocalCopy.FontIndex, CDC.eEntityType.E_SELECTORSWITCH, 0, false);
                     string[] allTextLines = listOfText.ToArray();
                     // Each text is checked against the 3750-byte cap under the new font's
                     // encoding. When the helper returns true, the returned texts replace both the
@@ -1273,9 +1273,9 @@ namespace WindOINV3.DialogEventHandlers
 
                 // Both copies are retyped as plain part labels before they are passed to
                 // SetImageProperties.
-                originalCopy.EntityType = CDC.eEntityType.optPartLabel;
+                originalCopy.EntityType = CDC.eEntityType.E_SELECTORSWITCH;
                 currentCopy = (currentComponent.ComponentList[i] as Data.DataObjects.ShapeComponents.ShapeComponent).partDataCDC.Clone() as CDC.PartLabelCDC;
-                currentCopy.EntityType = CDC.eEntityType.optPartLabel;
+                currentCopy.EntityType = CDC.eEntityType.E_SELECTORSWITCH;
                 WNVScreenEntityManager.Default.SetImageProperties(originalCopy, currentCopy);
             }
         }        

@@ -39,7 +39,7 @@ namespace WindOINV3.DialogEventHandlers
             // through either name, such as CurrentMode or ActionMode, are seen by both.
             // initialPartLabelCDC is a separate clone that keeps the starting state.
             newPartLabelCDC = cdc_LocalCopy;
-            newPartLabelCDC.EntityType = eEntityType.PART_WORD_WRITE_COMMAND;
+            newPartLabelCDC.EntityType = eEntityType.E_WORDWRITECOMMAND;
 
             // The multi-function path builds a dialog without tabs and leaves out the trigger
             // condition and comment pages. It also sets isCalledFromMultiFunction, which later

@@ -273,12 +273,12 @@ namespace WindOINV3.Windows
             switch (eType)
             {
                 case eEntityType.E_MESSAGEDISPLAY:
-                case eEntityType.MessageSwitch:
-                case eEntityType.Video:
-                case eEntityType.BAR_GRAPH:
-                case eEntityType.Chart:
+                case eEntityType.E_MESSAGESWITCHINGDISPLAY:
+                case eEntityType.E_VIDEODISPLAY:
+                case eEntityType.E_BARCHART:
+                case eEntityType.E_LINECHART:
                 case eEntityType.E_PIE:
-                case eEntityType.NumericDisplay:
+                case eEntityType.E_NUMERICALDISPLAY:
                 case eEntityType.E_METER:
                 case eEntityType.E_DATALOGDISPLAY:
                 case eEntityType.E_ALARMLOGDISPLAY:
@@ -380,7 +380,7 @@ namespace WindOINV3.Windows
 
             supporttedPartDic.Add(eEntityType.E_PRINTBUTTON, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_PRINTBUTTON"));
             supporttedPartDic.Add(eEntityType.E_KEYBUTTON, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_KEYBUTTON"));
-            supporttedPartDic.Add(eEntityType.MultiButton, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_MULTIBUTTON"));
+            supporttedPartDic.Add(eEntityType.E_MULTIFUNCTION_BUTTON, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_MULTIBUTTON"));
             supporttedPartDic.Add(eEntityType.E_KEYPAD, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_KEYPAD"));
             
             /*
@@ -394,23 +394,23 @@ namespace WindOINV3.Windows
                 supporttedPartDic.Add(eEntityType.E_POTENTIOMETER, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_POTENTIOMETER"));
             }
 
-            supporttedPartDic.Add(eEntityType.PilotLamp_V3, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_PILOTLAMP"));
+            supporttedPartDic.Add(eEntityType.E_PILOTLAMP, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_PILOTLAMP"));
             supporttedPartDic.Add(eEntityType.E_MULTISTATE_LAMP, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_MULTISTATE_LAMP"));
 
             supporttedPartDic.Add(eEntityType.E_NUMERICINPUT, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_NUMERICINPUT"));
             supporttedPartDic.Add(eEntityType.E_CHARACTERINPUT, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_CHARACTER_INPUT"));
             // The video display is listed only on panels with multimedia enabled.
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable())
-                supporttedPartDic.Add(eEntityType.Video, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_VIDEODISPLAY"));
+                supporttedPartDic.Add(eEntityType.E_VIDEODISPLAY, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_VIDEODISPLAY"));
             supporttedPartDic.Add(eEntityType.E_MESSAGEDISPLAY, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_MESSAGEDISPLAY"));
-            supporttedPartDic.Add(eEntityType.MessageSwitch, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_MESSAGESWITCHINGDISPLAY"));
+            supporttedPartDic.Add(eEntityType.E_MESSAGESWITCHINGDISPLAY, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_MESSAGESWITCHINGDISPLAY"));
             supporttedPartDic.Add(eEntityType.E_ALARMLISTDISPLAY, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_ALARMLISTDISPLAY"));
             supporttedPartDic.Add(eEntityType.E_ALARMLOGDISPLAY, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_ALARMLOGDISPLAY"));
             supporttedPartDic.Add(eEntityType.E_DATALOGDISPLAY, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_DATALOGDISPLAY"));
-            supporttedPartDic.Add(eEntityType.NumericDisplay, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_NUMERICALDISPLAY"));
+            supporttedPartDic.Add(eEntityType.E_NUMERICALDISPLAY, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_NUMERICALDISPLAY"));
             supporttedPartDic.Add(eEntityType.E_CALENDAR, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_CALENDAR"));
-            supporttedPartDic.Add(eEntityType.BAR_GRAPH, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_BARCHART"));
-            supporttedPartDic.Add(eEntityType.Chart, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_LINECHART"));
+            supporttedPartDic.Add(eEntityType.E_BARCHART, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_BARCHART"));
+            supporttedPartDic.Add(eEntityType.E_LINECHART, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_LINECHART"));
             supporttedPartDic.Add(eEntityType.E_PIE, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_PIECHART"));
             supporttedPartDic.Add(eEntityType.E_METER, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_METER"));
 
