@@ -221,7 +221,7 @@ namespace WindOINV3.RepManager
             {
                 case ePattern.PAT_OFF:
                 case ePattern.PAT_DKBLUE:
-                    return ePattern.PAT_SOLID;
+                    return ePattern.E_FORE100;
                 case ePattern.PAT_UL_LR_LEFT:
                     return ePattern.PAT_SLASH;
                 case ePattern.PAT_UL_LR_RIGHT:
@@ -271,7 +271,7 @@ namespace WindOINV3.RepManager
                 case ePattern.PAT_BORDER3:
                     return ePattern.PAT_EVEN_CHECKER;                    
                 default:
-                    return ePattern.PAT_SOLID;
+                    return ePattern.E_FORE100;
             }
         }
         #region ModifyRepresentations

@@ -426,7 +426,7 @@ namespace WindOINV3.Serialization
                         BitOperations.SetBitAtPosition(ref l_DataType, 3, false);
                     }
                     break;
-                case eDataType.BCD:
+                case eDataType.E_DT_BCD4:
                     {
                         BitOperations.SetBitAtPosition(ref l_DataType, 0, true);
                         BitOperations.SetBitAtPosition(ref l_DataType, 1, false);
@@ -532,7 +532,7 @@ namespace WindOINV3.Serialization
                     l_DataType = eDataType.FLOAT_INVERTED;
                     break;
                 case 0x01:
-                    l_DataType = eDataType.BCD;
+                    l_DataType = eDataType.E_DT_BCD4;
                     break;
                 case 0x09:
                     l_DataType = eDataType.EXPFLOAT_STD_FULL;

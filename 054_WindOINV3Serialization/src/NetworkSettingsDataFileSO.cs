@@ -1755,7 +1755,7 @@ namespace WindOINV3.Serialization
             {
                 case eDataType.E_DT_BIT: //000
                     break;
-                case eDataType.BCD:
+                case eDataType.E_DT_BCD4:
                     BitOperations.SetBitAtPosition(ref structDataType, 0, true);
                     break;
                 case eDataType.UINT:
@@ -2348,7 +2348,7 @@ namespace WindOINV3.Serialization
             }
             else if (bBit0 == true && bBit1 == false && bBit2 == false)
             {
-                edataType = eDataType.BCD;
+                edataType = eDataType.E_DT_BCD4;
             }
             else if (bBit0 == false && bBit1 == true && bBit2 == false)
             {

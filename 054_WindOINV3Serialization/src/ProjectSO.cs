@@ -1120,7 +1120,7 @@ namespace WindOINV3.Serialization
                     break;
 
                 case 0x02:
-                    Temp = eDataType.BCD;
+                    Temp = eDataType.E_DT_BCD4;
                     break;
 
                 case 0x03:

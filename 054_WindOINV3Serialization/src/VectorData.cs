@@ -218,11 +218,11 @@ namespace WindOINV3.Serialization
         /// </summary>
         public ePattern GetPatternType()
         {
-            ePattern patternResult = ePattern.SOLID;
+            ePattern patternResult = ePattern.E_FORE100;
             switch (this.byPattern)
             {
-                case ((byte)ePattern.SOLID):
-                    patternResult = ePattern.SOLID;
+                case ((byte)ePattern.E_FORE100):
+                    patternResult = ePattern.E_FORE100;
                     break;
                 case ((byte)ePattern.COL90):
                     patternResult = ePattern.COL90;
@@ -310,8 +310,8 @@ namespace WindOINV3.Serialization
         {
             switch (pattern)
             {
-                case ePattern.SOLID:
-                    this.byPattern = (byte)ePattern.SOLID;
+                case ePattern.E_FORE100:
+                    this.byPattern = (byte)ePattern.E_FORE100;
                     break;
                 case ePattern.COL90:
                     this.byPattern = (byte)ePattern.COL90;
@@ -386,7 +386,7 @@ namespace WindOINV3.Serialization
                     this.byPattern = (byte)ePattern.EDITING_INDICATOR_FRAME;
                     break;
                 default:
-                    this.byPattern = (byte)ePattern.SOLID;
+                    this.byPattern = (byte)ePattern.E_FORE100;
                     break;
             }
         }

@@ -548,8 +548,8 @@ namespace WINDLDR
                 // This only records that a user protocol is in use. Those devices are checked
                 // once, after all interfaces.
                 if (tmpCDC.CommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol == eSelectableProtocol.RC ||
-                    tmpCDC.CommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol == eSelectableProtocol.User1 ||
-                    tmpCDC.CommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol == eSelectableProtocol.User2
+                    tmpCDC.CommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol == eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1 ||
+                    tmpCDC.CommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol == eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2
                     )
                 {
                     userCommunicationRunning = true;

@@ -318,7 +318,7 @@ namespace WindOINV3
                 case eSelectableProtocol.Computer_Link:
                 case eSelectableProtocol.PLC_LINK:
                 case eSelectableProtocol.Slave:
-                case eSelectableProtocol.NotUsed:
+                case eSelectableProtocol.E_PROTOCOL_NA:
                 case eSelectableProtocol.MewTowerProtocol:
                 case eSelectableProtocol.MonitorDisplay:
                 case eSelectableProtocol.E_PROTOCOL_PRINTER:

@@ -53,9 +53,9 @@ namespace WindOINV3
             // falls through both switches and is not added.
             switch (selectableProtocol)
             {
-                case eSelectableProtocol.UC1:
-                case eSelectableProtocol.UC2:
-                case eSelectableProtocol.UC3:
+                case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
+                case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
+                case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3:
                     {
                         InterfaceTypeCase3 protocolCase3 = protocolCases.ProtocolCase3;
                         protocolCase3.InterfaceNameLabel = Helper.GetCommInterfaceName(Interface.CommunicationInterfaceType);
@@ -291,9 +291,9 @@ namespace WindOINV3
             // UC3; the first match ends the search.
             foreach (InterfaceBaseCDC interfaceBase in WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC)
             {
-                if (interfaceBase.SelectableProtocol == eSelectableProtocol.UC1
-                    || interfaceBase.SelectableProtocol == eSelectableProtocol.UC2
-                    || interfaceBase.SelectableProtocol == eSelectableProtocol.UC3)
+                if (interfaceBase.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1
+                    || interfaceBase.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2
+                    || interfaceBase.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3)
                 {
                     proSettingCDC.IsUserCommunicationInUse = true;
                     break;

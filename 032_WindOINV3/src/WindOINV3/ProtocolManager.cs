@@ -87,18 +87,18 @@ namespace WindOINV3
                 int protocolCount = commIFData.InterfaceBaseCDC[colIndex].ArrSelectableProtocols.Count();
                 for (int protocolIndex = 0; protocolIndex < protocolCount; protocolIndex++)
                 {
-                    eSelectableProtocol eProtocol = eSelectableProtocol.C_SP_NONE;
+                    eSelectableProtocol eProtocol = eSelectableProtocol.E_PROTOCOL_NA;
                     eProtocol = commIFData.InterfaceBaseCDC[colIndex].ArrSelectableProtocols[protocolIndex];
 
                     switch (eProtocol)
                     {
-                        case eSelectableProtocol.C_SP_USERCOMM1:
+                        case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
                             if (isUsercomm1 == false)
                             {
                                 isUsercomm1 = true;
                             }
                             break;
-                        case eSelectableProtocol.C_SP_USERCOMM2:
+                        case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
                             if (isUsercomm2 == false)
                             {
                                 isUsercomm2 = true;

@@ -533,11 +533,11 @@ namespace WindOINV3
                 if (objCommunicationInterface.InterfaceBaseCDC[i].CommunicationInterfaceType == eCommunicationInterfaceType.Printer)
                 {
                     objCommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol =
-                           CurrentOITypeHelper.Instance.CurrentOIType.GetProtocolStatusForPrinter() ? eSelectableProtocol.RRi5B : eSelectableProtocol.NONE;
+                           CurrentOITypeHelper.Instance.CurrentOIType.GetProtocolStatusForPrinter() ? eSelectableProtocol.RRi5B : eSelectableProtocol.E_PROTOCOL_NA;
                 }
                 else
                 {
-                    objCommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol = eSelectableProtocol.NONE;
+                    objCommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol = eSelectableProtocol.E_PROTOCOL_NA;
                 }
                 // Interface 1 or 3 assigns the protocol to a serial port, and interface 2 assigns
                 // it to Ethernet. Any other value leaves every port except the printer at None.

@@ -44,10 +44,10 @@ namespace WindOINV3
                     }
                 // Solid changes only the pattern and the solid marker. Any hatch brush set earlier
                 // stays on the screen.
-                case (int)ePattern.ePattern_Solid:
+                case (int)ePattern.E_FORE100:
                     {
-                        WNVManager.Default.ActiveScreen.LastSelectedPattern = ePattern.ePattern_Solid;
-                        WNVManager.Default.ActiveScreen.ScreenSolidBrush = (int)ePattern.ePattern_Solid;
+                        WNVManager.Default.ActiveScreen.LastSelectedPattern = ePattern.E_FORE100;
+                        WNVManager.Default.ActiveScreen.ScreenSolidBrush = (int)ePattern.E_FORE100;
                         break;
                     }
                 // Border sets ScreenSolidBrush to its own value and also builds a BackwardDiagonal
@@ -62,49 +62,49 @@ namespace WindOINV3
                         break;
                     }
 
-                case (int)ePattern.ePattern_Percent25:
+                case (int)ePattern.E_FORE25:
                     {
-                        UpdateHatchBrush(System.Drawing.Drawing2D.HatchStyle.Percent25, componenttoupdate, ePattern.ePattern_Percent25);
+                        UpdateHatchBrush(System.Drawing.Drawing2D.HatchStyle.Percent25, componenttoupdate, ePattern.E_FORE25);
                         break;
                     }
-                case (int)ePattern.ePattern_Percent50:
+                case (int)ePattern.E_FORE50:
                     {
-                        UpdateHatchBrush(System.Drawing.Drawing2D.HatchStyle.Percent50, componenttoupdate, ePattern.ePattern_Percent50);
-                        break;
-                    }
-
-                case (int)ePattern.ePattern_LightHorizontal:
-                    {
-                        UpdateHatchBrush(System.Drawing.Drawing2D.HatchStyle.LightHorizontal, componenttoupdate, ePattern.ePattern_LightHorizontal);
+                        UpdateHatchBrush(System.Drawing.Drawing2D.HatchStyle.Percent50, componenttoupdate, ePattern.E_FORE50);
                         break;
                     }
 
-                case (int)ePattern.ePattern_LightVertical:
+                case (int)ePattern.E_HORIZONTAL_LINES:
                     {
-                        UpdateHatchBrush(System.Drawing.Drawing2D.HatchStyle.LightVertical, componenttoupdate, ePattern.ePattern_LightVertical);
+                        UpdateHatchBrush(System.Drawing.Drawing2D.HatchStyle.LightHorizontal, componenttoupdate, ePattern.E_HORIZONTAL_LINES);
                         break;
                     }
 
-                case (int)ePattern.ePattern_LightUpwardDiagonal:
+                case (int)ePattern.E_VERTICAL_LINES:
                     {
-                        UpdateHatchBrush(System.Drawing.Drawing2D.HatchStyle.LightUpwardDiagonal, componenttoupdate, ePattern.ePattern_LightUpwardDiagonal);
+                        UpdateHatchBrush(System.Drawing.Drawing2D.HatchStyle.LightVertical, componenttoupdate, ePattern.E_VERTICAL_LINES);
                         break;
                     }
 
-                case (int)ePattern.ePattern_LightDownwardDiagonal:
+                case (int)ePattern.E_SLANT_UP:
                     {
-                        UpdateHatchBrush(System.Drawing.Drawing2D.HatchStyle.LightDownwardDiagonal, componenttoupdate, ePattern.ePattern_LightDownwardDiagonal);
+                        UpdateHatchBrush(System.Drawing.Drawing2D.HatchStyle.LightUpwardDiagonal, componenttoupdate, ePattern.E_SLANT_UP);
                         break;
                     }
-                case (int)ePattern.ePattern_SmallSquare:
+
+                case (int)ePattern.E_SLANT_DOWN:
+                    {
+                        UpdateHatchBrush(System.Drawing.Drawing2D.HatchStyle.LightDownwardDiagonal, componenttoupdate, ePattern.E_SLANT_DOWN);
+                        break;
+                    }
+                case (int)ePattern.E_CROSS_HATCH:
                     {
                         // The SmallSquare pattern is drawn with the SmallGrid hatch style.
-                        UpdateHatchBrush(System.Drawing.Drawing2D.HatchStyle.SmallGrid, componenttoupdate, ePattern.ePattern_SmallSquare);
+                        UpdateHatchBrush(System.Drawing.Drawing2D.HatchStyle.SmallGrid, componenttoupdate, ePattern.E_CROSS_HATCH);
                         break;
                     }
-                case (int)ePattern.ePattern_Percent70:
+                case (int)ePattern.E_TINT:
                     {
-                        UpdateHatchBrush(System.Drawing.Drawing2D.HatchStyle.Percent70, componenttoupdate, ePattern.ePattern_Percent70);
+                        UpdateHatchBrush(System.Drawing.Drawing2D.HatchStyle.Percent70, componenttoupdate, ePattern.E_TINT);
                         break;
                     }
 

@@ -432,7 +432,7 @@ namespace WindOINV3
                pattern == ePattern.DotRevDiagPattern || pattern == ePattern.WaveHozPattern || pattern == ePattern.WaveVertPattern ||
                pattern == ePattern.ZigzagHozPattern || pattern == ePattern.ZigzagVertPattern)
             {
-                component.SelectedFillPattern = ePattern.NO_FILL;
+                component.SelectedFillPattern = ePattern.E_NONE;
             }
             else
             {

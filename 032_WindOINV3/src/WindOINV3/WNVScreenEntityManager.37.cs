@@ -374,7 +374,7 @@ namespace WindOINV3
             {
                 fgColor = Color.White;  // fore - White
                 bgColor = Color.Black;  // back - Black
-                pattern = ePattern.SOLID;
+                pattern = ePattern.E_FORE100;
                 textColor = Color.Black;
             }
             else

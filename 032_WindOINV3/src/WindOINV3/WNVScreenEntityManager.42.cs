@@ -230,7 +230,7 @@ namespace WindOINV3
                     bargraphdata.DataOverFgColor = ColorTranslator.FromHtml("#FFFFFF");
                     bargraphdata.NormalBgColor = ColorTranslator.FromHtml("#FFFFFF");
                     bargraphdata.DataOverBgColor = ColorTranslator.FromHtml("#888888");
-                    bargraphdata.EPattern = ePattern.SOLID;
+                    bargraphdata.EPattern = ePattern.E_FORE100;
                     barchartCDC.BarGraphDataList.Add(new BARGRAPHDATA(bargraphdata));
                     bargraphdata.ReferenceDevice =
                         NV3HelperFunctions.GetDeviceAddressForCDCValues("LDR 0001");
@@ -238,7 +238,7 @@ namespace WindOINV3
                     bargraphdata.DataOverFgColor = ColorTranslator.FromHtml("#FFFFFF");
                     bargraphdata.NormalBgColor = ColorTranslator.FromHtml("#FFFFFF");
                     bargraphdata.DataOverBgColor = ColorTranslator.FromHtml("#888888");
-                    bargraphdata.EPattern = ePattern.SOLID;
+                    bargraphdata.EPattern = ePattern.E_FORE100;
                     barchartCDC.BarGraphDataList.Add(new BARGRAPHDATA(bargraphdata));
                     bargraphdata.ReferenceDevice =
                         NV3HelperFunctions.GetDeviceAddressForCDCValues("LDR 0002");
@@ -246,7 +246,7 @@ namespace WindOINV3
                     bargraphdata.DataOverFgColor = ColorTranslator.FromHtml("#FFFFFF");
                     bargraphdata.NormalBgColor = ColorTranslator.FromHtml("#FFFFFF");
                     bargraphdata.DataOverBgColor = ColorTranslator.FromHtml("#888888");
-                    bargraphdata.EPattern = ePattern.SOLID;
+                    bargraphdata.EPattern = ePattern.E_FORE100;
                     barchartCDC.BarGraphDataList.Add(new BARGRAPHDATA(bargraphdata));
                     bargraphdata.ReferenceDevice =
                         NV3HelperFunctions.GetDeviceAddressForCDCValues("LDR 0003");
@@ -254,7 +254,7 @@ namespace WindOINV3
                     bargraphdata.DataOverFgColor = ColorTranslator.FromHtml("#FFFFFF");
                     bargraphdata.NormalBgColor = ColorTranslator.FromHtml("#FFFFFF");
                     bargraphdata.DataOverBgColor = ColorTranslator.FromHtml("#888888");
-                    bargraphdata.EPattern = ePattern.SOLID;
+                    bargraphdata.EPattern = ePattern.E_FORE100;
                     barchartCDC.BarGraphDataList.Add(new BARGRAPHDATA(bargraphdata));
                 }
                 else
@@ -264,7 +264,7 @@ namespace WindOINV3
                     bargraphdata.DataOverFgColor = ColorTranslator.FromHtml("#FFFFFF");
                     bargraphdata.NormalBgColor = ColorTranslator.FromHtml("#FFFFFF");
                     bargraphdata.DataOverBgColor = ColorTranslator.FromHtml("#888888");
-                    bargraphdata.EPattern = ePattern.SOLID;
+                    bargraphdata.EPattern = ePattern.E_FORE100;
                     barchartCDC.BarGraphDataList.Add(new BARGRAPHDATA(bargraphdata));
                     bargraphdata.ReferenceDevice =
                         NV3HelperFunctions.GetDeviceAddressForCDCValues("LDR 0001");
@@ -272,7 +272,7 @@ namespace WindOINV3
                     bargraphdata.DataOverFgColor = ColorTranslator.FromHtml("#FFFFFF");
                     bargraphdata.NormalBgColor = ColorTranslator.FromHtml("#FFFFFF");
                     bargraphdata.DataOverBgColor = ColorTranslator.FromHtml("#888888");
-                    bargraphdata.EPattern = ePattern.SOLID;
+                    bargraphdata.EPattern = ePattern.E_FORE100;
                     barchartCDC.BarGraphDataList.Add(new BARGRAPHDATA(bargraphdata));
                     bargraphdata.ReferenceDevice =
                         NV3HelperFunctions.GetDeviceAddressForCDCValues("LDR 0002");
@@ -280,7 +280,7 @@ namespace WindOINV3
                     bargraphdata.DataOverFgColor = ColorTranslator.FromHtml("#FFFFFF");
                     bargraphdata.NormalBgColor = ColorTranslator.FromHtml("#FFFFFF");
                     bargraphdata.DataOverBgColor = ColorTranslator.FromHtml("#888888");
-                    bargraphdata.EPattern = ePattern.SOLID;
+                    bargraphdata.EPattern = ePattern.E_FORE100;
                     barchartCDC.BarGraphDataList.Add(new BARGRAPHDATA(bargraphdata));
                     bargraphdata.ReferenceDevice =
                         NV3HelperFunctions.GetDeviceAddressForCDCValues("LDR 0003");
@@ -288,7 +288,7 @@ namespace WindOINV3
                     bargraphdata.DataOverFgColor = ColorTranslator.FromHtml("#FFFFFF");
                     bargraphdata.NormalBgColor = ColorTranslator.FromHtml("#FFFFFF");
                     bargraphdata.DataOverBgColor = ColorTranslator.FromHtml("#888888");
-                    bargraphdata.EPattern = ePattern.SOLID;
+                    bargraphdata.EPattern = ePattern.E_FORE100;
                     barchartCDC.BarGraphDataList.Add(new BARGRAPHDATA(bargraphdata));
                 }
 

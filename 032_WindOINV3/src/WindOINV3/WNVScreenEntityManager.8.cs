@@ -708,7 +708,7 @@ namespace WindOINV3
 		/// </summary>
 		private ePattern FindDefaultPattern()
 		{
-			ePattern defaultPattern = ePattern.SOLID;
+			ePattern defaultPattern = ePattern.E_FORE100;
 			bool firstTime = false;
 
 			foreach (IDrawComponent component in WNVManager.Default.ActiveScreen.SelectedComponents.List)

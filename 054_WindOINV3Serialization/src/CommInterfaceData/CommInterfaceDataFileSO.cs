@@ -143,7 +143,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 int iProtocolCount = objProjectSettingCDC.CommunicationInterface.InterfaceBaseCDC[iIndex].ArrSelectableProtocols.Count();
                 for (int iProtocolIndex = 0; iProtocolIndex < iProtocolCount; iProtocolIndex++)
                 {
-                    eSelectableProtocol selectedProtocol = eSelectableProtocol.NONE;
+                    eSelectableProtocol selectedProtocol = eSelectableProtocol.E_PROTOCOL_NA;
                     selectedProtocol = objProjectSettingCDC.CommunicationInterface.InterfaceBaseCDC[iIndex].ArrSelectableProtocols[iProtocolIndex];
 
                     switch (selectedProtocol)
@@ -333,7 +333,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             switch (selectedProtocolType)
             {
-                case eSelectableProtocol.NONE:
+                case eSelectableProtocol.E_PROTOCOL_NA:
                     iProtocol = 0;
                     break;
 
@@ -403,12 +403,12 @@ namespace WindOINV3.Serialization.CommInterfaceData
         /// </summary>
         protected eSelectableProtocol GetProtocol1(short selectedProtocolType)
         {
-            eSelectableProtocol eProtocol = eSelectableProtocol.NONE;
+            eSelectableProtocol eProtocol = eSelectableProtocol.E_PROTOCOL_NA;
 
             switch (selectedProtocolType)
             {
                 case 0: 
-                    eProtocol = eSelectableProtocol.NONE;
+                    eProtocol = eSelectableProtocol.E_PROTOCOL_NA;
                     break;
 
                 case 1:
@@ -870,7 +870,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                     case eSelectableProtocol.Host_NET_Link_Conditional:
                     case eSelectableProtocol.Std_HostLink:
                         break;
-                    case eSelectableProtocol.NONE:
+                    case eSelectableProtocol.E_PROTOCOL_NA:
                         objProjectSettingCDC.CommunicationInterface.OILinkProtocol = (byte)E_OILinkType.None;
                         break;
                     case eSelectableProtocol.Host_NET_Link_On_Request:

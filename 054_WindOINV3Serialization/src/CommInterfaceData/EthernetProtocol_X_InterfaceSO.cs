@@ -31,7 +31,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 // external-device communication, operation mode is forced to 1 before it is
                 // copied. This mirrors SetInterfaceData forcing CLIENT in the same case, so the
                 // editor never shows another mode for these protocols.
-                if (EthernetProtocol4InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol4InterfaceCDCObj.SelectableProtocol))
+                if (EthernetProtocol4InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_NA || IsExternalDeviceCommuncation(EthernetProtocol4InterfaceCDCObj.SelectableProtocol))
                 {
                     interfaceDataStruct.operationMode = 1;
                 }
@@ -56,7 +56,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             {
                 // The override is written to the editor object itself before the copy, so the
                 // editor's stored mode changes as well as the struct.
-                if (EthernetProtocol4InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol4InterfaceCDCObj.SelectableProtocol))
+                if (EthernetProtocol4InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_NA || IsExternalDeviceCommuncation(EthernetProtocol4InterfaceCDCObj.SelectableProtocol))
                 {
                     EthernetProtocol4InterfaceCDCObj.OperationMode = eOperationModeType.E_TCP_Client;
                 }
@@ -112,7 +112,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             {
                 // Operation mode is forced to 1 in the same cases that SetInterfaceData forces
                 // CLIENT.
-                if (EthernetProtocol5InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol5InterfaceCDCObj.SelectableProtocol))
+                if (EthernetProtocol5InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_NA || IsExternalDeviceCommuncation(EthernetProtocol5InterfaceCDCObj.SelectableProtocol))
                 {
                     interfaceDataStruct.operationMode = 1;
                 }
@@ -132,7 +132,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             {
                 // The editor object's own mode is overwritten with CLIENT, not only the stored
                 // struct.
-                if (EthernetProtocol5InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol5InterfaceCDCObj.SelectableProtocol))
+                if (EthernetProtocol5InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_NA || IsExternalDeviceCommuncation(EthernetProtocol5InterfaceCDCObj.SelectableProtocol))
                 {
                     EthernetProtocol5InterfaceCDCObj.OperationMode = eOperationModeType.E_TCP_Client;
                 }
@@ -182,7 +182,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             {
                 // Operation mode is forced to 1 in the same cases that SetInterfaceData forces
                 // CLIENT.
-                if (EthernetProtocol6InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol6InterfaceCDCObj.SelectableProtocol))
+                if (EthernetProtocol6InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_NA || IsExternalDeviceCommuncation(EthernetProtocol6InterfaceCDCObj.SelectableProtocol))
                 {
                     interfaceDataStruct.operationMode = 1;
                 }
@@ -202,7 +202,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             {
                 // The editor object's own mode is overwritten with CLIENT, not only the stored
                 // struct.
-                if (EthernetProtocol6InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol6InterfaceCDCObj.SelectableProtocol))
+                if (EthernetProtocol6InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_NA || IsExternalDeviceCommuncation(EthernetProtocol6InterfaceCDCObj.SelectableProtocol))
                 {
                     EthernetProtocol6InterfaceCDCObj.OperationMode = eOperationModeType.E_TCP_Client;
                 }
@@ -252,7 +252,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             {
                 // Operation mode is forced to 1 in the same cases that SetInterfaceData forces
                 // CLIENT.
-                if (EthernetProtocol7InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol7InterfaceCDCObj.SelectableProtocol))
+                if (EthernetProtocol7InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_NA || IsExternalDeviceCommuncation(EthernetProtocol7InterfaceCDCObj.SelectableProtocol))
                 {
                     interfaceDataStruct.operationMode = 1;
                 }
@@ -272,7 +272,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             {
                 // The editor object's own mode is overwritten with CLIENT, not only the stored
                 // struct.
-                if (EthernetProtocol7InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol7InterfaceCDCObj.SelectableProtocol))
+                if (EthernetProtocol7InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_NA || IsExternalDeviceCommuncation(EthernetProtocol7InterfaceCDCObj.SelectableProtocol))
                 {
                     EthernetProtocol7InterfaceCDCObj.OperationMode = eOperationModeType.E_TCP_Client;
                 }

@@ -10,7 +10,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
     /// </summary>
     public class ProtocolDataBaseSO
     {
-        protected eSelectableProtocol selectedProtocol = eSelectableProtocol.NONE;
+        protected eSelectableProtocol selectedProtocol = eSelectableProtocol.E_PROTOCOL_NA;
         public ProtocolDataBaseSO()
         {
             

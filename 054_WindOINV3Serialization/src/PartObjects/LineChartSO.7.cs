@@ -64,7 +64,7 @@ namespace WindOINV3.Serialization.PartObjects
 					BitOperations.SetBitAtPosition(ref structure.DataType, 0, true);
 					BitOperations.SetBitAtPosition(ref structure.DataType, 1, true);
 					break;
-				case eDataType.BCD:
+				case eDataType.E_DT_BCD4:
 					BitOperations.SetBitAtPosition(ref structure.DataType, 1, true);
 					BitOperations.SetBitAtPosition(ref structure.DataType, 3, true);
 					break;

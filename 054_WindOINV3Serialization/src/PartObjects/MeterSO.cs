@@ -1877,7 +1877,7 @@ namespace WindOINV3.Serialization.PartObjects
                     meterCDC.DataType = eDataType.BIN8;
                     break;
                 case 3:
-                    meterCDC.DataType = eDataType.BCD;
+                    meterCDC.DataType = eDataType.E_DT_BCD4;
                     break;
                 case 9:
                     meterCDC.DataType = eDataType.UN18_BCD4_s;
@@ -2224,7 +2224,7 @@ namespace WindOINV3.Serialization.PartObjects
                         false);
 
                     break;
-                case eDataType.BCD:
+                case eDataType.E_DT_BCD4:
                     BitOperations.SetBitAtPosition(
                         ref this.actionDataRange1Struct.DataType,
                         0,

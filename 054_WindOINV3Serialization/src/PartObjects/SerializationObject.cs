@@ -188,9 +188,9 @@ namespace WindOINV3.Serialization.PartObjects
 			// Unlisted patterns are written as 0, which reads back as hollow.
 			switch(a_ePattern)
 				{
-				case ePattern.mHollow:						l_yRetVal =  0;	break;
-                case ePattern.mSolid:						l_yRetVal =  2;	break;
-                case ePattern.mClear:						l_yRetVal =  7;	break;
+				case ePattern.E_NONE:						l_yRetVal =  0;	break;
+                case ePattern.E_FORE100:						l_yRetVal =  2;	break;
+                case ePattern.E_BACK100:						l_yRetVal =  7;	break;
                 case ePattern.mDiagonalHatch:				l_yRetVal =  3;	break;
                 case ePattern.mDiagonalHatchIntense:		l_yRetVal =  4;	break;
                 case ePattern.mForwardDiagonalHatch:		l_yRetVal =  8;	break;
@@ -226,15 +226,15 @@ namespace WindOINV3.Serialization.PartObjects
 		/// <returns>ePattern</returns>
 		protected ePattern GetPatternType(byte a_byPattern)
 			{
-			ePattern l_eRetVal = ePattern.mHollow;
+			ePattern l_eRetVal = ePattern.E_NONE;
 
 			// Any byte without a listed pattern, including the gaps in the code range, is read as
 			// hollow.
 			switch(a_byPattern)
 				{
-				case 0:		l_eRetVal = ePattern.mHollow;						break;
-                case 2:		l_eRetVal = ePattern.mSolid;						break;
-                case 7:		l_eRetVal = ePattern.mClear;						break;
+				case 0:		l_eRetVal = ePattern.E_NONE;						break;
+                case 2:		l_eRetVal = ePattern.E_FORE100;						break;
+                case 7:		l_eRetVal = ePattern.E_BACK100;						break;
                 case 3:		l_eRetVal = ePattern.mDiagonalHatch;				break;
                 case 4:		l_eRetVal = ePattern.mDiagonalHatchIntense;			break;
                 case 8:		l_eRetVal = ePattern.mForwardDiagonalHatch;			break;
@@ -257,7 +257,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case 41:	l_eRetVal = ePattern.mStandardHorizontalLinePat;	break;
                 case 42:	l_eRetVal = ePattern.mGasPipePat;					break;
                 case 43:	l_eRetVal = ePattern.mDiamondPattern ;				break;
-				default:	l_eRetVal = ePattern.mHollow;						break;
+				default:	l_eRetVal = ePattern.E_NONE;						break;
 				}
 			return l_eRetVal;
 		}		//GetPatternType(byte a_byPattern)

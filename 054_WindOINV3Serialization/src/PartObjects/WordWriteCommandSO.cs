@@ -742,7 +742,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
                     l_iMulBet = 1;
                     break;
-                case eDataType.BCD:
+                case eDataType.E_DT_BCD4:
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
                     l_iMulBet = 1;
@@ -824,7 +824,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_iMulDiv = 1;
                     break;
                 case (int)WORDDATATRANSFER.BCD:
-                    l_pWordWriteCommandCDC.DataType = eDataType.BCD;
+                    l_pWordWriteCommandCDC.DataType = eDataType.E_DT_BCD4;
                     l_iMulDiv = 1;
                     break;
                 case (int)WORDDATATRANSFER.DOUBLEWORDINHEX:
@@ -998,7 +998,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eDataType.Hexadecimal:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     break;
-                case eDataType.BCD:
+                case eDataType.E_DT_BCD4:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     break;
@@ -1111,7 +1111,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_pWordWriteCommandCDC.DataType = eDataType.Hexadecimal;
                     break;
                 case (int)WORDDATATRANSFER.BCD:
-                    l_pWordWriteCommandCDC.DataType = eDataType.BCD;
+                    l_pWordWriteCommandCDC.DataType = eDataType.E_DT_BCD4;
                     break;
                 case (int)WORDDATATRANSFER.DOUBLEWORDINHEX:
                     l_pWordWriteCommandCDC.DataType = eDataType.DoubleWord;
@@ -1203,7 +1203,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eDataType.Hexadecimal:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     break;
-                case eDataType.BCD:
+                case eDataType.E_DT_BCD4:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     break;
@@ -1301,7 +1301,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_pWordWriteCommandCDC.DataType = eDataType.Hexadecimal;
                     break;
                 case (int)WORDDATATRANSFER.BCD:
-                    l_pWordWriteCommandCDC.DataType = eDataType.BCD;
+                    l_pWordWriteCommandCDC.DataType = eDataType.E_DT_BCD4;
                     break;
                 case (int)WORDDATATRANSFER.DOUBLEWORDINHEX:
                     l_pWordWriteCommandCDC.DataType = eDataType.DoubleWord;

@@ -1330,7 +1330,7 @@ namespace WindOINV4.MonitorEventHandlers
                     }
                     else
                     {
-                        cdc.DataType = MonitorManagerCDC.Instance.GetDataTypeString(eDataType.Unknown);
+                        cdc.DataType = MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_INVALID_DATATYPE);
                     }
 
                     // An empty word count is treated as 1 before it is adjusted for the data type.
@@ -2332,7 +2332,7 @@ namespace WindOINV4.MonitorEventHandlers
                     type = eDataType.E_STRING_KOREAN;
                     break;
                 default:
-                    type = eDataType.Unknown;
+                    type = eDataType.E_INVALID_DATATYPE;
                     break;
             }
             return type;
@@ -2353,7 +2353,7 @@ namespace WindOINV4.MonitorEventHandlers
 
         public eDataType GetSelectedDataType(string dataTypeString)
         {
-            eDataType type = eDataType.Unknown;
+            eDataType type = eDataType.E_INVALID_DATATYPE;
             if (dataTypeString == "UBIN16(W)")
             {
                 type = eDataType.E_DT_BIN16_PLUS;
@@ -2416,7 +2416,7 @@ namespace WindOINV4.MonitorEventHandlers
             }
             else
             {
-                type = eDataType.Unknown;
+                type = eDataType.E_INVALID_DATATYPE;
             }
             return type;
         }
@@ -2424,7 +2424,7 @@ namespace WindOINV4.MonitorEventHandlers
         public void cmbDataType_Leave(object sender, EventArgs e)
         {
             MonitorDataGridView monitorDataGridView = (MonitorDataGridView)((ComboBoxEx)sender).Parent;
-            eDataType oldTypeValue = eDataType.Unknown;
+            eDataType oldTypeValue = eDataType.E_INVALID_DATATYPE;
 
             if (monitorDataGridView.dataGridView.SelectedCells.Count > 0)
             {

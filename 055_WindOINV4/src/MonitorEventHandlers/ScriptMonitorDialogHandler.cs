@@ -216,8 +216,8 @@ namespace WindOINV4.MonitorEventHandlers
                 // for Real, UInt, Int and DInt, or more than 64 for UDInt, Bool and String. Below
                 // these counts every device stays monitored as set by the caller.
                 if ((monitorCDClist.Count > 32 && (scriptDataType == eDataType.Real || scriptDataType == eDataType.UINT ||
-                    scriptDataType == eDataType.INT || scriptDataType == eDataType.DInt))
-                    || (monitorCDClist.Count > 64 && (scriptDataType == eDataType.UDInt || scriptDataType == eDataType.BOOL || 
+                    scriptDataType == eDataType.INT || scriptDataType == eDataType.E_DT_BIN32_PLUSMINUS))
+                    || (monitorCDClist.Count > 64 && (scriptDataType == eDataType.E_DT_BIN32_PLUS || scriptDataType == eDataType.BOOL || 
                         scriptDataType == eDataType.E_DT_STRING)))
                 {
                     //Close monitor for all devices
@@ -355,7 +355,7 @@ namespace WindOINV4.MonitorEventHandlers
                     .Where(monitorCDC => monitorCDC.Value.IsMonitor)
                     .Count() > 64 ||  // get monitor data not exceed 64 words
                     ((scriptDataType == eDataType.Real || scriptDataType == eDataType.UINT ||
-                        scriptDataType == eDataType.INT || scriptDataType == eDataType.DInt) && monitorCDClist
+                        scriptDataType == eDataType.INT || scriptDataType == eDataType.E_DT_BIN32_PLUSMINUS) && monitorCDClist
                     .Select(monitorCDC => monitorCDC.Value.IsMonitor ? (monitorCDC.Value.DeviceProperty.IsBit && !monitorCDC.Value.IsBitOfWord ? 2 : 1) : 0)
                     .Sum() > 64))  // bit will use 2 words
                 {
@@ -593,8 +593,8 @@ namespace WindOINV4.MonitorEventHandlers
                 if (inMonitor && monitorCDClist != null)
                 {
                     if ((monitorCDClist.Count > 32 && (scriptDataType == eDataType.Real || scriptDataType == eDataType.UINT ||
-                        scriptDataType == eDataType.INT || scriptDataType == eDataType.DInt))
-                        || (monitorCDClist.Count > 64 && (scriptDataType == eDataType.UDInt || scriptDataType == eDataType.BOOL ||
+                        scriptDataType == eDataType.INT || scriptDataType == eDataType.E_DT_BIN32_PLUSMINUS))
+                        || (monitorCDClist.Count > 64 && (scriptDataType == eDataType.E_DT_BIN32_PLUS || scriptDataType == eDataType.BOOL ||
                             scriptDataType == eDataType.E_DT_STRING)))
                     {
                         int modifiedLineCount;

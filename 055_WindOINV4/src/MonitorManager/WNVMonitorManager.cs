@@ -799,8 +799,8 @@ namespace WindOINV4.MonitorManager
                     {
                         if (monitorCDClist[deviceAddress].DataTypeValue == eDataType.Real ||
                             monitorCDClist[deviceAddress].DataTypeValue == eDataType.E_DT_BCD8 ||
-                            monitorCDClist[deviceAddress].DataTypeValue == eDataType.DInt ||
-                            monitorCDClist[deviceAddress].DataTypeValue == eDataType.UDInt)
+                            monitorCDClist[deviceAddress].DataTypeValue == eDataType.E_DT_BIN32_PLUSMINUS ||
+                            monitorCDClist[deviceAddress].DataTypeValue == eDataType.E_DT_BIN32_PLUS)
                         {
                             if (Instance.ObjectScriptDeviceData.MonitorCDCList.ElementAt(0).Value.DataTypeValue != monitorCDClist[deviceAddress].DataTypeValue)
                             { // If first total index device's type is not same as monitoring device's type, remove all devices, and then add device
@@ -2523,8 +2523,8 @@ namespace WindOINV4.MonitorManager
 
             // Velledex device type is string, so no process for word count
             if (!monitorCDCList[deviceAddress].IsVelledexDevice &&
-                (monitorCDCList[deviceAddress].DataTypeValue == eDataType.DInt ||
-                monitorCDCList[deviceAddress].DataTypeValue == eDataType.UDInt ||
+                (monitorCDCList[deviceAddress].DataTypeValue == eDataType.E_DT_BIN32_PLUSMINUS ||
+                monitorCDCList[deviceAddress].DataTypeValue == eDataType.E_DT_BIN32_PLUS ||
                 monitorCDCList[deviceAddress].DataTypeValue == eDataType.Real ||
                 monitorCDCList[deviceAddress].DataTypeValue == eDataType.E_DT_BCD8))
             {
@@ -2612,7 +2612,7 @@ namespace WindOINV4.MonitorManager
             MonitorValue valueForMonitor = new MonitorValue();
             // 32-bit types are split into two words. Other types write deviceValue to a single
             // device struct.
-            if (dataType == eDataType.DInt || dataType == eDataType.UDInt || dataType == eDataType.Real || dataType == eDataType.E_DT_BCD8)
+            if (dataType == eDataType.E_DT_BIN32_PLUSMINUS || dataType == eDataType.E_DT_BIN32_PLUS || dataType == eDataType.Real || dataType == eDataType.E_DT_BCD8)
             {
                 writtenDeviceList = GetWrittenDeviceListAsStorageMethodOfNumericData(monitorCDC, deviceValue);
             }
@@ -3236,7 +3236,7 @@ namespace WindOINV4.MonitorManager
 
                         break;
 
-                    case eDataType.UDInt:
+                    case eDataType.E_DT_BIN32_PLUS:
                         // Reads the same 32 bits as unsigned. Example: -1 gives 4294967295.
                         uint dWord = BitConverter.ToUInt32(BitConverter.GetBytes(value), 0);
 
@@ -3251,7 +3251,7 @@ namespace WindOINV4.MonitorManager
 
                         break;
 
-                    case eDataType.DInt:
+                    case eDataType.E_DT_BIN32_PLUSMINUS:
                         int dint = BitConverter.ToInt32(BitConverter.GetBytes(value), 0);
 
                         if (dint > Int32.MaxValue || dint < Int32.MinValue)
@@ -3813,14 +3813,14 @@ namespace WindOINV4.MonitorManager
         public bool IsStingDataType(eDataType dataType)
         {
             // Only the Velledex string types count as string types.
-            return (eDataType.Velledex_ASCII == dataType ||
-                    eDataType.Velledex_SHIFT_JIS == dataType ||
-                    eDataType.Velledex_GB2312 == dataType ||
-                    eDataType.Velledex_BIG5 == dataType ||
-                    eDataType.Velledex_KS5601 == dataType ||
-                    eDataType.Velledex_ISO8859_2 == dataType ||
-                    eDataType.Velledex_ISO8859_13 == dataType ||
-                    eDataType.Velledex_ISO8859_5 == dataType);
+            return (eDataType.E_STRING_EUROPEAN == dataType ||
+                    eDataType.E_STRING_JAPANESE == dataType ||
+                    eDataType.E_STRING_CHINESE == dataType ||
+                    eDataType.E_STRING_TAIWANESE == dataType ||
+                    eDataType.E_STRING_KOREAN == dataType ||
+                    eDataType.E_STRING_CENTRAL_EUROPEAN == dataType ||
+                    eDataType.E_STRING_BALTIC == dataType ||
+                    eDataType.E_STRING_CYRILLIC == dataType);
         }
 
         /// <summary>
@@ -3830,7 +3830,7 @@ namespace WindOINV4.MonitorManager
         /// <returns>the boolean value that whether the data type uses two words</returns>
         public bool Is32BitDataType(eDataType dataType)
         {
-            return dataType == eDataType.DInt || dataType == eDataType.UDInt || dataType == eDataType.Real || dataType == eDataType.E_DT_BCD8;
+            return dataType == eDataType.E_DT_BIN32_PLUSMINUS || dataType == eDataType.E_DT_BIN32_PLUS || dataType == eDataType.Real || dataType == eDataType.E_DT_BCD8;
         }
 
         /// <summary>
@@ -3844,35 +3844,35 @@ namespace WindOINV4.MonitorManager
 
             switch (dataType)
             {
-                case eDataType.Velledex_ASCII:
+                case eDataType.E_STRING_EUROPEAN:
                     encoding = "iso-8859-1";
                     break;
 
-                case eDataType.Velledex_SHIFT_JIS:
+                case eDataType.E_STRING_JAPANESE:
                     encoding = "shift-jis";
                     break;
 
-                case eDataType.Velledex_GB2312:
+                case eDataType.E_STRING_CHINESE:
                     encoding = "gb2312";
                     break;
 
-                case eDataType.Velledex_BIG5:
+                case eDataType.E_STRING_TAIWANESE:
                     encoding = "big5";
                     break;
 
-                case eDataType.Velledex_KS5601:
+                case eDataType.E_STRING_KOREAN:
                     encoding = "ks_c_5601-1987";
                     break;
 
-                case eDataType.Velledex_ISO8859_2:
+                case eDataType.E_STRING_CENTRAL_EUROPEAN:
                     encoding = "windows-1250";
                     break;
 
-                case eDataType.Velledex_ISO8859_13:
+                case eDataType.E_STRING_BALTIC:
                     encoding = "windows-1257";
                     break;
 
-                case eDataType.Velledex_ISO8859_5:
+                case eDataType.E_STRING_CYRILLIC:
                     encoding = "windows-1251";
                     break;
                 default:
@@ -3896,35 +3896,35 @@ namespace WindOINV4.MonitorManager
 
             switch (dataType)
             {
-                case eDataType.Velledex_ASCII:
+                case eDataType.E_STRING_EUROPEAN:
                     fontIndex = 0;
                     break;
 
-                case eDataType.Velledex_SHIFT_JIS:
+                case eDataType.E_STRING_JAPANESE:
                     fontIndex = 1;
                     break;
 
-                case eDataType.Velledex_GB2312:
+                case eDataType.E_STRING_CHINESE:
                     fontIndex = 2;
                     break;
 
-                case eDataType.Velledex_BIG5:
+                case eDataType.E_STRING_TAIWANESE:
                     fontIndex = 3;
                     break;
 
-                case eDataType.Velledex_KS5601:
+                case eDataType.E_STRING_KOREAN:
                     fontIndex = 4;
                     break;
 
-                case eDataType.Velledex_ISO8859_2:
+                case eDataType.E_STRING_CENTRAL_EUROPEAN:
                     fontIndex = 5;
                     break;
 
-                case eDataType.Velledex_ISO8859_13:
+                case eDataType.E_STRING_BALTIC:
                     fontIndex = 6;
                     break;
 
-                case eDataType.Velledex_ISO8859_5:
+                case eDataType.E_STRING_CYRILLIC:
                     fontIndex = 7;
                     break;
             }

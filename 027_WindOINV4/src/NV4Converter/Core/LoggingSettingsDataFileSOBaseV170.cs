@@ -946,7 +946,7 @@ namespace WindOINV4.NV4Converter.Core
                         arrStringSetForLoggingSettings[index].StringSetList[idx].Digits = DIGIT_IS_8;
                         break;
 
-                    case (int)eDataType.BCD:
+                    case (int)eDataType.E_DT_BCD4:
                     case (int)eDataType.Date:
                     case (int)eDataType.Time:
                     case (int)eDataType.E_DT_BIT:
@@ -999,7 +999,7 @@ namespace WindOINV4.NV4Converter.Core
                     numberOfWordsValue = NUMBER_OF_WORDS_IS_2; //2
                     break;
 
-                case (int)eDataType.BCD:
+                case (int)eDataType.E_DT_BCD4:
                 case (int)eDataType.Date:
                 case (int)eDataType.Time:
                 case (int)eDataType.E_DT_BIT:

@@ -360,43 +360,43 @@ namespace WindOINV3.Command
                     }
                 case (int)Pattern.Hatch_1:
                     {
-                        UpdateHatchBrush(HatchStyle.Percent25, componenttoupdate, ePattern.Hatch_1);
+                        UpdateHatchBrush(HatchStyle.Percent25, componenttoupdate, ePattern.E_FORE25);
                         return;
                     }
                 case (int)Pattern.Hatch_2:
                     {
 
-                        UpdateHatchBrush(HatchStyle.Percent50, componenttoupdate, ePattern.Hatch_2);
+                        UpdateHatchBrush(HatchStyle.Percent50, componenttoupdate, ePattern.E_FORE50);
                         return;
                     }
                 case (int)Pattern.Hatch_3:
                     {
-                        UpdateHatchBrush(HatchStyle.LightHorizontal, componenttoupdate, ePattern.Hatch_3);
+                        UpdateHatchBrush(HatchStyle.LightHorizontal, componenttoupdate, ePattern.E_HORIZONTAL_LINES);
                         return;
                     }
                 case (int)Pattern.Hatch_4:
                     {
-                        UpdateHatchBrush(HatchStyle.LightVertical, componenttoupdate, ePattern.Hatch_4);
+                        UpdateHatchBrush(HatchStyle.LightVertical, componenttoupdate, ePattern.E_VERTICAL_LINES);
                         return;
                     }
                 case (int)Pattern.Hatch_5:
                     {
-                        UpdateHatchBrush(HatchStyle.LightUpwardDiagonal, componenttoupdate, ePattern.Hatch_5);
+                        UpdateHatchBrush(HatchStyle.LightUpwardDiagonal, componenttoupdate, ePattern.E_SLANT_UP);
                         return;
                     }
                 case (int)Pattern.Hatch_6:
                     {
-                        UpdateHatchBrush(HatchStyle.LightDownwardDiagonal, componenttoupdate, ePattern.Hatch_6);
+                        UpdateHatchBrush(HatchStyle.LightDownwardDiagonal, componenttoupdate, ePattern.E_SLANT_DOWN);
                         return;
                     }
                 case (int)Pattern.Hatch_7:
                     {
-                        UpdateHatchBrush(HatchStyle.SmallGrid, componenttoupdate, ePattern.Hatch_7);
+                        UpdateHatchBrush(HatchStyle.SmallGrid, componenttoupdate, ePattern.E_CROSS_HATCH);
                         return;
                     }
                 case (int)Pattern.Hatch_8:
                     {
-                        UpdateHatchBrush(HatchStyle.Percent70, componenttoupdate, ePattern.Hatch_8);
+                        UpdateHatchBrush(HatchStyle.Percent70, componenttoupdate, ePattern.E_TINT);
                         return;
                     }
                 case (int)Pattern.Gradation_Horizontal_LowerLeftToUpperRight:

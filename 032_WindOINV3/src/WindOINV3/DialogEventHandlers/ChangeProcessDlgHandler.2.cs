@@ -36,7 +36,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void ResetSerialDefaultValueForInterfaceBaseCDC(InterfaceBaseCDC interfaceBaseCDC, SetDefaultInterfaceCDC setDefaultSerialCDC)
         {
-            interfaceBaseCDC.SelectableProtocol = eSelectableProtocol.NotUseProtocol1;
+            interfaceBaseCDC.SelectableProtocol = eSelectableProtocol.E_PROTOCOL_NA;
             string driverFileName = ConfigurationDataBase.Default.OItypeData.QueryDriverDevTableFilename(XMLResourceManager.Default.GetMLString("WNV_NOT_USE_PROTOCOL_50"));
             ConfigurationDataBase.Default.ResetProfileFromName(driverFileName);
             setDefaultSerialCDC(driverFileName, ref interfaceBaseCDC);
@@ -90,11 +90,11 @@ namespace WindOINV3.DialogEventHandlers
             bool availableCheck = true;
             // A value of -1 here means no protocol was ever chosen; such an interface, like
             // NotUseProtocol1, skips straight to the reset at the end.
-            if (interfaceBaseCDC.SelectableProtocol != eSelectableProtocol.NotUseProtocol1 && (int)interfaceBaseCDC.SelectableProtocol != -1)
+            if (interfaceBaseCDC.SelectableProtocol != eSelectableProtocol.E_PROTOCOL_NA && (int)interfaceBaseCDC.SelectableProtocol != -1)
             {
                 // Settings are copied from COM3 into slot 1 only when that slot is still free
                 // (NotUseProtocol1), so an existing COM2 setting is never overwritten.
-                if (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[1].SelectableProtocol == eSelectableProtocol.NotUseProtocol1)
+                if (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[1].SelectableProtocol == eSelectableProtocol.E_PROTOCOL_NA)
                 {
                     if (interfaceBaseCDC.SelectableProtocol == eSelectableProtocol.OILink)
                     {
@@ -193,7 +193,7 @@ namespace WindOINV3.DialogEventHandlers
             string driverFileName;
             switch (interfaceBaseCDC.SelectableProtocol)
             {
-                case eSelectableProtocol.NotUseProtocol1:
+                case eSelectableProtocol.E_PROTOCOL_NA:
                     driverFileName = ConfigurationDataBase.Default.OItypeData.QueryDriverDevTableFilename(XMLResourceManager.Default.GetMLString("WNV_NOT_USE_PROTOCOL_50"));
                     ConfigurationDataBase.Default.ResetProfileFromName(driverFileName);
                     setDefaultSerialCDC(driverFileName, ref interfaceBaseCDC);

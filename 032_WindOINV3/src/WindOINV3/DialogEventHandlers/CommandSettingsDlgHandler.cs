@@ -564,7 +564,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void RegisterTriggerCondtnToGlobalMap(TriggerConditionSettingCDC objTriggerConditionSettingCDC)
         {
-            if (objTriggerConditionSettingCDC.InputTriggerType == eTriggerType.ALWAYS_ENABLE && (objTriggerConditionSettingCDC.InputDataType == eDataType.UBIN16W || (int)objTriggerConditionSettingCDC.InputDataType == (int)eDataType.NONE))
+            if (objTriggerConditionSettingCDC.InputTriggerType == eTriggerType.ALWAYS_ENABLE && (objTriggerConditionSettingCDC.InputDataType == eDataType.E_DT_BIN16_PLUS || (int)objTriggerConditionSettingCDC.InputDataType == (int)eDataType.NONE))
             {
                 // RegisterTriggerCondtn to clears ON and OFF properties of the objTriggerConditionCDC when we choose "Always Enable".
                 TriggerConditionManager.TriggerConditionManager.Default.RegisterTriggerCondtn(ResultCommandCDC.objTriggerConditionCDC, objTriggerConditionSettingCDC, true);
@@ -580,7 +580,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void RegisterTriggerCondtnToTempMap(TriggerConditionSettingCDC objTriggerConditionSettingCDC)
         {
-            if (objTriggerConditionSettingCDC.InputTriggerType == eTriggerType.ALWAYS_ENABLE && (objTriggerConditionSettingCDC.InputDataType == eDataType.UBIN16W || (int)objTriggerConditionSettingCDC.InputDataType == (int)eDataType.NONE))
+            if (objTriggerConditionSettingCDC.InputTriggerType == eTriggerType.ALWAYS_ENABLE && (objTriggerConditionSettingCDC.InputDataType == eDataType.E_DT_BIN16_PLUS || (int)objTriggerConditionSettingCDC.InputDataType == (int)eDataType.NONE))
             {
                 // RegisterTriggerCondtn to clears ON and OFF properties of the objTriggerConditionCDC when we choose "Always Enable".
                 WNVScreenEntityManager.Default.RegisterTriggerCondtnToTempMap(ResultCommandCDC.objTriggerConditionCDC, objTriggerConditionSettingCDC, true);
@@ -1147,12 +1147,12 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void PopulateDataTypeCombo()
         {
-            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.UBIN16W));
-            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.BIN16I));
-            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.UBIN32D));
-            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.BIN32L));
+            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BIN16_PLUS));
+            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BIN16_PLUSMINUS));
+            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BIN32_PLUS));
+            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BIN32_PLUSMINUS));
             CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BCD4));
-            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.BCD8EB));
+            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BCD8));
             CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_FLOAT32));
             // An unlisted data type, including NONE, falls back to index 0 (UBIN16(W)).
             var dataTypeIndex = GetDataTypeIndexFromEnum(objTriggerConditionSettingCDC.InputDataType);
@@ -1177,19 +1177,19 @@ namespace WindOINV3.DialogEventHandlers
             // These literals must match GetDataTypeString exactly. Any other text maps to NONE.
             if (dataType == "UBIN16(W)")
             {
-                return eDataType.UBIN16W;
+                return eDataType.E_DT_BIN16_PLUS;
             }
             if (dataType == "BIN16(I)")
             {
-                return eDataType.BIN16I;
+                return eDataType.E_DT_BIN16_PLUSMINUS;
             }
             if (dataType == "UBIN32(D)")
             {
-                return eDataType.UBIN32D;
+                return eDataType.E_DT_BIN32_PLUS;
             }
             if (dataType == "BIN32(L)")
             {
-                return eDataType.BIN32L;
+                return eDataType.E_DT_BIN32_PLUSMINUS;
             }
             if (dataType == "BCD4(B)")
             {
@@ -1197,7 +1197,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (dataType == "BCD8(EB)")
             {
-                return eDataType.BCD8EB;
+                return eDataType.E_DT_BCD8;
             }
             if (dataType == "Float32(F)")
             {
@@ -1212,22 +1212,22 @@ namespace WindOINV3.DialogEventHandlers
             string dataTypes = string.Empty;
             switch (dataType)
             {
-                case eDataType.UBIN16W:
+                case eDataType.E_DT_BIN16_PLUS:
                     dataTypes = "UBIN16(W)";
                     break;
-                case eDataType.BIN16I:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     dataTypes = "BIN16(I)";
                     break;
-                case eDataType.UBIN32D:
+                case eDataType.E_DT_BIN32_PLUS:
                     dataTypes = "UBIN32(D)";
                     break;
-                case eDataType.BIN32L:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     dataTypes = "BIN32(L)";
                     break;
                 case eDataType.E_DT_BCD4:
                     dataTypes = "BCD4(B)";
                     break;
-                case eDataType.BCD8EB:
+                case eDataType.E_DT_BCD8:
                     dataTypes = "BCD8(EB)";
                     break;
                 case eDataType.E_DT_FLOAT32:
@@ -1380,22 +1380,22 @@ namespace WindOINV3.DialogEventHandlers
             switch (cmbBx.SelectedIndex)
             {
                 case 0:
-                    dataType = eDataType.UBIN16W;
+                    dataType = eDataType.E_DT_BIN16_PLUS;
                     break;
                 case 1:
-                    dataType = eDataType.BIN16I;
+                    dataType = eDataType.E_DT_BIN16_PLUSMINUS;
                     break;
                 case 2:
-                    dataType = eDataType.UBIN32D;
+                    dataType = eDataType.E_DT_BIN32_PLUS;
                     break;
                 case 3:
-                    dataType = eDataType.BIN32L;
+                    dataType = eDataType.E_DT_BIN32_PLUSMINUS;
                     break;
                 case 4:
                     dataType = eDataType.E_DT_BCD4;
                     break;
                 case 5:
-                    dataType = eDataType.BCD8EB;
+                    dataType = eDataType.E_DT_BCD8;
                     break;
                 case 6:
                     dataType = eDataType.E_DT_FLOAT32;

@@ -1537,7 +1537,7 @@ namespace WindOINV3.DialogEventHandlers
 								}
 								// Unknown and solid patterns are not copied; only a real pattern
 								// choice overrides the key button's own pattern.
-								if (dataLogDisplayCDC_LocalCopy.OnOrSwitchPattern != ePattern.PATTERN_UNKNOWN && dataLogDisplayCDC_LocalCopy.OnOrSwitchPattern != ePattern.ePattern_Solid)
+								if (dataLogDisplayCDC_LocalCopy.OnOrSwitchPattern != ePattern.PATTERN_UNKNOWN && dataLogDisplayCDC_LocalCopy.OnOrSwitchPattern != ePattern.E_FORE100)
 								{
 									((PartObjectComponent)component).partDataCDC.OffOrFlangePattern = dataLogDisplayCDC_LocalCopy.OnOrSwitchPattern;
 									((PartObjectComponent)component).partDataCDC.OnOrSwitchPattern = dataLogDisplayCDC_LocalCopy.OnOrSwitchPattern;

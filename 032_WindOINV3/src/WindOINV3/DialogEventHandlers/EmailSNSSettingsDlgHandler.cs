@@ -752,7 +752,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 isDefaultSetting = false;
             }
-            else if (emailInfo.DataType != eDataType.UBIN16W)
+            else if (emailInfo.DataType != eDataType.E_DT_BIN16_PLUS)
             {
                 isDefaultSetting = false;
             }
@@ -3053,18 +3053,18 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     switch (deviceCDC.InsertDataType)
                     {
-                        case eDataType.UBIN16W:
-                        case eDataType.BIN16I:
+                        case eDataType.E_DT_BIN16_PLUS:
+                        case eDataType.E_DT_BIN16_PLUSMINUS:
                             charCount += 5;
                             break;                            
-                        case eDataType.UBIN32D:
-                        case eDataType.BIN32L:
+                        case eDataType.E_DT_BIN32_PLUS:
+                        case eDataType.E_DT_BIN32_PLUSMINUS:
                             charCount += 10;
                             break;
-                        case eDataType.BCD4b:
+                        case eDataType.E_DT_BCD4:
                             charCount += 4;
                             break;
-                        case eDataType.BCD8EB:
+                        case eDataType.E_DT_BCD8:
                             charCount += 8;
                             break;
                         case eDataType.E_DT_FLOAT32:
@@ -3076,10 +3076,10 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     switch (deviceCDC.InsertDataType)
                     {
-                        case eDataType.UBIN16W:
+                        case eDataType.E_DT_BIN16_PLUS:
                             charCount = 4;
                             break;
-                        case eDataType.UBIN32D:
+                        case eDataType.E_DT_BIN32_PLUS:
                             charCount = 8;
                             break;
                     }
@@ -3151,9 +3151,9 @@ namespace WindOINV3.DialogEventHandlers
                 // types and Float32, or BCD with fewer digits than its full width. A decimal point
                 // adds 1, or 2 when every digit is fractional because of the leading zero.
                 addressLength += deviceCDC.InsertDigits;
-                if (deviceCDC.InsertDataType == eDataType.BIN16I || deviceCDC.InsertDataType == eDataType.E_DT_FLOAT32
-                    || deviceCDC.InsertDataType == eDataType.BIN32L || (deviceCDC.InsertDataType == eDataType.BCD4b
-                    && deviceCDC.InsertDigits != 4) || (deviceCDC.InsertDataType == eDataType.BCD8EB
+                if (deviceCDC.InsertDataType == eDataType.E_DT_BIN16_PLUSMINUS || deviceCDC.InsertDataType == eDataType.E_DT_FLOAT32
+                    || deviceCDC.InsertDataType == eDataType.E_DT_BIN32_PLUSMINUS || (deviceCDC.InsertDataType == eDataType.E_DT_BCD4
+                    && deviceCDC.InsertDigits != 4) || (deviceCDC.InsertDataType == eDataType.E_DT_BCD8
                     && deviceCDC.InsertDigits != 8))
                 {
                     addressLength += 1;

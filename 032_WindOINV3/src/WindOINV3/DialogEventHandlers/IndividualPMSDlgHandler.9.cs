@@ -183,7 +183,7 @@ namespace WindOINV3.DialogEventHandlers
             // The item list must be filled before SelectedItem is set. A WinForms combo ignores a
             // SelectedItem that is not among its items and leaves nothing selected.
             FillDataTypeComboBox(0);
-            if (individualPMSCDC.eOTDataTypee == CDC.eDataType.UBIN16W)
+            if (individualPMSCDC.eOTDataTypee == CDC.eDataType.E_DT_BIN16_PLUS)
             {
                 IndividualPMSDialog.cmbDataType.SelectedItem = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50");
             }
@@ -192,7 +192,7 @@ namespace WindOINV3.DialogEventHandlers
                 IndividualPMSDialog.cmbDataType.SelectedItem = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE2_50");
             }
             FillDataTypeComboBox(1);
-            if (individualPMSCDC.eOCDataTypee == CDC.eDataType.UBIN16W)
+            if (individualPMSCDC.eOCDataTypee == CDC.eDataType.E_DT_BIN16_PLUS)
             {
                 IndividualPMSDialog.cmbOCDataType.SelectedItem = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50");
             }
@@ -278,7 +278,7 @@ namespace WindOINV3.DialogEventHandlers
             // The data type was already selected in CreateTabControl. It is set again here so this
             // method also stands on its own.
             IndividualPMSDialog.txtMeasureOperationTime.Text = getDeviceString(lindividualPMSCDC.stringOTTimeDataStoringDevice);
-            if (lindividualPMSCDC.eOTDataTypee == CDC.eDataType.UBIN16W)
+            if (lindividualPMSCDC.eOTDataTypee == CDC.eDataType.E_DT_BIN16_PLUS)
             {
                 IndividualPMSDialog.cmbDataType.SelectedItem = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50");
             }
@@ -425,7 +425,7 @@ namespace WindOINV3.DialogEventHandlers
                 SetMeasureOperationCount(false);
             }
             IndividualPMSDialog.txtMeasureOperationCount.Text = getDeviceString(lindividualPMSCDC.stringOCCountDataStoringDevice);
-            if (lindividualPMSCDC.eOCDataTypee == CDC.eDataType.UBIN16W)
+            if (lindividualPMSCDC.eOCDataTypee == CDC.eDataType.E_DT_BIN16_PLUS)
             {
                 IndividualPMSDialog.cmbOCDataType.SelectedItem = "UBIN16(W)";
             }

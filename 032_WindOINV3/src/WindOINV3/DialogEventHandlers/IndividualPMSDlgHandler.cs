@@ -345,7 +345,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (updateAll)
                 {
                     preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].stringOTTimeDataStoringDevice = string.Empty;
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTDataTypee = eDataType.DInt;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTDataTypee = eDataType.E_DT_BIN32_PLUSMINUS;
                     preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee = eCheckState.E_UNCHECKED;
                 }
                 preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholde = eThreshold.E_THRESHOLD_VALUE;

@@ -1052,7 +1052,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Interfaces marked Not_Used and interfaces on ports other than COM2..COM5 never
                 // affect the two buttons.
-                if (WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol != eSelectableProtocol.NotUsed)
+                if (WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol != eSelectableProtocol.E_PROTOCOL_NA)
                 {
                     if (WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol == eSelectableProtocol.COM2 ||
                         WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol == eSelectableProtocol.COM3 ||

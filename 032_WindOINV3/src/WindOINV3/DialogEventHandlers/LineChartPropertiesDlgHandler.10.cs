@@ -422,7 +422,7 @@ namespace WindOINV3.DialogEventHandlers
         private bool CheckScaleDigitsAndFloatingDigits(Y_SCALE_DATA_STRUCT yScale)
         {
             bool valid = true;
-            bool isFloatingDataType = yScale.DataType == eDataType.FLOATING_POINT ? true : false;
+            bool isFloatingDataType = yScale.DataType == eDataType.E_DT_FLOAT32 ? true : false;
             bool isShowTicks = yScale.YScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED ? true : false;
             bool isShowTickNumber = yScale.YScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED ? true : false;
             bool isDisplayFloatingPoint = yScale.YScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED ? true : false;
@@ -514,7 +514,7 @@ namespace WindOINV3.DialogEventHandlers
                     if (blnValid)
                     {
                         value = dblValue;
-                        if (dataType == eDataType.FLOATING_POINT)
+                        if (dataType == eDataType.E_DT_FLOAT32)
                         {
                             blnValid = ValidateValueForFloat32Range(strValue);
                         }
@@ -542,7 +542,7 @@ namespace WindOINV3.DialogEventHandlers
             partObjectPropertiesDialog.tabControl1.SelectedTab = yAxisTbItem;
             MessageBox.Show(errorMessage, dialogTitleString, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-            if (dataType == eDataType.FLOATING_POINT)
+            if (dataType == eDataType.E_DT_FLOAT32)
             {
                 focusNeedControl = textBox;
                 return;
@@ -776,7 +776,7 @@ namespace WindOINV3.DialogEventHandlers
                     focusNeedControl = lineChartPropertyYAxisTabPage.txtMinDevice;
                 }
             }
-            if (blnValidYAxisSide && yScale.ValueDeviceMode_Min == eMinMaxMode.DIRECT_INPUT && yScale.DataType == eDataType.FLOATING_POINT)
+            if (blnValidYAxisSide && yScale.ValueDeviceMode_Min == eMinMaxMode.DIRECT_INPUT && yScale.DataType == eDataType.E_DT_FLOAT32)
             {
                 blnValidYAxisSide = ValidateValueForFloat32Range(yScale.Min);
                 if (!blnValidYAxisSide)
@@ -794,7 +794,7 @@ namespace WindOINV3.DialogEventHandlers
                     focusNeedControl = lineChartPropertyYAxisTabPage.txtMaxDevice;
                 }
             }
-            if (blnValidYAxisSide && yScale.ValueDeviceMode_Max == eMinMaxMode.DIRECT_INPUT && yScale.DataType == eDataType.FLOATING_POINT)
+            if (blnValidYAxisSide && yScale.ValueDeviceMode_Max == eMinMaxMode.DIRECT_INPUT && yScale.DataType == eDataType.E_DT_FLOAT32)
             {
                 blnValidYAxisSide = ValidateValueForFloat32Range(yScale.Max);
                 if (!blnValidYAxisSide)

@@ -113,7 +113,7 @@ namespace WindOINV3.DialogEventHandlers
     {
       switch (dataType)
       {
-        case eDataType.BCD:
+        case eDataType.E_DT_BCD4:
           comDataType.SelectedIndex = 0;
           break;
 

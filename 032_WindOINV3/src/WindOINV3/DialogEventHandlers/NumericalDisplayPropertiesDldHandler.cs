@@ -944,33 +944,33 @@ namespace WindOINV3.DialogEventHandlers
                 switch (numericalDisplayPropertiesgeneraltabpage.cmbDataType.SelectedIndex)
                 {
                     case 0:
-                        NumericalDisplayCDC_LocalCopy.DataType = eDataType.SIGNED_DECIMAL;
+                        NumericalDisplayCDC_LocalCopy.DataType = eDataType.E_DT_BIN16_PLUSMINUS;
                         // For signed types, the negative sign is always shown and cannot be turned
                         // off. For the other decimal types it is checked but editable.
                         this.SetStateOfSignControls(true, false, true);
                         break;
                     case 1:
-                        NumericalDisplayCDC_LocalCopy.DataType = eDataType.UNSIGNED_DECIMAL;
+                        NumericalDisplayCDC_LocalCopy.DataType = eDataType.E_DT_BIN16_PLUS;
                         this.SetStateOfSignControls(true, true, true);
                         break;
                     case 2:
-                        NumericalDisplayCDC_LocalCopy.DataType = eDataType.SIGNED_DOUBLE_WORD_DEC;
+                        NumericalDisplayCDC_LocalCopy.DataType = eDataType.E_DT_BIN32_PLUSMINUS;
                         this.SetStateOfSignControls(true, false, true);
                         break;
                     case 3:
-                        NumericalDisplayCDC_LocalCopy.DataType = eDataType.UNSIGNED_DOUBLE_WORD_DEC;
+                        NumericalDisplayCDC_LocalCopy.DataType = eDataType.E_DT_BIN32_PLUS;
                         this.SetStateOfSignControls(true, true, true);
                         break;
                     case 4:
-                        NumericalDisplayCDC_LocalCopy.DataType = eDataType.BCD;
+                        NumericalDisplayCDC_LocalCopy.DataType = eDataType.E_DT_BCD4;
                         this.SetStateOfSignControls(true, true, true);
                         break;
                     case 5:
-                        NumericalDisplayCDC_LocalCopy.DataType = eDataType.DOUBLE_WORD_BCD;
+                        NumericalDisplayCDC_LocalCopy.DataType = eDataType.E_DT_BCD8;
                         this.SetStateOfSignControls(true, true, true);
                         break;
                     case 6:
-                        NumericalDisplayCDC_LocalCopy.DataType = eDataType.FLOATING_POINT;
+                        NumericalDisplayCDC_LocalCopy.DataType = eDataType.E_DT_FLOAT32;
                         this.SetStateOfSignControls(true, true, true);
                         break;
                 }
@@ -980,12 +980,12 @@ namespace WindOINV3.DialogEventHandlers
                     // Hex disables both sign options; the negative sign is forced on and the
                     // positive sign off.
                     case 0:
-                        NumericalDisplayCDC_LocalCopy.DataType = eDataType.SIGNED_DECIMAL;
+                        NumericalDisplayCDC_LocalCopy.DataType = eDataType.E_DT_BIN16_PLUSMINUS;
                         this.SetStateOfSignControls(false, false, false);
                         numericalDisplayPropertiesgeneraltabpage.cbDisplayPositiveSign.Checked = false;
                         break;
                     case 1:
-                        NumericalDisplayCDC_LocalCopy.DataType = eDataType.SIGNED_DOUBLE_WORD_DEC;
+                        NumericalDisplayCDC_LocalCopy.DataType = eDataType.E_DT_BIN32_PLUSMINUS;
                         this.SetStateOfSignControls(false, false, false);
                         numericalDisplayPropertiesgeneraltabpage.cbDisplayPositiveSign.Checked = false;
                         break;
@@ -1015,25 +1015,25 @@ namespace WindOINV3.DialogEventHandlers
             {
                 switch (NumericalDisplayCDC_Original.DataType)
                 {
-                    case eDataType.SIGNED_DECIMAL:
+                    case eDataType.E_DT_BIN16_PLUSMINUS:
                         numericalDisplayPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 0;
                         break;
-                    case eDataType.UNSIGNED_DECIMAL:
+                    case eDataType.E_DT_BIN16_PLUS:
                         numericalDisplayPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 1;
                         break;
-                    case eDataType.SIGNED_DOUBLE_WORD_DEC:
+                    case eDataType.E_DT_BIN32_PLUSMINUS:
                         numericalDisplayPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 2;
                         break;
-                    case eDataType.UNSIGNED_DOUBLE_WORD_DEC:
+                    case eDataType.E_DT_BIN32_PLUS:
                         numericalDisplayPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 3;
                         break;
-                    case eDataType.BCD:
+                    case eDataType.E_DT_BCD4:
                         numericalDisplayPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 4;
                         break;
-                    case eDataType.DOUBLE_WORD_BCD:
+                    case eDataType.E_DT_BCD8:
                         numericalDisplayPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 5;
                         break;
-                    case eDataType.FLOATING_POINT:
+                    case eDataType.E_DT_FLOAT32:
                         numericalDisplayPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 6;
                         break;
                 }
@@ -1042,10 +1042,10 @@ namespace WindOINV3.DialogEventHandlers
             {
                 switch (NumericalDisplayCDC_Original.DataType)
                 {
-                    case eDataType.SIGNED_DECIMAL:
+                    case eDataType.E_DT_BIN16_PLUSMINUS:
                         numericalDisplayPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 0;
                         break;
-                    case eDataType.SIGNED_DOUBLE_WORD_DEC:
+                    case eDataType.E_DT_BIN32_PLUSMINUS:
                         numericalDisplayPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 1;
                         break;
                 }
@@ -1674,30 +1674,30 @@ namespace WindOINV3.DialogEventHandlers
             switch (SelectedIndex)
             {
                 case 0:
-                    enmDatype = eDataType.SIGNED_DECIMAL;
+                    enmDatype = eDataType.E_DT_BIN16_PLUSMINUS;
                     break;
                 case 1:
-                    enmDatype = eDataType.UNSIGNED_DECIMAL;
+                    enmDatype = eDataType.E_DT_BIN16_PLUS;
                     break;
                 case 2:
-                    enmDatype = eDataType.SIGNED_DOUBLE_WORD_DEC;
+                    enmDatype = eDataType.E_DT_BIN32_PLUSMINUS;
                     break;
                 case 3:
-                    enmDatype = eDataType.UNSIGNED_DOUBLE_WORD_DEC;
+                    enmDatype = eDataType.E_DT_BIN32_PLUS;
                     break;
                 case 4:
-                    enmDatype = eDataType.BCD;
+                    enmDatype = eDataType.E_DT_BCD4;
                     break;
                 case 5:
-                    enmDatype = eDataType.DOUBLE_WORD_BCD;
+                    enmDatype = eDataType.E_DT_BCD8;
                     break;
                 case 6:
-                    enmDatype = eDataType.FLOATING_POINT;
+                    enmDatype = eDataType.E_DT_FLOAT32;
                     break;
                 default:
                     // Any index outside 0..6, including -1 for no selection, falls back to
                     // UNSIGNED_DECIMAL.
-                    enmDatype = eDataType.UNSIGNED_DECIMAL;
+                    enmDatype = eDataType.E_DT_BIN16_PLUS;
                     break;
             }
             return enmDatype;

@@ -195,7 +195,7 @@ namespace WindOINV3.DialogEventHandlers
             // user cancels later.
             if (fillComponent.SelectedFillPattern == WindOINV3.CDC.ePattern.E_NONE) //if the component has no pattern, then we need to load a default pattern from the dialog
             {
-                fillComponent.SelectedFillPattern = WindOINV3.CDC.ePattern.SOLID;
+                fillComponent.SelectedFillPattern = WindOINV3.CDC.ePattern.E_FORE100;
             }
 
             paintShapeDialog.patternPicker.SelectedPattern = fillComponent.SelectedFillPattern;

@@ -655,7 +655,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 return eDataType.E_DT_FLOAT32;
             }
-            return eDataType.Unknown;
+            return eDataType.E_INVALID_DATATYPE;
         }
 
         /// <summary>
@@ -667,11 +667,11 @@ namespace WindOINV3.DialogEventHandlers
             //if input condition and visible condition are always enabled and visible
             if (objTriggerConditionSettingCDC.InputTriggerType == eTriggerType.Always)
             {
-                if (objTriggerConditionSettingCDC.InputDataType == eDataType.E_DT_BIN16_PLUS || objTriggerConditionSettingCDC.InputDataType == eDataType.Unknown)
+                if (objTriggerConditionSettingCDC.InputDataType == eDataType.E_DT_BIN16_PLUS || objTriggerConditionSettingCDC.InputDataType == eDataType.E_INVALID_DATATYPE)
                 {
                     if (objTriggerConditionSettingCDC.VisibleTriggerType == eTriggerType.E_ALWAYS_VISIBLE)
                     {
-                        if (objTriggerConditionSettingCDC.VisibleDataType == eDataType.E_DT_BIN16_PLUS || objTriggerConditionSettingCDC.VisibleDataType == eDataType.Unknown)
+                        if (objTriggerConditionSettingCDC.VisibleDataType == eDataType.E_DT_BIN16_PLUS || objTriggerConditionSettingCDC.VisibleDataType == eDataType.E_INVALID_DATATYPE)
                         {
                             WNVScreenEntityManager.Default.RegisterTriggerCondtnToTempMap(this.newPartLabelCDC.TriggerConditionCDC, objTriggerConditionSettingCDC, true);
                             return;

@@ -838,14 +838,14 @@ namespace WindOINV3.DialogEventHandlers
             base.SetSelectedColorToGrid(dgvSettings, rowIndex, dgvSettings.Rows[rowIndex].Cells["BgColor"].ColumnIndex);
             // A channel with no pattern gets a hollow fill image drawn to the cell size less 3
             // pixels, so the cell is not left empty.
-            if (pieChartCDC_LocalCopy.PieChartDataList[rowIndex].Pattern == ePattern.Nothing)
+            if (pieChartCDC_LocalCopy.PieChartDataList[rowIndex].Pattern == ePattern.E_NONE)
             {
                 Bitmap image = new Bitmap(dgvSettings.Rows[rowIndex].Cells["Pattern"].Size.Width - 3, dgvSettings.Rows[rowIndex].Cells["Pattern"].Size.Height - 3);
                 Rectangle rect = new Rectangle(0, 0, dgvSettings.Rows[rowIndex].Cells["Pattern"].Size.Width, dgvSettings.Rows[rowIndex].Cells["Pattern"].Size.Height);
                 Graphics graph = Graphics.FromImage(image);
                 System.Drawing.Drawing2D.GraphicsPath graphicsPath = new System.Drawing.Drawing2D.GraphicsPath();
                 graphicsPath.AddRectangle(rect);
-                Brush brush = Helper.GetBrushAccordingToColor(Color.Black, Color.White, ePattern.HollowFill, rect, graphicsPath);
+                Brush brush = Helper.GetBrushAccordingToColor(Color.Black, Color.White, ePattern.E_NONE, rect, graphicsPath);
                 Pen pen = new Pen(Color.Black, 1);
                 graph.FillRectangle(brush, rect);
                 dgvSettings.Rows[rowIndex].Cells["Pattern"].Value = image;

@@ -259,14 +259,14 @@ namespace WindOINV3.DialogEventHandlers
         private eSelectableProtocol ValidateAllCommunicationDriversForAllocate()
         {
             string notUseProtocol = ConfigurationDataBase.Default.OItypeData.GetNotUseProtocol();
-            eSelectableProtocol errorCommunicationDriver = eSelectableProtocol.NONE;
-            eSelectableProtocol newCommunicationDriver = eSelectableProtocol.NONE;
+            eSelectableProtocol errorCommunicationDriver = eSelectableProtocol.E_PROTOCOL_NA;
+            eSelectableProtocol newCommunicationDriver = eSelectableProtocol.E_PROTOCOL_NA;
             
             for (int index = 0; index < tempCommunicationDriverCDCList.Count; index++)
             {
                 if (tempCommunicationDriverCDCList[index].Protocol != notUseProtocol)
                 {
-                    newCommunicationDriver = eSelectableProtocol.NONE;
+                    newCommunicationDriver = eSelectableProtocol.E_PROTOCOL_NA;
                     
                     switch (index)
                     {

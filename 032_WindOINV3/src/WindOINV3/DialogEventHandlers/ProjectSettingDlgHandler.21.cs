@@ -94,7 +94,7 @@ namespace WindOINV3.DialogEventHandlers
             switch (objInterfaceBaseCDC.CommunicationInterfaceType)
             {
                 case eCommunicationInterfaceType.COM1:
-                    if (objLocalInterfaceCOM1.Protocol != eSelectableProtocol.Unassigned)
+                    if (objLocalInterfaceCOM1.Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         // Unassigned is skipped by the guard above, so several idle ports never
                         // count as a clash. Any other protocol matching a second port clears
@@ -123,7 +123,7 @@ namespace WindOINV3.DialogEventHandlers
 
                     break;
                 case eCommunicationInterfaceType.COM2:
-                    if (objLocalInterfaceCOM2.Protocol != eSelectableProtocol.Unassigned)
+                    if (objLocalInterfaceCOM2.Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         if (objLocalInterfaceCOM2.Protocol == objLocalInterfaceCOM1.Protocol || objLocalInterfaceCOM2.Protocol == objLocalEthernetInterface.Protocol || objLocalInterfaceCOM2.Protocol == objLocalInterfaceUSB.Protocol || objLocalInterfaceCOM2.Protocol == objLocalInterfaceUSB1.Protocol || objLocalInterfaceCOM2.Protocol == objLocalEthernetProtocolInterface[0].Protocol || objLocalInterfaceCOM2.Protocol == objLocalEthernetProtocolInterface[1].Protocol || objLocalInterfaceCOM2.Protocol == objLocalEthernetProtocolInterface[2].Protocol || objLocalInterfaceCOM2.Protocol == objLocalEthernetProtocolInterface[3].Protocol || objLocalInterfaceCOM2.Protocol == objLocalEthernetProtocolInterface[4].Protocol || objLocalInterfaceCOM2.Protocol == objLocalEthernetProtocolInterface[5].Protocol || objLocalInterfaceCOM2.Protocol == objLocalEthernetProtocolInterface[6].Protocol || objLocalInterfaceCOM2.Protocol == objLocalInterfaceCOM3.Protocol)
                         {
@@ -143,7 +143,7 @@ namespace WindOINV3.DialogEventHandlers
 
                     break;
                 case eCommunicationInterfaceType.COM3:
-                    if (objLocalInterfaceCOM3.Protocol != eSelectableProtocol.Unassigned)
+                    if (objLocalInterfaceCOM3.Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         // COM3 compares with COM1, COM2 and the rest, and leaves itself out of the
                         // list so it never matches its own value.
@@ -163,7 +163,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case eCommunicationInterfaceType.EthernetA:
-                    if (objLocalEthernetInterface.Protocol != eSelectableProtocol.Unassigned)
+                    if (objLocalEthernetInterface.Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         // EthernetA is the single Ethernet interface object. It is checked against
                         // all seven protocol entries of objLocalEthernetProtocolInterface as well
@@ -187,7 +187,7 @@ namespace WindOINV3.DialogEventHandlers
                     // ENET1 to ENET7 map to indexes 0 to 6 of objLocalEthernetProtocolInterface.
                     // The array must hold at least seven entries, because every case indexes up to
                     // 6.
-                    if (objLocalEthernetProtocolInterface[0].Protocol != eSelectableProtocol.Unassigned)
+                    if (objLocalEthernetProtocolInterface[0].Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         if (objLocalEthernetProtocolInterface[0].Protocol == objLocalInterfaceCOM1.Protocol || objLocalEthernetProtocolInterface[0].Protocol == objLocalInterfaceCOM2.Protocol || objLocalEthernetProtocolInterface[0].Protocol == objLocalInterfaceUSB.Protocol || objLocalEthernetProtocolInterface[0].Protocol == objLocalInterfaceUSB1.Protocol || objLocalEthernetProtocolInterface[0].Protocol == objLocalEthernetInterface.Protocol || objLocalEthernetProtocolInterface[0].Protocol == objLocalEthernetProtocolInterface[1].Protocol || objLocalEthernetProtocolInterface[0].Protocol == objLocalEthernetProtocolInterface[2].Protocol || objLocalEthernetProtocolInterface[0].Protocol == objLocalEthernetProtocolInterface[3].Protocol || objLocalEthernetProtocolInterface[0].Protocol == objLocalEthernetProtocolInterface[4].Protocol || objLocalEthernetProtocolInterface[0].Protocol == objLocalEthernetProtocolInterface[5].Protocol || objLocalEthernetProtocolInterface[0].Protocol == objLocalEthernetProtocolInterface[6].Protocol || objLocalEthernetProtocolInterface[0].Protocol == objLocalInterfaceCOM3.Protocol)
                         {
@@ -219,7 +219,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case eCommunicationInterfaceType.ENET2:
-                    if (objLocalEthernetProtocolInterface[1].Protocol != eSelectableProtocol.Unassigned)
+                    if (objLocalEthernetProtocolInterface[1].Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         if (objLocalEthernetProtocolInterface[1].Protocol == objLocalInterfaceCOM1.Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalInterfaceCOM2.Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalInterfaceUSB.Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalInterfaceUSB1.Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalEthernetInterface.Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalEthernetProtocolInterface[0].Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalEthernetProtocolInterface[2].Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalEthernetProtocolInterface[3].Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalEthernetProtocolInterface[4].Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalEthernetProtocolInterface[5].Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalEthernetProtocolInterface[6].Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalInterfaceCOM3.Protocol)
                         {
@@ -249,7 +249,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case eCommunicationInterfaceType.ENET3:
-                    if (objLocalEthernetProtocolInterface[2].Protocol != eSelectableProtocol.Unassigned)
+                    if (objLocalEthernetProtocolInterface[2].Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         if (objLocalEthernetProtocolInterface[2].Protocol == objLocalInterfaceCOM1.Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalInterfaceCOM2.Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalInterfaceUSB.Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalInterfaceUSB1.Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalEthernetInterface.Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalEthernetProtocolInterface[0].Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalEthernetProtocolInterface[1].Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalEthernetProtocolInterface[3].Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalEthernetProtocolInterface[4].Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalEthernetProtocolInterface[5].Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalEthernetProtocolInterface[6].Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalInterfaceCOM3.Protocol)
                         {
@@ -279,7 +279,7 @@ namespace WindOINV3.DialogEventHandlers
                     break;
 
                 case eCommunicationInterfaceType.ENET4:
-                    if (objLocalEthernetProtocolInterface[3].Protocol != eSelectableProtocol.Unassigned)
+                    if (objLocalEthernetProtocolInterface[3].Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         if (objLocalEthernetProtocolInterface[3].Protocol == objLocalInterfaceCOM1.Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalInterfaceCOM2.Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalInterfaceUSB.Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalInterfaceUSB1.Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalEthernetInterface.Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalEthernetProtocolInterface[0].Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalEthernetProtocolInterface[1].Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalEthernetProtocolInterface[2].Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalEthernetProtocolInterface[4].Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalEthernetProtocolInterface[5].Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalEthernetProtocolInterface[6].Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalInterfaceCOM3.Protocol)
                         {
@@ -309,7 +309,7 @@ namespace WindOINV3.DialogEventHandlers
                     break;
 
                 case eCommunicationInterfaceType.ENET5:
-                    if (objLocalEthernetProtocolInterface[4].Protocol != eSelectableProtocol.Unassigned)
+                    if (objLocalEthernetProtocolInterface[4].Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         if (objLocalEthernetProtocolInterface[4].Protocol == objLocalInterfaceCOM1.Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalInterfaceCOM2.Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalInterfaceUSB.Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalInterfaceUSB1.Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalEthernetInterface.Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalEthernetProtocolInterface[0].Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalEthernetProtocolInterface[1].Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalEthernetProtocolInterface[2].Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalEthernetProtocolInterface[3].Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalEthernetProtocolInterface[5].Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalEthernetProtocolInterface[6].Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalInterfaceCOM3.Protocol)
                         {
@@ -339,7 +339,7 @@ namespace WindOINV3.DialogEventHandlers
                     break;
 
                 case eCommunicationInterfaceType.ENET6:
-                    if (objLocalEthernetProtocolInterface[5].Protocol != eSelectableProtocol.Unassigned)
+                    if (objLocalEthernetProtocolInterface[5].Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         if (objLocalEthernetProtocolInterface[5].Protocol == objLocalInterfaceCOM1.Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalInterfaceCOM2.Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalInterfaceUSB.Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalInterfaceUSB1.Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalEthernetInterface.Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalEthernetProtocolInterface[0].Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalEthernetProtocolInterface[1].Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalEthernetProtocolInterface[2].Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalEthernetProtocolInterface[3].Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalEthernetProtocolInterface[4].Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalEthernetProtocolInterface[6].Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalInterfaceCOM3.Protocol)
                         {
@@ -369,7 +369,7 @@ namespace WindOINV3.DialogEventHandlers
                     break;
 
                 case eCommunicationInterfaceType.ENET7:
-                    if (objLocalEthernetProtocolInterface[6].Protocol != eSelectableProtocol.Unassigned)
+                    if (objLocalEthernetProtocolInterface[6].Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         if (objLocalEthernetProtocolInterface[6].Protocol == objLocalInterfaceCOM1.Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalInterfaceCOM2.Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalInterfaceUSB.Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalInterfaceUSB1.Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalEthernetInterface.Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalEthernetProtocolInterface[0].Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalEthernetProtocolInterface[1].Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalEthernetProtocolInterface[2].Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalEthernetProtocolInterface[3].Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalEthernetProtocolInterface[4].Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalEthernetProtocolInterface[5].Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalInterfaceCOM3.Protocol)
                         {
@@ -400,7 +400,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eCommunicationInterfaceType.E_COMM_INTERFACE_USB1:
                     // USB1 maps to objLocalInterfaceUSB and USB2 maps to objLocalInterfaceUSB1.
                     // The names are offset by one, so keep the pairing when editing these cases.
-                    if (objLocalInterfaceUSB.Protocol != eSelectableProtocol.Unassigned)
+                    if (objLocalInterfaceUSB.Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         if (objLocalInterfaceUSB.Protocol == objLocalInterfaceCOM1.Protocol || objLocalInterfaceUSB.Protocol == objLocalInterfaceCOM2.Protocol || objLocalInterfaceUSB.Protocol == objLocalEthernetInterface.Protocol || objLocalInterfaceUSB.Protocol == objLocalInterfaceUSB1.Protocol || objLocalInterfaceUSB.Protocol == objLocalEthernetProtocolInterface[0].Protocol || objLocalInterfaceUSB.Protocol == objLocalEthernetProtocolInterface[1].Protocol || objLocalInterfaceUSB.Protocol == objLocalEthernetProtocolInterface[2].Protocol || objLocalInterfaceUSB.Protocol == objLocalEthernetProtocolInterface[3].Protocol || objLocalInterfaceUSB.Protocol == objLocalEthernetProtocolInterface[4].Protocol || objLocalInterfaceUSB.Protocol == objLocalEthernetProtocolInterface[5].Protocol || objLocalInterfaceUSB.Protocol == objLocalEthernetProtocolInterface[6].Protocol || objLocalInterfaceUSB.Protocol == objLocalInterfaceCOM3.Protocol)
                         {
@@ -418,7 +418,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case eCommunicationInterfaceType.USB2:
-                    if (objLocalInterfaceUSB1.Protocol != eSelectableProtocol.Unassigned)
+                    if (objLocalInterfaceUSB1.Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         if (objLocalInterfaceUSB1.Protocol == objLocalInterfaceCOM1.Protocol || objLocalInterfaceUSB1.Protocol == objLocalInterfaceCOM2.Protocol || objLocalInterfaceUSB1.Protocol == objLocalEthernetInterface.Protocol || objLocalInterfaceUSB1.Protocol == objLocalInterfaceUSB.Protocol || objLocalInterfaceUSB1.Protocol == objLocalEthernetProtocolInterface[0].Protocol || objLocalInterfaceUSB1.Protocol == objLocalEthernetProtocolInterface[1].Protocol || objLocalInterfaceUSB1.Protocol == objLocalEthernetProtocolInterface[2].Protocol || objLocalInterfaceUSB1.Protocol == objLocalEthernetProtocolInterface[3].Protocol || objLocalInterfaceUSB1.Protocol == objLocalEthernetProtocolInterface[4].Protocol || objLocalInterfaceUSB1.Protocol == objLocalEthernetProtocolInterface[5].Protocol || objLocalInterfaceUSB1.Protocol == objLocalEthernetProtocolInterface[6].Protocol || objLocalInterfaceUSB1.Protocol == objLocalInterfaceCOM3.Protocol)
                         {
@@ -439,7 +439,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eCommunicationInterfaceType.E_COMM_INTERFACE_PARALLEL:
                     // Parallel is the only case that compares its protocol with all thirteen other
                     // ports. No other case includes objLocalParallel in its comparison.
-                    if (objLocalParallel.Protocol != eSelectableProtocol.Unassigned)
+                    if (objLocalParallel.Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         if (objLocalParallel.Protocol == objLocalInterfaceCOM1.Protocol || objLocalParallel.Protocol == objLocalInterfaceCOM2.Protocol || objLocalParallel.Protocol == objLocalEthernetInterface.Protocol || objLocalParallel.Protocol == objLocalInterfaceUSB.Protocol || objLocalParallel.Protocol == objLocalInterfaceUSB1.Protocol || objLocalParallel.Protocol == objLocalEthernetProtocolInterface[0].Protocol || objLocalParallel.Protocol == objLocalEthernetProtocolInterface[1].Protocol || objLocalParallel.Protocol == objLocalEthernetProtocolInterface[2].Protocol || objLocalParallel.Protocol == objLocalEthernetProtocolInterface[3].Protocol || objLocalParallel.Protocol == objLocalEthernetProtocolInterface[4].Protocol || objLocalParallel.Protocol == objLocalEthernetProtocolInterface[5].Protocol || objLocalParallel.Protocol == objLocalEthernetProtocolInterface[6].Protocol || objLocalParallel.Protocol == objLocalInterfaceCOM3.Protocol)
                         {

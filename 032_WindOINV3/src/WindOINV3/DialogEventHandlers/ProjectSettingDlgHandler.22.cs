@@ -100,11 +100,11 @@ namespace WindOINV3.DialogEventHandlers
                 // strings, so the combo items must use exactly these strings. Text that matches
                 // none of them leaves NONE.
                 string selectedProtocol = Convert.ToString(projectSettingDialog.cmbProtocol.SelectedItem);
-                eSelectableProtocol newprotocol = eSelectableProtocol.NONE;
+                eSelectableProtocol newprotocol = eSelectableProtocol.E_PROTOCOL_NA;
 
                 if (selectedProtocol == XMLResourceManager.Default.GetMLString("WNV_NA_50"))
                 {
-                    newprotocol = eSelectableProtocol.NONE;
+                    newprotocol = eSelectableProtocol.E_PROTOCOL_NA;
                 }
 
                 if (selectedProtocol == XMLResourceManager.Default.GetMLString("WNV_EXTERNAL_DEVICE_COMMUNICATION_1_50"))
@@ -144,17 +144,17 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (selectedProtocol == XMLResourceManager.Default.GetMLString("WNV_USERCOMM1_50"))
                 {
-                    newprotocol = eSelectableProtocol.USER_COMM1;
+                    newprotocol = eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1;
                 }
 
                 if (selectedProtocol == XMLResourceManager.Default.GetMLString("WNV_USERCOMM2_50"))
                 {
-                    newprotocol = eSelectableProtocol.USER_COMM2;
+                    newprotocol = eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2;
                 }
 
                 if (selectedProtocol == XMLResourceManager.Default.GetMLString("WNV_USERCOMM3_50"))
                 {
-                    newprotocol = eSelectableProtocol.USER_COMM3;
+                    newprotocol = eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3;
                 }
 
                 if (selectedProtocol == XMLResourceManager.Default.GetMLString("WNV_SUBHOSTCOMM_50"))

@@ -481,9 +481,9 @@ namespace WindOINV3.DialogEventHandlers
                         if (bStructProtocolStatus.isCanUseWifi)
                             projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.WIFIDATAEXCHAGEPROTOCOL));
                         break;
-                    case eSelectableProtocol.SPEAKERPROTOCOL:
+                    case eSelectableProtocol.E_PROTOCOL_USB_SPEAKER:
                         if (bStructProtocolStatus.isCanUseSpeaker)
-                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.SPEAKERPROTOCOL));
+                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.E_PROTOCOL_USB_SPEAKER));
                         break;
                 }
             }

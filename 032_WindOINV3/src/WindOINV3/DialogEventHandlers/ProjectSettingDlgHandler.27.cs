@@ -433,8 +433,8 @@ namespace WindOINV3.DialogEventHandlers
                     // (the new protocol is OI-Link slave OR the previous one was). Moving onto or
                     // off slave on those rows resets driver-tab row 0 and recomputes the expansion
                     // settings and their masks.
-                    if ((iIndexToStore == 0 || iIndexToStore == 1 || iIndexToStore == 2) && (eProtocolIndex == eSelectableProtocol.SELECTABLE_PROTOCOL_OILINK_SLAVE)
-                        || ((iIndexToStore == 0 || iIndexToStore == 1 || iIndexToStore == 2) && priviousFunctionPocotol == eSelectableProtocol.SELECTABLE_PROTOCOL_OILINK_SLAVE))
+                    if ((iIndexToStore == 0 || iIndexToStore == 1 || iIndexToStore == 2) && (eProtocolIndex == eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE)
+                        || ((iIndexToStore == 0 || iIndexToStore == 1 || iIndexToStore == 2) && priviousFunctionPocotol == eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE))
                     {
                         ResetRowOnProtocolChangeOnDriverTab(0);
                         UpdateExpansionSettings(selectedRowOnDoubleClick);
@@ -449,14 +449,14 @@ namespace WindOINV3.DialogEventHandlers
                     // interface.
                     priviousFunctionPocotol = eProtocolIndex;
 
-                    if (eProtocolIndex == eSelectableProtocol.SELECTABLE_PROTOCOL_OILINK_SLAVE)
+                    if (eProtocolIndex == eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE)
                     {
                         // OI-Link slave always turns on the pass-through check of the first
                         // communication driver.
                         tempCommunicationDriverCDCList[0].EnablePassThroughCheck = PassThroughCheckBoxState.TRUE;
                     }
-                    if (eProtocolIndex == eSelectableProtocol.SELECTABLE_PROTOCOL_OILINK_MASTER
-                        || eProtocolIndex == eSelectableProtocol.SELECTABLE_PROTOCOL_OILINK_SLAVE)
+                    if (eProtocolIndex == eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER
+                        || eProtocolIndex == eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE)
                     {
                         // OI-Link master or slave cannot be combined with MQTT, EtherNet/IP or
                         // BACnet. The user only gets an error message; the chosen protocol stays
@@ -493,10 +493,10 @@ namespace WindOINV3.DialogEventHandlers
             // settings unchanged.
             switch (eCurProtocol)
             {
-                case eSelectableProtocol.SELECTABLE_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION1:
-                case eSelectableProtocol.SELECTABLE_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION2:
-                case eSelectableProtocol.SELECTABLE_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION3:
-                case eSelectableProtocol.SELECTABLE_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION4:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_1:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_2:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_3:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_4:
                     {
                         // eOIDC is used 1-based. eOIDC - 1 is the slot in
                         // tempCommunicationDriverCDCList, so communication 1 reads slot 0.
@@ -531,9 +531,9 @@ namespace WindOINV3.DialogEventHandlers
             }
             switch (eCurProtocol)
             {
-                case eSelectableProtocol.SELECTABLE_PROTOCOL_USER_COMMUNICATION1:
-                case eSelectableProtocol.SELECTABLE_PROTOCOL_USER_COMMUNICATION2:
-                case eSelectableProtocol.SELECTABLE_PROTOCOL_USER_COMMUNICATION3:
+                case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
+                case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
+                case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3:
                 case eSelectableProtocol.SELECTABLE_PROTOCOL_SUBHOST_COMMUNICATION:
                     {
                         // User and sub-host communication default to 9600 baud, no parity, no flow
@@ -568,8 +568,8 @@ namespace WindOINV3.DialogEventHandlers
                         SetStopBit(eCurInterface, 1, eStopBit.One);
                         break;
                     }
-                case eSelectableProtocol.SELECTABLE_PROTOCOL_OILINK_MASTER: //For Oi-Link(Request Side)
-                case eSelectableProtocol.SELECTABLE_PROTOCOL_OILINK_SLAVE:
+                case eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER: //For Oi-Link(Request Side)
+                case eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE:
                     {
                         // Both OI-Link sides share one fixed setting, 115200 baud, 8 data bits, no
                         // parity, one stop bit, no flow control, on the COM2 RS-232 port,
@@ -625,27 +625,27 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (strSelectedProtocal == XMLResourceManager.Default.GetMLString("WNV_EXTERNAL_DEVICE_COMMUNICATION_1_50"))
             {
-                eSelectableProtocol = eSelectableProtocol.SELECTABLE_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION1;
+                eSelectableProtocol = eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_1;
             }
             else if (strSelectedProtocal == XMLResourceManager.Default.GetMLString("WNV_EXTERNAL_DEVICE_COMMUNICATION_2_50"))
             {
-                eSelectableProtocol = eSelectableProtocol.SELECTABLE_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION2;
+                eSelectableProtocol = eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_2;
             }
             else if (strSelectedProtocal == XMLResourceManager.Default.GetMLString("WNV_EXTERNAL_DEVICE_COMMUNICATION_3_50"))
             {
-                eSelectableProtocol = eSelectableProtocol.SELECTABLE_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION3;
+                eSelectableProtocol = eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_3;
             }
             else if (strSelectedProtocal == XMLResourceManager.Default.GetMLString("WNV_EXTERNAL_DEVICE_COMMUNICATION_4_50"))
             {
-                eSelectableProtocol = eSelectableProtocol.SELECTABLE_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION4;
+                eSelectableProtocol = eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_4;
             }
             else if (strSelectedProtocal == XMLResourceManager.Default.GetMLString("WNV_OILINKMASTER_50"))
             {
-                eSelectableProtocol = eSelectableProtocol.SELECTABLE_PROTOCOL_OILINK_MASTER;
+                eSelectableProtocol = eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER;
             }
             else if (strSelectedProtocal == XMLResourceManager.Default.GetMLString("WNV_OILINKSLAVE_50"))
             {
-                eSelectableProtocol = eSelectableProtocol.SELECTABLE_PROTOCOL_OILINK_SLAVE;
+                eSelectableProtocol = eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE;
             }
             else if (strSelectedProtocal == XMLResourceManager.Default.GetMLString("WNV_PRINTER_50"))
             {
@@ -653,15 +653,15 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (strSelectedProtocal == XMLResourceManager.Default.GetMLString("WNV_USERCOMM1_50"))
             {
-                eSelectableProtocol = eSelectableProtocol.SELECTABLE_PROTOCOL_USER_COMMUNICATION1;
+                eSelectableProtocol = eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1;
             }
             else if (strSelectedProtocal == XMLResourceManager.Default.GetMLString("WNV_USERCOMM2_50"))
             {
-                eSelectableProtocol = eSelectableProtocol.SELECTABLE_PROTOCOL_USER_COMMUNICATION2;
+                eSelectableProtocol = eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2;
             }
             else if (strSelectedProtocal == XMLResourceManager.Default.GetMLString("WNV_USERCOMM3_50"))
             {
-                eSelectableProtocol = eSelectableProtocol.SELECTABLE_PROTOCOL_USER_COMMUNICATION3;
+                eSelectableProtocol = eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3;
             }
             else if (strSelectedProtocal == XMLResourceManager.Default.GetMLString("WNV_SUBHOSTCOMM_50"))
             {

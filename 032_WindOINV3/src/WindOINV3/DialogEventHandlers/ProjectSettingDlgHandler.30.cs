@@ -387,7 +387,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // With no protocol the Ethernet host still shows its IP settings; every other
                 // interface hides everything.
-                case eSelectableProtocol.NONE:
+                case eSelectableProtocol.E_PROTOCOL_NA:
                     if (eCommunicationInterfaceType.OtherEthernetHost1 == a_eSelectedInterfaceType)
                     {
                         SetControlStatusForEthernet();

@@ -239,7 +239,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // NONE is returned when the list index is out of range or the interface type has no
             // case below.
-            eSelectableProtocol protocol = eSelectableProtocol.NONE;
+            eSelectableProtocol protocol = eSelectableProtocol.E_PROTOCOL_NA;
             if (a_iListIndex >= projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
             {
                 // Invalid list index

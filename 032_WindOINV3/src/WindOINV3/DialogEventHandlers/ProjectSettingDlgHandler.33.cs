@@ -277,7 +277,7 @@ namespace WindOINV3.DialogEventHandlers
                 // the dialog controls and objLocalEthernetInterface unchanged.
                 switch (a_eProtocol)
                 {
-                    case eSelectableProtocol.NONE:
+                    case eSelectableProtocol.E_PROTOCOL_NA:
                     case eSelectableProtocol.ProgramTool:
                     case eSelectableProtocol.SerialProxy:
                     case eSelectableProtocol.LSLGBUCier:

@@ -26,9 +26,9 @@ namespace WindOINV3.DialogEventHandlers
             this.m_lArrProtocolCDC = new List<ProtocolCDC>();
             // Slots 0, 1 and 2 hold USER_COMM1, USER_COMM2 and USER_COMM3, in that order. The same
             // index is used for rows of the protocol grid and entries of m_lArrProtocolCDC.
-            this.isUserCommunicationUsed[0] = this.IsUserCommSelected(eSelectableProtocol.USER_COMM1);
-            this.isUserCommunicationUsed[1] = this.IsUserCommSelected(eSelectableProtocol.USER_COMM2);
-            this.isUserCommunicationUsed[2] = this.IsUserCommSelected(eSelectableProtocol.USER_COMM3);
+            this.isUserCommunicationUsed[0] = this.IsUserCommSelected(eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1);
+            this.isUserCommunicationUsed[1] = this.IsUserCommSelected(eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2);
+            this.isUserCommunicationUsed[2] = this.IsUserCommSelected(eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3);
 
 
             //Deep Copy
@@ -44,9 +44,9 @@ namespace WindOINV3.DialogEventHandlers
                 // The flag is cleared as soon as any interface entry has one of the three user
                 // communication protocols. A single match is enough, and later entries cannot set
                 // it back.
-                if (ArrInterface.SelectableProtocol == eSelectableProtocol.USER_COMM1 ||
-                    ArrInterface.SelectableProtocol == eSelectableProtocol.USER_COMM2 ||
-                    ArrInterface.SelectableProtocol == eSelectableProtocol.USER_COMM3
+                if (ArrInterface.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1 ||
+                    ArrInterface.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2 ||
+                    ArrInterface.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3
                    )
                 {
                     this.m_pbIsUserCommProtocolSelected = false;
@@ -104,9 +104,9 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (Protocol)
             {
-                case eSelectableProtocol.USER_COMM1:
-                case eSelectableProtocol.USER_COMM2:
-                case eSelectableProtocol.USER_COMM3:
+                case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
+                case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
+                case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3:
                     return true;
 
                 default:
@@ -169,21 +169,21 @@ namespace WindOINV3.DialogEventHandlers
                     // protocol. Each flag is set at most once.
                     switch (eProtocol)
                     {
-                        case eSelectableProtocol.USER_COMM1:
+                        case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
                             if (IUsr1)
                             {
                                 continue;
                             }
                             IUsr1 = true;
                             break;
-                        case eSelectableProtocol.USER_COMM2:
+                        case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
                             if (IUsr2)
                             {
                                 continue;
                             }
                             IUsr2 = true;
                             break;
-                        case eSelectableProtocol.USER_COMM3:
+                        case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3:
                             if (IUsr3)
                             {
                                 continue;

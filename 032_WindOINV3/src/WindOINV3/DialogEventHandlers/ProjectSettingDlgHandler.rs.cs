@@ -50,7 +50,7 @@ namespace WindOINV3.DialogEventHandlers
                     result = bStructProtocolStatus.bOILinkSlave;
                     break;
 
-                case eSelectableProtocol.Print:
+                case eSelectableProtocol.E_PROTOCOL_PRINTER:
                     result = bStructProtocolStatus.bPrinter;
                     break;
 
@@ -66,7 +66,7 @@ namespace WindOINV3.DialogEventHandlers
                     result = bStructProtocolStatus.bUserCommunication3;
                     break;
 
-                case eSelectableProtocol.ExtendHost:
+                case eSelectableProtocol.E_PROTOCOL_EXTEND_HOST_COMMUNICATION:
                     result = bStructProtocolStatus.bExtendHostCommunication;
                     break;
 

@@ -694,7 +694,7 @@ namespace WindOINV3.Windows
                         break;
                     }
 
-                case eDataType.DInt:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     {
                         convertedDataType = Enums.eDataType.BIT32;
                         break;
@@ -712,7 +712,7 @@ namespace WindOINV3.Windows
                         break;
                     }
 
-                case eDataType.UDInt:
+                case eDataType.E_DT_BIN32_PLUS:
                     {
                         convertedDataType = Enums.eDataType.UINT32;
                         break;
