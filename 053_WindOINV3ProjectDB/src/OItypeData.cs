@@ -922,13 +922,13 @@ namespace WindOINV3.ProjectDB
             {
                 case eCommunicationInterfaceType.NotUsed:
                     break;
-                case eCommunicationInterfaceType.SerialInterface1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     strType = Constants.SERIAL1;
                     break;
-                case eCommunicationInterfaceType.SerialInterface2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     strType = Constants.SERIAL2;
                     break;
-                case eCommunicationInterfaceType.SerialInterface3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     strType = Constants.SERIAL3;
                     break;
                 case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET:

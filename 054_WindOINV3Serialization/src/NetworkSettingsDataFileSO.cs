@@ -210,7 +210,7 @@ namespace WindOINV3.Serialization
                 // Needs EmailSettingListRangePointer set by SetEmailAddressTableData. The web
                 // server pointer is built on top of it.
                 SetDataForEmailSettings(projectCDC, replaceIDList);
-                int idxEthernetInterface = Helper.GetIndexForInterface(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC, eCommunicationInterfaceType.ENETInterface);
+                int idxEthernetInterface = Helper.GetIndexForInterface(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
                 EthernetInterfaceCDC ethernetInterfaceCDC = (EthernetInterfaceCDC)(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[idxEthernetInterface]);
                 // Uses the e-mail pointers set above. It must come before
                 // SetDataForUniversalComProtocol, which adds the web server byte count.
@@ -730,7 +730,7 @@ namespace WindOINV3.Serialization
                 GetDataForEmailServerFunction(projectSettingCDC.EmailServerFunctionCDC);
                 GetEmailAddressTable(projectCDC.EmailAddressBookCDC);
                 GetDataForEmailSettings(projectCDC);
-                int idxEthernetInterface = Helper.GetIndexForInterface(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC, eCommunicationInterfaceType.ENETInterface);
+                int idxEthernetInterface = Helper.GetIndexForInterface(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
                 EthernetInterfaceCDC ethernetInterfaceCDC = (EthernetInterfaceCDC)(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[idxEthernetInterface]);
                 GetDataForWebServerFunction(ethernetInterfaceCDC, projectCDC.WebPageCDCList);
                 GetDataForUniversalComProtocol(projectSettingCDC);

@@ -140,7 +140,7 @@ namespace WindOINV3.Serialization
             // Trigger types not listed here leave the trigger data unchanged.
             switch (triggerType)
             {
-                case eTriggerType.eWhileOnCondition:
+                case eTriggerType.E_WHILE_ON:
                 case eTriggerType.eWhileCondition:
                 case eTriggerType.eUntilOffCondition:
                 case eTriggerType.eUntilCondition:
@@ -155,7 +155,7 @@ namespace WindOINV3.Serialization
                                                                   , IsVisibleCondition, ref iNoOfBytesToPad);
                         break;
                     }
-                case eTriggerType.eTIMETrigger:
+                case eTriggerType.E_TIMER_CONDITION:
                     {
                         if (IsVisibleCondition)
                         {
@@ -187,7 +187,7 @@ namespace WindOINV3.Serialization
                         break;
                     }
 
-                case eTriggerType.eAlwaysEnabled:
+                case eTriggerType.E_ALWAYS_ON:
                 case eTriggerType.eNoTrigger:
                     {
                         triggerData.TriggerDeviceOrValue.ValueArray[0] = 0;
@@ -401,7 +401,7 @@ namespace WindOINV3.Serialization
                         TriggType = eTriggerType.eNoTrigger;
                     break;
                 case 4:
-                    TriggType = eTriggerType.eWhileOnCondition;
+                    TriggType = eTriggerType.E_WHILE_ON;
                     break;
                 case 5:
                     TriggType = eTriggerType.eUntilOffCondition;
@@ -420,11 +420,11 @@ namespace WindOINV3.Serialization
                     break;
                 case 7:
                 case 9:
-                    TriggType = eTriggerType.eTIMETrigger;
+                    TriggType = eTriggerType.E_TIMER_CONDITION;
                     break;
                 // Any code not listed here, including 255, gives eInvalidTrigger.
                 case 64:
-                    TriggType = eTriggerType.eAlwaysEnabled;
+                    TriggType = eTriggerType.E_ALWAYS_ON;
                     break;
             }
             return TriggType;
@@ -486,7 +486,7 @@ namespace WindOINV3.Serialization
                 case eTriggerType.eNoTrigger:
                     byTriggerType = 3;
                     break;
-                case eTriggerType.eWhileOnCondition:
+                case eTriggerType.E_WHILE_ON:
                     byTriggerType = 4;
                     break;
                 case eTriggerType.eWhileCondition:
@@ -504,7 +504,7 @@ namespace WindOINV3.Serialization
                 case eTriggerType.E_WHILE_SATISFYING_THE_CONDITION:
                     byTriggerType = 2;
                     break;
-                case eTriggerType.eTIMETrigger:
+                case eTriggerType.E_TIMER_CONDITION:
                     // SCRIPTCOMMAND time triggers use code 9 and others use 7.
                     // GetTriggerType(byte, bool) maps both back to eTIMETrigger.
                     if (componentType == "SCRIPTCOMMAND")
@@ -516,7 +516,7 @@ namespace WindOINV3.Serialization
                         byTriggerType = 7;
                     }
                     break;
-                case eTriggerType.eAlwaysEnabled:
+                case eTriggerType.E_ALWAYS_ON:
                     byTriggerType = 64;
                     break;
                 case eTriggerType.eVisibleSatisfted:
@@ -546,7 +546,7 @@ namespace WindOINV3.Serialization
             }
             switch (objTriggerConditionCDC.InputSelectedTriggerType)
             {
-                case eTriggerType.eWhileOnCondition:
+                case eTriggerType.E_WHILE_ON:
                 case eTriggerType.eWhileCondition:
                 case eTriggerType.eUntilOffCondition:
                 case eTriggerType.eUntilCondition:
@@ -612,7 +612,7 @@ namespace WindOINV3.Serialization
                         TriggerConditionManager.TriggerConditionManager.Default.RegisterTriggerCondtn(objTriggerConditionCDC, objTriggerConditionSettingsCDC, false);                                                                                                          
                         break;
                     }
-                case eTriggerType.eTIMETrigger:
+                case eTriggerType.E_TIMER_CONDITION:
                     {
                         if (componentType == "SCRIPTCOMMAND")
                         {
@@ -693,7 +693,7 @@ namespace WindOINV3.Serialization
             objTriggerConditionSettingsCDC.VisibleDataType = GetDataType(m_VisibleTriggerData.DataType);
             switch (objTriggerConditionCDC.VisibleSelectedTriggerType)
             {
-                case eTriggerType.eWhileOnCondition:
+                case eTriggerType.E_WHILE_ON:
                 case eTriggerType.eWhileCondition:
                 case eTriggerType.eUntilOffCondition:
                 case eTriggerType.eUntilCondition:

@@ -35,7 +35,7 @@ namespace WindOINV3.Serialization484.PartObjects
             // The boundary must be up to date before it is used for the plate rectangle below.
             this.UpdateComponentBoundary();
 
-            eImageType m_ImageType = eImageType.NONE;
+            eImageType m_ImageType = eImageType.E_NO_IMAGE;
             // Both OFF and ON set to no library gives IL, and both set to the image library gives
             // PL. Any other mix gives MC.
             if (this.displayDataRangeStruct.kindOFFLibrary == (ushort)eLibraryType.NO_LIBRARY &&

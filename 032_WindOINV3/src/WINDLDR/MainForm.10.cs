@@ -131,8 +131,8 @@ namespace WINDLDR
             string triggerScriptCondition = string.Empty;
             switch (selectedTriggerType)
             {
-                case eTriggerType.OFF_TO_ON:
-                case eTriggerType.ON_TO_OFF:
+                case eTriggerType.E_RISING_EDGE:
+                case eTriggerType.E_FALLING_EDGE:
                 case eTriggerType.LATCH:
                 case eTriggerType.Momentary:
                     string deviceAddress = string.Empty;

@@ -74,7 +74,7 @@ namespace WINDLDR
 
 			// Only IMAGE symbols look up a representation; the current part name must be set first
 			// because the lookup reads it back.
-			if (symbol.ImageType == eImageType.IMAGE)
+			if (symbol.ImageType == eImageType.E_PICTURE_IMAGE)
 			{
 				RepresentationManager.Default.SetPartCurrentName(symbol.EntityType);
 				Representation symbolDetails = RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepresentationManager.Default.GetPartCurrentName(), (int)symbol.OFFImageID);
@@ -126,7 +126,7 @@ namespace WINDLDR
 						break;
 				}
 			}
-			else if (symbol.ImageType == eImageType.E_PICTURE_IMAGE || symbol.ImageType == eImageType.NONE)
+			else if (symbol.ImageType == eImageType.E_PICTURE_IMAGE || symbol.ImageType == eImageType.E_NO_IMAGE)
 			{
 				// Pictures and objects with no image take their minimum from the entity type
 				// alone.

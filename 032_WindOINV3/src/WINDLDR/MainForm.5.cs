@@ -170,7 +170,7 @@ namespace WINDLDR
             bool isValid = true;
             string errorMessage = string.Empty;
 
-            int indexForIP = WindOINV3.CDC.Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.ETHERNET_PORT);
+            int indexForIP = WindOINV3.CDC.Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
             // Addresses are validated only for a static Ethernet setup. With DHCP, or with no
             // Ethernet interface (index -1), the check passes.
             if (indexForIP != -1 && ((EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexForIP]).DHCPSetting == eDHCPSetting.UNCHECKED)

@@ -231,7 +231,7 @@ namespace WindOINV3
             // The wireless interface is fetched by index rather than passed in. A project whose
             // USB function is Wireless is expected to carry a wireless entry, or the lookup and
             // cast can fail.
-            WifiInterfaceCDC wifiInterface= (WifiInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.wireless)];
+            WifiInterfaceCDC wifiInterface= (WifiInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI)];
 
             case5Str.WifiSettingLabel = RemoveSuffix("WNV_WIFI_ACCESS_POINT_50");
             case5Str.WifiSSIDLabel = RemoveSuffix("WNV_WIFI_NETWORK_SSID_50");

@@ -516,7 +516,7 @@ namespace WindOINV3
         public bool IsWebPageFilesSetForExternalMemory()
         {
             int ethernetInterfaceCDCIndex = WindOINV3.CDC.Helper.GetIndexForInterface(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC,
-                                                                                       CDC.eCommunicationInterfaceType.EthernetInterface);
+                                                                                       CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
 
             var ethernetInterfaceCDC = (CDC.EthernetInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[ethernetInterfaceCDCIndex];
 

@@ -187,7 +187,7 @@ namespace WindOINV3
         public void CheckAndAddNewSymbolForTriggerCondition(CDC.eTriggerType triggerType, CDC.TriggerConditionSettingCDC triggerConditionSettingCDC, bool isVisible)
         {
             // For single-device triggers, only the first operand is registered.
-            if (triggerType == CDC.eTriggerType.TT_DEVICE || triggerType == CDC.eTriggerType.TT_FALL || triggerType == CDC.eTriggerType.TT_RISE || triggerType == CDC.eTriggerType.TT_HMI)
+            if (triggerType == CDC.eTriggerType.TT_DEVICE || triggerType == CDC.eTriggerType.E_FALLING_EDGE || triggerType == CDC.eTriggerType.E_RISING_EDGE || triggerType == CDC.eTriggerType.TT_HMI)
             {
                 if (isVisible)
                 {
@@ -511,7 +511,7 @@ namespace WindOINV3
         public void UpdateDefaultShowingPageName(string fileName)
         {
             int index = CDC.Helper.GetIndexForInterface(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC,
-                CDC.eCommunicationInterfaceType.CT_ETHERNET);
+                CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
             // This assumes an Ethernet interface exists in the project settings.
             CDC.EthernetInterfaceCDC objEthCDC = (CDC.EthernetInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[index];
             // The default page is reset only when no file is given or when the named file is the

@@ -128,7 +128,7 @@ namespace WindOINV3
                         {
                             InputCondition =
                                 NV3HelperFunctions.GetDeviceAddressForCDCValues("LM 0000"),
-                            InputTriggerType = eTriggerType.POSITIVE_TRIGGER
+                            InputTriggerType = eTriggerType.E_RISING_EDGE
                         };
                         // The condition must be registered before it is validated; the validation
                         // call works on the registered pair.

@@ -669,9 +669,9 @@ namespace WindOINV3
                 switch (triggerType)
                 {
                     // Bit-style triggers are always checked, using the bit read/write device type.
-                    case WindOINV3.CDC.eTriggerType.SATISFY:
-                    case WindOINV3.CDC.eTriggerType.POSITIVEEDGE:
-                    case WindOINV3.CDC.eTriggerType.NEGATIVEEDGE:
+                    case WindOINV3.CDC.eTriggerType.E_SATISFY_THE_CONDITION:
+                    case WindOINV3.CDC.eTriggerType.E_RISING_EDGE:
+                    case WindOINV3.CDC.eTriggerType.E_FALLING_EDGE:
                     case WindOINV3.CDC.eTriggerType.ONANDOFF:
                         isOperandChanged = true;
                         deviceType = "BIT_R_RW";

@@ -290,30 +290,30 @@ namespace WindOINV3.Serialization.CommInterfaceData
                     interFaceNumber = 0x07;
                     break;
 
-                case eCommunicationInterfaceType.Ethernet_Protocol1_HostComm:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1:
                     interFaceNumber = 0x08;
                     break;
 
-                case eCommunicationInterfaceType.Ethernet_Protocol2_HostComm:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2:
                     interFaceNumber = 0x09;
                     break;
 
-                case eCommunicationInterfaceType.Ethernet_Protocol3_HostComm:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3:
                     interFaceNumber = 0x0A;
                     break;
 
-                case eCommunicationInterfaceType.Ethernet_Protocol4_HostComm:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4:
                     interFaceNumber = 0x0B;
                     break;
 
-                case eCommunicationInterfaceType.Ethernet_Protocol5_HostComm:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5:
                     interFaceNumber = 0x0C;
                     break;
 
-                case eCommunicationInterfaceType.Ethernet_Protocol6_HostComm:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6:
                     interFaceNumber = 0x0D;
                     break;
-                case eCommunicationInterfaceType.Ethernet_Protocol7_HostComm:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7:
                     interFaceNumber = 0x0F;
                     break;
 
@@ -520,34 +520,34 @@ namespace WindOINV3.Serialization.CommInterfaceData
                     iProtocol = 0x01;
                     break;
 
-                case eCommunicationInterfaceType.Ethernet_Protocol1_HostComm:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1:
                     iProtocol = 0x01;
                     break;
 
-                case eCommunicationInterfaceType.Ethernet_Protocol2_HostComm:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2:
                     iProtocol = 0x01;
                     break;
 
-                case eCommunicationInterfaceType.Ethernet_Protocol3_HostComm:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3:
                     iProtocol = 0x01;
                     break;
 
-                case eCommunicationInterfaceType.Ethernet_Protocol4_HostComm:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4:
                     iProtocol = 0x01;
                     break;
 
-                case eCommunicationInterfaceType.Ethernet_Protocol5_HostComm:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5:
                     iProtocol = 0x01;
                     break;
 
-                case eCommunicationInterfaceType.Ethernet_Protocol6_HostComm:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6:
                     iProtocol = 0x01;
                     break;
 
-                case eCommunicationInterfaceType.Ethernet_Protocol7_HostComm:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7:
                     // The Ethernet_Protocol7 entry is expected to be a WifiInterfaceCDC. If it is
                     // missing, the flag stays 0.
-                    WifiInterfaceCDC objWifiInterfaceCDC = (WifiInterfaceCDC)GetInterfaceCDC(eCommunicationInterfaceType.Ethernet_Protocol7_HostComm);
+                    WifiInterfaceCDC objWifiInterfaceCDC = (WifiInterfaceCDC)GetInterfaceCDC(eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7);
                     iProtocol = 0x00;
                     if (objWifiInterfaceCDC != null)
                     {
@@ -916,8 +916,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
                     }
                     objEthInterfaceCDC.ForbidMaintenanceCommunication = (0x01 == selectedProtocol) ? eCheckState.E_CHECKED : eCheckState.E_DIMMED_CHECKED;
                     break;
-                case eCommunicationInterfaceType.Ethernet_Protocol7_HostComm:
-                    WifiInterfaceCDC objWifiInterfaceCDC = (WifiInterfaceCDC)GetInterfaceCDC(eCommunicationInterfaceType.Ethernet_Protocol7_HostComm);
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7:
+                    WifiInterfaceCDC objWifiInterfaceCDC = (WifiInterfaceCDC)GetInterfaceCDC(eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7);
                     if (objWifiInterfaceCDC != null)
                     {
                         objWifiInterfaceCDC.ForbidMaintenanceCommunication = (0x01 == selectedProtocol) ? eCheckState.E_CHECKED : eCheckState.E_DIMMED_CHECKED;

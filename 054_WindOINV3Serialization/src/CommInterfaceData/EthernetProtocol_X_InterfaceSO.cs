@@ -16,7 +16,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         public EthernetProtocol4InterfaceSO() 
         {
             interfaceDataStruct = new P2FStructure.INTERFACE_DATA_STRUCT_PROTOCOL123(true);
-            this.communicationInterfaceType = eCommunicationInterfaceType.Ethernet_CP4;
+            this.communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4;
         }
        
         /// <summary>
@@ -99,7 +99,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         public EthernetProtocol5InterfaceSO()
         {
             interfaceDataStruct = new P2FStructure.INTERFACE_DATA_STRUCT_PROTOCOL123(true);
-            this.communicationInterfaceType = eCommunicationInterfaceType.Ethernet_CP5;
+            this.communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5;
         }
        
         /// <summary>
@@ -169,7 +169,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         public EthernetProtocol6InterfaceSO() 
         {
             interfaceDataStruct = new P2FStructure.INTERFACE_DATA_STRUCT_PROTOCOL123(true);
-            this.communicationInterfaceType = eCommunicationInterfaceType.Ethernet_CP6;
+            this.communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6;
         }
        
         /// <summary>
@@ -239,7 +239,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
        public EthernetProtocol7InterfaceSO()
         {
             interfaceDataStruct = new P2FStructure.INTERFACE_DATA_STRUCT_PROTOCOL123(true);
-            this.communicationInterfaceType = eCommunicationInterfaceType.Ethernet_CP7;
+            this.communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7;
         }
        
         /// <summary>

@@ -17,12 +17,12 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
 		public InterfaceBaseSO()
 		{
-			this.communicationInterfaceType = eCommunicationInterfaceType.Null;
+			this.communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
 		}
 
 		public InterfaceBaseSO(IComponent component)
 		{
-			this.communicationInterfaceType = eCommunicationInterfaceType.Null;
+			this.communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
 		}
 
 		public virtual uint GetObjectSize()

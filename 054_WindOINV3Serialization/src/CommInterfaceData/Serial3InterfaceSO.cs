@@ -15,7 +15,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         public Serial3InterfaceSO()
         {
             interfaceDataStruct = new P2FStructure.INTERFACE_DATA_STRUCT_SERIAL(true);
-            this.communicationInterfaceType = eCommunicationInterfaceType.Serial_CP3;
+            this.communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3;
         }
         public override void GetInterfaceData(InterfaceBaseCDC objInterfaceBaseCDC)
         {

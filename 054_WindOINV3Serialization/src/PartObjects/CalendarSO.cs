@@ -695,15 +695,15 @@ namespace WindOINV3.Serialization.PartObjects
             // other combination, including mixed kinds, maps to a plain plate.
             if (actionDataRange3Struct.kindOfOFFLibrary == 3 && actionDataRange3Struct.kindOfOnLibrary == 3)
             {
-                partLabelCDC.ImageType = eImageType.plate_picture;
+                partLabelCDC.ImageType = eImageType.E_PICTURE_IMAGE;
             }
             else if (actionDataRange3Struct.kindOfOFFLibrary == 0 && actionDataRange3Struct.kindOfOnLibrary == 0)
             {
-                partLabelCDC.ImageType = eImageType.no_picture;
+                partLabelCDC.ImageType = eImageType.E_NO_IMAGE;
             }
             else
             {
-                partLabelCDC.ImageType = eImageType.plate;
+                partLabelCDC.ImageType = eImageType.E_STANDARD_IMAGE;
             }
         }
 
@@ -1276,7 +1276,7 @@ namespace WindOINV3.Serialization.PartObjects
             // For a plate picture, the layer counts are forced to 0 and the OFF image ID is used
             // as the library ID. No-picture mode clears both. Other image types keep the counts
             // and ID from OnGetLayerdata.
-            if (calendarCDC.ImageType == eImageType.plate_picture)
+            if (calendarCDC.ImageType == eImageType.E_PICTURE_IMAGE)
             {
                 layerDataCDC.m_byOffLibraryNo = 0;
                 layerDataCDC.m_byOnLibraryNo = 0;
@@ -1284,7 +1284,7 @@ namespace WindOINV3.Serialization.PartObjects
                 actionDataRange3Struct.kindOfOFFLibrary = 3;
                 actionDataRange3Struct.kindOfOnLibrary = 3;
             }
-            else if (calendarCDC.ImageType == eImageType.no_picture)
+            else if (calendarCDC.ImageType == eImageType.E_NO_IMAGE)
             {
                 layerDataCDC.m_byOffLibraryNo = 0;
                 layerDataCDC.m_byOnLibraryNo = 0;
@@ -1311,7 +1311,7 @@ namespace WindOINV3.Serialization.PartObjects
                 m_arrOnLayerData.Add(onStruct);
             }
 
-            if (calendarCDC.ImageType == eImageType.plate_picture)
+            if (calendarCDC.ImageType == eImageType.E_PICTURE_IMAGE)
             {
                 actionDataRange3Struct.partsLibraryID = (short)calendarCDC.OFFImageID;
             }
@@ -1453,7 +1453,7 @@ namespace WindOINV3.Serialization.PartObjects
             actionDataRange1Struct.textBg = byPlateColor;
             // Plate-with-picture and no-picture modes always store background index 248 instead of
             // the plate colour.
-            if ((calendarCDC.ImageType == eImageType.plate_picture) || (calendarCDC.ImageType == eImageType.no_picture))
+            if ((calendarCDC.ImageType == eImageType.E_PICTURE_IMAGE) || (calendarCDC.ImageType == eImageType.E_NO_IMAGE))
             {
                 actionDataRange1Struct.textBg = 248;
             }

@@ -811,7 +811,7 @@ namespace WindOINV3.Serialization.PartObjects
 			textColorEntryMode = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(characterInputCDC.StNumericalCharacterInputFormatPageStruct.clrEntryMode);
 			primaryDataRange3Struct.textColorEntryMode = textColorEntryMode;
 			// The reverse flag is kept only for non-library images and is forced to 0 otherwise.
-			if (eImageType.NONLIBRARY == characterInputCDC.ImageType)
+			if (eImageType.E_PICTURE_IMAGE == characterInputCDC.ImageType)
 			{
 				primaryDataRange3Struct.textColorReverse = (byte)((eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputFormatPageStruct.eReverse) ? 1 : 0);
 			}
@@ -904,7 +904,7 @@ namespace WindOINV3.Serialization.PartObjects
 			byte plateColor = 0;
 			plateColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(characterInputCDC.StNumericalCharacterInputFormatPageStruct.clrDisplayMode);
 			primaryDataRange1Struct.textColorDisplayMode = plateColor;
-			if (eImageType.NONLIBRARY == characterInputCDC.ImageType)
+			if (eImageType.E_PICTURE_IMAGE == characterInputCDC.ImageType)
 			{
 				plateColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(characterInputCDC.PlateColor);
 				primaryDataRange1Struct.plateColor = plateColor;
@@ -940,7 +940,7 @@ namespace WindOINV3.Serialization.PartObjects
 				displayDataRangeStruct.kindOFFLibrary = 3;
 				displayDataRangeStruct.kindONLibrary = 3;
 			}
-			else if (eImageType.NONE == characterInputCDC.ImageType)
+			else if (eImageType.E_NO_IMAGE == characterInputCDC.ImageType)
 			{
 				layerDataCDC.m_byOffLibraryNo = 0;
 				layerDataCDC.m_byOnLibraryNo = 0;
@@ -1221,7 +1221,7 @@ namespace WindOINV3.Serialization.PartObjects
 			// image, and any other pair is read as a non-library image.
 			if (0 == displayDataRangeStruct.kindOFFLibrary && 0 == displayDataRangeStruct.kindONLibrary)
 			{
-				partLabelCDC.ImageType = eImageType.NONE;
+				partLabelCDC.ImageType = eImageType.E_NO_IMAGE;
 			}
 			else if (3 == displayDataRangeStruct.kindOFFLibrary && 3 == displayDataRangeStruct.kindONLibrary)
 			{
@@ -1229,7 +1229,7 @@ namespace WindOINV3.Serialization.PartObjects
 			}
 			else
 			{
-				partLabelCDC.ImageType = eImageType.NONLIBRARY;
+				partLabelCDC.ImageType = eImageType.E_PICTURE_IMAGE;
 			}
 		}
 

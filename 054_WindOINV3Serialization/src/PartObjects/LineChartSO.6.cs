@@ -172,7 +172,7 @@ namespace WindOINV3.Serialization.PartObjects
                 displayDataRangeStruct.KindONLibrary = 0;
                 displayDataRangeStruct.PartsLibraryID = 0;
             }
-            else if (lineChartCDC.ImageType == eImageType.LIBRARY_IMAGE)
+            else if (lineChartCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 displayDataRangeStruct.KindOFFLibrary = 1;
                 displayDataRangeStruct.KindONLibrary = 1;
@@ -448,7 +448,7 @@ namespace WindOINV3.Serialization.PartObjects
 
         private void SetPrimaryDataRange1Struct(LineChartCDC lineChartCDC)
         {
-            if (lineChartCDC.ImageType == eImageType.LIBRARY_IMAGE)
+            if (lineChartCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 primaryDataRange1Struct.PlateColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(lineChartCDC.PlateColor);
             }

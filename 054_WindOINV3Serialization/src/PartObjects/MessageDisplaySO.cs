@@ -632,11 +632,11 @@ namespace WindOINV3.Serialization.PartObjects
             // is no image. Any other pair is treated as a picture.
             if (actionDataRangeStruct.kindOFFLibrary == 3 && actionDataRangeStruct.kindONLibrary == 3)
             {
-                partLabelCDC.ImageType = eImageType.PartLibrary;
+                partLabelCDC.ImageType = eImageType.E_STANDARD_IMAGE;
             }
             else if (actionDataRangeStruct.kindOFFLibrary == 0 && actionDataRangeStruct.kindONLibrary == 0)
             {
-                partLabelCDC.ImageType = eImageType.NONE;
+                partLabelCDC.ImageType = eImageType.E_NO_IMAGE;
             }
             else
             {
@@ -725,8 +725,8 @@ namespace WindOINV3.Serialization.PartObjects
                 actionDataRangeStruct.variableStringNo = 0;
             }
             
-            if (objMessageDisplayCDC.ImageType == eImageType.PartLibrary
-                || objMessageDisplayCDC.ImageType == eImageType.NONE)
+            if (objMessageDisplayCDC.ImageType == eImageType.E_STANDARD_IMAGE
+                || objMessageDisplayCDC.ImageType == eImageType.E_NO_IMAGE)
             {
                 // Part-library images and images set to none force the plate colour to the value
                 // 248. This overrides the colour set earlier by SetPlateAndTextColor.
@@ -1059,7 +1059,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // For a part library or no image, the layer counts are forced to 0, so no layer bytes
             // are written.
-            if (objmessageDisplayCDC.ImageType == eImageType.PartLibrary)
+            if (objmessageDisplayCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 objLayerDataCDC.m_byOffLibraryNo = 0;
                 objLayerDataCDC.m_byOnLibraryNo = 0;
@@ -1067,7 +1067,7 @@ namespace WindOINV3.Serialization.PartObjects
                 actionDataRangeStruct.kindOFFLibrary = 3;
                 actionDataRangeStruct.kindONLibrary = 3;
             }
-            else if (objmessageDisplayCDC.ImageType == eImageType.NONE)
+            else if (objmessageDisplayCDC.ImageType == eImageType.E_NO_IMAGE)
             {
                 objLayerDataCDC.m_byOffLibraryNo = 0;
                 objLayerDataCDC.m_byOnLibraryNo = 0;
@@ -1085,7 +1085,7 @@ namespace WindOINV3.Serialization.PartObjects
                 LayerDataCDC.LAYERDATA_STRUCT objDataStructCdc = objLayerDataCDC.m_OffLayerDataArray[iLibraryIndex];
                 m_arrOffLayerData.Add(objDataStructCdc);
             }
-            if (objmessageDisplayCDC.ImageType == eImageType.PartLibrary)
+            if (objmessageDisplayCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 actionDataRangeStruct.partsLibraryID = (short)objmessageDisplayCDC.OFFImageID;
             }

@@ -1836,7 +1836,7 @@ namespace WindOINV3.Serialization.PartObjects
             meterComponent.EndPoint = new Point(this.m_ptLeftTop.X + 20, this.m_ptLeftTop.Y + 20);
 
             // Meter Header structure
-            meterCDC.ImageType = eImageType.IMAGE_BITMAP;
+            meterCDC.ImageType = eImageType.E_PICTURE_IMAGE;
             meterCDC.PlateColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(this.meterHeaderRangeStruct.PlateColor);
             meterCDC.KnobColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(this.actionDataRange2Struct.NeedleColor);
             // A stored mode of 1 is Edit and any other value is Monitor, matching SetData, which
@@ -2019,7 +2019,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // A plate colour of 248 is stored when there is no bitmap plate, that is, for parts
             // library images and for no image.
-            if (meterCDC.ImageType == eImageType.IMAGE_PARTSLIB || meterCDC.ImageType == eImageType.IMAGE_NONE)
+            if (meterCDC.ImageType == eImageType.E_STANDARD_IMAGE || meterCDC.ImageType == eImageType.E_NO_IMAGE)
             {
                 this.meterHeaderRangeStruct.PlateColor = 248;
             }
@@ -2036,7 +2036,7 @@ namespace WindOINV3.Serialization.PartObjects
             // depend on DataType starting at 0, as the constructor leaves it.
             this.SetDataTypeInActionDataRange1(meterCDC);
 
-            if (meterCDC.ImageType == eImageType.IMAGE_PARTSLIB || meterCDC.ImageType == eImageType.IMAGE_NONE)
+            if (meterCDC.ImageType == eImageType.E_STANDARD_IMAGE || meterCDC.ImageType == eImageType.E_NO_IMAGE)
             {
                 this.actionDataRange1Struct.PlateColor = 248;
             }
@@ -2339,7 +2339,7 @@ namespace WindOINV3.Serialization.PartObjects
             // treated as no image. SetFlangeData writes the same codes.
             if (this.flangeDataStruct.KindOFFLibrary == 3)
             {
-                meterCDC.ImageType = eImageType.IMAGE_PARTSLIB;
+                meterCDC.ImageType = eImageType.E_STANDARD_IMAGE;
 
                 // Picture IDs are renumbered only outside a part library. The stored ID is
                 // replaced only when the change succeeds.
@@ -2358,11 +2358,11 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else if (this.flangeDataStruct.KindOFFLibrary == 1)
             {
-                meterCDC.ImageType = eImageType.IMAGE_BITMAP;
+                meterCDC.ImageType = eImageType.E_PICTURE_IMAGE;
             }
             else
             {
-                meterCDC.ImageType = eImageType.IMAGE_NONE;
+                meterCDC.ImageType = eImageType.E_NO_IMAGE;
             }
 
             cdcLayerData.m_byOffLibraryNo = this.flangeDataStruct.OffLibraryNo;
@@ -2415,14 +2415,14 @@ namespace WindOINV3.Serialization.PartObjects
             // Parts library images and no image carry no layer entries, so both counts are forced
             // to 0. The layer data counts are updated as well, which keeps the loops below from
             // copying entries.
-            if (meterCDC.ImageType == eImageType.IMAGE_NONE || meterCDC.ImageType == eImageType.IMAGE_PARTSLIB)
+            if (meterCDC.ImageType == eImageType.E_NO_IMAGE || meterCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 this.flangeDataStruct.OffLibraryNo = 0;
                 this.flangeDataStruct.OnLibraryNo = 0;
                 cdcLayerData.m_byOffLibraryNo = this.flangeDataStruct.OffLibraryNo;
                 cdcLayerData.m_byOnLibraryNo = this.flangeDataStruct.OnLibraryNo;
 
-                if (meterCDC.ImageType == eImageType.IMAGE_NONE)
+                if (meterCDC.ImageType == eImageType.E_NO_IMAGE)
                 {
                     this.flangeDataStruct.KindOFFLibrary = 0;
                     this.flangeDataStruct.KindONLibrary = 0;
@@ -2436,7 +2436,7 @@ namespace WindOINV3.Serialization.PartObjects
                     this.flangeDataStruct.PartsLibraryID = cdcLayerData.m_nPartLibraryID;
                 }
             }
-            else if (meterCDC.ImageType == eImageType.IMAGE_BITMAP)
+            else if (meterCDC.ImageType == eImageType.E_PICTURE_IMAGE)
             {
                 this.flangeDataStruct.KindOFFLibrary = 1;
                 this.flangeDataStruct.KindONLibrary = 1;

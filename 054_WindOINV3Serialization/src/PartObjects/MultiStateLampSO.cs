@@ -466,7 +466,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // Bit 0 of kindOfLibrary marks a library picture, and bit 1 separates background
                 // images (set) from parts-library images (clear). GetData reads bit 1 of the first
                 // state to restore ImageType.
-                if (multiStateLampCDC.ImageType == eImageType.PartLibrary)
+                if (multiStateLampCDC.ImageType == eImageType.E_STANDARD_IMAGE)
                 {
                     BitOperations.SetBitAtPosition(ref pictureIndexTableRange2Struct.kindOfLibrary, 0, true);
                     BitOperations.SetBitAtPosition(ref pictureIndexTableRange2Struct.kindOfLibrary, 1, false);
@@ -490,7 +490,7 @@ namespace WindOINV3.Serialization.PartObjects
 
                 // Only parts-library images get layer records. The layer count set here also
                 // decides how many records the writer emits and how many the reader consumes.
-                if (multiStateLampCDC.ImageType == eImageType.PartLibrary)
+                if (multiStateLampCDC.ImageType == eImageType.E_STANDARD_IMAGE)
                 {
                     SetLayerData(partLabelCDC, ref pictureIndexTableRange2Struct);
                 }
@@ -889,7 +889,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                multiStatCDC.ImageType = eImageType.PartLibrary;
+                multiStatCDC.ImageType = eImageType.E_STANDARD_IMAGE;
             }
             int iWindowsFontIndex = 0;
             int iOffLayerIndex = 0;
@@ -911,7 +911,7 @@ namespace WindOINV3.Serialization.PartObjects
                 stateData.ImageID = (ushort)lstPictureIndexTableRange2Struct[iOffIndex].partsLibraryID;
                 partLabelCDC.OFFImageID = stateData.ImageID;
 
-                if (multiStatCDC.ImageType == eImageType.PartLibrary)//Only For Parts Library
+                if (multiStatCDC.ImageType == eImageType.E_STANDARD_IMAGE)//Only For Parts Library
                 {
                     // Advances offLayerIndex by this state's layer count, keeping the shared layer
                     // list aligned for the next state.
@@ -928,7 +928,7 @@ namespace WindOINV3.Serialization.PartObjects
                 {
                     stateData.ImageName = XMLResourceManager.Default.GetMLString("WNV_MULTISTATE_LAMP_SETTINGS_IMAGE_COLUMN_50");
                 }
-                else if (multiStatCDC.ImageType == eImageType.PartLibrary)
+                else if (multiStatCDC.ImageType == eImageType.E_STANDARD_IMAGE)
                 {
                     ViewBrowserCDC viewBrowserCDC = new ViewBrowserCDC(partLabelCDC);
                     RepresentationManager.Default.UpdatePartImageNameInCDC(viewBrowserCDC, eModel.NONE);
@@ -992,7 +992,7 @@ namespace WindOINV3.Serialization.PartObjects
             // Index 1 supplies the OFF label, image, colours and Windows font. This throws when
             // fewer than two states were read.
             multiStatCDC.OFFImageID = multiStatCDC.StateDataArray[1].ImageID;
-            if (multiStatCDC.ImageType == eImageType.PartLibrary)
+            if (multiStatCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 multiStatCDC.OffOrFlangeForeColor = multiStatCDC.StateDataArray[1].FgColor;
                 multiStatCDC.OffOrFlangeBackColor = multiStatCDC.StateDataArray[1].BgColor;

@@ -644,7 +644,7 @@ namespace WindOINV3.Serialization.PartObjects
                 actionDataRange2Struct.kindOFFLibrary = 3;
                 actionDataRange2Struct.kindONLibrary =3;
             }
-            else if (objNumericalDisplayCDC.ImageType == eImageType.NONE)
+            else if (objNumericalDisplayCDC.ImageType == eImageType.E_NO_IMAGE)
             {
                 objLayerDataCDC.m_byOffLibraryNo = 0;
                 objLayerDataCDC.m_byOnLibraryNo = 0;
@@ -715,7 +715,7 @@ namespace WindOINV3.Serialization.PartObjects
             actionDataRange1Struct.plateColor = byPlateAndTextColor;
             // With a library image or no image the plate is written as 0xF8. Range 3 still keeps
             // the real plate color, and GetPlateAndTextColor reads it back from there.
-            if (objNumericalDisplayCDC.ImageType == eImageType.LIBRARY || objNumericalDisplayCDC.ImageType == eImageType.NONE)
+            if (objNumericalDisplayCDC.ImageType == eImageType.LIBRARY || objNumericalDisplayCDC.ImageType == eImageType.E_NO_IMAGE)
             {
                 actionDataRange1Struct.plateColor = 0xF8;
             }
@@ -1819,7 +1819,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else if (actionDataRange2Struct.kindOFFLibrary == 0 && actionDataRange2Struct.kindONLibrary == 0)   //if None
             {
-                partLabelCDC.ImageType = eImageType.NONE;
+                partLabelCDC.ImageType = eImageType.E_NO_IMAGE;
             }
             else
             {

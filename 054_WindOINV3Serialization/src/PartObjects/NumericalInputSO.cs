@@ -1538,7 +1538,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else if ( displayDataRangeStruct.kindOFFLibrary == 0 && displayDataRangeStruct.kindONLibrary == 0 )
             {
-                partLabelCDC.ImageType = eImageType.NONE;
+                partLabelCDC.ImageType = eImageType.E_NO_IMAGE;
             }
             else
             { 
@@ -1615,7 +1615,7 @@ namespace WindOINV3.Serialization.PartObjects
                 displayDataRangeStruct.kindOFFLibrary = 3;
                 displayDataRangeStruct.kindONLibrary = 3;
             }
-            else if ( numericalInputCDC.ImageType == eImageType.NONE )
+            else if ( numericalInputCDC.ImageType == eImageType.E_NO_IMAGE )
             {
                 partLayerDataCDC.m_byOffLibraryNo = 0;
                 partLayerDataCDC.m_byOnLibraryNo = 0;
@@ -2177,7 +2177,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // plate colour.
                 primaryDataRangeStruct.plateColor = 0xf8;
             }
-            else if ( objNumericalInputCDC.ImageType == eImageType.NONE )
+            else if ( objNumericalInputCDC.ImageType == eImageType.E_NO_IMAGE )
             {
                 primaryDataRangeStruct.plateColor = 0xf8;//No view
             }

@@ -338,7 +338,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 // Built-in images store the ON image ID for both states; on load, OFF is rebuilt
                 // from the ON ID unless the not-display-image flag is set.
-                case eImageType.BUILT_IN:
+                case eImageType.E_STANDARD_IMAGE:
                     {
                         m_ActionDataRange1Struct.m_byLibraryOfOFF = 1;
                         m_ActionDataRange1Struct.m_byLibraryOfON = 1;
@@ -798,7 +798,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 case 1:
                     {
-                        l_pPilotLampCDC.ImageType = eImageType.BUILT_IN;
+                        l_pPilotLampCDC.ImageType = eImageType.E_STANDARD_IMAGE;
                         if (l_pPilotLampCDC.NotDisplayImage == eCheckState.E_CHECKED)
                         {
                             l_pPilotLampCDC.OFFImageID = 0;

@@ -464,7 +464,7 @@ namespace WindOINV3.Serialization.PartObjects
 		/// <param name="flangeDataStruct">FLANGE_DATA_STRUCT struct.</param>
 		private void SetLayerDataForFlangeData(PartLabelCDC partLabelCDC, ref FLANGE_DATA_STRUCT flangeDataStruct)
 		{
-			if (partLabelCDC.ImageType == eImageType.PartsLibraryImage)
+			if (partLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
 			{
 				var layerData = RepresentationManager.Default.OnGetLayerdata(partLabelCDC);
 				flangeDataStruct.offLibraryLayerNo = layerData.m_byOffLibraryNo;
@@ -485,7 +485,7 @@ namespace WindOINV3.Serialization.PartObjects
 		/// <param name="onLayerDataList">On layer data list.</param>
 		private void SetLayerDataForSwitchData(PartLabelCDC partLabelCDC, ref SWITCH_DATA_STRUCT switchDataStruct, ref List<LAYERDATA_STRUCT> offLayerDataList, ref List<LAYERDATA_STRUCT> onLayerDataList)
 		{
-			if (partLabelCDC.ImageType == eImageType.PartsLibraryImage)
+			if (partLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
 			{
 				var layerData = RepresentationManager.Default.OnGetLayerdata(partLabelCDC);
 				switchDataStruct.offLibraryLayerNo = layerData.m_byOffLibraryNo;

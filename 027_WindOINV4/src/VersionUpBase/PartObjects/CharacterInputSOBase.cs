@@ -730,7 +730,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             }
             else if (displayDataRangeStruct.kindOFFLibrary == 0 && displayDataRangeStruct.kindONLibrary == 0)
             {
-                iData.ImageType = WindOINV3.CDC.eImageType.NONE;
+                iData.ImageType = WindOINV3.CDC.eImageType.E_NO_IMAGE;
             }
             else
             {

@@ -415,7 +415,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             }
             else if (actionDataRangeStruct.kindOFFLibrary == Convert.ToByte(EnumKind.Library) && actionDataRangeStruct.kindONLibrary == Convert.ToByte(EnumKind.Library))
             {
-                dataDisplaySerial.ImageType = eImageType.IMAGE;
+                dataDisplaySerial.ImageType = eImageType.E_PICTURE_IMAGE;
             }
             else
             {

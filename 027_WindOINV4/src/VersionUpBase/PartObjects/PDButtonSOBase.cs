@@ -711,7 +711,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                         if ((BitOperations.GetBitAtPosition(m.m_byActionOrViewMode, 4) && (n.m_nPartsLibraryID_OFF == 0)))// Default Icon.
                             buttonSerial.ImageType = eImageType.USER_DRAWN_IMAGE;
                         else
-                            buttonSerial.ImageType = eImageType.PART_LIBRARY_IMAGE;
+                            buttonSerial.ImageType = eImageType.E_STANDARD_IMAGE;
                         break;
                     }
 

@@ -555,9 +555,9 @@ namespace WINDLDR.DialogEventHandlers
             // Only three trigger types are offered here, in this order. The stored trigger type is
             // turned into an index with GetTriggerTypeIndexFromEnum, so that lookup must match
             // this list.
-            triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(GetTriggerTypeString(eTriggerType.InputOn));
+            triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(GetTriggerTypeString(eTriggerType.E_WHILE_ON));
             triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(GetTriggerTypeString(eTriggerType.OnInputChange));
-            triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(GetTriggerTypeString(eTriggerType.InputOff));
+            triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(GetTriggerTypeString(eTriggerType.E_WHILE_OFF));
 
             //sets the Display value of Inputcondition
             curTriggerSelectionInput = GetTriggerTypeIndexFromEnum(objTriggerConditionSettingCDC.InputTriggerType);

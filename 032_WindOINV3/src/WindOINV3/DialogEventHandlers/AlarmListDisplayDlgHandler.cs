@@ -470,7 +470,7 @@ namespace WindOINV3.DialogEventHandlers
                         WNVScreenEntityManager.Default.SetLastSelectedProperties(this.newPartLabelCDC.EntityType, ((PartDataCDC)newPartLabelCDC));
 
                         // update in part library list view also
-                        if (((PartDataCDC)newPartLabelCDC).ImageType == eImageType.LIB_IMAGE)
+                        if (((PartDataCDC)newPartLabelCDC).ImageType == eImageType.E_STANDARD_IMAGE)
                             this.UpdatePartList();
 
 
@@ -510,7 +510,7 @@ namespace WindOINV3.DialogEventHandlers
                                 // set color for group component because CDC values needs to be set in CDC.
                                 if (objSubComponent.ComponentType == "KEYBUTTON")
                                 {
-                                    if (((PartDataCDC)((ShapeComponent)(objSubComponent as PartObjectComponent)).partDataCDC).ImageType == eImageType.LIB_IMAGE)
+                                    if (((PartDataCDC)((ShapeComponent)(objSubComponent as PartObjectComponent)).partDataCDC).ImageType == eImageType.E_STANDARD_IMAGE)
 
                                     {
                                         #region !Color Settings for SubComponents available for a group!

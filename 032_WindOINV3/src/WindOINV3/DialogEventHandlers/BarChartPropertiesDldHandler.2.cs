@@ -183,7 +183,7 @@ namespace WindOINV3.DialogEventHandlers
                         selectedComponent.Width = BarChartCDC_LocalCopy.ptEnd.X - BarChartCDC_LocalCopy.ptStart.X;
                         selectedComponent.Height = BarChartCDC_LocalCopy.ptEnd.Y - BarChartCDC_LocalCopy.ptStart.Y;
 
-                        if (newPartLabelCDC.ImageType == eImageType.LIBRARY_IMAGE)
+                        if (newPartLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
                         {
                             UpdatePartList();
                         }

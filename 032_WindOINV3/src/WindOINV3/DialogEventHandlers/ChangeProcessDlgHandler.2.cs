@@ -17,12 +17,12 @@ namespace WindOINV3.DialogEventHandlers
 
             // HostInterfaceCOM1 sets Protocol2 to 1; COM2 and every other interface set both
             // values to 0.
-            if (interfaceBaseCDC.CommunicationInterfaceType == eCommunicationInterfaceType.HostInterfaceCOM1)
+            if (interfaceBaseCDC.CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1)
             {
                 projectSettingCDC.Protocol1 = 0;
                 projectSettingCDC.Protocol2 = 1;
             }
-            else if (interfaceBaseCDC.CommunicationInterfaceType == eCommunicationInterfaceType.HostInterfaceCOM2)
+            else if (interfaceBaseCDC.CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2)
             {
                 projectSettingCDC.Protocol1 = 0;
                 projectSettingCDC.Protocol2 = 0;
@@ -62,7 +62,7 @@ namespace WindOINV3.DialogEventHandlers
                     // COM2 settings get a second chance on COM3 only when the selected OI type has
                     // COM3 enabled and isOldSupportCOM3 is not set; every other case falls back to
                     // default link data.
-                    if (interfaceBaseCDC.CommunicationInterfaceType == eCommunicationInterfaceType.HostInterfaceCOM2 && !this.isOldSupportCOM3 && hgHelper.IsCOM3Enable()) 
+                    if (interfaceBaseCDC.CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2 && !this.isOldSupportCOM3 && hgHelper.IsCOM3Enable()) 
                     {
                         this.CopyOrMoveToCommInterfaceSerial3(interfaceBaseCDC, hgHelper, ref projectSettingCDC, isOILink: true);
                     }
@@ -165,10 +165,10 @@ namespace WindOINV3.DialogEventHandlers
         private Serial2InterfaceCDC GetCopiedComInterfaceSerial2(InterfaceBaseCDC interfaceSrc, HGHelper hgHelper, ref ProjectSettingCDC projectSettingCDC)
         {
             Serial2InterfaceCDC interfaceCopy = null;
-            if (this.IsCommunicationInterfaceSupported(this.oiHostType.SelectedOIType, eCommunicationInterfaceType.HostInterfaceCOM2, interfaceSrc.SelectableProtocol))
+            if (this.IsCommunicationInterfaceSupported(this.oiHostType.SelectedOIType, eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2, interfaceSrc.SelectableProtocol))
             {
                 interfaceCopy = AutoMapperManager.Mapping<Serial3InterfaceCDC, Serial2InterfaceCDC>((Serial3InterfaceCDC)interfaceSrc);
-                interfaceCopy.CommunicationInterfaceType = eCommunicationInterfaceType.HostInterfaceCOM2;
+                interfaceCopy.CommunicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2;
                 // Only COM1 and COM2 are offered as ports on COM2, and COM1 becomes the default
                 // port.
                 interfaceCopy.AvailablePortArray.Clear();
@@ -218,7 +218,7 @@ namespace WindOINV3.DialogEventHandlers
                             !this.IsProtocolAvailable(projectSettingCDC.LstCommunicationDriver[index].Protocol) ||
                             !this.IsManufacturerSupported(projectSettingCDC.LstCommunicationDriver[index].Protocol))
                         {
-                            if (interfaceBaseCDC.CommunicationInterfaceType == eCommunicationInterfaceType.HostInterfaceCOM2 && !this.isOldSupportCOM3 && hgHelper.IsCOM3Enable())
+                            if (interfaceBaseCDC.CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2 && !this.isOldSupportCOM3 && hgHelper.IsCOM3Enable())
                             {
                                 // The last argument repeats the availability test, so a protocol
                                 // that failed only that test is not moved to COM3 with its
@@ -260,7 +260,7 @@ namespace WindOINV3.DialogEventHandlers
                     hostIFInterface = 1;
                     if (!this.IsCommunicationInterfaceSupportProtocol(hostIFInterface, serialInfoPortStr, interfacePort, interfaceBaseCDC.CommunicationInterfaceType, hgHelper))
                     {
-                        if (interfaceBaseCDC.CommunicationInterfaceType == eCommunicationInterfaceType.HostInterfaceCOM2 && !this.isOldSupportCOM3 && hgHelper.IsCOM3Enable())
+                        if (interfaceBaseCDC.CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2 && !this.isOldSupportCOM3 && hgHelper.IsCOM3Enable())
                         {
                             this.CopyOrMoveToCommInterfaceSerial3(interfaceBaseCDC, hgHelper, ref projectSettingCDC, false, interfacePort, hostIFInterface, serialInfoPortStr, true);
                         }
@@ -280,13 +280,13 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Both operands of the && lie inside the parentheses, so an OI link moves to COM3 on
             // the OI-type support check alone, without the port or protocol availability checks.
-            if (this.IsCommunicationInterfaceSupported(this.oiHostType.SelectedOIType, eCommunicationInterfaceType.HostInterfaceCOM3, interfaceBaseCDC.SelectableProtocol) &&
-                 (this.IsCommunicationInterfaceSupportProtocol(hostIFInterface, serialInfoPortStr, interfacePort, eCommunicationInterfaceType.HostInterfaceCOM3, hgHelper) && isProtocolAvailable || isOILink))
+            if (this.IsCommunicationInterfaceSupported(this.oiHostType.SelectedOIType, eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3, interfaceBaseCDC.SelectableProtocol) &&
+                 (this.IsCommunicationInterfaceSupportProtocol(hostIFInterface, serialInfoPortStr, interfacePort, eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3, hgHelper) && isProtocolAvailable || isOILink))
             {
                 // The COM3 copy is only staged in tempCOM3Interface here; the caller's COM2
                 // interface is reset right after this call returns.
                 this.tempCOM3Interface = AutoMapperManager.Mapping<Serial2InterfaceCDC, Serial3InterfaceCDC>((Serial2InterfaceCDC)interfaceBaseCDC);
-                this.tempCOM3Interface.CommunicationInterfaceType = eCommunicationInterfaceType.HostInterfaceCOM3;
+                this.tempCOM3Interface.CommunicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3;
                 ((Serial3InterfaceCDC)this.tempCOM3Interface).AvailablePortArray.Remove(ePort.Port_Disable);
                 ((Serial3InterfaceCDC)this.tempCOM3Interface).SerialInfoForHostIFDriverObj.DefaultPort = ePort.COM1;
             }

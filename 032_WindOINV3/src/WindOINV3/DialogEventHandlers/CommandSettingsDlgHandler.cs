@@ -551,7 +551,7 @@ namespace WindOINV3.DialogEventHandlers
             string strTrigCondStr = objTriggerConditionSettingCDC.InputCondition;
             // ALWAYS_ENABLE has an empty condition and FIXED_PERIOD holds a period number, so only
             // device and expression conditions are passed to the formatter.
-            if (objTriggerConditionSettingCDC.InputTriggerType != eTriggerType.ALWAYS_ENABLE && eTriggerType.FIXED_PERIOD != objTriggerConditionSettingCDC.InputTriggerType)
+            if (objTriggerConditionSettingCDC.InputTriggerType != eTriggerType.E_ALWAYS_ON && eTriggerType.FIXED_PERIOD != objTriggerConditionSettingCDC.InputTriggerType)
             {
                 TriggerConditionManager.TriggerConditionManager.Default.FormatTriggerCondition(ref strTrigCondStr, true, objTriggerConditionSettingCDC);
                 objTriggerConditionSettingCDC.InputCondition = strTrigCondStr;
@@ -564,7 +564,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void RegisterTriggerCondtnToGlobalMap(TriggerConditionSettingCDC objTriggerConditionSettingCDC)
         {
-            if (objTriggerConditionSettingCDC.InputTriggerType == eTriggerType.ALWAYS_ENABLE && (objTriggerConditionSettingCDC.InputDataType == eDataType.E_DT_BIN16_PLUS || (int)objTriggerConditionSettingCDC.InputDataType == (int)eDataType.NONE))
+            if (objTriggerConditionSettingCDC.InputTriggerType == eTriggerType.E_ALWAYS_ON && (objTriggerConditionSettingCDC.InputDataType == eDataType.E_DT_BIN16_PLUS || (int)objTriggerConditionSettingCDC.InputDataType == (int)eDataType.NONE))
             {
                 // RegisterTriggerCondtn to clears ON and OFF properties of the objTriggerConditionCDC when we choose "Always Enable".
                 TriggerConditionManager.TriggerConditionManager.Default.RegisterTriggerCondtn(ResultCommandCDC.objTriggerConditionCDC, objTriggerConditionSettingCDC, true);
@@ -580,7 +580,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void RegisterTriggerCondtnToTempMap(TriggerConditionSettingCDC objTriggerConditionSettingCDC)
         {
-            if (objTriggerConditionSettingCDC.InputTriggerType == eTriggerType.ALWAYS_ENABLE && (objTriggerConditionSettingCDC.InputDataType == eDataType.E_DT_BIN16_PLUS || (int)objTriggerConditionSettingCDC.InputDataType == (int)eDataType.NONE))
+            if (objTriggerConditionSettingCDC.InputTriggerType == eTriggerType.E_ALWAYS_ON && (objTriggerConditionSettingCDC.InputDataType == eDataType.E_DT_BIN16_PLUS || (int)objTriggerConditionSettingCDC.InputDataType == (int)eDataType.NONE))
             {
                 // RegisterTriggerCondtn to clears ON and OFF properties of the objTriggerConditionCDC when we choose "Always Enable".
                 WNVScreenEntityManager.Default.RegisterTriggerCondtnToTempMap(ResultCommandCDC.objTriggerConditionCDC, objTriggerConditionSettingCDC, true);
@@ -606,7 +606,7 @@ namespace WindOINV3.DialogEventHandlers
             // not from the parameter. The two are the same object only when
             // ValidateTriggerCondition is the caller.
             TriggerConditionManager.TriggerConditionManager.Default.ClearInputTriggerCondition(objTriggerConditionSettingCDC);
-            if (objTriggerConditionSettingsCDC.InputTriggerType != eTriggerType.ALWAYS_ENABLE)
+            if (objTriggerConditionSettingsCDC.InputTriggerType != eTriggerType.E_ALWAYS_ON)
             {
                 isResult = TriggerConditionManager.TriggerConditionManager.Default.ValidateCondition(ref objTrigCondCdc, ref objTriggerConditionSettingsCDC, ref errMessage, false, false, false);
             }
@@ -635,7 +635,7 @@ namespace WindOINV3.DialogEventHandlers
                 objTriggerConditionSettingCDC.InputDataType =
                     GetSelectedDataType(CommandSettingsDialog.cmbDataType.SelectedItem.ToString());
 
-            if (eTriggeredType == eTriggerType.ALWAYS_ENABLE)
+            if (eTriggeredType == eTriggerType.E_ALWAYS_ON)
                 objTriggerConditionSettingCDC.InputCondition = string.Empty;
             else if (eTriggerType.FIXED_PERIOD == eTriggeredType)
                 objTriggerConditionSettingCDC.InputCondition = CommandSettingsDialog.ipspinPeriod.Text;
@@ -1127,7 +1127,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 CommandSettingsDialog.txtDevice.Text = objTriggerConditionSettingCDC.InputCondition;
 
-                if (eTriggerType.CONDITIONAL_EXPRESSION == objTriggerConditionSettingCDC.InputTriggerType || eTriggerType.SATISFYING_THE_CONDITION == objTriggerConditionSettingCDC.InputTriggerType)
+                if (eTriggerType.CONDITIONAL_EXPRESSION == objTriggerConditionSettingCDC.InputTriggerType || eTriggerType.E_SATISFY_THE_CONDITION == objTriggerConditionSettingCDC.InputTriggerType)
                 {
                     CommandSettingsDialog.lblDevice.Text = XMLResourceManager.Default.GetMLString("WNV_COMMAND_TRIGGER_CONDITION_50");
                 }
@@ -1287,7 +1287,7 @@ namespace WindOINV3.DialogEventHandlers
                     ref objTriggerConditionSettingCDC,
                     XMLResourceManager.Default.GetMLString("WNV_USER_COMMUNICATION_50"), true) == DialogResult.OK)
                 {
-                    if (eTriggerType.CONDITIONAL_EXPRESSION == selectedTriggerType || eTriggerType.SATISFYING_THE_CONDITION == selectedTriggerType)
+                    if (eTriggerType.CONDITIONAL_EXPRESSION == selectedTriggerType || eTriggerType.E_SATISFY_THE_CONDITION == selectedTriggerType)
                     {
                         triggerConditionSettingsHandler =
                             new TriggerConditionSettingsDialogHandler(conditionText,
@@ -1329,7 +1329,7 @@ namespace WindOINV3.DialogEventHandlers
                 // Typing by hand invalidates the operands and operators built by the condition
                 // sub-dialog. The flag stops this clear when that dialog itself writes the text
                 // back.
-                if (selectedTriggerType == eTriggerType.SATISFYING_THE_CONDITION || selectedTriggerType == eTriggerType.CONDITIONAL_EXPRESSION)
+                if (selectedTriggerType == eTriggerType.E_SATISFY_THE_CONDITION || selectedTriggerType == eTriggerType.CONDITIONAL_EXPRESSION)
                 {
                     if (!isFromTriggerConditionFormClosing)
                     {
@@ -1442,7 +1442,7 @@ namespace WindOINV3.DialogEventHandlers
                 MaskDataTypeCombo(eTriggerType);
 
                 string strLabel;
-                if (eTriggerType == eTriggerType.CONDITIONAL_EXPRESSION || eTriggerType == eTriggerType.SATISFYING_THE_CONDITION)
+                if (eTriggerType == eTriggerType.CONDITIONAL_EXPRESSION || eTriggerType == eTriggerType.E_SATISFY_THE_CONDITION)
                 {
                     strLabel = XMLResourceManager.Default.GetMLString("WNV_COMMAND_TRIGGER_CONDITION_50");
                     // Clearing happens only when switching between the device, expression and
@@ -1484,7 +1484,7 @@ namespace WindOINV3.DialogEventHandlers
             // GetTriggerTypeString produces.
             if (triggerType == XMLResourceManager.Default.GetMLString("WNV_ALWAYS_ENABLE_50"))
             {
-                return eTriggerType.ALWAYS_ENABLE;
+                return eTriggerType.E_ALWAYS_ON;
             }
 
             if (triggerType == XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_ON_50"))
@@ -1514,7 +1514,7 @@ namespace WindOINV3.DialogEventHandlers
 
             if (triggerType == XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_SATISFYING_THE_CONDITION_50"))
             {
-                return eTriggerType.SATISFYING_THE_CONDITION;
+                return eTriggerType.E_SATISFY_THE_CONDITION;
             }
 
             if (triggerType == XMLResourceManager.Default.GetMLString("WNV_FIXED_PERIOD_50"))
@@ -1557,26 +1557,26 @@ namespace WindOINV3.DialogEventHandlers
                 CommandSettingsDialog.txtDevice.Visible = true;
                 CommandSettingsDialog.btnDeviceCondition.Visible = true;
 
-                CommandSettingsDialog.cmbDataType.Enabled = (eTriggerType.SATISFYING_THE_CONDITION == triggerType);
-                CommandSettingsDialog.lblDataType.Enabled = (eTriggerType.SATISFYING_THE_CONDITION == triggerType);
+                CommandSettingsDialog.cmbDataType.Enabled = (eTriggerType.E_SATISFY_THE_CONDITION == triggerType);
+                CommandSettingsDialog.lblDataType.Enabled = (eTriggerType.E_SATISFY_THE_CONDITION == triggerType);
 
                 CommandSettingsDialog.txtDevice.Enabled = (eTriggerType.E_WHILE_ON == triggerType) ||
                         (eTriggerType.E_WHILE_OFF == triggerType) ||
-                        (eTriggerType.SATISFYING_THE_CONDITION == triggerType);
+                        (eTriggerType.E_SATISFY_THE_CONDITION == triggerType);
                 CommandSettingsDialog.btnDeviceCondition.Enabled = ((eTriggerType.E_WHILE_ON == triggerType) ||
                         (eTriggerType.E_WHILE_OFF == triggerType) ||
-                        (eTriggerType.SATISFYING_THE_CONDITION == triggerType));
+                        (eTriggerType.E_SATISFY_THE_CONDITION == triggerType));
             }
             else if (CommandSettingsDialog.rdInching.Checked)
             {
-                var isDataTypeVisible = eTriggerType.SATISFYING_THE_CONDITION == triggerType;
+                var isDataTypeVisible = eTriggerType.E_SATISFY_THE_CONDITION == triggerType;
                 CommandSettingsDialog.cmbDataType.Enabled = isDataTypeVisible;
                 CommandSettingsDialog.lblDataType.Enabled = isDataTypeVisible;
 
                 CommandSettingsDialog.ipspinPeriod.Visible = false;
                 CommandSettingsDialog.ipspinPeriod.Enabled = false;
-                CommandSettingsDialog.txtDevice.Enabled = (eTriggerType.SATISFYING_THE_CONDITION == triggerType);
-                CommandSettingsDialog.btnDeviceCondition.Enabled = (eTriggerType.SATISFYING_THE_CONDITION == triggerType);
+                CommandSettingsDialog.txtDevice.Enabled = (eTriggerType.E_SATISFY_THE_CONDITION == triggerType);
+                CommandSettingsDialog.btnDeviceCondition.Enabled = (eTriggerType.E_SATISFY_THE_CONDITION == triggerType);
             }
             CommandSettingsDialog.lblDevice.Enabled = CommandSettingsDialog.txtDevice.Enabled || CommandSettingsDialog.ipspinPeriod.Enabled;
 
@@ -1592,13 +1592,13 @@ namespace WindOINV3.DialogEventHandlers
             if (CommandSettingsDialog.rdRXD.Checked)
             {
                 CommandSettingsDialog.cmbTriggerType.Items.Add(
-                    TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.ALWAYS_ENABLE));
+                    TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_ALWAYS_ON));
                 CommandSettingsDialog.cmbTriggerType.Items.Add(
                     TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_WHILE_ON));
                 CommandSettingsDialog.cmbTriggerType.Items.Add(
                     TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_WHILE_OFF));
                 CommandSettingsDialog.cmbTriggerType.Items.Add(
-                    TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.SATISFYING_THE_CONDITION));
+                    TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_SATISFY_THE_CONDITION));
             }
             else if (CommandSettingsDialog.rdTXD.Checked)
             {
@@ -1609,8 +1609,8 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (CommandSettingsDialog.rdInching.Checked)
             {
-                CommandSettingsDialog.cmbTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.ALWAYS_ENABLE));
-                CommandSettingsDialog.cmbTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.SATISFYING_THE_CONDITION));
+                CommandSettingsDialog.cmbTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_ALWAYS_ON));
+                CommandSettingsDialog.cmbTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_SATISFY_THE_CONDITION));
             }
 
             // A stored trigger type that this command type does not offer selects index 0.
@@ -1921,7 +1921,7 @@ namespace WindOINV3.DialogEventHandlers
                 var eTriggerType = GetSelectedTriggerType(CommandSettingsDialog.cmbTriggerType.Items[ind2].ToString());
                 // The receive timeout applies only to RXD with a real trigger. When it is disabled
                 // it is reset to 0 so no stale value is saved.
-                bIsEnabled = (eCommandType.E_COMMAND_TYPE_RXD == ResultCommandCDC.CommandType) && (eTriggerType != eTriggerType.ALWAYS_ENABLE);
+                bIsEnabled = (eCommandType.E_COMMAND_TYPE_RXD == ResultCommandCDC.CommandType) && (eTriggerType != eTriggerType.E_ALWAYS_ON);
                 CommandSettingsDialog.lblReciveTimeOut.Enabled = bIsEnabled;
                 CommandSettingsDialog.ipTimeout.Enabled = bIsEnabled;
 

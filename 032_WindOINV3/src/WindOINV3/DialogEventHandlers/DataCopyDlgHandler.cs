@@ -1468,8 +1468,8 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void InitCmbBxs()
         {
-            DataCopyDialog.cmbTriggerType.Items.Add(TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.Rising));
-            DataCopyDialog.cmbTriggerType.Items.Add(TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.Falling));
+            DataCopyDialog.cmbTriggerType.Items.Add(TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_RISING_EDGE));
+            DataCopyDialog.cmbTriggerType.Items.Add(TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_FALLING_EDGE));
             DataCopyDialog.cmbTriggerType.Items.Add(TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.Condition));
             DataCopyDialog.cmbTriggerType.SelectedIndex = 0;
             DataCopyDialog.cmbDataType.Items.Add("UBIN16(W)");
@@ -1842,7 +1842,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 isDefault = false;
             }
-            else if (dataCopyInfo.TriggerType != eTriggerType.Rising)
+            else if (dataCopyInfo.TriggerType != eTriggerType.E_RISING_EDGE)
             {
                 isDefault = false;
             }

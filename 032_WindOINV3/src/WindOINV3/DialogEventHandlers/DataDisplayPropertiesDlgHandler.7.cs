@@ -362,7 +362,7 @@ namespace WindOINV3.DialogEventHandlers
             // not closed.
             m_ValidateChild = true;
 
-            if (newPartLabelCDC.ImageType != eImageType.eImageType_None)
+            if (newPartLabelCDC.ImageType != eImageType.E_NO_IMAGE)
             {
                 if (viewPropertiesTabPage.rdoPicture.Checked)
                 {

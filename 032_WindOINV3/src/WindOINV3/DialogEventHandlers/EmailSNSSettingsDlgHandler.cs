@@ -352,8 +352,8 @@ namespace WindOINV3.DialogEventHandlers
             InitCharSet(emailSettingsDialog.cmbBoxFontName);
             InitCharSet(emailSettingsDialog.cmbDeviceChaSet);
 
-            emailSettingsDialog.cmbBoxTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.LowToHigh));
-            emailSettingsDialog.cmbBoxTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.HighToLow));
+            emailSettingsDialog.cmbBoxTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_RISING_EDGE));
+            emailSettingsDialog.cmbBoxTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_FALLING_EDGE));
             emailSettingsDialog.cmbBoxTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.Valid));
 
             // The order must match what Helper.GetDataType maps from each index.
@@ -748,7 +748,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 isDefaultSetting = false;
             }
-            else if (emailInfo.TriggerType != eTriggerType.LowToHigh)
+            else if (emailInfo.TriggerType != eTriggerType.E_RISING_EDGE)
             {
                 isDefaultSetting = false;
             }
@@ -905,11 +905,11 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (trigger)
             {
-                case eTriggerType.LowToHigh:
-                    triggerTypeString = TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.LowToHigh);
+                case eTriggerType.E_RISING_EDGE:
+                    triggerTypeString = TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_RISING_EDGE);
                     break;
-                case eTriggerType.HighToLow:
-                    triggerTypeString = TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.HighToLow);
+                case eTriggerType.E_FALLING_EDGE:
+                    triggerTypeString = TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_FALLING_EDGE);
                     break;
                 case eTriggerType.Valid:
                     triggerTypeString = TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.Valid);

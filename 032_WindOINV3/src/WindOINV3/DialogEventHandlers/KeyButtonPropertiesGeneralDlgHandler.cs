@@ -1956,7 +1956,7 @@ namespace WindOINV3.DialogEventHandlers
                         // Any line chart in the group without an image needs confirmation before
                         // it is given the default ON/OFF line chart image. Cancelling stops the
                         // OK.
-                        if (lineChartDrawComponents.Any(comp => ((PartImageCDC)(((ShapeComponent)(PartObjectComponent)comp.GetComponent()).partDataCDC as LineChartCDC)).ImageType == eImageType.WNV_NONE))
+                        if (lineChartDrawComponents.Any(comp => ((PartImageCDC)(((ShapeComponent)(PartObjectComponent)comp.GetComponent()).partDataCDC as LineChartCDC)).ImageType == eImageType.E_NO_IMAGE))
                         {
                             isCancelled = WNVScreenEntityManager.Default.ShowLineChartGroupWarningMessage();
 
@@ -1967,7 +1967,7 @@ namespace WindOINV3.DialogEventHandlers
                                 {
                                     LineChartCDC lineChartCDC = ((ShapeComponent)(PartObjectComponent)comp.GetComponent()).partDataCDC as LineChartCDC;
 
-                                    if (((PartImageCDC)lineChartCDC).ImageType == eImageType.WNV_NONE)
+                                    if (((PartImageCDC)lineChartCDC).ImageType == eImageType.E_NO_IMAGE)
                                     {
                                         // modify line chart images
                                         ((PartImageCDC)lineChartCDC).ImageType = eImageType.WNV_ONOFF;
@@ -2532,7 +2532,7 @@ namespace WindOINV3.DialogEventHandlers
 		    private void EnabledDisableOnOffTextBtn()
 		    {
 			      // No image means no label text, so both text buttons are disabled.
-			      if (eImageType.WNV_NONE == ((PartImageCDC)KeyButtonCDC_LocalCopy).ImageType)
+			      if (eImageType.E_NO_IMAGE == ((PartImageCDC)KeyButtonCDC_LocalCopy).ImageType)
 			      {
 				        keyButtonPropertiesGeneralTabPage.offTextBtn.Enabled = false;
 				        keyButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
@@ -2582,7 +2582,7 @@ namespace WindOINV3.DialogEventHandlers
 			      try
 			      {
 				        SavePartName(keyButtonPropertiesGeneralTabPage.partNameTxtBx);
-				        if (((PartImageCDC) KeyButtonCDC_LocalCopy).ImageType == eImageType.WNV_NONE)
+				        if (((PartImageCDC) KeyButtonCDC_LocalCopy).ImageType == eImageType.E_NO_IMAGE)
 				        {
 					          keyButtonPropertiesGeneralTabPage.offTextBtn.Enabled = false;
 					          keyButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
@@ -2674,7 +2674,7 @@ namespace WindOINV3.DialogEventHandlers
         private void EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck()
 		    {
 			      //Button and Device View
-			      if (eImageType.WNV_NONE == ((PartImageCDC)KeyButtonCDC_LocalCopy).ImageType)
+			      if (eImageType.E_NO_IMAGE == ((PartImageCDC)KeyButtonCDC_LocalCopy).ImageType)
 			      {
 				        keyButtonPropertiesGeneralTabPage.offTextBtn.Enabled = false;
 				        keyButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
@@ -2748,7 +2748,7 @@ namespace WindOINV3.DialogEventHandlers
 				        else if (senderUIControl.Name == keyButtonPropertiesGeneralTabPage.viewSwithchingMethodNoImageRb.Name)
 				        {
 					          SetNoImageState();
-					          ((PartImageCDC)KeyButtonCDC_LocalCopy).ImageType = eImageType.WNV_NONE;
+					          ((PartImageCDC)KeyButtonCDC_LocalCopy).ImageType = eImageType.E_NO_IMAGE;
 					          EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck();
 					          registrationTextPropertiesTabPage.setByStateChkBx.Checked = false;
 				        }

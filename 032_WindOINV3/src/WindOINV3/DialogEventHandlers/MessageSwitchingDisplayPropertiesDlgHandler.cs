@@ -424,7 +424,7 @@ namespace WindOINV3.DialogEventHandlers
             base.SetFormatPageInformation();
             // Picture images cannot scroll, so scroll is unchecked as well as disabled. A value
             // hidden this way is not saved as checked.
-            if (newPartLabelCDC.ImageType == eImageType.PICTURE_FILE || newPartLabelCDC.ImageType == eImageType.WINDOWS_FONT_ON_OFF_IMAGE)
+            if (newPartLabelCDC.ImageType == eImageType.E_PICTURE_IMAGE || newPartLabelCDC.ImageType == eImageType.WINDOWS_FONT_ON_OFF_IMAGE)
             {
                 oq.chkScroll.Enabled = false;
                 oq.chkScroll.Checked = false;
@@ -516,7 +516,7 @@ namespace WindOINV3.DialogEventHandlers
                         SetFontInfo(oq.FontCmbBx.SelectedItem);
                         WindOINV3.WNVScreenEntityManager.Default.SetImageProperties(initialPartLabelCDC, newPartLabelCDC);
                         WindOINV3.WNVScreenEntityManager.Default.SetLastSelectedProperties(newPartLabelCDC.EntityType, newPartLabelCDC);
-                        if (newPartLabelCDC.ImageType == eImageType.NONE)
+                        if (newPartLabelCDC.ImageType == eImageType.E_NO_IMAGE)
                         {
                             UpdatePartList();
                         }
@@ -2094,7 +2094,7 @@ namespace WindOINV3.DialogEventHandlers
                 col.Width = 90;
                 col.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
                 // Picture images have no plate, so the plate column is hidden.
-                if (this.newPartLabelCDC.ImageType == eImageType.PICTURE_FILE || this.newPartLabelCDC.ImageType == eImageType.UNKNOWN)
+                if (this.newPartLabelCDC.ImageType == eImageType.E_PICTURE_IMAGE || this.newPartLabelCDC.ImageType == eImageType.UNKNOWN)
                 {
                     col.Visible = false;
                 }

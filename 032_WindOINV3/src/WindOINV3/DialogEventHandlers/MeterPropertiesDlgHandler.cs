@@ -194,7 +194,7 @@ namespace WindOINV3.DialogEventHandlers
             this.rangeTbItem.Text = XMLResourceManager.Default.GetMLString("WNV_METER_PROPERTIES_RANGE_TITLE_50");
             partObjectPropertiesDialog.tabControl1.Tabs.Add(this.rangeTbItem);
             // With no image selected, the range tab stays in place but is disabled.
-            if (newPartLabelCDC.ImageType == eImageType.NONE)
+            if (newPartLabelCDC.ImageType == eImageType.E_NO_IMAGE)
             {
                 this.rangeTabPage.Enabled = false;
             }
@@ -2819,7 +2819,7 @@ namespace WindOINV3.DialogEventHandlers
                 base.radioNone_CheckedChanged(sender, e);
                 // The range and scale tabs are enabled again here only when the image type is
                 // BITMAPFILE.
-                if (newPartLabelCDC.ImageType == eImageType.BITMAPFILE)
+                if (newPartLabelCDC.ImageType == eImageType.E_PICTURE_IMAGE)
                 {
                     scaleTabPage.Enabled = true;
                     rangeTabPage.Enabled = true;

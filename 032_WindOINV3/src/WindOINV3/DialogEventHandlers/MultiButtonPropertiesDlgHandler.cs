@@ -679,7 +679,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected virtual void EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck()
         {
-            if (eImageType.MODE_NOIMAGE == this.mulFuncBtnAdvBas.ImageType)
+            if (eImageType.E_NO_IMAGE == this.mulFuncBtnAdvBas.ImageType)
             {
                 generalTabPage.offTextBtn.Enabled = false;
                 generalTabPage.onTextBtn.Enabled = false;
@@ -913,7 +913,7 @@ namespace WindOINV3.DialogEventHandlers
 
         protected void EnabledDisableOnOffTextBtn()
         {
-            if (eImageType.MODE_NOIMAGE == this.mulFuncBtnAdvBas.ImageType)
+            if (eImageType.E_NO_IMAGE == this.mulFuncBtnAdvBas.ImageType)
             {
                 generalTabPage.offTextBtn.Enabled = false;
                 generalTabPage.onTextBtn.Enabled = false;
@@ -1869,7 +1869,7 @@ namespace WindOINV3.DialogEventHandlers
             if (controlRadioBtn.Name == generalTabPage.viewSwitchingMethodNoImageRb.Name)
             {
                 SetNoImageState();
-                mulFuncBtnAdvBas.ImageType = eImageType.MODE_NOIMAGE;
+                mulFuncBtnAdvBas.ImageType = eImageType.E_NO_IMAGE;
                 EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck();
                 // No image means there is no state text, so "set by state" is cleared.
                 registrationTextPropertiesTabPage.setByStateChkBx.Checked = false;
@@ -1911,7 +1911,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             this.SavePartName(generalTabPage.partNameTxtBx);
 
-            if (eImageType.MODE_NOIMAGE == this.mulFuncBtnAdvBas.ImageType)
+            if (eImageType.E_NO_IMAGE == this.mulFuncBtnAdvBas.ImageType)
             {
                 generalTabPage.offTextBtn.Enabled = false;
                 generalTabPage.onTextBtn.Enabled = false;

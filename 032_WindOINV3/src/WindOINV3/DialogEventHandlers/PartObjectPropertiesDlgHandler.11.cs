@@ -403,7 +403,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eEntityType.MACRO_MODULE:
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_RISING_EDGE));
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_FALLING_EDGE));
-                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.SATISFYING_THE_CONDITION));
+                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_SATISFY_THE_CONDITION));
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_WHILE_SATISFYING_THE_CONDITION));
                     if (eEntityType.E_MULTISTATE_LAMP == initialPartLabelCDC.EntityType)
                     {
@@ -453,7 +453,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eTriggerType.E_WHILE_OFF:
                     strResult = XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_OFF_50");
                     break;
-                case eTriggerType.SATISFYING_THE_CONDITION:
+                case eTriggerType.E_SATISFY_THE_CONDITION:
                     strResult = XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_SATISFYING_THE_CONDITION_50");
                     break;
                 case eTriggerType.E_RISING_EDGE:
@@ -594,7 +594,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (triggerType == XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_SATISFYING_THE_CONDITION_50"))
             {
-                return eTriggerType.SATISFYING_THE_CONDITION;
+                return eTriggerType.E_SATISFY_THE_CONDITION;
             }
             else if (triggerType == XMLResourceManager.Default.GetMLString("WNV_RISING_EDGE_50"))
             {
@@ -708,7 +708,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // On the input side both "satisfying the condition" and "while satisfying condition"
             // use a data type. The return value mirrors the enabled state.
-            if (eTriggerType.SATISFYING_THE_CONDITION != a_eSelTriggerType && eTriggerType.E_WHILE_SATISFYING_THE_CONDITION != a_eSelTriggerType)
+            if (eTriggerType.E_SATISFY_THE_CONDITION != a_eSelTriggerType && eTriggerType.E_WHILE_SATISFYING_THE_CONDITION != a_eSelTriggerType)
             {
                 this.triggerConditionPropertiesTabPage.cmbDataType.Enabled = false;
                 this.triggerConditionPropertiesTabPage.lblDataType.Enabled = false;

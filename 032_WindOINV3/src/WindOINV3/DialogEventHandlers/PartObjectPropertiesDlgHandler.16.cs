@@ -118,7 +118,7 @@ namespace WindOINV3.DialogEventHandlers
                         // 26.
                         if (((GroupComponent)selectedComponent).ComponentList[j].ComponentType == "KEYBUTTON"
                             && ((((GroupComponent)selectedComponent).ComponentList[j] as ShapeComponent).partDataCDC as KeyButtonCDC).KeyCode == Convert.ToInt32(complexRep.SwitchArray[noOfSwitch].SwitchCode, 16)
-                            && ((((GroupComponent)selectedComponent).ComponentList[j] as ShapeComponent).partDataCDC as KeyButtonCDC).ImageType == eImageType.BUILT_IN_IMAGE)
+                            && ((((GroupComponent)selectedComponent).ComponentList[j] as ShapeComponent).partDataCDC as KeyButtonCDC).ImageType == eImageType.E_STANDARD_IMAGE)
                         {
                             ((((GroupComponent)selectedComponent).ComponentList[j] as ShapeComponent).partDataCDC as KeyButtonCDC).ONImageID =
                                 ((((GroupComponent)selectedComponent).ComponentList[j] as ShapeComponent).partDataCDC as KeyButtonCDC).OFFImageID = (ushort)RepresentationManager.Default.GetLibIdFromSwitchId(complexRep.SwitchArray[noOfSwitch].ComponentID);
@@ -192,12 +192,12 @@ namespace WindOINV3.DialogEventHandlers
                 // more.
                 for (int i = 0; i < ((GroupComponent)selectedComponent).ComponentList.Count; i++)
                 {
-                    if (((((GroupComponent)selectedComponent).ComponentList[i] as ShapeComponent).partDataCDC as PartImageCDC).ImageType == eImageType.IMAGE_FILE)
+                    if (((((GroupComponent)selectedComponent).ComponentList[i] as ShapeComponent).partDataCDC as PartImageCDC).ImageType == eImageType.E_PICTURE_IMAGE)
                     {
                         PictureManager.PictureManager.Default.UnRegisterPicture((((GroupComponent)selectedComponent).ComponentList[i] as ShapeComponent).partDataCDC as PartLabelCDC, ((((GroupComponent)selectedComponent).ComponentList[i] as ShapeComponent).partDataCDC as PartImageCDC).OFFImageID);
                         PictureManager.PictureManager.Default.UnRegisterPicture((((GroupComponent)selectedComponent).ComponentList[i] as ShapeComponent).partDataCDC as PartLabelCDC, ((((GroupComponent)selectedComponent).ComponentList[i] as ShapeComponent).partDataCDC as PartImageCDC).ONImageID);
                     }
-                    (((GroupComponent)selectedComponent).ComponentList[i] as ShapeComponent).partDataCDC.ImageType = eImageType.BUILT_IN_IMAGE;
+                    (((GroupComponent)selectedComponent).ComponentList[i] as ShapeComponent).partDataCDC.ImageType = eImageType.E_STANDARD_IMAGE;
                 }
 
                 (selectedComponent as GroupComponent).ComponentList.Clear();
@@ -297,7 +297,7 @@ namespace WindOINV3.DialogEventHandlers
                         (((GroupComponent)grpComponent).ComponentList[i] as ShapeComponent).partDataCDC.CompositeONImageID = (ushort)complexRep.SwitchArray.ElementAt(id).SwitchRepresentation.Id;
                         // Buttons that use image files keep their own ON/OFF images and only take
                         // the composite IDs.
-                        if ((((GroupComponent)grpComponent).ComponentList[i] as ShapeComponent).partDataCDC.ImageType == eImageType.BUILT_IN_IMAGE)
+                        if ((((GroupComponent)grpComponent).ComponentList[i] as ShapeComponent).partDataCDC.ImageType == eImageType.E_STANDARD_IMAGE)
                         {
                             (((GroupComponent)grpComponent).ComponentList[i] as ShapeComponent).partDataCDC.ONImageID = (ushort)RepresentationManager.Default.GetLibIdFromSwitchId(complexRep.SwitchArray.ElementAt(id).SwitchRepresentation.Id);
                             (((GroupComponent)grpComponent).ComponentList[i] as ShapeComponent).partDataCDC.OFFImageID = (ushort)RepresentationManager.Default.GetLibIdFromSwitchId(complexRep.SwitchArray.ElementAt(id).SwitchRepresentation.Id);

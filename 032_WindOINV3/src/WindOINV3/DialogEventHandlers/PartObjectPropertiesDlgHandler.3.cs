@@ -76,7 +76,7 @@ namespace WindOINV3.DialogEventHandlers
             RepresentationManager.Default.FillDeafaultRepresentationDataInCDC(m_DefaultPartLabelCDC);
             m_ShowDefaultRepresentation = false;
 
-            if (newPartLabelCDC.ImageType == eImageType.stdImage)
+            if (newPartLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 // Standard images do not use picture IDs, so both are cleared. The OFF image ID is
                 // kept as the standard image.
@@ -120,7 +120,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 SetWidthAndHeightInNumericUpDown(newPartLabelCDC.OFFImageID);
             }
-            else if (newPartLabelCDC.ImageType == eImageType.NoImg)
+            else if (newPartLabelCDC.ImageType == eImageType.E_NO_IMAGE)
             {
                 m_OffPictureID = 0;
                 m_OnPictureID = 0;
@@ -298,7 +298,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Image type Picture and None we cannot use representation hence we specify value of 1
             if (newPartLabelCDC.ImageType == eImageType.E_PICTURE_IMAGE ||
-                newPartLabelCDC.ImageType == eImageType.NoImg)
+                newPartLabelCDC.ImageType == eImageType.E_NO_IMAGE)
             {
                 // Starts at 1 by 1, and the helper may raise it for the entity type.
                 Size minSize = new Size(1, 1);
@@ -306,7 +306,7 @@ namespace WindOINV3.DialogEventHandlers
                 viewPropertiesTabPage.ipSizeW.MinValue = minSize.Width;
                 viewPropertiesTabPage.ipSizeH.MinValue = minSize.Height;
             }
-            else if (newPartLabelCDC.ImageType == eImageType.stdImage)
+            else if (newPartLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 // Image ID 0 means no standard image is chosen, so no representation is looked up
                 // and both minimums fall back to 1.

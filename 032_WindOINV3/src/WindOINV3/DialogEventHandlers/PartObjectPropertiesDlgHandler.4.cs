@@ -205,7 +205,7 @@ namespace WindOINV3.DialogEventHandlers
                // Choosing None clears the preview image and disables the ON/OFF colour controls;
                // changeWidthAndHeight flags that the size must be recomputed for the new image
                // type.
-               newPartLabelCDC.ImageType = eImageType.NONE;
+               newPartLabelCDC.ImageType = eImageType.E_NO_IMAGE;
                viewPropertiesTabPage.btnBrowse.Visible = false;
                viewPropertiesTabPage.pBoxIcon.Image = null;
                EnableDisableOffOnControls(false);

@@ -113,7 +113,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Update the Visible condition based on selected Trigger condition type
             // If it is always enable then condition is empty
-            if (eTriggerType.ALWAYS_ENABLE == selectedTriggerType)
+            if (eTriggerType.E_ALWAYS_ON == selectedTriggerType)
             {
                 // ALWAYS_ENABLE has no visible condition; when the combo is disabled,
                 // visiblecondition keeps its earlier value.
@@ -179,7 +179,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // ALWAYS_ENABLE has no visible condition to check, so it counts as valid and the CDC
             // is left unchanged.
-            if (objTriggerConditionSettingCDC.VisibleTriggerType != eTriggerType.ALWAYS_ENABLE)
+            if (objTriggerConditionSettingCDC.VisibleTriggerType != eTriggerType.E_ALWAYS_ON)
             {
                 if (objTriggerConditionSettingCDC.VisibleTriggerType == eTriggerType.Condition ||
                     objTriggerConditionSettingCDC.VisibleTriggerType == eTriggerType.COMPARISON)
@@ -240,11 +240,11 @@ namespace WindOINV3.DialogEventHandlers
             triggerConditionPropertiesTabPage.txtCommentsVisible.Text = string.Empty;
 
             //Update the Triggercondition setting
-            objTriggerConditionSettingCDC.VisibleTriggerType = eTriggerType.ALWAYS_ENABLE;
+            objTriggerConditionSettingCDC.VisibleTriggerType = eTriggerType.E_ALWAYS_ON;
             objTriggerConditionSettingCDC.VisibleDataType = eDataType.BOOL;
             objTriggerConditionSettingCDC.VisibleCondition = string.Empty;
 
-            newPartLabelCDC.TriggerConditionCDC.VisibleSelectedTriggerType = eTriggerType.ALWAYS_ENABLE;
+            newPartLabelCDC.TriggerConditionCDC.VisibleSelectedTriggerType = eTriggerType.E_ALWAYS_ON;
 
             // Input and visible conditions share DeviceORTriggerCondtnID, so resetting either one
             // also removes the registered entry for the other.
@@ -580,7 +580,7 @@ namespace WindOINV3.DialogEventHandlers
                 eTriggerType newTriggerType = GetSelectedTriggerType(strTriggerConditionType);
                 // Only bit types record the raw text as deviceName; other types leave deviceName
                 // unchanged.
-                if (eTriggerType.BIT_ON == newTriggerType || eTriggerType.BIT_OFF == newTriggerType)
+                if (eTriggerType.E_WHILE_ON == newTriggerType || eTriggerType.E_WHILE_OFF == newTriggerType)
                 {
                     deviceName = triggerConditionPropertiesTabPage.txtDevice.Text;
                 }

@@ -248,7 +248,7 @@ namespace WindOINV3.DialogEventHandlers
                         AddDevicesToSymbolTable();                        
                         WNVScreenEntityManager.Default.SetImageProperties(initialPartLabelCDC, newPartLabelCDC);
                         WNVScreenEntityManager.Default.SetLastSelectedProperties(newPartLabelCDC.EntityType, newPartLabelCDC);
-                        if (newPartLabelCDC.ImageType == eImageType.IMAGE)
+                        if (newPartLabelCDC.ImageType == eImageType.E_PICTURE_IMAGE)
                         {
                             UpdatePartList();
                         }
@@ -484,7 +484,7 @@ namespace WindOINV3.DialogEventHandlers
         private void EnabledDisableOnOffTextBtn()
         {
             // With No Image, neither text button can be used, whatever the text settings are.
-            if (eImageType.VIEW_MODE_NO_IMAGE == printButtonCDC_LocalCopy.ImageType)
+            if (eImageType.E_NO_IMAGE == printButtonCDC_LocalCopy.ImageType)
             {
                 printButtonPropertiesGeneralTabPage.offTextBtn.Enabled = false;
                 printButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
@@ -545,7 +545,7 @@ namespace WindOINV3.DialogEventHandlers
             // The name is saved before the buttons are updated, because the enable rules read the
             // part name text.
             SavePartName(printButtonPropertiesGeneralTabPage.partNameTxtBx);
-            if (printButtonCDC_LocalCopy.ImageType == eImageType.VIEW_MODE_NO_IMAGE)
+            if (printButtonCDC_LocalCopy.ImageType == eImageType.E_NO_IMAGE)
             {
                 printButtonPropertiesGeneralTabPage.offTextBtn.Enabled = false;
                 printButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
@@ -623,7 +623,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck()
         {
-            if (eImageType.VIEW_MODE_NO_IMAGE == printButtonCDC_LocalCopy.ImageType)
+            if (eImageType.E_NO_IMAGE == printButtonCDC_LocalCopy.ImageType)
             {
                 printButtonPropertiesGeneralTabPage.offTextBtn.Enabled = false;
                 printButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
@@ -637,13 +637,13 @@ namespace WindOINV3.DialogEventHandlers
                 EnableDisableControl(true);
                 // Only a plain image enables the ON/OFF image controls and switches to the
                 // standard style; an image template leaves them disabled.
-                if (printButtonCDC_LocalCopy.ImageType == eImageType.IMAGE)
+                if (printButtonCDC_LocalCopy.ImageType == eImageType.E_PICTURE_IMAGE)
                 {
                     this.EnableDisableOffOnControls(true);                    
                     this.viewPropertiesTabPage.rdoStandard.Checked = true;
                     this.viewPropertiesTabPage.pBoxIcon.Invalidate();
                 }
-                else if (eImageType.IMAGE_TEMPLATE == printButtonCDC_LocalCopy.ImageType)
+                else if (eImageType.E_STANDARD_IMAGE == printButtonCDC_LocalCopy.ImageType)
                 {
                     this.EnableDisableOffOnControls(false);
                 }
@@ -744,13 +744,13 @@ namespace WindOINV3.DialogEventHandlers
                 SetButtonState();
                 // An image template is kept; any other type, including No Image, becomes a plain
                 // image.
-                printButtonCDC_LocalCopy.ImageType = eImageType.IMAGE_TEMPLATE == printButtonCDC_LocalCopy.ImageType ? eImageType.IMAGE_TEMPLATE : eImageType.IMAGE;
+                printButtonCDC_LocalCopy.ImageType = eImageType.E_STANDARD_IMAGE == printButtonCDC_LocalCopy.ImageType ? eImageType.E_STANDARD_IMAGE : eImageType.E_PICTURE_IMAGE;
                 EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck();
             }
             else if (ckBx.Name == printButtonPropertiesGeneralTabPage.viewSwitchingMethodNoImageRb.Name)
             {
                 SetNoImageState();
-                printButtonCDC_LocalCopy.ImageType = eImageType.VIEW_MODE_NO_IMAGE;
+                printButtonCDC_LocalCopy.ImageType = eImageType.E_NO_IMAGE;
                 EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck();
                 // No Image cannot show state-based text, so Set By State is turned off on the
                 // registration-text tab.
@@ -759,7 +759,7 @@ namespace WindOINV3.DialogEventHandlers
             else if (ckBx.Name == printButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceRb.Name)
             {
                 SetDeviceState();
-                this.printButtonCDC_LocalCopy.ImageType = eImageType.IMAGE_TEMPLATE == printButtonCDC_LocalCopy.ImageType ? eImageType.IMAGE_TEMPLATE : eImageType.IMAGE;
+                this.printButtonCDC_LocalCopy.ImageType = eImageType.E_STANDARD_IMAGE == printButtonCDC_LocalCopy.ImageType ? eImageType.E_STANDARD_IMAGE : eImageType.E_PICTURE_IMAGE;
                 EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck();
             }
         }

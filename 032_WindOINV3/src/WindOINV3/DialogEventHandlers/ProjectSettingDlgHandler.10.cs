@@ -265,7 +265,7 @@ namespace WindOINV3.DialogEventHandlers
             objLocalEthernetInterface.DHCPSetting = eDHCPSetting.E_AUTO;
             objLocalEthernetInterface.DNSServerDHCP = eDHCPSetting.E_AUTO;
             objLocalEthernetInterface.ConnectSpeed = 0;
-            int projectDBEthIFIndex = Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.INTERFACE_5);
+            int projectDBEthIFIndex = Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
             // Reads the stored Ethernet settings only when the interface is found and its index is
             // inside the list.
             if (projectDBEthIFIndex != -1 && projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count > projectDBEthIFIndex)
@@ -302,7 +302,7 @@ namespace WindOINV3.DialogEventHandlers
             // Translates the dialog text, including the headers tagged above.
             MultiLanguage.Default.UpdateStrings(projectSettingDialog);
 
-            int projectDBInterfaceIndex = Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.INTERFACE_1);
+            int projectDBInterfaceIndex = Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1);
             // Falls back to the first list entry when the project has no INTERFACE_1.
             projectDBInterfaceIndex = (projectDBInterfaceIndex == -1) ? 0 : projectDBInterfaceIndex;
             /// Calling function to set the validform
@@ -389,7 +389,7 @@ namespace WindOINV3.DialogEventHandlers
 
                     switch (interfaceSetting)
                     {
-                        case eCommunicationInterfaceType.INTERFACE_1:
+                        case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                             selectableProtocol = ((Serial1InterfaceCDC)item).ArrSelectableProtocols[0];
                             this.UpdateProtocolStatusStruct(item);
 
@@ -409,10 +409,10 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                             }
 
-                            this.SetProtocol(eCommunicationInterfaceType.INTERFACE_1, item, selectableProtocol);
+                            this.SetProtocol(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1, item, selectableProtocol);
                             break;
 
-                        case eCommunicationInterfaceType.INTERFACE_2:
+                        case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                             selectableProtocol = ((Serial2InterfaceCDC)item).ArrSelectableProtocols[0];
                             this.UpdateProtocolStatusStruct(item);
 
@@ -427,10 +427,10 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                             }
 
-                            this.SetProtocol(eCommunicationInterfaceType.INTERFACE_2, item, selectableProtocol);
+                            this.SetProtocol(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2, item, selectableProtocol);
                             break;
 
-                        case eCommunicationInterfaceType.INTERFACE_3:
+                        case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                             selectableProtocol = ((Serial3InterfaceCDC)item).ArrSelectableProtocols[0];
                             this.UpdateProtocolStatusStruct(item);
 
@@ -445,18 +445,18 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                             }
 
-                            this.SetProtocol(eCommunicationInterfaceType.INTERFACE_3, item, selectableProtocol);
+                            this.SetProtocol(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3, item, selectableProtocol);
                             break;
 
-                        case eCommunicationInterfaceType.INTERFACE_5:
+                        case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET:
                             // Ethernet always uses DEFAULT_0 and is not checked.
                             EthernetInterfaceCDC cdc = (EthernetInterfaceCDC)item;
                             selectableProtocol = eSelectableProtocol.DEFAULT_0;
 
-                            this.SetProtocol(eCommunicationInterfaceType.INTERFACE_5, item, selectableProtocol);
+                            this.SetProtocol(eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET, item, selectableProtocol);
                             break;
 
-                        case eCommunicationInterfaceType.INTERFACE_8:
+                        case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1:
                             selectableProtocol = ((EthernetProtocol1InterfaceCDC)item).ArrSelectableProtocols[0];
                             this.UpdateProtocolStatusStruct(item);
 
@@ -471,10 +471,10 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                             }
 
-                            this.SetProtocol(eCommunicationInterfaceType.INTERFACE_8, item, selectableProtocol);
+                            this.SetProtocol(eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1, item, selectableProtocol);
                             break;
 
-                        case eCommunicationInterfaceType.INTERFACE_9:
+                        case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2:
                             selectableProtocol = ((EthernetProtocol2InterfaceCDC)item).ArrSelectableProtocols[0];
                             this.UpdateProtocolStatusStruct(item);
 
@@ -489,10 +489,10 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                             }
 
-                            this.SetProtocol(eCommunicationInterfaceType.INTERFACE_9, item, selectableProtocol);
+                            this.SetProtocol(eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2, item, selectableProtocol);
                             break;
 
-                        case eCommunicationInterfaceType.INTERFACE_10:
+                        case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3:
                             selectableProtocol = ((EthernetProtocol3InterfaceCDC)item).ArrSelectableProtocols[0];
                             this.UpdateProtocolStatusStruct(item);
 
@@ -507,10 +507,10 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                             }
 
-                            this.SetProtocol(eCommunicationInterfaceType.INTERFACE_10, item, selectableProtocol);
+                            this.SetProtocol(eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3, item, selectableProtocol);
                             break;
 
-                        case eCommunicationInterfaceType.INTERFACE_11:
+                        case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4:
                             selectableProtocol = ((EthernetProtocol4InterfaceCDC)item).ArrSelectableProtocols[0];
                             this.UpdateProtocolStatusStruct(item);
 
@@ -525,10 +525,10 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                             }
 
-                            this.SetProtocol(eCommunicationInterfaceType.INTERFACE_11, item, selectableProtocol);
+                            this.SetProtocol(eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4, item, selectableProtocol);
                             break;
 
-                        case eCommunicationInterfaceType.INTERFACE_12:
+                        case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5:
                             selectableProtocol = ((EthernetProtocol5InterfaceCDC)item).ArrSelectableProtocols[0];
                             this.UpdateProtocolStatusStruct(item);
 
@@ -543,10 +543,10 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                             }
 
-                            this.SetProtocol(eCommunicationInterfaceType.INTERFACE_12, item, selectableProtocol);
+                            this.SetProtocol(eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5, item, selectableProtocol);
                             break;
 
-                        case eCommunicationInterfaceType.INTERFACE_13:
+                        case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6:
                             selectableProtocol = ((EthernetProtocol6InterfaceCDC)item).ArrSelectableProtocols[0];
                             this.UpdateProtocolStatusStruct(item);
 
@@ -561,10 +561,10 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                             }
 
-                            this.SetProtocol(eCommunicationInterfaceType.INTERFACE_13, item, selectableProtocol);
+                            this.SetProtocol(eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6, item, selectableProtocol);
                             break;
 
-                        case eCommunicationInterfaceType.INTERFACE_14:
+                        case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7:
                             selectableProtocol = ((EthernetProtocol7InterfaceCDC)item).ArrSelectableProtocols[0];
                             this.UpdateProtocolStatusStruct(item);
 
@@ -579,9 +579,9 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                             }
 
-                            this.SetProtocol(eCommunicationInterfaceType.INTERFACE_14, item, selectableProtocol);
+                            this.SetProtocol(eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7, item, selectableProtocol);
                             break;
-                        case eCommunicationInterfaceType.INTERFACE_4:
+                        case eCommunicationInterfaceType.E_COMM_INTERFACE_USB:
                             selectableProtocol = ((USBInterfaceCDC)item).ArrSelectableProtocols[0];
                             this.UpdateProtocolStatusStruct(item);
 
@@ -596,9 +596,9 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                             }
 
-                            this.SetProtocol(eCommunicationInterfaceType.INTERFACE_4, item, selectableProtocol);
+                            this.SetProtocol(eCommunicationInterfaceType.E_COMM_INTERFACE_USB, item, selectableProtocol);
                             break;
-                        case eCommunicationInterfaceType.INTERFACE_7:
+                        case eCommunicationInterfaceType.E_COMM_INTERFACE_USB1:
                             selectableProtocol = ((USB1InterfaceCDC)item).ArrSelectableProtocols[0];
                             this.UpdateProtocolStatusStruct(item);
 
@@ -613,7 +613,7 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                             }
 
-                            this.SetProtocol(eCommunicationInterfaceType.INTERFACE_7, item, selectableProtocol);
+                            this.SetProtocol(eCommunicationInterfaceType.E_COMM_INTERFACE_USB1, item, selectableProtocol);
                             break;
                     }
 
@@ -665,7 +665,7 @@ namespace WindOINV3.DialogEventHandlers
                 nameForInterface = Helper.GetProtocolString(protocolForInterface);
 
                 // To set the project DB protocol for builtin
-                if (GetInterfaceTypeForIndex(item) == eCommunicationInterfaceType.INTERFACE_0)
+                if (GetInterfaceTypeForIndex(item) == eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK)
                 {
                     switch (protocolForInterface)
                     {
@@ -714,9 +714,9 @@ namespace WindOINV3.DialogEventHandlers
             // no row.
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsCOM3Enable() == false)
             {
-                if (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Any(interfaceInfo => interfaceInfo.CommunicationInterfaceType == eCommunicationInterfaceType.INTERFACE_3))
+                if (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Any(interfaceInfo => interfaceInfo.CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3))
                 {
-                    int iserial3 = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.FindIndex(i => i.CommunicationInterfaceType == eCommunicationInterfaceType.INTERFACE_3);
+                    int iserial3 = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.FindIndex(i => i.CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3);
                     // create COM3 Default serial interface iv not exist already on new project
                     if (iserial3 > 0)
                     {
@@ -730,9 +730,9 @@ namespace WindOINV3.DialogEventHandlers
             // USB-A and USB-B can change WifiInterfaceCDC to individually Setting.
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsSupportWifiUSB())
             {
-                int WifiIndex = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.FindIndex(i => i.CommunicationInterfaceType == eCommunicationInterfaceType.INTERFACE_15);
-                int USBAIndex = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.FindIndex(i => i.CommunicationInterfaceType == eCommunicationInterfaceType.INTERFACE_4);
-                int USBBIndex = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.FindIndex(i => i.CommunicationInterfaceType == eCommunicationInterfaceType.INTERFACE_7);
+                int WifiIndex = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.FindIndex(i => i.CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI);
+                int USBAIndex = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.FindIndex(i => i.CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_USB);
+                int USBBIndex = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.FindIndex(i => i.CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_USB1);
                 // convert WifiInterfaceCDC to individually USBAWifiInterfaceCDC Setting.
                 if (WifiIndex > 0)
                 {

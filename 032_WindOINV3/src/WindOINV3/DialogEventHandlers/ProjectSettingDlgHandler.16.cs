@@ -51,7 +51,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             string ipaddress = string.Empty;
             string ethernet = string.Empty;
-            int ethernteport = Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.Local_LAN_ETHERNET);
+            int ethernteport = Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
             if (ethernteport != -1)
             {
                 ipaddress = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_HYPHEN_50");
@@ -203,7 +203,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void ShowHideIPAddressControls(bool show)
         {
-            int portIndex = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.Local_LAN_ETHERNET);
+            int portIndex = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
             // Returns early when there is no local Ethernet interface. In that case neither the
             // controls nor objLocalEthernetInterface.DHCPSetting are touched.
             if (portIndex == -1 || projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count < portIndex)

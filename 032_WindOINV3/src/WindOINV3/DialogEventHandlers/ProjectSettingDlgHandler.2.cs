@@ -485,7 +485,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Web server settings are read from the local Ethernet interface; the returned index
             // is used directly, so the project must contain that interface.
-            int indexForLocalInterface = WindOINV3.CDC.Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.InterfaceLocalEthernet);
+            int indexForLocalInterface = WindOINV3.CDC.Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
             EthernetInterfaceCDC ethernetInterfaceCDC = (EthernetInterfaceCDC)this.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexForLocalInterface];
             
             // Set commom eth parameters

@@ -93,7 +93,7 @@ namespace WindOINV3.DialogEventHandlers
             // nothing is checked or counted for it.
             switch (objInterfaceBaseCDC.CommunicationInterfaceType)
             {
-                case eCommunicationInterfaceType.COM1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     if (objLocalInterfaceCOM1.Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         // Unassigned is skipped by the guard above, so several idle ports never
@@ -122,7 +122,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     break;
-                case eCommunicationInterfaceType.COM2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     if (objLocalInterfaceCOM2.Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         if (objLocalInterfaceCOM2.Protocol == objLocalInterfaceCOM1.Protocol || objLocalInterfaceCOM2.Protocol == objLocalEthernetInterface.Protocol || objLocalInterfaceCOM2.Protocol == objLocalInterfaceUSB.Protocol || objLocalInterfaceCOM2.Protocol == objLocalInterfaceUSB1.Protocol || objLocalInterfaceCOM2.Protocol == objLocalEthernetProtocolInterface[0].Protocol || objLocalInterfaceCOM2.Protocol == objLocalEthernetProtocolInterface[1].Protocol || objLocalInterfaceCOM2.Protocol == objLocalEthernetProtocolInterface[2].Protocol || objLocalInterfaceCOM2.Protocol == objLocalEthernetProtocolInterface[3].Protocol || objLocalInterfaceCOM2.Protocol == objLocalEthernetProtocolInterface[4].Protocol || objLocalInterfaceCOM2.Protocol == objLocalEthernetProtocolInterface[5].Protocol || objLocalInterfaceCOM2.Protocol == objLocalEthernetProtocolInterface[6].Protocol || objLocalInterfaceCOM2.Protocol == objLocalInterfaceCOM3.Protocol)
@@ -142,7 +142,7 @@ namespace WindOINV3.DialogEventHandlers
 
 
                     break;
-                case eCommunicationInterfaceType.COM3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     if (objLocalInterfaceCOM3.Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         // COM3 compares with COM1, COM2 and the rest, and leaves itself out of the
@@ -162,7 +162,7 @@ namespace WindOINV3.DialogEventHandlers
                         countInterfaceConfigAsHost = countInterfaceConfigAsHost + 1;
                     }
                     break;
-                case eCommunicationInterfaceType.EthernetA:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET:
                     if (objLocalEthernetInterface.Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         // EthernetA is the single Ethernet interface object. It is checked against
@@ -183,7 +183,7 @@ namespace WindOINV3.DialogEventHandlers
                         countInterfaceConfigAsHost = countInterfaceConfigAsHost + 1;
                     }
                     break;
-                case eCommunicationInterfaceType.ENET1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1:
                     // ENET1 to ENET7 map to indexes 0 to 6 of objLocalEthernetProtocolInterface.
                     // The array must hold at least seven entries, because every case indexes up to
                     // 6.
@@ -218,7 +218,7 @@ namespace WindOINV3.DialogEventHandlers
                         }                        
                     }
                     break;
-                case eCommunicationInterfaceType.ENET2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2:
                     if (objLocalEthernetProtocolInterface[1].Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         if (objLocalEthernetProtocolInterface[1].Protocol == objLocalInterfaceCOM1.Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalInterfaceCOM2.Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalInterfaceUSB.Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalInterfaceUSB1.Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalEthernetInterface.Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalEthernetProtocolInterface[0].Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalEthernetProtocolInterface[2].Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalEthernetProtocolInterface[3].Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalEthernetProtocolInterface[4].Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalEthernetProtocolInterface[5].Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalEthernetProtocolInterface[6].Protocol || objLocalEthernetProtocolInterface[1].Protocol == objLocalInterfaceCOM3.Protocol)
@@ -248,7 +248,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                     }
                     break;
-                case eCommunicationInterfaceType.ENET3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3:
                     if (objLocalEthernetProtocolInterface[2].Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         if (objLocalEthernetProtocolInterface[2].Protocol == objLocalInterfaceCOM1.Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalInterfaceCOM2.Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalInterfaceUSB.Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalInterfaceUSB1.Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalEthernetInterface.Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalEthernetProtocolInterface[0].Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalEthernetProtocolInterface[1].Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalEthernetProtocolInterface[3].Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalEthernetProtocolInterface[4].Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalEthernetProtocolInterface[5].Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalEthernetProtocolInterface[6].Protocol || objLocalEthernetProtocolInterface[2].Protocol == objLocalInterfaceCOM3.Protocol)
@@ -278,7 +278,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.ENET4:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4:
                     if (objLocalEthernetProtocolInterface[3].Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         if (objLocalEthernetProtocolInterface[3].Protocol == objLocalInterfaceCOM1.Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalInterfaceCOM2.Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalInterfaceUSB.Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalInterfaceUSB1.Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalEthernetInterface.Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalEthernetProtocolInterface[0].Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalEthernetProtocolInterface[1].Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalEthernetProtocolInterface[2].Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalEthernetProtocolInterface[4].Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalEthernetProtocolInterface[5].Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalEthernetProtocolInterface[6].Protocol || objLocalEthernetProtocolInterface[3].Protocol == objLocalInterfaceCOM3.Protocol)
@@ -308,7 +308,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.ENET5:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5:
                     if (objLocalEthernetProtocolInterface[4].Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         if (objLocalEthernetProtocolInterface[4].Protocol == objLocalInterfaceCOM1.Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalInterfaceCOM2.Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalInterfaceUSB.Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalInterfaceUSB1.Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalEthernetInterface.Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalEthernetProtocolInterface[0].Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalEthernetProtocolInterface[1].Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalEthernetProtocolInterface[2].Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalEthernetProtocolInterface[3].Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalEthernetProtocolInterface[5].Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalEthernetProtocolInterface[6].Protocol || objLocalEthernetProtocolInterface[4].Protocol == objLocalInterfaceCOM3.Protocol)
@@ -338,7 +338,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.ENET6:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6:
                     if (objLocalEthernetProtocolInterface[5].Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         if (objLocalEthernetProtocolInterface[5].Protocol == objLocalInterfaceCOM1.Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalInterfaceCOM2.Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalInterfaceUSB.Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalInterfaceUSB1.Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalEthernetInterface.Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalEthernetProtocolInterface[0].Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalEthernetProtocolInterface[1].Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalEthernetProtocolInterface[2].Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalEthernetProtocolInterface[3].Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalEthernetProtocolInterface[4].Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalEthernetProtocolInterface[6].Protocol || objLocalEthernetProtocolInterface[5].Protocol == objLocalInterfaceCOM3.Protocol)
@@ -368,7 +368,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.ENET7:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7:
                     if (objLocalEthernetProtocolInterface[6].Protocol != eSelectableProtocol.E_PROTOCOL_NA)
                     {
                         if (objLocalEthernetProtocolInterface[6].Protocol == objLocalInterfaceCOM1.Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalInterfaceCOM2.Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalInterfaceUSB.Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalInterfaceUSB1.Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalEthernetInterface.Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalEthernetProtocolInterface[0].Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalEthernetProtocolInterface[1].Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalEthernetProtocolInterface[2].Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalEthernetProtocolInterface[3].Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalEthernetProtocolInterface[4].Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalEthernetProtocolInterface[5].Protocol || objLocalEthernetProtocolInterface[6].Protocol == objLocalInterfaceCOM3.Protocol)

@@ -48,15 +48,15 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 else
                 {
-                    if (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[selectedRowIndex].CommunicationInterfaceType == WindOINV3.CDC.eCommunicationInterfaceType.COM_Local1)
+                    if (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[selectedRowIndex].CommunicationInterfaceType == WindOINV3.CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1)
                     {
                         currentInterface = objLocalInterfaceCOM1.InterfaceType;
                     }
-                    if (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[selectedRowIndex].CommunicationInterfaceType == WindOINV3.CDC.eCommunicationInterfaceType.COM_Local2)
+                    if (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[selectedRowIndex].CommunicationInterfaceType == WindOINV3.CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2)
                     {
                         currentInterface = objLocalInterfaceCOM2.InterfaceType;
                     }
-                    if (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[selectedRowIndex].CommunicationInterfaceType == WindOINV3.CDC.eCommunicationInterfaceType.COM_Local3)
+                    if (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[selectedRowIndex].CommunicationInterfaceType == WindOINV3.CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3)
                     {
                         currentInterface = objLocalInterfaceCOM3.InterfaceType;
                     }
@@ -64,7 +64,7 @@ namespace WindOINV3.DialogEventHandlers
                 // These flags mark every serial parameter of the matched port as selected, so the
                 // handlers fired by the combo assignments below treat the changes as belonging to
                 // that port.
-                if (currentInterface == WindOINV3.CDC.eCommunicationInterfaceType.COM_Local1)
+                if (currentInterface == WindOINV3.CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1)
                 {
                     IsSerial1CommSelected = true;
                     IsSerial1CommSelectedforBaudRate = true;
@@ -74,7 +74,7 @@ namespace WindOINV3.DialogEventHandlers
                     IsSerial1CommSelectedforPort = true;
                     IsSerial1CommSelectedforStopBit = true;
                 }
-                if (currentInterface == WindOINV3.CDC.eCommunicationInterfaceType.COM_Local2)
+                if (currentInterface == WindOINV3.CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2)
                 {
                     IsSerial2CommSelected = true;
                     IsSerial2CommSelectedforBaudRate = true;
@@ -84,7 +84,7 @@ namespace WindOINV3.DialogEventHandlers
                     IsSerial2CommSelectedforPort = true;
                     IsSerial2CommSelectedforStopBit = true;
                 }
-                if (currentInterface == WindOINV3.CDC.eCommunicationInterfaceType.COM_Local3)
+                if (currentInterface == WindOINV3.CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3)
                 {
                     IsSerial3CommSelected = true;
                     IsSerial3CommSelectedforBaudRate = true;
@@ -205,12 +205,12 @@ namespace WindOINV3.DialogEventHandlers
                 // USB Wi-Fi defaults apply only when the local USB object for that port currently
                 // has the USBWifi protocol. USB_Local maps to the USBA control and USB_Local1 to
                 // the USBB control.
-                if ((projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[selectedRowIndex].CommunicationInterfaceType == WindOINV3.CDC.eCommunicationInterfaceType.USB_Local) &&
+                if ((projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[selectedRowIndex].CommunicationInterfaceType == WindOINV3.CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_USB) &&
                     (objLocalInterfaceUSB.Protocol == eSelectableProtocol.USBWifi))
                 {
                     SetUSBWifiDefaultSetting(projectSettingDialog.wifiControlForUSBA);
                 }
-                else if ((projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[selectedRowIndex].CommunicationInterfaceType == WindOINV3.CDC.eCommunicationInterfaceType.USB_Local1) &&
+                else if ((projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[selectedRowIndex].CommunicationInterfaceType == WindOINV3.CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_USB1) &&
                     (objLocalInterfaceUSB1.Protocol == eSelectableProtocol.USBWifi))
                 {
                     SetUSBWifiDefaultSetting(projectSettingDialog.wifiControlForUSBB);

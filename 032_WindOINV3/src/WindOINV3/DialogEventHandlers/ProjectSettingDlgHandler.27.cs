@@ -300,7 +300,7 @@ namespace WindOINV3.DialogEventHandlers
                     eSelectableProtocol eProtocolIndex = GetSelectedItemFromProtocolCombo();
                     // Stays COMMUNICATION_INTERFACE_INVALID when the row index is past the end of
                     // the interface list.
-                    eCommunicationInterfaceType eInterfaceType = eCommunicationInterfaceType.COMMUNICATION_INTERFACE_INVALID;
+                    eCommunicationInterfaceType eInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
                     if (iIndexToStore < projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
                     {
                         eInterfaceType = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[iIndexToStore].CommunicationInterfaceType;

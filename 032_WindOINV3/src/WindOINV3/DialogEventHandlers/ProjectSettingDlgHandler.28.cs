@@ -318,7 +318,7 @@ namespace WindOINV3.DialogEventHandlers
                     projectSettingCDC.OILinkBaudRate = eBaudRate.E_115200;
                     (objInterfaceBaseCDC as OILinkInterfaceCDC).BaudRate = eBaudRate.E_115200;
                     break;
-                case eCommunicationInterfaceType.INTERFACE_1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     {
                         switch (eProtocol)
                         {
@@ -358,7 +358,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.INTERFACE_2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     {
                         switch (eProtocol)
                         {
@@ -394,7 +394,7 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                     }
 
-                case eCommunicationInterfaceType.INTERFACE_3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     {
                         switch (eProtocol)
                         {
@@ -441,7 +441,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (eCommInterface)
             {
-                case eCommunicationInterfaceType.INTERFACE_1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     {
                         switch (eProtocol)
                         {
@@ -476,7 +476,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.INTERFACE_2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     {
                         switch (eProtocol)
                         {
@@ -509,7 +509,7 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                     }
 
-                case eCommunicationInterfaceType.INTERFACE_3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     {
                         switch (eProtocol)
                         {

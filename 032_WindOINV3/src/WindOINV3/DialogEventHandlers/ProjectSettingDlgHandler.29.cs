@@ -32,7 +32,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // COMMIF_NONE is kept when the row index is past the end of the interface list. The
             // switch then leaves the baud combo empty.
-            eCommunicationInterfaceType eCommInterfaceTypeEnum = eCommunicationInterfaceType.COMMIF_NONE;
+            eCommunicationInterfaceType eCommInterfaceTypeEnum = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
             if (iListSelectedRowIndex < projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
             {
                 eCommInterfaceTypeEnum = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[iListSelectedRowIndex].CommunicationInterfaceType;
@@ -45,10 +45,10 @@ namespace WindOINV3.DialogEventHandlers
             // matches no branch leaves the list empty, and the later selection finds nothing.
             switch (eCommInterfaceTypeEnum)
             {
-                case eCommunicationInterfaceType.COMMIF_NONE:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID:
                     break;
 
-                case eCommunicationInterfaceType.COMMIF_OI_LINK:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK:
                     // Both RTU Modbus protocols start at 19200 on every port. Slower stored rates
                     // cannot be selected for them.
                     if (eSelectedProtocol == eSelectableProtocol.PROTOCOL_RTU_MODBUS_MASTER ||
@@ -75,7 +75,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.COMMIF_COM1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     if (eSelectedProtocol == eSelectableProtocol.PROTOCOL_SLAVE ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_MODBUS_MASTER ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_ASCII_SLAVE ||
@@ -116,7 +116,7 @@ namespace WindOINV3.DialogEventHandlers
 
                     break;
 
-                case eCommunicationInterfaceType.COMMIF_COM2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     if (eSelectedProtocol == eSelectableProtocol.PROTOCOL_SLAVE ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_MODBUS_MASTER ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_ASCII_SLAVE ||
@@ -157,7 +157,7 @@ namespace WindOINV3.DialogEventHandlers
                    
                     break;
 
-                case eCommunicationInterfaceType.COMMIF_COM3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     if (eSelectedProtocol == eSelectableProtocol.PROTOCOL_SLAVE ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_MODBUS_MASTER ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_ASCII_SLAVE ||
@@ -204,7 +204,7 @@ namespace WindOINV3.DialogEventHandlers
                     return;
             }
             //Select the appropriate BaudRate based on the selected communication interface
-            eCommunicationInterfaceType eSelectedCommInterfaceTypeEnum = eCommunicationInterfaceType.COMMIF_NONE;
+            eCommunicationInterfaceType eSelectedCommInterfaceTypeEnum = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
             // The type is read again from the same row. It always equals the value switched on
             // above.
             if (iListSelectedRowIndex < projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
@@ -240,7 +240,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="a_iListSelectedRowIndex">Selected list row</param>
        public void UpdateBitRateCombo(int a_iListSelectedRowIndex)
         {
-            eCommunicationInterfaceType eCommInterfaceTypeEnum = eCommunicationInterfaceType.COMMIF_NONE;
+            eCommunicationInterfaceType eCommInterfaceTypeEnum = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
             if (a_iListSelectedRowIndex < projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
             {
                 eCommInterfaceTypeEnum = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListSelectedRowIndex].CommunicationInterfaceType;
@@ -252,26 +252,26 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (eCommInterfaceTypeEnum)
             {
-                case eCommunicationInterfaceType.COMMIF_NONE:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID:
                     break;
 
-                case eCommunicationInterfaceType.COMMIF_OI_LINK:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK:
                     // The OI link offers only 8 data bits. A stored 7 cannot be selected and
                     // leaves the combo unselected.
                     projectSettingDialog.cmbDataBits.Items.Add((int)eBitRate.BRR_8_BITS);
                     break;
 
-                case eCommunicationInterfaceType.COMMIF_COM1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     projectSettingDialog.cmbDataBits.Items.Add((int)eBitRate.BRR_7_BITS);
                     projectSettingDialog.cmbDataBits.Items.Add((int)eBitRate.BRR_8_BITS);
                     break;
 
-                case eCommunicationInterfaceType.COMMIF_COM2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     projectSettingDialog.cmbDataBits.Items.Add((int)eBitRate.BRR_7_BITS);
                     projectSettingDialog.cmbDataBits.Items.Add((int)eBitRate.BRR_8_BITS);
                     break;
 
-                case eCommunicationInterfaceType.COMMIF_COM3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     projectSettingDialog.cmbDataBits.Items.Add((int)eBitRate.BRR_7_BITS);
                     projectSettingDialog.cmbDataBits.Items.Add((int)eBitRate.BRR_8_BITS);
                     break;
@@ -282,7 +282,7 @@ namespace WindOINV3.DialogEventHandlers
                     return;
             }
 
-            eCommunicationInterfaceType eSelectedCommInterfaceTypeEnum = eCommunicationInterfaceType.COMMIF_NONE;
+            eCommunicationInterfaceType eSelectedCommInterfaceTypeEnum = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
             if (a_iListSelectedRowIndex < projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
             {
                 eSelectedCommInterfaceTypeEnum = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListSelectedRowIndex].CommunicationInterfaceType;
@@ -306,12 +306,12 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (a_eCommInterface)
             {
-                case eCommunicationInterfaceType.COMMIF_OI_LINK:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK:
                     // OI link values always come from the project row. No local override is
                     // consulted for this interface.
                     eBit = (((OILinkInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).BitRate);
                     break;
-                case eCommunicationInterfaceType.COMMIF_COM1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     //R2v1 - 39 - Add code to get the local interface bit rate if project CDC eActor ot NONE
                     if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial1CommSelectedforBitRate == false)
                     {
@@ -327,7 +327,7 @@ namespace WindOINV3.DialogEventHandlers
                         eBit = objLocalInterfaceCOM1.DataBit;
                     }
                     break;
-                case eCommunicationInterfaceType.COMMIF_COM2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     //R2v1 - 39 - Add code to get the local interface bit rate if project CDC eActor ot NONE
                     if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial2CommSelectedforBitRate == false)
                     {
@@ -338,7 +338,7 @@ namespace WindOINV3.DialogEventHandlers
                         eBit = objLocalInterfaceCOM2.DataBit;
                     }
                     break;
-                case eCommunicationInterfaceType.COMMIF_COM3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     //R2v1 - 39 - Add code to get the local interface bit rate if project CDC eActor ot NONE
                     if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial3CommSelectedforBitRate == false)
                     {
@@ -366,7 +366,7 @@ namespace WindOINV3.DialogEventHandlers
                 return eBaud;
             switch (a_eCommInterface)
             {
-                case eCommunicationInterfaceType.COMMIF_COM1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     // This follows the same rule as the data bit lookup, but with its own baud
                     // flag. The baud rate can come from the local COM1 settings while the data bit
                     // still comes from the project.
@@ -381,12 +381,12 @@ namespace WindOINV3.DialogEventHandlers
                         eBaud = objLocalInterfaceCOM1.BaudRate;
                     }
                     break;
-                case eCommunicationInterfaceType.COMMIF_OI_LINK:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK:
                     // OI link baud always comes from the project row, whatever the actor or the
                     // flags.
                     eBaud = (((OILinkInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).BaudRate);
                     break;
-                case eCommunicationInterfaceType.COMMIF_COM2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial2CommSelectedforBaudRate == false)
                     {
                         eBaud = (((Serial2InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).BaudRate);
@@ -396,7 +396,7 @@ namespace WindOINV3.DialogEventHandlers
                         eBaud = objLocalInterfaceCOM2.BaudRate;
                     }
                     break;
-                case eCommunicationInterfaceType.COMMIF_COM3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial3CommSelectedforBaudRate == false)
                     {
                         eBaud = (((Serial3InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).BaudRate);
@@ -417,7 +417,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="a_iListSelectedRowIndex">Selected list row</param>
        public void UpdateStopBitCombo(int a_iListSelectedRowIndex)
         {
-            eCommunicationInterfaceType eCommInterfaceTypeEnum = eCommunicationInterfaceType.COMMIF_NONE;
+            eCommunicationInterfaceType eCommInterfaceTypeEnum = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
             if (a_iListSelectedRowIndex < projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
             {
                 eCommInterfaceTypeEnum = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListSelectedRowIndex].CommunicationInterfaceType;
@@ -427,27 +427,27 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (eCommInterfaceTypeEnum)
             {
-                case eCommunicationInterfaceType.COMMIF_NONE:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID:
                     break;
 
-                case eCommunicationInterfaceType.COMMIF_OI_LINK:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK:
                    
                    // The OI link offers only one stop bit.
                    projectSettingDialog.cmbStopBit.Items.Add((int)eStopBit.STOP_1_SB);
                    break;
                    
 
-                case eCommunicationInterfaceType.COMMIF_COM1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     projectSettingDialog.cmbStopBit.Items.Add((int)eStopBit.STOP_1_SB);
                     projectSettingDialog.cmbStopBit.Items.Add((int)eStopBit.STOP_2_SB);
                     break;
 
-                case eCommunicationInterfaceType.COMMIF_COM2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     projectSettingDialog.cmbStopBit.Items.Add((int)eStopBit.STOP_1_SB);
                     projectSettingDialog.cmbStopBit.Items.Add((int)eStopBit.STOP_2_SB);
                     break;
 
-                case eCommunicationInterfaceType.COMMIF_COM3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     projectSettingDialog.cmbStopBit.Items.Add((int)eStopBit.STOP_1_SB);
                     projectSettingDialog.cmbStopBit.Items.Add((int)eStopBit.STOP_2_SB);
                     break;
@@ -457,7 +457,7 @@ namespace WindOINV3.DialogEventHandlers
                     return;
             }
 
-            eCommunicationInterfaceType eSelectedCommInterfaceTypeEnum = eCommunicationInterfaceType.COMMIF_NONE;
+            eCommunicationInterfaceType eSelectedCommInterfaceTypeEnum = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
             if (a_iListSelectedRowIndex < projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
             {
                 eSelectedCommInterfaceTypeEnum = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListSelectedRowIndex].CommunicationInterfaceType;
@@ -477,10 +477,10 @@ namespace WindOINV3.DialogEventHandlers
                 return eStop;
             switch (a_eCommInterface)
             {
-                case eCommunicationInterfaceType.COMMIF_OI_LINK:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK:
                     eStop = (((OILinkInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).StopBit);
                     break;
-                case eCommunicationInterfaceType.COMMIF_COM1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     // The project stop bit is used only with no actor and the COM1 stop-bit flag
                     // clear. Otherwise the locally held COM1 stop bit is used.
                     if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial1CommSelectedforStopBit == false)
@@ -492,7 +492,7 @@ namespace WindOINV3.DialogEventHandlers
                         eStop = objLocalInterfaceCOM1.StopBit;
                     }
                     break;
-                case eCommunicationInterfaceType.COMMIF_COM2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial2CommSelectedforStopBit == false)
                     {
                         eStop = ((Serial2InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).StopBit;
@@ -502,7 +502,7 @@ namespace WindOINV3.DialogEventHandlers
                         eStop = objLocalInterfaceCOM2.StopBit;
                     }
                     break;
-                case eCommunicationInterfaceType.COMMIF_COM3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial3CommSelectedforStopBit == false)
                     {
                         eStop = ((Serial3InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).StopBit;
@@ -523,7 +523,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="a_iListSelectedRowIndex">Selected list row</param>
        public void UpdateParityBitCombo(int a_iListSelectedRowIndex)
         {
-            eCommunicationInterfaceType eCommInterfaceTypeEnum = eCommunicationInterfaceType.COMMIF_NONE;
+            eCommunicationInterfaceType eCommInterfaceTypeEnum = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
             if (a_iListSelectedRowIndex < projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
             {
                 eCommInterfaceTypeEnum = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListSelectedRowIndex].CommunicationInterfaceType;
@@ -533,30 +533,30 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (eCommInterfaceTypeEnum)
             {
-                case eCommunicationInterfaceType.COMMIF_NONE:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID:
                     break;
 
-                case eCommunicationInterfaceType.COMMIF_OI_LINK:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK:
                     // The OI link offers only no parity. A stored odd or even parity finds no
                     // match and stays unselected.
                     projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.NO_PARITY));
                     break;
 
-                case eCommunicationInterfaceType.COMMIF_COM1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                    
                         projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.NO_PARITY));
                         projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.E_ODD_PARITY));
                         projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.E_EVEN_PARITY));
                     break;
 
-                case eCommunicationInterfaceType.COMMIF_COM2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                    
                         projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.NO_PARITY));
                         projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.E_ODD_PARITY));
                         projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.E_EVEN_PARITY));
                     break;
 
-                case eCommunicationInterfaceType.COMMIF_COM3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     
                         projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.NO_PARITY));
                         projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.E_ODD_PARITY));
@@ -568,7 +568,7 @@ namespace WindOINV3.DialogEventHandlers
                     return;
             }
 
-            eCommunicationInterfaceType eSelectedCommInterfaceTypeEnum = eCommunicationInterfaceType.COMMIF_NONE;
+            eCommunicationInterfaceType eSelectedCommInterfaceTypeEnum = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
             if (a_iListSelectedRowIndex < projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
             {
                 eSelectedCommInterfaceTypeEnum = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListSelectedRowIndex].CommunicationInterfaceType;
@@ -592,11 +592,11 @@ namespace WindOINV3.DialogEventHandlers
                 return eParity;
             switch (a_eCommInterface)
             {
-                case eCommunicationInterfaceType.COMMIF_OI_LINK:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK:
                     // OI link parity always comes from the project row.
                     eParity = (((OILinkInterfaceCDC)(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex])).ParityBit);
                     break;
-                case eCommunicationInterfaceType.COMMIF_COM1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     // The project parity is used only with no actor and the COM1 parity flag
                     // clear. Otherwise the locally held COM1 parity is used.
                     if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial1CommSelectedforParity == false)
@@ -608,7 +608,7 @@ namespace WindOINV3.DialogEventHandlers
                         eParity = (objLocalInterfaceCOM1.ParityBit);
                     }
                     break;
-                case eCommunicationInterfaceType.COMMIF_COM2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial2CommSelectedforParity == false)
                     {
                         eParity = (((Serial2InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).ParityBit);
@@ -618,7 +618,7 @@ namespace WindOINV3.DialogEventHandlers
                         eParity = (objLocalInterfaceCOM2.ParityBit);
                     }
                     break;
-                case eCommunicationInterfaceType.COMMIF_COM3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial3CommSelectedforParity == false)
                     {
                         eParity = (((Serial3InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).ParityBit);
@@ -641,7 +641,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="eSelectedProtocol">Selected protocol</param>
         private void UpdateSerialInterfaceCombo(int iListSelectedRowIndex, eSelectableProtocol eSelectedProtocol)
         {
-            eCommunicationInterfaceType eCommInterfaceTypeEnum = eCommunicationInterfaceType.COMMIF_NONE;
+            eCommunicationInterfaceType eCommInterfaceTypeEnum = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
             if (iListSelectedRowIndex < projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
             {
                 eCommInterfaceTypeEnum = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[iListSelectedRowIndex].CommunicationInterfaceType;
@@ -655,11 +655,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // With no interface or the OI link the serial interface combo is left empty, and
                 // no selection is attempted.
-                case eCommunicationInterfaceType.COMMIF_NONE:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID:
                     return;
-                case eCommunicationInterfaceType.COMMIF_OI_LINK:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK:
                     return;
-                case eCommunicationInterfaceType.COMMIF_COM1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     if (eSelectableProtocol.PROTOCOL_ISM == eSelectedProtocol ||
                         eSelectableProtocol.PROTOCOL_SBUS == eSelectedProtocol ||
                         eSelectableProtocol.PROTOCOL_ALLEN_BRADLEY == eSelectedProtocol ||
@@ -679,7 +679,7 @@ namespace WindOINV3.DialogEventHandlers
                             }
                         }
                     break; 
-                case eCommunicationInterfaceType.COMMIF_COM2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     if (eSelectableProtocol.PROTOCOL_ISM == eSelectedProtocol ||
                         eSelectableProtocol.PROTOCOL_SBUS == eSelectedProtocol ||
                         eSelectableProtocol.PROTOCOL_ALLEN_BRADLEY == eSelectedProtocol ||
@@ -696,7 +696,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                     }
                     break;
-                case eCommunicationInterfaceType.COMMIF_COM3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     if (eSelectableProtocol.PROTOCOL_ISM == eSelectedProtocol ||
                         eSelectableProtocol.PROTOCOL_SBUS == eSelectedProtocol ||
                         eSelectableProtocol.PROTOCOL_ALLEN_BRADLEY == eSelectedProtocol ||
@@ -718,7 +718,7 @@ namespace WindOINV3.DialogEventHandlers
                     return;
             }
             //Select Serial interface enum supported for the selected COMM interface & Protocol
-            eCommunicationInterfaceType eSelectedCommInterfaceTypeEnum = eCommunicationInterfaceType.COMMIF_NONE;
+            eCommunicationInterfaceType eSelectedCommInterfaceTypeEnum = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
             if (iListSelectedRowIndex < projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
             {
                 eSelectedCommInterfaceTypeEnum = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[iListSelectedRowIndex].CommunicationInterfaceType;

@@ -437,7 +437,7 @@ namespace WindOINV3.DialogEventHandlers
                         case eCommunicationInterfaceType.OtherSerialHost1:
                         case eCommunicationInterfaceType.OtherSerialHost2:
                         case eCommunicationInterfaceType.OtherSerialHost3:
-                        case eCommunicationInterfaceType.IEEE802_11Wifi:
+                        case eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI:
                             SetControlStatusForUserComm_Protocol123();
                             break;
                         // Interface types not listed here leave the current visibility unchanged.
@@ -467,7 +467,7 @@ namespace WindOINV3.DialogEventHandlers
                              eCommunicationInterfaceType.OtherSerialHost1 == a_eSelectedInterfaceType ||
                              eCommunicationInterfaceType.OtherSerialHost2 == a_eSelectedInterfaceType ||
                              eCommunicationInterfaceType.OtherSerialHost3 == a_eSelectedInterfaceType ||
-                             eCommunicationInterfaceType.IEEE802_11Wifi == a_eSelectedInterfaceType)
+                             eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI == a_eSelectedInterfaceType)
                     {
                         // Serial protocols on barcode, other serial and Wi-Fi hosts have no
                         // settings to show.

@@ -93,12 +93,12 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="a_iListSelectedRowIndex">selected list index</param>
         private void UpdateControlsForEthernetInterface(int a_iListSelectedRowIndex)
         {
-            var communicationInterfaceType = eCommunicationInterfaceType.NONE;
+            var communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
             if (a_iListSelectedRowIndex < projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
             {
                 communicationInterfaceType = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListSelectedRowIndex].CommunicationInterfaceType;
 
-                if (communicationInterfaceType != eCommunicationInterfaceType.NONE && communicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)
+                if (communicationInterfaceType != eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID && communicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)
                 {
                     // Update Gateway checkbox control
                     this.projectSettingDialog.checkboxGateway.Checked = this.objLocalEthernetInterface.IsUseLineGateWay == eCheckState.E_CHECKED;
@@ -298,7 +298,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.ETHERNET_P1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsEthernetProtocol1Selected)
                     {
                         protocol = ((EthernetProtocol1InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -311,7 +311,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.ETHERNET_P2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsEthernetProtocol2Selected)
                     {
                         protocol = ((EthernetProtocol2InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -322,7 +322,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.ETHERNET_P3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsEthernetProtocol3Selected)
                     {
                         protocol = ((EthernetProtocol3InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -333,7 +333,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.ETHERNET_P4:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsEthernetProtocol4Selected)
                     {
                         protocol = ((EthernetProtocol4InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -344,7 +344,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.ETHERNET_P5:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsEthernetProtocol5Selected)
                     {
                         protocol = ((EthernetProtocol5InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -355,7 +355,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.ETHERNET_P6:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsEthernetProtocol6Selected)
                     {
                         protocol = ((EthernetProtocol6InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -366,7 +366,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.ETHERNET_P7:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsEthernetProtocol7Selected)
                     {
                         protocol = ((EthernetProtocol7InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -466,31 +466,31 @@ namespace WindOINV3.DialogEventHandlers
                     this.objLocalEthernetInterface.Protocol = eSelectableProtocol;
                     this.objLocalEthernetInterface.InterfaceType = eCommInterface;
                     break;
-                case eCommunicationInterfaceType.ETHERNET_P1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1:
                     this.objLocalEthernetProtocolInterface[0].Protocol = eSelectableProtocol;
                     this.objLocalEthernetProtocolInterface[0].InterfaceType = eCommInterface;
                     break;
-                case eCommunicationInterfaceType.ETHERNET_P2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2:
                     this.objLocalEthernetProtocolInterface[1].Protocol = eSelectableProtocol;
                     this.objLocalEthernetProtocolInterface[1].InterfaceType = eCommInterface;
                     break;
-                case eCommunicationInterfaceType.ETHERNET_P3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3:
                     this.objLocalEthernetProtocolInterface[2].Protocol = eSelectableProtocol;
                     this.objLocalEthernetProtocolInterface[2].InterfaceType = eCommInterface;
                     break;
-                case eCommunicationInterfaceType.ETHERNET_P4:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4:
                     this.objLocalEthernetProtocolInterface[3].Protocol = eSelectableProtocol;
                     this.objLocalEthernetProtocolInterface[3].InterfaceType = eCommInterface;
                     break;
-                case eCommunicationInterfaceType.ETHERNET_P5:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5:
                     this.objLocalEthernetProtocolInterface[4].Protocol = eSelectableProtocol;
                     this.objLocalEthernetProtocolInterface[4].InterfaceType = eCommInterface;
                     break;
-                case eCommunicationInterfaceType.ETHERNET_P6:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6:
                     this.objLocalEthernetProtocolInterface[5].Protocol = eSelectableProtocol;
                     this.objLocalEthernetProtocolInterface[5].InterfaceType = eCommInterface;
                     break;
-                case eCommunicationInterfaceType.ETHERNET_P7:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7:
                     this.objLocalEthernetProtocolInterface[6].Protocol = eSelectableProtocol;
                     this.objLocalEthernetProtocolInterface[6].InterfaceType = eCommInterface;
                     break;

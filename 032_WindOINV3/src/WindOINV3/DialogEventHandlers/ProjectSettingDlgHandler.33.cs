@@ -49,7 +49,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (eCommInterface)
             {
-                case eCommunicationInterfaceType.COM1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     switch (eProtocol)
                     {
                         case eSelectableProtocol.ProgramTool:
@@ -92,7 +92,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.COM2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     switch (eProtocol)
                     {
                         case eSelectableProtocol.ProgramTool:
@@ -125,7 +125,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.COM3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     switch (eProtocol)
                     {
                         case eSelectableProtocol.ProgramTool:
@@ -170,7 +170,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (eCommInterface)
             {
-                case eCommunicationInterfaceType.COM1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     switch (eProtocol)
                     {
                         case eSelectableProtocol.ProgramTool:
@@ -204,7 +204,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.COM2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     switch (eProtocol)
                     {
                         case eSelectableProtocol.ProgramTool:
@@ -235,7 +235,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.COM3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     switch (eProtocol)
                     {
                         case eSelectableProtocol.ProgramTool:

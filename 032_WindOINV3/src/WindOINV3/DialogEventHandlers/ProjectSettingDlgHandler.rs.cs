@@ -186,10 +186,10 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.Wlan:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI:
                     // A WLAN port can carry no communication protocol; only NA, Wi-Fi and speaker
                     // keep their current values.
-                    this.SetProtocolStatusStruct(false, eCommunicationInterfaceType.Wlan);
+                    this.SetProtocolStatusStruct(false, eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI);
                     break;
 
                 case eCommunicationInterfaceType.CDP:
@@ -317,8 +317,8 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.Wlan:
-                    this.SetProtocolStatusStruct(false, eCommunicationInterfaceType.Wlan);
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI:
+                    this.SetProtocolStatusStruct(false, eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI);
                     break;
 
                 case eCommunicationInterfaceType.CDP:
@@ -383,8 +383,8 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.Wlan:
-                    this.SetProtocolStatusStruct(false, eCommunicationInterfaceType.Wlan);
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI:
+                    this.SetProtocolStatusStruct(false, eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI);
                     break;
 
                 case eCommunicationInterfaceType.CDP:
