@@ -50,5 +50,25 @@ namespace WindLDR.Tests
             Assert.Equal(new System.Drawing.Size(42, 42), small);
             Assert.True(Helper.GetQRImageByLength(100, ErrorCorrectionLevel.High, 2).Width > small.Width);
         }
+
+        [Fact]
+        public void BitButton_CloneAndDeepCopyCarryItsDevicesAndTypeAndStayApartFromTheOriginal()
+        {
+            var button = new BitButtonCDC { SSourceDevice = "M0010", SDestinationDevice = "M0020", ActionMode = eActionMode.E_SET };
+            button.SReferenceOrTriggerDevice = "M0030";
+
+            var clone = (BitButtonCDC)button.Clone();
+            var pasted = Helper.DeepCopy(button);
+
+            // Parts are compared through their cross reference lists (the device strings they use).
+            Assert.Equal(button.GetCrossReferenceInformation(), clone.GetCrossReferenceInformation());
+            Assert.Equal(button.GetCrossReferenceInformation(), pasted.GetCrossReferenceInformation());
+            Assert.Equal(eEntityType.E_BITBUTTON, pasted.EntityType);
+            Assert.Equal(eActionMode.E_SET, clone.ActionMode);
+
+            clone.SDestinationDevice = "M0040";
+            Assert.Equal("M0020", button.SDestinationDevice);
+            Assert.NotEqual(button.GetCrossReferenceInformation(), clone.GetCrossReferenceInformation());
+        }
     }
 }
