@@ -219,7 +219,7 @@ namespace WINDLDR
                             // device. When a reference device is set, the position is not a fixed
                             // coordinate held here, so it is skipped.
                             WindOINV3.CDC.GotoScreenButtonCDC gotoScreenButtonCdc = (((c as WindOINV3.Data.DataObjects.PartObjectComponent).partDataCDC) as WindOINV3.CDC.GotoScreenButtonCDC);
-                            if (gotoScreenButtonCdc.ScreenCommand == WindOINV3.CDC.eScreenCommand.POPUP && gotoScreenButtonCdc.CheckUseRefDevice == WindOINV3.CDC.eCheckState.E_UNCHECKED)
+                            if (gotoScreenButtonCdc.ScreenCommand == WindOINV3.CDC.eScreenCommand.E_OPEN_POPUP_SCREEN && gotoScreenButtonCdc.CheckUseRefDevice == WindOINV3.CDC.eCheckState.E_UNCHECKED)
                             {
                                 // Popup origins are compared against the base screen size, not
                                 // this screen's own size. Both sides of the comparison are cast to
@@ -265,7 +265,7 @@ namespace WINDLDR
                                 // Each command in the list is checked on its own, so several
                                 // out-of-range popup commands in one button each add a message
                                 // naming the same part.
-                                if ((cdc is WindOINV3.CDC.GotoScreenButtonCDC) && ((cdc as WindOINV3.CDC.GotoScreenButtonCDC).ScreenCommand == WindOINV3.CDC.eScreenCommand.POPUP && (cdc as WindOINV3.CDC.GotoScreenButtonCDC).CheckUseRefDevice == WindOINV3.CDC.eCheckState.E_UNCHECKED))
+                                if ((cdc is WindOINV3.CDC.GotoScreenButtonCDC) && ((cdc as WindOINV3.CDC.GotoScreenButtonCDC).ScreenCommand == WindOINV3.CDC.eScreenCommand.E_OPEN_POPUP_SCREEN && (cdc as WindOINV3.CDC.GotoScreenButtonCDC).CheckUseRefDevice == WindOINV3.CDC.eCheckState.E_UNCHECKED))
                                 {
                                     if (((cdc as WindOINV3.CDC.GotoScreenButtonCDC).CoordX > (short)(screenWidth - 1)) || ((cdc as WindOINV3.CDC.GotoScreenButtonCDC).CoordY > (short)(screenHeight - 1)))
                                     {

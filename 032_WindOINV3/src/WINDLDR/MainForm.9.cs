@@ -282,8 +282,8 @@ namespace WINDLDR
         {
             string invalidSecuritySettingsMessage = string.Empty;
             var thisObj = ((PartObjectComponent)com).partDataCDC as GotoScreenButtonCDC;
-            if ((thisObj.ScreenCommand == eScreenCommand.SecuritySettingsMenuScreen && !UserManagerCDC.Instance.UseSecurityFunctions) ||
-                (thisObj.ScreenCommand == eScreenCommand.SecuritySettingsMenuScreen && string.IsNullOrEmpty(UserManagerCDC.Instance.StoreSecuritySettingsTopDevice)))
+            if ((thisObj.ScreenCommand == eScreenCommand.OPEN_USER_ACCOUNT_SETTINGS_SCREEN && !UserManagerCDC.Instance.UseSecurityFunctions) ||
+                (thisObj.ScreenCommand == eScreenCommand.OPEN_USER_ACCOUNT_SETTINGS_SCREEN && string.IsNullOrEmpty(UserManagerCDC.Instance.StoreSecuritySettingsTopDevice)))
             {
                 isInVaildSecuritySettings = true;
                 invalidSecuritySettingsMessage = string.Format(XMLResourceManager.Default.GetMLString("WNV_DOWNLOAD_INVALID_SECURITY_SETTINGS_ERROR_50"), deviceAddress, string.Empty, thisObj.PartName);
@@ -302,8 +302,8 @@ namespace WINDLDR
                 if (tempCommandCDC is GotoScreenButtonCDC)
                 {
                     GotoScreenButtonCDC tempCDC = (GotoScreenButtonCDC)tempCommandCDC;
-                    if ((tempCDC.ScreenCommand == eScreenCommand.SecuritySettingsMenuScreen && !UserManagerCDC.Instance.UseSecurityFunctions) ||
-                        (tempCDC.ScreenCommand == eScreenCommand.SecuritySettingsMenuScreen && string.IsNullOrEmpty(UserManagerCDC.Instance.StoreSecuritySettingsTopDevice)))
+                    if ((tempCDC.ScreenCommand == eScreenCommand.OPEN_USER_ACCOUNT_SETTINGS_SCREEN && !UserManagerCDC.Instance.UseSecurityFunctions) ||
+                        (tempCDC.ScreenCommand == eScreenCommand.OPEN_USER_ACCOUNT_SETTINGS_SCREEN && string.IsNullOrEmpty(UserManagerCDC.Instance.StoreSecuritySettingsTopDevice)))
                     {
                         isInVaildSecuritySettings = true;
                         invalidSecuritySettingsMessage = string.Format(XMLResourceManager.Default.GetMLString("WNV_DOWNLOAD_INVALID_SECURITY_SETTINGS_ERROR_50"), deviceAddress, string.Empty, tempCommandCDC.PartName);

@@ -515,7 +515,7 @@ namespace WindOINV3
             {
                 // IsPopupScreenExist is written only when the command targets a popup screen. For
                 // other commands the stored flag keeps its previous value.
-                if (((GotoScreenButtonCDC)((PartObjectComponent)component).partDataCDC).ScreenCommand == eScreenCommand.POPUPSCREEN)
+                if (((GotoScreenButtonCDC)((PartObjectComponent)component).partDataCDC).ScreenCommand == eScreenCommand.E_OPEN_POPUP_SCREEN)
                 {
                     int screenNo = ((GotoScreenButtonCDC)((PartObjectComponent)component).partDataCDC).ScreenNo;
                     // The flag is true only if a screen with this number exists with the "Popup

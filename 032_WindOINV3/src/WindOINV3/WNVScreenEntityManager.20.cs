@@ -214,7 +214,7 @@ namespace WindOINV3
                     GotoScreenButtonCDC gotoScreenButtonCDC = (comp as PartObjectComponent).partDataCDC as
                         GotoScreenButtonCDC;
 
-                    if (gotoScreenButtonCDC.ScreenCommand == eScreenCommand.GotoPopupscreen)
+                    if (gotoScreenButtonCDC.ScreenCommand == eScreenCommand.E_OPEN_POPUP_SCREEN)
                     {
                         DrawScreen drawScreen = GetScreen(gotoScreenButtonCDC.ScreenNo, "Popup Screen");
                         if (drawScreen != null)

@@ -545,7 +545,7 @@ namespace WindOINV3
                     // Both part types are read through the GotoScreenButtonCDC shape. Only POP_UP
                     // commands count, and only when the global option to show pop-up frames is on.
                     if (((CDC.GotoScreenButtonCDC)((Data.DataObjects.ShapeComponents.ShapeComponent)((PartObjectComponent)activeScreenComponents[i].GetComponent()).partDataCDC)).ScreenCommand
-                          == CDC.eScreenCommand.POPUP && WNVManager.Default.MainRACCDC.ShowPopupScreenFrame)
+                          == CDC.eScreenCommand.E_OPEN_POPUP_SCREEN && WNVManager.Default.MainRACCDC.ShowPopupScreenFrame)
                     {
                         IDrawComponent popupComponent = null;
                         if (activeScreenComponents[i].GetComponent().ComponentType == "GOTOSCREENBUTTON" && ((DrawGOTOScreenButton)activeScreenComponents[i]).ObjPopUpScreenFrame != null)

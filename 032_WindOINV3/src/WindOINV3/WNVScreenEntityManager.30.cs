@@ -112,7 +112,7 @@ namespace WindOINV3
                                     // A button is marked only when its command is POPUPSCREEN and
                                     // its ScreenNo equals this popup screen's Number. A button
                                     // that targets a base screen stays false.
-                                    if (((GotoScreenButtonCDC)((PartObjectComponent)comp).partDataCDC).ScreenCommand == eScreenCommand.POPUPSCREEN
+                                    if (((GotoScreenButtonCDC)((PartObjectComponent)comp).partDataCDC).ScreenCommand == eScreenCommand.E_OPEN_POPUP_SCREEN
                                         && drawScreen.GetComponent().Number == ((GotoScreenButtonCDC)((PartObjectComponent)comp).partDataCDC).ScreenNo)
                                     {
                                         if (((GotoScreenButtonCDC)((PartObjectComponent)comp).partDataCDC).IsPopupScreenExist == false)

@@ -165,7 +165,7 @@ namespace WindOINV3
                     GotoScreenButtonCDC cdc = component.partDataCDC as GotoScreenButtonCDC;
                     // Only buttons set to the PopUp command have a frame; other screen commands
                     // are left untouched.
-                    if (cdc.ScreenCommand == eScreenCommand.POPUP)
+                    if (cdc.ScreenCommand == eScreenCommand.E_OPEN_POPUP_SCREEN)
                     {
                         DrawScreen popUpScreen = GetScreen(cdc.ScreenNo, "Popup Screen");
                         if (popUpScreen != null)
@@ -301,7 +301,7 @@ namespace WindOINV3
                         if (comp.ComponentType == "GOTOSCREENBUTTON" || comp.ComponentType == "GOTOSCREENCOMMAND")
                         {
                             GotoScreenButtonCDC cdc = comp.partDataCDC as GotoScreenButtonCDC;
-                            if (cdc.ScreenCommand == eScreenCommand.POPUP)
+                            if (cdc.ScreenCommand == eScreenCommand.E_OPEN_POPUP_SCREEN)
                             {
                                 // The match is by pop-up screen number only; every screen's links
                                 // to that number are marked as having no pop-up screen.
@@ -362,7 +362,7 @@ namespace WindOINV3
                             if (comps.GetComponent().ComponentType == "GOTOSCREENBUTTON" ||
                                 comps.GetComponent().ComponentType == "GOTOSCREENCOMMAND")
                             {
-                                if (((GotoScreenButtonCDC)((PartObjectComponent)comps.GetComponent()).partDataCDC).ScreenCommand == eScreenCommand.POPUP
+                                if (((GotoScreenButtonCDC)((PartObjectComponent)comps.GetComponent()).partDataCDC).ScreenCommand == eScreenCommand.E_OPEN_POPUP_SCREEN
                                     && screen.GetComponent().Number == ((GotoScreenButtonCDC)((PartObjectComponent)comps.GetComponent()).partDataCDC).ScreenNo)
                                 {
                                     ((GotoScreenButtonCDC)((PartObjectComponent)comps.GetComponent()).partDataCDC).IsPopupScreenExist = true;

@@ -108,7 +108,7 @@ namespace WindOINV3
             // Stops at the first popup screen with a matching number. If none matches,
             // IsPopupScreenExist and the stored size keep their previous values; they are never
             // reset to false here.
-            if (cdc.ScreenCommand == CDC.eScreenCommand.GotoPopup)
+            if (cdc.ScreenCommand == CDC.eScreenCommand.E_OPEN_POPUP_SCREEN)
             {
                 foreach (var item in ScreenList.List)
                 {

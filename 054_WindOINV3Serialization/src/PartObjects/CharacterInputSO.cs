@@ -975,13 +975,13 @@ namespace WindOINV3.Serialization.PartObjects
 			short result = 0;
 			switch (characterInputCDC.TextAlignHorizontal)
 			{
-			case eTextAlign.SET_LEFT:
+			case eTextAlign.E_ALIGN_LEFT:
 				result = (short)(rectActBox.Left + 1);
 				break;
 			case eTextAlign.E_ALIGN_CENTER:
 				result = (short)((rectActBox.Left + rectActBox.Right) / 2);
 				break;
-			case eTextAlign.SET_RIGHT:
+			case eTextAlign.E_ALIGN_RIGHT:
 				result = (short)(rectActBox.Right - 1);
 				break;
 			}
@@ -993,13 +993,13 @@ namespace WindOINV3.Serialization.PartObjects
 			short result = 0;
 			switch (characterInputCDC.TextAlignVertical)
 			{
-			case eTextAlign.SET_TOP:
+			case eTextAlign.E_ALIGN_TOP:
 				result = (short)(rectActBox.Top + 1);
 				break;
 			case eTextAlign.E_ALIGN_CENTER:
 				result = (short)((rectActBox.Top + rectActBox.Bottom) / 2);
 				break;
-			case eTextAlign.SET_BOTTOM:
+			case eTextAlign.E_ALIGN_BOTTOM:
 				result = (short)(rectActBox.Bottom - 1);
 				break;
 			}

@@ -249,11 +249,11 @@ namespace WindOINV3.Serialization.PartObjects
                     m_HeaderRangeStruct.m_byPartID = (Byte)ePartID.ePART_GOTOSCREEN_CHANGESCREEN;
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = (UInt16)SymbolData.ScreenNo;
                     break;
-                case eScreenCommand.SCREEN_COMMAND_PREVIOUS_SCREEN:
+                case eScreenCommand.E_BACK_TO_PREVIOUS_SCREEN:
                     m_HeaderRangeStruct.m_byPartID = (Byte)ePartID.ePART_GOTOSCREEN_CHANGESCREEN;
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = (UInt16)65535;
                     break;
-                case eScreenCommand.SCREEN_COMMAND_OPEN_DESIGNATED:
+                case eScreenCommand.E_OPEN_POPUP_SCREEN:
                     m_HeaderRangeStruct.m_byPartID = (Byte)ePartID.ePART_GOTOSCREEN_OPENSCREEN;
                     m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_X = (Int16)SymbolData.CoordX;
                     m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_Y = (Int16)SymbolData.CoordY;
@@ -275,7 +275,7 @@ namespace WindOINV3.Serialization.PartObjects
                     // GetData maps any other number back to the designated open or close command.
                     m_OpenScreenActionDataRangeStruct.m_unScreenNo = (Int16)7000;
                     break;
-                case eScreenCommand.SCREEN_COMMAND_CLOSE_DESIGNATED:
+                case eScreenCommand.E_CLOSE_POPUP_SCREEN:
                     m_HeaderRangeStruct.m_byPartID = (Byte)ePartID.ePART_GOTOSCREEN_CLOSESCREEN;
                     m_CloseScreenActionDataRangeStruct.m_unScreenNo = SymbolData.ScreenNo;
                     // Close mode is a whole value, not a bit field. GetData treats 1 as "use
@@ -349,7 +349,7 @@ namespace WindOINV3.Serialization.PartObjects
             // for commands that set a point. Doing it earlier would convert a stale value.
             switch ( SymbolData.ScreenCommand )
             {
-                case eScreenCommand.SCREEN_COMMAND_OPEN_DESIGNATED:
+                case eScreenCommand.E_OPEN_POPUP_SCREEN:
                 case eScreenCommand.SCREEN_COMMAND_OPEN_KEYPAD_SCREEN:
                 case eScreenCommand.SCREEN_COMMAND_OPEN_INDIRECTION:
                 case eScreenCommand.SCREEN_COMMAND_OPEN_PREVIOUS:
@@ -443,7 +443,7 @@ namespace WindOINV3.Serialization.PartObjects
                             SymbolData.ScreenCommand = eScreenCommand.SCREEN_COMMAND_NAVIGATE_DESIGNATED;
                             break;
                         case 65535:
-                            SymbolData.ScreenCommand = eScreenCommand.SCREEN_COMMAND_PREVIOUS_SCREEN;
+                            SymbolData.ScreenCommand = eScreenCommand.E_BACK_TO_PREVIOUS_SCREEN;
                             break;
                         case 65533:
                             SymbolData.ScreenCommand = eScreenCommand.SCREEN_COMMAND_NAVIGATE_PREVIOUS_SCREEN;
@@ -482,7 +482,7 @@ namespace WindOINV3.Serialization.PartObjects
                             SymbolData.ScreenCommand = eScreenCommand.SCREEN_COMMAND_OPEN_INDIRECTION;
                             break;
                         default:
-                            SymbolData.ScreenCommand = eScreenCommand.SCREEN_COMMAND_OPEN_DESIGNATED;
+                            SymbolData.ScreenCommand = eScreenCommand.E_OPEN_POPUP_SCREEN;
                             break;
                     }
 
@@ -490,7 +490,7 @@ namespace WindOINV3.Serialization.PartObjects
                     // open-previous.
                     SymbolData.ScreenNo = m_OpenScreenActionDataRangeStruct.m_unScreenNo;
 
-                    if ( eScreenCommand.SCREEN_COMMAND_OPEN_DESIGNATED == SymbolData.ScreenCommand )
+                    if ( eScreenCommand.E_OPEN_POPUP_SCREEN == SymbolData.ScreenCommand )
                     {
                         SymbolData.IsPopupScreenExist = true;
                     }
@@ -536,7 +536,7 @@ namespace WindOINV3.Serialization.PartObjects
                             SymbolData.ScreenCommand = eScreenCommand.SCREEN_COMMAND_CLOSE_INDIRECTION;
                             break;
                         default:
-                            SymbolData.ScreenCommand = eScreenCommand.SCREEN_COMMAND_CLOSE_DESIGNATED;
+                            SymbolData.ScreenCommand = eScreenCommand.E_CLOSE_POPUP_SCREEN;
                             break;
                     }
 
@@ -769,7 +769,7 @@ namespace WindOINV3.Serialization.PartObjects
                             SymbolData.ScreenCommand = eScreenCommand.SCREEN_COMMAND_NAVIGATE_DESIGNATED;
                             break;
                         case 65535:
-                            SymbolData.ScreenCommand = eScreenCommand.SCREEN_COMMAND_PREVIOUS_SCREEN;
+                            SymbolData.ScreenCommand = eScreenCommand.E_BACK_TO_PREVIOUS_SCREEN;
                             break;
                         case 65533:
                             SymbolData.ScreenCommand = eScreenCommand.SCREEN_COMMAND_NAVIGATE_PREVIOUS_SCREEN;
@@ -806,13 +806,13 @@ namespace WindOINV3.Serialization.PartObjects
                             SymbolData.ScreenCommand = eScreenCommand.SCREEN_COMMAND_OPEN_INDIRECTION;
                             break;
                         default:
-                            SymbolData.ScreenCommand = eScreenCommand.SCREEN_COMMAND_OPEN_DESIGNATED;
+                            SymbolData.ScreenCommand = eScreenCommand.E_OPEN_POPUP_SCREEN;
                             break;
                     }
 
                     SymbolData.ScreenNo = m_OpenScreenActionDataRangeStruct.m_unScreenNo;
 
-                    if ( eScreenCommand.SCREEN_COMMAND_OPEN_DESIGNATED == SymbolData.ScreenCommand )
+                    if ( eScreenCommand.E_OPEN_POPUP_SCREEN == SymbolData.ScreenCommand )
                     {
                         SymbolData.IsPopupScreenExist = true;
                     }
@@ -856,7 +856,7 @@ namespace WindOINV3.Serialization.PartObjects
                             SymbolData.ScreenCommand = eScreenCommand.SCREEN_COMMAND_CLOSE_INDIRECTION;
                             break;
                         default:
-                            SymbolData.ScreenCommand = eScreenCommand.SCREEN_COMMAND_CLOSE_DESIGNATED;
+                            SymbolData.ScreenCommand = eScreenCommand.E_CLOSE_POPUP_SCREEN;
                             break;
                     }
 

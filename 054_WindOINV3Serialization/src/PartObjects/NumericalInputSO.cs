@@ -1680,14 +1680,14 @@ namespace WindOINV3.Serialization.PartObjects
             Int16 pointX = 0;
             switch ( tempNumericalInputCDC.TextAlignHorizontal )
             {
-                case eTextAlign.eHorizontalLeft:
+                case eTextAlign.E_ALIGN_LEFT:
                     pointX = (Int16)( a_rectActBox.Left + 1 );
                     break;
-                case eTextAlign.eHorizontalCenter:
+                case eTextAlign.E_ALIGN_CENTER:
                     // Integer division floors. For example, left 10 and right 59 give 34.
                     pointX = (Int16)( ( a_rectActBox.Left + a_rectActBox.Right ) / 2 );
                     break;
-                case eTextAlign.eHorizontalRight:
+                case eTextAlign.E_ALIGN_RIGHT:
                     pointX = (Int16)( a_rectActBox.Right - 1 );
                     break;
             }
@@ -1702,13 +1702,13 @@ namespace WindOINV3.Serialization.PartObjects
             Int16 pointY = 0;
             switch ( tempNumericalInputCDC.TextAlignVertical )
             {
-                case eTextAlign.eVerticalTop:
+                case eTextAlign.E_ALIGN_TOP:
                     pointY = (Int16)( a_rectActBox.Top + 1 );
                     break;
-                case eTextAlign.eVerticalCenter:
+                case eTextAlign.E_ALIGN_CENTER:
                     pointY = (Int16)( ( a_rectActBox.Top + a_rectActBox.Bottom ) / 2 );
                     break;
-                case eTextAlign.eVerticalBottom:
+                case eTextAlign.E_ALIGN_BOTTOM:
                     pointY = (Int16)( a_rectActBox.Bottom - 1 );
                     break;
             }

@@ -281,9 +281,9 @@ namespace WindOINV3.Serialization.PartObjects
 			//Horizontal
 			switch(a_rPartLabelCDC.TextAlignHorizontal)
 				{
-				case eTextAlign.mHorzCenter:	l_uiValue >>= 1;		break;
-				case eTextAlign.mHorzLeft:		l_uiValue = 0x0001;		break;
-				case eTextAlign.mHorzRight:		l_uiValue <<= 1;		break;
+				case eTextAlign.E_ALIGN_CENTER:	l_uiValue >>= 1;		break;
+				case eTextAlign.E_ALIGN_LEFT:		l_uiValue = 0x0001;		break;
+				case eTextAlign.E_ALIGN_RIGHT:		l_uiValue <<= 1;		break;
 				// Group-left sets bit 3 on top of the left bit: (1 << 3) | 1 = 9.
 				case eTextAlign.mHorzGroupLeft: l_uiValue <<= 3;	l_uiValue |= 0x0001;	break;
 				case eTextAlign.mHorzGroupCenter: 
@@ -296,9 +296,9 @@ namespace WindOINV3.Serialization.PartObjects
 			//Vertical
 			switch(a_rPartLabelCDC.TextAlignVertical)
 				{
-				case eTextAlign.mVertCenter:	l_uiValue = 0;			break;
-				case eTextAlign.mVertTop:		l_uiValue = 0x0001;		l_uiValue <<= (3+1);	break;
-				case eTextAlign.mVertBottom:	l_uiValue = 0x0001;		l_uiValue <<= (4+1);	break;
+				case eTextAlign.E_ALIGN_CENTER:	l_uiValue = 0;			break;
+				case eTextAlign.E_ALIGN_TOP:		l_uiValue = 0x0001;		l_uiValue <<= (3+1);	break;
+				case eTextAlign.E_ALIGN_BOTTOM:	l_uiValue = 0x0001;		l_uiValue <<= (4+1);	break;
 				// 1 << 7 = 0x80, plus the top bit 0x10, gives 0x90. The reader tests bit 4 first
 				// and then bit 7 to tell group-top from top.
 				case eTextAlign.mVertGroupTop:	l_uiValue = 0x0001;		l_uiValue <<= (6+1);	l_uiValue |= 0x0010;	break;
@@ -317,36 +317,36 @@ namespace WindOINV3.Serialization.PartObjects
 		protected void SetTextAlignment(ref PartLabelCDC a_rPartLabelCDC, byte a_byAlignText)
 			{
 			//Horizontal
-			a_rPartLabelCDC.TextAlignHorizontal = eTextAlign.mHorzCenter;
+			a_rPartLabelCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_CENTER;
 			// Bit 0 marks a left edge and bit 1 a right edge; if neither is set, the label stays
 			// centred. Bit 3 only chooses between the plain and the group variant of that edge. A
 			// byte of 9 (bits 0 and 3) therefore reads back as group-left, whichever group
 			// alignment was written.
 			if(WindOINV3.Common.BitOperations.GetBitAtPosition(a_byAlignText, 0) == true)
 				{
-				a_rPartLabelCDC.TextAlignHorizontal =( WindOINV3.Common.BitOperations.GetBitAtPosition(a_byAlignText, 3) == true ? eTextAlign.mHorzGroupLeft : eTextAlign.mHorzLeft);
+				a_rPartLabelCDC.TextAlignHorizontal =( WindOINV3.Common.BitOperations.GetBitAtPosition(a_byAlignText, 3) == true ? eTextAlign.mHorzGroupLeft : eTextAlign.E_ALIGN_LEFT);
 				}
 			else
 				{
 				if(WindOINV3.Common.BitOperations.GetBitAtPosition(a_byAlignText, 1) == true)
 					{
-					a_rPartLabelCDC.TextAlignHorizontal = ( WindOINV3.Common.BitOperations.GetBitAtPosition(a_byAlignText, 3) == true ? eTextAlign.mHorzGroupRight : eTextAlign.mHorzRight);
+					a_rPartLabelCDC.TextAlignHorizontal = ( WindOINV3.Common.BitOperations.GetBitAtPosition(a_byAlignText, 3) == true ? eTextAlign.mHorzGroupRight : eTextAlign.E_ALIGN_RIGHT);
 					}
 				}
 
 			//Vertical
-			a_rPartLabelCDC.TextAlignVertical = eTextAlign.mVertCenter;
+			a_rPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_CENTER;
 			// Bit 4 means top, refined to group-top by bit 7. Bit 5 means bottom only when bit 4
 			// is clear. No byte reads back as group-bottom.
 			if(WindOINV3.Common.BitOperations.GetBitAtPosition(a_byAlignText, 4) == true)
 				{
 				a_rPartLabelCDC.TextAlignVertical = ( WindOINV3.Common.BitOperations.GetBitAtPosition(a_byAlignText, 7) == true ? eTextAlign.mVertGroupTop : 
-					eTextAlign.mVertTop);
+					eTextAlign.E_ALIGN_TOP);
 				}
 			else
 				{
 				if(WindOINV3.Common.BitOperations.GetBitAtPosition(a_byAlignText, 5) == true)
-					a_rPartLabelCDC.TextAlignVertical = eTextAlign.mVertBottom;
+					a_rPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_BOTTOM;
 				}
 			}		//SetTextAlignment(byte a_byAlignText)
 

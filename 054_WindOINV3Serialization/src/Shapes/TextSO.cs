@@ -706,7 +706,7 @@ namespace WindOINV3.Serialization.Shapes
 
             switch (cdcData.TextAlignHorizontal)
             {
-                case eTextAlign.TopLeftAlignment:
+                case eTextAlign.E_ALIGN_LEFT:
                     pt.X = cdcData.ptStart.X;
                     break;
                 // Original-point alignment keeps the user's text point as is. Non-negative values
@@ -733,14 +733,14 @@ namespace WindOINV3.Serialization.Shapes
                         }
                     }
                     break;
-                case eTextAlign.RightAlignment:
+                case eTextAlign.E_ALIGN_RIGHT:
                     pt.X = textHorztlength + cdcData.ptStart.X;// Right
                     break;
             }
 
             switch (cdcData.TextAlignVertical)
             {
-                case eTextAlign.TopAlignment:
+                case eTextAlign.E_ALIGN_TOP:
                     pt.Y = cdcData.ptStart.Y;
                     break;
                 case eTextAlign.E_ALIGN_CENTER:
@@ -756,10 +756,10 @@ namespace WindOINV3.Serialization.Shapes
                         pt.Y = (UInt16.MaxValue + (cdcData.PtTextPoint.Y + 1));                      
                     }                   
                     break;
-                case eTextAlign.BottomAlignment:
+                case eTextAlign.E_ALIGN_BOTTOM:
                     pt.Y = textVerticallength + cdcData.ptStart.Y;//Bottom
                     break;
-                case eTextAlign.RightAlignment:
+                case eTextAlign.E_ALIGN_RIGHT:
                     break;
             }
 
@@ -870,13 +870,13 @@ namespace WindOINV3.Serialization.Shapes
 
             switch (textCDC.TextAlignHorizontal)
             {
-                case eTextAlign.TopLeftAlignment:
+                case eTextAlign.E_ALIGN_LEFT:
                     BitOperations.SetBitAtPosition(ref byAlignText, 0, false);
                     break;
                 case eTextAlign.E_ALIGN_CENTER:
                     BitOperations.SetBitAtPosition(ref byAlignText, 0, true);
                     break;
-                case eTextAlign.RightAlignment:
+                case eTextAlign.E_ALIGN_RIGHT:
                     BitOperations.SetBitAtPosition(ref byAlignText, 1, true);
                     break;
                 case eTextAlign.OriginalPtAlignment:
@@ -889,13 +889,13 @@ namespace WindOINV3.Serialization.Shapes
 
             switch (textCDC.TextAlignVertical)
             {
-                case eTextAlign.TopAlignment:
+                case eTextAlign.E_ALIGN_TOP:
                     BitOperations.SetBitAtPosition(ref byAlignText, 4, false);
                     break;
                 case eTextAlign.E_ALIGN_CENTER:
                     BitOperations.SetBitAtPosition(ref byAlignText, 4, true);
                     break;
-                case eTextAlign.BottomAlignment:
+                case eTextAlign.E_ALIGN_BOTTOM:
                     BitOperations.SetBitAtPosition(ref byAlignText, 5, true);
                     break;
                 case eTextAlign.OriginalPtVerticalAlignment:
@@ -904,7 +904,7 @@ namespace WindOINV3.Serialization.Shapes
                     BitOperations.SetBitAtPosition(ref byAlignText, 7, true);
                     BitOperations.SetBitAtPosition(ref byAlignText, 4, true);//Unknown Reserved Area
                     break;
-                case eTextAlign.RightAlignment:
+                case eTextAlign.E_ALIGN_RIGHT:
                     break;
             }
 
@@ -916,24 +916,24 @@ namespace WindOINV3.Serialization.Shapes
         /// </summary>
         public void SetTextAlignment(ref TextCDC textCDC, byte a_byAlignText)
         {
-            textCDC.TextAlignHorizontal = eTextAlign.TopLeftAlignment;
+            textCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_LEFT;
             if (BitOperations.GetBitAtPosition(a_byAlignText, 0))
             {
                 textCDC.TextAlignHorizontal = BitOperations.GetBitAtPosition(a_byAlignText, 3) ? eTextAlign.OriginalPtAlignment : eTextAlign.E_ALIGN_CENTER;
             }
             else if (BitOperations.GetBitAtPosition(a_byAlignText, 1))
             {
-                textCDC.TextAlignHorizontal = eTextAlign.RightAlignment;
+                textCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_RIGHT;
             }
 
-            textCDC.TextAlignVertical = eTextAlign.TopAlignment;
+            textCDC.TextAlignVertical = eTextAlign.E_ALIGN_TOP;
             if (BitOperations.GetBitAtPosition(a_byAlignText, 4))
             {
                 textCDC.TextAlignVertical = BitOperations.GetBitAtPosition(a_byAlignText, 7) ? eTextAlign.OriginalPtVerticalAlignment : eTextAlign.E_ALIGN_CENTER;
             }
             else if (BitOperations.GetBitAtPosition(a_byAlignText, 5))
             {
-                textCDC.TextAlignVertical = eTextAlign.BottomAlignment;
+                textCDC.TextAlignVertical = eTextAlign.E_ALIGN_BOTTOM;
             }
         }
 

@@ -194,7 +194,7 @@ namespace WindOINV3.DialogEventHandlers
             // Vertical alignment can only be edited for horizontal writing with an alignment other
             // than Right or RightJustified.
             if (_dataDisplayTabProperty.chkVerticalWriting.Checked == false && (newPartLabelCDC.TextAlignHorizontal != eTextAlign.E_ALIGN_RIGHT &&
-                newPartLabelCDC.TextAlignHorizontal != eTextAlign.RightJustified))
+                newPartLabelCDC.TextAlignHorizontal != eTextAlign.E_ALIGN_RIGHT))
             {
                 _dataDisplayTabProperty.AlignTextVerticalCmbX.Enabled = true;
             }

@@ -105,7 +105,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             // As with the font flag, this reads the individual part, so any left or centre-left
             // part sets the flag for the whole selection.
-            if (((PartDataCDC)individualPartCommonDataCDC).TextAlignHorizontal == eTextAlign.TA_CENTERLEFT || ((PartDataCDC)individualPartCommonDataCDC).TextAlignHorizontal == eTextAlign.TA_LEFT)
+            if (((PartDataCDC)individualPartCommonDataCDC).TextAlignHorizontal == eTextAlign.E_ALIGN_CENTER_LEFT || ((PartDataCDC)individualPartCommonDataCDC).TextAlignHorizontal == eTextAlign.E_ALIGN_LEFT)
             {
                 isCenterLeftOrLeftRightIsSelected = true;
             }

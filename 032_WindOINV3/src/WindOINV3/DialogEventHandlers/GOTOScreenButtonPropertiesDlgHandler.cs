@@ -234,7 +234,7 @@ namespace WindOINV3.DialogEventHandlers
             }
 
             // The group name edit button is active only for the user account settings command.
-            generalTabPage.btnEdit.Enabled = (cdc_LocalCopy.ScreenCommand == eScreenCommand.enSwitchToTheUserAccountSettingsScreen);
+            generalTabPage.btnEdit.Enabled = (cdc_LocalCopy.ScreenCommand == eScreenCommand.OPEN_USER_ACCOUNT_SETTINGS_SCREEN);
   
         }
 
@@ -571,7 +571,7 @@ namespace WindOINV3.DialogEventHandlers
 
            // Security settings must be stored somewhere before this command can be saved. Focus
            // moves to the button that sets the device.
-           if (cdc_LocalCopy.ScreenCommand == eScreenCommand.enSwitchToTheUserAccountSettingsScreen && (string.IsNullOrEmpty(storeSecuritySettingsTopDevice)))
+           if (cdc_LocalCopy.ScreenCommand == eScreenCommand.OPEN_USER_ACCOUNT_SETTINGS_SCREEN && (string.IsNullOrEmpty(storeSecuritySettingsTopDevice)))
                 {
                     isDeviceValid = false;
                     MessageBox.Show(XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_50"),
@@ -922,12 +922,12 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 case 1:
                     {
-                        cdc_LocalCopy.ScreenCommand = eScreenCommand.enSwitchToTheBaseScreen;
+                        cdc_LocalCopy.ScreenCommand = eScreenCommand.E_SWITCH_BASE_SCREEN;
                         break;
                     }
                 case 2:
                     {
-                        cdc_LocalCopy.ScreenCommand = eScreenCommand.enSwitchToThePopupScreen;
+                        cdc_LocalCopy.ScreenCommand = eScreenCommand.E_OPEN_POPUP_SCREEN;
                         break;
                     }
                 case 3:
@@ -937,17 +937,17 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 case 4:
                     {
-                        cdc_LocalCopy.ScreenCommand = eScreenCommand.enSwitchToTheDeviceMonitorScreen;
+                        cdc_LocalCopy.ScreenCommand = eScreenCommand.E_OPEN_DEVICE_MONITOR_SCREEN;
                         break;
                     }
                 case 5:
                     {
-                        cdc_LocalCopy.ScreenCommand = eScreenCommand.enCloseTheDeviceMonitorScreen;
+                        cdc_LocalCopy.ScreenCommand = eScreenCommand.E_CLOSE_DEVICE_MONITOR_SCREEN;
                         break;
                     }
                 case 6:
                     {
-                        cdc_LocalCopy.ScreenCommand = eScreenCommand.enSwitchToThePasswordScreen;
+                        cdc_LocalCopy.ScreenCommand = eScreenCommand.E_OPEN_PASSWORD_SCREEN;
                         break;
                     }
                 case 7:
@@ -957,27 +957,27 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 case 8:
                     {
-                        cdc_LocalCopy.ScreenCommand = eScreenCommand.enSwitchToTheAdjustContrastScreen;
+                        cdc_LocalCopy.ScreenCommand = eScreenCommand.E_OPEN_ADJUST_CONTRAST_SCREEN;
                         break;
                     }
                 case 9:
                     {
-                        cdc_LocalCopy.ScreenCommand = eScreenCommand.enCloseTheAdjustContrastScreen;
+                        cdc_LocalCopy.ScreenCommand = eScreenCommand.E_CLOSE_ADJUST_CONTRAST_SCREEN;
                         break;
                     }
                 case 10:
                     {
-                        cdc_LocalCopy.ScreenCommand = CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable() ? eScreenCommand.enSwitchToTheFileScreen : eScreenCommand.enSwitchToSystemMode;
+                        cdc_LocalCopy.ScreenCommand = CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable() ? eScreenCommand.E_OPEN_FILE_SCREEN_FOR_MOVIE_FILES : eScreenCommand.E_SYSTEM_MENU_SCREEN;
                         break;
                     }
                 case 11:
                     {
-                        cdc_LocalCopy.ScreenCommand = CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable() ? eScreenCommand.enCloseTheFileScreen : eScreenCommand.E_RESET_CURRENT_SCREEN;
+                        cdc_LocalCopy.ScreenCommand = CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable() ? eScreenCommand.E_CLOSE_FILE_SCREEN_FOR_MOVIE_FILES : eScreenCommand.E_RESET_CURRENT_SCREEN;
                         break;
                     }
                 case 12:
                     {
-                        cdc_LocalCopy.ScreenCommand = CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable() ? eScreenCommand.enSwitchToSystemMode : eScreenCommand.enSwitchToTheUserAccountSettingsScreen;
+                        cdc_LocalCopy.ScreenCommand = CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable() ? eScreenCommand.E_SYSTEM_MENU_SCREEN : eScreenCommand.OPEN_USER_ACCOUNT_SETTINGS_SCREEN;
                         break;
                     }
 
@@ -988,7 +988,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 case 14:
                     {
-                        cdc_LocalCopy.ScreenCommand = eScreenCommand.enSwitchToTheUserAccountSettingsScreen;
+                        cdc_LocalCopy.ScreenCommand = eScreenCommand.OPEN_USER_ACCOUNT_SETTINGS_SCREEN;
                         break;
 
                     }
@@ -997,11 +997,11 @@ namespace WindOINV3.DialogEventHandlers
                 // base screen.
                 default:
                     {
-                        cdc_LocalCopy.ScreenCommand = eScreenCommand.enSwitchToTheBaseScreen;
+                        cdc_LocalCopy.ScreenCommand = eScreenCommand.E_SWITCH_BASE_SCREEN;
                         break;
                     }
             }
-            generalTabPage.btnEdit.Enabled = (cdc_LocalCopy.ScreenCommand == eScreenCommand.enSwitchToTheUserAccountSettingsScreen);
+            generalTabPage.btnEdit.Enabled = (cdc_LocalCopy.ScreenCommand == eScreenCommand.OPEN_USER_ACCOUNT_SETTINGS_SCREEN);
         }
 
 
@@ -1012,7 +1012,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Opens only for the user account settings command. Whatever the edit dialog returns
             // replaces the working copy of the device that stores the settings.
-            if (cdc_LocalCopy.ScreenCommand == eScreenCommand.enSwitchToTheUserAccountSettingsScreen)
+            if (cdc_LocalCopy.ScreenCommand == eScreenCommand.OPEN_USER_ACCOUNT_SETTINGS_SCREEN)
             {
                 StoreGroupNameToDeviceAddressDlgHandler storeGroupNameToDevAddssDlgHndlr = new StoreGroupNameToDeviceAddressDlgHandler(storeSecuritySettingsTopDevice);
                 storeSecuritySettingsTopDevice = storeGroupNameToDevAddssDlgHndlr.StoreGroupNameByDevice;               
@@ -1035,12 +1035,12 @@ namespace WindOINV3.DialogEventHandlers
                         generalTabPage.actionModeCmbBx.SelectedIndex = 0;
                         break;
                     }
-                  case eScreenCommand.enSwitchToTheBaseScreen:
+                  case eScreenCommand.E_SWITCH_BASE_SCREEN:
                       {
                           generalTabPage.actionModeCmbBx.SelectedIndex = 1;
                           break;
                       }
-                  case eScreenCommand.enSwitchToThePopupScreen:
+                  case eScreenCommand.E_OPEN_POPUP_SCREEN:
                     {
                         generalTabPage.actionModeCmbBx.SelectedIndex = 2;
                         break;
@@ -1050,17 +1050,17 @@ namespace WindOINV3.DialogEventHandlers
                           generalTabPage.actionModeCmbBx.SelectedIndex = 3;
                           break;
                       }
-                  case eScreenCommand.enSwitchToTheDeviceMonitorScreen:
+                  case eScreenCommand.E_OPEN_DEVICE_MONITOR_SCREEN:
                       {
                           generalTabPage.actionModeCmbBx.SelectedIndex = 4;
                           break;
                       }
-                  case eScreenCommand.enCloseTheDeviceMonitorScreen:
+                  case eScreenCommand.E_CLOSE_DEVICE_MONITOR_SCREEN:
                       {
                           generalTabPage.actionModeCmbBx.SelectedIndex = 5;
                           break;
                       }
-                  case eScreenCommand.enSwitchToThePasswordScreen:
+                  case eScreenCommand.E_OPEN_PASSWORD_SCREEN:
                       {
                           generalTabPage.actionModeCmbBx.SelectedIndex = 6;
                           break;
@@ -1070,27 +1070,27 @@ namespace WindOINV3.DialogEventHandlers
                           generalTabPage.actionModeCmbBx.SelectedIndex = 7;
                           break;
                       }
-                  case eScreenCommand.enSwitchToTheAdjustContrastScreen:
+                  case eScreenCommand.E_OPEN_ADJUST_CONTRAST_SCREEN:
                       {
                           generalTabPage.actionModeCmbBx.SelectedIndex = 8;
                           break;
                       }
-                  case eScreenCommand.enCloseTheAdjustContrastScreen:
+                  case eScreenCommand.E_CLOSE_ADJUST_CONTRAST_SCREEN:
                       {
                           generalTabPage.actionModeCmbBx.SelectedIndex = 9;
                           break;
                       }
-                  case eScreenCommand.enSwitchToTheFileScreen:
+                  case eScreenCommand.E_OPEN_FILE_SCREEN_FOR_MOVIE_FILES:
                       {
                           generalTabPage.actionModeCmbBx.SelectedIndex = 10;
                           break;
                       }
-                  case eScreenCommand.enCloseTheFileScreen:
+                  case eScreenCommand.E_CLOSE_FILE_SCREEN_FOR_MOVIE_FILES:
                       {
                           generalTabPage.actionModeCmbBx.SelectedIndex = 11;
                           break;
                       }
-                  case eScreenCommand.enSwitchToSystemMode:
+                  case eScreenCommand.E_SYSTEM_MENU_SCREEN:
                       {
                           generalTabPage.actionModeCmbBx.SelectedIndex = CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable() ? 12 : 10;
                           break;
@@ -1100,7 +1100,7 @@ namespace WindOINV3.DialogEventHandlers
                           generalTabPage.actionModeCmbBx.SelectedIndex = CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable() ? 13 : 11;
                           break;
                       }
-                  case eScreenCommand.enSwitchToTheUserAccountSettingsScreen:
+                  case eScreenCommand.OPEN_USER_ACCOUNT_SETTINGS_SCREEN:
                       {
                           generalTabPage.actionModeCmbBx.SelectedIndex = CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable() ? 14 : 12;
                           break;
@@ -1901,7 +1901,7 @@ namespace WindOINV3.DialogEventHandlers
                  if (!UserManagerCDC.Instance.UseSecurityFunctions)
                 {
                     //When Goto screen button is added to the screens, enable This
-                    UserManagerCDC.Instance.UseSecurityFunctions = (commmand.ScreenCommand == eScreenCommand.enSwitchToTheUserAccountSettingsScreen);
+                    UserManagerCDC.Instance.UseSecurityFunctions = (commmand.ScreenCommand == eScreenCommand.OPEN_USER_ACCOUNT_SETTINGS_SCREEN);
                     WNVManager.Default.ProjectWindowTreeManager.ResetSecurityGroup();
                     WNVScreenEntityManager.Default.MainForm.nvOption.btnChangeSecurityGroup.Enabled = UserManagerCDC.Instance.UseSecurityFunctions;
                 }

@@ -1104,7 +1104,7 @@ namespace WindOINV3.DialogEventHandlers
                             {
                                 case eScreenCommand.DIRECT:
                                 case eScreenCommand.OVERLAY:
-                                case eScreenCommand.POPUP:
+                                case eScreenCommand.E_OPEN_POPUP_SCREEN:
                                     {
                                         deviceName = ((GotoScreenButtonCDC)objPartDataCDC).ScreenNo.ToString();
                                         break;
@@ -1495,7 +1495,7 @@ namespace WindOINV3.DialogEventHandlers
                                                     }
 
                                                 case eScreenCommand.OVERLAY:
-                                                case eScreenCommand.POPUP:
+                                                case eScreenCommand.E_OPEN_POPUP_SCREEN:
                                                     {
                                                         //Use ref device based on value 
                                                         if (((GotoScreenButtonCDC)objParDataCDC).CheckUseRefDevice == eCheckState.E_CHECKED)

@@ -844,7 +844,7 @@ namespace WindOINV3.DialogEventHandlers
                 case ObjectListDisplayItem.ITEM_NAME:
                     break;
 
-                case ObjectListDisplayItem.ObjectType:
+                case ObjectListDisplayItem.ITEM_TYPE:
                     break;
 
                 case ObjectListDisplayItem.Comment:

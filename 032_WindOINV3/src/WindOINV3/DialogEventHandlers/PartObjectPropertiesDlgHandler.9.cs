@@ -292,7 +292,7 @@ namespace WindOINV3.DialogEventHandlers
             switch (registrationTextPropertiesTabPage.alignTextHorizontalCmbBx.SelectedIndex)
             {
                 case 0:
-                    newPartLabelCDC.TextAlignHorizontal = eTextAlign.TL_Left;
+                    newPartLabelCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_LEFT;
                     // With fewer than 3 items the vertical list is still in its reduced form, left
                     // behind by the index-3 choice, so the full list is loaded again.
                     if (registrationTextPropertiesTabPage.alignTextVerticalCmbBx.Items.Count < 3)
@@ -303,7 +303,7 @@ namespace WindOINV3.DialogEventHandlers
                     break;
 
                 case 2:
-                    newPartLabelCDC.TextAlignHorizontal = eTextAlign.TL_Right;
+                    newPartLabelCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_RIGHT;
                     if (registrationTextPropertiesTabPage.alignTextVerticalCmbBx.Items.Count < 3)
                     {
                         LoadAlignTextVerticalCmbBx();
@@ -321,7 +321,7 @@ namespace WindOINV3.DialogEventHandlers
                     break;
 
                 default:
-                    newPartLabelCDC.TextAlignHorizontal = eTextAlign.TL_Center;
+                    newPartLabelCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_CENTER;
                     if (registrationTextPropertiesTabPage.alignTextVerticalCmbBx.Items.Count < 3)
                     {
                         LoadAlignTextVerticalCmbBx();
@@ -372,7 +372,7 @@ namespace WindOINV3.DialogEventHandlers
                     // stands for bottom, not top.
                     if (registrationTextPropertiesTabPage.alignTextVerticalCmbBx.Items.Count > 1)
                     {
-                        newPartLabelCDC.TextAlignVertical = eTextAlign.TL_Top;
+                        newPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_TOP;
                     }
                     else
                     {
@@ -382,11 +382,11 @@ namespace WindOINV3.DialogEventHandlers
                     break;
 
                 case 2:
-                    newPartLabelCDC.TextAlignVertical = eTextAlign.TL_Bottom;
+                    newPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_BOTTOM;
                     break;
 
                 default:
-                    newPartLabelCDC.TextAlignVertical = eTextAlign.TL_Center;
+                    newPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_CENTER;
                     break;
             }
         }

@@ -109,8 +109,8 @@ namespace WindOINV3.DialogEventHandlers
             dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.ITEM_TRIGGER_CONDITION_VISIBLE), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERCONDITIONVISIBLE_50"));
             dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.ITEM_TEXT), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TEXTID_50"));
             dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.LocalizedText), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TEXT_50"));
-            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.Display), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_DISPLAY_50"));
-            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.Input), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_INPUT_50"));
+            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.ITEM_SG_DISPLAY), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_DISPLAY_50"));
+            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.ITEM_SG_INPUT), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_INPUT_50"));
             dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.PlaceOnTheTopLayer), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_PLACEONTHETOPLAYER_50"));
 
             //get the items from the profile manager
@@ -401,8 +401,8 @@ namespace WindOINV3.DialogEventHandlers
             dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERCONDITIONVISIBLE_50"), Convert.ToInt16(ObjectListDisplayItem.ITEM_TRIGGER_CONDITION_VISIBLE));
             dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TEXTID_50"), Convert.ToInt16(ObjectListDisplayItem.ITEM_TEXT));
             dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TEXT_50"), Convert.ToInt16(ObjectListDisplayItem.LocalizedText));
-            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_DISPLAY_50"), Convert.ToInt16(ObjectListDisplayItem.Display));
-            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_INPUT_50"), Convert.ToInt16(ObjectListDisplayItem.Input));
+            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_DISPLAY_50"), Convert.ToInt16(ObjectListDisplayItem.ITEM_SG_DISPLAY));
+            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_INPUT_50"), Convert.ToInt16(ObjectListDisplayItem.ITEM_SG_INPUT));
             dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_PLACEONTHETOPLAYER_50"), Convert.ToInt16(ObjectListDisplayItem.PlaceOnTheTopLayer));
             
             //clear the collection

@@ -673,11 +673,11 @@ namespace WindOINV3.Windows
         private bool IsComponentOnTopLayer(int rowIndex)
         {
             bool isTop = false;
-            if (mainForm.wnvObjectList1.dataGridViewX.Columns.Contains(ObjectListDisplayItem.FRONTLAYER.ToString()))
+            if (mainForm.wnvObjectList1.dataGridViewX.Columns.Contains(ObjectListDisplayItem.ITEM_LAYER.ToString()))
             {
                 // The front-layer column holds a localized text, so the comparison uses the
                 // resource string rather than the enum.
-                if (XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_LAYER_ENABLE_50").Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.FRONTLAYER.ToString()].Value.ToString()))
+                if (XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_LAYER_ENABLE_50").Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.ITEM_LAYER.ToString()].Value.ToString()))
                 {
                     isTop = true;
                 }

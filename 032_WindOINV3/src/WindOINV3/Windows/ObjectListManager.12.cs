@@ -62,7 +62,7 @@ namespace WindOINV3.Windows
                             break;
                         }
                         //触发出错,清空地址和触发器提示Tips,设置行颜色为黑色
-                        SetToolTipToCellByColumnName(ObjectListDisplayItem.Address.ToString(), i, string.Empty);
+                        SetToolTipToCellByColumnName(ObjectListDisplayItem.ITEM_DEVICE.ToString(), i, string.Empty);
                         SetToolTipToCellByColumnName(ObjectListDisplayItem.EnableToolTip.ToString(), i, string.Empty);
                         SetToolTipToCellByColumnName(ObjectListDisplayItem.VisibleToolTip.ToString(), i, string.Empty);
                         SetRowColor(i, false);
@@ -85,9 +85,9 @@ namespace WindOINV3.Windows
             if (IsRecordNeedMonitor(mainForm.wnvObjectList1.dataGridViewX.Rows[index].Cells["Type"].Value.ToString()))
             {
                 #region 刷新Address
-                if (IsColumnExistNotEmpty(ObjectListDisplayItem.Address.ToString(), index))
+                if (IsColumnExistNotEmpty(ObjectListDisplayItem.ITEM_DEVICE.ToString(), index))
                 {
-                    string address = mainForm.wnvObjectList1.dataGridViewX.Rows[index].Cells[ObjectListDisplayItem.Address.ToString()].Value.ToString();
+                    string address = mainForm.wnvObjectList1.dataGridViewX.Rows[index].Cells[ObjectListDisplayItem.ITEM_DEVICE.ToString()].Value.ToString();
                     // The grid shows the display form of the address. The CDC form is the key used
                     // in objectListMonitorDevice and in the monitor registration.
                     string keyValue = NV3HelperFunctions.GetDeviceAddressForCDCValues(address, null);
@@ -120,7 +120,7 @@ namespace WindOINV3.Windows
                     else
                     {
                         string toolTipForMonitor = SetTooltipForMonitor(keyValue, (eDataType)mainForm.wnvObjectList1.dataGridViewX.Rows[index].Cells["DataType"].Value, address);
-                        SetToolTipToCellByColumnName(ObjectListDisplayItem.Address.ToString(), index, toolTipForMonitor);
+                        SetToolTipToCellByColumnName(ObjectListDisplayItem.ITEM_DEVICE.ToString(), index, toolTipForMonitor);
                     }
                 }
                 #endregion

@@ -549,10 +549,10 @@ namespace WindOINV3.Windows
             this.EditChangableColumns(rowNum, stateIndex);
             mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.Comment.ToString()].ToolTipText = this.comment;
             mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TYPE.ToString()].Value = this.componentType;
-            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.EntityID.ToString()].Value = this.entityId;
-            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.GroupName.ToString()].Value = this.group;
+            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_ENTITYID_INVISIBLE.ToString()].Value = this.entityId;
+            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_GROUP_INVISIBLE.ToString()].Value = this.group;
             mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.StateIndex.ToString()].Value = stateIndex;
-            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.CompDataType.ToString()].Value = this.compDataType;
+            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_DATATYPE_INVISIBLE.ToString()].Value = this.compDataType;
             // New rows are flagged so later handling can treat them as new and their text as set.
             if (isNew)
             {

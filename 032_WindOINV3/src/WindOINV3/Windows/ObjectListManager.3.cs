@@ -36,16 +36,16 @@ namespace WindOINV3.Windows
             {
                 switch (col)
                 {
-                    case ObjectListDisplayItem.PartName:
+                    case ObjectListDisplayItem.ITEM_NAME:
                         // The name is indented by two spaces per level plus two. For example,
                         // "Lamp" at indent 0 becomes "  Lamp", and at indent 1 it becomes "
                         // Lamp".
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.PartName.ToString()].Value = this.componentName.PadLeft(this.componentName.Length + (indent + 1) * 2, ' ');
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.PartName.ToString()].ToolTipText = this.comment;
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_NAME.ToString()].Value = this.componentName.PadLeft(this.componentName.Length + (indent + 1) * 2, ' ');
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_NAME.ToString()].ToolTipText = this.comment;
                         break;
-                    case ObjectListDisplayItem.CommandType:
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.CommandType.ToString()].Value = this.type;
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.CommandType.ToString()].ToolTipText = this.comment;
+                    case ObjectListDisplayItem.ITEM_TYPE:
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TYPE.ToString()].Value = this.type;
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TYPE.ToString()].ToolTipText = this.comment;
                         break;
                     case ObjectListDisplayItem.ITEM_DEVICE:
                         mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_DEVICE.ToString()].Value = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(this.device, true);
@@ -80,11 +80,11 @@ namespace WindOINV3.Windows
                         // matches the current textId.
                         this.EditTextColumn(rowNum);
                         break;
-                    case ObjectListDisplayItem.Display:
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.Display.ToString()].Value = this.display;
+                    case ObjectListDisplayItem.ITEM_SG_DISPLAY:
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_SG_DISPLAY.ToString()].Value = this.display;
                         break;
-                    case ObjectListDisplayItem.Input:
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.Input.ToString()].Value = this.input;
+                    case ObjectListDisplayItem.ITEM_SG_INPUT:
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_SG_INPUT.ToString()].Value = this.input;
                         break;
                     case ObjectListDisplayItem.ITEM_LAYER:
                         mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_LAYER.ToString()].Value = this.layer;

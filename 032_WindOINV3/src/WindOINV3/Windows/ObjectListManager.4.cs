@@ -418,7 +418,7 @@ namespace WindOINV3.Windows
             {
                 // A click on the name of a group row collapses or expands the group instead of
                 // opening an editor.
-                if (displayList[e.ColumnIndex] == ObjectListDisplayItem.PartName)
+                if (displayList[e.ColumnIndex] == ObjectListDisplayItem.ITEM_NAME)
                 {
                     var compType = mainForm.wnvObjectList1.dataGridViewX.Rows[e.RowIndex].Cells[ObjectListDisplayItem.SpecialCategory.ToString()].Value.ToString();
                     var hidden = Convert.ToInt32(mainForm.wnvObjectList1.dataGridViewX.Rows[e.RowIndex].Cells[ObjectListDisplayItem.GroupLevel.ToString()].Value);
@@ -475,7 +475,7 @@ namespace WindOINV3.Windows
             this.SelectedCol = this.displayList[columnIndex];
             switch (this.SelectedCol)
             {
-                case ObjectListDisplayItem.PartName:
+                case ObjectListDisplayItem.ITEM_NAME:
                     this.SetPartNameToCell(rowIndex, columnIndex);
                     break;
                 case ObjectListDisplayItem.ITEM_DEVICE:
@@ -493,12 +493,12 @@ namespace WindOINV3.Windows
                 case ObjectListDisplayItem.ITEM_TEXT:
                     this.SetTextToCell(component, rowIndex, columnIndex);
                     break;
-                case ObjectListDisplayItem.SecurityDisplay:
+                case ObjectListDisplayItem.ITEM_SG_DISPLAY:
                     this.SetSecurityGroupToCell(rowIndex, columnIndex, true, component);
                     break;
                 // The security input editor opens only for parts whose label data allows an input
                 // column. The false argument selects input security rather than display security.
-                case ObjectListDisplayItem.SecurityInput:
+                case ObjectListDisplayItem.ITEM_SG_INPUT:
                     //SetSecurityGroupToCell third param(showDisplaySecurity) false for security input
                     var part = (ShapeComponent)(PartObjectComponent)component;
                     if (WindOINV4.WNVHelp.WNVHelpFile.IsShowInputColumn((PartLabelCDC)part.partDataCDC))
@@ -568,7 +568,7 @@ namespace WindOINV3.Windows
             // Restores the indentation that SetPartNameToCell stripped, so the cell layout stays
             // the same after a rename. For example, "Lamp" at groupLevel 1 gets 2 * (1 + 1) = 4
             // leading spaces and becomes "    Lamp".
-            this.SetValueToCellByColumnName(ObjectListDisplayItem.PartName.ToString(), rowIndex, partName.PadLeft(partName.Length + (2 * (groupLevel + 1))));
+            this.SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_NAME.ToString(), rowIndex, partName.PadLeft(partName.Length + (2 * (groupLevel + 1))));
             ((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).IsModified = true;
             ((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).IsScreenInternallySaved = false;
             mainForm.wnvObjectList1.txtPartName.Visible = false;

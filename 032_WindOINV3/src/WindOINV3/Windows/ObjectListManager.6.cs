@@ -644,7 +644,7 @@ namespace WindOINV3.Windows
 				((PartObjectComponent)comp).partDataCDC.InputSecurity = securityValue;
 			}
 			cblSecurity.Visible = false;
-			SetValueToCellByColumnName(isDisplay ? ObjectListDisplayItem.DisplaySecurity.ToString() : ObjectListDisplayItem.InputSecurity.ToString(), rowIndex, securityText);
+			SetValueToCellByColumnName(isDisplay ? ObjectListDisplayItem.ITEM_SG_DISPLAY.ToString() : ObjectListDisplayItem.ITEM_SG_INPUT.ToString(), rowIndex, securityText);
 			if (WNVManager.Default.ActiveScreen.raccdc != null)
 			{
 				// A redraw is only needed when the screen shows the kind of security group that

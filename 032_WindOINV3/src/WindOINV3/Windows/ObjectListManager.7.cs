@@ -284,26 +284,26 @@ namespace WindOINV3.Windows
                 switch (SelectedCol)
                 {
                     case ObjectListDisplayItem.Max:
-                    case ObjectListDisplayItem.RowNo:
-                    case ObjectListDisplayItem.ObjectType:
+                    case ObjectListDisplayItem.ITEM_NO:
+                    case ObjectListDisplayItem.ITEM_TYPE:
                     case ObjectListDisplayItem.Accessibility:
                     case ObjectListDisplayItem.Visible:
                         {
                             WNVScreenEntityManager.Default.EditComponent(GetSpecialComponentByChild(component));
                             break;
                         }
-                    case ObjectListDisplayItem.Address:
+                    case ObjectListDisplayItem.ITEM_DEVICE:
                         {
                             OnDoubleClickOnDeviceColumn(component, rowNum, colNum);
                             break;
                         }
                     case ObjectListDisplayItem.ITEM_TRIGGER_TYPE:
-                    case ObjectListDisplayItem.VisibleTriggerType:
+                    case ObjectListDisplayItem.ITEM_TRIGGER_TYPE_VISIBLE:
                         {
                             OnDoubleClickOnTriggerTypeColumn(component, rowNum, colNum);
                             break;
                         }
-                    case ObjectListDisplayItem.ITEM_TRIGGER_TYPE:
+                    case ObjectListDisplayItem.ITEM_TRIGGER_CONDITION:
                         {
                             if (!CDC.Helper.CheckTriggerType(component))
                             {
@@ -319,7 +319,7 @@ namespace WindOINV3.Windows
                            }
                             break;
                         }
-                    case ObjectListDisplayItem.Visible_Trigger:
+                    case ObjectListDisplayItem.ITEM_TRIGGER_CONDITION_VISIBLE:
                         {
                             // This has the same fallback as Trigger, but checks the visible
                             // trigger type.
@@ -668,7 +668,7 @@ namespace WindOINV3.Windows
                 if (DialogResult.OK == (objNotchDlg.NotchSettingsDlg.DialogResult))
                 {
                     int rowNum = mainForm.wnvObjectList1.dataGridViewX.CurrentCell.RowIndex;
-                    SetValueToCellByColumnName(ObjectListDisplayItem.Address.ToString(), rowNum, tempSelectorSwitchCDC.NotchList[0].StrDestDevice);
+                    SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_DEVICE.ToString(), rowNum, tempSelectorSwitchCDC.NotchList[0].StrDestDevice);
                     SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXTID.ToString(), rowNum, (tempSelectorSwitchCDC.UseTextBrowser == eCheckState.E_CHECKED) ? tempSelectorSwitchCDC.NotchList[0].TextID.ToString() : string.Empty);
                     SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), rowNum, (tempSelectorSwitchCDC.UseTextBrowser == eCheckState.E_CHECKED) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(tempSelectorSwitchCDC.NotchList[0].TextID) - 1) : tempSelectorSwitchCDC.NotchList[0].Text);
 

@@ -186,7 +186,7 @@ namespace WindOINV3.Windows
             // The setting is registered against the condition object that was just assigned. Do
             // this only after the assignment above.
             TriggerConditionManager.TriggerConditionManager.Default.RegisterTriggerCondtn(partDataCDC.TriggerConditionCDC, triggerSettingCDC);
-            SetValueToCellByColumnName(isVisible ? ObjectListDisplayItem.Visible_Trigger.ToString() : ObjectListDisplayItem.Input_Trigger.ToString(), rowIndex, condition);
+            SetValueToCellByColumnName(isVisible ? ObjectListDisplayItem.ITEM_TRIGGER_CONDITION_VISIBLE.ToString() : ObjectListDisplayItem.ITEM_TRIGGER_CONDITION.ToString(), rowIndex, condition);
             RefreshDevice(null);
         }
 
@@ -232,7 +232,7 @@ namespace WindOINV3.Windows
                 {
                     TriggerConditionManager.TriggerConditionManager.Default.FormatTriggerCondition(ref condition, true, triggerSetting);
                 }
-                SetValueToCellByColumnName(isVisible ? ObjectListDisplayItem.Visible_Trigger.ToString() : ObjectListDisplayItem.Input_Trigger.ToString(), rowIndex, condition);
+                SetValueToCellByColumnName(isVisible ? ObjectListDisplayItem.ITEM_TRIGGER_CONDITION_VISIBLE.ToString() : ObjectListDisplayItem.ITEM_TRIGGER_CONDITION.ToString(), rowIndex, condition);
                 RefreshDevice(null);
             }           
         }
@@ -267,7 +267,7 @@ namespace WindOINV3.Windows
                 }
 
                 TriggerConditionManager.TriggerConditionManager.Default.RegisterTriggerCondtn(partLabelCDC.TriggerConditionCDC, triggerSetting);
-                SetValueToCellByColumnName(isVisible ? ObjectListDisplayItem.Visible_Trigger.ToString() : ObjectListDisplayItem.Input_Trigger.ToString(), rowNum, conditionValue);
+                SetValueToCellByColumnName(isVisible ? ObjectListDisplayItem.ITEM_TRIGGER_CONDITION_VISIBLE.ToString() : ObjectListDisplayItem.ITEM_TRIGGER_CONDITION.ToString(), rowNum, conditionValue);
                 RefreshDevice(null);
             }
         }
@@ -424,9 +424,9 @@ namespace WindOINV3.Windows
             SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TYPE.ToString(), rowNum, typeName);
             SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_DEVICE.ToString(), rowNum, string.Empty);
             SetValueToCellByColumnName(ObjectListDisplayItem.DeviceComment.ToString(), rowNum, string.Empty);
-            SetValueToCellByColumnName(ObjectListDisplayItem.Input_Trigger.ToString(), rowNum, string.Empty);
+            SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TRIGGER_CONDITION.ToString(), rowNum, string.Empty);
             SetValueToCellByColumnName(ObjectListDisplayItem.Input_TriggerComment.ToString(), rowNum, string.Empty);
-            SetValueToCellByColumnName(ObjectListDisplayItem.Visible_Trigger.ToString(), rowNum, string.Empty);
+            SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TRIGGER_CONDITION_VISIBLE.ToString(), rowNum, string.Empty);
             SetValueToCellByColumnName(ObjectListDisplayItem.Visible_TriggerComment.ToString(), rowNum, string.Empty);
             SetValueToCellByColumnName(ObjectListDisplayItem.Fill.ToString(), rowNum, string.Empty);
             SetValueToCellByColumnName(ObjectListDisplayItem.Color.ToString(), rowNum, string.Empty);
@@ -434,12 +434,12 @@ namespace WindOINV3.Windows
             SetValueToCellByColumnName(ObjectListDisplayItem.DataDisplay.ToString(), rowNum, string.Empty);
 
 
-            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.EntityID.ToString()].Value = component.EntityID.ToString();
+            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_ENTITYID_INVISIBLE.ToString()].Value = component.EntityID.ToString();
 
 
-            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ComponentType.ToString()].Value = component.ComponentType;
-            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.GroupName.ToString()].Value = grpName;
-            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.Indent.ToString()].Value = indent.ToString();
+            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TYPE_INVISIBLE.ToString()].Value = component.ComponentType;
+            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_GROUP_INVISIBLE.ToString()].Value = grpName;
+            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_INDENT_INVISIBLE.ToString()].Value = indent.ToString();
             mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.IsGroup.ToString()].Value = true;
             // Group rows are always flagged IsVisible so they take part in numbering. Whether the
             // row is actually shown is decided separately below.
@@ -603,11 +603,11 @@ namespace WindOINV3.Windows
             {
                 for (int rowIndex = item + 1; rowIndex < mainForm.wnvObjectList1.dataGridViewX.RowCount; rowIndex++)
                 {
-                    if (!comp.Name.Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.GroupName.ToString()].Value.ToString()))
+                    if (!comp.Name.Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.ITEM_GROUP_INVISIBLE.ToString()].Value.ToString()))
                     {
                         break;
                     }
-                    else if (Convert.ToInt32(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.Indent.ToString()].Value) <= 0)
+                    else if (Convert.ToInt32(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.ITEM_INDENT_INVISIBLE.ToString()].Value) <= 0)
                     {
                         break;
                     }

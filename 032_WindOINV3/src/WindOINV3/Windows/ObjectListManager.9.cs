@@ -210,7 +210,7 @@ namespace WindOINV3.Windows
                 }
 
                 // ツールチップ設定
-                else if (ObjectListDisplayItem.DisplayTextId.ToString().Equals(colName))
+                else if (ObjectListDisplayItem.ITEM_TEXTID.ToString().Equals(colName))
                 {
                     // A DisplayTextId value is not shown as its own tooltip but as the tooltip of
                     // the DisplayText cell in the same row, so both columns must exist for it to
@@ -501,7 +501,7 @@ namespace WindOINV3.Windows
             switch (gotoScreenCDC.ScreenCommand)
             {
                 // 基本画面切り替え命令の場合
-                case eScreenCommand.ChangeBaseScreen:
+                case eScreenCommand.E_SWITCH_BASE_SCREEN:
                     // For a base-screen change the value is always a screen number, and no
                     // reference device is kept.
                     gotoScreenCDC.ScreenNo = Convert.ToInt16(deviceAdd);
@@ -817,7 +817,7 @@ namespace WindOINV3.Windows
             GotoScreenButtonCDC gotoCDC = (GotoScreenButtonCDC)cdc;
 
             // 「背景画面切替」命令の場合
-            if (gotoCDC.ScreenCommand == eScreenCommand.ChangeBaseScreen)
+            if (gotoCDC.ScreenCommand == eScreenCommand.E_SWITCH_BASE_SCREEN)
             {
                 minValue = 1;
                 // The upper limit comes from the configured screen count, so it varies with the
@@ -916,7 +916,7 @@ namespace WindOINV3.Windows
                         // This uses the same 1-based to 0-based conversion as
                         // SetValueToCellByColumnName; for example, cell "3" reads index 2, and a
                         // non-numeric cell makes Convert.ToInt16 throw.
-                        SetValueToCellByColumnName(ObjectListDisplayItem.DisplayTextId.ToString(), i, WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(cellValue) - 1));
+                        SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXTID.ToString(), i, WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(cellValue) - 1));
                     }
                 }
             }
