@@ -2059,7 +2059,7 @@ namespace WindOINV3.Serialization
             }
             else
             {
-                projectSettingCDC.CurrentMode = eCurrentMode.Standard;
+                projectSettingCDC.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }
 
             // CF Settings.

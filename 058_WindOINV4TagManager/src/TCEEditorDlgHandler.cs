@@ -267,7 +267,7 @@ namespace WindOINV4.TagManager
             for (int i = 0; i < projectSetting.objHostIFNetworkCDC.NetworkList.Count; i++)
             {
                 var network = projectSetting.objHostIFNetworkCDC.NetworkList[i];
-                if (network.ExternalDeviceCommunication != eExternalDeviceCommunication.NONE)
+                if (network.ExternalDeviceCommunication != eExternalDeviceCommunication.DISABLED)
                 {
                     // The station key is rebuilt the same way GetDeviceTagNameStationNumber keys
                     // program files, so a network only updates a program file when both produce

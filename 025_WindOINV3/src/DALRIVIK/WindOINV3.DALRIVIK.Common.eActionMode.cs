@@ -27,7 +27,6 @@ namespace WindOINV3.CDC
         ActionMode_MultiScreenAction,
         BIT_INVERSE,
         BIT_OFF_WORD,
-        BIT_ON,
         BIT_ON_2,
         BIT_ON_WORD,
         CND_MOVE_DATA,

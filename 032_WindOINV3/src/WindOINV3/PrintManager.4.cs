@@ -233,7 +233,7 @@ namespace WindOINV3
             proSettingCDC.CommDriverNetworkPortLabel = XMLResourceManager.Default.GetMLString("WNV_PORT_NO_2_50");
             // Devices with no communication assigned are dropped first, so every remaining entry
             // can be mapped to a driver below and the printed count excludes them.
-            proSettingCDC.CommDriverNetworkList.RemoveAll(cd => cd.ExternalDeviceCommunication == eExternalDeviceCommunication.Non);
+            proSettingCDC.CommDriverNetworkList.RemoveAll(cd => cd.ExternalDeviceCommunication == eExternalDeviceCommunication.DISABLED);
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsControlDeviceEnabled())
             {
                 // When the control device is enabled, the first remaining entry is dropped

@@ -470,7 +470,7 @@ public class HostCom1ProtocolDataSO : ProtocolDataBaseSO
       // Slots whose port is None are still written as all-default records, so the file always
       // carries exactly 32 entries.
       IP_ADDRESS_STRUCT ipAddressParameterStruct = new IP_ADDRESS_STRUCT(true); 
-      if (network.ExternalDeviceCommunication != WindOINV3.CDC.eExternalDeviceCommunication.NONE)
+      if (network.ExternalDeviceCommunication != WindOINV3.CDC.eExternalDeviceCommunication.DISABLED)
       {
         // The port enum is offset by one from the driver list: None is excluded here, so HostCom1
         // maps to driver index 0, HostCom2 to 1, and so on.

@@ -1208,7 +1208,7 @@ namespace WindOINV3.Serialization.PartObjects
             // Title row height. For an outline font it is the glyph height of "A" + 1. Otherwise
             // it is magnification × 16 + 1, with half magnification counting as 0.5. For example,
             // ×2 gives 33 and ×1/2 gives 9.
-            ttlh = Helper.IsOutLineFont(partLabelCDC.FontType) ? (Convert.ToSingle(FontManager.Fonts.WNV4OutlineFont.GetOutlineTextSize("A", alarmLogDisplayCDC.OutlineFontSize, alarmLogDisplayCDC.FontIndex, false, false, 0).Height + 1)) : ((alarmLogDisplayCDC.HeightMagnification == eMagnification.MAGNIFICATION_1_2) ? (float)0.5 : ((int)alarmLogDisplayCDC.HeightMagnification)) * 16 + 1;
+            ttlh = Helper.IsOutLineFont(partLabelCDC.FontType) ? (Convert.ToSingle(FontManager.Fonts.WNV4OutlineFont.GetOutlineTextSize("A", alarmLogDisplayCDC.OutlineFontSize, alarmLogDisplayCDC.FontIndex, false, false, 0).Height + 1)) : ((alarmLogDisplayCDC.HeightMagnification == eMagnification.E_MAGNIFICATION_0_5) ? (float)0.5 : ((int)alarmLogDisplayCDC.HeightMagnification)) * 16 + 1;
 
             // Each list row is LineHeightOfList + 2 pixels, plus a 1-pixel separator counted in
             // the divisor below.
@@ -1415,7 +1415,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 0, true);
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 5, true);
                     break;
-                case eDateType.NODATE:
+                case eDateType.E_NOT_DISPLAYED:
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 0, false);
                     break;
                 default:
@@ -1519,7 +1519,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 0, true);
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 5, true);
                     break;
-                case eDateType.NODATE:
+                case eDateType.E_NOT_DISPLAYED:
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 0, false);
                     break;
                 default:
@@ -1593,7 +1593,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 0, true);
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 5, true);
                     break;
-                case eDateType.NODATE:
+                case eDateType.E_NOT_DISPLAYED:
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 0, false);
                     break;
                 default:
@@ -1775,7 +1775,7 @@ namespace WindOINV3.Serialization.PartObjects
                 }
             }
             else
-                occurredTimeItem.dateType = eDateType.NODATE;
+                occurredTimeItem.dateType = eDateType.E_NOT_DISPLAYED;
 
             // Bit 1 means a time is shown, and bit 2 together with bit 1 means seconds are
             // dropped. Bit 1 alone gives HHMMSS, and bit 1 off gives no time whatever bit 2 holds.
@@ -1822,7 +1822,7 @@ namespace WindOINV3.Serialization.PartObjects
                 }
             }
             else
-                repairTimeItem.dateType = eDateType.NODATE;
+                repairTimeItem.dateType = eDateType.E_NOT_DISPLAYED;
 
             if (BitOperations.GetBitAtPosition(Convert.ToUInt16(this.repairTimeStruct.date), 1) && BitOperations.GetBitAtPosition(Convert.ToUInt16(this.repairTimeStruct.date), 2))
                 repairTimeItem.time = eTime.E_TIME_HH_MM;
@@ -1860,7 +1860,7 @@ namespace WindOINV3.Serialization.PartObjects
                 }
             }
             else
-                confirmTimeItem.dateType = eDateType.NODATE;
+                confirmTimeItem.dateType = eDateType.E_NOT_DISPLAYED;
 
             if (BitOperations.GetBitAtPosition(Convert.ToUInt16(this.confirmTimeStruct.date), 1) && BitOperations.GetBitAtPosition(Convert.ToUInt16(this.confirmTimeStruct.date), 2))
                 confirmTimeItem.time = eTime.E_TIME_HH_MM;

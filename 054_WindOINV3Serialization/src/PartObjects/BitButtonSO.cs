@@ -565,7 +565,7 @@ namespace WindOINV3.Serialization.PartObjects
                 (false == BitOperations.GetBitAtPosition((ushort)this.m_ActionDataRange1Struct.m_byActionMode, 5)) &&
                 (0 == this.m_ActionDataRange1Struct.m_byToggle))
             {
-                bitButtonCDC.ActionMode = eActionMode.BIT_ON;
+                bitButtonCDC.ActionMode = eActionMode.E_SET;
             }
             else if ((1 == this.m_ActionDataRange1Struct.m_iOnData) &&
                 (false == BitOperations.GetBitAtPosition((ushort)this.m_ActionDataRange1Struct.m_byActionMode, 5)) &&
@@ -616,7 +616,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch (pBitButtonCDC.ActionMode)
             {
-                case eActionMode.BIT_ON:
+                case eActionMode.E_SET:
                 case eActionMode.BIT_ON_2:
                 case eActionMode.BIT_INVERSE:
                 case eActionMode.E_MOMENTARY:
@@ -687,7 +687,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             switch (l_pBitButtonCDC.ActionMode)
             {
-                case eActionMode.BIT_ON:
+                case eActionMode.E_SET:
                     BitOperations.SetBitAtPosition(ref this.m_ActionDataRange1Struct.m_byActionMode, 5, false);
                     this.m_ActionDataRange1Struct.m_iOnData = 1;
                     break;
@@ -715,7 +715,7 @@ namespace WindOINV3.Serialization.PartObjects
             // the mode is decoded.
             switch (l_pBitButtonCDC.ActionMode)
             {
-                case eActionMode.BIT_ON:
+                case eActionMode.E_SET:
                 case eActionMode.E_MOMENTARY:
                 case eActionMode.E_TOGGLE:
                 case eActionMode.BIT_ON_2:

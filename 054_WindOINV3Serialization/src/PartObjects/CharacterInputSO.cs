@@ -843,17 +843,17 @@ namespace WindOINV3.Serialization.PartObjects
 				// Element 1 holds the height and element 0 the width. The 0.5 entries for half
 				// magnification become 0 after the byte cast below, so half size is stored as 0.
 				float[] array = new float[2];
-				if (eMagnification.HALF_X == characterInputCDC.HeightMagnification && eMagnification.HALF_X == characterInputCDC.WidthMagnification)
+				if (eMagnification.E_MAGNIFICATION_0_5 == characterInputCDC.HeightMagnification && eMagnification.E_MAGNIFICATION_0_5 == characterInputCDC.WidthMagnification)
 				{
 					array[1] = 0.5f;
 					array[0] = 0.5f;
 				}
-				else if (eMagnification.HALF_X == characterInputCDC.HeightMagnification && eMagnification.HALF_X != characterInputCDC.WidthMagnification)
+				else if (eMagnification.E_MAGNIFICATION_0_5 == characterInputCDC.HeightMagnification && eMagnification.E_MAGNIFICATION_0_5 != characterInputCDC.WidthMagnification)
 				{
 					array[1] = 0.5f;
 					array[0] = primaryDataRange2Struct.widthMagnify;
 				}
-				else if (eMagnification.HALF_X != characterInputCDC.HeightMagnification && eMagnification.HALF_X == characterInputCDC.WidthMagnification)
+				else if (eMagnification.E_MAGNIFICATION_0_5 != characterInputCDC.HeightMagnification && eMagnification.E_MAGNIFICATION_0_5 == characterInputCDC.WidthMagnification)
 				{
 					array[1] = primaryDataRange2Struct.heightMagnify;
 					array[0] = 0.5f;
@@ -1101,8 +1101,8 @@ namespace WindOINV3.Serialization.PartObjects
 				// Mirrors the font type 34 encoding in SetPrimaryDataRange2Struct.
 				if (34 == primaryDataRange2Struct.fontType)
 				{
-					characterInputCDC.HeightMagnification = eMagnification.ONE_X;
-					characterInputCDC.WidthMagnification = eMagnification.ONE_X;
+					characterInputCDC.HeightMagnification = eMagnification.E_MAGNIFICATION_1;
+					characterInputCDC.WidthMagnification = eMagnification.E_MAGNIFICATION_1;
 					characterInputCDC.FontWidth = primaryDataRange2Struct.widthMagnify;
 				}
 				else

@@ -221,7 +221,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // HALF counts as 0.5; any other magnification uses its enum value directly as the
                 // multiplier of the 16-dot base height. The +2 is the line margin, so HALF gives
                 // 10 and x2 gives 34.
-                predictHeightOld = ((dataLogDisplayCDC.HeightMagnification == eMagnification.HALF) ? 0.5F : (int)dataLogDisplayCDC.HeightMagnification) * 16 + 2;
+                predictHeightOld = ((dataLogDisplayCDC.HeightMagnification == eMagnification.E_MAGNIFICATION_0_5) ? 0.5F : (int)dataLogDisplayCDC.HeightMagnification) * 16 + 2;
             }
 
             // This is how many data lines fit in the frame. Each line takes predictHeightOld plus

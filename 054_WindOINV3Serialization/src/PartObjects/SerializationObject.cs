@@ -63,12 +63,12 @@ namespace WindOINV3.Serialization.PartObjects
 
 			switch(a_eMagnification)
 				{
-				case eMagnification.mFiveTimes:		l_yRetVal = 0;	break;
-				case eMagnification.mFourTimes:		l_yRetVal = 1;	break;
-				case eMagnification.mThreeTimes:	l_yRetVal = 2;	break;
-				case eMagnification.mTwoTimes:		l_yRetVal = 3;	break;
-				case eMagnification.mOneTime:		l_yRetVal = 4;	break;
-				case eMagnification.mHalfTime:		l_yRetVal = 5;	break;
+				case eMagnification.E_MAGNIFICATION_5:		l_yRetVal = 0;	break;
+				case eMagnification.E_MAGNIFICATION_4:		l_yRetVal = 1;	break;
+				case eMagnification.E_MAGNIFICATION_3:	l_yRetVal = 2;	break;
+				case eMagnification.E_MAGNIFICATION_2:		l_yRetVal = 3;	break;
+				case eMagnification.E_MAGNIFICATION_1:		l_yRetVal = 4;	break;
+				case eMagnification.E_MAGNIFICATION_0_5:		l_yRetVal = 5;	break;
 				case eMagnification.mThirdTime:		l_yRetVal = 6;	break;
 				case eMagnification.mQuarterTime:	l_yRetVal = 7;	break;
 				case eMagnification.mFifthTime:		l_yRetVal = 8;	break;
@@ -90,16 +90,16 @@ namespace WindOINV3.Serialization.PartObjects
 			// Bytes above 8 are read as four times, matching the default of the writing overload.
 			switch(a_byMagnification)
 				{
-				case 0:		l_eRetVal = eMagnification.mFiveTimes;		break;
-				case 1:		l_eRetVal = eMagnification.mFourTimes;		break;
-				case 2:		l_eRetVal = eMagnification.mThreeTimes;		break;
-				case 3:		l_eRetVal = eMagnification.mTwoTimes;		break;
-				case 4:		l_eRetVal = eMagnification.mOneTime;		break;
-				case 5:		l_eRetVal = eMagnification.mHalfTime;		break;
+				case 0:		l_eRetVal = eMagnification.E_MAGNIFICATION_5;		break;
+				case 1:		l_eRetVal = eMagnification.E_MAGNIFICATION_4;		break;
+				case 2:		l_eRetVal = eMagnification.E_MAGNIFICATION_3;		break;
+				case 3:		l_eRetVal = eMagnification.E_MAGNIFICATION_2;		break;
+				case 4:		l_eRetVal = eMagnification.E_MAGNIFICATION_1;		break;
+				case 5:		l_eRetVal = eMagnification.E_MAGNIFICATION_0_5;		break;
 				case 6:		l_eRetVal = eMagnification.mThirdTime;		break;
 				case 7:		l_eRetVal = eMagnification.mQuarterTime;	break;
 				case 8:		l_eRetVal = eMagnification.mFifthTime;		break;
-				default:	l_eRetVal = eMagnification.mFourTimes;		break;
+				default:	l_eRetVal = eMagnification.E_MAGNIFICATION_4;		break;
 				}
 
 			return l_eRetVal;

@@ -843,8 +843,8 @@ namespace WindOINV3.Serialization.PartObjects
             videoDisplayCDC.Comment = this.m_sComment;
             videoDisplayCDC.CurrentMode = GetCurrentMode(headerRangeStructure.currentMode);
             this.GetPrimaryDataRange(ref videoDisplayCDC);
-            videoDisplayCDC.HeightMagnification = WindOINV3.CDC.eMagnification.OneToOne;
-            videoDisplayCDC.WidthMagnification = WindOINV3.CDC.eMagnification.OneToOne;
+            videoDisplayCDC.HeightMagnification = WindOINV3.CDC.eMagnification.E_MAGNIFICATION_1;
+            videoDisplayCDC.WidthMagnification = WindOINV3.CDC.eMagnification.E_MAGNIFICATION_1;
             this.GetDisplayDataRange(ref partLabelCDC);
             c.StartPoint = new System.Drawing.Point(videoDisplayCDC.ptStart.X, videoDisplayCDC.ptStart.Y);
             c.EndPoint = new System.Drawing.Point(videoDisplayCDC.ptEnd.X, videoDisplayCDC.ptEnd.Y);

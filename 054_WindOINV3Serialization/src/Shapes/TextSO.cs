@@ -825,20 +825,20 @@ namespace WindOINV3.Serialization.Shapes
             byte ucMagnification;
             switch (a_eMagnification)
             {
-                case eMagnification.x3:
+                case eMagnification.E_MAGNIFICATION_3:
                     ucMagnification = 0;
                     ucMagnification = 0;
                     break;
-                case eMagnification.x5:
+                case eMagnification.E_MAGNIFICATION_5:
                     ucMagnification = 1;
                     break;
-                case eMagnification.x6:
+                case eMagnification.E_MAGNIFICATION_6:
                     ucMagnification = 2;
                     break;
-                case eMagnification.x7:
+                case eMagnification.E_MAGNIFICATION_7:
                     ucMagnification = 3;
                     break;
-                case eMagnification.x8:
+                case eMagnification.E_MAGNIFICATION_8:
                     ucMagnification = 4;
                     break;
                 case eMagnification.x9:
@@ -966,19 +966,19 @@ namespace WindOINV3.Serialization.Shapes
             switch (a_byMagnification)
             {
                 case 0x00:
-                    eMag = eMagnification.x3;
+                    eMag = eMagnification.E_MAGNIFICATION_3;
                     break;
                 case 0x01:
-                    eMag = eMagnification.x5;
+                    eMag = eMagnification.E_MAGNIFICATION_5;
                     break;
                 case 0x02:
-                    eMag = eMagnification.x6;
+                    eMag = eMagnification.E_MAGNIFICATION_6;
                     break;
                 case 0x03:
-                    eMag = eMagnification.x7;
+                    eMag = eMagnification.E_MAGNIFICATION_7;
                     break;
                 case 0x04:
-                    eMag = eMagnification.x8;
+                    eMag = eMagnification.E_MAGNIFICATION_8;
                     break;
                 case 0x05:
                     eMag = eMagnification.x9;
@@ -993,7 +993,7 @@ namespace WindOINV3.Serialization.Shapes
                     eMag = eMagnification.x12;
                     break;
                 default:
-                    eMag = eMagnification.x5;
+                    eMag = eMagnification.E_MAGNIFICATION_5;
                     break;
             }
             return eMag;

@@ -143,7 +143,7 @@ namespace WindOINV4.MonitorEventHandlers
             for (int i = 0; i < networkSettingList.Count; i++)
             {
                 networkSettingItem = networkSettingList[i];
-                if (networkSettingItem.ExternalDeviceCommunication != eExternalDeviceCommunication.NONE)
+                if (networkSettingItem.ExternalDeviceCommunication != eExternalDeviceCommunication.DISABLED)
                 {
                     // When the current panel type enables a control device, index 0 is taken as
                     // that device and left out of the list.

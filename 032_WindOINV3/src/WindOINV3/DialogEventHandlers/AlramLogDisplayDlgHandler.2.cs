@@ -410,7 +410,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isValid = true;
             // The Basic/Advanced check runs if the advanced view was opened or if the part is
             // being switched from Detail back to Basic.
-            if ((IsAdvancedPropVisited) || ((alramLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE) && (alramLogDisplay_Original.CurrentMode == eCurrentMode.Detail)))
+            if ((IsAdvancedPropVisited) || ((alramLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE) && (alramLogDisplay_Original.CurrentMode == eCurrentMode.E_ADVANCED_MODE)))
             {
                 isValid = ValidationsForAdvancedAndBasicMode();
             }
@@ -443,7 +443,7 @@ namespace WindOINV3.DialogEventHandlers
             if (alramLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 IsAdvancedPropVisited = true;
-                alramLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.Detail;
+                alramLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
                 if (!(partObjectPropertiesDialog.tabControl1.Tabs.Contains(this.optionTbItem)))
                 {
                     // Inserts the Option tab at position 4. This assumes at least four tabs come
@@ -454,7 +454,7 @@ namespace WindOINV3.DialogEventHandlers
                     MultiLanguage.Default.UpdateStrings(this.partObjectPropertiesDialog);
                 }
             }
-            else if (alramLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.Detail)
+            else if (alramLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 // Moves off the Option tab before removing it, so the selection never points at a
                 // removed tab.
@@ -567,7 +567,7 @@ namespace WindOINV3.DialogEventHandlers
 
 
             }
-            else if (alramLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.Detail)
+            else if (alramLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
 
                 //On General Tab Page

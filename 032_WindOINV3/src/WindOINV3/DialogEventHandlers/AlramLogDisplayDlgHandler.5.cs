@@ -346,7 +346,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Text that matches no format string, including empty text, returns DM. The else-if
             // chain stops at the first match.
-            eDateType DataFormatNo = eDateType.DM;
+            eDateType DataFormatNo = eDateType.E_DDMM;
 
             if (dateFormat == this.sortdateYMD)
             {
@@ -362,11 +362,11 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (dateFormat == this.sortdateMD)
             {
-                DataFormatNo = eDateType.MD;
+                DataFormatNo = eDateType.E_MMDD;
             }
             else if (dateFormat == this.sortdateDM)
             {
-                DataFormatNo = eDateType.DM;
+                DataFormatNo = eDateType.E_DDMM;
             }
             else if (dateFormat == this.sortdateNone)
             {

@@ -205,7 +205,7 @@ namespace WindOINV3.DialogEventHandlers
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
                 ShowHideControlsOnBasicAdvance(false);
             }
-            else if (calendarCDC_LocalCopy.CurrentMode == eCurrentMode.Advance)
+            else if (calendarCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
                 ShowHideControlsOnBasicAdvance(true);

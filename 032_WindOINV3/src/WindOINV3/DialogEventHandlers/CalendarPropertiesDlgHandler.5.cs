@@ -248,7 +248,7 @@ namespace WindOINV3.DialogEventHandlers
                     calendarPropertiesGeneralTabPage.txtHourTime.Text = ":";
                     calendarPropertiesGeneralTabPage.txtMinuteTime.Text = ":";
                     calendarPropertiesGeneralTabPage.txtSecondTime.Text = string.Empty;
-                    SetTimeSeparatorEnableDisable(CalenderTime.HOUR_MINUTES);
+                    SetTimeSeparatorEnableDisable(CalenderTime.h2m2);
                     SetDefalutDevice();
 
                     SetDateSettingsDefault();
@@ -456,8 +456,8 @@ namespace WindOINV3.DialogEventHandlers
                     calendarPropertiesGeneralTabPage.panelDD.Enabled = true;
                     SetAMPMGroupEnableOrDisable(false);
                     break;
-                case CalenderTime.HOUR_MINUTES://Hr:Min
-                case CalenderTime.HOUR_MINUTES_SECONDS://Hr:Min:Sec
+                case CalenderTime.h2m2://Hr:Min
+                case CalenderTime.h2m2s2://Hr:Min:Sec
                     SetAMPMGroupEnableOrDisable(true);
                     calendarPropertiesGeneralTabPage.panelSecond.Enabled = true;
                     calendarPropertiesGeneralTabPage.panelDD.Enabled = false;

@@ -920,7 +920,7 @@ namespace WindOINV3.DialogEventHandlers
 			MultiLanguage.Default.UpdateStrings(partObjectPropertiesDialog);
 			dataLogDisplaynPropertiesGeneralTabPage.txtPartName.Text = dataLogDisplayCDC_LocalCopy.PartName;
 			// An unknown mode is treated as advanced.
-			if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.CURRENTMODE_UNKNOWN)
+			if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_MODE_NOT_SET)
 			{
 				dataLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
 			}
@@ -1088,22 +1088,22 @@ namespace WindOINV3.DialogEventHandlers
 			int num = 0;
 			switch (dateType)
 			{
-			case eDateType.DATE_YEARMD:
+			case eDateType.E_YYMMDD:
 				num = 0;
 				break;
-			case eDateType.DATE_MONTHDY:
+			case eDateType.E_MMDDYY:
 				num = 1;
 				break;
-			case eDateType.DATE_DAYMY:
+			case eDateType.E_DDMMYY:
 				num = 2;
 				break;
-			case eDateType.DATE_MONTHDAY:
+			case eDateType.E_MMDD:
 				num = 3;
 				break;
-			case eDateType.DATE_DAYMONTH:
+			case eDateType.E_DDMM:
 				num = 4;
 				break;
-			case eDateType.DATE_HIDE:
+			case eDateType.E_NOT_DISPLAYED:
 				num = 5;
 				break;
 			default:
@@ -1288,25 +1288,25 @@ namespace WindOINV3.DialogEventHandlers
 			switch (index)
 			{
 			case 0:
-				result = eDateType.DATE_YEARMD;
+				result = eDateType.E_YYMMDD;
 				break;
 			case 1:
-				result = eDateType.DATE_MONTHDY;
+				result = eDateType.E_MMDDYY;
 				break;
 			case 2:
-				result = eDateType.DATE_DAYMY;
+				result = eDateType.E_DDMMYY;
 				break;
 			case 3:
-				result = eDateType.DATE_MONTHDAY;
+				result = eDateType.E_MMDD;
 				break;
 			case 4:
-				result = eDateType.DATE_DAYMONTH;
+				result = eDateType.E_DDMM;
 				break;
 			case 5:
-				result = eDateType.DATE_HIDE;
+				result = eDateType.E_NOT_DISPLAYED;
 				break;
 			default:
-				result = eDateType.DATE_YEARMD;
+				result = eDateType.E_YYMMDD;
 				break;
 			}
 			return result;
@@ -1401,7 +1401,7 @@ namespace WindOINV3.DialogEventHandlers
 			dataLogDisplayCDC_LocalCopy.DataSettings = lstDataSetting;
 			// A sampling column gets a width only if sampling is on and the date or the time is
 			// visible; otherwise its width is 0.
-			if (dataLogDisplayCDC_LocalCopy.UseSampling == eCheckState.E_CHECKED && (dataLogDisplayCDC_LocalCopy.SamplingDateType != eDateType.DATE_HIDE || dataLogDisplayCDC_LocalCopy.SamplingTimeData != eTime.TIME_HIDE))
+			if (dataLogDisplayCDC_LocalCopy.UseSampling == eCheckState.E_CHECKED && (dataLogDisplayCDC_LocalCopy.SamplingDateType != eDateType.E_NOT_DISPLAYED || dataLogDisplayCDC_LocalCopy.SamplingTimeData != eTime.TIME_HIDE))
 			{
 				string title = string.Empty;
 				dataLogDisplayCDC_LocalCopy.SamplingWidth = Helper.GetSamplingDefaultWidth(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, dataLogDisplayCDC_LocalCopy.SamplingTimeData, dataLogDisplayCDC_LocalCopy.SamplingDateType, ref title, newPartLabelCDC.FontIndex, true);

@@ -290,7 +290,7 @@ namespace WindOINV3.DialogEventHandlers
 			      UpdateTextBoxValues(keyButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx1, KeyButtonCDC_LocalCopy.SReferenceOrTriggerDevice);
 
 			      //Common
-			      if (KeyButtonCDC_LocalCopy.CurrentMode == eCurrentMode.INVALID)
+			      if (KeyButtonCDC_LocalCopy.CurrentMode == eCurrentMode.E_MODE_NOT_SET)
 			      {
 				        KeyButtonCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
 			      }
@@ -493,11 +493,11 @@ namespace WindOINV3.DialogEventHandlers
               {
                   // When the control device is enabled the ID minimum is 1, as set in Init, so
                   // NONE + 1 is the first valid ID.
-                  externalDeviceID.Value = (int) eExternalDeviceCommunication.NONE + 1;
+                  externalDeviceID.Value = (int) eExternalDeviceCommunication.DISABLED + 1;
               }
               else
               {
-			      externalDeviceID.Value = (int)eExternalDeviceCommunication.NONE;
+			      externalDeviceID.Value = (int)eExternalDeviceCommunication.DISABLED;
               }
 			      IPAddressBox.Text = DEFAULT_IP_STR;
 			      // 2101 is the default port used whenever the Ethernet inputs are reset.
@@ -979,7 +979,7 @@ namespace WindOINV3.DialogEventHandlers
 			      KeyButtonCDC_LocalCopy.srcStationNoSlaveNoVisible = (byte)eExternalDeviceCommunicationSlaveNoIni.NONE;
 			      // Opposite-side (source) station values are cleared, since a download addresses
 			      // only the destination.
-			      KeyButtonCDC_LocalCopy.srcStationNoDeviceIDVisible = (byte)eExternalDeviceCommunication.NONE;
+			      KeyButtonCDC_LocalCopy.srcStationNoDeviceIDVisible = (byte)eExternalDeviceCommunication.DISABLED;
 
 			      //device name
 			      keyButtonPropertiesGeneralTabPage.lblExtDevName2.Visible = true;
@@ -1117,7 +1117,7 @@ namespace WindOINV3.DialogEventHandlers
 			      KeyButtonCDC_LocalCopy.destStationNoSlaveNoVisible = (byte)eExternalDeviceCommunicationSlaveNoIni.NONE;
 			      // Opposite-side (destination) station values are cleared, since an upload
 			      // addresses only the source.
-			      KeyButtonCDC_LocalCopy.destStationNoDeviceIDVisible = (byte)eExternalDeviceCommunication.NONE;
+			      KeyButtonCDC_LocalCopy.destStationNoDeviceIDVisible = (byte)eExternalDeviceCommunication.DISABLED;
 
 			      //device name
 			      keyButtonPropertiesGeneralTabPage.lblExtDevName1.Visible = true;
@@ -1532,7 +1532,7 @@ namespace WindOINV3.DialogEventHandlers
 
 			      foreach (NetworkSettingForDeviceCDC networkSettingForDeviceCDC in WNVManager.Default.projectSettingCDC.objHostIFNetworkCDC.NetworkList)
 			      {
-				        if (networkSettingForDeviceCDC.ExternalDeviceCommunication != eExternalDeviceCommunication.NONE)
+				        if (networkSettingForDeviceCDC.ExternalDeviceCommunication != eExternalDeviceCommunication.DISABLED)
 				        {
 					          if ((networkSettingForDeviceCDC.ExternalDeviceCommunication == eExternalDeviceCommunication.COMMUNICATION && infBaseCDC.SelectableProtocol == eSelectableProtocol.COM1) ||
 					              (networkSettingForDeviceCDC.ExternalDeviceCommunication == eExternalDeviceCommunication.EXTERNAL_DEVICE_COMMUNICATION_2 && infBaseCDC.SelectableProtocol == eSelectableProtocol.COM2) ||
@@ -1565,7 +1565,7 @@ namespace WindOINV3.DialogEventHandlers
 
 			      foreach (NetworkSettingForDeviceCDC networkSettingForDeviceCDC in WNVManager.Default.projectSettingCDC.objHostIFNetworkCDC.NetworkList)
 			      {
-				        if (networkSettingForDeviceCDC.ExternalDeviceCommunication != eExternalDeviceCommunication.NONE)
+				        if (networkSettingForDeviceCDC.ExternalDeviceCommunication != eExternalDeviceCommunication.DISABLED)
 				        {
 					          // There is no break, so if several devices share an ID, the last one
 					          // in the network list is the name returned.
@@ -1786,17 +1786,17 @@ namespace WindOINV3.DialogEventHandlers
                         KeyButtonCDC_LocalCopy.destStationNoSlaveNoVisible = (byte)eExternalDeviceCommunicationSlaveNoIni.NONE;
                         if (false == KeyButtonCDC_LocalCopy.DestStationNoOrIPaddrChecked)
                         {
-                            KeyButtonCDC_LocalCopy.destStationNoDeviceIDVisible = (byte)eExternalDeviceCommunication.NONE;
+                            KeyButtonCDC_LocalCopy.destStationNoDeviceIDVisible = (byte)eExternalDeviceCommunication.DISABLED;
                         }
                     }
                     else if (KeyButtonCDC_LocalCopy.KeyCode == KeyButtonConstants.UPLOAD_PLCPROJECT_SOURCE)
                     {
                         KeyButtonCDC_LocalCopy.srcStationNoSlaveNoVisible = (byte)eExternalDeviceCommunicationSlaveNoIni.NONE;
-                        KeyButtonCDC_LocalCopy.destStationNoDeviceIDVisible = (byte)eExternalDeviceCommunication.NONE;
+                        KeyButtonCDC_LocalCopy.destStationNoDeviceIDVisible = (byte)eExternalDeviceCommunication.DISABLED;
                         KeyButtonCDC_LocalCopy.destStationNoSlaveNoVisible = (byte)eExternalDeviceCommunicationSlaveNoIni.NONE;
                         if (false == KeyButtonCDC_LocalCopy.SrcStationNoOrIPaddrChecked)
                         {
-                            KeyButtonCDC_LocalCopy.srcStationNoDeviceIDVisible = (byte)eExternalDeviceCommunication.NONE;
+                            KeyButtonCDC_LocalCopy.srcStationNoDeviceIDVisible = (byte)eExternalDeviceCommunication.DISABLED;
                         }
                     }
                 }
@@ -1806,12 +1806,12 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         KeyButtonCDC_LocalCopy.srcStationNoDeviceIDVisible = (byte) eExternalDeviceCommunicationSlaveNoIni.NONE;
                         KeyButtonCDC_LocalCopy.srcStationNoSlaveNoVisible = (byte) eExternalDeviceCommunicationSlaveNoIni.NONE;
-                        KeyButtonCDC_LocalCopy.destStationNoDeviceIDVisible = (byte) eExternalDeviceCommunication.NONE;
+                        KeyButtonCDC_LocalCopy.destStationNoDeviceIDVisible = (byte) eExternalDeviceCommunication.DISABLED;
                     }
                     else if (KeyButtonCDC_LocalCopy.KeyCode == KeyButtonConstants.UPLOAD_PLCPROJECT_SOURCE)
                     {
-                        KeyButtonCDC_LocalCopy.srcStationNoDeviceIDVisible = (byte) eExternalDeviceCommunication.NONE;
-                        KeyButtonCDC_LocalCopy.destStationNoDeviceIDVisible = (byte) eExternalDeviceCommunication.NONE;
+                        KeyButtonCDC_LocalCopy.srcStationNoDeviceIDVisible = (byte) eExternalDeviceCommunication.DISABLED;
+                        KeyButtonCDC_LocalCopy.destStationNoDeviceIDVisible = (byte) eExternalDeviceCommunication.DISABLED;
                         KeyButtonCDC_LocalCopy.destStationNoSlaveNoVisible = (byte) eExternalDeviceCommunicationSlaveNoIni.NONE;
                     }
                 }

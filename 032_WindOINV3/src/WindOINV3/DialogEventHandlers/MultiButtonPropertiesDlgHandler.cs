@@ -851,7 +851,7 @@ namespace WindOINV3.DialogEventHandlers
             
             UpdateTextBoxValues(this.generalTabPage.viewSwitchingMethodDeviceTxtBx, this.mulFuncBtnAdvBas.SReferenceOrTriggerDevice);
             // Old data with no mode is treated as Basic.
-            if (eCurrentMode.INVALID == mulFuncBtnAdvBas.CurrentMode)
+            if (eCurrentMode.E_MODE_NOT_SET == mulFuncBtnAdvBas.CurrentMode)
             {
                 mulFuncBtnAdvBas.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }

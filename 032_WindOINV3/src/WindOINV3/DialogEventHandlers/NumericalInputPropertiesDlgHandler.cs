@@ -321,7 +321,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isAbleToChangeCurrentMode = true;
             // The prompt appears only when the local copy is already in standard mode. In any
             // other mode the change is allowed without asking.
-            if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.Standard)
+            if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
 
                 // Going from advanced back to basic needs confirmation. On OK, every advanced-only
@@ -694,7 +694,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Basic mode always saves the Dot symbol.
                 NumericalInputCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.DOT;
-                NumericalInputCDC_LocalCopy.CurrentMode = eCurrentMode.Standard;
+                NumericalInputCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }
             NumericalInputCDC_LocalCopy.ErrorSign = GetErrorSign();
             if (!numericalInputPropertiesGeneralTabPage.chkDisplayFloatingPoint.Checked)
@@ -1408,7 +1408,7 @@ namespace WindOINV3.DialogEventHandlers
 
         protected void SetCurrentModeOnUI()
         {
-            if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.Standard)
+            if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
                 ShowHideControlsOnBasicAdvance(false);
@@ -1474,7 +1474,7 @@ namespace WindOINV3.DialogEventHandlers
                 // A part with no mode yet is treated as standard.
                 if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.None)
                 {
-                    NumericalInputCDC_LocalCopy.CurrentMode = eCurrentMode.Standard;
+                    NumericalInputCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
                 }
                 SetCurrentModeOnUI();
 
@@ -1792,7 +1792,7 @@ namespace WindOINV3.DialogEventHandlers
                 // with a view mode other than None. The second test covers a part saved as
                 // advanced that is now in standard mode. Because && binds tighter than ||, the
                 // condition reads as Visited OR (local is Standard AND original is Advanced).
-                if (IsAdvancedPropVisited || NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.Standard && NumericalInputCDC_Original.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
+                if (IsAdvancedPropVisited || NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE && NumericalInputCDC_Original.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
                 {
                     // A false result means the user pressed Cancel on the reset prompt. The
                     // handler returns with the dialog still open and nothing written to the part.
@@ -2173,7 +2173,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="e">Event args</param>
         private void BtnAdvancedBasic_Click(object sender, EventArgs e)
         {
-            if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.Standard)
+            if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 NumericalInputCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
                 if (!partObjectPropertiesDialog.tabControl1.Tabs.Contains(dataOverTbItem))
@@ -2206,7 +2206,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     partObjectPropertiesDialog.tabControl1.SelectedTab = formatTbItem;
                 }
-                NumericalInputCDC_LocalCopy.CurrentMode = eCurrentMode.Standard;
+                NumericalInputCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
                 // The reset prompt is flagged for OK only when a view mode has been set.
                 if (NumericalInputCDC_LocalCopy.ViewMode != eViewMode.None)
                 {

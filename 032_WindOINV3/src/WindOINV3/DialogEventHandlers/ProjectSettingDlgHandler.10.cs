@@ -109,7 +109,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // Communication values start at 1 for the first driver, so "- 1" gives its
                 // zero-based position in the driver list; NoSetting has no driver and is skipped.
-                if (externalDeviceCommunication != eExternalDeviceCommunication.NoSetting)
+                if (externalDeviceCommunication != eExternalDeviceCommunication.DISABLED)
                 {
                     schemaFileName = ConfigurationDataBase.Default.OItypeData.QueryDriverDevTableFilename(tempCommunicationDriverCDCList[(int)externalDeviceCommunication - 1].Protocol);
                 }

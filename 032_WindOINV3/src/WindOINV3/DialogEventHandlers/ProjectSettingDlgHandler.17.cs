@@ -436,7 +436,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 eExternalDeviceCommunication tempExternalDeviceCommunication = GetCmbBxExternalDeviceComm(projectSettingDialog.dgvNetworkList.Rows[index].Cells["ExternalDeviceCommunication"].Value.ToString());
                       
-                if (tempExternalDeviceCommunication != eExternalDeviceCommunication.NONE)
+                if (tempExternalDeviceCommunication != eExternalDeviceCommunication.DISABLED)
                 {
                     if (IsAllocatedCommunicationDriver(tempExternalDeviceCommunication) == false)
                     {

@@ -392,7 +392,7 @@ namespace WindOINV3.DialogEventHandlers
                        (oldSelectedMicro800ControllerInfoList.ContainsKey(index) && !string.IsNullOrEmpty(oldSelectedMicro800ControllerInfoList[index].Name) && (!CheckControllerSame(index)))
                         )
                     {
-                        if (projectSettingCDC.objHostIFNetworkCDC.NetworkList[index].ExternalDeviceCommunication != eExternalDeviceCommunication.NONE)
+                        if (projectSettingCDC.objHostIFNetworkCDC.NetworkList[index].ExternalDeviceCommunication != eExternalDeviceCommunication.DISABLED)
                         {
                             // ExternalDeviceCommunication None is 0, so value n maps to driver
                             // list position n - 1.

@@ -89,7 +89,7 @@ namespace WindOINV3.DialogEventHandlers
 				(int)objLocalInterfaceCOM.Protocol == (int)eSelectableProtocol.MODBUS_SERVER_WEB_API)
 			{
 				eExternalDeviceCommunication tempExternalDeviceComm = GetCmbBxExternalDeviceCommForInterfaceTab(objLocalInterfaceCOM.Protocol);
-				if (tempExternalDeviceComm != eExternalDeviceCommunication.NONE)
+				if (tempExternalDeviceComm != eExternalDeviceCommunication.DISABLED)
 				{
 					// The driver list is indexed by the external-device value minus one, so NONE
 					// must be excluded first and each other value maps to one slot.
@@ -134,7 +134,7 @@ namespace WindOINV3.DialogEventHandlers
 				(int)objLocalInterfaceCOM.Protocol == (int)eSelectableProtocol.MODBUS_SERVER_WEB_API)
 			{
 				eExternalDeviceCommunication tempExternalDeviceComm = GetCmbBxExternalDeviceCommForInterfaceTab(objLocalInterfaceCOM.Protocol);
-				if (tempExternalDeviceComm != eExternalDeviceCommunication.NONE)
+				if (tempExternalDeviceComm != eExternalDeviceCommunication.DISABLED)
 				{
 					if (!string.IsNullOrEmpty(tempCommunicationDriverCDCList[(int)tempExternalDeviceComm - 1].Protocol))
 					{
@@ -324,7 +324,7 @@ namespace WindOINV3.DialogEventHandlers
 		bool IsEtherNetworkProtocol(eExternalDeviceCommunication tempExternalDeviceComm)
 		{
 			bool bNetworkProtocol = false;
-			if (tempExternalDeviceComm != eExternalDeviceCommunication.NONE)
+			if (tempExternalDeviceComm != eExternalDeviceCommunication.DISABLED)
 			{
 				if (!string.IsNullOrEmpty(tempCommunicationDriverCDCList[(int)tempExternalDeviceComm - 1].Protocol))
 				{
@@ -349,7 +349,7 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			byte bInterfaceType = 0xFF;
 			bool valid = false;
-			if (tempExternalDeviceComm != eExternalDeviceCommunication.NONE)
+			if (tempExternalDeviceComm != eExternalDeviceCommunication.DISABLED)
 			{
 				if (!string.IsNullOrEmpty(tempCommunicationDriverCDCList[(int)tempExternalDeviceComm - 1].Protocol))
 				{

@@ -461,7 +461,7 @@ namespace WindOINV3.DialogEventHandlers
             if (projectSettingDialog.lstInterfaceCofigList.SelectedItems.Count > 0)
             {
                 int indexInterface = Convert.ToInt32(projectSettingDialog.lstInterfaceCofigList.SelectedItems[0].Index);
-                eExternalDeviceCommunication extdevice = eExternalDeviceCommunication.NONE;
+                eExternalDeviceCommunication extdevice = eExternalDeviceCommunication.DISABLED;
 
                 switch (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexInterface].CommunicationInterfaceType)
                 {

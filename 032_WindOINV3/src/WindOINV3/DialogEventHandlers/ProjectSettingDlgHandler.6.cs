@@ -68,7 +68,7 @@ namespace WindOINV3.DialogEventHandlers
                 var selectedExternalDeviceComm = GetCmbBxExternalDeviceComm(protocol);
                 // Index 0 of the enum means "None", so the driver list is indexed by enum value
                 // minus one. The None check must come first, or the lookup would read index -1.
-                if (selectedExternalDeviceComm != eExternalDeviceCommunication.NONE &&
+                if (selectedExternalDeviceComm != eExternalDeviceCommunication.DISABLED &&
                     tempCommunicationDriverCDCList[(int)selectedExternalDeviceComm - 1].Protocol == "Modbus RTU Master")
                 {
                     IsVisibleOfSpcifySlaveNo = true;
@@ -109,7 +109,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             ParameterInfo objParameterInfo = new ParameterInfo();
             string driverDevNetTable = string.Empty;
-            if (tempExternalDeviceComm != eExternalDeviceCommunication.NONE)
+            if (tempExternalDeviceComm != eExternalDeviceCommunication.DISABLED)
             {
                 driverDevNetTable = ConfigurationDataBase.Default.OItypeData.QueryDriverDevTableFilename(tempCommunicationDriverCDCList[(int)tempExternalDeviceComm - 1].Protocol);
             }
@@ -139,7 +139,7 @@ namespace WindOINV3.DialogEventHandlers
             var selectedExternalDeviceComm = GetCmbBxExternalDeviceComm(projectSettingDialog.dgvNetworkList.Rows[subChannelIndex].Cells["ExternalDeviceCommunication"].Value.ToString());
 
             string driverDevNetTable = string.Empty;
-            if (selectedExternalDeviceComm != eExternalDeviceCommunication.NONE)
+            if (selectedExternalDeviceComm != eExternalDeviceCommunication.DISABLED)
             {
                 driverDevNetTable = ConfigurationDataBase.Default.OItypeData.QueryDriverDevTableFilename(tempCommunicationDriverCDCList[(int)selectedExternalDeviceComm - 1].Protocol);
             }
@@ -182,7 +182,7 @@ namespace WindOINV3.DialogEventHandlers
             var selectedValueInDiffSubChannel = GetCmbBxExternalDeviceComm(projectSettingDialog.dgvNetworkList.Rows[selectedRowOnDoubleClick].Cells["ExternalDeviceCommunication"].Value.ToString());
 
             string driverDevNetTable = string.Empty;
-            if (selectedValueInDiffSubChannel != eExternalDeviceCommunication.NONE)
+            if (selectedValueInDiffSubChannel != eExternalDeviceCommunication.DISABLED)
             {
                 driverDevNetTable = ConfigurationDataBase.Default.OItypeData.QueryDriverDevTableFilename(tempCommunicationDriverCDCList[(int)selectedValueInDiffSubChannel - 1].Protocol);
             }
@@ -195,7 +195,7 @@ namespace WindOINV3.DialogEventHandlers
 
             byte pcMakerCode = 0x00;
             byte machineCode = 0x00;
-            if (selectedValueInDiffSubChannel != eExternalDeviceCommunication.NONE)
+            if (selectedValueInDiffSubChannel != eExternalDeviceCommunication.DISABLED)
             {
                 var commProtocolName = tempCommunicationDriverCDCList[(int)selectedValueInDiffSubChannel - 1].Protocol;
                 pcMakerCode = ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(commProtocolName);

@@ -83,7 +83,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void ResetSlaveNumberOnChangeInInterfaceTab()
         {
-            eExternalDeviceCommunication comm = eExternalDeviceCommunication.NONE;
+            eExternalDeviceCommunication comm = eExternalDeviceCommunication.DISABLED;
             // At most 32 rows are visited, and the row count guard skips missing rows, so a
             // shorter grid is handled.
             for (int i = 0; i < 32; i++)
@@ -91,7 +91,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (i < projectSettingDialog.dgvNetworkList.Rows.Count)
                 {
                     comm = GetCmbBxExternalDeviceComm(projectSettingDialog.dgvNetworkList.Rows[i].Cells["ExternalDeviceCommunication"].Value.ToString());
-                    if (comm != eExternalDeviceCommunication.NONE)
+                    if (comm != eExternalDeviceCommunication.DISABLED)
                     {
                         int drvCommType = 0;
                         string devFilename = string.Empty;
@@ -177,7 +177,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     projectSettingDialog.dgvNetworkList.Rows[i].Cells["ExternalDeviceName"].Style.BackColor = projectSettingDialog.dgvNetworkList.Rows[i].Cells["ExternalDeviceName"].OwningColumn.DefaultCellStyle.BackColor;
                     projectSettingDialog.dgvNetworkList.Rows[i].Cells["ExternalDeviceName"].Style.ForeColor = projectSettingDialog.dgvNetworkList.Rows[i].Cells["ExternalDeviceName"].OwningColumn.DefaultCellStyle.ForeColor;
-                    if (comm != eExternalDeviceCommunication.NONE)
+                    if (comm != eExternalDeviceCommunication.DISABLED)
                     {
                         int drvCommType = 0;
                         if (!string.IsNullOrEmpty(tempCommunicationDriverCDCList[(int)comm - 1].Protocol))
@@ -274,7 +274,7 @@ namespace WindOINV3.DialogEventHandlers
                 defValue = 0;
                 ipAddress = string.Empty;
                 portNo = 0;
-                if (comm != eExternalDeviceCommunication.NONE && !String.IsNullOrEmpty(tempCommunicationDriverCDCList[(int)comm - 1].Protocol))
+                if (comm != eExternalDeviceCommunication.DISABLED && !String.IsNullOrEmpty(tempCommunicationDriverCDCList[(int)comm - 1].Protocol))
                 {
                     ConfigurationDataBase.Default.OItypeData.GetDefaultValuesForProtocol(tempCommunicationDriverCDCList[(int)comm - 1].Protocol, out ipAddress, out portNo, out max, out min, out defValue);
                 }
@@ -304,12 +304,12 @@ namespace WindOINV3.DialogEventHandlers
             bool retValue = true;
             eExternalDeviceCommunication comm = GetCmbBxExternalDeviceComm(projectSettingDialog.dgvNetworkList.Rows[rowIndex].Cells["ExternalDeviceCommunication"].Value.ToString());
             int drvCommType = 0;
-            if (comm != eExternalDeviceCommunication.NONE && !String.IsNullOrEmpty(tempCommunicationDriverCDCList[(int)comm - 1].Protocol))
+            if (comm != eExternalDeviceCommunication.DISABLED && !String.IsNullOrEmpty(tempCommunicationDriverCDCList[(int)comm - 1].Protocol))
             {
                 string devFilename = ConfigurationDataBase.Default.OItypeData.QueryDriverDevTableFilename(tempCommunicationDriverCDCList[(int)comm - 1].Protocol);
                 drvCommType = ConfigurationDataBase.Default.OItypeData.QueryDriverCommunicationType(tempCommunicationDriverCDCList[(int)comm - 1].Protocol);
             }
-            if (comm != eExternalDeviceCommunication.NONE && drvCommType == 0)
+            if (comm != eExternalDeviceCommunication.DISABLED && drvCommType == 0)
             {
                 for (int i = 0; i < 32; i++)
                 {
@@ -337,11 +337,11 @@ namespace WindOINV3.DialogEventHandlers
             for (int row = 0; row < 32; row++)
             {
                 eExternalDeviceCommunication comm = GetCmbBxExternalDeviceComm(projectSettingDialog.dgvNetworkList.Rows[row].Cells["ExternalDeviceCommunication"].Value.ToString());
-                if (eExternalDeviceCommunication.NONE.Equals(comm)) continue;
+                if (eExternalDeviceCommunication.DISABLED.Equals(comm)) continue;
                 for (int row2 = row + 1; row2 < 32; row2++)
                 {
                     eExternalDeviceCommunication comm2 = GetCmbBxExternalDeviceComm(projectSettingDialog.dgvNetworkList.Rows[row2].Cells["ExternalDeviceCommunication"].Value.ToString());
-                    if (eExternalDeviceCommunication.NONE.Equals(comm2)) continue;
+                    if (eExternalDeviceCommunication.DISABLED.Equals(comm2)) continue;
                     if (string.Equals(projectSettingDialog.dgvNetworkList.Rows[row2].Cells["ExternalDeviceName"].Value.ToString(), projectSettingDialog.dgvNetworkList.Rows[row].Cells["ExternalDeviceName"].Value.ToString()))
                     {
                         retValue = false;
@@ -384,7 +384,7 @@ namespace WindOINV3.DialogEventHandlers
                 eExternalDeviceCommunication comm = GetCmbBxExternalDeviceComm(projectSettingDialog.dgvNetworkList.Rows[row].Cells["ExternalDeviceCommunication"].Value.ToString());
                 // The valid flag stops further checking after the first clash; the outer loop
                 // still runs to 32 but does nothing more.
-                if (eExternalDeviceCommunication.NONE != comm && valid)
+                if (eExternalDeviceCommunication.DISABLED != comm && valid)
                 {
                     for (int row2 = 0; row2 < 32; row2++)
                     {
@@ -395,7 +395,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         if ((string.Equals(projectSettingDialog.dgvNetworkList.Rows[row2].Cells["SlaveNo"].Value.ToString(), projectSettingDialog.dgvNetworkList.Rows[row].Cells["SlaveNo"].Value.ToString()))
                             && (string.Equals(projectSettingDialog.dgvNetworkList.Rows[row2].Cells["ExternalDeviceCommunication"].Value.ToString(), projectSettingDialog.dgvNetworkList.Rows[row].Cells["ExternalDeviceCommunication"].Value.ToString()))
-                             && eExternalDeviceCommunication.NONE != GetCmbBxExternalDeviceComm(projectSettingDialog.dgvNetworkList.Rows[row2].Cells["ExternalDeviceCommunication"].Value.ToString())
+                             && eExternalDeviceCommunication.DISABLED != GetCmbBxExternalDeviceComm(projectSettingDialog.dgvNetworkList.Rows[row2].Cells["ExternalDeviceCommunication"].Value.ToString())
                             && (row2 != row))
                         {
                             retValue = false;

@@ -53,7 +53,7 @@ namespace WindOINV3.DialogEventHandlers
                     // The combo index is one-based against the driver list: None is excluded here,
                     // and every other entry n maps to tempCommunicationDriverCDCList[n - 1]. A
                     // driver with an empty protocol is treated like None and the row is blanked.
-                    if (index != eExternalDeviceCommunication.NONE && !string.IsNullOrEmpty(tempCommunicationDriverCDCList[(int)index - 1].Protocol))
+                    if (index != eExternalDeviceCommunication.DISABLED && !string.IsNullOrEmpty(tempCommunicationDriverCDCList[(int)index - 1].Protocol))
                     {
                         string protocol = tempCommunicationDriverCDCList[(int)index - 1].Protocol;
                         ConfigurationDataBase.Default.OItypeData.QueryDriverDevTableFilename(protocol);
@@ -181,7 +181,7 @@ namespace WindOINV3.DialogEventHandlers
             // The device name always falls back to the row ID; the name cell is greyed only when
             // the communication setting is None.
             projectSettingDialog.dgvNetworkList.Rows[selectedRowOnDoubleClick].Cells["ExternalDeviceName"].Value = projectSettingDialog.dgvNetworkList.Rows[selectedRowOnDoubleClick].Cells["ExternalDeviceID"].Value;
-            if (GetCmbBxExternalDeviceComm(projectSettingDialog.dgvNetworkList.Rows[selectedRowOnDoubleClick].Cells["ExternalDeviceCommunication"].Value.ToString()) == eExternalDeviceCommunication.NONE)
+            if (GetCmbBxExternalDeviceComm(projectSettingDialog.dgvNetworkList.Rows[selectedRowOnDoubleClick].Cells["ExternalDeviceCommunication"].Value.ToString()) == eExternalDeviceCommunication.DISABLED)
             {
                 //Set  device name colour to Gray for unspecified
                 projectSettingDialog.dgvNetworkList.Rows[selectedRowOnDoubleClick].Cells["ExternalDeviceName"].Style.BackColor = Color.LightGray;
@@ -349,7 +349,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     if (isToUpdate)
                     {
-                        projectSettingDialog.dgvNetworkList.Rows[i].Cells["ExternalDeviceCommunication"].Value = Helper.GetStringForExternalDeviceCommunication(eExternalDeviceCommunication.NONE);
+                        projectSettingDialog.dgvNetworkList.Rows[i].Cells["ExternalDeviceCommunication"].Value = Helper.GetStringForExternalDeviceCommunication(eExternalDeviceCommunication.DISABLED);
                         SetRowToZeroValues(i);
 
                         // ParameterInfo is written back into the array after editing, so the
@@ -527,7 +527,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void ShowHideBtnImportTagFiles(eExternalDeviceCommunication tempExternalDeviceComm)
         {
-            if (tempExternalDeviceComm == eExternalDeviceCommunication.NONE)
+            if (tempExternalDeviceComm == eExternalDeviceCommunication.DISABLED)
             {
                 tagFileGroup.Visible = false;
                 dravevioTotalFlowConfigApp.Visible = false;

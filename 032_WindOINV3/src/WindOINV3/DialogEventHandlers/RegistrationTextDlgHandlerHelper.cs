@@ -316,34 +316,34 @@ namespace WindOINV3.DialogEventHandlers
                 // The entries are added in the order 0.5, 1, 2 up to 8. Every case uses the enum
                 // value as the list index, so the eMagnification values must match those
                 // positions.
-                case eMagnification.POINT_FIVE:
+                case eMagnification.E_MAGNIFICATION_0_5:
                     magnificationCombobox.SelectedIndex = 0;
                     break;
-                case eMagnification.TWO:
-                    magnificationCombobox.SelectedIndex = (int)eMagnification.TWO;
+                case eMagnification.E_MAGNIFICATION_2:
+                    magnificationCombobox.SelectedIndex = (int)eMagnification.E_MAGNIFICATION_2;
                     break;
-                case eMagnification.THREE:
-                    magnificationCombobox.SelectedIndex = (int)eMagnification.THREE;
+                case eMagnification.E_MAGNIFICATION_3:
+                    magnificationCombobox.SelectedIndex = (int)eMagnification.E_MAGNIFICATION_3;
                     break;
-                case eMagnification.FOUR:
-                    magnificationCombobox.SelectedIndex = (int)eMagnification.FOUR;
+                case eMagnification.E_MAGNIFICATION_4:
+                    magnificationCombobox.SelectedIndex = (int)eMagnification.E_MAGNIFICATION_4;
                     break;
-                case eMagnification.FIVE:
-                    magnificationCombobox.SelectedIndex = (int)eMagnification.FIVE;
+                case eMagnification.E_MAGNIFICATION_5:
+                    magnificationCombobox.SelectedIndex = (int)eMagnification.E_MAGNIFICATION_5;
                     break;
-                case eMagnification.SIX:
-                    magnificationCombobox.SelectedIndex = (int)eMagnification.SIX;
+                case eMagnification.E_MAGNIFICATION_6:
+                    magnificationCombobox.SelectedIndex = (int)eMagnification.E_MAGNIFICATION_6;
                     break;
-                case eMagnification.SEVEN:
-                    magnificationCombobox.SelectedIndex = (int)eMagnification.SEVEN;
+                case eMagnification.E_MAGNIFICATION_7:
+                    magnificationCombobox.SelectedIndex = (int)eMagnification.E_MAGNIFICATION_7;
                     break;
-                case eMagnification.EIGHT:
-                    magnificationCombobox.SelectedIndex = (int)eMagnification.EIGHT;
+                case eMagnification.E_MAGNIFICATION_8:
+                    magnificationCombobox.SelectedIndex = (int)eMagnification.E_MAGNIFICATION_8;
                     break;
                 // ONE, and any value not handled above, selects the second entry, which is the 1
                 // entry.
                 default:
-                    magnificationCombobox.SelectedIndex = (int)eMagnification.ONE;
+                    magnificationCombobox.SelectedIndex = (int)eMagnification.E_MAGNIFICATION_1;
                     break;
             }
             
@@ -359,32 +359,32 @@ namespace WindOINV3.DialogEventHandlers
             eMagnification magnification;
             switch(value)
             {
-                case (int)eMagnification.POINT_FIVE:
-                    magnification = eMagnification.POINT_FIVE;
+                case (int)eMagnification.E_MAGNIFICATION_0_5:
+                    magnification = eMagnification.E_MAGNIFICATION_0_5;
                     break;
-                case (int)eMagnification.TWO:
-                    magnification = eMagnification.TWO;
+                case (int)eMagnification.E_MAGNIFICATION_2:
+                    magnification = eMagnification.E_MAGNIFICATION_2;
                     break;
-                case (int)eMagnification.THREE:
-                    magnification = eMagnification.THREE;
+                case (int)eMagnification.E_MAGNIFICATION_3:
+                    magnification = eMagnification.E_MAGNIFICATION_3;
                     break;
-                case (int)eMagnification.FOUR:
-                    magnification = eMagnification.FOUR;
+                case (int)eMagnification.E_MAGNIFICATION_4:
+                    magnification = eMagnification.E_MAGNIFICATION_4;
                     break;
-                case (int)eMagnification.FIVE:
-                    magnification = eMagnification.FIVE;
+                case (int)eMagnification.E_MAGNIFICATION_5:
+                    magnification = eMagnification.E_MAGNIFICATION_5;
                     break;
-                case (int)eMagnification.SIX:
-                    magnification = eMagnification.SIX;
+                case (int)eMagnification.E_MAGNIFICATION_6:
+                    magnification = eMagnification.E_MAGNIFICATION_6;
                     break;
-                case (int)eMagnification.SEVEN:
-                    magnification = eMagnification.SEVEN;
+                case (int)eMagnification.E_MAGNIFICATION_7:
+                    magnification = eMagnification.E_MAGNIFICATION_7;
                     break;
-                case (int)eMagnification.EIGHT:
-                    magnification = eMagnification.EIGHT;
+                case (int)eMagnification.E_MAGNIFICATION_8:
+                    magnification = eMagnification.E_MAGNIFICATION_8;
                     break;
                 default:
-                    magnification = eMagnification.ONE;
+                    magnification = eMagnification.E_MAGNIFICATION_1;
                     break;
             }
             return magnification;

@@ -1556,40 +1556,40 @@ namespace WindOINV3.DialogEventHandlers
             ArrayList items2 = new ArrayList();
 
             string magnificationValue = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_0.5_50");
-            items1.Add(new DictionaryEntry(eMagnification.HalfSize, magnificationValue));
-            items2.Add(new DictionaryEntry(eMagnification.HalfSize, magnificationValue));
+            items1.Add(new DictionaryEntry(eMagnification.E_MAGNIFICATION_0_5, magnificationValue));
+            items2.Add(new DictionaryEntry(eMagnification.E_MAGNIFICATION_0_5, magnificationValue));
 
             magnificationValue = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_1_50");
-            items1.Add(new DictionaryEntry(eMagnification.RegularSize, magnificationValue));
-            items2.Add(new DictionaryEntry(eMagnification.RegularSize, magnificationValue));
+            items1.Add(new DictionaryEntry(eMagnification.E_MAGNIFICATION_1, magnificationValue));
+            items2.Add(new DictionaryEntry(eMagnification.E_MAGNIFICATION_1, magnificationValue));
 
             magnificationValue = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_2_50");
-            items1.Add(new DictionaryEntry(eMagnification.TwoTimes, magnificationValue));
-            items2.Add(new DictionaryEntry(eMagnification.TwoTimes, magnificationValue));
+            items1.Add(new DictionaryEntry(eMagnification.E_MAGNIFICATION_2, magnificationValue));
+            items2.Add(new DictionaryEntry(eMagnification.E_MAGNIFICATION_2, magnificationValue));
 
             magnificationValue = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_3_50");
-            items1.Add(new DictionaryEntry(eMagnification.ThreeTimes, magnificationValue));
-            items2.Add(new DictionaryEntry(eMagnification.ThreeTimes, magnificationValue));
+            items1.Add(new DictionaryEntry(eMagnification.E_MAGNIFICATION_3, magnificationValue));
+            items2.Add(new DictionaryEntry(eMagnification.E_MAGNIFICATION_3, magnificationValue));
 
             magnificationValue = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_4_50");
-            items1.Add(new DictionaryEntry(eMagnification.FourTimes, magnificationValue));
-            items2.Add(new DictionaryEntry(eMagnification.FourTimes, magnificationValue));
+            items1.Add(new DictionaryEntry(eMagnification.E_MAGNIFICATION_4, magnificationValue));
+            items2.Add(new DictionaryEntry(eMagnification.E_MAGNIFICATION_4, magnificationValue));
 
             magnificationValue = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_5_50");
-            items1.Add(new DictionaryEntry(eMagnification.FiveTimes, magnificationValue));
-            items2.Add(new DictionaryEntry(eMagnification.FiveTimes, magnificationValue));
+            items1.Add(new DictionaryEntry(eMagnification.E_MAGNIFICATION_5, magnificationValue));
+            items2.Add(new DictionaryEntry(eMagnification.E_MAGNIFICATION_5, magnificationValue));
 
             magnificationValue = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_6_50");
-            items1.Add(new DictionaryEntry(eMagnification.SixTimes, magnificationValue));
-            items2.Add(new DictionaryEntry(eMagnification.SixTimes, magnificationValue));
+            items1.Add(new DictionaryEntry(eMagnification.E_MAGNIFICATION_6, magnificationValue));
+            items2.Add(new DictionaryEntry(eMagnification.E_MAGNIFICATION_6, magnificationValue));
 
             magnificationValue = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_7_50");
-            items1.Add(new DictionaryEntry(eMagnification.SevenTimes, magnificationValue));
-            items2.Add(new DictionaryEntry(eMagnification.SevenTimes, magnificationValue));
+            items1.Add(new DictionaryEntry(eMagnification.E_MAGNIFICATION_7, magnificationValue));
+            items2.Add(new DictionaryEntry(eMagnification.E_MAGNIFICATION_7, magnificationValue));
 
             magnificationValue = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_8_50");
-            items1.Add(new DictionaryEntry(eMagnification.EightTimes, magnificationValue));
-            items2.Add(new DictionaryEntry(eMagnification.EightTimes, magnificationValue));
+            items1.Add(new DictionaryEntry(eMagnification.E_MAGNIFICATION_8, magnificationValue));
+            items2.Add(new DictionaryEntry(eMagnification.E_MAGNIFICATION_8, magnificationValue));
 
             replaceDialog.findMagnificationWCmbBx.DataSource = items1;
             replaceDialog.findMagnificationWCmbBx.DisplayMember = "Value";

@@ -1798,7 +1798,7 @@ namespace WindOINV3.DialogEventHandlers
                 string propertySetMode = CommonDefaultPreferencesPage.rbAdvance.Checked ? "1" : "0";
                 ConfigurationDataBase.Default.SetValueForIniFile("NV4PREFERENCES.INI", "USERSETTINGS", "PropertySettingMode", propertySetMode);
                 var propertyMode = new PartDataCDC();
-                propertyMode.Mode = CommonDefaultPreferencesPage.rbAdvance.Checked ? WindOINV3.CDC.eCurrentMode.Advance : WindOINV3.CDC.eCurrentMode.E_BASIC_MODE;
+                propertyMode.Mode = CommonDefaultPreferencesPage.rbAdvance.Checked ? WindOINV3.CDC.eCurrentMode.E_ADVANCED_MODE : WindOINV3.CDC.eCurrentMode.E_BASIC_MODE;
 
                 string enableIncrementAddressMode = WinNV3OptionDialogHandler.chkEnableIncrementAddress.Checked ? "1" : "0";
                 ConfigurationDataBase.Default.SetValueForIniFile("NV4PREFERENCES.INI", "USERSETTINGS", "EnableIncrementAddress", enableIncrementAddressMode);
