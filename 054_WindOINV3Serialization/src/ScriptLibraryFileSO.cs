@@ -765,7 +765,7 @@ namespace WindOINV3.Serialization
                 }
                 case 4:
                 {
-                    eLineStyle = WindOINV3.CDC.eLineStyle.DashDot;
+                    eLineStyle = WindOINV3.CDC.eLineStyle.E_LONGDASHDOT;
                     break;
                 }
                 case 5:
@@ -810,7 +810,7 @@ namespace WindOINV3.Serialization
                         a_byLineStyle = 3;
                         break;
                     }
-                case WindOINV3.CDC.eLineStyle.DashDot:
+                case WindOINV3.CDC.eLineStyle.E_LONGDASHDOT:
                     {
                         a_byLineStyle = 4;
                         break;

@@ -2384,12 +2384,9 @@ namespace WindOINV3.CDC
         /// Enum to support VerticalPeakGraph
         /// </summary>
         E_VERTICAL_PEAK,
-        BarChart_H,
-        BarChart_V,
         HEIGHT,
         HORIZONTAL_GRAPH_TYPE_NORMAL,
         HORIZONTAL_GRAPH_TYPE_STACKED,
-        Horizontal,
         HorizontalSegmentedBar,
         LabelShapedChart_H,
         LabelShapedChart_V,
@@ -2403,13 +2400,10 @@ namespace WindOINV3.CDC
         SCALE_X_WITH_MARKS,
         SCALE_Y,
         SCALE_Y_WITH_MARKS,
-        SuperPositionHorizontal,
-        SuperPositionVertical,
         UpToDown,
         UpToDown_50PercentAdvanced,
         VERTICAL_GRAPH_TYPE_NORMAL,
         VERTICAL_GRAPH_TYPE_STACKED,
-        Vertical,
         VerticalSegmentedBar,
         WIDTH
     }
@@ -3031,33 +3025,22 @@ namespace WindOINV3.CDC
         /// It must stay last for that count to hold.
         /// </summary>
         E_PENSTYLE_COUNT,
-        AlternateLongShortShort,
-        AlternateLongShrot,
-        BroadDash,
         DASH_2DOT,
         DASH_4DOT,
-        DashDot,
-        DashDotDot,
         DashDotDotDot,
         Dash_Dotted,
         Double_Dash_Dotted,
-        Double_Dot,
         Invisible,
-        LDash_SDash,
         Line,
         LineDot,
         Line_Dot_L,
         Line_Dot_M,
         Line_Dot_S,
-        LongDashTwodot,
         NO_LINE,
         SIMPLE,
         ShortDash,
         Stippled,
         VerticalCrossHatch,
-        eLineStyleDashDot,
-        eLineStyleDashDotDot,
-        eLineStyleDashDotDotDot
     }
 
     /// <summary>

@@ -443,7 +443,7 @@ namespace WindOINV3
 
             // The Y axis follows the same rules as the X axis, using YUseTextBrowser and the
             // horizontal and vertical bar types.
-            if ((((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.BarChart_H || ((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.BarChart_V) && ((PartDataCDC)(newPartDataCDC)).YUseTextBrowser == eCheckState.E_CHECKED)
+            if ((((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.E_HORIZONTAL_BAR || ((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.E_VERTICAL_BAR) && ((PartDataCDC)(newPartDataCDC)).YUseTextBrowser == eCheckState.E_CHECKED)
             {
                 if (((ScalePageStruct)(((BarChartCDC)(newPartDataCDC)).AxisData.YScalePageStr)).TextID != ((ScalePageStruct)(((BarChartCDC)(oldPartDataCDC)).AxisData.YScalePageStr)).TextID)
                 {
@@ -458,7 +458,7 @@ namespace WindOINV3
                 {
                     UpdateTextIdUsedDictionary(((ScalePageStruct)(((BarChartCDC)(newPartDataCDC)).AxisData.YScalePageStr)).TextID, ((ScalePageStruct)(((BarChartCDC)(oldPartDataCDC)).AxisData.YScalePageStr)).TextID, UsedIDCntFlg.UnUsed);
                 }
-                else if ((((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.BarChart_H && ((BarChartCDC)(oldPartDataCDC)).GraphType != eGraphType.BarChart_H) || (((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.BarChart_V && ((BarChartCDC)(oldPartDataCDC)).GraphType != eGraphType.BarChart_V))
+                else if ((((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.E_HORIZONTAL_BAR && ((BarChartCDC)(oldPartDataCDC)).GraphType != eGraphType.E_HORIZONTAL_BAR) || (((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.E_VERTICAL_BAR && ((BarChartCDC)(oldPartDataCDC)).GraphType != eGraphType.E_VERTICAL_BAR))
                 {
                     if (((PartDataCDC)(newPartDataCDC)).YUseTextBrowser == eCheckState.E_CHECKED)
                     {
@@ -474,7 +474,7 @@ namespace WindOINV3
             {
                 // The graph has left a bar type, so the old Y text is released if the old Y
                 // checkbox was on.
-                if ((((BarChartCDC)(newPartDataCDC)).GraphType != eGraphType.BarChart_H && ((BarChartCDC)(oldPartDataCDC)).GraphType == eGraphType.BarChart_H) || (((BarChartCDC)(newPartDataCDC)).GraphType != eGraphType.BarChart_V && ((BarChartCDC)(oldPartDataCDC)).GraphType == eGraphType.BarChart_V))
+                if ((((BarChartCDC)(newPartDataCDC)).GraphType != eGraphType.E_HORIZONTAL_BAR && ((BarChartCDC)(oldPartDataCDC)).GraphType == eGraphType.E_HORIZONTAL_BAR) || (((BarChartCDC)(newPartDataCDC)).GraphType != eGraphType.E_VERTICAL_BAR && ((BarChartCDC)(oldPartDataCDC)).GraphType == eGraphType.E_VERTICAL_BAR))
                 {
                     if (((PartDataCDC)(oldPartDataCDC)).YUseTextBrowser == eCheckState.E_CHECKED)
                     {

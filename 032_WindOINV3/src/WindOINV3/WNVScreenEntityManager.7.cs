@@ -361,8 +361,8 @@ namespace WindOINV3
                 if ((lineStyle == eLineStyle.Stippled ||
                     lineStyle == eLineStyle.E_LONGDASHED ||
                     lineStyle == eLineStyle.ShortDash ||
-                    lineStyle == eLineStyle.DashDot ||
-                    lineStyle == eLineStyle.DashDotDot) &&
+                    lineStyle == eLineStyle.E_LONGDASHDOT ||
+                    lineStyle == eLineStyle.E_LONGDASHDOTDOT) &&
                     (((ShapeComponent)component).LinePen.Width == 3 ||
                      ((ShapeComponent)component).LinePen.Width == 5))
                 {

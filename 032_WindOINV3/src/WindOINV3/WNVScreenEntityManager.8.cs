@@ -678,13 +678,13 @@ namespace WindOINV3
 							btnItem.Checked = true;
 							break;
 						}
-					case eLineStyle.DashDot:
+					case eLineStyle.E_LONGDASHDOT:
 						{
 							ButtonItem btnItem = (ButtonItem)menuItem.SubItems[3];
 							btnItem.Checked = true;
 							break;
 						}
-					case eLineStyle.DashDotDot:
+					case eLineStyle.E_LONGDASHDOTDOT:
 						{
 							ButtonItem btnItem = (ButtonItem)menuItem.SubItems[4];
 							btnItem.Checked = true;

@@ -134,7 +134,7 @@ namespace WindOINV3.Serialization.PartObjects
             this.primaryDataRange1Struct.lineHeightOfLabel = dataLogDisplayCDC.DotsNumber;
             // The data row height is always written as 16, whatever the font.
             this.primaryDataRange1Struct.lineHeightOfData = 16;
-            this.primaryDataRange1Struct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.Upper ? 1 : 0);
+            this.primaryDataRange1Struct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.FRONT_LAYER ? 1 : 0);
             // The option word is cleared first, so bits from an earlier call cannot survive.
             this.primaryDataRange1Struct.option = 0;
 
@@ -1086,7 +1086,7 @@ namespace WindOINV3.Serialization.PartObjects
             dataLogDisplayCDC.EntityType = eEntityType.E_DATALOGDISPLAY;
             dataLogDisplayCDC.Comment = this.m_sComment;
             dataLogDisplayCDC.CurrentMode = this.GetCurrentMode(this.headerRangeStructure.currentMode);
-            dataLogDisplayComponent.LayerOrder = this.primaryDataRange1Struct.layerFlg == 1 ? LayerOrderFrontBack.Upper : LayerOrderFrontBack.Lower;
+            dataLogDisplayComponent.LayerOrder = this.primaryDataRange1Struct.layerFlg == 1 ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
             // One complex ID is stored, so the ON and OFF images are both restored from it.
             dataLogDisplayCDC.ONImageID = dataLogDisplayCDC.OFFImageID = (ushort)this.primaryDataRange1Struct.complexID;
             dataLogDisplayCDC.UseLineColor = BitOperations.GetBitAtPosition(this.primaryDataRange1Struct.option, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;

@@ -496,7 +496,7 @@ namespace WindOINV3.Serialization.PartObjects
                 "MESSAGEDISPLAY"
                 )
             {
-                LayerOrder = actionDataRangeStruct.layerFlg == 1 ? LayerOrderFrontBack.Top : LayerOrderFrontBack.Bottom
+                LayerOrder = actionDataRangeStruct.layerFlg == 1 ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER
             };
 
             partDataCDC = talviniaComponent.partDataCDC;
@@ -707,7 +707,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 actionDataRangeStruct.displayMode = 0;
             }
-            actionDataRangeStruct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.Top ? 1 : 0);
+            actionDataRangeStruct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.FRONT_LAYER ? 1 : 0);
             if (objMessageDisplayCDC.AlignTextDependingOnLengthOfVariableMessage == eCheckState.E_CHECKED)
             {
                 actionDataRangeStruct.option = 1;

@@ -1822,7 +1822,7 @@ namespace WindOINV3.Serialization.PartObjects
             PartObjectComponent meterComponent = new PartObjectComponent(this.EntityId, "METER");
             // A LayerFlg of 1 is the back layer and anything else is the front layer, mirroring
             // SetData, which writes 1 only for OrderPartsBack.
-            meterComponent.LayerOrder = this.actionDataRange1Struct.LayerFlg == 1 ? LayerOrderFrontBack.OrderPartsBack : LayerOrderFrontBack.OrderPartsFront;
+            meterComponent.LayerOrder = this.actionDataRange1Struct.LayerFlg == 1 ? LayerOrderFrontBack.BACK_LAYER : LayerOrderFrontBack.FRONT_LAYER;
             PartDataCDC PartDataCDC = meterComponent.partDataCDC;
             MeterCDC meterCDC = meterComponent.partDataCDC as MeterCDC;
             this.GetBackupDeviceDataForPartLibrary(PartDataCDC);
@@ -2088,7 +2088,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // Range structure 1
             this.actionDataRange1Struct.AdvancedDataPointer = this.CalculateAdvancedDataPointer();
-            this.actionDataRange1Struct.LayerFlg = component.LayerOrder == LayerOrderFrontBack.OrderPartsBack ? (byte)1 : (byte)0;
+            this.actionDataRange1Struct.LayerFlg = component.LayerOrder == LayerOrderFrontBack.BACK_LAYER ? (byte)1 : (byte)0;
 
             // Action Data Scale and Label structures
             this.SetScaleAndLabelData(component);

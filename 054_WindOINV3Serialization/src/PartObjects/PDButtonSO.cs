@@ -962,7 +962,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             objPartLabelCDC.SetByState = this.GetCheckState(this.z.m_bySetByState);
             //パートのレイヤー情報
-            layer = this.z.layerFlg == 1 ? LayerOrderFrontBack.MOVE_TO_BACK : LayerOrderFrontBack.MOVE_TO_FRONT;
+            layer = this.z.layerFlg == 1 ? LayerOrderFrontBack.BACK_LAYER : LayerOrderFrontBack.FRONT_LAYER;
            
             // The device built here is never used; the reference device comes from
             // SerializationManager with the "BIT_R_RW" type.
@@ -1173,7 +1173,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             this.z.m_bySetByState = this.GetCheckState(objPartLabelCDC.SetByState);
             //パートのレイヤー情報
-            this.z.layerFlg = layer == LayerOrderFrontBack.MOVE_TO_BACK ? (byte)1 : (byte)0;
+            this.z.layerFlg = layer == LayerOrderFrontBack.BACK_LAYER ? (byte)1 : (byte)0;
 
             SerializationManager.Default.GetDeviceInfo(objPartLabelCDC.SReferenceOrTriggerDevice, ref this.m_ReferenceDeviceStruct);
 

@@ -370,7 +370,7 @@ namespace WindOINV3.Serialization.PartObjects
             
             // Back-ground layer is stored as 1 and every other layer order as 0; GetData maps only
             // the value 1 back to back-ground.
-            m_ActionDataRange1Struct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.BACK_GROUND ? (1) : (0));
+            m_ActionDataRange1Struct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.BACK_LAYER ? (1) : (0));
 
             // This must run after the image type is fixed, because it only fills layer colours for
             // non-library images.
@@ -827,7 +827,7 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
             }
 
-            pilotLampComp.LayerOrder = m_ActionDataRange1Struct.layerFlg == 1 ? LayerOrderFrontBack.BACK_GROUND : LayerOrderFrontBack.FRONT_GROUND;
+            pilotLampComp.LayerOrder = m_ActionDataRange1Struct.layerFlg == 1 ? LayerOrderFrontBack.BACK_LAYER : LayerOrderFrontBack.FRONT_LAYER;
             // Must follow the image-type decode; layer colours are applied only when the OFF
             // library byte is not 3.
             GetLayerData(ref partLabelCDC);

@@ -323,7 +323,7 @@ namespace WindOINV3.Serialization.Shapes
                 case eLineStyle.E_LONGDASHDOT:
                     shape.LinePen.DashPattern = new float[] { 11, 2, 1, 2 };
                     break;
-                case eLineStyle.LongDashTwodot:
+                case eLineStyle.E_LONGDASHDOTDOT:
                     shape.LinePen.DashPattern = new float[] { 8, 2, 1, 2, 1, 2 };
                     break;
             }

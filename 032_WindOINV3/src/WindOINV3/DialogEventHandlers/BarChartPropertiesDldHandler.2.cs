@@ -472,22 +472,22 @@ namespace WindOINV3.DialogEventHandlers
             switch (barChartPropertiesgeneraltabpage.cmbChartType.SelectedIndex)
             {
                 case 0:
-                    BarChartCDC_LocalCopy.GraphType = eGraphType.Horizontal;
+                    BarChartCDC_LocalCopy.GraphType = eGraphType.E_HORIZONTAL_BAR;
                     RepManager.RepresentationManager.Default.PStyleString = "HORIZONTAL";
                     break;
                 case 1:
-                    BarChartCDC_LocalCopy.GraphType = eGraphType.Vertical;
+                    BarChartCDC_LocalCopy.GraphType = eGraphType.E_VERTICAL_BAR;
                     RepManager.RepresentationManager.Default.PStyleString = "VERTICAL";
                     break;
                 case 2:
                     // PRQA S 3355, 3358 ++
-                    BarChartCDC_LocalCopy.GraphType = eGraphType.SuperPositionHorizontal;
+                    BarChartCDC_LocalCopy.GraphType = eGraphType.E_HORIZONTAL_PEAK;
                     // PRQA S 3355, 3358 --
                     RepManager.RepresentationManager.Default.PStyleString = "HORIZONTAL";
                     break;
                 case 3:
                     // PRQA S 3355, 3358 ++
-                    BarChartCDC_LocalCopy.GraphType = eGraphType.SuperPositionVertical;
+                    BarChartCDC_LocalCopy.GraphType = eGraphType.E_VERTICAL_PEAK;
                     // PRQA S 3355, 3358 --
                     RepManager.RepresentationManager.Default.PStyleString = "VERTICAL";
                     break;

@@ -246,11 +246,11 @@ namespace WindOINV3.DialogEventHandlers
                     lineShapeDialog.btnLineType3.Checked = true;
                     ToggleLineTypeButtons(false);
                     break;
-                case eLineStyle.DashDot:
+                case eLineStyle.E_LONGDASHDOT:
                     lineShapeDialog.btnLineType4.Checked = true;
                     ToggleLineTypeButtons(false);
                     break;
-                case eLineStyle.DashDotDot:
+                case eLineStyle.E_LONGDASHDOTDOT:
                     lineShapeDialog.btnLineType5.Checked = true;
                     ToggleLineTypeButtons(false);
                     break;
@@ -331,11 +331,11 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (lineShapeDialog.btnLineType4.Checked)
             {
-                componenttoupdate.LineStyle = eLineStyle.DashDot;
+                componenttoupdate.LineStyle = eLineStyle.E_LONGDASHDOT;
             }
             else if (lineShapeDialog.btnLineType5.Checked)
             {
-                componenttoupdate.LineStyle = eLineStyle.DashDotDot;
+                componenttoupdate.LineStyle = eLineStyle.E_LONGDASHDOTDOT;
             }
             else if (lineShapeDialog.btnLineType6.Checked)
             {

@@ -113,10 +113,10 @@ namespace WindOINV3.DialogEventHandlers
             switch (optionPropertiesTabPage.frontLayer.CheckState)
             {
                 case CheckState.Checked:
-                    layerFrontBack = CDC.LayerOrderFrontBack.LayerToFront;
+                    layerFrontBack = CDC.LayerOrderFrontBack.FRONT_LAYER;
                     break;
                 case CheckState.Indeterminate:
-                    layerFrontBack = CDC.LayerOrderFrontBack.LayerToBack;
+                    layerFrontBack = CDC.LayerOrderFrontBack.BACK_LAYER;
                     break;
                 case CheckState.Unchecked:
                     layerFrontBack = CDC.LayerOrderFrontBack.LayerNone;
@@ -134,13 +134,13 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (layer)
             {
-                case CDC.LayerOrderFrontBack.LayerToBack:
+                case CDC.LayerOrderFrontBack.BACK_LAYER:
                     optionPropertiesTabPage.frontLayer.CheckState = CheckState.Indeterminate;
                     break;
                 case CDC.LayerOrderFrontBack.LayerNone:
                   optionPropertiesTabPage.frontLayer.CheckState = CheckState.Unchecked;
                     break;
-                case CDC.LayerOrderFrontBack.LayerToFront:
+                case CDC.LayerOrderFrontBack.FRONT_LAYER:
                     optionPropertiesTabPage.frontLayer.CheckState = CheckState.Checked;
                     break;
             }

@@ -795,7 +795,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <returns></returns>
         protected LayerOrderFrontBack GetLayerForGroup(IComponent component)
         {
-            LayerOrderFrontBack layerOrder = LayerOrderFrontBack.IN_FRONT_OF_OTHER_OBJECTS;
+            LayerOrderFrontBack layerOrder = LayerOrderFrontBack.FRONT_LAYER;
             // Returns the shared layer order of every member, or NONE_OF_THE_LAYERS_ARE_SELECTED
             // as soon as two differ. An empty group returns IN_FRONT_OF_OTHER_OBJECTS. The
             // component must be a GroupComponent, or the cast throws.
