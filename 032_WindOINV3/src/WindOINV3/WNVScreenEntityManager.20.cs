@@ -214,7 +214,7 @@ namespace WindOINV3
                     GotoScreenButtonCDC gotoScreenButtonCDC = (comp as PartObjectComponent).partDataCDC as
                         GotoScreenButtonCDC;
 
-                    if (gotoScreenButtonCDC.ScreenCommand == eScreenCommand.GotoPopupscreen)
+                    if (gotoScreenButtonCDC.ScreenCommand == eScreenCommand.E_OPEN_POPUP_SCREEN)
                     {
                         DrawScreen drawScreen = GetScreen(gotoScreenButtonCDC.ScreenNo, "Popup Screen");
                         if (drawScreen != null)
@@ -271,7 +271,7 @@ namespace WindOINV3
                         case eEntityType.BUTTON:
                         case eEntityType.LAMP:
                         case eEntityType.E_NUMERICALDISPLAY:
-                        case eEntityType.NumericalInput:
+                        case eEntityType.E_NUMERICINPUT:
                         case eEntityType.E_MESSAGEDISPLAY:
                         case eEntityType.E_MULTISTATE_LAMP:
                             SetDataForTextAndPicMgr(groupComponent.ComponentList);

@@ -678,13 +678,13 @@ namespace WindOINV3
 							btnItem.Checked = true;
 							break;
 						}
-					case eLineStyle.DashDot:
+					case eLineStyle.E_LONGDASHDOT:
 						{
 							ButtonItem btnItem = (ButtonItem)menuItem.SubItems[3];
 							btnItem.Checked = true;
 							break;
 						}
-					case eLineStyle.DashDotDot:
+					case eLineStyle.E_LONGDASHDOTDOT:
 						{
 							ButtonItem btnItem = (ButtonItem)menuItem.SubItems[4];
 							btnItem.Checked = true;
@@ -708,7 +708,7 @@ namespace WindOINV3
 		/// </summary>
 		private ePattern FindDefaultPattern()
 		{
-			ePattern defaultPattern = ePattern.SOLID;
+			ePattern defaultPattern = ePattern.E_FORE100;
 			bool firstTime = false;
 
 			foreach (IDrawComponent component in WNVManager.Default.ActiveScreen.SelectedComponents.List)
