@@ -154,16 +154,16 @@ namespace WindLDR.DataClasses
 
                 switch (element.GetCoilType())
                 {
-                    case (int)Globals.Enums.EnumGraphicItemType.CoilTypePIDControl:
+                    case Globals.Constants.CoilTypes.PID:
                         this.PIDIndex.Add(element.GetCommunicationData(0)); break;
-                    case (int)Globals.Enums.EnumGraphicItemType.CoilTypeAVRG:
+                    case Globals.Constants.CoilTypes.Average:
                         this.AVRGIndex.Add(element.GetCommunicationData(0)); break;
-                    case (int)Globals.Enums.EnumGraphicItemType.CoilTypeDISP:
+                    case Globals.Constants.CoilTypes.Display:
                         this.DISPIndex.Add(element.GetCommunicationData(0)); break;
-                    case (int)Globals.Enums.EnumGraphicItemType.CoilTypeDGRD:
+                    case Globals.Constants.CoilTypes.DigitalRead:
                         this.DGRDIndex.Add(element.GetCommunicationData(0)); break;
-                    case (int)Globals.Enums.EnumGraphicItemType.CoilTypeDot:
-                    case (int)Globals.Enums.EnumGraphicItemType.CoilTypeSot:
+                    case Globals.Constants.CoilTypes.SotDown:
+                    case Globals.Constants.CoilTypes.SotUp:
                         this.SOTIndex.Add(element.GetCommunicationData(0)); break;
                     default:
                         break;
@@ -251,12 +251,12 @@ namespace WindLDR.DataClasses
                 IRungElement element = newRung.GetRungElement(i);
                 switch (element.GetCoilType())
                 {
-                    case (int)Globals.Enums.EnumGraphicItemType.CoilTypePIDControl: element.SetCommunicationData(0, this.PIDIndex.GetEnumerator().Current); this.PIDIndex.GetEnumerator().MoveNext(); break;
-                    case (int)Globals.Enums.EnumGraphicItemType.CoilTypeAVRG: element.SetCommunicationData(0, this.AVRGIndex.GetEnumerator().Current); this.AVRGIndex.GetEnumerator().MoveNext(); break;
-                    case (int)Globals.Enums.EnumGraphicItemType.CoilTypeDISP: element.SetCommunicationData(0, this.DISPIndex.GetEnumerator().Current); this.DISPIndex.GetEnumerator().MoveNext(); break;
-                    case (int)Globals.Enums.EnumGraphicItemType.CoilTypeDGRD: element.SetCommunicationData(0, this.DGRDIndex.GetEnumerator().Current); this.DGRDIndex.GetEnumerator().MoveNext(); break;
-                    case (int)Globals.Enums.EnumGraphicItemType.CoilTypeDot:
-                    case (int)Globals.Enums.EnumGraphicItemType.CoilTypeSot: element.SetCommunicationData(0, this.SOTIndex.GetEnumerator().Current); this.SOTIndex.GetEnumerator().MoveNext(); break;
+                    case Globals.Constants.CoilTypes.PID: element.SetCommunicationData(0, this.PIDIndex.GetEnumerator().Current); this.PIDIndex.GetEnumerator().MoveNext(); break;
+                    case Globals.Constants.CoilTypes.Average: element.SetCommunicationData(0, this.AVRGIndex.GetEnumerator().Current); this.AVRGIndex.GetEnumerator().MoveNext(); break;
+                    case Globals.Constants.CoilTypes.Display: element.SetCommunicationData(0, this.DISPIndex.GetEnumerator().Current); this.DISPIndex.GetEnumerator().MoveNext(); break;
+                    case Globals.Constants.CoilTypes.DigitalRead: element.SetCommunicationData(0, this.DGRDIndex.GetEnumerator().Current); this.DGRDIndex.GetEnumerator().MoveNext(); break;
+                    case Globals.Constants.CoilTypes.SotDown:
+                    case Globals.Constants.CoilTypes.SotUp: element.SetCommunicationData(0, this.SOTIndex.GetEnumerator().Current); this.SOTIndex.GetEnumerator().MoveNext(); break;
                     default:
                         break;
                 }

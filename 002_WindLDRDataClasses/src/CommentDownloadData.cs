@@ -1652,7 +1652,7 @@ namespace WindLDR.DataClasses
                 if (!(entity is IWire))
                 {
                     if (!entity.FunctionBlockType.Equals(FBType.tagMenmonic) &&
-                        !entity.FunctionBlockType.Equals(FBType.Text))
+                        !entity.FunctionBlockType.Equals(FBType.CommentRect))
                     {
                         fbs.Add((IFunctionBlock)entity);
                     }

@@ -3602,7 +3602,7 @@ namespace WindLDR.DataClasses
                     symbol.SetSymbolType(EnumOperandFieldType.DEVICE);
                 else if (GlobalFunctions.IsNumericValue(operand)
                     || GlobalFunctions.IsWindLDRHexString(operand))
-                    symbol.SetSymbolType(EnumOperandFieldType.Value);
+                    symbol.SetSymbolType(EnumOperandFieldType.ConstantType);
                 else 
                     symbol.SetSymbolType(operandFieldType);
 
@@ -3627,7 +3627,7 @@ namespace WindLDR.DataClasses
             if (symbol == null)
             {
                 symbol = new Symbol(constantValue.ToString(), String.Empty, constantValue.ToString(), true);
-                symbol.SetSymbolType(EnumOperandFieldType.Value);
+                symbol.SetSymbolType(EnumOperandFieldType.ConstantType);
 
                 symbolTable.Add(symbol);
             }
@@ -5594,7 +5594,7 @@ namespace WindLDR.DataClasses
                         {
                             Globals.Structures.OperandStruct operandStruct = iRE.GetOperand(loopVal);
                             if (EnumOperandFieldType.EmptyField != operandStruct.EnumOperandFieldType
-                                && EnumOperandFieldType.Value != operandStruct.EnumOperandFieldType)
+                                && EnumOperandFieldType.ConstantType != operandStruct.EnumOperandFieldType)
                             {
                                 if ((Globals.Enums.Search.CaseSensitive & searchParameter)
                                             == Globals.Enums.Search.CaseSensitive)

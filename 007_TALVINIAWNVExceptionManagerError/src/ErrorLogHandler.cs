@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using CommonClasses.DataClasses.ErrorLogHandler;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindOINV3.ProjectDB;
+using WindOINV3.ConfigurationManager;
 
 namespace TALVINIA.WNV.ExceptionManager.ErrorLogHandler
 {
@@ -107,11 +107,11 @@ namespace TALVINIA.WNV.ExceptionManager.ErrorLogHandler
 
             // The stored name has no directory, and files always live in the temp folder.
             logFileName = Path.GetTempPath() +
-                          ConfigurationDataBase.Default.GetValueForIniFile(preferences_ini, "ERROR_LOG", logFileNameKey,
+                          Configuration.Default.Profiles[preferences_ini].GetValue("ERROR_LOG", logFileNameKey,
                                                                          LogFileName_Default);
 
             MaxLogFileSizeAsString =
-                    ConfigurationDataBase.Default.GetValueForIniFile(preferences_ini, "ERROR_LOG", "MAX_LOG_FILE_SIZE",
+                    Configuration.Default.Profiles[preferences_ini].GetValue("ERROR_LOG", "MAX_LOG_FILE_SIZE",
                                                                      string.Empty);
 
             if (!string.IsNullOrEmpty(MaxLogFileSizeAsString))
@@ -163,7 +163,7 @@ namespace TALVINIA.WNV.ExceptionManager.ErrorLogHandler
 
                     // The INI keeps only the bare file name, because ReadValuesFromIniFile
                     // prepends the temp path itself. The path is therefore added after saving.
-                    ConfigurationDataBase.Default.SetValueForIniFile(preferences_ini, "ERROR_LOG", logFileNameKey, logFileName);
+                    Configuration.Default.Profiles[preferences_ini].SetValue("ERROR_LOG", logFileNameKey, logFileName);
 
                     logFileName = Path.GetTempPath() + logFileName;
                 }

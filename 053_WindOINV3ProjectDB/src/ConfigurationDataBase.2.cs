@@ -172,7 +172,7 @@ namespace WindOINV3.ProjectDB
             // port label, ignoring case. Every other name, including an empty one, maps to
             // OTHER_COM_PORT.
             comCDC.m_byPortType = (byte)((comCDC.m_sPortName.ToUpperInvariant() == XMLResourceManager.Default.GetMLString("WNV_USB_PORT_50").ToUpperInvariant())
-                                   ? (int)e_PortType.SERIAL_USB : (int)e_PortType.OTHER_COM_PORT);
+                                   ? (int)COMPORT_TYPES.E_COMPORT_USB : (int)COMPORT_TYPES.E_COMPORT_RS232C);
 
             // This key is read from the profile named by m_strNV3IniFilePath, not from
             // NV4PREFERENCES.INI. Any nonzero value means the automatic start is on.

@@ -27,6 +27,12 @@ namespace DevComponents.DotNetBar
 
     public class Office2007RibbonForm : Office2007Form { }
 
+    /// <summary>The message box of the library, shown through the standard message box.</summary>
+    public static class MessageBoxEx
+    {
+        public static DialogResult Show(string text) => MessageBox.Show(text);
+    }
+
     public class ButtonX : Button, PopupItemControl
     {
         internal readonly ContextMenuStrip Menu = new ContextMenuStrip();

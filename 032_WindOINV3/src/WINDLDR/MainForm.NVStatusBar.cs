@@ -78,7 +78,7 @@ namespace WINDLDR {
                 string.Format( XMLResourceManager.Default.GetMLString( "WNV_STATUSBAR_MODE_TOOLTIP_50" ), WNVManager.Default.mainForm.btnWNVStbrMode.Text );
             
             string textPart = string.Empty;
-            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_MODE_50" , TextPart.TextFromTwoPart );
+            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_MODE_50" , TextPart.DISPLAY_TEXT );
             if( !string.IsNullOrEmpty( textPart ) ) {
                 // The padding spaces line the mode value up after its menu caption.
                 this.btnWNVStbrMenuMode.Text = XMLResourceManager.Default.GetMLString( textPart ) + "                   " + this.btnWNVStbrMode.Text;
@@ -87,39 +87,39 @@ namespace WINDLDR {
             this.btnWNVStbrOIType.Text = ConfigurationDataBase.Default.OItypeData.QueryCurrentModelString();
 
             this.labelItem25.Text = XMLResourceManager.Default.GetMLString( "WNV_STATUSBAR_CONTEXT_STATUS_BAR_CONFIGURATION_50" );
-            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_OITYPE_50" , TextPart.TextFromTwoPart );
+            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_OITYPE_50" , TextPart.DISPLAY_TEXT );
             if( !string.IsNullOrEmpty( textPart ) ) {
                 this.btnWNVStbrMenuOIType.Text = XMLResourceManager.Default.GetMLString( textPart );
             }
-            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_HOSTIF_DRIVER_50" , TextPart.TextFromTwoPart );
+            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_HOSTIF_DRIVER_50" , TextPart.DISPLAY_TEXT );
             if( !string.IsNullOrEmpty( textPart ) ) {
                 this.btnWNVStbrMenuHostIFDriver.Text = XMLResourceManager.Default.GetMLString( textPart );
             }
-            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_DATA_SIZE_50" , TextPart.TextFromTwoPart );
+            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_DATA_SIZE_50" , TextPart.DISPLAY_TEXT );
             if( !string.IsNullOrEmpty( textPart ) ) {
                 this.btnWNVStbrMenuDataSize.Text = XMLResourceManager.Default.GetMLString( textPart );
             }
-            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_POSITION_50" , TextPart.TextFromTwoPart );
+            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_POSITION_50" , TextPart.DISPLAY_TEXT );
             if( !string.IsNullOrEmpty( textPart ) ) {
                 this.btnWNVStbrMenuPosition.Text = XMLResourceManager.Default.GetMLString( textPart );
             }
-            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_TEXT_GROUP_50" , TextPart.TextFromTwoPart );
+            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_TEXT_GROUP_50" , TextPart.DISPLAY_TEXT );
             if( !string.IsNullOrEmpty( textPart ) ) {
                 this.btnWNVStbrMenuTextGroup.Text = XMLResourceManager.Default.GetMLString( textPart );
             }
-            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_ACTIVE_USER_50" , TextPart.TextFromTwoPart );
+            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_ACTIVE_USER_50" , TextPart.DISPLAY_TEXT );
             if( !string.IsNullOrEmpty( textPart ) ) {
                 this.btnWNVStbrMenuActiveUser.Text = XMLResourceManager.Default.GetMLString( textPart );
             }
-            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_GRID_SETTINGS_50" , TextPart.TextFromTwoPart );
+            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_GRID_SETTINGS_50" , TextPart.DISPLAY_TEXT );
             if( !string.IsNullOrEmpty( textPart ) ) {
                 this.btnWNVStbrMenuGridSettings.Text = XMLResourceManager.Default.GetMLString( textPart );
             }
-            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_PREVIEW_50" , TextPart.TextFromTwoPart );
+            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_PREVIEW_50" , TextPart.DISPLAY_TEXT );
             if( !string.IsNullOrEmpty( textPart ) ) {
                 this.btnWNVStbrMenuPreview.Text = XMLResourceManager.Default.GetMLString( textPart );
             }
-            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_ZOOM_SLIDER_50" , TextPart.TextFromTwoPart );
+            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_ZOOM_SLIDER_50" , TextPart.DISPLAY_TEXT );
             if( !string.IsNullOrEmpty( textPart ) ) {
                 this.btnWNVStbrMenuZoomSlider.Text = XMLResourceManager.Default.GetMLString( textPart );
             }
@@ -161,7 +161,7 @@ namespace WINDLDR {
             }
             ArrangeTheHostIfDriverBtns();
 
-            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_DATA_SIZE_50" , TextPart.TextFromTwoPart );
+            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_DATA_SIZE_50" , TextPart.DISPLAY_TEXT );
             if( !string.IsNullOrEmpty( textPart ) ) {
                 this.labelItem19.Text = XMLResourceManager.Default.GetMLString( textPart );
             }
@@ -189,7 +189,7 @@ namespace WINDLDR {
 
             WindOINV3.WNVScreenEntityManager.Default.AddUserIntoSecurityGrpToStatusBar(isToRefeshQat);
 
-            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_SNAPTO_GRID_50" , TextPart.TextFromTwoPart );
+            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_SNAPTO_GRID_50" , TextPart.DISPLAY_TEXT );
             if( WNVScreenEntityManager.Default.GridSettings.SnapToGrid ) {
                 // The menu caption shows the on or off state, and both the status bar button and
                 // the option ribbon button are checked to match the grid setting.
@@ -204,7 +204,7 @@ namespace WINDLDR {
             }
 
             UpdateZoomValue( Convert.ToInt32( WNVScreenEntityManager.Default.ZoomValue ) );
-            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_ZOOM_50" , TextPart.TextFromTwoPart );
+            textPart = GlobalFunctions.GetTextPart( "TXT=WNV_STATUSBAR_CONTEXT_MENU_ZOOM_50" , TextPart.DISPLAY_TEXT );
             if( !String.IsNullOrEmpty( textPart ) ) {
                 this.btnWNVStbrMenuZoom.Text = XMLResourceManager.Default.GetMLString( textPart ) + "                   " + WNVScreenEntityManager.Default.ZoomValue.ToString() + "%";
                 // TrimEnd removes trailing whitespace from the combined zoom label.
@@ -248,8 +248,8 @@ namespace WINDLDR {
             // bar item names that the menu entry shows or hides. LoadWNVStatusBarStateFromIni and
             // wnvStatusbarButton_Click split that list on spaces, so item names must not contain
             // spaces.
-            this.btnWNVStbrMenuMode.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuMode.Tag.ToString() , this.btnWNVStbrMode.Name , TextPart.TextPartFromOneParts );
-            this.btnWNVStbrMenuOIType.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuOIType.Tag.ToString() , this.btnWNVStbrOIType.Name , TextPart.TextPartFromOneParts );
+            this.btnWNVStbrMenuMode.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuMode.Tag.ToString() , this.btnWNVStbrMode.Name , TextPart.DATA_TEXT );
+            this.btnWNVStbrMenuOIType.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuOIType.Tag.ToString() , this.btnWNVStbrOIType.Name , TextPart.DATA_TEXT );
             // This Tag is reset to its bare text key on every call before the driver names are
             // added. That stops repeated initialisation from appending the names a second time.
             this.btnWNVStbrMenuHostIFDriver.Tag = "TXT=WNV_STATUSBAR_CONTEXT_MENU_HOSTIF_DRIVER_50";
@@ -258,22 +258,22 @@ namespace WINDLDR {
                 this.btnWNVStbrHostIFDriver3.Visible = true;
                 // With the control device not enabled, all four driver buttons are toggled
                 // together by one menu entry. With it enabled, only the first three are listed.
-                this.btnWNVStbrMenuHostIFDriver.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuHostIFDriver.Tag.ToString() , this.btnWNVStbrHostIFDriver.Name + " " + this.btnWNVStbrHostIFDriver1.Name + " " + this.btnWNVStbrHostIFDriver2.Name + " " + this.btnWNVStbrHostIFDriver3.Name , TextPart.TextPartFromOneParts );
+                this.btnWNVStbrMenuHostIFDriver.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuHostIFDriver.Tag.ToString() , this.btnWNVStbrHostIFDriver.Name + " " + this.btnWNVStbrHostIFDriver1.Name + " " + this.btnWNVStbrHostIFDriver2.Name + " " + this.btnWNVStbrHostIFDriver3.Name , TextPart.DATA_TEXT );
             }
             else {
                 this.btnWNVStbrHostIFDriver3.Visible = false;
-                this.btnWNVStbrMenuHostIFDriver.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuHostIFDriver.Tag.ToString() , this.btnWNVStbrHostIFDriver.Name + " " + this.btnWNVStbrHostIFDriver1.Name + " " + this.btnWNVStbrHostIFDriver2.Name , TextPart.TextPartFromOneParts );
+                this.btnWNVStbrMenuHostIFDriver.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuHostIFDriver.Tag.ToString() , this.btnWNVStbrHostIFDriver.Name + " " + this.btnWNVStbrHostIFDriver1.Name + " " + this.btnWNVStbrHostIFDriver2.Name , TextPart.DATA_TEXT );
             }
 
-            this.btnWNVStbrMenuDataSize.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuDataSize.Tag.ToString() , this.itmCntrWNVStbrDataSize.Name , TextPart.TextPartFromOneParts );
-            this.btnWNVStbrMenuPosition.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuPosition.Tag.ToString() , "itmCntrWNVStbrPosition" , TextPart.TextPartFromOneParts );
-            this.btnWNVStbrMenuTextGroup.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuTextGroup.Tag.ToString() , this.cmbBxItmWNVStbrTextGroup.Name , TextPart.TextPartFromOneParts );
-            this.btnWNVStbrMenuActiveUser.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuActiveUser.Tag.ToString() , this.cmbBxItmWNVStbrActiveUser.Name , TextPart.TextPartFromOneParts );
-            this.btnWNVStbrMenuSnapToGrid.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuSnapToGrid.Tag.ToString() , this.btnWNVStbrSnapToGrid.Name , TextPart.TextPartFromOneParts );
-            this.btnWNVStbrMenuGridSettings.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuGridSettings.Tag.ToString() , this.btnGridSettings.Name , TextPart.TextPartFromOneParts );
-            this.btnWNVStbrMenuPreview.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuPreview.Tag.ToString() , this.btnWNVStbrPreview.Name , TextPart.TextPartFromOneParts );
-            this.btnWNVStbrMenuZoom.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuZoom.Tag.ToString() , this.btnWNVStbrZoom.Name , TextPart.TextPartFromOneParts );
-            this.btnWNVStbrMenuZoomSlider.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuZoomSlider.Tag.ToString() , this.btnWNVStbrZoomSlider.Name , TextPart.TextPartFromOneParts );
+            this.btnWNVStbrMenuDataSize.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuDataSize.Tag.ToString() , this.itmCntrWNVStbrDataSize.Name , TextPart.DATA_TEXT );
+            this.btnWNVStbrMenuPosition.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuPosition.Tag.ToString() , "itmCntrWNVStbrPosition" , TextPart.DATA_TEXT );
+            this.btnWNVStbrMenuTextGroup.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuTextGroup.Tag.ToString() , this.cmbBxItmWNVStbrTextGroup.Name , TextPart.DATA_TEXT );
+            this.btnWNVStbrMenuActiveUser.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuActiveUser.Tag.ToString() , this.cmbBxItmWNVStbrActiveUser.Name , TextPart.DATA_TEXT );
+            this.btnWNVStbrMenuSnapToGrid.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuSnapToGrid.Tag.ToString() , this.btnWNVStbrSnapToGrid.Name , TextPart.DATA_TEXT );
+            this.btnWNVStbrMenuGridSettings.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuGridSettings.Tag.ToString() , this.btnGridSettings.Name , TextPart.DATA_TEXT );
+            this.btnWNVStbrMenuPreview.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuPreview.Tag.ToString() , this.btnWNVStbrPreview.Name , TextPart.DATA_TEXT );
+            this.btnWNVStbrMenuZoom.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuZoom.Tag.ToString() , this.btnWNVStbrZoom.Name , TextPart.DATA_TEXT );
+            this.btnWNVStbrMenuZoomSlider.Tag = GlobalFunctions.SetTextPart( this.btnWNVStbrMenuZoomSlider.Tag.ToString() , this.btnWNVStbrZoomSlider.Name , TextPart.DATA_TEXT );
         }
 
         private void LoadWNVStatusBarToolTips() {
@@ -369,7 +369,7 @@ namespace WINDLDR {
             // a non-null Tag and be a ButtonItem, or the cast below yields null. A name missing
             // from the INI keeps the default 0, so that item starts hidden and unchecked.
             foreach( BaseItem item in this.wnvStatusBarContextMenu.Items[ 0 ].SubItems ) {
-                foreach( string str in GlobalFunctions.GetTextPart( item.Tag.ToString( ) , TextPart.TextPartFromOneParts ).Split( " ".ToCharArray( ) ) ) {
+                foreach( string str in GlobalFunctions.GetTextPart( item.Tag.ToString( ) , TextPart.DATA_TEXT ).Split( " ".ToCharArray( ) ) ) {
                     if( !string.IsNullOrEmpty( str ) ) {
                         state = 0;
                         state = ConfigurationDataBase.Default.GetValueForIniFile( "NV4PREFERENCES.INI" , "WNV3_STATUSBAR_DEFAULT_STATE" , str , state );
@@ -381,7 +381,7 @@ namespace WINDLDR {
         }
 
         private void wnvStatusbarButton_Click( object sender , EventArgs e ) {
-            string[] buttons = GlobalFunctions.GetTextPart( ( ( ButtonItem )sender ).Tag.ToString( ) , TextPart.TextPartFromOneParts ).Split( ' ' );
+            string[] buttons = GlobalFunctions.GetTextPart( ( ( ButtonItem )sender ).Tag.ToString( ) , TextPart.DATA_TEXT ).Split( ' ' );
             int state = 0;
             foreach( string itemName in buttons ) {
                 // Visibility is applied with the negation of Checked before Checked is flipped, so

@@ -250,4 +250,17 @@ namespace WindLDR.Globals.Constants
         public const int TimCntPresetSnDec4ByteType = 30;
 };
 
+    /// <summary>
+    /// Operand slots that the advanced instructions name: slot 0 holds the relay ladder data
+    /// type, the first device (S1) follows in slot 1.
+    /// </summary>
+    public static class GlobalConstants
+    {
+        public static class OperandIndexs
+        {
+            public const int OperandRelayLadderDataType = 0;
+            public const int OperandFirstD = 1;
+        }
+    }
+
 }

@@ -66,5 +66,17 @@ namespace WindLDR.Globals.Constants
         public const string FC6A_C16 = "FC6A-C16";
         public const string FC6A_C24 = "FC6A-C24";
         public const string FC6A_C40 = "FC6A-C40";
+
+        /// <summary>
+        /// The name shown for a controller whose display name differs from its internal name: the
+        /// controller of the FT1A panel is "FT2A Touch" inside and shows as FT1A Touch. Any other
+        /// name is shown as it is.
+        /// </summary>
+        public static string GetDifferentDisplayNames(string plcName)
+        {
+            if (plcName == "FT2A Touch")
+                return FT1A_XTOUCH;
+            return plcName;
+        }
     }
 }

@@ -316,7 +316,6 @@ namespace WindLDR.Globals.Enums
         Subject,
         Body,
         Attachment,
-        Normal,
     }
     
     public enum EmailTextEncodingType
@@ -441,6 +440,7 @@ namespace WindLDR.Globals.Enums
         S32 = 318,
         BOOLEAN = 319,
         DINT = 320,
+        Count = 321,
     }
 
     public enum EnumDeviceType

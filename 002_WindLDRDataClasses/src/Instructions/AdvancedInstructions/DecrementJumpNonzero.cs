@@ -40,9 +40,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 1:
-                    return GlobalConstants.TextConstants.S1InstructionPrompt;
+                    return PromptText.S1;
                 case 2:
-                    return GlobalConstants.TextConstants.S2InstructionPrompt;
+                    return PromptText.S2;
                 default:
                     return string.Empty;
             }
@@ -52,7 +52,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             if (operandIndex >= 1 && operandIndex <= 2)
                 return EnumOperandFieldType.Register;
-            return EnumOperandFieldType.Text;
+            return EnumOperandFieldType.MnemonicText;
         }
 
         /// <summary>
@@ -80,12 +80,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 if (allocationNumber[0] == 'T' || allocationNumber[0] == 'C')
                 {
                     if (operandIndex == 2)
-                        return GlobalConstants.RawDataMonitorValues.WordAccess;
+                        return MonitorTypes.Word;
                 }
             }
             if (operandIndex >= 1 && operandIndex <= 2)
-                return GlobalConstants.RawDataMonitorValues.UnsignedBCD;
-            return GlobalConstants.RawDataMonitorValues.Bit;
+                return MonitorTypes.USDec2Byte;
+            return MonitorTypes.Bit;
         }
 
         public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)

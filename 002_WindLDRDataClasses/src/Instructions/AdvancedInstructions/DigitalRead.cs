@@ -114,10 +114,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 2:
                 case 3:
                 case 4:
-                    return (int)Globals.RawMonitorValue.VARIABLE_BIT;
+                    return Globals.Constants.MonitorTypes.Bit;
             }
 
-            return (int)Globals.RawMonitorValue.NONE;
+            return Globals.Constants.MonitorTypes.UnknownUnit;
         }
 
         /// <summary>

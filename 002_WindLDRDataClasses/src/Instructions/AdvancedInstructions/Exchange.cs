@@ -92,10 +92,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                                 {
                                     case Globals.Enums.EnumDataTypes.Bit:
                                     case Globals.Enums.EnumDataTypes.CHAR:
-                                        return (int)Globals.RawMonitorValue.TC_WORD_DEVICE_SOURCE;
+                                        return Globals.Constants.MonitorTypes.TimCntCurrentUSDEC2Byte;
                                     case Globals.Enums.EnumDataTypes.Word:
                                     case Globals.Enums.EnumDataTypes.Double:
-                                        return (int)Globals.RawMonitorValue.TC_LONG_DEVICE_SOURCE;
+                                        return Globals.Constants.MonitorTypes.TimCntCurrentUSDEC4Byte;
                                 }
                             }
                             // This break hands off to the generic switch, which returns NONE for a
@@ -108,10 +108,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                                 {
                                     case Globals.Enums.EnumDataTypes.Bit:
                                     case Globals.Enums.EnumDataTypes.CHAR:
-                                        return (int)Globals.RawMonitorValue.TC_WORD_DEVICE_DEST;
+                                        return Globals.Constants.MonitorTypes.TimCntPresetUSDEC2Byte;
                                     case Globals.Enums.EnumDataTypes.Word:
                                     case Globals.Enums.EnumDataTypes.Double:
-                                        return (int)Globals.RawMonitorValue.TC_LONG_DEVICE_DEST;
+                                        return Globals.Constants.MonitorTypes.TimCntPresetUSDEC4Byte;
                                 }
                             }
                             break;
@@ -127,21 +127,21 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     switch (GetDataType())
                     {
                         case Globals.Enums.EnumDataTypes.Bit:
-                            return (int)Globals.RawMonitorValue.VARIABLE_BIT;
+                            return Globals.Constants.MonitorTypes.Bit;
 
                         case Globals.Enums.EnumDataTypes.CHAR:
-                            return (int)Globals.RawMonitorValue.VARIABLE_CHAR;
+                            return Globals.Constants.MonitorTypes.OneByte;
 
                         case Globals.Enums.EnumDataTypes.Word:
-                            return (int)Globals.RawMonitorValue.VARIABLE_WORD;
+                            return Globals.Constants.MonitorTypes.USDec2Byte;
 
                         case Globals.Enums.EnumDataTypes.Double:
-                            return (int)Globals.RawMonitorValue.VARIABLE_DWORD;
+                            return Globals.Constants.MonitorTypes.USDec4Byte;
                     }
                     break;
             }
 
-            return (int)Globals.RawMonitorValue.NONE;
+            return Globals.Constants.MonitorTypes.UnknownUnit;
         }
 
         /// <summary>

@@ -31,11 +31,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operand)
             {
                 case GlobalConstants.OperandIndexs.OperandFirstD:
-                    return GlobalConstants.RawDataMonitorValues.UnsignedBCD;
+                    return MonitorTypes.USDec2Byte;
                 case 2:
                     return 16;
                 default:
-                    return GlobalConstants.RawDataMonitorValues.Bit;
+                    return MonitorTypes.Bit;
             }
         }
 

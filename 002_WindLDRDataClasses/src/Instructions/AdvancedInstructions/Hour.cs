@@ -47,15 +47,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 1:
-                    return GlobalConstants.TextConstants.S1InstructionPrompt;
+                    return PromptText.S1;
                 case 2:
-                    return GlobalConstants.TextConstants.D1InstructionPrompt;
+                    return PromptText.D1;
                 case 3:
-                    return GlobalConstants.TextConstants.D2InstructionPrompt;
+                    return PromptText.D2;
                 case 4:
-                    return GlobalConstants.TextConstants.D3InstructionPrompt;
+                    return "D3";
                 case GlobalConstants.OperandIndexs.OperandRelayLadderDataType:
-                    return GlobalConstants.TextConstants.DashedOperand;
+                    return "-";
                 default:
                     return string.Empty;
             }
@@ -64,7 +64,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public override EnumOperandFieldType GetOperandFieldType(int operandIndex)
         {
             if (operandIndex == 0)
-                return EnumOperandFieldType.Text;
+                return EnumOperandFieldType.MnemonicText;
             return EnumOperandFieldType.Register;
         }
 
@@ -89,11 +89,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case GlobalConstants.OperandIndexs.OperandFirstD:
                 case 2:
                 case 4:
-                    return GlobalConstants.RawDataMonitorValues.UnsignedBCD;
+                    return MonitorTypes.USDec2Byte;
                 case 3:
                     return 1;
                 default:
-                    return GlobalConstants.RawDataMonitorValues.Bit ;
+                    return MonitorTypes.Bit ;
             }
         }
 

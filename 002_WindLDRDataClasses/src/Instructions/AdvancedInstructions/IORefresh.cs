@@ -34,7 +34,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
         public override string GetOperandPrompt(int operandIndex)
         {
-            return GlobalConstants.TextConstants.S1InstructionPrompt;
+            return PromptText.S1;
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             if (operandIndex == 1)
                 return 1;
-            return GlobalConstants.RawDataMonitorValues.Bit;
+            return MonitorTypes.Bit;
         }
 
         public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)

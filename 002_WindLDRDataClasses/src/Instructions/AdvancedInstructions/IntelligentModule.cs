@@ -190,11 +190,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         if (IsWriteAccess())
                         {
-                            return (int)Globals.RawMonitorValue.TC_WORD_DEVICE_SOURCE;
+                            return Globals.Constants.MonitorTypes.TimCntCurrentUSDEC2Byte;
                         }
                         else
                         {
-                            return (int)Globals.RawMonitorValue.TC_WORD_DEVICE_DEST;
+                            return Globals.Constants.MonitorTypes.TimCntPresetUSDEC2Byte;
                         }
                     }
                 }
@@ -205,16 +205,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case 1:
                     {
-                        return (int)Globals.RawMonitorValue.VARIABLE;
+                        return Globals.Constants.MonitorTypes.Word;
                     }
 
                 case 2:
                     {
-                        return (int)Globals.RawMonitorValue.VARIABLE_BIT;
+                        return Globals.Constants.MonitorTypes.Bit;
                     }
             }
 
-            return (int)Globals.RawMonitorValue.NONE;
+            return Globals.Constants.MonitorTypes.UnknownUnit;
         }
 
         /// <summary>

@@ -31,12 +31,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         /// </summary>
         public override string GetOperandPrompt(int operandIndex)
         {
-            return GlobalConstants.TextConstants.S1InstructionPrompt;
+            return PromptText.S1;
         }
 
         public override int GetRawMonitorType(int operandIndex, string allocationNumber)
         {
-            return GlobalConstants.RawDataMonitorValues.Bit;
+            return MonitorTypes.Bit;
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
         public override string GetOperandPrompt(int operandIndex)
         {
-            return GlobalConstants.TextConstants.S1InstructionPrompt;
+            return PromptText.S1;
         }
 
         public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)
@@ -50,12 +50,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 if (allocationNumber[0] == 'T' || allocationNumber[0] == 'C')
                 {
                     if (operandIndex == 1)
-                        return GlobalConstants.RawDataMonitorValues.WordAccess;
+                        return MonitorTypes.Word;
                 }
             }
             if(operandIndex == GlobalConstants.OperandIndexs.OperandFirstD)
-                return GlobalConstants.RawDataMonitorValues.SignedBCD;
-            return GlobalConstants.RawDataMonitorValues.Bit;
+                return MonitorTypes.SNDec2Byte;
+            return MonitorTypes.Bit;
         }
 
 

@@ -80,13 +80,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return (int)Globals.RawMonitorValue.NONE;
+                    return Globals.Constants.MonitorTypes.UnknownUnit;
                 case 1:
                 case 2:
-                    return (int)Globals.RawMonitorValue.VARIABLE_COMPLEX;
+                    return Globals.Constants.MonitorTypes.Float4Byte;
             }
 
-            return (int)Globals.RawMonitorValue.NONE;
+            return Globals.Constants.MonitorTypes.UnknownUnit;
         }
     }
 

@@ -160,13 +160,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             switch (GetDataTypeSymbol())
                             {
                                 case "(W)":
-                                    return (int)Enums.EnumRawMonitorType.AdvancedWordTimerCounterRead_Word;
+                                    return Globals.Constants.MonitorTypes.TimCntCurrentUSDEC2Byte;
                                 case "(I)":
-                                    return (int)Enums.EnumRawMonitorType.AdvancedWordTimerCounterRead_Integer;
+                                    return Globals.Constants.MonitorTypes.TimCntCurrentSNDEC2Byte;
                                 case "(D)":
-                                    return (int)Enums.EnumRawMonitorType.AdvancedWordTimerCounterRead_Double;
+                                    return Globals.Constants.MonitorTypes.TimCntCurrentUSDEC4Byte;
                                 case "(L)":
-                                    return (int)Enums.EnumRawMonitorType.AdvancedWordTimerCounterRead_Long;
+                                    return Globals.Constants.MonitorTypes.TimCntCurrentSNDEC4Byte;
                                 default:
                                     return 0;
                             }
@@ -176,15 +176,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             switch (GetDataTypeSymbol())
                             {
                                 case "(W)":
-                                    return (int)Enums.EnumRawMonitorType.AdvancedWordRead_Word;
+                                    return Globals.Constants.MonitorTypes.USDec2Byte;
                                 case "(I)":
-                                    return (int)Enums.EnumRawMonitorType.AdvancedWordRead_Integer;
+                                    return Globals.Constants.MonitorTypes.SNDec2Byte;
                                 case "(D)":
-                                    return (int)Enums.EnumRawMonitorType.AdvancedWordRead_Double;
+                                    return Globals.Constants.MonitorTypes.USDec4Byte;
                                 case "(L)":
-                                    return (int)Enums.EnumRawMonitorType.AdvancedWordRead_Long;
+                                    return Globals.Constants.MonitorTypes.SNDec4Byte;
                                 case "(F)":
-                                    return (int)Enums.EnumRawMonitorType.AdvancedWordRead_Float;
+                                    return Globals.Constants.MonitorTypes.Float4Byte;
                                 default:
                                     return 0;
                             }
@@ -200,13 +200,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             switch (GetDataTypeSymbol())
                             {
                                 case "(W)":
-                                  return (int)Enums.EnumRawMonitorType.AdvancedWordTimerCounterWrite_Word;
+                                  return Globals.Constants.MonitorTypes.TimCntPresetUSDEC2Byte;
                                 case "(I)":
-                                  return (int)Enums.EnumRawMonitorType.AdvancedWordTimerCounterWrite_Integer;
+                                  return Globals.Constants.MonitorTypes.TimCntPresetSNDEC2Byte;
                                 case "(D)":
-                                  return (int)Enums.EnumRawMonitorType.AdvancedWordTimerCounterWrite_Double;
+                                  return Globals.Constants.MonitorTypes.TimCntPresetUSDEC4Byte;
                                 case "(L)":
-                                  return (int)Enums.EnumRawMonitorType.AdvancedWordTimerCounterWrite_Long;
+                                  return Globals.Constants.MonitorTypes.TimCntPresetSNDEC4Byte;
                                 default:
                                     return 0;
                             }
@@ -216,15 +216,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             switch (GetDataTypeSymbol())
                             {
                                 case "(W)":
-                                    return (int)Enums.EnumRawMonitorType.AdvancedWordRead_Word;
+                                    return Globals.Constants.MonitorTypes.USDec2Byte;
                                 case "(I)":
-                                    return (int)Enums.EnumRawMonitorType.AdvancedWordRead_Integer;
+                                    return Globals.Constants.MonitorTypes.SNDec2Byte;
                                 case "(D)":
-                                    return (int)Enums.EnumRawMonitorType.AdvancedWordRead_Double;
+                                    return Globals.Constants.MonitorTypes.USDec4Byte;
                                 case "(L)":
-                                    return (int)Enums.EnumRawMonitorType.AdvancedWordRead_Long;
+                                    return Globals.Constants.MonitorTypes.SNDec4Byte;
                                 case "(F)":
-                                    return (int)Enums.EnumRawMonitorType.AdvancedWordRead_Float;
+                                    return Globals.Constants.MonitorTypes.Float4Byte;
                                 default:
                                     return 0;
                             }

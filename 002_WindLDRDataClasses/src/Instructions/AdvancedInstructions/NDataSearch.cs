@@ -62,29 +62,29 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     switch (GetDataType())
                     {
                         case Globals.Enums.EnumDataTypes.Bit:
-                            return (int)Globals.RawMonitorValue.VARIABLE_BIT;
+                            return Globals.Constants.MonitorTypes.Bit;
 
                         case Globals.Enums.EnumDataTypes.CHAR:
-                            return (int)Globals.RawMonitorValue.VARIABLE_CHAR;
+                            return Globals.Constants.MonitorTypes.OneByte;
 
                         case Globals.Enums.EnumDataTypes.Word:
-                            return (int)Globals.RawMonitorValue.VARIABLE_WORD;
+                            return Globals.Constants.MonitorTypes.USDec2Byte;
 
                         case Globals.Enums.EnumDataTypes.Double:
-                            return (int)Globals.RawMonitorValue.VARIABLE_DWORD;
+                            return Globals.Constants.MonitorTypes.USDec4Byte;
 
                         case Globals.Enums.EnumDataTypes.Float:
-                            return (int)Globals.RawMonitorValue.VARIABLE_COMPLEX;
+                            return Globals.Constants.MonitorTypes.Float4Byte;
                     }
                     // A data type outside the five listed falls through to NONE.
                     break;
 
                 case 3:
                 case 4:
-                    return (int)Globals.RawMonitorValue.VARIABLE_BIT;
+                    return Globals.Constants.MonitorTypes.Bit;
             }
 
-            return (int)Globals.RawMonitorValue.NONE;
+            return Globals.Constants.MonitorTypes.UnknownUnit;
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 
 using WindLDR.Globals;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
@@ -86,22 +87,22 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return GlobalConstants.MONITOR_SHOW_NONE;
+                    return MonitorTypes.UnknownUnit;
                 case 1://S1
                 case 3://S3
                 case 4://S4
                     // S1, S3 and S4 use the narrow 4-digit display only when the instruction type
                     // is DT_BIN. Any other type, including DT_NotSet, gets the 8-digit display.
                     if (dataType == EnumDataTypes.DT_BIN)
-                        return GlobalConstants.MONITOR_SHOW_RAW_BCD4;
+                        return MonitorTypes.USDec2Byte;
                     else
-                        return GlobalConstants.MONITOR_SHOW_RAW_BCD8;
+                        return MonitorTypes.USDec4Byte;
                 case 2://S2
-                    return GlobalConstants.MONITOR_SHOW_RAW_BCD4;
+                    return MonitorTypes.USDec2Byte;
                 case 5://D1
-                    return GlobalConstants.MONITOR_SHOW_RAW_BCD8;
+                    return MonitorTypes.USDec4Byte;
             }
-            return GlobalConstants.MONITOR_SHOW_INVALID;
+            return MonitorTypes.UnknownUnit;
         }
 
         public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
@@ -231,14 +232,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return GlobalConstants.MONITOR_SHOW_NONE;
+                    return MonitorTypes.UnknownUnit;
                 case 1:
                 case 3:
-                    return GlobalConstants.MONITOR_SHOW_RAW_BCD4;
+                    return MonitorTypes.USDec2Byte;
                 case 2:
                     return 1;
             }
-            return GlobalConstants.MONITOR_SHOW_INVALID;
+            return MonitorTypes.UnknownUnit;
         }
 
         public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)
@@ -428,14 +429,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return GlobalConstants.MONITOR_SHOW_NONE;
+                    return MonitorTypes.UnknownUnit;
                 case 1:
-                    return GlobalConstants.MONITOR_SHOW_RAW_BIN16;
+                    return MonitorTypes.USBin2Byte;
                 case 2:
 
                     return 1;
             }
-            return GlobalConstants.MONITOR_SHOW_INVALID;
+            return MonitorTypes.UnknownUnit;
         }
 
         public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
@@ -591,21 +592,21 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
         public override int GetRawMonitorType(int operandIndex, string allocationNumber)
         {
-            // With an empty allocation the method returns MONITOR_SHOW_INVALID for every operand,
+            // With an empty allocation the method returns UnknownUnit (not monitored) for every operand,
             // and allocationNumber[0] is never read.
             if (allocationNumber.Length > 0)
             {
                 switch (operandIndex)
                 {
                     case 0:
-                        return GlobalConstants.MONITOR_SHOW_NONE;
+                        return MonitorTypes.UnknownUnit;
                     case 1:
                         // The S1 display follows the instruction's current data type rather than
                         // the fixed DT_BCD returned by GetDataTypeOfEachOperand.
                         if (GetDataType() == EnumDataTypes.DT_BCD)
                             return 11;
                         else
-                            return GlobalConstants.MONITOR_SHOW_RAW_BIN16;
+                            return MonitorTypes.USBin2Byte;
                     case 2:
                         // The timer/counter check on S2 uppercases the first character, so "t" and
                         // "T" are treated alike. Index 0 is safe because an empty allocation never
@@ -613,15 +614,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         if (char.ToUpper(allocationNumber[0]) == 'T' ||
                             char.ToUpper(allocationNumber[0]) == 'C')
                         {
-                            return GlobalConstants.MONITOR_SHOW_TIMER_CTR;
+                            return MonitorTypes.TimCnt;
                         }
                         else
                         {
-                            return GlobalConstants.MONITOR_SHOW_RAW_BIN16;
+                            return MonitorTypes.USBin2Byte;
                         }
                 }
             }
-            return GlobalConstants.MONITOR_SHOW_INVALID;
+            return MonitorTypes.UnknownUnit;
         }
     }
     [Serializable]
@@ -651,8 +652,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 1:
                     return "S1";
                 // N_B and Bits are shown as BCD4 only when an address is present; with an empty
-                // allocation every operand, including these, falls through to MONITOR_SHOW_NONE
-                // rather than an invalid marker.
+                // allocation every operand, including these, falls through to UnknownUnit,
+                // not monitored.
                 case 2:
                     return "S2";
                 case 3:
@@ -670,17 +671,17 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 switch (operandIndex)
                 {
                     case 0:
-                        return GlobalConstants.MONITOR_SHOW_NONE;
+                        return MonitorTypes.UnknownUnit;
                     case 1:
-                        return GlobalConstants.MONITOR_SHOW_NONE;
+                        return MonitorTypes.UnknownUnit;
                     case 2:
                         return 1;
                     case 3:
                     case 4:
-                        return GlobalConstants.MONITOR_SHOW_RAW_BCD4;
+                        return MonitorTypes.USDec2Byte;
                 }
             }
-            return GlobalConstants.MONITOR_SHOW_NONE;
+            return MonitorTypes.UnknownUnit;
         }
 
         public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)
@@ -790,17 +791,17 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 switch (operandIndex)
                 {
                     case 0:
-                        return GlobalConstants.MONITOR_SHOW_NONE;
+                        return MonitorTypes.UnknownUnit;
                     case 1:
-                        return GlobalConstants.MONITOR_SHOW_NONE;
+                        return MonitorTypes.UnknownUnit;
                     case 2:
                         return 1;
                     case 3:
                     case 4:
-                        return GlobalConstants.MONITOR_SHOW_RAW_BCD4;
+                        return MonitorTypes.USDec2Byte;
                 }
             }
-            return GlobalConstants.MONITOR_SHOW_NONE;
+            return MonitorTypes.UnknownUnit;
         }
 
         public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)
@@ -903,20 +904,20 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         case 1:
                         case 2:
-                            return GlobalConstants.MONITOR_SHOW_TIMER_CTR;
+                            return MonitorTypes.TimCnt;
                     }
                 }
             }
             switch (operandIndex)
             {
                 case 0:
-                    return GlobalConstants.MONITOR_SHOW_NONE;
+                    return MonitorTypes.UnknownUnit;
                 case 1:
                 case 2:
                 case 3:
-                    return GlobalConstants.MONITOR_SHOW_RAW_BIN16;
+                    return MonitorTypes.USBin2Byte;
             }
-            return GlobalConstants.MONITOR_SHOW_INVALID;
+            return MonitorTypes.UnknownUnit;
 
         }
 

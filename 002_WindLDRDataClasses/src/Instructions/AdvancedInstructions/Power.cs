@@ -90,14 +90,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 // Only S1, S2 and D1 are monitored, all as floating-point values.
                 case 0:
-                    return (int)Globals.RawMonitorValue.NONE;
+                    return Globals.Constants.MonitorTypes.UnknownUnit;
                 case 1:
                 case 2:
                 case 3:
-                    return (int)Globals.RawMonitorValue.VARIABLE_COMPLEX;
+                    return Globals.Constants.MonitorTypes.Float4Byte;
             }
 
-            return (int)Globals.RawMonitorValue.NONE;
+            return Globals.Constants.MonitorTypes.UnknownUnit;
         }
 
 

@@ -42,13 +42,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case GlobalConstants.OperandIndexs.OperandFirstD:
-                    return GlobalConstants.TextConstants.S1InstructionPrompt;
+                    return PromptText.S1;
                 case 2:
-                    return GlobalConstants.TextConstants.D1InstructionPrompt;
+                    return PromptText.D1;
                 case GlobalConstants.OperandIndexs.OperandRelayLadderDataType:
                     return string.Empty;
                 case -2:
-                    return GlobalConstants.TextConstants.DashedOperand;
+                    return "-";
                 default:
                     return string.Empty;
             }
@@ -61,9 +61,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case GlobalConstants.OperandIndexs.OperandFirstD:
                     return 16;
                 case 2:
-                    return GlobalConstants.RawDataMonitorValues.UnsignedBCD;
+                    return MonitorTypes.USDec2Byte;
                 default:
-                    return GlobalConstants.RawDataMonitorValues.Bit;
+                    return MonitorTypes.Bit;
             }
         }
 

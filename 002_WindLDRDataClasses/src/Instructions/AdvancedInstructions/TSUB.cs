@@ -45,13 +45,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case GlobalConstants.OperandIndexs.OperandFirstD:
-                    return GlobalConstants.TextConstants.S1InstructionPrompt;
+                    return PromptText.S1;
                 case 2:
-                    return GlobalConstants.TextConstants.S2InstructionPrompt;
+                    return PromptText.S2;
                 case 3:
-                    return GlobalConstants.TextConstants.D1InstructionPrompt;
+                    return PromptText.D1;
                 case -2:
-                    return GlobalConstants.TextConstants.DashedOperand;
+                    return "-";
                 default:
                     return string.Empty;
             }
@@ -64,9 +64,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case GlobalConstants.OperandIndexs.OperandFirstD:
                 case 2:
                 case 3:
-                    return GlobalConstants.RawDataMonitorValues.UnsignedBCD;
+                    return MonitorTypes.USDec2Byte;
                 default:
-                    return GlobalConstants.RawDataMonitorValues.Bit;
+                    return MonitorTypes.Bit;
             }
         }
 

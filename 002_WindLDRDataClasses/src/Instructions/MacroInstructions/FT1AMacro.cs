@@ -25,7 +25,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
             {
                 operandList.Add(new Globals.Structures.OperandStruct());
             }
-            dataType = (EnumDataTypes)DataTypes.ANYDATATYPE;
+            dataType = EnumDataTypes.ANY;
             // The end point is the start point moved right by the element width, on the same row
             // as the current end.
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
@@ -118,7 +118,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
         //--------------------------------------------------------------
         public override Globals.Enums.EnumDataTypes GetDataTypeOfEachOperand(int nthOperand)
         {
-            return (Globals.Enums.EnumDataTypes)DataTypes.ANYDATATYPE;
+            return Globals.Enums.EnumDataTypes.ANY;
         }
 
         //-------------------------------------------------------------------

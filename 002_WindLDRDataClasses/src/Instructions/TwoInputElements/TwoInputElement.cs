@@ -389,7 +389,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 					return EnumDataTypes.Bit;
 				default:
 					// Indices past the two operands report any data type.
-					return ( EnumDataTypes ) DataTypes.ANYDATATYPE;
+					return EnumDataTypes.ANY;
 			}
 		}
 		//----------------------------------------------------------------------

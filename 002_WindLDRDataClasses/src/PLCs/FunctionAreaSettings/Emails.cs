@@ -278,7 +278,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             for (int i = 0; i < this.emails.Count; i++)
             {
                 IEmail ml_tempEmail = this.emails[i];
-                Globals.Enums.EmailSizeError menum_isEmailSizeExceeded_i = Globals.Enums.EmailSizeError.Normal;
+                Globals.Enums.EmailSizeError menum_isEmailSizeExceeded_i = Globals.Enums.EmailSizeError.No;
                 int mi_eachLength_i = 0;
 
                 // Check configured
@@ -623,7 +623,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                         if (mi_correspondingSizeByte > Emails.MaximumSizeOfEmailAttachment)
                         {
-                            menum_isEmailSizeExceeded_i |= Globals.Enums.EmailSizeError.Size;
+                            menum_isEmailSizeExceeded_i |= Globals.Enums.EmailSizeError.Attachment;
                         }
                     }
 

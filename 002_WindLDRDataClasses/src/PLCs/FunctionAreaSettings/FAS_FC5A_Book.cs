@@ -3587,11 +3587,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                             switch (coilType)
                             {
-                                case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.TFSET_PT: //1315 - start from verion 2
+                                case Globals.Constants.CoilTypes.COMRF: //1315 - start from verion 2
                                     UpgradeVersionNo(ref firmwareVersion, 2);
                                     break;
 
-                                case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.BEL://1097
+                                case Globals.Constants.CoilTypes.NDataSet://1097
                                 case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.BRL:
                                 case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.BEQ:
                                 case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.BRQ:
@@ -3612,19 +3612,19 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                     UpgradeVersionNo(ref firmwareVersion, 3);
                                     break;
 
-                                case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.NEXT_PK://1101
+                                case Globals.Constants.CoilTypes.Exchange://1101
                                 case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.TCJMP:
                                     UpgradeVersionNo(ref firmwareVersion, 4);
                                     break;
 
-                                case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.JMP://1115
-                                case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.JMPC://1116
+                                case Globals.Constants.CoilTypes.BcdToAscii://1115
+                                case Globals.Constants.CoilTypes.AsciiToBcd://1116
                                     if (rungElement.DataType == Globals.Enums.EnumDataTypes.Label)
                                         UpgradeVersionNo(ref firmwareVersion, 3);
                                     break;
 
-                                case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.WRT: //1103
-                                case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.WRT_BCD: //1104
+                                case Globals.Constants.CoilTypes.Increment: //1103
+                                case Globals.Constants.CoilTypes.Decrement: //1104
                                 case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.WINDOW:
                                 case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.RS:
                                 case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.RS_R:
@@ -3633,15 +3633,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                     UpgradeVersionNo(ref firmwareVersion, 4);
                                     break;
 
-                                case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.MAX://1052
-                                case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.MIN://1054
+                                case Globals.Constants.CoilTypes.Move://1052
+                                case Globals.Constants.CoilTypes.MoveIndirect://1054
                                     if (rungElement.DataType == Globals.Enums.EnumDataTypes.HEXW) // BIN (16 bit)
                                         UpgradeVersionNo(ref firmwareVersion, 3);
                                     break;
 
-                                case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.MC://1090
-                                case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.MCS://1091
-                                case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.MC_END://1261
+                                case Globals.Constants.CoilTypes.TXD://1090
+                                case Globals.Constants.CoilTypes.RXD://1091
+                                case Globals.Constants.CoilTypes.CommMacro://1261
                                     {
                                         Globals.Structures.OperandStruct operand = rungElement.GetOperand(0);
                                         if (WindLDR.Globals.Functions.GlobalFunctions.IsValidServerConnectionString(operand.AllocationNumber) || WindLDR.Globals.Functions.GlobalFunctions.IsValidClientConnectionString(operand.AllocationNumber))
@@ -3654,7 +3654,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                         if (nNum > 2)
                                             UpgradeVersionNo(ref firmwareVersion, 2);
 
-                                        if( rungElement.GetCoilType() == (int)Globals.Enums.EnumFamilyAndOpcodeConstants.MCS && ((global::CommonInterfaces.IProgramEditor)ladder).GetPlc().IsFc5a() == true )
+                                        if( rungElement.GetCoilType() == Globals.Constants.CoilTypes.RXD && ((global::CommonInterfaces.IProgramEditor)ladder).GetPlc().IsFc5a() == true )
                                         {
                                             //check for array of master control
                                             for( int indexer = 0; indexer < rungElement.GetCommunicationDataItemsInContainer(); indexer++ )
@@ -3679,12 +3679,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                     UpgradeVersionNo(ref firmwareVersion, 3);
                                     break;
 
-                                case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.IN://1334
-                                case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.OT://1335
-                                case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.SET://1336
-                                case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.RST://1337
-                                case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.OU://1338
-                                case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.ON://1339
+                                case Globals.Constants.CoilTypes.FC5ACompareEqual://1334
+                                case Globals.Constants.CoilTypes.FC5ACompareEqualNot://1335
+                                case Globals.Constants.CoilTypes.FC5ACompareLessThan://1336
+                                case Globals.Constants.CoilTypes.FC5ACompareGreaterThan://1337
+                                case Globals.Constants.CoilTypes.FC5ACompareLessThanOrEqual://1338
+                                case Globals.Constants.CoilTypes.FC5ACompareGreaterThanOrEqual://1339
                                     {
                                         Globals.Structures.OperandStruct operand = rungElement.GetOperand(0);
                                         WindLDR.CommonInterfaces.TagManager.ISymbol symbol = a_SymbolTable.Find(operand.AllocationNumber);

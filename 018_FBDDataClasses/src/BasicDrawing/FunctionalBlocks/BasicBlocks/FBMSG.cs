@@ -676,7 +676,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 
             // The device name's prefix chooses timer, counter or plain word encoding for the
             // operand.
-            int timeType = barGraphParameter.Device.Contains(GlobalConstants.TimerPrefix) == true ? Convert.ToInt32(EnumTimerCounterType.ETIMER) : barGraphParameter.Device.Contains(GlobalConstants.CounterPrefix) == true ? Convert.ToInt32(EnumTimerCounterType.ECOUNTER) : Convert.ToInt32(EnumTimerCounterType.WORD);
+            int timeType = barGraphParameter.Device.Contains(WindLDR.Globals.Constants.OperandTypePrefix.TimerContact) == true ? Convert.ToInt32(EnumTimerCounterType.ETIMER) : barGraphParameter.Device.Contains(WindLDR.Globals.Constants.OperandTypePrefix.CounterContact) == true ? Convert.ToInt32(EnumTimerCounterType.ECOUNTER) : Convert.ToInt32(EnumTimerCounterType.WORD);
 
             OperandStruct operandStruct = new OperandStruct();
             operandStruct.AllocationNumber = barGraphParameter.Device;
@@ -705,11 +705,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             startIndex = startIndex + 1;
             // The order of the five values (max, min, origin, upper, lower) must match the read
             // order in BarGraphParameter.
-            this.ProcessBarGraphValue(barGraphParameter.MaxValue, GlobalConstants.MaxItemKey, barGraphParameter.DataType, ref startIndex);
-            this.ProcessBarGraphValue(barGraphParameter.MinValue, GlobalConstants.MinItemKey, barGraphParameter.DataType, ref startIndex);
-            this.ProcessBarGraphValue(barGraphParameter.OriginValue, GlobalConstants.OriginItemKey, barGraphParameter.DataType, ref startIndex);
-            this.ProcessBarGraphValue(barGraphParameter.UpperLimitValue, GlobalConstants.UpperItemKey, barGraphParameter.DataType, ref startIndex);
-            this.ProcessBarGraphValue(barGraphParameter.LowerLimitValue, GlobalConstants.LowerItemKey, barGraphParameter.DataType, ref startIndex);
+            this.ProcessBarGraphValue(barGraphParameter.MaxValue, WindLDR.Globals.Constants.MSGInstructionMnemonicStrings.Max, barGraphParameter.DataType, ref startIndex);
+            this.ProcessBarGraphValue(barGraphParameter.MinValue, WindLDR.Globals.Constants.MSGInstructionMnemonicStrings.Min, barGraphParameter.DataType, ref startIndex);
+            this.ProcessBarGraphValue(barGraphParameter.OriginValue, WindLDR.Globals.Constants.MSGInstructionMnemonicStrings.Origin, barGraphParameter.DataType, ref startIndex);
+            this.ProcessBarGraphValue(barGraphParameter.UpperLimitValue, WindLDR.Globals.Constants.MSGInstructionMnemonicStrings.Upper, barGraphParameter.DataType, ref startIndex);
+            this.ProcessBarGraphValue(barGraphParameter.LowerLimitValue, WindLDR.Globals.Constants.MSGInstructionMnemonicStrings.Lower, barGraphParameter.DataType, ref startIndex);
         }
 
         /// <summary>
@@ -759,7 +759,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 
             // The prefix decides timer, counter or word encoding, the same way as for the bar
             // graph.
-            int timeType = wordDeviceParameters.Device.Contains(GlobalConstants.TimerPrefix) == true ? Convert.ToInt32(EnumTimerCounterType.ETIMER) : wordDeviceParameters.Device.Contains(GlobalConstants.CounterPrefix) == true ? Convert.ToInt32(EnumTimerCounterType.ECOUNTER) : Convert.ToInt32(EnumTimerCounterType.WORD);
+            int timeType = wordDeviceParameters.Device.Contains(WindLDR.Globals.Constants.OperandTypePrefix.TimerContact) == true ? Convert.ToInt32(EnumTimerCounterType.ETIMER) : wordDeviceParameters.Device.Contains(WindLDR.Globals.Constants.OperandTypePrefix.CounterContact) == true ? Convert.ToInt32(EnumTimerCounterType.ECOUNTER) : Convert.ToInt32(EnumTimerCounterType.WORD);
             OperandStruct operandStruct = new OperandStruct();
             operandStruct.AllocationNumber = wordDeviceParameters.Device;
             this.ProcessAllocationNumber(operandStruct, startIndex, 0, timeType, 0, ref startIndex);
