@@ -605,7 +605,7 @@ namespace WINDLDR
                         IRungElement element = rung.GetRungElement(elementIndex);
                         // Elements of coil type RTRIG are handled here as UMACRO call
                         // instructions. Their second operand carries the macro number.
-                        if(element.GetCoilType() == (int)EnumCoilTypes.RTRIG)
+                        if(element.GetCoilType() == WindLDR.Globals.Constants.CoilTypes.SotUp)
                         {
                             List<OperandStruct> operandList = element.GetOperandList();
                             // get UMACRO_xxx instruction number
@@ -665,7 +665,7 @@ namespace WINDLDR
                                     EnumDataTypes enumDataType = GlobalFunctions.GetDataTypeSymbol(element.GetDataTypeSymbol());
                                     // Adding at the same point as the existing element replaces
                                     // it, as two clicks on one spot would.
-                                    mainForm.ScreenManager.AddRungElement(program.ID, insertPort, (int)EnumCoilTypes.RTRIG, operandList, enumDataType, true);               // update as 2 clicks from same point
+                                    mainForm.ScreenManager.AddRungElement(program.ID, insertPort, WindLDR.Globals.Constants.CoilTypes.SotUp, operandList, enumDataType, true);               // update as 2 clicks from same point
                                     // The old element reference gets the program's current start
                                     // position, so a later step deletion from the property dialog
                                     // in monitor or simulation mode can find it.

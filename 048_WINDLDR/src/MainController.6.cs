@@ -691,14 +691,14 @@ namespace WINDLDR
         {
             int coilType = rungElement.GetCoilType();
 
-            // Only the listed coil instruction types get force or set/reset entries. Other
+            // Only the single input elements get force or set/reset entries. Other
             // elements leave the menu unchanged.
-            if (coilType == (int)Enums.InstructionType.COIL ||
-                coilType == (int)Enums.InstructionType.HIGH_COIL ||
-                coilType == (int)Enums.InstructionType.LOW_COIL ||
-                coilType == (int)Enums.InstructionType.TRUE_COIL ||
-                coilType == (int)Enums.InstructionType.NON_RETAINED_COIL ||
-                coilType == (int)Enums.InstructionType.NRSTEP_COIL)
+            if (coilType == WindLDR.Globals.Constants.CoilTypes.Out ||
+                coilType == WindLDR.Globals.Constants.CoilTypes.Set ||
+                coilType == WindLDR.Globals.Constants.CoilTypes.Reset ||
+                coilType == WindLDR.Globals.Constants.CoilTypes.NormallyOpen ||
+                coilType == WindLDR.Globals.Constants.CoilTypes.OutN ||
+                coilType == WindLDR.Globals.Constants.CoilTypes.NormallyClosed)
             {
                 int diagramID = ((LadderEditorPage)(mainForm.GetActiveDocument())).DiagramID;
                 CrossReferenceSymbolTable activeOperandListView = mainForm.TagManager.GetSymbolTable(diagramID);
@@ -751,12 +751,12 @@ namespace WINDLDR
         {
             int coilType = rungElement.GetCoilType();
 
-            if (coilType == (int)Enums.InstructionType.COIL ||
-                coilType == (int)Enums.InstructionType.HIGH_COIL ||
-                coilType == (int)Enums.InstructionType.LOW_COIL ||
-                coilType == (int)Enums.InstructionType.TRUE_COIL ||
-                coilType == (int)Enums.InstructionType.NON_RETAINED_COIL ||
-                coilType == (int)Enums.InstructionType.NRSTEP_COIL)
+            if (coilType == WindLDR.Globals.Constants.CoilTypes.Out ||
+                coilType == WindLDR.Globals.Constants.CoilTypes.Set ||
+                coilType == WindLDR.Globals.Constants.CoilTypes.Reset ||
+                coilType == WindLDR.Globals.Constants.CoilTypes.NormallyOpen ||
+                coilType == WindLDR.Globals.Constants.CoilTypes.OutN ||
+                coilType == WindLDR.Globals.Constants.CoilTypes.NormallyClosed)
             {
                 int diagramID = ((LadderEditorPage)(mainForm.GetActiveDocument())).DiagramID;
 

@@ -349,49 +349,49 @@ namespace WINDLDR
                     {
                         // No command is sent in read-only or passive mode.
                         if (editorMode != EnumEditorMode.FBIEC_READ_ONLY_MODE && editorMode != EnumEditorMode.FBIEC_PASSIVE_MODE)
-                            MainController.Instance.ExcuteFileMenuCommand((int)MenuCommands.ALLIGN_LEFT);
+                            MainController.Instance.ExcuteFileMenuCommand((int)MenuButtonOptions.AllignLeft);
                         break;
                     }
                 case "AllignRight":
                     {
                         if (editorMode != EnumEditorMode.FBIEC_READ_ONLY_MODE && editorMode != EnumEditorMode.FBIEC_PASSIVE_MODE)
-                            MainController.Instance.ExcuteFileMenuCommand((int)MenuCommands.ALLIGN_RIGHT);
+                            MainController.Instance.ExcuteFileMenuCommand((int)MenuButtonOptions.AllignRight);
                         break;
                     }
                 case "AllignTop":
                     {
                         if (editorMode != EnumEditorMode.FBIEC_READ_ONLY_MODE && editorMode != EnumEditorMode.FBIEC_PASSIVE_MODE)
-                            MainController.Instance.ExcuteFileMenuCommand((int)MenuCommands.ALLIGN_TOP);
+                            MainController.Instance.ExcuteFileMenuCommand((int)MenuButtonOptions.AllignTop);
                         break;
                     }
                 case "AllignBottom":
                     {
                         if (editorMode != EnumEditorMode.FBIEC_READ_ONLY_MODE && editorMode != EnumEditorMode.FBIEC_PASSIVE_MODE)
-                            MainController.Instance.ExcuteFileMenuCommand((int)MenuCommands.ALLIGN_BOTTOM);
+                            MainController.Instance.ExcuteFileMenuCommand((int)MenuButtonOptions.AllignBottom);
                         break;
                     }
                 case "AllignMiddle":
                     {
                         if (editorMode != EnumEditorMode.FBIEC_READ_ONLY_MODE && editorMode != EnumEditorMode.FBIEC_PASSIVE_MODE)
-                            MainController.Instance.ExcuteFileMenuCommand((int)MenuCommands.ALLIGN_MIDDLE);
+                            MainController.Instance.ExcuteFileMenuCommand((int)MenuButtonOptions.AllignMiddle);
                         break;
                     }
                 case "AllignCenter":
                     {
                         if (editorMode != EnumEditorMode.FBIEC_READ_ONLY_MODE && editorMode != EnumEditorMode.FBIEC_PASSIVE_MODE)
-                            MainController.Instance.ExcuteFileMenuCommand((int)MenuCommands.ALLIGN_CENTER);
+                            MainController.Instance.ExcuteFileMenuCommand((int)MenuButtonOptions.AllignCenter);
                         break;
                     }
                 case "VerticalSpacing":
                     {
                         if (editorMode != EnumEditorMode.FBIEC_READ_ONLY_MODE && editorMode != EnumEditorMode.FBIEC_PASSIVE_MODE)
-                            MainController.Instance.ExcuteFileMenuCommand((int)MenuCommands.ARRANGE_VERTICALLY);
+                            MainController.Instance.ExcuteFileMenuCommand((int)MenuButtonOptions.VerticalSpacing);
                         break;
                     }
                 case "HorizontalSpacing":
                     {
                         if (editorMode != EnumEditorMode.FBIEC_READ_ONLY_MODE && editorMode != EnumEditorMode.FBIEC_PASSIVE_MODE)
-                            MainController.Instance.ExcuteFileMenuCommand((int)MenuCommands.ARRANGE_HORIZONTAL);
+                            MainController.Instance.ExcuteFileMenuCommand((int)MenuButtonOptions.HorizontalSpacing);
                         break;
                     }
             }
@@ -424,19 +424,19 @@ namespace WINDLDR
             mlText = xmlResourceManager.GetMLString("ALLIGNLEFT_0");
             ButtonItem item = new ButtonItem("AllignLeft", mlText);
             item.Click += new EventHandler(ArrangeMenu_OnClick);
-            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ALLIGN_LEFT).ToString(), TextPart.DATA_TEXT);
+            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuButtonOptions.AllignLeft).ToString(), TextPart.DATA_TEXT);
             mainForm.MainContextMenu.SubItems["Arrange"].SubItems.Add(item);
 
             mlText = xmlResourceManager.GetMLString("ALLIGNCENTER_0");
             item = new ButtonItem("AllignCenter", mlText);
             item.Click += new EventHandler(ArrangeMenu_OnClick);
-            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ALLIGN_CENTER).ToString(), TextPart.DATA_TEXT);
+            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuButtonOptions.AllignCenter).ToString(), TextPart.DATA_TEXT);
             mainForm.MainContextMenu.SubItems["Arrange"].SubItems.Add(item);
 
             mlText = xmlResourceManager.GetMLString("ALLIGNRIGHT_0");
             item = new ButtonItem("AllignRight", mlText);
             item.Click += new EventHandler(ArrangeMenu_OnClick);
-            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ALLIGN_RIGHT).ToString(), TextPart.DATA_TEXT);
+            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuButtonOptions.AllignRight).ToString(), TextPart.DATA_TEXT);
             mainForm.MainContextMenu.SubItems["Arrange"].SubItems.Add(item);
 
             mlText = xmlResourceManager.GetMLString("ALLIGNTOP_0");
@@ -445,32 +445,32 @@ namespace WINDLDR
             // Separators split the submenu into horizontal alignment, vertical alignment and
             // spacing groups.
             item.BeginGroup = true;
-            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ALLIGN_TOP).ToString(), TextPart.DATA_TEXT);
+            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuButtonOptions.AllignTop).ToString(), TextPart.DATA_TEXT);
             mainForm.MainContextMenu.SubItems["Arrange"].SubItems.Add(item);
 
             mlText = xmlResourceManager.GetMLString("ALLIGNMIDDLE_0");
             item = new ButtonItem("AllignMiddle", mlText);
             item.Click += new EventHandler(ArrangeMenu_OnClick);
-            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ALLIGN_MIDDLE).ToString(), TextPart.DATA_TEXT);
+            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuButtonOptions.AllignMiddle).ToString(), TextPart.DATA_TEXT);
             mainForm.MainContextMenu.SubItems["Arrange"].SubItems.Add(item);
 
             mlText = xmlResourceManager.GetMLString("ALLIGNBOTTOM_0");
             item = new ButtonItem("AllignBottom", mlText);
             item.Click += new EventHandler(ArrangeMenu_OnClick);
-            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ALLIGN_BOTTOM).ToString(), TextPart.DATA_TEXT);
+            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuButtonOptions.AllignBottom).ToString(), TextPart.DATA_TEXT);
             mainForm.MainContextMenu.SubItems["Arrange"].SubItems.Add(item);
 
             mlText = xmlResourceManager.GetMLString("ALLIGNHORIZONTAL_0");
             item = new ButtonItem("HorizontalSpacing", mlText);
             item.Click += new EventHandler(ArrangeMenu_OnClick);
             item.BeginGroup = true;
-            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ARRANGE_HORIZONTAL).ToString(), TextPart.DATA_TEXT);
+            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuButtonOptions.HorizontalSpacing).ToString(), TextPart.DATA_TEXT);
             mainForm.MainContextMenu.SubItems["Arrange"].SubItems.Add(item);
 
             mlText = xmlResourceManager.GetMLString("ALLIGVERTICAL_0");
             item = new ButtonItem("VerticalSpacing", mlText);
             item.Click += new EventHandler(ArrangeMenu_OnClick);
-            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuCommands.ARRANGE_VERTICALLY).ToString(), TextPart.DATA_TEXT);
+            item.Tag = GlobalFunctions.SetTextPart(item.Tag.ToString(), ((int)MenuButtonOptions.VerticalSpacing).ToString(), TextPart.DATA_TEXT);
             mainForm.MainContextMenu.SubItems["Arrange"].SubItems.Add(item);
         }
         /// <summary>

@@ -30,7 +30,7 @@ namespace WINDLDR
             {
                 // The loop stops at the first bad notch because one bad notch already produces the
                 // single message for the part.
-                if (IsInvalidDeviceAddress(switchData.NotchList[index].StrDestDevice, GlobalSettings.DEVICE_C_BIT_FLAG))
+                if (IsInvalidDeviceAddress(switchData.NotchList[index].StrDestDevice, "BIT_RW"))
                 {
                     emptyDeviceFound = true;
                     break;
@@ -100,7 +100,7 @@ namespace WINDLDR
             WindOINV3.Common.CDC.PilotLampCDC lampData = ((PartObjectComponent)com).partDataCDC as WindOINV3.Common.CDC.PilotLampCDC;
             // The reference or trigger device is only required when the lamp is in bit-state
             // operation. In other modes an unset address here is not an error.
-            if (lampData.OperationMode == eOperationMode.BIT_STATE_OPERATION && IsInvalidDeviceAddress(lampData.SReferenceOrTriggerDevice, GlobalSettings.C_BIT_R_RW_FLAG))
+            if (lampData.OperationMode == eOperationMode.BIT_STATE_OPERATION && IsInvalidDeviceAddress(lampData.SReferenceOrTriggerDevice, eDeviceGroup.BIT_R_RW))
             {
                 emptyDeviceFound = true;
             }
@@ -121,11 +121,11 @@ namespace WINDLDR
             // The source device is only checked when the destination is valid and the action mode
             // is LOAD_ADDRESS. Both failures set the same flag, so the order does not change the
             // result.
-            if (IsInvalidDeviceAddress(bitData.SDestinationDevice, GlobalSettings.DEVICE_C_BIT_FLAG))
+            if (IsInvalidDeviceAddress(bitData.SDestinationDevice, "BIT_RW"))
             {
                 emptyDeviceFound = true;
             }
-            else if (bitData.ActionMode == eActionMode.LOAD_ADDRESS && IsInvalidDeviceAddress(bitData.SSourceDevice, GlobalSettings.C_BIT_R_RW_FLAG))
+            else if (bitData.ActionMode == eActionMode.LOAD_ADDRESS && IsInvalidDeviceAddress(bitData.SSourceDevice, eDeviceGroup.BIT_R_RW))
             {
                 emptyDeviceFound = true;
             }
@@ -144,7 +144,7 @@ namespace WINDLDR
         private void CheckMultiStateLampForEmptyDevices(IComponent com, string deviceAddress, ref bool emptyDeviceFound, ref bool invalidConditionFound, ref string emptyDeviceMessage, ref string invalidConditionMessage)
         {
             MultiStateLampCDC multiData = ((PartObjectComponent)com).partDataCDC as WindOINV3.CDC.MultiStateLampCDC;
-            if (IsInvalidDeviceAddress(multiData.STriggerDeviceID, GlobalSettings.C_WORD_R_RW_FLAG))
+            if (IsInvalidDeviceAddress(multiData.STriggerDeviceID, eDeviceGroup.WORD_R_RW))
             {
                 emptyDeviceFound = true;
             }
@@ -169,7 +169,7 @@ namespace WINDLDR
             // device.
             if (cdc.TimerPresetValueMode == eTimerPresetValueMode.INDIRECT)
             {
-                if (IsInvalidDeviceAddress(cdc.SReferenceDevice, GlobalSettings.C_WORD_R_RW_FLAG))
+                if (IsInvalidDeviceAddress(cdc.SReferenceDevice, eDeviceGroup.WORD_R_RW))
                 {
                     emptyDeviceFound = true;
                 }
@@ -196,7 +196,7 @@ namespace WINDLDR
             PieChartCDC pieData = ((PartObjectComponent)com).partDataCDC as WindOINV3.CDC.PieChartCDC;
             for (int index = 0; index < pieData.PieChartDataList.Count; index++)
             {
-                if (IsInvalidDeviceAddress(pieData.PieChartDataList[index].ReferenceDevice, GlobalSettings.C_WORD_R_RW_FLAG))
+                if (IsInvalidDeviceAddress(pieData.PieChartDataList[index].ReferenceDevice, eDeviceGroup.WORD_R_RW))
                 {
                     emptyDeviceFound = true;
                     break;
@@ -214,9 +214,9 @@ namespace WINDLDR
             // Because && binds tighter than ||, each mode test pairs with the address check that
             // follows it. A device is only required for the settings whose mode is Device.
             if (lineChartData.AxisData.XAxisData.ValueDeviceMode_DisplayPoint == eMinMaxMode.E_DEVICE_MINMAX &&
-                IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DisplayPointDevice, GlobalSettings.C_WORD_RW_FLAG) ||
+                IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DisplayPointDevice, eDeviceGroup.WORD_RW) ||
                 lineChartData.AxisData.XAxisData.ValueDeviceMode_ScrollSize == eMinMaxMode.E_DEVICE_MINMAX &&
-                IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.ScrollSizeDevice, GlobalSettings.C_WORD_R_RW_FLAG))
+                IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.ScrollSizeDevice, eDeviceGroup.WORD_R_RW))
             {
                 emptyDeviceFound = true;
             }
@@ -227,24 +227,24 @@ namespace WINDLDR
             {
                 if (lineChartData.AxisData.XAxisData.ControlGraphDisplay == eCheckState.E_CHECKED)
                 {
-                    if (IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.ControlDisplayDevice, GlobalSettings.DEVICE_C_BIT_FLAG) ||
-                        IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.LeftScrollDevice, GlobalSettings.C_BIT_R_RW_FLAG) ||
-                        IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.RightScrollDevice, GlobalSettings.C_BIT_R_RW_FLAG))
+                    if (IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.ControlDisplayDevice, "BIT_RW") ||
+                        IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.LeftScrollDevice, eDeviceGroup.BIT_R_RW) ||
+                        IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.RightScrollDevice, eDeviceGroup.BIT_R_RW))
                     {
                         emptyDeviceFound = true;
                     }
                 }
 
                 if (lineChartData.AxisData.XAxisData.SetScrollNumberByDevice == eCheckState.E_CHECKED &&
-                    IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.ScrollNumberDevice, GlobalSettings.C_WORD_RW_FLAG))
+                    IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.ScrollNumberDevice, eDeviceGroup.WORD_RW))
                 {
                     emptyDeviceFound = true;
                 }
 
                 if (lineChartData.AxisData.XAxisData.DisplayFromSpecifiedDate == eCheckState.E_CHECKED)
                 {
-                    if (IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DisplayFromSpecifiedDateDevice, GlobalSettings.C_BIT_R_RW_FLAG) ||
-                        IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.StartDateDevice, GlobalSettings.C_WORD_R_RW_FLAG))
+                    if (IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DisplayFromSpecifiedDateDevice, eDeviceGroup.BIT_R_RW) ||
+                        IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.StartDateDevice, eDeviceGroup.WORD_R_RW))
                     {
                         emptyDeviceFound = true;
                     }
@@ -257,8 +257,8 @@ namespace WINDLDR
                     // is on, because this block is nested inside that check.
                     if (lineChartData.AxisData.XAxisData.SetDisplayPeriod == eCheckState.E_CHECKED)
                     {
-                        if (IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DisplayPeriodDevice, GlobalSettings.C_BIT_R_RW_FLAG) ||
-                            IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.EndDateDevice, GlobalSettings.C_WORD_R_RW_FLAG))
+                        if (IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DisplayPeriodDevice, eDeviceGroup.BIT_R_RW) ||
+                            IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.EndDateDevice, eDeviceGroup.WORD_R_RW))
                         {
                             emptyDeviceFound = true;
                         }
@@ -271,8 +271,8 @@ namespace WINDLDR
 
                 if (lineChartData.AxisData.XAxisData.DisplayDataAtCenter == eCheckState.E_CHECKED)
                 {
-                    if (IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DisplayDataAtCenterDevice, GlobalSettings.C_BIT_R_RW_FLAG) ||
-                        IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DateTimeAtCenterDevice, GlobalSettings.C_WORD_R_RW_FLAG))
+                    if (IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DisplayDataAtCenterDevice, eDeviceGroup.BIT_R_RW) ||
+                        IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DateTimeAtCenterDevice, eDeviceGroup.WORD_R_RW))
                     {
                         emptyDeviceFound = true;
                     }
@@ -285,11 +285,11 @@ namespace WINDLDR
                 if (lineChartData.AxisData.XAxisData.ShowCursor == eCheckState.E_CHECKED)
                 {
                     if ((lineChartData.AxisData.XAxisData.SpecifyCursorDisplayPosition == eCheckState.E_CHECKED &&
-                        IsInvalidDeviceAddress(lineChartData.CursorPositionControlDevice, GlobalSettings.C_WORD_RW_FLAG)) ||
+                        IsInvalidDeviceAddress(lineChartData.CursorPositionControlDevice, eDeviceGroup.WORD_RW)) ||
                         (lineChartData.IsDataLogDataCheck == eCheckState.E_CHECKED &&
-                        IsInvalidDeviceAddress(lineChartData.DataLogDataDevice, GlobalSettings.C_WORD_RW_FLAG, true, true)) ||
+                        IsInvalidDeviceAddress(lineChartData.DataLogDataDevice, eDeviceGroup.WORD_RW, true, true)) ||
                         (lineChartData.IsDateAndTimeCheck == eCheckState.E_CHECKED &&
-                        IsInvalidDeviceAddress(lineChartData.DateAndTimeDevice, GlobalSettings.C_WORD_RW_FLAG, true, true)))
+                        IsInvalidDeviceAddress(lineChartData.DateAndTimeDevice, eDeviceGroup.WORD_RW, true, true)))
                     {
                         emptyDeviceFound = true;
                     }
@@ -301,32 +301,32 @@ namespace WINDLDR
                 // XY charts only check the first Y scale, so LstYScaleData must hold at least one
                 // entry.
                 if (lineChartData.AxisData.YAxisData.LstYScaleData[0].ValueDeviceMode_Min == eMinMaxMode.E_DEVICE_MINMAX &&
-                    IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.LstYScaleData[0].MinDevice, GlobalSettings.C_WORD_R_RW_FLAG) ||
+                    IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.LstYScaleData[0].MinDevice, eDeviceGroup.WORD_R_RW) ||
                     lineChartData.AxisData.YAxisData.LstYScaleData[0].ValueDeviceMode_Max == eMinMaxMode.E_DEVICE_MINMAX &&
-                    IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.LstYScaleData[0].MaxDevice, GlobalSettings.C_WORD_R_RW_FLAG))
+                    IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.LstYScaleData[0].MaxDevice, eDeviceGroup.WORD_R_RW))
                 {
                     emptyDeviceFound = true;
                 }
 
-                if (IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.PenDeviceDataStruct.ReferenceDevice, GlobalSettings.C_WORD_R_RW_FLAG))
+                if (IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.PenDeviceDataStruct.ReferenceDevice, eDeviceGroup.WORD_R_RW))
                 {
                     emptyDeviceFound = true;
                 }
 
                 if (lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineTypeValue == eMinMaxMode.E_DEVICE_MINMAX &&
-                    IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineTypeDevice, GlobalSettings.C_WORD_R_RW_FLAG))
+                    IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineTypeDevice, eDeviceGroup.WORD_R_RW))
                 {
                     emptyDeviceFound = true;
                 }
 
                 if (lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineSizeValue == eMinMaxMode.E_DEVICE_MINMAX &&
-                    IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineSizeDevice, GlobalSettings.C_WORD_R_RW_FLAG))
+                    IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineSizeDevice, eDeviceGroup.WORD_R_RW))
                 {
                     emptyDeviceFound = true;
                 }
 
                 if (lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineColorValue == eMinMaxMode.E_DEVICE_MINMAX &&
-                    IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineColorDevice, GlobalSettings.C_WORD_R_RW_FLAG))
+                    IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineColorDevice, eDeviceGroup.WORD_R_RW))
                 {
                     emptyDeviceFound = true;
                 }
@@ -339,9 +339,9 @@ namespace WINDLDR
                 foreach (WindOINV3.Common.CDC.Y_SCALE_DATA_STRUCT yScaleData in lineChartData.AxisData.YAxisData.LstYScaleData)
                 {
                     if (yScaleData.ValueDeviceMode_Min == eMinMaxMode.E_DEVICE_MINMAX &&
-                        IsInvalidDeviceAddress(yScaleData.MinDevice, GlobalSettings.C_WORD_R_RW_FLAG) ||
+                        IsInvalidDeviceAddress(yScaleData.MinDevice, eDeviceGroup.WORD_R_RW) ||
                         yScaleData.ValueDeviceMode_Max == eMinMaxMode.E_DEVICE_MINMAX &&
-                        IsInvalidDeviceAddress(yScaleData.MaxDevice, GlobalSettings.C_WORD_R_RW_FLAG))
+                        IsInvalidDeviceAddress(yScaleData.MaxDevice, eDeviceGroup.WORD_R_RW))
                     {
                         emptyDeviceFound = true;
                         break;
@@ -352,7 +352,7 @@ namespace WINDLDR
                         // The display device is only needed for pens that start on a trigger
                         // device.
                         if (penChannelData.TriggerType == LineChartTrigger.OnStartTriggerDevice &&
-                            IsInvalidDeviceAddress(penChannelData.DisplayDevice, GlobalSettings.C_BIT_R_RW_FLAG))
+                            IsInvalidDeviceAddress(penChannelData.DisplayDevice, eDeviceGroup.BIT_R_RW))
                         {
                             emptyDeviceFound = true;
                             break;
@@ -410,17 +410,17 @@ namespace WINDLDR
             // groups are not evaluated. Because any failure produces the same single message, the
             // result is unchanged.
             if (pictureDisplayCDC.SwitchingMethod != eSwitchingMethod.StartupOnly &&
-                IsInvalidDeviceAddress(pictureDisplayCDC.TriggerDevice, GlobalSettings.C_WORD_R_RW_FLAG))
+                IsInvalidDeviceAddress(pictureDisplayCDC.TriggerDevice, eDeviceGroup.WORD_R_RW))
             {
                 emptyDeviceFound = true;
             }
             else if (pictureDisplayCDC.DynamicPosition == eCheckState.E_CHECKED &&
-                (IsInvalidDeviceAddress(pictureDisplayCDC.DynamicPostionXDevice, GlobalSettings.C_WORD_R_RW_FLAG) || IsInvalidDeviceAddress(pictureDisplayCDC.DynamicPostionYDevice, GlobalSettings.C_WORD_R_RW_FLAG)))
+                (IsInvalidDeviceAddress(pictureDisplayCDC.DynamicPostionXDevice, eDeviceGroup.WORD_R_RW) || IsInvalidDeviceAddress(pictureDisplayCDC.DynamicPostionYDevice, eDeviceGroup.WORD_R_RW)))
             {
                 emptyDeviceFound = true;
             }
             else if (pictureDisplayCDC.DynamicSize == eCheckState.E_CHECKED &&
-                (IsInvalidDeviceAddress(pictureDisplayCDC.DynamicSizeHDevice, GlobalSettings.C_WORD_R_RW_FLAG) || IsInvalidDeviceAddress(pictureDisplayCDC.DynamicSizeWDevice, GlobalSettings.C_WORD_R_RW_FLAG)))
+                (IsInvalidDeviceAddress(pictureDisplayCDC.DynamicSizeHDevice, eDeviceGroup.WORD_R_RW) || IsInvalidDeviceAddress(pictureDisplayCDC.DynamicSizeWDevice, eDeviceGroup.WORD_R_RW)))
             {
                 emptyDeviceFound = true;
             }
@@ -428,31 +428,31 @@ namespace WINDLDR
             {
                 // The custom range, angle and center settings are only checked when the rotation
                 // source device itself is valid.
-                if (IsInvalidDeviceAddress(pictureDisplayCDC.SourceDeviceName, GlobalSettings.C_WORD_R_RW_FLAG))
+                if (IsInvalidDeviceAddress(pictureDisplayCDC.SourceDeviceName, eDeviceGroup.WORD_R_RW))
                 {
                     emptyDeviceFound = true;
                 }
                 else if (pictureDisplayCDC.UseCustomSettings == eCheckState.E_CHECKED)
                 {
                     if (pictureDisplayCDC.ValueRangeMethod == eMinMaxMode.E_DEVICE_MINMAX &&
-                        (IsInvalidDeviceAddress(pictureDisplayCDC.ValueRangeMinDeviceName, GlobalSettings.C_WORD_R_RW_FLAG) ||
-                         IsInvalidDeviceAddress(pictureDisplayCDC.ValueRangeMaxDeviceName, GlobalSettings.C_WORD_R_RW_FLAG)
+                        (IsInvalidDeviceAddress(pictureDisplayCDC.ValueRangeMinDeviceName, eDeviceGroup.WORD_R_RW) ||
+                         IsInvalidDeviceAddress(pictureDisplayCDC.ValueRangeMaxDeviceName, eDeviceGroup.WORD_R_RW)
                         )
                        )
                     {
                         emptyDeviceFound = true;
                     }
                     else if (pictureDisplayCDC.AngleRangeMethod == eMinMaxMode.E_DEVICE_MINMAX &&
-                        (IsInvalidDeviceAddress(pictureDisplayCDC.AngleRangeStartDeviceName, GlobalSettings.C_WORD_R_RW_FLAG) ||
-                         IsInvalidDeviceAddress(pictureDisplayCDC.AngleRangeEndDeviceName, GlobalSettings.C_WORD_R_RW_FLAG)
+                        (IsInvalidDeviceAddress(pictureDisplayCDC.AngleRangeStartDeviceName, eDeviceGroup.WORD_R_RW) ||
+                         IsInvalidDeviceAddress(pictureDisplayCDC.AngleRangeEndDeviceName, eDeviceGroup.WORD_R_RW)
                         )
                        )
                     {
                         emptyDeviceFound = true;
                     }
                     else if (pictureDisplayCDC.CenterPointMethod == eMinMaxMode.E_DEVICE_MINMAX &&
-                        (IsInvalidDeviceAddress(pictureDisplayCDC.CenterPtXDeviceName, GlobalSettings.C_WORD_R_RW_FLAG) ||
-                         IsInvalidDeviceAddress(pictureDisplayCDC.CenterPtYDeviceName, GlobalSettings.C_WORD_R_RW_FLAG)
+                        (IsInvalidDeviceAddress(pictureDisplayCDC.CenterPtXDeviceName, eDeviceGroup.WORD_R_RW) ||
+                         IsInvalidDeviceAddress(pictureDisplayCDC.CenterPtYDeviceName, eDeviceGroup.WORD_R_RW)
                         )
                        )
                     {

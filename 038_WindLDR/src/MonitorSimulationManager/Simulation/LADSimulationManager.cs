@@ -45,21 +45,21 @@ namespace MonitorSimulationManager.Simulation
 
             switch (a_CoilType)
             {
-                case (int)Constants.CoilTypes.LOD:
-                case (int)Constants.CoilTypes.AND:
-                case (int)Constants.CoilTypes.OR:
-                case (int)Constants.CoilTypes.LODNot:
-                case (int)Constants.CoilTypes.ANDNot:
-                case (int)Constants.CoilTypes.ORNot:
+                case (int)Constants.CoilTypes.Load:
+                case (int)Constants.CoilTypes.And:
+                case (int)Constants.CoilTypes.Or:
+                case (int)Constants.CoilTypes.LoadNot:
+                case (int)Constants.CoilTypes.AndNot:
+                case (int)Constants.CoilTypes.OrNot:
                     l_Instr = new SimLOD(l_Param);
                     break;
-                case (int)Constants.CoilTypes.OUT:
-                case (int)Constants.CoilTypes.OUTDisplay:
-                case (int)Constants.CoilTypes.OUTAuxiliary:
-                case (int)Constants.CoilTypes.OUTDisplayAuxiliary:
+                case (int)Constants.CoilTypes.Out:
+                case (int)Constants.CoilTypes.OutN:
+                case (int)Constants.CoilTypes.Set:
+                case (int)Constants.CoilTypes.Reset:
                     l_Instr = new SimOUT(l_Param);
                     break;
-                case (int)Constants.CoilTypes.LBL:
+                case (int)Constants.CoilTypes.Label:
                     l_Instr = new SimLabel(l_Param);
                     break;
             }
@@ -238,13 +238,13 @@ namespace MonitorSimulationManager.Simulation
             InstructionImpl l_Instr = null;
             switch (a_CoilType)
             {
-                case (int)Constants.CoilTypes.BSC_INT_TX:
-                case (int)Constants.CoilTypes.MODBUS_TX:
+                case (int)Constants.CoilTypes.TXD:
+                case (int)Constants.CoilTypes.ETXD:
                     l_Instr = new SimTransmit(l_Param, l_PortParam);
                     break;
 
-                case (int)Constants.CoilTypes.BSC_INT_RX:
-                case (int)Constants.CoilTypes.MODBUS_RX:
+                case (int)Constants.CoilTypes.RXD:
+                case (int)Constants.CoilTypes.ERXD:
                     l_Instr = new SimReceive(l_Param, l_PortParam);
                     break;
             }
@@ -303,10 +303,10 @@ namespace MonitorSimulationManager.Simulation
 
             switch (a_CoilType)
             {
-                case (int)Constants.CoilTypes.LJMP:
+                case (int)Constants.CoilTypes.LabelJump:
                     l_Instr = new SimLJMP(l_Param);
                     break;
-                case (int)Constants.CoilTypes.LCAL:
+                case (int)Constants.CoilTypes.LabelCall:
                     l_Instr = new SimLCAL(l_Param);
                     break;
                 case (int)Constants.CoilTypes.ALT:
@@ -341,11 +341,11 @@ namespace MonitorSimulationManager.Simulation
             InstructionImpl l_Instr = null;
             switch (a_CoilType)
             {
-                case (int)Constants.CoilTypes.NOP:
+                case (int)Constants.CoilTypes.Nop:
                     l_Instr = new SimNOP(l_Param);
                     break;
 
-                case (int)Constants.CoilTypes.LRET:
+                case (int)Constants.CoilTypes.LabelReturn:
                     l_Instr = new SimLRET(l_Param);
                     break;
                 default:
@@ -389,27 +389,27 @@ namespace MonitorSimulationManager.Simulation
             // timer in the T table. Only the counter cases keep the C table.
             switch (a_CoilType)
             {
-                case (int)Constants.CoilTypes.TMR:
-                case (int)Constants.CoilTypes.TMH:
-                case (int)Constants.CoilTypes.TMS:
-                case (int)Constants.CoilTypes.TML:
+                case (int)Constants.CoilTypes.Timer100Msec:
+                case (int)Constants.CoilTypes.Timer10Msec:
+                case (int)Constants.CoilTypes.Timer1Msec:
+                case (int)Constants.CoilTypes.Timer1Sec:
                 default:
                     l_Instr = new SimTimer(l_Param);
                     l_operandType = EnumOperandTypes.Timer;
                     break;
-                case (int)Constants.CoilTypes.CT:
+                case (int)Constants.CoilTypes.CounterAdding:
                     l_Instr = new SimCounter(l_Param);
                     break;
-                case (int)Constants.CoilTypes.DualPulse:
+                case (int)Constants.CoilTypes.CounterDualPulse:
                     l_Instr = new SimDualPulseCounter(l_Param);
                     break;
-                case (int)Constants.CoilTypes.UpDown:
+                case (int)Constants.CoilTypes.CounterUpDown:
                     l_Instr = new SimUpDownCounter(l_Param);
                     break;
-                case (int)Constants.CoilTypes.TMROFF:
-                case (int)Constants.CoilTypes.TMSOFF:
-                case (int)Constants.CoilTypes.DTOFF:
-                case (int)Constants.CoilTypes.TMHOFF:
+                case (int)Constants.CoilTypes.Timer100MSecOffDelay:
+                case (int)Constants.CoilTypes.Timer1MSecOffDelay:
+                case (int)Constants.CoilTypes.Timer1SecOffDelay:
+                case (int)Constants.CoilTypes.Timer10MSecOffDelay:
                     l_Instr = new SimOffDelayTimer(l_Param);
                     l_operandType = EnumOperandTypes.Timer;
                     break;
@@ -444,13 +444,13 @@ namespace MonitorSimulationManager.Simulation
 
             switch (a_CoilType)
             {
-                case (int)Constants.CoilTypes.DoubleWordCounter:
+                case (int)Constants.CoilTypes.CounterAddingDoubleWord:
                     l_Instr = new SimDoubleWordCounter(l_Param);
                     break;
-                case (int)Constants.CoilTypes.DoubleWordDualPulseCounter:
+                case (int)Constants.CoilTypes.CounterDualPulseDoubleWord:
                     l_Instr = new SimDoubleWordDualPulseCounter(l_Param);
                     break;
-                case (int)Constants.CoilTypes.DoubleWordUpDownCounter:
+                case (int)Constants.CoilTypes.CounterUpDownDoubleWord:
                     l_Instr = new SimDoubleWordUpDownCounter(l_Param);
                     break;
                 // Any coil type that is not listed falls back to the plain double-word counter.
@@ -804,27 +804,27 @@ namespace MonitorSimulationManager.Simulation
             InstructionImpl l_Instr = null;
             switch (a_CoilType)
             {
-                case (int)Constants.CoilTypes.BSFT:
-                case (int)Constants.CoilTypes.BSFTC:
-                case (int)Constants.CoilTypes.WSFTC:
-                case (int)Constants.CoilTypes.DSFT:
-                case (int)Constants.CoilTypes.DSFTC:
+                case (int)Constants.CoilTypes.ShiftLeft:
+                case (int)Constants.CoilTypes.RotateLeft:
+                case (int)Constants.CoilTypes.RotateRight:
+                case (int)Constants.CoilTypes.ShiftRight:
+                case (int)Constants.CoilTypes.RotateLeftWithCarry:
                 default:
                     l_Instr = new SimShiftAndRotate(l_TwoInputParameter);
                     break;
-                case (int)Constants.CoilTypes.BCDLS:
-                case (int)Constants.CoilTypes.BCDSFT:
+                case (int)Constants.CoilTypes.BcdLeftShift:
+                case (int)Constants.CoilTypes.BCDLSMS:
                     l_Instr = new SimBCDLS(l_TwoInputParameter);
                     break;
-                case (int)Constants.CoilTypes.HTOB:
-                case (int)Constants.CoilTypes.BTOH:
+                case (int)Constants.CoilTypes.HexToBcd:
+                case (int)Constants.CoilTypes.BcdToHex:
                     l_Instr = new SimHTOB_BTOH(l_TwoInputParameter);
                     break;
-                case (int)Constants.CoilTypes.XCHG:
+                case (int)Constants.CoilTypes.Exchange:
                     l_Instr = new SimXCHG(l_TwoInputParameter);
                     break;
-                case (int)Constants.CoilTypes.DTCB:
-                case (int)Constants.CoilTypes.DTDV:
+                case (int)Constants.CoilTypes.DataCombine:
+                case (int)Constants.CoilTypes.DataDivide:
                     l_Instr = new SimDTCB_DTDV(l_TwoInputParameter);
                     break;
                 case (int)Constants.CoilTypes.SIN:
@@ -837,23 +837,23 @@ namespace MonitorSimulationManager.Simulation
                 case (int)Constants.CoilTypes.DEG:
                     l_Instr = new SimTrigonometricFunctions(l_TwoInputParameter);
                     break;
-                case (int)Constants.CoilTypes.LN:
-                case (int)Constants.CoilTypes.LOG:
+                case (int)Constants.CoilTypes.LogE:
+                case (int)Constants.CoilTypes.Log10:
                 case (int)Constants.CoilTypes.EXP:
                     l_Instr = new SimLogarithm(l_TwoInputParameter);
                     break;
                 case (int)Constants.CoilTypes.DECO:
                     l_Instr = new SimDecode(l_TwoInputParameter);
                     break;
-                case (int)Constants.CoilTypes.ROOT:
+                case (int)Constants.CoilTypes.Root:
                     l_Instr = new SimRoot(l_TwoInputParameter);
                     break;
-                case (int)Constants.CoilTypes.ULD:
-                case (int)Constants.CoilTypes.UGR:
-                case (int)Constants.CoilTypes.ULES:
-                case (int)Constants.CoilTypes.UGE:
-                case (int)Constants.CoilTypes.ULE:
-                case (int)Constants.CoilTypes.UGRT:
+                case (int)Constants.CoilTypes.LoadCompareEqual:
+                case (int)Constants.CoilTypes.LoadCompareNotEqual:
+                case (int)Constants.CoilTypes.LoadCompareLessThan:
+                case (int)Constants.CoilTypes.LoadCompareGreaterThanOrEqual:
+                case (int)Constants.CoilTypes.LoadCompareLessThanOrEqual:
+                case (int)Constants.CoilTypes.LoadCompareGreaterThan:
                     l_Instr = new SimLoadCompare(l_TwoInputParameter);
                     break;
                 case (int)Constants.CoilTypes.HTOS:
@@ -890,7 +890,7 @@ namespace MonitorSimulationManager.Simulation
                 case (int)Constants.CoilTypes.BCNT:
                     l_Instr = new SimBitCount(l_ThreeInputParameter);
                     break;
-                case (int)Constants.CoilTypes.BMOV:
+                case (int)Constants.CoilTypes.BlockMove:
                     l_Instr = new SimBlockMove(l_ThreeInputParameter);
                     break;
                 case (int)Constants.CoilTypes.WSFT:
@@ -1008,14 +1008,14 @@ namespace MonitorSimulationManager.Simulation
             // Any coil type that is not listed is treated as a plain move.
             switch (coilType)
             {
-                case (int)Constants.CoilTypes.MOV:
-                case (int)Constants.CoilTypes.MOVN:
+                case (int)Constants.CoilTypes.Move:
+                case (int)Constants.CoilTypes.MoveNot:
                 default:
                     moveInstruction = new SimMove(moveParameter);
                     ((SimMove)moveInstruction).SetRepeatFlag(0, repS1);
                     ((SimMove)moveInstruction).SetRepeatFlag(1, repS2);
                     break;
-                case (int)Constants.CoilTypes.SWAP:
+                case (int)Constants.CoilTypes.Swap:
                     moveInstruction = new SimSwap(moveParameter);
                     ((SimSwap)moveInstruction).SetRepeatFlag(0, repS1);
                     ((SimSwap)moveInstruction).SetRepeatFlag(1, repS2);
@@ -1225,12 +1225,12 @@ namespace MonitorSimulationManager.Simulation
             // null, and it is still passed to AddInstruction.
             switch (a_CoilType)
             {
-                case (int)Constants.CoilTypes.BMOV:
+                case (int)Constants.CoilTypes.BlockMove:
                     break;
-                case (int)Constants.CoilTypes.BMV:
-                case (int)Constants.CoilTypes.BMVN:
-                case (int)Constants.CoilTypes.BTM:
-                case (int)Constants.CoilTypes.BTMN:
+                case (int)Constants.CoilTypes.IndirectBitMove:
+                case (int)Constants.CoilTypes.IndirectBitMoveNot:
+                case (int)Constants.CoilTypes.IndirectBitMove_MS:
+                case (int)Constants.CoilTypes.IndirectBitMoveNot_MS:
                     l_SimInstruction = new SimIBMV(l_Param);
                     break;
                 default:
@@ -1280,11 +1280,11 @@ namespace MonitorSimulationManager.Simulation
             InstructionImpl l_SimInstruction = null;
             switch (a_CoilType)
             {
-                case (int)Constants.CoilTypes.WKCMP:
+                case (int)Constants.CoilTypes.WeekCompare:
                     l_SimInstruction = new SimWeekCompare(l_Param);
                     (l_SimInstruction as SimWeekCompare).Option = l_option;
                     break;
-                case (int)Constants.CoilTypes.WKTIM:
+                case (int)Constants.CoilTypes.WeekTimer:
                     l_SimInstruction = new SimWeekTimer(l_Param);
                     (l_SimInstruction as SimWeekTimer).Option = l_option;
                     break;
@@ -1485,20 +1485,20 @@ namespace MonitorSimulationManager.Simulation
 
             switch (a_CoilType)
             {
-                case (int)Constants.CoilTypes.DualTimer:
-                case (int)Constants.CoilTypes.DualTimerF:
-                case (int)Constants.CoilTypes.DualTimerS:
-                case (int)Constants.CoilTypes.DualTimerLS:
+                case (int)Constants.CoilTypes.DTIM:
+                case (int)Constants.CoilTypes.DTMH:
+                case (int)Constants.CoilTypes.DTMS:
+                case (int)Constants.CoilTypes.DTML:
                     l_SimInstruction = new SimDualTimer(l_Param);
                     break;
-                case (int)Constants.CoilTypes.SHIFTN:
-                case (int)Constants.CoilTypes.ROTATEN:
+                case (int)Constants.CoilTypes.FC5ASFTL:
+                case (int)Constants.CoilTypes.FC5ASFTR:
                     l_SimInstruction = new SimFC5AShiftAndRotate(l_Param);
                     break;
-                case (int)Constants.CoilTypes.YEAR:
+                case (int)Constants.CoilTypes.Hour:
                     l_SimInstruction = new SimHour(l_Param);
                     break;
-                case (int)Constants.CoilTypes.SRCH:
+                case (int)Constants.CoilTypes.NDataSearch:
                     l_SimInstruction = new SimNDataSearch(l_Param);
                     break;
             }

@@ -11,6 +11,8 @@ using WindLDR.CommonInterfaces.RungManagement;
 using CommonInterfaces;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
+using MonitorTypes = WindLDR.Globals.Constants.MonitorTypes;
+using CoilTypes = WindLDR.Globals.Constants.CoilTypes;
 using WindLDR.Globals.Structures;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Online;
@@ -272,7 +274,7 @@ namespace WindLDR.MonitorSimulationManager
             int iNumberOfOperandsForOperandType = IsLongMonitorType(monitorOperand.MonitorType) ? 2 : 1;
             ItemToUpdate itemOfOperand = new ItemToUpdate(monitorOperand, iNumberOfOperandsForOperandType);
 
-            if (monitorOperand.IsBitTypeOperand() && monitorOperand.MonitorType != (int)EnumMonitorType.Bit)
+            if (monitorOperand.IsBitTypeOperand() && monitorOperand.MonitorType != MonitorTypes.Bit)
             {
                 // Example: a bit device monitored as a double word spans 2 × 16 = 32 bit operands.
                 itemOfOperand.NumberOfOperands = iNumberOfOperandsForOperandType * Constants.TOTAL_BITS_IN_WORD;
@@ -680,23 +682,23 @@ namespace WindLDR.MonitorSimulationManager
 
                 switch (currentOperand.MonitorType)
                 {
-                    case (int)EnumMonitorType.TimerCounterContactCurrentValue:
-                    case (int)EnumMonitorType.TimerCounterContactWordUnsigned:
-                    case (int)EnumMonitorType.TimerCounterContactWordSigned:
+                    case MonitorTypes.CurrentValue:
+                    case MonitorTypes.TimCntCurrentUSDEC2Byte:
+                    case MonitorTypes.TimCntCurrentSNDEC2Byte:
                         {
                             uint currentWordValue = currentValues[currentBitOffset];
                             currentOperand.OperandCurrentValue = currentWordValue;
                             break;
                         }
-                    case (int)EnumMonitorType.TimerCounterCoilCurrentValue:
-                    case (int)EnumMonitorType.TimerCounterCoilWordUnsigned:
-                    case (int)EnumMonitorType.TimerCounterCoilWordSigned:
+                    case MonitorTypes.PresetValue:
+                    case MonitorTypes.TimCntPresetUSDEC2Byte:
+                    case MonitorTypes.TimCntPresetSNDEC2Byte:
                         {
                             uint currentWordValue = currentValues[currentBitOffset + 1];
                             currentOperand.OperandCurrentValue = currentWordValue;
                             break;
                         }
-                    case (int)EnumMonitorType.TimerCounterCoilStatus:
+                    case MonitorTypes.TimCntOutput:
                         {
                             uint currentWordValue;
                             // The status bit sits in a different place depending on the source. A
@@ -714,17 +716,17 @@ namespace WindLDR.MonitorSimulationManager
                             currentOperand.OperandCurrentValue = currentWordValue;
                             break;
                         }
-                    case (int)EnumMonitorType.TimerCounterContactDWordValue:
-                    case (int)EnumMonitorType.TimerCounterContactDWordUnsigned:
-                    case (int)EnumMonitorType.TimerCounterContactDWordSigned:
+                    case MonitorTypes.CurrentValue32Bit:
+                    case MonitorTypes.TimCntCurrentUSDEC4Byte:
+                    case MonitorTypes.TimCntCurrentSNDEC4Byte:
                         {
                             uint iCurrentVal = (uint)((currentValues[currentBitOffset + 0] | (currentValues[currentBitOffset + 3] << 16)));
                             currentOperand.OperandCurrentValue = iCurrentVal;
                             break;
                         }
-                    case (int)EnumMonitorType.TimerCounterCoilDWordValue:
-                    case (int)EnumMonitorType.TimerCounterCoilDWordUnsigned:
-                    case (int)EnumMonitorType.TimerCounterCoilDWordSigned:
+                    case MonitorTypes.PresetValue32Bit:
+                    case MonitorTypes.TimCntPresetUSDEC4Byte:
+                    case MonitorTypes.TimCntPresetSNDEC4Byte:
                         {
                             uint iCurrentVal = ((uint)(currentValues[currentBitOffset + 1] | (currentValues[currentBitOffset + 4] << 16)));
                             currentOperand.OperandCurrentValue = iCurrentVal;
@@ -754,7 +756,7 @@ namespace WindLDR.MonitorSimulationManager
             int monitorType = monitorOperand.MonitorType;
             switch (monitorType)
             {
-                case (int)EnumMonitorType.Bit:
+                case MonitorTypes.Bit:
                     {
                         #region Bit operands
                         ulValue = 0;
@@ -787,12 +789,12 @@ namespace WindLDR.MonitorSimulationManager
                         break;
                         #endregion
                     }
-                case (int)EnumMonitorType.Word:
-                case (int)EnumMonitorType.WordUnsignedInteger:
-                case (int)EnumMonitorType.WordSignedInteger:
-                case (int)EnumMonitorType.WordShortHex:
-                case (int)EnumMonitorType.WordBinary:
-                case (int)EnumMonitorType.WordAscii:
+                case MonitorTypes.Word:
+                case MonitorTypes.USDec2Byte:
+                case MonitorTypes.SNDec2Byte:
+                case MonitorTypes.USHex2Byte:
+                case MonitorTypes.USBin2Byte:
+                case MonitorTypes.ASCIIWord2Byte:
                     {
                         #region Word operands
                         ulValue = BitConverter.ToUInt16(currentValues, begin);
@@ -838,12 +840,12 @@ namespace WindLDR.MonitorSimulationManager
                         break;
                         #endregion
                     }
-                case (int)EnumMonitorType.DoubleWord:
-                case (int)EnumMonitorType.DWordUnSignedInteger:
-                case (int)EnumMonitorType.DWordSignedInteger:
-                case (int)EnumMonitorType.DWordShortHex:
-                case (int)EnumMonitorType.Float:
-                case (int)EnumMonitorType.DWordAscii:
+                case MonitorTypes.Long:
+                case MonitorTypes.USDec4Byte:
+                case MonitorTypes.SNDec4Byte:
+                case MonitorTypes.USHex4Byte:
+                case MonitorTypes.Float4Byte:
+                case MonitorTypes.ASCIIDoubleWord4Byte:
                     {
                         #region DoubleWord operands
                         ulValue = BitConverter.ToUInt32(currentValues, begin);
@@ -1104,7 +1106,7 @@ namespace WindLDR.MonitorSimulationManager
                             int monitorType = monitorItem.MonitorType;
                             switch (monitorType)
                             {
-                                case (int)EnumMonitorType.Bit:
+                                case MonitorTypes.Bit:
                                     {
                                         uint monitorValue = currentReadOperand.OperandCurrentValue;
                                         if (currentReadOperand.OperandType == EnumOperandTypes.Z || currentReadOperand.OperandType == EnumOperandTypes.TC)
@@ -1134,18 +1136,18 @@ namespace WindLDR.MonitorSimulationManager
                                             {
                                                 if (currentReadOperand.OperandType == EnumOperandTypes.InputRelay || currentReadOperand.OperandType == EnumOperandTypes.OutputRelay)
                                                 {
-                                                    // The coils listed here keep two extra slots after
+                                                    // The single input elements keep two extra slots after
                                                     // the value: the force status at +1 and the global
                                                     // force mode at +2. They are rewritten only on a
                                                     // change, so the rung is not redrawn for nothing.
                                                     switch (monitorItem.RungElement.GetCoilType())
                                                     {
-                                                        case (int)ElementType.isOTE:
-                                                        case (int)ElementType.isOTL:
-                                                        case (int)ElementType.isOTU:
-                                                        case (int)ElementType.isNOTDIFU:
-                                                        case (int)ElementType.isOTPA:
-                                                        case (int)ElementType.isOTRA:
+                                                        case CoilTypes.Out:
+                                                        case CoilTypes.Set:
+                                                        case CoilTypes.Reset:
+                                                        case CoilTypes.OutN:
+                                                        case CoilTypes.NormallyOpen:
+                                                        case CoilTypes.NormallyClosed:
                                                             {
                                                                 uint forceStatus = (uint)GetForceStatus(currentReadOperand.OperandString);
                                                                 char forceMode = GlobalObjects.ForceStatus;
@@ -1182,15 +1184,15 @@ namespace WindLDR.MonitorSimulationManager
                                         }
                                         break;
                                     }
-                                case (int)EnumMonitorType.Word:
-                                case (int)EnumMonitorType.TimerCounterContactCurrentValue:
-                                case (int)EnumMonitorType.TimerCounterCoilCurrentValue:
-                                case (int)EnumMonitorType.WordUnsignedInteger:
-                                case (int)EnumMonitorType.WordSignedInteger:
-                                case (int)EnumMonitorType.TimerCounterContactWordUnsigned:
-                                case (int)EnumMonitorType.TimerCounterContactWordSigned:
-                                case (int)EnumMonitorType.TimerCounterCoilWordUnsigned:
-                                case (int)EnumMonitorType.TimerCounterCoilWordSigned:
+                                case MonitorTypes.Word:
+                                case MonitorTypes.CurrentValue:
+                                case MonitorTypes.PresetValue:
+                                case MonitorTypes.USDec2Byte:
+                                case MonitorTypes.SNDec2Byte:
+                                case MonitorTypes.TimCntCurrentUSDEC2Byte:
+                                case MonitorTypes.TimCntCurrentSNDEC2Byte:
+                                case MonitorTypes.TimCntPresetUSDEC2Byte:
+                                case MonitorTypes.TimCntPresetSNDEC2Byte:
                                     {
                                         if(isFbd)
                                         {
@@ -1202,16 +1204,16 @@ namespace WindLDR.MonitorSimulationManager
                                         }
                                         break;
                                     }
-                                case (int)EnumMonitorType.DoubleWord:
-                                case (int)EnumMonitorType.DWordUnSignedInteger:
-                                case (int)EnumMonitorType.DWordSignedInteger:
-                                case (int)EnumMonitorType.Float:
-                                case (int)EnumMonitorType.TimerCounterContactDWordValue:
-                                case (int)EnumMonitorType.TimerCounterCoilDWordValue:
-                                case (int)EnumMonitorType.TimerCounterContactDWordUnsigned:
-                                case (int)EnumMonitorType.TimerCounterContactDWordSigned:
-                                case (int)EnumMonitorType.TimerCounterCoilDWordUnsigned:
-                                case (int)EnumMonitorType.TimerCounterCoilDWordSigned:
+                                case MonitorTypes.Long:
+                                case MonitorTypes.USDec4Byte:
+                                case MonitorTypes.SNDec4Byte:
+                                case MonitorTypes.Float4Byte:
+                                case MonitorTypes.CurrentValue32Bit:
+                                case MonitorTypes.PresetValue32Bit:
+                                case MonitorTypes.TimCntCurrentUSDEC4Byte:
+                                case MonitorTypes.TimCntCurrentSNDEC4Byte:
+                                case MonitorTypes.TimCntPresetUSDEC4Byte:
+                                case MonitorTypes.TimCntPresetSNDEC4Byte:
                                     {
                                         if (isFbd)
                                         {
@@ -1225,7 +1227,7 @@ namespace WindLDR.MonitorSimulationManager
                                         }
                                         break;
                                     }
-                                case (int)EnumMonitorType.TimerCounterCoilStatus:
+                                case MonitorTypes.TimCntOutput:
                                     {
                                         uint monitorValue = (uint)((currentReadOperand.OperandCurrentValue & 1) >= 1 ? (ushort)1 : (ushort)0);
                                         if (isFbd)
@@ -1397,16 +1399,16 @@ namespace WindLDR.MonitorSimulationManager
                 int monitorType = monitorOperand.MonitorType;
                 switch (monitorType)
                 {
-                    case (int)EnumMonitorType.Bit:
+                    case MonitorTypes.Bit:
                         {
                             Boolean genericData = (monitorOperand.OperandCurrentValue == 1);
                             m_MonitorSimulationHandler.WriteOneBitOperand(monitorOperand, genericData);
                             break;
                         }
-                    case (int)EnumMonitorType.Word:
-                    case (int)EnumMonitorType.TimerCounterContactCurrentValue:
-                    case (int)EnumMonitorType.TimerCounterCoilCurrentValue:
-                    case (int)EnumMonitorType.TimerCounterCoilWriteValue:
+                    case MonitorTypes.Word:
+                    case MonitorTypes.CurrentValue:
+                    case MonitorTypes.PresetValue:
+                    case MonitorTypes.TimerCounterCoilWriteValue:
                         {
                             try
                             {
@@ -1417,9 +1419,9 @@ namespace WindLDR.MonitorSimulationManager
                             }
                             break;
                         }
-                    case (int)EnumMonitorType.DoubleWord:
-                    case (int)EnumMonitorType.TimerCounterContactDWordValue:
-                    case (int)EnumMonitorType.TimerCounterCoilDWordValue:
+                    case MonitorTypes.Long:
+                    case MonitorTypes.CurrentValue32Bit:
+                    case MonitorTypes.PresetValue32Bit:
                     {
                             try
                             {
@@ -1517,18 +1519,18 @@ namespace WindLDR.MonitorSimulationManager
         {
             switch (monitorTypes)
             {
-                case (int) EnumMonitorType.DoubleWord                       :
-                case (int) EnumMonitorType.DWordUnSignedInteger             :
-                case (int) EnumMonitorType.DWordSignedInteger               :
-                case (int) EnumMonitorType.DWordShortHex                    :
-                case (int) EnumMonitorType.Float                            :
-                case (int) EnumMonitorType.TimerCounterContactDWordValue    :
-                case (int) EnumMonitorType.TimerCounterCoilDWordValue       :
-                case (int) EnumMonitorType.TimerCounterContactDWordUnsigned :
-                case (int) EnumMonitorType.TimerCounterContactDWordSigned   :
-                case (int) EnumMonitorType.TimerCounterCoilDWordUnsigned    :
-                case (int) EnumMonitorType.TimerCounterCoilDWordSigned      :
-                case (int) EnumMonitorType.DWordAscii                       :
+                case MonitorTypes.Long                       :
+                case MonitorTypes.USDec4Byte             :
+                case MonitorTypes.SNDec4Byte               :
+                case MonitorTypes.USHex4Byte                    :
+                case MonitorTypes.Float4Byte                            :
+                case MonitorTypes.CurrentValue32Bit    :
+                case MonitorTypes.PresetValue32Bit       :
+                case MonitorTypes.TimCntCurrentUSDEC4Byte :
+                case MonitorTypes.TimCntCurrentSNDEC4Byte   :
+                case MonitorTypes.TimCntPresetUSDEC4Byte    :
+                case MonitorTypes.TimCntPresetSNDEC4Byte      :
+                case MonitorTypes.ASCIIDoubleWord4Byte                       :
                     return true;
             }
             return false;
@@ -1616,25 +1618,25 @@ namespace WindLDR.MonitorSimulationManager
 
             switch (monitorType)
             {
-                case (int)EnumMonitorType.Word:
-                case (int)EnumMonitorType.WordUnsignedInteger:
-                case (int)EnumMonitorType.TimerCounterContactWordUnsigned:
-                case (int)EnumMonitorType.TimerCounterCoilWordUnsigned:
+                case MonitorTypes.Word:
+                case MonitorTypes.USDec2Byte:
+                case MonitorTypes.TimCntCurrentUSDEC2Byte:
+                case MonitorTypes.TimCntPresetUSDEC2Byte:
                     #region Write Word type
 
                     if (GlobalFunctions.IsWordValue(newValue) && IsWordAccess(operandString) && ValidateRange(operandString, 1))
                     {
                         // Stored as Word so WriteMonitorData sends a single-word write.
                         monitorOperand.OperandCurrentValue = Convert.ToUInt16(newValue);
-                        monitorOperand.MonitorType = (int)EnumMonitorType.Word;
+                        monitorOperand.MonitorType = MonitorTypes.Word;
                         writeMonitorList.Add(monitorOperand);
                         writeResult = true;
                     }
                     break;
                 #endregion
-                case (int)EnumMonitorType.WordSignedInteger:
-                case (int)EnumMonitorType.TimerCounterContactWordSigned:
-                case (int)EnumMonitorType.TimerCounterCoilWordSigned:
+                case MonitorTypes.SNDec2Byte:
+                case MonitorTypes.TimCntCurrentSNDEC2Byte:
+                case MonitorTypes.TimCntPresetSNDEC2Byte:
                     #region Write Integer type
 
                     if (GlobalFunctions.IsIntegerValue(newValue) && IsWordAccess(operandString) && ValidateRange(operandString, 1))
@@ -1642,13 +1644,13 @@ namespace WindLDR.MonitorSimulationManager
                         // Signed values are kept as their two's-complement bit pattern. Example:
                         // −1 becomes 0xFFFF in the low 16 bits.
                         monitorOperand.OperandCurrentValue = (uint)Convert.ToInt16(newValue);
-                        monitorOperand.MonitorType = (int)EnumMonitorType.Word;
+                        monitorOperand.MonitorType = MonitorTypes.Word;
                         writeMonitorList.Add(monitorOperand);
                         writeResult = true;
                     }
                     break;
                 #endregion
-                case (int)EnumMonitorType.WordShortHex:
+                case MonitorTypes.USHex2Byte:
                     #region Write Hex type
 
                     if (GlobalFunctions.IsHexString(newValue) && IsWordAccess(operandString) && ValidateRange(operandString, 1))
@@ -1659,14 +1661,14 @@ namespace WindLDR.MonitorSimulationManager
                         if (GlobalFunctions.IsWordValue(longValue.ToString()))
                         {
                             monitorOperand.OperandCurrentValue = Convert.ToUInt16(longValue);
-                            monitorOperand.MonitorType = (int)EnumMonitorType.Word;
+                            monitorOperand.MonitorType = MonitorTypes.Word;
                             writeMonitorList.Add(monitorOperand);
                             writeResult = true;
                         }
                     }
                     break;
                 #endregion
-                case (int)EnumMonitorType.TimerCounterCoilWriteValue:
+                case MonitorTypes.TimerCounterCoilWriteValue:
                     #region Write Timer/Counter current value
 
                     if (GlobalFunctions.IsWordValue(newValue) && IsWordAccess(operandString) && ValidateRange(operandString, 1))
@@ -1674,42 +1676,42 @@ namespace WindLDR.MonitorSimulationManager
                         monitorOperand.OperandCurrentValue = Convert.ToUInt16(newValue);
                         // Stored as the coil current value type, which WriteMonitorData sends as a
                         // word.
-                        monitorOperand.MonitorType = (int)EnumMonitorType.TimerCounterCoilCurrentValue;
+                        monitorOperand.MonitorType = MonitorTypes.PresetValue;
                         writeMonitorList.Add(monitorOperand);
                         writeResult = true;
                     }
                     break;
                 #endregion
-                case (int)EnumMonitorType.DoubleWord:
-                case (int)EnumMonitorType.DWordUnSignedInteger:
-                case (int)EnumMonitorType.TimerCounterContactDWordUnsigned:
-                case (int)EnumMonitorType.TimerCounterCoilDWordUnsigned:
+                case MonitorTypes.Long:
+                case MonitorTypes.USDec4Byte:
+                case MonitorTypes.TimCntCurrentUSDEC4Byte:
+                case MonitorTypes.TimCntPresetUSDEC4Byte:
                     #region Write Double Word type
 
                     if (GlobalFunctions.IsDoubleWordValue(newValue) && IsWordAccess(operandString) && ValidateRange(operandString, 2))
                     {
                         monitorOperand.OperandCurrentValue = Convert.ToUInt32(newValue);
-                        monitorOperand.MonitorType = (int)EnumMonitorType.DoubleWord;
+                        monitorOperand.MonitorType = MonitorTypes.Long;
                         writeMonitorList.Add(monitorOperand);
                         writeResult = true;
                     }
                     break;
                 #endregion
-                case (int)EnumMonitorType.DWordSignedInteger:
-                case (int)EnumMonitorType.TimerCounterContactDWordSigned:
-                case (int)EnumMonitorType.TimerCounterCoilDWordSigned:
+                case MonitorTypes.SNDec4Byte:
+                case MonitorTypes.TimCntCurrentSNDEC4Byte:
+                case MonitorTypes.TimCntPresetSNDEC4Byte:
                     #region Write Long type
 
                     if (GlobalFunctions.IsLongValue(newValue) && IsWordAccess(operandString) && ValidateRange(operandString, 2))
                     {
                         monitorOperand.OperandCurrentValue = (uint)Convert.ToInt32(newValue);
-                        monitorOperand.MonitorType = (int)EnumMonitorType.DoubleWord;
+                        monitorOperand.MonitorType = MonitorTypes.Long;
                         writeMonitorList.Add(monitorOperand);
                         writeResult = true;
                     }
                     break;
                 #endregion
-                case (int)EnumMonitorType.DWordShortHex:
+                case MonitorTypes.USHex4Byte:
                     #region Write Double Word Hex type
 
                     if (GlobalFunctions.IsHexString(newValue) && IsWordAccess(operandString) && ValidateRange(operandString, 2))
@@ -1719,15 +1721,15 @@ namespace WindLDR.MonitorSimulationManager
                         if (GlobalFunctions.IsDoubleWordValue(longValue.ToString()))
                         {
                             monitorOperand.OperandCurrentValue = Convert.ToUInt32(longValue);
-                            monitorOperand.MonitorType = (int)EnumMonitorType.DoubleWord;
+                            monitorOperand.MonitorType = MonitorTypes.Long;
                             writeMonitorList.Add(monitorOperand);
                             writeResult = true;
                         }
                     }
                     break;
                 #endregion
-                case (int)EnumMonitorType.TimerCounterContactCurrentValue:
-                case (int)EnumMonitorType.TimerCounterCoilCurrentValue:
+                case MonitorTypes.CurrentValue:
+                case MonitorTypes.PresetValue:
                     #region Write Timer/Counter word type
 
                     if (GlobalFunctions.IsWordValue(newValue) && IsWordAccess(operandString) && ValidateRange(operandString, 1))
@@ -1748,8 +1750,8 @@ namespace WindLDR.MonitorSimulationManager
                     }
                     break;
                 #endregion
-                case (int)EnumMonitorType.TimerCounterContactDWordValue:
-                case (int)EnumMonitorType.TimerCounterCoilDWordValue:
+                case MonitorTypes.CurrentValue32Bit:
+                case MonitorTypes.PresetValue32Bit:
                     #region Write Timer/Counter double word type
 
                     if (GlobalFunctions.IsDoubleWordValue(newValue) && IsWordAccess(operandString) && ValidateRange(operandString, 2))
@@ -1762,7 +1764,7 @@ namespace WindLDR.MonitorSimulationManager
 
                     break;
                 #endregion
-                case (int)EnumMonitorType.Float:
+                case MonitorTypes.Float4Byte:
                     #region Write Float type
 
                     #region Initial value validations
@@ -1786,13 +1788,13 @@ namespace WindLDR.MonitorSimulationManager
                         byte[] temp = BitConverter.GetBytes(Single.Parse(newValue, System.Globalization.NumberStyles.Float, System.Globalization.NumberFormatInfo.CurrentInfo));
 
                         monitorOperand.OperandCurrentValue = BitConverter.ToUInt32(temp, 0);
-                        monitorOperand.MonitorType = (int)EnumMonitorType.DoubleWord;
+                        monitorOperand.MonitorType = MonitorTypes.Long;
                         writeMonitorList.Add(monitorOperand);
                         writeResult = true;
                     }
                     break;
                 #endregion
-                case (int)EnumMonitorType.Bit:
+                case MonitorTypes.Bit:
                     #region Write Bit type
                     TagValidator tagValidator = TagValidator.Instance; 
                     String sOperand = monitorOperand.OperandString;
@@ -1826,31 +1828,31 @@ namespace WindLDR.MonitorSimulationManager
         {
             switch (monitorType)
             {
-                case (int)EnumMonitorType.Word:
-                case (int)EnumMonitorType.TimerCounterContactCurrentValue:
-                case (int)EnumMonitorType.TimerCounterCoilCurrentValue:
-                case (int)EnumMonitorType.TimerCounterCoilWriteValue:
-                case (int)EnumMonitorType.WordUnsignedInteger:
-                case (int)EnumMonitorType.WordSignedInteger:
-                case (int)EnumMonitorType.WordShortHex:
-                case (int)EnumMonitorType.TimerCounterContactWordUnsigned:
-                case (int)EnumMonitorType.TimerCounterContactWordSigned:
-                case (int)EnumMonitorType.TimerCounterCoilWordUnsigned:
-                case (int)EnumMonitorType.TimerCounterCoilWordSigned:
-                    return (int)EnumMonitorType.Word;
+                case MonitorTypes.Word:
+                case MonitorTypes.CurrentValue:
+                case MonitorTypes.PresetValue:
+                case MonitorTypes.TimerCounterCoilWriteValue:
+                case MonitorTypes.USDec2Byte:
+                case MonitorTypes.SNDec2Byte:
+                case MonitorTypes.USHex2Byte:
+                case MonitorTypes.TimCntCurrentUSDEC2Byte:
+                case MonitorTypes.TimCntCurrentSNDEC2Byte:
+                case MonitorTypes.TimCntPresetUSDEC2Byte:
+                case MonitorTypes.TimCntPresetSNDEC2Byte:
+                    return MonitorTypes.Word;
 
-                case (int)EnumMonitorType.DoubleWord:
-                case (int)EnumMonitorType.DWordUnSignedInteger:
-                case (int)EnumMonitorType.DWordSignedInteger:
-                case (int)EnumMonitorType.DWordShortHex:
-                case (int)EnumMonitorType.Float:
-                case (int)EnumMonitorType.TimerCounterContactDWordValue:
-                case (int)EnumMonitorType.TimerCounterCoilDWordValue:
-                case (int)EnumMonitorType.TimerCounterContactDWordUnsigned:
-                case (int)EnumMonitorType.TimerCounterContactDWordSigned:
-                case (int)EnumMonitorType.TimerCounterCoilDWordUnsigned:
-                case (int)EnumMonitorType.TimerCounterCoilDWordSigned:
-                    return (int)EnumMonitorType.DoubleWord;
+                case MonitorTypes.Long:
+                case MonitorTypes.USDec4Byte:
+                case MonitorTypes.SNDec4Byte:
+                case MonitorTypes.USHex4Byte:
+                case MonitorTypes.Float4Byte:
+                case MonitorTypes.CurrentValue32Bit:
+                case MonitorTypes.PresetValue32Bit:
+                case MonitorTypes.TimCntCurrentUSDEC4Byte:
+                case MonitorTypes.TimCntCurrentSNDEC4Byte:
+                case MonitorTypes.TimCntPresetUSDEC4Byte:
+                case MonitorTypes.TimCntPresetSNDEC4Byte:
+                    return MonitorTypes.Long;
 
                 default:
                     return monitorType;
@@ -1877,7 +1879,7 @@ namespace WindLDR.MonitorSimulationManager
             String operandString = monitorOperand.OperandString;
 
             //operands should be even numbers for mps
-            if (monitorOperand.MonitorType == (int)EnumMonitorType.Bit)
+            if (monitorOperand.MonitorType == MonitorTypes.Bit)
             {
                 if (m_EditorMode == EnumEditorMode.Online || m_EditorMode == EnumEditorMode.OfflineSimulation)
                 {
@@ -2383,7 +2385,7 @@ namespace WindLDR.MonitorSimulationManager
                 arrVal[index] = 0;
 
                 String currentOperand = operand[index];
-                MonitorReadOperand opResult = readMonitorList.Find(delegate(MonitorReadOperand monoperand) { if (monoperand.MonitorOperandToRead.OperandString.Equals(currentOperand) && monoperand.MonitorOperandToRead.MonitorType == (int)EnumMonitorType.DWordUnSignedInteger) return true; return false; });
+                MonitorReadOperand opResult = readMonitorList.Find(delegate(MonitorReadOperand monoperand) { if (monoperand.MonitorOperandToRead.OperandString.Equals(currentOperand) && monoperand.MonitorOperandToRead.MonitorType == MonitorTypes.USDec4Byte) return true; return false; });
                 if (opResult != null)
                 {
                     arrVal[index] = opResult.MonitorOperandToRead.OperandCurrentValue;
@@ -2402,7 +2404,7 @@ namespace WindLDR.MonitorSimulationManager
             {
                 for (int index = 0; index < readList.Count; index++)
                 {
-                    MonitorOperand monOperand = new MonitorOperand(readList[index], (int)EnumMonitorType.DWordUnSignedInteger);
+                    MonitorOperand monOperand = new MonitorOperand(readList[index], MonitorTypes.USDec4Byte);
                     bool bAlreadyInList = false;
                     for (int readIndex = 0; readIndex < readMonitorList.Count; readIndex++)
                     {
@@ -2441,7 +2443,7 @@ namespace WindLDR.MonitorSimulationManager
             {
                 for (int index = 0; index < removeList.Count; index++)
                 {
-                    MonitorOperand monOperand = new MonitorOperand(removeList[index], (int)EnumMonitorType.DWordUnSignedInteger);
+                    MonitorOperand monOperand = new MonitorOperand(removeList[index], MonitorTypes.USDec4Byte);
                     for (int iListIndex = 0; iListIndex < readMonitorList.Count; iListIndex++)
                     {
                         // Succeded List contains MonitorOperand

@@ -8,6 +8,7 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
+using MonitorTypes = WindLDR.Globals.Constants.MonitorTypes;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Objects;
 using WindLDR.MessageHandler;
@@ -79,7 +80,7 @@ namespace WindLDR.MonitorSimulationManager
                 this.operand = newOperand;
                 numberOfBytes = itemToUpdate.NumberOfOperands * 2;
             }
-            else if (itemToUpdate.Operand.MonitorType == (int)EnumMonitorType.BitPattern)
+            else if (itemToUpdate.Operand.MonitorType == MonitorTypes.BitPattern)
             {
                 int temp = operand.AllocationNumber;
                 if (operand.ShouldBeInTalviniaOctalFormat())
@@ -128,7 +129,7 @@ namespace WindLDR.MonitorSimulationManager
 
             IMonitorOperand operandToJoin = item.Operand;
             int numberOfBytesToJoin = item.GetNBytesToRead();
-            if (item.Operand.MonitorType == (int)EnumMonitorType.BitPattern 
+            if (item.Operand.MonitorType == MonitorTypes.BitPattern 
                 && item.Operand.OperandType != EnumOperandTypes.LDScRW && item.Operand.OperandType != EnumOperandTypes.PDScRW)
             {
                 int temp = operandToJoin.AllocationNumber;

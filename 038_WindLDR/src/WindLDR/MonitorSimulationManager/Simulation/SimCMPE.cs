@@ -43,8 +43,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             Comparer comp = new Comparer(new CultureInfo("es-ES", false));
             switch (CoilTypeCode)
             {
-                case (int)EnumCoilTypes.Equal:
-                case (int)EnumCoilTypes.CMPE:
+                case WindLDR.Globals.Constants.CoilTypes.CompareEqual:
+                case WindLDR.Globals.Constants.CoilTypes.FC5ACompareEqual:
                     // Only equality compares update the SK 8150/8151/8152 greater, equal and less
                     // status bits, and only on the listed families.
                     if (a_SimPLC.IsFT1A() || a_SimPLC.IsFc5aBook() || a_SimPLC.IsFc5aBrick() || a_SimPLC.IsFc4a())
@@ -62,8 +62,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         returnValue = false;
                     }
                     break;
-                case (int)EnumCoilTypes.Not_Equal:
-                case (int)EnumCoilTypes.CMPNE:
+                case WindLDR.Globals.Constants.CoilTypes.CompareEqualNot:
+                case WindLDR.Globals.Constants.CoilTypes.FC5ACompareEqualNot:
                     if (comp.Compare(lhs, rhs) != 0)
                     {
                         returnValue = true;
@@ -73,8 +73,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         returnValue = false;
                     }
                     break;
-                case (int)EnumCoilTypes.Less_Thn:
-                case (int)EnumCoilTypes.CMPLT:
+                case WindLDR.Globals.Constants.CoilTypes.CompareLessThan:
+                case WindLDR.Globals.Constants.CoilTypes.FC5ACompareLessThan:
                     if (comp.Compare(lhs, rhs) < 0)
                     {
                         returnValue = true;
@@ -84,8 +84,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         returnValue = false;
                     }
                     break;
-                case (int)EnumCoilTypes.Grtr_Thn:
-                case (int)EnumCoilTypes.CMPGT:
+                case WindLDR.Globals.Constants.CoilTypes.CompareGreaterThan:
+                case WindLDR.Globals.Constants.CoilTypes.FC5ACompareGreaterThan:
                     if (comp.Compare(lhs, rhs) > 0)
                     {
                         returnValue = true;
@@ -95,8 +95,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         returnValue = false;
                     }
                     break;
-                case (int)EnumCoilTypes.Lesser_Thn_Eql:
-                case (int)EnumCoilTypes.CMPLE:
+                case WindLDR.Globals.Constants.CoilTypes.CompareLessThanOrEqual:
+                case WindLDR.Globals.Constants.CoilTypes.FC5ACompareLessThanOrEqual:
                     if (comp.Compare(lhs, rhs) <= 0)
                     {
                         returnValue = true;
@@ -106,8 +106,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         returnValue = false;
                     }
                     break;
-                case (int)EnumCoilTypes.Grtr_Thn_Eql:
-                case (int)EnumCoilTypes.CMPGE:
+                case WindLDR.Globals.Constants.CoilTypes.CompareGreaterThanOrEqual:
+                case WindLDR.Globals.Constants.CoilTypes.FC5ACompareGreaterThanOrEqual:
                     if (comp.Compare(lhs, rhs) >= 0)
                     {
                         returnValue = true;

@@ -67,7 +67,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         // 0 stores 0xFFFF, each setting bit 8003.
                         UInt16 value = Get16BitValue(searchingOp, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.MonitorValuesOperand);
                         MathResult mathResult = new MathResult();
-                        if (m_Parameter.CoilType == (int)CoilTypes.IncDec.Increment)
+                        if (m_Parameter.CoilType == WindLDR.Globals.Constants.CoilTypes.Increment)
                         {
                             if (value == 0xFFFF)
                             {
@@ -104,7 +104,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         // case.
                         UInt32 value = Get32BitValue(searchingOp, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.MonitorValuesOperand);
                         MathResult mathResult = new MathResult();
-                        if (m_Parameter.CoilType == (int)CoilTypes.IncDec.Increment)
+                        if (m_Parameter.CoilType == WindLDR.Globals.Constants.CoilTypes.Increment)
                         {
                             if (value == 0xFFFFFFFF)
                             {
@@ -138,7 +138,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         // The raw 16-bit value is reinterpreted as signed, so 0xFFFF reads as -1.
                         Int16 value = (Int16)Get16BitValue(searchingOp, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.MonitorValuesOperand);
                         MathResult mathResult = new MathResult();
-                        if (m_Parameter.CoilType == (int)CoilTypes.IncDec.Increment)
+                        if (m_Parameter.CoilType == WindLDR.Globals.Constants.CoilTypes.Increment)
                         {
                             if (value == 0x7FFF)
                             {
@@ -178,7 +178,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     {
                         Int32 value = (Int32)Get32BitValue(searchingOp, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.MonitorValuesOperand);
                         MathResult mathResult = new MathResult();
-                        if (m_Parameter.CoilType == (int)CoilTypes.IncDec.Increment)
+                        if (m_Parameter.CoilType == WindLDR.Globals.Constants.CoilTypes.Increment)
                         {
                             if (value == 0x7FFFFFFF)
                             {

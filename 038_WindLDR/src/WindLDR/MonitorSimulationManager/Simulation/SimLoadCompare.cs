@@ -27,27 +27,27 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             switch (coilTypeCode)
             {
-                case (int)CoilTypes.LoadCompare.Compare_Equal:
+                case WindLDR.Globals.Constants.CoilTypes.LoadCompareEqual:
                     {
                         return c.Compare(lhs, rhs) == 0;
                     }
-                case (int)CoilTypes.LoadCompare.Compare_NotEqual:
+                case WindLDR.Globals.Constants.CoilTypes.LoadCompareNotEqual:
                     {
                         return c.Compare(lhs, rhs) != 0;
                     }
-                case (int)CoilTypes.LoadCompare.Compare_Less:
+                case WindLDR.Globals.Constants.CoilTypes.LoadCompareLessThan:
                     {
                         return c.Compare(lhs, rhs) < 0;
                     }
-                case (int)CoilTypes.LoadCompare.Compare_Greater:
+                case WindLDR.Globals.Constants.CoilTypes.LoadCompareGreaterThan:
                     {
                         return c.Compare(lhs, rhs) > 0;
                     }
-                case (int)CoilTypes.LoadCompare.Compare_LessThan:
+                case WindLDR.Globals.Constants.CoilTypes.LoadCompareLessThanOrEqual:
                     {
                         return c.Compare(lhs, rhs) <= 0;
                     }
-                case (int)CoilTypes.LoadCompare.Compare_GreaterThan:
+                case WindLDR.Globals.Constants.CoilTypes.LoadCompareGreaterThanOrEqual:
                     {
                         return c.Compare(lhs, rhs) >= 0;
                     }

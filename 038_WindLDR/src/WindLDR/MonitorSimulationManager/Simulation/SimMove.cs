@@ -79,7 +79,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             ushort Value = Get16BitValue(SourceOperand, m_Parameter.DataType, 
                                 simulatorPLC,EnumOperandTypes.Register);
                             //Inverted output
-                            if (m_Parameter.CoilType == (int)EnumCoilTypes.Move_Inv)
+                            if (m_Parameter.CoilType == WindLDR.Globals.Constants.CoilTypes.MoveNot)
                             {
                                 // The cast back to ushort is needed because ~ on a ushort produces
                                 // an int.
@@ -95,7 +95,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             uint Value = Get32BitValue(SourceOperand, m_Parameter.DataType, 
                                 simulatorPLC, EnumOperandTypes.Register);
                             //Inverted Output
-                            if (m_Parameter.CoilType == (int)EnumCoilTypes.Move_Inv)
+                            if (m_Parameter.CoilType == WindLDR.Globals.Constants.CoilTypes.MoveNot)
                             {
                                 Value = ~Value;
                             }
@@ -106,7 +106,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         {
                             IncrementSize = 2;
                             uint Value = Get32BitValue(SourceOperand, m_Parameter.DataType, simulatorPLC,EnumOperandTypes.Register);
-                            if (m_Parameter.CoilType == (int)EnumCoilTypes.Move_Inv)
+                            if (m_Parameter.CoilType == WindLDR.Globals.Constants.CoilTypes.MoveNot)
                             {
                                 // Inverting a float flips its raw bits, including the sign and
                                 // exponent, so the result can become an invalid float.

@@ -58,15 +58,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             int convertedResult = 0;
             switch (m_Parameter.CoilType)
             {
-                // The coil names are swapped relative to the lookups: S2isYValue calls GetYValue,
-                // which takes an X input.
-                case (int)CoilTypes.XYConversion.S2isYValue:
+                // CVXTY takes an X input and looks up its Y value; CVYTX the other way.
+                case WindLDR.Globals.Constants.CoilTypes.CVXTY:
                     {
                         foundValue = (int)Get16BitValue(S2Operand, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.MonitorValuesOperand);
                         convertedResult = simulatorPLC.GetYValue(tableNumber, foundValue);
                     }
                     break;
-                case (int)CoilTypes.XYConversion.S2isXValue:
+                case WindLDR.Globals.Constants.CoilTypes.CVYTX:
                     {
                         if (m_Parameter.DataType == EnumDataTypes.Word)
                         {
