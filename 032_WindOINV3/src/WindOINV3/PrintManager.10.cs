@@ -17,7 +17,6 @@ using WindOINV3.Common.CDC;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV4.NV4Converter.Interfaces;
 using WindOINV4.TagManager;
 using GartaVan.AutoMapperHelpCommon;
 using CommonCDC = GartaVan.Common;

@@ -4,16 +4,12 @@ using System.Drawing.Printing;
 using WindOINV3.CDC;
 using WindOINV3.Common.CDC;
 using WindOINV3.Drawing;
-using WindOINV3.DrawingEntities;
 using WNVScreen = WindOINV4.WNVScreenManager.WNVScreen;
-using WindOINV3.MessageHandler;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV4.TagManager;
 using static WindOINV3.CDC.PrintProjectSettingCDC;
-using WindOIN.SerializeManager;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.ProjectDB;
-using WindOINV3.Serialization.CDCSerializable;
 using System.Linq;
 
 namespace WindOINV3

@@ -13,9 +13,7 @@ namespace WindOINV3
     using System.IO.Pipes;
     using WindOINV3.CDC;
     using WindOINV3.ConfigurationManager;
-    using WindOINV3.Module.DataBase;
     using WindOINV4.TagManager;
-    using WindOINV3.DialogManager.RegisterView;
     //End for TagManager
     using WindOINV3.Common.MultiOIType;
     using WindLDR.Globals.ResourceManagement;

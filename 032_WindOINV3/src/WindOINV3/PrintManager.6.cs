@@ -8,7 +8,6 @@ using TCE.Core;
 using GartaVan.AutoMapperHelpCommon;
 using System;
 using System.Windows.Forms;
-using WindOINV3.ProjectDB.Manager;
 using WindOINV3.ProjectDB;
 using WindLDR.Globals;
 
@@ -16,9 +15,6 @@ namespace WindOINV3
 {
     public partial class PrintManager
     {
-
-        WindOINV3.CDC.PrintSettingsCDC printsettingCDC;
-        Func<string, string> GetMLString;
 
         private PrintAlarmLogSettingCDC GetAlarmLogSettingCDC()
         {

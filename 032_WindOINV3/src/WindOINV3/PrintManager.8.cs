@@ -9,7 +9,6 @@ using WindOINV3.FontManager;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV3.Data.ResourceManagement;
 using WindOINV4.WebPageEditor;
 using WindOINV3.ConfigurationManager;
 using WindOINV3.ProjectDB;

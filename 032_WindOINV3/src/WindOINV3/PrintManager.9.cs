@@ -29,6 +29,7 @@ using WindLDR.Globals.ResourceManagement;
 using WindOINV4.TagManager;
 
 using GartaVan.AutoMapperHelpCommon;
+using MultiOIType = WindOINV3.Common.MultiOIType;
 namespace WindOINV3
 {
     public partial class PrintManager

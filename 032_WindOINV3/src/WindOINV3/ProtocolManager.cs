@@ -1,18 +1,14 @@
 using System.Collections.Generic;
-using WindLDR.Globals.Config;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV3.DialogCommands;
 using WindOINV3.DialogEventHandlers;
 using WindOINV3.CDC;
 using WindOINV3.ProjectDB;
-using WindOINV3.Commands;
 using WindLDR;
 using System;
 using System.IO;
 using System.Windows.Forms;
 using WindOINV3;
 using System.Linq;
-using WindOINV3.Global.Common;
 using WindOINV3.Drawing;
 
 namespace WindOINV3

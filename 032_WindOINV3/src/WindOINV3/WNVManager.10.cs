@@ -15,13 +15,11 @@ using TCE.ICore.Data;
 using WindOINV3;
 using WindOINV3.CDC;
 using WindOINV3.Windows;
-using WindOINV3.Documents;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.Common;
 using WindOINV3.Data;
 using WindOINV3.Data.DataObjects.Screen;
-using WindOINV3.Data.DataObjects.Parts;
 using WindOINV3.RepManager;
 using WindOINV3.ConfigurationManager;
 using WindOINV3.Serialization;
@@ -32,13 +30,8 @@ using WindOINV3.Common.MinorVersionUpgrades;
 using WindLDR;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.StaticClasses;
 
-using CommunicationFormats;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using CrossReference.DataClasses;
-using CrossReference.Managers;
-using CrossReference.DetailReports.DataClasses;
 
 using WindOINV4.TagManager;
 using WindOINV4.MonitorManager;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Reflection;
 
-using WindLDR.Data.DataObjects;
 
 using WindOINV3.CDC;
 using WindOINV3.Common;
@@ -13,34 +12,22 @@ using WindOINV3.Common.CDC;
 using WindOINV3.Common.CDC.DataDisplayCDC;
 using WindOINV3.DeviceCommunication;
 using WindOINV3.Drawing;
-using WindOINV3.Common.Paint;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Serialization;
 using WindOINV3.Global;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.WindLDREditorManager;
-using WindOINV3.WindLDREditorManager.Interfaces;
 using WindOINV3.ProjectDB;
 using WindOINV3.Drawing.Collections;
 
-using WindOIAlarm.AlarmLogOutputSettingSDC;
 
 using WindLDR;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Drawing.DeviceMemory;
-using WindLDR.Drawing.ForwardReverse;
-using WindLDR.Editor;
 
-using WindOINV3.Drawing.CopyPasteForDeviceComments;
-using WindOINV3.Drawing.ReplaceDeviceAddress;
 using WindOINV3.TriggerConditionManager;
 
-using UserControls.LadderChart.Components.TTBlock;
-using WindOINV3.CommonExceptions;
-using WindOINV3.Drawing.ReplaceFontReplacementKeys;
 using WindOINV3.Data;
 
 using GartaVan.NV4Device;

@@ -7,6 +7,7 @@ using WindOINV3.Common;
 using WindLDR.ScriptManager.ScriptCompiler;
 using WindLDR.ScriptManager.Interfaces;
 using WindLDR.Globals.ResourceManagement;
+using MultiOIType = WindOINV3.Common.MultiOIType;
 
 namespace WindOINV3
 {

@@ -8,13 +8,8 @@ using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using CommonClasses.Interfaces;
 using DevComponents.DotNetBar;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using ExceptionManager.Exceptions.WDMCExceptions;
-using TALVINIA.MWNet;
-using PLCDataFileManager.CDCClasses;
-using ScreenEntityManager.Collection;
 using WindLDR;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.TagManager;
@@ -35,18 +30,12 @@ using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.ProjectDB;
-using WindOINV3.UserControls;
-using WindOINV4.FontManager.Classes;
-using WindOINV4.FontManager.Enums;
 using WindOINV4.MonitorManager;
-using WindOINV4.MonitorManager.CDCClasses;
 using WindOINV4.NV4Converter;
 using WindOINV4.TagManager;
-using WindOINV4.WDMC;
 using WindOINV4.WindLDRManager;
-using WindOINV4.WNV;
-using WindOINV4.WNVEngine;
 using static TALVINIA.WNV.ExceptionManager.Enums;
+using MultiOIType = WindOINV3.Common.MultiOIType;
 
 namespace WindOINV3
 {

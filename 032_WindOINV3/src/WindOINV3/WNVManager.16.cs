@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Resources;
 using WindLDR.Globals.HelperClasses;
 using WindOINV3.CDC;
 using WindOINV3.Common;

@@ -24,7 +24,6 @@ using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.DeviceCommunication;
 using WindOINV3.ProjectDB;
 using WindOINV3.Serialization;
-using WindOINV3.NV4Converter;
 using WindOINV4.TagManager;
 using System.Security;
 using WindOINV3.Common.CDC.DataDisplayCDC;

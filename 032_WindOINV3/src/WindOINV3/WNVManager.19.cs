@@ -5,19 +5,15 @@ using DevComponents.DotNetBar.Controls;
 using System.Windows.Forms;
 using System.Text.RegularExpressions; //for RemoveInvalidChar method
 using WindLDR.Globals.ResourceManagement;
-using WindOINV4.CommonDialog.Controls;
 using WindOINV3.Common;
 using WindOINV3.CDC;
 using WindOINV3.DialogEventHandlers;
-using ProjectSettingConstants;
 using WindOINV3.Controls;
 using WindOINV3.Serialization;
-using WindOINV3.CommonConstants;
 using WindOINV3.DeviceCommunication;
 using WindOINV4.TagManager;
 using Data.Core;
 using WindOINV3.TriggerConditionManager;
-using Globals.Services;
 
 namespace WindOINV3
 {

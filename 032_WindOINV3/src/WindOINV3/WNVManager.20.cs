@@ -652,12 +652,12 @@ namespace WindOINV3
                         if (showQuestionMsg)
                         {
                             uiHanlder.ShowConformationDialog("WindO/I-NV4", string.Format(XMLLang.Default.GetMLString("WNV_PM_REPLACE_PIC_ERRMSG_50"), fileName), false);
-                            if (uiHanlder.Result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.Yes || uiHanlder.Result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.YesTOALL)
+                            if (uiHanlder.Result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.Yes || uiHanlder.Result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.YesToAll)
                             {
                                 File.Copy(sourceFile, destFilePath, true);
                                 // After YesToAll, later conflicts are overwritten without asking.
                                 // Cancel stops the loop, but files already copied stay.
-                                if (uiHanlder.Result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.YesTOALL)
+                                if (uiHanlder.Result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.YesToAll)
                                     showQuestionMsg = false;
                             }
                             else if (uiHanlder.Result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.No)
@@ -739,10 +739,10 @@ namespace WindOINV3
                             if (isShowFileExistsMsg)
                             {
                                 uiHanlder.ShowConformationDialog("WindO/I-NV4", string.Format(XMLLang.Default.GetMLString("WNV_QUESTION_MESSAGE_EXPORT_FILES_50"), fileName), false);
-                                if (uiHanlder.Result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.Yes || uiHanlder.Result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.YesTOALL)
+                                if (uiHanlder.Result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.Yes || uiHanlder.Result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.YesToAll)
                                 {
                                     File.Copy(sourceFilePath, destFilePath, true);
-                                    if (uiHanlder.Result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.YesTOALL)
+                                    if (uiHanlder.Result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.YesToAll)
                                         isShowFileExistsMsg = false;
                                 }
                                 else if (uiHanlder.Result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.No)

@@ -8,10 +8,7 @@ using System.Globalization;
 using System.Threading;
 using Microsoft.Win32;
 
-using WindLDR.CommonInterfaces.DeviceCommunication;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.PLCDataFileManager;
-using WindLDR.DeviceCommunication;
 
 using WindOINV3.CDC;
 using WindOINV3.Common;
@@ -19,29 +16,21 @@ using WindOINV3.RepManager;
 using WindOINV3.Serialization;
 using WindOINV3.Drawing;
 using WindOINV3.Windows;
-using WindOINV3.Properties;
 using WindOINV3.GlobalLibrary;
-using WindLDR.CommonInterfaces.ProjectDB;
 using WindOINV3.PictureManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Functions;
 using WindLDRConstants;
-using WindLDR.Globals.DataClasses;
-using WindOINV3.Utility;
-using WindLDR.REDCOMDataClasses;
 using System.Linq;
 using WindOINV4.WCFNetNamedPipeService;
 using System.ServiceModel;
 using WindOINV4.NV4Converter;
-using WindLDR.Compiler.CommonInterface;
 using System.ServiceModel.Description;
-using WindLDR.CommonInterfaces.DialogInterface;
 using WindOINV4.WindLDRManager;
 using WindLDR.Globals.ResourceManagement;
 using DevComponents.DotNetBar;
 using WindOINV4.MonitorManager;
 using WindOINV4.TagManager;
-using WindOINV3.WNVEDS;
 
 namespace WindOINV3
 {
@@ -51,29 +40,6 @@ namespace WindOINV3
     public partial class WNVManager
     {
         #region Variables and Delegate Declarations
-
-        #region Delegates
-
-        /// <summary>
-        /// The delegate for ProgressControlEvent
-        /// </summary>
-        /// <param name="progressiveStatus"></param>
-        /// <param name="statusText"></param>
-        public delegate void ProgressControl(uint progressiveStatus, string statusText);
-
-        /// <summary>
-        /// The delegate for FileProgressControlEvent
-        /// </summary>
-        /// <param name="progressiveStatus"></param>
-        public delegate void FileProgressControl(uint progressiveStatus);
-
-        /// <summary>
-        /// The delegate for ListViewControlEvent
-        /// </summary>
-        /// <param name="itemText"></param>
-        public delegate void ListViewControl(string itemText);
-
-        #endregion
 
         /// <summary>
         /// The active screen changed event

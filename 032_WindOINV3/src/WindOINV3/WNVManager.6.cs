@@ -27,7 +27,6 @@ using TCE.ICore;
 using WindLDR.TagManager;
 using WindOINV4.NV4Converter;
 using WindOINV4.WNVHelp;
-using WindOINV3.CDC.StaticManager;
 using WindOINV3.Common;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.Data.DataObjects;
@@ -36,7 +35,6 @@ using WindOINV3.Data.DataObjects.ShapeComponents;
 using System.IO;
 using TALVINIA.WNV.ExceptionManager;
 using System.Security.Cryptography;
-using WindOINV3.CDC.MessageLibrary;
 using System.Reflection.Emit;
 
 namespace WindOINV3

@@ -6,6 +6,7 @@ using System.Threading;
 using System.IO;
 using System.Drawing;
 using TALVINIA.WNV.ExceptionManager;
+using ErrorLogHandler = TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV3.CDC;
 using WindOINV3.ProjectDB;
 using WindOINV3.Serialization;

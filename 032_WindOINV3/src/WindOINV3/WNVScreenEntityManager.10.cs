@@ -3,33 +3,20 @@ using System.Xml.Serialization;
 
 using WindOINV3.CDC;
 using WindOINV3.Serialization;
-using WindOINV3.CrossReference;
-using WindOINV3.ConditionManager.Data;
-using WindOINV3.CrossReference.Data;
-using WindOINV3.ExceptionManager;
-using WindOINV3.TagManager;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC.DataDisplayCDC;
 using WindOINV3.Common.CommonMemberClasses;
-using WindOINV3.TagManager.Data;
 using WindOINV3.TriggerConditionManager;
 using WindOINV3.Data;
-using WindOINV3.Data.Actions;
-using WindOINV3.Data.Actions.Condition;
 using WindOINV3.ProjectDB;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Data.DataObjects.Actions;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.Drawing.DrawObjects;
 using WindOINV3.DialogManager;
 using WindOINV3.FontManager;
 using WindOINV3.PictureManager;
-using WindOINV3.WPEditor;
-using WindOINV3.TreeView;
-using WindOINV3.ValuedTag.Tree.Nodes;
-using WindOINV3.NV4Converter;
 using WindOINV4.NV4Converter;
 
 using NVLib = HMI.Presentation.Configuration.Data.NVLib;
@@ -37,10 +24,6 @@ using NVLib = HMI.Presentation.Configuration.Data.NVLib;
 namespace WindOINV3
 {
     using WindOINV4.WindLDRManager;
-    using WindOINV4.WindLDRManager.Serialization;
-    using WindOINV4.WindLDRManager.SerializationMappingHelper;
-    using WindOINV4.WindLDRManager.PresetData;
-    using SerializationNV3Ver578;
 
 
     #region WNVScreenEntityManager class

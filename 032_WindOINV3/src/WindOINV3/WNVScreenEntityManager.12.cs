@@ -4,33 +4,20 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using WindOINV3.CDC;
-using WindOINV3.CDC.BitmapCDC;
-using WindOINV3.CDC.GlobalResourceData;
-using WindOINV3.CDC.PLCCDC;
 using WindOINV3.CDC.ProjectCDC;
-using WindOINV3.CDC.RawDataCDC;
-using WindOINV3.CDC.ScreenSiteCDC;
 using WindOINV3.Command;
 using WindOINV3.Common;
 using WindOINV3.Common.Collections;
-using WindOINV3.Common.Logger;
 using WindOINV3.Data;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.Screen;
-using WindOINV3.Data.DataObjects.ScreenSite;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Drawing.DrawObjects;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV3.DynamicMemoryDB;
-using WindOINV3.DynamicMemoryDB.TableObjects;
 using WindOINV3.Global;
-using WindOINV3.MonitorManager;
-using WindOINV3.Serialization484.Serializer_484.Serialize;
-using WindOINV3.UserControls;
 using WindOINV3.Windows;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
-using WindOINV4.Data.DataObjects.GlobalScreen;
 
 namespace WindOINV3
 {

@@ -1,19 +1,15 @@
-using LadderMonitorManager.Interface;
 using System;
 using System.IO.Ports;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Diagnostics;
 using WindLDR;
-using WindLDR.Globals.Classes.DAL;
-using WindLDR.Globals.Classes.Globals;
 using WindLDR.Globals.Enums;
 using DevComponents.DotNetBar;
 using Config;
-using WindLDR.Globals.ManageMessageLog;
-using WindLDR.Globals.ProjectConfigurationFileHandler;
 using WindLDR.Globals.ResourceManagement;
 using TALVINIA.WNV.ExceptionManager;
+using ErrorLogHandler = TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV3;
 using WindOINV3.Common;
 using WindOINV3.CDC;
@@ -27,9 +23,6 @@ using WindOINV3.Data;
 using WindOINV3.PictureManager;
 using WindOINV3.RepManager;
 using WindOINV3.RepManager.RepresentationClasses;
-using WindOINV3.RepManager.RepresentationClasses.ScreenRepresentation;
-using WindOINV4.NV4Converter.NV4Converter;
-using WindOINV4.WCFNetNamedPipeService.PipeService;
 using System.ServiceModel;
 namespace WindOINV3
 {

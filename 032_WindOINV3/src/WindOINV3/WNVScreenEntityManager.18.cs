@@ -50,7 +50,7 @@ namespace WindOINV3
             {
                 IComponent comp = compList[0];
 
-                if (comp.ComponentType == ModelNames.FILL)
+                if (comp.ComponentType == Common.Enums.ComponentTypes.FILL)
                 {
                     PaintDrawingShapesPropertiesDlgHandler dlg =
                         new PaintDrawingShapesPropertiesDlgHandler((FillComponent)comp);
@@ -63,7 +63,7 @@ namespace WindOINV3
                         Default.NotifyObservers(true, false, null, null, null);
                     }
                 }
-                else if (comp.ComponentType == ModelNames.GROUP)
+                else if (comp.ComponentType == Common.Enums.ComponentTypes.GROUP)
                 {
                     // A double-click on a group in reshape mode only ends reshape mode. The
                     // properties dialog is not opened in that case.
@@ -86,7 +86,7 @@ namespace WindOINV3
 
                     else if (IsGroupPotentiometer(comp))
                     {
-                        ((GroupComponent)comp).SpecialGroupComponentType = ModelNames.POTENTIOMETER;
+                        ((GroupComponent)comp).SpecialGroupComponentType = Common.Enums.ComponentTypes.POTENTIOMETER;
                         isLaunchProperties = true;
                     }
 
@@ -94,36 +94,36 @@ namespace WindOINV3
                     {
                         int specialComponentTypes = 0;
 
-                        if (IsGroupComponent(comp, ModelNames.ALARMLOGDISPLAY))
+                        if (IsGroupComponent(comp, Common.Enums.ComponentTypes.ALARMLOGDISPLAY))
                         {
                             ++specialComponentTypes;
-                            ((GroupComponent)comp).SpecialGroupComponentType = ModelNames.ALARMLOGDISPLAY;
+                            ((GroupComponent)comp).SpecialGroupComponentType = Common.Enums.ComponentTypes.ALARMLOGDISPLAY;
                         }
-                        if (IsGroupComponent(comp, ModelNames.ALARMLISTDISPLAY))
+                        if (IsGroupComponent(comp, Common.Enums.ComponentTypes.ALARMLISTDISPLAY))
                         {
                             ++specialComponentTypes;
-                            ((GroupComponent)comp).SpecialGroupComponentType = ModelNames.ALARMLISTDISPLAY;
+                            ((GroupComponent)comp).SpecialGroupComponentType = Common.Enums.ComponentTypes.ALARMLISTDISPLAY;
                         }
-                        if (IsGroupComponent(comp, ModelNames.VIDEODISPLAY))
+                        if (IsGroupComponent(comp, Common.Enums.ComponentTypes.VIDEODISPLAY))
                         {
                             ++specialComponentTypes;
-                            ((GroupComponent)comp).SpecialGroupComponentType = ModelNames.VIDEODISPLAY;
+                            ((GroupComponent)comp).SpecialGroupComponentType = Common.Enums.ComponentTypes.VIDEODISPLAY;
                         }
-                        if (IsGroupComponent(comp, ModelNames.DATALOGDISPLAY))
+                        if (IsGroupComponent(comp, Common.Enums.ComponentTypes.DATALOGDISPLAY))
                         {
                             ++specialComponentTypes;
-                            ((GroupComponent)comp).SpecialGroupComponentType = ModelNames.DATALOGDISPLAY;
+                            ((GroupComponent)comp).SpecialGroupComponentType = Common.Enums.ComponentTypes.DATALOGDISPLAY;
                         }
                         if (IsGroupKeypad(comp))
                         {
                             ++specialComponentTypes;
-                            ((GroupComponent)comp).SpecialGroupComponentType = ModelNames.KEYPAD;
+                            ((GroupComponent)comp).SpecialGroupComponentType = Common.Enums.ComponentTypes.KEYPAD;
                         }
 
-                        if (IsGroupComponent(comp, ModelNames.LINECHART))
+                        if (IsGroupComponent(comp, Common.Enums.ComponentTypes.LINECHART))
                         {
                             ++specialComponentTypes;
-                            ((GroupComponent)comp).SpecialGroupComponentType = ModelNames.LINECHART;
+                            ((GroupComponent)comp).SpecialGroupComponentType = Common.Enums.ComponentTypes.LINECHART;
                         }
 
                         // Exactly one special type must match for the group to be treated as that
@@ -153,12 +153,12 @@ namespace WindOINV3
                             // With exactly one match, SpecialGroupComponentType holds the value
                             // set by the single branch above that matched, so this test passes for
                             // any of those six types.
-                            if (((GroupComponent)comp).SpecialGroupComponentType == ModelNames.ALARMLOGDISPLAY ||
-                                ((GroupComponent)comp).SpecialGroupComponentType == ModelNames.ALARMLISTDISPLAY ||
-                                ((GroupComponent)comp).SpecialGroupComponentType == ModelNames.KEYPAD ||
-                                ((GroupComponent)comp).SpecialGroupComponentType == ModelNames.VIDEODISPLAY ||
-                                ((GroupComponent)comp).SpecialGroupComponentType == ModelNames.DATALOGDISPLAY ||
-                                ((GroupComponent)comp).SpecialGroupComponentType == ModelNames.LINECHART)
+                            if (((GroupComponent)comp).SpecialGroupComponentType == Common.Enums.ComponentTypes.ALARMLOGDISPLAY ||
+                                ((GroupComponent)comp).SpecialGroupComponentType == Common.Enums.ComponentTypes.ALARMLISTDISPLAY ||
+                                ((GroupComponent)comp).SpecialGroupComponentType == Common.Enums.ComponentTypes.KEYPAD ||
+                                ((GroupComponent)comp).SpecialGroupComponentType == Common.Enums.ComponentTypes.VIDEODISPLAY ||
+                                ((GroupComponent)comp).SpecialGroupComponentType == Common.Enums.ComponentTypes.DATALOGDISPLAY ||
+                                ((GroupComponent)comp).SpecialGroupComponentType == Common.Enums.ComponentTypes.LINECHART)
                             {
                                 isLaunchProperties = true;
                             }
@@ -201,7 +201,7 @@ namespace WindOINV3
                     // Only top-level go-to-screen buttons and commands are checked here. Objects
                     // inside groups, numerical inputs and character inputs are not opened by this
                     // method.
-                    if (component.GetComponent().ComponentType == ModelNames.GOTOSCREENBUTTON &&
+                    if (component.GetComponent().ComponentType == Common.Enums.ComponentTypes.GOTOSCREENBUTTON &&
                         ((DrawGOTOScreenButton)component).ObjPopUpScreenFrame != null &&
                         ((DrawGOTOScreenButton)component).ObjPopUpScreenFrame.IsSelectedPopUpFrame)
                     {
@@ -209,7 +209,7 @@ namespace WindOINV3
                         isFrameSelected = true;
                         break;
                     }
-                    else if (component.GetComponent().ComponentType == ModelNames.GOTOSCREENCOMMAND && 
+                    else if (component.GetComponent().ComponentType == Common.Enums.ComponentTypes.GOTOSCREENCOMMAND && 
                             (((DrawGOTOScreenCommand)component).ObjPopUpScreenFrame != null &&
                             ((DrawGOTOScreenCommand)component).ObjPopUpScreenFrame.IsSelectedPopUpFrame))
                     {
@@ -261,33 +261,33 @@ namespace WindOINV3
         private bool IsPopupScreenFrameSelectedForPartObjects(IDrawComponent compPartObject)
         {
             bool isFrameSelected = false;
-            if (compPartObject.GetComponent().ComponentType == ModelNames.GOTOSCREENBUTTON &&
+            if (compPartObject.GetComponent().ComponentType == Common.Enums.ComponentTypes.GOTOSCREENBUTTON &&
                 ((DrawGOTOScreenButton)compPartObject).ObjPopUpScreenFrame != null &&
                 ((DrawGOTOScreenButton)compPartObject).ObjPopUpScreenFrame.IsSelectedPopUpFrame)
             {
                 isFrameSelected = true;               
             }
 
-            else if (compPartObject.GetComponent().ComponentType == ModelNames.GOTOSCREENCOMMAND &&
+            else if (compPartObject.GetComponent().ComponentType == Common.Enums.ComponentTypes.GOTOSCREENCOMMAND &&
                 (((DrawGOTOScreenCommand)compPartObject).ObjPopUpScreenFrame != null &&
                 ((DrawGOTOScreenCommand)compPartObject).ObjPopUpScreenFrame.IsSelectedPopUpFrame))
             {
                 isFrameSelected = true;               
             }
 
-            else if (compPartObject.GetComponent().ComponentType == ModelNames.NUMERICALINPUT &&
+            else if (compPartObject.GetComponent().ComponentType == Common.Enums.ComponentTypes.NUMERICALINPUT &&
                 (((DrawNumericalInput)compPartObject).ObjPopUpScreenFrame != null &&
                 ((DrawNumericalInput)compPartObject).ObjPopUpScreenFrame.IsSelectedPopUpFrame))
             {
                 isFrameSelected = true;               
             }
-            else if (compPartObject.GetComponent().ComponentType == ModelNames.CHARACTERINPUT &&
+            else if (compPartObject.GetComponent().ComponentType == Common.Enums.ComponentTypes.CHARACTERINPUT &&
                 (((DrawCharacterInput)compPartObject).ObjPopUpScreenFrame != null &&
                 ((DrawCharacterInput)compPartObject).ObjPopUpScreenFrame.IsSelectedPopUpFrame))
             {
                 isFrameSelected = true;                
             }
-            else if (compPartObject.GetComponent().ComponentType == ModelNames.GROUP)
+            else if (compPartObject.GetComponent().ComponentType == Common.Enums.ComponentTypes.GROUP)
             {
                 // Members are visited from last to first. The result only says whether some member
                 // matches, so the order does not change the answer.
@@ -316,8 +316,8 @@ namespace WindOINV3
                 // After a mouse-up, the chosen drawing tool is cleared on every screen, except
                 // polyline and polygon. Those two stay active so further points can be added with
                 // later clicks.
-                if (!currentDrawScreen.SelectedShapeButton.Equals(ModelNames.POLYLINE) &&
-                    !currentDrawScreen.SelectedShapeButton.Equals(ModelNames.POLYGON))
+                if (!currentDrawScreen.SelectedShapeButton.Equals(Common.Enums.ComponentTypes.POLYLINE) &&
+                    !currentDrawScreen.SelectedShapeButton.Equals(Common.Enums.ComponentTypes.POLYGON))
                 {
                     currentDrawScreen.SelectedShapeButton = string.Empty;
                 }
@@ -481,13 +481,13 @@ namespace WindOINV3
         {
             switch (com.ComponentType)
             {
-                case WindOINV3.Global.ModelNames.BITBUTTON:
-                case WindOINV3.Global.ModelNames.KEYBUTTON:
-                case WindOINV3.Global.ModelNames.PILOTLAMP:
-                case WindOINV3.Global.ModelNames.WORDBUTTON:                
-                case WindOINV3.Global.ModelNames.GOTOSCREENBUTTON:                
-                case WindOINV3.Global.ModelNames.PRINTBUTTON:
-                case WindOINV3.Global.ModelNames.MULTIBUTTON:
+                case Common.Enums.ComponentTypes.BITBUTTON:
+                case Common.Enums.ComponentTypes.KEYBUTTON:
+                case Common.Enums.ComponentTypes.PILOTLAMP:
+                case Common.Enums.ComponentTypes.WORDBUTTON:                
+                case Common.Enums.ComponentTypes.GOTOSCREENBUTTON:                
+                case Common.Enums.ComponentTypes.PRINTBUTTON:
+                case Common.Enums.ComponentTypes.MULTIBUTTON:
                     return true;
                 default:
                     return false;

@@ -8,7 +8,6 @@ using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Drawing;
-using WindOINV3.Drawing.DrawingEnum;
 using WindOINV3.Drawing.DrawObjects;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.PictureManager;

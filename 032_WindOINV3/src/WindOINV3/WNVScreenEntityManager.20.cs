@@ -344,7 +344,7 @@ namespace WindOINV3
                     if (isYesToAllClickedForPicture || isCancelClickedForPicture)
                     {
                         dialogResult = isYesToAllClickedForPicture ?
-                            ConfirmationDialogBoxResult.yestoall : ConfirmationDialogBoxResult.cancel;
+                            ConfirmationDialogBoxResult.YesToAll : ConfirmationDialogBoxResult.Cancel;
                         handledPictureIdDic.Add(picName, dialogResult);
                     }
                     else
@@ -357,7 +357,7 @@ namespace WindOINV3
                     // Yes overwrites: the incoming picture is imported under the ID that already
                     // carries the same name in this project, and the old source ID maps to it. The
                     // first mapping for an old ID wins.
-                    if (dialogResult == ConfirmationDialogBoxResult.yes || dialogResult == ConfirmationDialogBoxResult.yestoall)
+                    if (dialogResult == ConfirmationDialogBoxResult.Yes || dialogResult == ConfirmationDialogBoxResult.YesToAll)
                     {
                         WindOINV3.CDC.PictureCDC changedPicCDC;
                         GetChangedPicCDC(picName, out changedPicCDC, ref oldPictureID, ref newPictureID);
@@ -366,12 +366,12 @@ namespace WindOINV3
                         {
                             oldNewPictureIdDic.Add(oldPictureID, newPictureID);
                         }
-                        if (dialogResult == ConfirmationDialogBoxResult.yestoall)
+                        if (dialogResult == ConfirmationDialogBoxResult.YesToAll)
                         {
                             isYesToAllClickedForPicture = true;
                         }
                     }
-                    else if (dialogResult == ConfirmationDialogBoxResult.saveas)
+                    else if (dialogResult == ConfirmationDialogBoxResult.SaveAs)
                     {
                         // Save as lets the user rename the incoming picture; its preview comes
                         // from the copied file path, and .NMF files also get a second bitmap built
@@ -432,7 +432,7 @@ namespace WindOINV3
                             oldNewPictureIdDic.Add(oldPictureID, newPictureID);
                         }
                     }
-                    else if (dialogResult == ConfirmationDialogBoxResult.cancel)
+                    else if (dialogResult == ConfirmationDialogBoxResult.Cancel)
                     {
                         // Cancel on the main prompt stops the loop and makes the method return
                         // false; later prompts in the same session are answered Cancel
@@ -452,7 +452,7 @@ namespace WindOINV3
                     {
                         WindOINV3.CDC.PictureCDC picCDC = checkedPictureCDCList[i];
                         DirectImportPicture(picCDC, ref oldNewPictureIdDic);
-                        handledPictureIdDic.Add(picCDC.PictureName, ConfirmationDialogBoxResult.yes);
+                        handledPictureIdDic.Add(picCDC.PictureName, ConfirmationDialogBoxResult.Yes);
                     }
                     RegisterNewPictureIDForComponents(oldNewPictureIdDic, componentList);
                 }

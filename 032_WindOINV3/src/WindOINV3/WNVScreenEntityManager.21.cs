@@ -515,8 +515,8 @@ namespace WindOINV3
                 // until something resets them.
                 if (isYesToAllClickedForScript || isCancelClickedForScript)
                 {
-                    result = isYesToAllClickedForScript ? WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.YESTOALL :
-                    WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.CANCEL;
+                    result = isYesToAllClickedForScript ? WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.YesToAll :
+                    WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.Cancel;
                     // handledScriptIdDic.Add throws if the same ID appears twice in
                     // conflictScriptIds or was handled in an earlier call.
                     handledScriptIdDic.Add(nID, result);
@@ -529,8 +529,8 @@ namespace WindOINV3
                     result = confirmationMessageBoxHandler.Result;
                     handledScriptIdDic.Add(nID, result);
                 }
-                if (result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.OK ||
-                    result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.YESTOALL)
+                if (result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.Yes ||
+                    result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.YesToAll)
                 {
                     // On OK or Yes-to-all, the project script with this number is replaced by the
                     // copied one.
@@ -538,13 +538,13 @@ namespace WindOINV3
                     // The device-removed flag is OR-ed in, so once it is set on the screen it
                     // stays set.
                     screen.IsDeviceRemoved = scriptListWNVFromCopy[nID].DeviceRemoved || screen.IsDeviceRemoved;
-                    if (result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.YESTOALL)
+                    if (result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.YesToAll)
                     {
 
                         isYesToAllClickedForScript = true;
                     }
                 }
-                else if (result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.RENAME)
+                else if (result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.Rename)
                 {
                     ////保存原先界面中使用的script号            
                     List<Int32> savedUsedNo = new List<Int32>();
@@ -602,7 +602,7 @@ namespace WindOINV3
                         }
                     }
                 }
-                else if (result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.CANCEL)
+                else if (result == WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult.Cancel)
                 {
                     isCancelClickedForScript = true;
                     // Cancel stops the loop. Conflicts after this one are left unrecorded, while

@@ -6,71 +6,37 @@ using System.ServiceModel;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Acme.CommonClass;
-using CommonInterface;
 
-using WNVScreenManager;
 
 using WindOINV3.CDC;
 using WindOINV3.Data;
 using WindOINV3.Common;
 using WindOINV3.Global;
-using WindOINV3.Property;
-using WindOINV3.Dictionary;
 using WindOINV3.Serialization;
-using WindOINV3.Drawing.Managers;
-using WindOINV3.VisibilityHandlers;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Data.Identification;
 using WindOINV3.DeviceCommunication;
 using WindOINV3.PictureManager.Handlers;
-using WindOINV3.PictureManager.UI.EthSetting;
-using WindOINV3.ProjectLibrary.DataObjects.Interfaces;
 
 using WindOINV4.TagManager;
 
-using Acme.TagManager.UI;
-using Acme.TagManager.Configuration;
 
-using GlobalDataTypes;
-using DataObject.WNVCore;
-using DataObject.EntityData;
-using ProjectLibrary.DataObjects;
 
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 
-using WindOINV3.CDC.Handlers.CommandDevice;
 
-using WindOINV3.RepresentationManager.AttachmentClasses;
-using WindOINV3.RepresentationManager.ConditionDefinitionClasses;
 
-using WindOINV3.Data.DataObjects.Line;
-using WindOINV3.Data.DataObjects.Pad;
-using WindOINV3.Data.DataObjects.Port;
 using WindOINV3.Data.DataObjects.Screen;
-using WindOINV3.Data.DataObjects.Shapes;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 
 using WindOINV3.DialogManager;
-using WindOINV3.Drawing.Dialogs;
-using WindOINV3.PictureManager.UI.SystemToolPart;
-using WindOINV3.PictureManager.Handlers.ImportHandler;
 
-using WindOINV3.PropertySheetManager.Card;
-using WindOINV3.PropertySheetManager.Card.Advanced;
-using WindOINV3.PropertySheetManager.Card.Line;
-using WindOINV3.PropertySheetManager.Items.Advanced;
-using WindOINV3.PropertySheetManager.Items.Line;
 
-using WindOINV3.PictureManager.Part.Messagebrowser;
-using WindOINV3.PictureManager.Part.MessageBrowser.StockControl;
 
 using WindLDR.ConfigurationManagement;
 using ImportWNV = WindOINV3.Global.ImportWNV;
-using Acme.NV.WindLDRManager;
 
 namespace WindOINV3
 {

@@ -84,7 +84,7 @@ namespace WindOINV3
                     {
                         // The ID is marked as handled before the update runs, so later calls skip
                         // it.
-                        handledTextIdDic.Add(textID, ConfirmationDialogBoxResult.YES);
+                        handledTextIdDic.Add(textID, ConfirmationDialogBoxResult.Yes);
                         UpdateMessageGroupInformationForTextID(textID, messageBrowserCDCFromCopyInst, textID, true, isPartLib);
                     }
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using IComponent = WindOINV3.Common.IComponent;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -15,31 +16,13 @@ using WindOINV3.DialogEventHandlers;
 using WindOINV3.DialogManager;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV3.Data.DataObjects.Arrange;
-using WindOINV3.Data.DataObjects.Picture;
 using WindOINV3.Data.DataObjects.Screen;
-using WindOINV3.Data.DrawingObjects.Component;
-using WindOINV3.Data.DrawingObjects.Screen;
-using WindOINV3.Data.GapHeight;
-using WindOINV3.Data.ToleranceHeight;
 using WindOINV3.DeviceCommunication;
-using WindOINV3.DialogManager.Message;
-using WindOINV3.Drawing.Manager;
 using WindOINV3.FontManager;
-using WindOINV3.ParameterMonitorDisplay;
-using WindOINV3.PictureManager.Manager;
 using WindOINV3.ProjectDB;
-using WindOINV3.RepresentationManager;
-using WindOINV3.RepresentationManager.Parameters;
-using WindOINV3.TagManager;
 using WindOINV3.Windows;
-using GartaVan.Service.CommonEnumsService;
-using GartaVan.Service.CommonService;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
-using WindOINV3.WebPageEditor.ComponentManager;
-using WindOINV4.MacroDisplay.DataObject;
-using WindOINV3.Windows.ScreenFrame;
 
 namespace WindOINV3
 {

@@ -2,42 +2,30 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using WindLDR.Globals;
-using WindLDR.Globals.Collections;
 using WindLDR.Globals.Enums;
 
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.Collections;
-using WindOINV4.Component.Common;
 using WindOINV3.Common;
 using WindOINV3.Common.Collections;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Drawing.Shapes;
 
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV3.Drawing.Objects;
 using WindOINV3.Drawing.DrawObjects;
 using CDC = WindOINV3.CDC;
 using WNVConfiguration = WindLDR.Configuration;
 using System.Windows.Forms;
-using WindLDR.Messages;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using WindOINV3.UserControls;
-using WindOINV3.PageObjects;
 using WindOINV3.DialogEventHandlers;
-using WindOINV3.WavelinxDevice.DataObjects;
 using CommonInterfaces = WindOINV3.Common;
-using WindOINV3.DevicesManager;
 
 using DevComponents.DotNetBar;
 using WindOINV3.Windows;
-using WindOINV4.Component.Interface;
 using DevComponents.DotNetBar.Rendering;
 using WindLDR;
-using WindOINV3.WavelinxDevice;
-using WindOINV3.DataLogic;
 
 #pragma warning disable IDE1006 // Naming Styles
 

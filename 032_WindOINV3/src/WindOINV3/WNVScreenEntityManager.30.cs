@@ -12,14 +12,12 @@ using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Data;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Data.DataObjects.Language;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.Collections;
 using WindOINV3.Drawing.DrawObjects;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV3.Language;
 using WindOINV3.Windows;
 using Screen = WindOINV3.Data.DataObjects.Screen.Screen;
 

@@ -13,23 +13,16 @@ using WindOINV3.Common.Enums;
 using WindOINV3.CDC;
 using WindOINV3.Data;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Data.DataObjects.PopUpScreenComponents;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers;
 using WindOINV3.Drawing;
-using WindOINV3.Drawing.DataObjects;
 using WindOINV3.Drawing.Collections;
-using WindOINV3.Drawing.Drawings;
 using WindOINV3.Drawing.DrawObjects;
-using WindOINV3.Drawing.DrawObjects.Graphs;
-using WindOINV3.Drawing.DrawObjects.PopUpScreenComponents;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.FontManager;
 using WindOINV3.ProjectDB;
-using WindOINV3.TCManager;
 using WindOINV3.Windows;
-using WnvApplication.Properties;
 
 namespace WindOINV3
 {

@@ -4,35 +4,17 @@ using System.Collections.Generic;
 using System.Linq;
 using WindOINV3.Common;
 using WindOINV3.Common.Collections;
-using WindOINV3.Data.DataObjects.ScreenExtension;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.Collections;
 using WindOINV3.Drawing.DrawObjects;
-using WindOINV3.Drawing.DrawingEnum;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV3.Drawing.Transformations;
-using WindOINV3.Interfaces;
 using Microsoft.Win32;
 
 namespace WindOINV3
 {
     public partial class WNVScreenEntityManager
     {
-        private WINDLDR.MainForm mainForm;
-
-        // List to store all the screens
-        public DrawList<IDrawScreen> ScreenList;
-
-        private GridSettings settings;
-
-        public GridSettings GridSettings { get; set; }
-
-        public static WNVScreenEntityManager Default
-        {
-            get { return WNVManager.Default.m_WNVScreenEntityManager; }
-        }
-
         /// <summary>
         /// Displays the component properties dialog
         /// </summary>

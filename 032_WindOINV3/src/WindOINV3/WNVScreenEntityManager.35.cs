@@ -3,18 +3,13 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using WindOINV3.CDC;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;
-using WNVCommonDialog;
 
-using WindOINV3.CDC.CommonCDC.DataDisplayCDC;
 using WindOINV3.Common;
 using ScreenEntityManager;
-using ScreenEntityManager.ExceptionManager;
 using WindOINV3.ProjectDB;
-using ConfigurationManagement;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.Common.CDC.DataDisplayCDC;
-using WindOINV3.Common.Script;
 
 namespace WindOINV3
 {

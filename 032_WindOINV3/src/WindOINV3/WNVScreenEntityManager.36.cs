@@ -5,17 +5,9 @@ using WindOINV3.CDC;
 using WindOINV3.Global;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Common;
-using WindOINV3.Data.MappingManager.MappingElements;
 using System.Windows.Forms;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using CommonInterfaces;
-using WindOINV3.DataTransfer;
-using WindOINV4.CommonEnums;
-using FBDCommonInterfaces.FBDScreen;
-using FBDPropertySheetManager.FBDScreen;
-using FBDDataClasses.FBDScreen;
-using FBDCommonInterfaces.FBDSymbol;
-using FBDDataClasses.FBDSymbol;
 
 namespace WindOINV3
 {

@@ -1,9 +1,6 @@
 using System;
 using System.Drawing;
 using WindOINV3.CDC;
-using WindOINV3.ContainerManagement.PartObjectMgr;
-using WindOINV3.Interface;
-using WindOINV3.Messages;
 using WindOINV3.RepManager;
 using WindOINV3.Serialization;
 

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using WindOINV3.CDC;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.ConfigurationManager.DataBaseManager;
 using WindOINV3.FontManager.Fonts;
 using WindOINV3.ProjectDB;
 using WindOINV3.RepManager;

@@ -1,6 +1,5 @@
 using Common;
 using CommonInterfaces;
-using DialogManager;
 using Globals;
 using System.Windows.Forms;
 using WindOINV3.CDC;
@@ -8,12 +7,9 @@ using WindOINV3.Data;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.DialogManager;
-using WindOINV3.DrawingManager;
 using WindOINV3.Global;
-using WindOINV3.Global.Constants;
 using WindOINV3.ProjectDB;
 using WindOINV3.RepManager;
-using WindOINV4.CommonClasses;
 
 namespace WindOINV3
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using WindLDR.Globals.Constant;
 
 using WindOINV3.Common;
 using WindOINV3.CDC;
@@ -20,19 +19,14 @@ using WindOINV3.Data;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Data.DataObjects.Screen;
-using WindOINV3.Drawing.Import.Emf;
-using WindOINV3.Drawing.Import;
-using WindOINV3.RepresentationManager;
 using WindOINV3.ConfigurationManager;
 using System.Linq;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using TALVINIA.WNV.ExceptionManager.Loggerhandler;
-using TALVINIA.WNV.Serialization.NV4Converter;
 using WindOINV3.Windows;
-using TALVINIA.Global.WNDEVComponents.ignoreWords;
 using static TALVINIA.WNV.Serialization.NV4Converter.ComponentConverter;
 using WindOINV4.CommonDialog;
 using TCE.Core;
+using MultiOIType = WindOINV3.Common.MultiOIType;
 
 namespace WindOINV3
 {

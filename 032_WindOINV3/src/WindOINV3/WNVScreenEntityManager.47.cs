@@ -6,18 +6,13 @@ using System.Reflection;
 using System.Windows.Forms;
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Data.DataHandlers;
-using WindOINV3.Data.PrintManager;
 using WindOINV3.Drawing.DrawObjects;
 using WindOINV3.TriggerConditionManager;
-using WindOINV3.TriggerConditionManager.TriggerConditions;
 using WindOINV4.CommonDialog;
 using static WindOINV3.CDC.WindowsDesignDefinition;
 using System.Data;
 using WindOINV3.Common.CDC.DataDisplayCDC;
-using WindOINV3.Data.DrawingUtilities;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.RepresentationManager.DataObjects;
 
 namespace WindOINV3
 {

@@ -5,18 +5,11 @@ using System.Text;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Data;
-using WindOINV3.Drawing.DrawObject;
 using WindOINV3.Drawing.DrawObjects;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.FontManager.Fonts;
-using WindOINV3.GlobalLibrary.MultiMonitorHelper;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;
-using WindOINV3.GlobalLibrary.WNV5CommunicationFunctionLibrary;
-using WindOINV3.MonitorManager.WNV3MonitoringSimulationManager;
-using WindOINV3.MonitorManager.MonitorHelper;
-using WindOINV3.CDC.RepresentationManager.DrawObjectsRenewManagement;
 using System.Windows.Forms;
-using WindOINV4.Base.MultimediaReader;
 using WindOINV3.Common.CDC.DataDisplayCDC;
 using WindOINV3.Common.MultiOIType;
 

@@ -12,28 +12,18 @@ using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Drawing.Collections;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV3.Drawing.Components;
 using WindOINV3.Drawing;
-using WindOINV3.Data.DataObjects.Components;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Data;
-using WindOINV3.Data.Enums;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.Screen;
-using WindOINV3.RepresentationManager;
 using WindOINV3.Serialization;
 using WindOINV3.ProjectDB;
-using WindOINV3.Utility;
-using WindOINV3.UndoRedoWnvManager.UndoOperation;
 using System.Reflection;
-using WindOINV4.WindDes.MainForm;
-using WindOINV3.Drawing.Forms;
 using WindOINV3.CDC;
-using WindOINV3.Drawing.Interfaces.CDC;
 using WindOINV4.TagManager;
 using WindLDR.ScriptManager.Interfaces;
 using IScript = WindLDR.ScriptManager.Interfaces.IScript;
-using WindOINV3.Drawing.Utility;
 using GartaVan.MQTT;
 using GartaVan.MQTT.DataClasses;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
@@ -44,19 +34,7 @@ namespace WindOINV3
 {
     public partial class WNVScreenEntityManager
     {
-        #region ' Private Declarations '
-
-        //----------------------------------------------------------------[ WNVScreenEntityManager ]---
-        public static WNVScreenEntityManager Default { get; } = new WNVScreenEntityManager();
-        #endregion
         #region ' Public Properties '
-        //-------------------------------------------------------------------------------------[ MainForm ]---
-        public WINDLDR.MainForm MainForm { get; set; }
-        public WindOINV3.Controls.WNVScreenList WorkSpaceScreenList;
-
-        public Dictionary<IDrawScreen, Dictionary<IComponent, FIND_DEVICE_STRUCT>> DeviceHolderComponentDict;
-        public DrawList<IDrawScreen> ScreenList;
-
         /// <summary>
         /// Paste the content of clipboard, and return true if at least one screen has been copied, otherwise return false
         /// </summary>

@@ -7,13 +7,11 @@ using System.Text;
 using System.Data;
 
 using Data.Core;
-using Data.InstructionManager;
 
 using TCE.ICore.Interfaces;
 using TCE.ICore.Data;
 
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Tag;
 using WindLDR.ScriptManager;
 using WindLDR.ScriptManager.Interfaces;
 using WindLDR.ScriptManager.ConfigurationManager;

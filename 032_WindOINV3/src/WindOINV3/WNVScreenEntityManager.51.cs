@@ -8,13 +8,11 @@ using WindLDR.Globals.Enums;
 using System.Threading;
 using TALVINIA.WNV;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.Drawing.Components;
 using WindLDR.ScriptManager.ScriptCompiler;
 using ScriptManager.CDC;
 using WindOINV3.CDC;
 using WindLDR.ScriptManager.Interfaces;
 using WindLDR.ScriptManager;
-using WindOINV3.CommonData;
 
 namespace WindOINV3
 {

@@ -14,14 +14,9 @@ using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 using WindOINV3.FontManager.Fonts;
 using System.Text.RegularExpressions;
 using WindOINV3.RepManager.RepresentationClasses;
-using ToolBox;
 using System.Windows.Forms;
-using ConfigurationManagement;
-using WindOINV3.TagManager;
 using DevComponents.DotNetBar;
 using WindOINV3.Serialization;
-using ToolBox.LogManager;
-using Common.Utilities.Classes;
 using TCE.ICore;
 using TCE.ICore.Interfaces;
 using System.Linq;
@@ -190,18 +185,18 @@ namespace WindOINV3
                 // For alarm list, alarm log, video, data log and line chart groups, every child is
                 // assumed to be a PartObjectComponent with a PartLabelCDC. Any other child would
                 // cause a NullReferenceException in the cast chain below.
-                if (IsGroupComponent(component, ComponentType.c_AlarmListDisplay) || IsGroupComponent(component, ComponentType.c_AlarmlogDisplay) ||
-                    IsGroupComponent(component, ComponentType.c_VideoDisplay) || IsGroupComponent(component, ComponentType.c_DataLogDisplay) ||
-                    IsGroupComponent(component, ComponentType.c_LineChart))
+                if (IsGroupComponent(component, Common.Enums.ComponentTypes.ALARMLISTDISPLAY) || IsGroupComponent(component, Common.Enums.ComponentTypes.ALARMLOGDISPLAY) ||
+                    IsGroupComponent(component, Common.Enums.ComponentTypes.VIDEODISPLAY) || IsGroupComponent(component, Common.Enums.ComponentTypes.DATALOGDISPLAY) ||
+                    IsGroupComponent(component, Common.Enums.ComponentTypes.LINECHART))
                 {
                     foreach (IComponent groupComponent in (component as GroupComponent).ComponentList)
                     {
                         // A clone is used so that replacing OFFImageID with the flange id only
                         // affects what gets registered, never the stored part.
                         PartLabelCDC partLabelCDC = ((groupComponent as PartObjectComponent).partDataCDC as PartLabelCDC).Clone() as PartLabelCDC;
-                        if (groupComponent.ComponentType == ComponentType.c_AlarmListDisplay || groupComponent.ComponentType == ComponentType.c_AlarmlogDisplay ||
-                            groupComponent.ComponentType == ComponentType.c_VideoDisplay || groupComponent.ComponentType == ComponentType.c_DataLogDisplay ||
-                            groupComponent.ComponentType == ComponentType.c_LineChart)
+                        if (groupComponent.ComponentType == Common.Enums.ComponentTypes.ALARMLISTDISPLAY || groupComponent.ComponentType == Common.Enums.ComponentTypes.ALARMLOGDISPLAY ||
+                            groupComponent.ComponentType == Common.Enums.ComponentTypes.VIDEODISPLAY || groupComponent.ComponentType == Common.Enums.ComponentTypes.DATALOGDISPLAY ||
+                            groupComponent.ComponentType == Common.Enums.ComponentTypes.LINECHART)
                         {
                             RepresentationManager.Default.SetPartCurrentName(partLabelCDC.EntityType);
                             Representation representation = RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepresentationManager.Default.GetPartCurrentName(), (int)partLabelCDC.OFFImageID);
@@ -213,7 +208,7 @@ namespace WindOINV3
                             }
 
                             //FRS - 406-OS-93 : Data Log is not Displaying as Required
-                            if (groupComponent.ComponentType == ComponentType.c_DataLogDisplay)
+                            if (groupComponent.ComponentType == Common.Enums.ComponentTypes.DATALOGDISPLAY)
                             {
                                 UpdateDisplayDataSettings(groupComponent);
                             }
@@ -277,16 +272,16 @@ namespace WindOINV3
         /// </summary>
         public void SetImagePropertiesForGroup(IComponent component)
         {
-            if (IsGroupComponent(component, ComponentType.c_AlarmListDisplay) || IsGroupComponent(component, ComponentType.c_AlarmlogDisplay) ||
-                    IsGroupComponent(component, ComponentType.c_VideoDisplay) || IsGroupComponent(component, ComponentType.c_DataLogDisplay) ||
-                    IsGroupComponent(component, ComponentType.c_LineChart))
+            if (IsGroupComponent(component, Common.Enums.ComponentTypes.ALARMLISTDISPLAY) || IsGroupComponent(component, Common.Enums.ComponentTypes.ALARMLOGDISPLAY) ||
+                    IsGroupComponent(component, Common.Enums.ComponentTypes.VIDEODISPLAY) || IsGroupComponent(component, Common.Enums.ComponentTypes.DATALOGDISPLAY) ||
+                    IsGroupComponent(component, Common.Enums.ComponentTypes.LINECHART))
             {
                 foreach (IComponent groupComponent in (component as GroupComponent).ComponentList)
                 {
                     PartLabelCDC partLabelCDC = ((groupComponent as PartObjectComponent).partDataCDC as PartLabelCDC).Clone() as PartLabelCDC;
-                    if (groupComponent.ComponentType == ComponentType.c_AlarmListDisplay || groupComponent.ComponentType == ComponentType.c_AlarmlogDisplay ||
-                        groupComponent.ComponentType == ComponentType.c_VideoDisplay || groupComponent.ComponentType == ComponentType.c_DataLogDisplay ||
-                        groupComponent.ComponentType == ComponentType.c_LineChart)
+                    if (groupComponent.ComponentType == Common.Enums.ComponentTypes.ALARMLISTDISPLAY || groupComponent.ComponentType == Common.Enums.ComponentTypes.ALARMLOGDISPLAY ||
+                        groupComponent.ComponentType == Common.Enums.ComponentTypes.VIDEODISPLAY || groupComponent.ComponentType == Common.Enums.ComponentTypes.DATALOGDISPLAY ||
+                        groupComponent.ComponentType == Common.Enums.ComponentTypes.LINECHART)
                     {
                         RepresentationManager.Default.SetPartCurrentName(partLabelCDC.EntityType);
                         Representation representation = RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepresentationManager.Default.GetPartCurrentName(), (int)partLabelCDC.OFFImageID);
@@ -543,9 +538,9 @@ namespace WindOINV3
                         RegisterUnregisterImageFromGroup(groupComponent, entityType, false);
                     }
                 }
-                else if (groupComponent.ComponentType == ComponentType.c_AlarmlogDisplay || groupComponent.ComponentType == ComponentType.c_AlarmListDisplay
-                    || groupComponent.ComponentType == ComponentType.c_VideoDisplay || groupComponent.ComponentType == ComponentType.c_DataLogDisplay
-                    || groupComponent.ComponentType == ComponentType.c_LineChart)
+                else if (groupComponent.ComponentType == Common.Enums.ComponentTypes.ALARMLOGDISPLAY || groupComponent.ComponentType == Common.Enums.ComponentTypes.ALARMLISTDISPLAY
+                    || groupComponent.ComponentType == Common.Enums.ComponentTypes.VIDEODISPLAY || groupComponent.ComponentType == Common.Enums.ComponentTypes.DATALOGDISPLAY
+                    || groupComponent.ComponentType == Common.Enums.ComponentTypes.LINECHART)
                 {
                     RepresentationManager.Default.SetPartCurrentName(partLabelCDC.EntityType);
                     Representation representation = RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepresentationManager.Default.GetPartCurrentName(), (int)partLabelCDC.OFFImageID);

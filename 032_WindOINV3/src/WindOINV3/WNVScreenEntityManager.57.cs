@@ -7,18 +7,17 @@ using WINDLDR.NV3UserControls.Online;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
-using WindOINV3.Core.Font;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.DialogManager;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.DrawObjects;
-using WindOINV3.Drawing.Enum;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.FontManager;
 using WindOINV3.Windows;
 using WindOINV4.MonitorManager;
 using WindOINV4.TagManager;
+using MultiOIType = WindOINV3.Common.MultiOIType;
 
 namespace WindOINV3
 {

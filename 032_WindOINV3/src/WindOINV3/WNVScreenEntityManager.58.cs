@@ -3,7 +3,6 @@ using System;
 using System.Linq;
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Common.CDC.ScriptCommandCDC;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CommonMemberClasses;
 using WindOINV3.Common.CDC.DataDisplayCDC;

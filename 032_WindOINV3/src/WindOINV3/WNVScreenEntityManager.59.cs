@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.WindLDRApplication;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.MultiOIType;

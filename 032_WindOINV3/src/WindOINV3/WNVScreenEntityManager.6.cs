@@ -1,7 +1,6 @@
 #region namespace
 
 using DevComponents.DotNetBar;
-using TALVINIA.WNV.Common.Constants;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using System;
 using System.Collections.Generic;
@@ -26,10 +25,7 @@ using WindOINV3.GlobalLibrary;
 using WindOINV3.PictureManager;
 using WindOINV3.PictureManager.Handlers;
 using WindOINV3.ProjectDB;
-using WindOINV3.ProjectDB.Enums;
 using WindOINV3.Serialization;
-using WindOINV3.TriggerConditionManager.XMLControl;
-using WindOINV3.TriggerConditionManager.XMLControl.Enums;
 using Win32 = WindOINV3.GlobalLibrary.WNVGlobalHelper.Win32;
 
 #endregion

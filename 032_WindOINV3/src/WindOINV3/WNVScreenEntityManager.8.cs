@@ -1,6 +1,5 @@
 using DevComponents.DotNetBar;
 using WindLDR.Globals.ResourceManagement;
-using Globals.Windows;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,8 +8,6 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using WindLDR.Common.Helpers;
-using WindLDR.DrawArea;
 using WindOINV3.CDC;
 using WindOINV3.Command;
 using WindOINV3.Common;
@@ -20,7 +17,6 @@ using WindOINV3.Data;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Data.DataObjects.ShapeComponents.Buttons;
 using WindOINV3.DialogManager;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.DrawObjects;
@@ -32,13 +28,6 @@ namespace WindOINV3
 {
 	public partial class WNVScreenEntityManager
 	{
-		public bool isLineWidthBlank;
-		public bool isLineTypeBlank;
-		public int drawingLineWidth;
-		public eLineStyle drawingLineStyle;
-		private bool result;
-		public static WNVScreenEntityManager Default { get; } = new WNVScreenEntityManager();
-
 		/// <summary>
 		/// Reports whether a set of parts is a line-chart group that needs care. It is never true
 		/// unless a line chart is among the parts. With isGroup set, it also needs a line-chart key
@@ -50,20 +39,20 @@ namespace WindOINV3
 		{
 			bool isSpecial = false;
 
-			if (components.Any(o => o.GetComponent().ComponentType == GlobalConstants.ComponentTypes.LineChart))
+			if (components.Any(o => o.GetComponent().ComponentType == Common.Enums.ComponentTypes.LINECHART))
 			{
 				if (isGroup)
 				{
-					if (components.Any(o => o.GetComponent().ComponentType == GlobalConstants.ComponentTypes.KeyButton
+					if (components.Any(o => o.GetComponent().ComponentType == Common.Enums.ComponentTypes.KEYBUTTON
 					&& CDC.Helper.IsLineChartGroupKeyButton((((PartObjectComponent)o.GetComponent()).partDataCDC as KeyButtonCDC).KeyCode)))
 					{
-						isSpecial = components.Where(o => o.GetComponent().ComponentType == GlobalConstants.ComponentTypes.LineChart).ToList().Any(comp =>
+						isSpecial = components.Where(o => o.GetComponent().ComponentType == Common.Enums.ComponentTypes.LINECHART).ToList().Any(comp =>
 						(((PartObjectComponent)comp.GetComponent()).partDataCDC as LineChartCDC).ImageType == eImageType.ReverseColorImage);
 					}
 				}
 				else
 				{
-					if (components.Any(o => o.GetComponent().ComponentType == GlobalConstants.ComponentTypes.KeyButton
+					if (components.Any(o => o.GetComponent().ComponentType == Common.Enums.ComponentTypes.KEYBUTTON
 				&& CDC.Helper.IsLineChartGroupKeyButton((((PartObjectComponent)o.GetComponent()).partDataCDC as KeyButtonCDC).KeyCode)))
 					{
 						isSpecial = true;
@@ -71,7 +60,7 @@ namespace WindOINV3
 
 					if (!isSpecial)
 					{
-						foreach (var cpt in components.Where(o => o.GetComponent().ComponentType == GlobalConstants.ComponentTypes.MultiButton || o.GetComponent().ComponentType == GlobalConstants.ComponentTypes.MultiCommand))
+						foreach (var cpt in components.Where(o => o.GetComponent().ComponentType == Common.Enums.ComponentTypes.MULTIBUTTON || o.GetComponent().ComponentType == Common.Enums.ComponentTypes.MULTICOMMAND))
 						{
 							isSpecial = (((PartObjectComponent)(cpt.GetComponent())).partDataCDC as MultiFunctionButtonCDC).LstCommandType.Any(cmd => cmd.EntityType == eEntityType.BTNKeyButton && CDC.Helper.IsLineChartGroupKeyButton((cmd as KeyButtonCDC).KeyCode));
 						}
@@ -92,7 +81,7 @@ namespace WindOINV3
 			int Y_Max = int.MinValue;
 			GroupComponent selectedComponent = ((GroupComponent)component);
 			List<IComponent> selectedComponents = selectedComponent.ComponentList;
-			GroupComponent groupComponent = new GroupComponent(selectedComponent.Name, GlobalConstants.ComponentTypes.Group);
+			GroupComponent groupComponent = new GroupComponent(selectedComponent.Name, Common.Enums.ComponentTypes.GROUP);
 
 			groupComponent.EntityID = selectedComponent.EntityID;
 			groupComponent.Name = selectedComponent.Name;
@@ -135,7 +124,7 @@ namespace WindOINV3
 			foreach (IDrawComponent drawcomponent in selectedComponents)
 			{
 				IComponent component = drawcomponent.GetComponent();
-				if (component.ComponentType == GlobalConstants.ComponentTypes.Line)
+				if (component.ComponentType == Common.Enums.ComponentTypes.LINE)
 				{
 					// A line's start point may lie right of or below its end point, so its bounds
 					// come from a path instead of taking StartPoint as top-left. For example, a
@@ -249,7 +238,7 @@ namespace WindOINV3
 
 			foreach (IComponent component in selectedComponents)
 			{
-				if (component.ComponentType == GlobalConstants.ComponentTypes.Line)
+				if (component.ComponentType == Common.Enums.ComponentTypes.LINE)
 				{
 					using (GraphicsPath gp = new GraphicsPath(new PointF[] { component.StartPoint, component.EndPoint }, new byte[] { (byte)PathPointType.Line, (byte)PathPointType.Line }))
 					{
@@ -382,21 +371,21 @@ namespace WindOINV3
 
 			// Only the first matching special type is kept, tested in this order. A group holding
 			// several kinds gets the earliest one.
-			if (IsGroupComponent(groupComponent, GlobalConstants.ComponentTypes.AlarmLogDisplay))
+			if (IsGroupComponent(groupComponent, Common.Enums.ComponentTypes.ALARMLOGDISPLAY))
 			{
-				groupComponent.SpecialGroupComponentType = GlobalConstants.ComponentTypes.AlarmLogDisplay;
+				groupComponent.SpecialGroupComponentType = Common.Enums.ComponentTypes.ALARMLOGDISPLAY;
 			}
-			else if (IsGroupComponent(groupComponent, GlobalConstants.ComponentTypes.DatalogDisplay))
+			else if (IsGroupComponent(groupComponent, Common.Enums.ComponentTypes.DATALOGDISPLAY))
 			{
-				groupComponent.SpecialGroupComponentType = GlobalConstants.ComponentTypes.DatalogDisplay;
+				groupComponent.SpecialGroupComponentType = Common.Enums.ComponentTypes.DATALOGDISPLAY;
 			}
-			else if (IsGroupComponent(groupComponent, GlobalConstants.ComponentTypes.AlarmListDisplay))
+			else if (IsGroupComponent(groupComponent, Common.Enums.ComponentTypes.ALARMLISTDISPLAY))
 			{
-				groupComponent.SpecialGroupComponentType = GlobalConstants.ComponentTypes.AlarmListDisplay;
+				groupComponent.SpecialGroupComponentType = Common.Enums.ComponentTypes.ALARMLISTDISPLAY;
 			}
-			else if (IsGroupComponent(groupComponent, GlobalConstants.ComponentTypes.LineChart))
+			else if (IsGroupComponent(groupComponent, Common.Enums.ComponentTypes.LINECHART))
 			{
-				groupComponent.SpecialGroupComponentType = GlobalConstants.ComponentTypes.LineChart;
+				groupComponent.SpecialGroupComponentType = Common.Enums.ComponentTypes.LINECHART;
 			}
 		}
 
@@ -511,7 +500,7 @@ namespace WindOINV3
 
 					foreach (Component childComp in ((GroupComponent)component).ComponentList)
 					{
-						if (childComp.ComponentType == GlobalConstants.ComponentTypes.Line)
+						if (childComp.ComponentType == Common.Enums.ComponentTypes.LINE)
 						{
 							using (GraphicsPath gp = new GraphicsPath(new PointF[] { childComp.StartPoint, childComp.EndPoint }, new byte[] { (byte)PathPointType.Line, (byte)PathPointType.Line }))
 							{
@@ -568,27 +557,27 @@ namespace WindOINV3
 				// Children of a composite display group or a line-chart group leave the composite.
 				// Key buttons lose their composite type, and the display parts themselves get 0
 				// switches.
-				if (specialGroupType == GlobalConstants.ComponentTypes.AlarmListDisplay
-					|| specialGroupType == GlobalConstants.ComponentTypes.AlarmLogDisplay
-					|| specialGroupType == GlobalConstants.ComponentTypes.VideoDisplay
-					|| specialGroupType == GlobalConstants.ComponentTypes.DatalogDisplay
-					|| specialGroupType == GlobalConstants.ComponentTypes.LineChart)
+				if (specialGroupType == Common.Enums.ComponentTypes.ALARMLISTDISPLAY
+					|| specialGroupType == Common.Enums.ComponentTypes.ALARMLOGDISPLAY
+					|| specialGroupType == Common.Enums.ComponentTypes.VIDEODISPLAY
+					|| specialGroupType == Common.Enums.ComponentTypes.DATALOGDISPLAY
+					|| specialGroupType == Common.Enums.ComponentTypes.LINECHART)
 				{
-					if (component.ComponentType == GlobalConstants.ComponentTypes.KeyButton)
+					if (component.ComponentType == Common.Enums.ComponentTypes.KEYBUTTON)
 					{
 						((ShapeComponent)component).partDataCDC.PartOfCompositeType = eEntityType.DefaultValue;
 					}
-					if (component.ComponentType == GlobalConstants.ComponentTypes.AlarmLogDisplay
-						|| component.ComponentType == GlobalConstants.ComponentTypes.AlarmListDisplay
-						|| component.ComponentType == GlobalConstants.ComponentTypes.VideoDisplay
-						|| component.ComponentType == GlobalConstants.ComponentTypes.DatalogDisplay
-						|| component.ComponentType == GlobalConstants.ComponentTypes.LineChart)
+					if (component.ComponentType == Common.Enums.ComponentTypes.ALARMLOGDISPLAY
+						|| component.ComponentType == Common.Enums.ComponentTypes.ALARMLISTDISPLAY
+						|| component.ComponentType == Common.Enums.ComponentTypes.VIDEODISPLAY
+						|| component.ComponentType == Common.Enums.ComponentTypes.DATALOGDISPLAY
+						|| component.ComponentType == Common.Enums.ComponentTypes.LINECHART)
 					{
 						((ShapeComponent)component).partDataCDC.NumberOfSwitches = 0;
 					}
 				}
-				else if (specialGroupType == GlobalConstants.ComponentTypes.Keypad
-					&& component.ComponentType == GlobalConstants.ComponentTypes.KeyButton)
+				else if (specialGroupType == Common.Enums.ComponentTypes.KEYPAD
+					&& component.ComponentType == Common.Enums.ComponentTypes.KEYBUTTON)
 				{
 					((ShapeComponent)component).partDataCDC.PartOfCompositeType = eEntityType.DefaultValue;
 					((KeyButtonCDC)((ShapeComponent)component).partDataCDC).IsPartOfKeyPad = false;
@@ -715,20 +704,20 @@ namespace WindOINV3
 			{
 				IComponent screenEntity = component.GetComponent();
 				#region Case ..
-				if (screenEntity.ComponentType == GlobalConstants.ComponentTypes.Rectangle ||
-					screenEntity.ComponentType == GlobalConstants.ComponentTypes.Polygon ||
-					screenEntity.ComponentType == GlobalConstants.ComponentTypes.Circle ||
-					screenEntity.ComponentType == GlobalConstants.ComponentTypes.Pie ||
-					screenEntity.ComponentType == GlobalConstants.ComponentTypes.Diamond ||
-					screenEntity.ComponentType == GlobalConstants.ComponentTypes.Hexagon ||
-					screenEntity.ComponentType == GlobalConstants.ComponentTypes.Octagon ||
-					screenEntity.ComponentType == GlobalConstants.ComponentTypes.Pentagon ||
-					screenEntity.ComponentType == GlobalConstants.ComponentTypes.Triangle ||
-					screenEntity.ComponentType == GlobalConstants.ComponentTypes.Fill)
+				if (screenEntity.ComponentType == Common.Enums.ComponentTypes.RECTANGLE ||
+					screenEntity.ComponentType == Common.Enums.ComponentTypes.POLYGON ||
+					screenEntity.ComponentType == Common.Enums.ComponentTypes.CIRCLE ||
+					screenEntity.ComponentType == Common.Enums.ComponentTypes.PIE ||
+					screenEntity.ComponentType == Common.Enums.ComponentTypes.DIAMOND ||
+					screenEntity.ComponentType == Common.Enums.ComponentTypes.HEXAGON ||
+					screenEntity.ComponentType == Common.Enums.ComponentTypes.OCTAGON ||
+					screenEntity.ComponentType == Common.Enums.ComponentTypes.PENTAGON ||
+					screenEntity.ComponentType == Common.Enums.ComponentTypes.TRIANGLE ||
+					screenEntity.ComponentType == Common.Enums.ComponentTypes.FILL)
 				{
 					// Fill parts keep their pattern in SelectedFillPattern, while closed shapes
 					// keep it in SpeclPattern. Both are taken as ePattern through int.
-					ePattern temp = (ePattern)(screenEntity.ComponentType == GlobalConstants.ComponentTypes.Fill ? (int)((FillComponent)screenEntity).SelectedFillPattern : ((ClosedShapeComponent)screenEntity).SpeclPattern);
+					ePattern temp = (ePattern)(screenEntity.ComponentType == Common.Enums.ComponentTypes.FILL ? (int)((FillComponent)screenEntity).SelectedFillPattern : ((ClosedShapeComponent)screenEntity).SpeclPattern);
 					if (!firstTime)
 					{
 						defaultPattern = temp;
@@ -762,8 +751,8 @@ namespace WindOINV3
 			foreach (IDrawComponent component in WNVManager.Default.ActiveScreen.SelectedComponents.List)
 			{
 				IComponent screenEntity = component.GetComponent();
-				if ((!(screenEntity.ComponentType == GlobalConstants.ComponentTypes.PictureComponent) && !(screenEntity.ComponentType == GlobalConstants.ComponentTypes.TextComponent)) &&
-					!(screenEntity.ComponentType == GlobalConstants.ComponentTypes.Group))
+				if ((!(screenEntity.ComponentType == Common.Enums.ComponentTypes.PICTURE) && !(screenEntity.ComponentType == Common.Enums.ComponentTypes.TEXTCOMPONENT)) &&
+					!(screenEntity.ComponentType == Common.Enums.ComponentTypes.GROUP))
 				{
 					if (component.GetComponent() is FillComponent)
 					{

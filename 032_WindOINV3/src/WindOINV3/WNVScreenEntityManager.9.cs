@@ -19,9 +19,6 @@ using WindOINV3.Common;
 using WindOINV3.Common.Collections;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CDC.DataDisplayCDC;
-using WindOINV4.Common;
-using NV4RTIMonitor;
-using PartsCloudShell;
 using System.ServiceModel;
 using System.Runtime.Serialization.Json;
 using Language = TagManager.LanguageSettingComponent;
@@ -30,7 +27,6 @@ using CallbackItem = TagManager.WorkspaceSupporter.LanguageSetting.CallbackItem;
 using LanguageComponent = TagManager.LanguageSettingComponent;
 using WindLDR.Globals.Enums;
 using WindOINV4.NV4Converter;
-using WindOINV3.Common.CommonInterfaces;
 
 namespace WindOINV3
 {

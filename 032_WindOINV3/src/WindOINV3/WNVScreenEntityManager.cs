@@ -7,35 +7,18 @@ using System.Threading;
 using System.Security.Permissions;
 using System.Net.Sockets;
 using WindOINV3.Global;
-using WindOINV3.FileTransferDevice;
-using WindOINV3.Monitor;
-using WindOINV3.WindPlcExt;
-using WindOINV3.WNVScreenSwitch;
 using DevComponents.DotNetBar;
 using WindLDR.Globals.Enums;
-using WindOINV3.Manager.Controller;
-using WindOINV3.RecentFile;
 using System.Drawing.Printing;
-using WindOINV3.SystemChecker;
-using TALVINIA.WNV.ExceptionManager.ResourceHandler;
 using WindOINV3.ProjectDB;
 using System.Windows.Forms;
-using WindOINV3.Monitor.MonitorSimulation;
-using WindOINV3.DataManager;
 using System.Linq;
 using Config;
 using WindOINV3.Common;
-using WindOINV3.ReplaceAddress;
-using WindOINV3.TagManager;
 using WindOINV3.Controls;
-using WindOINV3.ReplaceComment;
-using WindOINV3.ExternalPLCDevice;
-using WindOINV3.ObjectId;
 using System.Windows.Forms.VisualStyles;
-using WindOINV3.RibbonThemeChangeHandler;
 using static WindOINV3.CDC.FontDialogCDC.CollectionOfLanguage;
 using Response = WindOINV3.CDC.USBAutoFixCDC.Response;
-using WindOINV3.TaggingControl;
 using PLCDataType = WindOINV3.TagManager.PLCDataType;
 using Helper = WindOINV3.CDC.Helper;
 using System.Diagnostics.CodeAnalysis;
@@ -428,6 +411,8 @@ namespace WindOINV3
         /// The instance is created lazily with no lock. Concurrent first access from two threads
         /// could build two instances and register the PictureManager and Helper handlers twice.
         /// </summary>
+        private static WNVScreenEntityManager _default;
+
         public static WNVScreenEntityManager Default
         {
             get

@@ -3,35 +3,24 @@ using System.Collections.Generic;
 using System.ComponentModel.Design.Serialization;
 using System.Drawing;
 using System.Linq;
-using FBDCommonInterfaces;
 using WindOINV3.CDC;
-using WindOINV3.Collections;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CommonMemberClasses;
 using WindOINV3.Common.Collections;
-using WindOINV3.Core;
-using WindOINV3.Core.Screen;
 using WindOINV3.Data;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Data.DataObjects.ShapeComponents.LadderShapes;
-using WindOINV3.Data.States;
 using WindOINV3.DeviceCommunication;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV3.Drawing.Tools;
-using WindOINV3.DrawingManager;
 using WindOINV3.FontManager;
 using WindOINV3.PictureManager;
 using WindOINV3.RepManager;
 using WindOINV3.RepManager.RepresentationClasses;
-using WindOINV3.RepresentationManager.Representation;
 using WindOINV3.Serialization;
-using WindOINV3.Services;
 using WindOINV3.Windows;
-using WindOINV4.ExceptionManager.NotificationMessages;
 
 namespace WindOINV3.Command
 {

@@ -2,21 +2,16 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.Collections;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Data.DataObjects.Classes;
-using WindOINV3.Data.DataObjects.MenuComponents;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Data;
-using WindOINV3.Common.Enum;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System;
-using WindOINV3.Common.Controls;
 using WindOINV3.Windows;
 using System.Linq;
 using System.ServiceModel;
-using WindOINV4.CommonEnums;
 
 namespace WindOINV3.Command
 {

@@ -7,7 +7,6 @@ using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using System.Collections.Generic;
 using WindOINV3.Data.DataObjects.Screen;
-using WindOINV3.Data.DataObjects.MenuComponents;
 using WindOINV3.Windows;
 
 #endregion

@@ -8,12 +8,9 @@ using WindOINV3.DialogManager;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Enums;
 
-using Globals.Common;
 using WindOINV3.Common;
 using WindOINV3.Global;
 using WindOINV4.NV4Converter;
-using Globals.Common.DelegateEvents;
-using WindLDR.Globals.ResourceManagement.XMLResourceValidation;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using System.Security.Cryptography;
 using WindOINV3.Data;

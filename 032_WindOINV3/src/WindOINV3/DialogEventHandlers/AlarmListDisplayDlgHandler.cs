@@ -17,7 +17,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindOINV3.FontManager.Fonts;
 using Data.Core;
 using WindOINV4.TagManager;
-using WindOINV4.NV4Converter.VersionConverter;
 using WindOINV3.Common.MultiOIType;
 using ResourceManagement = WindLDR.Globals.ResourceManagement;
 using ErrorLogHandler = TALVINIA.WNV.ExceptionManager.ErrorLogHandler;

@@ -16,7 +16,6 @@ using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.Globals.GlobalStructure;
 using Globals;
 
 namespace WindOINV3.DialogEventHandlers

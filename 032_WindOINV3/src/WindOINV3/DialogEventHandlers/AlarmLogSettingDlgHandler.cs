@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using WindOINV3.Common;
 
 using WindLDR.Globals.Enums;
-using WindOINV3.Common.Events;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.DialogManager;

@@ -9,10 +9,8 @@ using System.Windows.Forms;
 using WindOINV3.CDC;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.Data;
-using WindOINV3.Data.DAO;
 using WindOINV3.DialogManager.UserControls.DataDisplay;
 using WindOINV3.FontManager;
-using WindOINV4.NV4Converter.Helper;
 
 namespace WindOINV3.DialogEventHandlers
 {

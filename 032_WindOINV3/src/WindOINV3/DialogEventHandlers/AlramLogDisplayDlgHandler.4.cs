@@ -5,13 +5,9 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.SuperGrid;
 using WindOINV3.CDC;
 using WindOINV3.DialogManager;
-using WindOINV3.DialogManager.UserControls.CommonControl;
-using WindOINV3.DialogManager.UserControls.CommonDialog;
 using WindOINV3.DialogManager.UserControls.DataDisplay;
-using WindOINV3.DialogManager.UserControls.DataDisplay.AlarmLogDisplay;
 using WindOINV3.ProjectDB;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV3.KernelProMsgMgr;
 
 
 namespace WindOINV3.DialogEventHandlers

@@ -9,7 +9,6 @@ using WindLDR.Globals.ResourceManagement;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using System.Drawing;
 using DevComponents.DotNetBar;
-using TALVINIA.WNV.CommonDialog;
 
 namespace WindOINV3.DialogEventHandlers
 {

@@ -7,11 +7,9 @@ using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.Common.Factory;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.Common.Observer;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.DialogManager;
 using WindOINV3.DialogManager.UserControls.DataDisplay;
-using WindOINV3.ExceptionManager;
 using WindOINV3.Serialization;
 using ResourceManagement = WindLDR.Globals.ResourceManagement;
 

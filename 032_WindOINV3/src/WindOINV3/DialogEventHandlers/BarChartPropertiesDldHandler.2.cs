@@ -2,7 +2,6 @@ using DevComponents.DotNetBar.Controls;
 using WindOINV3.Data.DataObjects;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV3.DialogManager;
-using TALVINIA.WNV.ScreenEntityManager;
 using WindOINV3.CDC;
 using WindOINV3.Common.CommonMemberClasses;
 using WindLDR.Globals.Enums;

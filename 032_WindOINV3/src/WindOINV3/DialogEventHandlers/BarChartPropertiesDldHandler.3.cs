@@ -1,7 +1,4 @@
-using ControlPropertiesRegister;
   using DevComponents.DotNetBar.Controls;
-  using TALVINIA.Localization.Cache;
-  using TALVINIA.WindEMS_NVManager.LadderCompiler;
   using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
   using PLCDataFileManager;
   using System;
@@ -12,9 +9,7 @@ using ControlPropertiesRegister;
   using WindOINV3.Common;
   using WindOINV3.Drawing;
   using WindOINV3.Global;
-  using WindOINV3.NV4Converter.NV3Classes;
 using WindOINV3.TriggerConditionManager;
-  using WindOINV3.UserControls;
   using static LadderCompiler.LDRCompilerAPI;
 
 namespace WindOINV3.DialogEventHandlers

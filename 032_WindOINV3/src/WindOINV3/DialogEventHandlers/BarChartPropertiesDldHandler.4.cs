@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using TALVINIA.Generic.ScreenEntityManager;
 using CCP = WindLDR.Globals.ResourceManagement;
 using WindOINV3.TriggerConditionManager;
 using System.Drawing;
@@ -16,9 +15,6 @@ using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
 using WindOINV4.MonitorManager;
 using WindOINV4.TagManager;
-using EdsReader;
-using TALVINIA.Generic.ScreenEntityManager.Entity;
-using TALVINIA.Generic.ScreenEntityManager.PartObjects;
 
 namespace WindOINV3.DialogEventHandlers
 {

@@ -12,11 +12,8 @@ using WindOINV3.Common.CommonMemberClasses;
 using WindOINV3.CDC; 
 using WindOINV3.DialogManager; 
 using WindOINV3.Drawing;
-using WindOINV3.PartManager;
-using WindOINV3.WindLDRManager;
 using TagManager;
 using WindOINV4.TagManager;
-using WindOINV3.WNVHelp;
 
 using WindOINV3.Data;
 

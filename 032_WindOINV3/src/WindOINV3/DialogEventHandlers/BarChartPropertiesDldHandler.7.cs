@@ -5,19 +5,12 @@ namespace WindOINV3.DialogEventHandlers
     using WindOINV3.ConfigurationManager;
 
     using WindOINV3.CDC;
-    using WindOINV3.CDC.TagExpressionBuilder;
     using WindOINV3.CDC.TriggerCondition;
     using WindOINV3.Common;
-    using WindOINV3.Common.CommonCharts;
-    using WindOINV3.Common.CommonCharts.CommonBarChart;
     using WindOINV3.Common.CommonMemberClasses;
     using WindOINV3.Common.MultiOIType;
     using WindOINV3.DialogManager;
-    using WindOINV3.DialogManager.ChartPropertiesDialog;
-    using WindOINV3.DrawingComponents.Shape.GraphicalShapes;
     using WindOINV3.FontManager;
-    using WindOINV3.OtherUtility;
-    using WindOINV3.RepresentationManager.ChartProperties;
     using WindOINV4.TagManager;
     
     /// <summary>

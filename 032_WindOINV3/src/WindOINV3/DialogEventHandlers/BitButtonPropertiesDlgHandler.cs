@@ -4,13 +4,8 @@ using System.Collections.Generic;
 using System.Drawing;
 
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.CommonInterfaces.ScreenManagement;
-using WindLDR.CommonInterfaces.MacroManager;
-using WindLDR.CommonClasses.MessageHandling;
 
-using TALVINIA.WNV.PropertySheetManager;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using TALVINIA.WindLDR.ScreenEntityManager.DataObject;
 
 using WindOINV3.PictureManager;
 using WindOINV3.Data.DataObjects;

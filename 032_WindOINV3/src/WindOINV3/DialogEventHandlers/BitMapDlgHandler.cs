@@ -13,10 +13,6 @@ extern alias Concurrent;
 
 using System;
 using System.Windows.Forms;
-using IXTEVIKDialogManager;
-using IXTEVIKXmlResourceManager;
-using IXTEVIKUtility;
-using MSTSCDC;
 using DevComponents.Editors;
 using WindOINV3.DialogManager;
 using WindOINV3.Global;

@@ -2,14 +2,11 @@ using System;
 using WindOINV3.DialogManager;
 using WindOINV3.DialogManager.UserControls.DataDisplay;
 using WindOINV3.CDC;
-using WindOINV3.DataAccess;
 using WindOINV3.Global;
 using DevComponents.DotNetBar;
 using System.Windows.Forms;
-using WindOINV3.ConfigurationManagement;
 using WindOINV3.DialogManager.UserControls;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV3.Common.Trigger;
 #pragma warning disable 618
 
 namespace WindOINV3.DialogEventHandlers

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using WindLDR.Globals.MessageHandler;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.UserControls.CUC;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.DialogManager.UserControls.DataDisplay;

@@ -6,8 +6,6 @@ using WindOINV3.DialogManager;
 using WindOINV3.CDC;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.Global;
-using WindOINV4.CommandManager;
-using WindOINV4.CommandManager.EntityCommand;
 using DevComponents.DotNetBar;
 using System.Drawing;
 

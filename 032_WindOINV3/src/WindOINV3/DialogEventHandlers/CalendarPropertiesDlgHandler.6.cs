@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Resources;
 using DevComponents.DotNetBar.Controls;
-using WindOINV3.PropertySheetManager.GeneralClass;
-using WindOINV3.DialogManager.UserControls.CommonDialog;
 using WindOINV3.DialogManager.UserControls.DataDisplay;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;

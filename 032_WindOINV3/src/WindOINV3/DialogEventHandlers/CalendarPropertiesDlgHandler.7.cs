@@ -1,33 +1,24 @@
 using System;
 using System.Collections.Generic;
 using DevComponents.DotNetBar;
-using WindOINV3.DialogManager.Dialogs;
 using System.Windows.Forms;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.DialogManager.UserControls.DataDisplay;
 using WindOINV3.CDC;
 using WindOINV3.DialogManager.UserControls;
 using WindOINV3.Global;
-using WindOINV3.Framework.Common;
-using WindOINV3.Drawing.DataDisplayPropertiesStrategies;
 using WindOINV3.Drawing;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.PictureManager.ImageHandlers;
 using WindOINV3.PictureManager;
-using WindOINV3.TagManager;
 using WindOINV4.TagManager;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using WindOINV3.PictureManager.Images.GlobalImages;
 using WindOINV3.Common;
-using WindOINV3.PictureManager.Images;
 using WindOINV3.Serialization;
-using WindOINV3.CommonRoot;
 using WindOINV4.WNVHelp;
 using WindOINV4.CommonDialog;
 using WindOINV4.NV4Converter;
-using WindLDR.LDRCommon;
 
 namespace WindOINV3.DialogEventHandlers
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using WindOINV3.DialogManager.UserControls.ParameterViewer;
 using WindOINV4.TagManager;
 using WindOINV3.DialogManager.UserControls.DataDisplay;
-using WindOINV3.Entities;
 using WindOINV3.Data;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;

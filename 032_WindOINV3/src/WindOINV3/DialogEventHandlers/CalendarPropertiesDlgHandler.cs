@@ -1,31 +1,21 @@
 using DevComponents.DotNetBar;
-using TALVINIA.WNV.CommonDialog;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using System;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 
-using WindLDR.Globals.Factory;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.Common.Factory;
-using WindOINV3.Data.CDC;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Data.Managers;
-using WindOINV3.DialogEventHandlers.DisplayComponent;
 using WindOINV3.DialogManager;
 using WindOINV3.DialogManager.UserControls.DataDisplay;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.TagManager;
-using WindOINV3.Global.Common;
-using WindOINV3.ManagementClasses.WNV;
-using WindOINV3.ConfigurationManager.DataInfoForProject;
 using BaseDialogFactory = WindOINV3.Common.Factory.DialogFactory;
 using UCDataDisplay = WindOINV3.DialogManager.UserControls.DataDisplay;
 using WindOINV3.DialogManager.UserControls;
-using WindOINV3.MonitorSimulationManagement;
-using TALVINIA.WNV.Converter.NV4Converter.Converters.MLToBinary;
 
 namespace WindOINV3.DialogEventHandlers
 {

@@ -14,22 +14,14 @@ using GartaVan.BACNet.DataClasses;
 using WindOINV3.CDC;
 using WindOINV3.CDC.Helper;
 using static WindOINV3.CDC.Helper.WNVUIConvertForOIType;
-using WindOINV3.CDC.Interfaces;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CDC.DataDisplayCDC;
-using WindOINV3.Common.Data;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Common.IO;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Data.Interface;
-using WindOINV3.Data2.DataObjects;
-using WindOINV3.Data2.DataObjects.ShapeComponents;
-using WindOINV3.DesignMonitorInterface;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV3.Forms;
 using WindOINV3.ProjectDB;
 
 namespace WindOINV3.DialogEventHandlers

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Utilities;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;

@@ -3,7 +3,6 @@ namespace WindOINV3.DialogEventHandlers
     using System;
     using System.Windows.Forms;
     using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-    using TALVINIA.WNV.LogicLayer.WindowsService;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.ResourceManagement;
     using WindOINV3.Common.Factory;

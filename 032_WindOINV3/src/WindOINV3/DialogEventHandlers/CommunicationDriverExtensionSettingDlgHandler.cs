@@ -3,7 +3,6 @@ using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using System;
 using System.Windows.Forms;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.UserControls.IPAddressControlLib;
 using WindOINV3.CDC;
 using WindOINV3.Common.Factory;
 using WindOINV3.DialogManager;

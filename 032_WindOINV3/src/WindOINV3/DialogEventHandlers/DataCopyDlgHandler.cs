@@ -13,7 +13,6 @@ namespace WindOINV3.DialogEventHandlers
     using TCE;
     using WindLDR.Globals;
     using WindLDR.Globals.Enums;
-    using WindLDR.Globals.Helpers;
     using WindLDR.Globals.ResourceManagement;
     using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
     using WindOINV3.CDC;

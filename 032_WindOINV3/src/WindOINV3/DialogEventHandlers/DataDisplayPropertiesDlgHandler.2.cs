@@ -6,9 +6,7 @@ using WindOINV3.CDC;
 using WindOINV3.CDC.TextCDC;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.FontManager.Fonts;
-using WindOINV3.TriggerConditionManager.TriggerCondition;
 using WindOINV4.TagManager;
-using WNV400.Config;
 namespace WindOINV3.DialogEventHandlers
 {
     public partial class DataDisplayPropertiesDlgHandler : PartObjectPropertiesDlgHandler

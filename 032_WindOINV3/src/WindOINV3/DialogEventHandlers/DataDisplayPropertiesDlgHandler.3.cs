@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar.Controls;
-using TALVINIA.Common.ResourceManagement;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using System;
 using System.Linq;
@@ -8,14 +7,8 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.Drawing;
-using WindOINV3.Drawing.Parts;
-using WindOINV3.Drawing.Parts.ParameterDrawID;
-using WindOINV3.Drawing.Parts.DataDisplay;
 using WindOINV4.TagManager;
-using WindOINV3.Drawing.Parts.Controller.DataSelector;
 using System.Windows.Forms;
-using WindOINV4.TagManager.Enums;
-using WindOINV3.Drawing.References;
 namespace WindOINV3.DialogEventHandlers
 {
     /// <summary>

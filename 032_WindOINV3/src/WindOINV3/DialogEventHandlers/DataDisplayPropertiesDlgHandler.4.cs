@@ -5,39 +5,21 @@ using System.Windows.Forms;
 using Common;
 using WindOINV3.Common.MultiOIType;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using PropertySheetManager.HelperClasses;
 using WindOINV3.CDC;
 using WindOINV3.DialogManager;
-using WindOINV3.TagManager;
-using WindOINV3.TagManager.TagFormat.UserControls;
-using WindOINV3.TagManager.UserControls;
-using WindOINV4.CommonDialog.ViewModels;
 using WindOINV4.NV4Converter;
-using WindOINV4.NV4Converter.TagManager;
 using WindOINV4.TagManager;
 using WindOINV3.Drawing;
-using WindOINV4.WNVHelp.WNVControlHolder;
 
 namespace WindOINV3.DialogEventHandlers
 {
     using CommonClasses;
-    using CommonClasses.DialogValidator;
-    using CommonClasses.PropertyEditorControls;
     using CommonInterfaces;
-    using FBDCommonInterfaces;
     using FBDDataClasses;
-    using Globals.OIConstants;
-    using LadderCompiler;
-    using PropertyEditorForDataDisplay.UserControls;
-    using PropertySheetManager.Dialogs;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms.Design;
-    using WindOINV3.CDC.PartCommonData;
     using WindOINV3.Common;
     using WindOINV3.Common.CDC.DataDisplayCDC;
-    using WindOINV3.DrawingManager;
-    using WindOINV3.TagManager.DesignerForms;
-    using WindOINV3.TagManager.Helpers;
     using WindOINV4.CommonDialog;
 
     public partial class DataDisplayPropertiesDlgHandler : PartObjectPropertiesDlgHandler

@@ -1,12 +1,4 @@
-using TALVINIA.NV.GenericFont;
-using TALVINIA.WindOI.Common.Enums;
-using TALVINIA.WindOI.DialogClasses;
-using TALVINIA.WindOI.DialogManager;
-using TALVINIA.WindOI.DialogManager.Interfaces;
-using TALVINIA.WindOI.RepresentationManager.RepresentationClasses;
-using TALVINIA.WindOI.VI.WindCore.PropertyTablesCDC;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using Instructions;
 using System;
 using System.Drawing;
 using System.Drawing.Design;

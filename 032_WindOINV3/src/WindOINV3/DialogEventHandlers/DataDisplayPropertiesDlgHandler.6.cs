@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using WindOINV3.ErrorMessage;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.DialogManager;

@@ -4,15 +4,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using WindOINV3.Common;
 using WindOINV3.DialogManager;
-using WindOINV3.Globals;
 using WindOINV3.CDC;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Data.DataObjects;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.Data.CDCDataTransfer;
 using WindOINV3.FontManager.Fonts;
-using OIDataModel.DataModel;
 using System.Runtime.InteropServices;
 using WindOINV3.Common.Factory;
 namespace WindOINV3.DialogEventHandlers

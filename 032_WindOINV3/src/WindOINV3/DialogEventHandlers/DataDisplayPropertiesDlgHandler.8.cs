@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using TALVINIA.WNV.MonitorManager;
-using TALVINIA.WNV.WindLDRManager;
 using WindLDR.Globals;
 using WindOINV3.Common;
 using WindOINV3.Data;
 using WindOINV3.Global;
-using WindOINV3.RepresentationManager;
 
 using Utils = WindOINV3.Global.Utils;
 

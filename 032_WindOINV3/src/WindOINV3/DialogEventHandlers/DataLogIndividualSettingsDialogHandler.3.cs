@@ -4,12 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WINDLDR;
-using WindLDR.Controls;
 using WindLDR.Globals.Enums;
 using WindOINV3.CDC;
 using WindOINV3.DialogManager;
-using WindOINV4.NV4Converter.LayoutConvertor;
-using WindOINV4.NV4Converter.SettingsConvertor;
 using WindOINV4.TagManager;
 using WindLDR.Globals.ResourceManagement;
 

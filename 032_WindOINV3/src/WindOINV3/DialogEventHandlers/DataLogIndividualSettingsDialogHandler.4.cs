@@ -6,20 +6,11 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Data;
 using WindOINV3.DialogManager;
-using WindOINV3.DialogManager.Common;
 using WindOINV3.Drawing;
 using WindOINV3.Global;
-using WindOINV3.Globals;
 using WindOINV3.PictureManager.Handlers;
-using WindOINV3.RepresentationManager;
 using WindOINV3.Serialization;
 using WindOINV4.CommonDialog;
-using WindOINV4.CommonDialog.CommonUtil;
-using WindOINV4.DataLogManager;
-using WindOINV4.ServalDataLogManager;
-using WindOINV4.DataLogManager.Common;
-using WindOINV4.MessageHandler;
-using WindOINV4.MessageHandler.MessageViewHandler;
 using WindOINV4.TagManager;
 using WindOINV4.WNVHelp;
 using BitmapHandler = WindOINV3.PictureManager.Handlers.BitmapHandler;
@@ -27,8 +18,6 @@ using eDataType = WindOINV3.CDC.eDataType;
 using CheckState = WindOINV3.CDC.eCheckState;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Enums;
-using WindOINV4.NV4Converter.ScreenObjectsConverterHandler.ConvertMessage;
-using WindOINV4.CommonDialog.CommonUtil.CommonForm.SupplementSettingForm.Preview;
 using DevComponents.DotNetBar;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 
@@ -350,7 +339,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         displayMessage = string.Format(XMLResourceManager.Default.GetMLString("WNV_DL_INDIVI_DATAGRID_DELETE_ERROR_50"), (rowIndexes[i] + 1));
                         _confirmBoxHandler.ShowConformationDialog(string.Format(displayMessage, rowIndexes[i] + 1));
-                        if (_confirmBoxHandler.Result == ConfirmationDialogBoxResult.YES)
+                        if (_confirmBoxHandler.Result == ConfirmationDialogBoxResult.Yes)
                         {
                             // Each earlier YES removes one element, so later selected indexes
                             // shift down by noOfDeletedRow; rowIndexes is ascending, so
@@ -362,7 +351,7 @@ namespace WindOINV3.DialogEventHandlers
                             selectedRowIndexesForYesToAll.Remove(rowIndexes[i]);
                             noOfDeletedRow += 1;
                         }
-                        else if (_confirmBoxHandler.Result == ConfirmationDialogBoxResult.YES_TO_ALL)
+                        else if (_confirmBoxHandler.Result == ConfirmationDialogBoxResult.YesToAll)
                         {
                             // Matches by DataNo - 1 rather than by position, so it works after
                             // earlier YES removals; DataNo is only renumbered after the loop, so
@@ -371,7 +360,7 @@ namespace WindOINV3.DialogEventHandlers
                             channelDataCDC.AdvancedChannelSettingArray.RemoveAll(u => selectedRowIndexesForYesToAll.Contains((u.DataNo - 1)));
                             break;
                         }
-                        else if (_confirmBoxHandler.Result == ConfirmationDialogBoxResult.NO)
+                        else if (_confirmBoxHandler.Result == ConfirmationDialogBoxResult.No)
                         {
                             selectedRowIndexesForYesToAll.Remove(rowIndexes[i]);
                             continue;

@@ -1,7 +1,6 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using TALVINIA.WNV.MessageBrowser;
 using System;
 using System.Windows.Forms;
 using WindLDR.Globals.Enums;
@@ -9,7 +8,6 @@ using WindOINV3.CDC;
 using WindOINV3.DialogManager;
 using WindOINV3.TriggerConditionManager;
 using WindOINV4.MonitorManager;
-using WindOINV4.MonitorManager.Commands;
 using WindOINV4.TagManager;
 
 namespace WindOINV3.DialogEventHandlers

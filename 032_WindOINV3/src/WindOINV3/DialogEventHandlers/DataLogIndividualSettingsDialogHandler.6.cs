@@ -3,9 +3,6 @@ using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using WindLDR.Globals.GlobalObjects;
-using WindOINV3.TextFormat;
-using WindOINV3.ToolBoxManager;
 using static WindOINV3.Common.TextFormat.MessageFormat;
 
 namespace WindOINV3.DialogEventHandlers

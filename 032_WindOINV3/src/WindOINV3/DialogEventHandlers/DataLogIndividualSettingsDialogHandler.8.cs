@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using TALVINIA.WNV.Serialization;
-using LadderCompiler;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Enums;
@@ -15,7 +13,6 @@ using Data.Core;
 using DevComponents.Editors;
 using WindOINV4.NV4Converter;
 using WindOINV4.TagManager;
-using TALVINIA.WNV.Global;
 
 namespace WindOINV3.DialogEventHandlers
 {

@@ -2,7 +2,6 @@ using DevComponents.DotNetBar.Controls;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using System;
 using System.Windows.Forms;
-using WindLDR.Globals.Constant;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;

@@ -9,7 +9,6 @@ using DevComponents.DotNetBar.Controls;
 
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.MethodsExtensionClass;
 using WindLDR.Globals.ResourceManagement;
 
 using WindOINV3.CDC;

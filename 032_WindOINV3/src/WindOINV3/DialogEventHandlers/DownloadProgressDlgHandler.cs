@@ -11,14 +11,11 @@ using WindOINV3.CDC.Helper;
 using WindOINV3.Common;
 using WindOINV3.Common.Factory;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.SoftwareResources.StringResource;
 using WindOINV3.ConfigurationManager;
 using WindOINV3.DeviceCommunication;
 using WindOINV3.DialogManager;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;
-using WindOINV3.MultiOIMessageHandler;
 using WindOINV3.Serialization;
-using WindOINV4.AnalogModuleManager;
 
 using WindLDR;
 using WindLDR.Globals.Functions; 
@@ -26,7 +23,6 @@ using WindLDR.Globals.ResourceManagement;
 
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 
-using WindEdit.Common;
 
 namespace WindOINV3.DialogEventHandlers
 {

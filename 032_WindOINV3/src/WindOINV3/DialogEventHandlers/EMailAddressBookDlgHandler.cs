@@ -12,7 +12,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using WindLDR.Globals;
-using WindLDR.Globals.Controls;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
@@ -728,11 +727,11 @@ namespace WindOINV3.DialogEventHandlers
                                 confirmTCE.ShowConformationDialog(confirmMsg);
                                 if (confirmTCE.Result != ConfirmationDialogBoxResult.No)
                                 {
-                                    if (confirmTCE.Result == ConfirmationDialogBoxResult.YesForAll)
+                                    if (confirmTCE.Result == ConfirmationDialogBoxResult.YesToAll)
                                     {
                                         applyToAll = true;
                                     }
-                                    else if (confirmTCE.Result == ConfirmationDialogBoxResult.NoForAll)
+                                    else if (confirmTCE.Result == ConfirmationDialogBoxResult.NoToAll)
                                     {
                                         // NoForAll only skips the current entry through continue,
                                         // and isDelete false also stops the focus step later.

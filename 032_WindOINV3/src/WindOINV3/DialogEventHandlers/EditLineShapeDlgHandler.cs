@@ -11,7 +11,6 @@ using WindOINV3.Drawing.DrawObjects;
 using WindOINV3.CDC;
 using WindOINV3.Command;
 using WindOINV3.ProjectDB;
-using WindOINV3.Data.DataObjects.FillPattern;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 

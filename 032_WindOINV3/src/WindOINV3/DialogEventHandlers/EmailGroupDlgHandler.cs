@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using WindOINV3.DialogManager;
 using WindOINV3.CDC;
-using WindOINV3.JSonCDCKitsV1;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 using WindOINV3.Common.Factory;
 using WindLDR.Globals.ResourceManagement;

@@ -8,7 +8,6 @@ namespace WindOINV3.DialogEventHandlers
     using global::Data.Core;
     using DevComponents.DotNetBar.Controls;
     using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-    using TALVINIA.WNV.LogicLayer.WindowsService;
     using WindLDR.Globals;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.ResourceManagement;

@@ -15,7 +15,6 @@ using WindOINV3.ProjectDB;
 using WindOINV3.Serialization;
 using WindOINV3.TriggerConditionManager;
 using WindOINV4.TagManager;
-using HostComms.HC_Configuration;
 using TALVINIA.WNV.ExceptionManager;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using DevComponents.DotNetBar.Controls;

@@ -1,7 +1,5 @@
-using WindLDR.Globals.WNVToMultiLanguage;
 using WindOINV3.Common.Factory;
 using System;
-using WindLDR.Globals.Resource;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.DialogManager;
 using WindOINV4.CommonDialog;

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using IComponent = WindOINV3.Common.IComponent;
 using System.Drawing;
 using System.Windows.Forms;
 using WindLDR.Globals.ResourceManagement;
@@ -9,7 +10,6 @@ using WindOINV3.Common;
 using WindOINV3.DialogManager;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Data.DataObjects.Collections;
 using WindOINV3.PictureManager;
 using WindOINV3.ProjectDB;
 using DevComponents.DotNetBar;

@@ -9,7 +9,6 @@ using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.ScriptManager;
-using WindLDR.ScriptManager.ClassAliases;
 using WindLDR.ScriptManager.Enums;
 using WindLDR.ScriptManager.Interfaces;
 using WindLDR.Serialization;

@@ -3,17 +3,14 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using WindLDR.Data.DataManager.Manager.BackgroundTaskManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.Common.Factory;
-using WindOINV3.Data.Providers;
 using WindOINV3.DeviceCommunication;
 using WindOINV3.DialogManager;
 using WindOINV3.ProjectDB;
-using WLRN.DataBase.DataBaseManager;
 
 namespace WindOINV3.DialogEventHandlers
 {

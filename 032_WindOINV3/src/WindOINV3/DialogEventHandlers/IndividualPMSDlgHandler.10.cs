@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.DialogEventHandlers;
-using WindLDR.EDS;
 using WindOINV4.TagManager;
-using WindOINwnv.NV4.Core.Platform.TypeHelpers;
 
 namespace WindOINV3.DialogEventHandlers
 {

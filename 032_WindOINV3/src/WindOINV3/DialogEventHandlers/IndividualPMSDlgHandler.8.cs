@@ -5,18 +5,9 @@ using ScreenEntityManager;
 using WindOINV3.CDC;
 using Globals;
 using WindOINV3.Common;
-using DataDbgManager;
-using NV3Emulator;
-using WNVWindButtonEditor;
-using WindOINV3.DialogManager.Drawing;
-using VirtualDevice;
 using static WindOINV3.DialogEventHandlers.IndividualSwitchSelectionHandler;
 using WindOINV3.Data;
 using WindOINV3.ProjectDB;
-using WindOINV3.MessageHandler;
-using WindOINV3.RepresentationManager;
-using WindOINV3.SecurityConfiguration.SecurityManager;
-using WindOINV3.PictureManager.Drawing;
 using WindOINV4.TagManager;
 using WindOINV3.DeviceCommunication;
 using TCE.ICore;
@@ -25,9 +16,6 @@ using WindOINV4.WebPageEditor;
 using WindOINV4.NV4Converter;
 using WindOINV3.Drawing;
 using WindOINV3.ConfigurationManager;
-using WindOINV4.RepresentationManager;
-using WindOINV4.IconDrawing;
-using WindOINV4.Data;
 
 namespace WindOINV3.DialogEventHandlers
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using WindOINV3.Common.Factory;
 using WindOINV3.DialogManager;
 using WindOINV3.CDC;
-using WindOINV3.Data.Constant;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.DeviceCommunication;
@@ -13,7 +12,6 @@ using System.Linq;
 using Data;
 using Core = Data.Core;
 using WindOINV4.MonitorManager;
-using WindOINV3.CommonClasses.ExclusionEvent;
 
 namespace WindOINV3.DialogEventHandlers
 {

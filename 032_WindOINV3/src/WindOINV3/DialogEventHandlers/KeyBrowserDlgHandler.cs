@@ -7,14 +7,11 @@ using WindLDR.Globals;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.KeyBrowserDataClasses;
-using WindOINV3.Common.Resources;
-using WindOINV3.Common.Utilities;
 using WindOINV3.Common.Factory;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.DialogManager;
 using WindOINV3.ProjectDB;
 
-using CommonExceptions;
 using DevComponents.DotNetBar;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Enums;

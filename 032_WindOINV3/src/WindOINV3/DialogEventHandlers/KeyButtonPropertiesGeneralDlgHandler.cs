@@ -9,21 +9,12 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 using DevComponents.DotNetBar.Controls;
-using TALVINIA.WNV.CrossReference;
-using TALVINIA.WNV.ErrorCheck;
-using TALVINIA.WNV.ErrorCheck.TagValidation;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using TALVINIA.WNV.FontManager.SampleTextPanelManager;
-using WindLDR.CommonInterfaces.TagManager.TagManagement;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Notification;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.NV3Globals;
-using WindLDR.UserControls.IPAddressControlLib;
 using WindOINV3.CDC;
-using WindOINV3.CDC.ExternalDeviceManager.Model;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.Factory;
@@ -32,15 +23,14 @@ using WindOINV3.Common.MultiOIType;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.DialogManager;
-using WindOINV3.Dragandresize.ResizeableWindow;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.DrawObjects;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 using WindOINV3.ProjectDB;
-using WindOINV3.TagManager;
 using WindOINV3.TriggerConditionManager;
 using WindOINV4.TagManager;
+using MultiOIType = WindOINV3.Common.MultiOIType;
 
 namespace WindOINV3.DialogEventHandlers
 {

@@ -8,11 +8,9 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CommonMemberClasses;
-using WindOINV3.Common.DialogManager;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.DialogManager;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV3.PartObjectPropertiesEventHandler;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 

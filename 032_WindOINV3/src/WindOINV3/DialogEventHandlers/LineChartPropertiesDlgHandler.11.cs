@@ -13,7 +13,6 @@ using WindOINV3.CDC;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CommonMemberClasses;
 using WindOINV3.DialogManager;
-using WindOINV3.DialogManager.Globals;
 using WindOINV3.DialogManager.UserControls.Chart;
 using WindOINV3.ProjectDB;
 using DevComponents.DotNetBar;

@@ -6,15 +6,10 @@ using System.Collections.Generic;
 
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Resources;
-using WindLDR.MainWindow;
 
-using WindOINV3.DataTypes;
 using WindOINV3.ProjectDB;
 using WindOINV3.DialogManager;
-using WindOINV3.CommonDialog;
 using WindOINV3.Common.CDC;
-using WindOINV3.Utilities;
 using WindOINV4.TagManager;
 using WindOINV4.MonitorManager;
 #endregion

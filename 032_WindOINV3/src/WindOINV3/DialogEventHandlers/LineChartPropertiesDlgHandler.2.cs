@@ -7,7 +7,6 @@ using WindOINV3.CDC;
 using WindOINV4.TagManager;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV3.Common.CommonMemberClasses;
-using WindOINV3.CDC.MemberClasses;
 using WindOINV3.Common.CDC;
 using WindOINV3.DialogManager;
 using System.Globalization;

@@ -9,12 +9,8 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.Common.ProjectDB;
 using WindOINV3.DialogManager;
 using WindOINV3.Global;
-using WindOINV3.PictureManager.PictureCDM;
-using WindOINV3.PictureManager.PictureDM;
-using WindOINV3.RepresentationManager;
 using WindOINV4.NV4Converter;
 using WindOINV4.TagManager;
 

@@ -6,18 +6,10 @@ using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
 using System.Windows.Forms;
 using System.Drawing;
-using WindOINV3.Global.WNV.CommonLib;
-using TALVINIA.WNV.FontManager.FontBase;
-using WNVHelp;
-using TALVINIA.WNV.CrossReference.CrossReferenceUsers;
-using TALVINIA.WNV.Global.GlobalStringLibrary;
-using WindOINV4.PropertySheetManager;
-using WindLDR.Serializer;
 using WindOINV3.DialogManager;
 using WindOINV3.DialogManager.UserControls.Chart;
 using WindOINV3.Global;
 using WindOINV3.Common.CDC;
-using WindOINV3.Data.Cache;
 using DevComponents.DotNetBar;
 using WindOINV3.Common;
 

@@ -20,14 +20,8 @@ using WindOINV3.DialogManager.UserControls.DataDisplay;
 using WindOINV3.TriggerConditionManager;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV4.TagManager;
-using WindOINV3.CrossReference;
-using TALVINIA.WNV.UserControls;
 using WindOINV4.WindLDRManager;
-using Globals.Enums;
-using WindOINV3.MonitorSimulationManager.ScreenSimulationTools;
 using WindOINV4.WNVHelp;
-using WindOINV4.AdvancedWidgetManager;
-using WindOINV4.DialogManager;
 
 namespace WindOINV3.DialogEventHandlers
 {

@@ -12,7 +12,6 @@ using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.DialogManager;
 using WindOINV3.FontManager;
 using WindOINV3.TriggerConditionManager;
-using WLRNV4.Common;
 
 
 namespace WindOINV3.DialogEventHandlers

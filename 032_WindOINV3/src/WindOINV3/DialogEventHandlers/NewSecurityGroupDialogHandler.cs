@@ -1193,9 +1193,9 @@ namespace WindOINV3.DialogEventHandlers
                             if (usedSecurityGroup.GetBitAtPosition(groupToBeDeleted.GroupID) && checkUsedGroups)
                             {
                                 warningMessage.ShowConformationDialog("WindO/I-NV4", string.Format(XMLResourceManager.Default.GetMLString("WNV_DELETE_SELECTED_GROUP_50"), groupToBeDeleted.GroupID), false);
-                                if (warningMessage.Result == ConfirmationDialogBoxResult.YesAll || warningMessage.Result == ConfirmationDialogBoxResult.Yes)
+                                if (warningMessage.Result == ConfirmationDialogBoxResult.YesToAll || warningMessage.Result == ConfirmationDialogBoxResult.Yes)
                                 {
-                                    if (warningMessage.Result == ConfirmationDialogBoxResult.YesAll)
+                                    if (warningMessage.Result == ConfirmationDialogBoxResult.YesToAll)
                                     {
                                         checkUsedGroups = false;
                                     }

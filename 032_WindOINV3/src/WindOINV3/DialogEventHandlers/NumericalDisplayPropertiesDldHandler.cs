@@ -7,7 +7,6 @@ namespace WindOINV3.DialogEventHandlers
     using WindOINV3.Common;
     using WindOINV3.Common.CDC.DataDisplayCDC;
     using WindOINV3.Common.Factory;
-    using WindOINV3.Common.Interface;
     using WindOINV3.Common.MultiOIType;
     using WindOINV3.Data.DataObjects.ShapeComponents;
     using WindOINV3.DialogManager;

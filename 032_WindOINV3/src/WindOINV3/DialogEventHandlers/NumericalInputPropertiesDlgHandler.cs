@@ -12,12 +12,10 @@ using WindOINV3.Common.Factory;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.DialogManager;
 using WindOINV3.Drawing;
-using WindOINV3.Globals.Enums;
 using WindOINV3.ProjectDB;
 using DevComponents.DotNetBar;
 using WindOINV3.TriggerConditionManager;
 using WindOINV3.FontManager;
-using CommonExceptions;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 
 namespace WindOINV3.DialogEventHandlers

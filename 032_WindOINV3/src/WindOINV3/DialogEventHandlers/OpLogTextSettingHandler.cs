@@ -4,17 +4,10 @@ using System.Windows.Forms;
 using System.Drawing;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
-using CommonFunctions;
-using WindOINV3.ID;
 using WindOINV3.CDC;
 using WindOINV3.Common.Factory;
-using WindOINV3.DataBase;
 using WindOINV3.DialogManager;
 using WindOINV3.Common;
-using WindOINV3.Common.Constants;
-using WindOINV3.Common.CapabilityPicker;
-using WindOINV3.Data.LadderElements;
-using WindOINV3.Data.Handler;
 
 namespace WindOINV3.DialogEventHandlers
 {

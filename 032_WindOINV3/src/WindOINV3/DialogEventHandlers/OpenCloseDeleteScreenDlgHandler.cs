@@ -7,8 +7,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
-using WindOINV3.CDC.DataDisplayCDC;
-using WindOINV3.CDC.ScreenCDC;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC.DataDisplayCDC;
 using WindOINV3.Common.Factory;
@@ -2225,7 +2223,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="noofcopiescounter"></param>
         private void DuplicationScreenOnlyOneSelected(int screencounter, int noofcopiescounter)
         {
-            ConfirmationDialogBoxResult dialogResult = ConfirmationDialogBoxResult.Unknown;
+            ConfirmationDialogBoxResult dialogResult = ConfirmationDialogBoxResult.None;
 
             IScreen wnvscreen = null;
             ScreenPropertyComponent screenProperty;
@@ -2333,7 +2331,7 @@ namespace WindOINV3.DialogEventHandlers
             // The start number is kept so the end of the method can tell whether any copy was
             // made.
             int startscreenno = screencounter;
-            ConfirmationDialogBoxResult dialogResult = ConfirmationDialogBoxResult.Unknown;
+            ConfirmationDialogBoxResult dialogResult = ConfirmationDialogBoxResult.None;
             IScreen wnvscreen = null;
             ScreenPropertyComponent screenProperty;
             bool isQueryMsgShown = false;
@@ -2487,7 +2485,7 @@ namespace WindOINV3.DialogEventHandlers
                 // DuplicateScreenMultiSelected.
                 selectedIndex = selectedIndex - 1;
                 this.openCloseDeleteScreenDialog.lstScreenList.Refresh();
-                dialogResult = ConfirmationDialogBoxResult.Unknown;
+                dialogResult = ConfirmationDialogBoxResult.None;
                 isValid = true;
             }
             return isValid;
@@ -2559,7 +2557,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="noofcopiescounter"></param>
         private void DuplicateScreenMultiSelected(int screencounter, int noofcopiescounter)
         {
-            ConfirmationDialogBoxResult dialogResult = ConfirmationDialogBoxResult.Unknown;
+            ConfirmationDialogBoxResult dialogResult = ConfirmationDialogBoxResult.None;
             IScreen wnvscreen = null;
             ScreenPropertyComponent screenProperty;
             int selectedItemsCount = 0;

@@ -7,8 +7,6 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.TagManager;
-using WindLDR.Globals.Utils;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.Factory;
@@ -17,7 +15,6 @@ using WindOINV3.DialogManager;
 using WindOINV3.PictureManager;
 using WindOINV4.TagManager;
 using WindOINV4.WNVHelp;
-using WNV.Common;
 
 namespace WindOINV3.DialogEventHandlers
 {

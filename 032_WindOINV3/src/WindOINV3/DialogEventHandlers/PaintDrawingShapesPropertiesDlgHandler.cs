@@ -10,7 +10,6 @@ using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.DialogManager;
 using WindOINV3.ProjectDB;
-using WindOINV3.SymbolLibrary.DataMembers;
 using System.Drawing;
 using WindOINV3.ConfigurationManager;
 using WindLDR.Globals.Enums;

@@ -19,9 +19,6 @@ using WindOINV3.FontManager;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 using WindOINV3.TriggerConditionManager;
 
-using WindOINV4.MessageHandler;
-using WindOINV4.PopupAlarmWindowConfigHandler;
-using WindOINV4.PropertyHandler;
 using WindOINV4.TagManager;
 using WindOINV4.WCFNetNamedPipeService;
 using WindOINV4.WNVHelp;

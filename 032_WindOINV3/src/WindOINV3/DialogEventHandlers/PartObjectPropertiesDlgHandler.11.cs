@@ -2,22 +2,13 @@
 
 using System;
 using System.Windows.Forms;
-using TALVINIA.WNV.Common;
-using TALVINIA.WNV.ConfigurationManager;
-using TALVINIA.WNV.DialogManager;
-using TALVINIA.WNV.Drawing;
 using TALVINIA.WNV.ExceptionManager;
-using TALVINIA.WNV.PictureManager;
-using TALVINIA.WNV.PictureManager.GlobalVariableDeclaration;
-using TALVINIA.WNV.ProjectDB;
-using TALVINIA.WNV.RepresentationManager;
-using TALVINIA.WNV.Serialization;
+using ErrorLogHandler = TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.DialogManager;
 using WindOINV3.Drawing;
-using WindOINV4.NV4Converter.DatasetCreationModule;
 using WindOINV4.TagManager;
 
 #endregion "USING"

@@ -1,27 +1,12 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using TALVINIA.WNV.CDC.Base.Constants;
-using TALVINIA.WNV.Common.CDC.Common;
-using TALVINIA.WNV.Common.CDC.DataDisplayCDC;
-using TALVINIA.WNV.Common.Constants;
-using TALVINIA.WNV.CommonDialog;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using TALVINIA.WNV.HelpMapping;
-using TALVINIA.WNV.Manager;
-using TALVINIA.WNV.TagManager.TagManager;
-using TALVINIA.WNV.WlrnCommonDialog.CommonDialog;
-using WindLDR.Classes;
-using WindLDR.Common;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.Variables.EasyBuilderPro;
 using WindOINV3.CDC;
-using WindOINV3.CDC.GraphicsUtilityCDC;
 using WindOINV3.Common.CDC.DataDisplayCDC;
-using WindOINV3.CommonDialog;
 using WindOINV3.Data;
 using WindOINV3.Global;
-using WindOINV3.Utility;
 using WindOINV4.TagManager;
 
 namespace WindOINV3.DialogEventHandlers

@@ -14,8 +14,6 @@ using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.DialogManager;
 using WindOINV3.RepManager.RepresentationClasses;
 using WindOINV3.RepManager;
-using WindOINV3.TagManager.DialogProvider;
-using WindOINV3.TagManager.TriggerConditionWindow;
 using WindOINV3.Windows;
 using WindOINV4.TagManager;
 

@@ -4,15 +4,10 @@ using WindOINV3.CDC;
 using System.Windows.Forms;
 using System.Drawing;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Utilities;
-using WindOINV3.Communication;
 using WindOINV3.DialogManager;
 using WindOINV3.Global;
 using WindOINV3.Windows;
-using WindOINV3.Creators;
 using WindOINV3.DialogEventHandlers;
-using WindOINV3.Data.DataManager;
-using WindOINV3.Imaging;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 
 namespace WindOINV3.DialogEventHandlers

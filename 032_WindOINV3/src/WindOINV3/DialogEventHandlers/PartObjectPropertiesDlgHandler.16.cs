@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
+using IComponent = WindOINV3.Common.IComponent;
 using WindOINV3.Common;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.ConfigurationManager;
@@ -14,8 +15,6 @@ using WindOINV3.RepManager;
 using WindOINV3.CDC;
 using WindOINV3.PictureManager;
 using WindOINV3.RepManager.RepresentationClasses;
-using WindOINV3.ErrorLogger;
-using WindOINV3.ScreenManager;
 
 namespace WindOINV3.DialogEventHandlers
 {

@@ -5,12 +5,10 @@ using WindOINV3.DialogManager;
 using WindOINV3.Global;
 using WindOINV3.CDC;
 using WindOINV3.ProjectDB;
-using WindOINV3.TagManager;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.PictureManager;
 using WindOINV3.RepManager;
-using WindOINV3.MessageHandler;
 using WindOINV3.Drawing.DrawObjects;
 using WindOINV3.Common;
 

@@ -1,4 +1,3 @@
-using LadderCompiler;
 using System.Drawing;
 using System.Windows.Forms;
 using WindLDR.Globals.ResourceManagement;
@@ -7,12 +6,6 @@ using WindOINV3.DialogManager;
 using WindOINV3.RepManager;
 using WindOINV3.RepManager.RepresentationClasses;
 using WindOINV3.ProjectDB;
-using WindOINV4.Common;
-using WindOINV4.CommonDialog.PictureDialog;
-using WindOINV4.Monitor.CDC;
-using WindOINV4.Monitor.EntityManager;
-using WindOINV4.PartEventHandlers;
-using WindOINV4.ProjectDB.TableManagers.ConfigurationTableManagers;
 using DevComponents.DotNetBar;
 #region REVIEWED
 namespace WindOINV3.DialogEventHandlers

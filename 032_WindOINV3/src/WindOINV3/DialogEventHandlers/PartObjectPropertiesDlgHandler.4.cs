@@ -5,16 +5,14 @@ using WindOINV3.Data;
 using System.Drawing;
 using WindOINV3.DialogManager;
 using System.Windows.Forms;
-using WindOINV3.CDC.Bitmaps;
 using WindOINV3.CDC;
 using WindOINV3.Drawing;
 using DevComponents.DotNetBar;
 using WindOINV3.FontManager.Fonts;
 using WindOINV3.Common.MultiOIType;
-using TALVINIA.WNV.Common.Helper;
 using TALVINIA.WNV.ExceptionManager;
+using ErrorLogHandler = TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using CommonInterfaces;
-using WindOINV3.ProjectDB.Tables;
 using WindOINV3.TriggerConditionManager;
 using WindOINV3.RepManager;
 

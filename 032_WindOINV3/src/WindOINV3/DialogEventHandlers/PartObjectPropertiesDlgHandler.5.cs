@@ -5,7 +5,6 @@ using DevComponents.DotNetBar;
 using WindOINV3.CDC;
 using WindOINV3.RepManager;
 using WindOINV3.Common.Enums;
-using WindOINV3.Common.CommonData;
 using WindOINV3.PictureManager.Handlers;
 using WindOINV3.PictureManager;
 using WindOINV3.ProjectDB;

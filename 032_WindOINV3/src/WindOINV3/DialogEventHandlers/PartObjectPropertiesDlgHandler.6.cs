@@ -7,7 +7,6 @@ using DevComponents.DotNetBar;
 using DevComponents.Editors.DateTimeAdv;
 
 using WindOINV3.CDC;
-using WindOINV3.GDC;
 using WindOINV3.DialogManager;
 using WindOINV3.Data;
 using WindOINV3.Global;

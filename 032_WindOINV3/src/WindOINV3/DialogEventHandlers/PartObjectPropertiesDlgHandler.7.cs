@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 using System.Windows;
 using System.Windows.Forms;
-using WindLDR.GenericClasses;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;

@@ -7,15 +7,9 @@ using WindOINV3.CDC;
 using WindOINV3.Drawing;
 using WindOINV3.Global;
 using WindOINV3.DialogManager;
-using WindLdrInterface;
 using WindOINV3.Common;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.CustomMessageBox;
-using WindLDR.Globals.PictureManager;
-using WindLDR.Globals.ComponentLibrary;
-using WindLDR.Globals.ScriptManager.ErrorHandling;
-using WindLDR.Globals.ScriptManager.Exceptions;
 
 namespace WindOINV3.DialogEventHandlers
 {

@@ -9,13 +9,9 @@ using DevComponents.Editors;
 
 using WindLDR.Globals.ResourceManagement;
 
-using WindOINV3.CrossReference;
 using WindOINV3.Data;
 using WindOINV3.Global;
-using WindOINV3.Ladder.Common;
 using WindOINV3.RepManager;
-using WindOINV3.Screen;
-using WindOINV3.TagManager;
 
 using WindOINV3.DialogManager;
 using WindOINV3.DialogManager.UserControls;

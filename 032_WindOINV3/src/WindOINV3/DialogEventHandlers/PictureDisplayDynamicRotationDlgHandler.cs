@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Windows.Forms;
-using DataSourceDialog;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
 using WindOINV3.Common.Factory;
@@ -16,7 +15,6 @@ using System.Drawing;
 using WindOINV4.TagManager;
 using TCE;
 using WindOINV3.DeviceCommunication;
-using WindOINV3.CommonInterfaces;
 using WindOINV3.Global;
 using WindOINV3.Drawing;
 

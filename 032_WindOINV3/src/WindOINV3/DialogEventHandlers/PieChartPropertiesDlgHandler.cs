@@ -15,7 +15,6 @@ using WindOINV3.Common;
 using WindOINV3.Common.Factory;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.DialogManager;
-using WindOINV3.PureTags;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV4.TagManager;
 using WindOINV3.Data.DataObjects.ShapeComponents;

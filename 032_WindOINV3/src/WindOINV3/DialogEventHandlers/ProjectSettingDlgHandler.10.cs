@@ -12,15 +12,12 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CommonInterface;
-using WindOINV3.Common.ExternalDevice;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.Common.Resource;
 using WindOINV3.DialogManager;
 using WindOINV3.Drawing;
 using WindOINV3.FontManager;
 using WindOINV3.ProjectDB;
 using WindOINV4.NV4Converter;
-using WindOINV4.ScreenEntityManager;
 using WindOINV4.TagManager;
 
 namespace WindOINV3.DialogEventHandlers

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using WindLDR.UserControls.IPAddressControlLib;
 using WindOINV3.Common;
 using WindOINV3.Common.MultiOIType;
 using Point = System.Drawing.Point;

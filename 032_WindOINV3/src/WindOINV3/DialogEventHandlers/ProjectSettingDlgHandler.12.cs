@@ -9,24 +9,14 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.TriggerConditionManager;
-using WindOINV3.PropertySheetManager.PropertyGrid;
 using System.Diagnostics;
 using System.Linq;
 using ProjectSettingConstants = WindOINV3.Common.CommonInterface.UserCommunicationConstant.ProjectSettingConstants;
 using CommandList = WindOINV3.CDC.Command.CommandList;
 using WindOINV3.ProjectDB;
-using WindOINV3.CDC.NV3Factory;
-using WindOINV3.CDC.NV3OIWriter;
-using ConfigurationManagement;
 using WindOINV3.Drawing;
-using WindOINV3.RepresentationManager;
-using WindOINV3.TagManager;
-using WindOINV3.Common.CommonInterface.UserCommunicationConstant;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.CDC.CommandComposerDLL;
-using LadderCompiler.Config.ConfigLoader;
 using WindOINV3.Common.CommonInterface;
-using WindOINV3.CDC.CDCDerivativeClass;
 #if WLDRNV4
 using WindLDRManager;
 #endif

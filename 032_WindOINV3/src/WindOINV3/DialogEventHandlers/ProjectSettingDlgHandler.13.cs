@@ -1,6 +1,5 @@
 namespace WindOINV3.DialogEventHandlers
 {
-    using Data.CommunicationDriver;
     using DialogManager.UserControls.ProjectSetting;
     using DialogManager;
 
@@ -15,25 +14,19 @@ namespace WindOINV3.DialogEventHandlers
 
     using TagManager;
 
-    using WindLDR.Globals.CommonWindLDR;
     using WindLDR.Globals.Enums;
-    using WindLDR.Globals.Helpers;
     using WindLDR.Globals.ResourceManagement;
 
-    using WindLDRCommonHelper;
     using WindOINV3.Common.CDC;
     using WindOINV3.Data;
     using WindOINV3.Global;
     using WindOINV3.GlobalLibrary;
-    using WindOINV3.MonitorManagerAPI;
     using WindOINV3.ProjectDB;
-    using WindOINV3.ServerHandler;
     using WindOINV4.NV4Converter;
     using WindOINV4.TagManager;
 
     using GartaVan.MQTT.Dialog;
     using GartaVan.MQTT.Interface;
-    using GartaVan.MQTT.log;
 
     /// <summary>
     /// Project setting dialog event handler class.

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using DevComponents.Editors;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
-using WindLDR.UserControls.IPAddressControlLib;
 using WindOINV3.CDC;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CommonInterface;

@@ -3,12 +3,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Common.Interface;
-using WindOINV3.Common.ResourceManagement;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.DialogManager;
 using WindOINV3.ProjectDB;
+using MultiOIType = WindOINV3.Common.MultiOIType;
 
 namespace WindOINV3.DialogEventHandlers
 {

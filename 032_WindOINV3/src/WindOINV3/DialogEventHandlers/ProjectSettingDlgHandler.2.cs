@@ -6,9 +6,6 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Drawing;
 using System.Xml.Serialization;
-using SNTPConfigurationManager;
-using BACnetConfigurationManager;
-using WindOINV4.Font;
 using WindOINV4.TagManager;
 using WindOINV3.CDC;
 using WindOINV3.Common;
@@ -19,6 +16,7 @@ using WindOINV3.DialogManager;
 using WindOINV3.DialogManager.UserControls.ProjectSetting;
 using WindOINV3.ProjectDB;
 using WindLDR.Globals;
+using MultiOIType = WindOINV3.Common.MultiOIType;
 
 namespace WindOINV3.DialogEventHandlers
 {

@@ -16,7 +16,6 @@ using WindOINV4.NV4Converter;
 using WindLDR.Globals;
 using DevComponents.DotNetBar;
 using WindOINV3.ProjectDB;
-using WindOINV4.SerializationNV3Ver578.TLN;
 using WindOINV3.ConfigurationManager;
 
 #endregion // Using Directives

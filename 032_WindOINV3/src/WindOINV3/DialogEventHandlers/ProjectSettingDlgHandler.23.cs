@@ -4,14 +4,10 @@ using System.Windows.Forms;
 using WindOINV3.DialogManager;
 using WindOINV3.DeviceCommunication;
 using System.Drawing;
-using WindOINV3.Common.MonitorConnectionStatusSetting;
-using WindOINV3.Device;
-using WindOINV3.DeviceCommunication.OIHostValidationManager;
 using WindOINV3.CDC;
 using WindOINV3.Drawing;
 using WindOINV3.FontManager;
 using WindOINV3.Common.CommonInterface;
-using WindOINV3.Globals;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.MultiOIType;
 using WindLDR.Globals.ResourceManagement;
@@ -22,11 +18,8 @@ using WindOINV4.CommonDialog;
 using WindOINV3.Data;
 using WindOINV4.WNVHelp;
 using WindOINV4.NV4Converter;
-using WindOINV4.CommonDialog.Base;
-using WindOINV3.Common.Controls;
 using WindOINV4.WebPageEditor;
 using WindOINV3.Global;
-using WindOINV3.Common.MultiLanguage;
 using WindOINV4.MonitorManager;
 
 

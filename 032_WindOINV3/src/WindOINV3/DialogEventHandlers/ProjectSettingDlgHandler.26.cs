@@ -14,7 +14,6 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar.Controls;
 using WindOINV4.WCFNetNamedPipeService;
 using WindOINV3.Serialization484;
-using WindOINV3.GlobalPropertySheetManager;
 
 namespace WindOINV3.DialogEventHandlers
 {

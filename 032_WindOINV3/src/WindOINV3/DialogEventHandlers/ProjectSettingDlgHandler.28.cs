@@ -2,25 +2,13 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.DialogManager;
 using WindOINV3.DialogManager;
 
 using WindOINV3.Common;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.Common.ScreenEntityManager;
-using WindOINV3.Common.Utility.FBDInterface;
-using WindOINV3.Common.TagsManager;
-using WindOINV3.DialogManager.CommunicationSetting.OILink;
-using WindOINV3.DialogManager.CommunicationSetting.SerialInterface;
-using WindOINV3.DialogManager.CommunicationSetting.MCProtocol;
-using WindOINV3.DialogManager.CommunicationSetting.UserProtocol;
-using WindOINV3.DialogManager.CommunicationSetting;
-using WindOINV3.DataProvider;
 using WindOINV3.CDC;
-using WindOINV3.ModuleManager;
 using static WindOINV3.NV3Serialization.NV3Reader;
-using WindOINV3.NV3Serialization;
 using WindOINV3.Serialization;
 
 namespace WindOINV3.DialogEventHandlers

@@ -1,22 +1,15 @@
 using System;
 using System.Collections.Generic;
 using WindOINV3.CDC;
-using WindOINV3.CDC.MediaMgr;
 using WindOINV3.Drawing;
 using WindOINV3.DialogManager;
 using WindOINV3.TriggerConditionManager;
 using WindOINV3.Global;
 using WindOINV3.DeviceCommunication;
-using WindOINV3.Common.FieldHelper;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.ConfigurationManager;
 using System.Windows.Forms;
-using WindOINV3.Message.Types;
-using WindOINV3.Message;
-using WindOINV3.Device;
 using TCE.ICore;
-using WindOINV3.MessageHandlers.ProjectMessageHandler;
-using WindOINV3.IOM;
 using WindOINV3.Common.MultiOIType;
 namespace WindOINV3.DialogEventHandlers
 {

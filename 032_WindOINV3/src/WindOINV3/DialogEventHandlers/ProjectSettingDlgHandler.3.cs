@@ -14,17 +14,13 @@ using WindLDR.Globals.Constants;
 using WindOINV3.TriggerConditionManager;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 using WindOINV3.DialogManager.UserControls.ProjectSetting;
-using WindOINV3.Common.Helper;
 using WindOINV3.Common;
-using WindOINV4.TagManager.Helper;
 using DevComponents.DotNetBar.Controls;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
 
 using WindOINV3.ProjectDB;
-using WindOINV4.WindLDRManager.Helper;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.DialogManager.UserControls.ProjectSetting.HMISettings;
 using WindOINV4.WebPageEditor;
 using WindOINV4.TagManager;
 using WindOINV3.GlobalLibrary;

@@ -1,14 +1,11 @@
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Common.CommonDef;
 using WindOINV3.Common.CommonInterface;
-using WindOINVersion;
 using System;
 using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.PCIL;
 
 namespace WindOINV3.DialogEventHandlers
 {

@@ -13,10 +13,7 @@ namespace WindOINV3.DialogEventHandlers
 
     using DevComponents.DotNetBar;
 
-    using WindLDR.Drawing;
-    using WindLDR.Global;
     using WindLDR.Globals;
-    using WindLDR.NV4Converter;
 
     using WindOINV3.CDC;
     using WindOINV3.Common;

@@ -5,7 +5,6 @@ using WindOINV3.CDC;
 using WindOINV3.Global;
 using WindOINV3.DialogManager;
 using WindOINV3.DialogManager.UserControls.ProjectSetting;
-using WindOINV3.Common.ReflectionClasses;
 using WindOINV3.ProjectDB;
 using WindOINV3.Common;
 using WindOINV3.Common.CommonInterface;
@@ -20,17 +19,12 @@ using WindOINV4.TagManager;
 
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
-using WindLDR.CommonDialog;
 using ResourceManager = WindLDR.Globals.ResourceManagement.XMLResourceManager;
 
 using WindOINV4.NV4Converter;
 using WindOINV4.MonitorManager;
 
-using WindOINV3.CommonInterface;
-using WindOINV4.CommonInterface;
 
-using WNVHelpServices;
-using WNDV2Helper;
 namespace WindOINV3.DialogEventHandlers
 {
 	/// <summary>

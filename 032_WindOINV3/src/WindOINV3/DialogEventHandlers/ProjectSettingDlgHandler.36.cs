@@ -19,7 +19,6 @@ using ParityBit = WindOINV3.CDC.eParityBit;
 using FlowControl = WindOINV3.CDC.eFlowControl;
 using Port = WindOINV3.CDC.ePort;
 using WindOINV3.CDC;
-using WindOINV3.DialogEventHandlers.CommonDelegate;
 using WindOINV3.DialogManager.UserControls.ProjectSetting;
 
 namespace WindOINV3.DialogEventHandlers

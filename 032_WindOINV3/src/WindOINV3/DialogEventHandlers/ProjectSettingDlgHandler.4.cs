@@ -6,21 +6,15 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using WindOINV3.CDC;
-using WindOINV3.Common.CommonClass;
 using WindOINV3.Common.CommonInterface;
 using Common.Defines;
-using WindOINV3.DialogEventHandlers.CommonFunction;
 using WindOINV3.DialogManager.UserControls.ProjectSetting;
 using WindLDR.Globals.ResourceManagement;
 using DevComponents.DotNetBar;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
-using WindOINV3.DialogEventHandlers.CommonFunctions;
 using Data.Core;
 using TCE.ICore.Interfaces;
-using WindOINV3.CDC.HostCommunicationCDC;
-using WindOINV3.ProjectDB.DataLogApi;
-using WindOINV4.CommonDialog.Forms;
 
 namespace WindOINV3.DialogEventHandlers
 {

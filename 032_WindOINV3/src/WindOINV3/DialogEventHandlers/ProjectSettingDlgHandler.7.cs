@@ -10,7 +10,6 @@ using DevComponents.Editors;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
-using WindLDR.UserControls.IPAddressControlLib;
 using WindOINV3.CDC;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CommonInterface;

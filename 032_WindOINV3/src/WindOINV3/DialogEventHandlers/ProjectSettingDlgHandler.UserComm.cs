@@ -6,7 +6,6 @@ using DevComponents.DotNetBar;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
-using WindOIN;
 using WindOINV3.CDC;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.Common.MultiOIType;

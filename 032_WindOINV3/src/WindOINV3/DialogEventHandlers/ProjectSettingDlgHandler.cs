@@ -13,7 +13,6 @@ using TCE.Controls;
 using TCE.ICore.Data;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Enums;
-using WindLDR.UserControls.IPAddressControlLib;
 using WindOINV3.CDC;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CommonInterface;

@@ -1,8 +1,6 @@
 using WindOINV3.CDC;
 using System.Windows.Forms;
 using WindOINV3.TriggerConditionManager;
-using WindOINV3.SocketterLibrary;
-using WindOINV3.TagManager;
 using WindOINV3.Common;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.Common.MultiOIType;

@@ -18,7 +18,6 @@ namespace WindOINV3.DialogEventHandlers
     using WindOINV4.WNVHelp;
     using WindOINV4.TagManager;
     using WindOINV3.Common.CDC.DataDisplayCDC;
-    using WindOINV3.CDC.DataDisplayCDC;
     using WindLDR.Globals;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.ResourceManagement;

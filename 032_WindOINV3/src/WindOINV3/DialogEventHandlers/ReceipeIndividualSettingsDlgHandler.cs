@@ -14,7 +14,6 @@ using WindOINV3.Common.Factory;
 using WindOINV3.Common;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.Global;
-using WindOINV3.CDC.Progress;
 using System.IO;
 using WindOINV3.Common.MultiOIType;
 using DevComponents.DotNetBar.Controls;

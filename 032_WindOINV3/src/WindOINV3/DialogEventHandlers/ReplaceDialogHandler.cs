@@ -26,11 +26,9 @@ using WindOINV3.Data.DataObjects.Screen;
 using System.Drawing;
 using WindOINV3.DialogEventHandlers.HandlerHelper;
 using WindOINV3.PictureManager.Handlers;
-using WindOINV3.DialogEventHandlers.HandlerHelper.TextDataHandlerHelper;
 using WindOINV3.Drawing;
 using WindOINV3.ProjectDB;
 using WindOINV3.Serialization;
-using WindOINV4.ConfigurationManager;
 using Data.Core;
 using Common.Defines;
 using static WNVScreenEntityManager;
@@ -1243,7 +1241,7 @@ namespace WindOINV3.DialogEventHandlers
                                 // Cancel skips this address only.
                                 continue;
                             }
-                            else if (confirmationMsgBoxHndlr.Result == ConfirmationDialogBoxResult.Stop || confirmationMsgBoxHndlr.Result == ConfirmationDialogBoxResult.NotDefined)
+                            else if (confirmationMsgBoxHndlr.Result == ConfirmationDialogBoxResult.Cancel || confirmationMsgBoxHndlr.Result == ConfirmationDialogBoxResult.None)
                             {
                                 // Stop or a closed dialog ends the loop; replacements already made
                                 // are kept and saved below.
@@ -1926,7 +1924,7 @@ namespace WindOINV3.DialogEventHandlers
                                     needMessage = false;
                                     changeFont.ChangeComponentFont(component, resultIndexList);
                                 }
-                                else if (msgBoxHndlr.Result == ConfirmationDialogBoxResult.Stop)
+                                else if (msgBoxHndlr.Result == ConfirmationDialogBoxResult.Cancel)
                                 {
                                     isCancelled = true;
                                 }
@@ -2035,7 +2033,7 @@ namespace WindOINV3.DialogEventHandlers
                         {
                             needMessage = false;
                         }
-                        else if (msgBoxHndlr.Result == ConfirmationDialogBoxResult.Stop)
+                        else if (msgBoxHndlr.Result == ConfirmationDialogBoxResult.Cancel)
                         {
                             isCancelled = true;
                         }

@@ -650,13 +650,13 @@ namespace WindOINV3.DialogEventHandlers
                         {
                             message = string.Format(cfmMsgRemoveRegisteredFiles, fileInfo.Key);
                             messageBox.ShowConformationDialog(message);
-                            if (messageBox.Result != ConfirmationDialogBoxResult.CloseMessageBox)
+                            if (messageBox.Result != ConfirmationDialogBoxResult.None)
                             {
-                                if (messageBox.Result == ConfirmationDialogBoxResult.YesYesToAll)
+                                if (messageBox.Result == ConfirmationDialogBoxResult.YesToAll)
                                 {
                                     isYesClicked = true;
                                 }
-                                else if (messageBox.Result == ConfirmationDialogBoxResult.NoNoToAll)
+                                else if (messageBox.Result == ConfirmationDialogBoxResult.NoToAll)
                                 {
                                     // The empty placeholder keeps importFiles aligned row by row
                                     // with the target rows.
@@ -677,13 +677,13 @@ namespace WindOINV3.DialogEventHandlers
                         {
                             message = string.Format(cfmMsgOverwrittenRegisteredFiles, Path.GetFileName(file));
                             messageBox.ShowConformationDialog(message);
-                            if (messageBox.Result != ConfirmationDialogBoxResult.CloseMessageBox)
+                            if (messageBox.Result != ConfirmationDialogBoxResult.None)
                             {
-                                if (messageBox.Result == ConfirmationDialogBoxResult.YesYesToAll)
+                                if (messageBox.Result == ConfirmationDialogBoxResult.YesToAll)
                                 {
                                     isYesForOverwriteClicked = true;
                                 }
-                                else if (messageBox.Result == ConfirmationDialogBoxResult.NoNoToAll)
+                                else if (messageBox.Result == ConfirmationDialogBoxResult.NoToAll)
                                 {
                                     importFiles.Add(string.Empty);
                                     continue;

@@ -19,7 +19,6 @@ namespace WindOINV3.DialogEventHandlers
     using WindOINV3.PictureManager;
     using WindOINV3.Global;
     using WindOINV3.GlobalLibrary.WNVGlobalHelper;
-    using WindOINV3.Screen;
     using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
     
 

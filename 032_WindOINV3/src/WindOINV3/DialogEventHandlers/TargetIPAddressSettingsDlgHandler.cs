@@ -8,7 +8,6 @@ using WindOINV3.Common.Factory;
 using WindOINV3.DialogManager;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.UserControls.IPAddressControlLib;
 
 namespace WindOINV3.DialogEventHandlers
 {

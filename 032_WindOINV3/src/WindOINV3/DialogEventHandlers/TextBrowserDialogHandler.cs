@@ -23,7 +23,6 @@ using WindOINV3.Common.Factory;
 using WindOINV3.DialogManager;
 using WindOINV3.Global;
 using WindOINV3.ProjectDB;
-using WindOINV3.PropertySheetCDC;
 using WindOINV4.TagManager;
 using GartaVan;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;

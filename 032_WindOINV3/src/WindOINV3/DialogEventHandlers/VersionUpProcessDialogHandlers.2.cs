@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using TALVINIA.WNV.ExceptionManager.LoggerFile;
 
 using System.Windows.Forms;
 
@@ -33,11 +32,6 @@ using CommentFunctions = WindOINV3.CommentManager.Functions.CommentFunctions;
 using FindAppearInReferences = WindOINV3.CrossReference.Functions.FindAppearInReferences;
 using XRefGlobal =  WindOINV3.CrossReference.Helpers.Global;
 using SerializationManagerBase = WindOINV4.VersionUpBase.Core.SerializationManagerBase;
-using WindOINV3.ConfigurationManager.Config;
-using WindOINV3.DataOperation;
-using WindOINV3.DataOperation.CommentManagement.Helpers;
-using WindOINV3.FileOperation;
-using WindOINV3.FileOperation.FileManagement.Functions;
 using OpenFileDialogKKH = WindOINV3.FileOperation.Dialogs.OpenFileDialogKKH;
 
 namespace WindOINV3.DialogEventHandlers

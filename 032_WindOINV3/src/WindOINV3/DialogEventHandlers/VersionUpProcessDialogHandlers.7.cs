@@ -6,12 +6,9 @@ namespace WindOINV3.DialogEventHandlers
     using WindOINV4.VersionUpBase.Core;
     using WindOINV4.SerializationNV3Ver578.Core;
     using WindOINV3.ProjectDB;
-    using WindOINV3.DialogManager.VersionUp;
     using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
     using WindLDR.Globals.Functions;
     using WindLDR.Globals.Enums;
-    using WindLDR.DataDefinitions;
-    using WindLDR.ProjectDatabase;
     using WindLDR.Serialization;
     internal partial class VersionUpProcessDialogHandlers
     {

@@ -11,11 +11,9 @@ namespace WindOINV3.DialogEventHandlers
     using System.Drawing;
     using WindOINV3.DialogManager;
     using WindOINV3.Common.Factory;
-    using IO.Resources;
     using System.Drawing.Text;
     using WindLDR.Globals.Functions;
     using WindLDR.Globals.ResourceManagement;
-    using WindLDR.Globals.BaseClasses;
 
     /// <summary>
     /// Class ViewBrowserDlgHandler

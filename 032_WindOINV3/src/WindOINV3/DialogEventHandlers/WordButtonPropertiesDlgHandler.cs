@@ -10,7 +10,6 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.Factory;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Data.DataObjects.Module;
 using WindOINV3.DialogManager;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Serialization;
@@ -18,9 +17,7 @@ using WindOINV3.TriggerConditionManager;
 using WindOINV4.MonitorManager;
 using WindOINV4.TagManager;
 using WindOINV3.Serialization484;
-using WindLDR.Converters;
 using DevComponents.DotNetBar.Controls;
-using WindOINV4.UIL.ScreenEditor;
 using WindOINV4.NV4Converter;
 
 namespace WindOINV3.DialogEventHandlers

@@ -9,8 +9,6 @@ using WindOINV3.Common.Factory;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.DialogManager;
-using WindOINV3.Global.GlobalData;
-using WindOINV3.Global.Globals;
 using WindOINV3.TriggerConditionManager;
 using WindOINV4.TagManager;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;

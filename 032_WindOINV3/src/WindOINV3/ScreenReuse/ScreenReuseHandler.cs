@@ -8,13 +8,11 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.Enums;
-using WindOINV3.Data.Helper;
-using WindOINV3.Global.Controllers;
 using WindOINV3.PictureManager;
 using WindOINV3.ProjectDB;
 using WindOINV3.Serialization;
 using WindOINV4.TagManager;
-using WindOINV4.TagManager.Models;
+using MultiOIType = WindOINV3.Common.MultiOIType;
 
 namespace WindOINV3.ScreenReuse
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Resources;
 using System.Windows.Forms;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using WindLDR.Forms;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.UserControls;
@@ -13,16 +12,9 @@ using WindOINV3.CDC;
 using WindOINV3.Command;
 using WindOINV3.Common;
 using WindOINV3.Data;
-using WindOINV3.Data.DataObjects.PartsPallet;
-using WindOINV3.Data.DataObjects.Project;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Data.DataObjects.Symbol;
-using WindOINV3.Shape2;
 using WindOINV3.TriggerConditionManager;
-using WindOINV3.UserControls;
-using WindOINV3.UserControls.ClipBoards;
-using WindOINV3.UserControls.PropertyViewers;
 
 namespace WindOINV3.Windows
 {

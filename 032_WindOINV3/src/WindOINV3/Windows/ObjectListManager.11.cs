@@ -18,17 +18,11 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Converter;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV3.RunTimeCaches;
-using WindOINV3.WindDLR;
 using WindOINV4.MonitorManager;
-using WindOINV4.WndNetNamedPipeService;
-using WindOINV3.WindDLRProject;
-using WindOINV3.Converter.WNV4WNVConverter;
 #endregion
 
 #endregion

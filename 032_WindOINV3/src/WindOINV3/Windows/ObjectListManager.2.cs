@@ -9,16 +9,13 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CDC.DataDisplayCDC;
-using WindOINV3.Common.Utilities;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Global;
-using WindOINV3.PictureManager.Entities;
 using WindOINV3.Serialization;
 using WindOINV4.WNVHelp;
 using WINDLDR;
-using WindLDR.Globals.Common;
 using WindLDR.Globals.ResourceManagement;
 
 namespace WindOINV3.Windows

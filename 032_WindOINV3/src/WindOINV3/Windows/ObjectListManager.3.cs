@@ -1,5 +1,4 @@
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using TALVINIA.WNV.UserControls;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -10,7 +9,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC.DataDisplayCDC;
-using WindOINV3.Common.CDC.DataDisplayCDC.MessageCommandCDC;
 using WindOINV3.ConfigurationManager;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;

@@ -12,7 +12,6 @@ using WindOINV3.PictureManager;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using ConfigurationManagement;
 using WindOINV4.WNVHelp;
 using WindOINV4.TagManager;
 using WindOINV3.Data.DataObjects.Screen;

@@ -13,13 +13,8 @@ using WindOINV3.DialogEventHandlers;
 using WindOINV3.DialogManager;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV3.PropertySheetManager;
-using TALVINIA.WNV.File_Manager;
-using DataGridViewExtensions;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.Data.DataObjects.Screen;
-using WindOINV3.CDC.PLCMemoryData;
-using WindOINV3.Library;
 using WindOINV4.TagManager;
 using System.Linq;
 

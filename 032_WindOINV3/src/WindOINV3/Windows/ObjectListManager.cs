@@ -7,14 +7,11 @@ using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.DeviceCommunication;
-using WindOINV3.Script;
 using WindLDRComponent = WindOINV3.Data.DataObjects.Component;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Data.DataObjects.Operators;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Data.DataObjects.Screen;
 using System.Linq;
-using WindOINV3.Windows.Utilities;
 
 namespace WindOINV3.Windows
 {
@@ -125,7 +122,7 @@ namespace WindOINV3.Windows
             set { isNeedResized = value; }
         }
 
-        private static WINDLDR.MainForm mainForm;
+        private WINDLDR.MainForm mainForm;
         private bool ChkPart => mainForm.wnvObjectList1.chkPart.Checked;
         private bool ChkDrawing => mainForm.wnvObjectList1.chkDrawing.Checked;
         private bool ChkFrontLayer => mainForm.wnvObjectList1.chkFrontLayer.Checked;

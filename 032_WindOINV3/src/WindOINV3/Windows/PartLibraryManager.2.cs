@@ -10,24 +10,18 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.Common.Enums;
-using WindOINV3.DataManager;
-using WindOINV3.DataManager.Handlers;
 using WindOINV3.DialogManager.UserControls;
 using WindOINV3.Drawing;
-using WindOINV3.Global.LibManagement;
 using WindOINV3.PictureManager.Handlers;
 using WindOINV3.ProjectDB;
 using static WindLDR.Globals.ResourceManagement.XMLResourceManager;
 using WindLDR;
 using WindOINV3.RepManager;
-using WindLDR.Unique.ProjectDataManagement;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CDC.DataDisplayCDC;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.Constants;
 using WindOINV3.Data.DataObjects.Screen;
-using WindOINV3.WCFServiceManager;
 
 namespace WindOINV3.Windows
 {

@@ -8,15 +8,12 @@ using DevComponents.AdvTree;
 using System.Windows.Forms;
 using System.Diagnostics;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV3.PartLibInterface.PropertyDialog;
 using ExceptionManager = TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV3.CDC;
-using WindOINV3.DataModel;
 using WindOINV3.Common;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.RepManager;
 using WindLDR.Globals.Enums;
-using CommonDialogs;
 using WindOINV3.Serialization;
 
 #endregion

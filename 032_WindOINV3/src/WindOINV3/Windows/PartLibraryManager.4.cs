@@ -2,41 +2,21 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Diagnostics;
-using WindOINV3.CDC.CommonClasses;
 using WindLDR.Globals;
-using WindLDR.Globals.DBAccess;
-using WindOINV3.WindowsHandler;
 using System.Drawing.Design;
 using WindOINV3.Drawing;
 using DevComponents.AdvTree;
 using System.Windows.Forms;
-using WindOINV3.CommonLibrary;
-using WindOINV3.WindowsControlLibrary;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV3.Common;
 using WindLDR.Globals.Enums;
 using WindOINV3.CDC;
-using TALVINIA.WNV.WindLDRCommonInterface.Interfaces;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV3.PartLibrary;
-using WindOINV3.Drawing.Enums;
-using WindOINV3.SolutionBrowser;
 using WindOINV3.PictureManager.Handlers;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.CDC.Interfaces;
 using System.Drawing;
-using WindLDR.Model;
-using WindOINV4.Commands;
 using System.Drawing.Drawing2D;
 using WindOINV3.Data;
-using WindOINV3.Data.DataObjects.ProjectDB;
-using WindOINV3.Drawing.Classes;
-using WindOINV3.WNVShortcutsHandler;
-using WindOINV4.PropertySheet;
-using WindOINV3.Data.EditorState;
-using WindOINV4.NV4WNVInterfaceClasses;
-using WindOINV3.PropertySheetHandler;
-using WindOINV3.RepresentationManager.CrossReference;
 
 namespace WindOINV3.Windows
 {
@@ -150,10 +130,10 @@ namespace WindOINV3.Windows
                     ArchiveManager archManager = new ArchiveManager();
                     if (openFileDialog.ShowDialog() == DialogResult.OK)
                     {
-                        // The answer is kept across the loop. Once it is YES_TO_ALL, later name
+                        // The answer is kept across the loop. Once it is YesToAll, later name
                         // clashes replace the old library without asking. The starting value only
-                        // matters because it is not YES_TO_ALL, so the first clash always asks.
-                        ConfirmationDialogBoxResult confirmationDialogResult = ConfirmationDialogBoxResult.CANCEL_ALL;
+                        // matters because it is not YesToAll, so the first clash always asks.
+                        ConfirmationDialogBoxResult confirmationDialogResult = ConfirmationDialogBoxResult.Cancel;
                         
                         ConfirmationMessageBoxHandler messageBox = new ConfirmationMessageBoxHandler();
                         messageBox.ConfirmationMessageBox.Text = XMLResourceManager.Default.GetMLString("WNV_MESSAGE_TITLE_50");
@@ -175,7 +155,7 @@ namespace WindOINV3.Windows
                             // in case would still collide on disk.
                             if (IsNameContainInLibLstWithoutUpLower(folderName) == true)
                             {
-                                if (confirmationDialogResult != ConfirmationDialogBoxResult.YES_TO_ALL)
+                                if (confirmationDialogResult != ConfirmationDialogBoxResult.YesToAll)
                                 {
                                     messageBox.ShowConformationDialog(
                                         XMLResourceManager.Default.GetMLString("WNV_PART_LIBRARY_REPLACE_LIBRARY_50").Replace("{0}", folderName));
@@ -185,17 +165,17 @@ namespace WindOINV3.Windows
                                     // Skipping or stopping must still remove this archive's temp
                                     // folder. Otherwise each cancelled archive leaves an extracted
                                     // copy in the temp path.
-                                    if (messageBox.Result == ConfirmationDialogBoxResult.CANCEL_CURRENT)
+                                    if (messageBox.Result == ConfirmationDialogBoxResult.No)
                                     {
                                         Directory.Delete(tempFolder, true);
                                         continue;
                                     }
-                                    else if (messageBox.Result == ConfirmationDialogBoxResult.CANCEL_ALL)
+                                    else if (messageBox.Result == ConfirmationDialogBoxResult.Cancel)
                                     {
                                         Directory.Delete(tempFolder, true);
                                         break;
                                     }
-                                    else if (messageBox.Result == ConfirmationDialogBoxResult.YES_CONTINUE || messageBox.Result == ConfirmationDialogBoxResult.YES_TO_ALL)
+                                    else if (messageBox.Result == ConfirmationDialogBoxResult.Yes || messageBox.Result == ConfirmationDialogBoxResult.YesToAll)
                                     {
                                         // The old library folder is deleted before the move below.
                                         // Moving a directory onto an existing one fails.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using IComponent = WindOINV3.Common.IComponent;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -17,30 +18,15 @@ using WindOINV3.PictureManager;
 using WindOINV3.TriggerConditionManager;
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Reflection;
 using WindOINV3.Global;
 using WindOINV3.Data;
-using WindLDR.Predefine.Command.Type;
 using WindOINV3.DialogManager.UserControls;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using WindOINV3.Common.IO;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Enums;
 using System.Text;
 using static WindOINV3.CDC.PartLibConstants;
 using static WindOINV3.CDC.Helper;
-using WindLDR.Globals.Common;
-using WindOINV3.Global.Communication.RequestCommand;
-using WindOINV3.AssistMessageCDC;
-using WindOINV3.CDC.Classes;
-using WindOINV3.CDC.PartLibrary;
-using WindOINV3.CDC.PartLibrarry;
-using WindOINV3.CDC.DataObjects;
-using WindLDR.Globals.Context.MessageManager;
-using WindOINV3.CDC.Enums;
-using WindRGN;
-using WindOINV4.RegionManager;
-using WindOINV3.ConfigurationManager.Implement;
 
 namespace WindOINV3.Windows
 {

@@ -10,74 +10,28 @@ using System.Windows.Forms;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using TALVINIA.WNV.ExceptionManager.Exceptions;
-using TALVINIA.WNV.MLLookUpManager;
-using TALVINIA.WNV.SerializationWrapper.XMLSerializationManager;
 using WINDLDR;
-using WindLDR.Base.BaseClasses;
-using WindLDR.Core.ViewModelFactory;
-using WindLDR.DeviceComm.Interfaces;
-using WindLDR.DeviceComm.Models;
 using WindLDR.Globals;
 using WindLDR.Globals.Constants;
-using WindLDR.Globals.Delegates;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Helper;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Helper;
-using WindLDR.MyProjectView.DockPanels.Interfaces;
-using WindLDR.MyProjectView.DockPanels.SolutionExplorer;
-using WindLDR.MyProjectView.DockPanels.SolutionExplorer.Models;
-using WindLDR.MyProjectView.TabViews.RackEditor;
-using WindLDR.MyProjectView.WorkspaceBar;
-using WindLDR.MyProjectView.WorkspaceBar.Interfaces;
-using WindLDR.MyProjectView.WorkspaceBar.Models;
-using WindLDR.MyProjectView.WorkspaceBar.ViewModels;
-using WindLDR.NV4.ProjectComponents.ProjectTree.Models;
-using WindLDR.Security.Interfaces;
-using WindLDR.WinUserControlLib.Controls;
-using WindLDR.WinUserControlLib.Properties;
-using WindLDR.WinUserControlLib.UserControls.F1C1NoteUC.DataExchange;
-using WindLDR.WNV.ViewModelBase;
 using WindOINV3.CDC;
 using WindOINV3.Data;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.DialogManager.UserControls;
-using WindOINV3.DMan;
 using WindOINV3.Drawing;
-using WindOINV3.Drawing.Utils;
-using WindOINV3.FMan;
 using WindOINV3.Global;
-using WindOINV3.Global.Base_Classes;
 using WindOINV3.PictureManager;
 using WindOINV3.ProjectDB;
-using WindOINV3.ProjectDB.DataClasses;
 using WindOINV3.RepManager;
-using WindOINV3.ScreenEntityManager;
 using WindOINV3.Serialization;
-using WindOINV3.Serialization.NV4;
-using WindOINV3.Serialization.NV4.Bean;
-using WindOINV3.Serialization.NV4.Converter;
-using WindOINV3.Serialization.NV4.Utility;
-using WindOINV3.TMan;
 using WindOINV3.TriggerConditionManager;
-using WindOINV4.CommonDialog.PartLibrary;
 using WindOINV4.NV4Converter;
 using WindOINV4.TagManager;
 using WindOINV4.WCFNetNamedPipeService;
 using WindOINV4.WebPageEditor;
 using WindOINV4.WNVHelp;
-using WLRNVDIALOG.ProgressBarDialog;
-using WNVCommonDialog.Forms;
-using WNVCommonDialog.Forms.ModalDialog.PartLibrary;
-using WNVCommonDialog.Forms.OlderVersionNV4ImportExport;
-using WNVCommonDialog.Forms.OlderVersionNV4ImportExport.ImportVersionDialog;
-using WNVCommonDialog.Properties;
-using WNVExceptions;
-using WriteLog;
-using WriteToWNVLog;
-using WRZipUtility;
 using static WindOINV3.CDC.Helper;
 using TagInfo = WindLDR.MyProjectView.TabViews.RackEditor.TagInfo;
 using TagManagerDialog = WindLDR.MyProjectView.WorkspaceBar.Panels.TagAutoComplete.Forms.TagManagerDialog;
@@ -164,19 +118,6 @@ namespace WindOINV3.Windows
         private eEntityType currentType = (eEntityType)(-1);
         private static PartLibraryManager instance;
 
-        /// <summary>
-        /// Keeps one tree node together with its index keys for the standard, custom and sample
-        /// libraries. The indexes are held as strings.
-        /// </summary>
-        class LibTreeNodeCollection
-        {
-            public string nStandardLibIndex;
-            public string nCustomLibIndex;
-            public string nSampleLibIndex;
-            public Node oNode;
-         
-        }
-
 
         #endregion
 
@@ -224,7 +165,7 @@ namespace WindOINV3.Windows
 
         private Rectangle libScreenRect = Rectangle.Empty;
 
-        public static MainForm mainForm;
+        public MainForm mainForm;
         #region Properties
         public Color ListViewBackColor
         {

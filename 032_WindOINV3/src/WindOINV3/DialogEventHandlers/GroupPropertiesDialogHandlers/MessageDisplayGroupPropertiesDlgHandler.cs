@@ -4,14 +4,10 @@ using System.Windows.Forms;
 
 using WindOINV3.Common;
 using WindOINV3.Common.CDC.DataDisplayCDC;
-using WindOINV3.ConfigManagement;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Data.RepresentationManager;
-using WindOINV3.PartProperties.DialogEventHandlers;
 using WindOINV3.CDC;
 using WindOINV4.NV4Converter;
 using WindOINV3.PictureManager;
-using WindOINV3.WindLDR.Globals.Helper;
 using WindOINV4.WNVHelp;
 
 namespace WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers
