@@ -75,6 +75,11 @@ namespace WindOINV3
 
         private int nextAddressOfTimer;
 
+        //highest screen numbers in use, by screen type; password input popups are numbered from 3026
+        private static int BaseScreenCounter;
+        private static int PopUpScreenCounter;
+        private static int passwordInputScreenCounter = 3025;
+
         /// <summary>
         /// This dictionary is use for copy/paste process.
         /// Key is Old Id,

@@ -10,7 +10,6 @@
   using WindOINV3.Drawing;
   using WindOINV3.Global;
 using WindOINV3.TriggerConditionManager;
-  using static LadderCompiler.LDRCompilerAPI;
 
 namespace WindOINV3.DialogEventHandlers
   {

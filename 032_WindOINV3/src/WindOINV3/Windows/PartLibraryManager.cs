@@ -33,8 +33,6 @@ using WindOINV4.WCFNetNamedPipeService;
 using WindOINV4.WebPageEditor;
 using WindOINV4.WNVHelp;
 using static WindOINV3.CDC.Helper;
-using TagInfo = WindLDR.MyProjectView.TabViews.RackEditor.TagInfo;
-using TagManagerDialog = WindLDR.MyProjectView.WorkspaceBar.Panels.TagAutoComplete.Forms.TagManagerDialog;
 
 namespace WindOINV3.Windows
 {
