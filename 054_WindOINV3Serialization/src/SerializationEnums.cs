@@ -114,4 +114,218 @@ namespace WindOINV3.Serialization
     {
         IsAction = 2
     }
+
+    /// <summary>
+    /// Bit positions in a trend graph pen's style byte: colour, line type and line thickness.
+    /// </summary>
+    public enum PenDataBitSetter
+    {
+        filterOn_LINECOLOR = 0,
+        filterOn_LINETYPE = 1,
+        filterOn_LINETHICKNESS = 2
+    }
+
+    /// <summary>
+    /// Bit positions in a trend graph Y axis's device flag: the minimum and the maximum taken from
+    /// a device.
+    /// </summary>
+    public enum YAxisDevice
+    {
+        BIT_FOR_MINIMUM_DEVICE = 0,
+        BIT_FOR_MAXIMUM_DEVICE = 1
+    }
+
+    /// <summary>
+    /// The bits of a trend graph Y axis's data type byte that the float type sets together.
+    /// </summary>
+    public enum YAxisDataType
+    {
+        FLOAT_POWER_VALUE = 0,
+        BLOCK_DATA = 2,
+        CONTINUOUS_DATA = 3
+    }
+
+    /// <summary>
+    /// Grid line codes of the trend graph: dotted 2 and solid 6, as the writer stores them.
+    /// </summary>
+    public enum GridTypeValue
+    {
+        SMALL_DASH = 1,
+        DOTTED = 2,
+        DOT_DASH = 3,
+        DOUBLE_DOT_DASH = 4,
+        LONG_DASH = 5,
+        SOLID = 6
+    }
+
+    /// <summary>
+    /// Writing direction byte of a text shape.
+    /// </summary>
+    public enum eDirection
+    {
+        Vertical = 1
+    }
+
+    /// <summary>
+    /// Mode byte of the close screen action: 1 takes the screen from the reference device.
+    /// </summary>
+    public enum eCloseScreenActionDataMode
+    {
+        CORRESPOND_SEQUENTIALLY = 0,
+        USE_REFERENCE_DEVICE = 1
+    }
+
+    /// <summary>
+    /// Conversion code of a BCC data setting: 0 pads with zeros, 2 drops the leading zeros.
+    /// </summary>
+    public enum eBCCDataSettingConversionType_ES
+    {
+        zerosPrefix = 0,
+        PurgeLeadingZeros = 2
+    }
+
+    /// <summary>
+    /// Bit positions passed to BitOperations.
+    /// </summary>
+    public static class BitNumber
+    {
+        public const int Bit6 = 6;
+    }
+
+    /// <summary>
+    /// Trigger type and link type codes of a bit write command's first link entry: trigger type 5
+    /// links with type 17, any other with 16.
+    /// </summary>
+    public static class SerializerCDC
+    {
+        public enum eTriggerType
+        {
+            IL = 5
+        }
+
+        public enum LinkType
+        {
+            CONDITON_OUTPUT_LINK = 16,
+            CONDITON_OUTPUT_LINK_IL = 17
+        }
+    }
+
+    /// <summary>
+    /// Link type of a part's two link entries: 16 (0x10) for the first, 48 (0x30) for the second.
+    /// </summary>
+    public enum eLinkType
+    {
+        eLINK_TYPE_BUTTON = 16,
+        eLINK_TYPE_GOTOSCREENBUTTON = 48
+    }
+
+    /// <summary>
+    /// Link type of a part's two link entries: 16 (0x10) for the first, 48 (0x30) for the second.
+    /// </summary>
+    public enum eLinkDataType
+    {
+        PARTS_LINK = 16,
+        PART_FUNCTION = 16,
+        ACTION_LINK = 48,
+        PART_CATEGORY = 48
+    }
+
+    /// <summary>
+    /// Link type of a part's two link entries: 16 (0x10) for the first, 48 (0x30) for the second.
+    /// </summary>
+    public enum ePartsLinkData
+    {
+        DISPLAY_START = 16,
+        PICTUREPARTSHEADER = 48
+    }
+
+    /// <summary>
+    /// Link type of the message switching display's first link entry.
+    /// </summary>
+    public enum PART_LINK_DATA_PART_TYPE
+    {
+        MESSAGESWITCHINGDISPLAY = 16
+    }
+
+    /// <summary>
+    /// Link type of the message switching display's second link entry.
+    /// </summary>
+    public enum PART_LINK_DATA_APPEARANCE_TYPE
+    {
+        MESSAGESWITCHINGDISPLAY = 48
+    }
+
+    /// <summary>
+    /// Part IDs of the message switching display's link entries: 2 (display) for the first, its
+    /// own part ID 28 for the second.
+    /// </summary>
+    public enum PART_ID_DATA_STRUCT
+    {
+        PART_ID_DATA_MESSAGESWITCHINGDISPLAY = 2,
+        PART_ID_DATA_MESSAGESWITCHINGDISPLAY_APPEARANCE = 28
+    }
+
+    /// <summary>
+    /// Link type and part ID of a first link entry that points at a trigger condition.
+    /// </summary>
+    public enum PARTOBJ_LINK
+    {
+        TRIGGER = 0x10
+    }
+
+    public enum PARTOBJ_ID
+    {
+        TRIGGER_CHECK_ID = 0x02
+    }
+
+    /// <summary>
+    /// Part ID of a button's first link entry (the reader's button type, 7).
+    /// </summary>
+    public enum PARTID
+    {
+        WIDBUTTON = 7
+    }
+
+    /// <summary>
+    /// Link type and first-entry part ID of the multi-function button's link entries.
+    /// </summary>
+    public static class LinkData
+    {
+        public enum ELDT
+        {
+            ELDT_POINTER_DISPLAY_LIST = 16,
+            ELDT_POINTER_EXT_DATA = 48
+        }
+
+        public enum EXTR
+        {
+            EXTR_MULTIFUNCTION_BUTTON = 7
+        }
+    }
+
+    /// <summary>
+    /// Part IDs written into part headers: key button 51, pilot lamp 12, numerical input 19.
+    /// </summary>
+    public static class PD_ByteArrayData
+    {
+        public const byte KEYBUTTON = 51;
+    }
+
+    public static class eGroupType
+    {
+        public const byte PILOT_LAMP = 12;
+    }
+
+    public enum EXT_PART_DATA_TYPE
+    {
+        NUMERICAL_INPUT = 19
+    }
+
+    /// <summary>
+    /// Library kind byte of a picture display's picture data.
+    /// </summary>
+    public enum eLibraryKind
+    {
+        DEFAULT = 0
+    }
 }

@@ -219,7 +219,7 @@ namespace WindOINV3
             // The wireless interface is fetched by index rather than passed in. A project whose
             // USB function is Wireless is expected to carry a wireless entry, or the lookup and
             // cast can fail.
-            WifiInterfaceCDC wifiInterface= (WifiInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.wireless)];
+            WifiInterfaceCDC wifiInterface= (WifiInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI)];
 
             case5Str.WifiSettingLabel = RemoveSuffix("WNV_WIFI_ACCESS_POINT_50");
             case5Str.WifiSSIDLabel = RemoveSuffix("WNV_WIFI_NETWORK_SSID_50");
@@ -306,7 +306,7 @@ namespace WindOINV3
                 case eSelectableProtocol.Computer_Link:
                 case eSelectableProtocol.PLC_LINK:
                 case eSelectableProtocol.Slave:
-                case eSelectableProtocol.NotUsed:
+                case eSelectableProtocol.E_PROTOCOL_NA:
                 case eSelectableProtocol.MewTowerProtocol:
                 case eSelectableProtocol.MonitorDisplay:
                 case eSelectableProtocol.E_PROTOCOL_PRINTER:

@@ -667,13 +667,13 @@ namespace WindOINV3
 							btnItem.Checked = true;
 							break;
 						}
-					case eLineStyle.DashDot:
+					case eLineStyle.E_LONGDASHDOT:
 						{
 							ButtonItem btnItem = (ButtonItem)menuItem.SubItems[3];
 							btnItem.Checked = true;
 							break;
 						}
-					case eLineStyle.DashDotDot:
+					case eLineStyle.E_LONGDASHDOTDOT:
 						{
 							ButtonItem btnItem = (ButtonItem)menuItem.SubItems[4];
 							btnItem.Checked = true;
@@ -697,7 +697,7 @@ namespace WindOINV3
 		/// </summary>
 		private ePattern FindDefaultPattern()
 		{
-			ePattern defaultPattern = ePattern.SOLID;
+			ePattern defaultPattern = ePattern.E_FORE100;
 			bool firstTime = false;
 
 			foreach (IDrawComponent component in WNVManager.Default.ActiveScreen.SelectedComponents.List)

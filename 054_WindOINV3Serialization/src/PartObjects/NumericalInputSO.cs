@@ -1538,7 +1538,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else if ( displayDataRangeStruct.kindOFFLibrary == 0 && displayDataRangeStruct.kindONLibrary == 0 )
             {
-                partLabelCDC.ImageType = eImageType.NONE;
+                partLabelCDC.ImageType = eImageType.E_NO_IMAGE;
             }
             else
             { 
@@ -1615,7 +1615,7 @@ namespace WindOINV3.Serialization.PartObjects
                 displayDataRangeStruct.kindOFFLibrary = 3;
                 displayDataRangeStruct.kindONLibrary = 3;
             }
-            else if ( numericalInputCDC.ImageType == eImageType.NONE )
+            else if ( numericalInputCDC.ImageType == eImageType.E_NO_IMAGE )
             {
                 partLayerDataCDC.m_byOffLibraryNo = 0;
                 partLayerDataCDC.m_byOnLibraryNo = 0;
@@ -1680,14 +1680,14 @@ namespace WindOINV3.Serialization.PartObjects
             Int16 pointX = 0;
             switch ( tempNumericalInputCDC.TextAlignHorizontal )
             {
-                case eTextAlign.eHorizontalLeft:
+                case eTextAlign.E_ALIGN_LEFT:
                     pointX = (Int16)( a_rectActBox.Left + 1 );
                     break;
-                case eTextAlign.eHorizontalCenter:
+                case eTextAlign.E_ALIGN_CENTER:
                     // Integer division floors. For example, left 10 and right 59 give 34.
                     pointX = (Int16)( ( a_rectActBox.Left + a_rectActBox.Right ) / 2 );
                     break;
-                case eTextAlign.eHorizontalRight:
+                case eTextAlign.E_ALIGN_RIGHT:
                     pointX = (Int16)( a_rectActBox.Right - 1 );
                     break;
             }
@@ -1702,13 +1702,13 @@ namespace WindOINV3.Serialization.PartObjects
             Int16 pointY = 0;
             switch ( tempNumericalInputCDC.TextAlignVertical )
             {
-                case eTextAlign.eVerticalTop:
+                case eTextAlign.E_ALIGN_TOP:
                     pointY = (Int16)( a_rectActBox.Top + 1 );
                     break;
-                case eTextAlign.eVerticalCenter:
+                case eTextAlign.E_ALIGN_CENTER:
                     pointY = (Int16)( ( a_rectActBox.Top + a_rectActBox.Bottom ) / 2 );
                     break;
-                case eTextAlign.eVerticalBottom:
+                case eTextAlign.E_ALIGN_BOTTOM:
                     pointY = (Int16)( a_rectActBox.Bottom - 1 );
                     break;
             }
@@ -2177,7 +2177,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // plate colour.
                 primaryDataRangeStruct.plateColor = 0xf8;
             }
-            else if ( objNumericalInputCDC.ImageType == eImageType.NONE )
+            else if ( objNumericalInputCDC.ImageType == eImageType.E_NO_IMAGE )
             {
                 primaryDataRangeStruct.plateColor = 0xf8;//No view
             }

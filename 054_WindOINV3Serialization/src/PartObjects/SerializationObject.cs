@@ -63,12 +63,12 @@ namespace WindOINV3.Serialization.PartObjects
 
 			switch(a_eMagnification)
 				{
-				case eMagnification.mFiveTimes:		l_yRetVal = 0;	break;
-				case eMagnification.mFourTimes:		l_yRetVal = 1;	break;
-				case eMagnification.mThreeTimes:	l_yRetVal = 2;	break;
-				case eMagnification.mTwoTimes:		l_yRetVal = 3;	break;
-				case eMagnification.mOneTime:		l_yRetVal = 4;	break;
-				case eMagnification.mHalfTime:		l_yRetVal = 5;	break;
+				case eMagnification.E_MAGNIFICATION_5:		l_yRetVal = 0;	break;
+				case eMagnification.E_MAGNIFICATION_4:		l_yRetVal = 1;	break;
+				case eMagnification.E_MAGNIFICATION_3:	l_yRetVal = 2;	break;
+				case eMagnification.E_MAGNIFICATION_2:		l_yRetVal = 3;	break;
+				case eMagnification.E_MAGNIFICATION_1:		l_yRetVal = 4;	break;
+				case eMagnification.E_MAGNIFICATION_0_5:		l_yRetVal = 5;	break;
 				case eMagnification.mThirdTime:		l_yRetVal = 6;	break;
 				case eMagnification.mQuarterTime:	l_yRetVal = 7;	break;
 				case eMagnification.mFifthTime:		l_yRetVal = 8;	break;
@@ -90,16 +90,16 @@ namespace WindOINV3.Serialization.PartObjects
 			// Bytes above 8 are read as four times, matching the default of the writing overload.
 			switch(a_byMagnification)
 				{
-				case 0:		l_eRetVal = eMagnification.mFiveTimes;		break;
-				case 1:		l_eRetVal = eMagnification.mFourTimes;		break;
-				case 2:		l_eRetVal = eMagnification.mThreeTimes;		break;
-				case 3:		l_eRetVal = eMagnification.mTwoTimes;		break;
-				case 4:		l_eRetVal = eMagnification.mOneTime;		break;
-				case 5:		l_eRetVal = eMagnification.mHalfTime;		break;
+				case 0:		l_eRetVal = eMagnification.E_MAGNIFICATION_5;		break;
+				case 1:		l_eRetVal = eMagnification.E_MAGNIFICATION_4;		break;
+				case 2:		l_eRetVal = eMagnification.E_MAGNIFICATION_3;		break;
+				case 3:		l_eRetVal = eMagnification.E_MAGNIFICATION_2;		break;
+				case 4:		l_eRetVal = eMagnification.E_MAGNIFICATION_1;		break;
+				case 5:		l_eRetVal = eMagnification.E_MAGNIFICATION_0_5;		break;
 				case 6:		l_eRetVal = eMagnification.mThirdTime;		break;
 				case 7:		l_eRetVal = eMagnification.mQuarterTime;	break;
 				case 8:		l_eRetVal = eMagnification.mFifthTime;		break;
-				default:	l_eRetVal = eMagnification.mFourTimes;		break;
+				default:	l_eRetVal = eMagnification.E_MAGNIFICATION_4;		break;
 				}
 
 			return l_eRetVal;
@@ -188,9 +188,9 @@ namespace WindOINV3.Serialization.PartObjects
 			// Unlisted patterns are written as 0, which reads back as hollow.
 			switch(a_ePattern)
 				{
-				case ePattern.mHollow:						l_yRetVal =  0;	break;
-                case ePattern.mSolid:						l_yRetVal =  2;	break;
-                case ePattern.mClear:						l_yRetVal =  7;	break;
+				case ePattern.E_NONE:						l_yRetVal =  0;	break;
+                case ePattern.E_FORE100:						l_yRetVal =  2;	break;
+                case ePattern.E_BACK100:						l_yRetVal =  7;	break;
                 case ePattern.mDiagonalHatch:				l_yRetVal =  3;	break;
                 case ePattern.mDiagonalHatchIntense:		l_yRetVal =  4;	break;
                 case ePattern.mForwardDiagonalHatch:		l_yRetVal =  8;	break;
@@ -226,15 +226,15 @@ namespace WindOINV3.Serialization.PartObjects
 		/// <returns>ePattern</returns>
 		protected ePattern GetPatternType(byte a_byPattern)
 			{
-			ePattern l_eRetVal = ePattern.mHollow;
+			ePattern l_eRetVal = ePattern.E_NONE;
 
 			// Any byte without a listed pattern, including the gaps in the code range, is read as
 			// hollow.
 			switch(a_byPattern)
 				{
-				case 0:		l_eRetVal = ePattern.mHollow;						break;
-                case 2:		l_eRetVal = ePattern.mSolid;						break;
-                case 7:		l_eRetVal = ePattern.mClear;						break;
+				case 0:		l_eRetVal = ePattern.E_NONE;						break;
+                case 2:		l_eRetVal = ePattern.E_FORE100;						break;
+                case 7:		l_eRetVal = ePattern.E_BACK100;						break;
                 case 3:		l_eRetVal = ePattern.mDiagonalHatch;				break;
                 case 4:		l_eRetVal = ePattern.mDiagonalHatchIntense;			break;
                 case 8:		l_eRetVal = ePattern.mForwardDiagonalHatch;			break;
@@ -257,7 +257,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case 41:	l_eRetVal = ePattern.mStandardHorizontalLinePat;	break;
                 case 42:	l_eRetVal = ePattern.mGasPipePat;					break;
                 case 43:	l_eRetVal = ePattern.mDiamondPattern ;				break;
-				default:	l_eRetVal = ePattern.mHollow;						break;
+				default:	l_eRetVal = ePattern.E_NONE;						break;
 				}
 			return l_eRetVal;
 		}		//GetPatternType(byte a_byPattern)
@@ -281,9 +281,9 @@ namespace WindOINV3.Serialization.PartObjects
 			//Horizontal
 			switch(a_rPartLabelCDC.TextAlignHorizontal)
 				{
-				case eTextAlign.mHorzCenter:	l_uiValue >>= 1;		break;
-				case eTextAlign.mHorzLeft:		l_uiValue = 0x0001;		break;
-				case eTextAlign.mHorzRight:		l_uiValue <<= 1;		break;
+				case eTextAlign.E_ALIGN_CENTER:	l_uiValue >>= 1;		break;
+				case eTextAlign.E_ALIGN_LEFT:		l_uiValue = 0x0001;		break;
+				case eTextAlign.E_ALIGN_RIGHT:		l_uiValue <<= 1;		break;
 				// Group-left sets bit 3 on top of the left bit: (1 << 3) | 1 = 9.
 				case eTextAlign.mHorzGroupLeft: l_uiValue <<= 3;	l_uiValue |= 0x0001;	break;
 				case eTextAlign.mHorzGroupCenter: 
@@ -296,9 +296,9 @@ namespace WindOINV3.Serialization.PartObjects
 			//Vertical
 			switch(a_rPartLabelCDC.TextAlignVertical)
 				{
-				case eTextAlign.mVertCenter:	l_uiValue = 0;			break;
-				case eTextAlign.mVertTop:		l_uiValue = 0x0001;		l_uiValue <<= (3+1);	break;
-				case eTextAlign.mVertBottom:	l_uiValue = 0x0001;		l_uiValue <<= (4+1);	break;
+				case eTextAlign.E_ALIGN_CENTER:	l_uiValue = 0;			break;
+				case eTextAlign.E_ALIGN_TOP:		l_uiValue = 0x0001;		l_uiValue <<= (3+1);	break;
+				case eTextAlign.E_ALIGN_BOTTOM:	l_uiValue = 0x0001;		l_uiValue <<= (4+1);	break;
 				// 1 << 7 = 0x80, plus the top bit 0x10, gives 0x90. The reader tests bit 4 first
 				// and then bit 7 to tell group-top from top.
 				case eTextAlign.mVertGroupTop:	l_uiValue = 0x0001;		l_uiValue <<= (6+1);	l_uiValue |= 0x0010;	break;
@@ -317,36 +317,36 @@ namespace WindOINV3.Serialization.PartObjects
 		protected void SetTextAlignment(ref PartLabelCDC a_rPartLabelCDC, byte a_byAlignText)
 			{
 			//Horizontal
-			a_rPartLabelCDC.TextAlignHorizontal = eTextAlign.mHorzCenter;
+			a_rPartLabelCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_CENTER;
 			// Bit 0 marks a left edge and bit 1 a right edge; if neither is set, the label stays
 			// centred. Bit 3 only chooses between the plain and the group variant of that edge. A
 			// byte of 9 (bits 0 and 3) therefore reads back as group-left, whichever group
 			// alignment was written.
 			if(WindOINV3.Common.BitOperations.GetBitAtPosition(a_byAlignText, 0) == true)
 				{
-				a_rPartLabelCDC.TextAlignHorizontal =( WindOINV3.Common.BitOperations.GetBitAtPosition(a_byAlignText, 3) == true ? eTextAlign.mHorzGroupLeft : eTextAlign.mHorzLeft);
+				a_rPartLabelCDC.TextAlignHorizontal =( WindOINV3.Common.BitOperations.GetBitAtPosition(a_byAlignText, 3) == true ? eTextAlign.mHorzGroupLeft : eTextAlign.E_ALIGN_LEFT);
 				}
 			else
 				{
 				if(WindOINV3.Common.BitOperations.GetBitAtPosition(a_byAlignText, 1) == true)
 					{
-					a_rPartLabelCDC.TextAlignHorizontal = ( WindOINV3.Common.BitOperations.GetBitAtPosition(a_byAlignText, 3) == true ? eTextAlign.mHorzGroupRight : eTextAlign.mHorzRight);
+					a_rPartLabelCDC.TextAlignHorizontal = ( WindOINV3.Common.BitOperations.GetBitAtPosition(a_byAlignText, 3) == true ? eTextAlign.mHorzGroupRight : eTextAlign.E_ALIGN_RIGHT);
 					}
 				}
 
 			//Vertical
-			a_rPartLabelCDC.TextAlignVertical = eTextAlign.mVertCenter;
+			a_rPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_CENTER;
 			// Bit 4 means top, refined to group-top by bit 7. Bit 5 means bottom only when bit 4
 			// is clear. No byte reads back as group-bottom.
 			if(WindOINV3.Common.BitOperations.GetBitAtPosition(a_byAlignText, 4) == true)
 				{
 				a_rPartLabelCDC.TextAlignVertical = ( WindOINV3.Common.BitOperations.GetBitAtPosition(a_byAlignText, 7) == true ? eTextAlign.mVertGroupTop : 
-					eTextAlign.mVertTop);
+					eTextAlign.E_ALIGN_TOP);
 				}
 			else
 				{
 				if(WindOINV3.Common.BitOperations.GetBitAtPosition(a_byAlignText, 5) == true)
-					a_rPartLabelCDC.TextAlignVertical = eTextAlign.mVertBottom;
+					a_rPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_BOTTOM;
 				}
 			}		//SetTextAlignment(byte a_byAlignText)
 

@@ -306,7 +306,7 @@ namespace WindOINV3.DialogEventHandlers
                     projectSettingCDC.OILinkBaudRate = eBaudRate.E_115200;
                     (objInterfaceBaseCDC as OILinkInterfaceCDC).BaudRate = eBaudRate.E_115200;
                     break;
-                case eCommunicationInterfaceType.INTERFACE_1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     {
                         switch (eProtocol)
                         {
@@ -346,7 +346,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.INTERFACE_2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     {
                         switch (eProtocol)
                         {
@@ -382,7 +382,7 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                     }
 
-                case eCommunicationInterfaceType.INTERFACE_3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     {
                         switch (eProtocol)
                         {
@@ -429,7 +429,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (eCommInterface)
             {
-                case eCommunicationInterfaceType.INTERFACE_1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     {
                         switch (eProtocol)
                         {
@@ -464,7 +464,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.INTERFACE_2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     {
                         switch (eProtocol)
                         {
@@ -497,7 +497,7 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                     }
 
-                case eCommunicationInterfaceType.INTERFACE_3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     {
                         switch (eProtocol)
                         {

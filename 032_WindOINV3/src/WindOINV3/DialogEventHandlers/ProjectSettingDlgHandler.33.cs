@@ -46,7 +46,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (eCommInterface)
             {
-                case eCommunicationInterfaceType.COM1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     switch (eProtocol)
                     {
                         case eSelectableProtocol.ProgramTool:
@@ -89,7 +89,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.COM2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     switch (eProtocol)
                     {
                         case eSelectableProtocol.ProgramTool:
@@ -122,7 +122,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.COM3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     switch (eProtocol)
                     {
                         case eSelectableProtocol.ProgramTool:
@@ -167,7 +167,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (eCommInterface)
             {
-                case eCommunicationInterfaceType.COM1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     switch (eProtocol)
                     {
                         case eSelectableProtocol.ProgramTool:
@@ -201,7 +201,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.COM2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     switch (eProtocol)
                     {
                         case eSelectableProtocol.ProgramTool:
@@ -232,7 +232,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.COM3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     switch (eProtocol)
                     {
                         case eSelectableProtocol.ProgramTool:
@@ -274,7 +274,7 @@ namespace WindOINV3.DialogEventHandlers
                 // the dialog controls and objLocalEthernetInterface unchanged.
                 switch (a_eProtocol)
                 {
-                    case eSelectableProtocol.NONE:
+                    case eSelectableProtocol.E_PROTOCOL_NA:
                     case eSelectableProtocol.ProgramTool:
                     case eSelectableProtocol.SerialProxy:
                     case eSelectableProtocol.LSLGBUCier:
