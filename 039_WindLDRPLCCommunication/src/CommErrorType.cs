@@ -43,6 +43,15 @@ namespace WindLDR.PLCCommunication
         NGCode_HardwareError,
         NGCode_CpuPortError,
         NGCode_MemoryCartridgeUploadError ,
-        NGCode_ConnectionSettingsError
+        NGCode_ConnectionSettingsError,
+        CommErrorAllErrors,
+        CommErrorRXOVER,
+        CommErrorOVERRUN,
+        CommErrorRXPARITY,
+        CommErrorFRAME,
+        CommErrorBREAK,
+        CommErrorTXFULL,
+        CommErrorOther,
+        CommErrorMax
     };
 }

@@ -165,7 +165,7 @@ namespace WindLDR.PLCCommunication
             this.lblErrorReason = new LabelX();
             this.btnOK = new ButtonX();
             this.btnAutomaticDetection = new ButtonX();
-            this.picErrIcon.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.picErrIcon).BeginInit();
             base.SuspendLayout();
             this.picErrIcon.Location = new Point(13, 13);
             this.picErrIcon.Name = "picErrIcon";
@@ -228,7 +228,7 @@ namespace WindLDR.PLCCommunication
             base.ShowInTaskbar = false;
             base.StartPosition = FormStartPosition.CenterScreen;
             this.HelpButtonClicked += new CancelEventHandler(this.CommunicationMessageDialog_HelpButtonClicked);
-            this.picErrIcon.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.picErrIcon).EndInit();
             base.ResumeLayout(false);
         }
 

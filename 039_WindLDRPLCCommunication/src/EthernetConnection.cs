@@ -8,7 +8,6 @@ using System.Net.NetworkInformation;
 using CommSettings = WindLDR.Globals.PLCCommunication.CommunicationSettings;
 using Ethernet = WindLDR.Globals.PLCCommunication.CommunicationSettings.Ethernet;
 using GlobalFunction = WindLDR.Globals.Functions.GlobalFunctions;
-using CommonException = CommonExceptions.PLCCommunicationException;
 using GlobalSettings = WindLDR.Globals.Enums;
 using System.Windows.Forms;
 
@@ -93,7 +92,7 @@ namespace WindLDR.PLCCommunication
                 if (showMessage)
                 {
                     m_commError.IncrementErrorCount(CommErrorType.CommErrorUnableToOpenComPort);
-                    m_commError.ShowErrorMesage(CommonExceptions.PlcCommunicationResourceId.IDS_IPConnectionFailed, this.ethenetSettings.SelectedIPAddress);
+                    m_commError.ShowErrorMesage(PlcCommunicationResourceId.IDS_IPConnectionFailed, this.ethenetSettings.SelectedIPAddress);
                 }
                 return false;
             }

@@ -730,7 +730,7 @@ namespace WindLDR.PLCCommunication
                     uint programSize = 0;
 
                     //verify the reply received from the PLC to check if it supports the required formatting
-                    if ((datafromPLC[0] == (byte)MessageCode.ACK) &&
+                    if ((datafromPLC[0] == (byte)CtrlChar.ACK) &&
                         (datafromPLC[3] == (byte)'1'))
                     {
                         byte[] byteArray = new byte[9];
@@ -741,7 +741,7 @@ namespace WindLDR.PLCCommunication
                         long programSizeInHex = long.Parse(Encoding.ASCII.GetString(byteArray),NumberStyles.HexNumber);
                         programSize = (uint)ladder.GetPlc().GetTotalCodeSize(programSizeInHex);
                     }
-                    else if ((datafromPLC[0] == (byte)MessageCode.ACK) &&
+                    else if ((datafromPLC[0] == (byte)CtrlChar.ACK) &&
                         (datafromPLC[3] == (byte)'2') &&
                         (datafromPLC[4] == (byte)'1') &&
                         (datafromPLC[5] == (byte)'3'))
@@ -758,7 +758,7 @@ namespace WindLDR.PLCCommunication
                         m_connection.Close();
                         return false;
                     }
-                    else if ((datafromPLC[0] == (byte)MessageCode.ACK) &&
+                    else if ((datafromPLC[0] == (byte)CtrlChar.ACK) &&
                          (datafromPLC[3] == (byte)'2') &&
                          (datafromPLC[4] == (byte)'1') &&
                          (datafromPLC[5] == (byte)'4'))
@@ -1686,7 +1686,7 @@ namespace WindLDR.PLCCommunication
             buffer.Add((byte)crc[0]);
             buffer.Add((byte)crc[1]);
 
-            buffer.Add((byte)MessageCode.CR);
+            buffer.Add((byte)CtrlChar.CR);
             return buffer.ToArray();
         }
         #endregion

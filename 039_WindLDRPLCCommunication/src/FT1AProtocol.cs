@@ -423,7 +423,7 @@ namespace WindLDR.PLCCommunication
             byte[] writeProgramSize = new byte[30];
 
             
-            writeProgramSize[0] = ConstProtocol.STX;
+            writeProgramSize[0] = (byte)CtrlChar.STX;
             //station number
             writeProgramSize[1] = (byte)'F';
             writeProgramSize[2] = (byte)'F';
@@ -488,7 +488,7 @@ namespace WindLDR.PLCCommunication
                 {
                     // The packet is taken as accepted only when the reply starts with ACK and
                     // holds the character '0' at offset 4.
-                    if (reply[0] == ConstProtocol.ACK && reply[4] == (byte)'0')
+                    if (reply[0] == (byte)CtrlChar.ACK && reply[4] == (byte)'0')
                         programEnd = true;
                 }
 
@@ -536,7 +536,7 @@ namespace WindLDR.PLCCommunication
 
             byte[] downloadRequest = new byte[systemDownloadRequestLength];
             byte[] deviceNumber = System.Text.Encoding.ASCII.GetBytes(String.Format("{0:X2}", this.GetDeviceNumber()));
-            downloadRequest[0] = ConstProtocol.ENQ;
+            downloadRequest[0] = (byte)CtrlChar.ENQ;
             downloadRequest[1] = deviceNumber[0];
             downloadRequest[2] = deviceNumber[1];
             downloadRequest[3] = 0x31;
@@ -597,9 +597,9 @@ namespace WindLDR.PLCCommunication
                     const byte nessack0   =0x30;
                     const byte nessack1   =0x31;
                     const byte nessack3   =0x33;
-                    if (readReplyBuffer[0] == ConstProtocol.ACK && readReplyBuffer[3] == ackSubCode)
+                    if (readReplyBuffer[0] == (byte)CtrlChar.ACK && readReplyBuffer[3] == ackSubCode)
                         isDownloadRequestAccepted = true;
-                    else if (readReplyBuffer[0] == ConstProtocol.NACK && readReplyBuffer[3] == nessack0 && readReplyBuffer[4] == nessack1 && readReplyBuffer[5] == nessack3)
+                    else if (readReplyBuffer[0] == (byte)CtrlChar.NAK && readReplyBuffer[3] == nessack0 && readReplyBuffer[4] == nessack1 && readReplyBuffer[5] == nessack3)
                     {
                         // NACK 0 1 3
                         // PLC can not be accepted to Download system programm
@@ -744,7 +744,7 @@ namespace WindLDR.PLCCommunication
             const byte Continue = 0x31;               //1
             const byte LastDataPackage = 0x30;               //0
 
-            systemProgramPacket[0] = ConstProtocol.STX;
+            systemProgramPacket[0] = (byte)CtrlChar.STX;
             //station number
             systemProgramPacket[panelNumberByte] = (byte)'F';
             systemProgramPacket[panelNumberByte+1] = (byte)'F';

@@ -71,7 +71,7 @@ namespace WindLDR.PLCCommunication
             // ShowErrorMessage passes over CommErrorNgReplyReceived when a more specific counter
             // also moved.
             CommunicationError.IncrementErrorCount((int)CommErrorType.CommErrorAllErrors);
-            CommunicationError.IncrementErrorCount((int)CommErrorType.CommErrorNgReplyReceived);
+            CommunicationError.IncrementErrorCount((int)CommErrorType.CommErrorPLCReturnedNG);
 
             // The code is read as a CommErrorType value. Any value without its own case is counted
             // as NGCode_UnknownError, so exactly one specific counter rises per call.
@@ -157,7 +157,7 @@ namespace WindLDR.PLCCommunication
                     break;
 
         default:
-        CommunicationError.IncrementErrorCount((int)CommErrorType.NGCode_UnknownError);
+        CommunicationError.IncrementErrorCount((int)CommErrorType.NGCode_Other);
             break;
     }
 
@@ -400,14 +400,14 @@ public void ShowErrorMessage(PlcCommunicationResourceId errorCaptionId, PlcCommu
         {
             errorMsgDetails = CommunicationErrorMessage(errorCounter[i]);
             currentErrorNo = errorCounter[i];   // Store last error no
-            if(errorCounter[i] != (int)CommErrorType.CommErrorNgReplyReceived)  // neglect communication error.
+            if(errorCounter[i] != (int)CommErrorType.CommErrorPLCReturnedNG)  // neglect communication error.
             {
                 break;
             }
         }
     }
     dlgCommunicationError.ChangeDialogSize(CommunicationErrorMessageId(currentErrorNo));
-    if (CommErrorType.NGCode_SDAccessError == (CommErrorType)currentErrorNo)
+    if (CommErrorType.NGCode_ProtectError == (CommErrorType)currentErrorNo)
     { 
         dlgCommunicationError.InvokeCommunicationMessageDialog(errorCaption, errorMsgDetails, errorTitle, false, 1, 0);
     }
@@ -504,9 +504,9 @@ private string CommunicationErrorMessage(int ErrorNo)
     // changes which messages get the suffix.
     if(ErrorNo >= (int)CommErrorType.NGCode_IllegalOperandCode 
         && ErrorNo <= (int)CommErrorType.NGCode_ProcedureDataCountError 
-        && ErrorNo != (int)CommErrorType.NGCode_SDAccessError)
+        && ErrorNo != (int)CommErrorType.NGCode_ProtectError)
     {
-        commErrorMsg += xmlResourceManager.GetMLString(CommunicationErrorMessageId((int)CommErrorType.CommErrorNgReplyReceived).ToString());
+        commErrorMsg += xmlResourceManager.GetMLString(CommunicationErrorMessageId((int)CommErrorType.CommErrorPLCReturnedNG).ToString());
     }
     return commErrorMsg;
 }
@@ -558,7 +558,7 @@ private PlcCommunicationResourceId CommunicationErrorMessageId(int ErrorNo)
             return PlcCommunicationResourceId.IDS_UnableToOpenComPort;
         case ((int)CommErrorType.CommErrorUnableToSelectDevice):
             return PlcCommunicationResourceId.IDS_UnableToSelectDevice;
-        case ((int)CommErrorType.CommErrorNgReplyReceived):
+        case ((int)CommErrorType.CommErrorPLCReturnedNG):
             return PlcCommunicationResourceId.IDS_NGReplyReceived;
         case ((int)CommErrorType.NGCode_IllegalOperandCode):
             return PlcCommunicationResourceId.IDS_NGCodeIllegalOperandCode;
@@ -586,7 +586,7 @@ private PlcCommunicationResourceId CommunicationErrorMessageId(int ErrorNo)
             return PlcCommunicationResourceId.IDS_NGCodeOvertimeFramingError;
         case ((int)CommErrorType.NGCode_ExtensionUnitError):
             return PlcCommunicationResourceId.IDS_NGCodeExtensionUnitError;
-        case ((int)CommErrorType.NGCode_SDAccessError):
+        case ((int)CommErrorType.NGCode_ProtectError):
             return PlcCommunicationResourceId.IDS_NGCodeSDAccessError;
         case ((int)CommErrorType.NGCode_ProtectCodeError):
             return PlcCommunicationResourceId.IDS_NGCodeProtectCodeError;
@@ -606,7 +606,7 @@ private PlcCommunicationResourceId CommunicationErrorMessageId(int ErrorNo)
             return PlcCommunicationResourceId.IDS_NGCodeProcedureDataCountError;
         // NGCode_UnknownError uses the IDS_NGCodeHardwareError text, and NGCode_HardwareError uses
         // IDS_NGCodeMicroSmartHardwareError.
-        case ((int)CommErrorType.NGCode_UnknownError):
+        case ((int)CommErrorType.NGCode_Other):
             return PlcCommunicationResourceId.IDS_NGCodeHardwareError;
         case ((int)CommErrorType.NGCode_HardwareError):
             return PlcCommunicationResourceId.IDS_NGCodeMicroSmartHardwareError;

@@ -16,7 +16,11 @@ namespace WindLDR.PLCCommunication
         Unprotected = 0, 
         WriteProtect, 
         ReadProtected, 
-        WriteReadProtect 
+        WriteReadProtect,
+        ProtectTypeProgram,
+        ProtectTypeBoth,
+        PERMANENT_WP,
+        INTELOCK_RP
     };
 
     public enum CommunicationType

@@ -88,7 +88,13 @@ namespace WindLDR.PLCCommunication
 
         IDS_InvalidFilePath,
 
-        IDS_NGCodeConnectionSettingsError
+        IDS_NGCodeConnectionSettingsError,
+        IDS_SystemDownload,
+        IDS_DownLoadSystemProgramErrorMessage,
+        PROCESSING_ERROR,
+        INVALID_FILE_NAME,
+        SD_MEMORY_CARD_NOT_INSERTED,
+        WRITE_PROTECTED_MODE_ON_SD_CARD
 
     };
 }

@@ -15,7 +15,6 @@ using WindLDR.DataClasses.Online;
 using System.Windows.Forms;
 using PLCDataFileManager.FileData;
 using WindLDR.CommonExceptions;
-using WindLDR.DataClasses.Util;
 using System.Timers;
 
 namespace PLCDataFileManager.Protocol

@@ -1,0 +1,287 @@
+// Stand-in for a programmable controller (a device this build cannot have): a small server on
+// loopback that answers the maintenance protocol as the project's protocol classes send it.
+// A download stores the program it is sent, an upload returns the program stored, a read returns
+// the device memory and a write changes it; M8000 starts and stops it and M8125 shows the run
+// state. Started by the test or the try that uses it, on a port the system hands out.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace PlcDeviceStandIn
+{
+    public class PlcDevice : IDisposable
+    {
+        const byte ENQ = 0x05, ACK = 0x06, NAK = 0x15, CR = 0x0D;
+        // NAK codes: 0 BCC error, 3 command error.
+        const int NakBcc = 0, NakCommand = 3;
+
+        readonly TcpListener listener;
+        readonly Thread thread;
+        readonly object memoryLock = new object();
+        readonly Dictionary<char, byte[]> wordMemory = new Dictionary<char, byte[]>();
+        readonly Dictionary<string, bool> bits = new Dictionary<string, bool>();
+        byte[] program = new byte[0];
+        int expectedProgramSize = -1;
+        volatile bool stopping;
+
+        public PlcDevice()
+        {
+            listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            thread = new Thread(Serve) { IsBackground = true };
+            thread.Start();
+        }
+
+        public int Port
+        {
+            get { return ((IPEndPoint)listener.LocalEndpoint).Port; }
+        }
+
+        /// <summary>
+        /// The program the last download stored.
+        /// </summary>
+        public byte[] Program
+        {
+            get { lock (memoryLock) { return program; } }
+        }
+
+        public bool IsRunning
+        {
+            get { return Bit("M8000"); }
+        }
+
+        /// <summary>
+        /// The value of a 16-bit device, e.g. ('D', 10).
+        /// </summary>
+        public ushort Word(char operandChar, int number)
+        {
+            lock (memoryLock)
+            {
+                byte[] memory = Memory(operandChar);
+                return (ushort)((memory[2 * number] << 8) | memory[(2 * number) + 1]);
+            }
+        }
+
+        void Serve()
+        {
+            while (!stopping)
+            {
+                TcpClient client;
+                try
+                {
+                    client = listener.AcceptTcpClient();
+                }
+                catch (SocketException)
+                {
+                    return;
+                }
+                catch (ObjectDisposedException)
+                {
+                    return;
+                }
+                using (client)
+                using (NetworkStream stream = client.GetStream())
+                {
+                    List<byte> frame = new List<byte>();
+                    byte[] buffer = new byte[4096];
+                    try
+                    {
+                        int count;
+                        while ((count = stream.Read(buffer, 0, buffer.Length)) > 0)
+                        {
+                            for (int i = 0; i < count; i++)
+                            {
+                                frame.Add(buffer[i]);
+                                if (buffer[i] == CR)
+                                {
+                                    byte[] reply = Answer(frame.ToArray());
+                                    stream.Write(reply, 0, reply.Length);
+                                    frame.Clear();
+                                }
+                            }
+                        }
+                    }
+                    catch (System.IO.IOException)
+                    {
+                    }
+                }
+            }
+        }
+
+        static uint Bcc(IList<byte> data, int length)
+        {
+            uint bcc = 0;
+            for (int i = 0; i < length; i++)
+            {
+                bcc ^= data[i];
+            }
+            return bcc;
+        }
+
+        static byte[] Reply(byte head, string device, string body)
+        {
+            List<byte> reply = new List<byte>();
+            reply.Add(head);
+            reply.AddRange(Encoding.ASCII.GetBytes(device + "0" + body));
+            reply.AddRange(Encoding.ASCII.GetBytes(Bcc(reply, reply.Count).ToString("X2")));
+            reply.Add(CR);
+            return reply.ToArray();
+        }
+
+        static byte[] Nak(string device, int code)
+        {
+            List<byte> reply = new List<byte>();
+            reply.Add(NAK);
+            reply.AddRange(Encoding.ASCII.GetBytes(device + code.ToString("X2")));
+            reply.AddRange(Encoding.ASCII.GetBytes(Bcc(reply, reply.Count).ToString("X2")));
+            reply.Add(CR);
+            return reply.ToArray();
+        }
+
+        /// <summary>
+        /// ENQ, device number (2), continue flag, command, BCC (2), CR.
+        /// </summary>
+        byte[] Answer(byte[] frame)
+        {
+            if (frame.Length < 7 || frame[0] != ENQ)
+            {
+                return Nak("FF", NakCommand);
+            }
+            string device = Encoding.ASCII.GetString(frame, 1, 2);
+            int bccIndex = frame.Length - 3;
+            if (Convert.ToUInt32(Encoding.ASCII.GetString(frame, bccIndex, 2), 16) != Bcc(frame, bccIndex))
+            {
+                return Nak(device, NakBcc);
+            }
+            bool isTransferRequest = frame[3] == (byte)'1';
+            string command = Encoding.ASCII.GetString(frame, 4, bccIndex - 4);
+            lock (memoryLock)
+            {
+                if (isTransferRequest)
+                {
+                    return TransferRequest(device, command);
+                }
+                if (expectedProgramSize >= 0)
+                {
+                    program = FromHex(command, 0, expectedProgramSize);
+                    expectedProgramSize = -1;
+                    return Reply(ACK, device, string.Empty);
+                }
+                return Command(device, command);
+            }
+        }
+
+        /// <summary>
+        /// Read/write flag, transfer mode, size as eight hex characters.
+        /// </summary>
+        byte[] TransferRequest(string device, string command)
+        {
+            if (command.Length < 10)
+            {
+                return Nak(device, NakCommand);
+            }
+            if (command[0] == 'W')
+            {
+                expectedProgramSize = int.Parse(command.Substring(2, 8), NumberStyles.HexNumber);
+                return Reply(ACK, device, string.Empty);
+            }
+            return Reply(ACK, device, program.Length.ToString("X8"));
+        }
+
+        byte[] Command(string device, string command)
+        {
+            if (command == "R")
+            {
+                return Reply(ACK, device, ToHex(program, 0, program.Length));
+            }
+            if (command == "RS")
+            {
+                // Run state, monitor, protection, type, then reserved characters.
+                return Reply(ACK, device, (Bit("M8000") ? "1" : "0") + "000" + new string('0', 16));
+            }
+            if (command.Length == 7 && command.StartsWith("RB"))
+            {
+                return Reply(ACK, device, Bit(command.Substring(2)) ? "1" : "0");
+            }
+            if (command.Length == 8 && command.StartsWith("WB"))
+            {
+                string name = command.Substring(2, 5);
+                bits[name] = command[7] == '1';
+                if (name == "M8000")
+                {
+                    bits["M8125"] = command[7] == '1';
+                }
+                return Reply(ACK, device, string.Empty);
+            }
+            if (command.Length == 8 && command[0] == 'R')
+            {
+                int number = int.Parse(command.Substring(2, 4));
+                int count = int.Parse(command.Substring(6, 2), NumberStyles.HexNumber);
+                return Reply(ACK, device, ToHex(Memory(command[1]), 2 * number, count));
+            }
+            if (command.Length >= 8 && command[0] == 'W')
+            {
+                int number = int.Parse(command.Substring(2, 4));
+                int count = int.Parse(command.Substring(6, 2), NumberStyles.HexNumber);
+                Array.Copy(FromHex(command, 8, count), 0, Memory(command[1]), 2 * number, count);
+                return Reply(ACK, device, string.Empty);
+            }
+            if (command.Length == 2 && command[0] == 'C')
+            {
+                if (command[1] == 'Z')
+                {
+                    wordMemory.Clear();
+                }
+                return Reply(ACK, device, string.Empty);
+            }
+            return Nak(device, NakCommand);
+        }
+
+        bool Bit(string name)
+        {
+            bool value;
+            return bits.TryGetValue(name, out value) && value;
+        }
+
+        byte[] Memory(char operandChar)
+        {
+            byte[] memory;
+            if (!wordMemory.TryGetValue(operandChar, out memory))
+            {
+                memory = new byte[2 * 10000];
+                wordMemory[operandChar] = memory;
+            }
+            return memory;
+        }
+
+        static string ToHex(byte[] data, int start, int count)
+        {
+            StringBuilder text = new StringBuilder();
+            for (int i = start; i < start + count; i++)
+            {
+                text.Append(data[i].ToString("X2"));
+            }
+            return text.ToString();
+        }
+
+        static byte[] FromHex(string text, int start, int count)
+        {
+            byte[] data = new byte[count];
+            for (int i = 0; i < count; i++)
+            {
+                data[i] = Convert.ToByte(text.Substring(start + (2 * i), 2), 16);
+            }
+            return data;
+        }
+
+        public void Dispose()
+        {
+            stopping = true;
+            listener.Stop();
+        }
+    }
+}
