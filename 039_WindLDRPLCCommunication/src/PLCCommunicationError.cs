@@ -8,6 +8,11 @@ namespace WindLDR.PLCCommunication
     /// </summary>
     public class PLCCommunicationError : Exception
     {
+        public PLCCommunicationError(int caption, int title)
+            : this(caption, title, -1, 0)
+        {
+        }
+
         public PLCCommunicationError(int caption, int title, int errorCode, int responseCode)
         {
             Caption = caption;

@@ -95,7 +95,7 @@ namespace WindLDR.PLCCommunication
         /// <summary>
         /// XOR of the first length bytes of the frame.
         /// </summary>
-        public uint CalculateBCC(byte[] data, int length)
+        public static uint CalculateBCC(byte[] data, int length)
         {
             uint bcc = 0;
             for (int i = 0; i < length; i++)
@@ -105,7 +105,7 @@ namespace WindLDR.PLCCommunication
             return bcc;
         }
 
-        public uint CalculateBCC(byte[] data)
+        public static uint CalculateBCC(byte[] data)
         {
             return CalculateBCC(data, data.Length);
         }

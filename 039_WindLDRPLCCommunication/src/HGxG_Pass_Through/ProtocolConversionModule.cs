@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using System.Text;
-using WindLDR.PLCCommunication.Serial;
 using System.Threading;
 
 using WindLDR.Serialization;
