@@ -210,7 +210,7 @@ namespace WindOINV3.Serialization
                 // Needs EmailSettingListRangePointer set by SetEmailAddressTableData. The web
                 // server pointer is built on top of it.
                 SetDataForEmailSettings(projectCDC, replaceIDList);
-                int idxEthernetInterface = Helper.GetIndexForInterface(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC, eCommunicationInterfaceType.ENETInterface);
+                int idxEthernetInterface = Helper.GetIndexForInterface(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
                 EthernetInterfaceCDC ethernetInterfaceCDC = (EthernetInterfaceCDC)(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[idxEthernetInterface]);
                 // Uses the e-mail pointers set above. It must come before
                 // SetDataForUniversalComProtocol, which adds the web server byte count.
@@ -730,7 +730,7 @@ namespace WindOINV3.Serialization
                 GetDataForEmailServerFunction(projectSettingCDC.EmailServerFunctionCDC);
                 GetEmailAddressTable(projectCDC.EmailAddressBookCDC);
                 GetDataForEmailSettings(projectCDC);
-                int idxEthernetInterface = Helper.GetIndexForInterface(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC, eCommunicationInterfaceType.ENETInterface);
+                int idxEthernetInterface = Helper.GetIndexForInterface(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
                 EthernetInterfaceCDC ethernetInterfaceCDC = (EthernetInterfaceCDC)(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[idxEthernetInterface]);
                 GetDataForWebServerFunction(ethernetInterfaceCDC, projectCDC.WebPageCDCList);
                 GetDataForUniversalComProtocol(projectSettingCDC);
@@ -1755,7 +1755,7 @@ namespace WindOINV3.Serialization
             {
                 case eDataType.E_DT_BIT: //000
                     break;
-                case eDataType.BCD:
+                case eDataType.E_DT_BCD4:
                     BitOperations.SetBitAtPosition(ref structDataType, 0, true);
                     break;
                 case eDataType.UINT:
@@ -2348,7 +2348,7 @@ namespace WindOINV3.Serialization
             }
             else if (bBit0 == true && bBit1 == false && bBit2 == false)
             {
-                edataType = eDataType.BCD;
+                edataType = eDataType.E_DT_BCD4;
             }
             else if (bBit0 == false && bBit1 == true && bBit2 == false)
             {

@@ -16,7 +16,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         public EthernetProtocol4InterfaceSO() 
         {
             interfaceDataStruct = new P2FStructure.INTERFACE_DATA_STRUCT_PROTOCOL123(true);
-            this.communicationInterfaceType = eCommunicationInterfaceType.Ethernet_CP4;
+            this.communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4;
         }
        
         /// <summary>
@@ -31,7 +31,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 // external-device communication, operation mode is forced to 1 before it is
                 // copied. This mirrors SetInterfaceData forcing CLIENT in the same case, so the
                 // editor never shows another mode for these protocols.
-                if (EthernetProtocol4InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol4InterfaceCDCObj.SelectableProtocol))
+                if (EthernetProtocol4InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_NA || IsExternalDeviceCommuncation(EthernetProtocol4InterfaceCDCObj.SelectableProtocol))
                 {
                     interfaceDataStruct.operationMode = 1;
                 }
@@ -56,7 +56,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             {
                 // The override is written to the editor object itself before the copy, so the
                 // editor's stored mode changes as well as the struct.
-                if (EthernetProtocol4InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol4InterfaceCDCObj.SelectableProtocol))
+                if (EthernetProtocol4InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_NA || IsExternalDeviceCommuncation(EthernetProtocol4InterfaceCDCObj.SelectableProtocol))
                 {
                     EthernetProtocol4InterfaceCDCObj.OperationMode = eOperationModeType.E_TCP_Client;
                 }
@@ -99,7 +99,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         public EthernetProtocol5InterfaceSO()
         {
             interfaceDataStruct = new P2FStructure.INTERFACE_DATA_STRUCT_PROTOCOL123(true);
-            this.communicationInterfaceType = eCommunicationInterfaceType.Ethernet_CP5;
+            this.communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5;
         }
        
         /// <summary>
@@ -112,7 +112,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             {
                 // Operation mode is forced to 1 in the same cases that SetInterfaceData forces
                 // CLIENT.
-                if (EthernetProtocol5InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol5InterfaceCDCObj.SelectableProtocol))
+                if (EthernetProtocol5InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_NA || IsExternalDeviceCommuncation(EthernetProtocol5InterfaceCDCObj.SelectableProtocol))
                 {
                     interfaceDataStruct.operationMode = 1;
                 }
@@ -132,7 +132,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             {
                 // The editor object's own mode is overwritten with CLIENT, not only the stored
                 // struct.
-                if (EthernetProtocol5InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol5InterfaceCDCObj.SelectableProtocol))
+                if (EthernetProtocol5InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_NA || IsExternalDeviceCommuncation(EthernetProtocol5InterfaceCDCObj.SelectableProtocol))
                 {
                     EthernetProtocol5InterfaceCDCObj.OperationMode = eOperationModeType.E_TCP_Client;
                 }
@@ -169,7 +169,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         public EthernetProtocol6InterfaceSO() 
         {
             interfaceDataStruct = new P2FStructure.INTERFACE_DATA_STRUCT_PROTOCOL123(true);
-            this.communicationInterfaceType = eCommunicationInterfaceType.Ethernet_CP6;
+            this.communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6;
         }
        
         /// <summary>
@@ -182,7 +182,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             {
                 // Operation mode is forced to 1 in the same cases that SetInterfaceData forces
                 // CLIENT.
-                if (EthernetProtocol6InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol6InterfaceCDCObj.SelectableProtocol))
+                if (EthernetProtocol6InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_NA || IsExternalDeviceCommuncation(EthernetProtocol6InterfaceCDCObj.SelectableProtocol))
                 {
                     interfaceDataStruct.operationMode = 1;
                 }
@@ -202,7 +202,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             {
                 // The editor object's own mode is overwritten with CLIENT, not only the stored
                 // struct.
-                if (EthernetProtocol6InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol6InterfaceCDCObj.SelectableProtocol))
+                if (EthernetProtocol6InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_NA || IsExternalDeviceCommuncation(EthernetProtocol6InterfaceCDCObj.SelectableProtocol))
                 {
                     EthernetProtocol6InterfaceCDCObj.OperationMode = eOperationModeType.E_TCP_Client;
                 }
@@ -239,7 +239,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
        public EthernetProtocol7InterfaceSO()
         {
             interfaceDataStruct = new P2FStructure.INTERFACE_DATA_STRUCT_PROTOCOL123(true);
-            this.communicationInterfaceType = eCommunicationInterfaceType.Ethernet_CP7;
+            this.communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7;
         }
        
         /// <summary>
@@ -252,7 +252,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             {
                 // Operation mode is forced to 1 in the same cases that SetInterfaceData forces
                 // CLIENT.
-                if (EthernetProtocol7InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol7InterfaceCDCObj.SelectableProtocol))
+                if (EthernetProtocol7InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_NA || IsExternalDeviceCommuncation(EthernetProtocol7InterfaceCDCObj.SelectableProtocol))
                 {
                     interfaceDataStruct.operationMode = 1;
                 }
@@ -272,7 +272,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             {
                 // The editor object's own mode is overwritten with CLIENT, not only the stored
                 // struct.
-                if (EthernetProtocol7InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol7InterfaceCDCObj.SelectableProtocol))
+                if (EthernetProtocol7InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_NA || IsExternalDeviceCommuncation(EthernetProtocol7InterfaceCDCObj.SelectableProtocol))
                 {
                     EthernetProtocol7InterfaceCDCObj.OperationMode = eOperationModeType.E_TCP_Client;
                 }

@@ -22,11 +22,11 @@ public class HostCom1ProtocolDataSO : ProtocolDataBaseSO
 
   List<ExtensionBaseSO> extensionBaseClassArray = null;
 
-  protected PROTOCOL_DATA_STRUCT_HOST protocolDataStruct = null;
-  protected IP_ADDRESSINFO_STRUCT IPAddressInfoStruct = null;
+  protected PROTOCOL_DATA_STRUCT_HOST protocolDataStruct;
+  protected IP_ADDRESSINFO_STRUCT IPAddressInfoStruct;
   protected List<IP_ADDRESS_STRUCT> IPAddressList = null;
-  private IP_ADDRESS_STRUCT IPAddressStruct = null;
-  private EXTENSION_DATA_STRUCT extensionDataStruct = null;
+  private IP_ADDRESS_STRUCT IPAddressStruct;
+  private EXTENSION_DATA_STRUCT extensionDataStruct;
   protected WindOINV3.CDC.ProjectSettingCDC objProjectSettingCDC = null;
   #endregion
   
@@ -470,7 +470,7 @@ public class HostCom1ProtocolDataSO : ProtocolDataBaseSO
       // Slots whose port is None are still written as all-default records, so the file always
       // carries exactly 32 entries.
       IP_ADDRESS_STRUCT ipAddressParameterStruct = new IP_ADDRESS_STRUCT(true); 
-      if (network.ExternalDeviceCommunication != WindOINV3.CDC.eExternalDeviceCommunication.NONE)
+      if (network.ExternalDeviceCommunication != WindOINV3.CDC.eExternalDeviceCommunication.DISABLED)
       {
         // The port enum is offset by one from the driver list: None is excluded here, so HostCom1
         // maps to driver index 0, HostCom2 to 1, and so on.

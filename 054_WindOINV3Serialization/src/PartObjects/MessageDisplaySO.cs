@@ -368,7 +368,7 @@ namespace WindOINV3.Serialization.PartObjects
                 messageEncoding = Helper.GetEncoding
                     (
                         Helper.GetFontIndexByFontType(actionDataRangeStruct.fontType)
-                        ,eEntityType.MessageDisplay1, 0,isPartLibrary
+                        ,eEntityType.E_MESSAGEDISPLAY, 0,isPartLibrary
                     );
 
                 sMessage = rw.ReadString(messageEncoding);
@@ -496,7 +496,7 @@ namespace WindOINV3.Serialization.PartObjects
                 "MESSAGEDISPLAY"
                 )
             {
-                LayerOrder = actionDataRangeStruct.layerFlg == 1 ? LayerOrderFrontBack.Top : LayerOrderFrontBack.Bottom
+                LayerOrder = actionDataRangeStruct.layerFlg == 1 ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER
             };
 
             partDataCDC = talviniaComponent.partDataCDC;
@@ -512,7 +512,7 @@ namespace WindOINV3.Serialization.PartObjects
             // start of 10 with a width of 5 ends at 14.
             partLabelCDC.ptEnd = new Point((m_ptLeftTop.X + actionDataRangeStruct.width - 1),
                                                      (m_ptLeftTop.Y + actionDataRangeStruct.height - 1));
-            messageDisplayCDC.EntityType = eEntityType.MessageDisplay1;
+            messageDisplayCDC.EntityType = eEntityType.E_MESSAGEDISPLAY;
             m_sPartsName = messageDisplayCDC.PartName;
             messageDisplayCDC.CurrentMode = GetCurrentMode((short)headerRangeStruct.currentMode);
             messageDisplayCDC.Comment = m_sComment;
@@ -632,11 +632,11 @@ namespace WindOINV3.Serialization.PartObjects
             // is no image. Any other pair is treated as a picture.
             if (actionDataRangeStruct.kindOFFLibrary == 3 && actionDataRangeStruct.kindONLibrary == 3)
             {
-                partLabelCDC.ImageType = eImageType.PartLibrary;
+                partLabelCDC.ImageType = eImageType.E_STANDARD_IMAGE;
             }
             else if (actionDataRangeStruct.kindOFFLibrary == 0 && actionDataRangeStruct.kindONLibrary == 0)
             {
-                partLabelCDC.ImageType = eImageType.NONE;
+                partLabelCDC.ImageType = eImageType.E_NO_IMAGE;
             }
             else
             {
@@ -696,7 +696,7 @@ namespace WindOINV3.Serialization.PartObjects
             messageEncoding = Helper.GetEncoding
                         (
                             iFontIndex
-                            , eEntityType.MessageDisplay1, 0, isPartLibrary
+                            , eEntityType.E_MESSAGEDISPLAY, 0, isPartLibrary
                         );
 
             if (objMessageDisplayCDC.TriggerConditionCDC.WhileNotSatisfyingCondition == eWhileNotSatisfyingCondition.Transparent)
@@ -707,7 +707,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 actionDataRangeStruct.displayMode = 0;
             }
-            actionDataRangeStruct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.Top ? 1 : 0);
+            actionDataRangeStruct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.FRONT_LAYER ? 1 : 0);
             if (objMessageDisplayCDC.AlignTextDependingOnLengthOfVariableMessage == eCheckState.E_CHECKED)
             {
                 actionDataRangeStruct.option = 1;
@@ -725,8 +725,8 @@ namespace WindOINV3.Serialization.PartObjects
                 actionDataRangeStruct.variableStringNo = 0;
             }
             
-            if (objMessageDisplayCDC.ImageType == eImageType.PartLibrary
-                || objMessageDisplayCDC.ImageType == eImageType.NONE)
+            if (objMessageDisplayCDC.ImageType == eImageType.E_STANDARD_IMAGE
+                || objMessageDisplayCDC.ImageType == eImageType.E_NO_IMAGE)
             {
                 // Part-library images and images set to none force the plate colour to the value
                 // 248. This overrides the colour set earlier by SetPlateAndTextColor.
@@ -1059,7 +1059,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // For a part library or no image, the layer counts are forced to 0, so no layer bytes
             // are written.
-            if (objmessageDisplayCDC.ImageType == eImageType.PartLibrary)
+            if (objmessageDisplayCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 objLayerDataCDC.m_byOffLibraryNo = 0;
                 objLayerDataCDC.m_byOnLibraryNo = 0;
@@ -1067,7 +1067,7 @@ namespace WindOINV3.Serialization.PartObjects
                 actionDataRangeStruct.kindOFFLibrary = 3;
                 actionDataRangeStruct.kindONLibrary = 3;
             }
-            else if (objmessageDisplayCDC.ImageType == eImageType.NONE)
+            else if (objmessageDisplayCDC.ImageType == eImageType.E_NO_IMAGE)
             {
                 objLayerDataCDC.m_byOffLibraryNo = 0;
                 objLayerDataCDC.m_byOnLibraryNo = 0;
@@ -1085,7 +1085,7 @@ namespace WindOINV3.Serialization.PartObjects
                 LayerDataCDC.LAYERDATA_STRUCT objDataStructCdc = objLayerDataCDC.m_OffLayerDataArray[iLibraryIndex];
                 m_arrOffLayerData.Add(objDataStructCdc);
             }
-            if (objmessageDisplayCDC.ImageType == eImageType.PartLibrary)
+            if (objmessageDisplayCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 actionDataRangeStruct.partsLibraryID = (short)objmessageDisplayCDC.OFFImageID;
             }

@@ -551,7 +551,7 @@ namespace WindOINV3.DialogEventHandlers
             string strTrigCondStr = objTriggerConditionSettingCDC.InputCondition;
             // ALWAYS_ENABLE has an empty condition and FIXED_PERIOD holds a period number, so only
             // device and expression conditions are passed to the formatter.
-            if (objTriggerConditionSettingCDC.InputTriggerType != eTriggerType.ALWAYS_ENABLE && eTriggerType.FIXED_PERIOD != objTriggerConditionSettingCDC.InputTriggerType)
+            if (objTriggerConditionSettingCDC.InputTriggerType != eTriggerType.E_ALWAYS_ON && eTriggerType.FIXED_PERIOD != objTriggerConditionSettingCDC.InputTriggerType)
             {
                 TriggerConditionManager.TriggerConditionManager.Default.FormatTriggerCondition(ref strTrigCondStr, true, objTriggerConditionSettingCDC);
                 objTriggerConditionSettingCDC.InputCondition = strTrigCondStr;
@@ -564,7 +564,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void RegisterTriggerCondtnToGlobalMap(TriggerConditionSettingCDC objTriggerConditionSettingCDC)
         {
-            if (objTriggerConditionSettingCDC.InputTriggerType == eTriggerType.ALWAYS_ENABLE && (objTriggerConditionSettingCDC.InputDataType == eDataType.UBIN16W || (int)objTriggerConditionSettingCDC.InputDataType == (int)eDataType.NONE))
+            if (objTriggerConditionSettingCDC.InputTriggerType == eTriggerType.E_ALWAYS_ON && (objTriggerConditionSettingCDC.InputDataType == eDataType.E_DT_BIN16_PLUS || (int)objTriggerConditionSettingCDC.InputDataType == (int)eDataType.NONE))
             {
                 // RegisterTriggerCondtn to clears ON and OFF properties of the objTriggerConditionCDC when we choose "Always Enable".
                 TriggerConditionManager.TriggerConditionManager.Default.RegisterTriggerCondtn(ResultCommandCDC.objTriggerConditionCDC, objTriggerConditionSettingCDC, true);
@@ -580,7 +580,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void RegisterTriggerCondtnToTempMap(TriggerConditionSettingCDC objTriggerConditionSettingCDC)
         {
-            if (objTriggerConditionSettingCDC.InputTriggerType == eTriggerType.ALWAYS_ENABLE && (objTriggerConditionSettingCDC.InputDataType == eDataType.UBIN16W || (int)objTriggerConditionSettingCDC.InputDataType == (int)eDataType.NONE))
+            if (objTriggerConditionSettingCDC.InputTriggerType == eTriggerType.E_ALWAYS_ON && (objTriggerConditionSettingCDC.InputDataType == eDataType.E_DT_BIN16_PLUS || (int)objTriggerConditionSettingCDC.InputDataType == (int)eDataType.NONE))
             {
                 // RegisterTriggerCondtn to clears ON and OFF properties of the objTriggerConditionCDC when we choose "Always Enable".
                 WNVScreenEntityManager.Default.RegisterTriggerCondtnToTempMap(ResultCommandCDC.objTriggerConditionCDC, objTriggerConditionSettingCDC, true);
@@ -606,7 +606,7 @@ namespace WindOINV3.DialogEventHandlers
             // not from the parameter. The two are the same object only when
             // ValidateTriggerCondition is the caller.
             TriggerConditionManager.TriggerConditionManager.Default.ClearInputTriggerCondition(objTriggerConditionSettingCDC);
-            if (objTriggerConditionSettingsCDC.InputTriggerType != eTriggerType.ALWAYS_ENABLE)
+            if (objTriggerConditionSettingsCDC.InputTriggerType != eTriggerType.E_ALWAYS_ON)
             {
                 isResult = TriggerConditionManager.TriggerConditionManager.Default.ValidateCondition(ref objTrigCondCdc, ref objTriggerConditionSettingsCDC, ref errMessage, false, false, false);
             }
@@ -635,7 +635,7 @@ namespace WindOINV3.DialogEventHandlers
                 objTriggerConditionSettingCDC.InputDataType =
                     GetSelectedDataType(CommandSettingsDialog.cmbDataType.SelectedItem.ToString());
 
-            if (eTriggeredType == eTriggerType.ALWAYS_ENABLE)
+            if (eTriggeredType == eTriggerType.E_ALWAYS_ON)
                 objTriggerConditionSettingCDC.InputCondition = string.Empty;
             else if (eTriggerType.FIXED_PERIOD == eTriggeredType)
                 objTriggerConditionSettingCDC.InputCondition = CommandSettingsDialog.ipspinPeriod.Text;
@@ -1127,7 +1127,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 CommandSettingsDialog.txtDevice.Text = objTriggerConditionSettingCDC.InputCondition;
 
-                if (eTriggerType.CONDITIONAL_EXPRESSION == objTriggerConditionSettingCDC.InputTriggerType || eTriggerType.SATISFYING_THE_CONDITION == objTriggerConditionSettingCDC.InputTriggerType)
+                if (eTriggerType.CONDITIONAL_EXPRESSION == objTriggerConditionSettingCDC.InputTriggerType || eTriggerType.E_SATISFY_THE_CONDITION == objTriggerConditionSettingCDC.InputTriggerType)
                 {
                     CommandSettingsDialog.lblDevice.Text = XMLResourceManager.Default.GetMLString("WNV_COMMAND_TRIGGER_CONDITION_50");
                 }
@@ -1147,12 +1147,12 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void PopulateDataTypeCombo()
         {
-            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.UBIN16W));
-            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.BIN16I));
-            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.UBIN32D));
-            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.BIN32L));
+            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BIN16_PLUS));
+            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BIN16_PLUSMINUS));
+            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BIN32_PLUS));
+            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BIN32_PLUSMINUS));
             CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BCD4));
-            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.BCD8EB));
+            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BCD8));
             CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_FLOAT32));
             // An unlisted data type, including NONE, falls back to index 0 (UBIN16(W)).
             var dataTypeIndex = GetDataTypeIndexFromEnum(objTriggerConditionSettingCDC.InputDataType);
@@ -1177,19 +1177,19 @@ namespace WindOINV3.DialogEventHandlers
             // These literals must match GetDataTypeString exactly. Any other text maps to NONE.
             if (dataType == "UBIN16(W)")
             {
-                return eDataType.UBIN16W;
+                return eDataType.E_DT_BIN16_PLUS;
             }
             if (dataType == "BIN16(I)")
             {
-                return eDataType.BIN16I;
+                return eDataType.E_DT_BIN16_PLUSMINUS;
             }
             if (dataType == "UBIN32(D)")
             {
-                return eDataType.UBIN32D;
+                return eDataType.E_DT_BIN32_PLUS;
             }
             if (dataType == "BIN32(L)")
             {
-                return eDataType.BIN32L;
+                return eDataType.E_DT_BIN32_PLUSMINUS;
             }
             if (dataType == "BCD4(B)")
             {
@@ -1197,7 +1197,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (dataType == "BCD8(EB)")
             {
-                return eDataType.BCD8EB;
+                return eDataType.E_DT_BCD8;
             }
             if (dataType == "Float32(F)")
             {
@@ -1212,22 +1212,22 @@ namespace WindOINV3.DialogEventHandlers
             string dataTypes = string.Empty;
             switch (dataType)
             {
-                case eDataType.UBIN16W:
+                case eDataType.E_DT_BIN16_PLUS:
                     dataTypes = "UBIN16(W)";
                     break;
-                case eDataType.BIN16I:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     dataTypes = "BIN16(I)";
                     break;
-                case eDataType.UBIN32D:
+                case eDataType.E_DT_BIN32_PLUS:
                     dataTypes = "UBIN32(D)";
                     break;
-                case eDataType.BIN32L:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     dataTypes = "BIN32(L)";
                     break;
                 case eDataType.E_DT_BCD4:
                     dataTypes = "BCD4(B)";
                     break;
-                case eDataType.BCD8EB:
+                case eDataType.E_DT_BCD8:
                     dataTypes = "BCD8(EB)";
                     break;
                 case eDataType.E_DT_FLOAT32:
@@ -1287,7 +1287,7 @@ namespace WindOINV3.DialogEventHandlers
                     ref objTriggerConditionSettingCDC,
                     XMLResourceManager.Default.GetMLString("WNV_USER_COMMUNICATION_50"), true) == DialogResult.OK)
                 {
-                    if (eTriggerType.CONDITIONAL_EXPRESSION == selectedTriggerType || eTriggerType.SATISFYING_THE_CONDITION == selectedTriggerType)
+                    if (eTriggerType.CONDITIONAL_EXPRESSION == selectedTriggerType || eTriggerType.E_SATISFY_THE_CONDITION == selectedTriggerType)
                     {
                         triggerConditionSettingsHandler =
                             new TriggerConditionSettingsDialogHandler(conditionText,
@@ -1329,7 +1329,7 @@ namespace WindOINV3.DialogEventHandlers
                 // Typing by hand invalidates the operands and operators built by the condition
                 // sub-dialog. The flag stops this clear when that dialog itself writes the text
                 // back.
-                if (selectedTriggerType == eTriggerType.SATISFYING_THE_CONDITION || selectedTriggerType == eTriggerType.CONDITIONAL_EXPRESSION)
+                if (selectedTriggerType == eTriggerType.E_SATISFY_THE_CONDITION || selectedTriggerType == eTriggerType.CONDITIONAL_EXPRESSION)
                 {
                     if (!isFromTriggerConditionFormClosing)
                     {
@@ -1380,22 +1380,22 @@ namespace WindOINV3.DialogEventHandlers
             switch (cmbBx.SelectedIndex)
             {
                 case 0:
-                    dataType = eDataType.UBIN16W;
+                    dataType = eDataType.E_DT_BIN16_PLUS;
                     break;
                 case 1:
-                    dataType = eDataType.BIN16I;
+                    dataType = eDataType.E_DT_BIN16_PLUSMINUS;
                     break;
                 case 2:
-                    dataType = eDataType.UBIN32D;
+                    dataType = eDataType.E_DT_BIN32_PLUS;
                     break;
                 case 3:
-                    dataType = eDataType.BIN32L;
+                    dataType = eDataType.E_DT_BIN32_PLUSMINUS;
                     break;
                 case 4:
                     dataType = eDataType.E_DT_BCD4;
                     break;
                 case 5:
-                    dataType = eDataType.BCD8EB;
+                    dataType = eDataType.E_DT_BCD8;
                     break;
                 case 6:
                     dataType = eDataType.E_DT_FLOAT32;
@@ -1442,7 +1442,7 @@ namespace WindOINV3.DialogEventHandlers
                 MaskDataTypeCombo(eTriggerType);
 
                 string strLabel;
-                if (eTriggerType == eTriggerType.CONDITIONAL_EXPRESSION || eTriggerType == eTriggerType.SATISFYING_THE_CONDITION)
+                if (eTriggerType == eTriggerType.CONDITIONAL_EXPRESSION || eTriggerType == eTriggerType.E_SATISFY_THE_CONDITION)
                 {
                     strLabel = XMLResourceManager.Default.GetMLString("WNV_COMMAND_TRIGGER_CONDITION_50");
                     // Clearing happens only when switching between the device, expression and
@@ -1484,7 +1484,7 @@ namespace WindOINV3.DialogEventHandlers
             // GetTriggerTypeString produces.
             if (triggerType == XMLResourceManager.Default.GetMLString("WNV_ALWAYS_ENABLE_50"))
             {
-                return eTriggerType.ALWAYS_ENABLE;
+                return eTriggerType.E_ALWAYS_ON;
             }
 
             if (triggerType == XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_ON_50"))
@@ -1514,7 +1514,7 @@ namespace WindOINV3.DialogEventHandlers
 
             if (triggerType == XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_SATISFYING_THE_CONDITION_50"))
             {
-                return eTriggerType.SATISFYING_THE_CONDITION;
+                return eTriggerType.E_SATISFY_THE_CONDITION;
             }
 
             if (triggerType == XMLResourceManager.Default.GetMLString("WNV_FIXED_PERIOD_50"))
@@ -1557,26 +1557,26 @@ namespace WindOINV3.DialogEventHandlers
                 CommandSettingsDialog.txtDevice.Visible = true;
                 CommandSettingsDialog.btnDeviceCondition.Visible = true;
 
-                CommandSettingsDialog.cmbDataType.Enabled = (eTriggerType.SATISFYING_THE_CONDITION == triggerType);
-                CommandSettingsDialog.lblDataType.Enabled = (eTriggerType.SATISFYING_THE_CONDITION == triggerType);
+                CommandSettingsDialog.cmbDataType.Enabled = (eTriggerType.E_SATISFY_THE_CONDITION == triggerType);
+                CommandSettingsDialog.lblDataType.Enabled = (eTriggerType.E_SATISFY_THE_CONDITION == triggerType);
 
                 CommandSettingsDialog.txtDevice.Enabled = (eTriggerType.E_WHILE_ON == triggerType) ||
                         (eTriggerType.E_WHILE_OFF == triggerType) ||
-                        (eTriggerType.SATISFYING_THE_CONDITION == triggerType);
+                        (eTriggerType.E_SATISFY_THE_CONDITION == triggerType);
                 CommandSettingsDialog.btnDeviceCondition.Enabled = ((eTriggerType.E_WHILE_ON == triggerType) ||
                         (eTriggerType.E_WHILE_OFF == triggerType) ||
-                        (eTriggerType.SATISFYING_THE_CONDITION == triggerType));
+                        (eTriggerType.E_SATISFY_THE_CONDITION == triggerType));
             }
             else if (CommandSettingsDialog.rdInching.Checked)
             {
-                var isDataTypeVisible = eTriggerType.SATISFYING_THE_CONDITION == triggerType;
+                var isDataTypeVisible = eTriggerType.E_SATISFY_THE_CONDITION == triggerType;
                 CommandSettingsDialog.cmbDataType.Enabled = isDataTypeVisible;
                 CommandSettingsDialog.lblDataType.Enabled = isDataTypeVisible;
 
                 CommandSettingsDialog.ipspinPeriod.Visible = false;
                 CommandSettingsDialog.ipspinPeriod.Enabled = false;
-                CommandSettingsDialog.txtDevice.Enabled = (eTriggerType.SATISFYING_THE_CONDITION == triggerType);
-                CommandSettingsDialog.btnDeviceCondition.Enabled = (eTriggerType.SATISFYING_THE_CONDITION == triggerType);
+                CommandSettingsDialog.txtDevice.Enabled = (eTriggerType.E_SATISFY_THE_CONDITION == triggerType);
+                CommandSettingsDialog.btnDeviceCondition.Enabled = (eTriggerType.E_SATISFY_THE_CONDITION == triggerType);
             }
             CommandSettingsDialog.lblDevice.Enabled = CommandSettingsDialog.txtDevice.Enabled || CommandSettingsDialog.ipspinPeriod.Enabled;
 
@@ -1592,13 +1592,13 @@ namespace WindOINV3.DialogEventHandlers
             if (CommandSettingsDialog.rdRXD.Checked)
             {
                 CommandSettingsDialog.cmbTriggerType.Items.Add(
-                    TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.ALWAYS_ENABLE));
+                    TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_ALWAYS_ON));
                 CommandSettingsDialog.cmbTriggerType.Items.Add(
                     TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_WHILE_ON));
                 CommandSettingsDialog.cmbTriggerType.Items.Add(
                     TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_WHILE_OFF));
                 CommandSettingsDialog.cmbTriggerType.Items.Add(
-                    TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.SATISFYING_THE_CONDITION));
+                    TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_SATISFY_THE_CONDITION));
             }
             else if (CommandSettingsDialog.rdTXD.Checked)
             {
@@ -1609,8 +1609,8 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (CommandSettingsDialog.rdInching.Checked)
             {
-                CommandSettingsDialog.cmbTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.ALWAYS_ENABLE));
-                CommandSettingsDialog.cmbTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.SATISFYING_THE_CONDITION));
+                CommandSettingsDialog.cmbTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_ALWAYS_ON));
+                CommandSettingsDialog.cmbTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_SATISFY_THE_CONDITION));
             }
 
             // A stored trigger type that this command type does not offer selects index 0.
@@ -1921,7 +1921,7 @@ namespace WindOINV3.DialogEventHandlers
                 var eTriggerType = GetSelectedTriggerType(CommandSettingsDialog.cmbTriggerType.Items[ind2].ToString());
                 // The receive timeout applies only to RXD with a real trigger. When it is disabled
                 // it is reset to 0 so no stale value is saved.
-                bIsEnabled = (eCommandType.E_COMMAND_TYPE_RXD == ResultCommandCDC.CommandType) && (eTriggerType != eTriggerType.ALWAYS_ENABLE);
+                bIsEnabled = (eCommandType.E_COMMAND_TYPE_RXD == ResultCommandCDC.CommandType) && (eTriggerType != eTriggerType.E_ALWAYS_ON);
                 CommandSettingsDialog.lblReciveTimeOut.Enabled = bIsEnabled;
                 CommandSettingsDialog.ipTimeout.Enabled = bIsEnabled;
 
