@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using WindLDR.Globals.Functions;
 using WindLDR.CommonInterfaces;
-using WindLDR.CustomExceptions;
 using WindLDR.Globals.Enums;
 using WindLDR.Serialization;
 using System.Data;
