@@ -1261,26 +1261,26 @@ namespace WindOINV3.ProjectDB
             string key = string.Empty;
             switch (fontType)
             {
-                case eFontBitValues.FONT_TAIWANESE: key = "FONT_TAIWANESE_PATH"; break;
-                case eFontBitValues.FONT_KOREAN: key = "FONT_KOREAN_PATH"; break;
-                case eFontBitValues.FONT_CHINESE: key = "FONT_CHINESE_PATH"; break;
-                case eFontBitValues.FONT_JAPANESE_2: key = "FONT_JAPANESE_2_PATH"; break;
-                case eFontBitValues.FONT_JAPANESE_1: key = "FONT_JAPANESE_1_PATH"; break;
-                case eFontBitValues.FONT_EUROPEAN_16_32: key = "FONT_EUROPEAN_16_32_PATH"; break;
-                case eFontBitValues.FONT_EUROPEAN_24_48: key = "FONT_EUROPEAN_24_48_PATH"; break;
-                case eFontBitValues.FONT_EUROPEAN_32_64: key = "FONT_EUROPEAN_32_64_PATH"; break;
-                case eFontBitValues.FONT_CENTRAL_EUROPEAN_8_8: key = "FONT_CENTRAL_EUROPEAN_8_8_PATH"; break;
-                case eFontBitValues.FONT_CENTRAL_EUROPEAN_8_16: key = "FONT_CENTRAL_EUROPEAN_8_16_PATH"; break;
-                case eFontBitValues.FONT_BALTIC_8_8: key = "FONT_BALTIC_8_8_PATH"; break;
-                case eFontBitValues.FONT_BALTIC_8_16: key = "FONT_BALTIC_8_16_PATH"; break;
-                case eFontBitValues.FONT_CYRILLIC_8_8: key = "FONT_CYRILLIC_8_8_PATH"; break;
-                case eFontBitValues.FONT_CYRILLIC_8_16: key = "FONT_CYRILLIC_8_16_PATH"; break;
+                case eFontBitValues.E_FONT_FILE_TAIWANESE: key = "FONT_TAIWANESE_PATH"; break;
+                case eFontBitValues.E_FONT_FILE_KOREAN: key = "FONT_KOREAN_PATH"; break;
+                case eFontBitValues.E_FONT_FILE_CHINESE: key = "FONT_CHINESE_PATH"; break;
+                case eFontBitValues.E_FONT_FILE_JAPANESE_2: key = "FONT_JAPANESE_2_PATH"; break;
+                case eFontBitValues.E_FONT_FILE_JAPANESE_1: key = "FONT_JAPANESE_1_PATH"; break;
+                case eFontBitValues.E_FONT_FILE_EUROPEAN_16_32: key = "FONT_EUROPEAN_16_32_PATH"; break;
+                case eFontBitValues.E_FONT_FILE_EUROPEAN_24_48: key = "FONT_EUROPEAN_24_48_PATH"; break;
+                case eFontBitValues.E_FONT_FILE_EUROPEAN_32_64: key = "FONT_EUROPEAN_32_64_PATH"; break;
+                case eFontBitValues.E_FONT_FILE_CENTRAL_EUROPEAN_8_8: key = "FONT_CENTRAL_EUROPEAN_8_8_PATH"; break;
+                case eFontBitValues.E_FONT_FILE_CENTRAL_EUROPEAN_8_16: key = "FONT_CENTRAL_EUROPEAN_8_16_PATH"; break;
+                case eFontBitValues.E_FONT_FILE_BALTIC_8_8: key = "FONT_BALTIC_8_8_PATH"; break;
+                case eFontBitValues.E_FONT_FILE_BALTIC_8_16: key = "FONT_BALTIC_8_16_PATH"; break;
+                case eFontBitValues.E_FONT_FILE_CYRILLIC_8_8: key = "FONT_CYRILLIC_8_8_PATH"; break;
+                case eFontBitValues.E_FONT_FILE_CYRILLIC_8_16: key = "FONT_CYRILLIC_8_16_PATH"; break;
 
-                case eFontBitValues.FONT_DEFAULT_JAPANESE: key = "FONT_DEFAULT_JAPANESE_PATH"; break;
-                case eFontBitValues.FONT_7SEGMENT: key = "FONT_DEFAULT_7-SEGMENT_PATH"; break;
+                case eFontBitValues.E_FONT_FILE_JAPANESE_DEFAULT: key = "FONT_DEFAULT_JAPANESE_PATH"; break;
+                case eFontBitValues.E_FONT_FILE_7_SEGMENT: key = "FONT_DEFAULT_7-SEGMENT_PATH"; break;
 
-                case eFontBitValues.FONT_OUTLINE: key = "FONT_DEFAULT_OUTLINE_PATH"; break;
-                case eFontBitValues.FONT_STROKE: key = "FONT_DEFAULT_STROKE_PATH"; break;
+                case eFontBitValues.E_FONT_FILE_OUTLINE: key = "FONT_DEFAULT_OUTLINE_PATH"; break;
+                case eFontBitValues.E_FONT_FILE_STROKE: key = "FONT_DEFAULT_STROKE_PATH"; break;
 
             }
             // A font type not in the switch leaves the key empty and passes it on unchanged.

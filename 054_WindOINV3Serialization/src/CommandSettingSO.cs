@@ -118,10 +118,10 @@ namespace WindOINV3.Serialization
 				case eDataSettingType.E_DATA_SETTING_TYPE_VARIABLE_DEVICE:
 					result = new DataSettingVariableDeviceSO();
 					break;
-				case eDataSettingType.SubCommandChar:
+				case eDataSettingType.E_DATA_SETTING_TYPE_SUB_CMD_CHAR:
 					result = new DataSettingSubCommandCharSO();
 					break;
-				case eDataSettingType.SubCommandHex:
+				case eDataSettingType.E_DATA_SETTING_TYPE_SUB_CMD_HEX:
 					result = new DataSettingSubCommandHexSO();
 					break;
 				case eDataSettingType.E_DATA_SETTING_TYPE_BCC:

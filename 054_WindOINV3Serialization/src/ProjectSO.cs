@@ -418,11 +418,11 @@ namespace WindOINV3.Serialization
 
             this.m_ExtendedRangeStruct1.CurrentMode = (byte)(projectSettingCDC.CurrentMode == eCurrentMode.Extended ? 1 : 0);
             //0:Transmits with most significant byte first 1:Transmits with least significant byte first 2: Transmits with most significant byte first and perform byte-swap.
-            if (projectSettingCDC.StorageMethodOfNumericData == eStorageMethodOfNumericData.LE)
+            if (projectSettingCDC.StorageMethodOfNumericData == eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FROM_LOWER_WORD)
             { 
                 this.m_ExtendedRangeStruct1.Endian = 1;
             }   
-            else if(projectSettingCDC.StorageMethodOfNumericData == eStorageMethodOfNumericData.BE)
+            else if(projectSettingCDC.StorageMethodOfNumericData == eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FROM_UPPER_WORD)
             {
                 this.m_ExtendedRangeStruct1.Endian = 0;
             }
@@ -2040,11 +2040,11 @@ namespace WindOINV3.Serialization
             // An Endian byte other than 0, 1 or 2 leaves StorageMethodOfNumericData unchanged.
             if (m_ExtendedRangeStruct1.Endian == 0x00)
             {
-                projectSettingCDC.StorageMethodOfNumericData = eStorageMethodOfNumericData.BE;
+                projectSettingCDC.StorageMethodOfNumericData = eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FROM_UPPER_WORD;
             }
             else if (m_ExtendedRangeStruct1.Endian == 0x01)
             {
-                projectSettingCDC.StorageMethodOfNumericData = eStorageMethodOfNumericData.LE;
+                projectSettingCDC.StorageMethodOfNumericData = eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FROM_LOWER_WORD;
             }
             else if (m_ExtendedRangeStruct1.Endian == 0x02)
             {

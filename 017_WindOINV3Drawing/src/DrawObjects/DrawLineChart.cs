@@ -583,7 +583,7 @@ namespace WindOINV3.Drawing.DrawObjects
         private void GetFormattedTime(DateTime dateTime, ref string formattedTime, LineChartFontAndTimeDateCDC cdc)
         {
             string timeToFormat = string.Empty;
-            if (cdc.Time == eTime.HoursAndMinutes)
+            if (cdc.Time == eTime.E_TIME_HH_MM)
             {
                 timeToFormat = dateTime.ToString("HH:mm");
             }
@@ -591,7 +591,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 timeToFormat = dateTime.ToString("HH:mm:ss");
             }
-            if (eTime.MinutesAndSeconds == cdc.Time)
+            if (eTime.E_TIME_MM_SS == cdc.Time)
             {
                 timeToFormat = dateTime.ToString("mm:ss");
             }

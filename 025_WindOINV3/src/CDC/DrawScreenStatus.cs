@@ -10,9 +10,5 @@ namespace WindOINV3.CDC
         NotPaint,
         PaintAll,
         PaintSelection,
-        DirtyWithState,
-        DirtyWithoutState,
-        None,
-        UpdatePartList
     }
 }

@@ -295,7 +295,6 @@ namespace WindOINV3.CDC
         Script,
         TriggerCondition,
         Options,
-        FromWNV,
         None,
         WNV_FUNCTION_CALLED,
         eSerializer

@@ -314,8 +314,6 @@ namespace WindOINV3.CDC
  E_SBP,
  DEFAULT,
  NONE,
- NoFile,
- Svg,
  TRUETYPE,
  UnAvailable
  };
@@ -330,11 +328,9 @@ namespace WindOINV3.CDC
  Circle,
  Doughnut,
  Horizontal,
- HorizontalGraph,
  Pie,
  Semicircle,
  Vertical,
- VerticalGraph
  }
  #endregion
  #region ePort
@@ -353,13 +349,10 @@ namespace WindOINV3.CDC
  NotUse,
  Null,
  Optional,
- PORT_232,
  PORT_422,
  PORT_RS1,
  PORT_RS2,
  Port_Disable,
- RS232,
- RS485_2Wire,
  RS485_422,
  Rear,
  SERIAL_NONE,
@@ -642,8 +635,6 @@ namespace WindOINV3.CDC
  Outward = 0,
  Inward = 1,
  ALT,
- External,
- Internal,
  LINEAR,
  LOGARITHMIC,
  NORMAL
@@ -842,7 +833,6 @@ namespace WindOINV3.CDC
  CONTROL_SCREENS,
  DisplayTextScreen,
  GROUP,
- GlobalPopup,
  GroupScreen,
  POPUP_SCREENS,
  RHMI240_320
@@ -1248,13 +1238,10 @@ namespace WindOINV3.CDC
  E_STORAGE_METHOD_OF_NUMERIC_DATA_FORM_UPPER_WORD_EXCLUDES = 2,
  Automatic,
  BCD,
- BE,
  BEByteSwap,
  BYTE_ORDER_REVERS,
  Big,
  BigEndian,
- FROM_UPPER_WORD_EXCLUDES_BIT_WORD_DEVICE,
- LE,
  LowHigh,
  NULL,
  Native,
@@ -1313,17 +1300,13 @@ namespace WindOINV3.CDC
  E_3NOTCH_BOTH_RETURN,
  BI_STABLE,
  Both,
- L_Return_3_position,
  Left,
  LeftSwitch,
  MONO_STABLE,
  Momentary,
  Momentary_3State,
  Multiple,
- NO_Return_2_postions,
- NO_Return_3_postions,
  ROCKER,
- R_Return_3_position,
  Right,
  RightSwitch,
  SELECTOR_3_A,
@@ -1467,31 +1450,23 @@ namespace WindOINV3.CDC
  E_TS_ITALIC = 4,
  E_TS_BOLDITALIC = 5,
  BlinkText,
- BoldText,
  Default,
  DefaultValue,
  DoubleHeight,
  EMBOSS,
  FTCOM,
  Fine,
- ItalicText,
  MessageText,
  Normal,
  None,
- NormalText,
  OUTLINE,
  OiSmallText,
  OutLineText,
  Outline2Edge,
  TEXT_STYLE_NORMAL,
  TEXT_STYLE_REVERSE,
- eBoldStyle,
  eNoStyle,
- eRegularStyle,
  eTextMode_Replace,
- mBoldItalic,
- mItalic,
- mRegular
  };
  #endregion
  #region eThreshold
@@ -1520,15 +1495,9 @@ namespace WindOINV3.CDC
  E_TIME_NOT_DISPLAYED = 2,
  E_TIME_MM_SS = 3,
  CLOCK_SETUP_FORMAT,
- HRMMSS,
- HoursAndMinutes,
- HoursMinutesSeconds,
- MinutesAndSeconds,
- NOTIME,
  NoUse,
  None,
  TIME_END,
- TIME_HIDE,
  TIME_NONE,
  TIME_TIME_AM_H_M_S,
  TWELVE_HOUR,
@@ -1570,11 +1539,6 @@ namespace WindOINV3.CDC
  E_DEVICE_OR_VAL = 1,
  E_BINARY_OPERATOR = 2,
  E_PARENTHESES = 3,
- EBrackets,
- EOperand,
- EOperator,
- OperandToken,
- OperatorToken
  }
  #endregion
  #region eTransperancyPercent
@@ -1590,7 +1554,6 @@ namespace WindOINV3.CDC
  E_PERCENT_70 = 6,
  E_PERCENT_80 = 7,
  E_PERCENT_90 = 8,
- NoTransparency,
  P10,
  P20,
  P30,
@@ -1659,13 +1622,9 @@ namespace WindOINV3.CDC
  E_OPERAND_VALUE = 0,
  E_OPERAND_DEVICE = 1,
  E_OPERAND_TIMER_PERIOD = 2,
- Constant,
  DEVICE_REGISTER,
  DeviceMemory,
  TOT_DEVICE,
- eOperand_Const,
- eOperand_VCSELC,
- eOperand_Var
  }
  #endregion
  #region eTriggerType
@@ -1875,7 +1834,6 @@ namespace WindOINV3.CDC
  Undefined,
  VIEW_MODE_NORMAL,
  ViewNormal,
- eModeView,
  enIndirectOperation
  };
  #endregion

@@ -35,8 +35,6 @@ namespace WindOINV3.CDC
         E_INVALID_YEAR = -1,
         E_DOUBLEFIGURES = 0,
         E_FOURFIGURES = 1,
-        Abbr,
-        Full,
         SPECIFIED_FORMAT,
         WINDOWS_FORMAT,
         YEAR_NONE,

@@ -454,25 +454,9 @@ namespace WindOINV3.CDC
         E_DATA_SETTING_TYPE_BCC = 6,
 
         E_DATA_SETTING_TYPE_SKIP = 7,
-        C_DST_BCC,
-        C_DST_CONST_CHAR,
-        C_DST_CONST_HEX,
-        C_DST_SKIP,
-        C_DST_SUB_COMMAND_CHAR,
-        C_DST_SUB_COMMAND_HEX,
-        C_DST_VARIABLE_DEVICE,
-        Char,
         ConstData,
-        HEX,
         INVARIABLE_LENGTH,
-        PLC_SUBCOMMAND_CHARACTER,
-        PLC_SUBCOMMAND_HEXA,
-        SUBCOMM_CHAR,
-        SUBCOMM_HEX,
-        SubCommandChar,
-        SubCommandHex,
         TEXT_STRING,
-        VariableData
     }
 
     /// <summary>
@@ -1089,12 +1073,6 @@ namespace WindOINV3.CDC
         E_DISPLAY_OVER_OVERLAY_4 = 4,
 
         E_DISPLAY_OVER_OVERLAY_5 = 5,
-        NONE,
-        TOP_LAYER_1,
-        TOP_LAYER_2,
-        TOP_LAYER_3,
-        TOP_LAYER_4,
-        TOP_LAYER_5
     }
 
     public enum eDrawMode
@@ -2283,29 +2261,11 @@ namespace WindOINV3.CDC
         E_FONT_FILE_DICTIONARY_R01,
 
         E_FONT_FILE_DICTIONARY_C01,
-        FONT_7SEGMENT,
-        FONT_BALTIC_8_16,
-        FONT_BALTIC_8_8,
-        FONT_CENTRAL_EUROPEAN_8_16,
-        FONT_CENTRAL_EUROPEAN_8_8,
-        FONT_CHINESE,
-        FONT_CYRILLIC_8_16,
-        FONT_CYRILLIC_8_8,
-        FONT_DEFAULT_JAPANESE,
         FONT_DICTI_DATA_128M_BIT,
         FONT_DICTI_DATA_16G_BIT,
         FONT_DICTI_DATA_16M_BIT,
         FONT_DICTI_DATA_256M_BIT,
         FONT_DICTI_DATA_64M_BIT,
-        FONT_EUROPEAN_16_32,
-        FONT_EUROPEAN_24_48,
-        FONT_EUROPEAN_32_64,
-        FONT_JAPANESE_1,
-        FONT_JAPANESE_2,
-        FONT_KOREAN,
-        FONT_OUTLINE,
-        FONT_STROKE,
-        FONT_TAIWANESE
     }
     /// <summary>
     /// These numbers do not line up with the dictionary members of eFontBitValues. There
@@ -2509,15 +2469,10 @@ namespace WindOINV3.CDC
         /// </summary>
         E_DEFAULT_IMAGE,
         AlarmList,
-        EIF_USERDEFINED,
         ESettings,
         Image_0,
-        Image_EMPTY,
         OffOnUncommanded,
-        PICTURE_CUSTOM,
-        Picture,
         R,
-        RepresentationImage,
         Standard,
         Unknown,
         Y,
@@ -2727,16 +2682,10 @@ namespace WindOINV3.CDC
         E_ROTATE_BY_270_INSTALLATION = 3,
         Entry,
         HORIZONTAL_180,
-        INSTALLATION_FACE_DOWN,
-        INSTALLATION_FACE_UP,
-        INSTALLATION_LEFT_VERTICAL,
-        INSTALLATION_RIGHT_VERTICAL,
         Key,
         KeyWideVGA,
-        Landscape,
         RIGHT_WIN,
         Reverse,
-        ReverseLandscape,
         Touch,
         VERTICAL_270,
         VERTICAL_90,
@@ -2839,7 +2788,6 @@ namespace WindOINV3.CDC
         [Description("cboItem.E_KPD_STANDARD_HIRAGANA")]
         E_KPD_STANDARD_HIRAGANA = 4,
         AccrossScreen,
-        BottomCenter,
         FREE,
         HIRAGANA_KEYBOARD,
         HRK_KEYPAD_FORMAT_LOCATION_NONE,
@@ -2875,7 +2823,6 @@ namespace WindOINV3.CDC
         DATA_RECORDER,
         DOT_CHART,
         Direct_Drive,
-        DynamicLineChart,
         EACH_DATA_POINT,
         FIXEDDATE,
         GroupingChart,
@@ -2949,31 +2896,7 @@ namespace WindOINV3.CDC
         /// Enum to support 5 dot line size
         /// </summary>
         E_5DOT = 5,
-        FIVE_DIV,
-        Five,
-        FiveDotLine,
-        LINE_SIZE_FIVE_DOT,
-        LINE_SIZE_ONE_DOT,
-        LINE_SIZE_THREE_DOT,
-        LINE_SIZE_TWO_DOT,
         NormalLine,
-        ONE_DIV,
-        One,
-        OneDotLine,
-        THREE_DIV,
-        TWO_DIV,
-        Three,
-        ThreeDotLine,
-        Two,
-        TwoDotLine,
-        Width_1Dot,
-        Width_2Dot,
-        Width_3Dot,
-        Width_5Dot,
-        eDouble_Dot,
-        eFiveDot,
-        eSingle_Dot,
-        eThreeDot
     }
 
     /// <summary>
@@ -3240,10 +3163,6 @@ namespace WindOINV3.CDC
         Fixed,
         HIGH_SPEED_COUNTER_LIMIT_RANGE,
         LiteralValue,
-        Multiple_Digits,
-        Normal,
-        Smart,
-        Variable,
         With_Value
     }
 
@@ -3289,9 +3208,7 @@ namespace WindOINV3.CDC
         CBM,
         COLOR_LCD,
         Global,
-        LC,
         LCDDisplayUnitNX,
-        LM,
         MONO_LCD,
         MonoLCDDisplayUnitNX,
         NONE,
@@ -3299,7 +3216,6 @@ namespace WindOINV3.CDC
         NV4,
         RP2,
         Standard,
-        Unknown,
         X2020
     }
 
@@ -3318,13 +3234,11 @@ namespace WindOINV3.CDC
         //for Format MonthJanFebMar
         [Description("cboItem.E_MONTH_JANFEBMAR")]
         E_MONTH_JANFEBMAR = 1,
-        Abbr,
         M,
         MM,
         MONTH_MONTH__MM,
         MONTH_MON__MMM,
         MONTH_NONE,
-        Number,
         SPECIFIED_FORMAT,
         WINDOWS_FORMAT
     }
@@ -3446,21 +3360,6 @@ namespace WindOINV3.CDC
         NoLink,
         Not_Selected,
         OILINK,
-        OILINK_SLAVE_1,
-        OILINK_SLAVE_10,
-        OILINK_SLAVE_11,
-        OILINK_SLAVE_12,
-        OILINK_SLAVE_13,
-        OILINK_SLAVE_14,
-        OILINK_SLAVE_15,
-        OILINK_SLAVE_2,
-        OILINK_SLAVE_3,
-        OILINK_SLAVE_4,
-        OILINK_SLAVE_5,
-        OILINK_SLAVE_6,
-        OILINK_SLAVE_7,
-        OILINK_SLAVE_8,
-        OILINK_SLAVE_9,
         Slave
     }
 
@@ -3901,10 +3800,6 @@ namespace WindOINV3.CDC
         /// Enum to support logical not.
         /// </summary>
         E_LOGICAL_NOT,
-        eLogicalAND,
-        eLogicalOR,
-        NoOperator,
-        eNone
     }
     /// <summary>
     /// Enum to support Data order

@@ -7,7 +7,5 @@ namespace WindOINV3.CDC
         /// </summary>
         ERROR_INVALID_CONDITION = -1,
         ERROR_ARITHMETIC_USED_FOR_BIT = 0,
-        ArithmeticOperationErrorOnBitDeviceConversion,
-        None
     }
 }

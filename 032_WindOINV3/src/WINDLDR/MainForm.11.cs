@@ -315,19 +315,19 @@ namespace WINDLDR
 				});
 		EventHandler lineWidth1Dot = new EventHandler(delegate (object sender, EventArgs e)
 				{
-					WindOINV3.WNVScreenEntityManager.Default.ChangeLineWidth(WindOINV3.CDC.eLineSize.Width_1Dot, false);
+					WindOINV3.WNVScreenEntityManager.Default.ChangeLineWidth(WindOINV3.CDC.eLineSize.E_1DOT, false);
 				});
 		EventHandler lineWidth2Dot = new EventHandler(delegate (object sender, EventArgs e)
 			   {
-				   WindOINV3.WNVScreenEntityManager.Default.ChangeLineWidth(WindOINV3.CDC.eLineSize.Width_2Dot, false);
+				   WindOINV3.WNVScreenEntityManager.Default.ChangeLineWidth(WindOINV3.CDC.eLineSize.E_2DOT, false);
 			   });
 		EventHandler lineWidth3Dot = new EventHandler(delegate (object sender, EventArgs e)
 				{
-					WindOINV3.WNVScreenEntityManager.Default.ChangeLineWidth(WindOINV3.CDC.eLineSize.Width_3Dot, false);
+					WindOINV3.WNVScreenEntityManager.Default.ChangeLineWidth(WindOINV3.CDC.eLineSize.E_3DOT, false);
 				});
 		EventHandler lineWidth5Dot = new EventHandler(delegate (object sender, EventArgs e)
 				{
-					WindOINV3.WNVScreenEntityManager.Default.ChangeLineWidth(WindOINV3.CDC.eLineSize.Width_5Dot, false);
+					WindOINV3.WNVScreenEntityManager.Default.ChangeLineWidth(WindOINV3.CDC.eLineSize.E_5DOT, false);
 				});
 		#endregion
 		#endregion

@@ -90,7 +90,7 @@ namespace WINDLDR
                     }
                 }
             }
-            else if (tmpDataSettingCDC.DataSettingType == eDataSettingType.PLC_SUBCOMMAND_CHARACTER)
+            else if (tmpDataSettingCDC.DataSettingType == eDataSettingType.E_DATA_SETTING_TYPE_SUB_CMD_CHAR)
             {
                 var index = ((DataSettingSubCommandCharCDC)tmpDataSettingCDC).strIndexDeviceName;
                 if (IsInvalidDeviceAddress(index, deviceTypeForVariableDevice, true, true))
@@ -98,7 +98,7 @@ namespace WINDLDR
                     return isIvalid = true;
                 }
             }
-            else if (tmpDataSettingCDC.DataSettingType == eDataSettingType.PLC_SUBCOMMAND_HEXA)
+            else if (tmpDataSettingCDC.DataSettingType == eDataSettingType.E_DATA_SETTING_TYPE_SUB_CMD_HEX)
             {
                 var index = ((DataSettingSubCommandHexCDC)tmpDataSettingCDC).strIndexDeviceName;
                 if (IsInvalidDeviceAddress(index, deviceTypeForVariableDevice, true, true))

@@ -266,7 +266,7 @@ namespace WindOINV3
                 switch (baseData.DataSettingType)
                 {
                     // 定数（文字）の場合
-                    case eDataSettingType.C_DST_CONST_CHAR:
+                    case eDataSettingType.E_DATA_SETTING_TYPE_CONST_CHAR:
 
                         // 型のキャスト
                         DataSettingConstCharCDC constCharCDC = new DataSettingConstCharCDC((DataSettingConstCharCDC)baseData);
@@ -276,7 +276,7 @@ namespace WindOINV3
                         break;
 
                     // 定数（16進数）の場合
-                    case eDataSettingType.C_DST_CONST_HEX:
+                    case eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX:
 
                         //ExDataを型キャスト
                         DataSettingConstHexCDC constHexCDC = new DataSettingConstHexCDC((DataSettingConstHexCDC)baseData);
@@ -293,7 +293,7 @@ namespace WindOINV3
 
                         break;
                     // 制御デバイス（XX）の場合
-                    case eDataSettingType.C_DST_VARIABLE_DEVICE:
+                    case eDataSettingType.E_DATA_SETTING_TYPE_VARIABLE_DEVICE:
                         // 型のキャスト
                         DataSettingVariableDeviceCDC varDevCDC = new DataSettingVariableDeviceCDC((DataSettingVariableDeviceCDC)baseData);
 
@@ -304,7 +304,7 @@ namespace WindOINV3
                         break;
 
                     // サブコマンド（文字）の場合
-                    case eDataSettingType.C_DST_SUB_COMMAND_CHAR:
+                    case eDataSettingType.E_DATA_SETTING_TYPE_SUB_CMD_CHAR:
                         // 型のキャスト
                         DataSettingSubCommandCharCDC subCmdCharCDC = new DataSettingSubCommandCharCDC((DataSettingSubCommandCharCDC)baseData);
 
@@ -320,7 +320,7 @@ namespace WindOINV3
                         break;
 
                     // サブコマンド（16進数）の場合
-                    case eDataSettingType.C_DST_SUB_COMMAND_HEX:
+                    case eDataSettingType.E_DATA_SETTING_TYPE_SUB_CMD_HEX:
                         // 型のキャスト
                         DataSettingSubCommandHexCDC subCmdhexCDC = new DataSettingSubCommandHexCDC((DataSettingSubCommandHexCDC)baseData);
 
@@ -343,7 +343,7 @@ namespace WindOINV3
                         break;
 
                     // 累積加算の場合
-                    case eDataSettingType.C_DST_BCC:
+                    case eDataSettingType.E_DATA_SETTING_TYPE_BCC:
                         // 型のキャスト
                         DataSettingBCCCDC dataSettingBCCCDC = new DataSettingBCCCDC((DataSettingBCCCDC)baseData);
 
@@ -352,7 +352,7 @@ namespace WindOINV3
                         break;
 
                     // スキップの場合
-                    case eDataSettingType.C_DST_SKIP:
+                    case eDataSettingType.E_DATA_SETTING_TYPE_SKIP:
                         // 型のキャスト
                         DataSettingSkipCDC dataSettingSkipCDC = new DataSettingSkipCDC((DataSettingSkipCDC)baseData);
 

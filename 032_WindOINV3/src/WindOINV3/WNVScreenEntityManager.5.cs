@@ -329,7 +329,7 @@ private void AddLineWidthItems(ref ButtonItem parentMenu, System.ComponentModel.
     menuItem.Image = (Image)resources.GetObject("btnDot.Image");
     menuItem.Click += (object sender, System.EventArgs e) =>
     {
-        ChangeLineWidth(eLineSize.eSingle_Dot, true);
+        ChangeLineWidth(eLineSize.E_1DOT, true);
     };
     menuItem.AutoCheckOnClick = true;
     parentMenu.SubItems.Add(menuItem);
@@ -338,7 +338,7 @@ private void AddLineWidthItems(ref ButtonItem parentMenu, System.ComponentModel.
     menuItem.Image = (Image)resources.GetObject("btnTwoDot.Image");
     menuItem.Click += (object sender, System.EventArgs e) =>
     {
-        ChangeLineWidth(eLineSize.eDouble_Dot, true);
+        ChangeLineWidth(eLineSize.E_2DOT, true);
     };
     menuItem.AutoCheckOnClick = true;
     // Two-dot width, and the three- and five-dot widths, are gated by separate fields set before
@@ -350,7 +350,7 @@ private void AddLineWidthItems(ref ButtonItem parentMenu, System.ComponentModel.
     menuItem.Image = (Image)resources.GetObject("btnThreeDot.Image");
     menuItem.Click += (object sender, System.EventArgs e) =>
     {
-        ChangeLineWidth(eLineSize.eThreeDot, true);
+        ChangeLineWidth(eLineSize.E_3DOT, true);
     };
     menuItem.AutoCheckOnClick = true;
     menuItem.Enabled = !disableThreeAndFiveDot;
@@ -360,7 +360,7 @@ private void AddLineWidthItems(ref ButtonItem parentMenu, System.ComponentModel.
     menuItem.Image = (Image)resources.GetObject("btnFourDot.Image");
     menuItem.Click += (object sender, System.EventArgs e) =>
     {
-        ChangeLineWidth(eLineSize.eFiveDot, true);
+        ChangeLineWidth(eLineSize.E_5DOT, true);
     };
     menuItem.AutoCheckOnClick = true;
     menuItem.Enabled = !disableThreeAndFiveDot;

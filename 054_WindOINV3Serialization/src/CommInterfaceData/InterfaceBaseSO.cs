@@ -374,7 +374,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 			switch (port)
 			{
 				case 0:
-					portType = ePort.PORT_232;
+					portType = ePort.E_RS232C;
 					break;
 
 				case 1:
@@ -402,7 +402,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
 			switch (portType)
 			{
-				case ePort.PORT_232:
+				case ePort.E_RS232C:
 					port = 0;
 					break;
 

@@ -73,63 +73,63 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 // is 0x8000.
                 if (2 == (this.protocolDataStruct.slaveSetting & 2))
                 {
-                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.OILINK_SLAVE_1);
+                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.E_Slave1);
                 }
                 if (4 == (this.protocolDataStruct.slaveSetting & 4))
                 {
-                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.OILINK_SLAVE_2);
+                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.E_Slave2);
                 }
                 if (8 == (this.protocolDataStruct.slaveSetting & 8))
                 {
-                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.OILINK_SLAVE_3);
+                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.E_Slave3);
                 }
                 if (16 == (this.protocolDataStruct.slaveSetting & 16))
                 {
-                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.OILINK_SLAVE_4);
+                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.E_Slave4);
                 }
                 if (32 == (this.protocolDataStruct.slaveSetting & 32))
                 {
-                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.OILINK_SLAVE_5);
+                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.E_Slave5);
                 }
                 if (64 == (this.protocolDataStruct.slaveSetting & 64))
                 {
-                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.OILINK_SLAVE_6);
+                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.E_Slave6);
                 }
                 if (128 == (this.protocolDataStruct.slaveSetting & 128))
                 {
-                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.OILINK_SLAVE_7);
+                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.E_Slave7);
                 }
                 if (256 == (this.protocolDataStruct.slaveSetting & 256))
                 {
-                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.OILINK_SLAVE_8);
+                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.E_Slave8);
                 }
                 if (512 == (this.protocolDataStruct.slaveSetting & 512))
                 {
-                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.OILINK_SLAVE_9);
+                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.E_Slave9);
                 }
                 if (1024 == (this.protocolDataStruct.slaveSetting & 1024))
                 {
-                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.OILINK_SLAVE_10);
+                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.E_Slave10);
                 }
                 if (2048 == (this.protocolDataStruct.slaveSetting & 2048))
                 {
-                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.OILINK_SLAVE_11);
+                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.E_Slave11);
                 }
                 if (4096 == (this.protocolDataStruct.slaveSetting & 4096))
                 {
-                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.OILINK_SLAVE_12);
+                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.E_Slave12);
                 }
                 if (8192 == (this.protocolDataStruct.slaveSetting & 8192))
                 {
-                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.OILINK_SLAVE_13);
+                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.E_Slave13);
                 }
                 if (16384 == (this.protocolDataStruct.slaveSetting & 16384))
                 {
-                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.OILINK_SLAVE_14);
+                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.E_Slave14);
                 }
                 if (32768 == (this.protocolDataStruct.slaveSetting & 32768))
                 {
-                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.OILINK_SLAVE_15);
+                    objProjectSettingCDC.OILinkInfoList.Add(eOILinkType.E_Slave15);
                 }
             }
         }
@@ -161,49 +161,49 @@ namespace WindOINV3.Serialization.CommInterfaceData
             ushort slaveSetting = 0;
             switch (eOILinkType)
             {
-                case eOILinkType.OILINK_SLAVE_1:
+                case eOILinkType.E_Slave1:
                     slaveSetting = 2;
                     break;
-                case eOILinkType.OILINK_SLAVE_2:
+                case eOILinkType.E_Slave2:
                     slaveSetting = 4;
                     break;
-                case eOILinkType.OILINK_SLAVE_3:
+                case eOILinkType.E_Slave3:
                     slaveSetting = 8;
                     break;
-                case eOILinkType.OILINK_SLAVE_4:
+                case eOILinkType.E_Slave4:
                     slaveSetting = 16;
                     break;
-                case eOILinkType.OILINK_SLAVE_5:
+                case eOILinkType.E_Slave5:
                     slaveSetting = 32;
                     break;
-                case eOILinkType.OILINK_SLAVE_6:
+                case eOILinkType.E_Slave6:
                     slaveSetting = 64;
                     break;
-                case eOILinkType.OILINK_SLAVE_7:
+                case eOILinkType.E_Slave7:
                     slaveSetting = 128;
                     break;
-                case eOILinkType.OILINK_SLAVE_8:
+                case eOILinkType.E_Slave8:
                     slaveSetting = 256;
                     break;
-                case eOILinkType.OILINK_SLAVE_9:
+                case eOILinkType.E_Slave9:
                     slaveSetting = 512;
                     break;
-                case eOILinkType.OILINK_SLAVE_10:
+                case eOILinkType.E_Slave10:
                     slaveSetting = 1024;
                     break;
-                case eOILinkType.OILINK_SLAVE_11:
+                case eOILinkType.E_Slave11:
                     slaveSetting = 2048;
                     break;
-                case eOILinkType.OILINK_SLAVE_12:
+                case eOILinkType.E_Slave12:
                     slaveSetting = 4096;
                     break;
-                case eOILinkType.OILINK_SLAVE_13:
+                case eOILinkType.E_Slave13:
                     slaveSetting = 8192;
                     break;
-                case eOILinkType.OILINK_SLAVE_14:
+                case eOILinkType.E_Slave14:
                     slaveSetting = 16384;
                     break;
-                case eOILinkType.OILINK_SLAVE_15:
+                case eOILinkType.E_Slave15:
                     slaveSetting = 32768;
                     break;
             }
@@ -222,49 +222,49 @@ namespace WindOINV3.Serialization.CommInterfaceData
                     type = eOILinkType.OILINK;
                     break;
                 case 1:
-                    type = eOILinkType.OILINK_SLAVE_1;
+                    type = eOILinkType.E_Slave1;
                     break;
                 case 2:
-                    type = eOILinkType.OILINK_SLAVE_2;
+                    type = eOILinkType.E_Slave2;
                     break;
                 case 3:
-                    type = eOILinkType.OILINK_SLAVE_3;
+                    type = eOILinkType.E_Slave3;
                     break;
                 case 4:
-                    type = eOILinkType.OILINK_SLAVE_4;
+                    type = eOILinkType.E_Slave4;
                     break;
                 case 5:
-                    type = eOILinkType.OILINK_SLAVE_5;
+                    type = eOILinkType.E_Slave5;
                     break;
                 case 6:
-                    type = eOILinkType.OILINK_SLAVE_6;
+                    type = eOILinkType.E_Slave6;
                     break;
                 case 7:
-                    type = eOILinkType.OILINK_SLAVE_7;
+                    type = eOILinkType.E_Slave7;
                     break;
                 case 8:
-                    type = eOILinkType.OILINK_SLAVE_8;
+                    type = eOILinkType.E_Slave8;
                     break;
                 case 9:
-                    type = eOILinkType.OILINK_SLAVE_9;
+                    type = eOILinkType.E_Slave9;
                     break;
                 case 10:
-                    type = eOILinkType.OILINK_SLAVE_10;
+                    type = eOILinkType.E_Slave10;
                     break;
                 case 11:
-                    type = eOILinkType.OILINK_SLAVE_11;
+                    type = eOILinkType.E_Slave11;
                     break;
                 case 12:
-                    type = eOILinkType.OILINK_SLAVE_12;
+                    type = eOILinkType.E_Slave12;
                     break;
                 case 13:
-                    type = eOILinkType.OILINK_SLAVE_13;
+                    type = eOILinkType.E_Slave13;
                     break;
                 case 14:
-                    type = eOILinkType.OILINK_SLAVE_14;
+                    type = eOILinkType.E_Slave14;
                     break;
                 case 15:
-                    type = eOILinkType.OILINK_SLAVE_15;
+                    type = eOILinkType.E_Slave15;
                     break;
             }
             return type;
@@ -281,49 +281,49 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 case eOILinkType.OILINK:
                     value = 0;
                     break;
-                case eOILinkType.OILINK_SLAVE_1:
+                case eOILinkType.E_Slave1:
                     value = 1;
                     break;
-                case eOILinkType.OILINK_SLAVE_2:
+                case eOILinkType.E_Slave2:
                     value = 2;
                     break;
-                case eOILinkType.OILINK_SLAVE_3:
+                case eOILinkType.E_Slave3:
                     value = 3;
                     break;
-                case eOILinkType.OILINK_SLAVE_4:
+                case eOILinkType.E_Slave4:
                     value = 4;
                     break;
-                case eOILinkType.OILINK_SLAVE_5:
+                case eOILinkType.E_Slave5:
                     value = 5;
                     break;
-                case eOILinkType.OILINK_SLAVE_6:
+                case eOILinkType.E_Slave6:
                     value = 6;
                     break;
-                case eOILinkType.OILINK_SLAVE_7:
+                case eOILinkType.E_Slave7:
                     value = 7;
                     break;
-                case eOILinkType.OILINK_SLAVE_8:
+                case eOILinkType.E_Slave8:
                     value = 8;
                     break;
-                case eOILinkType.OILINK_SLAVE_9:
+                case eOILinkType.E_Slave9:
                     value = 9;
                     break;
-                case eOILinkType.OILINK_SLAVE_10:
+                case eOILinkType.E_Slave10:
                     value = 10;
                     break;
-                case eOILinkType.OILINK_SLAVE_11:
+                case eOILinkType.E_Slave11:
                     value = 11;
                     break;
-                case eOILinkType.OILINK_SLAVE_12:
+                case eOILinkType.E_Slave12:
                     value = 12;
                     break;
-                case eOILinkType.OILINK_SLAVE_13:
+                case eOILinkType.E_Slave13:
                     value = 13;
                     break;
-                case eOILinkType.OILINK_SLAVE_14:
+                case eOILinkType.E_Slave14:
                     value = 14;
                     break;
-                case eOILinkType.OILINK_SLAVE_15:
+                case eOILinkType.E_Slave15:
                     value = 15;
                     break;
             }

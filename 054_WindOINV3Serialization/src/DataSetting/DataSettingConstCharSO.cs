@@ -83,7 +83,7 @@ namespace WindOINV3.Serialization.DataSetting
         public override void GetData(eCommandType a_eCommandType, ref DataSettingBaseCDC l_pCommandSettingCDC)
         {
             DataSettingConstCharCDC l_pDataSettingConstCharCDC = (DataSettingConstCharCDC)l_pCommandSettingCDC;
-            l_pDataSettingConstCharCDC.DataSettingType = eDataSettingType.Char;
+            l_pDataSettingConstCharCDC.DataSettingType = eDataSettingType.E_DATA_SETTING_TYPE_CONST_CHAR;
             l_pDataSettingConstCharCDC.Data = sData;
             FormatCommand(l_pDataSettingConstCharCDC);
         }

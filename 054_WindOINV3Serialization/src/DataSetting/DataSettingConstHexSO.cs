@@ -110,7 +110,7 @@ namespace WindOINV3.Serialization.DataSetting
         public override void GetData(eCommandType a_eCommandType, ref DataSettingBaseCDC a_DataSettingBaseCDC)
         {
             DataSettingConstHexCDC l_pCommandSettingCDC = (DataSettingConstHexCDC)a_DataSettingBaseCDC;
-            l_pCommandSettingCDC.DataSettingType = eDataSettingType.HEX;
+            l_pCommandSettingCDC.DataSettingType = eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX;
             l_pCommandSettingCDC.Data = sData;
             FormatCommand(l_pCommandSettingCDC);
         }

@@ -232,7 +232,7 @@ namespace WindOINV3.Serialization.DataSetting
         public override void GetData(WindOINV3.CDC.eCommandType commandType, ref WindOINV3.CDC.DataSettingBaseCDC dataSettingBaseCDC)
         {
             WindOINV3.CDC.DataSettingSubCommandCharCDC l_pDataSettingSubCommandCharCDC = (WindOINV3.CDC.DataSettingSubCommandCharCDC)dataSettingBaseCDC;
-            l_pDataSettingSubCommandCharCDC.DataSettingType = WindOINV3.CDC.eDataSettingType.SUBCOMM_CHAR;
+            l_pDataSettingSubCommandCharCDC.DataSettingType = WindOINV3.CDC.eDataSettingType.E_DATA_SETTING_TYPE_SUB_CMD_CHAR;
             l_pDataSettingSubCommandCharCDC.NoOfCommands = (Int16)byNumber;
             l_pDataSettingSubCommandCharCDC.strIndexDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(mIndexDevice, "ALL");
             l_pDataSettingSubCommandCharCDC.SubCommandsArray.Clear();

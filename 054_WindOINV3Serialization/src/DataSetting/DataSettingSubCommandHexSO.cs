@@ -302,7 +302,7 @@ namespace WindOINV3.Serialization.DataSetting
         {
             WindOINV3.CDC.DataSettingSubCommandHexCDC l_DataSettingSubCommandHexCDC = (WindOINV3.CDC.DataSettingSubCommandHexCDC)a_DataSettingBaseCDC;
 
-            l_DataSettingSubCommandHexCDC.DataSettingType = WindOINV3.CDC.eDataSettingType.SUBCOMM_HEX;
+            l_DataSettingSubCommandHexCDC.DataSettingType = WindOINV3.CDC.eDataSettingType.E_DATA_SETTING_TYPE_SUB_CMD_HEX;
             l_DataSettingSubCommandHexCDC.NoOfCommands = (Int16)mbyNumber;
             l_DataSettingSubCommandHexCDC.strIndexDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(mIndexDevice, "ALL");
             l_DataSettingSubCommandHexCDC.SubCommandsArray.Clear();

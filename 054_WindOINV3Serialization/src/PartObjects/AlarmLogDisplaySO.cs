@@ -1435,7 +1435,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 1, true);
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 2, true);
                     break;
-                case eTime.NOTIME:
+                case eTime.E_TIME_NOT_DISPLAYED:
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 1, false);
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 2, false);
                     break;
@@ -1537,7 +1537,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 1, true);
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 2, true);
                     break;
-                case eTime.NOTIME:
+                case eTime.E_TIME_NOT_DISPLAYED:
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 1, false);
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 2, false);
                     break;
@@ -1611,7 +1611,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 1, true);
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 2, true);
                     break;
-                case eTime.NOTIME:
+                case eTime.E_TIME_NOT_DISPLAYED:
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 1, false);
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 2, false);
                     break;
@@ -1785,7 +1785,7 @@ namespace WindOINV3.Serialization.PartObjects
             else if (BitOperations.GetBitAtPosition(Convert.ToUInt16(this.occurredTimeStruct.date), 1))
                 occurredTimeItem.time = eTime.E_TIME_HH_MM_SS;
             else
-                occurredTimeItem.time = eTime.NOTIME;
+                occurredTimeItem.time = eTime.E_TIME_NOT_DISPLAYED;
 
             occurredTimeItem.TextID = this.occurredTimeStruct.textId;
             alarmLogDisplayCDC.ItemDataStruct[occuranceColIndex] = occurredTimeItem;
@@ -1829,7 +1829,7 @@ namespace WindOINV3.Serialization.PartObjects
             else if (BitOperations.GetBitAtPosition(Convert.ToUInt16(this.repairTimeStruct.date), 1))
                 repairTimeItem.time = eTime.E_TIME_HH_MM_SS;
             else
-                repairTimeItem.time = eTime.NOTIME;
+                repairTimeItem.time = eTime.E_TIME_NOT_DISPLAYED;
 
             repairTimeItem.TextID = this.repairTimeStruct.textId;
             alarmLogDisplayCDC.ItemDataStruct[RecoveryColIndex] = repairTimeItem;
@@ -1867,7 +1867,7 @@ namespace WindOINV3.Serialization.PartObjects
             else if (BitOperations.GetBitAtPosition(Convert.ToUInt16(this.confirmTimeStruct.date), 1))
                 confirmTimeItem.time = eTime.E_TIME_HH_MM_SS;
             else
-                confirmTimeItem.time = eTime.NOTIME;
+                confirmTimeItem.time = eTime.E_TIME_NOT_DISPLAYED;
 
             confirmTimeItem.TextID = this.confirmTimeStruct.textId;
             alarmLogDisplayCDC.ItemDataStruct[ConfirmColIndex] = confirmTimeItem;

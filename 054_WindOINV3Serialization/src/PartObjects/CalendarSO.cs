@@ -1419,13 +1419,13 @@ namespace WindOINV3.Serialization.PartObjects
                 // their initial values, such as time format 4, and isTTSelected stays as it was.
                 switch (calendarCDC.ClockEnableCondition)
                 {
-                    case TDWEnabled.TDWEnabled_TimeDateWeek: SetTimeSettings(calendarCDC); SetDateSettings(calendarCDC); SetWeekSettings(calendarCDC); break;
-                    case TDWEnabled.TDWEnabled_JustDate: SetDateSettings(calendarCDC); break;
+                    case TDWEnabled.AllEnabled: SetTimeSettings(calendarCDC); SetDateSettings(calendarCDC); SetWeekSettings(calendarCDC); break;
+                    case TDWEnabled.Date: SetDateSettings(calendarCDC); break;
                     case TDWEnabled.DateWeek: SetDateSettings(calendarCDC); SetWeekSettings(calendarCDC); break;
-                    case TDWEnabled.TDWEnabled_JustTime: SetTimeSettings(calendarCDC); break;
+                    case TDWEnabled.Time: SetTimeSettings(calendarCDC); break;
                     case TDWEnabled.TimeDate: SetTimeSettings(calendarCDC); SetDateSettings(calendarCDC); break;
                     case TDWEnabled.TimeWeek: SetTimeSettings(calendarCDC); SetWeekSettings(calendarCDC); break;
-                    case TDWEnabled.TDWEnabled_JustWeek: SetWeekSettings(calendarCDC); break;
+                    case TDWEnabled.Week: SetWeekSettings(calendarCDC); break;
                 }
             }
             else if(calendarCDC.CalendarType == CalendarType.WeekCalendar)

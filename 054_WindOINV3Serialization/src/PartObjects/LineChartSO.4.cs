@@ -389,7 +389,7 @@ namespace WindOINV3.Serialization.PartObjects
                     cdc.Time = eTime.E_TIME_HH_MM;
                     break;
                 case 3:
-                    cdc.Time = eTime.HRMMSS;
+                    cdc.Time = eTime.E_TIME_HH_MM_SS;
                     break;
             }
             ////DateFormat

@@ -470,16 +470,16 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch (a_eLineSize)
             {
-                case eLineSize.One:
+                case eLineSize.E_1DOT:
                     byLineSize = 0x01;
                     break;
-                case eLineSize.Two:
+                case eLineSize.E_2DOT:
                     byLineSize = 0x02;
                     break;
-                case eLineSize.Three:
+                case eLineSize.E_3DOT:
                     byLineSize = 0x03;
                     break;
-                case eLineSize.Five:
+                case eLineSize.E_5DOT:
                     byLineSize = 0x05;
                     break;
                 default:
@@ -495,24 +495,24 @@ namespace WindOINV3.Serialization.PartObjects
         /// </summary>
         protected eLineSize GetLineSize(byte a_byLineSize)
         {
-            eLineSize eLineSize = eLineSize.One;
+            eLineSize eLineSize = eLineSize.E_1DOT;
 
             switch (a_byLineSize)
             {
                 case 0x01:
-                    eLineSize = eLineSize.One;
+                    eLineSize = eLineSize.E_1DOT;
                     break;
                 case 0x02:
-                    eLineSize = eLineSize.Two;
+                    eLineSize = eLineSize.E_2DOT;
                     break;
                 case 0x03:
-                    eLineSize = eLineSize.Three;
+                    eLineSize = eLineSize.E_3DOT;
                     break;
                 case 0x05:
-                    eLineSize = eLineSize.Five;
+                    eLineSize = eLineSize.E_5DOT;
                     break;
                 default:
-                    eLineSize = eLineSize.One;
+                    eLineSize = eLineSize.E_1DOT;
                     break;
             }
 

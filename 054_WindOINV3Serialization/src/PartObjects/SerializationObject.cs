@@ -120,9 +120,9 @@ namespace WindOINV3.Serialization.PartObjects
 
 			switch(a_eTextStyle)
 				{
-				case eTextStyle.mRegular:		l_bFontStyle = 0x00;	break;
-				case eTextStyle.mItalic:		l_bFontStyle = 0x01;	break;
-				case eTextStyle.mBoldItalic :	l_bFontStyle = 0x02;	break;
+				case eTextStyle.E_TS_REGULAR:		l_bFontStyle = 0x00;	break;
+				case eTextStyle.E_TS_ITALIC:		l_bFontStyle = 0x01;	break;
+				case eTextStyle.E_TS_BOLDITALIC :	l_bFontStyle = 0x02;	break;
 				default:						l_bFontStyle = 0x00;	break;
 				}
 			return l_bFontStyle;
@@ -136,14 +136,14 @@ namespace WindOINV3.Serialization.PartObjects
 		/// <returns>eTextStyle</returns>
 		protected eTextStyle GetFontStyle(byte a_byTextStyle)
 			{
-			eTextStyle l_bFontStyle = eTextStyle.mRegular;
+			eTextStyle l_bFontStyle = eTextStyle.E_TS_REGULAR;
 
 			switch(a_byTextStyle)
 				{
-				case 0:		l_bFontStyle = eTextStyle.mRegular;		break;
-				case 1:		l_bFontStyle = eTextStyle.mItalic;		break;
-				case 2:		l_bFontStyle = eTextStyle.mBoldItalic;	break;
-				default:	l_bFontStyle = eTextStyle.mRegular;		break;
+				case 0:		l_bFontStyle = eTextStyle.E_TS_REGULAR;		break;
+				case 1:		l_bFontStyle = eTextStyle.E_TS_ITALIC;		break;
+				case 2:		l_bFontStyle = eTextStyle.E_TS_BOLDITALIC;	break;
+				default:	l_bFontStyle = eTextStyle.E_TS_REGULAR;		break;
 				}
 
 			return l_bFontStyle;

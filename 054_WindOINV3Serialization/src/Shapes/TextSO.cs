@@ -471,13 +471,13 @@ namespace WindOINV3.Serialization.Shapes
             switch (m_TextStruct.m_byFontStyle)
             {
                 case 0: // 標準
-                    cdcData.TextStyle = eTextStyle.NormalText;
+                    cdcData.TextStyle = eTextStyle.E_TS_REGULAR;
                     break;
                 case 1: // 斜体
-                    cdcData.TextStyle = eTextStyle.ItalicText;
+                    cdcData.TextStyle = eTextStyle.E_TS_ITALIC;
                     break;
                 case 2: // 太字
-                    cdcData.TextStyle = eTextStyle.BoldText;
+                    cdcData.TextStyle = eTextStyle.E_TS_BOLD;
                     break;
             }
 
@@ -800,13 +800,13 @@ namespace WindOINV3.Serialization.Shapes
         {
             switch (a_eTextStyle)
             {
-                case eTextStyle.NormalText:
+                case eTextStyle.E_TS_REGULAR:
                     m_TextStruct.m_byFontStyle = 0; // 標準
                     break;
-                case eTextStyle.ItalicText:
+                case eTextStyle.E_TS_ITALIC:
                     m_TextStruct.m_byFontStyle = 1; // 斜体
                     break;
-                case eTextStyle.BoldText:
+                case eTextStyle.E_TS_BOLD:
                     m_TextStruct.m_byFontStyle = 2; // 太い
                     break;
                 default:

@@ -63,19 +63,19 @@ namespace WindOINV3.DialogEventHandlers
                             SaveWeekSettings();
                             break;
 
-                        case TDWEnabled.OnlyD:
+                        case TDWEnabled.Date:
                             SaveTimeFormatAsDefault();
                             SaveDateSettings();
                             SaveWeekSettingAsDefault();
                             break;
 
-                        case TDWEnabled.OnlyT:
+                        case TDWEnabled.Time:
                             SaveClockTimeSettings();
                             SaveWeekSettingAsDefault();
                             SaveDateSettingAsDefault();
                             break;
 
-                        case TDWEnabled.OnlyW:
+                        case TDWEnabled.Week:
                             SaveWeekSettings();
                             SaveTimeFormatAsDefault();
                             SaveDateSettingAsDefault();
@@ -87,13 +87,13 @@ namespace WindOINV3.DialogEventHandlers
                             SaveTimeFormatAsDefault();
                             break;
 
-                        case TDWEnabled.TD:
+                        case TDWEnabled.TimeDate:
                             SaveClockTimeSettings();
                             SaveDateSettings();
                             SaveWeekSettingAsDefault();
                             break;
 
-                        case TDWEnabled.TW:
+                        case TDWEnabled.TimeWeek:
                             SaveClockTimeSettings();
                             SaveWeekSettings();
                             SaveDateSettingAsDefault();

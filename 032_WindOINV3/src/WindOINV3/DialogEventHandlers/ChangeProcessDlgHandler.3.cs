@@ -523,7 +523,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isInterfaceSupported = false;
             switch (interfacePort)
             {
-                case ePort.RS232:
+                case ePort.E_RS232C:
                     isInterfaceSupported = isRS232Support;
                     break;
                 case ePort.E_RS485_422_2WIRE:

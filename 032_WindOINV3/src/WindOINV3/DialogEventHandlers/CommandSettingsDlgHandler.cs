@@ -349,7 +349,7 @@ namespace WindOINV3.DialogEventHandlers
 
                     switch (objDataSettingBaseCDC.DataSettingType)
                     {
-                        case eDataSettingType.VariableData:
+                        case eDataSettingType.E_DATA_SETTING_TYPE_VARIABLE_DEVICE:
                             {
                                 var objVariableData = (DataSettingVariableDeviceCDC)objDataSettingBaseCDC;
                                 eDataSettingConversionType convType = objVariableData.DataSettingConversionType;

@@ -1128,7 +1128,7 @@ namespace WindOINV3.DialogEventHandlers
 			case eTime.E_TIME_HH_MM_SS:
 				num = 1;
 				break;
-			case eTime.TIME_HIDE:
+			case eTime.E_TIME_NOT_DISPLAYED:
 				num = 2;
 				break;
 			default:
@@ -1327,7 +1327,7 @@ namespace WindOINV3.DialogEventHandlers
 				result = eTime.E_TIME_HH_MM_SS;
 				break;
 			case 2:
-				result = eTime.TIME_HIDE;
+				result = eTime.E_TIME_NOT_DISPLAYED;
 				break;
 			default:
 				result = eTime.E_TIME_HH_MM;
@@ -1401,7 +1401,7 @@ namespace WindOINV3.DialogEventHandlers
 			dataLogDisplayCDC_LocalCopy.DataSettings = lstDataSetting;
 			// A sampling column gets a width only if sampling is on and the date or the time is
 			// visible; otherwise its width is 0.
-			if (dataLogDisplayCDC_LocalCopy.UseSampling == eCheckState.E_CHECKED && (dataLogDisplayCDC_LocalCopy.SamplingDateType != eDateType.E_NOT_DISPLAYED || dataLogDisplayCDC_LocalCopy.SamplingTimeData != eTime.TIME_HIDE))
+			if (dataLogDisplayCDC_LocalCopy.UseSampling == eCheckState.E_CHECKED && (dataLogDisplayCDC_LocalCopy.SamplingDateType != eDateType.E_NOT_DISPLAYED || dataLogDisplayCDC_LocalCopy.SamplingTimeData != eTime.E_TIME_NOT_DISPLAYED))
 			{
 				string title = string.Empty;
 				dataLogDisplayCDC_LocalCopy.SamplingWidth = Helper.GetSamplingDefaultWidth(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, dataLogDisplayCDC_LocalCopy.SamplingTimeData, dataLogDisplayCDC_LocalCopy.SamplingDateType, ref title, newPartLabelCDC.FontIndex, true);

@@ -360,16 +360,16 @@ namespace WindOINV3.DialogEventHandlers
                 switch (lineChartPropertyXAxisTabPage.cmbLineSize.SelectedIndex)
                 {
                     case 0:
-                        LineChartCDC_LocalCopy.LineSize = eLineSize.OneDotLine;
+                        LineChartCDC_LocalCopy.LineSize = eLineSize.E_1DOT;
                         break;
                     case 1:
-                        LineChartCDC_LocalCopy.LineSize = eLineSize.TwoDotLine;
+                        LineChartCDC_LocalCopy.LineSize = eLineSize.E_2DOT;
                         break;
                     case 2:
-                        LineChartCDC_LocalCopy.LineSize = eLineSize.ThreeDotLine;
+                        LineChartCDC_LocalCopy.LineSize = eLineSize.E_3DOT;
                         break;
                     case 3:
-                        LineChartCDC_LocalCopy.LineSize = eLineSize.FiveDotLine;
+                        LineChartCDC_LocalCopy.LineSize = eLineSize.E_5DOT;
                         break;
                 }
                 // Changing the size can remove line types, and resetting cmbLineType.SelectedIndex
@@ -393,7 +393,7 @@ namespace WindOINV3.DialogEventHandlers
             // The three-dot and five-dot sizes allow only the first line-type entry. The five
             // patterned entries are removed and the selection is reset to index 0, so the selected
             // index cannot point at an entry that has been removed.
-            if (LineChartCDC_LocalCopy.LineSize == eLineSize.ThreeDotLine || LineChartCDC_LocalCopy.LineSize == eLineSize.FiveDotLine)
+            if (LineChartCDC_LocalCopy.LineSize == eLineSize.E_3DOT || LineChartCDC_LocalCopy.LineSize == eLineSize.E_5DOT)
             {
                 lineChartPropertyXAxisTabPage.cmbLineType.Items.Remove(dot);
                 lineChartPropertyXAxisTabPage.cmbLineType.Items.Remove(dash);

@@ -472,7 +472,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void AddOrRemoveTheLineType(eLineSize lineSize)
         {
-            if (lineSize == eLineSize.THREE_DIV || lineSize == eLineSize.FIVE_DIV)
+            if (lineSize == eLineSize.E_3DOT || lineSize == eLineSize.E_5DOT)
             {
                 lineChartPropertyYAxisTabPage.cmbLineType.Items.Remove(dot);
                 lineChartPropertyYAxisTabPage.cmbLineType.Items.Remove(dash);
@@ -502,20 +502,20 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                eLineSize lineSize = eLineSize.ONE_DIV;
+                eLineSize lineSize = eLineSize.E_1DOT;
                 switch (lineChartPropertyYAxisTabPage.cmbLineSize.SelectedIndex)
                 {
                     case 0:
-                        lineSize = eLineSize.ONE_DIV;
+                        lineSize = eLineSize.E_1DOT;
                         break;
                     case 1:
-                        lineSize = eLineSize.TWO_DIV;
+                        lineSize = eLineSize.E_2DOT;
                         break;
                     case 2:
-                        lineSize = eLineSize.THREE_DIV;
+                        lineSize = eLineSize.E_3DOT;
                         break;
                     case 3:
-                        lineSize = eLineSize.FIVE_DIV;
+                        lineSize = eLineSize.E_5DOT;
                         break;
                 }
                 AddOrRemoveTheLineType(lineSize);

@@ -667,16 +667,16 @@ namespace WindOINV3.DialogEventHandlers
             eLineSize size = LineChartCDC_LocalCopy.LineSize;
             switch (size)
             {
-                case eLineSize.LINE_SIZE_ONE_DOT:
+                case eLineSize.E_1DOT:
                     lineChartPropertyXAxisTabPage.cmbLineSize.SelectedIndex = 0;
                     break;
-                case eLineSize.LINE_SIZE_TWO_DOT:
+                case eLineSize.E_2DOT:
                     lineChartPropertyXAxisTabPage.cmbLineSize.SelectedIndex = 1;
                     break;
-                case eLineSize.LINE_SIZE_THREE_DOT:
+                case eLineSize.E_3DOT:
                     lineChartPropertyXAxisTabPage.cmbLineSize.SelectedIndex = 2;
                     break;
-                case eLineSize.LINE_SIZE_FIVE_DOT:
+                case eLineSize.E_5DOT:
                     lineChartPropertyXAxisTabPage.cmbLineSize.SelectedIndex = 3;
                     break;
                 default:

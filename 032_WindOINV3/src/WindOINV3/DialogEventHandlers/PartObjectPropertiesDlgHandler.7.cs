@@ -559,9 +559,9 @@ namespace WindOINV3.DialogEventHandlers
 			// No style clears the selection. Bold is 1, and regular or any other value is 0.
 			if (textStyle != eTextStyle.eNoStyle)
 			{
-				if (textStyle != eTextStyle.eRegularStyle)
+				if (textStyle != eTextStyle.E_TS_REGULAR)
 				{
-					if (textStyle != eTextStyle.eBoldStyle)
+					if (textStyle != eTextStyle.E_TS_BOLD)
 					{
 						styleCmbBx.SelectedIndex = 0;
 					}

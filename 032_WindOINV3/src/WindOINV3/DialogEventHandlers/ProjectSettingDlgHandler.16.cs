@@ -283,7 +283,7 @@ namespace WindOINV3.DialogEventHandlers
                     case eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FROM_UPPER_WORD:
                         this.projectSettingDialog.cboStorageForControlDeviceNumber.Text = XMLResourceManager.Default.GetMLString("WNV_FROM_UPPERWORD_50");
                         break;
-                    case eStorageMethodOfNumericData.FROM_UPPER_WORD_EXCLUDES_BIT_WORD_DEVICE:
+                    case eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FORM_UPPER_WORD_EXCLUDES:
                         this.projectSettingDialog.cboStorageForControlDeviceNumber.Text = XMLResourceManager.Default.GetMLString("WNV_FROM_UPPERWORD_EXCLUDES_BIT_WORD_DEVICE_50");
                         break;
                     default:

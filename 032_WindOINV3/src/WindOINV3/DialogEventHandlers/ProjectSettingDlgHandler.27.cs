@@ -555,7 +555,7 @@ namespace WindOINV3.DialogEventHandlers
                         // general one and the COM 422 one.
                         if (eCurInterface == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1)
                         {
-                            SetSerialInterface(eCurInterface, 1, ePort.RS232);
+                            SetSerialInterface(eCurInterface, 1, ePort.E_RS232C);
                         }
                         else if (eCurInterface == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2)
                         {

@@ -311,7 +311,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     else
                     {
-                        ePort = WindOINV3.CDC.ePort.RS485_2Wire;
+                        ePort = WindOINV3.CDC.ePort.E_RS485_422_2WIRE;
                     }
                     SetSerialInterface(enumCommunicationInterfaceType, selectedindex, ePort);
 

@@ -664,10 +664,10 @@ namespace WindOINV3.DialogEventHandlers
             this.selectorSwitchPropertiesGeneralTabPage.checkboxAlwaysUpdateStatus.Enabled = false;
             switch (this.selectorSwitchCDCLocalCopy.SwitchType)
             {
-                case WindOINV3.CDC.eSwitchType.NO_Return_3_postions:
-                case WindOINV3.CDC.eSwitchType.NO_Return_2_postions:
-                case WindOINV3.CDC.eSwitchType.R_Return_3_position:
-                case WindOINV3.CDC.eSwitchType.L_Return_3_position:
+                case WindOINV3.CDC.eSwitchType.E_3NOTCH_NO_RETURN:
+                case WindOINV3.CDC.eSwitchType.E_2NOTCH_NO_RETURN:
+                case WindOINV3.CDC.eSwitchType.E_3NOTCH_R_RETURN:
+                case WindOINV3.CDC.eSwitchType.E_3NOTCH_L_RETURN:
                      this.selectorSwitchPropertiesGeneralTabPage.checkboxAlwaysUpdateStatus.Enabled = true;
                      break;
                 default:
