@@ -74,7 +74,7 @@ namespace WindOINV3.DeviceCommunication
                 if (bCMDOutput && CMD_AH())
                 {
                     PortManager.Default.ClosePort(m_pCommunicationCDC);
-                    if (m_pCommunicationCDC.DHCPSetting != eDHCPSetting.DISABLE)
+                    if (m_pCommunicationCDC.DHCPSetting != eDHCPSetting.E_STATIC)
                     {
                         PBMsgStyle2(XMLResourceManager.Default.GetMLString("WNV_OPERATIONS_ON_DEVICE_50"),
                                     XMLResourceManager.Default.GetMLString("WNV_COMPLETE_50"),

@@ -373,19 +373,9 @@ namespace WindOINV3.CDC
         E_AUTO = 0,
 
         E_STATIC = 1,
-        DHCP,
-        DISABLE,
-        DISABLED,
         DL205DoesHaveDHCPServer,
-        ENABLED,
-        OBTAIN_ADDRESS_AUTOMATICALLY,
-        OFF,
-        ON,
         UNCHECKED,
-        USE_THE_FOLLOWING_ADDRESSES,
         UseDNSForWebPageBrowsingOnly,
-        eNotUsingDHCP,
-        eUsingDHCP
     }
 
     public enum eDataSettingCalculationType
@@ -2388,7 +2378,6 @@ namespace WindOINV3.CDC
         LINE,
         PARALLEL,
         STRAIGHT_LINE,
-        eGridStyle_DATAOVER,
         eGridStyle_SCROLLRANGE,
         eUnKnown
     }
@@ -2856,15 +2845,10 @@ namespace WindOINV3.CDC
         AdjustAutomatically,
         LINEHEIGHT_AUTO,
         LINEHEIGHT_FIX,
-        LINE_HEIGHT_SET_WITHIN_DOTS,
-        LINE_HEIGHT_SET_WITH_NO_OF_LINES,
         MANUAL,
         Manually,
         Off,
         On,
-        SET_LINE_SPACING,
-        SET_ROW_COUNT,
-        WITH_NUMBER
     }
 
     /// <summary>

@@ -83,8 +83,8 @@ namespace WindOINV3
                             case2Str.InterfaceNameLabel = Helper.GetCommInterfaceName(CommunicationInterfaceType);
                             case2Str.IPSettingLabel = XMLResourceManager.Default.GetMLString("WNV_ETHERNET_IP_SETTINGS_50");
                             case2Str.DHCPSetting = in1.DHCPSetting;
-                            case2Str.DHCPIPStr = GetOutputRadioString(case2Str.DHCPSetting == eDHCPSetting.OBTAIN_ADDRESS_AUTOMATICALLY, "WNV_COMM_INTERFACE_OBTAIN_IP_AUTO_50");
-                            case2Str.UseIPStr = GetOutputRadioString(case2Str.DHCPSetting == eDHCPSetting.USE_THE_FOLLOWING_ADDRESSES, "WNV_COMM_INTERFACE_USE_IP_ADDRESS_50");
+                            case2Str.DHCPIPStr = GetOutputRadioString(case2Str.DHCPSetting == eDHCPSetting.E_AUTO, "WNV_COMM_INTERFACE_OBTAIN_IP_AUTO_50");
+                            case2Str.UseIPStr = GetOutputRadioString(case2Str.DHCPSetting == eDHCPSetting.E_STATIC, "WNV_COMM_INTERFACE_USE_IP_ADDRESS_50");
                             case2Str.IPAddressLabel = RemoveSuffix("WNV_IPADRESS_50");
                             case2Str.IpAddress = GetIPAddressString(in1.IPAddress);
                             case2Str.SubnetMaskLabel = RemoveSuffix("WNV_SUBNETMASK_50");
@@ -103,8 +103,8 @@ namespace WindOINV3
                             case2Str.PortNo = in1.MaintenancePortNumber;
                             case2Str.ForbidMaintenenceStr = GetOutputCheckboxString(in1.ForbidMaintenanceCommunication == eCheckState.E_CHECKED, "WNV_FORBIDMAINTENANCE_50");
                             case2Str.DNSLabel = RemoveSuffix("WNV_ETHERNET_DNS_SETTINGS_50");
-                            case2Str.DHCPDNSStr = GetOutputRadioString(in1.DNSServerDHCP == eDHCPSetting.OBTAIN_ADDRESS_AUTOMATICALLY, "WNV_ETHERNET_DNS_DHCP_50");
-                            case2Str.UseDNSStr = GetOutputRadioString(in1.DNSServerDHCP == eDHCPSetting.USE_THE_FOLLOWING_ADDRESSES, "WNV_ETHERNET_USE_DNS_50");
+                            case2Str.DHCPDNSStr = GetOutputRadioString(in1.DNSServerDHCP == eDHCPSetting.E_AUTO, "WNV_ETHERNET_DNS_DHCP_50");
+                            case2Str.UseDNSStr = GetOutputRadioString(in1.DNSServerDHCP == eDHCPSetting.E_STATIC, "WNV_ETHERNET_USE_DNS_50");
                             case2Str.PreferDNSLabel = RemoveSuffix("WNV_ETHERNET_PREFERRED_DNS_SERVER_50");
                             case2Str.PreferDNS = GetIPAddressString(in1.PreferredDNSServer);
                             case2Str.AlternateDNSLabel = RemoveSuffix("WNV_ETHERNET_ALTERNATE_DNS_SERVER_50");

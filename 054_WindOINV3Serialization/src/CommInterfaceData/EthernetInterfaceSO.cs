@@ -213,7 +213,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 ethernetInterfaceCDC.DefaultGateway = interfaceDataStruct.defaultGateway;
                 // Only bit 0 of each flag byte is meaningful here; any other bits are ignored.
                 ethernetInterfaceCDC.IsUseLineGateWay = BitOperations.GetBitAtPosition(interfaceDataStruct.IsUseLineGateway, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
-                ethernetInterfaceCDC.DHCPSetting = BitOperations.GetBitAtPosition(interfaceDataStruct.DHCP, 0) ? eDHCPSetting.eUsingDHCP : eDHCPSetting.eNotUsingDHCP;
+                ethernetInterfaceCDC.DHCPSetting = BitOperations.GetBitAtPosition(interfaceDataStruct.DHCP, 0) ? eDHCPSetting.E_AUTO : eDHCPSetting.E_STATIC;
                 // Bit 0 set means 100 and clear means 10, so every other speed value reads back as
                 // eSpeed10.
                 ethernetInterfaceCDC.ConnectSpeed = BitOperations.GetBitAtPosition(interfaceDataStruct.ConnectSpeed, 0) ? eConnectSpeed.eSpeed100 : eConnectSpeed.eSpeed10;
@@ -221,7 +221,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 ethernetInterfaceCDC.PreferredDNSServer = interfaceDataStruct.PreferredDNSServer;
                 ethernetInterfaceCDC.AlternateDNSServer = interfaceDataStruct.AlternateDNSServer;
                 // Bit 1 of the same DHCP byte that bit 0 above was taken from.
-                ethernetInterfaceCDC.DNSServerDHCP = BitOperations.GetBitAtPosition(interfaceDataStruct.DHCP, 1) ? eDHCPSetting.eUsingDHCP : eDHCPSetting.eNotUsingDHCP;
+                ethernetInterfaceCDC.DNSServerDHCP = BitOperations.GetBitAtPosition(interfaceDataStruct.DHCP, 1) ? eDHCPSetting.E_AUTO : eDHCPSetting.E_STATIC;
             }
         }
 
@@ -242,8 +242,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 // The DHCP byte is rebuilt from zero, so any bit other than 0 and 1 is cleared on
                 // save. For example, both DHCP options on gives 0x03.
                 byte DHCP = 0;
-                BitOperations.SetBitAtPosition(ref DHCP, 0, ethernetInterfaceCDC.DHCPSetting == eDHCPSetting.eUsingDHCP);
-                BitOperations.SetBitAtPosition(ref DHCP, 1, ethernetInterfaceCDC.DNSServerDHCP == eDHCPSetting.eUsingDHCP);
+                BitOperations.SetBitAtPosition(ref DHCP, 0, ethernetInterfaceCDC.DHCPSetting == eDHCPSetting.E_AUTO);
+                BitOperations.SetBitAtPosition(ref DHCP, 1, ethernetInterfaceCDC.DNSServerDHCP == eDHCPSetting.E_AUTO);
                 interfaceDataStruct.DHCP = DHCP;
                 // Rebuilt from zero as well, so eSpeed100 stores 0x01 and every other choice
                 // stores 0x00.

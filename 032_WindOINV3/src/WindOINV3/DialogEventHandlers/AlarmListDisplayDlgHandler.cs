@@ -783,12 +783,12 @@ namespace WindOINV3.DialogEventHandlers
                     if (WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
                     {
                         this.oq.SizeIntegerInput.Value = 16;
-                        this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.LINE_HEIGHT_SET_WITH_NO_OF_LINES;
+                        this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.E_SET_WITH_NO_OF_LINE;
                         this.oq.numHightDots.Value = 24;
                     }
                     else
                     {
-                        this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.LINE_HEIGHT_SET_WITH_NO_OF_LINES;
+                        this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.E_SET_WITH_NO_OF_LINE;
                         this.alarmListDisplayCDC_LocalCopy.HeightMagnification = eMagnification.X1;
                         this.oq.numHightDots.Value = 16;
                     }
@@ -1033,16 +1033,16 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (this.alarmListDisplayCDC_LocalCopy.SortType)
             {
-                case eSortOrder.ASCENDING_SET: this.alarmListPropertiesGeneralTabPage.sortCmbBx.SelectedIndex = 0;
+                case eSortOrder.E_SORT_ASCENDING: this.alarmListPropertiesGeneralTabPage.sortCmbBx.SelectedIndex = 0;
                     break;
 
-                case eSortOrder.DESCENDING_SET: this.alarmListPropertiesGeneralTabPage.sortCmbBx.SelectedIndex = 1;
+                case eSortOrder.E_SORT_DESCENDING: this.alarmListPropertiesGeneralTabPage.sortCmbBx.SelectedIndex = 1;
                     break;
 
-                case eSortOrder.OLD_SET: this.alarmListPropertiesGeneralTabPage.sortCmbBx.SelectedIndex = 2;
+                case eSortOrder.E_OLD: this.alarmListPropertiesGeneralTabPage.sortCmbBx.SelectedIndex = 2;
                     break;
 
-                case eSortOrder.NEW_SET: this.alarmListPropertiesGeneralTabPage.sortCmbBx.SelectedIndex = 3;
+                case eSortOrder.E_NEW: this.alarmListPropertiesGeneralTabPage.sortCmbBx.SelectedIndex = 3;
                     break;
 
             }
@@ -1052,16 +1052,16 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (this.alarmListPropertiesGeneralTabPage.sortCmbBx.SelectedIndex)
             {
-                case 0: this.alarmListDisplayCDC_LocalCopy.SortType = eSortOrder.ASCENDING_SET;
+                case 0: this.alarmListDisplayCDC_LocalCopy.SortType = eSortOrder.E_SORT_ASCENDING;
                     break;
 
-                case 1: this.alarmListDisplayCDC_LocalCopy.SortType = eSortOrder.DESCENDING_SET;
+                case 1: this.alarmListDisplayCDC_LocalCopy.SortType = eSortOrder.E_SORT_DESCENDING;
                     break;
 
-                case 2: this.alarmListDisplayCDC_LocalCopy.SortType = eSortOrder.OLD_SET;
+                case 2: this.alarmListDisplayCDC_LocalCopy.SortType = eSortOrder.E_OLD;
                     break;
 
-                case 3: this.alarmListDisplayCDC_LocalCopy.SortType = eSortOrder.NEW_SET;
+                case 3: this.alarmListDisplayCDC_LocalCopy.SortType = eSortOrder.E_NEW;
                     break;
             }
         }
@@ -1192,7 +1192,7 @@ namespace WindOINV3.DialogEventHandlers
             }
 
 
-            if (this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.LINE_HEIGHT_SET_WITH_NO_OF_LINES)
+            if (this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE)
             {
                 float fMaxNumLines = 0;
                 if (WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
@@ -1309,8 +1309,8 @@ namespace WindOINV3.DialogEventHandlers
             this.oq.clrdisplaywithsametextandcolor.SelectedColor = this.alarmListDisplayCDC_LocalCopy.ClrTextColor;
             this.VisibilityOfDisplaywithSameTextColorbutton();
 
-            this.oq.rbSetWithNoOfLine.Checked = this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.LINE_HEIGHT_SET_WITH_NO_OF_LINES;
-            this.oq.rbSetWithDots.Checked = this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.LINE_HEIGHT_SET_WITHIN_DOTS;
+            this.oq.rbSetWithNoOfLine.Checked = this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE;
+            this.oq.rbSetWithDots.Checked = this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_DOTS;
 
             // A max of 0 means no whole line fits; the height then falls back to 8 dots.
             if (this.oq.numNoOfLine.MaxValue == 0)
@@ -1400,12 +1400,12 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (this.oq.rbSetWithNoOfLine.Checked)
                 {
-                    this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.LINE_HEIGHT_SET_WITH_NO_OF_LINES;
+                    this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.E_SET_WITH_NO_OF_LINE;
                     CalculateHeight();
                 }
                 else
                 {
-                    this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.LINE_HEIGHT_SET_WITHIN_DOTS;
+                    this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.E_SET_WITH_DOTS;
                     // Moving to dot mode resets the line count to 1; the dot value stays what the
                     // user entered.
                     this.oq.numNoOfLine.Value = 1;
@@ -1423,7 +1423,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void SetLineSpacingValuesVisibility()
         {
-            if (this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.LINE_HEIGHT_SET_WITH_NO_OF_LINES)
+            if (this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE)
             {
                 this.oq.numHightDots.Enabled = false;
                 this.oq.numHightDots.Visible = false;
@@ -1466,7 +1466,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The computed height is shown only in line-count mode; in dot mode the user's dot
             // value is kept.
-            if (this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.LINE_HEIGHT_SET_WITH_NO_OF_LINES)
+            if (this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE)
             {
                 this.oq.numHightDots.Value = calculatedHeightOfAlarmList;
                 this.oq.lblNoOfLine.Text = this.oq.numHightDots.Value.ToString();

@@ -71,7 +71,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Each radio button is set from the same enum value. A value other than WITH_NUMBER or
             // WITH_DOTS leaves both unchecked.
-            this.formatPropertiesTabPage.rbSetWithNoOfLine.Checked = this.alramLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.WITH_NUMBER;
+            this.formatPropertiesTabPage.rbSetWithNoOfLine.Checked = this.alramLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE;
             this.formatPropertiesTabPage.rbSetWithDots.Checked = this.alramLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_DOTS;
             this.formatPropertiesTabPage.clrTitle.SelectedColor = this.alramLogDisplayCDC_LocalCopy.TitleTextColor;
             float fheightMag;
@@ -88,7 +88,7 @@ namespace WindOINV3.DialogEventHandlers
                 fheightMag = (int)this.newPartLabelCDC.HeightMagnification;
             }
 
-            if (this.alramLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.WITH_NUMBER)
+            if (this.alramLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE)
             {
                 if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
                 {

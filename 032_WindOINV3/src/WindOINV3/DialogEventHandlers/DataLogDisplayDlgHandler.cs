@@ -320,7 +320,7 @@ namespace WindOINV3.DialogEventHandlers
 		/// </summary>
 		private void SetLineSpacingValuesVisibility()
 		{
-			if (dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.SET_ROW_COUNT)
+			if (dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE)
 			{
 				base.oq.intSetRowsInput.Enabled = true;
 				base.oq.intSetSizeInput.Enabled = false;
@@ -799,12 +799,12 @@ namespace WindOINV3.DialogEventHandlers
 			{
 				if (base.oq.rdiSetRows.Checked)
 				{
-					dataLogDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.SET_ROW_COUNT;
+					dataLogDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.E_SET_WITH_NO_OF_LINE;
 					CalculateHeight();
 				}
 				else
 				{
-					dataLogDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.SET_LINE_SPACING;
+					dataLogDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.E_SET_WITH_DOTS;
 					base.oq.intSetRowsInput.Value = 1;
 				}
 				SetLineSpacingValuesVisibility();
@@ -844,7 +844,7 @@ namespace WindOINV3.DialogEventHandlers
 			base.oq.intSetRowsInput.MinValue = ((maxNumOfLines != 0) ? 1 : 0);
 			// Only in row-count mode does the pixel height follow the row count; in line-spacing
 			// mode the user's pixel height is left alone.
-			if (dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.SET_ROW_COUNT)
+			if (dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE)
 			{
 				base.oq.intSetSizeInput.Value = heightinPixels;
 			}
@@ -1140,7 +1140,7 @@ namespace WindOINV3.DialogEventHandlers
 
 		private void SetSortCDCToUI()
 		{
-			if (dataLogDisplayCDC_LocalCopy.SortOrder == eSortOrder.OLD_TO_NEW)
+			if (dataLogDisplayCDC_LocalCopy.SortOrder == eSortOrder.E_OLD)
 			{
 				dataLogDisplayLogTabPage.rbOldToNew.Checked = true;
 			}
@@ -1154,11 +1154,11 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			if (dataLogDisplayLogTabPage.rbOldToNew.Checked)
 			{
-				dataLogDisplayCDC_LocalCopy.SortOrder = eSortOrder.OLD_TO_NEW;
+				dataLogDisplayCDC_LocalCopy.SortOrder = eSortOrder.E_OLD;
 			}
 			else
 			{
-				dataLogDisplayCDC_LocalCopy.SortOrder = eSortOrder.NEW_TO_OLD;
+				dataLogDisplayCDC_LocalCopy.SortOrder = eSortOrder.E_NEW;
 			}
 		}
 
@@ -1204,8 +1204,8 @@ namespace WindOINV3.DialogEventHandlers
 			// stored font does not run the handler, which would widen columns and recalculate the
 			// height.
 			base.oq.FontCmbBx.SelectedIndexChanged += FontCmbBxSelectedIndexChanged;
-			base.oq.rdiSetRows.Checked = dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.SET_ROW_COUNT;
-			base.oq.rdiSetSize.Checked = dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.SET_LINE_SPACING;
+			base.oq.rdiSetRows.Checked = dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE;
+			base.oq.rdiSetSize.Checked = dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_DOTS;
 			base.oq.clrLabel.SelectedColor = dataLogDisplayCDC_LocalCopy.LabelColor;
 			base.oq.clrData.SelectedColor = dataLogDisplayCDC_LocalCopy.DataColor;
 			float num = 0f;
@@ -1214,7 +1214,7 @@ namespace WindOINV3.DialogEventHandlers
 			num = ((newPartLabelCDC.HeightMagnification != eImageMagnification.MAG_HALF) ? ((float)(int)newPartLabelCDC.HeightMagnification) : 0.5f);
 			base.oq.SizeIntegerInput.Value = dataLogDisplayCDC_LocalCopy.OutlineFontSize;
 			base.oq.integerLineSpacing.Value = dataLogDisplayCDC_LocalCopy.LineSpacing;
-			if (dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.SET_ROW_COUNT)
+			if (dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE)
 			{
 				float num2 = 0f;
 				if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())

@@ -175,7 +175,7 @@ namespace WindOINV3.DialogEventHandlers
                 // The grid type is read from the combo box text before the box is repopulated. The
                 // repopulate rebuilds the items, so this read must come first to keep the user's
                 // choice.
-                gridType = lineChartPropertyYAxisTabPage.yCmbBxGridType.Text == gridStyleDataOver ? eGridStyle.eGridStyle_DATAOVER : eGridStyle.eGridStyle_SCROLLRANGE;
+                gridType = lineChartPropertyYAxisTabPage.yCmbBxGridType.Text == gridStyleDataOver ? eGridStyle.E_GRID_DATA_OVER : eGridStyle.eGridStyle_SCROLLRANGE;
                 PopulateYGridTypeCmbBx(ref lineChartPropertyYAxisTabPage.yCmbBxGridType, gridType, showTicks);
             }
             catch (Exception ex)

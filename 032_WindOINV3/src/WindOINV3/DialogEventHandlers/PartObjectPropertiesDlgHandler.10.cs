@@ -541,7 +541,7 @@ namespace WindOINV3.DialogEventHandlers
 
 			// This sets the checked option even when IsVisible is false, so the saved choice is
 			// restored regardless of visibility.
-			if (this.initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition == eWhileNotSatisfyingCondition.DoNotDisplayMessage)
+			if (this.initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition == eWhileNotSatisfyingCondition.E_NOT_DISPLAY_DATA)
 			{
 				this.triggerConditionPropertiesTabPage.rdoNotDisplayMessage.Checked = true;
 			}
@@ -559,7 +559,7 @@ namespace WindOINV3.DialogEventHandlers
 			this.triggerConditionPropertiesTabPage.rdNotUpdatePictureDisplay.Visible = IsVisible;
 			this.triggerConditionPropertiesTabPage.rdNotShowPictureDisplay.Visible = IsVisible;
 
-			if (this.initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition == eWhileNotSatisfyingCondition.DoNotUpdatePictureDisplay)
+			if (this.initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition == eWhileNotSatisfyingCondition.E_NOT_UPGRADE_DATA)
 			{
 				triggerConditionPropertiesTabPage.rdNotUpdatePictureDisplay.Checked = true;
 			}

@@ -103,11 +103,11 @@ namespace WindOINV3.DialogEventHandlers
                 eEntityType.LECTOR_IMPULSIONAL == initialPartLabelCDC.EntityType)
             {
                 // Any stored value other than the first two selects the "not show" radio button.
-                if (eWhileNotSatisfyingCondition.DontDisplayNumericalData == initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition)
+                if (eWhileNotSatisfyingCondition.E_NOT_DISPLAY_DATA == initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition)
                 {
                     this.triggerConditionPropertiesTabPage.rdNotDisplayNumericData.Checked = true;
                 }
-                else if (eWhileNotSatisfyingCondition.DontUpdateTheLatestData == initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition)
+                else if (eWhileNotSatisfyingCondition.E_NOT_UPGRADE_DATA == initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition)
                 {
                     this.triggerConditionPropertiesTabPage.rdNotUpdateNumericalData.Checked = true;
                 }

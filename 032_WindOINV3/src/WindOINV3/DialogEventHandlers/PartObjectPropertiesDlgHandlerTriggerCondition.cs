@@ -75,11 +75,11 @@ namespace WindOINV3.DialogEventHandlers
                 // DISPLAY_BLANK.
                 if (triggerConditionPropertiesTabPage.rdNotDisplayNumericData.Checked || triggerConditionPropertiesTabPage.rdoNotDisplayMessage.Checked)
                 {
-                    newPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition = eWhileNotSatisfyingCondition.NOT_DISPLAY;
+                    newPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition = eWhileNotSatisfyingCondition.E_NOT_DISPLAY_DATA;
                 }
                 else if (triggerConditionPropertiesTabPage.rdNotUpdateNumericalData.Checked || triggerConditionPropertiesTabPage.rdNotUpdatePictureDisplay.Checked)
                 {
-                    newPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition = eWhileNotSatisfyingCondition.NOT_UPDATE;
+                    newPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition = eWhileNotSatisfyingCondition.E_NOT_UPGRADE_DATA;
                 }
                 else
                 {
@@ -218,7 +218,7 @@ namespace WindOINV3.DialogEventHandlers
             objTriggerConditionSettingCDC.InputDataType = eDataType.BOOL;
             objTriggerConditionSettingCDC.InputCondition = string.Empty;
 
-            newPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition = eWhileNotSatisfyingCondition.NOT_DISPLAY;
+            newPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition = eWhileNotSatisfyingCondition.E_NOT_DISPLAY_DATA;
             newPartLabelCDC.TriggerConditionCDC.InputSelectedTriggerType = eTriggerType.ALWAYS_DISABLE;
 
             // An ID of 0 means no registered condition, so the map entry is removed only when one

@@ -143,7 +143,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             // The DNS DHCP flag is synced from the radio state after it may have been forced
             // above, so it stays disabled whenever the IP address is manual.
-            objLocalEthernetInterface.DNSServerDHCP = projectSettingDialog.rdDNSIPAddressAuto.Checked ? eDHCPSetting.ENABLED : eDHCPSetting.DISABLED;
+            objLocalEthernetInterface.DNSServerDHCP = projectSettingDialog.rdDNSIPAddressAuto.Checked ? eDHCPSetting.E_AUTO : eDHCPSetting.E_STATIC;
         }
 
         /// <summary>
@@ -198,7 +198,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             // The DNS DHCP flag is kept in step with the radio buttons every time the DNS option
             // changes.
-            objLocalEthernetInterface.DNSServerDHCP = projectSettingDialog.rdDNSIPAddressAuto.Checked ? eDHCPSetting.ENABLED : eDHCPSetting.DISABLED;
+            objLocalEthernetInterface.DNSServerDHCP = projectSettingDialog.rdDNSIPAddressAuto.Checked ? eDHCPSetting.E_AUTO : eDHCPSetting.E_STATIC;
         }
 
         private void ShowHideIPAddressControls(bool show)
@@ -216,7 +216,7 @@ namespace WindOINV3.DialogEventHandlers
             projectSettingDialog.lblSubnetMask.Enabled = show;
             // The checked state of the "use IP address" option is the inverse of DHCP. Showing the
             // manual IP fields turns DHCP off, and hiding them turns DHCP on.
-            objLocalEthernetInterface.DHCPSetting = show ? eDHCPSetting.DISABLED : eDHCPSetting.ENABLED;
+            objLocalEthernetInterface.DHCPSetting = show ? eDHCPSetting.E_STATIC : eDHCPSetting.E_AUTO;
         }
 
         /// <summary>

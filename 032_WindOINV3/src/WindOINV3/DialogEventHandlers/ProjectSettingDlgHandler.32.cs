@@ -130,7 +130,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.projectSettingDialog.rdUseIPAddress.CheckedChanged -= new EventHandler(this.rdUseIPAddress_CheckedChanged);
 
                     // Update IP radio buttons, before the show/hide
-                    if (this.objLocalEthernetInterface.DHCPSetting == eDHCPSetting.ON)
+                    if (this.objLocalEthernetInterface.DHCPSetting == eDHCPSetting.E_AUTO)
                     {
                         // Note the pairing: DHCPSetting ON checks rdUseIPAddress and OFF checks
                         // rdIPAddressAuto. Later lines read rdUseIPAddress.Checked as the DHCP
@@ -172,13 +172,13 @@ namespace WindOINV3.DialogEventHandlers
                     // is not checked, and it is checked only when it is enabled and DNSServerDHCP
                     // is OFF.
                     this.projectSettingDialog.rdDNSIPAddressAuto.Checked = (this.projectSettingDialog.rdDNSIPAddressAuto.Enabled) &&
-                                                                            (this.objLocalEthernetInterface.DNSServerDHCP == eDHCPSetting.OFF);
+                                                                            (this.objLocalEthernetInterface.DNSServerDHCP == eDHCPSetting.E_STATIC);
 
                     // rdUseDNSIPAddress is checked only when DNSServerDHCP is ON and the control
                     // is already enabled; if neither condition holds for either button, both DNS
                     // radio buttons are left unchecked.
                     this.projectSettingDialog.rdUseDNSIPAddress.Checked = (this.projectSettingDialog.rdUseDNSIPAddress.Enabled) &&
-                                                                            (this.objLocalEthernetInterface.DNSServerDHCP == eDHCPSetting.ON);
+                                                                            (this.objLocalEthernetInterface.DNSServerDHCP == eDHCPSetting.E_AUTO);
 
                     // Update Ethernet IP controls
                     this.ShowHideIPAddressControls(this.projectSettingDialog.rdUseIPAddress.Checked);

@@ -408,7 +408,7 @@ namespace WindOINV3.DialogEventHandlers
                     Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.CommonInterface);
             if (TargetIPAddressSettingsDialog.rdUseSetting.Checked && (TargetIPAddressSettingsDialog.chkChangeIPAddress.Checked
                 || TargetIPAddressSettingsDialog.chkChangeSubnetMask.Checked || TargetIPAddressSettingsDialog.chkChangeDefaultGateway.Checked)
-                && indexOfInterface != -1 && ((EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexOfInterface]).DHCPSetting == eDHCPSetting.DHCP)
+                && indexOfInterface != -1 && ((EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexOfInterface]).DHCPSetting == eDHCPSetting.E_AUTO)
             {
                 var isUseLineGateway = ((EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexOfInterface]).IsUseLineGateWay == eCheckState.E_CHECKED;
                 var communicationIPAddress = ((EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexOfInterface]).IPAddress;
