@@ -133,7 +133,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             // The DNS DHCP flag is synced from the radio state after it may have been forced
             // above, so it stays disabled whenever the IP address is manual.
-            objLocalEthernetInterface.DNSServerDHCP = projectSettingDialog.rdDNSIPAddressAuto.Checked ? eDHCPSetting.ENABLED : eDHCPSetting.DISABLED;
+            objLocalEthernetInterface.DNSServerDHCP = projectSettingDialog.rdDNSIPAddressAuto.Checked ? eDHCPSetting.E_AUTO : eDHCPSetting.E_STATIC;
         }
 
         /// <summary>
@@ -188,7 +188,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             // The DNS DHCP flag is kept in step with the radio buttons every time the DNS option
             // changes.
-            objLocalEthernetInterface.DNSServerDHCP = projectSettingDialog.rdDNSIPAddressAuto.Checked ? eDHCPSetting.ENABLED : eDHCPSetting.DISABLED;
+            objLocalEthernetInterface.DNSServerDHCP = projectSettingDialog.rdDNSIPAddressAuto.Checked ? eDHCPSetting.E_AUTO : eDHCPSetting.E_STATIC;
         }
 
         private void ShowHideIPAddressControls(bool show)
@@ -206,7 +206,7 @@ namespace WindOINV3.DialogEventHandlers
             projectSettingDialog.lblSubnetMask.Enabled = show;
             // The checked state of the "use IP address" option is the inverse of DHCP. Showing the
             // manual IP fields turns DHCP off, and hiding them turns DHCP on.
-            objLocalEthernetInterface.DHCPSetting = show ? eDHCPSetting.DISABLED : eDHCPSetting.ENABLED;
+            objLocalEthernetInterface.DHCPSetting = show ? eDHCPSetting.E_STATIC : eDHCPSetting.E_AUTO;
         }
 
         /// <summary>
@@ -273,7 +273,7 @@ namespace WindOINV3.DialogEventHandlers
                     case eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FROM_UPPER_WORD:
                         this.projectSettingDialog.cboStorageForControlDeviceNumber.Text = XMLResourceManager.Default.GetMLString("WNV_FROM_UPPERWORD_50");
                         break;
-                    case eStorageMethodOfNumericData.FROM_UPPER_WORD_EXCLUDES_BIT_WORD_DEVICE:
+                    case eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FORM_UPPER_WORD_EXCLUDES:
                         this.projectSettingDialog.cboStorageForControlDeviceNumber.Text = XMLResourceManager.Default.GetMLString("WNV_FROM_UPPERWORD_EXCLUDES_BIT_WORD_DEVICE_50");
                         break;
                     default:
