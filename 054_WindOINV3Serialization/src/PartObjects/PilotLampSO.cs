@@ -338,7 +338,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 // Built-in images store the ON image ID for both states; on load, OFF is rebuilt
                 // from the ON ID unless the not-display-image flag is set.
-                case eImageType.BUILT_IN:
+                case eImageType.E_STANDARD_IMAGE:
                     {
                         m_ActionDataRange1Struct.m_byLibraryOfOFF = 1;
                         m_ActionDataRange1Struct.m_byLibraryOfON = 1;
@@ -370,7 +370,7 @@ namespace WindOINV3.Serialization.PartObjects
             
             // Back-ground layer is stored as 1 and every other layer order as 0; GetData maps only
             // the value 1 back to back-ground.
-            m_ActionDataRange1Struct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.BACK_GROUND ? (1) : (0));
+            m_ActionDataRange1Struct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.BACK_LAYER ? (1) : (0));
 
             // This must run after the image type is fixed, because it only fills layer colours for
             // non-library images.
@@ -449,10 +449,10 @@ namespace WindOINV3.Serialization.PartObjects
             }
             // OFF and ON text can use different code pages, so each side gets its own encoding for
             // byte counts and for writing.
-            m_OFFEncoding = Helper.GetEncoding(l_pPilotLampCDC.FontIndex, eEntityType.PART_PILOT_LAMP,
+            m_OFFEncoding = Helper.GetEncoding(l_pPilotLampCDC.FontIndex, eEntityType.E_PILOTLAMP,
                                                         l_pPilotLampCDC.WinFontOFFCDC.CodePage, isPartLibrary);
 
-            m_ONEncoding = Helper.GetEncoding(l_pPilotLampCDC.FontIndex, eEntityType.PART_PILOT_LAMP,
+            m_ONEncoding = Helper.GetEncoding(l_pPilotLampCDC.FontIndex, eEntityType.E_PILOTLAMP,
                                                         l_pPilotLampCDC.WinFontONCDC.CodePage, isPartLibrary);
             // Text placement is based on the OFF label only; the ON label is assumed to fit the
             // same place.
@@ -749,7 +749,7 @@ namespace WindOINV3.Serialization.PartObjects
             // libraries.
             GetBackupDeviceDataForPartLibrary(partLabelCDC);
             GetData(ref cdc);
-            l_pPilotLampCDC.EntityType = eEntityType.PART_PILOT_LAMP;
+            l_pPilotLampCDC.EntityType = eEntityType.E_PILOTLAMP;
             l_pPilotLampCDC.Comment = m_sComment;
             l_pPilotLampCDC.CurrentMode = GetCurrentMode((short)m_HeaderRangeStruct.m_iCurrentMode);
 
@@ -798,7 +798,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 case 1:
                     {
-                        l_pPilotLampCDC.ImageType = eImageType.BUILT_IN;
+                        l_pPilotLampCDC.ImageType = eImageType.E_STANDARD_IMAGE;
                         if (l_pPilotLampCDC.NotDisplayImage == eCheckState.E_CHECKED)
                         {
                             l_pPilotLampCDC.OFFImageID = 0;
@@ -827,7 +827,7 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
             }
 
-            pilotLampComp.LayerOrder = m_ActionDataRange1Struct.layerFlg == 1 ? LayerOrderFrontBack.BACK_GROUND : LayerOrderFrontBack.FRONT_GROUND;
+            pilotLampComp.LayerOrder = m_ActionDataRange1Struct.layerFlg == 1 ? LayerOrderFrontBack.BACK_LAYER : LayerOrderFrontBack.FRONT_LAYER;
             // Must follow the image-type decode; layer colours are applied only when the OFF
             // library byte is not 3.
             GetLayerData(ref partLabelCDC);
@@ -1365,10 +1365,10 @@ namespace WindOINV3.Serialization.PartObjects
                 m_FontOFFData.Dummy3 = Convert.ToChar(br.ReadByte());
             }
             l_iFontIndex = ConfigurationDataBase.Default.GetFontIndex(m_ActionDataRange2Struct.m_byFontType,
-                eEntityType.PART_PILOT_LAMP);
+                eEntityType.E_PILOTLAMP);
             // The encoding relies on the charset just read; for other fonts the charset is the one
             // left in the font struct.
-            m_OFFEncoding = Helper.GetEncoding(l_iFontIndex, eEntityType.PART_PILOT_LAMP,
+            m_OFFEncoding = Helper.GetEncoding(l_iFontIndex, eEntityType.E_PILOTLAMP,
                 m_FontOFFData.CharSet, isPartLibrary);
             m_sOffTextData = br.ReadString(m_OFFEncoding);
             if (m_bIsWindowsFont)
@@ -1416,8 +1416,8 @@ namespace WindOINV3.Serialization.PartObjects
                 m_FontONData.Dummy3 = Convert.ToChar(br.ReadByte());
             }
             l_iFontIndex = ConfigurationDataBase.Default.GetFontIndex(m_ActionDataRange2Struct.m_byFontType,
-                eEntityType.PART_PILOT_LAMP);
-            m_ONEncoding = Helper.GetEncoding(l_iFontIndex, eEntityType.PART_PILOT_LAMP, m_FontONData.CharSet, isPartLibrary);
+                eEntityType.E_PILOTLAMP);
+            m_ONEncoding = Helper.GetEncoding(l_iFontIndex, eEntityType.E_PILOTLAMP, m_FontONData.CharSet, isPartLibrary);
 
             m_sOnTextData = br.ReadString(m_ONEncoding);
             if (m_bIsWindowsFont)

@@ -259,14 +259,14 @@ namespace WindOINV3.DialogEventHandlers
         private eSelectableProtocol ValidateAllCommunicationDriversForAllocate()
         {
             string notUseProtocol = ConfigurationDataBase.Default.OItypeData.GetNotUseProtocol();
-            eSelectableProtocol errorCommunicationDriver = eSelectableProtocol.NONE;
-            eSelectableProtocol newCommunicationDriver = eSelectableProtocol.NONE;
+            eSelectableProtocol errorCommunicationDriver = eSelectableProtocol.E_PROTOCOL_NA;
+            eSelectableProtocol newCommunicationDriver = eSelectableProtocol.E_PROTOCOL_NA;
             
             for (int index = 0; index < tempCommunicationDriverCDCList.Count; index++)
             {
                 if (tempCommunicationDriverCDCList[index].Protocol != notUseProtocol)
                 {
-                    newCommunicationDriver = eSelectableProtocol.NONE;
+                    newCommunicationDriver = eSelectableProtocol.E_PROTOCOL_NA;
                     
                     switch (index)
                     {
@@ -436,7 +436,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 eExternalDeviceCommunication tempExternalDeviceCommunication = GetCmbBxExternalDeviceComm(projectSettingDialog.dgvNetworkList.Rows[index].Cells["ExternalDeviceCommunication"].Value.ToString());
                       
-                if (tempExternalDeviceCommunication != eExternalDeviceCommunication.NONE)
+                if (tempExternalDeviceCommunication != eExternalDeviceCommunication.DISABLED)
                 {
                     if (IsAllocatedCommunicationDriver(tempExternalDeviceCommunication) == false)
                     {
