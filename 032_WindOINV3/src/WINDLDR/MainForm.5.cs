@@ -90,7 +90,7 @@ namespace WINDLDR
                     }
                 }
             }
-            else if (tmpDataSettingCDC.DataSettingType == eDataSettingType.PLC_SUBCOMMAND_CHARACTER)
+            else if (tmpDataSettingCDC.DataSettingType == eDataSettingType.E_DATA_SETTING_TYPE_SUB_CMD_CHAR)
             {
                 var index = ((DataSettingSubCommandCharCDC)tmpDataSettingCDC).strIndexDeviceName;
                 if (IsInvalidDeviceAddress(index, deviceTypeForVariableDevice, true, true))
@@ -98,7 +98,7 @@ namespace WINDLDR
                     return isIvalid = true;
                 }
             }
-            else if (tmpDataSettingCDC.DataSettingType == eDataSettingType.PLC_SUBCOMMAND_HEXA)
+            else if (tmpDataSettingCDC.DataSettingType == eDataSettingType.E_DATA_SETTING_TYPE_SUB_CMD_HEX)
             {
                 var index = ((DataSettingSubCommandHexCDC)tmpDataSettingCDC).strIndexDeviceName;
                 if (IsInvalidDeviceAddress(index, deviceTypeForVariableDevice, true, true))
@@ -170,7 +170,7 @@ namespace WINDLDR
             bool isValid = true;
             string errorMessage = string.Empty;
 
-            int indexForIP = WindOINV3.CDC.Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.ETHERNET_PORT);
+            int indexForIP = WindOINV3.CDC.Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
             // Addresses are validated only for a static Ethernet setup. With DHCP, or with no
             // Ethernet interface (index -1), the check passes.
             if (indexForIP != -1 && ((EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexForIP]).DHCPSetting == eDHCPSetting.UNCHECKED)

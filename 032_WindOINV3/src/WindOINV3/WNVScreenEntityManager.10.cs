@@ -3,33 +3,20 @@ using System.Xml.Serialization;
 
 using WindOINV3.CDC;
 using WindOINV3.Serialization;
-using WindOINV3.CrossReference;
-using WindOINV3.ConditionManager.Data;
-using WindOINV3.CrossReference.Data;
-using WindOINV3.ExceptionManager;
-using WindOINV3.TagManager;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC.DataDisplayCDC;
 using WindOINV3.Common.CommonMemberClasses;
-using WindOINV3.TagManager.Data;
 using WindOINV3.TriggerConditionManager;
 using WindOINV3.Data;
-using WindOINV3.Data.Actions;
-using WindOINV3.Data.Actions.Condition;
 using WindOINV3.ProjectDB;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Data.DataObjects.Actions;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.Drawing.DrawObjects;
 using WindOINV3.DialogManager;
 using WindOINV3.FontManager;
 using WindOINV3.PictureManager;
-using WindOINV3.WPEditor;
-using WindOINV3.TreeView;
-using WindOINV3.ValuedTag.Tree.Nodes;
-using WindOINV3.NV4Converter;
 using WindOINV4.NV4Converter;
 
 using NVLib = HMI.Presentation.Configuration.Data.NVLib;
@@ -37,10 +24,6 @@ using NVLib = HMI.Presentation.Configuration.Data.NVLib;
 namespace WindOINV3
 {
     using WindOINV4.WindLDRManager;
-    using WindOINV4.WindLDRManager.Serialization;
-    using WindOINV4.WindLDRManager.SerializationMappingHelper;
-    using WindOINV4.WindLDRManager.PresetData;
-    using SerializationNV3Ver578;
 
 
     #region WNVScreenEntityManager class
@@ -286,7 +269,7 @@ namespace WindOINV3
                         UpdateTextIdUsedDictionary(0, ((MessageDisplayCDC)(oldPartDataCDC)).TextID, UsedIDCntFlg.WithoutUse);
                     }
                     break;
-                case eEntityType.MessageSwitch:
+                case eEntityType.E_MESSAGESWITCHINGDISPLAY:
                     if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         GetTextIdCountForMessageSwitchingDisplay(newPartDataCDC, oldPartDataCDC);
@@ -304,7 +287,7 @@ namespace WindOINV3
                         }
                     }
                     break;
-                case eEntityType.NumericalInput:
+                case eEntityType.E_NUMERICINPUT:
                     GetTextIdCountForNumaricalInput(newPartDataCDC, oldPartDataCDC);
                     break;
                 case eEntityType.E_NUMERICALDISPLAY:
@@ -443,7 +426,7 @@ namespace WindOINV3
 
             // The Y axis follows the same rules as the X axis, using YUseTextBrowser and the
             // horizontal and vertical bar types.
-            if ((((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.BarChart_H || ((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.BarChart_V) && ((PartDataCDC)(newPartDataCDC)).YUseTextBrowser == eCheckState.E_CHECKED)
+            if ((((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.E_HORIZONTAL_BAR || ((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.E_VERTICAL_BAR) && ((PartDataCDC)(newPartDataCDC)).YUseTextBrowser == eCheckState.E_CHECKED)
             {
                 if (((ScalePageStruct)(((BarChartCDC)(newPartDataCDC)).AxisData.YScalePageStr)).TextID != ((ScalePageStruct)(((BarChartCDC)(oldPartDataCDC)).AxisData.YScalePageStr)).TextID)
                 {
@@ -458,7 +441,7 @@ namespace WindOINV3
                 {
                     UpdateTextIdUsedDictionary(((ScalePageStruct)(((BarChartCDC)(newPartDataCDC)).AxisData.YScalePageStr)).TextID, ((ScalePageStruct)(((BarChartCDC)(oldPartDataCDC)).AxisData.YScalePageStr)).TextID, UsedIDCntFlg.UnUsed);
                 }
-                else if ((((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.BarChart_H && ((BarChartCDC)(oldPartDataCDC)).GraphType != eGraphType.BarChart_H) || (((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.BarChart_V && ((BarChartCDC)(oldPartDataCDC)).GraphType != eGraphType.BarChart_V))
+                else if ((((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.E_HORIZONTAL_BAR && ((BarChartCDC)(oldPartDataCDC)).GraphType != eGraphType.E_HORIZONTAL_BAR) || (((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.E_VERTICAL_BAR && ((BarChartCDC)(oldPartDataCDC)).GraphType != eGraphType.E_VERTICAL_BAR))
                 {
                     if (((PartDataCDC)(newPartDataCDC)).YUseTextBrowser == eCheckState.E_CHECKED)
                     {
@@ -474,7 +457,7 @@ namespace WindOINV3
             {
                 // The graph has left a bar type, so the old Y text is released if the old Y
                 // checkbox was on.
-                if ((((BarChartCDC)(newPartDataCDC)).GraphType != eGraphType.BarChart_H && ((BarChartCDC)(oldPartDataCDC)).GraphType == eGraphType.BarChart_H) || (((BarChartCDC)(newPartDataCDC)).GraphType != eGraphType.BarChart_V && ((BarChartCDC)(oldPartDataCDC)).GraphType == eGraphType.BarChart_V))
+                if ((((BarChartCDC)(newPartDataCDC)).GraphType != eGraphType.E_HORIZONTAL_BAR && ((BarChartCDC)(oldPartDataCDC)).GraphType == eGraphType.E_HORIZONTAL_BAR) || (((BarChartCDC)(newPartDataCDC)).GraphType != eGraphType.E_VERTICAL_BAR && ((BarChartCDC)(oldPartDataCDC)).GraphType == eGraphType.E_VERTICAL_BAR))
                 {
                     if (((PartDataCDC)(oldPartDataCDC)).YUseTextBrowser == eCheckState.E_CHECKED)
                     {

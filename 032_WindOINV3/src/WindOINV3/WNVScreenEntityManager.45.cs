@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using WindLDR.Globals.Constant;
 
 using WindOINV3.Common;
 using WindOINV3.CDC;
@@ -20,19 +19,14 @@ using WindOINV3.Data;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Data.DataObjects.Screen;
-using WindOINV3.Drawing.Import.Emf;
-using WindOINV3.Drawing.Import;
-using WindOINV3.RepresentationManager;
 using WindOINV3.ConfigurationManager;
 using System.Linq;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using TALVINIA.WNV.ExceptionManager.Loggerhandler;
-using TALVINIA.WNV.Serialization.NV4Converter;
 using WindOINV3.Windows;
-using TALVINIA.Global.WNDEVComponents.ignoreWords;
 using static TALVINIA.WNV.Serialization.NV4Converter.ComponentConverter;
 using WindOINV4.CommonDialog;
 using TCE.Core;
+using MultiOIType = WindOINV3.Common.MultiOIType;
 
 namespace WindOINV3
 {
@@ -165,7 +159,7 @@ namespace WindOINV3
                     GotoScreenButtonCDC cdc = component.partDataCDC as GotoScreenButtonCDC;
                     // Only buttons set to the PopUp command have a frame; other screen commands
                     // are left untouched.
-                    if (cdc.ScreenCommand == eScreenCommand.POPUP)
+                    if (cdc.ScreenCommand == eScreenCommand.E_OPEN_POPUP_SCREEN)
                     {
                         DrawScreen popUpScreen = GetScreen(cdc.ScreenNo, "Popup Screen");
                         if (popUpScreen != null)
@@ -301,7 +295,7 @@ namespace WindOINV3
                         if (comp.ComponentType == "GOTOSCREENBUTTON" || comp.ComponentType == "GOTOSCREENCOMMAND")
                         {
                             GotoScreenButtonCDC cdc = comp.partDataCDC as GotoScreenButtonCDC;
-                            if (cdc.ScreenCommand == eScreenCommand.POPUP)
+                            if (cdc.ScreenCommand == eScreenCommand.E_OPEN_POPUP_SCREEN)
                             {
                                 // The match is by pop-up screen number only; every screen's links
                                 // to that number are marked as having no pop-up screen.
@@ -362,7 +356,7 @@ namespace WindOINV3
                             if (comps.GetComponent().ComponentType == "GOTOSCREENBUTTON" ||
                                 comps.GetComponent().ComponentType == "GOTOSCREENCOMMAND")
                             {
-                                if (((GotoScreenButtonCDC)((PartObjectComponent)comps.GetComponent()).partDataCDC).ScreenCommand == eScreenCommand.POPUP
+                                if (((GotoScreenButtonCDC)((PartObjectComponent)comps.GetComponent()).partDataCDC).ScreenCommand == eScreenCommand.E_OPEN_POPUP_SCREEN
                                     && screen.GetComponent().Number == ((GotoScreenButtonCDC)((PartObjectComponent)comps.GetComponent()).partDataCDC).ScreenNo)
                                 {
                                     ((GotoScreenButtonCDC)((PartObjectComponent)comps.GetComponent()).partDataCDC).IsPopupScreenExist = true;

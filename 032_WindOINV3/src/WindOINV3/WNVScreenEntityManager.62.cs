@@ -2,44 +2,33 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using WindOINV3.Common;
-using WindOINV3.Common.CommonExceptions;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.CDC;
-using WindOINV3.Common.CDC.DataDisplaySettings;
 using WindOINV3.Common.CDC.DataDisplayCDC;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Data.DataObjects.ShapeCDCs;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.DrawObjects;
-using WindOINV3.Drawing.DrawObjects.Mix;
-using WindOINV3.Drawing.DrawObjects.Shapes;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV3.Drawing.LibObjects;
-using WindOINV3.Drawing.Shapes;
 using WindOINV3.FontManager;
 using WindOINV3.Global;
 using WindOINV3.PictureManager;
-using WindOINV3.RepresentationManager;
 using System.Diagnostics;
 using WindOINV3.Serialization;
 using System.ServiceModel.Description;
 using WindOINV4.WCFNetNamedPipeService;
 using WindOINV4.TagManager;
 using WindOINV4.MonitorManager;
-using WindOINV3.ConfigurationManagerBase.TCServices;
 using System.Linq;
 using WindOINV3.CDC.TriggerCondition;
 using System.Data;
-using WindOINV4.Config;
 using WindOINV3.TriggerConditionManager;
 using WindOINV4.CommonDialog;
 using WindOINV4.NV4Converter;
 using CommonInterfaces;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
-using TALVINIA.WNV.Messagehandler;
 
 namespace WindOINV3
 {
@@ -397,7 +386,7 @@ namespace WindOINV3
                 else if ( compList[ i ].ComponentType == ComponentTypeNames.MULTIBUTTON || compList[ i ].ComponentType == ComponentTypeNames.MULTICOMMAND )
                 {
                     //Screen Button
-                    foreach ( GotoScreenButtonCDC tempCDC in ( ( MultiFunctionButtonCDC ) ( ( PartObjectComponent ) compList[ i ] ).partDataCDC ).LstCommandType.Where( s => s.EntityType == eEntityType.ENTITY_CDC_GOTOSCREENBUTTON || s.EntityType == eEntityType.ENTITY_CDC_GOTOSCREENCOMMAND ).ToList() )
+                    foreach ( GotoScreenButtonCDC tempCDC in ( ( MultiFunctionButtonCDC ) ( ( PartObjectComponent ) compList[ i ] ).partDataCDC ).LstCommandType.Where( s => s.EntityType == eEntityType.E_GOTOSCREENBUTTON || s.EntityType == eEntityType.E_GOTOSCREENCOMMAND ).ToList() )
                     {
                         eScreenCommand command = tempCDC.ScreenCommand;
                         if ( !CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable() )
@@ -409,7 +398,7 @@ namespace WindOINV3
                         }
                     }
                     //Key button
-                    foreach ( KeyButtonCDC tempCDC in ( ( MultiFunctionButtonCDC ) ( ( PartObjectComponent ) compList[ i ] ).partDataCDC ).LstCommandType.Where( s => s.EntityType == eEntityType.ENTITY_CDC_KEYBUTTON ).ToList() )
+                    foreach ( KeyButtonCDC tempCDC in ( ( MultiFunctionButtonCDC ) ( ( PartObjectComponent ) compList[ i ] ).partDataCDC ).LstCommandType.Where( s => s.EntityType == eEntityType.E_KEYBUTTON ).ToList() )
                     {
                         if ( !CurrentOITypeHelper.Instance.CurrentOIType.IsHiraganaKeyBoardEnabled() )
                         {

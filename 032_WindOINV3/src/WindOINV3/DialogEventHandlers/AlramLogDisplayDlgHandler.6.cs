@@ -13,39 +13,23 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.FontManager.Fonts;
-using WindOINV3.FontManager.Managers;
 using WindOINV3.RepManager;
-using WindOINV3.RepManager.Containers;
 using WindOINV3.RepManager.RepresentationClasses;
-using WindOINV3.ScreenManager.Classes;
 using WindOINV3.DialogManager;
 using WindOINV3.DialogManager.UserControls;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Data.DataObjects.Others.CustomShape;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.DialogManager.DialogHandler.DialogPropertiesHandler.UserControl;
-using WindOINV3.DialogManager.Generics;
 using WindOINV3.DialogManager.UserControls.DataDisplay;
 using WindOINV3.Drawing;
-using WindOINV3.Drawing.RepManager;
 using WindOINV3.Global;
-using WindOINV3.MenuManager.Command.UiCommands;
-using WindOINV3.MenuManager.DialogHandler;
-using WindOINV3.MenuManager.DialogHandler.DialogHandlers;
-using WindOINV3.MenuManager.Properties;
-using WindOINV3.PictureManager.CDC;
 using WindOINV3.Serialization;
 using CommonInterfaces;
 using Config;
 using FBDDataClasses;
 using FBDScreenManager;
-using LadderCompiler;
-using Scripting;
 using ScriptManager;
-using WindOINV3.DrawingComponents.Comparators;
 using DevComponents.DotNetBar;
 using System.Reflection.Emit;
-using WindOINV3.DialogManager.DialogHandlers;
 #endregion // USING DIRECTIVES
 
 namespace WindOINV3.DialogEventHandlers
@@ -71,7 +55,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Each radio button is set from the same enum value. A value other than WITH_NUMBER or
             // WITH_DOTS leaves both unchecked.
-            this.formatPropertiesTabPage.rbSetWithNoOfLine.Checked = this.alramLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.WITH_NUMBER;
+            this.formatPropertiesTabPage.rbSetWithNoOfLine.Checked = this.alramLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE;
             this.formatPropertiesTabPage.rbSetWithDots.Checked = this.alramLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_DOTS;
             this.formatPropertiesTabPage.clrTitle.SelectedColor = this.alramLogDisplayCDC_LocalCopy.TitleTextColor;
             float fheightMag;
@@ -88,7 +72,7 @@ namespace WindOINV3.DialogEventHandlers
                 fheightMag = (int)this.newPartLabelCDC.HeightMagnification;
             }
 
-            if (this.alramLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.WITH_NUMBER)
+            if (this.alramLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE)
             {
                 if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
                 {

@@ -6,9 +6,7 @@ using WindOINV3.CDC;
 using WindOINV3.CDC.TextCDC;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.FontManager.Fonts;
-using WindOINV3.TriggerConditionManager.TriggerCondition;
 using WindOINV4.TagManager;
-using WNV400.Config;
 namespace WindOINV3.DialogEventHandlers
 {
     public partial class DataDisplayPropertiesDlgHandler : PartObjectPropertiesDlgHandler
@@ -194,7 +192,7 @@ namespace WindOINV3.DialogEventHandlers
             // Vertical alignment can only be edited for horizontal writing with an alignment other
             // than Right or RightJustified.
             if (_dataDisplayTabProperty.chkVerticalWriting.Checked == false && (newPartLabelCDC.TextAlignHorizontal != eTextAlign.E_ALIGN_RIGHT &&
-                newPartLabelCDC.TextAlignHorizontal != eTextAlign.RightJustified))
+                newPartLabelCDC.TextAlignHorizontal != eTextAlign.E_ALIGN_RIGHT))
             {
                 _dataDisplayTabProperty.AlignTextVerticalCmbX.Enabled = true;
             }

@@ -5,10 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.TagManager;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using TALVINIA.WindEDDataController;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
-using TALVINIA.WNV.NV4Converter.Conversion;
 using WindLDR.Globals.ResourceManagement;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
@@ -17,24 +15,16 @@ using DevComponents.Editors;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.CDC;
-using WindOINV3.Common.CDC.Configuration;
 using WindOINV3.Common.CommonMemberClasses;
 using WindOINV3.Common.Factory;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.DialogManager;
 using WindOINV3.DialogManager.UserControls.Chart;
-using WindOINV3.Util.EventHelpers;
-using TALVINIA.WindOIHelpHandling;
-using WindOINV3.LayerManager;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.DialogManager.CommonControls;
-using WindOINV3.DialogManager.CommonControls.XYCoordinate;
 using WindOINV3.Data;
 using DevComponents.Editors.DateTimeAdv;
-using TALVINIA.WindEDDataController.DataBaseHelper;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.TriggerConditionManager;
-using WindOINV3.Util;
 using CountDown = WindOINV3.CDC.CountDown;
 using WindOINV3.DialogManager.UserControls;
 
@@ -184,7 +174,7 @@ namespace WindOINV3.DialogEventHandlers
                 // made through either name reach the working copy.
                 newPartLabelCDC = LineChartCDC_LocalCopy;
                 newPartLabelCDC.IsComplexComponent = isComplexComponent;
-                newPartLabelCDC.EntityType = eEntityType.EDS_ENTITY_TYPE_LINECHART;
+                newPartLabelCDC.EntityType = eEntityType.E_LINECHART;
                 Init(component);
             }
             catch (Exception ex)

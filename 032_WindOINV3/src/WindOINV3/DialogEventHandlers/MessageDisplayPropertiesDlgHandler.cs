@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
-using WindOINV3.Data.Object;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.TriggerConditionManager;
@@ -12,9 +11,7 @@ using WindOINV3.ProjectDB;
 using WindOINV3.DialogManager;
 using WindOINV3.Global;
 using WindOINV3.Common.CDC.DataDisplayCDC;
-using WindOINV3.ShapeManager;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Data.Object.ShapeObject;
 using WindOINV3.Common;
 using WindOINV3.Common.Factory;
 using WindOINV3.Data.DataObjects.ShapeComponents;
@@ -142,8 +139,8 @@ namespace WindOINV3.DialogEventHandlers
             initialPartLabelCDC = (PartCommonDataCDC)MessageDisplayCDC_LocalCopy.Clone();
             newPartLabelCDC = MessageDisplayCDC_LocalCopy;
 
-            newPartLabelCDC.EntityType = eEntityType.PART_MESSAGE_DISPLAY;
-            WindOINV3.RepManager.RepresentationManager.Default.SetPartCurrentName(eEntityType.PART_MESSAGE_DISPLAY);
+            newPartLabelCDC.EntityType = eEntityType.E_MESSAGEDISPLAY;
+            WindOINV3.RepManager.RepresentationManager.Default.SetPartCurrentName(eEntityType.E_MESSAGEDISPLAY);
             Init();
         }
         #endregion

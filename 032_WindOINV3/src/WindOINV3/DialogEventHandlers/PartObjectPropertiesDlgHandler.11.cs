@@ -2,22 +2,13 @@
 
 using System;
 using System.Windows.Forms;
-using TALVINIA.WNV.Common;
-using TALVINIA.WNV.ConfigurationManager;
-using TALVINIA.WNV.DialogManager;
-using TALVINIA.WNV.Drawing;
 using TALVINIA.WNV.ExceptionManager;
-using TALVINIA.WNV.PictureManager;
-using TALVINIA.WNV.PictureManager.GlobalVariableDeclaration;
-using TALVINIA.WNV.ProjectDB;
-using TALVINIA.WNV.RepresentationManager;
-using TALVINIA.WNV.Serialization;
+using ErrorLogHandler = TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.DialogManager;
 using WindOINV3.Drawing;
-using WindOINV4.NV4Converter.DatasetCreationModule;
 using WindOINV4.TagManager;
 
 #endregion "USING"
@@ -103,11 +94,11 @@ namespace WindOINV3.DialogEventHandlers
                 eEntityType.LECTOR_IMPULSIONAL == initialPartLabelCDC.EntityType)
             {
                 // Any stored value other than the first two selects the "not show" radio button.
-                if (eWhileNotSatisfyingCondition.DontDisplayNumericalData == initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition)
+                if (eWhileNotSatisfyingCondition.E_NOT_DISPLAY_DATA == initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition)
                 {
                     this.triggerConditionPropertiesTabPage.rdNotDisplayNumericData.Checked = true;
                 }
-                else if (eWhileNotSatisfyingCondition.DontUpdateTheLatestData == initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition)
+                else if (eWhileNotSatisfyingCondition.E_NOT_UPGRADE_DATA == initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition)
                 {
                     this.triggerConditionPropertiesTabPage.rdNotUpdateNumericalData.Checked = true;
                 }
@@ -403,7 +394,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eEntityType.MACRO_MODULE:
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_RISING_EDGE));
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_FALLING_EDGE));
-                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.SATISFYING_THE_CONDITION));
+                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_SATISFY_THE_CONDITION));
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_WHILE_SATISFYING_THE_CONDITION));
                     if (eEntityType.E_MULTISTATE_LAMP == initialPartLabelCDC.EntityType)
                     {
@@ -453,7 +444,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eTriggerType.E_WHILE_OFF:
                     strResult = XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_OFF_50");
                     break;
-                case eTriggerType.SATISFYING_THE_CONDITION:
+                case eTriggerType.E_SATISFY_THE_CONDITION:
                     strResult = XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_SATISFYING_THE_CONDITION_50");
                     break;
                 case eTriggerType.E_RISING_EDGE:
@@ -594,7 +585,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (triggerType == XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_SATISFYING_THE_CONDITION_50"))
             {
-                return eTriggerType.SATISFYING_THE_CONDITION;
+                return eTriggerType.E_SATISFY_THE_CONDITION;
             }
             else if (triggerType == XMLResourceManager.Default.GetMLString("WNV_RISING_EDGE_50"))
             {
@@ -655,7 +646,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 return eDataType.E_DT_FLOAT32;
             }
-            return eDataType.Unknown;
+            return eDataType.E_INVALID_DATATYPE;
         }
 
         /// <summary>
@@ -667,11 +658,11 @@ namespace WindOINV3.DialogEventHandlers
             //if input condition and visible condition are always enabled and visible
             if (objTriggerConditionSettingCDC.InputTriggerType == eTriggerType.Always)
             {
-                if (objTriggerConditionSettingCDC.InputDataType == eDataType.E_DT_BIN16_PLUS || objTriggerConditionSettingCDC.InputDataType == eDataType.Unknown)
+                if (objTriggerConditionSettingCDC.InputDataType == eDataType.E_DT_BIN16_PLUS || objTriggerConditionSettingCDC.InputDataType == eDataType.E_INVALID_DATATYPE)
                 {
                     if (objTriggerConditionSettingCDC.VisibleTriggerType == eTriggerType.E_ALWAYS_VISIBLE)
                     {
-                        if (objTriggerConditionSettingCDC.VisibleDataType == eDataType.E_DT_BIN16_PLUS || objTriggerConditionSettingCDC.VisibleDataType == eDataType.Unknown)
+                        if (objTriggerConditionSettingCDC.VisibleDataType == eDataType.E_DT_BIN16_PLUS || objTriggerConditionSettingCDC.VisibleDataType == eDataType.E_INVALID_DATATYPE)
                         {
                             WNVScreenEntityManager.Default.RegisterTriggerCondtnToTempMap(this.newPartLabelCDC.TriggerConditionCDC, objTriggerConditionSettingCDC, true);
                             return;
@@ -708,7 +699,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // On the input side both "satisfying the condition" and "while satisfying condition"
             // use a data type. The return value mirrors the enabled state.
-            if (eTriggerType.SATISFYING_THE_CONDITION != a_eSelTriggerType && eTriggerType.E_WHILE_SATISFYING_THE_CONDITION != a_eSelTriggerType)
+            if (eTriggerType.E_SATISFY_THE_CONDITION != a_eSelTriggerType && eTriggerType.E_WHILE_SATISFYING_THE_CONDITION != a_eSelTriggerType)
             {
                 this.triggerConditionPropertiesTabPage.cmbDataType.Enabled = false;
                 this.triggerConditionPropertiesTabPage.lblDataType.Enabled = false;

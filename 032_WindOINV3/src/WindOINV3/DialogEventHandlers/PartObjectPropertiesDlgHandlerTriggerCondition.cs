@@ -65,9 +65,9 @@ namespace WindOINV3.DialogEventHandlers
             //Add the 'While not satisfying' field updating condition to the TriggerConditionCDC 
             //of the EAV. This field 
             // is available only for Numeric display,Numeric Entry, Bar Graph and Gauge.
-            if (initialPartLabelCDC.EntityType == eEntityType.NumericDisplay ||
+            if (initialPartLabelCDC.EntityType == eEntityType.E_NUMERICALDISPLAY ||
                 initialPartLabelCDC.EntityType == eEntityType.NUMERIC_ENTRY ||
-                initialPartLabelCDC.EntityType == eEntityType.BAR_GRAPH || 
+                initialPartLabelCDC.EntityType == eEntityType.E_BARCHART || 
                 initialPartLabelCDC.EntityType == eEntityType.GAUGE)
             {
                 // Each radio pair belongs to a different part type; only the pair shown for this
@@ -75,11 +75,11 @@ namespace WindOINV3.DialogEventHandlers
                 // DISPLAY_BLANK.
                 if (triggerConditionPropertiesTabPage.rdNotDisplayNumericData.Checked || triggerConditionPropertiesTabPage.rdoNotDisplayMessage.Checked)
                 {
-                    newPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition = eWhileNotSatisfyingCondition.NOT_DISPLAY;
+                    newPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition = eWhileNotSatisfyingCondition.E_NOT_DISPLAY_DATA;
                 }
                 else if (triggerConditionPropertiesTabPage.rdNotUpdateNumericalData.Checked || triggerConditionPropertiesTabPage.rdNotUpdatePictureDisplay.Checked)
                 {
-                    newPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition = eWhileNotSatisfyingCondition.NOT_UPDATE;
+                    newPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition = eWhileNotSatisfyingCondition.E_NOT_UPGRADE_DATA;
                 }
                 else
                 {
@@ -113,7 +113,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Update the Visible condition based on selected Trigger condition type
             // If it is always enable then condition is empty
-            if (eTriggerType.ALWAYS_ENABLE == selectedTriggerType)
+            if (eTriggerType.E_ALWAYS_ON == selectedTriggerType)
             {
                 // ALWAYS_ENABLE has no visible condition; when the combo is disabled,
                 // visiblecondition keeps its earlier value.
@@ -179,7 +179,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // ALWAYS_ENABLE has no visible condition to check, so it counts as valid and the CDC
             // is left unchanged.
-            if (objTriggerConditionSettingCDC.VisibleTriggerType != eTriggerType.ALWAYS_ENABLE)
+            if (objTriggerConditionSettingCDC.VisibleTriggerType != eTriggerType.E_ALWAYS_ON)
             {
                 if (objTriggerConditionSettingCDC.VisibleTriggerType == eTriggerType.Condition ||
                     objTriggerConditionSettingCDC.VisibleTriggerType == eTriggerType.COMPARISON)
@@ -218,7 +218,7 @@ namespace WindOINV3.DialogEventHandlers
             objTriggerConditionSettingCDC.InputDataType = eDataType.BOOL;
             objTriggerConditionSettingCDC.InputCondition = string.Empty;
 
-            newPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition = eWhileNotSatisfyingCondition.NOT_DISPLAY;
+            newPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition = eWhileNotSatisfyingCondition.E_NOT_DISPLAY_DATA;
             newPartLabelCDC.TriggerConditionCDC.InputSelectedTriggerType = eTriggerType.ALWAYS_DISABLE;
 
             // An ID of 0 means no registered condition, so the map entry is removed only when one
@@ -240,11 +240,11 @@ namespace WindOINV3.DialogEventHandlers
             triggerConditionPropertiesTabPage.txtCommentsVisible.Text = string.Empty;
 
             //Update the Triggercondition setting
-            objTriggerConditionSettingCDC.VisibleTriggerType = eTriggerType.ALWAYS_ENABLE;
+            objTriggerConditionSettingCDC.VisibleTriggerType = eTriggerType.E_ALWAYS_ON;
             objTriggerConditionSettingCDC.VisibleDataType = eDataType.BOOL;
             objTriggerConditionSettingCDC.VisibleCondition = string.Empty;
 
-            newPartLabelCDC.TriggerConditionCDC.VisibleSelectedTriggerType = eTriggerType.ALWAYS_ENABLE;
+            newPartLabelCDC.TriggerConditionCDC.VisibleSelectedTriggerType = eTriggerType.E_ALWAYS_ON;
 
             // Input and visible conditions share DeviceORTriggerCondtnID, so resetting either one
             // also removes the registered entry for the other.
@@ -580,7 +580,7 @@ namespace WindOINV3.DialogEventHandlers
                 eTriggerType newTriggerType = GetSelectedTriggerType(strTriggerConditionType);
                 // Only bit types record the raw text as deviceName; other types leave deviceName
                 // unchanged.
-                if (eTriggerType.BIT_ON == newTriggerType || eTriggerType.BIT_OFF == newTriggerType)
+                if (eTriggerType.E_WHILE_ON == newTriggerType || eTriggerType.E_WHILE_OFF == newTriggerType)
                 {
                     deviceName = triggerConditionPropertiesTabPage.txtDevice.Text;
                 }

@@ -6,29 +6,21 @@ using System.Windows.Forms;
 using System.IO;
 using System.Windows.Forms.VisualStyles;
 
-using TALVINIA.WNV.CommonExceptions;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV3.CDC;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.DialogManager;
 using WindOINV3.ProjectDB;
-using WindOINV3.UserControls.MaintenanceControl;
 using GartaVan;
 using GartaVan.Constants;
-using WindOINV4._SharedModbus;
 using WindOINV4.CommonDialog;
 using WindOINV4.TagManager;
 using WindOINV4.WNVHelp;
-using WindOINV3.UserControls;
-using WindOINV3.Common.GUIHelper;
 using WindOINV3.Common.MultiOIType;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV3.Common.ProjectSetting;
 using WindLDR.Globals.Enums;
-using TALVINIA.WNV.TagManager.TagDataPointIO;
 using WindOINV3.Common;
-using WindOINV3.NVDataSet;
 using TCE;
 using TCE.ICore.Data;
 
@@ -392,7 +384,7 @@ namespace WindOINV3.DialogEventHandlers
                        (oldSelectedMicro800ControllerInfoList.ContainsKey(index) && !string.IsNullOrEmpty(oldSelectedMicro800ControllerInfoList[index].Name) && (!CheckControllerSame(index)))
                         )
                     {
-                        if (projectSettingCDC.objHostIFNetworkCDC.NetworkList[index].ExternalDeviceCommunication != eExternalDeviceCommunication.NONE)
+                        if (projectSettingCDC.objHostIFNetworkCDC.NetworkList[index].ExternalDeviceCommunication != eExternalDeviceCommunication.DISABLED)
                         {
                             // ExternalDeviceCommunication None is 0, so value n maps to driver
                             // list position n - 1.

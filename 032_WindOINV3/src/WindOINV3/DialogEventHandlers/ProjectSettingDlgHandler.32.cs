@@ -1,14 +1,11 @@
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Common.CommonDef;
 using WindOINV3.Common.CommonInterface;
-using WindOINVersion;
 using System;
 using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.PCIL;
 
 namespace WindOINV3.DialogEventHandlers
 {
@@ -93,12 +90,12 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="a_iListSelectedRowIndex">selected list index</param>
         private void UpdateControlsForEthernetInterface(int a_iListSelectedRowIndex)
         {
-            var communicationInterfaceType = eCommunicationInterfaceType.NONE;
+            var communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
             if (a_iListSelectedRowIndex < projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
             {
                 communicationInterfaceType = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListSelectedRowIndex].CommunicationInterfaceType;
 
-                if (communicationInterfaceType != eCommunicationInterfaceType.NONE && communicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)
+                if (communicationInterfaceType != eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID && communicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)
                 {
                     // Update Gateway checkbox control
                     this.projectSettingDialog.checkboxGateway.Checked = this.objLocalEthernetInterface.IsUseLineGateWay == eCheckState.E_CHECKED;
@@ -130,7 +127,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.projectSettingDialog.rdUseIPAddress.CheckedChanged -= new EventHandler(this.rdUseIPAddress_CheckedChanged);
 
                     // Update IP radio buttons, before the show/hide
-                    if (this.objLocalEthernetInterface.DHCPSetting == eDHCPSetting.ON)
+                    if (this.objLocalEthernetInterface.DHCPSetting == eDHCPSetting.E_AUTO)
                     {
                         // Note the pairing: DHCPSetting ON checks rdUseIPAddress and OFF checks
                         // rdIPAddressAuto. Later lines read rdUseIPAddress.Checked as the DHCP
@@ -172,13 +169,13 @@ namespace WindOINV3.DialogEventHandlers
                     // is not checked, and it is checked only when it is enabled and DNSServerDHCP
                     // is OFF.
                     this.projectSettingDialog.rdDNSIPAddressAuto.Checked = (this.projectSettingDialog.rdDNSIPAddressAuto.Enabled) &&
-                                                                            (this.objLocalEthernetInterface.DNSServerDHCP == eDHCPSetting.OFF);
+                                                                            (this.objLocalEthernetInterface.DNSServerDHCP == eDHCPSetting.E_STATIC);
 
                     // rdUseDNSIPAddress is checked only when DNSServerDHCP is ON and the control
                     // is already enabled; if neither condition holds for either button, both DNS
                     // radio buttons are left unchecked.
                     this.projectSettingDialog.rdUseDNSIPAddress.Checked = (this.projectSettingDialog.rdUseDNSIPAddress.Enabled) &&
-                                                                            (this.objLocalEthernetInterface.DNSServerDHCP == eDHCPSetting.ON);
+                                                                            (this.objLocalEthernetInterface.DNSServerDHCP == eDHCPSetting.E_AUTO);
 
                     // Update Ethernet IP controls
                     this.ShowHideIPAddressControls(this.projectSettingDialog.rdUseIPAddress.Checked);
@@ -239,7 +236,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // NONE is returned when the list index is out of range or the interface type has no
             // case below.
-            eSelectableProtocol protocol = eSelectableProtocol.NONE;
+            eSelectableProtocol protocol = eSelectableProtocol.E_PROTOCOL_NA;
             if (a_iListIndex >= projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
             {
                 // Invalid list index
@@ -298,7 +295,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.ETHERNET_P1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsEthernetProtocol1Selected)
                     {
                         protocol = ((EthernetProtocol1InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -311,7 +308,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.ETHERNET_P2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsEthernetProtocol2Selected)
                     {
                         protocol = ((EthernetProtocol2InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -322,7 +319,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.ETHERNET_P3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsEthernetProtocol3Selected)
                     {
                         protocol = ((EthernetProtocol3InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -333,7 +330,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.ETHERNET_P4:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsEthernetProtocol4Selected)
                     {
                         protocol = ((EthernetProtocol4InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -344,7 +341,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.ETHERNET_P5:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsEthernetProtocol5Selected)
                     {
                         protocol = ((EthernetProtocol5InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -355,7 +352,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.ETHERNET_P6:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsEthernetProtocol6Selected)
                     {
                         protocol = ((EthernetProtocol6InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -366,7 +363,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.ETHERNET_P7:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsEthernetProtocol7Selected)
                     {
                         protocol = ((EthernetProtocol7InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -466,31 +463,31 @@ namespace WindOINV3.DialogEventHandlers
                     this.objLocalEthernetInterface.Protocol = eSelectableProtocol;
                     this.objLocalEthernetInterface.InterfaceType = eCommInterface;
                     break;
-                case eCommunicationInterfaceType.ETHERNET_P1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1:
                     this.objLocalEthernetProtocolInterface[0].Protocol = eSelectableProtocol;
                     this.objLocalEthernetProtocolInterface[0].InterfaceType = eCommInterface;
                     break;
-                case eCommunicationInterfaceType.ETHERNET_P2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2:
                     this.objLocalEthernetProtocolInterface[1].Protocol = eSelectableProtocol;
                     this.objLocalEthernetProtocolInterface[1].InterfaceType = eCommInterface;
                     break;
-                case eCommunicationInterfaceType.ETHERNET_P3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3:
                     this.objLocalEthernetProtocolInterface[2].Protocol = eSelectableProtocol;
                     this.objLocalEthernetProtocolInterface[2].InterfaceType = eCommInterface;
                     break;
-                case eCommunicationInterfaceType.ETHERNET_P4:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4:
                     this.objLocalEthernetProtocolInterface[3].Protocol = eSelectableProtocol;
                     this.objLocalEthernetProtocolInterface[3].InterfaceType = eCommInterface;
                     break;
-                case eCommunicationInterfaceType.ETHERNET_P5:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5:
                     this.objLocalEthernetProtocolInterface[4].Protocol = eSelectableProtocol;
                     this.objLocalEthernetProtocolInterface[4].InterfaceType = eCommInterface;
                     break;
-                case eCommunicationInterfaceType.ETHERNET_P6:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6:
                     this.objLocalEthernetProtocolInterface[5].Protocol = eSelectableProtocol;
                     this.objLocalEthernetProtocolInterface[5].InterfaceType = eCommInterface;
                     break;
-                case eCommunicationInterfaceType.ETHERNET_P7:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7:
                     this.objLocalEthernetProtocolInterface[6].Protocol = eSelectableProtocol;
                     this.objLocalEthernetProtocolInterface[6].InterfaceType = eCommInterface;
                     break;

@@ -1,8 +1,6 @@
 using WindOINV3.CDC;
 using System.Windows.Forms;
 using WindOINV3.TriggerConditionManager;
-using WindOINV3.SocketterLibrary;
-using WindOINV3.TagManager;
 using WindOINV3.Common;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.Common.MultiOIType;
@@ -50,7 +48,7 @@ namespace WindOINV3.DialogEventHandlers
                     result = bStructProtocolStatus.bOILinkSlave;
                     break;
 
-                case eSelectableProtocol.Print:
+                case eSelectableProtocol.E_PROTOCOL_PRINTER:
                     result = bStructProtocolStatus.bPrinter;
                     break;
 
@@ -66,7 +64,7 @@ namespace WindOINV3.DialogEventHandlers
                     result = bStructProtocolStatus.bUserCommunication3;
                     break;
 
-                case eSelectableProtocol.ExtendHost:
+                case eSelectableProtocol.E_PROTOCOL_EXTEND_HOST_COMMUNICATION:
                     result = bStructProtocolStatus.bExtendHostCommunication;
                     break;
 
@@ -186,10 +184,10 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.Wlan:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI:
                     // A WLAN port can carry no communication protocol; only NA, Wi-Fi and speaker
                     // keep their current values.
-                    this.SetProtocolStatusStruct(false, eCommunicationInterfaceType.Wlan);
+                    this.SetProtocolStatusStruct(false, eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI);
                     break;
 
                 case eCommunicationInterfaceType.CDP:
@@ -317,8 +315,8 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.Wlan:
-                    this.SetProtocolStatusStruct(false, eCommunicationInterfaceType.Wlan);
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI:
+                    this.SetProtocolStatusStruct(false, eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI);
                     break;
 
                 case eCommunicationInterfaceType.CDP:
@@ -383,8 +381,8 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.Wlan:
-                    this.SetProtocolStatusStruct(false, eCommunicationInterfaceType.Wlan);
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI:
+                    this.SetProtocolStatusStruct(false, eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI);
                     break;
 
                 case eCommunicationInterfaceType.CDP:

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using WindLDR.Down;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.DialogManager;
@@ -15,11 +14,9 @@ using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 using WindOINV3.ProjectDB;
 using WINDLDR;
 using DevComponents.DotNetBar;
-using WindLDR.Mon.Manager;
 using WINDLDR.NV3UserControls.Home;
 using Common.Defines;
 using TCE;
-using WindLDR.Libraries;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
 using System.ComponentModel;
@@ -1798,7 +1795,7 @@ namespace WindOINV3.DialogEventHandlers
                 string propertySetMode = CommonDefaultPreferencesPage.rbAdvance.Checked ? "1" : "0";
                 ConfigurationDataBase.Default.SetValueForIniFile("NV4PREFERENCES.INI", "USERSETTINGS", "PropertySettingMode", propertySetMode);
                 var propertyMode = new PartDataCDC();
-                propertyMode.Mode = CommonDefaultPreferencesPage.rbAdvance.Checked ? WindOINV3.CDC.eCurrentMode.Advance : WindOINV3.CDC.eCurrentMode.E_BASIC_MODE;
+                propertyMode.Mode = CommonDefaultPreferencesPage.rbAdvance.Checked ? WindOINV3.CDC.eCurrentMode.E_ADVANCED_MODE : WindOINV3.CDC.eCurrentMode.E_BASIC_MODE;
 
                 string enableIncrementAddressMode = WinNV3OptionDialogHandler.chkEnableIncrementAddress.Checked ? "1" : "0";
                 ConfigurationDataBase.Default.SetValueForIniFile("NV4PREFERENCES.INI", "USERSETTINGS", "EnableIncrementAddress", enableIncrementAddressMode);
