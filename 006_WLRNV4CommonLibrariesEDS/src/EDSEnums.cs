@@ -90,13 +90,15 @@ namespace WLRNV4CommonLibraries.EDS
     }
 
     /// <summary>
-    /// Trigger of a connection, from bits 16 and 17 of its trigger and transport field.
+    /// Trigger of a connection, from bits 16 and 17 of its trigger and transport field. The
+    /// values are the item indexes of the trigger list in the connection settings, where a
+    /// connection stores them; -1 selects no item.
     /// </summary>
     public enum EnumTrigger
     {
-        TRIGGER_UNDEFINED,
-        TRIGGER_CYCLIC,
-        TRIGGER_COS,
+        TRIGGER_UNDEFINED = -1,
+        TRIGGER_CYCLIC = 0,
+        TRIGGER_COS = 1,
     }
 
     /// <summary>

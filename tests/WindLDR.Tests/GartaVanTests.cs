@@ -274,6 +274,7 @@ namespace WindLDR.Tests
                     Assert.Equal(EtherNetIP_CompatibilityCheck.CHECK_COMPATI, target.CompatibleCheck);
                     var connection = target.ConList.Single();
                     Assert.Equal(EtherNetIP_NameType.ExclusiveOwnerID, connection.Name);
+                    Assert.Equal(0, connection.Trigger);  // cyclic, the first item of the trigger list
                     Assert.Equal(10, connection.RpiIN);  // the EDS gives 10000 us
                     // The target's EDS file goes into the project, where its settings look it up.
                     Assert.True(File.Exists(EDSController.GetEDSFileFullPath(fileName, EnumEDSImportType.ProjectRegistered)));
