@@ -3,6 +3,9 @@ using System.IO;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Serialization;
+using WindOINV3.CDC;
+using WindOINV3.Common.HelperClasses;
+using WindOINV3.Serialization.DataSetting;
 using Xunit;
 
 namespace WindLDR.Tests
@@ -76,6 +79,46 @@ namespace WindLDR.Tests
             finally
             {
                 File.Delete(path);
+            }
+        }
+    
+
+        [Fact]
+        public void BccSumCheckSetting_WrittenAndReadBack_KeepsTwoDigitsWithoutLeadingZeros()
+        {
+            var setting = new DataSettingBCCCDC
+            {
+                CalculationStartPosition = 3,
+                DataSettingCalculationType = eDataSettingCalculationType.sumCheck,
+                DataSettingConversionType = eDataSettingConversionType.decimal_withPaddingZeroes,
+                Digits = 4,
+                EndPosition = 9
+            };
+            var written = new DataSettingBCCSO();
+            written.SetData(eCommandType.E_COMMAND_TYPE_TXD, setting);
+
+            using (var stream = new MemoryStream())
+            {
+                var writer = new BinaryWriterEx(stream);
+                written.WriteData(ref writer);
+                writer.Flush();
+                Assert.Equal(written.GetObjectSize(), (int)stream.Length);
+
+                stream.Position = 0;
+                var reader = new BinaryReaderEx(stream);
+                Assert.Equal(2, reader.ReadByte());
+                var read = new DataSettingBCCSO();
+                read.ReadData(ref reader);
+                DataSettingBaseCDC back = new DataSettingBCCCDC();
+                read.GetData(eCommandType.E_COMMAND_TYPE_TXD, ref back);
+
+                var bcc = (DataSettingBCCCDC)back;
+                Assert.Equal(3, bcc.CalculationStartPosition);
+                Assert.Equal(eDataSettingCalculationType.sumCheck, bcc.DataSettingCalculationType);
+                // A sum check always keeps two digits and drops the leading zeros.
+                Assert.Equal(2, bcc.Digits);
+                Assert.Equal(eDataSettingConversionType.decimal_withNoPaddingZeroes, bcc.DataSettingConversionType);
+                Assert.Equal(9, bcc.EndPosition);
             }
         }
     }
