@@ -6,6 +6,7 @@ using WindLDR.Serialization;
 using WindOINV3.CDC;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.Serialization.DataSetting;
+using WindOINV3.Serialization484.Tools;
 using Xunit;
 
 namespace WindLDR.Tests
@@ -119,6 +120,37 @@ namespace WindLDR.Tests
                 Assert.Equal(2, bcc.Digits);
                 Assert.Equal(eDataSettingConversionType.decimal_withNoPaddingZeroes, bcc.DataSettingConversionType);
                 Assert.Equal(9, bcc.EndPosition);
+            }
+        }
+    
+
+        [Fact]
+        public void OlderVersionDeviceList_ReadsOnlyTheNamedSection_FirstSymbolPerHexId()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(path,
+                    "[PLC]\n" +
+                    "; comment\n" +
+                    "$PLCDevice1,001,P,10,0,4,0,0,7 ,0,0,1,0,0, 0,0,0\n" +
+                    "$PLCDevice2,002,Q,10,0,4,0,0,7 ,0,0,1,0,0, 0,0,0\n" +
+                    "$PLCDevice3\uFF0C003\uFF0CD\uFF0C9B,0,4,0,0,7,0,0,1,0,0,0,0,0\n" +
+                    "$PLCDevice4,004,X,20\n" +
+                    "[OTHER]\n" +
+                    "$PLCDevice5,005,M,30,0,4,0,0,7 ,0,0,1,0,0, 0,0,0\n");
+
+                var devices = new SIFReader484().Read(path, "PLC");
+
+                Assert.Equal(2, devices.Count);
+                Assert.Equal(0x10, devices[0].DeviceID);
+                Assert.Equal("P", devices[0].Symbol);
+                Assert.Equal(0x9B, devices[1].DeviceID);
+                Assert.Equal("D", devices[1].Symbol);
+            }
+            finally
+            {
+                File.Delete(path);
             }
         }
     }
