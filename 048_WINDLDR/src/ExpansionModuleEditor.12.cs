@@ -236,7 +236,7 @@ namespace WINDLDR
 
                 #endregion
 
-                if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
+                if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
                 {
                     //RTD channels have bit 6 = 1 data in range + status
                     var dataRequest = fourWireRTDSelected ? 14 : 15;

@@ -32,14 +32,14 @@ namespace WINDLDR
 			lblSlotInfo.Text = string.Empty;
 			if (lineIndex == NON_SELECTED)
 				return;
-			if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)//offline doesn't use monitorListUpdate
+			if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)//offline doesn't use monitorListUpdate
 			{
 				// Clears operands from the previously selected module before this one adds its
 				// own; they are registered together once at the end.
 				ClearMonitoredDeviceList();
 				// Only ONLINE and PLCDIAG show the status label; other non-offline modes hide it.
 				lblModuleStatus.Visible =
-					MainController.mainForm.EditorMode == EnumEditorMode.Online ||
+					MainController.mainForm.EditorMode == EnumEditorMode.Monitor ||
 					MainController.mainForm.EditorMode == EnumEditorMode.PLCDIAG;
 			}
 			ReleaseResouceForPanelEX(panelEx7);
@@ -60,7 +60,7 @@ namespace WINDLDR
 			SelectCartridgeSlot();
 			if (configurationPanel[lineIndex].GetModuleName(panelIndex) == CPUModule)
 			{
-				if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
+				if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
 				{
 					monitoredModule = CPUModule;
 					lblSystemSWVersion.Visible = PLCTypeDependentFunctionality.Instance.SystemSoftwareVersionTextVisible();
@@ -77,11 +77,11 @@ namespace WINDLDR
 				lblSlotInfo.Text = string.Format("{0} ({1})", mlDetailedCPUName, mlCPU);
 				ShowCPUModuleData();
 				// Configuration is only allowed offline.
-				btnConfigure.Enabled = MainController.mainForm.EditorMode == EnumEditorMode.Offline;
+				btnConfigure.Enabled = MainController.mainForm.EditorMode == EnumEditorMode.Edit;
 			}
 			else if (configurationPanel[lineIndex].GetModuleName(panelIndex) == HMIModule)
 			{
-				if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
+				if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
 				{
 					monitoredModule = HMIModule;
 					lblSystemSWVersion.Visible = true;
@@ -91,7 +91,7 @@ namespace WINDLDR
 				}
 				this.lblSlotInfo.Text = string.Format("{0} ({1})", this.configurationPanel[lineIndex].GetTagName(panelIndex), this.resourceManager.GetMLString("MODULE_CONFIGURATION_HMI_MODULE_0", HMIModule));
 				this.ShowHMIModuleData();
-				btnConfigure.Enabled = MainController.mainForm.EditorMode == EnumEditorMode.Offline;
+				btnConfigure.Enabled = MainController.mainForm.EditorMode == EnumEditorMode.Edit;
 			}
 			else
 			{
@@ -122,7 +122,7 @@ namespace WINDLDR
 								moduleTypeNo = ((FC6AExpansionModuleList.ModuleRow)drModule[0]).ModuleType;
 							}
 							lblSlotInfo.Text = moduleName;
-							if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
+							if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
 							{
 								// Booster and cartridge base modules have no status or version
 								// registers, so both labels are hidden and nothing is added.
@@ -165,7 +165,7 @@ namespace WINDLDR
 								case DigitalIOModule:
 									{
 										ShowDigitalIOModuleData(lineIndex, configurationPanel[lineIndex].GetSlotNumber(panelIndex));
-										btnConfigure.Enabled = MainController.mainForm.EditorMode == EnumEditorMode.Offline;
+										btnConfigure.Enabled = MainController.mainForm.EditorMode == EnumEditorMode.Edit;
 									}
 									break;
 								case AnalogIOModule:
@@ -178,7 +178,7 @@ namespace WINDLDR
 									{
 										ShowAnalogModuleData(lineIndex, SlotNo);
 									}
-									btnConfigure.Enabled = MainController.mainForm.EditorMode == EnumEditorMode.Offline;
+									btnConfigure.Enabled = MainController.mainForm.EditorMode == EnumEditorMode.Edit;
 									break;
 								case BoosterModule:
 								case CartridgeBaseModule:
@@ -189,13 +189,13 @@ namespace WINDLDR
 								case CommunicationModule:
 									{
 										ShowParameterDataForSelectedCommunicationModule(lineIndex, configurationPanel[lineIndex].GetSlotNumber(panelIndex));
-										btnConfigure.Enabled = MainController.mainForm.EditorMode == EnumEditorMode.Offline;
+										btnConfigure.Enabled = MainController.mainForm.EditorMode == EnumEditorMode.Edit;
 									}
 									break;
 								case SafetyRelayModule:
 									{
 										ShowSafetyRelayModuleData(lineIndex, configurationPanel[lineIndex].GetSlotNumber(panelIndex));
-										btnConfigure.Enabled = MainController.mainForm.EditorMode == EnumEditorMode.Offline;
+										btnConfigure.Enabled = MainController.mainForm.EditorMode == EnumEditorMode.Edit;
 									}
 									break;
 							}
@@ -204,7 +204,7 @@ namespace WINDLDR
 				}
 			}
 			// Registers only after every operand for the selected module has been added.
-			if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
+			if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
 				RegisterMonitoredDeviceList();
    			SetsMinimumWidthOfPanelEx6(); 
 		}

@@ -110,7 +110,7 @@ namespace WINDLDR
 
             // Any mode other than offline counts as online here. The module is recorded for
             // monitoring and the current-value header is added.
-            if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
+            if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
             {
                 monitoredModule = DigitalIOModule;
                 // During Live Monitoring & Stop Monitoring.
@@ -171,7 +171,7 @@ namespace WINDLDR
             // One header row plus one row per input and per output.
             digitalIOModuleTableLayoutPanel.RowCount = numberOfInputForModuleType + numberOfOutputForModuleType + 1;
 
-            if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
+            if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
             {
                 // The monitor counts are stored even when zero, but an operand is registered only
                 // for a direction that has devices.
@@ -270,7 +270,7 @@ namespace WINDLDR
                 // Current-value labels and panels are appended in row order, inputs first and then
                 // outputs, so list position follows table row minus one. Adding rows in another
                 // order breaks that pairing.
-                if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
+                if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
                 {
                     #region DiscreteInputDataMonitor
 
@@ -345,7 +345,7 @@ namespace WINDLDR
                 digitalIOModuleTableLayoutPanel.Controls.Add(commentText, 2, currentRow);
                 digitalIOModuleTableLayoutPanel.Controls.Add(usedCount, 3, currentRow);
 
-                if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
+                if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
                 {
                     #region DiscreteOutputDataMonitor
 
@@ -475,7 +475,7 @@ namespace WINDLDR
             addLabel(1, resourceManager.GetMLString("TAG_NAME_0", "Tag Name"));
             addLabel(2, resourceManager.GetMLString("COMMENT_0", "Comment"));
             addLabel(3, resourceManager.GetMLString("USED_0", "Used"));
-            if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
+            if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
             {
                 // The module is recorded for monitoring before the current-value header is added
                 // in column 4.
@@ -503,7 +503,7 @@ namespace WINDLDR
 
             digitalIOModuleTableLayoutPanel.RowCount = numberOfInputForModuleType + numberOfOutputForModuleType + 1;
 
-            if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
+            if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
             {
                 // Same count-to-operand-length mapping for inputs and outputs: 4 or 8 gives 1, 16
                 // gives InputTypeJPT100, 32 gives InputType0_20MA, and any other count gives 3.
@@ -614,7 +614,7 @@ namespace WINDLDR
                 addLabelForRow(2, currentRowCount, comment);
                 addLabelForRow(3, currentRowCount, getUsedCount(inputAllocationNo));
 
-                if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
+                if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
                 {
                     #region DiscreteInputDataMonitor
                     addCurrentValuePanel(4, currentRowCount);
@@ -638,7 +638,7 @@ namespace WINDLDR
                 addLabelForRow(2, currentRow, comment);
                 addLabelForRow(3, currentRow, getUsedCount(outputAllocationNo));
 
-                if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
+                if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
                 {
                     #region DiscreteOutputDataMonitor
 

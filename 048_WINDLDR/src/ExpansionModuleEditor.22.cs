@@ -428,7 +428,7 @@ namespace WINDLDR
         protected virtual void PasteSelection()
         {
             // Paste works only in edit mode. In any other mode it returns at once.
-            if (MainController.mainForm.EditorMode != EnumEditorMode.EditMode)
+            if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
                 return;
 
             bool modified = false;

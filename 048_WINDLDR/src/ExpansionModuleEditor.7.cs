@@ -342,7 +342,7 @@ namespace WINDLDR
 
             //Monitor mode with Error Module
             List<List<bool>> ModuleIsMonitorError = new List<List<bool>>(); ;
-            if (MainController.mainForm.EditorMode != WindLDR.Globals.Enums.EnumEditorMode.Offline && configurationPanel != null)
+            if (MainController.mainForm.EditorMode != WindLDR.Globals.Enums.EnumEditorMode.Edit && configurationPanel != null)
             {
                 for (int line = 0; line < configurationPanel.Length; line++)
                 {
@@ -401,7 +401,7 @@ namespace WINDLDR
 				bool isBoosterModule = false;
 
 				#region In Monitor Mode, when Line 0 don't exist HMI module and there is Dummy module, add Dummy module support
-				if (MainController.mainForm.EditorMode != WindLDR.Globals.Enums.EnumEditorMode.Offline && i == ConfPanelLineCPU
+				if (MainController.mainForm.EditorMode != WindLDR.Globals.Enums.EnumEditorMode.Edit && i == ConfPanelLineCPU
 					&& this.listOfConfiguredModules[i][0].FC6AExpansionModuleType == String.Empty && this.IsHMIExistFromMonitorMode == true)
 				{
 					max = AddDummyColumn(i, max, true);
@@ -446,7 +446,7 @@ namespace WINDLDR
 						#region In Monitor Mode, when Line 0 don't exist Cartridge Base module and there is Dummy module, add Dummy module support
 						// The check runs only at j == 0, so at most one cartridge base dummy is
 						// added per redraw.
-						if (MainController.mainForm.EditorMode != WindLDR.Globals.Enums.EnumEditorMode.Offline && j == 0)
+						if (MainController.mainForm.EditorMode != WindLDR.Globals.Enums.EnumEditorMode.Edit && j == 0)
 						{
 							if (listOfConfiguredModules[i].Exists(item => WindLDR.DataClasses.ExpansionModules.FC6AExpansionModulesInfo.IsCartridgeBaseModule(item.FC6AExpansionModuleType)) == false
 							&& this.IsCartridgeBaseModuleExistFromMonitorMode == true)
@@ -488,7 +488,7 @@ namespace WINDLDR
 					DisableLineModule(i, imagePadding);
 				}
 
-				if (MainController.mainForm.EditorMode != WindLDR.Globals.Enums.EnumEditorMode.Offline)
+				if (MainController.mainForm.EditorMode != WindLDR.Globals.Enums.EnumEditorMode.Edit)
 				{
 					if (i < ModuleNumFromMonitorMode.Count)
 					{
@@ -538,7 +538,7 @@ namespace WINDLDR
 				modulesWidth = modulesWidth < max ? max : modulesWidth;
 			}
 
-			if (MainController.mainForm.EditorMode != WindLDR.Globals.Enums.EnumEditorMode.Offline)
+			if (MainController.mainForm.EditorMode != WindLDR.Globals.Enums.EnumEditorMode.Edit)
 			{
 				// While monitoring, the selection is cleared on every line before the saved
 				// selection is restored below.

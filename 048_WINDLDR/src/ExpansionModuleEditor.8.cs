@@ -609,7 +609,7 @@ namespace WINDLDR
 
             // This runs last, so outside edit mode it overrides every per-slot choice above: items
             // 0 to 5 are hidden and only item 6 can stay visible.
-            if (MainController.mainForm.EditorMode != EnumEditorMode.EditMode)
+            if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
             {
                 contextMenu.MenuItems[0].Visible = false;
                 contextMenu.MenuItems[1].Visible = false;

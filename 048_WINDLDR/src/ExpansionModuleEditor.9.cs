@@ -55,7 +55,7 @@ namespace WINDLDR
                     ClearMonitoredDeviceList();
                     // Among non-design modes, only test and monitor mode show the module status
                     // label.
-                    lblModuleStatus.Visible = (MainController.mainForm.EditorMode == EnumEditorMode.TestMode) || (MainController.mainForm.EditorMode == EnumEditorMode.MonitorMode);
+                    lblModuleStatus.Visible = (MainController.mainForm.EditorMode == EnumEditorMode.TestMode) || (MainController.mainForm.EditorMode == EnumEditorMode.Monitor);
                     lblSystemSWVersion.Visible = false;
                     slotIndex = selectedSlot - 1;
                     // Each slot owns two consecutive registers starting at D8122: slot 1 reads

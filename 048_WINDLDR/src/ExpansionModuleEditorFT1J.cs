@@ -114,7 +114,7 @@ namespace WINDLDR
                             ContextMenu contextMenu = InitializeCPUContextMenu();
 
                             // read only on foreign unit
-                            contextMenu.MenuItems[0].Visible = MainController.mainForm.EditorMode == EnumEditorMode.EditMode;
+                            contextMenu.MenuItems[0].Visible = MainController.mainForm.EditorMode == EnumEditorMode.Edit;
                                                                
                             // Items 1 and 2 are always hidden, so item 0 is the only entry that
                             // can ever appear.

@@ -582,7 +582,7 @@ namespace WINDLDR
                     menu.MenuItems[2].Visible = false;
                     menu.MenuItems[3].Visible = false;
                     menu.MenuItems[4].Visible = false;
-                    menu.MenuItems[5].Visible = MainController.mainForm.EditorMode == EnumEditorMode.Offline;
+                    menu.MenuItems[5].Visible = MainController.mainForm.EditorMode == EnumEditorMode.Edit;
                     menu.MenuItems[6].Visible = false;
                     menu.Show(configurationPanel[lineIndex], new Point(position.X, position.Y), LeftRightAlignment.Right);
                     return;
@@ -623,7 +623,7 @@ namespace WINDLDR
 
                 // Outside Offline mode, items 0 to 5 are hidden on top of the per-type rules
                 // above.
-                if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
+                if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
                 {
                     menu2.MenuItems[0].Visible = false;
                     menu2.MenuItems[1].Visible = false;
@@ -864,7 +864,7 @@ namespace WINDLDR
 
             // In online modes the monitored device list is cleared. The status label shows only in
             // Monitor and ForcedOutput modes.
-            if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
+            if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
             {
                 ClearMonitoredDeviceList();
                 lblModuleStatus.Visible =MainController.mainForm.EditorMode == EnumEditorMode.Monitor || MainController.mainForm.EditorMode == EnumEditorMode.ForcedOutput;

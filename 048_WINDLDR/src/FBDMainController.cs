@@ -743,7 +743,7 @@ namespace WINDLDR
                     {
                         // In online edit mode the failure is not reported here and status is left
                         // as it was.
-                        if (mainForm.EditorMode != EnumEditorMode.OnlineEditMode)
+                        if (mainForm.EditorMode != EnumEditorMode.OnlineEdit)
                         {
                             MainForm.PROGRAM_SIZE_STATUS programStatus = GetProgramErrorStatus();
                             mainForm.SetBarProgramSize(((ICircuitDiagram)circuitDiagram).ProgramSize, programStatus);

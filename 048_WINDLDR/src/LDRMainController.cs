@@ -250,7 +250,7 @@ namespace WINDLDR
             mainForm.InitMainFormForWCF();
             mainForm.EnableMenus(true);
             mainForm.EnableDisablePasteButton(true);
-            if (mainForm.EditorMode != EnumEditorMode.Monitoring && mainForm.EditorMode != EnumEditorMode.Simulation)
+            if (mainForm.EditorMode != EnumEditorMode.Monitor && mainForm.EditorMode != EnumEditorMode.Simulation)
             {
                 bool isValidSplitPosDefault = ((IProgram)ladder).IsValidSplitPosition();
                 bool isValidJoinPosDefault = ((IProgram)ladder).IsValidJoinPosition();
@@ -395,7 +395,7 @@ namespace WINDLDR
                 ToolBarService.Instance.SetRungInfo();
                 mainForm.InitMainFormForWCF();
 
-                if (mainForm.EditorMode != EnumEditorMode.Monitoring && mainForm.EditorMode != EnumEditorMode.Simulation)
+                if (mainForm.EditorMode != EnumEditorMode.Monitor && mainForm.EditorMode != EnumEditorMode.Simulation)
                 {
                     bool isValidSplitPosDefault = subroutine.IsValidSplitPosition();
                     bool isValidJoinPosDefault = subroutine.IsValidJoinPosition();
@@ -490,7 +490,7 @@ namespace WINDLDR
                 ToolBarService.Instance.SetRungInfo();
                 mainForm.InitMainFormForWCF();
 
-                if (mainForm.EditorMode != EnumEditorMode.Monitoring && mainForm.EditorMode != EnumEditorMode.Simulation)
+                if (mainForm.EditorMode != EnumEditorMode.Monitor && mainForm.EditorMode != EnumEditorMode.Simulation)
                 {
                     bool isValidSplitPosDefault = userDefineMacro.IsValidSplitPosition();
                     bool isValidJoinPosDefault = userDefineMacro.IsValidJoinPosition();
@@ -502,7 +502,7 @@ namespace WINDLDR
 
                 // In monitoring, simulation or waveform editing, the new macro page is handed to
                 // OnCreateNewUserDefinedMacroScreen so it can join the current mode.
-                if (mainForm.EditorMode == EnumEditorMode.Monitoring
+                if (mainForm.EditorMode == EnumEditorMode.Monitor
                     || mainForm.EditorMode == EnumEditorMode.Simulation
                     || mainForm.EditorMode == EnumEditorMode.WaveformEditor)
                 {

@@ -433,7 +433,7 @@ namespace WINDLDR
             VerticalScrollBar.SmallChange = (int)WindLDROptionsData.LadderPreferences.GetRungElementHeight(this.ID);
 
             if (MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE ||
-                MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode)
+                MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit)
             {
                 MainController.mainForm.ToolBarService.ModifyContextMenu();
             }
@@ -494,7 +494,7 @@ namespace WINDLDR
 
                 if (MainController.mainForm.EditorMode == Enums.EnumEditorMode.COMPILED_FILE_EDITOR ||
                     MainController.mainForm.EditorMode == Enums.EnumEditorMode.COMPILED_FILE_CHECK ||
-                    MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode)
+                    MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit)
                 {
                     MainController.Instance.UpdateComboBoxOfInstanceNoList(this);
                 }
@@ -713,7 +713,7 @@ namespace WINDLDR
                     break;
                 case Keys.Down:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorDownOneLadderLine(DiagramID, Keys.Down);
                     }
@@ -730,7 +730,7 @@ namespace WINDLDR
                     break;
                 case Keys.Up:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorUpOneLadderLine(DiagramID, Keys.Up, true);
                     }
@@ -745,7 +745,7 @@ namespace WINDLDR
                     break;
                 case Keys.Left:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorLeft(DiagramID, Keys.Left, true);
                     }
@@ -760,7 +760,7 @@ namespace WINDLDR
                     break;
                 case Keys.Right:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorRight(DiagramID, Keys.Right, true);
                     }
@@ -788,7 +788,7 @@ namespace WINDLDR
                             MainController.mainForm.ToolBarService.SetRungInfo();
                             UpdateCurrentStartPosition();
                             break;
-                        case Enums.EnumEditorMode.OnlineEditMode:
+                        case Enums.EnumEditorMode.OnlineEdit:
                             if (Control.ModifierKeys == Keys.Control)
                             {
                                 mainController.HandleDoubleClickEventForMonitorSimulation();
@@ -813,7 +813,7 @@ namespace WINDLDR
                 // save button, as the unshifted Down key does.
                 case Keys.Space | Keys.Back | Keys.Shift:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorDownOneLadderLine(DiagramID, Keys.Space | Keys.Back | Keys.Shift);
                     }
@@ -829,7 +829,7 @@ namespace WINDLDR
                     break;
                 case Keys.Up | Keys.Shift:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorUpOneLadderLine(
                                 DiagramID, Keys.Up | Keys.Shift, true);
@@ -846,7 +846,7 @@ namespace WINDLDR
                     break;
                 case Keys.Left | Keys.Shift:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorLeft(DiagramID, Keys.Left | Keys.Shift, true);
                     }
@@ -861,7 +861,7 @@ namespace WINDLDR
                     break;
                 case Keys.Right | Keys.Shift:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorRight(DiagramID, Keys.Right | Keys.Shift, true);
                     }
@@ -880,7 +880,7 @@ namespace WINDLDR
                 // step is clamped to Maximum so Value never leaves its range.
                 case Keys.Space | Keys.Back | Keys.Control:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorDownOneLadderLine(DiagramID, Keys.Space | Keys.Back | Keys.Control);
                     }
@@ -909,7 +909,7 @@ namespace WINDLDR
                     break;
                 case Keys.Up | Keys.Control:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorUpOneLadderLine(DiagramID, Keys.Up | Keys.Control, true);
                     }
@@ -942,7 +942,7 @@ namespace WINDLDR
                     break;
                 case Keys.Left | Keys.Control:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorLeft(DiagramID, Keys.Left | Keys.Control, true);
                     }
@@ -957,7 +957,7 @@ namespace WINDLDR
                     break;
                 case Keys.Right | Keys.Control:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorRight(DiagramID, Keys.Right | Keys.Control, true);
                     }
@@ -1293,7 +1293,7 @@ namespace WINDLDR
                     break;
                 case Keys.Control | Keys.Shift | Keys.I:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         mainController.ExcuteFileMenuCommand(2028);
                         isProcessed = true;
@@ -1328,7 +1328,7 @@ namespace WINDLDR
                     break;
                 case Keys.Back:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         IProgram ibb = MainController.mainForm.ScreenManager.GetProgram(DiagramID);
                         // Backspace deletes the element left of the cursor. The cursor moves left
@@ -1625,7 +1625,7 @@ namespace WINDLDR
             List<OperandStruct> listOperands = new List<OperandStruct>();
 
             if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.UPDATE_MODE) &&
-                (MainController.mainForm.EditorMode != Enums.EnumEditorMode.OnlineEditMode))
+                (MainController.mainForm.EditorMode != Enums.EnumEditorMode.OnlineEdit))
             {
                 return;
             }
@@ -1711,7 +1711,7 @@ namespace WINDLDR
             List<OperandStruct> listOperands = new List<OperandStruct>();
 
             if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.UPDATE_MODE) &&
-                (MainController.mainForm.EditorMode != Enums.EnumEditorMode.OnlineEditMode))
+                (MainController.mainForm.EditorMode != Enums.EnumEditorMode.OnlineEdit))
             {
                 return;
             }
@@ -1750,7 +1750,7 @@ namespace WINDLDR
             List<OperandStruct> listOperands = new List<OperandStruct>();
 
             if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.UPDATE_MODE) &&
-                (MainController.mainForm.EditorMode != Enums.EnumEditorMode.OnlineEditMode))
+                (MainController.mainForm.EditorMode != Enums.EnumEditorMode.OnlineEdit))
             {
                 return;
             }
@@ -1932,7 +1932,7 @@ namespace WINDLDR
             mainController.SetStatusBarMessage(string.Empty);
 
             if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
+                (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
             {
                 MainController.mainForm.EnableDisableCommonShortcuts(true);
                 MainController.ListOfFoundStrings.Clear();
@@ -2479,7 +2479,7 @@ namespace WINDLDR
                     case Enums.EnumEditorMode.COMPILED_FILE_CHECK:
                         mainController.UpdateMonitorSimulationContextMenu();
                         break;
-                    case Enums.EnumEditorMode.OnlineEditMode:
+                    case Enums.EnumEditorMode.OnlineEdit:
                         mainController.UpdateOnlineEditContextMenu();
                         break;
                     default:
@@ -2536,7 +2536,7 @@ namespace WINDLDR
                 case Enums.EnumEditorMode.COMPILED_FILE_CHECK:
                     mainController.HandleDoubleClickEventForMonitorSimulation();
                     break;
-                case Enums.EnumEditorMode.OnlineEditMode:
+                case Enums.EnumEditorMode.OnlineEdit:
                     if (Control.ModifierKeys == Keys.Control)
                     {
                         mainController.HandleDoubleClickEventForMonitorSimulation();
@@ -2602,7 +2602,7 @@ namespace WINDLDR
             // relay, or buffer I/O) and it holds a valid allocation number or digit. Otherwise
             // letters open the instruction picker.
             if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.UPDATE_MODE) &&
-                (MainController.mainForm.EditorMode != Enums.EnumEditorMode.OnlineEditMode))
+                (MainController.mainForm.EditorMode != Enums.EnumEditorMode.OnlineEdit))
             {
                 return;
             }

@@ -59,7 +59,7 @@ namespace WINDLDR
                         mainForm.InitMainFormForWCF();
 
                         // Split/join and column states are set only in edit mode.
-                        if (mainForm.EditorMode != EnumEditorMode.MonitorMode && mainForm.EditorMode != EnumEditorMode.SimulationMode)
+                        if (mainForm.EditorMode != EnumEditorMode.Monitor && mainForm.EditorMode != EnumEditorMode.Simulation)
                         {
                             bool isSplitPosition = mainLadder.IsValidSplitPosition();
                             bool isJoinPosition = mainLadder.IsValidJoinPosition();

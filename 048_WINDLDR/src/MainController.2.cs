@@ -440,7 +440,7 @@ namespace WINDLDR
                         // Automatic backup runs only in Offline or OnlineEdit mode. In any other
                         // mode, or with auto save off, the timer is disabled. The change flag is
                         // cleared, so this runs once per change.
-                        if (WindLDROptionsData.Instance.AutomaticFileSave && (mainForm.EditorMode == EnumEditorMode.Offline || mainForm.EditorMode == EnumEditorMode.OnlineEdit))
+                        if (WindLDROptionsData.Instance.AutomaticFileSave && (mainForm.EditorMode == EnumEditorMode.Edit || mainForm.EditorMode == EnumEditorMode.OnlineEdit))
                             SetBackupTimer();
                         else EnableBackupTimer(false);
 
@@ -601,7 +601,7 @@ namespace WINDLDR
         {
             // This runs only from Offline mode. After confirmation the program is downloaded
             // automatically, and monitoring starts only if the download succeeded.
-            if (MainController.mainForm.EditorMode == EnumEditorMode.Offline)
+            if (MainController.mainForm.EditorMode == EnumEditorMode.Edit)
             {
                 DialogResult result = MessageBox.Show(xmlResourceManager.GetMLString("IDS_PLC_STOP_CONFIRMATION"),
                     xmlResourceManager.GetMLString("IDS_Warning"), MessageBoxButtons.YesNo, MessageBoxIcon.Information);

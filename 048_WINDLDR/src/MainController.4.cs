@@ -652,7 +652,7 @@ namespace WINDLDR
                     mainForm.SetMainContextMenuBarEnableDisable(true);
                     mainForm.SetMonitoringContextMenuBarEnableDisable(true);
                                         
-                    if (mainForm.EditorMode != EnumEditorMode.Monitoring && mainForm.EditorMode != EnumEditorMode.Simulation)
+                    if (mainForm.EditorMode != EnumEditorMode.Monitor && mainForm.EditorMode != EnumEditorMode.Simulation)
                     {
                         bool isValidSplit = ((IProgram)ladder).IsValidSplitPosition();
                         bool isValidJoin = ((IProgram)ladder).IsValidJoinPosition();

@@ -354,7 +354,7 @@ namespace WINDLDR
                 mainForm.MonitoringContextMenuBar.Enabled = true;
 
 
-                if (mainForm.EditorMode != EnumEditorMode.EditMonitoring && mainForm.EditorMode != EnumEditorMode.Monitoring) {
+                if (mainForm.EditorMode != EnumEditorMode.EditMonitoring && mainForm.EditorMode != EnumEditorMode.Monitor) {
                     bool bSplit = tempLadder.IsValidSplitPosition();
                     bool bJoin = tempLadder.IsValidJoinPosition();
                     mainForm.SetSplitJoinRungState(bSplit, bJoin);

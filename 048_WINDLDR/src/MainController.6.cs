@@ -522,7 +522,7 @@ namespace WINDLDR
                 {
                     // Boolean and bit blocks do nothing outside monitoring or without force
                     // support. The function block types below are set or reset in any mode.
-                    if (mainForm.EditorMode == Enums.EnumEditorMode.Monitoring && mainForm.ForceSupported)
+                    if (mainForm.EditorMode == Enums.EnumEditorMode.Monitor && mainForm.ForceSupported)
                     {
                         // Only when GlobalObjects.ForceStatus is 3 does a double-click on a forced
                         // block change its force state. ForceON becomes ForceOff, and any other

@@ -293,7 +293,7 @@ namespace WINDLDR
         public void UpdateTestProgramMenu()
         {
             // Outside Online mode the test buttons keep their current state.
-            if (enumEditorMode != EnumEditorMode.Online) // only for online
+            if (enumEditorMode != EnumEditorMode.Monitor) // only for online
             {
                 return;
             }
@@ -891,7 +891,7 @@ namespace WINDLDR
                                 MainController.Instance.ExcuteFileMenuCommand(5000);
                                 break;
 
-                            case EnumEditorMode.MonitorMode:
+                            case EnumEditorMode.Monitor:
                                 MainController.Instance.ExcuteFileMenuCommand(5011);
                                 break;
 

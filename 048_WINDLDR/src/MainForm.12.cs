@@ -274,7 +274,7 @@ namespace WINDLDR
 
             // Monitoring and online modes lock editing; every other mode, including INIT_ONLINE,
             // counts as editing here.
-            if ((enumEditorMode == EnumEditorMode.SIMULATION_MONITOR) || (enumEditorMode == EnumEditorMode.Online))
+            if ((enumEditorMode == EnumEditorMode.SIMULATION_MONITOR) || (enumEditorMode == EnumEditorMode.Monitor))
             {
                 enableDisableRibbons = true;
             }
@@ -432,7 +432,7 @@ namespace WINDLDR
 
             #endregion Document Active or InActive
 
-            if (enumEditorMode == EnumEditorMode.Online)
+            if (enumEditorMode == EnumEditorMode.Monitor)
             {
                 ButtonStartMonitorMain.Enabled = true;
                 ButtonStartSimulation.Enabled = false;
@@ -466,7 +466,7 @@ namespace WINDLDR
 
             // INIT_ONLINE also disables the Data File Manager, even though it counts as an editing
             // mode elsewhere in this method.
-            if (enumEditorMode == EnumEditorMode.SIMULATION_MONITOR || enumEditorMode == EnumEditorMode.Online || enumEditorMode == EnumEditorMode.INIT_ONLINE)
+            if (enumEditorMode == EnumEditorMode.SIMULATION_MONITOR || enumEditorMode == EnumEditorMode.Monitor || enumEditorMode == EnumEditorMode.INIT_ONLINE)
             {
                 ButtonDataFileManager.Enabled = false;
             }
@@ -536,7 +536,7 @@ namespace WINDLDR
 
             // In simulation monitoring and online mode the button keeps the state it had before
             // this call.
-            if (enumEditorMode != EnumEditorMode.SIMULATION_MONITOR && enumEditorMode != EnumEditorMode.Online)
+            if (enumEditorMode != EnumEditorMode.SIMULATION_MONITOR && enumEditorMode != EnumEditorMode.Monitor)
             {
                 ButtonMacroInstructions.Enabled = !GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) && !bFlag;
             }
@@ -581,7 +581,7 @@ namespace WINDLDR
 
             // Runs after the undo/redo settings above, so outside monitoring modes it overrides
             // them.
-            if (EditorMode != EnumEditorMode.SIMULATION_MONITOR && EditorMode != EnumEditorMode.Online)
+            if (EditorMode != EnumEditorMode.SIMULATION_MONITOR && EditorMode != EnumEditorMode.Monitor)
             {
                 this.EnableDisableUndoRedoToolstripButtons();
             }
@@ -609,7 +609,7 @@ namespace WINDLDR
                 // The shared container is shown whenever any of the three monitors is supported;
                 // these methods never hide it.
                 ItemContainerMonitors2.Visible = true;
-                if (enumEditorMode == EnumEditorMode.Online ||
+                if (enumEditorMode == EnumEditorMode.Monitor ||
                     enumEditorMode == EnumEditorMode.INIT_ONLINE)
                 {
                     ButtonPIDMonitor.Enabled = true;
@@ -635,7 +635,7 @@ namespace WINDLDR
             {
                 ButtonCommunicationMonitor.Visible = true;
                 ItemContainerMonitors2.Visible = true;
-                if (enumEditorMode == EnumEditorMode.Online
+                if (enumEditorMode == EnumEditorMode.Monitor
                     || enumEditorMode == EnumEditorMode.INIT_ONLINE)
                 {
                     ButtonCommunicationMonitor.Enabled = true;
@@ -663,7 +663,7 @@ namespace WINDLDR
             {
                 ButtonPulseMonitor.Visible = true;
                 ItemContainerMonitors2.Visible = true;
-                if ((enumEditorMode == EnumEditorMode.Online) || (enumEditorMode == EnumEditorMode.INIT_ONLINE))
+                if ((enumEditorMode == EnumEditorMode.Monitor) || (enumEditorMode == EnumEditorMode.INIT_ONLINE))
                 {
                     if (!GlobalObjects.CommSettings.IsPassthrough) // Pass through port should be disabled for new feature of IDs
                     {

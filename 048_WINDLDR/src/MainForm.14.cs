@@ -85,7 +85,7 @@ namespace WINDLDR
 
             // In Offline and Demo mode these two commands are disabled even when the model
             // supports them. This runs after the support checks above, so it overrides them.
-            if(mainForm.EditorMode == Globals.Enums.EnumEditorMode.Offline || mainForm.EditorMode == Globals.Enums.EnumEditorMode.Demo)
+            if(mainForm.EditorMode == Globals.Enums.EnumEditorMode.Edit || mainForm.EditorMode == Globals.Enums.EnumEditorMode.Demo)
             {
                 this.ButtonCartridgesModules.Enabled = false;
                 this.ButtonConnections.Enabled = false;

@@ -145,7 +145,7 @@ namespace WINDLDR
       {
          // canEdit is reassigned twice below, and each later block uses whichever value is current
          // at that point.
-         bool canEdit = (editorMode == EnumEditorMode.EditMode);
+         bool canEdit = (editorMode == EnumEditorMode.Edit);
          LDRDocument ldrDocument = this.m_MainForm.GetActiveDocument();
 
          // Function Area Settings
@@ -173,7 +173,7 @@ namespace WINDLDR
 
          //I am allowing Tag Editor in simulation, because we need to check watch modify select which is used to modify the PLC Memory.
 
-         canEdit = (editorMode == EnumEditorMode.EditMode || editorMode == EnumEditorMode.SimulationMode);
+         canEdit = (editorMode == EnumEditorMode.Edit || editorMode == EnumEditorMode.Simulation);
 
          // Tag Editor
          this.tagEditorNode.Enabled = canEdit;
@@ -211,7 +211,7 @@ namespace WINDLDR
             // This narrowing lasts for the rest of the method. For these models, the email,
             // script, text manager, recipe and expansion module calls below get the edit-only
             // value. For all other models they keep the edit-or-simulation value set above.
-            canEdit = (editorMode == EnumEditorMode.EditMode);
+            canEdit = (editorMode == EnumEditorMode.Edit);
 
             // Remote Host List
             if (this.remoteHostListNode != null)
@@ -225,9 +225,9 @@ namespace WINDLDR
          {
             // The nodes themselves are enabled only in edit mode, while their edit and delete-all
             // menu items are also allowed in simulation.
-            bool canEditEmail = (editorMode == EnumEditorMode.EditMode || editorMode == EnumEditorMode.SimulationMode);
-            this.emailAddressBookNode.Enabled = editorMode == EnumEditorMode.EditMode;
-            this.emailEditorNode.Enabled = editorMode == EnumEditorMode.EditMode;
+            bool canEditEmail = (editorMode == EnumEditorMode.Edit || editorMode == EnumEditorMode.Simulation);
+            this.emailAddressBookNode.Enabled = editorMode == EnumEditorMode.Edit;
+            this.emailEditorNode.Enabled = editorMode == EnumEditorMode.Edit;
             this.editEmailEditor.Enabled = canEditEmail;
             this.deleteAllEmailEditor.Enabled = canEditEmail;
             this.EnableDisableEmailNodes(canEdit);
@@ -237,7 +237,7 @@ namespace WINDLDR
          // enabled state is copied down the whole subtree.
          if (this.customHTMLNode != null && !GlobalFunctions.IsPLCSupportsCustomHTML(GlobalFunctions.PLCType))
          {
-            this.customHTMLNode.Enabled = (editorMode == EnumEditorMode.EditMode || editorMode == EnumEditorMode.SimulationMode);
+            this.customHTMLNode.Enabled = (editorMode == EnumEditorMode.Edit || editorMode == EnumEditorMode.Simulation);
             this.EnableDisableCustomHTMLNodes(this.customHTMLNode, customHTMLNode.Enabled);
          }
 
@@ -254,7 +254,7 @@ namespace WINDLDR
             {
                if (this.TextManagerNode != null)
                {
-                  this.TextManagerNode.Enabled = (editorMode == EnumEditorMode.EditMode);
+                  this.TextManagerNode.Enabled = (editorMode == EnumEditorMode.Edit);
                   this.EnableDisableTextManagerNodes(canEdit);
                }
             }
@@ -263,21 +263,21 @@ namespace WINDLDR
          if (GlobalFunctions.IsEnableFTP(GlobalFunctions.PLCType))
          {
             this.FtpServerManagerNode.Editable = true;
-            this.FtpServerManagerNode.Enabled = editorMode == EnumEditorMode.EditMode;
+            this.FtpServerManagerNode.Enabled = editorMode == EnumEditorMode.Edit;
          }
 
          if (this.expansionModuleNode != null)
          {
-            this.expansionModuleNode.Enabled = (editorMode == EnumEditorMode.EditMode);
+            this.expansionModuleNode.Enabled = (editorMode == EnumEditorMode.Edit);
             if (PLCTypeDependentFunctionality.Instance.SupportsExpansionModuleConfiguration())
             {
-               ((ButtonItem)this.expansionModuleNode.ContextMenu).SubItems[0].Enabled = editorMode == EnumEditorMode.EditMode;
+               ((ButtonItem)this.expansionModuleNode.ContextMenu).SubItems[0].Enabled = editorMode == EnumEditorMode.Edit;
             }
          }
 
          if (PLCTypeDependentFunctionality.Instance.SupportsRecipe())
          {
-            this.recipeNode.Enabled = (editorMode == EnumEditorMode.EditMode);
+            this.recipeNode.Enabled = (editorMode == EnumEditorMode.Edit);
             ((ButtonItem)this.recipeNode.ContextMenu).SubItems[0].Enabled = canEdit;		// BUG 4603
             ((ButtonItem)this.recipeNode.ContextMenu).SubItems[1].Enabled = canEdit;		// BUG 4603
             ((ButtonItem)this.recipeNode.ContextMenu).SubItems[2].Enabled = canEdit;		// BUG 4603
@@ -810,7 +810,7 @@ namespace WINDLDR
 
          // Rebuilt nodes are given the enabled state for the current mode. Only edit mode enables
          // them here.
-         bool canEdit = (this.m_MainForm.EditorMode == EnumEditorMode.EditMode);
+         bool canEdit = (this.m_MainForm.EditorMode == EnumEditorMode.Edit);
          this.EnableDisableExpansionModuleNodes(canEdit);
       }
 

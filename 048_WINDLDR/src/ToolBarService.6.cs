@@ -126,7 +126,7 @@ namespace WINDLDR
         private void RunStatus_DoubleClick(object sender, EventArgs e)
         {
             // Runs only when the editor is not offline.
-            if (mainForm.EditorMode != EnumEditorMode.Offline)
+            if (mainForm.EditorMode != EnumEditorMode.Edit)
             {
                 MainController.Instance.ExcuteFileMenuCommand(5014, new int[] { });
             }
@@ -134,7 +134,7 @@ namespace WINDLDR
 
         private void MonitorError_DoubleClick(object sender, EventArgs e)
         {
-            if (mainForm.EditorMode != EnumEditorMode.Offline)
+            if (mainForm.EditorMode != EnumEditorMode.Edit)
             {
                 MainController.Instance.ExcuteFileMenuCommand(5006, new int[] { });
             }
@@ -144,7 +144,7 @@ namespace WINDLDR
         {
 
             // Unlike the two handlers above, this command runs only while offline.
-            if (mainForm.EditorMode == EnumEditorMode.Offline)
+            if (mainForm.EditorMode == EnumEditorMode.Edit)
             {
                 MainController.Instance.ExcuteFileMenuCommand(4003, new int[] { });
             }
@@ -223,7 +223,7 @@ namespace WINDLDR
 
         private void PLCSelection_DoubleClick(object sender, EventArgs e)
         {
-            if (mainForm.EditorMode != EnumEditorMode.Offline)
+            if (mainForm.EditorMode != EnumEditorMode.Edit)
             {
                 MessageBox.Show("PLC Type can not modified while monitoring.", "Error",MessageBoxButtons.OK,MessageBoxIcon.Stop);
                 return;

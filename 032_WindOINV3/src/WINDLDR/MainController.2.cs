@@ -125,7 +125,7 @@ namespace WINDLDR
                 // cross-reference mode, never during monitor or simulation.
                 case 2018:
                 {
-                    if ((mainForm.EditorMode == EnumEditorMode.WINDLDR) ||
+                    if ((mainForm.EditorMode == EnumEditorMode.Edit) ||
                         (mainForm.EditorMode == EnumEditorMode.CROSSREFERENCE))
                     {
                         mainForm.ScreenManager.SwitchRungElement(((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID);
@@ -145,7 +145,7 @@ namespace WINDLDR
                 case 2005:
                     if (activeDocument != null)
                     {
-                        if ((mainForm.EditorMode == EnumEditorMode.WINDLDR) ||
+                        if ((mainForm.EditorMode == EnumEditorMode.Edit) ||
                             (mainForm.EditorMode == EnumEditorMode.CROSSREFERENCE))
                         {
                             mainForm.ScreenManager.InsertLadderLine(((LadderEditorPage) mainForm.GetActiveDocument()).DiagramID);
@@ -165,7 +165,7 @@ namespace WINDLDR
                 case 2006:
                     if (activeDocument != null)
                     {
-                        if ((mainForm.EditorMode == EnumEditorMode.WINDLDR) ||
+                        if ((mainForm.EditorMode == EnumEditorMode.Edit) ||
                             (mainForm.EditorMode == EnumEditorMode.CROSSREFERENCE))
                         {
                             // The repaint comes after the insert because the column width is
@@ -184,7 +184,7 @@ namespace WINDLDR
                 case 2007:
                     if (activeDocument != null)
                     {
-                        if ((mainForm.EditorMode == EnumEditorMode.WINDLDR) ||
+                        if ((mainForm.EditorMode == EnumEditorMode.Edit) ||
                             (mainForm.EditorMode == EnumEditorMode.CROSSREFERENCE))
                         {
                             mainForm.ScreenManager.InsertRung(((LadderEditorPage) mainForm.GetActiveDocument()).DiagramID);
@@ -220,7 +220,7 @@ namespace WINDLDR
                     UpdateGUIAfterCommandExecution(activeDocument);
                     break;
                 case 2011:
-                    if ((mainForm.EditorMode == EnumEditorMode.WINDLDR) ||
+                    if ((mainForm.EditorMode == EnumEditorMode.Edit) ||
                         (mainForm.EditorMode == EnumEditorMode.CROSSREFERENCE))
                     {
                         // Delete is routed to the FBD manager for function-block programs. Ladder
@@ -262,7 +262,7 @@ namespace WINDLDR
                 case 10022:
                 case 10023:
                 case 10024:
-                    if ((mainForm.EditorMode == EnumEditorMode.WINDLDR) ||
+                    if ((mainForm.EditorMode == EnumEditorMode.Edit) ||
                         (mainForm.EditorMode == EnumEditorMode.CROSSREFERENCE))
                     {
                         if (GlobalFunctions.IsFBDProgram())
@@ -272,7 +272,7 @@ namespace WINDLDR
                     }
                     break;
                 case 2012:
-                    if ((mainForm.EditorMode == EnumEditorMode.WINDLDR) ||
+                    if ((mainForm.EditorMode == EnumEditorMode.Edit) ||
                         (mainForm.EditorMode == EnumEditorMode.CROSSREFERENCE))
                     {
                         // Delete-line uses the same refresh sequence as insert; SetRungInfo is
@@ -291,7 +291,7 @@ namespace WINDLDR
                     break;
 
                 case 2013:
-                    if ((mainForm.EditorMode == EnumEditorMode.WINDLDR) ||
+                    if ((mainForm.EditorMode == EnumEditorMode.Edit) ||
                         (mainForm.EditorMode == EnumEditorMode.CROSSREFERENCE))
                     {
                         mainForm.ScreenManager.DeleteLadderColumn(activeDocument.DiagramID);
@@ -308,7 +308,7 @@ namespace WINDLDR
                     }
                     break;
                 case 2014:
-                    if ((mainForm.EditorMode == EnumEditorMode.WINDLDR) ||
+                    if ((mainForm.EditorMode == EnumEditorMode.Edit) ||
                         (mainForm.EditorMode == EnumEditorMode.CROSSREFERENCE))
                     {
                         //Check if any selection is there, delete the selection
@@ -414,10 +414,10 @@ namespace WINDLDR
                         // The automatic backup timer runs only while editing, so it is restarted
                         // here on the way out of monitor mode.
                         EnableBackupTimer(true);
-                        mainForm.EditorMode = EnumEditorMode.WINDLDR;
+                        mainForm.EditorMode = EnumEditorMode.Edit;
                         if (GlobalFunctions.IsFBDProgram())
                         {
-                            FBDGraphicsSettings.Settings.SetEditMode(EnumEditorMode.WINDLDR);
+                            FBDGraphicsSettings.Settings.SetEditMode(EnumEditorMode.Edit);
                             GlobalFunctions.CurrentConnectedPLC = EnumPLCTypes.Undefined;
                         }
 
@@ -496,7 +496,7 @@ namespace WINDLDR
                         mainForm.EditorMode = EnumEditorMode.Monitor;
                         if (!MakeConnectionWithPLC())
                         {
-                            mainForm.EditorMode = EnumEditorMode.WINDLDR;
+                            mainForm.EditorMode = EnumEditorMode.Edit;
                             return 0;
                         }
 
@@ -510,7 +510,7 @@ namespace WINDLDR
                         if (type == EnumPLCTypes.Undefined)
                         {
                             MessageBox.Show(resmgr.GetMLString("IDS_MONITOR_NO_DESC"), resmgr.GetMLString("IDS_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            mainForm.EditorMode = EnumEditorMode.WINDLDR;
+                            mainForm.EditorMode = EnumEditorMode.Edit;
                             CloseConnectionWithPLC();
                             return 0;
                         }
@@ -519,7 +519,7 @@ namespace WINDLDR
                         if (!GlobalFunctions.IsSamePLCSeries(type, GlobalFunctions.PLCType))
                         {
                             MessageBox.Show(resmgr.GetMLString("UNABLE_MONITORING"), resmgr.GetMLString("IDS_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            mainForm.EditorMode = EnumEditorMode.WINDLDR;
+                            mainForm.EditorMode = EnumEditorMode.Edit;
                             CloseConnectionWithPLC();
                             return 0;
                         }
@@ -578,7 +578,7 @@ namespace WINDLDR
                 // to the rung at the same position.
                 case 2024:
                     {
-                        if (mainForm.EditorMode == EnumEditorMode.WINDLDR || mainForm.EditorMode == EnumEditorMode.CROSSREFERENCE)
+                        if (mainForm.EditorMode == EnumEditorMode.Edit || mainForm.EditorMode == EnumEditorMode.CROSSREFERENCE)
                         {
                             int coilTypeToActOn = 0;
                             EnumDataTypes dataTypeToActOn = EnumDataTypes.BOTH;
@@ -832,7 +832,7 @@ namespace WINDLDR
                 // In edit mode the command is sent directly. In monitor or simulate mode it is
                 // queued so the monitor loop writes it in sequence with its polling.
                 case 5004:
-                    if (mainForm.EditorMode == EnumEditorMode.WINDLDR)
+                    if (mainForm.EditorMode == EnumEditorMode.Edit)
                         ClearError();
                     else
                     {
@@ -842,7 +842,7 @@ namespace WINDLDR
 
                     break;
                 case 5005:
-                    if (mainForm.EditorMode == EnumEditorMode.WINDLDR)
+                    if (mainForm.EditorMode == EnumEditorMode.Edit)
                         ClearAllData();
                     else
                     {
@@ -866,7 +866,7 @@ namespace WINDLDR
                     break;
 
                 case 5002:
-                    if (mainForm.EditorMode == EnumEditorMode.WINDLDR)
+                    if (mainForm.EditorMode == EnumEditorMode.Edit)
                         StartPLC();
                     else
                     {
@@ -876,7 +876,7 @@ namespace WINDLDR
                     break;
 
                 case 5003:
-                    if (mainForm.EditorMode == EnumEditorMode.WINDLDR)
+                    if (mainForm.EditorMode == EnumEditorMode.Edit)
                         StopPLC();
                     else
                     {
@@ -1162,7 +1162,7 @@ namespace WINDLDR
                     IClipboardDataObject dataObject = new ClipboardManager().DataObject;
                     // Only when rung element is present in the clip board.
                     if ((mainForm.EditorMode == EnumEditorMode.CROSSREFERENCE ||
-                        mainForm.EditorMode == EnumEditorMode.WINDLDR))
+                        mainForm.EditorMode == EnumEditorMode.Edit))
                     {
                         if (activeDocument == null)
                             return 0;
@@ -1190,7 +1190,7 @@ namespace WINDLDR
                 case 9008:
                 case 9026:
                     if (mainForm.EditorMode == EnumEditorMode.CROSSREFERENCE ||
-                        mainForm.EditorMode == EnumEditorMode.WINDLDR)
+                        mainForm.EditorMode == EnumEditorMode.Edit)
                     {
                         if (activeDocument == null)
                             return 0;
@@ -1298,7 +1298,7 @@ namespace WINDLDR
                     }
                     break;
                 case 5031:
-                    if (mainForm.EditorMode == EnumEditorMode.Simulate)
+                    if (mainForm.EditorMode == EnumEditorMode.Simulation)
                     {
                         ShowSimulationSettingsDialog();
                         if (mainForm.GetActiveDocument() is LadderEditorPage)
@@ -1307,7 +1307,7 @@ namespace WINDLDR
                     break;
 
                 case 5032:
-                    if (mainForm.EditorMode == EnumEditorMode.Simulate)
+                    if (mainForm.EditorMode == EnumEditorMode.Simulation)
                     {
                         ShowSerialPortMonitorDialog();
                     }
@@ -1328,7 +1328,7 @@ namespace WINDLDR
                         break;
                     }
                 case 5033:
-                    if (mainForm.EditorMode == EnumEditorMode.WINDLDR)
+                    if (mainForm.EditorMode == EnumEditorMode.Edit)
                     {
                         Instance.ShowOperandDataListDialog();
                     }

@@ -1154,7 +1154,7 @@ namespace WINDLDR
         {
             // This runs only from Offline mode. After confirmation the program is downloaded
             // automatically, and monitoring starts only if the download succeeded.
-            if (MainController.mainForm.EditorMode == EnumEditorMode.Offline)
+            if (MainController.mainForm.EditorMode == EnumEditorMode.Edit)
             {
                 DialogResult result = MessageBox.Show(xmlResourceManager.GetMLString("IDS_PLC_STOP_CONFIRMATION"),
                     xmlResourceManager.GetMLString("IDS_Warning"), MessageBoxButtons.YesNo, MessageBoxIcon.Information);

@@ -153,7 +153,7 @@ namespace WINDLDR
                         if (null != GetActiveDocument())
                         {
                             // Start or stop monitoring
-                            if (EditorMode == EnumEditorMode.ProgramEdit || EditorMode == EnumEditorMode.Monitoring)
+                            if (EditorMode == EnumEditorMode.ProgramEdit || EditorMode == EnumEditorMode.Monitor)
                             {
                                 MainController.Instance.ExcuteFileMenuCommand((int)FileNewMenuID.MenuID_PLC_START_STOP_MONITORING);
                             }

@@ -74,7 +74,7 @@ namespace WINDLDR
                                 MainController.Instance.ExcuteFileMenuCommand(5000);
                                 break;
 
-                            case EnumEditorMode.MonitorMode:
+                            case EnumEditorMode.Monitor:
                                 MainController.Instance.ExcuteFileMenuCommand(5011);
                                 break;
 

@@ -49,5 +49,12 @@ namespace WindLDR.Globals.Constants
         /// Code 34 is skipped; TimCntOutput is 35.
         /// </summary>
         public const int TimCntOutput = 35;
+
+        /// <summary>
+        /// A preset value being written (shown as the preset once written) and a bit pattern view;
+        /// no number is written for them anywhere, so they take the next free codes.
+        /// </summary>
+        public const int TimerCounterCoilWriteValue = 36;
+        public const int BitPattern = 37;
     }
 }

@@ -118,7 +118,7 @@ namespace WindLDR.MonitorSimulationManager
 
             switch (m_EditorMode)
             {
-                case EnumEditorMode.Online:
+                case EnumEditorMode.Monitor:
                     m_MonitorSimulationHandler = new MonitorManager(protocol);
                     break;
                 case EnumEditorMode.Simulation:
@@ -149,7 +149,7 @@ namespace WindLDR.MonitorSimulationManager
             bool bResult = true;
             switch (m_EditorMode)
             {
-                case EnumEditorMode.Online:
+                case EnumEditorMode.Monitor:
                 case EnumEditorMode.OfflineSimulation:                    
                     bResult = StartMonitoring();
                     break;
@@ -188,7 +188,7 @@ namespace WindLDR.MonitorSimulationManager
             System.Diagnostics.Process.GetCurrentProcess().PriorityClass = System.Diagnostics.ProcessPriorityClass.Normal;
             switch (m_EditorMode)
             {
-                case EnumEditorMode.Online:
+                case EnumEditorMode.Monitor:
                 case EnumEditorMode.OfflineSimulation:
                     StopMonitoring();
                     break;
@@ -704,7 +704,7 @@ namespace WindLDR.MonitorSimulationManager
                             // The status bit sits in a different place depending on the source. A
                             // connected or offline device reports it in bit 0. The simulator
                             // reports it in bit 8.
-                            if (m_EditorMode == EnumEditorMode.Online || m_EditorMode == EnumEditorMode.OfflineSimulation)
+                            if (m_EditorMode == EnumEditorMode.Monitor || m_EditorMode == EnumEditorMode.OfflineSimulation)
                             {
                                 currentWordValue = currentValues[currentBitOffset + 2] & 1;
                             }
@@ -1881,7 +1881,7 @@ namespace WindLDR.MonitorSimulationManager
             //operands should be even numbers for mps
             if (monitorOperand.MonitorType == MonitorTypes.Bit)
             {
-                if (m_EditorMode == EnumEditorMode.Online || m_EditorMode == EnumEditorMode.OfflineSimulation)
+                if (m_EditorMode == EnumEditorMode.Monitor || m_EditorMode == EnumEditorMode.OfflineSimulation)
                 {
                     return Constants.TOTAL_BITS_IN_BYTE;
                 }
