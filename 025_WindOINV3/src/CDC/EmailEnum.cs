@@ -122,9 +122,7 @@ namespace WindOINV3.CDC
         DAY_HOUR_MINUTES,
         HOUR,
         HOUR_MERIDIEM,
-        HOUR_MINUTES,
         HOUR_MINUTES_MERIDIEM,
-        HOUR_MINUTES_SECONDS,
         Long2HMS,
         Long3HMS,
         Long4HMS,
@@ -297,7 +295,6 @@ namespace WindOINV3.CDC
         Script,
         TriggerCondition,
         Options,
-        FromWNV,
         None,
         WNV_FUNCTION_CALLED,
         eSerializer

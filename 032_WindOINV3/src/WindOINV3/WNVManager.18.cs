@@ -24,7 +24,6 @@ using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.DeviceCommunication;
 using WindOINV3.ProjectDB;
 using WindOINV3.Serialization;
-using WindOINV3.NV4Converter;
 using WindOINV4.TagManager;
 using System.Security;
 using WindOINV3.Common.CDC.DataDisplayCDC;
@@ -346,7 +345,7 @@ namespace WindOINV3
             // Starts openable. It is cleared only when the project's OI type is listed in the
             // database with its third field false.
             Default.IsProjectOpenable = true;
-            eOIType oitype = eOIType.Obsolete;
+            eOIType oitype = eOIType.E_INVALID_HG;
             string version = string.Empty;
             bool isWinOI = false;
 

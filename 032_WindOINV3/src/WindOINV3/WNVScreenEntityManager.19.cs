@@ -6,7 +6,6 @@ using DevComponents.DotNetBar;
 using TCE;
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Common.Controls.DrawObject;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.Screen;
@@ -14,7 +13,6 @@ using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.Collections;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV3.Drawing.Serializable;
 using WindOINV3.Serialization;
 using WindOINV3.ProjectDB;
 using WindOINV4.MonitorManager;
@@ -515,7 +513,7 @@ namespace WindOINV3
             {
                 // IsPopupScreenExist is written only when the command targets a popup screen. For
                 // other commands the stored flag keeps its previous value.
-                if (((GotoScreenButtonCDC)((PartObjectComponent)component).partDataCDC).ScreenCommand == eScreenCommand.POPUPSCREEN)
+                if (((GotoScreenButtonCDC)((PartObjectComponent)component).partDataCDC).ScreenCommand == eScreenCommand.E_OPEN_POPUP_SCREEN)
                 {
                     int screenNo = ((GotoScreenButtonCDC)((PartObjectComponent)component).partDataCDC).ScreenNo;
                     // The flag is true only if a screen with this number exists with the "Popup

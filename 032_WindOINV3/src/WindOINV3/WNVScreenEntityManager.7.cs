@@ -5,29 +5,23 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using WindLDR.Globals.Drawing.Selection;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.Command;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.Collections;
-using WindOINV3.Common.Interfaces;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.Data;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Data.DataObjects.Symbol;
-using WindOINV3.Data.DataObjects.Text;
-using WindOINV3.Data.DataObjects.Tool;
 using WindOINV3.DialogManager;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.DrawObjects;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.PictureManager;
 using WindOINV3.ProjectDB;
-using WindOINV3.RepresentationManager;
 using WindOINV3.Serialization;
 using WindOINV3.TriggerConditionManager;
 using WindOINV3.Windows;
@@ -361,8 +355,8 @@ namespace WindOINV3
                 if ((lineStyle == eLineStyle.Stippled ||
                     lineStyle == eLineStyle.E_LONGDASHED ||
                     lineStyle == eLineStyle.ShortDash ||
-                    lineStyle == eLineStyle.DashDot ||
-                    lineStyle == eLineStyle.DashDotDot) &&
+                    lineStyle == eLineStyle.E_LONGDASHDOT ||
+                    lineStyle == eLineStyle.E_LONGDASHDOTDOT) &&
                     (((ShapeComponent)component).LinePen.Width == 3 ||
                      ((ShapeComponent)component).LinePen.Width == 5))
                 {

@@ -1,6 +1,5 @@
 using DevComponents.DotNetBar;
 using WindLDR.Globals.ResourceManagement;
-using Globals.Windows;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,8 +8,6 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using WindLDR.Common.Helpers;
-using WindLDR.DrawArea;
 using WindOINV3.CDC;
 using WindOINV3.Command;
 using WindOINV3.Common;
@@ -20,7 +17,6 @@ using WindOINV3.Data;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Data.DataObjects.ShapeComponents.Buttons;
 using WindOINV3.DialogManager;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.DrawObjects;
@@ -32,13 +28,6 @@ namespace WindOINV3
 {
 	public partial class WNVScreenEntityManager
 	{
-		public bool isLineWidthBlank;
-		public bool isLineTypeBlank;
-		public int drawingLineWidth;
-		public eLineStyle drawingLineStyle;
-		private bool result;
-		public static WNVScreenEntityManager Default { get; } = new WNVScreenEntityManager();
-
 		/// <summary>
 		/// Reports whether a set of parts is a line-chart group that needs care. It is never true
 		/// unless a line chart is among the parts. With isGroup set, it also needs a line-chart key
@@ -678,13 +667,13 @@ namespace WindOINV3
 							btnItem.Checked = true;
 							break;
 						}
-					case eLineStyle.DashDot:
+					case eLineStyle.E_LONGDASHDOT:
 						{
 							ButtonItem btnItem = (ButtonItem)menuItem.SubItems[3];
 							btnItem.Checked = true;
 							break;
 						}
-					case eLineStyle.DashDotDot:
+					case eLineStyle.E_LONGDASHDOTDOT:
 						{
 							ButtonItem btnItem = (ButtonItem)menuItem.SubItems[4];
 							btnItem.Checked = true;
@@ -708,7 +697,7 @@ namespace WindOINV3
 		/// </summary>
 		private ePattern FindDefaultPattern()
 		{
-			ePattern defaultPattern = ePattern.SOLID;
+			ePattern defaultPattern = ePattern.E_FORE100;
 			bool firstTime = false;
 
 			foreach (IDrawComponent component in WNVManager.Default.ActiveScreen.SelectedComponents.List)

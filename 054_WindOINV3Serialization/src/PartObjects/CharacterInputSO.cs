@@ -353,7 +353,7 @@ namespace WindOINV3.Serialization.PartObjects
 			primaryDataRange1Struct = new PRIMARYDATARANGE1_STRUCT(dummy: true);
 			screenPointStruct = new SCREENPOINT_STRUCT(dummy: true);
 			primaryDataRange2Struct = new PRIMARYDATARANGE2_STRUCT(dummy: true);
-			readDeviceStruct = new DEVICE_STRUCT(dummy: true);
+			readDeviceStruct = new DEVICE_STRUCT(true);
 			primaryDataRange3Struct = new PRIMARYDATARANGE3_STRUCT(dummy: true);
 			displayDataRangeStruct = new DISPLAYDATARANGE_STRUCT(dummy: true);
 			advanceDataRangeStruct = new ADVANCEDDATARANGE1_STRUCT(dummy: true);
@@ -750,43 +750,43 @@ namespace WindOINV3.Serialization.PartObjects
 			// after the string. Bits 2 and 7 keep their prior value, which is 66 by default.
 			if (eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton)
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 0, value: true);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 0, true);
 			}
 			else
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 0, value: false);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 0, false);
 			}
 			if (eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton || eCheckState.THREE_D == characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton)
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 1, value: true);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 1, true);
 			}
 			else
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 1, value: false);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 1, false);
 			}
 			if (eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice)
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 3, value: true);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 3, true);
 			}
 			else
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 3, value: false);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 3, false);
 			}
 			if (eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd)
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 4, value: true);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 4, true);
 			}
 			else
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 4, value: false);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 4, false);
 			}
 			if (eCheckState.E_CHECKED == characterInputCDC.NoTouchSound)
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 5, value: true);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 5, true);
 			}
 			else
 			{
-				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 5, value: false);
+				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 5, false);
 			}
 			BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 6, characterInputCDC.WriteNULLAfterString == eCheckState.E_CHECKED);
 			advanceDataRangeStruct.alwaysEntryMode = (byte)((eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode) ? 1 : 0);
@@ -811,7 +811,7 @@ namespace WindOINV3.Serialization.PartObjects
 			textColorEntryMode = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(characterInputCDC.StNumericalCharacterInputFormatPageStruct.clrEntryMode);
 			primaryDataRange3Struct.textColorEntryMode = textColorEntryMode;
 			// The reverse flag is kept only for non-library images and is forced to 0 otherwise.
-			if (eImageType.NONLIBRARY == characterInputCDC.ImageType)
+			if (eImageType.E_PICTURE_IMAGE == characterInputCDC.ImageType)
 			{
 				primaryDataRange3Struct.textColorReverse = (byte)((eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputFormatPageStruct.eReverse) ? 1 : 0);
 			}
@@ -843,17 +843,17 @@ namespace WindOINV3.Serialization.PartObjects
 				// Element 1 holds the height and element 0 the width. The 0.5 entries for half
 				// magnification become 0 after the byte cast below, so half size is stored as 0.
 				float[] array = new float[2];
-				if (eMagnification.HALF_X == characterInputCDC.HeightMagnification && eMagnification.HALF_X == characterInputCDC.WidthMagnification)
+				if (eMagnification.E_MAGNIFICATION_0_5 == characterInputCDC.HeightMagnification && eMagnification.E_MAGNIFICATION_0_5 == characterInputCDC.WidthMagnification)
 				{
 					array[1] = 0.5f;
 					array[0] = 0.5f;
 				}
-				else if (eMagnification.HALF_X == characterInputCDC.HeightMagnification && eMagnification.HALF_X != characterInputCDC.WidthMagnification)
+				else if (eMagnification.E_MAGNIFICATION_0_5 == characterInputCDC.HeightMagnification && eMagnification.E_MAGNIFICATION_0_5 != characterInputCDC.WidthMagnification)
 				{
 					array[1] = 0.5f;
 					array[0] = primaryDataRange2Struct.widthMagnify;
 				}
-				else if (eMagnification.HALF_X != characterInputCDC.HeightMagnification && eMagnification.HALF_X == characterInputCDC.WidthMagnification)
+				else if (eMagnification.E_MAGNIFICATION_0_5 != characterInputCDC.HeightMagnification && eMagnification.E_MAGNIFICATION_0_5 == characterInputCDC.WidthMagnification)
 				{
 					array[1] = primaryDataRange2Struct.heightMagnify;
 					array[0] = 0.5f;
@@ -904,7 +904,7 @@ namespace WindOINV3.Serialization.PartObjects
 			byte plateColor = 0;
 			plateColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(characterInputCDC.StNumericalCharacterInputFormatPageStruct.clrDisplayMode);
 			primaryDataRange1Struct.textColorDisplayMode = plateColor;
-			if (eImageType.NONLIBRARY == characterInputCDC.ImageType)
+			if (eImageType.E_PICTURE_IMAGE == characterInputCDC.ImageType)
 			{
 				plateColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(characterInputCDC.PlateColor);
 				primaryDataRange1Struct.plateColor = plateColor;
@@ -940,7 +940,7 @@ namespace WindOINV3.Serialization.PartObjects
 				displayDataRangeStruct.kindOFFLibrary = 3;
 				displayDataRangeStruct.kindONLibrary = 3;
 			}
-			else if (eImageType.NONE == characterInputCDC.ImageType)
+			else if (eImageType.E_NO_IMAGE == characterInputCDC.ImageType)
 			{
 				layerDataCDC.m_byOffLibraryNo = 0;
 				layerDataCDC.m_byOnLibraryNo = 0;
@@ -975,13 +975,13 @@ namespace WindOINV3.Serialization.PartObjects
 			short result = 0;
 			switch (characterInputCDC.TextAlignHorizontal)
 			{
-			case eTextAlign.SET_LEFT:
+			case eTextAlign.E_ALIGN_LEFT:
 				result = (short)(rectActBox.Left + 1);
 				break;
 			case eTextAlign.E_ALIGN_CENTER:
 				result = (short)((rectActBox.Left + rectActBox.Right) / 2);
 				break;
-			case eTextAlign.SET_RIGHT:
+			case eTextAlign.E_ALIGN_RIGHT:
 				result = (short)(rectActBox.Right - 1);
 				break;
 			}
@@ -993,13 +993,13 @@ namespace WindOINV3.Serialization.PartObjects
 			short result = 0;
 			switch (characterInputCDC.TextAlignVertical)
 			{
-			case eTextAlign.SET_TOP:
+			case eTextAlign.E_ALIGN_TOP:
 				result = (short)(rectActBox.Top + 1);
 				break;
 			case eTextAlign.E_ALIGN_CENTER:
 				result = (short)((rectActBox.Top + rectActBox.Bottom) / 2);
 				break;
-			case eTextAlign.SET_BOTTOM:
+			case eTextAlign.E_ALIGN_BOTTOM:
 				result = (short)(rectActBox.Bottom - 1);
 				break;
 			}
@@ -1038,13 +1038,13 @@ namespace WindOINV3.Serialization.PartObjects
 			// registered for reading, but it is always registered for writing.
 			if (advanceDataRangeStruct.indirectDevice == 0)
 			{
-				AddDeviceToReadTable(readDeviceStruct, readTableSO, bIsRWDevice: true, positiveNumberOfBytes);
+				AddDeviceToReadTable(readDeviceStruct, readTableSO, true, positiveNumberOfBytes);
 			}
 			AddDeviceToWriteTable(readDeviceStruct, readTableSO, positiveNumberOfBytes);
-			AddDeviceToReadTable(advanceDataRangeStruct.referenceDeviceStruct, readTableSO, bIsRWDevice: true, 1u);
-			AddDeviceToReadTable(advanceDataRangeStruct.triggerDeviceStruct, readTableSO, bIsRWDevice: true, 2u);
-			AddDeviceToReadTable(appearanceDataRangeStruct.changeColorTriggerDevice, readTableSO, bIsRWDevice: true, 1u);
-			AddDeviceToReadTable(appearanceDataRangeStruct.blinkTriggerDevice, readTableSO, bIsRWDevice: true, 1u);
+			AddDeviceToReadTable(advanceDataRangeStruct.referenceDeviceStruct, readTableSO, true, 1u);
+			AddDeviceToReadTable(advanceDataRangeStruct.triggerDeviceStruct, readTableSO, true, 2u);
+			AddDeviceToReadTable(appearanceDataRangeStruct.changeColorTriggerDevice, readTableSO, true, 1u);
+			AddDeviceToReadTable(appearanceDataRangeStruct.blinkTriggerDevice, readTableSO, true, 1u);
 			objTriggerConditionManagerSO.SetTriggerDeviceDataForReadTable(readTableSO);
 			objTriggerConditionManagerSO.SetVisibleTriggerDeviceDataForReadTable(readTableSO);
 		}
@@ -1072,7 +1072,7 @@ namespace WindOINV3.Serialization.PartObjects
 			// The serial id read from the file is passed to the serialization manager so that
 			// later ids can take it into account.
 			SerializationManager.Default.SetCharacterInputSerialID(characterInputCDC.SerialId);
-			characterInputCDC.EntityType = eEntityType.OI_CHARACTER_INPUT;
+			characterInputCDC.EntityType = eEntityType.E_CHARACTERINPUT;
 			characterInputCDC.Comment = m_sComment;
 			characterInputCDC.CurrentMode = GetCurrentMode(headerRangeStruct.currentMode);
 			characterInputCDC.ptStart = new System.Drawing.Point(m_ptLeftTop.X, m_ptLeftTop.Y);
@@ -1101,8 +1101,8 @@ namespace WindOINV3.Serialization.PartObjects
 				// Mirrors the font type 34 encoding in SetPrimaryDataRange2Struct.
 				if (34 == primaryDataRange2Struct.fontType)
 				{
-					characterInputCDC.HeightMagnification = eMagnification.ONE_X;
-					characterInputCDC.WidthMagnification = eMagnification.ONE_X;
+					characterInputCDC.HeightMagnification = eMagnification.E_MAGNIFICATION_1;
+					characterInputCDC.WidthMagnification = eMagnification.E_MAGNIFICATION_1;
 					characterInputCDC.FontWidth = primaryDataRange2Struct.widthMagnify;
 				}
 				else
@@ -1221,7 +1221,7 @@ namespace WindOINV3.Serialization.PartObjects
 			// image, and any other pair is read as a non-library image.
 			if (0 == displayDataRangeStruct.kindOFFLibrary && 0 == displayDataRangeStruct.kindONLibrary)
 			{
-				partLabelCDC.ImageType = eImageType.NONE;
+				partLabelCDC.ImageType = eImageType.E_NO_IMAGE;
 			}
 			else if (3 == displayDataRangeStruct.kindOFFLibrary && 3 == displayDataRangeStruct.kindONLibrary)
 			{
@@ -1229,7 +1229,7 @@ namespace WindOINV3.Serialization.PartObjects
 			}
 			else
 			{
-				partLabelCDC.ImageType = eImageType.NONLIBRARY;
+				partLabelCDC.ImageType = eImageType.E_PICTURE_IMAGE;
 			}
 		}
 

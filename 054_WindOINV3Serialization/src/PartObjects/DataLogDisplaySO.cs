@@ -134,7 +134,7 @@ namespace WindOINV3.Serialization.PartObjects
             this.primaryDataRange1Struct.lineHeightOfLabel = dataLogDisplayCDC.DotsNumber;
             // The data row height is always written as 16, whatever the font.
             this.primaryDataRange1Struct.lineHeightOfData = 16;
-            this.primaryDataRange1Struct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.Upper ? 1 : 0);
+            this.primaryDataRange1Struct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.FRONT_LAYER ? 1 : 0);
             // The option word is cleared first, so bits from an earlier call cannot survive.
             this.primaryDataRange1Struct.option = 0;
 
@@ -221,7 +221,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // HALF counts as 0.5; any other magnification uses its enum value directly as the
                 // multiplier of the 16-dot base height. The +2 is the line margin, so HALF gives
                 // 10 and x2 gives 34.
-                predictHeightOld = ((dataLogDisplayCDC.HeightMagnification == eMagnification.HALF) ? 0.5F : (int)dataLogDisplayCDC.HeightMagnification) * 16 + 2;
+                predictHeightOld = ((dataLogDisplayCDC.HeightMagnification == eMagnification.E_MAGNIFICATION_0_5) ? 0.5F : (int)dataLogDisplayCDC.HeightMagnification) * 16 + 2;
             }
 
             // This is how many data lines fit in the frame. Each line takes predictHeightOld plus
@@ -1083,10 +1083,10 @@ namespace WindOINV3.Serialization.PartObjects
             this.GetData(ref partDataCDC);
 
             dataLogDisplayCDC.ImageType = eImageType.Ordinary;
-            dataLogDisplayCDC.EntityType = eEntityType.EP_DATALOGDISPLAY;
+            dataLogDisplayCDC.EntityType = eEntityType.E_DATALOGDISPLAY;
             dataLogDisplayCDC.Comment = this.m_sComment;
             dataLogDisplayCDC.CurrentMode = this.GetCurrentMode(this.headerRangeStructure.currentMode);
-            dataLogDisplayComponent.LayerOrder = this.primaryDataRange1Struct.layerFlg == 1 ? LayerOrderFrontBack.Upper : LayerOrderFrontBack.Lower;
+            dataLogDisplayComponent.LayerOrder = this.primaryDataRange1Struct.layerFlg == 1 ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
             // One complex ID is stored, so the ON and OFF images are both restored from it.
             dataLogDisplayCDC.ONImageID = dataLogDisplayCDC.OFFImageID = (ushort)this.primaryDataRange1Struct.complexID;
             dataLogDisplayCDC.UseLineColor = BitOperations.GetBitAtPosition(this.primaryDataRange1Struct.option, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using WindLDR.Globals.MessageHandler;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.UserControls.CUC;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.DialogManager.UserControls.DataDisplay;
@@ -205,7 +203,7 @@ namespace WindOINV3.DialogEventHandlers
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
                 ShowHideControlsOnBasicAdvance(false);
             }
-            else if (calendarCDC_LocalCopy.CurrentMode == eCurrentMode.Advance)
+            else if (calendarCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
                 ShowHideControlsOnBasicAdvance(true);

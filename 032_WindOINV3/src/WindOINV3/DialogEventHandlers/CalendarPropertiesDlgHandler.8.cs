@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using WindOINV3.DialogManager.UserControls.ParameterViewer;
 using WindOINV4.TagManager;
 using WindOINV3.DialogManager.UserControls.DataDisplay;
-using WindOINV3.Entities;
 using WindOINV3.Data;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
@@ -63,19 +61,19 @@ namespace WindOINV3.DialogEventHandlers
                             SaveWeekSettings();
                             break;
 
-                        case TDWEnabled.OnlyD:
+                        case TDWEnabled.Date:
                             SaveTimeFormatAsDefault();
                             SaveDateSettings();
                             SaveWeekSettingAsDefault();
                             break;
 
-                        case TDWEnabled.OnlyT:
+                        case TDWEnabled.Time:
                             SaveClockTimeSettings();
                             SaveWeekSettingAsDefault();
                             SaveDateSettingAsDefault();
                             break;
 
-                        case TDWEnabled.OnlyW:
+                        case TDWEnabled.Week:
                             SaveWeekSettings();
                             SaveTimeFormatAsDefault();
                             SaveDateSettingAsDefault();
@@ -87,13 +85,13 @@ namespace WindOINV3.DialogEventHandlers
                             SaveTimeFormatAsDefault();
                             break;
 
-                        case TDWEnabled.TD:
+                        case TDWEnabled.TimeDate:
                             SaveClockTimeSettings();
                             SaveDateSettings();
                             SaveWeekSettingAsDefault();
                             break;
 
-                        case TDWEnabled.TW:
+                        case TDWEnabled.TimeWeek:
                             SaveClockTimeSettings();
                             SaveWeekSettings();
                             SaveDateSettingAsDefault();

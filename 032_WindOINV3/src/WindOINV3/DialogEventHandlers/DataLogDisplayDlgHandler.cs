@@ -320,7 +320,7 @@ namespace WindOINV3.DialogEventHandlers
 		/// </summary>
 		private void SetLineSpacingValuesVisibility()
 		{
-			if (dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.SET_ROW_COUNT)
+			if (dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE)
 			{
 				base.oq.intSetRowsInput.Enabled = true;
 				base.oq.intSetSizeInput.Enabled = false;
@@ -799,12 +799,12 @@ namespace WindOINV3.DialogEventHandlers
 			{
 				if (base.oq.rdiSetRows.Checked)
 				{
-					dataLogDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.SET_ROW_COUNT;
+					dataLogDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.E_SET_WITH_NO_OF_LINE;
 					CalculateHeight();
 				}
 				else
 				{
-					dataLogDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.SET_LINE_SPACING;
+					dataLogDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.E_SET_WITH_DOTS;
 					base.oq.intSetRowsInput.Value = 1;
 				}
 				SetLineSpacingValuesVisibility();
@@ -844,7 +844,7 @@ namespace WindOINV3.DialogEventHandlers
 			base.oq.intSetRowsInput.MinValue = ((maxNumOfLines != 0) ? 1 : 0);
 			// Only in row-count mode does the pixel height follow the row count; in line-spacing
 			// mode the user's pixel height is left alone.
-			if (dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.SET_ROW_COUNT)
+			if (dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE)
 			{
 				base.oq.intSetSizeInput.Value = heightinPixels;
 			}
@@ -920,7 +920,7 @@ namespace WindOINV3.DialogEventHandlers
 			MultiLanguage.Default.UpdateStrings(partObjectPropertiesDialog);
 			dataLogDisplaynPropertiesGeneralTabPage.txtPartName.Text = dataLogDisplayCDC_LocalCopy.PartName;
 			// An unknown mode is treated as advanced.
-			if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.CURRENTMODE_UNKNOWN)
+			if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_MODE_NOT_SET)
 			{
 				dataLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
 			}
@@ -1088,22 +1088,22 @@ namespace WindOINV3.DialogEventHandlers
 			int num = 0;
 			switch (dateType)
 			{
-			case eDateType.DATE_YEARMD:
+			case eDateType.E_YYMMDD:
 				num = 0;
 				break;
-			case eDateType.DATE_MONTHDY:
+			case eDateType.E_MMDDYY:
 				num = 1;
 				break;
-			case eDateType.DATE_DAYMY:
+			case eDateType.E_DDMMYY:
 				num = 2;
 				break;
-			case eDateType.DATE_MONTHDAY:
+			case eDateType.E_MMDD:
 				num = 3;
 				break;
-			case eDateType.DATE_DAYMONTH:
+			case eDateType.E_DDMM:
 				num = 4;
 				break;
-			case eDateType.DATE_HIDE:
+			case eDateType.E_NOT_DISPLAYED:
 				num = 5;
 				break;
 			default:
@@ -1128,7 +1128,7 @@ namespace WindOINV3.DialogEventHandlers
 			case eTime.E_TIME_HH_MM_SS:
 				num = 1;
 				break;
-			case eTime.TIME_HIDE:
+			case eTime.E_TIME_NOT_DISPLAYED:
 				num = 2;
 				break;
 			default:
@@ -1140,7 +1140,7 @@ namespace WindOINV3.DialogEventHandlers
 
 		private void SetSortCDCToUI()
 		{
-			if (dataLogDisplayCDC_LocalCopy.SortOrder == eSortOrder.OLD_TO_NEW)
+			if (dataLogDisplayCDC_LocalCopy.SortOrder == eSortOrder.E_OLD)
 			{
 				dataLogDisplayLogTabPage.rbOldToNew.Checked = true;
 			}
@@ -1154,11 +1154,11 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			if (dataLogDisplayLogTabPage.rbOldToNew.Checked)
 			{
-				dataLogDisplayCDC_LocalCopy.SortOrder = eSortOrder.OLD_TO_NEW;
+				dataLogDisplayCDC_LocalCopy.SortOrder = eSortOrder.E_OLD;
 			}
 			else
 			{
-				dataLogDisplayCDC_LocalCopy.SortOrder = eSortOrder.NEW_TO_OLD;
+				dataLogDisplayCDC_LocalCopy.SortOrder = eSortOrder.E_NEW;
 			}
 		}
 
@@ -1204,8 +1204,8 @@ namespace WindOINV3.DialogEventHandlers
 			// stored font does not run the handler, which would widen columns and recalculate the
 			// height.
 			base.oq.FontCmbBx.SelectedIndexChanged += FontCmbBxSelectedIndexChanged;
-			base.oq.rdiSetRows.Checked = dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.SET_ROW_COUNT;
-			base.oq.rdiSetSize.Checked = dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.SET_LINE_SPACING;
+			base.oq.rdiSetRows.Checked = dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE;
+			base.oq.rdiSetSize.Checked = dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_DOTS;
 			base.oq.clrLabel.SelectedColor = dataLogDisplayCDC_LocalCopy.LabelColor;
 			base.oq.clrData.SelectedColor = dataLogDisplayCDC_LocalCopy.DataColor;
 			float num = 0f;
@@ -1214,7 +1214,7 @@ namespace WindOINV3.DialogEventHandlers
 			num = ((newPartLabelCDC.HeightMagnification != eImageMagnification.MAG_HALF) ? ((float)(int)newPartLabelCDC.HeightMagnification) : 0.5f);
 			base.oq.SizeIntegerInput.Value = dataLogDisplayCDC_LocalCopy.OutlineFontSize;
 			base.oq.integerLineSpacing.Value = dataLogDisplayCDC_LocalCopy.LineSpacing;
-			if (dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.SET_ROW_COUNT)
+			if (dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE)
 			{
 				float num2 = 0f;
 				if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
@@ -1288,25 +1288,25 @@ namespace WindOINV3.DialogEventHandlers
 			switch (index)
 			{
 			case 0:
-				result = eDateType.DATE_YEARMD;
+				result = eDateType.E_YYMMDD;
 				break;
 			case 1:
-				result = eDateType.DATE_MONTHDY;
+				result = eDateType.E_MMDDYY;
 				break;
 			case 2:
-				result = eDateType.DATE_DAYMY;
+				result = eDateType.E_DDMMYY;
 				break;
 			case 3:
-				result = eDateType.DATE_MONTHDAY;
+				result = eDateType.E_MMDD;
 				break;
 			case 4:
-				result = eDateType.DATE_DAYMONTH;
+				result = eDateType.E_DDMM;
 				break;
 			case 5:
-				result = eDateType.DATE_HIDE;
+				result = eDateType.E_NOT_DISPLAYED;
 				break;
 			default:
-				result = eDateType.DATE_YEARMD;
+				result = eDateType.E_YYMMDD;
 				break;
 			}
 			return result;
@@ -1327,7 +1327,7 @@ namespace WindOINV3.DialogEventHandlers
 				result = eTime.E_TIME_HH_MM_SS;
 				break;
 			case 2:
-				result = eTime.TIME_HIDE;
+				result = eTime.E_TIME_NOT_DISPLAYED;
 				break;
 			default:
 				result = eTime.E_TIME_HH_MM;
@@ -1401,7 +1401,7 @@ namespace WindOINV3.DialogEventHandlers
 			dataLogDisplayCDC_LocalCopy.DataSettings = lstDataSetting;
 			// A sampling column gets a width only if sampling is on and the date or the time is
 			// visible; otherwise its width is 0.
-			if (dataLogDisplayCDC_LocalCopy.UseSampling == eCheckState.E_CHECKED && (dataLogDisplayCDC_LocalCopy.SamplingDateType != eDateType.DATE_HIDE || dataLogDisplayCDC_LocalCopy.SamplingTimeData != eTime.TIME_HIDE))
+			if (dataLogDisplayCDC_LocalCopy.UseSampling == eCheckState.E_CHECKED && (dataLogDisplayCDC_LocalCopy.SamplingDateType != eDateType.E_NOT_DISPLAYED || dataLogDisplayCDC_LocalCopy.SamplingTimeData != eTime.E_TIME_NOT_DISPLAYED))
 			{
 				string title = string.Empty;
 				dataLogDisplayCDC_LocalCopy.SamplingWidth = Helper.GetSamplingDefaultWidth(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, dataLogDisplayCDC_LocalCopy.SamplingTimeData, dataLogDisplayCDC_LocalCopy.SamplingDateType, ref title, newPartLabelCDC.FontIndex, true);
@@ -1537,7 +1537,7 @@ namespace WindOINV3.DialogEventHandlers
 								}
 								// Unknown and solid patterns are not copied; only a real pattern
 								// choice overrides the key button's own pattern.
-								if (dataLogDisplayCDC_LocalCopy.OnOrSwitchPattern != ePattern.PATTERN_UNKNOWN && dataLogDisplayCDC_LocalCopy.OnOrSwitchPattern != ePattern.ePattern_Solid)
+								if (dataLogDisplayCDC_LocalCopy.OnOrSwitchPattern != ePattern.PATTERN_UNKNOWN && dataLogDisplayCDC_LocalCopy.OnOrSwitchPattern != ePattern.E_FORE100)
 								{
 									((PartObjectComponent)component).partDataCDC.OffOrFlangePattern = dataLogDisplayCDC_LocalCopy.OnOrSwitchPattern;
 									((PartObjectComponent)component).partDataCDC.OnOrSwitchPattern = dataLogDisplayCDC_LocalCopy.OnOrSwitchPattern;

@@ -2,67 +2,24 @@ using DevComponents.DotNetBar.Controls;
 using System.Drawing;
 using System.Windows.Forms;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV3.CommonCode.Language;
-using WindOINV3.CommonExceptions;
-using WindOINV3.Data.DataObjects.Language;
-using WindDesigner.ptj.WCFClient;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.RepManager.RepresentationClasses;
-using WindOINV3.DbManager;
-using WindOINV3.Log4NetManager;
-using WindOINV3.Log4NetManager.Layout.Pattern;
-using WindOINV3.ErrorManager;
-using WindOINV3.PTJParserManager;
 using WindOINV3.DialogManager.UserControls;
-using WindOINV3.CommonCode;
 using WindOINV3.Data;
-using WindOINV3.Data.DataObjects.AlarmProperties;
-using WindOINV3.Data.DataObjects.DataTables;
-using WindOINV3.Data.DataObjects.ScriptComponent;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Data.DataObjects.Shapes;
-using WindOINV3.Data.DataSetClasses;
-using WindOINV3.Data.PromptForSave;
-using WindOINV3.DesignerPropertySheetManager;
-using WindOINV3.DesignerPropertySheetManager.LibrarySelector;
 using WindOINV3.DialogManager;
-using WindOINV3.DialogManager.DialogHandlers;
-using WindOINV3.DialogManager.Helper;
-using WindOINV3.DialogManager.LibraryModel;
 using WindOINV3.DialogManager.UserControls.Chart;
-using WindOINV3.DialogManager.UserControls.Properties;
-using WindOINV3.DialogManager.UserControls.Properties.Alarm;
-using WindOINV3.DialogManager.UserControls.Properties.Complex;
-using WindOINV3.DialogManager.UserControls.Properties.ComplexSlider;
-using WindOINV3.DialogManager.UserControls.UC_Labels;
 using WindOINV3.Drawing;
 using WindOINV3.FontManager;
 using WindOINV3.Global;
-using WindOINV3.Language;
-using WindOINV3.PictureManager.PictureFactory;
-using WindOINV3.PictureManager.PictureFactory.PartImages;
 using WindLDR.Globals;
 using WindOINV3.RepManager;
-using WindOINV3.RepManager.RepresentationClasses.PipeClasses;
-using WindOINV3.RepManager.RepresentationClasses.TextAndTimeDate;
 using WindOINV3.Serialization;
 using WindOINV3.Serialization484;
-using WindOINV3.TagManager;
-using WindOINV3.TriggerCondition;
-using WindOINV3.Utils;
-using WindOINV3.WatchWindowImpl;
-using WindOINV3.WcfClient.Entities;
-using WindOINV3.WebPageEditor;
-using WindOINV4.Language;
-using WindOINV3.Data.DataObjects.Shapes.ShapeClasses;
-using WindOINV3.Data.DataObjects.Pipes;
-using WindOINV3.Serialization484.NepHandlers;
 using WindOINV3.CDC;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.CommonCode.Validator;
-using WindOINV3.EntitiesAndErrorInfo.Exceptions;
-using WindOINV3.Serialization484.NepHandlers.LineChart;
+using MultiOIType = WindOINV3.Common.MultiOIType;
 
 namespace WindOINV3.DialogEventHandlers
 {
@@ -113,7 +70,7 @@ namespace WindOINV3.DialogEventHandlers
     {
       switch (dataType)
       {
-        case eDataType.BCD:
+        case eDataType.E_DT_BCD4:
           comDataType.SelectedIndex = 0;
           break;
 

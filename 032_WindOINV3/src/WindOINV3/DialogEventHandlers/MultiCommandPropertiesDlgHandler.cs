@@ -12,7 +12,6 @@ using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.DialogManager;
 using WindOINV3.FontManager;
 using WindOINV3.TriggerConditionManager;
-using WLRNV4.Common;
 
 
 namespace WindOINV3.DialogEventHandlers
@@ -58,7 +57,7 @@ namespace WindOINV3.DialogEventHandlers
             initialPartLabelCDC = (PartLabelCDC)(cdc_LocalCopy).Clone();
             newPartLabelCDC = cdc_LocalCopy;
 
-            newPartLabelCDC.EntityType = eEntityType.ClickMultiCommand;
+            newPartLabelCDC.EntityType = eEntityType.E_MULTIFUNCTION_COMMAND;
             
             Init();
         }

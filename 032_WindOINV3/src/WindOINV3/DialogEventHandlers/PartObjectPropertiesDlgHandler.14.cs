@@ -14,8 +14,6 @@ using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.DialogManager;
 using WindOINV3.RepManager.RepresentationClasses;
 using WindOINV3.RepManager;
-using WindOINV3.TagManager.DialogProvider;
-using WindOINV3.TagManager.TriggerConditionWindow;
 using WindOINV3.Windows;
 using WindOINV4.TagManager;
 
@@ -795,7 +793,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <returns></returns>
         protected LayerOrderFrontBack GetLayerForGroup(IComponent component)
         {
-            LayerOrderFrontBack layerOrder = LayerOrderFrontBack.IN_FRONT_OF_OTHER_OBJECTS;
+            LayerOrderFrontBack layerOrder = LayerOrderFrontBack.FRONT_LAYER;
             // Returns the shared layer order of every member, or NONE_OF_THE_LAYERS_ARE_SELECTED
             // as soon as two differ. An empty group returns IN_FRONT_OF_OTHER_OBJECTS. The
             // component must be a GroupComponent, or the cast throws.

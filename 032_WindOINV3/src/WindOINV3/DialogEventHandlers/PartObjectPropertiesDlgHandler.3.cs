@@ -1,4 +1,3 @@
-using LadderCompiler;
 using System.Drawing;
 using System.Windows.Forms;
 using WindLDR.Globals.ResourceManagement;
@@ -7,12 +6,6 @@ using WindOINV3.DialogManager;
 using WindOINV3.RepManager;
 using WindOINV3.RepManager.RepresentationClasses;
 using WindOINV3.ProjectDB;
-using WindOINV4.Common;
-using WindOINV4.CommonDialog.PictureDialog;
-using WindOINV4.Monitor.CDC;
-using WindOINV4.Monitor.EntityManager;
-using WindOINV4.PartEventHandlers;
-using WindOINV4.ProjectDB.TableManagers.ConfigurationTableManagers;
 using DevComponents.DotNetBar;
 #region REVIEWED
 namespace WindOINV3.DialogEventHandlers
@@ -76,7 +69,7 @@ namespace WindOINV3.DialogEventHandlers
             RepresentationManager.Default.FillDeafaultRepresentationDataInCDC(m_DefaultPartLabelCDC);
             m_ShowDefaultRepresentation = false;
 
-            if (newPartLabelCDC.ImageType == eImageType.stdImage)
+            if (newPartLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 // Standard images do not use picture IDs, so both are cleared. The OFF image ID is
                 // kept as the standard image.
@@ -120,7 +113,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 SetWidthAndHeightInNumericUpDown(newPartLabelCDC.OFFImageID);
             }
-            else if (newPartLabelCDC.ImageType == eImageType.NoImg)
+            else if (newPartLabelCDC.ImageType == eImageType.E_NO_IMAGE)
             {
                 m_OffPictureID = 0;
                 m_OnPictureID = 0;
@@ -298,7 +291,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Image type Picture and None we cannot use representation hence we specify value of 1
             if (newPartLabelCDC.ImageType == eImageType.E_PICTURE_IMAGE ||
-                newPartLabelCDC.ImageType == eImageType.NoImg)
+                newPartLabelCDC.ImageType == eImageType.E_NO_IMAGE)
             {
                 // Starts at 1 by 1, and the helper may raise it for the entity type.
                 Size minSize = new Size(1, 1);
@@ -306,7 +299,7 @@ namespace WindOINV3.DialogEventHandlers
                 viewPropertiesTabPage.ipSizeW.MinValue = minSize.Width;
                 viewPropertiesTabPage.ipSizeH.MinValue = minSize.Height;
             }
-            else if (newPartLabelCDC.ImageType == eImageType.stdImage)
+            else if (newPartLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 // Image ID 0 means no standard image is chosen, so no representation is looked up
                 // and both minimums fall back to 1.

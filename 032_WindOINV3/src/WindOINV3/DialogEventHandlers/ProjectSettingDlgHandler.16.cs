@@ -1,28 +1,18 @@
 using System;
 using System.Windows.Forms;
-using WindIP4;
 using WindOINV3.Global;
 using WindOINV3.DialogManager;
 using WindOINV3.Common.CDC;
 using System.Drawing;
 using WindOINV3.Common;
-using WindOINV3.Common.CDC.Device;
 using WindOINV3.CDC;
-using WindLDR.Globals.FileManagement;
-using WindLDR.CommonDialog.Dialog;
 using WindLDR.Globals.ResourceManagement;
 using System.IO.Ports;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.Data;
-using WindOINV3.Common.Deivce;
-using WindOINV3.Common.FBDPropertySheetProvider;
 using WindOINV3.Common.CrossReference;
 using WindOINV3.ProjectDB;
-using WindOINV3.Common.CDC.FBD.FBDGlobalProperty;
 using WindOINV3.Common.MultiOIType;
-using WindLDR.CommonDialog;
-using FirstServiceTool;
-using WindOINV3.TagManager;
 using WindOINV4.TagManager;
 
 namespace WindOINV3.DialogEventHandlers
@@ -51,7 +41,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             string ipaddress = string.Empty;
             string ethernet = string.Empty;
-            int ethernteport = Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.Local_LAN_ETHERNET);
+            int ethernteport = Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
             if (ethernteport != -1)
             {
                 ipaddress = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_HYPHEN_50");
@@ -143,7 +133,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             // The DNS DHCP flag is synced from the radio state after it may have been forced
             // above, so it stays disabled whenever the IP address is manual.
-            objLocalEthernetInterface.DNSServerDHCP = projectSettingDialog.rdDNSIPAddressAuto.Checked ? eDHCPSetting.ENABLED : eDHCPSetting.DISABLED;
+            objLocalEthernetInterface.DNSServerDHCP = projectSettingDialog.rdDNSIPAddressAuto.Checked ? eDHCPSetting.E_AUTO : eDHCPSetting.E_STATIC;
         }
 
         /// <summary>
@@ -198,12 +188,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             // The DNS DHCP flag is kept in step with the radio buttons every time the DNS option
             // changes.
-            objLocalEthernetInterface.DNSServerDHCP = projectSettingDialog.rdDNSIPAddressAuto.Checked ? eDHCPSetting.ENABLED : eDHCPSetting.DISABLED;
+            objLocalEthernetInterface.DNSServerDHCP = projectSettingDialog.rdDNSIPAddressAuto.Checked ? eDHCPSetting.E_AUTO : eDHCPSetting.E_STATIC;
         }
 
         private void ShowHideIPAddressControls(bool show)
         {
-            int portIndex = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.Local_LAN_ETHERNET);
+            int portIndex = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
             // Returns early when there is no local Ethernet interface. In that case neither the
             // controls nor objLocalEthernetInterface.DHCPSetting are touched.
             if (portIndex == -1 || projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count < portIndex)
@@ -216,7 +206,7 @@ namespace WindOINV3.DialogEventHandlers
             projectSettingDialog.lblSubnetMask.Enabled = show;
             // The checked state of the "use IP address" option is the inverse of DHCP. Showing the
             // manual IP fields turns DHCP off, and hiding them turns DHCP on.
-            objLocalEthernetInterface.DHCPSetting = show ? eDHCPSetting.DISABLED : eDHCPSetting.ENABLED;
+            objLocalEthernetInterface.DHCPSetting = show ? eDHCPSetting.E_STATIC : eDHCPSetting.E_AUTO;
         }
 
         /// <summary>
@@ -283,7 +273,7 @@ namespace WindOINV3.DialogEventHandlers
                     case eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FROM_UPPER_WORD:
                         this.projectSettingDialog.cboStorageForControlDeviceNumber.Text = XMLResourceManager.Default.GetMLString("WNV_FROM_UPPERWORD_50");
                         break;
-                    case eStorageMethodOfNumericData.FROM_UPPER_WORD_EXCLUDES_BIT_WORD_DEVICE:
+                    case eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FORM_UPPER_WORD_EXCLUDES:
                         this.projectSettingDialog.cboStorageForControlDeviceNumber.Text = XMLResourceManager.Default.GetMLString("WNV_FROM_UPPERWORD_EXCLUDES_BIT_WORD_DEVICE_50");
                         break;
                     default:

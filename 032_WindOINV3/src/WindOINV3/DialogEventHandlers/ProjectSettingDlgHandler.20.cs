@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using WindLDR.Common.Project;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
@@ -14,7 +13,6 @@ using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.DataClasses;
 using WindOINV3.DialogManager;
 using WindOINV3.DialogManager.UserControls.ProjectSetting;
 using WindOINV3.Drawing;
@@ -89,7 +87,7 @@ namespace WindOINV3.DialogEventHandlers
 				(int)objLocalInterfaceCOM.Protocol == (int)eSelectableProtocol.MODBUS_SERVER_WEB_API)
 			{
 				eExternalDeviceCommunication tempExternalDeviceComm = GetCmbBxExternalDeviceCommForInterfaceTab(objLocalInterfaceCOM.Protocol);
-				if (tempExternalDeviceComm != eExternalDeviceCommunication.NONE)
+				if (tempExternalDeviceComm != eExternalDeviceCommunication.DISABLED)
 				{
 					// The driver list is indexed by the external-device value minus one, so NONE
 					// must be excluded first and each other value maps to one slot.
@@ -134,7 +132,7 @@ namespace WindOINV3.DialogEventHandlers
 				(int)objLocalInterfaceCOM.Protocol == (int)eSelectableProtocol.MODBUS_SERVER_WEB_API)
 			{
 				eExternalDeviceCommunication tempExternalDeviceComm = GetCmbBxExternalDeviceCommForInterfaceTab(objLocalInterfaceCOM.Protocol);
-				if (tempExternalDeviceComm != eExternalDeviceCommunication.NONE)
+				if (tempExternalDeviceComm != eExternalDeviceCommunication.DISABLED)
 				{
 					if (!string.IsNullOrEmpty(tempCommunicationDriverCDCList[(int)tempExternalDeviceComm - 1].Protocol))
 					{
@@ -324,7 +322,7 @@ namespace WindOINV3.DialogEventHandlers
 		bool IsEtherNetworkProtocol(eExternalDeviceCommunication tempExternalDeviceComm)
 		{
 			bool bNetworkProtocol = false;
-			if (tempExternalDeviceComm != eExternalDeviceCommunication.NONE)
+			if (tempExternalDeviceComm != eExternalDeviceCommunication.DISABLED)
 			{
 				if (!string.IsNullOrEmpty(tempCommunicationDriverCDCList[(int)tempExternalDeviceComm - 1].Protocol))
 				{
@@ -349,7 +347,7 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			byte bInterfaceType = 0xFF;
 			bool valid = false;
-			if (tempExternalDeviceComm != eExternalDeviceCommunication.NONE)
+			if (tempExternalDeviceComm != eExternalDeviceCommunication.DISABLED)
 			{
 				if (!string.IsNullOrEmpty(tempCommunicationDriverCDCList[(int)tempExternalDeviceComm - 1].Protocol))
 				{

@@ -18,17 +18,11 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Converter;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV3.RunTimeCaches;
-using WindOINV3.WindDLR;
 using WindOINV4.MonitorManager;
-using WindOINV4.WndNetNamedPipeService;
-using WindOINV3.WindDLRProject;
-using WindOINV3.Converter.WNV4WNVConverter;
 #endregion
 
 #endregion
@@ -673,11 +667,11 @@ namespace WindOINV3.Windows
         private bool IsComponentOnTopLayer(int rowIndex)
         {
             bool isTop = false;
-            if (mainForm.wnvObjectList1.dataGridViewX.Columns.Contains(ObjectListDisplayItem.FRONTLAYER.ToString()))
+            if (mainForm.wnvObjectList1.dataGridViewX.Columns.Contains(ObjectListDisplayItem.ITEM_LAYER.ToString()))
             {
                 // The front-layer column holds a localized text, so the comparison uses the
                 // resource string rather than the enum.
-                if (XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_LAYER_ENABLE_50").Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.FRONTLAYER.ToString()].Value.ToString()))
+                if (XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_LAYER_ENABLE_50").Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.ITEM_LAYER.ToString()].Value.ToString()))
                 {
                     isTop = true;
                 }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using TALVINIA.WNV.WNV_HELP.FormHelper;
 using WindLDR.Globals.Enums;
 using WindOINV3.CDC;
 using WindOINV3.Common;
@@ -13,34 +12,11 @@ using WindOINV3.Common.CDC.DataDisplayCDC;
 using WindOINV3.Common.CommonMemberClasses;
 using WindOINV3.DialogManager;
 using WindOINV3.Drawing;
-using WindOINV3.Properties;
-using WindOINV3.WNV.RibbonManager;
-using WindOINV3.WNV.RibbonManager.Editor;
-using WindOINV3.Data.DataObjects.Menu;
-using WindOINV3.Common.CommonClasses;
-using WindOINV3.Common.CommonMemberClasses.WindowsStructures;
-using WindOINV3.Common.CDC.ShapeBase;
 using WindOINV3.Data;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Common.CDC.List_Select_Button_Group;
-using WindOINV3.WNV.MessageSwitchingDisplay;
-using WindOINV3.DrawingUtilities;
-using WindOINV3.WNV.LogDisplay;
-using WindOINV3.Drawing.DrawingShapes.Instrument;
 using WindOINV3.ConfigurationManager;
-using WindOINV3.WNV.LogDisplay.AlarmListDisplay;
-using WindOINV3.Drawing.DrawingShapes.Pane;
-using DialogManager.PropertyEditor.WindowsMultiPane;
-using DialogManager.PropertyEditor.WindowsMultiPane.List_Select_Buttons_Group;
-using WindOINV3.WNV.MultiStateLamp;
-using WindOINV3.WNV.NumericalInput;
-using WindOINV3.WNV.NumericalDisplay;
-using WindOINV3.WNV.BarChart;
-using WindOINV3.Common.CDC.LineChart;
-using DialogManager.PropertyEditor.AlarmLog;
-using WindOINV3.CDC.Security;
 using DevComponents.DotNetBar.SuperGrid.Style;
 
 namespace WindOINV3.Windows
@@ -644,7 +620,7 @@ namespace WindOINV3.Windows
 				((PartObjectComponent)comp).partDataCDC.InputSecurity = securityValue;
 			}
 			cblSecurity.Visible = false;
-			SetValueToCellByColumnName(isDisplay ? ObjectListDisplayItem.DisplaySecurity.ToString() : ObjectListDisplayItem.InputSecurity.ToString(), rowIndex, securityText);
+			SetValueToCellByColumnName(isDisplay ? ObjectListDisplayItem.ITEM_SG_DISPLAY.ToString() : ObjectListDisplayItem.ITEM_SG_INPUT.ToString(), rowIndex, securityText);
 			if (WNVManager.Default.ActiveScreen.raccdc != null)
 			{
 				// A redraw is only needed when the screen shows the kind of security group that
