@@ -37,7 +37,9 @@ namespace WindOINV3.DeviceCommunication
     public enum eClass : int
     {
         kDisplay = 1,
-        kPlc = 2
+        kPlc = 2,
+        kDebugger = 3,
+        kPortComponent = 4
     }
 
     public enum eFwdNetNum : int
@@ -57,6 +59,7 @@ namespace WindOINV3.DeviceCommunication
 
     public enum eContentsFlag : int
     {
+        kHeaderOnly = 0x00,
         kMaintenanceData = 0x01,
         kOILinkData = 0x02,
         kPassThrough = 0x03

@@ -132,6 +132,27 @@ namespace WindLDR.Tests
         }
 
         [Fact]
+        public void CommandTheControllerRefusesIsCountedAsItsNgCode()
+        {
+            using (PlcDevice device = new PlcDevice())
+            {
+                EthernetConnection connection = ConnectionTo(device.Port);
+                long before = CommunicationError.GetErrorCount((int)CommErrorType.NGCode_CommandError);
+                uint currentInt = 0, currentDec = 0, maximumInt = 0, maximumDec = 0;
+                try
+                {
+                    // The stand-in has no scan time and answers NAK with the command error code.
+                    Assert.False(new GeneralProtocol(connection).ReadScanTime(ref currentInt, ref currentDec, ref maximumInt, ref maximumDec));
+                }
+                finally
+                {
+                    connection.Close();
+                }
+                Assert.Equal(before + 1, CommunicationError.GetErrorCount((int)CommErrorType.NGCode_CommandError));
+            }
+        }
+
+        [Fact]
         public void RefusedConnectionIsCountedAndReported()
         {
             int port;
