@@ -1,5 +1,15 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Windows.Forms;
+using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
+using WindLDR.DialogManager;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.Structures;
+using WindLDR.TagManager;
 using Xunit;
 
 namespace WindLDR.Tests
@@ -58,6 +68,91 @@ namespace WindLDR.Tests
             Assert.Equal(1999, ((DSTagRangeList.DataRegisterRow)ranges.DataRegister.Rows[0]).EndRange);
             Assert.Equal(1000, ranges.NonRetentiveDataRegister.Rows[0]["StartRange"]);
             Assert.Equal(0, ranges.Output.Count);
+        }
+    
+
+        /// <summary>
+        /// A PLC whose data registers are D0000 to D1999 and whose MOV takes a data register as its
+        /// first operand, written once where the configuration manager reads them.
+        /// </summary>
+        private static bool testPLCWritten;
+
+        private static void UseTestPLC()
+        {
+            GlobalFunctions.PLCType = EnumPLCTypes.FC5A_C24R2;
+            // The configuration manager keeps the files open once it has read them.
+            if (testPLCWritten)
+            {
+                return;
+            }
+            testPLCWritten = true;
+            string tag = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConfigurationData", "Tag");
+            Directory.CreateDirectory(tag);
+            File.WriteAllText(Path.Combine(tag, GlobalFunctions.PLCTagRangeFileName),
+                "<DSTagRangeList><DataRegister><StartRange>0</StartRange><EndRange>1999</EndRange><BitMinimum>0</BitMinimum><BitMaximum>1999</BitMaximum>" +
+                "<WordMinimum>0</WordMinimum><WordMaximum>1999</WordMaximum><LongMinimum>0</LongMinimum><LongMaximum>1998</LongMaximum>" +
+                "<isTalviniaOctetNumber>false</isTalviniaOctetNumber><isBitDevice>false</isBitDevice><ID>D</ID></DataRegister></DSTagRangeList>");
+            File.WriteAllText(Path.Combine(tag, GlobalFunctions.PLCInstructionTangRangeFileName),
+                "<DSInstructionTagRange><Instruction><Name>" + CursorTypes.MOV + "</Name><Operand><Number>1</Number>" +
+                "<AllocationNumber><InstructionDataType>Default</InstructionDataType><DataRegister>Yes</DataRegister></AllocationNumber>" +
+                "</Operand></Instruction></DSInstructionTagRange>");
+        }
+
+        private static bool IsValidFirstOperandOfMOV(ISymbolTable symbols, string deviceAddress, string tagName)
+        {
+            TagOperand operand = HelperFunctions.GetTagOperand(CursorTypes.MOV, EnumDataTypes.NoDataType, symbols, 1, deviceAddress,
+                false, -1, new TextBox { Text = tagName });
+            return HelperFunctions.ValidateOperands("MOV", CursorTypes.MOV.ToString(), EnumDataTypes.NoDataType, false, operand);
+        }
+
+        [Fact]
+        public void InstructionOperand_InRangeAccepted_PastTheRangeOrWrongDeviceRefused()
+        {
+            UseTestPLC();
+            var symbols = new SymbolTable(1);
+
+            Assert.True(IsValidFirstOperandOfMOV(symbols, "D0100", "D0100"));
+            Assert.False(IsValidFirstOperandOfMOV(symbols, "D2000", "D2000"));
+            Assert.False(IsValidFirstOperandOfMOV(symbols, "M0010", "M0010"));
+            // A tag name with no device address names no operand.
+            Assert.False(IsValidFirstOperandOfMOV(symbols, string.Empty, "Unknown"));
+        }
+
+        [Fact]
+        public void Tag_AddedToSymbolTable_IsTheOperandItNames_AndItsReferenceIsReleased()
+        {
+            UseTestPLC();
+            var symbols = new SymbolTable(1);
+
+            ISymbol speed = HelperFunctions.CheckAndAddNewSymbol(symbols, "Speed", "D0100", "motor speed");
+
+            Assert.Equal("D0100", symbols.GetAllocationNumber("Speed"));
+            Assert.Equal("motor speed", symbols.GetComment("Speed"));
+            Assert.True(speed.GetIsUsed());
+            // The tag name alone now validates as its device.
+            Assert.True(IsValidFirstOperandOfMOV(symbols, string.Empty, "Speed"));
+            Assert.True(HelperFunctions.CheckforUnregisteredTags(symbols, "Speed"));
+
+            var references = new List<OperandStruct> { new OperandStruct(EnumOperandFieldType.TagName, false, "D0100") };
+            HelperFunctions.RemoveSymbolReferences(symbols, references);
+
+            Assert.False(speed.GetIsUsed());
+            Assert.Empty(references);
+        }
+
+        [Fact]
+        public void TypedOperand_DeviceWrittenInFull_DataTypeReadBackFromItsName()
+        {
+            var symbols = new SymbolTable(1);
+            HelperFunctions.CheckAndAddNewSymbol(symbols, "Speed", "D0100", null);
+
+            Assert.Equal("D0010", HelperFunctions.ProcessTagName(symbols, " d10 "));
+            Assert.Equal("Speed", HelperFunctions.ProcessTagName(symbols, "Speed"));
+            foreach (EnumDataTypes type in new[] { EnumDataTypes.Word, EnumDataTypes.Integer, EnumDataTypes.Double, EnumDataTypes.Long, EnumDataTypes.Float })
+            {
+                Assert.Equal(type, HelperFunctions.GetDataType(HelperFunctions.SelectDataType(type)));
+            }
+            Assert.Equal(EnumDataTypes.Double, HelperFunctions.GetDataType("(D)"));
         }
     }
 }

@@ -6,7 +6,6 @@ using PropertySheetManager.Control;
 using PropertySheetManager.GirdProperties;
 
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.SimulationManager;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DialogManager;
 using WindLDR.Globals.Constants;

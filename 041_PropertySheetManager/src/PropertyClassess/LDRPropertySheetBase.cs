@@ -381,7 +381,7 @@ namespace PropertySheetManager.PropertyClassess
 				num = 0;
 				// Both parts of each condition must hold: the PLC family test and the exact model.
 				// Those two models allow slots 0–4; all others allow 0–7.
-				if ((PLC.IsFc4a(GlobalFunctions.PLCType) && GlobalFunctions.PLCType == EnumPLCTypes.FCU6_T40S4) || (PLC.IsFc5aBrick(GlobalFunctions.PLCType) && GlobalFunctions.PLCType == EnumPLCTypes.FCU8_T40P4))
+				if ((GlobalFunctions.IsFC4A(GlobalFunctions.PLCType) && GlobalFunctions.PLCType == EnumPLCTypes.FCU6_T40S4) || (GlobalFunctions.IsFC5ABrick(GlobalFunctions.PLCType) && GlobalFunctions.PLCType == EnumPLCTypes.FCU8_T40P4))
 				{
 					num2 = 4;
 				}
@@ -744,7 +744,7 @@ namespace PropertySheetManager.PropertyClassess
 				{
 					Text = mapPropertyValue["RepeatCountText"].ToString()
 				};
-				TagOperand operand = new TagOperand(3, textBox2.Text, isEditable: false, -1, textBox2);
+				TagOperand operand = new TagOperand(3, textBox2.Text, isRepeatChecked: false, -1, textBox2);
 				// Without any repeat check box set, the repeat count is not validated.
 				if (!checker4 && !checker5 && !checker6)
 				{
@@ -772,7 +772,7 @@ namespace PropertySheetManager.PropertyClassess
 				{
 					Text = mapPropertyValue["RepeatCountText"].ToString()
 				};
-				TagOperand operand2 = new TagOperand(3, textBox.Text, isEditable: false, -1, textBox);
+				TagOperand operand2 = new TagOperand(3, textBox.Text, isRepeatChecked: false, -1, textBox);
 				if (checker || checker2)
 				{
 					if (textBox.Text != string.Empty && !HelperFunctions.IsValidRepeatCount(textBox.Text.Trim()))
@@ -793,7 +793,7 @@ namespace PropertySheetManager.PropertyClassess
 
 		public static void AddBlankOperandProperty(ref List<OperandStruct> symbolRefSource)
 		{
-			symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.NA, isEditable: false, string.Empty)
+			symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.NA, hasRepeatCount: false, string.Empty)
 			{
 				Index = -1
 			});

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
-using WindLDR.DataClasses.Instructions.FsarDataTypes;
 using WindLDR.TagManager;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Structures;
@@ -84,11 +83,11 @@ namespace PropertySheetManager.PropertyClassess
             int commandId = commandID;
             switch (commandId)
             {
-                case (int)EnumFasInstructions.RUN_NEW:
-                case (int)EnumFasInstructions.STP_NEW:
+                case CursorTypes.RUNA:
+                case CursorTypes.STPA:
                     // RUN_NEW and STP_NEW share one sheet, so the user can switch between them in
                     // the drop-down.
-                    SetDropDownInstructionItems(new int[] { (int)EnumFasInstructions.RUN_NEW, (int)EnumFasInstructions.STP_NEW });
+                    SetDropDownInstructionItems(new int[] { CursorTypes.RUNA, CursorTypes.STPA });
                     break;
             }
         }

@@ -6,9 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-using WindLDR.CommonInterfaces.GridManagement;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.ResourceManagement;
 using WindLDR.DialogManager;
 using WindLDR.GlobalPropertySheetManager;
 using WindLDR.GlobalPropertySheetManager.Controls;
@@ -19,8 +17,6 @@ using WindLDR.Globals.Structures;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.ConfigurationManagement;
 
-using ConstRes = WindLDR.Globals.Constants.Constants.Resource;
-using ConstPropSheet = WindLDR.Globals.Constants.Constants.PropertyGrid;
 using TagManager = WindLDR.CommonInterfaces.TagManager;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.TagManager;
@@ -40,6 +36,9 @@ namespace PropertySheetManager.PropertyClassess
         private const int OFF_DELAY = 1;
         private const int COUNTER_WORD = 0;
         private const int COUTNER_DOUBLE = 1;
+        private const int CONST_ZERO = 0;
+        private const int CONST_ONE = 1;
+        private const int CONST_TWO = 2;
         string selectedItem = string.Empty;
         string onDelay = XMLResourceManager.Default.GetMLString("IDS_ON_DELAY");
         string offDelay = XMLResourceManager.Default.GetMLString("IDS_OFF_DELAY");

@@ -33,10 +33,13 @@ namespace WindLDR.TagManager
                 string currentHmiDisplayFunc = XMLResourceManager.Default.GetMLString("FT2J_WNV_DISPLAY_FUNCTION_50");
 
                 //Insert new symbol within same category
-                int lastSameDevice = symbolPool.FindLastIndex(symboltmp => ((global::TagManager.NV3Symbol)symboltmp).SymbolType != "MICRO/I"
-                                                                            && ((global::TagManager.NV3Symbol)symboltmp).SymbolType != currentHmiDisplayFunc
-                                                                            && ((global::TagManager.NV3Symbol)symboltmp).SymbolType == ((global::TagManager.NV3Symbol)symbol).SymbolType
-                                                                            && ((global::TagManager.NV3Symbol)symboltmp).ExtDeviceType == ((global::TagManager.NV3Symbol)symbol).ExtDeviceType);
+                // Only panel symbols (NV3Symbol) have a category; a ladder symbol goes at the end.
+                global::TagManager.NV3Symbol nv3Symbol = symbol as global::TagManager.NV3Symbol;
+                int lastSameDevice = (nv3Symbol == null) ? -1 : symbolPool.FindLastIndex(symboltmp => symboltmp is global::TagManager.NV3Symbol nv3SymbolTmp
+                                                                            && nv3SymbolTmp.SymbolType != "MICRO/I"
+                                                                            && nv3SymbolTmp.SymbolType != currentHmiDisplayFunc
+                                                                            && nv3SymbolTmp.SymbolType == nv3Symbol.SymbolType
+                                                                            && nv3SymbolTmp.ExtDeviceType == nv3Symbol.ExtDeviceType);
                 if (lastSameDevice == -1)
                 {
                     symbolPool.Add(symbol);
@@ -67,7 +70,7 @@ namespace WindLDR.TagManager
                         }
                         // Control-device addresses without a device prefix are keyed as device
                         // "0", for example "D100" becomes "0:D100".
-                        if (((global::TagManager.NV3Symbol)symbol).SymbolType == targetDevice && !allocationNo.Contains(":"))
+                        if (nv3Symbol != null && nv3Symbol.SymbolType == targetDevice && !allocationNo.Contains(":"))
                         {
                             allocationNo = "0:" + allocationNo;
                         }
@@ -288,7 +291,7 @@ namespace WindLDR.TagManager
             string newTagName = tagName;
             string allocationNum = symbol.GetAllocationNumber();
             string targetDevice = XMLResourceManager.Default.GetMLString("FT2J_WNV_CONTROL_DEVICE_50");
-            if (((global::TagManager.NV3Symbol)symbol).SymbolType == targetDevice && !allocationNum.Contains(":"))
+            if ((symbol as global::TagManager.NV3Symbol)?.SymbolType == targetDevice && !allocationNum.Contains(":"))
             {
                 allocationNum = "0:" + allocationNum;
             }
