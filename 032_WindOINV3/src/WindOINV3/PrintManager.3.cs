@@ -2,22 +2,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using CommonClasses;
-using CommonExceptions;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.DeviceCommunication.bluetooth;
-using WindOINV3.DialogManager.WithReadOnly.AlarmSetting;
-using WindOINV3.DialogManager.WithReadOnly.Interface;
-using WindOINV3.DialogManager.WithReadOnly.OtherSetting;
-using WindOINV3.Global.DeviceCollection;
-using WindOINV3.Global.ProjectManager;
-using WindOINV3.Global.Serialization;
-using WindOINV3.Global.Templates;
-using WindOINV3.OptionalUtilityManager.DataClasses;
 using WindOINV3.ProjectDB;
-using WindOINV3.ProjectDB.DataClasses;
-using WindOINV4.NV4Converter.MethodManager;
 using ProjectDatabase = CommonClasses.ProjectDatabase;
 using ProjectDatabaseCDCType = CommonClasses.ProjectDatabaseCDCType;
 
@@ -83,8 +71,8 @@ namespace WindOINV3
                             case2Str.InterfaceNameLabel = Helper.GetCommInterfaceName(CommunicationInterfaceType);
                             case2Str.IPSettingLabel = XMLResourceManager.Default.GetMLString("WNV_ETHERNET_IP_SETTINGS_50");
                             case2Str.DHCPSetting = in1.DHCPSetting;
-                            case2Str.DHCPIPStr = GetOutputRadioString(case2Str.DHCPSetting == eDHCPSetting.OBTAIN_ADDRESS_AUTOMATICALLY, "WNV_COMM_INTERFACE_OBTAIN_IP_AUTO_50");
-                            case2Str.UseIPStr = GetOutputRadioString(case2Str.DHCPSetting == eDHCPSetting.USE_THE_FOLLOWING_ADDRESSES, "WNV_COMM_INTERFACE_USE_IP_ADDRESS_50");
+                            case2Str.DHCPIPStr = GetOutputRadioString(case2Str.DHCPSetting == eDHCPSetting.E_AUTO, "WNV_COMM_INTERFACE_OBTAIN_IP_AUTO_50");
+                            case2Str.UseIPStr = GetOutputRadioString(case2Str.DHCPSetting == eDHCPSetting.E_STATIC, "WNV_COMM_INTERFACE_USE_IP_ADDRESS_50");
                             case2Str.IPAddressLabel = RemoveSuffix("WNV_IPADRESS_50");
                             case2Str.IpAddress = GetIPAddressString(in1.IPAddress);
                             case2Str.SubnetMaskLabel = RemoveSuffix("WNV_SUBNETMASK_50");
@@ -103,8 +91,8 @@ namespace WindOINV3
                             case2Str.PortNo = in1.MaintenancePortNumber;
                             case2Str.ForbidMaintenenceStr = GetOutputCheckboxString(in1.ForbidMaintenanceCommunication == eCheckState.E_CHECKED, "WNV_FORBIDMAINTENANCE_50");
                             case2Str.DNSLabel = RemoveSuffix("WNV_ETHERNET_DNS_SETTINGS_50");
-                            case2Str.DHCPDNSStr = GetOutputRadioString(in1.DNSServerDHCP == eDHCPSetting.OBTAIN_ADDRESS_AUTOMATICALLY, "WNV_ETHERNET_DNS_DHCP_50");
-                            case2Str.UseDNSStr = GetOutputRadioString(in1.DNSServerDHCP == eDHCPSetting.USE_THE_FOLLOWING_ADDRESSES, "WNV_ETHERNET_USE_DNS_50");
+                            case2Str.DHCPDNSStr = GetOutputRadioString(in1.DNSServerDHCP == eDHCPSetting.E_AUTO, "WNV_ETHERNET_DNS_DHCP_50");
+                            case2Str.UseDNSStr = GetOutputRadioString(in1.DNSServerDHCP == eDHCPSetting.E_STATIC, "WNV_ETHERNET_USE_DNS_50");
                             case2Str.PreferDNSLabel = RemoveSuffix("WNV_ETHERNET_PREFERRED_DNS_SERVER_50");
                             case2Str.PreferDNS = GetIPAddressString(in1.PreferredDNSServer);
                             case2Str.AlternateDNSLabel = RemoveSuffix("WNV_ETHERNET_ALTERNATE_DNS_SERVER_50");
@@ -231,7 +219,7 @@ namespace WindOINV3
             // The wireless interface is fetched by index rather than passed in. A project whose
             // USB function is Wireless is expected to carry a wireless entry, or the lookup and
             // cast can fail.
-            WifiInterfaceCDC wifiInterface= (WifiInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.wireless)];
+            WifiInterfaceCDC wifiInterface= (WifiInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI)];
 
             case5Str.WifiSettingLabel = RemoveSuffix("WNV_WIFI_ACCESS_POINT_50");
             case5Str.WifiSSIDLabel = RemoveSuffix("WNV_WIFI_NETWORK_SSID_50");
@@ -318,7 +306,7 @@ namespace WindOINV3
                 case eSelectableProtocol.Computer_Link:
                 case eSelectableProtocol.PLC_LINK:
                 case eSelectableProtocol.Slave:
-                case eSelectableProtocol.NotUsed:
+                case eSelectableProtocol.E_PROTOCOL_NA:
                 case eSelectableProtocol.MewTowerProtocol:
                 case eSelectableProtocol.MonitorDisplay:
                 case eSelectableProtocol.E_PROTOCOL_PRINTER:

@@ -1,18 +1,14 @@
 using System.Collections.Generic;
-using WindLDR.Globals.Config;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV3.DialogCommands;
 using WindOINV3.DialogEventHandlers;
 using WindOINV3.CDC;
 using WindOINV3.ProjectDB;
-using WindOINV3.Commands;
 using WindLDR;
 using System;
 using System.IO;
 using System.Windows.Forms;
 using WindOINV3;
 using System.Linq;
-using WindOINV3.Global.Common;
 using WindOINV3.Drawing;
 
 namespace WindOINV3
@@ -87,18 +83,18 @@ namespace WindOINV3
                 int protocolCount = commIFData.InterfaceBaseCDC[colIndex].ArrSelectableProtocols.Count();
                 for (int protocolIndex = 0; protocolIndex < protocolCount; protocolIndex++)
                 {
-                    eSelectableProtocol eProtocol = eSelectableProtocol.C_SP_NONE;
+                    eSelectableProtocol eProtocol = eSelectableProtocol.E_PROTOCOL_NA;
                     eProtocol = commIFData.InterfaceBaseCDC[colIndex].ArrSelectableProtocols[protocolIndex];
 
                     switch (eProtocol)
                     {
-                        case eSelectableProtocol.C_SP_USERCOMM1:
+                        case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
                             if (isUsercomm1 == false)
                             {
                                 isUsercomm1 = true;
                             }
                             break;
-                        case eSelectableProtocol.C_SP_USERCOMM2:
+                        case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
                             if (isUsercomm2 == false)
                             {
                                 isUsercomm2 = true;
@@ -266,7 +262,7 @@ namespace WindOINV3
                 switch (baseData.DataSettingType)
                 {
                     // 定数（文字）の場合
-                    case eDataSettingType.C_DST_CONST_CHAR:
+                    case eDataSettingType.E_DATA_SETTING_TYPE_CONST_CHAR:
 
                         // 型のキャスト
                         DataSettingConstCharCDC constCharCDC = new DataSettingConstCharCDC((DataSettingConstCharCDC)baseData);
@@ -276,7 +272,7 @@ namespace WindOINV3
                         break;
 
                     // 定数（16進数）の場合
-                    case eDataSettingType.C_DST_CONST_HEX:
+                    case eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX:
 
                         //ExDataを型キャスト
                         DataSettingConstHexCDC constHexCDC = new DataSettingConstHexCDC((DataSettingConstHexCDC)baseData);
@@ -293,7 +289,7 @@ namespace WindOINV3
 
                         break;
                     // 制御デバイス（XX）の場合
-                    case eDataSettingType.C_DST_VARIABLE_DEVICE:
+                    case eDataSettingType.E_DATA_SETTING_TYPE_VARIABLE_DEVICE:
                         // 型のキャスト
                         DataSettingVariableDeviceCDC varDevCDC = new DataSettingVariableDeviceCDC((DataSettingVariableDeviceCDC)baseData);
 
@@ -304,7 +300,7 @@ namespace WindOINV3
                         break;
 
                     // サブコマンド（文字）の場合
-                    case eDataSettingType.C_DST_SUB_COMMAND_CHAR:
+                    case eDataSettingType.E_DATA_SETTING_TYPE_SUB_CMD_CHAR:
                         // 型のキャスト
                         DataSettingSubCommandCharCDC subCmdCharCDC = new DataSettingSubCommandCharCDC((DataSettingSubCommandCharCDC)baseData);
 
@@ -320,7 +316,7 @@ namespace WindOINV3
                         break;
 
                     // サブコマンド（16進数）の場合
-                    case eDataSettingType.C_DST_SUB_COMMAND_HEX:
+                    case eDataSettingType.E_DATA_SETTING_TYPE_SUB_CMD_HEX:
                         // 型のキャスト
                         DataSettingSubCommandHexCDC subCmdhexCDC = new DataSettingSubCommandHexCDC((DataSettingSubCommandHexCDC)baseData);
 
@@ -343,7 +339,7 @@ namespace WindOINV3
                         break;
 
                     // 累積加算の場合
-                    case eDataSettingType.C_DST_BCC:
+                    case eDataSettingType.E_DATA_SETTING_TYPE_BCC:
                         // 型のキャスト
                         DataSettingBCCCDC dataSettingBCCCDC = new DataSettingBCCCDC((DataSettingBCCCDC)baseData);
 
@@ -352,7 +348,7 @@ namespace WindOINV3
                         break;
 
                     // スキップの場合
-                    case eDataSettingType.C_DST_SKIP:
+                    case eDataSettingType.E_DATA_SETTING_TYPE_SKIP:
                         // 型のキャスト
                         DataSettingSkipCDC dataSettingSkipCDC = new DataSettingSkipCDC((DataSettingSkipCDC)baseData);
 

@@ -1,14 +1,6 @@
 namespace WindOINV3
 {
     using DevComponents.DotNetBar;
-    using TALVINIA.UserControls;
-    using TALVINIA.UserControls;
-    using TALVINIA.WCFNetNamedPipeService;
-    using TALVINIA.WCFNetNamedPipeService;
-    using TALVINIA.WindO.ConfigurationManagement;
-    using TALVINIA.WindO.Global;
-    using TALVINIA.WindO.Global.ErrorHandler;
-    using LadderCompiler;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;
@@ -17,57 +9,26 @@ namespace WindOINV3
     using System.Windows.Forms;
     using System.Windows.Forms.VisualStyles;
     using WindLDR;
-    using WindLDR.CrossReference;
     using WindLDR.Globals;
     using WindLDR.Globals.Constants;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
     using WindLDR.Globals.HelperClasses;
-    using WindLDR.Globals.PLCGlobalDataClasses;
     using WindLDR.Globals.ResourceManagement;
     using WindLDR.MessageHandler;
-    using WindLDR.MonitorMode;
-    using WindLDR.PLCDataFile;
     using WindLDR.UserControls;
     using WindOINV3.Common.Enums;
     using static WindOINV3.Common.Enums.WNVManagerConstants;
     using WindOINV3.Common.HelperClasses;
     using WindOINV3.Common.MinorVersionUpgrades;
     using WindOINV3.Common.MultiOIType;
-    using WindOINV3.Common.Utilities;
-    using WindOINV3.CommonDataClasses.TriggerConditionData.XmlDAL.BO;
-    using WindOINV3.CommonDataClass;
-    using WindOINV3.CommonDataClasses;
-    using WindOINV3.CommonDataClasses.PropertySheetManager;
-    using WindOINV3.CommonDataClasses.savedata;
-    using WindOINV3.CommonDataClasses.TriggerConditionData;
-    using WindOINV3.CommonDataClasses.TriggerConditionData.XmlDAL;
-    using WindOINV3.CommonDataClasses.WebPageData;
-    using WindOINV3.CommonInterfaces;
-    using WindOINV3.DataManagement.TagManager;
     using WindOINV3.DeviceCommunication;
     using WindOINV3.Drawing;
     using WindOINV3.Drawing.Interfaces;
-    using WindOINV3.Drawing.PropertyComponent.Screen;
-    using WindOINV3.Drawing.Rectangle;
-    using WindOINV3.Drawing.Text;
-    using WindOINV3.Driver;
-    using WindOINV3.Forms;
-    using WindOINV3.FUInterface;
     using WindOINV3.GlobalLibrary;
     using WindOINV3.GlobalLibrary.WNVGlobalHelper;
-    using WindOINV3.GlobalManagement.ConfigurationManagement;
-    using WindOINV3.GlobalManagement.Projectsettingsmanagement;
-    using WindOINV3.LadderView.CrossReferenceManager;
-    using WindOINV3.MessageLibary;
-    using WindOINV3.MessageLibary.Managers;
-    using WindOINV3.MonitorManager;
     using WindOINV3.PictureManager;
-    using WindOINV3.PlcCommunicationManager;
-    using WindOINV3.RepresentationManager;
-    using WindOINV3.RepresentationManager.ControlList.Graphs;
     using WindOINV3.Serialization;
-    using WindOINV3.Serialization.MonitorRegisterList;
     using WindOINV4.NV4Converter;
     using WindOINV4.WebPageEditor;
     
@@ -516,7 +477,7 @@ namespace WindOINV3
         public bool IsWebPageFilesSetForExternalMemory()
         {
             int ethernetInterfaceCDCIndex = WindOINV3.CDC.Helper.GetIndexForInterface(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC,
-                                                                                       CDC.eCommunicationInterfaceType.EthernetInterface);
+                                                                                       CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
 
             var ethernetInterfaceCDC = (CDC.EthernetInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[ethernetInterfaceCDCIndex];
 

@@ -1,7 +1,5 @@
 using CommonInterfaces;
-using ExceptionManager;
 using Globals;
-using MessageHandler;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -11,15 +9,7 @@ using WindOINV3.Common.CDC.DataDisplayCDC;
 using WindOINV3.Common.CommonMemberClasses;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Data.DataObjects.ShapeComponents.Connector;
-using WindOINV3.Data.DataObjects.ShapeComponents.Symbol;
-using WindOINV3.Data.DataObjects.Symbols;
 using WindOINV3.Drawing;
-using WindOINV3.DrawingContainer;
-using WindOINV3.IOHandler;
-using WindOINV3.ScreenEntityManager;
-using WindOINV3.ScreenEntityManager.WindTextCompToWps;
-using WindOINV3.TextManager;
 using WindOINV4.CommonDialog;
 using WindOINV4.NV4Converter;
 using WindOINV4.TagManager;
@@ -192,7 +182,7 @@ namespace WindOINV3
                             }
 
                             break;
-                        case eEntityType.NumericDisplay:
+                        case eEntityType.E_NUMERICALDISPLAY:
                             if ((int)(objPartObjectComponent.partDataCDC as NumericDisplayCDC).UnitTextID == textId)
                             {
                                 (objPartObjectComponent.partDataCDC as NumericDisplayCDC).UnitTextID = (ulong)currentTextId;
@@ -427,7 +417,7 @@ namespace WindOINV3
                         case eEntityType.E_NUMERICINPUT:
                             AddTextIDToList((int)(objPartObjectComponent.partDataCDC as NumericalInputCDC).UnitTextID, tempMessageBrawserCDC.DisplayTextGroupIndex, ref idList, tempMessageBrawserCDC, messageBrowserCDCFromCopyInst, displayGrp, isPartLib);
                             break;
-                        case eEntityType.NumericDisplay:
+                        case eEntityType.E_NUMERICALDISPLAY:
                             AddTextIDToList((int)(objPartObjectComponent.partDataCDC as NumericDisplayCDC).UnitTextID, tempMessageBrawserCDC.DisplayTextGroupIndex, ref idList, tempMessageBrawserCDC, messageBrowserCDCFromCopyInst, displayGrp, isPartLib);
                             break;
                     }

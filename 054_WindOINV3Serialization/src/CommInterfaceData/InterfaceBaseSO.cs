@@ -17,12 +17,12 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
 		public InterfaceBaseSO()
 		{
-			this.communicationInterfaceType = eCommunicationInterfaceType.Null;
+			this.communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
 		}
 
 		public InterfaceBaseSO(IComponent component)
 		{
-			this.communicationInterfaceType = eCommunicationInterfaceType.Null;
+			this.communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
 		}
 
 		public virtual uint GetObjectSize()
@@ -374,7 +374,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 			switch (port)
 			{
 				case 0:
-					portType = ePort.PORT_232;
+					portType = ePort.E_RS232C;
 					break;
 
 				case 1:
@@ -402,7 +402,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
 			switch (portType)
 			{
-				case ePort.PORT_232:
+				case ePort.E_RS232C:
 					port = 0;
 					break;
 

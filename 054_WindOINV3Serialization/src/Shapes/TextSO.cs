@@ -318,7 +318,7 @@ namespace WindOINV3.Serialization.Shapes
             // The encoding has to be picked after the font type and charset are known. The same
             // encoding is kept in textEncoding for a later GetSize or Write.
             writingFontIndex = Helper.GetFontIndexByFontType(m_TextStruct.m_byFontType);
-            textEncoding = Helper.GetEncoding(writingFontIndex, eEntityType.CdcTextStr, m_FontData.CharSet, 
+            textEncoding = Helper.GetEncoding(writingFontIndex, eEntityType.E_TEXT, m_FontData.CharSet, 
                 this.isPartLibrary);
             // The text comes after the fixed fields and any Windows-font blocks. The face name
             // follows the text, so the two strings must be read in this order.
@@ -460,7 +460,7 @@ namespace WindOINV3.Serialization.Shapes
             TextComponent textComponent = new TextComponent(screenCountManager == null ? 0 : ++screenCountManager.TextCounter);
             TextCDC cdcData = textComponent.TextCDC;
             cdcData.Text = m_sText;
-            cdcData.EntityType = eEntityType.CdcTextStr;
+            cdcData.EntityType = eEntityType.E_TEXT;
             // Set Windows Font Data
             cdcData.WinFontCDC = new WindowsFontCDC();
             cdcData.IsWindowsFont = m_bIsWindowsFont;
@@ -471,13 +471,13 @@ namespace WindOINV3.Serialization.Shapes
             switch (m_TextStruct.m_byFontStyle)
             {
                 case 0: // 標準
-                    cdcData.TextStyle = eTextStyle.NormalText;
+                    cdcData.TextStyle = eTextStyle.E_TS_REGULAR;
                     break;
                 case 1: // 斜体
-                    cdcData.TextStyle = eTextStyle.ItalicText;
+                    cdcData.TextStyle = eTextStyle.E_TS_ITALIC;
                     break;
                 case 2: // 太字
-                    cdcData.TextStyle = eTextStyle.BoldText;
+                    cdcData.TextStyle = eTextStyle.E_TS_BOLD;
                     break;
             }
 
@@ -706,7 +706,7 @@ namespace WindOINV3.Serialization.Shapes
 
             switch (cdcData.TextAlignHorizontal)
             {
-                case eTextAlign.TopLeftAlignment:
+                case eTextAlign.E_ALIGN_LEFT:
                     pt.X = cdcData.ptStart.X;
                     break;
                 // Original-point alignment keeps the user's text point as is. Non-negative values
@@ -733,14 +733,14 @@ namespace WindOINV3.Serialization.Shapes
                         }
                     }
                     break;
-                case eTextAlign.RightAlignment:
+                case eTextAlign.E_ALIGN_RIGHT:
                     pt.X = textHorztlength + cdcData.ptStart.X;// Right
                     break;
             }
 
             switch (cdcData.TextAlignVertical)
             {
-                case eTextAlign.TopAlignment:
+                case eTextAlign.E_ALIGN_TOP:
                     pt.Y = cdcData.ptStart.Y;
                     break;
                 case eTextAlign.E_ALIGN_CENTER:
@@ -756,10 +756,10 @@ namespace WindOINV3.Serialization.Shapes
                         pt.Y = (UInt16.MaxValue + (cdcData.PtTextPoint.Y + 1));                      
                     }                   
                     break;
-                case eTextAlign.BottomAlignment:
+                case eTextAlign.E_ALIGN_BOTTOM:
                     pt.Y = textVerticallength + cdcData.ptStart.Y;//Bottom
                     break;
-                case eTextAlign.RightAlignment:
+                case eTextAlign.E_ALIGN_RIGHT:
                     break;
             }
 
@@ -800,13 +800,13 @@ namespace WindOINV3.Serialization.Shapes
         {
             switch (a_eTextStyle)
             {
-                case eTextStyle.NormalText:
+                case eTextStyle.E_TS_REGULAR:
                     m_TextStruct.m_byFontStyle = 0; // 標準
                     break;
-                case eTextStyle.ItalicText:
+                case eTextStyle.E_TS_ITALIC:
                     m_TextStruct.m_byFontStyle = 1; // 斜体
                     break;
-                case eTextStyle.BoldText:
+                case eTextStyle.E_TS_BOLD:
                     m_TextStruct.m_byFontStyle = 2; // 太い
                     break;
                 default:
@@ -825,20 +825,20 @@ namespace WindOINV3.Serialization.Shapes
             byte ucMagnification;
             switch (a_eMagnification)
             {
-                case eMagnification.x3:
+                case eMagnification.E_MAGNIFICATION_3:
                     ucMagnification = 0;
                     ucMagnification = 0;
                     break;
-                case eMagnification.x5:
+                case eMagnification.E_MAGNIFICATION_5:
                     ucMagnification = 1;
                     break;
-                case eMagnification.x6:
+                case eMagnification.E_MAGNIFICATION_6:
                     ucMagnification = 2;
                     break;
-                case eMagnification.x7:
+                case eMagnification.E_MAGNIFICATION_7:
                     ucMagnification = 3;
                     break;
-                case eMagnification.x8:
+                case eMagnification.E_MAGNIFICATION_8:
                     ucMagnification = 4;
                     break;
                 case eMagnification.x9:
@@ -870,13 +870,13 @@ namespace WindOINV3.Serialization.Shapes
 
             switch (textCDC.TextAlignHorizontal)
             {
-                case eTextAlign.TopLeftAlignment:
+                case eTextAlign.E_ALIGN_LEFT:
                     BitOperations.SetBitAtPosition(ref byAlignText, 0, false);
                     break;
                 case eTextAlign.E_ALIGN_CENTER:
                     BitOperations.SetBitAtPosition(ref byAlignText, 0, true);
                     break;
-                case eTextAlign.RightAlignment:
+                case eTextAlign.E_ALIGN_RIGHT:
                     BitOperations.SetBitAtPosition(ref byAlignText, 1, true);
                     break;
                 case eTextAlign.OriginalPtAlignment:
@@ -889,13 +889,13 @@ namespace WindOINV3.Serialization.Shapes
 
             switch (textCDC.TextAlignVertical)
             {
-                case eTextAlign.TopAlignment:
+                case eTextAlign.E_ALIGN_TOP:
                     BitOperations.SetBitAtPosition(ref byAlignText, 4, false);
                     break;
                 case eTextAlign.E_ALIGN_CENTER:
                     BitOperations.SetBitAtPosition(ref byAlignText, 4, true);
                     break;
-                case eTextAlign.BottomAlignment:
+                case eTextAlign.E_ALIGN_BOTTOM:
                     BitOperations.SetBitAtPosition(ref byAlignText, 5, true);
                     break;
                 case eTextAlign.OriginalPtVerticalAlignment:
@@ -904,7 +904,7 @@ namespace WindOINV3.Serialization.Shapes
                     BitOperations.SetBitAtPosition(ref byAlignText, 7, true);
                     BitOperations.SetBitAtPosition(ref byAlignText, 4, true);//Unknown Reserved Area
                     break;
-                case eTextAlign.RightAlignment:
+                case eTextAlign.E_ALIGN_RIGHT:
                     break;
             }
 
@@ -916,24 +916,24 @@ namespace WindOINV3.Serialization.Shapes
         /// </summary>
         public void SetTextAlignment(ref TextCDC textCDC, byte a_byAlignText)
         {
-            textCDC.TextAlignHorizontal = eTextAlign.TopLeftAlignment;
+            textCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_LEFT;
             if (BitOperations.GetBitAtPosition(a_byAlignText, 0))
             {
                 textCDC.TextAlignHorizontal = BitOperations.GetBitAtPosition(a_byAlignText, 3) ? eTextAlign.OriginalPtAlignment : eTextAlign.E_ALIGN_CENTER;
             }
             else if (BitOperations.GetBitAtPosition(a_byAlignText, 1))
             {
-                textCDC.TextAlignHorizontal = eTextAlign.RightAlignment;
+                textCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_RIGHT;
             }
 
-            textCDC.TextAlignVertical = eTextAlign.TopAlignment;
+            textCDC.TextAlignVertical = eTextAlign.E_ALIGN_TOP;
             if (BitOperations.GetBitAtPosition(a_byAlignText, 4))
             {
                 textCDC.TextAlignVertical = BitOperations.GetBitAtPosition(a_byAlignText, 7) ? eTextAlign.OriginalPtVerticalAlignment : eTextAlign.E_ALIGN_CENTER;
             }
             else if (BitOperations.GetBitAtPosition(a_byAlignText, 5))
             {
-                textCDC.TextAlignVertical = eTextAlign.BottomAlignment;
+                textCDC.TextAlignVertical = eTextAlign.E_ALIGN_BOTTOM;
             }
         }
 
@@ -966,19 +966,19 @@ namespace WindOINV3.Serialization.Shapes
             switch (a_byMagnification)
             {
                 case 0x00:
-                    eMag = eMagnification.x3;
+                    eMag = eMagnification.E_MAGNIFICATION_3;
                     break;
                 case 0x01:
-                    eMag = eMagnification.x5;
+                    eMag = eMagnification.E_MAGNIFICATION_5;
                     break;
                 case 0x02:
-                    eMag = eMagnification.x6;
+                    eMag = eMagnification.E_MAGNIFICATION_6;
                     break;
                 case 0x03:
-                    eMag = eMagnification.x7;
+                    eMag = eMagnification.E_MAGNIFICATION_7;
                     break;
                 case 0x04:
-                    eMag = eMagnification.x8;
+                    eMag = eMagnification.E_MAGNIFICATION_8;
                     break;
                 case 0x05:
                     eMag = eMagnification.x9;
@@ -993,7 +993,7 @@ namespace WindOINV3.Serialization.Shapes
                     eMag = eMagnification.x12;
                     break;
                 default:
-                    eMag = eMagnification.x5;
+                    eMag = eMagnification.E_MAGNIFICATION_5;
                     break;
             }
             return eMag;

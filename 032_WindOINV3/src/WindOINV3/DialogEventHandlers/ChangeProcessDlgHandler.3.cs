@@ -8,39 +8,23 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using WindLDR.CommonExceptions;
 using WindLDR.CommonInterfaces;
-using WindLDR.DLR;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.MessageHandler;
-using WindLDR.WLRN_FIU;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
-using WindOINV3.Common.CDC.Enums;
 using WindOINV3.Common.KeyBrowserDataClasses;
 using WindOINV3.Common.KeyBrowserDataClasses.KeyBrowserKeyCodes;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Data.DataObjects.Chart;
-using WindOINV3.Data.DataObjects.CSV;
-using WindOINV3.Data.DataObjects.FIU;
-using WindOINV3.Data.DataObjects.Hinet;
-using WindOINV3.Data.DataObjects.KeyButton;
-using WindOINV3.Data.DataObjects.MultimediaFunction;
-using WindOINV3.Data.DataObjects.Pane;
-using WindOINV3.Data.DataObjects.Printer;
 using WindOINV3.Data.DataObjects.Screen;
-using WindOINV3.Data.DataObjects.Sound;
-using WindOINV3.Data.DataObjects.Tag;
-using WindOINV3.Data.DataObjects.XYGP;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.Collections;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.FontManager.Fonts;
 using WindOINV3.Global;
 using WindOINV3.ProjectDB;
-using WindOINV3.Serialization.Configuration;
 using WindOINV3.TriggerConditionManager;
-using WindOINV3.TriggerConditionManager.FIU;
 using WindOINV4.TagManager;
 using WindOINV4.WindLDRManager;
 using WindOINV4.WNVHelp;
@@ -523,7 +507,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isInterfaceSupported = false;
             switch (interfacePort)
             {
-                case ePort.RS232:
+                case ePort.E_RS232C:
                     isInterfaceSupported = isRS232Support;
                     break;
                 case ePort.E_RS485_422_2WIRE:

@@ -7,14 +7,11 @@ using WindLDR.Globals;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.KeyBrowserDataClasses;
-using WindOINV3.Common.Resources;
-using WindOINV3.Common.Utilities;
 using WindOINV3.Common.Factory;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.DialogManager;
 using WindOINV3.ProjectDB;
 
-using CommonExceptions;
 using DevComponents.DotNetBar;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Enums;
@@ -1052,7 +1049,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Interfaces marked Not_Used and interfaces on ports other than COM2..COM5 never
                 // affect the two buttons.
-                if (WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol != eSelectableProtocol.NotUsed)
+                if (WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol != eSelectableProtocol.E_PROTOCOL_NA)
                 {
                     if (WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol == eSelectableProtocol.COM2 ||
                         WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol == eSelectableProtocol.COM3 ||

@@ -10,7 +10,6 @@ using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.DialogManager;
 using WindOINV3.ProjectDB;
-using WindOINV3.SymbolLibrary.DataMembers;
 using System.Drawing;
 using WindOINV3.ConfigurationManager;
 using WindLDR.Globals.Enums;
@@ -195,7 +194,7 @@ namespace WindOINV3.DialogEventHandlers
             // user cancels later.
             if (fillComponent.SelectedFillPattern == WindOINV3.CDC.ePattern.E_NONE) //if the component has no pattern, then we need to load a default pattern from the dialog
             {
-                fillComponent.SelectedFillPattern = WindOINV3.CDC.ePattern.SOLID;
+                fillComponent.SelectedFillPattern = WindOINV3.CDC.ePattern.E_FORE100;
             }
 
             paintShapeDialog.patternPicker.SelectedPattern = fillComponent.SelectedFillPattern;

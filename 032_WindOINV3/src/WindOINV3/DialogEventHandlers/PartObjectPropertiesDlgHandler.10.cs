@@ -19,9 +19,6 @@ using WindOINV3.FontManager;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 using WindOINV3.TriggerConditionManager;
 
-using WindOINV4.MessageHandler;
-using WindOINV4.PopupAlarmWindowConfigHandler;
-using WindOINV4.PropertyHandler;
 using WindOINV4.TagManager;
 using WindOINV4.WCFNetNamedPipeService;
 using WindOINV4.WNVHelp;
@@ -541,7 +538,7 @@ namespace WindOINV3.DialogEventHandlers
 
 			// This sets the checked option even when IsVisible is false, so the saved choice is
 			// restored regardless of visibility.
-			if (this.initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition == eWhileNotSatisfyingCondition.DoNotDisplayMessage)
+			if (this.initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition == eWhileNotSatisfyingCondition.E_NOT_DISPLAY_DATA)
 			{
 				this.triggerConditionPropertiesTabPage.rdoNotDisplayMessage.Checked = true;
 			}
@@ -559,7 +556,7 @@ namespace WindOINV3.DialogEventHandlers
 			this.triggerConditionPropertiesTabPage.rdNotUpdatePictureDisplay.Visible = IsVisible;
 			this.triggerConditionPropertiesTabPage.rdNotShowPictureDisplay.Visible = IsVisible;
 
-			if (this.initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition == eWhileNotSatisfyingCondition.DoNotUpdatePictureDisplay)
+			if (this.initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition == eWhileNotSatisfyingCondition.E_NOT_UPGRADE_DATA)
 			{
 				triggerConditionPropertiesTabPage.rdNotUpdatePictureDisplay.Checked = true;
 			}

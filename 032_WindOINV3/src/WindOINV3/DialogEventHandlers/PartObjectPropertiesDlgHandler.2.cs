@@ -7,15 +7,11 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV3.GraphicsEdit;
 using WindOINV3.CDC;
 using WindOINV3.RepManager;
-using WindOINV3.PartsDataDB.DBOperations;
-using WindOINV3.PartsDataDB.DataSet;
 using WindOINV3.DialogManager;
 using WindOINV3.ProjectDB;
 using WindOINV3.DeviceCommunication;
-using WindOINV3.Common.TagManager;
 using WindOINV3.Global;
 using WindOINV3.TriggerConditionManager;
 using UIHelper = WindOINV3.DialogManager.UIHelper;
@@ -844,7 +840,7 @@ namespace WindOINV3.DialogEventHandlers
                 case ObjectListDisplayItem.ITEM_NAME:
                     break;
 
-                case ObjectListDisplayItem.ObjectType:
+                case ObjectListDisplayItem.ITEM_TYPE:
                     break;
 
                 case ObjectListDisplayItem.Comment:

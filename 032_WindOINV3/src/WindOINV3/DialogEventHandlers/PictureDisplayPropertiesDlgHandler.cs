@@ -19,9 +19,6 @@ using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.DialogManager;
 using WindOINV3.DialogManager.Properties;
 using WindOINV3.DialogManager.UserControls.DataDisplay;
-using WindOINV3.DialogManager.UserControls.DataDisplay.Value;
-using WindOINV3.DialogManager.UserControls.Value;
-using WindOINV3.DialogManager.UserControls.Value.Scale;
 using WindOINV3.PictureManager;
 using WindOINV3.PictureManager.Handlers;
 using WindOINV3.ProjectDB;
@@ -86,7 +83,7 @@ namespace WindOINV3.DialogEventHandlers {
             // shows in both.
             this.initialPartLabelCDC = (PictureDisplayCDC)pictureDisplayCDC_LocalCopy.Clone();
             this.newPartLabelCDC = pictureDisplayCDC_LocalCopy;
-            this.newPartLabelCDC.EntityType = eEntityType.PartImage;
+            this.newPartLabelCDC.EntityType = eEntityType.E_PICTUREDISPLAY;
 
             Init();
         }

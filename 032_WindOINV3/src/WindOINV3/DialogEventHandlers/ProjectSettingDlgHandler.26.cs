@@ -14,7 +14,6 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar.Controls;
 using WindOINV4.WCFNetNamedPipeService;
 using WindOINV3.Serialization484;
-using WindOINV3.GlobalPropertySheetManager;
 
 namespace WindOINV3.DialogEventHandlers
 {
@@ -481,9 +480,9 @@ namespace WindOINV3.DialogEventHandlers
                         if (bStructProtocolStatus.isCanUseWifi)
                             projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.WIFIDATAEXCHAGEPROTOCOL));
                         break;
-                    case eSelectableProtocol.SPEAKERPROTOCOL:
+                    case eSelectableProtocol.E_PROTOCOL_USB_SPEAKER:
                         if (bStructProtocolStatus.isCanUseSpeaker)
-                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.SPEAKERPROTOCOL));
+                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.E_PROTOCOL_USB_SPEAKER));
                         break;
                 }
             }

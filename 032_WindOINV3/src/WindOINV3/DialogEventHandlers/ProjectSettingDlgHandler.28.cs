@@ -2,25 +2,13 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.DialogManager;
 using WindOINV3.DialogManager;
 
 using WindOINV3.Common;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.Common.ScreenEntityManager;
-using WindOINV3.Common.Utility.FBDInterface;
-using WindOINV3.Common.TagsManager;
-using WindOINV3.DialogManager.CommunicationSetting.OILink;
-using WindOINV3.DialogManager.CommunicationSetting.SerialInterface;
-using WindOINV3.DialogManager.CommunicationSetting.MCProtocol;
-using WindOINV3.DialogManager.CommunicationSetting.UserProtocol;
-using WindOINV3.DialogManager.CommunicationSetting;
-using WindOINV3.DataProvider;
 using WindOINV3.CDC;
-using WindOINV3.ModuleManager;
 using static WindOINV3.NV3Serialization.NV3Reader;
-using WindOINV3.NV3Serialization;
 using WindOINV3.Serialization;
 
 namespace WindOINV3.DialogEventHandlers
@@ -318,7 +306,7 @@ namespace WindOINV3.DialogEventHandlers
                     projectSettingCDC.OILinkBaudRate = eBaudRate.E_115200;
                     (objInterfaceBaseCDC as OILinkInterfaceCDC).BaudRate = eBaudRate.E_115200;
                     break;
-                case eCommunicationInterfaceType.INTERFACE_1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     {
                         switch (eProtocol)
                         {
@@ -358,7 +346,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.INTERFACE_2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     {
                         switch (eProtocol)
                         {
@@ -394,7 +382,7 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                     }
 
-                case eCommunicationInterfaceType.INTERFACE_3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     {
                         switch (eProtocol)
                         {
@@ -441,7 +429,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (eCommInterface)
             {
-                case eCommunicationInterfaceType.INTERFACE_1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     {
                         switch (eProtocol)
                         {
@@ -476,7 +464,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.INTERFACE_2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     {
                         switch (eProtocol)
                         {
@@ -509,7 +497,7 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                     }
 
-                case eCommunicationInterfaceType.INTERFACE_3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     {
                         switch (eProtocol)
                         {

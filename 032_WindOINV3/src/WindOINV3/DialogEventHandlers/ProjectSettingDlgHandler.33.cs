@@ -13,10 +13,7 @@ namespace WindOINV3.DialogEventHandlers
 
     using DevComponents.DotNetBar;
 
-    using WindLDR.Drawing;
-    using WindLDR.Global;
     using WindLDR.Globals;
-    using WindLDR.NV4Converter;
 
     using WindOINV3.CDC;
     using WindOINV3.Common;
@@ -49,7 +46,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (eCommInterface)
             {
-                case eCommunicationInterfaceType.COM1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     switch (eProtocol)
                     {
                         case eSelectableProtocol.ProgramTool:
@@ -92,7 +89,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.COM2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     switch (eProtocol)
                     {
                         case eSelectableProtocol.ProgramTool:
@@ -125,7 +122,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.COM3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     switch (eProtocol)
                     {
                         case eSelectableProtocol.ProgramTool:
@@ -170,7 +167,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (eCommInterface)
             {
-                case eCommunicationInterfaceType.COM1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     switch (eProtocol)
                     {
                         case eSelectableProtocol.ProgramTool:
@@ -204,7 +201,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.COM2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     switch (eProtocol)
                     {
                         case eSelectableProtocol.ProgramTool:
@@ -235,7 +232,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.COM3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     switch (eProtocol)
                     {
                         case eSelectableProtocol.ProgramTool:
@@ -277,7 +274,7 @@ namespace WindOINV3.DialogEventHandlers
                 // the dialog controls and objLocalEthernetInterface unchanged.
                 switch (a_eProtocol)
                 {
-                    case eSelectableProtocol.NONE:
+                    case eSelectableProtocol.E_PROTOCOL_NA:
                     case eSelectableProtocol.ProgramTool:
                     case eSelectableProtocol.SerialProxy:
                     case eSelectableProtocol.LSLGBUCier:

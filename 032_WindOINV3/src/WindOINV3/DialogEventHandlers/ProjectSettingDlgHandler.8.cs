@@ -7,9 +7,6 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using ConfigurationManager.Helpers;
-using CrossReference.ParserAlgo;
-using Crosstable;
 using Data.Core;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
@@ -20,12 +17,10 @@ using WindLDR.Globals.Enums;
 using WindOINV3.CDC;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CommonInterface;
-using WindOINV3.Common.Helpers;
 using WindOINV3.DialogManager;
 using WindOINV3.DialogManager.UserControls.ProjectSetting;
 using WindOINV3.ProjectDB;
 using WindOINV3.Serialization;
-using WindOINV3.Serialization484.CDCValidation;
 using WindOINV4.CommonDialog;
 using WindOINV4.MonitorManager;
 using WindOINV4.TagManager;
@@ -53,7 +48,7 @@ namespace WindOINV3.DialogEventHandlers
                     // The combo index is one-based against the driver list: None is excluded here,
                     // and every other entry n maps to tempCommunicationDriverCDCList[n - 1]. A
                     // driver with an empty protocol is treated like None and the row is blanked.
-                    if (index != eExternalDeviceCommunication.NONE && !string.IsNullOrEmpty(tempCommunicationDriverCDCList[(int)index - 1].Protocol))
+                    if (index != eExternalDeviceCommunication.DISABLED && !string.IsNullOrEmpty(tempCommunicationDriverCDCList[(int)index - 1].Protocol))
                     {
                         string protocol = tempCommunicationDriverCDCList[(int)index - 1].Protocol;
                         ConfigurationDataBase.Default.OItypeData.QueryDriverDevTableFilename(protocol);
@@ -181,7 +176,7 @@ namespace WindOINV3.DialogEventHandlers
             // The device name always falls back to the row ID; the name cell is greyed only when
             // the communication setting is None.
             projectSettingDialog.dgvNetworkList.Rows[selectedRowOnDoubleClick].Cells["ExternalDeviceName"].Value = projectSettingDialog.dgvNetworkList.Rows[selectedRowOnDoubleClick].Cells["ExternalDeviceID"].Value;
-            if (GetCmbBxExternalDeviceComm(projectSettingDialog.dgvNetworkList.Rows[selectedRowOnDoubleClick].Cells["ExternalDeviceCommunication"].Value.ToString()) == eExternalDeviceCommunication.NONE)
+            if (GetCmbBxExternalDeviceComm(projectSettingDialog.dgvNetworkList.Rows[selectedRowOnDoubleClick].Cells["ExternalDeviceCommunication"].Value.ToString()) == eExternalDeviceCommunication.DISABLED)
             {
                 //Set  device name colour to Gray for unspecified
                 projectSettingDialog.dgvNetworkList.Rows[selectedRowOnDoubleClick].Cells["ExternalDeviceName"].Style.BackColor = Color.LightGray;
@@ -349,7 +344,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     if (isToUpdate)
                     {
-                        projectSettingDialog.dgvNetworkList.Rows[i].Cells["ExternalDeviceCommunication"].Value = Helper.GetStringForExternalDeviceCommunication(eExternalDeviceCommunication.NONE);
+                        projectSettingDialog.dgvNetworkList.Rows[i].Cells["ExternalDeviceCommunication"].Value = Helper.GetStringForExternalDeviceCommunication(eExternalDeviceCommunication.DISABLED);
                         SetRowToZeroValues(i);
 
                         // ParameterInfo is written back into the array after editing, so the
@@ -527,7 +522,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void ShowHideBtnImportTagFiles(eExternalDeviceCommunication tempExternalDeviceComm)
         {
-            if (tempExternalDeviceComm == eExternalDeviceCommunication.NONE)
+            if (tempExternalDeviceComm == eExternalDeviceCommunication.DISABLED)
             {
                 tagFileGroup.Visible = false;
                 dravevioTotalFlowConfigApp.Visible = false;
