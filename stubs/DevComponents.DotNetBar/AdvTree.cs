@@ -45,6 +45,7 @@ namespace DevComponents.AdvTree
         public event TreeNodeMouseEventHandler NodeClick, NodeDoubleClick, NodeMouseDown;
         public event CellEditEventHandler AfterCellEdit;
         public event TreeDragFeedbackEventHander NodeDragFeedback;
+        public event TreeDragDropEventHandler BeforeNodeDrop;
         public event EventHandler NodeDragStart, SelectedIndexChanged, SelectionChanged;
         public event ScrollEventHandler Scroll;
 
@@ -127,6 +128,17 @@ namespace DevComponents.AdvTree
             var args = new TreeDragFeedbackEventArgs { Effect = e.AllowedEffect & DragDropEffects.Move, InsertPosition = target?.Index ?? Nodes.Count };
             NodeDragFeedback?.Invoke(this, args);
             e.Effect = args.Effect;
+        }
+
+        protected override void OnDragDrop(DragEventArgs e)
+        {
+            if (e.Data.GetData(typeof(Node)) is Node)
+            {
+                var args = new TreeDragDropEventArgs();
+                BeforeNodeDrop?.Invoke(this, args);
+                if (args.Cancel) return;
+            }
+            base.OnDragDrop(e);
         }
 
         protected override void WndProc(ref Message m)
@@ -229,9 +241,14 @@ namespace DevComponents.AdvTree
 
         protected override void InsertItem(int index, Node item)
         {
+            // A list without a tree behind it, such as SelectedNodes, leaves the node where it is.
+            if (target == null)
+            {
+                base.InsertItem(index, item);
+                return;
+            }
             item.Owner?.Remove(item);
             base.InsertItem(index, item);
-            if (target == null) return;
             item.Owner = this;
             Place(item);
         }
@@ -365,4 +382,6 @@ namespace DevComponents.AdvTree
     public delegate void TreeDragFeedbackEventHander(object sender, TreeDragFeedbackEventArgs e);
 
     public class TreeDragDropEventArgs : CancelEventArgs { }
+
+    public delegate void TreeDragDropEventHandler(object sender, TreeDragDropEventArgs e);
 }

@@ -2,12 +2,8 @@ using System;
 using System.Windows.Forms;
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Common.DataType;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.Common.Structures;
-using WindOINV3.Common.Utilities;
 using WindOINV3.ConfigurationManager;
-using WindOINV3.ConfigurationManager.Manager;
 using WindOINV3.DialogManager;
 using WindOINV3.DialogManager.UserControls;
 using WindOINV3.DialogManager.UserControls.Chart;
@@ -667,16 +663,16 @@ namespace WindOINV3.DialogEventHandlers
             eLineSize size = LineChartCDC_LocalCopy.LineSize;
             switch (size)
             {
-                case eLineSize.LINE_SIZE_ONE_DOT:
+                case eLineSize.E_1DOT:
                     lineChartPropertyXAxisTabPage.cmbLineSize.SelectedIndex = 0;
                     break;
-                case eLineSize.LINE_SIZE_TWO_DOT:
+                case eLineSize.E_2DOT:
                     lineChartPropertyXAxisTabPage.cmbLineSize.SelectedIndex = 1;
                     break;
-                case eLineSize.LINE_SIZE_THREE_DOT:
+                case eLineSize.E_3DOT:
                     lineChartPropertyXAxisTabPage.cmbLineSize.SelectedIndex = 2;
                     break;
-                case eLineSize.LINE_SIZE_FIVE_DOT:
+                case eLineSize.E_5DOT:
                     lineChartPropertyXAxisTabPage.cmbLineSize.SelectedIndex = 3;
                     break;
                 default:

@@ -2,22 +2,13 @@
 
 using System;
 using System.Windows.Forms;
-using TALVINIA.WNV.Common;
-using TALVINIA.WNV.ConfigurationManager;
-using TALVINIA.WNV.DialogManager;
-using TALVINIA.WNV.Drawing;
 using TALVINIA.WNV.ExceptionManager;
-using TALVINIA.WNV.PictureManager;
-using TALVINIA.WNV.PictureManager.GlobalVariableDeclaration;
-using TALVINIA.WNV.ProjectDB;
-using TALVINIA.WNV.RepresentationManager;
-using TALVINIA.WNV.Serialization;
+using ErrorLogHandler = TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.DialogManager;
 using WindOINV3.Drawing;
-using WindOINV4.NV4Converter.DatasetCreationModule;
 using WindOINV4.TagManager;
 
 #endregion "USING"
@@ -103,11 +94,11 @@ namespace WindOINV3.DialogEventHandlers
                 eEntityType.LECTOR_IMPULSIONAL == initialPartLabelCDC.EntityType)
             {
                 // Any stored value other than the first two selects the "not show" radio button.
-                if (eWhileNotSatisfyingCondition.DontDisplayNumericalData == initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition)
+                if (eWhileNotSatisfyingCondition.E_NOT_DISPLAY_DATA == initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition)
                 {
                     this.triggerConditionPropertiesTabPage.rdNotDisplayNumericData.Checked = true;
                 }
-                else if (eWhileNotSatisfyingCondition.DontUpdateTheLatestData == initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition)
+                else if (eWhileNotSatisfyingCondition.E_NOT_UPGRADE_DATA == initialPartLabelCDC.TriggerConditionCDC.WhileNotSatisfyingCondition)
                 {
                     this.triggerConditionPropertiesTabPage.rdNotUpdateNumericalData.Checked = true;
                 }

@@ -6,22 +6,13 @@ using WindOINV3.Common;
 using GenericCategory = WindOINV3.Common.MonitorCommonTempDataCategory.GenericCategory;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.ProjectDB;
-using TALVINIA.WNV.ExceptionManager.MessageHandler;
-using WindOINV3.MonitorManager.MonitorSerialConfig;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV3.Common.OperationInfo;
-using WindOINV3.NV4Converter.DataTypes;
-using WindOINV3.Common.ErrorCode;
-using WindOINV3.Common.Utilities;
-using WindOINV4.MessageHandler;
-using WindOINV4.CommonDialog.DialogCallErrorLog;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.Serialization;
 using WindOINV3.Global;
 using System.Linq;
 using System;
 using WindOINV3.ConfigurationManager;
-using WindOINV4.Receiving;
 using WindOINV4.WindLDRManager;
 using WindLDR.Globals.Enums;
 
@@ -555,7 +546,7 @@ namespace WindOINV3.DialogEventHandlers
                         // general one and the COM 422 one.
                         if (eCurInterface == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1)
                         {
-                            SetSerialInterface(eCurInterface, 1, ePort.RS232);
+                            SetSerialInterface(eCurInterface, 1, ePort.E_RS232C);
                         }
                         else if (eCurInterface == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2)
                         {
