@@ -479,22 +479,22 @@ namespace WindLDR.DataClasses
                                         IRungElement rungElement, ISymbolTable symbolTable,
                                         int rungIndex, ref int operandsConverted)
         {
-            // Subroutine, label and jump coils return early and keep their operands as they are.
-            // The read-communication coil rewrites its embedded operands and then continues to the
+            // Line, power rail and bookmark elements return early and keep their operands as they are.
+            // The character display coil rewrites its embedded operands and then continues to the
             // general operand loop below.
             int coilType = rungElement.GetCoilType();
             IConfigurationManager configManager = ConfigurationManager.Instance;
             switch (coilType)
             {
-                case (int)Enums.EnumCursor.SUBROUTINE:
-                case (int)Enums.EnumCursor.LOCALSUBROUTINE:
-                case (int)Enums.EnumCursor.SUBROUTINERETURN:
-                case (int)Enums.EnumCursor.LOCALSUBROUTINERETURN:
-                case (int)Enums.EnumCursor.LABEL:
-                case (int)Enums.EnumCursor.LOCALLABEL:
-                case (int)Enums.EnumCursor.LABELJUMP:
+                case Globals.Constants.CoilTypes.HorizontalLine:
+                case Globals.Constants.CoilTypes.ContinuationLinePrev:
+                case Globals.Constants.CoilTypes.ContinuationLineNext:
+                case Globals.Constants.CoilTypes.VerticalLine:
+                case Globals.Constants.CoilTypes.LeftPowerRail:
+                case Globals.Constants.CoilTypes.RightPowerRail:
+                case Globals.Constants.CoilTypes.Bookmark:
                     return;
-                case (int)Enums.EnumCursor.READ_FROMTOEX_COIL:
+                case Globals.Constants.CoilTypes.CharacterDisplay:
                     for (int i = 0; i < rungElement.GetCommunicationDataItemsInContainer(); i++)
                     {
                         string cData = rungElement.GetCommunicationData(i);
@@ -511,7 +511,7 @@ namespace WindLDR.DataClasses
                             {
                                 OperandStruct opStruct = new OperandStruct { AllocationNumber = priorOperand };
 
-                                Enums.EnumOperandTypes convertedPriorOperand = configManager.GetValidTimerCounterType(((int)Enums.EnumCursor.READ_FROMTOEX).ToString(), "1", rungElement.DataType, priortyOperandType);
+                                Enums.EnumOperandTypes convertedPriorOperand = configManager.GetValidTimerCounterType(Globals.Constants.CursorTypes.CDISP.ToString(), "1", rungElement.DataType, priortyOperandType);
 
                                 bool isConverted = ConvertOperand(opStruct, convertedPriorOperand, symbolTable);
 
@@ -564,8 +564,8 @@ namespace WindLDR.DataClasses
                         {
                             switch (cursorID)
                             {
-                                case (int)Enums.EnumCursor.RDH:
-                                case (int)Enums.EnumCursor.RDT:
+                                case Globals.Constants.CursorTypes.RUNA:
+                                case Globals.Constants.CursorTypes.STPA:
                                     // When the first operand is a time field, these instructions
                                     // use the next tag slot.
                                     if (rungElement.GetOperand(0).EnumOperandFieldType == Enums.EnumOperandFieldType.Time)
@@ -573,8 +573,8 @@ namespace WindLDR.DataClasses
                                         ++tagIndex;
                                     }
                                     break;
-                                case (int)Enums.EnumCursor.RDD:
-                                case (int)Enums.EnumCursor.RDT609:
+                                case Globals.Constants.CursorTypes.TADD:
+                                case Globals.Constants.CursorTypes.TSUB:
                                     // When the first operand's allocation is "1", the tag slot
                                     // moves by three.
                                     if (GlobalFunctions.GetAllocationNumberFromOperand(rungElement.GetOperand(0)).Equals("1"))
