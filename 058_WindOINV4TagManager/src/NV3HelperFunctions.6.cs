@@ -8,7 +8,6 @@ using WindLDR.Globals.Functions;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using TCE;
 using WindLDR.Globals;
-using WindLDR.Data.Common;
 using System.Globalization;
 using Common.Defines;
 using TCE.ICore.Data;

@@ -8,7 +8,6 @@ using WindLDR.GlobalPropertySheetManager.Controls;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
 using FBD.CommonEnumerations;
-using ConfigurationManagement;
 
 namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators
 {

@@ -12,7 +12,6 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.RungManagement;
-using ConfigurationManagement;
 using UICommonClasses = WindLDR.Globals;
 
 namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
