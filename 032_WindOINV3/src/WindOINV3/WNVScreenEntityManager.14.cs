@@ -26,6 +26,7 @@ using WindOINV3.Data.DataObjects.Screen;
 using Data.Core;
 using WindOINV4.TagManager;
 using WINDLDR;
+using WindOINV3.PictureManager.Handlers;
 
 
 namespace WindOINV3

@@ -54,7 +54,7 @@ namespace WindOINV3
         {
             if (drawScreen == null)
             {
-                drawScreen = WindOINV3.Data.WNVManager.Default.ActiveScreen;
+                drawScreen = WNVManager.Default.ActiveScreen;
             }
 
             switch (temp.ComponentType)

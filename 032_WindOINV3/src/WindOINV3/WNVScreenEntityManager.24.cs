@@ -166,7 +166,7 @@ namespace WindOINV3
             }
         }
 
-        private static void RegisterUpdatedTriggCondition(Dictionary<ulong, RegCondtnOccuranceData.sRegCondtnOccuranceData> regTrigCondtnMap, IComponent comp, bool isDelete)
+        private static void RegisterUpdatedTriggCondition(Dictionary<ulong, RegCondtnOccuranceData.sRegCondtnOccuranceData> regTrigCondtnMap, IComponent comp, bool isDelete = false)
         {
             if (comp is PartObjectComponent)
             {

@@ -20,7 +20,6 @@ using WNVConfiguration = WindLDR.Configuration;
 using System.Windows.Forms;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV3.DialogEventHandlers;
-using CommonInterfaces = WindOINV3.Common;
 
 using DevComponents.DotNetBar;
 using WindOINV3.Windows;
@@ -296,7 +295,7 @@ namespace WindOINV3
                 {
                     // The draw wrappers are unwrapped into their data components, because the
                     // multi-edit dialog works on data, not on drawing objects.
-                    DataComponents<CommonInterfaces.IComponent> compList = new DataComponents<CommonInterfaces.IComponent>();
+                    DataComponents<WindOINV3.Common.IComponent> compList = new DataComponents<WindOINV3.Common.IComponent>();
                     foreach (IDrawComponent drawComp in WNVManager.Default.ActiveScreen.SelectedComponents.List)
                     {
                         compList.List.Add(drawComp.GetComponent());
@@ -387,8 +386,8 @@ namespace WindOINV3
                                         ((GroupComponent)WNVManager.Default.ActiveScreen.SelectedEntity.GetComponent()).SpecialGroupComponentType = null;
                                         // The group's members are copied into a new list, so the
                                         // dialog never iterates the group's own collection.
-                                        DataComponents<CommonInterfaces.IComponent> compList = new DataComponents<CommonInterfaces.IComponent>();
-                                        foreach (CommonInterfaces.IComponent subComp in ((GroupComponent)WNVManager.Default.ActiveScreen.SelectedEntity.GetComponent()).ComponentList)
+                                        DataComponents<WindOINV3.Common.IComponent> compList = new DataComponents<WindOINV3.Common.IComponent>();
+                                        foreach (WindOINV3.Common.IComponent subComp in ((GroupComponent)WNVManager.Default.ActiveScreen.SelectedEntity.GetComponent()).ComponentList)
                                         {
                                             compList.List.Add(subComp);
                                         }

@@ -21,6 +21,7 @@ using TCE.ICore;
 using TCE.ICore.Interfaces;
 using System.Linq;
 using WINDLDR;
+using WindOINV3.RepManager;
 
 
 namespace WindOINV3
