@@ -3,6 +3,10 @@ using System.IO;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Serialization;
+using WindOINV3.CDC;
+using WindOINV3.Common.HelperClasses;
+using WindOINV3.Serialization.DataSetting;
+using WindOINV3.Serialization484.Tools;
 using Xunit;
 
 namespace WindLDR.Tests
@@ -72,6 +76,77 @@ namespace WindLDR.Tests
                     var error = Assert.Throws<Exception>(() => new SubroutineHeaderSerializer().ReadHeaderFromSubroutineFile(stream));
                     Assert.Equal("File Format is Incorrect", error.Message);
                 }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    
+
+        [Fact]
+        public void BccSumCheckSetting_WrittenAndReadBack_KeepsTwoDigitsWithoutLeadingZeros()
+        {
+            var setting = new DataSettingBCCCDC
+            {
+                CalculationStartPosition = 3,
+                DataSettingCalculationType = eDataSettingCalculationType.sumCheck,
+                DataSettingConversionType = eDataSettingConversionType.decimal_withPaddingZeroes,
+                Digits = 4,
+                EndPosition = 9
+            };
+            var written = new DataSettingBCCSO();
+            written.SetData(eCommandType.E_COMMAND_TYPE_TXD, setting);
+
+            using (var stream = new MemoryStream())
+            {
+                var writer = new BinaryWriterEx(stream);
+                written.WriteData(ref writer);
+                writer.Flush();
+                Assert.Equal(written.GetObjectSize(), (int)stream.Length);
+
+                stream.Position = 0;
+                var reader = new BinaryReaderEx(stream);
+                Assert.Equal(2, reader.ReadByte());
+                var read = new DataSettingBCCSO();
+                read.ReadData(ref reader);
+                DataSettingBaseCDC back = new DataSettingBCCCDC();
+                read.GetData(eCommandType.E_COMMAND_TYPE_TXD, ref back);
+
+                var bcc = (DataSettingBCCCDC)back;
+                Assert.Equal(3, bcc.CalculationStartPosition);
+                Assert.Equal(eDataSettingCalculationType.sumCheck, bcc.DataSettingCalculationType);
+                // A sum check always keeps two digits and drops the leading zeros.
+                Assert.Equal(2, bcc.Digits);
+                Assert.Equal(eDataSettingConversionType.decimal_withNoPaddingZeroes, bcc.DataSettingConversionType);
+                Assert.Equal(9, bcc.EndPosition);
+            }
+        }
+    
+
+        [Fact]
+        public void OlderVersionDeviceList_ReadsOnlyTheNamedSection_FirstSymbolPerHexId()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(path,
+                    "[PLC]\n" +
+                    "; comment\n" +
+                    "$PLCDevice1,001,P,10,0,4,0,0,7 ,0,0,1,0,0, 0,0,0\n" +
+                    "$PLCDevice2,002,Q,10,0,4,0,0,7 ,0,0,1,0,0, 0,0,0\n" +
+                    "$PLCDevice3\uFF0C003\uFF0CD\uFF0C9B,0,4,0,0,7,0,0,1,0,0,0,0,0\n" +
+                    "$PLCDevice4,004,X,20\n" +
+                    "[OTHER]\n" +
+                    "$PLCDevice5,005,M,30,0,4,0,0,7 ,0,0,1,0,0, 0,0,0\n");
+
+                var devices = new SIFReader484().Read(path, "PLC");
+
+                Assert.Equal(2, devices.Count);
+                Assert.Equal(0x10, devices[0].DeviceID);
+                Assert.Equal("P", devices[0].Symbol);
+                Assert.Equal(0x9B, devices[1].DeviceID);
+                Assert.Equal("D", devices[1].Symbol);
             }
             finally
             {
