@@ -16,8 +16,8 @@ using Xunit;
 
 namespace WindLDR.Tests
 {
-    // Parked (.pending) until 002 (and 042 with it) is in the build: 002 waits on base's
-    // EnumInstructions, which 046's TagValidator names. Rename to .cs in the commit that brings them in.
+    // Parked (.pending) until 002 (and 042 with it) is in the build: since e37057d they compile (no
+    // error left in them), and the next grow brings them in. Rename to .cs in that commit.
     public class LadderInstructionTests
     {
         [Fact]
