@@ -140,16 +140,20 @@ namespace WindLDR.PLCCommunication
         /// </summary>
         protected byte[] BuildCommand(params byte[] commandBytes)
         {
+            return BuildFrame(NON_DISCONTINUE, commandBytes);
+        }
+
+        /// <summary>
+        /// ENQ, device number, the continue flag, the body, BCC and CR.
+        /// </summary>
+        byte[] BuildFrame(byte continueFlag, byte[] body)
+        {
             List<byte> command = new List<byte>();
-            byte[] deviceNumber = Encoding.ASCII.GetBytes(string.Format("{0:X2}", GetDeviceNumber()));
             command.Add(cENQ);
-            command.Add(deviceNumber[0]);
-            command.Add(deviceNumber[1]);
-            command.Add(NON_DISCONTINUE);
-            command.AddRange(commandBytes);
-            byte[] bcc = Encoding.ASCII.GetBytes(string.Format("{0:X2}", CalculateBCC(command.ToArray())));
-            command.Add(bcc[0]);
-            command.Add(bcc[1]);
+            command.AddRange(Ascii(string.Format("{0:X2}", GetDeviceNumber())));
+            command.Add(continueFlag);
+            command.AddRange(body);
+            command.AddRange(Ascii(string.Format("{0:X2}", CalculateBCC(command.ToArray()))));
             command.Add(eCR);
             return command.ToArray();
         }
@@ -805,20 +809,9 @@ namespace WindLDR.PLCCommunication
         /// </summary>
         public virtual byte[] ProgramTransferRequestCommand(byte readWrite, byte transferMode, int programSize)
         {
-            List<byte> command = new List<byte>();
-            byte[] deviceNumber = Ascii(string.Format("{0:X2}", GetDeviceNumber()));
-            command.Add(cENQ);
-            command.Add(deviceNumber[0]);
-            command.Add(deviceNumber[1]);
-            command.Add(DISCONTINUE);
-            command.Add(readWrite);
-            command.Add(transferMode);
-            command.AddRange(Ascii(string.Format("{0:X8}", programSize)));
-            byte[] bcc = Ascii(string.Format("{0:X2}", CalculateBCC(command.ToArray())));
-            command.Add(bcc[0]);
-            command.Add(bcc[1]);
-            command.Add(eCR);
-            return command.ToArray();
+            List<byte> body = new List<byte> { readWrite, transferMode };
+            body.AddRange(Ascii(string.Format("{0:X8}", programSize)));
+            return BuildFrame(DISCONTINUE, body.ToArray());
         }
 
         /// <summary>
