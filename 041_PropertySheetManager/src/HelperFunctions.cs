@@ -313,23 +313,17 @@ namespace WindLDR.DialogManager
         #region Data types
 
         /// <summary>
+        /// The data types that have a name in the data type lists.
+        /// </summary>
+        static readonly EnumDataTypes[] ListedDataTypes = { EnumDataTypes.Word, EnumDataTypes.Integer, EnumDataTypes.Double,
+            EnumDataTypes.Long, EnumDataTypes.Float, EnumDataTypes.Decimal, EnumDataTypes.Bit };
+
+        /// <summary>
         /// The name a data type has in the data type lists.
         /// </summary>
         public static string SelectDataType(EnumDataTypes dataType)
         {
-            switch (dataType)
-            {
-                case EnumDataTypes.Word:
-                case EnumDataTypes.Integer:
-                case EnumDataTypes.Double:
-                case EnumDataTypes.Long:
-                case EnumDataTypes.Float:
-                case EnumDataTypes.Decimal:
-                case EnumDataTypes.Bit:
-                    return XMLResourceManager.Default.GetMLString("IDS_" + dataType);
-                default:
-                    return string.Empty;
-            }
+            return Array.IndexOf(ListedDataTypes, dataType) >= 0 ? XMLResourceManager.Default.GetMLString("IDS_" + dataType) : string.Empty;
         }
 
         /// <summary>
@@ -341,8 +335,7 @@ namespace WindLDR.DialogManager
             {
                 return EnumDataTypes.NoDataType;
             }
-            foreach (EnumDataTypes type in new[] { EnumDataTypes.Word, EnumDataTypes.Integer, EnumDataTypes.Double,
-                EnumDataTypes.Long, EnumDataTypes.Float, EnumDataTypes.Decimal, EnumDataTypes.Bit })
+            foreach (EnumDataTypes type in ListedDataTypes)
             {
                 if (dataType == SelectDataType(type))
                 {
