@@ -81,7 +81,7 @@ namespace WindOINV3
             GroupComponent foundComp = null;
             foreach (IComponent comp in list)
             {
-                if (comp.ComponentType == WindOINV3.Common.Constants.eComponent.GROUP.ToString())
+                if (comp.ComponentType == WindOINV3.Common.Enums.ComponentTypes.GROUP.ToString())
                 {
                     if (comp.EntityID == EntityID)
                     {
@@ -111,14 +111,14 @@ namespace WindOINV3
             GroupComponent foundComp = null;
             index = list.FindIndex(delegate(IComponent g)
             {
-                return g.ComponentType == WindOINV3.Common.Constants.eComponent.GROUP.ToString()
+                return g.ComponentType == WindOINV3.Common.Enums.ComponentTypes.GROUP.ToString()
                     && g.EntityID == EntityID;
             });
             if (index < 0)
             {
                 foreach (IComponent comp in list)
                 {
-                    if (comp.ComponentType == WindOINV3.Common.Constants.eComponent.GROUP.ToString())
+                    if (comp.ComponentType == WindOINV3.Common.Enums.ComponentTypes.GROUP.ToString())
                     {
                         GroupComponent group = (GroupComponent)comp;
                         foundComp = FindParentGroupbyEntityID(group.ComponentList, group, EntityID, ref index);
@@ -138,7 +138,7 @@ namespace WindOINV3
             for (int i = 0; i < list.Count; i++)
             {
                 IComponent comp = list[i];
-                if (comp.ComponentType == WindOINV3.Common.Constants.eComponent.GROUP.ToString())
+                if (comp.ComponentType == WindOINV3.Common.Enums.ComponentTypes.GROUP.ToString())
                 {
                     if (comp.EntityID == EntityID)
                     {
@@ -417,7 +417,7 @@ namespace WindOINV3
             // Line chart cursor and X-axis control devices are cleared when they fail the TCE
             // check for a read-write word or bit device respectively. Groups are walked
             // recursively so nested charts are covered.
-            if (component.ComponentType == Common.Constants.eComponent.LINECHART.ToString())
+            if (component.ComponentType == Common.Enums.ComponentTypes.LINECHART.ToString())
             {
                 Common.CDC.LineChartCDC lineChartCDC = ((PartObjectComponent)component).partDataCDC as Common.CDC.LineChartCDC;
                 string err = string.Empty;
@@ -432,7 +432,7 @@ namespace WindOINV3
 
 
             }
-            if (component.ComponentType == Common.Constants.eComponent.GROUP.ToString())
+            if (component.ComponentType == Common.Enums.ComponentTypes.GROUP.ToString())
             {
                 foreach (IComponent comp in ((GroupComponent)component).ComponentList)
                 {
@@ -446,12 +446,12 @@ namespace WindOINV3
         {
             bool isConverted = false;
             bool temp = false;
-            if (component.ComponentType == Common.Constants.eComponent.KEYBUTTON.ToString())
+            if (component.ComponentType == Common.Enums.ComponentTypes.KEYBUTTON.ToString())
             {
                 isConverted = UpdateDownloadKeyButton(((PartObjectComponent)component).partDataCDC);
             }
-            else if (component.ComponentType == Common.Constants.eComponent.MULTIBUTTON.ToString() ||
-                     component.ComponentType == Common.Constants.eComponent.MULTICOMMAND.ToString())
+            else if (component.ComponentType == Common.Enums.ComponentTypes.MULTIBUTTON.ToString() ||
+                     component.ComponentType == Common.Enums.ComponentTypes.MULTICOMMAND.ToString())
             {
                 foreach (CDC.PartDataCDC partData in (((PartObjectComponent)component).partDataCDC as CDC.MultiFunctionButtonCDC).LstCommandType)
                 {
@@ -461,7 +461,7 @@ namespace WindOINV3
                     isConverted = isConverted ? isConverted : temp;
                 }
             }
-            else if (component.ComponentType == Common.Constants.eComponent.GROUP.ToString())
+            else if (component.ComponentType == Common.Enums.ComponentTypes.GROUP.ToString())
             {
                 foreach (IComponent ps in ((GroupComponent)component).ComponentList)
                 {

@@ -132,14 +132,14 @@ namespace WindOINV3.DialogEventHandlers
             if (component is GroupComponent)
             {
                 selectedComponent = (GroupComponent)component;
-                os = GetLayerForGroup(component);
+                layerOrderFrontBack = GetLayerForGroup(component);
                 isComplexComponent = true;
             }
             else
             {
                 selectedComponent = (AlarmListDisplayComponent)component;
 
-                os = selectedComponent.LayerOrder;
+                layerOrderFrontBack = selectedComponent.LayerOrder;
 
                 isComplexComponent = false;
             }
@@ -308,11 +308,11 @@ namespace WindOINV3.DialogEventHandlers
             // text follows the font kind.
             if (isOutlineFontEnabled)
             {
-                this.oq.lblMagnifiH.Text = formatTabOutlineSizeString;
+                this.formatPropertiesTabPage.lblMagnifiH.Text = formatTabOutlineSizeString;
             }
             else
             {
-                this.oq.lblMagnifiH.Text = formatTabMagnificationString;
+                this.formatPropertiesTabPage.lblMagnifiH.Text = formatTabMagnificationString;
             }
             // Runs before FormatTabInfo and SetCurrentModeOnUI because it inserts or removes the
             // list tab, which sets where the option tab is inserted.
@@ -426,7 +426,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.m_ValidateChild = VerifyLineSpacingValueForDataDisplays();
 
                 if (this.m_ValidateChild)
-                    this.m_ValidateChild = VerifyMaxNumOfLinesValueForDataDisplays(this.oq.numNoOfLine.MaxValue);
+                    this.m_ValidateChild = VerifyMaxNumOfLinesValueForDataDisplays(this.formatPropertiesTabPage.numNoOfLine.MaxValue);
 
 
                 if (this.m_ValidateChild)
@@ -683,9 +683,9 @@ namespace WindOINV3.DialogEventHandlers
         private void ShowHindCantrolOnAdvanceandBasicMode(bool flag)
         {
 
-            this.oq.grpLineSpacing.Visible = flag;
-            this.oq.chkdisplaywithsametextandColr.Visible = flag;
-            this.oq.clrdisplaywithsametextandcolor.Visible = flag;
+            this.formatPropertiesTabPage.grpLineSpacing.Visible = flag;
+            this.formatPropertiesTabPage.chkdisplaywithsametextandColr.Visible = flag;
+            this.formatPropertiesTabPage.clrdisplaywithsametextandcolor.Visible = flag;
             ShowHideScrollFormatTabControls(flag);
 
         }
@@ -771,25 +771,25 @@ namespace WindOINV3.DialogEventHandlers
                     ((PartLabelCDC)this.newPartLabelCDC).Scroll = eCheckState.E_UNCHECKED;
                     ((PartLabelCDC)this.newPartLabelCDC).ScrollSpeed = 3;
                     this.IsAdvancedPropVisited = false;
-                    this.oq.chkdisplaywithsametextandColr.Checked = false;
-                    this.oq.clrdisplaywithsametextandcolor.Enabled = false;
+                    this.formatPropertiesTabPage.chkdisplaywithsametextandColr.Checked = false;
+                    this.formatPropertiesTabPage.clrdisplaywithsametextandcolor.Enabled = false;
                     this.alarmListDisplayCDC_LocalCopy.ClrTextColor = System.Drawing.Color.Black;
                     this.optionPropertiesTabPage.cmbReferenceScreen.SelectedIndex = 0;
-                    this.oq.numNoOfLine.Value = 1;// for basic mode
+                    this.formatPropertiesTabPage.numNoOfLine.Value = 1;// for basic mode
 
                     // Basic defaults: outline font size 16 with line height 24 dots, or bitmap
                     // magnification X1 with 16 dots.
                     if (WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
                     {
-                        this.oq.SizeIntegerInput.Value = 16;
+                        this.formatPropertiesTabPage.SizeIntegerInput.Value = 16;
                         this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.E_SET_WITH_NO_OF_LINE;
-                        this.oq.numHightDots.Value = 24;
+                        this.formatPropertiesTabPage.numHightDots.Value = 24;
                     }
                     else
                     {
                         this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.E_SET_WITH_NO_OF_LINE;
                         this.alarmListDisplayCDC_LocalCopy.HeightMagnification = eMagnification.X1;
-                        this.oq.numHightDots.Value = 16;
+                        this.formatPropertiesTabPage.numHightDots.Value = 16;
                     }
 
                     //Coordinates
@@ -947,18 +947,18 @@ namespace WindOINV3.DialogEventHandlers
             {
                 this.alarmListPropertiesGeneralTabPage.rdoList.Checked = true;
                 this.alarmListPropertiesGeneralTabPage.sortCmbBx.Enabled = true;
-                this.oq.chkScroll.Enabled = false;
-                this.oq.chkScroll.Checked = false;
-                this.oq.intIpSpeed1Fastest.Enabled = false;
-                this.oq.intIpSpeed1Fastest.Value = 3;
-                this.oq.chkStartScroll.Enabled = false;
+                this.formatPropertiesTabPage.chkScroll.Enabled = false;
+                this.formatPropertiesTabPage.chkScroll.Checked = false;
+                this.formatPropertiesTabPage.intIpSpeed1Fastest.Enabled = false;
+                this.formatPropertiesTabPage.intIpSpeed1Fastest.Value = 3;
+                this.formatPropertiesTabPage.chkStartScroll.Enabled = false;
             }
             else
             {
                 this.alarmListPropertiesGeneralTabPage.rdoOneLine.Checked = true;
                 this.alarmListPropertiesGeneralTabPage.sortCmbBx.Enabled = false;
                 this.alarmListPropertiesGeneralTabPage.sortCmbBx.SelectedIndex = 0;
-                this.oq.chkScroll.Enabled = true;
+                this.formatPropertiesTabPage.chkScroll.Enabled = true;
             }
         }
 
@@ -1137,10 +1137,10 @@ namespace WindOINV3.DialogEventHandlers
         public override void InitFormatTab()
         {
             //Loading choice of Warnings and Style Items
-            this.LoadStyleCmbBx(ref this.oq.StyleCmdEx);
-            this.LoadMagnificationCmbBoxes(ref this.oq.magnificationWcmbBx, ref this.oq.magnificationHcmbBx);
-            this.LoadAlignTextVerticalCmbBXWithDefaultValues(ref this.oq.AlignTextVerticalCmbX);
-            this.LoadAlignTextHorizontalCmbBXWithDefaultValues(ref this.oq.AlignTextHorizantalCmbX);
+            this.LoadStyleCmbBx(ref this.formatPropertiesTabPage.StyleCmdEx);
+            this.LoadMagnificationCmbBoxes(ref this.formatPropertiesTabPage.magnificationWcmbBx, ref this.formatPropertiesTabPage.magnificationHcmbBx);
+            this.LoadAlignTextVerticalCmbBXWithDefaultValues(ref this.formatPropertiesTabPage.AlignTextVerticalCmbX);
+            this.LoadAlignTextHorizontalCmbBXWithDefaultValues(ref this.formatPropertiesTabPage.AlignTextHorizantalCmbX);
 
             this.ShowHideColorAndBlinkControls(false);
             this.SetNumericDisplayVisibility(false);
@@ -1148,27 +1148,27 @@ namespace WindOINV3.DialogEventHandlers
             this.SetCharacterDisplayVisibility(false);
             this.SetSizeControlVisibility(false);
             this.SetAlignTextHorizontalVertical(true);
-            this.oq.grpLineSpacing.Visible = true;
-            this.oq.SizeIntegerInput.Visible = false;
-            this.oq.chkChangeFontWith.Visible = false;
-            this.oq.lblFont.Visible = false;
-            this.oq.FontCmbBx.Visible = false;
-            this.oq.AlignTextHorizantalCmbX.Visible = false;
-            this.oq.lblAligntextHorizontal.Visible = false;
-            this.oq.chkVerticalWriting.Visible = false;
-            this.oq.lbltextColor.Visible = false;
-            this.oq.clrPcrEntryMode.Visible = false;
-            this.oq.customClrPkrTextColorF.Visible = false;
-            this.oq.lblAligntextVertical.Visible = false;
-            this.oq.AlignTextVerticalCmbX.Visible = false;
-            this.oq.SizeIntegerInput.Visible = false;
-            this.oq.grpBxTextColor.Visible = false;
+            this.formatPropertiesTabPage.grpLineSpacing.Visible = true;
+            this.formatPropertiesTabPage.SizeIntegerInput.Visible = false;
+            this.formatPropertiesTabPage.chkChangeFontWith.Visible = false;
+            this.formatPropertiesTabPage.lblFont.Visible = false;
+            this.formatPropertiesTabPage.FontCmbBx.Visible = false;
+            this.formatPropertiesTabPage.AlignTextHorizantalCmbX.Visible = false;
+            this.formatPropertiesTabPage.lblAligntextHorizontal.Visible = false;
+            this.formatPropertiesTabPage.chkVerticalWriting.Visible = false;
+            this.formatPropertiesTabPage.lbltextColor.Visible = false;
+            this.formatPropertiesTabPage.clrPcrEntryMode.Visible = false;
+            this.formatPropertiesTabPage.customClrPkrTextColorF.Visible = false;
+            this.formatPropertiesTabPage.lblAligntextVertical.Visible = false;
+            this.formatPropertiesTabPage.AlignTextVerticalCmbX.Visible = false;
+            this.formatPropertiesTabPage.SizeIntegerInput.Visible = false;
+            this.formatPropertiesTabPage.grpBxTextColor.Visible = false;
 
 
             this.ShowHideScrollFormatTabControls(true);
-            this.oq.chkAligntextWithMessage.Visible = false;
+            this.formatPropertiesTabPage.chkAligntextWithMessage.Visible = false;
             this.SetFormatPageInformation();
-            this.oq.SizeCmbEx.Visible = false;  //hide the SizeCombobox
+            this.formatPropertiesTabPage.SizeCmbEx.Visible = false;  //hide the SizeCombobox
             //Give events to Alignment
             FormatTabpageSubscribeEvents();
 
@@ -1216,13 +1216,13 @@ namespace WindOINV3.DialogEventHandlers
                         (float)16.0 * fmag, false, 0);
                 }
 
-                this.oq.numNoOfLine.MaxValue = (Int32)fMaxNumLines;
-                this.oq.numNoOfLine.Value = (Int32)this.fNoOfLines;
+                this.formatPropertiesTabPage.numNoOfLine.MaxValue = (Int32)fMaxNumLines;
+                this.formatPropertiesTabPage.numNoOfLine.Value = (Int32)this.fNoOfLines;
             }
 
 
             // Line height may be at most 3 dots less than the screen height.
-            this.oq.numHightDots.MaxValue = WNVManager.Default.ActiveScreen.GetComponent().Height - 3;
+            this.formatPropertiesTabPage.numHightDots.MaxValue = WNVManager.Default.ActiveScreen.GetComponent().Height - 3;
 
 
 
@@ -1233,94 +1233,94 @@ namespace WindOINV3.DialogEventHandlers
 
         public virtual void FormatTabpageSubscribeEvents_Sub()
         {
-            this.oq.chkdisplaywithsametextandColr.CheckedChanged += this.chkdisplaywithsametextandColr_CheckedChanged;
-            this.oq.clrdisplaywithsametextandcolor.SelectedColorChanged += this.clrdisplaywithsametextandcolor_SelectedColorChanged;
-            this.oq.numHightDots.Leave += this.numHightDots_Leave;
-            this.oq.numNoOfLine.Leave += numNoOfLine_Leave;
-            this.oq.rbSetWithNoOfLine.CheckedChanged += this.rbSetWithNoOfLine_CheckedChanged;
-            this.oq.numNoOfLine.ValueChanged += this.numNoOfLine_ValueChanged;
-            this.oq.magnificationHcmbBx.SelectedIndexChanged += this.magnificationCmbBx_SelectedIndexChanged;
-            this.oq.magnificationWcmbBx.SelectedIndexChanged += this.magnificationCmbBx_SelectedIndexChanged;
-            this.oq.SizeIntegerInput.ValueChanged += SizeOrLineSpacing_ValueChanged;
-            this.oq.integerLineSpacing.ValueChanged += SizeOrLineSpacing_ValueChanged;
+            this.formatPropertiesTabPage.chkdisplaywithsametextandColr.CheckedChanged += this.chkdisplaywithsametextandColr_CheckedChanged;
+            this.formatPropertiesTabPage.clrdisplaywithsametextandcolor.SelectedColorChanged += this.clrdisplaywithsametextandcolor_SelectedColorChanged;
+            this.formatPropertiesTabPage.numHightDots.Leave += this.numHightDots_Leave;
+            this.formatPropertiesTabPage.numNoOfLine.Leave += numNoOfLine_Leave;
+            this.formatPropertiesTabPage.rbSetWithNoOfLine.CheckedChanged += this.rbSetWithNoOfLine_CheckedChanged;
+            this.formatPropertiesTabPage.numNoOfLine.ValueChanged += this.numNoOfLine_ValueChanged;
+            this.formatPropertiesTabPage.magnificationHcmbBx.SelectedIndexChanged += this.magnificationCmbBx_SelectedIndexChanged;
+            this.formatPropertiesTabPage.magnificationWcmbBx.SelectedIndexChanged += this.magnificationCmbBx_SelectedIndexChanged;
+            this.formatPropertiesTabPage.SizeIntegerInput.ValueChanged += SizeOrLineSpacing_ValueChanged;
+            this.formatPropertiesTabPage.integerLineSpacing.ValueChanged += SizeOrLineSpacing_ValueChanged;
 
 
         }
 
         private void SetControlLoction()
         {
-            this.oq.grpFont.Visible = true;
-            this.oq.chkdisplaywithsametextandColr.Location = new Point(this.oq.chkdisplaywithsametextandColr.Location.X, 125);
-            this.oq.clrdisplaywithsametextandcolor.Location = new Point(this.oq.chkdisplaywithsametextandColr.Location.X + this.oq.chkdisplaywithsametextandColr.Width + 20, 125);
-            this.oq.grpLineSpacing.Location = new Point(this.oq.grpLineSpacing.Location.X, 150);
+            this.formatPropertiesTabPage.grpFont.Visible = true;
+            this.formatPropertiesTabPage.chkdisplaywithsametextandColr.Location = new Point(this.formatPropertiesTabPage.chkdisplaywithsametextandColr.Location.X, 125);
+            this.formatPropertiesTabPage.clrdisplaywithsametextandcolor.Location = new Point(this.formatPropertiesTabPage.chkdisplaywithsametextandColr.Location.X + this.formatPropertiesTabPage.chkdisplaywithsametextandColr.Width + 20, 125);
+            this.formatPropertiesTabPage.grpLineSpacing.Location = new Point(this.formatPropertiesTabPage.grpLineSpacing.Location.X, 150);
 
-            this.oq.chkScroll.Location = new Point(this.oq.chkScroll.Location.X, 260);
-            this.oq.lblSpeed1Fastest.Location = new Point(this.oq.lblSpeed1Fastest.Location.X, 280);
-            this.oq.intIpSpeed1Fastest.Location = new Point(150, 280);
-            this.oq.chkStartScroll.Location = new Point(this.oq.chkStartScroll.Location.X, 307);
+            this.formatPropertiesTabPage.chkScroll.Location = new Point(this.formatPropertiesTabPage.chkScroll.Location.X, 260);
+            this.formatPropertiesTabPage.lblSpeed1Fastest.Location = new Point(this.formatPropertiesTabPage.lblSpeed1Fastest.Location.X, 280);
+            this.formatPropertiesTabPage.intIpSpeed1Fastest.Location = new Point(150, 280);
+            this.formatPropertiesTabPage.chkStartScroll.Location = new Point(this.formatPropertiesTabPage.chkStartScroll.Location.X, 307);
 
-            this.oq.lblStyle.Parent = this.oq.grpFont;
-            this.oq.StyleCmdEx.Parent = this.oq.grpFont;
-            this.oq.labelSizeForNumUpDown.Visible = true;
-            this.oq.labelSizeForNumUpDown.Parent = this.oq.grpFont;
-            this.oq.magnificationWcmbBx.Parent = this.oq.grpFont;
-            this.oq.magnificationHcmbBx.Parent = this.oq.grpFont;
-            this.oq.lblMagnificationH.Parent = this.oq.grpFont;
-            this.oq.lblMagnification.Parent = this.oq.grpFont;
-            this.oq.magnificationHcmbBx.Parent = this.oq.grpFont;
+            this.formatPropertiesTabPage.lblStyle.Parent = this.formatPropertiesTabPage.grpFont;
+            this.formatPropertiesTabPage.StyleCmdEx.Parent = this.formatPropertiesTabPage.grpFont;
+            this.formatPropertiesTabPage.labelSizeForNumUpDown.Visible = true;
+            this.formatPropertiesTabPage.labelSizeForNumUpDown.Parent = this.formatPropertiesTabPage.grpFont;
+            this.formatPropertiesTabPage.magnificationWcmbBx.Parent = this.formatPropertiesTabPage.grpFont;
+            this.formatPropertiesTabPage.magnificationHcmbBx.Parent = this.formatPropertiesTabPage.grpFont;
+            this.formatPropertiesTabPage.lblMagnificationH.Parent = this.formatPropertiesTabPage.grpFont;
+            this.formatPropertiesTabPage.lblMagnification.Parent = this.formatPropertiesTabPage.grpFont;
+            this.formatPropertiesTabPage.magnificationHcmbBx.Parent = this.formatPropertiesTabPage.grpFont;
 
-            this.oq.lblStyle.Location = new Point(this.oq.lblStyle.Location.X, 2);
-            this.oq.StyleCmdEx.Location = new Point(this.oq.StyleCmdEx.Location.X, 2);
-            this.oq.lblMagnification.Location = new Point(this.oq.lblMagnification.Location.X, 33);
-            this.oq.magnificationWcmbBx.Location = new Point(this.oq.magnificationWcmbBx.Location.X, 33);
-            this.oq.magnificationHcmbBx.Location = new Point(this.oq.magnificationHcmbBx.Location.X, 33);
-            this.oq.lblMagnificationH.Location = new Point(this.oq.lblMagnificationH.Location.X, 33);
+            this.formatPropertiesTabPage.lblStyle.Location = new Point(this.formatPropertiesTabPage.lblStyle.Location.X, 2);
+            this.formatPropertiesTabPage.StyleCmdEx.Location = new Point(this.formatPropertiesTabPage.StyleCmdEx.Location.X, 2);
+            this.formatPropertiesTabPage.lblMagnification.Location = new Point(this.formatPropertiesTabPage.lblMagnification.Location.X, 33);
+            this.formatPropertiesTabPage.magnificationWcmbBx.Location = new Point(this.formatPropertiesTabPage.magnificationWcmbBx.Location.X, 33);
+            this.formatPropertiesTabPage.magnificationHcmbBx.Location = new Point(this.formatPropertiesTabPage.magnificationHcmbBx.Location.X, 33);
+            this.formatPropertiesTabPage.lblMagnificationH.Location = new Point(this.formatPropertiesTabPage.lblMagnificationH.Location.X, 33);
             // The Tag carries the "TXT=" label key for the text used in this dialog; UpdateStrings
             // reads it.
-            this.oq.rbSetWithNoOfLine.Tag = "TXT=" + ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_COMMON_FORMATTAB_SETWITHNOOFLINE_ALARMLISTDISPLAY_LABEL_50");
+            this.formatPropertiesTabPage.rbSetWithNoOfLine.Tag = "TXT=" + ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_COMMON_FORMATTAB_SETWITHNOOFLINE_ALARMLISTDISPLAY_LABEL_50");
 
             //Customisations for Outline font
             if (WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
             {
-                this.oq.labelSizeForNumUpDown.Visible = true;
-                this.oq.labelSizeForNumUpDown.Location = this.oq.lblMagnification.Location;
-                this.oq.SizeIntegerInput.Visible = true;
-                this.oq.SizeIntegerInput.Location = this.oq.magnificationWcmbBx.Location;
+                this.formatPropertiesTabPage.labelSizeForNumUpDown.Visible = true;
+                this.formatPropertiesTabPage.labelSizeForNumUpDown.Location = this.formatPropertiesTabPage.lblMagnification.Location;
+                this.formatPropertiesTabPage.SizeIntegerInput.Visible = true;
+                this.formatPropertiesTabPage.SizeIntegerInput.Location = this.formatPropertiesTabPage.magnificationWcmbBx.Location;
                 // Outline font sizes are capped at 150.
-                this.oq.SizeIntegerInput.MaxValue = 150;
-                this.oq.labelSizeForNumUpDown.Parent = this.oq.grpFont;
-                this.oq.SizeIntegerInput.Parent = this.oq.grpFont;
+                this.formatPropertiesTabPage.SizeIntegerInput.MaxValue = 150;
+                this.formatPropertiesTabPage.labelSizeForNumUpDown.Parent = this.formatPropertiesTabPage.grpFont;
+                this.formatPropertiesTabPage.SizeIntegerInput.Parent = this.formatPropertiesTabPage.grpFont;
                //Line Spacing
-                this.oq.lblLineSpacing.Visible = true;
-                this.oq.lblLineSpacing.Location = this.oq.lblStyle.Location;
-                this.oq.lblLineSpacing.Parent = this.oq.grpFont;
-                this.oq.integerLineSpacing.Visible = true;
-                this.oq.integerLineSpacing.Location = this.oq.StyleCmdEx.Location;
-                this.oq.integerLineSpacing.Parent = this.oq.grpFont;
+                this.formatPropertiesTabPage.lblLineSpacing.Visible = true;
+                this.formatPropertiesTabPage.lblLineSpacing.Location = this.formatPropertiesTabPage.lblStyle.Location;
+                this.formatPropertiesTabPage.lblLineSpacing.Parent = this.formatPropertiesTabPage.grpFont;
+                this.formatPropertiesTabPage.integerLineSpacing.Visible = true;
+                this.formatPropertiesTabPage.integerLineSpacing.Location = this.formatPropertiesTabPage.StyleCmdEx.Location;
+                this.formatPropertiesTabPage.integerLineSpacing.Parent = this.formatPropertiesTabPage.grpFont;
             }
         }
 
         private void FormatTabInfo()
         {
-            this.oq.SizeIntegerInput.Value = this.alarmListDisplayCDC_LocalCopy.OutlineFontSize;
+            this.formatPropertiesTabPage.SizeIntegerInput.Value = this.alarmListDisplayCDC_LocalCopy.OutlineFontSize;
 
-            this.SetCheckedStatusofCheckboxControl(this.oq.chkdisplaywithsametextandColr, this.alarmListDisplayCDC_LocalCopy.DispWithSameTextColor);
-            this.oq.clrdisplaywithsametextandcolor.SelectedColor = this.alarmListDisplayCDC_LocalCopy.ClrTextColor;
+            this.SetCheckedStatusofCheckboxControl(this.formatPropertiesTabPage.chkdisplaywithsametextandColr, this.alarmListDisplayCDC_LocalCopy.DispWithSameTextColor);
+            this.formatPropertiesTabPage.clrdisplaywithsametextandcolor.SelectedColor = this.alarmListDisplayCDC_LocalCopy.ClrTextColor;
             this.VisibilityOfDisplaywithSameTextColorbutton();
 
-            this.oq.rbSetWithNoOfLine.Checked = this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE;
-            this.oq.rbSetWithDots.Checked = this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_DOTS;
+            this.formatPropertiesTabPage.rbSetWithNoOfLine.Checked = this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE;
+            this.formatPropertiesTabPage.rbSetWithDots.Checked = this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_DOTS;
 
             // A max of 0 means no whole line fits; the height then falls back to 8 dots.
-            if (this.oq.numNoOfLine.MaxValue == 0)
+            if (this.formatPropertiesTabPage.numNoOfLine.MaxValue == 0)
             {
-                this.oq.numHightDots.Value = 8;
-                this.oq.lblNoOfLine.Text = ((short)8).ToString();
+                this.formatPropertiesTabPage.numHightDots.Value = 8;
+                this.formatPropertiesTabPage.lblNoOfLine.Text = ((short)8).ToString();
             }
             else
             {
-                this.oq.numHightDots.Value = this.alarmListDisplayCDC_LocalCopy.LineHeightOfList;
-                this.oq.lblNoOfLine.Text = this.alarmListDisplayCDC_LocalCopy.LineHeightOfList.ToString();
+                this.formatPropertiesTabPage.numHightDots.Value = this.alarmListDisplayCDC_LocalCopy.LineHeightOfList;
+                this.formatPropertiesTabPage.lblNoOfLine.Text = this.alarmListDisplayCDC_LocalCopy.LineHeightOfList.ToString();
             }
         }
 
@@ -1328,7 +1328,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                this.alarmListDisplayCDC_LocalCopy.DispWithSameTextColor = this.GetCheckedStatusofCheckboxControl(this.oq.chkdisplaywithsametextandColr);
+                this.alarmListDisplayCDC_LocalCopy.DispWithSameTextColor = this.GetCheckedStatusofCheckboxControl(this.formatPropertiesTabPage.chkdisplaywithsametextandColr);
                 this.VisibilityOfDisplaywithSameTextColorbutton();
             }
             catch (Exception ex)
@@ -1344,11 +1344,11 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (this.alarmListDisplayCDC_LocalCopy.DispWithSameTextColor == eCheckState.E_CHECKED)
             {
-                this.oq.clrdisplaywithsametextandcolor.Enabled = true;
+                this.formatPropertiesTabPage.clrdisplaywithsametextandcolor.Enabled = true;
             }
             else
             {
-                this.oq.clrdisplaywithsametextandcolor.Enabled = false;
+                this.formatPropertiesTabPage.clrdisplaywithsametextandcolor.Enabled = false;
             }
         }
 
@@ -1362,9 +1362,9 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // An empty line count goes back to 1 so the height calculation has a line to work
                 // with.
-                if (this.oq.numNoOfLine.Text == "")
+                if (this.formatPropertiesTabPage.numNoOfLine.Text == "")
                 {
-                    this.oq.numNoOfLine.Value = 1;
+                    this.formatPropertiesTabPage.numNoOfLine.Value = 1;
                 }
 
             }
@@ -1378,9 +1378,9 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                if (this.oq.numHightDots.Text == "")
+                if (this.formatPropertiesTabPage.numHightDots.Text == "")
                 {
-                    this.oq.numHightDots.Value = 8;
+                    this.formatPropertiesTabPage.numHightDots.Value = 8;
 
                 }
 
@@ -1397,7 +1397,7 @@ namespace WindOINV3.DialogEventHandlers
             try
             {
 
-                if (this.oq.rbSetWithNoOfLine.Checked)
+                if (this.formatPropertiesTabPage.rbSetWithNoOfLine.Checked)
                 {
                     this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.E_SET_WITH_NO_OF_LINE;
                     CalculateHeight();
@@ -1407,7 +1407,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.E_SET_WITH_DOTS;
                     // Moving to dot mode resets the line count to 1; the dot value stays what the
                     // user entered.
-                    this.oq.numNoOfLine.Value = 1;
+                    this.formatPropertiesTabPage.numNoOfLine.Value = 1;
 
                 }
                 this.SetLineSpacingValuesVisibility();
@@ -1424,19 +1424,19 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE)
             {
-                this.oq.numHightDots.Enabled = false;
-                this.oq.numHightDots.Visible = false;
-                this.oq.lblNoOfLine.Visible = true;
-                this.oq.numNoOfLine.Visible = true;
-                this.oq.lblMagnifiH.Visible = true;
+                this.formatPropertiesTabPage.numHightDots.Enabled = false;
+                this.formatPropertiesTabPage.numHightDots.Visible = false;
+                this.formatPropertiesTabPage.lblNoOfLine.Visible = true;
+                this.formatPropertiesTabPage.numNoOfLine.Visible = true;
+                this.formatPropertiesTabPage.lblMagnifiH.Visible = true;
             }
             else
             {
-                this.oq.numHightDots.Enabled = true;
-                this.oq.numHightDots.Visible = true;
-                this.oq.lblNoOfLine.Visible = false;
-                this.oq.numNoOfLine.Visible = false;
-                this.oq.lblMagnifiH.Visible = false;
+                this.formatPropertiesTabPage.numHightDots.Enabled = true;
+                this.formatPropertiesTabPage.numHightDots.Visible = true;
+                this.formatPropertiesTabPage.lblNoOfLine.Visible = false;
+                this.formatPropertiesTabPage.numNoOfLine.Visible = false;
+                this.formatPropertiesTabPage.lblMagnifiH.Visible = false;
             }
         }
 
@@ -1445,21 +1445,21 @@ namespace WindOINV3.DialogEventHandlers
             Int32 maxNumOfLines_AliasForNoOfLines = 0;
             Int16 calculatedHeightOfAlarmList = 0;
 
-            Int16 noOfLines = (Int16)this.oq.numNoOfLine.Value;
-            Int16 lineSpacing = (Int16)this.oq.integerLineSpacing.Value;
+            Int16 noOfLines = (Int16)this.formatPropertiesTabPage.numNoOfLine.Value;
+            Int16 lineSpacing = (Int16)this.formatPropertiesTabPage.integerLineSpacing.Value;
 
             CalculateHeight(noOfLines, ref maxNumOfLines_AliasForNoOfLines,
-                ref calculatedHeightOfAlarmList, this.oq.SizeIntegerInput.Value, lineSpacing);
+                ref calculatedHeightOfAlarmList, this.formatPropertiesTabPage.SizeIntegerInput.Value, lineSpacing);
 
             // A maximum of 0 lines also sets the minimum to 0 so the input can hold a valid value.
-            this.oq.numNoOfLine.MaxValue = maxNumOfLines_AliasForNoOfLines;
+            this.formatPropertiesTabPage.numNoOfLine.MaxValue = maxNumOfLines_AliasForNoOfLines;
             if (maxNumOfLines_AliasForNoOfLines == 0)
             {
-                this.oq.numNoOfLine.MinValue = 0;
+                this.formatPropertiesTabPage.numNoOfLine.MinValue = 0;
             }
             else
             {
-                this.oq.numNoOfLine.MinValue = 1;
+                this.formatPropertiesTabPage.numNoOfLine.MinValue = 1;
             }
 
 
@@ -1467,8 +1467,8 @@ namespace WindOINV3.DialogEventHandlers
             // value is kept.
             if (this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE)
             {
-                this.oq.numHightDots.Value = calculatedHeightOfAlarmList;
-                this.oq.lblNoOfLine.Text = this.oq.numHightDots.Value.ToString();
+                this.formatPropertiesTabPage.numHightDots.Value = calculatedHeightOfAlarmList;
+                this.formatPropertiesTabPage.lblNoOfLine.Text = this.formatPropertiesTabPage.numHightDots.Value.ToString();
             }
         }
 
@@ -1492,16 +1492,16 @@ namespace WindOINV3.DialogEventHandlers
                 // may still use the previous value.
                 this.CalculateHeight();
 
-                if (this.oq != null)
+                if (this.formatPropertiesTabPage != null)
                 {
                     DevComponents.DotNetBar.Controls.ComboBoxEx flTemp = sender as DevComponents.DotNetBar.Controls.ComboBoxEx;
 
                     // check for the magnification type
-                    if (string.Equals(flTemp.Name.ToLowerInvariant(), this.oq.magnificationWcmbBx.Name.ToLowerInvariant()))
+                    if (string.Equals(flTemp.Name.ToLowerInvariant(), this.formatPropertiesTabPage.magnificationWcmbBx.Name.ToLowerInvariant()))
                     {
                         this.newPartLabelCDC.WidthMagnification = this.GetMagnification(flTemp);
                     }
-                    else if (string.Equals(flTemp.Name.ToLowerInvariant(), this.oq.magnificationHcmbBx.Name.ToLowerInvariant()))
+                    else if (string.Equals(flTemp.Name.ToLowerInvariant(), this.formatPropertiesTabPage.magnificationHcmbBx.Name.ToLowerInvariant()))
                     {
                         this.newPartLabelCDC.HeightMagnification = this.GetMagnification(flTemp);
                     }
@@ -1528,14 +1528,14 @@ namespace WindOINV3.DialogEventHandlers
 
         private void SetFormatTabDataOnbtnok()
         {
-            this.alarmListDisplayCDC_LocalCopy.OutlineFontSize = this.oq.SizeIntegerInput.Value;
+            this.alarmListDisplayCDC_LocalCopy.OutlineFontSize = this.formatPropertiesTabPage.SizeIntegerInput.Value;
             // The dot input is the one stored line height; in line-count mode CalculateHeight has
             // already filled it.
-            this.alarmListDisplayCDC_LocalCopy.LineHeightOfList = (short)this.oq.numHightDots.Value;
+            this.alarmListDisplayCDC_LocalCopy.LineHeightOfList = (short)this.formatPropertiesTabPage.numHightDots.Value;
 
-            if (this.oq.chkdisplaywithsametextandColr.Checked)
+            if (this.formatPropertiesTabPage.chkdisplaywithsametextandColr.Checked)
             {
-                this.alarmListDisplayCDC_LocalCopy.ClrTextColor = this.oq.clrdisplaywithsametextandcolor.SelectedColor;
+                this.alarmListDisplayCDC_LocalCopy.ClrTextColor = this.formatPropertiesTabPage.clrdisplaywithsametextandcolor.SelectedColor;
             }
         }
 
@@ -2411,7 +2411,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.optionPropertiesTabPage.numBlockNum.MaxValue = 3015;
             }
 
-            this.SetFrontLayerForOptionTab(this.os);
+            this.SetFrontLayerForOptionTab(this.layerOrderFrontBack);
         }
 
         private void LoctionOfOpationTabControl()

@@ -105,13 +105,13 @@ namespace WindOINV3.DialogEventHandlers
             if (component is GroupComponent)
             {
                 selectedComponent = (WindOINV3.Data.DataObjects.ShapeComponents.GroupComponent)component;
-                os = GetLayerForGroup(component);
+                layerOrderFrontBack = GetLayerForGroup(component);
                 isComplexComponent = true;
             }
             else
             {
                 selectedComponent = (WindOINV3.Data.DataObjects.ShapeComponents.AlarmLogDisplayComponent)component;
-                os = selectedComponent.LayerOrder;
+                layerOrderFrontBack = selectedComponent.LayerOrder;
                 isComplexComponent = false;
             }
             this.entityID = selectedComponent.EntityID;
@@ -510,7 +510,7 @@ namespace WindOINV3.DialogEventHandlers
             SubscribeEventOfOptionTab();
             // The front-layer option starts from the layer order taken in the constructor, or from
             // the group's layer when a group is being edited.
-            SetFrontLayerForOptionTab(os);
+            SetFrontLayerForOptionTab(layerOrderFrontBack);
             SetDisplayAndInputSecurity(selectedComponent, this.newPartLabelCDC);
         }
         #endregion;

@@ -186,7 +186,7 @@ namespace WindOINV3.DialogEventHandlers
                         {
                             UpdatePartList();
                         }
-                        selectedComponent.LayerOrder = os;
+                        selectedComponent.LayerOrder = layerOrderFrontBack;
                         //If any TextId is changed then need to replace its key inside ScreenEntityManager dictionry so that
                         WNVScreenEntityManager.Default.UpdateTextIdUsedDictionaryForPartObject(newPartLabelCDC, initialPartLabelCDC);
                         //Update values of Security Tab

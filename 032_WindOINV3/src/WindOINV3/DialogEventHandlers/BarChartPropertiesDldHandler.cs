@@ -88,7 +88,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 selectedComponent = (Data.DataObjects.PartObjectComponent)component;
                 entityID = selectedComponent.EntityID;
-                os = selectedComponent.LayerOrder;
+                layerOrderFrontBack = selectedComponent.LayerOrder;
 
                 // The dialog edits a clone, so the part's own data stays unchanged until it is
                 // committed. initialPartLabelCDC holds a second snapshot to compare against, and

@@ -47,7 +47,7 @@ namespace WindOINV3.DialogEventHandlers
             selectedComponent = (PartObjectComponent)component;
 
             entityID = selectedComponent.EntityID;
-            os = selectedComponent.LayerOrder;
+            layerOrderFrontBack = selectedComponent.LayerOrder;
 
             // The dialog edits a clone so Cancel leaves the part untouched; the original is kept
             // only to restore Write and SourceDataTransfer when switching between Basic and
@@ -294,7 +294,7 @@ namespace WindOINV3.DialogEventHandlers
                         this.selectedComponent.Height = this.bitButtonCDC_LocalCopy.ptEnd.Y - this.bitButtonCDC_LocalCopy.ptStart.Y + 1;
                         // The layer order captured at construction is restored so the write-back
                         // does not move the part between layers.
-                        this.selectedComponent.LayerOrder = os;
+                        this.selectedComponent.LayerOrder = layerOrderFrontBack;
 
                         WNVScreenEntityManager.Default.UpdateTextIdUsedDictionaryForPartObject(this.newPartLabelCDC, this.initialPartLabelCDC);
 

@@ -68,7 +68,7 @@ namespace WindOINV3.DialogEventHandlers
             // separator width to draw.
             sXMLWeekText += CalendarConst.SPACE_STRING;
             string sFullHalfSpace = CalendarConst.SPACE_STRING;
-            if (oq.SizeCmbEx.Enabled && (oq.SizeCmbEx.SelectedIndex == 1))
+            if (formatPropertiesTabPage.SizeCmbEx.Enabled && (formatPropertiesTabPage.SizeCmbEx.SelectedIndex == 1))
             {
                 sFullHalfSpace = CalendarConst.SPACE_FULL_STRING;
             }

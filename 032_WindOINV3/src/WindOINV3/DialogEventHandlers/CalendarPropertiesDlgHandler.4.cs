@@ -106,15 +106,15 @@ namespace WindOINV3.DialogEventHandlers
             // Called again near the end, after the alignment and font-check setup below, so the
             // final enabled states reflect the loaded values.
             EnableDisableControlsOfFormatTab();
-            this.LoadFontCmbBx(ref this.oq.FontCmbBx);
-            this.LoadStyleCmbBx(ref this.oq.StyleCmdEx);
-            this.LoadAlignTextVerticalCmbBXWithDefaultValues(ref this.oq.AlignTextVerticalCmbX);
-            this.LoadAlignTextHorizontalCmbBXWithDefaultValues(ref this.oq.AlignTextHorizantalCmbX);
-            this.LoadMagnificationCmbBoxes(ref this.oq.magnificationWcmbBx, ref this.oq.magnificationHcmbBx);
+            this.LoadFontCmbBx(ref this.formatPropertiesTabPage.FontCmbBx);
+            this.LoadStyleCmbBx(ref this.formatPropertiesTabPage.StyleCmdEx);
+            this.LoadAlignTextVerticalCmbBXWithDefaultValues(ref this.formatPropertiesTabPage.AlignTextVerticalCmbX);
+            this.LoadAlignTextHorizontalCmbBXWithDefaultValues(ref this.formatPropertiesTabPage.AlignTextHorizantalCmbX);
+            this.LoadMagnificationCmbBoxes(ref this.formatPropertiesTabPage.magnificationWcmbBx, ref this.formatPropertiesTabPage.magnificationHcmbBx);
            
 
             SetAlignTextHorizontalVertical(false);
-            oq.chkVerticalWriting.Visible = false;
+            formatPropertiesTabPage.chkVerticalWriting.Visible = false;
             SetTextColorVisibility(false);
             SetChangeColorControlVisibility(false);
             SetChangeColorLocation();
@@ -127,29 +127,29 @@ namespace WindOINV3.DialogEventHandlers
             SetNumericDataDisplayVisibility(true);
             // Swaps the Style and Size rows, both the labels and the combos, so Size takes Style's
             // place and Style moves to Size's old position.
-            Point  point = this.oq.lblStyle.Location;
-            Point point2 = this.oq.StyleCmdEx.Location;
-            this.oq.lblStyle.Location = this.oq.lblSize.Location;
-            this.oq.StyleCmdEx.Location = this.oq.SizeCmbEx.Location;
-            this.oq.lblSize.Location = point;
-            this.oq.SizeCmbEx.Location = point2;
+            Point  point = this.formatPropertiesTabPage.lblStyle.Location;
+            Point point2 = this.formatPropertiesTabPage.StyleCmdEx.Location;
+            this.formatPropertiesTabPage.lblStyle.Location = this.formatPropertiesTabPage.lblSize.Location;
+            this.formatPropertiesTabPage.StyleCmdEx.Location = this.formatPropertiesTabPage.SizeCmbEx.Location;
+            this.formatPropertiesTabPage.lblSize.Location = point;
+            this.formatPropertiesTabPage.SizeCmbEx.Location = point2;
 
             // Moves the magnification row up into the row of the now hidden horizontal alignment,
             // keeping each control's X position.
-            oq.lblMagnification.Location = this.oq.lblAligntextHorizontal.Location;
-            this.oq.lblMagnificationH.Location = new Point(oq.lblMagnificationH.Location.X, this.oq.lblAligntextHorizontal.Location.Y);
-            this.oq.magnificationHcmbBx.Location = new Point(oq.magnificationHcmbBx.Location.X, this.oq.lblAligntextHorizontal.Location.Y);
-            this.oq.magnificationWcmbBx.Location = new Point(oq.magnificationWcmbBx.Location.X, this.oq.lblAligntextHorizontal.Location.Y);
+            formatPropertiesTabPage.lblMagnification.Location = this.formatPropertiesTabPage.lblAligntextHorizontal.Location;
+            this.formatPropertiesTabPage.lblMagnificationH.Location = new Point(formatPropertiesTabPage.lblMagnificationH.Location.X, this.formatPropertiesTabPage.lblAligntextHorizontal.Location.Y);
+            this.formatPropertiesTabPage.magnificationHcmbBx.Location = new Point(formatPropertiesTabPage.magnificationHcmbBx.Location.X, this.formatPropertiesTabPage.lblAligntextHorizontal.Location.Y);
+            this.formatPropertiesTabPage.magnificationWcmbBx.Location = new Point(formatPropertiesTabPage.magnificationWcmbBx.Location.X, this.formatPropertiesTabPage.lblAligntextHorizontal.Location.Y);
 
             // The single align-text combo takes the place of the vertical alignment combo, and the
             // separate horizontal and vertical alignment controls are hidden.
-            oq.cmbAlignText.Location = oq.AlignTextVerticalCmbX.Location;
-            oq.lblAligntext.Location = oq.lblAligntextVertical.Location;
-            oq.lblAligntext.Visible = true;
-            oq.AlignTextHorizantalCmbX.Visible = false;
-            oq.AlignTextVerticalCmbX.Visible = false;
-            oq.lblAligntextHorizontal.Visible = false;
-            oq.lblAligntextVertical.Visible = false;
+            formatPropertiesTabPage.cmbAlignText.Location = formatPropertiesTabPage.AlignTextVerticalCmbX.Location;
+            formatPropertiesTabPage.lblAligntext.Location = formatPropertiesTabPage.lblAligntextVertical.Location;
+            formatPropertiesTabPage.lblAligntext.Visible = true;
+            formatPropertiesTabPage.AlignTextHorizantalCmbX.Visible = false;
+            formatPropertiesTabPage.AlignTextVerticalCmbX.Visible = false;
+            formatPropertiesTabPage.lblAligntextHorizontal.Visible = false;
+            formatPropertiesTabPage.lblAligntextVertical.Visible = false;
 
             LoadAlignTextCmbBx();
             OnCheckChangeFontWithCheckedChanged();
@@ -160,9 +160,9 @@ namespace WindOINV3.DialogEventHandlers
             SetFormatPageInformation();
             // The text colour is set from the local copy of the element's data, not from the
             // controls above.
-            this.oq.customClrPkrTextColorF.SelectedColor = this.calendarCDC_LocalCopy.TextColor;
+            this.formatPropertiesTabPage.customClrPkrTextColorF.SelectedColor = this.calendarCDC_LocalCopy.TextColor;
 
-            oq.FontCmbBx.Focus();
+            formatPropertiesTabPage.FontCmbBx.Focus();
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace WindOINV3.DialogEventHandlers
             // Depends on FontCmbBx.SelectedIndex being valid for
             // Helper.GetEncodingNameByLanguageForCalendar. GetEncoding throws if the returned name
             // is not a known encoding.
-            System.Text.Encoding enc = Encoding.GetEncoding(Helper.GetEncodingNameByLanguageForCalendar(oq.FontCmbBx.SelectedIndex));
+            System.Text.Encoding enc = Encoding.GetEncoding(Helper.GetEncodingNameByLanguageForCalendar(formatPropertiesTabPage.FontCmbBx.SelectedIndex));
             // Shared by every check below so the user sees the warning only once, however many
             // boxes are trimmed.
             bool isMessageShowed = false;

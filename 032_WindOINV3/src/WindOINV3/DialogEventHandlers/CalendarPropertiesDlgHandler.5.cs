@@ -24,75 +24,75 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                newPartLabelCDC.FontIndex = formatPage.FontCmbBx.SelectedIndex;
+                newPartLabelCDC.FontIndex = formatPropertiesTabPage.FontCmbBx.SelectedIndex;
                 newPartLabelCDC.FontType = Helper.GetCalendarFontTypeByFontIndex(newPartLabelCDC.FontIndex);
                 
-                SetFontInfo(formatPage.FontCmbBx.SelectedItem);
+                SetFontInfo(formatPropertiesTabPage.FontCmbBx.SelectedItem);
 
                 // Without outline fonts, indexes 1 to 4 use magnification plus size and style
                 // combos, 8 and 9 use the numeric size input, and 0 or any other index uses
                 // magnification with the size combo shown but disabled.
                 if(CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() == false)
                 {
-                    switch (formatPage.FontCmbBx.SelectedIndex)
+                    switch (formatPropertiesTabPage.FontCmbBx.SelectedIndex)
                     {
                         case 1:
                         case 2:
                         case 3:
                         case 4:
-                            formatPage.lblMagnification.Visible = true;
-                            formatPage.lblMagnificationH.Visible = true;
-                            formatPage.magnificationHcmbBx.Visible = true;
-                            formatPage.magnificationWcmbBx.Visible = true;
-                            formatPage.SizeCmbEx.Enabled = true;
-                            formatPage.SizeCmbEx.Visible = true;
-                            formatPage.lblSize.Visible = true;
-                            formatPage.lblSize.Enabled = true;
-                            formatPage.lblStyle.Enabled = true;
-                            formatPage.StyleCmdEx.Enabled = true;
+                            formatPropertiesTabPage.lblMagnification.Visible = true;
+                            formatPropertiesTabPage.lblMagnificationH.Visible = true;
+                            formatPropertiesTabPage.magnificationHcmbBx.Visible = true;
+                            formatPropertiesTabPage.magnificationWcmbBx.Visible = true;
+                            formatPropertiesTabPage.SizeCmbEx.Enabled = true;
+                            formatPropertiesTabPage.SizeCmbEx.Visible = true;
+                            formatPropertiesTabPage.lblSize.Visible = true;
+                            formatPropertiesTabPage.lblSize.Enabled = true;
+                            formatPropertiesTabPage.lblStyle.Enabled = true;
+                            formatPropertiesTabPage.StyleCmdEx.Enabled = true;
 
-                            formatPage.SizeIntegerInput.Visible = false;
-                            formatPage.labelSizeForNumUpDown.Visible = false;
+                            formatPropertiesTabPage.SizeIntegerInput.Visible = false;
+                            formatPropertiesTabPage.labelSizeForNumUpDown.Visible = false;
 
                             break;
                         case 8:
                         case 9:
-                            formatPage.SizeIntegerInput.Location = formatPage.magnificationWcmbBx.Location;
-                            formatPage.labelSizeForNumUpDown.Location = formatPage.lblMagnification.Location;
+                            formatPropertiesTabPage.SizeIntegerInput.Location = formatPropertiesTabPage.magnificationWcmbBx.Location;
+                            formatPropertiesTabPage.labelSizeForNumUpDown.Location = formatPropertiesTabPage.lblMagnification.Location;
 
-                            formatPage.lblMagnification.Visible = false;
-                            formatPage.lblMagnificationH.Visible = false;
-                            formatPage.magnificationHcmbBx.Visible = false;
-                            formatPage.magnificationWcmbBx.Visible = false;
-                            formatPage.SizeCmbEx.Enabled = false;
-                            formatPage.SizeCmbEx.Visible = false;
-                            formatPage.lblSize.Visible = false;
-                            formatPage.StyleCmdEx.Enabled = false;
+                            formatPropertiesTabPage.lblMagnification.Visible = false;
+                            formatPropertiesTabPage.lblMagnificationH.Visible = false;
+                            formatPropertiesTabPage.magnificationHcmbBx.Visible = false;
+                            formatPropertiesTabPage.magnificationWcmbBx.Visible = false;
+                            formatPropertiesTabPage.SizeCmbEx.Enabled = false;
+                            formatPropertiesTabPage.SizeCmbEx.Visible = false;
+                            formatPropertiesTabPage.lblSize.Visible = false;
+                            formatPropertiesTabPage.StyleCmdEx.Enabled = false;
 
-                            formatPage.SizeIntegerInput.Visible = true;
-                            formatPage.labelSizeForNumUpDown.Visible = true;
+                            formatPropertiesTabPage.SizeIntegerInput.Visible = true;
+                            formatPropertiesTabPage.labelSizeForNumUpDown.Visible = true;
                             
-                            formatPage.lblStyle.Enabled = false;
+                            formatPropertiesTabPage.lblStyle.Enabled = false;
                             break;
                         case 0:
                         default:
-                            formatPage.lblMagnification.Visible = true;
-                            formatPage.lblMagnificationH.Visible = true;
-                            formatPage.magnificationHcmbBx.Visible = true;
-                            formatPage.magnificationWcmbBx.Visible = true;
-                            formatPage.SizeCmbEx.Enabled = false;
-                            formatPage.SizeCmbEx.Visible = true; 
-                            formatPage.lblSize.Visible = true;
-                            formatPage.lblSize.Enabled = false;
-                            formatPage.StyleCmdEx.Enabled = true;
+                            formatPropertiesTabPage.lblMagnification.Visible = true;
+                            formatPropertiesTabPage.lblMagnificationH.Visible = true;
+                            formatPropertiesTabPage.magnificationHcmbBx.Visible = true;
+                            formatPropertiesTabPage.magnificationWcmbBx.Visible = true;
+                            formatPropertiesTabPage.SizeCmbEx.Enabled = false;
+                            formatPropertiesTabPage.SizeCmbEx.Visible = true; 
+                            formatPropertiesTabPage.lblSize.Visible = true;
+                            formatPropertiesTabPage.lblSize.Enabled = false;
+                            formatPropertiesTabPage.StyleCmdEx.Enabled = true;
 
-                            formatPage.SizeIntegerInput.Visible = false;
-                            formatPage.labelSizeForNumUpDown.Visible = false;
+                            formatPropertiesTabPage.SizeIntegerInput.Visible = false;
+                            formatPropertiesTabPage.labelSizeForNumUpDown.Visible = false;
                             
-                            formatPage.lblStyle.Enabled = true;
+                            formatPropertiesTabPage.lblStyle.Enabled = true;
 
-                            formatPage.SizeIntegerInput.Location = formatPage.magnificationWcmbBx.Location;
-                            formatPage.labelSizeForNumUpDown.Location = formatPage.lblMagnification.Location;
+                            formatPropertiesTabPage.SizeIntegerInput.Location = formatPropertiesTabPage.magnificationWcmbBx.Location;
+                            formatPropertiesTabPage.labelSizeForNumUpDown.Location = formatPropertiesTabPage.lblMagnification.Location;
 
 
                             break;
@@ -100,20 +100,20 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 else
                 {
-                    formatPage.labelSizeForNumUpDown.Location = formatPage.lblMagnification.Location; //"Size"
-                    formatPage.SizeIntegerInput.Location = formatPage.magnificationWcmbBx.Location;//"1x1-8x8"
-                    formatPage.labelSizeForNumUpDown.Visible = true;
-                    formatPage.lblMagnification.Visible = false;
-                    formatPage.lblMagnificationH.Visible = false;
-                    formatPage.magnificationHcmbBx.Visible = false;
-                    formatPage.magnificationWcmbBx.Visible = false;
-                    formatPage.SizeCmbEx.Visible = false;
-                    formatPage.lblSize.Visible = false;
-                    formatPage.StyleCmdEx.Visible = false;
-                    formatPage.SizeIntegerInput.Visible = true;
-                    formatPage.lblStyle.Visible = false;
+                    formatPropertiesTabPage.labelSizeForNumUpDown.Location = formatPropertiesTabPage.lblMagnification.Location; //"Size"
+                    formatPropertiesTabPage.SizeIntegerInput.Location = formatPropertiesTabPage.magnificationWcmbBx.Location;//"1x1-8x8"
+                    formatPropertiesTabPage.labelSizeForNumUpDown.Visible = true;
+                    formatPropertiesTabPage.lblMagnification.Visible = false;
+                    formatPropertiesTabPage.lblMagnificationH.Visible = false;
+                    formatPropertiesTabPage.magnificationHcmbBx.Visible = false;
+                    formatPropertiesTabPage.magnificationWcmbBx.Visible = false;
+                    formatPropertiesTabPage.SizeCmbEx.Visible = false;
+                    formatPropertiesTabPage.lblSize.Visible = false;
+                    formatPropertiesTabPage.StyleCmdEx.Visible = false;
+                    formatPropertiesTabPage.SizeIntegerInput.Visible = true;
+                    formatPropertiesTabPage.lblStyle.Visible = false;
 
-                    formatPage.SizeIntegerInput.MaxValue = 512;
+                    formatPropertiesTabPage.SizeIntegerInput.MaxValue = 512;
                     
                 }
                 // Run after the font changes because the byte limit and valid characters depend on
@@ -125,19 +125,19 @@ namespace WindOINV3.DialogEventHandlers
                 if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() == false)
                 {
                     // if style combobox has items
-                    if (formatPage.StyleCmdEx.Items.Count > 0)
+                    if (formatPropertiesTabPage.StyleCmdEx.Items.Count > 0)
                     {
-                        formatPage.StyleCmdEx.SelectedIndex = 0;
+                        formatPropertiesTabPage.StyleCmdEx.SelectedIndex = 0;
                     }
 
                     // if size combobox has items
-                    if (formatPage.SizeCmbEx.Items.Count > 0)
+                    if (formatPropertiesTabPage.SizeCmbEx.Items.Count > 0)
                     {
-                        formatPage.SizeCmbEx.SelectedIndex = 0;
+                        formatPropertiesTabPage.SizeCmbEx.SelectedIndex = 0;
                     }
 
-                    formatPage.StyleCmdEx.Visible = true;
-                    formatPage.lblStyle.Visible = true;
+                    formatPropertiesTabPage.StyleCmdEx.Visible = true;
+                    formatPropertiesTabPage.lblStyle.Visible = true;
                 }
 
             }
@@ -157,18 +157,18 @@ namespace WindOINV3.DialogEventHandlers
             newPartLabelCDC.FontIndex = initialPartLabelCDC.FontIndex == -1 ? 0 : initialPartLabelCDC.FontIndex;
             base.SetFormatPageInformation();
             
-            formatPage.chkWithUnit.Checked = newPartLabelCDC.WithUnit == eCheckState.E_CHECKED;
-            formatPage.FontCmbBx.SelectedIndex = newPartLabelCDC.FontIndex;
+            formatPropertiesTabPage.chkWithUnit.Checked = newPartLabelCDC.WithUnit == eCheckState.E_CHECKED;
+            formatPropertiesTabPage.FontCmbBx.SelectedIndex = newPartLabelCDC.FontIndex;
             // Called directly so the control layout for the restored font is applied even when
             // SelectedIndex did not change and the event did not fire.
-            FontCmbBxSelectedIndexChanged(formatPage.FontCmbBx, new EventArgs());
+            FontCmbBxSelectedIndexChanged(formatPropertiesTabPage.FontCmbBx, new EventArgs());
 
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() == false)
             {
                 // Set after the font handler, which resets the size and style to index 0.
-                formatPage.SizeCmbEx.SelectedIndex = newPartLabelCDC.FontSizeIndex;
+                formatPropertiesTabPage.SizeCmbEx.SelectedIndex = newPartLabelCDC.FontSizeIndex;
                 newPartLabelCDC.TextStyle = calendarCDC_Original.TextStyle;
-                SetStyleCmbBxSelection(formatPage.StyleCmdEx);
+                SetStyleCmbBxSelection(formatPropertiesTabPage.StyleCmdEx);
             }
 
             //Version 7.28_14 :Convert NV3 to NV4: End
@@ -181,32 +181,32 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void EnableDisableControlsOfFormatTab()
         {
-            foreach (Control ctrl in formatPage.Controls)
+            foreach (Control ctrl in formatPropertiesTabPage.Controls)
             {
                 ctrl.Visible = false;
              }
 
-            formatPage.FontCmbBx.Visible = true;
-            formatPage.FontCmbBx.Enabled = true;
-            formatPage.lblFont.Visible = true;
-            formatPage.lblFont.Enabled = true;
+            formatPropertiesTabPage.FontCmbBx.Visible = true;
+            formatPropertiesTabPage.FontCmbBx.Enabled = true;
+            formatPropertiesTabPage.lblFont.Visible = true;
+            formatPropertiesTabPage.lblFont.Enabled = true;
 
-            formatPage.AlignTextHorizantalCmbX.Visible = true;
-            formatPage.AlignTextHorizantalCmbX.Enabled = true;
-            formatPage.lblAligntext.Visible = true;
-            formatPage.lblAligntextHorizontal.Enabled = true;
+            formatPropertiesTabPage.AlignTextHorizantalCmbX.Visible = true;
+            formatPropertiesTabPage.AlignTextHorizantalCmbX.Enabled = true;
+            formatPropertiesTabPage.lblAligntext.Visible = true;
+            formatPropertiesTabPage.lblAligntextHorizontal.Enabled = true;
 
-            formatPage.customClrPkrTextColorF.Visible = true;
-            formatPage.customClrPkrTextColorF.Enabled = true;
-            formatPage.lbltextColor.Visible = true;
-            formatPage.lbltextColor.Enabled = true;
+            formatPropertiesTabPage.customClrPkrTextColorF.Visible = true;
+            formatPropertiesTabPage.customClrPkrTextColorF.Enabled = true;
+            formatPropertiesTabPage.lbltextColor.Visible = true;
+            formatPropertiesTabPage.lbltextColor.Enabled = true;
 
-            formatPage.TextIdIntegerInput.Enabled = false;
+            formatPropertiesTabPage.TextIdIntegerInput.Enabled = false;
             //Version 7.28_14 :Convert NV3 to NV4: Begin
-            formatPage.lblAligntext.Location = formatPage.lblAligntextVertical.Location;
-            formatPage.AlignTextHorizantalCmbX.Location = formatPage.AlignTextVerticalCmbX.Location;
-            formatPage.lbltextColor.Location = new System.Drawing.Point(formatPage.lblAligntext.Location.X, formatPage.lblAligntext.Location.Y+25);
-            formatPage.customClrPkrTextColorF.Location = new System.Drawing.Point(formatPage.AlignTextHorizantalCmbX.Location.X, formatPage.AlignTextHorizantalCmbX.Location.Y+25);
+            formatPropertiesTabPage.lblAligntext.Location = formatPropertiesTabPage.lblAligntextVertical.Location;
+            formatPropertiesTabPage.AlignTextHorizantalCmbX.Location = formatPropertiesTabPage.AlignTextVerticalCmbX.Location;
+            formatPropertiesTabPage.lbltextColor.Location = new System.Drawing.Point(formatPropertiesTabPage.lblAligntext.Location.X, formatPropertiesTabPage.lblAligntext.Location.Y+25);
+            formatPropertiesTabPage.customClrPkrTextColorF.Location = new System.Drawing.Point(formatPropertiesTabPage.AlignTextHorizantalCmbX.Location.X, formatPropertiesTabPage.AlignTextHorizantalCmbX.Location.Y+25);
             //Version 7.28_14 :Convert NV3 to NV4: End
         }
 
@@ -520,7 +520,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // For the seven-segment font every character failing the sevenSegmentValidString
                 // check is dropped; no byte-length limit is applied on this branch.
-                if (formatPage.FontCmbBx.SelectedItem.ToString() == sevenSegment)
+                if (formatPropertiesTabPage.FontCmbBx.SelectedItem.ToString() == sevenSegment)
                 {
                     for (int i = 0; i < txt.TextLength; i++)
                     {
@@ -535,7 +535,7 @@ namespace WindOINV3.DialogEventHandlers
                     // Other fonts are measured in the byte encoding chosen for the selected font
                     // index, so the limit counts bytes, not characters; a double-byte character
                     // uses up two of limitLength.
-                    Encoding bigEdian = System.Text.Encoding.GetEncoding(Helper.GetEncodingNameByLanguageForCalendar(formatPage.FontCmbBx.SelectedIndex));
+                    Encoding bigEdian = System.Text.Encoding.GetEncoding(Helper.GetEncodingNameByLanguageForCalendar(formatPropertiesTabPage.FontCmbBx.SelectedIndex));
 
                     if (bigEdian.GetByteCount(txt.Text) > limitLength)
                     {

@@ -265,7 +265,7 @@ namespace WindOINV3.DialogEventHandlers
                         selectedComponent.Width = calendarCDC_LocalCopy.ptEnd.X - calendarCDC_LocalCopy.ptStart.X + 1;
                         selectedComponent.Height = calendarCDC_LocalCopy.ptEnd.Y - calendarCDC_LocalCopy.ptStart.Y + 1;
 
-                        selectedComponent.LayerOrder = os;
+                        selectedComponent.LayerOrder = layerOrderFrontBack;
 
                         UpdateSecurityTabDataInComponent(selectedComponent.partDataCDC, this.IsShowInputColumn);
 

@@ -202,7 +202,7 @@ namespace WindOINV3.DialogEventHandlers
             string calSOCodeSpace = CalendarConst.SPACE_STRING;
             // When the size combo is enabled with index 1, the encoded code uses the full-width
             // space instead of the normal space. The preview text always uses the normal space.
-            if (oq.SizeCmbEx.Enabled && oq.SizeCmbEx.SelectedIndex == 1)
+            if (formatPropertiesTabPage.SizeCmbEx.Enabled && formatPropertiesTabPage.SizeCmbEx.SelectedIndex == 1)
             {
                 calSOCodeSpace = CalendarConst.SPACE_FULL_STRING;
             }
@@ -326,7 +326,7 @@ namespace WindOINV3.DialogEventHandlers
             // The same full-width rule as GetCalendarTime applies here. Only the code string uses
             // it.
             string calSOCodeSpace = CalendarConst.SPACE_STRING;
-            if (oq.SizeCmbEx.Enabled && oq.SizeCmbEx.SelectedIndex == 1)
+            if (formatPropertiesTabPage.SizeCmbEx.Enabled && formatPropertiesTabPage.SizeCmbEx.SelectedIndex == 1)
             {
                 calSOCodeSpace = CalendarConst.SPACE_FULL_STRING;
             }
@@ -532,7 +532,7 @@ namespace WindOINV3.DialogEventHandlers
             // When building the code with size index 1, the parts end with the full-width space,
             // so that is the character searched for. The normal space is used otherwise.
             char calCharSpace = CalendarConst.SPACE_CHAR;
-            if (isGetSOEx && oq.SizeCmbEx.SelectedIndex == 1)
+            if (isGetSOEx && formatPropertiesTabPage.SizeCmbEx.SelectedIndex == 1)
             {
                 calCharSpace = CalendarConst.SPACE_FULL_CHAR;
             }

@@ -48,7 +48,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             selectedComponent = (PartObjectComponent)component;
             this.entityID = selectedComponent.EntityID;
-            this.os = selectedComponent.LayerOrder;
+            this.layerOrderFrontBack = selectedComponent.LayerOrder;
 
             // The dialog edits a clone, so changes reach the part's own CDC only through the OK
             // path. calendarCDC_Original keeps the live object for that write-back.
@@ -110,10 +110,10 @@ namespace WindOINV3.DialogEventHandlers
 
             //Calculate dialog width and height
             partObjectPropertiesDialog.Width = calendarPropertiesAlarmTabPage.Width + 60;
-            // oq is set up by base.Init, so this sizing must come after that call. The tab control
-            // is 30 px taller than oq, and the dialog is 100 px taller again. For example, an oq
+            // formatPropertiesTabPage is set up by base.Init, so this sizing must come after that call. The tab control
+            // is 30 px taller than formatPropertiesTabPage, and the dialog is 100 px taller again. For example, an formatPropertiesTabPage
             // height of 400 gives a tab control of 430 and a dialog of 530.
-            partObjectPropertiesDialog.tabControl1.Height = this.oq.Height + 30;
+            partObjectPropertiesDialog.tabControl1.Height = this.formatPropertiesTabPage.Height + 30;
             partObjectPropertiesDialog.Height = partObjectPropertiesDialog.tabControl1.Height + 100;
             partObjectPropertiesDialog.tabControl1.Refresh();
 

@@ -56,7 +56,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             this.selectedComponent = component as PartObjectComponent;
             this.entityID = selectedComponent.EntityID;
-            os = selectedComponent.LayerOrder;
+            layerOrderFrontBack = selectedComponent.LayerOrder;
 
             // The dialog edits a clone, and the component keeps the original until OK assigns the
             // clone back. Cancel therefore leaves the part untouched.
@@ -170,7 +170,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             viewPropertiesTabPage.Size = new Size(viewPropertiesTabPage.Size.Width, this.characterInputPropertiesGeneralTabPage.Size.Height);
             this.partObjectPropertiesDialog.tabControl1.Height = this.characterInputPropertiesGeneralTabPage.Height + 30;
-            this.partObjectPropertiesDialog.Width = oq.Width + 60;
+            this.partObjectPropertiesDialog.Width = formatPropertiesTabPage.Width + 60;
             this.partObjectPropertiesDialog.Height = this.characterInputPropertiesGeneralTabPage.Height + 130;
         }
 
@@ -233,31 +233,31 @@ namespace WindOINV3.DialogEventHandlers
 
             // The font list is trimmed to six entries, which makes index 5 the last font.
             // FontCmbBxSelectedIndexChanged treats index 5 specially.
-            if (oq.FontCmbBx.Items.Count > 6) 
+            if (formatPropertiesTabPage.FontCmbBx.Items.Count > 6) 
             {
-                oq.FontCmbBx.Items.RemoveAt(oq.FontCmbBx.Items.Count - 1);
+                formatPropertiesTabPage.FontCmbBx.Items.RemoveAt(formatPropertiesTabPage.FontCmbBx.Items.Count - 1);
             }
-            oq.SizeIntegerInput.Visible = false;
+            formatPropertiesTabPage.SizeIntegerInput.Visible = false;
             LoadAlignTextCmbBx();
             OnCheckChangeFontWithCheckedChanged();
 
-            this.oq.clrPcrDisplayMode.SelectedColor = this.tempNumericalCharacterInputFormatPageStruct.clrDisplayMode;
-            this.oq.clrPcrEntryMode.SelectedColor = this.tempNumericalCharacterInputFormatPageStruct.clrEntryMode;
+            this.formatPropertiesTabPage.clrPcrDisplayMode.SelectedColor = this.tempNumericalCharacterInputFormatPageStruct.clrDisplayMode;
+            this.formatPropertiesTabPage.clrPcrEntryMode.SelectedColor = this.tempNumericalCharacterInputFormatPageStruct.clrEntryMode;
 
             SetChangeColorControlVisibility(false);
             SetChangeColorLocation();
             
             FormatTabpageSubscribeEvents();
             SetFormatPageInformation();
-            oq.FontCmbBx.SelectedIndex = this.newPartLabelCDC.FontIndex;
+            formatPropertiesTabPage.FontCmbBx.SelectedIndex = this.newPartLabelCDC.FontIndex;
 
             if (this.newPartLabelCDC.IsGroupObjectProperty)
             {
-                oq.chkDisplayCharactervalue.Visible = true;
-                oq.chkChangeFontWith.Visible = true;
-                oq.lblTriggerDevice.Visible = true;
-                oq.txtTriggerDevice.Visible = true;
-                oq.btnTriggerDevice.Visible = true;
+                formatPropertiesTabPage.chkDisplayCharactervalue.Visible = true;
+                formatPropertiesTabPage.chkChangeFontWith.Visible = true;
+                formatPropertiesTabPage.lblTriggerDevice.Visible = true;
+                formatPropertiesTabPage.txtTriggerDevice.Visible = true;
+                formatPropertiesTabPage.btnTriggerDevice.Visible = true;
                 EnableDisableTextColorControls();
             }
         }
@@ -613,10 +613,10 @@ namespace WindOINV3.DialogEventHandlers
                 // the font combo holds at least two items.
                 if (CurrentOITypeHelper.Instance.CurrentOIType.IsHiraganaKeyBoardEnabled() && this.characterInputPropertiesGeneralTabPage.cmbType.SelectedIndex == indexOfStandardHiragana)
                 {
-                    if (oq.FontCmbBx != null && oq.FontCmbBx.Items.Count > 1) 
+                    if (formatPropertiesTabPage.FontCmbBx != null && formatPropertiesTabPage.FontCmbBx.Items.Count > 1) 
                     {
-                        oq.FontCmbBx.SelectedIndex = 1;
-                        oq.SizeCmbEx.SelectedIndex = 1;
+                        formatPropertiesTabPage.FontCmbBx.SelectedIndex = 1;
+                        formatPropertiesTabPage.SizeCmbEx.SelectedIndex = 1;
                     }
                 }
                 this.OnAdjustLocationAutoCheckChanged();
@@ -726,14 +726,14 @@ namespace WindOINV3.DialogEventHandlers
                 this.characterInputPropertiesGeneralTabPage.chkAlwaysEntryMode.Enabled = false;
                 this.characterInputPropertiesGeneralTabPage.chkFocusMovedByENT.Enabled = false;
                 this.characterInputPropertiesGeneralTabPage.chkUpdateDisplayByENT.Enabled = false;
-                oq.chkChangeFontWith.Enabled = false;
-                oq.chkChangeFontWith.Checked = false;
-                oq.FontCmbBx.Enabled = false;
-                oq.lblTriggerDevice.Enabled = false;
-                oq.txtTriggerDevice.Enabled = false;
-                oq.btnTriggerDevice.Enabled = false;
+                formatPropertiesTabPage.chkChangeFontWith.Enabled = false;
+                formatPropertiesTabPage.chkChangeFontWith.Checked = false;
+                formatPropertiesTabPage.FontCmbBx.Enabled = false;
+                formatPropertiesTabPage.lblTriggerDevice.Enabled = false;
+                formatPropertiesTabPage.txtTriggerDevice.Enabled = false;
+                formatPropertiesTabPage.btnTriggerDevice.Enabled = false;
                 triggerConditionPropertiesTabPage.cmbTriggerType.Enabled = false;
-                oq.txtTriggerDevice.Text = string.Empty;
+                formatPropertiesTabPage.txtTriggerDevice.Text = string.Empty;
                 triggerConditionPropertiesTabPage.cmbTriggerType.SelectedIndex = 0;
                 triggerConditionPropertiesTabPage.txtDevice.Text = string.Empty;
                 if (CharacterInputMethodType.UseAsDisplay_UserName == characterInputSelectedIndex ||
@@ -772,8 +772,8 @@ namespace WindOINV3.DialogEventHandlers
                 this.characterInputPropertiesGeneralTabPage.chkWriteNullAfterString.Enabled = true;
                 this.characterInputPropertiesGeneralTabPage.chkFocusMovedByENT.Enabled = true;
                 this.characterInputPropertiesGeneralTabPage.chkUpdateDisplayByENT.Enabled = true;
-                oq.FontCmbBx.Enabled = true;
-                oq.chkChangeFontWith.Enabled = true;    
+                formatPropertiesTabPage.FontCmbBx.Enabled = true;
+                formatPropertiesTabPage.chkChangeFontWith.Enabled = true;    
                 triggerConditionPropertiesTabPage.cmbTriggerType.Enabled = true;
                 OnTypeComboSelectedIndexChanged();
             }
@@ -801,11 +801,11 @@ namespace WindOINV3.DialogEventHandlers
 
         private void ShowHideControlsOnBasicAdvance(bool isVisible)
         {
-            oq.chkDisplayCharactervalue.Visible = isVisible;
-            oq.chkChangeFontWith.Visible = isVisible;
-            oq.lblTriggerDevice.Visible = isVisible;
-            oq.txtTriggerDevice.Visible = isVisible;
-            oq.btnTriggerDevice.Visible = isVisible;
+            formatPropertiesTabPage.chkDisplayCharactervalue.Visible = isVisible;
+            formatPropertiesTabPage.chkChangeFontWith.Visible = isVisible;
+            formatPropertiesTabPage.lblTriggerDevice.Visible = isVisible;
+            formatPropertiesTabPage.txtTriggerDevice.Visible = isVisible;
+            formatPropertiesTabPage.btnTriggerDevice.Visible = isVisible;
             this.characterInputPropertiesGeneralTabPage.chkUseReferenceDevice.Visible = isVisible;
             this.characterInputPropertiesGeneralTabPage.txtReferenceDevice.Visible = isVisible;
             this.characterInputPropertiesGeneralTabPage.btnReferenceDevice.Visible = isVisible;
@@ -855,7 +855,7 @@ namespace WindOINV3.DialogEventHandlers
                         // replaces the component's data on the next lines.
                         SaveDataOnGeneralTabPage();
 
-                        SetFontInfo(oq.FontCmbBx.SelectedItem);
+                        SetFontInfo(formatPropertiesTabPage.FontCmbBx.SelectedItem);
                         ((ShapeComponent)selectedComponent).partDataCDC = CharacterInputCDC_LocalCopy;
                         selectedComponent.StartPoint = new Point(CharacterInputCDC_LocalCopy.ptStart.X, CharacterInputCDC_LocalCopy.ptStart.Y);
                         selectedComponent.EndPoint = new Point(CharacterInputCDC_LocalCopy.ptEnd.X, CharacterInputCDC_LocalCopy.ptEnd.Y);
@@ -864,7 +864,7 @@ namespace WindOINV3.DialogEventHandlers
                         // tab.
                         selectedComponent.Width = CharacterInputCDC_LocalCopy.ptEnd.X - CharacterInputCDC_LocalCopy.ptStart.X;
                         selectedComponent.Height = CharacterInputCDC_LocalCopy.ptEnd.Y - CharacterInputCDC_LocalCopy.ptStart.Y;
-                        selectedComponent.LayerOrder = os;
+                        selectedComponent.LayerOrder = layerOrderFrontBack;
                         UpdateSecurityTabDataInComponent(((ShapeComponent)selectedComponent).partDataCDC, this.IsShowInputColumn);
                         ((ShapeComponent)selectedComponent).partDataCDC.IsOkButtonClickedOnDialog = true;
 
@@ -912,21 +912,21 @@ namespace WindOINV3.DialogEventHandlers
             {
                 this.m_ValidateChild = false;
             }
-            if (this.m_ValidateChild && oq.chkChangeFontWith.Checked)
+            if (this.m_ValidateChild && formatPropertiesTabPage.chkChangeFontWith.Checked)
             {
                 // Font change is enabled but no trigger device was given, so the user is taken to
                 // the format tab and shown an error.
-                if (string.IsNullOrEmpty(oq.txtTriggerDevice.Text))
+                if (string.IsNullOrEmpty(formatPropertiesTabPage.txtTriggerDevice.Text))
                 {
                     this.partObjectPropertiesDialog.tabControl1.SelectedTab = this.formatTbItem;
-                    oq.txtTriggerDevice.Focus();
+                    formatPropertiesTabPage.txtTriggerDevice.Focus();
                     MessageBox.Show(this.errorInvalidDevice, this.dialogTitleString, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     this.m_ValidateChild = false;
                 }
-                else if (!this.ValidateDeviceForFormatPage(this.oq.txtTriggerDevice, "WORD_R_RW"))
+                else if (!this.ValidateDeviceForFormatPage(this.formatPropertiesTabPage.txtTriggerDevice, "WORD_R_RW"))
                 {
                     this.partObjectPropertiesDialog.tabControl1.SelectedTab = this.formatTbItem;
-                    oq.txtTriggerDevice.Focus();
+                    formatPropertiesTabPage.txtTriggerDevice.Focus();
                     this.m_ValidateChild = false;
                 }
             }
@@ -958,31 +958,31 @@ namespace WindOINV3.DialogEventHandlers
 
         protected override void FontCmbBxSelectedIndexChanged(object sender, EventArgs e)
         {
-            this.newPartLabelCDC.FontIndex = oq.FontCmbBx.SelectedIndex;
+            this.newPartLabelCDC.FontIndex = formatPropertiesTabPage.FontCmbBx.SelectedIndex;
             this.newPartLabelCDC.FontType = Helper.GetCharacterInputFontTypeByFontIndex(this.newPartLabelCDC.FontIndex);
-            if (oq.FontCmbBx.SelectedItem != null)
+            if (formatPropertiesTabPage.FontCmbBx.SelectedItem != null)
             {
-                SetFontInfo(oq.FontCmbBx.SelectedItem);
+                SetFontInfo(formatPropertiesTabPage.FontCmbBx.SelectedItem);
             }
 
             // Index 5 is the last font after the list was trimmed. It uses a numeric size box
             // placed where the magnification control sits, instead of the size combo.
-            if (oq.FontCmbBx.SelectedIndex == 5)
+            if (formatPropertiesTabPage.FontCmbBx.SelectedIndex == 5)
             {
                 OnStrokfontSelected();
-                oq.SizeIntegerInput.Visible = true;
-                oq.SizeIntegerInput.Location = oq.magnificationWcmbBx.Location;
+                formatPropertiesTabPage.SizeIntegerInput.Visible = true;
+                formatPropertiesTabPage.SizeIntegerInput.Location = formatPropertiesTabPage.magnificationWcmbBx.Location;
                 this.EnableDisableControlsBasedOnSelectedFont(false);
-                oq.lblStyle.Visible = true;
-                oq.labelSizeForNumUpDown.Visible = true;
-                oq.labelSizeForNumUpDown.Location = oq.lblMagnification.Location;                
+                formatPropertiesTabPage.lblStyle.Visible = true;
+                formatPropertiesTabPage.labelSizeForNumUpDown.Visible = true;
+                formatPropertiesTabPage.labelSizeForNumUpDown.Location = formatPropertiesTabPage.lblMagnification.Location;                
             }
             else
             {
                 if (!CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
                 {
-                    oq.labelSizeForNumUpDown.Visible = false;
-                    oq.labelSizeForNumUpDown.Location = oq.lblMagnification.Location;
+                    formatPropertiesTabPage.labelSizeForNumUpDown.Visible = false;
+                    formatPropertiesTabPage.labelSizeForNumUpDown.Location = formatPropertiesTabPage.lblMagnification.Location;
 
                     this.EnableDisableControlsBasedOnSelectedFont(true);
                     this.EnableDisableStyleControl(true);
@@ -990,36 +990,36 @@ namespace WindOINV3.DialogEventHandlers
                     this.SetMagnificationControlVisibility(true);
                     this.SetSizeControlVisibility(false);
 
-                    oq.lblSize.Visible = true;
+                    formatPropertiesTabPage.lblSize.Visible = true;
                     // When outline fonts are off, only font index 1 allows a size choice. Every
                     // other font is forced to size index 0.
-                    if (oq.FontCmbBx.SelectedIndex == 1)
+                    if (formatPropertiesTabPage.FontCmbBx.SelectedIndex == 1)
                     {
-                        oq.SizeCmbEx.Enabled = true;
-                        oq.lblSize.Enabled = true;
+                        formatPropertiesTabPage.SizeCmbEx.Enabled = true;
+                        formatPropertiesTabPage.lblSize.Enabled = true;
                     }
                     else
                     {
-                        oq.SizeCmbEx.SelectedIndex = 0;
-                        oq.SizeCmbEx.Enabled = false;
+                        formatPropertiesTabPage.SizeCmbEx.SelectedIndex = 0;
+                        formatPropertiesTabPage.SizeCmbEx.Enabled = false;
                         if (this.newPartLabelCDC.IsGroupObjectProperty)
                         {
-                            oq.lblSize.Enabled = false;
+                            formatPropertiesTabPage.lblSize.Enabled = false;
                         }
                     }
                 }
-                oq.chkVerticalWriting.Enabled = true;
-                oq.chkChangeFontWith.Enabled = true;
+                formatPropertiesTabPage.chkVerticalWriting.Enabled = true;
+                formatPropertiesTabPage.chkChangeFontWith.Enabled = true;
             }
             this.EnableDisableControlsForGroupProperties();
             // The style is reset to its first entry unless the part is a group property with no
             // font selected.
             if (this.newPartLabelCDC.IsGroupObjectProperty==false ||
-                (this.newPartLabelCDC.IsGroupObjectProperty== true && oq.FontCmbBx.SelectedIndex != -1))
+                (this.newPartLabelCDC.IsGroupObjectProperty== true && formatPropertiesTabPage.FontCmbBx.SelectedIndex != -1))
             {
-                if (oq.StyleCmdEx.Items.Count > 0)
+                if (formatPropertiesTabPage.StyleCmdEx.Items.Count > 0)
                 {
-                    oq.StyleCmdEx.SelectedIndex = 0;
+                    formatPropertiesTabPage.StyleCmdEx.SelectedIndex = 0;
                 }
             }
             this.SetSizeControlsVIsibilityForGroupProperties(false);
@@ -1077,14 +1077,14 @@ namespace WindOINV3.DialogEventHandlers
                     ((CharacterInputCDC)this.newPartLabelCDC).CharacterInputMethod == CharacterInputMethodType.UseAsNormalKey &&
                     this.newPartLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
                 {
-                    oq.chkReverse.Enabled = true;
+                    formatPropertiesTabPage.chkReverse.Enabled = true;
                 }
                 else
                 {
-                    oq.chkReverse.Enabled = false;
+                    formatPropertiesTabPage.chkReverse.Enabled = false;
                 }
-                oq.clrPcrDisplayMode.Enabled = true;
-                oq.clrPcrEntryMode.Enabled = true;
+                formatPropertiesTabPage.clrPcrDisplayMode.Enabled = true;
+                formatPropertiesTabPage.clrPcrEntryMode.Enabled = true;
             }
         }            
 
@@ -1263,9 +1263,9 @@ namespace WindOINV3.DialogEventHandlers
                                                    MessageBoxIcon.Question))
                 {
                     isValid = true;
-                    this.oq.chkDisplayCharactervalue.Checked = false;
-                    this.oq.chkChangeFontWith.Checked = false;
-                    this.oq.txtTriggerDevice.Text = string.Empty;
+                    this.formatPropertiesTabPage.chkDisplayCharactervalue.Checked = false;
+                    this.formatPropertiesTabPage.chkChangeFontWith.Checked = false;
+                    this.formatPropertiesTabPage.txtTriggerDevice.Text = string.Empty;
                     this.characterInputPropertiesGeneralTabPage.chkUseReferenceDevice.Checked = false;
                     this.characterInputPropertiesGeneralTabPage.txtReferenceDevice.Text = string.Empty;
                     // The defaults are: write NULL on, update display by ENT on, and always entry
@@ -1274,9 +1274,9 @@ namespace WindOINV3.DialogEventHandlers
                     this.characterInputPropertiesGeneralTabPage.chkAlwaysEntryMode.Checked = false;
                     this.characterInputPropertiesGeneralTabPage.chkFocusMovedByENT.Checked = false;
                     this.characterInputPropertiesGeneralTabPage.chkUpdateDisplayByENT.Checked = true;
-                    this.oq.chkDisplayCharactervalue.Checked = false;
-                    this.oq.chkChangeFontWith.Checked = false;
-                    this.oq.txtTriggerDevice.Text = string.Empty;
+                    this.formatPropertiesTabPage.chkDisplayCharactervalue.Checked = false;
+                    this.formatPropertiesTabPage.chkChangeFontWith.Checked = false;
+                    this.formatPropertiesTabPage.txtTriggerDevice.Text = string.Empty;
                     this.ResetTriggerConditionSettings();
                     this.ResetVisibleTriggerConditionSettings();
                     this.ResetColorAndBlinkSettings();

@@ -13,6 +13,7 @@ using WindOINV3.Controls;
 using WindOINV3.Common.Factory;
 using WindOINV3.DialogManager;
 using WindOINV3.CDC;
+using WindOINV3.Common;
 using WindOINV3.TriggerConditionManager;
 using WindOINV3.ProjectDB;
 using WindOINV3.Common.MultiOIType;

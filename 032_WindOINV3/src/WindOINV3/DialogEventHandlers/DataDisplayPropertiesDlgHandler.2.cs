@@ -15,9 +15,9 @@ namespace WindOINV3.DialogEventHandlers
         {
             bool isOutlineFont = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled();
 
-            if (_dataDisplayTabProperty.FontCmbBx.Items.Count != 0)
+            if (formatPropertiesTabPage.FontCmbBx.Items.Count != 0)
             {
-                _dataDisplayTabProperty.FontCmbBx.SelectedIndex = newPartLabelCDC.FontIndex;
+                formatPropertiesTabPage.FontCmbBx.SelectedIndex = newPartLabelCDC.FontIndex;
             }
 
             // For these four index/part-type pairs the selected font is handled as a stroke font,
@@ -29,22 +29,22 @@ namespace WindOINV3.DialogEventHandlers
                 (newPartLabelCDC.FontIndex == 1 && newPartLabelCDC.EntityType == eEntityType.MessageInp))
             {
                 OnStrokfontSelected();
-                _dataDisplayTabProperty.SizeIntegerInput.Visible = true;
+                formatPropertiesTabPage.SizeIntegerInput.Visible = true;
                 // The numeric size input and its label reuse the positions of the width
                 // magnification combo and its label, so the two sets of controls must never be
                 // visible together.
-                _dataDisplayTabProperty.SizeIntegerInput.Location = _dataDisplayTabProperty.magnificationWcmbBx.Location;
-                _dataDisplayTabProperty.lblStyle.Visible = true;
-                _dataDisplayTabProperty.labelSizeForNumUpDown.Visible = true;
-                _dataDisplayTabProperty.labelSizeForNumUpDown.Location = _dataDisplayTabProperty.lblMagnification.Location;
-                _dataDisplayTabProperty.SizeCmbEx.Visible = false;
-                _dataDisplayTabProperty.lblSize.Visible = false;
+                formatPropertiesTabPage.SizeIntegerInput.Location = formatPropertiesTabPage.magnificationWcmbBx.Location;
+                formatPropertiesTabPage.lblStyle.Visible = true;
+                formatPropertiesTabPage.labelSizeForNumUpDown.Visible = true;
+                formatPropertiesTabPage.labelSizeForNumUpDown.Location = formatPropertiesTabPage.lblMagnification.Location;
+                formatPropertiesTabPage.SizeCmbEx.Visible = false;
+                formatPropertiesTabPage.lblSize.Visible = false;
             }
             else
             {
                 if (!isOutlineFont)
                 {
-                    this.SetStyleCmbBxSelection(_dataDisplayTabProperty.StyleCmdEx);
+                    this.SetStyleCmbBxSelection(formatPropertiesTabPage.StyleCmdEx);
                     this.SetMagnificationControlVisibility(true);
                     this.SetSizeControlVisibility(false);
                 }
@@ -52,26 +52,26 @@ namespace WindOINV3.DialogEventHandlers
                 // Integer and message data display parts never show the size combo. Neither does a
                 // stroke or seven-segment selection that has no font index chosen.
                 if (newPartLabelCDC.EntityType == eEntityType.IntegerDispDataDisp || newPartLabelCDC.EntityType == eEntityType.MessageDataDisp ||
-                    (isStrokeOrSevenSegmentIsSelected && _dataDisplayTabProperty.FontCmbBx.SelectedIndex == -1))
+                    (isStrokeOrSevenSegmentIsSelected && formatPropertiesTabPage.FontCmbBx.SelectedIndex == -1))
                 {
-                    _dataDisplayTabProperty.SizeCmbEx.Visible = false;
-                    _dataDisplayTabProperty.lblSize.Visible = false;
+                    formatPropertiesTabPage.SizeCmbEx.Visible = false;
+                    formatPropertiesTabPage.lblSize.Visible = false;
                 }
                 else
                 {
                     // For the other part types the size combo follows the font mode: it is shown
                     // for bitmap fonts and hidden for outline fonts.
-                    _dataDisplayTabProperty.SizeCmbEx.Visible = !isOutlineFont;
-                    _dataDisplayTabProperty.lblSize.Visible = !isOutlineFont;
+                    formatPropertiesTabPage.SizeCmbEx.Visible = !isOutlineFont;
+                    formatPropertiesTabPage.lblSize.Visible = !isOutlineFont;
                 }
 
                 if (newPartLabelCDC.EntityType == eEntityType.IntegerDispDataDisp || newPartLabelCDC.EntityType == eEntityType.MessageDataDisp)
                 {
                     // Vertical writing is turned off for data display parts when a stroke or
                     // seven-segment font is flagged but the font combo has no selection.
-                    if (isStrokeOrSevenSegmentIsSelected && _dataDisplayTabProperty.FontCmbBx.SelectedIndex == -1)
+                    if (isStrokeOrSevenSegmentIsSelected && formatPropertiesTabPage.FontCmbBx.SelectedIndex == -1)
                     {
-                        _dataDisplayTabProperty.chkVerticalWriting.Enabled = false;
+                        formatPropertiesTabPage.chkVerticalWriting.Enabled = false;
                     }
                 }
             }
@@ -80,75 +80,75 @@ namespace WindOINV3.DialogEventHandlers
             // magnification controls are hidden and the numeric size input takes their place.
             if (isOutlineFont)
             {
-                _dataDisplayTabProperty.lblStyle.Visible = false;
-                _dataDisplayTabProperty.StyleCmdEx.Visible = false;
+                formatPropertiesTabPage.lblStyle.Visible = false;
+                formatPropertiesTabPage.StyleCmdEx.Visible = false;
 
                 if (newPartLabelCDC.EntityType == eEntityType.MessageDisp || newPartLabelCDC.EntityType == eEntityType.VariableDisp || newPartLabelCDC.EntityType == eEntityType.VariableMessage)
                 {
-                    _dataDisplayTabProperty.lblLineSpacing.Visible = true;
-                    _dataDisplayTabProperty.integerLineSpacing.Visible = true;
+                    formatPropertiesTabPage.lblLineSpacing.Visible = true;
+                    formatPropertiesTabPage.integerLineSpacing.Visible = true;
                   }
 
                 SetMagnificationControlVisibility(false);
-                _dataDisplayTabProperty.labelSizeForNumUpDown.Visible = true;
-                _dataDisplayTabProperty.labelSizeForNumUpDown.Location = _dataDisplayTabProperty.lblMagnification.Location;
-                _dataDisplayTabProperty.SizeIntegerInput.Visible = true;
-                _dataDisplayTabProperty.SizeIntegerInput.Location = _dataDisplayTabProperty.magnificationWcmbBx.Location;
+                formatPropertiesTabPage.labelSizeForNumUpDown.Visible = true;
+                formatPropertiesTabPage.labelSizeForNumUpDown.Location = formatPropertiesTabPage.lblMagnification.Location;
+                formatPropertiesTabPage.SizeIntegerInput.Visible = true;
+                formatPropertiesTabPage.SizeIntegerInput.Location = formatPropertiesTabPage.magnificationWcmbBx.Location;
 
                 // Data display parts cap the outline size at 150, and all other parts allow up to
                 // 512. The spacing label says character spacing under vertical writing and line
                 // spacing otherwise, and both labels share the integerLineSpacing input.
                 if (newPartLabelCDC.EntityType == eEntityType.IntegerDispDataDisp || newPartLabelCDC.EntityType == eEntityType.MessageDataDisp )
                 {
-                    _dataDisplayTabProperty.SizeIntegerInput.MaxValue = 150;
+                    formatPropertiesTabPage.SizeIntegerInput.MaxValue = 150;
                     if (newPartLabelCDC.VerticalWriting == eCheckState.E_CHECKED)
                     {
-                        _dataDisplayTabProperty.lblCharacterSpacing.Visible = true;
+                        formatPropertiesTabPage.lblCharacterSpacing.Visible = true;
                     }
                     else
                     {
-                        _dataDisplayTabProperty.lblLineSpacing.Visible = true;
+                        formatPropertiesTabPage.lblLineSpacing.Visible = true;
                     }
-                    _dataDisplayTabProperty.integerLineSpacing.Visible = true;
+                    formatPropertiesTabPage.integerLineSpacing.Visible = true;
                 }
                 else
                 {
-                    _dataDisplayTabProperty.SizeIntegerInput.MaxValue = 512;
+                    formatPropertiesTabPage.SizeIntegerInput.MaxValue = 512;
                 }
             }
             else
             {
-                this.SetStyleCmbBxSelection(_dataDisplayTabProperty.StyleCmdEx);
+                this.SetStyleCmbBxSelection(formatPropertiesTabPage.StyleCmdEx);
             }
 
-            this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkVerticalWriting, newPartLabelCDC.VerticalWriting);
+            this.SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkVerticalWriting, newPartLabelCDC.VerticalWriting);
             // The horizontal alignment is reset from the initial copy before the combo is filled,
             // which throws away any unsaved edit to it. Selection is applied again below, after
             // the vertical alignment has been set.
             newPartLabelCDC.TextAlignHorizontal = initialPartLabelCDC.TextAlignHorizontal;
-            this.SetAlignTextHorizontalCmbBXSelection(ref _dataDisplayTabProperty.AlignTextHorizantalCmbX);
-            this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkScroll, newPartLabelCDC.Scroll);
-            this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkAligntextWithMessage, newPartLabelCDC.AlignTextDependingOnLengthOfVariableMessage);
-            this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkStartScroll, newPartLabelCDC.StartScroll);
+            this.SetAlignTextHorizontalCmbBXSelection(ref formatPropertiesTabPage.AlignTextHorizantalCmbX);
+            this.SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkScroll, newPartLabelCDC.Scroll);
+            this.SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkAligntextWithMessage, newPartLabelCDC.AlignTextDependingOnLengthOfVariableMessage);
+            this.SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkStartScroll, newPartLabelCDC.StartScroll);
 
             // Magnification only applies to bitmap fonts. Under outline fonts the combos stay
             // hidden and are not refreshed.
             if (!isOutlineFont)
             {
-                this.SetMagnification(newPartLabelCDC.HeightMagnification, _dataDisplayTabProperty.magnificationHcmbBx);
-                this.SetMagnification(newPartLabelCDC.WidthMagnification, _dataDisplayTabProperty.magnificationWcmbBx);
+                this.SetMagnification(newPartLabelCDC.HeightMagnification, formatPropertiesTabPage.magnificationHcmbBx);
+                this.SetMagnification(newPartLabelCDC.WidthMagnification, formatPropertiesTabPage.magnificationWcmbBx);
             }
 
-            this.SetAlignTextVerticalCmbBXSelection(ref _dataDisplayTabProperty.AlignTextVerticalCmbX);
-            this.SetAlignTextHorizontalCmbBXSelection(ref _dataDisplayTabProperty.AlignTextHorizantalCmbX);
+            this.SetAlignTextVerticalCmbBXSelection(ref formatPropertiesTabPage.AlignTextVerticalCmbX);
+            this.SetAlignTextHorizontalCmbBXSelection(ref formatPropertiesTabPage.AlignTextHorizantalCmbX);
 
             // Input-type parts use the single alignment combo and the size-index combo rather than
             // the separate horizontal and vertical combos.
             if (newPartLabelCDC.EntityType == eEntityType.IntegerInp || newPartLabelCDC.EntityType == eEntityType.KeypadDataIPAbs ||
                 newPartLabelCDC.EntityType == eEntityType.MessageInp || newPartLabelCDC.EntityType == eEntityType.VariableMessageSelect)
             {
-                this.SetAlignCmbBXSelection(ref _dataDisplayTabProperty.cmbAlignText);
-                _dataDisplayTabProperty.SizeCmbEx.SelectedIndex = newPartLabelCDC.FontSizeIndex;
+                this.SetAlignCmbBXSelection(ref formatPropertiesTabPage.cmbAlignText);
+                formatPropertiesTabPage.SizeCmbEx.SelectedIndex = newPartLabelCDC.FontSizeIndex;
             }
 
             if (isOutlineFont)
@@ -157,24 +157,24 @@ namespace WindOINV3.DialogEventHandlers
                 // minimum of 8 and the text is cleared so that the field shows blank.
                 if (newPartLabelCDC.OutlineFontSize < 8)
                 {
-                    _dataDisplayTabProperty.SizeIntegerInput.Value = 8;
-                    _dataDisplayTabProperty.SizeIntegerInput.Text = null;
+                    formatPropertiesTabPage.SizeIntegerInput.Value = 8;
+                    formatPropertiesTabPage.SizeIntegerInput.Text = null;
                 }
                 else
                 {
-                    _dataDisplayTabProperty.SizeIntegerInput.Value = newPartLabelCDC.OutlineFontSize;
+                    formatPropertiesTabPage.SizeIntegerInput.Value = newPartLabelCDC.OutlineFontSize;
                 }
 
                 // A line spacing below -127 is treated as unset. The value is set to 0 and the
                 // text is cleared so that the field shows blank.
                 if (newPartLabelCDC.LineSpacing < -127)
                 {
-                    _dataDisplayTabProperty.integerLineSpacing.Value = 0;
-                    _dataDisplayTabProperty.integerLineSpacing.Text = null;
+                    formatPropertiesTabPage.integerLineSpacing.Value = 0;
+                    formatPropertiesTabPage.integerLineSpacing.Text = null;
                 }
                 else
                 {
-                    _dataDisplayTabProperty.integerLineSpacing.Value = newPartLabelCDC.LineSpacing;
+                    formatPropertiesTabPage.integerLineSpacing.Value = newPartLabelCDC.LineSpacing;
                 }
             }
 
@@ -182,98 +182,98 @@ namespace WindOINV3.DialogEventHandlers
             // instead of showing 0.
             if (newPartLabelCDC.ScrollSpeed != 0)
             {
-                _dataDisplayTabProperty.intIpSpeed1Fastest.Value = (int)newPartLabelCDC.ScrollSpeed;
+                formatPropertiesTabPage.intIpSpeed1Fastest.Value = (int)newPartLabelCDC.ScrollSpeed;
             }
             else
             {
-                _dataDisplayTabProperty.intIpSpeed1Fastest.Text = null;
+                formatPropertiesTabPage.intIpSpeed1Fastest.Text = null;
             }
 
             // Vertical alignment can only be edited for horizontal writing with an alignment other
             // than Right or RightJustified.
-            if (_dataDisplayTabProperty.chkVerticalWriting.Checked == false && (newPartLabelCDC.TextAlignHorizontal != eTextAlign.E_ALIGN_RIGHT &&
+            if (formatPropertiesTabPage.chkVerticalWriting.Checked == false && (newPartLabelCDC.TextAlignHorizontal != eTextAlign.E_ALIGN_RIGHT &&
                 newPartLabelCDC.TextAlignHorizontal != eTextAlign.E_ALIGN_RIGHT))
             {
-                _dataDisplayTabProperty.AlignTextVerticalCmbX.Enabled = true;
+                formatPropertiesTabPage.AlignTextVerticalCmbX.Enabled = true;
             }
             else
             {
-                _dataDisplayTabProperty.AlignTextVerticalCmbX.Enabled = false;
+                formatPropertiesTabPage.AlignTextVerticalCmbX.Enabled = false;
             }
 
-            _dataDisplayTabProperty.customClrPkrTextColorF.SelectedColor = newPartLabelCDC.ONLabelColor;
-            _dataDisplayTabProperty.clrPcrDisplayMode.SelectedColor = (this.tempNumericalCharacterInputFormatPageStruct.clrDisplayMode);
+            formatPropertiesTabPage.customClrPkrTextColorF.SelectedColor = newPartLabelCDC.ONLabelColor;
+            formatPropertiesTabPage.clrPcrDisplayMode.SelectedColor = (this.tempNumericalCharacterInputFormatPageStruct.clrDisplayMode);
 
             // The start-scroll option and the scroll speed only matter while scrolling is checked.
-            _dataDisplayTabProperty.chkStartScroll.Enabled = (_dataDisplayTabProperty.chkScroll.CheckState == System.Windows.Forms.CheckState.Checked);
-            _dataDisplayTabProperty.lblSpeed1Fastest.Enabled = (_dataDisplayTabProperty.chkScroll.CheckState == System.Windows.Forms.CheckState.Checked);
-            _dataDisplayTabProperty.intIpSpeed1Fastest.Enabled = (_dataDisplayTabProperty.chkScroll.CheckState == System.Windows.Forms.CheckState.Checked);
+            formatPropertiesTabPage.chkStartScroll.Enabled = (formatPropertiesTabPage.chkScroll.CheckState == System.Windows.Forms.CheckState.Checked);
+            formatPropertiesTabPage.lblSpeed1Fastest.Enabled = (formatPropertiesTabPage.chkScroll.CheckState == System.Windows.Forms.CheckState.Checked);
+            formatPropertiesTabPage.intIpSpeed1Fastest.Enabled = (formatPropertiesTabPage.chkScroll.CheckState == System.Windows.Forms.CheckState.Checked);
 
             // For these display parts, line and character spacing are only editable while
             // scrolling is off. All other part types leave line spacing editable.
             if (newPartLabelCDC.EntityType == eEntityType.IntegerDispDataDisp || newPartLabelCDC.EntityType == eEntityType.MessageDataDisp || newPartLabelCDC.EntityType == eEntityType.MessageDisp)
             {
-                _dataDisplayTabProperty.lblLineSpacing.Enabled = (_dataDisplayTabProperty.chkScroll.CheckState == System.Windows.Forms.CheckState.Unchecked);
-                _dataDisplayTabProperty.integerLineSpacing.Enabled = (_dataDisplayTabProperty.chkScroll.CheckState == System.Windows.Forms.CheckState.Unchecked);
-                _dataDisplayTabProperty.lblCharacterSpacing.Enabled = (_dataDisplayTabProperty.chkScroll.CheckState == System.Windows.Forms.CheckState.Unchecked);
+                formatPropertiesTabPage.lblLineSpacing.Enabled = (formatPropertiesTabPage.chkScroll.CheckState == System.Windows.Forms.CheckState.Unchecked);
+                formatPropertiesTabPage.integerLineSpacing.Enabled = (formatPropertiesTabPage.chkScroll.CheckState == System.Windows.Forms.CheckState.Unchecked);
+                formatPropertiesTabPage.lblCharacterSpacing.Enabled = (formatPropertiesTabPage.chkScroll.CheckState == System.Windows.Forms.CheckState.Unchecked);
             }
             else
             {
-                _dataDisplayTabProperty.lblLineSpacing.Enabled = true;
-                _dataDisplayTabProperty.integerLineSpacing.Enabled = true;
+                formatPropertiesTabPage.lblLineSpacing.Enabled = true;
+                formatPropertiesTabPage.integerLineSpacing.Enabled = true;
             }
 
             // Reverse maps onto three states, with NotSupported shown as Indeterminate. Any other
             // value leaves the checkbox as it was.
             if (this.tempNumericalCharacterInputFormatPageStruct.eReverse == eCheckState.E_CHECKED)
             {
-                _dataDisplayTabProperty.chkReverse.CheckState = System.Windows.Forms.CheckState.Checked;
+                formatPropertiesTabPage.chkReverse.CheckState = System.Windows.Forms.CheckState.Checked;
             }
             else if (this.tempNumericalCharacterInputFormatPageStruct.eReverse == eCheckState.E_UNCHECKED)
             {
-                _dataDisplayTabProperty.chkReverse.CheckState = System.Windows.Forms.CheckState.Unchecked;
+                formatPropertiesTabPage.chkReverse.CheckState = System.Windows.Forms.CheckState.Unchecked;
             }
             else if (this.tempNumericalCharacterInputFormatPageStruct.eReverse == eCheckState.NotSupported)
             {
-                _dataDisplayTabProperty.chkReverse.CheckState = System.Windows.Forms.CheckState.Indeterminate;
+                formatPropertiesTabPage.chkReverse.CheckState = System.Windows.Forms.CheckState.Indeterminate;
             }
 
-            _dataDisplayTabProperty.clrPcrEntryMode.SelectedColor = this.tempNumericalCharacterInputFormatPageStruct.clrEntryMode;
+            formatPropertiesTabPage.clrPcrEntryMode.SelectedColor = this.tempNumericalCharacterInputFormatPageStruct.clrEntryMode;
 
-            this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkDisplayCharactervalue, tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd);
-            this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkChangeFontWith, tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice);
+            this.SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkDisplayCharactervalue, tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd);
+            this.SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkChangeFontWith, tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice);
             // The trigger device is only shown while change-font-with-device is on. Otherwise the
             // box is emptied.
-            _dataDisplayTabProperty.txtTriggerDevice.Text = tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice == eCheckState.E_CHECKED ? NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(tempNumericalCharacterInputFormatPageStruct.TriggerDevice, true) : string.Empty;
+            formatPropertiesTabPage.txtTriggerDevice.Text = tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice == eCheckState.E_CHECKED ? NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(tempNumericalCharacterInputFormatPageStruct.TriggerDevice, true) : string.Empty;
 
             // Integer data display uses its own change-colour checkbox. Both checkboxes read the
             // same CheckChangeColor value.
             if (newPartLabelCDC.EntityType != eEntityType.IntegerDispDataDisp)
             {
-                this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkChangeColor, newPartLabelCDC.CheckChangeColor);
+                this.SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkChangeColor, newPartLabelCDC.CheckChangeColor);
             }
             else
             {
-                this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkMessageDisplayChangeColor, newPartLabelCDC.CheckChangeColor);
+                this.SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkMessageDisplayChangeColor, newPartLabelCDC.CheckChangeColor);
             }
             // Each radio button or checkbox is set before its change handler runs, so the handler
             // enables its dependent controls from the state just loaded. Change-colour is
             // evaluated after both radio buttons are set, and blink is evaluated after its
             // checkbox.
-            _dataDisplayTabProperty.radSpecifyColor.Checked = (newPartLabelCDC.CheckSpecifyColor == eCheckState.E_CHECKED); 
+            formatPropertiesTabPage.radSpecifyColor.Checked = (newPartLabelCDC.CheckSpecifyColor == eCheckState.E_CHECKED); 
             OnSpecifyColorCheckedChanged();
-            _dataDisplayTabProperty.btnTextColor2.SelectedColor = newPartLabelCDC.TextColor2;
-            _dataDisplayTabProperty.btnPlateColor1.SelectedColor = newPartLabelCDC.PlateColor1;
-            _dataDisplayTabProperty.radSpecifyColorByDevice.Checked = (newPartLabelCDC.CheckSpecifyColorByDevice == eCheckState.E_CHECKED);
+            formatPropertiesTabPage.btnTextColor2.SelectedColor = newPartLabelCDC.TextColor2;
+            formatPropertiesTabPage.btnPlateColor1.SelectedColor = newPartLabelCDC.PlateColor1;
+            formatPropertiesTabPage.radSpecifyColorByDevice.Checked = (newPartLabelCDC.CheckSpecifyColorByDevice == eCheckState.E_CHECKED);
             OnSpecifyColorByDeviceCheckedChanged();
             OnChangeColorCheckedChanged();
-            this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkBlink, newPartLabelCDC.CheckBlink);
+            this.SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkBlink, newPartLabelCDC.CheckBlink);
             OnBlinkCheckedChanged();
-            this.UpdateTextBoxValues(_dataDisplayTabProperty.txtDevice1, newPartLabelCDC.Device1);
-            this.UpdateTextBoxValues(_dataDisplayTabProperty.txtdevice2, newPartLabelCDC.Device2);
-            this.UpdateTextBoxValues(_dataDisplayTabProperty.txtdevice3, newPartLabelCDC.Device3);
-            _dataDisplayTabProperty.btnTextColor3.SelectedColor = newPartLabelCDC.TextColor3;
-            _dataDisplayTabProperty.btnPlateColor2.SelectedColor = newPartLabelCDC.PlateColor2;
+            this.UpdateTextBoxValues(formatPropertiesTabPage.txtDevice1, newPartLabelCDC.Device1);
+            this.UpdateTextBoxValues(formatPropertiesTabPage.txtdevice2, newPartLabelCDC.Device2);
+            this.UpdateTextBoxValues(formatPropertiesTabPage.txtdevice3, newPartLabelCDC.Device3);
+            formatPropertiesTabPage.btnTextColor3.SelectedColor = newPartLabelCDC.TextColor3;
+            formatPropertiesTabPage.btnPlateColor2.SelectedColor = newPartLabelCDC.PlateColor2;
 
             PopulateTextIDDetails((int)newPartLabelCDC.UnitTextID, WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex);
             // Grouped keypad input parts also show the numeric value and unit controls.
@@ -286,16 +286,16 @@ namespace WindOINV3.DialogEventHandlers
                 }
 
                 // The display-numeric-value checkbox reuses the password display flag.
-                SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkDisplayNumericValue, tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd);
+                SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkDisplayNumericValue, tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd);
             }
         }
 
         protected void ShowHideColorAndBlinkControls(bool isVisible)
         {
-            _dataDisplayTabProperty.grpChangeColor.Visible = isVisible;
-            _dataDisplayTabProperty.chkChangeColor.Visible = isVisible;
-            _dataDisplayTabProperty.grpFlash.Visible = isVisible;
-            _dataDisplayTabProperty.chkBlink.Visible = isVisible;
+            formatPropertiesTabPage.grpChangeColor.Visible = isVisible;
+            formatPropertiesTabPage.chkChangeColor.Visible = isVisible;
+            formatPropertiesTabPage.grpFlash.Visible = isVisible;
+            formatPropertiesTabPage.chkBlink.Visible = isVisible;
         }
 
         /// <summary>
@@ -402,9 +402,9 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The single alignment combo and the horizontal and vertical pair are mutually
             // exclusive.
-            _dataDisplayTabProperty.lblAligntext.Visible = _dataDisplayTabProperty.cmbAlignText.Visible = !isVisible;
-            _dataDisplayTabProperty.lblAligntextHorizontal.Visible = _dataDisplayTabProperty.AlignTextHorizantalCmbX.Visible = isVisible;
-            _dataDisplayTabProperty.lblAligntextVertical.Visible = _dataDisplayTabProperty.AlignTextVerticalCmbX.Visible = isVisible;
+            formatPropertiesTabPage.lblAligntext.Visible = formatPropertiesTabPage.cmbAlignText.Visible = !isVisible;
+            formatPropertiesTabPage.lblAligntextHorizontal.Visible = formatPropertiesTabPage.AlignTextHorizantalCmbX.Visible = isVisible;
+            formatPropertiesTabPage.lblAligntextVertical.Visible = formatPropertiesTabPage.AlignTextVerticalCmbX.Visible = isVisible;
         }
 
         /// <summary>
@@ -414,8 +414,8 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The text colour group box and the single text colour picker are shown in opposition
             // to each other.
-            _dataDisplayTabProperty.grpBxTextColor.Visible = !isVisible;
-            _dataDisplayTabProperty.lbltextColor.Visible = _dataDisplayTabProperty.customClrPkrTextColorF.Visible = isVisible;
+            formatPropertiesTabPage.grpBxTextColor.Visible = !isVisible;
+            formatPropertiesTabPage.lbltextColor.Visible = formatPropertiesTabPage.customClrPkrTextColorF.Visible = isVisible;
         }
 
         /// <summary>
@@ -423,7 +423,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         public virtual void SetNumericDisplayVisibility(bool isVisible)
         {
-            _dataDisplayTabProperty.chkDisplayNumericValue.Visible = isVisible;
+            formatPropertiesTabPage.chkDisplayNumericValue.Visible = isVisible;
         }
 
         /// <summary>
@@ -431,10 +431,10 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         public virtual void SetCharacterDisplayVisibility(bool isVisible)
         {
-            _dataDisplayTabProperty.chkDisplayCharactervalue.Visible = isVisible;
-            _dataDisplayTabProperty.chkChangeFontWith.Visible = isVisible;
-            _dataDisplayTabProperty.lblTriggerDevice.Visible = _dataDisplayTabProperty.txtTriggerDevice.Visible = isVisible;
-            _dataDisplayTabProperty.btnTriggerDevice.Visible = isVisible;
+            formatPropertiesTabPage.chkDisplayCharactervalue.Visible = isVisible;
+            formatPropertiesTabPage.chkChangeFontWith.Visible = isVisible;
+            formatPropertiesTabPage.lblTriggerDevice.Visible = formatPropertiesTabPage.txtTriggerDevice.Visible = isVisible;
+            formatPropertiesTabPage.btnTriggerDevice.Visible = isVisible;
         }
 
         /// <summary>
@@ -442,8 +442,8 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         public virtual void SetNumericDataDisplayVisibility(bool isVisible)
         {
-            _dataDisplayTabProperty.chkWithUnit.Visible = isVisible;
-            _dataDisplayTabProperty.grpWithUnit.Visible = isVisible;
+            formatPropertiesTabPage.chkWithUnit.Visible = isVisible;
+            formatPropertiesTabPage.grpWithUnit.Visible = isVisible;
         }
 
         /// <summary>
@@ -457,13 +457,13 @@ namespace WindOINV3.DialogEventHandlers
             // Integer data display swaps the shared change-colour checkbox for its own checkbox.
             if (newPartLabelCDC.EntityType == eEntityType.IntegerDispDataDisp)
             {
-                _dataDisplayTabProperty.chkChangeColor.Visible = false;
-                _dataDisplayTabProperty.chkMessageDisplayChangeColor.Visible = isVisible;
+                formatPropertiesTabPage.chkChangeColor.Visible = false;
+                formatPropertiesTabPage.chkMessageDisplayChangeColor.Visible = isVisible;
             }
             else
             {
-                _dataDisplayTabProperty.chkChangeColor.Visible = isVisible;
-                _dataDisplayTabProperty.chkMessageDisplayChangeColor.Visible = false;
+                formatPropertiesTabPage.chkChangeColor.Visible = isVisible;
+                formatPropertiesTabPage.chkMessageDisplayChangeColor.Visible = false;
             }
         }
 
@@ -474,12 +474,12 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The align-with-message option also needs the project-wide align setting turned on.
             // It is always hidden for message data display parts.
-            _dataDisplayTabProperty.chkAligntextWithMessage.Visible = isVisible && WNVManager.Default.projectSettingCDC.AlignTheTextArea == eCheckState.E_CHECKED;
+            formatPropertiesTabPage.chkAligntextWithMessage.Visible = isVisible && WNVManager.Default.projectSettingCDC.AlignTheTextArea == eCheckState.E_CHECKED;
             ShowHideScrollFormatTabControls(isVisible);
 
             if(this.newPartLabelCDC.EntityType == eEntityType.MessageDataDisp)
             {
-                _dataDisplayTabProperty.chkAligntextWithMessage.Visible = false;
+                formatPropertiesTabPage.chkAligntextWithMessage.Visible = false;
             }
         }
 
@@ -488,10 +488,10 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary> 
         protected void ShowHideScrollFormatTabControls(bool isVisible)
         {
-            _dataDisplayTabProperty.chkScroll.Visible = isVisible;
-            _dataDisplayTabProperty.lblSpeed1Fastest.Visible = isVisible;
-            _dataDisplayTabProperty.intIpSpeed1Fastest.Visible = isVisible;
-            _dataDisplayTabProperty.chkStartScroll.Visible = isVisible;
+            formatPropertiesTabPage.chkScroll.Visible = isVisible;
+            formatPropertiesTabPage.lblSpeed1Fastest.Visible = isVisible;
+            formatPropertiesTabPage.intIpSpeed1Fastest.Visible = isVisible;
+            formatPropertiesTabPage.chkStartScroll.Visible = isVisible;
         }
 
         /// <summary>
@@ -548,21 +548,21 @@ namespace WindOINV3.DialogEventHandlers
         {                      
             // This moves controls up by fixed offsets relative to their current positions, so
             // calling it more than once shifts them further each time.
-            _dataDisplayTabProperty.grpChangeColor.Size = _dataDisplayTabProperty.grpFlash.Size;
+            formatPropertiesTabPage.grpChangeColor.Size = formatPropertiesTabPage.grpFlash.Size;
 
-            _dataDisplayTabProperty.lblDevice1.Location = new Point(_dataDisplayTabProperty.lblDevice1.Location.X, _dataDisplayTabProperty.radSpecifyColor.Location.Y);
-            _dataDisplayTabProperty.txtDevice1.Location = new Point(_dataDisplayTabProperty.txtDevice1.Location.X, _dataDisplayTabProperty.radSpecifyColor.Location.Y);
+            formatPropertiesTabPage.lblDevice1.Location = new Point(formatPropertiesTabPage.lblDevice1.Location.X, formatPropertiesTabPage.radSpecifyColor.Location.Y);
+            formatPropertiesTabPage.txtDevice1.Location = new Point(formatPropertiesTabPage.txtDevice1.Location.X, formatPropertiesTabPage.radSpecifyColor.Location.Y);
             // The Device1 button takes its X from the Device2 button, which aligns the two
             // columns.
-            _dataDisplayTabProperty.btnDevice1.Location = new Point(_dataDisplayTabProperty.btnDevice2.Location.X, _dataDisplayTabProperty.radSpecifyColor.Location.Y);
+            formatPropertiesTabPage.btnDevice1.Location = new Point(formatPropertiesTabPage.btnDevice2.Location.X, formatPropertiesTabPage.radSpecifyColor.Location.Y);
 
-            _dataDisplayTabProperty.lblTextColor2.Location = new Point(_dataDisplayTabProperty.lblTextColor2.Location.X, _dataDisplayTabProperty.lblTextColor2.Location.Y-20);
-            _dataDisplayTabProperty.btnTextColor2.Location = new Point(_dataDisplayTabProperty.btnTextColor2.Location.X, _dataDisplayTabProperty.btnTextColor2.Location.Y - 20);
-            _dataDisplayTabProperty.lblPlateColor1.Location = new Point(_dataDisplayTabProperty.lblPlateColor1.Location.X, _dataDisplayTabProperty.lblPlateColor1.Location.Y - 20);
-            _dataDisplayTabProperty.btnPlateColor1.Location = new Point(_dataDisplayTabProperty.btnPlateColor1.Location.X, _dataDisplayTabProperty.btnPlateColor1.Location.Y-20);
-            _dataDisplayTabProperty.grpFlash.Location = new Point(_dataDisplayTabProperty.grpFlash.Location.X, _dataDisplayTabProperty.grpFlash.Location.Y - 80);
+            formatPropertiesTabPage.lblTextColor2.Location = new Point(formatPropertiesTabPage.lblTextColor2.Location.X, formatPropertiesTabPage.lblTextColor2.Location.Y-20);
+            formatPropertiesTabPage.btnTextColor2.Location = new Point(formatPropertiesTabPage.btnTextColor2.Location.X, formatPropertiesTabPage.btnTextColor2.Location.Y - 20);
+            formatPropertiesTabPage.lblPlateColor1.Location = new Point(formatPropertiesTabPage.lblPlateColor1.Location.X, formatPropertiesTabPage.lblPlateColor1.Location.Y - 20);
+            formatPropertiesTabPage.btnPlateColor1.Location = new Point(formatPropertiesTabPage.btnPlateColor1.Location.X, formatPropertiesTabPage.btnPlateColor1.Location.Y-20);
+            formatPropertiesTabPage.grpFlash.Location = new Point(formatPropertiesTabPage.grpFlash.Location.X, formatPropertiesTabPage.grpFlash.Location.Y - 80);
             // The blink checkbox sits 5 pixels above the flash group's new position.
-            _dataDisplayTabProperty.chkBlink.Location = new Point (_dataDisplayTabProperty.chkBlink.Location.X, _dataDisplayTabProperty.grpFlash.Location.Y-5);
+            formatPropertiesTabPage.chkBlink.Location = new Point (formatPropertiesTabPage.chkBlink.Location.X, formatPropertiesTabPage.grpFlash.Location.Y-5);
         }
 
         /// <summary>
@@ -584,7 +584,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (newPartLabelCDC.TextAlignVertical == eTextAlign.E_ALIGN_CENTER && newPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     newPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_LEFT;
-                    LoadAlignTexthorizontalcmbBx(ref _dataDisplayTabProperty.AlignTextHorizantalCmbX);
+                    LoadAlignTexthorizontalcmbBx(ref formatPropertiesTabPage.AlignTextHorizantalCmbX);
                 }
 
                 SetAlignTextVerticalCmbBXSelection(ref alignTextVerticalCmbBX);

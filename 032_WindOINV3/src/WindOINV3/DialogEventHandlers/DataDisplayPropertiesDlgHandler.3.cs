@@ -123,32 +123,32 @@ namespace WindOINV3.DialogEventHandlers
         #region Action Events Handlers
         public virtual void FormatTabpageSubscribeEvents() 
         {
-            this.oq.chkScroll.CheckedChanged += new EventHandler(OnScroll_CheckedChanged);
-            this.oq.chkVerticalWriting.CheckedChanged += new EventHandler(OnVerticalWriting_CheckedChanged);
-            this.oq.FontCmbBx.SelectedIndexChanged += new EventHandler(FontCmbBxSelectedIndexChanged);
-            this.oq.StyleCmdEx.SelectedIndexChanged += new EventHandler(styleCmbBx_SelectedIndexChanged);
-            this.oq.magnificationWcmbBx.SelectedIndexChanged += new EventHandler(magnificationCmbBx_SelectedIndexChanged);
-            this.oq.magnificationHcmbBx.SelectedIndexChanged += new EventHandler(magnificationCmbBx_SelectedIndexChanged);
-            this.oq.AlignTextVerticalCmbX.SelectedIndexChanged += new EventHandler(AlignTextVerticalCmbBXSelectedIndexChanged);
-            this.oq.AlignTextHorizantalCmbX.SelectedIndexChanged += new EventHandler(AlignTextHorizontalCmbBXSelectedIndexChanged);
-            this.oq.chkChangeFontWith.CheckedChanged += new EventHandler(chkChangeFontWith_CheckedChanged);
-            this.oq.chkReverse.CheckedChanged += new EventHandler(chkReverse_CheckedChanged);
-            this.oq.btnTriggerDevice.Click += new EventHandler(btnTriggerDevice_Click);
-            this.oq.cmbAlignText.SelectedIndexChanged += new EventHandler(AlignTextCmbBXSelectedIndexChanged);
-            this.oq.chkWithUnit.CheckedChanged += new EventHandler(chkWithUnit_CheckedChanged);
-            this.oq.btnTextID.Click += new EventHandler(btnTextID_Click);
-            this.oq.TextIdIntegerInput.ValueChanged += new EventHandler(TextIdIntegerInput_ValueChanged);
-            this.oq.chkChangeColor.CheckedChanged += new EventHandler(chkChangeColor_CheckedChanged);
-            this.oq.chkBlink.CheckedChanged += new EventHandler(chkBlink_CheckedChanged);
-            this.oq.radSpecifyColor.CheckedChanged += new EventHandler(radSpecifyColor_CheckedChanged);
-            this.oq.radSpecifyColorByDevice.CheckedChanged += new EventHandler(radSpecifyColorByDevice_CheckedChanged);
-            this.oq.btnDevice1.Click += new EventHandler(btnDevice1_Click);
-            this.oq.btnDevice2.Click += new EventHandler(btnDevice2_Click);
-            this.oq.btnDevice3.Click += new EventHandler(btnDevice3_Click);
+            this.formatPropertiesTabPage.chkScroll.CheckedChanged += new EventHandler(OnScroll_CheckedChanged);
+            this.formatPropertiesTabPage.chkVerticalWriting.CheckedChanged += new EventHandler(OnVerticalWriting_CheckedChanged);
+            this.formatPropertiesTabPage.FontCmbBx.SelectedIndexChanged += new EventHandler(FontCmbBxSelectedIndexChanged);
+            this.formatPropertiesTabPage.StyleCmdEx.SelectedIndexChanged += new EventHandler(styleCmbBx_SelectedIndexChanged);
+            this.formatPropertiesTabPage.magnificationWcmbBx.SelectedIndexChanged += new EventHandler(magnificationCmbBx_SelectedIndexChanged);
+            this.formatPropertiesTabPage.magnificationHcmbBx.SelectedIndexChanged += new EventHandler(magnificationCmbBx_SelectedIndexChanged);
+            this.formatPropertiesTabPage.AlignTextVerticalCmbX.SelectedIndexChanged += new EventHandler(AlignTextVerticalCmbBXSelectedIndexChanged);
+            this.formatPropertiesTabPage.AlignTextHorizantalCmbX.SelectedIndexChanged += new EventHandler(AlignTextHorizontalCmbBXSelectedIndexChanged);
+            this.formatPropertiesTabPage.chkChangeFontWith.CheckedChanged += new EventHandler(chkChangeFontWith_CheckedChanged);
+            this.formatPropertiesTabPage.chkReverse.CheckedChanged += new EventHandler(chkReverse_CheckedChanged);
+            this.formatPropertiesTabPage.btnTriggerDevice.Click += new EventHandler(btnTriggerDevice_Click);
+            this.formatPropertiesTabPage.cmbAlignText.SelectedIndexChanged += new EventHandler(AlignTextCmbBXSelectedIndexChanged);
+            this.formatPropertiesTabPage.chkWithUnit.CheckedChanged += new EventHandler(chkWithUnit_CheckedChanged);
+            this.formatPropertiesTabPage.btnTextID.Click += new EventHandler(btnTextID_Click);
+            this.formatPropertiesTabPage.TextIdIntegerInput.ValueChanged += new EventHandler(TextIdIntegerInput_ValueChanged);
+            this.formatPropertiesTabPage.chkChangeColor.CheckedChanged += new EventHandler(chkChangeColor_CheckedChanged);
+            this.formatPropertiesTabPage.chkBlink.CheckedChanged += new EventHandler(chkBlink_CheckedChanged);
+            this.formatPropertiesTabPage.radSpecifyColor.CheckedChanged += new EventHandler(radSpecifyColor_CheckedChanged);
+            this.formatPropertiesTabPage.radSpecifyColorByDevice.CheckedChanged += new EventHandler(radSpecifyColorByDevice_CheckedChanged);
+            this.formatPropertiesTabPage.btnDevice1.Click += new EventHandler(btnDevice1_Click);
+            this.formatPropertiesTabPage.btnDevice2.Click += new EventHandler(btnDevice2_Click);
+            this.formatPropertiesTabPage.btnDevice3.Click += new EventHandler(btnDevice3_Click);
             // The message-display change-color box shares the handler with chkChangeColor, and
             // OnChangeColorCheckedChanged decides which box to read.
-            this.oq.chkMessageDisplayChangeColor.CheckedChanged += new EventHandler(chkChangeColor_CheckedChanged);
-            oq.textWindowsFontChangeBtn.Click += new EventHandler(windowsFontChangeBtn_Click);
+            this.formatPropertiesTabPage.chkMessageDisplayChangeColor.CheckedChanged += new EventHandler(chkChangeColor_CheckedChanged);
+            formatPropertiesTabPage.textWindowsFontChangeBtn.Click += new EventHandler(windowsFontChangeBtn_Click);
 
         }
         private void btnDevice3_Click(object sender, EventArgs e)
@@ -157,7 +157,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Blink and change-color triggers (devices 3 and 1) take bit devices. The color
                 // source (device 2) and the font trigger take word devices.
-                NV3HelperFunctions.ShowTCEDialogForAll(this.oq.txtdevice3, "BIT_R_RW");
+                NV3HelperFunctions.ShowTCEDialogForAll(this.formatPropertiesTabPage.txtdevice3, "BIT_R_RW");
             }
             catch (Exception ex)
             {
@@ -171,7 +171,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                NV3HelperFunctions.ShowTCEDialogForAll(this.oq.txtdevice2, "WORD_R_RW");
+                NV3HelperFunctions.ShowTCEDialogForAll(this.formatPropertiesTabPage.txtdevice2, "WORD_R_RW");
             }
             catch (Exception ex)
             {
@@ -183,7 +183,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                NV3HelperFunctions.ShowTCEDialogForAll(this.oq.txtDevice1, "BIT_R_RW");
+                NV3HelperFunctions.ShowTCEDialogForAll(this.formatPropertiesTabPage.txtDevice1, "BIT_R_RW");
             }
             catch (Exception ex)
             {
@@ -210,21 +210,21 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                EnableDisableColorByDeviceControls(oq.radSpecifyColorByDevice.Checked);
+                EnableDisableColorByDeviceControls(formatPropertiesTabPage.radSpecifyColorByDevice.Checked);
 
                 //// If textbox is unchecked clear the device setting
-                if (!oq.radSpecifyColorByDevice.Checked)
+                if (!formatPropertiesTabPage.radSpecifyColorByDevice.Checked)
                 {
-                    this.oq.txtdevice2.Text = string.Empty;
+                    this.formatPropertiesTabPage.txtdevice2.Text = string.Empty;
                 }
                 else
                 {
                     // The colors on this row come from the device in device 2, so the fixed blink
                     // colors are turned off even when blink is checked.
-                    oq.lblTextColor3.Enabled = false;
-                    oq.btnTextColor3.Enabled = false;
-                    oq.lblPlateColor2.Enabled = false;
-                    oq.btnPlateColor2.Enabled = false;
+                    formatPropertiesTabPage.lblTextColor3.Enabled = false;
+                    formatPropertiesTabPage.btnTextColor3.Enabled = false;
+                    formatPropertiesTabPage.lblPlateColor2.Enabled = false;
+                    formatPropertiesTabPage.btnPlateColor2.Enabled = false;
                 }
 
             }
@@ -251,12 +251,12 @@ namespace WindOINV3.DialogEventHandlers
             // Passing the negation keeps the device-2 group and the device-1 group mutually
             // exclusive, because EnableDisableColorByDeviceControls enables one and disables the
             // other.
-            EnableDisableColorByDeviceControls(!oq.radSpecifyColor.Checked);
+            EnableDisableColorByDeviceControls(!formatPropertiesTabPage.radSpecifyColor.Checked);
 
             //// If textbox is unchecked clear the device setting
-            if (!oq.radSpecifyColor.Checked)
+            if (!formatPropertiesTabPage.radSpecifyColor.Checked)
             {
-                this.oq.txtDevice1.Text = string.Empty;
+                this.formatPropertiesTabPage.txtDevice1.Text = string.Empty;
             }
 
             // This must run last. The calls above re-enable or disable text color 3 and plate
@@ -267,20 +267,20 @@ namespace WindOINV3.DialogEventHandlers
         }
         private void EnableDisableColorByDeviceControls(bool isEnable)
         {
-            this.oq.lblDevice2.Enabled = isEnable;
-            this.oq.txtdevice2.Enabled = isEnable;
-            this.oq.btnDevice2.Enabled = isEnable;
+            this.formatPropertiesTabPage.lblDevice2.Enabled = isEnable;
+            this.formatPropertiesTabPage.txtdevice2.Enabled = isEnable;
+            this.formatPropertiesTabPage.btnDevice2.Enabled = isEnable;
 
-            this.oq.lblDevice1.Enabled = !isEnable;
-            this.oq.btnDevice1.Enabled = !isEnable;
-            this.oq.txtDevice1.Enabled = !isEnable;
+            this.formatPropertiesTabPage.lblDevice1.Enabled = !isEnable;
+            this.formatPropertiesTabPage.btnDevice1.Enabled = !isEnable;
+            this.formatPropertiesTabPage.txtDevice1.Enabled = !isEnable;
 
-            this.oq.lblTextColor2.Enabled = !isEnable;
-            this.oq.btnTextColor2.Enabled = !isEnable;
+            this.formatPropertiesTabPage.lblTextColor2.Enabled = !isEnable;
+            this.formatPropertiesTabPage.btnTextColor2.Enabled = !isEnable;
             // The plate color can only be set for text images. For other image types it stays
             // disabled whatever isEnable is.
-            this.oq.lblPlateColor1.Enabled = ((PartImageCDC)newPartLabelCDC).ImageType == eImageType.TextImage ? !isEnable : false;
-            this.oq.btnPlateColor1.Enabled = ((PartImageCDC)newPartLabelCDC).ImageType == eImageType.TextImage ? !isEnable : false;
+            this.formatPropertiesTabPage.lblPlateColor1.Enabled = ((PartImageCDC)newPartLabelCDC).ImageType == eImageType.TextImage ? !isEnable : false;
+            this.formatPropertiesTabPage.btnPlateColor1.Enabled = ((PartImageCDC)newPartLabelCDC).ImageType == eImageType.TextImage ? !isEnable : false;
         }
         private void chkBlink_CheckedChanged(object sender, EventArgs e)
         {
@@ -296,13 +296,13 @@ namespace WindOINV3.DialogEventHandlers
         }
         private void OnBlinkCheckedChanged()
         {
-            EnableDisableBlinkControls(oq.chkBlink.Checked);
+            EnableDisableBlinkControls(formatPropertiesTabPage.chkBlink.Checked);
 
             // Blink and scroll exclude each other on message displays. Checked blink turns scroll
             // off and clears it, and an indeterminate state only disables it.
-            if (oq.chkBlink.CheckState == CheckState.Unchecked)
+            if (formatPropertiesTabPage.chkBlink.CheckState == CheckState.Unchecked)
             {
-                this.oq.txtdevice3.Text = string.Empty;
+                this.formatPropertiesTabPage.txtdevice3.Text = string.Empty;
 
                 if ((newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) || (newPartLabelCDC.EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY))
 
@@ -313,56 +313,56 @@ namespace WindOINV3.DialogEventHandlers
                     // keeps its value.
                     if (this.viewPropertiesTabPage.rdoStandard.Checked)
                     {
-                        this.oq.chkScroll.Enabled = true;
+                        this.formatPropertiesTabPage.chkScroll.Enabled = true;
                     }
                     else if (this.viewPropertiesTabPage.rdoPicture.Checked || this.viewPropertiesTabPage.rdoNone.Checked)
                     {
-                        this.oq.chkScroll.Enabled = false;
-                        this.oq.chkScroll.Checked = false;
+                        this.formatPropertiesTabPage.chkScroll.Enabled = false;
+                        this.formatPropertiesTabPage.chkScroll.Checked = false;
                     }
                     else
                     {
-                        this.oq.chkScroll.Enabled = false;
+                        this.formatPropertiesTabPage.chkScroll.Enabled = false;
                     }
                 }
             }
 
             //Disable the Scroll control
-            else if (oq.chkBlink.CheckState == CheckState.Checked)
+            else if (formatPropertiesTabPage.chkBlink.CheckState == CheckState.Checked)
             {
                 if ((newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) || (newPartLabelCDC.EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY))
                 {
-                    this.oq.chkScroll.Enabled = false;
-                    this.oq.chkScroll.Checked = false;
+                    this.formatPropertiesTabPage.chkScroll.Enabled = false;
+                    this.formatPropertiesTabPage.chkScroll.Checked = false;
                 }
             }
-            else if (oq.chkBlink.CheckState == CheckState.Indeterminate)
+            else if (formatPropertiesTabPage.chkBlink.CheckState == CheckState.Indeterminate)
             {
                 if ((newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) || (newPartLabelCDC.EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY))
                 {
-                    this.oq.chkScroll.Enabled = false;
+                    this.formatPropertiesTabPage.chkScroll.Enabled = false;
                 }
             }
 
             // This runs after EnableDisableBlinkControls so that it overrides its result: when
             // colors come from a device, the blink colors stay off even with blink checked.
-            if (this.oq.radSpecifyColorByDevice.Checked && this.oq.chkMessageDisplayChangeColor.Checked)
+            if (this.formatPropertiesTabPage.radSpecifyColorByDevice.Checked && this.formatPropertiesTabPage.chkMessageDisplayChangeColor.Checked)
             {
-                this.oq.lblTextColor3.Enabled = false;
-                this.oq.btnTextColor3.Enabled = false;
-                this.oq.lblPlateColor2.Enabled = false;
-                this.oq.btnPlateColor2.Enabled = false;
+                this.formatPropertiesTabPage.lblTextColor3.Enabled = false;
+                this.formatPropertiesTabPage.btnTextColor3.Enabled = false;
+                this.formatPropertiesTabPage.lblPlateColor2.Enabled = false;
+                this.formatPropertiesTabPage.btnPlateColor2.Enabled = false;
             }
         }
         private void EnableDisableBlinkControls(bool isEnable)
         {
-            this.oq.lblDevice3.Enabled = isEnable;
-            this.oq.txtdevice3.Enabled = isEnable;
-            this.oq.btnDevice3.Enabled = isEnable;
-            this.oq.lblTextColor3.Enabled = isEnable;
-            this.oq.btnTextColor3.Enabled = isEnable;
-            this.oq.lblPlateColor2.Enabled = ((PartImageCDC)newPartLabelCDC).ImageType == eImageType.TextImage ? isEnable : false;
-            this.oq.btnPlateColor2.Enabled = ((PartImageCDC)newPartLabelCDC).ImageType == eImageType.TextImage ? isEnable : false;
+            this.formatPropertiesTabPage.lblDevice3.Enabled = isEnable;
+            this.formatPropertiesTabPage.txtdevice3.Enabled = isEnable;
+            this.formatPropertiesTabPage.btnDevice3.Enabled = isEnable;
+            this.formatPropertiesTabPage.lblTextColor3.Enabled = isEnable;
+            this.formatPropertiesTabPage.btnTextColor3.Enabled = isEnable;
+            this.formatPropertiesTabPage.lblPlateColor2.Enabled = ((PartImageCDC)newPartLabelCDC).ImageType == eImageType.TextImage ? isEnable : false;
+            this.formatPropertiesTabPage.btnPlateColor2.Enabled = ((PartImageCDC)newPartLabelCDC).ImageType == eImageType.TextImage ? isEnable : false;
         }
         private void chkChangeColor_CheckedChanged(object sender, EventArgs e)
         {
@@ -383,20 +383,20 @@ namespace WindOINV3.DialogEventHandlers
             // chkChangeColor_CheckedChanged, so the part's type decides which one is read.
             if (newPartLabelCDC.EntityType != eEntityType.MessageDataDisplay)
             {
-                EnableDisableChangeColorControls(oq.chkChangeColor.Checked);
+                EnableDisableChangeColorControls(formatPropertiesTabPage.chkChangeColor.Checked);
             }
             else
             {
-                EnableDisableChangeColorControls(oq.chkMessageDisplayChangeColor.Checked);
+                EnableDisableChangeColorControls(formatPropertiesTabPage.chkMessageDisplayChangeColor.Checked);
             }
 
             // Turning change-color off drops both device addresses, so a value that was hidden is
             // not kept.
-            if ((newPartLabelCDC.EntityType != eEntityType.MessageDataDisplay && !oq.chkChangeColor.Checked) ||
-                (newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay && !oq.chkMessageDisplayChangeColor.Checked))
+            if ((newPartLabelCDC.EntityType != eEntityType.MessageDataDisplay && !formatPropertiesTabPage.chkChangeColor.Checked) ||
+                (newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay && !formatPropertiesTabPage.chkMessageDisplayChangeColor.Checked))
             {
-                this.oq.txtDevice1.Text = string.Empty;
-                this.oq.txtdevice2.Text = string.Empty;
+                this.formatPropertiesTabPage.txtDevice1.Text = string.Empty;
+                this.formatPropertiesTabPage.txtdevice2.Text = string.Empty;
             }
 
             // This re-applies the blink state last, because EnableDisableChangeColorControls may
@@ -405,25 +405,25 @@ namespace WindOINV3.DialogEventHandlers
         }
         private void EnableDisableChangeColorControls(bool isEnable)
         {
-            this.oq.lblDevice1.Enabled = isEnable;
-            this.oq.btnDevice1.Enabled = isEnable;
-            this.oq.txtDevice1.Enabled = isEnable;
+            this.formatPropertiesTabPage.lblDevice1.Enabled = isEnable;
+            this.formatPropertiesTabPage.btnDevice1.Enabled = isEnable;
+            this.formatPropertiesTabPage.txtDevice1.Enabled = isEnable;
 
-            this.oq.lblTextColor2.Enabled = isEnable;
-            this.oq.btnTextColor2.Enabled = isEnable;
-            this.oq.lblPlateColor1.Enabled = ((PartImageCDC)newPartLabelCDC).ImageType == eImageType.TextImage ? isEnable : false;
-            this.oq.btnPlateColor1.Enabled = ((PartImageCDC)newPartLabelCDC).ImageType == eImageType.TextImage ? isEnable : false;
+            this.formatPropertiesTabPage.lblTextColor2.Enabled = isEnable;
+            this.formatPropertiesTabPage.btnTextColor2.Enabled = isEnable;
+            this.formatPropertiesTabPage.lblPlateColor1.Enabled = ((PartImageCDC)newPartLabelCDC).ImageType == eImageType.TextImage ? isEnable : false;
+            this.formatPropertiesTabPage.btnPlateColor1.Enabled = ((PartImageCDC)newPartLabelCDC).ImageType == eImageType.TextImage ? isEnable : false;
 
-            this.oq.radSpecifyColor.Enabled = isEnable;
-            this.oq.radSpecifyColorByDevice.Enabled = isEnable;
+            this.formatPropertiesTabPage.radSpecifyColor.Enabled = isEnable;
+            this.formatPropertiesTabPage.radSpecifyColorByDevice.Enabled = isEnable;
 
-            this.oq.lblDevice2.Enabled = isEnable;
-            this.oq.txtdevice2.Enabled = isEnable;
-            this.oq.btnDevice2.Enabled = isEnable;
+            this.formatPropertiesTabPage.lblDevice2.Enabled = isEnable;
+            this.formatPropertiesTabPage.txtdevice2.Enabled = isEnable;
+            this.formatPropertiesTabPage.btnDevice2.Enabled = isEnable;
             // For message displays the two radio handlers are run again so that the radio choice
             // decides the device-1 and device-2 groups, rather than the blanket isEnable set
             // above. The second call runs last, so its group settings win.
-            if (newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay && oq.chkMessageDisplayChangeColor.Checked)
+            if (newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay && formatPropertiesTabPage.chkMessageDisplayChangeColor.Checked)
             {
                 this.OnSpecifyColorCheckedChanged();
                 this.OnSpecifyColorByDeviceCheckedChanged();
@@ -435,13 +435,13 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // An empty entry or "0" means no message, so the text is cleared rather than
                 // looked up.
-                if (!string.IsNullOrEmpty(this.oq.TextIdIntegerInput.Text) && this.oq.TextIdIntegerInput.Text != "0")
+                if (!string.IsNullOrEmpty(this.formatPropertiesTabPage.TextIdIntegerInput.Text) && this.formatPropertiesTabPage.TextIdIntegerInput.Text != "0")
                 {
-                    this.DisplayMessageNumberAndText(oq.TextIdIntegerInput.Value);
+                    this.DisplayMessageNumberAndText(formatPropertiesTabPage.TextIdIntegerInput.Value);
                 }
                 else
                 {
-                    this.oq.txtText.Text = string.Empty;
+                    this.formatPropertiesTabPage.txtText.Text = string.Empty;
                 }
 
             }
@@ -453,11 +453,11 @@ namespace WindOINV3.DialogEventHandlers
         }
         private void DisplayMessageNumberAndText(int intTextID)
         {
-            this.oq.txtText.Text = string.Empty;
+            this.formatPropertiesTabPage.txtText.Text = string.Empty;
 
             // Text IDs start at 1 and the lookup index at 0. For example, ID 5 reads entry 4 of
             // the current display group.
-            this.oq.txtText.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, intTextID - 1);
+            this.formatPropertiesTabPage.txtText.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, intTextID - 1);
         }
         /// <summary>
         /// Event is fired when use clicks the text id button.
@@ -466,7 +466,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                TextBrowserDialogHandler dlgHandler = new TextBrowserDialogHandler(WNVManager.Default.MessageBrowserCDC, this.oq.TextIdIntegerInput.Value);
+                TextBrowserDialogHandler dlgHandler = new TextBrowserDialogHandler(WNVManager.Default.MessageBrowserCDC, this.formatPropertiesTabPage.TextIdIntegerInput.Value);
 
                 // The result is read straight after the handler is built, so the dialog has to be
                 // shown inside the TextBrowserDialogHandler constructor.
@@ -499,11 +499,11 @@ namespace WindOINV3.DialogEventHandlers
                 case 0:
                     break;
                 case 32001: // -- No Character Message --
-                    this.oq.TextIdIntegerInput.Text = null;
+                    this.formatPropertiesTabPage.TextIdIntegerInput.Text = null;
                     break;
                 default:
-                    this.oq.TextIdIntegerInput.Value = intTextID;
-                    this.oq.txtText.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(intGroupID, (intTextID - 1));
+                    this.formatPropertiesTabPage.TextIdIntegerInput.Value = intTextID;
+                    this.formatPropertiesTabPage.txtText.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(intGroupID, (intTextID - 1));
 
                     break;
             }
@@ -517,17 +517,17 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                if (oq.chkWithUnit.CheckState == CheckState.Checked)
+                if (formatPropertiesTabPage.chkWithUnit.CheckState == CheckState.Checked)
                 {
                     ((PartDataCDC)this.newPartLabelCDC).WithUnit = eCheckState.E_CHECKED;
                     EnableDisableWithUnitGroupControls(true);
                 }
-                else if (oq.chkWithUnit.CheckState == CheckState.Unchecked)
+                else if (formatPropertiesTabPage.chkWithUnit.CheckState == CheckState.Unchecked)
                 {
                     ((PartDataCDC)this.newPartLabelCDC).WithUnit = eCheckState.E_UNCHECKED;
                     EnableDisableWithUnitGroupControls(false);
                 }
-                else if (oq.chkWithUnit.CheckState == CheckState.Indeterminate)
+                else if (formatPropertiesTabPage.chkWithUnit.CheckState == CheckState.Indeterminate)
                 {
                     EnableDisableWithUnitGroupControls(false);
                 }
@@ -546,11 +546,11 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="isEnabled">Bool value which is decide either disable/enable with unit group of controls </param>
         public void EnableDisableWithUnitGroupControls(bool isEnabled)
         {
-            oq.TextIdIntegerInput.Enabled = isEnabled;
-            oq.btnTextID.Enabled = isEnabled;
-            oq.txtText.Enabled = isEnabled;
-            oq.lblTextID.Enabled = isEnabled;
-            oq.lblText.Enabled = isEnabled;
+            formatPropertiesTabPage.TextIdIntegerInput.Enabled = isEnabled;
+            formatPropertiesTabPage.btnTextID.Enabled = isEnabled;
+            formatPropertiesTabPage.txtText.Enabled = isEnabled;
+            formatPropertiesTabPage.lblTextID.Enabled = isEnabled;
+            formatPropertiesTabPage.lblText.Enabled = isEnabled;
         }
 
        
@@ -561,7 +561,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                SetAlignTextCmbBX(oq.cmbAlignText.SelectedIndex);
+                SetAlignTextCmbBX(formatPropertiesTabPage.cmbAlignText.SelectedIndex);
             }
             catch (Exception ex)
             {
@@ -575,7 +575,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="currentSelection">current selection</param>
         protected void SetAlignTextCmbBX(int currentSelection)
         {
-            oq.cmbAlignText.Enabled = true;
+            formatPropertiesTabPage.cmbAlignText.Enabled = true;
             // Any index outside 0 to 2, including -1 when nothing is selected, leaves
             // TextAlignHorizontal unchanged.
             switch (currentSelection)
@@ -599,7 +599,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                NV3HelperFunctions.ShowTCEDialogForAll(oq.txtTriggerDevice, "WORD_R_RW");
+                NV3HelperFunctions.ShowTCEDialogForAll(formatPropertiesTabPage.txtTriggerDevice, "WORD_R_RW");
             }
             catch (Exception ex)
             {
@@ -616,7 +616,7 @@ namespace WindOINV3.DialogEventHandlers
                 // setting.
                 if (!((PartDataCDC)this.newPartLabelCDC).IsGroupObjectProperty)
                 {
-                    oq.clrPcrEntryMode.Enabled = !oq.chkReverse.Checked;
+                    formatPropertiesTabPage.clrPcrEntryMode.Enabled = !formatPropertiesTabPage.chkReverse.Checked;
                 }
             }
             catch (Exception ex)
@@ -639,51 +639,51 @@ namespace WindOINV3.DialogEventHandlers
         }
         protected void OnCheckChangeFontWithCheckedChanged()
         {
-            if (oq.chkChangeFontWith.CheckState == CheckState.Checked)
+            if (formatPropertiesTabPage.chkChangeFontWith.CheckState == CheckState.Checked)
             {
-                this.oq.lblSize.Enabled            = false;
-                this.oq.SizeCmbEx.Enabled          = false;
-                this.oq.lblTriggerDevice.Enabled   = true;
-                this.oq.txtTriggerDevice.Enabled   = true;
-                this.oq.btnTriggerDevice.Enabled   = true;
-                this.oq.lblFont.Enabled            = false;
-                this.oq.FontCmbBx.Enabled          = false;
+                this.formatPropertiesTabPage.lblSize.Enabled            = false;
+                this.formatPropertiesTabPage.SizeCmbEx.Enabled          = false;
+                this.formatPropertiesTabPage.lblTriggerDevice.Enabled   = true;
+                this.formatPropertiesTabPage.txtTriggerDevice.Enabled   = true;
+                this.formatPropertiesTabPage.btnTriggerDevice.Enabled   = true;
+                this.formatPropertiesTabPage.lblFont.Enabled            = false;
+                this.formatPropertiesTabPage.FontCmbBx.Enabled          = false;
             }
-            else if (oq.chkChangeFontWith.CheckState == CheckState.Unchecked)
+            else if (formatPropertiesTabPage.chkChangeFontWith.CheckState == CheckState.Unchecked)
             {
-                this.oq.lblSize.Enabled = true;
-                this.oq.lblFont.Enabled = true;
-                this.oq.FontCmbBx.Enabled = true;
+                this.formatPropertiesTabPage.lblSize.Enabled = true;
+                this.formatPropertiesTabPage.lblFont.Enabled = true;
+                this.formatPropertiesTabPage.FontCmbBx.Enabled = true;
 
                 // The size can be chosen only when the second font entry is selected. Group edits
                 // also grey out the size label in that case.
-                if (oq.FontCmbBx.SelectedIndex == 1)
+                if (formatPropertiesTabPage.FontCmbBx.SelectedIndex == 1)
                 {
-                    this.oq.SizeCmbEx.Enabled = true;
+                    this.formatPropertiesTabPage.SizeCmbEx.Enabled = true;
                 }
                 else
                 {
-                    this.oq.SizeCmbEx.Enabled = false;
+                    this.formatPropertiesTabPage.SizeCmbEx.Enabled = false;
                     if (((PartDataCDC)this.newPartLabelCDC).IsGroupObjectProperty)
                     {
-                        this.oq.lblSize.Enabled = false;
+                        this.formatPropertiesTabPage.lblSize.Enabled = false;
                     }
                 }
-                this.oq.lblTriggerDevice.Enabled = false;
-                this.oq.txtTriggerDevice.Enabled = false;
+                this.formatPropertiesTabPage.lblTriggerDevice.Enabled = false;
+                this.formatPropertiesTabPage.txtTriggerDevice.Enabled = false;
                 // The trigger device is cleared when font switching is off, so a stale address is
                 // not kept.
-                this.oq.txtTriggerDevice.Text = string.Empty;
-                this.oq.btnTriggerDevice.Enabled = false;
+                this.formatPropertiesTabPage.txtTriggerDevice.Text = string.Empty;
+                this.formatPropertiesTabPage.btnTriggerDevice.Enabled = false;
     
             }
-            else if (oq.chkChangeFontWith.CheckState == CheckState.Indeterminate)
+            else if (formatPropertiesTabPage.chkChangeFontWith.CheckState == CheckState.Indeterminate)
             {
-                this.oq.lblFont.Enabled = false;
-                this.oq.FontCmbBx.Enabled = false;
-                this.oq.lblTriggerDevice.Enabled = false;
-                this.oq.txtTriggerDevice.Enabled = false;
-                this.oq.btnTriggerDevice.Enabled = false;
+                this.formatPropertiesTabPage.lblFont.Enabled = false;
+                this.formatPropertiesTabPage.FontCmbBx.Enabled = false;
+                this.formatPropertiesTabPage.lblTriggerDevice.Enabled = false;
+                this.formatPropertiesTabPage.txtTriggerDevice.Enabled = false;
+                this.formatPropertiesTabPage.btnTriggerDevice.Enabled = false;
             }
         }
         #endregion

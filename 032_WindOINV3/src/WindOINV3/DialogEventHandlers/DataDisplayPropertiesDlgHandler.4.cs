@@ -26,10 +26,10 @@ namespace WindOINV3.DialogEventHandlers
     {
         protected void CheckAndAddFormatTabDevices()
         {
-            WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(formatTabPage.txtTriggerDevice.Text);
-            WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(formatTabPage.txtDevice1.Text);
-            WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(formatTabPage.txtdevice2.Text);
-            WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(formatTabPage.txtdevice3.Text);
+            WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(formatPropertiesTabPage.txtTriggerDevice.Text);
+            WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(formatPropertiesTabPage.txtDevice1.Text);
+            WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(formatPropertiesTabPage.txtdevice2.Text);
+            WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(formatPropertiesTabPage.txtdevice3.Text);
         }
 
         /// <summary>
@@ -41,30 +41,30 @@ namespace WindOINV3.DialogEventHandlers
         {
             PartCommonDataCDC m_PartLabelCDC = (PartCommonDataCDC)newPartLabelCDC;
 
-            newPartLabelCDC.FontIndex = formatTabPage.FontCmbBx.SelectedIndex;
-            m_PartLabelCDC.TextColor = formatTabPage.customClrPkrTextColorF.SelectedColor;
-            newPartLabelCDC.FontSizeIndex = formatTabPage.SizeCmbEx.SelectedIndex;
+            newPartLabelCDC.FontIndex = formatPropertiesTabPage.FontCmbBx.SelectedIndex;
+            m_PartLabelCDC.TextColor = formatPropertiesTabPage.customClrPkrTextColorF.SelectedColor;
+            newPartLabelCDC.FontSizeIndex = formatPropertiesTabPage.SizeCmbEx.SelectedIndex;
             // When outline fonts are off, OutlineFontSize is fixed at 16 and LineSpacing at 0.
             // When they are on, both come from the dialog.
-            newPartLabelCDC.OutlineFontSize = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? Convert.ToInt32(formatTabPage.SizeIntegerInput.Value) : 16;
-            newPartLabelCDC.LineSpacing = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? formatTabPage.integerLineSpacing.Value : 0;
-            newPartLabelCDC.VerticalWriting = GetCheckedStatusofCheckboxControl(formatTabPage.chkVerticalWriting);
+            newPartLabelCDC.OutlineFontSize = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? Convert.ToInt32(formatPropertiesTabPage.SizeIntegerInput.Value) : 16;
+            newPartLabelCDC.LineSpacing = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? formatPropertiesTabPage.integerLineSpacing.Value : 0;
+            newPartLabelCDC.VerticalWriting = GetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkVerticalWriting);
             // The style is set here, while the font fields above are already in place.
-            SetStyleCmbBxSelection(formatTabPage.StyleCmdEx);
+            SetStyleCmbBxSelection(formatPropertiesTabPage.StyleCmdEx);
             // FontWidth is the reverse case. With outline fonts it is fixed at 8. Otherwise it
             // takes the size box, cast to byte, so a value above 255 wraps.
-            newPartLabelCDC.FontWidth = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? (byte)8 : (byte)formatTabPage.SizeIntegerInput.Value;
-            m_PartLabelCDC.ONLabelColor = formatTabPage.customClrPkrTextColorF.SelectedColor;
+            newPartLabelCDC.FontWidth = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? (byte)8 : (byte)formatPropertiesTabPage.SizeIntegerInput.Value;
+            m_PartLabelCDC.ONLabelColor = formatPropertiesTabPage.customClrPkrTextColorF.SelectedColor;
 
             // Numeric and character displays use the horizontal combo that pairs with the vertical
             // one. Other parts use the single align-text combo.
             if (newPartLabelCDC.EntityType == eEntityType.EDT_M_OBJ_NUMERIC_DISPLAY || newPartLabelCDC.EntityType == eEntityType.EDT_M_OBJ_CHARACTER_DISPLAY)
             {
-                this.SetAlignTextCmbBX(formatTabPage.AlignTextHorizantalCmbX.SelectedIndex);
+                this.SetAlignTextCmbBX(formatPropertiesTabPage.AlignTextHorizantalCmbX.SelectedIndex);
             }
             else
             {
-                this.SetAlignTextCmbBX(formatTabPage.cmbAlignText.SelectedIndex);
+                this.SetAlignTextCmbBX(formatPropertiesTabPage.cmbAlignText.SelectedIndex);
             }
             // Same object on both sides, so these two assignments only restate the values
             // SetAlignTextCmbBX just stored.
@@ -81,23 +81,23 @@ namespace WindOINV3.DialogEventHandlers
             }
             else
             {
-                m_PartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = GetCheckedStatusofCheckboxControl(formatTabPage.chkAligntextWithMessage);
+                m_PartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = GetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkAligntextWithMessage);
                 // Convert.ToByte throws OverflowException for values outside 0..255.
-                newPartLabelCDC.ScrollSpeed = Convert.ToByte(formatTabPage.intIpSpeed1Fastest.Value);
-                newPartLabelCDC.Scroll = GetCheckedStatusofCheckboxControl(formatTabPage.chkScroll);
+                newPartLabelCDC.ScrollSpeed = Convert.ToByte(formatPropertiesTabPage.intIpSpeed1Fastest.Value);
+                newPartLabelCDC.Scroll = GetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkScroll);
                 // A disabled start-scroll box counts as on, so the stored value keeps its default
                 // whenever Scroll is unchecked.
-                newPartLabelCDC.StartScroll = formatTabPage.chkStartScroll.Enabled ? GetCheckedStatusofCheckboxControl(formatTabPage.chkStartScroll) : eCheckState.E_CHECKED;
+                newPartLabelCDC.StartScroll = formatPropertiesTabPage.chkStartScroll.Enabled ? GetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkStartScroll) : eCheckState.E_CHECKED;
             }
-            this.tempNumericalCharacterInputFormatPageStruct.clrDisplayMode = formatTabPage.clrPcrDisplayMode.SelectedColor;
+            this.tempNumericalCharacterInputFormatPageStruct.clrDisplayMode = formatPropertiesTabPage.clrPcrDisplayMode.SelectedColor;
             // sTriggerDevice and TriggerDevice both get the same address from the one trigger text
             // box.
-            this.tempNumericalCharacterInputFormatPageStruct.sTriggerDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatTabPage.txtTriggerDevice.Text);
-            this.tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = formatTabPage.chkDisplayCharactervalue.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
-            this.tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice = formatTabPage.chkChangeFontWith.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
-            this.tempNumericalCharacterInputFormatPageStruct.eReverse = formatTabPage.chkReverse.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
-            this.tempNumericalCharacterInputFormatPageStruct.clrEntryMode = formatTabPage.clrPcrEntryMode.SelectedColor;
-            this.tempNumericalCharacterInputFormatPageStruct.TriggerDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatTabPage.txtTriggerDevice.Text);
+            this.tempNumericalCharacterInputFormatPageStruct.sTriggerDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatPropertiesTabPage.txtTriggerDevice.Text);
+            this.tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = formatPropertiesTabPage.chkDisplayCharactervalue.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice = formatPropertiesTabPage.chkChangeFontWith.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.tempNumericalCharacterInputFormatPageStruct.eReverse = formatPropertiesTabPage.chkReverse.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.tempNumericalCharacterInputFormatPageStruct.clrEntryMode = formatPropertiesTabPage.clrPcrEntryMode.SelectedColor;
+            this.tempNumericalCharacterInputFormatPageStruct.TriggerDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatPropertiesTabPage.txtTriggerDevice.Text);
             // The struct is stored here. The numeric-input password flag set further down goes
             // only into the handler's temp struct, so it reaches the CDC only through a later
             // assignment.
@@ -107,7 +107,7 @@ namespace WindOINV3.DialogEventHandlers
             if (newPartLabelCDC.WithUnit == eCheckState.E_CHECKED)
             {
                 //Assigning Unit TextID to CDC
-                newPartLabelCDC.UnitTextID = (ulong)formatTabPage.TextIdIntegerInput.Value;
+                newPartLabelCDC.UnitTextID = (ulong)formatPropertiesTabPage.TextIdIntegerInput.Value;
                 // The unit text is looked up after UnitTextID is stored, because SetUnitText reads
                 // the ID back from the CDC.
                 SetUnitText(m_PartLabelCDC);
@@ -128,29 +128,29 @@ namespace WindOINV3.DialogEventHandlers
             // Change Color
             if (newPartLabelCDC.EntityType == eEntityType.EDT_M_OBJ_NUMERIC_INPUT)
             {
-                tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = formatTabPage.chkDisplayNumericValue.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+                tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = formatPropertiesTabPage.chkDisplayNumericValue.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
 
             // Message display with message has its own change-colour checkbox. All other parts use
             // chkChangeColor.
             if (newPartLabelCDC.EntityType != eEntityType.EDT_M_OBJ_MESSAGE_DISPLAY_WITH_MESSAGE)
             {
-                m_PartLabelCDC.CheckChangeColor = formatTabPage.chkChangeColor.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+                m_PartLabelCDC.CheckChangeColor = formatPropertiesTabPage.chkChangeColor.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
             else
             {
-                m_PartLabelCDC.CheckChangeColor = formatTabPage.chkMessageDisplayChangeColor.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+                m_PartLabelCDC.CheckChangeColor = formatPropertiesTabPage.chkMessageDisplayChangeColor.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
-            m_PartLabelCDC.CheckSpecifyColor = formatTabPage.radSpecifyColor.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
-            m_PartLabelCDC.Device1 = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatTabPage.txtDevice1.Text);
-            m_PartLabelCDC.TextColor2 = formatTabPage.btnTextColor2.SelectedColor;
-            m_PartLabelCDC.PlateColor1 = formatTabPage.btnPlateColor1.SelectedColor;
-            m_PartLabelCDC.CheckSpecifyColorByDevice = formatTabPage.radSpecifyColorByDevice.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
-            m_PartLabelCDC.Device2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatTabPage.txtdevice2.Text);
-            m_PartLabelCDC.CheckBlink = formatTabPage.chkBlink.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
-            m_PartLabelCDC.Device3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatTabPage.txtdevice3.Text);
-            m_PartLabelCDC.TextColor3 = formatTabPage.btnTextColor3.SelectedColor;
-            m_PartLabelCDC.PlateColor2 = formatTabPage.btnPlateColor2.SelectedColor;
+            m_PartLabelCDC.CheckSpecifyColor = formatPropertiesTabPage.radSpecifyColor.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            m_PartLabelCDC.Device1 = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatPropertiesTabPage.txtDevice1.Text);
+            m_PartLabelCDC.TextColor2 = formatPropertiesTabPage.btnTextColor2.SelectedColor;
+            m_PartLabelCDC.PlateColor1 = formatPropertiesTabPage.btnPlateColor1.SelectedColor;
+            m_PartLabelCDC.CheckSpecifyColorByDevice = formatPropertiesTabPage.radSpecifyColorByDevice.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            m_PartLabelCDC.Device2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatPropertiesTabPage.txtdevice2.Text);
+            m_PartLabelCDC.CheckBlink = formatPropertiesTabPage.chkBlink.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            m_PartLabelCDC.Device3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatPropertiesTabPage.txtdevice3.Text);
+            m_PartLabelCDC.TextColor3 = formatPropertiesTabPage.btnTextColor3.SelectedColor;
+            m_PartLabelCDC.PlateColor2 = formatPropertiesTabPage.btnPlateColor2.SelectedColor;
         }
 
         /// <summary>
@@ -219,16 +219,16 @@ namespace WindOINV3.DialogEventHandlers
         protected void OnFontCmbBxSelectedIndexChanged(ref PartLabelCDC newPartLabelCDC)
         {
 
-            newPartLabelCDC.FontIndex = formatTabPage.FontCmbBx.SelectedIndex;
+            newPartLabelCDC.FontIndex = formatPropertiesTabPage.FontCmbBx.SelectedIndex;
 
-            if (formatTabPage.FontCmbBx.SelectedIndex == 8)
+            if (formatPropertiesTabPage.FontCmbBx.SelectedIndex == 8)
             {
                 OnStrokfontSelected();
-                formatTabPage.SizeIntegerInput.Value = 8;
+                formatPropertiesTabPage.SizeIntegerInput.Value = 8;
             }
             else
             {
-                formatTabPage.chkVerticalWriting.Enabled = true;
+                formatPropertiesTabPage.chkVerticalWriting.Enabled = true;
                 EnableDisableStyleControl(true);
                 SetMagnificationControlVisibility(true);
                 SetSizeControlVisibility(false);
@@ -243,13 +243,13 @@ namespace WindOINV3.DialogEventHandlers
         {
             EnableDisableStyleControl(false);
             newPartLabelCDC.TextStyle = eTextStyle.Default;
-            SetStyleCmbBxSelection(formatTabPage.StyleCmdEx);
+            SetStyleCmbBxSelection(formatPropertiesTabPage.StyleCmdEx);
             SetMagnificationControlVisibility(false);
-            formatTabPage.chkVerticalWriting.Enabled = false;
+            formatPropertiesTabPage.chkVerticalWriting.Enabled = false;
             SetSizeControlVisibility(true);
             if (newPartLabelCDC.EntityType == eEntityType.EDT_M_OBJ_CHARACTER_INPUT)
             {
-                formatTabPage.chkChangeFontWith.Enabled = false;
+                formatPropertiesTabPage.chkChangeFontWith.Enabled = false;
             }
         }
 
@@ -261,14 +261,14 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                int selectedIndex = formatTabPage.AlignTextVerticalCmbX.SelectedIndex;
+                int selectedIndex = formatPropertiesTabPage.AlignTextVerticalCmbX.SelectedIndex;
                 SetAlignTextVerticalCmbBX(selectedIndex);
 
                 if (this.newPartLabelCDC.TextAlignVertical == eTextAlign.TOP_WRITING_LIMIT)
                 {
                     this.newPartLabelCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_RIGHT;
                 }
-                SetAlignTextHorizontalCmbBXSelection(ref formatTabPage.AlignTextHorizantalCmbX);
+                SetAlignTextHorizontalCmbBXSelection(ref formatPropertiesTabPage.AlignTextHorizantalCmbX);
             }
             catch (Exception ex)
             {
@@ -290,7 +290,7 @@ namespace WindOINV3.DialogEventHandlers
                     if (this.newPartLabelCDC.TextAlignVertical == eTextAlign.TOP_WRITING_LIMIT)
                     {
                         this.newPartLabelCDC.TextAlignVertical = eTextAlign.UPPER_OF_CENTER;
-                        LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatTabPage.AlignTextHorizantalCmbX);
+                        LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatPropertiesTabPage.AlignTextHorizantalCmbX);
                     }
                     this.newPartLabelCDC.TextAlignVertical = eTextAlign.UPPER_OF_CENTER;
                     break;
@@ -298,7 +298,7 @@ namespace WindOINV3.DialogEventHandlers
                     if (this.newPartLabelCDC.TextAlignVertical == eTextAlign.TOP_WRITING_LIMIT)
                     {
                         this.newPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_CENTER;
-                        LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatTabPage.AlignTextHorizantalCmbX);
+                        LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatPropertiesTabPage.AlignTextHorizantalCmbX);
                     }
                     this.newPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_CENTER;
                     break;
@@ -306,13 +306,13 @@ namespace WindOINV3.DialogEventHandlers
                     if (this.newPartLabelCDC.TextAlignVertical == eTextAlign.TOP_WRITING_LIMIT)
                     {
                         this.newPartLabelCDC.TextAlignVertical = eTextAlign.BOTTOM_OF_CENTER;
-                        LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatTabPage.AlignTextHorizantalCmbX);
+                        LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatPropertiesTabPage.AlignTextHorizantalCmbX);
                     }
                     this.newPartLabelCDC.TextAlignVertical = eTextAlign.BOTTOM_OF_CENTER;
                     break;
                 case 3:// Top Lmit
                     this.newPartLabelCDC.TextAlignVertical = eTextAlign.TOP_WRITING_LIMIT;
-                    LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatTabPage.AlignTextHorizantalCmbX);
+                    LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatPropertiesTabPage.AlignTextHorizantalCmbX);
                     break;
             }
         }
@@ -321,7 +321,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                int selectedIndex = formatTabPage.AlignTextHorizantalCmbX.SelectedIndex;
+                int selectedIndex = formatPropertiesTabPage.AlignTextHorizantalCmbX.SelectedIndex;
                 SetAlignTextHorizontalCmbBX(selectedIndex);
                 OnAlignTextHorizontal_Change();
             }
@@ -340,18 +340,18 @@ namespace WindOINV3.DialogEventHandlers
             if ((newPartLabelCDC.TextAlignHorizontal == eTextAlign.RIGHT_WRITING_LIMIT)
                 || (newPartLabelCDC.TextAlignHorizontal == eTextAlign.LEFT_WRITING_LIMIT))
             {
-                formatTabPage.AlignTextVerticalCmbX.Enabled = false;
+                formatPropertiesTabPage.AlignTextVerticalCmbX.Enabled = false;
                 newPartLabelCDC.TextAlignVertical = eTextAlign.TOP_WRITING_LIMIT;
             }
             else
             {
-                if (!formatTabPage.chkVerticalWriting.Checked)
+                if (!formatPropertiesTabPage.chkVerticalWriting.Checked)
                 {
-                    formatTabPage.AlignTextVerticalCmbX.Enabled = true;
+                    formatPropertiesTabPage.AlignTextVerticalCmbX.Enabled = true;
                 }
                 else
                 {
-                    formatTabPage.AlignTextVerticalCmbX.Enabled = false;
+                    formatPropertiesTabPage.AlignTextVerticalCmbX.Enabled = false;
                 }
             }
         }
@@ -362,7 +362,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void SetAlignTextHorizontalCmbBX(int currentSelection)
         {
-            formatTabPage.AlignTextVerticalCmbX.Enabled = true;
+            formatPropertiesTabPage.AlignTextVerticalCmbX.Enabled = true;
             switch (currentSelection)
             {
                 case 0:// Right
@@ -393,16 +393,16 @@ namespace WindOINV3.DialogEventHandlers
 
         protected void EnableDisableStyleControl(bool status)
         {
-            formatTabPage.lblStyle.Enabled = status;
-            formatTabPage.StyleCmdEx.Enabled = status;
+            formatPropertiesTabPage.lblStyle.Enabled = status;
+            formatPropertiesTabPage.StyleCmdEx.Enabled = status;
         }
 
         protected void SetMagnificationControlVisibility(bool status)
         {
-            formatTabPage.lblMagnification.Visible = status;
-            formatTabPage.lblMagnificationH.Visible = status;
-            formatTabPage.magnificationHcmbBx.Visible = status;
-            formatTabPage.magnificationWcmbBx.Visible = status;
+            formatPropertiesTabPage.lblMagnification.Visible = status;
+            formatPropertiesTabPage.lblMagnificationH.Visible = status;
+            formatPropertiesTabPage.magnificationHcmbBx.Visible = status;
+            formatPropertiesTabPage.magnificationWcmbBx.Visible = status;
 
         }
 
@@ -410,10 +410,10 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Acts only when stroke or seven-segment is flagged and no single font is selected,
             // which is the case when the grouped parts have mixed fonts.
-            if ((isStrokeOrSevenSegmentIsSelected) && formatTabPage.FontCmbBx.SelectedIndex == -1)
+            if ((isStrokeOrSevenSegmentIsSelected) && formatPropertiesTabPage.FontCmbBx.SelectedIndex == -1)
             {
-                formatTabPage.lblSize.Visible = status;
-                formatTabPage.SizeCmbEx.Visible = status;
+                formatPropertiesTabPage.lblSize.Visible = status;
+                formatPropertiesTabPage.SizeCmbEx.Visible = status;
             }
         }
 
@@ -427,7 +427,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (newPartLabelCDC.IsGroupObjectProperty)
             {
-                if (formatTabPage.FontCmbBx.SelectedIndex == -1)
+                if (formatPropertiesTabPage.FontCmbBx.SelectedIndex == -1)
                 {
                     DisableFormatTabControlsForGroupObjects();
                 }
@@ -435,7 +435,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     if (this.newPartLabelCDC.EntityType != eEntityType.EDT_M_OBJ_CHARACTER_INPUT)
                     {
-                        formatTabPage.lblSize.Enabled = true;
+                        formatPropertiesTabPage.lblSize.Enabled = true;
                     }
                     EnableDisableMagnificationControls(true);
                 }
@@ -452,51 +452,51 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (newPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
-                    formatTabPage.customClrPkrTextColorF.ShowTMCBtn = true;
-                    formatTabPage.lblFont.Enabled = false;
-                    formatTabPage.FontCmbBx.Enabled = false;
-                    formatTabPage.lblAligntextHorizontal.Enabled = true;
-                    formatTabPage.AlignTextHorizantalCmbX.Enabled = true;
-                    formatTabPage.lblAligntextVertical.Enabled = true;
+                    formatPropertiesTabPage.customClrPkrTextColorF.ShowTMCBtn = true;
+                    formatPropertiesTabPage.lblFont.Enabled = false;
+                    formatPropertiesTabPage.FontCmbBx.Enabled = false;
+                    formatPropertiesTabPage.lblAligntextHorizontal.Enabled = true;
+                    formatPropertiesTabPage.AlignTextHorizantalCmbX.Enabled = true;
+                    formatPropertiesTabPage.lblAligntextVertical.Enabled = true;
                 }
 
                 else if (newPartLabelCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
                 {
-                    formatTabPage.customClrPkrTextColorF.ShowTMCBtn = false;
-                    formatTabPage.lblFont.Enabled = true;
-                    formatTabPage.FontCmbBx.Enabled = true;
-                    formatTabPage.lblAligntextHorizontal.Enabled = true;
-                    formatTabPage.AlignTextHorizantalCmbX.Enabled = true;
-                    formatTabPage.lblAligntextVertical.Enabled = true;
+                    formatPropertiesTabPage.customClrPkrTextColorF.ShowTMCBtn = false;
+                    formatPropertiesTabPage.lblFont.Enabled = true;
+                    formatPropertiesTabPage.FontCmbBx.Enabled = true;
+                    formatPropertiesTabPage.lblAligntextHorizontal.Enabled = true;
+                    formatPropertiesTabPage.AlignTextHorizantalCmbX.Enabled = true;
+                    formatPropertiesTabPage.lblAligntextVertical.Enabled = true;
                 }
 
                 else if (newPartLabelCDC.UseTextBrowser == eCheckState.E_INVALID_CHECK)
                 {
-                    formatTabPage.customClrPkrTextColorF.ShowTMCBtn = false;
-                    formatTabPage.lblFont.Enabled = false;
-                    formatTabPage.FontCmbBx.Enabled = false;
-                    formatTabPage.lblAligntextHorizontal.Enabled = false;
-                    formatTabPage.AlignTextHorizantalCmbX.Enabled = false;
-                    formatTabPage.lblAligntextVertical.Enabled = false;
-                    formatTabPage.AlignTextVerticalCmbX.Enabled = false;
+                    formatPropertiesTabPage.customClrPkrTextColorF.ShowTMCBtn = false;
+                    formatPropertiesTabPage.lblFont.Enabled = false;
+                    formatPropertiesTabPage.FontCmbBx.Enabled = false;
+                    formatPropertiesTabPage.lblAligntextHorizontal.Enabled = false;
+                    formatPropertiesTabPage.AlignTextHorizantalCmbX.Enabled = false;
+                    formatPropertiesTabPage.lblAligntextVertical.Enabled = false;
+                    formatPropertiesTabPage.AlignTextVerticalCmbX.Enabled = false;
 
                 }
 
                 // This check runs last, so it overrides any enabling done above.
                 if (isCenterLeftOrLeftRightIsSelected)
                 {
-                    formatTabPage.AlignTextVerticalCmbX.Enabled = false;
+                    formatPropertiesTabPage.AlignTextVerticalCmbX.Enabled = false;
                 }
             }
         }
 
         protected void DisableFormatTabControlsForGroupObjects()
         {
-            formatTabPage.SizeCmbEx.Enabled = false;
-            formatTabPage.lblSize.Enabled = false;
+            formatPropertiesTabPage.SizeCmbEx.Enabled = false;
+            formatPropertiesTabPage.lblSize.Enabled = false;
             EnableDisableMagnificationControls(false);
-            formatTabPage.StyleCmdEx.Enabled = false;
-            formatTabPage.lblStyle.Enabled = false;
+            formatPropertiesTabPage.StyleCmdEx.Enabled = false;
+            formatPropertiesTabPage.lblStyle.Enabled = false;
         }
 
         /// <summary>
@@ -505,30 +505,30 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void SetSizeControlVisibility(bool status)
         {
-            formatTabPage.lblSize.Visible = status;
-            formatTabPage.SizeIntegerInput.Visible = status;
+            formatPropertiesTabPage.lblSize.Visible = status;
+            formatPropertiesTabPage.SizeIntegerInput.Visible = status;
 
             if (!CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
             {
                 if (newPartLabelCDC.FontWidth != 0)
                 {
-                    formatTabPage.SizeIntegerInput.Value = newPartLabelCDC.FontWidth;
+                    formatPropertiesTabPage.SizeIntegerInput.Value = newPartLabelCDC.FontWidth;
                 }
                 else
                 {
-                    formatTabPage.SizeIntegerInput.Value = (8);
-                    formatTabPage.SizeIntegerInput.Text = null;
+                    formatPropertiesTabPage.SizeIntegerInput.Value = (8);
+                    formatPropertiesTabPage.SizeIntegerInput.Text = null;
                 }
             }
         }
 
         protected void SetChangeColorControlVisibility(bool status)
         {
-            formatTabPage.radSpecifyColor.Visible = status;
-            formatTabPage.radSpecifyColorByDevice.Visible = status;
-            formatTabPage.lblDevice2.Visible = status;
-            formatTabPage.txtdevice2.Visible = status;
-            formatTabPage.btnDevice2.Visible = status;
+            formatPropertiesTabPage.radSpecifyColor.Visible = status;
+            formatPropertiesTabPage.radSpecifyColorByDevice.Visible = status;
+            formatPropertiesTabPage.lblDevice2.Visible = status;
+            formatPropertiesTabPage.txtdevice2.Visible = status;
+            formatPropertiesTabPage.btnDevice2.Visible = status;
         }
 
         /// <summary>
@@ -539,20 +539,20 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                bool isChecked = (formatTabPage.chkScroll.CheckState == CheckState.Checked) ? true : false;
+                bool isChecked = (formatPropertiesTabPage.chkScroll.CheckState == CheckState.Checked) ? true : false;
                 if (!isChecked)
                 {
-                    formatTabPage.intIpSpeed1Fastest.Value = 3;
+                    formatPropertiesTabPage.intIpSpeed1Fastest.Value = 3;
                 }
-                formatTabPage.lblSpeed1Fastest.Enabled = isChecked;
-                formatTabPage.intIpSpeed1Fastest.Enabled = isChecked;
-                formatTabPage.chkStartScroll.Enabled = isChecked;
-                formatTabPage.lblLineSpacing.Enabled = !(isChecked);
-                formatTabPage.lblCharacterSpacing.Enabled = !(isChecked);
-                formatTabPage.integerLineSpacing.Enabled = !(isChecked);
+                formatPropertiesTabPage.lblSpeed1Fastest.Enabled = isChecked;
+                formatPropertiesTabPage.intIpSpeed1Fastest.Enabled = isChecked;
+                formatPropertiesTabPage.chkStartScroll.Enabled = isChecked;
+                formatPropertiesTabPage.lblLineSpacing.Enabled = !(isChecked);
+                formatPropertiesTabPage.lblCharacterSpacing.Enabled = !(isChecked);
+                formatPropertiesTabPage.integerLineSpacing.Enabled = !(isChecked);
                 if (isChecked)
                 {
-                    formatTabPage.integerLineSpacing.Value = 0;
+                    formatPropertiesTabPage.integerLineSpacing.Value = 0;
                 }
             }
             catch (Exception ex)
@@ -570,19 +570,19 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                this.newPartLabelCDC.VerticalWriting = GetCheckedStatusofCheckboxControl(formatTabPage.chkVerticalWriting);
+                this.newPartLabelCDC.VerticalWriting = GetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkVerticalWriting);
                 SetTextAlignOnVerticalWritingCheckedChanged();
                 if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
                 {
-                    if (formatTabPage.chkVerticalWriting.CheckState == CheckState.Checked)
+                    if (formatPropertiesTabPage.chkVerticalWriting.CheckState == CheckState.Checked)
                     {
-                        formatTabPage.lblCharacterSpacing.Visible = true;
-                        formatTabPage.lblLineSpacing.Visible = false;
+                        formatPropertiesTabPage.lblCharacterSpacing.Visible = true;
+                        formatPropertiesTabPage.lblLineSpacing.Visible = false;
                     }
                     else
                     {
-                        formatTabPage.lblLineSpacing.Visible = true;
-                        formatTabPage.lblCharacterSpacing.Visible = false;
+                        formatPropertiesTabPage.lblLineSpacing.Visible = true;
+                        formatPropertiesTabPage.lblCharacterSpacing.Visible = false;
                     }
                 }
             }
@@ -600,22 +600,22 @@ namespace WindOINV3.DialogEventHandlers
             {
                 newPartLabelCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_CENTER;
                 newPartLabelCDC.TextAlignVertical = eTextAlign.UPPER_OF_CENTER;
-                LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatTabPage.AlignTextHorizantalCmbX);
-                LoadAligntextVerticalCbmBx(ref formatTabPage.AlignTextVerticalCmbX);
-                SetAlignTextVerticalCmbBXSelection(ref formatTabPage.AlignTextVerticalCmbX);
-                SetAlignTextHorizontalCmbBXSelection(ref formatTabPage.AlignTextHorizantalCmbX);
+                LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatPropertiesTabPage.AlignTextHorizantalCmbX);
+                LoadAligntextVerticalCbmBx(ref formatPropertiesTabPage.AlignTextVerticalCmbX);
+                SetAlignTextVerticalCmbBXSelection(ref formatPropertiesTabPage.AlignTextVerticalCmbX);
+                SetAlignTextHorizontalCmbBXSelection(ref formatPropertiesTabPage.AlignTextHorizantalCmbX);
 
             }
             // The vertical combo is enabled only for horizontal writing without a writing-limit
             // alignment.
-            if (!formatTabPage.chkVerticalWriting.Checked && (newPartLabelCDC.TextAlignHorizontal != eTextAlign.RIGHT_WRITING_LIMIT)
+            if (!formatPropertiesTabPage.chkVerticalWriting.Checked && (newPartLabelCDC.TextAlignHorizontal != eTextAlign.RIGHT_WRITING_LIMIT)
                 && (newPartLabelCDC.TextAlignHorizontal != eTextAlign.LEFT_WRITING_LIMIT))
             {
-                formatTabPage.AlignTextVerticalCmbX.Enabled = true;
+                formatPropertiesTabPage.AlignTextVerticalCmbX.Enabled = true;
             }
             else
             {
-                formatTabPage.AlignTextVerticalCmbX.Enabled = false;
+                formatPropertiesTabPage.AlignTextVerticalCmbX.Enabled = false;
             }
         }
 

@@ -23,8 +23,8 @@ namespace WindOINV3.DialogEventHandlers
                 if (this.viewPropertiesTabPage.rdoPicture.Checked)
                 {
                     this.EnableDisableOffOnControls(false);
-                    this.oq.chkScroll.Enabled = false;
-                    this.oq.chkScroll.Checked = false;
+                    this.formatPropertiesTabPage.chkScroll.Enabled = false;
+                    this.formatPropertiesTabPage.chkScroll.Checked = false;
                     ((CDC.PartImageCDC)this.newPartLabelCDC).ImageType = CDC.eImageType.Fixed;
                 }
                 OnChangeColorCheckedChanged();
@@ -312,28 +312,28 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void ResetColorAndBlinkSettings()
         {
-            this.oq.chkChangeColor.Checked = false;
-            this.oq.chkMessageDisplayChangeColor.Checked = false;
-            this.oq.radSpecifyColor.Checked = true;
-            this.oq.txtDevice1.Text = string.Empty;
+            this.formatPropertiesTabPage.chkChangeColor.Checked = false;
+            this.formatPropertiesTabPage.chkMessageDisplayChangeColor.Checked = false;
+            this.formatPropertiesTabPage.radSpecifyColor.Checked = true;
+            this.formatPropertiesTabPage.txtDevice1.Text = string.Empty;
             // Colour panels default to red text on yellow, and monochrome panels to grey on dark
             // grey.
             if (WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsCurrentTypeColor())
             {
-                this.oq.btnTextColor2.SelectedColor = WindOINV3.Common.Enums.ColorConstants.RED_COLOR;
-                this.oq.btnPlateColor1.SelectedColor = WindOINV3.Common.Enums.ColorConstants.YELLOW_COLOR;
+                this.formatPropertiesTabPage.btnTextColor2.SelectedColor = WindOINV3.Common.Enums.ColorConstants.RED_COLOR;
+                this.formatPropertiesTabPage.btnPlateColor1.SelectedColor = WindOINV3.Common.Enums.ColorConstants.YELLOW_COLOR;
             }
             else
             {
-                this.oq.btnTextColor2.SelectedColor = WindOINV3.Common.Enums.ColorConstants.GREY_COLOR;
-                this.oq.btnPlateColor1.SelectedColor = WindOINV3.Common.Enums.ColorConstants.DARKGREY_COLOR;
+                this.formatPropertiesTabPage.btnTextColor2.SelectedColor = WindOINV3.Common.Enums.ColorConstants.GREY_COLOR;
+                this.formatPropertiesTabPage.btnPlateColor1.SelectedColor = WindOINV3.Common.Enums.ColorConstants.DARKGREY_COLOR;
             }
-            this.oq.radSpecifyColorByDevice.Checked = false;
-            this.oq.txtdevice2.Text = string.Empty;
-            this.oq.chkBlink.Checked = false;
-            this.oq.txtdevice3.Text = string.Empty;
-            this.oq.btnTextColor3.SelectedColor = WindOINV3.Common.Enums.ColorConstants.WHITE_COLOR;
-            this.oq.btnPlateColor2.SelectedColor = WindOINV3.Common.Enums.ColorConstants.BLACK_COLOR;
+            this.formatPropertiesTabPage.radSpecifyColorByDevice.Checked = false;
+            this.formatPropertiesTabPage.txtdevice2.Text = string.Empty;
+            this.formatPropertiesTabPage.chkBlink.Checked = false;
+            this.formatPropertiesTabPage.txtdevice3.Text = string.Empty;
+            this.formatPropertiesTabPage.btnTextColor3.SelectedColor = WindOINV3.Common.Enums.ColorConstants.WHITE_COLOR;
+            this.formatPropertiesTabPage.btnPlateColor2.SelectedColor = WindOINV3.Common.Enums.ColorConstants.BLACK_COLOR;
         }
 
         protected bool ValidationForColorAndBlink()
@@ -341,24 +341,24 @@ namespace WindOINV3.DialogEventHandlers
             bool retValue = true;
             // && binds tighter than ||. So the colour check applies when chkChangeColor is checked
             // for any part, or when chkMessageDisplayChangeColor is checked on a graph view only.
-            if (this.oq.chkChangeColor.Checked || newPartLabelCDC.EntityType == CDC.eEntityType.GraphView && this.oq.chkMessageDisplayChangeColor.Checked)
+            if (this.formatPropertiesTabPage.chkChangeColor.Checked || newPartLabelCDC.EntityType == CDC.eEntityType.GraphView && this.formatPropertiesTabPage.chkMessageDisplayChangeColor.Checked)
             {
                 // Only the device for the selected colour mode is validated: a bit device for a
                 // fixed colour, a word device for colour by device.
-                if (this.oq.radSpecifyColor.Checked)
+                if (this.formatPropertiesTabPage.radSpecifyColor.Checked)
                 {
-                    retValue = this.ValidateDeviceForFormatPage(this.oq.txtDevice1, "BIT_R_RW");
+                    retValue = this.ValidateDeviceForFormatPage(this.formatPropertiesTabPage.txtDevice1, "BIT_R_RW");
                 }
-                else if (this.oq.radSpecifyColorByDevice.Checked)
+                else if (this.formatPropertiesTabPage.radSpecifyColorByDevice.Checked)
                 {
-                    retValue = this.ValidateDeviceForFormatPage(this.oq.txtdevice2, "WORD_R_RW");
+                    retValue = this.ValidateDeviceForFormatPage(this.formatPropertiesTabPage.txtdevice2, "WORD_R_RW");
                 }
             }
             // Blink is checked only if the colour devices passed, so the first failure is the one
             // reported.
-            if (retValue && this.oq.chkBlink.Checked)
+            if (retValue && this.formatPropertiesTabPage.chkBlink.Checked)
             {
-                retValue = this.ValidateDeviceForFormatPage(this.oq.txtdevice3, "BIT_R_RW");
+                retValue = this.ValidateDeviceForFormatPage(this.formatPropertiesTabPage.txtdevice3, "BIT_R_RW");
             }
             return retValue;
         }
@@ -369,14 +369,14 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void EnableDisableControlsBasedOnSelectedFont(bool state)
         {
-            this.oq.lblMagnification.Visible = state;
-            this.oq.lblMagnificationH.Visible = state;
-            this.oq.magnificationHcmbBx.Visible = state;
-            this.oq.magnificationWcmbBx.Visible = state;
-            this.oq.SizeCmbEx.Enabled = state;
-            this.oq.SizeCmbEx.Visible = state;
-            this.oq.lblSize.Visible = state;
-            this.oq.StyleCmdEx.Enabled = state;
+            this.formatPropertiesTabPage.lblMagnification.Visible = state;
+            this.formatPropertiesTabPage.lblMagnificationH.Visible = state;
+            this.formatPropertiesTabPage.magnificationHcmbBx.Visible = state;
+            this.formatPropertiesTabPage.magnificationWcmbBx.Visible = state;
+            this.formatPropertiesTabPage.SizeCmbEx.Enabled = state;
+            this.formatPropertiesTabPage.SizeCmbEx.Visible = state;
+            this.formatPropertiesTabPage.lblSize.Visible = state;
+            this.formatPropertiesTabPage.StyleCmdEx.Enabled = state;
         }
         public override void btnBrowse_Click(object sender, EventArgs e)
         {
@@ -439,10 +439,10 @@ namespace WindOINV3.DialogEventHandlers
             // the boxes end up showing the CDC's version of what is typed in them. The trigger
             // device goes through the temporary format-page struct instead of the CDC.
             SetFormatTabDeviceAddressValuesFromTextBoxToCDC();
-            UpdateTextBoxValues(this.oq.txtDevice1, ((CDC.PartCommonDataCDC)(object)newPartLabelCDC).Device1);
-            UpdateTextBoxValues(this.oq.txtdevice2, ((CDC.PartCommonDataCDC)(object)newPartLabelCDC).Device2);
-            UpdateTextBoxValues(this.oq.txtdevice3, ((CDC.PartCommonDataCDC)(object)newPartLabelCDC).Device3);
-            UpdateTextBoxValues(this.oq.txtTriggerDevice, this.tempNumericalCharacterInputFormatPageStruct.sTriggerDevice);
+            UpdateTextBoxValues(this.formatPropertiesTabPage.txtDevice1, ((CDC.PartCommonDataCDC)(object)newPartLabelCDC).Device1);
+            UpdateTextBoxValues(this.formatPropertiesTabPage.txtdevice2, ((CDC.PartCommonDataCDC)(object)newPartLabelCDC).Device2);
+            UpdateTextBoxValues(this.formatPropertiesTabPage.txtdevice3, ((CDC.PartCommonDataCDC)(object)newPartLabelCDC).Device3);
+            UpdateTextBoxValues(this.formatPropertiesTabPage.txtTriggerDevice, this.tempNumericalCharacterInputFormatPageStruct.sTriggerDevice);
 
 
         }
@@ -453,10 +453,10 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         public override void SetFormatTabDeviceAddressValuesFromTextBoxToCDC()
         {
-            ((CDC.PartCommonDataCDC)(object)newPartLabelCDC).Device1 = this.GetDeviceAddressForCDCValues(this.oq.txtDevice1);
-            ((CDC.PartCommonDataCDC)(object)newPartLabelCDC).Device2 = this.GetDeviceAddressForCDCValues(this.oq.txtdevice2);
-            ((CDC.PartCommonDataCDC)(object)newPartLabelCDC).Device3 = this.GetDeviceAddressForCDCValues(this.oq.txtdevice3);
-            this.tempNumericalCharacterInputFormatPageStruct.sTriggerDevice = this.GetDeviceAddressForCDCValues(this.oq.txtTriggerDevice);
+            ((CDC.PartCommonDataCDC)(object)newPartLabelCDC).Device1 = this.GetDeviceAddressForCDCValues(this.formatPropertiesTabPage.txtDevice1);
+            ((CDC.PartCommonDataCDC)(object)newPartLabelCDC).Device2 = this.GetDeviceAddressForCDCValues(this.formatPropertiesTabPage.txtdevice2);
+            ((CDC.PartCommonDataCDC)(object)newPartLabelCDC).Device3 = this.GetDeviceAddressForCDCValues(this.formatPropertiesTabPage.txtdevice3);
+            this.tempNumericalCharacterInputFormatPageStruct.sTriggerDevice = this.GetDeviceAddressForCDCValues(this.formatPropertiesTabPage.txtTriggerDevice);
 
 
         }

@@ -260,10 +260,10 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The magnification labels and both combo boxes are switched together, so the dialog
             // never shows an enabled combo next to a disabled label.
-            this.oq.lblMagnification.Enabled = status;
-            this.oq.lblMagnificationH.Enabled = status;
-            this.oq.magnificationHcmbBx.Enabled = status;
-            this.oq.magnificationWcmbBx.Enabled = status;
+            this.formatPropertiesTabPage.lblMagnification.Enabled = status;
+            this.formatPropertiesTabPage.lblMagnificationH.Enabled = status;
+            this.formatPropertiesTabPage.magnificationHcmbBx.Enabled = status;
+            this.formatPropertiesTabPage.magnificationWcmbBx.Enabled = status;
         }
     }
 }

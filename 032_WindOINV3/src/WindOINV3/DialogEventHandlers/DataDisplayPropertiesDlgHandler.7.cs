@@ -48,29 +48,29 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // An empty text box means the value was left mixed across the parts, so the value
                 // each part has is kept.
-                if (!string.IsNullOrEmpty(CPropPageFormatData.SizeIntegerInput.Text))
+                if (!string.IsNullOrEmpty(formatPropertiesTabPage.SizeIntegerInput.Text))
                 {
-                    ((ShapeComponent)com).partDataCDC.OutlineFontSize = (int)(Byte)CPropPageFormatData.SizeIntegerInput.Value;
+                    ((ShapeComponent)com).partDataCDC.OutlineFontSize = (int)(Byte)formatPropertiesTabPage.SizeIntegerInput.Value;
                 }
 
-                if (!string.IsNullOrEmpty(CPropPageFormatData.integerLineSpacing.Text))
+                if (!string.IsNullOrEmpty(formatPropertiesTabPage.integerLineSpacing.Text))
                 {
-                    ((ShapeComponent)com).partDataCDC.LineSpacing = CPropPageFormatData.integerLineSpacing.Value;
+                    ((ShapeComponent)com).partDataCDC.LineSpacing = formatPropertiesTabPage.integerLineSpacing.Value;
                 }
             }
             else
             {
                 // A selected index of -1 means the parts have different values; the same rule
                 // applies to the combo boxes below.
-                if (CPropPageFormatData.SizeCmbEx.SelectedIndex != -1)
+                if (formatPropertiesTabPage.SizeCmbEx.SelectedIndex != -1)
                 {
-                    ((ShapeComponent)com).partDataCDC.FontSizeIndex = CPropPageFormatData.SizeCmbEx.SelectedIndex;
-                    defaultPropertyCDC.FontSizeIndex = CPropPageFormatData.SizeCmbEx.SelectedIndex;
+                    ((ShapeComponent)com).partDataCDC.FontSizeIndex = formatPropertiesTabPage.SizeCmbEx.SelectedIndex;
+                    defaultPropertyCDC.FontSizeIndex = formatPropertiesTabPage.SizeCmbEx.SelectedIndex;
                 }
 
-                if (!string.IsNullOrEmpty(CPropPageFormatData.SizeIntegerInput.Text))
+                if (!string.IsNullOrEmpty(formatPropertiesTabPage.SizeIntegerInput.Text))
                 {
-                    ((ShapeComponent)com).partDataCDC.FontWidth = (Byte)CPropPageFormatData.SizeIntegerInput.Value;
+                    ((ShapeComponent)com).partDataCDC.FontWidth = (Byte)formatPropertiesTabPage.SizeIntegerInput.Value;
                 }
 
                 // A TextStyle cast to -1 marks mixed styles among the selected parts.
@@ -80,25 +80,25 @@ namespace WindOINV3.DialogEventHandlers
                     defaultPropertyCDC.TextStyle = commonPartCommonDataCDC.TextStyle;
                 }
 
-                if (CPropPageFormatData.magnificationWcmbBx.SelectedIndex != -1)
+                if (formatPropertiesTabPage.magnificationWcmbBx.SelectedIndex != -1)
                 {
-                    ((ShapeComponent)com).partDataCDC.WidthMagnification = GetMagnification(CPropPageFormatData.magnificationWcmbBx);
-                    defaultPropertyCDC.WidthMagnification = GetMagnification(CPropPageFormatData.magnificationWcmbBx);
+                    ((ShapeComponent)com).partDataCDC.WidthMagnification = GetMagnification(formatPropertiesTabPage.magnificationWcmbBx);
+                    defaultPropertyCDC.WidthMagnification = GetMagnification(formatPropertiesTabPage.magnificationWcmbBx);
                 }
 
-                if (CPropPageFormatData.magnificationHcmbBx.SelectedIndex != -1)
+                if (formatPropertiesTabPage.magnificationHcmbBx.SelectedIndex != -1)
                 {
-                    ((ShapeComponent)com).partDataCDC.HeightMagnification = GetMagnification(CPropPageFormatData.magnificationHcmbBx);
-                    defaultPropertyCDC.HeightMagnification = GetMagnification(CPropPageFormatData.magnificationHcmbBx);
+                    ((ShapeComponent)com).partDataCDC.HeightMagnification = GetMagnification(formatPropertiesTabPage.magnificationHcmbBx);
+                    defaultPropertyCDC.HeightMagnification = GetMagnification(formatPropertiesTabPage.magnificationHcmbBx);
                 }
             }
 
             // Picking a single alignment centres the text vertically, and the vertical combo box
             // below can then override that.
-            if (CPropPageFormatData.cmbAlignText.SelectedIndex != -1)
+            if (formatPropertiesTabPage.cmbAlignText.SelectedIndex != -1)
             {
                 // This fills newPartLabelCDC, whose alignment values are then copied to the part.
-                SetAlignTextCmbBX(CPropPageFormatData.cmbAlignText.SelectedIndex);
+                SetAlignTextCmbBX(formatPropertiesTabPage.cmbAlignText.SelectedIndex);
                 ((ShapeComponent)com).partDataCDC.TextAlignHorizontal = newPartLabelCDC.TextAlignHorizontal;
                 ((ShapeComponent)com).partDataCDC.TextAlignVertical = eTextAlign.E_ALIGN_CENTER;
             }
@@ -111,52 +111,52 @@ namespace WindOINV3.DialogEventHandlers
             WindOINV3.CDC.PartCommonDataCDC.NumericalCharacterInputFormatPageStruct defaultNumericalCharacterInputFormatPageStruct = WNVScreenEntityManager.Default.DefaultPropertiesContainerCDC.NumericalInputCDC.StNumericalCharacterInputFormatPageStruct;
             // MultiColor marks a picker left unchanged over parts with different colours, so those
             // colours are not applied.
-            if (CPropPageFormatData.clrPcrDisplayMode.SelectedColor != CustomColorPicker.MultiColor)
+            if (formatPropertiesTabPage.clrPcrDisplayMode.SelectedColor != CustomColorPicker.MultiColor)
             {
-                this.tempNumericalCharacterInputFormatPageStruct.clrDisplayMode = CPropPageFormatData.clrPcrDisplayMode.SelectedColor;
-                defaultNumericalCharacterInputFormatPageStruct.clrDisplayMode = CPropPageFormatData.clrPcrDisplayMode.SelectedColor;
+                this.tempNumericalCharacterInputFormatPageStruct.clrDisplayMode = formatPropertiesTabPage.clrPcrDisplayMode.SelectedColor;
+                defaultNumericalCharacterInputFormatPageStruct.clrDisplayMode = formatPropertiesTabPage.clrPcrDisplayMode.SelectedColor;
             }
 
-            if (CPropPageFormatData.clrPcrEntryMode.SelectedColor != CustomColorPicker.MultiColor)
+            if (formatPropertiesTabPage.clrPcrEntryMode.SelectedColor != CustomColorPicker.MultiColor)
             {
-                this.tempNumericalCharacterInputFormatPageStruct.clrEntryMode = CPropPageFormatData.clrPcrEntryMode.SelectedColor;
-                defaultNumericalCharacterInputFormatPageStruct.clrEntryMode = CPropPageFormatData.clrPcrEntryMode.SelectedColor;
+                this.tempNumericalCharacterInputFormatPageStruct.clrEntryMode = formatPropertiesTabPage.clrPcrEntryMode.SelectedColor;
+                defaultNumericalCharacterInputFormatPageStruct.clrEntryMode = formatPropertiesTabPage.clrPcrEntryMode.SelectedColor;
             }
 
             // An indeterminate checkbox means mixed states, so it is skipped; the same rule
             // applies to the other checkboxes here.
-            if (CPropPageFormatData.chkReverse.CheckState != CheckState.Indeterminate)
+            if (formatPropertiesTabPage.chkReverse.CheckState != CheckState.Indeterminate)
             {
-                this.tempNumericalCharacterInputFormatPageStruct.eReverse = GetCheckedStatusofCheckboxControl(CPropPageFormatData.chkReverse);
+                this.tempNumericalCharacterInputFormatPageStruct.eReverse = GetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkReverse);
                 defaultNumericalCharacterInputFormatPageStruct.eReverse = this.tempNumericalCharacterInputFormatPageStruct.eReverse;
             }
 
             // The horizontal alignment box is read only while it is visible, so a hidden box never
             // overrides the alignment set above.
-            if (CPropPageFormatData.AlignTextHorizantalCmbX.Visible == true)
+            if (formatPropertiesTabPage.AlignTextHorizantalCmbX.Visible == true)
             {
-                if (CPropPageFormatData.AlignTextHorizantalCmbX.SelectedIndex != -1)
+                if (formatPropertiesTabPage.AlignTextHorizantalCmbX.SelectedIndex != -1)
                 {
-                    SetAlignTextHorizontalCmbBX(CPropPageFormatData.AlignTextHorizantalCmbX.SelectedIndex);
+                    SetAlignTextHorizontalCmbBX(formatPropertiesTabPage.AlignTextHorizantalCmbX.SelectedIndex);
                     ((ShapeComponent)com).partDataCDC.TextAlignHorizontal = newPartLabelCDC.TextAlignHorizontal;
                     defaultPropertyCDC.TextAlignHorizontal = newPartLabelCDC.TextAlignHorizontal;
                 }
             }
 
-            if (CPropPageFormatData.AlignTextVerticalCmbX.SelectedIndex != -1)
+            if (formatPropertiesTabPage.AlignTextVerticalCmbX.SelectedIndex != -1)
             {
-                SetAlignTextVerticalCmbBX(CPropPageFormatData.AlignTextVerticalCmbX.SelectedIndex);
+                SetAlignTextVerticalCmbBX(formatPropertiesTabPage.AlignTextVerticalCmbX.SelectedIndex);
                 ((ShapeComponent)com).partDataCDC.TextAlignVertical = newPartLabelCDC.TextAlignVertical;
                 defaultPropertyCDC.TextAlignVertical = newPartLabelCDC.TextAlignVertical;
             }
 
-            if (CPropPageFormatData.chkVerticalWriting.CheckState != CheckState.Indeterminate)
+            if (formatPropertiesTabPage.chkVerticalWriting.CheckState != CheckState.Indeterminate)
             {
-                ((ShapeComponent)com).partDataCDC.VerticalWriting = GetCheckedStatusofCheckboxControl(CPropPageFormatData.chkVerticalWriting);
+                ((ShapeComponent)com).partDataCDC.VerticalWriting = GetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkVerticalWriting);
                 defaultPropertyCDC.VerticalWriting = ((ShapeComponent)com).partDataCDC.VerticalWriting;
             }
 
-            Color textColor = CPropPageFormatData.customClrPkrTextColorF.SelectedColor;
+            Color textColor = formatPropertiesTabPage.customClrPkrTextColorF.SelectedColor;
             if (textColor != CustomColorPicker.MultiColor)
             {
                 ((ShapeComponent)com).partDataCDC.ONLabelColor = textColor;
@@ -165,39 +165,39 @@ namespace WindOINV3.DialogEventHandlers
 
             // The password display flag is taken from the checkbox that matches the component
             // type, so a part that is neither type keeps its own value.
-            if (com.ComponentType == "NUMERICALINPUT" && CPropPageFormatData.chkDisplayNumericValue.CheckState != CheckState.Indeterminate)
+            if (com.ComponentType == "NUMERICALINPUT" && formatPropertiesTabPage.chkDisplayNumericValue.CheckState != CheckState.Indeterminate)
             {
-                this.tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = GetCheckedStatusofCheckboxControl(CPropPageFormatData.chkDisplayNumericValue);
+                this.tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = GetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkDisplayNumericValue);
             }
 
-            if (com.ComponentType == "CHARACTERINPUT" && CPropPageFormatData.chkDisplayCharactervalue.CheckState != CheckState.Indeterminate)
+            if (com.ComponentType == "CHARACTERINPUT" && formatPropertiesTabPage.chkDisplayCharactervalue.CheckState != CheckState.Indeterminate)
             {
-                this.tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = GetCheckedStatusofCheckboxControl(CPropPageFormatData.chkDisplayCharactervalue);
+                this.tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = GetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkDisplayCharactervalue);
             }
 
             // The text-ID usage count is updated before WithUnit changes, because the helper
             // compares the old WithUnit of the part with the new one.
-            if (CPropPageFormatData.chkWithUnit.CheckState != CheckState.Indeterminate)
+            if (formatPropertiesTabPage.chkWithUnit.CheckState != CheckState.Indeterminate)
             {
                 // With no ID typed, the unit text ID the part already has is used for the usage
                 // count.
-                if (string.IsNullOrEmpty(CPropPageFormatData.TextIdIntegerInput.Text))
+                if (string.IsNullOrEmpty(formatPropertiesTabPage.TextIdIntegerInput.Text))
                 {
                     CheckTextManagerTextIdForGroupProperties(((ShapeComponent)com).partDataCDC, newPartLabelCDC, (int)((ShapeComponent)com).partDataCDC.UnitTextID);
                 }
                 else
                 {
-                    CheckTextManagerTextIdForGroupProperties(((ShapeComponent)com).partDataCDC, newPartLabelCDC, Convert.ToInt32(CPropPageFormatData.TextIdIntegerInput.Value));
+                    CheckTextManagerTextIdForGroupProperties(((ShapeComponent)com).partDataCDC, newPartLabelCDC, Convert.ToInt32(formatPropertiesTabPage.TextIdIntegerInput.Value));
                 }
 
-                ((ShapeComponent)com).partDataCDC.WithUnit = GetCheckedStatusofCheckboxControl(CPropPageFormatData.chkWithUnit);
+                ((ShapeComponent)com).partDataCDC.WithUnit = GetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkWithUnit);
             }
 
             // This runs after the usage-count update so that the count compares the old ID with
             // the new one.
-            if (!string.IsNullOrEmpty(CPropPageFormatData.TextIdIntegerInput.Text))
+            if (!string.IsNullOrEmpty(formatPropertiesTabPage.TextIdIntegerInput.Text))
             {
-                ((ShapeComponent)com).partDataCDC.UnitTextID = (UInt64)CPropPageFormatData.TextIdIntegerInput.Value;
+                ((ShapeComponent)com).partDataCDC.UnitTextID = (UInt64)formatPropertiesTabPage.TextIdIntegerInput.Value;
             }
 
             // The Windows font settings for the off state are copied field by field, and only for
@@ -236,30 +236,30 @@ namespace WindOINV3.DialogEventHandlers
                 }
             }
 
-            if (CPropPageFormatData.chkChangeFontWith.CheckState != CheckState.Indeterminate)
+            if (formatPropertiesTabPage.chkChangeFontWith.CheckState != CheckState.Indeterminate)
             {
-                this.tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice = GetCheckedStatusofCheckboxControl(CPropPageFormatData.chkChangeFontWith);
+                this.tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice = GetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkChangeFontWith);
             }
 
-            if (!string.IsNullOrEmpty(CPropPageFormatData.txtTriggerDevice.Text))
+            if (!string.IsNullOrEmpty(formatPropertiesTabPage.txtTriggerDevice.Text))
             {
-                this.tempNumericalCharacterInputFormatPageStruct.sTriggerDevice = CPropPageFormatData.txtTriggerDevice.Text;
+                this.tempNumericalCharacterInputFormatPageStruct.sTriggerDevice = formatPropertiesTabPage.txtTriggerDevice.Text;
             }
 
-            if (CPropPageFormatData.chkAligntextWithMessage.CheckState != CheckState.Indeterminate)
+            if (formatPropertiesTabPage.chkAligntextWithMessage.CheckState != CheckState.Indeterminate)
             {
-                ((ShapeComponent)com).partDataCDC.AlignTextDependingOnLengthOfVariableMessage = GetCheckedStatusofCheckboxControl(CPropPageFormatData.chkAligntextWithMessage);
+                ((ShapeComponent)com).partDataCDC.AlignTextDependingOnLengthOfVariableMessage = GetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkAligntextWithMessage);
 
             }
 
-            if (CPropPageFormatData.chkScroll.CheckState != CheckState.Indeterminate)
+            if (formatPropertiesTabPage.chkScroll.CheckState != CheckState.Indeterminate)
             {
-                ((ShapeComponent)com).partDataCDC.Scroll = GetCheckedStatusofCheckboxControl(CPropPageFormatData.chkScroll);
+                ((ShapeComponent)com).partDataCDC.Scroll = GetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkScroll);
             }
 
-            if (!string.IsNullOrEmpty(CPropPageFormatData.intIpSpeed1Fastest.Text))
+            if (!string.IsNullOrEmpty(formatPropertiesTabPage.intIpSpeed1Fastest.Text))
             {
-                ((ShapeComponent)com).partDataCDC.ScrollSpeed = (Byte)CPropPageFormatData.intIpSpeed1Fastest.Value;
+                ((ShapeComponent)com).partDataCDC.ScrollSpeed = (Byte)formatPropertiesTabPage.intIpSpeed1Fastest.Value;
             }
 
             // Both edited struct copies are stored back here; changes to either copy made after
@@ -267,13 +267,13 @@ namespace WindOINV3.DialogEventHandlers
             defaultPropertyCDC.StNumericalCharacterInputFormatPageStruct = defaultNumericalCharacterInputFormatPageStruct;
             ((ShapeComponent)com).partDataCDC.StNumericalCharacterInputFormatPageStruct = this.tempNumericalCharacterInputFormatPageStruct;
 
-            if (CPropPageFormatData.chkStartScroll.CheckState != CheckState.Indeterminate)
+            if (formatPropertiesTabPage.chkStartScroll.CheckState != CheckState.Indeterminate)
             {
                 // A disabled start-scroll box forces start scroll on, so the value shown on that
                 // box is ignored.
-                if (CPropPageFormatData.chkStartScroll.Enabled)
+                if (formatPropertiesTabPage.chkStartScroll.Enabled)
                 {
-                    ((ShapeComponent)com).partDataCDC.StartScroll = GetCheckedStatusofCheckboxControl(CPropPageFormatData.chkStartScroll);
+                    ((ShapeComponent)com).partDataCDC.StartScroll = GetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkStartScroll);
                 }
                 else
                 {
@@ -408,9 +408,9 @@ namespace WindOINV3.DialogEventHandlers
             bool isAllDataValid = true;
             if (!Helper.VerifyLineSpacingValue(
                 CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled(),
-                CPropPageFormatData.SizeIntegerInput.Value,
-                CPropPageFormatData.FontCmbBx.SelectedIndex,
-                CPropPageFormatData.integerLineSpacing.Value,
+                formatPropertiesTabPage.SizeIntegerInput.Value,
+                formatPropertiesTabPage.FontCmbBx.SelectedIndex,
+                formatPropertiesTabPage.integerLineSpacing.Value,
                 newPartLabelCDC.VerticalWriting == eCheckState.E_CHECKED,
                 WNV4OutlineFont.GetOutlineTextSize))
             {
@@ -418,7 +418,7 @@ namespace WindOINV3.DialogEventHandlers
                 // the user sees the bad value.
                 partObjectPropertiesDialog.tabControl1.SelectedTab = formatTbItem;
 
-                CPropPageFormatData.integerLineSpacing.Focus();
+                formatPropertiesTabPage.integerLineSpacing.Focus();
                 isAllDataValid = false;
             }
 
@@ -435,15 +435,15 @@ namespace WindOINV3.DialogEventHandlers
 
             if (!Helper.VerifyLineSpacingValue(
                 CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled(),
-                CPropPageFormatData.SizeIntegerInput.Value,
-                CPropPageFormatData.FontCmbBx.SelectedIndex,
-                CPropPageFormatData.integerLineSpacing.Value,
+                formatPropertiesTabPage.SizeIntegerInput.Value,
+                formatPropertiesTabPage.FontCmbBx.SelectedIndex,
+                formatPropertiesTabPage.integerLineSpacing.Value,
                 false,
                 WNV4OutlineFont.GetOutlineTextSize))
             {
                 partObjectPropertiesDialog.tabControl1.SelectedTab = formatTbItem;
 
-                CPropPageFormatData.integerLineSpacing.Focus();
+                formatPropertiesTabPage.integerLineSpacing.Focus();
                 isAllDataValid = false;
             }
 
@@ -465,11 +465,11 @@ namespace WindOINV3.DialogEventHandlers
                 partObjectPropertiesDialog.tabControl1.SelectedTab = formatTbItem;
                 if (isOutlineFontEnabled)
                 {
-                    CPropPageFormatData.SizeIntegerInput.Focus();
+                    formatPropertiesTabPage.SizeIntegerInput.Focus();
                 }
                 else
                 {
-                    CPropPageFormatData.magnificationHcmbBx.Focus();
+                    formatPropertiesTabPage.magnificationHcmbBx.Focus();
                 }
 
                 isAllDataValid = false;

@@ -17,7 +17,7 @@ using WindOINV3.RepManager;
 
 namespace WindOINV3.DialogEventHandlers
 {
-    public class DataDisplayPropertiesDlgHandler : PartObjectPropertiesDlgHandler
+    public partial class DataDisplayPropertiesDlgHandler : PartObjectPropertiesDlgHandler
     {
         #region Variables
         /// <summary>
@@ -67,11 +67,11 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void EnableDisableforTextColorControls(bool enabledDisplayMode, bool enabledEntryMode, bool enabledReverse)
         {
-            oq.clrPcrDisplayMode.Enabled = enabledDisplayMode;
-            oq.clrPcrEntryMode.Enabled = enabledEntryMode;
+            formatPropertiesTabPage.clrPcrDisplayMode.Enabled = enabledDisplayMode;
+            formatPropertiesTabPage.clrPcrEntryMode.Enabled = enabledEntryMode;
 
-            oq.chkReverse.Enabled = enabledReverse;
-            oq.chkReverse.Checked = enabledReverse;
+            formatPropertiesTabPage.chkReverse.Enabled = enabledReverse;
+            formatPropertiesTabPage.chkReverse.Checked = enabledReverse;
         }
         /// <summary>
         /// Returns an empty string for any symbol outside the five listed. The second argument
@@ -124,25 +124,25 @@ namespace WindOINV3.DialogEventHandlers
             InitDataOverTab();
         }
         /// <summary>
-        /// Creates a new format page in oq, replacing any earlier one. Message displays show their
+        /// Creates a new format page in formatPropertiesTabPage, replacing any earlier one. Message displays show their
         /// own change-colour check box in place of the common one.
         /// </summary>
         protected void AddFormatTabToPropertiesDlg(int formatTabIndex)
         {
-            oq = new CommonFormatPropertiesTabPage();
-            CreateTabPage(ref formatTbItem, ref formatTbCtrlPanel, oq);
+            formatPropertiesTabPage = new CommonFormatPropertiesTabPage();
+            CreateTabPage(ref formatTbItem, ref formatTbCtrlPanel, formatPropertiesTabPage);
             formatTbItem.Text = XMLResourceManager.Default.GetMLString("WNV_DATADISPLAY_PROPERTIES_FORMAT_PAGE_TITLE_50");
             //add the format tab
             partObjectPropertiesDialog.tabControl1.Tabs.Insert(formatTabIndex, formatTbItem);
             if (newPartLabelCDC.EntityType == eEntityType.PARTLABEL_MSGDISP)
             {
-                oq.chkChangeColor.Visible = false;
-                oq.chkMessageDisplayChangeColor.Visible = true;
+                formatPropertiesTabPage.chkChangeColor.Visible = false;
+                formatPropertiesTabPage.chkMessageDisplayChangeColor.Visible = true;
             }
             else
             {
-                oq.chkChangeColor.Visible = true;
-                oq.chkMessageDisplayChangeColor.Visible = false;
+                formatPropertiesTabPage.chkChangeColor.Visible = true;
+                formatPropertiesTabPage.chkMessageDisplayChangeColor.Visible = false;
             }
         }
 
@@ -248,12 +248,12 @@ namespace WindOINV3.DialogEventHandlers
                 // The trigger device is checked only when the font change is switched on, and it
                 // must be a "WORD_R_RW" device name. Unlike the other failures this branch does
                 // not return, but the cleared flag still skips the later checks and saves.
-                if (m_ValidateChild && oq.chkChangeFontWith.Checked)
+                if (m_ValidateChild && formatPropertiesTabPage.chkChangeFontWith.Checked)
                 {
-                    if (!ValidateSelectedDeviceNameForInvalidCase(oq.txtTriggerDevice, "WORD_R_RW"))
+                    if (!ValidateSelectedDeviceNameForInvalidCase(formatPropertiesTabPage.txtTriggerDevice, "WORD_R_RW"))
                     {
                         partObjectPropertiesDialog.tabControl1.SelectedTab = formatTbItem;
-                        oq.txtTriggerDevice.Focus();
+                        formatPropertiesTabPage.txtTriggerDevice.Focus();
                         m_ValidateChild = false;
                     }
                 }
@@ -343,15 +343,15 @@ namespace WindOINV3.DialogEventHandlers
                 if (newPartLabelCDC.EntityType == eEntityType.PARTLABEL_NUMDISP
                     || newPartLabelCDC.EntityType == eEntityType.PARTLABEL_CHARDISP)
                 {
-                    if (oq != null)
+                    if (formatPropertiesTabPage != null)
                     {
                         ComboBoxEx magnificationCombo = sender as ComboBoxEx;
 
-                        if (String.Equals(magnificationCombo.Name.ToLowerInvariant(), oq.magnificationWcmbBx.Name.ToLowerInvariant(), StringComparison.OrdinalIgnoreCase))
+                        if (String.Equals(magnificationCombo.Name.ToLowerInvariant(), formatPropertiesTabPage.magnificationWcmbBx.Name.ToLowerInvariant(), StringComparison.OrdinalIgnoreCase))
                         {
                             ((WindOINV3.CDC.PartDataCDC)newPartLabelCDC).WidthMagnification = GetMagnification(magnificationCombo);
                         }
-                        else if (String.Equals(magnificationCombo.Name.ToLowerInvariant(), oq.magnificationHcmbBx.Name.ToLowerInvariant(), StringComparison.OrdinalIgnoreCase))
+                        else if (String.Equals(magnificationCombo.Name.ToLowerInvariant(), formatPropertiesTabPage.magnificationHcmbBx.Name.ToLowerInvariant(), StringComparison.OrdinalIgnoreCase))
                         {
                             ((WindOINV3.CDC.PartDataCDC)newPartLabelCDC).HeightMagnification = GetMagnification(magnificationCombo);
                         }
@@ -379,14 +379,14 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void InitFormateTabForNumaricInput()
         {
-            LoadFontCmbBx(ref oq.FontCmbBx);
-            LoadStyleCmbBx(ref oq.StyleCmdEx);
-            LoadAlignTextVerticalCmbBXWithDefaultValues(ref oq.AlignTextVerticalCmbX);
-            LoadAlignTextHorizontalCmbBXWithDefaultValues(ref oq.AlignTextHorizantalCmbX);
-            LoadMagnificationCmbBoxes(ref oq.magnificationWcmbBx, ref oq.magnificationHcmbBx);
-            oq.SizeCmbEx.Visible = true;
+            LoadFontCmbBx(ref formatPropertiesTabPage.FontCmbBx);
+            LoadStyleCmbBx(ref formatPropertiesTabPage.StyleCmdEx);
+            LoadAlignTextVerticalCmbBXWithDefaultValues(ref formatPropertiesTabPage.AlignTextVerticalCmbX);
+            LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatPropertiesTabPage.AlignTextHorizantalCmbX);
+            LoadMagnificationCmbBoxes(ref formatPropertiesTabPage.magnificationWcmbBx, ref formatPropertiesTabPage.magnificationHcmbBx);
+            formatPropertiesTabPage.SizeCmbEx.Visible = true;
             SetAlignTextHorizontalVertical(false);
-            oq.chkVerticalWriting.Visible = false;
+            formatPropertiesTabPage.chkVerticalWriting.Visible = false;
             SetTextColorVisibility(false);
             SetNumericDisplayVisibility(false);
             SetSizeControlVisibility(true);
@@ -394,17 +394,17 @@ namespace WindOINV3.DialogEventHandlers
 
             // For a comment message the size combo is enabled only when the font at index 1 is
             // selected. The size label is also disabled, but only for a group object.
-            if (newPartLabelCDC.EntityType == eEntityType.PARTLABEL_CMTMSG && (oq.FontCmbBx.SelectedIndex != 1))
+            if (newPartLabelCDC.EntityType == eEntityType.PARTLABEL_CMTMSG && (formatPropertiesTabPage.FontCmbBx.SelectedIndex != 1))
             {
-                oq.SizeCmbEx.Enabled = false;
+                formatPropertiesTabPage.SizeCmbEx.Enabled = false;
                 if (newPartLabelCDC.IsGroupObjectProperty == true)
                 {
-                    oq.lblSize.Enabled = false;
+                    formatPropertiesTabPage.lblSize.Enabled = false;
                 }
             }
             else
             {
-                oq.SizeCmbEx.Enabled = true;
+                formatPropertiesTabPage.SizeCmbEx.Enabled = true;
             }
 
             SetMessageDataDisplayVisibility(false);
@@ -412,30 +412,30 @@ namespace WindOINV3.DialogEventHandlers
 
             // The positions are swapped through temporary copies; assigning them directly would
             // put both controls at the same spot.
-            Point tempStylePoint = oq.lblStyle.Location;
-            Point tempComboStylePoint = oq.StyleCmdEx.Location;
-            oq.lblStyle.Location = oq.lblSize.Location;
-            oq.StyleCmdEx.Location = oq.SizeCmbEx.Location;
-            oq.lblSize.Location = tempStylePoint;
-            oq.SizeCmbEx.Location = tempComboStylePoint;
+            Point tempStylePoint = formatPropertiesTabPage.lblStyle.Location;
+            Point tempComboStylePoint = formatPropertiesTabPage.StyleCmdEx.Location;
+            formatPropertiesTabPage.lblStyle.Location = formatPropertiesTabPage.lblSize.Location;
+            formatPropertiesTabPage.StyleCmdEx.Location = formatPropertiesTabPage.SizeCmbEx.Location;
+            formatPropertiesTabPage.lblSize.Location = tempStylePoint;
+            formatPropertiesTabPage.SizeCmbEx.Location = tempComboStylePoint;
 
-            oq.lblStyle.Visible = true;
-            oq.StyleCmdEx.Visible = true;
+            formatPropertiesTabPage.lblStyle.Visible = true;
+            formatPropertiesTabPage.StyleCmdEx.Visible = true;
 
 
             // The magnification row is moved up to the horizontal alignment row, which is hidden
             // below.
-            oq.lblMagnification.Location = oq.lblAligntextHorizontal.Location;
-            oq.lblMagnificationH.Location = new Point(oq.lblMagnificationH.Location.X, oq.lblAligntextHorizontal.Location.Y);
-            oq.magnificationHcmbBx.Location = new Point(oq.magnificationHcmbBx.Location.X, oq.lblAligntextHorizontal.Location.Y);
-            oq.magnificationWcmbBx.Location = new Point(oq.magnificationWcmbBx.Location.X, oq.lblAligntextHorizontal.Location.Y);
-            oq.cmbAlignText.Location = oq.AlignTextVerticalCmbX.Location;
-            oq.lblAligntext.Location = oq.lblAligntextVertical.Location;
-            oq.lblAligntext.Visible = true;
-            oq.lblAligntextHorizontal.Visible = false;
-            oq.lblAligntextVertical.Visible = false;
-            oq.AlignTextHorizantalCmbX.Visible = false;
-            oq.AlignTextVerticalCmbX.Visible = false;
+            formatPropertiesTabPage.lblMagnification.Location = formatPropertiesTabPage.lblAligntextHorizontal.Location;
+            formatPropertiesTabPage.lblMagnificationH.Location = new Point(formatPropertiesTabPage.lblMagnificationH.Location.X, formatPropertiesTabPage.lblAligntextHorizontal.Location.Y);
+            formatPropertiesTabPage.magnificationHcmbBx.Location = new Point(formatPropertiesTabPage.magnificationHcmbBx.Location.X, formatPropertiesTabPage.lblAligntextHorizontal.Location.Y);
+            formatPropertiesTabPage.magnificationWcmbBx.Location = new Point(formatPropertiesTabPage.magnificationWcmbBx.Location.X, formatPropertiesTabPage.lblAligntextHorizontal.Location.Y);
+            formatPropertiesTabPage.cmbAlignText.Location = formatPropertiesTabPage.AlignTextVerticalCmbX.Location;
+            formatPropertiesTabPage.lblAligntext.Location = formatPropertiesTabPage.lblAligntextVertical.Location;
+            formatPropertiesTabPage.lblAligntext.Visible = true;
+            formatPropertiesTabPage.lblAligntextHorizontal.Visible = false;
+            formatPropertiesTabPage.lblAligntextVertical.Visible = false;
+            formatPropertiesTabPage.AlignTextHorizantalCmbX.Visible = false;
+            formatPropertiesTabPage.AlignTextVerticalCmbX.Visible = false;
         }
 
         /// <summary>
@@ -445,10 +445,10 @@ namespace WindOINV3.DialogEventHandlers
         {
             // All four device fields get the same IME mode, taken from the auto-change setting.
             ImeMode imeMode = WNVManager.Default.GetImeModeFromAutoChangeIME();
-            oq.txtTriggerDevice.ImeMode = imeMode;
-            oq.txtDevice1.ImeMode = imeMode;
-            oq.txtdevice2.ImeMode = imeMode;
-            oq.txtdevice3.ImeMode = imeMode;
+            formatPropertiesTabPage.txtTriggerDevice.ImeMode = imeMode;
+            formatPropertiesTabPage.txtDevice1.ImeMode = imeMode;
+            formatPropertiesTabPage.txtdevice2.ImeMode = imeMode;
+            formatPropertiesTabPage.txtdevice3.ImeMode = imeMode;
         }
 
         /// <summary>
@@ -457,12 +457,12 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void LoadAlignTextCmbBx()
         {
-            oq.cmbAlignText.Items.Add(XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_LEFT_50"));
-            oq.cmbAlignText.Items.Add(XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_CENTER_50"));
-            oq.cmbAlignText.Items.Add(XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_RIGHT_50"));
+            formatPropertiesTabPage.cmbAlignText.Items.Add(XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_LEFT_50"));
+            formatPropertiesTabPage.cmbAlignText.Items.Add(XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_CENTER_50"));
+            formatPropertiesTabPage.cmbAlignText.Items.Add(XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_RIGHT_50"));
 
-            if (oq.cmbAlignText.SelectedIndex == -1)
-                oq.cmbAlignText.SelectedIndex = 0;
+            if (formatPropertiesTabPage.cmbAlignText.SelectedIndex == -1)
+                formatPropertiesTabPage.cmbAlignText.SelectedIndex = 0;
         }
 
         /// <summary>
@@ -471,10 +471,10 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void LoadSizeCombo()
         {
-            oq.SizeCmbEx.Items.Add("8x 16");
-            oq.SizeCmbEx.Items.Add("16x 16");
-            if (oq.SizeCmbEx.SelectedIndex == -1)
-                oq.SizeCmbEx.SelectedIndex = 0;
+            formatPropertiesTabPage.SizeCmbEx.Items.Add("8x 16");
+            formatPropertiesTabPage.SizeCmbEx.Items.Add("16x 16");
+            if (formatPropertiesTabPage.SizeCmbEx.SelectedIndex == -1)
+                formatPropertiesTabPage.SizeCmbEx.SelectedIndex = 0;
         }
 
 

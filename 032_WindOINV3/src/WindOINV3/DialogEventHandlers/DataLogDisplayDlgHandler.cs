@@ -62,15 +62,15 @@ namespace WindOINV3.DialogEventHandlers
 
 		protected TabItem LogTbItem;
 
-		private string show = ResourceManagement.XMLResourceManager.Default.GetMLString("DATA_LOG_DISPLAY_SHOW");
+		private string show = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("DATA_LOG_DISPLAY_SHOW");
 
-		private string hide = ResourceManagement.XMLResourceManager.Default.GetMLString("DATA_LOG_DISPLAY_HIDE");
+		private string hide = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("DATA_LOG_DISPLAY_HIDE");
 
 		private List<DataLogDisplayCDC.DataSetting> lstDataSetting = new List<DataLogDisplayCDC.DataSetting>();
 
 		private Dictionary<int, List<DataLogDisplayCDC.DataSetting>> channelListDataSetting = new Dictionary<int, List<DataLogDisplayCDC.DataSetting>>();
 
-		protected string logTabTitleString = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ALARMLOGDISPLAY_PROPERTIES_LOG_TITLE_50");
+		protected string logTabTitleString = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ALARMLOGDISPLAY_PROPERTIES_LOG_TITLE_50");
 
 		public DataLogDisplayDlgHandler(IComponent component)
 		{
@@ -78,13 +78,13 @@ namespace WindOINV3.DialogEventHandlers
 			if (component is GroupComponent)
 			{
 				selectedComponent = (GroupComponent)component;
-				base.os = GetLayerForGroup(component);
+				base.layerOrderFrontBack = GetLayerForGroup(component);
 				flag = true;
 			}
 			else
 			{
 				selectedComponent = (DataLogDisplayComponent)component;
-				base.os = selectedComponent.LayerOrder;
+				base.layerOrderFrontBack = selectedComponent.LayerOrder;
 				flag = false;
 			}
 			base.entityID = selectedComponent.EntityID;
@@ -106,7 +106,7 @@ namespace WindOINV3.DialogEventHandlers
 		private void Init(IComponent component)
 		{
 			selectedComponent.partDataCDC.IsOkButtonClickedOnDialog = false;
-			dialogTitleString = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DATALOGDISPLAY_PROPERTIES_DIALOG_TITLE_50");
+			dialogTitleString = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DATALOGDISPLAY_PROPERTIES_DIALOG_TITLE_50");
 			DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
 			partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
 			partObjectPropertiesDialog.Text = dialogTitleString;
@@ -120,7 +120,7 @@ namespace WindOINV3.DialogEventHandlers
 			partObjectPropertiesDialog.tabControl1.Tabs.Add(LogTbItem);
 			viewPropertiesTabPage = new CommonViewPropertiesTabPage();
 			CreateTabPage(ref viewTbItem, ref viewTbCtrlPanel, viewPropertiesTabPage);
-			viewTbItem.Text = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_VIEW_PAGE_TITLE_50");
+			viewTbItem.Text = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_VIEW_PAGE_TITLE_50");
 			partObjectPropertiesDialog.tabControl1.Tabs.Add(viewTbItem);
 			InitViewTab();
 			SetProperRanges();
@@ -167,15 +167,15 @@ namespace WindOINV3.DialogEventHandlers
 
 		private void IniLogTabCmbBx()
 		{
-			dataLogDisplayLogTabPage.cmbTime.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ALARM_LOGDISPLAY_PROPERTIES_LOG_TIMEHM_NEW_SET_50"));
-			dataLogDisplayLogTabPage.cmbTime.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ALARM_LOGDISPLAY_PROPERTIES_LOG_TIMEHMS_NEW_SET_50"));
-			dataLogDisplayLogTabPage.cmbTime.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("DATA_LOG_DISPLAY_HIDE"));
-			dataLogDisplayLogTabPage.cmbDate.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ALARM_LOGDISPLAY_PROPERTIES_LOG_SORTDATEYMD_NEW_SET_50"));
-			dataLogDisplayLogTabPage.cmbDate.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ALARM_LOGDISPLAY_PROPERTIES_LOG_SORTDATEMDY_NEW_SET_50"));
-			dataLogDisplayLogTabPage.cmbDate.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ALARM_LOGDISPLAY_PROPERTIES_LOG_SORTDATEDMY_NEW_SET_50"));
-			dataLogDisplayLogTabPage.cmbDate.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ALARM_LOGDISPLAY_PROPERTIES_LOG_SORTDATEMD_NEW_SET_50"));
-			dataLogDisplayLogTabPage.cmbDate.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ALARM_LOGDISPLAY_PROPERTIES_LOG_SORTDATEDM_NEW_SET_50"));
-			dataLogDisplayLogTabPage.cmbDate.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("DATA_LOG_DISPLAY_HIDE"));
+			dataLogDisplayLogTabPage.cmbTime.Items.Add(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ALARM_LOGDISPLAY_PROPERTIES_LOG_TIMEHM_NEW_SET_50"));
+			dataLogDisplayLogTabPage.cmbTime.Items.Add(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ALARM_LOGDISPLAY_PROPERTIES_LOG_TIMEHMS_NEW_SET_50"));
+			dataLogDisplayLogTabPage.cmbTime.Items.Add(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("DATA_LOG_DISPLAY_HIDE"));
+			dataLogDisplayLogTabPage.cmbDate.Items.Add(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ALARM_LOGDISPLAY_PROPERTIES_LOG_SORTDATEYMD_NEW_SET_50"));
+			dataLogDisplayLogTabPage.cmbDate.Items.Add(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ALARM_LOGDISPLAY_PROPERTIES_LOG_SORTDATEMDY_NEW_SET_50"));
+			dataLogDisplayLogTabPage.cmbDate.Items.Add(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ALARM_LOGDISPLAY_PROPERTIES_LOG_SORTDATEDMY_NEW_SET_50"));
+			dataLogDisplayLogTabPage.cmbDate.Items.Add(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ALARM_LOGDISPLAY_PROPERTIES_LOG_SORTDATEMD_NEW_SET_50"));
+			dataLogDisplayLogTabPage.cmbDate.Items.Add(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ALARM_LOGDISPLAY_PROPERTIES_LOG_SORTDATEDM_NEW_SET_50"));
+			dataLogDisplayLogTabPage.cmbDate.Items.Add(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("DATA_LOG_DISPLAY_HIDE"));
 		}
 
 		/// <summary>
@@ -222,12 +222,12 @@ namespace WindOINV3.DialogEventHandlers
 
 		private void PopulateAlignCombobox()
 		{
-			base.oq.cmbLabelAlignt.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_LEFT_50"));
-			base.oq.cmbLabelAlignt.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_CENTER_50"));
-			base.oq.cmbLabelAlignt.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_RIGHT_50"));
-			base.oq.cmbDataAlignt.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_LEFT_50"));
-			base.oq.cmbDataAlignt.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_CENTER_50"));
-			base.oq.cmbDataAlignt.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_RIGHT_50"));
+			base.formatPropertiesTabPage.cmbLabelAlignt.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_LEFT_50"));
+			base.formatPropertiesTabPage.cmbLabelAlignt.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_CENTER_50"));
+			base.formatPropertiesTabPage.cmbLabelAlignt.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_RIGHT_50"));
+			base.formatPropertiesTabPage.cmbDataAlignt.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_LEFT_50"));
+			base.formatPropertiesTabPage.cmbDataAlignt.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_CENTER_50"));
+			base.formatPropertiesTabPage.cmbDataAlignt.Items.Add(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_RIGHT_50"));
 		}
 
 		public override void InitOptionTab()
@@ -238,29 +238,29 @@ namespace WindOINV3.DialogEventHandlers
 
 		public override void InitFormatTab()
 		{
-			LoadFontCmbBx(ref base.oq.FontCmbBx);
-			LoadStyleCmbBx(ref base.oq.StyleCmdEx);
-			LoadMagnificationCmbBoxes(ref base.oq.magnificationWcmbBx, ref base.oq.magnificationHcmbBx);
-			LoadAlignTextVerticalCmbBXWithDefaultValues(ref base.oq.AlignTextVerticalCmbX);
-			LoadAlignTextHorizontalCmbBXWithDefaultValues(ref base.oq.AlignTextHorizantalCmbX);
-			base.oq.SizeCmbEx.Visible = false;
-			base.oq.grpBxTextColor.Visible = false;
+			LoadFontCmbBx(ref base.formatPropertiesTabPage.FontCmbBx);
+			LoadStyleCmbBx(ref base.formatPropertiesTabPage.StyleCmdEx);
+			LoadMagnificationCmbBoxes(ref base.formatPropertiesTabPage.magnificationWcmbBx, ref base.formatPropertiesTabPage.magnificationHcmbBx);
+			LoadAlignTextVerticalCmbBXWithDefaultValues(ref base.formatPropertiesTabPage.AlignTextVerticalCmbX);
+			LoadAlignTextHorizontalCmbBXWithDefaultValues(ref base.formatPropertiesTabPage.AlignTextHorizantalCmbX);
+			base.formatPropertiesTabPage.SizeCmbEx.Visible = false;
+			base.formatPropertiesTabPage.grpBxTextColor.Visible = false;
 			SetAlignTextHorizontalVertical(toggle: true);
-			base.oq.chkVerticalWriting.Visible = false;
-			base.oq.lbltextColor.Visible = false;
-			base.oq.clrPcrEntryMode.Visible = false;
-			base.oq.customClrPkrTextColorF.Visible = false;
-			base.oq.AlignTextVerticalCmbX.Visible = false;
-			base.oq.lblAligntextVertical.Visible = false;
-			base.oq.AlignTextHorizantalCmbX.Visible = false;
-			base.oq.lblAligntextHorizontal.Visible = false;
-			base.oq.chkFlashForConfirmedColor.Visible = false;
-			base.oq.chkFlashForOccurredColor.Visible = false;
-			base.oq.chkFlashForRecoveredColor.Visible = false;
-			base.oq.lblAligntextVertical.Visible = false;
-			base.oq.AlignTextVerticalCmbX.Visible = false;
-			base.oq.plnAlarmLogDisplay.Visible = false;
-			base.oq.plnDataLogDisplay.Visible = true;
+			base.formatPropertiesTabPage.chkVerticalWriting.Visible = false;
+			base.formatPropertiesTabPage.lbltextColor.Visible = false;
+			base.formatPropertiesTabPage.clrPcrEntryMode.Visible = false;
+			base.formatPropertiesTabPage.customClrPkrTextColorF.Visible = false;
+			base.formatPropertiesTabPage.AlignTextVerticalCmbX.Visible = false;
+			base.formatPropertiesTabPage.lblAligntextVertical.Visible = false;
+			base.formatPropertiesTabPage.AlignTextHorizantalCmbX.Visible = false;
+			base.formatPropertiesTabPage.lblAligntextHorizontal.Visible = false;
+			base.formatPropertiesTabPage.chkFlashForConfirmedColor.Visible = false;
+			base.formatPropertiesTabPage.chkFlashForOccurredColor.Visible = false;
+			base.formatPropertiesTabPage.chkFlashForRecoveredColor.Visible = false;
+			base.formatPropertiesTabPage.lblAligntextVertical.Visible = false;
+			base.formatPropertiesTabPage.AlignTextVerticalCmbX.Visible = false;
+			base.formatPropertiesTabPage.plnAlarmLogDisplay.Visible = false;
+			base.formatPropertiesTabPage.plnDataLogDisplay.Visible = true;
 			PopulateAlignCombobox();
 			SetNumericDisplayVisibility(visibilityStatus: false);
 			SetMessageDataDisplayVisibility(visibilityStatus: false);
@@ -270,16 +270,16 @@ namespace WindOINV3.DialogEventHandlers
 			if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
 			{
 				EnableDisableControlsBasedOnSelectedFont(value: false);
-				base.oq.StyleCmdEx.Visible = false;
-				base.oq.lblStyle.Visible = false;
-				base.oq.lblLineSpacing.Visible = true;
-				base.oq.integerLineSpacing.Visible = true;
-				base.oq.SizeIntegerInput.Visible = true;
-				base.oq.SizeIntegerInput.Location = base.oq.magnificationWcmbBx.Location;
-				base.oq.labelSizeForNumUpDown.Visible = true;
-				base.oq.labelSizeForNumUpDown.Location = base.oq.lblMagnification.Location;
+				base.formatPropertiesTabPage.StyleCmdEx.Visible = false;
+				base.formatPropertiesTabPage.lblStyle.Visible = false;
+				base.formatPropertiesTabPage.lblLineSpacing.Visible = true;
+				base.formatPropertiesTabPage.integerLineSpacing.Visible = true;
+				base.formatPropertiesTabPage.SizeIntegerInput.Visible = true;
+				base.formatPropertiesTabPage.SizeIntegerInput.Location = base.formatPropertiesTabPage.magnificationWcmbBx.Location;
+				base.formatPropertiesTabPage.labelSizeForNumUpDown.Visible = true;
+				base.formatPropertiesTabPage.labelSizeForNumUpDown.Location = base.formatPropertiesTabPage.lblMagnification.Location;
 				// Outline font size is limited to 512.
-				base.oq.SizeIntegerInput.MaxValue = 512;
+				base.formatPropertiesTabPage.SizeIntegerInput.MaxValue = 512;
 			}
 			SetLineSpacingValuesVisibility();
 			ChangeLocationOfControlsOnDialog();
@@ -299,17 +299,17 @@ namespace WindOINV3.DialogEventHandlers
 			dataLogDisplayLogTabPage.dataDisplayGridView.Scroll += DataGridView_Scroll;
 			dataLogDisplayLogTabPage.dataDisplayGridView.CellLeave += NumUpDownChannelNo_Leave;
 			dataLogDisplayLogTabPage.btnDefault.Click += Default_Clicked;
-			base.oq.clrLabel.SelectedColorChanged += ClrDataTitle_SelectedColorChanged;
-			base.oq.clrData.SelectedColorChanged += ClrData_SelectedColorChanged;
-			base.oq.rdiSetRows.CheckedChanged += RdiSetRows_CheckedChanged;
-			base.oq.intSetRowsInput.ValueChanged += IntSetRowsInput_ValueChanged;
-			base.oq.StyleCmdEx.SelectedIndexChanged += styleCmbBx_SelectedIndexChanged;
-			base.oq.magnificationWcmbBx.SelectedIndexChanged += magnificationCmbBx_SelectedIndexChanged;
-			base.oq.magnificationHcmbBx.SelectedIndexChanged += magnificationCmbBx_SelectedIndexChanged;
-			base.oq.intSetRowsInput.Leave += IntSetRowsInput_Leave;
-			base.oq.intSetSizeInput.Leave += IntSetSizeInput_Leave;
-			base.oq.SizeIntegerInput.ValueChanged += SizeOrLineSpacing_ValueChanged;
-			base.oq.integerLineSpacing.ValueChanged += SizeOrLineSpacing_ValueChanged;
+			base.formatPropertiesTabPage.clrLabel.SelectedColorChanged += ClrDataTitle_SelectedColorChanged;
+			base.formatPropertiesTabPage.clrData.SelectedColorChanged += ClrData_SelectedColorChanged;
+			base.formatPropertiesTabPage.rdiSetRows.CheckedChanged += RdiSetRows_CheckedChanged;
+			base.formatPropertiesTabPage.intSetRowsInput.ValueChanged += IntSetRowsInput_ValueChanged;
+			base.formatPropertiesTabPage.StyleCmdEx.SelectedIndexChanged += styleCmbBx_SelectedIndexChanged;
+			base.formatPropertiesTabPage.magnificationWcmbBx.SelectedIndexChanged += magnificationCmbBx_SelectedIndexChanged;
+			base.formatPropertiesTabPage.magnificationHcmbBx.SelectedIndexChanged += magnificationCmbBx_SelectedIndexChanged;
+			base.formatPropertiesTabPage.intSetRowsInput.Leave += IntSetRowsInput_Leave;
+			base.formatPropertiesTabPage.intSetSizeInput.Leave += IntSetSizeInput_Leave;
+			base.formatPropertiesTabPage.SizeIntegerInput.ValueChanged += SizeOrLineSpacing_ValueChanged;
+			base.formatPropertiesTabPage.integerLineSpacing.ValueChanged += SizeOrLineSpacing_ValueChanged;
 			partObjectPropertiesDialog.btnOk.Click += BtnOk_Click;
 			partObjectPropertiesDialog.btnAdvancedBasic.Click += BtnAdvancedBasic_Click;
 		}
@@ -322,13 +322,13 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			if (dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE)
 			{
-				base.oq.intSetRowsInput.Enabled = true;
-				base.oq.intSetSizeInput.Enabled = false;
+				base.formatPropertiesTabPage.intSetRowsInput.Enabled = true;
+				base.formatPropertiesTabPage.intSetSizeInput.Enabled = false;
 			}
 			else
 			{
-				base.oq.intSetRowsInput.Enabled = false;
-				base.oq.intSetSizeInput.Enabled = true;
+				base.formatPropertiesTabPage.intSetRowsInput.Enabled = false;
+				base.formatPropertiesTabPage.intSetSizeInput.Enabled = true;
 			}
 		}
 
@@ -339,9 +339,9 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			try
 			{
-				if (string.IsNullOrEmpty(base.oq.intSetSizeInput.Text))
+				if (string.IsNullOrEmpty(base.formatPropertiesTabPage.intSetSizeInput.Text))
 				{
-					base.oq.intSetSizeInput.Value = 1;
+					base.formatPropertiesTabPage.intSetSizeInput.Value = 1;
 				}
 			}
 			catch (Exception ex)
@@ -371,16 +371,16 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			try
 			{
-				newPartLabelCDC.FontIndex = base.oq.FontCmbBx.SelectedIndex;
+				newPartLabelCDC.FontIndex = base.formatPropertiesTabPage.FontCmbBx.SelectedIndex;
 				newPartLabelCDC.FontType = Helper.GetDataLogDisplayTypeByFontIndex(newPartLabelCDC.FontIndex);
-				SetFontInfo(base.oq.FontCmbBx.SelectedItem);
+				SetFontInfo(base.formatPropertiesTabPage.FontCmbBx.SelectedItem);
 				// The widths are adjusted only for a channel whose log function is OFF and that
 				// uses plain labels.
 				if (selectedChannelCDC.LogFunction == eEnableStatus.OFF && selectedChannelCDC.UseTextManager == eCheckState.E_UNCHECKED)
 				{
 					for (int i = 0; i < dataLogDisplayLogTabPage.dataDisplayGridView.ColumnCount; i++)
 					{
-						int b = Helper.CompareLabelExampleLength(selectedChannelCDC, WNVManager.Default.MessageBrowserCDC, i, base.oq.FontCmbBx.SelectedIndex, useMinValue: true);
+						int b = Helper.CompareLabelExampleLength(selectedChannelCDC, WNVManager.Default.MessageBrowserCDC, i, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex, useMinValue: true);
 						// Row 2 holds the column width and must contain an int, or this cast
 						// throws.
 						int a = (int)dataLogDisplayLogTabPage.dataDisplayGridView.Rows[2].Cells[i].Value;
@@ -403,9 +403,9 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			try
 			{
-				if (string.IsNullOrEmpty(base.oq.intSetRowsInput.Text))
+				if (string.IsNullOrEmpty(base.formatPropertiesTabPage.intSetRowsInput.Text))
 				{
-					base.oq.intSetRowsInput.Value = 1;
+					base.formatPropertiesTabPage.intSetRowsInput.Value = 1;
 				}
 			}
 			catch (Exception ex)
@@ -530,7 +530,7 @@ namespace WindOINV3.DialogEventHandlers
 			dgv.Controls.Add(numUpdownForGrid);
 			numUpdownForGrid.Location = dgv.GetCellDisplayRectangle(columnIndex, rowIndex, cutOverflow: true).Location;
 			numUpdownForGrid.MaxValue = 40;
-			int num = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, columnIndex, base.oq.FontCmbBx.SelectedIndex, useMinValue: false);
+			int num = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, columnIndex, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex, useMinValue: false);
 			if (num >= 3)
 			{
 				numUpdownForGrid.MinValue = 3;
@@ -629,7 +629,7 @@ namespace WindOINV3.DialogEventHandlers
 			{
 				for (int i = 0; i < dataLogDisplayLogTabPage.dataDisplayGridView.ColumnCount; i++)
 				{
-					dataLogDisplayLogTabPage.dataDisplayGridView.Rows[2].Cells[i].Value = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, i, base.oq.FontCmbBx.SelectedIndex, useMinValue: true);
+					dataLogDisplayLogTabPage.dataDisplayGridView.Rows[2].Cells[i].Value = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, i, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex, useMinValue: true);
 					dataLogDisplayLogTabPage.dataDisplayGridView.Rows[3].Cells[i].Value = show;
 				}
 			}
@@ -727,7 +727,7 @@ namespace WindOINV3.DialogEventHandlers
 			{
 				string label = currentChannelDataCDC.AdvancedChannelSettingArray[i].Label;
 				int numberCell = i + 1;
-				int labelExampleLength = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, i, base.oq.FontCmbBx.SelectedIndex, useMinValue: true);
+				int labelExampleLength = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, i, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex, useMinValue: true);
 				AddDataToDisplayData(i, numberCell, label, labelExampleLength, data: true);
 			}
 		}
@@ -797,7 +797,7 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			try
 			{
-				if (base.oq.rdiSetRows.Checked)
+				if (base.formatPropertiesTabPage.rdiSetRows.Checked)
 				{
 					dataLogDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.E_SET_WITH_NO_OF_LINE;
 					CalculateHeight();
@@ -805,7 +805,7 @@ namespace WindOINV3.DialogEventHandlers
 				else
 				{
 					dataLogDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.E_SET_WITH_DOTS;
-					base.oq.intSetRowsInput.Value = 1;
+					base.formatPropertiesTabPage.intSetRowsInput.Value = 1;
 				}
 				SetLineSpacingValuesVisibility();
 			}
@@ -833,20 +833,20 @@ namespace WindOINV3.DialogEventHandlers
 		/// </summary>
 		private void CalculateHeight()
 		{
-			short value = (short)base.oq.intSetRowsInput.Value;
-			short value2 = (short)base.oq.integerLineSpacing.Value;
+			short value = (short)base.formatPropertiesTabPage.intSetRowsInput.Value;
+			short value2 = (short)base.formatPropertiesTabPage.integerLineSpacing.Value;
 			int maxNumOfLines = 0;
 			short heightinPixels = 0;
-			CalculateHeight(value, ref maxNumOfLines, ref heightinPixels, base.oq.SizeIntegerInput.Value, value2);
-			base.oq.intSetRowsInput.MaxValue = maxNumOfLines;
+			CalculateHeight(value, ref maxNumOfLines, ref heightinPixels, base.formatPropertiesTabPage.SizeIntegerInput.Value, value2);
+			base.formatPropertiesTabPage.intSetRowsInput.MaxValue = maxNumOfLines;
 			// The minimum is 1 while at least one line fits and 0 when none fits, so the minimum
 			// never exceeds the maximum.
-			base.oq.intSetRowsInput.MinValue = ((maxNumOfLines != 0) ? 1 : 0);
+			base.formatPropertiesTabPage.intSetRowsInput.MinValue = ((maxNumOfLines != 0) ? 1 : 0);
 			// Only in row-count mode does the pixel height follow the row count; in line-spacing
 			// mode the user's pixel height is left alone.
 			if (dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE)
 			{
-				base.oq.intSetSizeInput.Value = heightinPixels;
+				base.formatPropertiesTabPage.intSetSizeInput.Value = heightinPixels;
 			}
 		}
 
@@ -854,14 +854,14 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			try
 			{
-				if (base.oq != null)
+				if (base.formatPropertiesTabPage != null)
 				{
 					ComboBoxEx comboBoxEx = sender as ComboBoxEx;
-					if (string.Equals(comboBoxEx.Name.ToLowerInvariant(), base.oq.magnificationWcmbBx.Name.ToLowerInvariant()))
+					if (string.Equals(comboBoxEx.Name.ToLowerInvariant(), base.formatPropertiesTabPage.magnificationWcmbBx.Name.ToLowerInvariant()))
 					{
 						newPartLabelCDC.WidthMagnification = GetMagnification(comboBoxEx);
 					}
-					else if (string.Equals(comboBoxEx.Name.ToLowerInvariant(), base.oq.magnificationHcmbBx.Name.ToLowerInvariant()))
+					else if (string.Equals(comboBoxEx.Name.ToLowerInvariant(), base.formatPropertiesTabPage.magnificationHcmbBx.Name.ToLowerInvariant()))
 					{
 						newPartLabelCDC.HeightMagnification = GetMagnification(comboBoxEx);
 					}
@@ -878,7 +878,7 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			try
 			{
-				dataLogDisplayCDC_LocalCopy.LabelColor = base.oq.clrLabel.SelectedColor;
+				dataLogDisplayCDC_LocalCopy.LabelColor = base.formatPropertiesTabPage.clrLabel.SelectedColor;
 			}
 			catch (Exception ex)
 			{
@@ -890,7 +890,7 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			try
 			{
-				dataLogDisplayCDC_LocalCopy.DataColor = base.oq.clrData.SelectedColor;
+				dataLogDisplayCDC_LocalCopy.DataColor = base.formatPropertiesTabPage.clrData.SelectedColor;
 			}
 			catch (Exception ex)
 			{
@@ -905,10 +905,10 @@ namespace WindOINV3.DialogEventHandlers
 
 		private void ChangeLocationOfControlsOnDialog()
 		{
-			base.oq.lblStyle.Tag = "TXT=WNV_ALRAMLOGDISPLAY_FORMAT_PROPERTIES_DIALOG_STYLE_50";
-			base.oq.lblFont.Tag = "TXT=WNV_LINE_CHART_LABLETAB_FONTXAXIS_50";
-			base.oq.lblMagnification.Tag = "TXT=WNV_ALRAMLOGDISPLAY_FORMATL_PROPERTIES_DIALOG_MAGNIFICATION_50";
-			base.oq.lblMagnificationH.Tag = "TXT=WNV_ALRAMLOGDISPLAY_FORMATL_PROPERTIES_DIALOG_MAGNIFICATIONH_50";
+			base.formatPropertiesTabPage.lblStyle.Tag = "TXT=WNV_ALRAMLOGDISPLAY_FORMAT_PROPERTIES_DIALOG_STYLE_50";
+			base.formatPropertiesTabPage.lblFont.Tag = "TXT=WNV_LINE_CHART_LABLETAB_FONTXAXIS_50";
+			base.formatPropertiesTabPage.lblMagnification.Tag = "TXT=WNV_ALRAMLOGDISPLAY_FORMATL_PROPERTIES_DIALOG_MAGNIFICATION_50";
+			base.formatPropertiesTabPage.lblMagnificationH.Tag = "TXT=WNV_ALRAMLOGDISPLAY_FORMATL_PROPERTIES_DIALOG_MAGNIFICATIONH_50";
 		}
 
 		/// <summary>
@@ -1035,7 +1035,7 @@ namespace WindOINV3.DialogEventHandlers
 			if (selectedChannelCDC.LogFunction == eEnableStatus.OFF)
 			{
 				int count = selectedChannelCDC.AdvancedChannelSettingArray.Count;
-				int selectedIndex = base.oq.FontCmbBx.SelectedIndex;
+				int selectedIndex = base.formatPropertiesTabPage.FontCmbBx.SelectedIndex;
 				// data is only set inside the loop, so a column without a saved entry takes the
 				// visibility of the last saved column before it, or shown if there is none.
 				bool data = true;
@@ -1196,24 +1196,24 @@ namespace WindOINV3.DialogEventHandlers
 
 		private void SetFormatTabData()
 		{
-			SetStyleCmbBxSelection(base.oq.StyleCmdEx);
-			SetMagnification(newPartLabelCDC.WidthMagnification, base.oq.magnificationWcmbBx);
-			SetMagnification(newPartLabelCDC.HeightMagnification, base.oq.magnificationHcmbBx);
-			base.oq.FontCmbBx.SelectedIndex = newPartLabelCDC.FontIndex;
+			SetStyleCmbBxSelection(base.formatPropertiesTabPage.StyleCmdEx);
+			SetMagnification(newPartLabelCDC.WidthMagnification, base.formatPropertiesTabPage.magnificationWcmbBx);
+			SetMagnification(newPartLabelCDC.HeightMagnification, base.formatPropertiesTabPage.magnificationHcmbBx);
+			base.formatPropertiesTabPage.FontCmbBx.SelectedIndex = newPartLabelCDC.FontIndex;
 			// The font handler is attached only after the initial index is set, so loading the
 			// stored font does not run the handler, which would widen columns and recalculate the
 			// height.
-			base.oq.FontCmbBx.SelectedIndexChanged += FontCmbBxSelectedIndexChanged;
-			base.oq.rdiSetRows.Checked = dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE;
-			base.oq.rdiSetSize.Checked = dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_DOTS;
-			base.oq.clrLabel.SelectedColor = dataLogDisplayCDC_LocalCopy.LabelColor;
-			base.oq.clrData.SelectedColor = dataLogDisplayCDC_LocalCopy.DataColor;
+			base.formatPropertiesTabPage.FontCmbBx.SelectedIndexChanged += FontCmbBxSelectedIndexChanged;
+			base.formatPropertiesTabPage.rdiSetRows.Checked = dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE;
+			base.formatPropertiesTabPage.rdiSetSize.Checked = dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_DOTS;
+			base.formatPropertiesTabPage.clrLabel.SelectedColor = dataLogDisplayCDC_LocalCopy.LabelColor;
+			base.formatPropertiesTabPage.clrData.SelectedColor = dataLogDisplayCDC_LocalCopy.DataColor;
 			float num = 0f;
 			// MAG_HALF is handled separately because its enum value cannot be used as a factor;
 			// every other magnification's integer value is the factor.
 			num = ((newPartLabelCDC.HeightMagnification != eImageMagnification.MAG_HALF) ? ((float)(int)newPartLabelCDC.HeightMagnification) : 0.5f);
-			base.oq.SizeIntegerInput.Value = dataLogDisplayCDC_LocalCopy.OutlineFontSize;
-			base.oq.integerLineSpacing.Value = dataLogDisplayCDC_LocalCopy.LineSpacing;
+			base.formatPropertiesTabPage.SizeIntegerInput.Value = dataLogDisplayCDC_LocalCopy.OutlineFontSize;
+			base.formatPropertiesTabPage.integerLineSpacing.Value = dataLogDisplayCDC_LocalCopy.LineSpacing;
 			if (dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE)
 			{
 				float num2 = 0f;
@@ -1236,23 +1236,23 @@ namespace WindOINV3.DialogEventHandlers
 				}
 				// MaxValue is set before Value so the stored row count is not clamped by an older,
 				// smaller limit.
-				base.oq.intSetRowsInput.MaxValue = (int)num2;
-				base.oq.intSetRowsInput.Value = (int)fNoOfLines;
+				base.formatPropertiesTabPage.intSetRowsInput.MaxValue = (int)num2;
+				base.formatPropertiesTabPage.intSetRowsInput.Value = (int)fNoOfLines;
 			}
 			// Line height is limited to the screen height minus 3.
-			base.oq.intSetSizeInput.MaxValue = WNVManager.Default.ActiveScreen.GetComponent().Height - 3;
+			base.formatPropertiesTabPage.intSetSizeInput.MaxValue = WNVManager.Default.ActiveScreen.GetComponent().Height - 3;
 			// A row maximum of 0 means not even one line fits; the height then falls back to 8
 			// instead of the stored dot count.
-			if (base.oq.intSetRowsInput.MaxValue == 0)
+			if (base.formatPropertiesTabPage.intSetRowsInput.MaxValue == 0)
 			{
-				base.oq.intSetSizeInput.Value = 8;
+				base.formatPropertiesTabPage.intSetSizeInput.Value = 8;
 			}
 			else
 			{
-				base.oq.intSetSizeInput.Value = dataLogDisplayCDC_LocalCopy.DotsNumber;
+				base.formatPropertiesTabPage.intSetSizeInput.Value = dataLogDisplayCDC_LocalCopy.DotsNumber;
 			}
-			base.oq.cmbLabelAlignt.SelectedIndex = SetSelectedAlignIndex(dataLogDisplayCDC_LocalCopy.LabelAlignCombobox);
-			base.oq.cmbDataAlignt.SelectedIndex = SetSelectedAlignIndex(dataLogDisplayCDC_LocalCopy.DataAlignComboox);
+			base.formatPropertiesTabPage.cmbLabelAlignt.SelectedIndex = SetSelectedAlignIndex(dataLogDisplayCDC_LocalCopy.LabelAlignCombobox);
+			base.formatPropertiesTabPage.cmbDataAlignt.SelectedIndex = SetSelectedAlignIndex(dataLogDisplayCDC_LocalCopy.DataAlignComboox);
 		}
 
 		/// <summary>
@@ -1463,7 +1463,7 @@ namespace WindOINV3.DialogEventHandlers
 				// message is shown.
 				if (m_ValidateChild)
 				{
-					m_ValidateChild = VerifyMaxNumOfLinesValueForDataDisplays(base.oq.intSetRowsInput.MaxValue);
+					m_ValidateChild = VerifyMaxNumOfLinesValueForDataDisplays(base.formatPropertiesTabPage.intSetRowsInput.MaxValue);
 				}
 				if (!m_ValidateChild)
 				{
@@ -1602,15 +1602,15 @@ namespace WindOINV3.DialogEventHandlers
 		/// </summary>
 		private void SetFormatTabDataOnbtnok()
 		{
-			dataLogDisplayCDC_LocalCopy.DotsNumber = (short)base.oq.intSetSizeInput.Value;
-			dataLogDisplayCDC_LocalCopy.DataAlignComboox = ChangeSelectedToAlign(base.oq.cmbDataAlignt.SelectedIndex);
-			dataLogDisplayCDC_LocalCopy.LabelAlignCombobox = ChangeSelectedToAlign(base.oq.cmbLabelAlignt.SelectedIndex);
-			dataLogDisplayCDC_LocalCopy.FontIndex = base.oq.FontCmbBx.SelectedIndex;
+			dataLogDisplayCDC_LocalCopy.DotsNumber = (short)base.formatPropertiesTabPage.intSetSizeInput.Value;
+			dataLogDisplayCDC_LocalCopy.DataAlignComboox = ChangeSelectedToAlign(base.formatPropertiesTabPage.cmbDataAlignt.SelectedIndex);
+			dataLogDisplayCDC_LocalCopy.LabelAlignCombobox = ChangeSelectedToAlign(base.formatPropertiesTabPage.cmbLabelAlignt.SelectedIndex);
+			dataLogDisplayCDC_LocalCopy.FontIndex = base.formatPropertiesTabPage.FontCmbBx.SelectedIndex;
 			dataLogDisplayCDC_LocalCopy.TextStyle = newPartLabelCDC.TextStyle;
 			if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
 			{
-				dataLogDisplayCDC_LocalCopy.OutlineFontSize = base.oq.SizeIntegerInput.Value;
-				dataLogDisplayCDC_LocalCopy.LineSpacing = base.oq.integerLineSpacing.Value;
+				dataLogDisplayCDC_LocalCopy.OutlineFontSize = base.formatPropertiesTabPage.SizeIntegerInput.Value;
+				dataLogDisplayCDC_LocalCopy.LineSpacing = base.formatPropertiesTabPage.integerLineSpacing.Value;
 			}
 		}
 
@@ -1720,10 +1720,10 @@ namespace WindOINV3.DialogEventHandlers
 				dataLogDisplayLogTabPage.dataDisplayGridView.Rows.Add();
 			}
 			dataLogDisplayLogTabPage.dataDisplayGridView.ColumnHeadersVisible = false;
-			dataLogDisplayLogTabPage.dataDisplayGridView.Rows[0].HeaderCell.Value = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_NO_ALARM_50");
-			dataLogDisplayLogTabPage.dataDisplayGridView.Rows[1].HeaderCell.Value = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_SAMPLING_TIME_50");
-			dataLogDisplayLogTabPage.dataDisplayGridView.Rows[2].HeaderCell.Value = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_COLUMN_WIDTH_50");
-			dataLogDisplayLogTabPage.dataDisplayGridView.Rows[3].HeaderCell.Value = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DATA_50");
+			dataLogDisplayLogTabPage.dataDisplayGridView.Rows[0].HeaderCell.Value = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_NO_ALARM_50");
+			dataLogDisplayLogTabPage.dataDisplayGridView.Rows[1].HeaderCell.Value = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_SAMPLING_TIME_50");
+			dataLogDisplayLogTabPage.dataDisplayGridView.Rows[2].HeaderCell.Value = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_COLUMN_WIDTH_50");
+			dataLogDisplayLogTabPage.dataDisplayGridView.Rows[3].HeaderCell.Value = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DATA_50");
 			dataLogDisplayLogTabPage.dataDisplayGridView.Rows[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
 			dataLogDisplayLogTabPage.dataDisplayGridView.Rows[1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
 			dataLogDisplayLogTabPage.dataDisplayGridView.Rows[2].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -1775,7 +1775,7 @@ namespace WindOINV3.DialogEventHandlers
 				{
 					if (channelListDataSetting.ContainsKey(channelData.ChannelNo) && channelData.IsUpdateDataLogDisplay)
 					{
-						Helper.SetDefatulWidth(channelData.ChannelNo, channelListDataSetting[channelData.ChannelNo], channelData, base.oq.FontCmbBx.SelectedIndex);
+						Helper.SetDefatulWidth(channelData.ChannelNo, channelListDataSetting[channelData.ChannelNo], channelData, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex);
 					}
 				}
 				selectedChannelCDC = GetCurrentChannelDataCDC();
@@ -1806,7 +1806,7 @@ namespace WindOINV3.DialogEventHandlers
 					{
 						labelTitle = GetLabelString(j);
 						numberCell = j + 1;
-						defaultColumnWidth = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, j, base.oq.FontCmbBx.SelectedIndex, useMinValue: true);
+						defaultColumnWidth = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, j, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex, useMinValue: true);
 						AddDataToDisplayData(j, numberCell, labelTitle, defaultColumnWidth, data: true);
 					}
 				}

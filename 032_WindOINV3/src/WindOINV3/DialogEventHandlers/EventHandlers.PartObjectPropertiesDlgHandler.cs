@@ -80,7 +80,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
                 // Front Layer
-                os = GetFrontLayerForOptionTab();
+                layerOrderFrontBack = GetFrontLayerForOptionTab();
             }
             else
             {
@@ -100,7 +100,7 @@ namespace WindOINV3.DialogEventHandlers
                 newPartLabelCDC.InputSecurityGroupID = 0;
 
                 // Front Layer
-                os = CDC.LayerOrderFrontBack.LayerNone;
+                layerOrderFrontBack = CDC.LayerOrderFrontBack.LayerNone;
             }
         }
 
@@ -194,7 +194,7 @@ namespace WindOINV3.DialogEventHandlers
             newPartLabelCDC.NoTouchSound = CDC.eCheckState.E_UNCHECKED;
 
             //Front Layer
-            os = CDC.LayerOrderFrontBack.LayerNone;
+            layerOrderFrontBack = CDC.LayerOrderFrontBack.LayerNone;
 
         }
 

@@ -63,7 +63,7 @@ namespace WindOINV3.DialogEventHandlers
             this.selectedComponent = (WindOINV3.Data.DataObjects.PartObjectComponent)component;
             // The layer order is captured here and written back on OK, so editing the properties
             // never moves the part in the stacking order.
-            this.os = selectedComponent.LayerOrder;
+            this.layerOrderFrontBack = selectedComponent.LayerOrder;
             cdc_LocalCopy = selectedComponent.partDataCDC as GotoScreenButtonCDC;
             // From this point cdc_LocalCopy is a separate clone. All dialog edits go to it, and
             // cdc_Original still refers to the part's current data.
@@ -1957,8 +1957,8 @@ namespace WindOINV3.DialogEventHandlers
                         // an end of (110, 60) give 100 by 40.
                         selectedComponent.Width = cdc_LocalCopy.ptEnd.X - cdc_LocalCopy.ptStart.X;
                         selectedComponent.Height = cdc_LocalCopy.ptEnd.Y - cdc_LocalCopy.ptStart.Y;
-                        /* Maintain the same os values without changing  */
-                        selectedComponent.LayerOrder = this.os;
+                        /* Maintain the same layerOrderFrontBack values without changing  */
+                        selectedComponent.LayerOrder = this.layerOrderFrontBack;
                         WNVScreenEntityManager.Default.SetPopUpScreenFrameSize();
                         WNVScreenEntityManager.Default.UpdateTextIdUsedDictionaryForPartObject(newPartLabelCDC, initialPartLabelCDC);
                         //Update security tab data in component

@@ -487,7 +487,7 @@ namespace WindOINV3.DialogEventHandlers
                 case 1:
                     if (string.IsNullOrEmpty(IndividualPMSDialog.txtReportDevice1.Text))
                     {
-                        ShowBlankDeviceError((int)ePMSType.OperationTime, IndividualPMSDialog.txtReportDevice1);
+                        ShowBlankDeviceError((int)eDisplay.E_OPERATING_TIME, IndividualPMSDialog.txtReportDevice1);
                         return false;
                     }
 
@@ -495,7 +495,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         if (string.IsNullOrEmpty(IndividualPMSDialog.txtReportDevice2.Text))
                         {
-                            ShowBlankDeviceError((int)ePMSType.OperationTime, IndividualPMSDialog.txtReportDevice2);
+                            ShowBlankDeviceError((int)eDisplay.E_OPERATING_TIME, IndividualPMSDialog.txtReportDevice2);
                             return false;
                         }
                     }
@@ -504,7 +504,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         if (string.IsNullOrEmpty(IndividualPMSDialog.txtReportDevice3.Text))
                         {
-                            ShowBlankDeviceError((int)ePMSType.OperationTime, IndividualPMSDialog.txtReportDevice3);
+                            ShowBlankDeviceError((int)eDisplay.E_OPERATING_TIME, IndividualPMSDialog.txtReportDevice3);
                             return false;
                         }
                     }
@@ -516,7 +516,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         if (string.IsNullOrEmpty(IndividualPMSDialog.txtReportDevice2.Text))
                         {
-                            ShowBlankDeviceError((int)ePMSType.OperationTime, IndividualPMSDialog.txtReportDevice2);
+                            ShowBlankDeviceError((int)eDisplay.E_OPERATING_TIME, IndividualPMSDialog.txtReportDevice2);
                             return false;
                         }
                     }
@@ -527,7 +527,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         if (string.IsNullOrEmpty(IndividualPMSDialog.txtReportDevice3.Text))
                         {
-                            ShowBlankDeviceError((int)ePMSType.OperationTime, IndividualPMSDialog.txtReportDevice3);
+                            ShowBlankDeviceError((int)eDisplay.E_OPERATING_TIME, IndividualPMSDialog.txtReportDevice3);
                             return false;
                         }
                     }
@@ -562,7 +562,7 @@ namespace WindOINV3.DialogEventHandlers
                 case 1:
                     if (string.IsNullOrEmpty(IndividualPMSDialog.txtOTThersholdLV1.Text))
                     {
-                        ShowBlankDeviceError((int)ePMSType.OperationTime, IndividualPMSDialog.txtOTThersholdLV1);
+                        ShowBlankDeviceError((int)eDisplay.E_OPERATING_TIME, IndividualPMSDialog.txtOTThersholdLV1);
                         return false;
                     }
 
@@ -570,7 +570,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         if (string.IsNullOrEmpty(IndividualPMSDialog.txtOTThersholdLV2.Text))
                         {
-                            ShowBlankDeviceError((int)ePMSType.OperationTime, IndividualPMSDialog.txtOTThersholdLV2);
+                            ShowBlankDeviceError((int)eDisplay.E_OPERATING_TIME, IndividualPMSDialog.txtOTThersholdLV2);
                             return false;
                         }
                     }
@@ -579,7 +579,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         if (string.IsNullOrEmpty(IndividualPMSDialog.txtOTThersholdLV3.Text))
                         {
-                            ShowBlankDeviceError((int)ePMSType.OperationTime, IndividualPMSDialog.txtOTThersholdLV3);
+                            ShowBlankDeviceError((int)eDisplay.E_OPERATING_TIME, IndividualPMSDialog.txtOTThersholdLV3);
                             return false;
                         }
 
@@ -591,7 +591,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         if (string.IsNullOrEmpty(IndividualPMSDialog.txtOTThersholdLV2.Text))
                         {
-                            ShowBlankDeviceError((int)ePMSType.OperationTime, IndividualPMSDialog.txtOTThersholdLV2);
+                            ShowBlankDeviceError((int)eDisplay.E_OPERATING_TIME, IndividualPMSDialog.txtOTThersholdLV2);
                             return false;
                         }
                     }
@@ -602,7 +602,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         if (string.IsNullOrEmpty(IndividualPMSDialog.txtOTThersholdLV3.Text))
                         {
-                            ShowBlankDeviceError((int)ePMSType.OperationTime, IndividualPMSDialog.txtOTThersholdLV3);
+                            ShowBlankDeviceError((int)eDisplay.E_OPERATING_TIME, IndividualPMSDialog.txtOTThersholdLV3);
                             return false;
                         }
 

@@ -97,7 +97,7 @@ namespace WindOINV3.DialogEventHandlers
 		    {  
 			      selectedComponent = (PartObjectComponent)component;
 			      entityID = selectedComponent.EntityID;
-			      os = selectedComponent.LayerOrder;
+			      layerOrderFrontBack = selectedComponent.LayerOrder;
 			
 			      // Edits go to a clone, and the component's data is replaced only on OK, so
 			      // Cancel leaves the original untouched.
@@ -1864,7 +1864,7 @@ namespace WindOINV3.DialogEventHandlers
 						              // a start of (10,20) and an end of (110,60) give 100 by 40.
 						              selectedComponent.Width = KeyButtonCDC_LocalCopy.ptEnd.X - KeyButtonCDC_LocalCopy.ptStart.X;
 						              selectedComponent.Height = KeyButtonCDC_LocalCopy.ptEnd.Y - KeyButtonCDC_LocalCopy.ptStart.Y;
-						              selectedComponent.LayerOrder = os;
+						              selectedComponent.LayerOrder = layerOrderFrontBack;
 						
 						              SetSelectedLanguageInCDC();
 						

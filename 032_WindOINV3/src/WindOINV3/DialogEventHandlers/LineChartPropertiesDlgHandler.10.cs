@@ -231,7 +231,7 @@ namespace WindOINV3.DialogEventHandlers
 
             //The below statement is to find the current front layer to focus it when switching from 
             //option to display mode
-            os = GetFrontLayerForOptionTab();
+            layerOrderFrontBack = GetFrontLayerForOptionTab();
         }
 
         private void ValidateYAxisInfo()

@@ -294,9 +294,9 @@ namespace WindOINV3.DialogEventHandlers
                     selectedComponent.Height = LineChartCDC_LocalCopy.ptEnd.Y - LineChartCDC_LocalCopy.ptStart.Y;
                     UpdateOptionTabDataInCDC();
 
-                    // os is applied before the group update, so the group children receive this
+                    // layerOrderFrontBack is applied before the group update, so the group children receive this
                     // layer order.
-                    selectedComponent.LayerOrder = os;
+                    selectedComponent.LayerOrder = layerOrderFrontBack;
                     // Update the Devices to Symbol Table
                     AddDevicesToSymbolTable();
 

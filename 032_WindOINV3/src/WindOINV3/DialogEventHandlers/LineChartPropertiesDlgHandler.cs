@@ -136,7 +136,7 @@ namespace WindOINV3.DialogEventHandlers
                     // A group component gets its layer order from GetLayerForGroup, while a single
                     // part uses its own LayerOrder.
                     selectedComponent = (ShapeComponent)((GroupComponent)component);
-                    os = GetLayerForGroup(component);
+                    layerOrderFrontBack = GetLayerForGroup(component);
                     isComplexComponent = true;
                     // A group is always treated as standard-only; a single part asks the screen
                     // manager, and only when the active screen has a selection list with at least
@@ -159,7 +159,7 @@ namespace WindOINV3.DialogEventHandlers
                     // Anything that is not a group must be a PartObjectComponent, or the cast
                     // throws and is caught below.
                     selectedComponent = (PartObjectComponent)component;
-                    os = selectedComponent.LayerOrder;
+                    layerOrderFrontBack = selectedComponent.LayerOrder;
                 }
 
                 entityID = selectedComponent.EntityID;

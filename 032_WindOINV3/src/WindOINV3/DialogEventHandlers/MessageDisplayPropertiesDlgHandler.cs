@@ -128,7 +128,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             selectedComponent = (PartObjectComponent)component;
             this.entityID = selectedComponent.EntityID;
-            this.os = selectedComponent.LayerOrder;
+            this.layerOrderFrontBack = selectedComponent.LayerOrder;
             // The dialog edits a clone of the component's CDC. newPartLabelCDC points at that same
             // clone, so edits through either field change the same object.
             MessageDisplayCDC_LocalCopy = (MessageDisplayCDC)((MessageDisplayCDC)(((ShapeComponent)selectedComponent).partDataCDC)).Clone();
@@ -172,7 +172,7 @@ namespace WindOINV3.DialogEventHandlers
 
             sUnregisterd = XMLResourceManager.Default.GetMLString("WNV_MESSAGEDISPLAY_PROPERTIES_GENERAL_UNREGISTERED_DEVICE_50");
 
-            // The base init must run before InitFormatTab, because the format-tab controls in oq
+            // The base init must run before InitFormatTab, because the format-tab controls in formatPropertiesTabPage
             // are used right after it.
             base.Init(2);
             /* Initialise Format Tabpage. */
@@ -181,7 +181,7 @@ namespace WindOINV3.DialogEventHandlers
             /*Defect No:2397
              * Set the Encoding attribute as used in TOP-dialog box.
              */
-            GetEncoding(messageDisplayPropertiesgeneraltabpage.txtMessage, oq.FontCmbBx.SelectedIndex, messageDisplayPropertiesgeneraltabpage.chkTextManager.Checked, null);
+            GetEncoding(messageDisplayPropertiesgeneraltabpage.txtMessage, formatPropertiesTabPage.FontCmbBx.SelectedIndex, messageDisplayPropertiesgeneraltabpage.chkTextManager.Checked, null);
 
             this.partObjectPropertiesDialog.tabControl1.Refresh();
 
@@ -195,7 +195,7 @@ namespace WindOINV3.DialogEventHandlers
             this.SetDialogInfo();
 
             //Defect No: 2519//  
-            partObjectPropertiesDialog.Width = this.oq.Width + 60;
+            partObjectPropertiesDialog.Width = this.formatPropertiesTabPage.Width + 60;
             // The dialog size follows the tab page and the format tab. Changing their layout
             // changes the dialog's size.
             partObjectPropertiesDialog.tabControl1.Height = this.messageDisplayPropertiesgeneraltabpage.Height + 50;
@@ -313,20 +313,20 @@ namespace WindOINV3.DialogEventHandlers
         {
             #region Init Functions
             this.SetDeviceImeModeForFormatTab();
-            this.LoadFontCmbBx(ref oq.FontCmbBx);
+            this.LoadFontCmbBx(ref formatPropertiesTabPage.FontCmbBx);
             // With more than nine fonts loaded, the last one is removed, which leaves at most nine
             // entries, index 0 to 8.
-            if (oq.FontCmbBx.Items.Count > 9)
+            if (formatPropertiesTabPage.FontCmbBx.Items.Count > 9)
             {
-                oq.FontCmbBx.Items.RemoveAt(oq.FontCmbBx.Items.Count - 1);
+                formatPropertiesTabPage.FontCmbBx.Items.RemoveAt(formatPropertiesTabPage.FontCmbBx.Items.Count - 1);
             }
-            this.LoadStyleCmbBx(ref oq.StyleCmdEx);
-            this.LoadMagnificationCmbBoxes(ref oq.magnificationWcmbBx, ref oq.magnificationHcmbBx);
-            this.LoadAlignTextVerticalCmbBXWithDefaultValues(ref oq.AlignTextVerticalCmbX);
-            this.LoadAlignTextHorizontalCmbBXWithDefaultValues(ref oq.AlignTextHorizantalCmbX);
-            this.oq.SizeCmbEx.Visible = false;
+            this.LoadStyleCmbBx(ref formatPropertiesTabPage.StyleCmdEx);
+            this.LoadMagnificationCmbBoxes(ref formatPropertiesTabPage.magnificationWcmbBx, ref formatPropertiesTabPage.magnificationHcmbBx);
+            this.LoadAlignTextVerticalCmbBXWithDefaultValues(ref formatPropertiesTabPage.AlignTextVerticalCmbX);
+            this.LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatPropertiesTabPage.AlignTextHorizantalCmbX);
+            this.formatPropertiesTabPage.SizeCmbEx.Visible = false;
             this.SetAlignTextHorizontalVertical(true);
-            this.oq.chkVerticalWriting.Visible = true;
+            this.formatPropertiesTabPage.chkVerticalWriting.Visible = true;
             this.SetTextColorVisibility(true);
             this.SetChangeColorControlVisibility(true);
             this.SetNumericDisplayVisibility(false);
@@ -339,8 +339,8 @@ namespace WindOINV3.DialogEventHandlers
             // Scrolling is switched off and cleared for bit-pattern and non-device images.
             if (newPartLabelCDC.ImageType == eImageType.BitPatternDisplay || newPartLabelCDC.ImageType == eImageType.NonDeviceImage)
             {
-                this.oq.chkScroll.Enabled = false;
-                this.oq.chkScroll.Checked = false;
+                this.formatPropertiesTabPage.chkScroll.Enabled = false;
+                this.formatPropertiesTabPage.chkScroll.Checked = false;
             }
             MaskControlsForUseTextManagerForGroupObjects();
             if (this.newPartLabelCDC.IsGroupObjectProperty)
@@ -495,49 +495,49 @@ namespace WindOINV3.DialogEventHandlers
                 // font fields below are updated.
                 if (!this.newPartLabelCDC.IsGroupObjectProperty)
                 {
-                    GetEncoding(this.messageDisplayPropertiesgeneraltabpage.txtMessage, this.oq.FontCmbBx.SelectedIndex, this.messageDisplayPropertiesgeneraltabpage.chkTextManager.Checked, null);
+                    GetEncoding(this.messageDisplayPropertiesgeneraltabpage.txtMessage, this.formatPropertiesTabPage.FontCmbBx.SelectedIndex, this.messageDisplayPropertiesgeneraltabpage.chkTextManager.Checked, null);
 
                     if (!this.messageDisplayPropertiesgeneraltabpage.chkTextManager.Checked)
                     {
                         WindOINV3.CDC.Helper.LimitTextBoxMaxByteLength(new WindOINV3.Global.WNVTextBoxControl[] { messageDisplayPropertiesgeneraltabpage.txtMessage }, this.dialogTitleString);
                     }
                 }
-                this.newPartLabelCDC.FontIndex = this.oq.FontCmbBx.SelectedIndex;
+                this.newPartLabelCDC.FontIndex = this.formatPropertiesTabPage.FontCmbBx.SelectedIndex;
                 this.newPartLabelCDC.FontType = WindOINV3.CDC.Helper.GetMesssageObjAndSelectSwitchFontTypeByFontIndex(newPartLabelCDC.FontIndex);
-                if ((oq.FontCmbBx.SelectedItem) != null)
+                if ((formatPropertiesTabPage.FontCmbBx.SelectedItem) != null)
                 {
-                    SetFontInfo(this.oq.FontCmbBx.SelectedItem);
+                    SetFontInfo(this.formatPropertiesTabPage.FontCmbBx.SelectedItem);
                 }
 
                 // Index 8 is the last font that InitFormatTab keeps. It uses a size input in place
                 // of the magnification boxes.
-                if (this.oq.FontCmbBx.SelectedIndex == 8) //Outline font
+                if (this.formatPropertiesTabPage.FontCmbBx.SelectedIndex == 8) //Outline font
                 {
                     OnStrokfontSelected();
-                    this.oq.SizeIntegerInput.Visible = true;
-                    this.oq.SizeIntegerInput.Location = this.oq.magnificationWcmbBx.Location;
+                    this.formatPropertiesTabPage.SizeIntegerInput.Visible = true;
+                    this.formatPropertiesTabPage.SizeIntegerInput.Location = this.formatPropertiesTabPage.magnificationWcmbBx.Location;
                     EnableDisableControlsBasedOnSelectedFont(false);
-                    this.oq.lblStyle.Visible = true;
-                    this.oq.labelSizeForNumUpDown.Visible = true;
-                    this.oq.labelSizeForNumUpDown.Location = this.oq.lblMagnification.Location;
+                    this.formatPropertiesTabPage.lblStyle.Visible = true;
+                    this.formatPropertiesTabPage.labelSizeForNumUpDown.Visible = true;
+                    this.formatPropertiesTabPage.labelSizeForNumUpDown.Location = this.formatPropertiesTabPage.lblMagnification.Location;
                 }
                 else
                 {
-                    this.oq.chkVerticalWriting.Enabled = true;
+                    this.formatPropertiesTabPage.chkVerticalWriting.Enabled = true;
                     bool isSelectedFontScalable = WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled();
                     this.EnableDisableStyleControl(!isSelectedFontScalable);
                     SetMagnificationControlVisibility(!isSelectedFontScalable);
                     this.SetSizeControlVisibility(isSelectedFontScalable);
-                    this.oq.labelSizeForNumUpDown.Visible = isSelectedFontScalable;
+                    this.formatPropertiesTabPage.labelSizeForNumUpDown.Visible = isSelectedFontScalable;
                 }
                 this.EnableDisableControlsForGroupProperties();
                 // The style is reset to the first entry on every font change. For group objects
                 // this happens only when a font is actually selected.
-                if ((!this.newPartLabelCDC.IsGroupObjectProperty) || (this.newPartLabelCDC.IsGroupObjectProperty && oq.FontCmbBx.SelectedIndex != -1))
+                if ((!this.newPartLabelCDC.IsGroupObjectProperty) || (this.newPartLabelCDC.IsGroupObjectProperty && formatPropertiesTabPage.FontCmbBx.SelectedIndex != -1))
                 {
-                    if (this.oq.StyleCmdEx.Items.Count > 0)
+                    if (this.formatPropertiesTabPage.StyleCmdEx.Items.Count > 0)
                     {
-                        this.oq.StyleCmdEx.SelectedIndex = 0;
+                        this.formatPropertiesTabPage.StyleCmdEx.SelectedIndex = 0;
                     }
                 }
             }
@@ -569,7 +569,7 @@ namespace WindOINV3.DialogEventHandlers
                         AddDevicesToSymbolTable();
                         this.CheckAndAddFormatTabDevices();
 
-                        SetFontInfo(this.oq.FontCmbBx.SelectedItem);
+                        SetFontInfo(this.formatPropertiesTabPage.FontCmbBx.SelectedItem);
 
                         WNVScreenEntityManager.Default.SetImageProperties(initialPartLabelCDC, newPartLabelCDC);
 
@@ -596,7 +596,7 @@ namespace WindOINV3.DialogEventHandlers
                         // Channels and the message must be saved into the local copy before it
                         // replaces the component's CDC a few lines below.
                         this.SaveDataOnGeneralTabPage();
-                        this.SetFontInfo(this.oq.FontCmbBx.SelectedItem);
+                        this.SetFontInfo(this.formatPropertiesTabPage.FontCmbBx.SelectedItem);
 
                         ((ShapeComponent)selectedComponent).partDataCDC = this.MessageDisplayCDC_LocalCopy;
                         newPartLabelCDC.ptStart = new Point(viewPropertiesTabPage.ipCordX.Value, viewPropertiesTabPage.ipCordY.Value);
@@ -609,7 +609,7 @@ namespace WindOINV3.DialogEventHandlers
                         // minus 1, a size of 100 gives a value of 99.
                         selectedComponent.Width = MessageDisplayCDC_LocalCopy.ptEnd.X - MessageDisplayCDC_LocalCopy.ptStart.X;
                         selectedComponent.Height = MessageDisplayCDC_LocalCopy.ptEnd.Y - MessageDisplayCDC_LocalCopy.ptStart.Y;
-                        selectedComponent.LayerOrder = os;
+                        selectedComponent.LayerOrder = layerOrderFrontBack;
 
                         WNVScreenEntityManager.Default.UpdateTextIdUsedDictionaryForPartObject(this.newPartLabelCDC, initialPartLabelCDC);
                         UpdateSecurityTabDataInComponent(((ShapeComponent)selectedComponent).partDataCDC, IsShowInputColumn);
@@ -1087,50 +1087,50 @@ namespace WindOINV3.DialogEventHandlers
             this.messageDisplayPropertiesgeneraltabpage.TextIdButtonX.Visible = enable;
             this.messageDisplayPropertiesgeneraltabpage.lblMessage.Enabled = !enable;
             this.messageDisplayPropertiesgeneraltabpage.txtMessage.Enabled = !enable;
-            this.oq.FontCmbBx.Enabled = !enable;
-            this.oq.lblFont.Enabled = !enable;
+            this.formatPropertiesTabPage.FontCmbBx.Enabled = !enable;
+            this.formatPropertiesTabPage.lblFont.Enabled = !enable;
             // Switching the Text Manager option resets the font to the default, because the font
             // box is locked while Text Manager is in use.
-            this.SetDefaultFont(this.oq.FontCmbBx);
+            this.SetDefaultFont(this.formatPropertiesTabPage.FontCmbBx);
             this.newPartLabelCDC.UseTextBrowser = GetCheckedStatusofCheckboxControl(this.messageDisplayPropertiesgeneraltabpage.chkTextManager);
             if (enable)
             {
-                this.oq.customClrPkrTextColorF.ShowTMCBtn = true;
-                this.oq.btnTextColor2.ShowTMCBtn = true;
-                this.oq.btnTextColor3.ShowTMCBtn = true;
+                this.formatPropertiesTabPage.customClrPkrTextColorF.ShowTMCBtn = true;
+                this.formatPropertiesTabPage.btnTextColor2.ShowTMCBtn = true;
+                this.formatPropertiesTabPage.btnTextColor3.ShowTMCBtn = true;
             }
             else
             {
                 // Text Manager colours are not allowed without the Text Manager, so such colours
                 // fall back to black, red and white.
-                this.oq.customClrPkrTextColorF.ShowTMCBtn = false;
-                if (this.oq.customClrPkrTextColorF.IsTMCColor())
+                this.formatPropertiesTabPage.customClrPkrTextColorF.ShowTMCBtn = false;
+                if (this.formatPropertiesTabPage.customClrPkrTextColorF.IsTMCColor())
                 {
-                    this.oq.customClrPkrTextColorF.SelectedColor = System.Drawing.Color.Black;
+                    this.formatPropertiesTabPage.customClrPkrTextColorF.SelectedColor = System.Drawing.Color.Black;
                 }
 
-                this.oq.btnTextColor2.ShowTMCBtn = false;
-                if (this.oq.btnTextColor2.IsTMCColor())
+                this.formatPropertiesTabPage.btnTextColor2.ShowTMCBtn = false;
+                if (this.formatPropertiesTabPage.btnTextColor2.IsTMCColor())
                 {
-                    this.oq.btnTextColor2.SelectedColor = System.Drawing.Color.Red;
+                    this.formatPropertiesTabPage.btnTextColor2.SelectedColor = System.Drawing.Color.Red;
                 }
 
-                this.oq.btnTextColor3.ShowTMCBtn = false;
-                if (this.oq.btnTextColor3.IsTMCColor())
+                this.formatPropertiesTabPage.btnTextColor3.ShowTMCBtn = false;
+                if (this.formatPropertiesTabPage.btnTextColor3.IsTMCColor())
                 {
-                    this.oq.btnTextColor3.SelectedColor = System.Drawing.Color.White;
+                    this.formatPropertiesTabPage.btnTextColor3.SelectedColor = System.Drawing.Color.White;
                 }
             }
-            this.LoadAligntextVerticalCbmBx(ref oq.AlignTextVerticalCmbX);
+            this.LoadAligntextVerticalCbmBx(ref formatPropertiesTabPage.AlignTextVerticalCmbX);
             // Centre vertical alignment is changed to Top here.
             if (this.newPartLabelCDC.TextAlignVertical == eTextAlign.E_ALIGN_CENTER)
             {
                 this.newPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_TOP;
-                this.LoadAlignTexthorizontalcmbBx(ref oq.AlignTextHorizantalCmbX);
-                this.SetAlignTextHorizontalCmbBXSelection(ref oq.AlignTextVerticalCmbX);
+                this.LoadAlignTexthorizontalcmbBx(ref formatPropertiesTabPage.AlignTextHorizantalCmbX);
+                this.SetAlignTextHorizontalCmbBXSelection(ref formatPropertiesTabPage.AlignTextVerticalCmbX);
                 this.newPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_TOP;
             }
-            this.SetAlignTextVerticalCmbBXSelection(ref oq.AlignTextVerticalCmbX);
+            this.SetAlignTextVerticalCmbBXSelection(ref formatPropertiesTabPage.AlignTextVerticalCmbX);
             if (this.messageDisplayPropertiesgeneraltabpage.chkTextManager.Checked == true)
             {
                 OnTextID_Changed(this.messageDisplayPropertiesgeneraltabpage.TextIDintegerinput.Text, this.messageDisplayPropertiesgeneraltabpage.TextIDintegerinput.Value);
@@ -1304,7 +1304,7 @@ namespace WindOINV3.DialogEventHandlers
                     ResetColorAndBlinkSettings();
                     ResetOptionTabSettings();
                     IsAdvancedPropVisited = false;
-                    os = LayerOrderFrontBack.FRONT_LAYER;
+                    layerOrderFrontBack = LayerOrderFrontBack.FRONT_LAYER;
                 }
                 else
                 {
@@ -1355,7 +1355,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SaveDataOnGeneralTabPage()
         {
-            this.newPartLabelCDC.ONLabelColor = this.oq.customClrPkrTextColorF.SelectedColor;
+            this.newPartLabelCDC.ONLabelColor = this.formatPropertiesTabPage.customClrPkrTextColorF.SelectedColor;
 
             // The Text ID is kept only when Text Manager is checked; otherwise it is saved as 0.
             this.MessageDisplayCDC_LocalCopy.TextID = this.messageDisplayPropertiesgeneraltabpage.TextIDintegerinput.Value;

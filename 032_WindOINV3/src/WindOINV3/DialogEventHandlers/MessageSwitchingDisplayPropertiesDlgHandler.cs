@@ -61,7 +61,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             selectedComponent              = (PartObjectComponent)component;
             entityID                       = selectedComponent.EntityID;
-            os                             = selectedComponent.LayerOrder;
+            layerOrderFrontBack                             = selectedComponent.LayerOrder;
             // Edits go to a clone, so the part's own data stays untouched until OK. On Cancel the
             // clone is simply dropped.
             MessageSwitchingDisplayCDC_LocalCopy = (MessageSwitchingDisplayCDC)(((ShapeComponent)selectedComponent).partDataCDC as MessageSwitchingDisplayCDC).Clone();            
@@ -127,9 +127,9 @@ namespace WindOINV3.DialogEventHandlers
             IsAdvancedPropVisited = false;
             // The dialog and tab control are sized from the format tab page. The tab control gets
             // 30 extra pixels and the dialog 130 for the frame and buttons.
-            partObjectPropertiesDialog.Width = oq.Width;
-            this.partObjectPropertiesDialog.tabControl1.Height = this.oq.Height + 30;
-            partObjectPropertiesDialog.Height = oq.Height + 130;
+            partObjectPropertiesDialog.Width = formatPropertiesTabPage.Width;
+            this.partObjectPropertiesDialog.tabControl1.Height = this.formatPropertiesTabPage.Height + 30;
+            partObjectPropertiesDialog.Height = formatPropertiesTabPage.Height + 130;
             SetDialogFrameSize(this);
             SetSelectedTab(selectedComponent);
             // This blocks until OK or Cancel closes the dialog. All further work happens in the
@@ -189,7 +189,7 @@ namespace WindOINV3.DialogEventHandlers
 
             //Update Message Tab according to switching method
             UpdateMessageTabFromSwitchingMethod(true);
-            oq.customClrPkrTextColorF.SelectedColor     = MessageSwitchingDisplayCDC_LocalCopy.FormatTabTextClr;
+            formatPropertiesTabPage.customClrPkrTextColorF.SelectedColor     = MessageSwitchingDisplayCDC_LocalCopy.FormatTabTextClr;
             viewPropertiesTabPage.customClrPkrPlateColor.SelectedColor = MessageSwitchingDisplayCDC_LocalCopy.ViewTabPlateClr;
             if (string.IsNullOrEmpty(MessageSwitchingDisplayCDC_LocalCopy.PartName))
             {
@@ -205,9 +205,9 @@ namespace WindOINV3.DialogEventHandlers
             }
 
             //Task No. 262: Setting default value of textmanager for each tab.
-            oq.customClrPkrTextColorF.ShowTMCBtn = MessageSwitchingDisplayPropertiesmessagetabpage.chkTextManager.Checked;
-            oq.btnTextColor3.ShowTMCBtn = MessageSwitchingDisplayPropertiesmessagetabpage.chkTextManager.Checked;
-            oq.btnTextColor2.ShowTMCBtn = MessageSwitchingDisplayPropertiesmessagetabpage.chkTextManager.Checked;
+            formatPropertiesTabPage.customClrPkrTextColorF.ShowTMCBtn = MessageSwitchingDisplayPropertiesmessagetabpage.chkTextManager.Checked;
+            formatPropertiesTabPage.btnTextColor3.ShowTMCBtn = MessageSwitchingDisplayPropertiesmessagetabpage.chkTextManager.Checked;
+            formatPropertiesTabPage.btnTextColor2.ShowTMCBtn = MessageSwitchingDisplayPropertiesmessagetabpage.chkTextManager.Checked;
 
             // This runs last so the Advanced/Basic button text matches the mode after the -1
             // repair above.
@@ -253,7 +253,7 @@ namespace WindOINV3.DialogEventHandlers
             if (!isInitialize)
             {
                 SetAlignControls();
-                SetDefaultFont(oq.FontCmbBx);
+                SetDefaultFont(formatPropertiesTabPage.FontCmbBx);
             }
             //Task No. 262: Setting default value of textmanager for each tab.
             setTMCBtn();
@@ -272,9 +272,9 @@ namespace WindOINV3.DialogEventHandlers
             bool status = !MessageSwitchingDisplayPropertiesmessagetabpage.chkTextManager.Checked;
             // Font choice applies only to typed messages. It is disabled when the message tab is
             // hidden or when the text manager supplies the text.
-            oq.lblFont.Enabled = isTabVisible && status ? true : false;
+            formatPropertiesTabPage.lblFont.Enabled = isTabVisible && status ? true : false;
 
-            oq.FontCmbBx.Enabled = isTabVisible && status ? true : false;
+            formatPropertiesTabPage.FontCmbBx.Enabled = isTabVisible && status ? true : false;
         }
         /// <summary>
         /// This method used to show hide the message tab.
@@ -380,19 +380,19 @@ namespace WindOINV3.DialogEventHandlers
             SetDeviceImeModeForFormatTab();
 
             //Loading Format TabPage Items
-            LoadFontCmbBx(ref oq.FontCmbBx);
+            LoadFontCmbBx(ref formatPropertiesTabPage.FontCmbBx);
             //Remove Number Font 
-            if (oq.FontCmbBx.Items.Count > 9)
+            if (formatPropertiesTabPage.FontCmbBx.Items.Count > 9)
             {
-                oq.FontCmbBx.Items.RemoveAt(oq.FontCmbBx.Items.Count - 1);
+                formatPropertiesTabPage.FontCmbBx.Items.RemoveAt(formatPropertiesTabPage.FontCmbBx.Items.Count - 1);
             }
-            LoadStyleCmbBx(ref oq.StyleCmdEx);
-            LoadAlignTextVerticalCmbBXWithDefaultValues(ref oq.AlignTextVerticalCmbX);
-            LoadAlignTextHorizontalCmbBXWithDefaultValues(ref oq.AlignTextHorizantalCmbX);
-            LoadMagnificationCmbBoxes(ref oq.magnificationWcmbBx, ref oq.magnificationHcmbBx);
-            oq.SizeCmbEx.Visible = false;
+            LoadStyleCmbBx(ref formatPropertiesTabPage.StyleCmdEx);
+            LoadAlignTextVerticalCmbBXWithDefaultValues(ref formatPropertiesTabPage.AlignTextVerticalCmbX);
+            LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatPropertiesTabPage.AlignTextHorizantalCmbX);
+            LoadMagnificationCmbBoxes(ref formatPropertiesTabPage.magnificationWcmbBx, ref formatPropertiesTabPage.magnificationHcmbBx);
+            formatPropertiesTabPage.SizeCmbEx.Visible = false;
             SetAlignTextHorizontalVertical(true);            
-            oq.chkVerticalWriting.Visible = true;
+            formatPropertiesTabPage.chkVerticalWriting.Visible = true;
             SetTextColorVisibility(true);
             SetChangeColorControlVisibility(false);
             SetChangeColorLocation();
@@ -420,8 +420,8 @@ namespace WindOINV3.DialogEventHandlers
             // hidden this way is not saved as checked.
             if (newPartLabelCDC.ImageType == eImageType.E_PICTURE_IMAGE || newPartLabelCDC.ImageType == eImageType.WINDOWS_FONT_ON_OFF_IMAGE)
             {
-                oq.chkScroll.Enabled = false;
-                oq.chkScroll.Checked = false;
+                formatPropertiesTabPage.chkScroll.Enabled = false;
+                formatPropertiesTabPage.chkScroll.Checked = false;
             }
         }
         #endregion //=================================
@@ -507,7 +507,7 @@ namespace WindOINV3.DialogEventHandlers
                         // Trigger-condition devices are only registered in advanced mode.
                         AddDevicesToSymbolTable();
                         CheckAndAddFormatTabDevices();
-                        SetFontInfo(oq.FontCmbBx.SelectedItem);
+                        SetFontInfo(formatPropertiesTabPage.FontCmbBx.SelectedItem);
                         WindOINV3.WNVScreenEntityManager.Default.SetImageProperties(initialPartLabelCDC, newPartLabelCDC);
                         WindOINV3.WNVScreenEntityManager.Default.SetLastSelectedProperties(newPartLabelCDC.EntityType, newPartLabelCDC);
                         if (newPartLabelCDC.ImageType == eImageType.E_NO_IMAGE)
@@ -541,7 +541,7 @@ namespace WindOINV3.DialogEventHandlers
                         selectedComponent.Height = MessageSwitchingDisplayCDC_LocalCopy.ptEnd.Y - MessageSwitchingDisplayCDC_LocalCopy.ptStart.Y;
                         // The layer order captured at open time is put back after the geometry
                         // changes.
-                        selectedComponent.LayerOrder = os;
+                        selectedComponent.LayerOrder = layerOrderFrontBack;
                         SetPlateAndTextColor();
                         // The text-ID usage record is updated from the difference between the
                         // snapshot and the new data.
@@ -670,7 +670,7 @@ namespace WindOINV3.DialogEventHandlers
         public override void SetMessageDataDisplayVisibility(bool isVisible)
         {
             base.SetMessageDataDisplayVisibility(isVisible);
-            oq.chkAligntextWithMessage.Visible = false;
+            formatPropertiesTabPage.chkAligntextWithMessage.Visible = false;
 
         }
 
@@ -830,7 +830,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                SetDefaultFont(oq.FontCmbBx);
+                SetDefaultFont(formatPropertiesTabPage.FontCmbBx);
                 // The state is saved both to the local copy and through newPartLabelCDC. Both
                 // names refer to the same object.
                 MessageSwitchingDisplayCDC_LocalCopy.UseTextBrowser = GetCheckedStatusofCheckboxControl(MessageSwitchingDisplayPropertiesmessagetabpage.chkTextManager);
@@ -857,19 +857,19 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetAlignControls()
         {
-            LoadAligntextVerticalCbmBx(ref oq.AlignTextVerticalCmbX);
+            LoadAligntextVerticalCbmBx(ref formatPropertiesTabPage.AlignTextVerticalCmbX);
 
             // Vertical alignment is not kept after a switch. It becomes TOP and the horizontal
             // list is reloaded.
             if (newPartLabelCDC.TextAlignVertical == eTextAlign.VERTICAL)
             {
                 newPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_TOP;
-                LoadAlignTexthorizontalcmbBx(ref oq.AlignTextHorizantalCmbX);
-                SetAlignTextHorizontalCmbBXSelection(ref oq.AlignTextVerticalCmbX);
+                LoadAlignTexthorizontalcmbBx(ref formatPropertiesTabPage.AlignTextHorizantalCmbX);
+                SetAlignTextHorizontalCmbBXSelection(ref formatPropertiesTabPage.AlignTextVerticalCmbX);
                 newPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_TOP;
             }
 
-            SetAlignTextVerticalCmbBXSelection(ref oq.AlignTextVerticalCmbX);
+            SetAlignTextVerticalCmbBXSelection(ref formatPropertiesTabPage.AlignTextVerticalCmbX);
         }
 
         //Task No. 262: Setting default value of textmanager for each tab.
@@ -879,53 +879,53 @@ namespace WindOINV3.DialogEventHandlers
             // text manager is on.
             if (partObjectPropertiesDialog.tabControl1.Tabs.Contains(messageTbItem) && MessageSwitchingDisplayPropertiesmessagetabpage.chkTextManager.Checked)
             {
-                oq.customClrPkrTextColorF.ShowTMCBtn = true;
-                oq.btnTextColor2.ShowTMCBtn = true;
-                oq.btnTextColor3.ShowTMCBtn = true;
+                formatPropertiesTabPage.customClrPkrTextColorF.ShowTMCBtn = true;
+                formatPropertiesTabPage.btnTextColor2.ShowTMCBtn = true;
+                formatPropertiesTabPage.btnTextColor3.ShowTMCBtn = true;
             }
             else
             {
-                oq.customClrPkrTextColorF.ShowTMCBtn = false;
+                formatPropertiesTabPage.customClrPkrTextColorF.ShowTMCBtn = false;
                 // When the button is hidden, any text-manager colour already picked is replaced by
                 // that picker's plain default colour.
-                if (oq.customClrPkrTextColorF.IsTMCColor())
-                    oq.customClrPkrTextColorF.SelectedColor = Color.Black;
-                oq.btnTextColor2.ShowTMCBtn = false;
-                if (oq.btnTextColor2.IsTMCColor())
-                    oq.btnTextColor2.SelectedColor = Color.Red;
-                oq.btnTextColor3.ShowTMCBtn = false;
-                if (oq.btnTextColor3.IsTMCColor())
-                    oq.btnTextColor3.SelectedColor = Color.White;
+                if (formatPropertiesTabPage.customClrPkrTextColorF.IsTMCColor())
+                    formatPropertiesTabPage.customClrPkrTextColorF.SelectedColor = Color.Black;
+                formatPropertiesTabPage.btnTextColor2.ShowTMCBtn = false;
+                if (formatPropertiesTabPage.btnTextColor2.IsTMCColor())
+                    formatPropertiesTabPage.btnTextColor2.SelectedColor = Color.Red;
+                formatPropertiesTabPage.btnTextColor3.ShowTMCBtn = false;
+                if (formatPropertiesTabPage.btnTextColor3.IsTMCColor())
+                    formatPropertiesTabPage.btnTextColor3.SelectedColor = Color.White;
             }
         }
         protected override void FontCmbBxSelectedIndexChanged(Object sender, EventArgs e)
         {
-            newPartLabelCDC.FontIndex = oq.FontCmbBx.SelectedIndex;
+            newPartLabelCDC.FontIndex = formatPropertiesTabPage.FontCmbBx.SelectedIndex;
             // The font type follows the index, so these two values must always be set together.
             newPartLabelCDC.FontType = WindOINV3.CDC.Helper.GetMesssageObjAndSelectSwitchFontTypeByFontIndex(newPartLabelCDC.FontIndex);
-            if (oq.FontCmbBx.SelectedItem != null)
+            if (formatPropertiesTabPage.FontCmbBx.SelectedItem != null)
             {
-                SetFontInfo(oq.FontCmbBx.SelectedItem);
+                SetFontInfo(formatPropertiesTabPage.FontCmbBx.SelectedItem);
             }
 
             // The stroke font uses a size box in place of the magnification boxes, at the same
             // position.
-            if (oq.FontCmbBx.SelectedIndex == (byte)WindOINV3.Common.Enums.SelectorSwitchConstants.FONT_INDEX_STROKE)
+            if (formatPropertiesTabPage.FontCmbBx.SelectedIndex == (byte)WindOINV3.Common.Enums.SelectorSwitchConstants.FONT_INDEX_STROKE)
             {
                 OnStrokfontSelected();
-                oq.SizeIntegerInput.Location = oq.magnificationWcmbBx.Location;
-                oq.SizeIntegerInput.Visible = true;
+                formatPropertiesTabPage.SizeIntegerInput.Location = formatPropertiesTabPage.magnificationWcmbBx.Location;
+                formatPropertiesTabPage.SizeIntegerInput.Visible = true;
                 EnableDisableControlsBasedOnSelectedFont(false);
-                oq.lblStyle.Visible = true;
-                oq.labelSizeForNumUpDown.Visible = true;
-                oq.labelSizeForNumUpDown.Location = oq.lblMagnification.Location;
+                formatPropertiesTabPage.lblStyle.Visible = true;
+                formatPropertiesTabPage.labelSizeForNumUpDown.Visible = true;
+                formatPropertiesTabPage.labelSizeForNumUpDown.Location = formatPropertiesTabPage.lblMagnification.Location;
             }
             else
             {
-                oq.chkVerticalWriting.Enabled = true;
+                formatPropertiesTabPage.chkVerticalWriting.Enabled = true;
                 // With outline fonts enabled, size replaces style and magnification.
                 bool cmnOutlineFont = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled();
-                this.oq.labelSizeForNumUpDown.Visible = cmnOutlineFont;
+                this.formatPropertiesTabPage.labelSizeForNumUpDown.Visible = cmnOutlineFont;
                 EnableDisableStyleControl(!cmnOutlineFont);
                 SetMagnificationControlVisibility(!cmnOutlineFont);
                 SetSizeControlVisibility(cmnOutlineFont);
@@ -933,11 +933,11 @@ namespace WindOINV3.DialogEventHandlers
             EnableDisableControlsForGroupProperties();
             // A group selection with no font chosen keeps its mixed style. Any other case resets
             // the style to the first entry.
-            if (!newPartLabelCDC.IsGroupObjectProperty || (newPartLabelCDC.IsGroupObjectProperty && oq.FontCmbBx.SelectedIndex != -1))
+            if (!newPartLabelCDC.IsGroupObjectProperty || (newPartLabelCDC.IsGroupObjectProperty && formatPropertiesTabPage.FontCmbBx.SelectedIndex != -1))
             {
-                if (oq.StyleCmdEx.Items.Count > 0)
+                if (formatPropertiesTabPage.StyleCmdEx.Items.Count > 0)
                 {
-                    oq.StyleCmdEx.SelectedIndex = 0;
+                    formatPropertiesTabPage.StyleCmdEx.SelectedIndex = 0;
                 }
             }
             // A new font can change how many bytes each message takes, so stored messages are
@@ -968,7 +968,7 @@ namespace WindOINV3.DialogEventHandlers
                 if(valList.Count>0)
                 {
                     string[] valArray = valList.ToArray();
-                    Encoding textEncoding = WindOINV3.CDC.Helper.GetEncoding((Int32)oq.FontCmbBx.SelectedIndex, eEntityType.E_MESSAGESWITCHINGDISPLAY);
+                    Encoding textEncoding = WindOINV3.CDC.Helper.GetEncoding((Int32)formatPropertiesTabPage.FontCmbBx.SelectedIndex, eEntityType.E_MESSAGESWITCHINGDISPLAY);
                     // Each message is checked against the text box's 3750-byte limit in the new
                     // encoding. Write-back only happens when this returns true.
                     if (WindOINV3.CDC.Helper.LimitTextBoxMaxByteLength(ref valArray, textEncoding, MessageSwitchingDisplayPropertiesmessagetabpage.txtMessage.MaxByteLength, dialogTitleString))
@@ -1010,7 +1010,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (!MessageSwitchingDisplayPropertiesmessagetabpage.chkTextManager.Checked)
                 {
                     int messageByteCount = 0;
-                    Encoding textEncoding = WindOINV3.CDC.Helper.GetEncoding((Int32)oq.FontCmbBx.SelectedIndex, eEntityType.E_MESSAGESWITCHINGDISPLAY);
+                    Encoding textEncoding = WindOINV3.CDC.Helper.GetEncoding((Int32)formatPropertiesTabPage.FontCmbBx.SelectedIndex, eEntityType.E_MESSAGESWITCHINGDISPLAY);
                     string strMessage = string.Empty;
                     for (int i = 0; i < messageSettingsList.Count; i++)
                     {
@@ -1038,7 +1038,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void SaveDataOnGeneralTabPage()
         {
-            MessageSwitchingDisplayCDC_LocalCopy.ONLabelColor = oq.customClrPkrTextColorF.SelectedColor;
+            MessageSwitchingDisplayCDC_LocalCopy.ONLabelColor = formatPropertiesTabPage.customClrPkrTextColorF.SelectedColor;
             if (MessageSwitchingDisplayPropertiesgeneraltabpage.rdoBit.Checked)
             {
                 MessageSwitchingDisplayCDC_LocalCopy.SwitchingMethod = eSwitchingMethod.E_BIT;
@@ -1346,7 +1346,7 @@ namespace WindOINV3.DialogEventHandlers
             WNVTextBoxControl txtMessage = MessageSwitchingDisplayPropertiesmessagetabpage.txtMessage;
             // The editor's encoding follows the chosen font, so byte limits are counted as the
             // device will count them.
-            int charSetId = CDC.Helper.GetCorrectFontIndex((Int32)oq.FontCmbBx.SelectedIndex, newPartLabelCDC);
+            int charSetId = CDC.Helper.GetCorrectFontIndex((Int32)formatPropertiesTabPage.FontCmbBx.SelectedIndex, newPartLabelCDC);
             WindOINV3.CDC.Helper.UpdateEncoding(txtMessage, charSetId);
             // The shared text box is made a child of the grid so its cell coordinates match.
             dgvSettings.Controls.Add(txtMessage);
@@ -1440,11 +1440,11 @@ namespace WindOINV3.DialogEventHandlers
             }
             else
             {
-                newPartLabelCDC.ONLabelColor = oq.customClrPkrTextColorF.SelectedColor;
+                newPartLabelCDC.ONLabelColor = formatPropertiesTabPage.customClrPkrTextColorF.SelectedColor;
             }
             newPartLabelCDC.PlateColor = viewPropertiesTabPage.customClrPkrPlateColor.SelectedColor;
             MessageSwitchingDisplayCDC_LocalCopy.ViewTabPlateClr = viewPropertiesTabPage.customClrPkrPlateColor.SelectedColor;
-            MessageSwitchingDisplayCDC_LocalCopy.FormatTabTextClr = oq.customClrPkrTextColorF.SelectedColor;
+            MessageSwitchingDisplayCDC_LocalCopy.FormatTabTextClr = formatPropertiesTabPage.customClrPkrTextColorF.SelectedColor;
         }
 
         /// <summary>

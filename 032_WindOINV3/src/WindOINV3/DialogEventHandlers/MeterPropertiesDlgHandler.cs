@@ -85,7 +85,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 selectedComponent = (WindOINV3.Data.DataObjects.PartObjectComponent)component;
                 this.entityID = selectedComponent.EntityID;
-                this.os = selectedComponent.LayerOrder;
+                this.layerOrderFrontBack = selectedComponent.LayerOrder;
 
                 meterCDC_LocalCopy = (MeterCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)selectedComponent).partDataCDC.Clone();
 
@@ -406,7 +406,7 @@ namespace WindOINV3.DialogEventHandlers
                         // (110,70) give a width of 100 and a height of 50.
                         selectedComponent.Width = meterCDC_LocalCopy.ptEnd.X - meterCDC_LocalCopy.ptStart.X;
                         selectedComponent.Height = meterCDC_LocalCopy.ptEnd.Y - meterCDC_LocalCopy.ptStart.Y;
-                        selectedComponent.LayerOrder = os;
+                        selectedComponent.LayerOrder = layerOrderFrontBack;
 
                         // Assign the tag properties to the component
                         UpdateSecurityTabDataInComponent(((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)selectedComponent).partDataCDC, IsShowInputColumn);

@@ -45,7 +45,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 selectedComponent = (WindOINV3.Data.DataObjects.PartObjectComponent)component;
                 this.entityID = selectedComponent.EntityID;
-                this.os = selectedComponent.LayerOrder;
+                this.layerOrderFrontBack = selectedComponent.LayerOrder;
                 NumericalDisplayCDC_LocalCopy = ((ShapeComponent)selectedComponent).partDataCDC as NumericDisplayCDC;
                 // Edit a clone so the component's own data stays untouched until OK assigns the
                 // copy back; Cancel then needs no undo.
@@ -93,7 +93,7 @@ namespace WindOINV3.DialogEventHandlers
 
             SetDeviceImeModeFromAutoChangeIME();
             this.CurrentDataType = NumericalDisplayCDC_LocalCopy.DataType;
-            // The base class builds the shared tabs here. The format page (oq) and
+            // The base class builds the shared tabs here. The format page (formatPropertiesTabPage) and
             // viewPropertiesTabPage are used below, so they must exist before the steps that
             // follow.
             base.Init(2);
@@ -113,9 +113,9 @@ namespace WindOINV3.DialogEventHandlers
 
             // The dialog is sized from the format page. For example, a 400 px tall, 500 px wide
             // page gives a 430 px tab control and a 530 x 560 px dialog.
-            partObjectPropertiesDialog.tabControl1.Height = this.oq.Height + 30;
-            partObjectPropertiesDialog.Height = this.oq.Height + 130;
-            partObjectPropertiesDialog.Width = this.oq.Width + 60;
+            partObjectPropertiesDialog.tabControl1.Height = this.formatPropertiesTabPage.Height + 30;
+            partObjectPropertiesDialog.Height = this.formatPropertiesTabPage.Height + 130;
+            partObjectPropertiesDialog.Width = this.formatPropertiesTabPage.Width + 60;
             SetSelectedTab(selectedComponent);
             //display window wait for user input
             partObjectPropertiesDialog.ShowDialog();
@@ -312,14 +312,14 @@ namespace WindOINV3.DialogEventHandlers
         {
             SetDeviceImeModeForFormatTab();
             EnableDisableControlsOfFormatTab();
-            LoadFontCmbBx(ref this.oq.FontCmbBx);
-            LoadStyleCmbBx(ref this.oq.StyleCmdEx);
-            LoadAlignTextVerticalCmbBXWithDefaultValues(ref this.oq.AlignTextVerticalCmbX);
-            LoadAlignTextHorizontalCmbBXWithDefaultValues(ref this.oq.AlignTextHorizantalCmbX);
-            LoadMagnificationCmbBoxes(ref this.oq.magnificationWcmbBx, ref this.oq.magnificationHcmbBx);
-            this.oq.SizeCmbEx.Visible = true;
+            LoadFontCmbBx(ref this.formatPropertiesTabPage.FontCmbBx);
+            LoadStyleCmbBx(ref this.formatPropertiesTabPage.StyleCmdEx);
+            LoadAlignTextVerticalCmbBXWithDefaultValues(ref this.formatPropertiesTabPage.AlignTextVerticalCmbX);
+            LoadAlignTextHorizontalCmbBXWithDefaultValues(ref this.formatPropertiesTabPage.AlignTextHorizantalCmbX);
+            LoadMagnificationCmbBoxes(ref this.formatPropertiesTabPage.magnificationWcmbBx, ref this.formatPropertiesTabPage.magnificationHcmbBx);
+            this.formatPropertiesTabPage.SizeCmbEx.Visible = true;
             SetAlignTextHorizontalVertical(false);
-            this.oq.chkVerticalWriting.Visible = false;
+            this.formatPropertiesTabPage.chkVerticalWriting.Visible = false;
             SetTextColorVisibility(false);
             SetChangeColorControlVisibility(false);
             SetChangeColorLocation();
@@ -328,13 +328,13 @@ namespace WindOINV3.DialogEventHandlers
             LoadSizeCombo();
             // Size is locked only for the hex display entity with a font other than index 1; every
             // other case keeps it editable.
-            if (newPartLabelCDC.EntityType == eEntityType.ENTITY_HEX_DISP && this.oq.FontCmbBx.SelectedIndex != 1)
+            if (newPartLabelCDC.EntityType == eEntityType.ENTITY_HEX_DISP && this.formatPropertiesTabPage.FontCmbBx.SelectedIndex != 1)
             {
-                this.oq.SizeCmbEx.Enabled = false;
+                this.formatPropertiesTabPage.SizeCmbEx.Enabled = false;
             }
             else
             {
-                this.oq.SizeCmbEx.Enabled = true;
+                this.formatPropertiesTabPage.SizeCmbEx.Enabled = true;
             }
 
             SetMessageDataDisplayVisibility(false);
@@ -344,44 +344,44 @@ namespace WindOINV3.DialogEventHandlers
 
             // Swap the positions of the style and size controls, so style appears where size was
             // and the other way round.
-            Point loc = this.oq.lblStyle.Location;
-            Point loc2 = this.oq.StyleCmdEx.Location;
-            this.oq.lblStyle.Visible = true;
-            this.oq.StyleCmdEx.Visible = true;
-            this.oq.lblStyle.Location = this.oq.lblSize.Location;
-            this.oq.StyleCmdEx.Location = this.oq.SizeCmbEx.Location;
-            this.oq.lblSize.Location = loc;
-            this.oq.SizeCmbEx.Location = loc2;
+            Point loc = this.formatPropertiesTabPage.lblStyle.Location;
+            Point loc2 = this.formatPropertiesTabPage.StyleCmdEx.Location;
+            this.formatPropertiesTabPage.lblStyle.Visible = true;
+            this.formatPropertiesTabPage.StyleCmdEx.Visible = true;
+            this.formatPropertiesTabPage.lblStyle.Location = this.formatPropertiesTabPage.lblSize.Location;
+            this.formatPropertiesTabPage.StyleCmdEx.Location = this.formatPropertiesTabPage.SizeCmbEx.Location;
+            this.formatPropertiesTabPage.lblSize.Location = loc;
+            this.formatPropertiesTabPage.SizeCmbEx.Location = loc2;
 
             // Magnification controls take the row freed by the hidden horizontal alignment
             // controls; each keeps its X position and only moves to the new Y.
-            this.oq.lblMagnification.Location = this.oq.lblAligntextHorizontal.Location;
-            this.oq.lblMagnificationH.Location = new Point(this.oq.lblMagnificationH.Location.X, this.oq.lblAligntextHorizontal.Location.Y);
-            this.oq.magnificationHcmbBx.Location = new Point(this.oq.magnificationHcmbBx.Location.X, this.oq.lblAligntextHorizontal.Location.Y);
-            this.oq.magnificationWcmbBx.Location = new Point(this.oq.magnificationWcmbBx.Location.X, this.oq.lblAligntextHorizontal.Location.Y);
+            this.formatPropertiesTabPage.lblMagnification.Location = this.formatPropertiesTabPage.lblAligntextHorizontal.Location;
+            this.formatPropertiesTabPage.lblMagnificationH.Location = new Point(this.formatPropertiesTabPage.lblMagnificationH.Location.X, this.formatPropertiesTabPage.lblAligntextHorizontal.Location.Y);
+            this.formatPropertiesTabPage.magnificationHcmbBx.Location = new Point(this.formatPropertiesTabPage.magnificationHcmbBx.Location.X, this.formatPropertiesTabPage.lblAligntextHorizontal.Location.Y);
+            this.formatPropertiesTabPage.magnificationWcmbBx.Location = new Point(this.formatPropertiesTabPage.magnificationWcmbBx.Location.X, this.formatPropertiesTabPage.lblAligntextHorizontal.Location.Y);
 
-            this.oq.cmbAlignText.Location = this.oq.AlignTextVerticalCmbX.Location;
-            this.oq.lblAligntext.Location = this.oq.lblAligntextVertical.Location;
-            this.oq.lblAligntext.Visible = true;
-            this.oq.AlignTextHorizantalCmbX.Visible = false;
+            this.formatPropertiesTabPage.cmbAlignText.Location = this.formatPropertiesTabPage.AlignTextVerticalCmbX.Location;
+            this.formatPropertiesTabPage.lblAligntext.Location = this.formatPropertiesTabPage.lblAligntextVertical.Location;
+            this.formatPropertiesTabPage.lblAligntext.Visible = true;
+            this.formatPropertiesTabPage.AlignTextHorizantalCmbX.Visible = false;
 
-            this.oq.AlignTextVerticalCmbX.Visible = false;
-            this.oq.lblAligntextHorizontal.Visible = false;
-            this.oq.lblAligntextVertical.Visible = false;
-            this.oq.SizeIntegerInput.Visible = false;
+            this.formatPropertiesTabPage.AlignTextVerticalCmbX.Visible = false;
+            this.formatPropertiesTabPage.lblAligntextHorizontal.Visible = false;
+            this.formatPropertiesTabPage.lblAligntextVertical.Visible = false;
+            this.formatPropertiesTabPage.SizeIntegerInput.Visible = false;
             LoadAlignTextCmbBx();
             #endregion
 
             OnCheckChangeFontWithCheckedChanged();
 
-            oq.clrPcrDisplayMode.SelectedColor = tempNumericalCharacterInputFormatPageStruct.clrDisplayMode;
-            oq.clrPcrEntryMode.SelectedColor = tempNumericalCharacterInputFormatPageStruct.clrEntryMode;
+            formatPropertiesTabPage.clrPcrDisplayMode.SelectedColor = tempNumericalCharacterInputFormatPageStruct.clrDisplayMode;
+            formatPropertiesTabPage.clrPcrEntryMode.SelectedColor = tempNumericalCharacterInputFormatPageStruct.clrEntryMode;
             // Called a second time because the loaders above change visibility and enabled state;
             // this restores the fixed set of visible font controls.
             EnableDisableControlsOfFormatTab();
             FormatTabpageSubscribeEvents();
             SetFormatPageInformation();
-            this.oq.FontCmbBx.Focus();
+            this.formatPropertiesTabPage.FontCmbBx.Focus();
 
             // A stored font index of -1 means no font was chosen. A default is picked from the UI
             // language; for other languages the index is left as it is.
@@ -390,11 +390,11 @@ namespace WindOINV3.DialogEventHandlers
                 WindLDROptionsData wldOptionsData = WindLDROptionsData.Instance;
                 if (string.Equals(wldOptionsData.SelectedLanguage, "English"))
                 {
-                    this.oq.FontCmbBx.SelectedIndex = 0;
+                    this.formatPropertiesTabPage.FontCmbBx.SelectedIndex = 0;
                 }
                 else if (string.Equals(wldOptionsData.SelectedLanguage, "Japanese"))
                 {
-                    this.oq.FontCmbBx.SelectedIndex = 1;
+                    this.formatPropertiesTabPage.FontCmbBx.SelectedIndex = 1;
                 }
             }
         }
@@ -419,19 +419,19 @@ namespace WindOINV3.DialogEventHandlers
                 this.SetNumericDataDisplayVisibility(true);
                 EnableDisableWithUnitGroupControls(false);
             }
-            SetCheckedStatusofCheckboxControl(this.oq.chkWithUnit, newPartLabelCDC.WithUnit);
-            this.oq.FontCmbBx.SelectedIndex = ((PartDataCDC)newPartLabelCDC).FontIndex;
+            SetCheckedStatusofCheckboxControl(this.formatPropertiesTabPage.chkWithUnit, newPartLabelCDC.WithUnit);
+            this.formatPropertiesTabPage.FontCmbBx.SelectedIndex = ((PartDataCDC)newPartLabelCDC).FontIndex;
 
             // Called directly so that the controls that depend on the font are updated even when
             // the selected index did not change and no event fired.
-            FontCmbBxSelectedIndexChanged(this.oq.FontCmbBx, new EventArgs());
+            FontCmbBxSelectedIndexChanged(this.formatPropertiesTabPage.FontCmbBx, new EventArgs());
             // The size index and text style are restored only for panel types without outline
             // fonts; otherwise size comes from the integer input.
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() == false)
             {
-                this.oq.SizeCmbEx.SelectedIndex = ((PartDataCDC)newPartLabelCDC).FontSizeIndex;
+                this.formatPropertiesTabPage.SizeCmbEx.SelectedIndex = ((PartDataCDC)newPartLabelCDC).FontSizeIndex;
                 ((PartDataCDC)newPartLabelCDC).TextStyle = ((PartDataCDC)NumericalDisplayCDC_Original).TextStyle;
-                SetStyleCmbBxSelection(this.oq.StyleCmdEx);
+                SetStyleCmbBxSelection(this.formatPropertiesTabPage.StyleCmdEx);
             }
 
             UpdateWindowsFontInformation();
@@ -444,61 +444,61 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Hide every control on the format page first, then show only the ones this element
             // uses; any new control on the shared page stays hidden unless it is listed here.
-            foreach (System.Windows.Forms.Control c in this.oq.Controls)
+            foreach (System.Windows.Forms.Control c in this.formatPropertiesTabPage.Controls)
             {
                 c.Visible = false;
             }
 
-            this.oq.FontCmbBx.Visible = true;
-            this.oq.FontCmbBx.Enabled = true;
+            this.formatPropertiesTabPage.FontCmbBx.Visible = true;
+            this.formatPropertiesTabPage.FontCmbBx.Enabled = true;
 
-            this.oq.lblFont.Visible = true;
-            this.oq.lblFont.Enabled = true;
+            this.formatPropertiesTabPage.lblFont.Visible = true;
+            this.formatPropertiesTabPage.lblFont.Enabled = true;
 
-            this.oq.SizeCmbEx.Visible = true;
-            this.oq.SizeCmbEx.Enabled = true;
+            this.formatPropertiesTabPage.SizeCmbEx.Visible = true;
+            this.formatPropertiesTabPage.SizeCmbEx.Enabled = true;
 
-            this.oq.lblSize.Visible = true;
-            this.oq.lblSize.Enabled = true;
+            this.formatPropertiesTabPage.lblSize.Visible = true;
+            this.formatPropertiesTabPage.lblSize.Enabled = true;
 
-            this.oq.lblMagnification.Visible = true;
-            this.oq.lblMagnification.Enabled = true;
+            this.formatPropertiesTabPage.lblMagnification.Visible = true;
+            this.formatPropertiesTabPage.lblMagnification.Enabled = true;
 
-            this.oq.lblMagnificationH.Visible = true;
-            this.oq.lblMagnificationH.Enabled = true;
+            this.formatPropertiesTabPage.lblMagnificationH.Visible = true;
+            this.formatPropertiesTabPage.lblMagnificationH.Enabled = true;
 
-            this.oq.magnificationHcmbBx.Visible = true;
-            this.oq.magnificationHcmbBx.Enabled = true;
+            this.formatPropertiesTabPage.magnificationHcmbBx.Visible = true;
+            this.formatPropertiesTabPage.magnificationHcmbBx.Enabled = true;
 
-            this.oq.magnificationWcmbBx.Visible = true;
-            this.oq.magnificationWcmbBx.Enabled = true;
+            this.formatPropertiesTabPage.magnificationWcmbBx.Visible = true;
+            this.formatPropertiesTabPage.magnificationWcmbBx.Enabled = true;
 
-            this.oq.StyleCmdEx.Visible = true;
-            this.oq.StyleCmdEx.Enabled = true;
+            this.formatPropertiesTabPage.StyleCmdEx.Visible = true;
+            this.formatPropertiesTabPage.StyleCmdEx.Enabled = true;
 
-            this.oq.lblStyle.Visible = true;
-            this.oq.lblStyle.Enabled = true;
+            this.formatPropertiesTabPage.lblStyle.Visible = true;
+            this.formatPropertiesTabPage.lblStyle.Enabled = true;
 
-            this.oq.AlignTextHorizantalCmbX.Visible = true;
-            this.oq.AlignTextHorizantalCmbX.Enabled = true;
+            this.formatPropertiesTabPage.AlignTextHorizantalCmbX.Visible = true;
+            this.formatPropertiesTabPage.AlignTextHorizantalCmbX.Enabled = true;
 
-            this.oq.lblAligntext.Visible = true;
-            this.oq.lblAligntextHorizontal.Enabled = true;
+            this.formatPropertiesTabPage.lblAligntext.Visible = true;
+            this.formatPropertiesTabPage.lblAligntextHorizontal.Enabled = true;
 
-            this.oq.customClrPkrTextColorF.Visible = true;
-            this.oq.customClrPkrTextColorF.Enabled = true;
+            this.formatPropertiesTabPage.customClrPkrTextColorF.Visible = true;
+            this.formatPropertiesTabPage.customClrPkrTextColorF.Enabled = true;
 
-            this.oq.lbltextColor.Visible = true;
-            this.oq.lbltextColor.Enabled = true;
+            this.formatPropertiesTabPage.lbltextColor.Visible = true;
+            this.formatPropertiesTabPage.lbltextColor.Enabled = true;
 
-            this.oq.TextIdIntegerInput.Enabled = false;
-            this.oq.lblAligntext.Location = this.oq.lblAligntextVertical.Location;
-            this.oq.AlignTextHorizantalCmbX.Location = this.oq.AlignTextVerticalCmbX.Location;
+            this.formatPropertiesTabPage.TextIdIntegerInput.Enabled = false;
+            this.formatPropertiesTabPage.lblAligntext.Location = this.formatPropertiesTabPage.lblAligntextVertical.Location;
+            this.formatPropertiesTabPage.AlignTextHorizantalCmbX.Location = this.formatPropertiesTabPage.AlignTextVerticalCmbX.Location;
 
             // The text colour row is placed 25 px below the alignment row, for example 120 -> 145.
-            this.oq.lbltextColor.Location = new Point(this.oq.lblAligntext.Location.X, this.oq.lblAligntext.Location.Y + 25);
-            this.oq.customClrPkrTextColorF.Location = new Point(this.oq.AlignTextHorizantalCmbX.Location.X, this.oq.AlignTextHorizantalCmbX.Location.Y + 25);
-            this.oq.textWindowsFontGrpPnl.Visible = true;
+            this.formatPropertiesTabPage.lbltextColor.Location = new Point(this.formatPropertiesTabPage.lblAligntext.Location.X, this.formatPropertiesTabPage.lblAligntext.Location.Y + 25);
+            this.formatPropertiesTabPage.customClrPkrTextColorF.Location = new Point(this.formatPropertiesTabPage.AlignTextHorizantalCmbX.Location.X, this.formatPropertiesTabPage.AlignTextHorizantalCmbX.Location.Y + 25);
+            this.formatPropertiesTabPage.textWindowsFontGrpPnl.Visible = true;
         }
 
         private void SetCurrentModeOnUI()
@@ -509,8 +509,8 @@ namespace WindOINV3.DialogEventHandlers
                 // Format page controls are changed only when that tab is present.
                 if (partObjectPropertiesDialog.tabControl1.Tabs.Contains(formatTbItem))
                 {
-                    this.oq.chkWithUnit.Visible = false;
-                    this.oq.grpWithUnit.Visible = false;
+                    this.formatPropertiesTabPage.chkWithUnit.Visible = false;
+                    this.formatPropertiesTabPage.grpWithUnit.Visible = false;
                     ShowHideColorAndBlinkControls(false);
                 }
 
@@ -532,22 +532,22 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (partObjectPropertiesDialog.tabControl1.Tabs.Contains(formatTbItem))
                 {
-                    this.oq.chkWithUnit.Visible = true;
-                    this.oq.grpWithUnit.Visible = true;
+                    this.formatPropertiesTabPage.chkWithUnit.Visible = true;
+                    this.formatPropertiesTabPage.grpWithUnit.Visible = true;
                     ShowHideColorAndBlinkControls(true);
 
                     // With the unit option off, the text ID controls stay disabled until it is
                     // checked.
-                    if (!this.oq.chkWithUnit.Checked)
+                    if (!this.formatPropertiesTabPage.chkWithUnit.Checked)
                     {
-                        this.oq.btnTextID.Enabled = false;
-                        this.oq.lblText.Enabled = false;
-                        this.oq.lblTextID.Enabled = false;
+                        this.formatPropertiesTabPage.btnTextID.Enabled = false;
+                        this.formatPropertiesTabPage.lblText.Enabled = false;
+                        this.formatPropertiesTabPage.lblTextID.Enabled = false;
                     }
                     // The unit group sits 40 px below the text colour row, and its checkbox
                     // overlaps the group frame by 8 px with a 5 px indent.
-                    this.oq.grpWithUnit.Location = new Point(this.oq.grpWithUnit.Location.X, this.oq.lbltextColor.Location.Y + 40);
-                    this.oq.chkWithUnit.Location = new Point(this.oq.grpWithUnit.Location.X + 5, this.oq.grpWithUnit.Location.Y - 8);
+                    this.formatPropertiesTabPage.grpWithUnit.Location = new Point(this.formatPropertiesTabPage.grpWithUnit.Location.X, this.formatPropertiesTabPage.lbltextColor.Location.Y + 40);
+                    this.formatPropertiesTabPage.chkWithUnit.Location = new Point(this.formatPropertiesTabPage.grpWithUnit.Location.X + 5, this.formatPropertiesTabPage.grpWithUnit.Location.Y - 8);
                 }
 
                 numericalDisplayPropertiesgeneraltabpage.lbl_Floating_Points.Visible = true;
@@ -1318,10 +1318,10 @@ namespace WindOINV3.DialogEventHandlers
                     //CDC to default for advanced tab and trigger tab and for format tab(with unit) is checked.s
                     newPartLabelCDC.Scroll = eCheckState.E_UNCHECKED;
                     newPartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.E_UNCHECKED;
-                    this.oq.chkWithUnit.Checked = false;
+                    this.formatPropertiesTabPage.chkWithUnit.Checked = false;
                     // The unit text ID default is 1; 0 is treated as "no text" by
                     // getStringForTextID.
-                    oq.TextIdIntegerInput.Text = "1";
+                    formatPropertiesTabPage.TextIdIntegerInput.Text = "1";
                     numericalDisplayPropertiesgeneraltabpage.cmbFloatingSymbol.SelectedIndex = 0;
                     // Scroll speed default is 3.
                     this.newPartLabelCDC.ScrollSpeed = (byte)3;
@@ -1434,11 +1434,11 @@ namespace WindOINV3.DialogEventHandlers
 
                     //Assign NumericalDisplayCDC_LocalCopy to partdatacdc
                     ((ShapeComponent)selectedComponent).partDataCDC = NumericalDisplayCDC_LocalCopy;
-                    SetFontInfo(oq.FontCmbBx.SelectedItem);
+                    SetFontInfo(formatPropertiesTabPage.FontCmbBx.SelectedItem);
                     // Without a unit, the text ID reverts to 1 in both the control and the data.
-                    if (!oq.chkWithUnit.Checked)
+                    if (!formatPropertiesTabPage.chkWithUnit.Checked)
                     {
-                        this.oq.TextIdIntegerInput.Value = 1;
+                        this.formatPropertiesTabPage.TextIdIntegerInput.Value = 1;
                         NumericalDisplayCDC_LocalCopy.UnitTextID = 1;
                     }
                     if (m_ValidateChild)
@@ -1447,7 +1447,7 @@ namespace WindOINV3.DialogEventHandlers
                         AddDevicesToSymbolTable();
                         CheckAndAddFormatTabDevices();
                         ((ShapeComponent)selectedComponent).partDataCDC = NumericalDisplayCDC_LocalCopy;
-                        selectedComponent.LayerOrder = os;
+                        selectedComponent.LayerOrder = layerOrderFrontBack;
 
                         WNVScreenEntityManager.Default.UpdateTextIdUsedDictionaryForPartObject(this.newPartLabelCDC, initialPartLabelCDC);
                         
@@ -1704,41 +1704,41 @@ namespace WindOINV3.DialogEventHandlers
 
         protected override void FontCmbBxSelectedIndexChanged(object sender, EventArgs e)
         {
-            this.newPartLabelCDC.FontIndex = this.oq.FontCmbBx.SelectedIndex;
+            this.newPartLabelCDC.FontIndex = this.formatPropertiesTabPage.FontCmbBx.SelectedIndex;
             this.newPartLabelCDC.FontType = WindOINV3.CDC.Helper.GetNumericalFontTypeByFontIndex(this.newPartLabelCDC.FontIndex); 
-            if (oq.FontCmbBx.SelectedItem != null)
+            if (formatPropertiesTabPage.FontCmbBx.SelectedItem != null)
             {
-                SetFontInfo(oq.FontCmbBx.SelectedItem);
+                SetFontInfo(formatPropertiesTabPage.FontCmbBx.SelectedItem);
             }
             // Selecting the Windows font index enables the Windows font panel and disables the
             // fixed size, style and magnification controls.
-            bool isOutlineFontSelected = (this.oq.FontCmbBx.SelectedIndex == Helper.GetWinFtIndexOfNumInputNumDisplay());
-            this.oq.textWindowsFontGrpPnl.Enabled = (isOutlineFontSelected);
+            bool isOutlineFontSelected = (this.formatPropertiesTabPage.FontCmbBx.SelectedIndex == Helper.GetWinFtIndexOfNumInputNumDisplay());
+            this.formatPropertiesTabPage.textWindowsFontGrpPnl.Enabled = (isOutlineFontSelected);
             bool isOutlineFontEnabled;
             isOutlineFontEnabled = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled();
 
             // Font 0, no selection (-1) and the Windows font share one layout. Other fonts use the
             // integer size input placed where magnification was.
-            if (this.oq.FontCmbBx.SelectedIndex == 0 || this.oq.FontCmbBx.SelectedIndex == -1 || (this.oq.FontCmbBx.SelectedIndex == Helper.GetWinFtIndexOfNumInputNumDisplay()))
+            if (this.formatPropertiesTabPage.FontCmbBx.SelectedIndex == 0 || this.formatPropertiesTabPage.FontCmbBx.SelectedIndex == -1 || (this.formatPropertiesTabPage.FontCmbBx.SelectedIndex == Helper.GetWinFtIndexOfNumInputNumDisplay()))
             {
                 EnableDisableControlsBasedOnSelectedFont(!isOutlineFontEnabled);
-                this.oq.SizeCmbEx.Visible = !isOutlineFontEnabled;
-                this.oq.lblSize.Visible = !isOutlineFontEnabled;
-                this.oq.lblStyle.Visible = !isOutlineFontEnabled;
-                this.oq.SizeIntegerInput.Visible = isOutlineFontEnabled;
+                this.formatPropertiesTabPage.SizeCmbEx.Visible = !isOutlineFontEnabled;
+                this.formatPropertiesTabPage.lblSize.Visible = !isOutlineFontEnabled;
+                this.formatPropertiesTabPage.lblStyle.Visible = !isOutlineFontEnabled;
+                this.formatPropertiesTabPage.SizeIntegerInput.Visible = isOutlineFontEnabled;
 
-                this.oq.labelSizeForNumUpDown.Visible = isOutlineFontEnabled;
+                this.formatPropertiesTabPage.labelSizeForNumUpDown.Visible = isOutlineFontEnabled;
 
                 EnableDisableMagnificationControls(!isOutlineFontEnabled & !isOutlineFontSelected);
 
                 // No font selection in a group edit means mixed values, so the size controls are
                 // disabled rather than set.
-                if (this.oq.FontCmbBx.SelectedIndex == -1 && newPartLabelCDC.IsGroupObjectProperty)
+                if (this.formatPropertiesTabPage.FontCmbBx.SelectedIndex == -1 && newPartLabelCDC.IsGroupObjectProperty)
                 {
                     if (isOutlineFontEnabled)
                     {
-                        this.oq.SizeIntegerInput.Enabled = false;
-                        this.oq.labelSizeForNumUpDown.Enabled = false;
+                        this.formatPropertiesTabPage.SizeIntegerInput.Enabled = false;
+                        this.formatPropertiesTabPage.labelSizeForNumUpDown.Enabled = false;
                     }
                     else
                     {
@@ -1750,34 +1750,34 @@ namespace WindOINV3.DialogEventHandlers
                 // Size and style combos are editable only when the Windows font is not selected
                 // and the panel has no outline fonts; the integer size input only when it has
                 // outline fonts.
-                this.oq.SizeCmbEx.Enabled = !isOutlineFontSelected & !isOutlineFontEnabled;
-                this.oq.lblSize.Enabled = !isOutlineFontSelected & !isOutlineFontEnabled;
-                this.oq.StyleCmdEx.Enabled = !isOutlineFontSelected & !isOutlineFontEnabled;
-                this.oq.lblStyle.Enabled = !isOutlineFontSelected & !isOutlineFontEnabled;
+                this.formatPropertiesTabPage.SizeCmbEx.Enabled = !isOutlineFontSelected & !isOutlineFontEnabled;
+                this.formatPropertiesTabPage.lblSize.Enabled = !isOutlineFontSelected & !isOutlineFontEnabled;
+                this.formatPropertiesTabPage.StyleCmdEx.Enabled = !isOutlineFontSelected & !isOutlineFontEnabled;
+                this.formatPropertiesTabPage.lblStyle.Enabled = !isOutlineFontSelected & !isOutlineFontEnabled;
 
-                this.oq.SizeIntegerInput.Enabled = !isOutlineFontSelected &isOutlineFontEnabled;
-                this.oq.labelSizeForNumUpDown.Enabled = !isOutlineFontSelected & isOutlineFontEnabled;
+                this.formatPropertiesTabPage.SizeIntegerInput.Enabled = !isOutlineFontSelected &isOutlineFontEnabled;
+                this.formatPropertiesTabPage.labelSizeForNumUpDown.Enabled = !isOutlineFontSelected & isOutlineFontEnabled;
 
             }
             else
             {
-                this.oq.SizeIntegerInput.Visible = true;
-                this.oq.SizeIntegerInput.Location = this.oq.magnificationWcmbBx.Location;
+                this.formatPropertiesTabPage.SizeIntegerInput.Visible = true;
+                this.formatPropertiesTabPage.SizeIntegerInput.Location = this.formatPropertiesTabPage.magnificationWcmbBx.Location;
                 EnableDisableControlsBasedOnSelectedFont(false);
-                this.oq.lblStyle.Visible = (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled()==false);
-                this.oq.labelSizeForNumUpDown.Visible = true;
-                this.oq.labelSizeForNumUpDown.Location = this.oq.lblMagnification.Location;
-                this.oq.SizeIntegerInput.Enabled = true;
-                this.oq.labelSizeForNumUpDown.Enabled = true;
+                this.formatPropertiesTabPage.lblStyle.Visible = (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled()==false);
+                this.formatPropertiesTabPage.labelSizeForNumUpDown.Visible = true;
+                this.formatPropertiesTabPage.labelSizeForNumUpDown.Location = this.formatPropertiesTabPage.lblMagnification.Location;
+                this.formatPropertiesTabPage.SizeIntegerInput.Enabled = true;
+                this.formatPropertiesTabPage.labelSizeForNumUpDown.Enabled = true;
             }
             // Any font change resets style and size to their first entries.
-            if (this.oq.StyleCmdEx.Items.Count > 0)
+            if (this.formatPropertiesTabPage.StyleCmdEx.Items.Count > 0)
             {
-                this.oq.StyleCmdEx.SelectedIndex = 0;
+                this.formatPropertiesTabPage.StyleCmdEx.SelectedIndex = 0;
             }
-            if (this.oq.SizeCmbEx.Items.Count > 0)
+            if (this.formatPropertiesTabPage.SizeCmbEx.Items.Count > 0)
             {
-                this.oq.SizeCmbEx.SelectedIndex = 0;
+                this.formatPropertiesTabPage.SizeCmbEx.SelectedIndex = 0;
             }
             SetSizeControlsVIsibilityForGroupProperties(false);
         }
@@ -1788,16 +1788,16 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void EnableDisableControlsBasedOnSelectedFont(bool state)
         {
-            this.oq.lblMagnification.Visible = state;
-            this.oq.lblMagnificationH.Visible = state;
-            this.oq.magnificationHcmbBx.Visible = state;
-            this.oq.magnificationWcmbBx.Visible = state;
+            this.formatPropertiesTabPage.lblMagnification.Visible = state;
+            this.formatPropertiesTabPage.lblMagnificationH.Visible = state;
+            this.formatPropertiesTabPage.magnificationHcmbBx.Visible = state;
+            this.formatPropertiesTabPage.magnificationWcmbBx.Visible = state;
 
-            this.oq.SizeCmbEx.Enabled = state;
-            this.oq.SizeCmbEx.Visible = state;
-            this.oq.lblSize.Visible = state;
-            this.oq.StyleCmdEx.Enabled = state;
-            this.oq.lblStyle.Enabled = state;
+            this.formatPropertiesTabPage.SizeCmbEx.Enabled = state;
+            this.formatPropertiesTabPage.SizeCmbEx.Visible = state;
+            this.formatPropertiesTabPage.lblSize.Visible = state;
+            this.formatPropertiesTabPage.StyleCmdEx.Enabled = state;
+            this.formatPropertiesTabPage.lblStyle.Enabled = state;
         }
 
         #endregion

@@ -50,7 +50,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 selectedComponent = (WindOINV3.Data.DataObjects.PartObjectComponent)component;
                 entityID = selectedComponent.EntityID;
-                os = selectedComponent.LayerOrder;
+                layerOrderFrontBack = selectedComponent.LayerOrder;
                 // The dialog edits a clone, so Cancel leaves the part untouched. The original
                 // reference is kept for mode comparison and for the text style.
                 NumericalInputCDC_LocalCopy = (NumericalInputCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)selectedComponent).partDataCDC.Clone();
@@ -299,14 +299,14 @@ namespace WindOINV3.DialogEventHandlers
                 // and only when the current screen flag is not set.
                 if (!isCurrentScreenSelected && NumericalInputCDC_LocalCopy.KPDDisplayMode == eKPDDisplayMode.DataOutput && NumericalInputCDC_LocalCopy.ImageType == eImageType.OnOff)
                 {
-                    oq.chkReverse.Enabled = true;
+                    formatPropertiesTabPage.chkReverse.Enabled = true;
                 }
                 else
                 {
-                    oq.chkReverse.Enabled = false;
+                    formatPropertiesTabPage.chkReverse.Enabled = false;
                 }
-                oq.clrPcrDisplayMode.Enabled = true;
-                oq.clrPcrEntryMode.Enabled = true;
+                formatPropertiesTabPage.clrPcrDisplayMode.Enabled = true;
+                formatPropertiesTabPage.clrPcrEntryMode.Enabled = true;
             }
         }
         /// <summary>
@@ -343,9 +343,9 @@ namespace WindOINV3.DialogEventHandlers
                     tempNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton = WindOINV3.CDC.eCheckState.E_CHECKED;
                     numericalInputPropertiesGeneralTabPage.chkAutomatically.Checked = false;
                     NumericalInputCDC_LocalCopy.ChkShowMaxOrMinAutomatically = WindOINV3.CDC.eCheckState.E_UNCHECKED;
-                    oq.chkWithUnit.Checked = false;
-                    oq.TextIdIntegerInput.Text = "1";
-                    oq.chkDisplayNumericValue.Checked = false;
+                    formatPropertiesTabPage.chkWithUnit.Checked = false;
+                    formatPropertiesTabPage.TextIdIntegerInput.Text = "1";
+                    formatPropertiesTabPage.chkDisplayNumericValue.Checked = false;
                     ResetTriggerConditionSettings();
                     ResetVisibleTriggerConditionSettings();
                     ResetColorAndBlinkSettings();
@@ -378,32 +378,32 @@ namespace WindOINV3.DialogEventHandlers
             InitFormateTabForNumaricInput();
             LoadAlignTextCmbBx();
             OnCheckChangeFontWithCheckedChanged();
-            oq.clrPcrDisplayMode.SelectedColor = tempNumericalCharacterInputFormatPageStruct.clrDisplayMode;
-            oq.clrPcrEntryMode.SelectedColor = tempNumericalCharacterInputFormatPageStruct.clrEntryMode;
+            formatPropertiesTabPage.clrPcrDisplayMode.SelectedColor = tempNumericalCharacterInputFormatPageStruct.clrDisplayMode;
+            formatPropertiesTabPage.clrPcrEntryMode.SelectedColor = tempNumericalCharacterInputFormatPageStruct.clrEntryMode;
             SetChangeColorControlVisibility(false);
             SetChangeColorLocation();
             // Visibility and location change for controls on format tab.
             if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
-                oq.grpWithUnit.Visible = true;
+                formatPropertiesTabPage.grpWithUnit.Visible = true;
             }
             else
             {
-                oq.grpWithUnit.Visible = false;
+                formatPropertiesTabPage.grpWithUnit.Visible = false;
             }
             // Positions are fixed in pixels. SetCurrentModeOnUI moves the same controls again in
             // advanced mode.
-            oq.chkDisplayNumericValue.Location = new Point(8, 270);
-            oq.grpWithUnit.Location = new Point(oq.grpBxTextColor.Location.X, 300);
-            oq.chkChangeFontWith.Visible = false;
-            oq.lblTriggerDevice.Visible = false;
-            oq.txtTriggerDevice.Visible = false;
-            oq.btnTriggerDevice.Visible = false;
-            oq.chkDisplayNumericValue.Visible = true;
-            oq.chkDisplayCharactervalue.Visible = false;
-            oq.chkWithUnit.Location = new Point(oq.chkdisplaywithsametextandColr.Location.X, 300);
+            formatPropertiesTabPage.chkDisplayNumericValue.Location = new Point(8, 270);
+            formatPropertiesTabPage.grpWithUnit.Location = new Point(formatPropertiesTabPage.grpBxTextColor.Location.X, 300);
+            formatPropertiesTabPage.chkChangeFontWith.Visible = false;
+            formatPropertiesTabPage.lblTriggerDevice.Visible = false;
+            formatPropertiesTabPage.txtTriggerDevice.Visible = false;
+            formatPropertiesTabPage.btnTriggerDevice.Visible = false;
+            formatPropertiesTabPage.chkDisplayNumericValue.Visible = true;
+            formatPropertiesTabPage.chkDisplayCharactervalue.Visible = false;
+            formatPropertiesTabPage.chkWithUnit.Location = new Point(formatPropertiesTabPage.chkdisplaywithsametextandColr.Location.X, 300);
            
-            oq.grpWithUnit.Tag = "";
+            formatPropertiesTabPage.grpWithUnit.Tag = "";
             // Control states are applied again after the layout changes above and before the
             // format page events are subscribed.
             EnableDisableControlsOfFormatTab();
@@ -425,20 +425,20 @@ namespace WindOINV3.DialogEventHandlers
             else
                 EnableDisableWithUnitGroupControls(false);
             base.SetFormatPageInformation();
-            SetCheckedStatusofCheckboxControl(oq.chkWithUnit, newPartLabelCDC.WithUnit);
+            SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkWithUnit, newPartLabelCDC.WithUnit);
             // Initial selection of size and style cmb boxes
-            oq.FontCmbBx.SelectedIndex = newPartLabelCDC.FontIndex;
+            formatPropertiesTabPage.FontCmbBx.SelectedIndex = newPartLabelCDC.FontIndex;
             // The font handler is called directly so that the size, style and magnification
             // controls are in step before the size index below is applied.
-            FontCmbBxSelectedIndexChanged(oq.FontCmbBx, new EventArgs());
+            FontCmbBxSelectedIndexChanged(formatPropertiesTabPage.FontCmbBx, new EventArgs());
 
             if (!CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
             {
-                oq.SizeCmbEx.SelectedIndex = newPartLabelCDC.FontSizeIndex;
+                formatPropertiesTabPage.SizeCmbEx.SelectedIndex = newPartLabelCDC.FontSizeIndex;
                 // Outside outline font mode, the text style is taken from the original part rather
                 // than the local copy.
                 newPartLabelCDC.TextStyle = NumericalInputCDC_Original.TextStyle;
-                SetStyleCmbBxSelection(oq.StyleCmdEx);
+                SetStyleCmbBxSelection(formatPropertiesTabPage.StyleCmdEx);
             }
             UpdateWindowsFontInformation();
             
@@ -452,90 +452,90 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="e">The eevent arguments</param>
         protected override void FontCmbBxSelectedIndexChanged(object sender, EventArgs e)
         {
-            newPartLabelCDC.FontIndex = oq.FontCmbBx.SelectedIndex;
+            newPartLabelCDC.FontIndex = formatPropertiesTabPage.FontCmbBx.SelectedIndex;
             newPartLabelCDC.FontType = CDC.Helper.GetNumericalFontTypeByFontIndex(newPartLabelCDC.FontIndex);
-            if (oq.FontCmbBx.SelectedItem != null)
-                SetFontInfo(oq.FontCmbBx.SelectedItem);
+            if (formatPropertiesTabPage.FontCmbBx.SelectedItem != null)
+                SetFontInfo(formatPropertiesTabPage.FontCmbBx.SelectedItem);
             // The Windows font index comes from the helper, not from a fixed number. That entry
             // enables the Windows font panel and disables size, style and magnification.
-            bool isWindowsFont = (oq.FontCmbBx.SelectedIndex == CDC.Helper.GetWinFtIndexOfNumInputNumDisplay()) ? true : false;
-            oq.textWindowsFontGrpPnl.Enabled = isWindowsFont;
+            bool isWindowsFont = (formatPropertiesTabPage.FontCmbBx.SelectedIndex == CDC.Helper.GetWinFtIndexOfNumInputNumDisplay()) ? true : false;
+            formatPropertiesTabPage.textWindowsFontGrpPnl.Enabled = isWindowsFont;
             bool isOutlineFont = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled();
             // Index 0, no selection and the Windows font share one layout. In it, outline mode
             // shows a numeric size input in place of the size combo and the magnification combos.
-            if (oq.FontCmbBx.SelectedIndex == 0 || oq.FontCmbBx.SelectedIndex == -1 || oq.FontCmbBx.SelectedIndex == CDC.Helper.GetWinFtIndexOfNumInputNumDisplay())
+            if (formatPropertiesTabPage.FontCmbBx.SelectedIndex == 0 || formatPropertiesTabPage.FontCmbBx.SelectedIndex == -1 || formatPropertiesTabPage.FontCmbBx.SelectedIndex == CDC.Helper.GetWinFtIndexOfNumInputNumDisplay())
             {
-                oq.lblMagnification.Visible = !isOutlineFont;
-                oq.lblMagnificationH.Visible = !isOutlineFont;
-                oq.magnificationHcmbBx.Visible = !isOutlineFont;
-                oq.magnificationWcmbBx.Visible = !isOutlineFont;
-                oq.SizeCmbEx.Visible = !isOutlineFont;
-                oq.lblSize.Visible = !isOutlineFont;
-                oq.lblStyle.Visible = !isOutlineFont;
-                oq.SizeIntegerInput.Visible = isOutlineFont;
-                oq.labelSizeForNumUpDown.Visible = isOutlineFont;
+                formatPropertiesTabPage.lblMagnification.Visible = !isOutlineFont;
+                formatPropertiesTabPage.lblMagnificationH.Visible = !isOutlineFont;
+                formatPropertiesTabPage.magnificationHcmbBx.Visible = !isOutlineFont;
+                formatPropertiesTabPage.magnificationWcmbBx.Visible = !isOutlineFont;
+                formatPropertiesTabPage.SizeCmbEx.Visible = !isOutlineFont;
+                formatPropertiesTabPage.lblSize.Visible = !isOutlineFont;
+                formatPropertiesTabPage.lblStyle.Visible = !isOutlineFont;
+                formatPropertiesTabPage.SizeIntegerInput.Visible = isOutlineFont;
+                formatPropertiesTabPage.labelSizeForNumUpDown.Visible = isOutlineFont;
                 
-                oq.lblStyle.Enabled = !isOutlineFont;
-                oq.lblSize.Enabled = !isOutlineFont;
+                formatPropertiesTabPage.lblStyle.Enabled = !isOutlineFont;
+                formatPropertiesTabPage.lblSize.Enabled = !isOutlineFont;
                 EnableDisableMagnificationControls((!isWindowsFont) && (!isOutlineFont));
                 // No selection on a group property means its members use different fonts, so the
                 // size controls are disabled.
-                if (oq.FontCmbBx.SelectedIndex == -1 && newPartLabelCDC.IsGroupObjectProperty)
+                if (formatPropertiesTabPage.FontCmbBx.SelectedIndex == -1 && newPartLabelCDC.IsGroupObjectProperty)
                 {
                     if (isOutlineFont)
                     {
-                        oq.SizeIntegerInput.Enabled = false;
-                        oq.labelSizeForNumUpDown.Enabled = false;
+                        formatPropertiesTabPage.SizeIntegerInput.Enabled = false;
+                        formatPropertiesTabPage.labelSizeForNumUpDown.Enabled = false;
                     }
                     else
                     {
                         DisableFormatTabControlsForGroupObjects();
                     }
                 }
-                oq.SizeCmbEx.Enabled = (!isWindowsFont) && (!isOutlineFont);
-                oq.lblSize.Enabled = (!isWindowsFont) && (!isOutlineFont);
-                oq.StyleCmdEx.Enabled = (!isWindowsFont) && (!isOutlineFont);
-                oq.lblStyle.Enabled = (!isWindowsFont) && (!isOutlineFont);
+                formatPropertiesTabPage.SizeCmbEx.Enabled = (!isWindowsFont) && (!isOutlineFont);
+                formatPropertiesTabPage.lblSize.Enabled = (!isWindowsFont) && (!isOutlineFont);
+                formatPropertiesTabPage.StyleCmdEx.Enabled = (!isWindowsFont) && (!isOutlineFont);
+                formatPropertiesTabPage.lblStyle.Enabled = (!isWindowsFont) && (!isOutlineFont);
 
-                oq.SizeIntegerInput.Enabled = (!isWindowsFont) && (isOutlineFont);
-                oq.labelSizeForNumUpDown.Enabled = (!isWindowsFont) && (isOutlineFont);
+                formatPropertiesTabPage.SizeIntegerInput.Enabled = (!isWindowsFont) && (isOutlineFont);
+                formatPropertiesTabPage.labelSizeForNumUpDown.Enabled = (!isWindowsFont) && (isOutlineFont);
             }
             else
             {
                 // Every other font uses the numeric size input, placed where the magnification
                 // combos were.
-                oq.SizeIntegerInput.Visible = true;
-                oq.SizeIntegerInput.Location = oq.magnificationWcmbBx.Location;
-                oq.lblMagnification.Visible = false;
-                oq.lblMagnificationH.Visible = false;
-                oq.magnificationHcmbBx.Visible = false;
-                oq.magnificationWcmbBx.Visible = false;
+                formatPropertiesTabPage.SizeIntegerInput.Visible = true;
+                formatPropertiesTabPage.SizeIntegerInput.Location = formatPropertiesTabPage.magnificationWcmbBx.Location;
+                formatPropertiesTabPage.lblMagnification.Visible = false;
+                formatPropertiesTabPage.lblMagnificationH.Visible = false;
+                formatPropertiesTabPage.magnificationHcmbBx.Visible = false;
+                formatPropertiesTabPage.magnificationWcmbBx.Visible = false;
 
-                oq.SizeCmbEx.Enabled = false;
-                oq.SizeCmbEx.Visible = false;
-                oq.lblSize.Visible = false;
-                oq.labelSizeForNumUpDown.Visible=true;
-                oq.labelSizeForNumUpDown.Location = oq.lblMagnification.Location;
+                formatPropertiesTabPage.SizeCmbEx.Enabled = false;
+                formatPropertiesTabPage.SizeCmbEx.Visible = false;
+                formatPropertiesTabPage.lblSize.Visible = false;
+                formatPropertiesTabPage.labelSizeForNumUpDown.Visible=true;
+                formatPropertiesTabPage.labelSizeForNumUpDown.Location = formatPropertiesTabPage.lblMagnification.Location;
 
-                oq.StyleCmdEx.Enabled = false;
-                oq.lblStyle.Visible = !WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled();
+                formatPropertiesTabPage.StyleCmdEx.Enabled = false;
+                formatPropertiesTabPage.lblStyle.Visible = !WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled();
 
-                oq.lblStyle.Enabled = false;
+                formatPropertiesTabPage.lblStyle.Enabled = false;
 
                
-                oq.SizeIntegerInput.Enabled = true;
-                oq.labelSizeForNumUpDown.Enabled = true;
+                formatPropertiesTabPage.SizeIntegerInput.Enabled = true;
+                formatPropertiesTabPage.labelSizeForNumUpDown.Enabled = true;
             }
             // After a font change the size and style combos go back to their first entry. A group
             // whose members use mixed fonts keeps its combos as they are.
-            if (!newPartLabelCDC.IsGroupObjectProperty || (newPartLabelCDC.IsGroupObjectProperty && oq.FontCmbBx.SelectedIndex != -1))
+            if (!newPartLabelCDC.IsGroupObjectProperty || (newPartLabelCDC.IsGroupObjectProperty && formatPropertiesTabPage.FontCmbBx.SelectedIndex != -1))
             {
                 if(!CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
                 {
-                    if (oq.StyleCmdEx.Items.Count > 0)
-                        oq.StyleCmdEx.SelectedIndex = 0;
-                    if (oq.SizeCmbEx.Items.Count > 0)
-                        oq.SizeCmbEx.SelectedIndex = 0;
+                    if (formatPropertiesTabPage.StyleCmdEx.Items.Count > 0)
+                        formatPropertiesTabPage.StyleCmdEx.SelectedIndex = 0;
+                    if (formatPropertiesTabPage.SizeCmbEx.Items.Count > 0)
+                        formatPropertiesTabPage.SizeCmbEx.SelectedIndex = 0;
                 }
                
             }
@@ -563,58 +563,58 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Every control on the format page is hidden first, and only the font, size, style,
             // magnification, alignment and color controls are shown again.
-            foreach (Control tempControl in oq.Controls)
+            foreach (Control tempControl in formatPropertiesTabPage.Controls)
             {
                 tempControl.Visible = false;
             }
 
-            oq.lblMagnification.Visible = true;
-            oq.lblMagnification.Enabled = true;
+            formatPropertiesTabPage.lblMagnification.Visible = true;
+            formatPropertiesTabPage.lblMagnification.Enabled = true;
 
-            oq.FontCmbBx.Visible = true;
-            oq.FontCmbBx.Enabled = true;
+            formatPropertiesTabPage.FontCmbBx.Visible = true;
+            formatPropertiesTabPage.FontCmbBx.Enabled = true;
 
-            oq.lblFont.Visible = true;
-            oq.lblFont.Enabled = true;
+            formatPropertiesTabPage.lblFont.Visible = true;
+            formatPropertiesTabPage.lblFont.Enabled = true;
 
-            oq.SizeCmbEx.Visible = true;
-            oq.SizeCmbEx.Enabled = true;
+            formatPropertiesTabPage.SizeCmbEx.Visible = true;
+            formatPropertiesTabPage.SizeCmbEx.Enabled = true;
 
-            oq.lblSize.Visible = true;
-            oq.lblSize.Enabled = true;
+            formatPropertiesTabPage.lblSize.Visible = true;
+            formatPropertiesTabPage.lblSize.Enabled = true;
 
-            oq.lblMagnificationH.Visible = true;
-            oq.lblMagnificationH.Enabled = true;
+            formatPropertiesTabPage.lblMagnificationH.Visible = true;
+            formatPropertiesTabPage.lblMagnificationH.Enabled = true;
 
-            oq.magnificationHcmbBx.Visible = true;
-            oq.magnificationHcmbBx.Enabled = true;
+            formatPropertiesTabPage.magnificationHcmbBx.Visible = true;
+            formatPropertiesTabPage.magnificationHcmbBx.Enabled = true;
 
-            oq.magnificationWcmbBx.Visible = true;
-            oq.magnificationWcmbBx.Enabled = true;
+            formatPropertiesTabPage.magnificationWcmbBx.Visible = true;
+            formatPropertiesTabPage.magnificationWcmbBx.Enabled = true;
 
-            oq.StyleCmdEx.Visible = true;
-            oq.StyleCmdEx.Enabled = true;
+            formatPropertiesTabPage.StyleCmdEx.Visible = true;
+            formatPropertiesTabPage.StyleCmdEx.Enabled = true;
 
-            oq.lblStyle.Visible = true;
-            oq.lblStyle.Enabled = true;
+            formatPropertiesTabPage.lblStyle.Visible = true;
+            formatPropertiesTabPage.lblStyle.Enabled = true;
 
 
-            oq.AlignTextHorizantalCmbX.Enabled = true;
-            oq.lblAligntext.Visible = true;
-            oq.lblAligntextHorizontal.Enabled = true;
+            formatPropertiesTabPage.AlignTextHorizantalCmbX.Enabled = true;
+            formatPropertiesTabPage.lblAligntext.Visible = true;
+            formatPropertiesTabPage.lblAligntextHorizontal.Enabled = true;
 
-            oq.lbltextColor.Enabled = true;
+            formatPropertiesTabPage.lbltextColor.Enabled = true;
             // The text id input is kept disabled here.
-            oq.TextIdIntegerInput.Enabled = false;
+            formatPropertiesTabPage.TextIdIntegerInput.Enabled = false;
 
-            oq.lblAligntext.Location = oq.lblAligntextVertical.Location;
-            oq.AlignTextHorizantalCmbX.Location = oq.AlignTextVerticalCmbX.Location;
-            oq.cmbAlignText.Visible = true;
+            formatPropertiesTabPage.lblAligntext.Location = formatPropertiesTabPage.lblAligntextVertical.Location;
+            formatPropertiesTabPage.AlignTextHorizantalCmbX.Location = formatPropertiesTabPage.AlignTextVerticalCmbX.Location;
+            formatPropertiesTabPage.cmbAlignText.Visible = true;
             SetTextColorVisibility(false);
-            oq.lbltextColor.Location = new Point(21, 135);
-            oq.customClrPkrTextColorF.Location = new Point(153, 135);
+            formatPropertiesTabPage.lbltextColor.Location = new Point(21, 135);
+            formatPropertiesTabPage.customClrPkrTextColorF.Location = new Point(153, 135);
 
-            oq.textWindowsFontGrpPnl.Visible = true;
+            formatPropertiesTabPage.textWindowsFontGrpPnl.Visible = true;
         }
         /// <summary>
         /// This method is used to save data of dialog controls in CDC from general tab page
@@ -974,8 +974,8 @@ namespace WindOINV3.DialogEventHandlers
                         OnInputFloatingPoint();
                         EnableDisableControls(blEnable);
                         numericalInputPropertiesGeneralTabPage.chkDisplayPlusPoint.Enabled = true;
-                        oq.clrPcrDisplayMode.Enabled = true;
-                        oq.chkDisplayNumericValue.Enabled = true;
+                        formatPropertiesTabPage.clrPcrDisplayMode.Enabled = true;
+                        formatPropertiesTabPage.chkDisplayNumericValue.Enabled = true;
                         EnableDisableOptionTabControl(true);
                         break;
                     }
@@ -988,8 +988,8 @@ namespace WindOINV3.DialogEventHandlers
                         numericalInputPropertiesGeneralTabPage.DigitNumericInput.MaxValue = 10;
                         numericalInputPropertiesGeneralTabPage.DigitNumericInput.Value = 10;
                         EnableDisableControls(blEnable);
-                        oq.clrPcrDisplayMode.Enabled = false;
-                        oq.chkDisplayNumericValue.Enabled = true;
+                        formatPropertiesTabPage.clrPcrDisplayMode.Enabled = false;
+                        formatPropertiesTabPage.chkDisplayNumericValue.Enabled = true;
                         EnableDisableOptionTabControl(true);
                     }
                     break;
@@ -1003,8 +1003,8 @@ namespace WindOINV3.DialogEventHandlers
                         numericalInputPropertiesGeneralTabPage.DigitNumericInput.MaxValue = 10;
                         numericalInputPropertiesGeneralTabPage.DigitNumericInput.Value = 10;
                         EnableDisableControls(blEnable);
-                        oq.clrPcrDisplayMode.Enabled = true;
-                        oq.chkDisplayNumericValue.Enabled = false;
+                        formatPropertiesTabPage.clrPcrDisplayMode.Enabled = true;
+                        formatPropertiesTabPage.chkDisplayNumericValue.Enabled = false;
                         EnableDisableOptionTabControl(false);
 
                     }
@@ -1413,8 +1413,8 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (partObjectPropertiesDialog.tabControl1.Tabs.Contains(formatTbItem))
                 {
-                    oq.chkWithUnit.Visible = false;
-                    oq.grpWithUnit.Visible = false;
+                    formatPropertiesTabPage.chkWithUnit.Visible = false;
+                    formatPropertiesTabPage.grpWithUnit.Visible = false;
                     ShowHideColorAndBlinkControls(false);
                 }
             }
@@ -1432,19 +1432,19 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 if (partObjectPropertiesDialog.tabControl1.Tabs.Contains(formatTbItem))
                 {
-                    oq.grpWithUnit.Visible = true;
-                    oq.chkWithUnit.Visible = true;
+                    formatPropertiesTabPage.grpWithUnit.Visible = true;
+                    formatPropertiesTabPage.chkWithUnit.Visible = true;
                     ShowHideColorAndBlinkControls(true);
-                    if (!oq.chkWithUnit.Checked)
+                    if (!formatPropertiesTabPage.chkWithUnit.Checked)
                     {
-                        oq.btnTextID.Enabled = false;
-                        oq.lblText.Enabled = false;
-                        oq.lblTextID.Enabled = false;
+                        formatPropertiesTabPage.btnTextID.Enabled = false;
+                        formatPropertiesTabPage.lblText.Enabled = false;
+                        formatPropertiesTabPage.lblTextID.Enabled = false;
                     }
-                    oq.grpWithUnit.Location = new Point(oq.grpWithUnit.Location.X, 280);
-                    oq.chkWithUnit.Location = new Point(oq.grpWithUnit.Location.X + 5, 271);
-                    oq.chkDisplayNumericValue.Size = new Size(200, 23);
-                    oq.chkDisplayNumericValue.Location = new Point(oq.grpWithUnit.Location.X, 240);
+                    formatPropertiesTabPage.grpWithUnit.Location = new Point(formatPropertiesTabPage.grpWithUnit.Location.X, 280);
+                    formatPropertiesTabPage.chkWithUnit.Location = new Point(formatPropertiesTabPage.grpWithUnit.Location.X + 5, 271);
+                    formatPropertiesTabPage.chkDisplayNumericValue.Size = new Size(200, 23);
+                    formatPropertiesTabPage.chkDisplayNumericValue.Location = new Point(formatPropertiesTabPage.grpWithUnit.Location.X, 240);
                 }
             }
         }
@@ -1459,9 +1459,9 @@ namespace WindOINV3.DialogEventHandlers
             numericalInputPropertiesGeneralTabPage.chkFocusMovedENT.Visible = isVisible;
             numericalInputPropertiesGeneralTabPage.chkUpdateDispayENT.Visible = isVisible;
             numericalInputPropertiesGeneralTabPage.chkAutomatically.Visible = isVisible;
-            oq.grpWithUnit.Visible = isVisible;
-            oq.chkWithUnit.Visible = isVisible;
-            oq.chkDisplayNumericValue.Visible = isVisible;
+            formatPropertiesTabPage.grpWithUnit.Visible = isVisible;
+            formatPropertiesTabPage.chkWithUnit.Visible = isVisible;
+            formatPropertiesTabPage.chkDisplayNumericValue.Visible = isVisible;
         }
 
         private void SetDialogInfo()
@@ -1884,7 +1884,7 @@ namespace WindOINV3.DialogEventHandlers
                     selectedComponent.Width = NumericalInputCDC_LocalCopy.ptEnd.X - NumericalInputCDC_LocalCopy.ptStart.X;
                     selectedComponent.Height = NumericalInputCDC_LocalCopy.ptEnd.Y - NumericalInputCDC_LocalCopy.ptStart.Y;
                     // The layer order is restored from the value captured in the constructor.
-                    selectedComponent.LayerOrder = os;
+                    selectedComponent.LayerOrder = layerOrderFrontBack;
                     WNVScreenEntityManager.Default.SetLastSelectedProperties(newPartLabelCDC.EntityType, newPartLabelCDC);
                     WNVScreenEntityManager.Default.UpdateTextIdUsedDictionaryForPartObject(newPartLabelCDC, initialPartLabelCDC);
                     UpdateSecurityTabDataInComponent(((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)selectedComponent).partDataCDC,IsShowInputColumn);

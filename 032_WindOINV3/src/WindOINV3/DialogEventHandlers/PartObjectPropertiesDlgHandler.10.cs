@@ -117,10 +117,10 @@ namespace WindOINV3.DialogEventHandlers
 				ButtonX btn = sender as ButtonX;
 				WindowsFontCDC iCDC = new WindowsFontCDC();
 
-				// The oq text-font button and the OFF button both edit the OFF font, so a
+				// The formatPropertiesTabPage text-font button and the OFF button both edit the OFF font, so a
 				// single-font layout stores its font in WinFontOFFCDC. A button matching neither
 				// leaves iCDC as a fresh WindowsFontCDC.
-				if ((this.oq != null && string.Equals(btn.Name, this.oq.textWindowsFontChangeBtn.Name))
+				if ((this.formatPropertiesTabPage != null && string.Equals(btn.Name, this.formatPropertiesTabPage.textWindowsFontChangeBtn.Name))
 				        || string.Equals(btn.Name, this.registrationTextPropertiesTabPage.offTextWindowsFontChangeBtn.Name))
 				{
 					iCDC = (WindowsFontCDC)this.newPartLabelCDC.WinFontOFFCDC.Clone();
@@ -155,15 +155,15 @@ namespace WindOINV3.DialogEventHandlers
 
 					iCDC.IsModified = true;
 
-					if ((this.oq != null && string.Equals(btn.Name, this.oq.textWindowsFontChangeBtn.Name))
+					if ((this.formatPropertiesTabPage != null && string.Equals(btn.Name, this.formatPropertiesTabPage.textWindowsFontChangeBtn.Name))
 					        || string.Equals(btn.Name, this.registrationTextPropertiesTabPage.offTextWindowsFontChangeBtn.Name))
 					{
 						// A clone is stored so that the later ON assignment and the stored OFF
 						// font never share one instance.
 						this.newPartLabelCDC.WinFontOFFCDC = (WindowsFontCDC)iCDC.Clone();
-						// The oq layout refreshes its single font display, while the registration
+						// The formatPropertiesTabPage layout refreshes its single font display, while the registration
 						// tab refreshes only the OFF display.
-						if (this.oq != null && string.Equals(btn.Name, this.oq.textWindowsFontChangeBtn.Name))
+						if (this.formatPropertiesTabPage != null && string.Equals(btn.Name, this.formatPropertiesTabPage.textWindowsFontChangeBtn.Name))
 						{
 							this.UpdateWindowsFontInformation();
 						}
@@ -175,8 +175,8 @@ namespace WindOINV3.DialogEventHandlers
 
 					// The ON font receives the same chosen font when the ON button was used, or
 					// when SetByState is State0 or State2 even if the OFF button was used, so one
-					// selection then sets both states. Only the non-oq layout takes this path.
-					if ((this.oq == null)
+					// selection then sets both states. Only the non-formatPropertiesTabPage layout takes this path.
+					if ((this.formatPropertiesTabPage == null)
 					        && (string.Equals(btn.Name, this.registrationTextPropertiesTabPage.onTextWindowsFontChangeBtn.Name)
 					        || this.newPartLabelCDC.SetByState == eCheckState.State0 || this.newPartLabelCDC.SetByState == eCheckState.State2))
 					{

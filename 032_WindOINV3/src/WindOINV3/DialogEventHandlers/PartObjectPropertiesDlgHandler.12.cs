@@ -490,7 +490,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
             }
 
-            this.SetFrontLayerForOptionTab(os);
+            this.SetFrontLayerForOptionTab(layerOrderFrontBack);
         }
 
         /// <summary>

@@ -473,10 +473,10 @@ namespace WindOINV3.DialogEventHandlers
             if(newPartLabelCDC.EntityType == eEntityType.CDC_PART_OBJ_LABEL_STRING_56OF ||
                    newPartLabelCDC.EntityType == eEntityType.CDC_PART_OBJ_LABEL_STRING_67XF)
             {
-                oq.textWindowsFontFontValueLbl.Text = this.newPartLabelCDC.WinFontOFFCDC.FaceName;
-                oq.textWindowsFontSizeValueLbl.Text = this.newPartLabelCDC.WinFontOFFCDC.Size;
+                formatPropertiesTabPage.textWindowsFontFontValueLbl.Text = this.newPartLabelCDC.WinFontOFFCDC.FaceName;
+                formatPropertiesTabPage.textWindowsFontSizeValueLbl.Text = this.newPartLabelCDC.WinFontOFFCDC.Size;
                 // StyleName is passed as a string, so this line requires StyleName to be non-null.
-                oq.textWindowsFontStyleValueLbl.Text = Helper.GetWindowsFontStyle(this.newPartLabelCDC.WinFontOFFCDC.StyleName.ToString());
+                formatPropertiesTabPage.textWindowsFontStyleValueLbl.Text = Helper.GetWindowsFontStyle(this.newPartLabelCDC.WinFontOFFCDC.StyleName.ToString());
             }
         }
         /// <summary>

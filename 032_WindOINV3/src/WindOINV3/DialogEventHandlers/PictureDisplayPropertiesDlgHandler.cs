@@ -69,7 +69,7 @@ namespace WindOINV3.DialogEventHandlers {
             this.entityID = selectedComponent.EntityID;
 
             //Set the layer order on the screen which is the screen's Z orded
-            this.os = selectedComponent.LayerOrder;
+            this.layerOrderFrontBack = selectedComponent.LayerOrder;
 
             // The dialog edits a clone, so Cancel or closing the window leaves the part's data
             // untouched. The clone is handed to the component only after every check on OK has
@@ -302,7 +302,7 @@ namespace WindOINV3.DialogEventHandlers {
                         selectedComponent.Width = pictureDisplayCDC_LocalCopy.ptEnd.X - pictureDisplayCDC_LocalCopy.ptStart.X + 1;
                         selectedComponent.Height = pictureDisplayCDC_LocalCopy.ptEnd.Y - pictureDisplayCDC_LocalCopy.ptStart.Y + 1;
                         // This restores the layer order captured when the dialog opened.
-                        selectedComponent.LayerOrder = os;
+                        selectedComponent.LayerOrder = layerOrderFrontBack;
                         UpdateSecurityTabDataInComponent(selectedComponent.partDataCDC, IsShowInputColumn);
                         selectedComponent.partDataCDC.IsOkButtonClickedOnDialog = true;
                         // Trigger condition registrations made while editing are committed only on

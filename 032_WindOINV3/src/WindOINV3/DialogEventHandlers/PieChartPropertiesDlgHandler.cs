@@ -51,7 +51,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             selectedComponent = (PartObjectComponent)component;
             entityID = selectedComponent.EntityID;
-            os = selectedComponent.LayerOrder;
+            layerOrderFrontBack = selectedComponent.LayerOrder;
             pieChartCDC_LocalCopy = selectedComponent.partDataCDC as PieChartCDC;
             // The part's own data object is replaced by a clone so that edits made in the dialog
             // leave the part untouched until OK succeeds; the original reference is kept
@@ -408,7 +408,7 @@ namespace WindOINV3.DialogEventHandlers
                     selectedComponent.EndPoint = new Point(pieChartCDC_LocalCopy.ptEnd.X, pieChartCDC_LocalCopy.ptEnd.Y);
                     selectedComponent.Width = pieChartCDC_LocalCopy.ptEnd.X - pieChartCDC_LocalCopy.ptStart.X;
                     selectedComponent.Height = pieChartCDC_LocalCopy.ptEnd.Y - pieChartCDC_LocalCopy.ptStart.Y;
-                    selectedComponent.LayerOrder = os;
+                    selectedComponent.LayerOrder = layerOrderFrontBack;
 
                     // The part's data object is replaced only if the grid and child checks passed;
                     // otherwise the dialog stays open with the local copy still editable.

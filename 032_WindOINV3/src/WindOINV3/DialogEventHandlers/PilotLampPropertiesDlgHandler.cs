@@ -32,7 +32,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             selectedComponent = (Data.DataObjects.PartObjectComponent)component;
             entityID = selectedComponent.EntityID;
-            os = selectedComponent.LayerOrder;
+            layerOrderFrontBack = selectedComponent.LayerOrder;
             // The dialog edits a clone, so the part's live data stays unchanged until OK succeeds.
             // The original is kept separately from that clone.
             pilotLampCDC_LocalCopy = (PilotLampCDC)((selectedComponent as ShapeComponent).partDataCDC as PilotLampCDC).Clone();
@@ -291,7 +291,7 @@ namespace WindOINV3.DialogEventHandlers
                         // The layer order saved when the dialog opened is put back here. This
                         // keeps the part at the same place in the stacking order after its data
                         // object is replaced.
-                        selectedComponent.LayerOrder = os;
+                        selectedComponent.LayerOrder = layerOrderFrontBack;
                         ScreenEntityManager.WNVScreenEntityManager.Default.UpdateTextIdUsedDictionaryForPartObject(newPartLabelCDC, initialPartLabelCDC);
                         UpdateSecurityTabDataInComponent(selectedComponent.partDataCDC, IsShowInputColumn);
                         // This flag was cleared in Init. It becomes true only on this successful

@@ -73,7 +73,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             selectedComponent = (PartObjectComponent)component;
             this.entityID = selectedComponent.EntityID;
-            this.os = selectedComponent.LayerOrder;
+            this.layerOrderFrontBack = selectedComponent.LayerOrder;
             // The dialog edits a clone, so Cancel or a failed validation leaves the component's
             // own CDC untouched; it is swapped in only when OK succeeds.
             printButtonCDC_LocalCopy = (PrintButtonCDC)((selectedComponent as ShapeComponent).partDataCDC as PrintButtonCDC).Clone();
@@ -270,7 +270,7 @@ namespace WindOINV3.DialogEventHandlers
                         selectedComponent.Height = printButtonCDC_LocalCopy.ptEnd.Y - printButtonCDC_LocalCopy.ptStart.Y + 1;
                         // Restores the layer order captured in the constructor, so edits in the
                         // dialog cannot move the part between layers.
-                        selectedComponent.LayerOrder = os;
+                        selectedComponent.LayerOrder = layerOrderFrontBack;
                         WNVScreenEntityManager.Default.UpdateTextIdUsedDictionaryForPartObject(newPartLabelCDC, this.initialPartLabelCDC);
                         UpdateSecurityTabDataInComponent((selectedComponent as ShapeComponent).partDataCDC, IsShowInputColumn);
                         (selectedComponent as ShapeComponent).partDataCDC.IsOkButtonClickedOnDialog = true;

@@ -147,13 +147,13 @@ namespace WindOINV3.DialogEventHandlers
             if (this.projectSettingDialog.chkUseSystemWebPage.Checked)
             {
                 WebPageCDC systemWebPageCDC = new WebPageCDC();
-                systemWebPageCDC.FileName = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PROJECT_SETTINGS_WEBSERVER_DEFAULT_SHOWING_PAGE_HOME_50");
+                systemWebPageCDC.FileName = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PROJECT_SETTINGS_WEBSERVER_DEFAULT_SHOWING_PAGE_HOME_50");
                 webPageCDCList.Add(systemWebPageCDC);
                 
                 if (!this.projectSettingDialog.rbDisable.Checked)
                 {
                     systemWebPageCDC = new WebPageCDC();
-                    systemWebPageCDC.FileName = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PROJECT_SETTINGS_WEBSERVER_DEFAULT_SHOWING_PAGE_MONITOR_50");
+                    systemWebPageCDC.FileName = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PROJECT_SETTINGS_WEBSERVER_DEFAULT_SHOWING_PAGE_MONITOR_50");
                     webPageCDCList.Add(systemWebPageCDC);
                 }
                 

@@ -238,7 +238,7 @@ namespace WindOINV3.DialogEventHandlers
            // REQ-2112059_WebServerCharConv End
             sntpTab = new SNTPTab();
             CreateTabPage(ref this.sntpTabItem, ref this.sntpTabCtrlPanel, sntpTab);
-            this.sntpTabItem.Text = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PROJECT_SETTINGS_SNTP_TIME_TAB_50");
+            this.sntpTabItem.Text = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PROJECT_SETTINGS_SNTP_TIME_TAB_50");
             this.projectSettingDialog.tabScreenProperties.Tabs.Add(this.sntpTabItem);
             // SNTP and industrial network settings are loaded even when the tab is then hidden for
             // the panel type.
@@ -247,14 +247,14 @@ namespace WindOINV3.DialogEventHandlers
 
             openNetworkTab = new OpenNetworkTab();
             CreateTabPage(ref this.openNetworkTabItem, ref this.bacnetTabCtrlPanel, openNetworkTab);
-            this.openNetworkTabItem.Text = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PROJECT_SETTINGS_INDUSTRIAL_ETHERNET_TAB_TITLE_50");
+            this.openNetworkTabItem.Text = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PROJECT_SETTINGS_INDUSTRIAL_ETHERNET_TAB_TITLE_50");
             this.projectSettingDialog.tabScreenProperties.Tabs.Add(this.openNetworkTabItem);
             
             InitialOpenNetworkSetting();
             this.openNetworkTabItem.Visible = MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsBacnetEnabled();
 
             // localized the field text from MultiLanguage
-            ResourceManagement.MultiLanguage.Default.UpdateStrings(this.projectSettingDialog);
+            WindLDR.Globals.ResourceManagement.MultiLanguage.Default.UpdateStrings(this.projectSettingDialog);
 
             //Set IME mode for device control input
             this.SetDeviceImeModeFromAutoChangeIME();

@@ -459,31 +459,31 @@ namespace WindOINV3.DialogEventHandlers
                     if (emailServerFunctionCDC.IsHostNameChecked == eCheckState.E_UNCHECKED && emailServerFunctionCDC.SMTPServerAddress == "0.0.0.0")
                     {
                         controllerName = "SMTP_SERVER";
-                        errorMessage = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG3_50");
+                        errorMessage = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG3_50");
                         isValid = false;
                     }
                     else if (emailServerFunctionCDC.IsHostNameChecked == eCheckState.E_CHECKED && string.IsNullOrEmpty(emailServerFunctionCDC.HostName))
                     {
                         controllerName = "HOST_NAME";
-                        errorMessage = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG3_50");
+                        errorMessage = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG3_50");
                         isValid = false;
                     }
                     else if (emailServerFunctionCDC.IsHostNameChecked == eCheckState.E_CHECKED && !string.IsNullOrEmpty(emailServerFunctionCDC.HostName) && !regex.IsMatch(emailServerFunctionCDC.HostName))
                     {
                         controllerName = "HOST_NAME";
-                        errorMessage = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_TAB_INVALID_HOST_NAME_50");
+                        errorMessage = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_TAB_INVALID_HOST_NAME_50");
                         isValid = false;
                     }
                     else if (string.IsNullOrEmpty(emailServerFunctionCDC.SenderEmailAddress))
                     {
                         controllerName = "SENDER_EMAIL_ADDRESS";
-                        errorMessage = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG4_50");
+                        errorMessage = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG4_50");
                         isValid = false;
                     }
                     else if (string.IsNullOrEmpty(emailServerFunctionCDC.SenderName))
                     {
                         controllerName = "SENDER_NAME";
-                        errorMessage = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG5_50");
+                        errorMessage = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG5_50");
                         isValid = false;
                     }
                 }
@@ -496,13 +496,13 @@ namespace WindOINV3.DialogEventHandlers
                 if (string.IsNullOrEmpty(emailServerFunctionCDC.AccountName))
                 {
                     controllerName = "ACCOUNT_NAME";
-                    errorMessage = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG6_50");
+                    errorMessage = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG6_50");
                     isValid = false;
                 }
                 else if (string.IsNullOrEmpty(emailServerFunctionCDC.Password))
                 {
                     controllerName = "PASSWORD";
-                    errorMessage = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG7_50");
+                    errorMessage = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG7_50");
                     isValid = false;
                 }
             }
@@ -514,7 +514,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (!WNVHelperFunction.IsValidEmailString(emailServerFunctionCDC.SenderEmailAddress))
                 {
                     controllerName = "SENDER_EMAIL_ADDRESS";
-                    errorMessage = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG12_50");
+                    errorMessage = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG12_50");
                     isValid = false;
                 }
             }
@@ -540,7 +540,7 @@ namespace WindOINV3.DialogEventHandlers
                     //Select Open Network Tab
                     projectSettingDialog.tabScreenProperties.SelectedTab = openNetworkTabItem;
                     openNetworkTab.btnMQTTSetting.Focus();
-                    MessageBox.Show(ResourceManagement.XMLResourceManager.Default.GetMLString("BACNET_MQTT_EIP_OI_LINK_CONFLICT_ERROR"), "WindO/I-NV4", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("BACNET_MQTT_EIP_OI_LINK_CONFLICT_ERROR"), "WindO/I-NV4", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
                 if (isValidated && !CommonDelegateMQTT.IsAllDeviceValidOfMQTTTable(projectSettingCDC.MQTTTableLocal))
@@ -550,7 +550,7 @@ namespace WindOINV3.DialogEventHandlers
                     projectSettingDialog.tabScreenProperties.SelectedTab = openNetworkTabItem;
                     openNetworkTab.btnMQTTSetting.Focus();
 
-                    MessageBox.Show(ResourceManagement.XMLResourceManager.Default.GetMLString("MQTT_EXIST_ERROR"), "WindO/I-NV4", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("MQTT_EXIST_ERROR"), "WindO/I-NV4", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
                 if (isValidated && CurrentOITypeHelper.Instance.CurrentOIType.IsControlDeviceEnabled())
@@ -565,7 +565,7 @@ namespace WindOINV3.DialogEventHandlers
                         projectSettingDialog.tabScreenProperties.SelectedTab = openNetworkTabItem;
                         openNetworkTab.btnMQTTSetting.Focus();
 
-                        MessageBox.Show(string.Format(ResourceManagement.XMLResourceManager.Default.GetMLString("MQTT_MAX_CONTROL_DEVICE_ERROR"),
+                        MessageBox.Show(string.Format(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("MQTT_MAX_CONTROL_DEVICE_ERROR"),
                                                         hostDevicesCount.ToString(),
                                                         512.ToString()), "WindO/I-NV4", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }

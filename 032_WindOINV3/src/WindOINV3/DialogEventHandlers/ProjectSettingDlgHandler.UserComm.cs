@@ -7,6 +7,7 @@ using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
+using WindOINV3.Common;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.ProjectDB;

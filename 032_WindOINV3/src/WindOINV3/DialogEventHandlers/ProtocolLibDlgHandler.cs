@@ -13,6 +13,7 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV3.CDC;
+using WindOINV3.Common;
 using WindOINV3.Common.Factory;
 using WindOINV3.DialogManager;
 using WindOINV3.ProjectDB;

@@ -81,7 +81,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             this.selectedComponent = (PartObjectComponent)component;
             this.entityID = this.selectedComponent.EntityID;
-            this.os = this.selectedComponent.LayerOrder;
+            this.layerOrderFrontBack = this.selectedComponent.LayerOrder;
             // All edits go to a clone. The component's own data is replaced only in BtnOk_Click,
             // so Cancel discards changes.
             this.QRCodeDisplayCDC_LocalCopy = (QRCodeDisplayCDC)((ShapeComponent)this.selectedComponent).partDataCDC.Clone();
@@ -1442,7 +1442,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.selectedComponent.Width = this.QRCodeDisplayCDC_LocalCopy.ptEnd.X - this.QRCodeDisplayCDC_LocalCopy.ptStart.X;
                     this.selectedComponent.Height = this.QRCodeDisplayCDC_LocalCopy.ptEnd.Y - this.QRCodeDisplayCDC_LocalCopy.ptStart.Y;
                     // The layer order captured when the dialog opened is applied again.
-                    this.selectedComponent.LayerOrder = this.os;
+                    this.selectedComponent.LayerOrder = this.layerOrderFrontBack;
 
                     this.UpdateSecurityTabDataInComponent(((ShapeComponent)this.selectedComponent).partDataCDC, IsShowInputColumn);
                     ((ShapeComponent)this.selectedComponent).partDataCDC.IsOkButtonClickedOnDialog = true;						  

@@ -548,10 +548,10 @@ namespace WindOINV3.DialogEventHandlers
         private void SetOptionTabData()
         {
             optionPropertiesTabPage.chkNoCheckSound.Checked = (selectorSwitchCDCLocalCopy.NoTouchSound == CDC.eCheckState.E_CHECKED) ? true : false;
-            // The current layer order is kept in os and written back to the group and every child
+            // The current layer order is kept in layerOrderFrontBack and written back to the group and every child
             // in SetLayerOrder on OK.
-            this.os = selectedComponent.LayerOrder;
-            SetFrontLayerForOptionTab(os);
+            this.layerOrderFrontBack = selectedComponent.LayerOrder;
+            SetFrontLayerForOptionTab(layerOrderFrontBack);
         }
 
         private void SubscribeEvents()
@@ -998,10 +998,10 @@ namespace WindOINV3.DialogEventHandlers
         private void SetLayerOrder()
         {
             // The group and every child share the same layer order.
-            this.selectedComponent.LayerOrder = this.os;
+            this.selectedComponent.LayerOrder = this.layerOrderFrontBack;
             foreach (Common.IComponent item in (selectedComponent as Data.DataObjects.ShapeComponents.GroupComponent).ComponentList)
             {
-                item.LayerOrder = this.os;
+                item.LayerOrder = this.layerOrderFrontBack;
             }
         }        
         private void UpdateColorAndPattern()

@@ -58,13 +58,13 @@ namespace WindOINV3.DialogEventHandlers
             if (component is GroupComponent)
             {
                 this.selectedComponent = component as GroupComponent;
-                this.os = GetLayerForGroup(component as GroupComponent);
+                this.layerOrderFrontBack = GetLayerForGroup(component as GroupComponent);
                 isComplexComponent = true;
             }
             else
             {
                 this.selectedComponent = (VideoDisplayComponent)component;
-                this.os = this.selectedComponent.LayerOrder;
+                this.layerOrderFrontBack = this.selectedComponent.LayerOrder;
                 isComplexComponent = false;
             }
             this.entityID = this.selectedComponent.EntityID;
@@ -568,7 +568,7 @@ namespace WindOINV3.DialogEventHandlers
                         videoDisplayCDC = ((ShapeComponent)((GroupComponent)selectedComponent).ComponentList.Where(subComp => subComp.ComponentType == "VIDEODISPLAY").FirstOrDefault() as VideoDisplayComponent).partDataCDC as VideoDisplayCDC;
                     }
 
-                    this.selectedComponent.LayerOrder = os;
+                    this.selectedComponent.LayerOrder = layerOrderFrontBack;
                     if (selectedComponent is VideoDisplayComponent)
                     {
                         // A changed OFF image marks the part as user-changed. An existing true

@@ -35,7 +35,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.selectedComponent = component as PartObjectComponent;
 
                 this.entityID = this.selectedComponent.EntityID;
-                this.os = this.selectedComponent.LayerOrder;
+                this.layerOrderFrontBack = this.selectedComponent.LayerOrder;
 
                 // The dialog edits a clone, so pressing Cancel leaves the component's stored data
                 // untouched. The clone is written back to the component only in BtnOk_Click.
@@ -765,7 +765,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.selectedComponent.Width = (this.cdc_LocalCopy.ptEnd.X - this.cdc_LocalCopy.ptStart.X);
                     this.selectedComponent.Height = (this.cdc_LocalCopy.ptEnd.Y - this.cdc_LocalCopy.ptStart.Y);
                     // Restores the layer order read in the constructor.
-                    this.selectedComponent.LayerOrder = this.os;
+                    this.selectedComponent.LayerOrder = this.layerOrderFrontBack;
                     
                     // Code-Map: Update text Id used in the project collection -> WNVScreenEntityManager.Default.UpdateTextIdUsedDictionaryForPartObject(this.newPartLabelCDC, this.initialPartLabelCDC);
                     WNVScreenEntityManager.Default.UpdateTextIdUsedDictionaryForPartObject(this.newPartLabelCDC, this.initialPartLabelCDC);

@@ -139,12 +139,12 @@ namespace WindOINV3.Windows
             // A pilot lamp whose only problem is the empty-device error is not rejected. It falls
             // through and is saved like a valid condition. Every other invalid result shows the
             // message and leaves the part unchanged.
-            if (component.ComponentType != "PILOTLAMP" || isValid || errorMessage != ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_TRIGGER_EMPTY_DEVICE_ERROR_50"))
+            if (component.ComponentType != "PILOTLAMP" || isValid || errorMessage != WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_TRIGGER_EMPTY_DEVICE_ERROR_50"))
             {
                 if (!isValid)
                 {
                     MessageBox.Show(errorMessage,
-                                                   ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECT_LIST_50"),
+                                                   WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECT_LIST_50"),
                                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
@@ -185,21 +185,21 @@ namespace WindOINV3.Windows
             bool isValid = this.ValidateTriggerConditionOnOKClickForObjectList(ref condition, ref errorMessage, isVisible);
             if (!isValid)
             {
-                string emptyConditionError = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_TRIGGER_EMPTYCONDITION_ERROR_50");
+                string emptyConditionError = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_TRIGGER_EMPTYCONDITION_ERROR_50");
                 if (!string.IsNullOrEmpty(errorMessage))
                 {
                     // An empty-condition error on non-empty text means the text could not be
                     // parsed, so the more specific invalid-condition message is shown.
                     if (emptyConditionError == errorMessage && !string.IsNullOrEmpty(condition))
                     {
-                        MessageBox.Show(ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_TRIGGER_INVALIDCONDITION_ERROR_50"),
-                                        ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECT_LIST_50"),
+                        MessageBox.Show(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_TRIGGER_INVALIDCONDITION_ERROR_50"),
+                                        WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECT_LIST_50"),
                                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     else
                     {
                         MessageBox.Show(errorMessage,
-                                   ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECT_LIST_50"),
+                                   WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECT_LIST_50"),
                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     return;
@@ -339,16 +339,16 @@ namespace WindOINV3.Windows
             switch (group.GroupType)
             {
                 case GroupTypePartDrawing.CHECK_ON:
-                    AddRowForDrawingAndPart(component, indent, ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TYPENAME_GROUP_PART_50"), GroupTypePartDrawing.CHECK_ON, grpName);
+                    AddRowForDrawingAndPart(component, indent, WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TYPENAME_GROUP_PART_50"), GroupTypePartDrawing.CHECK_ON, grpName);
                     break;
                 case GroupTypePartDrawing.CHECK_OFF:
-                    AddRowForDrawingAndPart(component, indent, ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TYPENAME_GROUP_DRAWING_50"), GroupTypePartDrawing.CHECK_OFF, grpName, isPartDraw);
+                    AddRowForDrawingAndPart(component, indent, WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TYPENAME_GROUP_DRAWING_50"), GroupTypePartDrawing.CHECK_OFF, grpName, isPartDraw);
                     break;
                 case GroupTypePartDrawing.INTERMEDIATE_STATE:
-                    AddRowForDrawingAndPart(component, indent, ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TYPENAME_GROUP_PART_AND_DRAWING_50"), GroupTypePartDrawing.INTERMEDIATE_STATE, grpName);
+                    AddRowForDrawingAndPart(component, indent, WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TYPENAME_GROUP_PART_AND_DRAWING_50"), GroupTypePartDrawing.INTERMEDIATE_STATE, grpName);
                     // A mixed group gets two rows: one at the end of the drawing section and one
                     // appended to the part section.
-                    AddRowForDrawingAndPart(component, indent, ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TYPENAME_GROUP_PART_AND_DRAWING_50"), GroupTypePartDrawing.CHECK_ON, grpName);
+                    AddRowForDrawingAndPart(component, indent, WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TYPENAME_GROUP_PART_AND_DRAWING_50"), GroupTypePartDrawing.CHECK_ON, grpName);
                     break;
             }
         }
@@ -396,7 +396,7 @@ namespace WindOINV3.Windows
                     isVisible = true;
                     break;
             }
-            string name = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_NAME_GOURP_50");
+            string name = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_NAME_GOURP_50");
 
             string componentName = string.Empty;
             // Each indent level adds two spaces. Indent 3 gives six spaces before "- ".

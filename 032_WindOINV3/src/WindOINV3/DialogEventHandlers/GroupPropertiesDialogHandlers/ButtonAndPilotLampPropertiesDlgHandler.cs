@@ -136,7 +136,7 @@ namespace WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers
 
 		// The merged layer order must be stored before InitOptionTab, which reads it to set up the
 		// front layer control.
-		this.os = this.layerOrder;
+		this.layerOrderFrontBack = this.layerOrder;
 		this.InitOptionTab();
 
 	    // The security tab is added only when security functions are on, and before the strings
