@@ -11,7 +11,6 @@ using WindOINV3.DialogManager.UserControls;
 using WindOINV3.DialogManager.UserControls.Chart;
 using WindOINV3.Global;
 using WindOINV3.RepManager.RepresentationClasses;
-using GlobalLineChartPropertySheet = WindOINV3.Data.DataObjects.ShapeComponents.LineChartProperties;
 using LineChartComponant = WindOINV3.Data.DataObjects.ShapeComponents.LineChartComponent;
 using RepresentationManager = WindOINV3.RepManager.RepresentationManager;
 

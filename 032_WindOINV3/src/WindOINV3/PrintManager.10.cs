@@ -19,7 +19,6 @@ using WindOINV3.Drawing;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV4.TagManager;
 using GartaVan.AutoMapperHelpCommon;
-using CommonCDC = GartaVan.Common;
 
 namespace WindOINV3
 {

@@ -6,8 +6,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.ProjectDB;
-using ProjectDatabase = CommonClasses.ProjectDatabase;
-using ProjectDatabaseCDCType = CommonClasses.ProjectDatabaseCDCType;
 
 namespace WindOINV3
 {

@@ -4,7 +4,6 @@ using System.Drawing.Printing;
 using WindOINV3.CDC;
 using WindOINV3.Common.CDC;
 using WindOINV3.Drawing;
-using WNVScreen = WindOINV4.WNVScreenManager.WNVScreen;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV4.TagManager;
 using static WindOINV3.CDC.PrintProjectSettingCDC;

@@ -21,8 +21,6 @@ using WindOINV3.DialogManager;
 using WindLDR.ScriptManager.Interfaces;
 using WindOINV4.WCFNetNamedPipeService;
 
-using GlobalScreenManager = WindLDR.UI.ScreenEntityManager.Default.ScreenEntityManager;
-using ScriptManager = WindOINV3.ScriptManager;
 
 using WindLDR.ScriptManager.ConfigurationManager;
 using WindLDR.Globals.ResourceManagement;

@@ -34,7 +34,6 @@ using WindOINV4.MonitorManager;
 using WindOINV4.NV4Converter;
 using WindOINV4.TagManager;
 using WindOINV4.WindLDRManager;
-using static TALVINIA.WNV.ExceptionManager.Enums;
 using MultiOIType = WindOINV3.Common.MultiOIType;
 
 namespace WindOINV3

@@ -14,7 +14,6 @@ using WindOINV3.Common.MultiOIType;
 using WindOINV3.PictureManager;
 using WindOINV3.ProjectDB;
 using WindOINV4.TagManager;
-using static WindOINV3.CDC.Global;
 using WindLDR.Globals.ResourceManagement;
 
 namespace WindOINV3

@@ -25,7 +25,6 @@ using WindOINV3.PictureManager;
 using PLCDataFileManager;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using ProjectSettings = WindOINV3.CDC.ProjectSettingsCDC;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.Globals;
 using WindOINV4.NV4Converter;

@@ -19,7 +19,6 @@ using WindOINV3.FontManager;
 using WindOINV3.PictureManager;
 using WindOINV4.NV4Converter;
 
-using NVLib = HMI.Presentation.Configuration.Data.NVLib;
 
 namespace WindOINV3
 {

@@ -36,7 +36,6 @@ using WindOINV3.DialogManager;
 
 
 using WindLDR.ConfigurationManagement;
-using ImportWNV = WindOINV3.Global.ImportWNV;
 
 namespace WindOINV3
 {

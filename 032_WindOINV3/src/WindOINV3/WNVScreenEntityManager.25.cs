@@ -22,7 +22,6 @@ using FBDPropertySheetManager;
 using Globals;
 using WindLDR;
 using WindOINV4.MonitorManager;
-using WindOIType = WindOINV3.Common.MultiOIType.OIType;
 using System.IO;
 using System;
 using System.Collections.Generic;

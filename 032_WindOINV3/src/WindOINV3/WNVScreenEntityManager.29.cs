@@ -16,7 +16,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.Drawing.DrawObjects;
 using CDC = WindOINV3.CDC;
-using WNVConfiguration = WindLDR.Configuration;
 using System.Windows.Forms;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV3.DialogEventHandlers;

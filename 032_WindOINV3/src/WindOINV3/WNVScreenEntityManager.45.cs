@@ -23,7 +23,6 @@ using WindOINV3.ConfigurationManager;
 using System.Linq;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV3.Windows;
-using static TALVINIA.WNV.Serialization.NV4Converter.ComponentConverter;
 using WindOINV4.CommonDialog;
 using TCE.Core;
 using MultiOIType = WindOINV3.Common.MultiOIType;

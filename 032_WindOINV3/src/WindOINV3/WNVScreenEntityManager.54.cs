@@ -226,7 +226,7 @@ namespace WindOINV3
                     foreach (IComponent groupComponent in (component as GroupComponent).ComponentList)
                     {
                         PartLabelCDC partLabelCDC = ((groupComponent as PartObjectComponent).partDataCDC as PartLabelCDC).Clone() as PartLabelCDC;
-                        (partLabelCDC as PartObjectComponentCDC).EntityType = (component as GroupComponent).partDataCDC.EntityType;
+                        (partLabelCDC as PartDataCDC).EntityType = (component as GroupComponent).partDataCDC.EntityType;
                         if (partLabelCDC.ImageType == eImageType.Bitmap)
                         {
                             RegisterImageProperties(partLabelCDC);
@@ -302,7 +302,7 @@ namespace WindOINV3
                 foreach (IComponent groupComponent in (component as GroupComponent).ComponentList)
                 {
                     PartLabelCDC partLabelCDC = ((groupComponent as PartObjectComponent).partDataCDC as PartLabelCDC).Clone() as PartLabelCDC;
-                    (partLabelCDC as PartObjectComponentCDC).EntityType = (component as GroupComponent).partDataCDC.EntityType;
+                    (partLabelCDC as PartDataCDC).EntityType = (component as GroupComponent).partDataCDC.EntityType;
                     Default.SetImageProperties(new PartLabelCDC(), partLabelCDC);
                 }
             }

@@ -21,10 +21,7 @@ using WindOINV3.Common.CDC;
 using WindOINV3.Common.CDC.DataDisplayCDC;
 using System.ServiceModel;
 using System.Runtime.Serialization.Json;
-using Language = TagManager.LanguageSettingComponent;
 using ManualResetEvent = System.Threading.ManualResetEvent;
-using CallbackItem = TagManager.WorkspaceSupporter.LanguageSetting.CallbackItem;
-using LanguageComponent = TagManager.LanguageSettingComponent;
 using WindLDR.Globals.Enums;
 using WindOINV4.NV4Converter;
 

@@ -17,9 +17,6 @@ using Config;
 using WindOINV3.Common;
 using WindOINV3.Controls;
 using System.Windows.Forms.VisualStyles;
-using static WindOINV3.CDC.FontDialogCDC.CollectionOfLanguage;
-using Response = WindOINV3.CDC.USBAutoFixCDC.Response;
-using PLCDataType = WindOINV3.TagManager.PLCDataType;
 using Helper = WindOINV3.CDC.Helper;
 using System.Diagnostics.CodeAnalysis;
 

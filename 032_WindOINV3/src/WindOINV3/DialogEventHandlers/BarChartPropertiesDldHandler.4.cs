@@ -8,7 +8,6 @@ using System.Drawing;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.DialogManager;
-using CD = WindOINV3.CDC.CentralData;
 using WindOINV3.ConfigurationManager;
 using Data.Core;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;

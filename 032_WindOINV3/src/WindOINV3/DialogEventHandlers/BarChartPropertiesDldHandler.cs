@@ -18,7 +18,6 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindOINV3.ProjectDB;
 using WindOINV3.CDC;
 using static DevComponents.DotNetBar.TabStrip;
-using TextBox = WindOINV3.ProjectDB.TextBox;
 
 namespace WindOINV3.DialogEventHandlers
 {

@@ -6,7 +6,6 @@ using WindOINV3.Common.Factory;
 using WindOINV3.DeviceCommunication;
 using WindOINV3.DialogManager;
 using WindOINV3.ProjectDB;
-using SDialog = WindLDR.Globals.ResourceManagement.MultiLanguageStrings.Dialog;
 
 namespace WindOINV3.DialogEventHandlers
 {

@@ -9,8 +9,6 @@ using WindOINV3.DeviceCommunication;
 using WindOINV3.DialogManager.UserControls;
 using WindOINV3.DialogManager.UserControls.DataDisplay;
 using WindOINV3.Global;
-using static WindLDR.Globals.DataConverterUtility;
-using static WindLDR.Globals.FileIO;
 
 namespace WindOINV3.DialogEventHandlers
 {

@@ -28,11 +28,8 @@ using WindOINV3.TriggerConditionManager;
 using WindOINV4.TagManager;
 using WindOINV4.WindLDRManager;
 using WindOINV4.WNVHelp;
-using ChooseComponentEntryType = WindOINV4.CommonDialog.ChooseComponentEntryType;
 using HGHelper = WindOINV3.Common.MultiOIType.HGHelper;
 using MessageBox = System.Windows.Forms.MessageBox;
-using ModifyManufacturerDlg = WindOINV4.WindLDRManager.HGModifyManufacturerDlg;
-using MultimediaType = WindOINV3.Data.DataObjects.MultimediaFunction.MultimediaType;
 
 namespace WindOINV3.DialogEventHandlers
 {

@@ -7,7 +7,6 @@ using WindOINV3.Common;
 using WindOINV3.Data;
 using WindOINV3.Global;
 
-using Utils = WindOINV3.Global.Utils;
 
 namespace WindOINV3.DialogEventHandlers
 {

@@ -13,7 +13,6 @@ using WindOINV3.Serialization;
 using WindOINV4.CommonDialog;
 using WindOINV4.TagManager;
 using WindOINV4.WNVHelp;
-using BitmapHandler = WindOINV3.PictureManager.Handlers.BitmapHandler;
 using eDataType = WindOINV3.CDC.eDataType;
 using CheckState = WindOINV3.CDC.eCheckState;
 using WindLDR.Globals.ResourceManagement;

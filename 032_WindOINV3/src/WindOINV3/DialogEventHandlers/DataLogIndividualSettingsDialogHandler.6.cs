@@ -3,7 +3,6 @@ using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using static WindOINV3.Common.TextFormat.MessageFormat;
 
 namespace WindOINV3.DialogEventHandlers
 {

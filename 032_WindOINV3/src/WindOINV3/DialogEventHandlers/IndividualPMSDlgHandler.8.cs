@@ -5,7 +5,6 @@ using ScreenEntityManager;
 using WindOINV3.CDC;
 using Globals;
 using WindOINV3.Common;
-using static WindOINV3.DialogEventHandlers.IndividualSwitchSelectionHandler;
 using WindOINV3.Data;
 using WindOINV3.ProjectDB;
 using WindOINV4.TagManager;

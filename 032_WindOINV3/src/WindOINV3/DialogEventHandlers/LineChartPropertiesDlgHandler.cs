@@ -20,6 +20,7 @@ using WindOINV3.Common.Factory;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.DialogManager;
 using WindOINV3.DialogManager.UserControls.Chart;
+using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Data;
 using DevComponents.Editors.DateTimeAdv;

@@ -14,7 +14,6 @@ using WindOINV3.ProjectDB;
 using WindOINV3.DeviceCommunication;
 using WindOINV3.Global;
 using WindOINV3.TriggerConditionManager;
-using UIHelper = WindOINV3.DialogManager.UIHelper;
 
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Windows;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using WindOINV3.CDC;
 using WindOINV3.DialogManager;
 using WindOINV3.Common;
-using GenericCategory = WindOINV3.Common.MonitorCommonTempDataCategory.GenericCategory;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.ProjectDB;
 using WindLDR.Globals.ResourceManagement;

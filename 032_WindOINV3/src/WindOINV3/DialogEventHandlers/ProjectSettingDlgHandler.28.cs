@@ -8,7 +8,6 @@ using WindOINV3.Common;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.CDC;
-using static WindOINV3.NV3Serialization.NV3Reader;
 using WindOINV3.Serialization;
 
 namespace WindOINV3.DialogEventHandlers

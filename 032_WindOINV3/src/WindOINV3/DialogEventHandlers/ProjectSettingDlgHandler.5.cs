@@ -16,8 +16,6 @@ using WindOINV3.Data;
 using Common.Defines;
 using System.Windows.Forms.Design;
 using WindOINV4.TagManager;
-using OperatingSystemType = Common.Constants.OperatingSystemType;
-using FacilityCode = TALVINIA.WNV.CFTools.WLRN.FacilityCode;
 using System.Globalization;
 using UserControls;
 using DevComponents.DotNetBar;

@@ -504,7 +504,7 @@ namespace WindOINV3.DialogEventHandlers
                 int disCmdCount = userCommDisplayList.Count;
                 for (int i = 0; i < disCmdCount; i++)
                 {
-                    WNVManager.Default.UpdateUserCommandListByRow(this.projectSettingDialog.listViewUserCommandList, userCommDisplayList[i], i, ProjectSettingConstants.UpdateMode.ADD, gCompletedUserCommCDC.InchingUse, false, false);
+                    WNVManager.Default.UpdateUserCommandListByRow(this.projectSettingDialog.listViewUserCommandList, userCommDisplayList[i], i, ProjectSettingConstants.UpdateMode.Add, gCompletedUserCommCDC.InchingUse, false, false);
                 }
 
                 if (this.projectSettingDialog.listViewUserCommandList.Items.Count > 0 & isNeedToFocus)
@@ -579,7 +579,7 @@ namespace WindOINV3.DialogEventHandlers
                         int dataCount = selectedCommand.arrDataSettingCDC.Count;
                         for (int i = 0; i < dataCount; i++)
                         {
-                            WNVManager.Default.UpdateUserDataListByRow(this.projectSettingDialog.listViewDataList, selectedCommand.arrDataSettingCDC[i], i, ProjectSettingConstants.UpdateMode.ADD, true);
+                            WNVManager.Default.UpdateUserDataListByRow(this.projectSettingDialog.listViewDataList, selectedCommand.arrDataSettingCDC[i], i, ProjectSettingConstants.UpdateMode.Add, true);
                         }
                     }
                 }
@@ -607,7 +607,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                this.DataListUpdate(ProjectSettingConstants.UpdateMode.EDIT);
+                this.DataListUpdate(ProjectSettingConstants.UpdateMode.Edit);
             }
             catch (Exception exception)
             {
@@ -647,7 +647,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                this.CommandListUpdate(ProjectSettingConstants.UpdateMode.EDIT);
+                this.CommandListUpdate(ProjectSettingConstants.UpdateMode.Edit);
             }
             catch (Exception exception)
             {

@@ -360,7 +360,7 @@ namespace WindOINV3.DialogEventHandlers
                     // Focus moves during the update could otherwise fire this handler again for
                     // the same editor.
                     ProtocolLibDialog.ipInchingInterval.Leave -= new EventHandler(EditControl_Leave);
-                    UpdateProtocolData(ProjectSettingConstants.UpdateMode.EDIT);
+                    UpdateProtocolData(ProjectSettingConstants.UpdateMode.Edit);
                     ProtocolLibDialog.ipInchingInterval.Leave += new EventHandler(EditControl_Leave);
                 }
                 else
@@ -369,7 +369,7 @@ namespace WindOINV3.DialogEventHandlers
                     ProtocolLibDialog.ipReceivingTimeOut.SendToBack();
                     ProtocolLibDialog.ipReceivingTimeOut.Visible = false;
                     ProtocolLibDialog.ipReceivingTimeOut.Leave -= new EventHandler(EditControl_Leave);
-                    UpdateProtocolData(ProjectSettingConstants.UpdateMode.EDIT);
+                    UpdateProtocolData(ProjectSettingConstants.UpdateMode.Edit);
                     ProtocolLibDialog.ipReceivingTimeOut.Leave += new EventHandler(EditControl_Leave);
                 }
             }
@@ -385,7 +385,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // ADD does not use the selected protocol. It builds a new one with a default name and
             // inching set to N/A, and keeps it only if the user confirms its first command.
-            if (mode == ProjectSettingConstants.UpdateMode.ADD)
+            if (mode == ProjectSettingConstants.UpdateMode.Add)
             {
                 ProtocolCDC protocolCDCObj = new ProtocolCDC()
                 {
@@ -454,7 +454,7 @@ namespace WindOINV3.DialogEventHandlers
                         // SaveWNVManagerProtocolList appended it to ProtocolList.
                         selectIndex = WNVManager.Default.ProtocolList.Count - 1;
                     }
-                    else if (mode == ProjectSettingConstants.UpdateMode.EDIT)
+                    else if (mode == ProjectSettingConstants.UpdateMode.Edit)
                     {
                         tempProtocolCDC = (ProtocolCDC)protocolCDCObj.Clone();
 
@@ -530,7 +530,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         // After EDIT the grid keeps its scroll position; after add, copy and
                         // delete it scrolls to the affected row.
-                        if (mode != ProjectSettingConstants.UpdateMode.EDIT)
+                        if (mode != ProjectSettingConstants.UpdateMode.Edit)
                         {
                             ProtocolLibDialog.grdUserCommunicationList.FirstDisplayedScrollingRowIndex = selectIndex;
                         }
@@ -717,7 +717,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         // The toggle is saved at once with a grid rebuild, and the inching
                         // checkboxes are then reset to match the new setting.
-                        UpdateProtocolData(ProjectSettingConstants.UpdateMode.EDIT, true);
+                        UpdateProtocolData(ProjectSettingConstants.UpdateMode.Edit, true);
                         EnableInchingControls();
                     }
                     break;
@@ -797,11 +797,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (((ButtonX)sender).Name.Contains("UserCommand"))
                 {
-                    CommandListUpdate(ProjectSettingConstants.UpdateMode.ADD);
+                    CommandListUpdate(ProjectSettingConstants.UpdateMode.Add);
                 }
                 else
                 {
-                    DataListUpdate(ProjectSettingConstants.UpdateMode.ADD);
+                    DataListUpdate(ProjectSettingConstants.UpdateMode.Add);
                 }
             }
             catch (Exception err)
@@ -821,11 +821,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (((ButtonX)sender).Name.Contains("UserCommand"))
                 {
-                    CommandListUpdate(ProjectSettingConstants.UpdateMode.EDIT);
+                    CommandListUpdate(ProjectSettingConstants.UpdateMode.Edit);
                 }
                 else
                 {
-                    DataListUpdate(ProjectSettingConstants.UpdateMode.EDIT);
+                    DataListUpdate(ProjectSettingConstants.UpdateMode.Edit);
                 }
             }
             catch (Exception err)
@@ -945,7 +945,7 @@ namespace WindOINV3.DialogEventHandlers
             nextSelectIndex = selectedCommandIndex;
             // Every mode except ADD needs a selected command. ADD proceeds with
             // selectedCommandIndex -1.
-            if (protocolCDCObj != null && (selectedCommandIndex >= 0 || updateMode == ProjectSettingConstants.UpdateMode.ADD))
+            if (protocolCDCObj != null && (selectedCommandIndex >= 0 || updateMode == ProjectSettingConstants.UpdateMode.Add))
             {
                 int commandIndex = -1;
                 List<CommandSettingCDC> protocolListUserCommand = new List<CommandSettingCDC>();
@@ -960,16 +960,16 @@ namespace WindOINV3.DialogEventHandlers
 
                 // EDIT and COPY work on a copy-constructed command, so cancelling the settings
                 // dialog leaves the stored command unchanged.
-                CommandSettingCDC tempCommandCDC = updateMode == ProjectSettingConstants.UpdateMode.ADD ? new CommandSettingCDC() : new CommandSettingCDC(protocolListUserCommand[commandIndex]);
+                CommandSettingCDC tempCommandCDC = updateMode == ProjectSettingConstants.UpdateMode.Add ? new CommandSettingCDC() : new CommandSettingCDC(protocolListUserCommand[commandIndex]);
                 #endregion
 
-                if (updateMode == ProjectSettingConstants.UpdateMode.ADD || updateMode == ProjectSettingConstants.UpdateMode.EDIT)
+                if (updateMode == ProjectSettingConstants.UpdateMode.Add || updateMode == ProjectSettingConstants.UpdateMode.Edit)
                 {
                     CommandSettingsDlgHandler commandSettingsDlgHandlerObj = new CommandSettingsDlgHandler(tempCommandCDC, WNVManager.Default.IsProtocolInchingUsed(protocolCDCObj.InchingUse, true), true, true);
                     if (DialogResult.OK == commandSettingsDlgHandlerObj.CommandSettingsDialog.DialogResult)
                     {
                         bool isNeedAccurateCount = false;
-                        if (updateMode == ProjectSettingConstants.UpdateMode.ADD)
+                        if (updateMode == ProjectSettingConstants.UpdateMode.Add)
                         {
                             WNVManager.Default.AddToProtocolCommandList(protocolCDCObj, commandSettingsDlgHandlerObj.ResultCommandCDC, ProtocolLibDialog.chkInching, ProtocolLibDialog.chkTXDRXD, ref nextSelectIndex, true);
                             // When inching is used, an added command may land inside either
@@ -987,7 +987,7 @@ namespace WindOINV3.DialogEventHandlers
                         // normal command changed to inching), its row is removed and reinserted at
                         // its new place. Row numbers are then renumbered from the lower of the two
                         // positions.
-                        if (isNeedAccurateCount && updateMode == ProjectSettingConstants.UpdateMode.EDIT)
+                        if (isNeedAccurateCount && updateMode == ProjectSettingConstants.UpdateMode.Edit)
                         {
                             ProtocolLibDialog.listViewUserCommandList.Items.RemoveAt(selectedCommandIndex);
                             int adjustIndex;
@@ -1000,12 +1000,12 @@ namespace WindOINV3.DialogEventHandlers
                             }
                             else
                             {
-                                WNVManager.Default.UpdateUserCommandListByRow(ProtocolLibDialog.listViewUserCommandList, commandSettingsDlgHandlerObj.ResultCommandCDC, nextSelectIndex, ProjectSettingConstants.UpdateMode.ADD, protocolCDCObj.InchingUse, true, true);
+                                WNVManager.Default.UpdateUserCommandListByRow(ProtocolLibDialog.listViewUserCommandList, commandSettingsDlgHandlerObj.ResultCommandCDC, nextSelectIndex, ProjectSettingConstants.UpdateMode.Add, protocolCDCObj.InchingUse, true, true);
                                 adjustIndex = ProtocolLibDialog.listViewUserCommandList.Items.Count - 1;
                             }
                             WNVManager.Default.UpdateRowNoForListView(ProtocolLibDialog.listViewUserCommandList, Math.Min(selectedCommandIndex, adjustIndex));
                         }
-                        else if (!WNVManager.Default.IsProtocolInchingUsed(protocolCDCObj.InchingUse, true) || updateMode == ProjectSettingConstants.UpdateMode.EDIT)
+                        else if (!WNVManager.Default.IsProtocolInchingUsed(protocolCDCObj.InchingUse, true) || updateMode == ProjectSettingConstants.UpdateMode.Edit)
                         {
                             WNVManager.Default.UpdateUserCommandListByRow(ProtocolLibDialog.listViewUserCommandList, commandSettingsDlgHandlerObj.ResultCommandCDC, nextSelectIndex, updateMode, protocolCDCObj.InchingUse, true, true);
                         }
@@ -1017,7 +1017,7 @@ namespace WindOINV3.DialogEventHandlers
                     // A copy is added after the current command through the manager.
                     // nextSelectIndex then points at the new entry.
                     WNVManager.Default.AddToProtocolCommandList(protocolCDCObj, tempCommandCDC, ProtocolLibDialog.chkInching, ProtocolLibDialog.chkTXDRXD, ref nextSelectIndex, true);
-                    WNVManager.Default.UpdateUserCommandListByRow(ProtocolLibDialog.listViewUserCommandList, tempCommandCDC, nextSelectIndex, ProjectSettingConstants.UpdateMode.ADD, protocolCDCObj.InchingUse, true, true);
+                    WNVManager.Default.UpdateUserCommandListByRow(ProtocolLibDialog.listViewUserCommandList, tempCommandCDC, nextSelectIndex, ProjectSettingConstants.UpdateMode.Add, protocolCDCObj.InchingUse, true, true);
                     PopulateDataListControl();
                     // The copied command gets a fresh trigger registration, so it does not share
                     // the source's trigger ID. The lookup uses nextSelectIndex as an index into
@@ -1088,7 +1088,7 @@ namespace WindOINV3.DialogEventHandlers
 
             if (protocolCDCObj != null && selectIndex >= 0)
             {
-                if (selectedDataIndex >= 0 || updateMode == ProjectSettingConstants.UpdateMode.ADD)
+                if (selectedDataIndex >= 0 || updateMode == ProjectSettingConstants.UpdateMode.Add)
                 {
                     CommandSettingCDC commandCDC = null;
                     WNVManager.Default.DataListUpdate(ProtocolLibDialog.listViewDataList, protocolCDCObj, commandIndex, selectIndex, selectedDataIndex, updateMode, ProtocolLibDialog.chkInching.Checked, ref commandCDC, ref nextSelectIndex, true);
@@ -1187,7 +1187,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                UpdateProtocolData(ProjectSettingConstants.UpdateMode.ADD, true);
+                UpdateProtocolData(ProjectSettingConstants.UpdateMode.Add, true);
             }
             catch (Exception err)
             {
@@ -1837,7 +1837,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     protocolLibBrowser.ProtocolMap.Remove("NA");
                 }
-                ProjectSettingConstants.UpdateMode updateMode = ProjectSettingConstants.UpdateMode.ADD;
+                ProjectSettingConstants.UpdateMode updateMode = ProjectSettingConstants.UpdateMode.Add;
 
                 // The displayed commands depend on both checkboxes. The same call is used in
                 // PopulateDataListControl so that row indexes match between the two lists.
@@ -1911,7 +1911,7 @@ namespace WindOINV3.DialogEventHandlers
 
                         for (int rowIndex = 0; rowIndex < dataListCount; rowIndex++)
                         {
-                            WNVManager.Default.UpdateUserDataListByRow(ProtocolLibDialog.listViewDataList, commandSettingCDCObj.arrDataSettingCDC[rowIndex], rowIndex, ProjectSettingConstants.UpdateMode.ADD, true);
+                            WNVManager.Default.UpdateUserDataListByRow(ProtocolLibDialog.listViewDataList, commandSettingCDCObj.arrDataSettingCDC[rowIndex], rowIndex, ProjectSettingConstants.UpdateMode.Add, true);
                         }
                     }
                 }
@@ -1979,7 +1979,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                CommandListUpdate(ProjectSettingConstants.UpdateMode.EDIT);
+                CommandListUpdate(ProjectSettingConstants.UpdateMode.Edit);
             }
             catch (Exception err)
             {
@@ -1997,7 +1997,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                DataListUpdate(ProjectSettingConstants.UpdateMode.EDIT);
+                DataListUpdate(ProjectSettingConstants.UpdateMode.Edit);
             }
             catch (Exception err)
             {

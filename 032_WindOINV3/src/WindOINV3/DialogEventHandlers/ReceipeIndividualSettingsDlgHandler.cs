@@ -18,8 +18,6 @@ using System.IO;
 using WindOINV3.Common.MultiOIType;
 using DevComponents.DotNetBar.Controls;
 using WindOINV4.TagManager;
-using IoTag = Globals.IoTag;
-using Explorer = WindLDR.Globals.TagExplorer.DeviceExplorer;
 namespace WindOINV3.DialogEventHandlers
 {
     using WindLDR.Globals.Enums;

@@ -31,7 +31,7 @@ using WindOINV3.ProjectDB;
 using WindOINV3.Serialization;
 using Data.Core;
 using Common.Defines;
-using static WNVScreenEntityManager;
+using static WindOINV3.WNVScreenEntityManager;
 
 namespace WindOINV3.DialogEventHandlers
 {

@@ -265,7 +265,7 @@ namespace WindOINV3.DialogEventHandlers
                 // The two excluded fonts never appear in the font list. cmbBoxFontName indices are
                 // used as FontIndex values, so this list order is also the order of stored
                 // indices.
-                if (!string.Equals(fontkey, "WNV_Stroke_50") && !string.Equals(fontkey, Constants.FontKey7Segment))
+                if (!string.Equals(fontkey, "WNV_Stroke_50") && !string.Equals(fontkey, FontInformationConstants.FONT_7SEGMENT_NAME_KEY))
                 {
                     string fontText = XMLResourceManager.Default.GetMLString(fontkey);
                     this.textManagerDlg.cmbBoxFontName.Items.Add(fontText);
@@ -1179,7 +1179,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 this.copiedRows = 0;
                 this.copiedCols = 0;
-                System.Windows.Forms.MessageBox.Show(XMLResourceManager.Default.GetMLString(Constants.CannotCopyTextManagerMessage), Constants.Applicationame, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                System.Windows.Forms.MessageBox.Show(XMLResourceManager.Default.GetMLString(Constants.CannotCopyTextManagerMessage), HGDefines.CON_MESSAGE_TITLE, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 
@@ -2454,7 +2454,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             else
             {
-                System.Windows.Forms.MessageBox.Show(XMLResourceManager.Default.GetMLString(Constants.CannotCopyTextManagerMessage), Constants.Applicationame, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                System.Windows.Forms.MessageBox.Show(XMLResourceManager.Default.GetMLString(Constants.CannotCopyTextManagerMessage), HGDefines.CON_MESSAGE_TITLE, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
 
             //Updating Minrows temporarily

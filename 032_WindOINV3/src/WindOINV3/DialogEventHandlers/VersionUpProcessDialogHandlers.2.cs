@@ -6,33 +6,12 @@ using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using System.Windows.Forms;
 
 using TriggerConditionManager = WindOINV3.TriggerConditionManager.TriggerConditionManager;
-using FileExtension = WindLDR.Globals.Constants.FileExtension;
 using ErrorType = WindLDR.Globals.Enums.ErrorType;
-using MessageLevel = WindLDR.Globals.Enums.MessageLevel;
-using ArrayDimensionHandler = WindLDR.Globals.Functions.ArrayDimensionHandler;
-using GlobalClass = WindLDR.Globals.Functions.GlobalClass;
 using GlobalFunctions = WindLDR.Globals.Functions.GlobalFunctions;
 using OI = WindLDR.Globals.Functions.TypeDefinition.Types.OI;
-using GlobalClassForDIHelper = WindLDR.Globals.Functions.TypeDefinition.Types.GlobalClassForDIHelper;
-using CommunicationDirection = WindLDR.Globals.Functions.TypeDefinition.Types.CommunicationDirection;
-using VariableType = WindLDR.Globals.Functions.TypeDefinition.Types.VariableType;
-using Functions = WindOINV3.Global.Functions;
-using GlobalFunction = WindOINV3.Common.Helper.Functions.GlobalFunction;
-using Config = WindOINV3.Common.Helper.Config.Config;
 using CDCHelper = WindOINV3.CDC.Helper;
-using ImageHandlers = WindOINV3.Global.Functions.GlobalPictureSharingHandler;
-using Global = WindOINV3.Global.Global;
-using DBFunctions = WindOINV3.Global.Functions.GlobalDBHandler;
-using Constants = WindLDR.Globals.Constants.Constants;
-using SetUpDeviceEDSInfo = WindOINV4.MonitorManager.Core.SetUpDeviceEDSInfo;
 using WNVManagerConstants = WindOINV3.Common.Enums.WNVManagerConstants;
-using DescriptionAndAddress = WindOINV3.DeviceCommunication.DescriptionAndAddress;
-using CRLADResultImplmentationLevel = WindOINV3.TriggerConditionManager.CRLADResultImplmentationLevel;
-using CommentFunctions = WindOINV3.CommentManager.Functions.CommentFunctions;
-using FindAppearInReferences = WindOINV3.CrossReference.Functions.FindAppearInReferences;
-using XRefGlobal =  WindOINV3.CrossReference.Helpers.Global;
 using SerializationManagerBase = WindOINV4.VersionUpBase.Core.SerializationManagerBase;
-using OpenFileDialogKKH = WindOINV3.FileOperation.Dialogs.OpenFileDialogKKH;
 
 namespace WindOINV3.DialogEventHandlers
 {

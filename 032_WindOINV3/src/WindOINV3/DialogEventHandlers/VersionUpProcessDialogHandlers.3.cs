@@ -19,8 +19,6 @@ using WindOINV4.VersionUpBase.Core;
 using WindOINV4.WindLDRManager;
 using WindOINV4.WNVHelp;
 using static WindOINV3.ProjectDB.ConfigurationDataBase;
-using static WindOINV3.WCFService.NV4.ITCPSupportPort;
-using static WindOINV4.Config.DataWatchConfig;
 
 namespace WindOINV3.DialogEventHandlers
 {

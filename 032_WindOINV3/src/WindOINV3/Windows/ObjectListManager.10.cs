@@ -13,6 +13,7 @@ using WindOINV3.Command;
 using WindOINV3.Common;
 using WindOINV3.Data;
 using WindOINV3.Data.DataObjects.Screen;
+using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.TriggerConditionManager;
 

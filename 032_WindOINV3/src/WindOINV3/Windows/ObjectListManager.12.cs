@@ -12,7 +12,7 @@ using Enums = WindLDR.ScriptManager.Enums;
 using WindLDR.ScriptManager.ScriptCompiler;
 using CommonClasses.DataClasses.PLCs.FunctionAreaSettings;
 using WindOINV3.Data.DataObjects;
-using static WNVScreenEntityManager;
+using static WindOINV3.WNVScreenEntityManager;
 using Data.Core;
 using System.Drawing;
 using WindOINV3.Windows.Commands;

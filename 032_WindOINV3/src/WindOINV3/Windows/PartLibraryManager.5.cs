@@ -21,11 +21,8 @@ using WindOINV3.Serialization484;
 using WindOINV4.CommonDialog;
 using static WindOINV3.PictureManager.PictureManager;
 using DevComponents.DotNetBar.Rendering;
-using switchViewForm = WindOINV3.Windows.WNVPart.Forms.SwitchViewForm;
 using WindOINV3.Global;
-using static WindOINV3.Global.WindOINFrameConstAndKeyBooks;
 using WindOINV3.Serialization;
-using svsDefinitions = TALVINIA.WNV.WNVSerialization.Serialization.WNVSaveVersionManager;
 
 namespace WindOINV3.Windows
 {

@@ -25,7 +25,6 @@ using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Enums;
 using System.Text;
-using static WindOINV3.CDC.PartLibConstants;
 using static WindOINV3.CDC.Helper;
 
 namespace WindOINV3.Windows

@@ -5,6 +5,7 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.Factory;
 using WindOINV3.Common.MultiOIType;
+using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.DialogManager;
 using WindOINV3.PictureManager;

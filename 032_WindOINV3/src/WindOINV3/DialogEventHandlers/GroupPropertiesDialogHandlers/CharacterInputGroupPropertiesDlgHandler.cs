@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using WindOINV3.Common;
+using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.CDC;
 using WindOINV4.NV4Converter;
