@@ -25,7 +25,7 @@ using GartaVan.MQTT.DataClasses;
 using WindOINV3.CDC;
 using WindOINV3.Common.CDC;
 using WindOINV3.TriggerConditionManager;
-using WindOINV3.TriggerConditionManager.RegCondtnOccuranceData;
+using static WindOINV3.TriggerConditionManager.RegCondtnOccuranceData;
 
 using WindOINV4.TagManager;
 

@@ -20,7 +20,7 @@ using WindOINV3.FontManager.Fonts;
 using WindOINV3.PictureManager;
 using WindOINV3.Serialization;
 using WindOINV3.TriggerConditionManager;
-using WindOINV3.TriggerConditionManager.RegCondtnOccuranceData;
+using static WindOINV3.TriggerConditionManager.RegCondtnOccuranceData;
 
 namespace WindOINV3
 {

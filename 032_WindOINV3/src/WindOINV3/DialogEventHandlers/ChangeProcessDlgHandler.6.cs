@@ -38,7 +38,7 @@ namespace WindOINV3.DialogEventHandlers
             PartObjectComponent partObjectComponent = comp as PartObjectComponent;
             // Plain text components keep their font data in TextCDC. Parts keep it in partDataCDC,
             // and parts without one are left unchanged.
-            if (comp.ComponentType == COMPONENT_TYPE.TEXTCOMPONENT)
+            if (comp.ComponentType == Common.Enums.ComponentTypes.TEXTCOMPONENT)
             {
                 TextComponent textComponent = comp as TextComponent;
                 string multiByteFontName = XMLResourceManager.Default.GetMLString("WNV_FONT_STROKE_50");
@@ -77,23 +77,23 @@ namespace WindOINV3.DialogEventHandlers
                     // component type keeps its stroke size unchanged.
                     switch (comp.ComponentType)
                     {
-                        case COMPONENT_TYPE.BITBUTTON:
-                        case COMPONENT_TYPE.KEYBUTTON:
-                        case COMPONENT_TYPE.PILOTLAMP:
-                        case COMPONENT_TYPE.WORDBUTTON:
-                        case COMPONENT_TYPE.GOTOSCREENBUTTON:
-                        case COMPONENT_TYPE.PRINTBUTTON:
-                        case COMPONENT_TYPE.MULTIBUTTON:
-                        case COMPONENT_TYPE.SELECTORSWITCH:
-                        case COMPONENT_TYPE.MULTISTATELAMP:
+                        case Common.Enums.ComponentTypes.BITBUTTON:
+                        case Common.Enums.ComponentTypes.KEYBUTTON:
+                        case Common.Enums.ComponentTypes.PILOTLAMP:
+                        case Common.Enums.ComponentTypes.WORDBUTTON:
+                        case Common.Enums.ComponentTypes.GOTOSCREENBUTTON:
+                        case Common.Enums.ComponentTypes.PRINTBUTTON:
+                        case Common.Enums.ComponentTypes.MULTIBUTTON:
+                        case Common.Enums.ComponentTypes.SELECTORSWITCH:
+                        case Common.Enums.ComponentTypes.MULTISTATELAMP:
                             partDataCDC.FontSizeIndex = ConvertStrokeAnd7SegmentSize(partDataCDC.FontSizeIndex);
                             break;
-                        case COMPONENT_TYPE.NUMERICALDISPLAY:
-                        case COMPONENT_TYPE.NUMERICALINPUT:
-                        case COMPONENT_TYPE.CHARACTERINPUT:
-                        case COMPONENT_TYPE.MESSAGEDISPLAY:
-                        case COMPONENT_TYPE.MESSAGESWITCHINGDISPLAY:
-                        case COMPONENT_TYPE.CALENDAR:
+                        case Common.Enums.ComponentTypes.NUMERICALDISPLAY:
+                        case Common.Enums.ComponentTypes.NUMERICALINPUT:
+                        case Common.Enums.ComponentTypes.CHARACTERINPUT:
+                        case Common.Enums.ComponentTypes.MESSAGEDISPLAY:
+                        case Common.Enums.ComponentTypes.MESSAGESWITCHINGDISPLAY:
+                        case Common.Enums.ComponentTypes.CALENDAR:
                             // FontWidth is a byte, so the converted size is narrowed back to a
                             // byte.
                             partDataCDC.FontWidth = (byte)ConvertStrokeAnd7SegmentSize(partDataCDC.FontWidth);
@@ -109,9 +109,9 @@ namespace WindOINV3.DialogEventHandlers
                     // The line count of list-style displays is read before the magnification
                     // changes, because SetDisplayLineHeight later needs the count that the old
                     // sizing produced. For Windows, stroke and 7-segment fonts the count stays 0.
-                    if (comp.ComponentType == COMPONENT_TYPE.ALARMLISTDISPLAY
-                        || comp.ComponentType == COMPONENT_TYPE.ALARMLOGDISPLAY
-                        || comp.ComponentType == COMPONENT_TYPE.DATALOGDISPLAY)
+                    if (comp.ComponentType == Common.Enums.ComponentTypes.ALARMLISTDISPLAY
+                        || comp.ComponentType == Common.Enums.ComponentTypes.ALARMLOGDISPLAY
+                        || comp.ComponentType == Common.Enums.ComponentTypes.DATALOGDISPLAY)
                     {
                         lineNumberConvertInIndicator = GetLineNumberOfDisplay(comp);
                     }
@@ -126,12 +126,12 @@ namespace WindOINV3.DialogEventHandlers
                 // line heights are adjusted even when the main font was a Windows font.
                 switch (comp.ComponentType)
                 {
-                    case COMPONENT_TYPE.ALARMLISTDISPLAY:
-                    case COMPONENT_TYPE.ALARMLOGDISPLAY:
-                    case COMPONENT_TYPE.DATALOGDISPLAY:
+                    case Common.Enums.ComponentTypes.ALARMLISTDISPLAY:
+                    case Common.Enums.ComponentTypes.ALARMLOGDISPLAY:
+                    case Common.Enums.ComponentTypes.DATALOGDISPLAY:
                         this.SetDisplayLineHeight(comp, convertingScreen, lineNumberConvertInIndicator);
                         break;
-                    case COMPONENT_TYPE.BARCHART:
+                    case Common.Enums.ComponentTypes.BARCHART:
                         BarChartCDC objBarChartCDC = partDataCDC as BarChartCDC;
                         byte fontTypeOfScale;
                         // Width and retention graphs label the X scale, and height and quantity
@@ -167,7 +167,7 @@ namespace WindOINV3.DialogEventHandlers
                             }
                         }
                         break;
-                    case COMPONENT_TYPE.LINECHART:
+                    case Common.Enums.ComponentTypes.LINECHART:
                         LineChartCDC objLineChartCDC = partDataCDC as LineChartCDC;
                         // A line chart can have several Y scales, and each one is converted on its
                         // own using its own tick font type.

@@ -21,6 +21,7 @@ using DevComponents.DotNetBar.Controls;
 using WindLDR.Globals.Enums;
 using DevComponents.DotNetBar;
 using WindOINV3.DialogManager;
+using EmailCharacterSet = WindOINV3.CDC.EmailCharacterSet;
 
 namespace WindOINV3.DialogEventHandlers
 {
@@ -233,13 +234,13 @@ namespace WindOINV3.DialogEventHandlers
             switch (WindLDR.Globals.WindLDROptions.WindLDROptionsData.Instance.SelectedLanguage)
             {
                 case "English":
-                    defaultCharacterSet = EmailCharacterSet.Western;
+                    defaultCharacterSet = EmailCharacterSet.European;
                     break;
                 case "Japanese":
-                    defaultCharacterSet = EmailCharacterSet.SJIS;
+                    defaultCharacterSet = EmailCharacterSet.Japanese;
                     break;
                 case "Chinese":
-                    defaultCharacterSet = EmailCharacterSet.GB2312;
+                    defaultCharacterSet = EmailCharacterSet.Chinese;
                     break;
                 default:
                     defaultCharacterSet = EmailCharacterSet.ASCII;
@@ -935,13 +936,13 @@ namespace WindOINV3.DialogEventHandlers
                 case EmailCharacterSet.ASCII:
                     encoding = Encoding.ASCII;
                     break;
-                case EmailCharacterSet.SJIS:
+                case EmailCharacterSet.Japanese:
                     encoding = Encoding.GetEncoding("shift-jis");
                     break;
-                case EmailCharacterSet.GB2312:
+                case EmailCharacterSet.Chinese:
                     encoding = Encoding.GetEncoding("gb2312");
                     break;
-                case EmailCharacterSet.Western:
+                case EmailCharacterSet.European:
                     encoding = Encoding.GetEncoding("iso-8859-1");
                     break;
                 case EmailCharacterSet.UTF8:

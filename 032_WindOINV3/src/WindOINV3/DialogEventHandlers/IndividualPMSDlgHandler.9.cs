@@ -7,7 +7,6 @@ using WindOINV3.DialogManager;
 using WindOINV3.Common;
 using WindOINV4.CommonDialog;
 using WindOINV4.TagManager;
-using Globals = WindLDR.Globals;
 
 
 namespace WindOINV3.DialogEventHandlers
@@ -24,7 +23,7 @@ namespace WindOINV3.DialogEventHandlers
             // Select the tab page first so the focused box is visible when the error box appears.
             IndividualPMSDialog.tabThersholdTabControl.SelectedTabIndex = tabIndex;
             textBox.Focus();
-            MessageBox.Show(Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DEVICE_INVALID_50"), Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_INDIVIDUAL_SETTING_DIALOG_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DEVICE_INVALID_50"), WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_INDIVIDUAL_SETTING_DIALOG_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
         #endregion  
 
@@ -45,7 +44,7 @@ namespace WindOINV3.DialogEventHandlers
                 // cannot take focus.
                 IndividualPMSDialog.tabThersholdTabControl.SelectedTabIndex = tabIndex;
                 txtBox.Focus();
-                MessageBox.Show(Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_50"), Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_INDIVIDUAL_SETTING_DIALOG_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_50"), WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_INDIVIDUAL_SETTING_DIALOG_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return validationResult;
             }
 
@@ -71,7 +70,7 @@ namespace WindOINV3.DialogEventHandlers
                         txtBox.Text = lResultAddress;
                     }
                     txtBox.Focus();
-                    MessageBox.Show(Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DEVICE_INVALID_50"), Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_INDIVIDUAL_SETTING_DIALOG_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DEVICE_INVALID_50"), WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_INDIVIDUAL_SETTING_DIALOG_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return validationResult;
                 }
             }
@@ -97,7 +96,7 @@ namespace WindOINV3.DialogEventHandlers
                     // 100 with LV2 = 100 fails, while LV1 = 100 with LV2 = 150 passes.
                     if (IndividualPMSDialog.ipOTThersholdLV1.Value >= IndividualPMSDialog.ipOTThersholdLV2.Value)
                     {
-                        MessageBox.Show(IndividualPMSDialog, string.Format(Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_ERRMSG_INVALID_VAlUE_SETTING"), "1", "2"), Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_INDIVIDUAL_SETTING_DIALOG_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(IndividualPMSDialog, string.Format(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_ERRMSG_INVALID_VAlUE_SETTING"), "1", "2"), WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_INDIVIDUAL_SETTING_DIALOG_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         IndividualPMSDialog.tabThersholdTabControl.SelectedTabIndex = 0;
                         IndividualPMSDialog.ipOTThersholdLV1.Focus();
                         return false;
@@ -111,7 +110,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     if (IndividualPMSDialog.ipOTThersholdLV2.Value >= IndividualPMSDialog.ipOTThersholdLV3.Value)
                     {
-                        MessageBox.Show(IndividualPMSDialog, string.Format(Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_ERRMSG_INVALID_VAlUE_SETTING"), "2", "3"), Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_INDIVIDUAL_SETTING_DIALOG_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(IndividualPMSDialog, string.Format(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_ERRMSG_INVALID_VAlUE_SETTING"), "2", "3"), WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_INDIVIDUAL_SETTING_DIALOG_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         IndividualPMSDialog.tabThersholdTabControl.SelectedTabIndex = 0;
                         IndividualPMSDialog.ipOTThersholdLV2.Focus();
                         return false;
@@ -135,7 +134,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     if (IndividualPMSDialog.ipOCThersholdLV1.Value >= IndividualPMSDialog.ipOCThersholdLV2.Value)
                     {
-                        MessageBox.Show(IndividualPMSDialog, string.Format(Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_ERRMSG_INVALID_VAlUE_SETTING"), "1", "2"), Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_INDIVIDUAL_SETTING_DIALOG_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(IndividualPMSDialog, string.Format(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_ERRMSG_INVALID_VAlUE_SETTING"), "1", "2"), WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_INDIVIDUAL_SETTING_DIALOG_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         IndividualPMSDialog.tabThersholdTabControl.SelectedTabIndex = 1;
                         IndividualPMSDialog.ipOCThersholdLV1.Focus();
                         return false;
@@ -145,7 +144,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     if (IndividualPMSDialog.ipOCThersholdLV2.Value >= IndividualPMSDialog.ipOCThersholdLV3.Value)
                     {
-                        MessageBox.Show(IndividualPMSDialog, string.Format(Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_ERRMSG_INVALID_VAlUE_SETTING"), "2", "3"), Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_INDIVIDUAL_SETTING_DIALOG_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(IndividualPMSDialog, string.Format(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_ERRMSG_INVALID_VAlUE_SETTING"), "2", "3"), WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_INDIVIDUAL_SETTING_DIALOG_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         IndividualPMSDialog.tabThersholdTabControl.SelectedTabIndex = 1;
                         IndividualPMSDialog.ipOCThersholdLV2.Focus();
                         return false;
@@ -165,7 +164,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (!(IndividualPMSDialog.chkMeasureOpTime.Checked || IndividualPMSDialog.chkMeasureOCTime.Checked))
             {
-                MessageBox.Show(IndividualPMSDialog, Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_ERRMSG_NEITHER_MOT_OR_MOC_CHECKED"), Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_INDIVIDUAL_SETTING_DIALOG_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(IndividualPMSDialog, WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_ERRMSG_NEITHER_MOT_OR_MOC_CHECKED"), WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_INDIVIDUAL_SETTING_DIALOG_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 IndividualPMSDialog.btnOK.Focus();
                 return false;
             }
@@ -185,20 +184,20 @@ namespace WindOINV3.DialogEventHandlers
             FillDataTypeComboBox(0);
             if (individualPMSCDC.eOTDataTypee == CDC.eDataType.E_DT_BIN16_PLUS)
             {
-                IndividualPMSDialog.cmbDataType.SelectedItem = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50");
+                IndividualPMSDialog.cmbDataType.SelectedItem = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50");
             }
             else
             {
-                IndividualPMSDialog.cmbDataType.SelectedItem = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE2_50");
+                IndividualPMSDialog.cmbDataType.SelectedItem = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE2_50");
             }
             FillDataTypeComboBox(1);
             if (individualPMSCDC.eOCDataTypee == CDC.eDataType.E_DT_BIN16_PLUS)
             {
-                IndividualPMSDialog.cmbOCDataType.SelectedItem = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50");
+                IndividualPMSDialog.cmbOCDataType.SelectedItem = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50");
             }
             else
             {
-                IndividualPMSDialog.cmbOCDataType.SelectedItem = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE2_50");
+                IndividualPMSDialog.cmbOCDataType.SelectedItem = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE2_50");
             }
             // The display option picks which tab opens first. TimeandCounter and TimeOnly open the
             // operating-time tab; every other option opens the operation-count tab.
@@ -223,14 +222,14 @@ namespace WindOINV3.DialogEventHandlers
             if (flag == 0)
             {
                 IndividualPMSDialog.cmbDataType.Items.Clear();
-                IndividualPMSDialog.cmbDataType.Items.Add(Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50"));
-                IndividualPMSDialog.cmbDataType.Items.Add(Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE2_50"));
+                IndividualPMSDialog.cmbDataType.Items.Add(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50"));
+                IndividualPMSDialog.cmbDataType.Items.Add(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE2_50"));
             }
             else
             {
                 IndividualPMSDialog.cmbOCDataType.Items.Clear();
-                IndividualPMSDialog.cmbOCDataType.Items.Add(Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50"));
-                IndividualPMSDialog.cmbOCDataType.Items.Add(Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE2_50"));
+                IndividualPMSDialog.cmbOCDataType.Items.Add(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50"));
+                IndividualPMSDialog.cmbOCDataType.Items.Add(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE2_50"));
             }
         }
         #endregion
@@ -280,11 +279,11 @@ namespace WindOINV3.DialogEventHandlers
             IndividualPMSDialog.txtMeasureOperationTime.Text = getDeviceString(lindividualPMSCDC.stringOTTimeDataStoringDevice);
             if (lindividualPMSCDC.eOTDataTypee == CDC.eDataType.E_DT_BIN16_PLUS)
             {
-                IndividualPMSDialog.cmbDataType.SelectedItem = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50");
+                IndividualPMSDialog.cmbDataType.SelectedItem = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50");
             }
             else
             {
-                IndividualPMSDialog.cmbDataType.SelectedItem = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE2_50");
+                IndividualPMSDialog.cmbDataType.SelectedItem = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE2_50");
             }
             // When reporting on threshold is off, none of the threshold controls are touched. They
             // keep whatever state the dialog already had.

@@ -81,12 +81,12 @@ namespace WindOINV3.DialogEventHandlers
                 if (((ButtonX)sender).Name.Contains("UserCommand"))
                 {
                     CommandListUpdate
-                        (ProjectSettingConstants.UpdateMode.Update);
+                        (ProjectSettingConstants.UpdateMode.MODIFY);
                 }
                 else
                 {
                     DataListUpdate
-                        (ProjectSettingConstants.UpdateMode.Update);
+                        (ProjectSettingConstants.UpdateMode.MODIFY);
                 }
             }
             catch (Exception ex)
@@ -106,12 +106,12 @@ namespace WindOINV3.DialogEventHandlers
                 if (((ButtonX)sender).Name.Contains("UserCommand"))
                 {
                     CommandListUpdate
-                        (ProjectSettingConstants.UpdateMode.Duplicate);
+                        (ProjectSettingConstants.UpdateMode.DUPLICATE);
                 }
                 else
                 {
                     DataListUpdate
-                        (ProjectSettingConstants.UpdateMode.Duplicate);
+                        (ProjectSettingConstants.UpdateMode.DUPLICATE);
                 }
             }
             catch (Exception ex)
@@ -229,7 +229,7 @@ namespace WindOINV3.DialogEventHandlers
                     if ((updateMode ==
                         ProjectSettingConstants.UpdateMode.Add)
                         || (updateMode ==
-                        ProjectSettingConstants.UpdateMode.Update))
+                        ProjectSettingConstants.UpdateMode.MODIFY))
                     {
                         CommandSettingsDlgHandler commandSettingsDlgHandler
                             = new CommandSettingsDlgHandler(entityCommand,
@@ -261,7 +261,7 @@ namespace WindOINV3.DialogEventHandlers
                                     projectSettingDialog.chkTXDRXD, ref nSelectedIndex);
                             }
 
-                            if (isSuccess && updateMode == ProjectSettingConstants.UpdateMode.Update)
+                            if (isSuccess && updateMode == ProjectSettingConstants.UpdateMode.MODIFY)
                             {
                                 //Update Dataitem list
                                 projectSettingDialog.listViewUserCommandList.Items.RemoveAt(selectCommandIndex);
@@ -282,7 +282,7 @@ namespace WindOINV3.DialogEventHandlers
                                 WNVManager.Default.UpdateRowNoForListView(projectSettingDialog.listViewUserCommandList, Math.Min(selectCommandIndex, listItemCount));
                             }
                             else if (!WNVManager.Default.IsProtocolInchingUsed(protocolCDCTemp.InchingUse)
-                                || updateMode == ProjectSettingConstants.UpdateMode.Update)
+                                || updateMode == ProjectSettingConstants.UpdateMode.MODIFY)
                             {
                                 WNVManager.Default.UpdateUserCommandListByRow(projectSettingDialog.
                                     listViewUserCommandList, commandSettingsDlgHandler.ResultCommandCDC, nSelectedIndex, updateMode, protocolCDCTemp.InchingUse);
@@ -293,7 +293,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
 
                     }
-                    else if (updateMode == ProjectSettingConstants.UpdateMode.Duplicate)
+                    else if (updateMode == ProjectSettingConstants.UpdateMode.DUPLICATE)
                     {
                         //Add a new command to list
                         WNVManager.Default.AddToProtocolCommandList(protocolCDCTemp, entityCommand, projectSettingDialog.chkInching,
@@ -632,7 +632,7 @@ namespace WindOINV3.DialogEventHandlers
             if (protocolCDCTemp != null)
             {
                 ProtocolCDC workingProtocol=null;
-                if (mode == ProjectSettingConstants.UpdateMode.Duplicate)
+                if (mode == ProjectSettingConstants.UpdateMode.DUPLICATE)
                 {
                     if (WNVManager.Default.IsValidUserProtocol(protocolCDCTemp, true, ref currentInvalidIndex,
                         ref currentInvalidCommandIndex))
@@ -665,7 +665,7 @@ namespace WindOINV3.DialogEventHandlers
                         projectSettingDialog.btnCopyUserProtocol.Focus();
                     }
                 }
-                else if (mode == ProjectSettingConstants.UpdateMode.Update)
+                else if (mode == ProjectSettingConstants.UpdateMode.MODIFY)
                 {
                     workingProtocol = protocolCDCTemp.Clone() as ProtocolCDC;
                     workingProtocol.ProtocolName =
@@ -721,7 +721,7 @@ namespace WindOINV3.DialogEventHandlers
                     projectSettingDialog.btnCopyUserProtocol.Enabled = false;
                 }
 
-                if (isNeedToReset && mode != ProjectSettingConstants.UpdateMode.Duplicate)
+                if (isNeedToReset && mode != ProjectSettingConstants.UpdateMode.DUPLICATE)
                 {
                     PopulateProtocolListControl(false);
                     SetUserCommunicationProtolSelect(selectedIndex);
@@ -758,7 +758,7 @@ namespace WindOINV3.DialogEventHandlers
             try
             {
                 // update the protocol data without reset protocol list control  
-                UpdateProtocolData(ProjectSettingConstants.UpdateMode.Duplicate);
+                UpdateProtocolData(ProjectSettingConstants.UpdateMode.DUPLICATE);
             }
             catch (Exception ex)
             {

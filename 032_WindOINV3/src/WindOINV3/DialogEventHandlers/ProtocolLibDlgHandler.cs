@@ -182,7 +182,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception err)
             {
                 // Any failure during setup is only logged; the dialog may then never be shown.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -263,7 +263,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -419,7 +419,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     ProtocolCDC tempProtocolCDC = null;
                     protocolName = protocolCDCObj.ProtocolName;
-                    if (mode == ProjectSettingConstants.UpdateMode.COPY)
+                    if (mode == ProjectSettingConstants.UpdateMode.Copy)
                     {
                         // Copy clones the selected protocol and then gives each normal command a
                         // new trigger condition. The copy therefore does not share trigger IDs
@@ -568,7 +568,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -601,7 +601,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -624,7 +624,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -644,7 +644,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -666,7 +666,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -782,7 +782,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -806,7 +806,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -830,7 +830,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
 
         }
@@ -846,16 +846,16 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (((ButtonX)sender).Name.Contains("UserCommand"))
                 {
-                    CommandListUpdate(ProjectSettingConstants.UpdateMode.COPY);
+                    CommandListUpdate(ProjectSettingConstants.UpdateMode.Copy);
                 }
                 else
                 {
-                    DataListUpdate(ProjectSettingConstants.UpdateMode.COPY);
+                    DataListUpdate(ProjectSettingConstants.UpdateMode.Copy);
                 }
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -870,16 +870,16 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (((ButtonX)sender).Name.Contains("UserCommand"))
                 {
-                    CommandListUpdate(ProjectSettingConstants.UpdateMode.DELETE);
+                    CommandListUpdate(ProjectSettingConstants.UpdateMode.Delete);
                 }
                 else
                 {
-                    DataListUpdate(ProjectSettingConstants.UpdateMode.DELETE);
+                    DataListUpdate(ProjectSettingConstants.UpdateMode.Delete);
                 }
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -903,7 +903,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -927,7 +927,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -996,7 +996,7 @@ namespace WindOINV3.DialogEventHandlers
                                 // An inching command is reinserted as the last inching row, which
                                 // is at index InchingCommandList.Count − 1 in the display list.
                                 adjustIndex = protocolCDCObj.InchingCommandList.Count - 1;
-                                WNVManager.Default.UpdateUserCommandListByRow(ProtocolLibDialog.listViewUserCommandList, commandSettingsDlgHandlerObj.ResultCommandCDC, adjustIndex, ProjectSettingConstants.UpdateMode.INSERT, protocolCDCObj.InchingUse, true, true);
+                                WNVManager.Default.UpdateUserCommandListByRow(ProtocolLibDialog.listViewUserCommandList, commandSettingsDlgHandlerObj.ResultCommandCDC, adjustIndex, ProjectSettingConstants.UpdateMode.Insert, protocolCDCObj.InchingUse, true, true);
                             }
                             else
                             {
@@ -1012,7 +1012,7 @@ namespace WindOINV3.DialogEventHandlers
                         PopulateDataListControl();
                     }
                 }
-                else if (updateMode == ProjectSettingConstants.UpdateMode.COPY)
+                else if (updateMode == ProjectSettingConstants.UpdateMode.Copy)
                 {
                     // A copy is added after the current command through the manager.
                     // nextSelectIndex then points at the new entry.
@@ -1169,12 +1169,12 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (DialogResult.OK == MessageBox.Show(XMLResourceManager.Default.GetMLString("WNV_PROTOCOL_DELETE_CONFIRM_MSG_50"), XMLResourceManager.Default.GetMLString("WNV_MESSAGE_TITLE_50"), MessageBoxButtons.OKCancel, MessageBoxIcon.Warning))
                 {
-                    UpdateProtocolData(ProjectSettingConstants.UpdateMode.DELETE, true);
+                    UpdateProtocolData(ProjectSettingConstants.UpdateMode.Delete, true);
                 }
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1191,7 +1191,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1239,11 +1239,11 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                UpdateProtocolData(ProjectSettingConstants.UpdateMode.COPY, true);
+                UpdateProtocolData(ProjectSettingConstants.UpdateMode.Copy, true);
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1288,7 +1288,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1449,7 +1449,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1477,7 +1477,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
         /// <summary>
@@ -1658,7 +1658,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1676,7 +1676,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1966,7 +1966,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1983,7 +1983,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
 
         }
@@ -2001,7 +2001,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2020,7 +2020,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
         }
 

@@ -139,7 +139,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch(Exception exc) 
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, Globals.Enums.ErrorType.Exception));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -178,7 +178,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exc)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, Globals.Enums.ErrorType.Exception));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -190,7 +190,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exc)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, Globals.Enums.ErrorType.Exception));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
 
             }
         }
@@ -346,7 +346,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch(Exception exc) 
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, Globals.Enums.ErrorType.Exception));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -518,7 +518,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch(Exception exc) 
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, Globals.Enums.ErrorType.Exception));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 

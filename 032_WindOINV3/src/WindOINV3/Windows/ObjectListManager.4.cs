@@ -60,7 +60,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.Exception);
+                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorObject);
             }
         }
@@ -89,7 +89,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.Exception);
+                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorObject);
             }
         }
@@ -151,7 +151,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.Exception);
+                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorObject);
             }
         }
@@ -210,7 +210,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.Exception);
+                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorObject);
             }
         }
@@ -405,7 +405,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.Exception);
+                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorObject);
             }
         }
@@ -456,7 +456,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.Exception);
+                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorObject);
             }
         }
@@ -551,7 +551,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.Exception);
+                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorObject);
             }
         }
@@ -603,7 +603,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.Exception);
+                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorObject);
             }
         }
@@ -684,7 +684,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.Exception);
+                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorObject);
             }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using WindOINV3.Common.Factory;
 using WindOINV3.DialogManager;
 using Xunit;
 
@@ -37,6 +38,21 @@ namespace WindLDR.Tests
 
             Assert.Equal("Paste", box.Text);
             Assert.Equal(expected, box.DialogResult);
+        }
+
+        // Every part's property handler has the factory create this dialog by name; the
+        // multi-function handlers then swap Controls[1] for their own general page, so that
+        // control must be the tab control.
+        [Fact]
+        public void PartObjectPropertiesDialog_FromTheFactory_HoldsTheTabControlSecond()
+        {
+            WindOINV3.CDC.Helper.HelpBtnClicked = (sender, e) => { };
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
+
+            using (var dialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog())
+            {
+                Assert.Same(dialog.tabControl1, dialog.Controls[1]);
+            }
         }
     }
 }
