@@ -12,7 +12,7 @@ namespace WindOINV3.Common
         /// anything else, ushort and null included, returns false. Uint goes to the ulong reader
         /// because no uint reader exists and uint widens to ulong implicitly.
         /// </summary>
-        public static bool GetBitAtPosition(object a_DataType, int a_iPosition)
+        public static bool GetBitAtPosition(this object a_DataType, int a_iPosition)
         {
             bool result = false;
             if (a_DataType is short)

@@ -74,7 +74,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="ipClientAddress">IP Address Control instance</param>
         /// <param name="Client_Address"></param>
         /// <returns></returns>
-        private ulong GetClientAddress(IPAddressControl ipClientAddress, string Client_Address)
+        private ulong GetClientAddress(GartaVan.Controls.IPAddressControlLib.IPAddressControl ipClientAddress, string Client_Address)
         {
             // Any parse failure is swallowed and yields 0, so an unreadable address is stored as 0
             // rather than stopping the OK handler.

@@ -305,8 +305,8 @@ namespace WindOINV3.DialogEventHandlers
 
 			      SetCurrentModeOnUI();
 
-            ((IPAddressControl)keyButtonPropertiesGeneralTabPage.destIPAddressBox).Text = KeyButtonCDC_LocalCopy.DestIPAddress;
-            ((IPAddressControl)keyButtonPropertiesGeneralTabPage.srcIPAddressBx).Text = KeyButtonCDC_LocalCopy.SrcIPAddress;
+            ((GartaVan.Controls.IPAddressControlLib.IPAddressControl)keyButtonPropertiesGeneralTabPage.destIPAddressBox).Text = KeyButtonCDC_LocalCopy.DestIPAddress;
+            ((GartaVan.Controls.IPAddressControlLib.IPAddressControl)keyButtonPropertiesGeneralTabPage.srcIPAddressBx).Text = KeyButtonCDC_LocalCopy.SrcIPAddress;
 		    }
 		
 		
@@ -477,7 +477,7 @@ namespace WindOINV3.DialogEventHandlers
 			      SlaveNo.Value = 0;
 		    }
 
-		    private void SetDefaultValueToEthernet(ref IntegerInput externalDeviceID, ref IPAddressControl IPAddressBox, ref IntegerInput portInterger)
+		    private void SetDefaultValueToEthernet(ref IntegerInput externalDeviceID, ref GartaVan.Controls.IPAddressControlLib.IPAddressControl IPAddressBox, ref IntegerInput portInterger)
       {
               if (MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsControlDeviceEnabled())
               {

@@ -83,7 +83,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void NumSizeValue_LostFocus(object sender, EventArgs e)
         {
-            WNVNumericUpDownControl numSizeValue = sender as WNVNumericUpDownControl;
+            WindOINV3.Global.WNVNumericUpDownControl numSizeValue = sender as WindOINV3.Global.WNVNumericUpDownControl;
             if (string.IsNullOrEmpty(numSizeValue.Text))
             {
                 // The size box sits three parents below its font-and-format group. Group names

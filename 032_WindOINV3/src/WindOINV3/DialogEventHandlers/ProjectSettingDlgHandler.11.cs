@@ -50,11 +50,11 @@ namespace WindOINV3.DialogEventHandlers
             projectSettingDialog.cmbFlowControl.SelectedIndexChanged += new System.EventHandler(cmbFlowControl_SelectedIndexChanged);
             projectSettingDialog.cmbSerialInterface.SelectedIndexChanged += new System.EventHandler(cmbSerialInterface_SelectedIndexChanged);
             projectSettingDialog.cmbParityBit.SelectedIndexChanged += new System.EventHandler(cmbParityBit_SelectedIndexChanged);
-            projectSettingDialog.ipAddress.FieldChangedEvent += new System.EventHandler<FieldChangedEventArgs>(ipAddress_FieldChangedEvent);
-            projectSettingDialog.ipSubnetMast.FieldChangedEvent += new System.EventHandler<FieldChangedEventArgs>(ipSubnetMast_FieldChangedEvent);
-            projectSettingDialog.ipDefaultGateway.FieldChangedEvent += new System.EventHandler<FieldChangedEventArgs>(ipDefaultGateway_FieldChangedEvent);
-            projectSettingDialog.ipAlternateDNSServer.FieldChangedEvent += new System.EventHandler<FieldChangedEventArgs>(ipAlternateDNSServer_FieldChangedEvent);
-            projectSettingDialog.ipPreferredDNSServer.FieldChangedEvent += new System.EventHandler<FieldChangedEventArgs>(ipPreferredDNSServer_FieldChangedEvent);
+            projectSettingDialog.ipAddress.FieldChangedEvent += new System.EventHandler<GartaVan.Controls.IPAddressControlLib.FieldChangedEventArgs>(ipAddress_FieldChangedEvent);
+            projectSettingDialog.ipSubnetMast.FieldChangedEvent += new System.EventHandler<GartaVan.Controls.IPAddressControlLib.FieldChangedEventArgs>(ipSubnetMast_FieldChangedEvent);
+            projectSettingDialog.ipDefaultGateway.FieldChangedEvent += new System.EventHandler<GartaVan.Controls.IPAddressControlLib.FieldChangedEventArgs>(ipDefaultGateway_FieldChangedEvent);
+            projectSettingDialog.ipAlternateDNSServer.FieldChangedEvent += new System.EventHandler<GartaVan.Controls.IPAddressControlLib.FieldChangedEventArgs>(ipAlternateDNSServer_FieldChangedEvent);
+            projectSettingDialog.ipPreferredDNSServer.FieldChangedEvent += new System.EventHandler<GartaVan.Controls.IPAddressControlLib.FieldChangedEventArgs>(ipPreferredDNSServer_FieldChangedEvent);
 
             projectSettingDialog.inputMaintenancePortNumber.ValueChanged += new System.EventHandler(inputMaintenancePortNumber_ValueChanged);
             projectSettingDialog.chkForbidMaintenence.CheckedChanged += new System.EventHandler(this.chkForbidMaintenence_CheckedChanged);
@@ -70,7 +70,7 @@ namespace WindOINV3.DialogEventHandlers
             projectSettingDialog.btnTargetChangeIPPort.Click += new System.EventHandler(btnTargetChangeIPPort_Click);
             projectSettingDialog.ipTargetPortNo.ValueChanged += new System.EventHandler(ipTargetPortNo_ValueChanged);
             projectSettingDialog.ipMicroOIPortNo.ValueChanged += new System.EventHandler(ipMicroOIPortNo_ValueChanged);
-            projectSettingDialog.ipAddressTarget.FieldChangedEvent += new System.EventHandler<FieldChangedEventArgs>(ipAddressTarget_FieldChangedEvent);
+            projectSettingDialog.ipAddressTarget.FieldChangedEvent += new System.EventHandler<GartaVan.Controls.IPAddressControlLib.FieldChangedEventArgs>(ipAddressTarget_FieldChangedEvent);
             projectSettingDialog.txtTargetChangeIPPort.TextChanged += new System.EventHandler(txtTargetChangeIPPort_TextChanged);
             projectSettingDialog.txtTargetChangeIPPort.Leave += new System.EventHandler(txtTargetChangeIPPort_Leave);
 

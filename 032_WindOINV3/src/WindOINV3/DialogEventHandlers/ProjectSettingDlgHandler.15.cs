@@ -494,7 +494,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 		}
 
-		private void ipAddressTarget_FieldChangedEvent(object sender, FieldChangedEventArgs e)
+		private void ipAddressTarget_FieldChangedEvent(object sender, GartaVan.Controls.IPAddressControlLib.FieldChangedEventArgs e)
 		{
 			try
 			{

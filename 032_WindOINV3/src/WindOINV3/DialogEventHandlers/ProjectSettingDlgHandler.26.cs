@@ -116,7 +116,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <summary>
         /// ValueChange to Octal
         /// </summary>
-        private void ValueChange(WNVNumericUpDownControl control, Int32 index)
+        private void ValueChange(WindOINV3.Global.WNVNumericUpDownControl control, Int32 index)
         {
             // index is zero-based here, unlike RadixDataD, which takes a one-based index and
             // subtracts 1.
@@ -284,7 +284,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <summary>
         /// Sets Minimum,Maximun values for the Parameters based on Radix
         /// </summary>
-        public void RadixDataD(ePortNoGradual byRadixType, ref WNVNumericUpDownControl ipPLCParameter, int index, int min, int max)
+        public void RadixDataD(ePortNoGradual byRadixType, ref WindOINV3.Global.WNVNumericUpDownControl ipPLCParameter, int index, int min, int max)
         {
             switch (byRadixType)
             {

@@ -809,7 +809,7 @@ namespace WindOINV3.DialogEventHandlers
             return refreshDone;
         }
 
-        private void RefreshAddressNumericUpDown(int programFileSelectedIndex, string deviceTypeSelectedText, WNVNumericUpDownControl addressNumericUpDown)
+        private void RefreshAddressNumericUpDown(int programFileSelectedIndex, string deviceTypeSelectedText, WindOINV3.Global.WNVNumericUpDownControl addressNumericUpDown)
         {
             // With no document the address box keeps its previous device property.
             Document doc = this.GetDocumentByProcotol(programFileSelectedIndex);

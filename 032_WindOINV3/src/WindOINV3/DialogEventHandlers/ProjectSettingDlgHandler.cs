@@ -73,7 +73,7 @@ namespace WindOINV3.DialogEventHandlers
         public TextBox tempTextBoxColExtDevName = null;
         public DevComponents.DotNetBar.Controls.ComboBoxEx tempExternalDeviceCommCmbBx = null;
         public IntegerInput tempSlaveNoNumUpDwn = null;
-        public IPAddressControl iPAddressBox = null;
+        public GartaVan.Controls.IPAddressControlLib.IPAddressControl iPAddressBox = null;
         public IntegerInput tempPortNoNumUpDwn = null;
 #endregion
 

@@ -468,7 +468,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="addressNumericUpDown">The address numeric up down.</param>
         /// <param name="addressTextBox">The Address Text Box.</param>
         /// <param name="addressButton">The Address Button.</param>
-        private void RefreshAddressNumericUpDown(int programFileSelectedIndex, string deviceTypeSelectedText, WNVNumericUpDownControl addressNumericUpDown, DevComponents.DotNetBar.Controls.TextBoxX addressTextBox, DevComponents.DotNetBar.ButtonX addressButton)
+        private void RefreshAddressNumericUpDown(int programFileSelectedIndex, string deviceTypeSelectedText, WindOINV3.Global.WNVNumericUpDownControl addressNumericUpDown, DevComponents.DotNetBar.Controls.TextBoxX addressTextBox, DevComponents.DotNetBar.ButtonX addressButton)
         {
             Document doc;
             if (TCE.TCEManager.Instance.DocMgr.Documents.TryGetValue(tceProgramFiles[programFileSelectedIndex].Name, out doc))
@@ -809,7 +809,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="deviceSelectedIndex">Index of the device selected.</param>
         /// <param name="formattedAddress">The formatted address.</param>
         /// <returns></returns>
-        private bool ValidateDeviceAddress(NumericUpDown bitNumericUpDown, WNVNumericUpDownControl addressNumericUpDown, System.Windows.Forms.TextBox addressTextBox, int deviceSelectedIndex, string filter, ref string formattedAddress)
+        private bool ValidateDeviceAddress(NumericUpDown bitNumericUpDown, WindOINV3.Global.WNVNumericUpDownControl addressNumericUpDown, System.Windows.Forms.TextBox addressTextBox, int deviceSelectedIndex, string filter, ref string formattedAddress)
         {
             bool isValid = true;
             // byte.MaxValue marks "no bit selected" for the formatters; a bit is used only when a
@@ -2463,7 +2463,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                WNVNumericUpDownControl numUpDwn = sender as WNVNumericUpDownControl;
+                WindOINV3.Global.WNVNumericUpDownControl numUpDwn = sender as WindOINV3.Global.WNVNumericUpDownControl;
                 // clear up the text if numeric updown is not enabled.
                 if (!numUpDwn.Enabled)
                     numUpDwn.Text = string.Empty;

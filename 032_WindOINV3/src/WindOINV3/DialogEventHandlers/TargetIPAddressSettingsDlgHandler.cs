@@ -299,7 +299,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SubscribeEvents()
         {
-            TargetIPAddressSettingsDialog.ipTargetIPAddress.FieldChangedEvent += new EventHandler<FieldChangedEventArgs>(ipTargetIPAddress_FieldChanged);
+            TargetIPAddressSettingsDialog.ipTargetIPAddress.FieldChangedEvent += new EventHandler<GartaVan.Controls.IPAddressControlLib.FieldChangedEventArgs>(ipTargetIPAddress_FieldChanged);
             TargetIPAddressSettingsDialog.rdUseCommunication.CheckedChanged += new EventHandler(RdIPSettingMethod_CheckedChanged);
             TargetIPAddressSettingsDialog.rdUseSetting.CheckedChanged += new EventHandler(RdIPSettingMethod_CheckedChanged);
             TargetIPAddressSettingsDialog.chkChangeIPAddress.CheckedChanged += new EventHandler(chkIPAddress_CheckedChanged);
@@ -730,7 +730,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <summary>
         /// IP Address field changed event.
         /// </summary>
-        private void ipTargetIPAddress_FieldChanged(object sender, FieldChangedEventArgs e)
+        private void ipTargetIPAddress_FieldChanged(object sender, GartaVan.Controls.IPAddressControlLib.FieldChangedEventArgs e)
         {
             try
             {

@@ -116,7 +116,7 @@ namespace WindOINV3.DialogEventHandlers
         /// (32767 * 2 + 1) and UnsignedLong gets 0 to 4294967295. A type not listed keeps the
         /// limits left by the previous call, or 0 to 0 on first use.
         /// </summary>
-        private void SetRanges(WNVNumericUpDownControl numericEntry)
+        private void SetRanges(WindOINV3.Global.WNVNumericUpDownControl numericEntry)
         {
             switch (CurrentDataType)
             {

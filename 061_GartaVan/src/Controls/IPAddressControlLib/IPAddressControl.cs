@@ -17,6 +17,11 @@ namespace GartaVan.Controls.IPAddressControlLib
         private readonly Label[] dots = new Label[FieldCount - 1];
         private bool readOnly;
 
+        /// <summary>
+        /// Raised after the text of one of the four fields changes.
+        /// </summary>
+        public event EventHandler<FieldChangedEventArgs> FieldChangedEvent;
+
         public IPAddressControl()
         {
             BackColor = SystemColors.Window;
@@ -183,6 +188,17 @@ namespace GartaVan.Controls.IPAddressControlLib
             {
                 MoveTo(index + 1, Direction.Forward, Selection.All);
             }
+            if (FieldChangedEvent != null)
+            {
+                FieldChangedEvent(this, new FieldChangedEventArgs());
+            }
         }
+    }
+
+    /// <summary>
+    /// Arguments of IPAddressControl.FieldChangedEvent.
+    /// </summary>
+    public class FieldChangedEventArgs : EventArgs
+    {
     }
 }
