@@ -28,7 +28,7 @@ namespace WindOINV3
         /// registered in ScreenList only when not reusing; when reusing it goes to ReuseScreenList
         /// instead. When usingForSO is true, trigger-condition data is not updated.
         /// </summary>
-        public IDrawScreen CreateScreen(ScreenPropertyComponent screenProperty, bool bshowscreen, bool isReusingScreen, bool usingForSO = false)
+        public IDrawScreen CreateScreen(ScreenPropertyComponent screenProperty, bool bshowscreen, bool isReusingScreen = false, bool usingForSO = false)
         {
             IDrawScreen drawScreen = null;
 

@@ -265,7 +265,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // Batch option - specify file number by value
                 if (dataLogIndividualSettingDlg.chkSpecifyFileNameByValueOfDeviceBatch.Checked == true &&
-                    ValidateDevice(dataLogIndividualSettingDlg.txtSpecifyFileNameByValueOfDeviceBatch, (int)Operations.DataTabIndex, "WORD_R_RW", true) == false)
+                    ValidateDevice(dataLogIndividualSettingDlg.txtSpecifyFileNameByValueOfDeviceBatch, (int)LogSettingMonitorTabItemsIndex.batchRealTimeTabIndex, "WORD_R_RW", true) == false)
                 {
                     return false;
                 }
@@ -279,7 +279,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // For Realtime option tab - File name device validation
                 if (dataLogIndividualSettingDlg.chkSpecifyFileNameByValueOfDeviceRealTime.Checked == true &&
-                    ValidateDevice(dataLogIndividualSettingDlg.txtSpecifyFileNameByValueOfDeviceRealTime, (int)Operations.DataTabIndex, "WORD_R_RW", true) == false)
+                    ValidateDevice(dataLogIndividualSettingDlg.txtSpecifyFileNameByValueOfDeviceRealTime, (int)LogSettingMonitorTabItemsIndex.batchRealTimeTabIndex, "WORD_R_RW", true) == false)
                 {
                     return false;
                 }
@@ -293,7 +293,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // For Realtime - Output device validation
                 if (dataLogIndividualSettingDlg.chkRealTimeOutput.Checked == true &&
-                    ValidateDevice(dataLogIndividualSettingDlg.txtRealTimeOutput, (int)Operations.DataTabIndex, "BIT_R_RW", true) == false)
+                    ValidateDevice(dataLogIndividualSettingDlg.txtRealTimeOutput, (int)LogSettingMonitorTabItemsIndex.batchRealTimeTabIndex, "BIT_R_RW", true) == false)
                 {
                     return false;
                 }
@@ -449,21 +449,21 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Destination Tab device validation
                 if (dataLogIndividualSettingDlg.chkBoxCopyDataLogData.Checked == true &&
-                    ValidateDevice(dataLogIndividualSettingDlg.txtBoxDestinationDevice, (int)Operations.OptionTabIndex, "WORD_RW") == false)
+                    ValidateDevice(dataLogIndividualSettingDlg.txtBoxDestinationDevice, (int)LogSettingMonitorTabItemsIndex.targetOptionIndex, "WORD_RW") == false)
                 {
                     return false;
                 }
 
                 // Specify by value device name validation
                 if (dataLogIndividualSettingDlg.radioSpecifyByValue.Checked == true &&
-                    ValidateDevice(dataLogIndividualSettingDlg.txtBoxSpecifyByValue, (int)Operations.OptionTabIndex, "WORD_R_RW") == false)
+                    ValidateDevice(dataLogIndividualSettingDlg.txtBoxSpecifyByValue, (int)LogSettingMonitorTabItemsIndex.targetOptionIndex, "WORD_R_RW") == false)
                 {
                     return false;
                 }
 
                 // Number of Data Device validation
                 if (dataLogIndividualSettingDlg.radioDevice.Checked == true &&
-                    ValidateDevice(dataLogIndividualSettingDlg.txtBoxDevice_NumberOfData, (int)Operations.OptionTabIndex, "WORD_R_RW") == false)
+                    ValidateDevice(dataLogIndividualSettingDlg.txtBoxDevice_NumberOfData, (int)LogSettingMonitorTabItemsIndex.targetOptionIndex, "WORD_R_RW") == false)
                 {
                     return false;
                 }
@@ -472,7 +472,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (dataLogIndividualSettingDlg.chkBoxSamplingTime.Checked == false && dataLogIndividualSettingDlg.chkBoxValueOfDevice.Checked == true)
                 {
                     if (dataLogIndividualSettingDlg.radioDevice_TargetData.Checked == true &&
-                        ValidateDevice(dataLogIndividualSettingDlg.txtBoxStartNo, (int)Operations.OptionTabIndex, "WORD_R_RW") == false)
+                        ValidateDevice(dataLogIndividualSettingDlg.txtBoxStartNo, (int)LogSettingMonitorTabItemsIndex.targetOptionIndex, "WORD_R_RW") == false)
                     {
                         return false;
                     }
@@ -482,7 +482,7 @@ namespace WindOINV3.DialogEventHandlers
                 // ValidateAndAssignDataToCDCForOptionPage saves it whenever the device target is
                 // selected.
                 if (dataLogIndividualSettingDlg.radioDevice_TargetData.Checked == true &&
-                    dataLogIndividualSettingDlg.chkBoxValueOfDevice.Checked == true && ValidateDevice(dataLogIndividualSettingDlg.txtBoxEndNo, (int)Operations.OptionTabIndex, "WORD_R_RW") == false)
+                    dataLogIndividualSettingDlg.chkBoxValueOfDevice.Checked == true && ValidateDevice(dataLogIndividualSettingDlg.txtBoxEndNo, (int)LogSettingMonitorTabItemsIndex.targetOptionIndex, "WORD_R_RW") == false)
                 {
                     return false;
                 }
@@ -490,7 +490,7 @@ namespace WindOINV3.DialogEventHandlers
                 // Trigger Condition Device validation
                 // BIT_R_RW - Device Type for the device otherwise it is invalid
                 if (dataLogIndividualSettingDlg.radioDevice_TriggerCondition.Checked == true &&
-                    ValidateDevice(dataLogIndividualSettingDlg.txtBoxDevice_TriggerCondition, (int)Operations.OptionTabIndex, "BIT_R_RW", false) == false)
+                    ValidateDevice(dataLogIndividualSettingDlg.txtBoxDevice_TriggerCondition, (int)LogSettingMonitorTabItemsIndex.targetOptionIndex, "BIT_R_RW", false) == false)
                 {
                     return false;
                 }

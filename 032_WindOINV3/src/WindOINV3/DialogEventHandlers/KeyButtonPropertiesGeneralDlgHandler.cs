@@ -51,7 +51,7 @@ namespace WindOINV3.DialogEventHandlers
 		    #endregion Class Variables
 		
 		    #region Properties
-		    private int currentLanguageID = (int)ml_LANGUAGE_ID.WNV_ML_LANG_JAPANESE;
+		    private int currentLanguageID = (int)KeyButtonLanguageType.Japanese;
 		
 		    public int CurrentLanguageID
 		    {
@@ -1264,19 +1264,19 @@ namespace WindOINV3.DialogEventHandlers
 		    {
 			      switch (KeyButtonCDC_LocalCopy.KeyButtonLanguageType)
 			      {
-				        case (byte)ml_LANGUAGE_ID.WNV_ML_LANG_JAPANESE:
+				        case (byte)KeyButtonLanguageType.Japanese:
 					          keyButtonPropertiesGeneralTabPage.languageCmbBx.SelectedItem = languageJapanese;
 					          break;
-				        case (byte)ml_LANGUAGE_ID.WNV_ML_LANG_ENGLISH:
+				        case (byte)KeyButtonLanguageType.European:
 					          keyButtonPropertiesGeneralTabPage.languageCmbBx.SelectedItem = languageEuropean;
 					          break;
-                case (byte)ml_LANGUAGE_ID.WNV_ML_LANG_CENTRALEUROPEAN:
+                case (byte)KeyButtonLanguageType.Centraleuropean:
                     keyButtonPropertiesGeneralTabPage.languageCmbBx.SelectedItem = languageCentral_European;
                     break;
-                case (byte)ml_LANGUAGE_ID.WNV_ML_LANG_BALTIC:
+                case (byte)KeyButtonLanguageType.Baltic:
                     keyButtonPropertiesGeneralTabPage.languageCmbBx.SelectedItem = languageBaltic;
                     break;
-                case (byte)ml_LANGUAGE_ID.WNV_ML_LANG_CYRILLIC:
+                case (byte)KeyButtonLanguageType.Cyrillic:
                     keyButtonPropertiesGeneralTabPage.languageCmbBx.SelectedItem = languageCyrillic;
                     break;
 				        default:
@@ -1288,15 +1288,15 @@ namespace WindOINV3.DialogEventHandlers
 		    {
 			      string str = keyButtonPropertiesGeneralTabPage.languageCmbBx.SelectedItem.ToString();
 			      if (str.Equals(languageJapanese))
-				        KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)ml_LANGUAGE_ID.WNV_ML_LANG_JAPANESE;
+				        KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)KeyButtonLanguageType.Japanese;
 			      else if (str.Equals(languageEuropean))
-				        KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)ml_LANGUAGE_ID.WNV_ML_LANG_ENGLISH;
+				        KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)KeyButtonLanguageType.European;
             else if (str.Equals(languageCentral_European))
-                KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)ml_LANGUAGE_ID.WNV_ML_LANG_CENTRALEUROPEAN;
+                KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)KeyButtonLanguageType.Centraleuropean;
             else if (str.Equals(languageBaltic))
-                KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)ml_LANGUAGE_ID.WNV_ML_LANG_BALTIC;
+                KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)KeyButtonLanguageType.Baltic;
             else if (str.Equals(languageCyrillic))
-                KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)ml_LANGUAGE_ID.WNV_ML_LANG_CYRILLIC;
+                KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)KeyButtonLanguageType.Cyrillic;
 		    }
 		    #endregion
 		
