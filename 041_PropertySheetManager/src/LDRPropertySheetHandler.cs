@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Structures;
 using WindLDR.DialogManager;
 using WindLDR.Globals.Functions;
@@ -142,22 +143,22 @@ namespace PropertySheetManager
                     }
                 case (int)EnumCursorType.LD:
                 case (int)EnumCursorType.LDI:
-                case (int)EnumCursorType.OUT:
-                case (int)EnumCursorType.SET:
-                case (int)EnumCursorType.RST:
+                case CursorTypes.OUT:
+                case CursorTypes.SET:
+                case CursorTypes.RST:
                 case (int)EnumCursorType.AND:
                 case (int)EnumCursorType.ANI:
                 case (int)EnumCursorType.OR:
                 case (int)EnumCursorType.ORI:
                 case (int)EnumCursorType.PT:
                 case (int)EnumCursorType.MC:
-                case (int)EnumCursorType.MCR:
+                case CursorTypes.MCR:
                 case (int)EnumCursorType.DF:
                 case (int)EnumCursorType.BC:
                 case (int)EnumCursorType.CJ:
                 case (int)EnumCursorType.PLS:
                 case (int)EnumCursorType.CALL:
-                case (int)EnumCursorType.IMOV:
+                case CursorTypes.IMOV:
                 case (int)EnumCursorType.EMOV:
                 case (int)EnumCursorType.SRCH:
                 case (int)EnumCursorType.FOR:
@@ -166,7 +167,7 @@ namespace PropertySheetManager
                 case (int)EnumCursorType.RISE:
                 case (int)EnumCursorType.FALL:
                 case (int)EnumCursorType.CJP:
-                case (int)EnumCursorType.NEG:
+                case CursorTypes.NEG:
                 case (int)EnumCursorType.XCH:
                 case (int)EnumCursorType.CHK:
                 case (int)EnumCursorType.REN:
@@ -175,12 +176,12 @@ namespace PropertySheetManager
                 case (int)EnumCursorType.MEF:
                 case (int)EnumCursorType.MEP:
                 case (int)EnumCursorType.DFALL:
-                case (int)EnumCursorType.HOUR:
+                case CursorTypes.HOUR:
                 case (int)EnumCursorType.EDT:
                 case (int)EnumCursorType.HCMP:
                 case (int)EnumCursorType.M_OP:
-                case (int)EnumCursorType.SOTU:
-                case (int)EnumCursorType.SOTD:
+                case CursorTypes.SOTU:
+                case CursorTypes.SOTD:
                 case (int)EnumCursorType.SFT:
                 case (int)EnumCursorType.XCSS:
                 case (int)EnumCursorType.XCSN:
@@ -195,8 +196,8 @@ namespace PropertySheetManager
                 case (int)EnumCursorType.NORN:
                 case (int)EnumCursorType.NANDL:
                 case (int)EnumCursorType.NORL:
-                case (int)EnumCursorType.ADD:
-                case (int)EnumCursorType.SUB:
+                case CursorTypes.ADD:
+                case CursorTypes.SUB:
                 case (int)EnumCursorType.PMML:
                     {
                         // Instructions with two operands use the two-input sheet.
@@ -227,9 +228,9 @@ namespace PropertySheetManager
                 case (int)EnumCursorType.SHL:
                 case (int)EnumCursorType.DSW:
                 case (int)EnumCursorType.EXT:
-                case (int)EnumCursorType.WSFT:
-                case (int)EnumCursorType.SFTR:
-                case (int)EnumCursorType.SFTL:
+                case CursorTypes.WSFT:
+                case CursorTypes.SFTR:
+                case CursorTypes.SFTL:
                 case (int)EnumCursorType.WTOB:
                 case (int)EnumCursorType.BTOW:
                 case (int)EnumCursorType.UNI:
@@ -237,15 +238,15 @@ namespace PropertySheetManager
                 case (int)EnumCursorType.WTOL:
                 case (int)EnumCursorType.LTOB:
                 case (int)EnumCursorType.LTOW:
-                case (int)EnumCursorType.SWAP:
-                case (int)EnumCursorType.BCNT:
+                case CursorTypes.SWAP:
+                case CursorTypes.BCNT:
                 case (int)EnumCursorType.WSUM:
                 case (int)EnumCursorType.BSUM:
                 case (int)EnumCursorType.LSUM:
                 case (int)EnumCursorType.EQV:
-                case (int)EnumCursorType.TTIM:
+                case CursorTypes.TTIM:
                 case (int)EnumCursorType.MTTIM_A:
-                case (int)EnumCursorType.PING:
+                case CursorTypes.PING:
                 case (int)EnumCursorType.MAIL:
                     {
                         // PING and MAIL share the three-input sheet, and the ellipsis editor later
@@ -253,7 +254,7 @@ namespace PropertySheetManager
                         propertySheetBase = new ThreeInputPropertySheet(element, tagManagerProvider, symbolTable, ladder);
                         break;
                     }
-                case (int)EnumCursorType.POW:
+                case CursorTypes.POW:
                     {
                         // POW follows the same controller rule as MAX_MIN, BCD and INV but falls
                         // back to the three-input sheet.
@@ -269,13 +270,13 @@ namespace PropertySheetManager
                     }
                 case (int)EnumCursorType.ERMR:
                 case (int)EnumCursorType.ERMW:
-                case (int)EnumCursorType.TADD:
-                case (int)EnumCursorType.TSUB:
+                case CursorTypes.TADD:
+                case CursorTypes.TSUB:
                 case (int)EnumCursorType.CMND:
                 case (int)EnumCursorType.PMW:
                 case (int)EnumCursorType.PMR:
                 case (int)EnumCursorType.SEC:
-                case (int)EnumCursorType.XYFS:          
+                case CursorTypes.XYFS:          
                 case (int)EnumCursorType.JPCMV:
                 case (int)EnumCursorType.HiSpeedFrequencyMeasurement:
                 case (int)EnumCursorType.HiSpeedWhenComperision:
@@ -284,8 +285,8 @@ namespace PropertySheetManager
                         propertySheetBase = new FourInputPropertySheet(element, tagManagerProvider, symbolTable);
                         break;
                     }
-                case (int)EnumCursorType.PULS:
-                case (int)EnumCursorType.PWM:
+                case CursorTypes.PULS:
+                case CursorTypes.PWM:
                     {
                         propertySheetBase = new FiveInputPropertySheet(element, tagManagerProvider, symbolTable, ladder);
                         break;
@@ -295,8 +296,8 @@ namespace PropertySheetManager
                     propertySheetBase = new XYFSIstruction(element, tagManagerProvider, symbolTable);
                     break;
                 }
-                case (int)EnumCursorType.RUNA:
-                case (int)EnumCursorType.STPA:                
+                case CursorTypes.RUNA:
+                case CursorTypes.STPA:                
                 {
                     propertySheetBase = new RunaStpaPropertySheet(element, tagManagerProvider, symbolTable);
                     break;
@@ -331,12 +332,12 @@ namespace PropertySheetManager
                     propertySheetBase = new CWRDCWWTPropertySheet(element, tagManagerProvider, symbolTable, ladder);
                     break;
                 }         
-                case (int)EnumCursorType.ARAMP:
+                case CursorTypes.ARAMP:
                 {
                     propertySheetBase = new ARAMPPropertySheetBase(element, tagManagerProvider, symbolTable, ladder);
                     break;
                 }       
-                case (int)EnumCursorType.PID:
+                case CursorTypes.PID:
                 {
                     propertySheetBase = new PIDFT1ATouchPropertySheet(element, tagManagerProvider, symbolTable, ladder);
                     break;
@@ -348,7 +349,7 @@ namespace PropertySheetManager
                     propertySheetBase = new PropertyClassess.FourInput.TimerInstructionPropertySheet(element, tagManagerProvider, symbolTable);
                     break;
                 }
-                case (int) EnumCursorType.MSG:
+                case CursorTypes.MSG:
                 {
                     propertySheetBase = new MSGPropertySheetBase(element, tagManagerProvider, symbolTable, ladder);
                     break;

@@ -10,9 +10,9 @@ using WindLDR.Globals.Functions;
 using WindLDR.DialogManager;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Constants;
 using PropertySheetManager.PropertyClassess;
 using PropertySheetManager.GirdProperties;
-using Globals.UserControls;
 using WindLDR.GlobalPropertySheetManager.Controls;
 using WindLDR.GlobalPropertySheetManager.GirdProperties;
 
@@ -77,7 +77,7 @@ namespace PropertySheetManager.Control
             switch (GlobalFunctions.GetCursorIDFromCoilType(comboPropertyItem.RungElement.GetCoilType()))
             {
                     //If user clicks on the select button it will open the ping instruction dialog
-                case (int)EnumCursorType.PING:
+                case CursorTypes.PING:
                     {
                         ShowPingInstructionDialog(context, value, comboPropertyItem);
                         break;
@@ -106,7 +106,7 @@ namespace PropertySheetManager.Control
                 case (int)EnumCursorType.MAX_MIN:
                 case (int)EnumCursorType.BCD:
                 case (int)EnumCursorType.INV:
-                case (int)EnumCursorType.POW:
+                case CursorTypes.POW:
                 case (int)EnumCursorType.CBRSWC:
                 case (int)EnumCursorType.CBRSET:
                 case (int)EnumCursorType.CBSCH:
@@ -154,7 +154,7 @@ namespace PropertySheetManager.Control
                     if (!((LDRExpandedProperty)value).ListOfChildProperties[0].ProReadOnly)
                         ShowTagEditorDialog(comboPropertyItem);
                     break;
-                case (int)EnumCursorType.ARAMP:
+                case CursorTypes.ARAMP:
                     if (!context.PropertyDescriptor.Name.StartsWith(TagName))
                     {
                         allocationNumber = string.Empty;
@@ -163,7 +163,7 @@ namespace PropertySheetManager.Control
                     else
                         ShowTagEditorDialog(comboPropertyItem);
                     break;
-                   case (int)EnumCursorType.PID:
+                   case CursorTypes.PID:
                     if (!context.PropertyDescriptor.Name.StartsWith(TagName))
                     {
                         allocationNumber = string.Empty;
@@ -172,7 +172,7 @@ namespace PropertySheetManager.Control
                     else
                         ShowTagEditorDialog(comboPropertyItem);
                     break;
-                    case (int)EnumCursorType.MSG:
+                    case CursorTypes.MSG:
                     if (!context.PropertyDescriptor.Name.StartsWith(TagName))
                     {
                         allocationNumber = string.Empty;
@@ -225,14 +225,14 @@ namespace PropertySheetManager.Control
                 case (int)EnumCursorType.MAX_MIN:
                 case (int)EnumCursorType.BCD:
                 case (int)EnumCursorType.INV:
-                case (int)EnumCursorType.POW:
+                case CursorTypes.POW:
                     propertySheetObj.DelUpdateSpecialInstructionRung((int)CursorType.SPECIAL_INSTRUCTION_PIECE, (int)SpecialInstructionPiece.TAP_PLUS_2);
                     break;
                 case (int)EnumCursorType.WDT:
                 case (int)EnumCursorType.EIO:
                 case (int)EnumCursorType.DTML_5:
                 case (int)EnumCursorType.UDCNT1:
-                case (int)EnumCursorType.ARAMP:
+                case CursorTypes.ARAMP:
                     propertySheetObj.DelUpdateSpecialInstructionRung((int)CursorType.SPECIAL_INSTRUCTION_PIECE, (int)SpecialInstructionPiece.TAP_PLUS_1);
                     break;
                 case (int)EnumCursorType.PMML:

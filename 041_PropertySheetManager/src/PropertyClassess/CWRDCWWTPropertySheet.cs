@@ -9,7 +9,6 @@ using WindLDR.GlobalPropertySheetManager;
 using WindLDR.GlobalPropertySheetManager.Controls;
 using WindLDR.GlobalPropertySheetManager.GirdProperties;
 using WindLDR.GlobalPropertySheetManager.Interfaces;
-using WindLDR.GlobalPropertySheetManager.PropertySpecs;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
@@ -442,7 +441,7 @@ namespace PropertySheetManager.PropertyClassess
             {
                 //Reg a new Symbol in Tag Table
                 tagManager.AddNewSymbol(-1, txtTagName.Text, string.Empty,
-                                         allocationNum, true, (byte)TagManager.ReservedSpaceInTagProvider.USER_TABLE, EnumOperandFieldType.NUMBER);
+                                         allocationNum, true, (byte)WindLDR.TagManager.ReservedSpaceInTagProvider.USER_TABLE, EnumOperandFieldType.NUMBER);
             }
             else
             {
@@ -516,7 +515,7 @@ namespace PropertySheetManager.PropertyClassess
                     // The port code is registered in the system table as a COMPORT entry. The
                     // input condition is stored in this same operand's field type.
                     tagManager.AddNewSymbol(symbolTableId, commPortVal, string.Empty,
-                                            commPortVal, true, (byte)(TagManager.ReservedSpaceInTagProvider.SYSTEM_TABLE),
+                                            commPortVal, true, (byte)(WindLDR.TagManager.ReservedSpaceInTagProvider.SYSTEM_TABLE),
                                             EnumOperandFieldType.COMPORT);
 
                     operand.EnumOperandFieldType = mapPropertyValue["Value"].ToString().
@@ -533,7 +532,7 @@ namespace PropertySheetManager.PropertyClassess
                     string numOfRepeat = mapPropertyValue["RepeatCountText"].ToString();
                     operand = new OperandStruct();
                     tagManager.AddNewSymbol(-1, numOfRepeat, string.Empty,
-                                            numOfRepeat, true, (byte)(TagManager.ReservedSpaceInTagProvider.USER_TABLE),
+                                            numOfRepeat, true, (byte)(WindLDR.TagManager.ReservedSpaceInTagProvider.USER_TABLE),
                                             EnumOperandFieldType.REAL_CONSTANT);
                     operand.EnumOperandFieldType = EnumOperandFieldType.NUMBER;
                     operand.AllocationNumber = numOfRepeat;
@@ -544,7 +543,7 @@ namespace PropertySheetManager.PropertyClassess
                     operand.EnumOperandFieldType = EnumOperandFieldType.NUMBER;
                     tagManager.AddNewSymbol(-1, mapPropertyValue["IntegerInput"].ToString(), string.Empty,
                                           mapPropertyValue["IntegerInput"].ToString(),
-                                         false, (byte)(TagManager.ReservedSpaceInTagProvider.SYSTEM_TABLE),
+                                         false, (byte)(WindLDR.TagManager.ReservedSpaceInTagProvider.SYSTEM_TABLE),
                                           operand.EnumOperandFieldType);
                
 

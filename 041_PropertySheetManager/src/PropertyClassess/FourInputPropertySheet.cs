@@ -7,15 +7,12 @@ namespace PropertySheetManager.PropertyClassess
     using System.Drawing.Design;
     using WindLDR.GlobalPropertySheetManager;
     using WindLDR.GlobalPropertySheetManager.GirdProperties;
-    using WindLDR.GlobalPropertySheetManager.Categories;
-    using WindLDR.GlobalPropertySheetManager.Dialogs;
     using WindLDR.GlobalPropertySheetManager.Controls;
     using WindLDR.DialogManager;
     using WindLDR.Globals;
     using WindLDR.Globals.ToolBoxEnums;
     using WindLDR.GlobalPropertySheetManager.Interfaces;
     using WindLDR.ConfigurationManagement;
-    using WindLDR.Globals.Classes;
     using WindLDR.Globals.Enums;
 
     using DevComponents.DotNetBar.Controls;

@@ -10,7 +10,6 @@ using WindLDR.GlobalPropertySheetManager;
 using WindLDR.GlobalPropertySheetManager.Controls;
 using WindLDR.GlobalPropertySheetManager.GirdProperties;
 using WindLDR.GlobalPropertySheetManager.Interfaces;
-using WindLDR.GlobalPropertySheetManager.PropertySpecs;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
@@ -289,7 +288,7 @@ namespace PropertySheetManager.PropertyClassess
                             if (!isTagSymbol)
                             {
                                 tagManager.AddNewSymbol(-1, txtTagNameDDE.Text, string.Empty,
-                                                         allocationNum, true, (byte)TagManager.ReservedSpaceInTagProvider.USER_TABLE, EnumOperandFieldType.NUMBER);
+                                                         allocationNum, true, (byte)WindLDR.TagManager.ReservedSpaceInTagProvider.USER_TABLE, EnumOperandFieldType.NUMBER);
                             }
                             else
                             {

@@ -11,7 +11,6 @@ using WindLDR.GlobalPropertySheetManager.GirdProperties;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Interfaces;
 using WindLDR.Globals.Structures;
 using WindLDR.GlobalPropertySheetManager.Controls;
 using WindLDR.TagManager;

@@ -7,8 +7,8 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DialogManager;
 using WindLDR.GlobalPropertySheetManager.Controls;
 using WindLDR.GlobalPropertySheetManager.GirdProperties;
-using WindLDR.Globals.DataBase;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
@@ -67,10 +67,10 @@ namespace PropertySheetManager.PropertyClassess
                     break;
                 // PULS, PLUSE, PWM and RAMP map only S1, so only operand index 0 gets a tag row
                 // whatever the operand count is.
-                case (int)EnumInstructionName.PULS:
+                case CursorTypes.PULS:
                 case (int)EnumInstructionName.PLUSE:
-                case (int)EnumInstructionName.PWM:
-                case (int)EnumInstructionName.RAMP:
+                case CursorTypes.PWM:
+                case CursorTypes.RAMP:
                     mapCategory.Add(0, XMLResourceManager.Default.GetMLString("S1_0", "S1"));
                     break;
             }
@@ -96,14 +96,14 @@ namespace PropertySheetManager.PropertyClassess
                 case (int)EnumInstructionName.MovR:
                     SetDropDownInstructionItems((int)EnumInstructionName.MovR);
                     break;
-                case (int)EnumInstructionName.PULS:
+                case CursorTypes.PULS:
                 case (int)EnumInstructionName.PLUSE:
-                case (int)EnumInstructionName.PWM:
-                case (int)EnumInstructionName.RAMP:
+                case CursorTypes.PWM:
+                case CursorTypes.RAMP:
                     // The four pulse-type instructions share one drop-down and can be swapped for
                     // one another.
-                    SetDropDownInstructionItems((int)EnumInstructionName.PLUSE, (int)EnumInstructionName.PULS,
-                        (int)EnumInstructionName.PWM, (int)EnumInstructionName.RAMP);
+                    SetDropDownInstructionItems((int)EnumInstructionName.PLUSE, CursorTypes.PULS,
+                        CursorTypes.PWM, CursorTypes.RAMP);
                     break;
             }
         }
@@ -124,10 +124,10 @@ namespace PropertySheetManager.PropertyClassess
                 case (int)EnumInstructionName.ENCO32:
                     totalProperties = 12;
                     break;
-                case (int)EnumInstructionName.PULS:
+                case CursorTypes.PULS:
                 case (int)EnumInstructionName.PLUSE:
-                case (int)EnumInstructionName.PWM:
-                case (int)EnumInstructionName.RAMP:
+                case CursorTypes.PWM:
+                case CursorTypes.RAMP:
                     totalProperties = 5;
                     break;
                 case (int)EnumInstructionName.MovR:
@@ -225,10 +225,10 @@ namespace PropertySheetManager.PropertyClassess
 
             switch (commandID)
             {
-                case (int)EnumInstructionName.PULS:
+                case CursorTypes.PULS:
                 case (int)EnumInstructionName.PLUSE:
-                case (int)EnumInstructionName.PWM:
-                case (int)EnumInstructionName.RAMP:
+                case CursorTypes.PWM:
+                case CursorTypes.RAMP:
                 {
                         CreateCommunicationData();
                         break;
@@ -328,7 +328,7 @@ namespace PropertySheetManager.PropertyClassess
             {
                 switch (commandID)
                 {
-                    case (int)EnumInstructionName.PULS:
+                    case CursorTypes.PULS:
                     case (int)EnumInstructionName.PLUSE:
                         // Each case replaces the array it has just read from the rung, so stored
                         // parameter values are overwritten by these defaults whenever this branch
@@ -377,7 +377,7 @@ namespace PropertySheetManager.PropertyClassess
 
                         break;
                     case (int)EnumInstructionName.ENCO32:
-                    case (int)EnumInstructionName.PWM:
+                    case CursorTypes.PWM:
                         // ENCO32 and PWM use a nine-value layout; this length has to match what
                         // GetSymbolRefMacroInstruct expects for them.
                         communicationDataArr = new string[9];
@@ -404,7 +404,7 @@ namespace PropertySheetManager.PropertyClassess
 
                         break;
                     case (int)EnumInstructionName.CAN1RW:
-                    case (int)EnumInstructionName.RAMP:
+                    case CursorTypes.RAMP:
                         // start
                         communicationDataArr = new string[5];
                         communicationDataArr[0] = "0";
@@ -453,10 +453,10 @@ namespace PropertySheetManager.PropertyClassess
 
                 switch (commandID)
                 {
-                    case (int)EnumInstructionName.PULS:
+                    case CursorTypes.PULS:
                     case (int)EnumInstructionName.PLUSE:
-                    case (int)EnumInstructionName.PWM:
-                    case (int)EnumInstructionName.RAMP:
+                    case CursorTypes.PWM:
+                    case CursorTypes.RAMP:
                         {
                         CreateCommunicationData();
                         break;
@@ -691,10 +691,10 @@ namespace PropertySheetManager.PropertyClassess
                     case (int)EnumInstructionName.ENCO16:
                     case (int)EnumInstructionName.ENCO32:
                     case (int)EnumInstructionName.CAN1RW:
-                    case (int)EnumInstructionName.PULS:
+                    case CursorTypes.PULS:
                     case (int)EnumInstructionName.PLUSE:
-                    case (int)EnumInstructionName.PWM:
-                    case (int)EnumInstructionName.RAMP:
+                    case CursorTypes.PWM:
+                    case CursorTypes.RAMP:
                         GetSymbolRefMacroInstruct(symbolRefSource, commandID, communicationDataArr);
                         break;
                     default:

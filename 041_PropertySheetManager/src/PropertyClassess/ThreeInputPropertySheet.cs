@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
@@ -90,17 +91,17 @@ namespace PropertySheetManager.PropertyClassess
                                 (int)InstructionCommand.BCDToBIN,(int)InstructionCommand.BINToBCD
                             });
                     break;
-                case (int)InstructionCommand.ADD:
-                case (int)InstructionCommand.SUB:
-                case (int)InstructionCommand.MUL:
-                case (int)InstructionCommand.DIV:
+                case CursorTypes.ADD:
+                case CursorTypes.SUB:
+                case CursorTypes.MUL:
+                case CursorTypes.DIV:
                 case (int)InstructionCommand.Modulo:
                 case (int)InstructionCommand.Time:
                     SetDropDownInstructionItems(new int[]
-                            {   (int)InstructionCommand.ADD,
-                                (int)InstructionCommand.SUB,
-                                (int)InstructionCommand.MUL,
-                                (int)InstructionCommand.DIV,
+                            {   CursorTypes.ADD,
+                                CursorTypes.SUB,
+                                CursorTypes.MUL,
+                                CursorTypes.DIV,
                                 (int)InstructionCommand.Modulo,
                                 (int)InstructionCommand.Time
                             });
@@ -121,20 +122,20 @@ namespace PropertySheetManager.PropertyClassess
                                 (int)InstructionCommand.XOR
                             });
                     break;
-                case (int)InstructionCommand.ANDW:
-                case (int)InstructionCommand.ORW:
-                case (int)InstructionCommand.XORW:
+                case CursorTypes.ANDW:
+                case CursorTypes.ORW:
+                case CursorTypes.XORW:
                     SetDropDownInstructionItems(new int[]
                             {
-                                (int)InstructionCommand.ANDW,(int)InstructionCommand.ORW,
-                                (int)InstructionCommand.XORW
+                                CursorTypes.ANDW,CursorTypes.ORW,
+                                CursorTypes.XORW
                             });
                     break;
-                case (int)InstructionCommand.NEG:
+                case CursorTypes.NEG:
                     {
                         SetDropDownInstructionItems(new int[]
                             {
-                                (int)InstructionCommand.NEG
+                                CursorTypes.NEG
                             });
                         break;
                     }
@@ -159,11 +160,11 @@ namespace PropertySheetManager.PropertyClassess
                                 (int)InstructionCommand.BinarySearch
                             });
                     break;
-                case (int)InstructionCommand.DEC:
-                case (int)InstructionCommand.INC:
+                case CursorTypes.DEC:
+                case CursorTypes.INC:
                     SetDropDownInstructionItems(new int[]
                             {
-                                (int)InstructionCommand.DEC,(int)InstructionCommand.INC
+                                CursorTypes.DEC,CursorTypes.INC
                             });
                     break;
                 case (int)InstructionCommand.ThreeInputTableRead:
@@ -178,10 +179,10 @@ namespace PropertySheetManager.PropertyClassess
                 case (int)InstructionCommand.Output:
                     SetDropDownInstructionItems(new int[] { (int)InstructionCommand.Output });
                     break;
-                case (int)InstructionCommand.Arctan:
+                case CursorTypes.ATAN:
                     SetDropDownInstructionItems(new int[]
                             {
-                                (int)InstructionCommand.Arctan
+                                CursorTypes.ATAN
                             });
                     break;
                 case (int)InstructionCommand.Counter2:
@@ -507,10 +508,10 @@ namespace PropertySheetManager.PropertyClassess
                 EnumDataTypes dataType = EnumDataTypes.NoDataType;
                 switch (commandID)
                 {
-                    case (int)InstructionCommand.ADD:
-                    case (int)InstructionCommand.SUB:
-                    case (int)InstructionCommand.MUL:
-                    case (int)InstructionCommand.DIV:
+                    case CursorTypes.ADD:
+                    case CursorTypes.SUB:
+                    case CursorTypes.MUL:
+                    case CursorTypes.DIV:
                     case (int)InstructionCommand.Modulo:
                     case (int)InstructionCommand.Time:
                         // An empty data-type selection falls back to the first listed type and
@@ -547,7 +548,7 @@ namespace PropertySheetManager.PropertyClassess
                             dataType = EnumDataTypes.Integer;
                         }
                         break;
-                    case (int)InstructionCommand.NEG:
+                    case CursorTypes.NEG:
                     case (int)InstructionCommand.SignBIN:
                     case (int)InstructionCommand.Output:
                     case (int)InstructionCommand.Timer2:
@@ -968,10 +969,10 @@ namespace PropertySheetManager.PropertyClassess
             }
             switch (commandID)
             {
-                case (int)InstructionCommand.ADD:
-                case (int)InstructionCommand.SUB:
-                case (int)InstructionCommand.MUL:
-                case (int)InstructionCommand.DIV:
+                case CursorTypes.ADD:
+                case CursorTypes.SUB:
+                case CursorTypes.MUL:
+                case CursorTypes.DIV:
                 case (int)InstructionCommand.Modulo:
                 case (int)InstructionCommand.Time:
                     // The AND/OR result-repeat operand is written only for FC5A/FT1A when a source
@@ -1125,7 +1126,7 @@ namespace PropertySheetManager.PropertyClassess
         {
             switch (commandID)
             {
-                case (int)InstructionCommand.NEG:
+                case CursorTypes.NEG:
                 case (int)InstructionCommand.SignBIN:
                 case (int)InstructionCommand.BinarySearch:
                 case (int)InstructionCommand.Output:
@@ -1149,17 +1150,17 @@ namespace PropertySheetManager.PropertyClassess
                 case (int)InstructionCommand.BCDToBIN:
                 case (int)InstructionCommand.BINToBCD:
                 case (int)InstructionCommand.XOR:
-                case (int)InstructionCommand.NEG:
+                case CursorTypes.NEG:
                 case (int)InstructionCommand.SignBIN:
                 case (int)InstructionCommand.SHL:
                 case (int)InstructionCommand.SHR:
                 case (int)InstructionCommand.ROL:
                 case (int)InstructionCommand.ROR:
                 case (int)InstructionCommand.BinarySearch:
-                case (int)InstructionCommand.DEC:
-                case (int)InstructionCommand.INC:
+                case CursorTypes.DEC:
+                case CursorTypes.INC:
                 case (int)InstructionCommand.Output:
-                case (int)InstructionCommand.Arctan:
+                case CursorTypes.ATAN:
                 case (int)InstructionCommand.EQ_2:
                 case (int)InstructionCommand.Timer2:
                 case (int)InstructionCommand.Counter2:
@@ -1176,10 +1177,10 @@ namespace PropertySheetManager.PropertyClassess
         {
             switch (commandID)
             {
-                case (int)InstructionCommand.ADD:
-                case (int)InstructionCommand.SUB:
-                case (int)InstructionCommand.MUL:
-                case (int)InstructionCommand.DIV:
+                case CursorTypes.ADD:
+                case CursorTypes.SUB:
+                case CursorTypes.MUL:
+                case CursorTypes.DIV:
                 case (int)InstructionCommand.Modulo:
                 case (int)InstructionCommand.Time:
                     return true;
