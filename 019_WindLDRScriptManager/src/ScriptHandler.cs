@@ -34,7 +34,7 @@ namespace WindLDR.ScriptManager
         #region Variables
         private ConfigManager cfgMgr;
       
-        private WindLDR.ScriptManager.Enums.ScriptLauncher launcher = WindLDR.ScriptManager.Enums.ScriptLauncher.WindLDR;
+        private WindLDR.ScriptManager.Enums.ScriptLauncher launcher = WindLDR.ScriptManager.Enums.ScriptLauncher.WLR;
         private string receiveScriptDebugPipeName = String.Empty;
         private string sendScriptDebugPipeName = String.Empty;
         private int currentSelectedStartColumn = -1;
@@ -181,7 +181,7 @@ namespace WindLDR.ScriptManager
                 CreateScriptEditorDialog(scriptEditorDlg);
             }
 
-            if (scriptMgrLauncher == ScriptLauncher.WindLDR)
+            if (scriptMgrLauncher == ScriptLauncher.WLR)
             {
                 scriptEditorDlg.InsertDevice += new ScriptEditorDialog.DelInsertDevice(InsertDevice);
             }

@@ -1661,7 +1661,7 @@ namespace WINDLDR
                 }
             }
 
-            return mainForm.ScriptService.ShowScriptManagerDialog(ref scriptList, ScriptLauncher.Project, selectedIndex);
+            return mainForm.ScriptService.ShowScriptManagerDialog(ref scriptList, ScriptLauncher.WLR, selectedIndex);
         }
 
         private void DeleteWireAfterPropertySheetUpdation(ICircuitDiagram circuitDiagram, IFunctionBlock sourceFunctionBlock, IFunctionBlock destFunctionBlock, int propertyNumber, params bool[] canAddToUndoRedoStack)

@@ -123,7 +123,7 @@
 
           // The list is passed by ref, so the service can hand back a different list instance. The
           // dialog's result is returned as is.
-          return mainForm.ScriptService.ShowScriptManagerDialog(ref currentScriptList, ScriptLauncher.WindLDR, selectedIndex); ;
+          return mainForm.ScriptService.ShowScriptManagerDialog(ref currentScriptList, ScriptLauncher.WLR, selectedIndex); ;
       }
 
       private EnumDataTypes MapScriptDataTypeWithWLRDataType(eDataType scriptDataType)
@@ -308,7 +308,7 @@
               string[] scriptInfo = new string[] { directoryName, script.ScriptId.ToString(), script.ScriptName };
               // The info array holds the folder with a trailing separator, then the script id,
               // then the name.
-              isConverted = mainForm.ScriptService.ConvertScriptToMnemonics(script, true, ScriptLauncher.WindLDR, scriptInfo);
+              isConverted = mainForm.ScriptService.ConvertScriptToMnemonics(script, true, ScriptLauncher.WLR, scriptInfo);
 
               // The first failure logs one error and stops, and the remaining scripts are not
               // converted. An empty script list returns true.
@@ -971,7 +971,7 @@ namespace WINDLDR
             }
 
             // Showing the script manager dialog
-            return mainForm.ScriptService.ShowScriptManagerDialog(ref slstScripts, ScriptLauncher.PLC, selectedIndex, MainForm.Instance, isSelectButtonEnable, true);
+            return mainForm.ScriptService.ShowScriptManagerDialog(ref slstScripts, ScriptLauncher.WLR, selectedIndex, MainForm.Instance, isSelectButtonEnable, true);
         }
 
         public bool CheckAndAddDeviceForScript(string deviceString, WindLDR.ScriptManager.Enums.eDataType scriptDataType)

@@ -608,8 +608,8 @@ namespace WindOINV3.Serialization
                 if (m_byArrByteData.Count > 0)
                 {
                     WindLDR.ScriptManager.ScriptHandler.Instance.Compile(m_sScriptTextData,
-                        configurationManager.GetDataType(newScript.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.WNVSCRIPT),
-                        WindLDR.ScriptManager.Enums.ScriptLauncher.WNVSCRIPT, ref objScriptCode, false, out err);
+                        configurationManager.GetDataType(newScript.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.WNV),
+                        WindLDR.ScriptManager.Enums.ScriptLauncher.WNV, ref objScriptCode, false, out err);
                     WindOINV4.TagManager.NV3HelperFunctions.ReuseScriptDeviceIndexAndDeviceFiltersDict =
                         WindLDR.ScriptManager.ScriptHandler.Instance.DeviceIndexAndDeviceFiltersDict;
                     WindOINV4.TagManager.NV3HelperFunctions.DeviceRemoved = false;
@@ -629,14 +629,14 @@ namespace WindOINV3.Serialization
                     iRes = WindLDR.ScriptManager.ScriptHandler.Instance.Compile(
                             WindOINV4.TagManager.NV3HelperFunctions.ConvertDeviceAddressFromCDCToDisplay(strOldScriptData, false,
                             SerializationManager.Default.MaxLKRAddress, SerializationManager.Default.MaxLKAddress, null),
-                        configurationManager.GetDataType(newScript.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.WNVSCRIPT),
-                        WindLDR.ScriptManager.Enums.ScriptLauncher.WNVSCRIPT, ref objScriptCode, false, out err);
+                        configurationManager.GetDataType(newScript.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.WNV),
+                        WindLDR.ScriptManager.Enums.ScriptLauncher.WNV, ref objScriptCode, false, out err);
                 }
                 else
                 {
                     iRes = WindLDR.ScriptManager.ScriptHandler.Instance.Compile(strOldScriptData,
-                        configurationManager.GetDataType(newScript.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.WNVSCRIPT),
-                    WindLDR.ScriptManager.Enums.ScriptLauncher.WNVSCRIPT,
+                        configurationManager.GetDataType(newScript.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.WNV),
+                    WindLDR.ScriptManager.Enums.ScriptLauncher.WNV,
                     ref objScriptCode, false, out err);
                     // Stored text is round-tripped through display format and back to stored
                     // format, normalizing its device addresses.
@@ -646,8 +646,8 @@ namespace WindOINV3.Serialization
             else
             {
                 iRes = WindLDR.ScriptManager.ScriptHandler.Instance.Compile(strOldScriptData,
-                    configurationManager.GetDataType(newScript.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.WNVSCRIPT),
-                    WindLDR.ScriptManager.Enums.ScriptLauncher.WNVSCRIPT, ref objScriptCode, false, out err);
+                    configurationManager.GetDataType(newScript.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.WNV),
+                    WindLDR.ScriptManager.Enums.ScriptLauncher.WNV, ref objScriptCode, false, out err);
 
                 newScript.ScriptData = WindOINV4.TagManager.NV3HelperFunctions.ConvertDeviceAddressFromDisplayToCDC(strScriptDataForView);
             }

@@ -64,7 +64,7 @@ namespace WindLDR.ScriptManager.ConfigurationManager
             // those leave the name empty and fall back to the first item.
             switch (launcher)
             {
-                case Enums.ScriptLauncher.WLRSCRIPT:
+                case Enums.ScriptLauncher.WLR:
                     {
                         switch (dataType)
                         {
@@ -75,19 +75,19 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                                 case Enums.eDataType.E_DT_INTEGER:
                                     datatypeName = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_Integer");
                                     break;
-                                case Enums.eDataType.DOUBLE:
+                                case Enums.eDataType.E_DT_DOUBLE:
                                     datatypeName = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_Double");
                                     break;
-                                case Enums.eDataType.LONG:
+                                case Enums.eDataType.E_DT_LONG:
                                     datatypeName = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_Long");
                                     break;
-                                case Enums.eDataType.FLOAT:
+                                case Enums.eDataType.E_DT_FLOAT:
                                     datatypeName = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_Float");
                                     break;
                             
                         }
                     } break;
-                case Enums.ScriptLauncher.WNVSCRIPT:
+                case Enums.ScriptLauncher.WNV:
                     {
                         switch (dataType)
                         {
@@ -98,10 +98,10 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                                 case Enums.eDataType.E_DT_INTEGER:
                                     datatypeName = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_Integer");
                                     break;
-                                case Enums.eDataType.DOUBLE:
+                                case Enums.eDataType.E_DT_DOUBLE:
                                     datatypeName = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_Double");
                                     break;
-                                case Enums.eDataType.LONG:
+                                case Enums.eDataType.E_DT_LONG:
                                     datatypeName = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_Long");
                                     break;
                                 case Enums.eDataType.E_DT_BCD4:
@@ -110,7 +110,7 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                                 case Enums.eDataType.E_DT_BCD8:
                                     datatypeName = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_BCD8");
                                     break;
-                            case Enums.eDataType.FLOAT:
+                            case Enums.eDataType.E_DT_FLOAT:
                                 datatypeName = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_Float");
                                 break;
                         }
@@ -140,7 +140,7 @@ namespace WindLDR.ScriptManager.ConfigurationManager
             // A null code throws here; only the empty string is treated as INVALID.
             if (!dataType.Equals(""))
             {
-                if (launcher == Enums.ScriptLauncher.WLRSCRIPT)
+                if (launcher == Enums.ScriptLauncher.WLR)
                 {
                     switch (dataType)
                     {
@@ -152,13 +152,13 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                                 result = Enums.eDataType.E_DT_INTEGER;
                                 break;
                             case "UBIN32(D)":
-                                result = Enums.eDataType.DOUBLE;
+                                result = Enums.eDataType.E_DT_DOUBLE;
                                 break;
                             case "BIN32(L)":
-                                result = Enums.eDataType.LONG;
+                                result = Enums.eDataType.E_DT_LONG;
                                 break;
                             case "Float32(F)":
-                                result = Enums.eDataType.FLOAT;
+                                result = Enums.eDataType.E_DT_FLOAT;
                                 break;
                             // WLR does not accept the BCD codes, so "BCD4(B)" falls to WORD here.
                             default:
@@ -167,7 +167,7 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                         
                     }
                 }
-                else if (launcher == Enums.ScriptLauncher.WNVSCRIPT)
+                else if (launcher == Enums.ScriptLauncher.WNV)
                 {
                     switch (dataType)
                     {
@@ -179,10 +179,10 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                                 result = Enums.eDataType.E_DT_INTEGER;
                                 break;
                             case "UBIN32(D)":
-                                result = Enums.eDataType.DOUBLE;
+                                result = Enums.eDataType.E_DT_DOUBLE;
                                 break;
                             case "BIN32(L)":
-                                result = Enums.eDataType.LONG;
+                                result = Enums.eDataType.E_DT_LONG;
                                 break;
                             case "BCD4(B)":
                                 result = Enums.eDataType.E_DT_BCD4;
@@ -191,7 +191,7 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                                 result = Enums.eDataType.E_DT_BCD8;
                                 break;
                             case "Float32(F)":
-                                result = Enums.eDataType.FLOAT;
+                                result = Enums.eDataType.E_DT_FLOAT;
                                 break;
                             default:
                                 result = Enums.eDataType.E_DT_WORD;
@@ -201,12 +201,12 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                 }
                 else
                 {
-                    result = Enums.eDataType.E_INVALID_DATATYPE;
+                    result = Enums.eDataType.E_DT_INVALID_DATATYPE;
                 }
             }
             else
             {
-                result = Enums.eDataType.E_INVALID_DATATYPE;
+                result = Enums.eDataType.E_DT_INVALID_DATATYPE;
             }
             return result;
         }
@@ -223,7 +223,7 @@ namespace WindLDR.ScriptManager.ConfigurationManager
             comobo.Items.Clear();
             switch (launcher)
             {
-                case Enums.ScriptLauncher.WLRSCRIPT:
+                case Enums.ScriptLauncher.WLR:
                     {
                         
                             // Item order sets the index used by SelectDataType's fallback to index
@@ -235,7 +235,7 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                             comobo.Items.Add(Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_Float", "Float"));
                         
                     } break;
-                case Enums.ScriptLauncher.WNVSCRIPT:
+                case Enums.ScriptLauncher.WNV:
                     {
                         
                             // The fallback text after each key is shown when the resource string

@@ -311,7 +311,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         {
                             // A bare "@" inside a called function in a WNV script is pushed as a
                             // word, without temporary-device validation.
-                            if (calledFunction != WindOINV3.CDC.CalledFunction.None && deviceString.Equals("@") && launcher.Equals(ScriptLauncher.WNVScript_Compiler))
+                            if (calledFunction != WindOINV3.CDC.CalledFunction.None && deviceString.Equals("@") && launcher.Equals(ScriptLauncher.WNV))
                             {
                                 type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                                 DeviceInfo pTempDeviceInfo = new DeviceInfo();
@@ -380,10 +380,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             int index = -1;
             switch (launcher)
             {
-                case ScriptLauncher.PLCScript_Compiler:
+                case ScriptLauncher.WLR:
                     index = IsBitDeviceForWLR(deviceString);
                     break;
-                case ScriptLauncher.WNVScript_Compiler:
+                case ScriptLauncher.WNV:
                     if(CheckBitDevice != null)
                     index = CheckBitDevice(deviceString);
                     else
@@ -700,7 +700,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     if (!bValidated)
                     {
-                        if (launcher.Equals(ScriptLauncher.PLCScript_Compiler))
+                        if (launcher.Equals(ScriptLauncher.WLR))
                         {
                             // For PLC scripts, a name that passes delValidateDeviceString is
                             // marked as a word even when ValidateDeviceAddress then fails.

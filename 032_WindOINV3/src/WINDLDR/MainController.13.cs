@@ -109,7 +109,7 @@ namespace WINDLDR
             }
 
             // Showing the script manager dialog
-            return mainForm.ScriptService.ShowScriptManagerDialog(ref slstScripts, ScriptLauncher.PLC, selectedIndex, MainForm.Instance, isSelectButtonEnable, true);
+            return mainForm.ScriptService.ShowScriptManagerDialog(ref slstScripts, ScriptLauncher.WLR, selectedIndex, MainForm.Instance, isSelectButtonEnable, true);
         }
 
         /// <summary>
@@ -281,7 +281,7 @@ namespace WINDLDR
                 // passed as extra values in that order.
                 string tempFolderPath = GlobalFunctions.AppendDirectorySeparator(Path.GetDirectoryName(program.FileName));
                 string[] arrCustomValues = { tempFolderPath, script.ScriptId.ToString(), script.ScriptName };
-                mainForm.ScriptService.ConvertScriptToMnemonics(script, true, ScriptLauncher.PLC, arrCustomValues);
+                mainForm.ScriptService.ConvertScriptToMnemonics(script, true, ScriptLauncher.WLR, arrCustomValues);
             }
         }
         #endregion

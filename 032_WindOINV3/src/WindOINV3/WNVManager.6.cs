@@ -90,7 +90,7 @@ namespace WindOINV3
                 // Device addresses are converted from the internal form to the display form before
                 // compiling. A return value of 1 means success. Any other value counts as a
                 // failure.
-                int returnValue = WindLDR.ScriptManager.ScriptHandler.Instance.Compile(WindOINV4.TagManager.NV3HelperFunctions.ConvertDeviceAddressFromCDCToDisplay(tempScript.ScriptData), WindLDR.ScriptManager.ConfigurationManager.ConfigManager.Instance.GetDataType(tempScript.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.TAG), WindLDR.ScriptManager.Enums.ScriptLauncher.TAG, ref newCode, false, out strErrorMsg);
+                int returnValue = WindLDR.ScriptManager.ScriptHandler.Instance.Compile(WindOINV4.TagManager.NV3HelperFunctions.ConvertDeviceAddressFromCDCToDisplay(tempScript.ScriptData), WindLDR.ScriptManager.ConfigurationManager.ConfigManager.Instance.GetDataType(tempScript.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.WNV), WindLDR.ScriptManager.Enums.ScriptLauncher.WNV, ref newCode, false, out strErrorMsg);
                 // The list is cleared before the result is checked, so stale byte code from an
                 // earlier compile never survives a failed compile.
                 tempScript.ArrByteCode.Clear();
@@ -191,7 +191,7 @@ namespace WindOINV3
             // "D0>5" becomes "if(D0>5){TRUEFLAG = 1;}else{TRUEFLAG = 0;}".
             script.ScriptData = "if(" + condition + "){TRUEFLAG = 1;}else{TRUEFLAG = 0;}";
             IScriptCode newScriptCode = script.ScriptCode;
-            int returnVal = WindLDR.ScriptManager.ScriptHandler.Instance.Compile(script.ScriptData, WindLDR.ScriptManager.ConfigurationManager.ConfigManager.Instance.GetDataType(script.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.TAG), WindLDR.ScriptManager.Enums.ScriptLauncher.TAG, ref newScriptCode, false, out strErrorMsg, null, WindOINV3.CDC.CalledFunction.TriggerCondition);
+            int returnVal = WindLDR.ScriptManager.ScriptHandler.Instance.Compile(script.ScriptData, WindLDR.ScriptManager.ConfigurationManager.ConfigManager.Instance.GetDataType(script.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.WNV), WindLDR.ScriptManager.Enums.ScriptLauncher.WNV, ref newScriptCode, false, out strErrorMsg, null, WindOINV3.CDC.CalledFunction.TriggerCondition);
             // When the compile fails, the previous byte code in the trigger setting is kept
             // unchanged. Only a successful compile replaces it.
             if (returnVal == 1)

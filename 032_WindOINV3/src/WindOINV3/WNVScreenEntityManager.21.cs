@@ -563,7 +563,7 @@ namespace WindOINV3
                     oldID = newScript.ScriptId;
 
 
-                    DialogResult dlgReslut = WindLDR.ScriptManager.ScriptHandler.Instance.ShowScriptEditorDialog(ref newScript, WindLDR.ScriptManager.Enums.ScriptLauncher.MainFrame, false, false);
+                    DialogResult dlgReslut = WindLDR.ScriptManager.ScriptHandler.Instance.ShowScriptEditorDialog(ref newScript, WindLDR.ScriptManager.Enums.ScriptLauncher.WNV, false, false);
                     if (dlgReslut == DialogResult.OK)
                     {
 

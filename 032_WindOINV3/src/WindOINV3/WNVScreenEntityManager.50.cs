@@ -452,8 +452,8 @@ namespace WindOINV3
             ScriptManager.ScriptInterfaces.IScriptCode importScriptCode;
             importScriptCode = c_Script.ScriptCode;
             ret = WindLDR.ScriptManager.ScriptHandler.Instance.Compile(c_Script.ScriptData,
-                                                                                  ConfigManager.Instance.GetDataType(c_Script.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.LAUNCHER_TOUCH),
-                                                                                                                               ScriptLauncher.LAUNCHER_TOUCH,
+                                                                                  ConfigManager.Instance.GetDataType(c_Script.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.WNV),
+                                                                                                                               ScriptLauncher.WNV,
                                                                                                                               ref importScriptCode,
                                                                                                                             false,
                                                                                                                                    out strConsolidatedError);

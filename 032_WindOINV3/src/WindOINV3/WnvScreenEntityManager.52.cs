@@ -586,7 +586,7 @@ namespace WindOINV3
                         // Compiling first fills the handler's device-index and filter dictionary,
                         // which the removal pass then reuses.
                         ScriptHandler.Instance.CompileWithoutError = true;
-                        ScriptHandler.Instance.Compile(data, WindLDR.ScriptManager.ConfigurationManager.ConfigManager.Instance.GetDataType(script.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.User_Script), WindLDR.ScriptManager.Enums.ScriptLauncher.User_Script, ref code, false, out unused, null, 0);
+                        ScriptHandler.Instance.Compile(data, WindLDR.ScriptManager.ConfigurationManager.ConfigManager.Instance.GetDataType(script.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.WNV), WindLDR.ScriptManager.Enums.ScriptLauncher.WNV, ref code, false, out unused, null, 0);
                         ScriptHandler.Instance.CompileWithoutError = false;
                         //Reuse the values in the script handler dictionary (assuming it is holding the good values)
                         NV3HelperFunctions.ReuseScriptDeviceIndexAndDeviceFiltersDict = ScriptHandler.Instance.DeviceIndexAndDeviceFiltersDict;

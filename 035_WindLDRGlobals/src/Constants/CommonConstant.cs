@@ -241,6 +241,8 @@ namespace WindLDR.Globals.Constants
 		public const int MSG = 1366;
 
 		public const int SCRIPT_TABLE = 1367;
+		public const int ConditionalZoneJump = 1368;
+		public const int LcsSubProgramCall = 1369;
 
 		public const int PIDTouch = 1459;
 	}

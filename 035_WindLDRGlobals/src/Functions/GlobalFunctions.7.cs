@@ -765,7 +765,7 @@ namespace WindLDR.Globals.Functions
 		/// Binary to BCD over the given number of digits: 1234 gives 0x1234. A value with more
 		/// digits gives -1.
 		/// </summary>
-		public static long HexToBCD(uint value, int digits)
+		public static int HexToBCD(uint value, int digits)
 		{
 			long result = 0;
 			for (int digit = 0; digit < digits; digit++)
@@ -773,14 +773,14 @@ namespace WindLDR.Globals.Functions
 				result |= (long)(value % 10) << (4 * digit);
 				value /= 10;
 			}
-			return (value == 0) ? result : -1;
+			return (value == 0) ? unchecked((int)result) : -1;
 		}
 
 		/// <summary>
 		/// BCD to binary over the given number of digits: 0x1234 gives 1234. A nibble above 9
 		/// gives -1.
 		/// </summary>
-		public static long BCDToHex(uint value, int digits)
+		public static int BCDToHex(uint value, int digits)
 		{
 			long result = 0;
 			long weight = 1;
@@ -794,7 +794,7 @@ namespace WindLDR.Globals.Functions
 				result += nibble * weight;
 				weight *= 10;
 			}
-			return result;
+			return (int)result;
 		}
 
 		/// <summary>

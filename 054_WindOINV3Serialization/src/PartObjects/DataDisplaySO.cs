@@ -892,8 +892,8 @@ namespace WindOINV3.Serialization.PartObjects
                 int returnResult = ScriptHandler.Instance.Compile(
                            myScript.ScriptData,
                            cfgManager.GetDataType(myScript.ScriptDataType,
-                           ScriptLauncher.LibraryEditor),
-                           ScriptLauncher.LibraryEditor,
+                           ScriptLauncher.WNV),
+                           ScriptLauncher.WNV,
                            ref scriptCode,
                            false,
                            out error,
@@ -935,8 +935,8 @@ namespace WindOINV3.Serialization.PartObjects
                 int returnResult = ScriptHandler.Instance.Compile(
                            myScript.ScriptData,
                            cfgManager.GetDataType(myScript.ScriptDataType,
-                           ScriptLauncher.LibraryEditor),
-                           ScriptLauncher.LibraryEditor,
+                           ScriptLauncher.WNV),
+                           ScriptLauncher.WNV,
                            ref scriptCode,
                            false,
                            out error,
@@ -1063,8 +1063,8 @@ namespace WindOINV3.Serialization.PartObjects
                 int returnResult = ScriptHandler.Instance.Compile(
                            myScript.ScriptData,
                            cfgManager.GetDataType(myScript.ScriptDataType,
-                           ScriptLauncher.LibraryEditor),
-                           ScriptLauncher.LibraryEditor,
+                           ScriptLauncher.WNV),
+                           ScriptLauncher.WNV,
                            ref scriptCode,
                            false,
                            out error,
@@ -1102,8 +1102,8 @@ namespace WindOINV3.Serialization.PartObjects
                 int returnResult = ScriptHandler.Instance.Compile(
                            myScript.ScriptData,
                            cfgManager.GetDataType(myScript.ScriptDataType,
-                           ScriptLauncher.LibraryEditor),
-                           ScriptLauncher.LibraryEditor,
+                           ScriptLauncher.WNV),
+                           ScriptLauncher.WNV,
                            ref scriptCode,
                            false,
                            out error,

@@ -449,8 +449,8 @@ namespace WindOINV3.DialogEventHandlers
 
                 string errorMessages = string.Empty;
 
-                int retVal = WindLDR.ScriptManager.ScriptHandler.Instance.Compile(scriptObj.ScriptData, scriptcng.GetDataType(scriptObj.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.WNVWindowScripts),
-                    WindLDR.ScriptManager.Enums.ScriptLauncher.WNVWindowScripts, ref scriptCode, false, out errorMessages, null, WindOINV3.CDC.CalledFunction.WNV_FUNCTION_CALLED);
+                int retVal = WindLDR.ScriptManager.ScriptHandler.Instance.Compile(scriptObj.ScriptData, scriptcng.GetDataType(scriptObj.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.WNV),
+                    WindLDR.ScriptManager.Enums.ScriptLauncher.WNV, ref scriptCode, false, out errorMessages, null, WindOINV3.CDC.CalledFunction.WNV_FUNCTION_CALLED);
 
                 // Compile reports failure with 0. The compiler's own text is shown when it gives
                 // any; otherwise a generic message is shown.

@@ -33,7 +33,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private static WINDLDR.MainForm mainForm = null;
         public SortedList<int, IScript> scriptList = new SortedList<int, IScript>();
-		ScriptLauncher launcher = ScriptLauncher.WINDOI4;
+		ScriptLauncher launcher = ScriptLauncher.WNV;
 		private string m_sCondition = string.Empty;
 		private string deviceName = string.Empty;
 		private WindOINV3.Controls.ExtendedListView settingList = null;

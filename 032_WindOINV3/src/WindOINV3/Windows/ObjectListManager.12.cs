@@ -578,7 +578,7 @@ namespace WindOINV3.Windows
                 // compiled mnemonics then end in a store whose value becomes the result.
                 WindLDR.ScriptManager.ScriptCompiler.CCompiler compiler = new WindLDR.ScriptManager.ScriptCompiler.CCompiler
                     (@"if(" + trgCondition + ")" + "{" + "TRUEFLAG" + " = 1;" + "}" + "else" + "{" + "TRUEFLAG" + " = 0;" + "}",
-                    ConvertDataType(dataType), ref scriptCode, WindLDR.ScriptManager.Enums.ScriptLauncher.GENERAL, true, new string[0]);
+                    ConvertDataType(dataType), ref scriptCode, WindLDR.ScriptManager.Enums.ScriptLauncher.WNV, true, new string[0]);
                 compiler.delegateValidateDeviceAddress += NV3HelperFunctions.ValidateDeviceAddress;
                 scriptCode = compiler.ConvertTriggerCodition();
 

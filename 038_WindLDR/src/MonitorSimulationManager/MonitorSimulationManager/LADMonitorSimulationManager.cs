@@ -196,7 +196,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                         // it in. The empty allocation is what reaches GetOperandToMonitor.
                         string strAllocationNumber = string.Empty;
                         int actualMonitortype = GetActualMonitorType(indexOfOperand, rungElement, strAllocationNumber);
-                        if (actualMonitortype != (int)WindLDR.MonitorSimulationManager.MonitorType.Null)
+                        if (actualMonitortype != WindLDR.Globals.Constants.MonitorTypes.UnknownUnit)
                         {
                             MonitorOperand objMonitorOperand = GetOperandToMonitor(strAllocationNumber, actualMonitortype);
                             if (null != objMonitorOperand)
@@ -343,7 +343,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
             int actualmonitortype = rungElement.GetMonitorType(operandIndex, strAllocationNumber);
             switch (actualmonitortype)
             {
-                case (int)WindLDR.MonitorSimulationManager.MonitorType.Timer_Counter:
+                case WindLDR.Globals.Constants.MonitorTypes.TimCnt:
                     switch (operandIndex)
                     {
                         case 0:
@@ -358,16 +358,16 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                                 if ((int)EnumInstructionType.TMH <= coilType
                                     && (int)EnumInstructionType.TMS >= coilType)
                                 {
-                                    actualmonitortype = (int)WindLDR.MonitorSimulationManager.MonitorType.Timer_Contact_Mode_7;
+                                    actualmonitortype = WindLDR.Globals.Constants.MonitorTypes.Bit;
                                 }
                                 else
                                 {
-                                    actualmonitortype = (int)WindLDR.MonitorSimulationManager.MonitorType.Timer_Contact;
+                                    actualmonitortype = WindLDR.Globals.Constants.MonitorTypes.Bit;
                                 }
                             }
                             else
                             {
-                                actualmonitortype = (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_Contact;
+                                actualmonitortype = WindLDR.Globals.Constants.MonitorTypes.Bit;
                             }
                             break;
                         // Operand 1 gets the opposite kind from operand 0. A timer uses
@@ -376,11 +376,11 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                             //display a coil of timer in monitoring.
                             if (rungElement.IsTimerEquivalent())
                             {
-                                actualmonitortype = (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_Contact;
+                                actualmonitortype = WindLDR.Globals.Constants.MonitorTypes.Bit;
                             }
                             else
                             {
-                                actualmonitortype = (int)WindLDR.MonitorSimulationManager.MonitorType.Timer_Contact;
+                                actualmonitortype = WindLDR.Globals.Constants.MonitorTypes.Bit;
                             }
                             break;
                         default:

@@ -288,11 +288,11 @@ namespace WindLDR.MonitorSimulationManager
                 // leaves PreviousRunStopState unchanged.
                 if (status[0] - Convert.ToInt16('0') == 0)
                 {
-                    plcStatusData.PreviousRunStopState = (byte)RUN_STOP_STATE.RUN;
+                    plcStatusData.PreviousRunStopState = (byte)EnumPLCState.Run;
                 }
                 else if (status[0] - Convert.ToInt16('0') == 1)
                 {
-                    plcStatusData.PreviousRunStopState = (byte)RUN_STOP_STATE.STOP;
+                    plcStatusData.PreviousRunStopState = (byte)EnumPLCState.Stop;
                 }
 
                 plcStatusData.PreviousTimCntChangeState = (byte)(status[1] - Convert.ToInt16('0'));

@@ -199,7 +199,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 if (Convert.ToInt16(EnumTimerCounterType.Decimal) == m_TimerCounterDevice.GetPresetType(a_eOperandType, a_iAllocationNumber) && !simPLC.IsFc5aBook())
                 {
-                    this.simPLC.UserProgramExecutionEror((int)EnumRunTimeExceptions.TimerIntervalDataDeviceError);                         
+                    this.simPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.TimerIntervalDataDeviceError);                         
                     return ;
                 }
                 else
@@ -290,7 +290,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 if (Convert.ToInt16(EnumTimerCounterType.Decimal) ==  m_TimerCounterDevice.GetPresetType(a_eOperandType, a_iAllocationNumber))
                 {
-                    this.simPLC.UserProgramExecutionEror((int)EnumRunTimeExceptions.TimerIntervalDataDeviceError);
+                    this.simPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.TimerIntervalDataDeviceError);
                     return;
                 }
                 else

@@ -311,7 +311,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
 			for (int i = 0; i < scriptMnemonicList.Count; i++)
 			{
-				command = CommonClasses.DataClasses.PLCs.FunctionAreaSettings.ScriptTable.GetBinaryCodeForCommand(scriptMnemonicList[i].MnemonicCommand);
+				command = global::CommonClasses.DataClasses.PLCs.FunctionAreaSettings.ScriptTable.GetBinaryCodeForCommand(scriptMnemonicList[i].MnemonicCommand);
 				if (command == 0x21/*END*/)
 				{
 					break;
@@ -324,7 +324,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 				// are passed; the last entry gets 0 and an empty string.
 				if (i + 1 < scriptMnemonicList.Count)
 				{
-					nextCommand = CommonClasses.DataClasses.PLCs.FunctionAreaSettings.ScriptTable.GetBinaryCodeForCommand(scriptMnemonicList[i + 1].MnemonicCommand);
+					nextCommand = global::CommonClasses.DataClasses.PLCs.FunctionAreaSettings.ScriptTable.GetBinaryCodeForCommand(scriptMnemonicList[i + 1].MnemonicCommand);
 					nextOperand = scriptMnemonicList[i + 1].Operand;
 				}
 

@@ -21,23 +21,23 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             switch (m_Parameter.CoilType)
             {
-                case EnumFCNumberINOUT.ANDLOD: // AND LOAD
+                case WindLDR.Globals.Constants.CoilTypes.AndLoad: // AND LOAD
                     a_SimPLC.GetCalcRegister().ANDLOD();
                     break;
 
-                case EnumFCNumberINOUT.ORLOD: // OR LOAD
+                case WindLDR.Globals.Constants.CoilTypes.OrLoad: // OR LOAD
                     a_SimPLC.GetCalcRegister().ORLOD();
                     break;
 
-                case EnumFCNumberINOUT.BPS: // Memory Push
+                case WindLDR.Globals.Constants.CoilTypes.BitPush: // Memory Push
                     a_SimPLC.GetCalcRegister().BPS();
                     break;
 
-                case EnumFCNumberINOUT.BRD: // Memory Read
+                case WindLDR.Globals.Constants.CoilTypes.BitRead: // Memory Read
                     a_SimPLC.GetCalcRegister().BRD();
                     break;
 
-                case EnumFCNumberINOUT.BPP: // Memory Pop
+                case WindLDR.Globals.Constants.CoilTypes.BitPop: // Memory Pop
                     a_SimPLC.GetCalcRegister().BPP();
                     break;
             }

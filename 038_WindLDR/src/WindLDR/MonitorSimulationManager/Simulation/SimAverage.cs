@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Misc = WindLDR.DataClasses.Online;
-using Devices = WindLDR.Globals.Devices;
 using Globals = WindLDR.Globals;
 using System.Windows.Forms;
 using GlobalFunctions = WindLDR.Globals.Functions.GlobalFunctions;

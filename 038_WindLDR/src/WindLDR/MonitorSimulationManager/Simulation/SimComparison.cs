@@ -30,18 +30,18 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             switch (m_Parameter.CoilType)
             {
-                case (EnumFCNumberINOUT.DS_COMPARE_EQUAL):
-                case (EnumFCNumberINOUT.DS_COMPARE_LESS_THAN):
+                case (WindLDR.Globals.Constants.CoilTypes.DataRegisterEqual):
+                case (WindLDR.Globals.Constants.CoilTypes.DataRegisterGreaterThan):
                     firstWordData = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(EnumOperandTypes.WOutput, firstOperandAllocationNumber), m_Parameter.GetOperand(0).OperandString);
                     break;
 
-                case (EnumFCNumberINOUT.COMPARE_EQUAL):
-                case (EnumFCNumberINOUT.COMPARE_LESS_THAN):
+                case (WindLDR.Globals.Constants.CoilTypes.CounterEqual):
+                case (WindLDR.Globals.Constants.CoilTypes.CounterGreaterThan):
                     firstWordData = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(EnumOperandTypes.LogicalBlock, firstOperandAllocationNumber), m_Parameter.GetOperand(0).OperandString);
                     break;
 
-                case (EnumFCNumberINOUT.LCS_COMPARE_EQUAL):
-                case (EnumFCNumberINOUT.LCS_COMPARE_LESS_THAN):
+                case (WindLDR.Globals.Constants.CoilTypes.TimerEqual):
+                case (WindLDR.Globals.Constants.CoilTypes.TimerGreaterThan):
                     firstWordData = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(EnumOperandTypes.WInput, firstOperandAllocationNumber), m_Parameter.GetOperand(0).OperandString);
                     break;
             }
@@ -61,9 +61,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             switch (m_Parameter.CoilType)
             {
-                case (EnumFCNumberINOUT.COMPARE_EQUAL):
-                case (EnumFCNumberINOUT.LCS_COMPARE_EQUAL):
-                case (EnumFCNumberINOUT.DS_COMPARE_EQUAL):
+                case (WindLDR.Globals.Constants.CoilTypes.CounterEqual):
+                case (WindLDR.Globals.Constants.CoilTypes.TimerEqual):
+                case (WindLDR.Globals.Constants.CoilTypes.DataRegisterEqual):
                     if (firstWordData == presetWordData)
                     {
                         isMatch = true;
@@ -71,9 +71,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                     break;
 
-                case (EnumFCNumberINOUT.COMPARE_LESS_THAN):
-                case (EnumFCNumberINOUT.LCS_COMPARE_LESS_THAN):
-                case (EnumFCNumberINOUT.DS_COMPARE_LESS_THAN):
+                case (WindLDR.Globals.Constants.CoilTypes.CounterGreaterThan):
+                case (WindLDR.Globals.Constants.CoilTypes.TimerGreaterThan):
+                case (WindLDR.Globals.Constants.CoilTypes.DataRegisterGreaterThan):
                     // The LESS_THAN coil types are true when the source is greater than or equal
                     // to the preset. An unsigned comparison applies.
                     if (firstWordData >= presetWordData)

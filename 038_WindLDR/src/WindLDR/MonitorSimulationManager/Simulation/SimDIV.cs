@@ -125,7 +125,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         // quotient and 0 as the remainder.
                         if (v2_16bit == 0)
                         {
-                            a_SimPLC.UserProgramExecutionEror((int)EnumErrorInstruction.ZERODIVIDE);
+                            a_SimPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorZeroDivide);
                             v.ll64BitValue = v1_16bit;
                             r.ll64BitValue = 0;
                         }
@@ -149,7 +149,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 // raised as an error and breaks before anything is written.
                                 if (!GlobalFunctions.WithinValidRange<short>(v.ll64BitValue))
                                 {
-                                    a_SimPLC.UserProgramExecutionEror((int)EnumErrorInstruction.ZERODIVIDE);
+                                    a_SimPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorZeroDivide);
                                     break;
                                 }
                             }
@@ -166,7 +166,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         uint V2_32bit = Get32BitValue(opds2, m_Parameter.DataType, a_SimPLC);
                         if (V2_32bit == 0)
                         {
-                            a_SimPLC.UserProgramExecutionEror((int)EnumErrorInstruction.ZERODIVIDE);
+                            a_SimPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorZeroDivide);
                             v.ll64BitValue = V1_32bit;
                             r.ll64BitValue = 0;
                         }
@@ -190,7 +190,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 // reported and nothing is written.
                                 if (!GlobalFunctions.WithinValidRange<int>(v.ll64BitValue))
                                 {
-                                    a_SimPLC.UserProgramExecutionEror((int)EnumErrorInstruction.ZERODIVIDE);
+                                    a_SimPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorZeroDivide);
                                     break;
                                 }
                             }
@@ -212,7 +212,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         if (!GlobalFunctions.IsValidFloatValue(TemporaryValue2)
                             || !GlobalFunctions.IsValidFloatValue(TemporarySource2_2))
                         {
-                            a_SimPLC.UserProgramExecutionEror((int)EnumErrorInstruction.ILLEGAL_EFFECTIVE_FLOAT);
+                            a_SimPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.InvalidFloatValue);
                             break;
                         }
 
@@ -221,7 +221,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         // infinity otherwise, whatever the sign of the dividend.
                         if (TemporarySource2_2 == 0)
                         {
-                            a_SimPLC.UserProgramExecutionEror((int)EnumErrorInstruction.FLOAT_POINT_ZERO_DIVIDE);
+                            a_SimPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorFloatZeroDivide);
                             if (TemporaryValue2 == 0)
                             {
                                 result = Single.NaN;

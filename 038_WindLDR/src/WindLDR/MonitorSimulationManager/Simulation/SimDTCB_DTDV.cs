@@ -33,7 +33,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             switch (m_Parameter.CoilType)
             {
-                case (int)EnumInstructionName.DTCB:
+                case (int)WindLDR.Globals.Constants.CoilTypes.DataCombine:
                     ushort sourceValue = Get16BitValue(opds, EnumDataTypes.Integer, a_SimPLC);
 
                     ushort highByteValue;
@@ -57,7 +57,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     opdd1.IncrementWordAdress(1);
                     Set16BitValue(opdd1, highByteValue, a_SimPLC);
                     break;
-                case (int)EnumInstructionName.DTDV:
+                case (int)WindLDR.Globals.Constants.CoilTypes.DataDivide:
                     ushort sourceValue16 = Get16BitValue(opds, EnumDataTypes.Integer, a_SimPLC);
 
                     opds.IncrementWordAdress(1);

@@ -40,7 +40,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             switch (m_Parameter.CoilType)
             {
-                case InstructionImpl.EI:
+                case WindLDR.Globals.Constants.CoilTypes.EI:
                     if ((operand1Val & 0x0001) > 0)
                     {
                         simulatorPLC.EnableInterruptInput(0);
@@ -83,7 +83,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                     break;
 
-                case InstructionImpl.DI:
+                case WindLDR.Globals.Constants.CoilTypes.DI:
                     if ((operand1Val & 0x0001) > 0)
                     {
                         simulatorPLC.DisableInterruptInput(0);

@@ -50,7 +50,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // touched; a count of zero gives -1 here before the contents check rejects it.
             if (!target.IsValidOperandRange(EnumDataTypes.Bit, targetBitsValue - 1))
             {
-                simulatorPLC.UserProgramExecutionEror((int)EnumErrorInstruction.ILLEGAL_OperandS);
+                simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorInvalidOperandRange);
                 return;
             }
 
@@ -58,7 +58,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // BITS_MIN are not checked here.
             if (targetBitsValue < NB_MIN || shiftBitsValue < NB_MIN || BITS_MAX < shiftBitsValue)
             {
-                simulatorPLC.UserProgramExecutionEror((int)EnumErrorInstruction.ILLEGAL_OPRAND_CONTENTS);
+                simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorInvalidOperandContents);
                 return;
             }
 
@@ -90,7 +90,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // The left-shift carry is the bit at offset (run - shift), e.g. run 8 and shift 3
             // carries out bit 5.
-            if (m_Parameter.CoilType == (int)EnumInstructionName.SHIFTLEFT)
+            if (m_Parameter.CoilType == (int)WindLDR.Globals.Constants.CoilTypes.FC5ASFTL)
             {
                 bool result;
                 if (isBitDevice)

@@ -21,7 +21,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             switch (m_Parameter.CoilType)
             {
-                case EnumFCNumberINOUT.JUMP:
+                case WindLDR.Globals.Constants.CoilTypes.Jump:
                     if (a_SimPLC.GetCalcRegister().Top())
                     {
                         a_SimPLC.SetJumpOperation(true);
@@ -29,7 +29,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                     break;
 
-                case EnumFCNumberINOUT.REL_JUMP:
+                case WindLDR.Globals.Constants.CoilTypes.MasterControlSet:
                     // The master control is set only when the condition is false.
                     if (!a_SimPLC.GetCalcRegister().Top())
                     {
@@ -38,16 +38,16 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                     break;
 
-                case EnumFCNumberINOUT.REL_JUMP_END:
+                case WindLDR.Globals.Constants.CoilTypes.MasterControlReset:
                     a_SimPLC.GetCalcRegister().ResetMasterControl();
                     break;
 
-                case EnumFCNumberINOUT.JUMP_END:
+                case WindLDR.Globals.Constants.CoilTypes.JumpEnd:
                     break;
 
-                case EnumFCNumberINOUT.JUMP_SUB_PROGRAM: //Call Subprogram
-                case EnumFCNumberINOUT.CPZJP: //Conditional Zone Jump
-                case EnumFCNumberINOUT.LCS_JUMP_SUB_PROGRAM: //Call Subprogram
+                case WindLDR.Globals.Constants.CoilTypes.LabelCall: //Call Subprogram
+                case WindLDR.Globals.Constants.CoilTypes.ConditionalZoneJump: //Conditional Zone Jump
+                case WindLDR.Globals.Constants.CoilTypes.LcsSubProgramCall: //Call Subprogram
                 default:
                     // Other flow types, such as subprogram calls, clear any active master control.
                     if (a_SimPLC.GetCalcRegister().IsMCS())
@@ -68,18 +68,18 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             switch (m_Parameter.CoilType)
             {
-                case EnumFCNumberINOUT.JUMP_END:
-                case EnumFCNumberINOUT.CPZJP:
+                case WindLDR.Globals.Constants.CoilTypes.JumpEnd:
+                case WindLDR.Globals.Constants.CoilTypes.ConditionalZoneJump:
                     a_SimPLC.SetJumpOperation(false);
                     break;
             }
 
             switch (m_Parameter.CoilType)
             {
-                case EnumFCNumberINOUT.REL_JUMP:
-                case EnumFCNumberINOUT.JUMP:
-                case EnumFCNumberINOUT.REL_JUMP_END:
-                case EnumFCNumberINOUT.JUMP_END:
+                case WindLDR.Globals.Constants.CoilTypes.MasterControlSet:
+                case WindLDR.Globals.Constants.CoilTypes.Jump:
+                case WindLDR.Globals.Constants.CoilTypes.MasterControlReset:
+                case WindLDR.Globals.Constants.CoilTypes.JumpEnd:
                     a_iMnemonicIndex++;
                     break;
                 default:

@@ -37,12 +37,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     ushort sourceValue = Get16BitValue(opds, m_Parameter.DataType, a_SimPLC);
                     // A -1 result means the value does not fit; the error is raised and the
                     // destination is left unchanged.
-                    if (m_Parameter.CoilType == (int)EnumInstructionName.HTOB)
+                    if (m_Parameter.CoilType == (int)WindLDR.Globals.Constants.CoilTypes.HexToBcd)
                     {
                         transferValue = WindLDR.Globals.Functions.GlobalFunctions.HexToBCD(sourceValue, 4);
                         if (transferValue == -1)
                         {
-                            a_SimPLC.UserProgramExecutionEror((int)EnumErrorInstruction.NON_RANGE);
+                            a_SimPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorInvalidBCD);
                             break;
                         }
                     }
@@ -53,7 +53,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         transferValue = WindLDR.Globals.Functions.GlobalFunctions.BCDToHex(sourceValue, 4);
                         if (transferValue == -1)
                         {
-                            a_SimPLC.UserProgramExecutionEror((int)EnumErrorInstruction.BCD_CONVERT_ERROR);
+                            a_SimPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorInvalidBCD);
                             break;
                         }
                     }
@@ -65,12 +65,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 // bit set cannot be told apart from the -1 error marker.
                 case EnumDataTypes.Long:
                     uint sourceValue32 = Get32BitValue(opds, m_Parameter.DataType, a_SimPLC);
-                    if (m_Parameter.CoilType == (int)EnumInstructionName.HTOB)
+                    if (m_Parameter.CoilType == (int)WindLDR.Globals.Constants.CoilTypes.HexToBcd)
                     {
                         transferValue = WindLDR.Globals.Functions.GlobalFunctions.HexToBCD(sourceValue32, 8);
                         if (transferValue == -1)
                         {
-                            a_SimPLC.UserProgramExecutionEror((int)EnumErrorInstruction.NON_RANGE);
+                            a_SimPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorInvalidBCD);
                             break;
                         }
                     }
@@ -79,7 +79,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         transferValue = WindLDR.Globals.Functions.GlobalFunctions.BCDToHex(sourceValue32, 8);
                         if (transferValue == -1)
                         {
-                            a_SimPLC.UserProgramExecutionEror((int)EnumErrorInstruction.BCD_CONVERT_ERROR);
+                            a_SimPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorInvalidBCD);
                             break;
                         }
                     }

@@ -47,12 +47,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (opds1.OperandType != EnumOperandTypes.Imidiate &&
                 !opds1.IsValidOperandRange(EnumDataTypes.Bit, s2))
             {
-                a_SimPLC.UserProgramExecutionEror((int)EnumErrorInstruction.ILLEGAL_OperandS);
+                a_SimPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorInvalidOperandRange);
                 return;
             }
             if (!opdd1.IsValidOperandRange(EnumDataTypes.Bit, d2))
             {
-                a_SimPLC.UserProgramExecutionEror((int)EnumErrorInstruction.ILLEGAL_OperandS);
+                a_SimPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorInvalidOperandRange);
                 return;
             }
 
@@ -71,7 +71,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     {
                         if (!opds1.IsValidOperandRange(EnumDataTypes.Bit, s2 + cnt))
                         {
-                            a_SimPLC.UserProgramExecutionEror((int)EnumErrorInstruction.ILLEGAL_OperandS);
+                            a_SimPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorInvalidOperandRange);
                             return;
                         }
                         sourceOffset = s2 + cnt;
@@ -95,7 +95,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 }
 
                 // FALL.
-                if (m_Parameter.CoilType == (int)EnumInstructionName.IBMVFALL)
+                if (m_Parameter.CoilType == WindLDR.Globals.Constants.CoilTypes.IndirectBitMoveNot)
                 {
                     source = !source;
                 }
@@ -107,7 +107,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 {
                     if (!opdd1.IsValidOperandRange(EnumDataTypes.Bit, d2 + cnt))
                     {
-                        a_SimPLC.UserProgramExecutionEror((int)EnumErrorInstruction.ILLEGAL_OperandS);
+                        a_SimPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorInvalidOperandRange);
                         return;
                     }
                     destOffset = d2 + cnt;

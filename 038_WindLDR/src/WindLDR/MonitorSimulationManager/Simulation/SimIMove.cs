@@ -99,7 +99,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             ushort src = Get16BitValue(operand1, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
                             // For IMOV1 the 16-bit value is stored inverted, so 0x00FF becomes
                             // 0xFF00.
-                            if (m_Parameter.CoilType == InstructionImpl.IMOV1)
+                            if (m_Parameter.CoilType == WindLDR.Globals.Constants.CoilTypes.MoveIndirectNot)
                             { 
                                 // Invert all the bits of the source
                                 src = (ushort)~src;
@@ -112,7 +112,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         {
                             incrementValue = 2;
                             UInt32 src = Get32BitValue(operand1, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
-                            if (m_Parameter.CoilType == InstructionImpl.IMOV1)
+                            if (m_Parameter.CoilType == WindLDR.Globals.Constants.CoilTypes.MoveIndirectNot)
                             { 
                                 // Invert all the bits of the source
                                 src = ~src;

@@ -96,7 +96,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // jumps are possible; duplicate labels reach only the first one.
             for (int index = indexOfList; index < this.ScriptMnemonicList.Count; index++)
             {
-                if (FunctionAreaSettings.ScriptTable.GetBinaryCodeForCommand(
+                if (global::CommonClasses.DataClasses.PLCs.FunctionAreaSettings.ScriptTable.GetBinaryCodeForCommand(
                     this.ScriptMnemonicList[index].MnemonicCommand) == 0x20
                     && this.ScriptMnemonicList[index].Operand == this.Operand)
                 {

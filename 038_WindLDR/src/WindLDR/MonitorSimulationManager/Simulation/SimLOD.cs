@@ -24,27 +24,27 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             switch (m_Parameter.CoilType)
             {
                 // LOD starts a new stack entry; AND and OR combine with the current top.
-                case EnumFCNumberINOUT.LOD: // LOAD
+                case WindLDR.Globals.Constants.CoilTypes.Load: // LOAD
                     a_SimPLC.GetCalcRegister().LOD(isContactOn);
                     break;
 
-                case EnumFCNumberINOUT.LODN: // LOAD NOT
+                case WindLDR.Globals.Constants.CoilTypes.LoadNot: // LOAD NOT
                     a_SimPLC.GetCalcRegister().LOD(!isContactOn);
                     break;
 
-                case EnumFCNumberINOUT.AND: // AND
+                case WindLDR.Globals.Constants.CoilTypes.And: // AND
                     a_SimPLC.GetCalcRegister().AND(isContactOn);
                     break;
 
-                case EnumFCNumberINOUT.ANI: // AND NOT
+                case WindLDR.Globals.Constants.CoilTypes.AndNot: // AND NOT
                     a_SimPLC.GetCalcRegister().AND(!isContactOn);
                     break;
 
-                case EnumFCNumberINOUT.OR: // OR
+                case WindLDR.Globals.Constants.CoilTypes.Or: // OR
                     a_SimPLC.GetCalcRegister().OR(isContactOn);
                     break;
 
-                case EnumFCNumberINOUT.ORN: // OR NOT
+                case WindLDR.Globals.Constants.CoilTypes.OrNot: // OR NOT
                     a_SimPLC.GetCalcRegister().OR(!isContactOn);
                     break;
             }

@@ -111,7 +111,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                         float sFloat = BitConverter.ToSingle(BitConverter.GetBytes(sValue), 0);
                         float tableFloat = BitConverter.ToSingle(BitConverter.GetBytes(tableValue), 0);
-                        if (!sFloat.IsValidFloatValue() || !tableFloat.IsValidFloatValue())
+                        if (!GlobalFunctions.IsValidFloatValue(sFloat) || !GlobalFunctions.IsValidFloatValue(tableFloat))
                         {
                             // On an invalid float the error is raised and the result stays true,
                             // so the rung is still loaded as on.

@@ -39,7 +39,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 return;
             }
 
-            if (m_Parameter.CoilType == InstructionImpl.LOG10 || m_Parameter.CoilType == InstructionImpl.LN)
+            if (m_Parameter.CoilType == WindLDR.Globals.Constants.CoilTypes.Log10 || m_Parameter.CoilType == WindLDR.Globals.Constants.CoilTypes.LogE)
             {
                 // Logarithms of a negative number give error 28 with a result of 0, while zero
                 // gives error 28 with the bit pattern of negative infinity, matching the limit of
@@ -63,13 +63,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 switch (m_Parameter.CoilType)
                 {
-                    case InstructionImpl.LOG10:
+                    case WindLDR.Globals.Constants.CoilTypes.Log10:
                         dest = (float)Math.Log10(src);
                         break;
-                    case InstructionImpl.LN:
+                    case WindLDR.Globals.Constants.CoilTypes.LogE:
                         dest = (float)Math.Log(src, Math.E);
                         break;
-                    case InstructionImpl.EXP:
+                    case WindLDR.Globals.Constants.CoilTypes.EXP:
                         dest = (float)Math.Exp(src);
                         break;
                     default:

@@ -1192,7 +1192,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 if (nYear != 0 || nMonth != 0 || nDay != 0 || nDayOfTheWeek != 0 || nMinute != 0 || nSecond != 0)
                 {
                     // Check if the DST setting is enabled.
-                    if (((FunctionAreaSettings.FAS_FT1A)m_FunctionAreaSettings).DSTSetting.DstEnabled)
+                    if (((WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1A)m_FunctionAreaSettings).DSTSetting.DstEnabled)
                     {
                         this.daylightSavingTimeManager.ApplyDST(
                             this.isFirstStartUp,
@@ -3815,7 +3815,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             if (0 < remained_len)
                             {
                                 if (loggingEnabled)
-                                    PutCommunicationLogData(new SerialData(SerialData.Type.Removed, remained_len, remained));
+                                    PutCommunicationLogData(new SerialData(SerialData.GARBAGE, remained_len, remained));
                                 remained.Clear();
                             }
                             maintenanceQueue = new MaintenanceQueue(simulatePortNo);
@@ -3857,7 +3857,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (0 < remained_len1)
             {
                 if (loggingEnabled)
-                    PutCommunicationLogData(new SerialData(SerialData.Type.Removed, remained_len1, remained));
+                    PutCommunicationLogData(new SerialData(SerialData.GARBAGE, remained_len1, remained));
                 receivedData.Clear();
                 remained.Clear();
             }
@@ -3869,7 +3869,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 return;
 
             if (loggingEnabled)
-                PutCommunicationLogData(new SerialData(SerialData.Type.Recieved, maintenanceQueue.GetDataLength(), maintenanceQueue.serialPortData));
+                PutCommunicationLogData(new SerialData(SerialData.RXD, maintenanceQueue.GetDataLength(), maintenanceQueue.serialPortData));
 
             byte[] edits = GetReplyData(maintenanceQueue.serialPortData.ToArray());
             if (edits != null)
@@ -3885,7 +3885,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     // Remove NULL from the data before adding to log
                     if (edits[aDataLen - 1] == 0)
                         aDataLen--;
-                    PutCommunicationLogData(new SerialData(SerialData.Type.Sent, aDataLen, aData));
+                    PutCommunicationLogData(new SerialData(SerialData.TXD, aDataLen, aData));
                 }
             }
 
@@ -3900,7 +3900,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (0 < receivedData.Count)
             {
                 if (loggingEnabled)
-                    PutCommunicationLogData(new SerialData(SerialData.Type.Removed, receivedData));
+                    PutCommunicationLogData(new SerialData(SerialData.GARBAGE, receivedData));
                 receivedData.Clear();
             }
         }
@@ -3983,7 +3983,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         WriteWordOperand(EnumOperandTypes.DataRegister, aTxd.CounterDR, (ushort)aTxdLeng);
                         aTxd.Status = 0x40; // sending in progress
                         if (loggingEnabled)
-                            PutCommunicationLogData(new SerialData(SerialData.Type.Sent, aTxdLeng, t));
+                            PutCommunicationLogData(new SerialData(SerialData.TXD, aTxdLeng, t));
                     }
                 }
             }
@@ -4012,7 +4012,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 if (0 < receivedData.Count)	// receivedData exist
                 {
                     if (loggingEnabled)
-                        PutCommunicationLogData(new SerialData(SerialData.Type.Removed, receivedData));
+                        PutCommunicationLogData(new SerialData(SerialData.GARBAGE, receivedData));
                     receivedData.Clear();
                 }
             }
@@ -4076,14 +4076,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         if (primaryRxd == null)
                         {
                             if (loggingEnabled)
-                                PutCommunicationLogData(new SerialData(SerialData.Type.Recieved, receivedData));
+                                PutCommunicationLogData(new SerialData(SerialData.RXD, receivedData));
 
                             ClearAllActiveRxd();
                         }
                         else
                         {
                             if (loggingEnabled)
-                                PutCommunicationLogData(new SerialData(SerialData.Type.Recieved, primaryRxd.GetDataLength(), primaryRxd.serialPortData));
+                                PutCommunicationLogData(new SerialData(SerialData.RXD, primaryRxd.GetDataLength(), primaryRxd.serialPortData));
                             primaryRxd = null;
                         }
 
@@ -4187,7 +4187,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         }
 
                         if (loggingEnabled)
-                            PutCommunicationLogData(new SerialData(SerialData.Type.Removed, receivedData));
+                            PutCommunicationLogData(new SerialData(SerialData.GARBAGE, receivedData));
                         receivedData.Clear();
                         //
                         // start over data reception
@@ -4248,7 +4248,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     WriteWordOperand(EnumOperandTypes.DataRegister, primaryRxd.StatusDR, (ushort)(primaryRxd.ErrorStatus | 0x30));
 
                     if (loggingEnabled)
-                        PutCommunicationLogData(new SerialData(SerialData.Type.Recieved, primaryRxd.GetDataLength(), primaryRxd.serialPortData));
+                        PutCommunicationLogData(new SerialData(SerialData.RXD, primaryRxd.GetDataLength(), primaryRxd.serialPortData));
                     // transition flag for reception
                     firstDataReceived = false;
                 }
@@ -4256,7 +4256,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 {
                     // surplus Data exists
                     if (loggingEnabled)
-                        PutCommunicationLogData(new SerialData(SerialData.Type.Removed, receivedData));
+                        PutCommunicationLogData(new SerialData(SerialData.GARBAGE, receivedData));
                     receivedData.Clear();
                 }
             }

@@ -40,7 +40,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // later rungs do not see it as executed.
             if (simPLC.IsOperatingInterruptProg())
             {
-                simPLC.UserProgramExecutionEror(USER_PROGRAM_ERROR.ERR_PG);
+                simPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.AbortWithinInterruptHandling);
                 simPLC.GetCalcRegister().AND(false);
                 return;
             }

@@ -63,7 +63,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         // numerically.
                         float value = BitConverter.ToSingle(BitConverter.GetBytes(Get32BitValue(searchingSource, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.MonitorValuesOperand)), 0);
 
-                        if (!value.IsValidFloatValue())
+                        if (!GlobalFunctions.IsValidFloatValue(value))
                         {
                             simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorInvalidBCD);
                             return;

@@ -28,7 +28,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             if (a_SimPLC.IsOperatingInterruptProg())
             {
-                a_SimPLC.UserProgramExecutionEror((int)EnumSystemErrorCode.InvalidInstructionForInterruptProgram);
+                a_SimPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.AbortWithinInterruptHandling);
                 a_SimPLC.GetCalcRegister().AND(false);
                 return;
             }
@@ -38,11 +38,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 switch (m_Parameter.CoilType)
                 {
-                    case (int)EnumStepLadderInstruction.SOTU:
+                    case (int)WindLDR.Globals.Constants.CoilTypes.SotUp:
                     default:
                         m_bPrevInput = true;
                         break;
-                    case (int)EnumStepLadderInstruction.SOTD:
+                    case (int)WindLDR.Globals.Constants.CoilTypes.SotDown:
                         m_bPrevInput = false;
                         break;
                 }
@@ -54,13 +54,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             bool bCurrentResult = false;
             switch (m_Parameter.CoilType)
             {
-                case (int)EnumStepLadderInstruction.SOTU:
+                case (int)WindLDR.Globals.Constants.CoilTypes.SotUp:
                 default:
                     // Rising edge: off last scan, on now. Any coil type other than SOTD is handled
                     // as SOTU.
                     bCurrentResult = (!m_bPrevInput) && bInput;
                     break;
-                case (int)EnumStepLadderInstruction.SOTD:
+                case (int)WindLDR.Globals.Constants.CoilTypes.SotDown:
                     // Falling edge: on last scan, off now.
                     bCurrentResult = m_bPrevInput && (!bInput);
                     break;
@@ -79,11 +79,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 switch (m_Parameter.CoilType)
                 {
-                    case (int)EnumStepLadderInstruction.SOTU:
+                    case (int)WindLDR.Globals.Constants.CoilTypes.SotUp:
                     default:
                         m_bPrevInput = true;
                         break;
-                    case (int)EnumStepLadderInstruction.SOTD:
+                    case (int)WindLDR.Globals.Constants.CoilTypes.SotDown:
                         m_bPrevInput = false;
                         break;
                 }

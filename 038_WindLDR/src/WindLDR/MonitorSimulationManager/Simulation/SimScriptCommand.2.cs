@@ -311,7 +311,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (index < scriptMnemonicList.Count)
             {
                 tempMnemonic = scriptMnemonicList[index];
-                command = FunctionAreaSettings.ScriptTable.GetBinaryCodeForCommand(tempMnemonic.MnemonicCommand);
+                command = global::CommonClasses.DataClasses.PLCs.FunctionAreaSettings.ScriptTable.GetBinaryCodeForCommand(tempMnemonic.MnemonicCommand);
                 operand = tempMnemonic.Operand;
             }
             else

@@ -70,7 +70,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     {
                         switch (m_Parameter.CoilType)
                         {
-                            case CommandsInfo.INST_FCODE_BIT_SFTL:
+                            case WindLDR.Globals.Constants.CoilTypes.ShiftLeft:
                             // Unknown coil types fall through to a plain left shift.
                             default:
 
@@ -78,13 +78,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 a_16Work <<= 1;
                                 break;
 
-                            case CommandsInfo.INST_FCODE_BIT_SFTR:
+                            case WindLDR.Globals.Constants.CoilTypes.ShiftRight:
 
                                 a_Carry = (uint)(a_16Work & lsb16Bit) == lsb16Bit;
                                 a_16Work >>= 1;
                                 break;
 
-                            case CommandsInfo.INST_FCODE_BIT_ROTL:
+                            case WindLDR.Globals.Constants.CoilTypes.RotateLeft:
 
                                 a_Carry = (uint)(a_16Work & msb16Bit) == msb16Bit;
                                 a_16Work <<= 1;
@@ -94,7 +94,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 }
                                 break;
 
-                            case CommandsInfo.INST_FCODE_BIT_ROTR:
+                            case WindLDR.Globals.Constants.CoilTypes.RotateRight:
 
                                 a_Carry = (uint)(a_16Work & lsb16Bit) == lsb16Bit;
                                 a_16Work >>= 1;
@@ -104,7 +104,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 }
                                 break;
 
-                            case CommandsInfo.INST_FCODE_BIT_BCDL:
+                            case WindLDR.Globals.Constants.CoilTypes.RotateLeftWithCarry:
 
                                 // The outgoing MSB is kept aside because the old carry must be
                                 // shifted in first. Example: word 0x8000 with carry 1 becomes
@@ -118,7 +118,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 a_Carry = a_BcdCarry;
                                 break;
 
-                            case CommandsInfo.INST_FCODE_BIT_BCDR:
+                            case WindLDR.Globals.Constants.CoilTypes.RotateRightWithCarry:
 
                                 // The outgoing LSB is kept aside, then the old carry enters the
                                 // MSB, as a 17-bit rotate through the carry.
@@ -150,20 +150,20 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     {
                         switch (m_Parameter.CoilType)
                         {
-                            case CommandsInfo.INST_FCODE_BIT_SFTL:
+                            case WindLDR.Globals.Constants.CoilTypes.ShiftLeft:
                             default:
 
                                 a_32Carry = (uint)(a_32Work & msb32Bit) == msb32Bit;
                                 a_32Work <<= 1;
                                 break;
 
-                            case CommandsInfo.INST_FCODE_BIT_SFTR:
+                            case WindLDR.Globals.Constants.CoilTypes.ShiftRight:
 
                                 a_32Carry = (uint)(a_32Work & lsb32Bit) == lsb32Bit;
                                 a_32Work >>= 1;
                                 break;
 
-                            case CommandsInfo.INST_FCODE_BIT_ROTL:
+                            case WindLDR.Globals.Constants.CoilTypes.RotateLeft:
 
                                 a_32Carry = (uint)(a_32Work & msb32Bit) == msb32Bit;
                                 a_32Work <<= 1;
@@ -173,7 +173,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 }
                                 break;
 
-                            case CommandsInfo.INST_FCODE_BIT_ROTR:
+                            case WindLDR.Globals.Constants.CoilTypes.RotateRight:
 
                                 a_32Carry = (uint)(a_32Work & lsb32Bit) == lsb32Bit;
                                 a_32Work >>= 1;
@@ -183,7 +183,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 }
                                 break;
 
-                            case CommandsInfo.INST_FCODE_BIT_BCDL:
+                            case WindLDR.Globals.Constants.CoilTypes.RotateLeftWithCarry:
 
                                 bool a_32BcdCarry = (uint)(a_32Work & msb32Bit) == msb32Bit;
                                 a_32Work <<= 1;
@@ -194,7 +194,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 a_32Carry = a_32BcdCarry;
                                 break;
 
-                            case CommandsInfo.INST_FCODE_BIT_BCDR:
+                            case WindLDR.Globals.Constants.CoilTypes.RotateRightWithCarry:
 
                                 // Same rotate through the carry as the 16-bit case, but over 33
                                 // bits.

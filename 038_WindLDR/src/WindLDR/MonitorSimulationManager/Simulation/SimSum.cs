@@ -177,7 +177,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                             // One invalid element aborts the whole sum and leaves the destination
                             // unchanged.
-                            if (!value.IsValidFloatValue())
+                            if (!GlobalFunctions.IsValidFloatValue(value))
                             {
                                 simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorInvalidBCD);
                                 return;
@@ -189,7 +189,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                         addition = CheckFloatResult(simulatorPLC, addition);
 
-                        if (addition.IsValidFloatValue())
+                        if (GlobalFunctions.IsValidFloatValue(addition))
                         {
                             UInt32 additionUint = 0;
 

@@ -36,7 +36,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // Check if in Interrupt Operation
             if (a_SimPLC.IsOperatingInterruptProg())
             {
-                a_SimPLC.UserProgramExecutionEror((int)EnumSystemErrorCode.InvalidInstructionForInterruptProgram);
+                a_SimPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.AbortWithinInterruptHandling);
                 a_SimPLC.GetCalcRegister().AND(false);
                 return;
             }
@@ -100,16 +100,16 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 // so the elapsed time stays 0.
                 switch (m_Parameter.CoilType)
                 {
-                    case (int)EnumTimerCounter.TMOS_Counter:
+                    case WindLDR.Globals.Constants.CoilTypes.Timer1Sec:
                         dDivider = 1.0;
                         break;
-                    case (int)EnumTimerCounter.TMOS_TenthSeconds:
+                    case WindLDR.Globals.Constants.CoilTypes.Timer100Msec:
                         dDivider = 10.0;
                         break;
-                    case (int)EnumTimerCounter.TMOS_HundredthOfSecond:
+                    case WindLDR.Globals.Constants.CoilTypes.Timer10Msec:
                         dDivider = 100.0;
                         break;
-                    case (int)EnumTimerCounter.TMOS_Seconds:
+                    case WindLDR.Globals.Constants.CoilTypes.Timer1Msec:
                         dDivider = 1000.0;
                         break;
                 }

@@ -48,21 +48,21 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (!GlobalFunctions.IsValidFloatValue(a_Value))
             {
                 //Set to instruction error nad flags do not change.
-                simulatorPLC.UserProgramExecutionEror(USER_PROGRAM_ERROR.ERR_OPE_VERIFY);
+                simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.InvalidFloatValue);
                 return;
             }
 
             int a_Code = m_Parameter.CoilType;
             switch (a_Code)
             {
-                case CommandsInfo.INST_FCODE_TRIG_ARC_SIN:
-                case CommandsInfo.INST_FCODE_TRIG_ARC_COS:
+                case WindLDR.Globals.Constants.CoilTypes.ASIN:
+                case WindLDR.Globals.Constants.CoilTypes.ACOS:
                     // Arc sine and arc cosine accept only -1 to 1; outside that range the
                     // destination is set to 0 and an error is raised.
                     if (a_Value < -1.0 || 1.0 < a_Value)
                     {
                         //Set to instruction error nad flags do not change.
-                        simulatorPLC.UserProgramExecutionEror(USER_PROGRAM_ERROR.ERR_OPE_VERIFY);
+                        simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.InvalidFloatValue);
                         Set32BitValue(a_DestWord, 0, simulatorPLC, EnumOperandTypes.CALOT);
                         return;
                     }
@@ -78,44 +78,44 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 switch (a_Code)
                 {
-                    case CommandsInfo.INST_FCODE_TRIG_RAD_TO_DEG:
+                    case WindLDR.Globals.Constants.CoilTypes.DEG:
 
                         // Example: 3.14159 radians gives about 180 degrees. The sum is done in
                         // double and rounded to float at the end.
                         a_Result = (float)(a_Value * 180.0 / Math.PI);
                         break;
 
-                    case CommandsInfo.INST_FCODE_TRIG_DEG_TO_RAD:
+                    case WindLDR.Globals.Constants.CoilTypes.RAD:
 
                         a_Result = (float)(a_Value * Math.PI / 180.0);
                         break;
 
-                    case CommandsInfo.INST_FCODE_TRIG_SIN:
+                    case WindLDR.Globals.Constants.CoilTypes.SIN:
 
                         a_Result = (float)Math.Sin(a_Value);
                         break;
 
-                    case CommandsInfo.INST_FCODE_TRIG_COS:
+                    case WindLDR.Globals.Constants.CoilTypes.COS:
 
                         a_Result = (float)Math.Cos(a_Value);
                         break;
 
-                    case CommandsInfo.INST_FCODE_TRIG_TAN:
+                    case WindLDR.Globals.Constants.CoilTypes.TAN:
 
                         a_Result = (float)Math.Tan(a_Value);
                         break;
 
-                    case CommandsInfo.INST_FCODE_TRIG_ARC_SIN:
+                    case WindLDR.Globals.Constants.CoilTypes.ASIN:
 
                         a_Result = (float)Math.Asin(a_Value);
                         break;
 
-                    case CommandsInfo.INST_FCODE_TRIG_ARC_COS:
+                    case WindLDR.Globals.Constants.CoilTypes.ACOS:
 
                         a_Result = (float)Math.Acos(a_Value);
                         break;
 
-                    case CommandsInfo.INST_FCODE_TRIG_ARC_TAN:
+                    case WindLDR.Globals.Constants.CoilTypes.ATAN:
 
                         a_Result = (float)Math.Atan(a_Value);
                         break;
@@ -124,7 +124,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             catch (Exception e)
             {
                 MessageBox.Show(e.Source + ": " + e.Message);
-                simulatorPLC.UserProgramExecutionEror(USER_PROGRAM_ERROR.ERR_OPE_EXP_ARH);
+                simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorArithmetic);
                 //Set to instruction error nad flags do not change.
                 Set32BitValue(a_DestWord, 0, simulatorPLC, EnumOperandTypes.CALOT);
                 return;

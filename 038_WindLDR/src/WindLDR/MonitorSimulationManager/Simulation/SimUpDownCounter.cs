@@ -32,7 +32,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // Check if in Interrupt Operation
             if (a_SimPLC.IsOperatingInterruptProg())
             {
-                a_SimPLC.UserProgramExecutionEror((int)EnumSystemErrorCode.InvalidInstructionForInterruptProgram);
+                a_SimPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.AbortWithinInterruptHandling);
                 a_SimPLC.GetCalcRegister().AND(false);
                 return;
             }

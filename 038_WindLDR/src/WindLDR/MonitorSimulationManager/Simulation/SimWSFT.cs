@@ -35,7 +35,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // Checks the target range at word offset N, the highest word written by the shift.
             if (!target.IsValidOperandRange(EnumDataTypes.Integer, N))
             {
-                simulatorPLC.UserProgramExecutionEror((int)EnumErrorInstruction.ILLEGAL_OperandS);
+                simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorInvalidOperandRange);
                 return;
             }
 

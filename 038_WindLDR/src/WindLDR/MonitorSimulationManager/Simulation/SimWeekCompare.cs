@@ -64,7 +64,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // Time is encoded as hour*100+minute, for example 1730 for 17:30.
             if ((dayOfWeek > DAY_OF_WEEK_MAX) || (time / 100) > HOUR_MAX || (time % 100) > MINUTE_MAX)
             {
-                simulatorPLC.UserProgramExecutionEror((int)EnumSystemErrorCode.IllegalInstructionParameterDateFunction);
+                simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.IllegalInstructionParameterDateFunction);
                 return;
             }
 
@@ -73,7 +73,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if ((!simulatorPLC.IsWeeKTableExecuted() && (indicator != DISABLE_TABLE)) ||
 				(simulatorPLC.IsWeeKTableExecuted() && (indicator > 2)))
             {
-                simulatorPLC.UserProgramExecutionEror((int)EnumSystemErrorCode.IllegalInstructionParameterDateFunction);
+                simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.IllegalInstructionParameterDateFunction);
                 return;
             }
 

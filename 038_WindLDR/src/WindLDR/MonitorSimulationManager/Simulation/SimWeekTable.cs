@@ -31,7 +31,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (simulatorPLC.IsOperatingInterruptProg())
             {
-                simulatorPLC.UserProgramExecutionEror((int)EnumSystemErrorCode.InvalidInstructionForInterruptProgram);
+                simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.AbortWithinInterruptHandling);
                 simulatorPLC.GetCalcRegister().AND(false);
                 return;
             }
@@ -56,7 +56,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 }
                 else
                 {
-                    simulatorPLC.UserProgramExecutionEror((int)EnumSystemErrorCode.IllegalInstructionParameterWeekTable);
+                    simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.IllegalInstructionParameterWeekTable);
                     // An invalid date raises the error and adds 0 in its place, so the table has
                     // one entry per operand.
                     simulatorPLC.AddNewDateToWeekTable(0);

@@ -39,7 +39,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (simulatorPLC.IsOperatingInterruptProg())
             {
-                simulatorPLC.UserProgramExecutionEror((int)EnumSystemErrorCode.InvalidInstructionForInterruptProgram);
+                simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.AbortWithinInterruptHandling);
                 simulatorPLC.GetCalcRegister().AND(false);
                 return;
             }
@@ -57,7 +57,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 || (timeOff != DISABLE_COMPARISON && ((timeOff / 100) > HOUR_MAX || (timeOff % 100) > MINUTE_MAX))
                 || (!simulatorPLC.IsWeeKTableExecuted() && Option != DISABLE_TABLE))
             {
-                simulatorPLC.UserProgramExecutionEror((int)EnumSystemErrorCode.IllegalInstructionParameterDateFunction);
+                simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.IllegalInstructionParameterDateFunction);
                 return;
             }
 

@@ -137,12 +137,26 @@ namespace WindLDR.ScriptManager.Enums
     }
 
     /// <summary>
-    /// Members are separate bit values, one and two, so both can be combined in one value.
+    /// Members are separate bit values (None is 0), so several can be combined in one value.
     /// </summary>
     public enum ScriptLauncher
     {
+        None = 0x0,
         WLR = 0x1,
-        WNV = 0x2
+        WNV = 0x2,
+        SimulatorFunction = 0x4,
+        SimulatorSoftware = 0x8,
+        EngineeringSoftware = 0x10,
+        MonitorCustom = 0x20,
+        CONVERTER = 0x40,
+        CDWIN = 0x80,
+        TCE = 0x100,
+        ACTION = 0x200,
+        DataCodeSender = 0x400,
+        XGScript = 0x800,
+        FOPEN = 0x1000,
+        SCRIPT_FUNCTION = 0x2000,
+        Micro800 = 0x4000
     }
     /// <summary>
     /// Specifies the type of replacement to be done

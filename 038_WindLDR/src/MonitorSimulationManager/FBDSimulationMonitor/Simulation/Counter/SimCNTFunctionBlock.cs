@@ -47,7 +47,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
             int blockNumber = functionBlock.BlockNumber;
             bool input = GetStateOfSourceConnector(simPLC, functionBlock.InputConnectors[0], false);
             bool upClock = GetStateOfSourceConnector(simPLC, functionBlock.InputConnectors[1], false);
-            EnumDataTypes CounterType = GetDataType();
+            EnumDataTypes CounterType = functionBlock.DataType;
             long currentValue;
             long presetValue = GetPresetValue(simPLC, GetOperandStruct(functionBlock, 0), functionBlock, CounterType,
                                                 blockNumber);

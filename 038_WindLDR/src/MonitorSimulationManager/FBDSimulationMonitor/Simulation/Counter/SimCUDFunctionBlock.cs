@@ -53,7 +53,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
             bool reset = GetStateOfSourceConnector(simPLC, functionBlock.InputConnectors[0], false);
             bool upClock = GetStateOfSourceConnector(simPLC, functionBlock.InputConnectors[1], false);
             bool downClock = GetStateOfSourceConnector(simPLC, functionBlock.InputConnectors[2], false);
-            EnumDataTypes CounterType = GetDataType();
+            EnumDataTypes CounterType = functionBlock.DataType;
             long presetValue = GetPresetValue(simPLC, GetOperandStruct(functionBlock, 0), functionBlock, CounterType, blockNumber);
 
             /* To get the onvalue from the preset values */

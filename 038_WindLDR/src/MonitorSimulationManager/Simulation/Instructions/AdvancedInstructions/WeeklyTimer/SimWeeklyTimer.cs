@@ -85,7 +85,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                 // an invalid value, and the output is forced off.
                 if (oNOffDays.Equals(onOFFDay))
                 {
-                    simulatorPLC.UserProgramExecutionEror(ExecutionErrors.InvalidValues);
+                    simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.IllegalInstructionParameterDateFunction);
                     SetOneBitValue(opeD1, false, simulatorPLC);
                     return false;
                 }
@@ -106,7 +106,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                 // here, because pulse mode has no OFF time.
                 if ((ON_TIME / 100 > ON_HOUR_MAX || ON_TIME % 100 > ON_MINUTE_MAX))
                 {
-                    simulatorPLC.UserProgramExecutionEror(ExecutionErrors.InvalidValues);
+                    simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.IllegalInstructionParameterDateFunction);
                     SetOneBitValue(opeD1, false, simulatorPLC);
                     if (isInitilizeInputSet)
                     {
@@ -132,7 +132,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                 if ((ON_TIME / 100 > ON_HOUR_MAX || ON_TIME % 100 > ON_MINUTE_MAX) ||
                    (OFF_TIME / 100 > OFF_HOUR_MAX || OFF_TIME % 100 > OFF_MINUTE_MAX || OFF_TIME > maxOffTime))
                 {
-                    simulatorPLC.UserProgramExecutionEror(ExecutionErrors.InvalidValues);
+                    simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.IllegalInstructionParameterDateFunction);
                     SetOneBitValue(opeD1, false, simulatorPLC);
                     if (isInitilizeInputSet)
                     {
@@ -224,7 +224,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                         // remaining schedules are not read.
                         if (data.OnSettingDay.Count == 0)
                         {
-                            simulatorPLC.UserProgramExecutionEror(ExecutionErrors.InvalidValues);
+                            simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.IllegalInstructionParameterDateFunction);
                             SetOneBitValue(operandD1, false, simulatorPLC);
                             return;
                         }
@@ -257,7 +257,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                                 }
                                 if (data.OnSettingDay.Count == 0)
                                 {
-                                    simulatorPLC.UserProgramExecutionEror(ExecutionErrors.InvalidValues);
+                                    simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.IllegalInstructionParameterDateFunction);
                                     SetOneBitValue(operandD1, false, simulatorPLC);
                                     return;
                                 }
@@ -310,7 +310,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                         // mode the OFF settings are replaced by the ON settings later.
                         if (data.OFFSettingDay.Count == 0 && !IsPulseOutptEnable)
                         {
-                            simulatorPLC.UserProgramExecutionEror(ExecutionErrors.InvalidValues);
+                            simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.IllegalInstructionParameterDateFunction);
                             SetOneBitValue(operandD1, false, simulatorPLC);
                             return;
                         }
@@ -343,7 +343,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                                 }
                                 if (data.OFFSettingDay.Count == 0 && !IsPulseOutptEnable)
                                 {
-                                    simulatorPLC.UserProgramExecutionEror(ExecutionErrors.InvalidValues);
+                                    simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.IllegalInstructionParameterDateFunction);
                                     SetOneBitValue(operandD1, false, simulatorPLC);
                                     return;
                                 }
@@ -418,7 +418,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                             }
                             if (data.OnSettingDay.Count == 0)
                             {
-                                simulatorPLC.UserProgramExecutionEror(ExecutionErrors.InvalidValues);
+                                simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.IllegalInstructionParameterDateFunction);
                                 SetOneBitValue(operandD1, false, simulatorPLC);
                                 return;
                             }
@@ -460,7 +460,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                             }
                             if (data.OFFSettingDay.Count == 0 && !IsPulseOutptEnable)
                             {
-                                simulatorPLC.UserProgramExecutionEror(ExecutionErrors.InvalidValues);
+                                simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.IllegalInstructionParameterDateFunction);
                                 SetOneBitValue(operandD1, false, simulatorPLC);
                                 return;
                             }
