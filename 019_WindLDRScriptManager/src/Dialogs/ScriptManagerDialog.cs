@@ -1,11 +1,9 @@
 using Common;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using ExceptionManager;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using ScriptManager.CDC;
 using ScriptManager.CommonClasses;
-using ScriptManager.ScriptClass;
 using ScriptManager.ScriptInterfaces;
 using System;
 using System.Collections;
@@ -17,11 +15,10 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.ScriptManager.Enums;
-using WindLDR.ScriptManager.Helpers;
 using WindLDR.ScriptManager.Interfaces;
 using WindLDR.ScriptManager.ScriptClass;
 using WindLDR.ScriptManager.ScriptCompiler;
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 using WindOINV3.PictureManager.Handlers;
 
 namespace WindLDR.ScriptManager.Dialogs
@@ -860,23 +857,23 @@ namespace WindLDR.ScriptManager.Dialogs
                             {
                                 string txtMessage = string.Format(XMLResourceManager.Default.GetMLString("WNV_SCRIPT_ID_DUPLICATED_50"), tempScript.ScriptId);
                                 this.confirmBox.ShowConformationDialog(strMessageTitle, txtMessage, false);
-                                // Only the result cancelled skips just this file. cancle, or the
+                                // Only the result No skips just this file. Cancel, or the
                                 // enum's default value, stops the whole import, and nothing
                                 // collected so far is applied.
-                                if (this.confirmBox.Result != ConfirmationDialogBoxResult.cancelled)
+                                if (this.confirmBox.Result != ConfirmationDialogBoxResult.No)
                                 {
-                                    if (this.confirmBox.Result == ConfirmationDialogBoxResult.cancle
+                                    if (this.confirmBox.Result == ConfirmationDialogBoxResult.Cancel
                                         || this.confirmBox.Result == default(ConfirmationDialogBoxResult))
                                     {
                                         hasCanceled = true;
                                         break;
                                     }
-                                    else if (this.confirmBox.Result == ConfirmationDialogBoxResult.replaceAll)
+                                    else if (this.confirmBox.Result == ConfirmationDialogBoxResult.YesToAll)
                                     {
                                         AddOneScriptToImportList(scriptList, scriptNumList, tempScript, debugCodeListDict, usedDevicesInfoDict);
                                         isReplaceAll = true;
                                     }
-                                    else if (this.confirmBox.Result == ConfirmationDialogBoxResult.replace)
+                                    else if (this.confirmBox.Result == ConfirmationDialogBoxResult.Yes)
                                     {
                                         AddOneScriptToImportList(scriptList, scriptNumList, tempScript, debugCodeListDict, usedDevicesInfoDict);
                                     }
