@@ -213,7 +213,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                             if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Timer || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Down_Timer)
                             {
                                 strAllocationnumber = GetConsecutiveDeviceAdress("TC", blockElement.BlockNumber+ consecutiveBlockFactor);
-                                actualMonitortype = (int)WindLDR.MonitorSimulationManager.MonitorType.Timer_Contact;
+                                actualMonitortype = WindLDR.Globals.Constants.MonitorTypes.Bit;
                                 MonitorOperand objMonitorOperand = GetOperandToMonitor(strAllocationnumber, actualMonitortype);
                                 operandIndex++;
                                 if (null != objMonitorOperand)
@@ -239,19 +239,19 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                             case FBD.CommonEnumerations.FBType.Up_Counter:
                             case FBD.CommonEnumerations.FBType.Down_Counter:
                                 strAllocationnumber = GetConsecutiveDeviceAdress("TP", blockElement.BlockNumber + consecutiveBlockFactor);
-                                actualMonitortype = (int)WindLDR.MonitorSimulationManager.MonitorType.Timer_Operator;
+                                actualMonitortype = WindLDR.Globals.Constants.MonitorTypes.PresetValue;
                                 break;
 
                             case FBD.CommonEnumerations.FBType.FREQUENCYMEASURE:
                                 strAllocationnumber = GetConsecutiveDeviceAdress("CP", blockElement.BlockNumber + consecutiveBlockFactor);
                                 // An INT data type is monitored as a single counter word. Any
                                 // other data type uses the DINT variant.
-                                actualMonitortype = (blockElement.DataType == Enums.EnumDataTypes.Integer) ? (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_Operator : (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_Operator_DINT;
+                                actualMonitortype = (blockElement.DataType == Enums.EnumDataTypes.Integer) ? WindLDR.Globals.Constants.MonitorTypes.PresetValue : WindLDR.Globals.Constants.MonitorTypes.PresetValue32Bit;
                                 break;
 
                             case FBD.CommonEnumerations.FBType.Counter:
                                 strAllocationnumber = GetConsecutiveDeviceAdress("CP", blockElement.BlockNumber + consecutiveBlockFactor);
-                                actualMonitortype = blockElement.DataType == Enums.EnumDataTypes.Integer ? (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_Operator : (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_Operator_DINT;
+                                actualMonitortype = blockElement.DataType == Enums.EnumDataTypes.Integer ? WindLDR.Globals.Constants.MonitorTypes.PresetValue : WindLDR.Globals.Constants.MonitorTypes.PresetValue32Bit;
                                 // A non-INT counter takes two consecutive CP numbers, so this
                                 // extra step and the increment further down move the offset by 2.
                                 if (blockElement.DataType != Enums.EnumDataTypes.Integer) consecutiveBlockFactor++;
@@ -259,7 +259,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
 
                             case FBD.CommonEnumerations.FBType.Up_Down_Counter:
                                 strAllocationnumber = GetConsecutiveDeviceAdress("CP", blockElement.BlockNumber + consecutiveBlockFactor);
-                                actualMonitortype =(int) WindLDR.MonitorSimulationManager.MonitorType.Counter_Operator;
+                                actualMonitortype =WindLDR.Globals.Constants.MonitorTypes.PresetValue;
                                 break;
                             default:
                                 break;
@@ -272,7 +272,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                         // D12.
                         for (int i = 0; i < 3; i++)
                         {
-                            MonitorOperand objMonitorOperand = GetOperandToMonitor(strAllocationnumber, (int)WindLDR.MonitorSimulationManager.MonitorType.Holding_TImerCounter);
+                            MonitorOperand objMonitorOperand = GetOperandToMonitor(strAllocationnumber, WindLDR.Globals.Constants.MonitorTypes.Word);
                             operandIndex++;
                             if (null != objMonitorOperand)
                             {
@@ -290,7 +290,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                     {
                         // Counter and FREQUENCYMEASURE keep the allocation as given, but read it
                         // as a word or a double word depending on the data type.
-                        actualMonitortype = blockElement.DataType == Enums.EnumDataTypes.Integer ? (int)WindLDR.MonitorSimulationManager.MonitorType.Word_Register : (int)WindLDR.MonitorSimulationManager.MonitorType.DWord;
+                        actualMonitortype = blockElement.DataType == Enums.EnumDataTypes.Integer ? WindLDR.Globals.Constants.MonitorTypes.Word : WindLDR.Globals.Constants.MonitorTypes.Long;
                     }
                     else
                     {
@@ -299,7 +299,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                             if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Timer || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Down_Timer)
                             {
                                 strAllocationnumber = GetConsecutiveDeviceAdress("TC", blockElement.BlockNumber + consecutiveBlockFactor);
-                                actualMonitortype = (int)WindLDR.MonitorSimulationManager.MonitorType.Timer_Contact;
+                                actualMonitortype = WindLDR.Globals.Constants.MonitorTypes.Bit;
                                 MonitorOperand objMonitorOperand = GetOperandToMonitor(strAllocationnumber, actualMonitortype);
                                 operandIndex++;
                                 if (null != objMonitorOperand)
@@ -309,7 +309,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                                 }
                             }
                         }
-                        actualMonitortype = (int)WindLDR.MonitorSimulationManager.MonitorType.Holding;
+                        actualMonitortype = WindLDR.Globals.Constants.MonitorTypes.Word;
                         strAllocationnumber = secondryOperand.AllocationNumber;
                     }
 
@@ -334,7 +334,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                 for (int i = 0; i < blockElement.ListOfSecondryOperands.Count; i++)
                 {
                     string strAllocation = GetConsecutiveDeviceAdress("TC", blockElement.BlockNumber + i);
-                    MonitorOperand objMonitorOperand = GetOperandToMonitor(strAllocation, (int)WindLDR.MonitorSimulationManager.MonitorType.Timer_Contact);
+                    MonitorOperand objMonitorOperand = GetOperandToMonitor(strAllocation, WindLDR.Globals.Constants.MonitorTypes.Bit);
                     WindLDR.MonitorSimulationManager.MonitorItem blockBitAddress = new WindLDR.MonitorSimulationManager.MonitorItem(++operandIndex, objMonitorOperand, blockElement);
                     listVisibleMonitorItems.Add(blockBitAddress);
                 }
@@ -344,7 +344,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                 // Counters and frequency blocks add one CC counter register at the block number.
                 // It is read as a DINT when the data type is not INT.
                 string strAllocationRelay = GetConsecutiveDeviceAdress("CC", blockElement.BlockNumber);
-                int monitortype = blockElement.DataType == Enums.EnumDataTypes.Integer ? (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_register : (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_register_dint;
+                int monitortype = blockElement.DataType == Enums.EnumDataTypes.Integer ? WindLDR.Globals.Constants.MonitorTypes.CurrentValue : WindLDR.Globals.Constants.MonitorTypes.CurrentValue32Bit;
                 MonitorOperand objMonitorOperand = GetOperandToMonitor(strAllocationRelay, monitortype);
                 WindLDR.MonitorSimulationManager.MonitorItem blockBitAddress = new WindLDR.MonitorSimulationManager.MonitorItem(++operandIndex, objMonitorOperand, blockElement);
                 listVisibleMonitorItems.Add(blockBitAddress);
@@ -356,7 +356,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                 for (int i = 0; i < 3; i++)
                 {
                     strAllocationnumber = GetConsecutiveDeviceAdress("CC", blockElement.BlockNumber + i);
-                    MonitorOperand objMonitorOperand = GetOperandToMonitor(strAllocationnumber, (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_register);
+                    MonitorOperand objMonitorOperand = GetOperandToMonitor(strAllocationnumber, WindLDR.Globals.Constants.MonitorTypes.CurrentValue);
                     WindLDR.MonitorSimulationManager.MonitorItem blockBitAddress = new WindLDR.MonitorSimulationManager.MonitorItem(++operandIndex, objMonitorOperand, blockElement);
                     listVisibleMonitorItems.Add(blockBitAddress);
                 }
