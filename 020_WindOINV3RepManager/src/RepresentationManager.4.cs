@@ -6,6 +6,8 @@ using System.Linq;
 using System.Windows.Forms;
 using WindOINV3.RepManager.RepresentationClasses;
 using WindOINV3.CDC;
+using WindOINV3.Common.CDC;
+using WindOINV3.Common.CDC.DataDisplayCDC;
 using System.IO;
 
 namespace WindOINV3.RepManager
@@ -58,10 +60,10 @@ namespace WindOINV3.RepManager
 
         private void CheckNumericalDisplayLibraryID(DefaultPropertiesContainerCDC containerCDC, string iniFileName)
         {
-            int id = ((NumericalDisplayCDC)(containerCDC.NumericalDisplayCDC)).OFFImageID;
+            int id = ((NumericDisplayCDC)(containerCDC.NumericalDisplayCDC)).OFFImageID;
             if (!IsLibraryIDinMap(iniFileName, id))
             {
-                ((NumericalDisplayCDC)(containerCDC.NumericalDisplayCDC)).OFFImageID = (ushort)1105;
+                ((NumericDisplayCDC)(containerCDC.NumericalDisplayCDC)).OFFImageID = (ushort)1105;
             }
         }
 
@@ -423,7 +425,7 @@ namespace WindOINV3.RepManager
             foreach (int appearenceStyle in supportedShapes)
 
             {
-                PartObjectOnOffImageData imageData = null;
+                PartObjectOnOffImageData imageData;
                 if (viewBrowserCDC.CurrentAppearanceStyleVB == appearenceStyle && viewBrowserCDC.AppearenceStyleToImageData.TryGetValue(appearenceStyle, out imageData))
                 {
                     if (imageData.m_ImageListOfOnState.Images.Count == 0

@@ -56,7 +56,7 @@ namespace WindOINV3.RepManager
                 // The result of ToLowerInvariant is discarded, so PartName keeps its original
                 // case.
                 viewBrowserCDC.PartName.ToLowerInvariant();
-                int[] supportedShape = GetSupportedShapesForPictureRepresentation(viewBrowserCDC.PartName);
+                var supportedShape = GetSupportedShapesForPictureRepresentation(viewBrowserCDC.PartName);
 
                 foreach (int appearanceStyle in supportedShape)
                 {
@@ -373,11 +373,11 @@ namespace WindOINV3.RepManager
                 // The representation found is used directly for a meter, and for a spare part, PO
                 // bit, PO or intermediate PBS that uses the alternate flange and is not complex.
                 // Every other case takes the flange of a complex representation.
-                if (partLabelCDC.EntityType == EntityTypes.ET_SPAREPART && partLabelCDC.UseAlternateFlange && !(spareRepresentation is ComplexRepresentation) ||
-                    (partLabelCDC.EntityType == EntityTypes.ET_POBIT && partLabelCDC.UseAlternateFlange && !(spareRepresentation is ComplexRepresentation)) ||
-                    (partLabelCDC.EntityType == EntityTypes.ET_PO && partLabelCDC.UseAlternateFlange && !(spareRepresentation is ComplexRepresentation)) ||
-                    (partLabelCDC.EntityType == EntityTypes.ET_INTERMEDIATE_PBS && partLabelCDC.UseAlternateFlange && !(spareRepresentation is ComplexRepresentation)) ||
-                    partLabelCDC.EntityType == EntityTypes.ET_METER)
+                if (partLabelCDC.EntityType == eEntityType.ET_SPAREPART && partLabelCDC.UseAlternateFlange && !(spareRepresentation is ComplexRepresentation) ||
+                    (partLabelCDC.EntityType == eEntityType.ET_POBIT && partLabelCDC.UseAlternateFlange && !(spareRepresentation is ComplexRepresentation)) ||
+                    (partLabelCDC.EntityType == eEntityType.ET_PO && partLabelCDC.UseAlternateFlange && !(spareRepresentation is ComplexRepresentation)) ||
+                    (partLabelCDC.EntityType == eEntityType.ET_INTERMEDIATE_PBS && partLabelCDC.UseAlternateFlange && !(spareRepresentation is ComplexRepresentation)) ||
+                    partLabelCDC.EntityType == eEntityType.E_METER)
                 {
                     representation = spareRepresentation;
                 }

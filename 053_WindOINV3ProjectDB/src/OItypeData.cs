@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -10,6 +11,7 @@ using WindOINV3.CDC;
 using System.Globalization;
 using WindOINV3.ConfigurationManager;
 using WindOINV3.Common.MultiOIType;
+using Common.Defines;
 
 namespace WindOINV3.ProjectDB
 {
@@ -109,7 +111,7 @@ namespace WindOINV3.ProjectDB
             strColorProfilePath = Path.GetDirectoryName(profilePath) + "\\" + GetColorFile(profilePath);
             // The IP browser file always lives in the temporary folder, whatever directory the
             // profile is in.
-            strIPAddressProfilePath = Helper.getTemporaryFolderPath() + Path.DirectorySeparatorChar + Constants.IPADDRESSBROWSERFILE;
+            strIPAddressProfilePath = Helper.getTemporaryFolderPath() + Path.DirectorySeparatorChar + HGDefines.IPADDRESS_INI;
             Configuration.AddProfile(strColorProfilePath);
             Configuration.AddProfile(strIPAddressProfilePath);
             // The conversion edits the loaded profile in memory, and only the Write call persists
@@ -117,7 +119,7 @@ namespace WindOINV3.ProjectDB
             // every start.
             if (IsConvertIpAddressINI())
             {
-                Configuration.Default.Profiles[Constants.IPADDRESSBROWSERFILE].Write();
+                Configuration.Default.Profiles[HGDefines.IPADDRESS_INI].Write();
             }
             strColorProfileName = Configuration.GetProfileNameFromPath(strColorProfilePath);
             AddReferenceFile();
@@ -150,21 +152,21 @@ namespace WindOINV3.ProjectDB
             // Requires the "TARGET IP ADDRESS" section to exist; indexing a missing section fails
             // here before any conversion. The changes below are made on the section's KeyValueItem
             // dictionary.
-            ipAddressBrowserInfo = Configuration.Default.Profiles[Constants.IPADDRESSBROWSERFILE].Sections["TARGET IP ADDRESS"].KeyValueItem;
+            ipAddressBrowserInfo = Configuration.Default.Profiles[HGDefines.IPADDRESS_INI].Sections["TARGET IP ADDRESS"].KeyValueItem;
             if (!ipAddressBrowserInfo.ContainsKey("PortNumber"))
             {
                 isConvert = true;
-                ipAddressBrowserInfo.Add("PortNumber", Constants.DEFAULT_PORTNUMBER.ToString());
+                ipAddressBrowserInfo.Add("PortNumber", HGDefines.DEFAULT_PORT_NUMBER.ToString());
             }
-            if (Configuration.Default.Profiles[Constants.IPADDRESSBROWSERFILE].Sections.ContainsKey("IPADDRESSES"))
+            if (Configuration.Default.Profiles[HGDefines.IPADDRESS_INI].Sections.ContainsKey("IPADDRESSES"))
             {
-                ipAddressBrowserInfo = Configuration.Default.Profiles[Constants.IPADDRESSBROWSERFILE].Sections["IPADDRESSES"].KeyValueItem;
+                ipAddressBrowserInfo = Configuration.Default.Profiles[HGDefines.IPADDRESS_INI].Sections["IPADDRESSES"].KeyValueItem;
                 // COUNT must parse as an integer, and sections "1" to COUNT must all exist. For
                 // example, COUNT=3 visits sections "3", "2" and "1" in that order.
                 int ipAddressCount = Convert.ToInt32(ipAddressBrowserInfo["COUNT"]);
                 for (int ipAdressLoop = ipAddressCount; ipAdressLoop > 0; ipAdressLoop--)
                 {
-                    ipAddressBrowserInfo = Configuration.Default.Profiles[Constants.IPADDRESSBROWSERFILE].Sections[ipAdressLoop.ToString()].KeyValueItem;
+                    ipAddressBrowserInfo = Configuration.Default.Profiles[HGDefines.IPADDRESS_INI].Sections[ipAdressLoop.ToString()].KeyValueItem;
                     if (ipAddressBrowserInfo.ContainsKey("Port Number") || !ipAddressBrowserInfo.ContainsKey("PortNumber"))
                     {
                         isConvert = true;
@@ -172,7 +174,7 @@ namespace WindOINV3.ProjectDB
                         {
                             ipAddressBrowserInfo.Remove("Port Number");
                         }
-                        ipAddressBrowserInfo.Add("PortNumber", Constants.DEFAULT_PORTNUMBER.ToString());
+                        ipAddressBrowserInfo.Add("PortNumber", HGDefines.DEFAULT_PORT_NUMBER.ToString());
                     }
 
                 }
@@ -1193,7 +1195,7 @@ namespace WindOINV3.ProjectDB
 
         public string QueryDriverDevTableFilenameByID(string nodeID)
         {
-            string configFilePath = Helper.GetTCEConfiguartionPath() + Constants.TCECONFIGURATIONFILENAME;
+            string configFilePath = Helper.GetTCEConfiguartionPath() + CONST.CONFIG_FILE;
 
             string fileName = String.Empty;
             string driverDataTablePath = String.Empty;
@@ -1208,13 +1210,13 @@ namespace WindOINV3.ProjectDB
                 {
                     // Single quotes are doubled because DataTable.Select takes a string literal.
                     // An ID containing a quote would otherwise break the filter expression.
-                    queryRoot = string.Format("{0}='{1}'", Constants.ID, (nodeID ?? string.Empty).Replace("'", "''"));
+                    queryRoot = string.Format("{0}='{1}'", CONST.CONFIG_COLUMN_ID, (nodeID ?? string.Empty).Replace("'", "''"));
                     try
                     {
                         DataRow[] dataRowCollection = dataTable.Select(queryRoot);
                         if (dataRowCollection.Length != 0)
                         {
-                            fileName = dataRowCollection[0][Constants.FILENAME].ToString();
+                            fileName = dataRowCollection[0][CONST.CONFIG_COLUMN_FILE_NAME].ToString();
 
                             driverDataTablePath = Helper.GetTCEConfiguartionPath() + fileName;
                             break;
@@ -1246,7 +1248,7 @@ namespace WindOINV3.ProjectDB
             {
                 string currentMachineCode = string.Empty;
                 string currentHostIFCode = string.Empty;
-                foreach (KeyValuePair<string, Section> protocol in Configuration.Default.Profiles[ProfileName].Sections)
+                foreach (KeyValuePair<string, WindOINV3.ConfigurationManager.Section> protocol in Configuration.Default.Profiles[ProfileName].Sections)
                 {
                     if (protocol.Value.KeyValueItem.ContainsKey(Constants.MACHINECODE) &&
                         protocol.Value.KeyValueItem.ContainsKey(Constants.HOSTIFCODE))
@@ -1482,7 +1484,7 @@ namespace WindOINV3.ProjectDB
         {
             bool retVal = false;
             Configuration.AddProfile(devFileName);
-            string temp = Configuration.Default.Profiles[Configuration.GetProfileNameFromPath(devFileName)].GetValue(Constants.SECTION_MULTIDROP, Constants.RADIX, String.Empty);
+            string temp = Configuration.Default.Profiles[Configuration.GetProfileNameFromPath(devFileName)].GetValue(HGDefines.MULTI_DROP_SECTION, HGDefines.RADIX_KEY, String.Empty);
             if (!String.IsNullOrEmpty(temp))
             {
                 // RADIX has the form "radix,min,max". Equal signs and the MIN/MAX labels are
@@ -1496,7 +1498,7 @@ namespace WindOINV3.ProjectDB
                         string strtemp = values[0];
                         int base_ = Convert.ToInt32(strtemp);
                         strtemp = values[1];
-                        strtemp = strtemp.Replace(Constants.MIN, String.Empty);
+                        strtemp = strtemp.Replace(HGDefines.MIN_KEY, String.Empty);
                         strtemp = strtemp.Trim();
                         short val = 0;
                         val = GetValueByRadix(base_, strtemp);
@@ -1505,7 +1507,7 @@ namespace WindOINV3.ProjectDB
                         if (values.Length > 2)
                         {
                             strtemp = values[2];
-                            strtemp = strtemp.Replace(Constants.MAX, String.Empty);
+                            strtemp = strtemp.Replace(HGDefines.MAX_KEY, String.Empty);
                             strtemp = strtemp.Trim();
                             val = GetValueByRadix(base_, strtemp);
                             // A max of 0 or an unparsable max leaves the caller's maxSlaveNo
@@ -1564,14 +1566,14 @@ namespace WindOINV3.ProjectDB
         {
             PLCDriverParameter driverParameter = PLCDriverParameter.None;
             Configuration.AddProfile(driverFileName);
-            String[] candidateList = { Constants.PLC_DRIVER_PARAMETER1,
-                                       Constants.PLC_DRIVER_PARAMETER2,
-                                       Constants.PLC_DRIVER_PARAMETER3,
-                                       Constants.PLC_DRIVER_PARAMETER4 };
+            String[] candidateList = { HGDefines.PLC_DRIVER_PARAMETER1_KEY,
+                                       HGDefines.PLC_DRIVER_PARAMETER2_KEY,
+                                       HGDefines.PLC_DRIVER_PARAMETER3_KEY,
+                                       HGDefines.PLC_DRIVER_PARAMETER4_KEY };
             int value = 0;
             for (int candidateItr = 0; candidateItr < candidateList.Length; candidateItr++)
             {
-                parameter = Configuration.Default.Profiles[Configuration.GetProfileNameFromPath(driverFileName)].GetValue(Constants.SECTION_PLC_DRIVER_PARAMETER,
+                parameter = Configuration.Default.Profiles[Configuration.GetProfileNameFromPath(driverFileName)].GetValue(HGDefines.PLC_DRIVER_PARAMETER_SECTION,
                                                                                                             candidateList[candidateItr],
                                                                                                             String.Empty);
                 // The first parameter key whose first field is 1 decides the result. The enum
@@ -2431,7 +2433,7 @@ namespace WindOINV3.ProjectDB
                             int defaultportNo = 0;
                             #region Getting Default IP address from Configuration File
                             string defaultIP = Configuration.Default.Profiles[Path.GetFileName(file)].GetValue(Constants.Ether, Constants.DEFAULT_IP, "").ToString();
-                            int.TryParse(Configuration.Default.Profiles[Path.GetFileName(file)].GetValue(Constants.Ether, Constants.DEFAULT_PORT, "").Replace(Constants.COMMASTRING, String.Empty), out defaultportNo);
+                            int.TryParse(Configuration.Default.Profiles[Path.GetFileName(file)].GetValue(Constants.Ether, Constants.DEFAULT_PORT, "").Replace(HGDefines.COMMA, String.Empty), out defaultportNo);
                             objIPAddressBrowser.IPAddress = defaultIP;
                             pProjectSettingCDC.DefaultIPAddress = defaultIP;
                             objIPAddressBrowser.PortNo = defaultportNo;
@@ -2470,7 +2472,7 @@ namespace WindOINV3.ProjectDB
                                             if (strArray.Length > 3)
                                             {
                                                 string[] strInfo = strArray[(int)eEtherParam.RADIX].Split('=');
-                                                if (String.Compare(strInfo[0].Trim(), Constants.RADIX) == 0
+                                                if (String.Compare(strInfo[0].Trim(), HGDefines.RADIX_KEY) == 0
                                                                             && strInfo.Length > 1)
                                                 {
                                                     objJtriggerPropertyCommIFCDC.Radix = Convert.ToInt16(strInfo[1]);
@@ -2528,7 +2530,7 @@ namespace WindOINV3.ProjectDB
                                         string[] strInfo = strArray[(int)eEtherParam.RADIX].Split('=');
                                         if (strInfo.Length > 1)
                                         {
-                                            objJtriggerPropertyCommIFCDC.ComboItems.Add(strInfo[1].ToString().Replace(Constants.DBL_QUOTESSTRING, String.Empty));
+                                            objJtriggerPropertyCommIFCDC.ComboItems.Add(strInfo[1].ToString().Replace(HGDefines.DOUBLE_QUOTATION, String.Empty));
                                         }
                                         // Combo items are read from field 4 onwards until a field
                                         // containing DATA. If no such field exists, indexing runs
@@ -2543,7 +2545,7 @@ namespace WindOINV3.ProjectDB
                                                 TempValue = intCountValue;
                                                 break;
                                             }
-                                            objJtriggerPropertyCommIFCDC.ComboItems.Add(strArray[intCountValue].ToString().Replace(Constants.DBL_QUOTESSTRING, String.Empty));
+                                            objJtriggerPropertyCommIFCDC.ComboItems.Add(strArray[intCountValue].ToString().Replace(HGDefines.DOUBLE_QUOTATION, String.Empty));
                                             intCountValue++;
                                             nCount++;
                                         }
@@ -2688,7 +2690,7 @@ namespace WindOINV3.ProjectDB
             if (Configuration.Default.Profiles[Path.GetFileName(OITypeDriversDevtablePath)].GetSection(Constants.Ether) != null)
             {
                 ipAddress = Configuration.Default.Profiles[Path.GetFileName(OITypeDriversDevtablePath)].GetValue(Constants.Ether, Constants.DEFAULT_IP, String.Empty).ToString();
-                Int32.TryParse(Configuration.Default.Profiles[Path.GetFileName(OITypeDriversDevtablePath)].GetValue(Constants.Ether, Constants.DEFAULT_PORT, String.Empty).Replace(Constants.COMMASTRING, String.Empty), out portNo);
+                Int32.TryParse(Configuration.Default.Profiles[Path.GetFileName(OITypeDriversDevtablePath)].GetValue(Constants.Ether, Constants.DEFAULT_PORT, String.Empty).Replace(HGDefines.COMMA, String.Empty), out portNo);
                 #endregion
             }
             else
@@ -2759,21 +2761,21 @@ namespace WindOINV3.ProjectDB
         {
             string strProfileName = Configuration.GetProfileNameFromPath(strIPAddressProfilePath);
             Configuration.Default.Profiles[strProfileName].Refresh();
-            int IpaddressCount = Configuration.Default.Profiles[Constants.IPADDRESSBROWSERFILE].GetValue(Constants.IPADDRESSES, Constants.COUNT, 0);
+            int IpaddressCount = Configuration.Default.Profiles[HGDefines.IPADDRESS_INI].GetValue(Constants.IPADDRESSES, Constants.COUNT, 0);
             for (int ipaddress_Loop = 0; ipaddress_Loop < IpaddressCount; ipaddress_Loop++)
             {
                 string Section = Convert.ToString(ipaddress_Loop + 1);
                 IPAddressBrowser objIPAddressBrowser = new IPAddressBrowser();
                 //IP Address
-                objIPAddressBrowser.IPAddress = Configuration.Default.Profiles[Constants.IPADDRESSBROWSERFILE].GetValue(Section, Constants.IPADD, "0.0.0.0");
+                objIPAddressBrowser.IPAddress = Configuration.Default.Profiles[HGDefines.IPADDRESS_INI].GetValue(Section, HGDefines.IPADDRESS_INI_IPADDRESS, "0.0.0.0");
                 //Subnet Mask
-                objIPAddressBrowser.strSubnetMask = Configuration.Default.Profiles[Constants.IPADDRESSBROWSERFILE].GetValue(Section, Constants.SUBMASK, "0.0.0.0");
+                objIPAddressBrowser.strSubnetMask = Configuration.Default.Profiles[HGDefines.IPADDRESS_INI].GetValue(Section, HGDefines.IPADDRESS_INI_SUBNETMASK, "0.0.0.0");
                 //Default GateWay
-                objIPAddressBrowser.strDefaultGateWay = Configuration.Default.Profiles[Constants.IPADDRESSBROWSERFILE].GetValue(Section, Constants.DEFGATE, "0.0.0.0");
+                objIPAddressBrowser.strDefaultGateWay = Configuration.Default.Profiles[HGDefines.IPADDRESS_INI].GetValue(Section, HGDefines.IPADDRESS_INI_DEFAULTGATEWAY, "0.0.0.0");
                 //Port No
-                objIPAddressBrowser.PortNo = Configuration.Default.Profiles[Constants.IPADDRESSBROWSERFILE].GetValue(Section, Constants.PORT_NUMBER, 0);
+                objIPAddressBrowser.PortNo = Configuration.Default.Profiles[HGDefines.IPADDRESS_INI].GetValue(Section, HGDefines.IPADDRESS_INI_PORTNO, 0);
                 //Comments
-                objIPAddressBrowser.strComment = Configuration.Default.Profiles[Constants.IPADDRESSBROWSERFILE].GetValue(Section, Constants.COMMENT, string.Empty);
+                objIPAddressBrowser.strComment = Configuration.Default.Profiles[HGDefines.IPADDRESS_INI].GetValue(Section, HGDefines.IPADDRESS_INI_COMMENT, string.Empty);
                 objIPAddressCDC.IPAddressBrowserInfo.Add(objIPAddressBrowser);
             }
         }
@@ -2829,62 +2831,62 @@ namespace WindOINV3.ProjectDB
                     Configuration.Default.Profiles[strProfileName].AddSection(Convert.ToString(ipsize + 1));
                 }
                 //For IP Address
-                if (!Configuration.Default.Profiles[strProfileName].Sections[Convert.ToString(ipsize + 1)].KeyValueItem.ContainsKey(Constants.IPADD))
+                if (!Configuration.Default.Profiles[strProfileName].Sections[Convert.ToString(ipsize + 1)].KeyValueItem.ContainsKey(HGDefines.IPADDRESS_INI_IPADDRESS))
                 {
                     Configuration.Default.Profiles[strProfileName].Sections[Convert.ToString(ipsize + 1)].KeyValueItem
-                                                 .Add(Constants.IPADD, objIPAddressCDC.IPAddressBrowserInfo[ipsize].IPAddress);
+                                                 .Add(HGDefines.IPADDRESS_INI_IPADDRESS, objIPAddressCDC.IPAddressBrowserInfo[ipsize].IPAddress);
                 }
                 else
                 {
-                    Configuration.Default.Profiles[strProfileName].SetValue(Convert.ToString(ipsize + 1), Constants.IPADD,
+                    Configuration.Default.Profiles[strProfileName].SetValue(Convert.ToString(ipsize + 1), HGDefines.IPADDRESS_INI_IPADDRESS,
                                                                  objIPAddressCDC.IPAddressBrowserInfo[ipsize].IPAddress);
                 }
                 //For Default Gateway
-                if (!Configuration.Default.Profiles[strProfileName].Sections[Convert.ToString(ipsize + 1)].KeyValueItem.ContainsKey(Constants.DEFGATE))
+                if (!Configuration.Default.Profiles[strProfileName].Sections[Convert.ToString(ipsize + 1)].KeyValueItem.ContainsKey(HGDefines.IPADDRESS_INI_DEFAULTGATEWAY))
                 {
                     Configuration.Default.Profiles[strProfileName].Sections[Convert.ToString(ipsize + 1)].KeyValueItem
-                                                 .Add(Constants.DEFGATE, objIPAddressCDC.IPAddressBrowserInfo[ipsize].strDefaultGateWay);
+                                                 .Add(HGDefines.IPADDRESS_INI_DEFAULTGATEWAY, objIPAddressCDC.IPAddressBrowserInfo[ipsize].strDefaultGateWay);
                 }
                 else
                 {
                     Configuration.Default.Profiles[strProfileName].SetValue(Convert.ToString(ipsize + 1),
-                         Constants.DEFGATE,
+                         HGDefines.IPADDRESS_INI_DEFAULTGATEWAY,
                         objIPAddressCDC.IPAddressBrowserInfo[ipsize].strDefaultGateWay);
                 }
                 //For Subnet Mask
-                if (!Configuration.Default.Profiles[strProfileName].Sections[Convert.ToString(ipsize + 1)].KeyValueItem.ContainsKey(Constants.SUBMASK))
+                if (!Configuration.Default.Profiles[strProfileName].Sections[Convert.ToString(ipsize + 1)].KeyValueItem.ContainsKey(HGDefines.IPADDRESS_INI_SUBNETMASK))
                 {
                     Configuration.Default.Profiles[strProfileName].Sections[Convert.ToString(ipsize + 1)].KeyValueItem
-                                                 .Add(Constants.SUBMASK, objIPAddressCDC.IPAddressBrowserInfo[ipsize].strSubnetMask);
+                                                 .Add(HGDefines.IPADDRESS_INI_SUBNETMASK, objIPAddressCDC.IPAddressBrowserInfo[ipsize].strSubnetMask);
                 }
                 else
                 {
                     Configuration.Default.Profiles[strProfileName].SetValue(Convert.ToString(ipsize + 1),
-                         Constants.SUBMASK,
+                         HGDefines.IPADDRESS_INI_SUBNETMASK,
                         objIPAddressCDC.IPAddressBrowserInfo[ipsize].strSubnetMask);
                 }
                 //For Comment
-                if (!Configuration.Default.Profiles[strProfileName].Sections[Convert.ToString(ipsize + 1)].KeyValueItem.ContainsKey(Constants.COMMENT))
+                if (!Configuration.Default.Profiles[strProfileName].Sections[Convert.ToString(ipsize + 1)].KeyValueItem.ContainsKey(HGDefines.IPADDRESS_INI_COMMENT))
                 {
                     Configuration.Default.Profiles[strProfileName].Sections[Convert.ToString(ipsize + 1)].KeyValueItem
-                                                 .Add(Constants.COMMENT, objIPAddressCDC.IPAddressBrowserInfo[ipsize].strComment);
+                                                 .Add(HGDefines.IPADDRESS_INI_COMMENT, objIPAddressCDC.IPAddressBrowserInfo[ipsize].strComment);
                 }
                 else
                 {
                     Configuration.Default.Profiles[strProfileName].SetValue(Convert.ToString(ipsize + 1),
-                         Constants.COMMENT,
+                         HGDefines.IPADDRESS_INI_COMMENT,
                         objIPAddressCDC.IPAddressBrowserInfo[ipsize].strComment);
                 }
                 //For Port Number
-                if (!Configuration.Default.Profiles[strProfileName].Sections[Convert.ToString(ipsize + 1)].KeyValueItem.ContainsKey(Constants.PORT_NUMBER))
+                if (!Configuration.Default.Profiles[strProfileName].Sections[Convert.ToString(ipsize + 1)].KeyValueItem.ContainsKey(HGDefines.IPADDRESS_INI_PORTNO))
                 {
                     Configuration.Default.Profiles[strProfileName].Sections[Convert.ToString(ipsize + 1)].KeyValueItem
-                                                 .Add(Constants.PORT_NUMBER, objIPAddressCDC.IPAddressBrowserInfo[ipsize].PortNo.ToString());
+                                                 .Add(HGDefines.IPADDRESS_INI_PORTNO, objIPAddressCDC.IPAddressBrowserInfo[ipsize].PortNo.ToString());
                 }
                 else
                 {
                     Configuration.Default.Profiles[strProfileName].SetValue(Convert.ToString(ipsize + 1),
-                         Constants.PORT_NUMBER, objIPAddressCDC.IPAddressBrowserInfo[ipsize].PortNo.ToString());
+                         HGDefines.IPADDRESS_INI_PORTNO, objIPAddressCDC.IPAddressBrowserInfo[ipsize].PortNo.ToString());
                 }
             }
             //Write To File
@@ -2899,15 +2901,15 @@ namespace WindOINV3.ProjectDB
             // the file to be read fresh.
             if (strIPAddressProfilePath == null)
             {
-                strIPAddressProfilePath = Helper.getTemporaryFolderPath() + Path.DirectorySeparatorChar + Constants.IPADDRESSBROWSERFILE;
+                strIPAddressProfilePath = Helper.getTemporaryFolderPath() + Path.DirectorySeparatorChar + HGDefines.IPADDRESS_INI;
             }
             Configuration.RemoveProfileFromPath(strIPAddressProfilePath);
             Configuration.AddProfile(strIPAddressProfilePath);
             //IP Address
-            ipAddress = Configuration.Default.Profiles[Constants.IPADDRESSBROWSERFILE].GetValue(Constants.MAINTENANCEIPADDRESS, "ADDRESS", "0.0.0.0");
+            ipAddress = Configuration.Default.Profiles[HGDefines.IPADDRESS_INI].GetValue(Constants.MAINTENANCEIPADDRESS, "ADDRESS", "0.0.0.0");
             //Port Number
-            portNumber = Configuration.Default.Profiles[Constants.IPADDRESSBROWSERFILE].GetValue(Constants.MAINTENANCEIPADDRESS,
-                           Constants.PORT_NUMBER, Constants.DEFAULT_PORTNUMBER);
+            portNumber = Configuration.Default.Profiles[HGDefines.IPADDRESS_INI].GetValue(Constants.MAINTENANCEIPADDRESS,
+                           HGDefines.IPADDRESS_INI_PORTNO, HGDefines.DEFAULT_PORT_NUMBER);
         }
 
         public void WriteIPAddressSingleUnitSettings(IPAddressBrowser ipAddressBrowser)
@@ -2934,15 +2936,15 @@ namespace WindOINV3.ProjectDB
             }
             //For Port Number
             if (!Configuration.Default.Profiles[strProfileName].Sections[Constants.MAINTENANCEIPADDRESS].KeyValueItem
-                                         .ContainsKey(Constants.PORT_NUMBER))
+                                         .ContainsKey(HGDefines.IPADDRESS_INI_PORTNO))
             {
                 Configuration.Default.Profiles[strProfileName].Sections[Constants.MAINTENANCEIPADDRESS].KeyValueItem
-                                             .Add(Constants.PORT_NUMBER, ipAddressBrowser.MaintenancePortNumber.ToString());
+                                             .Add(HGDefines.IPADDRESS_INI_PORTNO, ipAddressBrowser.MaintenancePortNumber.ToString());
             }
             else
             {
                 Configuration.Default.Profiles[strProfileName]
-                        .SetValue(Constants.MAINTENANCEIPADDRESS, Constants.PORT_NUMBER,
+                        .SetValue(Constants.MAINTENANCEIPADDRESS, HGDefines.IPADDRESS_INI_PORTNO,
                                   ipAddressBrowser.MaintenancePortNumber.ToString());
             }
             //Write To File
@@ -2973,14 +2975,14 @@ namespace WindOINV3.ProjectDB
 
             string OITypeDriversDevtablePath = QueryDriverDevTableFilename(protocol);
             Configuration.AddProfile(OITypeDriversDevtablePath);
-            String[] candidateList = { Constants.PLC_DRIVER_PARAMETER1,
-                                       Constants.PLC_DRIVER_PARAMETER2,
-                                       Constants.PLC_DRIVER_PARAMETER3,
-                                       Constants.PLC_DRIVER_PARAMETER4 };
+            String[] candidateList = { HGDefines.PLC_DRIVER_PARAMETER1_KEY,
+                                       HGDefines.PLC_DRIVER_PARAMETER2_KEY,
+                                       HGDefines.PLC_DRIVER_PARAMETER3_KEY,
+                                       HGDefines.PLC_DRIVER_PARAMETER4_KEY };
 
             for (int candidateItr = 0; candidateItr < candidateList.Length; candidateItr++)
             {
-                string parameter = Configuration.Default.Profiles[Configuration.GetProfileNameFromPath(OITypeDriversDevtablePath)].GetValue(Constants.SECTION_PLC_DRIVER_PARAMETER,
+                string parameter = Configuration.Default.Profiles[Configuration.GetProfileNameFromPath(OITypeDriversDevtablePath)].GetValue(HGDefines.PLC_DRIVER_PARAMETER_SECTION,
                                                                                                             candidateList[candidateItr],
                                                                                                             String.Empty);
                 // Each of the four slots holds the first field of its key, truncated to a byte;

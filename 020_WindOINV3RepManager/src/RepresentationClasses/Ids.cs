@@ -196,7 +196,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
             if (PartRepresentation != null)
             {
                 ComplexRepresentation complexRep = null;
-                if (partImageCDC.NumberOfSwitches == 0 && PartRepresentation is ComplexRepresentation)
+                if (((PartDataCDC)partImageCDC).NumberOfSwitches == 0 && PartRepresentation is ComplexRepresentation)
                 {
                     complexRep = PartRepresentation as ComplexRepresentation;
                     PartRepresentation = new ComplexRepresentation((ComplexRepresentation)PartRepresentation);

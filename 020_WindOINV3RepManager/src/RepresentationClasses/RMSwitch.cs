@@ -199,20 +199,20 @@ namespace WindOINV3.RepManager.RepresentationClasses {
 			Rectangle switchRect = new Rectangle(minX, minY, width, height);
 			// Each draw overwrites the stored font with the part image's font index, so a font set
 			// on this switch beforehand does not survive a redraw.
-			this.SwitchFont = a_PartImageCDC.FontIndex;
-			Color labelColor = a_PartImageCDC.OFFLabelColor;
+			this.SwitchFont = ((PartDataCDC)a_PartImageCDC).FontIndex;
+			Color labelColor = ((PartLabelCDC)a_PartImageCDC).OFFLabelColor;
 
 			// Magnification is applied only for entity types outside this CSV list and for fonts
 			// other than "Stroke"; everything else is drawn at scale 1.
-			if (a_PartImageCDC.EntityType != (int)eEntityType.CSV_Snippet
-				&& a_PartImageCDC.EntityType != (int)eEntityType.CSV_OFF_ResultCSVEntity
-				&& a_PartImageCDC.EntityType != (int)eEntityType.CSV_Cable_Knockout
-				&& a_PartImageCDC.EntityType != (int)eEntityType.CSV_OFF_Cable
-				&& a_PartImageCDC.EntityType != (int)eEntityType.CSV_OFF_HarnessAssemble
-				&& a_PartImageCDC.EntityType != (int)eEntityType.CSV_OFF_ComponentPart
-				&& a_PartImageCDC.EntityType != (int)eEntityType.CSV_OFF_RACAssembly
-				&& !string.Equals(a_PartImageCDC.FontName, "Stroke")) {
-				RepresentationManager.Default.GetMagnification(ref xMagnification, ref yMagnification, a_PartImageCDC, g);
+			if (a_PartImageCDC.EntityType != eEntityType.CSV_Snippet
+				&& a_PartImageCDC.EntityType != eEntityType.CSV_OFF_ResultCSVEntity
+				&& a_PartImageCDC.EntityType != eEntityType.CSV_Cable_Knockout
+				&& a_PartImageCDC.EntityType != eEntityType.CSV_OFF_Cable
+				&& a_PartImageCDC.EntityType != eEntityType.CSV_OFF_HarnessAssemble
+				&& a_PartImageCDC.EntityType != eEntityType.CSV_OFF_ComponentPart
+				&& a_PartImageCDC.EntityType != eEntityType.CSV_OFF_RACAssembly
+				&& !string.Equals(((PartDataCDC)a_PartImageCDC).FontName, "Stroke")) {
+				RepresentationManager.Default.GetMagnification(ref xMagnification, ref yMagnification, (PartLabelCDC)a_PartImageCDC, g);
 				// The scale is the reciprocal of the magnification, e.g. a magnification of 2
 				// gives a scale of 0.5.
 				xScale = 1 / xMagnification;
@@ -226,7 +226,7 @@ namespace WindOINV3.RepManager.RepresentationClasses {
 			// size.
 			DrwaTextImage(a_PartImageCDC, g, switchRect, xMagnification, yMagnification, 16);
 
-			if (a_PartImageCDC.EntityType == (int)eEntityType.CSV_Snippet) {
+			if (a_PartImageCDC.EntityType == eEntityType.CSV_Snippet) {
 				g.ScaleTransform(xScale, yScale);
 			}
 
@@ -242,7 +242,7 @@ namespace WindOINV3.RepManager.RepresentationClasses {
 			if (!String.IsNullOrEmpty(this.SwitchText1)) {
 				DrawBitmapFontStruct textFontStruct = new DrawBitmapFontStruct() {
 					textToBeDrawn = this.SwitchText1,
-					fontIndex = a_PartImageCDC.FontIndex,
+					fontIndex = ((PartDataCDC)a_PartImageCDC).FontIndex,
 					fontInfo = PartDataCDC.FontInfo,
 					xMagnification = xMagnification,
 					yMagnification = yMagnification,
@@ -257,7 +257,7 @@ namespace WindOINV3.RepManager.RepresentationClasses {
 				// The current OI type decides between outline and bitmap glyphs, and both produce
 				// a list of lines, each a list of glyph bitmaps.
 				if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled()) {
-					combinedBitmapList = WNV4OutlineFont.Default.GetOutlineImgList(this.SwitchText1, outlineFontSize, a_PartImageCDC.FontIndex, Color.Black);
+					combinedBitmapList = WNV4OutlineFont.Default.GetOutlineImgList(this.SwitchText1, outlineFontSize, ((PartDataCDC)a_PartImageCDC).FontIndex, Color.Black);
 				} else {
 					combinedBitmapList = WNV3FontManager.GetBitmapList(textFontStruct);
 				}

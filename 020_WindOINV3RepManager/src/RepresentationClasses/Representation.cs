@@ -693,7 +693,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
 
                         // Extract aspect ratio of Image widgets
                         // from RMBox .
-                        if (partImageCDC.EntityType == WindOINV3.CDC.eScreenEntities.ScreenSubView && Isboxfirst)
+                        if (partImageCDC.EntityType == WindOINV3.CDC.eEntityType.E_POTENTIOMETER && Isboxfirst)
                         {
                             RMBox Box = (RMBox)shape;
                             // The ratios are measured after scaling, so they relate the scaled
@@ -719,7 +719,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
                 // The knob is drawn after all off shapes, so it sits on top of the plate. It uses
                 // the ratios set above, and leaves them at their earlier values if no box was
                 // found.
-                if (partImageCDC.EntityType == WindOINV3.CDC.eScreenEntities.ScreenSubView)
+                if (partImageCDC.EntityType == WindOINV3.CDC.eEntityType.E_POTENTIOMETER)
                 {
                     DrawKnob(partImageCDC, graphics);
                 }

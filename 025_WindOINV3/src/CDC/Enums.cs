@@ -1965,7 +1965,11 @@ namespace WindOINV3.CDC
         mUndefined,
         multiauthority,
         nENTITY_PARTSOBJ_PDPASSWORD,
-        tabDataDisplay
+        tabDataDisplay,
+        ET_SPAREPART,
+        ET_POBIT,
+        ET_PO,
+        ET_INTERMEDIATE_PBS
     }
 
     /// <summary>

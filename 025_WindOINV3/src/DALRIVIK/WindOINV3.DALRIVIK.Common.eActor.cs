@@ -300,6 +300,7 @@ namespace WindOINV3.CDC
         eParentForm,
         eSmartWindO,
         eUserCommunicationListProtocol,
-        eWindow5000_V400x
+        eWindow5000_V400x,
+        OPEN_LOAD_OLD_PROJECT
     }
 }
