@@ -1,0 +1,91 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using WindOINV3.CDC;
+using WindOINV3.Common.MultiOIType;
+using WindOINV3.ConfigurationManager;
+using WindOINV3.ProjectDB;
+using Xunit;
+using PanelPictures = WindOINV3.PictureManager.PictureManager;
+
+namespace WindLDR.Tests
+{
+    public class PanelDrawingTests
+    {
+        [Fact]
+        public void DeviceTable_SerialSettingsReadIntoTheInterface()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string devTable = Path.Combine(folder, "DRAWTEST_" + Guid.NewGuid().ToString("N") + ".DEV");
+            File.WriteAllText(devTable, "[SERIALINFO]\r\nSERIAL_BIT=7.0\r\nSERIAL_BAURATE=19200\r\nSERIAL_STOP=2,1\r\nSERIAL_PARITY=EVEN\r\n");
+            Configuration.AddProfile(devTable);
+            HGHelper oiType = CurrentOITypeHelper.Instance.CurrentOIType;
+            CurrentOITypeHelper.Instance.CurrentOIType = new HG2G5F();
+            try
+            {
+                InterfaceBaseCDC serial = new Serial1InterfaceCDC();
+                new OItypeData(null, devTable).SetSerial1InterfaceDataInCDC(devTable, ref serial);
+
+                Serial1InterfaceCDC settings = (Serial1InterfaceCDC)serial;
+                Assert.Equal(eBitRate.Seven, settings.BitRate);
+                Assert.Equal(eBaudRate.E_19200, settings.BaudRate);
+                Assert.Equal(eStopBit.Two, settings.StopBit);
+                Assert.Equal(eParityBit.E_EVEN_PARITY, settings.ParityBit);
+            }
+            finally
+            {
+                CurrentOITypeHelper.Instance.CurrentOIType = oiType;
+                Configuration.RemoveProfileFromProfileName(Path.GetFileName(devTable));
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void Picture_RegisteredUseFoundAndReleased_AndDrawnAtItsPlace()
+        {
+            string picturePath = Path.Combine(Path.GetTempPath(), "drawtest_" + Guid.NewGuid().ToString("N") + ".bmp");
+            using (Bitmap red = new Bitmap(4, 4))
+            {
+                using (Graphics g = Graphics.FromImage(red))
+                {
+                    g.Clear(Color.Red);
+                }
+                red.Save(picturePath, ImageFormat.Bmp);
+            }
+            PanelPictures pictures = PanelPictures.Default;
+            try
+            {
+                UInt16 pictureID = pictures.ImportPictureRepresentationImages(picturePath, new Size(4, 4));
+                PDBitmapCDC bitmapEntity = new PDBitmapCDC();
+                pictures.ActiveScreenNumber = 7;
+                pictures.ActiveScreenType = "Base Screen";
+                pictures.RegisterPicture(bitmapEntity, pictureID);
+
+                PictureReferneceCDC references;
+                Assert.True(pictures.TryGetPictureReferenceCDC(pictureID, out references));
+                Assert.Equal(7, Assert.Single(references.EntityReferenceCDCList).ScreenNO);
+                pictures.UnRegisterPicture(bitmapEntity, pictureID, false, "");
+                Assert.Empty(references.EntityReferenceCDCList);
+
+                using (Bitmap screen = new Bitmap(20, 20))
+                {
+                    using (Graphics g = Graphics.FromImage(screen))
+                    {
+                        g.Clear(Color.White);
+                        pictures.RenderPictureImage(g, pictureID, 8, 8, new Rectangle(10, 10, 8, 8), Rectangle.Empty, false);
+                    }
+                    Assert.Equal(Color.Red.ToArgb(), screen.GetPixel(13, 13).ToArgb());
+                    Assert.Equal(Color.White.ToArgb(), screen.GetPixel(5, 5).ToArgb());
+                }
+                pictures.PictureBrowserCDC.PicNameToPicture.Remove(pictures.GetPictureNameFromPictureID(pictureID));
+                pictures.PictureDataPool.Remove(pictureID);
+            }
+            finally
+            {
+                File.Delete(picturePath);
+            }
+        }
+    }
+}
