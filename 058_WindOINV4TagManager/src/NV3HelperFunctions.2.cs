@@ -10,20 +10,15 @@ using DevComponents.DotNetBar;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals;
-using WindLDR.Globals.DataTypes;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.TagManager;
-using WindLDR.View.Common;
 using WindOINV3.Common;
-using WindOINV3.Common.CrossReference.Data;
 using Common.Defines;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.DialogManager;
 using WindOINV3.Global;
 using WindOINV3.ProjectDB;
-using WindOINV3.Script;
-using GartaVan.ViewModel;
 using GartaVan.Constants;
 using TCE.ICore;
 using TCE;
@@ -31,7 +26,6 @@ using TCE.Core;
 using TCE.ICore.Data;
 using TCE.ICore.Interfaces;
 using WindOINV3.CDC;
-using WindLDR.Scripting;
 using System.Data;
 
 namespace WindOINV4.TagManager

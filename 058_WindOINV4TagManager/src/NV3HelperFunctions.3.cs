@@ -14,15 +14,12 @@ namespace WindOINV4.TagManager
     using System.IO;
     using System.Linq;
     using System.Text.RegularExpressions;
-    using Common.DatabaseEditors;
     using Common.Defines;
     using Common.Interfaces;
-    using ConfigurationManagement.Events;
     using CrossReference;
     using Data;
     using Data.Core;
     using Data.Gradual;
-    using exMessageBox = GartaVan.MessageHandling.exMessageBox;
     using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
     using TCE.Core;
     using TCE.ICore.Interfaces;

@@ -284,12 +284,12 @@ namespace WindOINV4.TagManager
                 // In WHITE_DEVICES mode, addresses missing from the list are accepted untouched.
                 // Listed ones fall through to the final branch, which replaces and re-validates
                 // them.
-                if (validateInfo.ValidateMode == ValidateDeviceMode.WHITE_DEVICES
+                if (validateInfo.ValidateMode == ValidateDeviceMode.ValidateAndReplaceDevices
                     && !validateInfo.ValidateDevices.Contains(cdcDeviceAddress))
                 {
                     isValid = true;
                 }
-                else if (validateInfo.ValidateMode == ValidateDeviceMode.BLACK_DEVICES)
+                else if (validateInfo.ValidateMode == ValidateDeviceMode.RemoveAndReplaceDevices)
                 {
                     // In BLACK_DEVICES mode, listed addresses are rejected before the replacement
                     // table is checked, so a listed address is never substituted.
@@ -309,7 +309,7 @@ namespace WindOINV4.TagManager
                 }
                 else
                 {
-                    if (validateInfo.ValidateMode == ValidateDeviceMode.WHITE_DEVICES
+                    if (validateInfo.ValidateMode == ValidateDeviceMode.ValidateAndReplaceDevices
                         && validateInfo.ReplaceDeviceDict != null
                         && validateInfo.ReplaceDeviceDict.ContainsKey(cdcDeviceAddress))
                     {
@@ -411,7 +411,7 @@ namespace WindOINV4.TagManager
             // no validation list is active; every other mode accepts it as it is.
             if (string.IsNullOrEmpty(deviceStationNumber))
             {
-                if (validateInfo.ValidateMode == ValidateDeviceMode.NONE)
+                if (validateInfo.ValidateMode == ValidateDeviceMode.ALL)
                 {
                     // This uses the first registered document, so it requires at least one
                     // document in DocMgr.
@@ -437,7 +437,7 @@ namespace WindOINV4.TagManager
             {
                 // In WHITE_STATION_NUMBERS mode, a valid station that is not in the list is kept
                 // without any document lookup.
-                if (ValidateStationNumberForCDCStorage(deviceStationNumber) && validateInfo.ValidateMode == ValidateDeviceMode.WHITE_STATION_NUMBERS
+                if (ValidateStationNumberForCDCStorage(deviceStationNumber) && validateInfo.ValidateMode == ValidateDeviceMode.OnlyExternalStationNumbers
                     && !validateInfo.ValidateExternalStationNumbers.Contains(deviceStationNumber))
                 {
                     valid = true;
@@ -531,10 +531,10 @@ namespace WindOINV4.TagManager
 
         public static void ValidateAndRemoveDeviceAddressForScript(ValidateDeviceInformation validateInfo, ref string scriptData)
         {
-            // The flag is set only for the replacement pass. It is not reset if the call throws.
+            // The flag is set only for the validation pass. It is not reset if the call throws.
             TCEManager.Instance.IsCompileScript = true;
-            scriptData = ProcessOperationForScript(scriptData, ConvertScriptDeviceAddress, CallMethod.REPLACE,
-                        validateInfo);
+            scriptData = ProcessOperationForScript(scriptData, ConvertScriptDeviceAddress, CallMethod.ValidateDeviceAddress,
+                        new object[] { validateInfo });
             TCEManager.Instance.IsCompileScript = false;
         }
 

@@ -13,10 +13,8 @@ using Data.Core;
 using CrossReference;
 using TCE.ICore.Data;
 using WindOINV3.Common;
-using DeviceAddressOperation;
 using System.Text.RegularExpressions;
 using GartaVan.Constants;
-using WindOINV3_8;
 using ScriptManager;
 using Common.Defines;
 

@@ -7,9 +7,9 @@ using System.Windows.Forms;
 using System.Security.Principal;
 
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.Components.ProgramWriter;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Objects;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.TagManager;
 
@@ -20,24 +20,13 @@ using TCE.Core;
 using TCE.ICore;
 using TCE.ICore.Data;
 using TCE.ICore.Interfaces;
-using ManagerFactoryProvider;
 using WindOINV3.Global;
 using WindOINV3.Common;
 using WindOINV3.ProjectDB;
 using WindOINV3.DialogManager;
-using WindOINV3.Common.Defines;
-using WindOINV3.Common.Manager;
-using WindOINV3.Common.Network;
-using WindOINV3.Common.MessageEntities;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 
-using TALVINIA.WNV.Globals;
-using TALVINIA.WNV.Globals.Enums;
-using TALVINIA.WNV.CommonDialog.SubForm;
-using TALVINIA.WNV.CommonDialog.Definition;
-using TALVINIA.WNV.GlobalLibrary.Settings.BackupSettings;
-using TALVINIA.WNV.ScriptEditor.Gui.PackageControls;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 
 using TagManager;

@@ -156,7 +156,7 @@ namespace WindOINV4.TagManager
                     if (CurrentOITypeHelper.Instance.CurrentOIType.IsControlDeviceEnabled() && stationNo == "0")
                     {
                         pgmFileName = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("FT2J_WNV_CONTROL_DEVICE_50");
-                        item.Value.Protocol = WindLDR.Globals.LanguageIndependence.ControllerTypeStringConfigData.ControllerTypeString_FT;
+                        item.Value.Protocol = WindOINV3.CDC.HGDefines.CONTROL_DEVICE_DRIVER;
                     }
                     protocol = item.Value.Protocol;
                     eDspFormatOfEachController = item.Value.DeviceAddressFormat;
@@ -177,7 +177,7 @@ namespace WindOINV4.TagManager
                 // ValueText keeps the "External DeviceN" form even when the display name above was
                 // replaced by the control device text.
                 programFileInfo.ValueText = "External Device" + stationOfList.ToString();
-                programFileInfo.DeviceFormat = eDspFormatOfEachController;
+                programFileInfo.DeviceFormat = (Common.Defines.DeviceAddressFormat)eDspFormatOfEachController;
                 programFileInfo.DeviceFormatEnabled = isDevDspFormatEnabledOfEachController;
                 programFilesForAll.Add(programFileInfo);
                 // The counter is advanced for every map entry, including null ones, so the Nth map

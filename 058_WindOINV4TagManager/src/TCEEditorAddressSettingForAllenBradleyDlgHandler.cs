@@ -4,6 +4,7 @@ using static TCE.Controls.TCEMain;
 using TCE.ICore.Interfaces;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.Common.Factory;
+using WindOINV3.Global;
 
 namespace WindOINV4.TagManager
 {

@@ -6,8 +6,6 @@ using System.Collections.Generic;
 
 using WindOINV3.CDC;
 using WindOINV3.Common.Factory;
-using TALVINIA.WNV.ExceptionManager.Handler;
-using WindOINV3.DataManagement;
 using WindOINV3.DialogManager;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals;
@@ -280,7 +278,7 @@ namespace WindOINV4.TagManager
                     driverIndex = (int)network.ExternalDeviceCommunication - 1;
                     if (programFilesByStation.ContainsKey(stationKey))
                     {
-                        programFilesByStation[stationKey].DeviceFormat = projectSetting.LstCommunicationDriver[driverIndex].DeviceAddressFormat;
+                        programFilesByStation[stationKey].DeviceFormat = (Common.Defines.DeviceAddressFormat)projectSetting.LstCommunicationDriver[driverIndex].DeviceAddressFormat;
                     }
                 }
             }

@@ -16,10 +16,9 @@ namespace WindOINV4.MonitorEventHandlers
     using WindOINV3.CDC;
     using WindOINV3.Common;
     using WindOINV3.DialogManager;
+    using WindOINV3.Global;
     using WindOINV3.DeviceCommunication;
-    using WindOINV3.MessageHandler;
     using WindOINV3.ProjectDB;
-    using WindOINV3.UserManage;
 
     using WindOINV4.MonitorManager;
     using WindOINV4.TagManager;
@@ -54,7 +53,7 @@ namespace WindOINV4.MonitorEventHandlers
             this.dataGridViewBody = this.monitorDataGridView.dataGridView;
 
             MultiLanguage.Default.UpdateStrings(this.batchMonitorDialog);
-            CDC.Helper.FormatMonitorDialogTitleBySimulator(this.batchMonitorDialog);
+            WindOINV3.CDC.Helper.FormatMonitorDialogTitleBySimulator(this.batchMonitorDialog);
 
             this.SetBatchMonitorDialog();
             this.SubscribeEvents();

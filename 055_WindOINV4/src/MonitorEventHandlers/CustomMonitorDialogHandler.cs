@@ -1053,7 +1053,7 @@ namespace WindOINV4.MonitorEventHandlers
                             cmbDialog.ShowConformationDialog(XMLResourceManager.Default.GetMLString("WNV_ERROR_EXISTED_DEVICE_ADDRESS_50").Replace("{0}", deviceAddress));
                             switch (cmbDialog.Result)
                             {
-                                case ConfirmationDialogBoxResult.YesForAll:
+                                case ConfirmationDialogBoxResult.YesToAll:
                                     // "Yes for all" restarts from the current index and adds or
                                     // overwrites every remaining device without asking again, then
                                     // stops the outer loop. DRAVEVIO addresses are skipped in this pass
@@ -1085,7 +1085,7 @@ namespace WindOINV4.MonitorEventHandlers
                                     break;
                                 // Cancel stops at the first conflict. Devices added before it stay
                                 // in DataSource.
-                                case ConfirmationDialogBoxResult.CancelOrCloseButton:
+                                case ConfirmationDialogBoxResult.Cancel:
                                     isImport = true;
                                     break;
                                 default:

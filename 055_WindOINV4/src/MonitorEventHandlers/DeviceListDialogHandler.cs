@@ -7,8 +7,6 @@ using WindLDR.Globals.ResourceManagement;
 using System.Windows.Forms;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV3.CDC;
-using WindOINV3.Data.NV3DeviceCommunication.SerialPortCommunication;
-using WindOINV3.Global.HelperFunctions;
 using WindOINV3.DeviceCommunication;
 using WindOINV4.TagManager;
 using WindOINV3.PictureManager.Handlers;
@@ -176,7 +174,7 @@ namespace WindOINV4.MonitorEventHandlers
                             var tempDialogBoxResult = confirmationMessageBoxHandler.Result;
                             switch (tempDialogBoxResult)
                             {
-                                case ConfirmationDialogBoxResult.OverwriteAll:
+                                case ConfirmationDialogBoxResult.YesToAll:
                                     // For over write all functionality
                                     for (int j = i; j < this.DeviceListDialog.lstDevice.SelectedItems.Count; j++)
                                     {
@@ -197,20 +195,20 @@ namespace WindOINV4.MonitorEventHandlers
                                         }
                                     }
                                     break;
-                                case ConfirmationDialogBoxResult.OverwriteOne:
+                                case ConfirmationDialogBoxResult.Yes:
                                     // For over write one functionality
                                     this.DeviceListDialog.DialogResult = DialogResult.OK;
                                     monitorCDC = WindOINV4.MonitorManager.WNVMonitorManager.MakeNewMonitorCDC(deviceAddress);
                                     if (monitorCDC != null)
                                         DataSource[deviceAddress] = monitorCDC;
                                     break;
-                                case ConfirmationDialogBoxResult.SkipAll:
+                                case ConfirmationDialogBoxResult.NoToAll:
                                     // For Skip All functionality
                                     this.DeviceListDialog.DialogResult = DialogResult.OK;
                                     // Nothing is written for this address; the flag stays false,
                                     // so the loop continues with the next selection.
                                     break;
-                                case ConfirmationDialogBoxResult.Skip:
+                                case ConfirmationDialogBoxResult.No:
                                 case ConfirmationDialogBoxResult.Cancel:
                                     // Skip and Cancel both end the whole operation here, and the
                                     // dialog result becomes Cancel even if earlier addresses were

@@ -13,6 +13,8 @@ using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.DeviceCommunication;
 using WindOINV3.DialogManager;
+using WindOINV3.Global;
+using WindOINV3.Common;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 using WindOINV3.ProjectDB;
 using WindOINV3.Serialization;

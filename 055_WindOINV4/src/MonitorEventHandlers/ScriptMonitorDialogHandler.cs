@@ -4,19 +4,13 @@ using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
 using WindLDR.ScriptManager.Dialogs;
-using WindLDR.ScriptManager.UserControls;
 using WindLDR.ScriptManager;
-using WindLDR.Common.LabelText;
-using WindLDR.Common.DeviceCommunication;
-using WindOINV3.ProjectDB.TagEdit;
 using WindOINV3.Data;
-using WindOINV3.ProjectDB.BitData;
 using WindOINV3.CDC;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.ScriptManager.ScriptCompiler;
 using WindOINV4.MonitorManager;
 using WindOINV3.DeviceCommunication;
-using WindLDR.ProjectDB.Conversion.TagConversion.Languages.WNV.Common;
 
 namespace WindOINV4.MonitorEventHandlers
 {

@@ -21,9 +21,6 @@ using WindOINV3.Common.MultiOIType;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Data.Settings;
-using WindOINV3.Data.Settings.Controllers;
-using WindOINV3.Data.Settings.Controllers.Microscript;
 using WindOINV3.DeviceCommunication;
 using WindOINV3.DialogManager;
 using WindOINV3.Drawing;
@@ -129,7 +126,7 @@ namespace WindOINV4.MonitorManager
         #region Private Variables (For Background Worker)
 
         //For setting the monitor mode for making background worker behaviors
-        private MonitorMode monitorMode = MonitorMode.NotMonitor;
+        private MonitorMode monitorMode = MonitorMode.NONE;
 
         //For BaseScreen
         private MonitorScreenCDC activeBaseScreen;
@@ -1181,7 +1178,7 @@ namespace WindOINV4.MonitorManager
             // ProcessDownload can still detect the end of the download.
             if (DeviceCommunicationManager.Default.EndMonitor())
             {
-                this.MonitorMode = MonitorMode.NotMonitor;
+                this.MonitorMode = MonitorMode.NONE;
                 result = true;
             }
 
@@ -1584,7 +1581,7 @@ namespace WindOINV4.MonitorManager
 
             cmb.ShowConformationDialogForMonitor(message);
 
-            if (cmb.Result == ConfirmationDialogBoxResult.YES)
+            if (cmb.Result == ConfirmationDialogBoxResult.Yes)
             {
                 List<bool> isConnectList = Helper.ConvertToIsConnectList(DeviceCommunicationManager.Default.GetDeviceCDC().communicationErrorInfoBytes);
                 // Marks the station named in the error as disconnected and continues. stationNo
@@ -1596,7 +1593,7 @@ namespace WindOINV4.MonitorManager
                 this.StartTimer();
                 result = false;
             }
-            else if (cmb.Result == ConfirmationDialogBoxResult.NO)
+            else if (cmb.Result == ConfirmationDialogBoxResult.No)
             {
                 // NO switches to simulation. If that switch fails, the monitor is treated as
                 // terminated.
@@ -1849,7 +1846,7 @@ namespace WindOINV4.MonitorManager
         {
             // Saved before the mode is cleared, so a later restart knows which mode to return to.
             this.previousMonitorMode = this.monitorMode;
-            this.MonitorMode = MonitorMode.NotMonitor;
+            this.MonitorMode = MonitorMode.NONE;
 
             DeviceCommunicationManager.Default.IsMonitorStart = false;
 
@@ -3558,7 +3555,7 @@ namespace WindOINV4.MonitorManager
 
             foreach (ProjectScriptCDC projectScript in MonitorDelegate.Instance.ToGetMultipleProjectScriptCDC())
             {
-                if (projectScript.CheckUseProjectScript == eCheckState.E_CHECKED && projectScript.ScriptID == scriptId)
+                if (projectScript.CheckUseProjectScript == eCheckState.E_CHECKED && projectScript.ScriptID == (ulong)scriptId)
                 {
                     result = true;
                     break;
@@ -3647,6 +3644,14 @@ namespace WindOINV4.MonitorManager
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// True when the part runs the script: a ScriptID of 0 means no script.
+        /// </summary>
+        private bool CheckIfScriptIDInPartDataCDC(PartDataCDC partData, int scriptId)
+        {
+            return partData.ScriptID != 0 && scriptId == (int)partData.ScriptID;
         }
 
         /// <summary>

@@ -121,6 +121,18 @@ namespace GartaVan.Constants
         InternalAndControlBitIncludeI,
         InternalAndControlBitIncludeQ,
         InternalAndControlWordIncludeLTD,
+        ASCII_DEVICE,
+        FIRST_WORD_DEVICE,
+        FIRST_WORD_U_DEVICE,
+        FIRST_WORD_U_WORD_U_DEVICE,
+        FIRST_WORD_ASCII_DEVICE,
+        FIRST_WORD_ASCII_U_WORD_U_DEVICE,
+        BIT_W,
+        BIT_R,
+        BIT_R_W,
+        WORD_R,
+        WORD_W,
+        WORD_R_W,
     }
 
     /// <summary>
@@ -134,6 +146,8 @@ namespace GartaVan.Constants
         /// </summary>
         Internal,
         InternalAndControl,
+        AllDevice,
+        InternalDevice,
     }
 
     /// <summary>
@@ -148,6 +162,7 @@ namespace GartaVan.Constants
         OnlyExternalStationNumbers = 1,
         ValidateAndReplaceDevices = 2,
         RemoveAndReplaceDevices = 3,
+        SENTENCE = 4,
     }
 
 

@@ -122,7 +122,7 @@ namespace WindOINV4.VersionUpBase.Core
             eOIType OIType = GetOIType( this.projectConfigRangeStruct.OIType );
             // The type string is looked up before DeInitializeData so it is ready to set right
             // after the old data is cleared.
-            ConfigurationDataBase.Default.QueryOITypeStringFromEnum( OIType, out oiTypeString );
+            ConfigurationDataBase.Default.QueryOITypeStringFromEnum( OIType, ref oiTypeString );
             ConfigurationDataBase.Default.DeInitializeData();
             ConfigurationDataBase.Default.SetOIType( oiTypeString );
             SerializationManagerBase.Default.SetHGHelperOIType( OIType );

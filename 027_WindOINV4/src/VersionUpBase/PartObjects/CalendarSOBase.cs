@@ -688,7 +688,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         {
             // The parts link is registered with the calendar part ID and this part's number from
             // the header.
-            base.SetPartsLinkData(ref partsLinkData, partsDataPtr, (short)CommonConstants.ePartsID.PID_CALENDAR, headerRangeStruct.partNo, false);
+            base.SetPartsLinkData(ref partsLinkData, partsDataPtr, PartId.CALENDAR, headerRangeStruct.partNo, false);
         }
 
         public override void SetCurrentMode(short currentMode)

@@ -10,10 +10,9 @@ using System.Drawing;
 using DEVCONF = WindOINV3.ProjectDB.ConfigurationDataBase;
 using WindOINV3.Serialization;
 using WindOINV3.Common;
-using CONST = WindOINV3.Common.WNVManagerConstants;
+using CONST = WindOINV3.Common.Enums.WNVManagerConstants;
 using WindOINV3.CDC;
 using WindOINV3.Common.HelperClasses;
-using VTYPE = WindOINV3.Common.Struct.MaxMinValueStruct;
 using WindOINV3.Common.Enums;
 using VersionCompareResult = WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult;
 

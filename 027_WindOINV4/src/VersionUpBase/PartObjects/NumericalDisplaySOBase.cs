@@ -777,7 +777,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         {
             // This passes the numeric-display library mode and this element's part number to the
             // base linking.
-            base.SetPartsLinkData(ref partsLinkData, partsDataPtr, (int)LIBMODETYPE.LIB_NUMDISPLAY, headerRangeStruct.partNo, false);
+            base.SetPartsLinkData(ref partsLinkData, partsDataPtr, PartId.NUMBER_DISPLAY, headerRangeStruct.partNo, false);
         }
 
         public override void SetCurrentMode(short currentMode)
