@@ -1239,7 +1239,7 @@ namespace WindLDR.Serialization
                     {
 
                         string tagfilepath = Path.ChangeExtension(programEditor.FileName, ".tag");
-                        SymbolSerializerMain serializer = new SymbolSerializerMain(SymbolFileType.BinaryType);
+                        SymbolSerializerMain serializer = new SymbolSerializerMain(SymbolFileType.TagFile);
                         serializer.Write(tagfilepath, symbolTable);
                     }
                 }
@@ -1722,7 +1722,7 @@ namespace WindLDR.Serialization
             // catch-and-throw resets the stack trace to this method.
             try
             {
-                SymbolSerializerMain symbolSrlm = new SymbolSerializerMain(SymbolFileType.BinaryType);
+                SymbolSerializerMain symbolSrlm = new SymbolSerializerMain(SymbolFileType.TagFile);
                 symbolSrlm.ActiveSymbolSerializer.Write(sFilePath, SymbolTable);
             }
             catch (Exception ex) { throw ex; }
@@ -1732,7 +1732,7 @@ namespace WindLDR.Serialization
         {
             try
             {
-                SymbolSerializerMain symbolSrlm = new SymbolSerializerMain(SymbolFileType.BinaryType);
+                SymbolSerializerMain symbolSrlm = new SymbolSerializerMain(SymbolFileType.TagFile);
                 return symbolSrlm.ActiveSymbolSerializer.WriteCrossReferenceFile(sFilePath, SymbolTable, crossReferenceDataInfoList);
             }
             catch (Exception ex) { throw ex; }
@@ -1811,15 +1811,15 @@ namespace WindLDR.Serialization
             
             if (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.TALVINIALogicProCodeConverterTool)
             {
-                symbolSrlm = new SymbolSerializerMain(SymbolFileType.BinaryType);
+                symbolSrlm = new SymbolSerializerMain(SymbolFileType.TagFile);
             }
             else if (File.Exists(sFilePath))
             {
-                symbolSrlm = new SymbolSerializerMain(SymbolFileType.BinaryType);
+                symbolSrlm = new SymbolSerializerMain(SymbolFileType.TagFile);
             }
             else
             {
-                symbolSrlm = new SymbolSerializerMain(SymbolFileType.MemoryMappedType);
+                symbolSrlm = new SymbolSerializerMain(SymbolFileType.SymFile);
             }
             symbolSrlm.ActiveSymbolSerializer.Read(sFilePath, symbolTable);
         }

@@ -475,7 +475,7 @@ namespace WindLDR.Serialization
         /// <summary>
         /// Defines the ldrSymbolFileType
         /// </summary>
-        private SymbolFileType ldrSymbolFileType = SymbolFileType.SYMBOL;
+        private SymbolFileType ldrSymbolFileType = SymbolFileType.SymFile;
 
         /// <summary>
         /// Defines the activeSymbolSerializer
@@ -521,7 +521,7 @@ namespace WindLDR.Serialization
                 // by an earlier get, or null if none was built.
                 switch (this.LDRSymbolFileType)
                 {
-                    case SymbolFileType.SYMBOL:
+                    case SymbolFileType.SymFile:
                         activeSymbolSerializer = new SymFileSerializer();
                         break;
                     case SymbolFileType.TagFile:

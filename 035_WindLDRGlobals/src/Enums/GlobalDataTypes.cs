@@ -2751,9 +2751,6 @@ namespace WindLDR.Globals.Enums
     {
         SymFile = 0,
         TagFile = 1,
-        BinaryType = 2,
-        MemoryMappedType = 3,
-        SYMBOL = 4,
     }
 
     /// <summary>

@@ -294,7 +294,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
                     }
                     else
                     {
-                        HelperFunctions.ShowError((int)EnumResultType.DeviceAddressIsNotValid, operandName1, functionBlock.FunctionBlockName);
+                        HelperFunctions.ShowError((int)FBDError.FBD_VALIDATION_INVALID_OPERAND, operandName1, functionBlock.FunctionBlockName);
 
                         status = false;
                     }
@@ -439,7 +439,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
             // Shows the error only for the X_CONTACT and other-type paths.
             if (!status)
             {
-                HelperFunctions.ShowError((int)EnumResultType.DeviceAddressIsNotValid, allocationNumber, instructionName);
+                HelperFunctions.ShowError((int)FBDError.FBD_VALIDATION_INVALID_OPERAND, allocationNumber, instructionName);
             }
 
             return status;

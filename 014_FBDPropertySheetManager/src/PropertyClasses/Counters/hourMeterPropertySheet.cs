@@ -322,7 +322,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
                     }
                     else
                     {
-                        HelperFunctions.ShowError((int)EnumResultType.DeviceAddressIsNotValid, operandName1, functionBlock.FunctionBlockName);
+                        HelperFunctions.ShowError((int)FBDError.FBD_VALIDATION_INVALID_OPERAND, operandName1, functionBlock.FunctionBlockName);
 
                         status = false;
                     }

@@ -433,7 +433,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
 
                     // On an invalid input address the error is shown and false is returned before
                     // the value reaches mapPropertyValue.
-                    HelperFunctions.ShowError((byte)ADatricDefs.INVALID_DATA, e.Value.ToString(), functionBlock.FunctionBlockName);
+                    HelperFunctions.ShowError((int)FBDError.FBD_VALIDATION_INVALID_OPERAND, e.Value.ToString(), functionBlock.FunctionBlockName);
                     return false;
                 }
             }

@@ -232,7 +232,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     }
                     else
                     {
-                        HelperFunctions.ShowError(Errors.OnlyXYMnD, strText, functionBlock.FunctionBlockName);
+                        HelperFunctions.ShowError((int)FBDError.ERRORCODE_CNO_INVALID_OPERANDTYPE, strText, functionBlock.FunctionBlockName);
                         result = false;
                     }
                 }

@@ -342,7 +342,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     }
                     else
                     {
-                        HelperFunctions.ShowError(Errors.OnlyXYMnD, strText, instructionName);
+                        HelperFunctions.ShowError((int)FBDError.ERRORCODE_CNO_INVALID_OPERANDTYPE, strText, instructionName);
                         result = false;
                     }
                 }
@@ -394,7 +394,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     case EnumOperandTypes.SpecialInternalRelay:
                         return true;
                     default:
-                        HelperFunctions.ShowError(Errors.OnlyXYMnD, allocationNumber, instructionName);
+                        HelperFunctions.ShowError((int)FBDError.ERRORCODE_CNO_INVALID_OPERANDTYPE, allocationNumber, instructionName);
                         return false;
                 }
             }

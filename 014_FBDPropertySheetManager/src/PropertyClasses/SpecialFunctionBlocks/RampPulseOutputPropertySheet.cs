@@ -360,7 +360,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 
                                     if (!CheckForPulsPwmLeastDigitAllocationForOperationStatus(e.Value.ToString()))
                                     {
-                                        HelperFunctions.ShowError((int)DialogError.ERRORCODE_POSITION_TABLE_OPERATIONSTATUS, string.Empty, string.Empty);
+                                        HelperFunctions.ShowError((int)FBDError.ERRORCODE_POSITION_TABLE_OPERATIONSTATUS, string.Empty, string.Empty);
                                         return false;
                                     }
                                 }
@@ -599,7 +599,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     }
                     else
                     {
-                        HelperFunctions.ShowError((int)DialogError.ERRORCODE_CNO_INVALID_OPERANDTYPE, allocationNumber, instructionName);
+                        HelperFunctions.ShowError((int)FBDError.ERRORCODE_CNO_INVALID_OPERANDTYPE, allocationNumber, instructionName);
                         returnStatus = false;
                     }
                 }
@@ -663,7 +663,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 }
                 else
                 {
-                    HelperFunctions.ShowError((int)DialogError.ERRORCODE_CNO_INVALID_OPERANDTYPE, allocationNumber, instructionName);
+                    HelperFunctions.ShowError((int)FBDError.ERRORCODE_CNO_INVALID_OPERANDTYPE, allocationNumber, instructionName);
                     return false;
                 }
             }

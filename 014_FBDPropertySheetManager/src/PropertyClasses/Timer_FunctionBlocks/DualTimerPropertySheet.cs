@@ -315,7 +315,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
                 // is not a valid operand.
                 if (!UpdatedAndValidatedInputOutput(e) || (operandType == WindLDR.Globals.Enums.EnumOperandTypes.Invalid))
                 {
-                    HelperFunctions.ShowError((int)ERROR_TYPE.ERR_THE_OPERAND_IS_INVALID, e.Value.ToString(), functionBlock.FunctionBlockName);
+                    HelperFunctions.ShowError((int)FBDError.FBD_VALIDATION_INVALID_OPERAND, e.Value.ToString(), functionBlock.FunctionBlockName);
                     return false;
                 }
             }
