@@ -190,9 +190,10 @@ namespace WindLDR.TagManager
             {
                 for (index = 0; index < symbolList.Count; index++)
                 {
-                    NV3Symbol NV3ISymbol = symbolList[index] as NV3Symbol;
-                    // The cast uses 'as', so every entry in the list must be an NV3Symbol or this
-                    // line throws. Only Bit-type symbols are written to the tag file.
+                    Symbol NV3ISymbol = (Symbol)symbolList[index];
+                    // A ladder symbol has no panel device: its device fields are written empty.
+                    // Only Bit-type symbols are written to the tag file.
+                    WindLDR.Globals.RegisteredDeviceCDC deviceCDC = (symbolList[index] as NV3Symbol)?.DeviceCDC ?? new WindLDR.Globals.RegisteredDeviceCDC();
                     if (NV3ISymbol.GetSymbolType() == WindLDR.Globals.Enums.EnumOperandFieldType.AllocationNumberType)
                     {
                         string tag = NV3ISymbol.TagName;
@@ -218,7 +219,7 @@ namespace WindLDR.TagManager
                             // port number. For port 2 and "D0" the Name becomes "2:D0".
                             if (Path.GetFileNameWithoutExtension(filePath).Contains("External Device"))
                             {
-                                string portNumber = NV3ISymbol.DeviceCDC.PortNo.ToString();
+                                string portNumber = deviceCDC.PortNo.ToString();
                                 unallocatedString = string.Format("{0}:{1}", portNumber, allocaNum);
                             }
 
@@ -232,13 +233,13 @@ namespace WindLDR.TagManager
                             // Tag text.
                             if (tag.Equals(allocaNum) == false)
                             {
-                                sfinalDevice = new StringBuilder(String.Format(XML_FORMATTED_DEVICE, allocationNumber, EscapeXMLChars(tag), Com, key, NV3ISymbol.DeviceCDC.DeviceID,
-                              NV3ISymbol.DeviceCDC.Address, NV3ISymbol.DeviceCDC.PortNo, NV3ISymbol.DeviceCDC.Bit, "0"));
+                                sfinalDevice = new StringBuilder(String.Format(XML_FORMATTED_DEVICE, allocationNumber, EscapeXMLChars(tag), Com, key, deviceCDC.DeviceID,
+                              deviceCDC.Address, deviceCDC.PortNo, deviceCDC.Bit, "0"));
                             }
                             else
                             {
-                                sfinalDevice = new StringBuilder(String.Format(XML_FORMATTED_DEVICE, allocationNumber, string.Empty, Com, key, NV3ISymbol.DeviceCDC.DeviceID,
-                                                                   NV3ISymbol.DeviceCDC.Address, NV3ISymbol.DeviceCDC.PortNo, NV3ISymbol.DeviceCDC.Bit, "0"));
+                                sfinalDevice = new StringBuilder(String.Format(XML_FORMATTED_DEVICE, allocationNumber, string.Empty, Com, key, deviceCDC.DeviceID,
+                                                                   deviceCDC.Address, deviceCDC.PortNo, deviceCDC.Bit, "0"));
                             }
 
                             // A Device element is emitted only when the symbol has a tag name or a
