@@ -118,9 +118,9 @@ namespace FBDSerialization.Factory
             serializerCollection.Add(FBType.TIMD, new delSerializer(GetTIMDSerializer));
             serializerCollection.Add(FBType.TIMCU, new delSerializer(GetTIMCUSerializer));
             serializerCollection.Add(FBType.DLOG, new delSerializer(GetDLOGSerializer));
-            // DLOGR uses the same serializer as DLOG, so both kinds share one layout for their
-            // specific data.
-            serializerCollection.Add(FBType.DLOG, new delSerializer(GetDLOGSerializer));
+            // The data trace block (DTrace) uses the same serializer as DLOG, so both kinds share
+            // one layout for their specific data.
+            serializerCollection.Add(FBType.DTrace, new delSerializer(GetDLOGSerializer));
             serializerCollection.Add(FBType.ALT, new delSerializer(GetALTSerializer));
             serializerCollection.Add(FBType.ANALOGINPUT, new delSerializer(GetAnalogInputSerializer));
             serializerCollection.Add(FBType.STTG, new delSerializer(GetSTTGSerializer));
@@ -589,7 +589,7 @@ namespace FBDSerialization.Factory
         /// <returns></returns>
         private FunctionBlockSerializer GetDLOGSerializer()
         {
-            // Both DLOG and DLOGR are mapped here.
+            // Both DLOG and DTrace are mapped here.
             return new SerializerLogging(symbolTable);
         }
 

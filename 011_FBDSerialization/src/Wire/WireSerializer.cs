@@ -52,11 +52,11 @@ namespace FBDSerialization.Wire
             buffer.Add((ushort)endBlock.BlockNumber);
             buffer.Add((ushort)wire.EndConnector.ConnectorNumber);
 
-            // The path is written only when it is non-empty. Each coordinate is a 4-byte float,
-            // which matches ReadSingle on load.
-            if (wire.WirePath != null && wire.WirePath.Count() > 0)
+            // The point count is always written (0 for a wire with no path), as the reader always
+            // reads it. Each coordinate is a 4-byte float, which matches ReadSingle on load.
+            buffer.Add((ushort)(wire.WirePath == null ? 0 : wire.WirePath.Count));
+            if (wire.WirePath != null)
             {
-                buffer.Add((ushort)wire.WirePath.Count());
                 for (int wire_idx = 0; wire_idx < wire.WirePath.Count; wire_idx++)
                 {
                     buffer.Add(BitConverter.GetBytes(wire.WirePath[wire_idx].X));
