@@ -3802,7 +3802,7 @@ namespace WindOINV3.DeviceCommunication
                 CommunicationCDC objCommunicationCDC = m_pSession.GetCommunicationCDC();
                 if (objCommunicationCDC != null)
                 {
-                    if ((objCommunicationCDC.m_byPortType == (byte)ePortTypeMasterComm.kUSB))
+                    if ((objCommunicationCDC.m_byPortType == (byte)ePortType.kUSB))
                     {
 
                         pProtocolLayers.SetPort(ePortType.kUSB);

@@ -27,6 +27,14 @@ namespace WindOINV3.DeviceCommunication
             }
         }
 
+        public virtual void SetFwdNetNum(eFwdNetNum fwdNetNum)
+        {
+            if (pLayerInterface != null)
+            {
+                pLayerInterface.SetFwdNetNum(fwdNetNum);
+            }
+        }
+
         public virtual void IncrTransacID()
         {
             if (pLayerInterface != null)

@@ -18,6 +18,6 @@ namespace WindOINV3.DeviceCommunication
 
         public abstract bool DeInitialize();
 
-        public abstract void SetFlag(byte byFlag);
+        public virtual void SetFlag(byte byFlag) { }
     }
 }

@@ -34,7 +34,7 @@ namespace WindOINV3.DeviceCommunication
                 // ports are initialised.
                 if (TCPSocketUtility.tcpListenerMonitor == null)
                 {
-                    TCPSocketUtility.StartServerListening("127.0.0.1", TCPSocketUtility.ToGetMonitorPort(), ServerType.Tcp);
+                    TCPSocketUtility.StartServerListening("127.0.0.1", TCPSocketUtility.ToGetMonitorPort(), ServerType.MonitorServer);
                 }
 
                 readBuffer = new List<byte>();

@@ -298,7 +298,7 @@ namespace WindLDR.PLCCommunication
                     else
                     {
                         packetSizeForPassThrough = GlobalObjects.CommSettings.SerialComm.PacketSizeNormal;
-                        packetDelayForPassThrough = GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal;
+                        packetDelayForPassThrough = (int)GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal;
                     }
 
 
@@ -1209,7 +1209,7 @@ namespace WindLDR.PLCCommunication
                     }
                     else
                     {
-                        delayInMSec = GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal;
+                        delayInMSec = (int)GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal;
                     }
 
                     // The controller must accept the size request before any chunk is sent.

@@ -124,7 +124,7 @@ namespace WindLDR.PLCCommunication
                     else
                     {
                         packetSize = GlobalObjects.CommSettings.SerialComm.PacketSizeNormal;
-                        packetDelay = GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal;
+                        packetDelay = (int)GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal;
                     }
 
                     // The PLC has to accept the write request before any program data is sent. If

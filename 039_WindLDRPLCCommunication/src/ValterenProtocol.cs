@@ -1637,7 +1637,7 @@ namespace WindLDR.PLCCommunication
                     else
                     {
                         PassthruPacketSize = GlobalObjects.CommSettings.SerialComm.PacketSizeNormal;
-                        pauseBetweenPackets = GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal;
+                        pauseBetweenPackets = (int)GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal;
                     }
 
 

@@ -931,7 +931,7 @@ namespace WindOINV4.Simulator
                 // pick another free port, and the chosen values are passed to the firmware in
                 // projInfo.
                 simulatorMousePort = TCPSocketUtility.CheckAndCreateAutoPort(8011);                
-                TCPSocketUtility.StartServerListening("127.0.0.1", simulatorMousePort, ServerType.MouseInfo);
+                TCPSocketUtility.StartServerListening("127.0.0.1", simulatorMousePort, ServerType.MouseInfoServer);
                 SimulatorMonitorPort = TCPSocketUtility.CheckAndCreateAutoPort(8012);                
                 string simulatorWindowsPath = Directory.GetParent(Application.ExecutablePath).FullName + Path.DirectorySeparatorChar + "WindOINV4.SimulatorFWBoot.exe";                
                 #region Breakpoint and Debugger
