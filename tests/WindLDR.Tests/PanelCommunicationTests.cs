@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using WindLDR.Globals.ResourceManagement;
+using WindOINV3.CDC;
+using WindOINV3.DeviceCommunication;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    /// <summary>
+    /// The panel's Ethernet maintenance port as the sessions open it through PortManager, at an
+    /// address on this machine.
+    /// </summary>
+    public class PanelCommunicationTests
+    {
+        [Fact]
+        public void PanelPortCarriesBytesBothWaysAndAnAbsentPanelIsReportedUnavailable()
+        {
+            TcpListener panel = new TcpListener(IPAddress.Loopback, 0);
+            panel.Start();
+            CommunicationCDC settings = new CommunicationCDC { m_byPortType = 3, m_sCurrentIPAddress = "127.0.0.1" };
+            settings.CurrentMaintenancePortNumber = ((IPEndPoint)panel.LocalEndpoint).Port;
+            string error = string.Empty;
+            try
+            {
+                Assert.True(PortManager.Default.OpenPort(settings, ref error));
+                using (TcpClient connection = panel.AcceptTcpClient())
+                {
+                    List<byte> command = new List<byte> { 0x05, (byte)'0', (byte)'1', (byte)'A', (byte)'B', 0x0D };
+                    uint written;
+                    Assert.True(PortManager.Default.WriteToPort(command, command.Count, out written, 1000));
+                    byte[] received = new byte[command.Count];
+                    int count = 0;
+                    while (count < received.Length)
+                    {
+                        count += connection.GetStream().Read(received, count, received.Length - count);
+                    }
+                    Assert.Equal(command.ToArray(), received);
+
+                    connection.GetStream().Write(new byte[] { 0x06, (byte)'0', (byte)'1' }, 0, 3);
+                    List<byte> reply = new List<byte>();
+                    uint read;
+                    Assert.True(PortManager.Default.ReadFromPort(reply, 3, out read, 2000));
+                    Assert.Equal(new byte[] { 0x06, (byte)'0', (byte)'1' }, reply.ToArray());
+                }
+            }
+            finally
+            {
+                PortManager.Default.ClosePort(settings);
+                panel.Stop();
+            }
+
+            Assert.False(PortManager.Default.OpenPort(settings, ref error));
+            Assert.Equal(XMLResourceManager.Default.GetMLString("WNV_IP_ADDRESS_IS_NOT_AVAILABLE_50"), error);
+        }
+    }
+}
