@@ -16,11 +16,7 @@ using WindOINV3.Common.Collections;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.ProjectDB;
 using WindOINV3.Serialization;
-using WindOINV4.CommunicationUtility;
-using WindOINV4.CommunicationUtility.Factory;
-using WindOINV4.CommunicationUtility.ProtocolLayers;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV3.DeviceCommunication.DataProvider;
 
 namespace WindOINV3.DeviceCommunication
 {

@@ -14,14 +14,12 @@ using WindLDR.Globals.Configuration;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.INIFileHandler;
-using WindLDR.Globals.Interface;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.PLCCommunication;
 using WindLDR.DataClasses.Online;
 using WindLDR.DataClasses;
 using WindLDR.Serialization;
 using WindLDR.PLCCommunication.HGxG_Pass_Through;
-using WindLDR.PLCCommunication.WebServerPICConfiguration;
 
 
 namespace WindLDR.PLCCommunication
@@ -698,8 +696,8 @@ namespace WindLDR.PLCCommunication
                             transfermode,
                             noOfBytesDataFromPLC);
 
-                        ProtocolConversionModule protocolConversionModule = new ProtocolConversionModule(m_connection, message);
-                        datafromPLC = protocolConversionModule.DispatchPacketAndGetReplyFromPLC().ToArray();
+                        ProtocolConversionModule transferRequestModule = new ProtocolConversionModule(m_connection, message);
+                        datafromPLC = transferRequestModule.DispatchPacketAndGetReplyFromPLC().ToArray();
 
                         if (datafromPLC.Length == 0)
                         {

@@ -54,6 +54,14 @@ namespace WindLDR.PLCCommunication
         protected const byte cC = (byte)'C';
         protected const byte DISCONTINUE = (byte)'1';
         protected const byte NON_DISCONTINUE = (byte)'0';
+        protected const char ZERO_CHARACTER_CHAR = '0';
+
+        /// <summary>
+        /// Help ids of the messages: the download-during-run result, and the upload refused by
+        /// the controller.
+        /// </summary>
+        protected const int WINDOWTIME = 120;
+        protected const int WINDOWSVSTIME = 17;
         protected const byte POSITIVE_RESPONSE = (byte)ResultChar.OK;
         protected const byte NEGATIVE_RESPONSE = (byte)ResultChar.NG;
         protected const int MESSAGE_BODY_START_INDEX = 4;

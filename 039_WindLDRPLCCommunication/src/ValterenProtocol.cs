@@ -10,8 +10,6 @@ using Microsoft.Win32;
 
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.FBDCommonInterfaces;
-using WindLDR.ControlParameters;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
@@ -19,14 +17,8 @@ using WindLDR.Serialization;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.PLCCommunication;
 using WindLDR.Globals.Functions;
-using WindLDR.LiveList;
 using WindLDR.TagManager;
-using WindLDR.Utilities.Common;
-using WindLDR.CommDiagnostics;
 using WindLDR.PLCCommunication.HGxG_Pass_Through;
-using WindLDR.Globals.Interfaces;
-using WindLDR.Utilities.ProgressMonitor;
-using WindLDR.Globals.WaitTimeSettings;
 using WindLDR.CommonClasses;
 using WindLDR.CommonExceptions;
 using WindLDR.Globals.INIFileHandler;
@@ -186,7 +178,7 @@ namespace WindLDR.PLCCommunication
             }
             devNumber = Encoding.ASCII.GetBytes(String.Format("{0:X2}", GetDeviceNumber()));
 
-            command.Add(HGxCPProtocol.ENQ);
+            command.Add(cENQ);
             command.Add(devNumber[0]);
             command.Add(devNumber[1]);
             command.Add(FC4A_C10R2_CODE);
@@ -262,10 +254,10 @@ namespace WindLDR.PLCCommunication
 
                 if (a_monitorOperand.OperandType == EnumOperandTypes.PLCHexMemory)
                 {
-                    temp = Encoding.ASCII.GetBytes(a_monitorOperand.AllocationNumber.ToString("X").PadLeft(4, HGxCPProtocol.ZERO_CHARACTER_CHAR));
+                    temp = Encoding.ASCII.GetBytes(a_monitorOperand.AllocationNumber.ToString("X").PadLeft(4, ZERO_CHARACTER_CHAR));
                     // For hex memory the bit number is sent as the last character of its two-digit
                     // hex form. Bit 10 gives "0A", so 'A' is sent.
-                    ON_OFF = Encoding.ASCII.GetBytes(a_monitorOperand.BitNumber.ToString("X").PadLeft(2, HGxCPProtocol.ZERO_CHARACTER_CHAR))[1];
+                    ON_OFF = Encoding.ASCII.GetBytes(a_monitorOperand.BitNumber.ToString("X").PadLeft(2, ZERO_CHARACTER_CHAR))[1];
                 }
                 else
                 {
@@ -316,7 +308,7 @@ namespace WindLDR.PLCCommunication
                         return -1;
                 }
                 devNumber = Encoding.ASCII.GetBytes(String.Format("{0:X2}", GetDeviceNumber()));
-                command.Add(HGxCPProtocol.ENQ);
+                command.Add(cENQ);
                 command.Add(devNumber[0]);
                 command.Add(devNumber[1]);
                 command.Add(FC4A_C10R2_CODE);
@@ -405,7 +397,7 @@ namespace WindLDR.PLCCommunication
                 List<Byte> command = new List<Byte>();
                 List<UInt32> bValue = null;
 
-                command.Add(HGxCPProtocol.ENQ);
+                command.Add(cENQ);
 
                 Byte[] devNumber = new Byte[3];
                 devNumber = Encoding.ASCII.GetBytes(String.Format("{0:X2}", GetDeviceNumber()));
@@ -608,7 +600,7 @@ namespace WindLDR.PLCCommunication
                 Byte[] bytesRead = new Byte[512];
                 Byte[] devNumber = Encoding.ASCII.GetBytes(String.Format("{0:X2}", GetDeviceNumber()));
 
-                command.Add(HGxCPProtocol.ENQ);
+                command.Add(cENQ);
                 command.Add(devNumber[0]);
                 command.Add(devNumber[1]);
                 command.Add(FC4A_C10R2_CODE);
@@ -695,7 +687,7 @@ namespace WindLDR.PLCCommunication
             Byte[] bytesRead = new Byte[512];
             Byte[] devNumber = Encoding.ASCII.GetBytes(String.Format("{0:X2}", GetDeviceNumber()));
 
-            command.Add(HGxCPProtocol.ENQ);
+            command.Add(cENQ);
             command.Add(devNumber[0]);
             command.Add(devNumber[1]);
             command.Add(FC4A_C10R2_CODE);
@@ -791,7 +783,7 @@ namespace WindLDR.PLCCommunication
             {
                 List<Byte> command = new List<Byte>();
                 Byte[] devNumber = Encoding.ASCII.GetBytes(String.Format("{0:X2}", GetDeviceNumber()));
-                command.Add(HGxCPProtocol.ENQ);
+                command.Add(cENQ);
                 command.Add(devNumber[0]);
                 command.Add(devNumber[1]);
                 command.Add(FC4A_C10R2_CODE);
@@ -1067,7 +1059,7 @@ namespace WindLDR.PLCCommunication
                 }
                 List<Byte> command = new List<Byte>(80);
                 byte[] devNumber = Encoding.ASCII.GetBytes(String.Format("{0:X2}", GetDeviceNumber()));
-                command.Add(HGxCPProtocol.ENQ);
+                command.Add(cENQ);
                 command.Add(devNumber[0]);
                 command.Add(devNumber[1]);
                 command.Add(FC4A_C10R2_CODE);
@@ -1137,7 +1129,7 @@ namespace WindLDR.PLCCommunication
                     // on the type. For an FC4A_C10R2 with originalOffset 100, 6464+100 = 6564 is
                     // sent as the six hex digits "0019A4".
                     UInt16 unitOffset = (UInt16)(plcType == EnumPLCTypes.FC4A_C10R2 ? 6464 : 33736);
-                    command.Add(HGxCPProtocol.ENQ);
+                    command.Add(cENQ);
                     command.Add(lDeviceNumber[0]);
                     command.Add(lDeviceNumber[1]);
                     command.Add((Byte)'1');
@@ -1255,7 +1247,7 @@ namespace WindLDR.PLCCommunication
                     }
                     // Send tag data message
                     command.Clear();
-                    command.Add(HGxCPProtocol.ENQ);
+                    command.Add(cENQ);
                     command.Add(lDeviceNumber[0]);
                     command.Add(lDeviceNumber[1]);
                     command.Add((Byte)'0');
@@ -1422,7 +1414,7 @@ namespace WindLDR.PLCCommunication
             Byte[] devNumber = Encoding.ASCII.GetBytes(String.Format("{0:X2}", GetDeviceNumber()));
             Byte[] programSizeChar = Encoding.ASCII.GetBytes(String.Format("{0:X8}", programSize));
 
-            command.Add(HGxCPProtocol.ENQ);
+            command.Add(cENQ);
             command.Add(devNumber[0]);
             command.Add(devNumber[1]);
             // The direction digit is '1' for a write request and '0' for any other request.
@@ -1495,7 +1487,7 @@ namespace WindLDR.PLCCommunication
         {
             Byte[] devNumber = Encoding.ASCII.GetBytes(String.Format("{0:X2}", GetDeviceNumber()));
             List<Byte> command = new List<Byte>(8);
-            command.Add(HGxCPProtocol.ENQ);
+            command.Add(cENQ);
             command.Add(devNumber[0]);
             command.Add(devNumber[1]);
             command.Add((Byte)'0');
@@ -1608,7 +1600,7 @@ namespace WindLDR.PLCCommunication
 
                     for (int i = 0; i < MNFFileSize; i++)
                     {
-                        string s = String.Format("{0:X}", combinedBytes[i]).PadLeft(2, HGxCPProtocol.ZERO_CHARACTER_CHAR);
+                        string s = String.Format("{0:X}", combinedBytes[i]).PadLeft(2, ZERO_CHARACTER_CHAR);
                         temp[i * 2] = (byte)s[0];
                         temp[i * 2 + 1] = (byte)s[1];
                     }
@@ -1673,7 +1665,7 @@ namespace WindLDR.PLCCommunication
                             MNFFileSize = 4L + (MNFFileSize * 2);
                         }
                         Byte[] hndlDeviceNumber = Encoding.ASCII.GetBytes(String.Format("{0:X2}", GetDeviceNumber()));
-                        command[0] = HGxCPProtocol.ENQ;
+                        command[0] = cENQ;
                         command[1] = hndlDeviceNumber[0];
                         command[2] = hndlDeviceNumber[1];
                         command[3] = 0x30;
