@@ -58,7 +58,8 @@ namespace WindLDR.Tests
             Assert.False(PortManager.Default.OpenPort(settings, ref error));
             Assert.Equal(XMLResourceManager.Default.GetMLString("WNV_IP_ADDRESS_IS_NOT_AVAILABLE_50"), error);
         }
-            /// <summary>
+
+        /// <summary>
         /// In the simulator the port is the monitor listener on loopback that the simulated
         /// panel connects to, one connection a message.
         /// </summary>
