@@ -16,11 +16,7 @@ using WindOINV3.Common.Collections;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.ProjectDB;
 using WindOINV3.Serialization;
-using WindOINV4.CommunicationUtility;
-using WindOINV4.CommunicationUtility.Factory;
-using WindOINV4.CommunicationUtility.ProtocolLayers;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV3.DeviceCommunication.DataProvider;
 
 namespace WindOINV3.DeviceCommunication
 {
@@ -3802,7 +3798,7 @@ namespace WindOINV3.DeviceCommunication
                 CommunicationCDC objCommunicationCDC = m_pSession.GetCommunicationCDC();
                 if (objCommunicationCDC != null)
                 {
-                    if ((objCommunicationCDC.m_byPortType == (byte)ePortTypeMasterComm.kUSB))
+                    if ((objCommunicationCDC.m_byPortType == (byte)ePortType.kUSB))
                     {
 
                         pProtocolLayers.SetPort(ePortType.kUSB);
