@@ -15,6 +15,7 @@ using WindOINV3.Drawing.Interfaces;
 
 using WindLDR.Globals;
 using WindOINV3.Common;
+using WindOINV3.Common.Enums;
 using WindOINV3.Global;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using ErrorType = WindLDR.Globals.Enums.ErrorType;
@@ -508,7 +509,7 @@ namespace WindOINV3.Drawing
                                         CreateMoveCommand(sender, e);
                                         if (SelectedComponents[0].GetComponent() is ClosedShapeComponent)
                                         {
-                                            if ((SelectedComponents[0].GetComponent() as ClosedShapeComponent).SpeclPattern != SpecialPattern.None)
+                                            if ((SelectedComponents[0].GetComponent() as ClosedShapeComponent).SpeclPattern != SpecialPattern.NONE)
                                             {
                                                 // With Shift held, the move is limited to one axis
                                                 // relative to the drag start. Otherwise the shape

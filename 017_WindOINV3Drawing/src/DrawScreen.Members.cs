@@ -52,6 +52,8 @@ namespace WindOINV3.Drawing
         public event GetPartLibTextIDIsOutLineFont ToGetPartLibTextIDIsOutLineFont;
         public event ReleaseLibComponentRenameTextBox ToReleaseLibComponentRenameTextBox;
         public event SetPartLibUIWhenComponentSelected ToSetPartLibUIWhenComponentSelected;
+        public event HideObjectListControls OnHideObjectListControls;
+        public event FocusActiveScreen ToFocusActiveScreen;
         #endregion
 
         #region Screen and panel
@@ -95,6 +97,7 @@ namespace WindOINV3.Drawing
         public int Height { get; set; }
         public int Width { get; set; }
         public string Title { get; set; }
+        public Font TitleFont { get; set; }
 
         public bool IsLibScreen { get; set; }
         public bool IsReadOnlyMode { get; set; }
@@ -103,6 +106,33 @@ namespace WindOINV3.Drawing
         public bool IsCanDragFromProjectToPartLib { get; set; }
         public bool IsDragFromLibIntoProject { get; set; }
         public bool IsMovingSampleInPartLib { get; set; }
+        public bool IsCanObjectAddToProject { get; set; }
+
+        /// <summary>
+        /// Fill pattern and gradation colours last chosen for a shape on this screen.
+        /// </summary>
+        public ePattern LastSelectedPattern { get; set; }
+        public Color GradationFgColor { get; set; }
+        public Color GradationBgColor { get; set; }
+
+        /// <summary>
+        /// Set by the last mouse up on the panel; the editor clears it once it has acted on it.
+        /// </summary>
+        public bool IsLastMouseUp
+        {
+            get { return isMouseUp; }
+            set { isMouseUp = value; }
+        }
+
+        /// <summary>
+        /// Lets the panel scroll over the screen at its zoom: the scroll bars show only while the
+        /// zoomed screen is larger than the panel.
+        /// </summary>
+        public void EnableDisableScrollBars()
+        {
+            DrawingPanel.AutoScroll = true;
+            DrawingPanel.AutoScrollMinSize = new Size((int)(DrawingPanel.GridRect.Width * DrawingPanel.ScaleZoom), (int)(DrawingPanel.GridRect.Height * DrawingPanel.ScaleZoom));
+        }
 
         /// <summary>
         /// Entity id last given out per part type, so copies keep counting on.

@@ -14,6 +14,7 @@ using WindOINV3.Drawing.DrawObjects;
 using WindOINV3.Drawing.Factory;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.GlobalLibrary;
+using WNVGlobalHelper = WindOINV3.GlobalLibrary.WNVGlobalHelper;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV3.PictureManager;
 using WindOINV4.TagManager;

@@ -801,7 +801,7 @@ namespace WindOINV3.RepManager
             }
 
         }
-        public void UpdateDrawTextXpos(ref float posX, Graphics graphics, eTextAlign textAlignHorizontal, float lineLength, Rectangle switchRect, int offSet)
+        public void UpdateDrawTextXpos(ref float posX, Graphics graphics, eTextAlign textAlignHorizontal, float lineLength, Rectangle switchRect, int offSet = 0)
         {
             
             switch (textAlignHorizontal)
@@ -822,7 +822,7 @@ namespace WindOINV3.RepManager
                     break;
             }
         }
-        public void UpdateDrawTextYpos(ref float posY, Graphics graphics, eTextAlign textAlignVertical, float heightOfTextToBeDrawn, Rectangle swRect, int offSet)
+        public void UpdateDrawTextYpos(ref float posY, Graphics graphics, eTextAlign textAlignVertical, float heightOfTextToBeDrawn, Rectangle swRect, int offSet = 0)
         {
             switch (textAlignVertical)
             {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using WindOINV3.CDC;
+using WindOINV3.DialogManager;
 
 namespace WindOINV3.PictureManager
 {
@@ -13,6 +14,14 @@ namespace WindOINV3.PictureManager
     /// </summary>
     public class PictureManager
     {
+        public delegate void JudgeNMFContaininTextOrFillByPath(string nmfPath, out bool isChangeText, out bool isChangeFill);
+
+        /// <summary>
+        /// The editor's check whether an NMF picture holds text or path fills that the panel type
+        /// changes.
+        /// </summary>
+        public event JudgeNMFContaininTextOrFillByPath JudgeNMFContaininTextOrFillByPathEvent;
+
         private static PictureManager _default;
 
         private SortedDictionary<int, PictureCDC> pictureDataPool = new SortedDictionary<int, PictureCDC>();
@@ -24,6 +33,8 @@ namespace WindOINV3.PictureManager
         private SortedDictionary<string, PictureLibraryInfoCDC> bookInfoMap = new SortedDictionary<string, PictureLibraryInfoCDC>();
 
         private SortedDictionary<string, List<int>> bookNameToPictureIDMap = new SortedDictionary<string, List<int>>();
+
+        private Dictionary<short, short> duplicateIDPair = new Dictionary<short, short>();
 
         public static PictureManager Default
         {
@@ -71,6 +82,45 @@ namespace WindOINV3.PictureManager
 
         public bool AddNMFImageToPictureMgr { get; set; }
 
+        /// <summary>
+        /// The picture manager dialog while it is open.
+        /// </summary>
+        public PictureManagerDialog PictureManagerDlg { get; set; }
+
+        /// <summary>
+        /// The import options, kept in the user settings so the import dialog starts with them.
+        /// </summary>
+        public bool ImportDithering
+        {
+            get { return Properties.PictureManager.Default.ImportDithering; }
+            set { Properties.PictureManager.Default.ImportDithering = value; }
+        }
+
+        public bool ImportTransparentConversion
+        {
+            get { return Properties.PictureManager.Default.ImportTransparentConversion; }
+            set { Properties.PictureManager.Default.ImportTransparentConversion = value; }
+        }
+
+        /// <summary>
+        /// Set when the pool changes; the picture displays re-read their picture names once and
+        /// clear it.
+        /// </summary>
+        public bool IsModifiedForPictureDisplay { get; set; }
+
+        /// <summary>
+        /// Bytes of the picture images drawn since the screen last reset it (32 bits a pixel).
+        /// </summary>
+        public long UsedMemory { get; set; }
+
+        /// <summary>
+        /// The project's temporary folder; the pictures stand in its LIB folder.
+        /// </summary>
+        public string TemporaryFolderPath
+        {
+            get { return Helper.getTemporaryFolderPath(); }
+        }
+
         public PictureBrowserCDC PictureBrowserCDC
         {
             get { return pictureBrowserCDC; }
@@ -113,6 +163,7 @@ namespace WindOINV3.PictureManager
             pictureDataPool.Add(pictureID, pictureCDC);
             pictureBrowserCDC.PicNameToPicture[pictureName] = pictureCDC;
             IsModified = true;
+            IsModifiedForPictureDisplay = true;
             return pictureID;
         }
 
@@ -133,6 +184,116 @@ namespace WindOINV3.PictureManager
             PictureCDC pictureCDC;
             return pictureDataPool.TryGetValue(pictureID, out pictureCDC) ? pictureCDC.LibraryName : string.Empty;
         }
+
+        /// <summary>
+        /// Notes that a picture read from a project stands in the pool under another id (the
+        /// same picture already there), so the parts that name the read id are pointed at it.
+        /// </summary>
+        public void SetDuplicateIDPair(short readPictureID, short poolPictureID)
+        {
+            duplicateIDPair[readPictureID] = poolPictureID;
+        }
+
+        /// <summary>
+        /// Points a picture id read from a project at the pool's id of the same picture; false
+        /// when the id needs no change.
+        /// </summary>
+        public bool ChangePictureID(ref short pictureID)
+        {
+            short poolPictureID;
+            if (!duplicateIDPair.TryGetValue(pictureID, out poolPictureID))
+            {
+                return false;
+            }
+            pictureID = poolPictureID;
+            return true;
+        }
+
+        /// <summary>
+        /// 1 when the folder already holds a picture of that name (any extension, any case),
+        /// else 0.
+        /// </summary>
+        public int ValidatePictureName(string folderPath, string fileName)
+        {
+            string name = Path.GetFileNameWithoutExtension(fileName);
+            if (Directory.Exists(folderPath))
+            {
+                foreach (string file in Directory.GetFiles(folderPath))
+                {
+                    if (string.Equals(Path.GetFileNameWithoutExtension(file), name, StringComparison.OrdinalIgnoreCase))
+                    {
+                        return 1;
+                    }
+                }
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// True while another handle keeps the file from being opened alone (for writing when
+        /// forWriting is set, else for reading).
+        /// </summary>
+        public bool IsFileInUse(string filePath, bool forWriting)
+        {
+            try
+            {
+                using (new FileStream(filePath, FileMode.Open, forWriting ? FileAccess.ReadWrite : FileAccess.Read, FileShare.None))
+                {
+                }
+                return false;
+            }
+            catch (IOException)
+            {
+                return File.Exists(filePath);
+            }
+        }
+
+        /// <summary>
+        /// Asks the editor whether the NMF picture holds text or path fills to change; both false
+        /// when no editor listens.
+        /// </summary>
+        public void JudgeNMFContaininTextOrFillByPathMethod(string nmfPath, out bool isChangeText, out bool isChangeFill)
+        {
+            isChangeText = false;
+            isChangeFill = false;
+            if (JudgeNMFContaininTextOrFillByPathEvent != null)
+            {
+                JudgeNMFContaininTextOrFillByPathEvent(nmfPath, out isChangeText, out isChangeFill);
+            }
+        }
+
+        /// <summary>
+        /// A library (book) name is a folder name: not blank and without \ / : * ? " &lt; &gt; |.
+        /// </summary>
+        public bool ValidateLibraryName(string libraryName)
+        {
+            return !string.IsNullOrWhiteSpace(libraryName) && libraryName.IndexOfAny(InvalidNameCharacters) < 0;
+        }
+
+        /// <summary>
+        /// A picture name may not start with a space or a period.
+        /// </summary>
+        public bool ValidateFileName(string pictureName)
+        {
+            return !string.IsNullOrEmpty(pictureName) && pictureName[0] != ' ' && pictureName[0] != '.';
+        }
+
+        /// <summary>
+        /// True when a part or bitmap on a screen uses a picture of the library.
+        /// </summary>
+        public bool ContainUsedPicture(string libraryName)
+        {
+            foreach (PictureReferneceCDC pictureReferneceCDC in pictureReferenceMap.Values)
+            {
+                if (pictureReferneceCDC.LibraryName == libraryName && pictureReferneceCDC.EntityReferenceCDCList.Count > 0)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        private static readonly char[] InvalidNameCharacters = { '\\', '/', ':', '*', '?', '"', '<', '>', '|' };
 
         public bool IsPictureExists(UInt16 pictureID)
         {
@@ -231,6 +392,58 @@ namespace WindOINV3.PictureManager
         }
 
         /// <summary>
+        /// Enters a picture that a part names (by id, name and library) but the pool lacks, from
+        /// its file in the LIB folder of the temporary folder, and notes the part (or the bitmap
+        /// entity) as its user. Without such a file the picture has no path and size.
+        /// </summary>
+        public void CreatePictureCDCUsingPictureNameAndPictureID(UInt16 pictureID, string pictureName, string libraryName, PartLabelCDC partLabelCDC, PDBitmapCDC pDBitmapCDC = null)
+        {
+            if (pictureID == 0 || string.IsNullOrEmpty(pictureName) || pictureDataPool.ContainsKey(pictureID))
+            {
+                return;
+            }
+            PictureCDC pictureCDC = new PictureCDC();
+            pictureCDC.PictureID = pictureID;
+            pictureCDC.PictureNo = pictureID;
+            pictureCDC.PictureName = pictureName;
+            pictureCDC.LibraryName = libraryName ?? string.Empty;
+            string libFolder = TemporaryFolderPath + Path.DirectorySeparatorChar + "LIB";
+            string[] files = Directory.Exists(libFolder) ? Directory.GetFiles(libFolder, pictureName + ".*") : new string[0];
+            if (files.Length > 0)
+            {
+                pictureCDC.PictureFilePath = files[0];
+                pictureCDC.PictureFileType = Helper.GetFileType(Path.GetExtension(files[0]));
+                pictureCDC.DataSize = new FileInfo(files[0]).Length;
+                using (Image image = Image.FromFile(files[0]))
+                {
+                    pictureCDC.Width = image.Width;
+                    pictureCDC.Height = image.Height;
+                }
+            }
+            pictureDataPool.Add(pictureID, pictureCDC);
+            pictureBrowserCDC.PicNameToPicture[pictureName] = pictureCDC;
+            List<int> libraryPictureIDs;
+            if (!bookNameToPictureIDMap.TryGetValue(pictureCDC.LibraryName, out libraryPictureIDs))
+            {
+                libraryPictureIDs = new List<int>();
+                bookNameToPictureIDMap.Add(pictureCDC.LibraryName, libraryPictureIDs);
+            }
+            libraryPictureIDs.Add(pictureID);
+            IsModifiedForPictureDisplay = true;
+            RegisterPicture((ScreenEntityCDC)partLabelCDC ?? pDBitmapCDC, pictureID);
+        }
+
+        /// <summary>
+        /// The picture of a part library screen with the given id; the part library shows the
+        /// project's pool. An id not in it gives an empty picture.
+        /// </summary>
+        public PictureCDC ToGetPartLibPictureCDC(int pictureID)
+        {
+            PictureCDC pictureCDC;
+            return pictureDataPool.TryGetValue(pictureID, out pictureCDC) ? pictureCDC : new PictureCDC();
+        }
+
+        /// <summary>
         /// Draws the picture with the given id, scaled to width by height, at the rectangle's
         /// place, clipped to the grid rectangle when it is not empty. A picture that is not in
         /// the pool or whose file is gone draws nothing. The part library panel shows the same
@@ -252,6 +465,7 @@ namespace WindOINV3.PictureManager
             using (Image image = Image.FromFile(pictureCDC.PictureFilePath))
             {
                 graphics.DrawImage(image, new Rectangle(rect.X, rect.Y, width, height));
+                UsedMemory += (long)width * height * 4;
             }
             graphics.Clip = oldClip;
         }

@@ -7,6 +7,7 @@ using WindOINV3.Common.MultiOIType;
 using WindOINV3.ConfigurationManager;
 using WindOINV3.ProjectDB;
 using Xunit;
+using BitmapConverter = WindOINV3.PictureManager.BitmapConverter;
 using PanelPictures = WindOINV3.PictureManager.PictureManager;
 
 namespace WindLDR.Tests
@@ -85,6 +86,37 @@ namespace WindLDR.Tests
             finally
             {
                 File.Delete(picturePath);
+            }
+        }
+
+        [Fact]
+        public void StartLogo_BitmapWrittenAsPpmAndReadBackEqual()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string bmpPath = Path.Combine(folder, "logo.bmp");
+            string ppmPath = Path.Combine(folder, "logo.ppm");
+            try
+            {
+                using (Bitmap logo = new Bitmap(3, 2, PixelFormat.Format24bppRgb))
+                {
+                    logo.SetPixel(0, 0, Color.FromArgb(255, 0, 0));
+                    logo.SetPixel(2, 1, Color.FromArgb(10, 200, 30));
+                    logo.Save(bmpPath, ImageFormat.Bmp);
+                }
+                BitmapConverter.Convert24bppBitmapToPPM(bmpPath, ppmPath);
+
+                using (Bitmap read = BitmapConverter.Read24bppBitmapFromPPM(ppmPath))
+                {
+                    Assert.Equal(new Size(3, 2), read.Size);
+                    Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), read.GetPixel(0, 0).ToArgb());
+                    Assert.Equal(Color.FromArgb(10, 200, 30).ToArgb(), read.GetPixel(2, 1).ToArgb());
+                    Assert.Equal(Color.Black.ToArgb(), read.GetPixel(1, 0).ToArgb());
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         }
     }

@@ -50,7 +50,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // Back-layer parts are hidden while the front layer is being edited, and components
             // with no display authority are hidden outside the part library. Both are deselected.
             if ((DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && barChartComponent.LayerOrder == LayerOrderFrontBack.BACK_LAYER)
-                || (!DrawingSite.IsPartLibScreenPanel && !barChartCDC.DisplaySecurity.GetDisplayAuthorityForComponant()))
+                || (!DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(barChartCDC.DisplaySecurity)))
             {
                 IsSelected = false;
                 return;
@@ -71,7 +71,7 @@ namespace WindOINV3.Drawing.DrawObjects
         void DrawGraphsOnScreen(Graphics graphics, BarChartCDC barChartCDC)
         {
             int deviceCount = 0;
-            if (IsDrawOutlineFont(barChartCDC.FontType.IsOutLineFont()))
+            if (IsDrawOutlineFont(Helper.IsOutLineFont(barChartCDC.FontType)))
             {
                 if (barChartCDC.GraphType == eGraphType.E_HORIZONTAL_BAR || barChartCDC.GraphType == eGraphType.E_HORIZONTAL_PEAK)
                     OutlineTickSize = WNV4OutlineFont.GetOutlineTextSize(Convert.ToString('A'), barChartCDC.OutlineFontSize, 1, false,
@@ -766,7 +766,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
                 if (!string.IsNullOrEmpty(mrText))
                 {
-                    if (fontIndex.isBitMapFont())
+                    if (Helper.isBitMapFont(fontIndex))
                     {
                         // Bitmap fonts draw only the first line, cut at the first '\n' and then at
                         // the first '\r'.
@@ -819,7 +819,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
                 if (!string.IsNullOrEmpty(mrText))
                 {
-                    if (fontIndex.isBitMapFont())
+                    if (Helper.isBitMapFont(fontIndex))
                     {
                         mrText = mrText.Split(new char[] { '\n' }).FirstOrDefault().Split(new char[] { '\r' }).FirstOrDefault();
                         DrawBitmapFontStruct bitmapFontParam =
@@ -887,10 +887,10 @@ namespace WindOINV3.Drawing.DrawObjects
             int lineWidth = 0;
             if (isVertical)
             {
-                bitmapFontParam.textToBeDrawn = bitmapFontParam.textToBeDrawn.ConvertStringToVertical();
+                bitmapFontParam.textToBeDrawn = Helper.ConvertStringToVertical(bitmapFontParam.textToBeDrawn);
             }
 
-            if (IsDrawOutlineFont(fontType.IsOutLineFont()))
+            if (IsDrawOutlineFont(Helper.IsOutLineFont(fontType)))
                 bitmapList = WNV4OutlineFont.Default.GetOutlineImgList(bitmapFontParam.textToBeDrawn, 16, bitmapFontParam.fontIndex, bitmapFontParam.textColor);
             else
                 bitmapList = WNV3FontManager.GetBitmapList(bitmapFontParam);
@@ -912,7 +912,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 startx = boundary.Left + boundary.Width / 2 - totalWidth / 2 + 1;
                 // The reserved label band is 24 pixels high for outline fonts and 18 for bitmap
                 // fonts. This matches the layout code.
-                starty = boundary.Bottom - 1 - (IsDrawOutlineFont(fontType.IsOutLineFont()) ? 24 : 18);
+                starty = boundary.Bottom - 1 - (IsDrawOutlineFont(Helper.IsOutLineFont(fontType)) ? 24 : 18);
 
             }
             else
@@ -961,7 +961,7 @@ namespace WindOINV3.Drawing.DrawObjects
             tickInfo.fontStyle = textStyle == eTextStyle.OiSmallText ? FontStyle.Regular : FontStyle.Bold;
             tickInfo.fontType = isXAxis ? barChartCDC.AxisData.XScalePageStr.Tick_byFontType : barChartCDC.AxisData.YScalePageStr.Tick_byFontType;
 
-            if (IsDrawOutlineFont(barChartCDC.FontType.IsOutLineFont()))
+            if (IsDrawOutlineFont(Helper.IsOutLineFont(barChartCDC.FontType)))
                 tickInfo.fontWidth = barChartCDC.OutlineFontSize;
             else
                 tickInfo.fontWidth = isXAxis ? barChartCDC.AxisData.XScalePageStr.Tick_byFontWidth : barChartCDC.AxisData.YScalePageStr.Tick_byFontWidth;
@@ -977,7 +977,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 tickInfo.fontIndex = (int)eBitFontSelected.DataDisplayDigit;
                 tickInfo.tickFont = null;
 
-                if (IsDrawOutlineFont(barChartCDC.FontType.IsOutLineFont()))
+                if (IsDrawOutlineFont(Helper.IsOutLineFont(barChartCDC.FontType)))
                 {
                     tickInfo.tickRegionHeight = isXAxis ? OutlineTickSize.Height : actBox.Height;
                     tickInfo.tickRegionWidth = isXAxis ? actBox.Width : tickInfo.tickMaxDigit * OutlineTickSize.Width;
@@ -995,7 +995,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 // Outline fonts use the outline index. Otherwise, Windows fonts map to the small
                 // outline font and 7-segment maps to the medium one.
-                tickInfo.fontIndex = IsDrawOutlineFont(barChartCDC.FontType.IsOutLineFont()) ? (int)eWNV4SizableBmpOutline.OutlineIndex : (int)tickInfo.fontType == (int)eDataDisplayStyle.WindowsFont ? (int)eWindowsFonts.OutlineSmall : (int)eWindowsFonts.OutlineMedium;
+                tickInfo.fontIndex = IsDrawOutlineFont(Helper.IsOutLineFont(barChartCDC.FontType)) ? (int)eWNV4SizableBmpOutline.OutlineIndex : (int)tickInfo.fontType == (int)eDataDisplayStyle.WindowsFont ? (int)eWindowsFonts.OutlineSmall : (int)eWindowsFonts.OutlineMedium;
                 String fontName = (int)tickInfo.fontType == (int)eDataDisplayStyle.WindowsFont ? ConfigurationDataBase.Default
                             .GetValueForIniFile("NV4.INI", "GENERAL_FONTS", "2", string.Empty)
                             : ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "GENERAL_FONTS", "3", string.Empty);
@@ -1007,7 +1007,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 tickInfo.tickFont = new Font(fontFace, tickInfo.fontWidth * DrawingSite.ScaleZoom, tickInfo.fontStyle, GraphicsUnit.Point, 0);
                 tickInfo.tickFont = GetFitSize(graphics, tickInfo.fontWidth, tickInfo.tickFont);
 
-                if (IsDrawOutlineFont(barChartCDC.FontType.IsOutLineFont()))
+                if (IsDrawOutlineFont(Helper.IsOutLineFont(barChartCDC.FontType)))
                 {
                     tickInfo.tickRegionHeight = isXAxis ? OutlineTickSize.Height : actBox.Height;
                     tickInfo.tickRegionWidth = isXAxis ? actBox.Width : tickInfo.tickMaxDigit * OutlineTickSize.Width;
@@ -1114,21 +1114,21 @@ namespace WindOINV3.Drawing.DrawObjects
                     {
                         if (tickInfo.totalDigit == tickInfo.floatDigit)
                         {
-                            formatValueString = "*." + "*".RepeatString(tickInfo.floatDigit);
+                            formatValueString = "*." + Helper.RepeatString("*", tickInfo.floatDigit);
                         }
                         else if (tickInfo.floatDigit > 0)
                         {
-                            formatValueString = "*".RepeatString(tickInfo.totalDigit - tickInfo.floatDigit) + '.' + "*".RepeatString(tickInfo.floatDigit);
+                            formatValueString = Helper.RepeatString("*", tickInfo.totalDigit - tickInfo.floatDigit) + '.' + Helper.RepeatString("*", tickInfo.floatDigit);
                         }
                         else
                         {
-                            formatValueString = "*".RepeatString(tickInfo.totalDigit);
+                            formatValueString = Helper.RepeatString("*", tickInfo.totalDigit);
                         }
                     }
                 }
                 else
                 {
-                    formatValueString = "*".RepeatString(3);
+                    formatValueString = Helper.RepeatString("*", 3);
                 }
             }
             return !string.IsNullOrEmpty(formatValueString) ? formatValueString.Length : 0;
@@ -1195,7 +1195,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// </summary>
         void DrawTickNumberText(Graphics graphics, TickSectionInfo tickFontInfo, float startX, float startY, bool isXAxis, int fontSizeIndex, byte fontType)
         {
-            bool isDrawOutlineFont = IsDrawOutlineFont(fontType.IsOutLineFont());
+            bool isDrawOutlineFont = IsDrawOutlineFont(Helper.IsOutLineFont(fontType));
             if (tickFontInfo.fontType == (int)eDataDisplayStyle.BitmapFont)
             {
                 DrawBitmapFontStruct bitMapStruct = new DrawBitmapFontStruct
@@ -1285,7 +1285,7 @@ namespace WindOINV3.Drawing.DrawObjects
         {
             bool isXAxis = this.IsHorizontalAxis(barChartCDC);
 
-            if (IsDrawOutlineFont(barChartCDC.FontType.IsOutLineFont()))
+            if (IsDrawOutlineFont(Helper.IsOutLineFont(barChartCDC.FontType)))
             {
                 if (isXAxis)
                 {
@@ -1339,7 +1339,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 axisScaleRect.X = actBox.X + marginLeftWidth;
                 axisScaleRect.Y = actBox.Y;
                 int bottomHeight = 0;
-                bottomHeight += tickInfo.isShowTickLabel ? (IsDrawOutlineFont(barChartCDC.FontType.IsOutLineFont()) ? 24 : 18) + 1 : 0;
+                bottomHeight += tickInfo.isShowTickLabel ? (IsDrawOutlineFont(Helper.IsOutLineFont(barChartCDC.FontType)) ? 24 : 18) + 1 : 0;
                 bottomHeight += tickInfo.isShowTickNumber ? tickInfo.tickRegionHeight + 1 : 0;
                 bottomHeight += tickInfo.isShowTickLabel ? 1 : 0;
                 bottomHeight += tickInfo.isShowTickAxis ? 11 : 0;
@@ -1358,7 +1358,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 axisScaleRect.X = actBox.Left;
                 axisScaleRect.Y = actBox.Y + marginTopHeight;
-                axisScaleRect.X += tickInfo.isShowTickLabel ? (IsDrawOutlineFont(barChartCDC.FontType.IsOutLineFont()) ? 24 : 18) + 1 : 0;
+                axisScaleRect.X += tickInfo.isShowTickLabel ? (IsDrawOutlineFont(Helper.IsOutLineFont(barChartCDC.FontType)) ? 24 : 18) + 1 : 0;
                 axisScaleRect.X += tickInfo.isShowTickNumber ? tickInfo.tickRegionWidth + 1 : 0;
                 axisScaleRect.X += tickInfo.isShowTickLabel ? 1 : 0;
                 if ((actBox.Height - marginTopHeight - marginBottomHeight) >= 2)
@@ -1394,7 +1394,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 rapidBarRegion.Height = actBox.Height - 1;
                 rapidBarRegion.Height -= tickInfo.isShowTickAxis ? 11 : 0;
                 rapidBarRegion.Height -= tickInfo.isShowTickNumber ? 1 + tickInfo.tickRegionHeight : 0;
-                rapidBarRegion.Height -= tickInfo.isShowTickLabel ? 1 + (IsDrawOutlineFont(barChartCDC.FontType.IsOutLineFont()) ? 24 : 18) : 0;
+                rapidBarRegion.Height -= tickInfo.isShowTickLabel ? 1 + (IsDrawOutlineFont(Helper.IsOutLineFont(barChartCDC.FontType)) ? 24 : 18) : 0;
                 rapidBarRegion.X += tickInfo.isShowTickAxis ? marginLeftWidth : 0;
                 rapidBarRegion.Height -= !tickInfo.isShowTickAxis ? 1 : 0;
                 rapidBarRegion.Width -= 1;
@@ -1412,7 +1412,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 rapidBarRegion.Width = actBox.Width;
                 rapidBarRegion.Width -= tickInfo.isShowTickAxis ? 11 : 0;
                 rapidBarRegion.Width -= tickInfo.isShowTickNumber ? 1 + tickInfo.tickRegionWidth : 0;
-                rapidBarRegion.Width -= tickInfo.isShowTickLabel ? 1 + (IsDrawOutlineFont(barChartCDC.FontType.IsOutLineFont()) ? 24 : 18) : 0;
+                rapidBarRegion.Width -= tickInfo.isShowTickLabel ? 1 + (IsDrawOutlineFont(Helper.IsOutLineFont(barChartCDC.FontType)) ? 24 : 18) : 0;
                 rapidBarRegion.X = actBox.Right - rapidBarRegion.Width;
                 rapidBarRegion.X += tickInfo.isShowTickLabel ? 1 : 0;
                 rapidBarRegion.Width -= tickInfo.isShowTickLabel ? 1 : 0;
@@ -1526,7 +1526,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 float startx = 0, starty = 0;
                 int width = 0, overhang = 0, height = 0;
                 string[] lines;
-                lines = drawingText.GetLineArray();
+                lines = Helper.GetLineArray(drawingText);
                 IntPtr originalFont = IntPtr.Zero, hWinFont = IntPtr.Zero;
                 WNV3WindowsStrokeFont.PrepareDrawWinfontText(graphics, winFontCDC.WinLogFont, textColor, ref originalFont, ref hWinFont, isVertical);
                 Size winfontTextRectangle = new Size();
@@ -1543,7 +1543,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 {
                     WNV3WindowsStrokeFont.GetTextRectangleForHorizontalWriting(originalFont, lines, ref actualSize, ref winfontTextRectangle, Convert.ToInt32(characterPitch * magnificationRatio), Convert.ToInt32(lineSeparation * magnificationRatio));
                     startx = zoomedActBox.Left + zoomedActBox.Width / 2 - winfontTextRectangle.Width / 2;
-                    starty = zoomedActBox.Bottom - (1 + (IsDrawOutlineFont(fontType.IsOutLineFont()) ? 24 : 18) + 1) * magnificationRatio;
+                    starty = zoomedActBox.Bottom - (1 + (IsDrawOutlineFont(Helper.IsOutLineFont(fontType)) ? 24 : 18) + 1) * magnificationRatio;
                     startx += (viewportOrigin.X + DrawingSite.OverlayOffsetX);
                     starty += viewportOrigin.Y + DrawingSite.OverlayOffsetY;
                     foreach (string line in lines)

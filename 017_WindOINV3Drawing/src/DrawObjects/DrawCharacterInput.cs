@@ -297,7 +297,7 @@ namespace WindOINV3.Drawing.DrawObjects
             uint fontInfo = PartDataCDC.FontInfo;
             var charInputCDC = (CharacterInputCDC)partLabelCDC;
 
-            textBrush = new SolidBrush(partLabelCDC.StNumericalCharacterInputFormatPageStruct.clrDisplayMode);
+            textBrush = new SolidBrush(charInputCDC.StNumericalCharacterInputFormatPageStruct.clrDisplayMode);
             displayText = GetCharacterInputDisplayText(partLabelCDC);
             fontIndex = GetFontIndexByFontType(partLabelCDC.FontType);
             textFont = GetFont(partLabelCDC);
@@ -410,7 +410,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
                 Rectangle actBoxRectangle = new Rectangle();
                 GetActBoxRectangle(partLabelCDC, SelectionRect, ref actBoxRectangle);
-                WindOINV3.CDC.Helper.UpdateDrawingTextXpos(partLabelCDC.TextAlignHorizontal, textWidth, actBoxRectangle, ref textPositionX);
+                UpdateDrawingTextXpos(partLabelCDC.TextAlignHorizontal, textWidth, actBoxRectangle, ref textPositionX);
 
                 if (rowCount == 0)
                 {

@@ -11,6 +11,7 @@ using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.Common;
+using IComponent = WindOINV3.Common.IComponent;
 using WindOINV3.ProjectDB;
 using WindOINV4.TagManager;
 using WindOINV3.Common.MultiOIType;
@@ -876,7 +877,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// </summary>
         protected virtual bool IsDrawOutlineFont(bool isOutlineFontForPartLibrary)
         {
-            return ((DrawingSite.IsPartLibScreenPanel && isOutlineFontForPartLibrary) || (!DrawingSite.IsPartLibScreenPanel && MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled()));
+            return ((DrawingSite.IsPartLibScreenPanel && isOutlineFontForPartLibrary) || (!DrawingSite.IsPartLibScreenPanel && Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled()));
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ using System.ComponentModel;
 using WindOINV3.CDC;
 using WindOINV3.Data;
 using WindOINV3.Common;
+using IComponent = WindOINV3.Common.IComponent;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Drawing.Interfaces;

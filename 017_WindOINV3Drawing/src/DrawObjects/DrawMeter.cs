@@ -93,7 +93,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // layer is selected, or when display authority is denied outside the part library
             // screen.
             if(((this.DrawingSite.DrawObject.raccdc != null && !this.DrawingSite.DrawObject.raccdc.IsFrontLayerSelected) && (this.meterComponent).LayerOrder == LayerOrderFrontBack.BACK_LAYER)
-                || (!this.DrawingSite.IsPartLibScreenPanel && !meterCDC.DisplaySecurity.GetDisplayAuthorityForComponant()))
+                || (!this.DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(meterCDC.DisplaySecurity)))
             {
                 this.IsSelected = false;
                 return;

@@ -135,7 +135,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
                 #region PictureManagemnent
 
-                if (partLabelCDC.PartOfCompositeType != EntityType.NONE)
+                if (partLabelCDC.PartOfCompositeType != eEntityType.NONE)
                 {
                     RepManager.RepresentationManager.Default.SetPartCurrentName(partLabelCDC.PartOfCompositeType);
                 }
@@ -564,9 +564,9 @@ namespace WindOINV3.Drawing.DrawObjects
                     fontName = this.GetTextFontByINIKey("2");
 
                     //Font size set for some object since it lacks the space or overlaps with other lines
-                    if (partLabelCDC.EntityType == EntityType.NUMERICALDISPLAY || partLabelCDC.EntityType == EntityType.CALENDAR || partLabelCDC.EntityType == EntityType.NUMERICALINPUT
-                        || partLabelCDC.EntityType == EntityType.CHARACTERINPUT || partLabelCDC.EntityType == EntityType.MESSAGEDISPLAY || partLabelCDC.EntityType == EntityType.MESSAGESWITCHINGDISPLAY
-                        || partLabelCDC.EntityType == EntityType.ALARMLOGDISPLAY)
+                    if (partLabelCDC.EntityType == eEntityType.E_NUMERICALDISPLAY || partLabelCDC.EntityType == eEntityType.E_CALENDAR || partLabelCDC.EntityType == eEntityType.E_NUMERICINPUT
+                        || partLabelCDC.EntityType == eEntityType.E_CHARACTERINPUT || partLabelCDC.EntityType == eEntityType.E_MESSAGEDISPLAY || partLabelCDC.EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY
+                        || partLabelCDC.EntityType == eEntityType.E_ALARMLOGDISPLAY)
                     {
                         textfont = new System.Drawing.Font(fontName, Convert.ToSingle(partLabelCDC.FontWidth) * DrawingSite.ScaleZoom, tempStyle, GraphicsUnit.Point, 0);
                     }
@@ -580,8 +580,8 @@ namespace WindOINV3.Drawing.DrawObjects
                     fontName = this.GetTextFontByINIKey("3");
 
                     //Font size set for some object since it lacks the space or overlaps with other lines
-                    if (partLabelCDC.EntityType == EntityType.NUMERICALDISPLAY || partLabelCDC.EntityType == EntityType.CALENDAR || partLabelCDC.EntityType == EntityType.NUMERICALINPUT
-                        || partLabelCDC.EntityType == EntityType.CHARACTERINPUT || partLabelCDC.EntityType == EntityType.ALARMLOGDISPLAY)
+                    if (partLabelCDC.EntityType == eEntityType.E_NUMERICALDISPLAY || partLabelCDC.EntityType == eEntityType.E_CALENDAR || partLabelCDC.EntityType == eEntityType.E_NUMERICINPUT
+                        || partLabelCDC.EntityType == eEntityType.E_CHARACTERINPUT || partLabelCDC.EntityType == eEntityType.E_ALARMLOGDISPLAY)
                     {
                         textfont = new System.Drawing.Font(fontName, Convert.ToSingle(partLabelCDC.FontWidth) * DrawingSite.ScaleZoom, tempStyle, GraphicsUnit.Point, 0);
                     }
@@ -973,7 +973,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 case eFloatingSymbol.E_PERIOD_SYMBOL:
                     symbolText = ".";
                     break;
-                case eFloatingSymbol.Slash:
+                case eFloatingSymbol.SLASH:
                     symbolText = "/";
                     break;
                 case eFloatingSymbol.E_COLON_SYMBOL:
@@ -1045,7 +1045,7 @@ namespace WindOINV3.Drawing.DrawObjects
             SelectionRectangle.Height = snapRect.Height;
             GhostRect = snapRect;
 
-            if (partLabelCDC.EntityType == EntityType.ANALOGMETER)
+            if (partLabelCDC.EntityType == eEntityType.E_METER)
             {
                 bool isEnlarged = false;
                 // This compares snapRect with a SelectionRectangle that already holds snapRect's
@@ -1489,7 +1489,7 @@ namespace WindOINV3.Drawing.DrawObjects
             Rectangle actBox1 = new Rectangle(0, 0, 0, 0);
 
             Color onLabelColor = this.IdentifyTMCColor(partLabelCDCCopy.ONLabelColor, textID);
-            if (partLabelCDCCopy.EntityType == EntityType.MESSAGESWITCHINGDISPLAY)
+            if (partLabelCDCCopy.EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY)
             {
                 MessageSwitchingDisplayCDC objMessageSwitchDisplay = (MessageSwitchingDisplayCDC)partLabelCDCCopy;
                 int currentMessageSwitchDisplayState = 0;
@@ -1506,7 +1506,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     // An out-of-range state number falls back to message 0.
                     currentMessageSwitchDisplayState = objMessageSwitchDisplay.messagelist.Count > objMessageSwitchDisplay.CurrentStateNumber
                                                                         ? objMessageSwitchDisplay.CurrentStateNumber : 0;
-                    if (((MessageDisplayCDC)objMessageSwitchDisplay).UseTextBrowser == eCheckState.E_CHECKED)
+                    if (objMessageSwitchDisplay.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         if (objMessageSwitchDisplay.messagelist[currentMessageSwitchDisplayState].changeColor == XMLResourceManager.Default.GetMLString("WNV_MESSAGESWITCH_DISPLAY_CHANGE_Y_50"))
                         {
@@ -1563,7 +1563,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 this.DrawingSite.DrawObject.GetFont(textID, ref textFont, ref fontIndex, partLabelCDCCopy.TextStyle, ref winFontCDC);
                 this.DrawingSite.DrawObject.GetText(textID, ref text);
             }
-            else if ((partLabelCDC.EntityType == EntityType.MESSAGESWITCHINGDISPLAY) && ((MessageSwitchingDisplayCDC)partLabelCDC).SwitchingMethod == eSwitchingMethod.Mode)
+            else if ((partLabelCDC.EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY) && ((MessageSwitchingDisplayCDC)partLabelCDC).SwitchingMethod == eSwitchingMethod.Mode)
             {
                 winFontCDC = new WindowsFontCDC();
                 this.DrawingSite.DrawObject.GetFont((((MessageSwitchingDisplayCDC)partLabelCDC).CurrentStateNumber), ref textFont, ref fontIndex, partLabelCDCCopy.TextStyle, ref winFontCDC);
@@ -1578,13 +1578,13 @@ namespace WindOINV3.Drawing.DrawObjects
             //when the text contain "\\", replace "\\" with "\"
             text = text.Replace("\\\\", "\\");
 
-            if (partLabelCDCCopy.EntityType == EntityType.MESSAGEDISPLAY)
+            if (partLabelCDCCopy.EntityType == eEntityType.E_MESSAGEDISPLAY)
             {
                 MessageDisplayCDC tempMsgObj = (MessageDisplayCDC)partLabelCDCCopy;
                 text = Helper.AddDeviceDisplaySpace(tempMsgObj.ChannelInfoStruct, text);
             }
 
-            this.GetActBoxRectangle(partLabelCDCCopy, SelectionRect, ref actBox1);
+            GetActBoxRectangle(partLabelCDCCopy, SelectionRect, ref actBox1);
 
             this.DrawMesssageText(graphics, partLabelCDCCopy, fontIndex, text, textID, winFontCDC, textBrush, actBox1, textFont);
         }
@@ -1601,7 +1601,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 // Vertical writing is honored for message parts, except for a Windows font (index
                 // 8) taken from the text browser.
-                bool isVertical = (partLabelCDC.EntityType == EntityType.MESSAGESWITCHINGDISPLAY || partLabelCDC.EntityType == EntityType.MESSAGEDISPLAY) && (partLabelCDC.VerticalWriting == eCheckState.E_CHECKED && (partLabelCDC.UseTextBrowser != eCheckState.E_CHECKED || fontIndex != 8));
+                bool isVertical = (partLabelCDC.EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY || partLabelCDC.EntityType == eEntityType.E_MESSAGEDISPLAY) && (partLabelCDC.VerticalWriting == eCheckState.E_CHECKED && (partLabelCDC.UseTextBrowser != eCheckState.E_CHECKED || fontIndex != 8));
                 Helper.GetMagnification(ref xMagnification, ref yMagnification, partLabelCDC);
                 if (!string.IsNullOrEmpty(textToBeDrawn))
                 {
@@ -1772,7 +1772,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
 
             // Draw text.
-            if (partLabelCDC.EntityType == EntityType.MESSAGEDISPLAY && partLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
+            if (partLabelCDC.EntityType == eEntityType.E_MESSAGEDISPLAY && partLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 this.DrawContentOrBackgroundColorForText(
                     graphics, bitmapFontParam, bitmapList, lines, partLabelCDC,
@@ -1889,7 +1889,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 {
                     if (isDrawTextContent)
                     {
-                        if (partLabelCDC.EntityType == EntityType.MESSAGEDISPLAY)
+                        if (partLabelCDC.EntityType == eEntityType.E_MESSAGEDISPLAY)
                         {
                             this.DrawMessageTextImageByLine(graphics, bitmapList[j], lineX, lineY, ref lineHeight, line);
                         }
@@ -2433,12 +2433,12 @@ namespace WindOINV3.Drawing.DrawObjects
         /// <param name="unitText">Unit string need adjust.</param>
         private void GetNumericUnitText(PartLabelCDC partLabelCDC, ref int fontIndex, ref WindowsFontCDC textFontCDC, ref Font textFont, ref string textToBeDrawn, ref string unitText)
         {
-            if (partLabelCDC.EntityType == EntityType.NUMERICALINPUT || partLabelCDC.EntityType == EntityType.NUMERICALDISPLAY)
+            if (partLabelCDC.EntityType == eEntityType.E_NUMERICINPUT || partLabelCDC.EntityType == eEntityType.E_NUMERICALDISPLAY)
             {
                 // Numeric parts show only the first line of the value; the text is cut at the
                 // first CR and then at the first LF.
                 textToBeDrawn = textToBeDrawn.Split(new char[] { '\r' }).FirstOrDefault().Split(new char[] { '\n' }).FirstOrDefault();
-                string unitFirstLine = partLabelCDC.EntityType == EntityType.NUMERICALINPUT ?
+                string unitFirstLine = partLabelCDC.EntityType == eEntityType.E_NUMERICINPUT ?
                     ((NumericalInputCDC)partLabelCDC).TextMessage : ((NumericDisplayCDC)partLabelCDC).TextMessage;
                 this.DrawingSite.DrawObject.GetText((int)partLabelCDC.UnitTextID, ref unitFirstLine);
                 unitFirstLine = unitFirstLine.Split(new char[] { '\r' }).FirstOrDefault().Split(new char[] { '\n' }).FirstOrDefault();
@@ -2555,9 +2555,9 @@ namespace WindOINV3.Drawing.DrawObjects
         private string GetVerticalString(PartLabelCDC partLabelCDC, string[] textLines, string textToBeDrawn, int FontIndex)
         {
             string text = textToBeDrawn;
-            if (partLabelCDC.EntityType == EntityType.MESSAGEDISPLAY || partLabelCDC.EntityType == EntityType.MESSAGESWITCHINGDISPLAY)
+            if (partLabelCDC.EntityType == eEntityType.E_MESSAGEDISPLAY || partLabelCDC.EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY)
             {
-                if (((partLabelCDC.EntityType == EntityType.MESSAGEDISPLAY ? ((MessageDisplayCDC)partLabelCDC).VerticalWriting : ((MessageSwitchingDisplayCDC)partLabelCDC).VerticalWriting) == eCheckState.E_CHECKED))
+                if (((partLabelCDC.EntityType == eEntityType.E_MESSAGEDISPLAY ? ((MessageDisplayCDC)partLabelCDC).VerticalWriting : ((MessageSwitchingDisplayCDC)partLabelCDC).VerticalWriting) == eCheckState.E_CHECKED))
                 {
                     if (partLabelCDC.UseTextBrowser != eCheckState.E_CHECKED || FontIndex != 8)
                     {
@@ -2600,7 +2600,7 @@ namespace WindOINV3.Drawing.DrawObjects
             var textColor = Color.Black;
             if (!isDrawSampleText)
             {
-                textColor = partLabelCDC.EntityType == EntityType.NUMERICALINPUT ? ((NumericalInputCDC)partLabelCDC).StNumericalCharacterInputFormatPageStruct.clrDisplayMode : IdentifyTMCColor(((PartLabelCDC)partLabelCDC).ONLabelColor, textID);
+                textColor = partLabelCDC.EntityType == eEntityType.E_NUMERICINPUT ? ((NumericalInputCDC)partLabelCDC).StNumericalCharacterInputFormatPageStruct.clrDisplayMode : IdentifyTMCColor(((PartLabelCDC)partLabelCDC).ONLabelColor, textID);
             }
 
             DrawBitmapFontStruct drawTextParameter = new DrawBitmapFontStruct()
@@ -3353,7 +3353,7 @@ namespace WindOINV3.Drawing.DrawObjects
             WNV3WindowsStrokeFont.CalculatePosition objCalculatePositionX = null;
             WNV3WindowsStrokeFont.CalculatePosition objCalculatePositionY = null;
             WNV3WindowsStrokeFont.DrawBackGround backgroundOption = new WNV3WindowsStrokeFont.DrawBackGround();
-            if (((PartLabelCDC)partLabelCDC).EntityType == EntityType.MESSAGEDISPLAY && ((PartLabelCDC)partLabelCDC).ImageType == eImageType.E_STANDARD_IMAGE)
+            if (((PartLabelCDC)partLabelCDC).EntityType == eEntityType.E_MESSAGEDISPLAY && ((PartLabelCDC)partLabelCDC).ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 // Set text background color.
                 backgroundOption.isDrawBackGround = true;
@@ -3418,7 +3418,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
             float magnification = DrawingSite.ScaleZoom;
 
-            if (partLabelCDC.UseTextBrowser == eCheckState.E_CHECKED || partLabelCDC.EntityType == EntityType.MESSAGESWITCHINGDISPLAY && ((MessageSwitchingDisplayCDC)partLabelCDC).SwitchingMethod == eSwitchingMethod.Mode)
+            if (partLabelCDC.UseTextBrowser == eCheckState.E_CHECKED || partLabelCDC.EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY && ((MessageSwitchingDisplayCDC)partLabelCDC).SwitchingMethod == eSwitchingMethod.Mode)
             {
                 ((IGetTextSize)partLabelCDC).CalculateMultiStateTotalSizeByTextManager(magnification, ref mulStateWidth, ref mulStateHeight, DrawingSite.IsPartLibScreenPanel);
             }
@@ -3445,7 +3445,7 @@ namespace WindOINV3.Drawing.DrawObjects
             int horizontalScroll = DrawingSite.AutoScrollPosition.X + DrawingSite.OverlayOffsetX;
             int verticalScroll = DrawingSite.AutoScrollPosition.Y + DrawingSite.OverlayOffsetY;
             WNV3WindowsStrokeFont.DrawBackGround backgroundOption = new WNV3WindowsStrokeFont.DrawBackGround();
-            if (((PartLabelCDC)partLabelCDC).EntityType == EntityType.MESSAGESWITCHINGDISPLAY && ((PartLabelCDC)partLabelCDC).ImageType == eImageType.E_STANDARD_IMAGE)
+            if (((PartLabelCDC)partLabelCDC).EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY && ((PartLabelCDC)partLabelCDC).ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 // Set text background color.
                 backgroundOption.isDrawBackGround = true;
@@ -3946,7 +3946,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         && !string.IsNullOrEmpty(partLabelCDC.OnPicturePath))
                     {
                         // Popup screen frames never register an ON picture.
-                        if (partLabelCDC.ONImageID > 0 && partLabelCDC.EntityType != EntityType.POPUPSCREENFRAME)
+                        if (partLabelCDC.ONImageID > 0 && partLabelCDC.EntityType != eEntityType.E_POPUPSCREEN_FRAME)
                         {
                             PictureManager.Default.CreatePictureCDCUsingPictureNameAndPictureID(partLabelCDC.ONImageID, partLabelCDC.OnPicturePath, partLabelCDC.OnPictureLibPath, partLabelCDC);
                         }

@@ -16,6 +16,10 @@ namespace WindOINV3.Drawing.DrawObjects
     public class DrawPictureDisplay : DrawPartObject
     {
         #region Variables
+        private const int ZERO = 0;
+        private const int ONE = 1;
+        private const int TWO = 2;
+
         /// <summary>
         /// Set from datacomponent on every Paint and ResizeEntity, so ProcessResize and
         /// InitializePictureNameListFromPictureIdList rely on one of those having run first.

@@ -18,11 +18,11 @@ namespace WindOINV3.Drawing.DrawObjects
             // by the pattern fill.
             GraphicsPath graphicPath = new GraphicsPath();
             int roundRadius = ((ClosedShapeComponent)(this.datacomponent)).RoundRadius;
-            if (((ClosedShapeComponent)(this.datacomponent)).RoundType == (int)ROUND_TYPE.ROUND_CURVE)
+            if (((ClosedShapeComponent)(this.datacomponent)).RoundType == (int)eRoundRectType.E_ROUNDRECT_CURVE)
             {
                 GetGraphicsPathForRectangleCURVE(ref graphicPath);
             }
-            else if (((ClosedShapeComponent)(this.datacomponent)).RoundType == (int)ROUND_TYPE.ROUND_STRAIGHT)
+            else if (((ClosedShapeComponent)(this.datacomponent)).RoundType == (int)eRoundRectType.E_ROUNDRECT_STRAIGHT)
             {
                 GetGraphicsPathForRectangleSTRAIGHT(ref graphicPath);
             }
@@ -32,8 +32,8 @@ namespace WindOINV3.Drawing.DrawObjects
             // shdwCol goes on the top and left edges and on the left arcs. shdwCol1 goes on the
             // bottom and right edges and arcs. The two are swapped between SHD_BOTTOM_RIGHT and
             // SHD_TOP_LEFT to flip the raised or sunken look.
-            Pen shdwCol = ((ClosedShapeComponent)(this.datacomponent)).Shadow == (int)SHADOW.SHD_BOTTOM_RIGHT ? Pens.Black : Pens.White;
-            Pen shdwCol1 = ((ClosedShapeComponent)(this.datacomponent)).Shadow == (int)SHADOW.SHD_BOTTOM_RIGHT ? Pens.White : Pens.Black;
+            Pen shdwCol = ((ClosedShapeComponent)(this.datacomponent)).Shadow == (int)eShadow.E_OFF_SHADOW ? Pens.Black : Pens.White;
+            Pen shdwCol1 = ((ClosedShapeComponent)(this.datacomponent)).Shadow == (int)eShadow.E_OFF_SHADOW ? Pens.White : Pens.Black;
             Rectangle ghostRect1 = ghostRect;
             // While a group is being resized, the dotted outline follows the group rectangle
             // instead of this shape's own ghost rectangle.
@@ -43,7 +43,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
             if (((ClosedShapeComponent)(this.datacomponent)).RoundType == 0)
             {
-                if (((ClosedShapeComponent)(this.datacomponent)).Shadow == (int)SHADOW.SHD_NONE)
+                if (((ClosedShapeComponent)(this.datacomponent)).Shadow == (int)eShadow.E_NO_SHADOW)
                 {
                     // The dotted ghost outline replaces the normal outline only while resizing a
                     // selected shape drawn with a one-pixel pen. Any other pen width draws the
@@ -57,8 +57,8 @@ namespace WindOINV3.Drawing.DrawObjects
                         graphics.DrawRectangle(DefaultPen, SelectionRectangle);
                     }
                 }
-                else if (((ClosedShapeComponent)(this.datacomponent)).Shadow == (int)SHADOW.SHD_BOTTOM_RIGHT
-                    || ((ClosedShapeComponent)(this.datacomponent)).Shadow == (int)SHADOW.SHD_TOP_LEFT)
+                else if (((ClosedShapeComponent)(this.datacomponent)).Shadow == (int)eShadow.E_OFF_SHADOW
+                    || ((ClosedShapeComponent)(this.datacomponent)).Shadow == (int)eShadow.E_ON_SHADOW)
                 {
                     if (DrawingSite.DrawObject.isResizeComponent && IsSelected && DefaultPen.Width == 1)
                     {
@@ -79,7 +79,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     }
                 }
             }
-            else if (((ClosedShapeComponent)(this.datacomponent)).RoundType == (int)ROUND_TYPE.ROUND_CURVE)
+            else if (((ClosedShapeComponent)(this.datacomponent)).RoundType == (int)eRoundRectType.E_ROUNDRECT_CURVE)
             {
                 // The corner points sit 2 pixels inside SelectionRectangle, since each of
                 // rectangle1 and rectangle2 shrinks by 1 pixel on every side. For example, a
@@ -107,7 +107,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 points[5] = p6;
                 points[6] = p7;
                 points[7] = p8;
-                if (((ClosedShapeComponent)(this.datacomponent)).Shadow == (int)SHADOW.SHD_BOTTOM_RIGHT || ((ClosedShapeComponent)(this.datacomponent)).Shadow == (int)SHADOW.SHD_TOP_LEFT)
+                if (((ClosedShapeComponent)(this.datacomponent)).Shadow == (int)eShadow.E_OFF_SHADOW || ((ClosedShapeComponent)(this.datacomponent)).Shadow == (int)eShadow.E_ON_SHADOW)
                 {
                     // Each arc box is 2*roundRadius - 2 pixels wide, so a radius of 1 or less
                     // would give an empty arc. Those arcs are skipped.
@@ -147,7 +147,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
                 }
             }
-            else if (((ClosedShapeComponent)(this.datacomponent)).RoundType == (int)ROUND_TYPE.ROUND_STRAIGHT)
+            else if (((ClosedShapeComponent)(this.datacomponent)).RoundType == (int)eRoundRectType.E_ROUNDRECT_STRAIGHT)
             {
                 Rectangle rectangle1 = new Rectangle(SelectionRectangle.X + 1, SelectionRectangle.Y + 1, SelectionRectangle.Width - 2, SelectionRectangle.Height - 2);
                 Rectangle rectangle2 = new Rectangle(rectangle1.X + 1, rectangle1.Y + 1, rectangle1.Width - 2, rectangle1.Height - 2);
@@ -171,7 +171,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 points[6] = p7;
                 points[7] = p8;
 
-                if (((ClosedShapeComponent)(this.datacomponent)).Shadow == (int)SHADOW.SHD_BOTTOM_RIGHT || ((ClosedShapeComponent)(this.datacomponent)).Shadow == (int)SHADOW.SHD_TOP_LEFT)
+                if (((ClosedShapeComponent)(this.datacomponent)).Shadow == (int)eShadow.E_OFF_SHADOW || ((ClosedShapeComponent)(this.datacomponent)).Shadow == (int)eShadow.E_ON_SHADOW)
                 {
                     // These diagonals cut off the chamfered corners, using the same colour split
                     // as the straight edges.
@@ -217,9 +217,9 @@ namespace WindOINV3.Drawing.DrawObjects
         {
             // SPEC_PATTERN_NONE leaves the shape unfilled. Otherwise the first matching brush kind
             // is used, tested in this order: solid, hatch, linear, path.
-            if ((((ClosedShapeComponent)(this.datacomponent)).SpeclPattern != (int)SPEC_PATTERN.SPEC_PATTERN_NONE))
+            if ((((ClosedShapeComponent)(this.datacomponent)).SpeclPattern != (int)ePattern.E_NONE))
             {
-                if (((ClosedShapeComponent)(this.datacomponent)).RoundType == (int)ROUND_TYPE.ROUND_NONE)
+                if (((ClosedShapeComponent)(this.datacomponent)).RoundType == (int)eRoundRectType.E_ROUNDRECT_NONE)
                 {
                     if (UseSolidBrush())
                     {
@@ -767,8 +767,8 @@ namespace WindOINV3.Drawing.DrawObjects
         public bool UseSolidBrush()
         {
             // Both SPEC_PATTERN_SELF and SPEC_PATTERN_SELF_FILLED select the solid brush.
-            if (((ClosedShapeComponent)(this.datacomponent)).SpeclPattern == (int)SPEC_PATTERN.SPEC_PATTERN_SELF
-                || ((ClosedShapeComponent)(this.datacomponent)).SpeclPattern == (int)SPEC_PATTERN.SPEC_PATTERN_SELF_FILLED)
+            if (((ClosedShapeComponent)(this.datacomponent)).SpeclPattern == (int)ePattern.E_FORE100
+                || ((ClosedShapeComponent)(this.datacomponent)).SpeclPattern == (int)ePattern.E_BACK100)
             {
                 return true;
             }

@@ -9,6 +9,7 @@ using System.ComponentModel;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Common;
+using WindOINV3.Common.Enums;
 using System.Linq;
 using WindOINV3.Data;
 using DevComponents.DotNetBar;
@@ -526,7 +527,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     isPointOnShape = isPointOnLine(p, From.Point, To.Point);
                     break;
                 case "RECTANGLE":
-                    if (((ClosedShapeComponent)(this.datacomponent)).SpeclPattern == SpecialPattern.None)
+                    if (((ClosedShapeComponent)(this.datacomponent)).SpeclPattern == SpecialPattern.NONE)
                     {
                         isPointOnShape = isPointOnRectangle(p);
                         flag = true;
@@ -539,7 +540,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 case "DIAMOND":
                 case "HEXAGON":
                 case "OCTAGON":
-                    if (((ClosedShapeComponent)(this.datacomponent)).SpeclPattern == SpecialPattern.None)
+                    if (((ClosedShapeComponent)(this.datacomponent)).SpeclPattern == SpecialPattern.NONE)
                     { 
                         flag = true;
                         // Polygon edges run vertex to vertex, and the last edge closes back to the
@@ -567,7 +568,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     }
                     break;
                 case "CIRCLE":
-                    if (((ClosedShapeComponent)(this.datacomponent)).SpeclPattern == SpecialPattern.None)
+                    if (((ClosedShapeComponent)(this.datacomponent)).SpeclPattern == SpecialPattern.NONE)
                     { 
                         isPointOnShape |= isPointOnCircle(p);
                         flag = true;
@@ -580,7 +581,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     break;
 
                 case "PIE":
-                    if (((ClosedShapeComponent)(this.datacomponent)).SpeclPattern == SpecialPattern.None)
+                    if (((ClosedShapeComponent)(this.datacomponent)).SpeclPattern == SpecialPattern.NONE)
                     {
                         isPointOnShape |= isPointOnPie(p);
                         flag = true;
@@ -894,7 +895,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
                 // The gradient brush is only carried over for gradient patterns. The pattern
                 // itself is copied whenever it is not None.
-                if (((ClosedShapeComponent)this.datacomponent).SpeclPattern != SpecialPattern.None)
+                if (((ClosedShapeComponent)this.datacomponent).SpeclPattern != SpecialPattern.NONE)
                 {
                     if (((ClosedShapeComponent)this.datacomponent).SpeclPattern == SpecialPattern.Gradient || ((ClosedShapeComponent)this.datacomponent).SpeclPattern == SpecialPattern.VGradient)
                     {
@@ -907,7 +908,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
           if(this.datacomponent is ClosedShapeComponent)
             {
-                if (((ClosedShapeComponent)this.datacomponent).SpeclPattern != SpecialPattern.None)
+                if (((ClosedShapeComponent)this.datacomponent).SpeclPattern != SpecialPattern.NONE)
                 {
                     if (((ClosedShapeComponent)this.datacomponent).SpeclPattern == SpecialPattern.Gradient || ((ClosedShapeComponent)this.datacomponent).SpeclPattern == SpecialPattern.VGradient)
                     {

@@ -285,11 +285,11 @@ namespace WindOINV3.Drawing.DrawObjects
                     // Sharp shapes of every listed type are outlined by their bounding rectangle,
                     // not by their actual edges. Unknown types return an empty path, and a
                     // PathGradientBrush built from that path may fail.
-                    if (comp.RoundType == (int)ClosedShapeComponent.RoundTypes.SHARP)
+                    if (comp.RoundType == (int)eRoundRectType.E_ROUNDRECT_NONE)
                     {
                         path.AddRectangle(SelectionRect);
                     }
-                    else if (comp.RoundType == (int)ClosedShapeComponent.RoundTypes.CURVE)
+                    else if (comp.RoundType == (int)eRoundRectType.E_ROUNDRECT_CURVE)
                     {
                         GetGraphicsPathForRectangleCURVE(ref path);
                     }
@@ -303,39 +303,39 @@ namespace WindOINV3.Drawing.DrawObjects
                     // Shapes drawn freehand use their point array as a closed polygon.
                     path.AddPolygon(ArrayForFreeHandShape);
                     break;
-                case nameof(EnumComponentType.BITBUTTON):
-                case nameof(EnumComponentType.KEYBUTTON):
-                case nameof(EnumComponentType.PILOTLAMP):
-                case nameof(EnumComponentType.LINECHART):
-                case nameof(EnumComponentType.KEYPAD):
-                case nameof(EnumComponentType.CALENDAR):
-                case nameof(EnumComponentType.BARCHART):
-                case nameof(EnumComponentType.PIECHART):
-                case nameof(EnumComponentType.GOTOSCREENBUTTON):
-                case nameof(EnumComponentType.NUMERICALDISPLAY):
-                case nameof(EnumComponentType.ALARMLISTDISPLAY):
-                case nameof(EnumComponentType.WORDBUTTON):
-                case nameof(EnumComponentType.BITCOMMAND):
-                case nameof(EnumComponentType.PRINTBUTTON):
-                case nameof(EnumComponentType.MULTIBUTTON):
-                case nameof(EnumComponentType.WORDCOMMAND):
-                case nameof(EnumComponentType.MULTISTATELAMP):
-                case nameof(EnumComponentType.MESSAGEDISPLAY):
-                case nameof(EnumComponentType.CHARACTERINPUT):
-                case nameof(EnumComponentType.NUMERICALINPUT):
-                case nameof(EnumComponentType.DATALOGDISPLAY):
-                case nameof(EnumComponentType.PICTUREDISPLAY):
-                case nameof(EnumComponentType.MESSAGESWITCHINGDISPLAY):
-                case nameof(EnumComponentType.METER):
-                case nameof(EnumComponentType.GROUP):
-                case nameof(EnumComponentType.TIMER):
-                case nameof(EnumComponentType.POTENTIOMETER):
-                case nameof(EnumComponentType.SCRIPTCOMMAND):
-                case nameof(EnumComponentType.QRCODEDISPLAY):
-                case nameof(EnumComponentType.ALARMLOGDISPLAY):
-                case nameof(EnumComponentType.GOTOSCREENCOMMAND):
-                case nameof(EnumComponentType.MULTICOMMAND):
-                case nameof(EnumComponentType.PRINTCOMMAND):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.BITBUTTON):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.KEYBUTTON):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.PILOTLAMP):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.LINECHART):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.KEYPAD):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.CALENDAR):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.BARCHART):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.PIECHART):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.GOTOSCREENBUTTON):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.NUMERICALDISPLAY):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.ALARMLISTDISPLAY):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.WORDBUTTON):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.BITCOMMAND):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.PRINTBUTTON):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.MULTIBUTTON):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.WORDCOMMAND):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.MULTISTATELAMP):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.MESSAGEDISPLAY):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.CHARACTERINPUT):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.NUMERICALINPUT):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.DATALOGDISPLAY):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.PICTUREDISPLAY):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.MESSAGESWITCHINGDISPLAY):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.METER):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.GROUP):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.TIMER):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.POTENTIOMETER):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.SCRIPTCOMMAND):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.QRCODEDISPLAY):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.ALARMLOGDISPLAY):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.GOTOSCREENCOMMAND):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.MULTICOMMAND):
+                case nameof(ShapeComponent.SHAPE_COMPONENT.PRINTCOMMAND):
                     path.AddRectangle(SelectionRect);
                     break;
                 default:

@@ -10,6 +10,7 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.GlobalLibrary;
+using WNVGlobalHelper = WindOINV3.GlobalLibrary.WNVGlobalHelper;
 
 namespace WindOINV3.Drawing.DrawObjects
 {

@@ -618,11 +618,11 @@ namespace WindOINV3.Drawing.DrawObjects
 
                     // Raised and sunken swap which half is light and which is dark; for None both
                     // pens are set but not used.
-                    Pen brightPen = ((ClosedShapeComponent)this.datacomponent).Shadow == (int)ShadowType.Raised ? Pens.Black : Pens.White;
-                    Pen darkenPen = ((ClosedShapeComponent)this.datacomponent).Shadow == (int)ShadowType.Raised ? Pens.White : Pens.Black;
+                    Pen brightPen = ((ClosedShapeComponent)this.datacomponent).Shadow == (int)eShadow.E_OFF_SHADOW ? Pens.Black : Pens.White;
+                    Pen darkenPen = ((ClosedShapeComponent)this.datacomponent).Shadow == (int)eShadow.E_OFF_SHADOW ? Pens.White : Pens.Black;
 
                     //circle no shadow and shadow
-                    if (((ClosedShapeComponent)this.datacomponent).Shadow == (int)ShadowType.None)
+                    if (((ClosedShapeComponent)this.datacomponent).Shadow == (int)eShadow.E_NO_SHADOW)
                     {
                         graphics.DrawEllipse(DefaultPen, SelectionRectangle);
                     }

@@ -13,6 +13,52 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
     [Serializable]
     public class ShapeComponent : Component
     {
+        /// <summary>
+        /// The component type names (Component.ComponentType holds the name as a string).
+        /// </summary>
+        public enum SHAPE_COMPONENT
+        {
+            ALARMLISTDISPLAY,
+            ALARMLOGDISPLAY,
+            BARCHART,
+            BITBUTTON,
+            BITCOMMAND,
+            CALENDAR,
+            CHARACTERINPUT,
+            DATALOGDISPLAY,
+            DIAMOND,
+            GOTOSCREENBUTTON,
+            GOTOSCREENCOMMAND,
+            GROUP,
+            HEXAGON,
+            KEYBUTTON,
+            KEYPAD,
+            LINECHART,
+            MESSAGEDISPLAY,
+            MESSAGESWITCHINGDISPLAY,
+            METER,
+            MULTIBUTTON,
+            MULTICOMMAND,
+            MULTISTATELAMP,
+            NUMERICALDISPLAY,
+            NUMERICALINPUT,
+            OCTAGON,
+            PENTAGON,
+            PICTUREDISPLAY,
+            PIECHART,
+            PILOTLAMP,
+            POTENTIOMETER,
+            PRINTBUTTON,
+            PRINTCOMMAND,
+            QRCODEDISPLAY,
+            SCRIPTCOMMAND,
+            TEXTCOMPONENT,
+            TIMER,
+            TRIANGLE,
+            WORDBUTTON,
+            WORDCOMMAND
+        }
+
         #region Members
 
         /// <summary>

@@ -53,7 +53,7 @@ namespace WindOINV3.PictureManager.Handlers
         {
             DialogFactory.Default.DialogType = WNVOI3Dialogs.BookDialog;
             m_BookDlg = (BookDialog)DialogFactory.Default.CreateDialog();
-            ResourceManagement.MultiLanguage.Default.UpdateStrings(m_BookDlg);
+            MultiLanguage.Default.UpdateStrings(m_BookDlg);
 
             SetToolTipText();
 

@@ -2401,8 +2401,8 @@ namespace WindOINV3.PictureManager.Handlers
                             if (lstCount >= 65535)
                             {
                                 string errMsg = XMLResourceManager.Default.GetMLString("WNV_PM_MAX_PIC_ERRMSG_50");
-                                string title = XMLResourceManager.Default.GetMLString("WNV_PM_TITLE_50");
-                                MessageBox.Show(PictureManagerDlg, errMsg, title, MessageBoxButtons.OK,
+                                string messageTitle = XMLResourceManager.Default.GetMLString("WNV_PM_TITLE_50");
+                                MessageBox.Show(PictureManagerDlg, errMsg, messageTitle, MessageBoxButtons.OK,
                                     MessageBoxIcon.Stop);
                                 break;
                             }

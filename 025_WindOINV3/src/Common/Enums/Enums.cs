@@ -195,6 +195,8 @@ namespace WindOINV3.Common.Enums
         /// chance, so do not switch on it together with the codes.
         /// </summary>
         public const int BACK100_RECT_INDENTATION = 4;
+        public const int Gradient = 14;
+        public const int VGradient = 15;
     }
     
     /// <summary>
