@@ -173,13 +173,13 @@ namespace CommonClasses.DataClasses
                 case EnumPLCTypes.FC5AE64T2T2Book:
                     plc = new PLCFC5ABook(plcType);
                     break;
-                case EnumPLCTypes.FC4A14:
-                case EnumPLCTypes.FC4A24:
-                case EnumPLCTypes.FC4A40:
-                case EnumPLCTypes.FC4A16:
+                case EnumPLCTypes.FT1A_X12:
+                case EnumPLCTypes.FT1A_X24:
+                case EnumPLCTypes.FT1A_X40:
+                case EnumPLCTypes.FT1A_X48:
                     plc = new PLCFT1A(plcType);
                     break;
-                case EnumPLCTypes.FT1A8:
+                case EnumPLCTypes.FT1A_TOUCH:
                     plc = new PLCFT1A(plcType);
                     break;
                 case EnumPLCTypes.FC5A50:
