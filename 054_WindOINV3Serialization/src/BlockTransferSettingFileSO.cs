@@ -297,7 +297,7 @@ namespace WindOINV3.Serialization
                 {
                     switch (t_RecipeChannelCDC.DataType)
                     {
-                        case eDataType.UNSIGNED_16BIT:
+                        case eDataType.E_DT_BIN16_PLUS:
                             {
                                 ushort t_Sixteenbitdata = 0;
                                 UnSixteenData.Add(t_Sixteenbitdata);
@@ -307,7 +307,7 @@ namespace WindOINV3.Serialization
                             }
                             break;
 
-                        case eDataType.SIGNED_16BIT:
+                        case eDataType.E_DT_BIN16_PLUSMINUS:
                             {
                                 short t_Sixteenbitdata = 0;
                                 nSSixteenData.Add(t_Sixteenbitdata);
@@ -315,7 +315,7 @@ namespace WindOINV3.Serialization
                             }
                             break;
 
-                        case eDataType.UNSIGNED_32BIT:
+                        case eDataType.E_DT_BIN32_PLUS:
                             {
                                 uint t_ThirtyTwobitdata = 0;
                                 UnThirtyTwoData.Add(t_ThirtyTwobitdata);
@@ -323,7 +323,7 @@ namespace WindOINV3.Serialization
                             }
                             break;
 
-                        case eDataType.SIGNED_32BIT:
+                        case eDataType.E_DT_BIN32_PLUSMINUS:
                             {
                                 int t_ThirtyTwobitdata = 0;
                                 iSThirtyTwoData.Add(t_ThirtyTwobitdata);
@@ -365,7 +365,7 @@ namespace WindOINV3.Serialization
                 {
                     switch (t_RecipeChannelCDC.DataType)
                     {
-                        case eDataType.UNSIGNED_16BIT:
+                        case eDataType.E_DT_BIN16_PLUS:
                             {
                                 ushort t_Sixteenbitdata = 0;
                                 UnSixteenData.Add(t_Sixteenbitdata);
@@ -376,7 +376,7 @@ namespace WindOINV3.Serialization
                             }
                             break;
 
-                        case eDataType.SIGNED_16BIT:
+                        case eDataType.E_DT_BIN16_PLUSMINUS:
                             {
                                 short t_Sixteenbitdata = 0;
                                 nSSixteenData.Add(t_Sixteenbitdata);
@@ -384,7 +384,7 @@ namespace WindOINV3.Serialization
                             }
                             break;
 
-                        case eDataType.UNSIGNED_32BIT:
+                        case eDataType.E_DT_BIN32_PLUS:
                             {
                                 uint t_ThirtyTwobitdata = 0;
                                 UnThirtyTwoData.Add(t_ThirtyTwobitdata);
@@ -392,7 +392,7 @@ namespace WindOINV3.Serialization
                             }
                             break;
 
-                        case eDataType.SIGNED_32BIT:
+                        case eDataType.E_DT_BIN32_PLUSMINUS:
                             {
                                 int t_ThirtyTwobitdata = 0;
                                 iSThirtyTwoData.Add(t_ThirtyTwobitdata);
@@ -437,19 +437,19 @@ namespace WindOINV3.Serialization
             {
                 switch (m_eDatatype)
                 {
-                    case eDataType.UNSIGNED_16BIT:
+                    case eDataType.E_DT_BIN16_PLUS:
                         br.Write(m_nUnSixteenData[i]);
                         break;
 
-                    case eDataType.SIGNED_16BIT:
+                    case eDataType.E_DT_BIN16_PLUSMINUS:
                         br.Write(m_nSSixteenData[i]);
                         break;
 
-                    case eDataType.UNSIGNED_32BIT:
+                    case eDataType.E_DT_BIN32_PLUS:
                         br.Write(m_iUnThirtyTwoData[i]);
                         break;
 
-                    case eDataType.SIGNED_32BIT:
+                    case eDataType.E_DT_BIN32_PLUSMINUS:
                         br.Write(m_iSThirtyTwoData[i]);
                         break;
 
@@ -474,7 +474,7 @@ namespace WindOINV3.Serialization
             // 16-bit channels with an odd device count get one extra zero short, so the data
             // always ends on a 4-byte boundary. Example: 3 devices give 6 bytes plus 2 bytes of
             // padding, 8 in total. 32-bit types are already aligned.
-            if (m_eDatatype == eDataType.UNSIGNED_16BIT || eDataType.SIGNED_16BIT == m_eDatatype || eDataType.E_DT_BCD4 == m_eDatatype)
+            if (m_eDatatype == eDataType.E_DT_BIN16_PLUS || eDataType.E_DT_BIN16_PLUSMINUS == m_eDatatype || eDataType.E_DT_BCD4 == m_eDatatype)
             {
                 short Flag = 0;
                 if (m_iNoofDevices % 2 > 0)
@@ -544,7 +544,7 @@ namespace WindOINV3.Serialization
             {
                 switch (m_eDatatype)
                 {
-                    case eDataType.UNSIGNED_16BIT:
+                    case eDataType.E_DT_BIN16_PLUS:
                         {
                             ushort t_Sixteenbitdata = 0;
                             UnSixteenData.Add(t_Sixteenbitdata);
@@ -552,7 +552,7 @@ namespace WindOINV3.Serialization
                         }
                         break;
 
-                    case eDataType.SIGNED_16BIT:
+                    case eDataType.E_DT_BIN16_PLUSMINUS:
                         {
                             short t_Sixteenbitdata = 0;
                             nSSixteenData.Add(t_Sixteenbitdata);
@@ -560,7 +560,7 @@ namespace WindOINV3.Serialization
                         }
                         break;
 
-                    case eDataType.UNSIGNED_32BIT:
+                    case eDataType.E_DT_BIN32_PLUS:
                         {
                             uint t_ThirtyTwobitdata = 0;
                             UnThirtyTwoData.Add(t_ThirtyTwobitdata);
@@ -568,7 +568,7 @@ namespace WindOINV3.Serialization
                         }
                         break;
 
-                    case eDataType.SIGNED_32BIT:
+                    case eDataType.E_DT_BIN32_PLUSMINUS:
                         {
                             int t_ThirtyTwobitdata = 0;
                             iSThirtyTwoData.Add(t_ThirtyTwobitdata);

@@ -101,19 +101,19 @@ namespace WindOINV3.Serialization
                 {
                     switch (a_RecipeChannelCDC.DataType)
                     {
-                        case eDataType.UNSIGNED_16BIT:
+                        case eDataType.E_DT_BIN16_PLUS:
                             a_RecipeChannelCDC.RecipeDataArr.Add(UnSixteenData[i].ToString());
                             break;
 
-                        case eDataType.SIGNED_16BIT:
+                        case eDataType.E_DT_BIN16_PLUSMINUS:
                             a_RecipeChannelCDC.RecipeDataArr.Add(nSSixteenData[i].ToString());
                             break;
 
-                        case eDataType.UNSIGNED_32BIT:
+                        case eDataType.E_DT_BIN32_PLUS:
                             a_RecipeChannelCDC.RecipeDataArr.Add(UnThirtyTwoData[i].ToString());
                             break;
 
-                        case eDataType.SIGNED_32BIT:
+                        case eDataType.E_DT_BIN32_PLUSMINUS:
                             a_RecipeChannelCDC.RecipeDataArr.Add(iSThirtyTwoData[i].ToString());
                             break;
 
@@ -140,21 +140,21 @@ namespace WindOINV3.Serialization
                 {
                     switch (a_RecipeChannelCDC.DataType)
                     {
-                        case eDataType.UNSIGNED_16BIT:
+                        case eDataType.E_DT_BIN16_PLUS:
                             // "X" prints the raw bit pattern. Example: a signed 16-bit -1 becomes
                             // "FFFF", which SetDataF2F parses back to -1.
                             a_RecipeChannelCDC.RecipeDataArr.Add(UnSixteenData[i].ToString("X"));
                             break;
 
-                        case eDataType.SIGNED_16BIT:
+                        case eDataType.E_DT_BIN16_PLUSMINUS:
                             a_RecipeChannelCDC.RecipeDataArr.Add(nSSixteenData[i].ToString("X"));
                             break;
 
-                        case eDataType.UNSIGNED_32BIT:
+                        case eDataType.E_DT_BIN32_PLUS:
                             a_RecipeChannelCDC.RecipeDataArr.Add(UnThirtyTwoData[i].ToString("X"));
                             break;
 
-                        case eDataType.SIGNED_32BIT:
+                        case eDataType.E_DT_BIN32_PLUSMINUS:
                             a_RecipeChannelCDC.RecipeDataArr.Add(iSThirtyTwoData[i].ToString("X"));
                             break;
 
