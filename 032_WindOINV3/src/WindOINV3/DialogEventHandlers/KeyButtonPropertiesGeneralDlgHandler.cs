@@ -51,7 +51,7 @@ namespace WindOINV3.DialogEventHandlers
 		    #endregion Class Variables
 		
 		    #region Properties
-		    private int currentLanguageID = (int)ml_LANGUAGE_ID.WNV_ML_LANG_JAPANESE;
+		    private int currentLanguageID = (int)KeyButtonLanguageType.Japanese;
 		
 		    public int CurrentLanguageID
 		    {
@@ -97,7 +97,7 @@ namespace WindOINV3.DialogEventHandlers
 		    {  
 			      selectedComponent = (PartObjectComponent)component;
 			      entityID = selectedComponent.EntityID;
-			      os = selectedComponent.LayerOrder;
+			      layerOrderFrontBack = selectedComponent.LayerOrder;
 			
 			      // Edits go to a clone, and the component's data is replaced only on OK, so
 			      // Cancel leaves the original untouched.
@@ -305,8 +305,8 @@ namespace WindOINV3.DialogEventHandlers
 
 			      SetCurrentModeOnUI();
 
-            ((IPAddressControl)keyButtonPropertiesGeneralTabPage.destIPAddressBox).Text = KeyButtonCDC_LocalCopy.DestIPAddress;
-            ((IPAddressControl)keyButtonPropertiesGeneralTabPage.srcIPAddressBx).Text = KeyButtonCDC_LocalCopy.SrcIPAddress;
+            ((GartaVan.Controls.IPAddressControlLib.IPAddressControl)keyButtonPropertiesGeneralTabPage.destIPAddressBox).Text = KeyButtonCDC_LocalCopy.DestIPAddress;
+            ((GartaVan.Controls.IPAddressControlLib.IPAddressControl)keyButtonPropertiesGeneralTabPage.srcIPAddressBx).Text = KeyButtonCDC_LocalCopy.SrcIPAddress;
 		    }
 		
 		
@@ -477,7 +477,7 @@ namespace WindOINV3.DialogEventHandlers
 			      SlaveNo.Value = 0;
 		    }
 
-		    private void SetDefaultValueToEthernet(ref IntegerInput externalDeviceID, ref IPAddressControl IPAddressBox, ref IntegerInput portInterger)
+		    private void SetDefaultValueToEthernet(ref IntegerInput externalDeviceID, ref GartaVan.Controls.IPAddressControlLib.IPAddressControl IPAddressBox, ref IntegerInput portInterger)
       {
               if (MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsControlDeviceEnabled())
               {
@@ -1264,19 +1264,19 @@ namespace WindOINV3.DialogEventHandlers
 		    {
 			      switch (KeyButtonCDC_LocalCopy.KeyButtonLanguageType)
 			      {
-				        case (byte)ml_LANGUAGE_ID.WNV_ML_LANG_JAPANESE:
+				        case (byte)KeyButtonLanguageType.Japanese:
 					          keyButtonPropertiesGeneralTabPage.languageCmbBx.SelectedItem = languageJapanese;
 					          break;
-				        case (byte)ml_LANGUAGE_ID.WNV_ML_LANG_ENGLISH:
+				        case (byte)KeyButtonLanguageType.European:
 					          keyButtonPropertiesGeneralTabPage.languageCmbBx.SelectedItem = languageEuropean;
 					          break;
-                case (byte)ml_LANGUAGE_ID.WNV_ML_LANG_CENTRALEUROPEAN:
+                case (byte)KeyButtonLanguageType.Centraleuropean:
                     keyButtonPropertiesGeneralTabPage.languageCmbBx.SelectedItem = languageCentral_European;
                     break;
-                case (byte)ml_LANGUAGE_ID.WNV_ML_LANG_BALTIC:
+                case (byte)KeyButtonLanguageType.Baltic:
                     keyButtonPropertiesGeneralTabPage.languageCmbBx.SelectedItem = languageBaltic;
                     break;
-                case (byte)ml_LANGUAGE_ID.WNV_ML_LANG_CYRILLIC:
+                case (byte)KeyButtonLanguageType.Cyrillic:
                     keyButtonPropertiesGeneralTabPage.languageCmbBx.SelectedItem = languageCyrillic;
                     break;
 				        default:
@@ -1288,15 +1288,15 @@ namespace WindOINV3.DialogEventHandlers
 		    {
 			      string str = keyButtonPropertiesGeneralTabPage.languageCmbBx.SelectedItem.ToString();
 			      if (str.Equals(languageJapanese))
-				        KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)ml_LANGUAGE_ID.WNV_ML_LANG_JAPANESE;
+				        KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)KeyButtonLanguageType.Japanese;
 			      else if (str.Equals(languageEuropean))
-				        KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)ml_LANGUAGE_ID.WNV_ML_LANG_ENGLISH;
+				        KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)KeyButtonLanguageType.European;
             else if (str.Equals(languageCentral_European))
-                KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)ml_LANGUAGE_ID.WNV_ML_LANG_CENTRALEUROPEAN;
+                KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)KeyButtonLanguageType.Centraleuropean;
             else if (str.Equals(languageBaltic))
-                KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)ml_LANGUAGE_ID.WNV_ML_LANG_BALTIC;
+                KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)KeyButtonLanguageType.Baltic;
             else if (str.Equals(languageCyrillic))
-                KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)ml_LANGUAGE_ID.WNV_ML_LANG_CYRILLIC;
+                KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)KeyButtonLanguageType.Cyrillic;
 		    }
 		    #endregion
 		
@@ -1864,7 +1864,7 @@ namespace WindOINV3.DialogEventHandlers
 						              // a start of (10,20) and an end of (110,60) give 100 by 40.
 						              selectedComponent.Width = KeyButtonCDC_LocalCopy.ptEnd.X - KeyButtonCDC_LocalCopy.ptStart.X;
 						              selectedComponent.Height = KeyButtonCDC_LocalCopy.ptEnd.Y - KeyButtonCDC_LocalCopy.ptStart.Y;
-						              selectedComponent.LayerOrder = os;
+						              selectedComponent.LayerOrder = layerOrderFrontBack;
 						
 						              SetSelectedLanguageInCDC();
 						
