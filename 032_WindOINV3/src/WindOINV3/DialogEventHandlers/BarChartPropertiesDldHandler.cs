@@ -18,7 +18,6 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindOINV3.ProjectDB;
 using WindOINV3.CDC;
 using static DevComponents.DotNetBar.TabStrip;
-using TextBox = WindOINV3.ProjectDB.TextBox;
 
 namespace WindOINV3.DialogEventHandlers
 {
@@ -88,7 +87,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 selectedComponent = (Data.DataObjects.PartObjectComponent)component;
                 entityID = selectedComponent.EntityID;
-                os = selectedComponent.LayerOrder;
+                layerOrderFrontBack = selectedComponent.LayerOrder;
 
                 // The dialog edits a clone, so the part's own data stays unchanged until it is
                 // committed. initialPartLabelCDC holds a second snapshot to compare against, and

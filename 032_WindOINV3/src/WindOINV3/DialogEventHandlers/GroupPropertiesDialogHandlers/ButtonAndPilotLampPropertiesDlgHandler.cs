@@ -5,6 +5,7 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.Factory;
 using WindOINV3.Common.MultiOIType;
+using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.DialogManager;
 using WindOINV3.PictureManager;
@@ -136,7 +137,7 @@ namespace WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers
 
 		// The merged layer order must be stored before InitOptionTab, which reads it to set up the
 		// front layer control.
-		this.os = this.layerOrder;
+		this.layerOrderFrontBack = this.layerOrder;
 		this.InitOptionTab();
 
 	    // The security tab is added only when security functions are on, and before the strings
