@@ -10,6 +10,12 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using WindLDR.TagManager;
+using System.Drawing;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.CommonInterfaces.ScreenEntityManager;
+using WindLDR.DataClasses;
+using WindLDR.Globals.WindLDROptions;
+using WindLDR.ScreenEntityManager;
 using Xunit;
 
 namespace WindLDR.Tests
@@ -153,6 +159,114 @@ namespace WindLDR.Tests
                 Assert.Equal(type, HelperFunctions.GetDataType(HelperFunctions.SelectDataType(type)));
             }
             Assert.Equal(EnumDataTypes.Double, HelperFunctions.GetDataType("(D)"));
+        }
+
+        private static IScreenManager NewLadderScreen(TagProvider tags, Ladder ladder)
+        {
+            IScreenManager screens = new ScreenManager(tags);
+            // Rung comments are drawn through the Windows rich edit library, which Mono lacks.
+            var preferences = WindLDROptionsData.LadderPreferences;
+            bool showComments = preferences.CanDisplayRungComment;
+            preferences.CanDisplayRungComment = false;
+            try
+            {
+                using (var bitmap = new Bitmap(400, 300))
+                using (var graphics = Graphics.FromImage(bitmap))
+                {
+                    screens.AddMainScreen(-1, graphics, new Rectangle(0, 0, 400, 300), ladder);
+                }
+            }
+            finally
+            {
+                preferences.CanDisplayRungComment = showComments;
+            }
+            // The main form hands these in; the screen manager calls them after each edit.
+            screens.DelegateEnableUndoMenuItem = () => { };
+            screens.DelegateSelectCoil = (programID, rungIndex, position) => { };
+            screens.CreateNewUndoAndRedoStack(-1);
+            return screens;
+        }
+
+        private static void PlaceInstruction(IScreenManager screens, Ladder ladder, int rungIndex, int cursorType, string operand)
+        {
+            // The cursor is on the rung, as the ladder page puts it before an instruction is placed.
+            ladder.CurrentRungIndex = rungIndex;
+            Point screenPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(ladder, rungIndex, new Point(0, 0));
+            var operands = new List<OperandStruct> { new OperandStruct(EnumOperandFieldType.TagName, false, operand) };
+            screens.AddRungElement(-1, screenPoint, GlobalFunctions.GetCoilTypeFromCursorID(cursorType), operands, EnumDataTypes.NoDataType, false);
+        }
+
+        [Fact]
+        public void Rung_CutAndPasted_LeavesItsPlaceAndComesBackWithItsInstruction()
+        {
+            UseTestPLC();
+            var tags = new TagProvider();
+            tags.AddSymbolTable(new SymbolTable(-1));
+            var ladder = new Ladder();
+            IScreenManager screens = NewLadderScreen(tags, ladder);
+            screens.InsertRung(-1);
+            PlaceInstruction(screens, ladder, 0, CursorTypes.OUT, "M0010");
+            int rungs = ladder.GetRungCount();
+
+            // A rung selected as the ladder page selects it (rung header clicked), then cut.
+            ladder.IsSelectionRungList = true;
+            ladder.SelectedStartRungIndex = 0;
+            ladder.SelectedEndRungIndex = 0;
+            screens.PerformCutCopyPaste(-1, 9006, false, 0);
+            Assert.Equal(rungs - 1, ladder.GetRungCount());
+            Assert.DoesNotContain("M0010", Operands(ladder));
+
+            // Pasted back at the cursor, the first rung again.
+            ladder.IsSelectionRungList = false;
+            screens.PerformCutCopyPaste(-1, 9008, false, 0);
+            Assert.Equal(rungs, ladder.GetRungCount());
+            Assert.Equal("M0010", ladder.GetRung(0).GetRungElement(2).GetOperand(0).AllocationNumber);
+        }
+
+        private static List<string> Operands(Ladder ladder)
+        {
+            var operands = new List<string>();
+            for (int rung = 0; rung < ladder.GetRungCount(); rung++)
+            {
+                for (int element = 0; element < ladder.GetRung(rung).GetRungElementCount(); element++)
+                {
+                    foreach (OperandStruct operand in ladder.GetRung(rung).GetRungElement(element).GetOperandList())
+                    {
+                        operands.Add(operand.AllocationNumber);
+                    }
+                }
+            }
+            return operands;
+        }
+
+        [Fact]
+        public void CrossReference_ListsTheRungsWhereADeviceIsUsed()
+        {
+            UseTestPLC();
+            var tags = new TagProvider();
+            var symbols = new SymbolTable(-1);
+            tags.AddSymbolTable(symbols);
+            var ladder = new Ladder();
+            IScreenManager screens = NewLadderScreen(tags, ladder);
+            screens.InsertRung(-1);
+            screens.InsertRung(-1);
+            screens.InsertRung(-1);
+            PlaceInstruction(screens, ladder, 0, CursorTypes.LOD, "M0010");
+            PlaceInstruction(screens, ladder, 1, CursorTypes.LOD, "M0020");
+            PlaceInstruction(screens, ladder, 2, CursorTypes.LOD, "M0010");
+
+            var crossReference = new WindLDR.DataClasses.Online.CrossReference();
+            crossReference.ProcessSymbol(ladder, symbols);
+
+            var rungsOfM0010 = new List<int>();
+            foreach (ICrossReferenceData use in crossReference.GetCrossReferenceData.SearchTagName("M0010"))
+            {
+                Assert.Equal("M0010", use.SymbolName);
+                rungsOfM0010.Add(use.RungIndex);
+            }
+            // Rungs are listed from 1.
+            Assert.Equal(new[] { 1, 3 }, rungsOfM0010);
+            Assert.Empty(crossReference.GetCrossReferenceData.SearchTagName("M0030"));
         }
     }
 }
