@@ -15,8 +15,6 @@ using Train;
 using TCE;
 using TCE.ICore.Data;
 using TCE.ICore.Interfaces;
-using TCECommonStructures.Operands;
-using TCESerialization;
 using WindLDR.CommentsTrain_Swig;
 using WindLDR.CommonClasses;
 using WindLDR.CommonClasses.Dialogs.BatchDLInformation;
@@ -243,7 +241,7 @@ namespace WINDLDR
                 // Data that is not a Device is ignored.
                 if (data is TCE.ICore.Data.Device)
                 {
-                    IDevice_CrossREF not2 = (IDevice_CrossREF)ConvertToIComSerialize_CrossREF(data);
+                    IDevice not2 = (IDevice)data;
 
                     // Allocation numbers starting with "U", and invalid ones, are ignored. Only
                     // the rest are normalised and added to the symbol table.

@@ -438,16 +438,17 @@ namespace TCE
         #region Devices and cross references
 
         /// <summary>
-        /// A device changed in another program (a Device that travelled through ICom).
+        /// A device changed in another program (a Device that travelled through ICom); with resend,
+        /// the other screens are told of the change too.
         /// </summary>
-        public void UpdateDevice(IComSerialize data)
+        public void UpdateDevice(IComSerialize data, bool resend = false)
         {
             IDevice device = data as IDevice;
             if (device == null)
             {
                 return;
             }
-            docMgr.UpdateDevice(device, false);
+            docMgr.UpdateDevice(device, resend);
             RefreshView();
         }
 
