@@ -25,7 +25,7 @@ using GartaVan.MQTT.DataClasses;
 using WindOINV3.CDC;
 using WindOINV3.Common.CDC;
 using WindOINV3.TriggerConditionManager;
-using WindOINV3.TriggerConditionManager.RegCondtnOccuranceData;
+using static WindOINV3.TriggerConditionManager.RegCondtnOccuranceData;
 
 using WindOINV4.TagManager;
 
@@ -452,8 +452,8 @@ namespace WindOINV3
             ScriptManager.ScriptInterfaces.IScriptCode importScriptCode;
             importScriptCode = c_Script.ScriptCode;
             ret = WindLDR.ScriptManager.ScriptHandler.Instance.Compile(c_Script.ScriptData,
-                                                                                  ConfigManager.Instance.GetDataType(c_Script.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.LAUNCHER_TOUCH),
-                                                                                                                               ScriptLauncher.LAUNCHER_TOUCH,
+                                                                                  ConfigManager.Instance.GetDataType(c_Script.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.WNV),
+                                                                                                                               ScriptLauncher.WNV,
                                                                                                                               ref importScriptCode,
                                                                                                                             false,
                                                                                                                                    out strConsolidatedError);

@@ -20,6 +20,7 @@ using WindOINV3.Common.Factory;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.DialogManager;
 using WindOINV3.DialogManager.UserControls.Chart;
+using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Data;
 using DevComponents.Editors.DateTimeAdv;
@@ -136,7 +137,7 @@ namespace WindOINV3.DialogEventHandlers
                     // A group component gets its layer order from GetLayerForGroup, while a single
                     // part uses its own LayerOrder.
                     selectedComponent = (ShapeComponent)((GroupComponent)component);
-                    os = GetLayerForGroup(component);
+                    layerOrderFrontBack = GetLayerForGroup(component);
                     isComplexComponent = true;
                     // A group is always treated as standard-only; a single part asks the screen
                     // manager, and only when the active screen has a selection list with at least
@@ -159,7 +160,7 @@ namespace WindOINV3.DialogEventHandlers
                     // Anything that is not a group must be a PartObjectComponent, or the cast
                     // throws and is caught below.
                     selectedComponent = (PartObjectComponent)component;
-                    os = selectedComponent.LayerOrder;
+                    layerOrderFrontBack = selectedComponent.LayerOrder;
                 }
 
                 entityID = selectedComponent.EntityID;

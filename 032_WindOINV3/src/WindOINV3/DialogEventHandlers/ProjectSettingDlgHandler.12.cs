@@ -11,8 +11,7 @@ using WindOINV3.CDC;
 using WindOINV3.TriggerConditionManager;
 using System.Diagnostics;
 using System.Linq;
-using ProjectSettingConstants = WindOINV3.Common.CommonInterface.UserCommunicationConstant.ProjectSettingConstants;
-using CommandList = WindOINV3.CDC.Command.CommandList;
+using ProjectSettingConstants = WindOINV3.Common.ProjectSettingConstants;
 using WindOINV3.ProjectDB;
 using WindOINV3.Drawing;
 using WindOINV3.Common.MultiOIType;
@@ -82,12 +81,12 @@ namespace WindOINV3.DialogEventHandlers
                 if (((ButtonX)sender).Name.Contains("UserCommand"))
                 {
                     CommandListUpdate
-                        (ProjectSettingConstants.UpdateMode.Update);
+                        (ProjectSettingConstants.UpdateMode.MODIFY);
                 }
                 else
                 {
                     DataListUpdate
-                        (ProjectSettingConstants.UpdateMode.Update);
+                        (ProjectSettingConstants.UpdateMode.MODIFY);
                 }
             }
             catch (Exception ex)
@@ -107,12 +106,12 @@ namespace WindOINV3.DialogEventHandlers
                 if (((ButtonX)sender).Name.Contains("UserCommand"))
                 {
                     CommandListUpdate
-                        (ProjectSettingConstants.UpdateMode.Duplicate);
+                        (ProjectSettingConstants.UpdateMode.DUPLICATE);
                 }
                 else
                 {
                     DataListUpdate
-                        (ProjectSettingConstants.UpdateMode.Duplicate);
+                        (ProjectSettingConstants.UpdateMode.DUPLICATE);
                 }
             }
             catch (Exception ex)
@@ -230,7 +229,7 @@ namespace WindOINV3.DialogEventHandlers
                     if ((updateMode ==
                         ProjectSettingConstants.UpdateMode.Add)
                         || (updateMode ==
-                        ProjectSettingConstants.UpdateMode.Update))
+                        ProjectSettingConstants.UpdateMode.MODIFY))
                     {
                         CommandSettingsDlgHandler commandSettingsDlgHandler
                             = new CommandSettingsDlgHandler(entityCommand,
@@ -262,7 +261,7 @@ namespace WindOINV3.DialogEventHandlers
                                     projectSettingDialog.chkTXDRXD, ref nSelectedIndex);
                             }
 
-                            if (isSuccess && updateMode == ProjectSettingConstants.UpdateMode.Update)
+                            if (isSuccess && updateMode == ProjectSettingConstants.UpdateMode.MODIFY)
                             {
                                 //Update Dataitem list
                                 projectSettingDialog.listViewUserCommandList.Items.RemoveAt(selectCommandIndex);
@@ -283,7 +282,7 @@ namespace WindOINV3.DialogEventHandlers
                                 WNVManager.Default.UpdateRowNoForListView(projectSettingDialog.listViewUserCommandList, Math.Min(selectCommandIndex, listItemCount));
                             }
                             else if (!WNVManager.Default.IsProtocolInchingUsed(protocolCDCTemp.InchingUse)
-                                || updateMode == ProjectSettingConstants.UpdateMode.Update)
+                                || updateMode == ProjectSettingConstants.UpdateMode.MODIFY)
                             {
                                 WNVManager.Default.UpdateUserCommandListByRow(projectSettingDialog.
                                     listViewUserCommandList, commandSettingsDlgHandler.ResultCommandCDC, nSelectedIndex, updateMode, protocolCDCTemp.InchingUse);
@@ -294,7 +293,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
 
                     }
-                    else if (updateMode == ProjectSettingConstants.UpdateMode.Duplicate)
+                    else if (updateMode == ProjectSettingConstants.UpdateMode.DUPLICATE)
                     {
                         //Add a new command to list
                         WNVManager.Default.AddToProtocolCommandList(protocolCDCTemp, entityCommand, projectSettingDialog.chkInching,
@@ -633,7 +632,7 @@ namespace WindOINV3.DialogEventHandlers
             if (protocolCDCTemp != null)
             {
                 ProtocolCDC workingProtocol=null;
-                if (mode == ProjectSettingConstants.UpdateMode.Duplicate)
+                if (mode == ProjectSettingConstants.UpdateMode.DUPLICATE)
                 {
                     if (WNVManager.Default.IsValidUserProtocol(protocolCDCTemp, true, ref currentInvalidIndex,
                         ref currentInvalidCommandIndex))
@@ -666,7 +665,7 @@ namespace WindOINV3.DialogEventHandlers
                         projectSettingDialog.btnCopyUserProtocol.Focus();
                     }
                 }
-                else if (mode == ProjectSettingConstants.UpdateMode.Update)
+                else if (mode == ProjectSettingConstants.UpdateMode.MODIFY)
                 {
                     workingProtocol = protocolCDCTemp.Clone() as ProtocolCDC;
                     workingProtocol.ProtocolName =
@@ -722,7 +721,7 @@ namespace WindOINV3.DialogEventHandlers
                     projectSettingDialog.btnCopyUserProtocol.Enabled = false;
                 }
 
-                if (isNeedToReset && mode != ProjectSettingConstants.UpdateMode.Duplicate)
+                if (isNeedToReset && mode != ProjectSettingConstants.UpdateMode.DUPLICATE)
                 {
                     PopulateProtocolListControl(false);
                     SetUserCommunicationProtolSelect(selectedIndex);
@@ -759,7 +758,7 @@ namespace WindOINV3.DialogEventHandlers
             try
             {
                 // update the protocol data without reset protocol list control  
-                UpdateProtocolData(ProjectSettingConstants.UpdateMode.Duplicate);
+                UpdateProtocolData(ProjectSettingConstants.UpdateMode.DUPLICATE);
             }
             catch (Exception ex)
             {

@@ -7,6 +7,7 @@ using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
+using WindOINV3.Common;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.ProjectDB;
@@ -503,7 +504,7 @@ namespace WindOINV3.DialogEventHandlers
                 int disCmdCount = userCommDisplayList.Count;
                 for (int i = 0; i < disCmdCount; i++)
                 {
-                    WNVManager.Default.UpdateUserCommandListByRow(this.projectSettingDialog.listViewUserCommandList, userCommDisplayList[i], i, ProjectSettingConstants.UpdateMode.ADD, gCompletedUserCommCDC.InchingUse, false, false);
+                    WNVManager.Default.UpdateUserCommandListByRow(this.projectSettingDialog.listViewUserCommandList, userCommDisplayList[i], i, ProjectSettingConstants.UpdateMode.Add, gCompletedUserCommCDC.InchingUse, false, false);
                 }
 
                 if (this.projectSettingDialog.listViewUserCommandList.Items.Count > 0 & isNeedToFocus)
@@ -578,7 +579,7 @@ namespace WindOINV3.DialogEventHandlers
                         int dataCount = selectedCommand.arrDataSettingCDC.Count;
                         for (int i = 0; i < dataCount; i++)
                         {
-                            WNVManager.Default.UpdateUserDataListByRow(this.projectSettingDialog.listViewDataList, selectedCommand.arrDataSettingCDC[i], i, ProjectSettingConstants.UpdateMode.ADD, true);
+                            WNVManager.Default.UpdateUserDataListByRow(this.projectSettingDialog.listViewDataList, selectedCommand.arrDataSettingCDC[i], i, ProjectSettingConstants.UpdateMode.Add, true);
                         }
                     }
                 }
@@ -606,7 +607,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                this.DataListUpdate(ProjectSettingConstants.UpdateMode.EDIT);
+                this.DataListUpdate(ProjectSettingConstants.UpdateMode.Edit);
             }
             catch (Exception exception)
             {
@@ -646,7 +647,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                this.CommandListUpdate(ProjectSettingConstants.UpdateMode.EDIT);
+                this.CommandListUpdate(ProjectSettingConstants.UpdateMode.Edit);
             }
             catch (Exception exception)
             {
