@@ -66,6 +66,8 @@ namespace WindLDR.Tests
             WriteConfigurationData("Instructions", "Icon.xml",
                 "<DSIconList><Icon><IconId>1</IconId><IconName>Basic.ico</IconName></Icon><Icon><IconId>2</IconId><IconName>Move.ico</IconName></Icon></DSIconList>");
 
+            // Another test may have loaded this PLC's list already: start from an empty cache.
+            ConfigurationManager.Instance.ResetInstructionDataForLanguageChange();
             InstructionList list = ConfigurationManager.Instance.GetInstructionsList(GlobalFunctions.CurrentPLC);
 
             // Only the PLC's own instructions, in the order its file lists them, each with its
