@@ -164,6 +164,8 @@ namespace FBDPropertySheetManager
             propertySheet.DelUpdateSpecialInstructionRung += new PropertySheetBase.delUpdateSpecialInstructionRung(UpdateSpecialFunctionBlock);
             propertySheet.AfterPropertyUpdationCompleted += propertySheetEditor_AfterPropertyUpdationCompleted;
             propertySheet.OnDrawingEntityUpdation += propertyCollection_OnDrawingEntityUpdation;
+            propertySheet.CreateProperties();
+            propertySheet.SetPropertyDefValuesAndControls();
             propertyCollection = propertySheet;
             return (FBDPropertyGridItem)propertySheet.PropertyInfo;
         }

@@ -136,6 +136,12 @@ namespace PropertySheetManager
                 case (int)EnumCursorType.PID_RESET:
                 case (int)EnumCursorType.PID_RETURN:
                 case (int)EnumCursorType.PID_HOME_POSITION_RETURN:
+                case CursorTypes.LOD:
+                case CursorTypes.LODN:
+                case CursorTypes.OUT:
+                case CursorTypes.OUTN:
+                case CursorTypes.SET:
+                case CursorTypes.RST:
                     {
                         // Instructions with one operand, or none, use the single-input sheet.
                         propertySheetBase = new SingleInputProperty(element, tagManagerProvider, symbolTable);
@@ -143,9 +149,6 @@ namespace PropertySheetManager
                     }
                 case (int)EnumCursorType.LD:
                 case (int)EnumCursorType.LDI:
-                case CursorTypes.OUT:
-                case CursorTypes.SET:
-                case CursorTypes.RST:
                 case (int)EnumCursorType.AND:
                 case (int)EnumCursorType.ANI:
                 case (int)EnumCursorType.OR:
@@ -196,9 +199,31 @@ namespace PropertySheetManager
                 case (int)EnumCursorType.NORN:
                 case (int)EnumCursorType.NANDL:
                 case (int)EnumCursorType.NORL:
-                case CursorTypes.ADD:
-                case CursorTypes.SUB:
                 case (int)EnumCursorType.PMML:
+                case CursorTypes.SFR:
+                case CursorTypes.SFRN:
+                case CursorTypes.TML:
+                case CursorTypes.TIM:
+                case CursorTypes.TMH:
+                case CursorTypes.TMS:
+                case CursorTypes.TMLO:
+                case CursorTypes.TIMO:
+                case CursorTypes.TMHO:
+                case CursorTypes.TMSO:
+                case CursorTypes.CNT:
+                case CursorTypes.CDP:
+                case CursorTypes.CUD:
+                case CursorTypes.CNTD:
+                case CursorTypes.CDPD:
+                case CursorTypes.CUDD:
+                case CursorTypes.CC_E:
+                case CursorTypes.CC_G:
+                case CursorTypes.DC_E:
+                case CursorTypes.DC_G:
+                case CursorTypes.TC_E:
+                case CursorTypes.TC_G:
+                case CursorTypes.MOV:
+                case CursorTypes.MOVN:
                     {
                         // Instructions with two operands use the two-input sheet.
                         propertySheetBase = new TwoInputPropertySheet(element, tagManagerProvider, symbolTable);
@@ -248,6 +273,15 @@ namespace PropertySheetManager
                 case (int)EnumCursorType.MTTIM_A:
                 case CursorTypes.PING:
                 case (int)EnumCursorType.MAIL:
+                case CursorTypes.ADD:
+                case CursorTypes.SUB:
+                case CursorTypes.MUL:
+                case CursorTypes.DIV:
+                case CursorTypes.INC:
+                case CursorTypes.DEC:
+                case CursorTypes.ANDW:
+                case CursorTypes.ORW:
+                case CursorTypes.XORW:
                     {
                         // PING and MAIL share the three-input sheet, and the ellipsis editor later
                         // opens their own dialogs for the first operand.
@@ -371,6 +405,8 @@ namespace PropertySheetManager
             propertySheetBase.AfterPropertyUpdationCompleted += propertySheetEditor_AfterPropertyUpdationCompleted;
             propertySheetBase.DelUpdateSpecialInstructionRung += new PropertySheetBase.delUpdateSpecialInstructionRung(UpdateSpecialInstructionRung);
             propertySheetBase.UpdateRungElementForPropertySheet += propertyCollection_UpdateRungElementForPropertySheet;
+            propertySheetBase.CreateProperties();
+            propertySheetBase.SetPropertyDefValuesAndControls();
 
             // The grid item is taken from the sheet, and the cast assumes every sheet built above
             // exposes an LDRPropertyGridItem.
