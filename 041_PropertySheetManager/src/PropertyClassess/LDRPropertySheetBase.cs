@@ -181,6 +181,11 @@ namespace PropertySheetManager.PropertyClassess
 				// The dropdown key is the first name the configuration returns for the cursor ID;
 				// the value is stored as a coil type, not a cursor ID.
 				propertyInfo.Instrutions.Add(instructionName[0].ToString(), GlobalFunctions.GetCoilTypeFromCursorID(num));
+				// The current instruction's entry is the Type the sheet shows and propertyInfo_SetValue reads.
+				if (num == commandID)
+				{
+					mapPropertyValue[InstType] = instructionName[0].ToString();
+				}
 			}
 		}
 
