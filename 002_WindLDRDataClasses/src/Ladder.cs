@@ -42,6 +42,7 @@ namespace WindLDR.DataClasses
         private IEmails emails = new Emails();
         private List<IEmbededDataBlock> listOfCopiedEmbededDataBlocks = new List<IEmbededDataBlock>();
         private IExpansionModulesInfo expansionModulesInfo = new ExpansionModulesInfo();
+        private IFC6AExpansionModulesInfo fc6AExpansionModulesInfo;
         private ITextTable textList = new TextTable();
         private BackupLadder onlineEditBackup = null;
         private BackupLadder onlineTestBackup = null;
@@ -1852,6 +1853,26 @@ namespace WindLDR.DataClasses
             set
             {
                 this.expansionModulesInfo = value;
+            }
+        }
+
+        /// <summary>
+        /// The FC6A module configuration; set to null to clear it, after which a configuration of
+        /// the CPU alone is made on the next read.
+        /// </summary>
+        public IFC6AExpansionModulesInfo FC6AExpansionModulesInfo
+        {
+            get
+            {
+                if (this.fc6AExpansionModulesInfo == null)
+                {
+                    this.fc6AExpansionModulesInfo = new FC6AExpansionModulesInfo();
+                }
+                return this.fc6AExpansionModulesInfo;
+            }
+            set
+            {
+                this.fc6AExpansionModulesInfo = value;
             }
         }
         #endregion public properties

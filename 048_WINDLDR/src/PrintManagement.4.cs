@@ -265,7 +265,7 @@ namespace WINDLDR
             // The maximum margins are used so every page of every section has the same printable
             // frame.
             var actualMargins = CalculateActualMargins(new Margins(LEFT_OFFSET,
-                RIGHT_OFFSET, TOP_OFFSET, BOTTOM_OFFSET), calculateUsingMaximum: true);
+                RIGHT_OFFSET, TOP_OFFSET, BOTTOM_OFFSET), true);
 
             try
             {
@@ -358,7 +358,7 @@ namespace WINDLDR
             int statusCounter = (!pageCount.Equals(1)) ? 1 : 0;
 
             var actualMargins = CalculateActualMargins(new Margins(LEFT_OFFSET,
-                RIGHT_OFFSET, TOP_OFFSET, BOTTOM_OFFSET), calculateUsingMaximum: true);
+                RIGHT_OFFSET, TOP_OFFSET, BOTTOM_OFFSET), true);
 
             int pageTopMargin = completePageArea.Top + TOP_OFFSET;
             int printAreaHeight = completePageArea.Bottom - BOTTOM_OFFSET - pageTopMargin;
@@ -547,7 +547,7 @@ namespace WINDLDR
             int statusCounter = (!pageCount.Equals(1)) ? 1 : 0;
 
             Margins actualMargins = CalculateActualMargins(new Margins(LEFT_OFFSET,
-                RIGHT_OFFSET, TOP_OFFSET, BOTTOM_OFFSET), calculateUsingMaximum: true);
+                RIGHT_OFFSET, TOP_OFFSET, BOTTOM_OFFSET), true);
 
             int pageTopMargin = completePageArea.Top + TOP_OFFSET;
             int printAreaHeight = completePageArea.Bottom - BOTTOM_OFFSET - pageTopMargin;
@@ -664,7 +664,7 @@ namespace WINDLDR
             Font pgmFont = new Font("Courier New", FONT_SIZE);
 
             Margins actualMargins = CalculateActualMargins(new Margins(LEFT_OFFSET,
-                RIGHT_OFFSET, TOP_OFFSET, BOTTOM_OFFSET), calculateUsingMaximum: true);
+                RIGHT_OFFSET, TOP_OFFSET, BOTTOM_OFFSET), true);
 
             try
             {

@@ -4,7 +4,6 @@ using DevComponents.DotNetBar;
 using System.ComponentModel;
 using DevComponents.DotNetBar.Rendering;
 using WindLDR.Globals.ResourceManagement;
-using FC6AConfigurationModes = TCPServerArgumentParser.FC6AConfigurationModes;
 using System.Collections.Generic;
 using DialogManager;
 using CrossReference;

@@ -40,6 +40,8 @@ namespace WindLDR.CommonInterfaces.RungManagement
 
         IExpansionModulesInfo ExpansionModulesInfo { get; set; }
 
+        IFC6AExpansionModulesInfo FC6AExpansionModulesInfo { get; set; }
+
         int PartProtectedRung { get; set; }
 
         void CalculatePartProtectAddress();
