@@ -2,7 +2,6 @@ namespace WINDLDR
 {
     using CommonClasses;
     using DevComponents.DotNetBar;
-    using PLCCommunication;
     using System;
     using System.Drawing;
     using System.Linq;
@@ -16,13 +15,9 @@ namespace WINDLDR
     using WindLDR.DataClasses.Online;
     using WindLDR.DataClasses.PLCs;
     using WindLDR.Globals;
-    using WindLDR.Globals.Constants.ProjectSettings;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
-    using WindLDR.Globals.OtherApplications;
     using WindLDR.Globals.ResourceManagement;
-    using WindLDR.Serialization.Else;
-    using WindLDR.Serialization.Else.Elements;
 
     /// <summary>
     /// An ExpansionModuleEditorClass is for Expansion Modules Editor.

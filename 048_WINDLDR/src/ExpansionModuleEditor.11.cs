@@ -6,9 +6,7 @@ using WindLDR.CommonInterfaces;
 using System.Diagnostics.Contracts;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DataClasses.ExpansionModules;
-using WindLDR.Globals.ObjectManager;
 using WindLDR.Globals.Functions;
-using WindLDR.Validation.Checks;
 using WindLDR.Globals.ResourceManagement;
 using CommonClasses;
 

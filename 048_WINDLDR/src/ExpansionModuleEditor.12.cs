@@ -10,14 +10,12 @@ using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.ConfigurationManagement;
-using WindLDR.DialogParameters;
 using WindLDR.CommonInterfaces;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Extensions;
 using WindLDR.Resources;
-using WindLDR.Data;
 using WindLDR.DataClasses.Ladder;
 using WindLDROptions = WindLDR.Globals.WindLDROptions;
 

@@ -8,23 +8,14 @@ using WindLDR.DataClasses.Ladder;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Serialization;
-using WindLDR.Data;
 using WindLDR.Globals;
-using WindLDR.Data.EnumCommTypes;
-using WindLDR.Data.FunctionAreas;
 using CommonClasses;
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.Globals.Enums;
-using WindLDR.Macros;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.PropertySheetManager;
 using WindLDR.MessageHandler;
 using WindLDR.Unit;
-using WindOINV4.Plc.FatekCommunication;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
-using WindOINV4.Plc.Data.FunctionArea;
-using WindOINV4.Plc.Data.RegisterNames;
-using WindOINV4.PlcCommunication;
 namespace WINDLDR
 {
     /// <summary>

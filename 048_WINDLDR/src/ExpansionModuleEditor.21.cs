@@ -7,8 +7,6 @@ using WindLDR.DataClasses;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
-using CommonClasses.Printing;
-using CommonClasses.Printing.PrintEx;
 using CommonClasses.DataClasses;
 using WindLDR.Globals;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
@@ -18,15 +16,10 @@ using WindLDR.CommonInterfaces;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.SuperGrid;
-using WindLDR.Dialogs;
 using CommonClasses.DataClasses.ErrorLogHandler;
 using System.ServiceModel;
-using WindLDR.Controller.WCFService.Proxy;
 using WindLDR.Controller.WCFService.Interface;
-using WindLDR.Printing;
 using WindLDR.WindLDRModelessDialogBoxes;
-using CommonClasses.Utilities.Converters;
-using WindLDR.WindLDRCustomControl.SpecialDRCells;
 
 namespace WINDLDR
 {

@@ -14,7 +14,6 @@ using WindLDR.Globals;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.SystemSettings;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using CommonClasses;

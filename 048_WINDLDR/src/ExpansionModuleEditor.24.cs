@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using CommonClasses.DataClasses.ErrorLogHandler;
-using CommonClasses.FormClasses.Base;
 
 using WindLDR.CommonInterfaces;
 using WindLDR.DataClasses.ExpansionModules;

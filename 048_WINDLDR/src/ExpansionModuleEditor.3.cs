@@ -12,18 +12,12 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces;
-using WindLDR.CommonClasses.Validation;
-using WindLDR.ExplorerManagement.CrossReference.Utilities;
-using WindLDR.CommonClasses.FBDCompilation;
 
-using DialogMgrCS;
 using DevComponents.AdvTree;
-using WindLDR.DeviceConfiguration;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.Globals.WindLDROptions.Data;
 
 namespace WINDLDR
 {

@@ -13,9 +13,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Objects;
 using WindLDR.PLCCommunication;
-using WindOIN.Common.WCFNamedPipeService;
 using WindLDR.CommunicationManager;
-using WindLDR.HelpNavigator;
 using DevComponents.AdvTree;
 using System.Drawing;
 

@@ -4,23 +4,19 @@ using System.Drawing;
 using WindLDR.Actions;
 using WindLDR.Actions.Ladder;
 using WindLDR.Actions.PLC;
-using WindLDR.Actions.ES;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.Globals;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.FC3A_REG;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.Serializer;
 
 
 
 
 using WindLDR.Transactions;
-using WindLDR.Transactions.Ladders;
 using WindLDR.Transactions.PLC;
 using System;
 using System.Windows.Forms;

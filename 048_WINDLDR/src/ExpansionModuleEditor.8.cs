@@ -13,24 +13,18 @@ using Microsoft.Win32;
 
 using CommonClasses;
 using WindLDR.CommonExceptions;
-using WindLDR.Common;
-using WindLDR.DataSerializer;
 using WindLDR.DataClasses;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.Diagnostics;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.UserControls;
 using WindLDR.MessageHandler;
 using WindLDR.ConfigurationManagement;
-using WindOINV4.CommonDialogs;
 using WindOINV4.WCFNetNamedPipeService;
 
-using WindLDR.DataSerializer.ExpansionModules;
 using System.Xml.Serialization;
 using WindLDR.CommonInterfaces;
-using WindLDR.Model;
 using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 #endregion

@@ -8,19 +8,14 @@ using DevComponents.AdvTree;
 using TCE;
 using TCE.ICore.Data;
 using WindLDR.CommonClasses;
-using WindLDR.CommonDialogs;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.Communication.WCFClientDataReceivedEventArgs;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DialogManager;
-using WindLDR.EDS;
-using WindLDR.EDSCatalog;
 using WindLDR.Globals;
-using WindLDR.Globals.dictionary;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Languages;
@@ -28,13 +23,10 @@ using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.MonitorSimulationManager;
-using WindLDR.Properties;
-using WindLDR.PropertySheetManager;
 using WindLDR.ScreenEntityManager;
 using WindLDR.ScriptManager;
 using WindLDR.ScriptManager.Enums;
 using WindLDR.ScriptManager.Interfaces;
-using WindLDR.WebPageEditor;
 
 namespace WINDLDR
 {

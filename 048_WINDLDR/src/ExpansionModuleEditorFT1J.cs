@@ -7,19 +7,14 @@ using DevComponents.DotNetBar;
 
 using WindLDR.CommonInterfaces.RungManagement;
 
-using WindOINV4.MessageHandler;
 
 using WindLDR.DataClasses.ExpansionModules;
-using MessageConstants = WindOIN.Common.Constants.MessageConstants;
 
-using WindLDR.Common;
-using WindLDR.Common.MessageInformation;
 
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 
 using WindLDR.PLCCommunication;
-using WindLDR.PLCCommunication.PLCResponses;
 
 namespace WINDLDR
 {

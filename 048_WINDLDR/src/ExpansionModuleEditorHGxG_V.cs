@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using CommonClasses.DataClasses.ErrorLogHandler;
 using DevComponents.DotNetBar;
-using WINDLDR.DialogManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;

@@ -6,11 +6,9 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using WindLDR.Serialization;
-using WindLDR.CommonDialog;
 using WindLDR.Globals;
 using WindLDR.Globals.Objects;
 using WindLDR.DataClasses;
-using WindLDR.Classes;
 using WindLDR.Globals.Functions;
 using WindLDR.DialogManager;
 using static WindLDR.Globals.Enums;
@@ -23,7 +21,6 @@ using WindLDR.PLCCommunication;
 using WindLDR.CommunicationManager;
 using WindLDR.TagManager;
 
-using WindLDR.RungManagement;
 using WindLDR.ScreenEntityManager;
 
 using CommonInterfaces;
@@ -37,14 +34,8 @@ using WindLDR.CommonInterfaces.RungManagement;
 using System.Diagnostics;
 using WindLDR.UserControls;
 
-using WindLDR.NVDataMigration;
-using FBDCommonInterfaces;
-using WindLDR.FBDDataClasses;
-using WindLDR.Validation;
 using System.Linq;
 using System.Threading.Tasks;
-using WindLDR.WebPageEditor;
-using WindLDR.Security;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
@@ -629,7 +620,6 @@ namespace WINDLDR
     using global::WindLDR.TriggerConditionManager;
     using global::WindLDR.Serialization;
     using global::WindLDR.DialogManager;
-    using WNV4CommonDialog;
     using global::WindLDR.CommonInterfaces.DialogManager;
 
     partial class MainController

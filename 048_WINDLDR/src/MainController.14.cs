@@ -24,8 +24,6 @@
   using WindLDR.DataClasses;
   using WindLDR.CommonInterfaces.RungManagement;
   using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-  using WindLDR.ConfigurationManagement.Interfaces;
-  using WindLDR.ConfigurationManagement.Configurations;
   using WindLDR.LadderCompiler;
   using WindLDR.Globals.Functions;
   using WindLDR.DialogManager;
@@ -37,12 +35,9 @@
   using WindLDR.Globals.ResourceManagement;
   using WindLDR.Search;
   using WindLDR.GlobalPropertySheetManager.PropertyClassess;
-  using WindLDR.PropertySheetManager;
   using WindLDR.UserControls;
-  using WindLDR.GlobalPropertySheetManager.PropertyDialogs;
   using WindLDR.CommonExceptions;
   using WindLDR.ScreenEntityManager;
-  using WindLDR.TagManager.Comparer;
 
   using LadderLibrary = WindLDR;
 
@@ -895,7 +890,6 @@ namespace WINDLDR
     using Globals;
     using LadderCompiler;
     using MessageHandler;
-    using RungManagement.RungClasses;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -922,11 +916,7 @@ namespace WINDLDR
     using WindOINV3;
     using WindOINV3.CDC;
     using WindOINV3.Common;
-    using WindOINV3.Common.Classes;
-    using WindOINV3.CommonClasses;
     using WindOINV3.Data;
-    using WindOINV3.Data.Classes;
-    using WindOINV3.MessagesHandler;
     using WindOINV3.Windows;
 
     partial class MainController

@@ -11,20 +11,16 @@ using TCE.ICore.Interfaces;
 
 using WindLDR;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.License;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.ArchiveManager;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
-using WindLDR.Globals.Exceptions;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.INIFileHandler;
 using WindLDR.Globals.WindLDROptions;
 
-using WindLDR.Controller;
-using WindLDR.Screen;
 using WindLDR.DataClasses;
 using WindLDR.MessageHandler;
 
@@ -32,50 +28,25 @@ using WindLDR.Serialization;
 using WindLDR.LadderCompiler;
 using WindLDR.TagManager;
 
-using TALVINIA.WindLDRNV4CommonDialogs;
 using DevComponents.DotNetBar;
 using UserControls;
 using PropertySheetManager;
 using GlobalPropertySheetManager;
-using WindLDR.FBDPropertySheetManager;
-using WindLDR.FBDScreenManager;
 
-using WindLDR.FBDScreenManager.Screen;
 using FBDDataClasses;
-using FBD3UserControls;
 using FBDPreProcess = WindLDR.FBDCompilationDeCompilation;
 using FBDSerialization = WindLDR.FBDSerialization;
 using FBDValidationSpace = FBDValidation;
-using FBD3UserControls.Helpers;
 using WindLDR.DialogManager;
-using TALVINIA.CommonDialog;
-using TALVINIA.WindLDR.WindLDRXMLDialog;
-using WindLDR.Globals.DevComponentHelpers;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.Controller.LadderEditor;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.Serialization;
 
-using TALVINIA.Messages;
-using ICom.Functions;
-using WindLDR.Globals.DataTypes;
-using WindLDR.AuxillaryService;
-using WindLDR.WindLDRNV4AuxiliaryForms;
-using WindLDR.ConfigurationManagement.XMLParser;
-using TALVINIA.WindLDRNVCommonClasses;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DataClasses.PLCs;
-using TALVINIA.UserControls.ScriptConsole;
-using WindLDR.Script.Functions;
 using TALVINIA.Script;
-using TALVINIA.WindLDRNV4CommonControls;
-using TALVINIA.WindLDR.WindLDRValidation;
-using TALVINIA.UserControls;
-using WindLDRNVFC6A.UserControls;
-using TALVINIA.WindLDRNV4Dialogs;
-using TALVINIA.WindLDRNVCommonDialogs;
 using System.ServiceModel.Channels;
 
 namespace WINDLDR

@@ -834,7 +834,6 @@ namespace WINDLDR
     using System.Security.Policy;
     using System.Windows.Forms;
     using System.Drawing;
-    using WindLDR.CommonActions;
     using WindLDR.DataClasses;
     using WindLDR.CommonInterfaces.RungManagement;
     using System.Collections;

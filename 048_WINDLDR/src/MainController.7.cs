@@ -9,23 +9,15 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 
 using CommonClasses;
-using CommonClasses.Commands;
-using CommonClasses.CommonFunctions;
 using CommonClasses.DataClasses;
-using CommonClasses.DataClasses.H1EEquipmentManager;
-using CommonClasses.DataClasses.LocalizationManager;
 using CommonClasses.DataClasses.ErrorLogHandler;
-using CommonClasses.DataClasses.WebServerConfigurationManager;
 
 using WindLDR.Globals;
-using WindLDR.Globals.Commands;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.Globals.Commands.CommandFunctions;
 
-using WindLDR.Edit_Workspace;
 using WindLDR.ScreenEntityManager;
 
 using WindLDR.CommonInterfaces;
@@ -36,46 +28,19 @@ using WindLDR.CommonInterfaces.CommunicationManager;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ScreenEntityManager.ProgramEditor;
 
-using WindLDR.DevComponentsGUIServices;
-using WindLDR.PropertySheetManager.PropertyService;
-using WindLDR.PropertySheetManager.PropertySheetService;
-using WindLDR.UserControl;
-using CommonClasses.DataClasses.InfoWindowManager;
-using WindLDR.PropertySheetManager.ToolBoxService;
-using WindLDR.ScreenEntityManager.RungEditor;
 
 using WindLDR.MessageHandler;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 
 using IFunctionBlock = FBCommonInterfaces.IFunctionBlock;
-using WindLDR.PropertySheetManager;
-using WindLDR.PropertySheetManager.PropertySheetService.GlobalVariables;
 using CrossReference;
-using WindLDR.Edit_Workspace.DeviceParameters.MultiNetCPUTab;
-using CommonClasses.CommonFunctions.Registry;
 using FBCommonInterfaces;
-using CommonClasses.DataClasses.Networking;
 using CommunicationManager;
-using MUSTANGTECOMMANAGERWRAPPERLib;
-using WindLDR.PropertySheetManager.PropertySheetService.FunctionblockDeviceParameter;
-using CommonClasses.MultiLingualMessageManager;
-using CrossReference.UIModule;
-using FBDDataClasses.LdrProgram;
 using WindLDR.Globals.WindLDROptions.WindLDROptionsData;
 using TCE;
 using TCE.ICore.Data;
-using FBDCommonInterfaces.Events;
-using WindLDR.ManualLogicSolverNV4WithCommonDialog;
-using PLCCommunication.ProtocolWrapper;
-using WindLDR.Edit_Workspace.Dialogs;
 using System.Threading;
-using SDMUSTANGTECOMMANAGERWRAPPERLib;
-using WindLDR.ScreenEntityManager.RungEditor.EditorForms;
-using WindLDR.ShortFullFormDialog;
-using WindLDR.Edit_Workspace.OnlinePLC.Platform;
-using PLCCommunication;
-using CommonClasses.DataClasses.CommunicationSetting;
 
 namespace WINDLDR
 {

@@ -13,12 +13,10 @@ using DevComponents.DotNetBar.Rendering;
 using DevComponents.DotNetBar.SuperGrid;
 
 using WindLDR.Globals.Functions;
-using WindLDR.FBDPropertySheetManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.INIFileHandler;
 using WindLDR.CommonClasses;
-using WindLDR.CommonDialog;
 
 using WindLDR.CommonInterfaces;
 using CommonInterfaces;
@@ -28,30 +26,19 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DataClasses.ExpansionModules;
-using WindLDR.FBDConfigurationManagement;
-using WindLDR.FBDValidation;
 using WindLDR.MessageHandler;
 using MessageHandler = WindLDR.MessageHandler;
 using WindLDR.Serialization;
 using WindLDR.CommunicationManager;
 using WindLDR.PLCCommunication;
-using WindLDR.FBDScreenManager;
 using WindLDR.Data;
 using WindLDR.CommonExceptions;
 using WindLDR.LadderCompiler;
 using WindLDR.CrossReference;
 using WindLDR.TagManager;
-using WindLDR.XMLSerialisation;
 using WindLDR.ConfigurationManagement;
-using PLCCommunication.Connections;
-using WindLDR.ComBase;
 using WindLDR.UserControls;
-using WindLDR.FBDSerialization;
-using WindLDR.PropertySheetManager;
-using WindLDR.Globals.HostMessage;
 using WindLDR.ScreenEntityManager;
-using WindLDR.CommonTypes;
-using WindLDR.CommunicationManager.XMLSerialisation;
 
 namespace WINDLDR
 {

@@ -5,7 +5,6 @@ using DevComponents.DotNetBar;
 using WindOINV4.WCFNetNamedPipeService;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WINDLDR.TriMemoryBackupCartridge;
 using WINDLDR.Properties;
 using PLCTypeDependentFunctionalities = WindLDR.Globals.PLCTypeDependentFunctionalities;
 namespace WINDLDR

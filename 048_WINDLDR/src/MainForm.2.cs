@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Management.Instrumentation;
 using System.Resources;
 
-using WINDLDR.MenuDefs;
 using WINDLDR.Properties;
 
 using CrossReference;
@@ -16,17 +15,12 @@ using TagManager;
 using Common;
 using Globals;
 using FBDConfigurationManagement;
-using FBDCommonInterfaces;
 using TCE;
 
 using WindLDR.UserControls;
 using DevComponents.DotNetBar;
 using System.ServiceModel;
-using WindOINV4.Common;
-using WINDLDR.Globals;
 using CommunicationManager;
-using PLCCommunication;
-using WindOIN.svc.CommunicationLib.WindOINS2;
 
 
 namespace WINDLDR

@@ -9,17 +9,11 @@ using System.Net.Sockets;
 using System.ServiceModel;
 using System.ServiceModel.Description;
 using WINDLDR.Properties;
-using WindLDR.App.Conventions;
-using WindLDR.HelpManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.ToolTip;
-using WindLDR.Globals.Settings;
-using WindLDR.Globals.LibClass;
-using WindLDR.Forms;
 using WindLDR.UserControls;
 using WindLDR.UserControls.CommonControls;
-using WindLDR.UserControls.Home;
 using WindLDR.UserControls.View;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs;
@@ -34,49 +28,29 @@ using WindLDR.IDCodeManagement.Management;
 using WindLDR.IDCodeManagement.Interface;
 using WindLDR.CommonInterfaces.TagManager;
 
-using CommonClasses.DataClasses.UserAndAccess;
 using CommonClasses.DataClasses.ErrorLogHandler;
 using CommonClasses.DataClasses.Common;
-using CommonClasses.DataClasses.SimulatorInterface.SymbolAndAddressObject;
 
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 
-using CommonTools.LanguageSettings;
 
 using ICSharpCode.SharpZipLib.Zip;
 using CommonDialog;
-using CBUS.CBUS.Dialog;
 
-using Crownwood.Magic.Docking;
 using Crownwood.Magic.Common;
-using TagManager.Tags;
 
-using CommonClasses.DataClasses.SimulatorInterface.SymbolAndAddressObject.TagMemory;
 
-using FBDWindLDR.WindLD.FBD;
 using MonitorSimulationManager;
 using WindLDR.WindLDRNameSpace;
-using CommonTools.Scripts;
-using EquipmentDatabaseSchema;
 using WindOINV4.WCFNetNamedPipeService;
 
-using FBDWindLDR.WindLD.FBD.ObjectManagement;
 using WindLDR.IDCodeManagement;
-using WindLDR.IDCodeManagement.DataClasses;
-using WindLDR.Export;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.TagManager.ExportTagList;
 
-using WindLDR.Forms.FileModificationDialog;
-using NV4_Receive_Module_0.NV4Communication;
 
 using static FBDWindLDR.WindLD.FBD.Constants.ConstantSimu;
 using System.ServiceModel.Activation;
-using WindLDR.Mem.Static;
-using WindLDR.Tag.Var;
-using WindLDR.USegment.Tag.Var;
-using WindLDR.FlagArea;
 using WindLDR.RungComment;
 using System.Runtime.CompilerServices;
 #endregion Using Directives
@@ -853,14 +827,8 @@ namespace WINDLDR
     using WindOINV3.DialogManager;
     using WindOINV3.Drawing.DrawObjects;
     using WindOINV3.UserControl.PictureManager;
-    using WindOINV3.UserControl.PictureManager.Forms;
-    using WindOINV3.UserControl.PictureManager.PictureData;
-    using WindOINV3.UserControl.PictureManager.PictureOperations;
-    using WindOINV3.UserControl.Properties;
     using WindOINV3.PictureManager;
-    using WindOINV3.Repository;
     using WindOINV3.Utilities.Errors;
-    using WindOINV3.Utility;
     using WindOINV4.NV4Converter.Configuration;
     using WindOINV4.MonitorManager;
     using WindOINV4.NV4Converter.Utilities;
@@ -876,7 +844,6 @@ namespace WINDLDR
     using System.ServiceModel;
     using WindOINV4.WCFNetNamedPipeService;
     using WindOINV3.DeviceCommunication;
-    using WindOINV3.Data.Objects.Screen.Components;
 
     partial class MainForm
     {

@@ -16,22 +16,10 @@ using OutputWindow = System.Diagnostics.TraceListener;
 using System.Security;
 
 
-using QuickZip.Zip;
-using FBDCompilation;
-using FBDProject;
 using WindOINV4.WCFNetNamedPipeService;
 using System.ServiceModel;
-using WindPLCEnums;
-using ScreenTypes;
-using WindowsApplication1;
-using FBDScreenMgr;
-using ScreenMgr;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
-using WindPLCControlLibrary.ETCP.CommonProperties;
-using WindPLCControlLibrary.ETCP.Utility;
-using WindPLCControlLibrary.ETCP.IPConfiguration.EtherNetIPSetting;
-using ETCPConfigTool.Utility.EDSMessaging;
 
 
 namespace WINDLDR
@@ -343,15 +331,10 @@ namespace WINDLDR
     using System.Runtime.Serialization.Formatters.Binary;
     using System.ServiceModel;
     using System.Windows.Forms;
-    using WindLDR.gui;
     using WindLDR.Globals;
     using WindLDR.Globals.INIFileHandler;
     using WindLDR.WindLDRLocalize;
-    using WINDOINAppLauncher;
-    using WINDOINAppLauncher.Classes;
     using WindLDR.CrossReference;
-    using WindLDR.Error_Management;
-    using WindLDR.ToolBoxHandler;
     using DevComponents.DotNetBar;
     using System.Linq;
     using WindOINV4.WCFNetNamedPipeService;
@@ -360,7 +343,6 @@ namespace WINDLDR
     using WindOINV4.MonitorManager;
     using ScriptHeaderSettings = WindLDR.ScriptManager.Header.ScriptHeaderSettings;
     using WindLDR.ScriptManager.Dialogs;
-    using Com.Pelnetor.Caching;
     using WindLDR.ScriptManager.ConfigurationManager;
     using WindLDR.Global.PIDMonitorSettingsPreferences;
     using System.Security.Principal;

@@ -7,7 +7,6 @@ namespace WINDLDR
     using System.IO;
     using System.Windows.Forms;
 
-    using CommonClasses.CommandManager;
     using CommonClasses.DataClasses.ErrorLogHandler;
 
     using DevComponents.DotNetBar;

@@ -6,10 +6,8 @@ using System.Text;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces;
 using WindLDR.Ladder;
-using WindLDR.Common;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using WindLDR.ScreenEntityManager.Streams;
 
 namespace WINDLDR
 {

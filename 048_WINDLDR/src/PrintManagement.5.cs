@@ -5,12 +5,8 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using WindLDR.Core.Global.Constants;
 using WindLDR.Core.Global.ResourceManager;
-using WindLDR.Core.Global.PropertyInfoClasses;
-using WindLDR.Core.Global.Classes.PLCs.FunctionAreaClasses;
-using WindLDR.Core.Global.Classes.ExpansionModules;
 using WindLDR.CoreServices.BaseCPUManagement.Classes;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.tuv;
 
 using WindLDR.CommonClasses;
 

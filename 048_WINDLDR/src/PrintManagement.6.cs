@@ -8,13 +8,8 @@ using System.Windows.Forms;
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Forms;
-using WindLDR.Globals.Properties;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.TagManager;
-using WindLDR.Globals.Utilities;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.ProjectManagement;
 
 #endregion Using Directives
 

@@ -6,7 +6,6 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using WindLDR.Core;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.RungManagement;
@@ -25,7 +24,6 @@ using WindLDR.DataClasses.Ladder;
 using WindLDR.DataClasses;
 
 using WindLDR.DataClasses.ExpansionModules;
-using FC6ALibrary;
 using WindLDR.CustomPrintPreviewDialog;
 using TCE.ICore.Data;
 using TCE;

@@ -10,7 +10,6 @@ using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 
-using WindLDR.Base.TagManagerDataProvider;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DialogManager;
@@ -21,7 +20,6 @@ using WindLDR.Globals.IconReader;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
 
-using FBDCommonInterfaces;
 
 namespace WINDLDR
 {

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using WindLDR.Globals.IconReader;
-using WindLDR.Globals.CommonClasses;
-using WindLDR.Globals.Comparers;
 using System.IO;
 using System.Resources;
 using System.Diagnostics;
@@ -19,7 +17,6 @@ using WLRNV4Dialog = GartaVan;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using WindLDR.CommunicationManager;
-using WindLDR.CommonClasses.SubroutineManagement;
 using WindLDR.PLCCommunication;
 using WindLDR.CommonInterfaces.RungManagement;
 

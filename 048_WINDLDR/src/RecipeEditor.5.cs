@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Linq;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
-using GartaVan.Controls.Common;
 
 using WindLDR.Globals;
 using WindLDR.DataClasses;
@@ -19,11 +18,7 @@ using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.TagManager;
-using Monitor;
-using LadderMonitor;
-using WindLDR.CommonClasses.RDP.Model;
 using GartaVan;
-using WINDLDR.DataClasses.ProjectItemCollection;
 
 namespace WINDLDR
 {

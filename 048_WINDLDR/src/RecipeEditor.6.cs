@@ -13,17 +13,12 @@ using System.Resources;
 using WindLDR.TagManager;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.Lpc;
 using WindLDR.DialogManager;
-using WindLDR.BaseFormPrinting;
-using WindLDR.BaseFormPrinting.Printing;
 using WindLDR.Globals;
-using WindLDR.CommonDialog;
 using WindLDR.Serialization;
 using DevComponents.Editors;
 using WindLDR.Logging;
 using WindLDR.Globals.Functions;
-using WindLDR.Cst;
 
 namespace WINDLDR
 {

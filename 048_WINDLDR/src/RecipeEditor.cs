@@ -10,17 +10,13 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.MessageHandler.Functions;
 using WindLDR.TagManager;
 using GartaVan.Controls.TagControlLib;
 using CommonClasses;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.UtilityClasses;
 using WindLDR.DialogManager;
 using WindLDR.UserControls;
 using WindLDR.Globals.Enums;
-using WindLDR.CommandProcessor.Commands;
-using WindLDR.RecipeManager;
 
 namespace WINDLDR
 {

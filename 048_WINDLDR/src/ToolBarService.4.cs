@@ -11,7 +11,6 @@ using WindLDR.DialogManager;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.PropertySheetManager;
 using WindLDR.SimulationManager;
 
 namespace WINDLDR

@@ -9,7 +9,6 @@ using WindLDR.Globals;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.MessageBox;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
 

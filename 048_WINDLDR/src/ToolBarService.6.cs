@@ -16,15 +16,12 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Logging;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Objects;
-using WindLDR.Globals.Exceptions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.Globals.PanelView;
 
 
 using FBCommonInterfaces;
 using DevComponents.DotNetBar;
-using WindLDR.Messages;
 using Utilities = WindLDR.Globals.Utilities;
 
 namespace WINDLDR

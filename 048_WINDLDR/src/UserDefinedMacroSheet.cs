@@ -10,17 +10,13 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Functions;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses;
-using WindLDR.FBDPropertySheetManager;
 using WindLDR.MessageHandler;
-using WindLDR.GartaVan;
 using WindLDR.GlobalPropertySheetManager;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommunicationManager;
-using WindLDR.EDS;
 using WindLDR.CrossReference;
 using WindLDR.CommonInterfaces.ScreenEntityManager;
 using WindLDR.TagManager;
-using WindLDR.WebPageEditor;
 
 namespace WINDLDR
 {

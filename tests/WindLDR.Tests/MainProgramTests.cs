@@ -24,6 +24,13 @@ namespace WindLDR.Tests
             Assert.True(info.IsBoosterModule(3, 0));
             Assert.False(info.IsConnectionModule(3, 0));
             Assert.False(info.IsBoosterModule(9, 0));
+
+            // Slots are counted over the I/O modules only, as the project window numbers them.
+            info.FC6AExpansionModuleList[0].Add(new FC6AAnalogIOModule(FC6AExpansionModulesInfo.FC6A_J4A1));
+            info.FC6AExpansionModuleList[0].Add(new FC6ADigitalModule(FC6AExpansionModulesInfo.FC6A_N08B1));
+            Assert.Equal(2, info.GetSlotNo(0, 5));
+            Assert.Equal(5, info.ConvertSlotNoToModuleIndex(0, 2));
+            Assert.Equal(-1, info.ConvertSlotNoToModuleIndex(0, 3));
         }
 
         [Fact]

@@ -232,6 +232,51 @@ namespace WindLDR.DataClasses.ExpansionModules
         }
 
         /// <summary>
+        /// The slot number of a module on its line, counted from 1 over the modules that take a
+        /// slot (I/O, PID, communication and safety relay modules); connection, booster and
+        /// cartridge base modules take none. Example: [booster, analog, cartridge base, digital]
+        /// gives the digital module slot 2.
+        /// </summary>
+        public int GetSlotNo(int lineIndex, int moduleIndex)
+        {
+            int slotNo = 1;
+            for (int index = 0; index < moduleIndex; index++)
+            {
+                if (IsSlotModule(fc6AExpansionModuleList[lineIndex][index]))
+                {
+                    slotNo++;
+                }
+            }
+            return slotNo;
+        }
+
+        /// <summary>
+        /// The place on the line of the module with the given slot number (see GetSlotNo), -1
+        /// when no module has it.
+        /// </summary>
+        public int ConvertSlotNoToModuleIndex(int lineIndex, int slotNo)
+        {
+            int currentSlotNo = 0;
+            for (int index = 0; index < fc6AExpansionModuleList[lineIndex].Count; index++)
+            {
+                if (IsSlotModule(fc6AExpansionModuleList[lineIndex][index]))
+                {
+                    currentSlotNo++;
+                    if (currentSlotNo == slotNo)
+                    {
+                        return index;
+                    }
+                }
+            }
+            return -1;
+        }
+
+        private static bool IsSlotModule(IFC6AExpansionModule module)
+        {
+            return module != null && IsExpansionModule(module.FC6AExpansionModuleType);
+        }
+
+        /// <summary>
         /// The temperature (PID) blocks of the PID module at the given place.
         /// </summary>
         public ITemperatureModuleBlocks GetPIDExpansionModuleData(int moduleIndex, int lineIndex)

@@ -710,7 +710,6 @@ namespace WINDLDR
     using WINDLDR;
     using WindLDR.CommonInterfaces.RungManagement;
     using System.Collections.Generic;
-    using PLCCommunication;
     using WindLDR.CommunicationManager;
     using WindLDR.Serialization;
     using WindLDR.Globals.Functions;
@@ -726,24 +725,19 @@ namespace WINDLDR
     using MonitorSimulationManager;
     using WindLDR.CommonInterfaces.Serialization;
     using ScriptManager;
-    using PropertySheetUserControl;
     using WindLDR.ScreenEntityManager;
     using WindLDR.CommonInterfaces.TagManager;
     using CommonClasses;
     using CommonClasses.DataClasses;
-    using WindLDR.PLCMemoryHandler;
     using WindLDR.Globals.Enums;
     using System.Drawing;
     using FBDScreenManager;
-    using FBDCommonInterfaces.CompilationDeCompilation;
     using CommonClasses.UndoRedoManager;
     using System.Linq;
-    using CommonClasses.BackUpManager;
     using System.Timers;
     using Timer = System.Windows.Forms.Timer;
     using System.Data;
     using CommonInterfaces;
-    using CommonInterfaces.CommonDataTypes;
     using System.Diagnostics;
     using System.ServiceModel;
     using WindOINV4.WCFNetNamedPipeService;
@@ -752,7 +746,6 @@ namespace WINDLDR
     using WindLDR.Globals;
     using WindLDR.Globals.PLCTypeDependentFunctionalities;
     using WindLDR.DataClasses.CommunicationManager;
-    using WindLDR.WatchManager;
 
     partial class MainController
     {

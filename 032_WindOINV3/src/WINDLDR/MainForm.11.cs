@@ -397,7 +397,6 @@ namespace WINDLDR
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
     using WindLDR.Globals.INIFileHandler;
-    using WindLDR.Globals.MRUListHandler;
     using WindLDR.Globals.PLCTypeDependentFunctionalities;
     using WindLDR.Globals.ResourceManagement;
     using WindLDR.Serialization;

@@ -10,28 +10,14 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Rendering;
 using TCE.ICore;
 using TCE.ICore.Data;
-using TALVINIA.WNV.TagManager;
 
 
 using WindLDR.Resources;
 using WindLDR.WindLDRProgress;
 using WindLDR.UserControls;
-using WindLDR.PropertySheetLadder;
-using WindLDR.LadderEdit;
-using WindLDR.PropertySheetFBD;
-using WindLDR.MonitorSimulator;
-using WindLDR.XMLSerialization;
-using WindLDR.ExceptionManagement;
-using WindLDR.CommonProcess;
-using WindLDR.Settings;
-using WindLDR.FBD;
-using WindLDR.BackgroundProcess;
-using WindLDR.AssemblyManager;
 using WindLDR.DocumentManager;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Controller;
 using WindLDR.Ladder;
-using WindLDR.Controller.Commands;
 using WindLDR;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 
@@ -39,55 +25,26 @@ namespace WINDLDR
 {
     using System.ServiceModel;
     using FBCommonInterfaces;
-    using WindLDR.BaseControls;
     using WindLDR.ClipboardManagement;
     using WindLDR.ClipboardManagement.Clipboard;
     using WindLDR.CommonInterfaces.MonitorManager;
-    using WindLDR.CommonInterfaces.PropertySheetLadderManagement;
     using WindLDR.CommonInterfaces.RungManagement;
     using WindLDR.CommonInterfaces.ScreenEntityManager;
-    using WindLDR.CommonInterfaces.ScriptManager;
     using WindLDR.CommonInterfaces.TagManager;
     using WindLDR.CommonInterfaces.WindLDRClient;
-    using WindLDR.CompilerManager;
-    using WindLDR.Data;
     using WindLDR.DataClasses;
-    using WindLDR.DeviceEDSFileManager;
-    using WindLDR.DocumentManager.Enums;
-    using WindLDR.DownLoadManager;
-    using WindLDR.DownLoadManager.PostProcess;
-    using WindLDR.DynamaicBlockManager;
-    using WindLDR.Enumeration;
-    using WindLDR.Exceptions;
-    using WindLDR.FileUpload;
-    using WindLDR.FileUpload.HTTPClient;
     using WindLDR.Globals;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
-    using WindLDR.HelpContents;
-    using WindLDR.HelperControls.FTalkHM;
-    using WindLDR.LadderEdit.DataMarking;
-    using WindLDR.LadderEditorManager;
-    using WindLDR.LadderPropertySheetManager;
-    using WindLDR.MessageHandling;
     using WindLDR.MonitorManager;
-    using WindLDR.PropertySheet;
     using WindLDR.Resources;
-    using WindLDR.RightClickBinding;
-    using WindLDR.RungManagement;
     using WindLDR.ScriptManager;
-    using WindLDR.ShortCutKeyManager;
-    using WindLDR.StartUp;
     using WindLDR.Tables;
     using WindLDR.WindLDRProgress;
-    using WindLDR.XMLSerialization;
     using TCE.ICore.Data;
-    using WindOINV3.RepresentationManager.ClibobardManager;
     using WindOINV3.TriggerConditionManager;
     using WindOINV3;
     using WindOINV3.Common;
-    using WindOINV3.DialogManagement;
-    using WindOINV3.WNVCommonDialog.WNVScreenSettingList;
 
     public partial class MainForm : Office2007RibbonForm, IObserver, INVServerToWindLDR
     {

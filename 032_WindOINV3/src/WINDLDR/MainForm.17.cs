@@ -15,19 +15,14 @@ using FBDScreenManager;
 
 
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using Skill;
 
 using TCE;
 
 using WindLDR.CommonInterfaces.ConfigurationManager;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.ScrollBar;
 using WindLDR.CommonInterfaces.ScreenEntityManager;
 using WindLDR.ConfigurationManagement.Global;
-using WindLDR.ConfigurationManagement.WNVProject;
-using WindLDR.FBCommonInterfaces;
 
-using WindLDR.FBDScreenManager;
 using WindLDR.Global;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
@@ -36,19 +31,14 @@ using WindLDR.Help;
 using WINDLDR.NV3UserControls.Home;
 
 using WindLDR.NV3UserControls.Resources;
-using WindLDR.PLCDataFileManager;
-using WindLDR.Properties;
 using WindLDR.Serialization;
-using WindLDR.Symbols;
 using WindLDR.UserControls;
-using WindLDR.WindView;
 using WindOINV3;
 using WindOINV3.Common;
 using WindOINV3.Windows;
 using WindOINV4.NV4Converter;
 using WindOINV4.WCFNetNamedPipeService;
 using WindOINV4.WindLDRManager;
-using WindOINV4.WindLDRManager.WCF;
 using WindOINV4.WNVHelp;
 using GartaVan;
 using CT = WindLDR.Globals.ResourceHelper.CommonTextAndMessages;

@@ -823,14 +823,12 @@ namespace WINDLDR
     using WindLDR.Globals.Constants;
     using CommonClasses.DataClasses;
     using CommonClasses.DataClasses.ErrorLogHandler;
-    using WindLDR.CommonInterfaces.ScreenManagement;
     using WindLDR.CommonInterfaces.TagManager;
     using WindLDR.ScreenEntityManager;
     using ScreenEntityManager = WindLDR.ScreenEntityManager.ScreenEntityManager;
     using TCE;
     using System.Net.NetworkInformation;
     using System.Net.Sockets;
-    using CommonClasses.WindLDRAccessPLCSetting.ProjectFacilityEntity;
     using WindLDR.Globals.Enums;
     using System.Diagnostics;
     using Microsoft.Win32;
@@ -839,7 +837,6 @@ namespace WINDLDR
     using System.ServiceModel;
     using CommunicationManager.TCE;
     using WLRNV4CommonLibraries.EDS;
-    using WindLDR.Globals.UpgradeCheck;
     using WindLDR.Globals.ResourceManagement;
     using DevComponents.DotNetBar;
     using WindLDR.Globals.INIFileHandler;

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV4.CommonDialog.CommonDialogTrigger;
-using WindOINV4.CommonDialog.CommonDialogTrigger.InputControlSelection;
 using WindOINV3;
 using WindOINV3.CDC;
 using WindOINV3.DialogEventHandlers;
@@ -15,15 +13,12 @@ using WindOINV3.ProjectDB;
 using WindOINV3.ScreenReuse;
 using WindOINV3.TriggerConditionManager;
 using GartaVan;
-using WNVScripting;
 using WindOINV3.Common;
 using System.IO;
 using System.Linq;
 using WindLDR.Globals.Enums;
 using WindOINV3.DeviceCommunication;
-using WindOINV4.UserControls;
 using System.Diagnostics;
-using WindOINV4.ExceptionManager.ExceptionManager;
 using System.Collections.Generic;
 
 namespace WINDLDR

@@ -31,17 +31,11 @@ using WindOINV3.Windows;
 using WindOINV3.FontManager;
 using WindOINV3.RepManager;
 using WindOINV3.RepManager.RepresentationClasses;
-using WindOINV3.WNVScreens;
-using WindOINV3.DataTypeManager;
 using WindOINV3.ConfigurationManager;
 using WindOINV3.ProjectDB;
-using WindOINV3.SymbolManager;
 using WindOINV3.TriggerConditionManager;
-using WindOINV3.ActionManager;
 using WindOINV4.WNVHelp;
 using WindOINV4.WindLDRManager;
-using WindOINV3.WNVWindowManager;
-using WindOINV3.CoreSerializationManager;
 using WindOINV4.WCFNetNamedPipeService;
 using WindOINV4.WebPageEditor;
 using WindOINV4.SerializationNV3Ver578;
@@ -52,13 +46,10 @@ using WindOINDataProject = WindOINV4.WNVHelp.WNVHelpFilePOD.WindOINDataProject;
 using Component = WindOINV3.Data.DataObjects.Component;
 using IComponent = WindOINV3.Common.IComponent;
 using System.Net.Mail;
-using WindOINV3.DnDObjects;
-using WindOINV3.NV4Converter;
 using CoreTweet;
 using System.Threading;
 using Microsoft.Win32;
 using WindOINV3.DialogManager;
-using WindOINV4.VersionManagement;
 
 namespace WINDLDR
 {

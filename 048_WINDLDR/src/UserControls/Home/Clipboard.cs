@@ -7,7 +7,7 @@ namespace WINDLDR.UserControls.Home
 
     public partial class Clipboard : UserControl
     {
-        private RibbonBar ribbonBar;
+        public RibbonBar ribClipboard;
         public ButtonItem btnCopy;
         public ButtonItem btnCut;
         public ButtonItem btnIncrementalPaste;
@@ -21,7 +21,7 @@ namespace WINDLDR.UserControls.Home
 
         private void InitializeComponent()
         {
-            this.ribbonBar = new RibbonBar();
+            this.ribClipboard = new RibbonBar();
             this.btnCopy = new ButtonItem();
             this.btnCut = new ButtonItem();
             this.btnIncrementalPaste = new ButtonItem();
@@ -38,16 +38,16 @@ namespace WINDLDR.UserControls.Home
             this.btnPaste.Text = "Paste";
             this.btnPasteMain.Name = "btnPasteMain";
             this.btnPasteMain.Text = "Paste Main";
-            this.ribbonBar.Items.AddRange(new BaseItem[] {
+            this.ribClipboard.Items.AddRange(new BaseItem[] {
             this.btnCopy,
             this.btnCut,
             this.btnIncrementalPaste,
             this.btnPaste,
             this.btnPasteMain});
-            this.ribbonBar.Name = "ribbonBar";
-            this.ribbonBar.Text = "Clipboard";
-            this.ribbonBar.Size = new System.Drawing.Size(300, 92);
-            this.Controls.Add(this.ribbonBar);
+            this.ribClipboard.Name = "ribClipboard";
+            this.ribClipboard.Text = "Clipboard";
+            this.ribClipboard.Size = new System.Drawing.Size(300, 92);
+            this.Controls.Add(this.ribClipboard);
             this.Name = "Clipboard";
             this.ResumeLayout(false);
         }
