@@ -4008,6 +4008,76 @@ namespace WindOINV3.Drawing.DrawObjects
             return this.MemberwiseClone();
         }
 
+        /// <summary>
+        /// Goto-screen rows show the reference device when one is used. Otherwise they show the
+        /// screen number for the direct, overlay and popup commands, and nothing for the other
+        /// commands.
+        /// </summary>
+        public static string GetDeviceString(PartDataCDC objPartDataCDC)
+        {
+            string deviceName = string.Empty;
+
+            switch (objPartDataCDC.EntityType)
+            {
+                case eEntityType.E_BITWRITECOMMAND:
+                    {
+                        deviceName = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(((BitWriteCommandCDC)objPartDataCDC).SDestinationDevice, true);
+                        break;
+                    }
+
+                case eEntityType.E_BITBUTTON:
+                    {
+                        deviceName = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(((BitButtonCDC)objPartDataCDC).SDestinationDevice, true);
+                        break;
+                    }
+
+                case eEntityType.E_WORDWRITECOMMAND:
+                    {
+                        deviceName = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(((WordWriteCommandCDC)objPartDataCDC).SDestinationDevice, true);
+                        break;
+                    }
+
+                case eEntityType.E_GOTOSCREENBUTTON:
+                case eEntityType.E_GOTOSCREENCOMMAND:
+                    {
+                        if (((GotoScreenButtonCDC)objPartDataCDC).CheckUseRefDevice == eCheckState.E_CHECKED)
+                        {
+                            deviceName = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(((GotoScreenButtonCDC)objPartDataCDC).SUseRefDevice, true);
+                        }
+                        else
+                        {
+                            switch (((GotoScreenButtonCDC)objPartDataCDC).ScreenCommand)
+                            {
+                                case eScreenCommand.DIRECT:
+                                case eScreenCommand.OVERLAY:
+                                case eScreenCommand.E_OPEN_POPUP_SCREEN:
+                                    {
+                                        deviceName = ((GotoScreenButtonCDC)objPartDataCDC).ScreenNo.ToString();
+                                        break;
+                                    }
+                            }
+                        }
+                        break;
+                    }
+
+                case eEntityType.E_SCRIPTBUTTON:
+                case eEntityType.E_SCRIPTCOMMAND:
+                    {
+                        deviceName = ((ScriptCommandCDC)objPartDataCDC).ScriptID.ToString();
+                        break;
+                    }
+
+                case eEntityType.E_PRINTBUTTON:
+                case eEntityType.E_PRINTCOMMAND:
+                    {
+                        deviceName = string.Empty;
+                        break;
+                    }
+            }
+
+            return deviceName;
+        }
+
         #endregion Methods
 
         /// <summary>
