@@ -12,7 +12,7 @@ namespace WindOINV3.PictureManager
     /// picture) and in the picture browser's name map under its name. A part's representation
     /// image is imported here, and the part keeps the id it is given.
     /// </summary>
-    public class PictureManager
+    public partial class PictureManager
     {
         public delegate void JudgeNMFContaininTextOrFillByPath(string nmfPath, out bool isChangeText, out bool isChangeFill);
 
