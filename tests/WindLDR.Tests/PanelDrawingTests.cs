@@ -8,6 +8,7 @@ using WindOINV3.ConfigurationManager;
 using WindOINV3.ProjectDB;
 using Xunit;
 using BitmapConverter = WindOINV3.PictureManager.BitmapConverter;
+using CompressionHelper = WindOINV3.PictureManager.ImageCompression.CompressionHelper;
 using PanelPictures = WindOINV3.PictureManager.PictureManager;
 
 namespace WindLDR.Tests
@@ -82,6 +83,53 @@ namespace WindLDR.Tests
                 }
                 pictures.PictureBrowserCDC.PicNameToPicture.Remove(pictures.GetPictureNameFromPictureID(pictureID));
                 pictures.PictureDataPool.Remove(pictureID);
+            }
+            finally
+            {
+                File.Delete(picturePath);
+            }
+        }
+
+        [Fact]
+        public void Picture_CompressedWithRleAndRestoredEqual()
+        {
+            string picturePath = Path.Combine(Path.GetTempPath(), "drawtest_" + Guid.NewGuid().ToString("N") + ".bmp");
+            try
+            {
+                using (Bitmap picture = new Bitmap(40, 3, PixelFormat.Format8bppIndexed))
+                {
+                    ColorPalette palette = picture.Palette;
+                    palette.Entries[0] = Color.FromArgb(0, 0, 0);
+                    palette.Entries[1] = Color.FromArgb(255, 0, 0);
+                    palette.Entries[2] = Color.FromArgb(0, 0, 255);
+                    picture.Palette = palette;
+                    BitmapData data = picture.LockBits(new Rectangle(0, 0, 40, 3), ImageLockMode.WriteOnly, PixelFormat.Format8bppIndexed);
+                    for (int y = 0; y < 3; y++)
+                    {
+                        byte[] row = new byte[40];
+                        for (int x = 0; x < 40; x++)
+                        {
+                            row[x] = (byte)(x < 30 ? y : 2);
+                        }
+                        System.Runtime.InteropServices.Marshal.Copy(row, 0, data.Scan0 + y * data.Stride, 40);
+                    }
+                    picture.UnlockBits(data);
+                    picture.Save(picturePath, ImageFormat.Bmp);
+                }
+                long plainLength = new FileInfo(picturePath).Length;
+
+                CompressionHelper.Instance.CompressBMPFileUsingRLE(new PictureCDC(), picturePath);
+
+                byte[] file = File.ReadAllBytes(picturePath);
+                Assert.Equal(1, BitConverter.ToInt32(file, 30));
+                Assert.True(file.Length < plainLength);
+                using (Bitmap restored = new Bitmap(picturePath))
+                {
+                    Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), restored.GetPixel(29, 1).ToArgb());
+                    Assert.Equal(Color.FromArgb(0, 0, 255).ToArgb(), restored.GetPixel(30, 1).ToArgb());
+                    Assert.Equal(Color.FromArgb(0, 0, 255).ToArgb(), restored.GetPixel(0, 2).ToArgb());
+                    Assert.Equal(Color.Black.ToArgb(), restored.GetPixel(29, 0).ToArgb());
+                }
             }
             finally
             {
