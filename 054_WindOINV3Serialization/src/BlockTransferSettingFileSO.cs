@@ -361,7 +361,7 @@ namespace WindOINV3.Serialization
 
                 }
 
-                else if (t_RecipeChannelCDC.DisplayType == eDisplayType.HEXADECIMAL)
+                else if (t_RecipeChannelCDC.DisplayType == eDisplayType.E_HEX_DISPLAY)
                 {
                     switch (t_RecipeChannelCDC.DataType)
                     {

@@ -1548,7 +1548,7 @@ namespace WindOINV3.Serialization
             long seekPos = BYTES_FROM_THE_BEGINNING_TO_THE_CF;
             BinaryReaderEx binaryReader = new BinaryReaderEx(fileStream);
 
-            binaryReader.Seek(seekPos); 
+            binaryReader.Seek((int)seekPos); 
             for (int index = 0; index < cFAceessFolderArr.Length; index++)
             {
                 cFAceessFolderArr[index] = binaryReader.ReadByte();
@@ -1639,7 +1639,7 @@ namespace WindOINV3.Serialization
                 isSuccess = false;
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(
                                                      exception.Message,
-                                                     exception.StackTrace, Enums.ErrorType.Exception), null);
+                                                     exception.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
             finally
             {

@@ -1017,7 +1017,7 @@ namespace WindOINV3.Serialization
             TextSO text = new TextSO(IsPartLibrary);
             text.Read(ref rw);
             IComponent component = text.GetData(screenCountManager);
-            component.Name = ControllerType.TEXTCOMPONENT + component.EntityID;
+            component.Name = ComponentTypes.TEXTCOMPONENT + component.EntityID;
             SetComponentWidthHeight(component);
             return component;
         }
@@ -1032,7 +1032,7 @@ namespace WindOINV3.Serialization
             DrawPictureSerializer drawPicture = new DrawPictureSerializer(IsPartLibrary);
             drawPicture.Read(ref rw);
             IComponent component = drawPicture.GetData(screenCountManager);
-            component.Name = ControllerType.PICTURECOMPONENT + component.EntityID;
+            component.Name = ComponentTypes.PICTURE + component.EntityID;
             SetComponentWidthHeight(component);
             return component;
         }

@@ -355,7 +355,7 @@ namespace WindOINV3.Serialization
         /// </summary>
         public WindLDR.ScriptManager.Enums.eDataType GetScriptDataType(string strDataType)
         {
-            WindLDR.ScriptManager.Enums.eDataType eDatatype = WindLDR.ScriptManager.Enums.eDataType.None;
+            WindLDR.ScriptManager.Enums.eDataType eDatatype = WindLDR.ScriptManager.Enums.eDataType.E_DT_INVALID_DATATYPE;
             switch (strDataType)
             {
                 case "UBIN16(W)":
@@ -365,13 +365,13 @@ namespace WindOINV3.Serialization
                     eDatatype = WindLDR.ScriptManager.Enums.eDataType.E_DT_INTEGER;
                     break;
                 case "UBIN32(D)":
-                    eDatatype = WindLDR.ScriptManager.Enums.eDataType.DOUBLE;
+                    eDatatype = WindLDR.ScriptManager.Enums.eDataType.E_DT_DOUBLE;
                     break;
                 case "BIN32(L)":
-                    eDatatype = WindLDR.ScriptManager.Enums.eDataType.LONG;
+                    eDatatype = WindLDR.ScriptManager.Enums.eDataType.E_DT_LONG;
                     break;
                 case "Float32(F)":
-                    eDatatype = WindLDR.ScriptManager.Enums.eDataType.FLOAT;
+                    eDatatype = WindLDR.ScriptManager.Enums.eDataType.E_DT_FLOAT;
                     break;
                 case "BCD4(B)":
                     eDatatype = WindLDR.ScriptManager.Enums.eDataType.E_DT_BCD4;
@@ -401,11 +401,11 @@ namespace WindOINV3.Serialization
                     BitOperations.SetBitAtPosition(ref sDatatype, 0, true);
                     BitOperations.SetBitAtPosition(ref sDatatype, 1, true);
                     break;
-                case WindLDR.ScriptManager.Enums.eDataType.DOUBLE:
+                case WindLDR.ScriptManager.Enums.eDataType.E_DT_DOUBLE:
                     BitOperations.SetBitAtPosition(ref sDatatype, 1, true);
                     BitOperations.SetBitAtPosition(ref sDatatype, 3, true);
                     break;
-                case WindLDR.ScriptManager.Enums.eDataType.LONG:
+                case WindLDR.ScriptManager.Enums.eDataType.E_DT_LONG:
                     BitOperations.SetBitAtPosition(ref sDatatype, 0, true);
                     BitOperations.SetBitAtPosition(ref sDatatype, 1, true);
                     BitOperations.SetBitAtPosition(ref sDatatype, 3, true);
@@ -417,7 +417,7 @@ namespace WindOINV3.Serialization
                     BitOperations.SetBitAtPosition(ref sDatatype, 0, true);
                     BitOperations.SetBitAtPosition(ref sDatatype, 3, true);
                     break;
-                case WindLDR.ScriptManager.Enums.eDataType.FLOAT:
+                case WindLDR.ScriptManager.Enums.eDataType.E_DT_FLOAT:
                     BitOperations.SetBitAtPosition(ref sDatatype, 0, true);
                     BitOperations.SetBitAtPosition(ref sDatatype, 1, false);
                     BitOperations.SetBitAtPosition(ref sDatatype, 2, true);

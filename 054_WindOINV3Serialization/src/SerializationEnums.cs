@@ -328,4 +328,36 @@ namespace WindOINV3.Serialization
     {
         DEFAULT = 0
     }
+
+    /// <summary>
+    /// Recording output byte of the multimedia settings (0 none, 1 TFT, 2 panel).
+    /// </summary>
+    public enum eMultimediaOutput
+    {
+        OUT_NONE = 0
+    }
+
+    /// <summary>
+    /// Image and sound quality bytes of the multimedia settings (0 low, 1 middle, 2 high).
+    /// </summary>
+    public enum eQuation
+    {
+        Q_HIGH = 2
+    }
+
+    /// <summary>
+    /// Frame rate byte of the multimedia settings (0 every 2 frames, 1 every frame).
+    /// </summary>
+    public enum eFrame
+    {
+        FRAME_EACH = 1
+    }
+
+    /// <summary>
+    /// Section names of the project INI file (Project.dat).
+    /// </summary>
+    public enum ProfileType
+    {
+        PRJ
+    }
 }

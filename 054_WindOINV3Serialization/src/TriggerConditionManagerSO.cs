@@ -771,16 +771,16 @@ namespace WindOINV3.Serialization
                     eDataType = eDataType.eFloat;
                     break;
                 case 2:
-                    eDataType = eDataType.eByte;
+                    eDataType = eDataType.BYTE;
                     break;
                 case 3:
                     eDataType = eDataType.E_DT_WORD;
                     break;
                 case 9:
-                    eDataType = eDataType.eDouble;
+                    eDataType = eDataType.DOUBLE;
                     break;
                 case 10:
-                    eDataType = eDataType.eLong;
+                    eDataType = eDataType.Long;
                     break;
                 case 11:
                     eDataType = eDataType.eLongLong;

@@ -62,4 +62,26 @@ namespace WindOINV3.CDC
         public const int ANGLE_140 = 140;
         public const int ANGLE_185 = 185;
     }
+
+    /// <summary>
+    /// Numbers named by the serializers of the communication data (driver index, sizes).
+    /// </summary>
+    public static class Constants
+    {
+        public const int NUM_0 = 0;
+        public const int NUM_01 = 1;
+        public const int NUM_03 = 3;
+        public const int NUM_4 = 4;
+    }
+
+    /// <summary>
+    /// Bit positions of the host communication mode byte (mode1N).
+    /// </summary>
+    public static class CommonConstants
+    {
+        public const int CONT_COMM = 0;
+        public const int SHOW_COMM = 1;
+        public const int RETRY_COMM = 2;
+        public const int MONITOR_STN_EBL = 3;
+    }
 }

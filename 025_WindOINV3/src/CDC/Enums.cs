@@ -1969,7 +1969,10 @@ namespace WindOINV3.CDC
         ET_SPAREPART,
         ET_POBIT,
         ET_PO,
-        ET_INTERMEDIATE_PBS
+        ET_INTERMEDIATE_PBS,
+        WINDOWS_CONTACT_FLANGE_OBJECT,
+        WINDOWS_BUTTON_OBJECT,
+        WINDOWS_LABEL_OBJECT
     }
 
     /// <summary>

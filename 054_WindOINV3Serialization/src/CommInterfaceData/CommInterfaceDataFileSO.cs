@@ -1125,7 +1125,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                                   * 3
                                   + Marshal.SizeOf(objIndexData.interfaceSettingDataPtr)
                                   + Marshal.SizeOf(objIndexData.protocolSettingDataPtr)
-                                  ) * ConfigurationDataBase.Default.GetMaxSelectableInterfacesForSelectedOIType();
+                                  ) * (uint)ConfigurationDataBase.Default.GetMaxSelectableInterfacesForSelectedOIType();
         }
 
         #endregion

@@ -212,34 +212,34 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             // Index NUM_03 is the fourth driver entry, the one for COM4 used throughout this
             // class.
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].Protocol = protocol4;
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].EnablePassThroughCheck = GetPassThroughCheckState(this.protocolDataStruct.usePathThrough);
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].RetryCount = this.protocolDataStruct.retryCount;
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].TimeOut = this.protocolDataStruct.timeOut;
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].TransmissionWait = this.protocolDataStruct.transmitWait;
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].StorageMethodOfNumericData = CDC.Helper.GetStorageMethodOfNumericData(Convert.ToString(this.protocolDataStruct.endian), false);
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].Parameter1 = this.protocolDataStruct.parameter1;
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].Parameter2 = this.protocolDataStruct.parameter2;
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].Parameter3 = this.protocolDataStruct.parameter3;
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].Parameter4 = GetCheckState(this.protocolDataStruct.parameter4);
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].Protocol = protocol4;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].EnablePassThroughCheck = GetPassThroughCheckState(this.protocolDataStruct.usePathThrough);
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].RetryCount = this.protocolDataStruct.retryCount;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].TimeOut = this.protocolDataStruct.timeOut;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].TransmissionWait = this.protocolDataStruct.transmitWait;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].StorageMethodOfNumericData = CDC.Helper.GetStorageMethodOfNumericData(Convert.ToString(this.protocolDataStruct.endian), false);
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].Parameter1 = this.protocolDataStruct.parameter1;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].Parameter2 = this.protocolDataStruct.parameter2;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].Parameter3 = this.protocolDataStruct.parameter3;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].Parameter4 = GetCheckState(this.protocolDataStruct.parameter4);
             
             // The four check boxes are packed as single bits of mode1N at the positions named by
             // CommonConstants; SetProtocolData writes the same positions.
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].ContinueCommunicationCheck = (BitOperations.GetBitAtPosition(this.protocolDataStruct.mode1N, CDC.CommonConstants.CONT_COMM) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED);
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].ShowCommunicationErrorCheck = (BitOperations.GetBitAtPosition(this.protocolDataStruct.mode1N, CDC.CommonConstants.SHOW_COMM) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED);
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].RetryAutomaticallyCheck = (BitOperations.GetBitAtPosition(this.protocolDataStruct.mode1N, CDC.CommonConstants.RETRY_COMM) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED);
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].MonitorEachStationCheck = (BitOperations.GetBitAtPosition(this.protocolDataStruct.mode1N, CDC.CommonConstants.MONITOR_STN_EBL) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED);
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].MonitorAllDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(protocolDataStruct.errorInfoDevice1N, "");
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].TopDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(protocolDataStruct.stationErrorInfoDevice1N, "");
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].OccupiedDevices = this.protocolDataStruct.maxDev1N;
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].InterfaceType = this.protocolDataStruct.hostKind;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].ContinueCommunicationCheck = (BitOperations.GetBitAtPosition(this.protocolDataStruct.mode1N, CDC.CommonConstants.CONT_COMM) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED);
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].ShowCommunicationErrorCheck = (BitOperations.GetBitAtPosition(this.protocolDataStruct.mode1N, CDC.CommonConstants.SHOW_COMM) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED);
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].RetryAutomaticallyCheck = (BitOperations.GetBitAtPosition(this.protocolDataStruct.mode1N, CDC.CommonConstants.RETRY_COMM) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED);
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].MonitorEachStationCheck = (BitOperations.GetBitAtPosition(this.protocolDataStruct.mode1N, CDC.CommonConstants.MONITOR_STN_EBL) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED);
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].MonitorAllDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(protocolDataStruct.errorInfoDevice1N, "");
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].TopDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(protocolDataStruct.stationErrorInfoDevice1N, "");
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].OccupiedDevices = this.protocolDataStruct.maxDev1N;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].InterfaceType = this.protocolDataStruct.hostKind;
             // On load the byte is cast straight to the enum, but on save only RACK_SLOT maps to 1
             // and every other format to 0, so other formats do not round-trip.
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].DeviceAddressFormat = (CDC.eDeviceAddressFormat)this.protocolDataStruct.deviceStatement;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].DeviceAddressFormat = (CDC.eDeviceAddressFormat)this.protocolDataStruct.deviceStatement;
             this.GetDriverExtension(objProjectSettingCDC);
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].MonitorConnectStatusCheck = this.protocolDataStruct.useConnectionInfo == Constants.NUM_01 ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].NumberOfMaxConnections = (int)this.protocolDataStruct.numberofMaxConnction;
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].MonitorConnectStatusDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(protocolDataStruct.topDeviceofConnecInfo, "");
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].MonitorConnectStatusCheck = this.protocolDataStruct.useConnectionInfo == CDC.Constants.NUM_01 ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].NumberOfMaxConnections = (int)this.protocolDataStruct.numberofMaxConnction;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].MonitorConnectStatusDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(protocolDataStruct.topDeviceofConnecInfo, "");
 
             #endregion
         }
@@ -256,7 +256,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             // Always stamped with port number 4 on save, whatever was read before.
             protocolDataStruct.externalDeviceCommNo = 4;
-            string temp = objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].Protocol;
+            string temp = objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].Protocol;
             // With no protocol chosen, the default manufacturer string is used to look up all
             // driver codes below.
             if (temp == string.Empty)
@@ -283,37 +283,37 @@ namespace WindOINV3.Serialization.CommInterfaceData
             }
             else
             {
-                protocolDataStruct.usePathThrough = SetPassThroughCheckState(objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].EnablePassThroughCheck);
+                protocolDataStruct.usePathThrough = SetPassThroughCheckState(objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].EnablePassThroughCheck);
             }
             // Retry, timeout and wait are stored as one byte each; the casts keep only the low 8
             // bits, so a value of 300 is saved as 44.
-            protocolDataStruct.retryCount = (byte)objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].RetryCount;
-            protocolDataStruct.timeOut = (byte)objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].TimeOut;
-            protocolDataStruct.transmitWait = (byte)objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].TransmissionWait;
-            protocolDataStruct.endian = (byte)objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].StorageMethodOfNumericData;
-            protocolDataStruct.parameter1 = (byte)objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].Parameter1;
-            protocolDataStruct.parameter2 = (byte)objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].Parameter2;
-            protocolDataStruct.parameter3 = (byte)objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].Parameter3;
-            protocolDataStruct.parameter4 = GetCheckState(objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].Parameter4);
+            protocolDataStruct.retryCount = (byte)objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].RetryCount;
+            protocolDataStruct.timeOut = (byte)objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].TimeOut;
+            protocolDataStruct.transmitWait = (byte)objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].TransmissionWait;
+            protocolDataStruct.endian = (byte)objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].StorageMethodOfNumericData;
+            protocolDataStruct.parameter1 = (byte)objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].Parameter1;
+            protocolDataStruct.parameter2 = (byte)objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].Parameter2;
+            protocolDataStruct.parameter3 = (byte)objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].Parameter3;
+            protocolDataStruct.parameter4 = GetCheckState(objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].Parameter4);
 
             // Sets or clears each flag bit in place; bits of mode1N not named here keep whatever
             // value was read or defaulted.
-            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, CDC.CommonConstants.CONT_COMM, objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].ContinueCommunicationCheck == CDC.eCheckState.E_CHECKED ? true : false);
-            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, CDC.CommonConstants.SHOW_COMM, objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].ShowCommunicationErrorCheck == CDC.eCheckState.E_CHECKED ? true : false);
-            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, CDC.CommonConstants.RETRY_COMM, objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].RetryAutomaticallyCheck == CDC.eCheckState.E_CHECKED ? true : false);
-            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, CDC.CommonConstants.MONITOR_STN_EBL, objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].MonitorEachStationCheck == CDC.eCheckState.E_CHECKED ? true : false);
-            SerializationManager.Default.GetDeviceInfo(objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].MonitorAllDevice, ref this.protocolDataStruct.errorInfoDevice1N);
-            SerializationManager.Default.GetDeviceInfo(objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].TopDevice, ref this.protocolDataStruct.stationErrorInfoDevice1N);
-            this.protocolDataStruct.maxDev1N = objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].OccupiedDevices;
-            this.protocolDataStruct.hostKind = objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].InterfaceType;
-            this.protocolDataStruct.deviceStatement = (CDC.eDeviceAddressFormat.RACK_SLOT == objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].DeviceAddressFormat) ? (byte)1 : (byte)0;
+            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, CDC.CommonConstants.CONT_COMM, objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].ContinueCommunicationCheck == CDC.eCheckState.E_CHECKED ? true : false);
+            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, CDC.CommonConstants.SHOW_COMM, objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].ShowCommunicationErrorCheck == CDC.eCheckState.E_CHECKED ? true : false);
+            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, CDC.CommonConstants.RETRY_COMM, objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].RetryAutomaticallyCheck == CDC.eCheckState.E_CHECKED ? true : false);
+            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, CDC.CommonConstants.MONITOR_STN_EBL, objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].MonitorEachStationCheck == CDC.eCheckState.E_CHECKED ? true : false);
+            SerializationManager.Default.GetDeviceInfo(objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].MonitorAllDevice, ref this.protocolDataStruct.errorInfoDevice1N);
+            SerializationManager.Default.GetDeviceInfo(objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].TopDevice, ref this.protocolDataStruct.stationErrorInfoDevice1N);
+            this.protocolDataStruct.maxDev1N = objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].OccupiedDevices;
+            this.protocolDataStruct.hostKind = objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].InterfaceType;
+            this.protocolDataStruct.deviceStatement = (CDC.eDeviceAddressFormat.RACK_SLOT == objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].DeviceAddressFormat) ? (byte)1 : (byte)0;
 
             // Must run before WriteData, or the extension block is written with the values from
             // construction or the last read.
             this.SetDriverExtension(objProjectSettingCDC);
-            protocolDataStruct.useConnectionInfo = this.SetConnectInfoCheckState(objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].MonitorConnectStatusCheck);
-            protocolDataStruct.numberofMaxConnction = (ushort)objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].NumberOfMaxConnections;
-            SerializationManager.Default.GetDeviceInfo(objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].MonitorConnectStatusDevice, ref this.protocolDataStruct.topDeviceofConnecInfo);
+            protocolDataStruct.useConnectionInfo = this.SetConnectInfoCheckState(objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].MonitorConnectStatusCheck);
+            protocolDataStruct.numberofMaxConnction = (ushort)objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].NumberOfMaxConnections;
+            SerializationManager.Default.GetDeviceInfo(objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].MonitorConnectStatusDevice, ref this.protocolDataStruct.topDeviceofConnecInfo);
             #endregion
         }
 
@@ -327,13 +327,13 @@ namespace WindOINV3.Serialization.CommInterfaceData
         /// <param name="objProjectSettingCDC">project settin CDC object</param>
         private void SetDriverExtension(WindOINV3.CDC.ProjectSettingCDC objProjectSettingCDC)
         {
-            this.extensionDataStruct.timeOut = objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].HostPortExtensionCDC.TimeOut;
-            this.extensionDataStruct.portNo = objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].HostPortExtensionCDC.PortNo;
-            this.extensionDataStruct.processingInterval = objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].HostPortExtensionCDC.ProcessingInterval;
-            this.extensionDataStruct.clientAddress1 = objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].HostPortExtensionCDC.ClientAddress1;
-            this.extensionDataStruct.clientAddress2 = objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].HostPortExtensionCDC.ClientAddress2;
-            this.extensionDataStruct.clientAddress3 = objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].HostPortExtensionCDC.ClientAddress3;
-            this.extensionDataStruct.clientAddress4 = objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].HostPortExtensionCDC.ClientAddress4;
+            this.extensionDataStruct.timeOut = objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].HostPortExtensionCDC.TimeOut;
+            this.extensionDataStruct.portNo = objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].HostPortExtensionCDC.PortNo;
+            this.extensionDataStruct.processingInterval = objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].HostPortExtensionCDC.ProcessingInterval;
+            this.extensionDataStruct.clientAddress1 = objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].HostPortExtensionCDC.ClientAddress1;
+            this.extensionDataStruct.clientAddress2 = objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].HostPortExtensionCDC.ClientAddress2;
+            this.extensionDataStruct.clientAddress3 = objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].HostPortExtensionCDC.ClientAddress3;
+            this.extensionDataStruct.clientAddress4 = objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].HostPortExtensionCDC.ClientAddress4;
         }
 
         /// <summary>
@@ -428,13 +428,13 @@ namespace WindOINV3.Serialization.CommInterfaceData
         /// <param name="objProjectSettingCDC">project settin CDC object</param>
         private void GetDriverExtension(CDC.ProjectSettingCDC objProjectSettingCDC)
         {
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].HostPortExtensionCDC.TimeOut = this.extensionDataStruct.timeOut;
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].HostPortExtensionCDC.PortNo = this.extensionDataStruct.portNo;
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].HostPortExtensionCDC.ProcessingInterval = this.extensionDataStruct.processingInterval;
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].HostPortExtensionCDC.ClientAddress1 = this.extensionDataStruct.clientAddress1;
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].HostPortExtensionCDC.ClientAddress2 = this.extensionDataStruct.clientAddress2;
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].HostPortExtensionCDC.ClientAddress3 = this.extensionDataStruct.clientAddress3;
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].HostPortExtensionCDC.ClientAddress4 = this.extensionDataStruct.clientAddress4;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].HostPortExtensionCDC.TimeOut = this.extensionDataStruct.timeOut;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].HostPortExtensionCDC.PortNo = this.extensionDataStruct.portNo;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].HostPortExtensionCDC.ProcessingInterval = this.extensionDataStruct.processingInterval;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].HostPortExtensionCDC.ClientAddress1 = this.extensionDataStruct.clientAddress1;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].HostPortExtensionCDC.ClientAddress2 = this.extensionDataStruct.clientAddress2;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].HostPortExtensionCDC.ClientAddress3 = this.extensionDataStruct.clientAddress3;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].HostPortExtensionCDC.ClientAddress4 = this.extensionDataStruct.clientAddress4;
         }
         #endregion
     }

@@ -187,4 +187,13 @@ namespace WindOINV3.Serialization.CommInterfaceData
             Yes = 1
         }
     }
+
+    // OI-Link protocol stored in CommunicationInterface.OILinkProtocol (1 and 2 are the two link
+    // modes ProjectSettingDlgHandler checks).
+    public enum E_OILinkType
+    {
+        None = 0,
+        NetLink = 1,
+        NetMulti = 2
+    }
 }

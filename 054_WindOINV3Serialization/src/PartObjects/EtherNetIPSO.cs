@@ -5,6 +5,7 @@ using WindOINV3.Common.HelperClasses;
 using System.Collections.Generic;
 using System.Linq;
 using GartaVan.EIP.DataClasses;
+using GartaVan.EIP.Serialization;
 using WLRNV4CommonLibraries.EDS;
 
 namespace WindOINV3.Serialization.PartObjects

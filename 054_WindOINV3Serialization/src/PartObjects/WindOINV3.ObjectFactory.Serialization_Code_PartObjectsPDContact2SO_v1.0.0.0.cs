@@ -52,7 +52,7 @@ namespace WindOINV3.Serialization.PartObjects
 			m_HeaderRangeStruct = new HEADERRANGE_STRUCT(true);
 			// Flange contacts keep part number 0 and do not advance the shared counter that
 			// contact 1 parts also use.
-			if (partDataCDC.EntityType != WindowsEntitesType.WINDOWS_CONTACT_FLANGE_OBJECT)
+			if (partDataCDC.EntityType != eEntityType.WINDOWS_CONTACT_FLANGE_OBJECT)
 			{
 				m_HeaderRangeStruct.m_nPartNo = (short)++ScreenCountManager.Contact12Counter;
 			}
@@ -173,7 +173,7 @@ namespace WindOINV3.Serialization.PartObjects
 
 			if(objPartDataCDC.UseTextBrowser == eCheckState.E_CHECKED)
             {
-				if(objPartDataCDC.EntityType == WindowsEntitesType.WINDOWS_BUTTON_OBJECT)
+				if(objPartDataCDC.EntityType == eEntityType.WINDOWS_BUTTON_OBJECT)
                 {
 					iByteVal = 1;
 				}
@@ -202,7 +202,7 @@ namespace WindOINV3.Serialization.PartObjects
 					iByteVal = 2;
 					break;
 				case 8:
-					if(objPartDataCDC.EntityType == WindowsEntitesType.WINDOWS_LABEL_OBJECT || objPartDataCDC.EntityType == WindowsEntitesType.WINDOWS_BUTTON_OBJECT)
+					if(objPartDataCDC.EntityType == eEntityType.WINDOWS_LABEL_OBJECT || objPartDataCDC.EntityType == eEntityType.WINDOWS_BUTTON_OBJECT)
                     {
 						iByteVal = 2;
 					}
