@@ -531,7 +531,7 @@ namespace WindOINV3.Serialization.PartObjects
             // These registered-device objects are filled but never stored. The device text comes
             // only from the lookup call.
             var cdc = new CRegisteredDeviceCDC();
-            cdc.m_nBit = (int)this.m_SourceDeviceInformationStruct.Bit;
+            cdc.m_nBit = (short)this.m_SourceDeviceInformationStruct.Bit;
             cdc.m_byDeviceID = this.m_SourceDeviceInformationStruct.DeviceID;
             cdc.m_byPortNo = this.m_SourceDeviceInformationStruct.PortNo;
             cdc.m_dwAddress = (int)this.m_SourceDeviceInformationStruct.Address;
@@ -540,7 +540,7 @@ namespace WindOINV3.Serialization.PartObjects
             bitButtonCDC.SSourceDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(this.m_SourceDeviceInformationStruct, "BIT_R_RW");
 
             var desDevice = new CRegisteredDeviceCDC();
-            desDevice.m_nBit = (int)this.m_DestinationDeviceInformationStruct.Bit;
+            desDevice.m_nBit = (short)this.m_DestinationDeviceInformationStruct.Bit;
             desDevice.m_byDeviceID = this.m_DestinationDeviceInformationStruct.DeviceID;
             desDevice.m_byPortNo = this.m_DestinationDeviceInformationStruct.PortNo;
             desDevice.m_dwAddress = (int)this.m_DestinationDeviceInformationStruct.Address;
@@ -574,12 +574,12 @@ namespace WindOINV3.Serialization.PartObjects
                 bitButtonCDC.ActionMode = eActionMode.E_TOGGLE;
             }
             else if ((1 == this.m_ActionDataRange1Struct.m_iOnData) &&
-                (BitOperations.GetBitAtPosition((ushort)this.m_PDButtonDataRange.m_byActionOrViewMode, 2)))
+                (BitOperations.GetBitAtPosition((ushort)this.z.m_byActionOrViewMode, 2)))
             {
                 bitButtonCDC.ActionMode = eActionMode.BIT_INVERSE;
             }
             else if ((1 == this.m_ActionDataRange1Struct.m_iOnData) &&
-                (false == BitOperations.GetBitAtPosition((ushort)this.m_PDButtonDataRange.m_byActionOrViewMode, 2)))
+                (false == BitOperations.GetBitAtPosition((ushort)this.z.m_byActionOrViewMode, 2)))
             {
                 bitButtonCDC.ActionMode = eActionMode.BIT_ON_2;
             }
@@ -720,10 +720,10 @@ namespace WindOINV3.Serialization.PartObjects
                 case eActionMode.E_TOGGLE:
                 case eActionMode.BIT_ON_2:
                 case eActionMode.E_MOVE:
-                    BitOperations.SetBitAtPosition(ref this.m_PDButtonDataRange.m_byActionOrViewMode, 2, false);
+                    BitOperations.SetBitAtPosition(ref this.z.m_byActionOrViewMode, 2, false);
                     break;
                 case eActionMode.BIT_INVERSE:
-                    BitOperations.SetBitAtPosition(ref this.m_PDButtonDataRange.m_byActionOrViewMode, 2, true);
+                    BitOperations.SetBitAtPosition(ref this.z.m_byActionOrViewMode, 2, true);
                     break;
                 default:
                     break;
@@ -848,11 +848,11 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
             }
 
-            if (BitOperations.GetBitAtPosition((ushort)this.m_PDButtonDataRange.m_byActionOrViewMode, 2))
+            if (BitOperations.GetBitAtPosition((ushort)this.z.m_byActionOrViewMode, 2))
             {
                 pPartDataCDC.ActionModeForMultiFunction = eActionMode.BIT_INVERSE;
             }
-            else if (!BitOperations.GetBitAtPosition((ushort)this.m_PDButtonDataRange.m_byActionOrViewMode, 2))
+            else if (!BitOperations.GetBitAtPosition((ushort)this.z.m_byActionOrViewMode, 2))
             {
                 pPartDataCDC.ActionModeForMultiFunction = eActionMode.BIT_ON_2;
             }
@@ -860,7 +860,7 @@ namespace WindOINV3.Serialization.PartObjects
             lineComponent.StartPoint = new Point(pPartDataCDC.ptStart.X, pPartDataCDC.ptStart.Y);
             lineComponent.EndPoint = new Point(pPartDataCDC.ptEnd.X, pPartDataCDC.ptEnd.Y);
             // Layer flag 1 means front, and any other value means back.
-            lineComponent.LayerOrder = (this.m_PDButtonDataRange.layerFlg == 1 ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER);
+            lineComponent.LayerOrder = (this.z.layerFlg == 1 ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER);
 
             return lineComponent;
         }

@@ -266,7 +266,8 @@ namespace WindOINV3.Serialization.PartObjects
             this.m_ActionDataRange1Struct.m_iOffData = this.GetSubKeyCode(keyCommandCdc);
             this.m_ActionDataRange2Struct.m_byLanguageSet = Helper.GetKeyButtonLanguageType(keyCommandCdc.KeyButtonLanguageType);
             this.m_DeviceInformationStruct.DeviceID = this.m_DeviceInformationStruct.PortNo = (byte)0;
-            this.m_DeviceInformationStruct.Bit = this.m_DeviceInformationStruct.Address = 0U;
+            this.m_DeviceInformationStruct.Bit = 0;
+            this.m_DeviceInformationStruct.Address = 0U;
             this.objTriggerConditionManagerSO.SetInputTriggerData(objPartDataCDC.TriggerConditionCDC, "");
             // Only these five transfer keys carry source or destination paths. Other keys leave
             // the paths as they were constructed.

@@ -1328,7 +1328,7 @@ namespace WindOINV3.Serialization.PartObjects
                 bitWriteCommandCDC.ActionMode = bitButtonCDC.ActionMode == eActionMode.E_TOGGLE ? eActionMode.E_SET : bitButtonCDC.ActionMode;
 
                 bitWriteCommandCDC.SDestinationDevice = bitButtonCDC.SDestinationDevice;
-                bitWriteCommandCDC.DestinationDevice = bitButtonCDC.DestinationDevice;
+                bitWriteCommandCDC.DestinationDevice = (long)bitButtonCDC.DestinationDevice;
                 bitWriteCommandCDC.SSourceDevice = bitButtonCDC.SSourceDevice;
                 bitWriteCommandCDC.SourceDataTransfer = bitButtonCDC.SourceDataTransfer;
                 bitWriteCommandCDC.Write = bitButtonCDC.Write;

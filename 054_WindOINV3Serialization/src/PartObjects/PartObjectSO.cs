@@ -233,7 +233,7 @@ namespace WindOINV3.Serialization.PartObjects
             eCurrentMode eCurrentMode;
 
             if (a_uiCurrentMode == 0x0001)
-                eCurrentMode = eCurrentMode.Max;
+                eCurrentMode = eCurrentMode.MAX;
             else
                 eCurrentMode = eCurrentMode.Min;
 

@@ -25,7 +25,7 @@ namespace WindOINV3.Serialization.PartObjects
             public HEADERRANGE_STRUCT(bool dummy)
             {
                 this.byHeaderSize = 0;
-                this.byPartID = WindOINV3.CDC.ePartID.PRINTCOMMAND;
+                this.byPartID = WindOINV3.Common.Enums.SerializationConstants.PARTS_LINK_DATA_PRINT;
                 this.nPartNo = 0;
                 this.iCurrentMode = 0;
                 // Set last, after every field has a value, because Marshal.SizeOf needs the whole
@@ -220,8 +220,8 @@ namespace WindOINV3.Serialization.PartObjects
         /// </summary>
         public override void SetPartsLinkData(ref PartsLinkData partsLinkData, uint partsDataPtr)
         {
-            partsLinkData.m_PartsLinkData1Struct.m_byLinkType = WindOINV3.CDC.ePartsLink.HEADERDATA; // 16
-            partsLinkData.m_PartsLinkData1Struct.m_byPartID = WindOINV3.CDC.ePartID.LINKTABLE; // 2
+            partsLinkData.m_PartsLinkData1Struct.m_byLinkType = WindOINV3.Common.Enums.SerializationConstants.PARTS_DATA_LINK_TYPE1; // 16
+            partsLinkData.m_PartsLinkData1Struct.m_byPartID = WindOINV3.Common.Enums.SerializationConstants.PARTS_LINK_DATA_CONTACT; // 2
             partsLinkData.m_PartsLinkData1Struct.m_nPartNo = this.m_HeaderRangeStruct.m_nPartNo;
             partsLinkData.m_PartsLinkData1Struct.m_nDisplayPointX = (short)this.m_ptLeftTop.X;
             partsLinkData.m_PartsLinkData1Struct.m_nDisplayPointY = (short)this.m_ptLeftTop.Y;
@@ -230,8 +230,8 @@ namespace WindOINV3.Serialization.PartObjects
             // entry; the caller's offset is unchanged.
             partsDataPtr += base.GetSize() + (uint)this.objTriggerConditionManagerSO.GetTriggerObjectSize();
 
-            partsLinkData.m_PartsLinkData2Struct.m_byLinkType = WindOINV3.CDC.ePartsLink.HEADERDATALEVEL2; // 48
-            partsLinkData.m_PartsLinkData2Struct.m_byPartID = WindOINV3.CDC.ePartID.PRINTCOMMAND; //72
+            partsLinkData.m_PartsLinkData2Struct.m_byLinkType = WindOINV3.Common.Enums.SerializationConstants.PARTS_DATA_LINK_TYPE2; // 48
+            partsLinkData.m_PartsLinkData2Struct.m_byPartID = WindOINV3.Common.Enums.SerializationConstants.PARTS_LINK_DATA_PRINT; //72
             partsLinkData.m_PartsLinkData2Struct.m_nPartNo = this.HeaderRangeStruct.nPartNo; 
             partsLinkData.m_PartsLinkData2Struct.m_nDisplayPointX = (short)this.m_ptLeftTop.X;
             partsLinkData.m_PartsLinkData2Struct.m_nDisplayPointY = (short)this.m_ptLeftTop.Y;

@@ -145,17 +145,17 @@ namespace WindOINV3.Serialization.PartObjects
             this.m_HeaderRangeStruct.m_byPartID = objWordButtonSO.m_HeaderRangeStruct.m_byPartID;
             switch (this.m_HeaderRangeStruct.m_byPartID)
             {
-                case (byte)PartID.WORDBUTTONWRITECOMMAND:
+                case (byte)WORDPARTID.PIDWW:
                     this.m_iCurrentMode = objWordButtonSO.m_iCurrentMode;
                     this.z = objWordButtonSO.z;
-                    this.m_CommonDataStruct = objWordButtonSO.m_CommonDataStruct;
+                    this.m_WriteCommandActionDataRange1Struct = objWordButtonSO.m_WriteCommandActionDataRange1Struct;
                     this.m_DestinationDeviceInformationStruct = objWordButtonSO.m_DestinationDeviceInformationStruct;
                     // A write command copy gets fresh source2 arrays instead of sharing the
                     // original's.
                     this.m_ArithOrLogCalCommandValueDeviceUnion = new ARITHORLOGCALCOMMANDVALUE_DEVICE_UNION(true);
                     this.m_LogicalCommandActionDataRangeStruct = new LOGICALCOMMANDACTIONDATA_RANGE_STRUCT(true);
                     break;
-                case (byte)PartID.WORDBUTTONMOVECOMMAND:
+                case (byte)WORDPARTID.PIDWMC:
                     this.m_HeaderRangeForMoveStruct = objWordButtonSO.m_HeaderRangeForMoveStruct;
                     this.m_MoveCommandActionDataRangeStruct = objWordButtonSO.m_MoveCommandActionDataRangeStruct;
                     this.m_SourceDeviceInformationStruct = objWordButtonSO.m_SourceDeviceInformationStruct;
@@ -163,14 +163,14 @@ namespace WindOINV3.Serialization.PartObjects
                     this.m_ReferenceDeviceSourceStruct = objWordButtonSO.m_ReferenceDeviceSourceStruct;
                     this.m_ReferenceDeviceDestinationStruct = objWordButtonSO.m_ReferenceDeviceDestinationStruct;
                     break;
-                case (byte)PartID.WORDBUTTONARITHCAL:
+                case (byte)WORDPARTID.PIDWAC:
                     this.m_iCurrentMode = objWordButtonSO.m_iCurrentMode;
                     this.m_ArithmeticCommandActionDataRangeStruct = objWordButtonSO.m_ArithmeticCommandActionDataRangeStruct;
                     this.m_SourceDeviceInformationStruct = objWordButtonSO.m_SourceDeviceInformationStruct;
                     this.m_ArithOrLogCalCommandValueDeviceUnion = objWordButtonSO.m_ArithOrLogCalCommandValueDeviceUnion;
                     this.m_DestinationDeviceInformationStruct = objWordButtonSO.m_DestinationDeviceInformationStruct;
                     break;
-                case (byte)PartID.WORDBUTTONLOGICALCAL:
+                case (byte)WORDPARTID.PIDWLC:
                     this.m_iCurrentMode = objWordButtonSO.m_iCurrentMode;
                     this.m_LogicalCommandActionDataRangeStruct = objWordButtonSO.m_LogicalCommandActionDataRangeStruct;
                     this.m_SourceDeviceInformationStruct = objWordButtonSO.m_SourceDeviceInformationStruct;
@@ -197,7 +197,7 @@ namespace WindOINV3.Serialization.PartObjects
             this.m_HeaderRangeStruct.m_nPartNo = rw.ReadShort();
             switch (this.m_HeaderRangeStruct.m_byPartID)
             {
-                case (byte)PartID.WORDBUTTONWRITECOMMAND:
+                case (byte)WORDPARTID.PIDWW:
                     this.m_iCurrentMode = rw.ReadInt32();
                     // The part name string and the empty string after it must be read even though
                     // the second is discarded, so that the stream advances to the action data.
@@ -246,7 +246,7 @@ namespace WindOINV3.Serialization.PartObjects
                         rw.ReadByte();
                     }
                     break;
-                case (byte)PartID.WORDBUTTONMOVECOMMAND:
+                case (byte)WORDPARTID.PIDWMC:
                     // Move records store the mode and revision as two shorts where other records
                     // store one int. Read, Write and GetSize all follow this layout.
                     this.m_HeaderRangeForMoveStruct.m_nCurrentMode = rw.ReadShort();
@@ -263,7 +263,7 @@ namespace WindOINV3.Serialization.PartObjects
                     this.m_ReferenceDeviceSourceStruct = ReadDeviceData(rw);
                     this.m_ReferenceDeviceDestinationStruct = ReadDeviceData(rw);
                     break;
-                case (byte)PartID.WORDBUTTONARITHCAL:
+                case (byte)WORDPARTID.PIDWAC:
                     this.m_iCurrentMode = rw.ReadInt32();
                     this.m_sPartsNameForPartsData2 = rw.ReadString();
                     string l_sDummy2 = string.Empty;
@@ -308,7 +308,7 @@ namespace WindOINV3.Serialization.PartObjects
                     }
                     this.m_DestinationDeviceInformationStruct = ReadDeviceData(rw);
                     break;
-                case (byte)PartID.WORDBUTTONLOGICALCAL:
+                case (byte)WORDPARTID.PIDWLC:
                     this.m_iCurrentMode = rw.ReadInt32();
                     this.m_sPartsNameForPartsData2 = rw.ReadString();
                     string l_sDummy3 = string.Empty;
@@ -352,7 +352,7 @@ namespace WindOINV3.Serialization.PartObjects
             bw.WriteShort(this.m_HeaderRangeStruct.m_nPartNo);
             switch (this.m_HeaderRangeStruct.m_byPartID)
             {
-                case (byte)PartID.WORDBUTTONWRITECOMMAND:
+                case (byte)WORDPARTID.PIDWW:
                     bw.WriteInt(this.m_iCurrentMode);
                     bw.WriteString(this.m_sPartsNameForPartsData2);
                     string l_sDummyWriteCmd = string.Empty;
@@ -383,7 +383,7 @@ namespace WindOINV3.Serialization.PartObjects
                     bw.WriteByte(this.m_WriteCommandActionDataRange2Struct.m_byArrDummy4[1]);
                     bw.WriteByte(this.m_WriteCommandActionDataRange2Struct.m_byArrDummy4[2]);
                     break;
-                case (byte)PartID.WORDBUTTONMOVECOMMAND:
+                case (byte)WORDPARTID.PIDWMC:
                     bw.WriteShort(this.m_HeaderRangeForMoveStruct.m_nCurrentMode);
                     bw.WriteShort(this.m_HeaderRangeForMoveStruct.m_nRevisionNo);
                     bw.WriteString(this.m_sPartsNameForPartsData2);
@@ -398,7 +398,7 @@ namespace WindOINV3.Serialization.PartObjects
                     WriteDeviceData(ref bw, this.m_ReferenceDeviceSourceStruct);
                     WriteDeviceData(ref bw, this.m_ReferenceDeviceDestinationStruct);
                     break;
-                case (byte)PartID.WORDBUTTONARITHCAL:
+                case (byte)WORDPARTID.PIDWAC:
                     bw.WriteInt(this.m_iCurrentMode);
                     bw.WriteString(this.m_sPartsNameForPartsData2);
                     string l_sDummyArithCmd = string.Empty;
@@ -436,7 +436,7 @@ namespace WindOINV3.Serialization.PartObjects
                     }
                     WriteDeviceData(ref bw, this.m_DestinationDeviceInformationStruct);
                     break;
-                case (byte)PartID.WORDBUTTONLOGICALCAL:
+                case (byte)WORDPARTID.PIDWLC:
                     bw.WriteInt(this.m_iCurrentMode);
                     bw.WriteString(this.m_sPartsNameForPartsData2);
                     string l_sDummyLogCmd = string.Empty;
@@ -471,7 +471,7 @@ namespace WindOINV3.Serialization.PartObjects
             uint l_uiSize = 0;
             switch (this.m_HeaderRangeStruct.m_byPartID)
             {
-                case (byte)PartID.WORDBUTTONWRITECOMMAND:
+                case (byte)WORDPARTID.PIDWW:
                     // This sum must equal the bytes Write emits for this part ID, because the
                     // caller uses it to place following records. The 12 is the four range1 bytes
                     // plus the 4-byte ON value and the 4-byte OFF value. The final 4 is the
@@ -480,7 +480,7 @@ namespace WindOINV3.Serialization.PartObjects
                         Marshal.SizeOf(this.m_iCurrentMode) + WindOINV3.CDC.Helper.Get4nAlignedTextLength(this.m_sPartsNameForPartsData2) + WindOINV3.CDC.Helper.Get4nAlignedTextLength(string.Empty) +
                         12 + Marshal.SizeOf(this.m_DestinationDeviceInformationStruct) + 4);
                     break;
-                case (byte)PartID.WORDBUTTONMOVECOMMAND:
+                case (byte)WORDPARTID.PIDWMC:
                     // The move record has no separate 4-byte current mode. Its mode and revision
                     // number sit in the move header (two shorts, 4 bytes), and four device structs
                     // follow the action range.
@@ -489,7 +489,7 @@ namespace WindOINV3.Serialization.PartObjects
                          Marshal.SizeOf(this.m_MoveCommandActionDataRangeStruct) + Marshal.SizeOf(this.m_SourceDeviceInformationStruct)
                         + Marshal.SizeOf(this.m_DestinationDeviceInformationStruct) + Marshal.SizeOf(this.m_ReferenceDeviceSourceStruct) + Marshal.SizeOf(this.m_ReferenceDeviceDestinationStruct));
                     break;
-                case (byte)PartID.WORDBUTTONARITHCAL:
+                case (byte)WORDPARTID.PIDWAC:
                     // The 8 counts the two 4-byte source2 values, which fill eight bytes whether
                     // they are read as floats or as unsigned integers.
                     l_uiSize = (uint)(base.GetSize() + Marshal.SizeOf(this.m_HeaderRangeStruct) +
@@ -497,7 +497,7 @@ namespace WindOINV3.Serialization.PartObjects
                         Marshal.SizeOf(this.m_ArithmeticCommandActionDataRangeStruct) + Marshal.SizeOf(this.m_SourceDeviceInformationStruct)
                         + 8 + Marshal.SizeOf(this.m_DestinationDeviceInformationStruct));
                     break;
-                case (byte)PartID.WORDBUTTONLOGICALCAL:
+                case (byte)WORDPARTID.PIDWLC:
                     // This is laid out like the arithmetic record. The 8 counts the two 4-byte
                     // source2 values.
                     l_uiSize = (uint)(base.GetSize() + Marshal.SizeOf(this.m_HeaderRangeStruct) +
@@ -539,23 +539,23 @@ namespace WindOINV3.Serialization.PartObjects
 
             partObjectComponent.partDataCDC.Comment = m_sComment; //-V3072
 
-            partObjectComponent.partDataCDC.EntityType = (eEntityType)eButtonType.WORDBUTTON;
+            partObjectComponent.partDataCDC.EntityType = eEntityType.E_WORDBUTTON;
 
             switch (m_HeaderRangeStruct.m_byPartID)
             {
-                case (byte)PartID.WORDBUTTONWRITECOMMAND:
+                case (byte)WORDPARTID.PIDWW:
                     GetWriteCommandData(ref l_pWordButtonCDC);
                     partObjectComponent.partDataCDC.CurrentMode = GetCurrentMode(Convert.ToInt16(m_iCurrentMode));
                     break;                
-                case (byte)PartID.WORDBUTTONMOVECOMMAND:
+                case (byte)WORDPARTID.PIDWMC:
                     GetMoveCommandData(ref l_pWordButtonCDC);
                     partObjectComponent.partDataCDC.CurrentMode = GetCurrentMode(Convert.ToInt16(m_HeaderRangeForMoveStruct.m_nCurrentMode));                    
                     break;
-                case (byte)PartID.WORDBUTTONARITHCAL:
+                case (byte)WORDPARTID.PIDWAC:
                     GetArithmeticCommandData(ref l_pWordButtonCDC);
                     partObjectComponent.partDataCDC.CurrentMode = GetCurrentMode(Convert.ToInt16(m_iCurrentMode));
                     break;
-                case (byte)PartID.WORDBUTTONLOGICALCAL:
+                case (byte)WORDPARTID.PIDWLC:
                     GetLogicalCommandData(ref l_pWordButtonCDC);
                     partObjectComponent.partDataCDC.CurrentMode = GetCurrentMode(Convert.ToInt16(m_iCurrentMode));
                     break;
@@ -621,7 +621,7 @@ namespace WindOINV3.Serialization.PartObjects
                     // This adds the 4-byte m_iCurrentMode that Write emits right after the header
                     // for this part ID.
                     this.m_HeaderRangeStruct.m_byHeaderSize += 4;
-                    this.m_HeaderRangeStruct.m_byPartID = (byte)PartID.WORDBUTTONWRITECOMMAND;
+                    this.m_HeaderRangeStruct.m_byPartID = (byte)WORDPARTID.PIDWW;
                     this.SetWriteCommandData(ref l_pWordButtonCDC);                    
                     this.m_iCurrentMode = l_pWordButtonCDC.CurrentMode.GetHashCode();
                     break;
@@ -629,7 +629,7 @@ namespace WindOINV3.Serialization.PartObjects
                     // Move records store the mode and revision as two shorts instead of an int.
                     // Marshal.SizeOf gives 4 here, the same growth as the other types.
                     this.m_HeaderRangeStruct.m_byHeaderSize += (byte)Marshal.SizeOf(this.m_HeaderRangeForMoveStruct);
-                    this.m_HeaderRangeStruct.m_byPartID = (byte)PartID.WORDBUTTONMOVECOMMAND;
+                    this.m_HeaderRangeStruct.m_byPartID = (byte)WORDPARTID.PIDWMC;
                     this.SetMoveCommandData(ref l_pWordButtonCDC);
                     this.m_HeaderRangeForMoveStruct.m_nCurrentMode = (short)l_pWordButtonCDC.CurrentMode.GetHashCode();
                     break;
@@ -639,7 +639,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eActionMode.E_MULTI:
                 case eActionMode.E_DIV:
                     this.m_HeaderRangeStruct.m_byHeaderSize += 4;
-                    this.m_HeaderRangeStruct.m_byPartID = (byte)PartID.WORDBUTTONARITHCAL;
+                    this.m_HeaderRangeStruct.m_byPartID = (byte)WORDPARTID.PIDWAC;
                     this.SetArithmeticCommandData(ref l_pWordButtonCDC);
                     this.m_iCurrentMode = l_pWordButtonCDC.CurrentMode.GetHashCode();
                     break;
@@ -647,7 +647,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eActionMode.E_AND:
                 case eActionMode.E_OR:
                     this.m_HeaderRangeStruct.m_byHeaderSize += 4;
-                    this.m_HeaderRangeStruct.m_byPartID = (byte)PartID.WORDBUTTONLOGICALCAL;
+                    this.m_HeaderRangeStruct.m_byPartID = (byte)WORDPARTID.PIDWLC;
                     this.SetLogicalCommandData(ref l_pWordButtonCDC);
                     this.m_iCurrentMode = l_pWordButtonCDC.CurrentMode.GetHashCode();
                     break;
@@ -659,18 +659,18 @@ namespace WindOINV3.Serialization.PartObjects
             // part numbers count per type. The short cast wraps after 32767.
             switch (m_HeaderRangeStruct.m_byPartID)
             {
-                case (byte)PartID.WORDBUTTONWRITECOMMAND:
+                case (byte)WORDPARTID.PIDWW:
                     // Every SetData call consumes a number, so setting data twice on one object
                     // numbers it twice.
                     this.m_HeaderRangeStruct.m_nPartNo = (short)++ScreenCountManager.WriteCommandSerialNo;
                     break;
-                case (byte)PartID.WORDBUTTONMOVECOMMAND:
+                case (byte)WORDPARTID.PIDWMC:
                     this.m_HeaderRangeStruct.m_nPartNo = (short)++ScreenCountManager.MoveCommandSerialNo;
                     break;
-                case (byte)PartID.WORDBUTTONARITHCAL:
+                case (byte)WORDPARTID.PIDWAC:
                     this.m_HeaderRangeStruct.m_nPartNo = (short)++ScreenCountManager.ArithematicCalCommandSerialNo;
                     break;
-                case (byte)PartID.WORDBUTTONLOGICALCAL:
+                case (byte)WORDPARTID.PIDWLC:
                     this.m_HeaderRangeStruct.m_nPartNo = (short)++ScreenCountManager.LogicalCalCommandSerialNo;
                     break;
                 default:
@@ -915,7 +915,7 @@ namespace WindOINV3.Serialization.PartObjects
             // This reverses the multiplication in SetWriteCommandData, using the width chosen from
             // the data type above. Integer division drops any remainder, so a stored count of 5
             // read as a two-word type gives ValueWriter 2.
-            pWordButtonCDC.ValueWriter = m_WriteCommandActionDataRange2Struct.m_byNoOfTransfer / l_iMulticandData1;
+            pWordButtonCDC.ValueWriter = (byte)(m_WriteCommandActionDataRange2Struct.m_byNoOfTransfer / l_iMulticandData1);
         }
         #endregion
         #region move command
@@ -1006,7 +1006,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // This reverses the multiplication in SetMoveCommandData: 8 / 2 gives ValueWriter
                 // 4. If the stored source count is 0, this integer division throws
                 // DivideByZeroException.
-                l_pWordButtonCDC.ValueWriter = this.m_MoveCommandActionDataRangeStruct.m_byDestinationDataTransfer / l_pWordButtonCDC.ValueTransfer;
+                l_pWordButtonCDC.ValueWriter = (byte)(this.m_MoveCommandActionDataRangeStruct.m_byDestinationDataTransfer / l_pWordButtonCDC.ValueTransfer);
             }
 
             l_pWordButtonCDC.ActionMode = eActionMode.E_MOVE;
@@ -1452,7 +1452,7 @@ namespace WindOINV3.Serialization.PartObjects
             // advanced past the base record by base.GetSize(), so both point into one contiguous
             // block.
             a_pPartsLinkData.m_PartsLinkData1Struct.m_byLinkType = 16;
-            a_pPartsLinkData.m_PartsLinkData1Struct.m_byPartID = (byte)PartID.PDBUTTON;
+            a_pPartsLinkData.m_PartsLinkData1Struct.m_byPartID = WindOINV3.Common.Enums.SerializationConstants.PARTS_LINK_DATA_BUTTON;
             a_pPartsLinkData.m_PartsLinkData1Struct.m_nPartNo = base.m_HeaderRangeStruct.m_nPartNo;
             a_pPartsLinkData.m_PartsLinkData1Struct.m_nDisplayPointX = (short)this.m_ptLeftTop.X;
             a_pPartsLinkData.m_PartsLinkData1Struct.m_nDisplayPointY = (short)this.m_ptLeftTop.Y;
@@ -1461,7 +1461,7 @@ namespace WindOINV3.Serialization.PartObjects
             // set below and not the caller.
             a_uiPartsDataPtr += base.GetSize();
 
-            a_pPartsLinkData.m_PartsLinkData2Struct.m_byLinkType = (byte)PartID.WORDBUTTONSTANDARD;
+            a_pPartsLinkData.m_PartsLinkData2Struct.m_byLinkType = WindOINV3.Common.Enums.SerializationConstants.PARTS_DATA_LINK_TYPE2;
             a_pPartsLinkData.m_PartsLinkData2Struct.m_byPartID = this.m_HeaderRangeStruct.m_byPartID;
             a_pPartsLinkData.m_PartsLinkData2Struct.m_nPartNo = this.m_HeaderRangeStruct.m_nPartNo;
             a_pPartsLinkData.m_PartsLinkData2Struct.m_nDisplayPointX = (short)this.m_ptLeftTop.X;
@@ -1496,7 +1496,7 @@ namespace WindOINV3.Serialization.PartObjects
             public HEADERRANGE_STRUCT(bool dummy)
             {
                 this.m_byHeaderSize = 0;
-                this.m_byPartID = (byte)PartID.WORDBUTTONWRITECOMMAND;
+                this.m_byPartID = (byte)WORDPARTID.PIDWW;
                 this.m_nPartNo = 0;
                 // The header size starts as the marshaled size of these three fields, which is 4
                 // bytes. SetData later adds the name and mode lengths.
@@ -1876,7 +1876,7 @@ namespace WindOINV3.Serialization.PartObjects
             // modes it is the stored transfer count.
             switch (m_HeaderRangeStruct.m_byPartID)
             {
-                case (byte)PartID.WORDBUTTONWRITECOMMAND:
+                case (byte)WORDPARTID.PIDWW:
                     if (GetCurrentMode(Convert.ToInt16(m_iCurrentMode)) == eCurrentMode.WindowOpen)
                     {
                         l_iActionModeOrDataType = (byte)(m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType & 0xF);
@@ -1887,7 +1887,7 @@ namespace WindOINV3.Serialization.PartObjects
                         l_pMulticandData = this.m_WriteCommandActionDataRange2Struct.m_byNoOfTransfer;
                     }
                     break;
-                case (byte)PartID.WORDBUTTONMOVECOMMAND:
+                case (byte)WORDPARTID.PIDWMC:
                     if (GetCurrentMode(this.m_HeaderRangeForMoveStruct.m_nCurrentMode) == eCurrentMode.WindowOpen)
                     {
                         l_pMulticandData = (uint)(this.m_MoveCommandActionDataRangeStruct.m_bySourceDataTransfer == 1 ? 1 : 2);
@@ -1911,7 +1911,7 @@ namespace WindOINV3.Serialization.PartObjects
                         AddDeviceToReadTable(this.m_SourceDeviceInformationStruct, readTableSO, true, m_MoveCommandActionDataRangeStruct.m_bySourceDataTransfer);
                     }
                     break;
-                case (byte)PartID.WORDBUTTONARITHCAL:
+                case (byte)WORDPARTID.PIDWAC:
                     l_iActionModeOrDataType = (byte)(m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData & 0xF);
                     l_pMulticandData = (uint)((l_iActionModeOrDataType == 1 || l_iActionModeOrDataType == 2 || l_iActionModeOrDataType == 3) ? 1 : 2);
                     // 0x40 is bit 6, the same flag that selects a device struct as the second
@@ -1921,7 +1921,7 @@ namespace WindOINV3.Serialization.PartObjects
                         AddDeviceToReadTable(this.m_ArithOrLogCalCommandValueDeviceUnion.m_Source2_Device_2F, readTableSO, true, l_pMulticandData);
                     }
                     break;
-                case (byte)PartID.WORDBUTTONLOGICALCAL:
+                case (byte)WORDPARTID.PIDWLC:
                     l_iActionModeOrDataType = (byte)(m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData & 0xF);
                     l_pMulticandData = (uint)((l_iActionModeOrDataType == 1 || l_iActionModeOrDataType == 2 || l_iActionModeOrDataType == 3) ? 1 : 2);
                     if ((m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData & 0x40) != 0)
@@ -1945,7 +1945,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
 
             // Move parts have already registered their source above, based on the reference bit.
-            if (m_HeaderRangeStruct.m_byPartID != (byte)PartID.WORDBUTTONMOVECOMMAND)
+            if (m_HeaderRangeStruct.m_byPartID != (byte)WORDPARTID.PIDWMC)
             {
                 AddDeviceToReadTable(this.m_SourceDeviceInformationStruct, readTableSO, true, l_pMulticandData);
             }
@@ -1976,23 +1976,23 @@ namespace WindOINV3.Serialization.PartObjects
 
             GetDataForMultiFunctionButton(ref partDataCDC);
 
-            partObjectComponent.partDataCDC.EntityType = (eEntityType)eButtonType.WORDBUTTON;
+            partObjectComponent.partDataCDC.EntityType = eEntityType.E_WORDBUTTON;
 
             switch (m_HeaderRangeStruct.m_byPartID)
             {
-                case (byte)PartID.WORDBUTTONWRITECOMMAND:
+                case (byte)WORDPARTID.PIDWW:
                     GetWriteCommandData(ref pWordButtonCDC);
                     partObjectComponent.partDataCDC.CurrentMode = GetCurrentMode(Convert.ToInt16(m_iCurrentMode));
                     break;
-                case (byte)PartID.WORDBUTTONMOVECOMMAND:
+                case (byte)WORDPARTID.PIDWMC:
                     GetMoveCommandData(ref pWordButtonCDC);
                     partObjectComponent.partDataCDC.CurrentMode = GetCurrentMode(this.m_HeaderRangeForMoveStruct.m_nCurrentMode);
                     break;
-                case (byte)PartID.WORDBUTTONARITHCAL:
+                case (byte)WORDPARTID.PIDWAC:
                     GetArithmeticCommandData(ref pWordButtonCDC);
                     partObjectComponent.partDataCDC.CurrentMode = GetCurrentMode(Convert.ToInt16(m_iCurrentMode));
                     break;
-                case (byte)PartID.WORDBUTTONLOGICALCAL:
+                case (byte)WORDPARTID.PIDWLC:
                     GetLogicalCommandData(ref pWordButtonCDC);
                     partObjectComponent.partDataCDC.CurrentMode = GetCurrentMode(Convert.ToInt16(m_iCurrentMode));
                     break;

@@ -904,7 +904,7 @@ namespace WindOINV3.Serialization.PartObjects
             l_pWordWriteCommandCDC.SDestinationDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_DestinationDeviceStruct, "WORD_RW");
             // This reverses the multiplication done on save. For example, 10 words of a two-word
             // type give 5 values.
-            l_pWordWriteCommandCDC.ValueWriter = (m_WriteCommandActionDataRange2Struct.m_byNoOfTransfer) / (l_iMulDiv);
+            l_pWordWriteCommandCDC.ValueWriter = (byte)((m_WriteCommandActionDataRange2Struct.m_byNoOfTransfer) / (l_iMulDiv));
         }
 
         private void SetMoveCommandData(ref WordWriteCommandCDC l_pWordWriteCommandCDC)
@@ -976,10 +976,10 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                l_pWordWriteCommandCDC.ValueTransfer = (int)(m_MoveCommandActionDataRangeStruct.m_bySourceDataTransfer);
+                l_pWordWriteCommandCDC.ValueTransfer = (byte)(m_MoveCommandActionDataRangeStruct.m_bySourceDataTransfer);
                 // This reverses the product stored on save. For example, 12 / 3 gives 4. A source
                 // transfer of 0 makes this integer division throw.
-                l_pWordWriteCommandCDC.ValueWriter = ((m_MoveCommandActionDataRangeStruct.m_byDestinationDataTransfer) / (l_pWordWriteCommandCDC.ValueTransfer));
+                l_pWordWriteCommandCDC.ValueWriter = (byte)((m_MoveCommandActionDataRangeStruct.m_byDestinationDataTransfer) / (l_pWordWriteCommandCDC.ValueTransfer));
             }
             l_pWordWriteCommandCDC.ActionMode = eActionMode.E_MOVE;   
             l_pWordWriteCommandCDC.SSourceDataDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_SourceDeviceStruct, "WORD_R_RW");
