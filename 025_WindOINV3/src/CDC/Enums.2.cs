@@ -18,7 +18,10 @@ namespace WindOINV3.CDC
         NotUpdatePartObject,
         OUTPUT_OFF,
         Transparent,
-        WNSC_CLEAR
+        WNSC_CLEAR,
+        NORMAL,
+        BLANK_OUT,
+        ERROR_SIGN
     }
 
     /// <summary>

@@ -1115,16 +1115,16 @@ namespace WindOINV3.Serialization.PartObjects
 
             this.libScreenGroupDataStruct = new LIBSCREENGROUPDATA_STRUCT();
 
-            this.m_arrOffLayerData = new List<RepresentationClasses.LayerDataCDC.LAYERDATA_STRUCT>();
+            this.m_arrOffLayerData = new List<LayerDataCDC.LAYERDATA_STRUCT>();
             for (int iIndex = 0; iIndex < this.flangeDataStruct.OffLibraryNo; iIndex++)
             {
-                this.m_arrOffLayerData.Add(new RepresentationClasses.LayerDataCDC.LAYERDATA_STRUCT());
+                this.m_arrOffLayerData.Add(new LayerDataCDC.LAYERDATA_STRUCT());
             }
 
-            this.m_arrOnLayerData = new List<RepresentationClasses.LayerDataCDC.LAYERDATA_STRUCT>();
+            this.m_arrOnLayerData = new List<LayerDataCDC.LAYERDATA_STRUCT>();
             for (int iIndex = 0; iIndex < this.flangeDataStruct.OnLibraryNo; iIndex++)
             {
-                this.m_arrOnLayerData.Add(new RepresentationClasses.LayerDataCDC.LAYERDATA_STRUCT());
+                this.m_arrOnLayerData.Add(new LayerDataCDC.LAYERDATA_STRUCT());
             }
 
             this.ScreenCountManager = screenCountManager;
@@ -1584,7 +1584,7 @@ namespace WindOINV3.Serialization.PartObjects
             // Read.
             for (int iCounter = 0; iCounter < this.flangeDataStruct.OffLibraryNo; iCounter++)
             {
-                RepresentationClasses.LayerDataCDC.LAYERDATA_STRUCT layerData = new RepresentationClasses.LayerDataCDC.LAYERDATA_STRUCT();
+                LayerDataCDC.LAYERDATA_STRUCT layerData = new LayerDataCDC.LAYERDATA_STRUCT();
                 layerData.m_byFgColor = rw.ReadByte();
                 layerData.m_byBgColor = rw.ReadByte();
                 layerData.m_byDummy = rw.ReadByte();
@@ -1596,7 +1596,7 @@ namespace WindOINV3.Serialization.PartObjects
             // hold at least OnLibraryNo items, or this assignment throws.
             for (int iCounter = 0; iCounter < this.flangeDataStruct.OnLibraryNo; iCounter++)
             {
-                RepresentationClasses.LayerDataCDC.LAYERDATA_STRUCT layerData = new RepresentationClasses.LayerDataCDC.LAYERDATA_STRUCT();
+                LayerDataCDC.LAYERDATA_STRUCT layerData = new LayerDataCDC.LAYERDATA_STRUCT();
                 layerData.m_byFgColor = rw.ReadByte();
                 layerData.m_byBgColor = rw.ReadByte();
                 layerData.m_byDummy = rw.ReadByte();
@@ -2346,7 +2346,7 @@ namespace WindOINV3.Serialization.PartObjects
                 if (!this.IsPartLibrary)
                 {
                     short i16Temp = this.flangeDataStruct.PartsLibraryID;
-                    if (PictureManager.Default.ChangePictureID(ref i16Temp))
+                    if (PictureManager.PictureManager.Default.ChangePictureID(ref i16Temp))
                     {
                         this.flangeDataStruct.PartsLibraryID = i16Temp;
                     }

@@ -1787,7 +1787,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 // Outside a part library, the stored picture ID is remapped in place, so the
                 // struct itself is changed.
-                PictureManager.Default.ChangePictureID(ref actionDataRange2Struct.partsLibraryID);
+                PictureManager.PictureManager.Default.ChangePictureID(ref actionDataRange2Struct.partsLibraryID);
             }
             objLayerDataCDC.m_nPartLibraryID = actionDataRange2Struct.partsLibraryID;
 

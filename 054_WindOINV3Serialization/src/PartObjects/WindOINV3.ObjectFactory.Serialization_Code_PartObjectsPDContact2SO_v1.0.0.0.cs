@@ -83,7 +83,7 @@ namespace WindOINV3.Serialization.PartObjects
 			m_HeaderRangeStruct.m_iDummy2 = rw.ReadInt32();
 		}
 
-		protected void AddDeviceToReadTable(DEVICE_STRUCT a_DeviceInfo, ReadTableSO a_ReadTableSO, bool a_bReadOrWriteDevice, uint a_uiDeviceCnt = 1)
+		protected void AddDeviceToReadTable(DEVICE_STRUCT a_DeviceInfo, ReadTableSO a_ReadTableSO, bool a_bReadOrWriteDevice = true, uint a_uiDeviceCnt = 1)
         {
 			// Forwards with the last flag false; the base overload decides what that flag does.
 			AddDeviceToReadTable(a_DeviceInfo, a_ReadTableSO, a_bReadOrWriteDevice, a_uiDeviceCnt, false);
