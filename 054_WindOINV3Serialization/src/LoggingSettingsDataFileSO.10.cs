@@ -574,7 +574,7 @@ namespace WindOINV3.Serialization
                 case eFloatingSymbol.E_COMMA_SYMBOL:
                     floatingChar = (byte)',';
                     break;
-                case eFloatingSymbol.Slash:
+                case eFloatingSymbol.SLASH:
                     floatingChar = (byte)'/';
                     break;
             }

@@ -357,7 +357,7 @@ namespace WindOINV3.Serialization
                     eventWord, device;
 
             profileName = Configuration.GetProfileNameFromPath(fileName);
-            Profile profile = Configuration.Default.Profiles[profileName];
+            IProfile profile = Configuration.Default.Profiles[profileName];
 
             projectNo = profile.GetValue("LOGGING_SETTINGS_HEADER", "ProjectName", 
                 string.Empty);

@@ -232,14 +232,14 @@ namespace WindOINV3.Serialization
 			return (uint)(20 + Helper.Get4nAlignedTextLength(channelNameStruct.channelName, Encoding.UTF8));
 		}
 		/// <summary>
-		/// Stop maps to 1. Start and every other status map to 0.
+		/// Backup maps to 1. Primary and every other status map to 0.
 		/// </summary>
 		private byte GetStoreStatus(eStoreStatus eStoreStatus)
 		{
 			byte result = 0;
-			if (eStoreStatus != eStoreStatus.Stop)
+			if (eStoreStatus != eStoreStatus.Backup)
 			{
-				if (eStoreStatus == eStoreStatus.Start)
+				if (eStoreStatus == eStoreStatus.Primary)
 				{
 					result = 0;
 				}

@@ -360,4 +360,18 @@ namespace WindOINV3.Serialization
     {
         PRJ
     }
+
+    /// <summary>
+    /// Part IDs of the go-to-screen button and the picture display headers and link entries (the
+    /// part codes of SerializationConstants; the second link entry of a part names its header's ID).
+    /// </summary>
+    public enum ePartID : byte
+    {
+        ePART_PDBUTTON = SerializationConstants.PARTS_LINK_DATA_BUTTON,
+        ePART_GOTOSCREEN_CHANGESCREEN = SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND,
+        ePART_GOTOSCREEN_OPENSCREEN = SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND,
+        ePART_GOTOSCREEN_CLOSESCREEN = SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND,
+        PICTURE_DISPLAY = SerializationConstants.PARTS_LINK_DATA_PICTURE_DISPLAY,
+        PICTURERANGE1_3 = SerializationConstants.PARTS_LINK_DATA_PICTURE_DISPLAY
+    }
 }

@@ -2346,7 +2346,7 @@ namespace WindOINV3.Serialization.PartObjects
                 if (!this.IsPartLibrary)
                 {
                     short i16Temp = this.flangeDataStruct.PartsLibraryID;
-                    if (PictureManager.PictureManager.Default.ChangePictureID(ref i16Temp))
+                    if (PictureManager.Default.ChangePictureID(ref i16Temp))
                     {
                         this.flangeDataStruct.PartsLibraryID = i16Temp;
                     }
