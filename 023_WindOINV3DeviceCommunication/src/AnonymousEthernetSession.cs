@@ -12,6 +12,11 @@ namespace WindOINV3.DeviceCommunication
     /// </summary>
     class AnonymousEthernetSession : Session
     {
+        /// <summary>
+        /// The device API this session sends its frames through.
+        /// </summary>
+        private EthernetDeviceAPI k;
+
         #region Public Methods
 
         public AnonymousEthernetSession(CommunicationCDC pCommunicationCDC)
@@ -245,6 +250,16 @@ namespace WindOINV3.DeviceCommunication
                 }
             }
             return false;
+        }
+
+        /// <summary>
+        /// The monitor identification starts as the USB session's does: the progress step is
+        /// reset and the protocol detected.
+        /// </summary>
+        private bool CurrentSessionInitialSetupForIdentifyMonitorStage()
+        {
+            OffsetPos = 1;
+            return CheckProtocol();
         }
 
         public override void SetCurrentProtocol(eProtocolType kProtoType)

@@ -23,13 +23,13 @@ namespace WindOINV3.DeviceCommunication
         /// <returns>Returning a boolean value</returns>
         private bool DownloadPerFiles(bool needInitialization)
         {
-            bool bCMDOutput = ChangeMode(WindOiMotionConstant.MODE_MONITOR);
+            bool bCMDOutput = ChangeMode(MonitorModeNo);
 
             // Operator precedence makes this (bCMDOutput && needInitialization) ? CMD_BA(...) :
             // bCMDOutput, so CMD_BA runs only after a successful mode change and only when
             // initialization is requested; otherwise the mode-change result carries through
             // unchanged.
-            bCMDOutput = bCMDOutput && needInitialization ? CMD_BA(WindOiMotionConstant.MODE_MONITOR, m_DeviceCDC.DataNo) : bCMDOutput;
+            bCMDOutput = bCMDOutput && needInitialization ? CMD_BA(MonitorModeNo, m_DeviceCDC.DataNo) : bCMDOutput;
 
             // The expansion module result overwrites bCMDOutput instead of being combined with it,
             // so a successful module download can replace an earlier failure from ChangeMode or
@@ -102,7 +102,7 @@ namespace WindOINV3.DeviceCommunication
         {
             // Every step must succeed in order: monitor mode, user-area transmission, and then the
             // font header. The data transfer in CMD_FD_FONT runs only after all three pass.
-            if (!((this.ChangeMode(WindOiMotionConstant.MODE_MONITOR) && this.CMD_EF()) && this.CMD_FG_FONT()))
+            if (!((this.ChangeMode(MonitorModeNo) && this.CMD_EF()) && this.CMD_FG_FONT()))
             {
                 return false;
             }
@@ -120,7 +120,7 @@ namespace WindOINV3.DeviceCommunication
         {
             bool isSuccesss = false;
 
-            isSuccesss = ChangeMode(WindOiMotionConstant.MODE_MONITOR);
+            isSuccesss = ChangeMode(MonitorModeNo);
             isSuccesss = isSuccesss ? CMD_EF() : false;
             isSuccesss = isSuccesss ? CMD_AV() : false;
 

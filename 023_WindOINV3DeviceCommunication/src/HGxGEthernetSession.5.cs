@@ -345,7 +345,7 @@ namespace WindOINV3.DeviceCommunication
 			if (((int)eCommunicationSettingType.INTELLIGENT == m_pCommunicationCDC.m_byOption
 				|| (int)eCommunicationSettingType.ETHERNET == m_pCommunicationCDC.m_byOption
 				|| (int)eCommunicationSettingType.ETHERNET_3G4G == m_pCommunicationCDC.m_byOption)
-			   && (byte)eOIMode.DATA_TRANSMISSION == a_byMode)
+			   && (byte)OIMode.DATA_TRANSMISSION == a_byMode)
 			{
 				ret = true;
 			}

@@ -138,7 +138,7 @@ namespace WindOINV3.DeviceCommunication
             bool result = false;
             // Series without analog module support, or with a system version older than
             // formatCompareExpansionModuleAnalog, return true and leave the list unchanged.
-            if (!Helper.GetOIType(m_DeviceCDC.m_unSeriesID).IsAnalogModuleEnabled())
+            if (!Helper.GetOIType((eOIType)m_DeviceCDC.m_unSeriesID).IsAnalogModuleEnabled())
             {
                 result = true;
             }
@@ -174,7 +174,7 @@ namespace WindOINV3.DeviceCommunication
                 // The device data is reread after CMD_AD, so the series and version checks below
                 // use current values.
                 m_DeviceCDC = m_DeviceAPI.GetDeviceCDC();
-                if (!Helper.GetOIType(m_DeviceCDC.m_unSeriesID).IsAnalogModuleEnabled())
+                if (!Helper.GetOIType((eOIType)m_DeviceCDC.m_unSeriesID).IsAnalogModuleEnabled())
                 {
                     isValid = false;
                     DeviceCommunicationManager.Default.ShowMessage(DeviceCommunicationManager.Default.parentWindow, XMLResourceManager.Default.GetMLString(XMLResourceManager.StringID.WNV_EXPANSION_MODULE_MESSAGE3_50), XMLResourceManager.Default.GetMLString(XMLResourceManager.StringID.WNV_MESSAGE_TITLE_50));

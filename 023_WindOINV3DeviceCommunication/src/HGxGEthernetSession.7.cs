@@ -91,7 +91,7 @@ namespace WindOINV3.DeviceCommunication
                 // exception after login still closes the session exactly once.
                 SendLDIfNecessary();
                 //Log Error
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Enums.ErrorType.Exception));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
             return result;
         }
@@ -132,7 +132,7 @@ namespace WindOINV3.DeviceCommunication
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Enums.ErrorType.Exception));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
                 result = false;
             }
             return result;
@@ -322,7 +322,7 @@ namespace WindOINV3.DeviceCommunication
                 result = false;
                 SendLDIfNecessary();
                 //Log Error
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Enums.ErrorType.Exception));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
 
             return result;
@@ -351,7 +351,7 @@ namespace WindOINV3.DeviceCommunication
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Enums.ErrorType.Exception));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
                 result = false;
             }
 
@@ -439,7 +439,7 @@ namespace WindOINV3.DeviceCommunication
                 result = false;
                 SendLDIfNecessary();
                 //Log Error
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Enums.ErrorType.Exception));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
 
             return result;
@@ -517,7 +517,7 @@ namespace WindOINV3.DeviceCommunication
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Enums.ErrorType.Exception));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
                 result = false;
             }
 

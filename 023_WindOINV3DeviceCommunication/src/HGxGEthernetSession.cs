@@ -308,7 +308,7 @@ namespace WindOINV3.DeviceCommunication
                     if (!isAbort
                         && ((!(GlobalFunctions.IsUploadFromFT1ATouch) 
                             && Helper.GetOIType((eOIType)m_DeviceCDC.m_unSeriesID).IsLinuxSeries())
-                        || (Helper.CompareMaintenanceVersion(false, m_DeviceCDC.m_sSystemVersionNo, 4.54.ToString(CultureInfo.InvariantCulture)) == eMaintenanceVersion.SYSTEM_UPPER)))
+                        || (Helper.CompareMaintenanceVersion(false, m_DeviceCDC.m_sSystemVersionNo, 4.54.ToString(CultureInfo.InvariantCulture)) == WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult.IsBigger)))
                     {
                         bRetVal = this.ConfirmUserAuthorityByAOCommand(m_DeviceAPI.m_pDeviceCDC);
                         if (bRetVal)
@@ -616,7 +616,7 @@ namespace WindOINV3.DeviceCommunication
             if (communicationCDC.m_sProjectName.Equals(m_DeviceCDC.m_sProjectName))
             {
                 if (Helper.GetOIType((eOIType)m_DeviceCDC.m_unSeriesID).IsLinuxSeries() ||
-                    (Helper.CompareMaintenanceVersion(false, m_DeviceCDC.m_sSystemVersionNo, 4.54.ToString(CultureInfo.InvariantCulture)) == eMaintenanceVersion.SYSTEM_UPPER))
+                    (Helper.CompareMaintenanceVersion(false, m_DeviceCDC.m_sSystemVersionNo, 4.54.ToString(CultureInfo.InvariantCulture)) == WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult.IsBigger))
                 {
                     bRetVal = this.ConfirmUserAuthorityByAOCommand(m_DeviceAPI.m_pDeviceCDC);
                 }
@@ -877,7 +877,7 @@ namespace WindOINV3.DeviceCommunication
 
 					// CMD_AH runs whenever the device is not in monitor mode, even after failures,
 					// and its result is ignored.
-					if (m_DeviceCDC.m_byMode != (byte)TargetMode.Monitor)
+					if (m_DeviceCDC.m_byMode != MonitorModeNo)
 					{
 						CMD_AH();
 					}

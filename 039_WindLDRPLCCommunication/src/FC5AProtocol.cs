@@ -1506,6 +1506,63 @@ namespace WindLDR.PLCCommunication
         }
 
         /// <summary>
+        /// Web page size request: ENQ, device digits, '1' (more follows), the read/write flag, 'H'
+        /// (the web page area that the chunks address with "WHB"), the size as eight hex
+        /// characters, BCC and CR.
+        /// </summary>
+        private byte[] PICDataTransferRequestCommand(Request requestType, long programSize)
+        {
+            List<byte> returnValue = new List<byte>();
+
+            returnValue.Add(cENQ);
+            returnValue.AddRange(Encoding.ASCII.GetBytes(GetDeviceNumber().ToString("X2")));
+            returnValue.Add(Continue);
+            returnValue.Add((byte)requestType);
+            returnValue.Add((byte)'H');
+            returnValue.AddRange(Encoding.ASCII.GetBytes(string.Format("{0:X8}", programSize)));
+            returnValue.AddRange(Encoding.ASCII.GetBytes(string.Format("{0:X2}", CalculateBCC(returnValue.ToArray()))));
+            returnValue.Add((byte)'\x0D');
+
+            return returnValue.ToArray();
+        }
+
+        /// <summary>
+        /// A web page reply is an ordinary reply: ACK with the OK result and a matching BCC.
+        /// </summary>
+        private bool VerifyReplyForCustomHTML(byte[] reply, int replyLength)
+        {
+            return VerifyReply(reply, replyLength);
+        }
+
+        /// <summary>
+        /// Reads the user web pages back as the program upload does: a read request answered with
+        /// the size (eight hex digits from index 5), then one binary frame of the 4 header bytes,
+        /// the data, 2 BCC digits and CR.
+        /// </summary>
+        private bool UploadCustomHTMLData(out byte[] webPageData)
+        {
+            webPageData = null;
+            byte[] reply = new byte[80];
+            byte[] request = PICDataTransferRequestCommand(Request.Read, 0xFFFF);
+
+            if (m_connection.Write(request, request.Length) != request.Length)
+                return false;
+            int replyLength = GetReplyFromPLC(ref reply, 80, 1000);
+            if (!VerifyReplyForCustomHTML(reply, replyLength))
+                return false;
+
+            long size = long.Parse(Encoding.ASCII.GetString(reply, 5, 8), NumberStyles.HexNumber);
+            byte[] data = new byte[size + 7];
+            replyLength = GetReplyFromPLCBySize(ref data, (int)size + 7);
+            if (!VerifyReplyForCustomHTML(data, replyLength))
+                return false;
+
+            webPageData = new byte[size];
+            System.Array.Copy(data, 4, webPageData, 0, size);
+            return true;
+        }
+
+        /// <summary>
         /// Chunk frame layout: STX, device digits, continue flag, "WHB", an 8-hex-digit address, a
         /// 4-hex-digit length, the raw data, 2 BCC digits and CR. For example, 256 bytes give 277
         /// bytes in total.

@@ -234,7 +234,7 @@ namespace PLCDataFileManager
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
         private void helpButton_Click(object sender, EventArgs e)
         {
-            GlobalFunctions.ShowHelp(this, HelpFileType.WindLDRHelp, (int)PortIDs.HELP_97_DATA_FILE_MANAGER);
+            GlobalFunctions.ShowHelp(this, HelpFileType.WindLDRHelp, WindLDR.Globals.Constants.HelpTopicID.DatFileManager);
         }
 
         /// <summary>

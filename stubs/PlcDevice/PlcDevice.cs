@@ -2,7 +2,9 @@
 // loopback that answers the maintenance protocol as the project's protocol classes send it.
 // A download stores the program it is sent, an upload returns the program stored, a read returns
 // the device memory and a write changes it; M8000 starts and stops it and M8125 shows the run
-// state. Started by the test or the try that uses it, on a port the system hands out.
+// state. Its SD memory card (CardFiles, full path to content) answers the data file manager's
+// folder list and file upload. Started by the test or the try that uses it, on a port the system
+// hands out.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -18,6 +20,8 @@ namespace PlcDeviceStandIn
         const byte ENQ = 0x05, ACK = 0x06, NAK = 0x15, CR = 0x0D;
         // NAK codes: 0 BCC error, 3 command error.
         const int NakBcc = 0, NakCommand = 3;
+        // The command byte the data file manager puts before its folder list requests.
+        const byte DataFileManagerCommand = 0x00;
 
         readonly TcpListener listener;
         readonly Thread thread;
@@ -26,6 +30,9 @@ namespace PlcDeviceStandIn
         readonly Dictionary<string, bool> bits = new Dictionary<string, bool>();
         byte[] program = new byte[0];
         int expectedProgramSize = -1;
+        readonly Queue<string> listedEntries = new Queue<string>();
+        byte[] uploadedFile;
+        int uploadedOffset;
         volatile bool stopping;
 
         public PlcDevice()
@@ -48,6 +55,11 @@ namespace PlcDeviceStandIn
         {
             get { lock (memoryLock) { return program; } }
         }
+
+        /// <summary>
+        /// The files of the SD memory card, e.g. "/LOG/DATA.CSV"; folders are the paths' parents.
+        /// </summary>
+        public readonly Dictionary<string, byte[]> CardFiles = new Dictionary<string, byte[]>();
 
         public bool IsRunning
         {
@@ -157,6 +169,13 @@ namespace PlcDeviceStandIn
             {
                 return Nak(device, NakBcc);
             }
+            if (frame[4] == DataFileManagerCommand || (frame[4] == (byte)'F' && frame[5] == (byte)'U'))
+            {
+                lock (memoryLock)
+                {
+                    return CardCommand(device, frame, bccIndex);
+                }
+            }
             bool isTransferRequest = frame[3] == (byte)'1';
             string command = Encoding.ASCII.GetString(frame, 4, bccIndex - 4);
             lock (memoryLock)
@@ -239,6 +258,65 @@ namespace PlcDeviceStandIn
                 return Reply(ACK, device, string.Empty);
             }
             return Nak(device, NakCommand);
+        }
+
+        /// <summary>
+        /// Folder list: command byte, option, then either the folder (length as three hex
+        /// characters, the path, a 0) answered with the entry count, or nothing, answered with the
+        /// next entry. File upload: "FU", then either the file (as above) answered with its size,
+        /// or the continue flag before "FU", answered with the next part of at most 512 bytes.
+        /// </summary>
+        byte[] CardCommand(string device, byte[] frame, int bccIndex)
+        {
+            bool isList = frame[4] == DataFileManagerCommand;
+            if (bccIndex > 6)
+            {
+                string path = Encoding.Default.GetString(frame, 9, int.Parse(Encoding.ASCII.GetString(frame, 6, 3), NumberStyles.HexNumber) - 1);
+                if (!isList)
+                {
+                    if (!CardFiles.TryGetValue(path, out uploadedFile))
+                    {
+                        return Nak(device, NakCommand);
+                    }
+                    uploadedOffset = 0;
+                    return Reply(ACK, device, uploadedFile.Length.ToString("X8"));
+                }
+                listedEntries.Clear();
+                string prefix = path.EndsWith("/") ? path : path + "/";
+                SortedSet<string> names = new SortedSet<string>();
+                foreach (string file in CardFiles.Keys)
+                {
+                    if (file.StartsWith(prefix))
+                    {
+                        string rest = file.Substring(prefix.Length);
+                        int slash = rest.IndexOf('/');
+                        string name = slash < 0 ? rest : rest.Substring(0, slash);
+                        if (names.Add(name))
+                        {
+                            bool isFolder = slash >= 0;
+                            int size = isFolder ? 0 : CardFiles[file].Length;
+                            listedEntries.Enqueue((isFolder ? "1" : "0") + size.ToString("X8") + "20260101120000" + (name.Length + 1).ToString("X3") + name + "\0");
+                        }
+                    }
+                }
+                return Reply(ACK, device, listedEntries.Count.ToString("X4"));
+            }
+            if (isList)
+            {
+                return listedEntries.Count == 0 ? Nak(device, NakCommand) : Reply(ACK, device, listedEntries.Dequeue());
+            }
+            int count = Math.Min(512, uploadedFile.Length - uploadedOffset);
+            List<byte> reply = new List<byte>();
+            reply.Add(ACK);
+            reply.AddRange(Encoding.ASCII.GetBytes(device + (uploadedOffset + count < uploadedFile.Length ? "1" : "0") + count.ToString("X3")));
+            for (int i = 0; i < count; i++)
+            {
+                reply.Add(uploadedFile[uploadedOffset + i]);
+            }
+            uploadedOffset += count;
+            reply.AddRange(Encoding.ASCII.GetBytes(Bcc(reply, reply.Count).ToString("X2")));
+            reply.Add(CR);
+            return reply.ToArray();
         }
 
         bool Bit(string name)

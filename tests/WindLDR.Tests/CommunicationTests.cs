@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using CommonInterfaces;
+using PLCDataFileManager;
+using PLCDataFileManager.FileData;
 using PlcDeviceStandIn;
 using WindLDR.CommonInterfaces;
 using WindLDR.DataClasses.Online;
@@ -184,6 +187,44 @@ namespace WindLDR.Tests
             Assert.Equal(before + 1, CommunicationError.GetErrorCount((int)CommErrorType.CommErrorUnableToOpenComPort));
             Assert.Single(shown);
             Assert.False(connection.IsPortOpen);
+        }
+    
+
+        [Fact]
+        public void DataFileOfTheCardListedAndFetched()
+        {
+            using (PlcDevice device = new PlcDevice())
+            {
+                // Two parts of the upload, with CR among the bytes.
+                byte[] data = Enumerable.Range(0, 700).Select(i => (byte)i).ToArray();
+                device.CardFiles["/LOG/DATA01.CSV"] = data;
+                ConnectionTo(device.Port);
+                // As the data file manager opens the controller.
+                IConnectionManager manager = new PLCDataFileManager.Protocol.DataFileConnectionManager();
+                manager.GetConnection(CommunicationSettings.ConnectionType.Ethernet);
+                IProtocol protocol = manager.GetProtocol(EnumPLCTypes.XD10);
+                string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+                Directory.CreateDirectory(folder);
+                try
+                {
+                    ISDCardDataSettings root = protocol.GetFolderAndFileListFromSDCard(new SDCardDataSettings("/", EnumFileOperation.InitRootDir, EnumSDCardDataOperation.GetFolderFileList));
+                    FolderInformation log = Assert.IsType<FolderInformation>(Assert.Single(root.ListFoldersFiles));
+                    Assert.Equal("/LOG", log.FileFullPath);
+
+                    ISDCardDataSettings listing = protocol.GetFolderAndFileListFromSDCard(new SDCardDataSettings(log.FileFullPath, EnumFileOperation.LoadDirectories, EnumSDCardDataOperation.GetFolderFileList));
+                    FileInformation file = Assert.IsType<FileInformation>(Assert.Single(listing.ListFoldersFiles));
+                    Assert.Equal("/LOG/DATA01.CSV", file.FileFullPath);
+                    Assert.Equal(700, file.FileSizeInBytes);
+
+                    ISDCardDataSettings upload = protocol.UploadSelectedFilesFromSDCard(folder, new List<IFileSystemInformation> { file });
+                    Assert.Equal(1, upload.FileSucessCount);
+                    Assert.Equal(data, File.ReadAllBytes(Path.Combine(folder, "DATA01.CSV")));
+                }
+                finally
+                {
+                    Directory.Delete(folder, true);
+                }
+            }
         }
     }
 }
