@@ -927,6 +927,14 @@ namespace WindOINV3.CDC
             return index;
         }
 
+        /// <summary>
+        /// The OI type of the series id a panel reports.
+        /// </summary>
+        public static eOIType ConvertToOIType(ushort seriesID)
+        {
+            return (eOIType)seriesID;
+        }
+
         public static WindOINV3.Common.MultiOIType.HGHelper GetOIType(eOIType oIType)
         {
             // An OI type that is not listed gives null, so callers must check the result.
