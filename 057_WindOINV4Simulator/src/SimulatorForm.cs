@@ -1,4 +1,6 @@
 using TALVINIA.WNV.ExceptionManager;
+using ErrorLogHandler = TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
+using Enums = WindLDR.Globals.Enums;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;

@@ -38,6 +38,7 @@ namespace WindOINV4.Simulator
     using WindOINV4.TagManager;
     using WindOINV4.WCFNetNamedPipeService;
     using GartaVan;
+    using AutoMapperHelpCommon = GartaVan.AutoMapperHelpCommon;
     using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
     using TCE.ICore.Interfaces;
 
@@ -246,7 +247,7 @@ namespace WindOINV4.Simulator
             set { memBranebuttonOffsetX = value; }
         }
         private bool isShowMembraneButton = false;
-        private ExtensionContextMenuStrip membraneRightMenu;
+        private ContextMenuStrip membraneRightMenu;
         private ToolStripMenuItem membraneMomentary;
         private ToolStripMenuItem membraneAlternate;
         private int[] membraneCheckState;
@@ -280,7 +281,7 @@ namespace WindOINV4.Simulator
                 // so it can start again.
                 if (DeviceCommunicationManager.Default.IsMonitorStart == false)
                 {
-                    WNVMonitorManager.Instance.MonitorMode = MonitorMode.SimulatorMode;                    
+                    WNVMonitorManager.Instance.MonitorMode = MonitorMode.SIMULATOR_MONITOR_MODE;                    
                     
                     #region Get Monitor Data From Simulator Main Form
                     SimulatorMonitorData simulationmMonitorData = WCFSerialization.BinaryDeserializer<SimulatorMonitorData>(Default.ClientProxy.CreateClientProxy().GetMonitorData());                    
@@ -826,11 +827,11 @@ namespace WindOINV4.Simulator
 
         private void RotateBitmap(SimulatorProjectCDC projectSetting, Bitmap picture)
         {
-            if (projectSetting.InstallationType == eInstallationType.Right)
+            if (projectSetting.InstallationType == eInstallationType.E_ROTATE_BY_270_INSTALLATION)
             {
                 picture.RotateFlip(RotateFlipType.Rotate270FlipNone);
             }
-            else if (projectSetting.InstallationType == eInstallationType.Left)
+            else if (projectSetting.InstallationType == eInstallationType.E_VERTICAL_INSTALLATION)
             {
                 picture.RotateFlip(RotateFlipType.Rotate90FlipNone);
             }
@@ -885,7 +886,7 @@ namespace WindOINV4.Simulator
         {
             int converter = 0;
             eInstallationType installationType = simulatorProjectInfo_.SimulatorProjectSettingCDC.InstallationType;
-            if (installationType == eInstallationType.Right)
+            if (installationType == eInstallationType.E_ROTATE_BY_270_INSTALLATION)
             {
                 converter = mouseInfo.X;
                 mouseInfo.X = mouseInfo.Y;
@@ -895,7 +896,7 @@ namespace WindOINV4.Simulator
                 // 10).
                 mouseInfo.X = rect.Height - mouseInfo.X;
             }
-            else if (installationType == eInstallationType.Left)
+            else if (installationType == eInstallationType.E_VERTICAL_INSTALLATION)
             {
                 converter = mouseInfo.X;
                 mouseInfo.X = mouseInfo.Y;
@@ -1061,7 +1062,7 @@ namespace WindOINV4.Simulator
             SimulatorWindow.imageBox.Size = screenDefaultSize;
             // On Left or Right installs the firmware frame has width and height swapped compared
             // with the screen as displayed.
-            if (ProjectSettingCDC.StaticInstallationForScreenData == eInstallationType.Left || ProjectSettingCDC.StaticInstallationForScreenData == eInstallationType.Right)
+            if (ProjectSettingCDC.StaticInstallationForScreenData == eInstallationType.E_VERTICAL_INSTALLATION || ProjectSettingCDC.StaticInstallationForScreenData == eInstallationType.E_ROTATE_BY_270_INSTALLATION)
             {
                 imageWidth = screenDefaultSize.Height;
                 imageHeight = screenDefaultSize.Width;
@@ -1212,7 +1213,7 @@ namespace WindOINV4.Simulator
         /// </summary>
         private void InitialMembraneKeyMenu()
         {
-            membraneRightMenu = new ExtensionContextMenuStrip();
+            membraneRightMenu = new ContextMenuStrip();
             membraneMomentary = new ToolStripMenuItem(XMLResourceManager.Default.GetMLString("WNV_SIMULATOR_MENU_MOMENTARY_MESSAGE_50"));
             membraneAlternate = new ToolStripMenuItem(XMLResourceManager.Default.GetMLString("WNV_SIMULATOR_MENU_ALTERNATE_MESSAGE_50"));
             membraneRightMenu.Items.Add(membraneMomentary);
@@ -2007,11 +2008,11 @@ namespace WindOINV4.Simulator
         }
         private void StartAssociationWCFService()
         {
-            WCFPipeServerManager.Default.StartWCFPipeServer(simulatorWindow_.Handle.ToString(), this, WCFPipeServerManager.ServerType.SimulatorAssociation);
+            WCFPipeServerManager.Default.StartWCFPipeServer(simulatorWindow_.Handle.ToString(), this, WCFPipeServerManager.ServerType.SimulatorToWindLDR);
         }
         public void StopAssociationWCFService()
         {
-            WCFPipeServerManager.Default.CloseWCFPipeServer(WCFPipeServerManager.ServerType.SimulatorAssociation);
+            WCFPipeServerManager.Default.CloseWCFPipeServer(WCFPipeServerManager.ServerType.SimulatorToWindLDR);
         }
 
         public async Task AssociationSimulationHandler()
@@ -2150,9 +2151,9 @@ namespace WindOINV4.Simulator
             {
                 InitializeAssociationClient();
                 AssociationState state = AssociationSimulationState();
-                if (state != AssociationState.Invalid)
+                if (state != AssociationState.Error)
                 {
-                    if (state == AssociationState.Ready)
+                    if (state == AssociationState.Starting)
                     {
                         try
                         {
@@ -2309,7 +2310,7 @@ namespace WindOINV4.Simulator
             // list.
             return simulatorProjectInfo_.SimulatorProjectSettingCDC.ObjHostIFNetworkCDC?.NetworkList
                 .Where(net => {
-                    if (net.ExternalDeviceCommunication != eExternalDeviceCommunication.Undefine)
+                    if (net.ExternalDeviceCommunication != eExternalDeviceCommunication.DISABLED)
                     {
                         string protocol = simulatorProjectInfo_.SimulatorProjectSettingCDC.LstCommunicationDriver[(int)net.ExternalDeviceCommunication - 1].Protocol;
                         byte PcMakeCommunicationFunciton = ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocol);
@@ -2448,7 +2449,7 @@ namespace WindOINV4.Simulator
 
         public AssociationState AssociationSimulationState()
         {
-            AssociationState result = AssociationState.Invalid;
+            AssociationState result = AssociationState.Error;
             try
             {
                 result = (AssociationState)clientProxyToWindLDR_.CreateClientProxy().AssociationSimulationState();
@@ -2487,14 +2488,14 @@ namespace WindOINV4.Simulator
                 if (associateErrCount < 5)
                 {                    
                     AssociationState result = AssociationSimulationState();
-                    if (result == AssociationState.Invalid)
+                    if (result == AssociationState.Error)
                     {
                         associateErrCount++;
                     }
                     else
                     {
                         associateErrCount = 0;
-                        if (result != AssociationState.Run)
+                        if (result != AssociationState.AssociationRunning)
                         {
                             StopAssociationWCFService();
                             await StopAssociationSimulationToFW();

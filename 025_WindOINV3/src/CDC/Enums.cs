@@ -3585,6 +3585,8 @@ namespace WindOINV3.CDC
         XGA,
         XGT,
         eT_TOUCH_150DOT,
+        GP477R,
+        GP573R,
         CP1E_NT = 214,
         CP1E_NTT = 215,
         FF = 0xFF,
