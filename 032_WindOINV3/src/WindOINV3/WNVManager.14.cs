@@ -329,7 +329,7 @@ namespace WindOINV3
             if (MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsMQTTEnabled() && projectSettingCDC.EnableMQTT)
             {
                 ScrrenName = XMLResourceManager.Default.GetMLString("MQTT_MQTT_SETINGS_0");
-                usedDevices = (List<string>) projectSettingCDC.MQTTTableLocal.GetUsedDeviceAddress()[0];
+                usedDevices = (List<string>)((object[])projectSettingCDC.MQTTTableLocal.GetUsedDeviceAddress())[0];
                 SetCrossRefrenceData(LocalCrossRefData, usedDevices, prtName, ScrrenName);
             }
         }

@@ -21,7 +21,6 @@ using WindOINV4.WCFNetNamedPipeService;
 using WindOINV4.TagManager;
 using WindOINV4.MonitorManager;
 using System.Linq;
-using WindOINV3.CDC.TriggerCondition;
 using System.Data;
 using WindOINV3.TriggerConditionManager;
 using WindOINV4.CommonDialog;

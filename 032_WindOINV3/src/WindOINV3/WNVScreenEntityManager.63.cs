@@ -26,8 +26,8 @@ namespace WindOINV3
                 // text list. IDs are one-based, so one is subtracted to get the list index.
                 if (po.partDataCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
-                    (po.partDataCDC as PartLabelCDC).OFFLabel = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (po.partDataCDC as PartLabelCDC).OFFTextID - 1);
-                    (po.partDataCDC as PartLabelCDC).ONLabel = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (po.partDataCDC as PartLabelCDC).ONTextID - 1);
+                    (po.partDataCDC as PartLabelCDC).OFFLabel = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (int)((po.partDataCDC as PartLabelCDC).OFFTextID - 1));
+                    (po.partDataCDC as PartLabelCDC).ONLabel = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (int)((po.partDataCDC as PartLabelCDC).ONTextID - 1));
                     // A message switching display takes its shown caption from the first entry of
                     // its message list. An empty list leaves the caption unchanged.
                     if (messageSwitchCDC != null && messageSwitchCDC.messagelist.Count > 0)
@@ -59,11 +59,11 @@ namespace WindOINV3
                     switch (po.partDataCDC.EntityType)
                     {
                         case eEntityType.E_NUMERICINPUT:
-                            (po.partDataCDC as NumericalInputCDC).TextMessage = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (po.partDataCDC as NumericalInputCDC).UnitTextID - 1);
+                            (po.partDataCDC as NumericalInputCDC).TextMessage = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (int)((po.partDataCDC as NumericalInputCDC).UnitTextID - 1));
                             hasUsingTextManager = true;
                             break;
                         case eEntityType.E_NUMERICALDISPLAY:
-                            (po.partDataCDC as NumericDisplayCDC).TextMessage = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (po.partDataCDC as NumericDisplayCDC).UnitTextID - 1);
+                            (po.partDataCDC as NumericDisplayCDC).TextMessage = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (int)((po.partDataCDC as NumericDisplayCDC).UnitTextID - 1));
                             hasUsingTextManager = true;
                             break;
                     }
@@ -116,7 +116,7 @@ namespace WindOINV3
 
                 if (textComp.TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
-                    textComp.TextCDC.Text = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, textComp.TextCDC.TextID - 1);
+                    textComp.TextCDC.Text = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (int)(textComp.TextCDC.TextID - 1));
                     hasUsingTextManager = true;
                 }
             }

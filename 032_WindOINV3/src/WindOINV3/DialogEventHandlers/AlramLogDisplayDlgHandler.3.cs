@@ -252,8 +252,8 @@ namespace WindOINV3.DialogEventHandlers
             alarmLogDisplaynPropertiesGeneralTabPage.startLineIntegerInput.Value = alramLogDisplayCDC_LocalCopy.StartLineNo;
             SetSortTypeCmbBx();
 
-            // Index 0 means Transparent, and every other focus type shows as index 1.
-            alarmLogDisplaynPropertiesGeneralTabPage.cmbFocus.SelectedIndex = ((alramLogDisplayCDC_LocalCopy.FocusType == eFocusType.Transparent) ? 0 : 1);
+            // Index 0 means REVERSE, and every other focus type shows as index 1.
+            alarmLogDisplaynPropertiesGeneralTabPage.cmbFocus.SelectedIndex = ((alramLogDisplayCDC_LocalCopy.FocusType == FocusType.REVERSE) ? 0 : 1);
 
             SetCheckedStatusofCheckboxControl(alarmLogDisplaynPropertiesGeneralTabPage.chkDisplayFocusOnList, alramLogDisplayCDC_LocalCopy.DisplayFocusOnTheList);
             SetCheckedStatusofCheckboxControl(alarmLogDisplaynPropertiesGeneralTabPage.chkDisplayRefrencesScreen, alramLogDisplayCDC_LocalCopy.DisplayReferenceScreen);

@@ -5,7 +5,6 @@ namespace WindOINV3.DialogEventHandlers
     using WindOINV3.ConfigurationManager;
 
     using WindOINV3.CDC;
-    using WindOINV3.CDC.TriggerCondition;
     using WindOINV3.Common;
     using WindOINV3.Common.CommonMemberClasses;
     using WindOINV3.Common.MultiOIType;

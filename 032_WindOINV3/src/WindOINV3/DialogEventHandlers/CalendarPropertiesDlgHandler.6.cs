@@ -8,6 +8,7 @@ using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WindOINV3.DialogEventHandlers
 {

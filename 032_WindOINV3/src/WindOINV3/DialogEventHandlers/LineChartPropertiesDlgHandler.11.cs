@@ -143,7 +143,7 @@ namespace WindOINV3.DialogEventHandlers
             // least as many entries as LstYScaleData.
             for (int i = 0; i < LineChartCDC_LocalCopy.AxisData.YAxisData.LstYScaleData.Count; i++)
             {
-                CommonMemberClasses.YScalePageStruct yscalePage = LineChartCDC_LocalCopy.AxisData.YAxisData.LstYScaleData[i].YScalePageStr;
+                Common.CommonMemberClasses.YScalePageStruct yscalePage = LineChartCDC_LocalCopy.AxisData.YAxisData.LstYScaleData[i].YScalePageStr;
                 yScaleCheckStates[i].ShowTick = yscalePage.ShowTicksCheck;
                 yScaleCheckStates[i].ShowTickNumber = yscalePage.ShowTickNumberCheck;
             }
@@ -317,7 +317,7 @@ namespace WindOINV3.DialogEventHandlers
                 lineChartPropertyYAxisTabPage.ipMaximum.Value = 100;
             }
 
-            CommonMemberClasses.YScalePageStruct yscalePage = yData.YScalePageStr;
+            Common.CommonMemberClasses.YScalePageStruct yscalePage = yData.YScalePageStr;
             // show ticks
             SetCheckedStatusofCheckboxControl(lineChartPropertyYAxisTabPage.yChkOnShowTicks, yscalePage.ShowTicksCheck);
             // digits

@@ -11,7 +11,7 @@ using Point = System.Drawing.Point;
 
 namespace WindOINV3.DialogEventHandlers
 {
-    public partial class ProjectSettingDlgHandler : CommonInterface.IDialogDestroy
+    public partial class ProjectSettingDlgHandler : Common.CommonInterface.IDialogDestroy
     {
         /// <summary>
         /// Attaches every handler the dialog needs, once per call. Calling it twice would attach

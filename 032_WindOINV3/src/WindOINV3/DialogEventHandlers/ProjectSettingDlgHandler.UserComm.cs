@@ -86,7 +86,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                this.UpdateProtocolData(ProjectSettingConstants.UpdateMode.DELETE, true);
+                this.UpdateProtocolData(ProjectSettingConstants.UpdateMode.Delete, true);
             }
             catch (Exception exception)
             {
