@@ -567,11 +567,16 @@ namespace WindLDR.DialogManager
 
         /// <summary>
         /// The first entry of an instruction's symbol references stands for its instruction
-        /// field, which refers to no symbol.
+        /// field, which refers to no symbol. A contact or coil (a single input element) has no
+        /// such field: its operand 0 is its device.
         /// </summary>
         public static void AddEmptyOperandStruct(ref List<OperandStruct> symbolReferences, int commandID)
         {
-            symbolReferences.Add(new OperandStruct());
+            if (!(WindLDR.DataClasses.Rung.NewRungElementFromCoilType(GlobalFunctions.GetCoilTypeFromCursorID(commandID), System.Drawing.Point.Empty, null)
+                is WindLDR.DataClasses.Instructions.SingleInputElements.SingleInputElement))
+            {
+                symbolReferences.Add(new OperandStruct());
+            }
         }
 
         #endregion

@@ -5,10 +5,13 @@ using System.Linq;
 using FBCommonInterfaces;
 using FBConfigurationManagement;
 using FBD.CommonEnumerations;
+using FBDCompilationDeCompilation;
+using FBDCompilationDeCompilation.CodeFile;
 using FBDDataClasses;
 using FBDSerialization;
 using Globals.FBD;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals;
 using WindLDR.Globals.Functions;
 using WindLDR.TagManager;
 using Xunit;
@@ -21,6 +24,7 @@ namespace WindLDR.Tests
         {
             GlobalFunctions.ProgramType = FT1AProgramType.FunctionBlockDiagram;
             GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X12;
+            UseControllerDevices();
             FBConfigurationDataHandler.Instance.CreateInstructionList();
             var diagram = new CircuitDiagram(new SymbolTable(-1));
             return diagram;
@@ -72,6 +76,80 @@ namespace WindLDR.Tests
             finally
             {
                 File.Delete(path);
+            }
+        }
+        private static string Range(string table, string id) =>
+            "<" + table + "><StartRange>0</StartRange><EndRange>7</EndRange><BitMinimum>0</BitMinimum><BitMaximum>7</BitMaximum><WordMinimum>0</WordMinimum>" +
+            "<WordMaximum>0</WordMaximum><LongMinimum>0</LongMinimum><LongMaximum>0</LongMaximum><isTalviniaOctetNumber>true</isTalviniaOctetNumber>" +
+            "<isBitDevice>true</isBitDevice><ID>" + id + "</ID></" + table + ">";
+
+        private static bool devicesWritten;
+
+        /// <summary>
+        /// The controller's devices (inputs and outputs 0 to 7) and the devices its input and output
+        /// terminals (block types 1 and 2) take, written once where the configuration manager reads them.
+        /// </summary>
+        private static void UseControllerDevices()
+        {
+            if (devicesWritten)
+            {
+                return;
+            }
+            devicesWritten = true;
+            string data = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "ConfigurationData");
+            Directory.CreateDirectory(Path.Combine(data, "Tag"));
+            File.WriteAllText(Path.Combine(data, "Tag", GlobalFunctions.PLCTagRangeFileName), "<DSTagRangeList>" + Range("Input", "I") + Range("Output", "Q") + "</DSTagRangeList>");
+            Directory.CreateDirectory(Path.Combine(data, "FBD"));
+            File.WriteAllText(Path.Combine(data, "FBD", GlobalFunctions.FBDPLCTagRangeFileName), "<DSInstructionTagRange>" +
+                "<Instruction><Name>1</Name><Operand><Number>1</Number><AllocationNumber><InstructionDataType>Default</InstructionDataType><Input>Yes</Input></AllocationNumber></Operand></Instruction>" +
+                "<Instruction><Name>2</Name><Operand><Number>1</Number><AllocationNumber><InstructionDataType>Default</InstructionDataType><Output>Yes</Output></AllocationNumber></Operand></Instruction>" +
+                "</DSInstructionTagRange>");
+        }
+
+        [Fact]
+        public void Diagram_CompiledToCodeFile_DecompiledWithItsOutputWiring()
+        {
+            CircuitDiagram diagram = NewDiagram();
+            diagram.SetPlc(GlobalFunctions.PLCType);
+            // A new project's settings, as the program starts them: the code file holds 320 bytes of them.
+            var settings = (WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS)diagram.GetPlc().GetFunctionAreaSettings();
+            settings.FunctionAreaSettingsSize = 320;
+            settings.InitializeFunctionAreaSetting();
+            IFunctionBlock input = Place(diagram, FBType.INPUT, 20);
+            IFunctionBlock output = Place(diagram, FBType.OUTPUT, 120);
+            // Terminals take their device as the editor gives it.
+            input.OperandStructure = FBDCodeFileReader.AddNewDeviceAddressToSymbolTable(diagram.SymbolTable, "I0000");
+            output.OperandStructure = FBDCodeFileReader.AddNewDeviceAddressToSymbolTable(diagram.SymbolTable, "Q0000");
+            diagram.AddEntity(new FBDDataClasses.Wire.Wire(input.OutputConnectors[0], output.InputConnectors[0]), EnumEntityAddAction.NewlyCreatedEntity);
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            diagram.FileName = Path.Combine(folder, "fbd.pjw");
+            try
+            {
+                // As the main form converts: message list cleared, circuit checked (which readies its blocks),
+                // comment data updated, then the code written.
+                WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
+                var writer = FBDCodeFileObjectCreator.Instance.GetCodeFileObject(diagram, diagram.GetPlc());
+                Assert.True(writer.IsValidCircuit());
+                diagram.UpdateCommentDownloadData(diagram.SymbolTable, false);
+                var code = new DataBuffer();
+                writer.WriteCircuitDiagramToCodeFile(code, false, true);
+                string codeFile = Path.ChangeExtension(diagram.FileName, ".cod");
+                Assert.True(writer.WriteCodeBufferTOCodeFile(codeFile, code));
+
+                CircuitDiagram read = NewDiagram();
+                read.SetPlc(GlobalFunctions.PLCType);
+                read.FileName = diagram.FileName;
+                FBDCodeFileObjectCreator.Instance.GetCodeFileObject(read, read.GetPlc()).ReadCircuitDiagramFromCodeFile(codeFile);
+
+                IFunctionBlock readOutput = read.GetFunctionBlock(output.OperandStructure.AllocationNumber);
+                Assert.NotNull(readOutput);
+                Assert.Equal(input.OperandStructure.AllocationNumber,
+                    readOutput.InputConnectors[0].ConnectedWireList[0].SourceConnector.FunctionBlock.OperandStructure.AllocationNumber);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         }
     }

@@ -16,6 +16,8 @@ using WindLDR.CommonInterfaces.ScreenEntityManager;
 using WindLDR.DataClasses;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.ScreenEntityManager;
+using PropertySheetManager;
+using PropertySheetManager.GirdProperties;
 using Xunit;
 
 namespace WindLDR.Tests
@@ -97,10 +99,14 @@ namespace WindLDR.Tests
             File.WriteAllText(Path.Combine(tag, GlobalFunctions.PLCTagRangeFileName),
                 "<DSTagRangeList><DataRegister><StartRange>0</StartRange><EndRange>1999</EndRange><BitMinimum>0</BitMinimum><BitMaximum>1999</BitMaximum>" +
                 "<WordMinimum>0</WordMinimum><WordMaximum>1999</WordMaximum><LongMinimum>0</LongMinimum><LongMaximum>1998</LongMaximum>" +
-                "<isTalviniaOctetNumber>false</isTalviniaOctetNumber><isBitDevice>false</isBitDevice><ID>D</ID></DataRegister></DSTagRangeList>");
+                "<isTalviniaOctetNumber>false</isTalviniaOctetNumber><isBitDevice>false</isBitDevice><ID>D</ID></DataRegister>" +
+                "<InternalRelay><StartRange>0</StartRange><EndRange>77</EndRange><BitMinimum>0</BitMinimum><BitMaximum>77</BitMaximum><WordMinimum>0</WordMinimum><WordMaximum>60</WordMaximum>" +
+                "<LongMinimum>0</LongMinimum><LongMaximum>40</LongMaximum><isTalviniaOctetNumber>true</isTalviniaOctetNumber><isBitDevice>true</isBitDevice><ID>M</ID></InternalRelay></DSTagRangeList>");
             File.WriteAllText(Path.Combine(tag, GlobalFunctions.PLCInstructionTangRangeFileName),
                 "<DSInstructionTagRange><Instruction><Name>" + CursorTypes.MOV + "</Name><Operand><Number>1</Number>" +
                 "<AllocationNumber><InstructionDataType>Default</InstructionDataType><DataRegister>Yes</DataRegister></AllocationNumber>" +
+                "</Operand></Instruction><Instruction><Name>" + CursorTypes.OUT + "</Name><Operand><Number>1</Number>" +
+                "<AllocationNumber><InstructionDataType>Default</InstructionDataType><InternalRelay>Yes</InternalRelay></AllocationNumber>" +
                 "</Operand></Instruction></DSInstructionTagRange>");
         }
 
@@ -267,6 +273,52 @@ namespace WindLDR.Tests
             // Rungs are listed from 1.
             Assert.Equal(new[] { 1, 3 }, rungsOfM0010);
             Assert.Empty(crossReference.GetCrossReferenceData.SearchTagName("M0030"));
+        }
+        [Fact]
+        public void Output_DeviceChangedThroughItsPropertySheet_RungShowsTheNewDevice()
+        {
+            UseTestPLC();
+            // OUT and the coils its Type list offers (OUTN, SET, RST) are the PLC's instructions.
+            string ids = string.Empty, list = string.Empty, cursors = string.Empty;
+            foreach (var coil in new[] { Tuple.Create("OUT", 1003, CursorTypes.OUT), Tuple.Create("OUTN", 1004, CursorTypes.OUTN),
+                Tuple.Create("SET", 1007, CursorTypes.SET), Tuple.Create("RST", 1008, CursorTypes.RST) })
+            {
+                ids += "<PLCInstructions><InstructionId>" + coil.Item2 + "</InstructionId></PLCInstructions>";
+                list += "<Instruction><InstructionId>" + coil.Item2 + "</InstructionId><InstructionName>" + coil.Item1 + "</InstructionName><InstructionType>Basic</InstructionType>" +
+                    "<InstructionCategory>Basic</InstructionCategory><ToolTip /><ShowInToolBar>true</ShowInToolBar><CursorId>" + coil.Item3 +
+                    "</CursorId><IconId>1</IconId><MnemonicSymbol>" + coil.Item1 + "</MnemonicSymbol><SymbolName>" + coil.Item1 + "</SymbolName><HelpID></HelpID></Instruction>";
+                cursors += "<Cursor><CursorId>" + coil.Item3 + "</CursorId><CursorName>" + coil.Item1 + "</CursorName></Cursor>";
+            }
+            // The configuration manager leaves the files it read open until they are collected.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            string instructions = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConfigurationData", "Instructions");
+            Directory.CreateDirectory(instructions);
+            File.WriteAllText(Path.Combine(instructions, GlobalFunctions.PLCInstructionSetFileName), "<DSPLCInstructions>" + ids + "</DSPLCInstructions>");
+            File.WriteAllText(Path.Combine(instructions, "Instructions.xml"), "<DSInstructionList>" + list + "</DSInstructionList>");
+            File.WriteAllText(Path.Combine(instructions, "Cursor.xml"), "<DSCursorSet>" + cursors + "</DSCursorSet>");
+            File.WriteAllText(Path.Combine(instructions, "Icon.xml"), "<DSIconList><Icon><IconId>1</IconId><IconName>Basic.ico</IconName></Icon></DSIconList>");
+            ConfigurationManager.Instance.ResetInstructionDataForLanguageChange();
+            var tags = new TagProvider();
+            var symbols = new SymbolTable(-1);
+            tags.AddSymbolTable(symbols);
+            var ladder = new Ladder();
+            IScreenManager screens = NewLadderScreen(tags, ladder);
+            screens.InsertRung(-1);
+            PlaceInstruction(screens, ladder, 0, CursorTypes.OUT, "M0010");
+            IRungElement output = ladder.GetRung(0).GetRungElement(2);
+
+            // The main form's handler puts the sheet's operands back on the selected cell.
+            var handler = new LDRPropertySheetHandler();
+            handler.GetSymbolReference = (operands, instructionId, dataType) => screens.AddRungElement(-1,
+                CoordinatesConverstion.GetScreenPointFromLogicalPoint(ladder, 0, output.GetStartPosition(0)),
+                GlobalFunctions.GetCoilTypeFromCursorID(instructionId), operands, dataType, true);
+            handler.AfterPropertyUpdationCompleted += (sender, e) => { };
+            handler.UpdateRungElementForPropertySheet += (sender, e) => { };
+            LDRPropertyGridItem sheet = handler.GetPropertiesOfSelectedInstruction(output, tags, symbols, ladder);
+            System.ComponentModel.TypeDescriptor.GetProperties(sheet)["TagName_0"].SetValue(sheet, "M0020");
+
+            Assert.Equal("M0020", ladder.GetRung(0).GetRungElement(2).GetOperand(0).AllocationNumber);
         }
     }
 }
