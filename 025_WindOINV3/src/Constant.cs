@@ -825,6 +825,8 @@ public class AssignedPortNumber
         Ethernet,
         Wifi,
         Other,
+        LocalEthernet,
+        MonitorSetting,
     }
     public PortOwner portOwner;
     /// <summary>

@@ -192,7 +192,7 @@ namespace WindOINV3.Controls
 		/// <summary>
 		/// Lays the numeric editor over the current cell for a value from minimum to maximum.
 		/// </summary>
-		public void DisplayNumericUpDownForPMS(int minimum, int maximum)
+		public void DisplayNumericUpDownForPMS(int minimum, uint maximum)
 		{
 			alarmLogChannel = null;
 			messageBrowser = null;
@@ -281,7 +281,7 @@ namespace WindOINV3.Controls
 			return bounds;
 		}
 
-		private void ShowNumericUpDown(int minimum, int maximum)
+		private void ShowNumericUpDown(decimal minimum, decimal maximum)
 		{
 			if (!isEditable || !IsCellValid())
 			{

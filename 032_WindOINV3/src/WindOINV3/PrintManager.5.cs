@@ -355,7 +355,7 @@ namespace WindOINV3
             GartaVan.Print.DataClasses.PrintMQTTTable out_TableForPrint;
             // The MQTT table also takes the internal clock's time zone ID, so it depends on the
             // clock settings.
-            GartaVan.Print.PrintCommonManager.Instance.GetPrintMQTTTable(out out_TableForPrint, WindOINV3.WNVManager.Default.projectSettingCDC.MQTTTableLocal, WNVManager.Default.projectSettingCDC.EnableMQTT, WNVManager.Default.projectSettingCDC.InternalClockData.TimeZoneID);
+            GartaVan.Print.PrintCommonManager.Instance.GetPrintMQTTTable(out out_TableForPrint, (GartaVan.MQTT.DataClasses.MQTTTable)WindOINV3.WNVManager.Default.projectSettingCDC.MQTTTableLocal, WNVManager.Default.projectSettingCDC.EnableMQTT, WNVManager.Default.projectSettingCDC.InternalClockData.TimeZoneID);
             proSettingCDC.PrintMQTTTable = out_TableForPrint;
         }
         /// <summary>

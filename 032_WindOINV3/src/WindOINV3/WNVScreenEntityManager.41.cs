@@ -141,12 +141,12 @@ namespace WindOINV3
                         RepresentationManager.Default.SetPartCurrentName(aPartLabelCDC2.EntityType);
                         // A complex representation keeps its flange image as the OFF image. The ID
                         // is narrowed to ushort to fit the OFF image field.
-                        RepresentationClasses.Representation particularRepresentation = RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepresentationManager.Default.GetPartCurrentName(), aPartLabelCDC2.OFFImageID);
-                        if (particularRepresentation is RepresentationClasses.ComplexRepresentation)
+                        RepManager.RepresentationClasses.Representation particularRepresentation = RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepresentationManager.Default.GetPartCurrentName(), aPartLabelCDC2.OFFImageID);
+                        if (particularRepresentation is RepManager.RepresentationClasses.ComplexRepresentation)
                         {
                             // This changes only the clone, so the flange ID affects the image
                             // properties set below and not the stored child.
-                            aPartLabelCDC2.OFFImageID = (ushort)((RepresentationClasses.ComplexRepresentation)particularRepresentation).FlangeRepresentation.Id;
+                            aPartLabelCDC2.OFFImageID = (ushort)((RepManager.RepresentationClasses.ComplexRepresentation)particularRepresentation).FlangeRepresentation.Id;
                         }
                     }
                     // In a confirm grouping, the key button whose key code matches the operator
@@ -248,7 +248,7 @@ namespace WindOINV3
                         MultiStateLampCDC.STATEDATA_STRUCT sTATEDATA_STRUCT = new MultiStateLampCDC.STATEDATA_STRUCT(((MultiStateLampCDC)a_PartLabelCDC).StateDataArray[1]);
                         sTATEDATA_STRUCT.ImageID = a_PartLabelCDC.OFFImageID;
                         RepresentationManager.Default.SetPartCurrentName(a_PartLabelCDC.EntityType);
-                        RepresentationClasses.Representation particularRepresentation = RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepresentationManager.Default.GetPartCurrentName(), a_PartLabelCDC.OFFImageID);
+                        RepManager.RepresentationClasses.Representation particularRepresentation = RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepresentationManager.Default.GetPartCurrentName(), a_PartLabelCDC.OFFImageID);
                         if (particularRepresentation != null)
                         {
                             sTATEDATA_STRUCT.ImageName = particularRepresentation.Name;

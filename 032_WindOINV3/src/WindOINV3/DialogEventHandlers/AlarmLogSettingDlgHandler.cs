@@ -111,7 +111,7 @@ namespace WindOINV3.DialogEventHandlers
             Size alarmLogSettingDialogSize;
             if (ProjectDB.ConfigurationDataBase.Default.GetDialogPositionAndSize(out
                         alarmLogSettingDialogLocation, out alarmLogSettingDialogSize,
-                        WNVDialogState.ALARMLOGDIALOGSTATE.ToString(),
+                        "ALARMLOGDIALOGSTATE",
                         "NV4PREFERENCES.INI"))
             {
                 alarmLogSettingDlg.StartPosition = FormStartPosition.Manual;
@@ -1189,7 +1189,7 @@ namespace WindOINV3.DialogEventHandlers
                     alarmLogSettingCDC.SpecifyFileNamebyValueOfDeviceBatch = string.Empty;
                 }
                 //Checking max file number batch
-                alarmLogSettingCDC.CheckMaximumOfFileNumberBatch = alarmLogSettingDlg.chkMaximumOfFileNumberBatch.CheckState;
+                alarmLogSettingCDC.CheckMaximumOfFileNumberBatch = (eCheckState)alarmLogSettingDlg.chkMaximumOfFileNumberBatch.CheckState;
                 alarmLogSettingCDC.MaximumOfFileNumberBatch = alarmLogSettingDlg.intInputCheckMaximumOfFileNumberBatch.Value;
                 //Output alarm level for batch
                 alarmLogSettingCDC.OutputAlarmLevelForBatch = alarmLogSettingDlg.chkOutLevelB.Checked ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED;
@@ -1251,7 +1251,7 @@ namespace WindOINV3.DialogEventHandlers
                     alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.SpecifyFileNamebyValueOfDeviceRealTime = string.Empty;
                 }
-                alarmLogSettingCDC.CheckMaximumOfFileNumberRealTime = alarmLogSettingDlg.chkMaximumOfFileNumberRealTime.CheckState;
+                alarmLogSettingCDC.CheckMaximumOfFileNumberRealTime = (eCheckState)alarmLogSettingDlg.chkMaximumOfFileNumberRealTime.CheckState;
                 alarmLogSettingCDC.MaximumOfFileNumberRealTime = alarmLogSettingDlg.intInputCheckMaximumOfFileNumberRealTime.Value;
                 if (alarmLogSettingDlg.chkRealTimeOutput.Checked)
                 {
@@ -1307,7 +1307,7 @@ namespace WindOINV3.DialogEventHandlers
             try
             {
                 ProjectDB.ConfigurationDataBase.Default.SetDialogPositionAndSize(
-                        alarmLogSettingDlg.Location, alarmLogSettingDlg.Size, WNVDialogState.ALARMLOGDIALOGSTATE.ToString(),
+                        alarmLogSettingDlg.Location, alarmLogSettingDlg.Size, "ALARMLOGDIALOGSTATE",
                         "NV4PREFERENCES.INI");
             }
             catch (Exception ex)

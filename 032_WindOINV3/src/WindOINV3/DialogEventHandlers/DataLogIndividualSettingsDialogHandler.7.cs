@@ -160,7 +160,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
 
                         //Maximum No. of Generated Files
-                        channelDataCDC.CheckMaximumOfFileNumberBatch = dataLogIndividualSettingDlg.chkMaximumOfFileNumberBatch.CheckState;
+                        channelDataCDC.CheckMaximumOfFileNumberBatch = (eCheckState)dataLogIndividualSettingDlg.chkMaximumOfFileNumberBatch.CheckState;
                         // The maximum file count is stored even when its checkbox is unchecked;
                         // only the disabled-batch branch zeroes it.
                         channelDataCDC.MaximumOfFileNumberBatch = dataLogIndividualSettingDlg.intInputCheckMaximumOfFileNumberBatch.Value;
@@ -242,7 +242,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
 
                         //Maximum No. of Generated Files
-                        channelDataCDC.CheckMaximumOfFileNumberRealTime = dataLogIndividualSettingDlg.chkMaximumOfFileNumberRealTime.CheckState;
+                        channelDataCDC.CheckMaximumOfFileNumberRealTime = (eCheckState)dataLogIndividualSettingDlg.chkMaximumOfFileNumberRealTime.CheckState;
                         channelDataCDC.MaximumOfFileNumberRealTime = dataLogIndividualSettingDlg.intInputCheckMaximumOfFileNumberRealTime.Value;
 
                         //Real-time Output

@@ -1055,7 +1055,7 @@ operationLogDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch = eCheckState.E_UNC
 
 // The raw CheckState is stored directly, so this assignment relies on eCheckState and the
 // control's CheckState sharing values.
-operationLogDataCDC.CheckMaximumOfFileNumberBatch = operationLogSettingDialog.chkMaximumOfFileNumberBatch.CheckState;
+operationLogDataCDC.CheckMaximumOfFileNumberBatch = (eCheckState)operationLogSettingDialog.chkMaximumOfFileNumberBatch.CheckState;
 operationLogDataCDC.MaximumOfFileNumberBatch = operationLogSettingDialog.intInputCheckMaximumOfFileNumberBatch.Value;
 
 operationLogDataCDC.AddFileToDeviceBatch = NV3HelperFunctions.GetDeviceAddressForCDCValues(operationLogSettingDialog.txtBoxFileNameDevice.Text, null);

@@ -87,7 +87,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The Ethernet maintenance port is always included, with Index -1, so
             // SetFocusOnErrorItem selects the Ethernet row by name rather than by position.
-            AssignedPortNumber currentPort = new AssignedPortNumber(0, objLocalEthernetInterface.MaintenancePortNumber, -1, AssignedPortNumber.PortOwner.EthernetIF);
+            AssignedPortNumber currentPort = new AssignedPortNumber(0, objLocalEthernetInterface.MaintenancePortNumber, -1, AssignedPortNumber.PortOwner.Ethernet);
             assignedPortNumberList.Add(currentPort);
 
             for (int index = 0; index < this.objLocalEthernetProtocolInterface.Count; index++)
@@ -105,7 +105,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (objLocalInterfaceUSB.Protocol == eCommunicationDriverType.Wifi)
                 {
-                    currentPort = new AssignedPortNumber(0, projectSettingDialog.wifiControlForUSBA.inputWifiPort.Value, GetIndexOfInterfaceListViewByInterfaceName(XMLResourceManager.Default.GetMLString("WNV_USB1_A_50")), AssignedPortNumber.PortOwner.WifiForUSBA);
+                    currentPort = new AssignedPortNumber(0, projectSettingDialog.wifiControlForUSBA.inputWifiPort.Value, GetIndexOfInterfaceListViewByInterfaceName(XMLResourceManager.Default.GetMLString("WNV_USB1_A_50")), AssignedPortNumber.PortOwner.Wifi);
                     currentPort.Control = projectSettingDialog.wifiControlForUSBA.inputWifiPort;
                     assignedPortNumberList.Add(currentPort);
                 }
@@ -113,7 +113,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // The USB-B Wi-Fi entry also uses the WifiForUSBA owner, so the two Wi-Fi
                     // ports are treated as the same owner in the duplicate filtering below.
-                    currentPort = new AssignedPortNumber(0, projectSettingDialog.wifiControlForUSBB.inputWifiPort.Value, GetIndexOfInterfaceListViewByInterfaceName(XMLResourceManager.Default.GetMLString("WNV_USB2_A_50")), AssignedPortNumber.PortOwner.WifiForUSBA);
+                    currentPort = new AssignedPortNumber(0, projectSettingDialog.wifiControlForUSBB.inputWifiPort.Value, GetIndexOfInterfaceListViewByInterfaceName(XMLResourceManager.Default.GetMLString("WNV_USB2_A_50")), AssignedPortNumber.PortOwner.Wifi);
                     currentPort.Control = projectSettingDialog.wifiControlForUSBB.inputWifiPort;
                     assignedPortNumberList.Add(currentPort);
                 }
@@ -164,7 +164,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 AssignedPortNumber currentObj = invalidPortNumbers[index];
 
-                if (currentObj.portOwner == AssignedPortNumber.PortOwner.WifiForUSBA || currentObj.portOwner == AssignedPortNumber.PortOwner.EthernetIF)
+                if (currentObj.portOwner == AssignedPortNumber.PortOwner.Wifi || currentObj.portOwner == AssignedPortNumber.PortOwner.Ethernet)
                 {
                     if (!new int[] { 2538,
                         2101,

@@ -639,7 +639,7 @@ namespace WindOINV3.DialogEventHandlers
         /// Validates the ip address.
         /// </summary>
         /// <param name="iPAddress">The ip address control.</param>
-        private void ValidateIPAddress(WindLDR.UserControls.IPAddressControlLib.IPAddressControl iPAddress)
+        private void ValidateIPAddress(GartaVan.Controls.IPAddressControlLib.IPAddressControl iPAddress)
         {
             // Empty octets become 0, so for example "192..1.5" is stored as 192.0.1.5.
             string[] splittedValues = iPAddress.Text.Split('.');

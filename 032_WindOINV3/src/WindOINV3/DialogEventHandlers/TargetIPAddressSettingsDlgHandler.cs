@@ -447,8 +447,8 @@ namespace WindOINV3.DialogEventHandlers
             bool isValidationFail = false;
             List<AssignedPortNumber> assignedPortNumberList = new List<AssignedPortNumber>();
 
-            assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 0,
-                portNumber: TargetIPAddressSettingsDialog.inputPortNumber.Value, iTabIndex: -1,
+            assignedPortNumberList.Add(new AssignedPortNumber(tabIndex: 0,
+                portNumber: TargetIPAddressSettingsDialog.inputPortNumber.Value, index: -1,
                 owner: AssignedPortNumber.PortOwner.MonitorSetting));
             EthernetInterfaceCDC ethernetProtocol = AddPortNoOfEthernetProtocolToList(assignedPortNumberList);
 
@@ -456,23 +456,23 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (WNVManager.Default.projectSettingCDC.LstCommunicationDriver[i].Protocol == "Modbus TCP Server")
                 {
-                    assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 1,
+                    assignedPortNumberList.Add(new AssignedPortNumber(tabIndex: 1,
                         portNumber: WNVManager.Default.projectSettingCDC.LstCommunicationDriver[i].HostPortExtensionCDC
-                            .PortNo, iTabIndex: i, owner: AssignedPortNumber.PortOwner.MonitorSetting));
+                            .PortNo, index: i, owner: AssignedPortNumber.PortOwner.MonitorSetting));
                 }
             }
 
             if (ethernetProtocol.CustomWebServerFunctionCommunication == eCheckState.E_CHECKED
                 || ethernetProtocol.ForbidWebServerFunctionCommunication == eCheckState.E_CHECKED)
             {
-                assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 3, portNumber: ethernetProtocol.PortNo,
-                    iTabIndex: -1, owner: AssignedPortNumber.PortOwner.MonitorSetting));
+                assignedPortNumberList.Add(new AssignedPortNumber(tabIndex: 3, portNumber: ethernetProtocol.PortNo,
+                    index: -1, owner: AssignedPortNumber.PortOwner.MonitorSetting));
             }
 
             if (WNVManager.Default.projectSettingCDC.FTPServerCDC.EnableFunction == eCheckState.E_CHECKED)
             {
-                assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 4,
-                    portNumber: WNVManager.Default.projectSettingCDC.FTPServerCDC.PortNo, iTabIndex: -1,
+                assignedPortNumberList.Add(new AssignedPortNumber(tabIndex: 4,
+                    portNumber: WNVManager.Default.projectSettingCDC.FTPServerCDC.PortNo, index: -1,
                     owner: AssignedPortNumber.PortOwner.MonitorSetting));
             }
 
@@ -513,9 +513,9 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     if (((EthernetProtocol1InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.E_UDP)
                     {
-                        assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 0,
+                        assignedPortNumberList.Add(new AssignedPortNumber(tabIndex: 0,
                             portNumber: ((EthernetProtocol1InterfaceCDC)WNVManager.Default.projectSettingCDC.
-                                CommunicationInterface.InterfaceBaseCDC[i]).PortNoUDP, iTabIndex: i,
+                                CommunicationInterface.InterfaceBaseCDC[i]).PortNoUDP, index: i,
                             owner: AssignedPortNumber.PortOwner.MonitorSetting));
                     }
                 }
@@ -524,9 +524,9 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     if (((EthernetProtocol2InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.E_UDP)
                     {
-                        assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 0,
+                        assignedPortNumberList.Add(new AssignedPortNumber(tabIndex: 0,
                             portNumber: ((EthernetProtocol2InterfaceCDC)WNVManager.Default.projectSettingCDC.
-                                CommunicationInterface.InterfaceBaseCDC[i]).PortNoUDP, iTabIndex: i,
+                                CommunicationInterface.InterfaceBaseCDC[i]).PortNoUDP, index: i,
                             owner: AssignedPortNumber.PortOwner.MonitorSetting));
                     }
                 }
@@ -535,9 +535,9 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     if (((EthernetProtocol3InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.E_UDP)
                     {
-                        assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 0,
+                        assignedPortNumberList.Add(new AssignedPortNumber(tabIndex: 0,
                             portNumber: ((EthernetProtocol3InterfaceCDC)WNVManager.Default.projectSettingCDC.
-                                CommunicationInterface.InterfaceBaseCDC[i]).PortNoUDP, iTabIndex: i,
+                                CommunicationInterface.InterfaceBaseCDC[i]).PortNoUDP, index: i,
                             owner: AssignedPortNumber.PortOwner.MonitorSetting));
                     }
                 }
@@ -546,9 +546,9 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     if (((EthernetProtocol4InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.E_UDP)
                     {
-                        assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 0,
+                        assignedPortNumberList.Add(new AssignedPortNumber(tabIndex: 0,
                             portNumber: ((EthernetProtocol4InterfaceCDC)WNVManager.Default.projectSettingCDC.
-                                CommunicationInterface.InterfaceBaseCDC[i]).PortNoUDP, iTabIndex: i,
+                                CommunicationInterface.InterfaceBaseCDC[i]).PortNoUDP, index: i,
                             owner: AssignedPortNumber.PortOwner.MonitorSetting));
                     }
                 }
@@ -557,9 +557,9 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     if (((EthernetProtocol5InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.E_UDP)
                     {
-                        assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 0,
+                        assignedPortNumberList.Add(new AssignedPortNumber(tabIndex: 0,
                             portNumber: ((EthernetProtocol5InterfaceCDC)WNVManager.Default.projectSettingCDC.
-                                CommunicationInterface.InterfaceBaseCDC[i]).PortNoUDP, iTabIndex: i,
+                                CommunicationInterface.InterfaceBaseCDC[i]).PortNoUDP, index: i,
                             owner: AssignedPortNumber.PortOwner.MonitorSetting));
                     }
                 }
@@ -568,9 +568,9 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     if (((EthernetProtocol6InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.E_UDP)
                     {
-                        assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 0,
+                        assignedPortNumberList.Add(new AssignedPortNumber(tabIndex: 0,
                             portNumber: ((EthernetProtocol6InterfaceCDC)WNVManager.Default.projectSettingCDC.
-                                CommunicationInterface.InterfaceBaseCDC[i]).PortNoUDP, iTabIndex: i,
+                                CommunicationInterface.InterfaceBaseCDC[i]).PortNoUDP, index: i,
                             owner: AssignedPortNumber.PortOwner.MonitorSetting));
                     }
                 }
@@ -579,9 +579,9 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     if (((EthernetProtocol7InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.E_UDP)
                     {
-                        assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 0,
+                        assignedPortNumberList.Add(new AssignedPortNumber(tabIndex: 0,
                             portNumber: ((EthernetProtocol7InterfaceCDC)WNVManager.Default.projectSettingCDC.
-                                CommunicationInterface.InterfaceBaseCDC[i]).PortNoUDP, iTabIndex: i,
+                                CommunicationInterface.InterfaceBaseCDC[i]).PortNoUDP, index: i,
                             owner: AssignedPortNumber.PortOwner.MonitorSetting));
                     }
                 }
