@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using WindOINV3.CDC;
+using WindOINV3.Common.MultiOIType;
 using WindOINV3.DialogManager;
 
 namespace WindOINV3.PictureManager
@@ -210,23 +211,25 @@ namespace WindOINV3.PictureManager
         }
 
         /// <summary>
-        /// 1 when the folder already holds a picture of that name (any extension, any case),
-        /// else 0.
+        /// Checks a picture's file name for the folder it goes to: 1 when it may be used, 2 when
+        /// the path reaches 260 characters, 3 when the name holds \ / # : * ? " &lt; &gt; |, 4 when
+        /// a Linux panel's name holds two periods in a row.
         /// </summary>
         public int ValidatePictureName(string folderPath, string fileName)
         {
-            string name = Path.GetFileNameWithoutExtension(fileName);
-            if (Directory.Exists(folderPath))
+            if ((folderPath + Path.DirectorySeparatorChar + fileName).Length >= 260)
             {
-                foreach (string file in Directory.GetFiles(folderPath))
-                {
-                    if (string.Equals(Path.GetFileNameWithoutExtension(file), name, StringComparison.OrdinalIgnoreCase))
-                    {
-                        return 1;
-                    }
-                }
+                return 2;
             }
-            return 0;
+            if (fileName.IndexOfAny(InvalidNameCharacters) >= 0 || fileName.IndexOf('#') >= 0)
+            {
+                return 3;
+            }
+            if (CurrentOITypeHelper.Instance.CurrentOIType.IsLinuxSeries() && Helper.IsTwoConsecutivePeriods(fileName))
+            {
+                return 4;
+            }
+            return 1;
         }
 
         /// <summary>
