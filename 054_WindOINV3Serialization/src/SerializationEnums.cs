@@ -328,4 +328,50 @@ namespace WindOINV3.Serialization
     {
         DEFAULT = 0
     }
+
+    /// <summary>
+    /// Recording output byte of the multimedia settings (0 none, 1 TFT, 2 panel).
+    /// </summary>
+    public enum eMultimediaOutput
+    {
+        OUT_NONE = 0
+    }
+
+    /// <summary>
+    /// Image and sound quality bytes of the multimedia settings (0 low, 1 middle, 2 high).
+    /// </summary>
+    public enum eQuation
+    {
+        Q_HIGH = 2
+    }
+
+    /// <summary>
+    /// Frame rate byte of the multimedia settings (0 every 2 frames, 1 every frame).
+    /// </summary>
+    public enum eFrame
+    {
+        FRAME_EACH = 1
+    }
+
+    /// <summary>
+    /// Section names of the project INI file (Project.dat).
+    /// </summary>
+    public enum ProfileType
+    {
+        PRJ
+    }
+
+    /// <summary>
+    /// Part IDs of the go-to-screen button and the picture display headers and link entries (the
+    /// part codes of SerializationConstants; the second link entry of a part names its header's ID).
+    /// </summary>
+    public enum ePartID : byte
+    {
+        ePART_PDBUTTON = SerializationConstants.PARTS_LINK_DATA_BUTTON,
+        ePART_GOTOSCREEN_CHANGESCREEN = SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND,
+        ePART_GOTOSCREEN_OPENSCREEN = SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND,
+        ePART_GOTOSCREEN_CLOSESCREEN = SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND,
+        PICTURE_DISPLAY = SerializationConstants.PARTS_LINK_DATA_PICTURE_DISPLAY,
+        PICTURERANGE1_3 = SerializationConstants.PARTS_LINK_DATA_PICTURE_DISPLAY
+    }
 }
