@@ -147,6 +147,22 @@ namespace WindOINV3.GlobalLibrary.WNVGlobalHelper
         [DllImport("gdi32.dll")]
         public static extern IntPtr CreateSolidBrush(int crColor);
 
+        /// <summary>The RECT structure of the GDI calls.</summary>
+        [StructLayout(LayoutKind.Sequential)]
+        public struct RECT
+        {
+            public int left;
+            public int top;
+            public int right;
+            public int bottom;
+        }
+
+        [DllImport("gdi32.dll")]
+        public static extern IntPtr CreateBitmap(int nWidth, int nHeight, uint cPlanes, uint cBitsPerPel, IntPtr lpvBits);
+
+        [DllImport("user32.dll")]
+        public static extern int FillRect(IntPtr hDC, ref RECT lprc, IntPtr hbr);
+
         [DllImport("gdi32.dll")]
         public static extern IntPtr CreatePatternBrush(IntPtr hbmp);
 

@@ -1145,7 +1145,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             int l_iFontIndex = Helper.GetFontIndexByFontType(m_ActionDataRange2Struct.m_byFontType);
             Encoding l_encodingData = m_OFFEncoding;
-            EncodingEx l_encodingData1 = Helper.GetEncodingForFontName(true);
+            Encoding l_encodingData1 = Helper.GetEncodingForFontName(true);
 
             // OFF text is written in its own encoding; the face name after it uses the fixed
             // font-name encoding.
@@ -1186,7 +1186,7 @@ namespace WindOINV3.Serialization.PartObjects
                 bw.WriteByte((byte)m_FontONData.Dummy3);
             }
             Encoding l_encodingDataON = m_ONEncoding;
-            EncodingEx l_encodingDataFlag = Helper.GetEncodingForFontName(true);
+            Encoding l_encodingDataFlag = Helper.GetEncodingForFontName(true);
             bw.WriteString(m_sOnTextData, l_encodingDataON, l_iFontIndex, false);
             if (m_bIsWindowsFont)
             {
@@ -1328,7 +1328,7 @@ namespace WindOINV3.Serialization.PartObjects
         protected virtual void ReadOffTextData(BinaryReaderEx br)
         {
 
-            EncodingEx l_OldEncoingFormat;
+            Encoding l_OldEncoingFormat;
 
 
             int l_iFontIndex;
@@ -1381,7 +1381,7 @@ namespace WindOINV3.Serialization.PartObjects
         protected virtual void ReadOnTextData(BinaryReaderEx br)
         {
 
-            EncodingEx l_OldEncoingFormat;
+            Encoding l_OldEncoingFormat;
             int l_iFontIndex;
             if (m_bIsWindowsFont)
             {
