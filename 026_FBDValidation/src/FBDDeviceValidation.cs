@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using FBCommonInterfaces;
+using WindLDR.ConfigurationManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 
@@ -39,6 +40,7 @@ namespace FBDValidation
         /// </summary>
         public bool IsDeviceAddreesValid(EnumOperandTypes operandType, string allocationNumber)
         {
+            this.UpdateAllocationNumbersForCurrentPLC();
             List<IDeviceAddressValidationData> deviceInformation = new List<IDeviceAddressValidationData>();
             // TryGetValue replaces the list above; on a miss it is null but is not read.
             if (this.mapOperandTypeAllocationNumbers.TryGetValue(operandType, out deviceInformation))
@@ -72,6 +74,7 @@ namespace FBDValidation
         /// <returns></returns>
         public string GetAvailableDeviceAddress(EnumOperandTypes operandType)
         {
+            this.UpdateAllocationNumbersForCurrentPLC();
             List<IDeviceAddressValidationData> deviceInformation = new List<IDeviceAddressValidationData>();
             if (this.mapOperandTypeAllocationNumbers.TryGetValue(operandType, out deviceInformation))
             {
@@ -97,6 +100,7 @@ namespace FBDValidation
         ///          otherwise empty string</returns>
         public string GetConsecutiveAvailableTimerCounterAddress(EnumOperandTypes operandType, int consecutiveNumbers)
         {
+            this.UpdateAllocationNumbersForCurrentPLC();
             List<IDeviceAddressValidationData> deviceInformation = new List<IDeviceAddressValidationData>();
             if (this.mapOperandTypeAllocationNumbers.TryGetValue(operandType, out deviceInformation))
             {
@@ -154,6 +158,7 @@ namespace FBDValidation
 
         public void UpdateDeviceAddressUsedInformation(EnumOperandTypes operandType, string allocationNumber, bool used)
         {
+            this.UpdateAllocationNumbersForCurrentPLC();
             List<IDeviceAddressValidationData> deviceInformation = new List<IDeviceAddressValidationData>();
             if (this.mapOperandTypeAllocationNumbers.TryGetValue(operandType, out deviceInformation))
             {
@@ -187,6 +192,40 @@ namespace FBDValidation
         #region creation
         Dictionary<EnumOperandTypes, List<IDeviceAddressValidationData>> mapOperandTypeAllocationNumbers
             = new Dictionary<EnumOperandTypes, List<IDeviceAddressValidationData>>();
+
+        private string plcOfAllocationNumbers;
+
+        /// <summary>
+        /// The register holds every device of the current controller, as its tag range lists them
+        /// (octal numbers skip 8 and 9), all free; it is built again when the controller changes.
+        /// </summary>
+        private void UpdateAllocationNumbersForCurrentPLC()
+        {
+            if (GlobalFunctions.CurrentPLC == this.plcOfAllocationNumbers)
+            {
+                return;
+            }
+            this.plcOfAllocationNumbers = GlobalFunctions.CurrentPLC;
+            this.mapOperandTypeAllocationNumbers.Clear();
+            foreach (PLCRange range in ConfigurationManager.Instance.GetTagRangeForCurrentPLC())
+            {
+                if (!this.mapOperandTypeAllocationNumbers.ContainsKey(range.OperandType))
+                {
+                    this.mapOperandTypeAllocationNumbers.Add(range.OperandType, new List<IDeviceAddressValidationData>());
+                }
+                string prefix = GlobalFunctions.GetOperandTypePrefix(range.OperandType);
+                for (int number = (int)range.StartRange; number <= (int)range.EndRange; number++)
+                {
+                    if (range.IsTalviniaOctet && number % 10 > 7)
+                    {
+                        continue;
+                    }
+                    DeviceAddressValidationData validationData = new DeviceAddressValidationData();
+                    validationData.AllocationNumber = GlobalFunctions.IncrementOperand(prefix + number.ToString(), 0);
+                    this.mapOperandTypeAllocationNumbers[range.OperandType].Add(validationData);
+                }
+            }
+        }
 
         private FBDDeviceValidation()
         {

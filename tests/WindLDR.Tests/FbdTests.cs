@@ -152,5 +152,32 @@ namespace WindLDR.Tests
                 Directory.Delete(folder, true);
             }
         }
+        [Fact]
+        public void DeviceAddress_OfTheController_Accepted_PastItsRangeRejected()
+        {
+            NewDiagram();
+
+            Assert.True(FBDValidation.FBDDeviceValidation.Instance.IsDeviceAddreesValid("Q0007"));
+            Assert.False(FBDValidation.FBDDeviceValidation.Instance.IsDeviceAddreesValid("Q0010"));
+            Assert.False(FBDValidation.FBDDeviceValidation.Instance.IsDeviceAddreesValid("M0000"));
+        }
+        [Fact]
+        public void Terminal_DeviceChangedThroughItsPropertySheet()
+        {
+            CircuitDiagram diagram = NewDiagram();
+            IFunctionBlock output = Place(diagram, FBType.OUTPUT, 20);
+            output.OperandStructure = FBDCodeFileReader.AddNewDeviceAddressToSymbolTable(diagram.SymbolTable, "Q0000");
+            // The main form hands these in before it shows a block's sheet.
+            var handler = new FBDPropertySheetManager.FBDPropertySheetHandler();
+            handler.AfterPropertyUpdationCompleted += (sender, e) => { };
+            handler.OnDrawingEntityPropartyUpdation += (sender, e) => { };
+            var tags = new TagProvider();
+            tags.AddSymbolTable(diagram.SymbolTable);
+            var sheet = handler.GetPropertiesOfSelectedInstruction(output, tags, diagram.SymbolTable, diagram);
+
+            System.ComponentModel.TypeDescriptor.GetProperties(sheet)["BlockNumber_0"].SetValue(sheet, "Q0001");
+
+            Assert.Equal("Q0001", output.OperandStructure.AllocationNumber);
+        }
     }
 }

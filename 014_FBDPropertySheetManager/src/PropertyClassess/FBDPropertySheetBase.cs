@@ -92,6 +92,8 @@ namespace FBDPropertySheetManager.PropertyClassess
             this.symbolRefSource = new List<OperandStruct>();
             commandID = (int)element.FunctionBlockType;
             this.instructionName = element.BlockSymbol;
+            // The Type entry propertyInfo_SetValue reads; a sheet with a type list sets its own.
+            mapPropertyValue["Type"] = this.instructionName;
             FBDPropertyGridItem property = null;
             property = new FBDPropertyGridItem(element, tagManager, symbolTable);
             property.DelUpdateSpecialInstructionRung += new PropertyGridItem.delUpdateSpecialInstructionRung(UpdateSpecialInstructionRung);
