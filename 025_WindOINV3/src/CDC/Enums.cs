@@ -1969,7 +1969,10 @@ namespace WindOINV3.CDC
         ET_SPAREPART,
         ET_POBIT,
         ET_PO,
-        ET_INTERMEDIATE_PBS
+        ET_INTERMEDIATE_PBS,
+        WINDOWS_CONTACT_FLANGE_OBJECT,
+        WINDOWS_BUTTON_OBJECT,
+        WINDOWS_LABEL_OBJECT
     }
 
     /// <summary>
@@ -3585,6 +3588,8 @@ namespace WindOINV3.CDC
         XGA,
         XGT,
         eT_TOUCH_150DOT,
+        GP477R,
+        GP573R,
         CP1E_NT = 214,
         CP1E_NTT = 215,
         FF = 0xFF,
