@@ -350,7 +350,7 @@ namespace WindLDR.ScriptManager
             WindLDR.ScriptManager.Enums.eDataType dataType,
             WindLDR.ScriptManager.Enums.ScriptLauncher launcher,
             ref ScriptInterfaces.IScriptCode scriptCode,
-            bool isGegerateMnemonics, out string errorString, string[] scriptArguments, CalledFunction calledFunction)
+            bool isGegerateMnemonics, out string errorString, string[] scriptArguments = null, CalledFunction calledFunction = CalledFunction.None)
         {
             // CCode keeps its byte code, used-device and read/write lists in static members.
             // Locking here keeps two compilations from filling those shared lists at the same
