@@ -1,5 +1,3 @@
-using WindLDR.CommonInterfaces;
-
 namespace WindLDR.DataClasses.ExpansionModules
 {
     /// <summary>
@@ -7,26 +5,13 @@ namespace WindLDR.DataClasses.ExpansionModules
     /// count are inputs, K and a count outputs, L and a count inputs and outputs together, two
     /// inputs to each output.
     /// </summary>
-    public class FC6AAnalogIOModule : IFC6AExpansionModule
+    public class FC6AAnalogIOModule : FC6AExpansionModuleBase
     {
-        private string fc6AExpansionModuleType;
         private bool isAnalogModuleConfigured;
 
         public FC6AAnalogIOModule(string moduleType)
+            : base(moduleType)
         {
-            this.fc6AExpansionModuleType = moduleType;
-        }
-
-        public string FC6AExpansionModuleType
-        {
-            get
-            {
-                return this.fc6AExpansionModuleType;
-            }
-            set
-            {
-                this.fc6AExpansionModuleType = value;
-            }
         }
 
         /// <summary>
@@ -46,7 +31,7 @@ namespace WindLDR.DataClasses.ExpansionModules
 
         public FC6AAnalogIOModule DeepClone()
         {
-            FC6AAnalogIOModule clone = new FC6AAnalogIOModule(this.fc6AExpansionModuleType);
+            FC6AAnalogIOModule clone = new FC6AAnalogIOModule(this.FC6AExpansionModuleType);
             clone.isAnalogModuleConfigured = this.isAnalogModuleConfigured;
             return clone;
         }

@@ -1,34 +1,18 @@
-using WindLDR.CommonInterfaces;
-
 namespace WindLDR.DataClasses.ExpansionModules
 {
     /// <summary>
     /// A serial communication expansion module.
     /// </summary>
-    public class FC6ACommunicationModule : IFC6AExpansionModule
+    public class FC6ACommunicationModule : FC6AExpansionModuleBase
     {
-        private string fc6AExpansionModuleType;
-
         public FC6ACommunicationModule(string moduleType)
+            : base(moduleType)
         {
-            this.fc6AExpansionModuleType = moduleType;
-        }
-
-        public string FC6AExpansionModuleType
-        {
-            get
-            {
-                return this.fc6AExpansionModuleType;
-            }
-            set
-            {
-                this.fc6AExpansionModuleType = value;
-            }
         }
 
         public FC6ACommunicationModule DeepClone()
         {
-            return new FC6ACommunicationModule(this.fc6AExpansionModuleType);
+            return new FC6ACommunicationModule(this.FC6AExpansionModuleType);
         }
     }
 }

@@ -1,34 +1,18 @@
-using WindLDR.CommonInterfaces;
-
 namespace WindLDR.DataClasses.ExpansionModules
 {
     /// <summary>
     /// A digital I/O expansion module.
     /// </summary>
-    public class FC6ADigitalModule : IFC6AExpansionModule
+    public class FC6ADigitalModule : FC6AExpansionModuleBase
     {
-        private string fc6AExpansionModuleType;
-
         public FC6ADigitalModule(string moduleType)
+            : base(moduleType)
         {
-            this.fc6AExpansionModuleType = moduleType;
-        }
-
-        public string FC6AExpansionModuleType
-        {
-            get
-            {
-                return this.fc6AExpansionModuleType;
-            }
-            set
-            {
-                this.fc6AExpansionModuleType = value;
-            }
         }
 
         public FC6ADigitalModule DeepClone()
         {
-            return new FC6ADigitalModule(this.fc6AExpansionModuleType);
+            return new FC6ADigitalModule(this.FC6AExpansionModuleType);
         }
     }
 }

@@ -5,26 +5,13 @@ namespace WindLDR.DataClasses.ExpansionModules
     /// <summary>
     /// A PID (temperature control) expansion module, with its start operands and control blocks.
     /// </summary>
-    public class FC6APIDModule : IFC6AExpansionModule
+    public class FC6APIDModule : FC6AExpansionModuleBase
     {
-        private string fc6AExpansionModuleType;
         private ITemperatureModuleBlocks pidModuleBlock = new TemperatureModuleBlocks();
 
         public FC6APIDModule(string moduleType)
+            : base(moduleType)
         {
-            this.fc6AExpansionModuleType = moduleType;
-        }
-
-        public string FC6AExpansionModuleType
-        {
-            get
-            {
-                return this.fc6AExpansionModuleType;
-            }
-            set
-            {
-                this.fc6AExpansionModuleType = value;
-            }
         }
 
         public ITemperatureModuleBlocks PIDModuleBlock
@@ -41,7 +28,7 @@ namespace WindLDR.DataClasses.ExpansionModules
 
         public FC6APIDModule DeepClone()
         {
-            FC6APIDModule clone = new FC6APIDModule(this.fc6AExpansionModuleType);
+            FC6APIDModule clone = new FC6APIDModule(this.FC6AExpansionModuleType);
             clone.pidModuleBlock = this.pidModuleBlock.DeepClone();
             return clone;
         }

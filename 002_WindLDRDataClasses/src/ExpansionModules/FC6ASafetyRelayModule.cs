@@ -1,34 +1,18 @@
-using WindLDR.CommonInterfaces;
-
 namespace WindLDR.DataClasses.ExpansionModules
 {
     /// <summary>
     /// A safety relay expansion module.
     /// </summary>
-    public class FC6ASafetyRelayModule : IFC6AExpansionModule
+    public class FC6ASafetyRelayModule : FC6AExpansionModuleBase
     {
-        private string fc6AExpansionModuleType;
-
         public FC6ASafetyRelayModule(string moduleType)
+            : base(moduleType)
         {
-            this.fc6AExpansionModuleType = moduleType;
-        }
-
-        public string FC6AExpansionModuleType
-        {
-            get
-            {
-                return this.fc6AExpansionModuleType;
-            }
-            set
-            {
-                this.fc6AExpansionModuleType = value;
-            }
         }
 
         public FC6ASafetyRelayModule DeepClone()
         {
-            return new FC6ASafetyRelayModule(this.fc6AExpansionModuleType);
+            return new FC6ASafetyRelayModule(this.FC6AExpansionModuleType);
         }
     }
 }
