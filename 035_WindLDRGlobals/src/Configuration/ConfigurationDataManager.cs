@@ -46,8 +46,8 @@ namespace WindLDR.Globals.Configuration
         }
 
         /// <summary>
-        /// The data files are opened one at a time and closed by their readers, so nothing stays
-        /// loaded to be released.
+        /// The data files are read whole into memory when opened (their readers don't close
+        /// them), so no file stays open and nothing stays loaded to be released.
         /// </summary>
         public void ReleaseConfigurationDataAssembly()
         {
@@ -55,7 +55,7 @@ namespace WindLDR.Globals.Configuration
 
         private static Stream Open(string path)
         {
-            return File.Exists(path) ? File.OpenRead(path) : null;
+            return File.Exists(path) ? new MemoryStream(File.ReadAllBytes(path)) : null;
         }
     }
 }
