@@ -12,7 +12,6 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Data.DataObjects.GridDataObjects;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Drawing;
@@ -536,7 +535,7 @@ namespace WindOINV4.WNVHelp
                 // The screen's display mask has a cleared bit for each prohibited group, so
                 // inverting it marks those groups as used. The inversion sets every high bit as
                 // well, and the final AND removes those.
-                usedSecurityGroup |= ~Helper.GetSecurityGroup((item.GetComponent() as ScreenPropertyComponent).DisplaySecurity);
+                usedSecurityGroup |= ~Helper.GetSecurityGroup((item.GetComponent() as ScreenPropertyComponent).DisplaySecurity, (ushort)0);
 
             }
             //User Setting

@@ -145,6 +145,20 @@ namespace DevComponents.DotNetBar
 
         public static Size MeasureString(Graphics g, string text, Font font, int width, eTextFormat format) => TextRenderer.MeasureText(g, text, font, new Size(width, int.MaxValue), (TextFormatFlags)format);
     }
+
+    public static class DisplayHelp
+    {
+        /// <summary>
+        /// Fills the rectangle with a linear gradient from color1 to color2 at the given angle (one colour when both are the same).
+        /// </summary>
+        public static void FillRectangle(Graphics g, Rectangle r, Color color1, Color color2, int gradientAngle)
+        {
+            if (r.Width <= 0 || r.Height <= 0)
+                return;
+            using (var brush = new System.Drawing.Drawing2D.LinearGradientBrush(r, color1, color2.IsEmpty ? color1 : color2, gradientAngle))
+                g.FillRectangle(brush, r);
+        }
+    }
 }
 
 namespace DevComponents.DotNetBar.Rendering

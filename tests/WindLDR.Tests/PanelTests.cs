@@ -1,0 +1,76 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using WindOINV3.CDC;
+using Xunit;
+using PanelPictures = WindOINV3.PictureManager.PictureManager;
+
+namespace WindLDR.Tests
+{
+    public class PanelTests
+    {
+        [Fact]
+        public void ImportedPicture_ColourConvertedIntoLibFolderAndPool_UnreadableFileLeftOut()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "paneltest_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string source = Path.Combine(folder, "logo.bmp");
+            string broken = Path.Combine(folder, "broken.bmp");
+            using (Bitmap picture = new Bitmap(2, 1, PixelFormat.Format24bppRgb))
+            {
+                picture.SetPixel(0, 0, Color.Lime);
+                picture.SetPixel(1, 0, Color.White);
+                picture.Save(source, ImageFormat.Bmp);
+            }
+            File.WriteAllText(broken, "not a picture");
+            Helper.GetTemporaryFolderPath oldPath = Helper.getTemporaryFolderPath;
+            Helper.getTemporaryFolderPath = () => folder;
+            PanelPictures pictures = PanelPictures.Default;
+            ImportPictureCDC import = new ImportPictureCDC();
+            foreach (string path in new[] { source, broken })
+            {
+                PictureCDC pictureCDC = new PictureCDC();
+                pictureCDC.PictureName = Path.GetFileNameWithoutExtension(path);
+                pictureCDC.PictureFilePath = path;
+                pictureCDC.PictureFileType = Helper.GetFileType(".bmp");
+                pictureCDC.IsColorExchangeChecked = true;
+                pictureCDC.ClrConvertFrom = Color.Lime;
+                pictureCDC.ClrConvertTo = Color.Blue;
+                pictureCDC.LibraryName = "PanelTestLib";
+                import.PicNameToPicture.Add(pictureCDC.PictureName, pictureCDC);
+            }
+            try
+            {
+                pictures.ImportImages(ref import, true, null);
+
+                PictureCDC logo = import.PicNameToPicture["logo"];
+                Assert.True(logo.ValidImage);
+                Assert.Equal(Path.Combine(folder, "LIB", "logo.bmp"), logo.PictureFilePath);
+                Assert.Same(logo, pictures.PictureDataPool[logo.PictureID]);
+                Assert.Contains((int)logo.PictureID, pictures.BookNameToPictureIDMap["PanelTestLib"]);
+                using (Bitmap imported = new Bitmap(logo.PictureFilePath))
+                {
+                    Assert.Equal(Color.Blue.ToArgb(), imported.GetPixel(0, 0).ToArgb());
+                    Assert.Equal(Color.White.ToArgb(), imported.GetPixel(1, 0).ToArgb());
+                }
+                Assert.False(import.PicNameToPicture["broken"].ValidImage);
+                Assert.Single(pictures.BookNameToPictureIDMap["PanelTestLib"]);
+            }
+            finally
+            {
+                foreach (PictureCDC pictureCDC in import.PicNameToPicture.Values)
+                {
+                    if (pictureCDC.ValidImage)
+                    {
+                        pictures.PictureDataPool.Remove(pictureCDC.PictureID);
+                        pictures.PictureBrowserCDC.PicNameToPicture.Remove(pictureCDC.PictureName);
+                    }
+                }
+                pictures.BookNameToPictureIDMap.Remove("PanelTestLib");
+                Helper.getTemporaryFolderPath = oldPath;
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
