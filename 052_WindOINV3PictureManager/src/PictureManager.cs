@@ -437,27 +437,23 @@ namespace WindOINV3.PictureManager
         }
 
         /// <summary>
-        /// The picture of a part library screen with the given id; the part library shows the
-        /// project's pool. An id not in it gives an empty picture.
-        /// </summary>
-        public PictureCDC ToGetPartLibPictureCDC(int pictureID)
-        {
-            PictureCDC pictureCDC;
-            return pictureDataPool.TryGetValue(pictureID, out pictureCDC) ? pictureCDC : new PictureCDC();
-        }
-
-        /// <summary>
         /// Draws the picture with the given id, scaled to width by height, at the rectangle's
         /// place, clipped to the grid rectangle when it is not empty. A picture that is not in
-        /// the pool or whose file is gone draws nothing. The part library panel shows the same
-        /// pool.
+        /// the pool or whose file is gone draws nothing. The part library panel draws from the
+        /// part library's pool; an NMF picture is drawn by the editor (DrawNMFPicture).
         /// </summary>
         public void RenderPictureImage(Graphics graphics, UInt16 pictureID, int width, int height, Rectangle rect, Rectangle gridRect, bool isPartLibScreenPanel)
         {
             PictureCDC pictureCDC;
-            if (graphics == null || !pictureDataPool.TryGetValue(pictureID, out pictureCDC)
+            SortedDictionary<int, PictureCDC> pool = isPartLibScreenPanel && ToGetPartLibPicturePool != null ? ToGetPartLibPicturePool() : pictureDataPool;
+            if (graphics == null || !pool.TryGetValue(pictureID, out pictureCDC)
                 || string.IsNullOrEmpty(pictureCDC.PictureFilePath) || !File.Exists(pictureCDC.PictureFilePath))
             {
+                return;
+            }
+            if (pictureCDC.PictureFileType == ePictureFileType.E_NMF)
+            {
+                DrawNMFPicture?.Invoke(pictureCDC.PictureFilePath, graphics, width, height, rect, gridRect, isPartLibScreenPanel);
                 return;
             }
             Region oldClip = graphics.Clip;
