@@ -85,5 +85,68 @@ namespace WindOINV3.PictureManager
         {
             return isTransparent ? (uint)ColorTranslator.ToWin32(PictureManagerConstants.BitmapTranspantColor) : 0U;
         }
+
+        /// <summary>
+        /// Takes the pictures of picture browser data read from a project file: each picture of
+        /// each library goes, under its id, into the reuse/paste pool when the data is marked as
+        /// reuse, else into the project's pool, library maps and reference map, and the data
+        /// becomes the project's picture browser data.
+        /// </summary>
+        public void SetPictureData(ref PictureBrowserCDC browserCDC)
+        {
+            bool isReuse = browserCDC.IsReuseScreen;
+            SortedDictionary<int, PictureCDC> pool = isReuse ? ReuseScreenAndCopyPastePictureDataPool : pictureDataPool;
+            foreach (PictureLibraryDataCDC libraryCDC in browserCDC.PictureLibCDCList)
+            {
+                List<int> libraryPictureIDs = null;
+                if (!isReuse)
+                {
+                    bookInfoMap[libraryCDC.LibraryName] = libraryCDC;
+                    if (!bookNameToPictureIDMap.TryGetValue(libraryCDC.LibraryName, out libraryPictureIDs))
+                    {
+                        libraryPictureIDs = new List<int>();
+                        bookNameToPictureIDMap.Add(libraryCDC.LibraryName, libraryPictureIDs);
+                    }
+                }
+                foreach (PictureReferneceCDC referenceCDC in libraryCDC.PictureReferneceCDCList)
+                {
+                    PictureCDC pictureCDC = new PictureCDC(referenceCDC);
+                    pictureCDC.LibraryName = libraryCDC.LibraryName;
+                    pool[pictureCDC.PictureID] = pictureCDC;
+                    browserCDC.PicNameToPicture[pictureCDC.PictureName] = pictureCDC;
+                    if (!isReuse)
+                    {
+                        if (!libraryPictureIDs.Contains(pictureCDC.PictureID))
+                        {
+                            libraryPictureIDs.Add(pictureCDC.PictureID);
+                        }
+                        pictureReferenceMap[pictureCDC.PictureID] = referenceCDC;
+                    }
+                }
+            }
+            if (!isReuse)
+            {
+                pictureBrowserCDC = browserCDC;
+                IsModifiedForPictureDisplay = true;
+            }
+        }
+
+        /// <summary>
+        /// Forgets the closed project's pictures: pools, libraries, references and browser data.
+        /// </summary>
+        public void Deinitialize()
+        {
+            pictureDataPool.Clear();
+            bookInfoMap.Clear();
+            bookNameToPictureIDMap.Clear();
+            pictureReferenceMap.Clear();
+            duplicateIDPair.Clear();
+            pictureBrowserCDC = new PictureBrowserCDC();
+            ReuseScreenAndCopyPastePictureDataPool = new SortedDictionary<int, PictureCDC>();
+            ReuseScreenPictureBrowserCDC = new PictureBrowserCDC();
+            IsModified = false;
+            IsTimerPreiodModified = false;
+            IsModifiedForPictureDisplay = true;
+        }
     }
 }

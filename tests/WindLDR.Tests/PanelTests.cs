@@ -72,5 +72,42 @@ namespace WindLDR.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void PicturesReadFromProject_IntoPoolAndLibraries_ReusedOnesKeptApart()
+        {
+            PanelPictures pictures = PanelPictures.Default;
+            PictureBrowserCDC oldBrowser = pictures.PictureBrowserCDC;
+            PictureBrowserCDC read = new PictureBrowserCDC();
+            PictureLibraryDataCDC library = new PictureLibraryDataCDC();
+            library.LibraryName = "PanelReadLib";
+            PictureReferneceCDC reference = new PictureReferneceCDC();
+            reference.PictureID = 60001;
+            reference.PictureName = "valve";
+            library.PictureReferneceCDCList.Add(reference);
+            read.PictureLibCDCList.Add(library);
+            try
+            {
+                read.IsReuseScreen = true;
+                pictures.SetPictureData(ref read);
+                Assert.Equal("valve", pictures.ReuseScreenAndCopyPastePictureDataPool[60001].PictureName);
+                Assert.False(pictures.PictureDataPool.ContainsKey(60001));
+
+                read.IsReuseScreen = false;
+                pictures.SetPictureData(ref read);
+                Assert.Equal("valve", pictures.GetPictureNameFromPictureID(60001));
+                Assert.Equal("PanelReadLib", pictures.GetPictureLibPathFromPictureId(60001));
+                Assert.Equal(new[] { 60001 }, pictures.BookNameToPictureIDMap["PanelReadLib"]);
+                Assert.Same(read, pictures.PictureBrowserCDC);
+            }
+            finally
+            {
+                pictures.PictureDataPool.Remove(60001);
+                pictures.BookNameToPictureIDMap.Remove("PanelReadLib");
+                pictures.BookInfoMap.Remove("PanelReadLib");
+                pictures.ReuseScreenAndCopyPastePictureDataPool.Clear();
+                pictures.PictureBrowserCDC = oldBrowser;
+            }
+        }
     }
 }
