@@ -24,6 +24,7 @@ using System.Linq;
 using WindOINV3.CDC;
 using WindLDR.Globals.Functions;
 using Data.Core;
+using eDataType = WindLDR.ScriptManager.Enums.eDataType;
 
 
 

@@ -918,8 +918,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     strTmp = xmlResourceManager.GetMLString("SYNTAX_ERROR_0", "Syntax ERROR");
                     break;
             }
-            if (delCompile != null)
-                delCompile(errorRow);
+            if (OnCompilationError != null)
+                OnCompilationError(errorRow);
         }
         
         private void GetArgumentListForMemoryFunction(ref ArgumentInfo a_Argument1, ref ArgumentInfo a_Argument2, ref int a_iArgument3)

@@ -787,7 +787,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             bool isTag = deviceFilter == eDeviceFilter.Bit_R_Int_R || deviceFilter == eDeviceFilter.Bit_RW_Int_RW ||
                          deviceFilter == eDeviceFilter.Bit_W_Int_W;
 
-            if (!ValidateVelledexString(device, ref validation, ref type, deviceFilter))
+            if (!ValidateVelledexString(device, ref validation, ref type))
             {
                 Data.Core.Document doc = TCE.TCEManager.Instance.DocMgr.activeEditorDocument;
                 if (delegateValidateDeviceAddress != null && doc != null)
