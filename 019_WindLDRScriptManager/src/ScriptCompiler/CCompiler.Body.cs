@@ -25,6 +25,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         private eDataType m_eDataType;
         private ScriptLauncher launcher;
         private IScriptCode scriptCode;
+        private bool isGenerateMnemonics;
         private XMLResourceManager xmlResourceManager = XMLResourceManager.Default;
         private ConfigManager cfgManager = ConfigManager.Instance;
         private DataSet scriptInstructionDataSet = new DataSet();
@@ -62,6 +63,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         {
             this.launcher = launcher;
             this.scriptCode = scriptCode;
+            this.isGenerateMnemonics = isGenerateMnemonics;
             m_eDataType = dataType;
             m_bSigned = (dataType == eDataType.INT || dataType == eDataType.LONG || dataType == eDataType.FLOAT) ? 1 : 0;
             m_pCode = new CCode(dataType, launcher, scriptCode, isGenerateMnemonics);
@@ -285,7 +287,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             // The expression is compiled into a separate code buffer and recorded there.
-            CCode switchCode = new CCode(m_pCode.m_eDataType, launcher, new ScriptCode(), false);
+            CCode switchCode = new CCode(m_pCode.m_eDataType, launcher, new ScriptCode(), isGenerateMnemonics);
             CCode mainCode = Redirect(switchCode);
             StartNewRecord();
             ExprInfo switchType = new ExprInfo(m_bSigned);
