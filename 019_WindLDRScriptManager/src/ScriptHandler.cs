@@ -469,25 +469,25 @@ namespace WindLDR.ScriptManager
                             {
                                 switch (compiler.m_pCode.m_eDataType)
                                 {
-                                    case eDataType.UWORD:
+                                    case eDataType.E_DT_WORD:
                                         writeScreensString = string.Format("{0} {{", "asword");
                                         break;
-                                    case eDataType.INT:
+                                    case eDataType.E_DT_INTEGER:
                                         writeScreensString = string.Format("{0} {{", "asinteger");
                                         break;
-                                    case eDataType.LONG:
+                                    case eDataType.E_DT_LONG:
                                         writeScreensString = string.Format("{0} {{", "aslong");
                                         break;
-                                    case eDataType.DWORD:
+                                    case eDataType.E_DT_DOUBLE:
                                         writeScreensString = string.Format("{0} {{", "asdoubleword");
                                         break;
-                                    case eDataType.BCD4:
+                                    case eDataType.E_DT_BCD4:
                                         writeScreensString = string.Format("{0} {{", "asbcd4");
                                         break;
-                                    case eDataType.BCD8:
+                                    case eDataType.E_DT_BCD8:
                                         writeScreensString = string.Format("{0} {{", "asbcd8");
                                         break;
-                                    case eDataType.FLOAT:
+                                    case eDataType.E_DT_FLOAT:
                                         writeScreensString = string.Format("{0} {{", "asfloat");
                                         break;
                                 }
@@ -562,19 +562,19 @@ namespace WindLDR.ScriptManager
             switch (strDataType)
             {
                 case "UBIN16(W)":
-                    return eDataType.UWORD;
+                    return eDataType.E_DT_WORD;
                 case "BIN16(I)":
-                    return eDataType.INT;              
+                    return eDataType.E_DT_INTEGER;              
                 case "UBIN32(D)":
-                    return eDataType.DWORD;
+                    return eDataType.E_DT_DOUBLE;
                 case "BIN32(L)":
-                    return eDataType.LONG;
+                    return eDataType.E_DT_LONG;
                 case "Float32(F)":
-                    return eDataType.FLOAT;
+                    return eDataType.E_DT_FLOAT;
                 case "BCD4(B)":
-                    return eDataType.BCD4;
+                    return eDataType.E_DT_BCD4;
                 case "BCD8(EB)":
-                    return eDataType.BCD8;
+                    return eDataType.E_DT_BCD8;
                 default:
                     return (eDataType)(-1);
             }

@@ -12,5 +12,11 @@ public enum NextChild
     LABLE = -2,
     INVAILD = -1,
     VAILD = 0,
-    CHILD = 1
+    CHILD = 1,
+    // Markers of the steps that wait for a key, a device or a halt (script debugger).
+    WHENKEY = -6,
+    WHENDEVICEANY = -7,
+    WHENDEVICEON = -8,
+    WHENDEVICEOFF = -9,
+    HALT = -10
 };

@@ -81,7 +81,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
         /// <summary>
         /// Same as the other constructor, and also sets the device address format after Initialize
-        /// has reset it to DEVICE_AS_NONE.
+        /// has reset it to E_INVALID_ADDRESS_FORMAT.
         /// </summary>
         public CCode(eDataType a_eDataType, eDeviceAddressFormat a_eDeviceAddressFormat, ScriptLauncher launcher,IScriptCode scriptCode,bool isGegerateMnemonics)
         {
@@ -219,8 +219,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 switch (dtype)
                 {
-                    case eDataType.DT_W:
-                    case eDataType.DT_D:
+                    case eDataType.E_DT_BIN16_PLUS:
+                    case eDataType.E_DT_BIN32_PLUS:
                         
                         switch (Param.m_nType)
                         {
@@ -236,7 +236,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 break;
                         }
                         break;
-                    case eDataType.DT_L:
+                    case eDataType.E_DT_BIN32_PLUSMINUS:
                     case eDataType.DT_DMD:
                         switch (Param.m_nType)
                         {
@@ -271,7 +271,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 break;
                         }
                         break;
-                    case eDataType.DT_I:
+                    case eDataType.E_DT_BIN16_PLUSMINUS:
                     case eDataType.DT_BOOL:
                         switch (Param.m_nType)
                         {
@@ -306,7 +306,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 break;
                         }
                         break;
-                    case eDataType.DT_F:
+                    case eDataType.E_DT_FLOAT32:
                         // Only types 2 and 3 write an operand for floats; type 4 leaves the
                         // instruction without operand bytes.
                         switch (Param.m_nType)
@@ -577,20 +577,20 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             eDataType _dataType = dataType;
             switch (dataType)
             {
-                case eDataType.DT_USINT:
-                    _dataType = eDataType.DT_W;
+                case eDataType.E_DT_WORD:
+                    _dataType = eDataType.E_DT_BIN16_PLUS;
                     break;
-                case eDataType.DT_SINT:
-                    _dataType = eDataType.DT_I;
+                case eDataType.E_DT_INTEGER:
+                    _dataType = eDataType.E_DT_BIN16_PLUSMINUS;
                     break;
-                case eDataType.DT_UDINT:
-                    _dataType = eDataType.DT_D;
+                case eDataType.E_DT_DOUBLE:
+                    _dataType = eDataType.E_DT_BIN32_PLUS;
                     break;
-                case eDataType.DT_DINT:
-                    _dataType = eDataType.DT_L;
+                case eDataType.E_DT_LONG:
+                    _dataType = eDataType.E_DT_BIN32_PLUSMINUS;
                     break;
-                case eDataType.DT_REAL:
-                    _dataType = eDataType.DT_F;
+                case eDataType.E_DT_FLOAT:
+                    _dataType = eDataType.E_DT_FLOAT32;
                     break;
                 case eDataType.DT_BOOL:
                     _dataType = eDataType.DT_BOOL;
@@ -1321,12 +1321,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 default:
                     switch (m_eDataType)
                     {
-                        case eDataType.DT_D:
-                        case eDataType.DT_L:
-                        case eDataType.DT_UDINT:
-                        case eDataType.DT_REAL:
-                        case eDataType.DT_F:
-                        case eDataType.DT_DINT:
+                        case eDataType.E_DT_BIN32_PLUS:
+                        case eDataType.E_DT_BIN32_PLUSMINUS:
+                        case eDataType.E_DT_DOUBLE:
+                        case eDataType.E_DT_FLOAT:
+                        case eDataType.E_DT_FLOAT32:
+                        case eDataType.E_DT_LONG:
                             return true;
                         default:
                             break;
@@ -1342,9 +1342,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         private int GetDeviceCount(eDataType a_eDataType)
         {
             int RetVal = 0;
-            if ((a_eDataType == eDataType.DT_W) || (eDataType.DT_BOOL == a_eDataType) || (eDataType.DT_I == a_eDataType))
+            if ((a_eDataType == eDataType.E_DT_BIN16_PLUS) || (eDataType.DT_BOOL == a_eDataType) || (eDataType.E_DT_BIN16_PLUSMINUS == a_eDataType))
                 RetVal = 1;
-            else if ((eDataType.DT_DMD == a_eDataType) || (eDataType.DT_D == a_eDataType) || (eDataType.DT_L == a_eDataType) || (eDataType.DT_F == a_eDataType))
+            else if ((eDataType.DT_DMD == a_eDataType) || (eDataType.E_DT_BIN32_PLUS == a_eDataType) || (eDataType.E_DT_BIN32_PLUSMINUS == a_eDataType) || (eDataType.E_DT_FLOAT32 == a_eDataType))
                 RetVal = 2;
             return RetVal;
         }
@@ -1367,7 +1367,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 m_bGenBin = true;
             }
-            m_eDeviceAddressFormat = eDeviceAddressFormat.DEVICE_AS_NONE;
+            m_eDeviceAddressFormat = eDeviceAddressFormat.E_INVALID_ADDRESS_FORMAT;
             ScriptFormatOptions scriptOptions = new ScriptFormatOptions();
         }
     }

@@ -46,7 +46,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             while(NextToken() != ')')
             {
                 DeviceInfo deviceInfo = new DeviceInfo();
-                deviceInfo.m_bReadWriteDevice = BIT_DEVICE_READ_WRITE;
+                deviceInfo.m_bReadWriteDevice = DefineConstants.SCRIPT_READ_WRITE_DEVICE;
                 // The token read by the loop test is returned so the switch below can read it once
                 // more.
                 PushBack();
@@ -59,7 +59,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         InstrOFFSETDEVForFilter(eOffSetDevInstr.NORMAL,ref exprInfo,eDeviceFilter.XNYRD,eDataInstructionType.SINT);
                         break;
                     }
-                    case T_START_OF_DEVICE_BRACKET:
+                    case DefineConstants.TT_WORD:
                     {
                         PushBack();
                         ParseLValueForFilter(ref exprInfo,eDeviceFilter.XNYRD);                        
@@ -110,7 +110,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             stackEntry = new StackEntry();
-            stackEntry.m_nType = eStackEntryType.STACK_ENTRY_TYPE_INT;
+            stackEntry.m_nType = DefineConstants.ET_INTEGER;
             stackEntry.m_Info = (double)argumentCount;
             GenerateCode((byte)ECODE.I_OPES, ref stackEntry);
             // One extra slot is counted for the argument-count entry pushed just before; with two
@@ -133,7 +133,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 resource = ";";
                 ThrowNewError(CError.CERR_SYNTAX_ERROR, resource);
             }
-            m_pScriptFunctionCDC.m_wCode = (ushort)eBuiltin_Function_Codes.ASCII2DEC;
+            m_pScriptFunctionCDC.m_wCode = DefineConstants.INTERMEDIATED_CODE_ASCII2DEC;
             m_pCode.GenerateCode((byte)ECODE.I_BIF, m_pScriptFunctionCDC.m_wCode);
         }
 
@@ -145,7 +145,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         {
            // The start column is taken before parsing by stepping back over the keyword, so the
            // debug entry spans the whole call.
-           int iStrcutPosition =  m_iChar - GetKeyWordLength(T_STRCUT);
+           int iStrcutPosition =  m_iChar - GetKeyWordLength(DefineConstants.INSTR_STRCUT);
            // The code size before any emission marks where this call's bytecode begins, for the
            // debug record written at the end.
            int iData = m_pCode.GetBinCode().Count;
@@ -182,8 +182,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 }
                 switch (iToken)
                 {
-                    case T_TD_CIRCUIT:
-                    case T_CD_CIRCUIT:
+                    case DefineConstants.TT_HEX:
+                    case DefineConstants.TT_INTEGER:
                     {
 
                         ValidateWordFunctionValueAgainstDataType(iToken);
@@ -226,13 +226,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
 
                         StackEntry stackInstance = new StackEntry();
-                        stackInstance.m_nType = eStackEntryType.STACK_ENTRY_TYPE_INT;
+                        stackInstance.m_nType = DefineConstants.ET_INTEGER;
                         stackInstance.m_Info = (int)(intFunctionArguement);
                         GenerateCode((byte)ECODE.I_OPES, ref stackInstance);
 
                         break;
                     }
-                    case T_VARIABLE:
+                    case DefineConstants.TT_REAL:
                     {
                         resource = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0", "Invalid variable : ");
                         ThrowNewError(CError.CERR_INV_VARIABLE, resource);
@@ -267,7 +267,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         InstrOFFSETDEVForFilter(eOffSetDevInstr.NORMAL,ref exprInfo, eTargetDeviceFilter, instructionCode);
                         break;
                     }
-                    case T_START_OF_DEVICE_BRACKET:
+                    case DefineConstants.TT_WORD:
                     {
                         DeviceInfo deviceInfo = new DeviceInfo();
                         PushBack();
@@ -281,7 +281,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         else
                         {
-                            deviceInfo.m_bReadWriteDevice = BIT_DEVICE_READ_WRITE;
+                            deviceInfo.m_bReadWriteDevice = DefineConstants.SCRIPT_READ_WRITE_DEVICE;
                             eTargetDeviceFilter = eDeviceFilter.XNYRD;
                         }
 
@@ -348,7 +348,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             //Push address on stack, this is a must
             StackEntry stackEntry = new StackEntry();
-            stackEntry.m_nType = eStackEntryType.STACK_ENTRY_TYPE_INT;
+            stackEntry.m_nType = DefineConstants.ET_INTEGER;
             stackEntry.m_Info = (double)bynCounter;
             GenerateCode((byte)ECODE.I_OPES, ref stackEntry);
 
@@ -375,7 +375,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // The function code is stored on the function record before the opcode is emitted,
             // since GenerateCode reads it from there.
-            m_pScriptFunctionCDC.m_wCode = (ushort)eBuiltin_Function_Codes.STRCUT;
+            m_pScriptFunctionCDC.m_wCode = DefineConstants.INTERMEDIATED_CODE_STRCUT;
             m_pCode.GenerateCode((byte)ECODE.I_STRCUT, m_pScriptFunctionCDC.m_wCode);
 
             //Add scriptDebugCodCDC in the List
@@ -416,7 +416,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             while (NextToken() != ')')
             {
                 DeviceInfo deviceInfo = new DeviceInfo();
-                deviceInfo.m_bReadWriteDevice = BIT_DEVICE_READ_WRITE;
+                deviceInfo.m_bReadWriteDevice = DefineConstants.SCRIPT_READ_WRITE_DEVICE;
                 PushBack();
                 ExprInfo exprInfo = new ExprInfo(m_bSigned);
 
@@ -428,7 +428,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             InstrOFFSETDEVForFilter(eOffSetDevInstr.NORMAL,ref exprInfo, eDeviceFilter.XNYRD,eDataInstructionType.SINT);
                             break;
                         }
-                    case T_START_OF_DEVICE_BRACKET:
+                    case DefineConstants.TT_WORD:
                         {
                             PushBack();
                             ParseLValueForFilter(ref exprInfo, eDeviceFilter.XNYRD);
@@ -480,7 +480,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             //Push address on stack, this is a must
             stackEntry = new StackEntry();
-            stackEntry.m_nType = eStackEntryType.STACK_ENTRY_TYPE_INT;
+            stackEntry.m_nType = DefineConstants.ET_INTEGER;
             stackEntry.m_Info = (double)funArgCount;
             GenerateCode((byte)ECODE.I_OPES, ref stackEntry);
             // Counts the argument-count entry as one more stack slot.
@@ -502,7 +502,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             // Code Generation
-            m_pScriptFunctionCDC.m_wCode = (ushort)eBuiltin_Function_Codes.STRLEN;
+            m_pScriptFunctionCDC.m_wCode = DefineConstants.INTERMEDIATED_CODE_STRLE;
             m_pCode.GenerateCode((byte)ECODE.I_SLEN, m_pScriptFunctionCDC.m_wCode);
         }
 
@@ -512,7 +512,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         /// </summary>
         private void InstrSTRCAT()
         {
-            int iStrcatPosition = m_iChar - GetKeyWordLength(T_STRCAT);
+            int iStrcatPosition = m_iChar - GetKeyWordLength(DefineConstants.INSTR_STRCAT);
             int iData = m_pCode.GetBinCode().Count;
             int iStrcatLastPosition;
             // init
@@ -541,10 +541,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 DeviceInfo deviceInfo = null;
                 switch (iToken)
                 {
-                    case T_START_OF_DEVICE_BRACKET:
+                    case DefineConstants.TT_WORD:
                         {
                             deviceInfo = new DeviceInfo();
-                            deviceInfo.m_bReadWriteDevice = BIT_DEVICE_READ_WRITE;
+                            deviceInfo.m_bReadWriteDevice = DefineConstants.SCRIPT_READ_WRITE_DEVICE;
                             PushBack();
                             ExprInfo exprInfo = new ExprInfo(m_bSigned);
 
@@ -605,7 +605,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             //Push address on stack, this is a must
             stackEntry = new StackEntry();
-            stackEntry.m_nType = eStackEntryType.STACK_ENTRY_TYPE_INT;
+            stackEntry.m_nType = DefineConstants.ET_INTEGER;
             stackEntry.m_Info = ourCountArgs;
             GenerateCode((byte)ECODE.I_OPES, ref stackEntry);
             // No byte cast is applied here, unlike the other string functions; the slot count is
@@ -627,7 +627,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 ThrowNewError(CError.CERR_SYNTAX_ERROR, resource);
             }
 
-            m_pScriptFunctionCDC.m_wCode = (ushort)eBuiltin_Function_Codes.STRCAT;
+            m_pScriptFunctionCDC.m_wCode = DefineConstants.INTERMEDIATED_CODE_STRCAT;
             m_pCode.GenerateCode((byte)ECODE.I_STRCAT, m_pScriptFunctionCDC.m_wCode);
             // The stack model is adjusted before the debug entry is recorded, the reverse of the
             // order used in STRCUT.
@@ -675,10 +675,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 switch (token)
                 {
 
-                    case T_START_OF_DEVICE_BRACKET:
+                    case DefineConstants.TT_WORD:
                         {
                             deviceInfo = new DeviceInfo();
-                            deviceInfo.m_bReadWriteDevice = BIT_DEVICE_READ_WRITE;
+                            deviceInfo.m_bReadWriteDevice = DefineConstants.SCRIPT_READ_WRITE_DEVICE;
                             PushBack();
                             ExprInfo exprInfo = new ExprInfo(m_bSigned);
                             ParseLValueForFilter(ref exprInfo, eDeviceFilter.XNYRD);
@@ -735,7 +735,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             //Push address on stack, this is a must
             stackEntry = new StackEntry();
-            stackEntry.m_nType = eStackEntryType.STACK_ENTRY_TYPE_INT;
+            stackEntry.m_nType = DefineConstants.ET_INTEGER;
             stackEntry.m_Info = (double)funArgCount;
             GenerateCode((byte)ECODE.I_OPES, ref stackEntry);
 
@@ -758,7 +758,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             // Code Generation
-            m_pScriptFunctionCDC.m_wCode = (ushort)eBuiltin_Function_Codes.STRSTR;
+            m_pScriptFunctionCDC.m_wCode = DefineConstants.INTERMEDIATED_CODE_STRSTR;
             m_pCode.GenerateCode((byte)ECODE.I_SSTR, m_pScriptFunctionCDC.m_wCode);
         }
 
@@ -770,7 +770,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         {
 
             //Add scriptDebugCodCDC in the List
-            int iLinePosition = m_iChar - GetKeyWordLength(T_LINE);
+            int iLinePosition = m_iChar - GetKeyWordLength(DefineConstants.TT_KW_LINE);
             int iData = m_pCode.GetBinCode().Count;
             int iLineLastPosition;
 
@@ -813,24 +813,24 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 switch (iToken)
                 {
-                    case T_VARIABLE:
+                    case DefineConstants.TT_REAL:
                         resource = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0", "Invalid variable : ");
                         ThrowNewError(CError.CERR_INV_VARIABLE, resource);
                         break;
                     
-                    case T_CD_CIRCUIT:
-                    case T_TD_CIRCUIT:
+                    case DefineConstants.TT_INTEGER:
+                    case DefineConstants.TT_HEX:
                         {
                             StackEntry stackInstance = new StackEntry();
                             // CD constants are pushed as INT entries and TD constants as CONSTANT
                             // entries.
-                            if (T_CD_CIRCUIT == iToken)
+                            if (DefineConstants.TT_INTEGER == iToken)
                             {
-                                stackInstance.m_nType = eStackEntryType.STACK_ENTRY_TYPE_INT;
+                                stackInstance.m_nType = DefineConstants.ET_INTEGER;
                             }
-                            else if (T_TD_CIRCUIT == iToken)
+                            else if (DefineConstants.TT_HEX == iToken)
                             {
-                                stackInstance.m_nType = eStackEntryType.STACK_ENTRY_TYPE_CONSTANT;
+                                stackInstance.m_nType = DefineConstants.ET_HEX;
                             }
 
                             //SCAN CD#ddddd
@@ -924,11 +924,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                             break;
                         }
-                    case T_START_OF_DEVICE_BRACKET:
+                    case DefineConstants.TT_WORD:
                         {
 
                             DeviceInfo deviceInfo = new DeviceInfo();
-                            deviceInfo.m_bReadWriteDevice = BIT_DEVICE_READ_WRITE;
+                            deviceInfo.m_bReadWriteDevice = DefineConstants.SCRIPT_READ_WRITE_DEVICE;
                             PushBack();
 
                             ExprInfo exprInfo = new ExprInfo(m_bSigned);
@@ -937,7 +937,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             ParseLValue(ref exprInfo, eDeviceFilter.WORD_OPERAND_ONLY);
                             strValue_Temp = GetStrValue();
 
-                            if (eDeviceType.NONE == exprInfo.m_eDeviceType)
+                            if (eDeviceType.E_INVALID_DEVICETYPE == exprInfo.m_eDeviceType)
                             {
                                 resource = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
                                 ThrowNewError(CError.CERR_SYNTAX_ERROR, resource);
@@ -952,7 +952,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     case T_DOLLAR_TOKEN:
                         ExprInfo exprInfo1 = new ExprInfo(m_bSigned);
                         InstrOFFSETDEV(eOffSetDevInstr.NORMAL,ref exprInfo1);
-                        if (eDeviceType.NONE == exprInfo1.m_eDeviceType)
+                        if (eDeviceType.E_INVALID_DEVICETYPE == exprInfo1.m_eDeviceType)
                         {
                             resource = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
                             ThrowNewError(CError.CERR_SYNTAX_ERROR, resource);
@@ -996,7 +996,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             //Push address on stack, this is a must
             StackEntry stackEntry = new StackEntry();
-            stackEntry.m_nType = eStackEntryType.STACK_ENTRY_TYPE_INT;
+            stackEntry.m_nType = DefineConstants.ET_INTEGER;
             stackEntry.m_Info = (double)bynCounter;
             GenerateCode((byte)ECODE.I_OPES, ref stackEntry);
             // One extra slot is counted for the argument-count entry pushed above.
@@ -1006,7 +1006,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // )
             iToken = NextToken();
 
-            m_pScriptFunctionCDC.m_wCode = (ushort)eBuiltin_Function_Codes.LINE;
+            m_pScriptFunctionCDC.m_wCode = DefineConstants.INTERMEDIATED_CODE_LINE;
             m_pCode.GenerateCode((byte)ECODE.I_LINE, m_pScriptFunctionCDC.m_wCode);
 
 

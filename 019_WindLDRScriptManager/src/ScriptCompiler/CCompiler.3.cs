@@ -85,7 +85,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         {
                             ExprInfo pExprInfo = new ExprInfo(m_bSigned);
                             InstrOFFSETDEV(eOffSetDevInstr.FROM_EXPRESSION, ref pExprInfo);
-                            if (pExprInfo.m_eDeviceType == eDeviceType.SCODE_BIT_DEV)
+                            if (pExprInfo.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT)
                             {
                                 sMsgString = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
                                 ThrowNewError(-3, sMsgString);
@@ -104,9 +104,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         {
                             StackEntry pStackEntry = new StackEntry();
                             if (-5 == nToken)
-                                pStackEntry.m_nType = (int)StackType.eDataString;
+                                pStackEntry.m_nType = (int)DefineConstants.ET_HEX;
                             else if (-2 == nToken)
-                                pStackEntry.m_nType = (int)StackType.eDataFP_NumConst;
+                                pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
 
                             this.ValidateWordFunctionValueAgainstDataType(nToken);
                             if (_lastNegative != 0)
@@ -258,7 +258,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // are rejected, and the bracketed form is stripped before the read is emitted.
                     case -4:
                         DeviceInfo pDeviceNew = new DeviceInfo();
-                        pDeviceNew.m_bReadWriteDevice = (byte)READ_WRITE_MODE.READ;
+                        pDeviceNew.m_bReadWriteDevice = (byte)DefineConstants.SCRIPT_READ_DEVICE;
 
                         PushBack();
                         ExprInfo exprDevice = new ExprInfo(m_bSigned);
@@ -266,7 +266,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                         sDevice = this.GetStrValue();
 
-                        if (exprDevice.m_eDeviceType == eDeviceType.SCODE_BIT_DEV)
+                        if (exprDevice.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT)
                         {
                             sMsgString = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
                             ThrowNewError(-3, sMsgString);
@@ -396,7 +396,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         {
                             ExprInfo pExprInfo = new ExprInfo(m_bSigned);
                             InstrOFFSETDEV(eOffSetDevInstr.FROM_EXPRESSION, ref pExprInfo);
-                            if (pExprInfo.m_eDeviceType == eDeviceType.SCODE_BIT_DEV)
+                            if (pExprInfo.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT)
                             {
                                 sMsgString = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
                                 ThrowNewError(-3, sMsgString);
@@ -415,9 +415,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         {
                             StackEntry pStackEntry = new StackEntry();
                             if (-5 == nToken)
-                                pStackEntry.m_nType = (int)StackType.eDataString;
+                                pStackEntry.m_nType = (int)DefineConstants.ET_HEX;
                             else if (-2 == nToken)
-                                pStackEntry.m_nType = (int)StackType.eDataFP_NumConst;
+                                pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
 
                             this.ValidateWordFunctionValueAgainstDataType(nToken);
                             if (_lastNegative != 0)
@@ -532,7 +532,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     case -4:
                         DeviceInfo pDeviceNew = new DeviceInfo();
-                        pDeviceNew.m_bReadWriteDevice = (byte)READ_WRITE_MODE.READ;
+                        pDeviceNew.m_bReadWriteDevice = (byte)DefineConstants.SCRIPT_READ_DEVICE;
 
                         PushBack();
                         ExprInfo exprDevice = new ExprInfo(m_bSigned);
@@ -540,7 +540,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                         sDevice = this.GetStrValue();
 
-                        if (exprDevice.m_eDeviceType == eDeviceType.SCODE_BIT_DEV)
+                        if (exprDevice.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT)
                         {
                             sMsgString = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
                             ThrowNewError(-3, sMsgString);
@@ -1041,19 +1041,19 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // One DeviceInfo is reused. Every field that is needed is set again before
                     // each emit, because GenerateCode sees whatever was assigned last.
                     pDeviceNew.m_sDevice = sourceDevice.device1;
-                    pDeviceNew.m_bReadWriteDevice = (byte)READ_WRITE_MODE.READ;
+                    pDeviceNew.m_bReadWriteDevice = (byte)DefineConstants.SCRIPT_READ_DEVICE;
                     pDeviceNew.m_uiDeviceCount = 1;
                     m_pCode.GenerateCode((byte)35, 0, pDeviceNew, false);
 
                     pDeviceNew.m_sDevice = sourceDevice.device2;
-                    pDeviceNew.m_bReadWriteDevice = (byte)READ_WRITE_MODE.READ;
+                    pDeviceNew.m_bReadWriteDevice = (byte)DefineConstants.SCRIPT_READ_DEVICE;
                     pDeviceNew.m_uiDeviceCount = 1;
                     m_pCode.GenerateCode(
                             (byte)37, 0, pDeviceNew,
                             false);
 
                     StackEntry pStackEntry = new StackEntry();
-                    pStackEntry.m_nType = (int)StackType.eDataFP_NumConst;
+                    pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
                     pStackEntry.m_Info = 1;
                     GenerateCode((byte)53, ref pStackEntry);
                 }//Handling Source Offset Devices
@@ -1075,12 +1075,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
 
                     pDeviceNew.m_sDevice = sourceDevice.device1;
-                    pDeviceNew.m_bReadWriteDevice = (byte)READ_WRITE_MODE.READ;
+                    pDeviceNew.m_bReadWriteDevice = (byte)DefineConstants.SCRIPT_READ_DEVICE;
                     pDeviceNew.m_uiDeviceCount = 1;
                     m_pCode.GenerateCode((byte)64, 0, pDeviceNew, false);
 
                     StackEntry pStackEntry = new StackEntry();
-                    pStackEntry.m_nType = (int)StackType.eDataFP_NumConst;
+                    pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
                     pStackEntry.m_Info = 1;
                     GenerateCode((byte)53, ref pStackEntry);
                 }
@@ -1121,20 +1121,20 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     pDeviceNew.m_sDevice = destinationDevice.device1;
                     pDeviceNew.m_uiDeviceCount = 1;
-                    pDeviceNew.m_bReadWriteDevice = (byte)READ_WRITE_MODE.WRITE;
+                    pDeviceNew.m_bReadWriteDevice = (byte)DefineConstants.SCRIPT_WRITE_DEVICE;
                     m_pCode.GenerateCode(
                             (byte)36, 0,
                             pDeviceNew, false);
 
                     pDeviceNew.m_sDevice = destinationDevice.device2;
-                    pDeviceNew.m_bReadWriteDevice = (byte)READ_WRITE_MODE.WRITE;
+                    pDeviceNew.m_bReadWriteDevice = (byte)DefineConstants.SCRIPT_WRITE_DEVICE;
                     pDeviceNew.m_uiDeviceCount = 1;
                     m_pCode.GenerateCode(
                             (byte)37, 0,
                             pDeviceNew, false);
 
                     StackEntry pStackEntry = new StackEntry();
-                    pStackEntry.m_nType = (int)StackType.eDataFP_NumConst;
+                    pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
                     pStackEntry.m_Info = 1;
                     GenerateCode((byte)53, ref pStackEntry);
                 }
@@ -1161,19 +1161,19 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     pDeviceNew.m_sDevice = destinationDevice.device1;
                     pDeviceNew.m_uiDeviceCount = 1;
-                    pDeviceNew.m_bReadWriteDevice = (byte)READ_WRITE_MODE.WRITE;
+                    pDeviceNew.m_bReadWriteDevice = (byte)DefineConstants.SCRIPT_WRITE_DEVICE;
 
                     m_pCode.GenerateCode((byte)64, 0, pDeviceNew, false);
 
                     StackEntry pStackEntry = new StackEntry();
-                    pStackEntry.m_nType = (int)StackType.eDataFP_NumConst;
+                    pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
                     pStackEntry.m_Info = 1;
                     GenerateCode((byte)53, ref pStackEntry);
                     
                     // Only the plain destination path pushes an extra constant 1 with opcode 0,
                     // after the opcode 53 push.
                     pStackEntry = new StackEntry();
-                    pStackEntry.m_nType = (int)StackType.eDataFP_NumConst;
+                    pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
                     pStackEntry.m_Info = 1;
                     GenerateCode((byte)0, ref pStackEntry);
                 }

@@ -70,16 +70,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             ThrowNewError((Int32)ERROR_IDS.ERR_TYPE_MISMATCH, strErrMsg);
                         }
                     }
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.BINNUMBER;
-                    stackEntry.m_nType = (Int32)StackEntryType.BINNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_HEX;
+                    stackEntry.m_nType = (Int32)DefineConstants.ET_HEX;
                     stackEntry.m_Info = GetNumValue();
                     //Sets Attributes for Operators
                     if (GetNumValue() == (double)eNumericValues.ZERO ||
                         GetNumValue() == (double)eNumericValues.ONE)
                     {
                         type.m_bIsBitValue = (Int32)eNumericValues.ONE;
-                        if ((Int32)type.m_eDeviceType == (Int32)eDeviceType.NULL)
+                        if ((Int32)type.m_eDeviceType == (Int32)eDeviceType.E_INVALID_DEVICETYPE)
                         {
                             type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                         }
@@ -95,9 +95,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 case (Int32)ePatternTypes.DECNUMBER:
                     //Sets Attributes for Operators
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
-                    stackEntry.m_nType = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
+                    stackEntry.m_nType = (Int32)DefineConstants.ET_INTEGER;
                     stackEntry.m_Info = GetNumValue();
 
                     // This follows the same 0/1 rule as binary literals. For example, 1 keeps a
@@ -106,7 +106,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         GetNumValue() == (Int32)eNumericValues.ONE)
                     {
                         type.m_bIsBitValue = (Int32)eNumericValues.ONE;
-                        if ((Int32)type.m_eDeviceType == (Int32)eDeviceType.NULL)
+                        if ((Int32)type.m_eDeviceType == (Int32)eDeviceType.E_INVALID_DEVICETYPE)
                         {
                             type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                         }
@@ -118,7 +118,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
 
                     //If data type is not selected, then eDeviceType = eDeviceType.WORD.
-                    if (this.launcher.Equals(ScriptLauncher.SCRIPT_FUNCTION) && type.m_eDeviceType == eDeviceType.NULL)
+                    if (this.launcher.Equals(ScriptLauncher.SCRIPT_FUNCTION) && type.m_eDeviceType == eDeviceType.E_INVALID_DEVICETYPE)
                     {
                         type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                     }
@@ -139,15 +139,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 case (Int32)ePatternTypes.REALNUMBER:
                     //Sets Attributes for Operators
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.REALNUMBER;
-                    stackEntry.m_nType = (Int32)StackEntryType.REALNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_REAL;
+                    stackEntry.m_nType = (Int32)DefineConstants.ET_REAL;
                     stackEntry.m_Info = GetNumValue();
                     if (GetNumValue() == (Int32)eNumericValues.ZERO ||
                         GetNumValue() == (Int32)eNumericValues.ONE)
                     {
                         type.m_bIsBitValue = (Int32)eNumericValues.ONE;
-                        if ((Int32)type.m_eDeviceType == (Int32)eDeviceType.NULL)
+                        if ((Int32)type.m_eDeviceType == (Int32)eDeviceType.E_INVALID_DEVICETYPE)
                         {
                             type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                         }
@@ -176,9 +176,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (this.launcher == ScriptLauncher.FOPEN)
                     {
                         //Sets Attributes for Operators
-                        type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                        type.m_nAtribTip = (Int32)StackEntryType.STRING;
-                        stackEntry.m_nType = (Int32)StackEntryType.STRING;
+                        type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                        type.m_nAtribTip = (Int32)DefineConstants.ET_CHAR;
+                        stackEntry.m_nType = (Int32)DefineConstants.ET_CHAR;
                         stackEntry.m_Info = (SByte)GetStrValue()[(int)eNumericValues.ZERO];
 
                         //Generates Code
@@ -216,50 +216,50 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // call reads one token past the call, and PushBack returns it for the caller's
                 // operator check.
                 case (Int32)ePatternTypes.BIN2BCD:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrBIN2BCD();
                     PushBack();
                     break;
 
                 case (Int32)ePatternTypes.BCD2BIN:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrBCD2BIN();
                     PushBack();
                     break;
 
                 case (Int32)ePatternTypes.STRLEN:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrSTRLEN();
                     PushBack();
                     break;
 
                 case (Int32)ePatternTypes.STRSTR:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrSTRSTR();
                     PushBack();
                     break;
 
                 case (Int32)ePatternTypes.ASCII2DEC:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrASCII2DEC();
                     PushBack();
                     break;
 
                 case (Int32)ePatternTypes.MIN:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrMIN();
                     PushBack();
                     break;
 
                 case (Int32)ePatternTypes.MAX:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrMAX();
                     // MAX also forces the result to WORD, which overrides any bit device type left
                     // by its arguments.
@@ -268,15 +268,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     break;
 
                 case (Int32)ePatternTypes.FLOAT2BIN:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrFLOAT2BIN();
                     PushBack();
                     break;
 
                 case (Int32)ePatternTypes.BIN2FLOAT:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrBIN2FLOAT();
                     PushBack();
                     break;
@@ -284,42 +284,42 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // OFFSETDEV is the only factor marked as an l-value. It is also the only function
                 // case with no PushBack, because InstrOFFSETDEV manages the token stream itself.
                 case (Int32)ePatternTypes.OFFSETDEV:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.LVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.LVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrOFFSETDEV(eOffSetDevInstr.NULL, ref type);
                     break;
 
                 case (Int32)ePatternTypes.SIN:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrSIN();
                     PushBack();
                     break;
 
                 case (Int32)ePatternTypes.COS:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrCOS();
                     PushBack();
                     break;
 
                 case (Int32)ePatternTypes.TAN:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrTAN();
                     PushBack();
                     break;
 
                 case (Int32)ePatternTypes.ROOT:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrROOT();
                     PushBack();
                     break;
 
                 case (Int32)ePatternTypes.EXP:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrEXP();
                     // EXP forces a WORD device type in the same way MAX does.
                     type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
@@ -327,57 +327,57 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     break;
 
                 case (Int32)ePatternTypes.LOGE:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrLOGE();
                     PushBack();
                     break;
 
                 case (Int32)ePatternTypes.LOG10:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrLOG10();
                     PushBack();
                     break;
 
                 case (Int32)ePatternTypes.POW:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrPOW();
                     PushBack();
                     break;
 
                 case (Int32)ePatternTypes.ACOS:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrACOS();
                     PushBack();
                     break;
 
                 case (Int32)ePatternTypes.ASIN:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrASIN();
                     PushBack();
                     break;
 
                 case (Int32)ePatternTypes.ATAN:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrATAN();
                     PushBack();
                     break;
 
                 case (Int32)ePatternTypes.RAD:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrRAD();
                     PushBack();
                     break;
 
                 case (Int32)ePatternTypes.DEG:
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     InstrDEG();
                     PushBack();
                     break;
@@ -386,8 +386,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // This flag makes the add/subtract level reject the MEMCMP result as an
                     // operand of + or -.
                     type.m_bIsMemcmp = true;
-                    type.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                     this.InstrMEMCMP(type.m_eDeviceType);
                     PushBack();
                     break;
@@ -512,11 +512,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 otk = NextToken();
                 if (otk == (Int32)ePatternTypes.DECNUMBER)
                 {
-                    type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_INTEGER;
                 }
                 else if (otk == (Int32)ePatternTypes.REALNUMBER)
                 {
-                    type.m_nAtribTip = (Int32)StackEntryType.REALNUMBER;
+                    type.m_nAtribTip = (Int32)DefineConstants.ET_REAL;
                 }
                 else if (otk == (Int32)ePatternTypes.HXNUMBER) 
                 {
@@ -549,11 +549,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 StackEntry stackEntry = new StackEntry();
                 if (otk == (Int32)ePatternTypes.DECNUMBER)
                 {
-                    stackEntry.m_nType = (Int32)StackEntryType.DECNUMBER;
+                    stackEntry.m_nType = (Int32)DefineConstants.ET_INTEGER;
                 }
                 else if (otk == (Int32)ePatternTypes.REALNUMBER)
                 {
-                    stackEntry.m_nType = (Int32)StackEntryType.REALNUMBER;
+                    stackEntry.m_nType = (Int32)DefineConstants.ET_REAL;
                 }
                 // For example, "-5" becomes the constant -5. That value is then range-checked
                 // against the selected data type, so for a 16-bit signed type "-32769" would fail
@@ -652,8 +652,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 Level1(ref type);
                 switch (type1.m_nAtribTip)
                 {
-                    case (Int32)StackEntryType.REALNUMBER:
-                        if (type.m_nAtribTip != (Int32)StackEntryType.REALNUMBER && type.m_nAtribTip != (Int32)StackEntryType.DECNUMBER)
+                    case (Int32)DefineConstants.ET_REAL:
+                        if (type.m_nAtribTip != (Int32)DefineConstants.ET_REAL && type.m_nAtribTip != (Int32)DefineConstants.ET_INTEGER)
                         {
                             strErrMsg = xmlResourceManager.GetMLString(
                                     "INVALID_OPERATION_BETWEEN_INCO_0",
@@ -697,9 +697,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         type.m_bOperatorLogical = (Int32)eNumericValues.ZERO;
                         break;
 
-                    case (Int32)StackEntryType.DECNUMBER:
-                    case (Int32)StackEntryType.BINNUMBER:
-                        if (type.m_nAtribTip != (Int32)StackEntryType.REALNUMBER && type.m_nAtribTip != (Int32)StackEntryType.DECNUMBER && type.m_nAtribTip != (Int32)StackEntryType.BINNUMBER)
+                    case (Int32)DefineConstants.ET_INTEGER:
+                    case (Int32)DefineConstants.ET_HEX:
+                        if (type.m_nAtribTip != (Int32)DefineConstants.ET_REAL && type.m_nAtribTip != (Int32)DefineConstants.ET_INTEGER && type.m_nAtribTip != (Int32)DefineConstants.ET_HEX)
                         {
                             strErrMsg = xmlResourceManager.GetMLString(
                                     "INVALID_OPERATION_BETWEEN_INCO_0",
@@ -737,7 +737,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         break;
 
                     // Strings cannot be used with *, / or %.
-                    case (Int32)StackEntryType.STRING:
+                    case (Int32)DefineConstants.ET_CHAR:
                         strErrMsg = xmlResourceManager.GetMLString(
                                     "INVALID_OPERATION_WITH_STRINGS_0",
                                     "Invalid operation with Strings");
@@ -782,7 +782,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 }
                 // After an operator has been applied, the combined result can no longer be
                 // assigned to.
-                type1.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
+                type1.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
                 prevToken = tok;
             }
             // The caller gets the accumulated left-operand info, not the info of the last operand
@@ -810,8 +810,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 Level2(ref type);
                 switch (type1.m_nAtribTip)
                 {
-                    case (Int32)StackEntryType.REALNUMBER:
-                        if (type.m_nAtribTip != (Int32)StackEntryType.REALNUMBER && type.m_nAtribTip != (Int32)StackEntryType.DECNUMBER)
+                    case (Int32)DefineConstants.ET_REAL:
+                        if (type.m_nAtribTip != (Int32)DefineConstants.ET_REAL && type.m_nAtribTip != (Int32)DefineConstants.ET_INTEGER)
                         {
                             strErrMsg = xmlResourceManager.GetMLString(
                                     "INVALID_OPERATION_BETWEEN_INCO_0",
@@ -852,9 +852,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         type.m_bOperatorLogical = (Int32)eNumericValues.ZERO;
                         break;
 
-                    case (Int32)StackEntryType.DECNUMBER:
-                    case (Int32)StackEntryType.BINNUMBER:
-                        if (type.m_nAtribTip != (Int32)StackEntryType.REALNUMBER && type.m_nAtribTip != (Int32)StackEntryType.DECNUMBER && type.m_nAtribTip != (Int32)StackEntryType.BINNUMBER)
+                    case (Int32)DefineConstants.ET_INTEGER:
+                    case (Int32)DefineConstants.ET_HEX:
+                        if (type.m_nAtribTip != (Int32)DefineConstants.ET_REAL && type.m_nAtribTip != (Int32)DefineConstants.ET_INTEGER && type.m_nAtribTip != (Int32)DefineConstants.ET_HEX)
                         {
                             strErrMsg = xmlResourceManager.GetMLString(
                                     "INVALID_OPERATION_BETWEEN_INCO_0",
@@ -885,9 +885,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         // An integer plus a real makes the running result real, so later operands
                         // are checked as real.
-                        if (type.m_nAtribTip == (Int32)StackEntryType.REALNUMBER)
+                        if (type.m_nAtribTip == (Int32)DefineConstants.ET_REAL)
                         {
-                            type1.m_nAtribTip = (Int32)StackEntryType.REALNUMBER;
+                            type1.m_nAtribTip = (Int32)DefineConstants.ET_REAL;
                         }
 
                         if (prevToken == (Int32)ePatternTypes.ADD)
@@ -904,8 +904,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     // Two strings can be added or subtracted, but a string mixed with a number is
                     // rejected.
-                    case (Int32)StackEntryType.STRING:
-                        if (type.m_nAtribTip != (Int32)StackEntryType.STRING)
+                    case (Int32)DefineConstants.ET_CHAR:
+                        if (type.m_nAtribTip != (Int32)DefineConstants.ET_CHAR)
                         {
                             strErrMsg = xmlResourceManager.GetMLString(
                                     "INVALID_OPERATION_BETWEEN_INCO_0",
@@ -968,7 +968,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     ThrowNewError((Int32)ERROR_IDS.ERR_TYPE_MISMATCH, strErrMsg);
                 }
 
-                type1.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
+                type1.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
                 prevToken = tok;
             }
             type.CopyFrom(type1);
@@ -994,8 +994,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 Level3(ref type);
                 switch (type1.m_nAtribTip)
                 {
-                    case (Int32)StackEntryType.DECNUMBER:
-                    case (Int32)StackEntryType.REALNUMBER:
+                    case (Int32)DefineConstants.ET_INTEGER:
+                    case (Int32)DefineConstants.ET_REAL:
                         if (prevToken == (Int32)ePatternTypes.LEFTSHIFT)
                         {
                             GenerateCode((Byte)eInstrOpCode.LEFTSHIFT);
@@ -1007,7 +1007,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         type.m_bOperatorLogical = (Int32)eNumericValues.ZERO;
                         break;
 
-                    case (Int32)StackEntryType.STRING:
+                    case (Int32)DefineConstants.ET_CHAR:
                         strErrMsg = xmlResourceManager.GetMLString(
                                     "INVALID_OPERATION_WITH_STRINGS_0",
                                     "Invalid operation with Strings");
@@ -1074,10 +1074,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 levelCallBack.Invoke(ref type);
                 switch (type1.m_nAtribTip)
                 {
-                    case (Int32)StackEntryType.STRING:
-                    case (Int32)StackEntryType.REALNUMBER:
-                    case (Int32)StackEntryType.DECNUMBER:
-                    case (Int32)StackEntryType.BINNUMBER:
+                    case (Int32)DefineConstants.ET_CHAR:
+                    case (Int32)DefineConstants.ET_REAL:
+                    case (Int32)DefineConstants.ET_INTEGER:
+                    case (Int32)DefineConstants.ET_HEX:
                         GenerateCode((Byte)eInstrOpCode.BITAND);
                         // A bitwise AND result counts as logical, so it may be used with "!" or a
                         // comparison.
@@ -1124,7 +1124,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 this.ValidateFunction(m_pScriptFunctionCDC);
 
                 // As in the other levels, the combined result is treated as an r-value.
-                type1.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
+                type1.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
             }
             type.CopyFrom(type1);
         }
@@ -1145,10 +1145,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 this.Level5(ref type);
                 switch (type1.m_nAtribTip)
                 {
-                    case (Int32)StackEntryType.STRING:
-                    case (Int32)StackEntryType.REALNUMBER:
-                    case (Int32)StackEntryType.DECNUMBER:
-                    case (Int32)StackEntryType.BINNUMBER:
+                    case (Int32)DefineConstants.ET_CHAR:
+                    case (Int32)DefineConstants.ET_REAL:
+                    case (Int32)DefineConstants.ET_INTEGER:
+                    case (Int32)DefineConstants.ET_HEX:
                         GenerateCode((Byte)eInstrOpCode.BITXOR);
                         // XOR, unlike AND and OR, marks its result as non-logical.
                         type.m_bOperatorLogical = (Int32)eNumericValues.ZERO;
@@ -1185,7 +1185,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_BIT_XOR";
                 this.ValidateFunction(m_pScriptFunctionCDC);
 
-                type1.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
+                type1.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
             }
             type.CopyFrom(type1);
         }
@@ -1219,10 +1219,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 levelCallBack.Invoke(ref type);
                 switch (type1.m_nAtribTip)
                 {
-                    case (Int32)StackEntryType.STRING:
-                    case (Int32)StackEntryType.REALNUMBER:
-                    case (Int32)StackEntryType.DECNUMBER:
-                    case (Int32)StackEntryType.BINNUMBER:
+                    case (Int32)DefineConstants.ET_CHAR:
+                    case (Int32)DefineConstants.ET_REAL:
+                    case (Int32)DefineConstants.ET_INTEGER:
+                    case (Int32)DefineConstants.ET_HEX:
                         GenerateCode((Byte)eInstrOpCode.BITOR);
                         type.m_bOperatorLogical = (Int32)eNumericValues.ONE;
                         break;
@@ -1247,7 +1247,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 // There is no check on the right operand's first token here, unlike in the AND and
                 // XOR levels.
-                type1.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
+                type1.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
             }
             type.CopyFrom(type1);
         }
@@ -1269,10 +1269,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 this.Level7(ref type);
                 switch (type1.m_nAtribTip)
                 {
-                    case (Int32)StackEntryType.STRING:
-                    case (Int32)StackEntryType.REALNUMBER:
-                    case (Int32)StackEntryType.DECNUMBER:
-                    case (Int32)StackEntryType.BINNUMBER:
+                    case (Int32)DefineConstants.ET_CHAR:
+                    case (Int32)DefineConstants.ET_REAL:
+                    case (Int32)DefineConstants.ET_INTEGER:
+                    case (Int32)DefineConstants.ET_HEX:
                         // A comparison needs a left side carrying the logical flag. Arithmetic and
                         // XOR clear that flag and AND/OR set it, so for example "(a + b) < c"
                         // raises this error.
@@ -1412,7 +1412,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     type.m_nOperatorCountInCond++;
                 }
 
-                type1.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
+                type1.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
                 prevToken = tok;
             }
 
@@ -1441,10 +1441,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 Level8(ref type);
                 switch (type1.m_nAtribTip)
                 {
-                    case (Int32)StackEntryType.STRING:
-                    case (Int32)StackEntryType.REALNUMBER:
-                    case (Int32)StackEntryType.DECNUMBER:
-                    case (Int32)StackEntryType.BINNUMBER:
+                    case (Int32)DefineConstants.ET_CHAR:
+                    case (Int32)DefineConstants.ET_REAL:
+                    case (Int32)DefineConstants.ET_INTEGER:
+                    case (Int32)DefineConstants.ET_HEX:
                         if (prevToken == (Int32)ePatternTypes.NE)
                         {
                             GenerateCode((Byte)eInstrOpCode.COMPARE_NE);
@@ -1495,7 +1495,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     type.m_nOperatorCountInCond++;
                 }
 
-                type1.m_nAtribLValue = (Int32)eAttributeValue.RVALUE;
+                type1.m_nAtribLValue = (Int32)EXPR_ATRIB_LVALUE.RVALUE;
                 prevToken = tok;
             }
             // This keeps the operator count across the copy-back, just as in Level8.

@@ -288,7 +288,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         DeviceInfo pDevInfo = new DeviceInfo();
                         pDevInfo.m_sDevice = deviceString;
-                        pDevInfo.m_bReadWriteDevice = (byte)eDEV_RW_TYPE.READ_WRITE;
+                        pDevInfo.m_bReadWriteDevice = (byte)DefineConstants.SCRIPT_READ_WRITE_DEVICE;
                         //write device names and properties in m_pCodeTable
                         m_pCode.GenerateCode((byte)ASC_CODES.CODEPUSHDATA, 0, pDevInfo, false);
                     }
@@ -1095,18 +1095,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 DeviceInfo pDevInfo = new DeviceInfo();
                 pDevInfo.m_sDevice = t1.m_OffsetDevFuncDevices[0];    //Source Device
-                pDevInfo.m_bReadWriteDevice = (byte)eDEV_RW_TYPE.READ_ONLY;
+                pDevInfo.m_bReadWriteDevice = (byte)DefineConstants.SCRIPT_READ_DEVICE;
                 m_pCode.GenerateCode((byte)edef_Instruction.Instr_PUSH,0, pDevInfo, true);
 
                 pDevInfo.m_sDevice = t1.m_OffsetDevFuncDevices[1];    //Source Count Device
-                pDevInfo.m_bReadWriteDevice = (byte)eDEV_RW_TYPE.READ_WRITE;
+                pDevInfo.m_bReadWriteDevice = (byte)DefineConstants.SCRIPT_READ_WRITE_DEVICE;
                 m_pCode.GenerateCode((byte)edef_Instruction.Instr_POP, 0, pDevInfo, false);
             }
             else
             {
                 DeviceInfo pDevInfo = new DeviceInfo();
                 pDevInfo.m_sDevice = sName;
-                pDevInfo.m_bReadWriteDevice = (byte)eDEV_RW_TYPE.READ_ONLY;
+                pDevInfo.m_bReadWriteDevice = (byte)DefineConstants.SCRIPT_READ_DEVICE;
 
                 // For any other target, the expression value already on the stack is popped into
                 // the named device.

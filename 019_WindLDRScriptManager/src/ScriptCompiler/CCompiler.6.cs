@@ -32,32 +32,32 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             switch (nt)
             {
-                case CONST_WHILE://While case
+                case DefineConstants.TT_KW_WHILE://While case
                     PushBack();
                     InstrWhile();
                     break;
 
-                case CONST_DO://Do Case
+                case DefineConstants.TT_KW_DO://Do Case
                     PushBack();
                     InstrDo();
                     break;
 
-                case CONST_SWITCH://Case Constant
+                case DefineConstants.TT_KW_SWITCH://Case Constant
                     PushBack();
                     InstrSwitch();
                     break;
 
-                case CONST_BREAK://Case Switch
+                case DefineConstants.TT_KW_BREAK://Case Switch
                     PushBack();
                     InstrBreak();
                     break;
 
-                case CONST_CONTINUE://Case Continue
+                case DefineConstants.TT_KW_CONTINUE://Case Continue
                     PushBack();
                     InstrContinue();
                     break;
 
-                case CONST_RETURN:
+                case DefineConstants.TT_KW_RETURN:
                     PushBack();
                     InstrReturn();
                     break;
@@ -73,27 +73,27 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     else
                     {
                         string str1 = xmlResourceManager.GetMLString("}_FOUND_WITHOUT_{_0", "} found without {");
-                        ThrowNewError(START1, str1);
+                        ThrowNewError(DefineConstants.SET_GENERAL, str1);
                     }
 
                     break;
 
-                case CONST_IF:
+                case DefineConstants.TT_KW_IF:
                     PushBack();
                     InstrIf();
                     break;
 
-                case CONST_SET:
+                case DefineConstants.TT_KW_SET:
                     PushBack();
                     InstrSET();
                     break;
 
-                case CONST_RST:
+                case DefineConstants.TT_KW_RST:
                     PushBack();
                     InstrRST();
                     break;
 
-                case CONST_REV:
+                case DefineConstants.TT_KW_REV:
                     PushBack();
                     InstrREV();
                     break;
@@ -101,160 +101,160 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 case -25:
                     string str2;
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
                 case -26:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
                 case -27:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
                 case -28:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
                 case -29:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
                 case -30:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
-                case CONST_OFFSETDEV:
+                case DefineConstants.TT_KW_OFFSETDEV:
                     PushBack();
                     Statement();
                     break;
 
                 case -32:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
                 case -33:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
                 case -34:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
                 case -35:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
                 case -36:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
                 case -37:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
                 case -38:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
                 case -39:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
                 case -40:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
                 case -41:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
                 case -42:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
                 case -43:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
                 case -44:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
                 case -45:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
-                case CONST_MEMCPY:
+                case DefineConstants.TT_KW_MEMCPY:
                     InstrMEMCPY();
                     break;
 
-                case CONST_DEC2ASCII:
+                case DefineConstants.TT_KW_DEC2ASCII:
                     InstrDEC2ASCII();
                     break;
 
                 case -69:
                 case -73:
                     str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(START8, str2);
+                    ThrowNewError(DefineConstants.SET_ERROR, str2);
                     break;
 
-                case CONST_STRCUT:
+                case DefineConstants.TT_KW_STRCUT:
                     InstrSTRCUT();
                     break;
 
-                case CONST_STRLEN:
+                case DefineConstants.TT_KW_STRLEN:
                     InstrSTRLEN();
                     break;
 
-                case CONST_STRCAT:
+                case DefineConstants.TT_KW_STRCAT:
                     InstrSTRCAT();
                     break;
 
-                case CONST_LINE:
+                case DefineConstants.TT_KW_LINE:
                     InstrLINE();
                     break;
 
-                case CONST_RECTANGLE:
+                case DefineConstants.TT_KW_RECTANGLE:
                     InstrRECTANGLE();
                     break;
 
-                case CONST_CIRCLE:
+                case DefineConstants.TT_KW_CIRCLE:
                     InstrCIRCLE();
                     break;
 
-                case CONST_BITS2BITS:
+                case DefineConstants.TT_KW_STRBITS2BITS:
                     InstrBITSConversion("FUNCTION_BITS2BITS");
                     break;
 
-                case CONST_BITS2WORD:
+                case DefineConstants.TT_KW_STRBITS2WORD:
                     InstrBITSConversion("FUNCTION_BITS2WORD");
                     break;
 
-                case CONST_WORD2BITS:
+                case DefineConstants.TT_KW_STRWORD2BITS:
                     InstrBITSConversion("FUNCTION_WORD2BITS");
                     break;
 
-                case CONST_IDENTIFIER:
+                case DefineConstants.TT_WORD:
                     {
                         string s = GetStrValue(); // get IDENTIFIER string
                         int line = LineNo();
@@ -268,7 +268,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (NextToken() != ';')
                             {
                                 str2 = ";";
-                                ThrowNewError(START3, str2);
+                                ThrowNewError(DefineConstants.SET_EXPECTED, str2);
                             }
                             endByte = m_pCode.GetBinCode().Count;
                             AddScriptDebugCodeCDCToList(line, scriptIndex, m_iChar, CodeType.FUNCTION_OR_ASSIGNMENT);
@@ -278,7 +278,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         break;
                     }
 
-                case EOF:
+                case DefineConstants.TT_EOF:
                     PushBack();
                     break;
                 case ';':
@@ -292,43 +292,43 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 case -90:
                 case -77:
-                    DataTypeDesignations(nt, eDataType.DEVICE_SIZE_UBIN16);
+                    DataTypeDesignations(nt, eDataType.E_DT_WORD);
                     break;
 
                 case -89:
                 case -78:
-                    DataTypeDesignations(nt, eDataType.DEVICE_SIZE_BIN16);
+                    DataTypeDesignations(nt, eDataType.E_DT_INTEGER);
                     break;
 
                 case -88:
                 case -79:
-                    DataTypeDesignations(nt, eDataType.DEVICE_SIZE_UBIN32);
+                    DataTypeDesignations(nt, eDataType.E_DT_DOUBLE);
                     break;
 
                 case -87:
                 case -80:
-                    DataTypeDesignations(nt, eDataType.DEVICE_SIZE_BIN32);
+                    DataTypeDesignations(nt, eDataType.E_DT_LONG);
                     break;
 
                 case -86:
                 case -81:
-                    DataTypeDesignations(nt, eDataType.DEVICE_SIZE_BCD4);
+                    DataTypeDesignations(nt, eDataType.E_DT_BCD4);
                     break;
 
                 case -85:
                 case -82:
-                    DataTypeDesignations(nt, eDataType.DEVICE_SIZE_BCD8);
+                    DataTypeDesignations(nt, eDataType.E_DT_BCD8);
                     break;
 
                 case -84:
                 case -83:
-                    DataTypeDesignations(nt, eDataType.DEVICE_SIZE_FLOAT32);
+                    DataTypeDesignations(nt, eDataType.E_DT_FLOAT);
                     break;
 
                 default: //error 
                     {
                         string strInstruction = xmlResourceManager.GetMLString("INSTRUCTION_SCRIPT_0", "Instruction");
-                        ThrowNewError(START3, strInstruction);
+                        ThrowNewError(DefineConstants.SET_EXPECTED, strInstruction);
                         break;
                     }
             }
@@ -336,7 +336,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (m_pCode.GetCurrentStackSize() > 16)
             {
                 string stackSizeOverFlow = xmlResourceManager.GetMLString("STACK_SIZE_OVERFLOW_0", "Stack Size Overflow");
-                ThrowNewError(START8, stackSizeOverFlow);
+                ThrowNewError(DefineConstants.SET_ERROR, stackSizeOverFlow);
             }
             int readDeviceCount = CCode.DWArrHostReadDevicesAddress.Count;
             int writeDeviceCount = CCode.DWArrHostWriteDevicesAddress.Count;
@@ -344,7 +344,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 string strDeviceCountSizeOverFlow = xmlResourceManager.GetMLString("THE_NUMBER_OF_READ/WRITE_DEVIC_0", "The number of Read/Write devices of the current script is over the limit. Read Max. {0}  ,Write Max. {1}");
                 strDeviceCountSizeOverFlow = string.Format(strDeviceCountSizeOverFlow, m_iMaxReadDeviceCount, m_iMaxWriteDeviceCount);
-                ThrowNewError(START8, strDeviceCountSizeOverFlow);
+                ThrowNewError(DefineConstants.SET_ERROR, strDeviceCountSizeOverFlow);
             }
         }
 
@@ -371,7 +371,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (tmpNt != -50) // '{'
             {
                 str1 = '{'.ToString();
-                ThrowNewError(START3, str1);
+                ThrowNewError(DefineConstants.SET_EXPECTED, str1);
             }
             Instr();
             m_eDataType = (eDataType)(usingDataType.Pop());
@@ -386,7 +386,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 Instr();
 
-                if (NextToken() == EOF)
+                if (NextToken() == DefineConstants.TT_EOF)
                     break;
 
                 PushBack();
@@ -414,34 +414,34 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     isNegat = 1;
                     iVal = NextToken();
                 }
-                if (iVal == CONST_OFFSETDEV)
+                if (iVal == DefineConstants.TT_KW_OFFSETDEV)
                 {
                     ExprInfo info = new ExprInfo(m_bSigned);
                     InstrOFFSETDEV(eOffSetDevInstr.FOR_FUNCTION, ref info);
 
-                    if (info.m_eDeviceType == eDeviceType.NONE_DEVICE)
+                    if (info.m_eDeviceType == eDeviceType.E_INVALID_DEVICETYPE)
                     {
                         strTmp = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                        ThrowNewError(START3, strTmp);
+                        ThrowNewError(DefineConstants.SET_EXPECTED, strTmp);
 
                     }
                 }
-                else if (iVal == CONST_REAL)
+                else if (iVal == DefineConstants.TT_REAL)
                 {
                     strTmp = xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                    ThrowNewError(START8, strTmp);
+                    ThrowNewError(DefineConstants.SET_ERROR, strTmp);
 
                 }
-                else if (iVal == CONST_INTEGER2 || iVal == CONST_INTEGER16 || iVal == CONST_INTEGER)
+                else if (iVal == DefineConstants.TT_INTEGER || iVal == DefineConstants.TT_HEX || iVal == CONST_INTEGER)
                 {
                     ValidateWordFunctionValueAgainstDataType(iVal);
                     StackEntry st = new StackEntry();
-                    if (CONST_INTEGER2 == iVal)
-                        st.m_nType = CONST_INTEGER21;
-                    else if (CONST_INTEGER16 == iVal)
-                        st.m_nType = CONST_INTEGER161;
+                    if (DefineConstants.TT_INTEGER == iVal)
+                        st.m_nType = DefineConstants.ET_INTEGER;
+                    else if (DefineConstants.TT_HEX == iVal)
+                        st.m_nType = DefineConstants.ET_HEX;
                     else if (CONST_INTEGER == iVal)
-                        st.m_nType = CONST_INTEGER3;
+                        st.m_nType = DefineConstants.ET_INTEGER;
 
                     if (isNegat != 0)
                         st.m_Info = -1d * GetNumValue();
@@ -451,11 +451,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (ValidateValueForDataType(m_pCode.m_eDataType, st.m_Info) == 0)
                     {
                         strTmp = xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                        ThrowNewError(START8, strTmp);
+                        ThrowNewError(DefineConstants.SET_ERROR, strTmp);
                     }
                     GenerateCode(0, ref st);
                 }
-                else if (iVal == CONST_IDENTIFIER)
+                else if (iVal == DefineConstants.TT_WORD)
                 {
                     DeviceInfo info1 = new DeviceInfo();
 
@@ -464,10 +464,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     ExprInfo info = new ExprInfo(m_bSigned);
                     ParseLValue(ref info, eDeviceFilter.WordConstAndVariable);
                     strTmp = GetStrValue();
-                    if (info.m_eDeviceType == eDeviceType.NONE_DEVICE)
+                    if (info.m_eDeviceType == eDeviceType.E_INVALID_DEVICETYPE)
                     {
                         strTmp = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device ");
-                        ThrowNewError(START3, strTmp);
+                        ThrowNewError(DefineConstants.SET_EXPECTED, strTmp);
                     }
                     RemoveDeviceBracket(ref strTmp);
                     info1.m_sDevice = strTmp;
@@ -478,7 +478,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (IsKeyWord(iVal))
                     {
                         strTmp = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                        ThrowNewError(START3, strTmp);
+                        ThrowNewError(DefineConstants.SET_EXPECTED, strTmp);
                     }
                 }
 
@@ -490,7 +490,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 else
                 {
                     strErr = (',').ToString();
-                    ThrowNewError(START3, strErr);
+                    ThrowNewError(DefineConstants.SET_EXPECTED, strErr);
                 }
                 iParNumber++;
                 isNegat = 0;                /*Inicializa o Sinal com Positivo*/
@@ -608,43 +608,43 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         case "UBIN16(W)":
                             {
-                                m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.DEVICE_SIZE_UBIN16);
+                                m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_WORD);
                                 break;
                             }
 
                         case "BIN16(I)":
                             {
-                                m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.DEVICE_SIZE_BIN16);
+                                m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_INTEGER);
                                 break;
                             }
 
                         case "UBIN32(D)":
                             {
-                                m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.DEVICE_SIZE_UBIN32);
+                                m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_DOUBLE);
                                 break;
                             }
 
                         case "BIN32(L)":
                             {
-                                m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.DEVICE_SIZE_BIN32);
+                                m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_LONG);
                                 break;
                             }
 
                         case "Float32(F)":
                             {
-                                m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.DEVICE_SIZE_FLOAT32);
+                                m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_FLOAT);
                                 break;
                             }
 
                         case "BCD4(B)":
                             {
-                                m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.DEVICE_SIZE_BCD4);
+                                m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_BCD4);
                                 break;
                             }
 
                         case "BCD8(EB)":
                             {
-                                m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.DEVICE_SIZE_BCD8);
+                                m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_BCD8);
                                 break;
                             }
                     }
@@ -679,7 +679,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         ret = false;
                         string str1 = xmlResourceManager.GetMLString("FUNCTION_IS_NOT_AVAILABLE_FOR__0");
                         str1 = string.Format("'{0}' " + str1, m_pScriptFunctionCDC.m_sarrFormat[0]);
-                        ThrowNewError(START8, str1);
+                        ThrowNewError(DefineConstants.SET_ERROR, str1);
                     }
                     else
                     {
@@ -696,10 +696,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         {
             string strErr = string.Empty;
 
-            if (CONST_IDENTIFIER != NextToken())
+            if (DefineConstants.TT_WORD != NextToken())
             {
                 strErr = xmlResourceManager.GetMLString("IDENTIFIER_0", "identifier");
-                ThrowNewError(START3, strErr);
+                ThrowNewError(DefineConstants.SET_EXPECTED, strErr);
             }
 
             string name = GetStrValue();
@@ -710,14 +710,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 strErr = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + name;
                 ThrowNewError(-1, strErr);
             }
-            if ((simb.m_nClass != CONST_VAR) && (simb.m_nClass != CONST_TEMPORARY) && (simb.m_nClass != CONST_INMEM) && (simb.m_nClass != Globals.CONST_CONSTANT_REAL) && (simb.m_nClass != CONST_CONSTANT))
+            if ((simb.m_nClass != DefineConstants.CT_VAR_SIMP) && (simb.m_nClass != CONST_TEMPORARY) && (simb.m_nClass != CONST_INMEM) && (simb.m_nClass != CONST_CONSTANT_REAL) && (simb.m_nClass != DefineConstants.CT_CONST))
             {
                 strErr = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0", "Invalid variable : ") + name;
                 ThrowNewError(-1, strErr);
             }
 
             type.m_nAtribTip = simb.m_nType;
-            if (simb.m_nClass == CONST_CONSTANT)
+            if (simb.m_nClass == DefineConstants.CT_CONST)
             {
                 string strAdjust = string.Empty;
                 string tmpStr = name;
@@ -735,7 +735,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     bool isCircularDevice=false;
                     if (ValidateDeviceAddressForWNVScript(tmpStr, ref isCircularDevice, ref type,a_eDeviceFilter,out strAdjust) != true && CompileWithoutError==false)
-                        ThrowNewError(Globals.START2, xmlResourceManager.GetMLString("INVALID_DEVICE_1"));
+                        ThrowNewError(DefineConstants.SET_WARNING, xmlResourceManager.GetMLString("INVALID_DEVICE_1"));
 
                     //Set the type of the device based on the filer from user argument
                     AddToDeviceIndexDict(deviceIndex, ConvertLDRDeviceTypeToWNV(a_eDeviceFilter), type);
@@ -759,7 +759,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (m_pCode.GetCurrentStackSize() > 16)
             {
                 strErr = xmlResourceManager.GetMLString("STACK_SIZE_OVERFLOW_0", "Stack Size Overflow");
-                ThrowNewError(START8, strErr);
+                ThrowNewError(DefineConstants.SET_ERROR, strErr);
             }
             return 1;
         }
@@ -811,22 +811,22 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (name[0] == '[' && name[name.Length - 1] == ']')
             {
                 RetreaveSymbol_IIDSim.m_nNivel = m_iVNivel - 1;
-                RetreaveSymbol_IIDSim.m_nClass = CONST_CONSTANT;
-                RetreaveSymbol_IIDSim.m_nType = CONST_INTEGER21;
+                RetreaveSymbol_IIDSim.m_nClass = DefineConstants.CT_CONST;
+                RetreaveSymbol_IIDSim.m_nType = DefineConstants.ET_INTEGER;
                 simb = RetreaveSymbol_IIDSim;
             }
             else if (name[0] == '@')
             {
                 RetreaveSymbol_IIDSim.m_nNivel = m_iVNivel - 1;
-                RetreaveSymbol_IIDSim.m_nClass = CONST_CONSTANT;
-                RetreaveSymbol_IIDSim.m_nType = CONST_INTEGER21;
+                RetreaveSymbol_IIDSim.m_nClass = DefineConstants.CT_CONST;
+                RetreaveSymbol_IIDSim.m_nType = DefineConstants.ET_INTEGER;
                 simb = RetreaveSymbol_IIDSim;
             }
             else if (name == "TRUEFLAG")
             {
                 RetreaveSymbol_IIDSim.m_nNivel = m_iVNivel - 1;
-                RetreaveSymbol_IIDSim.m_nClass = CONST_CONSTANT;
-                RetreaveSymbol_IIDSim.m_nType = CONST_INTEGER21;
+                RetreaveSymbol_IIDSim.m_nClass = DefineConstants.CT_CONST;
+                RetreaveSymbol_IIDSim.m_nType = DefineConstants.ET_INTEGER;
                 simb = RetreaveSymbol_IIDSim;
             }
             else
@@ -847,7 +847,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 ret = 0;
             }
 
-            if (simb != null && (simb.m_nClass == CONST_FUNC))
+            if (simb != null && (simb.m_nClass == DefineConstants.CT_FUNCTION))
             {
                 ret = 1;
             }
@@ -864,7 +864,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 ret = false;
             }
-            else if (simb.m_nClass == CONST_PROC)
+            else if (simb.m_nClass == DefineConstants.CT_PROCEDURE)
             {
                 ret = true;
             }
@@ -882,35 +882,35 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             switch (a_iType)
             {
-                case START1:
+                case DefineConstants.SET_GENERAL:
                     strTmp = xmlResourceManager.GetMLString("SYNTAX_ERROR:_{0}_0", "Syntax ERROR: {0}");
                     errorRow.message = string.Format(strTmp, a_sAddInfo);
                     break;
-                case START2:
+                case DefineConstants.SET_WARNING:
                     strTmp = xmlResourceManager.GetMLString("WARNING:_{0}_0", "Warning: {0}");
                     errorRow.message = string.Format(strTmp, a_sAddInfo);
                     break;
-                case START3:
+                case DefineConstants.SET_EXPECTED:
                     strTmp = xmlResourceManager.GetMLString("{0}_EXPECTED_0", "{0} expected");
                     errorRow.message = string.Format(strTmp, a_sAddInfo);
                     break;
-                case START4:
+                case DefineConstants.SET_INVALID_OP_TYPES:
                     strTmp = xmlResourceManager.GetMLString("INVALID_OPERATION_BETWEEN_DIFF_0", "Invalid operation between different types, {0}");
                     errorRow.message = string.Format(strTmp, a_sAddInfo);
                     break;
-                case START5:         //invalid operation
+                case DefineConstants.SET_INVALID_OP:         //invalid operation
                     strTmp = xmlResourceManager.GetMLString("INVALID_OPERATION_,_{0}_0", "Invalid operation , {0}");
                     errorRow.message = string.Format(strTmp, a_sAddInfo);
                     break;
-                case START6:
+                case DefineConstants.SET_COMPILING:
                     strTmp = xmlResourceManager.GetMLString("COMPILING_0", "Compiling");
                     errorRow.errorMsgType = eErrorMsgType.Debug;
                     break;
-                case START7:
+                case DefineConstants.SET_COMPILATION_DONE:
                     strTmp = xmlResourceManager.GetMLString("COMPILATION_DONE_0", "Compilation Done.....");
                     errorRow.errorMsgType = eErrorMsgType.Debug;
                     break;
-                case START8:
+                case DefineConstants.SET_ERROR:
                     strTmp = xmlResourceManager.GetMLString("ERROR_0", "ERROR") + ":";
                     errorRow.message = string.Format(strTmp + " {0}", a_sAddInfo);
                     break;
@@ -933,14 +933,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             int isSizeSet = 0;
             int iRet = 1;
             int isNeg = 0;
-            while ((ntt != ')') && (ntt != EOF))
+            while ((ntt != ')') && (ntt != DefineConstants.TT_EOF))
             {
-                if (ntt == CONST_OFFSETDEV)
+                if (ntt == DefineConstants.TT_KW_OFFSETDEV)
                 {
                     ntt = NextToken();
                     if (ntt != '(')
                     {
-                        ThrowNewError(START3, "(");
+                        ThrowNewError(DefineConstants.SET_EXPECTED, "(");
                     }
                     if (!a_Argument1.isInitialized)
                     {
@@ -957,7 +957,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         ntt = NextToken();
 
-                        if (ntt == CONST_IDENTIFIER)
+                        if (ntt == DefineConstants.TT_WORD)
                         {
                             str = GetStrValue();
 
@@ -998,12 +998,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         if (ntt != ',')
                         {
-                            ThrowNewError(START3, ",");
+                            ThrowNewError(DefineConstants.SET_EXPECTED, ",");
                         }
                     }
                     ntt = NextToken();
                 }
-                else if (ntt == CONST_IDENTIFIER)
+                else if (ntt == DefineConstants.TT_WORD)
                 {
                     if (!a_Argument1.isInitialized)
                     {
@@ -1039,20 +1039,20 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     ntt = NextToken();
                 }
-                else if (ntt == CONST_INTEGER2 || ntt == CONST_INTEGER16)
+                else if (ntt == DefineConstants.TT_INTEGER || ntt == DefineConstants.TT_HEX)
                 {
                     ValidateWordFunctionValueAgainstDataType(ntt);
                     string strError;
                     if (isNeg == 1)
                     {
                         strError = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0", "Invalid variable : ");
-                        ThrowNewError(START1, strError);
+                        ThrowNewError(DefineConstants.SET_GENERAL, strError);
                     }
                     int a_iMemoryButeSize = (int)GetNumValue();
                     if (a_iMemoryButeSize < 1 || a_iMemoryButeSize > 64)
                     {
                         strError = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-                        ThrowNewError(START8, strError);
+                        ThrowNewError(DefineConstants.SET_ERROR, strError);
                     }
 
                     a_iArgument3 = a_iMemoryButeSize;
@@ -1061,7 +1061,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (iRet == 0)
                     {
                         strError = xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                        ThrowNewError(START8, strError);
+                        ThrowNewError(DefineConstants.SET_ERROR, strError);
                     }
                     else
                     {
@@ -1073,11 +1073,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         break;
                     }
                     strError = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-                    ThrowNewError(START8, strError);
+                    ThrowNewError(DefineConstants.SET_ERROR, strError);
                 }
                 if (ntt != ',')
                 {
-                    ThrowNewError(START3, ",");
+                    ThrowNewError(DefineConstants.SET_EXPECTED, ",");
                 }
                 ntt = NextToken();
                 if (ntt == '-')
@@ -1090,12 +1090,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (isSizeSet == 0 || !a_Argument2.isInitialized || !a_Argument1.isInitialized || ntt == -1)
             {
                 string ErrorExpect = xmlResourceManager.GetMLString("NUMBER_OR_CONSTANT_OR_IDENTIFI_0", "number or constant or identifier or function or variable or ;");
-                ThrowNewError(START8, ErrorExpect);
+                ThrowNewError(DefineConstants.SET_ERROR, ErrorExpect);
             }
 
             ntt = NextToken();
             if (ntt != ';')
-                ThrowNewError(START3, ";");
+                ThrowNewError(DefineConstants.SET_EXPECTED, ";");
         }
         
     }

@@ -52,18 +52,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     tmpInfo.m_OffsetDevFuncDevices.Add(a_Argument2.device1);
                     tmpInfo.m_nAtribLValue = (int)eAttribLValue.eMemoryCopyFunctionType;
                     l_DeviceInfo.m_sDevice = a_Argument2.device1;
-                    l_DeviceInfo.m_bReadWriteDevice = (int)eDevReadWrite.eDevReadWrite;
+                    l_DeviceInfo.m_bReadWriteDevice = (int)DefineConstants.SCRIPT_READ_WRITE_DEVICE;
                     l_DeviceInfo.m_uiDeviceCount = (uint)a_iArgument3;
                     // Opcode 35 pushes the read/write offset base and 37 pushes its offset device;
                     // 36 is the read-only variant of the base used for argument 1.
                     m_pCode.GenerateCode(35, 0, l_DeviceInfo, false);
                     l_DeviceInfo.m_sDevice = a_Argument2.device2;
-                    l_DeviceInfo.m_bReadWriteDevice = (int)eDevReadWrite.eDevReadWrite;
+                    l_DeviceInfo.m_bReadWriteDevice = (int)DefineConstants.SCRIPT_READ_WRITE_DEVICE;
                     l_DeviceInfo.m_uiDeviceCount = 1;
                     m_pCode.GenerateCode(37, 0, l_DeviceInfo, false);
 
                     StackEntry l_StackItem = new StackEntry();
-                    l_StackItem.m_nType = (int)eStackEntryType.eStackStandard;
+                    l_StackItem.m_nType = (int)DefineConstants.ET_INTEGER;
                     l_StackItem.m_Info = a_iArgument3;
                     GenerateCode((byte)eMcode.e_mcMemoryCopy, ref l_StackItem);
                 }
@@ -74,12 +74,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         ExprInfo tmpInfo = new ExprInfo(m_bSigned);
                         RemoveDeviceBracket(ref a_Argument2.device1);   // remove the square brackets from device 
                         l_DeviceInfo.m_sDevice = a_Argument2.device1;
-                        l_DeviceInfo.m_bReadWriteDevice = (int)eDevReadWrite.eDevReadWrite;
+                        l_DeviceInfo.m_bReadWriteDevice = (int)DefineConstants.SCRIPT_READ_WRITE_DEVICE;
                         l_DeviceInfo.m_uiDeviceCount = (uint)a_iArgument3;
                         m_pCode.GenerateCode(0, 0, l_DeviceInfo, false);
 
                         StackEntry l_StackItem = new StackEntry();
-                        l_StackItem.m_nType = (int)eStackEntryType.eStackStandard;
+                        l_StackItem.m_nType = (int)DefineConstants.ET_INTEGER;
                         l_StackItem.m_Info = a_iArgument3;
                         GenerateCode((byte)eMcode.e_mcMemoryCopy, ref l_StackItem);
                     }
@@ -102,22 +102,22 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // it read/write.
                     if (a_bMemFuncType == 0)
                     {
-                        l_DeviceInfo.m_bReadWriteDevice = (int)eDevReadWrite.eDevRead;
+                        l_DeviceInfo.m_bReadWriteDevice = (int)DefineConstants.SCRIPT_READ_DEVICE;
                         m_pCode.GenerateCode(36, 0, l_DeviceInfo, false);
                     }
                     else
                     {
-                        l_DeviceInfo.m_bReadWriteDevice = (int)eDevReadWrite.eDevReadWrite;
+                        l_DeviceInfo.m_bReadWriteDevice = (int)DefineConstants.SCRIPT_READ_WRITE_DEVICE;
                         m_pCode.GenerateCode(35, 0, l_DeviceInfo, false);
                     }
 
                     l_DeviceInfo.m_sDevice = a_Argument1.device2;
-                    l_DeviceInfo.m_bReadWriteDevice = (int)eDevReadWrite.eDevReadWrite;
+                    l_DeviceInfo.m_bReadWriteDevice = (int)DefineConstants.SCRIPT_READ_WRITE_DEVICE;
                     l_DeviceInfo.m_uiDeviceCount = 1;
                     m_pCode.GenerateCode(37, 0, l_DeviceInfo, false);
 
                     StackEntry l_StackItem = new StackEntry();
-                    l_StackItem.m_nType = (int)eStackEntryType.eStackStandard;
+                    l_StackItem.m_nType = (int)DefineConstants.ET_INTEGER;
                     l_StackItem.m_Info = a_iArgument3;
                     GenerateCode((byte)eMcode.e_mcMemoryCopy, ref l_StackItem);
 
@@ -125,7 +125,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (a_bMemFuncType == 1)
                     {
                         StackEntry l_StackCopyCount = new StackEntry();
-                        l_StackCopyCount.m_nType = (int)eStackEntryType.eStackStandard;
+                        l_StackCopyCount.m_nType = (int)DefineConstants.ET_INTEGER;
                         l_StackCopyCount.m_Info = a_iArgument3;
                         GenerateCode((byte)eMcode.e_mcPushConstant, ref l_StackCopyCount);
                     }
@@ -140,24 +140,24 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         l_DeviceInfo.m_uiDeviceCount = (uint)a_iArgument3;
                         if (a_bMemFuncType == 0)
                         {
-                            l_DeviceInfo.m_bReadWriteDevice = (int)eDevReadWrite.eDevRead;
+                            l_DeviceInfo.m_bReadWriteDevice = (int)DefineConstants.SCRIPT_READ_DEVICE;
                             m_pCode.GenerateCode(1, 0, l_DeviceInfo, false);
                         }
                         else
                         {
-                            l_DeviceInfo.m_bReadWriteDevice = (int)eDevReadWrite.eDevReadWrite;
+                            l_DeviceInfo.m_bReadWriteDevice = (int)DefineConstants.SCRIPT_READ_WRITE_DEVICE;
                             m_pCode.GenerateCode(0, 0, l_DeviceInfo, false);
                         }
 
                         StackEntry l_StackItem = new StackEntry();
-                        l_StackItem.m_nType = (int)eStackEntryType.eStackStandard;
+                        l_StackItem.m_nType = (int)DefineConstants.ET_INTEGER;
                         l_StackItem.m_Info = a_iArgument3;
                         GenerateCode((byte)eMcode.e_mcMemoryCopy, ref l_StackItem);
 
                         if (a_bMemFuncType == 1)
                         {
                             StackEntry l_StackCopyCount = new StackEntry();
-                            l_StackCopyCount.m_nType = (int)eStackEntryType.eStackStandard;
+                            l_StackCopyCount.m_nType = (int)DefineConstants.ET_INTEGER;
                             l_StackCopyCount.m_Info = a_iArgument3;
                             GenerateCode((byte)eMcode.e_mcPushConstant, ref l_StackCopyCount);
                         }
@@ -201,12 +201,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             switch (a_iValType)
             {
-                case (int)eToken.e_tkHexConst:
+                case (int)DefineConstants.TT_HEX:
                     {
                         // A hex constant is allowed only with the word, double-word and unsigned
                         // hex types.
                         if (m_pCode.m_eDataType != eDataType.E_DT_WORD && eDataType.eUNSIGNED_HEX_INT_1Bytes != m_pCode.m_eDataType &&
-                            eDataType.eDWORD != m_pCode.m_eDataType && eDataType.eUNSIGNED_HEX_INT_1Words != m_pCode.m_eDataType)
+                            eDataType.E_DT_DOUBLE != m_pCode.m_eDataType && eDataType.eUNSIGNED_HEX_INT_1Words != m_pCode.m_eDataType)
                         {
                             l_strErrMssg = xmlResourceManager.GetMLString("HEXADECIMAL_VALUE_MUST_BE_NOT__0", "Hexadecimal value must be not available for BCD and float data type.");
 
@@ -215,9 +215,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     break;
 
-                case (int)eToken.e_tkFloatConst:
+                case (int)DefineConstants.TT_REAL:
                     {
-                        if (eDataType.eFLOAT != m_pCode.m_eDataType && eDataType.eUNSIGNED_BIN_FLOAT_4Bytes != m_pCode.m_eDataType)
+                        if (eDataType.E_DT_FLOAT != m_pCode.m_eDataType && eDataType.eUNSIGNED_BIN_FLOAT_4Bytes != m_pCode.m_eDataType)
                         {
                             l_strErrMssg = xmlResourceManager.GetMLString("DATA_TYPE_OF_VALUE_AND_SELECTE_0", "data type of value and selected data type are mismatch.");
 
@@ -327,14 +327,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         else
                         {
-                            type.m_eDeviceType = eDeviceType.eDeviceInt;
+                            type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                         }
                     }
                 }
             }
 
             // The stack check runs for every symbol class, not only temporary variables.
-            if (m_pCode.GetCurrentStackSize() > (int)eConstants.e_StackSize)      // check for stack overflow
+            if (m_pCode.GetCurrentStackSize() > (int)DefineConstants.STACK_SIZE)      // check for stack overflow
             {
                 string sTemp = xmlResourceManager.GetMLString("STACK_SIZE_OVERFLOW_0", "Stack Size Overflow");
                 this.ThrowNewError((int)eErrorId.e_errWordFuncMismatch, sTemp);
@@ -533,33 +533,33 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         m_bIsValid = (int)eIsValid.eValid;
                     break;
 
-                case eDataType.eINT:
+                case eDataType.E_DT_INTEGER:
                     if (System.Int16.MinValue <= a_dValue && System.Int16.MaxValue >= a_dValue)
                         m_bIsValid = (int)eIsValid.eValid;
                     break;
 
-                case eDataType.eDWORD:
+                case eDataType.E_DT_DOUBLE:
                     if (0 <= a_dValue && System.UInt32.MaxValue >= a_dValue)
                         m_bIsValid = (int)eIsValid.eValid;
                     break;
 
-                case eDataType.eLONG:
+                case eDataType.E_DT_LONG:
                     if (System.Int32.MinValue <= a_dValue && System.Int32.MaxValue >= a_dValue)
                         m_bIsValid = (int)eIsValid.eValid;
                     break;
 
                 // BCD allows -999 to 9999, and double-word BCD allows -9999999 to 99999999.
-                case eDataType.eBCD:
+                case eDataType.E_DT_BCD4:
                     if ((short)(-999) <= a_dValue && (short)9999 >= a_dValue)
                         m_bIsValid = (int)eIsValid.eValid;
                     break;
 
-                case eDataType.eBCD_L:
+                case eDataType.E_DT_BCD8:
                     if ((int)(-9999999) <= a_dValue && (int)99999999 >= a_dValue)
                         m_bIsValid = (int)eIsValid.eValid;
                     break;
 
-                case eDataType.eFLOAT:
+                case eDataType.E_DT_FLOAT:
                     // Float values must fit single precision: a magnitude from 1.18e-38 to
                     // 3.4e+38, or exactly 0. For example, 1e-40 is rejected.
                     if (a_dValue < -3.4e+38 || (a_dValue > -1.18e-38 && a_dValue < 0) || a_dValue > 3.4e+38 || (a_dValue < 1.18e-38 && a_dValue > 0))
@@ -832,7 +832,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                                 //Bit, Float
                                 if (!deviceProperty.IsBit || ((deviceProperty.IsBit) && cdcDeviceAddress.Contains(".")))
-                                    type.m_eDeviceType = eDeviceType.eDeviceInt;
+                                    type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                                 else
                                     type.m_eDeviceType = eDeviceType.E_DEVICETYPE_BIT;
                             }
@@ -893,7 +893,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 return;
             }
 
-            type.m_eDeviceType = eDeviceType.eDeviceInt;
+            type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
         }
 
         private void SetTypeForDRAVEVIOTotalFlows(string displayDeviceAddress, ref ExprInfo type, Data.Core.Document doc, string deviceType)
@@ -901,7 +901,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (TCE.Core.DRAVEVIOTotalFlowHelper.ValidateDRAVEVIOTotalDevice(doc, ref displayDeviceAddress, deviceType))
             {
                 var currentDRAVEVIOFormat = TCE.Core.DRAVEVIOTotalFlowHelper.SplitDevcie(displayDeviceAddress);
-                type.m_eDeviceType = currentDRAVEVIOFormat.IsBit ? eDeviceType.E_DEVICETYPE_BIT : eDeviceType.eDeviceInt;
+                type.m_eDeviceType = currentDRAVEVIOFormat.IsBit ? eDeviceType.E_DEVICETYPE_BIT : eDeviceType.E_DEVICETYPE_WORD;
             }
         }
     }

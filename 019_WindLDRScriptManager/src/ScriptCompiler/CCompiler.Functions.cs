@@ -212,7 +212,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             StackEntry pStackEntry = new StackEntry();
-            pStackEntry.m_nType = (int)STACK_TYPE.THIRTYTWO;
+            pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
             pStackEntry.m_Info = nNumParams;
             // The parameter count is pushed after the arguments, so the runtime finds it at the
             // top of the stack.
@@ -274,7 +274,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             StackEntry pStackEntry = new StackEntry();
-            pStackEntry.m_nType = (int)STACK_TYPE.THIRTYTWO;
+            pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
             pStackEntry.m_Info = nNumParams;
             GenerateCode((byte)0, ref pStackEntry);
 
@@ -328,7 +328,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             StackEntry pStackEntry = new StackEntry();
-            pStackEntry.m_nType = (int)STACK_TYPE.THIRTYTWO;
+            pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
             pStackEntry.m_Info = nNumParams;
             GenerateCode((byte)0, ref pStackEntry);
 
@@ -385,7 +385,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             StackEntry pStackEntry = new StackEntry();
-            pStackEntry.m_nType = (int)STACK_TYPE.THIRTYTWO;
+            pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
             pStackEntry.m_Info = nNumParams;
             GenerateCode((byte)0, ref pStackEntry);
 
@@ -440,7 +440,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             StackEntry pStackEntry = new StackEntry();
-            pStackEntry.m_nType = (int)STACK_TYPE.THIRTYTWO;
+            pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
             pStackEntry.m_Info = nNumParams;
             GenerateCode((byte)0, ref pStackEntry);
 
@@ -493,7 +493,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             StackEntry pStackEntry = new StackEntry();
-            pStackEntry.m_nType = (int)STACK_TYPE.THIRTYTWO;
+            pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
             pStackEntry.m_Info = nNumParams;
             GenerateCode((byte)0, ref pStackEntry);
 
@@ -547,7 +547,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             StackEntry pStackEntry = new StackEntry();
-            pStackEntry.m_nType = (int)STACK_TYPE.THIRTYTWO;
+            pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
             pStackEntry.m_Info = nNumParams;
             GenerateCode((byte)0, ref pStackEntry);
 
@@ -601,7 +601,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             StackEntry pStackEntry = new StackEntry();
-            pStackEntry.m_nType = (int)STACK_TYPE.THIRTYTWO;
+            pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
             pStackEntry.m_Info = nNumParams;
             GenerateCode((byte)0, ref pStackEntry);
 
@@ -656,7 +656,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             StackEntry pStackEntry = new StackEntry();
-            pStackEntry.m_nType = (int)STACK_TYPE.THIRTYTWO;
+            pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
             pStackEntry.m_Info = nNumParams;
             GenerateCode((byte)0, ref pStackEntry);
 
@@ -710,7 +710,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             StackEntry pStackEntry = new StackEntry();
-            pStackEntry.m_nType = (int)STACK_TYPE.THIRTYTWO;
+            pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
             pStackEntry.m_Info = nNumParams;
             GenerateCode((byte)0, ref pStackEntry);
 
@@ -765,7 +765,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             StackEntry pStackEntry = new StackEntry();
-            pStackEntry.m_nType = (int)STACK_TYPE.THIRTYTWO;
+            pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
             pStackEntry.m_Info = nNumParams;
             GenerateCode((byte)0, ref pStackEntry);
 
@@ -818,7 +818,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             StackEntry pStackEntry = new StackEntry();
-            pStackEntry.m_nType = (int)STACK_TYPE.THIRTYTWO;
+            pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
             pStackEntry.m_Info = nNumParams;
             GenerateCode((byte)0, ref pStackEntry);
 
@@ -870,7 +870,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             StackEntry pStackEntry = new StackEntry();
-            pStackEntry.m_nType = (int)STACK_TYPE.THIRTYTWO;
+            pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
             pStackEntry.m_Info = nNumParams;
             GenerateCode((byte)0, ref pStackEntry);
 
@@ -1077,7 +1077,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 // An integer token starts an OFFSETDEV-style '(offset, base)' operand, parsed by
                 // InstrOFFSETDEVForFilter with the filter chosen by position.
-                if (eTokenCodes.TOK_INT == nToken)
+                if (DefineConstants.TT_KW_OFFSETDEV == nToken)
                 {
                     //** // Operand given through an offset device reference
                     ExprInfo type = new ExprInfo(m_bSigned);
@@ -1101,7 +1101,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 }
                 else
-                    if (eTokenCodes.MARK_WD == nToken)
+                    if (DefineConstants.TT_WORD == nToken)
                 {
                     //** // Operand given as a word device
 
@@ -1174,7 +1174,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             StackEntry pStackEntry = new StackEntry();
-            pStackEntry.m_nType = (int)STACK_TYPE.THIRTYTWO;
+            pStackEntry.m_nType = (int)DefineConstants.ET_INTEGER;
             // The operand count is pushed as a 32-bit value after all operands.
             pStackEntry.m_Info = nCount;
             GenerateCode((byte)0, ref pStackEntry);

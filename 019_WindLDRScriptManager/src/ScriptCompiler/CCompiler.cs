@@ -520,7 +520,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // below.
                 if (-31 == NextToken())
                 {
-                    InstrOFFSETDEV(eOffSetDevInstr.ePush, ref temp);
+                    InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref temp);
                 }
                 else
                 {
@@ -624,7 +624,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 if (-31 == NextToken())
                 {
-                    InstrOFFSETDEV(eOffSetDevInstr.ePush, ref temp);
+                    InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref temp);
                 }
                 else
                 {
@@ -837,7 +837,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 if (-31 == NextToken())
                 {
-                    InstrOFFSETDEV(eOffSetDevInstr.ePush, ref temp);
+                    InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref temp);
                 }
                 else
                 {
@@ -937,7 +937,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 if (-31 == NextToken())
                 {
-                    InstrOFFSETDEV(eOffSetDevInstr.ePush, ref temp);
+                    InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref temp);
                 }
                 else
                 {
@@ -1047,7 +1047,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // The base device filter depends on the mode. ePush accepts any valid device, and
             // other modes accept only module devices. The offset must always be a non-module
             // device.
-            if (eDevInstr == eOffSetDevInstr.ePush)
+            if (eDevInstr == eOffSetDevInstr.eUseLODI)
             {
                 ParseOffsetFunctionDevice(ref type, eDeviceFilter.VALID_DEVICE);
             }
@@ -1081,7 +1081,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             type.m_nAtribLValue = 3;
             DeviceInfo deviceInfo = new DeviceInfo();
 
-            if (eDevInstr == eOffSetDevInstr.ePush)
+            if (eDevInstr == eOffSetDevInstr.eUseLODI)
             {
                 deviceInfo.m_sDevice = str_BaseDevice;
                 deviceInfo.m_bReadWriteDevice = 1;
@@ -1095,7 +1095,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 m_pCode.GenerateCode(37, 0, deviceInfo, false);
             }
 
-            if (eOffSetDevInstr.ePOP == eDevInstr) // Need to retrieve Code for ODU
+            if (eOffSetDevInstr.eUseSTRI == eDevInstr) // Need to retrieve Code for ODU
             {
                 // Only the ePOP form gets a debug entry of its own. In ePush mode the bytes belong
                 // to the enclosing statement.

@@ -41,7 +41,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             m_nAtribLValue = 0;
             m_bSigned = a_bSigned;
             m_bOperatorLogical = 0;
-            m_eDeviceType = eDeviceType.DEVICE_NONE;
+            m_eDeviceType = eDeviceType.E_INVALID_DEVICETYPE;
             m_bIsBitValue = 0;
             // A new expression allows NOT until the compiler clears this.
             m_bCanUseNot = 1;

@@ -22,7 +22,24 @@ namespace WindLDR.ScriptManager.Enums
         E_DT_INTEGER = 12,
         E_DT_DOUBLE = 13,
         E_DT_LONG = 14,
-        E_DT_FLOAT = 15
+        E_DT_FLOAT = 15,
+        // The script code writer (CCode) maps WORD, INTEGER, DOUBLE, LONG and FLOAT onto the
+        // machine types 0 to 3 and 6 and indexes its seven-entry type-byte table with them; BOOL
+        // and DMD share the 16- and 32-bit places 4 and 5 with BCD4 and BCD8.
+        DT_BOOL = E_DT_BCD4,
+        DT_DMD = E_DT_BCD8,
+        // The types below get no place of their own in the tables; values follow on from 16.
+        DT_BCD = 16,
+        DT_TME = 17,
+        UINT = 18,
+        BOOL = 19,
+        CHAR = 20,
+        DATE = 21,
+        eUNSIGNED_HEX_INT_1Bytes = 22,
+        eUNSIGNED_HEX_INT_1Words = 23,
+        eUNSIGNED_BIN_FLOAT_4Bytes = 24,
+        eSIGNED_INT_1Bytes = 25,
+        eSIGNED_INT_1Words = 26
     }
 
     /// <summary>
@@ -53,7 +70,47 @@ namespace WindLDR.ScriptManager.Enums
         E_READWRITE_HOSTWORD_DEVICES = 9,
         E_READWRITE_INTERNALWORD_DEVICES = 10,
         E_READWRITE_INTERNAL_BIT_WORDWITHBIT_DEVICES = 11,
-        E_LKR_DEVICES = 12
+        E_LKR_DEVICES = 12,
+        // Filters of the script compiler, following on from 13.
+        NONE = 13,
+        ALL = 14,
+        All = 15,
+        VALID_DEVICE = 16,
+        MODULE = 17,
+        NON_MODULE = 18,
+        XNY = 19,
+        XNYRD = 20,
+        WORD = 21,
+        WORD_ALL = 22,
+        WORD_RW = 23,
+        WORD_DEVICE = 24,
+        WORD_DWORD_LWORD = 25,
+        WORD_OPERAND_ONLY = 26,
+        WordConstAndVariable = 27,
+        BIT_READ = 28,
+        Bit_R = 29,
+        Bit_RW = 30,
+        Int_R = 31,
+        Int_RW = 32,
+        Bit_R_Int_R = 33,
+        Bit_W_Int_W = 34,
+        Bit_RW_Int_RW = 35,
+        Any_R = 36,
+        Any_W = 37,
+        Any_RW = 38,
+        BOOL_ALL = 39,
+        BOOL_RW = 40,
+        BOOL_WORD_ALL = 41,
+        BOOL_WORD_RW = 42,
+        ASSIGN_BIT = 43,
+        ASSIGN_WORD = 44,
+        ASSIGN_BIT_WORD = 45,
+        CONDITION_ON_BIT = 46,
+        CONDITION_OFF_BIT = 47,
+        CONDITION_ON_WORD = 48,
+        FILTER_DEVICE_WD = 49,
+        FILTER_DEVICE_WW_FOR_OFFSET = 50,
+        FILTER_UDEVICE_WRITE = 51
     }
 
     /// <summary>
@@ -67,7 +124,10 @@ namespace WindLDR.ScriptManager.Enums
         E_DEVICETYPE_WORD,
         E_DEVICETYPE_BWORD,
         E_DEVICETYPE_DWORD,
-        E_DEVICETYPES
+        E_DEVICETYPES,
+        // Kinds of device the script compiler tells apart besides bit and word.
+        INDIRECT_DEVICE = 5,
+        DEVICE_PN = 6
     }
 
     /// <summary>
@@ -78,7 +138,9 @@ namespace WindLDR.ScriptManager.Enums
         eMsgCompilatationStarted = 1,
         eMsgSyntaxErr,
         eMsgLinkErr,
-        eMsgCompiled
+        eMsgCompiled,
+        Error,
+        Debug
     }
 
     /// <summary>
@@ -133,7 +195,15 @@ namespace WindLDR.ScriptManager.Enums
         /// <summary>
         /// Use STRI instruction to write/read offsetted device
         /// </summary>
-        eUseSTRI = 0x1
+        eUseSTRI = 0x1,
+        // The other forms of the offset function: no code of its own (NULL, NORMAL, OFFSET,
+        // FROM_EXPRESSION, FOR_FUNCTION) or its devices emitted (OFFSETDEV).
+        NULL = 0x2,
+        NORMAL = 0x3,
+        OFFSET = 0x4,
+        OFFSETDEV = 0x5,
+        FROM_EXPRESSION = 0x6,
+        FOR_FUNCTION = 0x7
     }
 
     /// <summary>
