@@ -7,7 +7,6 @@ using ScriptManager;
 using ScriptManager.CommonClasses;
 using ScriptManager.ScriptInterfaces;
 using WindLDR.ScriptManager.Enums;
-using WindLDR.ScriptManager.Globals;
 using WindLDR.ScriptManager.ScriptFormat;
 using Data.Core;
 using TCE;

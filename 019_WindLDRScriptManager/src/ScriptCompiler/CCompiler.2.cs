@@ -2,14 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TCE.ICore;
-using WindLDR.AppGlobals.CommonGlobals;
-using WindLDR.ScriptManager.CDC;
-using WindLDR.ScriptManager.DataInterface;
 using WindLDR.ScriptManager.Enums;
-using WindLDR.ScriptManager.Globals;
-using WindLDR.ScriptManager.InstructionsPool;
-using WindLDR.ScriptManager.MZ80DataBase;
-using WindLDR.ScriptManager.SystemRegisters;
 using WindOINV3.ProjectDB;
 
 namespace WindLDR.ScriptManager.ScriptCompiler

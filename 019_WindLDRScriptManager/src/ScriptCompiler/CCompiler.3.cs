@@ -4,8 +4,6 @@ namespace WindLDR.ScriptManager.ScriptCompiler
     using System.Collections.Generic;
     using System.Linq;
 
-    using Extensions;
-    using WindLDR.DataModel.StaticData;
     using WindLDR.Globals.Functions;
 
     using WindLDR.ScriptManager;

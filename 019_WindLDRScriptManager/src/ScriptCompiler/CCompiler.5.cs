@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using WindLDR.ScriptManager.Enums;
 using Common.Defines;
-using DeviceEvaluation;
-using WindLDR.Globals.UI.ICore;
 
 namespace WindLDR.ScriptManager.ScriptCompiler
 {

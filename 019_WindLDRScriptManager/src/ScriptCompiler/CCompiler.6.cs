@@ -9,7 +9,6 @@ using ScriptManager.ScriptCompiler;
 using ScriptManager;
 using WindLDR.ScriptManager;
 using WindLDR.Globals;
-using System.Globals;
 using WindLDR.ScriptManager.ScriptCompiler;
 
 using global::ScriptManager.CDC;

@@ -13,13 +13,10 @@ using WindLDR.ScriptManager.ScriptClasses;
 using WindLDR.Globals.Functions;
 using Exception = System.Exception;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;
-using WindOINV3.GlobalLibrary.ExceptionHandling;
 using TCE.Core;
 using TCE.ICore.Interfaces;
-using WindOINV3.GlobalLibrary.WNVEnum;
 using WindLDR.Globals.Enums;
 using Microsoft.Win32;
-using Common.Core;
 using ScriptManager.ScriptCompiler;
 
 namespace WindLDR.ScriptManager.ScriptCompiler

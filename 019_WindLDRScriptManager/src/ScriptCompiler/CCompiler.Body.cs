@@ -65,8 +65,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             this.scriptCode = scriptCode;
             this.isGenerateMnemonics = isGenerateMnemonics;
             m_eDataType = dataType;
-            m_bSigned = (dataType == eDataType.INT || dataType == eDataType.LONG || dataType == eDataType.FLOAT) ? 1 : 0;
             m_pCode = new CCode(dataType, launcher, scriptCode, isGenerateMnemonics);
+            // Integer, long and float scripts compare and divide with sign.
+            eDataType machineType = m_pCode.GetDataType(dataType);
+            m_bSigned = (machineType == eDataType.E_DT_BIN16_PLUSMINUS || machineType == eDataType.E_DT_BIN32_PLUSMINUS
+                || machineType == eDataType.E_DT_FLOAT32) ? 1 : 0;
         }
 
         #region Properties

@@ -4,12 +4,9 @@ using ScriptManager.ScriptCompiler;
 using WindLDR.ScriptManager.Enums;
 using System.Linq;
 using ScriptManager;
-using CodeGenerator;
 using ScriptManager.CDC;
 using WindLDR.ScriptManager.ScriptClasses;
 using WindLDR.Globals.ResourceManagement;
-using CXLDTransDLL;
-using WindLDR.UIHelperManager;
 
 namespace WindLDR.ScriptManager.ScriptCompiler
 {

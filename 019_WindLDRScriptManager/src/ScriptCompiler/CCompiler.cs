@@ -1,17 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
 using WindLDR.Globals;
-using WindLDR.Globals.Utility;
-using WindLDR.ScriptManager.Common;
 using WindLDR.ScriptManager.ScriptCompiler;
 using WindLDR.ScriptManager.Enums;
 using ScriptManager;
-using ScriptManager.CommonModel;
 using ScriptManager.CDC;
 using ScriptManager.ScriptCompiler;
-using ScriptManager.Utility;
-using ScriptManager.CommonModel.ScriptCommandCorrection;
-using WindLDR.ScriptManager.ScriptCompiler.DataModel;
 using WindLDR.Globals.ResourceManagement;
 
 namespace WindLDR.ScriptManager.ScriptCompiler
