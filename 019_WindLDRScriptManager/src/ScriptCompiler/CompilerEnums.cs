@@ -363,8 +363,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         public const int CPR_ICONST = 3;
         public const int CPR_UCONST = 7;
         public const int CPR_VAR = 8;
-        public const int CPR_LCONST = 9;
-        public const int CPR_VELLEDEX_DEVICE = 10;
+        public const int CPR_LCONST = 10;
+        // A device operand: the class RetreaveSymbol gives bracketed, '@' and TRUEFLAG names.
+        public const int CPR_VELLEDEX_DEVICE = DefineConstants.CT_CONST;
     }
 
     /// <summary>
