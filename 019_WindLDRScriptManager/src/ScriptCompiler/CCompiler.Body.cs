@@ -111,22 +111,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         }
 
         /// <summary>
-        /// Places the label here: a LABEL instruction (24), and the label's byte position, by which
-        /// SortLable numbers the labels that the jumps name.
+        /// Places the label here: a LABEL instruction (24), whose position CCode takes as the
+        /// label's, by which SortLable numbers the labels that the jumps name.
         /// </summary>
         private void InsertLabel(ref string label)
         {
-            int byteIndex = m_pCode.GetBinCode().Count;
             m_pCode.GenerateCode(24, (uint)m_pCode.GetCurCodePos(), ref label);
-
-            int labelId = int.Parse(label);
-            Lable lable;
-            if (!m_pCode.LableMap.TryGetValue(labelId, out lable))
-            {
-                lable = new Lable();
-                m_pCode.LableMap[labelId] = lable;
-            }
-            lable.m_iStartIndexInByteArray = byteIndex;
         }
 
         #endregion
@@ -395,7 +385,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         private void InstrBreak()
         {
             NextToken();
-            JumpToInnermost(m_BreakLabelArr, "break");
+            JumpToInnermost(m_BreakLabelArr, -19, "break");
         }
 
         /// <summary>
@@ -404,12 +394,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         private void InstrContinue()
         {
             NextToken();
-            JumpToInnermost(m_ContinueLabelArr, "continue");
+            JumpToInnermost(m_ContinueLabelArr, -20, "continue");
         }
 
-        private void JumpToInnermost(List<string> labels, string keyword)
+        private void JumpToInnermost(List<string> labels, int keywordToken, string keyword)
         {
-            int startColumn = m_iChar - keyword.Length - 1;
+            int startColumn = m_iChar - GetKeyWordLength(keywordToken);
             int startByte = m_pCode.GetBinCode().Count;
             if (labels.Count == 0)
             {
@@ -441,7 +431,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 m_iReturnLabel = m_nLabelCount++;
             }
             List<string> returnLabel = new List<string>() { $"{m_iReturnLabel}" };
-            JumpToInnermost(returnLabel, "return");
+            JumpToInnermost(returnLabel, -21, "return");
         }
 
         #endregion
