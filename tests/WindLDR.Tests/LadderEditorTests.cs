@@ -289,9 +289,6 @@ namespace WindLDR.Tests
                     "</CursorId><IconId>1</IconId><MnemonicSymbol>" + coil.Item1 + "</MnemonicSymbol><SymbolName>" + coil.Item1 + "</SymbolName><HelpID></HelpID></Instruction>";
                 cursors += "<Cursor><CursorId>" + coil.Item3 + "</CursorId><CursorName>" + coil.Item1 + "</CursorName></Cursor>";
             }
-            // The configuration manager leaves the files it read open until they are collected.
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
             string instructions = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConfigurationData", "Instructions");
             Directory.CreateDirectory(instructions);
             File.WriteAllText(Path.Combine(instructions, GlobalFunctions.PLCInstructionSetFileName), "<DSPLCInstructions>" + ids + "</DSPLCInstructions>");
