@@ -1,17 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
 using WindLDR.Globals;
-using WindLDR.Globals.Utility;
-using WindLDR.ScriptManager.Common;
 using WindLDR.ScriptManager.ScriptCompiler;
 using WindLDR.ScriptManager.Enums;
 using ScriptManager;
-using ScriptManager.CommonModel;
 using ScriptManager.CDC;
 using ScriptManager.ScriptCompiler;
-using ScriptManager.Utility;
-using ScriptManager.CommonModel.ScriptCommandCorrection;
-using WindLDR.ScriptManager.ScriptCompiler.DataModel;
 using WindLDR.Globals.ResourceManagement;
 
 namespace WindLDR.ScriptManager.ScriptCompiler
@@ -520,7 +514,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // below.
                 if (-31 == NextToken())
                 {
-                    InstrOFFSETDEV(eOffSetDevInstr.ePush, ref temp);
+                    InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref temp);
                 }
                 else
                 {
@@ -624,7 +618,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 if (-31 == NextToken())
                 {
-                    InstrOFFSETDEV(eOffSetDevInstr.ePush, ref temp);
+                    InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref temp);
                 }
                 else
                 {
@@ -837,7 +831,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 if (-31 == NextToken())
                 {
-                    InstrOFFSETDEV(eOffSetDevInstr.ePush, ref temp);
+                    InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref temp);
                 }
                 else
                 {
@@ -937,7 +931,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 if (-31 == NextToken())
                 {
-                    InstrOFFSETDEV(eOffSetDevInstr.ePush, ref temp);
+                    InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref temp);
                 }
                 else
                 {
@@ -1047,7 +1041,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // The base device filter depends on the mode. ePush accepts any valid device, and
             // other modes accept only module devices. The offset must always be a non-module
             // device.
-            if (eDevInstr == eOffSetDevInstr.ePush)
+            if (eDevInstr == eOffSetDevInstr.eUseLODI)
             {
                 ParseOffsetFunctionDevice(ref type, eDeviceFilter.VALID_DEVICE);
             }
@@ -1081,7 +1075,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             type.m_nAtribLValue = 3;
             DeviceInfo deviceInfo = new DeviceInfo();
 
-            if (eDevInstr == eOffSetDevInstr.ePush)
+            if (eDevInstr == eOffSetDevInstr.eUseLODI)
             {
                 deviceInfo.m_sDevice = str_BaseDevice;
                 deviceInfo.m_bReadWriteDevice = 1;
@@ -1095,7 +1089,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 m_pCode.GenerateCode(37, 0, deviceInfo, false);
             }
 
-            if (eOffSetDevInstr.ePOP == eDevInstr) // Need to retrieve Code for ODU
+            if (eOffSetDevInstr.eUseSTRI == eDevInstr) // Need to retrieve Code for ODU
             {
                 // Only the ePOP form gets a debug entry of its own. In ePush mode the bytes belong
                 // to the enclosing statement.
