@@ -14,6 +14,7 @@ using Microsoft.Win32;
 using CommonClasses;
 using WindLDR.CommonExceptions;
 using WindLDR.DataClasses;
+using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;

@@ -1277,7 +1277,7 @@ namespace WINDLDR
                     && iPlc.CheckForUnsupportedInstructions(element.GetCoilType()) == true)
                 {
                     ShowHideUnSupportedInstructionMessage(false);
-                    PropertySheetManager.GirdProperties.LDRPropertyGridItem gridItem = propertyHandler.GetPropertiesOfSelectedInstruction(element, mainForm.TagManager, symbolTable, mainForm.ScreenManager.GetMainProgram(), currentProgram);
+                    PropertySheetManager.GirdProperties.LDRPropertyGridItem gridItem = propertyHandler.GetPropertiesOfSelectedInstruction(element, mainForm.TagManager, symbolTable, mainForm.ScreenManager.GetMainProgram());
                     mainForm.PropertyWindow.SetPropertyGridDisplay(gridItem, element.GetInstructionName());
                 }
                 else

@@ -430,7 +430,7 @@ namespace WINDLDR
             // Maximum below the current Value pulls Value down with it.
             VerticalScrollBar.Maximum += ClientSize.Height;
 
-            VerticalScrollBar.SmallChange = (int)WindLDROptionsData.LadderPreferences.GetRungElementHeight(this.ID);
+            VerticalScrollBar.SmallChange = (int)WindLDROptionsData.LadderPreferences.GetRungElementHeight();
 
             if (MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE ||
                 MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit)
@@ -563,7 +563,7 @@ namespace WINDLDR
                 Rectangle CRect;
                 CRect = GetClientAreaRect();
                 top = CRect.Top;
-                Point screenPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(ri, logicalPosition, DiagramID);
+                Point screenPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(ri, logicalPosition);
                 int y = screenPoint.Y;
                 bottom = y + (int)WindLDROptionsData.LadderPreferences.CoilHeight;
                 if ((y >= top) && (bottom <= CRect.Top + WindLDROptionsData.LadderPreferences.ClientSize.Height))
@@ -608,7 +608,7 @@ namespace WINDLDR
                 // The target row starts 6 pixels above the cell, so the cell is not flush with the
                 // top edge. On the first line of a rung, the rung's start pixel is used instead,
                 // so the whole rung start comes into view.
-                int y = CoordinatesConverstion.GetScreenPointFromLogicalPoint(ir, logicalPosition, DiagramID).Y - Math.Abs(-6);
+                int y = CoordinatesConverstion.GetScreenPointFromLogicalPoint(ir, logicalPosition).Y - Math.Abs(-6);
                 if (logicalPosition.Y == 0)
                 {
                     y = (int)ir.GetStartPixel();
@@ -890,7 +890,7 @@ namespace WINDLDR
                     // Converting the bottom-right corner of the view gives the last visible
                     // logical line. The view scrolls only when the cursor line lies beyond it.
                     Point pp = CoordinatesConverstion.GetLogicalPointFromScreenPoint(ip, ip.CurrentRungIndex, VerticalScrollBar.Value, new Point(visibleRect.Right, visibleRect.Bottom), false);
-                    int step = (int)WindLDROptionsData.LadderPreferences.GetRungElementHeight(this.ID);
+                    int step = (int)WindLDROptionsData.LadderPreferences.GetRungElementHeight();
                     if (logical.Y > pp.Y - 1)
                     {
                         if ((VerticalScrollBar.Value + step) >= VerticalScrollBar.Maximum)
@@ -923,7 +923,7 @@ namespace WINDLDR
                     // line. The view scrolls up one element height, floored at Minimum, only when
                     // the cursor line lies above it.
                     Point aPoint = CoordinatesConverstion.GetLogicalPointFromScreenPoint(iq, iq.CurrentRungIndex, VerticalScrollBar.Value, new Point(0, 0), false);
-                    int aStep = (int)WindLDROptionsData.LadderPreferences.GetRungElementHeight(this.ID);
+                    int aStep = (int)WindLDROptionsData.LadderPreferences.GetRungElementHeight();
                     if (anotherLogical.Y < aPoint.Y)
                     {
                         if ((VerticalScrollBar.Value - aStep) < VerticalScrollBar.Minimum)
@@ -2985,7 +2985,7 @@ namespace WINDLDR
             if (program != null)
             {
                 Point logicalPosition = program.GetCurrentStartPostion();
-                Point screenPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(program.GetRung(program.CurrentRungIndex), logicalPosition, DiagramID);
+                Point screenPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(program.GetRung(program.CurrentRungIndex), logicalPosition);
                 int rungElementWidth = (int)(WindLDROptionsData.LadderPreferences.GetRungElementWidth() + WindLDROptionsData.LadderPreferences.LadderLineWidth);
 
                 // The view scrolls sideways when the cursor cell is within half an element of the
@@ -3025,7 +3025,7 @@ namespace WINDLDR
 
             Rectangle visibleRect = GetClientAreaRect();
             top = visibleRect.Top;
-            Point screenPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(cRung, logicalPosition, DiagramID);
+            Point screenPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(cRung, logicalPosition);
             int y = screenPoint.Y;
             bottom = y + (int)WindLDROptionsData.LadderPreferences.CoilHeight;
 
@@ -3056,7 +3056,7 @@ namespace WINDLDR
             }
 
             Point logical = program.GetCurrentStartPostion();
-            Point screenPoint1 = CoordinatesConverstion.GetScreenPointFromLogicalPoint(program.GetRung(program.CurrentRungIndex), logical, DiagramID);
+            Point screenPoint1 = CoordinatesConverstion.GetScreenPointFromLogicalPoint(program.GetRung(program.CurrentRungIndex), logical);
 
             int rungElementWidth = (int)(WindLDROptionsData.LadderPreferences.GetRungElementWidth() + WindLDROptionsData.LadderPreferences.LadderLineWidth);
 

@@ -605,7 +605,7 @@ namespace WINDLDR
             {
                 return;
             }
-            IDialogManager dialogManager = new WindLDR.DialogManager.DialogManager(); 
+            IDialogManager dialogManager = new WindLDR.DialogManager.dialogManager(); 
             // The factory reset dialog connects and disconnects through this controller, so it
             // shares the connection and protocol fields.
             dialogManager.MainControllerMakeConnectionWithPLC = this.MakeConnectionWithPLC;

@@ -25,6 +25,66 @@ namespace WINDLDR
         }
 
         /// <summary>
+        /// Online edit is offered where the PLC supports it; the editor and monitor modes read the
+        /// flag for the Online Edit button.
+        /// </summary>
+        internal void EnableOnlineEditButton()
+        {
+            isOnlineEditSupported = WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsOnlineEdit(false);
+            ButtonOnlineEdit.Enabled = isOnlineEditSupported;
+        }
+
+        /// <summary>
+        /// The Disable Rung button is checked while the current rung of the active ladder page is
+        /// disabled (commented out).
+        /// </summary>
+        internal void UpdateDisableRungState()
+        {
+            LadderEditorPage page = GetActiveDocument() as LadderEditorPage;
+            WindLDR.CommonInterfaces.RungManagement.IProgram program = page == null ? null : ScreenManager.GetProgram(page.DiagramID);
+            WindLDR.CommonInterfaces.RungManagement.IRung rung = program == null ? null : program.GetRung(program.CurrentRungIndex);
+            ButtonEnableDisableRung.Checked = rung != null && rung.IsRungCommented();
+        }
+
+        /// <summary>
+        /// Enables or disables the named item of the main status bar (one that is not there is
+        /// left alone).
+        /// </summary>
+        internal void SetMainStatusBarItemEnableDisable(string itemName, bool isEnabled)
+        {
+            if (mainStatusbar.Items.Contains(itemName))
+            {
+                mainStatusbar.Items[itemName].Enabled = isEnabled;
+            }
+        }
+
+        internal void SetMainContextMenuBarEnableDisable(bool isEnabled)
+        {
+            mainContextMenu.Enabled = isEnabled;
+        }
+
+        internal void SetMonitoringContextMenuBarEnableDisable(bool isEnabled)
+        {
+            monitoringContextMenu.Enabled = isEnabled;
+        }
+
+        /// <summary>
+        /// The open recipe editor of the block; null when none is open.
+        /// </summary>
+        internal System.Windows.Forms.Form FindRecipeDocument(int blockNumber)
+        {
+            foreach (System.Windows.Forms.Form child in MdiChildren)
+            {
+                RecipeEditor recipeEditor = child as RecipeEditor;
+                if (recipeEditor != null && recipeEditor.BlockEditorNo == blockNumber)
+                {
+                    return recipeEditor;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
         /// Enables the split and join rung buttons as the current rung position allows.
         /// </summary>
         internal void SetSplitJoinRungState(bool isEnabledSplit, bool isEnabledJoin)

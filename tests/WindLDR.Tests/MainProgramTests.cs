@@ -1,4 +1,11 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using WindLDR.CommonInterfaces.DialogManager;
+using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses.ExpansionModules;
+using WindLDR.DialogManager;
+using WindLDR.Globals.Enums;
 using Xunit;
 
 namespace WindLDR.Tests
@@ -46,6 +53,42 @@ namespace WindLDR.Tests
             Assert.Equal(0, FC6AAnalogIOModule.GetNoOfOutputChannelsForCurrentModule(FC6AExpansionModulesInfo.FC6A_J8A1));
             Assert.Equal(2, FC6AAnalogIOModule.GetNoOfOutputChannelsForCurrentModule(FC6AExpansionModulesInfo.FC6A_K2A1));
             Assert.Equal(0, FC6AAnalogIOModule.GetNoOfInputChannelsForCurrentModule(FC6AExpansionModulesInfo.FC6A_N08B1));
+        }
+
+        [Fact]
+        public void FC6AModuleCatalogue_ListsEachModelWithItsKind()
+        {
+            FC6AExpansionModuleList list = ConfigurationManager.Instance.GetFC6AExpansionModuleList();
+
+            var pid = (FC6AExpansionModuleList.ModuleRow)list.Tables[0].Select("ModuleTypeNo Like 'FC6A-F2MR1'").Single();
+            Assert.Equal("Analog I/O module", pid.ModuleType);
+            Assert.Equal("PID", pid.Type);
+            var input = (FC6AExpansionModuleList.ModuleRow)list.Tables[0].Select("ModuleTypeNo Like 'FC6A-N16B1'").Single();
+            Assert.Equal("Input only", input.ModuleSubType);
+            Assert.Equal(string.Empty, input.Type);
+            Assert.Equal(0, Convert.ToInt32(input.Consumed5VLineCurrent));
+        }
+
+        [Fact]
+        public void FindDialog_SearchesThroughTheController_AndHandsTheWordsBackOnClose()
+        {
+            IDialogManager manager = new dialogManager();
+            string searched = null;
+            string[] stored = null;
+            manager.DelegateSearchData += (string program, Search parameter, string data, ref int rung) => { searched = data; rung = 4; return true; };
+            manager.DelegateSetSearchData += (program, data, parameter) => stored = data;
+
+            manager.ShowFindStringDialog(null, Search.FromTop, new[] { "X0", "M10" }, "Main");
+            FindString dialog = Application.OpenForms.OfType<FindString>().Single();
+            Assert.True(dialog.FindNext());
+            Assert.Equal("X0", searched);
+
+            // A second find dialog replaces the first; closing the find dialogs hands the words back.
+            manager.ShowFindStringDialog(null, Search.FromTop, new[] { "D0" }, "Main");
+            Assert.Single(Application.OpenForms.OfType<FindString>());
+            dialogManager.CloseModelessDialogs(null, ModelessDialogs.FindString);
+            Assert.Empty(Application.OpenForms.OfType<FindString>());
+            Assert.Equal(new[] { "D0" }, stored);
         }
     }
 }

@@ -216,7 +216,7 @@ namespace WindLDR.CommonInterfaces.DialogManager
 
         void ShowPartProtectDialog(WindLDR.CommonInterfaces.RungManagement.ILadder ladder);
 
-        void ShowFindStringDialog(System.Object ownerWindow, WindLDR.Globals.Enums.Search parameterSetting, string[] searchData, string selectedProgram);
+        void ShowFindStringDialog(System.Object ownerWindow, WindLDR.Globals.Enums.Search parameterSetting, string[] searchData, string selectedProgram, WindLDR.CommonInterfaces.TagManager.ISymbolTable symbolTable = null);
 
         /// <summary>
         /// jumpLadderLine and activeTabName are passed by ref and are changed to show where the
@@ -309,7 +309,7 @@ namespace WindLDR.CommonInterfaces.DialogManager
 
         void ShowMemoryCartridgeUploadDialog(global::CommonInterfaces.IProgramEditor programEditor, WindLDR.CommonInterfaces.TagManager.ISymbolTable symbolTable);
 
-        ZoomSetting ShowZoomDialog(global::CommonInterfaces.IProgramEditor editorProgram, object ownerForm, Rectangle editorTabPageRectangle);
+        ZoomSetting ShowZoomDialog(global::CommonInterfaces.IProgramEditor editorProgram, object ownerForm, Rectangle editorTabPageRectangle, bool isProjectExpansionWindow = false);
 
         DelCircuitToCodeFile DelConvertCircuitToCodeFile { get; set; }
 
@@ -327,5 +327,19 @@ namespace WindLDR.CommonInterfaces.DialogManager
 
         bool ShowCreateFolderInCustomHTMLDailog(System.Windows.Forms.Form mainForm, string dirPath, ref string name, bool isDialogForRename);
         void ShowFBDPreferences(bool selectCustomizeTab, WindLDR.CommonInterfaces.RungManagement.ILadder ladder, WindLDR.Globals.Enums.TALVINIAApplications invoker);
+
+        void ShowPropertySettingsDialog(global::CommonInterfaces.IProgramEditor program);
+
+        bool ShowPLCProgramConfiguration(global::CommonInterfaces.IProgramEditor program, WindLDR.CommonInterfaces.TagManager.ISymbolTable symbolTable);
+
+        void ShowSDMemoryCardConfigurationDialog(global::CommonInterfaces.IProgramEditor program, WindLDR.CommonInterfaces.TagManager.ISymbolTable symbolTable, WindLDR.CommonInterfaces.TagManager.ITagProvider tagManager, Func<bool> verificationFunction);
+
+        /// <summary>
+        /// The factory reset connects and disconnects through the main controller's own methods.
+        /// </summary>
+        Func<bool> MainControllerMakeConnectionWithPLC { get; set; }
+        Func<bool> MainControllerCloseConnectionWithPLC { get; set; }
+
+        void ShowPLCFactoryResetDialog();
     }
 }

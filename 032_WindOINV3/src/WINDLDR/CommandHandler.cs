@@ -235,7 +235,7 @@ namespace WINDLDR
             string renamedCustomName = string.Empty;
             CommonInterfaces.IProgramEditor programEditor = MainController.GetProgramEditor() as CommonInterfaces.IProgramEditor;
             int id = programEditor.ID;
-            IDialogManager dialogManager = new DialogManager.dialogManager();
+            IDialogManager dialogManager = new WindLDR.DialogManager.dialogManager();
             List<string> availableCustomNames = programEditor.GetAvailableCustomMonitorNames();
             renamedCustomName = dialogManager.RenameCustomMonitorFile(availableCustomNames, oldCustomName);
             // The index is looked up by the old name after the dialog closes, so a negative index

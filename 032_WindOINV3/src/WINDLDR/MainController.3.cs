@@ -824,6 +824,20 @@ namespace WINDLDR
         #region Select Specific Coil - Common Services
 
         /// <summary>
+        /// Jumps to the bookmark of the program (-1 the main program): the place it marks is
+        /// selected; a bookmark that is not set does nothing.
+        /// </summary>
+        public void JumpToBookmark(uint bookmarkIndex, int ladderDiagramID)
+        {
+            IProgram program = mainForm.ScreenManager.GetProgram(ladderDiagramID);
+            if (program == null || !program.GetBookmarkStatus(bookmarkIndex))
+            {
+                return;
+            }
+            SelectCoil(ladderDiagramID, program.GetBookmarkRungNumber(bookmarkIndex), program.GetBookmarkXYPosition(bookmarkIndex));
+        }
+
+        /// <summary>
         /// To Select a Specific Coil
         /// </summary>
         /// <param name="ladderDiagramID"></param>

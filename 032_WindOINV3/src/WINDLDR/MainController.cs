@@ -46,7 +46,7 @@ namespace WINDLDR
     /// Class Name        :   MainController
     /// Descrition        :   Class that handles functions that are common for both WindLDR and WindLDR Lite.
     /// </summary>
-    public partial class MainController
+    public abstract partial class MainController
     {
         #region Variables
         internal static PrintManagement printManagement;
@@ -215,6 +215,12 @@ namespace WINDLDR
 
         #region Methods
         /// <summary>
+        /// Shows the cross reference of the operand (the one under the cursor when empty); the
+        /// ladder and the FBD controller each show it their own way.
+        /// </summary>
+        public abstract void ShowCrossReferenceDialog(string operand, bool isShowWindow);
+
+        /// <summary>
         /// Detaching the backup timer handler and clearing the static instance and screen timer
         /// lets the next Instance call build a fresh controller, and makes the next constructor
         /// create a new timer.
@@ -235,14 +241,13 @@ namespace WINDLDR
         {
             MainController returnObj = null;
 
-            // Both program types currently produce an LDRMainController.
             if (GlobalFunctions.ProgramType == FT1AProgramType.LDR) 
             {
                 returnObj = new LDRMainController();
             }
             else
             {
-                returnObj = new LDRMainController();
+                returnObj = new FBDMainController();
             }
 
             return returnObj;

@@ -18,6 +18,7 @@ using WindLDR.CommonInterfaces;
 using WindLDR.Globals.Functions;
 using System.Linq;
 using TCE.ICore.Interfaces;
+using WindLDR.DataClasses.ExpansionModules;
 
 namespace WindLDR.ConfigurationManagement
 {
@@ -977,6 +978,22 @@ namespace WindLDR.ConfigurationManagement
             cursorSet.ReadXml(new StreamReader(myStream));
 
             return cursorSet;
+        }
+
+        /// <summary>
+        /// The FC6A expansion module catalogue (FC6AExpansionModuleList.xml); null when the file is
+        /// not there.
+        /// </summary>
+        public FC6AExpansionModuleList GetFC6AExpansionModuleList()
+        {
+            Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.ConfigurationData, "FC6AExpansionModuleList.xml");
+            if (myStream == null)
+            {
+                return null;
+            }
+            FC6AExpansionModuleList moduleList = new FC6AExpansionModuleList();
+            moduleList.ReadXml(new StreamReader(myStream));
+            return moduleList;
         }
 
         /// <summary>

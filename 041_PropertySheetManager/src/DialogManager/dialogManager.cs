@@ -1,0 +1,937 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CommonInterfaces;
+using WindLDR.CommonInterfaces;
+using WindLDR.CommonInterfaces.DialogManager;
+using WindLDR.CommonInterfaces.MonitorSimulationManager;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.Structures;
+using WindLDR.Globals.WindLDROptions;
+
+namespace WindLDR.DialogManager
+{
+    /// <summary>
+    /// The ladder program's dialog manager: each call creates the dialog its caller asks for, shows
+    /// it and hands back what was chosen. Modeless dialogs (monitors, cross reference, find) stay
+    /// listed until they close, so the main form can hide, refresh or close them together. The
+    /// delegate properties are how a dialog calls back into the main controller.
+    /// </summary>
+    public class dialogManager : IDialogManager
+    {
+        /// <summary>
+        /// The modeless dialogs open now, with the kind each is.
+        /// </summary>
+        private static readonly Dictionary<Form, ModelessDialogs> modelessDialogs = new Dictionary<Form, ModelessDialogs>();
+
+        /// <summary>
+        /// The operands last handed in through SymbolRef, by instruction.
+        /// </summary>
+        private static readonly Dictionary<int, List<OperandStruct>> symbolReferences = new Dictionary<int, List<OperandStruct>>();
+
+        private readonly string applicationPath;
+        private int bookMarkIndex;
+        private string bookMarkComment = string.Empty;
+
+        public dialogManager()
+            : this(Path.GetDirectoryName(Application.ExecutablePath))
+        {
+        }
+
+        public dialogManager(string applicationPath)
+        {
+            this.applicationPath = applicationPath;
+        }
+
+        #region Delegates
+
+        public delUpdateScreen UpdateScreen { get; set; }
+        public UpdateCustomMonitoringData OnUpdateCustomMonitorDialog { get; set; }
+        public delGetCrossreferenceOperand DelGetCrossreferenceOperand { get; set; }
+        public DelSelectCoil DelSelectCoil { get; set; }
+        public DelShowTabPage DelShowTabPage { get; set; }
+        public DelSetModifiedFlag DelSetModifiedFlag { get; set; }
+        public DelGetNextProgram DelGetNextProgram { get; set; }
+        public DelSearchData DelegateSearchData { get; set; }
+        public DelSetSearchData DelegateSetSearchData { get; set; }
+        public DelShowCrossReferenceThruForceIO DelegateShowCrossReferenceThruForceIO { get; set; }
+        public DelShowScriptManagerDialog DelegateShowScriptManagerDialog { get; set; }
+        public DelInsertAutoTerminal DelegateAutoFBInsertion { get; set; }
+        public DelSearchInstructionName DelegateSerachInstructionData { get; set; }
+        public DelSearchInstructionName DelegateCloseSerachInstructionDialog { get; set; }
+        public DelLadderToMnemonics DelConvertLadderToMnemonics { get; set; }
+        public DelCompareCustomHTML CompareCustomHTMLDel { get; set; }
+        public DelExtractMPFS2BinFile ExtractMPFS2BinFileDel { get; set; }
+        public delUpdateQATDetails UpdateQATDetails { get; set; }
+        public DelCircuitToCodeFile DelConvertCircuitToCodeFile { get; set; }
+        public DelSpecifiedCircuitToCodeFile DelConvertSpecifiedCircuitToCodeFile { get; set; }
+        public DelConvertScriptsToMnemonics DelConvertScriptsToMnemonics { get; set; }
+
+        /// <summary>
+        /// The main controller's connect and disconnect, used by the factory reset dialog.
+        /// </summary>
+        public Func<bool> MainControllerMakeConnectionWithPLC { get; set; }
+        public Func<bool> MainControllerCloseConnectionWithPLC { get; set; }
+
+        /// <summary>
+        /// Called when the function area settings dialog changes a Bluetooth setting.
+        /// </summary>
+        public Action NotificationUpdatingBluetoothSettings { get; set; }
+
+        public int BookMarkIndex
+        {
+            get { return bookMarkIndex; }
+        }
+
+        public string BookMarkComment
+        {
+            get { return bookMarkComment; }
+        }
+
+        #endregion
+
+        #region Modeless dialogs
+
+        /// <summary>
+        /// Brings the main form's file name configuration dialogs (modeless, owned by it) to the
+        /// front again.
+        /// </summary>
+        public static void ActivateFileNameConfigurationDialogs(Form mainForm)
+        {
+            foreach (Form form in mainForm.OwnedForms)
+            {
+                if (form.Visible)
+                    form.Activate();
+            }
+        }
+
+        /// <summary>
+        /// Hides or shows again every modeless dialog open.
+        /// </summary>
+        public static void ShowHideAllModelessDialogs(object activeDocument, bool show)
+        {
+            foreach (Form form in modelessDialogs.Keys.ToList())
+                form.Visible = show;
+        }
+
+        /// <summary>
+        /// Closes the modeless dialogs of the kinds given; All (or no kind) closes them all.
+        /// </summary>
+        public static void CloseModelessDialogs(Form mainForm, params ModelessDialogs[] dialogs)
+        {
+            foreach (KeyValuePair<Form, ModelessDialogs> open in modelessDialogs.ToList())
+            {
+                if (dialogs.Length == 0 || dialogs.Contains(ModelessDialogs.All) || dialogs.Contains(open.Value))
+                    open.Key.Close();
+            }
+        }
+
+        /// <summary>
+        /// Shows the monitored values again in every monitor dialog open.
+        /// </summary>
+        public static void UpdateModelessDialogs(Form mainForm, IMonitorSimulationManager monitorSimulationManager)
+        {
+            foreach (Form form in modelessDialogs.Keys.ToList())
+            {
+                SettingsEditDialog monitor = form as SettingsEditDialog;
+                if (monitor != null)
+                    monitor.RefreshSettings();
+            }
+        }
+
+        private static void ShowModeless(Form dialog, ModelessDialogs kind, object ownerWindow)
+        {
+            foreach (KeyValuePair<Form, ModelessDialogs> open in modelessDialogs.ToList())
+            {
+                if (open.Value == kind)
+                    open.Key.Close();
+            }
+            modelessDialogs[dialog] = kind;
+            dialog.FormClosed += (s, e) => modelessDialogs.Remove(dialog);
+            dialog.Show(ownerWindow as IWin32Window);
+        }
+
+        private static void ShowMonitor(string title, object monitored, ModelessDialogs kind, object ownerWindow)
+        {
+            ShowModeless(new SettingsEditDialog(title, monitored), kind, ownerWindow);
+        }
+
+        #endregion
+
+        #region Instruction dialogs
+
+        public void ShowInstructionDialog(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref IRungElementConfiguration rungElementConfigurationData, int selectedTabIndex, IProgramEditor ladder)
+        {
+            if (!EditOperands(command, ref symbolRefSource))
+                return;
+            if (rungElementConfigurationData != null)
+            {
+                using (SettingsEditDialog dialog = new SettingsEditDialog(GetInstructionName(command), rungElementConfigurationData))
+                {
+                    if (dialog.ShowDialog() != DialogResult.OK)
+                        symbolRefSource = null;
+                }
+            }
+        }
+
+        public void ShowInstructionDialog(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, IProgram currentProgram, ILadder ladder, params int[] settingTab)
+        {
+            EditOperands(command, ref symbolRefSource);
+        }
+
+        public void ShowInstructionDialog(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ref string[] communicationData, IProgramEditor currentProgram, params int[] settingTab)
+        {
+            if (!EditOperands(command, ref symbolRefSource) || communicationData == null || communicationData.Length == 0)
+                return;
+            using (TextInputDialog dialog = new TextInputDialog(GetInstructionName(command), "Data (one a line):", string.Join(Environment.NewLine, communicationData), true))
+            {
+                if (dialog.ShowDialog() == DialogResult.OK)
+                    communicationData = dialog.Value.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+                else
+                    symbolRefSource = null;
+            }
+        }
+
+        /// <summary>
+        /// The operands of the instruction, one a line; on Cancel the list comes back null, which
+        /// the callers read as cancelled.
+        /// </summary>
+        private bool EditOperands(int command, ref List<OperandStruct> symbolRefSource)
+        {
+            List<OperandStruct> operands = symbolRefSource;
+            if (operands == null && !symbolReferences.TryGetValue(command, out operands))
+                operands = new List<OperandStruct>();
+            string text = string.Join(Environment.NewLine, operands.Select(o => o.AllocationNumber));
+            using (TextInputDialog dialog = new TextInputDialog(GetInstructionName(command), "Operands (one a line):", text, true))
+            {
+                if (dialog.ShowDialog() != DialogResult.OK)
+                {
+                    symbolRefSource = null;
+                    return false;
+                }
+                string[] lines = dialog.Value.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+                for (int i = 0; i < lines.Length && i < operands.Count; i++)
+                    operands[i].AllocationNumber = lines[i].Trim();
+                symbolRefSource = operands;
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// The instruction's name: the cursor constant that holds its id.
+        /// </summary>
+        private static string GetInstructionName(int command)
+        {
+            FieldInfo field = typeof(CursorTypes).GetFields(BindingFlags.Public | BindingFlags.Static)
+                .FirstOrDefault(f => f.IsLiteral && f.FieldType == typeof(int) && (int)f.GetRawConstantValue() == command);
+            return field != null ? field.Name : command.ToString();
+        }
+
+        public void SymbolRef(List<OperandStruct> SymbolRef, int instructionId)
+        {
+            symbolReferences[instructionId] = SymbolRef;
+        }
+
+        /// <summary>
+        /// The instruction picker: the instructions whose names start with the key typed; gives
+        /// back the one chosen, 0 when none was.
+        /// </summary>
+        public int SelectCoilFromDialog(char keyChar)
+        {
+            List<FieldInfo> instructions = typeof(CursorTypes).GetFields(BindingFlags.Public | BindingFlags.Static)
+                .Where(f => f.IsLiteral && f.FieldType == typeof(int) && f.Name.StartsWith(keyChar.ToString().Trim(), StringComparison.OrdinalIgnoreCase))
+                .ToList();
+            using (ItemListDialog dialog = new ItemListDialog("Instruction", instructions.Select(f => f.Name), false))
+            {
+                if (instructions.Count > 0)
+                    dialog.SelectedIndex = 0;
+                if (dialog.ShowDialog() != DialogResult.OK || dialog.SelectedIndex < 0)
+                    return 0;
+                return (int)instructions[dialog.SelectedIndex].GetRawConstantValue();
+            }
+        }
+
+        public DialogResult ShowOperandInputDialog(ILadder ladder, IRungElement rungElement, OperandStruct operand, Point dialogLocation, ITagProvider tagManager, int symbolTableID, char key, IStack currentUndoStack)
+        {
+            string start = char.IsControl(key) ? operand.AllocationNumber : key.ToString();
+            using (TextInputDialog dialog = new TextInputDialog("Operand", "Operand:", start, false))
+            {
+                dialog.StartPosition = FormStartPosition.Manual;
+                dialog.Location = dialogLocation;
+                DialogResult result = dialog.ShowDialog();
+                if (result == DialogResult.OK)
+                    operand.AllocationNumber = dialog.Value.Trim();
+                return result;
+            }
+        }
+
+        public void SetSelectedRungElementOperands(IProgram ladder)
+        {
+            List<OperandStruct> operands = ladder.GetSelectedRungElemets().SelectMany(e => e.GetOperandList() ?? new List<OperandStruct>()).ToList();
+            EditOperands(0, ref operands);
+        }
+
+        public int ShowScriptManagerDialog(int ShowInstructionDialog)
+        {
+            return DelegateShowScriptManagerDialog != null ? DelegateShowScriptManagerDialog(ShowInstructionDialog, true) : ShowInstructionDialog;
+        }
+
+        #endregion
+
+        #region Settings dialogs
+
+        public string ShowPLCList(bool isPartProtected)
+        {
+            using (ItemListDialog dialog = new ItemListDialog("PLC Type", Enum.GetNames(typeof(EnumPLCTypes)), false))
+            {
+                return dialog.ShowDialog() == DialogResult.OK && dialog.SelectedItems.Count > 0 ? dialog.SelectedItems[0] : string.Empty;
+            }
+        }
+
+        public IFunctionAreaSettings ShowFASDialog(IFunctionAreaSettings functionAreaSettings, FASTab selectedTab, string pLCType, Hashtable modbusInfo, ref IRemoteHostList remoteHostList, bool isEmailEditorModified, ITagProvider tagManager)
+        {
+            using (SettingsEditDialog dialog = new SettingsEditDialog("Function Area Settings", functionAreaSettings))
+            {
+                dialog.SettingChanged += (s, e) =>
+                {
+                    if (NotificationUpdatingBluetoothSettings != null && e.ChangedItem.Label.StartsWith("Bluetooth"))
+                        NotificationUpdatingBluetoothSettings();
+                };
+                return dialog.ShowDialog() == DialogResult.OK ? functionAreaSettings : null;
+            }
+        }
+
+        public void ShowExDataRegisterSettingsDialog(IProgramEditor ladder)
+        {
+            ShowSettings("Expansion Data Register Settings", ladder.GetPlc().GetFunctionAreaSettings());
+        }
+
+        public void ShowLadderPreferences(bool selectCustomizeTab, ILadder ladder, TALVINIAApplications invoker)
+        {
+            ShowWindLDROptionsDialog(selectCustomizeTab, ladder, invoker);
+        }
+
+        public void ShowFBDPreferences(bool selectCustomizeTab, ILadder ladder, TALVINIAApplications invoker)
+        {
+            ShowWindLDROptionsDialog(selectCustomizeTab, ladder, invoker);
+        }
+
+        public void ShowWindLDROptionsDialog(bool selectCustomizeTab, ILadder ladder, TALVINIAApplications invoker)
+        {
+            using (WindOINV4.CommonDialog.WindLDROptions dialog = new WindOINV4.CommonDialog.WindLDROptions(selectCustomizeTab ? 0 : 1, ladder, invoker))
+            {
+                if (dialog.ShowDialog() != DialogResult.OK)
+                    return;
+            }
+            if (UpdateQATDetails != null)
+                UpdateQATDetails();
+            if (UpdateScreen != null)
+                UpdateScreen();
+        }
+
+        public void ShowLadderFont(ILadder ladder)
+        {
+            using (FontDialog dialog = new FontDialog())
+            {
+                dialog.Font = WindLDROptionsData.LadderPreferences.RungFont;
+                if (dialog.ShowDialog() != DialogResult.OK)
+                    return;
+                WindLDROptionsData.LadderPreferences.RungFont = dialog.Font;
+            }
+            if (UpdateScreen != null)
+                UpdateScreen();
+        }
+
+        public void ShowCommunicationSettingsDialog()
+        {
+            ShowSettings("Communication Settings", WindLDROptionsData.Instance);
+        }
+
+        public void ShowRemoteIOSlaveConfiguration(string filename)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.FileName = filename;
+                dialog.ShowDialog();
+            }
+        }
+
+        public void ShowSimulationSettingsDialog(int noOfComPorts, IMonitorSimulationManager monitorSimulationManager)
+        {
+            ShowSettings("Simulation Settings", monitorSimulationManager);
+        }
+
+        public bool ShowPrintSettingsDialog(ILadder ladder)
+        {
+            return ShowSettings("Print Settings", ladder);
+        }
+
+        public bool ShowPrintSettingsDialogInFBD(IProgramEditor circuitDiagram)
+        {
+            return ShowSettings("Print Settings", circuitDiagram);
+        }
+
+        public bool ShowTagNamePrintSettingsDialog(IProgramEditor program)
+        {
+            return ShowSettings("Tag Name Print Settings", program);
+        }
+
+        public bool ShowPLCProgramConfiguration(IProgramEditor program, ISymbolTable symbolTable)
+        {
+            return ShowSettings("PLC Program Configuration", program.GetPlc());
+        }
+
+        public void ShowPropertySettingsDialog(IProgramEditor program)
+        {
+            ShowSettings("Property Settings", program);
+        }
+
+        public void ShowSDMemoryCardConfigurationDialog(IProgramEditor program, ISymbolTable symbolTable, ITagProvider tagManager, Func<bool> verificationFunction)
+        {
+            if (verificationFunction != null && !verificationFunction())
+                return;
+            ShowSettings("SD Memory Card Configuration", program.GetPlc().GetFunctionAreaSettings());
+        }
+
+        public void ShowPartProtectDialog(ILadder ladder)
+        {
+            ShowSettings("Part Protect", ladder);
+        }
+
+        public void ShowIncrementalPasteDialog(ref bool okStatus, ref int incrementValue)
+        {
+            using (TextInputDialog dialog = new TextInputDialog("Incremental Paste", "Increment:", incrementValue.ToString(), false))
+            {
+                int value;
+                okStatus = dialog.ShowDialog() == DialogResult.OK && int.TryParse(dialog.Value, out value);
+                if (okStatus)
+                    incrementValue = int.Parse(dialog.Value);
+            }
+        }
+
+        public ZoomSetting ShowZoomDialog(IProgramEditor editorProgram, object ownerForm, Rectangle editorTabPageRectangle, bool isProjectExpansionWindow = false)
+        {
+            using (WindOINV3.DialogManager.ZoomSettingsDialog dialog = new WindOINV3.DialogManager.ZoomSettingsDialog())
+            {
+                LadderPreferences preferences = WindLDROptionsData.LadderPreferences;
+                float factor = isProjectExpansionWindow ? preferences.ZoomFactorModConfEditor : preferences.ZoomFactor;
+                dialog.intInpZoom.Value = (int)Math.Round(factor * 100);
+                dialog.btnOK.DialogResult = DialogResult.OK;
+                dialog.btnCancel.DialogResult = DialogResult.Cancel;
+                if (dialog.ShowDialog(ownerForm as IWin32Window) != DialogResult.OK)
+                    return ZoomSetting.Custome;
+                int percent = dialog.intInpZoom.Value;
+                if (isProjectExpansionWindow)
+                    preferences.ZoomFactorModConfEditor = percent / 100.0f;
+                else
+                    preferences.ZoomFactor = percent / 100.0f;
+                if (UpdateScreen != null)
+                    UpdateScreen();
+                switch (percent)
+                {
+                    case 200: return ZoomSetting.Zoom200;
+                    case 100: return ZoomSetting.Zoom100;
+                    case 75: return ZoomSetting.Zoom75;
+                    case 50: return ZoomSetting.Zoom50;
+                    case 25: return ZoomSetting.Zoom25;
+                    default: return ZoomSetting.Custome;
+                }
+            }
+        }
+
+        private static bool ShowSettings(string title, object settings)
+        {
+            using (SettingsEditDialog dialog = new SettingsEditDialog(title, settings))
+            {
+                return dialog.ShowDialog() == DialogResult.OK;
+            }
+        }
+
+        #endregion
+
+        #region Text, comment, name and bookmark dialogs
+
+        public DialogResult ShowTextObjectDialog(Point location, ref string text, object mainForm)
+        {
+            using (global::DialogManager.TextObjectDialog dialog = new global::DialogManager.TextObjectDialog(text))
+            {
+                dialog.Location = location;
+                DialogResult result = dialog.ShowDialog(mainForm as IWin32Window);
+                if (result == DialogResult.OK)
+                    text = dialog.Text;
+                return result;
+            }
+        }
+
+        public bool ShowRungCommentDialog(IProgram program, object ownerForm, int rungIndex)
+        {
+            IRung rung = program.GetRung(rungIndex);
+            using (TextInputDialog dialog = new TextInputDialog("Rung Comment", "Comment:", rung.RungComment, true))
+            {
+                if (dialog.ShowDialog(ownerForm as IWin32Window) != DialogResult.OK || dialog.Value == rung.RungComment)
+                    return false;
+                rung.RungComment = dialog.Value;
+                return true;
+            }
+        }
+
+        public string RenameCustomMonitorFile(List<string> availableCustomNames, string customName)
+        {
+            using (TextInputDialog dialog = new TextInputDialog("Rename", "Name:", customName, false))
+            {
+                while (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    string name = dialog.Value.Trim();
+                    if (name.Length > 0 && (name == customName || !availableCustomNames.Contains(name)))
+                        return name;
+                }
+                return customName;
+            }
+        }
+
+        public bool ShowCreateFolderInCustomHTMLDailog(Form mainForm, string dirPath, ref string name, bool isDialogForRename)
+        {
+            using (TextInputDialog dialog = new TextInputDialog(isDialogForRename ? "Rename Folder" : "Create Folder", "Folder name:", name, false))
+            {
+                while (dialog.ShowDialog(mainForm) == DialogResult.OK)
+                {
+                    string folder = dialog.Value.Trim();
+                    if (folder.Length > 0 && folder.IndexOfAny(Path.GetInvalidFileNameChars()) < 0 && !Directory.Exists(Path.Combine(dirPath, folder)))
+                    {
+                        name = folder;
+                        return true;
+                    }
+                }
+                return false;
+            }
+        }
+
+        public bool ShowEditBookmarkDialog(object mainForm, IProgram program)
+        {
+            int index = bookMarkIndex;
+            string comment = bookMarkComment;
+            return ShowEditBookmarkDialog(mainForm, program, ref index, ref comment, true, false);
+        }
+
+        /// <summary>
+        /// The bookmark's number and comment; a number another bookmark holds is refused unless the
+        /// dialog edits that bookmark.
+        /// </summary>
+        public bool ShowEditBookmarkDialog(object mainForm, IProgram program, ref int bookmarkIndex, ref string comment, bool isSet, bool isEdit)
+        {
+            using (TextInputDialog number = new TextInputDialog("Bookmark", "Bookmark number:", bookmarkIndex.ToString(), false))
+            {
+                int index;
+                if (number.ShowDialog(mainForm as IWin32Window) != DialogResult.OK || !int.TryParse(number.Value, out index) || index < 0)
+                    return false;
+                if (!isEdit && index != bookmarkIndex && program.GetBookmarkStatus((uint)index))
+                    return false;
+                using (TextInputDialog text = new TextInputDialog("Bookmark", "Comment:", comment, false))
+                {
+                    if (text.ShowDialog(mainForm as IWin32Window) != DialogResult.OK)
+                        return false;
+                    bookmarkIndex = index;
+                    comment = text.Value;
+                }
+            }
+            bookMarkIndex = bookmarkIndex;
+            bookMarkComment = comment;
+            return true;
+        }
+
+        public bool ShowEditSubroutineInfoDialog(Form mainForm, ILadder ladder, ref int subroutineNo, ref string name, bool isDialogForRename, ref bool isProtected, ref string password)
+        {
+            SubroutineInformation info = new SubroutineInformation { Number = subroutineNo, Name = name, Protected = isProtected, Password = password };
+            using (SettingsEditDialog dialog = new SettingsEditDialog(isDialogForRename ? "Rename Subroutine" : "Subroutine", info))
+            {
+                if (dialog.ShowDialog(mainForm) != DialogResult.OK)
+                    return false;
+            }
+            subroutineNo = info.Number;
+            name = info.Name;
+            isProtected = info.Protected;
+            password = info.Password;
+            return true;
+        }
+
+        /// <summary>
+        /// What the subroutine dialog edits.
+        /// </summary>
+        private class SubroutineInformation
+        {
+            public int Number { get; set; }
+            public string Name { get; set; }
+            public bool Protected { get; set; }
+            public string Password { get; set; }
+        }
+
+        public List<string> ShowImportSubroutineDialog(List<string> listOfSubroutine, ILadder ladder)
+        {
+            using (ItemListDialog dialog = new ItemListDialog("Import Subroutine", listOfSubroutine, true))
+            {
+                return dialog.ShowDialog() == DialogResult.OK ? dialog.SelectedItems : new List<string>();
+            }
+        }
+
+        public string ShowProjectRecoveryDialog(object ownerWindow, ArrayList fileList)
+        {
+            using (WindOINV3.DialogManager.ProjectRecoveryDialog dialog = new WindOINV3.DialogManager.ProjectRecoveryDialog())
+            {
+                foreach (string file in fileList)
+                    dialog.dgRecovery.Rows.Add(Path.GetFileName(file), File.GetLastWriteTime(file).ToString(), file);
+                string chosen = string.Empty;
+                dialog.btnRecover.Click += (s, e) =>
+                {
+                    if (dialog.dgRecovery.SelectedRows.Count == 0)
+                        return;
+                    chosen = (string)dialog.dgRecovery.SelectedRows[0].Cells[2].Value;
+                    dialog.DialogResult = DialogResult.OK;
+                };
+                dialog.btnDelete.Click += (s, e) =>
+                {
+                    if (dialog.dgRecovery.SelectedRows.Count == 0)
+                        return;
+                    File.Delete((string)dialog.dgRecovery.SelectedRows[0].Cells[2].Value);
+                    dialog.dgRecovery.Rows.Remove(dialog.dgRecovery.SelectedRows[0]);
+                };
+                dialog.btnDeleteAll.Click += (s, e) =>
+                {
+                    foreach (DataGridViewRow row in dialog.dgRecovery.Rows)
+                        File.Delete((string)row.Cells[2].Value);
+                    dialog.dgRecovery.Rows.Clear();
+                };
+                dialog.btnClose.DialogResult = DialogResult.Cancel;
+                dialog.ShowDialog(ownerWindow as IWin32Window);
+                return chosen;
+            }
+        }
+
+        public int ShowRungLineJumpDialog(object ownerWindow, Dictionary<string, ITabInformation> tabInfoList, ref bool jumpLadderLine, ref string activeTabName)
+        {
+            using (ItemListDialog programs = new ItemListDialog("Jump", tabInfoList.Keys, false))
+            {
+                programs.SelectedIndex = tabInfoList.Keys.ToList().IndexOf(activeTabName);
+                if (programs.ShowDialog(ownerWindow as IWin32Window) != DialogResult.OK || programs.SelectedIndex < 0)
+                    return -1;
+                activeTabName = programs.SelectedItems[0];
+            }
+            ITabInformation tab = tabInfoList[activeTabName];
+            using (TextInputDialog number = new TextInputDialog("Jump", string.Format("Rung number ({0} - {1}):", tab.StartRungNo, tab.EndRungNo), tab.StartRungNo.ToString(), false))
+            {
+                int rung;
+                if (number.ShowDialog(ownerWindow as IWin32Window) != DialogResult.OK || !int.TryParse(number.Value, out rung) || rung < tab.StartRungNo || rung > tab.EndRungNo)
+                    return -1;
+                jumpLadderLine = false;
+                return rung;
+            }
+        }
+
+        #endregion
+
+        #region Search and cross reference
+
+        public void ShowFindStringDialog(object ownerWindow, Search parameterSetting, string[] searchData, string selectedProgram, ISymbolTable symbolTable = null)
+        {
+            FindString dialog = new FindString(this, parameterSetting, searchData, selectedProgram);
+            ShowModeless(dialog, ModelessDialogs.FindString, ownerWindow);
+        }
+
+        public void ShowFindInstructionDialog(object OwnerWindow, ITagProvider tagManager, Search parameterSetting, string searchInstructionName, string tagName, bool matchWholeInstruction, int symbolTableId, string selectedProgram)
+        {
+            TextInputDialog dialog = new TextInputDialog("Find Instruction", "Instruction:", searchInstructionName, false);
+            dialog.FormClosing += (s, e) =>
+            {
+                if (dialog.DialogResult == DialogResult.OK)
+                {
+                    e.Cancel = true;
+                    dialog.DialogResult = DialogResult.None;
+                    SendInstructionSearchParameter(selectedProgram, parameterSetting, dialog.Value, tagName, matchWholeInstruction);
+                }
+                else if (DelegateCloseSerachInstructionDialog != null)
+                    DelegateCloseSerachInstructionDialog(selectedProgram, parameterSetting, dialog.Value, tagName, matchWholeInstruction);
+            };
+            ShowModeless(dialog, ModelessDialogs.FindInstruction, OwnerWindow);
+        }
+
+        public bool SendInstructionSearchParameter(string selectedProgram, Search parameterSetting, string searchInstructionName, string allocationNumber, bool matchWholeInstrcutionName)
+        {
+            return DelegateSerachInstructionData != null
+                && DelegateSerachInstructionData(selectedProgram, parameterSetting, searchInstructionName, allocationNumber, matchWholeInstrcutionName);
+        }
+
+        /// <summary>
+        /// Replace: every operand that reads the text to find is set to the new text, in the
+        /// current program; gives back whether anything was replaced.
+        /// </summary>
+        public bool ShowReplaceDialog(object ownerWindow, IProgram currentLadder, ITagProvider tagManager, bool showReplaceTab, int symbolTableID, IStack currentUndoStack)
+        {
+            string find, replace;
+            using (TextInputDialog dialog = new TextInputDialog("Replace", "Find what:", string.Empty, false))
+            {
+                if (dialog.ShowDialog(ownerWindow as IWin32Window) != DialogResult.OK || dialog.Value.Length == 0)
+                    return false;
+                find = dialog.Value.Trim();
+            }
+            using (TextInputDialog dialog = new TextInputDialog("Replace", "Replace with:", string.Empty, false))
+            {
+                if (dialog.ShowDialog(ownerWindow as IWin32Window) != DialogResult.OK)
+                    return false;
+                replace = dialog.Value.Trim();
+            }
+            bool replaced = false;
+            for (int i = 0; i < currentLadder.GetRungCount(); i++)
+            {
+                foreach (IRungElement element in currentLadder.GetRung(i).RungElementList)
+                {
+                    foreach (OperandStruct operand in element.GetOperandList() ?? new List<OperandStruct>())
+                    {
+                        if (string.Equals(operand.AllocationNumber, find, StringComparison.OrdinalIgnoreCase))
+                        {
+                            operand.AllocationNumber = replace;
+                            replaced = true;
+                        }
+                    }
+                }
+            }
+            return replaced;
+        }
+
+        public void ShowCrossReferenceDialog(object OwnerWindow, ILadder iLadder, ISymbolTable iSymbolTable, string operand)
+        {
+            ShowModeless(new CrossReferenceDialog(this, iLadder, iSymbolTable, operand), ModelessDialogs.CrossReferenceDialog, OwnerWindow);
+        }
+
+        public void UpdateCrossReferenceDialog(object OwnerWindow, IProgram iLadder, ISymbolTable iSymbolTable, string operand)
+        {
+            CrossReferenceDialog open = modelessDialogs.Keys.OfType<CrossReferenceDialog>().FirstOrDefault();
+            if (open != null)
+                open.ShowReferences(iLadder, iSymbolTable, operand);
+        }
+
+        public void UpdateCrossReferenceDialog(object ownerWindow, ILadder ladder, ISymbolTable symbolTable, Point currentPosition, OperandStruct selectedOperand)
+        {
+            if (DelGetCrossreferenceOperand != null)
+                DelGetCrossreferenceOperand(selectedOperand.AllocationNumber);
+            UpdateCrossReferenceDialog(ownerWindow, (IProgram)ladder, symbolTable, selectedOperand.AllocationNumber);
+        }
+
+        #endregion
+
+        #region Monitor and online dialogs
+
+        public void ShowMonitorInstructionDialog(object ownerWindow, IMonitorSimulationManager monitorSimulationMgr, IRungElement rungElement, ISymbolTable symbolTable)
+        {
+            ShowMonitor(rungElement.GetInstructionName(), rungElement, ModelessDialogs.All, ownerWindow);
+        }
+
+        public void ShowCommunicationErrorDialog(object ownerWindow)
+        {
+            MessageBox.Show(ownerWindow as IWin32Window, "Communication error.", "Communication", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        public void ShowPLCStatusDialog(object mainForm, EnumEditorMode enumEditorMode, IMonitorSimulationManager monitorSimulationManager)
+        {
+            ShowMonitor("PLC Status", monitorSimulationManager, ModelessDialogs.PLCStatus, mainForm);
+        }
+
+        public void ShowOnlineCustomMonitorDialog(object mainForm, IMonitorSimulationManager monitorSimulationManager, ISymbolTable symbolTable, string customFileName, object customMonitorData, List<string> availableFileName)
+        {
+            SettingsEditDialog dialog = new SettingsEditDialog(customFileName, customMonitorData);
+            dialog.FormClosed += (s, e) => { if (OnUpdateCustomMonitorDialog != null) OnUpdateCustomMonitorDialog(customMonitorData); };
+            ShowModeless(dialog, ModelessDialogs.CustomMonitorDialog, mainForm);
+        }
+
+        public void ShowBatchMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager)
+        {
+            ShowMonitor("Batch Monitor", monitorSimulationManager, ModelessDialogs.AdvancedBatchMonitor, ownerWindow);
+        }
+
+        public void ShowPIDMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, Dictionary<string[], IRungElement> pidInstructions, ITagProvider tagManager, IProgramEditor ladder)
+        {
+            ShowMonitor("PID Monitor", pidInstructions.Values.ToArray(), ModelessDialogs.All, ownerWindow);
+        }
+
+        public void ShowForceIODialog(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, DelShowCrossReferenceThruForceIO delShowCrossReferenceThruForceIO)
+        {
+            DelegateShowCrossReferenceThruForceIO = delShowCrossReferenceThruForceIO;
+            ShowMonitor("Force I/O", monitorSimulationManager, ModelessDialogs.ForceIO, ownerWindow);
+        }
+
+        public void ShowSerialPortMonitorDialog(object ownerWindow, IMonitorSimulationManager monitorSimulationMgr)
+        {
+            ShowMonitor("Serial Port Monitor", monitorSimulationMgr, ModelessDialogs.All, ownerWindow);
+        }
+
+        public bool ShowConfigureASInterfaceMasterDialog(IMonitorSimulationManager monitorSimulationManager)
+        {
+            return ShowSettings("AS-Interface Master", monitorSimulationManager);
+        }
+
+        public bool ShowMonitorASInterfaceSlavesDialog(object ownerWindow, IMonitorSimulationManager monitorSimulationManager)
+        {
+            ShowMonitor("AS-Interface Slaves", monitorSimulationManager, ModelessDialogs.All, ownerWindow);
+            return true;
+        }
+
+        public void ShowOperandDataListDialog(IProgramEditor ladder, bool fromDownload, ISymbolTable symbolTable)
+        {
+            ShowSettings("Operand Data", ladder);
+        }
+
+        public void ShowOperandDataEditDialog(int index, IProgramEditor ladder, bool fromDownload, ISymbolTable symbolTable)
+        {
+            ShowSettings("Operand Data", ladder);
+        }
+
+        public void ShowVerifyProgramDialog(object ownerWindow, IProgramEditor userProgramEditor)
+        {
+            ShowMonitor("Verify", userProgramEditor, ModelessDialogs.ProgramVerify, ownerWindow);
+        }
+
+        public void ShowCommentDownloadDialog(ILadder ladder, ISymbolTable iSymbolTable)
+        {
+            ShowSettings("Comment Download", ladder);
+        }
+
+        public void ShowMemoryCartridgeUploadDialog(IProgramEditor programEditor, ISymbolTable symbolTable)
+        {
+            ShowSettings("Memory Cartridge", programEditor);
+        }
+
+        public void ShowDialUpDialog(object owner)
+        {
+            ShowSettings("Dial Up", WindLDROptionsData.Instance);
+        }
+
+        public DialogResult ShowOnlineEditCautionDialog(object ownerWindow, int cautionCode, ref bool isOptionChecked)
+        {
+            DialogResult result = MessageBox.Show(ownerWindow as IWin32Window, string.Format("Online edit caution ({0}). Continue?", cautionCode), "Online Edit", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
+            isOptionChecked = false;
+            return result;
+        }
+
+        public OnlineEditConfirmationReply ShowOnlineEditConfirmationDialog(object ownerWindow, OnlineEditModificationType dialogType)
+        {
+            DialogResult result = MessageBox.Show(ownerWindow as IWin32Window, string.Format("Write the {0} change to the PLC?", dialogType), "Online Edit", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            return result == DialogResult.Yes ? OnlineEditConfirmationReply.ContinueOnlineEditing : OnlineEditConfirmationReply.Cancel;
+        }
+
+        public bool ShowProtectErrorDialog(object ownerWindow, IConnection connection, IProtocol protocol, IPlc plc, ProtectionRemovalMode mode)
+        {
+            using (TextInputDialog dialog = new TextInputDialog("Protection", "Password:", string.Empty, false))
+            {
+                return dialog.ShowDialog(ownerWindow as IWin32Window) == DialogResult.OK && dialog.Value.Length > 0;
+            }
+        }
+
+        public bool ShowProtectErrorDialog(object ownerWindow, ProtectionRemovalMode mode, string password, int number)
+        {
+            using (TextInputDialog dialog = new TextInputDialog("Protection", "Password:", string.Empty, false))
+            {
+                return dialog.ShowDialog(ownerWindow as IWin32Window) == DialogResult.OK && dialog.Value == password;
+            }
+        }
+
+        public bool ShowCancelTestDialog(object ownerWindow, IProtocol protocol)
+        {
+            return MessageBox.Show(ownerWindow as IWin32Window, "Cancel the test?", "Test", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+        }
+
+        public void ShowPLCFactoryResetDialog()
+        {
+            if (MainControllerMakeConnectionWithPLC == null || !MainControllerMakeConnectionWithPLC())
+                return;
+            if (MainControllerCloseConnectionWithPLC != null)
+                MainControllerCloseConnectionWithPLC();
+        }
+
+        #endregion
+
+        #region Transfer dialogs
+
+        public bool ShowFormDownLoadProgram(IConnection connection, IProtocol protocol, GlobalFunctions.InformationWindow informationWindow, object ownerWindow, string a_sDownloadFileName, IProgramEditor programEditor, ISymbolTable symbolTable, DownloadDialogType dialogType, bool isAutoDownload)
+        {
+            DownloadSettings settings = new DownloadSettings { DownloadFileName = a_sDownloadFileName, DownloadScenario = dialogType, AutoDownload = isAutoDownload, DownLoadType = 1, TransferMode = 1 };
+            if (!isAutoDownload && !ShowSettings("Download", settings))
+                return false;
+            if (protocol == null)
+            {
+                // Write to file: the code file is copied where the user chooses.
+                using (SaveFileDialog save = new SaveFileDialog())
+                {
+                    save.FileName = Path.GetFileName(a_sDownloadFileName);
+                    if (save.ShowDialog(ownerWindow as IWin32Window) != DialogResult.OK)
+                        return false;
+                    File.Copy(a_sDownloadFileName, save.FileName, true);
+                    return true;
+                }
+            }
+            bool downloaded = protocol.DownloadProgram(settings);
+            if (informationWindow != null)
+                informationWindow(!downloaded);
+            return downloaded;
+        }
+
+        public void ShowFormDownLoadSystemProgram(object ownerWindow, IProgramEditor programEditor, bool isStandAlone)
+        {
+            ShowSettings("System Program Download", programEditor.GetPlc());
+        }
+
+        /// <summary>
+        /// The upload settings; the upload itself needs the dialog's own connection to the PLC,
+        /// which is written nowhere, so nothing is uploaded and false comes back.
+        /// </summary>
+        public bool ShowFormUploadProgram(ref List<IOperandDataBackup> lstOperandDataBackup)
+        {
+            ShowSettings("Upload", new WindLDR.PLCCommunication.UploadSettings());
+            return false;
+        }
+
+        public RunTimeDownloadResult ShowProgramPartWriteDialog(object ownerWindow, IConnection connection, IProtocol protocol, ILadder ladder, ISymbolTable symbolTable, string codeFile, PartWriteInformation downloadInfo, GlobalFunctions.InformationWindow refreshInformation)
+        {
+            if (!ShowSettings("Program Part Write", downloadInfo))
+                return RunTimeDownloadResult.PartialWriteCancel;
+            // The part written is the code file's bytes from the start offset on, as many as are
+            // loaded.
+            byte[] code = File.ReadAllBytes(codeFile);
+            byte[] data = code.Skip(downloadInfo.StartOffset).Take(downloadInfo.LoadingSize).ToArray();
+            bool written = protocol.PartialProgramDownload(downloadInfo.LoadingMode, downloadInfo.StartOffset, downloadInfo.LoadingSize,
+                downloadInfo.OriginalOffset, downloadInfo.NewOffset, downloadInfo.MovingSize, 0, data);
+            if (refreshInformation != null)
+                refreshInformation(!written);
+            return written ? RunTimeDownloadResult.PartialWriteCompleted : RunTimeDownloadResult.PartialWriteCancel;
+        }
+
+        /// <summary>
+        /// What the download dialog hands the protocol.
+        /// </summary>
+        private class DownloadSettings : IDownLoadSettings
+        {
+            public bool AutoDownload { get; set; }
+            public bool AutoStartAfterDownload { get; set; }
+            public bool AutoStopBeforeDownload { get; set; }
+            public bool KeepOutputDuringStop { get; set; }
+            public string DownloadFileName { get; set; }
+            public int DownLoadType { get; set; }
+            public int TransferMode { get; set; }
+            public DownloadDialogType DownloadScenario { get; set; }
+            public bool DownloadUserWebPages { get; set; }
+        }
+
+        public void ShowTagEditor(int symbolTableId, ITagProvider tagManager)
+        {
+            ShowModeless(new TagNameEditor(tagManager, symbolTableId), ModelessDialogs.TagNameEditor, null);
+        }
+
+        #endregion
+    }
+}
