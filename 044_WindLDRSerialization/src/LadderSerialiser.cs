@@ -1561,6 +1561,26 @@ namespace WindLDR.Serialization
         }
 
         /// <summary>
+        /// Writes a code (.cod) or comment (.cmt) file whose bytes were made elsewhere (an FBD
+        /// conversion, an uploaded project), as WriteCodeFile writes its own buffer: a read-only
+        /// file is made writable and replaced. The bytes already carry what ReadCodeFile checks to
+        /// find the PLC type again, so plcType is only the type they were made for. Errors are
+        /// left to the caller, which logs them.
+        /// </summary>
+        public static void WriteFile(EnumPLCTypes plcType, string filePath, byte[] fileData)
+        {
+            if (File.Exists(filePath))
+            {
+                File.SetAttributes(filePath, FileAttributes.Normal);
+            }
+
+            using (FileStream fileStream = File.Open(filePath, FileMode.Create, FileAccess.Write))
+            {
+                fileStream.Write(fileData, 0, fileData.Length);
+            }
+        }
+
+        /// <summary>
         /// Checks Firmware Version 
         /// </summary>
         /// <returns></returns>

@@ -813,7 +813,7 @@ namespace WindOINV3.Serialization
                 preventiveMaintenance.m_bySettingFlag = Convert.ToByte(individualPMS.eOTMeasureOperatingTimee == eCheckState.E_CHECKED ? 1 : 0);
                 BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byOption, 0, (individualPMS.eOTReportOnThresholdValuee == eCheckState.E_CHECKED));
                 BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byOption, 1, (individualPMS.eOTThresholde == eThreshold.Fixedvalue));
-                preventiveMaintenance.m_byDataType = GetDataType(individualPMS.eOTDataTypee);
+                preventiveMaintenance.m_byDataType = GetDataType(individualPMS.eOTDataTypee, eDisplayType.NORMAL);
                 // Level 1 is always in use. Levels 2 and 3 depend on their check boxes.
                 BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byUseLevel, 0, true);
                 BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byUseLevel, 1, (individualPMS.eOTThresholdLvl2e == eCheckState.E_CHECKED));
@@ -860,7 +860,7 @@ namespace WindOINV3.Serialization
                 preventiveMaintenance.m_bySettingFlag = Convert.ToByte(individualPMS.eOCMeasureOperatingCounte == eCheckState.E_CHECKED ? 1 : 0);
                 BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byOption, 0, (individualPMS.eOCReportOnThresholdValuee == eCheckState.E_CHECKED));
                 BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byOption, 1, (individualPMS.eOCThresholde == eThreshold.Fixedvalue));
-                preventiveMaintenance.m_byDataType = GetDataType(individualPMS.eOCDataTypee);
+                preventiveMaintenance.m_byDataType = GetDataType(individualPMS.eOCDataTypee, eDisplayType.NORMAL);
                 BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byUseLevel, 0, true);
                 BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byUseLevel, 1, (individualPMS.eOCThresholdLvl2e == eCheckState.E_CHECKED));
                 BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byUseLevel, 2, (individualPMS.eOCThresholdLvl3e == eCheckState.E_CHECKED));

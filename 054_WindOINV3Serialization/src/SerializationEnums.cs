@@ -374,4 +374,114 @@ namespace WindOINV3.Serialization
         PICTURE_DISPLAY = SerializationConstants.PARTS_LINK_DATA_PICTURE_DISPLAY,
         PICTURERANGE1_3 = SerializationConstants.PARTS_LINK_DATA_PICTURE_DISPLAY
     }
+
+    /// <summary>
+    /// Font index of a text shape (TextSO): the fixed dot sizes set font size code 1 or 2; 8 is the
+    /// Windows font and 9 the variable (stroke) font, as Helper.GetFontIndexByFontNameForOptions
+    /// numbers them for a text.
+    /// </summary>
+    public enum eFontIndex
+    {
+        Index0511 = 0,
+        Index0612 = 1,
+        Index0714 = 2,
+        Index0816 = 3,
+        Index1023 = 4,
+        Index2747 = 5,
+        Index4895 = 6,
+        IndexHigh = 7,
+        IndexWindowsFont = 8,
+        IndexVariable = 9
+    }
+
+    /// <summary>
+    /// Font size byte of a numerical input's character block and a message switching display.
+    /// </summary>
+    public enum eFontSize
+    {
+        FontSize_13x13 = 0,
+        FontSize_15x23 = 1,
+        fsMedium = 2
+    }
+
+    /// <summary>
+    /// Bitmap font type of a message switching display (JIS16 stores a font width, not magnifications).
+    /// </summary>
+    public enum eBitmapFont
+    {
+        bmJIS16 = 0,
+        bmANK24 = 1
+    }
+
+    /// <summary>
+    /// Font index of a message (library) entry: 8 is the Windows font, as Helper numbers it for a
+    /// message display.
+    /// </summary>
+    public enum DrawFontTypes
+    {
+        WINFONT_UNICODE = 8
+    }
+
+    /// <summary>
+    /// Font style byte (0 is normal).
+    /// </summary>
+    public enum eFontStyle
+    {
+        eNone = 0
+    }
+
+    /// <summary>
+    /// Text alignment byte of a non-numerical input.
+    /// </summary>
+    public enum eTextAlignForNonNumericalInput
+    {
+        eLeft = 0
+    }
+
+    /// <summary>
+    /// Calendar font types that store a font width instead of magnifications: the stroke (0x22)
+    /// and 7-segment (0x42) fonts.
+    /// </summary>
+    public enum eFontInfo
+    {
+        FONTINFO_LARGE_TT = 0x22,
+        FONTINFO_MEDIUM_TT = 0x42
+    }
+
+    /// <summary>
+    /// Calendar font size index (file size byte 1 = small, 2 = middle).
+    /// </summary>
+    public enum eTextSize
+    {
+        small = 0,
+        middle = 1
+    }
+
+    /// <summary>
+    /// Data type byte of a data log header label: 0x80 is the string (ASCII) code GetDataType
+    /// writes; a bit type, which GetDataType has no case for, stays 0.
+    /// </summary>
+    public enum eDispDataType
+    {
+        Bit = 0x00,
+        String = 0x80
+    }
+
+    /// <summary>
+    /// Trigger type byte of a data display's calculation block (DataDisplaySO): the block holds
+    /// the byte code size in its value pair, so the type is none of the device trigger types
+    /// (0, 1, 4, 5, 64) and not 255, after which nothing is written.
+    /// </summary>
+    public enum eDeviceOpType
+    {
+        DOT_ELEMENT = 8
+    }
+
+    /// <summary>
+    /// Option byte of a data display's calculation block (a constant value pair).
+    /// </summary>
+    public enum eDeviceValueType
+    {
+        DVT_CONSTANT = 0
+    }
 }

@@ -153,5 +153,27 @@ namespace WindLDR.Tests
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void CodeFile_WrittenOverAReadOnlyCodeFile_HoldsTheNewBytes()
+        {
+            // An FBD conversion or an upload writes its .cod where an earlier one may stand.
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".cod");
+            try
+            {
+                File.WriteAllBytes(path, new byte[] { 9, 9, 9, 9, 9, 9 });
+                File.SetAttributes(path, FileAttributes.ReadOnly);
+                byte[] code = { 0x46, 0x54, 0x31, 0x41, 0x00, 0x10, 0x20 };
+
+                LadderSerialiser.WriteFile(EnumPLCTypes.FT1A_X12, path, code);
+
+                Assert.Equal(code, File.ReadAllBytes(path));
+            }
+            finally
+            {
+                File.SetAttributes(path, FileAttributes.Normal);
+                File.Delete(path);
+            }
+        }
     }
 }

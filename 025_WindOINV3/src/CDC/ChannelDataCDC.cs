@@ -152,6 +152,11 @@ namespace WindOINV3.CDC
             get { return channelNo; }
             set { channelNo = value; }
         }
+        /// <summary>
+        /// Position of the channel in ChannelDataSettingCDC.ChannelDataArray (0 = first channel): the
+        /// index of its records and its clear-log bit in the logging settings file.
+        /// </summary>
+        public int Id { get; set; }
         public eEnableStatus LogFunction
         {
             get { return logFunction; }
@@ -583,6 +588,7 @@ namespace WindOINV3.CDC
         {
             //Bit 0
             this.ChannelNo = _channelDataCDC.ChannelNo;
+            this.Id = _channelDataCDC.Id;
             this.LogFunction = _channelDataCDC.LogFunction;
             this.channelName = _channelDataCDC.ChannelName;
             this.SamplingMethod = _channelDataCDC.SamplingMethod;

@@ -32,6 +32,13 @@ namespace WindOINV3.CDC
         private bool isComplexComponent;
 
         #region Property
+        /// <summary>
+        /// Representation style of a button, default and current; a multi-function button hands
+        /// both to the bit button it is saved as (MultiFunctionButtonSO).
+        /// </summary>
+        public int RepresentationStyleDefault { get; set; }
+        public int RepresentationStyleCurrent { get; set; }
+
         public Color ONLabelColor
 		{
 			get { return m_clrONLabelColor; }

@@ -1396,7 +1396,7 @@ namespace WindOINV3.Serialization.PartObjects
             enc = Encoding.GetEncoding(Helper.GetEncodingNameByLanguageForCalendar(fontIndex));
             SerializationManager.Default.GetDeviceInfo(calendarCDC.UseValueInDeviceText, ref actionDataRange1Struct.useValueDevcieAddress);
             byte weekindex = 0;
-            WindLDROptions.WindLDROptionsData lcOptions = WindLDROptions.WindLDROptionsData.Instance;
+            WindLDR.Globals.WindLDROptions.WindLDROptionsData lcOptions = WindLDR.Globals.WindLDROptions.WindLDROptionsData.Instance;
             if (string.Equals(lcOptions.SelectedLanguage, "English"))
             {
                 weekindex = 1; // English

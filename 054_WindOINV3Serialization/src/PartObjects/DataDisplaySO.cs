@@ -21,6 +21,7 @@ namespace WindOINV3.Serialization.PartObjects
     using WindOINV4.TagManager;
     using GlobalFunctions = WindLDR.Globals.Functions.GlobalFunctions;
     using eDataType = WindOINV3.CDC.eDataType;
+    using ScriptCompiler = WindLDR.ScriptManager.ScriptCompiler;
 
     /// <summary>
     /// Serializer class for DataDisplay OI. This will serialize & 
@@ -410,7 +411,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // The colour device is only filled in for display-switch parts. Other parts keep
             // whatever colorDevice already holds.
-            if (partCommonDataCDC.EntityType == ScreenEntityCDC.Insert_DisplaySwitch_MBlock)
+            if (partCommonDataCDC.EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY)
             {
                 SerializationManager.Default.GetDeviceInfo(partCommonDataCDC.Device2, ref appearanceDataRangeStruct.colorDevice);
             }
@@ -1419,7 +1420,7 @@ namespace WindOINV3.Serialization.PartObjects
          tempCDC.WinFontCDC = new WindowsFontCDC(partCDC.WinFontOFFCDC);
             tempCDC.Text = text;
 
-         if (partCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock || partCDC.EntityType == ScreenEntityCDC.Insert_NumDisplay_MBlock)
+         if (partCDC.EntityType == eEntityType.E_NUMERICINPUT || partCDC.EntityType == eEntityType.E_NUMERICALDISPLAY)
          {
             // NumInput and NumDisplay parts that use the Windows font index are drawn with font
             // index 8.
@@ -1473,19 +1474,19 @@ namespace WindOINV3.Serialization.PartObjects
          }
          // The as-casts depend on EntityType. Each cast is only evaluated after its EntityType
          // check passes.
-         if (displayMode != 0 || ((partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && (partCommCDC as NumericalInputCDC).DisplayPlusSign == eCheckState.E_CHECKED) || (partCommCDC.EntityType == ScreenEntityCDC.Insert_NumDisplay_MBlock && (partCommCDC as NumericDisplayCDC).DisplayPositiveSign == eCheckState.E_CHECKED)))
+         if (displayMode != 0 || ((partCommCDC.EntityType == eEntityType.E_NUMERICINPUT && (partCommCDC as NumericalInputCDC).DisplayPlusSign == eCheckState.E_CHECKED) || (partCommCDC.EntityType == eEntityType.E_NUMERICALDISPLAY && (partCommCDC as NumericDisplayCDC).DisplayPositiveSign == eCheckState.E_CHECKED)))
          {
             plusImageData = SetWindowsFontImageData(partCommCDC, "+", bmpSizeList);
             tempSize = (short)((Marshal.SizeOf<FONT_BITMAPDATA_STRUCT>(plusImageData.fontStructData) + plusImageData.fontStructData.BitmapDataSize) / 4);
             winFontPtrTable.PlusChaPtr = tempSize;
          }
-         if (displayMode != 0 || ((partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && (partCommCDC as NumericalInputCDC).DisplayMinusSign == eCheckState.E_CHECKED) || (partCommCDC.EntityType == ScreenEntityCDC.Insert_NumDisplay_MBlock && (partCommCDC as NumericDisplayCDC).DisplayNegativeSign == eCheckState.E_CHECKED)))
+         if (displayMode != 0 || ((partCommCDC.EntityType == eEntityType.E_NUMERICINPUT && (partCommCDC as NumericalInputCDC).DisplayMinusSign == eCheckState.E_CHECKED) || (partCommCDC.EntityType == eEntityType.E_NUMERICALDISPLAY && (partCommCDC as NumericDisplayCDC).DisplayNegativeSign == eCheckState.E_CHECKED)))
          {
             minusImageData = SetWindowsFontImageData(partCommCDC, '-'.ToString(), bmpSizeList);
             tempSize = (short)((Marshal.SizeOf<FONT_BITMAPDATA_STRUCT>(minusImageData.fontStructData) + minusImageData.fontStructData.BitmapDataSize) / 4);
             winFontPtrTable.MinusChaPtr = tempSize;
          }
-         if (displayMode == 1 || (displayMode == 0 && partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && partCommCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd == eCheckState.E_CHECKED))
+         if (displayMode == 1 || (displayMode == 0 && partCommCDC.EntityType == eEntityType.E_NUMERICINPUT && partCommCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd == eCheckState.E_CHECKED))
          {
             asteriskImageData = SetWindowsFontImageData(partCommCDC, "*", bmpSizeList);
             tempSize = (short)((Marshal.SizeOf<FONT_BITMAPDATA_STRUCT>(asteriskImageData.fontStructData) + asteriskImageData.fontStructData.BitmapDataSize) / 4);
@@ -1495,7 +1496,7 @@ namespace WindOINV3.Serialization.PartObjects
          // goes in the slot that GetFloatSymbolPoint picks for that symbol.
          if (displayMode == 0)
          {
-            if ((partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && (partCommCDC as NumericalInputCDC).FloatingPoints == eCheckState.E_CHECKED) || (partCommCDC.EntityType == ScreenEntityCDC.Insert_NumDisplay_MBlock && (partCommCDC as NumericDisplayCDC).FloatingPoints == eCheckState.E_CHECKED))
+            if ((partCommCDC.EntityType == eEntityType.E_NUMERICINPUT && (partCommCDC as NumericalInputCDC).FloatingPoints == eCheckState.E_CHECKED) || (partCommCDC.EntityType == eEntityType.E_NUMERICALDISPLAY && (partCommCDC as NumericDisplayCDC).FloatingPoints == eCheckState.E_CHECKED))
             {
                floatPointDotImageData = SetWindowsFontImageData(partCommCDC, floatingSymbol, bmpSizeList);
                tempSize = (short)((Marshal.SizeOf<FONT_BITMAPDATA_STRUCT>(floatPointDotImageData.fontStructData) + floatPointDotImageData.fontStructData.BitmapDataSize) / 4);

@@ -7,6 +7,7 @@ using System.Drawing;
 using WindOINV3.CDC;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
+using WindOINV3.Common.Enums;
 
 namespace WindOINV3.Serialization.PartObjects
 {
@@ -26,7 +27,7 @@ namespace WindOINV3.Serialization.PartObjects
             public HEADERRANGE_STRUCT(bool dummy)
             {
                 m_byHeaderSize = 0;
-                m_byPartID = (byte)Globals.eGlobalObjectType.GOTO_SCREEN_COMMAND;
+                m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND;
                 m_nPartNo = 0;
                 m_iCurrentMode = 0;
                 m_byHeaderSize = (byte)Marshal.SizeOf(this);
@@ -168,13 +169,13 @@ namespace WindOINV3.Serialization.PartObjects
             // all reference devices keep their default values.
             switch (m_HeaderRangeStruct.m_byPartID)
             {
-                case (byte)Globals.eGlobalObjectType.CHANGE_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND:
                     m_ChangeScreenActionDataRangeStruct = objGoToScreenCommandSO.m_ChangeScreenActionDataRangeStruct;
                     break;
-                case (byte)Globals.eGlobalObjectType.OPEN_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND:
                     m_OpenScreenActionDataRangeStruct = objGoToScreenCommandSO.m_OpenScreenActionDataRangeStruct;
                     break;
-                case (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND:
                     m_CloseScreenActionDataRangeStruct = objGoToScreenCommandSO.m_CloseScreenActionDataRangeStruct;
                     break;
             }
@@ -207,11 +208,11 @@ namespace WindOINV3.Serialization.PartObjects
             // before any action data, and Write must emit the same branches in the same order.
             switch (m_HeaderRangeStruct.m_byPartID)
             {
-                case (byte)Globals.eGlobalObjectType.CHANGE_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND:
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = br.ReadUShort();	//画面NO
                     m_ChangeScreenActionDataRangeStruct.m_nDummy = br.ReadShort();				//ダミー
                     break;
-                case (byte)Globals.eGlobalObjectType.OPEN_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND:
                     {
                         m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_X = br.ReadShort();		//表示座標X
                         m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_Y = br.ReadShort();		//表示座標Y
@@ -230,7 +231,7 @@ namespace WindOINV3.Serialization.PartObjects
                         m_UseReferenceDeviceYStruct = ReadDeviceData(br);
                     }
                     break;
-                case (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND:
                     m_CloseScreenActionDataRangeStruct.m_byScreenType = br.ReadByte();			//画面種別
                     m_CloseScreenActionDataRangeStruct.m_byMode = br.ReadByte();					//モード
                     m_CloseScreenActionDataRangeStruct.m_unScreenNo = br.ReadShort();			//画面NO
@@ -256,13 +257,13 @@ namespace WindOINV3.Serialization.PartObjects
             // byte for byte, or every part after this one will be misread.
             switch (m_HeaderRangeStruct.m_byPartID)
             {
-                case (byte)Globals.eGlobalObjectType.CHANGE_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND:
                     bw.WriteUShort(m_ChangeScreenActionDataRangeStruct.m_unScreenNo);		//画面NO
                     bw.WriteShort(m_ChangeScreenActionDataRangeStruct.m_nDummy);				//ダミー
                     break;
                 // The open command writes three device records (popup, X and Y), even when the
                 // matching checkboxes are off, so its size never depends on the flags.
-                case (byte)Globals.eGlobalObjectType.OPEN_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND:
                     {
                         bw.WriteShort(m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_X);		//表示座標X
                         bw.WriteShort(m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_Y);		//表示座標Y
@@ -282,7 +283,7 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
                 // The close command writes only the first device record, which matches the smaller
                 // sum in GetSize.
-                case (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND:
                     bw.WriteByte(m_CloseScreenActionDataRangeStruct.m_byScreenType);			//画面種別
                     bw.WriteByte(m_CloseScreenActionDataRangeStruct.m_byMode);				//モード
                     bw.WriteShort(m_CloseScreenActionDataRangeStruct.m_unScreenNo);			//画面NO
@@ -322,25 +323,25 @@ namespace WindOINV3.Serialization.PartObjects
             switch (gotoScreenButtonCDC.ScreenCommand)
             {
                 case eScreenCommand.CancelWindow:
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CHANGE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND;
                     // 65534 is a reserved number, not a screen. GetData maps it back to
                     // CancelWindow.
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = UInt16.MaxValue - 1;	//Cancel Window
                     break;
                 case eScreenCommand.ScreenNo:
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CHANGE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND;
                     // The cast to UInt16 turns a negative ScreenNo into a large value that can
                     // collide with the reserved numbers 65533 to 65535.
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = (UInt16)gotoScreenButtonCDC.ScreenNo;
                     break;
                 case eScreenCommand.SuffixScreen:
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CHANGE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND;
                     // 65535 is the highest reserved number. GetData maps it back to SuffixScreen.
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = UInt16.MaxValue; //Suffix Screen
                     break;
                 case eScreenCommand.PopUpScreenNo:
                     {
-                        m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.OPEN_SCREEN_COMMAND;
+                        m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND;
                         m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_X = gotoScreenButtonCDC.CoordX;
                         m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_Y = gotoScreenButtonCDC.CoordY;
                         m_OpenScreenActionDataRangeStruct.m_unScreenNo = gotoScreenButtonCDC.ScreenNo;
@@ -354,7 +355,7 @@ namespace WindOINV3.Serialization.PartObjects
                     }
 
                 case eScreenCommand.MessageIndicator: //Message Indicator
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.OPEN_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND;
                     m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_X = gotoScreenButtonCDC.CoordX;
                     m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_Y = gotoScreenButtonCDC.CoordY;
                     // 7000 is the reserved window number for the message indicator, used by both
@@ -364,7 +365,7 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
                 case eScreenCommand.CloseScreenNo:
                     {
-                        m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND;
+                        m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND;
                         m_CloseScreenActionDataRangeStruct.m_unScreenNo = gotoScreenButtonCDC.ScreenNo;
                         var isPopupRef = eCheckState.E_CHECKED == gotoScreenButtonCDC.CheckUseRefDevice;
                         // The close command stores the flag as the whole mode byte, 1 or 0, not as
@@ -374,55 +375,55 @@ namespace WindOINV3.Serialization.PartObjects
                     }
 
                 case eScreenCommand.CloseMessageIndicator: // Close Message Indicator
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND;
                     m_CloseScreenActionDataRangeStruct.m_unScreenNo = 7000;
                     break;
                 case eScreenCommand.TouchSwitch: // Touch Switch
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.OPEN_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND;
                     // Unlike the other open commands, TouchSwitch sets no coordinates, so the
                     // display point keeps whatever value the struct already held.
                     m_OpenScreenActionDataRangeStruct.m_unScreenNo = 8000;
                     break;
                 case eScreenCommand.CloseTouchSwitch: // Close Touch Switch
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND;
                     m_CloseScreenActionDataRangeStruct.m_unScreenNo = 8000;
                     break;
                 case eScreenCommand.KeyboardIndicator: // Keyboard Indicator
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.OPEN_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND;
                     m_OpenScreenActionDataRangeStruct.m_unScreenNo = 7002;
                     m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_X = gotoScreenButtonCDC.CoordX;
                     m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_Y = gotoScreenButtonCDC.CoordY;
                     break;
                 case eScreenCommand.CloseKeyboardIndicator: // Close Keyboard Indicator
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND;
                     m_CloseScreenActionDataRangeStruct.m_unScreenNo = 7002;
                     break;
                 case eScreenCommand.DInputKeyboard: // DInput Keyboard
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.OPEN_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND;
                     m_OpenScreenActionDataRangeStruct.m_unScreenNo = 7001;  // Decimal Input Keyboard
                     m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_X =  gotoScreenButtonCDC.CoordX;
                     m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_Y = gotoScreenButtonCDC.CoordY;
                     break;
                 case eScreenCommand.CloseDInputKeyboard: // Close D Input Keyboard
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND;
                     m_CloseScreenActionDataRangeStruct.m_unScreenNo = 7001;  // Decimal Input Keyboard
                     break;
                 case eScreenCommand.CancelWindowOfFrontWindow: //cancel window of front window
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CHANGE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND;
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = UInt16.MaxValue - 2;	//Cancel Window of front window
                     break;
                 case eScreenCommand.AnnunciatorWindow: // display AnnunciatorWindow
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.OPEN_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND;
                     m_OpenScreenActionDataRangeStruct.m_unScreenNo = 7003;  // AnnunciatorWindow
                     m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_X = gotoScreenButtonCDC.CoordX;
                     m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_Y = gotoScreenButtonCDC.CoordY;
                     break;
                 case eScreenCommand.CloseAnnunciatorWindow: // Close Annunciator Window
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND;
                     m_CloseScreenActionDataRangeStruct.m_unScreenNo = 7003;  // Annunciator Window
                     break;
                 case eScreenCommand.ReservedLanguageSetting:
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CHANGE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND;
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = 3001; //Reserved Language Setting Screen
                     break;
             }
@@ -459,14 +460,14 @@ namespace WindOINV3.Serialization.PartObjects
             // numbers.
             switch (m_HeaderRangeStruct.m_byPartID)
             {
-                case (byte)Globals.eGlobalObjectType.CHANGE_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND:
                     // The pre-increment makes the first part of each type number 1.
                     m_HeaderRangeStruct.m_nPartNo = (short)(++ScreenCountManager.ChangeScreenCommandSerialNo);
                     break;
-                case (byte)Globals.eGlobalObjectType.OPEN_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND:
                     m_HeaderRangeStruct.m_nPartNo = (short)(++ScreenCountManager.OpenScreenCommandSerialNo);
                     break;
-                case (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND:
                     m_HeaderRangeStruct.m_nPartNo = (short)(++ScreenCountManager.CloseScreenCommandSerialNo);
                     break;
             }
@@ -500,7 +501,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch (m_HeaderRangeStruct.m_byPartID)
             {
-                case (byte)Globals.eGlobalObjectType.CHANGE_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND:
                     gotoScreenButtonCDC.CoordX = 0;
                     gotoScreenButtonCDC.CoordY = 0;
                     switch (m_ChangeScreenActionDataRangeStruct.m_unScreenNo)
@@ -525,7 +526,7 @@ namespace WindOINV3.Serialization.PartObjects
                             break;
                     }
                     break;
-                case (byte)Globals.eGlobalObjectType.OPEN_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND:
                     gotoScreenButtonCDC.CoordX = m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_X;
                     gotoScreenButtonCDC.CoordY = m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_Y;
                     switch (m_OpenScreenActionDataRangeStruct.m_unScreenNo)
@@ -570,7 +571,7 @@ namespace WindOINV3.Serialization.PartObjects
                         gotoScreenButtonCDC.CheckUseRefDeviceX = eCheckState.E_UNCHECKED;
                     }
                     break;
-                case (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND:
                     // Close commands store no coordinates, so the class's own display point fields
                     // are used here, and the constructors set them to 0.
                     gotoScreenButtonCDC.CoordX = m_nDisplayPointX;
@@ -629,13 +630,13 @@ namespace WindOINV3.Serialization.PartObjects
         {
             // The first link entry points at the base part data, and its type depends on whether
             // the trigger is a system trigger or a contact trigger.
-            if ((int)Globals.eTriggerType.SYSTEM_TRIGGER == objTriggerConditionManagerSO.m_TriggerData.TriggerType)
-                a_pPartsLinkData.m_PartsLinkData1Struct.m_byLinkType = (byte)Globals.ePartsLinkType.TRIGGER_TYPE_SYSTEM_INITIAL_GOTO_SCREEN_COMMAND;
+            if ((int)SerializerCDC.eTriggerType.IL == objTriggerConditionManagerSO.m_TriggerData.TriggerType)
+                a_pPartsLinkData.m_PartsLinkData1Struct.m_byLinkType = (byte)SerializerCDC.LinkType.CONDITON_OUTPUT_LINK_IL;
             else
-                a_pPartsLinkData.m_PartsLinkData1Struct.m_byLinkType = (byte)Globals.ePartsLinkType.TRIGGER_TYPE_CONTACT_GOTO_SCREEN_COMMAND; ;
+                a_pPartsLinkData.m_PartsLinkData1Struct.m_byLinkType = (byte)SerializerCDC.LinkType.CONDITON_OUTPUT_LINK; ;
 
             // Indow Letter
-            a_pPartsLinkData.m_PartsLinkData1Struct.m_byPartID = (byte)Globals.eGlobalObjectType.CHARACTER_SCREEN;
+            a_pPartsLinkData.m_PartsLinkData1Struct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CONTACT;
             a_pPartsLinkData.m_PartsLinkData1Struct.m_nPartNo = base.m_HeaderRangeStruct.m_nPartNo;
             a_pPartsLinkData.m_PartsLinkData1Struct.m_nDisplayPointX = (Int16)m_ptLeftTop.X;
             a_pPartsLinkData.m_PartsLinkData1Struct.m_nDisplayPointY = (Int16)m_ptLeftTop.Y;
@@ -645,7 +646,7 @@ namespace WindOINV3.Serialization.PartObjects
             a_uiPartsDataPtr += base.GetSize() + (uint)objTriggerConditionManagerSO.GetTriggerObjectSize();
 
             // Indow Letter
-            a_pPartsLinkData.m_PartsLinkData2Struct.m_byLinkType = (byte)Globals.ePartsLinkType.COMMAND_ACTION;
+            a_pPartsLinkData.m_PartsLinkData2Struct.m_byLinkType = (byte)eLinkDataType.ACTION_LINK;
             // The second entry describes the command action itself, using this class's part ID and
             // number.
             a_pPartsLinkData.m_PartsLinkData2Struct.m_byPartID = m_HeaderRangeStruct.m_byPartID;
@@ -664,18 +665,18 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch (m_HeaderRangeStruct.m_byPartID)
             {
-                case (byte)Globals.eGlobalObjectType.CHANGE_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND:
                     uiSize = (uint)(base.GetSize() + objTriggerConditionManagerSO.GetTriggerObjectSize() +
                     Marshal.SizeOf(m_HeaderRangeStruct) + Helper.Get4nAlignedTextLength(m_sPartsName) + Helper.Get4nAlignedTextLength(m_sComment) +
                     Marshal.SizeOf(m_ChangeScreenActionDataRangeStruct));
                     break;
-                case (byte)Globals.eGlobalObjectType.OPEN_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND:
                     uiSize = (uint)(base.GetSize() + objTriggerConditionManagerSO.GetTriggerObjectSize() +
                     Marshal.SizeOf(m_HeaderRangeStruct) + Helper.Get4nAlignedTextLength(m_sPartsName) + Helper.Get4nAlignedTextLength(m_sComment) +
                     Marshal.SizeOf(m_OpenScreenActionDataRangeStruct) + Marshal.SizeOf(m_UseReferenceDeviceStruct) +
                     Marshal.SizeOf(m_UseReferenceDeviceXStruct) + Marshal.SizeOf(m_UseReferenceDeviceYStruct));
                     break;
-                case (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND:
                     uiSize = (uint)(base.GetSize() + objTriggerConditionManagerSO.GetTriggerObjectSize() +
                     Marshal.SizeOf(m_HeaderRangeStruct) + Helper.Get4nAlignedTextLength(m_sPartsName) + Helper.Get4nAlignedTextLength(m_sComment) +
                     Marshal.SizeOf(m_CloseScreenActionDataRangeStruct) + Marshal.SizeOf(m_UseReferenceDeviceStruct));
@@ -723,20 +724,20 @@ namespace WindOINV3.Serialization.PartObjects
             switch (gotoScreenButtonCDC.ScreenCommand)
             {
                 case eScreenCommand.CancelWindow:
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CHANGE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND;
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = UInt16.MaxValue - 1;	//Cancel Window
                     break;
                 case eScreenCommand.ScreenNo:
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CHANGE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND;
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = (UInt16)gotoScreenButtonCDC.ScreenNo;
                     break;
                 case eScreenCommand.SuffixScreen:
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CHANGE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND;
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = UInt16.MaxValue; //Suffix Screen
                     break;
                 case eScreenCommand.PopUpScreenNo:
                     {
-                        m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.OPEN_SCREEN_COMMAND;
+                        m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND;
                         m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_X = gotoScreenButtonCDC.CoordX;
                         m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_Y = gotoScreenButtonCDC.CoordY;
                         m_OpenScreenActionDataRangeStruct.m_unScreenNo = gotoScreenButtonCDC.ScreenNo;
@@ -748,14 +749,14 @@ namespace WindOINV3.Serialization.PartObjects
                     }
 
                 case eScreenCommand.MessageIndicator: //Message Indicator
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.OPEN_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND;
                     m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_X = gotoScreenButtonCDC.CoordX;
                     m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_Y = gotoScreenButtonCDC.CoordY;
                     m_OpenScreenActionDataRangeStruct.m_unScreenNo = 7000;
                     break;
                 case eScreenCommand.CloseScreenNo:
                     {
-                        m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND;
+                        m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND;
                         m_CloseScreenActionDataRangeStruct.m_unScreenNo = gotoScreenButtonCDC.ScreenNo;
                         var isPopupRef = eCheckState.E_CHECKED == gotoScreenButtonCDC.CheckUseRefDevice;
                         m_CloseScreenActionDataRangeStruct.m_byMode = isPopupRef ? (byte)0x01 : (byte)0x00;
@@ -763,53 +764,53 @@ namespace WindOINV3.Serialization.PartObjects
                     }
 
                 case eScreenCommand.CloseMessageIndicator: // Close Message Indicator
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND;
                     m_CloseScreenActionDataRangeStruct.m_unScreenNo = 7000;
                     break;
                 case eScreenCommand.TouchSwitch: // Touch Switch
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.OPEN_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND;
                     m_OpenScreenActionDataRangeStruct.m_unScreenNo = 8000;
                     break;
                 case eScreenCommand.CloseTouchSwitch: // Close Touch Switch
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND;
                     m_CloseScreenActionDataRangeStruct.m_unScreenNo = 8000;
                     break;
                 case eScreenCommand.KeyboardIndicator: // Keyboard Indicator
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.OPEN_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND;
                     m_OpenScreenActionDataRangeStruct.m_unScreenNo = 7002;
                     m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_X = gotoScreenButtonCDC.CoordX;
                     m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_Y = gotoScreenButtonCDC.CoordY;
                     break;
                 case eScreenCommand.CloseKeyboardIndicator: // Close Keyboard Indicator
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND;
                     m_CloseScreenActionDataRangeStruct.m_unScreenNo = 7002;
                     break;
                 case eScreenCommand.DInputKeyboard: // DInput Keyboard
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.OPEN_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND;
                     m_OpenScreenActionDataRangeStruct.m_unScreenNo = 7001;  // Decimal Input Keyboard
                     m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_X = gotoScreenButtonCDC.CoordX;
                     m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_Y = gotoScreenButtonCDC.CoordY;
                     break;
                 case eScreenCommand.CloseDInputKeyboard: // Close D Input Keyboard
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND;
                     m_CloseScreenActionDataRangeStruct.m_unScreenNo = 7001;  // Decimal Input Keyboard
                     break;
                 case eScreenCommand.CancelWindowOfFrontWindow: //cancel window of front window
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CHANGE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND;
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = UInt16.MaxValue - 2;	//Cancel Window of front window
                     break;
                 case eScreenCommand.AnnunciatorWindow: // display AnnunciatorWindow
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.OPEN_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND;
                     m_OpenScreenActionDataRangeStruct.m_unScreenNo = 7003;  // AnnunciatorWindow
                     m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_X = gotoScreenButtonCDC.CoordX;
                     m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_Y = gotoScreenButtonCDC.CoordY;
                     break;
                 case eScreenCommand.CloseAnnunciatorWindow: // Close Annunciator Window
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND;
                     m_CloseScreenActionDataRangeStruct.m_unScreenNo = 7003;  // Annunciator Window
                     break;
                 case eScreenCommand.ReservedLanguageSetting:
-                    m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CHANGE_SCREEN_COMMAND;
+                    m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND;
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = 3001; //Reserved Language Setting Screen
                     break;
             }
@@ -838,13 +839,13 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch (m_HeaderRangeStruct.m_byPartID)
             {
-                case (byte)Globals.eGlobalObjectType.CHANGE_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND:
                     m_HeaderRangeStruct.m_nPartNo = (short)(++ScreenCountManager.ChangeScreenCommandSerialNo);
                     break;
-                case (byte)Globals.eGlobalObjectType.OPEN_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND:
                     m_HeaderRangeStruct.m_nPartNo = (short)(++ScreenCountManager.OpenScreenCommandSerialNo);
                     break;
-                case (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND:
+                case (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND:
                     m_HeaderRangeStruct.m_nPartNo = (short)(++ScreenCountManager.CloseScreenCommandSerialNo);
                     break;
             }

@@ -883,9 +883,9 @@ namespace WindOINV3.Serialization.PartObjects
 
             // Fixed bit pattern of the action mode byte for a key button. The same bits are
             // written for every key code.
-            m_ActionDataRange1Struct.m_byActionModeOrDataType.SetBitAtPosition(1, true);
-            m_ActionDataRange1Struct.m_byActionModeOrDataType.SetBitAtPosition(6, true);
-            m_ActionDataRange1Struct.m_byActionModeOrDataType.SetBitAtPosition(7, true);
+            BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
+            BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byActionModeOrDataType, 6, true);
+            BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byActionModeOrDataType, 7, true);
 
             m_ActionDataRange1Struct.m_byKeyType = 0x01;
 
@@ -908,10 +908,10 @@ namespace WindOINV3.Serialization.PartObjects
                 switch (tmpKeyBtnCDC.ActionModeForMultiFunction)
                 {
                     case eActionMode.Normal:
-                        z.m_byActionOrViewMode.SetBitAtPosition(2, false);
+                        BitOperations.SetBitAtPosition(ref z.m_byActionOrViewMode, 2, false);
                        break;
                     case eActionMode.E_MULTI:
-                        z.m_byActionOrViewMode.SetBitAtPosition(2, true);
+                        BitOperations.SetBitAtPosition(ref z.m_byActionOrViewMode, 2, true);
                         break;
                 } 
             }

@@ -6,6 +6,7 @@ using WindOINV3.CDC;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CommonMemberClasses;
 using WindOINV3.ProjectDB;
+using eFontType = WindOINV3.Serialization.Shapes.eFontType;
 
 namespace WindOINV3.Serialization.PartObjects
 {
@@ -79,8 +80,8 @@ namespace WindOINV3.Serialization.PartObjects
             lineChartCDC.AxisData.XAxisData.ValueDeviceMode_DisplayPoint = BitOperations.GetBitAtPosition(primaryDataRange1Struct.DataTypeFlag, 3) == true ? eMinMaxMode.E_DEVICE_MINMAX : eMinMaxMode.E_VALUE_MINMAX;
             lineChartCDC.AxisData.XAxisData.ValueDeviceMode_ScrollSize = BitOperations.GetBitAtPosition(primaryDataRange1Struct.DataTypeFlag, 4) == true ? eMinMaxMode.E_DEVICE_MINMAX : eMinMaxMode.E_VALUE_MINMAX;
             // Both the ON and OFF image IDs take the same ComplexID.
-            lineChartCDC.OFFImageID = primaryDataRange1Struct.ComplexID;
-            lineChartCDC.ONImageID = primaryDataRange1Struct.ComplexID;
+            lineChartCDC.OFFImageID = (ushort)primaryDataRange1Struct.ComplexID;
+            lineChartCDC.ONImageID = (ushort)primaryDataRange1Struct.ComplexID;
         }
 
         /// <summary>

@@ -220,7 +220,7 @@ namespace WindOINV3.Serialization.PartObjects
                     {
                         ((KeyCommandSO)partsDataSOContainer[iCountIndex])
                             .objTriggerConditionManagerSO
-                            .m_TriggerData.TriggerType = (uint)TriggerType.INDEPENDENT_POSITION;
+                            .m_TriggerData.TriggerType = (byte)eTriggerType.E_INHERITANCE_CONTACT;
                     }
                     // Skips the switch, which has no key-command case.
                     continue;
@@ -238,7 +238,7 @@ namespace WindOINV3.Serialization.PartObjects
                         {
                             ((BitWriteCommandSO)partsDataSOContainer[iCountIndex])
                             .objTriggerConditionManagerSO
-                            .m_TriggerData.TriggerType = (uint)TriggerType.INDEPENDENT_POSITION;
+                            .m_TriggerData.TriggerType = (byte)eTriggerType.E_INHERITANCE_CONTACT;
 
                             //Reset it to 0 bit
                             ((BitWriteCommandSO)partsDataSOContainer[iCountIndex])
@@ -256,7 +256,7 @@ namespace WindOINV3.Serialization.PartObjects
                         {
                             ((WordWriteCommandSO)partsDataSOContainer[iCountIndex])
                             .objTriggerConditionManagerSO
-                            .m_TriggerData.TriggerType = (uint)TriggerType.INDEPENDENT_POSITION;
+                            .m_TriggerData.TriggerType = (byte)eTriggerType.E_INHERITANCE_CONTACT;
                         }
                         break;
 
@@ -269,7 +269,7 @@ namespace WindOINV3.Serialization.PartObjects
                         {
                             ((GoToScreenCommandSO)partsDataSOContainer[iCountIndex])
                             .objTriggerConditionManagerSO
-                            .m_TriggerData.TriggerType = (uint)TriggerType.INDEPENDENT_POSITION;
+                            .m_TriggerData.TriggerType = (byte)eTriggerType.E_INHERITANCE_CONTACT;
                         }
                         break;
 
@@ -282,7 +282,7 @@ namespace WindOINV3.Serialization.PartObjects
                         {
                             ((ScriptCommandSO)partsDataSOContainer[iCountIndex])
                             .objTriggerConditionManagerSO
-                            .m_TriggerData.TriggerType = (uint)TriggerType.INDEPENDENT_POSITION;
+                            .m_TriggerData.TriggerType = (byte)eTriggerType.E_INHERITANCE_CONTACT;
                         }
                         break;
                  
@@ -295,7 +295,7 @@ namespace WindOINV3.Serialization.PartObjects
                         {
                             ((PrintCommandSO)partsDataSOContainer[iCountIndex])
                             .objTriggerConditionManagerSO
-                            .m_TriggerData.TriggerType = (uint)TriggerType.INDEPENDENT_POSITION;
+                            .m_TriggerData.TriggerType = (byte)eTriggerType.E_INHERITANCE_CONTACT;
                         }
                         break;
                 }

@@ -6,6 +6,7 @@ using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.CDC;
 using WindOINV3.ProjectDB;
+using eFontType = WindOINV3.Serialization.Shapes.eFontType;
 using WindOINV3.Data.DataObjects;
 using System.Globalization;
 using WindLDR.Globals;
@@ -636,7 +637,7 @@ namespace WindOINV3.Serialization.PartObjects
 			ReadAppearanceDataRangeStruct( ref rw );
 			// The Windows-font tail exists only for Windows font type. The five flags must be
 			// derived before it is read, because they decide its layout.
-			if ( primaryDataRange2Struct.fontType == (Byte)( eFontType.FontType_Windows ) )
+			if ( primaryDataRange2Struct.fontType == (Byte)( eFontType.WindowsFont ) )
 			{
 				displayAst = BitOperations.GetBitAtPosition( (ushort)advanceDataRangeStruct.actionOption, 4 );
 				displayPlus = BitOperations.GetBitAtPosition( (ushort)primaryDataRangeStruct.displayOption, 5 );
@@ -807,7 +808,7 @@ namespace WindOINV3.Serialization.PartObjects
             // For a non-Windows outline font, a 2-byte size replaces the two magnification bytes,
             // so the field width does not change. The test must match
             // WritePrimaryDataRange2Struct.
-            if ( Helper.IsOutLineFont( primaryDataRange2Struct.fontType ) && primaryDataRange2Struct.fontType != (byte)( eFontType.FontType_Windows ) )
+            if ( Helper.IsOutLineFont( primaryDataRange2Struct.fontType ) && primaryDataRange2Struct.fontType != (byte)( eFontType.WindowsFont ) )
             {
                 m_byOTFontSize = rw.ReadShort();
             }
@@ -1092,7 +1093,7 @@ namespace WindOINV3.Serialization.PartObjects
                 tempNonNumericalInputCDC.DataType, ref deviceIDArr,isPartLibrary);
 			tempNonNumericalInputCDC.InputDeviceIDArr = new List<string>(deviceIDArr);
 
-			if ( tempNonNumericalInputCDC.FontType == (byte)( eFontType.FontType_Windows ) )
+			if ( tempNonNumericalInputCDC.FontType == (byte)( eFontType.WindowsFont ) )
 			{
 				GetWindowsFontDataForONOFFText( tempNonNumericalInputCDC, faceName, string.Empty );
 				tempNonNumericalInputCDC.BmpSizeList = bmpSizeList;
@@ -2039,7 +2040,7 @@ namespace WindOINV3.Serialization.PartObjects
 
         private void SetPrimaryDataRange2StructMagnification( NumericalInputCDC objNumericalInputCDC, PartDataCDC objPartDataCDC )
         {
-            if ( primaryDataRange2Struct.fontType == (Byte)eFontType.FontType_Windows )
+            if ( primaryDataRange2Struct.fontType == (Byte)eFontType.WindowsFont )
             {                
                 // Windows fonts store 255 in both magnification bytes instead of a factor.
                 primaryDataRange2Struct.arrMagnify[0] = 255;
@@ -2494,7 +2495,7 @@ namespace WindOINV3.Serialization.PartObjects
                                     + displayTriggerInfo.m_nSizeOfTriggerCondition
                                     + Marshal.SizeOf( inputTriggerInfo )
                     + inputTriggerInfo.m_nSizeOfTriggerCondition + GetAppearanceDataRangeStructSize() ) );
-            if ( primaryDataRange2Struct.fontType == (byte)eFontType.FontType_Windows )
+            if ( primaryDataRange2Struct.fontType == (byte)eFontType.WindowsFont )
             {         
                 // The face-name byte count depends on the font-name encoding. Measuring the
                 // string's character count instead would give the wrong size for multibyte names.

@@ -1021,7 +1021,14 @@ namespace WindOINV3.Serialization.Shapes
         AntiAliasingFont = 50,
         ColorFont = 100,
         ColorFontAlphaChannel = 10010,
-        WindowsFont = 16
+        WindowsFont = 16,
+        // Chart date/scale font types: standard 1, stroke 0x22, 7-segment 0x42; outline 50 and
+        // outline 7-segment 73 (the codes LineChartSO reads as Western, Stroke and 7-Segment).
+        STANDARD = 1,
+        SD29 = 0x22,
+        SEVEN_SEGMENT = 0x42,
+        OUTLINE_DOT_MATRIX = 50,
+        OUTLINE_DOT_MATRIX_BOLD = 73
     }
     public enum eChecking
     {

@@ -98,8 +98,8 @@ namespace WindOINV4.VersionUpBase.Core
 
                 SerializationManagerBase.Default.WriteDeviceData(bw, dataCopySettingSt.StatusDeviceStruct);
 
-                bw.WriteShort(dataCopySettingSt.TriggerInfoStruct.SizeOfTriggerCondition);
-                bw.WriteShort(dataCopySettingSt.TriggerInfoStruct.Dummy);
+                bw.WriteShort(dataCopySettingSt.TriggerInfoStruct.m_nSizeOfTriggerCondition);
+                bw.WriteShort(dataCopySettingSt.TriggerInfoStruct.m_nDummy);
                 // The size field is written as stored. It is not recomputed from the trigger data
                 // that follows.
                 dataCopySettingSt.objTriggerConditionManagerSO.WriteTriggerData(ref bw);
@@ -212,8 +212,9 @@ namespace WindOINV4.VersionUpBase.Core
 
                 dataCopySettingSt.StatusDeviceStruct = SerializationManagerBase.Default.ReadDeviceData(br, true);
 
-                dataCopySettingSt.TriggerInfoStruct.SizeOfTriggerCondition = br.ReadShort();
-                dataCopySettingSt.TriggerInfoStruct.Dummy = br.ReadShort();
+                dataCopySettingSt.TriggerInfoStruct.m_nSizeOfTriggerCondition = br.ReadShort();
+                dataCopySettingSt.TriggerInfoStruct.m_MembraneSwitch = br.ReadByte();
+                dataCopySettingSt.TriggerInfoStruct.m_nDummy = br.ReadByte();
 
                 // An empty name is passed to the trigger reader.
                 dataCopySettingSt.objTriggerConditionManagerSO.ReadTriggerData(ref br, "");
