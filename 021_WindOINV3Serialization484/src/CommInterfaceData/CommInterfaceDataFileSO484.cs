@@ -103,23 +103,23 @@ namespace WindOINV3.Serialization484.CommInterfaceData
                 ReadIndexTableData(ref binaryReader, index);
             }
 
-            // Entries 7 to 9 are rebuilt in place so they point at the Ethernet protocol 9 to 11
+            // Entries 7 to 9 are rebuilt in place so they point at the Ethernet protocol 1 to 3
             // interfaces while keeping their read protocol values.
-            SetIndexTableData(7, indexTableDataList[7].Protocol1, eCommunicationInterfaceTypeBase.EthecnetProtocol9);
-            SetIndexTableData(8, indexTableDataList[8].Protocol1, eCommunicationInterfaceTypeBase.EthecnetProtocol10);
-            SetIndexTableData(9, indexTableDataList[9].Protocol1, eCommunicationInterfaceTypeBase.EthecnetProtocol11);
+            SetIndexTableData(7, indexTableDataList[7].Protocol1, eCommunicationInterfaceTypeBase.E_COMM_INTERFACE_ETHERNET_PROTOCOL1);
+            SetIndexTableData(8, indexTableDataList[8].Protocol1, eCommunicationInterfaceTypeBase.E_COMM_INTERFACE_ETHERNET_PROTOCOL2);
+            SetIndexTableData(9, indexTableDataList[9].Protocol1, eCommunicationInterfaceTypeBase.E_COMM_INTERFACE_ETHERNET_PROTOCOL3);
             // Entry 10 takes the protocol read for entry 3, so this must run before entry 3 is
             // cleared below.
-            SetIndexTableData(10, indexTableDataList[3].Protocol1, eCommunicationInterfaceTypeBase.EthecnetProtocol12);
+            SetIndexTableData(10, indexTableDataList[3].Protocol1, eCommunicationInterfaceTypeBase.E_COMM_INTERFACE_ETHERNET_PROTOCOL4);
             // Slots 11 to 13 have no stored counterpart and start with no protocol.
-            SetIndexTableData(11, GetProtocol1Value(eSelectableProtocolBase.Nothing), eCommunicationInterfaceTypeBase.EthecnetProtocol13);
-            SetIndexTableData(12, GetProtocol1Value(eSelectableProtocolBase.Nothing), eCommunicationInterfaceTypeBase.EthecnetProtocol14);
-            SetIndexTableData(13, GetProtocol1Value(eSelectableProtocolBase.Nothing), eCommunicationInterfaceTypeBase.EthecnetProtocol15);
+            SetIndexTableData(11, GetProtocol1Value(eSelectableProtocolBase.E_PROTOCOL_NA), eCommunicationInterfaceTypeBase.E_COMM_INTERFACE_ETHERNET_PROTOCOL5);
+            SetIndexTableData(12, GetProtocol1Value(eSelectableProtocolBase.E_PROTOCOL_NA), eCommunicationInterfaceTypeBase.E_COMM_INTERFACE_ETHERNET_PROTOCOL6);
+            SetIndexTableData(13, GetProtocol1Value(eSelectableProtocolBase.E_PROTOCOL_NA), eCommunicationInterfaceTypeBase.E_COMM_INTERFACE_ETHERNET_PROTOCOL7);
 
             // Entry 3 keeps its other fields, but its protocol and setting data pointer are
             // cleared because the protocol now lives in entry 10.
             interfaceIndexTableDataStruct = new INTERFACE_INDEX_TABLE_DATA_STRUCT(indexTableDataList[3]);
-            interfaceIndexTableDataStruct.Protocol1 = GetProtocol1Value(eSelectableProtocolBase.Nothing);
+            interfaceIndexTableDataStruct.Protocol1 = GetProtocol1Value(eSelectableProtocolBase.E_PROTOCOL_NA);
             interfaceIndexTableDataStruct.ProtocolSettingDataPtr = 0;
             indexTableDataList[3] = interfaceIndexTableDataStruct;
         }

@@ -78,25 +78,25 @@ namespace WindOINV4.SerializationNV3Ver578.Core
         {
             //インターフェース索引テーブル(RS232C2 → LAN1へ変更)
             VersionUpBase.Structures.INTERFACE_INDEX_TABLE_DATA_STRUCT indexTable =
-                indexTableDataList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet1];
+                indexTableDataList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet1];
             VersionUpBase.Structures.INTERFACE_INDEX_TABLE_DATA_STRUCT indexTable1 =
-                indexTableDataList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet2];
+                indexTableDataList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet2];
             VersionUpBase.Structures.INTERFACE_INDEX_TABLE_DATA_STRUCT indexTable2 =
-                indexTableDataList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet3];
+                indexTableDataList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet3];
             VersionUpBase.Structures.INTERFACE_INDEX_TABLE_DATA_STRUCT indexTable3 =
-                indexTableDataList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet4];
+                indexTableDataList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet4];
 
             EthernetProtocolInterfaceSOBase interface1 =
-                (EthernetProtocolInterfaceSOBase)interfaceBaseSOList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet1];
+                (EthernetProtocolInterfaceSOBase)interfaceBaseSOList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet1];
             EthernetProtocolInterfaceSOBase interface2 =
-                (EthernetProtocolInterfaceSOBase)interfaceBaseSOList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet2];
+                (EthernetProtocolInterfaceSOBase)interfaceBaseSOList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet2];
             EthernetProtocolInterfaceSOBase interface3 =
-                (EthernetProtocolInterfaceSOBase)interfaceBaseSOList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet3];
+                (EthernetProtocolInterfaceSOBase)interfaceBaseSOList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet3];
             EthernetProtocolInterfaceSOBase interface4 =
-                (EthernetProtocolInterfaceSOBase)interfaceBaseSOList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet4];
+                (EthernetProtocolInterfaceSOBase)interfaceBaseSOList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet4];
 
             //RS232C2からLAN1へ変更したかどうか確認
-            if (indexTableDataList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet4].Protocol1 != 0)
+            if (indexTableDataList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet4].Protocol1 != 0)
             {
                 //ラン1をラン4へ移動　NV3ではラン1がラン4へ移動されるため。
                 indexTable.Protocol1 = indexTable3.Protocol1;
@@ -104,50 +104,50 @@ namespace WindOINV4.SerializationNV3Ver578.Core
                 interface1 = interface4;
 
                 //ラン2をラン1へ移動　NV3ではラン2がラン1へ移動されるため。
-                indexTable1.Protocol1 = indexTableDataList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet1].Protocol1;
-                indexTable1.Protocol2 = indexTableDataList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet1].Protocol2;
+                indexTable1.Protocol1 = indexTableDataList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet1].Protocol1;
+                indexTable1.Protocol2 = indexTableDataList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet1].Protocol2;
                 // interface1 now refers to the old LAN4 object, so the old LAN1 object is fetched
                 // from the list again rather than taken from interface1.
                 interface2 = (EthernetProtocolInterfaceSOBase)
-                    interfaceBaseSOList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet1];
+                    interfaceBaseSOList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet1];
 
                 //ラン3をラン2へ移動　NV3ではラン3がラン2へ移動されるため。
-                indexTable2.Protocol1 = indexTableDataList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet2].Protocol1;
-                indexTable2.Protocol2 = indexTableDataList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet2].Protocol2;
+                indexTable2.Protocol1 = indexTableDataList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet2].Protocol1;
+                indexTable2.Protocol2 = indexTableDataList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet2].Protocol2;
                 interface3 = (EthernetProtocolInterfaceSOBase)
-                    interfaceBaseSOList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet2];
+                    interfaceBaseSOList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet2];
 
                 //ラン4をラン3へ移動　NV3ではラン4がラン3へ移動されるため。
-                indexTable3.Protocol1 = indexTableDataList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet3].Protocol1;
-                indexTable3.Protocol2 = indexTableDataList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet3].Protocol2;
+                indexTable3.Protocol1 = indexTableDataList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet3].Protocol1;
+                indexTable3.Protocol2 = indexTableDataList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet3].Protocol2;
                 interface4 = (EthernetProtocolInterfaceSOBase)
-                    interfaceBaseSOList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet3];
+                    interfaceBaseSOList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet3];
 
                 //データ割り当てる
-                indexTableDataList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet1] = indexTable;
-                indexTableDataList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet2] = indexTable1;
-                indexTableDataList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet3] = indexTable2;
-                indexTableDataList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet4] = indexTable3;
+                indexTableDataList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet1] = indexTable;
+                indexTableDataList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet2] = indexTable1;
+                indexTableDataList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet3] = indexTable2;
+                indexTableDataList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet4] = indexTable3;
 
                 // The interface objects are rotated in the same way as the index table, so each
                 // slot's protocol numbers stay paired with their interface settings.
-                interfaceBaseSOList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet1] = interface1;
-                interfaceBaseSOList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet2] = interface2;
-                interfaceBaseSOList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet3] = interface3;
-                interfaceBaseSOList[(int)VersionUpBase.Enum.eInterfaceIndex.Ethernet4] = interface4;
+                interfaceBaseSOList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet1] = interface1;
+                interfaceBaseSOList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet2] = interface2;
+                interfaceBaseSOList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet3] = interface3;
+                interfaceBaseSOList[(int)VersionUpBase.Enums.eInterfaceIndex.Ethernet4] = interface4;
             }
 
             //インターフェース拡張情報　RS232C2　MICROSmart(FC6A)(RS232C/485)用
             VersionUpBase.Structures.INTERFACE_INDEX_TABLE_DATA_STRUCT tableInfo =
-                indexTableDataList[(int)VersionUpBase.Enum.eInterfaceIndex.RS232C2];
+                indexTableDataList[(int)VersionUpBase.Enums.eInterfaceIndex.RS232C2];
             //プロトコル変更
             tableInfo.Protocol1 = 2048;
             tableInfo.Protocol2 = 1;
-            indexTableDataList[(int)VersionUpBase.Enum.eInterfaceIndex.RS232C2] = tableInfo;
+            indexTableDataList[(int)VersionUpBase.Enums.eInterfaceIndex.RS232C2] = tableInfo;
 
             //RS232C2通信設定情報
             Serial3InterfaceSOBase serialInterface =
-                (Serial3InterfaceSOBase)interfaceBaseSOList[(int)VersionUpBase.Enum.eInterfaceIndex.RS232C2];
+                (Serial3InterfaceSOBase)interfaceBaseSOList[(int)VersionUpBase.Enums.eInterfaceIndex.RS232C2];
             // The serial settings are edited on a local copy and assigned back to
             // InterfaceDataStruct further down. Dropping that assignment would lose the changes.
             INTERFACE_DATA_STRUCT_SERIAL serialData = serialInterface.InterfaceDataStruct;
@@ -177,7 +177,7 @@ namespace WindOINV4.SerializationNV3Ver578.Core
             // This assigns the edited copy back through the property and then stores the interface
             // object back in its slot.
             serialInterface.InterfaceDataStruct = serialData;
-            interfaceBaseSOList[(int)VersionUpBase.Enum.eInterfaceIndex.RS232C2] = serialInterface;
+            interfaceBaseSOList[(int)VersionUpBase.Enums.eInterfaceIndex.RS232C2] = serialInterface;
 
             //自機局番情報取得のため、フィールドにプロトコル変換元の親機変換情報を入れておく
             SerializationManagerNV3ToNV4Specified.Default.ProtocolConvertedFromControlDevice = "MICROSmart(FC6A)(RS232C/485)";
@@ -186,7 +186,7 @@ namespace WindOINV4.SerializationNV3Ver578.Core
             // handler. FillProtocolBaseSOList adds that handler first, so changing the order of
             // the Add calls there would break this line with an InvalidCastException.
             SerializationManagerNV3ToNV4Specified.Default.SmallestNADeviceID =
-                ((WindOINV4.SerializationNV3Ver578.CommInterfaceData.HostCom1ProtocolDataSONV3ToNV4Specified)protocolDataBaseSOList[(int)VersionUpBase.Enum.eProtocolIndex.HostCom1]).
+                ((WindOINV4.SerializationNV3Ver578.CommInterfaceData.HostCom1ProtocolDataSONV3ToNV4Specified)protocolDataBaseSOList[(int)VersionUpBase.Enums.eProtocolIndex.HostCom1]).
                 ConvertHostCommCommonDataStruct();
         }
 
@@ -204,31 +204,31 @@ namespace WindOINV4.SerializationNV3Ver578.Core
             switch (baudRateType)
             {
                 case WindOINV3.CDC.eBaudRate.E_1200:
-                    retByte = (byte)VersionUpBase.Enum.BAUD_RATE.BAUD_RATE_1200;
+                    retByte = (byte)VersionUpBase.Enums.BAUD_RATE.BAUD_RATE_1200;
                     break;
                 case WindOINV3.CDC.eBaudRate.E_2400:
-                    retByte = (byte)VersionUpBase.Enum.BAUD_RATE.BAUD_RATE_2400;
+                    retByte = (byte)VersionUpBase.Enums.BAUD_RATE.BAUD_RATE_2400;
                     break;
                 case WindOINV3.CDC.eBaudRate.E_4800:
-                    retByte = (byte)VersionUpBase.Enum.BAUD_RATE.BAUD_RATE_4800;
+                    retByte = (byte)VersionUpBase.Enums.BAUD_RATE.BAUD_RATE_4800;
                     break;
                 case WindOINV3.CDC.eBaudRate.E_9600:
-                    retByte = (byte)VersionUpBase.Enum.BAUD_RATE.BAUD_RATE_9600;
+                    retByte = (byte)VersionUpBase.Enums.BAUD_RATE.BAUD_RATE_9600;
                     break;
                 case WindOINV3.CDC.eBaudRate.E_19200:
-                    retByte = (byte)VersionUpBase.Enum.BAUD_RATE.BAUD_RATE_19200;
+                    retByte = (byte)VersionUpBase.Enums.BAUD_RATE.BAUD_RATE_19200;
                     break;
                 case WindOINV3.CDC.eBaudRate.E_38400:
-                    retByte = (byte)VersionUpBase.Enum.BAUD_RATE.BAUD_RATE_38400;
+                    retByte = (byte)VersionUpBase.Enums.BAUD_RATE.BAUD_RATE_38400;
                     break;
                 case WindOINV3.CDC.eBaudRate.E_57600:
-                    retByte = (byte)VersionUpBase.Enum.BAUD_RATE.BAUD_RATE_57600;
+                    retByte = (byte)VersionUpBase.Enums.BAUD_RATE.BAUD_RATE_57600;
                     break;
                 case WindOINV3.CDC.eBaudRate.E_115200:
-                    retByte = (byte)VersionUpBase.Enum.BAUD_RATE.BAUD_RATE_115200;
+                    retByte = (byte)VersionUpBase.Enums.BAUD_RATE.BAUD_RATE_115200;
                     break;
                 case WindOINV3.CDC.eBaudRate.E_187500:
-                    retByte = (byte)VersionUpBase.Enum.BAUD_RATE.BAUD_RATE_187500;
+                    retByte = (byte)VersionUpBase.Enums.BAUD_RATE.BAUD_RATE_187500;
                     break;
             }
             return retByte;
@@ -241,14 +241,14 @@ namespace WindOINV4.SerializationNV3Ver578.Core
         private byte GetBitRate(WindOINV3.CDC.eBitRate bitRateType)
         {
             // Any bit length other than 7 or 8 becomes 7.
-            byte retByte = (byte)VersionUpBase.Enum.BIT_RATE.BIT_RATE_7;
+            byte retByte = (byte)VersionUpBase.Enums.BIT_RATE.BIT_RATE_7;
             switch (bitRateType)
             {
                 case WindOINV3.CDC.eBitRate.E_7_BIT:
-                    retByte = (byte)VersionUpBase.Enum.BIT_RATE.BIT_RATE_7;
+                    retByte = (byte)VersionUpBase.Enums.BIT_RATE.BIT_RATE_7;
                     break;
                 case WindOINV3.CDC.eBitRate.E_8_BIT:
-                    retByte = (byte)VersionUpBase.Enum.BIT_RATE.BIT_RATE_8;
+                    retByte = (byte)VersionUpBase.Enums.BIT_RATE.BIT_RATE_8;
                     break;
             }
             return retByte;
@@ -261,14 +261,14 @@ namespace WindOINV4.SerializationNV3Ver578.Core
         private byte GetStopBit(WindOINV3.CDC.eStopBit stopBitType)
         {
             // Any stop bit setting other than 1 or 2 becomes 1.
-            byte retByte = (byte)VersionUpBase.Enum.STOP_BIT.STOP_BIT_1;
+            byte retByte = (byte)VersionUpBase.Enums.STOP_BIT.STOP_BIT_1;
             switch (stopBitType)
             {
                 case WindOINV3.CDC.eStopBit.E_1_BIT:
-                    retByte = (byte)VersionUpBase.Enum.STOP_BIT.STOP_BIT_1;
+                    retByte = (byte)VersionUpBase.Enums.STOP_BIT.STOP_BIT_1;
                     break;
                 case WindOINV3.CDC.eStopBit.E_2_BIT:
-                    retByte = (byte)VersionUpBase.Enum.STOP_BIT.STOP_BIT_2;
+                    retByte = (byte)VersionUpBase.Enums.STOP_BIT.STOP_BIT_2;
                     break;
             }
             return retByte;
@@ -281,17 +281,17 @@ namespace WindOINV4.SerializationNV3Ver578.Core
         private byte GetParityBit(WindOINV3.CDC.eParityBit parityBitType)
         {
             // A parity value that is not listed becomes none.
-            byte retByte = (byte)VersionUpBase.Enum.PARITY_BIT.PARITY_BIT_NON;
+            byte retByte = (byte)VersionUpBase.Enums.PARITY_BIT.PARITY_BIT_NON;
             switch (parityBitType)
             {
                 case WindOINV3.CDC.eParityBit.E_NONE_PARITY:
-                    retByte = (byte)VersionUpBase.Enum.PARITY_BIT.PARITY_BIT_NON;
+                    retByte = (byte)VersionUpBase.Enums.PARITY_BIT.PARITY_BIT_NON;
                     break;
                 case WindOINV3.CDC.eParityBit.E_EVEN_PARITY:
-                    retByte = (byte)VersionUpBase.Enum.PARITY_BIT.PARITY_BIT_EVEN;
+                    retByte = (byte)VersionUpBase.Enums.PARITY_BIT.PARITY_BIT_EVEN;
                     break;
                 case WindOINV3.CDC.eParityBit.E_ODD_PARITY:
-                    retByte = (byte)VersionUpBase.Enum.PARITY_BIT.PARITY_BIT_ODD;
+                    retByte = (byte)VersionUpBase.Enums.PARITY_BIT.PARITY_BIT_ODD;
                     break;
             }
             return retByte;
@@ -304,14 +304,14 @@ namespace WindOINV4.SerializationNV3Ver578.Core
         private byte GetFlowControl(WindOINV3.CDC.eFlowControl flowControlType)
         {
             // Only None and Xon_Xoff are mapped. Every other flow control setting becomes none.
-            byte retByte = (byte)VersionUpBase.Enum.FLOW_CONTROL.FLOW_CONTROL_NON;
+            byte retByte = (byte)VersionUpBase.Enums.FLOW_CONTROL.FLOW_CONTROL_NON;
             switch (flowControlType)
             {
                 case WindOINV3.CDC.eFlowControl.E_FLOW_CONTROL_NONE:
-                    retByte = (byte)VersionUpBase.Enum.FLOW_CONTROL.FLOW_CONTROL_NON;
+                    retByte = (byte)VersionUpBase.Enums.FLOW_CONTROL.FLOW_CONTROL_NON;
                     break;
                 case WindOINV3.CDC.eFlowControl.E_XON_XOFF:
-                    retByte = (byte)VersionUpBase.Enum.FLOW_CONTROL.FLOW_CONTROL_XON_XOFF;
+                    retByte = (byte)VersionUpBase.Enums.FLOW_CONTROL.FLOW_CONTROL_XON_XOFF;
                     break;
             }
             return retByte;
@@ -325,17 +325,17 @@ namespace WindOINV4.SerializationNV3Ver578.Core
         {
             // A port value that is not listed becomes the top port. Optional maps to
             // PORT_5C_256OP.
-            byte retByte = (byte)VersionUpBase.Enum.PORT_5C.PORT_5C_TOP;
+            byte retByte = (byte)VersionUpBase.Enums.PORT_5C.PORT_5C_TOP;
             switch (portType)
             {
                 case WindOINV3.CDC.ePort.Top:
-                    retByte = (byte)VersionUpBase.Enum.PORT_5C.PORT_5C_TOP;
+                    retByte = (byte)VersionUpBase.Enums.PORT_5C.PORT_5C_TOP;
                     break;
                 case WindOINV3.CDC.ePort.Rear:
-                    retByte = (byte)VersionUpBase.Enum.PORT_5C.PORT_5C_REAR;
+                    retByte = (byte)VersionUpBase.Enums.PORT_5C.PORT_5C_REAR;
                     break;
                 case WindOINV3.CDC.ePort.Optional:
-                    retByte = (byte)VersionUpBase.Enum.PORT_5C.PORT_5C_256OP;
+                    retByte = (byte)VersionUpBase.Enums.PORT_5C.PORT_5C_256OP;
                     break;
             }
             return retByte;
