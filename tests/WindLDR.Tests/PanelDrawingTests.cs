@@ -7,6 +7,7 @@ using WindOINV3.Common.MultiOIType;
 using WindOINV3.ConfigurationManager;
 using WindOINV3.ProjectDB;
 using Xunit;
+using TriggerConditions = WindOINV3.TriggerConditionManager.TriggerConditionManager;
 using BitmapConverter = WindOINV3.PictureManager.BitmapConverter;
 using CompressionHelper = WindOINV3.PictureManager.ImageCompression.CompressionHelper;
 using PanelPictures = WindOINV3.PictureManager.PictureManager;
@@ -166,6 +167,35 @@ namespace WindLDR.Tests
             {
                 Directory.Delete(folder, true);
             }
+        }
+
+        [Fact]
+        public void TriggerCondition_RegisterDeleteAndReuseOfTheFreedId()
+        {
+            var manager = new TriggerConditions();
+            var first = new TriggerConditionCDC();
+            var second = new TriggerConditionCDC();
+            var third = new TriggerConditionCDC();
+            manager.RegisterTriggerCondtn(first, new TriggerConditionSettingCDC());
+            manager.RegisterTriggerCondtn(second, new TriggerConditionSettingCDC());
+            manager.RegisterTriggerCondtn(third, new TriggerConditionSettingCDC());
+            Assert.Equal(new ulong[] { 1, 2, 3 }, new[] { first.DeviceORTriggerCondtnID, second.DeviceORTriggerCondtnID, third.DeviceORTriggerCondtnID });
+
+            manager.RegisterTriggerCondtn(second, new TriggerConditionSettingCDC(), true);
+            Assert.Equal(0UL, second.DeviceORTriggerCondtnID);
+            Assert.False(manager.RegTrigCondtnMap.ContainsKey(2));
+
+            var added = new TriggerConditionCDC();
+            var addedSettings = new TriggerConditionSettingCDC();
+            manager.RegisterTriggerCondtn(added, addedSettings);
+            Assert.Equal(2UL, added.DeviceORTriggerCondtnID);
+            Assert.Same(addedSettings, manager.GetTriggerConditionSettingCDC(2));
+
+            var updated = new TriggerConditionSettingCDC();
+            manager.RegisterTriggerCondtn(first, updated);
+            Assert.Equal(1UL, first.DeviceORTriggerCondtnID);
+            Assert.Same(updated, manager.GetTriggerConditionSettingCDC(1));
+            Assert.NotNull(manager.GetTriggerConditionSettingCDC(9));
         }
     }
 }

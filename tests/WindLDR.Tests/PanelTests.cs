@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using WindOINV3.CDC;
+using WindOINV3.Common;
+using WindOINV3.Common.Collections;
+using WindOINV3.Data;
 using Xunit;
 using PanelPictures = WindOINV3.PictureManager.PictureManager;
 
@@ -107,6 +111,63 @@ namespace WindLDR.Tests
                 pictures.BookInfoMap.Remove("PanelReadLib");
                 pictures.ReuseScreenAndCopyPastePictureDataPool.Clear();
                 pictures.PictureBrowserCDC = oldBrowser;
+            }
+        }
+
+        private class RecordingCommand : ICommand
+        {
+            private readonly List<string> log;
+            private readonly string name;
+            public RecordingCommand(List<string> log, string name) { this.log = log; this.name = name; }
+            public void Undo() { log.Add("undo " + name); }
+            public void Redo() { log.Add("redo " + name); }
+            public void Execute() { }
+            public void SetState(IComponent component) { }
+            public void SetState(DataComponents<IComponent> components) { }
+            public void SetState(IComponent component, bool UpDown) { }
+            public void SetState(List<IComponent> lstcomponents, bool UpDown) { }
+            public void SetState(IComponent component1, IComponent component2) { }
+            public object GetState() { return null; }
+            public void SetComponent(IComponent component) { }
+            public void SetComponent(DataComponents<IComponent> components) { }
+        }
+
+        [Fact]
+        public void ScreenUndoRedo_KeptPerScreen_NewEditDropsRedo_OldestDroppedPastTwenty()
+        {
+            UndoRedoManager manager = UndoRedoManager.Default;
+            List<string> log = new List<string>();
+            try
+            {
+                manager.AddCommand(new RecordingCommand(log, "a1"), "PanelTest A");
+                manager.AddCommand(new RecordingCommand(log, "a2"), "PanelTest A");
+                manager.AddCommand(new RecordingCommand(log, "b1"), "PanelTest B");
+
+                manager.Undo("PanelTest A");
+                manager.Redo("PanelTest A");
+                manager.Undo("PanelTest A");
+                Assert.Equal(new[] { "undo a2", "redo a2", "undo a2" }, log);
+                Assert.Single(manager.GetUndoStackForScreen("PanelTest A"));
+                Assert.Single(manager.GetUndoStackForScreen("PanelTest B"));
+
+                manager.AddCommand(new RecordingCommand(log, "a3"), "PanelTest A");
+                Assert.Empty(manager.GetRedoStackForScreen("PanelTest A"));
+
+                for (int i = 0; i < 25; i++)
+                {
+                    manager.AddCommand(new RecordingCommand(log, "c" + i), "PanelTest C");
+                }
+                Stack<ICommand> undo = manager.GetUndoStackForScreen("PanelTest C");
+                Assert.Equal(20, undo.Count);
+                log.Clear();
+                undo.ToArray()[19].Undo();
+                Assert.Equal("undo c5", Assert.Single(log));
+            }
+            finally
+            {
+                manager.CheckAndDeletetEntryForScreen("PanelTest A");
+                manager.CheckAndDeletetEntryForScreen("PanelTest B");
+                manager.CheckAndDeletetEntryForScreen("PanelTest C");
             }
         }
     }
