@@ -2046,9 +2046,9 @@ namespace WINDLDR
             int CmdID = 0;
             if ((((LDRDocument)MainController.mainForm.GetActiveDocument()).Tag != null) && (!string.IsNullOrEmpty(((LDRDocument)MainController.mainForm.GetActiveDocument()).Tag.ToString())))
             {
-                // The active document's Tag holds the pending tool as text, and its CURSOR_ID part
+                // The active document's Tag holds the pending tool as text, and its DATA part
                 // is the command number. With no Tag, CmdID stays 0.
-                CmdID = Convert.ToInt32(GlobalFunctions.GetTextPart((((LDRDocument)MainController.mainForm.GetActiveDocument()).Tag.ToString()), TextPart.CURSOR_ID));
+                CmdID = Convert.ToInt32(GlobalFunctions.GetTextPart((((LDRDocument)MainController.mainForm.GetActiveDocument()).Tag.ToString()), TextPart.DATA_TEXT));
             }
 
             ProcessInstruction(CmdID, mouseButton);
@@ -2350,7 +2350,7 @@ namespace WINDLDR
             }
             if ((((LDRDocument)MainController.mainForm.GetActiveDocument()).Tag != null) && (!string.IsNullOrEmpty(((LDRDocument)MainController.mainForm.GetActiveDocument()).Tag.ToString())))
             {
-                CmdID = Convert.ToInt32(GlobalFunctions.GetTextPart((((LDRDocument)MainController.mainForm.GetActiveDocument()).Tag.ToString()), TextPart.CURSOR_ID));
+                CmdID = Convert.ToInt32(GlobalFunctions.GetTextPart((((LDRDocument)MainController.mainForm.GetActiveDocument()).Tag.ToString()), TextPart.DATA_TEXT));
             }
             Point ladderPoint = TransformPointsWithZoom(new Point(e.X, e.Y));
             ladderPoint = CoordinatesConverstion.ScreenPointToLadderPoint(ladderPoint, GetClientAreaRect());
@@ -2438,7 +2438,7 @@ namespace WINDLDR
             int CmdID = 0;
             if ((((LDRDocument)MainController.mainForm.GetActiveDocument()).Tag != null) && (!string.IsNullOrEmpty(((LDRDocument)MainController.mainForm.GetActiveDocument()).Tag.ToString())))
             {
-                CmdID = Convert.ToInt32(GlobalFunctions.GetTextPart((((LDRDocument)MainController.mainForm.GetActiveDocument()).Tag.ToString()), TextPart.CURSOR_ID));
+                CmdID = Convert.ToInt32(GlobalFunctions.GetTextPart((((LDRDocument)MainController.mainForm.GetActiveDocument()).Tag.ToString()), TextPart.DATA_TEXT));
             }
             Point ladderPoint = TransformPointsWithZoom(new Point(e.X, e.Y));
             ladderPoint = CoordinatesConverstion.ScreenPointToLadderPoint(ladderPoint, GetClientAreaRect());

@@ -85,6 +85,15 @@ namespace WINDLDR
         }
 
         /// <summary>
+        /// The zoom in percent; setting it moves the status bar zoom slider, which applies it.
+        /// </summary>
+        internal int ZoomPercent
+        {
+            get { return btnStbrZoomSlider.Value; }
+            set { btnStbrZoomSlider.Value = value; }
+        }
+
+        /// <summary>
         /// Enables the split and join rung buttons as the current rung position allows.
         /// </summary>
         internal void SetSplitJoinRungState(bool isEnabledSplit, bool isEnabledJoin)

@@ -38,6 +38,13 @@ namespace WindLDR.Tests
             Assert.Equal(2, info.GetSlotNo(0, 5));
             Assert.Equal(5, info.ConvertSlotNoToModuleIndex(0, 2));
             Assert.Equal(-1, info.ConvertSlotNoToModuleIndex(0, 3));
+
+            // A module of the next line is numbered after every slot module of the lines before.
+            info.FC6AExpansionModuleList.Add(new System.Collections.Generic.List<WindLDR.CommonInterfaces.IFC6AExpansionModule>
+                { new FC6AConnectionModule(FC6AExpansionModulesInfo.FC6A_EXM1S), new FC6ADigitalModule(FC6AExpansionModulesInfo.FC6A_N16B1) });
+            Assert.Equal(2, info.GetModuleCount(0));
+            Assert.Equal(3, info.GetExpansionModuleTotalNo(1, 1));
+            Assert.Equal(1, info.GetCartridgeModuleCount());
         }
 
         [Fact]

@@ -271,6 +271,45 @@ namespace WindLDR.DataClasses.ExpansionModules
             return -1;
         }
 
+        /// <summary>
+        /// The number of a module counted over all lines from 1: the slot modules of the lines
+        /// before it and its slot number on its own line (see GetSlotNo). The function area
+        /// settings keep the modules' data in this order.
+        /// </summary>
+        public int GetExpansionModuleTotalNo(int lineIndex, int moduleIndex)
+        {
+            return GetExpansionModuleTotalNoEx(lineIndex, GetSlotNo(lineIndex, moduleIndex));
+        }
+
+        /// <summary>
+        /// As GetExpansionModuleTotalNo, for the module with the given slot number on the line.
+        /// </summary>
+        public int GetExpansionModuleTotalNoEx(int lineIndex, int slotNo)
+        {
+            int totalNo = slotNo;
+            for (int line = 0; line < lineIndex; line++)
+            {
+                totalNo += GetModuleCount(line);
+            }
+            return totalNo;
+        }
+
+        /// <summary>
+        /// The number of modules on the line that take a slot.
+        /// </summary>
+        public int GetModuleCount(int lineIndex)
+        {
+            return fc6AExpansionModuleList[lineIndex].Count(IsSlotModule);
+        }
+
+        /// <summary>
+        /// The number of cartridge base modules on the CPU line (they stand before the CPU).
+        /// </summary>
+        public int GetCartridgeModuleCount()
+        {
+            return fc6AExpansionModuleList[0].Count(module => module != null && IsCartridgeBaseModule(module.FC6AExpansionModuleType));
+        }
+
         private static bool IsSlotModule(IFC6AExpansionModule module)
         {
             return module != null && IsExpansionModule(module.FC6AExpansionModuleType);
@@ -398,6 +437,14 @@ namespace WindLDR.DataClasses.ExpansionModules
         public static bool IsDigitalIOCartridge(string moduleType)
         {
             return DigitalIOCartridges.Contains(moduleType);
+        }
+
+        /// <summary>
+        /// Communication cartridges.
+        /// </summary>
+        public static bool IsCommunicationCartridge(string moduleType)
+        {
+            return CommunicationCartridges.Contains(moduleType);
         }
 
         /// <summary>
