@@ -523,27 +523,36 @@ namespace WindLDR.DialogManager
         }
 
         /// <summary>
-        /// The bookmark's number and comment; a number another bookmark holds is refused unless the
-        /// dialog edits that bookmark.
+        /// Setting (isSet) asks the number, from the first one free at or after the one given, and
+        /// the comment, and sets the bookmark at the program's cursor; editing (isEdit) asks the
+        /// comment of the bookmark given and changes it.
         /// </summary>
         public bool ShowEditBookmarkDialog(object mainForm, IProgram program, ref int bookmarkIndex, ref string comment, bool isSet, bool isEdit)
         {
-            using (TextInputDialog number = new TextInputDialog("Bookmark", "Bookmark number:", bookmarkIndex.ToString(), false))
+            int index = bookmarkIndex;
+            if (!isEdit)
             {
-                int index;
-                if (number.ShowDialog(mainForm as IWin32Window) != DialogResult.OK || !int.TryParse(number.Value, out index) || index < 0)
-                    return false;
-                if (!isEdit && index != bookmarkIndex && program.GetBookmarkStatus((uint)index))
-                    return false;
-                using (TextInputDialog text = new TextInputDialog("Bookmark", "Comment:", comment, false))
+                while (program.GetBookmarkStatus((uint)index))
+                    index++;
+                using (TextInputDialog number = new TextInputDialog("Bookmark", "Bookmark number:", index.ToString(), false))
                 {
-                    if (text.ShowDialog(mainForm as IWin32Window) != DialogResult.OK)
+                    if (number.ShowDialog(mainForm as IWin32Window) != DialogResult.OK || !int.TryParse(number.Value, out index) || index < 0)
                         return false;
-                    bookmarkIndex = index;
-                    comment = text.Value;
                 }
             }
-            bookMarkIndex = bookmarkIndex;
+            using (TextInputDialog text = new TextInputDialog("Bookmark", "Comment:", comment, false))
+            {
+                if (text.ShowDialog(mainForm as IWin32Window) != DialogResult.OK)
+                    return false;
+                comment = text.Value;
+            }
+            bool done = isEdit
+                ? program.SetBookmarkComment((uint)index, comment)
+                : program.SetBookmarkData((uint)index, comment, (uint)program.CurrentRungIndex, (uint)program.GetCurrentStartPostion().Y);
+            if (!done)
+                return false;
+            bookmarkIndex = index;
+            bookMarkIndex = index;
             bookMarkComment = comment;
             return true;
         }
