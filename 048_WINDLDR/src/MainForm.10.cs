@@ -551,9 +551,9 @@ namespace WINDLDR
         private void SetBookmark_OnClick(object sender, EventArgs e)
         {
             uint noofBookmark = 0;
-            // The bookmark number comes after the separator in the button's Tag. ushort.Parse
+            // The bookmark number is the DATA part of the button's Tag. ushort.Parse
             // throws on text that is not a number in the range 0 to 65535.
-            noofBookmark = ushort.Parse(GlobalFunctions.GetTextPart((((ButtonItem)(sender)).Tag).ToString(), TextPart.AfterSeprator));
+            noofBookmark = ushort.Parse(GlobalFunctions.GetTextPart((((ButtonItem)(sender)).Tag).ToString(), TextPart.DATA_TEXT));
 
             // Numbers below 10 are set without a name. Higher numbers pass the button's text as
             // the name.
@@ -573,7 +573,7 @@ namespace WINDLDR
             if (mainForm.GetActiveDocument() != null)
             {
                 // The index comes from the Tag the same way as when setting a bookmark.
-                uint index = ushort.Parse(GlobalFunctions.GetTextPart((((ButtonItem)(sender)).Tag).ToString(), TextPart.AfterSeprator));
+                uint index = ushort.Parse(GlobalFunctions.GetTextPart((((ButtonItem)(sender)).Tag).ToString(), TextPart.DATA_TEXT));
 
                 MainController.Instance.JumpToBookmark(index, (mainForm.GetActiveDocument() as LadderEditorPage).DiagramID);
             }

@@ -824,6 +824,26 @@ namespace WINDLDR
         #region Select Specific Coil - Common Services
 
         /// <summary>
+        /// Sets the bookmark at the cursor of the active ladder page (a bookmark of that number
+        /// elsewhere moves here), as the new-bookmark button does.
+        /// </summary>
+        public void SetBookmark(uint bookmarkIndex, string comment)
+        {
+            LadderEditorPage page = mainForm.GetActiveDocument() as LadderEditorPage;
+            if (page == null)
+            {
+                return;
+            }
+            IProgram program = mainForm.ScreenManager.GetProgram(page.DiagramID);
+            if (program.SetBookmarkData(bookmarkIndex, comment, (uint)program.CurrentRungIndex, (uint)program.GetCurrentStartPostion().Y))
+            {
+                SetModifiedFlag(page.DiagramID, true);
+                page.Invalidate();
+                mainForm.ProjectWindow.UpdateAllProgramNodes();
+            }
+        }
+
+        /// <summary>
         /// Jumps to the bookmark of the program (-1 the main program): the place it marks is
         /// selected; a bookmark that is not set does nothing.
         /// </summary>
