@@ -11,7 +11,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.CommonInterfaces.Serialization;
-using WindLDR.ScreenManager.Ladder;
 using WindLDR.Serialization;
 
 namespace WINDLDR
