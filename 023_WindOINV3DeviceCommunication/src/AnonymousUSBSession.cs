@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Windows.Forms;
-using WindOINV4.CommunicationUtility;
 using WindOINV3.Business.Device.USBDeviceCommunication;
 using WindOINV3.CDC;
 using WindOINV3.ProjectDB;
@@ -12,6 +11,8 @@ namespace WindOINV3.DeviceCommunication
 {
     class AnonymousUSBSession : Session
     {
+        private USBDeviceAPI m_DAPI;
+
         public AnonymousUSBSession(CommunicationCDC pCommunicationCDC)
             : base(pCommunicationCDC)
         {

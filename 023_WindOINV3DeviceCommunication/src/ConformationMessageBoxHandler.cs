@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using WindOINV3.Common.Factory;
 using WindOINV3.Common.Enums;
 using WindOINV3.DialogManager;
-using WindOINV3.DialogManager.Delegates;
 using WindOINV3.Common.CDC;
 
 namespace WindOINV3.DeviceCommunication

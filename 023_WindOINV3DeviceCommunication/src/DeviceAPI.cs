@@ -28,6 +28,17 @@ namespace WindOINV3.DeviceCommunication
         #region Variables
 
         public static bool m_bExecuteOnce = false;
+
+        /// <summary>
+        /// The API of the session that last connected (SetSession); its memory card state is the
+        /// one the last GE read.
+        /// </summary>
+        public static DeviceAPI Instance { get; private set; }
+
+        public TargetCFInfoCDC MemoryCardInfo
+        {
+            get { return m_pDeviceCDC.m_TargetCFInfoCDC; }
+        }
         private Session m_pSession;
         protected uint m_uiBlockTransferSize;
         protected ulong m_ulMonTimeTxtion1;
@@ -3793,6 +3804,7 @@ namespace WindOINV3.DeviceCommunication
         public void SetSession(Session a_pSession)
         {
             m_pSession = a_pSession;
+            Instance = this;
             if (pProtocolLayers != null && m_pSession != null)
             {
                 CommunicationCDC objCommunicationCDC = m_pSession.GetCommunicationCDC();

@@ -10,7 +10,6 @@ using WindOINV3.CDC;
 using WindOINV3.Global;
 using WindOINV3.ProjectDB;
 using WindLDR.Globals.ResourceManagement;
-using SimulatorUtility.Enums;
 using System.Diagnostics;
 using System.Management;
 using System.Threading;
@@ -986,7 +985,7 @@ namespace WindOINV3.DeviceCommunication
 		/// Marshals to the UI thread when called from a worker thread, so the message box is owned
 		/// by ParentWindow.
 		/// </summary>
-		public DialogResult ShowMessage(Form ParentWindow, string Message, string Title, MessageBoxButtons Buttons, MessageBoxIcon Icon, MessageBoxDefaultButton DefaultButton)
+		public DialogResult ShowMessage(Form ParentWindow, string Message, string Title, MessageBoxButtons Buttons = MessageBoxButtons.OK, MessageBoxIcon Icon = MessageBoxIcon.None, MessageBoxDefaultButton DefaultButton = MessageBoxDefaultButton.Button1)
 		{
 			if (ParentWindow.InvokeRequired)
 			{
@@ -1072,7 +1071,7 @@ namespace WindOINV3.DeviceCommunication
 				if ((int)CDC.Helper.CompareMaintenanceVersion(false, DeviceCDC.m_sSystemVersionNo, 4.35.ToString(CultureInfo.InvariantCulture)) == 1)
 				{
 					//如果系列为HG3G_MICRO、MICRO、HG3G，并且系统版本小于4.35，则说明从NV2下载的工程文件
-					if (DeviceCDC.m_unSeriesID == (uint)OIType.HG3G_MICRO || DeviceCDC.m_unSeriesID == (uint)OIType.MICRO || DeviceCDC.m_unSeriesID == (uint)OIType.HG3G)
+					if (DeviceCDC.m_unSeriesID == (uint)eOIType.E_HG3GM || DeviceCDC.m_unSeriesID == (uint)eOIType.E_HG2G_5F || DeviceCDC.m_unSeriesID == (uint)eOIType.E_HG3G)
 					{
 						isNV2 = true;
 					}

@@ -1,12 +1,7 @@
 using System;
 using System.Windows.Forms;
-using WindLDR.Device;
-using WindLDR.Device.Logic;
-using WindLDR.Globals.DialogManager;
-using WindLDR.Globals.Message;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.Device;
 
 namespace WindOINV3.DeviceCommunication
 {

@@ -1,14 +1,12 @@
 #pragma warning disable IDE0060 // Remove unused parameter
 namespace WindOINV3.DeviceCommunication
 {
-    using EthernetUtilitys;
     using System;
     using WindOINV3.Common;
     using WindOINV3.CDC;
     using System.Collections.Generic;
     using System.Windows.Forms;
     using WindLDR.Globals.ResourceManagement;
-    using WindLDRSingleInstance;
     using WindOINV3.Global;
     using System.IO;
 #pragma warning disable

@@ -1,15 +1,11 @@
 using System;
 using System.IO;
 
-using TALVINIA.WNV.WCFClientHandler;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.Communication;
-using WindLDR.Globals.FileSystem;
 
 using WindOINV3.CDC;
 using WindLDR.Globals.Enums;
-using TALVINIA.WNV.SimulatorUtility;
 using WindOINV3.DeviceCommunication.HELPERs;
 
 namespace WindOINV3.DeviceCommunication
@@ -82,7 +78,7 @@ namespace WindOINV3.DeviceCommunication
 
                 if (string.Compare(Path.GetExtension(fileName), ".CSV", true) == 0)
                 {
-                    if (m_pCommunicationCDC.m_eActor == EActor.eEditor || (m_bIsCalledFromUploadCFData))
+                    if (m_pCommunicationCDC.m_eActor == eActor.eEditor || (m_bIsCalledFromUploadCFData))
                     {
                         completefilepath = m_pCommunicationCDC.m_sProjectPath + sIPLocation + fileName;
                     }
@@ -99,7 +95,7 @@ namespace WindOINV3.DeviceCommunication
                         folderName = m_pCommunicationCDC.m_sProjectPath + @"SLib" + Path.DirectorySeparatorChar;
                     }
 
-                    if (m_pCommunicationCDC.m_eActor == EActor.eEditor || (m_bIsCalledFromUploadCFData))
+                    if (m_pCommunicationCDC.m_eActor == eActor.eEditor || (m_bIsCalledFromUploadCFData))
                     {
                         completefilepath = m_pCommunicationCDC.m_sProjectPath + sIPLocation + @"SLib" + Path.DirectorySeparatorChar + fileName;
 
@@ -115,7 +111,7 @@ namespace WindOINV3.DeviceCommunication
                         folderName = m_pCommunicationCDC.m_sProjectPath + @"MLib" + Path.DirectorySeparatorChar;
                     }
 
-                    if (m_pCommunicationCDC.m_eActor == EActor.eEditor || (m_bIsCalledFromUploadCFData))
+                    if (m_pCommunicationCDC.m_eActor == eActor.eEditor || (m_bIsCalledFromUploadCFData))
                     {
                         completefilepath = m_pCommunicationCDC.m_sProjectPath + sIPLocation + @"MLib" + Path.DirectorySeparatorChar + fileName;
                         folderName = m_pCommunicationCDC.m_sProjectPath + sIPLocation + @"MLib" + Path.DirectorySeparatorChar;
@@ -129,7 +125,7 @@ namespace WindOINV3.DeviceCommunication
                             
                                          && a_byDataType == DataBlock.DataType_MovieDir)
                 {
-                    if (m_pCommunicationCDC.m_eActor == EActor.eEditor || (m_bIsCalledFromUploadCFData))
+                    if (m_pCommunicationCDC.m_eActor == eActor.eEditor || (m_bIsCalledFromUploadCFData))
                     {
                         completefilepath = m_pCommunicationCDC.m_sProjectPath + sIPLocation + @"MOVIE" + Path.DirectorySeparatorChar + fileName;
                         folderName = m_pCommunicationCDC.m_sProjectPath + sIPLocation + @"MOVIE" + Path.DirectorySeparatorChar;
@@ -146,7 +142,7 @@ namespace WindOINV3.DeviceCommunication
                         folderName = m_pCommunicationCDC.m_sProjectPath + @"Record" + Path.DirectorySeparatorChar;
                     }
 
-                    if (m_pCommunicationCDC.m_eActor == EActor.eEditor || (m_bIsCalledFromUploadCFData))
+                    if (m_pCommunicationCDC.m_eActor == eActor.eEditor || (m_bIsCalledFromUploadCFData))
                     {
                         completefilepath = m_pCommunicationCDC.m_sProjectPath + sIPLocation + @"Record" + Path.DirectorySeparatorChar + fileName;
                         folderName = m_pCommunicationCDC.m_sProjectPath + sIPLocation + @"Record" + Path.DirectorySeparatorChar;
@@ -164,7 +160,7 @@ namespace WindOINV3.DeviceCommunication
                         folderName = m_pCommunicationCDC.m_sProjectPath + "Lib" + Path.DirectorySeparatorChar;
                     }
 
-                    if (m_pCommunicationCDC.m_eActor == EActor.eEditor || (m_bIsCalledFromUploadCFData))
+                    if (m_pCommunicationCDC.m_eActor == eActor.eEditor || (m_bIsCalledFromUploadCFData))
                     {
                         completefilepath = m_pCommunicationCDC.m_sProjectPath + sIPLocation + @"Lib" + Path.DirectorySeparatorChar + fileName;
                         folderName = m_pCommunicationCDC.m_sProjectPath + sIPLocation + @"Lib" + Path.DirectorySeparatorChar;
@@ -241,7 +237,7 @@ namespace WindOINV3.DeviceCommunication
                 byte byFolder = DataBlock.DataType_MainDir;
 
 
-                if (m_pCommunicationCDC.m_byOption == Communication.DataDownloadSimulation)
+                if (m_pCommunicationCDC.m_byOption == (byte)Communication.DataDownloadSimulation)
                 {
                     byFolder = DataBlock.DataType_Runtime;
 
@@ -652,7 +648,7 @@ namespace WindOINV3.DeviceCommunication
 
             String sTemp = XMLResourceManager.Default.GetMLString("WNV_DOWNLOADING_THE_FILE_50");
             sTemp += " ";
-            if (m_pCommunicationCDC.m_byOption == Communication.DataDownloadSimulation)
+            if (m_pCommunicationCDC.m_byOption == (byte)Communication.DataDownloadSimulation)
             {
                 sTemp += a_sStoringFileName;
             }
@@ -684,7 +680,7 @@ namespace WindOINV3.DeviceCommunication
                             break;
                         }
 
-                        if (m_pCommunicationCDC.m_byOption == Communication.DataDownloadSimulation)
+                        if (m_pCommunicationCDC.m_byOption == (byte)Communication.DataDownloadSimulation)
                         {
                             bStatus = m_DeviceAPI.DAPI_GG(a_sStoringFileName, a_byFolder);
                         }

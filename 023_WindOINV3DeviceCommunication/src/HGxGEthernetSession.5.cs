@@ -11,7 +11,6 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.Enums;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.CDC.MultiDisplay.DataModel;
 using VersionCompareResult = WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult;
 
 namespace WindOINV3.DeviceCommunication
@@ -798,7 +797,7 @@ namespace WindOINV3.DeviceCommunication
 					{
 
 						// to exclude these two commands to show error message while checking action code in user authority window
-						if (m_pCommunicationCDC.m_eActor != ActionCode.USERMANAGEMENT_STOP_5_3_OI_0X9B)
+						if (m_pCommunicationCDC.m_eActor != eActor.USERMANAGEMENT_STOP_5_3_OI_0X9B)
 						{
 							// to read user data information
 							if (ReadUserDataInformation(true))

@@ -10,7 +10,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.Common.MultiOIType;
 using WindOINV4.CommunicationUtility;
-using WindOINV4.CommunicationUtility.Session.Handler;
 using WindOINV4.LinuxCommunicationUtility;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 
@@ -34,7 +33,7 @@ namespace WindOINV3.DeviceCommunication
                 {
                     // From the ribbon the download proceeds only if both commands succeed and the
                     // device then reports mode 6.
-                    if (CMD_AA(6) && CMD_AB(blnIs: false) && m_DeviceCDC.m_byMode == 6)
+                    if (CMD_AA(6) && CMD_AB() && m_DeviceCDC.m_byMode == 6)
                     {
                         canDownload = true;
                     }
@@ -164,7 +163,7 @@ namespace WindOINV3.DeviceCommunication
         {
             bool isValid = true;
             // A device reporting mode 7 is rejected before any module checks.
-            if (CMD_AB(blnIs: false) && m_DeviceCDC.m_byMode == 7)
+            if (CMD_AB() && m_DeviceCDC.m_byMode == 7)
             {
                 isValid = false;
                 DeviceCommunicationManager.Default.ShowMessage(DeviceCommunicationManager.Default.parentWindow, XMLResourceManager.Default.GetMLString(XMLResourceManager.StringID.WNV_EXPANSION_MODULE_MESSAGE2_50), XMLResourceManager.Default.GetMLString(XMLResourceManager.StringID.WNV_MESSAGE_TITLE_50));
@@ -185,7 +184,7 @@ namespace WindOINV3.DeviceCommunication
                     DeviceCommunicationManager.Default.ShowMessage(DeviceCommunicationManager.Default.parentWindow, string.Format(XMLResourceManager.Default.GetMLString(XMLResourceManager.StringID.WNV_EXPANSION_MODULE_MESSAGE4_50), formatCompareExpansionModuleAnalog), XMLResourceManager.Default.GetMLString(XMLResourceManager.StringID.WNV_MESSAGE_TITLE_50));
                 }
             }
-            if (isValid && ReadUserDataInformation(isReadUserZip: true))
+            if (isValid && ReadUserDataInformation(true))
             {
                 isValid = ConfirmUserAuthority(m_DeviceAPI.m_pDeviceCDC);
             }
@@ -230,7 +229,7 @@ namespace WindOINV3.DeviceCommunication
             m_PasswordCDC.m_sAppendCaption = string.Format(format, m_pCommunicationCDC.m_sCurrentIPAddress, Environment.NewLine);
             if (CheckProtocol() && CMD_AD() && IsOITypeValid())
             {
-                isSucceeded = (isSucceeded ? ReadUserDataInformation(isReadUserZip: true) : false);
+                isSucceeded = (isSucceeded ? ReadUserDataInformation(true) : false);
                 if (isSucceeded)
                 {
                     // A device running from RootfsB takes only the OS check. The size, hash,
@@ -469,7 +468,7 @@ namespace WindOINV3.DeviceCommunication
                 // connection is closed.
                 if (isSucceeded && m_pCommunicationCDC.CurrentIPSetting == IPSettingMethod.AUTO)
                 {
-                    isSucceeded = CMD_AL(signalApply: true);
+                    isSucceeded = CMD_AL(isNoWait: true);
                 }
                 if (isSucceeded && CurrentOITypeHelper.Instance.CurrentOIType.IsControlFunctionEnabled())
                 {

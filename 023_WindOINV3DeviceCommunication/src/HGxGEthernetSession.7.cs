@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar;
-using ExceptionManager;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using System;
 using System.Collections.Generic;
@@ -565,7 +564,7 @@ namespace WindOINV3.DeviceCommunication
                 //if filter is null or file name extesion equals file filter, then continue
                 if (fileFilterArray == null || fileFilterArray.Any(filter => (string.Compare(Path.GetExtension(file), filter, true) == 0)))
                 {
-                    if (CDC.Helper.IsInvalidLinuxFileName(Path.GetFileNameWithoutExtension(file)))
+                    if (CDC.Helper.IsInvalidLinuxFileName(Path.GetFileNameWithoutExtension(file), false))
                     {
                         //ignore invalid name files.
                         continue;

@@ -9,11 +9,9 @@ using WindOINV3.Common;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.CDC;
 using WindOINV3.ProjectDB;
-using SimulatorUtility;
 using DevComponents.DotNetBar;
 using WindOINV3.DialogManager;
 using WindLDR.Globals.Functions;
-using WindOINV4.ExternalDevice.Utility;
 
 namespace WindOINV3.DeviceCommunication
 {

@@ -148,6 +148,15 @@ namespace WindOINV3.DeviceCommunication
         }
 
         /// <summary>
+        /// The communication window's list, when one listens; the sessions write some results
+        /// only there.
+        /// </summary>
+        protected System.Delegate m_pIAsyncCommunication
+        {
+            get { return ListViewControlEvent; }
+        }
+
+        /// <summary>
         /// The line the list shows last (the step now running).
         /// </summary>
         protected string GetProgressMessage()

@@ -54,6 +54,11 @@ namespace WindOINV3.DeviceCommunication
         public const byte INIT_FREE_SPACE = 0xFE;
 
         public const byte HL7M_BUSY1 = 21;
+
+        /// <summary>
+        /// Error code of the NAK that refuses a runtime of another panel type (CMD_AV).
+        /// </summary>
+        public const uint ERR_SCU1BOT_INCORRECT_RUNTIME_TYPE = 0x40;
     }
 
     /// <summary>
@@ -66,6 +71,7 @@ namespace WindOINV3.DeviceCommunication
         public const byte DataType_Runtime = 1;
         public const byte DataType_MovieDir = 11;
         public const byte DataType_RecordingDir = 12;
+        public const byte DataType_WebPageDir = 13;
     }
 
     /// <summary>
@@ -100,5 +106,60 @@ namespace WindOINV3.DeviceCommunication
         public const string MonitorsRuntimeErrorCaption = "WNV_MONITORS_RUNTIME_ERROR_50";
         public const string MonitorsOINotMatchProject = "WNV_MONITORS_USER_DATA_ERROR_50";
         public const string MonitorsUserDataFailed = "WNV_MONITORS_USER_DATA_ERROR_50";
+    }
+
+    /// <summary>
+    /// The operation options (CommunicationCDC.m_byOption) the session branches on: the upload
+    /// dialog sets 5, the upload that reads every file; the font and system program downloads
+    /// confirm through the base session.
+    /// </summary>
+    enum eOnlineOperationOption : byte
+    {
+        UPLOAD_WHOLE_PROJECT = 4,
+        UPLOAD_INCREMENTAL_PROJECT = 5,
+        DOWNLOAD_OPTIONAL_FONTS = 6,
+        DOWNLOAD_SYSTEM_PROGRAM = 7
+    }
+
+    /// <summary>
+    /// Communication settings on which the data transmission mode needs no switch (ChangeMode
+    /// compares them with m_byOption); distinct from every option the program sets.
+    /// </summary>
+    enum eCommunicationSettingType : byte
+    {
+        INTELLIGENT = 24,
+        ETHERNET = 25,
+        ETHERNET_3G4G = 26
+    }
+
+    /// <summary>
+    /// Memory card states of the recording and playback (SCU1 bot) during which the checksum
+    /// check of a download is skipped: the card states that refuse a transfer (FormatStatus).
+    /// </summary>
+    enum SCU1BotStatus : short
+    {
+        PlayBackStandBy = 2,
+        PlayBack = 3
+    }
+
+    /// <summary>
+    /// Result of a download as the communication window reports it (m_byMsgType): 1 success,
+    /// as the Linux download sets it.
+    /// </summary>
+    enum ErrMsg : byte
+    {
+        MSG_SUCCESS = 1
+    }
+
+    /// <summary>
+    /// Answers of the download confirmation (ConformationMessageBoxHandler's result codes): Yes 6,
+    /// Yes to All 8, and Cancel 2, which answers No for every device.
+    /// </summary>
+    enum eDialogResult
+    {
+        NO_ALL = 2,
+        YES = 6,
+        NO = 7,
+        YES_ALL = 8
     }
 }

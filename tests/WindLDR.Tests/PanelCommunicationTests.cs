@@ -114,5 +114,87 @@ namespace WindLDR.Tests
                 GlobalFunctions.IsSimulatorMode = false;
             }
         }
+
+        /// <summary>
+        /// The panel identified as the program does it (DeviceCommunicationManager.Identify, the
+        /// anonymous Ethernet session): go online (AB) and read the panel's details (AD) from a
+        /// panel on loopback; with no panel listening the identification fails, reported to the
+        /// caller (monitor mode shows no dialog).
+        /// </summary>
+        [Fact]
+        public void PanelIsIdentifiedOverEthernetAndAnAbsentPanelFails()
+        {
+            TcpListener panel = new TcpListener(IPAddress.Loopback, 0);
+            panel.Start();
+            int port = ((IPEndPoint)panel.LocalEndpoint).Port;
+            CommunicationCDC settings = new CommunicationCDC { m_byPortType = 3, m_eMultiDrop = e_MultiDrop.e_SingleDrop };
+            settings.m_IPAddressCDC.m_arrIPAddressBrowserInfo.Add(new IPAddressBrowser { IPAddress = "127.0.0.1" });
+            settings.CurrentMaintenancePortNumber = port;
+            // Series 52 (HG3G), type 0, 1 MB free, system 4.60, communication 1.00.
+            Task panelAnswers = Task.Run(() => AnswerPanelCommands(panel, new Dictionary<string, string>
+            {
+                { "AB", "01" },
+                { "AD", "3400" + new string('0', 8) + "00100000" + "0460" + "0100" }
+            }));
+            DeviceCDC device = new DeviceCDC();
+            try
+            {
+                Assert.True(DeviceCommunicationManager.Default.Identify(settings, ref device, false));
+                Assert.Equal(52, device.m_unSeriesID);
+                Assert.Equal("1048576", settings.m_sFreeMemorySpace);
+                Assert.Equal("4.60", settings.m_sRuntimeVersion);
+            }
+            finally
+            {
+                panel.Stop();
+                panelAnswers.Wait(5000);
+            }
+
+            PortManager.Default.IsMonitor = true;
+            try
+            {
+                Assert.False(DeviceCommunicationManager.Default.Identify(settings, ref device, false));
+            }
+            finally
+            {
+                PortManager.Default.IsMonitor = false;
+            }
+        }
+
+        /// <summary>
+        /// A panel on one connection: each request (ENQ, station, FF, two command letters,
+        /// checksum, CR) is answered with STX, the station, FF, the command's data, ETX, the XOR
+        /// checksum and CR, until the connection closes.
+        /// </summary>
+        private static void AnswerPanelCommands(TcpListener panel, Dictionary<string, string> answers)
+        {
+            using (TcpClient connection = panel.AcceptTcpClient())
+            {
+                NetworkStream stream = connection.GetStream();
+                List<byte> request = new List<byte>();
+                int value;
+                while ((value = stream.ReadByte()) >= 0)
+                {
+                    request.Add((byte)value);
+                    if (value != 0x0D)
+                    {
+                        continue;
+                    }
+                    string command = System.Text.Encoding.ASCII.GetString(request.ToArray(), 5, 2);
+                    request.Clear();
+                    List<byte> reply = new List<byte> { 0x02, (byte)'0', (byte)'0', (byte)'F', (byte)'F' };
+                    reply.AddRange(System.Text.Encoding.ASCII.GetBytes(answers[command]));
+                    reply.Add(0x03);
+                    byte checksum = 0;
+                    foreach (byte item in reply)
+                    {
+                        checksum ^= item;
+                    }
+                    reply.AddRange(System.Text.Encoding.ASCII.GetBytes(checksum.ToString("X2")));
+                    reply.Add(0x0D);
+                    stream.Write(reply.ToArray(), 0, reply.Count);
+                }
+            }
+        }
     }
 }

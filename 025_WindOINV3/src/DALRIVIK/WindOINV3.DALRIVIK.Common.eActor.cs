@@ -301,6 +301,8 @@ namespace WindOINV3.CDC
         eSmartWindO,
         eUserCommunicationListProtocol,
         eWindow5000_V400x,
-        OPEN_LOAD_OLD_PROJECT
+        OPEN_LOAD_OLD_PROJECT,
+        eEditor,
+        USERMANAGEMENT_STOP_5_3_OI_0X9B
     }
 }
