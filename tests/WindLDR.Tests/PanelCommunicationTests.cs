@@ -127,7 +127,7 @@ namespace WindLDR.Tests
             TcpListener panel = new TcpListener(IPAddress.Loopback, 0);
             panel.Start();
             int port = ((IPEndPoint)panel.LocalEndpoint).Port;
-            CommunicationCDC settings = new CommunicationCDC { m_byPortType = 3, m_eMultiDrop = e_MultiDrop.e_SingleDrop };
+            CommunicationCDC settings = new CommunicationCDC { m_byPortType = 3, m_eMultiDrop = e_MultiDrop.e_SingleDrop, m_IPAddressCDC = new IPAddressCDC() };
             settings.m_IPAddressCDC.m_arrIPAddressBrowserInfo.Add(new IPAddressBrowser { IPAddress = "127.0.0.1" });
             settings.CurrentMaintenancePortNumber = port;
             // Series 52 (HG3G), type 0, 1 MB free, system 4.60, communication 1.00.
