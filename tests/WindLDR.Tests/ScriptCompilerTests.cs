@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using ScriptManager.CommonClasses;
+using ScriptManager.ScriptInterfaces;
+using WindLDR.ScriptManager;
+using WindLDR.ScriptManager.Enums;
+using WindLDR.ScriptManager.ScriptCompiler;
+using WindOINV4.TagManager;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    public class ScriptCompilerTests
+    {
+        private static int Compile(string script, out string error)
+        {
+            // The panel editor binds the compiler's device delegates before any script is compiled.
+            NV3HelperFunctions.RegisterDelegatesForWNVScript(new WindLDR.TagManager.SymbolTable(0));
+            IScriptCode code = new ScriptCode();
+            return ScriptHandler.Instance.Compile(script, eDataType.E_DT_WORD, ScriptLauncher.SimulatorFunction, ref code, false, out error);
+        }
+
+        private static int IndexOfCode(List<byte> bytes, uint code, int from = 0)
+        {
+            for (int i = from; i + 1 < bytes.Count; i++)
+            {
+                if (bytes[i] == (byte)code && bytes[i + 1] == (byte)(code >> 8))
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
+        [Fact]
+        public void WhileLoop_CompilesToLabelConditionJumpsAndEnd()
+        {
+            Assert.Equal(1, Compile("while (1) { break; }", out string error));
+
+            List<byte> bytes = CCode.ArrByteCode;
+            uint[] codes = CVirtualMachine.InstructionCodes;
+            // Loop head label, the condition's false branch out, the break's jump, the exit label, END.
+            int head = IndexOfCode(bytes, codes[24]);
+            int branchOut = IndexOfCode(bytes, codes[21], head);
+            int breakJump = IndexOfCode(bytes, codes[23], branchOut);
+            Assert.Equal(0, head);
+            Assert.True(branchOut > head && breakJump > branchOut);
+            Assert.True(IndexOfCode(bytes, codes[24], breakJump) > breakJump);
+            Assert.Equal(new byte[] { 0, 0 }, bytes.GetRange(bytes.Count - 4, 2).ToArray());
+        }
+
+        [Fact]
+        public void UnclosedBlockAndStrayBreak_FailWithTheirError()
+        {
+            Assert.Equal(0, Compile("while (1) { break; ", out string error));
+            Assert.Contains("}", error);
+
+            Assert.Equal(0, Compile("break;", out error));
+            Assert.Contains("break", error);
+        }
+    }
+}
