@@ -9,7 +9,6 @@ using ScriptManager.ScriptCompiler;
 using ScriptManager;
 using WindLDR.ScriptManager;
 using WindLDR.Globals;
-using System.Globals;
 using WindLDR.ScriptManager.ScriptCompiler;
 
 using global::ScriptManager.CDC;
@@ -918,8 +917,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     strTmp = xmlResourceManager.GetMLString("SYNTAX_ERROR_0", "Syntax ERROR");
                     break;
             }
-            if (delCompile != null)
-                delCompile(errorRow);
+            if (OnCompilationError != null)
+                OnCompilationError(errorRow);
         }
         
         private void GetArgumentListForMemoryFunction(ref ArgumentInfo a_Argument1, ref ArgumentInfo a_Argument2, ref int a_iArgument3)

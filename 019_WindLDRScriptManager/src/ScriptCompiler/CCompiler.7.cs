@@ -13,13 +13,10 @@ using WindLDR.ScriptManager.ScriptClasses;
 using WindLDR.Globals.Functions;
 using Exception = System.Exception;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;
-using WindOINV3.GlobalLibrary.ExceptionHandling;
 using TCE.Core;
 using TCE.ICore.Interfaces;
-using WindOINV3.GlobalLibrary.WNVEnum;
 using WindLDR.Globals.Enums;
 using Microsoft.Win32;
-using Common.Core;
 using ScriptManager.ScriptCompiler;
 
 namespace WindLDR.ScriptManager.ScriptCompiler
@@ -787,7 +784,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             bool isTag = deviceFilter == eDeviceFilter.Bit_R_Int_R || deviceFilter == eDeviceFilter.Bit_RW_Int_RW ||
                          deviceFilter == eDeviceFilter.Bit_W_Int_W;
 
-            if (!ValidateVelledexString(device, ref validation, ref type, deviceFilter))
+            if (!ValidateVelledexString(device, ref validation, ref type))
             {
                 Data.Core.Document doc = TCE.TCEManager.Instance.DocMgr.activeEditorDocument;
                 if (delegateValidateDeviceAddress != null && doc != null)
