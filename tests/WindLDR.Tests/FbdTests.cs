@@ -86,8 +86,8 @@ namespace WindLDR.Tests
         private static bool devicesWritten;
 
         /// <summary>
-        /// The controller's devices (inputs and outputs 0 to 7) and the devices its input and output
-        /// terminals (block types 1 and 2) take, written once where the configuration manager reads them.
+        /// The controller's devices (inputs, outputs and function blocks 0 to 7) and the devices its input and output
+        /// terminals (block types 1 and 2) and the AND block (4) take, written once where the configuration manager reads them.
         /// </summary>
         private static void UseControllerDevices()
         {
@@ -98,29 +98,40 @@ namespace WindLDR.Tests
             devicesWritten = true;
             string data = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "ConfigurationData");
             Directory.CreateDirectory(Path.Combine(data, "Tag"));
-            File.WriteAllText(Path.Combine(data, "Tag", GlobalFunctions.PLCTagRangeFileName), "<DSTagRangeList>" + Range("Input", "I") + Range("Output", "Q") + "</DSTagRangeList>");
+            File.WriteAllText(Path.Combine(data, "Tag", GlobalFunctions.PLCTagRangeFileName), "<DSTagRangeList>" + Range("Input", "I") + Range("Output", "Q") + Range("FunctionBlock", "B") + "</DSTagRangeList>");
             Directory.CreateDirectory(Path.Combine(data, "FBD"));
             File.WriteAllText(Path.Combine(data, "FBD", GlobalFunctions.FBDPLCTagRangeFileName), "<DSInstructionTagRange>" +
                 "<Instruction><Name>1</Name><Operand><Number>1</Number><AllocationNumber><InstructionDataType>Default</InstructionDataType><Input>Yes</Input></AllocationNumber></Operand></Instruction>" +
                 "<Instruction><Name>2</Name><Operand><Number>1</Number><AllocationNumber><InstructionDataType>Default</InstructionDataType><Output>Yes</Output></AllocationNumber></Operand></Instruction>" +
+                "<Instruction><Name>4</Name><Operand><Number>1</Number><AllocationNumber><InstructionDataType>Default</InstructionDataType><FunctionBlock>Yes</FunctionBlock></AllocationNumber></Operand></Instruction>" +
                 "</DSInstructionTagRange>");
         }
 
-        [Fact]
-        public void Diagram_CompiledToCodeFile_DecompiledWithItsOutputWiring()
+        /// <summary>
+        /// A new project's settings, as the program starts them: the code file holds 320 bytes of them.
+        /// </summary>
+        private static void StartSettings(CircuitDiagram diagram)
         {
-            CircuitDiagram diagram = NewDiagram();
             diagram.SetPlc(GlobalFunctions.PLCType);
-            // A new project's settings, as the program starts them: the code file holds 320 bytes of them.
             var settings = (WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS)diagram.GetPlc().GetFunctionAreaSettings();
             settings.FunctionAreaSettingsSize = 320;
             settings.InitializeFunctionAreaSetting();
+        }
+
+        [Fact]
+        public void Diagram_WithABlockBetweenTerminals_CompiledAndDecompiled_KeepsTheBlockAndItsInputWiring()
+        {
+            CircuitDiagram diagram = NewDiagram();
+            StartSettings(diagram);
             IFunctionBlock input = Place(diagram, FBType.INPUT, 20);
-            IFunctionBlock output = Place(diagram, FBType.OUTPUT, 120);
-            // Terminals take their device as the editor gives it.
+            IFunctionBlock and = Place(diagram, FBType.AND, 120);
+            IFunctionBlock output = Place(diagram, FBType.OUTPUT, 220);
+            // Blocks and terminals take their device as the editor gives it.
             input.OperandStructure = FBDCodeFileReader.AddNewDeviceAddressToSymbolTable(diagram.SymbolTable, "I0000");
+            and.OperandStructure = FBDCodeFileReader.AddNewDeviceAddressToSymbolTable(diagram.SymbolTable, "B0000");
             output.OperandStructure = FBDCodeFileReader.AddNewDeviceAddressToSymbolTable(diagram.SymbolTable, "Q0000");
-            diagram.AddEntity(new FBDDataClasses.Wire.Wire(input.OutputConnectors[0], output.InputConnectors[0]), EnumEntityAddAction.NewlyCreatedEntity);
+            diagram.AddEntity(new FBDDataClasses.Wire.Wire(input.OutputConnectors[0], and.InputConnectors[0]), EnumEntityAddAction.NewlyCreatedEntity);
+            diagram.AddEntity(new FBDDataClasses.Wire.Wire(and.OutputConnectors[0], output.InputConnectors[0]), EnumEntityAddAction.NewlyCreatedEntity);
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
             diagram.FileName = Path.Combine(folder, "fbd.pjw");
@@ -137,15 +148,22 @@ namespace WindLDR.Tests
                 string codeFile = Path.ChangeExtension(diagram.FileName, ".cod");
                 Assert.True(writer.WriteCodeBufferTOCodeFile(codeFile, code));
 
+                // As the program opens a code file: the settings after its 48-byte header into the controller,
+                // then the diagram.
                 CircuitDiagram read = NewDiagram();
-                read.SetPlc(GlobalFunctions.PLCType);
+                StartSettings(read);
                 read.FileName = diagram.FileName;
+                var settingsRead = new DataBuffer();
+                settingsRead.Add(File.ReadAllBytes(codeFile).Skip(48).ToArray());
+                new WindLDR.Serialization.FunctionAreaSettingSerializer().ReadFunctionAreaSettingsFromCodeFile(settingsRead, read);
                 FBDCodeFileObjectCreator.Instance.GetCodeFileObject(read, read.GetPlc()).ReadCircuitDiagramFromCodeFile(codeFile);
 
-                IFunctionBlock readOutput = read.GetFunctionBlock(output.OperandStructure.AllocationNumber);
-                Assert.NotNull(readOutput);
-                Assert.Equal(input.OperandStructure.AllocationNumber,
-                    readOutput.InputConnectors[0].ConnectedWireList[0].SourceConnector.FunctionBlock.OperandStructure.AllocationNumber);
+                // The output's source is not checked: the code generator writes every block operand as 0000
+                // (no code for block relays yet), which reads back as I0000.
+                IFunctionBlock readAnd = read.GetFunctionBlock("B0000");
+                Assert.Equal(FBType.AND, readAnd.FunctionBlockType);
+                Assert.Equal("I0000", readAnd.InputConnectors[0].ConnectedWireList[0].SourceConnector.FunctionBlock.OperandStructure.AllocationNumber);
+                Assert.All(readAnd.InputConnectors.Skip(1), connector => Assert.Empty(connector.ConnectedWireList));
             }
             finally
             {

@@ -77,11 +77,12 @@ namespace WindLDR.DataClasses.PLCs
         }
 
         /// <summary>
-        /// Function blocks are numbered over the block relays, one each.
+        /// Function blocks are numbered over the block relays, one each; only the current PLC's
+        /// tag range list holds them (GetOperandTagRange reads no block relays).
         /// </summary>
         public int TotalFunctionBlockSupported()
         {
-            PLCRange range = ConfigurationManager.Instance.GetOperandTagRange(GetPLCType(), EnumOperandTypes.BlockRelay);
+            PLCRange range = ConfigurationManager.Instance.GetTagRangeForCurrentPLC().Find(item => item.OperandType == EnumOperandTypes.BlockRelay);
             return range == null ? 0 : (int)range.EndRange + 1;
         }
 
@@ -92,14 +93,21 @@ namespace WindLDR.DataClasses.PLCs
             return 1024;
         }
 
+        /// <summary>
+        /// Two bytes a timer, the size of the FBD code file's timer table (008): 100 timers on the
+        /// 12 I/O model, 200 on the others.
+        /// </summary>
         public override int GetTimerInformationSize()
         {
-            return 256;
+            return GetPLCType() == EnumPLCTypes.FT1A_X12 ? 200 : 400;
         }
 
+        /// <summary>
+        /// Two bytes a counter, as the timers.
+        /// </summary>
         public override int GetCounterInformationSize()
         {
-            return 64;
+            return GetPLCType() == EnumPLCTypes.FT1A_X12 ? 200 : 400;
         }
 
         public override int GetLabelAdressInformationSize()

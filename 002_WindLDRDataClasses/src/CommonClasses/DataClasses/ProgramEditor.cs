@@ -153,24 +153,24 @@ namespace CommonClasses.DataClasses
         {
             switch (plcType)
             {
-                case EnumPLCTypes.Micro3:
+                case EnumPLCTypes.OpenNet:
                 case EnumPLCTypes.MicroLT:
                     plc = new PLCOpenNET();
                     break;
-                case EnumPLCTypes.Micro1:
-                case EnumPLCTypes.Micro2:
-                case EnumPLCTypes.Micro0:
-                case EnumPLCTypes.Smart1:
-                case EnumPLCTypes.Smart0:
-                case EnumPLCTypes.Smart2:
-                case EnumPLCTypes.Smart3:
-                case EnumPLCTypes.Smart4:
-                case EnumPLCTypes.Smart5:
+                case EnumPLCTypes.FC4A_C10R2:
+                case EnumPLCTypes.FC4A_C16R2:
+                case EnumPLCTypes.FC4A_C24R2:
+                case EnumPLCTypes.FC4A_D20:
+                case EnumPLCTypes.FC4A_D20R:
+                case EnumPLCTypes.FC4A_D40:
+                case EnumPLCTypes.FC5A_C10R2:
+                case EnumPLCTypes.FC5A_C16R2:
+                case EnumPLCTypes.FC5A_C24R2:
                     plc = new PLCValteren(plcType);
                     break;
-                case EnumPLCTypes.FC5AE16T2T2Book:
-                case EnumPLCTypes.FC5AE32T2T2Book:
-                case EnumPLCTypes.FC5AE64T2T2Book:
+                case EnumPLCTypes.FC5A_D16R:
+                case EnumPLCTypes.FC5A_D32:
+                case EnumPLCTypes.FC5A_D12:
                     plc = new PLCFC5ABook(plcType);
                     break;
                 case EnumPLCTypes.FT1A_X12:
@@ -182,9 +182,9 @@ namespace CommonClasses.DataClasses
                 case EnumPLCTypes.FT1A_TOUCH:
                     plc = new PLCFT1A(plcType);
                     break;
-                case EnumPLCTypes.FC5A50:
-                case EnumPLCTypes.FC5A60:
-                case EnumPLCTypes.FCOMBO:
+                case EnumPLCTypes.FC6A_C16:
+                case EnumPLCTypes.FC6A_C24:
+                case EnumPLCTypes.FC6A_C40:
                     plc = new PLCFC6ABrick(plcType);
                     break;
                 case EnumPLCTypes.FC5AE16T2T2:

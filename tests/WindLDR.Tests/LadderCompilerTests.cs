@@ -74,6 +74,9 @@ namespace WindLDR.Tests
         [Fact]
         public void RungCompiledToMnemonics()
         {
+            // A ladder program: the function block diagram tests leave the program type set to theirs, under
+            // which the PLC type takes the diagram's configuration files.
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
             GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X12;
             // The instruction list is read from the configuration data beside the program.
             ConfigurationManager.Instance.ResetInstructionDataForLanguageChange();
@@ -81,6 +84,9 @@ namespace WindLDR.Tests
 
             var symbols = new SymbolTable(-1);
             Ladder ladder = OneRungLadder(symbols, (CursorTypes.LOD, "M0010"), (CursorTypes.OUT, "M0020"));
+            // As the main form converts: the message list, which the compiler counts errors in (and other
+            // tests leave messages in), is cleared first.
+            WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
             Assert.True(compiler.ConvertLadderToMnemonics(ladder, symbols, false));
             var mnemonics = ladder.GetRung(0).GetMnemonicList();
             Assert.Equal(new[] { "LOD M0010", "OUT M0020" },
