@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
@@ -275,7 +276,7 @@ namespace WindLDR.Tests
             Assert.Empty(crossReference.GetCrossReferenceData.SearchTagName("M0030"));
         }
         [Fact]
-        public void Output_DeviceChangedThroughItsPropertySheet_RungShowsTheNewDevice()
+        public void Output_DeviceChangedThroughItsPropertySheet_RungShowsTheNewDevice_AndABadDeviceIsRefused()
         {
             UseTestPLC();
             // OUT and the coils its Type list offers (OUTN, SET, RST) are the PLC's instructions.
@@ -318,6 +319,25 @@ namespace WindLDR.Tests
             LDRPropertyGridItem sheet = handler.GetPropertiesOfSelectedInstruction(output, tags, symbols, ladder);
             System.ComponentModel.TypeDescriptor.GetProperties(sheet)["TagName_0"].SetValue(sheet, "M0020");
 
+            Assert.Equal("M0020", ladder.GetRung(0).GetRungElement(2).GetOperand(0).AllocationNumber);
+
+            // A device past the PLC's internal relays (M0000 to M0077) is refused with an error, which is closed
+            // as the user closes it; the rung keeps its device.
+            var errors = new List<string>();
+            using (var closer = new Timer { Interval = 200 })
+            {
+                closer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in new List<Form>(Application.OpenForms.Cast<Form>()))
+                    {
+                        errors.Add(box.Text);
+                        box.Close();
+                    }
+                };
+                closer.Start();
+                System.ComponentModel.TypeDescriptor.GetProperties(sheet)["TagName_0"].SetValue(sheet, "M0100");
+            }
+            Assert.NotEmpty(errors);
             Assert.Equal("M0020", ladder.GetRung(0).GetRungElement(2).GetOperand(0).AllocationNumber);
         }
     }
