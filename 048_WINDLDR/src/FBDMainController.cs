@@ -71,7 +71,7 @@ namespace WINDLDR
 
         public void OnNewProgram(bool createNewInstance, string projectFileName, IProgramEditor program, string oldProgramTemporaryFolderPath, bool[] isNewFile)
         {
-            mainForm.ActiveProgramEditor = FT1AProgramType.FBD;
+            mainForm.ActiveProgramEditor = FT1AProgramType.FunctionBlockDiagram;
             FunctionalBlockDiagram blockDiagram = CreateCircuitDiagramCanvas(createNewInstance, program, oldProgramTemporaryFolderPath);
             if (program != null && string.IsNullOrEmpty(program.FileName))
             {
@@ -1916,7 +1916,7 @@ namespace WINDLDR
             mainForm.TagManager.DeleteSymbolTable(-1);
             mainForm.TagManager.AddSymbolTable(symbolTable);
 
-            GlobalFunctions.ProgramType = FT1AProgramType.FBD;
+            GlobalFunctions.ProgramType = FT1AProgramType.FunctionBlockDiagram;
             LDRDocument newPage = null;
             // createNewInstance is false, so the loaded symbol table is kept and the function area
             // settings carry over.

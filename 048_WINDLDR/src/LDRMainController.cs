@@ -80,7 +80,7 @@ namespace WINDLDR
             if (!isNewFile && ladder == null)
                 return;
 
-            mainForm.ActiveProgramEditor = FT1AProgramType.LadderProgram;
+            mainForm.ActiveProgramEditor = FT1AProgramType.LadderDiagram;
 
             mainForm.CloseAllDocuments();
 

@@ -446,7 +446,7 @@
       /// </summary>
       public void SymbolRef(List<OperandStruct> symbolReference, int instructionId, EnumDataTypes dataType)
       {
-          if (GlobalFunctions.ProgramType == FT1AProgramType.Ladder)
+          if (GlobalFunctions.ProgramType == FT1AProgramType.LadderDiagram)
           {
               LadderEditorPage testTabPage = (LadderEditorPage)MainController.mainForm.GetActiveDocument();
               if (testTabPage == null) return;
@@ -871,7 +871,7 @@
       /// </summary>
       public virtual CommonInterfaces.IProgramEditor GetMainProgram()
       {
-          if (mainForm.ActiveProgramEditor == FT1AProgramType.FBD)
+          if (mainForm.ActiveProgramEditor == FT1AProgramType.FunctionBlockDiagram)
           {
               return mainForm.FBDScreenManager.GetMainCircuitDaigram() as CommonInterfaces.IProgramEditor;
           }

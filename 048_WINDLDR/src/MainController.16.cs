@@ -66,13 +66,13 @@ namespace WINDLDR
             {
                 switch (GlobalFunctions.ProgramType)
                 {
-                    case FT1AProgramType.Ladder:
+                    case FT1AProgramType.LadderDiagram:
                         // Make sure that the main program without any ladd element have document.
                         WindLDR.CommonInterfaces.RungManagement.ILadder ladder = mainForm.ScreenManager.GetMainProgram();
                         ladder.SavedFilePath = strFilePath;
                         document = AddMainProgram(ladder);
                         break;
-                    case FT1AProgramType.FBD:
+                    case FT1AProgramType.FunctionBlockDiagram:
                         // If no FBD instruction, create FBD document by refresh screen.
                         mainForm.ShowMainForm(FormWindowState.Minimized, false, true);
                         // The minimized show just above builds the FBD document by refreshing the

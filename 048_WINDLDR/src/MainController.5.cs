@@ -130,7 +130,7 @@ namespace WINDLDR
             result = serializer.ReadCodeFile(temporaryCodeFile, compiledSymbolTable, 1, tempLadder,
                                                                 isUploadedCodeFile, true, false);
             // The program type is set to Ladder even when reading fails.
-            GlobalFunctions.ProgramType = FT1AProgramType.Ladder;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
 
             LDRDocument tempDocument = (mainForm as MainForm).GetActiveDocument();
             if (result) {

@@ -1012,11 +1012,11 @@ namespace WINDLDR
                 // Any other program type matches neither case and returns false.
                 switch (programType)
                 {
-                    case FT1AProgramType.Ladder:
+                    case FT1AProgramType.LadderDiagram:
                         result = OpenLadderCodeFile(codeFileName, isFromDownloader, workingFolder, temporaryCodeFile, serialiser);
                         break;
 
-                    case FT1AProgramType.FBDProgram:
+                    case FT1AProgramType.FunctionBlockDiagram:
                         result = Instance.OpenFBDCodeFile(codeFileName, isFromDownloader, workingFolder, temporaryCodeFile, serialiser);
                         if (result == true)
                         {

@@ -648,7 +648,7 @@ namespace WINDLDR
 
             // The FBD resource allocation refresh runs last, after the TCE files and property
             // sheet have been updated.
-            if (GlobalFunctions.ProgramType == FT1AProgramType.FBD && GetMainProgram() is ICircuitDiagram)
+            if (GlobalFunctions.ProgramType == FT1AProgramType.FunctionBlockDiagram && GetMainProgram() is ICircuitDiagram)
             {
                 (GetMainProgram() as ICircuitDiagram).UpdateResourceAllocationInformations();
             }

@@ -1266,7 +1266,7 @@ namespace WINDLDR
                 case 9012:
                     if (IsFT1AController(GlobalFunctions.PLCType))
                     {
-                        if (GlobalFunctions.ProgramType == FT1AProgramType.Ladder)
+                        if (GlobalFunctions.ProgramType == FT1AProgramType.LadderDiagram)
                         {
                             ShowHelp(mainForm, HelpFileType.FT1A_Ladder, 805);
                         }
@@ -1291,7 +1291,7 @@ namespace WINDLDR
                 case 9013:
                     if (IsFT1AController(GlobalFunctions.PLCType))
                     {
-                        if (GlobalFunctions.ProgramType == FT1AProgramType.Ladder)
+                        if (GlobalFunctions.ProgramType == FT1AProgramType.LadderDiagram)
                         {
                             ShowHelp(mainForm, HelpFileType.FT1A_Ladder, 806);
                         }

@@ -42,7 +42,7 @@ namespace WINDLDR
         #region Members
 
         private ITagProvider tagManager = new WindLDR.TagManager.TagProvider();
-        private FT1AProgramType activeEditor = FT1AProgramType.Ladder;
+        private FT1AProgramType activeEditor = FT1AProgramType.LadderDiagram;
         private IntPtr mouseWheelHookID = IntPtr.Zero;
         private WINDLDR.UserControls.Home.Clipboard userCB = new WINDLDR.UserControls.Home.Clipboard();
         private Subroutine userSubR = new Subroutine();
@@ -751,8 +751,8 @@ namespace WINDLDR
             // current and the previous program type.
             if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) == false)
             {
-                GlobalFunctions.ProgramType = FT1AProgramType.Ladder;
-                GlobalFunctions.OldProgramType = FT1AProgramType.Ladder;
+                GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+                GlobalFunctions.OldProgramType = FT1AProgramType.LadderDiagram;
                 return true;
             }
 

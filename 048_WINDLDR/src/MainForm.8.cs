@@ -310,8 +310,8 @@ namespace WINDLDR
             // Only FT1A PLCs keep their program type. All others are set to ladder.
             if (!GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
             {
-                GlobalFunctions.ProgramType = FT1AProgramType.LadderProgram;
-                GlobalFunctions.OldProgramType = FT1AProgramType.LadderProgram;
+                GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+                GlobalFunctions.OldProgramType = FT1AProgramType.LadderDiagram;
             }
             MainController.Instance.ReInitalizeInstanceValue();
             MainController.Instance.OnNewProgram(true, null, string.Empty, new bool[] { true });
@@ -423,7 +423,7 @@ namespace WINDLDR
             IProgramEditor project = null;
             // The main diagram is taken from the active editor type: FBD circuit or ladder
             // program.
-            if (mainForm.ActiveProgramEditor == FT1AProgramType.FBDProgram)
+            if (mainForm.ActiveProgramEditor == FT1AProgramType.FunctionBlockDiagram)
             {
                 project = mainForm.FBDScreenManager.GetMainCircuitDaigram();
             }

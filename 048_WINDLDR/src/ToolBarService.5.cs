@@ -564,11 +564,11 @@ namespace WINDLDR
                 {
                     switch (programmingType)
                     {
-                        case FT1AProgramType.Ladder:
+                        case FT1AProgramType.LadderDiagram:
                             (plcItem.SubItems[ToolBarService.Ladder] as ButtonItem).Checked = true;
                             (plcItem.SubItems[ToolBarService.FBD] as ButtonItem).Checked = false;
                             break;
-                        case FT1AProgramType.FBD:
+                        case FT1AProgramType.FunctionBlockDiagram:
                             (plcItem.SubItems[ToolBarService.FBD] as ButtonItem).Checked = true;
                             (plcItem.SubItems[ToolBarService.Ladder] as ButtonItem).Checked = false;
                             break;

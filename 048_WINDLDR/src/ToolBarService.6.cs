@@ -51,8 +51,8 @@ namespace WINDLDR
                 // Leaving an FT1A for a non-FT1A model while in FBD mode builds the confirmation
                 // text for Ladder. This matches the type set below, which is FBD only when the FBD
                 // sub-item was clicked.
-                if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) && !GlobalFunctions.IsFT1A(GlobalFunctions.GetEnumPLCTypeFromPLCName(plcName)) && GlobalFunctions.ProgramType == FT1AProgramType.FBD)
-                    selectedProgramType = FT1AProgramType.Ladder;
+                if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) && !GlobalFunctions.IsFT1A(GlobalFunctions.GetEnumPLCTypeFromPLCName(plcName)) && GlobalFunctions.ProgramType == FT1AProgramType.FunctionBlockDiagram)
+                    selectedProgramType = FT1AProgramType.LadderDiagram;
 
                 string plcChangemsg = HelperFunctions.GetPLCChangeMessageText(plcName, selectedProgramType);
 	                               
@@ -78,9 +78,9 @@ namespace WINDLDR
                         // applied, and is cleared before the configuration change runs.
                         mainForm.IsPlcChanged = true;
                         if (((ButtonItem)sender).Name == FBD)
-                            GlobalFunctions.ProgramType = FT1AProgramType.FBD;
+                            GlobalFunctions.ProgramType = FT1AProgramType.FunctionBlockDiagram;
                         else
-                            GlobalFunctions.ProgramType = FT1AProgramType.Ladder;
+                            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
 
                         GlobalFunctions.PLCType = GlobalFunctions.GetEnumPLCTypeFromPLCName(plcName);
 

@@ -92,7 +92,7 @@ namespace WINDLDR
 
             // Every open document is closed first, so the single-document check further down only
             // sees the new page.
-            mainForm.ActiveProgramEditor = Enums.FT1AProgramType.LadderProgram;
+            mainForm.ActiveProgramEditor = Enums.FT1AProgramType.LadderDiagram;
             mainForm.CloseAllDocuments();
 
             LadderEditorPage ladderPage = CreateNewDocument(CommonClasses.DocumentTypes.MainProgram, isNewFile) as LadderEditorPage;

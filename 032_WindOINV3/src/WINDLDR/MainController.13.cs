@@ -564,7 +564,7 @@ namespace WINDLDR
 
         public virtual IProgramEditor GetMainProgram()
         {
-            if (mainForm.ActiveProgramEditor == FT1AProgramType.FBDProgram)
+            if (mainForm.ActiveProgramEditor == FT1AProgramType.FunctionBlockDiagram)
             {
                 return mainForm.FBDScreenManager.GetMainCircuitDaigram();
             }

@@ -990,7 +990,7 @@ namespace WINDLDR
                 case 9012:
                     if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
                     {
-                        if (GlobalFunctions.ProgramType == FT1AProgramType.Ladder)
+                        if (GlobalFunctions.ProgramType == FT1AProgramType.LadderDiagram)
                             GlobalFunctions.ShowHelp(mainForm, HelpFileType.F2DV, 805);
                         else
                             GlobalFunctions.ShowHelp(mainForm, HelpFileType.NV4, 805);
@@ -1001,7 +1001,7 @@ namespace WINDLDR
                 case 9013:
                     if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
                     {
-                        if (GlobalFunctions.ProgramType == FT1AProgramType.Ladder)
+                        if (GlobalFunctions.ProgramType == FT1AProgramType.LadderDiagram)
                             GlobalFunctions.ShowHelp(mainForm, HelpFileType.F2DV, 806);
                         else
                             GlobalFunctions.ShowHelp(mainForm, HelpFileType.NV4, 806);
@@ -1066,7 +1066,7 @@ namespace WINDLDR
                 // Undo. FBD programs undo in the function-block manager and clear any text
                 // selection; ladder programs undo the rung edit and refocus the cursor.
                 case 2029:
-                    if (GlobalFunctions.ProgramType == FT1AProgramType.FBD)
+                    if (GlobalFunctions.ProgramType == FT1AProgramType.FunctionBlockDiagram)
                     {
                         if (mainForm.GetActiveDocument() != null)
                         {
@@ -1100,7 +1100,7 @@ namespace WINDLDR
                     break;
 
                 case 2030:
-                    if (GlobalFunctions.ProgramType == FT1AProgramType.FBD)
+                    if (GlobalFunctions.ProgramType == FT1AProgramType.FunctionBlockDiagram)
                     {
                         if (mainForm.GetActiveDocument() != null)
                         {

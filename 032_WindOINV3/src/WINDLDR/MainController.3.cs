@@ -57,7 +57,7 @@ namespace WINDLDR
                     {
                         // For programs other than FBD, FN_MEM and DUTY_SWITCH operands are dropped
                         // from the device map instead of being copied into the symbol table.
-                        if (GlobalFunctions.ProgramType != FT1AProgramType.FBD)
+                        if (GlobalFunctions.ProgramType != FT1AProgramType.FunctionBlockDiagram)
                         {
                             if (GlobalFunctions.GetOperandType(keyAndObj.Key) == EnumOperandTypes.FN_MEM ||
                                 GlobalFunctions.GetOperandType(keyAndObj.Key) == EnumOperandTypes.DUTY_SWITCH)

@@ -318,7 +318,7 @@ namespace WINDLDR
                     FT1AProgramType progType = GlobalFunctions.ProgramType;
                     // WNV4 projects are always opened as ladder. Only the other mode reads the
                     // type from the file.
-                    progType = FT1AProgramType.FT1A_LADDER; //Basic program type
+                    progType = FT1AProgramType.LadderDiagram; //Basic program type
                     if (!WNVManager.Default.IsWNV4)
                     {
                         progType = serializer.GetProgramTypeFromLadderFile(projectName, deViceFolderPath, tmpFolderPath);
@@ -332,7 +332,7 @@ namespace WINDLDR
                         ReInitalizeInstanceValue();
                     }
 
-                    if (progType == FT1AProgramType.FT1A_FBD)
+                    if (progType == FT1AProgramType.FunctionBlockDiagram)
                     {
                         memoryMapEditor = new FBDDataClasses.CircuitDiagram(symbolsTable);
                         IsOpenProject = OpenFBDProjectFile(isBackedupFile, projectName, mainForm.Invoker, tmpFolderPath, ref symbolsTable, memoryMapEditor);

@@ -370,11 +370,11 @@ namespace WINDLDR
                 // Any other program type matches neither case and returns false.
                 switch (programType)
                 {
-                    case FT1AProgramType.Ladder:
+                    case FT1AProgramType.LadderDiagram:
                         result = OpenLadderCodeFile(codeFileName, isFromDownloader, workingFolder, temporaryCodeFile, serialiser);
                         break;
 
-                    case FT1AProgramType.FBDProgram:
+                    case FT1AProgramType.FunctionBlockDiagram:
                         result = Instance.OpenFBDCodeFile(codeFileName, isFromDownloader, workingFolder, temporaryCodeFile, serialiser);
                         if (result == true)
                         {
@@ -419,7 +419,7 @@ namespace WINDLDR
             ILadder newLadder = new WindLDR.DataClasses.Ladder();
 
             result = serializer.ReadCodeFile(temporaryCodeFile, symbolTable, 1, newLadder, isUploadedCodeFile, true);
-            GlobalFunctions.ProgramType = FT1AProgramType.Ladder;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
             LDRDocument ladderEditorPage = mainForm.GetActiveDocument();
             if (result)
             {

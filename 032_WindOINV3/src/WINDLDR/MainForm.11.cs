@@ -1099,8 +1099,8 @@ namespace WINDLDR
             // current and the previous program type.
             if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) == false)
             {
-                GlobalFunctions.ProgramType = FT1AProgramType.Ladder;
-                GlobalFunctions.OldProgramType = FT1AProgramType.Ladder;
+                GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+                GlobalFunctions.OldProgramType = FT1AProgramType.LadderDiagram;
                 return true;
             }
 

@@ -308,13 +308,13 @@ namespace WINDLDR
             switch (applicationMode)
             {
                 case 1:
-                    GlobalFunctions.ProgramType = FT1AProgramType.Ladder;
+                    GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
                     break;
                 case 2:
-                    GlobalFunctions.ProgramType = FT1AProgramType.FBD;
+                    GlobalFunctions.ProgramType = FT1AProgramType.FunctionBlockDiagram;
                     break;
                 default:
-                    GlobalFunctions.ProgramType = FT1AProgramType.Ladder;
+                    GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
                     break;
             }
             // The old type and the active editor start equal to the type just read.

@@ -44,7 +44,7 @@ namespace WINDLDR
             // the modified project is saved without asking.
             DialogResult ret = DialogResult.Yes;
 
-            if (this.ActiveProgramEditor == FT1AProgramType.FBDProgram)
+            if (this.ActiveProgramEditor == FT1AProgramType.FunctionBlockDiagram)
             {
                 programEditor = this.FBDScreenManager.GetMainCircuitDaigram();
             }
