@@ -1,6 +1,4 @@
-using System.IO;
-using System.Security.Cryptography;
-using System.Text;
+using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 
 namespace WindOINV4.CommunicationUtility
 {
@@ -12,16 +10,7 @@ namespace WindOINV4.CommunicationUtility
     {
         public static string GetMD5StringByFile(string filePath)
         {
-            using (MD5 md5 = MD5.Create())
-            using (FileStream stream = File.OpenRead(filePath))
-            {
-                StringBuilder digest = new StringBuilder();
-                foreach (byte value in md5.ComputeHash(stream))
-                {
-                    digest.Append(value.ToString("x2"));
-                }
-                return digest.ToString();
-            }
+            return WNVHelperFunction.GetFileHashCode(filePath).ToLowerInvariant();
         }
     }
 }

@@ -173,14 +173,8 @@ namespace WindLDR.DialogManager
         {
             if (!EditOperands(command, ref symbolRefSource))
                 return;
-            if (rungElementConfigurationData != null)
-            {
-                using (SettingsEditDialog dialog = new SettingsEditDialog(GetInstructionName(command), rungElementConfigurationData))
-                {
-                    if (dialog.ShowDialog() != DialogResult.OK)
-                        symbolRefSource = null;
-                }
-            }
+            if (rungElementConfigurationData != null && !ShowSettings(GetInstructionName(command), rungElementConfigurationData))
+                symbolRefSource = null;
         }
 
         public void ShowInstructionDialog(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, IProgram currentProgram, ILadder ladder, params int[] settingTab)
