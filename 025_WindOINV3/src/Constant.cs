@@ -343,6 +343,26 @@ public class ComponentTypeNames
     "WORDCOMMAND", "GOTOSCREENCOMMAND", "PRINTCOMMAND", "SCRIPTCOMMAND", "MULTICOMMAND", "TIMER", 
     "PICTURECOMPONENT", "TEXTCOMPONENT", "GROUP", "RECTANGLE", "CIRCLE", "ARC", "DIAMOND", 
     "HEXAGON", "LINE", "OCTAGON", "PENTAGON", "PIE", "POLYGON", "POLYLINE", "TRIANGLE", "FILL", "QRCODEDISPLAY" };
+
+    // Single names of CompNameArr that the editor compares a component's type with.
+    public const string GOTOSCREENBUTTON = "GOTOSCREENBUTTON";
+    public const string KEYBUTTON = "KEYBUTTON";
+    public const string MULTIBUTTON = "MULTIBUTTON";
+    public const string POTENTIOMETER = "POTENTIOMETER";
+    public const string SELECTORSWITCH = "SELECTORSWITCH";
+    public const string CHARACTERINPUT = "CHARACTERINPUT";
+    public const string VIDEODISPLAY = "VIDEODISPLAY";
+    public const string GOTOSCREENCOMMAND = "GOTOSCREENCOMMAND";
+    public const string MULTICOMMAND = "MULTICOMMAND";
+    public const string GROUP = "GROUP";
+    public const string DIAMOND = "DIAMOND";
+    public const string HEXAGON = "HEXAGON";
+    public const string OCTAGON = "OCTAGON";
+    public const string PENTAGON = "PENTAGON";
+    public const string POLYGON = "POLYGON";
+    public const string POLYLINE = "POLYLINE";
+    public const string TRIANGLE = "TRIANGLE";
+    public const string QRCODEDISPLAY = "QRCODEDISPLAY";
 }
 
 /// <summary>

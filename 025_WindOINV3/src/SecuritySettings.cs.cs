@@ -627,7 +627,22 @@ public class WindLDRConstants
         save = 5,
         changeType = 6,
         showTop = 7,
-        changeTypeFromFT1AToFT1J = 8
+        changeTypeFromFT1AToFT1J = 8,
+        // Names the editor's callers use; the same number as the member above where they mean the same action.
+        Normal = open,
+        NormalOpenProject = open,
+        ACTION_OPEN = open,
+        BACnet = bacnet,
+        BACnetAction = bacnet,
+        ExpansionModule = expansionModule,
+        Upload = upload,
+        UploadProject = upload,
+        ChangeOIType = changeType,
+        ChangeOITypeFromFT1AToFT1J = changeTypeFromFT1AToFT1J,
+        ReplaceNV3 = 9,
+        ACTION_CONVERT_LDR_DATA_FROM_NV3 = ReplaceNV3,
+        NoAction = 10,
+        EditNewWLR = 11
     }
 
     public enum WLRStartFileMode
@@ -686,6 +701,53 @@ public class WindLDRConstants
         wcfWaitTimeout,
         windLDRStartTimeout,
         updateWindLDREndian,
+        // Names the editor's callers use; the same number as the member above where they mean the same step.
+        SaveProject = save,
+        ShowWindLDR = showWindLDR,
+        IsWindLDRNeedSave = getWindLDRSaveState,
+        ChangeOIType = changeType,
+        PipeTimeOut = wcfWaitTimeout,
+        StartUpTimeOut = windLDRStartTimeout,
+        ChangeWindLDREndian = updateWindLDREndian,
+        No = 11,
+        NO_ERROR = No,
+        NoMessageBox = No,
+        DefaultResetCummunication = No,
+        COMM_MM = No,
+        CloseWindLDR = 12,
+        ShowFT2JProject,
+        IsFT2JProjectNeedSave,
+        PipeTimeOut2,
+        StartProjectFailed,
+        WriteProject,
+        WindLDRConnectError,
+        DeviceIsOutOfService,
+        ModemFault,
+    }
+
+    /// <summary>
+    /// Results of a call to WindLDR that the editor sets itself when the call cannot be made.
+    /// </summary>
+    public enum WindLDRReturn
+    {
+        WLR_WNV_CONTROL_FUNCTION_WINDLDR_NOT_EXIST = -20,
+        WLR_WNV_FT2SERIES_CONTROL_FUNCTION_MODULE_NOT_READY = -21,
+        WLR_WNV_FT2SERIES_CONTROL_FUNCTION_MODULE_START_FAILED = -22
+    }
+
+    public enum WLRCommunicationError
+    {
+        StartUpTimeOut = WINDLDR_TIMEOUT_ERROR_CODE,
+        CommunicationError = WCF_TIMEOUT_ERROR_CODE
+    }
+
+    /// <summary>
+    /// The answers of WindLDR's IsWindLDRDataChanged (NV4IFReturnValue).
+    /// </summary>
+    public enum IsWindLDRNeedSave
+    {
+        NoNeedSave = WindLDR.Globals.Constants.NV4IFReturnValue.WindLDRDataNoChanged,
+        NeedSave = WindLDR.Globals.Constants.NV4IFReturnValue.WindLDRDataChanged
     }
 
     /// <summary>

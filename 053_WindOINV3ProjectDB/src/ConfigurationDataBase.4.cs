@@ -138,7 +138,7 @@ namespace WindOINV3.ProjectDB
         /// <param name="key">キー</param>
         /// <param name="defcolor">色</param>
         /// <returns>色</returns>
-        public Color GetColorFromPreIni(string section, string key, string defcolor)
+        public Color GetColorFromPreIni(string section, string key, string defcolor = "Black")
         {
             // Resolution order: the INI value first, then defcolor if the INI value is empty or
             // unreadable.

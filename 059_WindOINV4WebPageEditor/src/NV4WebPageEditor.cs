@@ -366,5 +366,7 @@ namespace WindOINV4.WebPageEditor
         Success = 0,
         PortNumberDuplicated = 1,
         UnknownError = 2,
+        // The editor's own HTTP server (CONPROSYS) could not be started.
+        ConprosysHttpServerStartingError = 3,
     }
 }

@@ -18,7 +18,7 @@ namespace WindOINV3.Drawing.Factory
         /// "line" and "Line" give the same shape. Each constructor still receives the name exactly
         /// as passed in. A null name throws before any case is tested.
         /// </summary>
-        public static IDrawComponent GetDrawComponent(string ComponentTypeName, Point StartPoint, Point EndPoint, DrawingPanel DrawingSite, System.Drawing.Point[] arrayforfreehandshape)
+        public static IDrawComponent GetDrawComponent(string ComponentTypeName, Point StartPoint, Point EndPoint, DrawingPanel DrawingSite, System.Drawing.Point[] arrayforfreehandshape = null)
         {
 
             switch (ComponentTypeName.ToUpperInvariant())

@@ -26,7 +26,7 @@ namespace WindOINV3.CDC
         /// <summary>
         /// Get address range text
         /// </summary>
-        public static string GetAddressRangeText(List<string> addressList, int start, int count, out bool isOutOfRange, string outOfRangeMessage, string addressFormat, string addressRangeFormat)
+        public static string GetAddressRangeText(List<string> addressList, int start, int count, out bool isOutOfRange, string outOfRangeMessage, string addressFormat = "{0}", string addressRangeFormat = "{0} - {1}")
         {
             string text = string.Empty;
             string endText = string.Empty;

@@ -26,6 +26,26 @@ namespace WindOINV3.CDC
         private UInt32 defaultPosition;
         #endregion Members
 
+        /// <summary> Switch type from which a switch has three notches. </summary>
+        public const eSwitchType eSW3PST = eSwitchType.E_3NOTCH_NO_RETURN;
+
+        /// <summary>
+        /// Notch counts compared with a switch type: S3 is the first three-notch type, and each
+        /// member cast to int gives its count of notches.
+        /// </summary>
+        public static class eSwichCount
+        {
+            public const eSwitchType S2 = eSwitchType.E_2NOTCH_L_RETURN;
+            public const eSwitchType S3 = eSwitchType.E_3NOTCH_NO_RETURN;
+        }
+
+        /// <summary> Number of notches a switch shows. </summary>
+        public enum SELECTORSWITCH_NO_OF_NOTCH
+        {
+            TWO = 2,
+            THREE = 3
+        }
+
 
         #region Properties
 

@@ -75,7 +75,7 @@ namespace WindOINV3.CDC
         /// </summary>
         public ValidateDeviceInformation(
             GartaVan.Constants.ValidateDeviceMode mode,
-            List<string> parameter,
+            List<string> parameter = null,
             Dictionary<string, string> replaceDeviceDict = null)
         {
             this.validateMode = mode;

@@ -272,6 +272,10 @@ namespace WindOINV3.Common
         /// </summary>
         int EntityId { get; set; }
         bool ErrorInScreen { get; set; }
+
+        void AddComponent(IComponent component);
+
+        void DeleteComponent(IComponent component);
     }
 
     /// <summary>

@@ -11,7 +11,7 @@ using TCE.ICore.Data;
 using TCE.ICore.Interfaces;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Data.DataObjects.Screen;
@@ -44,7 +44,7 @@ namespace WindOINV3
             {
                 // From the application menu, at most the first six groups are printed, and never
                 // more than the dictionary holds; with four group names this gives indices 0 to 3.
-                for (int groupIndex = 0; groupIndex < 6 && groupIndex < GlobalMessageBrowserCDC.GroupNameDic.Count(); groupIndex++)
+                for (int groupIndex = 0; groupIndex < 6 && groupIndex < WNVManager.Default.MessageBrowserCDC.GroupNameDic.Count(); groupIndex++)
                 {
                     textMessageGroupList.Add(groupIndex);
                 }
@@ -60,13 +60,13 @@ namespace WindOINV3
                 // If the index has no group name, TryGetValue leaves groupName null and a null
                 // header is still added, keeping the header count equal to the number of cells in
                 // each row.
-                GlobalMessageBrowserCDC.GroupNameDic.TryGetValue(index, out groupName);
+                WNVManager.Default.MessageBrowserCDC.GroupNameDic.TryGetValue(index, out groupName);
                 printTextManagerCDC.TextGroupInfo.Add(groupName);
             }
 
             // The message keys are tuples whose Item2 is the message ID. The same ID appears once
             // per group, so Distinct collapses them and Sort gives rows in ascending ID order.
-            List<int> msgIdList = GlobalMessageBrowserCDC.MessageRefDic.Keys.ToList().Select(msgKey => msgKey.Item2).ToList().Distinct().ToList();
+            List<int> msgIdList = WNVManager.Default.MessageBrowserCDC.MessageRefDic.Keys.ToList().Select(msgKey => msgKey.Item2).ToList().Distinct().ToList();
             msgIdList.Sort();
 
             foreach (int msgId in msgIdList)
@@ -81,7 +81,7 @@ namespace WindOINV3
                 // so the row's cells line up with the column headers even where a cell is empty.
                 foreach (var groupIndex in textMessageGroupList)
                 {
-                    string msgString = GlobalMessageBrowserCDC.GetMessageString(groupIndex, msgId);
+                    string msgString = WNVManager.Default.MessageBrowserCDC.GetMessageString(groupIndex, msgId);
                     if (!string.IsNullOrEmpty(msgString))
                     {
                         valuesAreEmpty = true;

@@ -18,6 +18,7 @@ using Document = Data.Core.Document;
 using WindOINV3.GlobalLibrary;
 using System.Linq;
 using GartaVan.MQTT.DataClasses;
+using WNVGlobalHelper = WindOINV3.GlobalLibrary.WNVGlobalHelper;
 
 namespace WindOINV3
 {
@@ -257,7 +258,7 @@ namespace WindOINV3
                         SetLocalVariblesForPartObject(ref order, c, ref printObjectCDC, isIndent, indent);
                         // A mapped copy is added so that each row in the list is a separate object
                         // from the working printObjectCDC.
-                        var afterMap = AutoMapperHelpCommon.AutoMapperManager.Mapping<Common.CDC.PrintObjectListCDC, Common.CDC.PrintObjectListCDC>(printObjectCDC);
+                        var afterMap = GartaVan.AutoMapperHelpCommon.AutoMapperManager.Mapping<Common.CDC.PrintObjectListCDC, Common.CDC.PrintObjectListCDC>(printObjectCDC);
                         printScreen.PrintObjectList.Add(afterMap);
                         break;
 
@@ -313,7 +314,7 @@ namespace WindOINV3
                     // The group row is indented by three spaces per nesting level and prefixed
                     // with "- "; its children are listed one level deeper.
                     printObjectCDC.Name = printObjectCDC.Name.PadLeft(3 * indent, ' ') + "- " + XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_NAME_GOURP_50");
-                    var groupcompAfterMap = AutoMapperHelpCommon.AutoMapperManager.Mapping<Common.CDC.PrintObjectListCDC, Common.CDC.PrintObjectListCDC>(printObjectCDC);
+                    var groupcompAfterMap = GartaVan.AutoMapperHelpCommon.AutoMapperManager.Mapping<Common.CDC.PrintObjectListCDC, Common.CDC.PrintObjectListCDC>(printObjectCDC);
                     printScreen.PrintObjectList.Add(groupcompAfterMap);
 
                     indent++;
@@ -677,22 +678,22 @@ namespace WindOINV3
                 case MQTTPayloadItem.PayloadDataType.Boolean:
                     payloadDataType = GetMLStringWithDefault("MQTT_DATATYPE_BOOLEAN_0", "Boolean (B)");
                     break;
-                case MQTTPayloadItem.PayloadDataType.DateTime:
+                case MQTTPayloadItem.PayloadDataType.Timestamp:
                     payloadDataType = GetMLString("MQTT_DATATYPE_TIMESTAMP_0");
                     break;
-                case MQTTPayloadItem.PayloadDataType.Int16Array:
+                case MQTTPayloadItem.PayloadDataType.WordArray:
                     payloadDataType = XMLResourceManager.Default.GetMLString("MQTT_SPARKPLUGB_DATATYPE_WORDARRAY_0");
                     break;
-                case MQTTPayloadItem.PayloadDataType.Int32Array:
+                case MQTTPayloadItem.PayloadDataType.IntegerArray:
                     payloadDataType = XMLResourceManager.Default.GetMLString("MQTT_SPARKPLUGB_DATATYPE_INTEGERARRAY_0");
                     break;
                 case MQTTPayloadItem.PayloadDataType.DoubleArray:
                     payloadDataType = XMLResourceManager.Default.GetMLString("MQTT_SPARKPLUGB_DATATYPE_DOUBLEARRAY_0");
                     break;
-                case MQTTPayloadItem.PayloadDataType.Int64Array:
+                case MQTTPayloadItem.PayloadDataType.LongArray:
                     payloadDataType = XMLResourceManager.Default.GetMLString("MQTT_SPARKPLUGB_DATATYPE_LONGARRAY_0");
                     break;
-                case MQTTPayloadItem.PayloadDataType.SingleArray:
+                case MQTTPayloadItem.PayloadDataType.FloatArray:
                     payloadDataType = XMLResourceManager.Default.GetMLString("MQTT_SPARKPLUGB_DATATYPE_FLOATARRAY_0");
                     break;
                 case MQTTPayloadItem.PayloadDataType.BooleanArray:

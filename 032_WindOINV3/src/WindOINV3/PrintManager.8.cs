@@ -83,10 +83,10 @@ namespace WindOINV3
                     else if (mailSetting is EmailSettingsDeviceCDC)
                     {
                         var device = (EmailSettingsDeviceCDC)mailSetting;
-                        string deviceAddress = device.InsertDevice.GetDisplayDeviceAddressByCDCValues(true);
+                        string deviceAddress = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(device.InsertDevice, true);
                         // Inserted device values are printed in bold red so they stand apart from
                         // the literal text around them.
-                        setting.MailBody += "<span style='font-weight:bold;color:red'>" + device.GetFormatDeviceString(deviceAddress) + "</span>";
+                        setting.MailBody += "<span style='font-weight:bold;color:red'>" + WindOINV3.CDC.Helper.GetFormatDeviceString(device, deviceAddress) + "</span>";
                     }
                 }
 
@@ -154,11 +154,11 @@ namespace WindOINV3
                     else if (mailSetting is EmailSettingsDeviceCDC)
                     {
                         var device = (EmailSettingsDeviceCDC)mailSetting;
-                        string deviceAddress = device.InsertDevice.GetDisplayDeviceAddressByCDCValues(true);
-                        setting.MessageDisplay += "<span style='font-weight:bold;color:red'>" + device.GetFormatDeviceString(deviceAddress) + "</span>";
+                        string deviceAddress = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(device.InsertDevice, true);
+                        setting.MessageDisplay += "<span style='font-weight:bold;color:red'>" + WindOINV3.CDC.Helper.GetFormatDeviceString(device, deviceAddress) + "</span>";
                         // The same formatted device string goes into both fields, but only
                         // MessageDisplay wraps it in the highlight span.
-                        setting.Message += device.GetFormatDeviceString(deviceAddress);
+                        setting.Message += WindOINV3.CDC.Helper.GetFormatDeviceString(device, deviceAddress);
                     }
                 }
 

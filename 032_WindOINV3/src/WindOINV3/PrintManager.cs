@@ -429,7 +429,7 @@ namespace WindOINV3
                 //不是从printPreview发起的打印，直接调用IE打印
                 else if (printsettingCDC.IfOutputWord && !ifFromAppliMenu)
                 {
-                    SaveFileDialog wordFile = new SaveFileDialog();
+                    System.Windows.Forms.SaveFileDialog wordFile = new System.Windows.Forms.SaveFileDialog();
                     wordFile.Filter = XMLResourceManager.Default.GetMLString("WNV_PRINT_WORD_TYPE_50");
                     wordFile.FileName = WNVManager.Default.projectSettingCDC.ProjectName + ".docx";
 

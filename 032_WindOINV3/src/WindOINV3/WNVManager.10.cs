@@ -66,7 +66,7 @@ namespace WindOINV3
             // Otherwise only .PAGE files that no WebPageCDCList entry names are removed.
             if (projectCDC.WebPageCDCList.Count == 0)
             {
-                DeleteFilesFromNode(GetWebPageSettingFolderPath(), null, isToDeleteEntireFolder: true);
+                DeleteFilesFromNode(GetWebPageSettingFolderPath(), null);
             }
             else
             {
@@ -261,7 +261,7 @@ namespace WindOINV3
                         commDriverNo = (int)projectSettingCDC.objHostIFNetworkCDC.NetworkList[i].ExternalDeviceCommunication - 1;
                         if (commDriverNo < 0)
                             break;
-                        projectSettingCDC.LstCommunicationDriver[commDriverNo].DeviceAddressFormat = prgFile.DeviceFormat;
+                        projectSettingCDC.LstCommunicationDriver[commDriverNo].DeviceAddressFormat = (WindOINV3.CDC.eDeviceAddressFormat)prgFile.DeviceFormat;
                         FindTCEDocumentAndUpdate(projectSettingCDC.objHostIFNetworkCDC.NetworkList[i].ExternalDeviceCommunication, prgFile, false);
                         // The first call already updated the plain documents. Editor documents are
                         // updated only when both the editor document list and the main editor
@@ -712,7 +712,7 @@ namespace WindOINV3
             string fileExtn=string.Empty;
             // The bitmap size is calculated only from files in the temp folder that have the
             // configured bitmap extension.
-            GetFileExtension(ConfigurationDataBase.Default.ProjectData.QueryBitmapdataFileExtn(), ref fileExtn);
+            GetFileExtension(ConfigurationDataBase.Default.ProjectData.QueryBitmapdataFileExtn(), out fileExtn);
             projectSettingCDC.BitMapDataSize = CalculateBitmapDataSize(TemporaryFolderPath, fileExtn);
 
             projectSettingCDC.OriginalProjectPath = saveProjectPath;

@@ -232,7 +232,7 @@ namespace WindOINV3
                 Device device = new Device();
                 device.AllocationNo = e.ChangedSymbol.GetAllocationNumber();
                 device.DeviceType = e.ChangedSymbol.GetSymbolType().ToString();
-                bool isDigit = device.AllocationNo.IsWindLDRDigit();
+                bool isDigit = WindLDR.Globals.Functions.GlobalFunctions.IsWindLDRDigit(device.AllocationNo);
                 // Non-numeric allocation numbers become the key. Numeric ones get device type "2"
                 // and no key from this method.
                 if (!isDigit)

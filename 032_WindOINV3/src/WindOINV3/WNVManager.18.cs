@@ -290,7 +290,7 @@ namespace WindOINV3
                 // previous project do not remain.
                 mainForm.wnvBar.Items.Clear();
                 mainForm.wnvBar.DockTabControl.Tabs.Clear();
-                MainController.Instance.DecompressWNV4ProjectAndConvert(strFileName, versionOfCurrentProj, nv4ProjectFolderPath, isForReload: false, isToRefeshQat:isToRefeshQat);
+                MainController.Instance.DecompressWNV4ProjectAndConvert(strFileName, versionOfCurrentProj, nv4ProjectFolderPath, isToRefeshQat:isToRefeshQat);
                 Default.IsProjectSaved = false;
             }
             else

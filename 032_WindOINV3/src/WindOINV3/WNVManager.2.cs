@@ -693,7 +693,7 @@ namespace WindOINV3
         /// </summary>
         /// <param name="isCloseProject">is Close Project</param>
         /// <param name="isBlockSaveDialog">is close project without save.</param>
-        public void ExitProjectWhenWLRCommunicationError(bool isCloseProject, bool isBlockSaveDialog = true)
+        public void ExitProjectWhenWLRCommunicationError(bool isCloseProject = true, bool isBlockSaveDialog = true)
         {
             // While the OI type is being changed, the error is only recorded and the change is
             // marked complete, so the waiting code can end; no message is shown.

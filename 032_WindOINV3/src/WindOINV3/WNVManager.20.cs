@@ -323,7 +323,7 @@ namespace WindOINV3
         /// Launch NV4 Web Page Editor
         /// </summary>
         /// <param name="pageFile"></param>
-        public void LaunchWebPageEditor(string pageFile)
+        public void LaunchWebPageEditor(string pageFile = "")
         {
             string tempFolder = Default.TemporaryFolderPath;
             WindOINV4.WebPageEditor.ResultCode resultCode = WindOINV4.WebPageEditor.ResultCode.Success;
@@ -334,7 +334,7 @@ namespace WindOINV3
                 {
                     // Reuses an editor that already started; the port search below runs only while
                     // nv4WebPageEditor is null, and only when the TCP server thread is running.
-                    conprosysServerPort = Convert.ToInt32(WindOINV3.ProjectDB.ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "PREFERENCES", "CONPROSYS_SERVER_PORT"));
+                    conprosysServerPort = Convert.ToInt32(WindOINV3.ProjectDB.ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "PREFERENCES", "CONPROSYS_SERVER_PORT", 50000));
                     // Tries ports upward from the preference value to 65535 first. If every one
                     // fails, it searches down from 50000 to one below the preference. For example,
                     // a preference of 52000 tries 52000 to 65535, then 50000 to 51999.

@@ -20,7 +20,7 @@ using WindOINV3.GlobalLibrary;
 using WindOINV3.PictureManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Functions;
-using WindLDRConstants;
+using static WindLDRConstants;
 using System.Linq;
 using WindOINV4.WCFNetNamedPipeService;
 using System.ServiceModel;
@@ -31,6 +31,7 @@ using WindLDR.Globals.ResourceManagement;
 using DevComponents.DotNetBar;
 using WindOINV4.MonitorManager;
 using WindOINV4.TagManager;
+using WNVGlobalHelper = WindOINV3.GlobalLibrary.WNVGlobalHelper;
 
 namespace WindOINV3
 {

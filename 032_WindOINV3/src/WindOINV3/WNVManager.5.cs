@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Common.Defines;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
-using WindLDRConstants;
+using static WindLDRConstants;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.ConfigurationManager;
 using WindOINV3.Drawing;

@@ -203,7 +203,7 @@ namespace WindOINV3
                     // UpdateScriptList.
                     foreach (object obj in WindLDR.ScriptManager.ScriptCompiler.CCode.ArrByteCode)
                     {
-                        tc.ArrVisibleByteCode.Add(obj);
+                        tc.ArrVisibleByteCode.Add((byte)obj);
                     }
                 }
                 else
@@ -212,7 +212,7 @@ namespace WindOINV3
                     tc.ArrInputByteCode.Clear();
                     foreach (object obj in WindLDR.ScriptManager.ScriptCompiler.CCode.ArrByteCode)
                     {
-                        tc.ArrInputByteCode.Add(obj);
+                        tc.ArrInputByteCode.Add((byte)obj);
                     }
                 }
             }
@@ -387,7 +387,7 @@ namespace WindOINV3
 
             SaveSymbolTableData();
 
-            GetFileExtension(ConfigurationDataBase.Default.ProjectData.QueryBitmapdataFileExtn(), ref fileExtension);
+            GetFileExtension(ConfigurationDataBase.Default.ProjectData.QueryBitmapdataFileExtn(), out fileExtension);
 
             // The bitmap size must be calculated first, because the user data size is derived from
             // it.
@@ -689,7 +689,7 @@ namespace WindOINV3
             ThreadPool.UnsafeQueueUserWorkItem(new WaitCallback(SaveBlockTransferSettingDataWaitCall), paths);
             ThreadPool.UnsafeQueueUserWorkItem(new WaitCallback(SaveScriptLibraryWaitCall), paths);
             ThreadPool.UnsafeQueueUserWorkItem(new WaitCallback(SavePartsLibraryDataWaitCall), paths);
-            GetFileExtension(ConfigurationDataBase.Default.ProjectData.QueryBitmapdataFileExtn(), ref fileExtension);
+            GetFileExtension(ConfigurationDataBase.Default.ProjectData.QueryBitmapdataFileExtn(), out fileExtension);
             ThreadPool.UnsafeQueueUserWorkItem(new WaitCallback(SetProjectCDCWaitCall), paths);
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsSoundFileAvailable())
             {

@@ -147,7 +147,7 @@ namespace WindOINV3
             // project's screens, diagram and event handlers are released before the new project
             // data objects are created.
             mainForm.IsProjectClosed = false;
-            DeviceCommunicationManager.Default.isProjectClosed = false;
+            DeviceCommunication.DeviceCommunicationManager.Default.isProjectClosed = false;
             DeleteSecurityScreens();
             WNVScreenEntityManager.Default.WorkSpaceScreenList.DisposeScreenList();
             Default.ProjectWindowTreeManager.ReleaseEventHandlers();
@@ -470,7 +470,7 @@ namespace WindOINV3
                     {
                         // The entry is read, changed and then written back into the array so the
                         // change is stored there.
-                        ParameterInfo info = projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo[index - 1];
+                        WindOINV3.CDC.ParameterInfo info = projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo[index - 1];
                         info.ABTagFileName = doc.ABTagInformation.TagFileName;
                         // The stored path is set to the bare tag file name, not to a full path.
                         info.ABTagFilePath = info.ABTagFileName;
@@ -478,7 +478,7 @@ namespace WindOINV3
                     }
                     if (doc.PrgFile.IsABMicro800ControllerTag() && null != doc.ABTagInformation)
                     {
-                        ParameterInfo info = projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo[index - 1];
+                        WindOINV3.CDC.ParameterInfo info = projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo[index - 1];
                         info.ABTagFileName = doc.ABTagInformation.TagFileName;
                         info.ABTagFilePath = info.ABTagFileName;
                         projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo[index - 1] = info;

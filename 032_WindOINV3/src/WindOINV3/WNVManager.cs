@@ -347,7 +347,7 @@ namespace WindOINV3
                         CommunicationErrorType = WindLDRConstants.CommunicationErrorType.StartProjectFailed;
                         // A startup failure is recorded as StartProjectFailed before leaving the
                         // project, so the exit handler can report it.
-                        ExitProjectWhenWLRCommunicationError(isStopMonitoring: true);
+                        ExitProjectWhenWLRCommunicationError(isCloseProject: true);
                     }
                 }
                 else
@@ -381,7 +381,7 @@ namespace WindOINV3
                             Default.DisposeWindLDRProxy();
                             UpdateControlFunctionControls(false);
                             UpdateRibbonFunctionForWindLDR(true);
-                            ExitProjectWhenWLRCommunicationError(isStopMonitoring: true);
+                            ExitProjectWhenWLRCommunicationError(isCloseProject: true);
                         }
                         else
                         {
@@ -433,7 +433,7 @@ namespace WindOINV3
                         errCode = ChangeWindLDROIType();
                         if (errCode < 0)
                         {
-                            ExitProjectWhenWLRCommunicationError(isStopMonitoring: true);
+                            ExitProjectWhenWLRCommunicationError(isCloseProject: true);
                         }
                     }
                     break;
@@ -442,7 +442,7 @@ namespace WindOINV3
                         errCode = ChangeWindLDROITypeFromFT1AToFT1J();
                         if (errCode < 0)
                         {
-                            ExitProjectWhenWLRCommunicationError(isStopMonitoring: true);
+                            ExitProjectWhenWLRCommunicationError(isCloseProject: true);
                         }
                         else if (IsStartingInChangeOIType)
                         {

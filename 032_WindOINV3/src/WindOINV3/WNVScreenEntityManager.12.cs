@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using WindOINV3.CDC;
-using WindOINV3.CDC.ProjectCDC;
+using static WindOINV3.CDC.ProjectCDC;
 using WindOINV3.Command;
 using WindOINV3.Common;
 using WindOINV3.Common.Collections;

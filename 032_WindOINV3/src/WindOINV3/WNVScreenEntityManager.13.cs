@@ -679,7 +679,7 @@ namespace WindOINV3
                     {
                         if (isIncrementAddressChecked)
                         {
-                            MessageBox.Show(XMLResourceManager.Default.GetMLString(XMLResourceENUM.WNV_RIBBON_HOME_EDITING_INCREMENT_ADDRESS_COPY_ERROR.ToString()),
+                            MessageBox.Show(XMLResourceManager.Default.GetMLString("WNV_RIBBON_HOME_EDITING_INCREMENT_ADDRESS_COPY_ERROR"),
                                 "WindO/I-NV4",
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
@@ -696,7 +696,7 @@ namespace WindOINV3
                                     "WNV_CONTEXT_MENU_PASTE_TEXTID_ERRORMSG_50", true, informationForClipboard.MessageBrowserCDC);
                                 if (IsSucceeded)
                                 {
-                                    SetScriptManagerData(WNVManager.Default.ActiveScreen.GetComponent() as ScreenPropertyComponent,
+                                    SetScriptManagerData(WNVManager.Default.ActiveScreen.GetComponent() as WindOINV3.Data.DataObjects.Screen.ScreenPropertyComponent,
                                     pasteComponents.List, informationForClipboard.ScriptList,
                                      "WNV_CONTEXT_MENU_PASTE_ERRORMSG_TITLE_50", "WNV_CONTEXT_MENU_PASTE_SCRIPT_MGR_ERRORMSG_50", true);
                                     CheckToShowDeviceRemovedError();

@@ -437,7 +437,7 @@ namespace WindOINV3
 
         #region Copy Paste
 
-        public void SetInfoForCopyComponent(IComponent component, DrawScreen drawScreen, bool isComponentCopy
+        public void SetInfoForCopyComponent(IComponent component, DrawScreen drawScreen, bool isComponentCopy = false
             , bool isDuplicated = false, Point? offset = null)
         {
             int startPointX;
@@ -528,7 +528,7 @@ namespace WindOINV3
 
                     // Parts inside a selector switch group take the explicit duplicate flag, so
                     // they are handled differently from parts in ordinary groups.
-                    if (((GroupComponent)component).SpecialGroupComponentType == SpecialGroupComponentTypeNames.SELECTORSWITCH)
+                    if (((GroupComponent)component).SpecialGroupComponentType == ComponentTypeNames.SELECTORSWITCH)
                     {
                         SetCommonPropertiesForPartObjects(temp, component, isComponentCopy, true, drawScreen: drawScreen);
                     }

@@ -494,16 +494,16 @@ namespace WindOINV3
             // The selection is copied to the clipboard before the active screen is checked, so it
             // is copied even when there is no active screen or nothing is selected.
             CopyToClipboard();
-            if (Data.WNVManager.Default.ActiveScreen != null)
+            if (WNVManager.Default.ActiveScreen != null)
             {
-                if (Data.WNVManager.Default.ActiveScreen.SelectedComponents.Count > 0)
+                if (WNVManager.Default.ActiveScreen.SelectedComponents.Count > 0)
                 {
 
                     // The delete command captures the screen's components before execution so the
                     // cut can be undone. It is added to the undo stack before it runs.
                     ICommand deleteComand = new DeleteCommand();
-                    deleteComand.SetState(Data.WNVManager.Default.ActiveScreen.DataComponents);
-                    Data.UndoRedoManager.Default.AddCommand(deleteComand, Data.WNVManager.Default.GetUndoRedoManagerkey());
+                    deleteComand.SetState(WNVManager.Default.ActiveScreen.DataComponents);
+                    Data.UndoRedoManager.Default.AddCommand(deleteComand, WNVManager.Default.GetUndoRedoManagerkey());
 
                     //Enable/Disable Undo and Redo Button
                     MainForm.EnableDisableUndoRedoToolstripButtons_WNV(

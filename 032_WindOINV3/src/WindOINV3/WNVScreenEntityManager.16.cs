@@ -307,7 +307,7 @@ public partial class WNVScreenEntityManager
             }
             case "KEYBUTTON":
             {
-                KeyButtonPropertiesGeneralDlgHandler keyButtonPropertiesGeneralDlgHandler = new KeyButtonPropertiesGeneralDlgHandler(component, isRegistrationUpdatedFromPropertiesPage: false);
+                KeyButtonPropertiesGeneralDlgHandler keyButtonPropertiesGeneralDlgHandler = new KeyButtonPropertiesGeneralDlgHandler(component);
                 break;
             }
             case "GOTOSCREENBUTTON":
@@ -575,7 +575,7 @@ public partial class WNVScreenEntityManager
 
     private void DisplayForegroundColorPicker()
     {
-        ColorPickerDlgHandler colorPickerDlgHandler = new ColorPickerDlgHandler(FindDefaultForeGroundColor(), showTMCButton: false, showTransparentColor: false);
+        ColorPickerDlgHandler colorPickerDlgHandler = new ColorPickerDlgHandler(FindDefaultForeGroundColor(), isEnableTMC: false, isEnableNone: false);
         if (colorPickerDlgHandler.DialogResult == DialogResult.OK)
         {
             ChangeForeGroundColor(colorPickerDlgHandler.SelectedColor);
@@ -593,7 +593,7 @@ public partial class WNVScreenEntityManager
 
     private void DisplayBackgroundColorPicker()
     {
-        ColorPickerDlgHandler colorPickerDlgHandler = new ColorPickerDlgHandler(FindDefaultBackGroundColor(), showTMCButton: false, showTransparentColor: false);
+        ColorPickerDlgHandler colorPickerDlgHandler = new ColorPickerDlgHandler(FindDefaultBackGroundColor(), isEnableTMC: false, isEnableNone: false);
         if (colorPickerDlgHandler.DialogResult == DialogResult.OK)
         {
             ChangeBackGroundColor(colorPickerDlgHandler.SelectedColor);
@@ -631,7 +631,7 @@ public partial class WNVScreenEntityManager
             {
                 selectedTextColor = Color.Transparent;
             }
-            colorPickerDlgHandler = new ColorPickerDlgHandler(selectedTextColor, enableTMCValue, showTransparentColor: false);
+            colorPickerDlgHandler = new ColorPickerDlgHandler(selectedTextColor, enableTMCValue, isEnableNone: false);
         }
         else if (showBackgroundColor)
         {
@@ -639,14 +639,14 @@ public partial class WNVScreenEntityManager
             {
                 selectedBackgroundColor = Color.Transparent;
             }
-            // A color whose Name is "0" opens the gradient picker instead of the plain one.
+            // A color whose Name is "0" (no colour) opens the picker in its none state.
             if (selectedBackgroundColor.Name == "0")
             {
-                colorPickerDlgHandler = new ColorPickerDlgHandler(useColorGradient: true);
+                colorPickerDlgHandler = new ColorPickerDlgHandler(isTextbgClr: true);
             }
             else
             {
-                colorPickerDlgHandler = new ColorPickerDlgHandler(selectedBackgroundColor, showTMCButton: false, showTransparentColor: true);
+                colorPickerDlgHandler = new ColorPickerDlgHandler(selectedBackgroundColor, isEnableTMC: false, isEnableNone: true);
             }
         }
         else if (showShadowColor)
@@ -655,7 +655,7 @@ public partial class WNVScreenEntityManager
             {
                 selectedShadowColor = Color.Transparent;
             }
-            colorPickerDlgHandler = new ColorPickerDlgHandler(selectedShadowColor, showTMCButton: false, showTransparentColor: false);
+            colorPickerDlgHandler = new ColorPickerDlgHandler(selectedShadowColor, isEnableTMC: false, isEnableNone: false);
         }
         if (colorPickerDlgHandler == null || colorPickerDlgHandler.DialogResult != DialogResult.OK)
         {

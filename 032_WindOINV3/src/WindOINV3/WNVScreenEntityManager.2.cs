@@ -340,7 +340,7 @@ namespace WindOINV3
                     {
                         // This cast assumes that every remaining child is a part object. Any other
                         // type throws InvalidCastException.
-                        PartLabelCDC partLabelCDC = (PartLabelCDC)((ShapeComponent)((PartObjectComponent)groupChildComponent).partDataCDC).Clone();
+                        PartLabelCDC partLabelCDC = (PartLabelCDC)((ShapeComponent)(PartObjectComponent)groupChildComponent).partDataCDC.Clone();
 
                         // Children of editable messaging groups take the group's entity type, but
                         // only this local clone is changed. It is used only in the registration

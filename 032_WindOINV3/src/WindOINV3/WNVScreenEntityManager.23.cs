@@ -148,9 +148,9 @@ namespace WindOINV3
 
                 }
 
-                if (objPartObjectComponent.partDataCDC is LineChartCDC)
+                if (objPartObjectComponent.partDataCDC is WindOINV3.Common.CDC.LineChartCDC)
                 {
-                    var objLineChartCDC = objPartObjectComponent.partDataCDC as LineChartCDC;
+                    var objLineChartCDC = objPartObjectComponent.partDataCDC as WindOINV3.Common.CDC.LineChartCDC;
                     if (objLineChartCDC.AxisData.XAxisData.XScalePageStr.IsTextIDUpdated == false && objLineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED && objLineChartCDC.AxisData.XAxisData.XScalePageStr.TextID == textId)
                     {
                         objLineChartCDC.AxisData.XAxisData.XScalePageStr.TextID = currentTextId;
@@ -393,7 +393,7 @@ namespace WindOINV3
 
                 if ((objPartObjectComponent.partDataCDC as PartLabelCDC).EntityType == eEntityType.E_LINECHART)
                 {
-                    var objLineChartCDC = (LineChartCDC)objPartObjectComponent.partDataCDC;
+                    var objLineChartCDC = (WindOINV3.Common.CDC.LineChartCDC)objPartObjectComponent.partDataCDC;
                     if (objLineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                     {
                         objLineChartCDC.AxisData.XAxisData.XScalePageStr.IsTextIDUpdated = false;

@@ -63,7 +63,7 @@ namespace WindOINV3
             }
             catch (Exception es)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(es.Message + "Error in ShowScreen", es.StackTrace, ErrorType.Exception));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(es.Message + "Error in ShowScreen", es.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
 
             // This must be read before ActiveScreen is assigned below. It is true only when no

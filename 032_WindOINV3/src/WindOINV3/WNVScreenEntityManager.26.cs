@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using WindOINV3.Common;
+using WindOINV3.Common.CDC.DataDisplayCDC;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Drawing.Collections;
@@ -349,7 +350,7 @@ namespace WindOINV3
             Representation rep = null;
             // The current part name must be set first, because the lookup below reads it back.
             RepresentationManager.Default.SetPartCurrentName(speclGroupCompType);
-            rep = RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepresentationManager.Default.GetPartCurrentName(), (((component as GroupComponent).partDataCDC as PartObjectCDC) as PartImageCDC).OFFImageID);
+            rep = RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepresentationManager.Default.GetPartCurrentName(), (((component as GroupComponent).partDataCDC as PartDataCDC) as PartImageCDC).OFFImageID);
             if ((rep != null) && (rep is ComplexRepresentation))
             {
                 if ((rep as ComplexRepresentation).FlangeRepresentation != null)
@@ -475,10 +476,10 @@ namespace WindOINV3
                         UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                     }
                 }
-                else if ((component as PartObjectComponent).partDataCDC is LineChartCDC)
+                else if ((component as PartObjectComponent).partDataCDC is WindOINV3.Common.CDC.LineChartCDC)
                 {
                     int textID;
-                    LineChartCDC cdc = (LineChartCDC)(component as PartObjectComponent).partDataCDC;
+                    WindOINV3.Common.CDC.LineChartCDC cdc = (WindOINV3.Common.CDC.LineChartCDC)(component as PartObjectComponent).partDataCDC;
                     if (cdc.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                     {
                         textID = cdc.AxisData.XAxisData.XScalePageStr.TextID;

@@ -47,7 +47,7 @@ namespace WindOINV3
         public void CloseScreen(int screennumber, String screentype)
         {
             DrawScreen activescreen = GetScreen(screennumber, screentype);
-            ScreenPropertyComponent activescreencomponent = activescreen.GetComponent();
+            ScreenPropertyComponent activescreencomponent = (ScreenPropertyComponent)activescreen.GetComponent();
 
             // A screen that has not been saved internally is written out before its tab is closed,
             // so its edits reach the serialization store and are not lost with the tab.

@@ -530,7 +530,7 @@ namespace WindOINV3
                 {
                     // Both part types are read through the GotoScreenButtonCDC shape. Only POP_UP
                     // commands count, and only when the global option to show pop-up frames is on.
-                    if (((CDC.GotoScreenButtonCDC)((Data.DataObjects.ShapeComponents.ShapeComponent)((PartObjectComponent)activeScreenComponents[i].GetComponent()).partDataCDC)).ScreenCommand
+                    if (((CDC.GotoScreenButtonCDC)((Data.DataObjects.ShapeComponents.ShapeComponent)(PartObjectComponent)activeScreenComponents[i].GetComponent()).partDataCDC).ScreenCommand
                           == CDC.eScreenCommand.E_OPEN_POPUP_SCREEN && WNVManager.Default.MainRACCDC.ShowPopupScreenFrame)
                     {
                         IDrawComponent popupComponent = null;

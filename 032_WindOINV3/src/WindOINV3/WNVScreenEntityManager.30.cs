@@ -19,7 +19,6 @@ using WindOINV3.Drawing.Collections;
 using WindOINV3.Drawing.DrawObjects;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.Windows;
-using Screen = WindOINV3.Data.DataObjects.Screen.Screen;
 
 #endregion
 

@@ -246,7 +246,7 @@ namespace WindOINV3
                         {
                             cmd.SetComponentForPopupFrameForRedo(MoveCmd.GetComponentListForUndo(), MoveCmd.GetSizeListForUndo(), MoveCmd.GetSelectEntityForUndo());
                         }
-                        cmd.SetState(MoveCmd.GetState());
+                        cmd.SetState((DataComponents<IComponent>)MoveCmd.GetState());
                         // Here the command is pushed onto the undo stack before Execute, while the
                         // normal drag path below does the same and the add path executes first.
                         UndoRedoManager.Default.AddCommand(cmd, WNVManager.Default.GetUndoRedoManagerkey(null));
@@ -261,7 +261,7 @@ namespace WindOINV3
                         {
                             cmd.SetComponentForPopupFrameForRedo(MoveCmd.GetComponentListForUndo(), MoveCmd.GetSizeListForUndo(), MoveCmd.GetSelectEntityForUndo());
                         }
-                        cmd.SetState(MoveCmd.GetState());
+                        cmd.SetState((DataComponents<IComponent>)MoveCmd.GetState());
                         UndoRedoManager.Default.AddCommand(cmd, WNVManager.Default.GetUndoRedoManagerkey(null));
                         cmd.Execute();
                     }

@@ -199,7 +199,7 @@ namespace WindOINV3 {
 				}
 			}
 			else if (com is PictureComponent){
-				uint curImgID = ((PictureComponent)com).PDBitmapCDC.PictureID;
+				uint curImgID = (uint)((PictureComponent)com).PDBitmapCDC.PictureID;
 				if (curImgID > 0 && !tempPicIdLst.Contains(curImgID))
 					tempPicIdLst.Add(curImgID);
 			}
@@ -409,11 +409,11 @@ namespace WindOINV3 {
 			ulong daDeviceTriggCondtnId = currComp.partDataCDC.TriggerConditionCDC.DeviceORTriggerCondtnID;
 
 			// check whether component has device trigger
-			if (trigCondSetting.InputTriggerType != TriggerType.NONE && daDeviceTriggCondtnId != 0){
+			if (trigCondSetting.InputTriggerType != eTriggerType.NONE && daDeviceTriggCondtnId != 0){
 				RegisterTriggerCondtnToMap(daDeviceTriggCondtnId, ref regTrigCondtnMap);
 			}
 
-			if (NV3HelperFunctions.IsVisibilityConditionApply(((ScreenEntityCDC)currComp.partDataCDC).EntityType) && trigCondSetting.VisibleTriggerType != TriggerType.NONE && daDeviceTriggCondtnId != 0){
+			if (NV3HelperFunctions.IsVisibilityConditionApply(((ScreenEntityCDC)currComp.partDataCDC).EntityType) && trigCondSetting.VisibleTriggerType != eTriggerType.NONE && daDeviceTriggCondtnId != 0){
 				RegisterTriggerCondtnToMap(daDeviceTriggCondtnId, ref regTrigCondtnMap);
 			}
 		}

@@ -146,7 +146,7 @@ namespace WindOINV3
                     if (WindOINV4OptionsCDC.Instance.IsSetDeviceDefault)
                     {
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice("LDR 0000");
-                        (groupComp.ComponentList[0].partDataCDC as PotentiometerCDC).DestinationDeviceString =
+                        (((Data.DataObjects.ShapeComponents.ShapeComponent)groupComp.ComponentList[0]).partDataCDC as PotentiometerCDC).DestinationDeviceString =
                             NV3HelperFunctions.GetDeviceAddressForCDCValues("LDR 0000");
                     }
                     break;
@@ -157,7 +157,7 @@ namespace WindOINV3
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice("LM 0001");
                         // Also taken from groupComp's first component, and the notch list must
                         // already hold at least two notches, otherwise indexing throws.
-                        SelectorSwitchCDC selectorSwitchCDC = groupComp.ComponentList[0].partDataCDC as SelectorSwitchCDC;
+                        SelectorSwitchCDC selectorSwitchCDC = ((Data.DataObjects.ShapeComponents.ShapeComponent)groupComp.ComponentList[0]).partDataCDC as SelectorSwitchCDC;
                         // Each notch is rebuilt from the existing entry with only the destination
                         // changed and assigned back by index. This way the list slot itself
                         // carries the new device while the rest of the notch's settings are kept.
@@ -298,7 +298,7 @@ namespace WindOINV3
             // Axis settings come from the option dictionaries. The keys BAR_LABEL_FONT and
             // BAR_SCALE_FONT must exist in the dictionary for the current panel type, otherwise
             // the lookup throws.
-            AxisDataCDC axisDataCDC = barchartCDC.AxisData;
+            WindOINV3.CDC.AxisDataCDC axisDataCDC = barchartCDC.AxisData;
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsCurrentTypeColor())
             {
                 // The label font index is Item2 of the entry, while the tick font type below is

@@ -110,7 +110,7 @@ namespace WindOINV3
                     string shapeName = string.Empty;
                     // If the style has no entry, shapeName is left null and Contains throws, so
                     // every list style other than 5 needs a shape name.
-                    RepManager.RepresentationManager.Default.ShapeNamesMap.TryGetValue((decCDC.CurrentAppearanceStyle), out shapeName);
+                    RepManager.RepresentationManager.Default.ShapeNamesMap.TryGetValue((int)(decCDC.CurrentAppearanceStyle), out shapeName);
                     // Order matters: a name matching several angle markers takes the first match
                     // checked here, and a name with none falls back to METER90.
                     if (shapeName.Contains(_90DEGREE))
@@ -204,8 +204,8 @@ namespace WindOINV3
                 // part is set to use the text browser.
                 if (((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC.UseTextBrowser == CDC.eCheckState.E_CHECKED)
                 {
-                    (((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC as CDC.PartLabelCDC).OFFLabel = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC as CDC.PartLabelCDC).OFFTextID - 1);
-                    (((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC as CDC.PartLabelCDC).ONLabel = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC as CDC.PartLabelCDC).ONTextID - 1);
+                    (((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC as CDC.PartLabelCDC).OFFLabel = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (int)((((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC as CDC.PartLabelCDC).OFFTextID - 1));
+                    (((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC as CDC.PartLabelCDC).ONLabel = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (int)((((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC as CDC.PartLabelCDC).ONTextID - 1));
                     // numaric display
                     if (messageCDC != null && messageCDC.messagelist.Count > 0)
                     {
@@ -242,13 +242,13 @@ namespace WindOINV3
                         // enough to report the screen.
                         case CDC.eEntityType.NUMINPUT:
 
-                            (((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC as CDC.NumericalInputCDC).TextMessage = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, ((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC.UnitTextID - 1);
+                            (((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC as CDC.NumericalInputCDC).TextMessage = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (int)(((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC.UnitTextID - 1));
                             hasUsingTextManager = true;
                             break;
 
                         case CDC.eEntityType.NUMDISP:
 
-                            (((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC as Common.CDC.DataDisplayCDC.NumericDisplayCDC).TextMessage = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, ((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC.UnitTextID - 1);
+                            (((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC as Common.CDC.DataDisplayCDC.NumericDisplayCDC).TextMessage = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (int)(((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC.UnitTextID - 1));
                             hasUsingTextManager = true;
                             break;
 
@@ -301,7 +301,7 @@ namespace WindOINV3
                 Data.DataObjects.ShapeComponents.TextComponent txtcom = (Data.DataObjects.ShapeComponents.TextComponent)com;
                 if (txtcom.TextCDC.UseTextBrowser == CDC.eCheckState.E_CHECKED)
                 {
-                    txtcom.TextCDC.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, txtcom.TextCDC.TextID - 1);
+                    txtcom.TextCDC.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (int)(txtcom.TextCDC.TextID - 1));
                     hasUsingTextManager = true;
                 }
             }

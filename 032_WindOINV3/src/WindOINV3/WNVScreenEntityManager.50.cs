@@ -231,9 +231,9 @@ namespace WindOINV3
             }
             else if (string.Equals(customAttribute.DeviceType, "Support Value or Device for MQTT"))
             {
-                // A payload item holds a device only in Float format. In other formats the string
+                // A payload item holds a device only in Device format. In other formats the string
                 // is not treated as a device.
-                if (objectCDC is MQTTPayloadItem && (objectCDC as MQTTPayloadItem).DataFormat == MQTTPayloadItem.PayloadDataFormat.Float)
+                if (objectCDC is MQTTPayloadItem && (objectCDC as MQTTPayloadItem).DataFormat == MQTTPayloadItem.PayloadDataFormat.Device)
                 {
                     string tagNameOrAddress = devicePropertyInfo.GetValue(objectCDC, null) as string;
                     if (GetFoundDeviceIndex(tagNameOrAddress, ref foundDeviceIndexList, ref findDeviceStruct))
@@ -248,11 +248,11 @@ namespace WindOINV3
                     {
                         MQTTBasicSettings mqttBasicSettings = objectCDC as MQTTBasicSettings;
                         // Each basic-settings field counts as a device only when its matching type
-                        // selects the fixed or hostname form.
+                        // selects the data register or hostname form.
                         if ((devicePropertyInfo.Name == "Hostname" && mqttBasicSettings.Format == MQTTBasicSettings.EndpointFormat.Hostname)
-                            || (devicePropertyInfo.Name == "ClientID" && mqttBasicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.Fixed)
-                            || (devicePropertyInfo.Name == "GroupID" && mqttBasicSettings.GroupType == MQTTBasicSettings.GroupTypes.Fixed)
-                            || (devicePropertyInfo.Name == "EdgeNodeID" && mqttBasicSettings.EdgeNodeType == MQTTBasicSettings.EdgeNodeTypes.Fixed))
+                            || (devicePropertyInfo.Name == "ClientID" && mqttBasicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.DataRegister)
+                            || (devicePropertyInfo.Name == "GroupID" && mqttBasicSettings.GroupType == MQTTBasicSettings.GroupTypes.DataRegister)
+                            || (devicePropertyInfo.Name == "EdgeNodeID" && mqttBasicSettings.EdgeNodeType == MQTTBasicSettings.EdgeNodeTypes.DataRegister))
                         {
                             string tagNameOrAddress = devicePropertyInfo.GetValue(objectCDC, null) as string;
                             if (GetFoundDeviceIndex(tagNameOrAddress, ref foundDeviceIndexList, ref findDeviceStruct))
@@ -266,7 +266,7 @@ namespace WindOINV3
             }
             else if (string.Equals(customAttribute.DeviceType, "Support Metric Device Item for SparkPlugB"))
             {
-                if (objectCDC is MQTTMetricItem && (objectCDC as MQTTMetricItem).DataFormat == MQTTPayloadItem.PayloadDataFormat.Float)
+                if (objectCDC is MQTTMetricItem && (objectCDC as MQTTMetricItem).DataFormat == MQTTPayloadItem.PayloadDataFormat.Device)
                 {
                     MQTTMetricItemValue mqttMetricItemValue = devicePropertyInfo.GetValue(objectCDC, null) as MQTTMetricItemValue;
                     if (mqttMetricItemValue != null)

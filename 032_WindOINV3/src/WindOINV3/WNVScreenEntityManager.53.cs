@@ -790,7 +790,7 @@ namespace WindOINV3
                 {
                     // Runs after the symbol replacement, so the digit formatting works on the
                     // already renamed address.
-                    ret.newDeviceAddress = FormatNewDeviceByDigit(oldDeviceProp.Digit, newDeviceProp.Digit, ret.newDeviceAddress);
+                    ret.newDeviceAddress = FormatNewDeviceByDigit((int)oldDeviceProp.Digit, (int)newDeviceProp.Digit, ret.newDeviceAddress);
                 }
             }
             else

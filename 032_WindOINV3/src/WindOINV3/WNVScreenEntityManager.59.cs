@@ -288,7 +288,7 @@ namespace WindOINV3
         /// <param name="component">The component.</param>
         /// <param name="triggerConditionSettingCDCList">The TriggerCondition setting CDC list.</param>
         /// <param name="isDeleteComponent">if set to <c>true</c> [is delete component].</param>
-        public void SetTriggerConditionSettingsCDCForUndoRedo(IComponent component, ref List<TriggerConditionSettingCDC> triggerConditionSettingCDCList, bool isDeleteComponent)
+        public void SetTriggerConditionSettingsCDCForUndoRedo(IComponent component, ref List<TriggerConditionSettingCDC> triggerConditionSettingCDCList, bool isDeleteComponent = false)
         {
             // Walks the component tree depth-first and appends one settings snapshot per part
             // object that has part data. Groups add nothing themselves and are recursed into.
@@ -329,7 +329,7 @@ namespace WindOINV3
         /// <param name="index">The index.</param>
         /// <param name="triggerConditionSettingCDCList">The TriggerCondition setting CDC list.</param>
         /// <param name="isEditShapeCommand">Is edit shape about Undo or redo.</param>
-        public void RegisterTrigerConditionForUndoRedo(IComponent component, ref int index, ref List<TriggerConditionSettingCDC> triggerConditionSettingCDCList, bool isEditShapeCommand)
+        public void RegisterTrigerConditionForUndoRedo(IComponent component, ref int index, ref List<TriggerConditionSettingCDC> triggerConditionSettingCDCList, bool isEditShapeCommand = false)
         {
             // Replays the snapshots taken by SetTriggerConditionSettingsCDCForUndoRedo. The
             // traversal order and the filter (part object with part data, recursing into groups)

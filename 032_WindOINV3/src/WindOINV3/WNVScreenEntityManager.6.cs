@@ -343,7 +343,7 @@ namespace WindOINV3
                     {
                         TextComponent textC = (TextComponent)dc.GetComponent();
                         if (textC.TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
-                        { textC.TextCDC.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, textC.TextCDC.TextID - 1); }
+                        { textC.TextCDC.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (int)(textC.TextCDC.TextID - 1)); }
                         if (textC.TextCDC.UseTextArea == eCheckState.E_CHECKED)
                         {
                             // Painting computes AllTextRectangle, so this call must come before
@@ -604,7 +604,7 @@ namespace WindOINV3
                         // Browser-linked text is replaced by the message string from the current
                         // display group before painting. TextID is 1-based, hence the minus one.
                         if (textComponent != null && textComponent.TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
-                        { textComponent.TextCDC.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, textComponent.TextCDC.TextID - 1);}
+                        { textComponent.TextCDC.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (int)(textComponent.TextCDC.TextID - 1));}
                     }
                     drawComp.Paint(g, true, LayerOrderFrontBack.FRONT_LAYER, true);
                     ((DrawShape)drawComp).ShiftSelectionRect(-shiftPoint.X, -shiftPoint.Y, 0, 0);

@@ -421,11 +421,11 @@ namespace WindOINV3
             {
                 Common.CDC.LineChartCDC lineChartCDC = ((PartObjectComponent)component).partDataCDC as Common.CDC.LineChartCDC;
                 string err = string.Empty;
-                if (!NV3HelperFunctions.ValidateDeviceAddressInTCE(lineChartCDC.CursorPositionControlDevice, Common.Defines.TCEDeviceTypeFilter.WORD_RW, out err, true))
+                if (!NV3HelperFunctions.ValidateDeviceAddressInTCE(lineChartCDC.CursorPositionControlDevice, "WORD_RW", out err, true))
                 {
                     lineChartCDC.CursorPositionControlDevice = string.Empty;
                 }
-                if (!NV3HelperFunctions.ValidateDeviceAddressInTCE(lineChartCDC.AxisData.XAxisData.ControlDisplayDevice, Common.Defines.TCEDeviceTypeFilter.BIT_RW, out err, true))
+                if (!NV3HelperFunctions.ValidateDeviceAddressInTCE(lineChartCDC.AxisData.XAxisData.ControlDisplayDevice, "BIT_RW", out err, true))
                 {
                     lineChartCDC.AxisData.XAxisData.ControlDisplayDevice = string.Empty;
                 }

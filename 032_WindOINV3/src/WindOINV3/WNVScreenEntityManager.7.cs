@@ -154,7 +154,7 @@ namespace WindOINV3
                     TextComponent textCom = (TextComponent)componentList[i];
                     // A text object needs changing when its font outline setting differs from what
                     // the current panel type allows, unless its FontType is 16.
-                    if (textCom.TextCDC.FontType.IsOutLineFont() != CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled()
+                    if (WindOINV3.CDC.Helper.IsOutLineFont(textCom.TextCDC.FontType) != CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled()
                         && textCom.TextCDC.FontType != 16)
                     {
                         isChangeText = true;
@@ -275,6 +275,11 @@ namespace WindOINV3
         /// </summary>
         /// <returns></returns>
         private string GetFirstOrNextGroupName() => "GROUP" + FirstOrNextGroupNumber++;
+
+        /// <summary>
+        /// Number of the next group name; rises with each grouping part added to a screen.
+        /// </summary>
+        public int FirstOrNextGroupNumber;
 
         /// <summary>
         /// Change line width

@@ -316,7 +316,7 @@ namespace WindOINV3
 			string key = component.EntityID.ToString() + "_" + component.ComponentType.ToString() + "_" + component.StartPoint.X.ToString() + "_" + component.StartPoint.Y.ToString() + "_" + component.EndPoint.X.ToString() + "_" + component.EndPoint.Y.ToString();
 
 			// -1 means no image is stored for this key.
-			if (UndoRedoManager.Default.GetImage(WNVManager.Default.GetUndoRedoManagerkey(), key) != -1 && UndoRedoManager.Default.GetImage(WNVManager.Default.GetUndoRedoManagerkey(), key) != -1)
+			if (UndoRedoManager.Default.GetImage(WNVManager.Default.GetUndoRedoManagerkey(), key) != WindOINV3.CDC.eImage.E_INVALID_IMAGE && UndoRedoManager.Default.GetImage(WNVManager.Default.GetUndoRedoManagerkey(), key) != WindOINV3.CDC.eImage.E_INVALID_IMAGE)
 			{
 				SetOnOFFImagesToComponent(component, key);
 			}

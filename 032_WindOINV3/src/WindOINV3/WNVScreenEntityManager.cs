@@ -100,6 +100,12 @@ namespace WindOINV3
         private Dictionary<int, ChangingValues> oldNewTextIdDic = null;
         private Dictionary<int, WindOINV3.PictureManager.Handlers.ConfirmationDialogBoxResult> handledTextIdDic = null;
         private bool isYesToAllClickedForText = false;
+
+        /// <summary>
+        /// Devices checked in the scripts of the parts being copied or pasted; the pasted scripts are
+        /// validated against it.
+        /// </summary>
+        private WindOINV3.CDC.ValidateDeviceInformation ValidateInfoOfScriptInCopyPaste;
         private bool isCancelClickedForText = false;
 
         /// <summary>

@@ -11,6 +11,11 @@ namespace WINDLDR.Properties
             get { return new Bitmap(16, 16); }
         }
 
+        internal static Bitmap Buttons16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
         internal static Bitmap Close32
         {
             get { return new Bitmap(32, 32); }
@@ -1267,6 +1272,11 @@ namespace WINDLDR.Properties
         }
 
         internal static Bitmap Help16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap Lamps16
         {
             get { return new Bitmap(16, 16); }
         }

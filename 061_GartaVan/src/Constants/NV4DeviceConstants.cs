@@ -163,6 +163,15 @@ namespace GartaVan.Constants
         ValidateAndReplaceDevices = 2,
         RemoveAndReplaceDevices = 3,
         SENTENCE = 4,
+        // Modes the editor names when it validates scripts, pasted or library parts and devices
+        // about to be deleted; ValidateDeviceInformation keeps no list for them.
+        SearchScriptForInternalDeviceNeedToValidate = 5,
+        DEVICE_ADDRESS_BY_INDEX = 6,
+        ValidateAfterSymbolTableChanged = 7,
+        REMOVE_DEVICE_IN_INFO = 8,
+        RETURN_DEVICE_IN_INFO = 9,
+        ValidateBeforeDeleteDevice = 10,
+        ABTagAddressOnly = 11,
     }
 
 

@@ -821,7 +821,7 @@ namespace WindOINV3.Command
                     (comp as PartObjectComponent).partDataCDC.TextStyle = (component as GroupComponent).partDataCDC.TextStyle;
                     (comp as PartObjectComponent).partDataCDC.WidthMagnification = (component as GroupComponent).partDataCDC.WidthMagnification;
                     (comp as PartObjectComponent).partDataCDC.HeightMagnification = (component as GroupComponent).partDataCDC.HeightMagnification;
-                    (comp as PartObjectComponent).partDataCDC.OFFLabelColor = (component as GroupComponent).partDataCDC.OFFLabelColor;
+                    ((PartLabelCDC)(comp as PartObjectComponent).partDataCDC).OFFLabelColor = ((PartLabelCDC)(component as GroupComponent).partDataCDC).OFFLabelColor;
                     (comp as PartObjectComponent).partDataCDC.OutlineFontSize = (component as GroupComponent).partDataCDC.OutlineFontSize;
                 }
             }

@@ -8,6 +8,8 @@ using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.Screen;
 using System.Reflection;
 using WindOINV3.CDC;
+using WindOINV3.Common.CDC.DataDisplayCDC;
+using static WindOINV3.CDC.PartCommonDataCDC;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.Drawing.Collections;
 using WindOINV3.Drawing.Factory;

@@ -558,19 +558,19 @@ namespace WindOINV3.Command
         }
 
         // For Popup Frame
-        public object GetSizeListForUndo()
+        public List<PopUpScreenFrame> GetSizeListForUndo()
         {
             return sizeForCDCListForUndo;
         }
 
         // For Popup Frame
-        public object GetSelectEntityForUndo()
+        public PopUpScreenFrame GetSelectEntityForUndo()
         {
             return selectEntityForUndo;
         }
 
         // For Popup Frame
-        public object GetComponentListForUndo()
+        public WindOINV3.Drawing.Collections.DrawList<WindOINV3.Drawing.Interfaces.IDrawComponent> GetComponentListForUndo()
         {
             return selectedComponentsForPopupFrameForUndo;
         }

@@ -91,14 +91,14 @@ namespace WindOINV3.Windows
 
             // The setting is looked up for every row reaching this method, but it is only read
             // when a trigger condition exists.
-            TriggerConditionSettingCDC tcTriggerSetting = TriggerConditionManager.Default.GetTriggerConditionSettingCDC(cdc.TriggerConditionCDC.DeviceORTriggerCondtnID);
+            TriggerConditionSettingCDC tcTriggerSetting = TriggerConditionManager.TriggerConditionManager.Default.GetTriggerConditionSettingCDC(cdc.TriggerConditionCDC.DeviceORTriggerCondtnID);
             if (isTriggerConditionExisted)
             {
                 // Momentary triggers keep their existing cell text; only other trigger types get
                 // the script text rebuilt.
                 if (tcTriggerSetting.InputTriggerType != eTriggerType.Momentary )
                 {
-                    triggerCondtn = TriggerConditionManager.Default.GetTriggerConditionScript(cdc.TriggerConditionCDC.DeviceORTriggerCondtnID,true);
+                    triggerCondtn = TriggerConditionManager.TriggerConditionManager.Default.GetTriggerConditionScript(cdc.TriggerConditionCDC.DeviceORTriggerCondtnID,true);
                     SetValueToCellByColumnName(ObjectListDisplayItem.TriggerOrCondition.ToString(), rowIndex, triggerCondtn);
                 }
             }
@@ -109,7 +109,7 @@ namespace WindOINV3.Windows
             {
                 // Reuses the same local variable; the trigger text written above has already been
                 // stored in its cell.
-                triggerCondtn = TriggerConditionManager.Default.GetTriggerVisibleConditionScript(cdc.TriggerConditionCDC.DeviceORTriggerCondtnID, true);
+                triggerCondtn = TriggerConditionManager.TriggerConditionManager.Default.GetTriggerVisibleConditionScript(cdc.TriggerConditionCDC.DeviceORTriggerCondtnID, true);
 
                 SetValueToCellByColumnName(ObjectListDisplayItem.VisibleCondition.ToString(), rowIndex, triggerCondtn);
             }

@@ -19,6 +19,7 @@ using WindOINV3.Windows.Commands;
 using WindOINV4.TagManager;
 using System.Windows.Forms;
 using WindOINV3.Drawing.Interfaces;
+using WNVGlobalHelper = WindOINV3.GlobalLibrary.WNVGlobalHelper;
 
 namespace WindOINV3.Windows
 {
@@ -690,31 +691,31 @@ namespace WindOINV3.Windows
             {
                 case eDataType.BIN:
                     {
-                        convertedDataType = Enums.eDataType.BIT16;
+                        convertedDataType = Enums.eDataType.E_DT_INTEGER;
                         break;
                     }
 
                 case eDataType.E_DT_BIN32_PLUSMINUS:
                     {
-                        convertedDataType = Enums.eDataType.BIT32;
+                        convertedDataType = Enums.eDataType.E_DT_LONG;
                         break;
                     }
 
                 case eDataType.E_DT_FLOAT32:
                     {
-                        convertedDataType = Enums.eDataType.REAL;
+                        convertedDataType = Enums.eDataType.E_DT_FLOAT;
                         break;
                     }
 
                 case eDataType.UINT:
                     {
-                        convertedDataType = Enums.eDataType.UINT16;
+                        convertedDataType = Enums.eDataType.E_DT_WORD;
                         break;
                     }
 
                 case eDataType.E_DT_BIN32_PLUS:
                     {
-                        convertedDataType = Enums.eDataType.UINT32;
+                        convertedDataType = Enums.eDataType.E_DT_DOUBLE;
                         break;
                     }
 

@@ -52,7 +52,7 @@ namespace WindOINV3.Windows
             RefreshDeviceListForMonitor(true);
         }
 
-        private void DoubleClickForTrigger(WindOINV3.Common.IComponent component, int rowNum, int colNum, bool isVisible)
+        private void DoubleClickForTrigger(WindOINV3.Common.IComponent component, int rowNum, int colNum, bool isVisible = false)
         {
 
             PartDataCDC partDataCDC = (component as ShapeComponent).partDataCDC;

@@ -665,7 +665,7 @@ namespace WindOINV3.Windows
 
         }
 
-        private IComponent GetComponentByIndex(int row, bool getComponentOnScreen, bool rightClick = false)
+        private IComponent GetComponentByIndex(int row, bool getComponentOnScreen = false, bool rightClick = false)
         {
             IComponent comp = null;
             string compType = mainForm.wnvObjectList1.dataGridViewX.Rows[row].Cells[ObjectListDisplayItem.ITEM_TYPE_INVISIBLE.ToString()].Value.ToString();

@@ -704,7 +704,7 @@ namespace WindOINV3.Windows
         {
             customLibraryScreen.KeyDown += new KeyEventHandler(this.customLibraryScreen_KeyDown);
             customLibraryScreen.MouseClick += new MouseEventHandler(this.OnMouseClick_CustomLib);
-            customLibraryScreen.GotFocus += (sender, e) => SetLibraryFocusState(FocusState.Custom);
+            customLibraryScreen.GotFocus += (sender, e) => SetLibraryFocusState(FocusState.PART_DRAW_SCREEN);
             customLibraryScreen.LostFocus += new EventHandler(this.customLibraryScreen_LostFocus);
             customLibraryScreen.SizeChanged += customLibraryScreen_SizeChanged;
             DrawNMFPicture = WNVScreenEntityManager.Default.DrawNMFOnScreen;

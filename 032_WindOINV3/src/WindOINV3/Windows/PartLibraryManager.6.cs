@@ -487,7 +487,7 @@ namespace WindOINV3.Windows
             // so a large grid at high zoom fails here and the failure surfaces in the caller's
             // catch.
             customLibraryScreen.AutoScrollMinSize = new System.Drawing.Size(Convert.ToInt16(customLibraryScreen.GridRect.Width * zoom), Convert.ToInt16(customLibraryScreen.GridRect.Height * zoom));
-            customLibraryScreen.ScaleZoom = zoom;
+            customLibraryScreen.ResetScaleZoom(zoom);
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace WindOINV3.Windows
                         {
                             // A 3-state switch or any later SwitchType value rewrites three
                             // notches. Every other type rewrites two.
-                            int num = partDataCdc.SwitchType >= eSwitchDetailType.SST_3_STATE ? 3 : 2;
+                            int num = partDataCdc.SwitchType >= SelectorSwitchCDC.eSW3PST ? 3 : 2;
                             for (int index = 0; index < num; ++index)
                             {
                                 SelectorSwitchCDC.NotchStruct notch = partDataCdc.NotchList[index];

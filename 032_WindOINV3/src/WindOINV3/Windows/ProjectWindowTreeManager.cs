@@ -2090,7 +2090,7 @@ namespace WindOINV3.Windows
                     }
                     else if (string.Equals(selectedNode.Text, this.nodeDataStorageAreaManagement))
                     {
-                        new DataStorageAreaManagementDlgHandler(WNVManager.Default.projectCDC);
+                        new DataStorageAreaManagementDlgHandler(WNVManager.Default.projectCDC, true);
                     }
                     else if (string.Equals(selectedNode.Text, this.nodePreventiveMaintenanceSettings))
                     {
@@ -2222,7 +2222,7 @@ namespace WindOINV3.Windows
                     else if (string.Equals(selectedNode.Text, this.nodeTagEditor))
                     {
                         mainForm.nvWorkSpace.ButtonWNVShowTCE.Checked = true;
-                        mainForm.ShowHideToolbar(Toolbars.TagCommentEditor, true);
+                        mainForm.ShowHideToolbar(WINDLDR.Toolbars.TagCommentEditor, true);
                     }
                     else if (string.Equals(selectedNode.Text, XMLResourceManager.Default.GetMLString("WNV_CONTROL_FUNCTION_SETTING")))
                     {

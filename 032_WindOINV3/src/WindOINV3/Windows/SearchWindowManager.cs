@@ -1015,7 +1015,7 @@ namespace WindOINV3.Windows
                 // The notch count depends only on the switch type. Types ordered at or after
                 // W3_199 have 3 notches, the others 2. Entries in NotchList beyond that count are
                 // not searched.
-                int notchCount = (ssCDC.SwitchType >= WindOINV3.CDC.eSwtichType.W3_199) ? 3 : 2;
+                int notchCount = (ssCDC.SwitchType >= WindOINV3.CDC.SelectorSwitchCDC.eSW3PST) ? 3 : 2;
 
                 for (int i = 0; i < notchCount; i++)
                 {
