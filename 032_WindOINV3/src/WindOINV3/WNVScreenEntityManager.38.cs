@@ -123,7 +123,7 @@ namespace WindOINV3
             destCDC.TextAlignHorizontal = defaultSrcCDC.TextAlignHorizontal;
             destCDC.TextAlignVertical = defaultSrcCDC.TextAlignVertical;
 
-            destCDC.TextColor = defaultSrcCDC.TextColor;
+            ((WindOINV3.CDC.PartCommonDataCDC)destCDC).TextColor = ((WindOINV3.CDC.PartCommonDataCDC)defaultSrcCDC).TextColor;
 
         }
 

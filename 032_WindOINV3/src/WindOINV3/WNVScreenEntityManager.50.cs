@@ -130,11 +130,11 @@ namespace WindOINV3
             {
                 isFind = true;
             }
-            if (GetFoundDeviceDictInCDC<X_AXIS_DATA_STRUCT>(objectCDC.AxisData.XAxisData, ref findDeviceStruct))
+            if (GetFoundDeviceDictInCDC(objectCDC.AxisData.XAxisData, ref findDeviceStruct))
             {
                 isFind = true;
             }
-            if (GetFoundDeviceDictInCDC<PEN_DEVICE_DATA_STRUCT>(objectCDC.AxisData.YAxisData.PenDeviceDataStruct, ref findDeviceStruct))
+            if (GetFoundDeviceDictInCDC(objectCDC.AxisData.YAxisData.PenDeviceDataStruct, ref findDeviceStruct))
             {
                 isFind = true;
             }
@@ -439,7 +439,7 @@ namespace WindOINV3
         /// Compiles the condition as a touch script that sets TRUEFLAG to 1 or 0. It returns the
         /// compiled bytes, or an empty list unless Compile returns 1.
         /// </summary>
-        private List<byte> GenerateIntermediateCode(string condition, eDataType dataType)
+        private List<byte> GenerateIntermediateCode(string condition, WindOINV3.CDC.eDataType dataType)
         {
             List<byte> arrByteCode = new List<byte>();
 
