@@ -153,6 +153,9 @@ namespace DevComponents.AdvTree
             handler?.Invoke(this, args);
             return args.Cancel;
         }
+
+        // The stand-in tree draws its own scroll bar, so it has no separate scroll bar control.
+        public VScrollBar VScrollBar { get; private set; }
     }
 
     public class Node : TreeNode
