@@ -246,13 +246,13 @@ namespace WindOINV3.TriggerConditionManager
         /// Validate the condition.
         /// </summary>
         public bool ValidateCondition(ref TriggerConditionCDC objTriggerConditionCDC,
-            ref TriggerConditionSettingCDC objTriggerConditionSettingCDC, ref string errMessage, bool IsVisibleCondition,bool ignoreCompileError = false,bool isInternalOnly = false)
+            ref TriggerConditionSettingCDC objTriggerConditionSettingCDC, ref string errMessage, bool isVisibleCondition = false,bool ignoreCompileError = false,bool isInternalOnly = false)
         {
             // The parser works on the passed CDC objects, so validation may fill their token
             // arrays as a side effect.
             TrigCondtnParser tgcParser = new TrigCondtnParser(objTriggerConditionCDC, objTriggerConditionSettingCDC, ignoreCompileError);
 
-            return tgcParser.ValidateCondition(ref errMessage, IsVisibleCondition,isInternalOnly);
+            return tgcParser.ValidateCondition(ref errMessage, isVisibleCondition,isInternalOnly);
         }
 
         /// <summary>

@@ -1054,7 +1054,17 @@ namespace WindOINV3.CDC
  eHostLinkSyscacFA,
  eHostLinkSyscacFA3,
  eModbusRTUSlaveB3000,
- eOmronHostLink
+ eOmronHostLink,
+ SIEMENS,
+ PLCTCP,
+ LSIS,
+ MITSUBISHI,
+ OMRON,
+ DLMS,
+ NF2000,
+ AB_ETHERNET,
+ AB_DF1,
+ RTUTCP
  }
  #endregion
  #region eSettingMethod

@@ -61,5 +61,25 @@ namespace WindOINV3.Common
         public const int LINECHART_AUTO_SCROLL_PREP_PG = 0xFFA5;
         public const int LINECHART_AUTO_SCROLL_LATEST = 0xFFA6;
         public const int LINECHART_AUTO_SCROLL_OLDEST = 0xFFA7;
+
+        //Key codes the key button dialog tests; the file writers store the same codes
+        public const int SOURCEDATATRANSFER_DT = KeyBrowserClickAction.DOWNLOAD_NV3_PROJECT;
+        public const int DESTINATIONDATATRANSFER_DT = KeyBrowserClickAction.UPLOAD_NV3_PROJECT;
+        public const int DOWNLOAD_PLCPROJECT_SOURCE = KeyBrowserClickAction.DOWNLOAD_PLC_PROGRAM;
+        public const int UPLOAD_PLCPROJECT_SOURCE = KeyBrowserClickAction.UPLOAD_PLC_PROGRAM;
+        public const int SOURCETODEST_COPY_DT = KeyBrowserClickAction.COPY_DATA;
+        public const int SVDATALOGFILE_CH1 = KeyBrowserClickAction.REC_TYPE;
+        public const int SVDATALOGFILE_CH2 = KeyBrowserClickAction.REC_TYPE_CHANNEL2;
+        public const int POPUP = KeyBrowserClickAction.ALT;
+        //The six codes whose off data is a scroll size
+        public const int SCROLL_SIZE = KeyBrowserClickAction.PAGE_UP;
+        public const int ANALOG_CURSOR_SIZE = KeyBrowserClickAction.PAGE_DOWN;
+        public const int SELECTALARM_SCROLL_SIZE = KeyBrowserClickAction.FCS_UP;
+        public const int SELECTDATALOGDISPLAY_SCROLL_SIZE = KeyBrowserClickAction.FCS_DOWN;
+        public const int UPDATE_MANAGE_COLLECT_DATA = 0xFFB4;
+        public const int UPDATE_TECHNOLOGY_COLLECT_DATA = 0xFFB5;
+        public const int PASSWORDINPUT = PASSWORD_INPUT_PREVIOUS_USER;
+        public const int PASSWORD_INPUT_HEX = PASSWORD_INPUT_NEXT_USER;
+        public const int WNV_MAX_SCROLLVALUE1023 = KeyBrowserClickAction.SCROLL_SIZE_MAX;
     }
 }

@@ -550,7 +550,7 @@ namespace WindOINV3.DialogEventHandlers
 
                                 // INVALID means no layer was chosen; sub-parts then keep their own
                                 // layer.
-                                if (this.selectedComponent.LayerOrder != eLayer.INVALID)
+                                if (this.selectedComponent.LayerOrder != LayerOrderFrontBack.INVALID)
                                     objSubComponent.LayerOrder = this.selectedComponent.LayerOrder;
 
                                 UpdateSecurityTabDataInComponent(((ShapeComponent)(objSubComponent as PartObjectComponent)).partDataCDC, true);

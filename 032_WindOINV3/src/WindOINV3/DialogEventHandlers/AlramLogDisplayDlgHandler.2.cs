@@ -192,7 +192,7 @@ namespace WindOINV3.DialogEventHandlers
                                         ((PartObjectComponent)component).partDataCDC = new AlarmLogDisplayCDC(alramLogDisplayCDC_LocalCopy);
                                     }
                                     // A layer order of -1 is not passed down to sub-parts.
-                                    if (selectedComponent.LayerOrder != -1)
+                                    if (selectedComponent.LayerOrder != LayerOrderFrontBack.INVALID)
                                     {
                                         component.LayerOrder = selectedComponent.LayerOrder;
                                     }

@@ -225,7 +225,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     isvalid = true;
                     newPartLabelCDC.Scroll = eCheckState.E_UNCHECKED;
-                    newPartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.E_UNCHECKED;
+                    ((PartCommonDataCDC)newPartLabelCDC).AlignTextDependingOnLengthOfVariableMessage = eCheckState.E_UNCHECKED;
                     // After the user confirms, the advanced-only label settings go back to their
                     // basic defaults, with a scroll speed of 3, and every advanced tab is reset.
                     // IsAdvancedPropVisited is cleared so that a later OK does not prompt again.

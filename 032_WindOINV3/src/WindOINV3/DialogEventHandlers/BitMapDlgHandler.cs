@@ -20,7 +20,6 @@ using System.Drawing;
 using WindOINV3.Common;
 using WindOINV3.Common.Factory;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using PictureManager = WindOINV3.PictureManager.PictureManager;
 using WindOINV3;
 using WindOINV3.CDC;
 using WindOINV3.ProjectDB;
@@ -30,6 +29,7 @@ using WindOINV3.PictureManager;
 
 namespace WindOINV3.DialogEventHandlers
 {
+    using PictureManager = WindOINV3.PictureManager.PictureManager;
     public class BitMapDlgHandler
     {
         #region Instance Variable

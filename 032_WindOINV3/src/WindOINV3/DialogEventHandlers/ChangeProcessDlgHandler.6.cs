@@ -12,8 +12,6 @@ using WindLDR.MessageHandler;
 using WindLDR.Serialization;
 using GartaVan.BACNet.DataClasses;
 using WindOINV3.CDC;
-using WindOINV3.CDC.Helper;
-using static WindOINV3.CDC.Helper.WNVUIConvertForOIType;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CDC.DataDisplayCDC;
@@ -118,7 +116,7 @@ namespace WindOINV3.DialogEventHandlers
 
                     partDataCDC.WidthMagnification = ConvertMagnification(partDataCDC.WidthMagnification, true);
                     // Gets old OIType's Magnification value
-                    WNVManager.CheckAndGetMagnification(partDataCDC.HeightMagnification);
+                    WindOINV3.CDC.Helper.CheckAndGetMagnification(partDataCDC.HeightMagnification);
                     partDataCDC.HeightMagnification = ConvertMagnification(partDataCDC.HeightMagnification, false);
                 }
 
@@ -221,7 +219,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // The escape "\@" is removed before measuring, so the measured image matches
                     // the text that will actually be encoded.
-                    Size imageSize = WNVManager.GetQRImageSize(((QRCodeDisplayCDC)cd).TextMessage.Replace(@"\@", string.Empty), ((QRCodeDisplayCDC)cd).EcLevel, 2, Color.Black, Color.White);
+                    Size imageSize = WindOINV3.CDC.Helper.GetQRImageSize(((QRCodeDisplayCDC)cd).TextMessage.Replace(@"\@", string.Empty), ((QRCodeDisplayCDC)cd).EcLevel, 2, Color.Black, Color.White);
                     minSize = imageSize.Width;
                 }
                 // The margin appears on both sides. For example, a 42-pixel image with a margin of
@@ -389,18 +387,18 @@ namespace WindOINV3.DialogEventHandlers
                 // On the same panel type the logo is kept and transformed to the new installation.
                 // On a different type it is switched off and its temporary folder is deleted along
                 // with everything inside it.
-                if (WNVManager.GetOITypeString(ConfigurationDataBase.Default.GetCurrentOIType()) == this.oiHostType.SelectedOIType)
+                if (WindOINV3.DALRIVIK.Helper.GetOITypeString(ConfigurationDataBase.Default.GetCurrentOIType()) == this.oiHostType.SelectedOIType)
                 {
                     //still keep the start logo image
                     //add this to support it would be zoom at the time of the same oi type
 
-                    WNVManager.TransformLogoPictureForOIConvert(this.oiHostType.InstallationType,
+                    WindOINV3.CDC.Helper.TransformLogoPictureForOIConvert(this.oiHostType.InstallationType,
                         ConfigurationDataBase.Default.ScreeenData.QueryBaseScreenSizeIgnoreInstallation(), WNVManager.Default.TemporaryFolderPath);
                 }
                 else
                 {
                     projectSettingCDC.UseStartLogoPicture = eCheckState.E_UNCHECKED;
-                    string sTempDir = WNVManager.GetStartLogoFolderPath(WNVManager.Default.TemporaryFolderPath);
+                    string sTempDir = WindOINV3.CDC.Helper.GetStartLogoFolderPath(WNVManager.Default.TemporaryFolderPath);
                     if (Directory.Exists(sTempDir))
                     {
                         Directory.Delete(sTempDir, true);
@@ -447,7 +445,7 @@ namespace WindOINV3.DialogEventHandlers
             // name that Linux rejects is replaced with "HGDATA01", and a warning is recorded.
             if (!this.isOldLinuxOIType && CurrentOITypeHelper.Instance.CurrentOIType.IsLinuxSeries()
                 && !string.IsNullOrEmpty(WNVManager.Default.projectSettingCDC.CFAccessFolder)
-                && WNVManager.IsInvalidLinuxFileName(
+                && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(
                     WNVManager.Default.projectSettingCDC.CFAccessFolder, false))
             {
                 IError error = new Error(this.InvalidMessOfExtMemoInProjectSetting, Severity.Warning,
@@ -492,11 +490,11 @@ namespace WindOINV3.DialogEventHandlers
             if (this.isOldSupportHiragana && !CurrentOITypeHelper.Instance.CurrentOIType.IsHiraganaKeyBoardEnabled())
             {
                 uint fontInformation = WNVManager.Default.CommunicationCDC.m_dwFontInformation;
-                WNVManager.RemoveBit(19, ref fontInformation);
-                WNVManager.RemoveBit(20, ref fontInformation);
-                WNVManager.RemoveBit(21, ref fontInformation);
-                WNVManager.RemoveBit(22, ref fontInformation);
-                WNVManager.RemoveBit(23, ref fontInformation);
+                WindOINV3.CDC.Helper.RemoveBit(19, ref fontInformation);
+                WindOINV3.CDC.Helper.RemoveBit(20, ref fontInformation);
+                WindOINV3.CDC.Helper.RemoveBit(21, ref fontInformation);
+                WindOINV3.CDC.Helper.RemoveBit(22, ref fontInformation);
+                WindOINV3.CDC.Helper.RemoveBit(23, ref fontInformation);
                 WNVManager.Default.CommunicationCDC.m_dwFontInformation = fontInformation;
                 PartDataCDC.FontInfo = fontInformation;
             }
@@ -592,7 +590,7 @@ namespace WindOINV3.DialogEventHandlers
                     && WNVManager.Default.projectSettingCDC.FTPServerCDC.ChkSpecifyTarget
                     && !string.IsNullOrEmpty(WNVManager.Default.projectSettingCDC.FTPServerCDC.Location)
                     && !this.isOldLinuxOIType
-                    && WNVManager.IsInvalidLinuxFileName(WNVManager.Default.projectSettingCDC.FTPServerCDC.Location, true))
+                    && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(WNVManager.Default.projectSettingCDC.FTPServerCDC.Location, true))
 
                 {
                     // A target that Linux rejects is cleared rather than repaired.
@@ -634,7 +632,7 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                                 // After the separators are converted, a path that is still invalid
                                 // on Linux falls back to the project's external-memory folder.
-                                if (WNVManager.IsInvalidLinuxFileName(transferSettingCDC.SourceLocation, true))
+                                if (WindOINV3.CDC.Helper.IsInvalidLinuxFileName(transferSettingCDC.SourceLocation, true))
                                 {
                                     transferSettingCDC.SourceLocation = WNVManager.Default.projectSettingCDC.CFAccessFolder;
                                     isChanged = true;
@@ -664,7 +662,7 @@ namespace WindOINV3.DialogEventHandlers
                                     transferSettingCDC.DestinationLocation = transferSettingCDC.DestinationLocation.Replace("\\", "/");
                                     isChanged = true;
                                 }
-                                if (WNVManager.IsInvalidLinuxFileName(transferSettingCDC.DestinationLocation, true))
+                                if (WindOINV3.CDC.Helper.IsInvalidLinuxFileName(transferSettingCDC.DestinationLocation, true))
                                 {
                                     transferSettingCDC.DestinationLocation = WNVManager.Default.projectSettingCDC.CFAccessFolder;
                                     isChanged = true;

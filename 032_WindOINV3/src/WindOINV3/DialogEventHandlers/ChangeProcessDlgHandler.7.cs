@@ -263,7 +263,7 @@ namespace WindOINV3.DialogEventHandlers
                         {
                             index++;
                             RecipeChannelCDC recipeChannel = recipeBlock.RecipeChannelArray[recipeIndex];
-                            if (!string.IsNullOrEmpty(recipeChannel.CSVFileName) && Helper.IsInvalidLinuxFileName(recipeChannel.CSVFileName))
+                            if (!string.IsNullOrEmpty(recipeChannel.CSVFileName) && Helper.IsInvalidLinuxFileName(recipeChannel.CSVFileName, false))
                             {
                                 // The warning reports the block number counted from 1.
                                 IError error = new WindLDR.MessageHandler.Error(string.Format(InvalidMessOfRecipe, recipeBlock.BlockIndex + 1), Severity.Warning, ErrorCategory.OTHERS, ProjectDialog.Recipe, null);
@@ -321,7 +321,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         if (pictureRef.PictureFileType != ePictureFileType.TRUETYPE &&
                             pictureRef.ImageChecked == true &&
-                            Helper.IsInvalidLinuxFileName(pictureRef.PictureName))
+                            Helper.IsInvalidLinuxFileName(pictureRef.PictureName, false))
                         {
                             var binValid = false;
                             // Tries Picture1, Picture2 and so on until a name is free. num is not

@@ -170,7 +170,7 @@ namespace WindOINV3.DialogEventHandlers
 
     private void AddTagCommentForControlDevice()
     {
-      string str1 = ConfigurationManager.ApplicationPath;
+      string str1 = WindLDR.ConfigurationManagement.ConfigurationManager.ApplicationPath;
       string controlDeviceFile = str1 + (object) Path.DirectorySeparatorChar + ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "TCE_FILE_PATH", "ControlDeviceFile", string.Empty);
       Dictionary<string, string> dictionary = WNVManager.Default.ImportCommentForLSMandLSDOrControlDevice(controlDeviceFile);
       // The refresh handler is detached during the bulk delete and re-add so it does not fire once

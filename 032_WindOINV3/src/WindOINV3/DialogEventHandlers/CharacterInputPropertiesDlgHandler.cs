@@ -74,8 +74,8 @@ namespace WindOINV3.DialogEventHandlers
             // These struct copies are edited field by field and written back to the CDC in
             // SaveDataOnGeneralTabPage. Until that write-back, changes to them do not reach the
             // CDC.
-            this.tempNumericalCharacterInputFormatPageStruct = this.newPartLabelCDC.StNumericalCharacterInputFormatPageStruct;
-            this.tempNumericalCharacterInputGeneralPageStruct = this.newPartLabelCDC.StNumericalCharacterInputGeneralPageStruct;
+            this.tempNumericalCharacterInputFormatPageStruct = ((PartCommonDataCDC)this.newPartLabelCDC).StNumericalCharacterInputFormatPageStruct;
+            this.tempNumericalCharacterInputGeneralPageStruct = ((PartCommonDataCDC)this.newPartLabelCDC).StNumericalCharacterInputGeneralPageStruct;
 
             this.newPartLabelCDC.EntityType = eEntityType.SCR_ENT_CHRINPUT;
 

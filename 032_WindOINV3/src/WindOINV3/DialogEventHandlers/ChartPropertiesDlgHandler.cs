@@ -418,8 +418,8 @@ namespace WindOINV3.DialogEventHandlers
             if (string.IsNullOrEmpty(integerInput.Text) == false && integerInput.Text != "0")
             {
                 textBoxX.Text = string.Empty;
-                textBoxX.Text = WindOINV3.TriggerConditionManager.WNVManager.Default.MessageBrowserCDC.GetMessageString(
-                               WindOINV3.TriggerConditionManager.WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, integerInput.Value - 1);
+                textBoxX.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(
+                               WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, integerInput.Value - 1);
             }
             else
             {
@@ -614,7 +614,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void ShowHideXFloatingPtCtrls()
         {
-            if (this.newPartLabelCDC.DataType == eDataType.eT_REAL32 && ShowXFloatingPtCtrls)
+            if (((PartCommonDataCDC)this.newPartLabelCDC).DataType == eDataType.eT_REAL32 && ShowXFloatingPtCtrls)
             {
                 scaleTabPage.xLblDigits.Visible = true;
                 scaleTabPage.xIntInptDigits.Visible = true;
@@ -643,7 +643,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void ShowHideYFloatingPtCtrls()
         {
-            if (this.newPartLabelCDC.DataType == eDataType.eT_REAL32 && ShowYFloatingPtCtrls)
+            if (((PartCommonDataCDC)this.newPartLabelCDC).DataType == eDataType.eT_REAL32 && ShowYFloatingPtCtrls)
             {
                 scaleTabPage.yLblDigits.Visible = true;
                 scaleTabPage.yIntInptDigits.Visible = true;

@@ -128,7 +128,7 @@ namespace WindOINV3.DialogEventHandlers
             newPartLabelCDC.TextAlignHorizontal = initialPartLabelCDC.TextAlignHorizontal;
             this.SetAlignTextHorizontalCmbBXSelection(ref formatPropertiesTabPage.AlignTextHorizantalCmbX);
             this.SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkScroll, newPartLabelCDC.Scroll);
-            this.SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkAligntextWithMessage, newPartLabelCDC.AlignTextDependingOnLengthOfVariableMessage);
+            this.SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkAligntextWithMessage, ((PartCommonDataCDC)newPartLabelCDC).AlignTextDependingOnLengthOfVariableMessage);
             this.SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkStartScroll, newPartLabelCDC.StartScroll);
 
             // Magnification only applies to bitmap fonts. Under outline fonts the combos stay
@@ -250,30 +250,30 @@ namespace WindOINV3.DialogEventHandlers
             // same CheckChangeColor value.
             if (newPartLabelCDC.EntityType != eEntityType.IntegerDispDataDisp)
             {
-                this.SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkChangeColor, newPartLabelCDC.CheckChangeColor);
+                this.SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkChangeColor, ((PartCommonDataCDC)newPartLabelCDC).CheckChangeColor);
             }
             else
             {
-                this.SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkMessageDisplayChangeColor, newPartLabelCDC.CheckChangeColor);
+                this.SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkMessageDisplayChangeColor, ((PartCommonDataCDC)newPartLabelCDC).CheckChangeColor);
             }
             // Each radio button or checkbox is set before its change handler runs, so the handler
             // enables its dependent controls from the state just loaded. Change-colour is
             // evaluated after both radio buttons are set, and blink is evaluated after its
             // checkbox.
-            formatPropertiesTabPage.radSpecifyColor.Checked = (newPartLabelCDC.CheckSpecifyColor == eCheckState.E_CHECKED); 
+            formatPropertiesTabPage.radSpecifyColor.Checked = (((PartCommonDataCDC)newPartLabelCDC).CheckSpecifyColor == eCheckState.E_CHECKED); 
             OnSpecifyColorCheckedChanged();
-            formatPropertiesTabPage.btnTextColor2.SelectedColor = newPartLabelCDC.TextColor2;
-            formatPropertiesTabPage.btnPlateColor1.SelectedColor = newPartLabelCDC.PlateColor1;
-            formatPropertiesTabPage.radSpecifyColorByDevice.Checked = (newPartLabelCDC.CheckSpecifyColorByDevice == eCheckState.E_CHECKED);
+            formatPropertiesTabPage.btnTextColor2.SelectedColor = ((PartCommonDataCDC)newPartLabelCDC).TextColor2;
+            formatPropertiesTabPage.btnPlateColor1.SelectedColor = ((PartCommonDataCDC)newPartLabelCDC).PlateColor1;
+            formatPropertiesTabPage.radSpecifyColorByDevice.Checked = (((PartCommonDataCDC)newPartLabelCDC).CheckSpecifyColorByDevice == eCheckState.E_CHECKED);
             OnSpecifyColorByDeviceCheckedChanged();
             OnChangeColorCheckedChanged();
-            this.SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkBlink, newPartLabelCDC.CheckBlink);
+            this.SetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkBlink, ((PartCommonDataCDC)newPartLabelCDC).CheckBlink);
             OnBlinkCheckedChanged();
-            this.UpdateTextBoxValues(formatPropertiesTabPage.txtDevice1, newPartLabelCDC.Device1);
-            this.UpdateTextBoxValues(formatPropertiesTabPage.txtdevice2, newPartLabelCDC.Device2);
-            this.UpdateTextBoxValues(formatPropertiesTabPage.txtdevice3, newPartLabelCDC.Device3);
-            formatPropertiesTabPage.btnTextColor3.SelectedColor = newPartLabelCDC.TextColor3;
-            formatPropertiesTabPage.btnPlateColor2.SelectedColor = newPartLabelCDC.PlateColor2;
+            this.UpdateTextBoxValues(formatPropertiesTabPage.txtDevice1, ((PartCommonDataCDC)newPartLabelCDC).Device1);
+            this.UpdateTextBoxValues(formatPropertiesTabPage.txtdevice2, ((PartCommonDataCDC)newPartLabelCDC).Device2);
+            this.UpdateTextBoxValues(formatPropertiesTabPage.txtdevice3, ((PartCommonDataCDC)newPartLabelCDC).Device3);
+            formatPropertiesTabPage.btnTextColor3.SelectedColor = ((PartCommonDataCDC)newPartLabelCDC).TextColor3;
+            formatPropertiesTabPage.btnPlateColor2.SelectedColor = ((PartCommonDataCDC)newPartLabelCDC).PlateColor2;
 
             PopulateTextIDDetails((int)newPartLabelCDC.UnitTextID, WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex);
             // Grouped keypad input parts also show the numeric value and unit controls.

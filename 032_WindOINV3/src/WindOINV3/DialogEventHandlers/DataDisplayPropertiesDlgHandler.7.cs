@@ -105,7 +105,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The struct is copied into a field, edited below and written back after the scroll
             // settings, so every struct field change must happen between here and the write-back.
-            this.tempNumericalCharacterInputFormatPageStruct = (((ShapeComponent)com).partDataCDC).StNumericalCharacterInputFormatPageStruct;
+            this.tempNumericalCharacterInputFormatPageStruct = ((PartCommonDataCDC)(((ShapeComponent)com).partDataCDC)).StNumericalCharacterInputFormatPageStruct;
             // This holds a copy of the numerical input defaults struct, and it is written into
             // defaultPropertyCDC further down rather than back into the numerical input defaults.
             WindOINV3.CDC.PartCommonDataCDC.NumericalCharacterInputFormatPageStruct defaultNumericalCharacterInputFormatPageStruct = WNVScreenEntityManager.Default.DefaultPropertiesContainerCDC.NumericalInputCDC.StNumericalCharacterInputFormatPageStruct;
@@ -159,7 +159,7 @@ namespace WindOINV3.DialogEventHandlers
             Color textColor = formatPropertiesTabPage.customClrPkrTextColorF.SelectedColor;
             if (textColor != CustomColorPicker.MultiColor)
             {
-                ((ShapeComponent)com).partDataCDC.ONLabelColor = textColor;
+                ((PartLabelCDC)((ShapeComponent)com).partDataCDC).ONLabelColor = textColor;
                 defaultPropertyCDC.ONLabelColor = textColor;
             }
 
@@ -248,7 +248,7 @@ namespace WindOINV3.DialogEventHandlers
 
             if (formatPropertiesTabPage.chkAligntextWithMessage.CheckState != CheckState.Indeterminate)
             {
-                ((ShapeComponent)com).partDataCDC.AlignTextDependingOnLengthOfVariableMessage = GetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkAligntextWithMessage);
+                ((PartCommonDataCDC)((ShapeComponent)com).partDataCDC).AlignTextDependingOnLengthOfVariableMessage = GetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkAligntextWithMessage);
 
             }
 
@@ -265,7 +265,7 @@ namespace WindOINV3.DialogEventHandlers
             // Both edited struct copies are stored back here; changes to either copy made after
             // this line would be lost.
             defaultPropertyCDC.StNumericalCharacterInputFormatPageStruct = defaultNumericalCharacterInputFormatPageStruct;
-            ((ShapeComponent)com).partDataCDC.StNumericalCharacterInputFormatPageStruct = this.tempNumericalCharacterInputFormatPageStruct;
+            ((PartCommonDataCDC)((ShapeComponent)com).partDataCDC).StNumericalCharacterInputFormatPageStruct = this.tempNumericalCharacterInputFormatPageStruct;
 
             if (formatPropertiesTabPage.chkStartScroll.CheckState != CheckState.Indeterminate)
             {

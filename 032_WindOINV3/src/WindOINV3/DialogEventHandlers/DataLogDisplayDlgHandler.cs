@@ -245,7 +245,7 @@ namespace WindOINV3.DialogEventHandlers
 			LoadAlignTextHorizontalCmbBXWithDefaultValues(ref base.formatPropertiesTabPage.AlignTextHorizantalCmbX);
 			base.formatPropertiesTabPage.SizeCmbEx.Visible = false;
 			base.formatPropertiesTabPage.grpBxTextColor.Visible = false;
-			SetAlignTextHorizontalVertical(toggle: true);
+			SetAlignTextHorizontalVertical(isVisible: true);
 			base.formatPropertiesTabPage.chkVerticalWriting.Visible = false;
 			base.formatPropertiesTabPage.lbltextColor.Visible = false;
 			base.formatPropertiesTabPage.clrPcrEntryMode.Visible = false;
@@ -262,14 +262,14 @@ namespace WindOINV3.DialogEventHandlers
 			base.formatPropertiesTabPage.plnAlarmLogDisplay.Visible = false;
 			base.formatPropertiesTabPage.plnDataLogDisplay.Visible = true;
 			PopulateAlignCombobox();
-			SetNumericDisplayVisibility(visibilityStatus: false);
-			SetMessageDataDisplayVisibility(visibilityStatus: false);
-			SetNumericDataDisplayVisibility(visibilityStatus: false);
-			SetCharacterDisplayVisibility(visibilityStatus: false);
-			SetSizeControlVisibility(isVisible: false);
+			SetNumericDisplayVisibility(isVisible: false);
+			SetMessageDataDisplayVisibility(isVisible: false);
+			SetNumericDataDisplayVisibility(isVisible: false);
+			SetCharacterDisplayVisibility(isVisible: false);
+			SetSizeControlVisibility(status: false);
 			if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
 			{
-				EnableDisableControlsBasedOnSelectedFont(value: false);
+				EnableDisableControlsBasedOnSelectedFont(state: false);
 				base.formatPropertiesTabPage.StyleCmdEx.Visible = false;
 				base.formatPropertiesTabPage.lblStyle.Visible = false;
 				base.formatPropertiesTabPage.lblLineSpacing.Visible = true;
@@ -380,7 +380,7 @@ namespace WindOINV3.DialogEventHandlers
 				{
 					for (int i = 0; i < dataLogDisplayLogTabPage.dataDisplayGridView.ColumnCount; i++)
 					{
-						int b = Helper.CompareLabelExampleLength(selectedChannelCDC, WNVManager.Default.MessageBrowserCDC, i, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex, useMinValue: true);
+						int b = Helper.CompareLabelExampleLength(selectedChannelCDC, WNVManager.Default.MessageBrowserCDC, i, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex, isLonger: false);
 						// Row 2 holds the column width and must contain an int, or this cast
 						// throws.
 						int a = (int)dataLogDisplayLogTabPage.dataDisplayGridView.Rows[2].Cells[i].Value;
@@ -530,7 +530,7 @@ namespace WindOINV3.DialogEventHandlers
 			dgv.Controls.Add(numUpdownForGrid);
 			numUpdownForGrid.Location = dgv.GetCellDisplayRectangle(columnIndex, rowIndex, cutOverflow: true).Location;
 			numUpdownForGrid.MaxValue = 40;
-			int num = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, columnIndex, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex, useMinValue: false);
+			int num = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, columnIndex, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex, isLonger: true);
 			if (num >= 3)
 			{
 				numUpdownForGrid.MinValue = 3;
@@ -629,7 +629,7 @@ namespace WindOINV3.DialogEventHandlers
 			{
 				for (int i = 0; i < dataLogDisplayLogTabPage.dataDisplayGridView.ColumnCount; i++)
 				{
-					dataLogDisplayLogTabPage.dataDisplayGridView.Rows[2].Cells[i].Value = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, i, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex, useMinValue: true);
+					dataLogDisplayLogTabPage.dataDisplayGridView.Rows[2].Cells[i].Value = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, i, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex, isLonger: false);
 					dataLogDisplayLogTabPage.dataDisplayGridView.Rows[3].Cells[i].Value = show;
 				}
 			}
@@ -727,7 +727,7 @@ namespace WindOINV3.DialogEventHandlers
 			{
 				string label = currentChannelDataCDC.AdvancedChannelSettingArray[i].Label;
 				int numberCell = i + 1;
-				int labelExampleLength = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, i, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex, useMinValue: true);
+				int labelExampleLength = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, i, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex, isLonger: false);
 				AddDataToDisplayData(i, numberCell, label, labelExampleLength, data: true);
 			}
 		}
@@ -1043,7 +1043,7 @@ namespace WindOINV3.DialogEventHandlers
 				{
 					int num = i + 1;
 					string labelString = GetLabelString(i);
-					int result = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, i, selectedIndex, useMinValue: true);
+					int result = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, i, selectedIndex, isLonger: false);
 					if (i < dataLogDisplayCDC_LocalCopy.DataSettings.Count)
 					{
 						result = dataLogDisplayCDC_LocalCopy.DataSettings[i].columnWidth;
@@ -1211,7 +1211,7 @@ namespace WindOINV3.DialogEventHandlers
 			float num = 0f;
 			// MAG_HALF is handled separately because its enum value cannot be used as a factor;
 			// every other magnification's integer value is the factor.
-			num = ((newPartLabelCDC.HeightMagnification != eImageMagnification.MAG_HALF) ? ((float)(int)newPartLabelCDC.HeightMagnification) : 0.5f);
+			num = ((newPartLabelCDC.HeightMagnification != eMagnification.E_MAGNIFICATION_0_5) ? ((float)(int)newPartLabelCDC.HeightMagnification) : 0.5f);
 			base.formatPropertiesTabPage.SizeIntegerInput.Value = dataLogDisplayCDC_LocalCopy.OutlineFontSize;
 			base.formatPropertiesTabPage.integerLineSpacing.Value = dataLogDisplayCDC_LocalCopy.LineSpacing;
 			if (dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE)
@@ -1219,12 +1219,12 @@ namespace WindOINV3.DialogEventHandlers
 				float num2 = 0f;
 				if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
 				{
-					int height = WNV4OutlineFont.GetOutlineTextSize('A'.ToString(), dataLogDisplayCDC_LocalCopy.OutlineFontSize, dataLogDisplayCDC_LocalCopy.FontIndex, IsDOTFont: false).Height;
+					int height = WNV4OutlineFont.GetOutlineTextSize('A'.ToString(), dataLogDisplayCDC_LocalCopy.OutlineFontSize, dataLogDisplayCDC_LocalCopy.FontIndex).Height;
 					// Outline fonts: lines = (dots + spacing) / (glyph height + spacing), because
 					// the last line needs no trailing gap. For example, 100 dots, spacing 4 and
 					// height 20 give 104 / 24 = 4.33, which is stored as 4 rows.
 					fNoOfLines = (float)(dataLogDisplayCDC_LocalCopy.DotsNumber + dataLogDisplayCDC_LocalCopy.LineSpacing) / (float)(height + dataLogDisplayCDC_LocalCopy.LineSpacing);
-					num2 = Helper.CalculateMaxNumOfLines((int)WNVManager.Default.ActiveScreen.GetComponent().Height, height, useLineSpacing: true, dataLogDisplayCDC_LocalCopy.LineSpacing);
+					num2 = Helper.CalculateMaxNumOfLines((int)WNVManager.Default.ActiveScreen.GetComponent().Height, height, isOutlineFont: true, dataLogDisplayCDC_LocalCopy.LineSpacing);
 				}
 				else
 				{
@@ -1550,7 +1550,7 @@ namespace WindOINV3.DialogEventHandlers
 							((PartObjectComponent)component).partDataCDC = new DataLogDisplayCDC(dataLogDisplayCDC_LocalCopy);
 						}
 						// A layer order of -1 is not pushed down to the children.
-						if (((Component)selectedComponent).LayerOrder != -1)
+						if (((Component)selectedComponent).LayerOrder != LayerOrderFrontBack.INVALID)
 						{
 							component.LayerOrder = ((Component)selectedComponent).LayerOrder;
 						}
@@ -1806,7 +1806,7 @@ namespace WindOINV3.DialogEventHandlers
 					{
 						labelTitle = GetLabelString(j);
 						numberCell = j + 1;
-						defaultColumnWidth = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, j, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex, useMinValue: true);
+						defaultColumnWidth = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, j, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex, isLonger: false);
 						AddDataToDisplayData(j, numberCell, labelTitle, defaultColumnWidth, data: true);
 					}
 				}

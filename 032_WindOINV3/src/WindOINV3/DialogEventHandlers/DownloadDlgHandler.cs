@@ -186,7 +186,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (ipAddressList.Count == 1)
                 {
-                    WNVManager.Default.SetDefaultIPAddressBrowser(ipAddressList[0], ethernetInferface, WNVManager.Default.IPAddressCDC.IPAddressBrowserInfo);
+                    WNVManager.Default.SetDefaultIPAddressBrowser(ipAddressList[0], ethernetInferface, WNVManager.Default.IPAddressCDC.IPAddressBrowserInfo, false);
                     WNVManager.Default.IPAddressCDC.IPAddressBrowserInfo[0].IsSelected = true;
                 }
                 else
@@ -196,7 +196,7 @@ namespace WindOINV3.DialogEventHandlers
                     ConfigurationDataBase.Default.OItypeData.ReadIPAddressSingleUnitSettings(out ipAddress, out portNumber);
                     for (int index = 0; index < ipAddressList.Count; index++)
                     {
-                        WNVManager.Default.SetDefaultIPAddressBrowser(ipAddressList[index], ethernetInferface, WNVManager.Default.IPAddressCDC.IPAddressBrowserInfo);
+                        WNVManager.Default.SetDefaultIPAddressBrowser(ipAddressList[index], ethernetInferface, WNVManager.Default.IPAddressCDC.IPAddressBrowserInfo, false);
                         WNVManager.Default.IPAddressCDC.IPAddressBrowserInfo[index].IsSelected = string.Equals(ipAddress, ipAddressList[index].IPAddress)
                             && portNumber.Equals(ipAddressList[index].TargetPortNumber);
                     }
@@ -211,7 +211,7 @@ namespace WindOINV3.DialogEventHandlers
                 var listIndex = 0;
                 foreach (var ipAddress in ipAddressList)
                 {
-                    listIndex = WNVManager.Default.SetDefaultIPAddressBrowser(ipAddress, ethernetInferface, WNVManager.Default.IPAddressCDC.IPAddressBrowserInfo);
+                    listIndex = WNVManager.Default.SetDefaultIPAddressBrowser(ipAddress, ethernetInferface, WNVManager.Default.IPAddressCDC.IPAddressBrowserInfo, false);
                     setResults.Add(listIndex);
                 }
 
@@ -232,7 +232,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                var targetIPAddress = new TargetIPAddressDlgHandler(WNVManager.Default.IPAddressCDC, isCalledFromDownloadDialog: true, isForDialog: true);
+                var targetIPAddress = new TargetIPAddressDlgHandler(WNVManager.Default.IPAddressCDC, isFromDownload: true, dummy: true);
 
                 if (targetIPAddress.TargetIPAddressDialog.DialogResult == DialogResult.OK)
                 {
@@ -379,7 +379,7 @@ namespace WindOINV3.DialogEventHandlers
             // The old mode is kept so the full reinitialisation runs only when the multi-drop mode
             // actually changed. Otherwise only the port label and layout are refreshed.
             var currentMultiDrop = communicationCDC.m_eMultiDrop;
-            var downloadSettingsDialog = new CommunicationSettingsDialogHandler(communicationCDC, isCalledFromNewDialog: false);
+            var downloadSettingsDialog = new CommunicationSettingsDialogHandler(communicationCDC, isCheckAdapter: false);
             if (downloadSettingsDialog.communicationSettingsDialog.DialogResult == DialogResult.OK)
             {
                 if (currentMultiDrop == communicationCDC.m_eMultiDrop)
@@ -874,7 +874,7 @@ namespace WindOINV3.DialogEventHandlers
                     // replace the CFAccessFolder copied from the project settings above, and
                     // cancelling leaves the dialog open.
                     var receipeMemoryCardDriveDlgHandler = new
-                            ReceipeMemoryCardDriveDlgHandler(recipeDataSettingCDC, isReceipeDataDownload: true);
+                            ReceipeMemoryCardDriveDlgHandler(recipeDataSettingCDC, calledFromDownload: true);
 
                     if (DialogResult.OK == receipeMemoryCardDriveDlgHandler.ReceipeMemoryCardDriveDialog.DialogResult)
                     {

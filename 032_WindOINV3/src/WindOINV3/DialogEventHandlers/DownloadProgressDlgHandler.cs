@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Reflection;
 
 using WindOINV3.CDC;
-using WindOINV3.CDC.Helper;
 using WindOINV3.Common;
 using WindOINV3.Common.Factory;
 using WindOINV3.Common.MultiOIType;

@@ -1872,7 +1872,7 @@ namespace WindOINV3.DialogEventHandlers
 						              UpdateSecurityTabDataInComponent(((ShapeComponent)selectedComponent).partDataCDC,IsShowInputColumn);
 
                       ((ShapeComponent)selectedComponent).partDataCDC.IsOkButtonClickedOnDialog = true;
-						              WNVScreenEntityManager.Default.ResetRegTrigCondtnMap(TriggerConditionManager.Default.TempRegTrigCondtnMap);
+						              WNVScreenEntityManager.Default.ResetRegTrigCondtnMap(TriggerConditionManager.TriggerConditionManager.Default.TempRegTrigCondtnMap);
 						              partObjectPropertiesDialog.Close();
 					            }
 				          }

@@ -378,7 +378,7 @@ namespace WindOINV3.DialogEventHandlers
                         ((ShapeComponent)item).partDataCDC = new LineChartCDC((LineChartCDC)LineChartCDC_LocalCopy);
                     }
                     // A layer order of -1 leaves each child on its own layer.
-                    if (selectedComponent.LayerOrder != -1)
+                    if (selectedComponent.LayerOrder != LayerOrderFrontBack.INVALID)
                     {
                         item.LayerOrder = selectedComponent.LayerOrder;
                     }

@@ -26,7 +26,6 @@ using WindOINV3.Data;
 using DevComponents.Editors.DateTimeAdv;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.TriggerConditionManager;
-using CountDown = WindOINV3.CDC.CountDown;
 using WindOINV3.DialogManager.UserControls;
 
 namespace WindOINV3.DialogEventHandlers
@@ -198,7 +197,7 @@ namespace WindOINV3.DialogEventHandlers
 
             //"Line Chart Properties"
             dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_LINE_CHART_PROPERTIES_DLG_TITLE_50");
-            symbolTable = WindOINV3.Common.WNVManager.Default.NV3SymbolTable;
+            symbolTable = WNVManager.Default.NV3SymbolTable;
 
             //Create Container
             DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;

@@ -1298,7 +1298,7 @@ namespace WindOINV3.DialogEventHandlers
                     performValidation = true;
                     //reset to default values for advanced.
                     this.newPartLabelCDC.Scroll = eCheckState.E_UNCHECKED;
-                    this.newPartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.E_UNCHECKED;
+                    ((PartCommonDataCDC)this.newPartLabelCDC).AlignTextDependingOnLengthOfVariableMessage = eCheckState.E_UNCHECKED;
                     this.newPartLabelCDC.ScrollSpeed = 3;
                     ResetTriggerConditionSettings();
                     ResetColorAndBlinkSettings();

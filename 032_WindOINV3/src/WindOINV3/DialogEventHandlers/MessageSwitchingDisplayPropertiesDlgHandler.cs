@@ -750,7 +750,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     returnValue = true;
                     newPartLabelCDC.Scroll = eCheckState.E_UNCHECKED;
-                    newPartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.E_UNCHECKED;
+                    ((PartCommonDataCDC)newPartLabelCDC).AlignTextDependingOnLengthOfVariableMessage = eCheckState.E_UNCHECKED;
                     // 3 is the scroll speed the reset returns to.
                     newPartLabelCDC.ScrollSpeed = 3;
                     ResetVisibleTriggerConditionSettings();
@@ -1347,7 +1347,7 @@ namespace WindOINV3.DialogEventHandlers
             // The editor's encoding follows the chosen font, so byte limits are counted as the
             // device will count them.
             int charSetId = CDC.Helper.GetCorrectFontIndex((Int32)formatPropertiesTabPage.FontCmbBx.SelectedIndex, newPartLabelCDC);
-            WindOINV3.CDC.Helper.UpdateEncoding(txtMessage, charSetId);
+            WindOINV3.CDC.Helper.UpdateEncoding(txtMessage, charSetId, false);
             // The shared text box is made a child of the grid so its cell coordinates match.
             dgvSettings.Controls.Add(txtMessage);
             txtMessage.Location = dgvSettings.GetCellDisplayRectangle(colIndex, rowIndex, true).Location;

@@ -112,7 +112,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             ((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)selectedComponent).partDataCDC.IsOkButtonClickedOnDialog = false;   
             
-            newPartLabelCDC.DataType = meterCDC_LocalCopy.DataType;
+            ((MeterCDC)newPartLabelCDC).DataType = meterCDC_LocalCopy.DataType;
              
              dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_METER_PROPERTIES_DIALOG_TITLE_50");
              // Generate Dialog
@@ -1166,7 +1166,7 @@ namespace WindOINV3.DialogEventHandlers
                             tempXScalePageStruct.EDisplayFloatingPoint = eCheckState.E_CHECKED;
                             meterCDC_LocalCopy.XScalePageStr.Digits = 6;
                             meterCDC_LocalCopy.XScalePageStr.FloatingDigit = 3;
-                            this.newPartLabelCDC.DataType = eDataType.E_DT_FLOAT32;
+                            ((MeterCDC)this.newPartLabelCDC).DataType = eDataType.E_DT_FLOAT32;
                             break;
                         }
                     default:
@@ -1199,7 +1199,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void SetMaxAndMinRangesForValue()
         {
-            GetMinMaxAccordingToDataType(ref minLimitForValue, ref maxLimitForValue, meterCDC_LocalCopy.DataType);
+            GetMinMaxAccordingToDataType(ref minLimitForValue, ref maxLimitForValue, meterCDC_LocalCopy.DataType, eCheckState.E_UNCHECKED);
 
             //! <Ref = MH002>
             if (meterCDC_LocalCopy.DataType != eDataType.E_DT_FLOAT32)

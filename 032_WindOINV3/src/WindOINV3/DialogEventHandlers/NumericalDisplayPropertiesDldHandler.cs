@@ -1317,7 +1317,7 @@ namespace WindOINV3.DialogEventHandlers
                     isValidForAdvancedAndBasicMode = true;
                     //CDC to default for advanced tab and trigger tab and for format tab(with unit) is checked.s
                     newPartLabelCDC.Scroll = eCheckState.E_UNCHECKED;
-                    newPartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.E_UNCHECKED;
+                    ((PartCommonDataCDC)newPartLabelCDC).AlignTextDependingOnLengthOfVariableMessage = eCheckState.E_UNCHECKED;
                     this.formatPropertiesTabPage.chkWithUnit.Checked = false;
                     // The unit text ID default is 1; 0 is treated as "no text" by
                     // getStringForTextID.

@@ -2306,7 +2306,7 @@ namespace WindOINV3.DialogEventHandlers
                     // the used-ID count.
                     if (screenProperty.UseTextManager)
                     {
-                        WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(screenProperty.TextID, (uint)0, UsedIDCntFlg.UsedIDCntAdd);
+                        WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(screenProperty.TextID, 0, UsedIDCntFlg.UsedIDCntAdd);
                     }
                 }
 
@@ -2441,7 +2441,7 @@ namespace WindOINV3.DialogEventHandlers
                     // Adds one use of the TextID for each copy that uses the text manager.
                     if (screenProperty.UseTextManager)
                     {
-                        WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(screenProperty.TextID, (uint)0, UsedIDCntFlg.UsedIDCntAdd);
+                        WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(screenProperty.TextID, 0, UsedIDCntFlg.UsedIDCntAdd);
                     }
                 }
 

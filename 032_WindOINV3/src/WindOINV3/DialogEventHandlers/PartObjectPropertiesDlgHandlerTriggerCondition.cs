@@ -329,7 +329,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     if (dialogResultVisible == DialogResult.OK)
                     {
-                        tcSettingsHandler = new TriggerConditionSettingsDialogHandler(oldTriggerConditionValue, CurrentVisibleDataType, ref objTriggerConditionSettingCDC, isVisibleCondition: true);
+                        tcSettingsHandler = new TriggerConditionSettingsDialogHandler(oldTriggerConditionValue, CurrentVisibleDataType, ref objTriggerConditionSettingCDC, _isFromVisibleCondition: true);
                         // The closing handler copies the edited text back into txtDeviceVisible
                         // before DialogResult is read below, so visiblecondition picks up the new
                         // text.

@@ -96,7 +96,7 @@ namespace WindOINV3.DialogEventHandlers
         private void patternPicker1_SelectedPatternChanged(object sender, EventArgs e)
         {
             this.selectedPattern = this.patternPickerDialog.patternPicker1.SelectedPattern;
-            Global.WNVScreenEntityManager.Default.DefaultShapeProperty.SpeclPattern =
+            WNVScreenEntityManager.Default.DefaultShapeProperty.SpeclPattern =
                 (int)this.selectedPattern;
             this.dialogResult = this.patternPickerDialog.DialogResult = DialogResult.OK;
             this.patternPickerDialog.Close();

@@ -266,9 +266,9 @@ namespace WindOINV3.DialogEventHandlers
                     if (m_ValidateChild == true)
                     {
                         AddDevicesToSymbolTable();
-                        ScreenEntityManager.WNVScreenEntityManager.Default.SetImageProperties(
+                        WNVScreenEntityManager.Default.SetImageProperties(
                                                                                         initialPartLabelCDC, newPartLabelCDC);
-                        ScreenEntityManager.WNVScreenEntityManager.Default.SetLastSelectedProperties(newPartLabelCDC.EntityType,
+                        WNVScreenEntityManager.Default.SetLastSelectedProperties(newPartLabelCDC.EntityType,
                                                                                                                    newPartLabelCDC);
                         if (newPartLabelCDC.ImageType == eImageType.Pilotlamp)
                         {
@@ -292,12 +292,12 @@ namespace WindOINV3.DialogEventHandlers
                         // keeps the part at the same place in the stacking order after its data
                         // object is replaced.
                         selectedComponent.LayerOrder = layerOrderFrontBack;
-                        ScreenEntityManager.WNVScreenEntityManager.Default.UpdateTextIdUsedDictionaryForPartObject(newPartLabelCDC, initialPartLabelCDC);
+                        WNVScreenEntityManager.Default.UpdateTextIdUsedDictionaryForPartObject(newPartLabelCDC, initialPartLabelCDC);
                         UpdateSecurityTabDataInComponent(selectedComponent.partDataCDC, IsShowInputColumn);
                         // This flag was cleared in Init. It becomes true only on this successful
                         // path, so callers can tell a confirmed edit from a cancel.
                         selectedComponent.partDataCDC.IsOkButtonClickedOnDialog = true;
-                        ScreenEntityManager.WNVScreenEntityManager.Default.ResetRegTrigCondtnMap(TriggerConditionManager.TriggerConditionManager.Default.TempRegTrigCondtnMap);
+                        WNVScreenEntityManager.Default.ResetRegTrigCondtnMap(TriggerConditionManager.TriggerConditionManager.Default.TempRegTrigCondtnMap);
                         partObjectPropertiesDialog.Close();
                     }
                 }

@@ -775,11 +775,11 @@ namespace WindOINV3.DialogEventHandlers
                 if (((ButtonX)sender).Text ==
                     XMLResourceManager.Default.GetMLString("WNV_USER_COMMUNICATION_EXPAND_COMMAND_LIST_50"))
                 {
-                    SetCommandDataListExpand(1);
+                    SetCommandDataListExpand(1, false);
                 }
                 else
                 {
-                    SetCommandDataListExpand(0);
+                    SetCommandDataListExpand(0, false);
                 }
             }
             catch (Exception ex)

@@ -318,10 +318,10 @@ namespace WindOINV3.DialogEventHandlers
                         // The Wi-Fi IP and subnet are checked against the wired Ethernet IP and
                         // subnet for conflict.
                         if (!CDCHelper.IsIPAddressValid(
-                        CDCHelper.FormatAddressToNetworkbyte(this.projectSettingDialog.wifiControlForUSBA.ipWifiIP.Text),
-                        CDCHelper.FormatAddressToNetworkbyte(this.projectSettingDialog.wifiControlForUSBA.ipWifiSubnet.Text),
-                        this.objLocalEthernetInterface.IpAddress,
-                        this.objLocalEthernetInterface.SubnetMask))
+                        (long)CDCHelper.FormatAddressToNetworkbyte(this.projectSettingDialog.wifiControlForUSBA.ipWifiIP.Text),
+                        (long)CDCHelper.FormatAddressToNetworkbyte(this.projectSettingDialog.wifiControlForUSBA.ipWifiSubnet.Text),
+                        (long)this.objLocalEthernetInterface.IpAddress,
+                        (long)this.objLocalEthernetInterface.SubnetMask))
                         {
                             //Focus to WifiControl text box 
                             FocusWifiControlWhenError(indexOflocalInterfaceUSB, this.projectSettingDialog.wifiControlForUSBA.ipWifiIP);
@@ -341,10 +341,10 @@ namespace WindOINV3.DialogEventHandlers
                     else if (indexOflocalInterfaceUSB1 > 0 && (int)this.objLocalInterfaceUSB1.Protocol == 8192)
                     {
                         if (!CDCHelper.IsIPAddressValid(
-                        CDCHelper.FormatAddressToNetworkbyte(this.projectSettingDialog.wifiControlForUSBB.ipWifiIP.Text),
-                        CDCHelper.FormatAddressToNetworkbyte(this.projectSettingDialog.wifiControlForUSBB.ipWifiSubnet.Text),
-                        this.objLocalEthernetInterface.IpAddress,
-                        this.objLocalEthernetInterface.SubnetMask))
+                        (long)CDCHelper.FormatAddressToNetworkbyte(this.projectSettingDialog.wifiControlForUSBB.ipWifiIP.Text),
+                        (long)CDCHelper.FormatAddressToNetworkbyte(this.projectSettingDialog.wifiControlForUSBB.ipWifiSubnet.Text),
+                        (long)this.objLocalEthernetInterface.IpAddress,
+                        (long)this.objLocalEthernetInterface.SubnetMask))
                         {
                             //Focus to WifiControl text box 
                             FocusWifiControlWhenError(indexOflocalInterfaceUSB1, this.projectSettingDialog.wifiControlForUSBB.ipWifiIP);

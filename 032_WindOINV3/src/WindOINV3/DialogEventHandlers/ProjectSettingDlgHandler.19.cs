@@ -51,7 +51,7 @@ namespace WindOINV3.DialogEventHandlers
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsSupportWifiUSB())
             {
                 WifiInterfaceCDC wifi = new WifiInterfaceCDC();
-                if (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Any(usb => usb.CommunicationInterfaceType == eCommunicationInterfaceType.USB_A && usb.SelectableProtocol == eCommunicationDriverType.Wifi))
+                if (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Any(usb => usb.CommunicationInterfaceType == eCommunicationInterfaceType.USB_A && usb.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_WIRELESS_LAN))
                 {
                     wifi.SSID = projectSettingDialog.wifiControlForUSBA.txtWifiSSID.Text;
                     wifi.WifiPassword = projectSettingDialog.wifiControlForUSBA.txtWifiPassword.Text;
@@ -61,7 +61,7 @@ namespace WindOINV3.DialogEventHandlers
                     wifi.MaintenancePortNumber = projectSettingDialog.wifiControlForUSBA.inputWifiPort.Value;
                     wifi.ForbidMaintenanceCommunication = projectSettingDialog.wifiControlForUSBA.chkWifiForbidMaintenance.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 }
-                else if (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Any(usb => usb.CommunicationInterfaceType == eCommunicationInterfaceType.USB_B && usb.SelectableProtocol == eCommunicationDriverType.Wifi))
+                else if (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Any(usb => usb.CommunicationInterfaceType == eCommunicationInterfaceType.USB_B && usb.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_WIRELESS_LAN))
                 {
                     wifi.SSID = projectSettingDialog.wifiControlForUSBB.txtWifiSSID.Text;
                     wifi.WifiPassword = projectSettingDialog.wifiControlForUSBB.txtWifiPassword.Text;
@@ -103,13 +103,13 @@ namespace WindOINV3.DialogEventHandlers
 
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsSupportWifiUSB())
             {
-                if (objLocalInterfaceUSB.Protocol == eCommunicationDriverType.Wifi)
+                if (objLocalInterfaceUSB.Protocol == eSelectableProtocol.E_PROTOCOL_WIRELESS_LAN)
                 {
                     currentPort = new AssignedPortNumber(0, projectSettingDialog.wifiControlForUSBA.inputWifiPort.Value, GetIndexOfInterfaceListViewByInterfaceName(XMLResourceManager.Default.GetMLString("WNV_USB1_A_50")), AssignedPortNumber.PortOwner.Wifi);
                     currentPort.Control = projectSettingDialog.wifiControlForUSBA.inputWifiPort;
                     assignedPortNumberList.Add(currentPort);
                 }
-                if (objLocalInterfaceUSB1.Protocol == eCommunicationDriverType.Wifi)
+                if (objLocalInterfaceUSB1.Protocol == eSelectableProtocol.E_PROTOCOL_WIRELESS_LAN)
                 {
                     // The USB-B Wi-Fi entry also uses the WifiForUSBA owner, so the two Wi-Fi
                     // ports are treated as the same owner in the duplicate filtering below.
@@ -478,7 +478,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                Data.Core.Document prgFile;
+                global::Data.Core.Document prgFile;
                 List<string> deviceIDList = new List<string>();
                 bool ignore = false;
                 // Documents are read by position from the document manager, so its order must
@@ -607,7 +607,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                Data.Core.Document prgFile;
+                global::Data.Core.Document prgFile;
                 for (int index = 1; index < NV3ProgramFiles.Default.programFilesForAll.Count; index++)
                 {
                     prgFile = TCE.TCEManager.Instance.DocMgr.Documents.Values.ElementAt(index);

@@ -544,15 +544,15 @@ namespace WindOINV3.DialogEventHandlers
             // SLAVE_PROTOCOL, or when no serial port uses SLAVE_PROTOCOL or
             // COMPUTER_LINK_PROTOCOL. It is false only when at least one port uses
             // COMPUTER_LINK_PROTOCOL and none uses SLAVE_PROTOCOL.
-            bool isMasterCheck = objLocalInterfaceCOM3.Protocol.Equals(eSelectableProtocol.SLAVE_PROTOCOL) ||
-                objLocalInterfaceCOM2.Protocol.Equals(eSelectableProtocol.SLAVE_PROTOCOL) ||
-                objLocalInterfaceCOM1.Protocol.Equals(eSelectableProtocol.SLAVE_PROTOCOL) ||
-                !objLocalInterfaceCOM3.Protocol.Equals(eSelectableProtocol.SLAVE_PROTOCOL)
-                && !objLocalInterfaceCOM3.Protocol.Equals(eSelectableProtocol.COMPUTER_LINK_PROTOCOL)
-                && !objLocalInterfaceCOM2.Protocol.Equals(eSelectableProtocol.SLAVE_PROTOCOL)
-                && !objLocalInterfaceCOM2.Protocol.Equals(eSelectableProtocol.COMPUTER_LINK_PROTOCOL)
-                && !objLocalInterfaceCOM1.Protocol.Equals(eSelectableProtocol.SLAVE_PROTOCOL)
-                && !objLocalInterfaceCOM1.Protocol.Equals(eSelectableProtocol.COMPUTER_LINK_PROTOCOL);
+            bool isMasterCheck = objLocalInterfaceCOM3.Protocol.Equals(eSelectableProtocol.Slave) ||
+                objLocalInterfaceCOM2.Protocol.Equals(eSelectableProtocol.Slave) ||
+                objLocalInterfaceCOM1.Protocol.Equals(eSelectableProtocol.Slave) ||
+                !objLocalInterfaceCOM3.Protocol.Equals(eSelectableProtocol.Slave)
+                && !objLocalInterfaceCOM3.Protocol.Equals(eSelectableProtocol.Computer_Link)
+                && !objLocalInterfaceCOM2.Protocol.Equals(eSelectableProtocol.Slave)
+                && !objLocalInterfaceCOM2.Protocol.Equals(eSelectableProtocol.Computer_Link)
+                && !objLocalInterfaceCOM1.Protocol.Equals(eSelectableProtocol.Slave)
+                && !objLocalInterfaceCOM1.Protocol.Equals(eSelectableProtocol.Computer_Link);
 
             // This line uses a non-short-circuit &, so both operands are always evaluated. The
             // result matches && only because both are plain bools.

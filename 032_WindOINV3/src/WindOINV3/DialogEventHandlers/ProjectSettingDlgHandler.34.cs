@@ -14,7 +14,6 @@ using WindOINV3.Serialization;
 
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 
-using WNVManager = WindOINV4.TagManager.WNVManager;
 using WindOINV4.TagManager;
 
 using WindLDR.Globals;
@@ -175,82 +174,82 @@ namespace WindOINV3.DialogEventHandlers
 
         private void GetMachineCode()
         {
-            string protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode (Convert.ToUInt32 (eProtocol.SIEMENS));
+            string protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode (Convert.ToInt32 (eSelectableProtocol.SIEMENS));
             arrGroup1[0, 1] = ConfigurationDataBase.Default.OItypeData.QueryDriverMachineCode (protocolName);
 
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.PLCTCP));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.PLCTCP));
             arrGroup1[1, 1] = ConfigurationDataBase.Default.OItypeData.QueryDriverMachineCode(protocolName);
 
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.LSIS));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.LSIS));
             arrGroup1[2, 1]=ConfigurationDataBase.Default.OItypeData.QueryDriverMachineCode(protocolName);
 
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.MITSUBISHI));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.MITSUBISHI));
             arrGroup1[3,1]=ConfigurationDataBase.Default.OItypeData.QueryDriverMachineCode(protocolName);
             
             
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode (Convert.ToUInt32 (eProtocol.OMRON));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode (Convert.ToInt32 (eSelectableProtocol.OMRON));
             arrGroup1[4, 1] = ConfigurationDataBase.Default.OItypeData.QueryDriverMachineCode(protocolName);
 
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.DLMS));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.DLMS));
             arrGroup2[0,1]=ConfigurationDataBase.Default.OItypeData.QueryDriverMachineCode(protocolName);
             
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.NF2000));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.NF2000));
             arrGroup2[1,1]=ConfigurationDataBase.Default.OItypeData.QueryDriverMachineCode(protocolName);
             
             // LSIS appears in both group 1 and group 3, so a link using it is counted in both.
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.LSIS));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.LSIS));
             arrGroup3[0, 1] = ConfigurationDataBase.Default.OItypeData.QueryDriverMachineCode(protocolName);
             
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.EIP));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.EIP));
             arrGroup3[1, 1] = ConfigurationDataBase.Default.OItypeData.QueryDriverMachineCode(protocolName);
             
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.AB_ETHERNET));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.AB_ETHERNET));
             arrGroup3[2, 1] = ConfigurationDataBase.Default.OItypeData.QueryDriverMachineCode(protocolName);
             
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.AB_DF1));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.AB_DF1));
             arrGroup3[3, 1] = ConfigurationDataBase.Default.OItypeData.QueryDriverMachineCode(protocolName);
             
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.RTUTCP));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.RTUTCP));
             arrGroup3[4, 1] = ConfigurationDataBase.Default.OItypeData.QueryDriverMachineCode(protocolName);
         }
 
         private void GetPCMakerCode()
         {
-            string protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.SIEMENS));
+            string protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.SIEMENS));
             arrGroup1[0,0]= ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
             
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.PLCTCP));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.PLCTCP));
             arrGroup1[1,0]=ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
             
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.LSIS));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.LSIS));
             arrGroup1[2,0]=ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
             
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.MITSUBISHI));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.MITSUBISHI));
             arrGroup1[3,0]=ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
             
             
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.OMRON));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.OMRON));
             arrGroup1[4, 0] = ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
 
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.DLMS));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.DLMS));
             arrGroup2[0,0]=ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
             
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.NF2000));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.NF2000));
             arrGroup2[1,0]=ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
             
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.LSIS));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.LSIS));
             arrGroup3[0, 0] = ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
             
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.EIP));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.EIP));
             arrGroup3[1, 0] = ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
             
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.AB_ETHERNET));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.AB_ETHERNET));
             arrGroup3[2, 0] = ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
             
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.AB_DF1));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.AB_DF1));
             arrGroup3[3, 0] = ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
             
-            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToUInt32(eProtocol.RTUTCP));
+            protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.RTUTCP));
             arrGroup3[4, 0] = ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
         }
 

@@ -169,7 +169,7 @@ namespace WindOINV3.DialogEventHandlers
             tempPortNoNumUpDwn.ShowUpDown = true;
             tempPortNoNumUpDwn.InputMouseWheelEnabled = false;
             /*IP Address*/
-            iPAddressBox = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
+            iPAddressBox = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
             // An empty placeholder, so control is never null before the first editor is shown.
             control = new Control();
         }
@@ -529,8 +529,8 @@ namespace WindOINV3.DialogEventHandlers
                         && objLocalInterfaceCOM3.Protocol != eSelectableProtocol.CIMONPLC3
                         || hostIFCom != eExternalDeviceCommunication.COM1)
                         && (hostIFCom != eExternalDeviceCommunication.DISABLED)
-                        && (commDriverType == (int)eCommunicationDriverType.Serial)
-                        && (interfaceType == (int)eInterfaceType.RS232))
+                        && (commDriverType == (int)eDriverCommunicationType._1VsN)
+                        && (interfaceType == (int)InterfaceType.eSerial))
                     {   /*Serial Communication from Setting multidrop min max based on driver table*/
                         int multidropmax = 0, multidropbasic = 0, multidropmin = 0;
                         string tempDriverInfoFileName = string.Empty;
@@ -557,7 +557,7 @@ namespace WindOINV3.DialogEventHandlers
                         && objLocalInterfaceCOM3.Protocol != eSelectableProtocol.CIMONPLC3
                         || hostIFCom != eExternalDeviceCommunication.COM1)
                         && (hostIFCom != eExternalDeviceCommunication.DISABLED)
-                        && (interfaceType == (int)eInterfaceType.ENET)   
+                        && (interfaceType == (int)InterfaceType.eEthernet)   
                         && (commDriverType != 0))                              
                     {
                         showIPAddressBox(dgvSettings, RowIndex, ColumnIndex);
@@ -577,7 +577,7 @@ namespace WindOINV3.DialogEventHandlers
                             || (hostIFCom == eExternalDeviceCommunication.COM2)  
                             || (hostIFCom == eExternalDeviceCommunication.COM3)  
                             || (hostIFCom == eExternalDeviceCommunication.COM4))  
-                            && (interfaceType == (int)eInterfaceType.ENET)   
+                            && (interfaceType == (int)InterfaceType.eEthernet)   
                             && (commDriverType != 0))
                         {
                             showPortNoNumUpDwn(dgvSettings, RowIndex, ColumnIndex);

@@ -1324,7 +1324,7 @@ namespace WindOINV3.DialogEventHandlers
                     if (scriptToRefresh != null && !refreshedScriptIndexList.Contains(scriptToRefresh.ScriptId))
                     {
                         WindLDR.ScriptManager.ScriptHandler.Instance.ComplieScript(WNVManager.Default.ScriptListWNV[scriptToRefresh.ScriptId]);
-                        WNVScreenEntityManager.Default.AddOrReplaceScript(WNVManager.Default.ScriptListWNV[scriptToRefresh.ScriptId]);
+                        WNVScreenEntityManager.Default.AddOrReplaceScript(WNVManager.Default.ScriptListWNV[scriptToRefresh.ScriptId], false);
                         refreshedScriptIndexList.Add(scriptToRefresh.ScriptId);
                     }
                 }

@@ -408,7 +408,7 @@ namespace WindOINV3.DialogEventHandlers
 
                         // The temporary trigger-condition map is applied only on a successful OK;
                         // Cancel closes without applying it.
-                        WNVScreenEntityManager.Default.ResetRegTrigCondtnMap(TriggerConditionManager.Default.TempRegTrigCondtnMap);
+                        WNVScreenEntityManager.Default.ResetRegTrigCondtnMap(TriggerConditionManager.TriggerConditionManager.Default.TempRegTrigCondtnMap);
 
 
                         this.partObjectPropertiesDialog.Close();

@@ -627,7 +627,7 @@ namespace WindOINV3.DialogEventHandlers
                 UpdateSecurityTabDataInComponent(((ShapeComponent)(PartObjectComponent)comp).partDataCDC, true);
                 // A layer order of -1 means no layer was assigned, so the sub-components keep
                 // their own.
-                if (selectedComponent.LayerOrder != -1)
+                if (selectedComponent.LayerOrder != LayerOrderFrontBack.INVALID)
                 {
                     comp.LayerOrder = selectedComponent.LayerOrder;
                 }
