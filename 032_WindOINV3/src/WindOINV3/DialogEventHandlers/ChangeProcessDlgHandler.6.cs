@@ -387,7 +387,7 @@ namespace WindOINV3.DialogEventHandlers
                 // On the same panel type the logo is kept and transformed to the new installation.
                 // On a different type it is switched off and its temporary folder is deleted along
                 // with everything inside it.
-                if (WindOINV3.DALRIVIK.Helper.GetOITypeString(ConfigurationDataBase.Default.GetCurrentOIType()) == this.oiHostType.SelectedOIType)
+                if (WindOINV3.CDC.Helper.GetOITypeString(ConfigurationDataBase.Default.GetCurrentOIType()) == this.oiHostType.SelectedOIType)
                 {
                     //still keep the start logo image
                     //add this to support it would be zoom at the time of the same oi type

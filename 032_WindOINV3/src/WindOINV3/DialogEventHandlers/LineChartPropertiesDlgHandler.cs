@@ -55,7 +55,7 @@ namespace WindOINV3.DialogEventHandlers
         private List<string> floatMaxValueDataOverLst = new List<string>();
         private string xAxisTabTitleString = XMLResourceManager.Default.GetMLString("WNV_LINECHART_PROPERTIES_XAXIS_TABNAME_50");
         LineChartPropertyYAxisTabPage lineChartPropertyYAxisTabPage;
-        private WNVTabControlPanel yAxisTbCtrlPanel = null;
+        private TabControlPanel yAxisTbCtrlPanel = null;
         protected TabItem yAxisTbItem = null;
         protected string yAxisTabTitleString = XMLResourceManager.Default.GetMLString("WNV_LINECHART_PROPERTIES_PEN_LOG_TITLE_50");
         protected double maxLimitForValue = 0;

@@ -31,6 +31,7 @@ namespace WindOINV3.DialogEventHandlers
         protected MultiButtonPropertiesGeneralTabPage generalTabPage;
         protected TabControlPanel generalTbCtrlPanel;
         protected PartObjectComponent selectedComponent;
+        private LayerOrderFrontBack optionSelMsgScLevelOrder;
 
         /// <summary>
         /// Holds the MulitpleFunctionButtonCDC object reference.

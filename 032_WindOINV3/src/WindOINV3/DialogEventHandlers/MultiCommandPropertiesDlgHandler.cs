@@ -26,6 +26,10 @@ namespace WindOINV3.DialogEventHandlers
 
         private MultiFunctionButtonCDC cdc_Original;
 
+        private MultiFunctionButtonCDC oi;
+
+        private MultiFunctionButtonCDC oj;
+
         private const int btnOKLocationX = 363;
 
         private const int btnCancelLocationX = 443;

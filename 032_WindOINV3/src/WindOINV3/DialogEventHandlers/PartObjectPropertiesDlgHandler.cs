@@ -355,15 +355,15 @@ namespace WindOINV3.DialogEventHandlers
         }
 
         /// <summary>
-        /// Same layout as CreateTabPage, but for tabs that need a WNVTabControlPanel.
+        /// Same layout as CreateTabPage, but for tabs that need a TabControlPanel.
         /// </summary>
         protected virtual void CreateWNVTabPage(ref DevComponents.DotNetBar.TabItem tabItem,
-                                            ref WNVTabControlPanel tabControlPanel,
+                                            ref TabControlPanel tabControlPanel,
                                             System.Windows.Forms.UserControl userControl)
         {
             tabItem = new DevComponents.DotNetBar.TabItem();
 
-            tabControlPanel = new WNVTabControlPanel();
+            tabControlPanel = new TabControlPanel();
             tabControlPanel.Dock = DockStyle.Fill;
             tabControlPanel.Location = new System.Drawing.Point(0, 22);
             tabControlPanel.Padding = new System.Windows.Forms.Padding(1);

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using WindOINV3.CDC;
 using WindOINV3.DialogManager;
 using WindOINV3.Common;
 using WindOINV3.Common.Factory;

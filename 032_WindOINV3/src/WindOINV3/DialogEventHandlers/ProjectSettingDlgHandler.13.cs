@@ -109,7 +109,7 @@ namespace WindOINV3.DialogEventHandlers
             // IsInvalidCharacter.
             for (int i = 0; i < tb.TextLength; i++)
             {
-                if (WNVGlobalHelper.WNVHelperFunction.IsInvalidCharacter(tb.Text[i], strAccept) == false)
+                if (GlobalLibrary.WNVGlobalHelper.WNVHelperFunction.IsInvalidCharacter(tb.Text[i], strAccept) == false)
                 {
                     strCutText += tb.Text[i].ToString();
                 }

@@ -314,7 +314,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                Helper.UserNameOrPasswordTextValidate((TextBox)sender, WNVGlobalHelper.WNVHelperFunction.RegulateTextForUserName);
+                Helper.UserNameOrPasswordTextValidate((TextBox)sender, GlobalLibrary.WNVGlobalHelper.WNVHelperFunction.RegulateTextForUserName);
             }
             catch (Exception ex)
             {
@@ -326,7 +326,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                Helper.UserNameOrPasswordTextValidate((TextBox)sender, WNVGlobalHelper.WNVHelperFunction.RegulateTextForPassword);
+                Helper.UserNameOrPasswordTextValidate((TextBox)sender, GlobalLibrary.WNVGlobalHelper.WNVHelperFunction.RegulateTextForPassword);
             }
             catch (Exception ex)
             {

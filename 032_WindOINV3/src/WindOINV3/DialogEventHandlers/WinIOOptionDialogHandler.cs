@@ -1257,6 +1257,16 @@ namespace WindOINV3.DialogEventHandlers
             }
         }
 
+        /// <summary>
+        /// The group that was expanded or collapsed is named by its part type, so its panel height
+        /// is found by that name.
+        /// </summary>
+        private void ExpandChangeEvent(object sender, bool iscolor)
+        {
+            ExplorerBarGroupItem group = (ExplorerBarGroupItem)sender;
+            ExpandSizeChange(group.Name, group.Expanded, iscolor);
+        }
+
         private void ExpandSizeChange(string comtype, bool isExpanded, bool iscolor)
         {
             // The height added or removed is the part's settings panel height plus

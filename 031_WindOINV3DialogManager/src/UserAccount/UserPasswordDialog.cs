@@ -1,0 +1,194 @@
+namespace WindOINV3.DialogManager.UserAccount
+{
+    /// <summary>
+    /// Edits one user: name, number and password on the general tab and the security groups the
+    /// user belongs to on the group membership tab; the user password handler fills and reads it.
+    /// </summary>
+    public class UserPasswordDialog : System.Windows.Forms.Form
+    {
+        public DevComponents.DotNetBar.TabControl tabUserSetting;
+        public DevComponents.DotNetBar.TabControlPanel tabControlPanel5;
+        public DevComponents.DotNetBar.TabControlPanel tabControlPanelGroup;
+        public DevComponents.DotNetBar.TabItem tabGeneral;
+        public DevComponents.DotNetBar.TabItem tabGroupmembership;
+        public DevComponents.DotNetBar.LabelX lblUser_Name;
+        public DevComponents.DotNetBar.Controls.TextBoxX txtUserName;
+        public DevComponents.DotNetBar.LabelX lblUserId;
+        public DevComponents.Editors.IntegerInput NumNewUserId;
+        public DevComponents.DotNetBar.LabelX lblPassword;
+        public DevComponents.DotNetBar.Controls.TextBoxX txtNewPass;
+        public DevComponents.DotNetBar.LabelX labelX2;
+        public DevComponents.DotNetBar.Controls.TextBoxX txtUserConfirmPass;
+        public DevComponents.DotNetBar.LabelX lblDescribationSelect;
+        public System.Windows.Forms.ListBox lstUserAssingSecuritygrp;
+        public DevComponents.DotNetBar.ButtonX btnAddUserSecurityMem;
+        public System.Windows.Forms.ListBox lstUserSecurityGrp;
+        public DevComponents.DotNetBar.ButtonX btnRename;
+        public DevComponents.DotNetBar.ButtonX btnCopy;
+        public DevComponents.DotNetBar.ButtonX btnDelete;
+        public DevComponents.DotNetBar.ButtonX btnOK;
+        public DevComponents.DotNetBar.ButtonX btnCancel;
+
+        public UserPasswordDialog()
+        {
+            InitializeComponent();
+            this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(WindOINV3.CDC.Helper.HelpBtnClicked);
+        }
+
+        private void InitializeComponent()
+        {
+            this.tabUserSetting = new DevComponents.DotNetBar.TabControl();
+            this.tabControlPanel5 = new DevComponents.DotNetBar.TabControlPanel();
+            this.tabControlPanelGroup = new DevComponents.DotNetBar.TabControlPanel();
+            this.tabGeneral = new DevComponents.DotNetBar.TabItem();
+            this.tabGroupmembership = new DevComponents.DotNetBar.TabItem();
+            this.lblUser_Name = new DevComponents.DotNetBar.LabelX();
+            this.txtUserName = new DevComponents.DotNetBar.Controls.TextBoxX();
+            this.lblUserId = new DevComponents.DotNetBar.LabelX();
+            this.NumNewUserId = new DevComponents.Editors.IntegerInput();
+            this.lblPassword = new DevComponents.DotNetBar.LabelX();
+            this.txtNewPass = new DevComponents.DotNetBar.Controls.TextBoxX();
+            this.labelX2 = new DevComponents.DotNetBar.LabelX();
+            this.txtUserConfirmPass = new DevComponents.DotNetBar.Controls.TextBoxX();
+            this.lblDescribationSelect = new DevComponents.DotNetBar.LabelX();
+            this.lstUserAssingSecuritygrp = new System.Windows.Forms.ListBox();
+            this.btnAddUserSecurityMem = new DevComponents.DotNetBar.ButtonX();
+            this.lstUserSecurityGrp = new System.Windows.Forms.ListBox();
+            this.btnRename = new DevComponents.DotNetBar.ButtonX();
+            this.btnCopy = new DevComponents.DotNetBar.ButtonX();
+            this.btnDelete = new DevComponents.DotNetBar.ButtonX();
+            this.btnOK = new DevComponents.DotNetBar.ButtonX();
+            this.btnCancel = new DevComponents.DotNetBar.ButtonX();
+            this.SuspendLayout();
+            this.tabUserSetting.Location = new System.Drawing.Point(12, 12);
+            this.tabUserSetting.Name = "tabUserSetting";
+            this.tabUserSetting.Size = new System.Drawing.Size(490, 330);
+            this.Controls.Add(this.tabUserSetting);
+            this.tabControlPanel5.Location = new System.Drawing.Point(12, 348);
+            this.tabControlPanel5.Name = "tabControlPanel5";
+            this.tabControlPanel5.Size = new System.Drawing.Size(490, 306);
+            this.tabControlPanel5.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControlPanel5.TabItem = this.tabGeneral;
+            this.tabUserSetting.Controls.Add(this.tabControlPanel5);
+            this.tabControlPanelGroup.Location = new System.Drawing.Point(12, 348);
+            this.tabControlPanelGroup.Name = "tabControlPanelGroup";
+            this.tabControlPanelGroup.Size = new System.Drawing.Size(490, 306);
+            this.tabControlPanelGroup.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControlPanelGroup.TabItem = this.tabGroupmembership;
+            this.tabUserSetting.Controls.Add(this.tabControlPanelGroup);
+            this.tabGeneral.Name = "tabGeneral";
+            this.tabGeneral.AttachedControl = this.tabControlPanel5;
+            this.tabGroupmembership.Name = "tabGroupmembership";
+            this.tabGroupmembership.AttachedControl = this.tabControlPanelGroup;
+            this.lblUser_Name.Location = new System.Drawing.Point(12, 348);
+            this.lblUser_Name.Name = "lblUser_Name";
+            this.lblUser_Name.Size = new System.Drawing.Size(120, 23);
+            this.lblUser_Name.Text = "User name";
+            this.lblUser_Name.Location = new System.Drawing.Point(8, 10);
+            this.tabControlPanel5.Controls.Add(this.lblUser_Name);
+            this.txtUserName.Location = new System.Drawing.Point(12, 348);
+            this.txtUserName.Name = "txtUserName";
+            this.txtUserName.Size = new System.Drawing.Size(300, 23);
+            this.txtUserName.Location = new System.Drawing.Point(140, 10);
+            this.tabControlPanel5.Controls.Add(this.txtUserName);
+            this.lblUserId.Location = new System.Drawing.Point(12, 348);
+            this.lblUserId.Name = "lblUserId";
+            this.lblUserId.Size = new System.Drawing.Size(120, 23);
+            this.lblUserId.Text = "User ID";
+            this.lblUserId.Location = new System.Drawing.Point(8, 40);
+            this.tabControlPanel5.Controls.Add(this.lblUserId);
+            this.NumNewUserId.Location = new System.Drawing.Point(12, 348);
+            this.NumNewUserId.Name = "NumNewUserId";
+            this.NumNewUserId.Size = new System.Drawing.Size(80, 23);
+            this.NumNewUserId.Location = new System.Drawing.Point(140, 40);
+            this.tabControlPanel5.Controls.Add(this.NumNewUserId);
+            this.lblPassword.Location = new System.Drawing.Point(12, 348);
+            this.lblPassword.Name = "lblPassword";
+            this.lblPassword.Size = new System.Drawing.Size(120, 23);
+            this.lblPassword.Text = "Password";
+            this.lblPassword.Location = new System.Drawing.Point(8, 70);
+            this.tabControlPanel5.Controls.Add(this.lblPassword);
+            this.txtNewPass.Location = new System.Drawing.Point(12, 348);
+            this.txtNewPass.Name = "txtNewPass";
+            this.txtNewPass.Size = new System.Drawing.Size(300, 23);
+            this.txtNewPass.Location = new System.Drawing.Point(140, 70);
+            this.txtNewPass.PasswordChar = '*';
+            this.tabControlPanel5.Controls.Add(this.txtNewPass);
+            this.labelX2.Location = new System.Drawing.Point(12, 348);
+            this.labelX2.Name = "labelX2";
+            this.labelX2.Size = new System.Drawing.Size(120, 23);
+            this.labelX2.Text = "Confirm password";
+            this.labelX2.Location = new System.Drawing.Point(8, 100);
+            this.tabControlPanel5.Controls.Add(this.labelX2);
+            this.txtUserConfirmPass.Location = new System.Drawing.Point(12, 348);
+            this.txtUserConfirmPass.Name = "txtUserConfirmPass";
+            this.txtUserConfirmPass.Size = new System.Drawing.Size(300, 23);
+            this.txtUserConfirmPass.Location = new System.Drawing.Point(140, 100);
+            this.txtUserConfirmPass.PasswordChar = '*';
+            this.tabControlPanel5.Controls.Add(this.txtUserConfirmPass);
+            this.lblDescribationSelect.Location = new System.Drawing.Point(12, 348);
+            this.lblDescribationSelect.Name = "lblDescribationSelect";
+            this.lblDescribationSelect.Size = new System.Drawing.Size(470, 23);
+            this.lblDescribationSelect.Location = new System.Drawing.Point(8, 8);
+            this.tabControlPanelGroup.Controls.Add(this.lblDescribationSelect);
+            this.lstUserAssingSecuritygrp.Location = new System.Drawing.Point(12, 348);
+            this.lstUserAssingSecuritygrp.Name = "lstUserAssingSecuritygrp";
+            this.lstUserAssingSecuritygrp.Size = new System.Drawing.Size(200, 220);
+            this.lstUserAssingSecuritygrp.Location = new System.Drawing.Point(8, 36);
+            this.tabControlPanelGroup.Controls.Add(this.lstUserAssingSecuritygrp);
+            this.btnAddUserSecurityMem.Location = new System.Drawing.Point(12, 348);
+            this.btnAddUserSecurityMem.Name = "btnAddUserSecurityMem";
+            this.btnAddUserSecurityMem.Size = new System.Drawing.Size(50, 23);
+            this.btnAddUserSecurityMem.Text = "<<";
+            this.btnAddUserSecurityMem.Location = new System.Drawing.Point(216, 120);
+            this.tabControlPanelGroup.Controls.Add(this.btnAddUserSecurityMem);
+            this.lstUserSecurityGrp.Location = new System.Drawing.Point(12, 348);
+            this.lstUserSecurityGrp.Name = "lstUserSecurityGrp";
+            this.lstUserSecurityGrp.Size = new System.Drawing.Size(200, 220);
+            this.lstUserSecurityGrp.Location = new System.Drawing.Point(274, 36);
+            this.tabControlPanelGroup.Controls.Add(this.lstUserSecurityGrp);
+            this.btnRename.Location = new System.Drawing.Point(12, 348);
+            this.btnRename.Name = "btnRename";
+            this.btnRename.Size = new System.Drawing.Size(80, 23);
+            this.btnRename.Text = "Rename";
+            this.btnRename.Location = new System.Drawing.Point(8, 266);
+            this.tabControlPanelGroup.Controls.Add(this.btnRename);
+            this.btnCopy.Location = new System.Drawing.Point(12, 348);
+            this.btnCopy.Name = "btnCopy";
+            this.btnCopy.Size = new System.Drawing.Size(80, 23);
+            this.btnCopy.Text = "Copy";
+            this.btnCopy.Location = new System.Drawing.Point(96, 266);
+            this.tabControlPanelGroup.Controls.Add(this.btnCopy);
+            this.btnDelete.Location = new System.Drawing.Point(12, 348);
+            this.btnDelete.Name = "btnDelete";
+            this.btnDelete.Size = new System.Drawing.Size(80, 23);
+            this.btnDelete.Text = "Delete";
+            this.btnDelete.Location = new System.Drawing.Point(184, 266);
+            this.tabControlPanelGroup.Controls.Add(this.btnDelete);
+            this.btnOK.Location = new System.Drawing.Point(12, 348);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new System.Drawing.Size(80, 23);
+            this.btnOK.Tag = "TXT=WNV_OK_50";
+            this.Controls.Add(this.btnOK);
+            this.btnCancel.Location = new System.Drawing.Point(12, 377);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(80, 23);
+            this.btnCancel.Tag = "TXT=WNV_CANCEL_50";
+            this.Controls.Add(this.btnCancel);
+            this.tabUserSetting.Tabs.Add(this.tabGeneral);
+            this.tabUserSetting.Tabs.Add(this.tabGroupmembership);
+            this.tabUserSetting.SelectedTabIndex = 0;
+            this.KeyPreview = true;
+            this.ClientSize = new System.Drawing.Size(520, 418);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.HelpButton = true;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "User";
+            this.Name = "UserPasswordDialog";
+            this.ResumeLayout(false);
+        }
+    }
+}
