@@ -213,6 +213,164 @@ namespace WindOINV3.Controls
 		}
 
 		/// <summary>
+		/// Lays a text editor over the current cell for at most maxLength characters; read only
+		/// unless isEditable.
+		/// </summary>
+		public void DisplayEditBox(bool isEditable, int maxLength)
+		{
+			TextBox textBox = GetTextEditor();
+			textBox.ReadOnly = !isEditable;
+			textBox.MaxLength = maxLength;
+			textInputType = TextBoxInputType.NORMAL;
+			DisplayControl(textBox);
+		}
+
+		/// <summary>
+		/// Lays a text editor over the current cell holding value, for at most maxLength
+		/// characters of the given kind.
+		/// </summary>
+		public void DisplayTextBox(string value, int minLength, int maxLength, TextBoxInputType format)
+		{
+			TextBox textBox = GetTextEditor();
+			textBox.ReadOnly = false;
+			textBox.MaxLength = maxLength;
+			textInputType = format;
+			DisplayControl(textBox);
+			textBox.Text = value;
+		}
+
+		/// <summary>
+		/// Lays the numeric editor over the text ID cell of an operation log text row.
+		/// </summary>
+		public void DisplayOperationLogNumericUpDown(bool isHexadecimal, int minimum, int maximum, ePortNoGradual gradual,
+			CDC.MessageBrowserCDC messageBrowserCDC, object textSettingCDC)
+		{
+			alarmLogChannel = null;
+			messageBrowser = null;
+			NumericUpDown.Hexadecimal = isHexadecimal || gradual == ePortNoGradual.E_GRADUAL_HEXADECIMAL;
+			ShowNumericUpDown(minimum, maximum);
+		}
+
+		/// <summary>
+		/// Lays the numeric editor over the current cell in hexadecimal, octal or decimal.
+		/// </summary>
+		public void DisplayNumericUpDown(bool isHexadecimal, bool isOctal, int minimum, int maximum, ePortNoGradual gradual)
+		{
+			alarmLogChannel = null;
+			messageBrowser = null;
+			NumericUpDown.Hexadecimal = isHexadecimal;
+			ShowNumericUpDown(minimum, maximum);
+		}
+
+		/// <summary>
+		/// Lays a drop-down list of the given items over the current cell.
+		/// </summary>
+		public void DisplayComboBox(System.Collections.Generic.List<string> items)
+		{
+			if (comboBoxEditor == null)
+			{
+				comboBoxEditor = new ComboBox();
+				comboBoxEditor.DropDownStyle = ComboBoxStyle.DropDownList;
+				comboBoxEditor.Visible = false;
+				comboBoxEditor.Leave += new EventHandler(Editor_Leave);
+				Controls.Add(comboBoxEditor);
+			}
+			comboBoxEditor.Items.Clear();
+			if (items != null)
+			{
+				comboBoxEditor.Items.AddRange(items.ToArray());
+			}
+			DisplayControl(comboBoxEditor);
+			if (IsCellValid())
+			{
+				comboBoxEditor.SelectedItem = Items[rowNumber].SubItems[columnNumber].Text;
+			}
+		}
+
+		/// <summary>
+		/// Lays a check box over the current cell, checked unless the cell reads OFF.
+		/// </summary>
+		public void DisplayCheckBox(string value)
+		{
+			if (checkBoxEditor == null)
+			{
+				checkBoxEditor = new CheckBox();
+				checkBoxEditor.Visible = false;
+				checkBoxEditor.Leave += new EventHandler(Editor_Leave);
+				Controls.Add(checkBoxEditor);
+			}
+			DisplayControl(checkBoxEditor);
+			checkBoxEditor.Text = string.Empty;
+			checkBoxEditor.Checked = value != UncheckedText;
+		}
+
+		// Texts of a cell edited with the check box.
+		private const string CheckedText = "ON";
+		private const string UncheckedText = "OFF";
+
+		private TextBox textBoxEditor;
+		private ComboBox comboBoxEditor;
+		private CheckBox checkBoxEditor;
+		private TextBoxInputType textInputType;
+
+		private TextBox GetTextEditor()
+		{
+			if (textBoxEditor == null)
+			{
+				textBoxEditor = new TextBox();
+				textBoxEditor.BorderStyle = BorderStyle.None;
+				textBoxEditor.Visible = false;
+				textBoxEditor.KeyPress += new KeyPressEventHandler(TextEditor_KeyPress);
+				textBoxEditor.Leave += new EventHandler(Editor_Leave);
+				Controls.Add(textBoxEditor);
+			}
+			return textBoxEditor;
+		}
+
+		// Keeps the typed characters to the kind the cell takes.
+		private void TextEditor_KeyPress(object sender, KeyPressEventArgs e)
+		{
+			if (char.IsControl(e.KeyChar))
+			{
+				return;
+			}
+			switch (textInputType)
+			{
+				case TextBoxInputType.NUMERICALONLY:
+					e.Handled = !char.IsDigit(e.KeyChar);
+					break;
+				case TextBoxInputType.NUMERALPHABET:
+				case TextBoxInputType.AlphaNumeric:
+					e.Handled = !(e.KeyChar < 0x80 && char.IsLetterOrDigit(e.KeyChar));
+					break;
+				case TextBoxInputType.ASCII:
+					e.Handled = e.KeyChar >= 0x80;
+					break;
+			}
+		}
+
+		// Writes the edited value into the cell and hides the editor.
+		private void Editor_Leave(object sender, EventArgs e)
+		{
+			Control editor = (Control)sender;
+			editor.Hide();
+			if (!IsCellValid())
+			{
+				return;
+			}
+			string text = editor.Text;
+			if (editor == checkBoxEditor)
+			{
+				text = checkBoxEditor.Checked ? CheckedText : UncheckedText;
+			}
+			else if (editor == comboBoxEditor)
+			{
+				text = comboBoxEditor.SelectedItem == null ? string.Empty : comboBoxEditor.SelectedItem.ToString();
+			}
+			Items[rowNumber].SubItems[columnNumber].Text = text;
+		}
+
+		/// <summary>
 		/// Puts a column back to its fixed width when the user sizes it.
 		/// </summary>
 		public void listView_ColumnWidthChanged(object sender, ColumnWidthChangedEventArgs e)

@@ -116,7 +116,7 @@ namespace WindOINV3.DialogEventHandlers
                             && oiTypeHelper.IsLinuxSeries())
                         {
                             tempInterfaceList[i].SelectableProtocol = eSelectableProtocol.ProtocolSettingUSB2;
-                            IError error = new WindLDR.MessageHandler.Error(MessOfSpeakertoUSB2, Severity.Warning, ErrorCategory.DataError, ProjectDialog.ProjectProperty, null);
+                            IError error = new WindLDR.MessageHandler.Error(MessOfSpeakertoUSB2, Severity.Warning, ErrorCategory.DataError, ProjectDialog.PROJECT_SETTINGS, null);
                             CharMessageLst.Add(error);
                         }
                         else if (!oiTypeHelper.IsPrintEnable()
@@ -248,7 +248,7 @@ namespace WindOINV3.DialogEventHandlers
                             {
                                 if (projectSettingCDC.objHostIFNetworkCDC.NetworkList[j].ExternalDeviceCommunication == eExternalDeviceCommunication.UserDefinedProtocol4)
                                 {
-                                    IError error = new WindLDR.MessageHandler.Error(string.Format(MessOfDeletedExternalID, "4", j.ToString()), Severity.Warning, ErrorCategory.DataError, ProjectDialog.ProjectProperty, null);
+                                    IError error = new WindLDR.MessageHandler.Error(string.Format(MessOfDeletedExternalID, "4", j.ToString()), Severity.Warning, ErrorCategory.DataError, ProjectDialog.PROJECT_SETTINGS, null);
                                     CharMessageLst.Add(error);
                                 }
                             }

@@ -125,7 +125,7 @@ namespace WindOINV3.DialogEventHandlers
                     CurrentOITypeHelper.Instance.CurrentOIType.IsLinuxSeries() && 
                     channelDataCDC.LogFunction == eEnableStatus.ENABLE_FUNCTION_ON)
                 {
-                    this.ConvertLogSettingInvalidName(channelDataCDC, ProjectDialog.ProjectDialog_DataLog, channelDataSettingIndex + 1);
+                    this.ConvertLogSettingInvalidName(channelDataCDC, ProjectDialog.DATA_LOG_SETTINGS, channelDataSettingIndex + 1);
                 }
             }
 
@@ -157,7 +157,7 @@ namespace WindOINV3.DialogEventHandlers
                 && operationLogDataCDC.EnableOperationLogSettings == eCheckState.E_CHECKED)
             {
                 // No operation log number is only on 'Oplog' operation log settings.
-                this.ConvertLogSettingInvalidName(operationLogDataCDC, ProjectDialog.ProjectDialog_OperationLog, 0);
+                this.ConvertLogSettingInvalidName(operationLogDataCDC, ProjectDialog.OPERATION_LOG_SETTINGS, 0);
             }
 
             // convert the alarm log setting name.
@@ -165,7 +165,7 @@ namespace WindOINV3.DialogEventHandlers
             if (!this.isOldLinuxOIType && CurrentOITypeHelper.Instance.CurrentOIType.IsLinuxSeries())
             {
                 // No alarm log number is only on 'alarm log' setting.
-                this.ConvertLogSettingInvalidName(alarmLogSettings, ProjectDialog.ProjectDialog_AlarmLog, 0);
+                this.ConvertLogSettingInvalidName(alarmLogSettings, ProjectDialog.ALARM_LOG_SETTINGS, 0);
             }
         }
 
@@ -626,7 +626,7 @@ namespace WindOINV3.DialogEventHandlers
                 case "HEXAGON":
                 case "OCTAGON":
                     ((DrawComponent)drawShape).SelectionRect
-                        = new Rectangle(comp.StartPoint, new Size(comp.Width, comp.Height));
+                        = new System.Drawing.Rectangle(comp.StartPoint, new Size(comp.Width, comp.Height));
                     drawShape.startPointEquiPolygon
                         = drawShape.GetPolygonStartPoint(((DrawComponent)drawShape).SelectionRect);
                     drawShape.UpdatePolygon(false);
@@ -641,13 +641,13 @@ namespace WindOINV3.DialogEventHandlers
                             comp.Width / 2,
                             comp.Height / 2,
                             (startAngle + sweepAngle) % 360f,
-                            new Rectangle(comp.StartPoint, new Size(comp.Width, comp.Height)));
+                            new System.Drawing.Rectangle(comp.StartPoint, new Size(comp.Width, comp.Height)));
                     (comp as ShapeComponent).Arc_PieEnd =
                         drawShape.GetCoordinate(
                             comp.Width / 2,
                             comp.Height / 2,
                             startAngle,
-                            new Rectangle(comp.StartPoint, new Size(comp.Width, comp.Height)));
+                            new System.Drawing.Rectangle(comp.StartPoint, new Size(comp.Width, comp.Height)));
                     break;
                 case "FILL":
                     ((FillComponent)comp).SelectedPaintPoint = comp.StartPoint;

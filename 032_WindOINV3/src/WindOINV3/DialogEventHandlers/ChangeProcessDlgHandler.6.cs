@@ -449,7 +449,7 @@ namespace WindOINV3.DialogEventHandlers
                     WNVManager.Default.projectSettingCDC.CFAccessFolder, false))
             {
                 IError error = new Error(this.InvalidMessOfExtMemoInProjectSetting, Severity.Warning,
-                    ErrorCategory.User, ProjectDialog.ProjectSetting, null);
+                    ErrorCategory.User, ProjectDialog.PROJECT_SETTINGS, null);
                 CharMessageLst.Add(error);
                 projectSettingCDC.CFAccessFolder = "HGDATA01";
             }
@@ -527,7 +527,7 @@ namespace WindOINV3.DialogEventHandlers
                         if (isModify)
                         {
                             error = new Error(this.InvalidMessOfSecurity, Severity.Warning,
-                            ErrorCategory.User, ProjectDialog.Security, null);
+                            ErrorCategory.User, ProjectDialog.USER_ACCOUNT, null);
                             CharMessageLst.Add(error);
                         }
                     }
@@ -597,7 +597,7 @@ namespace WindOINV3.DialogEventHandlers
                     WNVManager.Default.projectSettingCDC.FTPServerCDC.Location = string.Empty;
 
                     error = new Error(this.InvalidMessOfFTPServer, Severity.Warning,
-                     ErrorCategory.User, ProjectDialog.ProjectSetting, null);
+                     ErrorCategory.User, ProjectDialog.PROJECT_SETTINGS, null);
                     CharMessageLst.Add(error);
                 }
 
@@ -608,7 +608,7 @@ namespace WindOINV3.DialogEventHandlers
                         // A warning is prepared for each transfer setting, but it is added only
                         // when a path is actually changed.
                         error = new Error(string.Format(this.InvalidMessOfFileTransfer, transferSettingCDC.NumberID), Severity.Warning,
-                        ErrorCategory.User, ProjectDialog.FileTransfer, null);
+                        ErrorCategory.User, ProjectDialog.FTP_TRANSFER, null);
 
                         if (transferSettingCDC.SourceLocationOption == FTPLocationOption.SpecifyTarget
                             && !string.IsNullOrEmpty(transferSettingCDC.SourceLocation))

@@ -266,7 +266,7 @@ namespace WindOINV3.DialogEventHandlers
                             if (!string.IsNullOrEmpty(recipeChannel.CSVFileName) && Helper.IsInvalidLinuxFileName(recipeChannel.CSVFileName, false))
                             {
                                 // The warning reports the block number counted from 1.
-                                IError error = new WindLDR.MessageHandler.Error(string.Format(InvalidMessOfRecipe, recipeBlock.BlockIndex + 1), Severity.Warning, ErrorCategory.OTHERS, ProjectDialog.Recipe, null);
+                                IError error = new WindLDR.MessageHandler.Error(string.Format(InvalidMessOfRecipe, recipeBlock.BlockIndex + 1), Severity.Warning, ErrorCategory.OTHERS, ProjectDialog.RECIPE_SETTINGS, null);
                                 CharMessageLst.Add(error);
                                 recipeChannel.CSVFileName = string.Format("RCP00{0}", string.Format("{0:D2}", index));
                             }
@@ -343,7 +343,7 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                             }
 
-                            IError error = new WindLDR.MessageHandler.Error(InvalidMessOfPicManager, Severity.Warning, ErrorCategory.OTHERS, ProjectDialog.PictureBrowser, null);
+                            IError error = new WindLDR.MessageHandler.Error(InvalidMessOfPicManager, Severity.Warning, ErrorCategory.OTHERS, ProjectDialog.PICTURE_MANAGER, null);
                             CharMessageLst.Add(error);
                         }
                     }

@@ -94,12 +94,12 @@ namespace WindOINV3.DialogEventHandlers
               }
             }
           }
-          Error error = new Error(string.Format(this.MessOfExternalID0ToOtherID, (object) NV3HelperFunctions.ChangedExtDeviceID.ToString()), Severity.Warning, ErrorCategory.WindOIConfigBackupRestore, (object) ProjectDialog.Project, (string) null);
+          Error error = new Error(string.Format(this.MessOfExternalID0ToOtherID, (object) NV3HelperFunctions.ChangedExtDeviceID.ToString()), Severity.Warning, ErrorCategory.WindOIConfigBackupRestore, (object) ProjectDialog.PROJECT_SETTINGS, (string) null);
           ChangeProcessDlgHandler.CharMessageLst.Add((IError) error);
         }
         else
         {
-          Error error = new Error(string.Format(this.MessOfDeletedExternalID, (object) ((int) externalDeviceCommunication1).ToString(), (object) 0), Severity.Warning, ErrorCategory.WindOIConfigBackupRestore, (object) ProjectDialog.Project, (string) null);
+          Error error = new Error(string.Format(this.MessOfDeletedExternalID, (object) ((int) externalDeviceCommunication1).ToString(), (object) 0), Severity.Warning, ErrorCategory.WindOIConfigBackupRestore, (object) ProjectDialog.PROJECT_SETTINGS, (string) null);
           ChangeProcessDlgHandler.CharMessageLst.Add((IError) error);
         }
       }
@@ -228,7 +228,7 @@ namespace WindOINV3.DialogEventHandlers
             break;
           }
           break;
-        case ProjectDialog.ALARMSETTINGS:
+        case ProjectDialog.ALARM_LOG_SETTINGS:
           str = XMLResourceManager.Default.GetMLString("WNV_ALARM_LOG_SETTING_DIALOG_50");
           AlarmLogSettingsCDC alarmLogSettingsCdc = logCDC as AlarmLogSettingsCDC;
           if (alarmLogSettingsCdc.CheckBatch == eCheckState.E_CHECKED && !string.IsNullOrEmpty(alarmLogSettingsCdc.BatchFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(alarmLogSettingsCdc.BatchFileName, false))

@@ -2819,13 +2819,13 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         SetControlToDefault();
                         emailInfo.EmailFunction = EmailFunctionState.Enable;
-                        emailInfo.EmailDeviceCharSet = EmailCharacterSet.Notdefine;
+                        emailInfo.EmailDeviceCharSet = EmailCharacterSet.INVALID_CHAR;
                         emailInfo.TriggerType = eTriggerType.Notdefine;
                         emailInfo.DataType = eDataType.Notdefine;
                         emailInfo.ObjTriggerConditionCDC.DeviceORTriggerCondtnID = 0;
                         if (isEmailorSNS)
                         {
-                            ((EmailSettingsDataRangeCDC)emailInfo).EmailCharSet = EmailCharacterSet.Notdefine;
+                            ((EmailSettingsDataRangeCDC)emailInfo).EmailCharSet = EmailCharacterSet.INVALID_CHAR;
                         }
                         emailInfo.IsDefault = true;
                         emailSettingsDialog.dgvEmailList.Rows[selectedRowRow].Selected = true;

@@ -763,7 +763,7 @@ namespace WindOINV3.DialogEventHandlers
 				}
 
 				projectSetting.objHostIFNetworkCDC.NetworkList[index].SlaveNo = slaveDeviceNumber;
-				var paramInfo = new ParameterInfo();
+				var paramInfo = new CDC.ParameterInfo();
 				for (var i = 0;
 					i < projectSetting.NetworkParameterInfoomation.Count;
 					i++)

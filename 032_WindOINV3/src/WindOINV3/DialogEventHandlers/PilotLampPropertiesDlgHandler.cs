@@ -10,6 +10,7 @@ using WindOINV3.Common.CDC;
 using WindOINV3.Common.Factory;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.DialogManager;
+using IComponent = WindOINV3.Common.IComponent;
 using WindOINV3.PictureManager;
 using WindOINV3.TriggerConditionManager;
 

@@ -694,7 +694,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (!flag)
                 {
-                    List<ParameterInfo> paramList = projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo;
+                    List<CDC.ParameterInfo> paramList = projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo;
                     // Ethernet parameters are compared by position, so the current list must be at
                     // least as long as the saved one.
                     for (int i = 0; i < oldParameterInfoList.Count; ++i)
