@@ -271,7 +271,7 @@ namespace WindOINV3.DialogEventHandlers
                                 {
                                     listItemCount = protocolCDCTemp.InchingCommandList.Count - 1;
                                     WNVManager.Default.UpdateUserCommandListByRow(projectSettingDialog.listViewUserCommandList, commandSettingsDlgHandler.
-                                        ResultCommandCDC, listItemCount, ProjectSettingConstants.UpdateMode.InsertAtPosition, protocolCDCTemp.InchingUse);
+                                        ResultCommandCDC, listItemCount, ProjectSettingConstants.UpdateMode.Insert, protocolCDCTemp.InchingUse);
                                 }
                                 else
                                 {
@@ -596,7 +596,7 @@ namespace WindOINV3.DialogEventHandlers
                         projectSettingDialog.ipInchingInterval.Leave -= EditControl_Leave;
                         //Update Protocol and reset protocol list control
                         UpdateProtocolData(ProjectSettingConstants.UpdateMode.
-                            Update);
+                            MODIFY);
                         projectSettingDialog.ipInchingInterval.Leave += EditControl_Leave;
                     }
                     else
@@ -608,7 +608,7 @@ namespace WindOINV3.DialogEventHandlers
                         projectSettingDialog.ipReceivingTimeOut.Leave -= EditControl_Leave;
                         //Update Protocol and reset protocol list control
                         UpdateProtocolData(ProjectSettingConstants.UpdateMode.
-                            Update);
+                            MODIFY);
                         projectSettingDialog.ipReceivingTimeOut.Leave += EditControl_Leave;
                     }
                 }

@@ -2913,7 +2913,7 @@ namespace WindOINV3.DialogEventHandlers
 
         protected void sourceDataOrSource2TransferIntInpt_ValueChanged(object sender, EventArgs e)
         {
-            this.cdc_LocalCopy.ValueTransfer = this.generalTabPage.sourceDataOrSource2TransferIntInpt.Value;
+            this.cdc_LocalCopy.ValueTransfer = (byte)this.generalTabPage.sourceDataOrSource2TransferIntInpt.Value;
 
             // Counted as an advanced edit only in advanced mode, so resets made in basic mode do
             // not trigger the reset prompt.
@@ -2930,7 +2930,7 @@ namespace WindOINV3.DialogEventHandlers
 
         protected void destinationDeviceWriteIntInpt_ValueChanged(object sender, EventArgs e)
         {
-            this.cdc_LocalCopy.ValueWriter = this.generalTabPage.destinationDeviceWriteIntInpt.Value;
+            this.cdc_LocalCopy.ValueWriter = (byte)this.generalTabPage.destinationDeviceWriteIntInpt.Value;
 
             if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
