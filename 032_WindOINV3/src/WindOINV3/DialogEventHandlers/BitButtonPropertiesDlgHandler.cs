@@ -116,8 +116,8 @@ namespace WindOINV3.DialogEventHandlers
 
             SetSelectedTab(this.selectedComponent);
 
-            viewPropertiesTabPage.offPatternPicker.SelectedComponent = (eComponentType)this.selectedComponent.ComponentType;
-            viewPropertiesTabPage.OnPatternPicker.SelectedComponent = (eComponentType)this.selectedComponent.ComponentType;
+            viewPropertiesTabPage.offPatternPicker.SelectedComponent = this.selectedComponent.ComponentType;
+            viewPropertiesTabPage.OnPatternPicker.SelectedComponent = this.selectedComponent.ComponentType;
 
             // Cleared before showing so callers can tell afterwards whether the dialog ended
             // through OK; only BtnOk_Click sets it back to true.

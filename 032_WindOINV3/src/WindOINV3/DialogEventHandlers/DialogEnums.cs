@@ -137,6 +137,16 @@ namespace WindOINV3.DialogEventHandlers
     }
 
     /// <summary>
+    /// Tab positions of a part property dialog: the part's general tab first, then the view and
+    /// registration text tabs the base handler adds.
+    /// </summary>
+    public enum PartPropertiesTabPages
+    {
+        GeneralTab = 0,
+        RegistrationTextTab = 2
+    }
+
+    /// <summary>
     /// Attached file options are a bit set (screenshot, alarm log, data log, operation log);
     /// no bit set means no file is attached.
     /// </summary>
