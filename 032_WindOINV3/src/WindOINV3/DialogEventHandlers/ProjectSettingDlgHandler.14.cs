@@ -518,7 +518,7 @@ namespace WindOINV3.DialogEventHandlers
             projectSettingDialog.ipNoMonitoredStation.TextChanged -= new EventHandler(ipNoMonitoredStation_TextChanged);
             // Serial connections always show a single monitored station. Other connections show
             // the stored occupied count.
-            projectSettingDialog.ipNoMonitoredStation.Value = (tempCommunicationDriverCDCList[index].HostIFDriverCommunicationType == eDriverConnectionType.SERIAL)
+            projectSettingDialog.ipNoMonitoredStation.Value = (tempCommunicationDriverCDCList[index].HostIFDriverCommunicationType == eDriverConnectionType.E_1_1_COMMUNICATION)
                 ? 1
                 : tempCommunicationDriverCDCList[index].OccupiedDevices;
             projectSettingDialog.ipNoMonitoredStation.TextChanged += new EventHandler(ipNoMonitoredStation_TextChanged);

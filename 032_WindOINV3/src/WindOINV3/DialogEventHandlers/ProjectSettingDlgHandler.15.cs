@@ -49,7 +49,7 @@ namespace WindOINV3.DialogEventHandlers
 			// A serial driver can monitor one station per slave number, so MinSlaveNo 1 and
 			// MaxSlaveNo 32 allow up to 32. Any other driver type is limited to a single monitored
 			// station.
-			projectSettingDialog.ipNoMonitoredStation.MaxValue = ((tempCommunicationDriverCDCList[index].HostIFDriverCommunicationType == eDriverConnectionType.SerialDriver) ? (tempCommunicationDriverCDCList[index].MaxSlaveNo - tempCommunicationDriverCDCList[index].MinSlaveNo + 1) : 1);
+			projectSettingDialog.ipNoMonitoredStation.MaxValue = ((tempCommunicationDriverCDCList[index].HostIFDriverCommunicationType == eDriverConnectionType.E_1_N_COMMUNICATION) ? (tempCommunicationDriverCDCList[index].MaxSlaveNo - tempCommunicationDriverCDCList[index].MinSlaveNo + 1) : 1);
 			projectSettingDialog.ipNoMonitoredStation.Value = (int)tempCommunicationDriverCDCList[index].OccupiedDevices;
 			projectSettingDialog.ipNoMonitoredStation.ValueChanged += ipNoMonitoredStation_ValueChanged;
 			projectSettingDialog.ipNoMonitoredStation.TextChanged += ipNoMonitoredStation_TextChanged;

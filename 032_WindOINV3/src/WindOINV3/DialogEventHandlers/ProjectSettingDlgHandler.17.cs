@@ -148,7 +148,7 @@ namespace WindOINV3.DialogEventHandlers
                     // When monitoring is turned off on a CC-Link driver, the station count is
                     // reset to the full slave range. For example, MinSlaveNo 1 and MaxSlaveNo 64
                     // give 64 stations. All other drivers reset to 1.
-                    if (tempCommunicationDriverCDCList[projectSettingDialog.lstExternalCommunication.SelectedItems[0].Index].HostIFDriverCommunicationType == eDriverConnectionType.CC_LINK)
+                    if (tempCommunicationDriverCDCList[projectSettingDialog.lstExternalCommunication.SelectedItems[0].Index].HostIFDriverCommunicationType == eDriverConnectionType.E_1_N_COMMUNICATION)
                         projectSettingDialog.ipNoMonitoredStation.Value = (tempCommunicationDriverCDCList[projectSettingDialog.lstExternalCommunication.SelectedItems[0].Index].MaxSlaveNo - tempCommunicationDriverCDCList[projectSettingDialog.lstExternalCommunication.SelectedItems[0].Index].MinSlaveNo) + 1;
                     else
                         projectSettingDialog.ipNoMonitoredStation.Value = 1;

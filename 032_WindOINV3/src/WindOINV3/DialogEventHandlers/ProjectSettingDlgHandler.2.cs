@@ -99,13 +99,13 @@ namespace WindOINV3.DialogEventHandlers
             this.projectSettingDialog.chkMonitoringError.Checked = this.tempCommunicationDriverCDCList[this.selectedExtDeviceComm].MonitorEachStationCheck == eCheckState.E_CHECKED;
             // Only a one-to-many driver monitors several stations; any other connection type is
             // fixed at one station.
-            this.projectSettingDialog.ipNoMonitoredStation.Value = (eDriverConnectionType.OneToManyCommunication ==
+            this.projectSettingDialog.ipNoMonitoredStation.Value = (eDriverConnectionType.E_1_N_COMMUNICATION ==
                 this.tempCommunicationDriverCDCList[this.selectedExtDeviceComm].HostIFDriverCommunicationType ? 
                 this.tempCommunicationDriverCDCList[this.selectedExtDeviceComm].OccupiedDevices : 1);
             this.projectSettingDialog.txtBatchMonitorDevice.Text = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(this.tempCommunicationDriverCDCList[this.selectedExtDeviceComm].MonitorAllDevice, true);
             // For one-to-many the upper bound is the inclusive station range, e.g. MinSlaveNo 1
             // and MaxSlaveNo 32 give 32; otherwise the maximum is 1, matching the value set above.
-            this.projectSettingDialog.ipNoMonitoredStation.MaxValue = (eDriverConnectionType.OneToManyCommunication ==
+            this.projectSettingDialog.ipNoMonitoredStation.MaxValue = (eDriverConnectionType.E_1_N_COMMUNICATION ==
                 this.tempCommunicationDriverCDCList[this.selectedExtDeviceComm].HostIFDriverCommunicationType ?
                 this.tempCommunicationDriverCDCList[this.selectedExtDeviceComm].MaxSlaveNo - this.tempCommunicationDriverCDCList[this.selectedExtDeviceComm].MinSlaveNo + 1 
                 : 1);

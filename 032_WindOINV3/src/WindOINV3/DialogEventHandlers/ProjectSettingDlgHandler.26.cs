@@ -163,7 +163,7 @@ namespace WindOINV3.DialogEventHandlers
                 // On serial connections the station-number parameter is always hidden, even when
                 // it is present. This check runs after SetParameterValue, so it overrides the
                 // visibility set there.
-                if (tempCommunicationDriverCDCList[selectedExtDeviceComm].HostIFDriverCommunicationType == eDriverConnectionType.SERIAL)
+                if (tempCommunicationDriverCDCList[selectedExtDeviceComm].HostIFDriverCommunicationType == eDriverConnectionType.E_1_1_COMMUNICATION)
                 {
                     if (parameters[i].StationNo == "STATION_NO")
                     {

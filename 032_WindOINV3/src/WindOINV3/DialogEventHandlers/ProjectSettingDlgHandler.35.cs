@@ -147,7 +147,7 @@ namespace WindOINV3.DialogEventHandlers
                 // Any communication type other than 1:1 is stored as 1:N.
                 tempCommunicationDriverCDCList[index].HostIFDriverCommunicationType =
                     (connectionType == (int)eDriverCommunicationType._1Vs1)
-                    ? eDriverConnectionType._1Vs1 : eDriverConnectionType._1VsN;
+                    ? eDriverConnectionType.E_1_1_COMMUNICATION : eDriverConnectionType.E_1_N_COMMUNICATION;
 
                 switch (connectionType)
                 {
