@@ -262,7 +262,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                this.ShowWindLDRDialog(WindLDRConstants.WLRAction.ExpansionModule);
+                this.ShowWindLDRDialog(WindLDRConstants.WLRAction.expansionModule);
             }
             catch (Exception exception)
             {

@@ -771,7 +771,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // When BACnet is not started by this editor, the setting is handed to the
                     // ladder editor dialog.
-                    ShowWindLDRDialog(WLRAction.BACnetAction);
+                    ShowWindLDRDialog(WindLDRConstants.WLRAction.bacnet);
                 }
             }
             catch (Exception ee)

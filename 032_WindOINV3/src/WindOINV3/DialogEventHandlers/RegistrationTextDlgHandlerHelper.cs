@@ -3,7 +3,7 @@ namespace WindOINV3.DialogEventHandlers
     using DevComponents.DotNetBar.Controls;
     using WindLDR.Globals.ResourceManagement;
     using WindOINV3.CDC;
-    using WindOINV3.ProjectDB.ConfigurationDataBase;
+    using WindOINV3.ProjectDB;
     using WindLDR.Globals.WindLDROptions;
 
     internal class RegistrationTextDlgHandlerHelper
