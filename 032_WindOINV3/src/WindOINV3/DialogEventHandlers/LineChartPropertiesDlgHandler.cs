@@ -26,7 +26,6 @@ using WindOINV3.Data;
 using DevComponents.Editors.DateTimeAdv;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.TriggerConditionManager;
-using CountDown = WindOINV3.CDC.CountDown;
 using WindOINV3.DialogManager.UserControls;
 
 namespace WindOINV3.DialogEventHandlers
@@ -56,7 +55,7 @@ namespace WindOINV3.DialogEventHandlers
         private List<string> floatMaxValueDataOverLst = new List<string>();
         private string xAxisTabTitleString = XMLResourceManager.Default.GetMLString("WNV_LINECHART_PROPERTIES_XAXIS_TABNAME_50");
         LineChartPropertyYAxisTabPage lineChartPropertyYAxisTabPage;
-        private WNVTabControlPanel yAxisTbCtrlPanel = null;
+        private TabControlPanel yAxisTbCtrlPanel = null;
         protected TabItem yAxisTbItem = null;
         protected string yAxisTabTitleString = XMLResourceManager.Default.GetMLString("WNV_LINECHART_PROPERTIES_PEN_LOG_TITLE_50");
         protected double maxLimitForValue = 0;
@@ -198,7 +197,7 @@ namespace WindOINV3.DialogEventHandlers
 
             //"Line Chart Properties"
             dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_LINE_CHART_PROPERTIES_DLG_TITLE_50");
-            symbolTable = WindOINV3.Common.WNVManager.Default.NV3SymbolTable;
+            symbolTable = WNVManager.Default.NV3SymbolTable;
 
             //Create Container
             DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
