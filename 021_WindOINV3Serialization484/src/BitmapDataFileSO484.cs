@@ -174,7 +174,7 @@ namespace WindOINV3.Serialization484
             if (setPictureKind)
             {
                 //Updation of Bitmap Details for other pictures
-                BITMAPDATA_HEADERRANGE_STRUCT newPictureDetails = new BITMAPDATA_HEADERRANGE_STRUCT(picinfo.PictureDetails);
+                BITMAPDATA_HEADERRANGE_STRUCT newPictureDetails = picinfo.PictureDetails;
                 newPictureDetails.PictureKind = 2;
                 if (File.Exists(newPicturePath + picinfo.PictureName))
                 {

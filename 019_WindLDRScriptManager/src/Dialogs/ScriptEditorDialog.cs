@@ -226,5 +226,11 @@ namespace WindLDR.ScriptManager.Dialogs
                 Close();
             }
         }
+
+        /// <summary>
+        /// How long a monitor tool tip over the script text stays up; the script monitor starts
+        /// and stops it (5 s, the tool tip's own default).
+        /// </summary>
+        public System.Windows.Forms.Timer toolTipDurationTimer = new System.Windows.Forms.Timer() { Interval = 5000 };
     }
 }

@@ -228,7 +228,7 @@ namespace WindOINV3.Serialization484.CommInterfaceData
                     && indexTableDataList[0].Protocol1 != (int)eProtocolTreeValue.HostCom1Protocol
                     && !convertFromNVForHostCom1)
                 {
-                    string driverDevTableFileNameComputerLink = HostCom1ProtocolDataSOBase.Protocol1;
+                    string driverDevTableFileNameComputerLink = HostCom1ProtocolDataSOBase.protocol1;
                     var protocolInterfaceType = ConfigurationDataBase.Default.OItypeData.QueryInterfaceType(driverDevTableFileNameComputerLink);
                     // Interface type 2 is the value reported for the HostCom1 driver table file;
                     // only then is Computer Link placed on entry 10.

@@ -16,6 +16,9 @@ namespace WindOINV3.Serialization484.CommInterfaceData
 {
     public class HostCom1ProtocolDataSO484 : HostCom1ProtocolDataSOBase
     {
+        // Station numbers used by the old project's host tag files, in ascending order.
+        private List<int> deviceStationNumberList;
+
         #region public member functions
         public HostCom1ProtocolDataSO484() : base() { }
 
@@ -429,16 +432,16 @@ namespace WindOINV3.Serialization484.CommInterfaceData
                 PROTOCOL_DATA_STRUCT_HOST protocolDataStructHost;
                 switch ((eExternalDeviceCommunication)newIPAddressList[i].externalCommDeviceNo)
                 {
-                    case eExternalDeviceCommunication.RS232:
+                    case eExternalDeviceCommunication.EXTERNAL_DEVICE_COMMUNICATION_1:
                         protocolDataStructHost = HostCom1ProtocolDataSOBase.ProtocolDataStruct;
                         break;
-                    case eExternalDeviceCommunication.RS422485_2W:
+                    case eExternalDeviceCommunication.EXTERNAL_DEVICE_COMMUNICATION_2:
                         protocolDataStructHost = HostCom2ProtocolDataSOBase.ProtocolDataStruct;
                         break;
-                    case eExternalDeviceCommunication.YHQ_Dimmer:
+                    case eExternalDeviceCommunication.EXTERNAL_DEVICE_COMMUNICATION_3:
                         protocolDataStructHost = HostCom3ProtocolDataSOBase.ProtocolDataStruct;
                         break;
-                    case eExternalDeviceCommunication.RS485_Serial:
+                    case eExternalDeviceCommunication.EXTERNAL_DEVICE_COMMUNICATION_4:
                         protocolDataStructHost = HostCom4ProtocolDataSOBase.ProtocolDataStruct;
                         break;
                     // Unconnected or unrecognised slots get an empty protocol record, so the

@@ -37,13 +37,13 @@ namespace WindOINV3.Serialization484.PartObjects
             eImageType m_ImageType = eImageType.E_NO_IMAGE;
             // Both OFF and ON set to no library gives IL, and both set to the image library gives
             // PL. Any other mix gives MC.
-            if (this.displayDataRangeStruct.kindOFFLibrary == (ushort)eLibraryType.NO_LIBRARY &&
-                this.displayDataRangeStruct.kindONLibrary  == (ushort)eLibraryType.NO_LIBRARY)
+            if (this.displayDataRangeStruct.kindOFFLibrary == (ushort)WindOINV3.Common.Enums.KindOfLibrary.None &&
+                this.displayDataRangeStruct.kindONLibrary  == (ushort)WindOINV3.Common.Enums.KindOfLibrary.None)
             {
                 m_ImageType = eImageType.IL;
             }
-            else if (this.displayDataRangeStruct.kindOFFLibrary == (ushort)eLibraryType.IMAGE_LIBRARY &&
-                     this.displayDataRangeStruct.kindONLibrary == (ushort)eLibraryType.IMAGE_LIBRARY)
+            else if (this.displayDataRangeStruct.kindOFFLibrary == (ushort)WindOINV3.Common.Enums.KindOfLibrary.PictureLibrary &&
+                     this.displayDataRangeStruct.kindONLibrary == (ushort)WindOINV3.Common.Enums.KindOfLibrary.PictureLibrary)
             {
                 m_ImageType = eImageType.PL;
             }

@@ -59,7 +59,7 @@ namespace WindOINV3.Serialization484.PartObjects
 
             Rectangle rtActBox = new Rectangle();
             // W160F-1054,After version up, the value of OID053_3 and OID0401F objects do not change (they remain 0).
-            RepresentationManager.Default.GetActBoxRectForDisplayForVersionUp(eEntityType.ENTITY_INTG_IN_P, ref rtActBox, enImageType, actionDataRange2Struct.partsLibraryID, actionDataRange2Struct.partsLibraryID, componentBoundary.StartPoint, componentBoundary.EndPoint);
+            RepresentationManager.Default.GetActBoxRectForDisplayForVersionUp(eEntityType.ENTITY_INTG_IN_P, ref rtActBox, enImageType, (ushort)actionDataRange2Struct.partsLibraryID, (ushort)actionDataRange2Struct.partsLibraryID, componentBoundary.StartPoint, componentBoundary.EndPoint);
 
             // The rectangle edges are narrowed to short, so coordinates must fit in the 16-bit
             // plate fields.

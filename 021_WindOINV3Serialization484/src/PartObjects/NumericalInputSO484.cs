@@ -63,7 +63,7 @@ namespace WindOINV3.Serialization484.PartObjects
             }
 
             Rectangle rtActBox = new Rectangle();
-            RepresentationManager.Default.GetActBoxRectForDisplayForVersionUp(eEntityType.ENTITY_INTG_IN_P, ref rtActBox, enImageType, displayDataRangeStruct.partsLibraryID, displayDataRangeStruct.partsLibraryID, componentBoundary.StartPoint, componentBoundary.EndPoint);
+            RepresentationManager.Default.GetActBoxRectForDisplayForVersionUp(eEntityType.ENTITY_INTG_IN_P, ref rtActBox, enImageType, (ushort)displayDataRangeStruct.partsLibraryID, (ushort)displayDataRangeStruct.partsLibraryID, componentBoundary.StartPoint, componentBoundary.EndPoint);
 
             appearanceDataRangeStruct.platePoint1X = (short)rtActBox.Left;
             appearanceDataRangeStruct.platePoint1Y = (short)rtActBox.Top;

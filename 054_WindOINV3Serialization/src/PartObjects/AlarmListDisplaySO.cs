@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using WindOINV3.CDC;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.RepManager.RepresentationClasses;
+using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.RepManager;
 using WindOINV3.ProjectDB;

@@ -62,7 +62,7 @@ namespace WindOINV4.SerializationNV3Ver578.Core
             protocolDataBaseSOList.Add(protocolDataSO);
 
             //拡張ホストCOM
-            protocolDataSO = new WindOINV4.NV4Converter.V0115.CommInterfaceData.ExtendHostCommProtocolDataSOBaseV0115();
+            protocolDataSO = new WindOINV4.NV4Converter.Base.CommInterfaceData.ExtendHostCommProtocolDataSOBaseV0114();
             protocolDataBaseSOList.Add(protocolDataSO);
 
             //ユーザプロトコルの設定

@@ -311,7 +311,7 @@ namespace WindOINV4.SerializationNV3Ver578.Core
 		/// <returns>Return the print configure structures that has just been read.</returns>
 		protected override WindOINV4.VersionUpBase.Structures.ALARMCONFIGURERANGE3_STRUCT ReadPrintCFOutputDataStructure(Common.HelperClasses.BinaryReaderEx binaryReader)
 		{
-			WindOINV4.VersionUpBase.Structures.ALARMCONFIGURERANGE3_STRUCT alarmCFOut3Struct;
+			WindOINV4.VersionUpBase.Structures.ALARMCONFIGURERANGE3_STRUCT alarmCFOut3Struct = new WindOINV4.VersionUpBase.Structures.ALARMCONFIGURERANGE3_STRUCT();
 			alarmCFOut3Struct.Size = binaryReader.ReadUInt32();
 			alarmCFOut3Struct.OutputForm = binaryReader.ReadByte();
 			alarmCFOut3Struct.AdditionTrigger = binaryReader.ReadByte();

@@ -69,12 +69,12 @@ namespace WindOINV4.SerializationNV3Ver578.Core
                             switch (arrStringSetForLoggingSettings[iCount].StringSetList[index].DataType)
                             {
                                 case 0x02:
-                                    eDataType = eDataType.DeviceTypeBit;
+                                    eDataType = eDataType.E_DT_BIT;
     
                                     break;
                                 case 0x0A:
                                     
-                                    eDataType = eDataType.DeviceTypeWord;
+                                    eDataType = eDataType.E_DT_WORD;
                                     break;
                             }
                             var chd = channelDetailArray[iCount].channelDetailForDatalogArray[index];

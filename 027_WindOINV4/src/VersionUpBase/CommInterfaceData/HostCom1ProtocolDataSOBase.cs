@@ -38,6 +38,14 @@ namespace WindOINV4.VersionUpBase.CommInterfaceData
             projectConfigRangeStruct = new PROJECTCONFIGURERANGE_STRUCT(true);
         }
 
+        /// <summary>
+        /// Hands in the project configuration that ReadProtocol builds the protocol from.
+        /// </summary>
+        public void SetVersionUpInfo(string projectName, PROJECTCONFIGURERANGE_STRUCT projectConfigRangeStruct)
+        {
+            this.projectConfigRangeStruct = projectConfigRangeStruct;
+        }
+
         public override void SetDefaultProtocolData()
         {
             protocolDataStruct.ExternalDeviceCommNo = 1;

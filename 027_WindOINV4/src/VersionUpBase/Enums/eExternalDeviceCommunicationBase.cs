@@ -13,5 +13,8 @@ namespace WindOINV4.VersionUpBase.Enums
         EXTERNAL_DEVICE_COMMUNICATION_2 = 2,
         EXTERNAL_DEVICE_COMMUNICATION_3 = 3,
         EXTERNAL_DEVICE_COMMUNICATION_4 = 4,
+        // Slots of a 4.84 project's host list: unconnected, or a station on the converted driver.
+        None_485 = DISABLED,
+        RS485_Serial = EXTERNAL_DEVICE_COMMUNICATION_1,
     }
 }

@@ -219,7 +219,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// Appearance block of this part. It is filled by ReadAppearanceDataRangeStruct and written
         /// back in the same field order.
         /// </summary>
-        protected DataDisplaySOBase.APPEARANCEDATARANGE_STRUCT i;
+        protected DataDisplaySOBase.APPEARANCEDATARANGE_STRUCT appearanceDataRangeStruct;
 
         #region InputConditionDataStructure
 
@@ -301,7 +301,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         private void InitDatalDisplaySO()
         {
-            this.i = new DataDisplaySOBase.APPEARANCEDATARANGE_STRUCT(true);
+            this.appearanceDataRangeStruct = new DataDisplaySOBase.APPEARANCEDATARANGE_STRUCT(true);
             this.displayConditionText = string.Empty;
             this.displayBinaryCodeArray = new List<byte>();
             this.displayBinaryCodeArray.Clear();
@@ -329,25 +329,25 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         protected virtual void WriteAppearanceDataRangeStruct(ref BinaryWriterEx bw)
         {
-            bw.WriteShort(i.platePoint1X);
-            bw.WriteShort(i.platePoint1Y);
-            bw.WriteShort(i.platePoint2X);
-            bw.WriteShort(i.platePoint2Y);
-            bw.WriteByte(i.enableChangeColor);
-            bw.WriteByte(i.textColor);
-            bw.WriteByte(i.plateColor);
-            bw.WriteByte(i.dummy1);
-            this.WriteDeviceData(ref bw, i.changeColorTriggerDevice);
-            bw.WriteByte(i.enableBlink);
-            bw.WriteByte(i.blinkTextColor);
-            bw.WriteByte(i.blinkPlateColor);
-            bw.WriteByte(i.dummy2);
-            this.WriteDeviceData(ref bw, i.blinkTriggerDevice);
-            bw.WriteByte(i.enableChangeColorDevice);
-            bw.WriteByte(i.speedOfScroll);
-            bw.WriteByte(i.dummy3[0]);
-            bw.WriteByte(i.dummy3[1]);
-            this.WriteDeviceData(ref bw, i.colorDevice);
+            bw.WriteShort(appearanceDataRangeStruct.platePoint1X);
+            bw.WriteShort(appearanceDataRangeStruct.platePoint1Y);
+            bw.WriteShort(appearanceDataRangeStruct.platePoint2X);
+            bw.WriteShort(appearanceDataRangeStruct.platePoint2Y);
+            bw.WriteByte(appearanceDataRangeStruct.enableChangeColor);
+            bw.WriteByte(appearanceDataRangeStruct.textColor);
+            bw.WriteByte(appearanceDataRangeStruct.plateColor);
+            bw.WriteByte(appearanceDataRangeStruct.dummy1);
+            this.WriteDeviceData(ref bw, appearanceDataRangeStruct.changeColorTriggerDevice);
+            bw.WriteByte(appearanceDataRangeStruct.enableBlink);
+            bw.WriteByte(appearanceDataRangeStruct.blinkTextColor);
+            bw.WriteByte(appearanceDataRangeStruct.blinkPlateColor);
+            bw.WriteByte(appearanceDataRangeStruct.dummy2);
+            this.WriteDeviceData(ref bw, appearanceDataRangeStruct.blinkTriggerDevice);
+            bw.WriteByte(appearanceDataRangeStruct.enableChangeColorDevice);
+            bw.WriteByte(appearanceDataRangeStruct.speedOfScroll);
+            bw.WriteByte(appearanceDataRangeStruct.dummy3[0]);
+            bw.WriteByte(appearanceDataRangeStruct.dummy3[1]);
+            this.WriteDeviceData(ref bw, appearanceDataRangeStruct.colorDevice);
         }
 
         /// <summary>
@@ -414,27 +414,27 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         protected virtual void ReadAppearanceDataRangeStruct(ref BinaryReaderEx br)
         {
-            i.platePoint1X = br.ReadShort();
-            i.platePoint1Y = br.ReadShort();
-            i.platePoint2X = br.ReadShort();
-            i.platePoint2Y = br.ReadShort();
-            i.enableChangeColor = br.ReadByte();
-            i.textColor = br.ReadByte();
-            i.plateColor = br.ReadByte();
-            i.dummy1 = br.ReadByte();
-            i.changeColorTriggerDevice = this.ReadDeviceData(br);
-            i.enableBlink = br.ReadByte();
-            i.blinkTextColor = br.ReadByte();
-            i.blinkPlateColor = br.ReadByte();
-            i.dummy2 = br.ReadByte();
-            i.blinkTriggerDevice = this.ReadDeviceData(br);
-            i.enableChangeColorDevice = br.ReadByte();
-            i.speedOfScroll = br.ReadByte();
-            // Writes into the existing dummy3 array, so i must have been built with the bool
+            appearanceDataRangeStruct.platePoint1X = br.ReadShort();
+            appearanceDataRangeStruct.platePoint1Y = br.ReadShort();
+            appearanceDataRangeStruct.platePoint2X = br.ReadShort();
+            appearanceDataRangeStruct.platePoint2Y = br.ReadShort();
+            appearanceDataRangeStruct.enableChangeColor = br.ReadByte();
+            appearanceDataRangeStruct.textColor = br.ReadByte();
+            appearanceDataRangeStruct.plateColor = br.ReadByte();
+            appearanceDataRangeStruct.dummy1 = br.ReadByte();
+            appearanceDataRangeStruct.changeColorTriggerDevice = this.ReadDeviceData(br);
+            appearanceDataRangeStruct.enableBlink = br.ReadByte();
+            appearanceDataRangeStruct.blinkTextColor = br.ReadByte();
+            appearanceDataRangeStruct.blinkPlateColor = br.ReadByte();
+            appearanceDataRangeStruct.dummy2 = br.ReadByte();
+            appearanceDataRangeStruct.blinkTriggerDevice = this.ReadDeviceData(br);
+            appearanceDataRangeStruct.enableChangeColorDevice = br.ReadByte();
+            appearanceDataRangeStruct.speedOfScroll = br.ReadByte();
+            // Writes into the existing dummy3 array, so appearanceDataRangeStruct must have been built with the bool
             // constructor.
-            i.dummy3[0] = br.ReadByte();
-            i.dummy3[1] = br.ReadByte();
-            i.colorDevice = this.ReadDeviceData(br);
+            appearanceDataRangeStruct.dummy3[0] = br.ReadByte();
+            appearanceDataRangeStruct.dummy3[1] = br.ReadByte();
+            appearanceDataRangeStruct.colorDevice = this.ReadDeviceData(br);
         }
 
         /// <summary>
@@ -538,24 +538,24 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         protected virtual int GetAppearanceDataRangeStructSize()
         {
-            return Marshal.SizeOf(i.platePoint1X)
-                + Marshal.SizeOf(i.platePoint1Y)
-                + Marshal.SizeOf(i.platePoint2X)
-                + Marshal.SizeOf(i.platePoint2Y)
-                + Marshal.SizeOf(i.enableChangeColor)
-                + Marshal.SizeOf(i.textColor)
-                + Marshal.SizeOf(i.plateColor)
-                + Marshal.SizeOf(i.dummy1)
-                + Marshal.SizeOf(i.changeColorTriggerDevice)
-                + Marshal.SizeOf(i.enableBlink)
-                + Marshal.SizeOf(i.blinkTextColor)
-                + Marshal.SizeOf(i.blinkPlateColor)
-                + Marshal.SizeOf(i.dummy2)
-                + Marshal.SizeOf(i.blinkTriggerDevice)
-                + Marshal.SizeOf(i.enableChangeColorDevice)
-                + Marshal.SizeOf(i.speedOfScroll)
+            return Marshal.SizeOf(appearanceDataRangeStruct.platePoint1X)
+                + Marshal.SizeOf(appearanceDataRangeStruct.platePoint1Y)
+                + Marshal.SizeOf(appearanceDataRangeStruct.platePoint2X)
+                + Marshal.SizeOf(appearanceDataRangeStruct.platePoint2Y)
+                + Marshal.SizeOf(appearanceDataRangeStruct.enableChangeColor)
+                + Marshal.SizeOf(appearanceDataRangeStruct.textColor)
+                + Marshal.SizeOf(appearanceDataRangeStruct.plateColor)
+                + Marshal.SizeOf(appearanceDataRangeStruct.dummy1)
+                + Marshal.SizeOf(appearanceDataRangeStruct.changeColorTriggerDevice)
+                + Marshal.SizeOf(appearanceDataRangeStruct.enableBlink)
+                + Marshal.SizeOf(appearanceDataRangeStruct.blinkTextColor)
+                + Marshal.SizeOf(appearanceDataRangeStruct.blinkPlateColor)
+                + Marshal.SizeOf(appearanceDataRangeStruct.dummy2)
+                + Marshal.SizeOf(appearanceDataRangeStruct.blinkTriggerDevice)
+                + Marshal.SizeOf(appearanceDataRangeStruct.enableChangeColorDevice)
+                + Marshal.SizeOf(appearanceDataRangeStruct.speedOfScroll)
                 + 2
-                + Marshal.SizeOf(i.colorDevice);
+                + Marshal.SizeOf(appearanceDataRangeStruct.colorDevice);
         }
 
         /// <summary>

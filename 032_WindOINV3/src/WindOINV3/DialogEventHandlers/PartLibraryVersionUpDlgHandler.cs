@@ -11,9 +11,16 @@ using WindLDR.Serialization;
 using WindOINV3.CDC;
 using WindOINV3.ConfigurationManager;
 using WindOINV3.Data.DataObjects.Screen;
+using WindOINV3.DialogManager;
 using WindOINV3.ProjectDB;
 using WindOINV3.Serialization;
 using WindOINV3.Common.Enums;
+using WindOINV4.NV4Converter.V0201.Core;
+using WindOINV4.NV4Converter.V0202.Core;
+using WindOINV4.NV4Converter.V0203.Core;
+using WindOINV4.NV4Converter.V0301.Core;
+using WindOINV4.NV4Converter.V0302.Core;
+using WindOINV4.NV4Converter.V0303.Core;
 using WindOINV4.VersionUpBase.Core;
 using VersionCompareResult = WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult;
 

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using TriggerConditionManager = WindOINV3.TriggerConditionManager.TriggerConditionManager;
 using ErrorType = WindLDR.Globals.Enums.ErrorType;
 using GlobalFunctions = WindLDR.Globals.Functions.GlobalFunctions;
-using OI = WindLDR.Globals.Functions.TypeDefinition.Types.OI;
 using CDCHelper = WindOINV3.CDC.Helper;
 using WNVManagerConstants = WindOINV3.Common.Enums.WNVManagerConstants;
 using SerializationManagerBase = WindOINV4.VersionUpBase.Core.SerializationManagerBase;

@@ -13,6 +13,10 @@ using WindOINV4.NV4Converter.V170.Core;
 using WindOINV4.NV4Converter.V180.Core;
 using WindOINV4.NV4Converter.V0111.Core;
 using WindOINV4.NV4Converter.V0112.Core;
+using WindOINV4.NV4Converter.V140.Core;
+using WindOINV4.NV4Converter.V150.Core;
+using WindOINV4.NV4Converter.V190.Core;
+using WindOINV4.NV4Converter.V0110.Core;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.WindLDRManager;
 

@@ -13,6 +13,12 @@ using WindOINV4.MonitorManager;
 using WindOINV4.NV4Converter.V0113.Core;
 using WindOINV4.NV4Converter.V0114.Core;
 using WindOINV4.NV4Converter.V0115.Core;
+using WindOINV4.NV4Converter.V0201.Core;
+using WindOINV4.NV4Converter.V0202.Core;
+using WindOINV4.NV4Converter.V0203.Core;
+using WindOINV4.NV4Converter.V0300.Core;
+using WindOINV4.NV4Converter.V0301.Core;
+using WindOINV4.NV4Converter.V0302.Core;
 using WindOINV4.TagManager;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.WebPageEditor;
@@ -38,7 +44,7 @@ namespace WindOINV3.DialogEventHandlers
             string projectName = WNVManager.Default.VersionUpProjectName;
 
             // フォルダを作成し、作成したフォルダのパスを返却する
-            SerializationManagerV0113.Default.TemporaryFolderPath = Directory.CreateDirectory(LadderSerialiser.TempFolderPath.AppendDirectorySeparator() + "WNV4~" + DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0113.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
             // Directory.CreateDirectory returns only the time-stamped folder. The "WNV3" subfolder
             // is appended afterwards, so the converted files are written one level below that
             // folder.
@@ -92,7 +98,7 @@ namespace WindOINV3.DialogEventHandlers
             string projectName = WNVManager.Default.VersionUpProjectName;
 
             // フォルダを作成し、作成したフォルダのパスを返却する
-            SerializationManagerV0114.Default.TemporaryFolderPath = Directory.CreateDirectory(LadderSerialiser.TempFolderPath.AppendDirectorySeparator() + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0114.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
             // The converted files are written to a "WNV3" subfolder under the time-stamped folder.
             SerializationManagerV0114.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + "WNV3";
 
@@ -144,7 +150,7 @@ namespace WindOINV3.DialogEventHandlers
             string projectName = WNVManager.Default.VersionUpProjectName;
 
             // フォルダを作成し、作成したフォルダのパスを返却する
-            SerializationManagerV0115.Default.TemporaryFolderPath = Directory.CreateDirectory(LadderSerialiser.TempFolderPath.AppendDirectorySeparator() + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0115.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
             SerializationManagerV0115.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + "WNV3";
 
             // The size total reads this shared path, so it must be the converter's folder.
@@ -196,7 +202,7 @@ namespace WindOINV3.DialogEventHandlers
             string projectName = WNVManager.Default.VersionUpProjectName;
 
             // フォルダを作成し、作成したフォルダのパスを返却する
-            SerializationManagerV0201.Default.TemporaryFolderPath = Directory.CreateDirectory(LadderSerialiser.TempFolderPath.AppendDirectorySeparator() + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0201.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
             // The converted files go into the "WNV3" subfolder of the time-stamped folder.
             SerializationManagerV0201.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + "WNV3";
 
@@ -264,7 +270,7 @@ namespace WindOINV3.DialogEventHandlers
             string projectName = WNVManager.Default.VersionUpProjectName;
 
             // フォルダを作成し、作成したフォルダのパスを返却する
-            SerializationManagerV0202.Default.TemporaryFolderPath = Directory.CreateDirectory(LadderSerialiser.TempFolderPath.AppendDirectorySeparator() + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0202.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
             // The converted files go into the "WNV3" subfolder of the time-stamped folder.
             SerializationManagerV0202.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + "WNV3";
 
@@ -322,7 +328,7 @@ namespace WindOINV3.DialogEventHandlers
             string projectName = WNVManager.Default.VersionUpProjectName;
 
             // フォルダを作成し、作成したフォルダのパスを返却する
-            SerializationManagerV0203.Default.TemporaryFolderPath = Directory.CreateDirectory(LadderSerialiser.TempFolderPath.AppendDirectorySeparator() + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0203.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
             // The converted files go into the "WNV3" subfolder of the time-stamped folder.
             SerializationManagerV0203.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + "WNV3";
 
@@ -374,7 +380,7 @@ namespace WindOINV3.DialogEventHandlers
             string projectName = WNVManager.Default.VersionUpProjectName;
 
             // フォルダを作成し、作成したフォルダのパスを返却する
-            SerializationManagerV0300.Default.TemporaryFolderPath = Directory.CreateDirectory(LadderSerialiser.TempFolderPath.AppendDirectorySeparator() + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0300.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
             // The converted files go into the "WNV3" subfolder of the time-stamped folder.
             SerializationManagerV0300.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + "WNV3";
 
@@ -414,7 +420,7 @@ namespace WindOINV3.DialogEventHandlers
             string projectName = WNVManager.Default.VersionUpProjectName;
 
             // フォルダを作成し、作成したフォルダのパスを返却する
-            SerializationManagerV0301.Default.TemporaryFolderPath = Directory.CreateDirectory(LadderSerialiser.TempFolderPath.AppendDirectorySeparator() + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0301.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
             // The converted files go into the "WNV3" subfolder of the time-stamped folder.
             SerializationManagerV0301.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + "WNV3";
 
@@ -455,7 +461,7 @@ namespace WindOINV3.DialogEventHandlers
             string projectName = WNVManager.Default.VersionUpProjectName;
 
             // フォルダを作成し、作成したフォルダのパスを返却する
-            SerializationManagerV0302.Default.TemporaryFolderPath = Directory.CreateDirectory(LadderSerialiser.TempFolderPath.AppendDirectorySeparator() + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0302.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
             // The converted files go into the "WNV3" subfolder of the time-stamped folder.
             SerializationManagerV0302.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + "WNV3";
 

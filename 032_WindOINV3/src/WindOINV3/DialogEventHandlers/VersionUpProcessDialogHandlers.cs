@@ -7,6 +7,7 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.Common.Enums;
+using WindOINV3.DialogManager;
 using WindOINV3.ProjectDB;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using System.Reflection;

@@ -31,5 +31,14 @@ namespace ScriptManager.CDC
         public List<BreakPointInfoCDC> BreakPointInfoCDCList { get; set; } = new List<BreakPointInfoCDC>();
 
         public List<UsedDeviceInfo> UsedDevicesInfoList { get; set; } = new List<UsedDeviceInfo>();
+
+        /// <summary>
+        /// A copy whose lists can be replaced (as the break point file writer does) without
+        /// touching this one.
+        /// </summary>
+        public object Clone()
+        {
+            return this.MemberwiseClone();
+        }
     }
 }

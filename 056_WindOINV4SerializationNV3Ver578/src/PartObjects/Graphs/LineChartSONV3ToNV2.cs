@@ -129,7 +129,7 @@ namespace WindOINV4.SerializationNV3Ver578.PartObjects.Graphs
             xAxisLabelDataStruct.Justification = rw.ReadByte();
             // The justification read from the data is replaced with Left, but the ReadByte call
             // still has to stay so the stream remains aligned.
-            xAxisLabelDataStruct.Justification = (byte)RDPJustification.Left;
+            xAxisLabelDataStruct.Justification = (byte)WindOINV3.CDC.eTextAlign.E_ALIGN_LEFT;
             xAxisLabelDataStruct.ArrDummy[0] = rw.ReadByte();
             xAxisLabelDataStruct.ArrDummy[1] = rw.ReadByte();
             xAxisLabelDataStruct.ArrDummy[2] = rw.ReadByte();
@@ -154,8 +154,8 @@ namespace WindOINV4.SerializationNV3Ver578.PartObjects.Graphs
             // The label's encoding depends on its font type, so FontType has to be read before the
             // label string.
             int langNo = WindOINV3.ProjectDB.ConfigurationDataBase.Default.GetFontIndex(xAxisLabelDataStruct.FontType, WindOINV3.CDC.eEntityType.TextBox);
-            xEnc = System.Text.Encoding.GetEncoding(WindOINV3.CDC.Helper.GetEncodingNameByLanguage(langNo));
-            xAxisLabelText = rw.ReadString(xEnc);
+            enc = System.Text.Encoding.GetEncoding(WindOINV3.CDC.Helper.GetEncodingNameByLanguage(langNo));
+            xAxisLabelText = rw.ReadString(enc);
             // Fixed defaults for the new font block: 8x16 size, centred alignment, 6 digits with 3
             // after the point. ReadXAxisScaleData adds this block's size to TotalByte.
             fontInfoXAxisStruct.Dummy1 = 0;
@@ -183,7 +183,7 @@ namespace WindOINV4.SerializationNV3Ver578.PartObjects.Graphs
             base.ReadYAxisLabelData(rw);
             // Justification is forced to Left after the base read, the same as for the X axis
             // label.
-            yAxisLabelDataStruct.Justification = (byte)RDPJustification.Left;            
+            yAxisLabelDataStruct.Justification = (byte)WindOINV3.CDC.eTextAlign.E_ALIGN_LEFT;            
         }
         #endregion
     }

@@ -149,7 +149,7 @@ namespace WindOINV4.SerializationNV3Ver578.PartObjects.Graphs
             labelDataStruct.DisplayPosition = rw.ReadByte();
             labelDataStruct.Justification = rw.ReadByte();
             // Justification is replaced with Left after the byte has been read.
-            labelDataStruct.Justification = (byte)RDPJustification.Left;
+            labelDataStruct.Justification = (byte)WindOINV3.CDC.eTextAlign.E_ALIGN_LEFT;
             labelDataStruct.ArrDummy[0] = rw.ReadByte();
             labelDataStruct.ArrDummy[1] = rw.ReadByte();
             labelDataStruct.ArrDummy[2] = rw.ReadByte();

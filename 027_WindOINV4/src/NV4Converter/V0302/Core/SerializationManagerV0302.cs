@@ -1,0 +1,103 @@
+using System.Collections.Generic;
+using System.IO;
+using WindOINV3.ProjectDB;
+using WindOINV4.NV4Converter.Base.Core;
+using WindOINV4.VersionUpBase.Core;
+using WindOINV4.VersionUpBase.Enums;
+using WindOINV4.VersionUpBase.Shapes;
+
+namespace WindOINV4.NV4Converter.V0302.Core
+{
+    /// <summary>
+    /// Serialization manager of the version-up step to 3.2.0: reads the files of a 3.1.0 project.
+    /// Written from the version-up handlers that call it; the file readers stand in SerializationManagerBaseV0302 and below.
+    /// </summary>
+    public class SerializationManagerV0302 : SerializationManagerBaseV0302
+    {
+        private static SerializationManagerV0302 serializationManagerDefault = new SerializationManagerV0302();
+
+        public static SerializationManagerV0302 Default
+        {
+            get => serializationManagerDefault;
+            set => serializationManagerDefault = value;
+        }
+
+        protected SerializationManagerV0302()
+        {
+            versionNo = "3.1.0";
+        }
+
+        /// <summary>
+        /// Texts made for the screen that ReadScreenToGetTextIDAndFontType reads; null otherwise.
+        /// </summary>
+        private List<TextSOBase> screenTexts;
+
+        /// <summary>
+        /// Reads a library screen (a base screen) and tells whether a text on it takes its string
+        /// from the message data by its text ID, so that the message data is converted as well.
+        /// The screen reader asks this manager for each text, which is how the texts are caught.
+        /// </summary>
+        public bool ReadScreenToGetTextIDAndFontType(string screenFilePath)
+        {
+            screenTexts = new List<TextSOBase>();
+            try
+            {
+                using (FileStream fileStream = new FileStream(screenFilePath, FileMode.Open, FileAccess.Read))
+                {
+                    GetSingleScreenSO(SOType.BASE_SCREEN, screenFilePath).ReadData(fileStream);
+                }
+                return screenTexts.Exists(text => text.TextStruct.TextID != 0);
+            }
+            finally
+            {
+                screenTexts = null;
+            }
+        }
+
+        public override TextSOBase GetSingleTextSO()
+        {
+            TextSOBase textSO = base.GetSingleTextSO();
+            screenTexts?.Add(textSO);
+            return textSO;
+        }
+
+        /// <summary>
+        /// Moves the files this step does not convert into the working folder under the new
+        /// project name (the multi-file kinds keep their own names).
+        /// </summary>
+        public override void CopyNoChangeDataFiles(string projectName)
+        {
+            var extensionList = new List<string>();
+            extensionList.Add(ConfigurationDataBase.Default.ProjectData.QueryPartsLibdataFileExtn());
+            extensionList.Add(ConfigurationDataBase.Default.ProjectData.QueryBitmapdataFileExtn());
+            extensionList.Add(ConfigurationDataBase.Default.ProjectData.QueryCompressBitmapdataFileExtn());
+            extensionList.Add(ConfigurationDataBase.Default.ProjectData.QueryDeviceDataFileExtn());
+            extensionList.Add(ConfigurationDataBase.Default.ProjectData.QueryReceipeSettingsDataFileExtn());
+            extensionList.Add(ConfigurationDataBase.Default.ProjectData.QueryScriptDataFileExtn());
+            extensionList.Add(ConfigurationDataBase.Default.ProjectData.QueryLogSettingsDataFileExtn());
+            extensionList.Add(ConfigurationDataBase.Default.ProjectData.QueryABTagFileExtn());
+            extensionList.Add(ConfigurationDataBase.Default.ProjectData.QuerySoundDataFileExtn());
+            extensionList.Add(ConfigurationDataBase.Default.ProjectData.QueryMovieAndVideoFileExtn());
+            extensionList.Add(ConfigurationDataBase.Default.ProjectData.QueryFtpServerNetworkSettingsDataFileExtn());
+            for (int i = 0; i < extensionList.Count; i++)
+            {
+                string srcfileName = oldProjectTemporaryPath + Path.DirectorySeparatorChar + OldProjectName + '.' + extensionList[i];
+                if (File.Exists(srcfileName))
+                {
+                    File.Copy(srcfileName, TemporaryFolderPath + Path.DirectorySeparatorChar + projectName + '.' + extensionList[i], true);
+                    File.Delete(srcfileName);
+                }
+            }
+            extensionList = new List<string>();
+            extensionList.Add(ConfigurationDataBase.Default.ProjectData.QueryReceipeDataFileExtn());
+            for (int i = 0; i < extensionList.Count; i++)
+            {
+                foreach (string fileName in Directory.GetFiles(oldProjectTemporaryPath + Path.DirectorySeparatorChar, "*." + extensionList[i]))
+                {
+                    File.Copy(fileName, TemporaryFolderPath + Path.DirectorySeparatorChar + Path.GetFileName(fileName), true);
+                    File.Delete(fileName);
+                }
+            }
+        }
+    }
+}
