@@ -16,16 +16,16 @@ namespace WindOINV4.SerializationNV3Ver578.Core
 
         /// <summary>
         /// Reads the settings of the NV3 project (its T2F, read as the NV3 serializer reads it)
-        /// into the project settings and into the surrogate settings, before the project is
-        /// opened (ProjectName and TempFolderPath of projectSettingCDC name the file).
+        /// into the project settings before the project is opened (ProjectName and TempFolderPath
+        /// of projectSettingCDC name the file). The surrogate takes the protocol and installation
+        /// that WNVManager.SetProjectCDC copies back from it.
         /// </summary>
         public void ReadProjectSO(ProjectSettingCDC projectSettingCDC, ProjectSurrogateCDC projectSurrogateCDC)
         {
             new WindOINV3.Serialization.ProjectSO().ReadProjectSO(projectSettingCDC, new MessageBrowserCDC());
 
-            projectSurrogateCDC.ProjectName = projectSettingCDC.ProjectName;
-            projectSurrogateCDC.TempFolderPath = projectSettingCDC.TempFolderPath;
-            new WindOINV3.Serialization.ProjectSO().ReadProjectSO(projectSurrogateCDC, new MessageBrowserCDC());
+            projectSurrogateCDC.Protocol = projectSettingCDC.Protocol;
+            projectSurrogateCDC.InstallationType = projectSettingCDC.InstallationType;
         }
     }
 }

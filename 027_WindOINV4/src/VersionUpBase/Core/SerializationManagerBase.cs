@@ -374,6 +374,44 @@ namespace WindOINV4.VersionUpBase.Core
         }
 
         /// <summary>
+        /// Moves the data files that a version-up step does not convert from the old project's
+        /// folder into the working folder: the files named after the project are renamed to the
+        /// new project name, the recipe, message and screen files keep their own names.
+        /// </summary>
+        /// <param name="projectName">New project name</param>
+        /// <param name="convertedExtensions">Extensions of the files the step converts itself</param>
+        protected void MoveNoChangeDataFiles(string projectName, params string[] convertedExtensions)
+        {
+            var projectData = WindOINV3.ProjectDB.ConfigurationDataBase.Default.ProjectData;
+            var extensionList = new List<string>
+            {
+                projectData.QueryPartsLibdataFileExtn(), projectData.QueryBitmapdataFileExtn(), projectData.QueryCompressBitmapdataFileExtn(),
+                projectData.QueryDeviceDataFileExtn(), projectData.QueryReceipeSettingsDataFileExtn(), projectData.QueryScriptDataFileExtn(),
+                projectData.QueryLogSettingsDataFileExtn(), projectData.QueryABTagFileExtn(), projectData.QuerySoundDataFileExtn(),
+                projectData.QueryMovieAndVideoFileExtn(), projectData.QueryFtpServerNetworkSettingsDataFileExtn(),
+            };
+            foreach (string extension in extensionList.FindAll(extension => Array.IndexOf(convertedExtensions, extension) < 0))
+            {
+                string sourceFile = this.oldProjectTemporaryPath + Path.DirectorySeparatorChar + this.OldProjectName + "." + extension;
+                if (File.Exists(sourceFile))
+                {
+                    File.Copy(sourceFile, this.TemporaryFolderPath + Path.DirectorySeparatorChar + projectName + "." + extension, true);
+                    File.Delete(sourceFile);
+                }
+            }
+
+            extensionList = new List<string> { projectData.QueryReceipeDataFileExtn(), projectData.QueryMessageDataLibraryFileExtn(), projectData.QueryScreendataFileExtn() };
+            foreach (string extension in extensionList.FindAll(extension => Array.IndexOf(convertedExtensions, extension) < 0))
+            {
+                foreach (string sourceFile in Directory.GetFiles(this.oldProjectTemporaryPath + Path.DirectorySeparatorChar, "*." + extension))
+                {
+                    File.Copy(sourceFile, this.TemporaryFolderPath + Path.DirectorySeparatorChar + Path.GetFileName(sourceFile), true);
+                    File.Delete(sourceFile);
+                }
+            }
+        }
+
+        /// <summary>
         /// To set Product v4.0 for NV2 and NV4 Conversion
         /// </summary>
         /// <param name="VersionNo"></param>
