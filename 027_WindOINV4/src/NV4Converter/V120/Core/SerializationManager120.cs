@@ -1,0 +1,37 @@
+using WindOINV3.ProjectDB;
+using WindOINV4.VersionUpBase.Core;
+
+namespace WindOINV4.NV4Converter.V120.Core
+{
+    /// <summary>
+    /// Serialization manager of the version-up step to 1.2.0: reads the files of a 1.1.0 project.
+    /// Written from the version-up handlers that call it; its readers are those of SerializationManagerBase.
+    /// </summary>
+    public class SerializationManager120 : SerializationManagerBase
+    {
+        private static SerializationManager120 serializationManagerDefault = new SerializationManager120();
+
+        public static SerializationManager120 Default
+        {
+            get => serializationManagerDefault;
+            set => serializationManagerDefault = value;
+        }
+
+        protected SerializationManager120()
+        {
+            versionNo = "1.1.0";
+        }
+
+        /// <summary>
+        /// Moves the files this step does not convert into the working folder.
+        /// </summary>
+        public override void CopyNoChangeDataFiles(string projectName)
+        {
+            var projectData = ConfigurationDataBase.Default.ProjectData;
+            MoveNoChangeDataFiles(
+                projectName,
+                projectData.QueryFtpServerNetworkSettingsDataFileExtn(),
+                projectData.QueryScreendataFileExtn());
+        }
+    }
+}
