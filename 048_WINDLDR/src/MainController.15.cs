@@ -252,7 +252,7 @@ namespace WINDLDR
         /// <summary>
         /// adding subscription messages for WCF Communication initialisez for NV2
         /// </summary>
-        private void InitNV2CommunicationManager()
+        internal void InitNV2CommunicationManager()
         {
             mainForm.NV2IComCommunicator = new CommunicationManager.TCE.NV2Communicator();
 

@@ -7,7 +7,6 @@
 
 using System;
 using System.Windows.Forms;
-using ErrorInfo;
 using System.IO;
 using System.Threading;
 using System.Resources;
@@ -17,7 +16,6 @@ using System.ServiceModel;
 using WindLDR.CommonClasses;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Controls;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.Structures;
@@ -25,7 +23,6 @@ using WindLDR.Globals.WindLDROptions;
 using WindLDR.Globals.PLCCommunication;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
-using WindLDR.Globals.Logger;
 using WindLDR.LadderCompiler;
 using WindLDR.Serialization;
 using WindLDR.ConfigurationManagement;
@@ -33,9 +30,7 @@ using WindLDR.MonitorSimulationManager;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.ScreenEntityManager;
-using WindLDR_BCD;
 using DevComponents.DotNetBar.SuperGrid;
-using WindLDR.CPU.Platform.Forms.UserControls;
 using WINDLDR;
 using CommonClasses;
 using FBDCompilationDeCompilation;
@@ -45,13 +40,8 @@ using Serialization;
 using System.ServiceModel.Description;
 using System.Linq;
 using WindOINV4.WCFNetNamedPipeService;
-using WindLDRCOMSimulator;
 using System.Collections.Concurrent;
-using CommonControls = WindLDR.Globals.Controls.CommonControls;
 using FBDScreenManager;
-using WLRNV4.CommonDialogManager;
-using WindLDR.CommonClasses.EDSFile;
-using WindLDR.Common.ActiveX.EDSFile;
 
 namespace WINDLDR
 {

@@ -209,7 +209,7 @@ namespace WINDLDR
             // three back.
             if (Globals.Functions.GlobalFunctions.IsFBDProgram())
             {
-                RibLadder.Visible = false;
+                RibBarLadder.Visible = false;
                 RibFont.Visible = false;
                 RibWindow.Visible = false;
                 ChkMnemonics.Visible = true;
@@ -224,7 +224,7 @@ namespace WINDLDR
             }
             else
             {
-                RibLadder.Visible = true;
+                RibBarLadder.Visible = true;
                 RibFont.Visible = true;
                 RibWindow.Visible = true;
                 this.ChkMnemonics.Tag = "TTP=TT_50;TXT=MNEMONICS_0;"; 

@@ -153,27 +153,18 @@ namespace WINDLDR
     using WindOINV4.MonitorManager;
     using System.Diagnostics;
     using System.Runtime.InteropServices;
-    using WindOINV3.ConfigurationManagement;
     using CommonInterfaces;
     using System.Reflection;
     using System.Linq;
     using CoreTweet;
-    using FBD.Properties;
-    using Language = FBD.Properties.Language;
     using System.Media;
-    using NV4CommonDialogExceptions = TALVINIA.WNV.ExceptionManager.ErrorLogHandler.NV4CommonDialogExceptions;
-    using CmConstant = WindOINV3.ConfigurationManagement.CmConstant;
     using Size = System.Drawing.Size;
     using Graphics = System.Drawing.Graphics;
     using WindOINV4.WindLDRManager;
-    using LadderCompiler;
     using System.Xml.Linq;
     using WindOINV3.Serialization484;
     using WindOINV4.SerializationNV3Ver578;
     using WNV4CommonDialog = WindOINV4.CommonDialog;
-    using WindOINV4.Serialization;
-    using PlcTypeAddRuleData = WindOINV3.ConfigurationManagement.PlcTypeAddRuleData;
-    using HdrAddConstVersionInfo = WindOINV3.ConfigurationManagement.HdrAddConstVersionInfo;
 
     partial class MainForm
     {

@@ -814,12 +814,6 @@ namespace WINDLDR
     using System.Windows.Forms;
     using DevComponents.DotNetBar;
     using ErrorType = WindLDR.Globals.Enums.ErrorType;
-    using TALVINIA.Instructions;
-    using TALVINIA.Instructions.WNV3.FTString.Move;
-    using TALVINIA.Instructions.WNV3.MathInstructions;
-    using FTAIStandardFormat = TALVINIA.Instructions.FTString.FormattedConvert.FTAIStandardFormat;
-    using FTDate = TALVINIA.Instructions.FTString.FTDate;
-    using FTSearch = TALVINIA.Instructions.FTString.FTSearch;
     using WindLDR;
     using WindLDR.CommonInterfaces;
     using WindLDR.CommonInterfaces.Serialization;
@@ -829,42 +823,27 @@ namespace WINDLDR
     using WindLDR.Globals.Enums;
     using WindLDR.MonitorSimulationManager;
     using WindLDR.Serialization;
-    using WindLDR.MonitorSimulationManager.LadderMonitor;
-    using WindLDR.CommandDispatcher;
     using WindLDR.CommonInterfaces.TagManager;
     using WindLDR.ConfigurationManagement;
-    using WindLDR.FBDScreenManager.Manager;
     using WindLDR.Global.PIDMonitorSettingsPreferences;
-    using WindLDR.Globals.Clipboard;
     using WindLDR.Globals.Functions;
     using WindLDR.Globals.INIFileHandler;
     using WindLDR.Globals.Objects;
     using WindLDR.Globals.PLCCommunication;
     using WindLDR.Globals.ResourceManagement;
     using WindLDR.Globals.WindLDROptions;
-    using WindLDR.Interface;
     using WindLDR.MessageHandler;
-    using WindLDR.MonitorSimulationManager.LadderMonitor.Helper;
-    using WindLDR.RepresentationManager;
     using WindLDR.TagManager;
     using FB = FBCommonInterfaces;
-    using Check = WindLDR.CommandDispatcher.Check;
-    using DataVariableType = WindLDR.Globals.DataVariableType;
     using Exception = System.Exception;
     using FunctionsHelper = WindLDR.Globals.Functions.GlobalFunctions;
-    using TALVINIAFunctions = WindLDR.Globals.Functions.TALVINIAFunctions;
-    using PLCType = WindLDR.Globals.PLCType;
     using WindLDR.Globals.WindLDROptions.WindLDROptionsData;
     using WindLDR.ScriptManager;
     using WindLDR.ScriptManager.Dialogs;
-    using WindLDR.ScriptManager.Manager;
-    using WindLDR.WindLDRTask;
     using WindOINV3.DialogManager;
     using WindOINV3.PictureManager;
-    using WindOINV3.RepresentationManager;
     using WindOINV4.MonitorManager;
     using WindOINV4.WCFNetNamedPipeService;
-    using Serializer = WindLDR.Serialization.Serializer;
 
     partial class MainForm
     {

@@ -770,7 +770,7 @@ namespace WINDLDR
             this.ribPanelView.Controls.Add(UCLadder.ribLadder);
 
             //위치 원상복귀
-            this.RibLadder.Location = new Point(400, 0);
+            this.RibBarLadder.Location = new Point(400, 0);
 
             this.ribPanelView.Controls.Add(UCShowHide.ribShowHide);
 

@@ -11,48 +11,36 @@ using System.ServiceModel.Description;
 using WINDLDR.Properties;
 using WindLDR.Globals;
 using WindLDR.Globals.Constants;
-using WindLDR.Globals.ToolTip;
 using WindLDR.UserControls;
-using WindLDR.UserControls.CommonControls;
-using WindLDR.UserControls.View;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.Serialization;
 using WindLDR.DialogManager;
-using WindLDR.WindLDRMenuGroupInterface;
 using WindLDR.TagManager;
-using WindLDR.UserAndAccessManagement.Management;
-using WindLDR.IDCodeManagement.Management;
-using WindLDR.IDCodeManagement.Interface;
 using WindLDR.CommonInterfaces.TagManager;
 
 using CommonClasses.DataClasses.ErrorLogHandler;
-using CommonClasses.DataClasses.Common;
 
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 
 
 using ICSharpCode.SharpZipLib.Zip;
-using CommonDialog;
 
-using Crownwood.Magic.Common;
 
 
 using MonitorSimulationManager;
-using WindLDR.WindLDRNameSpace;
 using WindOINV4.WCFNetNamedPipeService;
 
-using WindLDR.IDCodeManagement;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 
 
 using static FBDWindLDR.WindLD.FBD.Constants.ConstantSimu;
 using System.ServiceModel.Activation;
-using WindLDR.RungComment;
 using System.Runtime.CompilerServices;
+using Enums = WindLDR.Globals.Enums;
 #endregion Using Directives
 
 namespace WINDLDR
@@ -818,7 +806,6 @@ namespace WINDLDR
     using WindOINV3;
     using WindOINV3.Common;
     using WindOINV3.Data.DataObjects.Screen;
-    using WindOINV3.Utilities;
     using WindOINV3.Windows;
     using WindOINV3.CDC;
     using WindOINV3.Drawing;
@@ -826,21 +813,14 @@ namespace WINDLDR
     using WindOINV3.Global;
     using WindOINV3.DialogManager;
     using WindOINV3.Drawing.DrawObjects;
-    using WindOINV3.UserControl.PictureManager;
     using WindOINV3.PictureManager;
-    using WindOINV3.Utilities.Errors;
-    using WindOINV4.NV4Converter.Configuration;
     using WindOINV4.MonitorManager;
-    using WindOINV4.NV4Converter.Utilities;
     using WindOINV4.WindLDRManager;
     using WINDLDR.NV3UserControls.Home;
     using WINDLDR.NV3UserControls.View;
     using Form = DevComponents.DotNetBar.Office2007RibbonForm;
-    using DllUtility = WindOINV4.NV4Converter.Utilities.DLLUtility;
-    using IOExceptionHandler = Common.Errors.IOExceptionHandler;
     using System.Collections.Generic;
     using TagManager;
-    using TagManager.CDC;
     using System.ServiceModel;
     using WindOINV4.WCFNetNamedPipeService;
     using WindOINV3.DeviceCommunication;
@@ -1167,7 +1147,7 @@ namespace WINDLDR
                 // The ribbon copy may be absent, so the value is only copied over when it exists.
                 if (nvEditing.ribbonIntegerIncrementAddress != null)
                 {
-                    nvEditing.ribbonIntegerIncrementAddress.Value = nvEditing.IntegerIncrementAddress.Value;
+                    ((IntegerInput)nvEditing.ribbonIntegerIncrementAddress.Control).Value = nvEditing.IntegerIncrementAddress.Value;
                 }
             }
             catch (Exception ex)
@@ -1214,7 +1194,7 @@ namespace WINDLDR
                 WindOINV3.ProjectDB.ConfigurationDataBase.Default.SaveProfileAndRefresh("NV4PREFERENCES.INI");
                 if (nvEditing.ribbonIntegerIncrementBitNumber != null)
                 {
-                    nvEditing.ribbonIntegerIncrementBitNumber.Value = nvEditing.integerIncrementBitNumber.Value;
+                    ((IntegerInput)nvEditing.ribbonIntegerIncrementBitNumber.Control).Value = nvEditing.integerIncrementBitNumber.Value;
                 }
             }
             catch (Exception ex)

@@ -333,15 +333,12 @@ namespace WINDLDR
     using System.Windows.Forms;
     using WindLDR.Globals;
     using WindLDR.Globals.INIFileHandler;
-    using WindLDR.WindLDRLocalize;
-    using WindLDR.CrossReference;
     using DevComponents.DotNetBar;
     using System.Linq;
     using WindOINV4.WCFNetNamedPipeService;
     using WindOINV3.ProjectDB;
     using WindOINV3.Common;
     using WindOINV4.MonitorManager;
-    using ScriptHeaderSettings = WindLDR.ScriptManager.Header.ScriptHeaderSettings;
     using WindLDR.ScriptManager.Dialogs;
     using WindLDR.ScriptManager.ConfigurationManager;
     using WindLDR.Global.PIDMonitorSettingsPreferences;

@@ -671,7 +671,6 @@ namespace WINDLDR
     // Members that only 032_WindOINV3/src/WINDLDR/MainForm.14.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
     using DevComponents.DotNetBar;
     using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-    using TALVINIA.WNV.WindLDRManager;
     using System;
     using System.Diagnostics;
     using System.IO;
@@ -682,12 +681,8 @@ namespace WINDLDR
     using System.Windows.Forms;
     using WindLDR;
     using WindLDR.CommonExceptions;
-    using WindLDR.Configuration;
     using WindLDR.ConfigurationManagement;
-    using WindLDR.CrossReference;
     using WindLDR.DialogManager;
-    using WindLDR.FunctionBlockModel;
-    using WindLDR.FunctionBlockModel.Instruction;
     using WindLDR.Globals;
     using WindLDR.Globals.Configuration;
     using WindLDR.Globals.Enums;
@@ -697,7 +692,6 @@ namespace WINDLDR
     using WindLDR.MessageHandler;
     using WindLDR.ScriptManager;
     using WindLDR.Serialization;
-    using WindLDR.TriggerConditionManager;
     using WindOINV3;
     using WindOINV3.CDC;
     using WindOINV3.Common;
@@ -705,12 +699,8 @@ namespace WINDLDR
     using WindOINV3.Controls;
     using WindOINV3.DialogEventHandlers;
     using WindOINV3.Drawing;
-    using WindOINV3.MessageHandler;
     using WindOINV3.PictureManager;
-    using WindOINV3.RepresentationManager;
-    using WindOINV3.Resource;
     using WindOINV3.Serialization;
-    using WindOINV3.WNVHelp;
     using Timer = System.Windows.Forms.Timer;
     using System.Collections.Generic;
 

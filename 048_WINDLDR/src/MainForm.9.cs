@@ -138,11 +138,11 @@ namespace WINDLDR
                 if(MainForm.mainForm.GetActiveDocument() is LadderEditorPage)
                 {
                     // An empty macro list keeps the strip disabled, even when enabling.
-                    this.MacroToolStrip.Enabled = this.MacroToolStrip.SubItems.Count == 0 ? false : flag;
+                    this.ButtonMacroInstructions.Enabled = this.ButtonMacroInstructions.SubItems.Count == 0 ? false : flag;
                 }
                 else
                 {
-                    this.MacroToolStrip.Enabled = false;
+                    this.ButtonMacroInstructions.Enabled = false;
                 }
                 // Dock visibility is changed only when the close reason is not UserClosing. During
                 // a user close, the toolbox and property sheet are left as they are.

@@ -7,8 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using WindLDR;
-using WindLDR.TagComment;
-using WindLDR.CrossReference;
 using Common;
 using System.Net.Sockets;
 using System.ServiceModel;
@@ -627,7 +625,7 @@ namespace WINDLDR
             this.ribbonMain.TabGroupsVisible = true;
             this.ribbonMain.TabIndex = 30;
             this.ribbonMain.BeforeAddItemToQuickAccessToolbar += new DevComponents.DotNetBar.CustomizeMenuPopupEventHandler(this.ribbonMain_BeforeAddItemToQuickAccessToolbar);
-            this.ribbonMain.BeforeRemoveItemFromQuickAccessToolbar += new DevComponents.DotNetBar.CustomizeMenuPopupEventHandler(this.ribbonMain_BeforeRemoveItemFromQuickAccessToolbar);
+            this.ribbonMain.BeforeRemoveItemFromQuickAccessToolbar += new DevComponents.DotNetBar.CustomizeMenuPopupEventHandler(this.RibbonMain_BeforeRemoveItemFromQuickAccessToolbar);
             this.ribbonMain.BeforeQatCustomizeDialog += new DevComponents.DotNetBar.QatCustomizeDialogEventHandler(this.ribbonMain_BeforeQatCustomizeDialog);
             this.ribbonMain.AfterRibbonPanelPopupClose += new System.EventHandler(this.ribbonMain_AfterRibbonPanelPopupClose);
             // 
@@ -1152,7 +1150,7 @@ namespace WINDLDR
             this.btnAboutWindLDR.Name = "btnAboutWindLDR";
             this.btnAboutWindLDR.Tag = "TXT=ABOUT_WINDLDR_1;";
             this.btnAboutWindLDR.Text = "&About WindLDR";
-            this.btnAboutWindLDR.Click += new System.EventHandler(this.btnAboutWindLDR_Click);
+            this.btnAboutWindLDR.Click += new System.EventHandler(this.btnAboutWNV_Click);
             // 
             // buttonFile
             // 
@@ -3135,22 +3133,17 @@ namespace WINDLDR
     using WindLDR.Globals.INIFileHandler;
     using WindLDR.Globals.ResourceManagement;
     using WindLDR.MessageHandler;
-    using WindLDR.Project;
     using WindLDR.ScriptManager;
     using WindLDR.ScreenEntityManager;
     using WindOINV3;
     using WindOINV3.Common;
-    using WindOINV3.CompareProjects;
     using WindOINV3.Controls;
-    using WindOINV3.Design.Project;
     using WindOINV3.DeviceCommunication;
     using WindOINV3.Drawing;
     using WindOINV3.Global;
     using WINDLDR.Properties;
-    using WiringWorksheet1Class = WiringWorksheet2.WiringWorksheet1Class;
     using WindOINV3.Data.DataObjects.Screen;
     using WINDLDR.NV3UserControls.Online;
-    using WindLDR.ConfigurationManager;
     using System.Windows.Forms.VisualStyles;
     using WindOINV3.Windows;
     using WindOINV4.WCFNetNamedPipeService;

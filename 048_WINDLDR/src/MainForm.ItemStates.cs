@@ -19,6 +19,16 @@ namespace WINDLDR
             get { return userCB.btnPaste; }
         }
 
+        private ButtonItem ButtonCut
+        {
+            get { return userCB.btnCut; }
+        }
+
+        private ButtonItem ButtonCopy
+        {
+            get { return userCB.btnCopy; }
+        }
+
         private ButtonItem ButtonIncrementalPaste
         {
             get { return userCB.btnIncrementalPaste; }

@@ -164,6 +164,11 @@ namespace DevComponents.DotNetBar
     public class RibbonBar : ItemControl
     {
         public string DialogLauncherKeyTip { get; set; }
+
+        // The stand-in draws no dialog launcher button, so these are never raised.
+        public event MouseEventHandler DialogLauncherMouseDown;
+        public event EventHandler DialogLauncherMouseEnter;
+        public event EventHandler DialogLauncherMouseLeave;
     }
 
     public class RibbonPanel : PanelEx

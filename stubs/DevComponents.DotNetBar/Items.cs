@@ -231,6 +231,10 @@ namespace DevComponents.DotNetBar
             }
             base.OnClick(e);
         }
+
+        public event MouseEventHandler MouseDown { add => View.MouseDown += value; remove => View.MouseDown -= value; }
+        public event MouseEventHandler MouseUp { add => View.MouseUp += value; remove => View.MouseUp -= value; }
+        public event EventHandler MouseLeave { add => View.MouseLeave += value; remove => View.MouseLeave -= value; }
     }
 
     public class ShortcutsCollection : Collection<eShortcut>
@@ -263,6 +267,8 @@ namespace DevComponents.DotNetBar
             Checked = true;
             base.OnClick(e);
         }
+
+        public object Shape { get; set; }
     }
 
     public class LabelItem : BaseItem
@@ -281,6 +287,8 @@ namespace DevComponents.DotNetBar
         public int PaddingTop { get => View.Padding.Top; set => View.Padding = new Padding(View.Padding.Left, value, View.Padding.Right, View.Padding.Bottom); }
         public int PaddingRight { get => View.Padding.Right; set => View.Padding = new Padding(View.Padding.Left, View.Padding.Top, value, View.Padding.Bottom); }
         public int PaddingBottom { get => View.Padding.Bottom; set => View.Padding = new Padding(View.Padding.Left, View.Padding.Top, View.Padding.Right, value); }
+
+        public event EventHandler DoubleClick { add { View.DoubleClickEnabled = true; View.DoubleClick += value; } remove => View.DoubleClick -= value; }
     }
 
     public class CheckBoxItem : BaseItem

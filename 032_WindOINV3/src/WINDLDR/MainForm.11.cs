@@ -393,7 +393,6 @@ namespace WINDLDR
     using WindLDR.CommonInterfaces.TagManager;
     using WindLDR.DialogManager;
     using WindLDR.Globals;
-    using WindLDR.Globals.CrossReference;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
     using WindLDR.Globals.INIFileHandler;
@@ -406,6 +405,7 @@ namespace WINDLDR
     using WINDLDR.UserControls.Online;
     using WindOINV4.WCFNetNamedPipeService;
     using WINDLDR.Properties;
+    using Constants = WindLDR.Globals.Constants;
 
     partial class MainForm
     {
@@ -789,7 +789,7 @@ namespace WINDLDR
                 invoker == TALVINIAApplications.FT2ATOUCHSIMULATOR ||
                 invoker == TALVINIAApplications.FT1JIMAGESIMULATOR))
             {
-                Splash.ShowSplash();
+                WindLDR.UserControls.SplashNV4.ShowSplash();
             }
 
             GetFilePathFromArguments();

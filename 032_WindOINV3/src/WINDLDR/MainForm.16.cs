@@ -12,35 +12,24 @@ using TCE.ICore;
 using TCE.ICore.Data;
 
 
-using WindLDR.Resources;
-using WindLDR.WindLDRProgress;
 using WindLDR.UserControls;
-using WindLDR.DocumentManager;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Ladder;
 using WindLDR;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
+using WindOINV4.WCFNetNamedPipeService;
 
 namespace WINDLDR
 {
     using System.ServiceModel;
     using FBCommonInterfaces;
-    using WindLDR.ClipboardManagement;
-    using WindLDR.ClipboardManagement.Clipboard;
-    using WindLDR.CommonInterfaces.MonitorManager;
     using WindLDR.CommonInterfaces.RungManagement;
     using WindLDR.CommonInterfaces.ScreenEntityManager;
     using WindLDR.CommonInterfaces.TagManager;
-    using WindLDR.CommonInterfaces.WindLDRClient;
     using WindLDR.DataClasses;
     using WindLDR.Globals;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
-    using WindLDR.MonitorManager;
-    using WindLDR.Resources;
     using WindLDR.ScriptManager;
-    using WindLDR.Tables;
-    using WindLDR.WindLDRProgress;
     using TCE.ICore.Data;
     using WindOINV3.TriggerConditionManager;
     using WindOINV3;

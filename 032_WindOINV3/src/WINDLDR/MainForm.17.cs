@@ -18,19 +18,15 @@ using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 
 using TCE;
 
-using WindLDR.CommonInterfaces.ConfigurationManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.ScreenEntityManager;
-using WindLDR.ConfigurationManagement.Global;
 
 using WindLDR.Global;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Help;
 using WINDLDR.NV3UserControls.Home;
 
-using WindLDR.NV3UserControls.Resources;
 using WindLDR.Serialization;
 using WindLDR.UserControls;
 using WindOINV3;
@@ -41,17 +37,11 @@ using WindOINV4.WCFNetNamedPipeService;
 using WindOINV4.WindLDRManager;
 using WindOINV4.WNVHelp;
 using GartaVan;
-using CT = WindLDR.Globals.ResourceHelper.CommonTextAndMessages;
-using FT = WindLDR.Globals.ResourceHelper.FileFilterAndTitles;
-using IW = WindLDR.Globals.ResourceHelper.InformationWindow;
-using RK = WindLDR.Globals.ResourceHelper.ResourceKeys;
 using WNV = TALVINIA.WNV;
 using Clipboard = System.Windows.Forms.Clipboard;
 using Timer = System.Windows.Forms.Timer;
-using WindLDR.Resources.Global;
 using System.Reflection.Emit;
 using System.Resources;
-using WindLDR.Resources;
 using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WINDLDR

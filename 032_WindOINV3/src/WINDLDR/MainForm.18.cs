@@ -15,6 +15,7 @@ using WindOINV3.ConfigurationManager;
 using WLRNV4CommonLibraries.EDS;
 using ErrorLog = TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog;
 using ErrorLogHandler = TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler;
+using Section = WindOINV3.ConfigurationManager.Section;
 
 namespace WINDLDR
 {
@@ -825,7 +826,6 @@ namespace WINDLDR
     using CommonClasses.DataClasses.ErrorLogHandler;
     using WindLDR.CommonInterfaces.TagManager;
     using WindLDR.ScreenEntityManager;
-    using ScreenEntityManager = WindLDR.ScreenEntityManager.ScreenEntityManager;
     using TCE;
     using System.Net.NetworkInformation;
     using System.Net.Sockets;
@@ -841,10 +841,6 @@ namespace WINDLDR
     using DevComponents.DotNetBar;
     using WindLDR.Globals.INIFileHandler;
     using WindLDR.Globals.PLCTypeDependentFunctionalities;
-    using WindLDR.Search;
-    using WindLDR.CrossReference;
-    using WLRNV4CommonLibraries.CrossReference;
-    using WLRNV4CommonLibraries.Search;
 
     partial class MainForm
     {

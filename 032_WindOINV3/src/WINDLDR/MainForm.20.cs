@@ -22,7 +22,6 @@ using WindOINV3.DeviceCommunication;
 using TALVINIA.WNV.ExceptionManager;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using DevComponents.DotNetBar.Rendering;
-using WindOINV3.Project;
 using WindOINV3.ProjectDB;
 using DevComponents.DotNetBar;
 using WindLDR;
@@ -30,10 +29,9 @@ using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.LogicEditors.LadderEditor.Interface;
-using WindLDR.Project;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
+using WindOINV4.WCFNetNamedPipeService;
 
 #endregion
 

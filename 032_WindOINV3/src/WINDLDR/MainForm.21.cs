@@ -21,6 +21,7 @@ using WindOINV3.ProjectDB;
 using WindOINV3.Windows;
 using WindOINV4.TagManager;
 using WindOINV4.WCFNetNamedPipeService;
+using MultiOIType = WindOINV3.Common.MultiOIType;
 
 namespace WINDLDR
 {

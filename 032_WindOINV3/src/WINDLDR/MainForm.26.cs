@@ -1,4 +1,3 @@
-using TALVINIA.WindOINV3.CommonLibrary.ResourceManager;
 using TALVINIA.WNV.ExceptionManager;
 using System;
 using System.Diagnostics;
@@ -23,12 +22,8 @@ using WindOINV3.Controls;
 using WindOINV3.Drawing;
 using WindOINV3.Global;
 using WindOINV3.PictureManager;
-using WindOINV3.RepresentationManager;
 using WindOINV3.Serialization;
 using WindOINV4.CommonDialog;
-using WindOINV4.ConfigurationManager;
-using WindOINV4.LadderCompiler;
-using WindOINV4.MessageHandler;
 using WindOINV4.MonitorManager;
 using WindOINV4.MonitorManager.MonitorControlHandler;
 using WindOINV4.NV4Converter;
@@ -42,6 +37,7 @@ using WINDLDR.NV3UserControls.Home;
 using WINDLDR.NV3UserControls.Online;
 using Manager = WINDLDR.NV3UserControls.Configuration.Manager;
 using Timer = System.Windows.Forms.Timer;
+using ErrorLogHandler = CommonClasses.DataClasses.ErrorLogHandler;
 
 
 

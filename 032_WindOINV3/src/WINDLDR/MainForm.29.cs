@@ -41,14 +41,13 @@ using WindOINV4.WebPageEditor;
 using WindOINV4.SerializationNV3Ver578;
 using WindOINV4.CommonDialog;
 using Config;
-using WindOINDataItem = WindOINV4.WNVHelp.WNVHelpFilePOD.WindOINDataItem;
-using WindOINDataProject = WindOINV4.WNVHelp.WNVHelpFilePOD.WindOINDataProject;
 using Component = WindOINV3.Data.DataObjects.Component;
 using IComponent = WindOINV3.Common.IComponent;
 using System.Net.Mail;
 using CoreTweet;
 using System.Threading;
 using Microsoft.Win32;
+using SaveFileDialog = System.Windows.Forms.SaveFileDialog;
 using WindOINV3.DialogManager;
 
 namespace WINDLDR

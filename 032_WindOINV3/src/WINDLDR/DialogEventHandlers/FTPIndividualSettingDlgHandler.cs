@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using WindLDR.CrossReference;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;

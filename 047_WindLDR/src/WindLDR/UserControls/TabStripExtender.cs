@@ -56,6 +56,7 @@ namespace WindLDR.UserControls {
             if (!this.DesignMode) {
                 this.internalTabStrip.SelectedTabChanging += this.TabStrip_SelectedTabChanging;
                 this.internalTabStrip.MeasureTabItem += this.internalTabStrip_MeasureTabItem;
+                this.internalTabStrip.SelectedTabChanged += (sender, e) => this.tabChangedHander?.Invoke(sender, e);
             }
         }
 
@@ -146,6 +147,9 @@ namespace WindLDR.UserControls {
         /// Developer should subscribe this to invoke share tab content generator in the MDI parent form.
         /// </summary>
         public event EventHandler GenerateTab;
+
+        /// <summary>Raised when another tab of the strip is selected.</summary>
+        public event EventHandler tabChangedHander;
 
         /// <summary>
         /// Set DevComponents.DotNetBar.TabStrip for tab generating.
