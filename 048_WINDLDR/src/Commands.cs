@@ -147,4 +147,11 @@ namespace WINDLDR
         MenuID_EDIT_UNDO = MenuButtonOptions.EditUndo,
         MenuID_EDIT_REDO = MenuButtonOptions.EditRedo,
     }
+
+    /// <summary>Commands of the application menu's strip buttons.</summary>
+    public enum RibbonControlConstants
+    {
+        FILE_MENU_REVISION_HISTORY_STRIP_BUTTON = MenuButtonOptions.HelpWindLDRNewFeatures,
+        FILE_MENU_PROPERTY_STRIP_BUTTON = 9037,
+    }
 }

@@ -157,7 +157,7 @@ namespace WINDLDR
                 }
                 else
                 {
-                    StopAssociationSimulationHandler();
+                    StopAssociationSimulation();
                 }
             }
             catch {}

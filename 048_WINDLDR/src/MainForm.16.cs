@@ -617,7 +617,7 @@ namespace WINDLDR
                     // If WindLDR fails, the whole project is exited and neither reopen path runs.
                     if (!objChangeProcessDlgHandler.SucceedFlagForWindLDR)
                     {
-                        WindOINV3.WNVManager.Default.ExitProjectWhenWLRCommunicationError(isExitWLR: true);
+                        WindOINV3.WNVManager.Default.ExitProjectWhenWLRCommunicationError(isCloseProject: true);
                         return;
                     }
                     if (objChangeProcessDlgHandler.SucceedFlag)
@@ -631,14 +631,14 @@ namespace WINDLDR
                         //#3772 Corrected so that the initialized website is deleted when converting old project
                         NV4WebPageEditor.DeleteInitialFiles(WindOINV3.WNVManager.Default.GetWebPageFolderPath());
                         MainController.Instance.CompressProject();
-                        MainController.Instance.OpenWNV3Project(savedProjectPathFile);
+                        MainController.Instance.OpenWNV3Project(savedProjectPathFile, false);
                     }
                     else
                     {
                         // On failure the project is closed and the copy saved before Save As is
                         // reopened.
-                        MainController.mainForm.CloseProject();
-                        MainController.Instance.OpenWNV3Project(savePath);
+                        MainController.mainForm.CloseProject(CloseReason.None);
+                        MainController.Instance.OpenWNV3Project(savePath, false);
                     }
 
                     // Modify flags are reset after the reopen, so the reopened project starts
@@ -842,7 +842,7 @@ namespace WINDLDR
                     WindOINV3.WNVManager.Default.SetUploadErrorCode(windLDRInfo.errcode);
                     WindOINV3.WNVManager.Default.CommunicationErrorType = WindLDRConstants.CommunicationErrorType.WindLDRConnectError;
                     WindOINV3.WNVManager.Default.DisposeWindLDRProxy();
-                    WindOINV3.WNVManager.Default.ExitProjectWhenWLRCommunicationError(isExitWLR: true);
+                    WindOINV3.WNVManager.Default.ExitProjectWhenWLRCommunicationError(isCloseProject: true);
                 }
             }
             catch (Exception ex)

@@ -6,12 +6,12 @@ using System.Windows.Forms;
 using WindOINV4.WCFNetNamedPipeService;
 using ConfigurationManagement = WindLDR.ConfigurationManagement;
 using MessageHandler = WindLDR.MessageHandler;
-using ScriptManager = WindLDR.ScriptManager;
-using Serialization = WindLDR.Serialization;
 
 namespace WINDLDR
 {
     using Globals = WindLDR.Globals;
+    using ScriptManager = WindLDR.ScriptManager;
+    using Serialization = WindLDR.Serialization;
     public partial class MainForm : IWindLDRServerToNV, WindLDR.CommonInterfaces.IWindLDRServerToWindLDR, IWindLDRServerToSimulator
     {
         /// <summary>
@@ -837,7 +837,7 @@ namespace WINDLDR
     using FB = FBCommonInterfaces;
     using Exception = System.Exception;
     using FunctionsHelper = WindLDR.Globals.Functions.GlobalFunctions;
-    using WindLDR.Globals.WindLDROptions.WindLDROptionsData;
+    using static WindLDR.Globals.WindLDROptions.WindLDROptionsData;
     using WindLDR.ScriptManager;
     using WindLDR.ScriptManager.Dialogs;
     using WindOINV3.DialogManager;

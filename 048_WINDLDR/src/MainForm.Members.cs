@@ -1,12 +1,19 @@
 namespace WINDLDR
 {
     using System;
+    using System.Collections.Generic;
     using System.Drawing;
+    using System.Threading.Tasks;
     using System.Windows.Forms;
+
+    using DevComponents.DotNetBar;
 
     using CommunicationManager.TCE;
 
+    using WindLDR.CommunicationManager.TCE;
     using WindLDR.Globals.Constants;
+    using WindLDR.Globals.PLCTypeDependentFunctionalities;
+    using WindLDR.Globals.ResourceManagement;
 
     using WindOINV3;
 
@@ -119,6 +126,169 @@ namespace WINDLDR
                 form.MainForm_MouseWheel(form, new MouseEventArgs(MouseButtons.None, 0, position.X, position.Y, delta));
                 return true;
             }
+        }
+
+        /// <summary>Removes the custom monitors from the custom monitor button, keeping its first (new) entry.</summary>
+        internal void ClearCustomMonitorMenuitems()
+        {
+            while (this.ButtonCustomMonitor.SubItems.Count > 1)
+            {
+                this.ButtonCustomMonitor.SubItems.RemoveAt(this.ButtonCustomMonitor.SubItems.Count - 1);
+            }
+            this.ButtonCustomMonitor.Refresh();
+        }
+
+        /// <summary>Shows or hides a ribbon group.</summary>
+        private void DisplayHideRibbonControls(RibbonBar ribbon, bool isVisible)
+        {
+            ribbon.Visible = isVisible;
+        }
+
+        /// <summary>Enables or disables the edit coil button.</summary>
+        internal void EnableEditCoil(bool isEnabled)
+        {
+            this.ButtonEditCoil.Enabled = isEnabled;
+        }
+
+        /// <summary>Checks each entry of the status bar's customize menu as statusbarDictionary says its items are shown.</summary>
+        private void InitializeStatusBarContextMenu()
+        {
+            foreach (BaseItem item in this.btnStatusBarPopup.SubItems)
+            {
+                string[] itemNames;
+                ButtonItem menuItem = item as ButtonItem;
+                if (menuItem != null && statusbarMenuItems.TryGetValue(menuItem.Name, out itemNames))
+                {
+                    bool isShown;
+                    menuItem.Checked = !statusbarDictionary.TryGetValue(itemNames[0], out isShown) || isShown;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Waits until the simulation started for an association signals that it runs
+        /// (GlobalFunctions.AssociationWaitHandle); false when it has not within 30 seconds.
+        /// </summary>
+        private Task<bool> WaitForAssocationSimulationStartup()
+        {
+            return Task.Run(() => WindLDR.Globals.Functions.GlobalFunctions.AssociationWaitHandle.WaitOne(30000));
+        }
+
+        /// <summary>
+        /// Writes the toolbox's recently used instructions (function blocks for a function block
+        /// diagram) and their controller type to the ini file, where UpdateRecentlyUsedInstructionFromIni
+        /// and UpdateRecentlyUsedFunctionBlocksFromIni read them.
+        /// </summary>
+        private void UpdateRecentlyUsedInstructionSection()
+        {
+            bool isFBD = WindLDR.Globals.Functions.GlobalFunctions.IsFBDProgram();
+            string section = isFBD ? "RecentlyUsedFunctionBlocks" : "RecentlyUsedInstructions";
+            string key = isFBD ? "RecentlyUsedFunctionBlocks" : "RecentlyUsedInstruction";
+            List<string> names = this.InstructionToolboxWindow.RecentlyUsedInstructions;
+            for (int count = 1; count <= 10; count++)
+            {
+                this.windLDRIniFile.WriteValue(section, key + count.ToString(), count <= names.Count ? names[count - 1] : string.Empty);
+            }
+            this.windLDRIniFile.WriteValue("RecentlyUsedInstructions", "RecentlyUsedInstructions_PLC", this.selectedPLCType);
+        }
+
+        /// <summary>The ladder editor's buttons take their plain tags again, without the cursor parts the function block editor gives them.</summary>
+        private void SetTooltipsInLadderMode()
+        {
+            ButtonSelectCoilMain.Tag = "TTP=TT_136;TXT=SELECT_1;";
+            ButtonSelectCoil.Tag = "TTP=TT_136;TXT=SELECT_1;";
+            ButtonSelectAll.Tag = "TTP=TT_137;TXT=SELECT_ALL_0;";
+            ButtonBasicInstructions.Tag = "TTP=TT_139;TXT=BASIC_0;";
+            ButtonAdvancedInstructions.Tag = "TTP=TT_140;TXT=ADVANCED_0;";
+            ButtonDrawLine.Tag = "TTP=TT_141;TXT=DRAW_LINE_0;";
+            ButtonConvertLadder.Tag = "TTP=TT_142;TXT=CONVERT_0;";
+        }
+
+        /// <summary>Builds the ladder editor's ribbon tabs when the form is created.</summary>
+        private void InitialzeRibbonBarControls()
+        {
+            InitializeHomeTab();
+            InitializeConfigurationTab();
+            InitializeOnlineTab();
+            InitializeViewTab();
+        }
+
+        /// <summary>
+        /// Puts the Home tab's groups into its panel, one beside the other, and wires their
+        /// buttons. DisableNotSupportedFeatures runs it again on each mode change; the clicks are
+        /// registered through RegisterButtonClickEvent, which removes a handler before adding it.
+        /// </summary>
+        private void InitializeHomeTab()
+        {
+            this.ribPanelHome.SuspendLayout();
+            int left = 3;
+            foreach (RibbonBar ribbon in new[] { userCB.ribClipboard, userSubR.ribSubroutine, userInstr.ribInstruction, userText.ribText, userLine.ribLine,
+                                                 userEditing.ribEditing, userBookmark.ribBookmark, userFind.ribFind, userPrgm.ribProgram, arrangePrgm.ribArrange })
+            {
+                this.ribPanelHome.Controls.Add(ribbon);
+                ribbon.Location = new Point(left, 0);
+                left += ribbon.Width;
+            }
+            this.ribPanelHome.ResumeLayout();
+            this.ribPanelHome.PerformLayout();
+
+            SetClipboardControlEvents();
+            SetSubroutineControlEvents();
+            SetInstructionControlEvents();
+            SetTextControlEvents();
+            SetLineControlEvents();
+            SetEditingControlEvents();
+            SetBookmarkControlEvents();
+            SetFindControlEvents();
+            SetProgramControlEvents();
+            SetArrangeControlEvents();
+        }
+
+        /// <summary>True while the panel editor's close or exit project message is being handled.</summary>
+        private bool IsCloseOrExitProjectMessage()
+        {
+            return this.CurrentMessageID == (int)WindLDRMessages.WLRNV_CLOSE_PROJECT
+                || this.CurrentMessageID == (int)WindLDRMessages.WLRNV_EXIT_PROJECT;
+        }
+
+        /// <summary>The bar of the user-defined macro sheet shows its left-most page.</summary>
+        private void SelectLeftMostTabOnUserDefinedMacroUnsupported()
+        {
+            if (this.bar1.Items.Count != 0)
+            {
+                this.bar1.SelectedDockTab = 0;
+            }
+        }
+
+        /// <summary>
+        /// The caption of the Cartridges and Modules button, as the project window names that
+        /// node: its tag (TXT= resource key) and its text; both empty where the controller has neither.
+        /// </summary>
+        private void GetCartridgesModulesButtonText(out string resourceTag, out string text)
+        {
+            string resourceID;
+            PLCTypeDependentFunctionality functionality = PLCTypeDependentFunctionality.Instance;
+            if (functionality.SupportsExternalMemoryDevices())
+            {
+                resourceID = "EXTERNAL_MEMORY_DEVICES_0";
+            }
+            else
+            {
+                switch (functionality.GetSupportedTypesOfCartridgesAndModulesForFunctionAreaSettings())
+                {
+                    case EnumModulesCartridgesSupportedTypes.CartridgesSupported:
+                        resourceID = "CARTRIDGES_MODULES_2";
+                        break;
+                    case EnumModulesCartridgesSupportedTypes.CartridgesAndModulesSupported:
+                        resourceID = "CARTRIDGES_MODULES_1";
+                        break;
+                    default:
+                        resourceID = string.Empty;
+                        break;
+                }
+            }
+            resourceTag = resourceID.Length == 0 ? string.Empty : "TXT=" + resourceID + ";";
+            text = resourceID.Length == 0 ? string.Empty : XMLResourceManager.Default.GetMLString(resourceID);
         }
 
         /// <summary>The ribbon and the tab strip follow whether any document is open.</summary>

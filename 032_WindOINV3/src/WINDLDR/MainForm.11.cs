@@ -799,7 +799,7 @@ namespace WINDLDR
             GlobalFunctions.ApplicationInvoker = invoker;
 
             // Set tce reference config path for PLC configuration
-            StaticVariables.TCE_REFERENCE_CONFIG_PATH = LadderSerialiser.GetTemporaryFolderPath();
+            StaticVariables.TCE_REFERENCE_CONFIG_PATH = LadderSerialiser.GetTemporaryFolderPath(false);
             LadderSerialiser.CopyConfigToSymbolFactoryFolder();
 
             // The constructor reads ApplicationInvoker to decide whether the window starts hidden,

@@ -253,7 +253,7 @@ namespace WINDLDR
                                 break;
                             }
                         }
-                        else if (WindOINV3.CDC.Helper.IsInvalidLinuxFileName(Path.GetFileName(filename)))
+                        else if (WindOINV3.CDC.Helper.IsInvalidLinuxFileName(Path.GetFileName(filename), false))
                         {
                             MessageBox.Show(this, XMLResourceManager.Default.GetMLString("WNV_LINUX_INVALID_FILENAME_50"), XMLResourceManager.Default.GetMLString("WNV_MESSAGE_TITLE_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                             boolvalue = false;

@@ -479,7 +479,7 @@ namespace WINDLDR
 
 				WNVManager.Default.ActiveScreen.DrawSite.ReDrawActiveScreen();
 				ObjectListManager.Default.Initialize();
-				ObjectListManager.Default.RefreshDeviceListForMonitor();
+				ObjectListManager.Default.RefreshDeviceListForMonitor(true);
 				setBtnFocusOrderState();
 				OverLayScreenShowOnViewTab();
 				WNVScreenEntityManager.Default.CheckOverLayScreenNo();

@@ -182,7 +182,7 @@ namespace WINDLDR
         {
             try
             {
-                WNVManager.Default.OpenProjectSetting();
+                WNVManager.Default.OpenProjectSetting(false, 0);
                 // Focus goes to the status bar first and then to the active draw site, if there is
                 // one. This leaves keyboard focus on the drawing area after the dialog closes.
                 mainForm.mainWNVStatusBar.Focus();

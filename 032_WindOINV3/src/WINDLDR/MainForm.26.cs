@@ -25,7 +25,7 @@ using WindOINV3.PictureManager;
 using WindOINV3.Serialization;
 using WindOINV4.CommonDialog;
 using WindOINV4.MonitorManager;
-using WindOINV4.MonitorManager.MonitorControlHandler;
+using static WindOINV4.MonitorManager.MonitorControlHandler;
 using WindOINV4.NV4Converter;
 using WindOINV4.SerializationNV3Ver578;
 using WindOINV4.TagManager;

@@ -2766,5 +2766,13 @@ namespace WindLDR.Globals.Enums
         CURSORNAME_TEXT = 1,
         DATA_TEXT = 2,
         TOOLTIP_TEXT = 3,
+
+        // Other names the callers give the same parts of a tag.
+        Tooltip = TOOLTIP_TEXT,
+        K3File = CURSORNAME_TEXT,
+        id = DATA_TEXT,
+        BookMark = DATA_TEXT,
+        ARGUMENT = DISPLAY_TEXT,
+        ComponentText = DISPLAY_TEXT,
     }
 }

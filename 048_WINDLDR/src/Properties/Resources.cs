@@ -1306,6 +1306,11 @@ namespace WINDLDR.Properties
             get { return new Bitmap(32, 32); }
         }
 
+        internal static Bitmap Project_Export32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
         internal static Bitmap PrintSetting32
         {
             get { return new Bitmap(32, 32); }
