@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using System.ServiceModel;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces;
+using WindLDR.GlobalPropertySheetManager.UserControls;
 using WindOINV4.WCFNetNamedPipeService;
 using DialogResult = System.Windows.Forms.DialogResult;
 

@@ -111,7 +111,7 @@ namespace WINDLDR
         public void EnableDisableControlForCloseAll(bool flag)
         {
             // Dock and ribbon-group handling here applies only in the two project modes.
-            if(MainForm.enumEditorMode == EnumEditorMode.PROJECT_EDITOR_MODE || MainForm.enumEditorMode == EnumEditorMode.PROJECT_SIMULATION_MODE)
+            if(enumEditorMode == EnumEditorMode.PROJECT_EDITOR_MODE || enumEditorMode == EnumEditorMode.PROJECT_SIMULATION_MODE)
             {
                 // Editing groups follow flag only on a ladder page. On any other document they are
                 // forced off, even when flag is true.
@@ -180,7 +180,7 @@ namespace WINDLDR
             // Operand data is disabled only when disabling in a program mode. Every other case
             // enables it, including a disable in a project mode. Custom HTML nodes are only ever
             // disabled here, never re-enabled.
-            if(flag == false && (MainForm.enumEditorMode == EnumEditorMode.PROGRAM_EDITOR_MODE || MainForm.enumEditorMode == EnumEditorMode.PROGRAM_SIMULATION_MODE))
+            if(flag == false && (enumEditorMode == EnumEditorMode.PROGRAM_EDITOR_MODE || enumEditorMode == EnumEditorMode.PROGRAM_SIMULATION_MODE))
             {
                 // Applies only to PLC types that support device data.
                 if(PLCTypeDependentFunctionality.Instance.SupportsDeviceData())

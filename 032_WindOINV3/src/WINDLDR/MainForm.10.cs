@@ -26,6 +26,7 @@ using WindOINV3.Drawing.Interfaces;
 using WindOINV3.TriggerConditionManager;
 using WindOINV4.TagManager;
 using WindOINV4.WCFNetNamedPipeService;
+using eDataType = WindOINV3.CDC.eDataType;
 
 namespace WINDLDR
 {

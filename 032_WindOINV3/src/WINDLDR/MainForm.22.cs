@@ -366,7 +366,7 @@ namespace WINDLDR
         {
             try
             {
-                OpenCloseDeleteScreenDlgHandler openCloseDeleteScreenDlgHandler = new OpenCloseDeleteScreenDlgHandler("All", eScreenDialogType.Open);
+                OpenCloseDeleteScreenDlgHandler openCloseDeleteScreenDlgHandler = new OpenCloseDeleteScreenDlgHandler("All", eScreenDialogType.Open, false);
 
                 // Each pass overwrites the same button flags, so the screen that comes last in the
                 // list decides the final enabled state.
@@ -420,7 +420,7 @@ namespace WINDLDR
         /// <param name="e">Event arguments.</param>
         private void btnWNVOpenBaseScreen_Click(object sender, EventArgs e)
         {
-            new OpenCloseDeleteScreenDlgHandler("Base Screen", eScreenDialogType.Open);
+            new OpenCloseDeleteScreenDlgHandler("Base Screen", eScreenDialogType.Open, false);
         }
 
         /// <summary>
@@ -430,7 +430,7 @@ namespace WINDLDR
         /// <param name="e">Event arguments.</param>
         private void btnWNVOpenPopupScreen_Click(object sender, EventArgs e)
         {
-            new OpenCloseDeleteScreenDlgHandler("Popup Screen", eScreenDialogType.Open);
+            new OpenCloseDeleteScreenDlgHandler("Popup Screen", eScreenDialogType.Open, false);
         }
 
         /// <summary>
@@ -634,7 +634,7 @@ namespace WINDLDR
         private void btnWNVDelete_Click(object sender, EventArgs e)
         {
             // The delete dialog lists screens of every type.
-            new OpenCloseDeleteScreenDlgHandler("All", eScreenDialogType.Delete);
+            new OpenCloseDeleteScreenDlgHandler("All", eScreenDialogType.Delete, false);
         }
         #endregion
 
