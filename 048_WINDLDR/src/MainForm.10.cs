@@ -35,7 +35,6 @@ using WINDLDR;
 using CommonClasses;
 using FBDCompilationDeCompilation;
 using MonitorSimulationManager;
-using static WindLDR.PropertySheetManager.FBDPropertySheetManager;
 using Serialization;
 using System.ServiceModel.Description;
 using System.Linq;

@@ -145,7 +145,6 @@ namespace WINDLDR
     using WINDLDR.NV3UserControls.Home;
     using WINDLDR.NV3UserControls.View;
     using WINDLDR.NV3UserControls.Configuration;
-    using static TagManager.TagDialogHelper;
     using TALVINIA.WNV.ExceptionManager;
     using WindOINV4.TagManager;
     using WindOINV4.NV4Converter;

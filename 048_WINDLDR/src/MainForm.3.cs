@@ -37,7 +37,6 @@ using WindOINV4.WCFNetNamedPipeService;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 
 
-using static FBDWindLDR.WindLD.FBD.Constants.ConstantSimu;
 using System.ServiceModel.Activation;
 using System.Runtime.CompilerServices;
 using Enums = WindLDR.Globals.Enums;

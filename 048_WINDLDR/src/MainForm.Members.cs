@@ -291,6 +291,12 @@ namespace WINDLDR
             text = resourceID.Length == 0 ? string.Empty : XMLResourceManager.Default.GetMLString(resourceID);
         }
 
+        /// <summary>The ribbon's groups, buttons and menus take the captions their tags name, in the language now chosen.</summary>
+        internal void UpdateRibbonMenuStrings()
+        {
+            MultiLanguage.Default.UpdateControlText(this.ribbonMain);
+        }
+
         /// <summary>The ribbon and the tab strip follow whether any document is open.</summary>
         private void MdiClientControlAddRemove(object sender, ControlEventArgs e)
         {
