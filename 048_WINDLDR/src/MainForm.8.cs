@@ -990,7 +990,7 @@ namespace WINDLDR
 
 					// Only when WindLDR itself is the invoker does closing the project also close
 					// the form.
-					if (this.Invoker == TALVINIAApplications.WINDLDR)
+					if (this.Invoker == TALVINIAApplications.WindLDR)
 					{
 						this.Close();
 					}

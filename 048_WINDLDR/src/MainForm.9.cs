@@ -647,7 +647,7 @@ namespace WINDLDR
                             var info = program.ExpansionModulesInfo;
 
                             // sometimes the button is pressed in error. Don't show the dialog when there are no selected modules
-                            if (info.Modules.Count > 0)
+                            if (info.QuantityOfModules > 0)
                             {
                                 form.OpenDialog(ref info, tagManager);
                                 program.ExpansionModulesInfo = info;
