@@ -372,7 +372,7 @@ namespace WINDLDR
             mainForm.IsMainFormHideForFT1ATouch = true;
         }
 
-        public void ShowMainForm(FormWindowState formState, bool flag)
+        public void ShowMainForm(FormWindowState formState, bool flag = false, bool loadLayout = true)
         {
             if (flag)
             {
@@ -413,9 +413,12 @@ namespace WINDLDR
             Show();
             TopMost = false;
             Focus();
-            // The layout is reloaded on each show, which also stores the display preferences and
-            // auto hide states again.
-            LoadLayout();
+            // The layout is reloaded on a show unless loadLayout is false (a caller that brings a
+            // tab forward itself); this also stores the display preferences and auto hide states again.
+            if (loadLayout)
+            {
+                LoadLayout();
+            }
         }
 
         #endregion
