@@ -131,7 +131,7 @@ namespace WINDLDR
             {
                 // While waiting for the associated disconnection, a click stops the association
                 // instead of toggling simulation.
-                if (AssociationSimulationState() != WindLDR.Globals.Enums.EnumSimulationState.WaitingForAssociatedDisConnection)
+                if (AssociationSimulationState() != (int)WindLDRState.ASSOCIATIONSIMULATION)
                 {
                     if (ButtonStartSimulation.Checked)
                     {
