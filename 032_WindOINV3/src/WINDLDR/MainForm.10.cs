@@ -22,11 +22,11 @@ using WindOINV3.Common.CDC.DataDisplayCDC;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.DialogEventHandlers.CommonDelegate;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.TriggerConditionManager;
 using WindOINV4.TagManager;
 using WindOINV4.WCFNetNamedPipeService;
+using eDataType = WindOINV3.CDC.eDataType;
 
 namespace WINDLDR
 {
