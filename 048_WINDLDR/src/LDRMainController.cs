@@ -762,7 +762,7 @@ namespace WINDLDR
                                         string ladderName = Path.GetFileNameWithoutExtension(document.FilePath);
                                         string newFileName = Path.ChangeExtension(document.TemporaryFolderPath + ladderName, ".XRF");
                                         WindLDR.TagManager.TagFileSerializer tagSerializer = new WindLDR.TagManager.TagFileSerializer();
-                                        tagSerializer.SerializeCRWLst(newFileName, GetCrossREFData());
+                                        tagSerializer.SerializeCRWLst(newFileName, ExportCRWData());
                                     }
                                     // On PLCs without custom HTML, all custom HTML files are
                                     // removed before the project is written. The system HTML data

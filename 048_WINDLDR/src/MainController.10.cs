@@ -688,7 +688,7 @@ namespace WINDLDR
             // is shown first when nothing is open.
             if (mainForm.GetActiveDocument() == null)
             {
-                ShowTabPage(TabName.LADDER_EDIT);
+                ShowTabPage(-1);
             }
 
             Search searchParameter = mainForm.SearchParameter;
@@ -850,7 +850,6 @@ namespace WINDLDR
     using WindOINV4.TagManager;
     using CommonClasses;
     using CommonInterfaces;
-    using NV4Exception = WindLDR.CommonExceptions.Exception;
     using WindOINV4.MonitorManager;
     using WindLDR.CommonInterfaces.RungManagement;
     using WindLDR.ScreenEntityManager;
@@ -864,7 +863,6 @@ namespace WINDLDR
     using WindLDR.ConfigurationManagement;
     using MessageBox = System.Windows.Forms.MessageBox;
     using TCE.ICore.Data;
-    using Messages = WindLDR.MessageHandler.Message;
     using WindLDR.CommonInterfaces.Serialization;
     using WindOINV4.NV4Converter;
     using WindOINV3;

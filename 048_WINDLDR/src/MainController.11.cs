@@ -11,12 +11,12 @@ using WindLDR.Globals.Objects;
 using WindLDR.DataClasses;
 using WindLDR.Globals.Functions;
 using WindLDR.DialogManager;
-using static WindLDR.Globals.Enums;
+using WindLDR.Globals.Enums;
+using Enums = WindLDR.Globals.Enums;
 
 using WindLDR.MessageHandler;
 
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.CrossReference;
 using WindLDR.PLCCommunication;
 using WindLDR.CommunicationManager;
 using WindLDR.TagManager;
@@ -334,8 +334,8 @@ namespace WINDLDR
             {
                 return;
             }
-            tabInfo.StartLineNo = ((mainProgramLadderObject as IProgram).GetFirstLineNumber());
-            tabInfo.EndLineNo = ((mainProgramLadderObject as IProgram).GetLastLineNumber());
+            tabInfo.StartLineNo = (int)((mainProgramLadderObject as IProgram).GetFirstLineNumber());
+            tabInfo.EndLineNo = (int)((mainProgramLadderObject as IProgram).GetLastLineNumber());
 
             // Added this condition to handle Output--PNV and all the Capture log issues
             // since in case of Debug module, line numbers will be Zero.
@@ -345,7 +345,7 @@ namespace WINDLDR
             }
 
             tabInfo.CurrentLineNo = currentRungObject.IsRungCommented() ? tabInfo.StartLineNo :
-                currentRungObject.StartLineNumber + (mainProgramLadderObject as IProgram).GetCurrentStartPostion().Y;
+                (int)currentRungObject.StartLineNumber + (mainProgramLadderObject as IProgram).GetCurrentStartPostion().Y;
             // Rung numbers are stored 1-based.
             tabInfo.StartRungNo = (mainProgramLadderObject as IProgram).GetStartRungNumber() + 1;
             tabInfo.EndRungNo = (mainProgramLadderObject as IProgram).GetRungCount();
@@ -372,10 +372,10 @@ namespace WINDLDR
                     return;
                 }
 
-                subroutine.StartLineNo = (subroutineObject.GetFirstLineNumber());
-                subroutine.EndLineNo = (subroutineObject.GetLastLineNumber());
+                subroutine.StartLineNo = (int)(subroutineObject.GetFirstLineNumber());
+                subroutine.EndLineNo = (int)(subroutineObject.GetLastLineNumber());
                 subroutine.CurrentLineNo = !subroutineObject.IsRungCommentsNull ?
-                    subroutine.StartLineNo : subrutineCurRungObj.StartLineNumber + subroutineObject.GetCurrentStartPostion().Y;
+                    subroutine.StartLineNo : (int)subrutineCurRungObj.StartLineNumber + subroutineObject.GetCurrentStartPostion().Y;
                 subroutine.StartRungNo = (subroutineObject.GetStartRungNumber()) + 1;
                 subroutine.EndRungNo = subroutineObject.GetRungCount();
                 subroutine.CurrentRungNo = subroutineObject.CurrentRungIndex + 1;
@@ -395,10 +395,10 @@ namespace WINDLDR
                 // added.
                 if (macroCurRungObj != null)
                 {
-                    macro.StartLineNo = macroObject.GetFirstLineNumber();
-                    macro.EndLineNo = macroObject.GetLastLineNumber();
+                    macro.StartLineNo = (int)macroObject.GetFirstLineNumber();
+                    macro.EndLineNo = (int)macroObject.GetLastLineNumber();
                     macro.CurrentLineNo = !macroObject.IsRungCommentsNull ?
-                        macro.StartLineNo : macroCurRungObj.StartLineNumber + macroObject.GetCurrentStartPostion().Y;
+                        macro.StartLineNo : (int)macroCurRungObj.StartLineNumber + macroObject.GetCurrentStartPostion().Y;
                     macro.StartRungNo = macroObject.GetStartRungNumber() + 1;
                     macro.EndRungNo = macroObject.GetRungCount();
                     macro.CurrentRungNo = macroObject.CurrentRungIndex + 1;
@@ -606,18 +606,13 @@ namespace WINDLDR
     using global::WindLDR.CommonInterfaces.RungManagement;
     using global::WindLDR.CommonInterfaces.TagManager;
     using global::WindLDR.CommonInterfaces.Serialization;
-    using global::WindLDR.Data;
     using global::WindLDR.DataClasses;
-    using global::WindLDR.Drawing;
     using global::WindLDR.Globals;
     using global::WindLDR.Globals.Enums;
     using global::WindLDR.Globals.Functions;
     using global::WindLDR.Globals.Objects;
     using global::WindLDR.Globals.WindLDROptions;
     using global::WindLDR.ScreenEntityManager;
-    using global::WindLDR.ScreenEntityManager.EntityManager;
-    using global::WindLDR.FontManager;
-    using global::WindLDR.TriggerConditionManager;
     using global::WindLDR.Serialization;
     using global::WindLDR.DialogManager;
     using global::WindLDR.CommonInterfaces.DialogManager;

@@ -1,6 +1,5 @@
 #region INCLUDES
 using CommonInterfaces;
-using Globals.Debugging;
 using System;
 using System.IO;
 using System.Collections;

@@ -31,9 +31,7 @@
   using WindLDR.Globals.Enums;
   using WindLDR.Globals.Structures;
   using WindLDR.Globals.Constants;
-  using WindLDR.CrossReference;
   using WindLDR.Globals.ResourceManagement;
-  using WindLDR.Search;
   using WindLDR.GlobalPropertySheetManager.PropertyClassess;
   using WindLDR.UserControls;
   using WindLDR.CommonExceptions;
@@ -888,8 +886,6 @@ namespace WINDLDR
     using DevComponents.AdvTree;
     using FBCommonInterfaces;
     using Globals;
-    using LadderCompiler;
-    using MessageHandler;
     using System;
     using System.Collections.Generic;
     using System.Data;

@@ -78,7 +78,7 @@ namespace WINDLDR
                     if (mainForm.Invoker == Globals.Enums.TALVINIAApplications.WindLDR)
                     {
                         var tagFileHandler = new TagFileSerializer();
-                        tagFileHandler.SerializeCRWLst(temporaryNewXrfFile, this.GetCrossREFData());
+                        tagFileHandler.SerializeCRWLst(temporaryNewXrfFile, this.ExportCRWData());
                     }
                     TCE.TCEManager.Instance.RefreshCRWData(newCRW);
                     if (!IsPLCSupportsCustomHTML())
@@ -361,7 +361,7 @@ namespace WINDLDR
                 IProgramEditor mainProgram = GetMainProgram();
                 if (mainProgram != null)
                 {
-                    UpdateTCEProgramFile(mainProgram, GetCrossREFDataV2(), new Enum[] { Globals.Enums.AutoCommentImport.IncludeDeviceNameComment });
+                    UpdateTCEProgramFile(mainProgram, ExportCRWData(), new Enum[] { Globals.Enums.AutoCommentImport.IncludeDeviceNameComment });
 
                     //update amber lock count 
                     if (Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.DisplayCrossReferenceWindow)

@@ -1,3 +1,4 @@
+using WindOINV4.TagManager;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,7 +10,6 @@ using FBCommonInterfaces;
 using CommonInterfaces;
 using CommonClasses;
 using Serialization;
-using MessageHandler;
 using CommunicationManager;
 using FBDScreenManager;
 using FBDConfigurationManagement;
@@ -26,13 +26,11 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.Serialization;
 using WindLDR.ScreenEntityManager;
-using WindLDR.Data;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DialogManager;
 using WindLDR.TagManager;
-using WindLDR.CrossReference;
 using WindLDR.PLCCommunication;
 using WindLDR.Serialization;
 using System.Runtime;
@@ -418,7 +416,7 @@ namespace WINDLDR
 
             // The separator is added once, before the first saved bookmark. A project with no
             // saved bookmarks gets no separator. Indices stop at 255.
-            for (int i = MainController.retryCountForWebPageEditor; i < 256; i++)
+            for (int i = 0; i < 256; i++)
             {
                 if (ladder.GetBookmarkStatus((uint)i))
                 {
@@ -700,25 +698,15 @@ namespace WINDLDR
     using WindLDR.CommonInterfaces.RungManagement;
     using WindLDR.CommonInterfaces.Serialization;
     using WindLDR.CommonInterfaces.DialogManager;
-    using WindLDR.Data;
     using WindLDR.Serialization;
     using DevComponents.DotNetBar;
-    using TALVINIA.WNV.CrossReference;
     using WindLDR.CommonClasses;
-    using WindLDR.TriggerConditionManager;
-    using MessageHandler;
     using System.IO;
-    using MonitorManagerTemp = WindLDR.MonitorManager.WindLDRMonitorManager;
-    using WindLDR.UserManagement.Configuration;
-    using LSCompiler = WindLDR.LadderCompiler.Compiler;
     using Globals;
-    using HighSpeedDataTraceConfig = WindLDR.TriggerConditionManager.HighSpeedDataTrace.HighSpeedDataTraceConfig;
     using System.Windows.Forms.VisualStyles;
     using System.Diagnostics;
     using TALVINIA.WNV;
-    using TALVINIA.WNV.ProcessLogger.Type;
     using System.Linq;
-    using WindLDR.WindLDRHelp;
 
     partial class MainController
     {

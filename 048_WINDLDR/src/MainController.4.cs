@@ -1,3 +1,4 @@
+using WindOINV4.TagManager;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -1,3 +1,5 @@
+using WindOINV4.TagManager;
+using CommonClasses;
 using System;
 using System.Drawing;
 using System.IO;
@@ -14,7 +16,7 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals;
 using WindLDR.Globals.Constants;
-using WindLDR.Globals.ArchiveManager;
+using static WindLDR.Globals.ArchiveManager;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.Objects;
@@ -34,8 +36,6 @@ using PropertySheetManager;
 using GlobalPropertySheetManager;
 
 using FBDDataClasses;
-using FBDPreProcess = WindLDR.FBDCompilationDeCompilation;
-using FBDSerialization = WindLDR.FBDSerialization;
 using FBDValidationSpace = FBDValidation;
 using WindLDR.DialogManager;
 using WindLDR.CommonInterfaces.LadderCompiler;
@@ -46,7 +46,6 @@ using WindLDR.CommonInterfaces.Serialization;
 
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DataClasses.PLCs;
-using TALVINIA.Script;
 using System.ServiceModel.Channels;
 
 namespace WINDLDR
@@ -59,9 +58,9 @@ namespace WINDLDR
         /// </summary>
         protected void InitializeInfoWindowMessageList() {
             int userAreaSelectionListID = -1;
-            MessageHandler.MessageHandler.AddMessageList(new MessageList(userAreaSelectionListID));
-            MessageHandler.MessageHandler.CurrentErrorListID = userAreaSelectionListID;
-            MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
+            WindLDR.MessageHandler.MessageHandler.AddMessageList(new MessageList(userAreaSelectionListID));
+            WindLDR.MessageHandler.MessageHandler.CurrentErrorListID = userAreaSelectionListID;
+            WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
         }
 
 
@@ -457,7 +456,7 @@ namespace WINDLDR
             mainForm.FBDScreenManager.DeleteAllViews();
             mainForm.TagManager.DeleteSymbolTable(a_iLadderDiagramID);
 
-            MessageHandler.MessageHandler.RemoveMessageList(a_iLadderDiagramID);
+            WindLDR.MessageHandler.MessageHandler.RemoveMessageList(a_iLadderDiagramID);
 
             // overwriting the tile bar
             mainForm.Text = applicationName;
@@ -505,7 +504,7 @@ namespace WINDLDR
             mainForm.EnableDisableUndoRedoToolstripButtons();
 
             SetApplicationTitleText(string.Empty);
-            MessageHandler.MessageHandler.RemoveMessageList(a_iLadderDiagramID);
+            WindLDR.MessageHandler.MessageHandler.RemoveMessageList(a_iLadderDiagramID);
             // IDs restart from the beginning for the next project, so this runs last, after every
             // view and table of the closed one is gone.
             GlobalIDGenerator.Reset();

@@ -10,7 +10,6 @@ using FBCommonInterfaces;
 using WindOINV4.WCFNetNamedPipeService;
 
 using WindLDR.CommonInterfaces.DialogManager;
-using WindLDR.CrossReference;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.CommunicationManager;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;

@@ -1,3 +1,4 @@
+using WindLDR.Globals.Constants;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,7 +27,6 @@ using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.CommonInterfaces.CommunicationManager;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.ScreenEntityManager.ProgramEditor;
 
 
 using WindLDR.MessageHandler;
@@ -37,7 +37,7 @@ using IFunctionBlock = FBCommonInterfaces.IFunctionBlock;
 using CrossReference;
 using FBCommonInterfaces;
 using CommunicationManager;
-using WindLDR.Globals.WindLDROptions.WindLDROptionsData;
+using static WindLDR.Globals.WindLDROptions.WindLDROptionsData;
 using TCE;
 using TCE.ICore.Data;
 using System.Threading;
@@ -621,7 +621,7 @@ namespace WINDLDR
 
             // DelAndRebuild leaves OldFileName unassigned inside UpdateTCEProgramFile.
             // Cross-reference data is passed so the open document refreshes its CRW.
-            UpdateTCEProgramFile(mainProgram, GetCrossREFDataV2(), WindLDR.Globals.Enums.AutoCommentImport.DelAndRebuild);
+            UpdateTCEProgramFile(mainProgram, ExportCRWData(), WindLDR.Globals.Enums.AutoCommentImport.DelAndRebuild);
 
             mainForm.IsPlcChanged = false;
             #endregion
@@ -633,14 +633,14 @@ namespace WINDLDR
             // it can be made current again below.
             DockContainerItem crossReferenceDock = MainForm.currentDockContainerItem;
 
-            if (LadderPreferences.DisplayCrossReferenceWindow)
+            if (WindLDROptionsData.LadderPreferences.DisplayCrossReferenceWindow)
             {
                 SetCRButtonAndShowCRWindow(string.Empty);
             }
 
             // The captured dock item is restored only when at least one other docked window is
             // enabled in the preferences.
-            if (LadderPreferences.DisplayToolbox || LadderPreferences.DisplayProjectExplorer || LadderPreferences.DisplayTagCommentEditor || LadderPreferences.DisplayPropertySheet || LadderPreferences.DisplayInfoWindow || LadderPreferences.DisplayUserDefinedMacroSheet)
+            if (WindLDROptionsData.LadderPreferences.DisplayToolbox || WindLDROptionsData.LadderPreferences.DisplayProjectExplorer || WindLDROptionsData.LadderPreferences.DisplayTagCommentEditor || WindLDROptionsData.LadderPreferences.DisplayPropertySheet || WindLDROptionsData.LadderPreferences.DisplayInfoWindow || WindLDROptionsData.LadderPreferences.DisplayUserDefinedMacroSheet)
             {
                 mainForm.SetCurrentBar(crossReferenceDock);
             }

@@ -1,3 +1,4 @@
+using WindLDR.Globals.Constants;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -15,19 +16,18 @@ using WindLDR.CommonInterfaces.Serialization;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DialogManager;
-using WindLDR.FBDPropertySheetManager.Dialog;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
+using Enums = WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.INIFileHandler;
 using WindLDR.Globals.Objects;
-using WindLDR.Globals.PLCCommunication.CommunicationSettings;
+using static WindLDR.Globals.PLCCommunication.CommunicationSettings;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using WindLDR.MessageHandler;
 using WindLDR.PLCCommunication;
-using WindLDR.PropertySheetManager.Dialog;
 using WindLDR.Serialization;
 using Timer = System.Windows.Forms.Timer;
 
@@ -727,14 +727,12 @@ namespace WINDLDR
     using WindLDR.Globals;
     using WindLDR.CommonInterfaces;
     using WindLDR.CommonInterfaces.MonitorSimulationManager;
-    using MessageHandler;
     using WindLDR.DialogManager;
     using WindLDR.Serialization;
     using WindLDR.CommonInterfaces.Serialization;
     using WindLDR.Globals.Objects;
     using DevComponents.DotNetBar;
     using WindLDR.DataClasses.Instructions;
-    using Messagehandler.Constants;
     using WindLDR.Globals.ResourceManagement;
     using WindLDR.Globals.Structures;
     using WindLDR.Globals.Enums;
@@ -742,10 +740,8 @@ namespace WINDLDR
     using WindLDR.CommonInterfaces.TagManager;
     using WindLDR.ScriptManager;
     using DevComponents.DotNetBar.Rendering;
-    using WindLDR.CrossReference;
     using FBD;
     using TCE;
-    using ScriptRun = WindLDR.Serialization.ScriptRun;
     using System.Linq;
 
     partial class MainController

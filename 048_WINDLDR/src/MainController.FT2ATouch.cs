@@ -15,7 +15,6 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.MessageHandler;
 using WindLDR.Serialization;
-using WindLDR.Validation.Ladder;
 
 
 namespace WINDLDR
@@ -125,7 +124,7 @@ namespace WINDLDR
                     return false;
 
                 // Write the mnemonics to the selected file being saved.
-                if (serializer.WriteCodeFile(codPath, mainProgram, symbolTable, true) == false)
+                if (serializer.WriteCodeFile(codPath, mainProgram, true) == false)
                     return false;
 
                 IFunctionAreaSettings functionAreaSettings = mainProgram.GetPlc().GetFunctionAreaSettings();

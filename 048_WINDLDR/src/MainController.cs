@@ -1,3 +1,4 @@
+using EnumCollection;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -522,7 +523,7 @@ namespace WINDLDR
                             CloseConnectionWithPLC();
                             return 0;
                         }
-                        mainForm.ForceSupported = SupprotsForceIO();
+                        mainForm.ForceSupported = PLCTypeDependentFunctionality.Instance.SupportsForceIO();
                         GetEndianSettngsForWNV2();
                         SetGlobalEndianSettngsForWNV4();
                         HideStatusWindowControls(true);
@@ -1604,7 +1605,7 @@ namespace WINDLDR
                         if (m_iCommand == 9007 || m_iCommand == 9006)
                         {
                             isCutCopyPerformed = true;
-                            this.mainForm.EnableDisablePasteButton(isCutCopyPerformed);
+                            mainForm.EnableDisablePasteButton(isCutCopyPerformed);
                         }
                         else if (mainForm.IsCrossRefWindowVisible && IsFBDProgram() == false && !(activeDocument is ExpansionModuleEditor))
                         {
@@ -1669,7 +1670,7 @@ namespace WINDLDR
                     }
                     else
                     {
-                        dialogManager3.ShowPropertySettingsDialog(this.mainForm.ScreenManager.GetMainProgram());
+                        dialogManager3.ShowPropertySettingsDialog(mainForm.ScreenManager.GetMainProgram());
                     }
                     break;
                 // Runtime FT1A Program Transfer
@@ -1801,7 +1802,7 @@ namespace WINDLDR
                     break;
 
                 case 3010:
-                    IFBEntityView fbCircuitBlock = mainForm.FBDScreenManager.GetSelectedCircuitElement(this.mainForm.GetActiveDocument().DiagramID);
+                    IFBEntityView fbCircuitBlock = mainForm.FBDScreenManager.GetSelectedCircuitElement(mainForm.GetActiveDocument().DiagramID);
                     List<DeviceInfo> iCrossRefData = ExportCRWData();
                     TCEManager.Instance.RefreshCRWData(iCrossRefData);
 
@@ -1860,14 +1861,14 @@ namespace WINDLDR
                                 return mainProgramVefrificationResult;
                             };
                         }
-                        dialogManage.ShowSDMemoryCardConfigurationDialog(this.GetMainProgram(), this.mainForm.TagManager.GetSymbolTable(activeDocument.DiagramID), this.mainForm.TagManager, verificationFunction);
+                        dialogManage.ShowSDMemoryCardConfigurationDialog(this.GetMainProgram(), mainForm.TagManager.GetSymbolTable(activeDocument.DiagramID), mainForm.TagManager, verificationFunction);
                         break;
                     }
                 case 10027:
                     ShowNewUserDefineMacroDialog();
                     break;
                 case 10028:
-                    ShowOpenFileDialogForImportProgram(ImportProgramTypes.UserDefineMacro);
+                    ShowOpenFileDialogForImportProgram(ImportProgramTypes.ImportUserMacro);
                     break;
                 case 10029:
                     DeleteAllUserDefineMacros();

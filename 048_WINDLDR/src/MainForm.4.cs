@@ -870,16 +870,16 @@ namespace WINDLDR
             var program = (ILadder)MainController.Instance.GetMainProgram();
             // The main program always comes first, with number -1 and an empty name. Subroutines
             // and then user macros follow in collection order.
-            progInfo.Add(new ProgramInfo(ProgramInfo.Types.ProgramTypeSP, -1, string.Empty));
+            progInfo.Add(new ProgramInfo(ProgramInfo.Types.MainProgram, -1, string.Empty));
 
             foreach (ISubroutine subroutine in program.Subroutines)
             {
-                progInfo.Add(new ProgramInfo(ProgramInfo.Types.ProgramTypeSUB, subroutine.Number, subroutine.Name));
+                progInfo.Add(new ProgramInfo(ProgramInfo.Types.Subroutine, subroutine.Number, subroutine.Name));
             }
 
             foreach (IUserDefineMacro udm in program.UserDefineMacros)
             {
-                progInfo.Add(new ProgramInfo(ProgramInfo.Types.ProgramTypeUDM, udm.Number, udm.Name));
+                progInfo.Add(new ProgramInfo(ProgramInfo.Types.UserDefineMacro, udm.Number, udm.Name));
             }
 
             return progInfo;

@@ -568,7 +568,7 @@ namespace WINDLDR
                                         // replacing any older copy.
                                         MainController.Instance.ExportCRWData();
                                         TagFileSerializer tagFileSerializer = new TagFileSerializer();
-                                        tagFileSerializer.SerializeCRWLst(saveFileName, MainController.Instance.GetCrossREFData());
+                                        tagFileSerializer.SerializeCRWLst(saveFileName, MainController.Instance.ExportCRWData());
 
                                         if (File.Exists(newFileName))
                                         {
@@ -598,7 +598,7 @@ namespace WINDLDR
                         {
                             MainController.Instance.ExportCRWData();
                             TagFileSerializer tagFileSerializer = new TagFileSerializer();
-                            tagFileSerializer.SerializeCRWLst(savedCRWFilePath, MainController.Instance.GetCrossREFData());
+                            tagFileSerializer.SerializeCRWLst(savedCRWFilePath, MainController.Instance.ExportCRWData());
                             if (File.Exists(referenceFileName))
                             {
                                 File.Delete(referenceFileName);

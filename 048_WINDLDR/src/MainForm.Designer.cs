@@ -94,12 +94,12 @@ namespace WINDLDR
         DevComponents.DotNetBar.ButtonItem btnStbrMonitorNotation;
         DevComponents.DotNetBar.ButtonItem btnStbrPLCSelection;
         DevComponents.DotNetBar.LabelItem lblStbrMode;
-        DevComponents.DotNetBar.LabelItem lblPreparingForImport;
+        internal DevComponents.DotNetBar.LabelItem lblPreparingForImport;
         DevComponents.DotNetBar.ProgressBarItem progressBarItem1;
         DevComponents.DotNetBar.Bar mainStatusbar;
         DevComponents.DotNetBar.ButtonItem btnStbrNetworkSettings;
-        DevComponents.DotNetBar.ControlContainerItem controlContainerPictureBox;
-        System.Windows.Forms.PictureBox pictureBox1;
+        internal DevComponents.DotNetBar.ControlContainerItem controlContainerPictureBox;
+        internal System.Windows.Forms.PictureBox pictureBox1;
         DevComponents.DotNetBar.ContextMenuBar mainContextMenu;
         DevComponents.DotNetBar.ButtonItem btnMainContextMenu;
         DevComponents.DotNetBar.ContextMenuBar monitoringContextMenu;

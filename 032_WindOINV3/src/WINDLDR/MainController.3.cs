@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using WindLDR.DataClasses;
 using WindLDR.Serialization;
-using Data = WindLDR.Globals.Data;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
@@ -179,7 +178,7 @@ namespace WINDLDR
                 l_iCursorID = GlobalFunctions.GetCoilTypeFromCursorID(l_iCursorID);
                 // selectedElement is used here without a null check. The null check above only
                 // guards the data type lookup.
-                Point startPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(program, program.CurrentRungIndex, selectedElement.GetStartPosition());
+                Point startPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(program, program.CurrentRungIndex, selectedElement.GetStartPosition(0));
 
                 // A clone of the element as it was before the replace. Its input positions are the
                 // reference for placing the new coil's inputs.
@@ -255,7 +254,7 @@ namespace WINDLDR
             {
                 program = mainForm.ScreenManager.GetProgram(activeTabPage.DiagramID);
             }
-            Point startPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(program, program.CurrentRungIndex, selectedElement.GetStartPosition());
+            Point startPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(program, program.CurrentRungIndex, selectedElement.GetStartPosition(0));
             mainForm.ScreenManager.AddRungElement(activeTabPage.DiagramID, startPoint, cursorID, operandStructList, communicationData, true);
             mainForm.EnableSaveButton(true);
             // Move the Cursor After the newly added coil
@@ -273,7 +272,7 @@ namespace WINDLDR
             {
                 program = mainForm.ScreenManager.GetProgram(activeTabPage.DiagramID);
             }
-            Point startPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(program, program.CurrentRungIndex, selectedElement.GetStartPosition());
+            Point startPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(program, program.CurrentRungIndex, selectedElement.GetStartPosition(0));
             mainForm.ScreenManager.AddRungElement(activeTabPage.DiagramID, startPoint, cursorID, operandStructList, yearlyParameterData, true);
             mainForm.EnableSaveButton(true);
             // Move the Cursor After the newly added coil
@@ -431,6 +430,76 @@ namespace WINDLDR
             mainProgram.ClearBackupLadderForOnlineTest();
             ClearUndoRedoList();
 
+        }
+
+        /// <summary>
+        /// Online edit command: starts online editing, or ends it (back to edit mode, connection
+        /// closed) when it is on.
+        /// </summary>
+        protected void ExecuteOnlineEdit()
+        {
+            if (mainForm.EditorMode != EnumEditorMode.OnlineEdit)
+            {
+                StartOnlineEdit();
+            }
+            else
+            {
+                closeOnlineEdit = true;
+                updateScreenTimer.Stop();
+                mainForm.EditorMode = EnumEditorMode.Edit;
+                CloseConnectionWithPLC();
+            }
+            mainForm.SetSimulationMonitoringButtonState();
+            mainForm.EnableDisableControls();
+        }
+
+        /// <summary>
+        /// Writes the edited program into the running PLC (run-time program transfer).
+        /// </summary>
+        protected void ExecuteRunTimeProgramTransfer()
+        {
+            DownloadEditedProgram(DownloadDialogType.RunTimeProgramDownload);
+        }
+
+        /// <summary>
+        /// Writes the edited program as a test program; ExecuteConfirmTestProgram keeps it and
+        /// ExecuteCancelTestProgram drops it.
+        /// </summary>
+        protected void ExecuteDownloadTestProgram()
+        {
+            DownloadEditedProgram(DownloadDialogType.TestWriteProgram);
+        }
+
+        protected void ExecuteConfirmTestProgram()
+        {
+            if (protocol == null || !protocol.ConfirmTestProgramWrapper())
+            {
+                MessageBox.Show(mainForm, xmlResourceManager.GetMLString("ERROR_MSG_PLC_COMMUNICATION_ERROR"), xmlResourceManager.GetMLString("IDS_WINDLDR", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        protected void ExecuteCancelTestProgram()
+        {
+            if (protocol == null || !protocol.CancelTestProgram())
+            {
+                MessageBox.Show(mainForm, xmlResourceManager.GetMLString("ERROR_MSG_PLC_COMMUNICATION_ERROR"), xmlResourceManager.GetMLString("IDS_WINDLDR", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Converts the main ladder and shows the download dialog of the given kind over the open
+        /// online edit connection.
+        /// </summary>
+        private void DownloadEditedProgram(DownloadDialogType downloadType)
+        {
+            ILadder ladder = mainForm.ScreenManager.GetMainProgram();
+            string codeFileName = string.Empty;
+            if (ConvertLadderToMnemonics(ladder, ref codeFileName, false, true, false))
+            {
+                IDialogManager downloadDialog = new dialogManager();
+                GlobalFunctions.InformationWindow infoWindow = new GlobalFunctions.InformationWindow(mainForm.InfoWindow.ShowErrorMessages);
+                downloadDialog.ShowFormDownLoadProgram(connection, protocol, infoWindow, mainForm, codeFileName, ladder, mainForm.TagManager.GetSymbolTable(-1), downloadType, false);
+            }
         }
 
         /// <summary>

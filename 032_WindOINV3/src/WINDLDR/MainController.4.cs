@@ -44,7 +44,7 @@ namespace WINDLDR
                 bool isProgramList = false;
 
                 //Restore previous program that was selected
-                var tabPage = mainForm.GetActiveDocument() as WindLDR.LadderEditor.LadderEditorPage;
+                var tabPage = mainForm.GetActiveDocument() as LadderEditorPage;
                 string selectedProgram = String.Empty;
 
                 if (tabPage != null)
@@ -77,7 +77,7 @@ namespace WINDLDR
                 {
                     Application.OpenForms[GlobalObjects.MainFormName].Refresh();
                 }
-                ((WindLDR.LadderEditor.LadderEditorPage)mainForm.GetActiveDocument()).BringCursorToFocus();
+                ((LadderEditorPage)mainForm.GetActiveDocument()).BringCursorToFocus();
                 mainForm.ToolBarService.SetRungInfo();
             }
             catch (Exception exception)
@@ -93,7 +93,7 @@ namespace WINDLDR
 
         #region Convert To Mnemonics
 
-        public bool ConvertLadderToMnemonics(ILadder ladder, ref string codeFileName, bool convertWithComments, bool updateLadderWithCommentSize)
+        public virtual bool ConvertLadderToMnemonics(ILadder ladder, ref string codeFileName, bool convertWithComments, bool updateLadderWithCommentSize, bool checkCmtFileSize = false)
         {
                 bool retVal = true;
                 var programEditor = GetMainProgram();

@@ -716,7 +716,6 @@ namespace WINDLDR
     using WindLDR.Globals.Objects;
     using WindLDR.Globals.WindLDROptions;
     using System.IO;
-    using WindLDR.Globals.Exceptions;
     using WindLDR.DialogManager;
     using WindLDR.CommonInterfaces.DialogManager;
     using CommonClasses.DataClasses.ErrorLogHandler;
@@ -732,7 +731,6 @@ namespace WINDLDR
     using WindLDR.Globals.Enums;
     using System.Drawing;
     using FBDScreenManager;
-    using CommonClasses.UndoRedoManager;
     using System.Linq;
     using System.Timers;
     using Timer = System.Windows.Forms.Timer;
@@ -1205,7 +1203,7 @@ namespace WINDLDR
                     WindLDR.TagManager.TagFileSerializer tagFileSerializer = new WindLDR.TagManager.TagFileSerializer();
                     //serialize the data so that the currently stored operands are made available to the WCF for further use (as IPCUtility not accessible in WINDLDR)
                     xRefFolderFileName = Path.ChangeExtension(tempDocument.FilePath, ".XRF");
-                    tagFileSerializer.SerializeCRWLst(xRefFolderFileName, GetCrossREFData());
+                    tagFileSerializer.SerializeCRWLst(xRefFolderFileName, ExportCRWData());
                     var scrossRefFileName = Path.GetFileNameWithoutExtension(tempDocument.FilePath);
                     crossRefFileName = Path.ChangeExtension(tempDocument.TemporaryFolderPath + strTemp + scrossRefFileName, ".XRF");
 

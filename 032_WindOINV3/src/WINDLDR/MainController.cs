@@ -3,16 +3,14 @@ using System.Collections.Generic;
 using System.Threading;
 using System.IO;
 using System.Windows.Forms;
+using System.Runtime.InteropServices;
 
 using DevComponents.DotNetBar;
 
-using FunctionAreaColorSettings = WindLDR.DataClasses.PLCs.FunctionAreaSettings.FunctionAreaColorSettings;
 using FASFunctions = WindLDR.DataClasses.PLCs.FunctionAreaSettings.FASFunctions;
-using FunctionAreaSettings = WindLDR.DataClasses.PLCs.FunctionAreaSettings.FunctionAreaSettings;
 
 using CommonClasses;
 
-using WindLDR.CommonInterfaces.ScreenManager;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals;
@@ -21,23 +19,10 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using WindLDR.MonitorSimulationManager;
-using WindLDR.Screenmanager;
-using WindLDR.WindLDR_MessageHandler;
-using WindLDR.WindLDR_Preferences;
-using WindLDR.Toolbar;
-using WindLDR.CrossReference;
-using WindLDR.WindLDR_CrossReference;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
-using WindLDR.WindLDR_WNVHelp;
-using WindLDR.Data;
 using FBDPropertySheetManager;
 using ScreenEntityManager;
-using WindOIN.WindLDRManager;
-using ScreenManager = WindLDR.Screenmanager.ScreenManager;
-using ScreenPropertySchema = WindLDR.Globals.Structures.ScreenPropertySchema;
-using WindOIN.NV3.Settings;
 using WindLDR;
-using WindLDR_AdminControl;
 using CoreTweet;
 
 namespace WINDLDR
@@ -143,6 +128,35 @@ namespace WINDLDR
         private const int indexOfForceStatus = 1;
         private const int indexOfValue = 0;
         protected FBDPropertySheetManager.FBDPropertySheetHandler objPropertyHandler = null;
+
+        private static MainController instance;
+        protected static int nextDocumentNumber = 1;
+        protected string applicationName = "WindLDR";
+        protected string lastOpenedFileExtension = string.Empty;
+
+        //Open connection and protocol with the PLC (download, monitor, online edit)
+        protected static WindLDR.CommonInterfaces.IProtocol protocol;
+        protected static WindLDR.CommonInterfaces.IConnection connection;
+
+        internal static System.Windows.Forms.Timer updateScreenTimer;
+        protected System.Timers.Timer watchdogTimer = new System.Timers.Timer();
+        protected double watchdogTimerInterval = 1000;
+        private bool isInitTimerFlag;
+
+        //Find string / find instruction state
+        private static List<System.Drawing.Point> listOfFoundStrings = new List<System.Drawing.Point>();
+        private static List<System.Drawing.Point> listOfFoundInstrucions = new List<System.Drawing.Point>();
+        private static bool isStringFoundAtleastOnce;
+        private static bool isInstructionFoundAtleastOnce;
+        private static int traverseCountString;
+        private static int traverseCountInstructuion;
+        private static int searchInstProgramCounts;
+        private static string previousSearchDataString = string.Empty;
+
+        private bool isCutCopyPerformed;
+        private static bool isSetResetOptionEnabled;
+        private bool rungCommentModified;
+        private const int retryCountForWebPageEditor = 10;
         #endregion/*Variables*/
          
         #region Constructor
@@ -219,6 +233,34 @@ namespace WINDLDR
         /// ladder and the FBD controller each show it their own way.
         /// </summary>
         public abstract void ShowCrossReferenceDialog(string operand, bool isShowWindow);
+
+        /// <summary>
+        /// Verifies the program (ladder or FBD, each controller its own way).
+        /// </summary>
+        public abstract void ExecuteVerifyProgram();
+
+        /// <summary>
+        /// Brings the panel editor window to the front; only the controller that works with it
+        /// (FT2A touch) does so.
+        /// </summary>
+        public virtual void SetForegroundNV4Window()
+        {
+        }
+
+        [DllImport("user32.dll")]
+        internal static extern int IsIconic(IntPtr hWnd);
+
+        [DllImport("user32.dll")]
+        internal static extern bool ShowWindow(IntPtr hWnd, uint nCmdShow);
+
+        [DllImport("user32.dll")]
+        internal static extern bool SetForegroundWindow(IntPtr hWnd);
+
+        [DllImport("user32.dll")]
+        internal static extern uint GetWindowThreadProcessId(IntPtr hWnd, out uint processId);
+
+        [DllImport("user32.dll")]
+        internal static extern uint GetWindowThreadProcessId(IntPtr hWnd, out int processId);
 
         /// <summary>
         /// Detaching the backup timer handler and clearing the static instance and screen timer
@@ -378,7 +420,7 @@ namespace WINDLDR
             }
             // The backup list is read before the dialog opens and is not used afterwards in this
             // method.
-            List<OperandDataDefinition> lstOperandDataBackup = currProgram.LstOperandDataBackup;
+            List<WindLDR.CommonInterfaces.IOperandDataBackup> lstOperandDataBackup = currProgram.LstOperandDataBackup;
 
             // -1 requests the symbol table that is not tied to one page.
             ISymbolTable currSymbolTable = mainForm.TagManager.GetSymbolTable(-1);

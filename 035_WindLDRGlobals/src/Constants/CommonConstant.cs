@@ -245,6 +245,10 @@ namespace WindLDR.Globals.Constants
 		public const int LcsSubProgramCall = 1369;
 
 		public const int PIDTouch = 1459;
+		public const int PIDA = 1460;
+		public const int PIDD = 1461;
+		public const int MUX = 1462;
+		public const int MACRO = 1463; //user-defined macro call
 	}
 
 	/// <summary>
