@@ -34,7 +34,7 @@ namespace WindLDR.DataClasses
 		private bool[] isUploaded;
 		private bool isCommentOverflow;
 		Dictionary<int, Rectangle> availableScreensInfo = new Dictionary<int, Rectangle>();
-		const int NoOfCommentSections = 10;
+		const int NoOfCommentSections = 13;
 
         ILadder ladderProgram;
         ICircuitDiagram circuitProgram;

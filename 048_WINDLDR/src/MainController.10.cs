@@ -1218,6 +1218,90 @@ namespace WINDLDR
         }
 
         /// <summary>
+        /// TCE opens the project file named in the data.
+        /// </summary>
+        private bool OpenProjectFileForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            StringCDC cdc = data as StringCDC;
+            if (cdc == null || string.IsNullOrEmpty(cdc.Value))
+            {
+                return false;
+            }
+            return OpenFile(Path.GetExtension(cdc.Value), cdc.Value);
+        }
+
+        /// <summary>
+        /// TCE saves the project under the file name in the data.
+        /// </summary>
+        private bool SaveProjectFileForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            SaveProgramFileFromWCF((StringCDC)data, false);
+            return true;
+        }
+
+        /// <summary>
+        /// TCE saves the automatic backup of the project under the file name in the data.
+        /// </summary>
+        private bool AutoSaveProjectFileForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            SaveProgramFileFromWCF((StringCDC)data, true);
+            return true;
+        }
+
+        /// <summary>
+        /// TCE asks for the cross reference data again.
+        /// </summary>
+        private bool RefreshCRWDataForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            RefreshCrossReferenceData();
+            return true;
+        }
+
+        /// <summary>
+        /// TCE asks which PLC the project is for; the PLC name is handed back in the data.
+        /// </summary>
+        private bool PassPLCTypeToWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            ((StringCDC)data).Value = GlobalFunctions.CurrentPLC;
+            return true;
+        }
+
+        /// <summary>
+        /// TCE replaced a device: the old device is replaced by the new one in the program.
+        /// </summary>
+        private bool ProcessReplaceDeviceForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            WindLDR.DataClasses.TCE.ReplaceDevice replaceDevice = data as WindLDR.DataClasses.TCE.ReplaceDevice;
+            if (replaceDevice == null)
+            {
+                return false;
+            }
+            return ReplaceDevice(replaceDevice.NewDevice, replaceDevice.OldDevice, true);
+        }
+
+        /// <summary>
+        /// TCE asks for the program file to be brought up to date with the tags.
+        /// </summary>
+        private bool ProcessUpdateProgramFileForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            UpdateTCEProgramFile(GetMainProgram(), ExportCRWData());
+            return true;
+        }
+
+        /// <summary>
+        /// TCE hands a message to show to the user.
+        /// </summary>
+        private bool ProcessShowTCEMessageForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            StringCDC cdc = data as StringCDC;
+            if (cdc != null && !string.IsNullOrEmpty(cdc.Value))
+            {
+                MessageBox.Show(mainForm, cdc.Value, GlobalFunctions.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            return true;
+        }
+
+        /// <summary>
         /// This will get fired when TCE or any External application went to select CrossReferece cell from INF file.
         /// </summary>
         /// <param name="data"></param>

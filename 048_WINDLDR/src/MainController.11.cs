@@ -135,7 +135,7 @@ namespace WINDLDR
                                 int operandCount = 0;
                                 for (; operandCount < numOperands; operandCount++)
                                 {
-                                    Structures.OperandStruct operand = element.GetOperand(operandCount);
+                                    WindLDR.Globals.Structures.OperandStruct operand = element.GetOperand(operandCount);
                                     if (operand.EnumOperandFieldType != Enums.EnumOperandFieldType.NONE)
                                     {
                                         if (symbolTable.GetTagName(operand.AllocationNumber).Equals(tagName))
@@ -776,7 +776,7 @@ namespace WINDLDR
                                 // otherwise the loop moves on to the next hit.
                                 for (i = 0; i < operandCount; i++)
                                 {
-                                    if (rungElement.GetOperand(i).EnumOperandFieldType != EnumOperandFieldType.None)
+                                    if (rungElement.GetOperand(i).EnumOperandFieldType != EnumOperandFieldType.NONE)
                                     {
                                         if (symbolTable.GetTagName(rungElement.GetOperand(i).AllocationNumber) == tagName)
                                         {

@@ -861,7 +861,7 @@ namespace WINDLDR
             catch (Exception ex)
             {
                 // Exceptions are only logged, and the caller gets no indication.
-                Debug.ErrorLog("Exception in ShowMainCircuitDiagram: Info: " + ex.Message);
+                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog("Exception in ShowMainCircuitDiagram: Info: " + ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
     }

@@ -119,30 +119,34 @@
           return mainForm.ScriptService.ShowScriptManagerDialog(ref currentScriptList, ScriptLauncher.WLR, selectedIndex); ;
       }
 
-      private EnumDataTypes MapScriptDataTypeWithWLRDataType(eDataType scriptDataType)
+      private EnumDataTypes MapScriptDataTypeWithWLRDataType(WindLDR.ScriptManager.Enums.eDataType scriptDataType)
       {
-          EnumDataTypes dataType = EnumDataTypes.NoDataType;
+          EnumDataTypes wlrDataType = EnumDataTypes.NoDataType;
+
           switch (scriptDataType)
           {
-              // Invalid maps to Bit, not Undefined. Any type not listed yields Undefined.
-              case eDataType.E_INVALID_DATATYPE:
-                  dataType = EnumDataTypes.Bit;
+              case WindLDR.ScriptManager.Enums.eDataType.E_DT_WORD:
+                  wlrDataType = EnumDataTypes.Word;
                   break;
-              case eDataType.UInt:
-                  dataType = EnumDataTypes.Word;
+
+              case WindLDR.ScriptManager.Enums.eDataType.DWORD:
+                  wlrDataType = EnumDataTypes.DWORD;
                   break;
-              case eDataType.LInt:
-                  dataType = EnumDataTypes.LINT;
+
+              case WindLDR.ScriptManager.Enums.eDataType.REAL:
+                  wlrDataType = EnumDataTypes.Float;
                   break;
-              case eDataType.Int:
-                  dataType = EnumDataTypes.Integer;
+
+              case WindLDR.ScriptManager.Enums.eDataType.E_DT_BIT:
+                  wlrDataType = EnumDataTypes.Bit;
                   break;
-              case eDataType.Float:
-                  dataType = EnumDataTypes.Float;
+
+              case WindLDR.ScriptManager.Enums.eDataType.EVENTMESSAGE:
+                  wlrDataType = EnumDataTypes.WHOLE;
                   break;
           }
 
-          return dataType;
+          return wlrDataType;
       }
 
       /// <summary>
@@ -155,7 +159,7 @@
           string prefix = string.Empty;
           string device = string.Empty;
           string bitNumber = string.Empty;
-          ITagManager tagManager = mainForm.TagManager;
+          ITagProvider tagManager = mainForm.TagManager;
 
           MatchCollection deviceNumberMatchCollection = scriptAllocationNumberPatternGet.Matches(deviceString);
 

@@ -239,8 +239,8 @@ namespace WINDLDR
             iComMessenger.SubscribeMsg((int)CommunicationDataSendMessages.WM_CLOSE_PROJECT, CloseProjectFileForWCF, typeof(StringCDC));
             iComMessenger.SubscribeMsg(6044, RefreshCRWDataForWCF, typeof(TCE.ICore.Data.IComString));
             iComMessenger.SubscribeMsg(6045, CRWCellClick, typeof(TCE.ICore.Data.CrossReference));
-            iComMessenger.SubscribeMsg((int)CommunicationDataSendMessages.WM_T_TAG_UPDATED, UpdateDeviceInformationForWCF, typeof(TCE.ICore.Data.Device));
-            iComMessenger.SubscribeMsg(6036, UpdateDeviceInformationForWCF, typeof(TCE.ICore.Data.Device));
+            iComMessenger.SubscribeMsg((int)CommunicationDataSendMessages.WM_T_TAG_UPDATED, UpdateDeviceInformationForNV2, typeof(TCE.ICore.Data.Device));
+            iComMessenger.SubscribeMsg(6036, UpdateDeviceInformationForNV2, typeof(TCE.ICore.Data.Device));
             iComMessenger.SubscribeMsg(6047, PassTagFileToWCF, typeof(StringCDC));
             iComMessenger.SubscribeMsg(6051, PassPLCTypeToWCF, typeof(StringCDC));
             iComMessenger.SubscribeMsg(6052, IsLDRProgramFileModified, typeof(StringCDC));

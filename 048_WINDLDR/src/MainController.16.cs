@@ -73,7 +73,7 @@ namespace WINDLDR
                         break;
                     case FT1AProgramType.FunctionBlockDiagram:
                         // If no FBD instruction, create FBD document by refresh screen.
-                        mainForm.ShowMainForm(FormWindowState.Minimized, false, true);
+                        mainForm.ShowMainForm(FormWindowState.Minimized, false);
                         // The minimized show just above builds the FBD document by refreshing the
                         // screen. It is taken as the active document before the form is hidden
                         // again.
@@ -277,17 +277,17 @@ namespace WINDLDR
             // ShowMainForm argument true.
             if (mainForm.IsMainFormHideForFT1ATouch)
             {
-                mainForm.ShowMainForm(FormWindowState.Maximized,false,true);
+                mainForm.ShowMainForm(FormWindowState.Maximized,false);
             }
             else
             {
                 if (mainForm.WindowState == FormWindowState.Minimized)
                 {
-                    mainForm.ShowMainForm(FormWindowState.Maximized,true,true);
+                    mainForm.ShowMainForm(FormWindowState.Maximized,true);
                 }
                 else
                 {
-                    mainForm.ShowMainForm(FormWindowState.Maximized,false,true);
+                    mainForm.ShowMainForm(FormWindowState.Maximized,false);
                 }
             }
 
@@ -461,7 +461,7 @@ namespace WINDLDR
             Point p = mainForm.Location;
             // Size and location are captured before ShowMainForm and written back after it, so
             // showing the form does not leave it at another size or position.
-            mainForm.ShowMainForm(windowForm,false,true);
+            mainForm.ShowMainForm(windowForm,false);
             mainForm.WindowState = windowForm;
             mainForm.Size = new Size(size.Width, size.Height);
             mainForm.Location = new Point(p.X, p.Y);
@@ -596,15 +596,15 @@ namespace WINDLDR
 
             // Constants and block operands are never written. Other operands get a single bit, "1"
             // or "0", and only when the block parameter is valid in simulation.
-            if((EnumOperandTypes)IOOperandTypes.Constant != WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(operand) &&
-                (EnumOperandTypes)IOOperandTypes.Block != WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(operand))
+            if(EnumOperandTypes.Constant != WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(operand) &&
+                EnumOperandTypes.BlockRelay != WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(operand))
             {
                 string val = string.Empty;
                 
                 if (block.IsValidParameterInSimulation)
                 {
                     val = (state ? "1" : "0");
-                    monitorSimulationManager.WriteOperandNewValue(operand, (int)WriteValueType.Bit, val, true);
+                    monitorSimulationManager.WriteOperandNewValue(operand, 1, val, true);
                 }
             }
         }

@@ -60,7 +60,7 @@ namespace WINDLDR
             LadderEditorPage document = null;
             ISerializer serializer = new LadderSerialiser();
 
-            if (serializer.OpenProject(projectName, mainForm.Invoker, workingDirectory, ref symbolTable, ladder, false, mainForm.TagManager))
+            if (serializer.OpenProject(projectName, mainForm.Invoker, workingDirectory, ref symbolTable, ladder, false))
             {
                 // The working directory is joined by plain concatenation, so it must already end
                 // with a directory separator. For example, "C:\w\" and "D:\p\A.pjw" give
@@ -148,7 +148,7 @@ namespace WINDLDR
                     ldrProjectFile, false);
                 if (customMonitorDataList != null)
                 {
-                    ladder.AddCustomMonitorDataList(customMonitorDataList, false);
+                    ladder.AddCustomMonitorDataList(customMonitorDataList);
                     RebuildAllCustomMonitorMenuItems();
                     (mainForm.ScreenManager.GetProgram(document.DiagramID)).
                         IncrementCustomMonitorNameCount(customMonitorDataList.Count);
@@ -430,13 +430,13 @@ namespace WINDLDR
                     // Each bookmark is added to the context menu and to the toolbar button, which
                     // gets a clone because one item cannot sit in two collections.
                     ButtonItem button = new ButtonItem("btnSetBookmark" + i.ToString(), bName);
-                    button.Tag = SetTextPart(button.Tag.ToString(), i.ToString(), TextPart.BookMark);
+                    button.Tag = SetTextPart(button.Tag.ToString(), i.ToString(), TextPart.DATA_TEXT);
                     mainForm.SetBookmarkforSavedbookmark(button);
                     mainForm.MainContextMenu.SubItems["Set the Bookmarks"].SubItems.Add(button);
                     mainForm.ButtonSetBookmark.SubItems.Add((ButtonItem)button.Clone());
 
                     ButtonItem button1 = new ButtonItem("btnJumpToBookmark" + i.ToString(), bName);
-                    button1.Tag = SetTextPart(button.Tag.ToString(), i.ToString(), TextPart.BookMark);
+                    button1.Tag = SetTextPart(button.Tag.ToString(), i.ToString(), TextPart.DATA_TEXT);
                     mainForm.JumpToforSavedbookmark(button1);
                     mainForm.MainContextMenu.SubItems["Jump to the Bookmarks"].SubItems.Add(button1);
                     mainForm.ButtonJumpToBookmark.SubItems.Add((ButtonItem)button1.Clone());
@@ -477,7 +477,7 @@ namespace WINDLDR
             LDRDocument document = null;
             ISerializer  serializer= new LadderSerialiser();
             string sLDRfileName = String.Empty;
-            if (serializer.OpenProject(projectName, mainForm.Invoker, workingDirectory, ref symbolTable, circuit, false, mainForm.TagManager))
+            if (serializer.OpenProject(projectName, mainForm.Invoker, workingDirectory, ref symbolTable, circuit, false))
             {
                 // The main circuit's table always uses ID -1, so the static grid bindings below
                 // pick up this table.
@@ -517,7 +517,7 @@ namespace WINDLDR
                     ldrProjectFile, false);
                 if (customMonitorDataList != null)
                 {
-                    circuit.AddCustomMonitorDataList(customMonitorDataList, false);
+                    circuit.AddCustomMonitorDataList(customMonitorDataList);
                     RebuildAllCustomMonitorMenuItems();
                     circuit.IncrementCustomMonitorNameCount(customMonitorDataList.Count);
                 }

@@ -590,7 +590,7 @@ namespace WINDLDR
                     ICustomMonitorDataList customMonitorDataList = serializer.ReadCustomMonitorData(ladderFileFullPath, true);
                     if (customMonitorDataList != null)
                     {
-                        ladder.AddCustomMonitorDataList(customMonitorDataList, false);
+                        ladder.AddCustomMonitorDataList(customMonitorDataList);
                         RebuildAllCustomMonitorMenuItems();
                         mainForm.ScreenManager.GetProgram(ladderEditorPage.DiagramID).IncrementCustomMonitorNameCount(customMonitorDataList.Count);
                     }

@@ -374,7 +374,7 @@ namespace WINDLDR
                 default:
                     // This uses the same LOAD..LOADNOT and ALT/ALTNOT range as set/reset, plus
                     // OUT. For those coils nothing is shown.
-                    if (!((coilType >= (int)CoilTypes.LOAD && coilType <= (int)CoilTypes.LOADNOT) || coilType == (int)CoilTypes.ALT || coilType == (int)CoilTypes.ALTNOT || coilType == (int)CoilTypes.OUT))
+                    if (!((coilType >= (int)CoilTypes.Load && coilType <= (int)CoilTypes.LoadNot) || coilType == (int)CoilTypes.ALT || coilType == (int)CoilTypes.ALTNOT || coilType == (int)CoilTypes.Out))
                     {
                         //The dialogManager variable not used in the following code, indead of using local datamembers..
                         new WindLDR.DialogManager.dialogManager();

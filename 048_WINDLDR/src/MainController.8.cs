@@ -182,11 +182,11 @@ namespace WINDLDR
 
             // Every symbol's allocation number and tag name is rewritten into the
             // language-specific form before the instructions that reference them are converted.
-            foreach (ISymbol symbolItem in targetSymbolTable.GetSymbolList(false))
+            foreach (ISymbol symbolItem in targetSymbolTable.GetSymbolList())
             {
                 sAN = symbolItem.GetAllocationNumber();
                 sAN = GlobalFunctions.ConvertToLanguageSpecificAllocationNumber(sAN);
-                tagName = GlobalFunctions.ConvertToLanguageSpecificAllocationNumber(symbolItem.GetTagName(false));
+                tagName = GlobalFunctions.ConvertToLanguageSpecificAllocationNumber(symbolItem.GetTagName());
 
                 symbolItem.SetAllocationNumber(sAN);
                 symbolItem.SetTagName(tagName);

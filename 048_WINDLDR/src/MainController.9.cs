@@ -464,7 +464,7 @@ namespace WINDLDR
                     return false;
                 }
             }
-            var connectionManager = new ConnectionManager();
+            IConnectionManager connectionManager = new ConnectionManager();
             // Any previous connection is closed and both fields are cleared, so each call starts
             // from a fresh connection and protocol.
             ResetConnectionAndProtocol();
@@ -487,7 +487,7 @@ namespace WINDLDR
                     protocol.MainControllerGetNetworkAdapterName = new DelGetNetworkAdapterName(GetNetworkAdapterName);
                     protocol.MainControllerCheckAndAddIPAddress = new DelCheckAndAddIPAddress(CheckNetworkAdapter);
                     protocol.MainControllerPreparationForMonitorStart = new DelPreparationForMonitorStart(PreparationForMonitorStart);
-                    if (!protocol.MakeConnectionWithPLC(false, showMessage))
+                    if (!protocol.MakeConnectionWithPLC())
                     {
                         // On failure or an exception, the connection is closed and both fields are
                         // cleared, so no half-made connection remains.
@@ -693,7 +693,7 @@ namespace WINDLDR
                 var customMonitorDataList = serialiser.ImportCustomMonitorData(openFileDialog.FileName);
                 // The imported entries are added to the current list. The menus are then rebuilt
                 // so they match the list, and the project is marked modified.
-                programEditor.AddCustomMonitorDataList(customMonitorDataList, true);
+                programEditor.AddCustomMonitorDataList(customMonitorDataList);
                 Instance.RebuildAllCustomMonitorMenuItems();
                 Instance.SetModifiedFlag(-1, true);
             }
@@ -793,8 +793,8 @@ namespace WINDLDR
             int elemType = rungElement.GetCoilType();
             switch (elemType)
             {
-                case (int)CoilTypes.SET:
-                case (int)CoilTypes.RESET:
+                case (int)CoilTypes.Set:
+                case (int)CoilTypes.Reset:
                 case (int)CoilTypes.RESET_ALLSET:
                 case (int)CoilTypes.RESET_ALLRESET:
                 case (int)CoilTypes.SET_PULSE:
@@ -974,7 +974,7 @@ namespace WINDLDR
         /// </summary>
         public bool MakeConnectionWithPLC()
         {
-            if (GlobalObjects.CommSettings.SelectedConnectionType == Globals.PLCCommunication.CommunicationSettings.ConnectionType.ENET)
+            if (GlobalObjects.CommSettings.SelectedConnectionType == WindLDR.Globals.PLCCommunication.CommunicationSettings.ConnectionType.Ethernet)
             {
                 if (!GlobalObjects.CommSettings.EthernetComm.AlwaysUseSelectedIP)
                 {
@@ -993,10 +993,10 @@ namespace WINDLDR
             // A cached connection is reused only when its type still matches the selected
             // connection type. Otherwise the old connection and protocol are dropped, so a
             // protocol built for the old link is never reused.
-            if (connection == null || connection.ConnectionType != Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType)
+            if (connection == null || connection.ConnectionType != WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType)
             {
                 ResetConnectionAndProtocol();
-                connection = connectionManager.GetConnection(Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType);
+                connection = connectionManager.GetConnection(WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType);
             }
             if (connection != null)
             {
@@ -1138,7 +1138,7 @@ namespace WINDLDR
         {
             // A setting counts as enabled only when its stored value is exactly 1. The default
             // value is used when the key is missing.
-            return INIFileHandler.INICollection.Instance.GetINIFile(LadderSerialiser.INIFilePath).ReadValue("Program Download Dialog", key, defaultval) == 1;
+            return WindLDR.Globals.INIFileHandler.INICollection.Instance.GetINIFile(LadderSerialiser.INIFilePath).ReadValue("Program Download Dialog", key, defaultval) == 1;
         }
 
         public void SetCrossReferenceOperand(string operand)

@@ -772,7 +772,7 @@ namespace WINDLDR
                     // On failure the view goes back to the tab before the one just tried. When the
                     // tab tried was the main program, at index 0, the index wraps to the end so
                     // that the pre-decrement lands on the last tab.
-                    if (tabArrayList[currentTabIndex] == Constants.N_MAIN_PROGRAM_ID)
+                    if (tabArrayList[currentTabIndex] == WindLDR.Globals.Constants.Constant.MainProgramID)
                     {
                         currentTabIndex = tabArrayList.Length;
                     }
@@ -884,7 +884,7 @@ namespace WINDLDR
             }
             // For OpenNet the name gets the current program-file count followed by a literal "1".
             // For example, with 2 files already added, "Main" becomes "Main21".
-            if (WindLDR.Globals.Functions.GlobalFunctions.PLCType == WindLDR.Globals.Enums.EnumPLCTypes.OPENNET)
+            if (WindLDR.Globals.Functions.GlobalFunctions.PLCType == WindLDR.Globals.Enums.EnumPLCTypes.OpenNet_Supported_PLC)
             {
                 // The count is read before AddProgramFile below, so it does not include the file
                 // being added.
@@ -893,7 +893,7 @@ namespace WINDLDR
 
             if (!WindOINV3.WNVManager.Default.IsWNV4)
             {
-                CrossReference.CrossRefManager.Instance.IsApplicationInFBDMode = WindLDR.Globals.Functions.GlobalFunctions.IsFBDProgram();
+                global::CrossReference.CrossRefManager.Instance.IsApplicationInFBDMode = WindLDR.Globals.Functions.GlobalFunctions.IsFBDProgram();
             }
 
             TCEManager.Instance.AddProgramFile(programFile);

@@ -202,8 +202,7 @@ namespace WINDLDR
                 mainSymbolTable,//symboltable of the main program
                 mainProg.CustomMonitorList,//custom monitor list
                 false,
-                false,
-                MainController.mainForm.TagManager//TagManager needed to give programs their correct diagramIDs.
+                false
                 );
 
             // Modified flags are cleared only after a successful save, so a failed save still

@@ -1111,7 +1111,7 @@ namespace WINDLDR
                     break;
 
                 case 6003:
-                    ITagManager tagManager = mainForm.TagManager;
+                    ITagProvider tagManager = mainForm.TagManager;
                     ISymbolTable symbolTable = tagManager.GetSymbolTable(-1);
                     ShowCommentDownloadDialog(symbolTable);
                     break;

@@ -952,7 +952,7 @@ namespace WINDLDR
                                         EnumEditorMode.Monitor)
                                     {
                                         ExcuteFileMenuCommand(
-                                            (int) FileProcessingCommandID.IDM_FILE_MONITOR, new int[] {});
+                                            WindLDR.Globals.Constants.MenuButtonOptions.OnlineMonitor, new int[] {});
                                     }
                                 }));
                         });
@@ -1154,7 +1154,7 @@ namespace WINDLDR
                     bool succeeded = ShowDownloadProgramDialog(true);
                     if (succeeded)
                     {
-                        ExcuteFileMenuCommand((int)FileProcessingCommandID.IDM_FILE_MONITOR, new int[] { });
+                        ExcuteFileMenuCommand(WindLDR.Globals.Constants.MenuButtonOptions.OnlineMonitor, new int[] { });
                     }
                 }
             }
@@ -1228,7 +1228,7 @@ namespace WINDLDR
                 WindLDR.DataClasses.CustomHtmlData.DeleteSystemHtmlData();
                 WindLDR.DataClasses.CustomHtmlData.DeleteWebPageEditorSystemFiles();
                 // Directory.GetParent needs a directory part in fileName.
-                serialization.SaveProject(Path.GetFileName(fileName), Directory.GetParent(fileName).FullName, tempDocument.TemporaryFolderPath, ladder, symbolTable, ladder.CustomMonitorList, false, false, mainForm.TagManager);
+                serialization.SaveProject(Path.GetFileName(fileName), Directory.GetParent(fileName).FullName, tempDocument.TemporaryFolderPath, ladder, symbolTable, ladder.CustomMonitorList, false, false);
 
 
                 // Only a user save clears the modified flags, so an auto backup leaves programs

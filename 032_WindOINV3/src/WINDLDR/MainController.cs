@@ -247,6 +247,20 @@ namespace WINDLDR
         {
         }
 
+        /// <summary>
+        /// Opens a document of the Help menu (revision history, read me, ...) from the Help folder
+        /// beside the executable, as the URL items open theirs; nothing happens when it is missing.
+        /// </summary>
+        protected void ShowPDFInHelpMenu(string fileName)
+        {
+            string filePath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar
+                                + "Help" + Path.DirectorySeparatorChar + fileName;
+            if (File.Exists(filePath))
+            {
+                System.Diagnostics.Process.Start(filePath);
+            }
+        }
+
         [DllImport("user32.dll")]
         internal static extern int IsIconic(IntPtr hWnd);
 

@@ -249,6 +249,11 @@ namespace WindLDR.Globals.Constants
 		public const int PIDD = 1461;
 		public const int MUX = 1462;
 		public const int MACRO = 1463; //user-defined macro call
+		public const int ALTNOT = 1469;
+		public const int RESET_ALLSET = 1470;
+		public const int RESET_ALLRESET = 1471;
+		public const int SET_PULSE = 1472;
+		public const int RESET_PULSE = 1473;
 	}
 
 	/// <summary>
