@@ -477,7 +477,6 @@ namespace WINDLDR
     using WindOINV3.ProjectDB;
     using WindOINV3.Common;
     using WindOINV3.Data;
-    using static WindOINV4.LNV4.Controllers.WNVMainFormController;
     using WindOINV4.WCFNetNamedPipeService;
     using WindOINV4.NV4Converter;
     using WindOINV4.WebPageEditor;

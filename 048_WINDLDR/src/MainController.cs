@@ -568,8 +568,8 @@ namespace WINDLDR
                         User32.SetFocus(mainForm.GetActiveDocument().Handle);
                         mainForm.GetActiveDocument().Invalidate();
                     }
-                    // Project-window nodes are editable only in Edit or Instruction mode.
-                    EnableDisablePSWNodesOnModeChange(mainForm.EditorMode == EnumEditorMode.Edit || mainForm.EditorMode == EnumEditorMode.Instruction);
+                    // The project window enables its nodes for the new mode.
+                    mainForm.ProjectWindow.ChangeEditorMode(mainForm.EditorMode);
                     mainForm.EnableDisableControls();
                     if (mainForm.GetActiveDocument() is LadderEditorPage)
                     {

@@ -674,6 +674,24 @@ namespace WINDLDR
             }             
         }
 
+        /// <summary>
+        /// Hands the quick access toolbar as it stands (its items, and whether it sits below the
+        /// ribbon) to the options data that the options dialog shows; ApplyModifiedWindLDROptions
+        /// writes it back the same way.
+        /// </summary>
+        public void SetCurrentQATStateToWindLDROptions()
+        {
+            WindLDROptionsData wldrd = WindLDROptionsData.Instance;
+            string qatLayout = mainForm.MainRibbon.QatLayout;
+            wldrd.PlaceQATBelowRibbon = !string.IsNullOrEmpty(qatLayout) && qatLayout.StartsWith("1");
+            wldrd.SelectedQATItems.Clear();
+            foreach (BaseItem item in mainForm.MainRibbon.QuickToolbarItems)
+            {
+                ButtonItem button = item as ButtonItem;
+                wldrd.SelectedQATItems[item.Name + "||" + item.Text] = (button != null && button.Image != null) ? new Bitmap(button.Image) : null;
+            }
+        }
+
         private void EditRungComment_OnClick(object sender, EventArgs e)
         {
             if (mainForm.GetActiveDocument() is LadderEditorPage)

@@ -454,6 +454,36 @@ namespace WINDLDR
         }
 
         /// <summary>
+        /// Simulation command: starts simulating the program, or stops it (back to edit mode) when
+        /// it runs, as the monitor command does without a PLC connection.
+        /// </summary>
+        protected void HandleOnlineSimulation()
+        {
+            if (mainForm.EditorMode == EnumEditorMode.Simulation)
+            {
+                EnableBackupTimer(true);
+                mainForm.EditorMode = EnumEditorMode.Edit;
+                monitorSimulationManager.StopMonitorSimulation();
+                updateScreenTimer.Stop();
+                NotifyMonitoringSimulationToWCF(false);
+            }
+            else
+            {
+                EnableBackupTimer(false);
+                NotifyMonitoringSimulationToWCF(true);
+                mainForm.EditorMode = EnumEditorMode.Simulation;
+                if (!StartMonitorSimulation())
+                {
+                    mainForm.EditorMode = EnumEditorMode.Edit;
+                    NotifyMonitoringSimulationToWCF(false);
+                }
+            }
+            mainForm.EnableSimulationMenu();
+            mainForm.SetSimulationMonitoringButtonState();
+            mainForm.EnableDisableControls();
+        }
+
+        /// <summary>
         /// Writes the edited program into the running PLC (run-time program transfer).
         /// </summary>
         protected void ExecuteRunTimeProgramTransfer()
