@@ -332,8 +332,7 @@ namespace WINDLDR
                                                         symbolTable,
                                                         newCustomMonitorName,
                                                         customMonitorData,
-                                                        mainProgram.GetAvailableCustomMonitorNames(),
-                                                        mainForm.TagManager);
+                                                        mainProgram.GetAvailableCustomMonitorNames());
 
             // The program's custom monitor name count is increased after the dialog whenever a
             // default name was produced.

@@ -675,6 +675,28 @@ namespace WINDLDR
         }
 
         /// <summary>
+        /// Monitoring hands the PLC status it read on each cycle (on its own thread): the status
+        /// bar shows RUN or STOP from the run LED, the last general error code in four hex digits,
+        /// and enables the timer/counter item when preset changes are pending.
+        /// </summary>
+        public void SetPLCStatusData(object plcStatus, object networkConnectionSetting)
+        {
+            WindLDR.CommonInterfaces.MonitorSimulationManager.IPLCStatusData statusData = plcStatus as WindLDR.CommonInterfaces.MonitorSimulationManager.IPLCStatusData;
+            if (statusData == null)
+            {
+                return;
+            }
+            if (mainForm.InvokeRequired)
+            {
+                mainForm.BeginInvoke(new Action(() => SetPLCStatusData(plcStatus, networkConnectionSetting)));
+                return;
+            }
+            mainForm.MainStatusBar.Items[runStopStatus].Text = statusData.RunLED ? "RUN" : "STOP";
+            mainForm.MainStatusBar.Items[PLCGeneralError].Text = statusData.PreviousErrorCode.ToString("X4");
+            mainForm.MainStatusBar.Items[timerCounterChangeStatus].Enabled = statusData.PreviousTimCntChangeState != 0;
+        }
+
+        /// <summary>
         /// Hands the quick access toolbar as it stands (its items, and whether it sits below the
         /// ribbon) to the options data that the options dialog shows; ApplyModifiedWindLDROptions
         /// writes it back the same way.

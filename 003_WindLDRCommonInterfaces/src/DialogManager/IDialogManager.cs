@@ -142,6 +142,12 @@ namespace WindLDR.CommonInterfaces.DialogManager
 
         void ShowPLCStatusDialog(object mainForm, EnumEditorMode enumEditorMode, WindLDR.CommonInterfaces.MonitorSimulationManager.IMonitorSimulationManager monitorSimulationManager);
 
+        void ShowCommunicationMonitor(object ownerWindow, WindLDR.CommonInterfaces.MonitorSimulationManager.IMonitorSimulationManager monitorSimulationManager, WindLDR.CommonInterfaces.IProtocol protocol, global::CommonInterfaces.IProgramEditor program, bool editedProgramLoaded);
+
+        void ShowPulseMonitor(object ownerWindow, WindLDR.CommonInterfaces.MonitorSimulationManager.IMonitorSimulationManager monitorSimulationManager, WindLDR.CommonInterfaces.IProtocol protocol);
+
+        void ShowUserProgramExecutionErrorHistoryDialog(object ownerWindow, WindLDR.CommonInterfaces.MonitorSimulationManager.IMonitorSimulationManager monitorSimulationManager);
+
         void ShowOnlineCustomMonitorDialog(object mainForm, WindLDR.CommonInterfaces.MonitorSimulationManager.IMonitorSimulationManager monitorSimulationManager, WindLDR.CommonInterfaces.TagManager.ISymbolTable symbolTable, string customFileName, object customMonitorData, List<string> availableFileName);
 
         void ShowBatchMonitor(object ownerWindow, WindLDR.CommonInterfaces.MonitorSimulationManager.IMonitorSimulationManager monitorSimulationManager);

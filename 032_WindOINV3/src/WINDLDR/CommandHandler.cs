@@ -123,6 +123,37 @@ namespace WINDLDR
             dialogManager.ShowBatchMonitor(ownerWindow, monitorSimulationManager);
         }//ShowBatchMonitorDialog
 
+        public void ShowCommunicationMonitor(MainForm mainForm, IMonitorSimulationManager monitorSimulationManager, WindLDR.CommonInterfaces.IProtocol protocol, CommonInterfaces.IProgramEditor program, bool editedProgramLoaded)
+        {
+            IDialogManager dialogManager = new WindLDR.DialogManager.dialogManager();
+            dialogManager.ShowCommunicationMonitor(mainForm, monitorSimulationManager, protocol, program, editedProgramLoaded);
+        }//ShowCommunicationMonitor
+
+        public void ShowPulseMonitor(MainForm mainForm, IMonitorSimulationManager monitorSimulationManager, WindLDR.CommonInterfaces.IProtocol protocol)
+        {
+            IDialogManager dialogManager = new WindLDR.DialogManager.dialogManager();
+            dialogManager.ShowPulseMonitor(mainForm, monitorSimulationManager, protocol);
+        }//ShowPulseMonitor
+
+        public void ShowUserProgramExecutionErrorHistoryDialog(MainForm mainForm, IMonitorSimulationManager monitorSimulationManager)
+        {
+            IDialogManager dialogManager = new WindLDR.DialogManager.dialogManager();
+            dialogManager.ShowUserProgramExecutionErrorHistoryDialog(mainForm, monitorSimulationManager);
+        }//ShowUserProgramExecutionErrorHistoryDialog
+
+        /// <summary>
+        /// Opens the custom monitor of the main program with the given name (a new one when the
+        /// name is empty or not found).
+        /// </summary>
+        public void ShowOnlineCustomMonitorDialog(MainForm mainForm, IMonitorSimulationManager monitorSimulationManager, string customMonitorName = "")
+        {
+            CommonInterfaces.IProgramEditor program = MainController.Instance.GetMainProgram();
+            int index = program.CustomMonitorList.GetCustomMonitorDataIndex(customMonitorName);
+            object customMonitorData = index >= 0 ? program.CustomMonitorList[index] : null;
+            IDialogManager dialogManager = new WindLDR.DialogManager.dialogManager();
+            dialogManager.ShowOnlineCustomMonitorDialog(mainForm, monitorSimulationManager, mainForm.TagManager.GetSymbolTable(-1), customMonitorName, customMonitorData, program.GetAvailableCustomMonitorNames());
+        }//ShowOnlineCustomMonitorDialog
+
         public void ShowForceIODialog(MainForm mainForm, IMonitorSimulationManager monitorSimulationManager, DelShowCrossReferenceThruForceIO delShowCrossReferenceThruForceIO)
         {
             // Without force support, an error quoting a required system version is shown and the

@@ -746,6 +746,21 @@ namespace WindLDR.DialogManager
             ShowMonitor("PLC Status", monitorSimulationManager, ModelessDialogs.PLCStatus, mainForm);
         }
 
+        public void ShowCommunicationMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, WindLDR.CommonInterfaces.IProtocol protocol, IProgramEditor program, bool editedProgramLoaded)
+        {
+            ShowMonitor("Communication Monitor", protocol, ModelessDialogs.All, ownerWindow);
+        }
+
+        public void ShowPulseMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, WindLDR.CommonInterfaces.IProtocol protocol)
+        {
+            ShowMonitor("Pulse Monitor", monitorSimulationManager, ModelessDialogs.All, ownerWindow);
+        }
+
+        public void ShowUserProgramExecutionErrorHistoryDialog(object ownerWindow, IMonitorSimulationManager monitorSimulationManager)
+        {
+            ShowMonitor("User Program Execution Errors", monitorSimulationManager, ModelessDialogs.All, ownerWindow);
+        }
+
         public void ShowOnlineCustomMonitorDialog(object mainForm, IMonitorSimulationManager monitorSimulationManager, ISymbolTable symbolTable, string customFileName, object customMonitorData, List<string> availableFileName)
         {
             SettingsEditDialog dialog = new SettingsEditDialog(customFileName, customMonitorData);
