@@ -812,7 +812,7 @@ namespace WindLDR.DialogManager
 
         public void ShowVerifyProgramDialog(object ownerWindow, IProgramEditor userProgramEditor)
         {
-            ShowMonitor("Verify", userProgramEditor, ModelessDialogs.ProgramVerify, ownerWindow);
+            ShowModeless(new ProgramVerify(userProgramEditor), ModelessDialogs.ProgramVerify, ownerWindow);
         }
 
         public void ShowCommentDownloadDialog(ILadder ladder, ISymbolTable iSymbolTable)
