@@ -157,6 +157,7 @@ namespace WINDLDR
         private static bool isSetResetOptionEnabled;
         private bool rungCommentModified;
         private const int retryCountForWebPageEditor = 10;
+        private int endianSettingForTouch;
         #endregion/*Variables*/
          
         #region Constructor
