@@ -650,18 +650,7 @@ namespace WindLDR.DialogManager
 
         public void ShowFindInstructionDialog(object OwnerWindow, ITagProvider tagManager, Search parameterSetting, string searchInstructionName, string tagName, bool matchWholeInstruction, int symbolTableId, string selectedProgram)
         {
-            TextInputDialog dialog = new TextInputDialog("Find Instruction", "Instruction:", searchInstructionName, false);
-            dialog.FormClosing += (s, e) =>
-            {
-                if (dialog.DialogResult == DialogResult.OK)
-                {
-                    e.Cancel = true;
-                    dialog.DialogResult = DialogResult.None;
-                    SendInstructionSearchParameter(selectedProgram, parameterSetting, dialog.Value, tagName, matchWholeInstruction);
-                }
-                else if (DelegateCloseSerachInstructionDialog != null)
-                    DelegateCloseSerachInstructionDialog(selectedProgram, parameterSetting, dialog.Value, tagName, matchWholeInstruction);
-            };
+            FindInstruction dialog = new FindInstruction(this, parameterSetting, searchInstructionName, tagName, matchWholeInstruction, selectedProgram);
             ShowModeless(dialog, ModelessDialogs.FindInstruction, OwnerWindow);
         }
 
