@@ -78,7 +78,7 @@ namespace WINDLDR
                     if (mainForm.Invoker == Globals.Enums.TALVINIAApplications.WindLDR)
                     {
                         var tagFileHandler = new TagFileSerializer();
-                        tagFileHandler.SerializeCRWLst(temporaryNewXrfFile, this.GetCrossREFData());
+                        tagFileHandler.SerializeCRWLst(temporaryNewXrfFile, this.ExportCRWData());
                     }
                     TCE.TCEManager.Instance.RefreshCRWData(newCRW);
                     if (!IsPLCSupportsCustomHTML())
@@ -239,8 +239,8 @@ namespace WINDLDR
             iComMessenger.SubscribeMsg((int)CommunicationDataSendMessages.WM_CLOSE_PROJECT, CloseProjectFileForWCF, typeof(StringCDC));
             iComMessenger.SubscribeMsg(6044, RefreshCRWDataForWCF, typeof(TCE.ICore.Data.IComString));
             iComMessenger.SubscribeMsg(6045, CRWCellClick, typeof(TCE.ICore.Data.CrossReference));
-            iComMessenger.SubscribeMsg((int)CommunicationDataSendMessages.WM_T_TAG_UPDATED, UpdateDeviceInformationForWCF, typeof(TCE.ICore.Data.Device));
-            iComMessenger.SubscribeMsg(6036, UpdateDeviceInformationForWCF, typeof(TCE.ICore.Data.Device));
+            iComMessenger.SubscribeMsg((int)CommunicationDataSendMessages.WM_T_TAG_UPDATED, UpdateDeviceInformationForNV2, typeof(TCE.ICore.Data.Device));
+            iComMessenger.SubscribeMsg(6036, UpdateDeviceInformationForNV2, typeof(TCE.ICore.Data.Device));
             iComMessenger.SubscribeMsg(6047, PassTagFileToWCF, typeof(StringCDC));
             iComMessenger.SubscribeMsg(6051, PassPLCTypeToWCF, typeof(StringCDC));
             iComMessenger.SubscribeMsg(6052, IsLDRProgramFileModified, typeof(StringCDC));
@@ -361,7 +361,7 @@ namespace WINDLDR
                 IProgramEditor mainProgram = GetMainProgram();
                 if (mainProgram != null)
                 {
-                    UpdateTCEProgramFile(mainProgram, GetCrossREFDataV2(), new Enum[] { Globals.Enums.AutoCommentImport.IncludeDeviceNameComment });
+                    UpdateTCEProgramFile(mainProgram, ExportCRWData(), new Enum[] { Globals.Enums.AutoCommentImport.IncludeDeviceNameComment });
 
                     //update amber lock count 
                     if (Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.DisplayCrossReferenceWindow)

@@ -1,3 +1,4 @@
+using WindOINV4.TagManager;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,7 +10,6 @@ using FBCommonInterfaces;
 using CommonInterfaces;
 using CommonClasses;
 using Serialization;
-using MessageHandler;
 using CommunicationManager;
 using FBDScreenManager;
 using FBDConfigurationManagement;
@@ -26,13 +26,11 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.Serialization;
 using WindLDR.ScreenEntityManager;
-using WindLDR.Data;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DialogManager;
 using WindLDR.TagManager;
-using WindLDR.CrossReference;
 using WindLDR.PLCCommunication;
 using WindLDR.Serialization;
 using System.Runtime;
@@ -62,7 +60,7 @@ namespace WINDLDR
             LadderEditorPage document = null;
             ISerializer serializer = new LadderSerialiser();
 
-            if (serializer.OpenProject(projectName, mainForm.Invoker, workingDirectory, ref symbolTable, ladder, false, mainForm.TagManager))
+            if (serializer.OpenProject(projectName, mainForm.Invoker, workingDirectory, ref symbolTable, ladder, false))
             {
                 // The working directory is joined by plain concatenation, so it must already end
                 // with a directory separator. For example, "C:\w\" and "D:\p\A.pjw" give
@@ -150,7 +148,7 @@ namespace WINDLDR
                     ldrProjectFile, false);
                 if (customMonitorDataList != null)
                 {
-                    ladder.AddCustomMonitorDataList(customMonitorDataList, false);
+                    ladder.AddCustomMonitorDataList(customMonitorDataList);
                     RebuildAllCustomMonitorMenuItems();
                     (mainForm.ScreenManager.GetProgram(document.DiagramID)).
                         IncrementCustomMonitorNameCount(customMonitorDataList.Count);
@@ -418,7 +416,7 @@ namespace WINDLDR
 
             // The separator is added once, before the first saved bookmark. A project with no
             // saved bookmarks gets no separator. Indices stop at 255.
-            for (int i = MainController.retryCountForWebPageEditor; i < 256; i++)
+            for (int i = 0; i < 256; i++)
             {
                 if (ladder.GetBookmarkStatus((uint)i))
                 {
@@ -432,13 +430,13 @@ namespace WINDLDR
                     // Each bookmark is added to the context menu and to the toolbar button, which
                     // gets a clone because one item cannot sit in two collections.
                     ButtonItem button = new ButtonItem("btnSetBookmark" + i.ToString(), bName);
-                    button.Tag = SetTextPart(button.Tag.ToString(), i.ToString(), TextPart.BookMark);
+                    button.Tag = SetTextPart(button.Tag.ToString(), i.ToString(), TextPart.DATA_TEXT);
                     mainForm.SetBookmarkforSavedbookmark(button);
                     mainForm.MainContextMenu.SubItems["Set the Bookmarks"].SubItems.Add(button);
                     mainForm.ButtonSetBookmark.SubItems.Add((ButtonItem)button.Clone());
 
                     ButtonItem button1 = new ButtonItem("btnJumpToBookmark" + i.ToString(), bName);
-                    button1.Tag = SetTextPart(button.Tag.ToString(), i.ToString(), TextPart.BookMark);
+                    button1.Tag = SetTextPart(button.Tag.ToString(), i.ToString(), TextPart.DATA_TEXT);
                     mainForm.JumpToforSavedbookmark(button1);
                     mainForm.MainContextMenu.SubItems["Jump to the Bookmarks"].SubItems.Add(button1);
                     mainForm.ButtonJumpToBookmark.SubItems.Add((ButtonItem)button1.Clone());
@@ -479,7 +477,7 @@ namespace WINDLDR
             LDRDocument document = null;
             ISerializer  serializer= new LadderSerialiser();
             string sLDRfileName = String.Empty;
-            if (serializer.OpenProject(projectName, mainForm.Invoker, workingDirectory, ref symbolTable, circuit, false, mainForm.TagManager))
+            if (serializer.OpenProject(projectName, mainForm.Invoker, workingDirectory, ref symbolTable, circuit, false))
             {
                 // The main circuit's table always uses ID -1, so the static grid bindings below
                 // pick up this table.
@@ -519,7 +517,7 @@ namespace WINDLDR
                     ldrProjectFile, false);
                 if (customMonitorDataList != null)
                 {
-                    circuit.AddCustomMonitorDataList(customMonitorDataList, false);
+                    circuit.AddCustomMonitorDataList(customMonitorDataList);
                     RebuildAllCustomMonitorMenuItems();
                     circuit.IncrementCustomMonitorNameCount(customMonitorDataList.Count);
                 }
@@ -700,25 +698,15 @@ namespace WINDLDR
     using WindLDR.CommonInterfaces.RungManagement;
     using WindLDR.CommonInterfaces.Serialization;
     using WindLDR.CommonInterfaces.DialogManager;
-    using WindLDR.Data;
     using WindLDR.Serialization;
     using DevComponents.DotNetBar;
-    using TALVINIA.WNV.CrossReference;
     using WindLDR.CommonClasses;
-    using WindLDR.TriggerConditionManager;
-    using MessageHandler;
     using System.IO;
-    using MonitorManagerTemp = WindLDR.MonitorManager.WindLDRMonitorManager;
-    using WindLDR.UserManagement.Configuration;
-    using LSCompiler = WindLDR.LadderCompiler.Compiler;
     using Globals;
-    using HighSpeedDataTraceConfig = WindLDR.TriggerConditionManager.HighSpeedDataTrace.HighSpeedDataTraceConfig;
     using System.Windows.Forms.VisualStyles;
     using System.Diagnostics;
     using TALVINIA.WNV;
-    using TALVINIA.WNV.ProcessLogger.Type;
     using System.Linq;
-    using WindLDR.WindLDRHelp;
 
     partial class MainController
     {

@@ -17,11 +17,11 @@ using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Enums;
+using Enums = WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Objects;
-using WindLDR.Common.Enum;
 using WindLDR.CommunicationManager;
 using WindLDR.PLCCommunication;
 using WindLDR.MessageHandler;
@@ -29,12 +29,10 @@ using WindLDR.ScreenEntityManager;
 using WindLDR.ConfigurationManagement;
 using WindLDR.UserControls;
 using WindLDR.TagManager;
-using WindLDR.CrossReference;
 using WindLDR.CommonClasses;
 using WindLDR.ScriptManager;
 using WindLDR.MonitorSimulationManager;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.CommunicationManager.Interface;
 using DevComponents.DotNetBar.Controls;
 using WindLDR.GlobalPropertySheetManager;
 using DevComponents.DotNetBar;
@@ -460,7 +458,6 @@ namespace WINDLDR
     using TCE;
     using WindLDR.UserControls;
     using WindLDR.DataClasses;
-    using WindOINV4.RepresentationManager;
     using WindLDR.DataClasses.Instructions;
     using WindLDR.DataClasses.Instructions.LineElements;
     using WindLDR.ScreenEntityManager;
@@ -478,11 +475,8 @@ namespace WINDLDR
     using WindLDR.Globals.Structures;
     using WindLDR.Globals.ResourceManagement;
     using WindOINV3.ProjectDB;
-    using WindOINV4.Communication;
     using WindOINV3.Common;
     using WindOINV3.Data;
-    using WindOINV4.LNV4.CustomMessageBox;
-    using static WindOINV4.LNV4.Controllers.WNVMainFormController;
     using WindOINV4.WCFNetNamedPipeService;
     using WindOINV4.NV4Converter;
     using WindOINV4.WebPageEditor;
@@ -777,7 +771,7 @@ namespace WINDLDR
                     // On failure the view goes back to the tab before the one just tried. When the
                     // tab tried was the main program, at index 0, the index wraps to the end so
                     // that the pre-decrement lands on the last tab.
-                    if (tabArrayList[currentTabIndex] == Constants.N_MAIN_PROGRAM_ID)
+                    if (tabArrayList[currentTabIndex] == WindLDR.Globals.Constants.Constant.MainProgramID)
                     {
                         currentTabIndex = tabArrayList.Length;
                     }
@@ -889,7 +883,7 @@ namespace WINDLDR
             }
             // For OpenNet the name gets the current program-file count followed by a literal "1".
             // For example, with 2 files already added, "Main" becomes "Main21".
-            if (WindLDR.Globals.Functions.GlobalFunctions.PLCType == WindLDR.Globals.Enums.EnumPLCTypes.OPENNET)
+            if (WindLDR.Globals.Functions.GlobalFunctions.PLCType == WindLDR.Globals.Enums.EnumPLCTypes.OpenNet_Supported_PLC)
             {
                 // The count is read before AddProgramFile below, so it does not include the file
                 // being added.
@@ -898,7 +892,7 @@ namespace WINDLDR
 
             if (!WindOINV3.WNVManager.Default.IsWNV4)
             {
-                CrossReference.CrossRefManager.Instance.IsApplicationInFBDMode = WindLDR.Globals.Functions.GlobalFunctions.IsFBDProgram();
+                global::CrossReference.CrossRefManager.Instance.IsApplicationInFBDMode = WindLDR.Globals.Functions.GlobalFunctions.IsFBDProgram();
             }
 
             TCEManager.Instance.AddProgramFile(programFile);
