@@ -14,9 +14,6 @@ using WindLDR.CommonInterfaces;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.DataClasses.Online;
-using WindLDR.Globals.Extensions;
-using WindLDR.Resources;
-using WindLDR.DataClasses.Ladder;
 using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 

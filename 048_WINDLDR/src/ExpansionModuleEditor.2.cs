@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using DevComponents.DotNetBar;
 using DevComponents.AdvTree;
-using WindLDR.Globals.Resources;
-using WindLDR.DataClasses.Ladder;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Serialization;
@@ -14,7 +12,6 @@ using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.Globals.Enums;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.MessageHandler;
-using WindLDR.Unit;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 namespace WINDLDR
 {

@@ -13,12 +13,10 @@ using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DialogManager;
-using WindLDR.Globals.ErrorLogHandler;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.MessageHandler;
 using WindLDR.UserControls;
-using Common=WindLDR.Globals;
 using DataClasses=WindLDR.DataClasses;
 
 using TCE.ICore ;
@@ -26,6 +24,7 @@ using TCE.ICore.Data ;
 
 namespace WINDLDR
 {
+    using Common=WindLDR.Globals;
     public partial class ExpansionModuleEditor : CommonClasses.LDRDocument
     {
         /// <summary>

@@ -18,8 +18,6 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.SuperGrid;
 using CommonClasses.DataClasses.ErrorLogHandler;
 using System.ServiceModel;
-using WindLDR.Controller.WCFService.Interface;
-using WindLDR.WindLDRModelessDialogBoxes;
 
 namespace WINDLDR
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using WindLDR.Actions;
 using WindLDR.Actions.Ladder;
 using WindLDR.Actions.PLC;
 using WindLDR.ConfigurationManagement;
@@ -16,7 +15,6 @@ using WindLDR.Globals.ResourceManagement;
 
 
 
-using WindLDR.Transactions;
 using WindLDR.Transactions.PLC;
 using System;
 using System.Windows.Forms;

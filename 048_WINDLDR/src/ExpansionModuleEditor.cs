@@ -18,7 +18,6 @@ using WindLDR.DialogManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Languages;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;

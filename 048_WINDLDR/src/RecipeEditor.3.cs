@@ -26,7 +26,7 @@ using TCE;
 
 namespace WINDLDR
 {
-    public partial class RecipeEditor : WindLDR.CommonClasses.LDRDocument
+    public partial class RecipeEditor : CommonClasses.LDRDocument
     {
         /// <summary>
         /// Exports the content of the selected recipe block to .csv file. 

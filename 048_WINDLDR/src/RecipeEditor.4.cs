@@ -5,11 +5,11 @@ using DevComponents.DotNetBar.SuperGrid.Style;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses;
 using WindLDR.Globals.Functions;
-using TagManager = WindLDR.TagManager;
-using DialogManager = WindLDR.DialogManager;
 
 namespace WINDLDR
 {
+    using TagManager = WindLDR.TagManager;
+    using DialogManager = WindLDR.DialogManager;
     using Globals = WindLDR.Globals;
 public partial class RecipeEditor
 {

@@ -17,7 +17,6 @@ using WindLDR.DialogManager;
 using WindLDR.Globals;
 using WindLDR.Serialization;
 using DevComponents.Editors;
-using WindLDR.Logging;
 using WindLDR.Globals.Functions;
 
 namespace WINDLDR
@@ -405,7 +404,7 @@ namespace WINDLDR
         private void txtTagName_Leave(object sender, EventArgs e)
         {
             bool bValid = false;
-            TagManager.TagValidator tagValidator = TagManager.TagValidator.Instance;
+            WindLDR.TagManager.TagValidator tagValidator = WindLDR.TagManager.TagValidator.Instance;
             ISymbolTable symbolTable = this.tagManager.GetSymbolTable(symbolTableID);
 
             TextBox txtBox = sender as TextBox;
@@ -486,7 +485,7 @@ namespace WINDLDR
             // leave.
             if (CheckMaxSizeInBytes(MAX_SIZE_OF_READWRITETRIGGER, (TextBox)sender))
             {
-                TagManager.TagValidator tagValidator = TagManager.TagValidator.Instance;
+                WindLDR.TagManager.TagValidator tagValidator = WindLDR.TagManager.TagValidator.Instance;
                 string tagName = "";
                 ISymbolTable symbolTable = this.tagManager.GetSymbolTable(symbolTableID);
 
@@ -552,7 +551,7 @@ namespace WINDLDR
             // leave.
             if (CheckMaxSizeInBytes(MAX_SIZE_OF_READWRITETRIGGER, (TextBox)sender))
             {
-                TagManager.TagValidator tagValidator = TagManager.TagValidator.Instance;
+                WindLDR.TagManager.TagValidator tagValidator = WindLDR.TagManager.TagValidator.Instance;
                 ISymbolTable symbolTable = this.tagManager.GetSymbolTable(symbolTableID);
 
                 string tagName = HelperFunctions.ProcessTagName(symbolTable, this.txtReadTrigger.Text);

@@ -14,7 +14,6 @@ using WindLDR.MessageHandler;
 using WindLDR.GlobalPropertySheetManager;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommunicationManager;
-using WindLDR.CrossReference;
 using WindLDR.CommonInterfaces.ScreenEntityManager;
 using WindLDR.TagManager;
 

@@ -65,6 +65,8 @@ namespace WindLDR.DataClasses.PLCs
         {
             if (GlobalFunctions.IsFT1A(plcType))
                 return new FAS_FT1A();
+            if (GlobalFunctions.IsFC6ABook(plcType))
+                return new FAS_FC6A_Book();
             if (GlobalFunctions.IsFC6A(plcType))
                 return new FAS_FC6A_Brick();
             if (GlobalFunctions.IsFC5ABook(plcType))

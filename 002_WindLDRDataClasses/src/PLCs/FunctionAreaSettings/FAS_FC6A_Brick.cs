@@ -13,7 +13,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
     /// difference with other brick series.
     /// 1. Ethernet IP Address, Obmelio Address, etc... are stored in separate memory.
     /// </summary>
-    public class FAS_FC6A_Brick : FAS
+    public class FAS_FC6A_Brick : FAS_FC6A
     {
         string webServerSelectedLanguage = string.Empty;
 
