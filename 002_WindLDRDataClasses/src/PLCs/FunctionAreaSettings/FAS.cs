@@ -96,6 +96,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         private byte plcCode; //FAS Code for FC5A Brick output types
         private byte[] analogCartridgesSettings1 = new byte[16]; //FAS Code for FC5A Analog output Filter Value 1
         private byte[] analogCartridgesSettings2 = new byte[16]; //FAS Code for FC5A Analog output Filter Value 2
+        private byte[] analogCartridgesSettings3 = new byte[16]; //FAS Code for the FC6A cartridge in slot 3
 
         private string selectedAnalogCatridgeType1 = XMLResourceManager.Default.GetMLString("NETWORK_CONNECTIONS_UNUSED_0");
         private string selectedAnalogCatridgeType2 = XMLResourceManager.Default.GetMLString("NETWORK_CONNECTIONS_UNUSED_0");
@@ -105,6 +106,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             get { return analogCartridgesSettings2; }
             set { analogCartridgesSettings2 = value; }
+        }
+
+        public byte[] AnalogCartridgesSettings3
+        {
+            get { return analogCartridgesSettings3; }
+            set { analogCartridgesSettings3 = value; }
         }
 
         public byte[] AnalogCartridgesSettings1
@@ -5384,6 +5391,103 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             FC5A_C10R2 = 8,
             FC5A_C16R2 = 9,
             FC5A_C24R2 = 11,
+        }
+
+        /// <summary>
+        /// function to initialise the default values of Analog cartridge
+        /// </summary>
+        /// <param name="selectedCartridgeType"></param>
+        /// <returns></returns>
+        public byte[] InitialiseDefaultAnalogCartridgeValues(string selectedCartridgeType)
+        {
+            byte[] CRTvalue = new byte[16];
+            // Setting the cartridge type
+            switch (selectedCartridgeType)
+            {
+                case "FC6A-PJ2A":
+                    {
+                        CRTvalue[0] = 0x00;
+                    }
+                    break;
+
+                case "FC6A-PJ2CP":
+                    {
+                        CRTvalue[0] = 0x03;
+                    }
+                    break;
+
+                case "FC6A-PK2AV":
+                    {
+                        CRTvalue[0] = 0x01;
+                    }
+                    break;
+
+                case "FC6A-PK2AW":
+                    {
+                        CRTvalue[0] = 0x02;
+                    }
+                    break;
+
+                default:
+                    {
+                        CRTvalue[0] = 0xff;
+                    }
+                    break;
+            }
+
+            // Because this value needs to be 00 all times
+            CRTvalue[1] = 0x00;
+            // setting the default values for the signal type for the Channels
+            CRTvalue[2] = CRTvalue[3] = GetCHSettings(selectedCartridgeType);
+
+            // peak over filter
+            CRTvalue[4] = 0x00;
+            // because of the above two default values
+            CRTvalue[5] = 0x00;
+
+            // Temperature Rise/Drop Time
+            byte[] settings = System.BitConverter.GetBytes(0xFFF);
+            CRTvalue[6] = settings[0];
+            CRTvalue[7] = settings[1];
+
+            // filter optional value // low
+            CRTvalue[8] = 0x00;
+            // upper value for the filter 2, address 9
+            CRTvalue[9] = 0x00;
+            // upper value for the filter 2, address 10
+            CRTvalue[10] = 0x00;
+            // upper value for the filter 2, address 11
+            CRTvalue[11] = 0x00;
+            settings = BitConverter.GetBytes(0xFFF);
+            CRTvalue[12] = settings[0];
+            CRTvalue[13] = settings[1];
+            CRTvalue[14] = 0x00;
+            CRTvalue[15] = 0x00;
+
+            return CRTvalue;
+        }
+
+        /// <summary>
+        /// Gets the default channel setting byte for the cartridge type
+        /// </summary>
+        protected byte GetCHSettings(string selectedCartridgeType)
+        {
+            byte chSetting = 0;
+
+            // Bit 7 is set when the text matches the translated "Unused" string, PK2AW or PK2AV.
+            // PJ2CP sets 0x03, and PJ2A gives 0.
+            if (selectedCartridgeType == xmlResourceManager.GetMLString("NETWORK_CONNECTIONS_UNUSED_0", "Unused")
+                || selectedCartridgeType == "FC6A-PK2AW" || selectedCartridgeType == "FC6A-PK2AV")
+            {
+                chSetting |= 0x80;
+            }
+
+            if (selectedCartridgeType == "FC6A-PJ2CP")
+            {
+                chSetting |= 0x03;
+            }
+
+            return chSetting;
         }
     }
 }

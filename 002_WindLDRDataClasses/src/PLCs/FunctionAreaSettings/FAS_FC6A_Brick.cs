@@ -17,8 +17,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
     {
         string webServerSelectedLanguage = string.Empty;
 
-        LCDSettings _lcdSetting = new LCDSettings();
-
         public FAS_FC6A_Brick()
         {
             WindLDROptionsData wrdOption = WindLDROptionsData.Instance;
@@ -176,11 +174,5 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         #endregion
 
-        // for #11619
-        public LCDSettings LCDSetting
-        {
-            get { return _lcdSetting; }
-            set { _lcdSetting = value; }
-        }
     }
 }
