@@ -220,7 +220,7 @@ namespace WINDLDR
             string tagName = string.Empty;
             string commentData = string.Empty;
             var tempSymbolTable = MainController.mainForm.TagManager.GetSymbolTable(this.DiagramID);
-            tempSymbolTable.GetSymbolList(false);
+            tempSymbolTable.GetSymbolList();
 
             //No of Inputs.
             int inputListCount;

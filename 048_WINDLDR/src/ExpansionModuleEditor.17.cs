@@ -214,7 +214,7 @@ namespace WINDLDR
             ISymbolTable symbolTable = MainController.mainForm.TagManager.GetSymbolTable(DiagramID);
             // Called before the per-address tag and comment lookups below. Its return value is not
             // used.
-            symbolTable.GetSymbolList(false);
+            symbolTable.GetSymbolList();
 
 
             int currentRowCount = 0;
@@ -541,7 +541,7 @@ namespace WINDLDR
             }
             #region Fill the available datas
             ISymbolTable symbolTable = MainController.mainForm.TagManager.GetSymbolTable(DiagramID);
-            symbolTable.GetSymbolList(false);
+            symbolTable.GetSymbolList();
 
             int currentRowCount = 0;
 

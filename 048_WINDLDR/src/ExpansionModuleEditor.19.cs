@@ -188,7 +188,7 @@ namespace WINDLDR
             var strName = "";
             var commentName = "";
             var symbolTable = MainController.mainForm.TagManager.GetSymbolTable(DiagramID);
-            symbolTable.GetSymbolList(false);
+            symbolTable.GetSymbolList();
             int row;
             // row is declared outside the loop so the output loop can continue from the first row
             // after the inputs.

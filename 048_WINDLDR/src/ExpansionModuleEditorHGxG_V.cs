@@ -1037,7 +1037,7 @@ namespace WINDLDR
             string strDeviceName = "";
             string strDeviceComment = "";
             var symbolInfoTable = MainController.mainForm.TagManager.GetSymbolTable(DiagramID);
-            symbolInfoTable.GetSymbolList(false);
+            symbolInfoTable.GetSymbolList();
             var regionRow = 1;
             for (regionRow = 1; regionRow < totalConfiguredInputDevices + 1; regionRow++)
             {

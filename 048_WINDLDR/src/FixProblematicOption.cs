@@ -5,6 +5,7 @@ using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
+using Enums = WindLDR.Globals.Enums;
 
 namespace WINDLDR
 {

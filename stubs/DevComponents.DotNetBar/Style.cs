@@ -61,6 +61,8 @@ namespace DevComponents.DotNetBar
         public int GradientAngle { get; set; }
         public eBorderType Border { get; set; }
         public eBorderSide BorderSide { get; set; }
+        public int BorderWidth { get; set; } = 1;
+        public Image BackgroundImage { get; set; }
     }
 
     public class ColorEx

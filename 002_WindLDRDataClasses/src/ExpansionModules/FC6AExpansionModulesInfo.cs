@@ -5,6 +5,7 @@ using TCE.ICore.Data;
 using WindLDR.CommonInterfaces;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindLDR.Globals.PLCTypeDependentFunctionalities;
 
 namespace WindLDR.DataClasses.ExpansionModules
 {
@@ -111,6 +112,10 @@ namespace WindLDR.DataClasses.ExpansionModules
         private static readonly string[] AnalogCartridges = { FC6A_PJ2A, FC6A_PJ2CP, FC6A_PK2AV, FC6A_PK2AW };
         private static readonly string[] DigitalIOCartridges = { FC6A_PN4, FC6A_PMS4, FC6A_PMK4, FC6A_PTS4, FC6A_PTK4 };
         private static readonly string[] CommunicationCartridges = { FC6A_PC1, FC6A_PC3, FC6A_PC4 };
+        // No file names the model of the Bluetooth communication cartridge.
+        private static readonly string[] BluetoothCartridges = { };
+        // The kinds of the PID models without terminal digit (FC6A-F2MR, FC6A-F2M), as the temperature module dialog knows them.
+        private static readonly MicroSmartExpansionModuleType[] PIDModuleKinds = { MicroSmartExpansionModuleType.FC5A_F2MR2, MicroSmartExpansionModuleType.FC5A_F2M2 };
         #endregion
 
         #region Members
@@ -334,6 +339,285 @@ namespace WindLDR.DataClasses.ExpansionModules
         }
         #endregion
 
+        #region Module type codes
+        /// <summary>
+        /// Models whose type code (byte 0 of a module's settings, and what the PLC reports for a
+        /// slot) stands for a model without its terminal digit; the terminal digit is the last
+        /// digit of the name (FC6AExpansionModuleTerminalType). The codes are written in no file:
+        /// they are numbered here in list order from 1, passing the codes FC6AExpansionModuleType
+        /// names.
+        /// </summary>
+        private static readonly List<string> TypeCodeModels = DigitalIOModules.Concat(AnalogIOModules).Concat(PIDModules)
+            .Concat(CommunicationModules).Concat(SafetyRelayModules).Select(GetModelWithoutTerminal).Distinct().ToList();
+
+        private static readonly List<byte> TypeCodes = NumberTypeCodes(TypeCodeModels.Count);
+
+        private static List<byte> NumberTypeCodes(int count)
+        {
+            List<byte> codes = new List<byte>();
+            for (int code = 1; codes.Count < count; code++)
+            {
+                if (!Enum.IsDefined(typeof(FC6AExpansionModuleType), (byte)code))
+                    codes.Add((byte)code);
+            }
+            return codes;
+        }
+
+        private static string GetModelWithoutTerminal(string model)
+        {
+            int index = model.LastIndexOfAny("0123456789".ToCharArray());
+            return index < 0 ? model : model.Remove(index, 1);
+        }
+
+        private static FC6AExpansionModuleType GetExpansionModuleType(string model)
+        {
+            int index = string.IsNullOrEmpty(model) ? -1 : TypeCodeModels.IndexOf(GetModelWithoutTerminal(model));
+            return index < 0 ? FC6AExpansionModuleType.NONE : (FC6AExpansionModuleType)TypeCodes[index];
+        }
+
+        /// <summary>
+        /// The model of a type code and terminal type; empty when none is listed.
+        /// </summary>
+        public static string GetModelFromType(FC6AExpansionModuleType moduleType, FC6AExpansionModuleTerminalType terminalType)
+        {
+            foreach (string model in DigitalIOModules.Concat(AnalogIOModules).Concat(PIDModules).Concat(CommunicationModules).Concat(SafetyRelayModules))
+            {
+                if (GetExpansionModuleType(model) == moduleType && GetTerminalType(model) == terminalType)
+                    return model;
+            }
+            return string.Empty;
+        }
+
+        private static string GetModelFromType(FC6AExpansionModuleType moduleType)
+        {
+            int index = TypeCodes.IndexOf((byte)moduleType);
+            if (index < 0)
+                return string.Empty;
+            return DigitalIOModules.Concat(AnalogIOModules).Concat(PIDModules).Concat(CommunicationModules).Concat(SafetyRelayModules)
+                .First(model => GetModelWithoutTerminal(model) == TypeCodeModels[index]);
+        }
+
+        public static FC6AExpansionModuleTerminalType GetTerminalType(string model)
+        {
+            int index = string.IsNullOrEmpty(model) ? -1 : model.LastIndexOfAny("0123456789".ToCharArray());
+            return index < 0 ? (FC6AExpansionModuleTerminalType)0 : (FC6AExpansionModuleTerminalType)(model[index] - '0');
+        }
+
+        public static FC6AExpansionModuleType GetExpansionModuleTypeForDigitalModule(string model)
+        {
+            return IsDigitalIOModule(model) ? GetExpansionModuleType(model) : FC6AExpansionModuleType.NONE;
+        }
+
+        public static FC6AExpansionModuleType GetExpansionModuleTypeForAnalogModule(string model)
+        {
+            return IsAnalogIOModule(model) || IsPIDModule(model) ? GetExpansionModuleType(model) : FC6AExpansionModuleType.NONE;
+        }
+
+        public static FC6AExpansionModuleType GetExpansionModuleTypeForCommunicationModule(string model)
+        {
+            return IsCommunicationModule(model) ? GetExpansionModuleType(model) : FC6AExpansionModuleType.NONE;
+        }
+
+        public static FC6AExpansionModuleType GetExpansionModuleTypeForSafetyRelayModule(string model)
+        {
+            return IsSafetyRelayModule(model) ? GetExpansionModuleType(model) : FC6AExpansionModuleType.NONE;
+        }
+
+        public static bool IsDigitalIOModule(FC6AExpansionModuleType moduleType)
+        {
+            return IsDigitalIOModule(GetModelFromType(moduleType));
+        }
+
+        public static bool IsAnalogIOModule(FC6AExpansionModuleType moduleType)
+        {
+            string model = GetModelFromType(moduleType);
+            return IsAnalogIOModule(model) || IsPIDModule(model);
+        }
+
+        public static bool IsCommunicationModule(FC6AExpansionModuleType moduleType)
+        {
+            return IsCommunicationModule(GetModelFromType(moduleType));
+        }
+
+        public static bool IsSafetyRelayModule(FC6AExpansionModuleType moduleType)
+        {
+            return IsSafetyRelayModule(GetModelFromType(moduleType));
+        }
+
+        /// <summary>
+        /// Byte 4 of a digital module's settings: 1 input only (N), 2 output only (R, T), 3 mixed
+        /// (M), after the letter that follows "FC6A-"; 0 for any other model. The values are
+        /// written in no file.
+        /// </summary>
+        public static int GetDigitalModuleTypeData(string model)
+        {
+            if (!IsDigitalIOModule(model))
+                return 0;
+            switch (model.Substring("FC6A-".Length, 1))
+            {
+                case "N":
+                    return 1;
+                case "R":
+                case "T":
+                    return 2;
+                case "M":
+                    return 3;
+                default:
+                    return 0;
+            }
+        }
+
+        /// <summary>
+        /// The display name (model) of an analog or PID module from its type code and terminal
+        /// type.
+        /// </summary>
+        public static string SetExpansionModuleTypeForAnalogPIDModule(FC6AExpansionModuleType moduleType, FC6AExpansionModuleTerminalType terminalType)
+        {
+            return GetModelFromType(moduleType, terminalType);
+        }
+
+        public static FC6AExpansionModuleTerminalType GetTerminalTypeForAnalogPIDModule(string model)
+        {
+            return GetTerminalType(model);
+        }
+
+        /// <summary>
+        /// The module kind the temperature (PID) module dialog shows: OTHER_MODULES for any model
+        /// that is no PID module.
+        /// </summary>
+        public static MicroSmartExpansionModuleType GetMicroSmartExpansionModuleTypeForPIDModule(string model)
+        {
+            int index = PIDModules.Select(GetModelWithoutTerminal).Distinct().ToList().IndexOf(string.IsNullOrEmpty(model) ? null : GetModelWithoutTerminal(model));
+            return index < 0 ? MicroSmartExpansionModuleType.OTHER_MODULES : PIDModuleKinds[index];
+        }
+
+        public static string GetPIDModuleNameFromMicroSmartExpansionModuleType(MicroSmartExpansionModuleType moduleType, FC6AExpansionModuleTerminalType terminalType)
+        {
+            int index = Array.IndexOf(PIDModuleKinds, moduleType);
+            if (index < 0)
+                return string.Empty;
+            string modelWithoutTerminal = PIDModules.Select(GetModelWithoutTerminal).Distinct().ElementAt(index);
+            return PIDModules.FirstOrDefault(model => GetModelWithoutTerminal(model) == modelWithoutTerminal && GetTerminalType(model) == terminalType) ?? string.Empty;
+        }
+
+        /// <summary>
+        /// Data format of an analog channel (bits 5-6 of its settings byte): 0 binary data, 1
+        /// optional range, 2 Celsius, 3 Fahrenheit, as the cartridge settings hold it.
+        /// </summary>
+        public static string SetDataTypeFromFASData(int dataFormat, string signalType, string model)
+        {
+            WindLDR.Globals.ResourceManagement.XMLResourceManager resourceManager = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default;
+            switch (dataFormat)
+            {
+                case 1:
+                    return resourceManager.GetMLString("IDS_ANST_OPTIONAL_RANGE", "Optional range");
+                case 2:
+                    return resourceManager.GetMLString("ANALOG_PARAM_CONFIG_C_UNIT_0", "Celsius (°C)");
+                case 3:
+                    return resourceManager.GetMLString("ANALOG_PARAM_CONFIG_F_UNIT_0", "Fahrenheit (°F)");
+                default:
+                    return resourceManager.GetMLString("IDS_ANST_12BIT", "Binary data");
+            }
+        }
+        #endregion
+
+        #region CPU modules
+        /// <summary>
+        /// The CPU models the module editor offers; the CPU module type that the function area
+        /// settings keep is the place in this list from 1 (0 = none chosen).
+        /// </summary>
+        private static readonly string[] CPUModules = {
+            "FC6A-C16K1CE", "FC6A-C16K1DE", "FC6A-C16K4CE", "FC6A-C16K4DE", "FC6A-C16P1CE", "FC6A-C16P1DE", "FC6A-C16P4CE", "FC6A-C16P4DE",
+            "FC6A-C16R1AE", "FC6A-C16R1CE", "FC6A-C16R1DE", "FC6A-C16R4AE", "FC6A-C16R4CE", "FC6A-C16R4DE",
+            "FC6A-C24K1CE", "FC6A-C24K4CE", "FC6A-C24P1CE", "FC6A-C24P4CE", "FC6A-C24R1AE", "FC6A-C24R1CE", "FC6A-C24R4AE", "FC6A-C24R4CE",
+            "FC6A-C40K1CE", "FC6A-C40K1CEJ", "FC6A-C40K1DE", "FC6A-C40K1DEJ", "FC6A-C40K4CE", "FC6A-C40K4CEJ", "FC6A-C40K4DE", "FC6A-C40K4DEJ",
+            "FC6A-C40P1CE", "FC6A-C40P1CEJ", "FC6A-C40P1DE", "FC6A-C40P1DEJ", "FC6A-C40P4CE", "FC6A-C40P4CEJ", "FC6A-C40P4DE", "FC6A-C40P4DEJ",
+            "FC6A-C40R1AE", "FC6A-C40R1AEJ", "FC6A-C40R1CE", "FC6A-C40R1CEJ", "FC6A-C40R1DE", "FC6A-C40R1DEJ",
+            "FC6A-C40R4AE", "FC6A-C40R4AEJ", "FC6A-C40R4CE", "FC6A-C40R4CEJ", "FC6A-C40R4DE", "FC6A-C40R4DEJ" };
+
+        public static int GetCPUModuleTypeFromString(string model)
+        {
+            return Array.IndexOf(CPUModules, model) + 1;
+        }
+
+        public static string GetCPUModuleStringFromType(int cpuModuleType)
+        {
+            return cpuModuleType >= 1 && cpuModuleType <= CPUModules.Length ? CPUModules[cpuModuleType - 1] : string.Empty;
+        }
+
+        /// <summary>
+        /// The width of a CPU model from the module catalogue; 0 when it lists none.
+        /// </summary>
+        public static int GetLateralDimensionForCPUModule(string model)
+        {
+            FC6AExpansionModuleList catalogue = WindLDR.ConfigurationManagement.ConfigurationManager.Instance.GetFC6AExpansionModuleList();
+            if (catalogue == null)
+                return 0;
+            foreach (FC6AExpansionModuleList.ModuleRow row in catalogue.Module.Rows)
+            {
+                int width;
+                if (row.ModuleTypeNo == model && int.TryParse(row.LateralDimension, out width))
+                    return width;
+            }
+            return 0;
+        }
+        #endregion
+
+        #region What the PLC supports
+        /// <summary>
+        /// Expansion modules a line takes without an expansion interface (booster) module. The
+        /// number is written in no file: 7 for a PLC that takes expansion modules, 0 otherwise.
+        /// </summary>
+        public const int ModulesWithoutBooster = 7;
+
+        public int GetNoOfModulesSupportedByPLCWithoutBooster(int lineIndex)
+        {
+            return PLCTypeDependentFunctionality.Instance.SupportsExpansionModules() ? ModulesWithoutBooster : 0;
+        }
+
+        /// <summary>
+        /// Communication modules: two ports each after the three CPU ports, of the 33 ports of a
+        /// book CPU module or the 9 of another FC6A (FixProblematicOption).
+        /// </summary>
+        public static int GetNoOfCommunicationModulesSupportedByPLC(EnumPLCTypes plcType)
+        {
+            if (GlobalFunctions.IsFC6ABookStandard(plcType))
+                return (33 - 3) / 2;
+            if (GlobalFunctions.IsFC6A(plcType))
+                return (9 - 3) / 2;
+            return 0;
+        }
+
+        public static bool IsBoosterModuleSupportedForCurrentPLC()
+        {
+            return PLCTypeDependentFunctionality.Instance.SupportsExpansionModules();
+        }
+
+        public static bool IsHMIModuleSupportedForCurrentPLC()
+        {
+            return PLCTypeDependentFunctionality.Instance.SupportsHMIModule();
+        }
+
+        public static bool IsCartridgeSlotSupported(EnumPLCTypes plcType)
+        {
+            return GlobalFunctions.IsFC6A(plcType);
+        }
+
+        public static bool IsCartridgeSlot2Supported(EnumPLCTypes plcType)
+        {
+            return GlobalFunctions.IsFC6A(plcType);
+        }
+
+        /// <summary>
+        /// The expansion modules of a line, and the booster modules among its modules.
+        /// </summary>
+        public void GetModuleCount(int lineIndex, out int moduleCount, out int boosterCount)
+        {
+            moduleCount = GetModuleCount(lineIndex);
+            boosterCount = fc6AExpansionModuleList[lineIndex].Count(module => module is FC6ABoosterModule);
+        }
+        #endregion
+
         #region Model names by kind
         /// <summary>
         /// Digital input, output and mixed I/O modules.
@@ -445,6 +729,11 @@ namespace WindLDR.DataClasses.ExpansionModules
         public static bool IsCommunicationCartridge(string moduleType)
         {
             return CommunicationCartridges.Contains(moduleType);
+        }
+
+        public static bool IsBluetoothCartridge(string moduleType)
+        {
+            return BluetoothCartridges.Contains(moduleType);
         }
 
         /// <summary>

@@ -25,11 +25,12 @@ namespace WindLDR.Globals.Enums
 
     /// <summary>
     /// Cartridge kind held in byte 0 of an analog cartridge slot's function area settings; 0xFF is
-    /// an empty slot.
+    /// an empty slot. 0 to 3 are the analog cartridges (FAS.InitialiseDefaultAnalogCartridgeValues);
+    /// the Bluetooth cartridge's value is written in no file: 4 stands for it.
     /// </summary>
     public enum FC6ACartridgeType
     {
-        BLE = 1,
+        BLE = 4,
     }
 
     /// <summary>

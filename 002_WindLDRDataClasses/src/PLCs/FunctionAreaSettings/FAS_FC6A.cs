@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.Globals.Enums;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
@@ -183,6 +184,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             if (data != null)
                 Array.Copy(data, moduleData, Math.Min(data.Length, moduleData.Length));
             return moduleData;
+        }
+
+        /// <summary>
+        /// Writes the terminal type of the model into byte 1 of its settings.
+        /// </summary>
+        public static byte[] SetExpansionModuleTerminalType(ref byte[] data, string moduleName)
+        {
+            data[1] = (byte)FC6AExpansionModulesInfo.GetTerminalType(moduleName);
+            return data;
         }
 
         public FC6AExpansionModuleTerminalType GetExpansionModuleTerminalType(FC6AExpansionModuleType moduleType, int moduleTotalNo)
