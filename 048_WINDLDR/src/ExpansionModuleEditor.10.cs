@@ -137,8 +137,8 @@ namespace WINDLDR
             }
 
             //Start address of DIO module.
-            int startFunctionAddressForInput = this.GetOffsetInputAddressForDigitalIOCartridge(slotNo);
-            int startFunctionAddressForOutput = this.GetOffsetOutputAddressForDigitalIOCartridge(slotNo);
+            int startFunctionAddressForInput = GetOffsetInputAddressForDigitalIOCartridge(slotNo);
+            int startFunctionAddressForOutput = GetOffsetOutputAddressForDigitalIOCartridge(slotNo);
 
             // On the input side the prefix is in tempAllocationNoForInput and the number is in
             // tempAllocationNumberForInput. On the output side the names are the other way round,
@@ -147,15 +147,15 @@ namespace WINDLDR
             // The start number comes from the slot's offset. The joined prefix and number are put
             // into allocation-number format before being used as the first row's address and as
             // the monitor key.
-            int tempAllocationNumberForInput = this.GetStartAddressForSelectedModule(startFunctionAddressForInput, DigitalCartridge, AddressType.Input, 0);
+            int tempAllocationNumberForInput = GetStartAddressForSelectedModule(startFunctionAddressForInput, DigitalCartridge, AddressType.Input, 0);
             string allocationNumberForInput = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(tempAllocationNoForInput + tempAllocationNumberForInput);
             string tempAllocationNumberForOutput = "Q";
-            int tempAllocationNoForOutput = this.GetStartAddressForSelectedModule(startFunctionAddressForOutput, DigitalCartridge, AddressType.Output, 0);
+            int tempAllocationNoForOutput = GetStartAddressForSelectedModule(startFunctionAddressForOutput, DigitalCartridge, AddressType.Output, 0);
             string allocationNumberForOutput = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(tempAllocationNumberForOutput + tempAllocationNoForOutput);
 
             //No of I/O.
-            int noOfInputs = this.GetNumberOfInputs(this.listOfConfiguredCartriges[slotNo - 1].FC6AExpansionModuleType);
-            int noOfOutputs = this.GetNumberOfOutputs(this.listOfConfiguredCartriges[slotNo - 1].FC6AExpansionModuleType);
+            int noOfInputs = GetNumberOfInputs(this.listOfConfiguredCartriges[slotNo - 1].FC6AExpansionModuleType);
+            int noOfOutputs = GetNumberOfOutputs(this.listOfConfiguredCartriges[slotNo - 1].FC6AExpansionModuleType);
             // There is one row per point plus the header row, so 8 inputs and 8 outputs give 17
             // rows. This replaces the 9 set above.
             tableLayoutPanelDIOCartridge.RowCount = noOfInputs + noOfOutputs + 1;
@@ -418,7 +418,7 @@ namespace WINDLDR
 
             // TableLayoutPanel derives from Panel, so this cast always succeeds. Double buffering
             // reduces flicker when the table repaints.
-            this.SetDoubleBuffered((System.Windows.Forms.Panel)tableLayoutPanelDIOCartridge);
+            SetDoubleBuffered((System.Windows.Forms.Panel)tableLayoutPanelDIOCartridge);
         }
 
         #endregion
@@ -517,7 +517,7 @@ namespace WINDLDR
             // rows present.
             tableLayoutPanelForSelectedCommunicationCartridge.ResumeLayout();
 
-            this.SetDoubleBuffered((System.Windows.Forms.Panel)tableLayoutPanelForSelectedCommunicationCartridge);
+            SetDoubleBuffered((System.Windows.Forms.Panel)tableLayoutPanelForSelectedCommunicationCartridge);
         }
 
         /// <summary>
@@ -605,7 +605,7 @@ namespace WINDLDR
 
             tableLayoutPanelForSelectedCommunicationCartridge.ResumeLayout();
 
-            this.SetDoubleBuffered((System.Windows.Forms.Panel)tableLayoutPanelForSelectedCommunicationCartridge);
+            SetDoubleBuffered((System.Windows.Forms.Panel)tableLayoutPanelForSelectedCommunicationCartridge);
         }
 
         #endregion

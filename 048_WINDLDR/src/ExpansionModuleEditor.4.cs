@@ -41,7 +41,7 @@ namespace WINDLDR
 				}
 			}			
 			IProtocol communicationManager = connectionManager.GetProtocol(GlobalFunctions.PLCType);
-			if (false == communicationManager.MakeConnectionWithPLC(false,true))
+			if (false == communicationManager.MakeConnectionWithPLC())
 			{
                 		return;
             		}

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using WindLDR.Actions.Ladder;
-using WindLDR.Actions.PLC;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.Globals;
@@ -15,7 +13,6 @@ using WindLDR.Globals.ResourceManagement;
 
 
 
-using WindLDR.Transactions.PLC;
 using System;
 using System.Windows.Forms;
 using System.Drawing.Printing;

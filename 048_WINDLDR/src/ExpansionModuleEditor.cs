@@ -609,7 +609,7 @@ namespace WINDLDR
                             // Shows the tag editor at the cartridge's start address before the
                             // modal settings dialog opens.
                             MainController.mainForm.ShowTCEFromFC6AExpansionEditor(GetStartAddressForDigitalIOCartridge(selectedSlot));
-                            DialogResult dr = this.ShowDIOCartridgesSettingsDialog(selectedSlot, this.ladder);
+                            DialogResult dr = ShowDIOCartridgesSettingsDialog(selectedSlot, this.ladder);
                             if (dr == DialogResult.OK)
                             {
                                 // Settings are written back only on OK.
@@ -1092,7 +1092,7 @@ namespace WINDLDR
 						// module.
 						if (j == 0)
 						{
-							max = AddSeparatorColumn(i, max);
+							max = AddSeparatorColumn(i, max, false);
 						}
 
 						if (this.fc6aExpansionModulesInfo.IsBoosterModule(j, i))
@@ -1148,7 +1148,7 @@ namespace WINDLDR
 						{
 							for (int j = 0; j < subModuleNum; j++)
 							{
-								max = AddDummyColumn(i, max);
+								max = AddDummyColumn(i, max, false);
 							}
 						}
 					}

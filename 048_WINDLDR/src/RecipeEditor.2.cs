@@ -231,7 +231,7 @@ namespace WINDLDR
 			switch (this.TagNameIndex)
 			{
 			case 1:
-				this.txtReadTrigger.Text = symbol.GetTagName(false);
+				this.txtReadTrigger.Text = symbol.GetTagName();
 				// The text box is filled before SetReadWriteTriggerColumn because the trigger
 				// column is built from its text.
 				this.txtPLCToReceipe.Text = symbol.GetAllocationNumber();
@@ -239,13 +239,13 @@ namespace WINDLDR
 				this.currentSelectedReceipe.ReadTriggerDevice = this.txtPLCToReceipe.Text;
 				return;
 			case 2:
-				this.txtWriteTrigger.Text = symbol.GetTagName(false);
+				this.txtWriteTrigger.Text = symbol.GetTagName();
 				this.txtReceipeToPLC.Text = symbol.GetAllocationNumber();
 				this.SetReadWriteTriggerColumn(this.txtReceipeToPLC.Text, true, false);
 				this.currentSelectedReceipe.WriteTriggerDevice = this.txtReceipeToPLC.Text;
 				return;
 			case 3:
-				((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[this.rowIndex]).Cells[1].Value = symbol.GetTagName(false);
+				((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[this.rowIndex]).Cells[1].Value = symbol.GetTagName();
 				((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[this.rowIndex]).Cells[3].Value = symbol.GetAllocationNumber();
 				return;
 			default:

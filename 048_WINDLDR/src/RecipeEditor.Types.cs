@@ -3,11 +3,18 @@ namespace WINDLDR
     public partial class RecipeEditor
     {
         /// <summary>
+        /// Refreshes the recipe nodes of the project window after a block is renamed or renumbered.
+        /// </summary>
+        private delegate void DelegateUpdateProjectWindow();
+
+        /// <summary>
         /// Items of the Access To combo, in the order RecipeBlock.EnumAccessTarget gives them.
         /// </summary>
         public enum EnumCmbItemAccessTo
         {
             SDMemoryCard = 0,
+            /// <summary>The SD memory card (its item reads EXTERNAL_MEMORY_1).</summary>
+            ExternalMemory = SDMemoryCard,
             InternalMemory_UserProgram = 1,
             InternalMemory_ROMRange1 = 2,
             InternalMemory_ROMRange2 = 3

@@ -31,7 +31,7 @@ namespace WINDLDR
     private XMLResourceManager xmlResourceManager = XMLResourceManager.Default;
     private int blockNumber = 1;
     private string messageTitle = XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR");
-    public getSymbolReferences GetSymbolRef;
+    public WindLDR.GlobalPropertySheetManager.PropertyClassess.PropertySheetBase.getSymbolReferences GetSymbolRef;
     GridPanel channelSettingGrid;
     ITagProvider tagManager = new TagProvider();
     TagValidator tagValidator = TagValidator.Instance;

@@ -344,7 +344,7 @@ namespace WindLDR.DataClasses.ExpansionModules
         /// Models whose type code (byte 0 of a module's settings, and what the PLC reports for a
         /// slot) stands for a model without its terminal digit; the terminal digit is the last
         /// digit of the name (FC6AExpansionModuleTerminalType). The codes are written in no file:
-        /// they are numbered here in list order from 1, passing the codes FC6AExpansionModuleType
+        /// they are numbered here in list order from 1, passing the codes FC6AExpansionModuleType and ExpansionModuleType
         /// names.
         /// </summary>
         private static readonly List<string> TypeCodeModels = DigitalIOModules.Concat(AnalogIOModules).Concat(PIDModules)
@@ -357,7 +357,7 @@ namespace WindLDR.DataClasses.ExpansionModules
             List<byte> codes = new List<byte>();
             for (int code = 1; codes.Count < count; code++)
             {
-                if (!Enum.IsDefined(typeof(FC6AExpansionModuleType), (byte)code))
+                if (!Enum.IsDefined(typeof(FC6AExpansionModuleType), (byte)code) && !Enum.IsDefined(typeof(ExpansionModuleType), (byte)code))
                     codes.Add((byte)code);
             }
             return codes;
@@ -560,6 +560,19 @@ namespace WindLDR.DataClasses.ExpansionModules
                     return width;
             }
             return 0;
+        }
+        #endregion
+
+        #region Cartridge addresses
+        /// <summary>
+        /// The data register of an analog cartridge channel: channelIndex counts two channels a
+        /// slot ((slot - 1) * 2 + channel); the registers are the slot's special data registers.
+        /// Empty when none is known for the slot.
+        /// </summary>
+        public static string GetAnalogCartridgeAddress(EnumAnalogType analogType, int channelIndex)
+        {
+            List<string> registers = PLCTypeDependentFunctionality.Instance.GetDataSpecialDataRegistersForAnalogIOCartridges((EnumCartridgeSlotNo)(channelIndex / 2 + 1));
+            return channelIndex % 2 < registers.Count ? registers[channelIndex % 2] : string.Empty;
         }
         #endregion
 

@@ -52,4 +52,22 @@ namespace WindLDR.Globals.Enums
         CelsiusInputSignalType = 2,
         FahrenheitInputSignalType = 3,
     }
+
+    /// <summary>
+    /// Status byte (FirstByte) the PLC reports for the module in a slot; the module editor marks
+    /// every other value as faulty. The value is written in no file: 0 stands for it.
+    /// </summary>
+    public enum EQ_STATUS : byte
+    {
+        OK_EX = 0x00,
+    }
+
+    /// <summary>
+    /// Type byte written for a PID module set to a 0-1V or 0-5V input (the module editor); the
+    /// value is written in no file: 0x31, next to FC6AExpansionModuleType.FC6AT32AD1DA, stands for it.
+    /// </summary>
+    public enum ExpansionModuleType : byte
+    {
+        FC6A_F2AD2DA = 0x31,
+    }
 }

@@ -698,6 +698,17 @@ namespace WindLDR.TagManager
         }
 
         /// <summary>
+        /// The allocation number step devices after the given one (before it, for a negative step);
+        /// the given number itself when the result lies outside the PLC's device ranges.
+        /// </summary>
+        public string GetNewAllocNumberForIncrementDecrement(string allocationNumber, int step)
+        {
+            string newAllocationNumber = step >= 0 ? GlobalFunctions.IncrementOperand(allocationNumber, (uint)step)
+                : GlobalFunctions.DecrementOperand(allocationNumber, (uint)-step);
+            return OperandRangeCheck(newAllocationNumber) ? newAllocationNumber : allocationNumber;
+        }
+
+        /// <summary>
         /// Operand range checking
         /// 
         /// This is required, when operand data type is long or double and appended with repeat data
@@ -706,7 +717,7 @@ namespace WindLDR.TagManager
         /// <param name="dataType">data type</param>
         /// <param name="repeat">repeat count</param>
         /// <returns>true, if range verification is successful, false otherwise</returns>
-        public bool OperandRangeCheck(string allocationNumber, EnumDataTypes dataType, uint repeat)
+        public bool OperandRangeCheck(string allocationNumber, EnumDataTypes dataType = EnumDataTypes.NoDataType, uint repeat = 1)
         {
             // For repeated or multi-word operands, both the first and the last occupied address
             // must fall in the same kind of range. The last address is found by stepping repeat −
