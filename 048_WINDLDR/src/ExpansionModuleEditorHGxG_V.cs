@@ -1142,7 +1142,7 @@ namespace WINDLDR
             try
             {
                 ExpansionModuleClipboardManager expansionModuleClipboardManager = new ExpansionModuleClipboardManager();
-                FC6AExpansionModuleObject expansionModuleObject = expansionModuleClipboardManager.DataObject;
+                IExpansionModuleClipboardDataObject expansionModuleObject = expansionModuleClipboardManager.DataObject;
                 IFC6AExpansionModule fc6aExpansionModule = expansionModuleObject.ExpansionModule;
                 if (!(fc6aExpansionModule is FC6AAnalogIOModule) && !(fc6aExpansionModule is FC6ADigitalModule))
                 {
