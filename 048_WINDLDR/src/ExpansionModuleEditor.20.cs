@@ -134,8 +134,8 @@ namespace WINDLDR
 
         private void ShowModelSetupDifferError()
         {
-            CommunicationMessageDialog communicationMessageDialog = new CommunicationMessageDialog();
-            communicationMessageDialog.InvokeCommunicationMessageDialog(resourceManager.GetMLString("IDS_NGCodeMicroSmartHardwareError"), "", MsgBoxTitleName, false, "Error3D-32bits-32.png");
+            WindLDR.PLCCommunication.CommunicationMessageDialog communicationMessageDialog = new WindLDR.PLCCommunication.CommunicationMessageDialog();
+            communicationMessageDialog.InvokeCommunicationMessageDialog(resourceManager.GetMLString("IDS_NGCodeMicroSmartHardwareError"), "", MsgBoxTitleName, false, 1, 0);
         }
 
         /// <summary>

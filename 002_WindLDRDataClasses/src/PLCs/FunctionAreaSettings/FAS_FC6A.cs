@@ -144,6 +144,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         public bool IsPendingReflectionToFAS { get; set; }
 
+        /// <summary>
+        /// Whether the PLC checks the configuration of the expansion modules at start.
+        /// </summary>
+        public bool IsConfigurationValidationOfExpansionModules { get; set; }
+
         public byte[] GetExpansionModuleDataFromFAS(int moduleTotalNo)
         {
             int index = moduleTotalNo - 1;

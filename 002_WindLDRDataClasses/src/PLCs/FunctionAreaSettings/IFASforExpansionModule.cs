@@ -19,6 +19,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         void DataMemberToFASBluetoothSettings(int port);
 
         bool IsPendingReflectionToFAS { get; set; }
+        bool IsConfigurationValidationOfExpansionModules { get; set; }
         byte[] GetExpansionModuleDataFromFAS(int moduleTotalNo);
         void SetExpansionModuleDataToFAS(int moduleTotalNo, byte[] data, int slotNo, int lineNo, string moduleName);
         void InsertExpansionModuleSlotData(int moduleTotalNo, byte[] data, int slotNo, int lineNo, string moduleName);
