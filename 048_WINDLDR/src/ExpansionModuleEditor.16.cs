@@ -23,7 +23,7 @@ namespace WINDLDR{
             if(moduleIndex == -1)
             {
                 string error = string.Format("ShowAnalogModuleData error line:{0}, slotNo:{1}", lineIndex, slotNo);
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(error, string.Empty));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(error, string.Empty, ErrorType.Developer));
                 return;
             }
             ReleaseResouceForPanelEX(panelEx7);

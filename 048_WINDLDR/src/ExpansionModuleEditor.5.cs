@@ -26,7 +26,7 @@ using WindLDR.CommonInterfaces;
 
 namespace WINDLDR
 {
-    public partial class ExpansionModuleEditor : LDRDocument
+    public partial class ExpansionModuleEditor : CommonClasses.LDRDocument
     {
         private void advTree1_NodeMouseDown(object sender, DevComponents.AdvTree.TreeNodeMouseEventArgs e)
         {

@@ -299,7 +299,7 @@ namespace WINDLDR
                     row.CreateCells(argumentGridView);
                     // Arguments are labelled from 1, e.g. A1, A2.
                     row.Cells[COLUMNS_ARGUMENT].Value = String.Format("A{0}", index + 1);
-                    row.Cells[COLUMNS_DEVICETYPE].Value = GlobalFunctions.GetUserDefinedMacrArgumentString(argumentDeviceType[index]);
+                    row.Cells[COLUMNS_DEVICETYPE].Value = GlobalFunctions.GetUserDefinedMacrArgumentString((WindLDR.Globals.Enums.EnumOperandTypes)argumentDeviceType[index]);
                     row.Cells[COLUMNS_TAGNAME].Value = argumentTag[index];
                     row.Cells[COLUMNS_COMMENT].Value = argumentComment[index];
 
