@@ -12,7 +12,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.DataClasses.Online;
-using MessageHandler;
 using CommonClasses;
 
 namespace WINDLDR

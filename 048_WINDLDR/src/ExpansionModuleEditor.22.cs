@@ -17,7 +17,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using CommonClasses;
-using MessageHandler;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.ExpansionModules;
