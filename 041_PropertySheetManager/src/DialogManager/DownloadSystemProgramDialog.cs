@@ -45,6 +45,11 @@ namespace WindLDR.DialogManager
 
         public int SlotNo { get; set; }
 
+        /// <summary>
+        /// Module line of the module (0 = the CPU line).
+        /// </summary>
+        public int NodeNo { get; set; }
+
         public EnumModuleType GetModuleType(string moduleName)
         {
             return FC6AExpansionModulesInfo.IsBluetoothCartridge(moduleName) ? EnumModuleType.BLUETOOTH : EnumModuleType.OTHER;
@@ -52,7 +57,7 @@ namespace WindLDR.DialogManager
 
         protected override void OnShown(System.EventArgs e)
         {
-            lblModule.Text = SlotNo > 0 ? string.Format("{0} (Slot {1})", ModuleName, SlotNo) : ModuleName;
+            lblModule.Text = SlotNo > 0 ? string.Format("{0} (Line {1}, Slot {2})", ModuleName, NodeNo, SlotNo) : ModuleName;
             base.OnShown(e);
         }
     }
