@@ -4809,6 +4809,28 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return string.Empty;
         }
 
+        /// <summary>
+        /// Whether the web pages made with the web page editor are used (none by default).
+        /// </summary>
+        public virtual bool IsWebPageEditorUsed()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// As IsWebPageEditorUsed and IsEnableWebServer, for the web server of the CPU module of a
+        /// PLC whose HMI module serves the web pages (none by default).
+        /// </summary>
+        public virtual bool IsWebPageEditorUsedCPU()
+        {
+            return false;
+        }
+
+        public virtual bool IsEnableWebServerCPU()
+        {
+            return false;
+        }
+
         public virtual string GetWebServerSelectedLanguage()
         {
             return string.Empty;

@@ -253,6 +253,61 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         #endregion
 
+        #region Web server and connections
+
+        /// <summary>
+        /// Connections of the Ethernet port. The number is written in no file: 8 stands for it,
+        /// the server connections of the FC5A book models.
+        /// </summary>
+        public const int ConnectionCount = 8;
+
+        public ConnectionSettings[] ConnectionSetting { get; set; } = NewConnectionSettings();
+
+        private static ConnectionSettings[] NewConnectionSettings()
+        {
+            ConnectionSettings[] connections = new ConnectionSettings[ConnectionCount];
+            for (int i = 0; i < connections.Length; i++)
+                connections[i] = new ConnectionSettings(i, ConnectionSettings.HostType.ClientServerMix);
+            return connections;
+        }
+
+        /// <summary>
+        /// Whether the PLC pings the remote hosts by itself.
+        /// </summary>
+        public bool AutoPing { get; set; }
+
+        public bool IsAutoPingSettings()
+        {
+            return AutoPing;
+        }
+
+        /// <summary>
+        /// Set once web pages were read from the PLC into the project.
+        /// </summary>
+        public bool IsHtmlUploaded { get; set; }
+
+        /// <summary>
+        /// The page the web server opens first (read from the index file of the web pages).
+        /// </summary>
+        public string RedirectLocation { get; set; } = string.Empty;
+
+        public override string GetRedirectLocation()
+        {
+            return RedirectLocation;
+        }
+
+        /// <summary>
+        /// Whether the web pages made with the web page editor are used.
+        /// </summary>
+        public bool UseWebPageEditor { get; set; }
+
+        public override bool IsWebPageEditorUsed()
+        {
+            return UseWebPageEditor;
+        }
+
+        #endregion
+
         #region Communication ports
 
         /// <summary>

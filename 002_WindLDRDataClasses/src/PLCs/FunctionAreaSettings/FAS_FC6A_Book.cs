@@ -29,6 +29,28 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         private List<string> externalSlaveModules = new List<string>() { string.Empty };
         private List<InterfaceModuleSetting> interfaceModulesOnExternalSlaves = new List<InterfaceModuleSetting>() { new InterfaceModuleSetting() };
 
+        /// <summary>
+        /// The web server of the CPU module (the HMI module holds its own): the page it opens
+        /// first, whether that page lies on the CPU, and its web page editor and server settings.
+        /// </summary>
+        public string RedirectLocationCPU { get; set; } = string.Empty;
+
+        public bool IsRedirectTargetCPU { get; set; }
+
+        public bool UseWebPageEditorCPU { get; set; }
+
+        public bool EnableWebServerCPU { get; set; }
+
+        public override bool IsWebPageEditorUsedCPU()
+        {
+            return UseWebPageEditorCPU;
+        }
+
+        public override bool IsEnableWebServerCPU()
+        {
+            return EnableWebServerCPU;
+        }
+
         public void SetExternalMasterModule(string module, int position)
         {
             externalMasterModule = new InterfaceModuleSetting() { Module = module, Position = position };
