@@ -13,12 +13,10 @@ using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DialogManager;
-using WindLDR.Globals.ErrorLogHandler;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.MessageHandler;
 using WindLDR.UserControls;
-using Common=WindLDR.Globals;
 using DataClasses=WindLDR.DataClasses;
 
 using TCE.ICore ;
@@ -26,6 +24,7 @@ using TCE.ICore.Data ;
 
 namespace WINDLDR
 {
+    using Common=WindLDR.Globals;
     public partial class ExpansionModuleEditor : CommonClasses.LDRDocument
     {
         /// <summary>
@@ -135,8 +134,8 @@ namespace WINDLDR
 
         private void ShowModelSetupDifferError()
         {
-            CommunicationMessageDialog communicationMessageDialog = new CommunicationMessageDialog();
-            communicationMessageDialog.InvokeCommunicationMessageDialog(resourceManager.GetMLString("IDS_NGCodeMicroSmartHardwareError"), "", MsgBoxTitleName, false, "Error3D-32bits-32.png");
+            WindLDR.PLCCommunication.CommunicationMessageDialog communicationMessageDialog = new WindLDR.PLCCommunication.CommunicationMessageDialog();
+            communicationMessageDialog.InvokeCommunicationMessageDialog(resourceManager.GetMLString("IDS_NGCodeMicroSmartHardwareError"), "", MsgBoxTitleName, false, 1, 0);
         }
 
         /// <summary>

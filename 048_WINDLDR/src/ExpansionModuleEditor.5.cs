@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using WindLDR.Actions;
-using WindLDR.Actions.Ladder;
-using WindLDR.Actions.PLC;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.Globals;
@@ -16,8 +13,6 @@ using WindLDR.Globals.ResourceManagement;
 
 
 
-using WindLDR.Transactions;
-using WindLDR.Transactions.PLC;
 using System;
 using System.Windows.Forms;
 using System.Drawing.Printing;
@@ -31,7 +26,7 @@ using WindLDR.CommonInterfaces;
 
 namespace WINDLDR
 {
-    public partial class ExpansionModuleEditor : LDRDocument
+    public partial class ExpansionModuleEditor : CommonClasses.LDRDocument
     {
         private void advTree1_NodeMouseDown(object sender, DevComponents.AdvTree.TreeNodeMouseEventArgs e)
         {
