@@ -275,6 +275,15 @@ namespace WINDLDR
             ((FunctionalBlockDiagram)mainForm.GetActiveDocument()).FunctionBlockSelected -= blockDiagram_FunctionBlockSelected;
         }
 
+        /// <summary>
+        /// The diagram's Ctrl+wheel zoom goes to the main form's zoom slider, which scales the
+        /// diagram and stores the factor.
+        /// </summary>
+        void UpdateZoomFactor(float zoomFactor)
+        {
+            mainForm.ZoomPercent = Convert.ToInt32(zoomFactor * 100.0f);
+        }
+
         void blockDiagram_FunctionBlockSelected(bool isEnable)
         {
             mainForm.EnableDisableArrange(isEnable);
@@ -349,7 +358,7 @@ namespace WINDLDR
                         mainForm.FBDScreenManager.SetModifiedFlag(-1, true);
                     }
                     // Undo redo action setting
-                    currentCircuit.AddItemForUndoRedoAction((Globals.FBD.FBDUndoRedoActionType)FBDConstants.UndoRedoAction.AddMouseClickText, textObject); 
+                    currentCircuit.AddItemForUndoRedoAction(Globals.FBD.FBDUndoRedoActionType.TextObjectEntityAdd, textObject); 
                     textObject.IsTextSelected = true;                   
                 }
                 mainForm.FBDScreenManager.GetSelectedView(-1).TextObjectViewInstance.IsTextObjectSelected = true;
@@ -595,7 +604,7 @@ namespace WINDLDR
 
             // Support is decided by matching the block type's number against the ID column, and
             // the supported table is read again on every call.
-            int validPLC = FBConfigurationManagement.FBConfigurationDataHandler.Instance.ReadFunctionBlocksSupportedByPLC().Tables["FunctionBlock"].Select().Where(a => ((PLCFunctionBlock.FunctionBlockRow)a).ID.Equals(fbType.ToString())).Count();
+            int validPLC = FBConfigurationManagement.FBConfigurationDataHandler.Instance.ReadFunctionBlocksSupportedByPLC().Tables["FunctionBlock"].Select().Where(a => ((FBConfigurationManagement.PLCFunctionBlock.FunctionBlockRow)a).ID.Equals(fbType.ToString())).Count();
 
             return (validPLC > 0 ? true : false);
         }
@@ -920,7 +929,7 @@ namespace WINDLDR
         public override void ShowOperandDataListDialog()
         {
             ICircuitDiagram circuit = mainForm.FBDScreenManager.GetMainCircuitDaigram();
-            List<BackUpOperandData> backUpOperand = ((ICircuitDiagram)circuit).LstOperandDataBackup;
+            List<WindLDR.CommonInterfaces.IOperandDataBackup> backUpOperand = ((ICircuitDiagram)circuit).LstOperandDataBackup;
             ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(-1);
             if (commandHandler.ShowOperandDataListDialog(circuit, false, symbolTable))
             {
@@ -1010,7 +1019,7 @@ namespace WINDLDR
             propertyHandler.OnDrawingEntityPropartyUpdation +=objPropertyHandler_OnDrawingEntityUpdation;
 
             // Special Instruction shows dialog on double-clicking.
-            propertyHandler.DelUpdateSpecialFunctionBlock += OpenDialogsForFBD;
+            propertyHandler.DelUpdateSpecialFunctionBlock += ExcuteFileMenuCommand;
             propertyHandler.DelRefreshPropertySheet += RefreshPropertySheet;
 
             propertyHandler.DelHandleFBTypeChange += HandleFBTypeChange;
@@ -1076,16 +1085,15 @@ namespace WINDLDR
                     FBDDataClasses.Wire.OutputConnector source = null;
                     if (fb.InputConnectors[count].ConnectedWireList.Count > 0)
                     {
-                        // Only the first entry of the input's wire list is read. Its key is the
-                        // device address of the feeding block, and the wire is taken from that
-                        // block's output connector 0.
-                        source = circuit.GetFunctionBlockForDeviceAddress(fb.InputConnectors[count].ConnectedWireList[0].Key).OutputConnectors[0] as FBDDataClasses.Wire.OutputConnector;
+                        // Only the first wire of the input is read: its source is the feeding
+                        // block, and the wire is taken from that block's output connector 0.
+                        source = fb.InputConnectors[count].ConnectedWireList[0].SourceConnector.FunctionBlock.OutputConnectors[0] as FBDDataClasses.Wire.OutputConnector;
                     }
                     else
                     {
                         // This placeholder is never wired, because wiring below runs only when the
                         // old input had a connection. It only gives source a value.
-                        source = new FBDDataClasses.Wire.OutputConnector(newFB.OperandStructure.AllocationNumber, newFB.FunctionBlockType);
+                        source = new FBDDataClasses.Wire.OutputConnector(newFB);
                     }
                     
                     FBDDataClasses.Wire.InputConnector dest = newFB.InputConnectors[count] as FBDDataClasses.Wire.InputConnector;
@@ -1098,29 +1106,27 @@ namespace WINDLDR
                         // A socket source is handled apart from other sources.
                         // DeleteWireAfterPropertySheetUpdation would also delete the socket and
                         // its partner plug, so here only the wire itself is removed.
-                        if (circuit.GetFunctionBlockForDeviceAddress(source.ParentFBAllocationNum).FunctionBlockType == FBD.CommonEnumerations.FBType.SOCKET)
+                        if (source.FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.SOCKET)
                         {
 
                             IWire oldWire =
                                 circuit.GetWireFromConnectors(source, fb.InputConnectors[count]);
 
-                            // The connection entry is copied onto the new input by hand before the
-                            // replacement wire is added, using the same address key and connector
-                            // value.
-                            dest.ConnectedWireList.Add(new KeyValuePair<string, int>(fb.InputConnectors[count].ConnectedWireList[0].Key, fb.InputConnectors[count].ConnectedWireList[0].Value));
+                            // The replacement wire added below lists itself on the new input (the
+                            // Wire constructor registers it on both of its connectors).
 
                             if (oldWire != null)
                             {
                                 circuit.RemoveEntity(oldWire);
                                 // Add the new wire 
-                                IWire newWire = AddWireAfterPropertySheetUpdation(circuit,circuit.GetFunctionBlockForDeviceAddress(source.ParentFBAllocationNum), newFB, count, false);
+                                IWire newWire = AddWireAfterPropertySheetUpdation(circuit,source.FunctionBlock, newFB, count, false);
 
                                 if(newWire != null)
                                 {
                                     // The old wire's routing is copied so the redrawn wire keeps
                                     // its shape on the canvas.
-                                    newWire.Displacement = fb.InputConnectors[count].WireDisplacement;
-                                    newWire.DisplacementPoints = fb.InputConnectors[count].WireDisplacementPoints;
+                                    newWire.Displacement = oldWire.Displacement;
+                                    newWire.DisplacementPoints = oldWire.DisplacementPoints;
                                 }
                             }
                         }
@@ -1128,9 +1134,9 @@ namespace WINDLDR
                         {
                             // Delete wire
 
-                            DeleteWireAfterPropertySheetUpdation(circuit, circuit.GetFunctionBlockForDeviceAddress(source.ParentFBAllocationNum), fb, count, false);
+                            DeleteWireAfterPropertySheetUpdation(circuit, source.FunctionBlock, fb, count, false);
                             //add wire
-                            IWire newWire = AddWireAfterPropertySheetUpdation(circuit, circuit.GetFunctionBlockForDeviceAddress(source.ParentFBAllocationNum), newFB, count, false);
+                            IWire newWire = AddWireAfterPropertySheetUpdation(circuit, source.FunctionBlock, newFB, count, false);
 
                             // The undo flag is passed as false to both the delete and the add
                             // above, so the type change is not split into separate wire entries.
@@ -1154,8 +1160,8 @@ namespace WINDLDR
                 // deleted outright because there is no matching input to move them to.
                 if(fb.InputConnectors[count].ConnectedWireList.Count > 0)
                 {
-                    IFunctionBlock sourceBlock = circuit.GetFunctionBlockForDeviceAddress(fb.InputConnectors[count].ConnectedWireList[0].Key);
-                    IWire wireToBeDeleted = circuit.GetWireFromBlockAndConnectorNumber(sourceBlock.FunctionBlockType, sourceBlock.BlockNumber, fb.InputConnectors[count].ConnectedWireList[0].Value, fb.FunctionBlockType, fb.BlockNumber, fb.InputConnectors[count].ConnectorNumber);
+                    IFunctionBlock sourceBlock = fb.InputConnectors[count].ConnectedWireList[0].SourceConnector.FunctionBlock;
+                    IWire wireToBeDeleted = circuit.GetWireFromBlockAndConnectorNumber(sourceBlock.FunctionBlockType, sourceBlock.BlockNumber, fb.InputConnectors[count].ConnectedWireList[0].SourceConnector.ConnectorNumber, fb.FunctionBlockType, fb.BlockNumber, fb.InputConnectors[count].ConnectorNumber);
                     circuit.DeleteSelectedEntity(wireToBeDeleted);
                 }
             }
@@ -1163,10 +1169,10 @@ namespace WINDLDR
             // Reconnect the output to the destination.
             int outputConnectorNumber = 0;
             // Only output connector 0 of the old block is reconnected. Each wire in its list
-            // points at a destination block (key) and that block's input number (value).
+            // ends at a destination block and that block's input number.
             for (int wireNumber = 0; wireNumber < fb.OutputConnectors[outputConnectorNumber].ConnectedWireList.Count; wireNumber++)
             {
-                IFunctionBlock destinationBlock = circuit.GetFunctionBlockForDeviceAddress(fb.OutputConnectors[outputConnectorNumber].ConnectedWireList[wireNumber].Key);
+                IFunctionBlock destinationBlock = fb.OutputConnectors[outputConnectorNumber].ConnectedWireList[wireNumber].EndConnector.FunctionBlock;
 
                 // A plug destination gets its wire removed directly, which keeps the plug and its
                 // socket partner in place. The new wire goes into plug input 0.
@@ -1179,16 +1185,16 @@ namespace WINDLDR
                         circuit.RemoveEntity(oldWire);
 
                         // Add the new wire 
-                        AddWireAfterPropertySheetUpdation(circuit, newFB, circuit.GetFunctionBlockForDeviceAddress(fb.OutputConnectors[outputConnectorNumber].ConnectedWireList[wireNumber].Key), outputConnectorNumber, false);
+                        AddWireAfterPropertySheetUpdation(circuit, newFB, fb.OutputConnectors[outputConnectorNumber].ConnectedWireList[wireNumber].EndConnector.FunctionBlock, outputConnectorNumber, false);
                     }
                 }
                 else
                 {
                     // The stored value is the destination's input connector number. It is reused
                     // so the new wire lands on the same input.
-                    int destPropertyNumber = fb.OutputConnectors[outputConnectorNumber].ConnectedWireList[wireNumber].Value;
-                    DeleteWireAfterPropertySheetUpdation(circuit, fb, circuit.GetFunctionBlockForDeviceAddress(
-                        fb.OutputConnectors[outputConnectorNumber].ConnectedWireList[wireNumber].Key), destPropertyNumber, false);
+                    int destPropertyNumber = fb.OutputConnectors[outputConnectorNumber].ConnectedWireList[wireNumber].EndConnector.ConnectorNumber;
+                    DeleteWireAfterPropertySheetUpdation(circuit, fb, 
+                        fb.OutputConnectors[outputConnectorNumber].ConnectedWireList[wireNumber].EndConnector.FunctionBlock, destPropertyNumber, false);
 
                     // Add the new one
                     AddWireAfterPropertySheetUpdation(circuit, newFB, destinationBlock, destPropertyNumber, false);
@@ -1294,7 +1300,7 @@ namespace WINDLDR
 
                             // Add FB to canvas
                             circuitDiagram.AddEntity(newFB, EnumEntityAddAction.MouseClick, true);
-                            circuitDiagram.AddItemForUndoRedoAction(FBDConstants.UndoRedoAction.AddFunctionBlock,
+                            circuitDiagram.AddItemForUndoRedoAction(Globals.FBD.FBDUndoRedoActionType.FBEntityAdd,
                                                                 newFB.DeepClone());
                             
                             blockDiagram_UpdateRecentlyUsedList(functionBlockInfo);
@@ -1435,7 +1441,7 @@ namespace WINDLDR
                 if(circuitDiagram.GetFunctionBlockForDeviceAddress(operand) == null)
                 {
                     circuitDiagram.AddEntity(newFB, EnumEntityAddAction.MouseClick, true);
-                    circuitDiagram.AddItemForUndoRedoAction(FBDConstants.UndoRedoAction.AddFunctionBlock,
+                    circuitDiagram.AddItemForUndoRedoAction(Globals.FBD.FBDUndoRedoActionType.FBEntityAdd,
                                                         newFB);
                 }
                
@@ -1666,13 +1672,12 @@ namespace WINDLDR
 
         private void DeleteWireAfterPropertySheetUpdation(ICircuitDiagram circuitDiagram, IFunctionBlock sourceFunctionBlock, IFunctionBlock destFunctionBlock, int propertyNumber, params bool[] canAddToUndoRedoStack)
         {
-            // Nothing happens unless the destination input already has a wire. The source is found
-            // from the input's own record: the key is the source address and the value is the
-            // source output index.
+            // Nothing happens unless the destination input already has a wire. The source is the
+            // source connector of the input's first wire.
             if (destFunctionBlock.InputConnectors[propertyNumber].ConnectedWireList.Count > 0)
             {
                 FBDDataClasses.Wire.InputConnector destinationConnector = destFunctionBlock.InputConnectors[propertyNumber] as FBDDataClasses.Wire.InputConnector;
-                IFBConnector sourceConnector = circuitDiagram.GetFunctionBlockForDeviceAddress(destinationConnector.ConnectedWireList[0].Key).OutputConnectors[destinationConnector.ConnectedWireList[0].Value];
+                IFBConnector sourceConnector = destinationConnector.ConnectedWireList[0].SourceConnector;
                 IFBConnector destConnector = (IFBConnector)destinationConnector;
                 IWire wire = circuitDiagram.GetWireFromConnectors(sourceConnector, destConnector);
                 if (wire != null)
@@ -1683,12 +1688,12 @@ namespace WINDLDR
                     // wires, taken before any deletion.
                     if (wire.SourceConnector.FunctionBlockType == FBD.CommonEnumerations.FBType.SOCKET)
                     {
-                        IFunctionBlock socket = circuitDiagram.GetFunctionBlockForDeviceAddress(wire.SourceConnector.ParentFBAllocationNum);
+                        IFunctionBlock socket = wire.SourceConnector.FunctionBlock;
                         IFunctionBlock plug = ((PlugSocketEntity)socket).PartnerFB;
                         FBList.Add(socket);
                         FBList.Add(plug);
-                        IWire plugWire = circuitDiagram.GetWireFromBlockAndConnectorNumber(((PlugSocketEntity)plug).SourceFB.FunctionBlockType, ((PlugSocketEntity)plug).SourceFB.BlockNumber, plug.InputConnectors[0].ConnectedWireList[0].Value, plug.FunctionBlockType, plug.BlockNumber, 0);
-                        IWire socketWire = circuitDiagram.GetWireFromBlockAndConnectorNumber(socket.FunctionBlockType, socket.BlockNumber, 0, ((PlugSocketEntity)socket).DestinationFB.FunctionBlockType, ((PlugSocketEntity)socket).DestinationFB.BlockNumber, socket.OutputConnectors[0].ConnectedWireList[0].Value);
+                        IWire plugWire = circuitDiagram.GetWireFromBlockAndConnectorNumber(((PlugSocketEntity)plug).SourceFB.FunctionBlockType, ((PlugSocketEntity)plug).SourceFB.BlockNumber, plug.InputConnectors[0].ConnectedWireList[0].SourceConnector.ConnectorNumber, plug.FunctionBlockType, plug.BlockNumber, 0);
+                        IWire socketWire = circuitDiagram.GetWireFromBlockAndConnectorNumber(socket.FunctionBlockType, socket.BlockNumber, 0, ((PlugSocketEntity)socket).DestinationFB.FunctionBlockType, ((PlugSocketEntity)socket).DestinationFB.BlockNumber, socket.OutputConnectors[0].ConnectedWireList[0].EndConnector.ConnectorNumber);
 
                         FBList.Add(((IFBEntity)plugWire).DeepClone());
                         FBList.Add(((IFBEntity)socketWire).DeepClone());
@@ -1697,11 +1702,11 @@ namespace WINDLDR
                     }
                     else if (wire.EndConnector.FunctionBlockType == FBD.CommonEnumerations.FBType.PLUG)
                     {
-                        IFunctionBlock plug = circuitDiagram.GetFunctionBlockForDeviceAddress(wire.EndConnector.ParentFBAllocationNum);
+                        IFunctionBlock plug = wire.EndConnector.FunctionBlock;
                         IFunctionBlock socket = ((PlugSocketEntity)plug).PartnerFB;
                         FBList.Add(socket);
-                        IWire socketWire = circuitDiagram.GetWireFromBlockAndConnectorNumber(plug.FunctionBlockType, plug.BlockNumber, 0, ((PlugSocketEntity)plug).SourceFB.FunctionBlockType, ((PlugSocketEntity)plug).SourceFB.BlockNumber, plug.InputConnectors[0].ConnectedWireList[0].Value);
-                        IWire plugWire = circuitDiagram.GetWireFromBlockAndConnectorNumber(((PlugSocketEntity)socket).DestinationFB.FunctionBlockType, ((PlugSocketEntity)socket).DestinationFB.BlockNumber, socket.OutputConnectors[0].ConnectedWireList[0].Value, socket.FunctionBlockType, socket.BlockNumber, 0);
+                        IWire socketWire = circuitDiagram.GetWireFromBlockAndConnectorNumber(plug.FunctionBlockType, plug.BlockNumber, 0, ((PlugSocketEntity)plug).SourceFB.FunctionBlockType, ((PlugSocketEntity)plug).SourceFB.BlockNumber, plug.InputConnectors[0].ConnectedWireList[0].SourceConnector.ConnectorNumber);
+                        IWire plugWire = circuitDiagram.GetWireFromBlockAndConnectorNumber(((PlugSocketEntity)socket).DestinationFB.FunctionBlockType, ((PlugSocketEntity)socket).DestinationFB.BlockNumber, socket.OutputConnectors[0].ConnectedWireList[0].EndConnector.ConnectorNumber, socket.FunctionBlockType, socket.BlockNumber, 0);
                         FBList.Add(((IFBEntity)plugWire).DeepClone());
                         FBList.Add(((IFBEntity)socketWire).DeepClone());
                         FBList.Add(plug);
@@ -1753,7 +1758,7 @@ namespace WINDLDR
             // to the caller.
             if (canAddToUndoRedoStack.Count() == 0 || canAddToUndoRedoStack[0])
             {
-                circuitDiagram.AddItemForUndoRedoAction(FBDConstants.UndoRedoAction.AddWire,
+                circuitDiagram.AddItemForUndoRedoAction(Globals.FBD.FBDUndoRedoActionType.FBEntityAdd,
                     newWire);
             }
             return newWire;
@@ -1822,7 +1827,7 @@ namespace WINDLDR
                 }
 
                 // To Dock the cross reference window.
-                DockCrossReferenceWindow(isShowWindow);
+                DockCrossRefWindow();
             }
             catch (Exception ex)
             {

@@ -155,7 +155,7 @@ namespace WINDLDR
 
             if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed == true)
             {
-                ladder.AddContinuationLines(WindLDR.Globals.Constants.LadderEditorOperations.ContinuationLines_WHOLE);
+                ladder.AddContinuationLines();
             }
 
             // The start position must be restored before rung start pixels are recalculated, since
@@ -1059,7 +1059,7 @@ namespace WINDLDR
                     {
                         Directory.CreateDirectory(subFolderPath);
                     }
-                    RegisterFileWatcher();
+                    WNVManager.Default.RegisterFileWatcher();
                 }
             }
         }
@@ -1594,7 +1594,7 @@ namespace WINDLDR
                 }
                 if (mainForm.Opacity != 0)
                 {
-                    DockCrossReferenceWindow(isShowWindow);
+                    DockCrossRefWindow();
                 }
             }
             catch (Exception ex)
@@ -2041,7 +2041,7 @@ namespace WINDLDR
                             }
                         };
                     //# - 2624 .[Bug fix] Auto Ping is not supported for ADMemY, Unsuccessful should be displayed if the table setting is incorrect.
-                    if (cm == FunctionAreaSettings.ConnectionSettings.CommunicationMode.ModbusTCPClient
+                    if (cm == FunctionAreaSettings.ConnectionSettings.CommunicationMode.ModbusClient
                         || cm == FunctionAreaSettings.ConnectionSettings.CommunicationMode.HostLinkTCPUDP 
                         || cm == FunctionAreaSettings.ConnectionSettings.CommunicationMode.CCLink 
                         || cm == FunctionAreaSettings.ConnectionSettings.CommunicationMode.SelectPLCNetwork)
@@ -2399,24 +2399,16 @@ namespace WINDLDR
     using WindLDR.MessageHandler;
     using WindLDR.Serialization;
     using WindLDR.Globals.Functions;
-    using WindLDR.Globals.Data;
     using WindLDR.GlobalPropertySheetManager.PropertyClassess;
     using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-    using WindLDR.ProjectDB.Data;
     using WindLDR.DialogManager;
-    using WindLDR.WndLDRDataManager.DataClasses;
-    using WindLDR.Data;
     using TCE.ICore.Data;
     using WindLDR.DataClasses.Instructions.BoxElements;
     using WindLDR.DataClasses.Instructions.LineElements;
-    using WindLDR.Helpers.DataClasses;
-    using WindLDR.RepresentationManager;
     using WindLDR.ScriptManager;
-    using WindLDR.Serialization.DataClasses;
     using static TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler;
     using WindLDR.Globals.INIFileHandler;
     using WindLDR;
-    using WndLDRDataManager.DataClasses;
 
     partial class LDRMainController
     {

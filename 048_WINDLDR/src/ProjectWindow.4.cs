@@ -860,7 +860,7 @@ namespace WINDLDR
         {
             // This assumes a main program exists; its AllPrograms list drives the rebuild of every
             // bookmark group.
-            List<IProgram> programList = this.m_MainForm.ScreenManager.GetMainProgram().AllPrograms;
+            IEnumerable<IProgram> programList = this.m_MainForm.ScreenManager.GetMainProgram().AllPrograms;
 
             foreach (IProgram program in programList)
             {

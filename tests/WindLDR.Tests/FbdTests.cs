@@ -20,7 +20,7 @@ namespace WindLDR.Tests
 {
     public class FbdTests
     {
-        private static CircuitDiagram NewDiagram()
+        internal static CircuitDiagram NewDiagram()
         {
             GlobalFunctions.ProgramType = FT1AProgramType.FunctionBlockDiagram;
             GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X12;

@@ -24,6 +24,15 @@ namespace WindLDR.CommonInterfaces.RungManagement
         }
 
         /// <summary>
+        /// The Ethernet port the host is reached through: 1 for port A, 2 for port B.
+        /// </summary>
+        int EthernetPortNumber
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
         /// Returns a bool, not an ordering, so this is an equality test and not an
         /// IComparable-style comparison.
         /// </summary>

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.CommonInterfaces.TagManager;
 
 namespace WindLDR.DialogManager
 {
@@ -52,6 +53,27 @@ namespace WindLDR.DialogManager
                 item.Tag = i + 1;
                 lstEmails.Items.Add(item);
             }
+        }
+
+        /// <summary>
+        /// The e-mails to edit (the project window's e-mail editor): the e-mail picked is shown
+        /// in a property grid beside the list, where it is edited.
+        /// </summary>
+        public EmailEditorDialog(ILadder ladder, int startEmail, ITagProvider tagProvider)
+            : this(ladder, startEmail)
+        {
+            PropertyGrid grdEmail = new PropertyGrid();
+            grdEmail.SetBounds(390, 0, 300, 300);
+            lstEmails.Dock = DockStyle.None;
+            lstEmails.SetBounds(0, 0, 380, 300);
+            lstEmails.SelectedIndexChanged += (s, e) =>
+                grdEmail.SelectedObject = lstEmails.SelectedItems.Count == 0 ? null : ladder.Emails.EmailList[(int)lstEmails.SelectedItems[0].Tag - 1];
+            grdEmail.PropertyValueChanged += (s, e) =>
+                lstEmails.SelectedItems[0].SubItems[1].Text = ladder.Emails.EmailList[(int)lstEmails.SelectedItems[0].Tag - 1].Subject;
+            ClientSize = new System.Drawing.Size(690, 345);
+            btnOK.Left += 310;
+            btnCancel.Left += 310;
+            Controls.Add(grdEmail);
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.CommonInterfaces.TagManager;
 
 namespace WindLDR.DialogManager
 {
@@ -56,6 +57,44 @@ namespace WindLDR.DialogManager
                 lstHosts.Items.Add(item);
             }
         }
+
+        /// <summary>
+        /// The list to edit (the project window's remote host list): the host picked is shown in
+        /// a property grid beside the list, where it is edited; IsModified tells whether it was.
+        /// A selected row of 1 or more is picked when the dialog opens.
+        /// </summary>
+        public RemoteHostListDialog(IProgramEditor editor, ITagProvider tagProvider, int selectedRow)
+            : this(editor)
+        {
+            PropertyGrid grdHost = new PropertyGrid();
+            grdHost.SetBounds(420, 0, 300, 300);
+            lstHosts.Dock = DockStyle.None;
+            lstHosts.SetBounds(0, 0, 410, 300);
+            lstHosts.SelectedIndexChanged += (s, e) =>
+                grdHost.SelectedObject = lstHosts.SelectedItems.Count == 0 ? null : editor.RemoteHostList.GetRemoteHost((int)lstHosts.SelectedItems[0].Tag - 1);
+            grdHost.PropertyValueChanged += (s, e) =>
+            {
+                IsModified = true;
+                IRemoteHost host = (IRemoteHost)grdHost.SelectedObject;
+                ListViewItem item = lstHosts.SelectedItems[0];
+                item.SubItems[1].Text = host.Host;
+                item.SubItems[2].Text = host.Port.ToString();
+                item.SubItems[3].Text = host.Comment;
+            };
+            ClientSize = new System.Drawing.Size(720, 345);
+            btnOK.Left += 300;
+            btnCancel.Left += 300;
+            Controls.Add(grdHost);
+            if (selectedRow > 0)
+            {
+                SelectedRow = (ushort)selectedRow;
+            }
+        }
+
+        /// <summary>
+        /// Whether a remote host was edited.
+        /// </summary>
+        public bool IsModified { get; private set; }
 
         /// <summary>
         /// The remote host number to show selected when the dialog opens.

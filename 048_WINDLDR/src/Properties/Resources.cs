@@ -1355,5 +1355,295 @@ namespace WINDLDR.Properties
         {
             get { return new Bitmap(32, 32); }
         }
+
+        internal static Bitmap AsiMasterConfiguration32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Bookmark0
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Bookmark1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Bookmark2
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Bookmark3
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Bookmark4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Bookmark5
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Bookmark6
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Bookmark7
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Bookmark8
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Bookmark9
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Buttons16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap CalendarClock32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap CartridgesModules32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap CommPorts32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap ConnectionSettings32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap CustomMonitor16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap DeviceSettings32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap E_mail16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap EmailAddressBook16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap EmailEditor16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap EmailSettings32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap EthernetPort1_32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap EthernetPort2_32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap ExpansionDataRegister32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FAS32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FTPServerManager16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap File
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Flag_5_16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap Folder32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap InputConfiguration32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap KeyMatrix32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap LCD32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Lamps16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap MainProgram
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap MemoryBackup32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap NetworkManagement32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap NetworkSettings32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap ProgramProtection32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Project_Export32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap ProtectedSubroutine16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap ProtectedUserDefinedMacro
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap RecipeData16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap RemoteHost16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap RunStopControl32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Script16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap SelfDiagnostic32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Subroutine_Modified
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap TagEditor32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap TextManager16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap UserDefinedMacro
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap UserDefinedMacro_Modified
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap UserDefinedMacro_New
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Web16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap WebPageEditor16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap WebServer32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap buttonUserAccount_Icon1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Icon NV4
+        {
+            get { return Icon.FromHandle(new Bitmap(32, 32).GetHicon()); }
+        }
     }
 }

@@ -25,6 +25,18 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             RemoteIOSlave,
             RemoteIOMaster,
             ethernetIpAdapter,
+            HostLinkTCPUDP,
+            CCLink,
+            SelectPLCNetwork,
+        }
+
+        /// <summary>
+        /// The Ethernet port a connection uses, on controllers with two ports.
+        /// </summary>
+        public enum EthernetPortType
+        {
+            A,
+            B
         }
 
         public enum HostType
@@ -62,6 +74,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         private byte[] receiveTimeoutPLC;
         private ushort transmissionWaitTime;
         private byte[] allowedIpAddress = new byte[4];
+        private EthernetPortType ethernetPort = EthernetPortType.A;
 
         /// <summary>
         /// These are byte offsets inside one connection record. Offsets 8 and 10 are each used for
@@ -158,6 +171,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             clone.localHostPort = this.localHostPort;
             clone.transmissionWaitTime = this.transmissionWaitTime;
             clone.ptOverModbusRTUEnabled = this.ptOverModbusRTUEnabled;
+            clone.ethernetPort = this.ethernetPort;
             // The allowed IP is copied into the clone's own array, so editing the clone does not
             // change this instance's address.
             Array.Copy(this.allowedIpAddress, 0, clone.allowedIpAddress, 0, ipAddressLength);
@@ -1055,6 +1069,22 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             set
             {
                 this.ssIpAddressConfigure = value;
+            }
+        }
+
+        /// <summary>
+        /// The Ethernet port of this connection.
+        /// </summary>
+        public EthernetPortType EthernetPort
+        {
+            get
+            {
+                return this.ethernetPort;
+            }
+
+            set
+            {
+                this.ethernetPort = value;
             }
         }
     }

@@ -12,6 +12,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         private string host;
         private UInt16 port;
         private string comment;
+        private int ethernetPortNumber;
 
         /// <summary>
         /// Create a remote host specificed entry.
@@ -45,6 +46,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             get { return comment; }
             set { comment = value; }
+        }
+
+        public int EthernetPortNumber
+        {
+            get { return ethernetPortNumber; }
+            set { ethernetPortNumber = value; }
         }
 
         /// <summary>

@@ -214,7 +214,7 @@ namespace WindLDR.Globals.WindLDROptions
             get { return (int)GetRungElementHeight(); }
         }
 
-        public double GetRungElementWidth()
+        public float GetRungElementWidth()
         {
             return CoilWidth;
         }
