@@ -1059,7 +1059,7 @@ namespace WINDLDR
                     {
                         Directory.CreateDirectory(subFolderPath);
                     }
-                    WNVManager.Default.RegisterFileWatcher();
+                    WindOINV3.WNVManager.Default.RegisterFileWatcher();
                 }
             }
         }

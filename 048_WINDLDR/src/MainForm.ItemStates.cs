@@ -71,7 +71,7 @@ namespace WINDLDR
         /// <summary>
         /// The open recipe editor of the block; null when none is open.
         /// </summary>
-        internal System.Windows.Forms.Form FindRecipeDocument(int blockNumber)
+        internal CommonClasses.LDRDocument FindRecipeDocument(int blockNumber)
         {
             foreach (System.Windows.Forms.Form child in MdiChildren)
             {
