@@ -103,6 +103,25 @@ namespace WINDLDR
         }
 
         /// <summary>
+        /// State of the program size bar after a conversion: size over when the main program's
+        /// code is past the controller's code file size (the compiler's own size check), another
+        /// error when the message list holds errors, else normal.
+        /// </summary>
+        public MainForm.PROGRAM_SIZE_STATUS GetProgramErrorStatus()
+        {
+            CommonInterfaces.IProgramEditor program = GetMainProgram();
+            if (program != null && program.GetPlc().GetTotalCodeSize(program.ProgramSize) > program.GetPlc().GetMaximumCodeFileSizeInByte())
+            {
+                return MainForm.PROGRAM_SIZE_STATUS.SizeOverError;
+            }
+            if (WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Count(WindLDR.CommonExceptions.Severity.Error) > 0)
+            {
+                return MainForm.PROGRAM_SIZE_STATUS.OtherError;
+            }
+            return MainForm.PROGRAM_SIZE_STATUS.Normal;
+        }
+
+        /// <summary>
         /// A project with a password (read from the archive) opens only when the user types that
         /// password; a project without one opens.
         /// </summary>
