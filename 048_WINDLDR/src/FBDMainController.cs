@@ -987,7 +987,7 @@ namespace WINDLDR
                     ((FBDPropertySheetBase)objPropertyHandler.PropertyCollection).CircuitDiagram = GetCircuitDiagram();
                     mainForm.PropertyWindow.SetPropertyGridDisplay(elementProperties, element.FunctionBlockDisplayText);
                     // Property nodes can be edited only in programming or tag editor mode.
-                    EnableDisablePSWNodesOnModeChange(mainForm.EditorMode == EnumEditorMode.PROGRAMMING || mainForm.EditorMode == EnumEditorMode.TagEditorMode);
+                    mainForm.ProjectWindow.ChangeEditorMode(mainForm.EditorMode);
                 }
                 else
                 {

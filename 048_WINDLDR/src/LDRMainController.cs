@@ -1287,8 +1287,7 @@ namespace WINDLDR
                     ShowHideUnSupportedInstructionMessage(true);
                 }
                 // Property nodes are editable only in editing or waveform editor mode.
-                EnableDisablePSWNodesOnModeChange(mainForm.EditorMode == EnumEditorMode.EDITING ||
-                                                  mainForm.EditorMode == EnumEditorMode.WaveformEditor);
+                mainForm.ProjectWindow.ChangeEditorMode(mainForm.EditorMode);
             }
             else
             {

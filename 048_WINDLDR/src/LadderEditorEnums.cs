@@ -63,7 +63,8 @@ namespace WINDLDR
     /// Index of each comment download setting of a program (CommentDownloadData.Settings), in
     /// the order that class reads them: 0 tags, 1 exclude SDR/SIR, 2 rung comments, 3 custom
     /// monitors, 4 file name, 5 bookmarks, 6 rung comment formats, 7 remote host list, 8 e-mail
-    /// address book; the last three follow in the order LDRMainController sets them.
+    /// address book (9 is the FBD text objects); 11 and 12 are the program configuration and EDS, as
+    /// MainController sets them, and the recipes take 10.
     /// </summary>
     public enum COMMENT_DOWNLOAD
     {
@@ -76,9 +77,9 @@ namespace WINDLDR
         RUNG_COMMENT_FORMATS,
         REMOTE_HOST_LIST,
         EMAIL_ADDRESS_BOOK,
-        RECIPIE,
-        PLCCONFIGURATION_PROGRAM_CONFIGURATION,
-        EDS
+        RECIPIE = 10,
+        PLCCONFIGURATION_PROGRAM_CONFIGURATION = 11,
+        EDS = 12
     }
 
     /// <summary>

@@ -82,12 +82,6 @@ namespace WINDLDR
         #region Tag(Mnemonic) database support
 
         /// <summary>
-        /// Number of the next new document (its default name ends with it); a new project
-        /// advances it.
-        /// </summary>
-        protected static int nextDocumentNumber = 1;
-
-        /// <summary>
         /// Skips every number that is already the name of an open document. The counter is not
         /// advanced past the returned value, so repeated calls give the same number until a
         /// document with that name exists. Example: the counter is 3 and documents "3" and "4"
@@ -134,18 +128,6 @@ namespace WINDLDR
             using (TextInputDialog dialog = new TextInputDialog(XMLResourceManager.Default.GetMLString("IDS_WINDLDR"), XMLResourceManager.Default.GetMLString("PASSWORD_0", "Password"), string.Empty, false))
             {
                 return dialog.ShowDialog() == DialogResult.OK && dialog.Value == projectPassword;
-            }
-        }
-
-        /// <summary>
-        /// On a change of the editor mode, the project window enables or disables its nodes for
-        /// the new mode (ProjectWindow.ChangeEditorMode decides node by node).
-        /// </summary>
-        protected void EnableDisablePSWNodesOnModeChange(bool isEnable)
-        {
-            if (mainForm.ProjectWindow != null)
-            {
-                mainForm.ProjectWindow.ChangeEditorMode(mainForm.EditorMode);
             }
         }
 
