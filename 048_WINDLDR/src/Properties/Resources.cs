@@ -1411,11 +1411,6 @@ namespace WINDLDR.Properties
             get { return new Bitmap(32, 32); }
         }
 
-        internal static Bitmap Buttons16
-        {
-            get { return new Bitmap(16, 16); }
-        }
-
         internal static Bitmap CalendarClock32
         {
             get { return new Bitmap(32, 32); }
@@ -1521,11 +1516,6 @@ namespace WINDLDR.Properties
             get { return new Bitmap(32, 32); }
         }
 
-        internal static Bitmap Lamps16
-        {
-            get { return new Bitmap(16, 16); }
-        }
-
         internal static Bitmap MainProgram
         {
             get { return new Bitmap(32, 32); }
@@ -1547,11 +1537,6 @@ namespace WINDLDR.Properties
         }
 
         internal static Bitmap ProgramProtection32
-        {
-            get { return new Bitmap(32, 32); }
-        }
-
-        internal static Bitmap Project_Export32
         {
             get { return new Bitmap(32, 32); }
         }
