@@ -13,6 +13,7 @@ namespace WindLDR.CommonInterfaces
         bool CrossReference { get; set; }
         bool TagName { get; set; }
         bool ExDataRegisterSettings { get; set; }
+        bool ExpansionModuleSettings { get; set; }
         /// <summary>
         /// LadderSettings and TagNamePrintSettings only matter when Ladder and TagName are set.
         /// </summary>

@@ -100,5 +100,10 @@ namespace FBCommonInterfaces
         /// </summary>
         /// <returns></returns>
         List<KeyValuePair<IFunctionBlock, IFBConnector>> GetListOfFunctionBlockConnectedToOutputConnector();
+
+        /// <summary>
+        /// Gets the allocation number of the function block this connector belongs to.
+        /// </summary>
+        string ParentFBAllocationNum { get; }
     }
 }

@@ -275,7 +275,7 @@ namespace WINDLDR
         /// <summary>
         /// Import Selected Rung Element into the custom monitor dialog.
         /// </summary>
-        private void ImportSelectedRungElementToCustomMonitorDialog()
+        internal void ImportSelectedRungElementToCustomMonitorDialog()
         {
             LadderEditorPage editorPage;
             ILadder mainProgram = mainForm.ScreenManager.GetMainProgram();

@@ -88,8 +88,8 @@ namespace WINDLDR
         DevComponents.DotNetBar.ButtonItem lblStbrRungPosition;
         DevComponents.DotNetBar.ButtonItem lblStbrLinePosition;
         DevComponents.DotNetBar.ButtonItem lblStbrColumnPosition;
-        DevComponents.DotNetBar.LabelItem lblStbrProgramSize;
-        DevComponents.DotNetBar.ProgressBarItem progressBarSize;
+        internal DevComponents.DotNetBar.LabelItem lblStbrProgramSize;
+        internal DevComponents.DotNetBar.ProgressBarItem progressBarSize;
         DevComponents.DotNetBar.ButtonItem btnStbrCommunicationSettings;
         DevComponents.DotNetBar.ButtonItem btnStbrMonitorNotation;
         DevComponents.DotNetBar.ButtonItem btnStbrPLCSelection;

@@ -412,7 +412,7 @@ namespace WINDLDR
                     {
                         IRung tempRungObject = tempRldProgram.GetRung(rungNumber);
 
-                        int totalLadderHeight = (int)tempRungObject.GetRungSizeInPixels(tempRldProgram.ID);
+                        int totalLadderHeight = (int)tempRungObject.GetRungSizeInPixels();
                                     // With continuous rungs, every rung except the last gets one
                                     // extra character height. In that mode no separator is added
                                     // further down.
@@ -902,7 +902,7 @@ namespace WINDLDR
 
                 string str = string.Empty;
 
-                int operandNumber = mnemonicObject.Operand;
+                string operandNumber = mnemonicObject.Operand;
                 ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(-1);
 
                 if (ldrPrefs.CanShowTagName)
@@ -911,7 +911,7 @@ namespace WINDLDR
                 }
                 else
                 {
-                    str = mnemonicObject.GetMnemonicStringWithAllocationNumber(symbolTable, false);
+                    str = mnemonicObject.GetMnemonicStringWithAllocationNumber(symbolTable);
                 }
 
                 if (GlobalFunctions.IsEnableUserDefinedMacro(GlobalFunctions.PLCType) &&

@@ -5,7 +5,6 @@ using System.Drawing.Printing;
 using System.Text;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces;
-using WindLDR.Ladder;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 
@@ -117,7 +116,7 @@ namespace WINDLDR
                     // Pixel width of the rung: reference area x, plus one element width per column
                     // up to the right rail, plus the line width.
                     int actualRungPixels = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetReferenceArea().X + (resource * rungElementWidth) + (int)WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth;
-                    int rungSize = (int)(currRung.GetRungSizeInPixels(-1));
+                    int rungSize = (int)(currRung.GetRungSizeInPixels());
 
                     //Added for Continuous Line in Print Preview
                     if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CanShowContinuousRung && i != prog.GetRungCount() - 1)
@@ -758,7 +757,7 @@ namespace WINDLDR
         {
             // The font scales with the print zoom so header text matches the rung scale.
             Font headerFont = new Font("Courier New", (printSettings.Printitems.LadderSettings.PrintZoomFactor * FONT_SIZE));
-            LadderPrintSettings ladderPrintSettings = printSettings.Printitems.LadderSettings;
+            ILadderSettings ladderPrintSettings = printSettings.Printitems.LadderSettings;
             bool? headerAlignment = printSettings.HeaderAndFooterSettings.HeaderAlignment;
             string strHeader;
             // Subroutine and macro programs print their own name as the header. The page

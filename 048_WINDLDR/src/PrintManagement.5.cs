@@ -3,9 +3,6 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using WindLDR.Core.Global.Constants;
-using WindLDR.Core.Global.ResourceManager;
-using WindLDR.CoreServices.BaseCPUManagement.Classes;
 using WindLDR.CommonInterfaces.RungManagement;
 
 using WindLDR.CommonClasses;

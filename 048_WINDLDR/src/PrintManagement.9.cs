@@ -871,7 +871,7 @@ namespace WINDLDR
             DevicePrintItem item;
             // The symbol table is fetched even when count is 0, in which case no item is added.
             ISymbolTable symbolTable = MainController.mainForm.TagManager.GetSymbolTable(-2);
-            symbolTable.GetSymbolList(false);
+            symbolTable.GetSymbolList();
             ExpansionModuleEditor.AddressType addressType = (attribute == "I") ? ExpansionModuleEditor.AddressType.Input : ExpansionModuleEditor.AddressType.Output;
             // The printed addresses start from the editor's start address for this module, row and
             // I/O type, not from startAddress as passed.
@@ -979,6 +979,48 @@ namespace WINDLDR
                 previewSize = new Size(completePageArea.Width, completePageArea.Height);
             }
             customPrintPreviewDialog.ResizeDialog(previewSize, ZoomPrintSettings.ZoomRuler);
+        }
+
+        /// <summary>
+        /// Points the expansion module printout at the module of the given page: its node
+        /// (FC6A_RowNo), its place in that node's page list (FC6APrint_Counter) and, for a slot
+        /// module, its slot number on the node and over all nodes. A page outside the expansion
+        /// section changes nothing.
+        /// </summary>
+        private void SetExpansionModulePage(int pageNumber)
+        {
+            int expansionPage = pageNumber - printExpansionPageStart;
+            if (expansionPage < 0 || expansionPage >= noOfExpansionPages)
+            {
+                return;
+            }
+
+            int row = 0;
+            while (expansionPage >= ModuleType_String[row].Count)
+            {
+                expansionPage -= ModuleType_String[row].Count;
+                row++;
+            }
+            FC6A_RowNo = row;
+            FC6APrint_Counter = expansionPage;
+
+            // The slot modules are the last entries of each node's page list, in slot order; on
+            // node 0 they follow the CPU.
+            FC6A_SlotNo = -1;
+            int lastNonSlotIndex = (row == 0) ? fc6aExpansionModulesInfo.GetCPUModuleIndex() : -1;
+            int entry = ModuleType_String[row].Count;
+            for (int index = listOfConfiguredModules[row].Count - 1; index > lastNonSlotIndex && entry > expansionPage; index--)
+            {
+                if (listOfConfiguredModules[row][index].FC6AExpansionModuleType != string.Empty)
+                {
+                    entry--;
+                    if (entry == expansionPage)
+                    {
+                        FC6A_SlotNo = fc6aExpansionModulesInfo.GetSlotNo(row, index);
+                        FC6A_SlotNoForAllNode = fc6aExpansionModulesInfo.GetExpansionModuleTotalNo(row, index);
+                    }
+                }
+            }
         }
     }
 }

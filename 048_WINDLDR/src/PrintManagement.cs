@@ -20,11 +20,9 @@ using WindLDR.Globals.WindLDROptions;
 using WindLDR.Serialization;
 using FBCommonInterfaces;
 using WindLDR;
-using WindLDR.DataClasses.Ladder;
 using WindLDR.DataClasses;
 
 using WindLDR.DataClasses.ExpansionModules;
-using WindLDR.CustomPrintPreviewDialog;
 using TCE.ICore.Data;
 using TCE;
 
@@ -312,7 +310,7 @@ namespace WINDLDR
             // This refreshes the ladder field to the main program, replacing whatever an earlier
             // call stored.
             ladder = mainForm.ScreenManager.GetMainProgram();
-            serializer.ListingFAS(ladder, fas, htModbusInfo, ref listFASItems, ref listFASValues, string.Empty);
+            serializer.ListingFAS(ladder, fas, htModbusInfo, out listFASItems, out listFASValues, string.Empty);
         }
         
        
@@ -324,7 +322,7 @@ namespace WINDLDR
             ISerializer serializer = new LadderSerialiser();
             listEXDItems = new List<String>();
             listEXDValues = new List<String>();
-            serializer.ListingExpansionDataRegisterSettings(ladder.ExDataRegisterSettings, ref listEXDItems, ref listEXDValues, String.Empty);
+            serializer.ListingExpansionDataRegisterSettings(ladder.ExDataRegisterSettings, out listEXDItems, out listEXDValues, String.Empty);
         }
         
         /// <summary>
@@ -337,7 +335,7 @@ namespace WINDLDR
             ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(ladder.ID);
             ISerializer serializer = new LadderSerialiser();
             listTagNameStrings = new List<string>();
-            serializer.ListingTagNames(ladder, symbolTable, ladder.PrintSettings, ref listTagNameStrings, String.Empty, ListingType.Print, mainForm.TagManager);
+            serializer.ListingTagNames(ladder, symbolTable, ladder.PrintSettings, out listTagNameStrings, String.Empty, ListingType.Print);
         }
 
         #endregion Private Methods
@@ -367,7 +365,7 @@ namespace WINDLDR
             ISerializer serializer = new LadderSerialiser();
             // Path.ChangeExtension adds the dot, so "FAS" gives a .FAS file beside the program.
             String listingFilePath = Path.ChangeExtension(programEditor.FileName, "FAS");
-            serializer.ListingFAS(programEditor, fas, htModbusInfo, ref listFASItems, ref listFASValues, listingFilePath);
+            serializer.ListingFAS(programEditor, fas, htModbusInfo, out listFASItems, out listFASValues, listingFilePath);
             // Notepad is started without checking the listing result, unlike the EXD and tag name
             // listings, which open only on success.
             System.Diagnostics.Process.Start("notepad.exe", listingFilePath);
@@ -386,7 +384,7 @@ namespace WINDLDR
                 ISerializer serializer = new LadderSerialiser();
                 listTagNameStrings = new List<string>();
                 String listingFilePath = Path.ChangeExtension(ladder.FileName, "TAG");
-                if (serializer.ListingTagNames(ladder, symbolTable, ladder.PrintSettings, ref listTagNameStrings, listingFilePath, ListingType.Listing, mainForm.TagManager))
+                if (serializer.ListingTagNames(ladder, symbolTable, ladder.PrintSettings, out listTagNameStrings, listingFilePath, ListingType.Listing))
                 {
                     System.Diagnostics.Process.Start("notepad.exe", listingFilePath);
                 }
@@ -398,7 +396,7 @@ namespace WINDLDR
                 ISerializer serializer = new LadderSerialiser();
                 listTagNameStrings = new List<string>();
                 String listingFilePath = Path.ChangeExtension(circuitDiagram.FileName, "TAG");
-                if (serializer.ListingTagNames(circuitDiagram, symbolTable, circuitDiagram.PrintSettings, ref listTagNameStrings, listingFilePath, ListingType.Listing, mainForm.TagManager))
+                if (serializer.ListingTagNames(circuitDiagram, symbolTable, circuitDiagram.PrintSettings, out listTagNameStrings, listingFilePath, ListingType.Listing))
                 {
                     System.Diagnostics.Process.Start("notepad.exe", listingFilePath);
                 }

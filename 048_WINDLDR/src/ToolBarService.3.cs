@@ -53,7 +53,7 @@ namespace WINDLDR
                     {
                         if (entity != null && entity.FunctionBlockType == FBType.PLUG_BLOCK)
                         {
-                            FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity interlockingFB = ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.Plug)fbblock).SourceFB;
+                            FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity interlockingFB = (FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.Plug)fbblock).SourceFB;
                             FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.Plug plug = (FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.Plug)entity;
 
                             // Start points are compared, not object identity, so two sources at
@@ -87,7 +87,7 @@ namespace WINDLDR
                         {
                             if (entity != null && entity.FunctionBlockType == FBType.PLUG_BLOCK)
                             {
-                                FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity interlockingFB = ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.Plug)fbblock).SourceFB;
+                                FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity interlockingFB = (FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.Plug)fbblock).SourceFB;
                                 FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.Plug plug = (FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.Plug)entity;
 
                                 if (((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.Plug)fbblock).SourceFB).StartPosition == ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.Plug)entity).SourceFB).StartPosition)

@@ -11,7 +11,6 @@ using WindLDR.DialogManager;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.SimulationManager;
 
 namespace WINDLDR
 {
@@ -156,7 +155,7 @@ namespace WINDLDR
 
                 if (program != null)
                 {
-                    ushort rungIdx = program.CurrentRungIndex;
+                    int rungIdx = program.CurrentRungIndex;
                     Point logPos = program.GetCurrentStartPostion();
                     Point logEndPos;
 

@@ -7,13 +7,11 @@ using System.IO.IsolatedStorage;
 using System.Runtime.CompilerServices;
 using CommonInterfaces;
 using WindLDR;
-using WindLDR.Controls;
 using WindLDR.DialogManager;
 using WindLDR.Globals.Constants;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Logging;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.ResourceManagement;
@@ -22,7 +20,6 @@ using WindLDR.Globals.WindLDROptions;
 
 using FBCommonInterfaces;
 using DevComponents.DotNetBar;
-using Utilities = WindLDR.Globals.Utilities;
 
 namespace WINDLDR
 {
@@ -258,7 +255,7 @@ namespace WINDLDR
             // be left partly updated.
             try
             {
-                IDocument activeDocument = MainController.mainForm.GetActiveDocument();
+                CommonClasses.LDRDocument activeDocument = MainController.mainForm.GetActiveDocument();
                 if (mainForm.GetActiveDocument() is LadderEditorPage)
                 {
                     if (mainForm.GetActiveDocument() != null)

@@ -23,6 +23,8 @@ namespace WINDLDR
 
         private const string disableRung = "disableRung";
         private const string partProtectMenu = "Part Protect";
+        // Name of the old-model group in the PLC selection menu.
+        private const string PLCObsoluteType = "PLCObsoluteType";
 
         // Status bar entries, by the names under which the main form's status bar holds them.
         private const string PLCSelectionMain = INIContants.PLCSelectionMain;

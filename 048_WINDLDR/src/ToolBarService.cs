@@ -517,7 +517,7 @@ namespace WINDLDR
                 // The instruction list is built before ListFBInfo is read so the list reflects the
                 // current configuration.
                 FBConfigurationManagement.FBConfigurationDataHandler.Instance.CreateInstructionList();
-                List<FBConfigurationManagement.FBInfo> m_listFBInfo = FBConfigurationManagement.FBConfigurationDataHandler.Instance.ListFBInfo;
+                List<FBCommonInterfaces.IFunctionBlockInfo> m_listFBInfo = FBConfigurationManagement.FBConfigurationDataHandler.Instance.ListFBInfo;
                 menuCaption = xmlResourceManager.GetMLString("CONTEXT_MENU_TERMINAL", "Termi&nal");
                 // The Terminal, Basic FB and Advanced FB parents are kept in fields rather than
                 // locals and are added here without any sub-items.

@@ -26,6 +26,8 @@ namespace WindLDR.DataClasses.PrintManagement
 
         bool exDataRegisterSettings = false;
 
+        bool expansionModuleSettings = false;
+
         /// <summary>
         /// Created eagerly, like tagNamePrintSettings, so callers can read the nested settings
         /// without a null check unless a caller assigns null through the setter.
@@ -83,6 +85,12 @@ namespace WindLDR.DataClasses.PrintManagement
         {
             get { return this.exDataRegisterSettings; }
             set { this.exDataRegisterSettings = value; }
+        }
+
+        public bool ExpansionModuleSettings
+        {
+            get { return this.expansionModuleSettings; }
+            set { this.expansionModuleSettings = value; }
         }
 
         /// <summary>

@@ -54,6 +54,14 @@ namespace FBDDataClasses.Wire
             }
         }
 
+        public string ParentFBAllocationNum
+        {
+            get
+            {
+                return this.parent.OperandStructure.AllocationNumber;
+            }
+        }
+
         public int ConnectorNumber
         {
             get

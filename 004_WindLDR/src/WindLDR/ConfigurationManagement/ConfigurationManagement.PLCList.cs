@@ -37,6 +37,8 @@ namespace WindLDR.ConfigurationManagement
         
         private string configurationPathField;
         
+        private bool isObsoletePLCTypeField;
+        
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public int PLCID {
             get {
@@ -64,6 +66,16 @@ namespace WindLDR.ConfigurationManagement
             }
             set {
                 this.configurationPathField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public bool isObsoletePLCType {
+            get {
+                return this.isObsoletePLCTypeField;
+            }
+            set {
+                this.isObsoletePLCTypeField = value;
             }
         }
     }
