@@ -36,7 +36,6 @@ namespace WINDLDR.CustomPrintPreviewDialog
         public CustomPrintPreviewDialog(PageSettings pageSettings)
         {
             XMLResourceManager resourceManager = XMLResourceManager.Default;
-            this.landscape = pageSettings.Landscape;
 
             this.Text = resourceManager.GetMLString("PRINT_PREVIEW_0", "Print Preview");
             this.StartPosition = FormStartPosition.CenterParent;
@@ -73,6 +72,7 @@ namespace WINDLDR.CustomPrintPreviewDialog
 
         /// <summary>
         /// Landscape pages are shown wider than tall, whatever size the page image is given in.
+        /// PrintManagement sets the flag for the printout before the window opens.
         /// </summary>
         public void SetLandscapeFlag(bool landscapeFlag)
         {
