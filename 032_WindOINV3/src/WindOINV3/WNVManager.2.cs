@@ -586,10 +586,11 @@ namespace WindOINV3
                         CommunicationErrorType = WindLDRConstants.CommunicationErrorType.IsFT2JProjectNeedSave;
                         int isNeedSaveRet = WindLDRLauncher.Instance.ClientProxy.CreateClientProxy().IsWindLDRDataChanged();
 
-                        if (isNeedSaveRet < 0)
+                        if (isNeedSaveRet < 0 && isNeedSaveRet != (int)WindLDRConstants.IsWindLDRNeedSave.NeedSave)
                         {
-                            // A negative result closes nothing here but marks the error and shows
-                            // the message, and the method returns false.
+                            // A negative result other than "changed" (which WindLDR also answers
+                            // negative) closes nothing here but marks the error and shows the
+                            // message, and the method returns false.
                             ExitProjectWhenWLRCommunicationError(false);
                         }
                         ret = (isNeedSaveRet == (int)WindLDRConstants.IsWindLDRNeedSave.NeedSave);
