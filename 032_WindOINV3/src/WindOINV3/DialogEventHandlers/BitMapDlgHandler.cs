@@ -1,6 +1,3 @@
-extern alias MSGraphic;
-extern alias Devcomp6;
-extern alias Concurrent;
 
 
 
