@@ -1037,7 +1037,7 @@ namespace WINDLDR
             string strDeviceName = "";
             string strDeviceComment = "";
             var symbolInfoTable = MainController.mainForm.TagManager.GetSymbolTable(DiagramID);
-            symbolInfoTable.GetSymbolList(false);
+            symbolInfoTable.GetSymbolList();
             var regionRow = 1;
             for (regionRow = 1; regionRow < totalConfiguredInputDevices + 1; regionRow++)
             {
@@ -1142,7 +1142,7 @@ namespace WINDLDR
             try
             {
                 ExpansionModuleClipboardManager expansionModuleClipboardManager = new ExpansionModuleClipboardManager();
-                FC6AExpansionModuleObject expansionModuleObject = expansionModuleClipboardManager.DataObject;
+                IExpansionModuleClipboardDataObject expansionModuleObject = expansionModuleClipboardManager.DataObject;
                 IFC6AExpansionModule fc6aExpansionModule = expansionModuleObject.ExpansionModule;
                 if (!(fc6aExpansionModule is FC6AAnalogIOModule) && !(fc6aExpansionModule is FC6ADigitalModule))
                 {

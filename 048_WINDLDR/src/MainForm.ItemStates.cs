@@ -19,6 +19,16 @@ namespace WINDLDR
             get { return userCB.btnPaste; }
         }
 
+        private ButtonItem ButtonCut
+        {
+            get { return userCB.btnCut; }
+        }
+
+        private ButtonItem ButtonCopy
+        {
+            get { return userCB.btnCopy; }
+        }
+
         private ButtonItem ButtonIncrementalPaste
         {
             get { return userCB.btnIncrementalPaste; }
@@ -71,7 +81,7 @@ namespace WINDLDR
         /// <summary>
         /// The open recipe editor of the block; null when none is open.
         /// </summary>
-        internal System.Windows.Forms.Form FindRecipeDocument(int blockNumber)
+        internal CommonClasses.LDRDocument FindRecipeDocument(int blockNumber)
         {
             foreach (System.Windows.Forms.Form child in MdiChildren)
             {

@@ -15,6 +15,7 @@ using WindOINV3.ConfigurationManager;
 using WLRNV4CommonLibraries.EDS;
 using ErrorLog = TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog;
 using ErrorLogHandler = TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler;
+using Section = WindOINV3.ConfigurationManager.Section;
 
 namespace WINDLDR
 {
@@ -371,7 +372,7 @@ namespace WINDLDR
             mainForm.IsMainFormHideForFT1ATouch = true;
         }
 
-        public void ShowMainForm(FormWindowState formState, bool flag)
+        public void ShowMainForm(FormWindowState formState, bool flag = false, bool loadLayout = true)
         {
             if (flag)
             {
@@ -412,9 +413,12 @@ namespace WINDLDR
             Show();
             TopMost = false;
             Focus();
-            // The layout is reloaded on each show, which also stores the display preferences and
-            // auto hide states again.
-            LoadLayout();
+            // The layout is reloaded on a show unless loadLayout is false (a caller that brings a
+            // tab forward itself); this also stores the display preferences and auto hide states again.
+            if (loadLayout)
+            {
+                LoadLayout();
+            }
         }
 
         #endregion
@@ -825,7 +829,6 @@ namespace WINDLDR
     using CommonClasses.DataClasses.ErrorLogHandler;
     using WindLDR.CommonInterfaces.TagManager;
     using WindLDR.ScreenEntityManager;
-    using ScreenEntityManager = WindLDR.ScreenEntityManager.ScreenEntityManager;
     using TCE;
     using System.Net.NetworkInformation;
     using System.Net.Sockets;
@@ -841,10 +844,6 @@ namespace WINDLDR
     using DevComponents.DotNetBar;
     using WindLDR.Globals.INIFileHandler;
     using WindLDR.Globals.PLCTypeDependentFunctionalities;
-    using WindLDR.Search;
-    using WindLDR.CrossReference;
-    using WLRNV4CommonLibraries.CrossReference;
-    using WLRNV4CommonLibraries.Search;
 
     partial class MainForm
     {

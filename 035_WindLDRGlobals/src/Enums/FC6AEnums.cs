@@ -25,11 +25,12 @@ namespace WindLDR.Globals.Enums
 
     /// <summary>
     /// Cartridge kind held in byte 0 of an analog cartridge slot's function area settings; 0xFF is
-    /// an empty slot.
+    /// an empty slot. 0 to 3 are the analog cartridges (FAS.InitialiseDefaultAnalogCartridgeValues);
+    /// the Bluetooth cartridge's value is written in no file: 4 stands for it.
     /// </summary>
     public enum FC6ACartridgeType
     {
-        BLE = 1,
+        BLE = 4,
     }
 
     /// <summary>
@@ -50,5 +51,23 @@ namespace WindLDR.Globals.Enums
         Type0_20MAInputSignalType = 1,
         CelsiusInputSignalType = 2,
         FahrenheitInputSignalType = 3,
+    }
+
+    /// <summary>
+    /// Status byte (FirstByte) the PLC reports for the module in a slot; the module editor marks
+    /// every other value as faulty. The value is written in no file: 0 stands for it.
+    /// </summary>
+    public enum EQ_STATUS : byte
+    {
+        OK_EX = 0x00,
+    }
+
+    /// <summary>
+    /// Type byte written for a PID module set to a 0-1V or 0-5V input (the module editor); the
+    /// value is written in no file: 0x31, next to FC6AExpansionModuleType.FC6AT32AD1DA, stands for it.
+    /// </summary>
+    public enum ExpansionModuleType : byte
+    {
+        FC6A_F2AD2DA = 0x31,
     }
 }

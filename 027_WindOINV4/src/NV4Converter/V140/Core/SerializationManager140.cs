@@ -1,0 +1,34 @@
+using WindOINV3.ProjectDB;
+using WindOINV4.VersionUpBase.Core;
+
+namespace WindOINV4.NV4Converter.V140.Core
+{
+    /// <summary>
+    /// Serialization manager of the version-up step to 1.4.0: reads the files of a 1.3.0 project.
+    /// Written from the version-up handlers that call it; its readers are those of SerializationManagerBase.
+    /// </summary>
+    public class SerializationManager140 : SerializationManagerBase
+    {
+        private static SerializationManager140 serializationManagerDefault = new SerializationManager140();
+
+        public static SerializationManager140 Default
+        {
+            get => serializationManagerDefault;
+            set => serializationManagerDefault = value;
+        }
+
+        protected SerializationManager140()
+        {
+            versionNo = "1.3.0";
+        }
+
+        /// <summary>
+        /// Moves the files this step does not convert into the working folder.
+        /// </summary>
+        public override void CopyNoChangeDataFiles(string projectName)
+        {
+            var projectData = ConfigurationDataBase.Default.ProjectData;
+            MoveNoChangeDataFiles(projectName, projectData.QueryFtpServerNetworkSettingsDataFileExtn());
+        }
+    }
+}
