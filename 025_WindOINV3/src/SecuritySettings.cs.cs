@@ -648,7 +648,14 @@ public class WindLDRConstants
     public enum WLRStartFileMode
     {
         pjw = 0,
-        cod = 1
+        cod = 1,
+        // Names the editor's callers use. The mode is kept in WNVManager.WLRFileMode and read
+        // nowhere, so each starts the editor on the project file.
+        MODE_OPEN = pjw,
+        Normal = pjw,
+        Existing = pjw,
+        New = pjw,
+        use_default_file = pjw
     }
 
     public const string DEVICE_I = @"#I";

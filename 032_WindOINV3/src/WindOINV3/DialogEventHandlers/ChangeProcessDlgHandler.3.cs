@@ -14,7 +14,6 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.KeyBrowserDataClasses;
-using WindOINV3.Common.KeyBrowserDataClasses.KeyBrowserKeyCodes;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.Screen;

@@ -173,7 +173,7 @@ namespace WindOINV3.DialogEventHandlers
                 // btnOk_Click registers the trigger condition.
                 ResultCommandCDC = (CommandSettingCDC)objCommandSettingCDC.Clone();
                 CurTriggerSelection = -1;
-                CurrentHostType = eHostType.None;
+                CurrentHostType = eHostType.E_INVALID_HOSTTYPE;
                 // A protocol-level command reads its condition from the global trigger manager. A
                 // screen-level command reads the copy staged in the temporary map.
                 if (isOpenedCommandSettingsFromProtocol)

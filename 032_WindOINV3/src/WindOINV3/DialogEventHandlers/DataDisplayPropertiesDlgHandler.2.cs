@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
-using WindOINV3.CDC.TextCDC;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.FontManager.Fonts;
 using WindOINV4.TagManager;

@@ -1101,7 +1101,7 @@ else
 operationLogDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = eCheckState.E_UNCHECKED;
 }
 
-operationLogDataCDC.CheckMaximumOfFileNumberRealTime = operationLogSettingDialog.chkMaximumOfFileNumberRealTime.CheckState;
+operationLogDataCDC.CheckMaximumOfFileNumberRealTime = (eCheckState)operationLogSettingDialog.chkMaximumOfFileNumberRealTime.CheckState;
 operationLogDataCDC.MaximumOfFileNumberRealTime = operationLogSettingDialog.intInputCheckMaximumOfFileNumberRealTime.Value;
 
 

@@ -48,7 +48,7 @@ namespace WindOINV3.DialogEventHandlers
             string errStr = string.Empty;
             // The helper fills errStr on failure. The last argument is passed as false, and its
             // meaning belongs to the helper.
-            if (NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(objTextbox, filter, out errStr, false))
+            if (NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(objTextbox.Text, filter, ref errStr, false))
             {
                 responseTmp = true;
             }

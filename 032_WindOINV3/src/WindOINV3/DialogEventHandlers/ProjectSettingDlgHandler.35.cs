@@ -22,7 +22,6 @@ using WindOINV4.TagManager;
 using TCE;
 using TCE.ICore.Interfaces;
 using Common.Defines;
-using WindLDRConstants;
 using Data.Core;
 using TCE.ICore.Data;
 using System.Text.RegularExpressions;
