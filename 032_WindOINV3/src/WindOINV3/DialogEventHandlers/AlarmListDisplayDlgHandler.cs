@@ -466,7 +466,7 @@ namespace WindOINV3.DialogEventHandlers
                             WNVScreenEntityManager.Default.SetImageProperties(this.initialPartLabelCDC, this.newPartLabelCDC);
                         }
 
-                        WNVScreenEntityManager.Default.SetLastSelectedProperties(this.newPartLabelCDC.EntityType, ((PartDataCDC)newPartLabelCDC));
+                        WNVScreenEntityManager.Default.SetLastSelectedProperties(this.newPartLabelCDC.EntityType, newPartLabelCDC);
 
                         // update in part library list view also
                         if (((PartDataCDC)newPartLabelCDC).ImageType == eImageType.E_STANDARD_IMAGE)

@@ -184,7 +184,7 @@ namespace WindOINV3.DialogEventHandlers
                                                 ((PartImageCDC)((PartObjectComponent)component).partDataCDC).OffOrFlangePattern = alramLogDisplayCDC_LocalCopy.OnOrSwitchPattern;
                                                 ((PartImageCDC)((PartObjectComponent)component).partDataCDC).OnOrSwitchPattern = alramLogDisplayCDC_LocalCopy.OnOrSwitchPattern;
                                             }
-                                            component.partDataCDC.CurrentMode = alramLogDisplayCDC_LocalCopy.CurrentMode;
+                                            ((PartObjectComponent)component).partDataCDC.CurrentMode = alramLogDisplayCDC_LocalCopy.CurrentMode;
                                         }
                                     }
                                     else if (component.ComponentType == "ALARMLOGDISPLAY")

@@ -229,7 +229,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (isZoomingConversion)
             {
-                var part = ((cmp as PartObjectComponent).partDataCDC as ShapeComponent);
+                var part = (cmp as PartObjectComponent).partDataCDC;
                 PictureDisplayCDC cdc = part as PictureDisplayCDC;
                 if (cdc.CenterPointMethod == eMinMaxMode.HIGH_SPEED_COUNTER_LIMIT_RANGE)
                 {

@@ -97,7 +97,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     if (comp is PartObjectComponent)
                     {
-                         WindOINV3.CDC.Helper.UpadatePartLableCDCForSecurity(copyComponent.partDataCDC.DisplaySecurity, copyComponent.partDataCDC.InputSecurity, ref isSameDisplaySecurity, ref isSameInputSecurity, HasInputSecurityGroup(comp),(comp as PartObjectComponent).partDataCDC);
+                         WindOINV3.CDC.Helper.UpadatePartLableCDCForSecurity(copyComponent.partDataCDC.DisplaySecurity, copyComponent.partDataCDC.InputSecurity, ref isSameDisplaySecurity, ref isSameInputSecurity, HasInputSecurityGroup(comp),(PartLabelCDC)(comp as PartObjectComponent).partDataCDC);
                     }
                 }
                 Init();
@@ -168,7 +168,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             int rowCount = changeSecurityGroupDlg.dgvSecurityGroup.RowCount;
 
-            List<DataGridViewCell> selectedCells = WNVHelpFile.GetSelectedCells(changeSecurityGroupDlg.dgvSecurityGroup, isShowInputColumn);
+            WNVHelpFile.GetSelectedCells(changeSecurityGroupDlg.dgvSecurityGroup, isShowInputColumn);
             GroupPasswordCDC groupPass = new GroupPasswordCDC();
             groupPass.GroupID = -1;
             // The constructor is expected to run the new-group dialog. The grid is then rebuilt so

@@ -373,7 +373,7 @@ namespace WindOINV3.DialogEventHandlers
                                 {
                                     // Receive is the mirror case: a typed variable or an
                                     // ASCII/HEX-to-binary conversion is rejected.
-                                    if (eDataType.NONE != objVariableData.VariableType || convType == eDataSettingConversionType.ASCIItoUBIN16 ||
+                                    if ((int)eDataType.NONE != (int)objVariableData.VariableType || convType == eDataSettingConversionType.ASCIItoUBIN16 ||
                                         convType == eDataSettingConversionType.HEX16toBIN16)
                                     {
                                         MessageBox.Show(XMLResourceManager.Default.GetMLString("WNV_DATA_INVALID_CONVERSION1_ERROR_50") + Environment.NewLine + XMLResourceManager.Default.GetMLString("WNV_DATA_INVALID_CONVERSION2_ERROR_50"),

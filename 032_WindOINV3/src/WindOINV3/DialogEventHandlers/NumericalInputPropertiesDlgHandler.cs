@@ -1757,7 +1757,7 @@ namespace WindOINV3.DialogEventHandlers
                             // currentScreen and screenNumberInside are read from the active screen
                             // before the new screen is created. They are not used again in this
                             // handler.
-                            int currentScreen = WNVManager.Default.ActiveScreen.GetComponent().Type;
+                            string currentScreen = WNVManager.Default.ActiveScreen.GetComponent().Type;
                             int screenNumberInside = WNVManager.Default.ActiveScreen.GetComponent().Number;
                             // The screen number typed on the general tab is handed to the screen
                             // manager before CreateNewScreen, so the new popup screen takes that

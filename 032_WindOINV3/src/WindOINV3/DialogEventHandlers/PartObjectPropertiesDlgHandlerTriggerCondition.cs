@@ -418,7 +418,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     if (dialogResult == DialogResult.OK)
                     {
-                        tcSettingsHandler = new TriggerConditionSettingsDialogHandler(oldTriggerConditionValue, CurrentDataType, ref objTriggerConditionSettingCDC);
+                        tcSettingsHandler = new TriggerConditionSettingsDialogHandler(oldTriggerConditionValue, CurrentDataType, ref objTriggerConditionSettingCDC, false);
                         tcSettingsHandler.triggerConditionSettingDialog.FormClosing += new FormClosingEventHandler(triggerConditionSettingDialogue_FormClosing);
                         tcSettingsHandler.ValidateTriggerConditionOnOKClick += tcSettingsHandler_ValidateTriggerConditionOnOKClick;
                         tcSettingsHandler.showTCDialog();
