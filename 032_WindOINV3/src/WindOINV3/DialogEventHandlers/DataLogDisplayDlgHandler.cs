@@ -1685,7 +1685,7 @@ namespace WindOINV3.DialogEventHandlers
 					partObjectPropertiesDialog.tabControl1.SelectedTab = formatTbItem;
 				}
 				// The option tab is only removed while more than one tab remains.
-				if (((CollectionBase)partObjectPropertiesDialog.tabControl1.Tabs).Count > 1)
+				if (partObjectPropertiesDialog.tabControl1.Tabs.Count > 1)
 				{
 					partObjectPropertiesDialog.tabControl1.Tabs.Remove(optionTbItem);
 					partObjectPropertiesDialog.tabControl1.Refresh();
