@@ -195,7 +195,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Closing before success clears the gathered warnings and aborts the worker thread;
             // after success the dialog just closes.
-            if (!this.succeedFlag)
+            if (!this.SucceedFlag)
             {
                 CharMessageLst.Clear();
                 this.process.Abort();

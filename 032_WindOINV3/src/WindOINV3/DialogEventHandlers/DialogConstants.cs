@@ -24,4 +24,14 @@ namespace WindOINV3.DialogEventHandlers
     {
         public const ushort WNV_LINECHART_START_IMAGE_ID = 6604;
     }
+
+    /// <summary>
+    /// Numbers the line list conversion names: the margin taken off the screen height and the
+    /// smallest line height.
+    /// </summary>
+    public static class Constant
+    {
+        public const int Number3 = 3;
+        public const int Number8 = 8;
+    }
 }

@@ -147,6 +147,15 @@ namespace WindOINV3.DialogEventHandlers
     }
 
     /// <summary>
+    /// Status a protocol takes when it is stored under a new name: 0, as the protocol library
+    /// gives a renamed protocol.
+    /// </summary>
+    public enum eStatus : uint
+    {
+        Add = 0
+    }
+
+    /// <summary>
     /// Attached file options are a bit set (screenshot, alarm log, data log, operation log);
     /// no bit set means no file is attached.
     /// </summary>
