@@ -195,7 +195,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Closing before success clears the gathered warnings and aborts the worker thread;
             // after success the dialog just closes.
-            if (!this.succeedFlag)
+            if (!this.SucceedFlag)
             {
                 CharMessageLst.Clear();
                 this.process.Abort();
@@ -229,7 +229,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (isZoomingConversion)
             {
-                var part = ((cmp as PartObjectComponent).partDataCDC as ShapeComponent);
+                var part = (cmp as PartObjectComponent).partDataCDC;
                 PictureDisplayCDC cdc = part as PictureDisplayCDC;
                 if (cdc.CenterPointMethod == eMinMaxMode.HIGH_SPEED_COUNTER_LIMIT_RANGE)
                 {

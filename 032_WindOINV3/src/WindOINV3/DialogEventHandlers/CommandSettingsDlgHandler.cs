@@ -173,7 +173,7 @@ namespace WindOINV3.DialogEventHandlers
                 // btnOk_Click registers the trigger condition.
                 ResultCommandCDC = (CommandSettingCDC)objCommandSettingCDC.Clone();
                 CurTriggerSelection = -1;
-                CurrentHostType = eHostType.None;
+                CurrentHostType = eHostType.E_INVALID_HOSTTYPE;
                 // A protocol-level command reads its condition from the global trigger manager. A
                 // screen-level command reads the copy staged in the temporary map.
                 if (isOpenedCommandSettingsFromProtocol)
@@ -373,7 +373,7 @@ namespace WindOINV3.DialogEventHandlers
                                 {
                                     // Receive is the mirror case: a typed variable or an
                                     // ASCII/HEX-to-binary conversion is rejected.
-                                    if (eDataType.NONE != objVariableData.VariableType || convType == eDataSettingConversionType.ASCIItoUBIN16 ||
+                                    if ((int)eDataType.NONE != (int)objVariableData.VariableType || convType == eDataSettingConversionType.ASCIItoUBIN16 ||
                                         convType == eDataSettingConversionType.HEX16toBIN16)
                                     {
                                         MessageBox.Show(XMLResourceManager.Default.GetMLString("WNV_DATA_INVALID_CONVERSION1_ERROR_50") + Environment.NewLine + XMLResourceManager.Default.GetMLString("WNV_DATA_INVALID_CONVERSION2_ERROR_50"),
