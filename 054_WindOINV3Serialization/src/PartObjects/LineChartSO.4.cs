@@ -6,10 +6,11 @@ using WindOINV3.CDC;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CommonMemberClasses;
 using WindOINV3.ProjectDB;
-using eFontType = WindOINV3.Serialization.Shapes.eFontType;
 
 namespace WindOINV3.Serialization.PartObjects
 {
+    // Inside the namespace, so that WindOINV3.eFontType (an enclosing namespace) does not hide it.
+    using eFontType = WindOINV3.Serialization.Shapes.eFontType;
     public partial class LineChartSO : PDContact2SO
     {
         #region Methods

@@ -6,7 +6,6 @@ using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.CDC;
 using WindOINV3.ProjectDB;
-using eFontType = WindOINV3.Serialization.Shapes.eFontType;
 using WindOINV3.Data.DataObjects;
 using System.Globalization;
 using WindLDR.Globals;
@@ -19,6 +18,8 @@ using WindOINV3.Data.DataObjects.ShapeComponents;
 
 namespace WindOINV3.Serialization.PartObjects
 {
+    // Inside the namespace, so that WindOINV3.eFontType (an enclosing namespace) does not hide it.
+    using eFontType = WindOINV3.Serialization.Shapes.eFontType;
     public class NumericalInputSO : DataDisplaySO
     {
         #region CONSTANTS
