@@ -7,13 +7,11 @@ using System.IO.IsolatedStorage;
 using System.Runtime.CompilerServices;
 using CommonInterfaces;
 using WindLDR;
-using WindLDR.Controls;
 using WindLDR.DialogManager;
 using WindLDR.Globals.Constants;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Logging;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.ResourceManagement;
@@ -22,7 +20,6 @@ using WindLDR.Globals.WindLDROptions;
 
 using FBCommonInterfaces;
 using DevComponents.DotNetBar;
-using Utilities = WindLDR.Globals.Utilities;
 
 namespace WINDLDR
 {
@@ -258,7 +255,7 @@ namespace WINDLDR
             // be left partly updated.
             try
             {
-                IDocument activeDocument = MainController.mainForm.GetActiveDocument();
+                CommonClasses.LDRDocument activeDocument = MainController.mainForm.GetActiveDocument();
                 if (mainForm.GetActiveDocument() is LadderEditorPage)
                 {
                     if (mainForm.GetActiveDocument() != null)
@@ -672,6 +669,46 @@ namespace WINDLDR
                 // restart notice shows once per change.
                 wldrd.IsLanguageChanged = false;
             }             
+        }
+
+        /// <summary>
+        /// Monitoring hands the PLC status it read on each cycle (on its own thread): the status
+        /// bar shows RUN or STOP from the run LED, the last general error code in four hex digits,
+        /// and enables the timer/counter item when preset changes are pending.
+        /// </summary>
+        public void SetPLCStatusData(object plcStatus, object networkConnectionSetting)
+        {
+            WindLDR.CommonInterfaces.MonitorSimulationManager.IPLCStatusData statusData = plcStatus as WindLDR.CommonInterfaces.MonitorSimulationManager.IPLCStatusData;
+            if (statusData == null)
+            {
+                return;
+            }
+            if (mainForm.InvokeRequired)
+            {
+                mainForm.BeginInvoke(new Action(() => SetPLCStatusData(plcStatus, networkConnectionSetting)));
+                return;
+            }
+            mainForm.MainStatusBar.Items[runStopStatus].Text = statusData.RunLED ? "RUN" : "STOP";
+            mainForm.MainStatusBar.Items[PLCGeneralError].Text = statusData.PreviousErrorCode.ToString("X4");
+            mainForm.MainStatusBar.Items[timerCounterChangeStatus].Enabled = statusData.PreviousTimCntChangeState != 0;
+        }
+
+        /// <summary>
+        /// Hands the quick access toolbar as it stands (its items, and whether it sits below the
+        /// ribbon) to the options data that the options dialog shows; ApplyModifiedWindLDROptions
+        /// writes it back the same way.
+        /// </summary>
+        public void SetCurrentQATStateToWindLDROptions()
+        {
+            WindLDROptionsData wldrd = WindLDROptionsData.Instance;
+            string qatLayout = mainForm.MainRibbon.QatLayout;
+            wldrd.PlaceQATBelowRibbon = !string.IsNullOrEmpty(qatLayout) && qatLayout.StartsWith("1");
+            wldrd.SelectedQATItems.Clear();
+            foreach (BaseItem item in mainForm.MainRibbon.QuickToolbarItems)
+            {
+                ButtonItem button = item as ButtonItem;
+                wldrd.SelectedQATItems[item.Name + "||" + item.Text] = (button != null && button.Image != null) ? new Bitmap(button.Image) : null;
+            }
         }
 
         private void EditRungComment_OnClick(object sender, EventArgs e)

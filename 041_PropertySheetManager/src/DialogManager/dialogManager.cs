@@ -650,18 +650,7 @@ namespace WindLDR.DialogManager
 
         public void ShowFindInstructionDialog(object OwnerWindow, ITagProvider tagManager, Search parameterSetting, string searchInstructionName, string tagName, bool matchWholeInstruction, int symbolTableId, string selectedProgram)
         {
-            TextInputDialog dialog = new TextInputDialog("Find Instruction", "Instruction:", searchInstructionName, false);
-            dialog.FormClosing += (s, e) =>
-            {
-                if (dialog.DialogResult == DialogResult.OK)
-                {
-                    e.Cancel = true;
-                    dialog.DialogResult = DialogResult.None;
-                    SendInstructionSearchParameter(selectedProgram, parameterSetting, dialog.Value, tagName, matchWholeInstruction);
-                }
-                else if (DelegateCloseSerachInstructionDialog != null)
-                    DelegateCloseSerachInstructionDialog(selectedProgram, parameterSetting, dialog.Value, tagName, matchWholeInstruction);
-            };
+            FindInstruction dialog = new FindInstruction(this, parameterSetting, searchInstructionName, tagName, matchWholeInstruction, selectedProgram);
             ShowModeless(dialog, ModelessDialogs.FindInstruction, OwnerWindow);
         }
 
@@ -746,6 +735,21 @@ namespace WindLDR.DialogManager
             ShowMonitor("PLC Status", monitorSimulationManager, ModelessDialogs.PLCStatus, mainForm);
         }
 
+        public void ShowCommunicationMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, WindLDR.CommonInterfaces.IProtocol protocol, IProgramEditor program, bool editedProgramLoaded)
+        {
+            ShowMonitor("Communication Monitor", protocol, ModelessDialogs.All, ownerWindow);
+        }
+
+        public void ShowPulseMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, WindLDR.CommonInterfaces.IProtocol protocol)
+        {
+            ShowMonitor("Pulse Monitor", monitorSimulationManager, ModelessDialogs.All, ownerWindow);
+        }
+
+        public void ShowUserProgramExecutionErrorHistoryDialog(object ownerWindow, IMonitorSimulationManager monitorSimulationManager)
+        {
+            ShowMonitor("User Program Execution Errors", monitorSimulationManager, ModelessDialogs.All, ownerWindow);
+        }
+
         public void ShowOnlineCustomMonitorDialog(object mainForm, IMonitorSimulationManager monitorSimulationManager, ISymbolTable symbolTable, string customFileName, object customMonitorData, List<string> availableFileName)
         {
             SettingsEditDialog dialog = new SettingsEditDialog(customFileName, customMonitorData);
@@ -797,7 +801,7 @@ namespace WindLDR.DialogManager
 
         public void ShowVerifyProgramDialog(object ownerWindow, IProgramEditor userProgramEditor)
         {
-            ShowMonitor("Verify", userProgramEditor, ModelessDialogs.ProgramVerify, ownerWindow);
+            ShowModeless(new ProgramVerify(userProgramEditor), ModelessDialogs.ProgramVerify, ownerWindow);
         }
 
         public void ShowCommentDownloadDialog(ILadder ladder, ISymbolTable iSymbolTable)
