@@ -19,6 +19,7 @@ using WindOINV4.WCFNetNamedPipeService;
 using ErrorLogHandler = CommonClasses.DataClasses.ErrorLogHandler;
 using ErrorType = WindLDR.Globals.Enums.ErrorType;
 using TagInfo = WindOINV4.WCFNetNamedPipeService.TagInfo;
+using ExpansionModuleType = WindOINV4.WCFNetNamedPipeService.ExpansionModuleType;
 
 namespace WINDLDR
 {
