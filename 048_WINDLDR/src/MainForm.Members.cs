@@ -370,5 +370,23 @@ namespace WINDLDR
                 this.btnListings.PopupLocation = this.menuFileMRU.DisplayRectangle.Location;
             }
         }
+
+        private partial struct PasswordInputScreenCheckInfo
+        {
+            /// <summary>
+            /// The check of one screen: with isNewCheck the counts start at zero and the lists
+            /// the check adds to are created empty.
+            /// </summary>
+            internal PasswordInputScreenCheckInfo(bool isNewCheck) : this()
+            {
+                if (isNewCheck)
+                {
+                    altKeyButtonInfo = new List<Tuple<string, string, string>>();
+                    passwordAsDisplayCharacterInputUseInOtherScreenInfo = new List<string>();
+                    passwordInputKeyButtonUseInOtherScreenInfo = new List<Tuple<string, string>>();
+                    userNameAsDisplayCharacterInputUseInOtherScreenInfo = new List<string>();
+                }
+            }
+        }
     }
 }
