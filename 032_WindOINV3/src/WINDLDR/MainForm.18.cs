@@ -1120,7 +1120,7 @@ namespace WINDLDR
                     // FT1A Display
                     totalSize = 38000;
                 }
-                else if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_12)
+                else if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X12)
                 {
                     // FT1A 12
                     totalSize = 10000;
