@@ -50,6 +50,9 @@ namespace WindLDR.DataClasses
         private EventHandler<SubroutineAddedEventArgs> subroutineAdded;
         private EventHandler<SubroutineAddedEventArgs> subroutineRemoved;
 
+        /// <summary>The tag provider the main form shares with the ladder data, the screen manager and the FBD screen manager.</summary>
+        public static ITagProvider TagManager { get; set; }
+
         #region constructor
         public Ladder()
         {
