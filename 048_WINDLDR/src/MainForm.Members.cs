@@ -81,7 +81,7 @@ namespace WINDLDR
         /// Started by the configuration tool, the ribbon is usable only once the link to it
         /// (WCFIComCommunicator) stands.
         /// </summary>
-        private void InitMainFormForWCF()
+        internal void InitMainFormForWCF()
         {
             if (this.Invoker == WindLDR.Globals.Enums.TALVINIAApplications.WindPRO)
             {
@@ -368,6 +368,24 @@ namespace WINDLDR
             {
                 this.itemContainerListing.MinimumSize = new Size((this.menuFileMRU.DisplayRectangle.Width) - 5, (this.menuFileMRU.DisplayRectangle.Height) - 5);
                 this.btnListings.PopupLocation = this.menuFileMRU.DisplayRectangle.Location;
+            }
+        }
+
+        private partial struct PasswordInputScreenCheckInfo
+        {
+            /// <summary>
+            /// The check of one screen: with isNewCheck the counts start at zero and the lists
+            /// the check adds to are created empty.
+            /// </summary>
+            internal PasswordInputScreenCheckInfo(bool isNewCheck) : this()
+            {
+                if (isNewCheck)
+                {
+                    altKeyButtonInfo = new List<Tuple<string, string, string>>();
+                    passwordAsDisplayCharacterInputUseInOtherScreenInfo = new List<string>();
+                    passwordInputKeyButtonUseInOtherScreenInfo = new List<Tuple<string, string>>();
+                    userNameAsDisplayCharacterInputUseInOtherScreenInfo = new List<string>();
+                }
             }
         }
     }
