@@ -1302,6 +1302,35 @@ namespace WINDLDR
         }
 
         /// <summary>
+        /// TCE asks for the tag file of the project (beside the project file); its path is handed
+        /// back in the data.
+        /// </summary>
+        private bool PassTagFileToWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            ((StringCDC)data).Value = Path.ChangeExtension(GetMainProgram().FileName, ".tag");
+            return true;
+        }
+
+        /// <summary>
+        /// TCE changes the PLC of the project to the one named in the data, as the PLC selection of
+        /// the main form does.
+        /// </summary>
+        private bool ProcessChangePLCTypeForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            StringCDC cdc = data as StringCDC;
+            if (cdc == null || string.IsNullOrEmpty(cdc.Value))
+            {
+                return false;
+            }
+            mainForm.IsPlcChanged = true;
+            GlobalFunctions.PLCType = GlobalFunctions.GetEnumPLCTypeFromPLCName(cdc.Value);
+            mainForm.UpdateRibbonMenuStrings();
+            ChangePLC();
+            mainForm.IsPlcChanged = false;
+            return true;
+        }
+
+        /// <summary>
         /// TCE replaced a device: the old device is replaced by the new one in the program.
         /// </summary>
         private bool ProcessReplaceDeviceForWCF(ref IComSerialize data, ref IComSerialize tag)

@@ -59,6 +59,10 @@
       public partial class MainController
       {
       #region Script Manager Call Backs
+      // A script device: operand prefix, address and an optional bit number (".0" to ".15").
+      private static readonly Regex scriptAllocationNumberPatternGet = new Regex(@"\A(?<OperandPrefix>I|Q|M|R|T|TC|TP|C|CC|CP|L|D|X|Y|B|AI)(\s)*(?<DeviceAddress>[0-9]{1,})(?<BitNumber>[.](0*)([0-9]|1[0-5]))?$", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+      private static readonly Regex scriptAllocationNumberPatternIsValid = scriptAllocationNumberPatternGet;
+
       /// <summary>
       /// Creates a Scripts folder beside the program file. A null editor or an empty file name does
       /// nothing.
@@ -121,32 +125,31 @@
 
       private EnumDataTypes MapScriptDataTypeWithWLRDataType(WindLDR.ScriptManager.Enums.eDataType scriptDataType)
       {
-          EnumDataTypes wlrDataType = EnumDataTypes.NoDataType;
-
+          EnumDataTypes dataType = EnumDataTypes.NoDataType;
           switch (scriptDataType)
           {
+              // Invalid maps to Bit, not Undefined. Any type not listed yields Undefined.
+              case WindLDR.ScriptManager.Enums.eDataType.E_DT_INVALID_DATATYPE:
+                  dataType = EnumDataTypes.Bit;
+                  break;
               case WindLDR.ScriptManager.Enums.eDataType.E_DT_WORD:
-                  wlrDataType = EnumDataTypes.Word;
+                  dataType = EnumDataTypes.Word;
                   break;
-
-              case WindLDR.ScriptManager.Enums.eDataType.DWORD:
-                  wlrDataType = EnumDataTypes.DWORD;
+              case WindLDR.ScriptManager.Enums.eDataType.E_DT_LONG:
+                  dataType = EnumDataTypes.LINT;
                   break;
-
-              case WindLDR.ScriptManager.Enums.eDataType.REAL:
-                  wlrDataType = EnumDataTypes.Float;
+              case WindLDR.ScriptManager.Enums.eDataType.E_DT_INTEGER:
+                  dataType = EnumDataTypes.Integer;
                   break;
-
-              case WindLDR.ScriptManager.Enums.eDataType.E_DT_BIT:
-                  wlrDataType = EnumDataTypes.Bit;
+              case WindLDR.ScriptManager.Enums.eDataType.E_DT_DOUBLE:
+                  dataType = EnumDataTypes.DWORD;
                   break;
-
-              case WindLDR.ScriptManager.Enums.eDataType.EVENTMESSAGE:
-                  wlrDataType = EnumDataTypes.WHOLE;
+              case WindLDR.ScriptManager.Enums.eDataType.E_DT_FLOAT:
+                  dataType = EnumDataTypes.Float;
                   break;
           }
 
-          return wlrDataType;
+          return dataType;
       }
 
       /// <summary>

@@ -127,7 +127,7 @@ namespace WINDLDR
 
             ILadder tempLadder = new Ladder();
             result = serializer.ReadCodeFile(temporaryCodeFile, compiledSymbolTable, 1, tempLadder,
-                                                                isUploadedCodeFile, true, false);
+                                                                isUploadedCodeFile, true);
             // The program type is set to Ladder even when reading fails.
             GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
 
@@ -165,7 +165,7 @@ namespace WINDLDR
                 // before it is converted back to mnemonics. Rung pixel positions are recalculated
                 // last, after the part-protected rungs have been read.
                 if (ladderCompiler.ConvertMnemonicToLadder(tempLadder, compiledSymbolTable)) {
-                    Instance.OnNewProgram(false, tempLadder);
+                    Instance.OnNewProgram(false, tempLadder, string.Empty);
                     ladderCompiler.ConvertLadderToMnemonics(tempLadder, compiledSymbolTable, false);
                     tempLadder.ReadPartProtectRungFromCodeFile();
                     tempLadder.RecalculateRungStartPixels();
@@ -254,7 +254,7 @@ namespace WINDLDR
                         // this sub-flow will read the talvinia.conf file, if it has not been retrieved from CPU, existing in CustomHTML folder, or not.
                         if (result) {
                             CustomHtmlData.ReadTalviniaConfigFile(
-                                GlobalFunctions.AppendDirectorySeparator(CustomHtmlFolder) + "system", tempLadder);
+                                GlobalFunctions.AppendDirectorySeparator(CustomHtmlFolder) + "system", (WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC5A_Book)tempLadder.GetPlc().GetFunctionAreaSettings());
                         }
                     }
                 } else {
@@ -403,7 +403,7 @@ namespace WINDLDR
                     result = true;
                     break;
                 case 1:
-                    result = ((WindLDR.CommonInterfaces.DialogManager.IDialogManager)new dialogManager()).ShowProtectErrorDialog(mainForm, null, null, programEditor.GetPlc());
+                    result = ((WindLDR.CommonInterfaces.DialogManager.IDialogManager)new dialogManager()).ShowProtectErrorDialog(mainForm, null, null, programEditor.GetPlc(), ProtectionRemovalMode.Open);
                     // A cancelled or wrong password in mode 1 aborts the file history dialog and
                     // shows the protected-file error.
                     if (result == false) {

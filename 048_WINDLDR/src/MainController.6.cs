@@ -597,10 +597,10 @@ namespace WINDLDR
                     {
                         if (type == Enums.EnumOperandTypes.OutputRelay || type == Enums.EnumOperandTypes.InputRelay)
                         {
-                            if (rungElement.GetCurrentValue(1) !=
+                            if (rungElement.CurrentValue[1] !=
                                      (uint)Enums.ForceStatus.NotForced)
                             {
-                                if (rungElement.GetCurrentValue(1) ==
+                                if (rungElement.CurrentValue[1] ==
                                     (uint)Enums.ForceStatus.ForceON)
                                 {
                                     monitorSimulationManager.ForceOff(operand);
@@ -700,7 +700,7 @@ namespace WINDLDR
                 coilType == WindLDR.Globals.Constants.CoilTypes.NormallyClosed)
             {
                 int diagramID = ((LadderEditorPage)(mainForm.GetActiveDocument())).DiagramID;
-                CrossReferenceSymbolTable activeOperandListView = mainForm.TagManager.GetSymbolTable(diagramID);
+                WindLDR.CommonInterfaces.TagManager.ISymbolTable activeOperandListView = mainForm.TagManager.GetSymbolTable(diagramID);
 
                 mainForm.ToolBarService.EnableDisableContextMenuItem("setValue", true);
                 mainForm.ToolBarService.EnableDisableContextMenuItem("resetValue", true);
@@ -712,7 +712,7 @@ namespace WINDLDR
                     if (operandType == Enums.EnumOperandTypes.OutputRelay ||
                          operandType == Enums.EnumOperandTypes.InputRelay)
                     {
-                        Enums.ForceStatus forceStatus = (Enums.ForceStatus)rungElement.GetCurrentValue(1);
+                        Enums.ForceStatus forceStatus = (Enums.ForceStatus)rungElement.CurrentValue[1];
 
                         switch (forceStatus)
                         {
@@ -769,7 +769,7 @@ namespace WINDLDR
                     if (operandType == Enums.EnumOperandTypes.OutputRelay ||
                          operandType == Enums.EnumOperandTypes.InputRelay)
                     {
-                        Enums.ForceStatus forceStatus = (Enums.ForceStatus)rungElement.GetCurrentValue(1);
+                        Enums.ForceStatus forceStatus = (Enums.ForceStatus)rungElement.CurrentValue[1];
 
                         switch (forceStatus)
                         {

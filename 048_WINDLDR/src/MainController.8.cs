@@ -211,7 +211,7 @@ namespace WINDLDR
             // numbers are still updated for them.
             if (GlobalFunctions.ProgramType != FT1AProgramType.ITL_SEQ)
             {
-                mainProgram.ConvertInstructions(name, ((IProgramEditor)mainProgram).ID, newPLC, oldPLC.GetPLCType(), targetSymbolTable, false);
+                mainProgram.ConvertInstructions(name, ((IProgramEditor)mainProgram).ID, newPLC, oldPLC, targetSymbolTable, false);
             }
             mainForm.ScreenManager.UpdatePivotPoint(((IProgramEditor)mainProgram).ID, ((IProgram)mainProgram).CurrentStartPosition);
             // Runs after ConvertInstructions, so the allocation numbers produced by the conversion
@@ -253,7 +253,7 @@ namespace WINDLDR
                 }
                 if (GlobalFunctions.ProgramType != FT1AProgramType.ITL_SEQ)
                 {
-                    subProgram.ConvertInstructions(((ISubProgram)sub).DisplayText, ((IProgramEditor)sub).ID, newPLC, oldPLC.GetPLCType(), targetSymbolTable, false);
+                    subProgram.ConvertInstructions(((ISubProgram)sub).DisplayText, ((IProgramEditor)sub).ID, newPLC, oldPLC, targetSymbolTable, false);
                 }
                 mainForm.ScreenManager.UpdatePivotPoint(((IProgramEditor)subProgram).ID, subProgram.CurrentStartPosition);
                 targetSymbolTable.UpdateInvalidAllocationNumbersForCurrentPLC();
@@ -279,7 +279,7 @@ namespace WINDLDR
                 }
                 if (GlobalFunctions.ProgramType != FT1AProgramType.ITL_SEQ)
                 {
-                    userSubProgram.ConvertInstructions(((ISubProgram)userDefin).DisplayText, ((IProgramEditor)userDefin).ID, newPLC, oldPLC.GetPLCType(), targetSymbolTable, false);
+                    userSubProgram.ConvertInstructions(((ISubProgram)userDefin).DisplayText, ((IProgramEditor)userDefin).ID, newPLC, oldPLC, targetSymbolTable, false);
                 }
                 mainForm.ScreenManager.UpdatePivotPoint(((IProgramEditor)userSubProgram).ID, userSubProgram.CurrentStartPosition);
                 targetSymbolTable.UpdateInvalidAllocationNumbersForCurrentPLC();

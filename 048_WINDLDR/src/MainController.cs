@@ -789,7 +789,7 @@ namespace WINDLDR
                                 // e-mail checks below need the id the element was opened with.
                                 int editedCursorId = cursorId;
                                 dataType = GlobalFunctions.GetDataTypeSymbol(selectedElement.GetDataTypeSymbol());
-                                ExcuteCommand(ref cursorId, ref operandList, ref dataType, (IProgramEditor)program, tabIndex);
+                                ExcuteCommand(ref cursorId, ref operandList, ref dataType, program, tabIndex);
                                 if (operandList != null)
                                 {
                                     if (operandList.Count > 0)

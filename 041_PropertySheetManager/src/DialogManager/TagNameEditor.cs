@@ -17,6 +17,11 @@ namespace WindLDR.DialogManager
     {
         public SelectedTag selectedTag;
 
+        /// <summary>
+        /// The address of the tag chosen; empty when none was.
+        /// </summary>
+        public string SelectedAllocationNumber { get; private set; } = string.Empty;
+
         private readonly ITagProvider tagManager;
         private readonly int symbolTableID;
         private readonly ListView lstTags = new ListView();
@@ -74,6 +79,7 @@ namespace WindLDR.DialogManager
         {
             if (lstTags.SelectedItems.Count == 0)
                 return;
+            SelectedAllocationNumber = ((ISymbol)lstTags.SelectedItems[0].Tag).GetAllocationNumber();
             if (selectedTag != null)
                 selectedTag((ISymbol)lstTags.SelectedItems[0].Tag, symbolTableID);
             DialogResult = DialogResult.OK;
