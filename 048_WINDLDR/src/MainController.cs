@@ -1513,7 +1513,7 @@ namespace WINDLDR
                     break;
 
                 case 9025:
-                    IClipboardManager clipboardManager = new ClipboardManager();
+                    ClipboardManager clipboardManager = new ClipboardManager();
                     IClipboardDataObject dataCopied = clipboardManager.DataObject;
                     if ((mainForm.EditorMode == EnumEditorMode.Instruction || mainForm.EditorMode == EnumEditorMode.Edit))
                     {
