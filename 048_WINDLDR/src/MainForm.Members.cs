@@ -81,7 +81,7 @@ namespace WINDLDR
         /// Started by the configuration tool, the ribbon is usable only once the link to it
         /// (WCFIComCommunicator) stands.
         /// </summary>
-        private void InitMainFormForWCF()
+        internal void InitMainFormForWCF()
         {
             if (this.Invoker == WindLDR.Globals.Enums.TALVINIAApplications.WindPRO)
             {
