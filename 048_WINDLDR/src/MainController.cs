@@ -789,7 +789,7 @@ namespace WINDLDR
                                 // e-mail checks below need the id the element was opened with.
                                 int editedCursorId = cursorId;
                                 dataType = GlobalFunctions.GetDataTypeSymbol(selectedElement.GetDataTypeSymbol());
-                                ExcuteCommand(ref cursorId, ref operandList, ref dataType, (IProgramEditor)program, tabIndex);
+                                ExcuteCommand(ref cursorId, ref operandList, ref dataType, program, tabIndex);
                                 if (operandList != null)
                                 {
                                     if (operandList.Count > 0)
@@ -1513,7 +1513,7 @@ namespace WINDLDR
                     break;
 
                 case 9025:
-                    IClipboardManager clipboardManager = new ClipboardManager();
+                    ClipboardManager clipboardManager = new ClipboardManager();
                     IClipboardDataObject dataCopied = clipboardManager.DataObject;
                     if ((mainForm.EditorMode == EnumEditorMode.Instruction || mainForm.EditorMode == EnumEditorMode.Edit))
                     {
