@@ -327,7 +327,7 @@ namespace WINDLDR
             IRecipeBlock recipe = this.ladder.GetRecipe(BlockEditorNo);
             // The target value is read before FillAccessToComboBox refills the combo, then
             // reapplied afterwards.
-            var selectedIndex = this.ConvertToComboValueFromAccessTo((RecipeBlock.EnumAccessTarget)recipe.AccessTarget);
+            var selectedIndex = ConvertToComboValueFromAccessTo((RecipeBlock.EnumAccessTarget)recipe.AccessTarget);
             this.FillAccessToComboBox();
             this.cmbAccessTo.SelectedValue = selectedIndex;
 
@@ -348,7 +348,7 @@ namespace WINDLDR
             this.txtBlockName.Text = recipe.BlockName;
             // The checkbox follows currentSelectedReceipe, not the block passed in.
             this.chkFileName.Checked = this.currentSelectedReceipe.IsFileNameChecked;
-            this.cmbAccessTo.SelectedValue = this.ConvertToComboValueFromAccessTo(
+            this.cmbAccessTo.SelectedValue = ConvertToComboValueFromAccessTo(
                 (RecipeBlock.EnumAccessTarget)recipe.AccessTarget); //Setting The combo Item
             this.cmbActionSetting.SelectedIndex = recipe.Action;
             string tagName = this.tagManager.GetSymbolTable(symbolTableID).GetTagName(recipe.ReadTriggerDevice);

@@ -563,6 +563,19 @@ namespace WindLDR.DataClasses.ExpansionModules
         }
         #endregion
 
+        #region FC4A-compatible mode
+        /// <summary>
+        /// For each FC4A module an analog module can stand in for, the offsets from the module's
+        /// first data register of the data and status register of each row (two a row). The
+        /// layout is written in no file: the registers follow each other as outside FC4A mode.
+        /// </summary>
+        public static readonly Dictionary<WindLDR.Globals.Constants.Constant.FC4ACompatibleModuleType, uint[]> FC4ACompatibleModeDeviceOffset =
+            new Dictionary<WindLDR.Globals.Constants.Constant.FC4ACompatibleModuleType, uint[]>
+            {
+                { WindLDR.Globals.Constants.Constant.FC4ACompatibleModuleType.TwoChannel4To20MAOutputModule, new uint[] { 0, 1 } },
+            };
+        #endregion
+
         #region Cartridge addresses
         /// <summary>
         /// The data register of an analog cartridge channel: channelIndex counts two channels a

@@ -848,6 +848,15 @@ namespace WindLDR.Globals.Constants
 		/// </summary>
 		public static string ZeroTo50000 = "0-50000";
 		public static string ZeroTo4095 = "0-4095";
+
+		/// <summary>
+		/// FC4A module that an FC6A analog module stands in for in FC4A-compatible mode (byte 2 of the
+		/// module settings, 0 = not compatible; the code is written in no file, 1 stands for it).
+		/// </summary>
+		public enum FC4ACompatibleModuleType
+		{
+			TwoChannel4To20MAOutputModule = 1,
+		}
     }
 
 	public class SpecialCharacterCode

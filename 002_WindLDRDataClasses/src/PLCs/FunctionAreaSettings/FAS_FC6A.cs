@@ -200,6 +200,22 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return data;
         }
 
+        /// <summary>
+        /// Byte of a module's settings that holds the FC4A module it stands in for in
+        /// FC4A-compatible mode (Constant.FC4ACompatibleModuleType; 0 = not compatible).
+        /// </summary>
+        public const int FC4ACompatibleModuleTypeOffset = 2;
+
+        /// <summary>
+        /// Whether the module settings put the module in FC4A-compatible mode, and as which FC4A
+        /// module.
+        /// </summary>
+        public static bool GetFC4ACompatibleModuleType(byte[] moduleData, out WindLDR.Globals.Constants.Constant.FC4ACompatibleModuleType moduleType)
+        {
+            moduleType = (WindLDR.Globals.Constants.Constant.FC4ACompatibleModuleType)moduleData[FC4ACompatibleModuleTypeOffset];
+            return Enum.IsDefined(typeof(WindLDR.Globals.Constants.Constant.FC4ACompatibleModuleType), moduleType);
+        }
+
         public FC6AExpansionModuleTerminalType GetExpansionModuleTerminalType(FC6AExpansionModuleType moduleType, int moduleTotalNo)
         {
             return (FC6AExpansionModuleTerminalType)GetExpansionModuleDataFromFAS(moduleTotalNo)[1];

@@ -148,6 +148,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // Enum.Parse throws if SelectedLanguage is not a Languages member name, so creating
             // this object depends on a valid options setting.
             Languages languages = (Languages)Enum.Parse(typeof(Languages), wldrOptions.SelectedLanguage);
+            MenuLanguage = languages;
             switch (languages)
             {
                 case Languages.Japanese:
@@ -635,6 +636,16 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         #endregion
 
         #region Interface properties
+
+        /// <summary>
+        /// The language of the LCD menus: the program's language when the settings were made.
+        /// </summary>
+        public Languages MenuLanguage { get; set; }
+
+        public string GetMenuLanguageOptions()
+        {
+            return MenuLanguage.ToString();
+        }
 
         public bool LadderProgramEditingEnabled
         {
