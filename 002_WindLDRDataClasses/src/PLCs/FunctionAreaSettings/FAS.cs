@@ -4831,6 +4831,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return false;
         }
 
+        /// <summary>
+        /// Whether the special inputs are set to the hidden two-phase high-speed counter x6 mode
+        /// (not by default).
+        /// </summary>
+        public virtual bool IsEnabledTwoPhaseHSCx6Mode()
+        {
+            return false;
+        }
+
         public virtual string GetWebServerSelectedLanguage()
         {
             return string.Empty;

@@ -51,6 +51,24 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return EnableWebServerCPU;
         }
 
+        /// <summary>
+        /// Whether the special inputs run the hidden two-phase high-speed counter x6 mode.
+        /// </summary>
+        public bool TwoPhaseHSCx6Mode { get; set; }
+
+        public override bool IsEnabledTwoPhaseHSCx6Mode()
+        {
+            return TwoPhaseHSCx6Mode;
+        }
+
+        /// <summary>
+        /// Sets the special inputs back to their default, out of the two-phase HSC x6 mode.
+        /// </summary>
+        public void InitializeSpecialInput()
+        {
+            TwoPhaseHSCx6Mode = false;
+        }
+
         public void SetExternalMasterModule(string module, int position)
         {
             externalMasterModule = new InterfaceModuleSetting() { Module = module, Position = position };
