@@ -4,6 +4,7 @@ using System.Drawing;
 using DevComponents.DotNetBar;
 using FBD.CommonEnumerations;
 using FBDScreenManager;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 
