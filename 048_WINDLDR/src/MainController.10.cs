@@ -97,6 +97,41 @@ namespace WINDLDR
         }
 
         /// <summary>
+        /// State of the program size bar after a conversion: size over when the main program's
+        /// code is past the controller's code file size (the compiler's own size check), another
+        /// error when the message list holds errors, else normal.
+        /// </summary>
+        public MainForm.PROGRAM_SIZE_STATUS GetProgramErrorStatus()
+        {
+            CommonInterfaces.IProgramEditor program = GetMainProgram();
+            if (program != null && program.GetPlc().GetTotalCodeSize(program.ProgramSize) > program.GetPlc().GetMaximumCodeFileSizeInByte())
+            {
+                return MainForm.PROGRAM_SIZE_STATUS.SizeOverError;
+            }
+            if (WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Count(WindLDR.CommonExceptions.Severity.Error) > 0)
+            {
+                return MainForm.PROGRAM_SIZE_STATUS.OtherError;
+            }
+            return MainForm.PROGRAM_SIZE_STATUS.Normal;
+        }
+
+        /// <summary>
+        /// A project with a password (read from the archive) opens only when the user types that
+        /// password; a project without one opens.
+        /// </summary>
+        protected bool VerifyProjectPassword(string projectPassword)
+        {
+            if (string.IsNullOrEmpty(projectPassword))
+            {
+                return true;
+            }
+            using (TextInputDialog dialog = new TextInputDialog(XMLResourceManager.Default.GetMLString("IDS_WINDLDR"), XMLResourceManager.Default.GetMLString("PASSWORD_0", "Password"), string.Empty, false))
+            {
+                return dialog.ShowDialog() == DialogResult.OK && dialog.Value == projectPassword;
+            }
+        }
+
+        /// <summary>
         /// Returns the folder name entered in the dialog. The result is empty when there is no main
         /// program, the web root is unset, or the dialog is cancelled. The name is still returned
         /// when creation fails with a path that is too long. Without a selected node, the target is
@@ -688,7 +723,7 @@ namespace WINDLDR
             // is shown first when nothing is open.
             if (mainForm.GetActiveDocument() == null)
             {
-                ShowTabPage(TabName.LADDER_EDIT);
+                ShowTabPage(-1);
             }
 
             Search searchParameter = mainForm.SearchParameter;
@@ -850,7 +885,6 @@ namespace WINDLDR
     using WindOINV4.TagManager;
     using CommonClasses;
     using CommonInterfaces;
-    using NV4Exception = WindLDR.CommonExceptions.Exception;
     using WindOINV4.MonitorManager;
     using WindLDR.CommonInterfaces.RungManagement;
     using WindLDR.ScreenEntityManager;
@@ -864,7 +898,6 @@ namespace WINDLDR
     using WindLDR.ConfigurationManagement;
     using MessageBox = System.Windows.Forms.MessageBox;
     using TCE.ICore.Data;
-    using Messages = WindLDR.MessageHandler.Message;
     using WindLDR.CommonInterfaces.Serialization;
     using WindOINV4.NV4Converter;
     using WindOINV3;
@@ -1216,6 +1249,90 @@ namespace WINDLDR
         {
             mainForm.Close();
 
+            return true;
+        }
+
+        /// <summary>
+        /// TCE opens the project file named in the data.
+        /// </summary>
+        private bool OpenProjectFileForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            StringCDC cdc = data as StringCDC;
+            if (cdc == null || string.IsNullOrEmpty(cdc.Value))
+            {
+                return false;
+            }
+            return OpenFile(Path.GetExtension(cdc.Value), cdc.Value);
+        }
+
+        /// <summary>
+        /// TCE saves the project under the file name in the data.
+        /// </summary>
+        private bool SaveProjectFileForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            SaveProgramFileFromWCF((StringCDC)data, false);
+            return true;
+        }
+
+        /// <summary>
+        /// TCE saves the automatic backup of the project under the file name in the data.
+        /// </summary>
+        private bool AutoSaveProjectFileForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            SaveProgramFileFromWCF((StringCDC)data, true);
+            return true;
+        }
+
+        /// <summary>
+        /// TCE asks for the cross reference data again.
+        /// </summary>
+        private bool RefreshCRWDataForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            RefreshCrossReferenceData();
+            return true;
+        }
+
+        /// <summary>
+        /// TCE asks which PLC the project is for; the PLC name is handed back in the data.
+        /// </summary>
+        private bool PassPLCTypeToWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            ((StringCDC)data).Value = GlobalFunctions.CurrentPLC;
+            return true;
+        }
+
+        /// <summary>
+        /// TCE replaced a device: the old device is replaced by the new one in the program.
+        /// </summary>
+        private bool ProcessReplaceDeviceForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            WindLDR.DataClasses.TCE.ReplaceDevice replaceDevice = data as WindLDR.DataClasses.TCE.ReplaceDevice;
+            if (replaceDevice == null)
+            {
+                return false;
+            }
+            return ReplaceDevice(replaceDevice.NewDevice, replaceDevice.OldDevice, true);
+        }
+
+        /// <summary>
+        /// TCE asks for the program file to be brought up to date with the tags.
+        /// </summary>
+        private bool ProcessUpdateProgramFileForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            UpdateTCEProgramFile(GetMainProgram(), ExportCRWData());
+            return true;
+        }
+
+        /// <summary>
+        /// TCE hands a message to show to the user.
+        /// </summary>
+        private bool ProcessShowTCEMessageForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            StringCDC cdc = data as StringCDC;
+            if (cdc != null && !string.IsNullOrEmpty(cdc.Value))
+            {
+                MessageBox.Show(mainForm, cdc.Value, GlobalFunctions.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
             return true;
         }
 

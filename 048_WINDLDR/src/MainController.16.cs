@@ -1,3 +1,6 @@
+using WindLDR.CommunicationManager.TCE;
+using CommonClasses;
+using ICom;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -14,14 +17,10 @@ using TCE;
 using TCE.ICore.Data;
 using TCE.ICore.Interfaces;
 using WindLDR.CommonClasses;
-using WindLDR.CommonClasses.SerialConnection;
 using WindLDR.CommunicationManager;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.FBDDataClasses.Device;
 using WindLDR.Globals;
-using WindLDR.Globals.Controls;
-using WindLDR.Globals.Controls.CrossReference;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
@@ -74,7 +73,7 @@ namespace WINDLDR
                         break;
                     case FT1AProgramType.FunctionBlockDiagram:
                         // If no FBD instruction, create FBD document by refresh screen.
-                        mainForm.ShowMainForm(FormWindowState.Minimized, false, true);
+                        mainForm.ShowMainForm(FormWindowState.Minimized, false);
                         // The minimized show just above builds the FBD document by refreshing the
                         // screen. It is taken as the active document before the form is hidden
                         // again.
@@ -147,7 +146,7 @@ namespace WINDLDR
 
             // The ID must be set before CloseProject, because the status sender sends nothing
             // unless the ID is the close or exit request.
-            mainForm.CurrentMessageID = (int)WindLDRMessages.WLRNV_CLOSE_PROJECT;
+            mainForm.CurrentMessageID = (int)WindLDRMessages.WM_CLOSE_PROJECT;
             if (mainForm.CloseProject(CloseReason.UserClosing))
             {
                 SendCloseExitProjectMessageStatusToNV2("Yes");
@@ -166,7 +165,7 @@ namespace WINDLDR
 
             // The ID and the closing reason are set before Close, so they are already in place
             // while the closing events raised by Close run.
-            mainForm.CurrentMessageID = (int)WindLDRMessages.WLRNV_EXIT_PROJECT;
+            mainForm.CurrentMessageID = (int)WindLDRMessages.WM_EXIT_PROJECT;
             mainForm.FormClosingReason = CloseReason.FormOwnerClosing;
             mainForm.Close();
 
@@ -278,17 +277,17 @@ namespace WINDLDR
             // ShowMainForm argument true.
             if (mainForm.IsMainFormHideForFT1ATouch)
             {
-                mainForm.ShowMainForm(FormWindowState.Maximized,false,true);
+                mainForm.ShowMainForm(FormWindowState.Maximized,false);
             }
             else
             {
                 if (mainForm.WindowState == FormWindowState.Minimized)
                 {
-                    mainForm.ShowMainForm(FormWindowState.Maximized,true,true);
+                    mainForm.ShowMainForm(FormWindowState.Maximized,true);
                 }
                 else
                 {
-                    mainForm.ShowMainForm(FormWindowState.Maximized,false,true);
+                    mainForm.ShowMainForm(FormWindowState.Maximized,false);
                 }
             }
 
@@ -355,7 +354,7 @@ namespace WINDLDR
             intVal.Value = value.ToString() + ";" + projectModifed.ToString().ToUpperInvariant();
             dataToSend.Data = intVal.Serialize();
             dataToSend.Tag = string.Empty;
-            dataToSend.MsgID = (int)WindLDRMessages.WLRNV_COMPILE_PROJECT_STATUS;
+            dataToSend.MsgID = (int)WindLDRMessages.WM_COMPILE_PROJECT_STATUS;
             dataToSend.ToAppID = mainForm.NV2IComCommunicator.NV2Handle;
 
             mainForm.NV2IComCommunicator.IComMessenger.SendMsg(dataToSend);
@@ -373,17 +372,17 @@ namespace WINDLDR
                 return;
             }
 
-            if (mainForm.CurrentMessageID == (int)WindLDRMessages.WLRNV_CLOSE_PROJECT)
+            if (mainForm.CurrentMessageID == (int)WindLDRMessages.WM_CLOSE_PROJECT)
             {
                 CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddSentAppInterfaceLog("WindO/I-NV3", "WM_CLOSE_PROJECT_STATUS");
             }
-            else if (mainForm.CurrentMessageID == (int)WindLDRMessages.WLRNV_EXIT_PROJECT)
+            else if (mainForm.CurrentMessageID == (int)WindLDRMessages.WM_EXIT_PROJECT)
             {
                 CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddSentAppInterfaceLog("WindO/I-NV3", "WM_EXIT_PROJECT_STATUS");
             }
 
-            if (mainForm.CurrentMessageID == (int)WindLDRMessages.WLRNV_CLOSE_PROJECT ||
-                mainForm.CurrentMessageID == (int)WindLDRMessages.WLRNV_EXIT_PROJECT)
+            if (mainForm.CurrentMessageID == (int)WindLDRMessages.WM_CLOSE_PROJECT ||
+                mainForm.CurrentMessageID == (int)WindLDRMessages.WM_EXIT_PROJECT)
             {
                 IComMessage dataToSend = new IComMessage();
                 TCE.ICore.Data.IComString intVal = new TCE.ICore.Data.IComString();
@@ -462,7 +461,7 @@ namespace WINDLDR
             Point p = mainForm.Location;
             // Size and location are captured before ShowMainForm and written back after it, so
             // showing the form does not leave it at another size or position.
-            mainForm.ShowMainForm(windowForm,false,true);
+            mainForm.ShowMainForm(windowForm,false);
             mainForm.WindowState = windowForm;
             mainForm.Size = new Size(size.Width, size.Height);
             mainForm.Location = new Point(p.X, p.Y);
@@ -520,7 +519,7 @@ namespace WINDLDR
             intVal.Value = string.Empty;
             dataToSend.Data = intVal.Serialize();
             dataToSend.Tag = string.Empty;
-            dataToSend.MsgID = (int)WindLDRMessages.WLRNV_MONITOR_FUNCTION;
+            dataToSend.MsgID = (int)WindLDRMessages.WM_MONITOR_FUNCTION;
             dataToSend.ToAppID = mainForm.NV2IComCommunicator.NV2Handle;
 
             //Send the message
@@ -597,15 +596,15 @@ namespace WINDLDR
 
             // Constants and block operands are never written. Other operands get a single bit, "1"
             // or "0", and only when the block parameter is valid in simulation.
-            if((EnumOperandTypes)IOOperandTypes.Constant != WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(operand) &&
-                (EnumOperandTypes)IOOperandTypes.Block != WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(operand))
+            if(EnumOperandTypes.Constant != WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(operand) &&
+                EnumOperandTypes.BlockRelay != WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(operand))
             {
                 string val = string.Empty;
                 
                 if (block.IsValidParameterInSimulation)
                 {
                     val = (state ? "1" : "0");
-                    monitorSimulationManager.WriteOperandNewValue(operand, (int)WriteValueType.Bit, val, true);
+                    monitorSimulationManager.WriteOperandNewValue(operand, 1, val, true);
                 }
             }
         }

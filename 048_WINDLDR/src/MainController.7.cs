@@ -1,3 +1,4 @@
+using WindLDR.Globals.Constants;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,7 +27,6 @@ using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.CommonInterfaces.CommunicationManager;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.ScreenEntityManager.ProgramEditor;
 
 
 using WindLDR.MessageHandler;
@@ -37,7 +37,7 @@ using IFunctionBlock = FBCommonInterfaces.IFunctionBlock;
 using CrossReference;
 using FBCommonInterfaces;
 using CommunicationManager;
-using WindLDR.Globals.WindLDROptions.WindLDROptionsData;
+using static WindLDR.Globals.WindLDROptions.WindLDROptionsData;
 using TCE;
 using TCE.ICore.Data;
 using System.Threading;
@@ -332,8 +332,7 @@ namespace WINDLDR
                                                         symbolTable,
                                                         newCustomMonitorName,
                                                         customMonitorData,
-                                                        mainProgram.GetAvailableCustomMonitorNames(),
-                                                        mainForm.TagManager);
+                                                        mainProgram.GetAvailableCustomMonitorNames());
 
             // The program's custom monitor name count is increased after the dialog whenever a
             // default name was produced.
@@ -374,7 +373,7 @@ namespace WINDLDR
                 default:
                     // This uses the same LOAD..LOADNOT and ALT/ALTNOT range as set/reset, plus
                     // OUT. For those coils nothing is shown.
-                    if (!((coilType >= (int)CoilTypes.LOAD && coilType <= (int)CoilTypes.LOADNOT) || coilType == (int)CoilTypes.ALT || coilType == (int)CoilTypes.ALTNOT || coilType == (int)CoilTypes.OUT))
+                    if (!((coilType >= (int)CoilTypes.Load && coilType <= (int)CoilTypes.LoadNot) || coilType == (int)CoilTypes.ALT || coilType == (int)CoilTypes.ALTNOT || coilType == (int)CoilTypes.Out))
                     {
                         //The dialogManager variable not used in the following code, indead of using local datamembers..
                         new WindLDR.DialogManager.dialogManager();
@@ -621,7 +620,7 @@ namespace WINDLDR
 
             // DelAndRebuild leaves OldFileName unassigned inside UpdateTCEProgramFile.
             // Cross-reference data is passed so the open document refreshes its CRW.
-            UpdateTCEProgramFile(mainProgram, GetCrossREFDataV2(), WindLDR.Globals.Enums.AutoCommentImport.DelAndRebuild);
+            UpdateTCEProgramFile(mainProgram, ExportCRWData(), WindLDR.Globals.Enums.AutoCommentImport.DelAndRebuild);
 
             mainForm.IsPlcChanged = false;
             #endregion
@@ -633,14 +632,14 @@ namespace WINDLDR
             // it can be made current again below.
             DockContainerItem crossReferenceDock = MainForm.currentDockContainerItem;
 
-            if (LadderPreferences.DisplayCrossReferenceWindow)
+            if (WindLDROptionsData.LadderPreferences.DisplayCrossReferenceWindow)
             {
                 SetCRButtonAndShowCRWindow(string.Empty);
             }
 
             // The captured dock item is restored only when at least one other docked window is
             // enabled in the preferences.
-            if (LadderPreferences.DisplayToolbox || LadderPreferences.DisplayProjectExplorer || LadderPreferences.DisplayTagCommentEditor || LadderPreferences.DisplayPropertySheet || LadderPreferences.DisplayInfoWindow || LadderPreferences.DisplayUserDefinedMacroSheet)
+            if (WindLDROptionsData.LadderPreferences.DisplayToolbox || WindLDROptionsData.LadderPreferences.DisplayProjectExplorer || WindLDROptionsData.LadderPreferences.DisplayTagCommentEditor || WindLDROptionsData.LadderPreferences.DisplayPropertySheet || WindLDROptionsData.LadderPreferences.DisplayInfoWindow || WindLDROptionsData.LadderPreferences.DisplayUserDefinedMacroSheet)
             {
                 mainForm.SetCurrentBar(crossReferenceDock);
             }

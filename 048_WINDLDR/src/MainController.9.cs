@@ -1,3 +1,4 @@
+using WindLDR.Globals.Constants;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -15,19 +16,18 @@ using WindLDR.CommonInterfaces.Serialization;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DialogManager;
-using WindLDR.FBDPropertySheetManager.Dialog;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
+using Enums = WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.INIFileHandler;
 using WindLDR.Globals.Objects;
-using WindLDR.Globals.PLCCommunication.CommunicationSettings;
+using static WindLDR.Globals.PLCCommunication.CommunicationSettings;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using WindLDR.MessageHandler;
 using WindLDR.PLCCommunication;
-using WindLDR.PropertySheetManager.Dialog;
 using WindLDR.Serialization;
 using Timer = System.Windows.Forms.Timer;
 
@@ -464,7 +464,7 @@ namespace WINDLDR
                     return false;
                 }
             }
-            var connectionManager = new ConnectionManager();
+            IConnectionManager connectionManager = new ConnectionManager();
             // Any previous connection is closed and both fields are cleared, so each call starts
             // from a fresh connection and protocol.
             ResetConnectionAndProtocol();
@@ -487,7 +487,7 @@ namespace WINDLDR
                     protocol.MainControllerGetNetworkAdapterName = new DelGetNetworkAdapterName(GetNetworkAdapterName);
                     protocol.MainControllerCheckAndAddIPAddress = new DelCheckAndAddIPAddress(CheckNetworkAdapter);
                     protocol.MainControllerPreparationForMonitorStart = new DelPreparationForMonitorStart(PreparationForMonitorStart);
-                    if (!protocol.MakeConnectionWithPLC(false, showMessage))
+                    if (!protocol.MakeConnectionWithPLC())
                     {
                         // On failure or an exception, the connection is closed and both fields are
                         // cleared, so no half-made connection remains.
@@ -693,7 +693,7 @@ namespace WINDLDR
                 var customMonitorDataList = serialiser.ImportCustomMonitorData(openFileDialog.FileName);
                 // The imported entries are added to the current list. The menus are then rebuilt
                 // so they match the list, and the project is marked modified.
-                programEditor.AddCustomMonitorDataList(customMonitorDataList, true);
+                programEditor.AddCustomMonitorDataList(customMonitorDataList);
                 Instance.RebuildAllCustomMonitorMenuItems();
                 Instance.SetModifiedFlag(-1, true);
             }
@@ -727,14 +727,12 @@ namespace WINDLDR
     using WindLDR.Globals;
     using WindLDR.CommonInterfaces;
     using WindLDR.CommonInterfaces.MonitorSimulationManager;
-    using MessageHandler;
     using WindLDR.DialogManager;
     using WindLDR.Serialization;
     using WindLDR.CommonInterfaces.Serialization;
     using WindLDR.Globals.Objects;
     using DevComponents.DotNetBar;
     using WindLDR.DataClasses.Instructions;
-    using Messagehandler.Constants;
     using WindLDR.Globals.ResourceManagement;
     using WindLDR.Globals.Structures;
     using WindLDR.Globals.Enums;
@@ -742,10 +740,8 @@ namespace WINDLDR
     using WindLDR.CommonInterfaces.TagManager;
     using WindLDR.ScriptManager;
     using DevComponents.DotNetBar.Rendering;
-    using WindLDR.CrossReference;
     using FBD;
     using TCE;
-    using ScriptRun = WindLDR.Serialization.ScriptRun;
     using System.Linq;
 
     partial class MainController
@@ -797,8 +793,8 @@ namespace WINDLDR
             int elemType = rungElement.GetCoilType();
             switch (elemType)
             {
-                case (int)CoilTypes.SET:
-                case (int)CoilTypes.RESET:
+                case (int)CoilTypes.Set:
+                case (int)CoilTypes.Reset:
                 case (int)CoilTypes.RESET_ALLSET:
                 case (int)CoilTypes.RESET_ALLRESET:
                 case (int)CoilTypes.SET_PULSE:
@@ -978,7 +974,7 @@ namespace WINDLDR
         /// </summary>
         public bool MakeConnectionWithPLC()
         {
-            if (GlobalObjects.CommSettings.SelectedConnectionType == Globals.PLCCommunication.CommunicationSettings.ConnectionType.ENET)
+            if (GlobalObjects.CommSettings.SelectedConnectionType == WindLDR.Globals.PLCCommunication.CommunicationSettings.ConnectionType.Ethernet)
             {
                 if (!GlobalObjects.CommSettings.EthernetComm.AlwaysUseSelectedIP)
                 {
@@ -997,10 +993,10 @@ namespace WINDLDR
             // A cached connection is reused only when its type still matches the selected
             // connection type. Otherwise the old connection and protocol are dropped, so a
             // protocol built for the old link is never reused.
-            if (connection == null || connection.ConnectionType != Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType)
+            if (connection == null || connection.ConnectionType != WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType)
             {
                 ResetConnectionAndProtocol();
-                connection = connectionManager.GetConnection(Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType);
+                connection = connectionManager.GetConnection(WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType);
             }
             if (connection != null)
             {
@@ -1142,7 +1138,7 @@ namespace WINDLDR
         {
             // A setting counts as enabled only when its stored value is exactly 1. The default
             // value is used when the key is missing.
-            return INIFileHandler.INICollection.Instance.GetINIFile(LadderSerialiser.INIFilePath).ReadValue("Program Download Dialog", key, defaultval) == 1;
+            return WindLDR.Globals.INIFileHandler.INICollection.Instance.GetINIFile(LadderSerialiser.INIFilePath).ReadValue("Program Download Dialog", key, defaultval) == 1;
         }
 
         public void SetCrossReferenceOperand(string operand)

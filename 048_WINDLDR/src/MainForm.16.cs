@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using System.ServiceModel;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces;
+using WindLDR.GlobalPropertySheetManager.UserControls;
 using WindOINV4.WCFNetNamedPipeService;
 using DialogResult = System.Windows.Forms.DialogResult;
 
@@ -144,7 +145,6 @@ namespace WINDLDR
     using WINDLDR.NV3UserControls.Home;
     using WINDLDR.NV3UserControls.View;
     using WINDLDR.NV3UserControls.Configuration;
-    using static TagManager.TagDialogHelper;
     using TALVINIA.WNV.ExceptionManager;
     using WindOINV4.TagManager;
     using WindOINV4.NV4Converter;
@@ -153,27 +153,18 @@ namespace WINDLDR
     using WindOINV4.MonitorManager;
     using System.Diagnostics;
     using System.Runtime.InteropServices;
-    using WindOINV3.ConfigurationManagement;
     using CommonInterfaces;
     using System.Reflection;
     using System.Linq;
     using CoreTweet;
-    using FBD.Properties;
-    using Language = FBD.Properties.Language;
     using System.Media;
-    using NV4CommonDialogExceptions = TALVINIA.WNV.ExceptionManager.ErrorLogHandler.NV4CommonDialogExceptions;
-    using CmConstant = WindOINV3.ConfigurationManagement.CmConstant;
     using Size = System.Drawing.Size;
     using Graphics = System.Drawing.Graphics;
     using WindOINV4.WindLDRManager;
-    using LadderCompiler;
     using System.Xml.Linq;
     using WindOINV3.Serialization484;
     using WindOINV4.SerializationNV3Ver578;
     using WNV4CommonDialog = WindOINV4.CommonDialog;
-    using WindOINV4.Serialization;
-    using PlcTypeAddRuleData = WindOINV3.ConfigurationManagement.PlcTypeAddRuleData;
-    using HdrAddConstVersionInfo = WindOINV3.ConfigurationManagement.HdrAddConstVersionInfo;
 
     partial class MainForm
     {
@@ -626,7 +617,7 @@ namespace WINDLDR
                     // If WindLDR fails, the whole project is exited and neither reopen path runs.
                     if (!objChangeProcessDlgHandler.SucceedFlagForWindLDR)
                     {
-                        WindOINV3.WNVManager.Default.ExitProjectWhenWLRCommunicationError(isExitWLR: true);
+                        WindOINV3.WNVManager.Default.ExitProjectWhenWLRCommunicationError(isCloseProject: true);
                         return;
                     }
                     if (objChangeProcessDlgHandler.SucceedFlag)
@@ -640,14 +631,14 @@ namespace WINDLDR
                         //#3772 Corrected so that the initialized website is deleted when converting old project
                         NV4WebPageEditor.DeleteInitialFiles(WindOINV3.WNVManager.Default.GetWebPageFolderPath());
                         MainController.Instance.CompressProject();
-                        MainController.Instance.OpenWNV3Project(savedProjectPathFile);
+                        MainController.Instance.OpenWNV3Project(savedProjectPathFile, false);
                     }
                     else
                     {
                         // On failure the project is closed and the copy saved before Save As is
                         // reopened.
-                        MainController.mainForm.CloseProject();
-                        MainController.Instance.OpenWNV3Project(savePath);
+                        MainController.mainForm.CloseProject(CloseReason.None);
+                        MainController.Instance.OpenWNV3Project(savePath, false);
                     }
 
                     // Modify flags are reset after the reopen, so the reopened project starts
@@ -851,7 +842,7 @@ namespace WINDLDR
                     WindOINV3.WNVManager.Default.SetUploadErrorCode(windLDRInfo.errcode);
                     WindOINV3.WNVManager.Default.CommunicationErrorType = WindLDRConstants.CommunicationErrorType.WindLDRConnectError;
                     WindOINV3.WNVManager.Default.DisposeWindLDRProxy();
-                    WindOINV3.WNVManager.Default.ExitProjectWhenWLRCommunicationError(isExitWLR: true);
+                    WindOINV3.WNVManager.Default.ExitProjectWhenWLRCommunicationError(isCloseProject: true);
                 }
             }
             catch (Exception ex)

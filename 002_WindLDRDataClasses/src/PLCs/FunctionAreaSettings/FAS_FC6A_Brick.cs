@@ -13,11 +13,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
     /// difference with other brick series.
     /// 1. Ethernet IP Address, Obmelio Address, etc... are stored in separate memory.
     /// </summary>
-    public class FAS_FC6A_Brick : FAS
+    public class FAS_FC6A_Brick : FAS_FC6A
     {
         string webServerSelectedLanguage = string.Empty;
-
-        LCDSettings _lcdSetting = new LCDSettings();
 
         public FAS_FC6A_Brick()
         {
@@ -176,11 +174,5 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         #endregion
 
-        // for #11619
-        public LCDSettings LCDSetting
-        {
-            get { return _lcdSetting; }
-            set { _lcdSetting = value; }
-        }
     }
 }
