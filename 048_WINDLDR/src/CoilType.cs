@@ -21,7 +21,7 @@ namespace WINDLDR
         UPPER_ARROW_UP = -2,
         LOWER_ARROW_UP = -1,
         EMPTY_COIL = CoilTypes.Blank,
-        USER_DEFINED_MACRO = CoilTypes.Macro,
+        USER_DEFINED_MACRO = CoilTypes.MACRO,
         HORIZONTAL_EMPTY_LINE = CoilTypes.HorizontalLine,
         CENTER_VERTICAL_LINE = CoilTypes.VerticalLine,
         LEFT_VERTICAL_LINE = CoilTypes.LeftPowerRail,
