@@ -11,8 +11,9 @@ using WindLDR.Globals.Structures;
 namespace WINDLDR
 {
     /// <summary>
-    /// The context menu pieces that SetContextMenu builds for both program kinds, and the handlers
-    /// of the context menu items that hand the command on to the main controller and main form.
+    /// The context menu pieces that SetContextMenu builds for both program kinds, the ribbon's
+    /// screen tips and quick access toolbar layout, and the handlers of the context menu items
+    /// that hand the command on to the main controller and main form.
     /// </summary>
     public partial class ToolBarService
     {
@@ -99,6 +100,79 @@ namespace WINDLDR
             buttonItem.Visible = visible;
             buttonItem.Click += handler;
             mainForm.MainContextMenu.SubItems.Add(buttonItem);
+        }
+        #endregion
+
+        #region Ribbon
+        /// <summary>
+        /// The screen tip style last applied to the ribbon (the ScreenTipStyle of the WindLDR options).
+        /// </summary>
+        public string CurrentScreenTipStyle { get; set; }
+
+        /// <summary>
+        /// The quick access toolbar layout with each item named once and no empty names; the first
+        /// entry, the toolbar's place, is kept as it is.
+        /// </summary>
+        public string CheckQATLayout(string qatLayout)
+        {
+            List<string> entries = new List<string>();
+            foreach (string entry in qatLayout.Split(','))
+            {
+                if (entries.Count == 0 || (entry != string.Empty && !entries.Contains(entry)))
+                {
+                    entries.Add(entry);
+                }
+            }
+            return string.Join(",", entries.ToArray());
+        }
+
+        /// <summary>
+        /// Gives every ribbon item that names a tooltip (TTP= in its tag) the tip of the chosen
+        /// style: the tooltip text, only the command's name, or none.
+        /// </summary>
+        public void ApplySuperToolTipToRibbonControls(string screenTipStyle)
+        {
+            ApplyScreenTip(mainForm.MainRibbon, screenTipStyle);
+        }
+
+        private void ApplyScreenTip(Control control, string screenTipStyle)
+        {
+            if (control is ItemControl)
+            {
+                foreach (BaseItem item in ((ItemControl)control).Items)
+                {
+                    ApplyScreenTip(item, screenTipStyle);
+                }
+            }
+            foreach (Control child in control.Controls)
+            {
+                ApplyScreenTip(child, screenTipStyle);
+            }
+        }
+
+        private void ApplyScreenTip(BaseItem item, string screenTipStyle)
+        {
+            string tooltipID = (item.Tag == null) ? string.Empty : GlobalFunctions.GetTextPart(item.Tag.ToString(), TextPart.TOOLTIP_TEXT);
+            if (tooltipID != string.Empty)
+            {
+                string commandName = (item.Text == null) ? string.Empty : item.Text.Replace("&", string.Empty);
+                if (screenTipStyle == "Don't show ScreenTips")
+                {
+                    item.Tooltip = string.Empty;
+                }
+                else if (screenTipStyle == "Don't show feature descriptions in ScreenTips")
+                {
+                    item.Tooltip = commandName;
+                }
+                else
+                {
+                    item.Tooltip = xmlResourceManager.GetMLString(tooltipID, commandName);
+                }
+            }
+            foreach (BaseItem subItem in item.SubItems)
+            {
+                ApplyScreenTip(subItem, screenTipStyle);
+            }
         }
         #endregion
 
