@@ -6,8 +6,9 @@ using WindLDR.CommonInterfaces.RungManagement;
 namespace WindLDR.DialogManager
 {
     /// <summary>
-    /// Text manager: the program's text list (text number and text), one a row. On OK the list
-    /// is written back to the program when it was changed, and IsModified tells so.
+    /// Text manager: the program's text list (text number and text, shown without the NUL the
+    /// table ends each text with), one a row. On OK the list is written back to the program when
+    /// it was changed, and IsModified tells so.
     /// </summary>
     public class TextManagerDialog : Form
     {
@@ -31,7 +32,7 @@ namespace WindLDR.DialogManager
             grdTexts.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             foreach (KeyValuePair<int, string> text in texts)
             {
-                grdTexts.Rows.Add(text.Key, text.Value);
+                grdTexts.Rows.Add(text.Key, text.Value.TrimEnd('\0'));
             }
 
             btnOK.Text = "OK";
@@ -73,7 +74,7 @@ namespace WindLDR.DialogManager
             foreach (KeyValuePair<int, string> text in newTexts)
             {
                 string oldText;
-                changed |= !texts.TryGetValue(text.Key, out oldText) || oldText != text.Value;
+                changed |= !texts.TryGetValue(text.Key, out oldText) || oldText.TrimEnd('\0') != text.Value;
             }
             if (changed && programEditor != null && programEditor.TextList != null)
             {

@@ -6,11 +6,13 @@ using FBConfigurationManagement;
 using FBD.CommonEnumerations;
 using FBDDataClasses;
 using FBDScreenManager;
+using WindLDR.DataClasses;
+using WindLDR.DialogManager;
 using Xunit;
 
 namespace WindLDR.Tests
 {
-    public class FbdEditorTests
+    public class Part048ldrTests
     {
         /// <summary>
         /// The FBD document with its drop handler reachable, as a drop from the toolbox calls it.
@@ -44,6 +46,23 @@ namespace WindLDR.Tests
 
                 Assert.Equal(FBType.AND, diagram.FBPElements.OfType<IFunctionBlock>().Single().FunctionBlockType);
                 Assert.Same(and, used);
+            }
+        }
+
+        [Fact]
+        public void TextManager_TextEdited_WrittenToProgramAndReportedModified()
+        {
+            var ladder = new Ladder();
+            ladder.TextList.AddText(1, "old");
+            using (var dialog = new TextManagerDialog(true, ladder))
+            {
+                dialog.Show();
+                dialog.Controls.OfType<DataGridView>().Single().Rows[0].Cells[1].Value = "new";
+
+                dialog.Controls.OfType<Button>().Single(button => button.Text == "OK").PerformClick();
+
+                Assert.True(dialog.IsModified);
+                Assert.Equal("new\0", ladder.TextList.GetText(1));
             }
         }
     }
