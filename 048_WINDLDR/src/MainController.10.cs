@@ -723,7 +723,7 @@ namespace WINDLDR
             // is shown first when nothing is open.
             if (mainForm.GetActiveDocument() == null)
             {
-                ShowTabPage(TabName.LADDER_EDIT);
+                ShowTabPage(-1);
             }
 
             Search searchParameter = mainForm.SearchParameter;
@@ -885,7 +885,6 @@ namespace WINDLDR
     using WindOINV4.TagManager;
     using CommonClasses;
     using CommonInterfaces;
-    using NV4Exception = WindLDR.CommonExceptions.Exception;
     using WindOINV4.MonitorManager;
     using WindLDR.CommonInterfaces.RungManagement;
     using WindLDR.ScreenEntityManager;
@@ -899,7 +898,6 @@ namespace WINDLDR
     using WindLDR.ConfigurationManagement;
     using MessageBox = System.Windows.Forms.MessageBox;
     using TCE.ICore.Data;
-    using Messages = WindLDR.MessageHandler.Message;
     using WindLDR.CommonInterfaces.Serialization;
     using WindOINV4.NV4Converter;
     using WindOINV3;
@@ -1251,6 +1249,90 @@ namespace WINDLDR
         {
             mainForm.Close();
 
+            return true;
+        }
+
+        /// <summary>
+        /// TCE opens the project file named in the data.
+        /// </summary>
+        private bool OpenProjectFileForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            StringCDC cdc = data as StringCDC;
+            if (cdc == null || string.IsNullOrEmpty(cdc.Value))
+            {
+                return false;
+            }
+            return OpenFile(Path.GetExtension(cdc.Value), cdc.Value);
+        }
+
+        /// <summary>
+        /// TCE saves the project under the file name in the data.
+        /// </summary>
+        private bool SaveProjectFileForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            SaveProgramFileFromWCF((StringCDC)data, false);
+            return true;
+        }
+
+        /// <summary>
+        /// TCE saves the automatic backup of the project under the file name in the data.
+        /// </summary>
+        private bool AutoSaveProjectFileForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            SaveProgramFileFromWCF((StringCDC)data, true);
+            return true;
+        }
+
+        /// <summary>
+        /// TCE asks for the cross reference data again.
+        /// </summary>
+        private bool RefreshCRWDataForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            RefreshCrossReferenceData();
+            return true;
+        }
+
+        /// <summary>
+        /// TCE asks which PLC the project is for; the PLC name is handed back in the data.
+        /// </summary>
+        private bool PassPLCTypeToWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            ((StringCDC)data).Value = GlobalFunctions.CurrentPLC;
+            return true;
+        }
+
+        /// <summary>
+        /// TCE replaced a device: the old device is replaced by the new one in the program.
+        /// </summary>
+        private bool ProcessReplaceDeviceForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            WindLDR.DataClasses.TCE.ReplaceDevice replaceDevice = data as WindLDR.DataClasses.TCE.ReplaceDevice;
+            if (replaceDevice == null)
+            {
+                return false;
+            }
+            return ReplaceDevice(replaceDevice.NewDevice, replaceDevice.OldDevice, true);
+        }
+
+        /// <summary>
+        /// TCE asks for the program file to be brought up to date with the tags.
+        /// </summary>
+        private bool ProcessUpdateProgramFileForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            UpdateTCEProgramFile(GetMainProgram(), ExportCRWData());
+            return true;
+        }
+
+        /// <summary>
+        /// TCE hands a message to show to the user.
+        /// </summary>
+        private bool ProcessShowTCEMessageForWCF(ref IComSerialize data, ref IComSerialize tag)
+        {
+            StringCDC cdc = data as StringCDC;
+            if (cdc != null && !string.IsNullOrEmpty(cdc.Value))
+            {
+                MessageBox.Show(mainForm, cdc.Value, GlobalFunctions.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
             return true;
         }
 

@@ -21,6 +21,7 @@ using WindOINV3.ProjectDB;
 using WindOINV3.Windows;
 using WindOINV4.TagManager;
 using WindOINV4.WCFNetNamedPipeService;
+using MultiOIType = WindOINV3.Common.MultiOIType;
 
 namespace WINDLDR
 {
@@ -478,7 +479,7 @@ namespace WINDLDR
 
 				WNVManager.Default.ActiveScreen.DrawSite.ReDrawActiveScreen();
 				ObjectListManager.Default.Initialize();
-				ObjectListManager.Default.RefreshDeviceListForMonitor();
+				ObjectListManager.Default.RefreshDeviceListForMonitor(true);
 				setBtnFocusOrderState();
 				OverLayScreenShowOnViewTab();
 				WNVScreenEntityManager.Default.CheckOverLayScreenNo();

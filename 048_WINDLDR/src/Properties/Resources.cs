@@ -11,6 +11,11 @@ namespace WINDLDR.Properties
             get { return new Bitmap(16, 16); }
         }
 
+        internal static Bitmap Buttons16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
         internal static Bitmap Close32
         {
             get { return new Bitmap(32, 32); }
@@ -1271,6 +1276,11 @@ namespace WINDLDR.Properties
             get { return new Bitmap(16, 16); }
         }
 
+        internal static Bitmap Lamps16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
         internal static Bitmap Listings32
         {
             get { return new Bitmap(32, 32); }
@@ -1302,6 +1312,11 @@ namespace WINDLDR.Properties
         }
 
         internal static Bitmap PrintPreview32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Project_Export32
         {
             get { return new Bitmap(32, 32); }
         }

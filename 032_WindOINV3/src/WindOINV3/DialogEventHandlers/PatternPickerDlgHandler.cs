@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using WindOINV3.CDC;
 using WindOINV3.DialogManager;
 using WindOINV3.Common;
 using WindOINV3.Common.Factory;
@@ -96,7 +97,7 @@ namespace WindOINV3.DialogEventHandlers
         private void patternPicker1_SelectedPatternChanged(object sender, EventArgs e)
         {
             this.selectedPattern = this.patternPickerDialog.patternPicker1.SelectedPattern;
-            Global.WNVScreenEntityManager.Default.DefaultShapeProperty.SpeclPattern =
+            WNVScreenEntityManager.Default.DefaultShapeProperty.SpeclPattern =
                 (int)this.selectedPattern;
             this.dialogResult = this.patternPickerDialog.DialogResult = DialogResult.OK;
             this.patternPickerDialog.Close();

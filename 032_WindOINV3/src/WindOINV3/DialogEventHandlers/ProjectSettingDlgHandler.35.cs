@@ -147,7 +147,7 @@ namespace WindOINV3.DialogEventHandlers
                 // Any communication type other than 1:1 is stored as 1:N.
                 tempCommunicationDriverCDCList[index].HostIFDriverCommunicationType =
                     (connectionType == (int)eDriverCommunicationType._1Vs1)
-                    ? eDriverConnectionType._1Vs1 : eDriverConnectionType._1VsN;
+                    ? eDriverConnectionType.E_1_1_COMMUNICATION : eDriverConnectionType.E_1_N_COMMUNICATION;
 
                 switch (connectionType)
                 {
@@ -694,7 +694,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (!flag)
                 {
-                    List<ParameterInfo> paramList = projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo;
+                    List<CDC.ParameterInfo> paramList = projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo;
                     // Ethernet parameters are compared by position, so the current list must be at
                     // least as long as the saved one.
                     for (int i = 0; i < oldParameterInfoList.Count; ++i)
@@ -771,7 +771,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // When BACnet is not started by this editor, the setting is handed to the
                     // ladder editor dialog.
-                    ShowWindLDRDialog(WLRAction.BACnetAction);
+                    ShowWindLDRDialog(WindLDRConstants.WLRAction.bacnet);
                 }
             }
             catch (Exception ee)
