@@ -1132,8 +1132,8 @@ namespace WINDLDR
                         }
                         else
                         {
-                            // Delete wire
-
+                            // Delete wire (kept first: its routing goes to the new wire)
+                            IWire oldWire = fb.InputConnectors[count].ConnectedWireList[0];
                             DeleteWireAfterPropertySheetUpdation(circuit, source.FunctionBlock, fb, count, false);
                             //add wire
                             IWire newWire = AddWireAfterPropertySheetUpdation(circuit, source.FunctionBlock, newFB, count, false);
@@ -1144,8 +1144,8 @@ namespace WINDLDR
                             // pushes them whatever the flag is.
                             if (newWire != null)
                             {
-                                 newWire.Displacement = fb.InputConnectors[count].WireDisplacement;
-                                newWire.DisplacementPoints = fb.InputConnectors[count].WireDisplacementPoints;
+                                 newWire.Displacement = oldWire.Displacement;
+                                newWire.DisplacementPoints = oldWire.DisplacementPoints;
                             }
                             
                         }
@@ -1851,9 +1851,8 @@ namespace WINDLDR
 
             crossRef.ProcessSymbolForFBD(circuitDiagram, symbolTable);
 
-            // Only the first cross reference entry is written; an empty result makes this index
-            // throw.
-            ICrossReferenceInformation xRef = crossRef.GetCrossReferenceData[0];
+            // The diagram's cross reference (one program) is written.
+            ICrossReferenceInformation xRef = crossRef.GetCrossReferenceData;
             listCrossref.Add(xRef);
 
             ISerializer serializer = new LadderSerialiser();
@@ -1894,7 +1893,7 @@ namespace WINDLDR
 
             ICircuitDiagram circuitDiagram = new CircuitDiagram(symbolTable);
 
-            status = serializer.ReadCodeFile(temporaryCodeFile, symbolTable, 1, circuitDiagram, isUploadedCodeFile, true, false);
+            status = serializer.ReadCodeFile(temporaryCodeFile, symbolTable, 1, circuitDiagram, isUploadedCodeFile, true);
             if (status)
             {
                 // A password is asked for when the file was uploaded or when CheckProtectionMode

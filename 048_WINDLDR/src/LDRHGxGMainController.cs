@@ -152,7 +152,7 @@ namespace WINDLDR
 
                         codeFileName = Path.ChangeExtension(codeFileName, ".cod");
 
-                        if (!serializer.WriteCodeFile(codeFileName, ladder, symbolTable, convertWithComments))
+                        if (!serializer.WriteCodeFile(codeFileName, ladder, convertWithComments))
                         {
                             result = false;
                         } 
@@ -291,7 +291,7 @@ namespace WINDLDR
         {
             ILadder ladder = (ILadder)program;
             bool fileOpenedSuccessfully = false;
-            if (((ISerializer)new LadderSerialiser()).OpenProject(projectName, MainController.mainForm.Invoker, workingDirectory, ref symbolTable, program, false, MainController.mainForm.TagManager))
+            if (((ISerializer)new LadderSerialiser()).OpenProject(projectName, MainController.mainForm.Invoker, workingDirectory, ref symbolTable, program, false))
             {
                 string codeFileName = System.IO.Path.ChangeExtension(workingDirectory + System.IO.Path.GetFileName(projectName), ".ldr");
 
@@ -428,7 +428,7 @@ namespace WINDLDR
             ISymbolTable symbolTable_SourceCode = CreateSymbolTable(0);
 
             ILadder ladder = new Ladder();
-            fileOpenedSuccessfully = serializer.ReadCodeFile(temporaryCodeFile, symbolTable_SourceCode, 1, ladder,isUploadedCodeFile, false, false);
+            fileOpenedSuccessfully = serializer.ReadCodeFile(temporaryCodeFile, symbolTable_SourceCode, 1, ladder,isUploadedCodeFile, false);
             // Set whether or not the read succeeded.
             GlobalFunctions.ProgramType = FT1AProgramType.Program;
 
@@ -542,7 +542,7 @@ namespace WINDLDR
             string path = Directory.GetParent(activeDocumentPath).FullName;
 
             ISerializer serializer = new LadderSerialiser();
-            return serializer.SaveProject(activeDocument, path, newTabPageForHGxG.TemporaryFolderPath, ladder, symbolTable, ladder.CustomMonitorList, false, false, MainController.mainForm.TagManager);
+            return serializer.SaveProject(activeDocument, path, newTabPageForHGxG.TemporaryFolderPath, ladder, symbolTable, ladder.CustomMonitorList, false, false);
             
         }
 

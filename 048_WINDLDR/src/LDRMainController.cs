@@ -782,8 +782,7 @@ namespace WINDLDR
                                                                 symbolTable,
                                                                 ladderProgram.CustomMonitorList,                                                                
                                                                 false,
-                                                                false,
-                                                                mainForm.TagManager);
+                                                                false);
 
                                     mainForm.ScreenManager.SetModifiedFlagForAllPrograms(false);
 
