@@ -860,7 +860,7 @@ namespace WINDLDR
             return result;
         }
 
-        public override void SaveFileAs(string fileTypeFilter)
+        public override DialogResult SaveFileAs(string fileTypeFilter)
         {
             ICircuitDiagram currentCircuit = mainForm.FBDScreenManager.GetMainCircuitDaigram();
 
@@ -875,11 +875,12 @@ namespace WINDLDR
             if (MainController.Instance.SaveFile() == DialogResult.Cancel)
             {
                 currentCircuit.IsFileNew = isFileNew;
-                return;
+                return DialogResult.Cancel;
             }
 
             // Workaround to avoid File new issue after save as
             currentCircuit.IsFileNew = false;
+            return DialogResult.OK;
         }
 
         /// <summary>

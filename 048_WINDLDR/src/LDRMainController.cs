@@ -525,16 +525,16 @@ namespace WINDLDR
         /// (.zld), an NV3 project (.nft), or a .pjw project otherwise. FBD programs skip all of
         /// this and use SaveFile.
         /// </summary>
-        public override void SaveFileAs(string fileTypeFilter)
+        public override DialogResult SaveFileAs(string fileTypeFilter)
         {
             bool allowSave = false;
             bool keepLoop = false;
             string fileName = string.Empty;
+            DialogResult dialogResult = DialogResult.Cancel;
 
             if (GlobalFunctions.IsFBDProgram())
             {
-                MainController.Instance.SaveFile();
-                return;
+                return MainController.Instance.SaveFile();
             }
             // The input language is switched to the default for the dialog and restored after the
             // loop. The restore runs on every path past this point, because all exceptions are
@@ -785,6 +785,7 @@ namespace WINDLDR
                                                                 false);
 
                                     mainForm.ScreenManager.SetModifiedFlagForAllPrograms(false);
+                                    dialogResult = DialogResult.OK;
 
                                     mainForm.ProjectWindow.SetFileName(Path.GetFileName(document.FilePath));
 
@@ -854,6 +855,7 @@ namespace WINDLDR
             {
                 SetCRButtonAndShowCRWindow(string.Empty);
             }
+            return dialogResult;
         }
 
         /// <summary>
@@ -2492,7 +2494,7 @@ namespace WINDLDR
         /// Quiet save with no dialog, to the document's path. Under WNV4 nothing is written,
         /// although a main document may still be added.
         /// </summary>
-        public override void SaveProject()
+        public override bool SaveProject()
         {
             ILadder ladder = null;
             if (!WNVManager.Default.IsWNV4)
@@ -2524,8 +2526,9 @@ namespace WINDLDR
             ISerializer serializer = new WindLDR.Serialization.LadderSerialiser();
             if (!WNVManager.Default.IsWNV4)
             {
-                serializer.SaveProject(Path.GetFileName(saveLdrFilePath), Directory.GetParent(saveLdrFilePath).FullName, doc.TemporaryFolderPath, ladder, symbolTable, ladder.CustomMonitorList, false, WNVManager.Default.IsWNV4);
+                return serializer.SaveProject(Path.GetFileName(saveLdrFilePath), Directory.GetParent(saveLdrFilePath).FullName, doc.TemporaryFolderPath, ladder, symbolTable, ladder.CustomMonitorList, false, WNVManager.Default.IsWNV4);
             }
+            return true;
         }
 
         /// <summary>
