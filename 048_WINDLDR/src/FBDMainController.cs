@@ -932,10 +932,10 @@ namespace WINDLDR
             ICircuitDiagram circuit = mainForm.FBDScreenManager.GetMainCircuitDaigram();
             List<WindLDR.CommonInterfaces.IOperandDataBackup> backUpOperand = ((ICircuitDiagram)circuit).LstOperandDataBackup;
             ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(-1);
-            if (commandHandler.ShowOperandDataListDialog(circuit, false, symbolTable))
-            {
-                SetModifiedFlag(-1, true);
-            }
+            commandHandler.ShowOperandDataListDialog(circuit, false, symbolTable);
+            // The dialog reports no result, so the main program is marked modified even if it
+            // made no change.
+            SetModifiedFlag(-1, true);
         }
 
         /// <summary>

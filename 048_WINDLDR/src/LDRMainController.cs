@@ -1172,11 +1172,11 @@ namespace WINDLDR
             ILadder ladder = mainForm.ScreenManager.GetMainProgram();
 
             IDialogManager diag = new dialogManager();
-            diag.DelConvertLadderToMnemonics += ConvertLadderToMnemonics;
+            diag.DelConvertLadderToMnemonics += (ILadder program, ref string codeFileName, bool convertWithComments, bool updateLadderWithCommentSize) => ConvertLadderToMnemonics(program, ref codeFileName, convertWithComments, updateLadderWithCommentSize);
             diag.CompareCustomHTMLDel += CompareCustomHTMLData;
             diag.ExtractMPFS2BinFileDel += ExtractMPFS2BinFile;
 
-            diag.DelConvertScriptsToMnemonics += ConvertScriptsToMnemonics;
+            diag.DelConvertScriptsToMnemonics += program => ConvertScriptsToMnemonics(program);
             diag.ShowVerifyProgramDialog(mainForm, ladder);
         }
 
@@ -1517,10 +1517,10 @@ namespace WINDLDR
 
             ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(-1);
 
-            if (commandHandler.ShowOperandDataListDialog(ladderProgram, false, symbolTable))
-            {
-                SetModifiedFlag(-1, true);
-            }
+            commandHandler.ShowOperandDataListDialog(ladderProgram, false, symbolTable);
+            // The dialog reports no result, so the main program is marked modified even if it
+            // made no change.
+            SetModifiedFlag(-1, true);
         }
 
         /// <summary>
