@@ -860,7 +860,7 @@ namespace WINDLDR
             return result;
         }
 
-        public override void SaveFileAs(string fileTypeFilter)
+        public override DialogResult SaveFileAs(string fileTypeFilter)
         {
             ICircuitDiagram currentCircuit = mainForm.FBDScreenManager.GetMainCircuitDaigram();
 
@@ -875,11 +875,12 @@ namespace WINDLDR
             if (MainController.Instance.SaveFile() == DialogResult.Cancel)
             {
                 currentCircuit.IsFileNew = isFileNew;
-                return;
+                return DialogResult.Cancel;
             }
 
             // Workaround to avoid File new issue after save as
             currentCircuit.IsFileNew = false;
+            return DialogResult.OK;
         }
 
         /// <summary>
@@ -931,10 +932,10 @@ namespace WINDLDR
             ICircuitDiagram circuit = mainForm.FBDScreenManager.GetMainCircuitDaigram();
             List<WindLDR.CommonInterfaces.IOperandDataBackup> backUpOperand = ((ICircuitDiagram)circuit).LstOperandDataBackup;
             ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(-1);
-            if (commandHandler.ShowOperandDataListDialog(circuit, false, symbolTable))
-            {
-                SetModifiedFlag(-1, true);
-            }
+            commandHandler.ShowOperandDataListDialog(circuit, false, symbolTable);
+            // The dialog reports no result, so the main program is marked modified even if it
+            // made no change.
+            SetModifiedFlag(-1, true);
         }
 
         /// <summary>
@@ -1132,8 +1133,8 @@ namespace WINDLDR
                         }
                         else
                         {
-                            // Delete wire
-
+                            // Delete wire (kept first: its routing goes to the new wire)
+                            IWire oldWire = fb.InputConnectors[count].ConnectedWireList[0];
                             DeleteWireAfterPropertySheetUpdation(circuit, source.FunctionBlock, fb, count, false);
                             //add wire
                             IWire newWire = AddWireAfterPropertySheetUpdation(circuit, source.FunctionBlock, newFB, count, false);
@@ -1144,8 +1145,8 @@ namespace WINDLDR
                             // pushes them whatever the flag is.
                             if (newWire != null)
                             {
-                                 newWire.Displacement = fb.InputConnectors[count].WireDisplacement;
-                                newWire.DisplacementPoints = fb.InputConnectors[count].WireDisplacementPoints;
+                                 newWire.Displacement = oldWire.Displacement;
+                                newWire.DisplacementPoints = oldWire.DisplacementPoints;
                             }
                             
                         }
@@ -1851,9 +1852,8 @@ namespace WINDLDR
 
             crossRef.ProcessSymbolForFBD(circuitDiagram, symbolTable);
 
-            // Only the first cross reference entry is written; an empty result makes this index
-            // throw.
-            ICrossReferenceInformation xRef = crossRef.GetCrossReferenceData[0];
+            // The diagram's cross reference (one program) is written.
+            ICrossReferenceInformation xRef = crossRef.GetCrossReferenceData;
             listCrossref.Add(xRef);
 
             ISerializer serializer = new LadderSerialiser();
@@ -1894,7 +1894,7 @@ namespace WINDLDR
 
             ICircuitDiagram circuitDiagram = new CircuitDiagram(symbolTable);
 
-            status = serializer.ReadCodeFile(temporaryCodeFile, symbolTable, 1, circuitDiagram, isUploadedCodeFile, true, false);
+            status = serializer.ReadCodeFile(temporaryCodeFile, symbolTable, 1, circuitDiagram, isUploadedCodeFile, true);
             if (status)
             {
                 // A password is asked for when the file was uploaded or when CheckProtectionMode

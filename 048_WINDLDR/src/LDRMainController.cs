@@ -525,16 +525,16 @@ namespace WINDLDR
         /// (.zld), an NV3 project (.nft), or a .pjw project otherwise. FBD programs skip all of
         /// this and use SaveFile.
         /// </summary>
-        public override void SaveFileAs(string fileTypeFilter)
+        public override DialogResult SaveFileAs(string fileTypeFilter)
         {
             bool allowSave = false;
             bool keepLoop = false;
             string fileName = string.Empty;
+            DialogResult dialogResult = DialogResult.Cancel;
 
             if (GlobalFunctions.IsFBDProgram())
             {
-                MainController.Instance.SaveFile();
-                return;
+                return MainController.Instance.SaveFile();
             }
             // The input language is switched to the default for the dialog and restored after the
             // loop. The restore runs on every path past this point, because all exceptions are
@@ -782,10 +782,10 @@ namespace WINDLDR
                                                                 symbolTable,
                                                                 ladderProgram.CustomMonitorList,                                                                
                                                                 false,
-                                                                false,
-                                                                mainForm.TagManager);
+                                                                false);
 
                                     mainForm.ScreenManager.SetModifiedFlagForAllPrograms(false);
+                                    dialogResult = DialogResult.OK;
 
                                     mainForm.ProjectWindow.SetFileName(Path.GetFileName(document.FilePath));
 
@@ -855,6 +855,7 @@ namespace WINDLDR
             {
                 SetCRButtonAndShowCRWindow(string.Empty);
             }
+            return dialogResult;
         }
 
         /// <summary>
@@ -1171,11 +1172,11 @@ namespace WINDLDR
             ILadder ladder = mainForm.ScreenManager.GetMainProgram();
 
             IDialogManager diag = new dialogManager();
-            diag.DelConvertLadderToMnemonics += ConvertLadderToMnemonics;
+            diag.DelConvertLadderToMnemonics += (ILadder program, ref string codeFileName, bool convertWithComments, bool updateLadderWithCommentSize) => ConvertLadderToMnemonics(program, ref codeFileName, convertWithComments, updateLadderWithCommentSize);
             diag.CompareCustomHTMLDel += CompareCustomHTMLData;
             diag.ExtractMPFS2BinFileDel += ExtractMPFS2BinFile;
 
-            diag.DelConvertScriptsToMnemonics += ConvertScriptsToMnemonics;
+            diag.DelConvertScriptsToMnemonics += program => ConvertScriptsToMnemonics(program);
             diag.ShowVerifyProgramDialog(mainForm, ladder);
         }
 
@@ -1516,10 +1517,10 @@ namespace WINDLDR
 
             ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(-1);
 
-            if (commandHandler.ShowOperandDataListDialog(ladderProgram, false, symbolTable))
-            {
-                SetModifiedFlag(-1, true);
-            }
+            commandHandler.ShowOperandDataListDialog(ladderProgram, false, symbolTable);
+            // The dialog reports no result, so the main program is marked modified even if it
+            // made no change.
+            SetModifiedFlag(-1, true);
         }
 
         /// <summary>
@@ -2493,7 +2494,7 @@ namespace WINDLDR
         /// Quiet save with no dialog, to the document's path. Under WNV4 nothing is written,
         /// although a main document may still be added.
         /// </summary>
-        public override void SaveProject()
+        public override bool SaveProject()
         {
             ILadder ladder = null;
             if (!WNVManager.Default.IsWNV4)
@@ -2525,8 +2526,9 @@ namespace WINDLDR
             ISerializer serializer = new WindLDR.Serialization.LadderSerialiser();
             if (!WNVManager.Default.IsWNV4)
             {
-                serializer.SaveProject(Path.GetFileName(saveLdrFilePath), Directory.GetParent(saveLdrFilePath).FullName, doc.TemporaryFolderPath, ladder, symbolTable, ladder.CustomMonitorList, false, WNVManager.Default.IsWNV4);
+                return serializer.SaveProject(Path.GetFileName(saveLdrFilePath), Directory.GetParent(saveLdrFilePath).FullName, doc.TemporaryFolderPath, ladder, symbolTable, ladder.CustomMonitorList, false, WNVManager.Default.IsWNV4);
             }
+            return true;
         }
 
         /// <summary>
