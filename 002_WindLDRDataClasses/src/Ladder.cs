@@ -47,6 +47,9 @@ namespace WindLDR.DataClasses
         private BackupLadder onlineEditBackup = null;
         private BackupLadder onlineTestBackup = null;
         private int _nextSubroutineNumber = 0;
+        private SortedList<int, IUserDefineMacro> _userDefineMacroList = new SortedList<int, IUserDefineMacro>();
+        private SortedList<int, string> userDefineMacroInfoList = new SortedList<int, string>();
+        private SortedList<int, IRecipeBlock> _recipeList = new SortedList<int, IRecipeBlock>();
         private EventHandler<SubroutineAddedEventArgs> subroutineAdded;
         private EventHandler<SubroutineAddedEventArgs> subroutineRemoved;
 
@@ -2521,6 +2524,10 @@ namespace WindLDR.DataClasses
                 {
                     yield return s;
                 }
+                foreach (var m in thisLadder.UserDefineMacros)
+                {
+                    yield return m;
+                }
             }
         }
 
@@ -2962,6 +2969,181 @@ namespace WindLDR.DataClasses
             }
         }
         #endregion Subroutine Programs
+
+        #region User-defined Macros
+
+        public ReadOnlyCollection<IUserDefineMacro> UserDefineMacros
+        {
+            get { return new ReadOnlyCollection<IUserDefineMacro>(this._userDefineMacroList.Values); }
+        }
+
+        public int UserDefineMacroCount
+        {
+            get { return this._userDefineMacroList.Count; }
+        }
+
+        public int MaximumSupportedUserDefineMacros
+        {
+            get { return GlobalFunctions.IsEnableUserDefinedMacro(GlobalFunctions.PLCType) ? UserDefineMacro.MaxMacroCount : 0; }
+        }
+
+        public int NextUserDefineMacroNumber
+        {
+            get
+            {
+                for (int externalNo = 0; externalNo < UserDefineMacro.MaxMacroCount; externalNo++)
+                {
+                    int internalNo = UserDefineMacro.ConvertToInternalNo(externalNo);
+                    if (IsUserDefineMacroNumberAvailable(internalNo))
+                    {
+                        return internalNo;
+                    }
+                }
+                return UserDefineMacro.ConvertToInternalNo(0);
+            }
+        }
+
+        public bool IsUserDefineMacroNumberAvailable(int internalMacroNo)
+        {
+            return !this._userDefineMacroList.ContainsKey(internalMacroNo);
+        }
+
+        public IUserDefineMacro GetUserDefineMacro(int internalMacroNo)
+        {
+            IUserDefineMacro userDefineMacro;
+            this._userDefineMacroList.TryGetValue(internalMacroNo, out userDefineMacro);
+            return userDefineMacro;
+        }
+
+        /// <summary>
+        /// Adds the macro under its ID, replacing a macro of the same number.
+        /// </summary>
+        public bool AddUserDefineMacro(IUserDefineMacro userDefineMacro)
+        {
+            if (userDefineMacro == null)
+            {
+                return false;
+            }
+            int macroID = ((IProgramEditor)userDefineMacro).ID;
+            this._userDefineMacroList[macroID] = userDefineMacro;
+            this.userDefineMacroInfoList[macroID] = userDefineMacro.DisplayText;
+            this.SetIsModifiedForAllPrograms(true);
+            return true;
+        }
+
+        public IUserDefineMacro CreateNewUserDefineMacro(int externalMacroNo, string name)
+        {
+            IUserDefineMacro userDefineMacro = new UserDefineMacro(UserDefineMacro.ConvertToInternalNo(externalMacroNo), name, this);
+            this.AddUserDefineMacro(userDefineMacro);
+            return userDefineMacro;
+        }
+
+        public bool RenameUserDefineMacro(int oldInternalMacroNo, int newInternalMacroNo, string newName)
+        {
+            IUserDefineMacro userDefineMacro = GetUserDefineMacro(oldInternalMacroNo);
+            if (userDefineMacro == null)
+            {
+                return false;
+            }
+            this._userDefineMacroList.Remove(oldInternalMacroNo);
+            this.userDefineMacroInfoList.Remove(oldInternalMacroNo);
+            userDefineMacro.Number = newInternalMacroNo;
+            userDefineMacro.Name = newName;
+            return AddUserDefineMacro(userDefineMacro);
+        }
+
+        public bool RemoveUserDefineMacro(int internalMacroNo)
+        {
+            if (this._userDefineMacroList.Remove(internalMacroNo))
+            {
+                this.userDefineMacroInfoList.Remove(internalMacroNo);
+                this.SetIsModifiedForAllPrograms(true);
+                return true;
+            }
+            return false;
+        }
+
+        public bool RemoveAllUserDefineMacros()
+        {
+            this._userDefineMacroList.Clear();
+            this.userDefineMacroInfoList.Clear();
+            return true;
+        }
+
+        public SortedList<int, string> UserDefineMacroInfoList
+        {
+            get { return userDefineMacroInfoList; }
+            set { userDefineMacroInfoList = value; }
+        }
+
+        #endregion User-defined Macros
+
+        #region Recipes
+
+        public ReadOnlyCollection<IRecipeBlock> Recipies
+        {
+            get { return new ReadOnlyCollection<IRecipeBlock>(this._recipeList.Values); }
+        }
+
+        public int MaximumRecipeSupported
+        {
+            get { return PLC.GetMaxSupportedRecipes(GlobalFunctions.PLCType); }
+        }
+
+        /// <summary>
+        /// The lowest free block number (0 when every number below the maximum is taken).
+        /// </summary>
+        public int NextRecipeNumber
+        {
+            get
+            {
+                for (int blockNumber = 0; blockNumber < MaximumRecipeSupported; blockNumber++)
+                {
+                    if (!this._recipeList.ContainsKey(blockNumber))
+                    {
+                        return blockNumber;
+                    }
+                }
+                return 0;
+            }
+        }
+
+        public IRecipeBlock GetRecipe(int blockNumber)
+        {
+            IRecipeBlock recipeBlock;
+            this._recipeList.TryGetValue(blockNumber, out recipeBlock);
+            return recipeBlock;
+        }
+
+        public IRecipeBlock CreateNewRecipe(int blockNumber)
+        {
+            IRecipeBlock recipeBlock = new RecipeBlock(blockNumber);
+            AddRecipe(recipeBlock);
+            return recipeBlock;
+        }
+
+        public bool AddRecipe(IRecipeBlock recipeBlock)
+        {
+            if (recipeBlock == null)
+            {
+                return false;
+            }
+            this._recipeList[recipeBlock.BlockNumber] = recipeBlock;
+            return true;
+        }
+
+        public bool RemoveRecipeBlock(int blockNumber)
+        {
+            return this._recipeList.Remove(blockNumber);
+        }
+
+        public bool RemoveAllRecipeBlock()
+        {
+            this._recipeList.Clear();
+            return true;
+        }
+
+        #endregion Recipes
 
     }
 }

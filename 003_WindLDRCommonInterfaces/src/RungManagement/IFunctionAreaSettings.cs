@@ -528,6 +528,14 @@ namespace WindLDR.CommonInterfaces.RungManagement
 
         bool IsEnableSSL();
 
+        bool IsWebPageEditorUsed();
+
+        bool IsWebPageEditorUsedCPU();
+
+        bool IsEnableWebServerCPU();
+
+        bool IsEnabledTwoPhaseHSCx6Mode();
+
         /// <summary>
         /// Returns the actual password, while GetWebServerPassword may return a different text for
         /// the same password.

@@ -169,5 +169,59 @@ namespace WindLDR.CommonInterfaces.RungManagement
         SortedList<int, string> SubroutineInfoList { get; set; }
 
         void DeleteCommentFromRungCommentArray(UInt32 address);
+
+        /// <summary>
+        /// The user-defined macros, keyed and numbered by their internal numbers (see
+        /// UserDefineMacro.ConvertToInternalNo); read-only view.
+        /// </summary>
+        ReadOnlyCollection<IUserDefineMacro> UserDefineMacros { get; }
+
+        int UserDefineMacroCount { get; }
+
+        int MaximumSupportedUserDefineMacros { get; }
+
+        /// <summary>
+        /// The lowest free internal macro number.
+        /// </summary>
+        int NextUserDefineMacroNumber { get; }
+
+        bool IsUserDefineMacroNumberAvailable(int internalMacroNo);
+
+        IUserDefineMacro GetUserDefineMacro(int internalMacroNo);
+
+        IUserDefineMacro CreateNewUserDefineMacro(int externalMacroNo, string name);
+
+        bool RenameUserDefineMacro(int oldInternalMacroNo, int newInternalMacroNo, string newName);
+
+        bool RemoveUserDefineMacro(int internalMacroNo);
+
+        bool RemoveAllUserDefineMacros();
+
+        /// <summary>
+        /// Display text of each macro, keyed by internal number.
+        /// </summary>
+        SortedList<int, string> UserDefineMacroInfoList { get; set; }
+
+        /// <summary>
+        /// The recipe blocks in block number order; read-only view.
+        /// </summary>
+        ReadOnlyCollection<IRecipeBlock> Recipies { get; }
+
+        int MaximumRecipeSupported { get; }
+
+        int NextRecipeNumber { get; }
+
+        IRecipeBlock GetRecipe(int blockNumber);
+
+        IRecipeBlock CreateNewRecipe(int blockNumber);
+
+        /// <summary>
+        /// Adds the block, replacing a block of the same number.
+        /// </summary>
+        bool AddRecipe(IRecipeBlock recipeBlock);
+
+        bool RemoveRecipeBlock(int blockNumber);
+
+        bool RemoveAllRecipeBlock();
     }
 }

@@ -603,6 +603,26 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return false;
         }
 
+        public virtual bool IsWebPageEditorUsed()
+        {
+            return false;
+        }
+
+        public virtual bool IsWebPageEditorUsedCPU()
+        {
+            return false;
+        }
+
+        public virtual bool IsEnableWebServerCPU()
+        {
+            return false;
+        }
+
+        public virtual bool IsEnabledTwoPhaseHSCx6Mode()
+        {
+            return false;
+        }
+
         public virtual string GetMonitoringInterval()
         {
             return string.Empty;
