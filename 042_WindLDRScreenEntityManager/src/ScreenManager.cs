@@ -584,6 +584,11 @@ namespace WindLDR.ScreenEntityManager
             diagramViews.RemoveRange(1, diagramViews.Count - 1);            
         }
 
+        public void DeleteAllUserDefineMacroView()
+        {
+            diagramViews.RemoveAll(view => WindLDR.DataClasses.UserDefineMacro.IsUserDefineMacroNo(view.DiagramID));
+        }
+
         public void DeleteAllViews()
         {
             diagramViews.Clear();

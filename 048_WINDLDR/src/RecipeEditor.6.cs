@@ -251,7 +251,7 @@ namespace WINDLDR
                     // Removal uses BlockEditorNo, which still holds the old number. BlockEditorNo
                     // is updated only after the block is re-added, so updating it earlier would
                     // remove by the new number instead.
-                    ladder.RemoveRecipe(BlockEditorNo);
+                    ladder.RemoveRecipeBlock(BlockEditorNo);
                     ladder.AddRecipe((RecipeBlock)currentSelectedReceipe);
                     this.Text = ((RecipeBlock)currentSelectedReceipe).BlockNumber.ToString() + " " + ((RecipeBlock)currentSelectedReceipe).BlockName;
                     delUpdateProjectWindow();

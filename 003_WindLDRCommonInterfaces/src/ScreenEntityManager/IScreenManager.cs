@@ -289,6 +289,8 @@ namespace WindLDR.CommonInterfaces.ScreenEntityManager
         /// </summary>
         void DeleteAllSubroutineView();
 
+        void DeleteAllUserDefineMacroView();
+
         /// <summary>
         /// To Delete All the Programs & Their Undo-Redo Stack
         /// </summary>

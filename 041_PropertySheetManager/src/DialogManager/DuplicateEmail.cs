@@ -68,7 +68,7 @@ namespace DialogManager
                 if (blockNo == sourceNo)
                     continue;
                 RecipeBlock copy = (RecipeBlock)ladder.GetRecipe(sourceNo).DeepClone(blockNo);
-                ladder.RemoveRecipe(blockNo);
+                ladder.RemoveRecipeBlock(blockNo);
                 ladder.AddRecipe(copy);
                 duplicateBolcks.Add(blockNo);
             }

@@ -172,5 +172,23 @@ namespace WindLDR.TagManager
 			// -1 means no symbol with that name was found in any table with ID -1.
 			return -1;
 		}
+
+		/// <summary>
+		/// Tag name and comment of each argument of a user-defined macro: argument n (from 1) is the
+		/// device "An" of the macro's symbol table. An argument without a symbol gets empty texts.
+		/// </summary>
+		public static void GetUmacroTAGsAndCommentsFromSymbol(ITagProvider tagManager, int internalMacroNo, int argumentNum,
+			out string[] argumentTag, out string[] argumentComment)
+		{
+			argumentTag = new string[argumentNum];
+			argumentComment = new string[argumentNum];
+			ISymbolTable symbolTable = tagManager.GetSymbolTable(internalMacroNo);
+			for (int index = 0; index < argumentNum; index++)
+			{
+				ISymbol symbol = symbolTable == null ? null : symbolTable.GetSymbolFromAllocationNumber(String.Format("A{0}", index + 1));
+				argumentTag[index] = symbol == null ? string.Empty : symbol.GetTagName();
+				argumentComment[index] = symbol == null ? string.Empty : symbol.GetComment();
+			}
+		}
 	}
 }
