@@ -3108,6 +3108,11 @@ namespace WindLDR.DataClasses
             }
         }
 
+        /// <summary>
+        /// When the PLC writes the recipe blocks by itself.
+        /// </summary>
+        public IAutoWriteSettings AutoWriteSettings { get; set; } = new AutoWriteSettings();
+
         public IRecipeBlock GetRecipe(int blockNumber)
         {
             IRecipeBlock recipeBlock;

@@ -576,6 +576,78 @@ namespace WINDLDR
 
         }
 
+        /// <summary>
+        /// Instance numbers of the UMACRO calls of each macro (by internal number): the calls in
+        /// the main program and the subroutines, numbered from 1 in program order.
+        /// </summary>
+        private Dictionary<int, List<int>> umacroInstanceNoList = new Dictionary<int, List<int>>();
+
+        private void CountUMACROInstances()
+        {
+            umacroInstanceNoList.Clear();
+            ILadder ladder = mainForm.ScreenManager.GetMainProgram();
+            if (ladder == null)
+                return;
+
+            foreach (IProgram program in ladder.AllPrograms)
+            {
+                if (UserDefineMacro.IsUserDefineMacroNo(program.ID))
+                    continue;
+
+                for (int rungIndex = 0; rungIndex < program.GetRungCount(); rungIndex++)
+                {
+                    IRung rung = program.GetRung(rungIndex);
+                    if (rung.IsRungCommented())
+                        continue;
+
+                    for (int elementIndex = 0; elementIndex < rung.GetRungElementCount(); elementIndex++)
+                    {
+                        IRungElement element = rung.GetRungElement(elementIndex);
+                        List<OperandStruct> operandList = element.GetOperandList();
+                        int macroNo;
+                        if (element.GetCoilType() == CoilTypes.MACRO && 1 < operandList.Count && int.TryParse(operandList[1].AllocationNumber, out macroNo))
+                        {
+                            List<int> instanceNoList;
+                            if (!umacroInstanceNoList.TryGetValue(macroNo, out instanceNoList))
+                            {
+                                instanceNoList = new List<int>();
+                                umacroInstanceNoList.Add(macroNo, instanceNoList);
+                            }
+                            instanceNoList.Add(instanceNoList.Count + 1);
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Recounts the UMACRO instances after calls were added, changed or removed, and refreshes
+        /// the instance bar of the active macro page.
+        /// </summary>
+        public void UpdateInstanceNoForUMACRO()
+        {
+            LadderEditorPage page = mainForm.GetActiveDocument() as LadderEditorPage;
+            if (page != null && UserDefineMacro.IsUserDefineMacroNo(page.DiagramID))
+            {
+                UpdateComboBoxOfInstanceNoList(page);
+            }
+            else
+            {
+                CountUMACROInstances();
+            }
+        }
+
+        /// <summary>
+        /// Lists the instance numbers of the macro shown by the page in its instance bar.
+        /// </summary>
+        public void UpdateComboBoxOfInstanceNoList(LadderEditorPage page)
+        {
+            CountUMACROInstances();
+            List<int> instanceNoList;
+            umacroInstanceNoList.TryGetValue(page.DiagramID, out instanceNoList);
+            page.UserDefinedMacroInstanceBarControl.UMACROInstanceInfoList = instanceNoList;
+        }
+
         public void UpdateTabPageForUmacro(int internalMacroNo)
         {
             ILadder ladder = mainForm.ScreenManager.GetMainProgram();
@@ -602,9 +674,8 @@ namespace WINDLDR
                     for (int elementIndex = 0; elementIndex < rung.GetRungElementCount(); elementIndex++)
                     { 
                         IRungElement element = rung.GetRungElement(elementIndex);
-                        // Elements of coil type RTRIG are handled here as UMACRO call
-                        // instructions. Their second operand carries the macro number.
-                        if(element.GetCoilType() == WindLDR.Globals.Constants.CoilTypes.SotUp)
+                        // UMACRO call instructions: their second operand carries the macro number.
+                        if(element.GetCoilType() == WindLDR.Globals.Constants.CoilTypes.MACRO)
                         {
                             List<OperandStruct> operandList = element.GetOperandList();
                             // get UMACRO_xxx instruction number
@@ -664,7 +735,7 @@ namespace WINDLDR
                                     EnumDataTypes enumDataType = GlobalFunctions.GetDataTypeSymbol(element.GetDataTypeSymbol());
                                     // Adding at the same point as the existing element replaces
                                     // it, as two clicks on one spot would.
-                                    mainForm.ScreenManager.AddRungElement(program.ID, insertPort, WindLDR.Globals.Constants.CoilTypes.SotUp, operandList, enumDataType, true);               // update as 2 clicks from same point
+                                    mainForm.ScreenManager.AddRungElement(program.ID, insertPort, WindLDR.Globals.Constants.CoilTypes.MACRO, operandList, enumDataType, true);               // update as 2 clicks from same point
                                     // The old element reference gets the program's current start
                                     // position, so a later step deletion from the property dialog
                                     // in monitor or simulation mode can find it.
