@@ -14,6 +14,7 @@ namespace WindLDR.DataClasses
             PlcPoweredStartNo = PlcPoweredEndtNo = 1;
             DataErrorStartNo = DataErrorEndNo = 1;
             PlcRunningStartNo = PlcRunningEndNo = 1;
+            PlcDWStartNo = PlcDWEndNo = 1;
         }
 
         public bool IsPLCPoweredOn { get; set; }
@@ -33,5 +34,11 @@ namespace WindLDR.DataClasses
         public int PlcRunningStartNo { get; set; }
 
         public int PlcRunningEndNo { get; set; }
+
+        public bool IsUserProgramDWCompleted { get; set; }
+
+        public int PlcDWStartNo { get; set; }
+
+        public int PlcDWEndNo { get; set; }
     }
 }

@@ -2,7 +2,7 @@ namespace WindLDR.CommonInterfaces
 {
     /// <summary>
     /// When the PLC writes the recipe blocks by itself (at power on, on a data error, while
-    /// running), each trigger with the first and last block number it writes.
+    /// running, when a user program download is completed), each trigger with the first and last block number it writes.
     /// </summary>
     public interface IAutoWriteSettings
     {
@@ -23,5 +23,11 @@ namespace WindLDR.CommonInterfaces
         int PlcRunningStartNo { get; set; }
 
         int PlcRunningEndNo { get; set; }
+
+        bool IsUserProgramDWCompleted { get; set; }
+
+        int PlcDWStartNo { get; set; }
+
+        int PlcDWEndNo { get; set; }
     }
 }
