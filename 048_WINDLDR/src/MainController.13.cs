@@ -648,6 +648,43 @@ namespace WINDLDR
             page.UserDefinedMacroInstanceBarControl.UMACROInstanceInfoList = instanceNoList;
         }
 
+        /// <summary>
+        /// A macro page opened in monitor, simulation or waveform editing joins the mode: its
+        /// instance bar shows the instances of the macro.
+        /// </summary>
+        public void OnCreateNewUserDefinedMacroScreen(LadderEditorPage page)
+        {
+            page.ShowUserDefinedMacroInstanceBar();
+            UpdateComboBoxOfInstanceNoList(page);
+        }
+
+        /// <summary>
+        /// Monitoring or simulation started: every open macro page shows its instance bar.
+        /// </summary>
+        private void StartSimlationMonitorForUserDefinedMacro()
+        {
+            foreach (IUserDefineMacro udm in mainForm.ScreenManager.GetMainProgram().UserDefineMacros)
+            {
+                LadderEditorPage page = mainForm.FindDocument(udm.ID) as LadderEditorPage;
+                if (page != null)
+                {
+                    OnCreateNewUserDefinedMacroScreen(page);
+                }
+            }
+        }
+
+        private void EndSimlationMonitorForUserDefinedMacro()
+        {
+            foreach (IUserDefineMacro udm in mainForm.ScreenManager.GetMainProgram().UserDefineMacros)
+            {
+                LadderEditorPage page = mainForm.FindDocument(udm.ID) as LadderEditorPage;
+                if (page != null)
+                {
+                    page.HideUserDefinedMacroInstanceBar();
+                }
+            }
+        }
+
         public void UpdateTabPageForUmacro(int internalMacroNo)
         {
             ILadder ladder = mainForm.ScreenManager.GetMainProgram();
