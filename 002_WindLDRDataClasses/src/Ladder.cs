@@ -2660,6 +2660,16 @@ namespace WindLDR.DataClasses
         }
 
         /// <summary>
+        /// After the word order of double words changed, the rungs with pulse output instructions
+        /// and their macro forms (PWMST, PULSST, RAMPST, ZRNST) are compiled again.
+        /// </summary>
+        public void CheckRungModifiedForPulseAndMacroInstruction()
+        {
+            SetIsModifiedForInstructions(CoilTypes.PulseOutput, CoilTypes.PulseWidthModulation, CoilTypes.Ramp, CoilTypes.ZRN,
+                CoilTypes.ARAMP, CoilTypes.PWMST, CoilTypes.PULSST, CoilTypes.RAMPST, CoilTypes.ZRNST);
+        }
+
+        /// <summary>
         /// Marks every rung, in every program, that holds one of the coil types as modified.
         /// </summary>
         private void SetIsModifiedForInstructions(params int[] coilTypes)
