@@ -1255,6 +1255,25 @@ namespace WINDLDR
             }
         }
 
+        /// <summary>
+        /// Writes the panel project for recovery into a WNV3 folder under a folder named as the
+        /// backup file, packs that folder into backupDirectory as BackupFileName (the layout that
+        /// OpenProjectFile unpacks) and removes the folder. False when the project could not be
+        /// saved.
+        /// </summary>
+        private bool SaveRecoveryFileForWNV4(string backupDirectory)
+        {
+            string recoveryRoot = System.IO.Path.Combine(backupDirectory, System.IO.Path.GetFileNameWithoutExtension(Instance.BackupFileName));
+            string recoveryPath = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(recoveryRoot, "WNV3")).FullName;
+            bool isSaved = WindOINV3.WNVManager.Default.SaveProjectForRecovery(Instance.BackupFileName, recoveryPath);
+            if (isSaved)
+            {
+                new ArchiveManager().CompressFolder(recoveryRoot, backupDirectory, Instance.BackupFileName);
+            }
+            System.IO.Directory.Delete(recoveryRoot, true);
+            return isSaved;
+        }
+
         public void DeleteBackupProject(bool backUpflg = true)
         {
             if (backUpflg)

@@ -221,9 +221,30 @@ namespace WINDLDR
             archiveManager.DecompressFiles(dirName, workingDirectory, Path.GetFileName(projectName));
         }
         /// <summary>
+        /// Packs the panel project's working folder (the folder that holds WNV3 and LDR) into the
+        /// project file it is saved under, the reverse of DecompressProject.
+        /// </summary>
+        public void CompressProject()
+        {
+            string projectFile = WindOINV3.WNVManager.Default.CurrentProjectSavePath;
+            string workingDirectory = Path.GetDirectoryName(WindOINV3.WNVManager.Default.TemporaryFolderPath);
+            ArchiveManager archiveManager = new ArchiveManager();
+            archiveManager.CompressFolder(workingDirectory, Path.GetDirectoryName(projectFile), Path.GetFileName(projectFile));
+        }
+
+        /// <summary>
+        /// Hands the file to open (empty for none) to the configuration tool that started this
+        /// program.
+        /// </summary>
+        public void SupplyHandleInformationToWCF(string information)
+        {
+            mainForm.WCFIComCommunicator.SupplyHandleInformationToWCF(information);
+        }
+
+        /// <summary>
         /// adding subscription messages for WCF Communication initialisez
         /// </summary>
-        private void InitWCFCommunicationManager()
+        public void InitializeCommunicationManager()
         {
             mainForm.WCFIComCommunicator = new WCFCommunicator();
 

@@ -468,6 +468,21 @@ namespace WINDLDR
             mainForm.BringToFront();
         }
 
+        /// <summary>
+        /// Compiles the main program into the code file (and, with comments, the comment file
+        /// beside it) that the older panel editor asked for in its temporary folder. False when
+        /// the conversion fails.
+        /// </summary>
+        public bool ConvertProgramToCodeFileForNV2(bool convertWithComments)
+        {
+            string codeFileName = Path.Combine(mainForm.NV2IComCommunicator.TemporaryFolderPath, mainForm.NV2IComCommunicator.CodeFileName);
+            if (GlobalFunctions.IsFBDProgram())
+            {
+                return ConvertFBDToCodeFile(ref codeFileName, convertWithComments, convertWithComments, true);
+            }
+            return ConvertLadderToMnemonics(mainForm.ScreenManager.GetMainProgram(), ref codeFileName, convertWithComments, convertWithComments);
+        }
+
         protected void DeleteCodeAndCmtFileFromNVTempFolder()
         {
             // string.Format turns a null path into an empty string, so the check below also covers
@@ -828,6 +843,21 @@ namespace WINDLDR
         }
 
         /// <summary>
+        /// Opens the Symbol Factory dialog of the picture manager; the symbols made are saved into
+        /// symbolSaveFolder (as the panel editor's web page import does).
+        /// </summary>
+        public void LaunchSymbolFactory(string symbolSaveFolder)
+        {
+            GlobalFunctions.IsImportFromWebPageEditor = true;
+
+            var handler = new WindOINV3.PictureManager.Handlers.PictureManagerDlgHandler(new WindOINV3.CDC.PictureBrowserCDC());
+            handler.FolderPathForWebPageImportFromSymbolFactory = symbolSaveFolder;
+            handler.ShowSymbolFactoryDialog();
+
+            GlobalFunctions.IsImportFromWebPageEditor = false;
+        }
+
+        /// <summary>
         /// Launch Web page editor
         /// </summary>
         /// <param name="pageFile">File path of HTML file</param>
@@ -1074,6 +1104,22 @@ namespace WINDLDR
                 }
 
                 SaveImageVideoFiles(dlgOpen.FileNames, savingFolder);
+            }
+        }
+
+        /// <summary>
+        /// Copies the chosen image or video files into savingFolder (which ends with a separator);
+        /// a file of the same name there is replaced.
+        /// </summary>
+        private void SaveImageVideoFiles(string[] fileNames, string savingFolder)
+        {
+            foreach (string fileName in fileNames)
+            {
+                string destinationFile = savingFolder + Path.GetFileName(fileName);
+                if (!string.Equals(Path.GetFullPath(fileName), Path.GetFullPath(destinationFile), StringComparison.OrdinalIgnoreCase))
+                {
+                    File.Copy(fileName, destinationFile, true);
+                }
             }
         }
 

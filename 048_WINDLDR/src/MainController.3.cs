@@ -410,6 +410,26 @@ namespace WINDLDR
             return bOpenProjectSuccessful;
         }      
 
+        /// <summary>
+        /// Copies each EDS file that the opened project holds and that is missing from the EDS
+        /// folder of the application back into that folder (creating a project removes them there).
+        /// </summary>
+        private void CheckAndCopyEDSFile(ILadder ladder)
+        {
+            DirectoryInfo projectEDSFolder = new DirectoryInfo(WLRNV4CommonLibraries.EDS.EDSController.GetEDSProjectRegisterdFolderName());
+            if (!projectEDSFolder.Exists)
+            {
+                return;
+            }
+            foreach (FileInfo edsFile in projectEDSFolder.GetFiles("*" + WLRNV4CommonLibraries.EDS.EDSConstants.EDSFileExtension, SearchOption.TopDirectoryOnly))
+            {
+                if (!WLRNV4CommonLibraries.EDS.EDSController.EDSFileExist(edsFile.Name, WLRNV4CommonLibraries.EDS.EnumEDSImportType.WindLDRRegistered))
+                {
+                    WLRNV4CommonLibraries.EDS.EDSController.EDSFileCopy(edsFile.FullName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.WindLDRRegistered, false, edsFile.Name);
+                }
+            }
+        }
+
         public void OpenSavedBookmarks(ILadder ladder)
         {
             bool isSeperatorAdded = false;
@@ -440,6 +460,36 @@ namespace WINDLDR
                     mainForm.JumpToforSavedbookmark(button1);
                     mainForm.MainContextMenu.SubItems["Jump to the Bookmarks"].SubItems.Add(button1);
                     mainForm.ButtonJumpToBookmark.SubItems.Add((ButtonItem)button1.Clone());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds the set and jump bookmark lists (toolbar and context menu) for the program of
+        /// the active page: the ten fixed entries, then one entry for each named bookmark (10 and
+        /// above) that the program holds.
+        /// </summary>
+        public void UpdateBookmarkMenu()
+        {
+            LadderEditorPage page = mainForm.GetActiveDocument() as LadderEditorPage;
+            if (page == null)
+            {
+                return;
+            }
+            IProgram program = mainForm.ScreenManager.GetProgram(page.DiagramID);
+            if (program == null)
+            {
+                return;
+            }
+            mainForm.ToolBarService.ClearSetBookmarksbuttons();
+            mainForm.ToolBarService.ClearJumpToBookmarkbuttons();
+            mainForm.ToolBarService.AddDefaultbookmarkListforSet();
+            mainForm.ToolBarService.AddDefaultbookmarkListforJumpTo();
+            for (uint i = 10; i < 256; i++)
+            {
+                if (program.GetBookmarkStatus(i))
+                {
+                    mainForm.ToolBarService.AddTempButton((int)i, program.GetBookmarkComment(i));
                 }
             }
         }

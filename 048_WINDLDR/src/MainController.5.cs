@@ -448,7 +448,7 @@ namespace WINDLDR
 
         public void CloseCurrentProject(int a_iLadderDiagramID, CloseReason closeReason) {
             ReleaseRungData();
-            UnregisterFileWatcher();
+            WindOINV3.WNVManager.Default.UnregisterFileWatcher();
             // The layout is not saved while the main form is hidden for the FT1A touch mode.
             if (!(mainForm as MainForm).IsMainFormHideForFT1ATouch)
                 (mainForm as MainForm).SaveLayout();

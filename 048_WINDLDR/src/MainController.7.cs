@@ -196,6 +196,48 @@ namespace WINDLDR
         }
 
         /// <summary>
+        /// Splits ("splitRung") or joins ("joinRung") the rung at the cursor of the active ladder
+        /// page, as the ribbon's split and join buttons do.
+        /// </summary>
+        public void SplitJoinRung(string operation)
+        {
+            LadderEditorPage page = mainForm.GetActiveDocument() as LadderEditorPage;
+            if (page == null)
+            {
+                return;
+            }
+            if (operation == Constant.MenuItemSplitRung)
+            {
+                mainForm.ScreenManager.SplitRung(page.DiagramID);
+            }
+            else if (operation == Constant.MenuItemJoinRung)
+            {
+                mainForm.ScreenManager.JoinRung(page.DiagramID);
+            }
+            page.Invalidate();
+            mainForm.EnableSaveButton(true);
+        }
+
+        /// <summary>
+        /// To Update Online Edit context menu items: the program is edited, not monitored, so the
+        /// value and force items are hidden; the macro items show for a selected macro coil.
+        /// </summary>
+        public void UpdateOnlineEditContextMenu()
+        {
+            ShowHideContextMenuItem("changeValue", false);
+            ShowHideContextMenuItem("setValue", false);
+            ShowHideContextMenuItem("resetValue", false);
+            ShowHideContextMenuItem("forceOn", false);
+            ShowHideContextMenuItem("forceOff", false);
+            ShowHideContextMenuItem("forceRelease", false);
+
+            IRungElement rungElement = (mainForm.GetActiveDocument() is LadderEditorPage ? mainForm.ScreenManager.GetSelectedRungElement((mainForm.GetActiveDocument() as LadderEditorPage).DiagramID) : null);
+            bool isMacro = rungElement != null && GlobalFunctions.IsEnableUserDefinedMacro(GlobalFunctions.PLCType) && (rungElement.GetCoilType() == (int)CoilTypes.MACRO);
+            ShowHideContextMenuItem("DispUserDefinedMacro", isMacro);
+            ShowHideContextMenuItem("UserDefinedMacroOfArgList", isMacro);
+        }
+
+        /// <summary>
         /// Show Hide Context menu item.
         /// </summary>
         /// <param name="key"></param>

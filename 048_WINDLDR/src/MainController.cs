@@ -578,7 +578,7 @@ namespace WINDLDR
                     break;
 
                 case 4001:
-                    HandlePLCConfiguration();
+                    ShowPLCList();
                     // Communication settings are refreshed once the configuration dialog has
                     // closed.
                     UpdateCommunicationSettings();

@@ -227,7 +227,7 @@ namespace WINDLDR
                 // temporary folders, unless the close comes from Application.Exit.
                 if (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.IComEditor)
                 {
-                    MainController.Instance.DeleteTemporaryFolder();
+                    MainController.Instance.DeleteTemporaryFolders();
                 }
                 else if (e.CloseReason != CloseReason.ApplicationExitCall)
                 {

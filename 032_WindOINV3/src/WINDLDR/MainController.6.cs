@@ -226,6 +226,14 @@ namespace WINDLDR
         #endregion
 
         #region Public Methods
+        /// <summary>
+        /// A new working folder (see CreateWorkingDirectory) for a project that is uploaded.
+        /// </summary>
+        public string GetWorkingDirectoryPath()
+        {
+            return CreateWorkingDirectory();
+        }
+
         public bool CheckWindLDRVersion(string fileName)
         {
             ISerializer serializer = new LadderSerialiser();

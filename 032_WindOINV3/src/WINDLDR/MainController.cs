@@ -484,7 +484,7 @@ namespace WINDLDR
         /// </summary>
         /// <param name="symbolTableID"></param>
         /// <returns></returns>
-        protected ISymbolTable CreateSymbolTable(int symbolTableID)
+        protected internal ISymbolTable CreateSymbolTable(int symbolTableID)
         {
             //Create a symbol table
             ISymbolTable symbolTableToReturn = new WindLDR.TagManager.SymbolTable(symbolTableID);
