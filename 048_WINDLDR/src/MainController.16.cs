@@ -823,6 +823,8 @@ namespace WINDLDR
 
         #region Web Page Editor
 
+        private WindLDR.WebPageEditor.WebPageEditor webPageEditor;
+
         /// <summary>
         /// Web page editor
         /// </summary>
@@ -920,7 +922,7 @@ namespace WINDLDR
 
             string tempFolderPath = WindLDR.Globals.Functions.GlobalFunctions.AppendDirectorySeparator(Path.GetDirectoryName(ladder.FileName));
 
-            WindLDR.WebPageEditor.ResultCode ret = WindLDR.WebPageEditor.ResultCode.Success;
+            WindOINV4.WebPageEditor.ResultCode ret = WindOINV4.WebPageEditor.ResultCode.Success;
             // The server is launched once per editor instance. When it is already running, the
             // loop is skipped, ret stays Success and the page opens directly. Otherwise there are
             // at most retryCountForWebPageEditor + 1 attempts, stopping at the first Success.
@@ -945,12 +947,12 @@ namespace WINDLDR
                     int simulationPortNumber = WindLDROptionsData.Instance.SimulationPortNumber;
 
                     ret = WebPageEditor.LaunchHttpIoServer(editPortNumber, simulationPortNumber);
-                    if (ret == WindLDR.WebPageEditor.ResultCode.Success) break;
+                    if (ret == WindOINV4.WebPageEditor.ResultCode.Success) break;
                 }
             }
 
             // When every launch attempt fails, the error is shown and the page is not opened.
-            if (ret == WindLDR.WebPageEditor.ResultCode.Success)
+            if (ret == WindOINV4.WebPageEditor.ResultCode.Success)
             {
                 WebPageEditor.LaunchWebPageEditor(pageFile);
             }

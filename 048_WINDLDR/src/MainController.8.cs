@@ -224,11 +224,11 @@ namespace WINDLDR
                 // Protection survives only on FC5A and FC6A. For other targets a warning is added
                 // at rung 0, but the subroutine is still converted below. The message is formatted
                 // with the subroutine ID, not its name.
-                if (!GlobalFunctions.IsFC5A(newPLC.GetPLCType()) && !GlobalFunctions.IsFC6A(newPLC.GetPLCType()) && ((ISubProgram)sub).IsProtected)
+                if (!GlobalFunctions.IsFC5A(newPLC.GetPLCType()) && !GlobalFunctions.IsFC6A(newPLC.GetPLCType()) && ((ISubroutine)sub).IsProtected)
                 {
                     IError error = new Error();
                     error.SeverityType = Severity.WARNING;
-                    error.ProgramName = ((ISubProgram)sub).Name;
+                    error.ProgramName = ((ISubroutine)sub).Name;
                     error.ProgramID = ((IProgramEditor)sub).ID;
                     error.ErrorMessage = string.Format(xmlResourceManager.GetMLString("SUBROUTINE_PROTECT_NO_SUPPORT"), ((IProgramEditor)sub).ID);
                     error.RungIndex = 0;
@@ -253,7 +253,7 @@ namespace WINDLDR
                 }
                 if (GlobalFunctions.ProgramType != FT1AProgramType.ITL_SEQ)
                 {
-                    subProgram.ConvertInstructions(((ISubProgram)sub).DisplayText, ((IProgramEditor)sub).ID, newPLC, oldPLC, targetSymbolTable, false);
+                    subProgram.ConvertInstructions(((ISubroutine)sub).DisplayText, ((IProgramEditor)sub).ID, newPLC, oldPLC, targetSymbolTable, false);
                 }
                 mainForm.ScreenManager.UpdatePivotPoint(((IProgramEditor)subProgram).ID, subProgram.CurrentStartPosition);
                 targetSymbolTable.UpdateInvalidAllocationNumbersForCurrentPLC();
@@ -279,7 +279,7 @@ namespace WINDLDR
                 }
                 if (GlobalFunctions.ProgramType != FT1AProgramType.ITL_SEQ)
                 {
-                    userSubProgram.ConvertInstructions(((ISubProgram)userDefin).DisplayText, ((IProgramEditor)userDefin).ID, newPLC, oldPLC, targetSymbolTable, false);
+                    userSubProgram.ConvertInstructions(((ISubroutine)userDefin).DisplayText, ((IProgramEditor)userDefin).ID, newPLC, oldPLC, targetSymbolTable, false);
                 }
                 mainForm.ScreenManager.UpdatePivotPoint(((IProgramEditor)userSubProgram).ID, userSubProgram.CurrentStartPosition);
                 targetSymbolTable.UpdateInvalidAllocationNumbersForCurrentPLC();

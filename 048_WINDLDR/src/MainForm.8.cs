@@ -173,7 +173,7 @@ namespace WINDLDR
             {
                 return;
             }
-            MainController.Instance.FinalizeWebPageEditor();
+            MainController.Instance.ExitWebPageEditor();
 
             // When the owner form is closing, the hide-instead-of-close and simulation prompts are
             // skipped. The project is still closed below.
@@ -618,7 +618,7 @@ namespace WINDLDR
                         formClosingReason = projectCloseReson;
                         CloseAllDocuments();
                         MainController.Instance.CloseCurrentProject(-1, CloseReason.None);
-                        MainController.Instance.FinalizeWebPageEditor();
+                        MainController.Instance.ExitWebPageEditor();
                         formClosingReason = CloseReason.None;
 
                         // Deletes the folder that holds project.FileName, with everything in it.
