@@ -163,6 +163,24 @@ namespace WindLDR.DataClasses
         }
 
         /// <summary>
+        /// The number the dialogs and messages show for an internal subroutine number. Subroutines
+        /// are shown under their own number (DisplayText, the new-subroutine dialog), so the two
+        /// are the same.
+        /// </summary>
+        public static int ConvertToExternalNo(int internalNo)
+        {
+            return internalNo;
+        }
+
+        /// <summary>
+        /// The internal subroutine number for a number shown in a dialog (see ConvertToExternalNo).
+        /// </summary>
+        public static int ConvertToInternalNo(int externalNo)
+        {
+            return externalNo;
+        }
+
+        /// <summary>
         /// Subroutine Number with name.
         /// </summary>
         public string DisplayText

@@ -2409,6 +2409,22 @@ namespace WindLDR.Serialization
         }
 
         /// <summary>
+        /// The whole content of a file (a code file for the downloader); null when it cannot be
+        /// read.
+        /// </summary>
+        public static byte[] ReadFile(string fileName)
+        {
+            try
+            {
+                return File.ReadAllBytes(fileName);
+            }
+            catch (IOException)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
         /// This method derives PLC type from the value at the time value.
         /// The value is defined in the Ladder File.
         /// </summary>

@@ -45,6 +45,19 @@ namespace WINDLDR
     {
         #region Methods
 
+        /// <summary>
+        /// Reads the FT1A project fileName into program (the main program opened for the panel
+        /// editor), unpacked into the program's own folder, with the tags into the main symbol
+        /// table. False when the project cannot be read.
+        /// </summary>
+        public bool ReadFT1AProject(string fileName, ILadder program)
+        {
+            ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(-1);
+            string workingDirectory = AppendDirectorySeparator(Path.GetDirectoryName(program.FileName));
+            ISerializer serializer = new LadderSerialiser();
+            return serializer.OpenProject(fileName, mainForm.Invoker, workingDirectory, ref symbolTable, program, false);
+        }
+
         protected virtual bool OpenLDRProjectFile
         (
             bool isBackedupFile,
