@@ -1008,6 +1008,19 @@ namespace WindLDR.DataClasses
         }
 
         /// <summary>
+        /// Removes the files of the web page editor that were unpacked into the custom HTML root
+        /// folder (WindOINV4.WebPageEditor.NV4WebPageEditor.ExtractInitialFiles); the user's pages
+        /// stay.
+        /// </summary>
+        public static void DeleteWebPageEditorSystemFiles()
+        {
+            if (!string.IsNullOrEmpty(GlobalFunctions.CustomHTMLRootFolderPath) && Directory.Exists(GlobalFunctions.CustomHTMLRootFolderPath))
+            {
+                WindOINV4.WebPageEditor.NV4WebPageEditor.DeleteInitialFiles(GlobalFunctions.AppendDirectorySeparator(GlobalFunctions.CustomHTMLRootFolderPath));
+            }
+        }
+
+        /// <summary>
         /// Gets the singleton instance of the class.
         /// </summary>
         /// <value>Return the Singleton Instance.</value>

@@ -237,7 +237,7 @@ namespace WINDLDR
                                             // A redirect that starts with "/sd/" points away from
                                             // the CPU. Any other value marks the CPU as the
                                             // target.
-                                            if (CustomHtmlData.ReadRedirectLocation(CustomHtmlFolder).StartsWith("/sd/")) {
+                                            if (CustomHtmlData.ReadIndexFileForRedirectLocation(CustomHtmlFolder).StartsWith("/sd/")) {
                                                 (tempLadder.GetPlc().GetFunctionAreaSettings() as FAS_FC6A_Book).IsRedirectTargetCPU = false;
                                             } else {
                                                 (tempLadder.GetPlc().GetFunctionAreaSettings() as FAS_FC6A_Book).IsRedirectTargetCPU = true;
