@@ -1634,6 +1634,31 @@ namespace WINDLDR
         }
 
         /// <summary>
+        /// A device dropped from the configuration tool onto the selected operand: the operand
+        /// takes the device's address and the instruction is placed again with it, as the operand
+        /// dialogs do (SymbolRef). False when nothing changed.
+        /// </summary>
+        public bool ModifySelectedRungElementForWCF(TCE.ICore.Interfaces.IDevice device, OperandStruct selectedOperand)
+        {
+            LadderEditorPage page = mainForm.GetActiveDocument() as LadderEditorPage;
+            IRungElement rungElement = (page == null) ? null : mainForm.ScreenManager.GetSelectedRungElement(page.DiagramID);
+            if (rungElement == null || string.IsNullOrEmpty(device.AllocationNo) || !rungElement.IsOperandEditable(selectedOperand.Index))
+            {
+                return false;
+            }
+            List<OperandStruct> operandList = rungElement.GetOperandList().Select(operand => operand.Clone()).ToList();
+            operandList[selectedOperand.Index].AllocationNumber = device.AllocationNo;
+
+            IProgram program = mainForm.ScreenManager.GetProgram(page.DiagramID);
+            Point logicalPoint = rungElement.GetStartPosition(0);
+            program.SetCurrentStartPostion(logicalPoint);
+            Point screenPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(program, program.CurrentRungIndex, logicalPoint);
+            mainForm.ScreenManager.AddRungElement(page.DiagramID, screenPoint, rungElement.GetCoilType(), operandList, rungElement.DataType, true);
+            SetModifiedFlag(page.DiagramID, true);
+            return true;
+        }
+
+        /// <summary>
         /// Call the Input dialog and get the dialog result accordign the key pressed.
         /// </summary>
         /// <param name="key">Pressed Character.</param>
