@@ -468,6 +468,21 @@ namespace WINDLDR
             mainForm.BringToFront();
         }
 
+        /// <summary>
+        /// Compiles the main program into the code file (and, with comments, the comment file
+        /// beside it) that the older panel editor asked for in its temporary folder. False when
+        /// the conversion fails.
+        /// </summary>
+        public bool ConvertProgramToCodeFileForNV2(bool convertWithComments)
+        {
+            string codeFileName = Path.Combine(mainForm.NV2IComCommunicator.TemporaryFolderPath, mainForm.NV2IComCommunicator.CodeFileName);
+            if (GlobalFunctions.IsFBDProgram())
+            {
+                return ConvertFBDToCodeFile(ref codeFileName, convertWithComments, convertWithComments, true);
+            }
+            return ConvertLadderToMnemonics(mainForm.ScreenManager.GetMainProgram(), ref codeFileName, convertWithComments, convertWithComments);
+        }
+
         protected void DeleteCodeAndCmtFileFromNVTempFolder()
         {
             // string.Format turns a null path into an empty string, so the check below also covers
@@ -808,6 +823,8 @@ namespace WINDLDR
 
         #region Web Page Editor
 
+        private WindLDR.WebPageEditor.WebPageEditor webPageEditor;
+
         /// <summary>
         /// Web page editor
         /// </summary>
@@ -825,6 +842,21 @@ namespace WINDLDR
 
                 return webPageEditor; 
             }
+        }
+
+        /// <summary>
+        /// Opens the Symbol Factory dialog of the picture manager; the symbols made are saved into
+        /// symbolSaveFolder (as the panel editor's web page import does).
+        /// </summary>
+        public void LaunchSymbolFactory(string symbolSaveFolder)
+        {
+            GlobalFunctions.IsImportFromWebPageEditor = true;
+
+            var handler = new WindOINV3.PictureManager.Handlers.PictureManagerDlgHandler(new WindOINV3.CDC.PictureBrowserCDC());
+            handler.FolderPathForWebPageImportFromSymbolFactory = symbolSaveFolder;
+            handler.ShowSymbolFactoryDialog();
+
+            GlobalFunctions.IsImportFromWebPageEditor = false;
         }
 
         /// <summary>
@@ -890,7 +922,7 @@ namespace WINDLDR
 
             string tempFolderPath = WindLDR.Globals.Functions.GlobalFunctions.AppendDirectorySeparator(Path.GetDirectoryName(ladder.FileName));
 
-            WindLDR.WebPageEditor.ResultCode ret = WindLDR.WebPageEditor.ResultCode.Success;
+            WindOINV4.WebPageEditor.ResultCode ret = WindOINV4.WebPageEditor.ResultCode.Success;
             // The server is launched once per editor instance. When it is already running, the
             // loop is skipped, ret stays Success and the page opens directly. Otherwise there are
             // at most retryCountForWebPageEditor + 1 attempts, stopping at the first Success.
@@ -915,12 +947,12 @@ namespace WINDLDR
                     int simulationPortNumber = WindLDROptionsData.Instance.SimulationPortNumber;
 
                     ret = WebPageEditor.LaunchHttpIoServer(editPortNumber, simulationPortNumber);
-                    if (ret == WindLDR.WebPageEditor.ResultCode.Success) break;
+                    if (ret == WindOINV4.WebPageEditor.ResultCode.Success) break;
                 }
             }
 
             // When every launch attempt fails, the error is shown and the page is not opened.
-            if (ret == WindLDR.WebPageEditor.ResultCode.Success)
+            if (ret == WindOINV4.WebPageEditor.ResultCode.Success)
             {
                 WebPageEditor.LaunchWebPageEditor(pageFile);
             }
@@ -1074,6 +1106,22 @@ namespace WINDLDR
                 }
 
                 SaveImageVideoFiles(dlgOpen.FileNames, savingFolder);
+            }
+        }
+
+        /// <summary>
+        /// Copies the chosen image or video files into savingFolder (which ends with a separator);
+        /// a file of the same name there is replaced.
+        /// </summary>
+        private void SaveImageVideoFiles(string[] fileNames, string savingFolder)
+        {
+            foreach (string fileName in fileNames)
+            {
+                string destinationFile = savingFolder + Path.GetFileName(fileName);
+                if (!string.Equals(Path.GetFullPath(fileName), Path.GetFullPath(destinationFile), StringComparison.OrdinalIgnoreCase))
+                {
+                    File.Copy(fileName, destinationFile, true);
+                }
             }
         }
 

@@ -45,6 +45,19 @@ namespace WINDLDR
     {
         #region Methods
 
+        /// <summary>
+        /// Reads the FT1A project fileName into program (the main program opened for the panel
+        /// editor), unpacked into the program's own folder, with the tags into the main symbol
+        /// table. False when the project cannot be read.
+        /// </summary>
+        public bool ReadFT1AProject(string fileName, ILadder program)
+        {
+            ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(-1);
+            string workingDirectory = AppendDirectorySeparator(Path.GetDirectoryName(program.FileName));
+            ISerializer serializer = new LadderSerialiser();
+            return serializer.OpenProject(fileName, mainForm.Invoker, workingDirectory, ref symbolTable, program, false);
+        }
+
         protected virtual bool OpenLDRProjectFile
         (
             bool isBackedupFile,
@@ -410,6 +423,26 @@ namespace WINDLDR
             return bOpenProjectSuccessful;
         }      
 
+        /// <summary>
+        /// Copies each EDS file that the opened project holds and that is missing from the EDS
+        /// folder of the application back into that folder (creating a project removes them there).
+        /// </summary>
+        private void CheckAndCopyEDSFile(ILadder ladder)
+        {
+            DirectoryInfo projectEDSFolder = new DirectoryInfo(WLRNV4CommonLibraries.EDS.EDSController.GetEDSProjectRegisterdFolderName());
+            if (!projectEDSFolder.Exists)
+            {
+                return;
+            }
+            foreach (FileInfo edsFile in projectEDSFolder.GetFiles("*" + WLRNV4CommonLibraries.EDS.EDSConstants.EDSFileExtension, SearchOption.TopDirectoryOnly))
+            {
+                if (!WLRNV4CommonLibraries.EDS.EDSController.EDSFileExist(edsFile.Name, WLRNV4CommonLibraries.EDS.EnumEDSImportType.WindLDRRegistered))
+                {
+                    WLRNV4CommonLibraries.EDS.EDSController.EDSFileCopy(edsFile.FullName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.WindLDRRegistered, false, edsFile.Name);
+                }
+            }
+        }
+
         public void OpenSavedBookmarks(ILadder ladder)
         {
             bool isSeperatorAdded = false;
@@ -440,6 +473,36 @@ namespace WINDLDR
                     mainForm.JumpToforSavedbookmark(button1);
                     mainForm.MainContextMenu.SubItems["Jump to the Bookmarks"].SubItems.Add(button1);
                     mainForm.ButtonJumpToBookmark.SubItems.Add((ButtonItem)button1.Clone());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds the set and jump bookmark lists (toolbar and context menu) for the program of
+        /// the active page: the ten fixed entries, then one entry for each named bookmark (10 and
+        /// above) that the program holds.
+        /// </summary>
+        public void UpdateBookmarkMenu()
+        {
+            LadderEditorPage page = mainForm.GetActiveDocument() as LadderEditorPage;
+            if (page == null)
+            {
+                return;
+            }
+            IProgram program = mainForm.ScreenManager.GetProgram(page.DiagramID);
+            if (program == null)
+            {
+                return;
+            }
+            mainForm.ToolBarService.ClearSetBookmarksbuttons();
+            mainForm.ToolBarService.ClearJumpToBookmarkbuttons();
+            mainForm.ToolBarService.AddDefaultbookmarkListforSet();
+            mainForm.ToolBarService.AddDefaultbookmarkListforJumpTo();
+            for (uint i = 10; i < 256; i++)
+            {
+                if (program.GetBookmarkStatus(i))
+                {
+                    mainForm.ToolBarService.AddTempButton((int)i, program.GetBookmarkComment(i));
                 }
             }
         }

@@ -173,7 +173,7 @@ namespace WINDLDR
             {
                 return;
             }
-            MainController.Instance.FinalizeWebPageEditor();
+            MainController.Instance.ExitWebPageEditor();
 
             // When the owner form is closing, the hide-instead-of-close and simulation prompts are
             // skipped. The project is still closed below.
@@ -227,7 +227,7 @@ namespace WINDLDR
                 // temporary folders, unless the close comes from Application.Exit.
                 if (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.IComEditor)
                 {
-                    MainController.Instance.DeleteTemporaryFolder();
+                    MainController.Instance.DeleteTemporaryFolders();
                 }
                 else if (e.CloseReason != CloseReason.ApplicationExitCall)
                 {
@@ -618,7 +618,7 @@ namespace WINDLDR
                         formClosingReason = projectCloseReson;
                         CloseAllDocuments();
                         MainController.Instance.CloseCurrentProject(-1, CloseReason.None);
-                        MainController.Instance.FinalizeWebPageEditor();
+                        MainController.Instance.ExitWebPageEditor();
                         formClosingReason = CloseReason.None;
 
                         // Deletes the folder that holds project.FileName, with everything in it.
