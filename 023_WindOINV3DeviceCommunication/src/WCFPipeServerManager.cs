@@ -50,7 +50,12 @@ namespace WindOINV3.DeviceCommunication
         {
             Simulator,
             WindLDR,
-            SimulatorToWindLDR
+            SimulatorToWindLDR,
+            // Other names the main window gives the same hosts: the simulator's host (closed with
+            // the simulator processes at exit) and the WindLDR host (closed before WindLDR ends).
+            WNVInterface = Simulator,
+            MessageService = Simulator,
+            TerminateWindLDRService = WindLDR
         }
         #endregion
 

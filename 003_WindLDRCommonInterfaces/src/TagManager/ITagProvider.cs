@@ -69,5 +69,10 @@ namespace WindLDR.CommonInterfaces.TagManager
         /// Sets the comment of the named symbol.
         /// </summary>
         void SetComment(int symbolTableID, string tagName, string comment);
+
+        /// <summary>
+        /// Raised when the tag editor's current cell is to move to another cell.
+        /// </summary>
+        event System.EventHandler<TagEventArgs> ChangeCurrentCell;
     }
 }

@@ -515,7 +515,7 @@ namespace WINDLDR
             {
                 //Validate user input device for "Store File Path of CSV File for Batch" text box
                 result = !(IsInvalidDeviceAddress(topDeviceAddress, filter, true));
-                if (result && topDeviceAddress.IsNeedtoConfirmOutOfRangeAfterValidate() &&
+                if (result && NV3HelperFunctions.IsNeedtoConfirmOutOfRangeAfterValidate(topDeviceAddress) &&
                     !(IsStoreCSVFilePathTextVaild(fileName, isSpecifyFileNameByValueOfDevice, isAddDeviceData, addTimeStamp, topDeviceAddress, out deviceRange)))
                 {
                     result = false;
@@ -541,7 +541,7 @@ namespace WINDLDR
             {
                 //Validate user input device for "Store File Path of CSV File for Real Time" text box
                 result = !(IsInvalidDeviceAddress(topDeviceAddress, filter, true));
-                if (result && topDeviceAddress.IsNeedtoConfirmOutOfRangeAfterValidate() &&
+                if (result && NV3HelperFunctions.IsNeedtoConfirmOutOfRangeAfterValidate(topDeviceAddress) &&
                     !(IsStoreCSVFilePathTextVaild(fileName, isSpecifyFileNameByValueOfDevice, isAddDeviceData, addTimeStamp, topDeviceAddress, out deviceRange)))
                 {
                     result = false;
@@ -565,7 +565,7 @@ namespace WINDLDR
             int totalByte = 8;
             // The base count is 8 bytes. When the file name comes from a device value, the maximum
             // name length is reserved, because the real length is not known until run time.
-            totalByte += isSpecifyFileNameByValueOfDevice ? STORE_CSV_FILE_NAME_MAX_LENGTH : fileName.GetByteCount();//+ Constant for 'File Name'
+            totalByte += isSpecifyFileNameByValueOfDevice ? STORE_CSV_FILE_NAME_MAX_LENGTH : Helper.GetByteCount(fileName);//+ Constant for 'File Name'
 
             totalByte += isAddDeviceData ? 3 : 0; //Constant for 'Add Device Data'
 
@@ -610,7 +610,7 @@ namespace WINDLDR
             string bottomDeviceAddress;
             string deviceRangeTop;
 
-            if (!topDeviceAddress.ValidateDeviceForInternalAndControlDevice(filter)) // if 'Store File Path of CSV File for Batch Operation/Realtime Save' is invalid
+            if (!NV3HelperFunctions.ValidateDeviceForInternalAndControlDevice(topDeviceAddress, filter)) // if 'Store File Path of CSV File for Batch Operation/Realtime Save' is invalid
             {
                 bottomDeviceAddress = string.Empty;
                 deviceRangeTop = bottomDeviceAddress;
@@ -623,7 +623,7 @@ namespace WINDLDR
                 bottomDeviceAddress = TCE.TCEManager.Instance.IncrementDeviceAddress(deviceRangeTop, stepCount, ref isOutOfRange, 0);
                 // The external ID is removed only after the increment, because the increment needs
                 // the full address.
-                deviceRangeTop = deviceRangeTop.GetDeviceWithoutExternalIDForUniversalComProtocol();
+                deviceRangeTop = NV3HelperFunctions.GetDeviceWithoutExternalIDForUniversalComProtocol(deviceRangeTop);
 
                 if (isOutOfRange)
                 {
@@ -632,7 +632,7 @@ namespace WINDLDR
                 }
                 else
                 {
-                    bottomDeviceAddress = bottomDeviceAddress.GetDeviceWithoutExternalIDForUniversalComProtocol();
+                    bottomDeviceAddress = NV3HelperFunctions.GetDeviceWithoutExternalIDForUniversalComProtocol(bottomDeviceAddress);
                 }
             }
             deviceRange = string.Format("({0} - {1})", deviceRangeTop, bottomDeviceAddress);

@@ -16,6 +16,9 @@ namespace WindLDR.TagManager
 		/// </summary>
 		private System.Collections.ArrayList listSymbolTable = new System.Collections.ArrayList();
 
+		/// <summary> raised when the tag editor's current cell is to move </summary>
+		public event EventHandler<TagEventArgs> ChangeCurrentCell;
+
 		/// <summary> constructor for this class </summary>
 		public TagProvider()
 		{
