@@ -20,6 +20,7 @@ using ErrorLogHandler = CommonClasses.DataClasses.ErrorLogHandler;
 using ErrorType = WindLDR.Globals.Enums.ErrorType;
 using TagInfo = WindOINV4.WCFNetNamedPipeService.TagInfo;
 using ExpansionModuleType = WindOINV4.WCFNetNamedPipeService.ExpansionModuleType;
+using EnumModuleType = WindLDR.DialogManager.EnumModuleType;
 
 namespace WINDLDR
 {

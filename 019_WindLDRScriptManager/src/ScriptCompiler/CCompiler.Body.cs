@@ -51,6 +51,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         public Dictionary<int, DeviceFilter> DeviceIndexAndDeviceFiltersDict = new Dictionary<int, DeviceFilter>();
         public DelValidateDevice delValidateDevice;
         public DelValidateDeviceString delValidateDeviceString;
+        /// <summary>Results of delValidateDeviceString by device text; dropped when a project closes. Nothing fills it yet.</summary>
+        public static Dictionary<string, bool> IsDelValidateDeviceStringMap;
         public DelOnCompileError OnCompilationError;
         public CheckBitDeviceHandler CheckBitDevice;
         public DelGetDeviceForDeviceAddress delGetDeviceForDeviceAddress;

@@ -13,6 +13,8 @@ namespace WindLDR.DialogManager
     {
         OTHER,
         BLUETOOTH,
+        Analog,
+        Digital,
     }
 
     /// <summary>
