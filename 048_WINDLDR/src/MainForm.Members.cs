@@ -138,6 +138,16 @@ namespace WINDLDR
             this.ButtonCustomMonitor.Refresh();
         }
 
+        /// <summary>Adds a custom monitor's entry under the custom monitor button; the entry opens it.</summary>
+        internal void AddCustomMonitorMenuitems(string customName)
+        {
+            ButtonItem item = new ButtonItem(string.Empty, customName);
+            item.Tag = "DATA=" + customName + ";";
+            item.Click += new EventHandler(OnClickCustomMonitorFileNames);
+            this.ButtonCustomMonitor.SubItems.Add(item);
+            this.ButtonCustomMonitor.Refresh();
+        }
+
         /// <summary>Shows or hides a ribbon group.</summary>
         private void DisplayHideRibbonControls(RibbonBar ribbon, bool isVisible)
         {
@@ -369,6 +379,43 @@ namespace WINDLDR
                 this.itemContainerListing.MinimumSize = new Size((this.menuFileMRU.DisplayRectangle.Width) - 5, (this.menuFileMRU.DisplayRectangle.Height) - 5);
                 this.btnListings.PopupLocation = this.menuFileMRU.DisplayRectangle.Location;
             }
+        }
+
+        /// <summary>Brings the property sheet to the front of its bar when it is shown.</summary>
+        public void GetPropertyWindowToFront()
+        {
+            if (GetToolbarVisibility(Toolbars.PropertySheet))
+            {
+                ShowSelectedWindowOnTop(Toolbars.PropertySheet);
+            }
+        }
+
+        /// <summary>True while the property sheet is shown and in front in its bar.</summary>
+        public bool IsPropertySheeWindowIsActive
+        {
+            get
+            {
+                DockContainerItem item = GetToolbarDockContainer(Toolbars.PropertySheet);
+                return item != null && item.Visible && item.Selected;
+            }
+        }
+
+        /// <summary>Shows the work space windows the ladder preferences select and hides the others.</summary>
+        public void ShowWorkspaceSelectedByDefault()
+        {
+            WindLDR.Globals.WindLDROptions.LadderPreferences preferences = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences;
+            ShowHideDockContainer(Toolbars.ProjectWindow, preferences.DisplayProjectExplorer);
+            ShowHideDockContainer(Toolbars.Toolbox, preferences.DisplayToolbox);
+            ShowHideDockContainer(Toolbars.InfoWindow, preferences.DisplayInfoWindow);
+            ShowHideDockContainer(Toolbars.TagCommentEditor, preferences.DisplayTagCommentEditor);
+            ShowHideDockContainer(Toolbars.CrossReference, preferences.DisplayCrossReferenceWindow);
+            ShowHideDockContainer(Toolbars.PropertySheet, preferences.DisplayPropertySheet);
+        }
+
+        /// <summary>The Edit Rung Comment command follows its context menu item.</summary>
+        public void EnableDisableEditRungComment(bool isEnabled)
+        {
+            ButtonEditRungComment.Enabled = isEnabled;
         }
 
         private partial struct PasswordInputScreenCheckInfo

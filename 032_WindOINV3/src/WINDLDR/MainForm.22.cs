@@ -212,7 +212,7 @@ namespace WINDLDR
         /// 
         private void btnDataLogSettings_Click(object sender, EventArgs e)
         {
-            ChannelDataSettingsCDC channelbrowserCDC = WNVManager.Default.ChannelDataSettingsCDC;
+            ChannelDataSettingCDC channelbrowserCDC = WNVManager.Default.ChannelDataSettingsCDC;
             // DR 332285 Starts
             new DataLogSettingDlgHandler(WNVManager.Default.ChannelDataSettingsCDC);
             // DR 332285 Ends

@@ -2774,5 +2774,6 @@ namespace WindLDR.Globals.Enums
         BookMark = DATA_TEXT,
         ARGUMENT = DISPLAY_TEXT,
         ComponentText = DISPLAY_TEXT,
+        RightMostText = DATA_TEXT,
     }
 }
