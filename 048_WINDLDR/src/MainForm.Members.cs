@@ -148,6 +148,34 @@ namespace WINDLDR
             this.ButtonCustomMonitor.Refresh();
         }
 
+        /// <summary>Reads the device data of the main program's backup at index from the PLC.</summary>
+        internal void ReadOperandDataFromPLC(int index)
+        {
+            WindLDR.CommonInterfaces.IProtocol protocol = null;
+            if (MainController.Instance.MakeConnectionWithPLC(ref protocol))
+            {
+                protocol.ReadOperandDataFromPLC(ScreenManager.GetMainProgram().LstOperandDataBackup[index]);
+            }
+        }
+
+        /// <summary>Writes the device data of the main program's backup at index to the PLC.</summary>
+        internal void WriteOperandDataToPLC(int index)
+        {
+            WindLDR.CommonInterfaces.IProtocol protocol = null;
+            if (MainController.Instance.MakeConnectionWithPLC(ref protocol))
+            {
+                protocol.WriteOperandDataToPLC(ScreenManager.GetMainProgram().LstOperandDataBackup[index]);
+            }
+        }
+
+        /// <summary>Shows the tag editor at an expansion module's first operand (its start address).</summary>
+        public void ShowTCEFromFC6AExpansionEditor(string startAddress)
+        {
+            ShowHideDockContainer(Toolbars.TagCommentEditor, true);
+            ShowSelectedWindowOnTop(Toolbars.TagCommentEditor);
+            tagCommentEditorWindow.SelectOperand(startAddress);
+        }
+
         /// <summary>Shows or hides a ribbon group.</summary>
         private void DisplayHideRibbonControls(RibbonBar ribbon, bool isVisible)
         {

@@ -63,6 +63,20 @@ namespace WINDLDR
             }
         }
 
+        /// <summary>Lists the operands again and selects the one with the allocation number, if the tag list holds it.</summary>
+        public void SelectOperand(string allocationNumber)
+        {
+            RefreshOperandCombo();
+            for (int index = 0; index < operandCombo.Items.Count; index++)
+            {
+                if (operandCombo.Items[index].ToString() == allocationNumber)
+                {
+                    operandCombo.SelectedIndex = index;
+                    break;
+                }
+            }
+        }
+
         private void OperandCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             ISymbol symbol = SelectedSymbol;
