@@ -232,8 +232,8 @@ namespace WINDLDR
                                                                                                     "Talvinia",
                                                                                                     Globals.Functions.GlobalFunctions.GetWindLDRFolderName());
 
-                Globals.Objects.GlobalObjects.CommSettings = Globals.PLCCommunication.CommunicationSettings.GetInstance(currentPLC);
-                communicationDataSerializer.Read(currentPLC, Globals.Objects.GlobalObjects.CommSettings);
+                Globals.Objects.GlobalObjects.CommSettings = Globals.PLCCommunication.CommunicationSettings.GetInstance(this.selectedPLCType);
+                communicationDataSerializer.Read(Globals.Objects.GlobalObjects.CommSettings, WindOINV3.WNVManager.Default.IsWNV4);
                 // For FC4A a saved serial connection is switched to USB CDC. The Ethernet port is
                 // always reset to the PLC's default, whatever the INI held.
                 if (mainForm.Invoker == Globals.Enums.TALVINIAApplications.FC4A)

@@ -226,9 +226,9 @@ namespace WindLDR.Globals.Functions
 
 		public static List<string> DisableSampleLibraryList { get; set; } = new List<string>();
 
-		public static List<int> InputRelayDeviceLst { get; set; } = new List<int>();
+		public static List<double> InputRelayDeviceLst { get; set; } = new List<double>();
 
-		public static List<int> OutputRelayDeviceLst { get; set; } = new List<int>();
+		public static List<double> OutputRelayDeviceLst { get; set; } = new List<double>();
 
 		public static string CustomHTMLRootFolderPath { get; set; } = string.Empty;
 
