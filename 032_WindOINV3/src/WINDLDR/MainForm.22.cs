@@ -45,7 +45,7 @@ namespace WINDLDR
                 {
                     DrawScreen drawScreen = WNVScreenEntityManager.Default.ScreenList[screenCounter] as DrawScreen;
                     // The percentage becomes a scale factor, so 150 gives 1.5 and 50 gives 0.5.
-                    drawScreen.DrawSite.ScaleZoom = intNewZoomValue / 100.0F;
+                    drawScreen.DrawSite.ResetScaleZoom(intNewZoomValue / 100.0F);
                     drawScreen.UpdateConnectionPointForAllShapeComponents();
 
                     // ZoomValue must still hold the previous level here, because the resize uses
