@@ -138,6 +138,44 @@ namespace WINDLDR
             this.ButtonCustomMonitor.Refresh();
         }
 
+        /// <summary>Adds a custom monitor's entry under the custom monitor button; the entry opens it.</summary>
+        internal void AddCustomMonitorMenuitems(string customName)
+        {
+            ButtonItem item = new ButtonItem(string.Empty, customName);
+            item.Tag = "DATA=" + customName + ";";
+            item.Click += new EventHandler(OnClickCustomMonitorFileNames);
+            this.ButtonCustomMonitor.SubItems.Add(item);
+            this.ButtonCustomMonitor.Refresh();
+        }
+
+        /// <summary>Reads the device data of the main program's backup at index from the PLC.</summary>
+        internal void ReadOperandDataFromPLC(int index)
+        {
+            WindLDR.CommonInterfaces.IProtocol protocol = null;
+            if (MainController.Instance.MakeConnectionWithPLC(ref protocol))
+            {
+                protocol.ReadOperandDataFromPLC(ScreenManager.GetMainProgram().LstOperandDataBackup[index]);
+            }
+        }
+
+        /// <summary>Writes the device data of the main program's backup at index to the PLC.</summary>
+        internal void WriteOperandDataToPLC(int index)
+        {
+            WindLDR.CommonInterfaces.IProtocol protocol = null;
+            if (MainController.Instance.MakeConnectionWithPLC(ref protocol))
+            {
+                protocol.WriteOperandDataToPLC(ScreenManager.GetMainProgram().LstOperandDataBackup[index]);
+            }
+        }
+
+        /// <summary>Shows the tag editor at an expansion module's first operand (its start address).</summary>
+        public void ShowTCEFromFC6AExpansionEditor(string startAddress)
+        {
+            ShowHideDockContainer(Toolbars.TagCommentEditor, true);
+            ShowSelectedWindowOnTop(Toolbars.TagCommentEditor);
+            tagCommentEditorWindow.SelectOperand(startAddress);
+        }
+
         /// <summary>Shows or hides a ribbon group.</summary>
         private void DisplayHideRibbonControls(RibbonBar ribbon, bool isVisible)
         {
@@ -247,8 +285,8 @@ namespace WINDLDR
         /// <summary>True while the panel editor's close or exit project message is being handled.</summary>
         private bool IsCloseOrExitProjectMessage()
         {
-            return this.CurrentMessageID == (int)WindLDRMessages.WLRNV_CLOSE_PROJECT
-                || this.CurrentMessageID == (int)WindLDRMessages.WLRNV_EXIT_PROJECT;
+            return this.CurrentMessageID == (int)WindLDRMessages.WM_CLOSE_PROJECT
+                || this.CurrentMessageID == (int)WindLDRMessages.WM_EXIT_PROJECT;
         }
 
         /// <summary>The bar of the user-defined macro sheet shows its left-most page.</summary>
@@ -369,6 +407,43 @@ namespace WINDLDR
                 this.itemContainerListing.MinimumSize = new Size((this.menuFileMRU.DisplayRectangle.Width) - 5, (this.menuFileMRU.DisplayRectangle.Height) - 5);
                 this.btnListings.PopupLocation = this.menuFileMRU.DisplayRectangle.Location;
             }
+        }
+
+        /// <summary>Brings the property sheet to the front of its bar when it is shown.</summary>
+        public void GetPropertyWindowToFront()
+        {
+            if (GetToolbarVisibility(Toolbars.PropertySheet))
+            {
+                ShowSelectedWindowOnTop(Toolbars.PropertySheet);
+            }
+        }
+
+        /// <summary>True while the property sheet is shown and in front in its bar.</summary>
+        public bool IsPropertySheeWindowIsActive
+        {
+            get
+            {
+                DockContainerItem item = GetToolbarDockContainer(Toolbars.PropertySheet);
+                return item != null && item.Visible && item.Selected;
+            }
+        }
+
+        /// <summary>Shows the work space windows the ladder preferences select and hides the others.</summary>
+        public void ShowWorkspaceSelectedByDefault()
+        {
+            WindLDR.Globals.WindLDROptions.LadderPreferences preferences = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences;
+            ShowHideDockContainer(Toolbars.ProjectWindow, preferences.DisplayProjectExplorer);
+            ShowHideDockContainer(Toolbars.Toolbox, preferences.DisplayToolbox);
+            ShowHideDockContainer(Toolbars.InfoWindow, preferences.DisplayInfoWindow);
+            ShowHideDockContainer(Toolbars.TagCommentEditor, preferences.DisplayTagCommentEditor);
+            ShowHideDockContainer(Toolbars.CrossReference, preferences.DisplayCrossReferenceWindow);
+            ShowHideDockContainer(Toolbars.PropertySheet, preferences.DisplayPropertySheet);
+        }
+
+        /// <summary>The Edit Rung Comment command follows its context menu item.</summary>
+        public void EnableDisableEditRungComment(bool isEnabled)
+        {
+            ButtonEditRungComment.Enabled = isEnabled;
         }
 
         private partial struct PasswordInputScreenCheckInfo
