@@ -737,4 +737,38 @@ namespace DevComponents.DotNetBar.Controls
 
         public int RowIndex { get; }
     }
+
+    // A ring that fills by Value out of Maximum, with ProgressTextFormat written in its middle.
+    public class CircularProgress : Control
+    {
+        int value;
+
+        public CircularProgress()
+        {
+            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
+        }
+
+        public int Maximum { get; set; } = 100;
+
+        public string ProgressTextFormat { get; set; } = "";
+
+        public int Value
+        {
+            get { return value; }
+            set { this.value = Math.Max(0, Math.Min(Maximum, value)); Invalidate(); }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            int side = Math.Min(Width, Height) - 8;
+            if (side <= 0)
+                return;
+            var ring = new System.Drawing.Rectangle((Width - side) / 2, (Height - side) / 2, side, side);
+            using (var pen = new System.Drawing.Pen(System.Drawing.Color.SteelBlue, 4))
+                e.Graphics.DrawArc(pen, ring, -90, Maximum > 0 ? 360f * value / Maximum : 0);
+            TextRenderer.DrawText(e.Graphics, ProgressTextFormat, Font, ClientRectangle, ForeColor,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+        }
+    }
 }
