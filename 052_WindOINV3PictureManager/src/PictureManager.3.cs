@@ -132,6 +132,49 @@ namespace WindOINV3.PictureManager
         }
 
         /// <summary>
+        /// Gives the picture's from colour (its RGB, the alpha of a colour read from HTML aside) the
+        /// to colour in the bitmap when the exchange is checked; an indexed bitmap is replaced by a
+        /// 32 bpp copy first, as it takes no pixel writes.
+        /// </summary>
+        public void ImageConversion(ref Bitmap bitmap, PictureCDC pictureCDC)
+        {
+            if (!pictureCDC.IsColorExchangeChecked || pictureCDC.ClrConvertFrom.IsEmpty)
+            {
+                return;
+            }
+            if ((bitmap.PixelFormat & PixelFormat.Indexed) != 0)
+            {
+                Bitmap copy = new Bitmap(bitmap);
+                bitmap.Dispose();
+                bitmap = copy;
+            }
+            Color from = Color.FromArgb(pictureCDC.ClrConvertFrom.R, pictureCDC.ClrConvertFrom.G, pictureCDC.ClrConvertFrom.B);
+            pictureCDC.ImageContainsFromColor = ExchangeColor(bitmap, from, pictureCDC.ClrConvertTo);
+        }
+
+        /// <summary>
+        /// True when the picture file holds a pixel of the picture's from colour (its RGB).
+        /// </summary>
+        public bool DoesImageContainsFromColor(PictureCDC pictureCDC)
+        {
+            int from = Color.FromArgb(pictureCDC.ClrConvertFrom.R, pictureCDC.ClrConvertFrom.G, pictureCDC.ClrConvertFrom.B).ToArgb();
+            using (Bitmap bitmap = new Bitmap(new MemoryStream(File.ReadAllBytes(pictureCDC.PictureFilePath))))
+            {
+                for (int y = 0; y < bitmap.Height; y++)
+                {
+                    for (int x = 0; x < bitmap.Width; x++)
+                    {
+                        if (bitmap.GetPixel(x, y).ToArgb() == from)
+                        {
+                            return true;
+                        }
+                    }
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
         /// Gives every pixel of the from colour the to colour; false when the bitmap holds none.
         /// </summary>
         private static bool ExchangeColor(Bitmap bitmap, Color from, Color to)

@@ -85,6 +85,14 @@ namespace WindOINV3.Drawing.Collections
             get { return list; }
         }
 
+        /// <summary>
+        /// Lets foreach walk the items in their order.
+        /// </summary>
+        public List<T>.Enumerator GetEnumerator()
+        {
+            return list.GetEnumerator();
+        }
+
         #endregion
 
 

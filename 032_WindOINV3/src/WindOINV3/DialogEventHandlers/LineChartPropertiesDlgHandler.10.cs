@@ -780,7 +780,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (!blnValidYAxisSide)
                 {
                     partObjectPropertiesDialog.tabControl1.SelectedTab = yAxisTbItem;
-                    MessageBox.Show(errMessageInvalidMinValue, dialogTitleString, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(errMessageInvalidMinimum, dialogTitleString, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     focusNeedControl = lineChartPropertyYAxisTabPage.txtMinValue;
                 }
             }
@@ -798,7 +798,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (!blnValidYAxisSide)
                 {
                     partObjectPropertiesDialog.tabControl1.SelectedTab = yAxisTbItem;
-                    MessageBox.Show(errMessageInvalidMaxValue, dialogTitleString, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(errMessageInvalidMaximum, dialogTitleString, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     focusNeedControl = lineChartPropertyYAxisTabPage.txtMaxValue;
                 }
             }

@@ -51,7 +51,7 @@ namespace WindOINV3.DialogEventHandlers
             triggerConditionSettingDialog = new TriggerConditionSettingsDialogue();
         }
 
-        public TriggerConditionSettingsDialogHandler(string _conditionValue, eDataType dataType, ref TriggerConditionSettingCDC _triggerConditionSettingsCDC, bool _isFromVisibleCondition)
+        public TriggerConditionSettingsDialogHandler(string _conditionValue, eDataType dataType, ref TriggerConditionSettingCDC _triggerConditionSettingsCDC, bool _isFromVisibleCondition = false)
             : this()
         {
             InitializeTheWhileSatisfiedDialog(_conditionValue, dataType, _triggerConditionSettingsCDC, _isFromVisibleCondition);

@@ -1814,8 +1814,8 @@ namespace WindOINV3.DialogEventHandlers
                 // Increment address settings are pushed straight to the editing ribbon so they
                 // apply without a restart.
                 NVEditing = (WNVScreenEntityManager.Default.MainForm.nvEditing as NVEditing);
-                NVEditing.integerIncrementAddress.Value = (decimal)WinNV3OptionDialogHandler.numIncrementAddress.Value;
-                NVEditing.integerIncrementAddress.Enabled = WinNV3OptionDialogHandler.chkEnableIncrementAddress.Checked ? true : false;
+                NVEditing.IntegerIncrementAddress.Value = WinNV3OptionDialogHandler.numIncrementAddress.Value;
+                NVEditing.IntegerIncrementAddress.Enabled = WinNV3OptionDialogHandler.chkEnableIncrementAddress.Checked ? true : false;
                 NVEditing.btnIncrementAddress.Checked = WinNV3OptionDialogHandler.chkEnableIncrementAddress.Checked ? true : false;
                 NVEditing.lblIncrementAddress.Enabled = WinNV3OptionDialogHandler.chkEnableIncrementAddress.Checked ? true : false;
                 // This second write of EnableIncrementAddress takes its value from the ribbon
@@ -1824,7 +1824,7 @@ namespace WindOINV3.DialogEventHandlers
                 int propertyValue = NVEditing.BtnIncrementAddress.Checked ? 1 : 0;
                 ConfigurationDataBase.Default.SetValueForIniFile("NV4PREFERENCES.INI", "USERSETTINGS", "EnableIncrementAddress", propertyValue);
                 WindOINV4OptionsCDC.Instance.EnableIncrementAddress = NVEditing.BtnIncrementAddress.Checked;
-                NVEditing.integerIncrementAddress.Refresh();
+                NVEditing.IntegerIncrementAddress.Refresh();
 
                 string textAutoSizeMode = WinNV3OptionDialogHandler.chkEnableTextAutoSize.Checked ? "1" : "0";
                 ConfigurationDataBase.Default.SetValueForIniFile("NV4PREFERENCES.INI", "USERSETTINGS", "TextAutoResize", textAutoSizeMode);

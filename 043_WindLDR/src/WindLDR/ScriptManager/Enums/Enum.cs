@@ -39,7 +39,10 @@ namespace WindLDR.ScriptManager.Enums
         eUNSIGNED_HEX_INT_1Words = 23,
         eUNSIGNED_BIN_FLOAT_4Bytes = 24,
         eSIGNED_INT_1Bytes = 25,
-        eSIGNED_INT_1Words = 26
+        eSIGNED_INT_1Words = 26,
+        // The 64-bit types a tag of the object list can take (unsigned ULINT, signed LINT).
+        BIT64 = 27,
+        INT64 = 28
     }
 
     /// <summary>
