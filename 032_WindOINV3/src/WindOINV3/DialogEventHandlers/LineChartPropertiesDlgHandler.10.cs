@@ -811,5 +811,25 @@ namespace WindOINV3.DialogEventHandlers
 
             return blnValidYAxisSide;
         }
+
+        /// <summary>
+        /// A Y scale whose minimum and maximum are both direct values needs the maximum above the
+        /// minimum; the values are read as ValidateValue reads them.
+        /// </summary>
+        private void CheckMaximumMinimumValues(Y_SCALE_DATA_STRUCT yScale, ref bool blnValidYAxisSide)
+        {
+            double minimum;
+            double maximum;
+            if (yScale.ValueDeviceMode_Min == eMinMaxMode.DIRECT_INPUT && yScale.ValueDeviceMode_Max == eMinMaxMode.DIRECT_INPUT
+                && double.TryParse(yScale.Min, NumberStyles.Any, CultureInfo.InvariantCulture, out minimum)
+                && double.TryParse(yScale.Max, NumberStyles.Any, CultureInfo.InvariantCulture, out maximum)
+                && maximum <= minimum)
+            {
+                blnValidYAxisSide = false;
+                partObjectPropertiesDialog.tabControl1.SelectedTab = yAxisTbItem;
+                MessageBox.Show(errMessageInvalidMinMax, dialogTitleString, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                focusNeedControl = lineChartPropertyYAxisTabPage.txtMinValue;
+            }
+        }
     }
 }
