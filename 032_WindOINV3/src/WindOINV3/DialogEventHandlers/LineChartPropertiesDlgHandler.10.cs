@@ -66,11 +66,11 @@ namespace WindOINV3.DialogEventHandlers
             if (LineChartCDC_LocalCopy.LineChartType == eLineChartType.DOT_CHART)
             {
                 Y_SCALE_DATA_STRUCT yScale = LineChartCDC_LocalCopy.AxisData.YAxisData.LstYScaleData[0];
-                if (yScale.ValueDeviceMode_Min == eMinMaxMode.EXTRD_DEVICE)
+                if (yScale.ValueDeviceMode_Min == eMinMaxMode.E_DEVICE_MINMAX)
                 {
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(yScale.MinDevice);
                 }
-                if (yScale.ValueDeviceMode_Max == eMinMaxMode.EXTRD_DEVICE)
+                if (yScale.ValueDeviceMode_Max == eMinMaxMode.E_DEVICE_MINMAX)
                 {
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(yScale.MaxDevice);
                 }
@@ -81,19 +81,19 @@ namespace WindOINV3.DialogEventHandlers
                 }
 
                 // Line type
-                if (LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineTypeValue == eMinMaxMode.EXTRD_DEVICE)
+                if (LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineTypeValue == eMinMaxMode.E_DEVICE_MINMAX)
                 {
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineTypeDevice);
                 }
 
                 // Line Size
-                if (LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineSizeValue == eMinMaxMode.EXTRD_DEVICE)
+                if (LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineSizeValue == eMinMaxMode.E_DEVICE_MINMAX)
                 {
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineSizeDevice);
                 }
 
                 // Line Color
-                if (LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineColorValue == eMinMaxMode.EXTRD_DEVICE)
+                if (LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineColorValue == eMinMaxMode.E_DEVICE_MINMAX)
                 {
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineColorDevice);
                 }
@@ -103,11 +103,11 @@ namespace WindOINV3.DialogEventHandlers
 
                 foreach (Y_SCALE_DATA_STRUCT yScale in LineChartCDC_LocalCopy.AxisData.YAxisData.LstYScaleData)
                 {
-                    if (yScale.ValueDeviceMode_Min == eMinMaxMode.EXTRD_DEVICE)
+                    if (yScale.ValueDeviceMode_Min == eMinMaxMode.E_DEVICE_MINMAX)
                     {
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(yScale.MinDevice);
                     }
-                    if (yScale.ValueDeviceMode_Max == eMinMaxMode.EXTRD_DEVICE)
+                    if (yScale.ValueDeviceMode_Max == eMinMaxMode.E_DEVICE_MINMAX)
                     {
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(yScale.MaxDevice);
                     }
@@ -614,7 +614,7 @@ namespace WindOINV3.DialogEventHandlers
                     focusNeedControl = lineChartPropertyYAxisTabPage.txtReferenceDevice;
                 }
 
-                if (m_ValidateChild && LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineTypeValue == eMinMaxMode.EXTRD_DEVICE)
+                if (m_ValidateChild && LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineTypeValue == eMinMaxMode.E_DEVICE_MINMAX)
                 {
                     m_ValidateChild = ValidateSelectedDeviceNameForInvalidCase(LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineTypeDevice, "WORD_R_RW", yAxisTbItem, null, false, false);
                     if (!m_ValidateChild)
@@ -623,7 +623,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
 
-                if (m_ValidateChild && LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineSizeValue == eMinMaxMode.EXTRD_DEVICE)
+                if (m_ValidateChild && LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineSizeValue == eMinMaxMode.E_DEVICE_MINMAX)
                 {
                     m_ValidateChild = ValidateSelectedDeviceNameForInvalidCase(LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineSizeDevice, "WORD_R_RW", yAxisTbItem, null, false, false);
                     if (!m_ValidateChild)
@@ -632,7 +632,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
 
-                if (m_ValidateChild && LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineColorValue == eMinMaxMode.EXTRD_DEVICE)
+                if (m_ValidateChild && LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineColorValue == eMinMaxMode.E_DEVICE_MINMAX)
                 {
                     m_ValidateChild = ValidateSelectedDeviceNameForInvalidCase(LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineColorDevice, "WORD_R_RW", yAxisTbItem, null, false, false);
                     if (!m_ValidateChild)
@@ -766,7 +766,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Each limit is either a device or a direct value. The float32 range check applies
             // only to direct values of floating-point scales.
-            if (yScale.ValueDeviceMode_Min == eMinMaxMode.EXTRD_DEVICE)
+            if (yScale.ValueDeviceMode_Min == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 blnValidYAxisSide = ValidateSelectedDeviceNameForInvalidCase(yScale.MinDevice, "WORD_R_RW", yAxisTbItem, null, false, false);
                 if (!blnValidYAxisSide)
@@ -774,7 +774,7 @@ namespace WindOINV3.DialogEventHandlers
                     focusNeedControl = lineChartPropertyYAxisTabPage.txtMinDevice;
                 }
             }
-            if (blnValidYAxisSide && yScale.ValueDeviceMode_Min == eMinMaxMode.DIRECT_INPUT && yScale.DataType == eDataType.E_DT_FLOAT32)
+            if (blnValidYAxisSide && yScale.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX && yScale.DataType == eDataType.E_DT_FLOAT32)
             {
                 blnValidYAxisSide = ValidateValueForFloat32Range(yScale.Min);
                 if (!blnValidYAxisSide)
@@ -784,7 +784,7 @@ namespace WindOINV3.DialogEventHandlers
                     focusNeedControl = lineChartPropertyYAxisTabPage.txtMinValue;
                 }
             }
-            if (blnValidYAxisSide && yScale.ValueDeviceMode_Max == eMinMaxMode.EXTRD_DEVICE)
+            if (blnValidYAxisSide && yScale.ValueDeviceMode_Max == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 blnValidYAxisSide = ValidateSelectedDeviceNameForInvalidCase(yScale.MaxDevice, "WORD_R_RW", yAxisTbItem, null, false, false);
                 if (!blnValidYAxisSide)
@@ -792,7 +792,7 @@ namespace WindOINV3.DialogEventHandlers
                     focusNeedControl = lineChartPropertyYAxisTabPage.txtMaxDevice;
                 }
             }
-            if (blnValidYAxisSide && yScale.ValueDeviceMode_Max == eMinMaxMode.DIRECT_INPUT && yScale.DataType == eDataType.E_DT_FLOAT32)
+            if (blnValidYAxisSide && yScale.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX && yScale.DataType == eDataType.E_DT_FLOAT32)
             {
                 blnValidYAxisSide = ValidateValueForFloat32Range(yScale.Max);
                 if (!blnValidYAxisSide)
@@ -820,7 +820,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             double minimum;
             double maximum;
-            if (yScale.ValueDeviceMode_Min == eMinMaxMode.DIRECT_INPUT && yScale.ValueDeviceMode_Max == eMinMaxMode.DIRECT_INPUT
+            if (yScale.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX && yScale.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX
                 && double.TryParse(yScale.Min, NumberStyles.Any, CultureInfo.InvariantCulture, out minimum)
                 && double.TryParse(yScale.Max, NumberStyles.Any, CultureInfo.InvariantCulture, out maximum)
                 && maximum <= minimum)

@@ -558,6 +558,27 @@ namespace WindOINV3.DialogEventHandlers
         }
 
         /// <summary>
+        /// The line size of the text that InitLineSizeForYAxis put in the Y axis drop-down.
+        /// </summary>
+        private WindOINV3.CDC.eLineSize SaveChartLineSize(string lineSizeText)
+        {
+            WindOINV3.CDC.eLineSize lineSize = WindOINV3.CDC.eLineSize.E_1DOT;
+            if (lineSizeText == twoDot)
+            {
+                lineSize = WindOINV3.CDC.eLineSize.E_2DOT;
+            }
+            else if (lineSizeText == threeDot)
+            {
+                lineSize = WindOINV3.CDC.eLineSize.E_3DOT;
+            }
+            else if (lineSizeText == fiveDot)
+            {
+                lineSize = WindOINV3.CDC.eLineSize.E_5DOT;
+            }
+            return lineSize;
+        }
+
+        /// <summary>
         /// Function to Set Line Type for Y- Axis in dropdown
         /// </summary>
         private void InitLineTypeForYAxis(WindOINV3.CDC.eLineStyle lineType)
