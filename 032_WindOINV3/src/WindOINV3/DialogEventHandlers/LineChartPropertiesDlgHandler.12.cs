@@ -558,6 +558,31 @@ namespace WindOINV3.DialogEventHandlers
         }
 
         /// <summary>
+        /// Stores the shown minimum and maximum on the Y scale, the way SetYAxisTabInfo shows
+        /// them: from the numeric boxes for a whole-number type, from the text boxes for a float
+        /// bound in Value mode.
+        /// </summary>
+        private void SaveMinMaxValue(Y_SCALE_DATA_STRUCT yAxisData)
+        {
+            if (yAxisData.DataType != WindOINV3.CDC.eDataType.E_DT_FLOAT32)
+            {
+                yAxisData.Max = lineChartPropertyYAxisTabPage.numMaxValue.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                yAxisData.Min = lineChartPropertyYAxisTabPage.numMinimum.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            }
+            else
+            {
+                if (yAxisData.ValueDeviceMode_Max == WindOINV3.CDC.eMinMaxMode.E_VALUE_MINMAX)
+                {
+                    yAxisData.Max = lineChartPropertyYAxisTabPage.txtMaxValue.Text;
+                }
+                if (yAxisData.ValueDeviceMode_Min == WindOINV3.CDC.eMinMaxMode.E_VALUE_MINMAX)
+                {
+                    yAxisData.Min = lineChartPropertyYAxisTabPage.txtMinValue.Text;
+                }
+            }
+        }
+
+        /// <summary>
         /// The line size of the text that InitLineSizeForYAxis put in the Y axis drop-down.
         /// </summary>
         private WindOINV3.CDC.eLineSize SaveChartLineSize(string lineSizeText)
