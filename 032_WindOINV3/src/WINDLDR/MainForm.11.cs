@@ -715,6 +715,10 @@ namespace WINDLDR
             {
                 invoker = TALVINIAApplications.SUBROUTINESUB;
             }
+            else if (CheckArgument(commandLineArguments, "/WLRPID:"))
+            {
+                invoker = TALVINIAApplications.FC5AT;
+            }
 			else if (commandLineArguments.Any(arg => arg.Trim().StartsWith("/NV4SIMUHWND:")))
 			{
 				invoker = TALVINIAApplications.NV4SIMULATOR;
