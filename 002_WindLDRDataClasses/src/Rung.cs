@@ -5873,5 +5873,15 @@ namespace WindLDR.DataClasses
 
         #endregion BLLRungProperties ----------------------------------------------------
 
+        /// <summary>
+        /// Releases the rung's elements and mnemonics before its views are deleted; the ladder may
+        /// still hold the rung, which is then empty.
+        /// </summary>
+        public void Dispose()
+        {
+            rungElementList.Clear();
+            mnemonicList = new MnemonicList();
+        }
+
     }//END CLASS DEFINITION Rung : IRung
 }

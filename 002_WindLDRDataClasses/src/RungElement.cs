@@ -1608,5 +1608,15 @@ namespace WindLDR.DataClasses
             get { return rungMnemonicLineCount; }
             set { rungMnemonicLineCount = value; }
         }
+
+        /// <summary>
+        /// Releases the element's operand and communication data; called for each element before
+        /// its rung is disposed.
+        /// </summary>
+        public void Dispose()
+        {
+            operandList.Clear();
+            communicationData.Clear();
+        }
     }
 }

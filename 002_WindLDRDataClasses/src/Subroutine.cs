@@ -40,6 +40,15 @@ namespace WindLDR.DataClasses
         /// one.
         /// </summary>
         private int _subroutineNumber = int.MaxValue;
+
+        /// <summary>
+        /// Subroutine numbers lie below the internal numbers of the user-defined macros; -1 is the
+        /// main program.
+        /// </summary>
+        public static bool IsSubroutineNo(int programID)
+        {
+            return programID >= 0 && programID < UserDefineMacro.InternalNoOffset;
+        }
         private string _subroutineName = XMLResourceManager.Default.GetMLString("SUBROUTINE", "Subroutine");
         private ILadder _ladder = null;
         private IRungElement _headerLabel = null;

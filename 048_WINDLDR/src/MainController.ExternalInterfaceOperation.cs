@@ -416,7 +416,7 @@ namespace WINDLDR
                 // Only numbered function blocks are searched, and feedback lines are excluded. A
                 // script line matches when it contains the tag name as a substring, so an empty
                 // tag name matches every block with at least one script line.
-                var CommentList = mainForm.FBDScreenManager.GetMainCircuitDaigram().FBPElements.Where(s => s is FBCommonInterfaces.IFunctionBlock && !(s is IFBDFeedBackLine) && s.BlockNumber > 0);
+                var CommentList = mainForm.FBDScreenManager.GetMainCircuitDaigram().FBPElements.OfType<FBCommonInterfaces.IFunctionBlock>().Where(s => !(s is IFBDFeedBackLine) && s.BlockNumber > 0);
                 if (CommentList.Count() > 0)
                 {
                     // Here you iterate through the filetered list and check the scrips builtin within the FBD screen.

@@ -579,7 +579,7 @@ namespace WINDLDR
         /// accepted only if the user removes the protection in the dialog. Every rejection shows an
         /// error message and returns false.
         /// </summary>
-        private bool CheckIfFirmwareVersionIsSupportedByWindLDR(IProgramEditor programEditor)
+        protected virtual bool CheckIfFirmwareVersionIsSupportedByWindLDR(IProgramEditor programEditor)
         {
             string errorMessage = string.Empty;
             int result = programEditor.GetPlc().IsFirmwareSupportedByThisWindLDR(programEditor);
