@@ -33,6 +33,7 @@ using ICSharpCode.SharpZipLib.Zip;
 
 using MonitorSimulationManager;
 using WindOINV4.WCFNetNamedPipeService;
+using WindOINV3.DialogEventHandlers;
 
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 

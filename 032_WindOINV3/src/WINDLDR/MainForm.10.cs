@@ -22,6 +22,7 @@ using WindOINV3.Common.CDC.DataDisplayCDC;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
+using WindOINV3.DialogEventHandlers.CommonDelegate;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.TriggerConditionManager;
 using WindOINV4.TagManager;

@@ -9,6 +9,7 @@ using WindOINV3.Common.CommonInterface;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.Common.Collections;
 using WindOINV3.DialogManager;
+using WindOINV3.DialogEventHandlers.CommonDelegate;
 using WindOINV3.Common;
 using CommunicationInterfaceType = WindOINV3.CDC.eCommunicationInterfaceType;
 using SelectableProtocol = WindOINV3.CDC.eSelectableProtocol;
