@@ -29,15 +29,5 @@ namespace WindOINV3.DialogManager
             manager.FuncGetMessageBoxTitle = GlobalFunctions.GetMessageBoxTitle;
             manager.FuncIncrementOperand = GlobalFunctions.IncrementOperand;
         }
-
-        public static bool IsAllDeviceValidOfMQTTTable(IMQTTTable table)
-        {
-            throw new NotImplementedException("device check of the MQTT table");
-        }
-
-        public static int GetHostDeviceCountForMQTT(IMQTTTable table)
-        {
-            throw new NotImplementedException("host devices used by the MQTT table");
-        }
     }
 }

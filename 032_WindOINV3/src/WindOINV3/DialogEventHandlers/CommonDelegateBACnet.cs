@@ -45,20 +45,5 @@ namespace WindOINV3.DialogEventHandlers
             // No function of the program maps the current OI type to BACnet's machine types, so
             // BACNetManager.MachineType keeps its value.
         }
-
-        public int GetControlDeviceForBACNet(BACnetIPDataTable table, object usedDevices = null, bool countAll = true)
-        {
-            throw new NotImplementedException("control devices used by the BACnet table");
-        }
-
-        public bool IsAllDeviceOfBACNetValid(BACnetIPDataTable table)
-        {
-            throw new NotImplementedException("device check of the BACnet table");
-        }
-
-        public ReadTableSO CreateReadTableForBACNet(BACnetIPDataTable table)
-        {
-            throw new NotImplementedException("read table of the BACnet table");
-        }
     }
 }

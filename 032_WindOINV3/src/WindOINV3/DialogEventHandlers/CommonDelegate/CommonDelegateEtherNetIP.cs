@@ -41,10 +41,5 @@ namespace WindOINV3.DialogEventHandlers.CommonDelegate
         {
             return new EtherNetIPSettingDialog().InitEtherNetIPDialog(table, owner);
         }
-
-        public bool ValidationEtherNetIP(EtherNetIPDataTable table, out int errorCount)
-        {
-            throw new NotImplementedException("check of the EtherNet/IP table");
-        }
     }
 }
