@@ -167,7 +167,7 @@ namespace WINDLDR
                 if (ladderCompiler.ConvertMnemonicToLadder(tempLadder, compiledSymbolTable)) {
                     Instance.OnNewProgram(false, tempLadder, string.Empty);
                     ladderCompiler.ConvertLadderToMnemonics(tempLadder, compiledSymbolTable, false);
-                    tempLadder.ReadPartProtectRungFromCodeFile();
+                    tempLadder.CalculatePartProtectRung();
                     tempLadder.RecalculateRungStartPixels();
                     result = true;
 

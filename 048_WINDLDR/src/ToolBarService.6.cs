@@ -711,6 +711,33 @@ namespace WINDLDR
             }
         }
 
+        /// <summary>
+        /// Hands the quick access toolbar's default items to the options data, keyed as
+        /// SetCurrentQATStateToWindLDROptions keys the current ones.
+        /// </summary>
+        public void SetDefaultQATStateToWindLDROptions(List<BaseItem> defaultQATItems)
+        {
+            WindLDROptionsData wldrd = WindLDROptionsData.Instance;
+            wldrd.DefaultQATItems.Clear();
+            foreach (BaseItem item in defaultQATItems)
+            {
+                ButtonItem button = item as ButtonItem;
+                wldrd.DefaultQATItems[item.Name + "||" + item.Text] = (button != null && button.Image != null) ? new Bitmap(button.Image) : null;
+            }
+        }
+
+        /// <summary>
+        /// Hands the theme colour, screen tip style and default save folder read from the ini file
+        /// to the options data that the options dialog shows.
+        /// </summary>
+        public void SetCustomizationDataForWindLDROptions(string themeColor, string screenTipStyle, string defaultSaveLocation)
+        {
+            WindLDROptionsData wldrd = WindLDROptionsData.Instance;
+            wldrd.ThemeColor = themeColor;
+            wldrd.ScreenTipStyle = screenTipStyle;
+            wldrd.DefaultFileLocation = defaultSaveLocation;
+        }
+
         private void EditRungComment_OnClick(object sender, EventArgs e)
         {
             if (mainForm.GetActiveDocument() is LadderEditorPage)

@@ -66,6 +66,16 @@ namespace WindLDR.ScriptManager.Dialogs
             get { return scriptToEdit; }
         }
 
+        /// <summary>
+        /// Whether the script last saved in an editor dialog compiled without errors.
+        /// </summary>
+        private static bool isLastScriptCorrect = true;
+
+        public static void ScriptCorect(ref bool isCorrect)
+        {
+            isCorrect = isLastScriptCorrect;
+        }
+
         public void DisplayCompilationError(string errorMessage)
         {
             lstErrors.Items.Add(errorMessage);
@@ -216,6 +226,7 @@ namespace WindLDR.ScriptManager.Dialogs
             scriptToEdit.ScriptData = convertTagNameToDeviceAddress != null ? convertTagNameToDeviceAddress(txtScript.Text) : txtScript.Text;
             scriptToEdit.ScriptCode = scriptCode;
             scriptToEdit.Error = result == 1 ? "OK" : "NG";
+            isLastScriptCorrect = result == 1;
             scriptToEdit.IsModified = true;
 
             // A script with errors is kept too (as "NG"), once the user has seen the errors.
