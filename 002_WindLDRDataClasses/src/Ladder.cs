@@ -43,6 +43,7 @@ namespace WindLDR.DataClasses
         private List<IEmbededDataBlock> listOfCopiedEmbededDataBlocks = new List<IEmbededDataBlock>();
         private IExpansionModulesInfo expansionModulesInfo = new ExpansionModulesInfo();
         private IFC6AExpansionModulesInfo fc6AExpansionModulesInfo;
+        private GartaVan.BACNet.DataClasses.BACnetIPDataTable bacnetIPDataTableData;
         private ITextTable textList = new TextTable();
         private BackupLadder onlineEditBackup = null;
         private BackupLadder onlineTestBackup = null;
@@ -1879,6 +1880,25 @@ namespace WindLDR.DataClasses
             set
             {
                 this.fc6AExpansionModulesInfo = value;
+            }
+        }
+
+        /// <summary>
+        /// The BACnet/IP settings of the project; an empty table until the settings dialog stores one.
+        /// </summary>
+        public GartaVan.BACNet.DataClasses.BACnetIPDataTable BACnetIPDataTableData
+        {
+            get
+            {
+                if (this.bacnetIPDataTableData == null)
+                {
+                    this.bacnetIPDataTableData = new GartaVan.BACNet.DataClasses.BACnetIPDataTable();
+                }
+                return this.bacnetIPDataTableData;
+            }
+            set
+            {
+                this.bacnetIPDataTableData = value;
             }
         }
         #endregion public properties

@@ -42,6 +42,8 @@ namespace WindLDR.CommonInterfaces.RungManagement
 
         IFC6AExpansionModulesInfo FC6AExpansionModulesInfo { get; set; }
 
+        GartaVan.BACNet.DataClasses.BACnetIPDataTable BACnetIPDataTableData { get; set; }
+
         int PartProtectedRung { get; set; }
 
         void CalculatePartProtectAddress();
