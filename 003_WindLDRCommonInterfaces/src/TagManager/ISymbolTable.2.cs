@@ -160,6 +160,11 @@ namespace WindLDR.CommonInterfaces.TagManager
         IList<ISymbol> GetSymbolList();
 
         /// <summary>
+        /// Marks each symbol whose allocation number is not a valid device of the current PLC.
+        /// </summary>
+        void UpdateInvalidAllocationNumbersForCurrentPLC();
+
+        /// <summary>
         /// Converts an operand to its tag name in a form that does not depend on the display
         /// language.
         /// </summary>

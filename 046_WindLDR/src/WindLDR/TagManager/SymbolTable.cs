@@ -779,6 +779,20 @@ namespace WindLDR.TagManager
             return _registry.SymbolList;
         }
 
+        /// <summary>
+        /// Marks each symbol whose allocation number is not a valid device of the current PLC;
+        /// tags with no address (the "U" numbers) stay valid.
+        /// </summary>
+        public void UpdateInvalidAllocationNumbersForCurrentPLC()
+        {
+            foreach (ISymbol symbol in _registry.SymbolList)
+            {
+                string allocationNumber = symbol.GetAllocationNumber();
+                symbol.IsValid = string.IsNullOrEmpty(allocationNumber) || allocationNumber.StartsWith("U")
+                    || Globals.Functions.GlobalFunctions.IsValidAllocationNumber(allocationNumber);
+            }
+        }
+
         private string MakeLanguageSpecific(string allocationNo)
         {
             return Globals.Functions.GlobalFunctions.ConvertToLanguageSpecificAllocationNumber(allocationNo);
