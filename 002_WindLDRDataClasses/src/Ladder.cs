@@ -44,6 +44,7 @@ namespace WindLDR.DataClasses
         private IExpansionModulesInfo expansionModulesInfo = new ExpansionModulesInfo();
         private IFC6AExpansionModulesInfo fc6AExpansionModulesInfo;
         private GartaVan.BACNet.DataClasses.BACnetIPDataTable bacnetIPDataTableData;
+        private readonly List<WindLDR.DataClasses.PLCs.FunctionAreaSettings.PLCProtocolTable> plcProtocolTableList = new List<WindLDR.DataClasses.PLCs.FunctionAreaSettings.PLCProtocolTable>();
         private ITextTable textList = new TextTable();
         private BackupLadder onlineEditBackup = null;
         private BackupLadder onlineTestBackup = null;
@@ -1900,6 +1901,14 @@ namespace WindLDR.DataClasses
             {
                 this.bacnetIPDataTableData = value;
             }
+        }
+
+        /// <summary>
+        /// The protocol tables of the program, one a connection.
+        /// </summary>
+        public List<WindLDR.DataClasses.PLCs.FunctionAreaSettings.PLCProtocolTable> PLCProtocolTableList
+        {
+            get { return this.plcProtocolTableList; }
         }
         #endregion public properties
 

@@ -44,6 +44,8 @@ namespace WindLDR.CommonInterfaces.RungManagement
 
         GartaVan.BACNet.DataClasses.BACnetIPDataTable BACnetIPDataTableData { get; set; }
 
+        List<WindLDR.DataClasses.PLCs.FunctionAreaSettings.PLCProtocolTable> PLCProtocolTableList { get; }
+
         int PartProtectedRung { get; set; }
 
         void CalculatePartProtectAddress();
