@@ -43,6 +43,8 @@ namespace WindLDR.DataClasses
         private List<IEmbededDataBlock> listOfCopiedEmbededDataBlocks = new List<IEmbededDataBlock>();
         private IExpansionModulesInfo expansionModulesInfo = new ExpansionModulesInfo();
         private IFC6AExpansionModulesInfo fc6AExpansionModulesInfo;
+        private GartaVan.BACNet.DataClasses.BACnetIPDataTable bacnetIPDataTableData;
+        private readonly List<WindLDR.DataClasses.PLCs.FunctionAreaSettings.PLCProtocolTable> plcProtocolTableList = new List<WindLDR.DataClasses.PLCs.FunctionAreaSettings.PLCProtocolTable>();
         private ITextTable textList = new TextTable();
         private BackupLadder onlineEditBackup = null;
         private BackupLadder onlineTestBackup = null;
@@ -1880,6 +1882,33 @@ namespace WindLDR.DataClasses
             {
                 this.fc6AExpansionModulesInfo = value;
             }
+        }
+
+        /// <summary>
+        /// The BACnet/IP settings of the project; an empty table until the settings dialog stores one.
+        /// </summary>
+        public GartaVan.BACNet.DataClasses.BACnetIPDataTable BACnetIPDataTableData
+        {
+            get
+            {
+                if (this.bacnetIPDataTableData == null)
+                {
+                    this.bacnetIPDataTableData = new GartaVan.BACNet.DataClasses.BACnetIPDataTable();
+                }
+                return this.bacnetIPDataTableData;
+            }
+            set
+            {
+                this.bacnetIPDataTableData = value;
+            }
+        }
+
+        /// <summary>
+        /// The protocol tables of the program, one a connection.
+        /// </summary>
+        public List<WindLDR.DataClasses.PLCs.FunctionAreaSettings.PLCProtocolTable> PLCProtocolTableList
+        {
+            get { return this.plcProtocolTableList; }
         }
         #endregion public properties
 

@@ -42,6 +42,10 @@ namespace WindLDR.CommonInterfaces.RungManagement
 
         IFC6AExpansionModulesInfo FC6AExpansionModulesInfo { get; set; }
 
+        GartaVan.BACNet.DataClasses.BACnetIPDataTable BACnetIPDataTableData { get; set; }
+
+        List<WindLDR.DataClasses.PLCs.FunctionAreaSettings.PLCProtocolTable> PLCProtocolTableList { get; }
+
         int PartProtectedRung { get; set; }
 
         void CalculatePartProtectAddress();
