@@ -20,6 +20,21 @@ namespace WindLDR.CommonInterfaces
     public delegate void ProgressBarMaxValue(int maxValue);
 
     /// <summary>
+    /// Hands the protocol the network adapter to use (empty when none was chosen).
+    /// </summary>
+    public delegate string DelGetNetworkAdapterName();
+
+    /// <summary>
+    /// Lets the protocol have the selected IP address added to the adapter's reach.
+    /// </summary>
+    public delegate void DelCheckAndAddIPAddress(string iniNetworkAdapterName, string selectedIPAddress, bool showMessage);
+
+    /// <summary>
+    /// Lets the protocol prepare the device for monitoring; gives back the monitor port.
+    /// </summary>
+    public delegate bool DelPreparationForMonitorStart(string ipHostName, int maintenancePortNo, out int monitorPortNo);
+
+    /// <summary>
     /// Contract for one controller connection: connecting, run and stop, program transfer,
     /// monitoring, clock, memory card and expansion module access. Methods report success as true
     /// or a status code, so callers must check the result rather than expect an exception.
@@ -423,5 +438,12 @@ namespace WindLDR.CommonInterfaces
         /// discard it instead.
         /// </summary>
         bool ConfirmTestProgramWrapper();
+
+        /// <summary>
+        /// Callbacks of the main controller, attached before MakeConnectionWithPLC.
+        /// </summary>
+        DelGetNetworkAdapterName MainControllerGetNetworkAdapterName { get; set; }
+        DelCheckAndAddIPAddress MainControllerCheckAndAddIPAddress { get; set; }
+        DelPreparationForMonitorStart MainControllerPreparationForMonitorStart { get; set; }
     }
 }

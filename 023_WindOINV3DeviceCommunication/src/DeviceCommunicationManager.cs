@@ -1386,6 +1386,14 @@ namespace WindOINV3.DeviceCommunication
 		/// <param name="addressList">IP address list got from EXT asssign</param>
 		public void CheckAndAddIPAddress(IWin32Window owner, List<string> addressList)
 		{
+			CheckAndAddIPAddress(owner, ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "COMMUNICATIONSETTINGS", "NetworkAdapter", string.Empty), addressList);
+		}
+
+		/// <summary>
+		/// The same check on the adapter the caller names (the ladder editor keeps its own setting).
+		/// </summary>
+		public void CheckAndAddIPAddress(IWin32Window owner, string adapterName, List<string> addressList)
+		{
 			//Check and get IP accessible range of MICRO list.
 			Dictionary<Tuple<string, string>, Tuple<uint, uint>> hostList = GetMICROAccessRange(addressList);
 
@@ -1396,7 +1404,7 @@ namespace WindOINV3.DeviceCommunication
 
 			// GetAdapter returns null when the configured adapter is missing or disabled, and the
 			// indexers below then throw.
-			currentAdapter = GetAdapter();
+			currentAdapter = GetAdapter(adapterName);
 
 			//Get the IP address list which need to be add to NetCard.
 			Dictionary<Tuple<string, string>, Tuple<uint, uint>> readyToAddIPList = GetAddAddressList(hostList, (string[])currentAdapter["IPAddress"], (string[])currentAdapter["IPSubnet"]);
@@ -1742,9 +1750,13 @@ namespace WindOINV3.DeviceCommunication
 
 		private ManagementObject GetAdapter()
 		{
+			return GetAdapter(ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "COMMUNICATIONSETTINGS", "NetworkAdapter", string.Empty));
+		}
+
+		private ManagementObject GetAdapter(string adapterName)
+		{
 			ManagementClass networkAdapterConfigClass = new ManagementClass("Win32_NetworkAdapterConfiguration");
 			ManagementObjectCollection instances = networkAdapterConfigClass.GetInstances();
-			string adapterName = ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "COMMUNICATIONSETTINGS", "NetworkAdapter", string.Empty);
 			foreach (ManagementObject item in instances)
 			{
 				if ((bool)item["IPEnabled"] && string.Equals(adapterName, ((string)item["Caption"]).Substring(11)))        //Caption

@@ -92,6 +92,9 @@ namespace WindLDR.PLCCommunication
         public int IniPicVersionValue { get; set; }
         public bool IsM16C65CPU { get; set; }
         public string IniPicFileName { get; set; }
+        public DelGetNetworkAdapterName MainControllerGetNetworkAdapterName { get; set; }
+        public DelCheckAndAddIPAddress MainControllerCheckAndAddIPAddress { get; set; }
+        public DelPreparationForMonitorStart MainControllerPreparationForMonitorStart { get; set; }
 
         protected Protocol(IConnection a_connection)
         {

@@ -28,6 +28,7 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using WindLDR.MessageHandler;
 using WindLDR.PLCCommunication;
+using PLCCommunication = WindLDR.PLCCommunication;
 using WindLDR.Serialization;
 using Timer = System.Windows.Forms.Timer;
 
@@ -519,7 +520,7 @@ namespace WINDLDR
             {
                 var inifile = WindLDR.Globals.INIFileHandler.INICollection.Instance.GetINIFile(LadderSerialiser.INIFilePath);
                 var iniNetworkAdapterName = inifile.ReadValue(@"Ethernet", @"NetworkAdapter", "");
-                if (!string.IsNullOrEmpty(iniNetworkAdapterName) && true == SearchMICROIManager.Default.IsSelectedAdapterAlive(iniNetworkAdapterName))
+                if (!string.IsNullOrEmpty(iniNetworkAdapterName) && true == WindOINV3.DeviceCommunication.DeviceCommunicationManager.Default.IsSelectedAdapterAlive(iniNetworkAdapterName))
                 {
                     return iniNetworkAdapterName;
                 }
@@ -537,7 +538,7 @@ namespace WINDLDR
         public void CheckNetworkAdapter(string iniNetworkAdapterName, string selectedIPAddress, bool showMessage)
         {
             // The single selected address is wrapped in a one-item list for CheckAndAddIPAddress.
-            SearchMICROIManager.Default.CheckAndAddIPAddress(mainForm, iniNetworkAdapterName, new List<string> { selectedIPAddress });
+            WindOINV3.DeviceCommunication.DeviceCommunicationManager.Default.CheckAndAddIPAddress(mainForm, iniNetworkAdapterName, new List<string> { selectedIPAddress });
         }
 
         /// <summary>
