@@ -46,8 +46,7 @@ namespace WindLDR.DialogManager
             {
                 if (lvAddresses.SelectedItems.Count > 0)
                 {
-                    txtIPAddress.Text = lvAddresses.SelectedItems[0].SubItems[1].Text;
-                    txtPort.Text = lvAddresses.SelectedItems[0].SubItems[2].Text;
+                    ShowRow(lvAddresses.SelectedItems[0]);
                 }
             };
             lblIPAddress.Text = INIContants.IPAddress;
@@ -96,12 +95,19 @@ namespace WindLDR.DialogManager
             if (currentRow >= 1 && currentRow <= lvAddresses.Items.Count)
             {
                 lvAddresses.Items[currentRow - 1].Selected = true;
+                ShowRow(lvAddresses.Items[currentRow - 1]);
             }
             else
             {
                 txtIPAddress.Text = GlobalObjects.CommSettings.EthernetComm.SelectedIPAddress;
                 txtPort.Text = GlobalObjects.CommSettings.EthernetComm.Port.ToString();
             }
+        }
+
+        private void ShowRow(ListViewItem item)
+        {
+            txtIPAddress.Text = item.SubItems[1].Text;
+            txtPort.Text = item.SubItems[2].Text;
         }
 
         private void Accept()
