@@ -207,27 +207,6 @@ namespace WINDLDR
             return DialogResult.Cancel;
         }
 
-        /// <summary>
-        /// Computes a reflected CRC-16 with polynomial 0x8408 and an initial value of 0, one byte
-        /// at a time, shifting out the low bit first. An empty array gives 0.
-        /// </summary>
-        private ushort CalculateCRCccitt(byte[] byteArray)
-        {
-            ushort crc = 0;
-            uint length = (uint)byteArray.Length;
-
-            for (uint i = 0; i < length; i++)
-            {
-                // i is always less than length inside the loop, so the 0xFF branch is never taken.
-                byte currentB = (byte)(i < length ? byteArray[i] : 0xFF);
-                crc = (ushort)(crc ^ currentB);
-
-                for (int j = 0; j < 8; j++)
-                    crc = (ushort)(((crc & 0x0001) > 0) ? ((crc >> 1) ^ 0x8408) : (crc >> 1));
-            }
-            return crc;
-        }
-
         protected bool CheckFileExtension(string fileName)
         {
             // .pjw is always accepted. .pn4 is accepted only when running as WNV4.
