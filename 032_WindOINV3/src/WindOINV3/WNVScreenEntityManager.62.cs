@@ -494,6 +494,55 @@ namespace WindOINV3
         }
 
         /// <summary>
+        /// True if a component of the list, or of a group in it, uses a picture of the pool that is
+        /// an NMF file.
+        /// </summary>
+        private bool IsComponentListUsedNMFFile(List<IComponent> componentList, SortedDictionary<int, PictureCDC> picPool)
+        {
+            return componentList.Any(comp => comp is GroupComponent
+                ? IsComponentListUsedNMFFile((comp as GroupComponent).ComponentList, picPool)
+                : IsComponentUsedNMFFile(comp, picPool));
+        }
+
+        /// <summary>
+        /// Checks the part library's NMF pictures that the pasted parts use: a text whose font kind
+        /// the current panel type does not have, or a fill it does not support, marks them for
+        /// conversion after the paste.
+        /// </summary>
+        private void JudgeNMFNeedConvertTextOrFillForCompontList(List<IComponent> componentList, out bool isChangeText, out bool isChangeFill)
+        {
+            isChangeText = false;
+            isChangeFill = false;
+            foreach (KeyValuePair<int, PictureCDC> pair in Windows.PartLibraryManager.Default.PictureDataPool)
+            {
+                if (pair.Value.PictureFileType == ePictureFileType.E_NMF
+                    && IsComponentListUsedNMFFile(componentList, new SortedDictionary<int, PictureCDC> { { pair.Key, pair.Value } }))
+                {
+                    bool isTextInFile, isFillInFile;
+                    JudgeNmfFileIsNeedChangeTextOrFillByOIType(pair.Value.PictureFilePath, out isTextInFile, out isFillInFile);
+                    isChangeText |= isTextInFile;
+                    isChangeFill |= isFillInFile;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Converts, in place, the project's NMF pictures that the pasted parts use to the current
+        /// panel type.
+        /// </summary>
+        private void ChangeNMFFileForComponentList(List<IComponent> componentList)
+        {
+            foreach (KeyValuePair<int, PictureCDC> pair in PictureManager.PictureManager.Default.PictureDataPool.ToList())
+            {
+                if (pair.Value.PictureFileType == ePictureFileType.E_NMF
+                    && IsComponentListUsedNMFFile(componentList, new SortedDictionary<int, PictureCDC> { { pair.Key, pair.Value } }))
+                {
+                    ConvertNmfFile(pair.Value.PictureFilePath, pair.Value.PictureFilePath, false, true);
+                }
+            }
+        }
+
+        /// <summary>
         /// Classifies a list as all part objects (OI), all plain shapes (NP), or Mixed. Groups are
         /// classified recursively, and an empty list stays NoneComponent.
         /// </summary>

@@ -434,8 +434,8 @@ namespace WindOINV3.DialogEventHandlers
         {
             string appearanceKey = string.Empty;
 
-            // STYLE3 returns an empty string, so it is never added to the combo box.
-            if (appearenceStyle != (int)eAppearenceStyle.STYLE3)
+            // The standard appearance returns an empty string, so it is never added to the combo box.
+            if (appearenceStyle != (int)Common.Enums.PictureManagerImageType.STANDARD)
             {
                 string appearanceStyleKey=string.Empty;
                 // If the style has no key, TryGetValue leaves a null key, which is passed on to

@@ -166,7 +166,7 @@ namespace WindOINV3.Windows
                         // Delete removes the selected components from the screen and then closes
                         // the editing state as if the command came from the menu.
                         WNVScreenEntityManager.Default.DeleteComponent();
-                        this.LostFocus(fromOLT: false, fromMenu: true);
+                        this.LostFocus(clearScreen: false, isUsedByScreen: true);
                         break;
                     case Keys.F2:
                         // F2 opens an editor only when exactly one row is selected.
@@ -238,7 +238,7 @@ namespace WindOINV3.Windows
                 var selectedIndex = WNVManager.Default.ActiveScreen.Components.List.FindIndex(com => com == drawComp);
                 if (selectedIndex >= 0)
                 {
-                    this.LostFocus(fromOLT: true, fromMenu: true);
+                    this.LostFocus(clearScreen: true, isUsedByScreen: true);
                     var index = 0;
                     int chkTimesForVisibleComp = 0;
                     do
@@ -337,7 +337,7 @@ namespace WindOINV3.Windows
                 // The current column is remembered, so after the move the caret lands in the same
                 // column of the new row.
                 int colIndex = mainForm.wnvObjectList1.dataGridViewX.CurrentCell == null ? 0 : mainForm.wnvObjectList1.dataGridViewX.CurrentCell.ColumnIndex;
-                this.LostFocus(fromOLT: true, fromMenu: true);
+                this.LostFocus(clearScreen: true, isUsedByScreen: true);
                 var index1 = 0;
                 int chkTimesForVisibleComp = 0;
                 do
