@@ -52,6 +52,52 @@ namespace WindLDR.Globals
             return workingDirectoryPath;
         }
 
+        /// <summary>
+        /// The project password kept on this machine: one file in the application's data folder
+        /// (the Talvinia folder under the roaming application data), holding the project name on
+        /// the first line and the password, encrypted the way the project stores passwords, in
+        /// Base64 on the second.
+        /// </summary>
+        private const string PROJECT_PASSWORD_FILE_NAME = "ProjectPassword.dat";
+
+        private static string GetPasswordFilePath()
+        {
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Talvinia", GlobalFunctions.GetWindLDRFolderName(), PROJECT_PASSWORD_FILE_NAME);
+        }
+
+        public static bool ExistsPasswordFile()
+        {
+            return File.Exists(GetPasswordFilePath());
+        }
+
+        /// <summary>
+        /// Null when no password is kept. A damaged file throws rather than reading as no password.
+        /// </summary>
+        public static string LoadProjectPassword()
+        {
+            string filePath = GetPasswordFilePath();
+            if (!File.Exists(filePath))
+                return null;
+            string[] lines = File.ReadAllLines(filePath, Encoding.UTF8);
+            if (lines.Length < 2)
+                throw new InvalidDataException("Invalid project password file.");
+            return GlobalFunctions.DecryptString(Convert.FromBase64String(lines[1]));
+        }
+
+        public static void SaveProjectPassword(string projectName, string password)
+        {
+            string filePath = GetPasswordFilePath();
+            Directory.CreateDirectory(Path.GetDirectoryName(filePath));
+            File.WriteAllLines(filePath, new string[] { projectName, Convert.ToBase64String(GlobalFunctions.EncryptString(password)) }, Encoding.UTF8);
+        }
+
+        public static void DeletePasswordFile()
+        {
+            string filePath = GetPasswordFilePath();
+            if (File.Exists(filePath))
+                File.Delete(filePath);
+        }
+
         private ZipResult CompressFolder(string sourceFolder, string searchPattern, SearchOption searchOption, string destinationFolder, string zipFileName, bool deleteTempFile, string[] blackList)
         {
             System.IO.DirectoryInfo diParent = new DirectoryInfo(sourceFolder);

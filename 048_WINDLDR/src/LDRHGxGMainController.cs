@@ -169,7 +169,7 @@ namespace WINDLDR
             }
             return result;
         }
-        public override bool OpenFile(string extension, string filename, bool forceConversion)
+        public override bool OpenFile(string extension, string filename, bool forceConversion, bool isCalledFromUpload = false)
         {
             string tempFileExtensionLC = extension.ToLowerInvariant();
             bool fileOpenedSuccessfully = false;
@@ -271,7 +271,7 @@ namespace WINDLDR
             }
         }
 
-        protected override bool CheckIfPLCNotSupportedForOpenProject(String plcType)
+        protected virtual bool CheckIfPLCNotSupportedForOpenProject(String plcType)
         {
             try
             {

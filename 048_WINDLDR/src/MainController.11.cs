@@ -1038,7 +1038,7 @@ namespace WINDLDR
         /// <summary>
         /// If WindLDR crashes while working with a project, gives an option to recover the changes
         /// </summary>
-        public bool ShowProjectRecoveryDialog(ArrayList fileList)
+        public virtual bool ShowProjectRecoveryDialog(ArrayList fileList)
         {
             // The recovery dialog is never offered when the editor is invoked for PLC edit.
             if (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.LogicDeveloperPlcEdit)

@@ -732,6 +732,15 @@
           }
       }
 
+      /// <summary>
+      /// The project password kept on this machine belongs to the program made for the old
+      /// controller, so it is deleted when the controller is changed.
+      /// </summary>
+      private void DeletePasswordFileOnPLCChange()
+      {
+          ArchiveManager.DeletePasswordFile();
+      }
+
       protected virtual void SetFileSettingForNewProject(LDRDocument newTabPage, string projectFileName, CommonInterfaces.IProgramEditor ladder)
       {
           // A new working directory is created only when the program type is unchanged or the
@@ -1069,7 +1078,7 @@ namespace WINDLDR
         /// Garbage collection and pending finalizers are run first so that file handles held by
         /// unreachable objects are released before deletion.
         /// </summary>
-        private DirectoryInfo ClearFolder(string folder)
+        protected DirectoryInfo ClearFolder(string folder)
         {
             DirectoryInfo directoryInfo = new DirectoryInfo(folder);
             GC.Collect();

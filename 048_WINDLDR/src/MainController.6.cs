@@ -905,7 +905,7 @@ namespace WINDLDR
         /// to the matching loader. The opening state is always reset to Opened in the finally
         /// block, including on failure or exception.
         /// </summary>
-        public bool OpenCODFile(string codeFileName, bool isFromDownloader)
+        public virtual bool OpenCODFile(string codeFileName, bool isFromDownloader)
         {
             if (!File.Exists(codeFileName))
                 return false;
@@ -1043,7 +1043,7 @@ namespace WINDLDR
         /// accepted only if the user removes the protection in the dialog. Every rejection shows an
         /// error message and returns false.
         /// </summary>
-        private bool CheckIfFirmwareVersionIsSupportedByWindLDR(IProgramEditor programEditor)
+        protected virtual bool CheckIfFirmwareVersionIsSupportedByWindLDR(IProgramEditor programEditor)
         {
             string errorMessage = string.Empty;
             int result = programEditor.GetPlc().IsFirmwareSupportedByThisWindLDR(programEditor);

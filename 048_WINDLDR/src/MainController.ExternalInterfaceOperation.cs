@@ -926,7 +926,7 @@ namespace WINDLDR
         /// ignored. Otherwise auto import needs the option to be enabled and the flag that matches
         /// the operation to be set. A PLC change to the same PLC type never triggers it.
         /// </summary>
-        internal bool IsAutoCommentInsertAllowed(WindLDR.Globals.Enums.AutoCommentImport commentImport)
+        internal virtual bool IsAutoCommentInsertAllowed(WindLDR.Globals.Enums.AutoCommentImport commentImport)
         {
             if (WindLDR.Globals.Functions.GlobalFunctions.ApplicationInvoker == WindLDR.Globals.Enums.TALVINIAApplications.NV4)
             {

@@ -438,6 +438,25 @@ namespace WindLDR.DataClasses.PLCs
             return 0;
         }
 
+        /// <summary>
+        /// From the program's read protection: prohibited gives 2; protected by the protect code
+        /// gives 1 and keeps the code in ProtectionPassword for the password dialog; else 0.
+        /// </summary>
+        public virtual int CheckProtectionMode(IProgramEditor programEditor)
+        {
+            IFunctionAreaSettings functionAreaSettings = programEditor.GetPlc().GetFunctionAreaSettings();
+            switch (functionAreaSettings.GetReadProtectProgram())
+            {
+                case ProtectProgramMode.PROHIBITED:
+                    return 2;
+                case ProtectProgramMode.PasswordProtected:
+                    ProtectionPassword = functionAreaSettings.GetUserProgramProtectCodeAsString();
+                    return 1;
+                default:
+                    return 0;
+            }
+        }
+
         public virtual int GetNumberOfOperandTypesForBatchMonitor(EnumPLCTypes plcType)
         {
             return GetNumberOfOperandTypesForCommentEditor(plcType);

@@ -124,6 +124,12 @@ namespace WindLDR.CommonInterfaces.RungManagement
 
         int IsFirmwareSupportedByThisWindLDR(IProgramEditor programEditor);
 
+        /// <summary>
+        /// Read protection of the program: 0 opens freely, 1 needs the protect code (kept in
+        /// ProtectionPassword), 2 may not be read.
+        /// </summary>
+        int CheckProtectionMode(IProgramEditor programEditor);
+
         bool IsKeyMatrixSupported();
 
         /// <summary>

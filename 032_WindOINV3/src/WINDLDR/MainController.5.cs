@@ -312,7 +312,7 @@ namespace WINDLDR
         /// and .ldr is also skipped when forceConversion is set. An unknown extension leaves result
         /// false.
         /// </summary>
-        public bool OpenFile(string extension, string filename, bool forceConversion, bool isCalledFromUpload = false)
+        public virtual bool OpenFile(string extension, string filename, bool forceConversion, bool isCalledFromUpload = false)
         {
             WindOINV3.Serialization.SerializationManager.Default.IsCalledFromUpload = isCalledFromUpload;
             string lowerExtension = extension.ToLowerInvariant();

@@ -40,7 +40,7 @@ namespace WINDLDR
         /// WNV3\RegMonitor and LDR inside it, and returns the LDR path instead of the root. It
         /// returns an empty string if the Subroutines folder cannot be created.
         /// </summary>
-        private string CreateWorkingDirectory()
+        protected string CreateWorkingDirectory()
         {
             string tempFolderPath = LadderSerialiser.TempFolderPath;
             DirectoryInfo directory;
@@ -256,7 +256,7 @@ namespace WINDLDR
         /// Returns false if the file is missing, if closing the current project is refused, if the
         /// name is longer than 50 bytes in WNV4 mode, or if any step throws.
         /// </summary>
-        public bool OpenProjectFile(string projectName, bool isBackedupFile)
+        public virtual bool OpenProjectFile(string projectName, bool isBackedupFile)
         {
             bool IsOpenProject = true;
             if (!File.Exists(projectName) || !mainForm.CloseProject(CloseReason.UserClosing, true)) IsOpenProject = false;

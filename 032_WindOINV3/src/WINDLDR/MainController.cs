@@ -550,7 +550,7 @@ namespace WINDLDR
 
         }
 
-        private void SymbolTable_SymbolDataReplaced(object sender, WindLDR.CommonInterfaces.TagManager.SymbolReplaceEventArgs e)
+        protected virtual void SymbolTable_SymbolDataReplaced(object sender, WindLDR.CommonInterfaces.TagManager.SymbolReplaceEventArgs e)
         {
             // The cast assumes the active document is a LadderEditorPage or null; any other
             // document type would throw here.

@@ -832,11 +832,20 @@ namespace WindLDR.DialogManager
             return result == DialogResult.Yes ? OnlineEditConfirmationReply.ContinueOnlineEditing : OnlineEditConfirmationReply.Cancel;
         }
 
+        /// <summary>
+        /// With a connected controller the typed code is sent to it to release the protection
+        /// (one character a word) and it decides; otherwise the code must equal the controller
+        /// model's ProtectionPassword, which the firmware or protection check has set.
+        /// </summary>
         public bool ShowProtectErrorDialog(object ownerWindow, IConnection connection, IProtocol protocol, IPlc plc, ProtectionRemovalMode mode)
         {
             using (TextInputDialog dialog = new TextInputDialog("Protection", "Password:", string.Empty, false))
             {
-                return dialog.ShowDialog(ownerWindow as IWin32Window) == DialogResult.OK && dialog.Value.Length > 0;
+                if (dialog.ShowDialog(ownerWindow as IWin32Window) != DialogResult.OK || dialog.Value.Length == 0)
+                    return false;
+                if (protocol != null)
+                    return protocol.ReleaseUserProgramProtect(dialog.Value.Select(c => (ushort)c).ToList());
+                return plc != null && dialog.Value == plc.ProtectionPassword;
             }
         }
 
