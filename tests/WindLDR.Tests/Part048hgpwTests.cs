@@ -1,11 +1,15 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Windows.Forms;
+using GartaVan.EIP;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindOINV3.DialogEventHandlers.CommonDelegate;
 using Xunit;
 
 namespace WindLDR.Tests
@@ -69,6 +73,39 @@ namespace WindLDR.Tests
             {
                 ArchiveManager.DeletePasswordFile();
             }
+        }
+
+        [Fact]
+        public void EtherNetIPImportAsksForTheKeptProjectPassword()
+        {
+            try
+            {
+                ArchiveManager.SaveProjectPassword("Line1", "pass-1");
+                CommonDelegateEtherNetIP.Instance.InitializeEIPManager();
+                Assert.False(ImportWithTypedPassword("pass-2"));
+                Assert.False(ImportWithTypedPassword(string.Empty));
+                Assert.True(ImportWithTypedPassword("pass-1"));
+            }
+            finally
+            {
+                ArchiveManager.DeletePasswordFile();
+            }
+        }
+
+        private static bool ImportWithTypedPassword(string typed)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.AcceptButton != null);
+                if (dialog == null)
+                    return;
+                timer.Stop();
+                dialog.Controls.OfType<TextBox>().Single().Text = typed;
+                ((Button)dialog.AcceptButton).PerformClick();
+            };
+            timer.Start();
+            return EtherNetIPManager.Instance.FuncValidateProjectPassword("Line1.zld");
         }
     }
 }

@@ -3,6 +3,9 @@ using System.Windows.Forms;
 using GartaVan.EIP;
 using GartaVan.EIP.DataClasses;
 using GartaVan.EIP.Dialog;
+using WindLDR.DialogManager;
+using WindLDR.Globals;
+using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 
@@ -30,6 +33,13 @@ namespace WindOINV3.DialogEventHandlers.CommonDelegate
             manager.FuncGlobalGetMessageBoxTitle = GlobalFunctions.GetMessageBoxTitle;
             manager.FuncGlobalIncrementOperand = GlobalFunctions.IncrementOperand;
             manager.FuncGlobalAppendDirectorySeparator = GlobalFunctions.AppendDirectorySeparator;
+            // A project's EtherNet/IP settings are imported only after the project password kept on
+            // this machine is typed; with none kept, the import goes on as opening a project does.
+            manager.FuncValidateProjectPassword = fileName =>
+            {
+                string password = ArchiveManager.LoadProjectPassword();
+                return string.IsNullOrEmpty(password) || new dialogManager().ShowProtectErrorDialog(null, ProtectionRemovalMode.VerifyPassword, password, 0);
+            };
         }
 
         public void InitializeEIPManagerAtProjectSettings()
