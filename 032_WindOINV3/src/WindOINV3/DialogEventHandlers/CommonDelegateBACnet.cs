@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
 using GartaVan.BACNet;
 using GartaVan.BACNet.DataClasses;
+using GartaVan.Constants;
+using WindLDR.Globals;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
+using WindOINV3.DialogEventHandlers.CommonDelegate;
 using WindOINV3.Serialization;
 
 namespace WindOINV3.DialogEventHandlers
@@ -44,6 +48,152 @@ namespace WindOINV3.DialogEventHandlers
         {
             // No function of the program maps the current OI type to BACnet's machine types, so
             // BACNetManager.MachineType keeps its value.
+        }
+
+        /// <summary>
+        /// Counts the control devices of the table (see UniversalComProtocolDevices). They are
+        /// added to usedDevices when it is given; countAll returns the count of that whole list,
+        /// else only of the devices this table added.
+        /// </summary>
+        public int GetControlDeviceForBACNet(BACnetIPDataTable table, List<DEVICE_STRUCT> usedDevices = null, bool countAll = true)
+        {
+            List<DEVICE_STRUCT> devices = usedDevices ?? new List<DEVICE_STRUCT>();
+            int addedCount = UniversalComProtocolDevices.AddControlDevices(GetDevices(table), devices);
+            return countAll ? devices.Count : addedCount;
+        }
+
+        public bool IsAllDeviceOfBACNetValid(BACnetIPDataTable table)
+        {
+            return UniversalComProtocolDevices.IsAllDeviceValid(GetDevices(table));
+        }
+
+        /// <summary>
+        /// The read table of the BACnet settings file: every set device of the table with the
+        /// devices that follow it.
+        /// </summary>
+        public ReadTableSO CreateReadTableForBACNet(BACnetIPDataTable table)
+        {
+            ReadTableSO readTableSO = new ReadTableSO();
+            BACNetSO bacNetSO = new BACNetSO();
+            foreach (Tuple<string, string, uint> device in GetDevices(table))
+            {
+                if (!string.IsNullOrEmpty(device.Item1))
+                {
+                    bacNetSO.AddReadTableDevice(device.Item1, readTableSO, device.Item3);
+                }
+            }
+            return readTableSO;
+        }
+
+        /// <summary>
+        /// The devices of the table in use, with the filters ProjectSettingCDC checks them with
+        /// (ValidateDeviceAddressForBACNet); the multi-state objects follow the analog ones.
+        /// </summary>
+        private static List<Tuple<string, string, uint>> GetDevices(BACnetIPDataTable table)
+        {
+            List<Tuple<string, string, uint>> devices = new List<Tuple<string, string, uint>>();
+            if (table == null)
+            {
+                return devices;
+            }
+            BACnetIPBaseData baseData = table.IPBaseDataOfBACnet;
+            UniversalComProtocolDevices.Add(devices, baseData.DeviceIDType == 1u, baseData.DeviceIDDataRegister, "WORD_RW");
+            UniversalComProtocolDevices.Add(devices, baseData.PortNoType == 1u, baseData.PortNoDataRegister, "WORD_RW");
+            UniversalComProtocolDevices.Add(devices, baseData.UnsubscribedCOVFreqType == 1u, baseData.UnsubscribedCOVFreqDevice, "WORD_RW");
+            if (baseData.EnableForeignDevice)
+            {
+                UniversalComProtocolDevices.Add(devices, baseData.BBMDIPAddressData.Type == 1, baseData.BBMDIPAddressData.Device, "WORD_RW", BACNetManager.SizeOfBBMDIPAddressDevice);
+                UniversalComProtocolDevices.Add(devices, baseData.BBMDPortNoType == 1u, baseData.BBMDPortNoDevice, "WORD_RW");
+                UniversalComProtocolDevices.Add(devices, true, baseData.RegTriggerDevice, "BIT_R_RW");
+            }
+            foreach (BACnetIPAnalogInputData data in table.BACnetIPAnalogInputDataList)
+            {
+                UniversalComProtocolDevices.Add(devices, data.Present_Value_usedevice, data.Present_Value_Device, "WORD_RW", GetPresentValueSize(BACnet_DataType.AnalogInput, data.Present_Value_Device_ConvType));
+                AddStateDevices(devices, data.Status_Flags_usedevice, data.Status_Flags_Device, data.Reliability_usedevice, data.Reliability_Device,
+                    data.Out_Of_Service_usedevice, data.Out_Of_Service_Device, data.Unsubscribed_COV, data.Unsubscribed_COV_Device);
+            }
+            foreach (BACnetIPAnalogOutputData data in table.BACnetIPAnalogOutputDataList)
+            {
+                UniversalComProtocolDevices.Add(devices, data.Present_Value_usedevice, data.Present_Value_Device, "WORD_RW", GetPresentValueSize(BACnet_DataType.AnalogOutput, data.Present_Value_Device_ConvType));
+                AddStateDevices(devices, data.Status_Flags_usedevice, data.Status_Flags_Device, data.Reliability_usedevice, data.Reliability_Device,
+                    data.Out_Of_Service_usedevice, data.Out_Of_Service_Device, data.Unsubscribed_COV, data.Unsubscribed_COV_Device);
+            }
+            foreach (BACnetIPAnalogValueData data in table.BACnetIPAnalogValueDataList)
+            {
+                UniversalComProtocolDevices.Add(devices, data.Present_Value_usedevice, data.Present_Value_Device, "WORD_RW", GetPresentValueSize(BACnet_DataType.AnalogValue, data.Present_Value_Device_ConvType));
+                UniversalComProtocolDevices.Add(devices, data.Present_Value_usedevice, data.Present_Value_TopDevice, "WORD_RW", 2);
+                AddStateDevices(devices, data.Status_Flags_usedevice, data.Status_Flags_Device, data.Reliability_usedevice, data.Reliability_Device,
+                    data.Out_Of_Service_usedevice, data.Out_Of_Service_Device, data.Unsubscribed_COV, data.Unsubscribed_COV_Device);
+            }
+            foreach (BACnetIPBinaryInputData data in table.BACnetIPBinaryInputDataList)
+            {
+                UniversalComProtocolDevices.Add(devices, data.Present_Value_usedevice, data.Present_Value_Device, "BIT_R_RW");
+                AddStateDevices(devices, data.Status_Flags_usedevice, data.Status_Flags_Device, data.Reliability_usedevice, data.Reliability_Device,
+                    data.Out_Of_Service_usedevice, data.Out_Of_Service_Device, data.Unsubscribed_COV, data.Unsubscribed_COV_Device);
+            }
+            foreach (BACnetIPBinaryOutputData data in table.BACnetIPBinaryOutputDataList)
+            {
+                UniversalComProtocolDevices.Add(devices, data.Present_Value_usedevice, data.Present_Value_Device, "BIT_R_RW");
+                AddStateDevices(devices, data.Status_Flags_usedevice, data.Status_Flags_Device, data.Reliability_usedevice, data.Reliability_Device,
+                    data.Out_Of_Service_usedevice, data.Out_Of_Service_Device, data.Unsubscribed_COV, data.Unsubscribed_COV_Device);
+            }
+            foreach (BACnetIPBinaryValueData data in table.BACnetIPBinaryValueDataList)
+            {
+                UniversalComProtocolDevices.Add(devices, data.Present_Value_usedevice, data.Present_Value_Device, "BIT_R_RW", GetPresentValueSize(BACnet_DataType.BinaryValue, 0));
+                UniversalComProtocolDevices.Add(devices, data.Present_Value_usedevice, data.Present_Value_TopDevice, "WORD_RW", 2);
+                AddStateDevices(devices, data.Status_Flags_usedevice, data.Status_Flags_Device, data.Reliability_usedevice, data.Reliability_Device,
+                    data.Out_Of_Service_usedevice, data.Out_Of_Service_Device, data.Unsubscribed_COV, data.Unsubscribed_COV_Device);
+            }
+            foreach (BACnetIPMultiStateInputData data in table.BACnetIPMultiStateInputDataList)
+            {
+                UniversalComProtocolDevices.Add(devices, data.Present_Value_usedevice, data.Present_Value_Device, "WORD_RW");
+                AddStateDevices(devices, data.Status_Flags_usedevice, data.Status_Flags_Device, data.Reliability_usedevice, data.Reliability_Device,
+                    data.Out_Of_Service_usedevice, data.Out_Of_Service_Device, data.Unsubscribed_COV, data.Unsubscribed_COV_Device);
+            }
+            foreach (BACnetIPMultiStateOutputData data in table.BACnetIPMultiStateOutputDataList)
+            {
+                UniversalComProtocolDevices.Add(devices, data.Present_Value_usedevice, data.Present_Value_Device, "WORD_RW");
+                AddStateDevices(devices, data.Status_Flags_usedevice, data.Status_Flags_Device, data.Reliability_usedevice, data.Reliability_Device,
+                    data.Out_Of_Service_usedevice, data.Out_Of_Service_Device, data.Unsubscribed_COV, data.Unsubscribed_COV_Device);
+            }
+            foreach (BACnetIPMultiStateValueData data in table.BACnetIPMultiStateValueDataList)
+            {
+                UniversalComProtocolDevices.Add(devices, data.Present_Value_usedevice, data.Present_Value_Device, "WORD_RW", GetPresentValueSize(BACnet_DataType.MultiStateValue, 0));
+                UniversalComProtocolDevices.Add(devices, data.Present_Value_usedevice, data.Present_Value_TopDevice, "WORD_RW", 2);
+                AddStateDevices(devices, data.Status_Flags_usedevice, data.Status_Flags_Device, data.Reliability_usedevice, data.Reliability_Device,
+                    data.Out_Of_Service_usedevice, data.Out_Of_Service_Device, data.Unsubscribed_COV, data.Unsubscribed_COV_Device);
+            }
+            return devices;
+        }
+
+        /// <summary>
+        /// Status flags and reliability are word devices, out of service a bit device; the
+        /// unsubscribed COV device is in use when Unsubscribed_COV is 2.
+        /// </summary>
+        private static void AddStateDevices(List<Tuple<string, string, uint>> devices, bool useStatusFlags, string statusFlags,
+            bool useReliability, string reliability, bool useOutOfService, string outOfService, int unsubscribedCOV, string unsubscribedCOVDevice)
+        {
+            UniversalComProtocolDevices.Add(devices, useStatusFlags, statusFlags, "WORD_RW");
+            UniversalComProtocolDevices.Add(devices, useReliability, reliability, "WORD_RW");
+            UniversalComProtocolDevices.Add(devices, useOutOfService, outOfService, "BIT_R_RW");
+            UniversalComProtocolDevices.Add(devices, unsubscribedCOV == 2, unsubscribedCOVDevice, "BIT_R_RW");
+        }
+
+        /// <summary>
+        /// Consecutive devices a present value takes, as BACnetIPPresentValueForm's
+        /// CheckPresentValueOperandValid checks them in the device range.
+        /// </summary>
+        private static uint GetPresentValueSize(BACnet_DataType type, int convType)
+        {
+            if (type == BACnet_DataType.AnalogValue)
+            {
+                return (uint)((convType == (int)CONVERSIONTYPE.Word || convType == (int)CONVERSIONTYPE.Integer || convType == (int)CONVERSIONTYPE.NoConversion) ? 4 : 2);
+            }
+            if (type == BACnet_DataType.BinaryValue || type == BACnet_DataType.MultiStateValue)
+            {
+                return 2;
+            }
+            return (uint)((convType == (int)CONVERSIONTYPE.Double || convType == (int)CONVERSIONTYPE.Long) ? 1 : 2);
         }
     }
 }

@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using GartaVan.EIP;
 using GartaVan.EIP.DataClasses;
 using GartaVan.EIP.Dialog;
+using WindLDR.Globals;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
+using WindOINV3.Common.MultiOIType;
 
 namespace WindOINV3.DialogEventHandlers.CommonDelegate
 {
@@ -40,6 +43,58 @@ namespace WindOINV3.DialogEventHandlers.CommonDelegate
         public EtherNetIPDataTable InitEtherNetIPDialog(EtherNetIPDataTable table, IWin32Window owner)
         {
             return new EtherNetIPSettingDialog().InitEtherNetIPDialog(table, owner);
+        }
+
+        /// <summary>
+        /// False when a set device of the table does not exist under its filter, or when the panel
+        /// type has control devices and the table uses more than 512 of them (controlDeviceCount,
+        /// 0 on other panel types; see UniversalComProtocolDevices).
+        /// </summary>
+        public bool ValidationEtherNetIP(EtherNetIPDataTable table, out int controlDeviceCount)
+        {
+            List<Tuple<string, string, uint>> devices = GetDevices(table);
+            controlDeviceCount = 0;
+            if (CurrentOITypeHelper.Instance.CurrentOIType.IsControlDeviceEnabled())
+            {
+                controlDeviceCount = UniversalComProtocolDevices.AddControlDevices(devices, new List<DEVICE_STRUCT>());
+            }
+            return controlDeviceCount <= 512 && UniversalComProtocolDevices.IsAllDeviceValid(devices);
+        }
+
+        /// <summary>
+        /// The devices of the table, with the filter ProjectSettingCDC checks them with
+        /// (ValidationAndReplaceEtherNetIP) and the sizes EtherNetIPSO puts in the read table.
+        /// </summary>
+        private static List<Tuple<string, string, uint>> GetDevices(EtherNetIPDataTable table)
+        {
+            List<Tuple<string, string, uint>> devices = new List<Tuple<string, string, uint>>();
+            if (table == null)
+            {
+                return devices;
+            }
+            foreach (EtherNetIPScan scan in table.etherNetIPScanList)
+            {
+                foreach (EtherNetIPConnection connection in scan.ConList)
+                {
+                    UniversalComProtocolDevices.Add(devices, true, connection.ControlRegister, "WORD_RW", 5);
+                    foreach (EtherNetIPDevice device in connection.DeviceListIN)
+                    {
+                        UniversalComProtocolDevices.Add(devices, true, device.Device, "WORD_RW", (uint)device.Size);
+                    }
+                    foreach (EtherNetIPDevice device in connection.DeviceListOUT)
+                    {
+                        UniversalComProtocolDevices.Add(devices, true, device.Device, "WORD_RW", (uint)device.Size);
+                    }
+                }
+            }
+            foreach (EtherNetIPConnectionPoint connectionPoint in table.etherNetIPConnectionPointList)
+            {
+                foreach (EtherNetIPDevice device in connectionPoint.DeviceList)
+                {
+                    UniversalComProtocolDevices.Add(devices, true, device.Device, "WORD_RW", (uint)device.Size);
+                }
+            }
+            return devices;
         }
     }
 }
