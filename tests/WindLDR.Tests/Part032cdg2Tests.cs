@@ -5,7 +5,6 @@ using System.Reflection;
 using Common.Defines;
 using Config;
 using Data.Core;
-using GartaVan.BACNet;
 using GartaVan.BACNet.DataClasses;
 using GartaVan.EIP.DataClasses;
 using GartaVan.MQTT.DataClasses;
@@ -28,10 +27,10 @@ namespace WindLDR.Tests
     {
         static Part032cdg2Tests()
         {
-            // The tests stand in for the host, which hands BACNetManager these delegates.
-            BACNetManager.Instance.GetBinaryCodeGenerator = () => null;
-            BACNetManager.Instance.GetBinaryCodeGeneratorHelper = () => null;
-            BACNetManager.Instance.GetDefaultBACnetProtocolRevision = () => (int)PROTOCOLREVISION.PR16;
+            // The managers get their delegates as the main form hands them on at start.
+            CommonDelegateBACnet.Instance.InitializeBACNetManager();
+            CommonDelegateMQTT.Instance.InitializeMQTTManager();
+            CommonDelegateEtherNetIP.Instance.InitializeEIPManager();
             if (CurrentOITypeHelper.Instance.CurrentOIType == null)
             {
                 CurrentOITypeHelper.Instance.CurrentOIType = new HG2G5F();
@@ -94,6 +93,22 @@ namespace WindLDR.Tests
 
             connection.DeviceListIN[0].Device = "D0020";
             Assert.True(CommonDelegateEtherNetIP.Instance.ValidationEtherNetIP(table, out controlDeviceCount));
+            Assert.Equal(new List<string> { "D0010", "D0020" }, (List<string>)table.GetUsedDeviceAddress());
+        }
+
+        [Fact]
+        public void CrossReference_ListsTheDevicesOfTheBACnetAndMQTTTables_WithTheMQTTReadTableSizes()
+        {
+            BACnetIPDataTable bacnet = new BACnetIPDataTable();
+            bacnet.BACnetIPBinaryInputDataList.Add(new BACnetIPBinaryInputData { Present_Value_usedevice = true, Present_Value_Device = "M0010" });
+            Assert.Equal(new List<string> { "M0010" }, (List<string>)bacnet.GetUsedDeviceAddress());
+
+            MQTTTable mqtt = new MQTTTable();
+            mqtt.BasicSettings.ConnectionControl = "M0010";
+            mqtt.BasicSettings.ConnectionStatus = "D0200";
+            object[] used = (object[])mqtt.GetUsedDeviceAddress();
+            Assert.Equal(new List<string> { "M0010", "D0200" }, (List<string>)used[0]);
+            Assert.Equal(Tuple.Create("D0200", 2), ((List<Tuple<string, int>>)used[1])[1]);
         }
     }
 }

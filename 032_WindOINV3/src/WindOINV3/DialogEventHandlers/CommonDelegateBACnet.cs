@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using GartaVan.BACNet;
 using GartaVan.BACNet.DataClasses;
 using GartaVan.Constants;
+using WindLDR.DataClasses.PLCs;
 using WindLDR.Globals;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
@@ -32,6 +33,10 @@ namespace WindOINV3.DialogEventHandlers
             manager.GetXMLResource = (id, defaultText) => XMLResourceManager.Default.GetMLString(id, defaultText);
             manager.GetMessageBoxTitle = GlobalFunctions.GetMessageBoxTitle;
             manager.IncrementOperand = GlobalFunctions.IncrementOperand;
+            manager.GetBinaryCodeGenerator = () => new BinaryCodeGenerator(new FT1ABinaryCodeGenerator());
+            manager.GetBinaryCodeGeneratorHelper = () => new BinaryCodeGeneratorHelper();
+            manager.GetDefaultBACnetProtocolRevision = () => (int)PROTOCOLREVISION.PR16;
+            manager.GetUsedDeviceAddressForCrossRef = table => GetDevices((BACnetIPDataTable)table).ConvertAll(device => device.Item1);
         }
 
         public void InitializeBACNetUsingDelegate()

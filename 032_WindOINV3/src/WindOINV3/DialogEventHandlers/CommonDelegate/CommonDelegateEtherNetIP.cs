@@ -33,6 +33,7 @@ namespace WindOINV3.DialogEventHandlers.CommonDelegate
             manager.FuncGlobalGetMessageBoxTitle = GlobalFunctions.GetMessageBoxTitle;
             manager.FuncGlobalIncrementOperand = GlobalFunctions.IncrementOperand;
             manager.FuncGlobalAppendDirectorySeparator = GlobalFunctions.AppendDirectorySeparator;
+            manager.FuncGetUsedDeviceAddressForCrossRef = table => GetDevices((EtherNetIPDataTable)table).ConvertAll(device => device.Item1);
         }
 
         public void InitializeEIPManagerAtProjectSettings()
