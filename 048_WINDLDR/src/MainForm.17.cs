@@ -785,7 +785,9 @@ namespace WINDLDR
                 {
                     // This is the only await. The message loop runs again from here until the
                     // simulation start completes.
-                    await this.StartAssociationSimulation();//execute it in the main form key
+                    // The simulator's window handle is the first argument ("/NV4SIMUHWND:handle"),
+                    // ahead of the language name.
+                    await this.StartAssociationSimulation(int.Parse(GetArgumentValue(commandLineArguments[1])));//execute it in the main form key
                 }
                 else
                 {

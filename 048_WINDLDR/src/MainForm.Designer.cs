@@ -36,28 +36,28 @@ namespace WINDLDR
         DevComponents.DotNetBar.DotNetBarManager mainBarManager;
         DevComponents.DotNetBar.DockContainerItem dockContainerGrid;
         DevComponents.DotNetBar.PanelDockContainer panelDockContainer1;
-        DevComponents.DotNetBar.DockContainerItem dockContainerPartList;
+        public DevComponents.DotNetBar.DockContainerItem dockContainerPartList;
         DevComponents.DotNetBar.PanelDockContainer panelDockContainer2;
         DevComponents.DotNetBar.DockContainerItem dockContainerObjectList;
         DevComponents.DotNetBar.PanelDockContainer panelDockContainer3;
         DevComponents.DotNetBar.DockContainerItem dockContainerProjectWindow;
-        DevComponents.DotNetBar.PanelDockContainer panelDockContainer4;
+        public DevComponents.DotNetBar.PanelDockContainer panelDockContainer4;
         DevComponents.DotNetBar.DockContainerItem dockContainerScreenList;
         DevComponents.DotNetBar.PanelDockContainer panelDockContainer5;
         DevComponents.DotNetBar.DockContainerItem dockContainerScreenDiagram;
         DevComponents.DotNetBar.PanelDockContainer panelDockContainer6;
         DevComponents.DotNetBar.DockContainerItem dockContainerToolBox;
         DevComponents.DotNetBar.PanelDockContainer panelDockContainer7;
-        DevComponents.DotNetBar.DockContainerItem dockContainerInfoWindow;
+        public DevComponents.DotNetBar.DockContainerItem dockContainerInfoWindow;
         DevComponents.DotNetBar.PanelDockContainer panelDockContainer9;
         DevComponents.DotNetBar.ButtonItem btnOpen;
         DevComponents.Editors.ComboItem comboItem17;
         DevComponents.Editors.ComboItem comboItem18;
         DevComponents.Editors.ComboItem comboItem19;
         DevComponents.Editors.ComboItem comboItem20;
-        DevComponents.DotNetBar.ButtonItem btnSaveAs;
+        public DevComponents.DotNetBar.ButtonItem btnSaveAs;
         DevComponents.DotNetBar.ItemContainer itemContainerOpen;
-        DevComponents.DotNetBar.ButtonItem btnSave;
+        public DevComponents.DotNetBar.ButtonItem btnSave;
         DevComponents.DotNetBar.ItemContainer itemContainerPrint;
         DevComponents.DotNetBar.ItemContainer itemContainerListing;
         DevComponents.DotNetBar.ItemContainer itemContainerSaveAs;
@@ -478,6 +478,11 @@ namespace WINDLDR
             this.panelDockContainer6 = new DevComponents.DotNetBar.PanelDockContainer();
             this.panelDockContainer7 = new DevComponents.DotNetBar.PanelDockContainer();
             this.panelDockContainer4 = new DevComponents.DotNetBar.PanelDockContainer();
+            this.wnvPartLibrary1 = new WindOINV3.Controls.WNVPartLibrary();
+            this.panelDockContainerScreenDiagram = new DevComponents.DotNetBar.PanelDockContainer();
+            this.wnvScreenDiagram1 = new WindOINV3.Controls.WNVScreenDiagram();
+            this.wnvToolBox1 = new WindOINV3.Controls.WNVToolBox();
+            this.wnvObjectList1 = new WindOINV3.Controls.WNVObjectList();
             this.dockContainerPartList = new DevComponents.DotNetBar.DockContainerItem();
             this.dockContainerProjectWindow = new DevComponents.DotNetBar.DockContainerItem();
             this.dockContainerScreenList = new DevComponents.DotNetBar.DockContainerItem();
@@ -2860,6 +2865,8 @@ namespace WINDLDR
             // panelDockContainer5
             // 
             this.panelDockContainer5.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.panelDockContainer5.Controls.Add(this.wnvPartLibrary1);
+            this.wnvPartLibrary1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelDockContainer5.Location = new System.Drawing.Point(3, 23);
             this.panelDockContainer5.Name = "panelDockContainer5";
             this.panelDockContainer5.Size = new System.Drawing.Size(218, 176);
@@ -2924,6 +2931,7 @@ namespace WINDLDR
             // panelDockContainer7
             // 
             this.panelDockContainer7.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.panelDockContainer7.Controls.Add(this.wnvToolBox1);
             this.panelDockContainer7.Location = new System.Drawing.Point(3, 23);
             this.panelDockContainer7.Name = "panelDockContainer7";
             this.panelDockContainer7.Size = new System.Drawing.Size(218, 176);
@@ -2937,9 +2945,40 @@ namespace WINDLDR
             this.panelDockContainer7.Style.GradientAngle = 90;
             this.panelDockContainer7.TabIndex = 0;
             // 
+            // wnvToolBox1
+            // 
+            this.wnvToolBox1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.wnvToolBox1.Location = new System.Drawing.Point(0, 0);
+            this.wnvToolBox1.Name = "wnvToolBox1";
+            this.wnvToolBox1.Size = new System.Drawing.Size(218, 176);
+            this.wnvToolBox1.TabIndex = 0;
+            // 
+            // panelDockContainerScreenDiagram
+            // 
+            this.panelDockContainerScreenDiagram.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.panelDockContainerScreenDiagram.Controls.Add(this.wnvScreenDiagram1);
+            this.panelDockContainerScreenDiagram.Location = new System.Drawing.Point(3, 23);
+            this.panelDockContainerScreenDiagram.Name = "panelDockContainer6";
+            this.panelDockContainerScreenDiagram.Size = new System.Drawing.Size(218, 176);
+            this.panelDockContainerScreenDiagram.Style.Alignment = System.Drawing.StringAlignment.Center;
+            this.panelDockContainerScreenDiagram.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarBackground;
+            this.panelDockContainerScreenDiagram.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarDockedBorder;
+            this.panelDockContainerScreenDiagram.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.ItemText;
+            this.panelDockContainerScreenDiagram.Style.GradientAngle = 90;
+            this.panelDockContainerScreenDiagram.TabIndex = 0;
+            // 
+            // wnvScreenDiagram1
+            // 
+            this.wnvScreenDiagram1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.wnvScreenDiagram1.Location = new System.Drawing.Point(0, 0);
+            this.wnvScreenDiagram1.Name = "wnvScreenDiagram1";
+            this.wnvScreenDiagram1.Size = new System.Drawing.Size(218, 176);
+            this.wnvScreenDiagram1.TabIndex = 0;
+            // 
             // panelDockContainer4
             // 
             this.panelDockContainer4.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.panelDockContainer4.Controls.Add(this.wnvObjectList1);
             this.panelDockContainer4.Location = new System.Drawing.Point(3, 23);
             this.panelDockContainer4.Name = "panelDockContainer4";
             this.panelDockContainer4.Size = new System.Drawing.Size(218, 176);
@@ -2953,9 +2992,21 @@ namespace WINDLDR
             this.panelDockContainer4.Style.GradientAngle = 90;
             this.panelDockContainer4.TabIndex = 0;
             // 
+            // wnvObjectList1
+            // 
+            this.wnvObjectList1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.wnvObjectList1.Location = new System.Drawing.Point(0, 0);
+            this.wnvObjectList1.Name = "wnvObjectList1";
+            this.wnvObjectList1.Size = new System.Drawing.Size(218, 176);
+            this.wnvObjectList1.TabIndex = 0;
+            // 
             // dockContainerPartList
             // 
+            this.dockContainerPartList.Control = this.panelDockContainer5;
             this.dockContainerPartList.Name = "dockContainerPartList";
+            this.dockContainerPartList.Tag = "TXT=WNV_PART_LIST_0";
+            this.dockContainerPartList.Text = "Part List";
+            this.dockContainerPartList.VisibleChanged += new System.EventHandler(this.DockContainerItem_VisibleChanged);
             // 
             // dockContainerProjectWindow
             // 
@@ -2967,7 +3018,11 @@ namespace WINDLDR
             // 
             // dockContainerScreenDiagram
             // 
+            this.dockContainerScreenDiagram.Control = this.panelDockContainerScreenDiagram;
             this.dockContainerScreenDiagram.Name = "dockContainerScreenDiagram";
+            this.dockContainerScreenDiagram.Tag = "TXT=WNV_SCREEN_DIAGRAM_0";
+            this.dockContainerScreenDiagram.Text = "Screen Diagram";
+            this.dockContainerScreenDiagram.VisibleChanged += new System.EventHandler(this.DockContainerItem_VisibleChanged);
             // 
             // dockContainerToolBox
             // 
@@ -2979,7 +3034,11 @@ namespace WINDLDR
             // 
             // dockContainerObjectList
             // 
+            this.dockContainerObjectList.Control = this.panelDockContainer4;
             this.dockContainerObjectList.Name = "dockContainerObjectList";
+            this.dockContainerObjectList.Tag = "TXT=WNV_OBJECT_LIST_50";
+            this.dockContainerObjectList.Text = "Object List";
+            this.dockContainerObjectList.VisibleChanged += new System.EventHandler(this.DockContainerItem_VisibleChanged);
             // 
             // dockContainerInfoWindow
             // 

@@ -156,6 +156,8 @@ namespace DevComponents.AdvTree
 
         // The stand-in tree draws its own scroll bar, so it has no separate scroll bar control.
         public VScrollBar VScrollBar { get; private set; }
+
+        public void SelectNode(Node node) => SelectedNode = node;
     }
 
     public class Node : TreeNode

@@ -347,6 +347,8 @@ namespace DevComponents.DotNetBar
         public string Caption { get; set; }
         public bool AlwaysShowCaption { get; set; }
         public event EventHandler SelectedIndexChanged;
+        public int SelectionStart { get => ComboBoxEx.SelectionStart; set => ComboBoxEx.SelectionStart = value; }
+        public int SelectionLength { get => ComboBoxEx.SelectionLength; set => ComboBoxEx.SelectionLength = value; }
     }
 
     public class TextBoxItem : BaseItem

@@ -1060,9 +1060,16 @@ namespace WindLDR.Globals.Functions
 			return BCC;
 		}
 
-		// LaunchUpgradeCheck - Launch the upgrade check utility
-		public static void LaunchUpgradeCheck(bool showMessage)
+		// LaunchUpgradeCheck - Launch the upgrade check utility (with showSettings: its update settings, as the
+		// panel editor's update settings button opens them)
+		public static void LaunchUpgradeCheck(bool showMessage, bool showSettings = false)
 		{
+			if (showSettings)
+			{
+				RunUpdateCheckApplication("/MAINTENANCE");
+				return;
+			}
+
 			String arguments = "/CHECK /WINDOI4";
 
 			if (showMessage)

@@ -1348,8 +1348,18 @@ namespace WindLDR.MonitorSimulationManager
             {
                 ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errLog, null);
+                // The loop ended by a fault, not by a stop: the owner is told the monitor is down.
+                if (!stopSimulationMonitoring && DelegateForcedMonitorShutdown != null)
+                {
+                    DelegateForcedMonitorShutdown();
+                }
             }
         }
+
+        /// <summary>
+        /// Called when the read/write thread of a monitor ends by a fault while no stop was asked.
+        /// </summary>
+        public Action DelegateForcedMonitorShutdown { get; set; }
 
         /// <summary>
         /// Pauses only the simulation execution thread. The read/write thread keeps running.
