@@ -2,8 +2,6 @@ namespace WindOINV3.Controls
 {
     using System;
     using System.Windows.Forms;
-    using WindLDR.Globals.ResourceManagement;
-    using WindOINV3.CDC;
     using WindOINV3.Drawing;
     using WindOINV3.Drawing.Interfaces;
 
@@ -29,7 +27,6 @@ namespace WindOINV3.Controls
             this.diagramListView.MultiSelect = false;
             this.Controls.Add(this.diagramListView);
             this.Name = "WNVScreenDiagram";
-            this.Text = XMLResourceManager.Default.GetMLString(ScreenDiagramStringConstants.SCREEN_DIAGRAM_TITLE);
         }
 
         /// <summary>
