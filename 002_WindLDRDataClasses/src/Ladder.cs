@@ -45,6 +45,8 @@ namespace WindLDR.DataClasses
         private IFC6AExpansionModulesInfo fc6AExpansionModulesInfo;
         private GartaVan.BACNet.DataClasses.BACnetIPDataTable bacnetIPDataTableData;
         private readonly List<WindLDR.DataClasses.PLCs.FunctionAreaSettings.PLCProtocolTable> plcProtocolTableList = new List<WindLDR.DataClasses.PLCs.FunctionAreaSettings.PLCProtocolTable>();
+        private readonly WindLDR.DataClasses.PLCs.FunctionAreaSettings.RemoteBluetoothDeviceList remoteBluetoothDeviceList = new WindLDR.DataClasses.PLCs.FunctionAreaSettings.RemoteBluetoothDeviceList();
+        private readonly Hashtable httpsTableData = new Hashtable();
         private ITextTable textList = new TextTable();
         private BackupLadder onlineEditBackup = null;
         private BackupLadder onlineTestBackup = null;
@@ -1909,6 +1911,19 @@ namespace WindLDR.DataClasses
         public List<WindLDR.DataClasses.PLCs.FunctionAreaSettings.PLCProtocolTable> PLCProtocolTableList
         {
             get { return this.plcProtocolTableList; }
+        }
+
+        /// <summary>
+        /// The remote Bluetooth devices of the Bluetooth cartridges, one list a cartridge port.
+        /// </summary>
+        public WindLDR.DataClasses.PLCs.FunctionAreaSettings.RemoteBluetoothDeviceList RemoteBluetoothDeviceList
+        {
+            get { return this.remoteBluetoothDeviceList; }
+        }
+
+        public Hashtable HttpsTableData
+        {
+            get { return this.httpsTableData; }
         }
         #endregion public properties
 

@@ -1310,7 +1310,7 @@ namespace WINDLDR
             }
             else
             {
-                mainSize = (UInt16)(programEditor).GetOriginalSize();
+                mainSize = (UInt16)(programEditor).ActualProgramSizeInBytes;
             }            
             existSize = (UInt16)inPLC.ExistingMainProgramSize;
             

@@ -89,7 +89,7 @@ namespace WINDLDR
 
             //show dialog
             fas = dialogManager.ShowFASDialog(
-                fas, selectedTab, GlobalFunctions.CurrentPLC, hs, ref lstRemoteHost, bFunctionEmail, mainForm.TagManager, programEditor);
+                fas, selectedTab, GlobalFunctions.CurrentPLC, hs, ref lstRemoteHost, bFunctionEmail, mainForm.TagManager);
 
             // With a null result nothing is written back.
             if (fas != null)
@@ -250,9 +250,9 @@ namespace WINDLDR
                 {
                     // D4 pads to at least four digits: a Status of 12 shows as the register prefix
                     // followed by 0012, while 12345 stays 12345.
-                    dialog.ControlRegister = GlobalFunctions.GetOperandTypePrefix(Enums.EnumOperandTypes.Register) + bluetoothSettings[port].Status.ToString("D4");
+                    dialog.ControlRegister = GlobalFunctions.GetOperandTypePrefix(Enums.EnumOperandTypes.DataRegister) + bluetoothSettings[port].Status.ToString("D4");
 
-                    dialog.ControlRelay = GlobalFunctions.GetOperandTypePrefix(Enums.EnumOperandTypes.Relay) + bluetoothSettings[port].ConnectionStatus.ToString("D4");
+                    dialog.ControlRelay = GlobalFunctions.GetOperandTypePrefix(Enums.EnumOperandTypes.InternalRelay) + bluetoothSettings[port].ConnectionStatus.ToString("D4");
                 }
 
 

@@ -111,7 +111,7 @@ namespace WINDLDR
             FASFunctions functionArea = new FASFunctions();
 
             ((IProgramEditor)mainProgram).GetPlc().SetFunctionAreaSettings(functionArea.ChangeFunctionAreaSettings(
-                newFunctionAreaSetting, newPLC, oldFunctionAreaSetting, oldPLC, (IProgramEditor)mainProgram));
+                newFunctionAreaSetting, newPLC, oldFunctionAreaSetting, oldPLC));
 
 
             // Modbus info is converted only when the target is FC6A and entries exist. The

@@ -137,7 +137,7 @@ namespace WINDLDR
             CheckIfPlcChangedWithinSamePLCType(oldIPlC, newIPlC);
             FASFunctions functions = new FASFunctions();
             programEditor.GetPlc().SetFunctionAreaSettings(functions.ChangeFunctionAreaSettings(
-            newFAS, newIPlC, existingFAS, oldIPlC, programEditor));
+            newFAS, newIPlC, existingFAS, oldIPlC));
             functions.ModifyModusInfo(newIPlC, oldIPlC, programEditor.GetModbusInfo());
             functions.ModifyRemoteHostListInfo(newIPlC, oldIPlC, programEditor);
             newFAS.InitializeCOMSettingsForSimulator(); 

@@ -67,6 +67,13 @@ namespace CommonInterfaces
         {
             get;
         }
+        /// <summary>
+        /// The first figure of the program's version number; 0 until a reader sets it.
+        /// </summary>
+        int VersionNumber1
+        {
+            get; set;
+        }
         int GetCustomMonitorNameCount
         {
             get;

@@ -46,6 +46,13 @@ namespace WindLDR.CommonInterfaces.RungManagement
 
         List<WindLDR.DataClasses.PLCs.FunctionAreaSettings.PLCProtocolTable> PLCProtocolTableList { get; }
 
+        WindLDR.DataClasses.PLCs.FunctionAreaSettings.RemoteBluetoothDeviceList RemoteBluetoothDeviceList { get; }
+
+        /// <summary>
+        /// The HTTPS (SSL/TLS) data of the web server, emptied when the model loses SSL/TLS.
+        /// </summary>
+        System.Collections.Hashtable HttpsTableData { get; }
+
         int PartProtectedRung { get; set; }
 
         void CalculatePartProtectAddress();

@@ -857,6 +857,13 @@ namespace WindLDR.Globals.Constants
 		{
 			TwoChannel4To20MAOutputModule = 1,
 		}
+
+		/// <summary>
+		/// Device pairs (FT1A device, FT1J device) that the stop and reset inputs and the custom
+		/// monitor take when a project changes from FT1A to FT1J. No file of the project gives the
+		/// pairs, so the list is empty and the change keeps every device.
+		/// </summary>
+		public static readonly System.Collections.Generic.List<Tuple<string, string>> FT1JReplaceDeviceList = new System.Collections.Generic.List<Tuple<string, string>>();
     }
 
 	public class SpecialCharacterCode

@@ -241,6 +241,8 @@ namespace CommonClasses.DataClasses
             }
         }
 
+        public int VersionNumber1 { get; set; }
+
         public Size GetDocumentSize()
         {
             return documentSize;

@@ -1194,6 +1194,48 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         }
 
+        /// <summary>
+        /// The Modbus info an FC6A model takes over from another FC6A model: both keep their ports
+        /// under the same keys, so every entry is kept, each list copied.
+        /// </summary>
+        public Hashtable ConvertModbusInfoFC6AtoFC6A(IPlc newPLC, IPlc oldPLC, Hashtable htModbusInfo)
+        {
+            Hashtable converted = new Hashtable();
+            foreach (DictionaryEntry entry in htModbusInfo)
+            {
+                converted[entry.Key] = new System.Collections.Generic.List<ushort>((System.Collections.Generic.List<ushort>)entry.Value);
+            }
+            return converted;
+        }
+
+        /// <summary>
+        /// The Modbus info an FC6A model takes over from an FC5A (or older) model: port 1 and
+        /// port 2 keep their keys. Ports 3 to 7 are the ports of FC5A communication modules, which
+        /// are not carried over (the FC6A modules have ports of their own from 4), so their
+        /// settings are dropped with a warning. ModifyModusInfo has already dropped the rest.
+        /// </summary>
+        public Hashtable ConvertModbusInfoFC5AtoFC6A(IPlc newPLC, IPlc oldPLC, Hashtable htModbusInfo)
+        {
+            Hashtable converted = new Hashtable();
+            bool modulePortDropped = false;
+            foreach (DictionaryEntry entry in htModbusInfo)
+            {
+                int port = (int)entry.Key;
+                if (3 <= port && port <= 7)
+                {
+                    modulePortDropped = true;
+                    continue;
+                }
+                converted[entry.Key] = new System.Collections.Generic.List<ushort>((System.Collections.Generic.List<ushort>)entry.Value);
+            }
+            if (modulePortDropped)
+            {
+                AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("MODBUS_MODULE_PORT_SETTINGS_CLEARED",
+                    "Modbus settings of the communication module ports (port 3 to 7) have been lost."));
+            }
+            return converted;
+        }
+
         public IFunctionAreaSettings ModifyFAS(FAS_FC5A_Brick fasFC5ABrickNew, IPlc newPLC,
             FAS_FC4A fasFC4AOld, IPlc oldPLC)
         {

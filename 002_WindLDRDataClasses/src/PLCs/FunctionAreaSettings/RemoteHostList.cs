@@ -306,5 +306,51 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             get { return binaryCodes; }
         }
+
+        /// <summary>
+        /// Whether the remote hosts that the PLC's auto ping works on are in use: a client
+        /// connection names a remote host, a Modbus TCP client request of a connection (Modbus
+        /// info key 7 + connection number, 3 header words, then 5 words a request with the host
+        /// number last) names one, or a request of a Select PLC network protocol table names one.
+        /// </summary>
+        public static bool IsUsedAutoPing(ConnectionSettings[] connectionSettings, System.Collections.Hashtable modbusInfo, List<PLCProtocolTable> plcProtocolTableList)
+        {
+            for (int i = 0; i < connectionSettings.Length; i++)
+            {
+                switch (connectionSettings[i].GetCommunicationMode())
+                {
+                    case ConnectionSettings.CommunicationMode.UserClient:
+                    case ConnectionSettings.CommunicationMode.HostLinkTCPUDP:
+                    case ConnectionSettings.CommunicationMode.CCLink:
+                        if (connectionSettings[i].RemoteHostId > 0)
+                        {
+                            return true;
+                        }
+                        break;
+                    case ConnectionSettings.CommunicationMode.ModbusClient:
+                        if (connectionSettings[i].RemoteHostId > 0)
+                        {
+                            return true;
+                        }
+                        List<ushort> requests = modbusInfo == null ? null : modbusInfo[7 + i + 1] as List<ushort>;
+                        for (int index = 7; requests != null && index < requests.Count; index += 5)
+                        {
+                            if (requests[index] > 0)
+                            {
+                                return true;
+                            }
+                        }
+                        break;
+                    case ConnectionSettings.CommunicationMode.SelectPLCNetwork:
+                        PLCProtocolTable table = PLCProtocolTable.GetPLCProtocolTable(plcProtocolTableList, i + 1);
+                        if (table != null && table.CommunicationRequestList.Exists(request => request.RemoteHostNo > 0))
+                        {
+                            return true;
+                        }
+                        break;
+                }
+            }
+            return false;
+        }
     }
 }
