@@ -1,0 +1,50 @@
+using System.Collections;
+using System.Collections.Generic;
+using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    public class Part048fasTests
+    {
+        // Change of controller to FC6A: the Modbus master settings of the ports it has are taken
+        // over as copies; those of the FC5A communication module ports (3 to 7) are dropped.
+        [Fact]
+        public void ModbusInfo_ConvertedToFC6A()
+        {
+            var port1 = new List<ushort> { 1, 2, 3 };
+            var old = new Hashtable { { 1, port1 }, { 2, new List<ushort> { 4 } }, { 3, new List<ushort> { 5 } }, { 7, new List<ushort> { 6 } } };
+            var functions = new FASFunctions();
+
+            Hashtable fromFC5A = functions.ConvertModbusInfoFC5AtoFC6A(null, null, old);
+            Assert.Equal(2, fromFC5A.Count);
+            Assert.True(fromFC5A.ContainsKey(1) && fromFC5A.ContainsKey(2));
+            Assert.Equal(port1, (List<ushort>)fromFC5A[1]);
+            Assert.NotSame(port1, fromFC5A[1]);
+
+            Hashtable fromFC6A = functions.ConvertModbusInfoFC6AtoFC6A(null, null, old);
+            Assert.Equal(4, fromFC6A.Count);
+            Assert.NotSame(port1, fromFC6A[1]);
+        }
+
+        // Remote host check: auto ping counts as used when a Modbus TCP client request of a
+        // connection (key 7 + connection number, host number in the 5th word of each request)
+        // or a client connection names a remote host.
+        [Fact]
+        public void RemoteHostList_IsUsedAutoPing()
+        {
+            var connections = new[] { new ConnectionSettings(0, ConnectionSettings.HostType.ClientServerMix), new ConnectionSettings(1, ConnectionSettings.HostType.ClientServerMix) };
+            connections[1].Initialize(ConnectionSettings.CommunicationMode.ModbusClient);
+            var modbus = new Hashtable { { 9, new List<ushort> { 0, 0, 0, 0x80, 1, 100, 0, 0 } } };
+            var tables = new List<PLCProtocolTable>();
+            Assert.False(RemoteHostList.IsUsedAutoPing(connections, modbus, tables));
+
+            modbus[9] = new List<ushort> { 0, 0, 0, 0x80, 1, 100, 0, 2 };
+            Assert.True(RemoteHostList.IsUsedAutoPing(connections, modbus, tables));
+
+            modbus.Clear();
+            connections[1].RemoteHostId = 1;
+            Assert.True(RemoteHostList.IsUsedAutoPing(connections, modbus, tables));
+        }
+    }
+}
