@@ -245,7 +245,7 @@ namespace WINDLDR
             mainForm.SetMainStatusBarItemEnableDisable("lblStbrLinePosition", true);
             mainForm.SetMainStatusBarItemEnableDisable("lblStbrRungPosition", true);
             barService.RefreshStatusBarForSelectedPLC();
-            barService.RegisterInstructionToolBar(GlobalFunctions.CurrentPLC);
+            barService.RegisterInstructionToolBar(GlobalFunctions.CurrentPLC, false);
             mainForm.SetHelpButtonsForSelectedPLC(GlobalFunctions.PLCType);
             mainForm.InitMainFormForWCF();
             mainForm.EnableMenus(true);
@@ -1577,10 +1577,7 @@ namespace WINDLDR
                         // visible (opacity not 0).
                         if (mainForm.Opacity != 0)
                         {
-                            // currentProgram must be non-null here. Without a program for the
-                            // diagram ID, the dereference throws inside this try and is only
-                            // written to the console.
-                            TCEManager.Instance.ShowCrossReference(allocationNo, currentProgram.ID, currentProgram.CurrentRungIndex + 1, currentProgram.GetCurrentStartPostion(), isShowWindow);
+                            TCEManager.Instance.ShowCrossReference(allocationNo, isShowWindow);
                         }
                     }
                     catch (Exception ex)

@@ -594,6 +594,16 @@ namespace WINDLDR
         }
 
         /// <summary>
+        /// The pulse monitor is offered when the PLC that is connected (the project's PLC until
+        /// one reports its type) supports it.
+        /// </summary>
+        public bool IsSupportedPulseMonitorByConnnectedPLC()
+        {
+            EnumPLCTypes connectedPLC = GlobalFunctions.CurrentConnectedPLC == EnumPLCTypes.Undefined ? GlobalFunctions.PLCType : GlobalFunctions.CurrentConnectedPLC;
+            return WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.GetInstance(connectedPLC).SupportsPulseMonitor();
+        }
+
+        /// <summary>
         /// Shows the Pulse Monitor
         /// </summary>
         public void ShowPulseMonitor()
@@ -693,6 +703,24 @@ namespace WINDLDR
             {
                 (GetMainProgram() as ICircuitDiagram).UpdateResourceAllocationInformations();
             }
+        }
+
+        /// <summary>
+        /// Follows a change of PLC whose entry also changed the program type (ladder or function
+        /// block diagram): a program of one type cannot become the other, so a new program of the
+        /// chosen type for the new PLC replaces the old one, in the old program's working folder.
+        /// </summary>
+        public void PLCConfigurationChange(CommonInterfaces.IProgramEditor oldProgram, IPlc oldPlc, EnumPLCTypes oldPLCType, FT1AProgramType oldProgramType)
+        {
+            if (oldProgramType == GlobalFunctions.ProgramType)
+            {
+                return;
+            }
+            LDRDocument oldDocument = mainForm.FindDocument(oldProgram.ID);
+            string oldProgramTemporaryFolderPath = oldDocument != null ? oldDocument.TemporaryFolderPath : string.Empty;
+            GlobalFunctions.OldProgramType = oldProgramType;
+            ReInitalizeInstanceValue();
+            Instance.OnNewProgram(true, null, oldProgramTemporaryFolderPath, new bool[] { true });
         }
 
         protected void UpdateTCEProgramFile(CommonInterfaces.IProgramEditor mainProgram, List<DeviceInfo> crwData = null, params Enum[] AutoCommentImportOptions)

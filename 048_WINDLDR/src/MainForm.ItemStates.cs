@@ -156,5 +156,65 @@ namespace WINDLDR
                 baseItem.Enabled = isEnabled.Value;
             }
         }
+
+        /// <summary>
+        /// The print entries of the application menu (print, preview, print settings) are offered
+        /// while a program is open.
+        /// </summary>
+        internal void EnableDisablePrintSettingOptions()
+        {
+            bool isProgramOpen = MainController.Instance.GetMainProgram() != null;
+            btnPrint.Enabled = isProgramOpen;
+            btnPrintPreview.Enabled = isProgramOpen;
+            btnPrintDocument.Enabled = isProgramOpen;
+            btnPrintSettings.Enabled = isProgramOpen;
+        }
+
+        /// <summary>
+        /// Closes the recipe editors left open for blocks that the main program no longer holds.
+        /// </summary>
+        internal void CloseAccessiveRecipeTabPages()
+        {
+            WindLDR.CommonInterfaces.RungManagement.ILadder ladder = ScreenManager.GetMainProgram();
+            foreach (System.Windows.Forms.Form child in MdiChildren)
+            {
+                RecipeEditor recipeEditor = child as RecipeEditor;
+                if (recipeEditor != null && (ladder == null || ladder.GetRecipe(recipeEditor.BlockEditorNo) == null))
+                {
+                    recipeEditor.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The enhanced FT1A Touch analog models configure outputs too, so the Inputs button of the
+        /// function area settings is named for inputs and outputs there.
+        /// </summary>
+        internal void UpdatedButtonInputs(bool isEnhancedTouchAnalogSelected)
+        {
+            ButtonInputs.Text = isEnhancedTouchAnalogSelected
+                ? WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("INPUTSOUTOUT_0", "Input & Output Configuration")
+                : WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("INPUTS_0", "Inputs");
+        }
+
+        /// <summary>
+        /// While the program is edited online, the context menus offer no simulation and no
+        /// download, as the ribbon does not.
+        /// </summary>
+        private void ModifyContextMenuForOnlineEdit()
+        {
+            bool isEnabled = EditorMode != WindLDR.Globals.Enums.EnumEditorMode.OnlineEdit;
+            foreach (ButtonItem contextMenu in new ButtonItem[] { MainContextMenu, MonitoringContextMenu })
+            {
+                BaseItem online = contextMenu.SubItems.Contains("online") ? contextMenu.SubItems["online"] : contextMenu;
+                foreach (string key in new string[] { "simulation", "convertDownloadMonitor" })
+                {
+                    if (online.SubItems.Contains(key))
+                    {
+                        online.SubItems[key].Enabled = isEnabled;
+                    }
+                }
+            }
+        }
     }
 }

@@ -254,7 +254,7 @@ namespace WINDLDR
 
             // The fallback runs only when no case above matched. It builds the key by turning
             // hyphens into underscores, so a type "A-B" looks up "A_B_DESCRIPTION".
-            if (selectModuleDescription == null && Constants.DetailedPLCName.IsContain(moduleType))
+            if (selectModuleDescription == null && ExpansionModuleResources.GetDetailedCPUImageToDisplay(moduleType) != null)
             {
                 selectModuleDescription = xmlResourceManager.GetMLString(moduleType.Replace("-", "_") + "_DESCRIPTION");
             }
@@ -508,7 +508,7 @@ namespace WINDLDR
             // The detailed-name lookup only runs when the switch produced no stream, so a switch
             // entry always takes priority over the file name from ExpansionModuleResources. An
             // empty or null file name skips the lookup.
-            if (stream == null && Constants.DetailedPLCName.IsContain(moduleType))
+            if (stream == null && ExpansionModuleResources.GetDetailedCPUImageToDisplay(moduleType) != null)
             {
                 string connectionDiagramFileName = ExpansionModuleResources.GetConnectionDiagramFileNameFromDetailedCPUName(moduleType);
                 if (!string.IsNullOrEmpty(connectionDiagramFileName))

@@ -463,11 +463,11 @@ namespace WINDLDR
                     {
                         PortType = String.Empty;
                     }
-                    else if ((portNo == 0x01) && !FC6AExpansionModulesInfo.IsCommunicationCartridge((((FAS)fas).AnalogCartridgesSettings1)[0x00]))
+                    else if ((portNo == 0x01) && !FC6AExpansionModulesInfo.IsCommunicationCartridge(GetConfiguredCartridgeType(0)))
                     {
                         PortType = String.Empty;
                     }
-                    else if ((portNo == 0x02) && !FC6AExpansionModulesInfo.IsCommunicationCartridge((((FAS)fas).AnalogCartridgesSettings2)[0x00]))
+                    else if ((portNo == 0x02) && !FC6AExpansionModulesInfo.IsCommunicationCartridge(GetConfiguredCartridgeType(1)))
                     {
                         PortType = String.Empty;
                     }
@@ -476,16 +476,16 @@ namespace WINDLDR
                 {
                     if (portNo == 0x00)
                     {
-                        if (!FC6AExpansionModulesInfo.IsCommunicationCartridge((((FAS)fas).AnalogCartridgesSettings1)[0x00]))
+                        if (!FC6AExpansionModulesInfo.IsCommunicationCartridge(GetConfiguredCartridgeType(0)))
                         {
                             PortType = String.Empty;
                         }
                     }
-                    else if ((portNo == 0x01) && (!FC6AExpansionModulesInfo.IsCommunicationCartridge((((FAS)fas).AnalogCartridgesSettings2)[0x00])))
+                    else if ((portNo == 0x01) && (!FC6AExpansionModulesInfo.IsCommunicationCartridge(GetConfiguredCartridgeType(1))))
                     {
                         PortType = String.Empty;
                     }
-                    else if ((portNo == 0x02) && (!FC6AExpansionModulesInfo.IsCommunicationCartridge((((FAS)fas).AnalogCartridgesSettings3)[0x00])))
+                    else if ((portNo == 0x02) && (!FC6AExpansionModulesInfo.IsCommunicationCartridge(GetConfiguredCartridgeType(2))))
                     {
                         PortType = String.Empty;
                     }
@@ -497,6 +497,15 @@ namespace WINDLDR
             commParams[3] = PortType;
 
             return commParams;
+        }
+
+        /// <summary>
+        /// The model of the cartridge configured in the slot (0 for slot 1); null for an empty slot.
+        /// </summary>
+        private string GetConfiguredCartridgeType(int slotIndex)
+        {
+            return slotIndex < listOfConfiguredCartriges.Count && listOfConfiguredCartriges[slotIndex] != null
+                ? listOfConfiguredCartriges[slotIndex].FC6AExpansionModuleType : null;
         }
 
         private string GetPIDInputRange(short[] blocks)

@@ -524,7 +524,7 @@ namespace WINDLDR
                 {
                     index = 0;
                 }
-                this.m_MainForm.ShowOperandDataEditForm(index, false);
+                MainController.Instance.ShowOperandDataEditDialog(index, false);
                 // The tree is rebuilt after the dialog, since the edit can change a backup's name
                 // or enabled state.
                 UpdateOperandDataNode();
@@ -548,7 +548,7 @@ namespace WINDLDR
 
         private void DeviceDataOpenDeviceDataList_Click(object sender, EventArgs e)
         {
-            this.m_MainForm.ShowOperandDataListForm();
+            MainController.Instance.ShowOperandDataListDialog();
         }
 
         private void DeviceDataNewDeviceData_Click(object sender, EventArgs e)
@@ -597,7 +597,7 @@ namespace WINDLDR
                 }
 
                 // Open the editor to create
-                this.m_MainForm.ShowOperandDataEditForm(createIndex, false);
+                MainController.Instance.ShowOperandDataEditDialog(createIndex, false);
 
                 // The tree is rebuilt so a backup created in the dialog appears under the operand
                 // data node.

@@ -96,6 +96,37 @@ namespace WINDLDR
         }
 
         /// <summary>
+        /// Registers the instruction menus of the PLC: the context menu of the editors is built
+        /// again for the PLC and the program type (the ladder instruction groups, or the terminals
+        /// and function blocks). Callers that have not refreshed the status bar for the selected
+        /// PLC themselves ask for it with isRefreshStatusBar.
+        /// </summary>
+        public void RegisterInstructionToolBar(string plcName, bool isRefreshStatusBar)
+        {
+            SetContextMenu(plcName);
+            if (isRefreshStatusBar)
+            {
+                RefreshStatusBarForSelectedPLC();
+            }
+        }
+
+        /// <summary>
+        /// Fills the Set and Jump to bookmark buttons of the toolbar with the new-bookmark entry
+        /// and bookmarks 0 to 9; the lists of the context menu are built again with them. A
+        /// context menu without bookmark lists (function block diagram) leaves the buttons alone.
+        /// </summary>
+        public void InitializeToolbarButtons()
+        {
+            if (mainForm.MainContextMenu.SubItems.Contains("Set the Bookmarks") && mainForm.MainContextMenu.SubItems.Contains("Jump to the Bookmarks"))
+            {
+                ClearSetBookmarksbuttons();
+                ClearJumpToBookmarkbuttons();
+                AddDefaultbookmarkListforSet();
+                AddDefaultbookmarkListforJumpTo();
+            }
+        }
+
+        /// <summary>
         /// The main context menu of the editors.
         /// </summary>
         public ButtonItem ContextMenu

@@ -176,5 +176,15 @@ namespace WindLDR.CommonInterfaces.TagManager
         /// The ref flag reports back whether the caller still has to check the device.
         /// </summary>
         ISymbol GetTagNameFromValue(string allocationNumber, Data.Core.Document doc, ref bool isNeedCheckDevice);
+
+        /// <summary>
+        /// Empties the tag info kept for the panel editor (NV4) as it was first handed over.
+        /// </summary>
+        void ClearOriginalTagInfoNV4();
+
+        /// <summary>
+        /// Empties the tag info kept for the panel editor (NV4).
+        /// </summary>
+        void ClearTagInfoNV4();
     }
 }

@@ -812,5 +812,20 @@ namespace WindLDR.TagManager
         {
             get { return _registry; }
         }
+
+        /// <summary>
+        /// The table keeps no tag info of its own for the panel editor: the NV4 communicator builds
+        /// it from the symbols each time it is asked. So there is nothing to empty.
+        /// </summary>
+        public void ClearOriginalTagInfoNV4()
+        {
+        }
+
+        /// <summary>
+        /// As ClearOriginalTagInfoNV4: the table keeps no tag info for the panel editor.
+        /// </summary>
+        public void ClearTagInfoNV4()
+        {
+        }
     }
 }
