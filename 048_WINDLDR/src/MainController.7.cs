@@ -721,6 +721,7 @@ namespace WINDLDR
             GlobalFunctions.OldProgramType = oldProgramType;
             ReInitalizeInstanceValue();
             Instance.OnNewProgram(true, null, oldProgramTemporaryFolderPath, new bool[] { true });
+            GlobalFunctions.OldProgramType = GlobalFunctions.ProgramType;
         }
 
         protected void UpdateTCEProgramFile(CommonInterfaces.IProgramEditor mainProgram, List<DeviceInfo> crwData = null, params Enum[] AutoCommentImportOptions)
