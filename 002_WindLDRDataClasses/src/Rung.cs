@@ -3153,6 +3153,9 @@ namespace WindLDR.DataClasses
                 case CoilTypes.Macro:
                     returnValue = new Macro(startPoint);
                     break;
+                case CoilTypes.MACRO:
+                    returnValue = new Umacro(startPoint);
+                    break;
                 case CoilTypes.Add:
                     returnValue = new Addition(startPoint);
                     break;

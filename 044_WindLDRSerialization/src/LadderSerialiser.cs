@@ -607,6 +607,64 @@ namespace WindLDR.Serialization
         }
 
         /// <summary>
+        /// Import user-defined macro: a .umacro file holds a macro as a .sub file holds a
+        /// subroutine (header, program, footer), under the macro's external number.
+        /// </summary>
+        public bool ImportUserDefineMacro(string importUserDefineMacroFilePath, string newUserDefineMacroName, int newExternalMacroNo, ref ISymbolTable symbolTable, ILadder ladder, int openingLadderFileVersion, ITagProvider tagManager, ref bool isNeedToShowMigrationMessageBox)
+        {
+            using (FileStream macroFileStream = File.Open(importUserDefineMacroFilePath, FileMode.Open, FileAccess.Read))
+            {
+                ReadSymbolFile(importUserDefineMacroFilePath, symbolTable);
+
+                SubroutineHeaderSerializer macroHeader = new SubroutineHeaderSerializer();
+                macroHeader.ReadHeaderFromSubroutineFile(macroFileStream);
+
+                ISubroutine newMacro = ladder.CreateNewUserDefineMacro(newExternalMacroNo, newUserDefineMacroName);
+
+                SubroutineProgramSerializer macroSerializer = new SubroutineProgramSerializer(ladderFileVersion);
+                macroSerializer.ReadSubroutineProgram(macroFileStream, ref newMacro, ref symbolTable, true, openingLadderFileVersion);
+
+                newMacro.CurrentRungIndex = macroHeader.CurrentRungIndex;
+                newMacro.SetCurrentStartPostion(new Point(macroHeader.CursorPosX, macroHeader.CursorPosY));
+                newMacro.ProgramSize = macroHeader.ProgramSize;
+                newMacro.IsProtected = macroHeader.IsProtected;
+                newMacro.Password = macroHeader.Password;
+
+                SubroutineFooterSerializer macroFooterSerializer = new SubroutineFooterSerializer();
+                macroFooterSerializer.ReadSubroutineFooter(macroFileStream);
+                newMacro.SetDocumentSize(macroFooterSerializer.DocumentSize);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Get user-defined macro list for import: the header of each .umacro file, "external
+        /// number name".
+        /// </summary>
+        public List<string> GetUserDefineMacroListForImprot(string projectName, string tempSavePath)
+        {
+            List<string> userDefineMacroList = new List<string>();
+
+            ArchiveManager archiveManager = new ArchiveManager();
+            archiveManager.DecompressFiles(Path.GetDirectoryName(projectName), tempSavePath, Path.GetFileName(projectName));
+
+            string userDefineMacroDir = tempSavePath + @"\UserDefinedMacros";
+            if (Directory.Exists(userDefineMacroDir))
+            {
+                foreach (string file in Directory.GetFiles(userDefineMacroDir, "*.umacro"))
+                {
+                    using (FileStream macroFileStream = File.Open(file, FileMode.Open, FileAccess.Read))
+                    {
+                        SubroutineHeaderSerializer macroHeader = new SubroutineHeaderSerializer();
+                        macroHeader.ReadHeaderFromSubroutineFile(macroFileStream);
+                        userDefineMacroList.Add(macroHeader.SubroutineInfo);
+                    }
+                }
+            }
+            return userDefineMacroList;
+        }
+
+        /// <summary>
         /// This method calls the serialiser to save the entire ladder program
         /// </summary>
         /// <returns> true if serialisation were successfull, otherwise false </returns>

@@ -39,6 +39,7 @@ namespace WINDLDR
     using WindLDR.ScriptManager.Interfaces;
     using WindLDR.Serialization;
     using WindLDR.TagManager;
+    using WindOINV4.TagManager;
 
     /// <summary>
     /// Controller for the function block diagram editor. It routes diagram events to the main form

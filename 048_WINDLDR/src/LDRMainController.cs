@@ -37,6 +37,7 @@ using WindLDR.Globals.Structures;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.Serialization;
 using WindLDR.TagManager;
+using WindOINV4.TagManager;
 using FunctionAreaSettings = WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDROptions = WindLDR.Globals.WindLDROptions;
 

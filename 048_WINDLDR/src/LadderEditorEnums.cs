@@ -90,4 +90,44 @@ namespace WINDLDR
     {
         UISC_CHOICE_CALLBACK_CAPTURE_BMP = 7007
     }
+
+    /// <summary>
+    /// What a selection change in the ladder editor acts on (the cursor ID that
+    /// ScreenManager.ChangeSelectionArea takes): 0 the comments, as comment mode's select-all passes.
+    /// </summary>
+    public enum GenDataTypes
+    {
+        COMMENT = 0
+    }
+
+    /// <summary>
+    /// How ScreenManager.ChangeSelectionArea selects (its selection criterion): 2 selects all in
+    /// comment mode, as the command 2016 passes it.
+    /// </summary>
+    public enum SelectionType
+    {
+        CommentModeSelectAll = 2
+    }
+
+    /// <summary>
+    /// Operand ranges that the Bluetooth settings check (LDRMainController) ORs together for
+    /// TagValidator.OperandRangeCheck, one bit a range.
+    /// </summary>
+    [System.Flags]
+    public enum OperandRange : ushort
+    {
+        _50 = 0x01,
+        _50_RANGE = 0x02,
+        SYSTEM_USE = 0x04,
+        SYSTEM_USE_RANGE = 0x08,
+        _99M = 0x10
+    }
+
+    /// <summary>
+    /// A feedback line of a function block diagram: a function block that only carries a signal
+    /// back, so searches over the numbered function blocks pass it by.
+    /// </summary>
+    public interface IFBDFeedBackLine : FBCommonInterfaces.IFunctionBlock
+    {
+    }
 }

@@ -423,6 +423,20 @@ namespace WindLDR.DataClasses.PLCs
             return true;
         }
 
+        /// <summary>
+        /// Validates one rung as the compiler does before it converts the rung: its instructions
+        /// are checked against the earlier ones for duplicate operands and against the maximum
+        /// quantities (ILadder.IsDuplicateOperand). What is found goes to the current message list;
+        /// true when no error was found for the rung.
+        /// </summary>
+        public bool ValidateRung(string programName, int programID, ILadder ladder, int rungIndex, ISymbolTable symbolTable)
+        {
+            WindLDR.CommonInterfaces.IMessageList messageList = WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList();
+            int errorCount = messageList.Count(WindLDR.CommonExceptions.Severity.Error);
+            ladder.IsDuplicateOperand(programName, programID, rungIndex, symbolTable);
+            return messageList.Count(WindLDR.CommonExceptions.Severity.Error) == errorCount;
+        }
+
         public virtual string ValidateTXDRXD(int coilType, string communicationData)
         {
             return string.Empty;

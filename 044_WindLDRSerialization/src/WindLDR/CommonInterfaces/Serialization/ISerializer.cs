@@ -100,6 +100,14 @@ namespace WindLDR.CommonInterfaces.Serialization
         /// </summary>
         /// <param name="projectName">.project file name</param> 
         List<string> GetSubroutineListForImprot(string projectName, string tempSavePath);
+        /// <summary>
+        /// The user-defined macros of the .project file, each as "external number name".
+        /// </summary>
+        List<string> GetUserDefineMacroListForImprot(string projectName, string tempSavePath);
+        /// <summary>
+        /// Reads a .umacro file into a new user-defined macro of the ladder (by external number).
+        /// </summary>
+        bool ImportUserDefineMacro(string importUserDefineMacroFilePath, string newUserDefineMacroName, int newExternalMacroNo, ref ISymbolTable symbolTable, ILadder ladder, int openingLadderFileVersion, ITagProvider tagManager, ref bool isNeedToShowMigrationMessageBox);
         FT1AProgramType GetProgramTypeFromLadderFile(string projectName, string workingDirectory, string ldrWorkingDirectory);
 
         // Save script file to the working directory
