@@ -20,7 +20,7 @@ namespace WindLDR.Tests
     /// </summary>
     public class LadderCompilerTests
     {
-        private static IScreenManager NewLadderScreen(TagProvider tags, Ladder ladder)
+        internal static IScreenManager NewLadderScreen(TagProvider tags, Ladder ladder)
         {
             IScreenManager screens = new ScreenManager(tags);
             // Rung comments are drawn through the Windows rich edit library, which Mono lacks.
@@ -45,7 +45,7 @@ namespace WindLDR.Tests
             return screens;
         }
 
-        private static void PlaceInstruction(IScreenManager screens, Ladder ladder, int rungIndex, int column, int cursorType, string operand)
+        internal static void PlaceInstruction(IScreenManager screens, Ladder ladder, int rungIndex, int column, int cursorType, string operand)
         {
             ladder.CurrentRungIndex = rungIndex;
             Point screenPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(ladder, rungIndex, new Point(column, 0));
