@@ -89,7 +89,7 @@ namespace WINDLDR
 
             //show dialog
             fas = dialogManager.ShowFASDialog(
-                fas, selectedTab, GlobalFunctions.CurrentPLC, hs, ref lstRemoteHost, bFunctionEmail, mainForm.TagManager, programEditor);
+                fas, selectedTab, GlobalFunctions.CurrentPLC, hs, ref lstRemoteHost, bFunctionEmail, mainForm.TagManager);
 
             // With a null result nothing is written back.
             if (fas != null)
@@ -250,9 +250,9 @@ namespace WINDLDR
                 {
                     // D4 pads to at least four digits: a Status of 12 shows as the register prefix
                     // followed by 0012, while 12345 stays 12345.
-                    dialog.ControlRegister = GlobalFunctions.GetOperandTypePrefix(Enums.EnumOperandTypes.Register) + bluetoothSettings[port].Status.ToString("D4");
+                    dialog.ControlRegister = GlobalFunctions.GetOperandTypePrefix(Enums.EnumOperandTypes.DataRegister) + bluetoothSettings[port].Status.ToString("D4");
 
-                    dialog.ControlRelay = GlobalFunctions.GetOperandTypePrefix(Enums.EnumOperandTypes.Relay) + bluetoothSettings[port].ConnectionStatus.ToString("D4");
+                    dialog.ControlRelay = GlobalFunctions.GetOperandTypePrefix(Enums.EnumOperandTypes.InternalRelay) + bluetoothSettings[port].ConnectionStatus.ToString("D4");
                 }
 
 
@@ -905,7 +905,7 @@ namespace WINDLDR
         /// to the matching loader. The opening state is always reset to Opened in the finally
         /// block, including on failure or exception.
         /// </summary>
-        public bool OpenCODFile(string codeFileName, bool isFromDownloader)
+        public virtual bool OpenCODFile(string codeFileName, bool isFromDownloader)
         {
             if (!File.Exists(codeFileName))
                 return false;
@@ -1043,7 +1043,7 @@ namespace WINDLDR
         /// accepted only if the user removes the protection in the dialog. Every rejection shows an
         /// error message and returns false.
         /// </summary>
-        private bool CheckIfFirmwareVersionIsSupportedByWindLDR(IProgramEditor programEditor)
+        protected virtual bool CheckIfFirmwareVersionIsSupportedByWindLDR(IProgramEditor programEditor)
         {
             string errorMessage = string.Empty;
             int result = programEditor.GetPlc().IsFirmwareSupportedByThisWindLDR(programEditor);
