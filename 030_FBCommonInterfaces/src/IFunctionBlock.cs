@@ -351,6 +351,11 @@ namespace FBCommonInterfaces
         /// </summary>
         List<String> CommunicationData { get; set;}
 
+        /// <summary>
+        /// The script text the block runs; its lines are empty for blocks without a script.
+        /// </summary>
+        RungProcessingScript RungProcessingScript { get; }
+
         String GetParameterNameForInputConnector(int p);
 
         String GetParameterNameForOutPutConnector(); 

@@ -221,6 +221,14 @@ namespace WindLDR.DataClasses.PLCs
         {
             uint programCrc = CalculateCRCC(CODE_HEADER_SIZE, (uint)(codeFileSizeInByte - 1), ref codeFile1, ref codeFile2);
             WriteDoubleWord(codeFile1, CODE_ADR_PROG_CRC, programCrc);
+            SetHeaderCrcCheckCode(codeFile1, codeFile2);
+        }
+
+        /// <summary>
+        /// Writes the CRC-32 of header bytes 4-47 into bytes 0-3.
+        /// </summary>
+        public void SetHeaderCrcCheckCode(byte[] codeFile1, byte[] codeFile2)
+        {
             uint headerCrc = CalculateCRCC(4, CODE_HEADER_SIZE - 1, ref codeFile1, ref codeFile2);
             WriteDoubleWord(codeFile1, CODE_ADR_HEADER_CRC, headerCrc);
         }

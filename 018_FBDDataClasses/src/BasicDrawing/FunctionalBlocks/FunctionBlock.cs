@@ -103,6 +103,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
         #region Protected Data
         private List<string> communicationdata = new List<string>(); //temp changes for speedy communication
+        private RungProcessingScript rungProcessingScript = new RungProcessingScript();
         [NonSerialized]
         protected XMLResourceManager xmlResourceManager;
 
@@ -1975,6 +1976,14 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         {
             get { return communicationdata; }
             set { communicationdata = value; }
+        }
+
+        /// <summary>
+        /// The script text the block runs; FBSCRIPT fills it from its script.
+        /// </summary>
+        public RungProcessingScript RungProcessingScript
+        {
+            get { return rungProcessingScript; }
         }
 
         /// <summary>

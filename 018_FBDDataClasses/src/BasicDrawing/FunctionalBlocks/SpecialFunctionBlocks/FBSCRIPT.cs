@@ -291,6 +291,8 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             bool isValid = true;
            
             int beforeErrorCount = this.errorCount;
+            // The script text is taken afresh from the script table for the FBD tag search.
+            this.RungProcessingScript.TextLines.Clear();
 
             // The script table is only checked when S1 is a decimal constant; a register operand
             // skips both script checks.
@@ -311,6 +313,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
                 else
                 {
                     int index = ((CommonInterfaces.IProgramEditor)circuitDiagram).ScriptTable.GetScriptList.IndexOfKey(Convert.ToInt32(scriptid.AllocationNumber));
+                    this.RungProcessingScript.TextLines.AddRange(((CommonInterfaces.IProgramEditor)circuitDiagram).ScriptTable.GetScriptList.Values[index].ScriptData.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None));
                     // A script whose Error field is "NG" counts as not compiled.
                     if (((CommonInterfaces.IProgramEditor)circuitDiagram).ScriptTable.GetScriptList.Values[index].Error.Equals("NG"))
                     {
