@@ -720,8 +720,8 @@ namespace WINDLDR
                 ButtonForcedMonitor.Enabled = false;
                 ButtonPowerLine.Enabled = true;
 
-                // Port monitoring needs at least one communication port on the URC node.
-                bool commPortsAvailable = (ConfigurationManager.Instance.GetNoOfCommPorts((int)TALVINIA_NODE_IDS.URC) > 0);
+                // Port monitoring needs at least one communication port of the user communication (TXD).
+                bool commPortsAvailable = (ConfigurationManager.Instance.GetNoOfCommPorts(WindLDR.Globals.Constants.CoilTypes.TXD) > 0);
                 ButtonPortMonitor.Enabled = commPortsAvailable;
                 ButtonSimulationSetup.Enabled = true;
 

@@ -21,6 +21,17 @@ namespace WindOINV3.PictureManager
         }
 
         /// <summary>
+        /// Starts the picture data of a project opened from the command line. The open has read
+        /// the project's pictures into the manager already (WNVManager.LoadProject), so unlike
+        /// Initialize this keeps the pools and only makes the LIB folder of the temporary folder.
+        /// The installation direction changes nothing here.
+        /// </summary>
+        public void InitializeForCommandLinelaunch(eInstallationType installationType)
+        {
+            Directory.CreateDirectory(TemporaryFolderPath + Path.DirectorySeparatorChar + "LIB");
+        }
+
+        /// <summary>
         /// Takes one picture file from disk into the pool through ImportImages: its file is copied
         /// into the LIB folder, a picture with id 0 (or an id the pool does not hold) gets the next
         /// free id, and one whose id the pool holds replaces that picture. The picture's new id is

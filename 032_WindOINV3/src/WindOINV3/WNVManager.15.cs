@@ -746,7 +746,7 @@ namespace WindOINV3
                     if (CurrentOITypeHelper.Instance.CurrentOIType.IsControlFunctionEnabled())
                     {
                         if (ConfigurationDataBase.Default.GetCurrentOIType() ==
-                            MultiOIType.NV10Or19V0)
+                            eOIType.E_FT2J_7U)
                         {
                             bw.WriteShort((short)0x0010);
                         }
@@ -756,7 +756,7 @@ namespace WindOINV3
                         }
                     }
                     else if (ConfigurationDataBase.Default.GetCurrentOIType() ==
-                            MultiOIType.NV10)
+                            eOIType.E_HG2J_7U)
                     {
                         bw.WriteShort((short)0x0000);
                     }
