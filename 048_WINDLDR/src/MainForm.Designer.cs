@@ -490,6 +490,59 @@ namespace WINDLDR
             this.dockContainerToolBox = new DevComponents.DotNetBar.DockContainerItem();
             this.dockContainerObjectList = new DevComponents.DotNetBar.DockContainerItem();
             this.dockContainerInfoWindow = new DevComponents.DotNetBar.DockContainerItem();
+            this.ribbonPanelWNVHome = new DevComponents.DotNetBar.RibbonPanel();
+            this.ribbonPanelWNVFormat = new DevComponents.DotNetBar.RibbonPanel();
+            this.ribbonPanelOtherthanRibbon = new DevComponents.DotNetBar.RibbonPanel();
+            this.ribbonPanelWNVView = new DevComponents.DotNetBar.RibbonPanel();
+            this.ribbonPanelWNVOnline = new DevComponents.DotNetBar.RibbonPanel();
+            this.ribbonPanelWNVConfiguration = new DevComponents.DotNetBar.RibbonPanel();
+            this.mainWNVStatusBar = new DevComponents.DotNetBar.Bar();
+            this.btnWNVStbrMode = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrOIType = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrHostIFDriver = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrHostIFDriver1 = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrHostIFDriver2 = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrHostIFDriver3 = new DevComponents.DotNetBar.ButtonItem();
+            this.itmCntrWNVStbrDataSize = new DevComponents.DotNetBar.ItemContainer();
+            this.prgBrItmWNVStbrDataSize = new DevComponents.DotNetBar.ProgressBarItem();
+            this.btnWNVStbrPositionX = new DevComponents.DotNetBar.ButtonItem();
+            this.lblWNVStbrPositionCommaSeparator = new DevComponents.DotNetBar.LabelItem();
+            this.btnWNVStbrPositionY = new DevComponents.DotNetBar.ButtonItem();
+            this.cmbBxItmWNVStbrTextGroup = new DevComponents.DotNetBar.ComboBoxItem();
+            this.cmbBxItmWNVStbrActiveUser = new DevComponents.DotNetBar.ComboBoxItem();
+            this.btnWNVStbrSnapToGrid = new DevComponents.DotNetBar.ButtonItem();
+            this.btnGridSettings = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrPreview = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrZoom = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrZoomSlider = new DevComponents.DotNetBar.SliderItem();
+            this.btnStatusBarWNVMainPopup = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrMenuMode = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrMenuOIType = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrMenuHostIFDriver = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrMenuDataSize = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrMenuPosition = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrMenuTextGroup = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrMenuActiveUser = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrMenuSnapToGrid = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrMenuGridSettings = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrMenuPreview = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrMenuZoom = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVStbrMenuZoomSlider = new DevComponents.DotNetBar.ButtonItem();
+            this.bar5 = new DevComponents.DotNetBar.Bar();
+            this.wnvBar = new DevComponents.DotNetBar.Bar();
+            this.wnvPartListBar = new DevComponents.DotNetBar.Bar();
+            this.nv3InfoWindow = new InfoWindow();
+            this.TagEditorPanelDockContainer = new DevComponents.DotNetBar.PanelDockContainer();
+            this.wnvProjectWindow1 = new WindOINV3.Controls.WNVProjectWindow();
+            this.wnvScreenList1 = new WindOINV3.Controls.WNVScreenList();
+            this.panelDockContainerCompareProject = new DevComponents.DotNetBar.PanelDockContainer();
+            this.wnvCompareProjects = new WindOINV3.Controls.WNVCompareProjects();
+            this.searchPanelDockContainer = new DevComponents.DotNetBar.PanelDockContainer();
+            this.wnvSearchWindow = new WindOINV3.Controls.WNVSearchWindow();
+            this.dockContainerCompareProject = new DevComponents.DotNetBar.DockContainerItem();
+            this.dockContainerSearch = new DevComponents.DotNetBar.DockContainerItem();
+            this.dockSite9 = new DevComponents.DotNetBar.DockSite();
+            this.wnvStatusBarContextMenu = new DevComponents.DotNetBar.ContextMenuBar();
             this.tabStrip1 = new DevComponents.DotNetBar.TabStrip();
             this.styleManager1 = new DevComponents.DotNetBar.StyleManager(this.components);
             this.projectWindowImageList = new System.Windows.Forms.ImageList(this.components);
@@ -513,6 +566,18 @@ namespace WINDLDR
             this.bar2.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.bar4)).BeginInit();
             this.bar4.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.mainWNVStatusBar)).BeginInit();
+            this.dockSite9.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.wnvBar)).BeginInit();
+            this.wnvBar.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.wnvPartListBar)).BeginInit();
+            this.wnvPartListBar.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.bar5)).BeginInit();
+            this.bar5.SuspendLayout();
+            this.TagEditorPanelDockContainer.SuspendLayout();
+            this.panelDockContainerCompareProject.SuspendLayout();
+            this.searchPanelDockContainer.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.wnvStatusBarContextMenu)).BeginInit();
             this.SuspendLayout();
             // 
             // mdiClient1
@@ -582,6 +647,12 @@ namespace WINDLDR
             this.ribbonMain.Controls.Add(this.ribPanelHome);
             this.ribbonMain.Controls.Add(this.ribPanelView);
             this.ribbonMain.Controls.Add(this.ribPanelOnline);
+            this.ribbonMain.Controls.Add(this.ribbonPanelWNVHome);
+            this.ribbonMain.Controls.Add(this.ribbonPanelWNVFormat);
+            this.ribbonMain.Controls.Add(this.ribbonPanelWNVView);
+            this.ribbonMain.Controls.Add(this.ribbonPanelWNVOnline);
+            this.ribbonMain.Controls.Add(this.ribbonPanelWNVConfiguration);
+            this.ribbonMain.Controls.Add(this.ribbonPanelOtherthanRibbon);
             this.ribbonMain.Dock = System.Windows.Forms.DockStyle.Top;
             this.ribbonMain.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.ribbonMain.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] {
@@ -633,6 +704,95 @@ namespace WINDLDR
             this.ribbonMain.BeforeRemoveItemFromQuickAccessToolbar += new DevComponents.DotNetBar.CustomizeMenuPopupEventHandler(this.RibbonMain_BeforeRemoveItemFromQuickAccessToolbar);
             this.ribbonMain.BeforeQatCustomizeDialog += new DevComponents.DotNetBar.QatCustomizeDialogEventHandler(this.ribbonMain_BeforeQatCustomizeDialog);
             this.ribbonMain.AfterRibbonPanelPopupClose += new System.EventHandler(this.ribbonMain_AfterRibbonPanelPopupClose);
+            // 
+            // ribbonPanelWNVHome
+            // 
+            this.ribbonPanelWNVHome.ColorSchemeStyle = eDotNetBarStyle.Metro;
+            this.ribbonPanelWNVHome.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ribbonPanelWNVHome.Enabled = false;
+            this.ribbonPanelWNVHome.Location = new System.Drawing.Point(0, 53);
+            this.ribbonPanelWNVHome.Name = "ribbonPanelWNVHome";
+            this.ribbonPanelWNVHome.Padding = new System.Windows.Forms.Padding(3, 0, 3, 3);
+            this.ribbonPanelWNVHome.Size = new System.Drawing.Size(1330, 66);
+            this.ribbonPanelWNVHome.Style.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.ribbonPanelWNVHome.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.ribbonPanelWNVHome.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.ribbonPanelWNVHome.TabIndex = 10;
+            // 
+            // ribbonPanelWNVFormat
+            // 
+            this.ribbonPanelWNVFormat.ColorSchemeStyle = eDotNetBarStyle.Metro;
+            this.ribbonPanelWNVFormat.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ribbonPanelWNVFormat.Enabled = false;
+            this.ribbonPanelWNVFormat.Location = new System.Drawing.Point(0, 53);
+            this.ribbonPanelWNVFormat.Name = "ribbonPanelWNVFormat";
+            this.ribbonPanelWNVFormat.Padding = new System.Windows.Forms.Padding(3, 0, 3, 3);
+            this.ribbonPanelWNVFormat.Size = new System.Drawing.Size(1330, 66);
+            this.ribbonPanelWNVFormat.Style.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.ribbonPanelWNVFormat.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.ribbonPanelWNVFormat.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.ribbonPanelWNVFormat.TabIndex = 14;
+            this.ribbonPanelWNVFormat.Visible = false;
+            // 
+            // ribbonPanelOtherthanRibbon
+            // 
+            this.ribbonPanelOtherthanRibbon.ColorSchemeStyle = eDotNetBarStyle.Metro;
+            this.ribbonPanelOtherthanRibbon.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ribbonPanelOtherthanRibbon.Enabled = false;
+            this.ribbonPanelOtherthanRibbon.Location = new System.Drawing.Point(0, 53);
+            this.ribbonPanelOtherthanRibbon.Name = "ribbonPanelOtherthanRibbon";
+            this.ribbonPanelOtherthanRibbon.Padding = new System.Windows.Forms.Padding(3, 0, 3, 3);
+            this.ribbonPanelOtherthanRibbon.Size = new System.Drawing.Size(1330, 66);
+            this.ribbonPanelOtherthanRibbon.Style.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.ribbonPanelOtherthanRibbon.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.ribbonPanelOtherthanRibbon.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.ribbonPanelOtherthanRibbon.TabIndex = 15;
+            this.ribbonPanelOtherthanRibbon.Visible = false;
+            // 
+            // ribbonPanelWNVView
+            // 
+            this.ribbonPanelWNVView.ColorSchemeStyle = eDotNetBarStyle.Metro;
+            this.ribbonPanelWNVView.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ribbonPanelWNVView.Enabled = false;
+            this.ribbonPanelWNVView.Location = new System.Drawing.Point(0, 53);
+            this.ribbonPanelWNVView.Name = "ribbonPanelWNVView";
+            this.ribbonPanelWNVView.Padding = new System.Windows.Forms.Padding(3, 0, 3, 3);
+            this.ribbonPanelWNVView.Size = new System.Drawing.Size(1330, 66);
+            this.ribbonPanelWNVView.Style.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.ribbonPanelWNVView.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.ribbonPanelWNVView.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.ribbonPanelWNVView.TabIndex = 13;
+            this.ribbonPanelWNVView.Visible = false;
+            // 
+            // ribbonPanelWNVOnline
+            // 
+            this.ribbonPanelWNVOnline.ColorSchemeStyle = eDotNetBarStyle.Metro;
+            this.ribbonPanelWNVOnline.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ribbonPanelWNVOnline.Enabled = false;
+            this.ribbonPanelWNVOnline.Location = new System.Drawing.Point(0, 53);
+            this.ribbonPanelWNVOnline.Name = "ribbonPanelWNVOnline";
+            this.ribbonPanelWNVOnline.Padding = new System.Windows.Forms.Padding(3, 0, 3, 3);
+            this.ribbonPanelWNVOnline.Size = new System.Drawing.Size(1330, 66);
+            this.ribbonPanelWNVOnline.Style.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.ribbonPanelWNVOnline.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.ribbonPanelWNVOnline.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.ribbonPanelWNVOnline.TabIndex = 12;
+            this.ribbonPanelWNVOnline.Visible = false;
+            // 
+            // ribbonPanelWNVConfiguration
+            // 
+            this.ribbonPanelWNVConfiguration.ColorSchemeStyle = eDotNetBarStyle.Metro;
+            this.ribbonPanelWNVConfiguration.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ribbonPanelWNVConfiguration.Enabled = false;
+            this.ribbonPanelWNVConfiguration.Location = new System.Drawing.Point(0, 53);
+            this.ribbonPanelWNVConfiguration.Name = "ribbonPanelWNVConfiguration";
+            this.ribbonPanelWNVConfiguration.Padding = new System.Windows.Forms.Padding(3, 0, 3, 3);
+            this.ribbonPanelWNVConfiguration.Size = new System.Drawing.Size(1330, 66);
+            this.ribbonPanelWNVConfiguration.Style.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.ribbonPanelWNVConfiguration.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.ribbonPanelWNVConfiguration.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.ribbonPanelWNVConfiguration.TabIndex = 11;
+            this.ribbonPanelWNVConfiguration.Visible = false;
             // 
             // ribPanelConfiguration
             // 
@@ -2383,6 +2543,14 @@ namespace WINDLDR
             // 
             this.itemContainer60.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.itemContainer60.Name = "itemContainer60";
+            this.itemContainer60.BackgroundStyle.Class = "Office2007StatusBarBackground2";
+            this.itemContainer60.ItemAlignment = DevComponents.DotNetBar.eItemAlignment.Far;
+            this.itemContainer60.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+                this.btnWNVStbrSnapToGrid,
+                this.btnGridSettings,
+                this.btnWNVStbrPreview,
+                this.btnWNVStbrZoom,
+                this.btnWNVStbrZoomSlider});
             // 
             // labelItem25
             // 
@@ -2398,6 +2566,337 @@ namespace WINDLDR
             this.labelItem25.SingleLineColor = System.Drawing.Color.FromArgb(((int)(((byte)(197)))), ((int)(((byte)(197)))), ((int)(((byte)(197)))));
             this.labelItem25.Tag = "TXT=WNV_STATUSBAR_CONTEXT_STATUS_BAR_CONFIGURATION_50";
             this.labelItem25.Text = "Status Bar Configuration ";
+            // 
+            // mainWNVStatusBar
+            // 
+            this.mainWNVStatusBar.AccessibleRole = System.Windows.Forms.AccessibleRole.StatusBar;
+            this.mainWNVStatusBar.AntiAlias = true;
+            this.mainWNVStatusBar.AutoCreateCaptionMenu = false;
+            this.mainWNVStatusBar.BarType = DevComponents.DotNetBar.eBarType.StatusBar;
+            this.mainWNVStatusBar.CanAutoHide = false;
+            this.mainWNVStatusBar.CanCustomize = false;
+            this.mainWNVStatusBar.CanDockBottom = false;
+            this.mainWNVStatusBar.CanDockLeft = false;
+            this.mainWNVStatusBar.CanDockRight = false;
+            this.mainWNVStatusBar.CanDockTab = false;
+            this.mainWNVStatusBar.CanDockTop = false;
+            this.mainWNVStatusBar.CanHide = true;
+            this.mainWNVStatusBar.CanReorderTabs = false;
+            this.mainWNVStatusBar.CanUndock = false;
+            this.statusbarContextMenu.SetContextMenuEx(this.mainWNVStatusBar, this.btnStatusBarWNVMainPopup);
+            this.mainWNVStatusBar.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.mainWNVStatusBar.Font = new System.Drawing.Font("Tahoma", 8.25F);
+            this.mainWNVStatusBar.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+                this.btnWNVStbrMode,
+                this.btnWNVStbrOIType,
+                this.btnWNVStbrHostIFDriver,
+                this.btnWNVStbrHostIFDriver1,
+                this.btnWNVStbrHostIFDriver2,
+                this.btnWNVStbrHostIFDriver3,
+                this.itemContainer61,
+                this.itmCntrWNVStbrDataSize,
+                this.btnWNVStbrPositionX,
+                this.lblWNVStbrPositionCommaSeparator,
+                this.btnWNVStbrPositionY,
+                this.cmbBxItmWNVStbrTextGroup,
+                this.cmbBxItmWNVStbrActiveUser,
+                this.itemContainer60});
+            this.mainWNVStatusBar.Location = new System.Drawing.Point(5, 433);
+            this.mainWNVStatusBar.MaximumSize = new System.Drawing.Size(0, 23);
+            this.mainWNVStatusBar.MinimumSize = new System.Drawing.Size(0, 23);
+            this.mainWNVStatusBar.Name = "mainWNVStatusBar";
+            this.mainWNVStatusBar.Size = new System.Drawing.Size(1298, 23);
+            this.mainWNVStatusBar.Stretch = true;
+            this.mainWNVStatusBar.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.mainWNVStatusBar.TabIndex = 67;
+            this.mainWNVStatusBar.TabStop = false;
+            this.mainWNVStatusBar.Visible = false;
+            // 
+            // btnWNVStbrMode
+            // 
+            this.btnWNVStbrMode.Name = "btnWNVStbrMode";
+            this.btnWNVStbrMode.Text = "Ready";
+            // 
+            // btnWNVStbrOIType
+            // 
+            this.btnWNVStbrOIType.BeginGroup = true;
+            this.btnWNVStbrOIType.Name = "btnWNVStbrOIType";
+            this.btnWNVStbrOIType.Tag = "TTP=WNV_STATUSBAR_OITYPE_TOOLTIP_50;";
+            this.btnWNVStbrOIType.Text = "Change O/I Type";
+            this.btnWNVStbrOIType.Click += new System.EventHandler(this.btnWNVStbrOIType_Click);
+            // 
+            // btnWNVStbrHostIFDriver
+            // 
+            this.btnWNVStbrHostIFDriver.BeginGroup = true;
+            this.btnWNVStbrHostIFDriver.Name = "btnWNVStbrHostIFDriver";
+            this.btnWNVStbrHostIFDriver.Text = "Change Host I/F Driver";
+            this.btnWNVStbrHostIFDriver.Click += new System.EventHandler(this.btnWNVStbrHostIFDriver_Click);
+            this.btnWNVStbrHostIFDriver.RibbonWordWrap = false;
+            // 
+            // btnWNVStbrHostIFDriver1
+            // 
+            this.btnWNVStbrHostIFDriver1.BeginGroup = true;
+            this.btnWNVStbrHostIFDriver1.Name = "btnWNVStbrHostIFDriver1";
+            this.btnWNVStbrHostIFDriver1.Text = "Change Host I/F Driver1";
+            this.btnWNVStbrHostIFDriver1.Click += new System.EventHandler(this.btnWNVStbrHostIFDriver1_Click);
+            this.btnWNVStbrHostIFDriver1.RibbonWordWrap = false;
+            // 
+            // btnWNVStbrHostIFDriver2
+            // 
+            this.btnWNVStbrHostIFDriver2.BeginGroup = true;
+            this.btnWNVStbrHostIFDriver2.Name = "btnWNVStbrHostIFDriver2";
+            this.btnWNVStbrHostIFDriver2.Text = "Change Host I/F Driver2";
+            this.btnWNVStbrHostIFDriver2.Click += new System.EventHandler(this.btnWNVStbrHostIFDriver2_Click);
+            this.btnWNVStbrHostIFDriver2.RibbonWordWrap = false;
+            // 
+            // btnWNVStbrHostIFDriver3
+            // 
+            this.btnWNVStbrHostIFDriver3.BeginGroup = true;
+            this.btnWNVStbrHostIFDriver3.Name = "btnWNVStbrHostIFDriver3";
+            this.btnWNVStbrHostIFDriver3.Text = "Change Host I/F Driver3";
+            this.btnWNVStbrHostIFDriver3.Click += new System.EventHandler(this.btnWNVStbrHostIFDriver3_Click);
+            this.btnWNVStbrHostIFDriver3.RibbonWordWrap = false;
+
+            this.itmCntrWNVStbrDataSize.BackgroundStyle.CornerType = eCornerType.Square;
+            this.itmCntrWNVStbrDataSize.Name = "itmCntrWNVStbrDataSize";
+            this.itmCntrWNVStbrDataSize.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+                this.prgBrItmWNVStbrDataSize});
+            this.itmCntrWNVStbrDataSize.VerticalItemAlignment = eVerticalItemsAlignment.Middle;
+            // 
+            // prgBrItmWNVStbrDataSize
+            // 
+            this.prgBrItmWNVStbrDataSize.BackStyle.CornerType = eCornerType.Square;
+            this.prgBrItmWNVStbrDataSize.ChunkGradientAngle = 0F;
+            this.prgBrItmWNVStbrDataSize.ItemAlignment = DevComponents.DotNetBar.eItemAlignment.Center;
+            this.prgBrItmWNVStbrDataSize.MenuVisibility = eMenuVisibility.VisibleAlways;
+            this.prgBrItmWNVStbrDataSize.Name = "prgBrItmWNVStbrDataSize";
+            this.prgBrItmWNVStbrDataSize.RecentlyUsed = false;
+            this.prgBrItmWNVStbrDataSize.Tag = "TTP=WNV_STATUSBAR_(DATA_SIZE)_TOOLTIP_50;";
+            this.prgBrItmWNVStbrDataSize.TextVisible = true;
+            this.prgBrItmWNVStbrDataSize.Value = 50;
+            this.prgBrItmWNVStbrDataSize.Width = 80;
+            // 
+            // btnWNVStbrPositionX
+            // 
+            this.btnWNVStbrPositionX.BeginGroup = true;
+            this.btnWNVStbrPositionX.FixedSize = new Size(50, 10);
+            this.btnWNVStbrPositionX.Name = "btnWNVStbrPositionX";
+            this.btnWNVStbrPositionX.Tag = "TTP=WNV_STATUSBAR_POSITION_X_TOOLTIP_50;";
+            this.btnWNVStbrPositionX.Text = "X:";
+            // 
+            // lblWNVStbrPositionCommaSeparator
+            // 
+            this.lblWNVStbrPositionCommaSeparator.Name = "lblWNVStbrPositionCommaSeparator";
+            this.lblWNVStbrPositionCommaSeparator.Text = ",\r\n";
+            // 
+            // btnWNVStbrPositionY
+            // 
+            this.btnWNVStbrPositionY.FixedSize = new Size(50, 10);
+            this.btnWNVStbrPositionY.Name = "btnWNVStbrPositionY";
+            this.btnWNVStbrPositionY.Tag = "TTP=WNV_STATUSBAR_POSITION_Y_TOOLTIP_50;";
+            this.btnWNVStbrPositionY.Text = "Y:";
+            // 
+            // cmbBxItmWNVStbrTextGroup
+            // 
+            this.cmbBxItmWNVStbrTextGroup.BeginGroup = true;
+            this.cmbBxItmWNVStbrTextGroup.ComboWidth = 95;
+            this.cmbBxItmWNVStbrTextGroup.DropDownHeight = 106;
+            this.cmbBxItmWNVStbrTextGroup.Name = "cmbBxItmWNVStbrTextGroup";
+            this.cmbBxItmWNVStbrTextGroup.Tag = "TTP=WNV_STATUSBAR_TEXT_GROUP_TOOLTIP_50;";
+            this.cmbBxItmWNVStbrTextGroup.Text = "Current Text Group";
+            this.cmbBxItmWNVStbrTextGroup.SelectedIndexChanged += new System.EventHandler(this.cmbBxItmWNVStbrTextGroup_SelectedIndexChanged);
+            // 
+            // cmbBxItmWNVStbrActiveUser
+            // 
+            this.cmbBxItmWNVStbrActiveUser.BeginGroup = true;
+            this.cmbBxItmWNVStbrActiveUser.ComboWidth = 100;
+            this.cmbBxItmWNVStbrActiveUser.CommandParameter = "";
+            this.cmbBxItmWNVStbrActiveUser.DropDownHeight = 106;
+            this.cmbBxItmWNVStbrActiveUser.Name = "cmbBxItmWNVStbrActiveUser";
+            this.cmbBxItmWNVStbrActiveUser.Tag = "TTP=WNV_STATUSBAR_ACTIVE_USER_TOOLTIP_50;";
+            this.cmbBxItmWNVStbrActiveUser.SelectedIndexChanged +=
+                new System.EventHandler(this.cmbBxItmWNVStbrActiveUser_SelectedIndexChanged);
+            // 
+            // btnWNVStbrSnapToGrid
+            // 
+            this.btnWNVStbrSnapToGrid.Icon =
+                ((System.Drawing.Icon)(resources.GetObject("btnWNVStbrSnapToGrid.Icon")));
+            this.btnWNVStbrSnapToGrid.Name = "btnWNVStbrSnapToGrid";
+            this.btnWNVStbrSnapToGrid.Tag = "TTP=WNV_STATUSBAR_SNAPTO_GRID_TOOLTIP_50;";
+            this.btnWNVStbrSnapToGrid.Text = "buttonItem204";
+            this.btnWNVStbrSnapToGrid.Click += new System.EventHandler(this.btnWNVStbrSnapToGrid_Click);
+            // 
+            // btnGridSettings
+            // 
+            this.btnGridSettings.Icon =
+                ((System.Drawing.Icon)(resources.GetObject("btnGridSettings.Icon")));
+            this.btnGridSettings.Name = "btnGridSettings";
+            this.btnGridSettings.Tag = "TTP=WNV_STATUSBAR_GRID_SETTINGS_TOOLTIP_50;";
+            this.btnGridSettings.Text = "buttonItem205";
+            this.btnGridSettings.Click += new System.EventHandler(this.btnGridSettings_Click);
+            // 
+            // btnWNVStbrPreview
+            // 
+            this.btnWNVStbrPreview.Icon = ((System.Drawing.Icon)(resources.GetObject("btnWNVStbrPreview.Icon")));
+            this.btnWNVStbrPreview.Name = "btnWNVStbrPreview";
+            this.btnWNVStbrPreview.Text = "buttonItem206";
+            this.btnWNVStbrPreview.Click += new System.EventHandler(this.btnWNVStbrPreview_Click);
+            // 
+            // btnWNVStbrZoom
+            // 
+            this.btnWNVStbrZoom.FixedSize = new Size(40, 10);
+            this.btnWNVStbrZoom.Name = "btnWNVStbrZoom";
+            this.btnWNVStbrZoom.Text = "100%";
+            this.btnWNVStbrZoom.Click += new System.EventHandler(this.btnWNVStbrZoom_Click);
+            // 
+            // btnWNVStbrZoomSlider
+            // 
+            this.btnWNVStbrZoomSlider.LabelVisible = false;
+            this.btnWNVStbrZoomSlider.Maximum = 400;
+            this.btnWNVStbrZoomSlider.Minimum = 50;
+            this.btnWNVStbrZoomSlider.Name = "btnWNVStbrZoomSlider";
+            this.btnWNVStbrZoomSlider.Tag = "TTP=WNV_STATUSBAR_ZOOM_SLIDER_TOOLTIP_50;";
+            this.btnWNVStbrZoomSlider.Value = 225;
+            this.btnWNVStbrZoomSlider.ValueChanged += new System.EventHandler(this.btnWNVStbrZoomSlider_ValueChanged);
+            this.btnWNVStbrZoomSlider.IncreaseButtonClick += new System.EventHandler(this.btnWNVStbrZoomSlider_IncreaseButtonClick);
+            this.btnWNVStbrZoomSlider.DecreaseButtonClick += new System.EventHandler(this.btnWNVStbrZoomSlider_DecreaseButtonClick);
+            // 
+            // btnStatusBarWNVMainPopup
+            // 
+            this.btnStatusBarWNVMainPopup.AutoExpandOnClick = true;
+            this.btnStatusBarWNVMainPopup.Name = "btnStatusBarWNVMainPopup";
+            this.btnStatusBarWNVMainPopup.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+                this.labelItem25,
+                this.btnWNVStbrMenuMode,
+                this.btnWNVStbrMenuOIType,
+                this.btnWNVStbrMenuHostIFDriver,
+                this.btnWNVStbrMenuDataSize,
+                this.btnWNVStbrMenuPosition,
+                this.btnWNVStbrMenuTextGroup,
+                this.btnWNVStbrMenuActiveUser,
+                this.btnWNVStbrMenuSnapToGrid,
+                this.btnWNVStbrMenuGridSettings,
+                this.btnWNVStbrMenuPreview,
+                this.btnWNVStbrMenuZoom,
+                this.btnWNVStbrMenuZoomSlider});
+            this.btnStatusBarWNVMainPopup.Text = "btnStatusBarWNVMainPopup";
+            // 
+            // btnWNVStbrMenuMode
+            // 
+            this.btnWNVStbrMenuMode.Checked = true;
+            this.btnWNVStbrMenuMode.Name = "btnWNVStbrMenuMode";
+            this.btnWNVStbrMenuMode.Tag = "TXT=WNV_STATUSBAR_CONTEXT_MENU_MODE_50";
+            this.btnWNVStbrMenuMode.Text = "Mode";
+            this.btnWNVStbrMenuMode.Click += new System.EventHandler(this.wnvStatusbarButton_Click);
+            // 
+            // btnWNVStbrMenuOIType
+            // 
+            this.btnWNVStbrMenuOIType.BeginGroup = true;
+            this.btnWNVStbrMenuOIType.Checked = true;
+            this.btnWNVStbrMenuOIType.Name = "btnWNVStbrMenuOIType";
+            this.btnWNVStbrMenuOIType.Tag = "TXT=WNV_STATUSBAR_CONTEXT_MENU_OITYPE_50";
+            this.btnWNVStbrMenuOIType.Text = "OI Type";
+            this.btnWNVStbrMenuOIType.Click += new System.EventHandler(this.wnvStatusbarButton_Click);
+            // 
+            // btnWNVStbrMenuHostIFDriver
+            // 
+            this.btnWNVStbrMenuHostIFDriver.BeginGroup = true;
+            this.btnWNVStbrMenuHostIFDriver.Checked = true;
+            this.btnWNVStbrMenuHostIFDriver.Name = "btnWNVStbrMenuHostIFDriver";
+            this.btnWNVStbrMenuHostIFDriver.Tag = "TXT=WNV_STATUSBAR_CONTEXT_MENU_HOSTIF_DRIVER_50";
+            this.btnWNVStbrMenuHostIFDriver.Text = "Host I/F driver";
+            this.btnWNVStbrMenuHostIFDriver.Click += new System.EventHandler(this.wnvStatusbarButton_Click);
+            // 
+            // btnWNVStbrMenuDataSize
+            // 
+            this.btnWNVStbrMenuDataSize.BeginGroup = true;
+            this.btnWNVStbrMenuDataSize.Checked = true;
+            this.btnWNVStbrMenuDataSize.Name = "btnWNVStbrMenuDataSize";
+            this.btnWNVStbrMenuDataSize.Tag = "TXT=WNV_STATUSBAR_CONTEXT_MENU_DATA_SIZE_50";
+            this.btnWNVStbrMenuDataSize.Text = "Data Size";
+            this.btnWNVStbrMenuDataSize.Click += new System.EventHandler(this.wnvStatusbarButton_Click);
+            // 
+            // btnWNVStbrMenuPosition
+            // 
+            this.btnWNVStbrMenuPosition.BeginGroup = true;
+            this.btnWNVStbrMenuPosition.Checked = true;
+            this.btnWNVStbrMenuPosition.Name = "btnWNVStbrMenuPosition";
+            this.btnWNVStbrMenuPosition.Tag = "TXT=WNV_STATUSBAR_CONTEXT_MENU_POSITION_50";
+            this.btnWNVStbrMenuPosition.Text = "Position";
+            this.btnWNVStbrMenuPosition.Click += new System.EventHandler(this.wnvStatusbarButton_Click);
+            // 
+            // btnWNVStbrMenuTextGroup
+            // 
+            this.btnWNVStbrMenuTextGroup.BeginGroup = true;
+            this.btnWNVStbrMenuTextGroup.Checked = true;
+            this.btnWNVStbrMenuTextGroup.Name = "btnWNVStbrMenuTextGroup";
+            this.btnWNVStbrMenuTextGroup.Tag = "TXT=WNV_STATUSBAR_CONTEXT_MENU_TEXT_GROUP_50";
+            this.btnWNVStbrMenuTextGroup.Text = "Text Group";
+            this.btnWNVStbrMenuTextGroup.Click += new System.EventHandler(this.wnvStatusbarButton_Click);
+            // 
+            // btnWNVStbrMenuActiveUser
+            // 
+            this.btnWNVStbrMenuActiveUser.Checked = true;
+            this.btnWNVStbrMenuActiveUser.Name = "btnWNVStbrMenuActiveUser";
+            this.btnWNVStbrMenuActiveUser.Tag = "TXT=WNV_STATUSBAR_CONTEXT_MENU_ACTIVE_USER_50";
+            this.btnWNVStbrMenuActiveUser.Text = "Active User";
+            this.btnWNVStbrMenuActiveUser.Click += new System.EventHandler(this.wnvStatusbarButton_Click);
+            // 
+            // btnWNVStbrMenuSnapToGrid
+            // 
+            this.btnWNVStbrMenuSnapToGrid.BeginGroup = true;
+            this.btnWNVStbrMenuSnapToGrid.Checked = true;
+            this.btnWNVStbrMenuSnapToGrid.Name = "btnWNVStbrMenuSnapToGrid";
+            this.btnWNVStbrMenuSnapToGrid.Tag = "TXT=WNV_STATUSBAR_CONTEXT_MENU_SNAPTO_GRID_50";
+            this.btnWNVStbrMenuSnapToGrid.Text = "Snap to Grid";
+            this.btnWNVStbrMenuSnapToGrid.Click += new System.EventHandler(this.wnvStatusbarButton_Click);
+            // 
+            // btnWNVStbrMenuGridSettings
+            // 
+            this.btnWNVStbrMenuGridSettings.Checked = true;
+            this.btnWNVStbrMenuGridSettings.Name = "btnWNVStbrMenuGridSettings";
+            this.btnWNVStbrMenuGridSettings.Tag = "TXT=WNV_STATUSBAR_CONTEXT_MENU_GRID_SETTINGS_50";
+            this.btnWNVStbrMenuGridSettings.Text = "Grid Settings";
+            this.btnWNVStbrMenuGridSettings.Click += new System.EventHandler(this.wnvStatusbarButton_Click);
+            // 
+            // btnWNVStbrMenuPreview
+            // 
+            this.btnWNVStbrMenuPreview.Checked = true;
+            this.btnWNVStbrMenuPreview.Name = "btnWNVStbrMenuPreview";
+            this.btnWNVStbrMenuPreview.Tag = "TXT=WNV_STATUSBAR_CONTEXT_MENU_PREVIEW_50";
+            this.btnWNVStbrMenuPreview.Text = "Preview";
+            this.btnWNVStbrMenuPreview.Click += new System.EventHandler(this.wnvStatusbarButton_Click);
+            // 
+            // btnWNVStbrMenuZoom
+            // 
+            this.btnWNVStbrMenuZoom.Checked = true;
+            this.btnWNVStbrMenuZoom.Name = "btnWNVStbrMenuZoom";
+            this.btnWNVStbrMenuZoom.Tag = "TXT=WNV_STATUSBAR_CONTEXT_MENU_ZOOM_50";
+            this.btnWNVStbrMenuZoom.Text = "Zoom";
+            this.btnWNVStbrMenuZoom.Click += new System.EventHandler(this.wnvStatusbarButton_Click);
+            // 
+            // btnWNVStbrMenuZoomSlider
+            // 
+            this.btnWNVStbrMenuZoomSlider.Checked = true;
+            this.btnWNVStbrMenuZoomSlider.Name = "btnWNVStbrMenuZoomSlider";
+            this.btnWNVStbrMenuZoomSlider.Tag = "TXT=WNV_STATUSBAR_CONTEXT_MENU_ZOOM_SLIDER_50";
+            this.btnWNVStbrMenuZoomSlider.Text = "Zoom Slider";
+            this.btnWNVStbrMenuZoomSlider.Click += new System.EventHandler(this.wnvStatusbarButton_Click);
+            // 
+            // wnvStatusBarContextMenu
+            // 
+            this.wnvStatusBarContextMenu.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular,
+                System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.wnvStatusBarContextMenu.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+                this.btnStatusBarWNVMainPopup});
+            this.wnvStatusBarContextMenu.Location = new System.Drawing.Point(17, 95);
+            this.wnvStatusBarContextMenu.Name = "wnvStatusBarContextMenu";
+            this.wnvStatusBarContextMenu.Size = new System.Drawing.Size(165, 25);
+            this.wnvStatusBarContextMenu.Stretch = true;
+            this.wnvStatusBarContextMenu.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.wnvStatusBarContextMenu.TabIndex = 11;
+            this.wnvStatusBarContextMenu.TabStop = false;
+            this.wnvStatusBarContextMenu.Text = "contextMenuBar1";
             // 
             // mainContextMenu
             // 
@@ -2674,13 +3173,19 @@ namespace WINDLDR
             // dockSite2
             // 
             this.dockSite2.AccessibleRole = System.Windows.Forms.AccessibleRole.Window;
+            this.dockSite2.Controls.Add(this.wnvBar);
             this.dockSite2.Controls.Add(this.bar2);
+            this.dockSite2.Controls.Add(this.wnvPartListBar);
             this.dockSite2.Controls.Add(this.bar4);
             this.dockSite2.Dock = System.Windows.Forms.DockStyle.Right;
             this.dockSite2.DocumentDockContainer = new DevComponents.DotNetBar.DocumentDockContainer(new DevComponents.DotNetBar.DocumentBaseContainer[] {
+            new DevComponents.DotNetBar.DocumentBarContainer(this.wnvBar, 224, 227),
             new DevComponents.DotNetBar.DocumentDockContainer(new DevComponents.DotNetBar.DocumentBaseContainer[] {
             new DevComponents.DotNetBar.DocumentBarContainer(this.bar4, 207, 148),
-            new DevComponents.DotNetBar.DocumentBarContainer(this.bar2, 207, 148)}, DevComponents.DotNetBar.eOrientation.Vertical)}, DevComponents.DotNetBar.eOrientation.Horizontal);
+            new DevComponents.DotNetBar.DocumentBarContainer(this.bar2, 207, 148)}, DevComponents.DotNetBar.eOrientation.Vertical),
+            new DevComponents.DotNetBar.DocumentDockContainer(new DevComponents.DotNetBar.DocumentBaseContainer[] {
+            new DevComponents.DotNetBar.DocumentDockContainer(new DevComponents.DotNetBar.DocumentBaseContainer[] {
+            new DevComponents.DotNetBar.DocumentBarContainer(this.wnvPartListBar, 224, 227)}, DevComponents.DotNetBar.eOrientation.Horizontal)}, DevComponents.DotNetBar.eOrientation.Vertical)}, DevComponents.DotNetBar.eOrientation.Horizontal);
             this.dockSite2.Location = new System.Drawing.Point(622, 121);
             this.dockSite2.Name = "dockSite2";
             this.dockSite2.Size = new System.Drawing.Size(681, 250);
@@ -2771,6 +3276,233 @@ namespace WINDLDR
             this.dockCrossReferenceWindow.Text = "Cross Reference Window";
             this.dockCrossReferenceWindow.VisibleChanged += new System.EventHandler(this.DockContainerItem_VisibleChanged);
             // 
+            // wnvBar
+            // 
+            this.wnvBar.AccessibleDescription = "DotNetBar Bar (wnvBar)";
+            this.wnvBar.AccessibleName = "DotNetBar Bar";
+            this.wnvBar.AccessibleRole = System.Windows.Forms.AccessibleRole.ToolBar;
+            this.wnvBar.AcceptDropItems = false;
+            this.wnvBar.AlwaysDisplayDockTab = true;
+            this.wnvBar.CanAutoHide = false;
+            this.wnvBar.CanCustomize = false;
+            this.wnvBar.CanDockBottom = false;
+            this.wnvBar.CanDockLeft = false;
+            this.wnvBar.CanDockRight = false;
+            this.wnvBar.CanDockTop = false;
+            this.wnvBar.CanHide = true;
+            this.wnvBar.CanUndock = false;
+            this.wnvBar.Controls.Add(this.panelDockContainer1);
+            this.wnvBar.DockTabAlignment = DevComponents.DotNetBar.eTabStripAlignment.Left;
+            this.wnvBar.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular,
+                System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.wnvBar.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+                this.dockContainerGrid});
+            this.wnvBar.LayoutType = DevComponents.DotNetBar.eLayoutType.DockContainer;
+            this.wnvBar.Location = new System.Drawing.Point(3, 0);
+            this.wnvBar.Name = "wnvBar";
+            this.wnvBar.SelectedDockTab = 0;
+            this.wnvBar.Size = new System.Drawing.Size(224, 227);
+            this.wnvBar.Stretch = true;
+            this.wnvBar.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.wnvBar.TabIndex = 1;
+            this.wnvBar.TabNavigation = true;
+            this.wnvBar.TabStop = false;
+            this.wnvBar.Text = "dockContainerInfoWindow";
+            this.wnvBar.Visible = false;
+            this.wnvBar.DockTabChange += new DevComponents.DotNetBar.DotNetBarManager.DockTabChangeEventHandler(this.wnvBar_DockTabChange);
+            this.wnvBar.DockTabClosing += new DevComponents.DotNetBar.DockTabClosingEventHandler(this.wnvBar_DockTabClosing);
+            this.wnvBar.DockTabClosed += new DevComponents.DotNetBar.DockTabClosingEventHandler(this.wnvBar_DockTabClosed);
+            this.wnvBar.Click += new System.EventHandler(this.wnvBar_Click);
+            // 
+            // wnvPartListBar
+            // 
+            this.wnvPartListBar.AccessibleDescription = "DotNetBar Bar (wnvPartListBar)";
+            this.wnvPartListBar.AccessibleName = "DotNetBar Bar";
+            this.wnvPartListBar.AccessibleRole = System.Windows.Forms.AccessibleRole.ToolBar;
+            this.wnvPartListBar.AutoSyncBarCaption = true;
+            this.wnvPartListBar.CanCustomize = false;
+            this.wnvPartListBar.CanHide = true;
+            this.wnvPartListBar.CloseSingleTab = true;
+            this.wnvPartListBar.Controls.Add(this.panelDockContainer9);
+            this.wnvPartListBar.Controls.Add(this.panelDockContainer5);
+            this.wnvPartListBar.Controls.Add(this.panelDockContainer2);
+            this.wnvPartListBar.Controls.Add(this.panelDockContainer3);
+            this.wnvPartListBar.Controls.Add(this.panelDockContainerScreenDiagram);
+            this.wnvPartListBar.Controls.Add(this.panelDockContainer7);
+            this.wnvPartListBar.Controls.Add(this.panelDockContainerCompareProject);
+            this.wnvPartListBar.DockOrientation = DevComponents.DotNetBar.eOrientation.Vertical;
+            this.wnvPartListBar.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.wnvPartListBar.GrabHandleStyle = DevComponents.DotNetBar.eGrabHandleStyle.ResizeHandle;
+            this.wnvPartListBar.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+                this.dockContainerPartList,
+                this.dockContainerProjectWindow,
+                this.dockContainerScreenList,
+                this.dockContainerScreenDiagram,
+                this.dockContainerToolBox,
+                this.dockContainerInfoWindow,
+                this.dockContainerCompareProject});
+            this.wnvPartListBar.LayoutType = DevComponents.DotNetBar.eLayoutType.DockContainer;
+            this.wnvPartListBar.Location = new System.Drawing.Point(457, 0);
+            this.wnvPartListBar.Name = "wnvPartListBar";
+            this.wnvPartListBar.SelectedDockTab = 6;
+            this.wnvPartListBar.Size = new System.Drawing.Size(224, 227);
+            this.wnvPartListBar.Stretch = true;
+            this.wnvPartListBar.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.wnvPartListBar.TabIndex = 7;
+            this.wnvPartListBar.TabStop = false;
+            this.wnvPartListBar.Text = "dockContainerInfoWindow";
+            this.wnvPartListBar.Visible = false;
+            // 
+            // nv3InfoWindow
+            // 
+            this.nv3InfoWindow.AutoSize = true;
+            this.nv3InfoWindow.BackColor = System.Drawing.SystemColors.Control;
+            this.nv3InfoWindow.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.nv3InfoWindow.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular,
+                System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.nv3InfoWindow.Location = new System.Drawing.Point(0, 0);
+            this.nv3InfoWindow.Name = "nv3InfoWindow";
+            this.nv3InfoWindow.Size = new System.Drawing.Size(218, 176);
+            this.nv3InfoWindow.TabIndex = 1;
+            this.nv3InfoWindow.Tag = "TXT=INFO_WINDOW_0;";
+            // 
+            // TagEditorPanelDockContainer
+            // 
+            this.TagEditorPanelDockContainer.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.TagEditorPanelDockContainer.Location = new System.Drawing.Point(3, 23);
+            this.TagEditorPanelDockContainer.Name = "TagEditorPanel";
+            this.TagEditorPanelDockContainer.Size = new System.Drawing.Size(218, 176);
+            this.TagEditorPanelDockContainer.Style.Alignment = System.Drawing.StringAlignment.Center;
+            this.TagEditorPanelDockContainer.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarBackground;
+            this.TagEditorPanelDockContainer.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarDockedBorder;
+            this.TagEditorPanelDockContainer.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.ItemText;
+            this.TagEditorPanelDockContainer.TabIndex = 0;
+            // 
+            // Bar5 - TCE Window
+            // 
+            this.bar5.AccessibleDescription = "DotNetBar Bar (bar5)";
+            this.bar5.AccessibleName = "DotNetBar Bar";
+            this.bar5.AccessibleRole = System.Windows.Forms.AccessibleRole.ToolBar;
+            this.bar5.AutoSyncBarCaption = true;
+            this.bar5.CanCustomize = false;
+            this.bar5.CanHide = true;
+            this.bar5.CloseSingleTab = true;
+            this.bar5.Controls.Add(this.panelDockContainer4);
+            this.bar5.Controls.Add(this.TagEditorPanelDockContainer);
+            this.bar5.Controls.Add(this.searchPanelDockContainer);
+            this.bar5.DockOrientation = DevComponents.DotNetBar.eOrientation.Vertical;
+            this.bar5.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.bar5.GrabHandleStyle = DevComponents.DotNetBar.eGrabHandleStyle.ResizeHandle;
+            this.bar5.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+                this.dockContainerObjectList,
+                this.dockContainerSearch});
+            this.bar5.LayoutType = DevComponents.DotNetBar.eLayoutType.DockContainer;
+            this.bar5.Location = new System.Drawing.Point(1303, 121);
+            this.bar5.Name = "Bar5";
+            this.bar5.Size = new System.Drawing.Size(224, 227);
+            this.bar5.Stretch = true;
+            this.bar5.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.bar5.TabStop = false;
+            this.bar5.Text = "dockContainerTCEWindow";
+            // 
+            // wnvProjectWindow1
+            // 
+            this.wnvProjectWindow1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.wnvProjectWindow1.Location = new System.Drawing.Point(0, 0);
+            this.wnvProjectWindow1.Name = "wnvProjectWindow1";
+            this.wnvProjectWindow1.Size = new System.Drawing.Size(218, 176);
+            this.wnvProjectWindow1.TabIndex = 0;
+            // 
+            // wnvScreenList1
+            // 
+            this.wnvScreenList1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.wnvScreenList1.Location = new System.Drawing.Point(0, 0);
+            this.wnvScreenList1.Name = "wnvScreenList1";
+            this.wnvScreenList1.Size = new System.Drawing.Size(218, 176);
+            this.wnvScreenList1.TabIndex = 0;
+            // 
+            // panelDockContainerCompareProject
+            // 
+            this.panelDockContainerCompareProject.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.panelDockContainerCompareProject.Controls.Add(this.wnvCompareProjects);
+            this.panelDockContainerCompareProject.Location = new System.Drawing.Point(3, 23);
+            this.panelDockContainerCompareProject.Name = "panelDockContainerCompareProject";
+            this.panelDockContainerCompareProject.Size = new System.Drawing.Size(218, 176);
+            this.panelDockContainerCompareProject.Style.Alignment = System.Drawing.StringAlignment.Center;
+            this.panelDockContainerCompareProject.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarBackground;
+            this.panelDockContainerCompareProject.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarDockedBorder;
+            this.panelDockContainerCompareProject.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.ItemText;
+            this.panelDockContainerCompareProject.Style.GradientAngle = 90;
+            this.panelDockContainerCompareProject.TabIndex = 0;
+            // 
+            // wnvCompareProject
+            // 
+            this.wnvCompareProjects.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.wnvCompareProjects.Location = new System.Drawing.Point(0, 0);
+            this.wnvCompareProjects.Name = "wnvCompareProjects";
+            this.wnvCompareProjects.Size = new System.Drawing.Size(218, 176);
+            this.wnvCompareProjects.TabIndex = 0;
+            // 
+            // searchPanelDockContainer
+            // 
+            this.searchPanelDockContainer.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.searchPanelDockContainer.Controls.Add(this.wnvSearchWindow);
+            this.searchPanelDockContainer.Location = new System.Drawing.Point(3, 23);
+            this.searchPanelDockContainer.Name = "searchPanelDockContainer";
+            this.searchPanelDockContainer.Size = new System.Drawing.Size(218, 176);
+            this.searchPanelDockContainer.Style.Alignment = System.Drawing.StringAlignment.Center;
+            this.searchPanelDockContainer.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarBackground;
+            this.searchPanelDockContainer.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarDockedBorder;
+            this.searchPanelDockContainer.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.ItemText;
+            this.searchPanelDockContainer.Style.GradientAngle = 90;
+            this.searchPanelDockContainer.TabIndex = 0;
+            // 
+            // wnvSearchWindow
+            // 
+            this.wnvSearchWindow.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.wnvSearchWindow.Location = new System.Drawing.Point(0, 0);
+            this.wnvSearchWindow.Name = "wnvSearchWindow1";
+            this.wnvSearchWindow.Size = new System.Drawing.Size(218, 176);
+            this.wnvSearchWindow.TabIndex = 0;
+
+            // dockContainerPartList
+            // 
+            this.dockContainerPartList.Control = this.panelDockContainer5;
+            this.dockContainerPartList.Image = ((System.Drawing.Image)(resources.GetObject("dockContainerPartList.Image")));
+            this.dockContainerPartList.Name = "dockContainerPartList";
+            this.dockContainerPartList.Tag = "TXT=WNV_PART_LIST_0";
+            this.dockContainerPartList.Text = "Part List";
+            this.dockContainerPartList.VisibleChanged += new System.EventHandler(this.DockContainerItem_VisibleChanged);
+            //
+            // dockContainerCompareProject
+            // 
+            this.dockContainerCompareProject.Control = this.panelDockContainerCompareProject;
+            this.dockContainerCompareProject.Name = "dockContainerCompareProject";
+            this.dockContainerCompareProject.Tag = "TXT=WNV_COMPARISON_PROJECT_TITLE_50";
+            this.dockContainerCompareProject.Text = "WNV_COMPARISON_PROJECT_TITLE_50";
+            this.dockContainerCompareProject.VisibleChanged += new System.EventHandler(this.DockContainerItem_VisibleChanged);
+            // 
+            // dockContainerSearch
+            // 
+            this.dockContainerSearch.Control = this.searchPanelDockContainer;
+            this.dockContainerSearch.Image = ((System.Drawing.Image)(resources.GetObject("btnSearch16")));
+            this.dockContainerSearch.Name = "dockContainerSearch";
+            this.dockContainerSearch.Tag = "TXT=WNV_RIBBON_EDITINGS_SEARCH";
+            this.dockContainerSearch.Text = "Search";
+            this.dockContainerSearch.VisibleChanged += new System.EventHandler(this.DockContainerItem_VisibleChanged);
+            // 
+            // dockSite9
+            // 
+            this.dockSite9.AccessibleRole = System.Windows.Forms.AccessibleRole.Window;
+            this.dockSite9.Controls.Add(this.bar5);
+            this.dockSite9.Dock = System.Windows.Forms.DockStyle.Right;
+            this.dockSite9.DocumentDockContainer = new DevComponents.DotNetBar.DocumentDockContainer(new DevComponents.DotNetBar.DocumentBaseContainer[] {
+                new DevComponents.DotNetBar.DocumentBarContainer(this.bar5, 224, 227)}, DevComponents.DotNetBar.eOrientation.Horizontal);
+            this.dockSite9.Location = new System.Drawing.Point(1303, 121);
+            this.dockSite9.Name = "dockSite9";
+            this.dockSite9.Size = new System.Drawing.Size(0, 227);
+            this.dockSite9.TabStop = false;
+            // 
             // dockSite8
             // 
             this.dockSite8.AccessibleRole = System.Windows.Forms.AccessibleRole.Window;
@@ -2849,6 +3581,7 @@ namespace WINDLDR
             // panelDockContainer9
             // 
             this.panelDockContainer9.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.panelDockContainer9.Controls.Add(this.nv3InfoWindow);
             this.panelDockContainer9.Location = new System.Drawing.Point(3, 23);
             this.panelDockContainer9.Name = "panelDockContainer9";
             this.panelDockContainer9.Size = new System.Drawing.Size(218, 176);
@@ -2883,6 +3616,7 @@ namespace WINDLDR
             // panelDockContainer2
             // 
             this.panelDockContainer2.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.panelDockContainer2.Controls.Add(this.wnvProjectWindow1);
             this.panelDockContainer2.Location = new System.Drawing.Point(3, 23);
             this.panelDockContainer2.Name = "panelDockContainer2";
             this.panelDockContainer2.Size = new System.Drawing.Size(218, 176);
@@ -2899,6 +3633,7 @@ namespace WINDLDR
             // panelDockContainer3
             // 
             this.panelDockContainer3.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.panelDockContainer3.Controls.Add(this.wnvScreenList1);
             this.panelDockContainer3.Location = new System.Drawing.Point(3, 23);
             this.panelDockContainer3.Name = "panelDockContainer3";
             this.panelDockContainer3.Size = new System.Drawing.Size(218, 176);
@@ -3010,11 +3745,23 @@ namespace WINDLDR
             // 
             // dockContainerProjectWindow
             // 
+            this.dockContainerProjectWindow.Control = this.panelDockContainer2;
+            this.dockContainerProjectWindow.Image =
+                ((System.Drawing.Image) (resources.GetObject("dockContainerProjectWindow.Image")));
             this.dockContainerProjectWindow.Name = "dockContainerProjectWindow";
+            this.dockContainerProjectWindow.Tag = "TXT=WNV_PROJECT_WINDOW_0";
+            this.dockContainerProjectWindow.Text = "Project Window";
+            this.dockContainerProjectWindow.VisibleChanged += new System.EventHandler(this.DockContainerItem_VisibleChanged);
             // 
             // dockContainerScreenList
             // 
+            this.dockContainerScreenList.Control = this.panelDockContainer3;
+            this.dockContainerScreenList.Image =
+                ((System.Drawing.Image) (resources.GetObject("dockContainerScreenList.Image")));
             this.dockContainerScreenList.Name = "dockContainerScreenList";
+            this.dockContainerScreenList.Tag = "TXT=WNV_SCREEN_LIST_0";
+            this.dockContainerScreenList.Text = "Screen List";
+            this.dockContainerScreenList.VisibleChanged += new System.EventHandler(this.DockContainerItem_VisibleChanged);
             // 
             // dockContainerScreenDiagram
             // 
@@ -3112,10 +3859,12 @@ namespace WINDLDR
             this.Controls.Add(this.dockSite6);
             this.Controls.Add(this.dockSite7);
             this.Controls.Add(this.dockSite8);
+            this.Controls.Add(this.dockSite9);
             this.Controls.Add(this.ribbonMain);
             this.Controls.Add(this.mainContextMenu);
             this.Controls.Add(this.monitoringContextMenu);
             this.Controls.Add(this.statusbarContextMenu);
+            this.Controls.Add(this.mainWNVStatusBar);
             this.Controls.Add(this.mainStatusbar);
             this.Controls.Add(this.mdiClient1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -3154,6 +3903,17 @@ namespace WINDLDR
             this.bar2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.bar4)).EndInit();
             this.bar4.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.mainWNVStatusBar)).EndInit();
+            this.dockSite9.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.wnvBar)).EndInit();
+            this.wnvBar.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.wnvPartListBar)).EndInit();
+            this.wnvPartListBar.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.bar5)).EndInit();
+            this.bar5.ResumeLayout(false);
+            this.panelDockContainerCompareProject.ResumeLayout(false);
+            this.searchPanelDockContainer.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.wnvStatusBarContextMenu)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -41,7 +41,7 @@ namespace DevComponents.DotNetBar
         public string AccessibleDescription { get => View.AccessibleDescription; set => View.AccessibleDescription = value; }
         public AccessibleRole AccessibleRole { get => View.AccessibleRole; set => View.AccessibleRole = value; }
         public Cursor Cursor { get; set; }
-        public object Tag { get; set; }
+        public object Tag { get; set; } = "";
         public SubItemsCollection SubItems { get; }
         public BaseItem Parent { get; internal set; }
         public object ContainerControl { get => container ?? Parent?.ContainerControl; internal set => container = value; }
