@@ -496,6 +496,12 @@ namespace WINDLDR
             this.ribbonPanelWNVView = new DevComponents.DotNetBar.RibbonPanel();
             this.ribbonPanelWNVOnline = new DevComponents.DotNetBar.RibbonPanel();
             this.ribbonPanelWNVConfiguration = new DevComponents.DotNetBar.RibbonPanel();
+            this.ribTabWNVHome = new DevComponents.DotNetBar.RibbonTabItem();
+            this.ribTabWNVConfiguration = new DevComponents.DotNetBar.RibbonTabItem();
+            this.ribTabWNVOnline = new DevComponents.DotNetBar.RibbonTabItem();
+            this.ribTabWNVView = new DevComponents.DotNetBar.RibbonTabItem();
+            this.ribTabFormat = new DevComponents.DotNetBar.RibbonTabItem();
+            this.ribTabOtherthanRibbon = new DevComponents.DotNetBar.RibbonTabItem();
             this.mainWNVStatusBar = new DevComponents.DotNetBar.Bar();
             this.btnWNVStbrMode = new DevComponents.DotNetBar.ButtonItem();
             this.btnWNVStbrOIType = new DevComponents.DotNetBar.ButtonItem();
@@ -660,6 +666,8 @@ namespace WINDLDR
             this.ribtabConfiguration,
             this.ribtabOnline,
             this.ribtabView,
+            this.ribTabWNVHome,this.ribTabWNVConfiguration,this.ribTabWNVOnline,this.ribTabWNVView,
+            this.ribTabFormat,this.ribTabOtherthanRibbon,
             this.btnChangeStyle,
             this.btnWindLDRHelpMain});
             this.ribbonMain.KeyTipsFont = new System.Drawing.Font("Tahoma", 6.75F);
@@ -793,6 +801,55 @@ namespace WINDLDR
             this.ribbonPanelWNVConfiguration.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.ribbonPanelWNVConfiguration.TabIndex = 11;
             this.ribbonPanelWNVConfiguration.Visible = false;
+
+            // 
+            // ribTabWNVHome
+            // 
+            this.ribTabWNVHome.Name = "ribTabWNVHome";
+            this.ribTabWNVHome.Panel = this.ribbonPanelWNVHome;
+            this.ribTabWNVHome.Tag = "TXT=WNV_HOME_50";
+            this.ribTabWNVHome.Text = "Home";
+
+            // 
+            // ribTabWNVConfiguration
+            // 
+            this.ribTabWNVConfiguration.Name = "ribTabWNVConfiguration";
+            this.ribTabWNVConfiguration.Panel = this.ribbonPanelWNVConfiguration;
+            this.ribTabWNVConfiguration.Tag = "TXT=WNV_CONFIGURATION_50";
+            this.ribTabWNVConfiguration.Text = "Configuration";
+
+            // 
+            // ribTabWNVOnline
+            // 
+            this.ribTabWNVOnline.Name = "ribTabWNVOnline";
+            this.ribTabWNVOnline.Panel = this.ribbonPanelWNVOnline;
+            this.ribTabWNVOnline.Tag = "TXT=WNV_ONLINE_50";
+            this.ribTabWNVOnline.Text = "Online";
+
+            // 
+            // ribTabWNVView
+            // 
+            this.ribTabWNVView.Name = "ribTabWNVView";
+            this.ribTabWNVView.Panel = this.ribbonPanelWNVView;
+            this.ribTabWNVView.Tag = "TXT=WNV_VIEW_50";
+            this.ribTabWNVView.Text = "View";
+            
+            // 
+            // ribTabFormat
+            // 
+            this.ribTabFormat.Name = "ribTabFormat";
+            this.ribTabFormat.Panel = this.ribbonPanelWNVFormat;
+            this.ribTabFormat.Tag = "TXT=WNV_ONLINE_FORMAT_50";
+            this.ribTabFormat.Text = "Format";        
+
+            // 
+            // ribTabOtherThanRibbon
+            // 
+            this.ribTabOtherthanRibbon.Name = "ribTabOtherThanRibbon";
+            this.ribTabOtherthanRibbon.Panel = this.ribbonPanelOtherthanRibbon;
+            this.ribTabOtherthanRibbon.Tag = "TXT=WNV_WNV4OPTION_COMMANDNOTINRIBBON_50";
+            this.ribTabOtherthanRibbon.Text = "OtherThanRibbon";
+            this.ribTabOtherthanRibbon.Visible = false;
             // 
             // ribPanelConfiguration
             // 
