@@ -1,0 +1,38 @@
+using System.Drawing;
+using System.Linq;
+using FBCommonInterfaces;
+using FBConfigurationManagement;
+using FBD.CommonEnumerations;
+using WindLDR.TagManager;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    public class Fbds8Tests
+    {
+        // Job: the FBD editor reached from the program. The main form creates the FBD screen manager on its tag
+        // provider; a new FBD program (FBDMainController.CreateCircuitDiagramCanvas) puts symbol table -1 there
+        // and has the screen manager create the main circuit's view, shown on its document; a block dropped from
+        // the toolbox is placed through the screen manager (AddDrawEntity).
+        [Fact]
+        public void NewFbdProgram_ScreenManagerCreatesTheMainCircuit_AndPlacesADroppedBlock()
+        {
+            FbdTests.NewDiagram();
+            var tags = new TagProvider();
+            var screenManager = new FBDScreenManager.FBDScreenEntityManager(tags);
+            tags.AddSymbolTable(new SymbolTable(-1));
+            ICircuitDiagramView view = screenManager.CreateMainCircuitDiagramView(-1, null);
+            // The FBD main controller follows the view's selection (it refreshes the property sheet).
+            view.OnElementSelectionChange += (sender, e) => { };
+            using (new FBDScreenManager.FunctionalBlockDiagram(tags.GetSymbolTable(-1), view))
+            {
+                screenManager.AddDrawEntity(-1, FBConfigurationDataHandler.Instance.GetInstructionInfo(FBType.AND), new Point(120, 40));
+            }
+
+            ICircuitDiagram diagram = screenManager.GetMainCircuitDaigram();
+            Assert.Same(view.CircuitDiagram, diagram);
+            Assert.Same(tags.GetSymbolTable(-1), diagram.SymbolTable);
+            Assert.Equal(FBType.AND, diagram.FBPElements.OfType<IFunctionBlock>().Single().FunctionBlockType);
+        }
+    }
+}
