@@ -879,22 +879,28 @@ namespace WindLDR.DialogManager
             DownloadSettings settings = new DownloadSettings { DownloadFileName = a_sDownloadFileName, DownloadScenario = dialogType, AutoDownload = isAutoDownload, DownLoadType = 1, TransferMode = 1 };
             if (!isAutoDownload && !ShowSettings("Download", settings))
                 return false;
-            if (protocol == null)
-            {
-                // Write to file: the code file is copied where the user chooses.
-                using (SaveFileDialog save = new SaveFileDialog())
-                {
-                    save.FileName = Path.GetFileName(a_sDownloadFileName);
-                    if (save.ShowDialog(ownerWindow as IWin32Window) != DialogResult.OK)
-                        return false;
-                    File.Copy(a_sDownloadFileName, save.FileName, true);
-                    return true;
-                }
-            }
+            // Outside online edit no connection is handed in: the dialog makes its own.
+            bool ownConnection = protocol == null;
+            if (ownConnection && (protocol = ConnectToPLC(out connection)) == null)
+                return false;
             bool downloaded = protocol.DownloadProgram(settings);
+            if (ownConnection)
+                connection.Close();
             if (informationWindow != null)
                 informationWindow(!downloaded);
             return downloaded;
+        }
+
+        /// <summary>
+        /// The dialog's own connection to the PLC, made as the main controller makes its own: the
+        /// connection of the selected type and the protocol of the program's PLC; null when none.
+        /// </summary>
+        private static IProtocol ConnectToPLC(out IConnection connection)
+        {
+            IConnectionManager connectionManager = new WindLDR.PLCCommunication.ConnectionManager();
+            connection = connectionManager.GetConnection(WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType);
+            IProtocol protocol = connection == null ? null : connectionManager.GetProtocol(GlobalFunctions.PLCType);
+            return protocol != null && protocol.MakeConnectionWithPLC() ? protocol : null;
         }
 
         public void ShowFormDownLoadSystemProgram(object ownerWindow, IProgramEditor programEditor, bool isStandAlone)
@@ -903,13 +909,20 @@ namespace WindLDR.DialogManager
         }
 
         /// <summary>
-        /// The upload settings; the upload itself needs the dialog's own connection to the PLC,
-        /// which is written nowhere, so nothing is uploaded and false comes back.
+        /// The upload settings, then the upload over the dialog's own connection to Upload.COD in
+        /// the temporary folder, where the main controller opens it.
         /// </summary>
         public bool ShowFormUploadProgram(ref List<IOperandDataBackup> lstOperandDataBackup)
         {
-            ShowSettings("Upload", new WindLDR.PLCCommunication.UploadSettings());
-            return false;
+            WindLDR.PLCCommunication.UploadSettings settings = new WindLDR.PLCCommunication.UploadSettings();
+            settings.UploadFileName = Path.Combine(GlobalFunctions.AppendDirectorySeparator(WindLDR.Serialization.LadderSerialiser.TempFolderPath), "Upload.COD");
+            IConnection connection;
+            IProtocol protocol;
+            if (!ShowSettings("Upload", settings) || (protocol = ConnectToPLC(out connection)) == null)
+                return false;
+            bool uploaded = protocol.UploadProgram(settings);
+            connection.Close();
+            return uploaded;
         }
 
         public RunTimeDownloadResult ShowProgramPartWriteDialog(object ownerWindow, IConnection connection, IProtocol protocol, ILadder ladder, ISymbolTable symbolTable, string codeFile, PartWriteInformation downloadInfo, GlobalFunctions.InformationWindow refreshInformation)
