@@ -797,6 +797,9 @@ namespace WINDLDR
             }
 
             GetFilePathFromArguments();
+            // The settings database registers the preference profiles (NV4PREFERENCES.INI and the
+            // others) that the error log reads, so it is created first.
+            WindOINV3.ProjectDB.ConfigurationDataBase configurationDataBase = WindOINV3.ProjectDB.ConfigurationDataBase.Default;
             ErrorLogHandler.Instance.RegisterErrorLogDelegate();
 
             // This uses a command line argument, therefore needs to be set before creating form.
