@@ -97,6 +97,22 @@ namespace WindOINV3.PictureManager
             }
         }
 
+        /// <summary>
+        /// The picture enlarged by a whole factor, each pixel drawn as a zoom x zoom block (the
+        /// simulator's screen zoom).
+        /// </summary>
+        public static Bitmap ChangeImageSize(Bitmap source, int zoom)
+        {
+            Bitmap result = new Bitmap(source.Width * zoom, source.Height * zoom);
+            using (Graphics graphics = Graphics.FromImage(result))
+            {
+                graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+                graphics.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
+                graphics.DrawImage(source, 0, 0, result.Width, result.Height);
+            }
+            return result;
+        }
+
         public static Bitmap Read24bppBitmapFromPPM(string ppmPath)
         {
             byte[] file = File.ReadAllBytes(ppmPath);

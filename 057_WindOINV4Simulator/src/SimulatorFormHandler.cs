@@ -1673,7 +1673,7 @@ namespace WindOINV4.Simulator
         {
             string configPath = Application.StartupPath + Path.DirectorySeparatorChar + WindLDR.ConfigurationManagement.ConfigurationManager.TCE_ConfigPath;
             TCE.TCEManager.Instance.SetConfigPath(configPath);
-            new TCE.Controls.TCEContainer();            
+            new TCE.Controls.TCEEditorContainer();            
             Dictionary<string, CommunicationDriverCDC> externalDeviceProtocol = new Dictionary<string, CommunicationDriverCDC>();
             TCE.TCEManager.Instance.SetLanguage(XMLResourceManager.GetLanguageCodeForTCE());
             ProjectCDC project = new ProjectCDC();

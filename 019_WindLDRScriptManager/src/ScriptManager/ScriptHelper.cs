@@ -35,7 +35,7 @@ namespace ScriptManager
         /// list holds only the incoming selected index.
         /// </summary>
         public List<int> ShowScriptManagerDialogForMonitor(ref SortedList<int, WindLDR.ScriptManager.Interfaces.IScript> scriptList, WindLDR.ScriptManager.Enums.ScriptLauncher scriptMgrLauncher, int selectedIndex, Form owner, bool isSelectButtonEnable, bool isDeleteReduceButtonEnable,
-                                                            WindLDR.ScriptManager.Dialogs.ScriptManagerDialog.ConvertDeviceAddressToTagName convertDeviceAddressToTagName, RegisterDelegates toRegisterDelegates)
+                                                            WindLDR.ScriptManager.Dialogs.ScriptManagerDialog.ConvertDeviceAddressToTagName convertDeviceAddressToTagName, RegisterDelegates toRegisterDelegates = null)
         {
             List<int> result = new List<int>();
             WindLDR.ScriptManager.Dialogs.ScriptManagerDialog dlg = new WindLDR.ScriptManager.Dialogs.ScriptManagerDialog(ref scriptList, scriptMgrLauncher, selectedIndex, isSelectButtonEnable, isDeleteReduceButtonEnable);
