@@ -33,6 +33,16 @@ namespace WindOINV3.DialogManager
             manager.FuncGetMessageBoxTitle = GlobalFunctions.GetMessageBoxTitle;
             manager.FuncIncrementOperand = GlobalFunctions.IncrementOperand;
             manager.FuncGetUsedDeviceAddressForCrossRef = GetUsedDeviceAddressForCrossRef;
+            // The settings file (MQTTSettingFileSO) codes each device, and a host name or client ID
+            // held in data registers, as the panel's 8-byte device struct.
+            manager.DataRegisterSize = 8;
+            manager.FuncGenerateToBinaryCodeFromBitDevice = UniversalComProtocolDevices.GetDeviceStructBytes;
+            manager.FuncGenerateToBinaryCodeFromWordDevice = UniversalComProtocolDevices.GetDeviceStructBytes;
+            manager.FuncGetDataRegisterBytes = UniversalComProtocolDevices.GetDeviceStructBytes;
+            manager.FuncReadToBitDeviceFromBinaryCode = code => UniversalComProtocolDevices.GetDevice(code, "BIT_RW");
+            manager.FuncReadToWordDeviceFromBinaryCode = code => UniversalComProtocolDevices.GetDevice(code, "WORD_RW");
+            manager.FuncReadAndConvertDataRegister = reader => UniversalComProtocolDevices.GetDevice(reader.ReadBytes(8), "WORD_RW");
+            manager.FuncGetCurrentMQTTVersion = () => 1;
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using GartaVan.BACNet;
 using GartaVan.BACNet.DataClasses;
@@ -78,11 +79,12 @@ namespace WindLDR.Tests
         [Fact]
         public void BACnetObjects_ExportedToCSVAndImportedBack_MalformedRowRefused()
         {
+            // The program's own delegates (CommonDelegateBACnet.InitializeBACNetManager), as
+            // GartaVans8Tests sets them up; FillHost stands in for the rest.
+            RuntimeHelpers.RunClassConstructor(typeof(GartaVans8Tests).TypeHandle);
             var manager = BACNetManager.Instance;
             manager.GetXMLResource = (id, text) => id == "IDS_TAGIMPORT_CSV_CHAR" ? "," : string.IsNullOrEmpty(text) ? id + " {0}" : text.Replace("\n", " ");
-            manager.IsIncludingControlDeviceForNV4 = () => false;
             manager.IsDeviceUsed = (text, device) => !string.IsNullOrEmpty(device);
-            manager.GetDefaultBACnetProtocolRevision = () => (int)PROTOCOLREVISION.PR16;
             FillHost(manager);
             string path = Path.Combine(Path.GetTempPath(), "GartaVanTests-ai.csv");
             File.Delete(path);

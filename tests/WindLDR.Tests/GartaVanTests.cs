@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using GartaVan.AutoMapperHelpCommon;
@@ -22,29 +23,21 @@ using Xunit;
 namespace WindLDR.Tests
 {
     /// <summary>
-    /// BACnet, MQTT and EtherNet/IP settings (061). The tests stand in for the host, which hands
-    /// the managers their device and language delegates.
+    /// BACnet, MQTT and EtherNet/IP settings (061), with the delegates the program hands the
+    /// managers; the tests stand in for the host only where the program sets none.
     /// </summary>
     public class GartaVanTests
     {
         static GartaVanTests()
         {
-            // Device addresses are coded in 8 bytes, as the host's code generator does.
-            Func<string, byte[]> code = d => Encoding.ASCII.GetBytes((d ?? string.Empty).PadRight(8).Substring(0, 8));
-            Func<byte[], string> decode = b => Encoding.ASCII.GetString(b).Trim();
+            // The program's own delegates (CommonDelegateBACnet/MQTT/EtherNetIP.Initialize*) and the
+            // test tag manager, as GartaVans8Tests sets them up; the rest stand in for the host.
+            RuntimeHelpers.RunClassConstructor(typeof(GartaVans8Tests).TypeHandle);
             var mqtt = MQTTManager.Instance;
-            mqtt.FuncGenerateToBinaryCodeFromBitDevice = code;
-            mqtt.FuncGenerateToBinaryCodeFromWordDevice = code;
-            mqtt.FuncReadToBitDeviceFromBinaryCode = decode;
-            mqtt.FuncReadToWordDeviceFromBinaryCode = decode;
-            mqtt.FuncGetMLString = id => id;
             mqtt.FuncConvertToTAGNameFromAllocationNo = d => "@" + d;
             mqtt.FuncConvertAllocationNumber = d => d;
 
             var bacnet = BACNetManager.Instance;
-            bacnet.GetBinaryCodeGenerator = () => null;
-            bacnet.GetBinaryCodeGeneratorHelper = () => null;
-            bacnet.GetDefaultBACnetProtocolRevision = () => (int)PROTOCOLREVISION.PR16;
             bacnet.ConvertTagName = (tags, d) => "@" + d;
 
             var eip = EtherNetIPManager.Instance;
@@ -52,8 +45,6 @@ namespace WindLDR.Tests
             eip.FuncGetDeviceDataString = d => (d ?? string.Empty).TrimStart('@');
             eip.FuncCheckENIPDeviceAddress = d => !string.IsNullOrEmpty(d);
             eip.FuncIncrementOperandText = (d, n) => d + "+" + n;
-            eip.FuncGetMLString = (id, text) => text;
-            eip.FuncGlobalGetMessageBoxTitle = () => "WindLDR";
             eip.FuncCurrentSeries = () => "Series";
             eip.FuncGlobalParseValue = (text, fallback) => long.TryParse(text, out long value) ? value : fallback;
             eip.ActMultiLanguageUpdateStrings = form => { };
@@ -124,12 +115,13 @@ namespace WindLDR.Tests
             Assert.Equal("broker.example", read.BasicSettings.Hostname);
             Assert.Equal(8883, read.BasicSettings.PortNumber);
             Assert.Equal("panel-1", read.BasicSettings.ClientID);
-            Assert.Equal("D200", read.BasicSettings.ConnectionStatus);
+            // Devices come back in the tag manager's CDC form.
+            Assert.Equal("D 0200", read.BasicSettings.ConnectionStatus);
             var publish = read.PublishList.PublishItems.Single();
             Assert.Equal("plant/line1", publish.TopicData.Text);
             Assert.Equal(1, publish.QoS);
             Assert.Equal(10, publish.Interval);
-            Assert.Equal("M101", publish.PublishControl);
+            Assert.Equal("M 0101", publish.PublishControl);
             var subscribe = read.SubscribeList.SubscribeItems.Single();
             Assert.Equal("plant/cmd", subscribe.TopicData.Text);
             Assert.Equal(2, subscribe.QoS);
@@ -169,13 +161,13 @@ namespace WindLDR.Tests
             read.ReadFromBinaryCodes(new BinaryReader(new MemoryStream(metrics.MQTTPayloadDataBinaryData.ToArray())));
 
             Assert.Equal(250, read.MiniMonitorCycle);
-            Assert.Equal("D500", read.CurrMonitorCycle);
+            Assert.Equal("D 0500", read.CurrMonitorCycle);
             Assert.Equal(1000, read.TransDelayCycle);
             var items = read.PayloadItems.Cast<MQTTMetricItem>().ToList();
             Assert.Equal(new[] { "(root)", "Speeds", "Run" }, items.Select(i => i.Name));
             Assert.Equal("1, -2, 3", items[1].ItemValue.FixedDeviceData);
             Assert.Equal(MQTTPayloadItem.PayloadDataType.IntegerArray, items[1].DataType);
-            Assert.Equal("M10", items[2].ItemValue.FixedDeviceData);
+            Assert.Equal("M 0010", items[2].ItemValue.FixedDeviceData);
             Assert.Equal(MQTTMetricItem.SendReciveType.SendAndRecive, items[2].SendRecive);
             Assert.True(items[2].IsTransient);
 

@@ -3,10 +3,12 @@ using System.Collections.Generic;
 using GartaVan.BACNet;
 using GartaVan.BACNet.DataClasses;
 using GartaVan.Constants;
+using TCE;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.Globals;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
+using WindOINV3.Common.MultiOIType;
 using WindOINV3.DialogEventHandlers.CommonDelegate;
 using WindOINV3.Serialization;
 
@@ -37,6 +39,24 @@ namespace WindOINV3.DialogEventHandlers
             manager.GetBinaryCodeGeneratorHelper = () => new BinaryCodeGeneratorHelper();
             manager.GetDefaultBACnetProtocolRevision = () => (int)PROTOCOLREVISION.PR16;
             manager.GetUsedDeviceAddressForCrossRef = table => GetDevices((BACnetIPDataTable)table).ConvertAll(device => device.Item1);
+            // The settings file (BACNetSO) codes each device as the panel's device struct, whatever
+            // its operand type; the struct is 8 bytes.
+            manager.WindLDRMaxDeviceStructSize = 8;
+            manager.IsIncludingControlDeviceForNV4 = () => CurrentOITypeHelper.Instance.CurrentOIType.IsControlDeviceEnabled();
+            manager.GetOperandTypeForWindLDR = device => (int)GlobalFunctions.GetOperandType(device ?? string.Empty);
+            manager.GetBACNetFileVersion = (ladder, fileVersion) => fileVersion;
+            manager.IncreaseDeviceAddress = (device, offset, isNV4, checkRange) =>
+            {
+                bool isOutOfRange = false;
+                return TCEManager.Instance.IncrementDeviceAddress(device, (int)offset, ref isOutOfRange);
+            };
+            manager.CreateDeviceStruct = UniversalComProtocolDevices.AddDeviceStruct;
+            manager.WriteEmptyDeviceStruct = (ref List<byte> binaryData, ref ushort count) => UniversalComProtocolDevices.AddDeviceStruct(string.Empty, ref binaryData, ref count);
+            manager.CreateDeviceStructByOperandType = (object helper, string device, byte first, byte second, int operandType, ref List<byte> binaryData, ref ushort count) =>
+                UniversalComProtocolDevices.AddDeviceStruct(device, ref binaryData, ref count);
+            manager.ReadCDCFormatDevice = (reader, species, type) => UniversalComProtocolDevices.ReadDevice(reader, type);
+            manager.ReadCDCFormatDeviceByOperand = (reader, codeGenerator, empty, type) => UniversalComProtocolDevices.ReadDevice(reader, type);
+            manager.ReadCDCFormatDeviceByOperandTypeCheckEmpty = manager.ReadCDCFormatDeviceByOperand;
         }
 
         public void InitializeBACNetUsingDelegate()

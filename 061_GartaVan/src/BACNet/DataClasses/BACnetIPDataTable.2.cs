@@ -1133,7 +1133,7 @@ namespace GartaVan.BACNet.DataClasses
                         }
                         break;
 
-                    case (int)PROPERTY_IDENTIFIER.firmware_revision:
+                    case (int)PROPERTY_IDENTIFIER.application_software_version:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using GartaVan.Constants;
 using WindLDR.Globals;
+using WindOINV3.Common.HelperClasses;
 using WindOINV3.Serialization;
 using WindOINV4.TagManager;
 
@@ -55,6 +58,42 @@ namespace WindOINV3.DialogEventHandlers.CommonDelegate
                 }
             }
             return count;
+        }
+
+        /// <summary>
+        /// The device struct of a CDC device in the settings files' form (8 bytes, as
+        /// SerializationManager writes it); an empty device gives the empty struct.
+        /// </summary>
+        internal static byte[] GetDeviceStructBytes(string cdcDevice)
+        {
+            DEVICE_STRUCT deviceStruct = new DEVICE_STRUCT(true);
+            SerializationManager.Default.GetDeviceInfo(cdcDevice, ref deviceStruct);
+            using (MemoryStream stream = new MemoryStream())
+            {
+                SerializationManager.Default.WriteDeviceData(new BinaryWriterEx(stream), deviceStruct);
+                return stream.ToArray();
+            }
+        }
+
+        internal static void AddDeviceStruct(string cdcDevice, ref List<byte> binaryData, ref ushort count)
+        {
+            byte[] code = GetDeviceStructBytes(cdcDevice);
+            binaryData.AddRange(code);
+            count += (ushort)code.Length;
+        }
+
+        /// <summary>
+        /// The CDC device of a device struct read back; "" for the empty struct.
+        /// </summary>
+        internal static string GetDevice(byte[] code, string filter)
+        {
+            DEVICE_STRUCT deviceStruct = SerializationManager.Default.ReadDeviceData(new BinaryReaderEx(new MemoryStream(code)));
+            return SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(deviceStruct, filter);
+        }
+
+        internal static string ReadDevice(BinaryReader reader, NVDeviceTypeOfUniversalComProtocol type)
+        {
+            return GetDevice(reader.ReadBytes(8), NV3HelperFunctions.GetDeviceFilter(type));
         }
 
         internal static void Add(List<Tuple<string, string, uint>> devices, bool used, string device, string filter, uint count = 1)
