@@ -25,6 +25,8 @@ namespace WindLDR.Tests
             GlobalFunctions.IsWNV4 = true;
             try
             {
+                // The error log reads this test's profile now, not what an earlier test left in it.
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.ReadValuesFromIniFile();
                 var monitor = new MonitorSimulationMgr((WindLDR.CommonInterfaces.IProtocol)null);
                 bool shutDown = false;
                 monitor.DelegateForcedMonitorShutdown = () => shutDown = true;
