@@ -190,6 +190,8 @@ namespace CommonClasses.DataClasses
                 case EnumPLCTypes.FC5AE16T2T2:
                     break;
             }
+            if (plc != null)
+                plc.GetFunctionAreaSettings().FunctionAreaSettingsSize = plc.GetFunctionAreaSettingsSize();
         }
 
         /// <summary>

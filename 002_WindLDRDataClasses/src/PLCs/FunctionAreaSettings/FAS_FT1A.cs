@@ -131,7 +131,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         private byte[] _networkSecondaryDns = new byte[4];
         private uint communicationParametersPort3 = 0;
 
-        private ConnectionSettings[] _connectionSetting = new ConnectionSettings[3];
+        private ConnectionSettings[] _connectionSetting = { new ConnectionSettings(0, ConnectionSettings.HostType.ClientServerMix), new ConnectionSettings(1, ConnectionSettings.HostType.ClientServerMix), new ConnectionSettings(2, ConnectionSettings.HostType.ClientServerMix) };
 
         private DSTSettings _dstSetting = new DSTSettings();
         private ushort _communicationOptionsPort2 = 0;
