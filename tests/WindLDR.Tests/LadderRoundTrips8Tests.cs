@@ -39,7 +39,6 @@ namespace WindLDR.Tests
             tags.AddSymbolTable(symbols);
             var ladder = new Ladder();
             ladder.SetPlc(GlobalFunctions.PLCType);
-            ladder.GetPlc().GetFunctionAreaSettings().InitializeFunctionAreaSetting();
             IScreenManager screens = LadderCompilerTests.NewLadderScreen(tags, ladder);
             screens.InsertRung(-1);
             screens.InsertRung(-1);

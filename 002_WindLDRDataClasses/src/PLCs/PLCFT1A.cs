@@ -90,7 +90,7 @@ namespace WindLDR.DataClasses.PLCs
 
         public override int GetFunctionAreaSettingsSize()
         {
-            return 1024;
+            return FT1AParameters.FunctionAreaSettingMaxSizeInByte;
         }
 
         /// <summary>

@@ -191,7 +191,10 @@ namespace CommonClasses.DataClasses
                     break;
             }
             if (plc != null)
+            {
                 plc.GetFunctionAreaSettings().FunctionAreaSettingsSize = plc.GetFunctionAreaSettingsSize();
+                plc.GetFunctionAreaSettings().InitializeFunctionAreaSetting();
+            }
         }
 
         /// <summary>
