@@ -437,12 +437,9 @@ namespace WindLDR.ScriptManager
                         compiler.GetLineNo();
                         columnIndex = compiler.GetColumnNo();
 
-                        // CCode.ArrByteCode is refreshed only for the simulator launcher. The
-                        // callers below that copy it after Compile all pass SimulatorFunction.
-                        if (launcher.Equals(ScriptLauncher.SimulatorFunction))
-                        {
-                            CCode.ArrByteCode = compiler.m_pCode.GetBinCode();
-                        }
+                        // Refreshed for every launcher: the WNV callers (trigger conditions,
+                        // scripts) copy CCode.ArrByteCode after Compile as well.
+                        CCode.ArrByteCode = compiler.m_pCode.GetBinCode();
 
 
                         // The result is 1 only when this pass still saw the full original length.
