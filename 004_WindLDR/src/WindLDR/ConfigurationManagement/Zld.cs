@@ -64,7 +64,7 @@ namespace WindLDR.ConfigurationManagement
             string path = filePath;
             if (type != fileType.COMMENT)
             {
-                path = Path.Combine(Path.Combine(Path.Combine(ConfigurationManager.ApplicationPath, "PLC"), "ZLD"), Path.Combine(systemVersion, type.ToString() + ".bin"));
+                path = Path.Combine(ConfigurationManager.ApplicationPath, "PLC", "ZLD", systemVersion, type.ToString() + ".bin");
                 fileVersion = systemVersion;
             }
             if (!File.Exists(path))
@@ -101,8 +101,9 @@ namespace WindLDR.ConfigurationManagement
                 block.AddRange(BitConverter.GetBytes(offset));
                 block.AddRange(BitConverter.GetBytes(data.Length));
                 block.AddRange(BitConverter.GetBytes((int)CalculateCRCccitt(data)));
+                string fileVersion = zldFileInfo.FileVersion ?? string.Empty;
                 byte[] versionText = new byte[VersionSize];
-                Encoding.ASCII.GetBytes(zldFileInfo.FileVersion ?? string.Empty, 0, Math.Min(VersionSize, (zldFileInfo.FileVersion ?? string.Empty).Length), versionText, 0);
+                Encoding.ASCII.GetBytes(fileVersion, 0, Math.Min(VersionSize, fileVersion.Length), versionText, 0);
                 block.AddRange(versionText);
                 offset += data.Length;
             }
