@@ -83,7 +83,7 @@ namespace WindLDR.PLCCommunication
                     networkStream = new NetworkStream(server);
                 }
 
-                connectionStatus = GlobalSettings.ConnectionStatus.PORT_OPENED;
+                connectionStatus = GlobalSettings.ConnectionStatus.Connected;
                 return true;
             }
             catch (Exception)

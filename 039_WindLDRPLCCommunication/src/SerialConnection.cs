@@ -64,7 +64,7 @@ namespace WindLDR.PLCCommunication
                 port.ReadTimeout = (int)timeOut;
                 port.WriteTimeout = (int)timeOut;
                 port.Open();
-                connectionStatus = GlobalSettings.ConnectionStatus.PORT_OPENED;
+                connectionStatus = GlobalSettings.ConnectionStatus.Connected;
                 return true;
             }
             catch (Exception exception) when (exception is IOException || exception is UnauthorizedAccessException || exception is ArgumentException || exception is InvalidOperationException)

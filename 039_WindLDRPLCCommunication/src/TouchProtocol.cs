@@ -732,7 +732,7 @@ namespace WindLDR.PLCCommunication
 					break;
 				case EnumOperandTypes.TimerCurrent:
 				case EnumOperandTypes.CounterCurrent:
-				case EnumOperandTypes.NormalDataRegister:
+				case EnumOperandTypes.DataRegister:
 					if (operandValue.Length >= 4)
 					{
 						// For word devices, each 4-byte group has its two halves exchanged in
@@ -1268,7 +1268,7 @@ namespace WindLDR.PLCCommunication
 						operandChar = charForCounterPreset;
 					}
 					break;
-				case EnumOperandTypes.NormalDataRegister:
+				case EnumOperandTypes.DataRegister:
 					operandChar = charForDataRegister;
 					break;
 				case EnumOperandTypes.BlockRegister:
@@ -1322,7 +1322,7 @@ namespace WindLDR.PLCCommunication
 						operandChar = charForCounterPreset;
 					}
 					break;
-				case EnumOperandTypes.NormalDataRegister:
+				case EnumOperandTypes.DataRegister:
 					operandChar = charForDataRegister;
 					break;
 				default:
@@ -1371,7 +1371,7 @@ namespace WindLDR.PLCCommunication
 				case EnumOperandTypes.MicroDataRegister:
 				case EnumOperandTypes.TimerCurrent:
 				case EnumOperandTypes.CounterCurrent:
-				case EnumOperandTypes.NormalDataRegister:
+				case EnumOperandTypes.DataRegister:
 					break;
 			}
 		}
@@ -1406,7 +1406,7 @@ namespace WindLDR.PLCCommunication
 					break;
 				case EnumOperandTypes.TimerCurrent:
 				case EnumOperandTypes.CounterCurrent:
-				case EnumOperandTypes.NormalDataRegister:
+				case EnumOperandTypes.DataRegister:
 				case EnumOperandTypes.AnalogInput:
 					noOfWordToReadValues = (noOfBytesToRead % 2 == 0 ? (noOfBytesToRead / 2) : (noOfBytesToRead / 2 + 1));
 					break;
@@ -1431,7 +1431,7 @@ namespace WindLDR.PLCCommunication
 					break;
 				case EnumOperandTypes.TimerCurrent:
 				case EnumOperandTypes.CounterCurrent:
-				case EnumOperandTypes.NormalDataRegister:
+				case EnumOperandTypes.DataRegister:
 				case EnumOperandTypes.AnalogInput:
 					GetHexValueFromASCIIBytes(noOfBytesToRead, deviceDataArray, ref bytesRead);
 					break;

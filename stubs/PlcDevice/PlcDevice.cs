@@ -3,7 +3,9 @@
 // A download stores the program it is sent, an upload returns the program stored, a read returns
 // the device memory and a write changes it; M8000 starts and stops it and M8125 shows the run
 // state. Its SD memory card (CardFiles, full path to content) answers the data file manager's
-// folder list and file upload. Started by the test or the try that uses it, on a port the system
+// folder list and file upload. As a touch controller it also answers the text frames the touch
+// protocol sends packed in display link packets (bit read CM, word read CN, type read AD), from
+// the same bits and memory. Started by the test or the try that uses it, on a port the system
 // hands out.
 using System;
 using System.Collections.Generic;
@@ -17,7 +19,9 @@ namespace PlcDeviceStandIn
 {
     public class PlcDevice : IDisposable
     {
-        const byte ENQ = 0x05, ACK = 0x06, NAK = 0x15, CR = 0x0D;
+        const byte ENQ = 0x05, ACK = 0x06, NAK = 0x15, CR = 0x0D, STX = 0x02, SOH = 0x01;
+        // Network header (14 bytes) and application header (4 bytes) of a display link packet.
+        const int PacketHeaderSize = 18;
         // NAK codes: 0 BCC error, 3 command error.
         const int NakBcc = 0, NakCommand = 3;
         // The command byte the data file manager puts before its folder list requests.
@@ -108,9 +112,10 @@ namespace PlcDeviceStandIn
                             for (int i = 0; i < count; i++)
                             {
                                 frame.Add(buffer[i]);
-                                if (buffer[i] == CR)
+                                bool isPacket = frame[0] == SOH;
+                                if (isPacket ? frame.Count >= 4 && frame.Count == ((frame[2] << 8) | frame[3]) : buffer[i] == CR)
                                 {
-                                    byte[] reply = Answer(frame.ToArray());
+                                    byte[] reply = isPacket ? AnswerPacket(frame.ToArray()) : Answer(frame.ToArray());
                                     stream.Write(reply, 0, reply.Length);
                                     frame.Clear();
                                 }
@@ -192,6 +197,75 @@ namespace PlcDeviceStandIn
                 }
                 return Command(device, command);
             }
+        }
+
+        /// <summary>
+        /// A display link packet: version, reserved, size (high, low), destination and source
+        /// device, four routing and four reserved bytes, then transaction id, classification,
+        /// content id and format version, then the touch frame. The reply goes in the same
+        /// packet with the device numbers swapped and its own size.
+        /// </summary>
+        byte[] AnswerPacket(byte[] packet)
+        {
+            List<byte> reply = new List<byte>(packet);
+            reply.RemoveRange(PacketHeaderSize, packet.Length - PacketHeaderSize);
+            reply[4] = packet[5];
+            reply[5] = packet[4];
+            byte[] frame = new byte[packet.Length - PacketHeaderSize];
+            Array.Copy(packet, PacketHeaderSize, frame, 0, frame.Length);
+            lock (memoryLock)
+            {
+                reply.AddRange(TouchCommand(frame));
+            }
+            reply[2] = (byte)(reply.Count >> 8);
+            reply[3] = (byte)reply.Count;
+            return reply.ToArray();
+        }
+
+        /// <summary>
+        /// ENQ, device number (2), order (2), command (2), data, BCC (2), CR. CM reads a bit and
+        /// CN words: count (2 hex), mode, device type ('3' internal relay, '0' data register),
+        /// "0000", number (4 decimal); the reply repeats the count before the data. AD answers
+        /// the controller type, "40" (FT1A).
+        /// </summary>
+        byte[] TouchCommand(byte[] frame)
+        {
+            string text = Encoding.ASCII.GetString(frame);
+            string address = text.Length < 10 ? "00FF" : text.Substring(1, 4);
+            int bccIndex = frame.Length - 3;
+            if (frame.Length < 10 || frame[0] != ENQ || Convert.ToUInt32(text.Substring(bccIndex, 2), 16) != Bcc(frame, bccIndex))
+            {
+                return TouchReply(NAK, address, NakBcc.ToString());
+            }
+            string command = text.Substring(5, 2);
+            if (command == "AD")
+            {
+                return TouchReply(STX, address, "40");
+            }
+            if (bccIndex == 19 && (command == "CM" || command == "CN"))
+            {
+                string count = text.Substring(7, 2);
+                int number = int.Parse(text.Substring(15, 4));
+                if (command == "CM" && text[10] == '3')
+                {
+                    return TouchReply(STX, address, count + (Bit("M" + text.Substring(15, 4)) ? "1" : "0"));
+                }
+                if (command == "CN" && text[10] == '0')
+                {
+                    return TouchReply(STX, address, count + ToHex(Memory('D'), 2 * number, 2 * int.Parse(count, NumberStyles.HexNumber)));
+                }
+            }
+            return TouchReply(NAK, address, NakCommand.ToString());
+        }
+
+        static byte[] TouchReply(byte head, string address, string body)
+        {
+            List<byte> reply = new List<byte>();
+            reply.Add(head);
+            reply.AddRange(Encoding.ASCII.GetBytes(address + body));
+            reply.AddRange(Encoding.ASCII.GetBytes(Bcc(reply, reply.Count).ToString("X2")));
+            reply.Add(CR);
+            return reply.ToArray();
         }
 
         /// <summary>
