@@ -33,6 +33,10 @@ namespace WINDLDR
             this.LineWidthControlContainer.Control = this.IntInputLineWidth;
             this.CommentLinesControlContainer.Control = this.IntInputCommentLines;
 
+            WindOINV3.CDC.Helper.getTemporaryFolderPath += MainForm_getTemporaryFolderPath;
+            // The panel editor's dialogs bind their help button to this hook when they are made.
+            WindOINV3.CDC.Helper.HelpBtnClicked = WindOINV4.WNVHelp.WNVHelpFile.HelpButtonClicked;
+
             ScriptManager.Dialogs.ScriptEditorDialog.scriptEditorformWidth = 0;
             ScriptManager.Dialogs.ScriptEditorDialog.scriptEditorformHeight = 0;
 
