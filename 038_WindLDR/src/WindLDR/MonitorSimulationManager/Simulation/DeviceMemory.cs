@@ -93,8 +93,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 case EnumOperandTypes.OutputRelayReal:
                     return m_RealOutput;
                 case EnumOperandTypes.InputRelay:
+                case EnumOperandTypes.ONE_BIT_INPUT_RELAY:
                     return m_Input;
                 case EnumOperandTypes.OutputRelay:
+                case EnumOperandTypes.ONE_BIT_OUTPUT_RELAY:
                     return m_Output;
                 case EnumOperandTypes.ForceInputStatus:
                     return inputStatus;

@@ -4674,7 +4674,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (EnumPLCState.Off == m_ePLCState)
                 return false;
 
-            if (EnumOperandTypes.ERROR_CODE == a_MonitorOperand.OperandType)
+            if (EnumOperandTypes.Error == a_MonitorOperand.OperandType)
             {
                 a_lstData.Clear();
                 ushort iData = m_GeneralError.GetBinaryData();

@@ -173,7 +173,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // The run state and special bit 8000 are changed together so both show the same
             // stopped state; StartPLC sets them to running.
             simPLC.PLCState = EnumPLCState.Idle;
-            return simPLC.WriteOneBitOperand(EnumOperandTypes.Special, 8000, false);
+            return simPLC.WriteOneBitOperand(EnumOperandTypes.InternalRelay, 8000, false);
         }
 
         public void PowerFailure()
@@ -189,7 +189,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public bool StartPLC()
         {
             simPLC.PLCState = EnumPLCState.Run;
-            return simPLC.WriteOneBitOperand(EnumOperandTypes.Special, 8000, true);
+            return simPLC.WriteOneBitOperand(EnumOperandTypes.InternalRelay, 8000, true);
         }
 
         public bool ReadPLCStatusData(IPLCStatusData a_PLCStatusData, bool forceSupported, INetworkConnectionSettingData networkConnectionSettingData)

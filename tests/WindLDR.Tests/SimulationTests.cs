@@ -7,20 +7,21 @@ using Xunit;
 
 namespace WindLDR.Tests
 {
-    // Parked (.pending): the simulated PLC's periodic clock reads Kernel32's QueryPerformanceCounter,
-    // which Mono on Linux does not have, so SimPLC cannot be built here; it runs on Windows.
+    // The simulator's Run and Stop commands (5002/5003 in simulation mode) reach LADSimulationManager,
+    // which MonitorSimulationMgr builds for a ladder program; the PLC type is set as the program sets it.
     public class SimulationTests
     {
         [Fact]
         public void SimulatedPLC_RunsAndStops_AndKeepsAWrittenInput()
         {
-            GlobalFunctions.PLCType = EnumPLCTypes.FC5A60;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC5A_D16R;
             var ladder = new Ladder();
-            ladder.SetPlc(EnumPLCTypes.FC5A60);
+            ladder.SetPlc(GlobalFunctions.PLCType);
             var simulation = new global::MonitorSimulationManager.Simulation.LADSimulationManager(ladder, -1);
             var status = new PLCStatusData();
 
             Assert.True(simulation.StartPLC());
+            Assert.True(simulation.ReadOneBitOperand(new MonitorOperand("M8000")));
             simulation.ReadPLCStatusData(status, false, null);
             Assert.Equal((byte)EnumPLCState.Run, status.PreviousRunStopState);
 
@@ -29,6 +30,7 @@ namespace WindLDR.Tests
             Assert.False(simulation.ReadOneBitOperand(new MonitorOperand("I0002")));
 
             simulation.StopPLC();
+            Assert.False(simulation.ReadOneBitOperand(new MonitorOperand("M8000")));
             simulation.ReadPLCStatusData(status, false, null);
             Assert.Equal((byte)EnumPLCState.Idle, status.PreviousRunStopState);
         }
