@@ -3,8 +3,6 @@ using PanelErrorLogHandler = TALVINIA.WNV.ExceptionManager.ErrorLogHandler.Error
 
 namespace WindLDR.Tests
 {
-    // Parked: under Mono ConfigurationDataBase's constructor stops at shell32
-    // SHGetSpecialFolderLocation (DllNotFoundException). Runs where shell32 exists.
     public class Inis8StartTests
     {
         // What WINDLDR.MainForm.Main does after the licence check: the settings database first,
@@ -12,6 +10,8 @@ namespace WindLDR.Tests
         [Fact]
         public void Start_SettingsDatabaseRegistersPreferencesForErrorLog()
         {
+            // As at a fresh start: other tests may have taken the database and removed its profiles.
+            typeof(WindOINV3.ProjectDB.ConfigurationDataBase).GetField("_DefaultInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             WindOINV3.ProjectDB.ConfigurationDataBase configurationDataBase = WindOINV3.ProjectDB.ConfigurationDataBase.Default;
 
             PanelErrorLogHandler.Instance.RegisterErrorLogDelegate();
