@@ -860,6 +860,7 @@ namespace WINDLDR
 
             WindOINV3.DialogManager.CommonDelegateMQTT.Instance.InitializeMQTTManager();
             WindOINV3.DialogEventHandlers.CommonDelegate.CommonDelegateEtherNetIP.Instance.InitializeEIPManager();
+            WindOINV3.DialogEventHandlers.CommonDelegateBACnet.Instance.InitializeBACNetManager();
         }
 
         /// <summary>

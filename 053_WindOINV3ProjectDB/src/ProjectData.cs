@@ -681,12 +681,12 @@ namespace WindOINV3.ProjectDB
             // string either way.
             switch (a_eScreenType)
             {
-                case eScreenType.BASE_SCREENS:
+                case eScreenType.E_BASE_SCREEN:
                     sKey = "BaseScreenDataFilePrefix";
                     sDefault = "BS";
                     break;
 
-                case eScreenType.POPUP_SCREENS:
+                case eScreenType.E_POPUP_SCREEN:
                     sKey = "PopupScreenDataFilePrefix";
                     sDefault = "SA";
                     break;

@@ -392,11 +392,11 @@ namespace WindOINV3.Serialization
             eTriggerType TriggType = eTriggerType.E_INVALID_TRIGGER_TYPE;
             switch (a_byTriggerType)
             {
-                // Code 3 is shared: it is read as eVisibleSatisfted for a visible condition and as
+                // Code 3 is shared: it is read as E_ALWAYS_VISIBLE for a visible condition and as
                 // eNoTrigger for an input condition. Both enum values write back as 3.
                 case 3:
                     if (IsvisibleCondition)
-                        TriggType = eTriggerType.eVisibleSatisfted;
+                        TriggType = eTriggerType.E_ALWAYS_VISIBLE;
                     else
                         TriggType = eTriggerType.eNoTrigger;
                     break;
@@ -519,7 +519,7 @@ namespace WindOINV3.Serialization
                 case eTriggerType.E_ALWAYS_ON:
                     byTriggerType = 64;
                     break;
-                case eTriggerType.eVisibleSatisfted:
+                case eTriggerType.E_ALWAYS_VISIBLE:
                     byTriggerType = 3;
                     break;
             }
@@ -711,10 +711,10 @@ namespace WindOINV3.Serialization
                         TriggerConditionCDC triggerConditionCDC = objTriggerConditionCDC;
                         string errorMsgStr = "";
                         // A visible bit condition that fails validation falls back to
-                        // eVisibleSatisfted instead of being registered.
+                        // E_ALWAYS_VISIBLE instead of being registered.
                         if (!TriggerConditionManager.TriggerConditionManager.Default.ValidateCondition(ref triggerConditionCDC, ref objTriggerConditionSettingsCDC, ref errorMsgStr, true, true, false))
                         {
-                            objTriggerConditionCDC.VisibleSelectedTriggerType = eTriggerType.eVisibleSatisfted;
+                            objTriggerConditionCDC.VisibleSelectedTriggerType = eTriggerType.E_ALWAYS_VISIBLE;
                             objTriggerConditionSettingsCDC.VisibleTriggerType = objTriggerConditionCDC.VisibleSelectedTriggerType;
                             return;
                         }

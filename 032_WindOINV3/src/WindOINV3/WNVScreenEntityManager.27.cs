@@ -197,9 +197,9 @@ namespace WindOINV3
 
             // Any type other than "Popup Screen", including an unknown one, uses the base screen
             // prefix.
-            eScreenType temp = eScreenType.BasicScreen;
+            eScreenType temp = eScreenType.E_BASE_SCREEN;
             if (scr.Type == "Base Screen")
-                temp = eScreenType.BasicScreen;
+                temp = eScreenType.E_BASE_SCREEN;
             else if (scr.Type == "Popup Screen")
                 temp = eScreenType.E_POPUP_SCREEN;
             strPath += ConfigurationDataBase.Default.ProjectData.QueryScreendataFilePrefix(temp);
