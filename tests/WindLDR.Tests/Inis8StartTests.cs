@@ -11,12 +11,21 @@ namespace WindLDR.Tests
         public void Start_SettingsDatabaseRegistersPreferencesForErrorLog()
         {
             // As at a fresh start: other tests may have taken the database and removed its profiles.
-            typeof(WindOINV3.ProjectDB.ConfigurationDataBase).GetField("_DefaultInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
-            WindOINV3.ProjectDB.ConfigurationDataBase configurationDataBase = WindOINV3.ProjectDB.ConfigurationDataBase.Default;
+            System.Reflection.FieldInfo instance = typeof(WindOINV3.ProjectDB.ConfigurationDataBase).GetField("_DefaultInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object taken = instance.GetValue(null);
+            instance.SetValue(null, null);
+            try
+            {
+                WindOINV3.ProjectDB.ConfigurationDataBase configurationDataBase = WindOINV3.ProjectDB.ConfigurationDataBase.Default;
 
-            PanelErrorLogHandler.Instance.RegisterErrorLogDelegate();
+                PanelErrorLogHandler.Instance.RegisterErrorLogDelegate();
 
-            Assert.True(WindOINV3.ConfigurationManager.Configuration.IsProfilePresent("NV4PREFERENCES.INI"));
+                Assert.True(WindOINV3.ConfigurationManager.Configuration.IsProfilePresent("NV4PREFERENCES.INI"));
+            }
+            finally
+            {
+                instance.SetValue(null, taken ?? instance.GetValue(null));
+            }
         }
     }
 }
