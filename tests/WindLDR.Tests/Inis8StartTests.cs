@@ -11,8 +11,6 @@ namespace WindLDR.Tests
         public void Start_SettingsDatabaseRegistersPreferencesForErrorLog()
         {
             // As at a fresh start: other tests may have taken the database and removed its profiles.
-            // The database taken before is put back, as a second one finds NV4.INI registered and
-            // holds no project, model or screen data.
             System.Reflection.FieldInfo instance = typeof(WindOINV3.ProjectDB.ConfigurationDataBase).GetField("_DefaultInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
             object taken = instance.GetValue(null);
             instance.SetValue(null, null);
@@ -26,10 +24,7 @@ namespace WindLDR.Tests
             }
             finally
             {
-                if (taken != null)
-                {
-                    instance.SetValue(null, taken);
-                }
+                instance.SetValue(null, taken ?? instance.GetValue(null));
             }
         }
     }
