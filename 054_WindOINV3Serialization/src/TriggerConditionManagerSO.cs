@@ -720,7 +720,7 @@ namespace WindOINV3.Serialization
                         }
                         if (objTriggerConditionSettingsCDC.arrVisibleOperands.Count < 1)
                         {
-                            objTriggerConditionSettingsCDC.arrVisibleOperands[0] = new sTriggerOperandInfo();
+                            objTriggerConditionSettingsCDC.arrVisibleOperands.Add(new sTriggerOperandInfo());
                         }
                         sTriggerOperandInfo sTriggerInfo = new sTriggerOperandInfo(objTriggerConditionSettingsCDC.arrVisibleOperands[0]);
                         sTriggerInfo.strDeviceID = strDeviceID;
