@@ -298,7 +298,7 @@ namespace WINDLDR
         {
             MainController returnObj = null;
 
-            if (GlobalFunctions.ProgramType == FT1AProgramType.LDR) 
+            if (GlobalFunctions.ProgramType != FT1AProgramType.FunctionBlockDiagram)
             {
                 returnObj = new LDRMainController();
             }
