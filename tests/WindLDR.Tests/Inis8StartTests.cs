@@ -3,8 +3,6 @@ using PanelErrorLogHandler = TALVINIA.WNV.ExceptionManager.ErrorLogHandler.Error
 
 namespace WindLDR.Tests
 {
-    // Parked: under Mono ConfigurationDataBase's constructor stops at shell32
-    // SHGetSpecialFolderLocation (DllNotFoundException). Runs where shell32 exists.
     public class Inis8StartTests
     {
         // What WINDLDR.MainForm.Main does after the licence check: the settings database first,
@@ -12,11 +10,22 @@ namespace WindLDR.Tests
         [Fact]
         public void Start_SettingsDatabaseRegistersPreferencesForErrorLog()
         {
-            WindOINV3.ProjectDB.ConfigurationDataBase configurationDataBase = WindOINV3.ProjectDB.ConfigurationDataBase.Default;
+            // As at a fresh start: other tests may have taken the database and removed its profiles.
+            System.Reflection.FieldInfo instance = typeof(WindOINV3.ProjectDB.ConfigurationDataBase).GetField("_DefaultInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object taken = instance.GetValue(null);
+            instance.SetValue(null, null);
+            try
+            {
+                WindOINV3.ProjectDB.ConfigurationDataBase configurationDataBase = WindOINV3.ProjectDB.ConfigurationDataBase.Default;
 
-            PanelErrorLogHandler.Instance.RegisterErrorLogDelegate();
+                PanelErrorLogHandler.Instance.RegisterErrorLogDelegate();
 
-            Assert.True(WindOINV3.ConfigurationManager.Configuration.IsProfilePresent("NV4PREFERENCES.INI"));
+                Assert.True(WindOINV3.ConfigurationManager.Configuration.IsProfilePresent("NV4PREFERENCES.INI"));
+            }
+            finally
+            {
+                instance.SetValue(null, taken ?? instance.GetValue(null));
+            }
         }
     }
 }
