@@ -1008,6 +1008,7 @@ namespace WINDLDR
                     GlobalFunctions.ProgramType = programType;
                     ReInitalizeInstanceValue();
                 }
+                CreateCommentDownloadSettingsIniFile();
                 // Any other program type matches neither case and returns false.
                 switch (programType)
                 {

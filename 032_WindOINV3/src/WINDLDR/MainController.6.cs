@@ -90,8 +90,10 @@ namespace WINDLDR
                 return string.Empty;
             }
 
-            // Callers append file names directly, so the trailing separator is required.
-            return path + Path.DirectorySeparatorChar;
+            // Callers append file names directly, so the trailing separator is required. The
+            // folder is the project temporary folder that the other parts read.
+            GlobalFunctions.ProjectTemporaryFolderPath = path + Path.DirectorySeparatorChar;
+            return GlobalFunctions.ProjectTemporaryFolderPath;
         }
 
         /// <summary>
