@@ -89,7 +89,7 @@ namespace WindOINV3.DialogEventHandlers
             this.PopulateDataTypeCombo(this.triggerConditionPropertiesTabPage.cmbDataType, objTriggerConditionSettingCDC.InputDataType);
 
             //Select Radio Buttons of 'while not satisfying condition'
-            if (eEntityType.BUTTON == initialPartLabelCDC.EntityType ||
+            if (eEntityType.E_BITBUTTON == initialPartLabelCDC.EntityType ||
                 eEntityType.MAINTAINED_SWITCH == initialPartLabelCDC.EntityType ||
                 eEntityType.LECTOR_IMPULSIONAL == initialPartLabelCDC.EntityType)
             {
@@ -361,7 +361,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (initialPartLabelCDC.EntityType)
             {
-                case eEntityType.BUTTON:
+                case eEntityType.E_BITBUTTON:
                 // These entity types offer level-based choices: always, while on, while off and
                 // while satisfying the condition.
                 case eEntityType.LAMP_STATIC_RECTANGLE:
