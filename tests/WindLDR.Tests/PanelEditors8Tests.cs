@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using WindOINV3.CDC;
@@ -26,6 +27,12 @@ namespace WindLDR.Tests
             var timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
+                // Stopped once the dialog is closed, before it can answer another test's box.
+                if (done && !Application.OpenForms.Cast<Form>().Any(form => form is T && form.Visible))
+                {
+                    timer.Stop();
+                    return;
+                }
                 foreach (Form form in Application.OpenForms)
                 {
                     if (!form.Visible)
@@ -46,10 +53,6 @@ namespace WindLDR.Tests
                         return;
                     }
                 }
-                if (done && Application.OpenForms.Count == 0)
-                {
-                    timer.Stop();
-                }
             };
             timer.Start();
         }
@@ -67,9 +70,6 @@ namespace WindLDR.Tests
             return null;
         }
 
-        // Parked (.pending): the dialog now opens with the shipped panel data, and OK asks whether
-        // to keep the destination device empty (answered Yes), but the dialog then stays open (not
-        // yet traced: BtnOk_Click's later steps or its caught error).
         // Job: a part placed on a screen (as the screen places the BITBUTTON tool: its draw part and
         // its data part on the screen's data) and its properties changed through the handler the
         // screen's properties switch opens:
@@ -94,6 +94,19 @@ namespace WindLDR.Tests
             WindOINV3.CDC.Helper.getTemporaryFolderPath = () => temporary;
             WindOINV3.CDC.Helper.HelpBtnClicked = WindOINV4.WNVHelp.WNVHelpFile.HelpButtonClicked;
             CommonDelegateBACnet.Instance.InitializeBACNetManager();
+            // As the program's start has it: the error log's settings (the part library's start
+            // logs a missing sample library folder) and the editor's option defaults (fonts, and
+            // the flags OK clears when it keeps the part's settings as the last used).
+            // The user's preferences file (the install supplies it; the part library's start saves
+            // its choice there), registered as the database's start registers it.
+            string preferences = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Talvinia", "WindOINV.NET", "NV4PREFERENCES.INI");
+            Directory.CreateDirectory(Path.GetDirectoryName(preferences));
+            if (!File.Exists(preferences)) File.WriteAllText(preferences, "");
+            Configuration.RemoveProfileFromProfileName("NV4PREFERENCES.INI");
+            Configuration.AddProfile(preferences);
+            WindLDR.Globals.Functions.GlobalFunctions.WindLDRIni = new WindLDR.Globals.INIFileHandler.INIFile(Path.Combine(temporary, "WindLDR.ini"));
+            global::CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.ReadValuesFromIniFile();
+            WindOINV3.WNVManager.Default.InitWindOIWNV4OptionCDC(WindLDR.Globals.Enums.TALVINIAApplications.APPLICATION);
             // The project's panel type and its first model, as the new-project dialog sets them
             // (the part's view tab reads the model's colour table; OK checks the part against the
             // model's screen size); then the new project's data and part views (their view files
@@ -101,6 +114,15 @@ namespace WindLDR.Tests
             database.SetCurrentOITypeAndModel("HG2G-5F", database.OItypeData.QueryAllModels("HG2G-5F")[0]);
             WindOINV3.WNVManager.Default.projectCDC = new ProjectCDC();
             RepresentationManager.Default.Initialize();
+            WindOINV3.WNVScreenEntityManager.Default.InitializeDefaultProperties();
+            // OK refreshes the part list of the main window's part library for a standard image
+            // part, so the main window (not shown) and its part library as a loaded project has
+            // them.
+            typeof(WINDLDR.MainForm).GetField("mainForm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new WINDLDR.MainForm());
+            WindLDR.Serialization.LadderSerialiser.GetTemporaryFolderPath(false);
+            Type library = typeof(PartObjectPropertiesDlgHandler).Assembly.GetType("WindOINV3.Windows.PartLibraryManager");
+            library.GetMethod("SetSupporttedPartDic").Invoke(library.GetProperty("Default").GetValue(null), null);
+            library.GetMethod("InitializeData").Invoke(library.GetProperty("Default").GetValue(null), new object[] { true });
             var screen = new DrawScreen(new DrawingPanel());
             IDrawComponent part = screen.CreateDrawComponent(new Point(10, 10), new Point(69, 39), "BITBUTTON");
             var component = (ShapeComponent)part.GetComponent();

@@ -411,7 +411,7 @@ namespace WindOINV3.Windows
             supporttedPartDic.Add(eEntityType.E_PIE, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_PIECHART"));
             supporttedPartDic.Add(eEntityType.E_METER, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_METER"));
 
-            Convert.ToInt32(ProjectDB.ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "USERSETTINGS", "ShowImageName", string.Empty));
+            Convert.ToInt32(ProjectDB.ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "USERSETTINGS", "ShowImageName", "0"));
         }
         #region Support Function
 
