@@ -139,24 +139,27 @@ namespace PlcDeviceStandIn
             return bcc;
         }
 
-        static byte[] Reply(byte head, string device, string body)
+        /// <summary>
+        /// A reply frame: head, text, BCC (2), CR.
+        /// </summary>
+        static byte[] Frame(byte head, string text)
         {
             List<byte> reply = new List<byte>();
             reply.Add(head);
-            reply.AddRange(Encoding.ASCII.GetBytes(device + "0" + body));
+            reply.AddRange(Encoding.ASCII.GetBytes(text));
             reply.AddRange(Encoding.ASCII.GetBytes(Bcc(reply, reply.Count).ToString("X2")));
             reply.Add(CR);
             return reply.ToArray();
         }
 
+        static byte[] Reply(byte head, string device, string body)
+        {
+            return Frame(head, device + "0" + body);
+        }
+
         static byte[] Nak(string device, int code)
         {
-            List<byte> reply = new List<byte>();
-            reply.Add(NAK);
-            reply.AddRange(Encoding.ASCII.GetBytes(device + code.ToString("X2")));
-            reply.AddRange(Encoding.ASCII.GetBytes(Bcc(reply, reply.Count).ToString("X2")));
-            reply.Add(CR);
-            return reply.ToArray();
+            return Frame(NAK, device + code.ToString("X2"));
         }
 
         /// <summary>
@@ -235,12 +238,12 @@ namespace PlcDeviceStandIn
             int bccIndex = frame.Length - 3;
             if (frame.Length < 10 || frame[0] != ENQ || Convert.ToUInt32(text.Substring(bccIndex, 2), 16) != Bcc(frame, bccIndex))
             {
-                return TouchReply(NAK, address, NakBcc.ToString());
+                return Frame(NAK, address + NakBcc.ToString());
             }
             string command = text.Substring(5, 2);
             if (command == "AD")
             {
-                return TouchReply(STX, address, "40");
+                return Frame(STX, address + "40");
             }
             if (bccIndex == 19 && (command == "CM" || command == "CN"))
             {
@@ -248,24 +251,14 @@ namespace PlcDeviceStandIn
                 int number = int.Parse(text.Substring(15, 4));
                 if (command == "CM" && text[10] == '3')
                 {
-                    return TouchReply(STX, address, count + (Bit("M" + text.Substring(15, 4)) ? "1" : "0"));
+                    return Frame(STX, address + count + (Bit("M" + text.Substring(15, 4)) ? "1" : "0"));
                 }
                 if (command == "CN" && text[10] == '0')
                 {
-                    return TouchReply(STX, address, count + ToHex(Memory('D'), 2 * number, 2 * int.Parse(count, NumberStyles.HexNumber)));
+                    return Frame(STX, address + count + ToHex(Memory('D'), 2 * number, 2 * int.Parse(count, NumberStyles.HexNumber)));
                 }
             }
-            return TouchReply(NAK, address, NakCommand.ToString());
-        }
-
-        static byte[] TouchReply(byte head, string address, string body)
-        {
-            List<byte> reply = new List<byte>();
-            reply.Add(head);
-            reply.AddRange(Encoding.ASCII.GetBytes(address + body));
-            reply.AddRange(Encoding.ASCII.GetBytes(Bcc(reply, reply.Count).ToString("X2")));
-            reply.Add(CR);
-            return reply.ToArray();
+            return Frame(NAK, address + NakCommand.ToString());
         }
 
         /// <summary>

@@ -77,15 +77,7 @@ namespace WindLDR.Tests
         [Fact]
         public void BitButtonPlacedOnAScreen_PartNameChangedThroughItsPropertiesDialog()
         {
-            // The program reads its configuration data beside its executable; under the test host
-            // that folder has none, so the shipped NV4.INI is read from beside the test and the
-            // panel type's profile path taken from it, as the database's start does.
-            ConfigurationDataBase database = ConfigurationDataBase.Default;
-            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConfigurationData") + Path.DirectorySeparatorChar;
-            Configuration.RemoveProfileFromPath("NV4.INI");
-            Configuration.AddProfile(data + "NV4.INI");
-            typeof(ConfigurationDataBase).GetField("sHG2G5FIniFilePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(database,
-                data + database.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "HG2G-5F_INI_PATH", string.Empty));
+            ConfigurationDataBase database = PanelConfigs9Tests.UseShippedPanelData();
             // As the main form's load has it: the user's temporary folder (it holds the IP address
             // browser file, which the model's start reads and brings up to date), the dialogs' help
             // hook and the BACnet defaults a new project's settings take.
