@@ -441,7 +441,6 @@ namespace DevComponents.DotNetBar
             Dock = DockStyle.None;
             AutoSize = true;
             BackColor = Color.Transparent;
-            RenderMode = ToolStripRenderMode.System;
         }
     }
 

@@ -23,3 +23,10 @@ int QueryPerformanceFrequency(long long *frequency)
     *frequency = 1000000000LL;
     return 1;
 }
+
+/* No Windows library is there to load (the rich edit control's msftedit.dll among them): the null handle, as on a
+   machine without the file, so callers keep their plain fallback. */
+void *LoadLibrary(const char *fileName)
+{
+    return 0;
+}
