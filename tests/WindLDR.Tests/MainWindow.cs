@@ -1,0 +1,71 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    // The main window as a user has it: each job runs in the test helper program WindowHost.exe (tests/WindowHost),
+    // which opens the window from the tests' folder (the program's folder: its data files stand there) as
+    // MainForm.Main does after the licence check, then calls the job, a static method here taking the window, on
+    // the window's thread.
+    public static class MainWindow
+    {
+        // Runs the job in a window of its own, with a user's application data folder of its own holding the
+        // preference files an install supplies; fails on the job's exception or any the window's thread raised.
+        public static string Run(Action<WINDLDR.MainForm> job, bool panelEditor = false)
+        {
+            string folder = Path.GetDirectoryName(typeof(MainWindow).Assembly.Location);
+            string home = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            string preferences = Directory.CreateDirectory(Path.Combine(home, "Talvinia", "WindOINV.NET")).FullName;
+            File.WriteAllText(Path.Combine(preferences, "NV4PREFERENCES.INI"), "");
+            File.WriteAllText(Path.Combine(preferences, "SIMULATORPREFERENCES.INI"), "");
+            var start = new ProcessStartInfo("mono", "--debug WindowHost.exe " + job.Method.DeclaringType.FullName + "." + job.Method.Name + (panelEditor ? " AOU" : ""))
+            {
+                WorkingDirectory = folder,
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            start.EnvironmentVariables["XDG_CONFIG_HOME"] = home;
+            using (Process host = Process.Start(start))
+            {
+                var error = host.StandardError.ReadToEndAsync();
+                string output = host.StandardOutput.ReadToEnd();
+                host.WaitForExit();
+                Assert.True(host.ExitCode == 0, output + error.Result);
+                return output;
+            }
+        }
+
+        // Acts on the next dialog of type T once it is shown (the commands show theirs modally), after the tick
+        // that found it, so that later ticks can answer the message boxes it raises with answer.
+        public static void WhenShown<T>(Action<T> act, DialogResult answer = DialogResult.Yes) where T : Form
+        {
+            bool done = false;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form[] shown = Application.OpenForms.Cast<Form>().Where(form => form.Visible && form.Modal).ToArray();
+                if (done && !shown.OfType<T>().Any())
+                {
+                    timer.Stop();
+                }
+                else if (!done && shown.OfType<T>().Any())
+                {
+                    done = true;
+                    T dialog = shown.OfType<T>().First();
+                    dialog.BeginInvoke(new Action(() => act(dialog)));
+                }
+                else if (done && !(shown.Last() is T))
+                {
+                    shown.Last().DialogResult = answer;
+                }
+            };
+            timer.Start();
+        }
+    }
+}
