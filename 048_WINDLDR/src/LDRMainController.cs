@@ -191,7 +191,7 @@ namespace WINDLDR
 
                 mainForm.IsLayoutLoading = false;
 
-                mainForm.ProjectWindow.SetFileName(Path.GetFileName(newLADDocument.FilePath));
+                mainForm.ProjectWindow.InitiateTreeView(Path.GetFileName(newLADDocument.FilePath));
                 mainForm.EnableSaveButton(false);
             }
 

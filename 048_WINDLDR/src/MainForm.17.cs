@@ -188,12 +188,12 @@ namespace WINDLDR
                 this.InitWindLDROptionData(languageName);
 
                 Globals.Enums.EnumPLCTypes currentPLC = Globals.Functions.GlobalFunctions.GetEnumPLCTypeFromPLCName(this.selectedPLCType);
-                // Non-FT1A PLCs always start as NEW. FT1A keeps the program type read from the
+                // Non-FT1A PLCs always start as ladder. FT1A keeps the program type read from the
                 // INI, except that MICRO under WindPRO is reset to NEW.
                 if (Globals.Functions.GlobalFunctions.IsFT1A(currentPLC) == false)
                 {
                     //Normal Mode
-                    Globals.Functions.GlobalFunctions.ProgramType = Globals.Enums.FT1AProgramType.NEW;
+                    Globals.Functions.GlobalFunctions.ProgramType = Globals.Enums.FT1AProgramType.LadderDiagram;
                 }
                 else
                 {

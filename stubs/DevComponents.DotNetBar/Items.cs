@@ -118,6 +118,8 @@ namespace DevComponents.DotNetBar
 
         protected override void InsertItem(int index, BaseItem item)
         {
+            // An item stands once in its collection: adding it again leaves it where it is.
+            if (Contains(item)) return;
             base.InsertItem(index, item);
             item.Parent = owner;
             if (!Adopted(item, true)) target?.Insert(Math.Min(index, target.Count), item.View);
@@ -505,7 +507,9 @@ namespace DevComponents.DotNetBar
 
         public bool Selected { get => IsSelected; set { if (value && Strip != null) Strip.SelectedTab = this; } }
         public Size DefaultFloatingSize { get; set; }
-        public event EventHandler VisibleChanged { add => View.AvailableChanged += value; remove => View.AvailableChanged -= value; }
+        EventHandler visibleChanged;
+        public DockContainerItem() => View.AvailableChanged += (s, e) => visibleChanged?.Invoke(this, e);
+        public event EventHandler VisibleChanged { add => visibleChanged += value; remove => visibleChanged -= value; }
     }
 
     public class CheckBoxChangeEventArgs : EventArgs { }
