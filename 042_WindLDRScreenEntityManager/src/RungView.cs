@@ -291,7 +291,7 @@ namespace WindLDR.ScreenEntityManager
 
             // Two kinds of element can reshape the rung beyond their own cell: outputs that must
             // be connected, and elements larger than one cell. For these, a full deep copy of the
-            // rung is pushed as a single DeleteRung undo step before anything changes. The
+            // rung is pushed as a single RungReplace undo step before anything changes. The
             // element-level undo items below are then skipped, because undoIsLogged is set.
             if (
                 (newRungElement.IsOutputEquivalent() && newRungElement.OutputMustBeConnected())
@@ -306,7 +306,7 @@ namespace WindLDR.ScreenEntityManager
                     // bring back bookmark state along with the rung.
                     copyOfOriginalRung.DeleteAllBookmarks();
                     CommonInterfaces.RungManagement.IActionDataItem actionDataItem =
-                        new ActionDataItem(UndoRedoActionType.RungDelete,
+                        new ActionDataItem(UndoRedoActionType.RungReplace,
                             copyOfOriginalRung.RungIndex,
                             currentSelectedPosition,
                             copyOfOriginalRung, 0

@@ -344,9 +344,9 @@ namespace WINDLDR
                     e.Graphics.DrawRectangle(new Pen(boundaryBrush), upperLeftCornerX, upperLeftCornerY, imageWidth, imageLength);
                 }
 
-                // ScreenRectangleChanged is reported after every paint outside UPDATE_MODE, except
+                // ScreenRectangleChanged is reported after every paint outside Edit mode, except
                 // while the main window is minimized.
-                if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.UPDATE_MODE) && (MainController.mainForm.WindowState != System.Windows.Forms.FormWindowState.Minimized))
+                if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.Edit) && (MainController.mainForm.WindowState != System.Windows.Forms.FormWindowState.Minimized))
                 {
                     mainController.ScreenRectangleChanged(true);
                 }
@@ -432,7 +432,7 @@ namespace WINDLDR
 
             VerticalScrollBar.SmallChange = (int)WindLDROptionsData.LadderPreferences.GetRungElementHeight();
 
-            if (MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE ||
+            if (MainController.mainForm.EditorMode == Enums.EnumEditorMode.Edit ||
                 MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit)
             {
                 MainController.mainForm.ToolBarService.ModifyContextMenu();
@@ -712,7 +712,7 @@ namespace WINDLDR
                     MainController.Instance.ExcuteFileMenuCommand(2017);
                     break;
                 case Keys.Down:
-                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
+                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.Edit) ||
                         (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorDownOneLadderLine(DiagramID, Keys.Down);
@@ -729,7 +729,7 @@ namespace WINDLDR
                     isProcessed = true;
                     break;
                 case Keys.Up:
-                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
+                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.Edit) ||
                         (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorUpOneLadderLine(DiagramID, Keys.Up, true);
@@ -744,7 +744,7 @@ namespace WINDLDR
                     isProcessed = true;
                     break;
                 case Keys.Left:
-                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
+                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.Edit) ||
                         (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorLeft(DiagramID, Keys.Left, true);
@@ -759,7 +759,7 @@ namespace WINDLDR
                     isProcessed = true;
                     break;
                 case Keys.Right:
-                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
+                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.Edit) ||
                         (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorRight(DiagramID, Keys.Right, true);
@@ -776,13 +776,13 @@ namespace WINDLDR
                 case Keys.Enter:
                 case Keys.Enter | Keys.Shift:
                 case Keys.Enter | Keys.Control:
-                    // In UPDATE_MODE every Enter variant moves to the next rung. In online edit,
+                    // In Edit mode every Enter variant moves to the next rung. In online edit,
                     // Ctrl+Enter runs the monitor double-click action instead, read from the live
                     // modifier state rather than from keyData. In the remaining modes every Enter
                     // variant runs that action.
                     switch (MainController.mainForm.EditorMode)
                     {
-                        case Enums.EnumEditorMode.UPDATE_MODE:
+                        case Enums.EnumEditorMode.Edit:
                             MainController.mainForm.ScreenManager.MoveCursorToNextRung(DiagramID);
                             Invalidate();
                             MainController.mainForm.ToolBarService.SetRungInfo();
@@ -812,7 +812,7 @@ namespace WINDLDR
                 // it falls back to the plain MoveCursorDown. In every mode it then enables the
                 // save button, as the unshifted Down key does.
                 case Keys.Space | Keys.Back | Keys.Shift:
-                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
+                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.Edit) ||
                         (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorDownOneLadderLine(DiagramID, Keys.Space | Keys.Back | Keys.Shift);
@@ -828,7 +828,7 @@ namespace WINDLDR
                     isProcessed = true;
                     break;
                 case Keys.Up | Keys.Shift:
-                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
+                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.Edit) ||
                         (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorUpOneLadderLine(
@@ -845,7 +845,7 @@ namespace WINDLDR
                     isProcessed = true;
                     break;
                 case Keys.Left | Keys.Shift:
-                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
+                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.Edit) ||
                         (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorLeft(DiagramID, Keys.Left | Keys.Shift, true);
@@ -860,7 +860,7 @@ namespace WINDLDR
                     isProcessed = true;
                     break;
                 case Keys.Right | Keys.Shift:
-                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
+                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.Edit) ||
                         (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorRight(DiagramID, Keys.Right | Keys.Shift, true);
@@ -879,7 +879,7 @@ namespace WINDLDR
                 // when the cursor line lies past the last line visible at the bottom right. The
                 // step is clamped to Maximum so Value never leaves its range.
                 case Keys.Space | Keys.Back | Keys.Control:
-                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
+                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.Edit) ||
                         (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorDownOneLadderLine(DiagramID, Keys.Space | Keys.Back | Keys.Control);
@@ -908,7 +908,7 @@ namespace WINDLDR
                     isProcessed = true;
                     break;
                 case Keys.Up | Keys.Control:
-                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
+                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.Edit) ||
                         (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorUpOneLadderLine(DiagramID, Keys.Up | Keys.Control, true);
@@ -941,7 +941,7 @@ namespace WINDLDR
                     isProcessed = true;
                     break;
                 case Keys.Left | Keys.Control:
-                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
+                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.Edit) ||
                         (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorLeft(DiagramID, Keys.Left | Keys.Control, true);
@@ -956,7 +956,7 @@ namespace WINDLDR
                     isProcessed = true;
                     break;
                 case Keys.Right | Keys.Control:
-                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
+                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.Edit) ||
                         (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorRight(DiagramID, Keys.Right | Keys.Control, true);
@@ -1292,7 +1292,7 @@ namespace WINDLDR
                     SearchAll();
                     break;
                 case Keys.Control | Keys.Shift | Keys.I:
-                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
+                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.Edit) ||
                         (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         mainController.ExcuteFileMenuCommand(2028);
@@ -1304,10 +1304,10 @@ namespace WINDLDR
                     break;
                 case Keys.Tab:
                 // Tab | Back is 0x09 | 0x08 = 0x09, so this label is Shift+Tab. Tab and Shift+Tab
-                // are swallowed in every mode except UPDATE_MODE. There they reach
+                // are swallowed in every mode except Edit mode. There they reach
                 // base.ProcessCmdKey for normal focus handling.
                 case Keys.Shift | Keys.Tab | Keys.Back:
-                    if (MainController.mainForm.EditorMode != Enums.EnumEditorMode.UPDATE_MODE)
+                    if (MainController.mainForm.EditorMode != Enums.EnumEditorMode.Edit)
                     {
                         isProcessed = true;
                     }
@@ -1327,7 +1327,7 @@ namespace WINDLDR
                     mainController.ExcuteFileMenuCommand(2035);
                     break;
                 case Keys.Back:
-                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
+                    if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.Edit) ||
                         (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
                     {
                         IProgram ibb = MainController.mainForm.ScreenManager.GetProgram(DiagramID);
@@ -1624,7 +1624,7 @@ namespace WINDLDR
         {
             List<OperandStruct> listOperands = new List<OperandStruct>();
 
-            if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.UPDATE_MODE) &&
+            if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.Edit) &&
                 (MainController.mainForm.EditorMode != Enums.EnumEditorMode.OnlineEdit))
             {
                 return;
@@ -1710,7 +1710,7 @@ namespace WINDLDR
         {
             List<OperandStruct> listOperands = new List<OperandStruct>();
 
-            if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.UPDATE_MODE) &&
+            if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.Edit) &&
                 (MainController.mainForm.EditorMode != Enums.EnumEditorMode.OnlineEdit))
             {
                 return;
@@ -1749,7 +1749,7 @@ namespace WINDLDR
         {
             List<OperandStruct> listOperands = new List<OperandStruct>();
 
-            if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.UPDATE_MODE) &&
+            if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.Edit) &&
                 (MainController.mainForm.EditorMode != Enums.EnumEditorMode.OnlineEdit))
             {
                 return;
@@ -1931,7 +1931,7 @@ namespace WINDLDR
 
             mainController.SetStatusBarMessage(string.Empty);
 
-            if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
+            if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.Edit) ||
                 (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEdit))
             {
                 MainController.mainForm.EnableDisableCommonShortcuts(true);
@@ -1944,10 +1944,10 @@ namespace WINDLDR
 
             Program ip = null;
 
-            // Outside UPDATE_MODE, a press with Ctrl held or over the selection frame (SizeAll
+            // Outside Edit mode, a press with Ctrl held or over the selection frame (SizeAll
             // cursor) starts a program drag. Such a press selects nothing and places no
             // instruction.
-            if (MainController.mainForm.EditorMode != Enums.EnumEditorMode.UPDATE_MODE)
+            if (MainController.mainForm.EditorMode != Enums.EnumEditorMode.Edit)
             {
                 if ((Control.ModifierKeys == Keys.Control) || (this.Cursor == Cursors.SizeAll))
                 {
@@ -2391,7 +2391,7 @@ namespace WINDLDR
                         Invalidate();
                         MainController.mainForm.UpdateDisableRungState();
                     }
-                    if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.UPDATE_MODE) && dragDropMode)
+                    if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.Edit) && dragDropMode)
                     {
                         Program program = (Program)MainController.mainForm.ScreenManager.GetProgram(DiagramID);
                         if (program != null)
@@ -2522,7 +2522,7 @@ namespace WINDLDR
 
             switch (MainController.mainForm.EditorMode)
             {
-                case Enums.EnumEditorMode.UPDATE_MODE:
+                case Enums.EnumEditorMode.Edit:
                     if (isOnRungComment)
                     {
                         mainController.ShowRungCommentDialog(rungIndex);
@@ -2601,7 +2601,7 @@ namespace WINDLDR
             // the cursor: exactly one bit-type operand is selected (input, output or internal
             // relay, or buffer I/O) and it holds a valid allocation number or digit. Otherwise
             // letters open the instruction picker.
-            if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.UPDATE_MODE) &&
+            if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.Edit) &&
                 (MainController.mainForm.EditorMode != Enums.EnumEditorMode.OnlineEdit))
             {
                 return;
@@ -2754,9 +2754,9 @@ namespace WINDLDR
             {
                 e.Effect = DragDropEffects.None;
             }
-            // Outside UPDATE_MODE, a Ladder or Subroutine payload is accepted only while this
+            // Outside Edit mode, a Ladder or Subroutine payload is accepted only while this
             // page's own drag is in progress.
-            if (MainController.mainForm.EditorMode != Enums.EnumEditorMode.UPDATE_MODE)
+            if (MainController.mainForm.EditorMode != Enums.EnumEditorMode.Edit)
             {
                 if (e.Data.GetDataPresent(typeof(WindLDR.DataClasses.Ladder)) || e.Data.GetDataPresent(typeof(WindLDR.DataClasses.Subroutine)))
                 {
@@ -2825,9 +2825,9 @@ namespace WINDLDR
                     }
                 }
 
-                // Outside UPDATE_MODE, dropped files are refused with a message, while other
+                // Outside Edit mode, dropped files are refused with a message, while other
                 // payloads continue.
-                if (MainController.mainForm.EditorMode != Enums.EnumEditorMode.UPDATE_MODE)
+                if (MainController.mainForm.EditorMode != Enums.EnumEditorMode.Edit)
                 {
                     if (e.Data.GetDataPresent(DataFormats.FileDrop))
                     {
@@ -3251,7 +3251,7 @@ namespace WINDLDR
             UpdateScrollBars();
 
             // Refresh the simulation panel
-            if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.UPDATE_MODE) &&
+            if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.Edit) &&
                 (MainController.mainForm.WindowState != System.Windows.Forms.FormWindowState.Minimized))
             {
                 mainController.ScreenRectangleChanged(true);

@@ -4056,7 +4056,7 @@ namespace WINDLDR
 
         private ScriptService scriptService;
 
-        private EnumEditorMode enumEditorMode = EnumEditorMode.DrawingEditor;
+        private EnumEditorMode enumEditorMode = EnumEditorMode.Edit;
 
         /// <summary>
         /// Fixed occupation count used when working out how much space a device takes.
