@@ -155,8 +155,30 @@ namespace WindLDR.Serialization
         /// <returns> true if serialisation were successfull, otherwise false </returns>
         public bool CheckWindLDRFileVersion(string fileName)
         {
-            // Always returns false. OpenProject ignores the result.
-            return false;
+            // The project is unpacked into a folder of its own in the temporary folder and the
+            // header of its ladder file read, which gives ladderFileVersion the file's version. A
+            // file that does not unpack or whose header does not read is not opened. OpenProject
+            // ignores the result.
+            string folder = GlobalFunctions.AppendDirectorySeparator(TempFolderPath) + Path.GetRandomFileName() + Path.DirectorySeparatorChar;
+            try
+            {
+                new ArchiveManager().DecompressFiles(Path.GetDirectoryName(fileName), folder, Path.GetFileName(fileName));
+                using (FileStream fileStream = File.Open(Path.ChangeExtension(folder + Path.GetFileName(fileName), ".ldr"), FileMode.Open, FileAccess.Read))
+                {
+                    return new LadderHeaderSerializer().ReadHeaderFromLDRFile(fileStream, ref ladderFileVersion);
+                }
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            finally
+            {
+                if (Directory.Exists(folder))
+                {
+                    Directory.Delete(folder, true);
+                }
+            }
         }
         /// <summary>
         /// This method is used to open the Ladder program from the disk

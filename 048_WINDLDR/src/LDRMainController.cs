@@ -2467,7 +2467,8 @@ namespace WINDLDR
 
             DialogResult dialogResult = DialogResult.OK;
             OpenSaveFileDialog(ref needToSaveFile, ladder, doc, ref saveLdrFilePath, ref dialogResult);
-            if (needToSaveFile && dialogResult == DialogResult.OK && WNVManager.Default.CheckForABTagWhenSaving())
+            // The AB tag check reads the panel project, which only the panel editor's mode has.
+            if (needToSaveFile && dialogResult == DialogResult.OK && (!WNVManager.Default.IsWNV4 || WNVManager.Default.CheckForABTagWhenSaving()))
             {
                 SaveProjectToFile(needToSaveFile, ((ILadder)ladder).FileName, doc.TemporaryFolderPath, saveLdrFilePath, dialogResult);
                 // Undo history is cleared only after the save has happened.

@@ -662,8 +662,13 @@ namespace DevComponents.DotNetBar
             if (site == null) return null;
             site.Enter += (s, e) => Raise(active = site.Controls.OfType<Bar>().FirstOrDefault(b => b.ContainsFocus)?.SelectedDockContainerItem, true);
             site.Leave += (s, e) => Raise(active, false);
+            // The manager reports the tab changes of the bars docked in its sites, the bar as sender.
+            foreach (Bar bar in site.Controls.OfType<Bar>()) Forward(bar);
+            site.ControlAdded += (s, e) => { if (e.Control is Bar bar) Forward(bar); };
             return site;
         }
+
+        void Forward(Bar bar) => bar.DockTabChange += (s, e) => DockTabChange?.Invoke(s, e);
 
         void Raise(DockContainerItem item, bool isActive) => ActiveDockContainerChanged?.Invoke(this, new ActiveDockContainerChangedEventArgs(item, isActive));
 
