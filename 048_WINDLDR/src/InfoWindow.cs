@@ -47,7 +47,7 @@ namespace WINDLDR
         {
             if (FillMessages() != 0 && showErrors && mainForm != null)
             {
-                mainForm.ShowHideToolbar(Toolbars.InfoWindow, true);
+                mainForm.ShowHideDockContainer(Toolbars.InfoWindow, true);
             }
         }
 

@@ -707,6 +707,8 @@ namespace WINDLDR
                 bool isActiveDocumentNull = GetActiveDocument() == null;
                 // Close All is available only while a document is open.
                 ButtonCloseAll.Enabled = !isActiveDocumentNull;
+                // The settings below are those of the monitor and simulation modes.
+                return;
             }
             else if (enumEditorMode == EnumEditorMode.Simulation)
             {

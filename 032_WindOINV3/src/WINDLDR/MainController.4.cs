@@ -205,6 +205,8 @@ namespace WINDLDR
                                 // rung indexes are 1-based, so 1 is taken off.
                                 error.ErrorMousePoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(ladder, error.RungIndex - 1, error.ErrorPositionOnRung);
                             }
+                            // The errors are listed in the info window, where each leads to its rung.
+                            mainForm.InfoWindow.ShowErrorMessages(true);
                             SetStatusBarMessage("Conversion to mnemonics failed. Code file not created.");
 
                             string message = resourceManager.GetMLString("IDS_LadderToMnemonic_000", "Conversion to mnemonics failed.") + Environment.NewLine + Environment.NewLine + resourceManager.GetMLString("IDS_LadderToMnemonic_001", "Code file not created");

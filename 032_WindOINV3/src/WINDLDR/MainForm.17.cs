@@ -332,6 +332,10 @@ namespace WINDLDR
                     item = dockCrossReferenceWindow;
                     break;
 
+                case Toolbars.InfoWindow:
+                    item = dockInfoWindow;
+                    break;
+
                 case Toolbars.WNVProjectWindow:
                     item = dockContainerProjectWindow;
                     break;
