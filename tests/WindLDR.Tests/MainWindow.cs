@@ -11,13 +11,28 @@ namespace WindLDR.Tests
     // which opens the window from the tests' folder (the program's folder: its data files stand there) as
     // MainForm.Main does after the licence check, then calls the job, a static method here taking the window, on
     // the window's thread.
+    [CollectionDefinition(MainWindow.Collection, DisableParallelization = true)]
+    public class MainWindowCollection
+    {
+    }
+
     public static class MainWindow
     {
+        // The collection of the window's tests: they run alone, after the tests run side by side, some of which write
+        // data files of their own into the program's folder (ConfigurationData), which the window reads.
+        public const string Collection = "Main window";
+
         // Runs the job in a window of its own, with a user's application data folder of its own holding the
         // preference files an install supplies; fails on the job's exception or any the window's thread raised.
         public static string Run(Action<WINDLDR.MainForm> job, bool panelEditor = false)
         {
             string folder = Path.GetDirectoryName(typeof(MainWindow).Assembly.Location);
+            // The data files the program ships, as shipped (tests that write their own leave them changed).
+            string shipped = Path.Combine(folder, "..", "..", "..", "..", "..", "004_WindLDR", "ConfigurationData");
+            foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+            {
+                File.Copy(file, Path.Combine(folder, "ConfigurationData", file.Substring(shipped.Length + 1)), true);
+            }
             string home = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
             string preferences = Directory.CreateDirectory(Path.Combine(home, "Talvinia", "WindOINV.NET")).FullName;
             File.WriteAllText(Path.Combine(preferences, "NV4PREFERENCES.INI"), "");
@@ -34,10 +49,15 @@ namespace WindLDR.Tests
             using (Process host = Process.Start(start))
             {
                 var error = host.StandardError.ReadToEndAsync();
-                string output = host.StandardOutput.ReadToEnd();
-                host.WaitForExit();
-                Assert.True(host.ExitCode == 0, output + error.Result);
-                return output;
+                var output = host.StandardOutput.ReadToEndAsync();
+                // A window left waiting on a dialog nobody answers is ended, and the test fails.
+                bool closed = host.WaitForExit(180000);
+                if (!closed)
+                {
+                    host.Kill();
+                }
+                Assert.True(closed && host.ExitCode == 0, (closed ? string.Empty : "The window did not close. ") + output.Result + error.Result);
+                return output.Result;
             }
         }
 

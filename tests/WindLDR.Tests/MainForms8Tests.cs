@@ -1,0 +1,244 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using WindLDR.CommonInterfaces;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.DialogManager;
+using WindLDR.Globals.Constants;
+using WINDLDR;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    // The main window's ladder editor jobs, each run in the window as the program opens it (MainWindow), through the
+    // window's own commands: ExcuteFileMenuCommand with the codes its buttons pass, the ribbon's buttons, and the keys
+    // typed into the ladder page.
+    [Collection(MainWindow.Collection)]
+    public class MainForms8Tests
+    {
+        private static object Active(MainForm main)
+        {
+            return typeof(MainForm).GetMethod("GetActiveDocument", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+        }
+
+        private static IProgram MainProgram(MainForm main)
+        {
+            return (IProgram)main.ScreenManager.GetMainProgram();
+        }
+
+        // The instructions of a rung as "mnemonic operand", its rails left out.
+        private static string[] Instructions(MainForm main, int rung)
+        {
+            IRung r = MainProgram(main).GetRung(rung);
+            return Enumerable.Range(0, r.GetRungElementCount()).Select(r.GetRungElement)
+                .Where(e => e.GetCoilType() == CoilTypes.NormallyOpen || e.GetCoilType() == CoilTypes.Out)
+                .Select(e => (e.GetCoilType() == CoilTypes.NormallyOpen ? "LOD " : "OUT ") + e.GetOperandList()[0].AllocationNumber).ToArray();
+        }
+
+        // An instruction entered as a user enters it on the ladder page: its first letter typed, the instruction picked
+        // in the list that opens, its operand typed into the operand dialog.
+        private static void Type(MainForm main, string instruction, string operand)
+        {
+            MainWindow.WhenShown<ItemListDialog>(list =>
+            {
+                ListBox items = list.Controls.OfType<ListBox>().First();
+                items.SelectedIndex = items.Items.IndexOf(instruction);
+                list.AcceptButton.PerformClick();
+            });
+            MainWindow.WhenShown<TextInputDialog>(dialog =>
+            {
+                dialog.Controls.OfType<TextBox>().First().Text = operand;
+                dialog.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+            });
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Active(main), new object[] { new KeyPressEventArgs(instruction[0]) });
+        }
+
+        private static void CursorRight(MainForm main)
+        {
+            Message message = new Message();
+            ((LadderEditorPage)Active(main)).DummyProcessCmdKey(ref message, Keys.Right);
+        }
+
+        // A contact X0 and a coil Y0 in the current rung, the cursor moved on between them as a user moves it.
+        private static void ContactAndCoil(MainForm main)
+        {
+            Type(main, "LOD", "X0");
+            CursorRight(main);
+            Type(main, "OUT", "Y0");
+        }
+
+        // The window is closed after the job; a changed project's save question is answered No, as a user would.
+        private static void AnswerNoWhenClosing()
+        {
+            MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
+        }
+
+        // Mono's file dialog is a form: the file name typed into it and its Save or Open button pressed.
+        private static void AnswerFileDialog(string path)
+        {
+            MainWindow.WhenShown<Form>(dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("*")).Text = path;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            });
+        }
+
+        private static ToolStripItem RibbonButton(Control control, string text) =>
+            control.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).FirstOrDefault(i => i.Visible && i.Text == text)
+            ?? control.Controls.Cast<Control>().Where(c => c.Visible).Select(c => RibbonButton(c, text)).FirstOrDefault(i => i != null);
+
+        // Job: the main window opens with its managers joined and the load's new project in its ladder editor page.
+        [Fact]
+        public void MainWindow_Opens_WithItsManagersAndANewProject()
+        {
+            MainWindow.Run(Opens);
+        }
+
+        public static void Opens(MainForm main)
+        {
+            Assert.True(main.Visible);
+            Assert.Same(main, MainForm.Instance);
+            Assert.NotNull(main.ScreenManager);
+            Assert.IsAssignableFrom<LadderEditorPage>(Active(main));
+            Assert.Equal(1, ((IProgram)main.ScreenManager.GetMainProgram()).GetRungCount());
+        }
+
+        // Job: File > New (2000) closes the changed project, its save question answered No, and opens a fresh one.
+        [Fact]
+        public void FileNew_OpensAFreshProject()
+        {
+            MainWindow.Run(FileNew);
+        }
+
+        public static void FileNew(MainForm main)
+        {
+            object loaded = Active(main);
+            MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditAppendRung);
+            MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
+            MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileNew);
+            Assert.IsAssignableFrom<LadderEditorPage>(Active(main));
+            Assert.NotSame(loaded, Active(main));
+            Assert.Equal(1, MainProgram(main).GetRungCount());
+        }
+
+        // Job: Append Rung (2010) adds a rung after the cursor's, Insert Rung (2007) one before it.
+        [Fact]
+        public void AppendRungAndInsertRung_AddRungs()
+        {
+            MainWindow.Run(AppendAndInsert);
+        }
+
+        public static void AppendAndInsert(MainForm main)
+        {
+            try
+            {
+                Type(main, "LOD", "X0");
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditAppendRung);
+                Assert.Equal(2, MainProgram(main).GetRungCount());
+                Assert.Equal(new[] { "LOD X0" }, Instructions(main, 0));
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditInsertRung);
+                Assert.Equal(3, MainProgram(main).GetRungCount());
+                Assert.Equal(new[] { "LOD X0" }, Instructions(main, 0));
+                Assert.Empty(Instructions(main, 1));
+            }
+            finally
+            {
+                AnswerNoWhenClosing();
+            }
+        }
+
+        // Job: a normally open contact and an output coil entered with their operands typed into the operand dialog
+        // stand in the rung; Undo (2029) takes the coil back.
+        [Fact]
+        public void ContactAndCoil_PlacedWithTheirOperands_UndoTakesTheCoilBack()
+        {
+            MainWindow.Run(PlaceAndUndo);
+        }
+
+        public static void PlaceAndUndo(MainForm main)
+        {
+            try
+            {
+                ContactAndCoil(main);
+                Assert.Equal(new[] { "LOD X0", "OUT Y0" }, Instructions(main, 0));
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditUndo);
+                Assert.Equal(1, MainProgram(main).GetRungCount());
+                Assert.Equal(new[] { "LOD X0" }, Instructions(main, 0));
+            }
+            finally
+            {
+                AnswerNoWhenClosing();
+            }
+        }
+
+        // Job: Save (2002) of the new project asks for its file name and writes it; File New, then Open (2001) of that
+        // file brings its rungs and instructions back.
+        [Fact]
+        public void SavedProject_OpensAgainWithItsRungsAndInstructions()
+        {
+            MainWindow.Run(SaveAndOpen);
+        }
+
+        public static void SaveAndOpen(MainForm main)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pjw");
+            try
+            {
+                ContactAndCoil(main);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditAppendRung);
+                AnswerFileDialog(path);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileSave);
+                Assert.True(File.Exists(path));
+
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileNew);
+                Assert.Equal(1, MainProgram(main).GetRungCount());
+                AnswerFileDialog(path);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileOpen);
+                Assert.Equal(2, MainProgram(main).GetRungCount());
+                Assert.Equal(new[] { "LOD", "OUT" }, Instructions(main, 0).Select(i => i.Split(' ')[0]));
+            }
+            finally
+            {
+                File.Delete(path);
+                AnswerNoWhenClosing();
+            }
+        }
+
+        // Job: Convert compiles the program: a contact and coil convert, with nothing in the info window; a rung
+        // holding only a contact is listed there as an error of that rung.
+        [Fact]
+        public void Convert_ListsARungHoldingOnlyAContactInTheInfoWindow()
+        {
+            MainWindow.Run(Convert);
+        }
+
+        public static void Convert(MainForm main)
+        {
+            try
+            {
+                ListView messages = main.InfoWindow.Controls.OfType<ListView>().First();
+                ContactAndCoil(main);
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
+                RibbonButton(main, "Convert Ladder").PerformClick();
+                Assert.Empty(messages.Items);
+
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditAppendRung);
+                Type(main, "LOD", "X1");
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
+                RibbonButton(main, "Convert Ladder").PerformClick();
+                Assert.True(main.InfoWindow.Visible);
+                ListViewItem error = Assert.Single(messages.Items.Cast<ListViewItem>());
+                Assert.Equal("2", error.SubItems[3].Text);
+                // The compiler's "output not connected" error, help topic 22.
+                Assert.Equal(22, ((IError)error.Tag).ErrorHelpId);
+            }
+            finally
+            {
+                AnswerNoWhenClosing();
+            }
+        }
+    }
+}
