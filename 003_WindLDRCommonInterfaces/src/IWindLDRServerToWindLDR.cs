@@ -27,6 +27,9 @@ namespace WindLDR.CommonInterfaces
         [OperationContract]
         void CompleteInitializeWindLDR();
 
+        [OperationContract]
+        bool OpenProject(string filePath);
+
         [OperationContract(IsOneWay = true)]
         void ExitWindLDR();
 

@@ -771,6 +771,26 @@ namespace WINDLDR
             ((IProgramEditor)(ILadder)MainController.Instance.GetMainProgram()).GetPlc().SymbolTable = table;
         }
 
+        /// <summary>
+        /// filePath의 프로젝트 파일을 연다.
+        /// </summary>
+        bool IWindLDRServerToWindLDR.OpenProject(string filePath)
+        {
+            try
+            {
+                // The state is Opening only while the file is opened. Exceptions are not caught
+                // here and pass to the caller.
+                MainController.Instance.CurrentFileState = ProjectState.Opening;
+
+                return MainController.Instance.OpenProjectFile(filePath, false);
+            }
+            finally
+            {
+                // The state is set to Compiling whether the open succeeds, returns false or
+                // throws.
+                MainController.Instance.CurrentFileState = ProjectState.Compiling;
+            }
+        }
 
         /// <summary>
         /// hWnd 윈도우를 foreground로 가져옴.

@@ -19,9 +19,9 @@ namespace CommunicationManager.TCE
     /// WindLDR's link with a second WindLDR process that opens a project to import from. The
     /// importing instance serves IWindLDRServerToWindLDR (its main form) at
     /// "net.pipe://localhost/WindLDRToWindLDR" and its process ID, and starts the second one with
-    /// "/WLRPID:ID" (invoker FC5AT), "/SHOW:False" and the project path, which it opens from its
-    /// arguments; the second one serves its main form at the same address and its own process ID
-    /// and calls CompleteInitializeWindLDR back once it has started.
+    /// "/WLRPID:ID" (invoker FC5AT) and "/SHOW:False"; the second one serves its main form at the
+    /// same address and its own process ID, calls CompleteInitializeWindLDR back once it has
+    /// started, and then opens the project the first one names (OpenProject).
     /// </summary>
     public class WindLDRCommunicator
     {
@@ -104,27 +104,18 @@ namespace CommunicationManager.TCE
         }
 
         /// <summary>
-        /// The second instance is started by OpenProject, as it opens a project only from its
-        /// arguments; true when this instance can start it and serves its main form.
+        /// Starts the second instance and waits until it calls CompleteInitializeWindLDR back; false
+        /// when this instance serves nothing, or the second one exits or does not start in time.
         /// </summary>
         public bool StartWindLDR()
         {
-            return serverHost != null && File.Exists(Application.ExecutablePath);
-        }
-
-        /// <summary>
-        /// Starts the second instance on the project and waits until it calls
-        /// CompleteInitializeWindLDR back; false when it exits or does not start in time.
-        /// </summary>
-        public bool OpenProject(string projectFilePath)
-        {
-            if (!File.Exists(projectFilePath))
+            if (serverHost == null)
             {
                 return false;
             }
             isWindLDRInitialized = false;
             ProcessStartInfo startInfo = new ProcessStartInfo(Application.ExecutablePath,
-                string.Format("{0}{1} /SHOW:False \"{2}\"", PROCESS_ARGUMENT, Process.GetCurrentProcess().Id, projectFilePath));
+                string.Format("{0}{1} /SHOW:False", PROCESS_ARGUMENT, Process.GetCurrentProcess().Id));
             windLDRProcess = Process.Start(startInfo);
             Stopwatch stopwatch = Stopwatch.StartNew();
             while (!isWindLDRInitialized && !windLDRProcess.HasExited && stopwatch.ElapsedMilliseconds < START_TIMEOUT_MILLISECONDS)
@@ -139,6 +130,14 @@ namespace CommunicationManager.TCE
             }
             clientProxy = new ClientProxyUtility<IWindLDRServerToWindLDR>(WINDLDR_TO_WINDLDR_PIPE + windLDRProcess.Id);
             return true;
+        }
+
+        /// <summary>
+        /// The second instance opens the project (its main form's IWindLDRServerToWindLDR.OpenProject).
+        /// </summary>
+        public bool OpenProject(string projectFilePath)
+        {
+            return clientProxy.CreateClientProxy().OpenProject(projectFilePath);
         }
 
         /// <summary>
