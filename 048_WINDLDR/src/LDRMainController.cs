@@ -87,15 +87,24 @@ namespace WINDLDR
 
             // Creating new file instance
 
-            LadderEditorPage newLADDocument = (LadderEditorPage)CreateNewDocument(DocumentTypes.MainProgram);
+            LadderEditorPage newLADDocument = (LadderEditorPage)(WindOINV3.WNVManager.Default.IsWNV4 ? CreateNewDocument(DocumentTypes.MainProgram, isNewFile) : CreateNewDocument(DocumentTypes.MainProgram));
 
             if (isNewFile)
             {
                 if (!String.IsNullOrEmpty(projectFileName))
                 {
-                    // For example, a projectFileName of "dir\plant.abc" becomes "dir\plant.pjw".
-                    newLADDocument.FilePath = Path.GetDirectoryName(projectFileName) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(projectFileName);
-                    newLADDocument.FilePath += ".pjw";
+                    if (WindOINV3.WNVManager.Default.IsWNV4)
+                    {
+                        // For WNV4 the ".pn4" suffix is added to the default name that
+                        // CreateNewDocument set, and the directory of projectFileName is ignored.
+                        newLADDocument.FilePath = newLADDocument.FilePath + ".pn4";
+                    }
+                    else
+                    {
+                        // For example, a projectFileName of "dir\plant.abc" becomes "dir\plant.pjw".
+                        newLADDocument.FilePath = Path.GetDirectoryName(projectFileName) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(projectFileName);
+                        newLADDocument.FilePath += ".pjw";
+                    }
                 }
 
                 nextDocumentNumber++;
@@ -116,6 +125,13 @@ namespace WINDLDR
                 }
             }
 
+            if (!isNewFile && WindOINV3.WNVManager.Default.IsWNV4 && !string.IsNullOrEmpty(projectFileName))
+            {
+                // When reopening under WNV4, only the file name is kept as the page path, without
+                // the directory.
+                newLADDocument.FilePath = Path.GetFileName(projectFileName);
+            }
+
             // The PLC type is copied from the global setting only after it may have been changed
             // by the INI lookup or by the Nv2Compare branch above. The page and the main form then
             // agree with it.
@@ -127,11 +143,18 @@ namespace WINDLDR
             if (isNewFile)
             {
                 mainForm.ScreenManager.CreateMainScreen(newLADDocument.DiagramID, newLADDocument.GetGraphicsObject(), newLADDocument.ClientRectangle);
-                ladder = mainForm.ScreenManager.GetMainProgram();
+                if (!WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    ladder = mainForm.ScreenManager.GetMainProgram();
+                }
+                else
+                {
+                    ladder = new WindLDR.DataClasses.Ladder();
+                }
                 SetFileSettingForNewProject(newLADDocument, projectFileName, ladder);
                 mainForm.UpdateDisableRungState();
 
-                if (GlobalFunctions.IsFT1AController(GlobalFunctions.PLCType))
+                if (GlobalFunctions.IsFT1AController(GlobalFunctions.PLCType) && !WindOINV3.WNVManager.Default.IsWNV4)
                 {
                     // The cast uses 'as'. If an FT1A controller's function area settings are not
                     // FAS_FT1A, the dialog constructor call throws.
@@ -145,6 +168,11 @@ namespace WINDLDR
                         fas_FT1A.UpdateFunctionAreaSettingData(dlg.LcdLadderSettings);
                     }
                 }
+
+                if (WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    WindOINV3.WNVManager.Default.IsNewProject = false;
+                }
             }
 
             mainForm.EnableDisablePrintSettingOptions();
@@ -152,18 +180,21 @@ namespace WINDLDR
             // Continuation lines are always removed first and re-added only when RPR is fixed.
             // This keeps a reloaded ladder from holding lines that no longer match the current
             // preference.
-            ladder.RemoveContinuationLines();
-
-            if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed == true)
+            if (!WindOINV3.WNVManager.Default.IsWNV4)
             {
-                ladder.AddContinuationLines();
-            }
+                ladder.RemoveContinuationLines();
 
-            // The start position must be restored before rung start pixels are recalculated, since
-            // the recalculation reads the current position.
-            ladder.SetCurrentStartPostion(ladder.SavedPosition);
-            ladder.RecalculateRungStartPixels();
-            ladder.SavedFilePath = newLADDocument.FilePath;
+                if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed == true)
+                {
+                    ladder.AddContinuationLines();
+                }
+
+                // The start position must be restored before rung start pixels are recalculated, since
+                // the recalculation reads the current position.
+                ladder.SetCurrentStartPostion(ladder.SavedPosition);
+                ladder.RecalculateRungStartPixels();
+                ladder.SavedFilePath = newLADDocument.FilePath;
+            }
 
             mainForm.SetMainContextMenuBarEnableDisable(true);
             mainForm.SetMonitoringContextMenuBarEnableDisable(true);
@@ -205,21 +236,24 @@ namespace WINDLDR
             UpdateCrossReferenceDialog();
             UpdateFindInstructionDialog();
 
-            ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.TAG, GetCommentDownloadSettings("Comment Download TagsComments", 1));
-            ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.TAGCOMMENTS_EXCLUDE_SDRSIR, GetCommentDownloadSettings("Comment Download_Exclude_SDR_SIR", 0));
-            ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.RUNGCOMMENTS, GetCommentDownloadSettings("Comment Download RungComments", 1));
-            ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.CUSTOMMONITORS, GetCommentDownloadSettings("Comment Download CustomMonitors", 0));
-            ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.FILENAME, GetCommentDownloadSettings("Comment Download FileName", 0));
-            ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.BOOKMARKS, GetCommentDownloadSettings("Comment Download Bookmarks", 0));
-            ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.RUNG_COMMENT_FORMATS, GetCommentDownloadSettings("Comment Download RungCommentFormats", 0));
-            ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.REMOTE_HOST_LIST, GetCommentDownloadSettings("Comment Download RemoteHostList", 1));
-            ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.EMAIL_ADDRESS_BOOK, GetCommentDownloadSettings("Comment Download EmailAddressBook", 1));
-            ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.RECIPIE, GetCommentDownloadSettings("CommentDownloadRecipe", 1));
-            // Program configuration download is forced on rather than read from the stored
-            // settings.
-            ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.PLCCONFIGURATION_PROGRAM_CONFIGURATION, true);
-            ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.EDS, GetCommentDownloadSettings("CommentDownloadEDS", 1));
-            ladder.SetDownloadCommentStatus(GetCommentDownloadSettings("Download Comment", 1));
+            if (!WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.TAG, GetCommentDownloadSettings("Comment Download TagsComments", 1));
+                ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.TAGCOMMENTS_EXCLUDE_SDRSIR, GetCommentDownloadSettings("Comment Download_Exclude_SDR_SIR", 0));
+                ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.RUNGCOMMENTS, GetCommentDownloadSettings("Comment Download RungComments", 1));
+                ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.CUSTOMMONITORS, GetCommentDownloadSettings("Comment Download CustomMonitors", 0));
+                ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.FILENAME, GetCommentDownloadSettings("Comment Download FileName", 0));
+                ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.BOOKMARKS, GetCommentDownloadSettings("Comment Download Bookmarks", 0));
+                ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.RUNG_COMMENT_FORMATS, GetCommentDownloadSettings("Comment Download RungCommentFormats", 0));
+                ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.REMOTE_HOST_LIST, GetCommentDownloadSettings("Comment Download RemoteHostList", 1));
+                ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.EMAIL_ADDRESS_BOOK, GetCommentDownloadSettings("Comment Download EmailAddressBook", 1));
+                ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.RECIPIE, GetCommentDownloadSettings("CommentDownloadRecipe", 1));
+                // Program configuration download is forced on rather than read from the stored
+                // settings.
+                ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.PLCCONFIGURATION_PROGRAM_CONFIGURATION, true);
+                ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.EDS, GetCommentDownloadSettings("CommentDownloadEDS", 1));
+                ladder.SetDownloadCommentStatus(GetCommentDownloadSettings("Download Comment", 1));
+            }
             mainForm.GetActiveDocument().Invalidate();
             mainForm.ScreenManager.ClearUndoRedoStackList();
             mainForm.ScreenManager.CreateNewUndoAndRedoStack(((LadderEditorPage)(mainForm.GetActiveDocument())).DiagramID);
@@ -228,16 +262,19 @@ namespace WINDLDR
             GlobalFunctions.HasSimulationBeenRunForFirstTime = false;
             // These globals are refreshed for every new or reloaded project. Later code must not
             // keep values cached from a previous PLC.
-            GlobalFunctions.IsEnableExtraDataRegister = ladder.GetPlc().IsD10000Enabled();
+            if (!WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                GlobalFunctions.IsEnableExtraDataRegister = ladder.GetPlc().IsD10000Enabled();
 
-            if (PLCTypeDependentFunctionality.Instance.Supports32BitDataStorageSettingsForDeviceSettingsOfFAS())
-            {
-                GlobalFunctions.IsEndianUpperWord = ladder.GetPlc().GetFunctionAreaSettings().IsEndianUpperWord;
-            }
-            else
-            {
-                // A PLC without 32-bit data storage settings always uses upper-word endianness.
-                GlobalFunctions.IsEndianUpperWord = true;
+                if (PLCTypeDependentFunctionality.Instance.Supports32BitDataStorageSettingsForDeviceSettingsOfFAS())
+                {
+                    GlobalFunctions.IsEndianUpperWord = ladder.GetPlc().GetFunctionAreaSettings().IsEndianUpperWord;
+                }
+                else
+                {
+                    // A PLC without 32-bit data storage settings always uses upper-word endianness.
+                    GlobalFunctions.IsEndianUpperWord = true;
+                }
             }
 
             mainForm.SetStatusBarContextMenu(true);
@@ -613,6 +650,10 @@ namespace WINDLDR
 
                 dialog.FilterIndex = 1;
 
+                if (GlobalFunctions.IsCompareProject)
+                {
+                    dialog.Title = XMLResourceManager.Default.GetMLString("WNV_FILE_DIALOG_DESTINATION");
+                }
 
                 keepLoop = true;
 
@@ -640,6 +681,13 @@ namespace WINDLDR
                             bool isFileReadOnly = true;
                             string isReadOnly = string.Empty;
                             fileName = dialog.FileName;
+                            if (WindOINV3.WNVManager.Default.IsWNV4)
+                            {
+                                WindOINV3.WNVManager.Default.ProjectName = dialog.FileName;
+                                WindOINV3.WNVManager.Default.NewProjectName = dialog.FileName;
+
+                                WindOINV3.WNVManager.Default.CurrentProjectSavePath = WindOINV3.WNVManager.Default.CurrentProjectFileName = dialog.FileName;
+                            }
 
                             if (File.Exists(dialog.FileName) == true)
                             {
@@ -746,7 +794,10 @@ namespace WINDLDR
                                     // UpdateTCEProgramFile after the save, so both see one
                                     // snapshot.
                                     System.Collections.Generic.List<DeviceInfo> crwList = ExportCRWData();
-                                    TCEManager.Instance.RefreshCRWData(crwList);
+                                    if (!WindOINV3.WNVManager.Default.IsWNV4)
+                                    {
+                                        TCEManager.Instance.RefreshCRWData(crwList);
+                                    }
 
                                     fileSavePath = dialog.FileName;
                                     // A path that fails the extension check gets .pjw appended.
@@ -776,6 +827,14 @@ namespace WINDLDR
                                     CustomHtmlData.DeleteSystemHtmlData();
                                     CustomHtmlData.DeleteWebPageEditorSystemFiles();
 
+                                    if (WindOINV3.WNVManager.Default.IsWNV4)
+                                    {
+                                        // WNV4 saves from an empty Ladder and an empty monitor
+                                        // list, using the WNV temporary folder.
+                                        serializer.SaveProject(Path.GetFileName(fileSavePath), Directory.GetParent(fileSavePath).FullName, WindOINV3.WNVManager.Default.TemporaryFolderPath, new WindLDR.DataClasses.Ladder(), symbolTable, new CustomMonitorDataList(), false, WindOINV3.WNVManager.Default.IsWNV4);
+                                    }
+                                    else
+                                    {
                                     serializer.SaveProject(Path.GetFileName(fileSavePath),
                                                                 Directory.GetParent(fileSavePath).FullName,
                                                                 document.TemporaryFolderPath,
@@ -784,6 +843,7 @@ namespace WINDLDR
                                                                 ladderProgram.CustomMonitorList,                                                                
                                                                 false,
                                                                 false);
+                                    }
 
                                     mainForm.ScreenManager.SetModifiedFlagForAllPrograms(false);
                                     dialogResult = DialogResult.OK;

@@ -839,6 +839,12 @@
 
           GlobalFunctions.SetCustomHTMLFolderPath(ladder.FileName);
 
+          if (WindOINV3.WNVManager.Default.IsWNV4)
+          {
+              WindOINV3.WNVManager.Default.CurrentProjectFileName = newTabPage.TemporaryFolderPath + newTabPage.FilePath;
+              WindOINV3.WNVManager.Default.ProjectName = Path.GetFileNameWithoutExtension(WindOINV3.WNVManager.Default.CurrentProjectFileName);
+          }
+
           if (mainForm.Invoker == TALVINIAApplications.NetEditor)
           {
               // For NetEditor the fallback from above is dropped: FileName is rebuilt from the
@@ -857,7 +863,7 @@
           InitializeTagCommentEditor(ladder, AutoCommentImport.NewProject);
 
           //Task 60984: When new program is created cross ref window gets undocked
-          if (mainForm.GetToolbarVisibility(Toolbars.CrossReference) && !mainForm.CrossReferenceWindow.IsCRWContainerDocked)
+          if (!WindOINV3.WNVManager.Default.IsWNV4 && mainForm.GetToolbarVisibility(Toolbars.CrossReference) && !mainForm.CrossReferenceWindow.IsCRWContainerDocked)
           {
               DockCrossRefWindow();
           }

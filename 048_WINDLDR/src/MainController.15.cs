@@ -70,17 +70,22 @@ namespace WINDLDR
                     var oldCrossRefFile = string.Empty;
                     var newCrossRefFile = string.Empty;
                     var newCRW = ExportCRWData();
-                    string fileName = Path.GetFileNameWithoutExtension(filePath);
+                    string fileName = string.Empty;
+                    if (!WindOINV3.WNVManager.Default.IsWNV4)
+                        fileName = Path.GetFileNameWithoutExtension(filePath);
+                    else
+                        fileName = Path.GetFileNameWithoutExtension(WindOINV3.WNVManager.Default.CurrentProjectFileName);
                     // The temp XRF path is built by plain concatenation, so tempFolderPath must
                     // end with a directory separator. "C:\T\" and "Proj" give "C:\T\Proj.XRF",
                     // while "C:\T" would give "C:\TProj.XRF".
                     string temporaryNewXrfFile = Path.ChangeExtension(tempFolderPath + fileName, ".XRF");
-                    if (mainForm.Invoker == Globals.Enums.TALVINIAApplications.WindLDR)
+                    if (mainForm.Invoker == Globals.Enums.TALVINIAApplications.WindLDR || WindOINV3.WNVManager.Default.IsWNV4)
                     {
                         var tagFileHandler = new TagFileSerializer();
                         tagFileHandler.SerializeCRWLst(temporaryNewXrfFile, this.ExportCRWData());
                     }
-                    TCE.TCEManager.Instance.RefreshCRWData(newCRW);
+                    if (!WindOINV3.WNVManager.Default.IsWNV4)
+                        TCE.TCEManager.Instance.RefreshCRWData(newCRW);
                     if (!IsPLCSupportsCustomHTML())
                     {
                         DeleteAllCustomHTMLFiles(null);
@@ -145,7 +150,14 @@ namespace WINDLDR
                     mainForm.EnableSaveButton(false);
                     if (mainForm.Invoker != Globals.Enums.TALVINIAApplications.WindLDR)
                     {
-                        mainForm.AddToFileHistory(activeDocumentPath);
+                        if (!WindOINV3.WNVManager.Default.IsWNV4)
+                        {
+                            mainForm.AddToFileHistory(activeDocumentPath);
+                        }
+                        else
+                        {
+                            mainForm.AddToFileHistory(WindOINV3.WNVManager.Default.CurrentProjectSavePath);
+                        }
                     }
 
                     // After a successful save, the backup project is removed and the backup timer
@@ -189,7 +201,10 @@ namespace WINDLDR
                 mainForm.ShowHideToolbar(Toolbars.ProjectWindow, Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.DisplayProjectExplorer);
                 mainForm.ShowHideToolbar(Toolbars.TagCommentEditor, Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.DisplayTagCommentEditor);
                 mainForm.ShowHideToolbar(Toolbars.InfoWindow, Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.DisplayInfoWindow);
-                mainForm.ShowHideToolbar(Toolbars.CrossReference, Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.DisplayCrossReferenceWindow);
+                if (!WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    mainForm.ShowHideToolbar(Toolbars.CrossReference, Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.DisplayCrossReferenceWindow);
+                }
                 mainForm.ShowHideToolbar(Toolbars.UserDefinedMacroSheet, Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.DisplayUserDefinedMacroSheet);
             }
             mainForm.IsLayoutLoading = false;

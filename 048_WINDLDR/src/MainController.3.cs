@@ -73,7 +73,7 @@ namespace WINDLDR
             LadderEditorPage document = null;
             ISerializer serializer = new LadderSerialiser();
 
-            if (serializer.OpenProject(projectName, mainForm.Invoker, workingDirectory, ref symbolTable, ladder, false))
+            if (serializer.OpenProject(projectName, mainForm.Invoker, workingDirectory, ref symbolTable, ladder, WindOINV3.WNVManager.Default.IsWNV4))
             {
                 // The working directory is joined by plain concatenation, so it must already end
                 // with a directory separator. For example, "C:\w\" and "D:\p\A.pjw" give
@@ -120,7 +120,14 @@ namespace WINDLDR
                 ladder.CurrentRungIndex = ladder.SavedRungIndex;
                 ladder.SetCurrentStartPostion(ladder.SavedPosition);
                 CorrectPIDTouchOrPIDAFromProject(ladder);
-                Instance.OnNewProgram(false, ladder, String.Empty);
+                if (WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    Instance.OnNewProgram(false, ladder, projectName);
+                }
+                else
+                {
+                    Instance.OnNewProgram(false, ladder, String.Empty);
+                }
 
                 OpenSavedBookmarks(ladder);
 
@@ -321,7 +328,10 @@ namespace WINDLDR
 
 
                 mainForm.IsFileNew = false;
-                InitializeTagCommentEditor(ladder, AutoCommentImport.None);
+                if (!WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    InitializeTagCommentEditor(ladder, AutoCommentImport.None);
+                }
                 mainForm.ToolBarService.SetRungInfo();
                 GlobalFunctions.IsEnableExtraDataRegister = ladder.GetPlc().IsD10000Enabled();
 
@@ -540,7 +550,7 @@ namespace WINDLDR
             LDRDocument document = null;
             ISerializer  serializer= new LadderSerialiser();
             string sLDRfileName = String.Empty;
-            if (serializer.OpenProject(projectName, mainForm.Invoker, workingDirectory, ref symbolTable, circuit, false))
+            if (serializer.OpenProject(projectName, mainForm.Invoker, workingDirectory, ref symbolTable, circuit, WindOINV3.WNVManager.Default.IsWNV4))
             {
                 // The main circuit's table always uses ID -1, so the static grid bindings below
                 // pick up this table.

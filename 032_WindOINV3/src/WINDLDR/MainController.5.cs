@@ -43,7 +43,11 @@ namespace WINDLDR
 
         public bool IsPLCSupportsCustomHTML()
         {
-            // Custom HTML is supported only on the EH150 controller type.
+            if (!WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                return GlobalFunctions.IsPLCSupportsCustomHTML(GlobalFunctions.PLCType);
+            }
+            // In WNV4, custom HTML is supported only on the EH150 controller type.
             return GlobalFunctions.PLCType.Equals(EnumPLCTypes.EH150) ? true : false;
         }
 
@@ -124,6 +128,10 @@ namespace WINDLDR
             {
                 if (GlobalFunctions.IsFBDProgram())
                 {
+                    if (!WindOINV3.WNVManager.Default.IsWNV4)
+                    {
+                        mainForm.UpdateFBDPreferencesOnMainForm();
+                    }
                     FBDScreenManager.FunctionalBlockDiagram currentDocument = (FBDScreenManager.FunctionalBlockDiagram)mainForm.GetActiveDocument();
                     if (currentDocument != null)
                     {
@@ -134,7 +142,10 @@ namespace WINDLDR
                 {
                     // The backup tick handler is detached here and is not reattached in this
                     // method. SetBackupTimer is called only when the auto-save settings changed.
-                    Instance.backupTimer.Tick -= backupTimer_Tick;
+                    if (WindOINV3.WNVManager.Default.IsWNV4)
+                    {
+                        Instance.backupTimer.Tick -= backupTimer_Tick;
+                    }
                     ILadder iLadder = mainForm.ScreenManager.GetMainProgram();
                     foreach (IProgram program in iLadder.AllPrograms)
                     {
@@ -143,8 +154,16 @@ namespace WINDLDR
                         {
                             mainForm.ScreenManager.RemoveUndoAndRedoStack(program.ID);
                             mainForm.ScreenManager.CreateNewUndoAndRedoStack(program.ID);
+                            if (!WindOINV3.WNVManager.Default.IsWNV4)
+                            {
+                                mainForm.EnableDisableUndoRedoToolstripButtons();
+                            }
                             mainForm.ScreenManager.UpdatePivotPoint(program.ID, program.GetCurrentStartPostion());
                             ((WindLDR.DataClasses.Program)iLadder).IsFixNoOfColsCheckChanged = false;
+                        }
+                        if (!WindOINV3.WNVManager.Default.IsWNV4)
+                        {
+                            mainForm.UpdateLadderPreferencesOnMainForm();
                         }
                         // The selection area is reset at the current rung's start position for
                         // every program. 1000 and -1 are passed through as they stand.
@@ -154,7 +173,7 @@ namespace WINDLDR
                         mainForm.ToolBarService.ApplyModifiedWindLDROptions();
                     }
 
-                    if (WindOINV3.CDC.WindOINV4OptionsCDC.Instance.IsAutoSaveSettingsChanged)
+                    if (WindOINV3.WNVManager.Default.IsWNV4 && WindOINV3.CDC.WindOINV4OptionsCDC.Instance.IsAutoSaveSettingsChanged)
                     {
                         // The auto-save duration is in minutes and the timer interval is in
                         // milliseconds. For example, 5 minutes gives 300000 ms.
@@ -172,6 +191,17 @@ namespace WINDLDR
                         // The flag is cleared so that the timer is reconfigured only once per
                         // settings change.
                         WindOINV3.CDC.WindOINV4OptionsCDC.Instance.IsAutoSaveSettingsChanged = false;
+                    }
+                    else if (!WindOINV3.WNVManager.Default.IsWNV4 && WindLDROptionsData.Instance.IsAutoSaveSettingsChanged)
+                    {
+                        // Automatic backup runs only in Offline or OnlineEdit mode. In any other
+                        // mode, or with auto save off, the timer is disabled. The change flag is
+                        // cleared, so this runs once per change.
+                        if (WindLDROptionsData.Instance.AutomaticFileSave && (mainForm.EditorMode == EnumEditorMode.Edit || mainForm.EditorMode == EnumEditorMode.OnlineEdit))
+                            SetBackupTimer();
+                        else EnableBackupTimer(false);
+
+                        WindLDROptionsData.Instance.IsAutoSaveSettingsChanged = false;
                     }
 
                     LadderEditorPage currentDocument = (LadderEditorPage)mainForm.GetActiveDocument();
@@ -226,18 +256,21 @@ namespace WINDLDR
         /// Closes the current project, asks what to do if another process already has the file
         /// open, then opens the file. It returns true when the user cancels at the read-only
         /// prompt, so the caller does not treat that as a failure. Exceptions are logged and return
-        /// false.
+        /// false. Outside WNV4 the file is opened straight away (the ladder program's copy); the
+        /// project file's opening closes the current project there.
         /// </summary>
         public bool OpenFile(string extension, string filename)
         {
+            if (!WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                return OpenFile(extension, filename, false);
+            }
             try
             {
                 bool result = false;
                 bool isClosed = true;
                 GlobalFunctions.IsConvertingOldProjectFromNV3 = false;
                 GlobalFunctions.IsNeedValidateCheck = false;
-                // isClosed is false when not running as WNV4, even if the close itself succeeded,
-                // so nothing is opened in that case.
                 isClosed = WindOINV3.WNVManager.Default.mainForm.CloseProject(CloseReason.UserClosing, true, false) && WindOINV3.WNVManager.Default.IsWNV4;
                 if (isClosed)
                 {
@@ -501,7 +534,8 @@ namespace WINDLDR
         /// <summary>
         /// Opens a file chosen by the user, sets result, and converts older .n2g, .n3g and .nft
         /// projects. In compare mode the current project is kept open and the chosen project is
-        /// unpacked for comparison instead.
+        /// unpacked for comparison instead. Outside WNV4 the ladder program's files go to
+        /// OpenFile(extension, filename), as its drag and drop does.
         /// </summary>
         public void CheckofOpenProjectFromApplication(string strfileName, ref bool result)
         {
@@ -510,6 +544,11 @@ namespace WINDLDR
             GlobalFunctions.IsConvertingOldProjectFromNV3 = false;
             GlobalFunctions.IsNeedValidateCheck = false;
             string lowerExtension = Path.GetExtension(strfileName).ToLowerInvariant();
+            if (!WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                result = OpenFile(lowerExtension, strfileName);
+                return;
+            }
             if (lowerExtension == ".n2g" || lowerExtension == ".n3g" || lowerExtension == ".nft")
             {
                 isConverting = true;
