@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -16,6 +17,38 @@ namespace WindLDR.Tests
 {
     public class Simulators8Tests
     {
+        // Job: the panel editor starts the simulator as WindOINV4.Simulator.exe in the folder of WindLDR.exe
+        // (MainForm.StartSimulatorProcess): the built program's folder holds it, and it starts from there (without
+        // the editor's window handle its load closes the window at once).
+        [Fact]
+        public void Simulator_StandsBesideTheProgram_AndStartsFromThere()
+        {
+            // The program's folder as the build leaves it: bin/<configuration>/net48 of WindLDR.csproj.
+            DirectoryInfo tests = new DirectoryInfo(Path.GetDirectoryName(typeof(Simulators8Tests).Assembly.Location));
+            string program = Path.Combine(tests.Parent.Parent.Parent.Parent.Parent.FullName, "bin", tests.Parent.Name, tests.Name);
+            Assert.True(File.Exists(Path.Combine(program, "WindLDR.exe")), program);
+            // A user of its own: the preference files an install supplies, and a temporary folder for its log.
+            string home = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            string preferences = Directory.CreateDirectory(Path.Combine(home, "Talvinia", "WindOINV.NET")).FullName;
+            File.WriteAllText(Path.Combine(preferences, "NV4PREFERENCES.INI"), "");
+            File.WriteAllText(Path.Combine(preferences, "SIMULATORPREFERENCES.INI"), "");
+            var start = new ProcessStartInfo(Path.Combine(program, "WindOINV4.Simulator.exe")) { UseShellExecute = false, WorkingDirectory = program };
+            start.EnvironmentVariables["XDG_CONFIG_HOME"] = home;
+            start.EnvironmentVariables["TMPDIR"] = Directory.CreateDirectory(Path.Combine(home, "tmp")).FullName;
+            try
+            {
+                using (Process simulator = Process.Start(start))
+                {
+                    Assert.True(simulator.WaitForExit(120000));
+                    Assert.Equal(0, simulator.ExitCode);
+                }
+            }
+            finally
+            {
+                Directory.Delete(home, true);
+            }
+        }
+
         // A press on the simulator's screen reaches the panel runtime on its mouse port as
         // STX '1' "clicked|X|Y" CR, in the runtime's own coordinates: on a panel installed turned
         // by 270 degrees, (10, 30) on a 480-high picture is (450, 10).
