@@ -141,6 +141,8 @@ namespace TALVINIA.WNV.ExceptionManager.ErrorLogHandler
                 if (fileInfo.Length > MaxLogFileSize)
                 {
                     var oldFiles = Directory.GetFiles(Path.GetTempPath(), logFileNameSeach + "*");
+                    // In name order, as Windows lists them (other file systems list them unordered).
+                    Array.Sort(oldFiles, StringComparer.OrdinalIgnoreCase);
 
                     int countFile = 1;
                     foreach (var oldFile in oldFiles)
