@@ -71,6 +71,9 @@ namespace DevComponents.DotNetBar
             Strip.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
         }
 
+        // A tool bar given no size of its own is as tall as a tool strip, as DotNetBar sizes a bar to its items.
+        protected override Size DefaultSize => new Size(100, 25);
+
         public TabStrip DockTabControl { get; }
         public eBarType BarType { get; set; }
         public eLayoutType LayoutType { get; set; }
@@ -165,6 +168,20 @@ namespace DevComponents.DotNetBar
     {
         public string DialogLauncherKeyTip { get; set; }
 
+        // The narrowest width at which the items, wrapped into rows, fit the given height (one row where none does).
+        internal int FitWidth(int height)
+        {
+            var widths = Strip.Items.Cast<ToolStripItem>().Where(i => i.Available).Select(i => i.GetPreferredSize(Size.Empty).Width + i.Margin.Horizontal).ToList();
+            int low = widths.DefaultIfEmpty(0).Max(), high = Math.Max(low, widths.Sum());
+            while (low < high)
+            {
+                int middle = (low + high) / 2;
+                if (Strip.GetPreferredSize(new Size(middle, 0)).Height <= height) high = middle;
+                else low = middle + 1;
+            }
+            return low + Strip.Padding.Horizontal + Padding.Horizontal;
+        }
+
         // The stand-in draws no dialog launcher button, so these are never raised.
         public event MouseEventHandler DialogLauncherMouseDown;
         public event EventHandler DialogLauncherMouseEnter;
@@ -176,6 +193,28 @@ namespace DevComponents.DotNetBar
         public new ElementStyle Style { get; } = new ElementStyle();
         public ElementStyle StyleMouseOver { get; } = new ElementStyle();
         public new ElementStyle StyleMouseDown { get; } = new ElementStyle();
+
+        // The panel shows its ribbon bars side by side, in the order the code placed them from the left, each as
+        // wide as its items need at the panel's height.
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            var bars = Controls.OfType<RibbonBar>().Select((bar, index) => (bar, index)).OrderBy(b => b.bar.Left).ThenBy(b => b.index).Select(b => b.bar).Where(b => b.Visible).ToList();
+            int left = Padding.Left, height = ClientSize.Height - Padding.Vertical;
+            SuspendLayout();
+            foreach (var bar in bars)
+            {
+                bar.Bounds = new Rectangle(left, Padding.Top, bar.FitWidth(height), height);
+                left += bar.Width;
+            }
+            ResumeLayout(false);
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible) PerformLayout();
+        }
     }
 
     public class RibbonTabItemGroup : Component
@@ -224,8 +263,11 @@ namespace DevComponents.DotNetBar
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
-            var tab = SelectedRibbonTabItem ?? Items.OfType<RibbonTabItem>().FirstOrDefault();
-            if (tab != null) ShowTab(tab);
+            // A ribbon always has a selected tab: the checked one, else the first shown.
+            var tab = SelectedRibbonTabItem ?? Items.OfType<RibbonTabItem>().FirstOrDefault(t => t.Visible);
+            if (tab == null) return;
+            if (tab.Checked) ShowTab(tab);
+            else tab.Select();
         }
 
         public void AddItemToQuickAccessToolbar(BaseItem item)
