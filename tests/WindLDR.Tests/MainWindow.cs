@@ -34,10 +34,15 @@ namespace WindLDR.Tests
             using (Process host = Process.Start(start))
             {
                 var error = host.StandardError.ReadToEndAsync();
-                string output = host.StandardOutput.ReadToEnd();
+                var output = host.StandardOutput.ReadToEndAsync();
+                // A window left waiting on a box nobody answers ends the job.
+                if (!host.WaitForExit(120000))
+                {
+                    host.Kill();
+                }
                 host.WaitForExit();
-                Assert.True(host.ExitCode == 0, output + error.Result);
-                return output;
+                Assert.True(host.ExitCode == 0, output.Result + error.Result);
+                return output.Result;
             }
         }
 
