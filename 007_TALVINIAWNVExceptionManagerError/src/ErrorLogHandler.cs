@@ -141,6 +141,8 @@ namespace TALVINIA.WNV.ExceptionManager.ErrorLogHandler
                 if (fileInfo.Length > MaxLogFileSize)
                 {
                     var oldFiles = Directory.GetFiles(Path.GetTempPath(), logFileNameSeach + "*");
+                    // Listed by name, as Windows lists them, so the count below finds the first gap.
+                    Array.Sort(oldFiles, StringComparer.Ordinal);
 
                     int countFile = 1;
                     foreach (var oldFile in oldFiles)

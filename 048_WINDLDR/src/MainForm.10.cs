@@ -1328,6 +1328,55 @@ namespace WINDLDR
         /// </summary>
         internal void MainForm_DragDrop(object sender, DragEventArgs e)
         {
+            if (!WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                try
+                {
+                    XMLResourceManager xmlResManager = XMLResourceManager.Default;
+                    if ((EditorMode != EnumEditorMode.Edit) && e.Data.GetDataPresent(DataFormats.FileDrop))
+                    {
+                        string message = xmlResManager.GetMLString("IDS_FILE_DRAGDROP_PROHIBITED", "Files can be opened only when WindLDR is in edit mode.");
+                        string caption = xmlResManager.GetMLString("IDS_WINDLDR", "WindLDR");
+                        MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    else if (e.Data.GetDataPresent(DataFormats.FileDrop))
+                    {
+                        Array droppedFiles = (Array)e.Data.GetData(DataFormats.FileDrop);
+
+                        if (droppedFiles != null && droppedFiles.Length > 1)
+                        {
+                            string dialogMessage = xmlResManager.GetMLString("IDS_FILE_DRAG_DROP_ERROR");
+                            string dialogTitle = xmlResManager.GetMLString("IDS_WINDLDR", "WindLDR");
+                            MessageBox.Show(dialogMessage, dialogTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
+                        }
+
+                        openFilePath = droppedFiles.GetValue(0).ToString();
+                        string extension = Path.GetExtension(openFilePath).ToLowerInvariant();
+
+                        if (extension == ".pjw" ||
+                            extension == ".ldr" ||
+                            extension == ".cod" || extension == ".zld")
+                        {
+                            if (MainController.Instance.OpenFile(extension, openFilePath))
+                            {
+                                SetBarProgramSize(0, PROGRAM_SIZE_STATUS.Initial);
+                            }
+                        }
+                        else
+                        {
+                            string dialogMessage = xmlResManager.GetMLString("INVALID_FILE_EXTENSION_0", "Invalid File Extension");
+                            MessageBox.Show(dialogMessage, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine("Error in DragDrop function: " + ex.Message);
+                }
+                return;
+            }
+
             try
             {
                 string mlString = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default
@@ -1517,6 +1566,19 @@ namespace WINDLDR
 
         internal void MainForm_DragEnter(object sender, DragEventArgs e)
         {
+            if (!WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                if (!this.CanFocus)
+                {
+                    e.Effect = System.Windows.Forms.DragDropEffects.None;
+                }
+                else if (e.Data.GetDataPresent(DataFormats.FileDrop) && EditorMode == EnumEditorMode.Edit)
+                {
+                    e.Effect = DragDropEffects.Copy;
+                }
+                return;
+            }
+
             // Refuse drops while a modal dialog blocks this form.
             if (!this.CanFocus)
             {

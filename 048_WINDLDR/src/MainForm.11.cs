@@ -226,7 +226,17 @@ namespace WINDLDR
             // key, so an entry stored after a gap is never loaded and its slot stays empty.
             for (int fileNo = 1; fileNo <= 9; fileNo++)
             {
-                string filePath = this.windLDRIniFile.ReadValue("File", "FILE0" + fileNo.ToString(), string.Empty);
+                string filePath;
+                if (WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    filePath = WindOINV3.ProjectDB.ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI",
+                        "File",
+                        "FILE0" + fileNo, string.Empty);
+                }
+                else
+                {
+                    filePath = this.windLDRIniFile.ReadValue("File", "FILE0" + fileNo.ToString(), string.Empty);
+                }
 
                 if (filePath.Equals(string.Empty))
                 {
@@ -611,6 +621,20 @@ namespace WINDLDR
         /// <param name="buttonUndoRedo">The button undo redo.</param>
         private void EnableDisableUndoRedoToolStripButton(WindLDR.CommonInterfaces.RungManagement.IStack stack, ButtonItem buttonUndoRedo)
         {
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                if (EditorMode == EnumEditorMode.Ladder || EditorMode == EnumEditorMode.FBD)
+                {
+                    var isStackEnabled = (stack != null && stack.GetSizeOfStack() > 0);
+                    buttonUndoRedo.Enabled = isStackEnabled;
+                }
+                else
+                {
+                    buttonUndoRedo.Enabled = false;
+                }
+                return;
+            }
+
             // Undo and redo are available only in Ladder or Simulation mode. A null or empty stack
             // disables the button.
             if (EditorMode == WindLDR.Globals.Enums.EnumEditorMode.Ladder || EditorMode == WindLDR.Globals.Enums.EnumEditorMode.Simulation)
@@ -744,7 +768,7 @@ namespace WINDLDR
                     buttonItemGraphics.PageUnit = GraphicsUnit.Point;
                     buttonItemGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                     buttonItemGraphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-                    string truncatedFileName = GlobalFunctions.TruncateFileName(fileName, buttonItemGraphics, ribbonMain.Font, 250);
+                    string truncatedFileName = GlobalFunctions.TruncateFileName(fileName, buttonItemGraphics, ribbonMain.Font, WindOINV3.WNVManager.Default.IsWNV4 ? 250 : maxButtonItemWidth);
                     var point = new Point(0, 0);
                     // The slot number is drawn underlined to mark it as the access key. The file
                     // name is drawn 9 units to its right.
@@ -788,6 +812,16 @@ namespace WINDLDR
 
         private void SaveFileHistory()
         {
+            if (!WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                for (int fileNo = 0; fileNo < fileHistoryList.Count; fileNo++)
+                {
+                    string fileHistoryPath = this.fileHistoryList[fileNo];
+                    this.windLDRIniFile.WriteValue("File", "FILE0" + (fileNo + 1).ToString(), fileHistoryPath);
+                }
+                return;
+            }
+
             string filePath = string.Empty;
             // All nine keys are always written. Slots beyond the list length have their key
             // removed, so a shorter list leaves no stale entries in the INI file.
@@ -810,6 +844,12 @@ namespace WINDLDR
 
         private void MenuFileHistory_Click(object sender, EventArgs e)
         {
+            if (!WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                MainController.Instance.OpenFileFromFileHistory(((ButtonItem)(sender as ButtonItem)).Tag.ToString());
+                return;
+            }
+
             var errorforCommunication = XMLResourceManager.Default.GetMLString("WNV_OPEN_NEW_PROJECT_WHEN_MONITORING_CONFIRMATION_50");
             if (!IsMonitorContinued(errorforCommunication))
             {
@@ -880,6 +920,19 @@ namespace WINDLDR
 
         private void EnableDisableUndoRedoToolStripButton(bool enableButton, ButtonItem buttonUndoRedo)
         {
+            if (!WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                if (EditorMode == WindLDR.Globals.Enums.EnumEditorMode.Ladder || EditorMode == WindLDR.Globals.Enums.EnumEditorMode.Simulation)
+                {
+                    buttonUndoRedo.Enabled = enableButton;
+                }
+                else
+                {
+                    buttonUndoRedo.Enabled = false;
+                }
+                return;
+            }
+
             if (EditorMode == EnumEditorMode.Ladder || EditorMode == EnumEditorMode.FBD)
             {
                 // The Quick Access Toolbar copy is found by matching its Text to the ribbon
@@ -966,6 +1019,32 @@ namespace WINDLDR
         /// </summary>
         private void InitializeApplicationmenuTooltip()
         {
+            if (!WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                XMLResourceManager xMLResourceManager = XMLResourceManager.Default;
+                this.btnPrint.Tooltip = xMLResourceManager.GetMLString("Apltip_Print_01");
+                this.btnNew.Tooltip = xMLResourceManager.GetMLString("Apltip_CreateNewFile");
+                this.btnOpen.Tooltip = xMLResourceManager.GetMLString("Apltip_OpenFile");
+                this.btnSave.Tooltip = xMLResourceManager.GetMLString("Apltip_SaveFile");
+                this.btnClose.Tooltip = xMLResourceManager.GetMLString("Apltip_Close");
+                this.btnPrintPreview.Tooltip = xMLResourceManager.GetMLString("Apltip_PrintPreview");
+                this.btnPrintDocument.Tooltip = xMLResourceManager.GetMLString("Apltip_Print");
+                this.btnPrintSettings.Tooltip = xMLResourceManager.GetMLString("Apltip_PrintSettings");
+                this.btnFunctionAreaSettingsMain.Tooltip = xMLResourceManager.GetMLString("Apltip_FASList");
+                this.btnCrossReferenceMain.Tooltip = xMLResourceManager.GetMLString("Apltip_CRList");
+                this.btnTagName.Tooltip = xMLResourceManager.GetMLString("Apltip_TagNameList");
+                this.btnExDataRegisterMain.Tooltip = xMLResourceManager.GetMLString("Apltip_ExDRList");
+                this.btnClose.Tooltip = xMLResourceManager.GetMLString("Apltip_Close");
+                this.btnProperty.Tooltip = xMLResourceManager.GetMLString("APLICATION_MENU_PROPERTY_TOOLTIP_0");
+                this.btnRedo.Tooltip = xMLResourceManager.GetMLString("Apltip_REDO");
+                this.btnUndo.Tooltip = xMLResourceManager.GetMLString("Apltip_UNDO");
+                this.buttonFile.Tooltip = xMLResourceManager.GetMLString("Apltip_File");
+                this.btnMenuSetPageBoundryDisplay.Tooltip = xMLResourceManager.GetMLString("PRINT_PAGE_BORDERS_1");
+                this.btnMenuSnapToGrid.Tooltip = xMLResourceManager.GetMLString("SNAP_TO_GRID_TPP");
+                this.btnMenuGridSettings.Tooltip = xMLResourceManager.GetMLString("GRID_SETTINGS_TPP");
+                return;
+            }
+
             var xmlMlRes = XMLResourceManager.Default;
             btnNew.Tooltip = xmlMlRes.GetMLString("Apltip_CreateNewFile_WNV3");
             btnOpen.Tooltip = xmlMlRes.GetMLString("Apltip_OpenFile_WNV3");

@@ -29,6 +29,24 @@ namespace WINDLDR
                 this.Hide();
             }
 
+            if (CheckArgumentForPN4(commandLineArguments))
+                isLaunchedFromCommandLineArguments = true;
+
+            string preferredEnv = string.Empty;
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                WindOINV4.AutoMapperHelp.AutoMapperDelegate.Instance.InitializeAutoMapperManager();
+                GartaVan.AutoMapperHelpCommon.AutoMapperManager.InitialMapping();
+                preferredEnv = WindOINV3.ProjectDB.ConfigurationDataBase.Default.GetValueForIniFile(
+                    "NV4.INI", "LANGUAGE", "Language",
+                    Globals.Enums.Languages.Japanese.ToString());
+            }
+
+            if (preferredEnv == "English")
+            {
+                ribbonMain.AutoSize = true;
+            }
+
             this.NumberOfColumnsControlContainer.Control = this.IntInputNoOfColumns;
             this.LineWidthControlContainer.Control = this.IntInputLineWidth;
             this.CommentLinesControlContainer.Control = this.IntInputCommentLines;
@@ -48,7 +66,27 @@ namespace WINDLDR
                 MessageHandler.MessageHandler.ApplicationPath = Path.GetDirectoryName(Application.ExecutablePath);
 
                 this.iniCollection = Globals.INIFileHandler.INICollection.Instance;
-                this.windLDRIniFile = this.iniCollection.GetINIFile(Serialization.LadderSerialiser.GetINIFilePath(false));
+                this.windLDRIniFile = this.iniCollection.GetINIFile(Serialization.LadderSerialiser.GetINIFilePath(WindOINV3.WNVManager.Default.IsWNV4));
+
+                if (WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    // The flag is read before the preference files are compared and then handed to
+                    // ChangeNV4PREFERENCESAfterCompare, so its value from before the comparison
+                    // survives.
+                    bool autoStickMarkerTempData = CheckNV4PREFERENCESBeforeCompareForSetDeviceFlagValue();
+
+                    ComapareNV4PreferfenceFile();
+                    ComapareSimulatorPreferfenceFile();
+                    CompareBACNetPreferfenceFile();
+                    ComapareNV4PublicPreferfenceFile();
+
+                    ChangeNV4PREFERENCESAfterCompare(autoStickMarkerTempData);
+                    CopySampleLibFolder();
+                    CopyEDSFolder();
+
+                    WindOINV3.WNVManager.Default.IsNewProject = true;
+                }
+
                 Globals.Functions.GlobalFunctions.WindLDRIni = this.windLDRIniFile;
 
                 Globals.Objects.GlobalObjects.MainFormName = this.Name;
@@ -119,6 +157,10 @@ namespace WINDLDR
                 {
                     this.selectedPLCType = "FT1A Touch";
                 }
+                else if (this.invoker == Globals.Enums.TALVINIAApplications.PN4Viewer)
+                {
+                    this.selectedPLCType = "FT1A Touch";
+                }
                 else if (this.invoker == Globals.Enums.TALVINIAApplications.LDRHGx || this.invoker == Globals.Enums.TALVINIAApplications.FC5A || this.invoker == Globals.Enums.TALVINIAApplications.FT1J)
                 {
                     // Check whether the commandLine arguments are correct or not
@@ -170,7 +212,13 @@ namespace WINDLDR
                 // the Default PLC write and the recently-used comparison all use this form.
                 this.selectedPLCType = Globals.Functions.GlobalFunctions.GetActualPLCDisplayName(this.selectedPLCType);
                 string languageName;
-                if (this.invoker == Globals.Enums.TALVINIAApplications.LDRHGx || this.invoker == Globals.Enums.TALVINIAApplications.FC5A || this.invoker == Globals.Enums.TALVINIAApplications.FT1J)
+                if (WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    languageName = WindOINV3.ProjectDB.ConfigurationDataBase.Default.GetValueForIniFile(
+                        "NV4.INI", "LANGUAGE", "Language",
+                        Globals.Enums.Languages.Japanese.ToString());
+                }
+                else if (this.invoker == Globals.Enums.TALVINIAApplications.LDRHGx || this.invoker == Globals.Enums.TALVINIAApplications.FC5A || this.invoker == Globals.Enums.TALVINIAApplications.FT1J)
                 {
                     languageName = CommunicationManager.TCE.NV4Communicator.Instance.LanguageType.ToString();
                 }
@@ -185,12 +233,96 @@ namespace WINDLDR
                     languageName = this.windLDRIniFile.ReadValue("WindLDROptions", "SelectedLanguage", Globals.Enums.Languages.English.ToString());
                 }
 
+                if (WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    // Add for BACnet.
+                    WindOINV3.DialogEventHandlers.CommonDelegateBACnet.Instance.InitializeBACNetManager();
+
+                    if (Globals.Functions.GlobalFunctions.IsPN4EncryptedOrNot == null)
+                        Globals.Functions.GlobalFunctions.IsPN4EncryptedOrNot += WindOINV3.WNVManager.Default.IsPN4fileEncryptedOrNot;
+                }
+
                 this.InitWindLDROptionData(languageName);
 
+                if (WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    // Set the TCE base path.
+                    TCE.TCEManager.Instance.SetConfigPath(ConfigurationManagement.ConfigurationManager.ApplicationPath + Path.DirectorySeparatorChar + ConfigurationManagement.ConfigurationManager.TCE_ConfigPath);
+
+                    // Set the Language for TCE Integration.
+                    TCE.TCEManager.Instance.SetLanguage(Globals.ResourceManagement.XMLResourceManager.GetLanguageCodeForTCE());
+
+                    // When CurrentType is 1, the trial suffix is set here and appended to the NV4
+                    // title on the next lines.
+                    if (CurrentType == 1)
+                    {
+                        ApplicationTrial = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_TRIAL_VERSION_50");
+                    }
+
+                    mainForm.Text = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_MESSAGE_TITLE_50") + ApplicationTrial;
+                    // If the UTF-8 check succeeds, the user is shown an error and the application
+                    // exits after OK. Any other result continues start-up.
+                    if (IsUTF8Checked())
+                    {
+                        string Message = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_UTF8_CHECKED");
+                        string Title = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_MESSAGE_TITLE_50");
+                        MessageBoxButtons buttonsMessageBox = MessageBoxButtons.OK;
+                        DialogResult myDialogResult;
+                        myDialogResult = MessageBox.Show(Message, Title, buttonsMessageBox, MessageBoxIcon.Error);
+                        if (DialogResult.OK == myDialogResult)
+                        {
+                            Application.Exit();
+                            return;
+                        }
+                    }
+
+                    try
+                    {
+                        // The flag stays true only for the duration of the version-up; the finally
+                        // resets it to false even when the upgrade throws, and that error is logged
+                        // rather than stopping start-up.
+                        Globals.Functions.GlobalFunctions.IsPartLibraryVerisonUP = true;
+                        // The part library version-up runs only when this is the sole process with
+                        // this name, so a second running instance never upgrades the library under the
+                        // first one.
+                        if (System.Diagnostics.Process.GetProcessesByName(System.Diagnostics.Process.GetCurrentProcess().ProcessName).Length == 1)
+                        {
+                            var partLibHandler = new WindOINV3.DialogEventHandlers.PartLibraryVersionUpDlgHandler();
+                            partLibHandler.CheckAndVersionUpPartLib();
+                        }
+                    }
+                    catch (Exception e1)
+                    {
+                        TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(e1.Message, e1.StackTrace, Globals.Enums.ErrorType.Exception), null);
+                    }
+                    finally
+                    {
+                        Globals.Functions.GlobalFunctions.IsPartLibraryVerisonUP = false;
+                    }
+                    InitDotnetBarControlLanguage();
+                }
+
                 Globals.Enums.EnumPLCTypes currentPLC = Globals.Functions.GlobalFunctions.GetEnumPLCTypeFromPLCName(this.selectedPLCType);
+                if (WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    // check whether PLCType is FT1A or not
+                    if (!Globals.Functions.GlobalFunctions.IsFT1A(currentPLC))
+                    {
+                        Globals.Functions.GlobalFunctions.ProgramType = Globals.Enums.FT1AProgramType.MICRO;
+                    }
+                    else
+                    {
+                        // Change ProgramType if ProgramType == Extended and invoked from WindLDR (for PR2159)
+                        if (Globals.Functions.GlobalFunctions.ProgramType == Globals.Enums.FT1AProgramType.Extended &&
+                            this.Invoker == Globals.Enums.TALVINIAApplications.WindLDR)
+                        {
+                            Globals.Functions.GlobalFunctions.ProgramType = Globals.Enums.FT1AProgramType.MICRO;
+                        }
+                    }
+                }
                 // Non-FT1A PLCs always start as NEW. FT1A keeps the program type read from the
                 // INI, except that MICRO under WindPRO is reset to NEW.
-                if (Globals.Functions.GlobalFunctions.IsFT1A(currentPLC) == false)
+                else if (Globals.Functions.GlobalFunctions.IsFT1A(currentPLC) == false)
                 {
                     //Normal Mode
                     Globals.Functions.GlobalFunctions.ProgramType = Globals.Enums.FT1AProgramType.NEW;
@@ -249,6 +381,18 @@ namespace WINDLDR
                     }
 
                     Globals.Objects.GlobalObjects.CommSettings.EthernetComm.Port = Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.GetInstance(currentPLC).GetEthernetPortSettingDefaultPortNo();
+                }
+
+                // PN4Viewer always uses Ethernet port 2537, overriding any stored value. A USB
+                // connection is switched to the CDC path.
+                if (mainForm.Invoker == Globals.Enums.TALVINIAApplications.PN4Viewer)
+                {
+                    if (Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == Globals.PLCCommunication.CommunicationSettings.ConnectionType.USB)
+                    {
+                        Globals.Objects.GlobalObjects.CommSettings.SerialComm.IsUSBCdcUsed = true;
+                    }
+
+                    Globals.Objects.GlobalObjects.CommSettings.EthernetComm.Port = 2537;
                 }
 
                 if (Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.GetInstance(currentPLC).SupportsUseMaintenaceCommunicationOverModbusTCPForEthernetCommunicationSetting() == false)
@@ -442,9 +586,79 @@ namespace WINDLDR
                 InitializeEDSManager();
 
                 bool isBackedupProjectExists = false;
+                if (WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    //check WindLDR or PN4Viewer is opened when invoked from other TALVINIA application
+                    if (this.invoker != Globals.Enums.TALVINIAApplications.WindLDR)
+                    {
+                        //Register backup process path and project path which is current project.
+                        WindOINV3.WNVManager.Default.AddCurrentProcessAndProjectInOpenProjList();
+                        // Backups are gathered from the top level of the temp folder only. NV4
+                        // looks for *.pn4 files.
+                        this.allBackedupProjects =
+                            new ArrayList(Directory.GetFiles(Serialization.LadderSerialiser.TempFolderPath, "*.pn4",
+                                SearchOption.TopDirectoryOnly));
+                        WindOINV3.WNVManager.Default.CheckRecoveryProjectOpenedForWNV4(this.allBackedupProjects);
+
+                        //Activate other WindLDR process if That is exist
+                        string productName = Application.ProductName;
+                        bool onWow64;
+                        // Each process with the same name is examined; failures such as access denied
+                        // on Handle or MainModule are swallowed so one unreadable process cannot stop
+                        // start-up.
+                        foreach (System.Diagnostics.Process instance in System.Diagnostics.Process.GetProcessesByName(System.Diagnostics.Process.GetCurrentProcess().ProcessName))
+                        {
+                            try
+                            {
+                                WindOINV3.GlobalLibrary.WNVGlobalHelper.Win32.IsWow64Process(instance.Handle, out onWow64);
+                                // A process gets the 0x8100 message only when the WOW64 check reports
+                                // true, it is not this process, and its product name matches this
+                                // application. Our own window handle is passed as lParam.
+                                if (onWow64 && instance.Id != System.Diagnostics.Process.GetCurrentProcess().Id &&
+                                    instance.MainModule.FileVersionInfo.ProductName == productName)
+                                {
+                                    //When there is already other WindLDR Process is executed, WindLDR is to the to which the far forward.
+                                    SendMessage(instance.MainWindowHandle, 0x8100u, IntPtr.Zero, Handle);
+                                }
+                            }
+                            catch
+                            {
+                            }
+                        }
+
+                        if (WindOINV3.CDC.WindOINV4OptionsCDC.Instance.Backup)
+                        {
+                            string path = WindOINV3.CDC.WindOINV4OptionsCDC.Instance.BackupFileLocation;
+                            // The warning appears when the backup folder holds more files than the
+                            // configured limit; it is a warning only, and no files are removed.
+                            if (Directory.Exists(path) &&
+                                Directory.GetFiles(path, "*", SearchOption.TopDirectoryOnly).Length >
+                                WindOINV3.CDC.WindOINV4OptionsCDC.Instance.BackupFilesNumber)
+                            {
+                                mainForm.Activate();
+                                string strCaption =
+                                    Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_WNV4OPTION_TITLE");
+                                string strMessage = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_WNV4OPTION_BACKUP_FLIES_EXCEEDS_LIMITATION_50");
+                                MessageBox.Show(strMessage, strCaption,
+                                    MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            }
+                        }
+
+                        // The recovery dialog is skipped when a file was given on the command line,
+                        // because that file is opened at the end of this method instead.
+                        if (!IsLaunchedFromCommandLineArguments && this.allBackedupProjects.Count > 0)
+                        {
+                            isBackedupProjectExists = MainController.Instance.ShowProjectRecoveryDialogForWNV4(this.allBackedupProjects);
+                            // A recovered project is marked modified so that closing it prompts for a
+                            // save instead of losing the recovered work.
+                            if (isBackedupProjectExists)
+                                MainController.Instance.SetModifiedFlag(-1, true);
+                        }
+                    }
+                }
                 // Crash recovery and the duplicate-instance message are skipped for WindPRO and
                 // FC5AT launches.
-                if ((this.invoker != Globals.Enums.TALVINIAApplications.WindPRO) && (this.invoker != Globals.Enums.TALVINIAApplications.FC5AT))
+                else if ((this.invoker != Globals.Enums.TALVINIAApplications.WindPRO) && (this.invoker != Globals.Enums.TALVINIAApplications.FC5AT))
                 {
                     // check if any previous project was not saved after crash
                     string windLDRTempDir = WindLDR.Serialization.LadderSerialiser.TempFolderPath;
@@ -487,6 +701,18 @@ namespace WINDLDR
                 }
 
                 this.LoadLayout();
+
+                if (WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    ResetQatFrequentCommand();
+                    SetDefaultQatItems();
+                    ribTabWNVHome.Visible = true;
+                    ribTabWNVConfiguration.Visible = true;
+                    ribTabWNVOnline.Visible = true;
+                    ribTabWNVView.Visible = true;
+                    ribTabFormat.Visible = true;
+                }
+
                 bool isOpenPrjJoystickContLibFileSucceeded = true;
                 if (!isBackedupProjectExists)
                 {
@@ -585,7 +811,14 @@ namespace WINDLDR
                 this.skipOnlineEditCautionForFC4A = windLDRIniFile.ReadValue("OnlineEdit", "Caution001", false);
 
                 this.skipGeneralOnlineEditCaution = windLDRIniFile.ReadValue("OnlineEditCaution", "Enabled", false);
-                this.ribtabHome.Checked = true;
+                if (WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    ribTabWNVHome.Checked = true;
+                }
+                else
+                {
+                    this.ribtabHome.Checked = true;
+                }
                 // A value of 0 or a missing key means decimal; any other value means hexadecimal.
                 int shouldDecimal = this.windLDRIniFile.ReadValue("Display", "Decimal", 0);
                 // The status bar must contain an item with this name. Otherwise IndexOf returns -1
@@ -610,7 +843,18 @@ namespace WINDLDR
 
                 string m_defaultLayout = this.windLDRIniFile.ReadValue("QATLayout", "QATLayout", string.Empty);
 
-                this.ribbonMain.Expanded = this.windLDRIniFile.ReadValue("QATLayout", "RibbonState", true);
+                if (WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    // The ribbon stays expanded unless the stored RibbonState is something other than
+                    // "true", compared without regard to case. A missing entry counts as expanded.
+                    ribbonMain.Expanded = WindOINV3.ProjectDB.ConfigurationDataBase.Default.
+                        GetValueForIniFile("NV4PREFERENCES.INI", "QATLAYOUT",
+                            "RibbonState", true.ToString()).ToUpperInvariant() == "TRUE";
+                }
+                else
+                {
+                    this.ribbonMain.Expanded = this.windLDRIniFile.ReadValue("QATLayout", "RibbonState", true);
+                }
 
                 this.ButtonForcedMonitor.Enabled = false;
                 this.btnStbForceIO.Visible = false;
@@ -629,7 +873,15 @@ namespace WINDLDR
                 //for tool tip classic style
                 this.toolBarService.ApplySuperToolTipToRibbonControls(screenTipStyle);
 
-                this.SetQuickAccessbarButtons(m_defaultLayout);
+                if (WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    buttonNameListForQAT = GetButtonNameListForQAT();
+                    SetToolTipsForQAT(mainForm.MainRibbon.QuickToolbarItems, buttonNameListForQAT);
+                }
+                else
+                {
+                    this.SetQuickAccessbarButtons(m_defaultLayout);
+                }
                 this.toolBarService.SetDefaultQATStateToWindLDROptions(this.defaultQATItems);
 
                 //About Issue 1206
@@ -665,6 +917,53 @@ namespace WINDLDR
 
                 this.LoadPIDMonitorSettingsPreferencesToINI();
                 this.LoadPIDDMonitorSettingsPreferencesToINI();
+
+                if (this.invoker == Globals.Enums.TALVINIAApplications.NV4)
+                {
+                    LaunchUpgradeCheck();
+                }
+
+                if (WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    try
+                    {
+                        WindOINV3.WNVScreenEntityManager.Default.MainForm = this;
+                        WindOINV3.WNVScreenEntityManager.Default.RibbonControl = ribbonMain;
+                        WindOINV3.WNVScreenEntityManager.Default.WnvStatusBar = mainWNVStatusBar;
+
+                        // In NV4 mode the tab strip is hidden and dockSite2 fills the form, so the WNV
+                        // project area takes the whole client space.
+                        CreateWnv3AppMenu();
+                        WindOINV3.WNVScreenEntityManager.Default.UpdateMainRibbonControl(WindOINV3.CDC.ApplicationState.RibbonResizeAndFileMenu);
+                        LoadWNVProject(isBackedupProjectExists, false);
+                        canRecoveryFileForWNV = true;
+                        tabStrip1.Visible = false;
+                        dockSite2.Dock = DockStyle.Fill;
+
+                        SetUseQATItems();
+                    }
+                    catch (Exception ex)
+                    {
+                        TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception), null);
+                    }
+
+                    //----------------------WNV---------------------------------
+                    Resize += MainForm_Resize;
+                    panelDockContainerScreenDiagram.VisibleChanged += panelDockContainerScreenDiagram_VisibleChanged;
+                    isChangeDockTabControl = false;
+                    //----------------------WNV---------------------------------
+                }
+
+                if (!isBackedupProjectExists && IsLaunchedFromCommandLineArguments)
+                {
+                    MainForm.openFilePath = MainForm.FilePathFromCommandLine;
+                    btnOpenWLR_Click("&Open", e);
+                }
+
+                // This waits at most 180000 ms, which is 3 minutes, for the background task. The
+                // result of Wait is ignored, so start-up continues even on timeout.
+                if (WindOINV3.WNVManager.Default.WindLDRTask != null && !WindOINV3.WNVManager.Default.WindLDRTask.IsCompleted)
+                    WindOINV3.WNVManager.Default.WindLDRTask.Wait(180000);
 
                 // The tag combo is refreshed only when the open succeeded and there is no WCF or
                 // NV2 communicator. NV4 and FC5AT launches are excluded.
@@ -860,7 +1159,11 @@ namespace WINDLDR
 
             WindOINV3.DialogManager.CommonDelegateMQTT.Instance.InitializeMQTTManager();
             WindOINV3.DialogEventHandlers.CommonDelegate.CommonDelegateEtherNetIP.Instance.InitializeEIPManager();
-            WindOINV3.DialogEventHandlers.CommonDelegateBACnet.Instance.InitializeBACNetManager();
+            if (!WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                // The panel editor's load has set these up before its options are read.
+                WindOINV3.DialogEventHandlers.CommonDelegateBACnet.Instance.InitializeBACNetManager();
+            }
         }
 
         /// <summary>

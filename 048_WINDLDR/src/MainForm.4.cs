@@ -659,6 +659,12 @@ namespace WINDLDR
         /// </summary>
         public Tuple<List<TagInfo>, List<string>> GetTagInfo()
         {
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                mainForm.BeginInvoke(new Action(() => TCE.TCEManager.Instance.CancelTCEGridViewEditCell()));
+                return WindOINV3.WNVManager.Default.ConvertToTransferTagInfoByWLRTagInfo();
+            }
+
             Tuple<List<TagInfo>, List<string>> result = null;
             List<TagInfo> tagInfo = new List<TagInfo>();
             List<string> messages = new List<string>();

@@ -309,6 +309,10 @@ namespace WINDLDR
             toolboxWindow.Prepare(this);
             projectWindow.Prepare(this);
             infoWindow.Prepare(this);
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                nv3InfoWindow.Prepare(this);
+            }
             tagCommentEditorWindow.Prepare(this);
             crossReferenceWindow.Prepare(this);
             userDefinedMacroSheet.Prepare(this);

@@ -41,6 +41,11 @@ namespace WINDLDR
         {
             WindLDROptions.WindLDROptionsData windLDROptions = WindLDROptions.WindLDROptionsData.Instance;
             windLDROptions.LoadWNVResources = true;
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                // Read NV4 Error Message Setting
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.ReadValuesFromIniFile();
+            }
             ErrorLogHandler.Instance.ReadValuesFromIniFile();
 
             object[] attributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyDescriptionAttribute), false);
@@ -88,6 +93,10 @@ namespace WINDLDR
             //Load the values from ini.
             WindLDROptions.WindLDROptionsData.Instance.EditPortNumber = windLDRIniFile.ReadValue("WindLDROptions", "WebEditPortNumber", 8080);
             WindLDROptions.WindLDROptionsData.Instance.SimulationPortNumber = windLDRIniFile.ReadValue("WindLDROptions", "WebSimulationPortNumber", 49000);
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                WindOINV3.WNVManager.Default.InitWindOIWNV4OptionCDC(this.invoker);
+            }
         }
 
         public void SetCustomizationDataForWindLDROptions()
@@ -99,6 +108,11 @@ namespace WINDLDR
             // a trailing separator.
             string defaultFilePath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + System.IO.Path.DirectorySeparatorChar;
             string defaultSaveLocation = windLDRIniFile.ReadValue("WindLDROptions", "DefaultSaveLocation", defaultFilePath);
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                // The Personal folder is passed as the fallback for the configured save location.
+                defaultSaveLocation = WindOINV3.ProjectDB.ConfigurationDataBase.Default.GetDefaultSaveLocation(Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+            }
 
             toolBarService.SetCustomizationDataForWindLDROptions(activeColor, screenTipStyle, defaultSaveLocation);
         }
@@ -168,6 +182,56 @@ namespace WINDLDR
         /// specify whether the event arguments should be cancelled by the handler.</param>
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                try
+                {
+                    string confirmMessage = XMLResourceManager.Default.GetMLString("WNV_CLOSE_NV4_WHEN_MONITORING_CONFIRMATION_50");
+                    e.Cancel = false;
+
+                    // When this form is hosted by WINDOINV4 and the user closes it, the layout is
+                    // saved and the window is only hidden. Cancelling keeps the process and its state
+                    // alive for the host. A close from the form owner still falls through to a real
+                    // close.
+                    if (mainForm.FormClosingReason != CloseReason.FormOwnerClosing
+                        && e.CloseReason == CloseReason.UserClosing && GlobalFunctions.ApplicationInvoker == TALVINIAApplications.WINDOINV4)
+                    {
+                        mainForm.SaveLayout();
+                        mainForm.HideMainForm();
+                        e.Cancel = true;
+                        return;
+                    }
+                    // Ask for user confirmation when the application is in MonitorConnectedMode.
+                    if (IsMonitorContinued(confirmMessage))
+                        e.Cancel = true;
+
+                    else if (CloseProject(e.CloseReason, true, false))
+                    {
+                        if (e.CloseReason != CloseReason.ApplicationExitCall)
+                        {
+                            // Temporary folders are shared between instances of the same executable,
+                            // so they are deleted only when this is the last running one.
+                            int proccessCount = System.Diagnostics.Process.GetProcessesByName(System.Diagnostics.Process.GetCurrentProcess().ProcessName).Length;
+
+                            if (proccessCount <= 1)
+                            {
+                                MainController.Instance.DeleteTemporaryFolders();
+                            }
+
+                        }
+                    }
+                    else
+                    {
+                        e.Cancel = true;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
+                }
+                return;
+            }
+
             // Another handler has already cancelled the close, so nothing is finalized.
             if (e.Cancel)
             {
@@ -248,7 +312,20 @@ namespace WINDLDR
         /// <param name="e"></param>
         private void MainForm_Resize(object sender, EventArgs e)
         {
-            if (WindowState == FormWindowState.Maximized)
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                if (this.WindowState == FormWindowState.Maximized)
+                {
+                    if (panelDockContainerScreenDiagram.Visible)
+                        wnvScreenDiagram1.RestoreScrollPosition();
+                }
+                else if (this.WindowState == FormWindowState.Normal)
+                {
+                    if (panelDockContainerScreenDiagram.Visible)
+                        wnvScreenDiagram1.RestoreScrollPosition();
+                }
+            }
+            else if (WindowState == FormWindowState.Maximized)
             {
                 RibbonTabItem selectedTabItem = MainRibbon.SelectedRibbonTabItem;
                 foreach (BaseItem tabItem in MainRibbon.Items)
@@ -270,6 +347,51 @@ namespace WINDLDR
         #region File Menu Events
         private void btnNew_Click(object sender, EventArgs e)
         {
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                try
+                {
+                    string confirmMessage = XMLResourceManager.Default.GetMLString("WNV_CREATE_PROJECT_WHEN_MONITORING_CONFIRMATION_50");
+
+                    // The save path is cleared before the monitor check, so it stays empty even if the
+                    // user cancels here.
+                    WindOINV3.WNVManager.Default.CurrentProjectSavePath = string.Empty;
+                    // Handle Monitor Case
+                    if (IsMonitorContinued(confirmMessage))
+                        return;
+
+                    // If the user keeps the current project, nothing is created.
+                    if (!mainForm.CloseProject(CloseReason.UserClosing, true, false))
+                        return;
+
+                    WindOINV3.WNVManager.Default.IsFileReadOnly = false;
+
+                    CreateNewProgramForWindLDR();
+
+                    mainForm.tabStrip1.Visible = false;
+
+                    // The ladder program is already recreated at this point. If the NV project
+                    // refuses to close, the method returns with the new program in place but the
+                    // NV project not reloaded.
+                    if (!WindOINV3.WNVManager.Default.CloseProject(CloseReason.UserClosing, false))
+                    {
+                        return;
+                    }
+
+                    LoadWNVProject(false, true);
+                    WindOINV3.WNVManager.Default.IPAddressCDC = new WindOINV3.CDC.IPAddressCDC();
+                    WindOINV3.WNVManager.Default.IsFileNewForNV = true;
+                    WindOINV3.WNVManager.Default.IsFileReadOnly = false;
+
+                    WindOINV4.MonitorManager.WNVMonitorManager.Instance.IsUpdateScreenList = true;
+                }
+                catch (Exception ex)
+                {
+                    TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
+                }
+                return;
+            }
+
             // The current project must close first. If the user cancels its save prompt, no new
             // project is created.
             if (!mainForm.CloseProject(CloseReason.UserClosing))
@@ -730,6 +852,11 @@ namespace WINDLDR
 					allBackedupProjects.Remove(destinationAddress);
 					break;
 				case 0x53:	// F1
+					if (!WNVManager.Default.IsWNV4)
+					{
+						base.WndProc(ref m);
+						break;
+					}
 					// Help opens if any form of this application is active, or if the action is
 					// not EditNewWLR.
 					if (Form.ActiveForm != null || WNVManager.Default.WLRAction != WindLDRConstants.WLRAction.EditNewWLR)
@@ -789,6 +916,11 @@ namespace WINDLDR
 				TCE.TCEManager.Instance.Close();
 				#endregion WindO-NV : Added for WindOINV3.0
 
+				if (!WNVManager.Default.IsWNV4)
+				{
+					return;
+				}
+
 				WindOINV3.DeviceCommunication.WCFPipeServerManager.Default.CloseWCFPipeServer(WindOINV3.DeviceCommunication.WCFPipeServerManager.ServerType.MessageService);
 				WindOINV4.SimulatorUtility.SimulatorGarbageProcessManager.KillAllGarbageSimulatorProcess();
 
@@ -805,11 +937,20 @@ namespace WINDLDR
 			}
 			catch (Exception ex)
 			{
+				if (!WNVManager.Default.IsWNV4)
+				{
+					Console.WriteLine("Error in TCE close: " + ex.Message);
+					return;
+				}
 				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			}
 			finally
 			{
-				ClearClipboardTempFile();
+				if (WNVManager.Default.IsWNV4)
+				{
+					ClearClipboardTempFile();
+				}
+				UnHookForMouseWheel();
 			}
 
 		}
@@ -854,6 +995,18 @@ namespace WINDLDR
 
 		private void btnOpenWLR_Click(object sender, EventArgs e)
 		{
+			if (!WNVManager.Default.IsWNV4)
+			{
+				// Each filter is a description|pattern pair. The first pair combines the three
+				// extensions in one entry.
+				string fileFilter = "All WindLDR Files (*.pjw; *.ldr; *.cod) | *.pjw;*.ldr;*.cod|WindLDR Project File (*.pjw)|*.pjw|Ladder Diagram (*.ldr)|*.LDR|Code File (*.cod)|*.COD";
+				if (MainController.Instance.OpenFile(fileFilter))
+				{
+					SetBarProgramSize(0, PROGRAM_SIZE_STATUS.Initial);
+				}
+				return;
+			}
+
 			string filter = "All WindLDR Files (*.pjw; *.ldr; *.cod) | *.pjw;*.ldr;*.cod|WindLDR Project File (*.pjw)|*.pjw|Ladder Diagram (*.ldr)|*.LDR|Code File (*.cod)|*.COD";
 			string confirmMessage = XMLResourceManager.Default.GetMLString("WNV_OPEN_NEW_PROJECT_WHEN_MONITORING_CONFIRMATION_50");
 
@@ -908,6 +1061,12 @@ namespace WINDLDR
 
 		private void btnSaveAsWLR_Click(object sender, EventArgs e)
 		{
+			if (!WNVManager.Default.IsWNV4)
+			{
+				MainController.Instance.SaveFileAs("WindLDR Project File (*.pjw)|*.pjw");
+				return;
+			}
+
 			#region WindO-NV : Added for WindOINV3.0
 
 			if (WNVManager.Default.IsWNV4)
@@ -927,6 +1086,12 @@ namespace WINDLDR
 
 		public void btnPrintSettings_Click(object sender, EventArgs e)
 		{
+			if (!WNVManager.Default.IsWNV4)
+			{
+				MainController.Instance.PrintSettings();
+				return;
+			}
+
 			try
 			{
 				PrintSettingsDlgHandler printSettingsHandler = new PrintSettingsDlgHandler();
@@ -939,6 +1104,14 @@ namespace WINDLDR
 
 		private void btnPrintDocument_Click(object sender, EventArgs e)
 		{
+			if (!WNVManager.Default.IsWNV4)
+			{
+				this.Cursor = Cursors.WaitCursor;
+				MainController.Instance.PrintDocument();
+				this.Cursor = Cursors.Default;
+				return;
+			}
+
 			try
 			{
 				// The flag blocks a second print starting while one is in progress. It is cleared
@@ -963,6 +1136,19 @@ namespace WINDLDR
 
 		private void btnClose_Click(object sender, EventArgs e)
 		{
+			if (!WNVManager.Default.IsWNV4)
+			{
+				// The result is ignored. Under Ftagedit, Close raises FormClosing, which calls
+				// CloseProject again.
+				CloseProject(CloseReason.UserClosing);
+
+				if (Invoker == TALVINIAApplications.Ftagedit)
+				{
+					Close();
+				}
+				return;
+			}
+
 			try
 			{
 				string confirmMessage = XMLResourceManager.Default.GetMLString("WNV_CLOSE_PROJECT_WHEN_MONITORING_CONFIRMATION_50");

@@ -74,10 +74,19 @@ namespace WINDLDR
             zoomFactor = Convert.ToInt32(WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactorModConfEditor * 100);
             windLDRIniFile.WriteValue("Zoom", "ZoomScaleModuleConfigurationEditor", zoomFactor.ToString());
 
-            // Save the last QAT layout setting
-            windLDRIniFile.WriteValue("QATLayout", "QATLayout", ribbonMain.QatLayout);
-            // Stored as "True" or "False".
-            windLDRIniFile.WriteValue("QATLayout", "RibbonState", ribbonMain.Expanded.ToString());
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                WindOINV3.ProjectDB.ConfigurationDataBase.Default.SetValueForIniFile("NV4PREFERENCES.INI", "QATLAYOUT", "QATLayout", this.ribbonMain.QatLayout);
+                WindOINV3.ProjectDB.ConfigurationDataBase.Default.SetValueForIniFile("NV4PREFERENCES.INI", "QATLAYOUT", "RibbonState", this.ribbonMain.Expanded.ToString());
+                WindOINV3.ProjectDB.ConfigurationDataBase.Default.SaveProfileAndRefresh("NV4PREFERENCES.INI");
+            }
+            else
+            {
+                // Save the last QAT layout setting
+                windLDRIniFile.WriteValue("QATLayout", "QATLayout", ribbonMain.QatLayout);
+                // Stored as "True" or "False".
+                windLDRIniFile.WriteValue("QATLayout", "RibbonState", ribbonMain.Expanded.ToString());
+            }
 
             WindLDROptionsData windLDROptionsData = WindLDROptionsData.Instance;
             // The recently used instruction list is written after the ribbon layout.
@@ -224,7 +233,14 @@ namespace WINDLDR
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            MainController.Instance.SaveFile();
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                SaveAllProject();
+            }
+            else
+            {
+                MainController.Instance.SaveFile();
+            }
         }
 
         private void btnSelectRung_Click(object sender, EventArgs e)

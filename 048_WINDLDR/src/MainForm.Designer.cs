@@ -316,6 +316,18 @@ namespace WINDLDR
             this.btnUpdateSetting = new DevComponents.DotNetBar.ButtonItem();
             this.btnCheckUpdates = new DevComponents.DotNetBar.ButtonItem();
             this.btnAboutWindLDR = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVHelpMain = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVHelp = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVHMISpecialRelay = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVHMISpecialDataRegister = new DevComponents.DotNetBar.ButtonItem();
+            this.btnWNVSystemArea = new DevComponents.DotNetBar.ButtonItem();
+            this.btnUSBDriver = new DevComponents.DotNetBar.ButtonItem();
+            this.btnRevisionHistory = new DevComponents.DotNetBar.ButtonItem();
+            this.btnVersionInfo = new DevComponents.DotNetBar.ButtonItem();
+            this.btnSoftwareRegistration = new DevComponents.DotNetBar.ButtonItem();
+            this.btnContactQA = new DevComponents.DotNetBar.ButtonItem();
+            this.btnUpdateSettings = new DevComponents.DotNetBar.ButtonItem();
+            this.btnAboutWNV = new DevComponents.DotNetBar.ButtonItem();
             this.buttonFile = new DevComponents.DotNetBar.Office2007StartButton();
             this.menuFileContainer = new DevComponents.DotNetBar.ItemContainer();
             this.menuFileTwoColumnContainer = new DevComponents.DotNetBar.ItemContainer();
@@ -669,7 +681,8 @@ namespace WINDLDR
             this.ribTabWNVHome,this.ribTabWNVConfiguration,this.ribTabWNVOnline,this.ribTabWNVView,
             this.ribTabFormat,this.ribTabOtherthanRibbon,
             this.btnChangeStyle,
-            this.btnWindLDRHelpMain});
+            this.btnWindLDRHelpMain,
+            this.btnWNVHelpMain});
             this.ribbonMain.KeyTipsFont = new System.Drawing.Font("Tahoma", 6.75F);
             this.ribbonMain.Location = new System.Drawing.Point(5, 1);
             this.ribbonMain.MdiSystemItemVisible = false;
@@ -1373,6 +1386,106 @@ namespace WINDLDR
             this.btnAboutWindLDR.Tag = "TXT=ABOUT_WINDLDR_1;";
             this.btnAboutWindLDR.Text = "&About WindLDR";
             this.btnAboutWindLDR.Click += new System.EventHandler(this.btnAboutWNV_Click);
+            // 
+            // btnWNVHelpMain
+            // 
+            this.btnWNVHelpMain.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
+            this.btnWNVHelpMain.Image = global::WINDLDR.Properties.Resources.Help16;
+            this.btnWNVHelpMain.ItemAlignment = DevComponents.DotNetBar.eItemAlignment.Far;
+            this.btnWNVHelpMain.Name = "btnWNVHelpMain";
+            this.btnWNVHelpMain.SplitButton = true;
+            this.btnWNVHelpMain.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+            this.btnWNVHelp,
+            this.btnWNVHMISpecialRelay,
+            this.btnWNVHMISpecialDataRegister,
+            this.btnWNVSystemArea,
+            this.btnUSBDriver,
+            this.btnRevisionHistory,
+            this.btnVersionInfo,
+            this.btnSoftwareRegistration,
+            this.btnContactQA,
+            this.btnUpdateSettings,
+            this.btnAboutWNV});
+            this.btnWNVHelpMain.Click += new System.EventHandler(WindOINV4.WNVHelp.WNVHelpFile.HelpButtonClicked);
+            // 
+            // btnWNVHelp
+            // 
+            this.btnWNVHelp.Image = global::WINDLDR.Properties.Resources.Help16;
+            this.btnWNVHelp.Name = "btnWNVHelp";
+            this.btnWNVHelp.Tag = "TXT=WNV_HELPBTN_50";
+            this.btnWNVHelp.Text = "WindO/I-NV4 &Help";
+            this.btnWNVHelp.Click += new System.EventHandler(WindOINV4.WNVHelp.WNVHelpFile.HelpButtonClicked);
+            // 
+            // btnWNVHMISpecialRelay
+            // 
+            this.btnWNVHMISpecialRelay.Name = "btnWNVHMISpecialRelay";
+            this.btnWNVHMISpecialRelay.Tag = "TXT=WNV_HMI_SPECIAL_RELAY_50";
+            this.btnWNVHMISpecialRelay.Text = "HMI Special &Relay ";
+            this.btnWNVHMISpecialRelay.Click += new System.EventHandler(WindOINV4.WNVHelp.WNVHelpFile.HelpButtonClicked);
+            // 
+            // btnWNVHMISpecialDataRegister
+            // 
+            this.btnWNVHMISpecialDataRegister.Name = "btnWNVHMISpecialDataRegister";
+            this.btnWNVHMISpecialDataRegister.Tag = "TXT=WNV_HMI_SPECIAL_DATA_REGISTER_50";
+            this.btnWNVHMISpecialDataRegister.Text = "HMI Special &Data Register";
+            this.btnWNVHMISpecialDataRegister.Click += new System.EventHandler(WindOINV4.WNVHelp.WNVHelpFile.HelpButtonClicked);
+            // 
+            // btnWNVSystemArea
+            // 
+            this.btnWNVSystemArea.Name = "btnWNVSystemArea";
+            this.btnWNVSystemArea.Tag = "TXT=WNV_SYSTEM_AREA_50";
+            this.btnWNVSystemArea.Text = "System Ar&ea";
+            this.btnWNVSystemArea.Click += new System.EventHandler(WindOINV4.WNVHelp.WNVHelpFile.HelpButtonClicked);
+            // 
+            // btnUSBDriver
+            // 
+            this.btnUSBDriver.Name = "btnUSBDriver";
+            this.btnUSBDriver.Tag = "TXT=WNV_USB_DRIVE_INSTALL_50";
+            this.btnUSBDriver.Text = "How &to install USB driver";
+            this.btnUSBDriver.Click += new System.EventHandler(this.BtnUSBDriver_Click);
+            // 
+            // btnRevisionHistory
+            // 
+            this.btnRevisionHistory.Name = "btnRevisionHistory";
+            this.btnRevisionHistory.Tag = "TXT=WNV_REVISION_HISTORY_50";
+            this.btnRevisionHistory.Text = "Rev&ision History";
+            this.btnRevisionHistory.Click += new System.EventHandler(this.BtnRevisionHistory_Click);
+            // 
+            // btnVersionInfo
+            // 
+            this.btnVersionInfo.Name = "btnVersionInfo";
+            this.btnVersionInfo.Tag = "TXT=WNV_VERSION_INFORMATION_50";
+            this.btnVersionInfo.Text = "&Version Informations";
+            this.btnVersionInfo.Click += new System.EventHandler(this.BtnVersionInfo_Click);
+            // 
+            // btnSoftwareRegistration
+            // 
+            this.btnSoftwareRegistration.BeginGroup = true;
+            this.btnSoftwareRegistration.Name = "btnSoftwareRegistration";
+            this.btnSoftwareRegistration.Tag = "TXT=WNV_SOFTWARE_REGISTRATION_50";
+            this.btnSoftwareRegistration.Text = "&Software Registration";
+            this.btnSoftwareRegistration.Click += new System.EventHandler(this.BtnSoftwareRegistration_Click);
+            // 
+            // btnContactQA
+            // 
+            this.btnContactQA.Name = "btnContactQA";
+            this.btnContactQA.Tag = "TXT=WNV_CONTACT_QA_50";
+            this.btnContactQA.Text = "C&ontact Us";
+            this.btnContactQA.Click += new System.EventHandler(this.BtnContactQA_Click);
+            // 
+            // btnUpdateSettings
+            // 
+            this.btnUpdateSettings.Name = "btnUpdateSettings";
+            this.btnUpdateSettings.Tag = "TXT=WNV_UPDATES_SETTINGS_50";
+            this.btnUpdateSettings.Text = "U&pdate Settings";
+            this.btnUpdateSettings.Click += new System.EventHandler(this.BtnUpdateSettings_Click);
+            // 
+            // btnAboutWNV
+            // 
+            this.btnAboutWNV.Name = "btnAboutWindLDR";
+            this.btnAboutWNV.Tag = "TXT=WNV_ABOUTWNV_50";
+            this.btnAboutWNV.Text = "&About WindO/I-NV4";
+            this.btnAboutWNV.Click += new System.EventHandler(this.btnAboutWNV_Click);
             // 
             // buttonFile
             // 

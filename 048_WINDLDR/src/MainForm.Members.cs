@@ -105,6 +105,16 @@ namespace WINDLDR
             }
         }
 
+        /// <summary>Ends the Ctrl+wheel zoom that SetHookForMouseWheel started.</summary>
+        private void UnHookForMouseWheel()
+        {
+            if (this.mouseWheelFilter != null)
+            {
+                Application.RemoveMessageFilter(this.mouseWheelFilter);
+                this.mouseWheelFilter = null;
+            }
+        }
+
         private class MouseWheelFilter : IMessageFilter
         {
             private readonly MainForm form;

@@ -43,7 +43,8 @@ namespace WindOINV3.CDC
         NoneComponentSelected,
         ProjSettingDialogOpen,
         Screen,
-        WLR
+        WLR,
+        RibbonResizeAndFileMenu
     }
 
     /// <summary>

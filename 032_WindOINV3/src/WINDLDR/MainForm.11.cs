@@ -481,7 +481,26 @@ namespace WINDLDR
 
         public MainForm()
         {
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                // This runs before InitializeComponent, so Arial is active again before any control
+                // creates its fonts.
+                ActiveArialFont();
+            }
             InitializeComponent();
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                // The fill dock site is assigned straight after InitializeComponent, before any bars
+                // are hidden or the ribbon is built, so the bars that follow lay out around dockSite2.
+                mainBarManager.FillDockSite = dockSite2;
+                dockSite2.Dock = DockStyle.Fill;
+                // The document container holds bar1 at a size of 160 by 227. Because bar1 is hidden
+                // below outside the designer, this sets up its slot without showing it.
+                dockSite6.DocumentDockContainer = new DevComponents.DotNetBar.DocumentDockContainer(
+                    new DevComponents.DotNetBar.DocumentBaseContainer[] { new DevComponents.DotNetBar.DocumentBarContainer(bar1, 160, 227) },
+                    DevComponents.DotNetBar.eOrientation.Horizontal);
+                InitialzeWNVRibbonBarControls();
+            }
             lblStbrSDLED.Click += new EventHandler(lblStbrSDLED_Click);
             lblStbrBATLED.Click += new EventHandler(lblStbrBATLED_Click);
             InitialzeRibbonBarControls();
@@ -675,6 +694,7 @@ namespace WINDLDR
                 // window hidden. Without /SHOW: the window is shown normally.
                 showWindowNormal = string.Compare(GetArgumentValue(commandLineArguments[index]), bool.TrueString, true) == 0;
             }
+            string assemblyName = System.Reflection.Assembly.GetEntryAssembly().GetName().Name;
             var invoker = TALVINIAApplications.APPLICATION;
             // Branches are tested in order and the first match wins, so an argument list carrying
             // several of these switches is classified by the earliest one.
@@ -685,6 +705,13 @@ namespace WINDLDR
             else if (CheckArgument(commandLineArguments, "AOU"))
             {
                 invoker = TALVINIAApplications.AOUICON;
+                WindOINV3.WNVManager.Default.IsWNV4 = true;
+                GlobalFunctions.IsWNV4 = true;
+            }
+            else if (assemblyName == "WINDOI-NV4")
+            {
+                WindOINV3.WNVManager.Default.IsWNV4 = true;
+                GlobalFunctions.IsWNV4 = true;
             }
             else if (CheckArgument(commandLineArguments, "/NV2HWND:"))
             {
@@ -724,6 +751,11 @@ namespace WINDLDR
 				invoker = TALVINIAApplications.NV4SIMULATOR;
             }
 
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = GlobalFunctions.ConvertCurrentCulture(System.Threading.Thread.CurrentThread);
+            }
+
             try
             {
                 // The licence check runs for every invoker except the companion simulators listed
@@ -740,9 +772,11 @@ namespace WINDLDR
                     int keyCheckExitCode = 2;
                     if (File.Exists(Application.StartupPath + @"\KeyCheck\KeyCheck.exe"))
                     {
-                        Process checkKeyProcess = Process.Start(Application.StartupPath + @"\KeyCheck\KeyCheck.exe", "1");
+                        // 4 in the panel screen editor's mode, as its copy ran the check.
+                        Process checkKeyProcess = Process.Start(Application.StartupPath + @"\KeyCheck\KeyCheck.exe", WindOINV3.WNVManager.Default.IsWNV4 ? "4" : "1");
                         checkKeyProcess.WaitForExit();
                         keyCheckExitCode = checkKeyProcess.ExitCode;
+                        CurrentType = keyCheckExitCode;
 
                         switch (keyCheckExitCode)
                         {
@@ -806,7 +840,7 @@ namespace WINDLDR
             GlobalFunctions.ApplicationInvoker = invoker;
 
             // Set tce reference config path for PLC configuration
-            StaticVariables.TCE_REFERENCE_CONFIG_PATH = LadderSerialiser.GetTemporaryFolderPath(false);
+            StaticVariables.TCE_REFERENCE_CONFIG_PATH = LadderSerialiser.GetTemporaryFolderPath(WindOINV3.WNVManager.Default.IsWNV4);
             LadderSerialiser.CopyConfigToSymbolFactoryFolder();
 
             // The constructor reads ApplicationInvoker to decide whether the window starts hidden,

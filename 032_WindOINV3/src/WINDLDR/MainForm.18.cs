@@ -720,6 +720,20 @@ namespace WINDLDR
 
         private static void InitializeEDSManager()
         {
+            if (!WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                EDSManager.Instance.FuncProjectTemporaryFolderPath
+                    = () => { return GlobalFunctions.ProjectTemporaryFolderPath; };
+
+                EDSManager.Instance.FolderPath = Path.DirectorySeparatorChar + "Talvinia"
+                    + Path.DirectorySeparatorChar + "WindLDR.NET.V703" + Path.DirectorySeparatorChar;
+
+                EDSManager.Instance.ActAddErrorLog = AddErrorLog;
+
+                EDSManager.Instance.FuncGlobalParseValue = GlobalFunctions.ParseValueGenericObject;
+                return;
+            }
+
             EDSManager edsManager = EDSManager.Instance;
             string separator = Path.DirectorySeparatorChar.ToString();
             // The EDS folder path is a separator, "Talvinia" and a separator, relative to a root
@@ -1370,6 +1384,13 @@ namespace WINDLDR
         /// <param name="e">EventArgs</param>
         private void MainForm_Activated(object sender, EventArgs e)
         {
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                // The panel editor's copy hooked its own handler to Activated.
+                MainForm_Activate(sender, e);
+                return;
+            }
+
             // The timer is created once, on the first activation, and keeps running for the life
             // of the form. Later activations only set the flag.
             if (timerGetTagInfo == null)

@@ -2199,6 +2199,7 @@ namespace WindLDR.Globals.Enums
         eFT1J_WNiE,
         eFT2J_WNiE,
         eWINDCONFIGURATOR,
+        WINDOINV4,
     }
 
     public enum ENUM_WEBPAGE_TARGET_DRIVE
