@@ -661,28 +661,42 @@ namespace WINDLDR
             // 
             this.ribbonMain.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.ribbonMain.CaptionVisible = true;
+            // Each mode's ribbon holds its own tabs, panels and help menu (the panel screen editor's form had only
+            // the WNV ones, the ladder program's only its own).
+            if (!WindOINV3.WNVManager.Default.IsWNV4)
+            {
             this.ribbonMain.Controls.Add(this.ribPanelConfiguration);
             this.ribbonMain.Controls.Add(this.ribPanelHome);
             this.ribbonMain.Controls.Add(this.ribPanelView);
             this.ribbonMain.Controls.Add(this.ribPanelOnline);
+            }
+            else
+            {
             this.ribbonMain.Controls.Add(this.ribbonPanelWNVHome);
             this.ribbonMain.Controls.Add(this.ribbonPanelWNVFormat);
             this.ribbonMain.Controls.Add(this.ribbonPanelWNVView);
             this.ribbonMain.Controls.Add(this.ribbonPanelWNVOnline);
             this.ribbonMain.Controls.Add(this.ribbonPanelWNVConfiguration);
             this.ribbonMain.Controls.Add(this.ribbonPanelOtherthanRibbon);
+            }
             this.ribbonMain.Dock = System.Windows.Forms.DockStyle.Top;
             this.ribbonMain.Font = new System.Drawing.Font("Tahoma", 8.25F);
+            if (!WindOINV3.WNVManager.Default.IsWNV4)
+            {
             this.ribbonMain.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] {
             this.ribtabHome,
             this.ribtabConfiguration,
             this.ribtabOnline,
             this.ribtabView,
-            this.ribTabWNVHome,this.ribTabWNVConfiguration,this.ribTabWNVOnline,this.ribTabWNVView,
-            this.ribTabFormat,this.ribTabOtherthanRibbon,
             this.btnChangeStyle,
-            this.btnWindLDRHelpMain,
-            this.btnWNVHelpMain});
+            this.btnWindLDRHelpMain});
+            }
+            else
+            {
+            this.ribbonMain.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+            this.ribTabWNVHome,this.ribTabWNVConfiguration,this.ribTabWNVOnline,this.ribTabWNVView,
+            this.ribTabFormat,this.ribTabOtherthanRibbon,this.btnWNVHelpMain});
+            }
             this.ribbonMain.KeyTipsFont = new System.Drawing.Font("Tahoma", 6.75F);
             this.ribbonMain.Location = new System.Drawing.Point(5, 1);
             this.ribbonMain.MdiSystemItemVisible = false;

@@ -31,6 +31,11 @@ namespace WindLDR.Tests
             };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             start.EnvironmentVariables["XDG_CONFIG_HOME"] = home;
+            if (panelEditor)
+            {
+                // The panel screen editor refuses the UTF-8 code page (its load says so and ends): a Western one.
+                start.EnvironmentVariables["LC_ALL"] = "C";
+            }
             using (Process host = Process.Start(start))
             {
                 var error = host.StandardError.ReadToEndAsync();

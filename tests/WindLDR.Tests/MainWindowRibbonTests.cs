@@ -18,6 +18,8 @@ namespace WindLDR.Tests
             try
             {
                 var ribbon = (RibbonControl)window.Controls.Find("ribbonMain", true)[0];
+                // The ladder program's own tabs, not the panel screen editor's.
+                Assert.Equal(new[] { "Home", "Configuration", "Online", "View" }, ribbon.Items.OfType<RibbonTabItem>().Select(t => t.Text));
                 ShownItem(ribbon, "Configuration").PerformClick();
 
                 Control panel = ribbon.Controls["ribPanelConfiguration"];
