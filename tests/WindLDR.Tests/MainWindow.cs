@@ -46,17 +46,22 @@ namespace WindLDR.Tests
             };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             start.EnvironmentVariables["XDG_CONFIG_HOME"] = home;
+            if (panelEditor)
+            {
+                // The panel screen editor refuses the UTF-8 code page (its load says so and ends): a Western one.
+                start.EnvironmentVariables["LC_ALL"] = "C";
+            }
             using (Process host = Process.Start(start))
             {
                 var error = host.StandardError.ReadToEndAsync();
                 var output = host.StandardOutput.ReadToEndAsync();
-                // A window left waiting on a dialog nobody answers is ended, and the test fails.
-                bool closed = host.WaitForExit(180000);
-                if (!closed)
+                // A window left waiting on a box nobody answers ends the job.
+                if (!host.WaitForExit(120000))
                 {
                     host.Kill();
                 }
-                Assert.True(closed && host.ExitCode == 0, (closed ? string.Empty : "The window did not close. ") + output.Result + error.Result);
+                host.WaitForExit();
+                Assert.True(host.ExitCode == 0, output.Result + error.Result);
                 return output.Result;
             }
         }
