@@ -1046,33 +1046,6 @@ namespace WINDLDR
             }
 
             var xmlMlRes = XMLResourceManager.Default;
-            if (!WindOINV3.WNVManager.Default.IsWNV4)
-            {
-                // Each tooltip is looked up by resource key from the default XML resource manager, so
-                // the text follows the loaded language resources.
-                XMLResourceManager xMLResourceManager = XMLResourceManager.Default;
-                this.btnPrint.Tooltip = xMLResourceManager.GetMLString("Apltip_Print_01");
-                this.btnNew.Tooltip = xMLResourceManager.GetMLString("Apltip_CreateNewFile");
-                this.btnOpen.Tooltip = xMLResourceManager.GetMLString("Apltip_OpenFile");
-                this.btnSave.Tooltip = xMLResourceManager.GetMLString("Apltip_SaveFile");
-                this.btnClose.Tooltip = xMLResourceManager.GetMLString("Apltip_Close");
-                this.btnPrintPreview.Tooltip = xMLResourceManager.GetMLString("Apltip_PrintPreview");
-                this.btnPrintDocument.Tooltip = xMLResourceManager.GetMLString("Apltip_Print");
-                this.btnPrintSettings.Tooltip = xMLResourceManager.GetMLString("Apltip_PrintSettings");
-                this.btnFunctionAreaSettingsMain.Tooltip = xMLResourceManager.GetMLString("Apltip_FASList");
-                this.btnCrossReferenceMain.Tooltip = xMLResourceManager.GetMLString("Apltip_CRList");
-                this.btnTagName.Tooltip = xMLResourceManager.GetMLString("Apltip_TagNameList");
-                this.btnExDataRegisterMain.Tooltip = xMLResourceManager.GetMLString("Apltip_ExDRList");
-                this.btnClose.Tooltip = xMLResourceManager.GetMLString("Apltip_Close");
-                this.btnProperty.Tooltip = xMLResourceManager.GetMLString("APLICATION_MENU_PROPERTY_TOOLTIP_0");
-                this.btnRedo.Tooltip = xMLResourceManager.GetMLString("Apltip_REDO");
-                this.btnUndo.Tooltip = xMLResourceManager.GetMLString("Apltip_UNDO");
-                this.buttonFile.Tooltip = xMLResourceManager.GetMLString("Apltip_File");
-                this.btnMenuSetPageBoundryDisplay.Tooltip = xMLResourceManager.GetMLString("PRINT_PAGE_BORDERS_1");
-                this.btnMenuSnapToGrid.Tooltip = xMLResourceManager.GetMLString("SNAP_TO_GRID_TPP");
-                this.btnMenuGridSettings.Tooltip = xMLResourceManager.GetMLString("GRID_SETTINGS_TPP");
-                return;
-            }
             btnNew.Tooltip = xmlMlRes.GetMLString("Apltip_CreateNewFile_WNV3");
             btnOpen.Tooltip = xmlMlRes.GetMLString("Apltip_OpenFile_WNV3");
             btnSave.Tooltip = xmlMlRes.GetMLString("Apltip_SaveFile_WNV3");
