@@ -19,7 +19,7 @@ namespace WINDLDR
 
         public TagCommentEditorWindow()
         {
-            operandCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+            operandCombo.DropDownStyle = ComboBoxStyle.DropDown;
             operandCombo.Dock = DockStyle.Left;
             operandCombo.Width = 120;
             tagNameText.Dock = DockStyle.Left;
@@ -30,7 +30,7 @@ namespace WINDLDR
             Controls.Add(operandCombo);
 
             operandCombo.SelectedIndexChanged += OperandCombo_SelectedIndexChanged;
-            tagNameText.Leave += (sender, e) => { ISymbol symbol = SelectedSymbol; if (symbol != null) symbol.SetTagName(tagNameText.Text); };
+            tagNameText.Leave += (sender, e) => { ISymbol symbol = SelectedSymbol; if (symbol != null) symbol.SetTagName(tagNameText.Text); else if (operandCombo.Text.Length > 0) mainForm.TagManager.GetSymbolTable(-1).ChangeTagName(tagNameText.Text, operandCombo.Text); };
             commentText.Leave += (sender, e) => { ISymbol symbol = SelectedSymbol; if (symbol != null) symbol.SetComment(commentText.Text); };
         }
 

@@ -1,0 +1,120 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using WindLDR.DialogManager;
+using WindLDR.Globals.WindLDROptions;
+using WINDLDR;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    // The main window's tag and configuration jobs, each run in the window as the program opens it (MainWindow),
+    // through the window's own commands: its ribbon buttons and ExcuteFileMenuCommand with the codes they pass.
+    [Collection(MainWindow.Collection)]
+    public class TagsAndConfigurationWindowTests
+    {
+        private static object Active(MainForm main)
+        {
+            return typeof(MainForm).GetMethod("GetActiveDocument", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+        }
+
+        // An instruction entered on the ladder page: its first letter typed, picked in the list, its operand typed.
+        private static void Type(MainForm main, string instruction, string operand)
+        {
+            MainWindow.WhenShown<ItemListDialog>(list =>
+            {
+                ListBox items = list.Controls.OfType<ListBox>().First();
+                items.SelectedIndex = items.Items.IndexOf(instruction);
+                list.AcceptButton.PerformClick();
+            });
+            MainWindow.WhenShown<TextInputDialog>(dialog =>
+            {
+                dialog.Controls.OfType<TextBox>().First().Text = operand;
+                dialog.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+            });
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Active(main), new object[] { new KeyPressEventArgs(instruction[0]) });
+        }
+
+        private static void ContactAndCoil(MainForm main, string input, string output)
+        {
+            Type(main, "LOD", input);
+            Message message = new Message();
+            ((LadderEditorPage)Active(main)).DummyProcessCmdKey(ref message, Keys.Right);
+            Type(main, "OUT", output);
+        }
+
+        private static ToolStripItem RibbonButton(Control control, string text) =>
+            control.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).FirstOrDefault(i => i.Visible && i.Text == text)
+            ?? control.Controls.Cast<Control>().Where(c => c.Visible).Select(c => RibbonButton(c, text)).FirstOrDefault(i => i != null);
+
+        private static void Click(MainForm main, string tab, string button)
+        {
+            Control ribbon = main.Controls.Find("ribbonMain", true)[0];
+            RibbonButton(ribbon, tab).PerformClick();
+            RibbonButton(ribbon, button).PerformClick();
+        }
+
+        // The window is closed after the job; a changed project's save question is answered No, as a user would.
+        private static void AnswerNoWhenClosing()
+        {
+            MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
+        }
+
+        // The main program as the ladder page draws it (the page itself has no room in the window under Mono).
+        private static Bitmap Rungs(MainForm main)
+        {
+            var bitmap = new Bitmap(600, 200);
+            // Rung comments are drawn through the Windows rich edit library, which Mono lacks.
+            WindLDROptionsData.LadderPreferences.CanDisplayRungComment = false;
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                graphics.Clear(Color.White);
+                main.ScreenManager.RedrawScreen(-1, graphics, new Rectangle(0, 0, 600, 200));
+            }
+            return bitmap;
+        }
+
+        private static bool Differ(Bitmap one, Bitmap other) =>
+            Enumerable.Range(0, one.Width).Any(x => Enumerable.Range(0, one.Height).Any(y => one.GetPixel(x, y) != other.GetPixel(x, y)));
+
+        // Job: View > Tag Editor shows the tag editor; a tag typed for an operand of the rung is added to the program's
+        // tag list and drawn in the rung in place of the address.
+        [Fact]
+        public void TagEditor_TagAddedToAnOperand_IsShownInTheRung()
+        {
+            MainWindow.Run(TagShownInTheRung);
+        }
+
+        public static void TagShownInTheRung(MainForm main)
+        {
+            try
+            {
+                ContactAndCoil(main, "I0000", "Q0000");
+                Assert.True(WindLDROptionsData.LadderPreferences.CanShowTagName);
+                Bitmap untagged = Rungs(main);
+
+                Click(main, "View", "Tag Editor");
+                TagCommentEditorWindow editor = main.TagCommentEditorWindow;
+                Assert.True(editor.Visible);
+                ComboBox operand = editor.Controls.OfType<ComboBox>().First();
+                TextBox tagName = editor.Controls.OfType<TextBox>().OrderBy(t => t.Left).First();
+                operand.Focus();
+                operand.Text = "I0000";
+                tagName.Focus();
+                tagName.Text = "START";
+                operand.Focus();
+
+                Assert.Equal("START", main.TagManager.GetSymbolTable(-1).GetTagName("I0000"));
+                Assert.True(Differ(untagged, Rungs(main)));
+            }
+            finally
+            {
+                AnswerNoWhenClosing();
+            }
+        }
+    }
+}
