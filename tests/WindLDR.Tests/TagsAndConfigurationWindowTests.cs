@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using WindLDR.DialogManager;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.WindLDROptions;
 using WINDLDR;
 using Xunit;
@@ -64,6 +65,21 @@ namespace WindLDR.Tests
             MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
         }
 
+        // Mono's file dialog is a form: the file name typed into it and its Save or Open button pressed.
+        private static void AnswerFileDialog(string path)
+        {
+            MainWindow.WhenShown<Form>(dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("*")).Text = path;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            });
+        }
+
+        private static global::CommonInterfaces.IProgramEditor MainProgram(MainForm main)
+        {
+            return (global::CommonInterfaces.IProgramEditor)main.ScreenManager.GetMainProgram();
+        }
+
         // The main program as the ladder page draws it (the page itself has no room in the window under Mono).
         private static Bitmap Rungs(MainForm main)
         {
@@ -113,6 +129,53 @@ namespace WindLDR.Tests
             }
             finally
             {
+                AnswerNoWhenClosing();
+            }
+        }
+
+        // Job: Configuration > Open Net FAS opens the function area settings; a setting changed in it (typed into its
+        // grid as a user types it) marks the project changed, is saved with the project and comes back when it is opened.
+        [Fact]
+        public void FunctionAreaSettings_ChangedInTheDialog_AreKeptWithTheProject()
+        {
+            MainWindow.Run(FunctionAreaSettingsKept);
+        }
+
+        public static void FunctionAreaSettingsKept(MainForm main)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pjw");
+            try
+            {
+                MainWindow.WhenShown<SettingsEditDialog>(dialog =>
+                {
+                    PropertyGrid grid = dialog.Controls.OfType<PropertyGrid>().First();
+                    GridItem root = grid.SelectedGridItem;
+                    while (root.Parent != null)
+                    {
+                        root = root.Parent;
+                    }
+                    GridItem item = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).First(g => g.Label == "PartProtectId");
+                    grid.SelectedGridItem = item;
+                    // Mono's grid entry takes the text typed into its cell.
+                    object[] typed = { "1234", null };
+                    Assert.True((bool)item.GetType().GetMethod("SetValue").Invoke(item, typed), (string)typed[1]);
+                    dialog.AcceptButton.PerformClick();
+                });
+                Click(main, "Configuration", "Open Net FAS");
+                Assert.Equal(1234u, MainProgram(main).GetPlc().GetFunctionAreaSettings().PartProtectId);
+                Assert.True(main.ScreenManager.GetModifiedFlag(-1));
+
+                AnswerFileDialog(path);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileSave);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileNew);
+                Assert.Equal(0u, MainProgram(main).GetPlc().GetFunctionAreaSettings().PartProtectId);
+                AnswerFileDialog(path);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileOpen);
+                Assert.Equal(1234u, MainProgram(main).GetPlc().GetFunctionAreaSettings().PartProtectId);
+            }
+            finally
+            {
+                File.Delete(path);
                 AnswerNoWhenClosing();
             }
         }

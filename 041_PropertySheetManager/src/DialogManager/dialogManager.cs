@@ -297,6 +297,7 @@ namespace WindLDR.DialogManager
             {
                 dialog.SettingChanged += (s, e) =>
                 {
+                    functionAreaSettings.IsModified = true;
                     if (NotificationUpdatingBluetoothSettings != null && e.ChangedItem.Label.StartsWith("Bluetooth"))
                         NotificationUpdatingBluetoothSettings();
                 };
