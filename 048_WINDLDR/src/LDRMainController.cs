@@ -1121,8 +1121,25 @@ namespace WINDLDR
                     {
                         Directory.CreateDirectory(subFolderPath);
                     }
-                    WindOINV3.WNVManager.Default.RegisterFileWatcher();
+                    RegisterFileWatcher();
                 }
+            }
+        }
+
+        private FileSystemWatcher customHTMLWatcher;
+
+        /// <summary>
+        /// Watches the custom HTML root folder, so that the project window's web page editor node
+        /// follows the files added to it or deleted from it. Only one watcher is created.
+        /// </summary>
+        private void RegisterFileWatcher()
+        {
+            if (customHTMLWatcher == null)
+            {
+                customHTMLWatcher = new FileSystemWatcher(GlobalFunctions.CustomHTMLRootFolderPath) { IncludeSubdirectories = true, SynchronizingObject = mainForm };
+                customHTMLWatcher.Created += (sender, e) => mainForm.ProjectWindow.UpdateWebPageEditor();
+                customHTMLWatcher.Deleted += (sender, e) => mainForm.ProjectWindow.UpdateWebPageEditor();
+                customHTMLWatcher.EnableRaisingEvents = true;
             }
         }
 

@@ -287,7 +287,17 @@ namespace WindLDR.DialogManager
         {
             using (ItemListDialog dialog = new ItemListDialog("PLC Type", Enum.GetNames(typeof(EnumPLCTypes)), false))
             {
-                return dialog.ShowDialog() == DialogResult.OK && dialog.SelectedItems.Count > 0 ? dialog.SelectedItems[0] : string.Empty;
+                if (dialog.ShowDialog() != DialogResult.OK || dialog.SelectedItems.Count == 0)
+                    return string.Empty;
+                // A PLC other than the program's is taken on: the main form converts the program to it.
+                EnumPLCTypes selected = (EnumPLCTypes)Enum.Parse(typeof(EnumPLCTypes), dialog.SelectedItems[0]);
+                if (selected != GlobalFunctions.PLCType)
+                {
+                    GlobalFunctions.PLCType = selected;
+                    if (UpdateScreen != null)
+                        UpdateScreen();
+                }
+                return dialog.SelectedItems[0];
             }
         }
 
