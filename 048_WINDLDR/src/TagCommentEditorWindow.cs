@@ -7,7 +7,7 @@ namespace WINDLDR
 
     /// <summary>
     /// The tag and comment editor of the main form: pick an operand of the program's tag list and
-    /// edit its tag name and comment in place.
+    /// edit its tag name and comment in place, or type an operand the list lacks: its tag name adds it.
     /// </summary>
     public class TagCommentEditorWindow : UserControl
     {
