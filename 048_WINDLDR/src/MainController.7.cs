@@ -716,8 +716,8 @@ namespace WINDLDR
             {
                 return;
             }
-            LDRDocument oldDocument = mainForm.FindDocument(oldProgram.ID);
-            string oldProgramTemporaryFolderPath = oldDocument != null ? oldDocument.TemporaryFolderPath : string.Empty;
+            // The old program's file in its working folder: the new program takes its name and folder.
+            string oldProgramTemporaryFolderPath = oldProgram.FileName;
             GlobalFunctions.OldProgramType = oldProgramType;
             ReInitalizeInstanceValue();
             Instance.OnNewProgram(true, null, oldProgramTemporaryFolderPath, new bool[] { true });
