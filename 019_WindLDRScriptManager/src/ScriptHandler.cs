@@ -583,7 +583,7 @@ namespace WindLDR.ScriptManager
             return ConvertDeviceAddressFromCDCToDisplay != null ? ConvertDeviceAddressFromCDCToDisplay(scriptData, isReuseScreen, maxLKRAddress, maxLKAddress, abTagIDDict) : scriptData;
         }
 
-        private string ConvertTagNameToDeviceAddress(String scriptData)
+        internal string ConvertTagNameToDeviceAddress(String scriptData)
         {
             return ConvertDeviceAddressFromDisplayToCDC != null ? ConvertDeviceAddressFromDisplayToCDC(scriptData) : scriptData;
         }

@@ -130,7 +130,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 StartColumn = startColumn,
                 EndColumn = endColumn,
                 CompileCode = new string(m_sString.ToCharArray(startColumn, endColumn - startColumn)),
-                Code = ScriptManager.ScriptHandler.Instance.ConvertDeviceAddressFromDisplayToCDC(new string(m_sString.ToCharArray(startColumn, endColumn - startColumn))),
+                Code = ScriptManager.ScriptHandler.Instance.ConvertTagNameToDeviceAddress(new string(m_sString.ToCharArray(startColumn, endColumn - startColumn))),
                 CodeType = codeType
             };
 
@@ -141,7 +141,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         {
             scriptDebugCodeCDC.EndColumn = endColumn;
             scriptDebugCodeCDC.CompileCode = new string(m_sString.ToCharArray(startColumn, endColumn - startColumn));
-            scriptDebugCodeCDC.Code = ScriptManager.ScriptHandler.Instance.ConvertDeviceAddressFromDisplayToCDC(scriptDebugCodeCDC.CompileCode);
+            scriptDebugCodeCDC.Code = ScriptManager.ScriptHandler.Instance.ConvertTagNameToDeviceAddress(scriptDebugCodeCDC.CompileCode);
         }
 
         /// <summary>
