@@ -708,7 +708,8 @@ namespace WINDLDR
         /// <summary>
         /// Follows a change of PLC whose entry also changed the program type (ladder or function
         /// block diagram): a program of one type cannot become the other, so a new program of the
-        /// chosen type for the new PLC replaces the old one, in the old program's working folder.
+        /// chosen type for the new PLC replaces the old one, under the old program's name, in a
+        /// working folder of its own.
         /// </summary>
         public void PLCConfigurationChange(CommonInterfaces.IProgramEditor oldProgram, IPlc oldPlc, EnumPLCTypes oldPLCType, FT1AProgramType oldProgramType)
         {
@@ -716,12 +717,11 @@ namespace WINDLDR
             {
                 return;
             }
-            // The old program's file in its working folder: the new program takes its name and folder.
+            // The old program's file in its working folder: the new program takes its name.
             string oldProgramTemporaryFolderPath = oldProgram.FileName;
-            GlobalFunctions.OldProgramType = oldProgramType;
+            GlobalFunctions.OldProgramType = GlobalFunctions.ProgramType;
             ReInitalizeInstanceValue();
             Instance.OnNewProgram(true, null, oldProgramTemporaryFolderPath, new bool[] { true });
-            GlobalFunctions.OldProgramType = GlobalFunctions.ProgramType;
         }
 
         protected void UpdateTCEProgramFile(CommonInterfaces.IProgramEditor mainProgram, List<DeviceInfo> crwData = null, params Enum[] AutoCommentImportOptions)
