@@ -3234,8 +3234,8 @@ namespace WindLDR.Serialization
 
         /// <summary>
         /// Extracts the project, then reads the byte right after the PLC name in the .ldr header to
-        /// tell single from multi FT1A programs. Non-FT1A projects and unknown byte values give
-        /// LogicProSingle. It also sets the global PLC type.
+        /// tell ladder from FBD FT1A programs (the header writes the program type there). Non-FT1A
+        /// projects and unknown byte values give ladder. It also sets the global PLC type.
         /// </summary>
         public FT1AProgramType GetProgramTypeFromLadderFile(string projectName, string workingDirectory, string ldrWorkingDirectory)
         {
@@ -3253,7 +3253,7 @@ namespace WindLDR.Serialization
 
             GlobalFunctions.PLCType = PLCType;
 
-            FT1AProgramType programType = FT1AProgramType.LogicProSingle;
+            FT1AProgramType programType = FT1AProgramType.LadderDiagram;
             if (GlobalFunctions.IsFT1A(PLCType))
             {
                 FileStream fileStream = null;
@@ -3274,11 +3274,11 @@ namespace WindLDR.Serialization
                 byte programTypeAsByte = reader.ReadByte();
                 switch (programTypeAsByte)
                 {
-                    case (byte)FT1AProgramType.LogicProSingle:
-                        programType = FT1AProgramType.LogicProSingle;
+                    case (byte)FT1AProgramType.LadderDiagram:
+                        programType = FT1AProgramType.LadderDiagram;
                         break;
-                    case (byte)FT1AProgramType.LogicProMulti:
-                        programType = FT1AProgramType.LogicProMulti;
+                    case (byte)FT1AProgramType.FunctionBlockDiagram:
+                        programType = FT1AProgramType.FunctionBlockDiagram;
                         break;
                 }
                 reader.Close();
