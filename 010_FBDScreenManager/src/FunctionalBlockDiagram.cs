@@ -217,7 +217,7 @@ namespace FBDScreenManager
 
             circuitDiagramView.TextObjectViewInstance.IsTextOjectRectangleSelected(point);
             IFBConnector connector = circuitDiagramView.IsSomeElementHovered() ? circuitDiagramView.GetHoveredConnector() : null;
-            if (connector != null && FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.PROGRAMMING)
+            if (connector != null && FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.Edit)
             {
                 wireSourceConnector = connector;
             }
@@ -232,7 +232,7 @@ namespace FBDScreenManager
                 {
                     circuitDiagramView.ChangeSelectionArea(point, EnumEntitySelectionCriteria.SelectEntity);
                 }
-                isMovingSelection = FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.PROGRAMMING;
+                isMovingSelection = FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.Edit;
             }
             else
             {
@@ -362,7 +362,7 @@ namespace FBDScreenManager
                     drgevent.Effect = DragDropEffects.Copy;
                 }
             }
-            else if (GetDroppedFunctionBlockInfo(drgevent.Data) != null && FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.PROGRAMMING)
+            else if (GetDroppedFunctionBlockInfo(drgevent.Data) != null && FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.Edit)
             {
                 drgevent.Effect = DragDropEffects.Copy;
             }

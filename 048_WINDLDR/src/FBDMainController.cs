@@ -385,7 +385,7 @@ namespace WINDLDR
 
         void blockDiagram_FunctionBlockDoubleClicked()
         {
-            if (FBDGraphicsSettings.Settings.EditMode != EnumEditorMode.PROGRAMMING)
+            if (FBDGraphicsSettings.Settings.EditMode != EnumEditorMode.Edit)
             {
                 // Code Block for - Monitor /Simulation mode to avoid the Property sheet update
                 base.HandleDoubleClickEventForMonitorSimulation();
