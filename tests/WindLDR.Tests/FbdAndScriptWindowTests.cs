@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using FBCommonInterfaces;
+using FBD.CommonEnumerations;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.ScriptManager.Dialogs;
+using WindLDR.ScriptManager.Interfaces;
+using WINDLDR;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    // The main window's FBD and script jobs, run in the window as the program opens it (MainWindow), through the
+    // window's own commands: the status bar's PLC list, ExcuteFileMenuCommand with the codes its buttons pass.
+    [Collection(MainWindow.Collection)]
+    public class FbdAndScriptWindowTests
+    {
+        // A new FBD project, as the status bar's PLC list gives it: the FT1A's FBD entry, its change question answered Yes.
+        private static void NewFbdProject(MainForm main)
+        {
+            BaseItem fbd = main.MainStatusBar.Items["btnStbrPLCSelection"].SubItems["FT1A-12"].SubItems["FBD"];
+            MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.Yes);
+            typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fbd, null);
+        }
+
+        private static SortedList<int, IScript> Scripts(MainForm main) =>
+            ((global::CommonInterfaces.IProgramEditor)main.FBDScreenManager.GetMainCircuitDaigram()).ScriptTable.GetScriptList;
+
+        // Acts once on the next dialog of type T, answering nothing else: the dialogs it opens answer their own boxes.
+        private static void Once<T>(Action<T> act) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    dialog.BeginInvoke(new Action(() => act(dialog)));
+                }
+            };
+            timer.Start();
+        }
+
+        // Mono's file dialog is a form: the file name typed into it and its Save or Open button pressed; the changed
+        // project's save question before it is answered No.
+        private static void AnswerFileDialog(string path)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form shown = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                if (shown == null)
+                {
+                    return;
+                }
+                if (shown.GetType().Name != "DialogForm")
+                {
+                    shown.DialogResult = DialogResult.No;
+                    return;
+                }
+                timer.Stop();
+                shown.BeginInvoke(new Action(() =>
+                {
+                    shown.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("*")).Text = path;
+                    shown.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                }));
+            };
+            timer.Start();
+        }
+
+        private static FBDScreenManager.FunctionalBlockDiagram Page(MainForm main) =>
+            (FBDScreenManager.FunctionalBlockDiagram)typeof(MainForm).GetMethod("GetActiveDocument", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+
+        private static void On(Control page, string handler, EventArgs e) =>
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(page, new object[] { e });
+
+        // A function block dropped on the page as the instruction toolbox hands it: its block information dragged.
+        private static IFunctionBlock Drop(MainForm main, FBType type, Point at)
+        {
+            IFunctionBlockInfo info = FBConfigurationManagement.FBConfigurationDataHandler.Instance.GetInstructionInfo(type);
+            Point screen = Page(main).PointToScreen(at);
+            On(Page(main), "OnDragDrop", new DragEventArgs(new DataObject(info), 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+            return main.FBDScreenManager.GetMainCircuitDaigram().FBPElements.OfType<IFunctionBlock>().Last();
+        }
+
+        // A wire drawn with the mouse from one connector to another; the page paints between the moves, as the hover
+        // over a connector is found while painting.
+        private static void Wire(MainForm main, IFBConnector from, IFBConnector to)
+        {
+            Form page = Page(main);
+            Func<Rectangle, Point> client = r => new Point(r.X + r.Width / 2 + page.AutoScrollPosition.X, r.Y + r.Height / 2 + page.AutoScrollPosition.Y);
+            foreach (var step in new[] { ("OnMouseMove", from, MouseButtons.None), ("OnMouseDown", from, MouseButtons.Left), ("OnMouseMove", to, MouseButtons.Left), ("OnMouseUp", to, MouseButtons.Left) })
+            {
+                Point at = client(step.Item2.ConnectorRectangle);
+                On(page, step.Item1, new MouseEventArgs(step.Item3, 1, at.X, at.Y, 0));
+                page.Refresh();
+            }
+        }
+
+        // Job: a new FBD project (the FT1A's FBD entry of the PLC list) takes an input and an output terminal dropped on
+        // its page and wired with the mouse; Save (2002), File New and Open (2001) bring the FBD program with its blocks
+        // and wire back.
+        [Fact]
+        public void FbdProject_BlocksPlacedAndWired_SavedAndOpenedAgain()
+        {
+            MainWindow.Run(FbdJob);
+        }
+
+        public static void FbdJob(MainForm main)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pjw");
+            try
+            {
+                NewFbdProject(main);
+                Assert.Equal(FT1AProgramType.FunctionBlockDiagram, GlobalFunctions.ProgramType);
+                // Under Mono the page stands in Mono's own MDI client without room (README): it is given room.
+                Page(main).WindowState = FormWindowState.Normal;
+                Page(main).Size = new Size(700, 400);
+                IFunctionBlock input = Drop(main, FBType.INPUT, new Point(30, 40));
+                IFunctionBlock output = Drop(main, FBType.OUTPUT, new Point(250, 40));
+                Wire(main, input.OutputConnectors[0], output.InputConnectors[0]);
+                Assert.Equal(1, main.FBDScreenManager.GetMainCircuitDaigram().GetWireCount());
+
+                AnswerFileDialog(path);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileSave);
+                Assert.True(File.Exists(path));
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileNew);
+                Assert.Empty(main.FBDScreenManager.GetMainCircuitDaigram().FBPElements);
+                AnswerFileDialog(path);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileOpen);
+                Assert.Equal(FT1AProgramType.FunctionBlockDiagram, GlobalFunctions.ProgramType);
+                Assert.Equal(new[] { "INPUT", "OUTPUT" }, main.FBDScreenManager.GetMainCircuitDaigram().FBPElements.OfType<IFunctionBlock>().Select(b => b.FunctionBlockType.ToString()));
+                Assert.Equal(1, main.FBDScreenManager.GetMainCircuitDaigram().GetWireCount());
+            }
+            finally
+            {
+                File.Delete(path);
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
+            }
+        }
+
+        // Job: in a new FBD project the script manager (10012) adds a script written in the script editor; its check
+        // (the editor's OK) lists the one syntax error, the script mended is kept; Save (2002) writes it with the
+        // project, and File New then Open (2001) of that file brings the FBD program and its script back.
+        [Fact]
+        public void Script_WrittenCheckedAndSavedWithTheFbdProject_OpensAgain()
+        {
+            MainWindow.Run(ScriptJob);
+        }
+
+        public static void ScriptJob(MainForm main)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pjw");
+            try
+            {
+                NewFbdProject(main);
+                string[] errors = null;
+                Once<ScriptManagerDialog>(manager =>
+                {
+                    MainWindow.WhenShown<ScriptEditorDialog>(editor =>
+                    {
+                        Button ok = editor.Controls.OfType<Button>().First(b => b.Text == "OK");
+                        editor.txtScript.Text = "while (1) { break; ";
+                        // The question whether to keep the script with its errors is answered No.
+                        ok.PerformClick();
+                        errors = editor.Controls.OfType<ListBox>().First().Items.Cast<string>().ToArray();
+                        editor.txtScript.Text = "while (1) { break; }";
+                        ok.PerformClick();
+                    }, DialogResult.No);
+                    manager.Controls.Find("btnAdd", true).OfType<Button>().First().PerformClick();
+                    manager.Controls.Find("btnClose", true).OfType<Button>().First().PerformClick();
+                });
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.ScriptManager);
+                Assert.Equal("(Line No 1) : } expected", Assert.Single(errors));
+                IScript script = Assert.Single(Scripts(main).Values);
+                Assert.Equal("OK", script.Error);
+
+                AnswerFileDialog(path);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileSave);
+                Assert.True(File.Exists(path));
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileNew);
+                Assert.Empty(Scripts(main));
+                AnswerFileDialog(path);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileOpen);
+                Assert.Equal(FT1AProgramType.FunctionBlockDiagram, GlobalFunctions.ProgramType);
+                Assert.Equal("while (1) { break; }", Assert.Single(Scripts(main).Values).ScriptData);
+            }
+            finally
+            {
+                File.Delete(path);
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
+            }
+        }
+    }
+}
