@@ -544,7 +544,7 @@ namespace WINDLDR
             if (Invoker == TALVINIAApplications.ProjectManagement || Invoker == TALVINIAApplications.ReportPrint || Invoker == TALVINIAApplications.ProgramDiff || Invoker == TALVINIAApplications.OpenTxtCsv)
             {
                 menuFileMRU.Enabled = false;
-                foreach (ButtonItem btnItem in menuFileMRU.SubItems)
+                foreach (BaseItem btnItem in menuFileMRU.SubItems)
                 {
                     btnItem.Enabled = false;
                 }
@@ -552,7 +552,7 @@ namespace WINDLDR
             else
             {
                 menuFileMRU.Enabled = bSetPLCFlag;
-                foreach (ButtonItem btnItem in menuFileMRU.SubItems)
+                foreach (BaseItem btnItem in menuFileMRU.SubItems)
                 {
                     btnItem.Enabled = bSetPLCFlag;
                 }

@@ -30,3 +30,10 @@ void *LoadLibrary(const char *fileName)
 {
     return 0;
 }
+
+/* No function here opens a kernel object (the simulator's serial port is never opened off Windows), so no handle
+   names one: FALSE, as Windows answers for an invalid handle. */
+int CloseHandle(void *handle)
+{
+    return 0;
+}

@@ -192,9 +192,8 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                     int noOfOperands = rungElement.GetNoOfOperands();
                     for (int indexOfOperand = 0; indexOfOperand < noOfOperands; indexOfOperand++)
                     {
-                        // The empty string is passed by value, so GetActualMonitorType cannot fill
-                        // it in. The empty allocation is what reaches GetOperandToMonitor.
-                        string strAllocationNumber = string.Empty;
+                        // The operand's allocation number decides the monitor type and the operand read.
+                        string strAllocationNumber = rungElement.GetOperand(indexOfOperand).AllocationNumber;
                         int actualMonitortype = GetActualMonitorType(indexOfOperand, rungElement, strAllocationNumber);
                         if (actualMonitortype != WindLDR.Globals.Constants.MonitorTypes.UnknownUnit)
                         {

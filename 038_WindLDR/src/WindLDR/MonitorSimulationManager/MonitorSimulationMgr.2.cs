@@ -142,7 +142,7 @@ namespace WindLDR.MonitorSimulationManager
         #region implementation of IMonitorManager
 
         /// <summary>
-        /// Simulation mode starts nothing here and still returns true. Unknown modes return false.
+        /// Simulation mode starts the simulated program's execution thread. Unknown modes return false.
         /// </summary>
         public bool StartMonitorSimulation()
         {
@@ -154,6 +154,7 @@ namespace WindLDR.MonitorSimulationManager
                     bResult = StartMonitoring();
                     break;
                 case EnumEditorMode.Simulation:
+                    bResult = StartSimulation();
                     break;
                 default:
                     return false;

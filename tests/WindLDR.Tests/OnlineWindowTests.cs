@@ -1,0 +1,98 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using WindLDR.CommonInterfaces;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.DialogManager;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.Enums;
+using WINDLDR;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    // The main window's Online jobs, each run in the window as the program opens it (MainWindow), through the window's
+    // own commands (ExcuteFileMenuCommand with the codes the Online tab's buttons pass).
+    [Collection(MainWindow.Collection)]
+    public class OnlineWindowTests
+    {
+        private static object Active(MainForm main)
+        {
+            return typeof(MainForm).GetMethod("GetActiveDocument", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+        }
+
+        private static IRung Rung(MainForm main)
+        {
+            return ((IProgram)main.ScreenManager.GetMainProgram()).GetRung(0);
+        }
+
+        // An instruction entered as a user enters it on the ladder page (as MainForms8Tests does).
+        private static void Type(MainForm main, string instruction, string operand)
+        {
+            MainWindow.WhenShown<ItemListDialog>(list =>
+            {
+                ListBox items = list.Controls.OfType<ListBox>().First();
+                items.SelectedIndex = items.Items.IndexOf(instruction);
+                list.AcceptButton.PerformClick();
+            });
+            MainWindow.WhenShown<TextInputDialog>(dialog =>
+            {
+                dialog.Controls.OfType<TextBox>().First().Text = operand;
+                dialog.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+            });
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Active(main), new object[] { new KeyPressEventArgs(instruction[0]) });
+        }
+
+        private static void CursorRight(MainForm main)
+        {
+            Message message = new Message();
+            ((LadderEditorPage)Active(main)).DummyProcessCmdKey(ref message, Keys.Right);
+        }
+
+        // The window's messages pumped until the condition holds or the time is up.
+        private static bool Within(int milliseconds, Func<bool> condition)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition() && watch.ElapsedMilliseconds < milliseconds)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return condition();
+        }
+
+        // Job: Simulation (5011) starts the simulated PLC with the page's operands monitored; Start (5002) runs it, and
+        // the run output M8125 of the contact shows ON in the rung, Stop (5003) OFF; Simulation again ends it.
+        [Fact]
+        public void Simulation_StartedAndStopped_ShowsTheMonitoredOperandInTheRung()
+        {
+            MainWindow.Run(Simulate);
+        }
+
+        public static void Simulate(MainForm main)
+        {
+            try
+            {
+                Type(main, "LOD", "M8125");
+                CursorRight(main);
+                Type(main, "OUT", "Y0");
+                IRungElement contact = Rung(main).GetRungElement(1);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineSimulation);
+                Assert.Equal(EnumEditorMode.Simulation, main.EditorMode);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineStartPLC);
+                Assert.True(Within(5000, () => contact.CurrentValue[0] == 1));
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineStopPLC);
+                Assert.True(Within(5000, () => contact.CurrentValue[0] == 0));
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineSimulation);
+                Assert.Equal(EnumEditorMode.Edit, main.EditorMode);
+            }
+            finally
+            {
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
+            }
+        }
+    }
+}
