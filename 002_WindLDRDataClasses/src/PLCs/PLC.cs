@@ -720,13 +720,14 @@ namespace WindLDR.DataClasses.PLCs
         }
 
         /// <summary>
-        /// The timer and counter tables are written entry by entry, so they are kept at the sizes
-        /// of the code file, all zero.
+        /// The timer, counter and label address tables are written entry by entry, so they are kept
+        /// at the sizes of the code file, all zero.
         /// </summary>
         public void ClearTimerCounterInformation()
         {
             timerInformationData = new List<byte>(new byte[GetTimerInformationSize()]);
             counterInformationData = new List<byte>(new byte[GetCounterInformationSize()]);
+            labelAdressInformationData = new List<byte>(new byte[GetLabelAdressInformationSize()]);
             nextSotNumber = 0;
         }
 

@@ -287,7 +287,13 @@ namespace WindLDR.DialogManager
         {
             using (ItemListDialog dialog = new ItemListDialog("PLC Type", Enum.GetNames(typeof(EnumPLCTypes)), false))
             {
-                return dialog.ShowDialog() == DialogResult.OK && dialog.SelectedItems.Count > 0 ? dialog.SelectedItems[0] : string.Empty;
+                if (dialog.ShowDialog() != DialogResult.OK || dialog.SelectedItems.Count == 0)
+                    return string.Empty;
+                // The caller converts the project to the type chosen when UpdateScreen is raised.
+                GlobalFunctions.PLCType = (EnumPLCTypes)Enum.Parse(typeof(EnumPLCTypes), dialog.SelectedItems[0]);
+                if (UpdateScreen != null)
+                    UpdateScreen();
+                return dialog.SelectedItems[0];
             }
         }
 
