@@ -1638,7 +1638,7 @@ namespace WINDLDR
                                 {
                                     if (GlobalFunctions.IsValidAllocationNumber(operandStruct.AllocationNumber))
                                     {
-                                        allocationNo = operandStruct.AllocationNumber;
+                                        allocationNo = GlobalFunctions.ConvertToLanguageSpecificAllocationNumber(operandStruct.AllocationNumber);
                                     }
                                     else if (operandStruct.AllocationNumber.Length > 0 && operandStruct.AllocationNumber.Substring(0, 1).Equals("U"))
                                     {
@@ -1670,6 +1670,10 @@ namespace WINDLDR
                 if (mainForm.Opacity != 0)
                 {
                     DockCrossRefWindow();
+                    if (isShowWindow)
+                    {
+                        mainForm.ShowHideDockContainer(Toolbars.CrossReference, true);
+                    }
                 }
             }
             catch (Exception ex)

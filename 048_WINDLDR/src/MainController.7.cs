@@ -751,6 +751,8 @@ namespace WINDLDR
                 // "Main", tag file "Main.tag" and cross-reference file "Main.XRF".
                 programFile.TagFileName = programFile.Name + ".tag";
                 programFile.HostPLCName = GlobalFunctions.CurrentPLC;
+                programFile.SIFNodeID = GlobalFunctions.CurrentPLC;
+                programFile.Section = Common.Defines.CONST.SIF_SECTION_PLCDEVICE;
                 programFile.XRefFileName = programFile.Name + ".XRF";
                 programFile.Type = (int)ProgramFileType.LadderProgram;
                 if (AutoCommentImportOptions.Length > 0 && IsAutoCommentInsertAllowed((WindLDR.Globals.Enums.AutoCommentImport)AutoCommentImportOptions[0]))

@@ -859,6 +859,10 @@ namespace WINDLDR
             {
                 programFile.TagFileName = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(mainProgram.FileName), ".tag");
                 programFile.XRefFileName = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(mainProgram.FileName), ".XRF");
+                // The tag editor reads the PLC's devices from the configuration file Config.xml
+                // names for the PLC, in its PLC device section.
+                programFile.SIFNodeID = WindLDR.Globals.Functions.GlobalFunctions.CurrentPLC;
+                programFile.Section = Common.Defines.CONST.SIF_SECTION_PLCDEVICE;
             }
             else
             {

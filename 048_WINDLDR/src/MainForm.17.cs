@@ -244,11 +244,11 @@ namespace WINDLDR
 
                 this.InitWindLDROptionData(languageName);
 
+                // Set the TCE base path.
+                TCE.TCEManager.Instance.SetConfigPath(ConfigurationManagement.ConfigurationManager.ApplicationPath + Path.DirectorySeparatorChar + ConfigurationManagement.ConfigurationManager.TCE_ConfigPath);
+
                 if (WindOINV3.WNVManager.Default.IsWNV4)
                 {
-                    // Set the TCE base path.
-                    TCE.TCEManager.Instance.SetConfigPath(ConfigurationManagement.ConfigurationManager.ApplicationPath + Path.DirectorySeparatorChar + ConfigurationManagement.ConfigurationManager.TCE_ConfigPath);
-
                     // Set the Language for TCE Integration.
                     TCE.TCEManager.Instance.SetLanguage(Globals.ResourceManagement.XMLResourceManager.GetLanguageCodeForTCE());
 

@@ -473,6 +473,7 @@ namespace WINDLDR
                         break;
                     }
                 case Toolbars.TagCommentEditor:
+                case Toolbars.CrossReference:
                     {
                         this.ShowHideDockContainer(window, show);
                         break;

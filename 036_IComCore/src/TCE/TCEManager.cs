@@ -31,6 +31,11 @@ namespace TCE
         private string configPath = string.Empty;
 
         /// <summary>
+        /// The cross reference window, once an operand's cross reference has been shown.
+        /// </summary>
+        private Form crossRefWnd;
+
+        /// <summary>
         /// The latest operator panel cross reference data, keyed by tag file name in upper case.
         /// </summary>
         private Dictionary<string, Dictionary<string, List<DeviceInfo>>> nvCrossReferenceData;
@@ -583,7 +588,11 @@ namespace TCE
         }
 
         /// <summary>
-        /// Shows the device of an operand (an allocation number or a tag) in the tag editor.
+        /// Shows the uses of an operand (an allocation number or a tag) in the cross reference
+        /// window: the cross reference control in the form named CrossRefWnd, which the main
+        /// window docks (MainController.DockCrossRefWindow). The control is handed the program
+        /// files with their devices as they stand, then the operand, as its header does for a typed
+        /// address.
         /// </summary>
         public void ShowCrossReference(string operand, bool isShowWindow)
         {
@@ -596,15 +605,24 @@ namespace TCE
             {
                 allocationNo = operand;
             }
-            docMgr.ActiveDocument.SetActiveDevice(allocationNo.Replace(" ", string.Empty));
-            if (TCEMain != null)
+            if (crossRefWnd == null || crossRefWnd.IsDisposed)
             {
-                TCEMain.updateViewData(false, false);
+                crossRefWnd = new Form { Name = CONST.CROSS_REF_WINDOW };
+                crossRefWnd.Controls.Add(new CrossReference.Controls.CRContainer { Dock = DockStyle.Fill });
             }
-            if (isShowWindow && TCEGUI != null && !TCEGUI.IsDisposed)
+            CrossReference.CrossRefManager crossRef = CrossReference.CrossRefManager.Instance;
+            crossRef.ClearData();
+            foreach (Document document in docMgr.Documents.Values)
             {
-                TCEGUI.Show();
-                TCEGUI.Activate();
+                crossRef.AddProgramFiles(document.PrgFile, document.Devices);
+            }
+            crossRef.DocMgr.OpenDocument(docMgr.ActiveDocument.PrgFileName);
+            crossRef.DocMgr.ActiveDocument.SetActiveDevice(allocationNo.Replace(" ", string.Empty));
+            crossRef.CrossRefHeader.DoDataExchange(crossRef.DocMgr.ActiveDocument.AdjustOperand(StepOperand.Current));
+            crossRef.CRMain.RefreshCrossReference();
+            if (isShowWindow)
+            {
+                crossRefWnd.Show();
             }
         }
 

@@ -1,0 +1,83 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CrossReference.Controls;
+using WindLDR.DialogManager;
+using WINDLDR;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    // The cross reference window of the ladder editor, opened in the window as the program opens it (MainWindow),
+    // through the window's own command.
+    [Collection(MainWindow.Collection)]
+    public class CrossReferenceWindowTests
+    {
+        private static object Active(MainForm main)
+        {
+            return typeof(MainForm).GetMethod("GetActiveDocument", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+        }
+
+        // An instruction entered on the ladder page: its first letter typed, picked in the list, its operand typed.
+        private static void Type(MainForm main, string instruction, string operand)
+        {
+            MainWindow.WhenShown<ItemListDialog>(list =>
+            {
+                ListBox items = list.Controls.OfType<ListBox>().First();
+                items.SelectedIndex = items.Items.IndexOf(instruction);
+                list.AcceptButton.PerformClick();
+            });
+            MainWindow.WhenShown<TextInputDialog>(dialog =>
+            {
+                dialog.Controls.OfType<TextBox>().First().Text = operand;
+                dialog.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+            });
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Active(main), new object[] { new KeyPressEventArgs(instruction[0]) });
+        }
+
+        private static void Key(MainForm main, Keys key)
+        {
+            Message message = new Message();
+            ((LadderEditorPage)Active(main)).DummyProcessCmdKey(ref message, key);
+        }
+
+        // Job: Cross Reference (the ladder page's context menu item, command 3009) with the cursor on the contact X0
+        // of a rung that uses X0 twice shows the cross reference window docked in the main window, listing X0's uses
+        // (shown as I0, the English name of the input).
+        [Fact]
+        public void CrossReference_FromTheWindowsCommand_ListsTheOperandsUses()
+        {
+            MainWindow.Run(CrossReferenceOfX0);
+        }
+
+        public static void CrossReferenceOfX0(MainForm main)
+        {
+            try
+            {
+                Type(main, "LOD", "X0");
+                Key(main, Keys.Right);
+                Type(main, "LOD", "X0");
+                Key(main, Keys.Right);
+                Type(main, "OUT", "Y0");
+                Key(main, Keys.Home);
+                typeof(ToolBarService).GetMethod("CrossRefernce_OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(ToolBarService.Instance, new object[] { null, EventArgs.Empty });
+
+                Assert.True(main.IsCrossRefWindowVisible);
+                Form window = main.CrossReferenceWindow.Controls.OfType<Form>().Single();
+                Assert.Equal("CrossRefWnd", window.Name);
+                CRContainer crossReference = window.Controls.OfType<CRContainer>().Single();
+                Assert.Equal("I0", crossReference.CrossRefHeaderInfo.OprndText);
+                DataTable uses = crossReference.CrossRefMainInfo.LDRCRefTable;
+                Assert.Equal(new[] { "LOD 0,0", "LOD 1,0" }, uses.Rows.Cast<DataRow>().Select(row => row[4] + " " + row[9]).ToArray());
+            }
+            finally
+            {
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
+            }
+        }
+    }
+}
