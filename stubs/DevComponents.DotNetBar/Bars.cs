@@ -119,6 +119,17 @@ namespace DevComponents.DotNetBar
             if (!(item is DockContainerItem dock)) return false;
             if (add) DockTabControl.Tabs.Add(dock);
             else DockTabControl.Tabs.Remove(dock);
+            // A dock item's panel stands in its bar, as DotNetBar places it (the designer adds its own; a screen
+            // opened at run time relies on this).
+            if (add && dock.Control != null && dock.Control.Parent != this)
+            {
+                Controls.Add(dock.Control);
+                dock.Control.BringToFront();
+            }
+            else if (!add && dock.Control != null && dock.Control.Parent == this)
+            {
+                Controls.Remove(dock.Control);
+            }
             Strip.Visible = false;
             DockTabControl.Visible = true;
             return true;
@@ -242,7 +253,24 @@ namespace DevComponents.DotNetBar
         public SubItemsCollection QatFrequentCommands { get; } = new ItemContainer().SubItems;
         public List<RibbonTabItemGroup> TabGroups { get; } = new List<RibbonTabItemGroup>();
         public RibbonLocalization SystemText { get; } = new RibbonLocalization();
-        public string QatLayout { get; set; }
+        // The names of the quick access toolbar's items in their order; set, the items of the ribbon it names that
+        // are not on the toolbar yet are put there.
+        public string QatLayout
+        {
+            get => string.Join(",", QuickToolbarItems.Select(i => i.Name));
+            set
+            {
+                foreach (string name in value.Split(','))
+                {
+                    BaseItem item = name.Length == 0 || QuickToolbarItems.Contains(name) ? null : Find(Items, name);
+                    if (item != null) QuickToolbarItems.Add(item.Copy());
+                }
+            }
+        }
+
+        static BaseItem Find(SubItemsCollection items, string name) =>
+            items.Select(i => i.Name == name ? i : Find(i.SubItems, name)).FirstOrDefault(i => i != null);
+
         public Font KeyTipsFont { get; set; }
         public bool CaptionVisible { get; set; }
         public bool MdiSystemItemVisible { get; set; }

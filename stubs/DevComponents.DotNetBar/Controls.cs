@@ -504,6 +504,29 @@ namespace DevComponents.DotNetBar.Controls
     {
         public bool HighlightSelectedColumnHeaders { get; set; }
         public eScrollBarAppearance ScrollBarAppearance { get; set; }
+
+        // A data source that is no list (the monitors' device dictionaries) is taken and binds no rows, as the
+        // Windows grid takes it; Mono's grid refuses it (NotSupportedException), so the grid holds it unbound.
+        object unbound;
+        public new object DataSource
+        {
+            get => unbound ?? base.DataSource;
+            set
+            {
+                if (value == null || value is System.Collections.IList || value is IListSource)
+                {
+                    unbound = null;
+                    base.DataSource = value;
+                    return;
+                }
+                base.DataSource = null;
+                if (unbound != value)
+                {
+                    unbound = value;
+                    OnDataSourceChanged(EventArgs.Empty);
+                }
+            }
+        }
     }
 
     public class ListViewEx : ListView

@@ -505,7 +505,9 @@ namespace DevComponents.DotNetBar
 
         public bool Selected { get => IsSelected; set { if (value && Strip != null) Strip.SelectedTab = this; } }
         public Size DefaultFloatingSize { get; set; }
-        public event EventHandler VisibleChanged { add => View.AvailableChanged += value; remove => View.AvailableChanged -= value; }
+        EventHandler visibleChanged;
+        public DockContainerItem() => View.AvailableChanged += (s, e) => visibleChanged?.Invoke(this, e);
+        public event EventHandler VisibleChanged { add => visibleChanged += value; remove => visibleChanged -= value; }
     }
 
     public class CheckBoxChangeEventArgs : EventArgs { }
