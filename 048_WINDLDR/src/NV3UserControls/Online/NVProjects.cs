@@ -1,5 +1,7 @@
 // The ribbon group "NV Projects" of the main form: a user control holding the RibbonBar that the form moves into its ribbon
 // panel, with the items that the form and the screen editor use (blank images).
+// The download and upload buttons hold their project and memory card items as sub items, under the names the code
+// finds them by (HGDefines).
 namespace WINDLDR.NV3UserControls.Online
 {
     using System.Windows.Forms;
@@ -54,13 +56,14 @@ namespace WINDLDR.NV3UserControls.Online
             this.ButtonCompareProjects.Text = "Compare Projects";
             this.ButtonDownload.Name = "ButtonDownload";
             this.ButtonDownload.Text = "Download";
+            this.ButtonDownload.SubItems.AddRange(new BaseItem[] { this.ButtonProjectData, this.ButtonDownloadMemoryCard, this.ButtonDownloadMemoryCardRunning });
             this.ButtonDownloadExpansionModule.Name = "ButtonDownloadExpansionModule";
             this.ButtonDownloadExpansionModule.Text = "Download Expansion Module";
-            this.ButtonDownloadMemoryCard.Name = "ButtonDownloadMemoryCard";
+            this.ButtonDownloadMemoryCard.Name = "btnDownloadMemoryCard";
             this.ButtonDownloadMemoryCard.Text = "Download Memory Card";
-            this.ButtonDownloadMemoryCardRunning.Name = "ButtonDownloadMemoryCardRunning";
+            this.ButtonDownloadMemoryCardRunning.Name = "btnDownloadMemoryCardRunning";
             this.ButtonDownloadMemoryCardRunning.Text = "Download Memory Card Running";
-            this.ButtonProjectData.Name = "ButtonProjectData";
+            this.ButtonProjectData.Name = "btnProjectData";
             this.ButtonProjectData.Text = "Project Data";
             this.ButtonReverify.Name = "ButtonReverify";
             this.ButtonReverify.Text = "Reverify";
@@ -68,9 +71,10 @@ namespace WINDLDR.NV3UserControls.Online
             this.ButtonTargetInformation.Text = "Target Information";
             this.ButtonWNV3Upload.Name = "ButtonWNV3Upload";
             this.ButtonWNV3Upload.Text = "Upload";
-            this.ButtonWNV3UploadMemoryCard.Name = "ButtonWNV3UploadMemoryCard";
+            this.ButtonWNV3Upload.SubItems.AddRange(new BaseItem[] { this.ButtonWNV3UploadProject, this.ButtonWNV3UploadMemoryCard });
+            this.ButtonWNV3UploadMemoryCard.Name = "btnWNV3UploadMemoryCard";
             this.ButtonWNV3UploadMemoryCard.Text = "Upload Memory Card";
-            this.ButtonWNV3UploadProject.Name = "ButtonWNV3UploadProject";
+            this.ButtonWNV3UploadProject.Name = "btnWNV3UploadProject";
             this.ButtonWNV3UploadProject.Text = "Upload Project";
             this.btnDownload.Name = "btnDownload";
             this.btnDownload.Text = "Download";
@@ -80,14 +84,9 @@ namespace WINDLDR.NV3UserControls.Online
             this.ButtonCompareProjects,
             this.ButtonDownload,
             this.ButtonDownloadExpansionModule,
-            this.ButtonDownloadMemoryCard,
-            this.ButtonDownloadMemoryCardRunning,
-            this.ButtonProjectData,
             this.ButtonReverify,
             this.ButtonTargetInformation,
             this.ButtonWNV3Upload,
-            this.ButtonWNV3UploadMemoryCard,
-            this.ButtonWNV3UploadProject,
             this.btnDownload});
             this.RibbonBarProjects.Name = "RibbonBarProjects";
             this.RibbonBarProjects.Text = "NV Projects";

@@ -1,5 +1,7 @@
 // The ribbon group "Transfer" of the main form: a user control holding the RibbonBar that the form moves into its ribbon
 // panel, with the items that the form and the screen editor use (blank images).
+// The download and upload buttons hold their project and memory card items as sub items, under the names the code
+// finds them by (HGDefines).
 namespace WINDLDR.NV3UserControls.Online
 {
     using System.Windows.Forms;
@@ -38,27 +40,24 @@ namespace WINDLDR.NV3UserControls.Online
             this.ButtonDownloadExpansionModule.Text = "Download Expansion Module";
             this.ButtonOnlineDownload.Name = "ButtonOnlineDownload";
             this.ButtonOnlineDownload.Text = "Online Download";
-            this.ButtonOnlineDownloadMemoryCard.Name = "ButtonOnlineDownloadMemoryCard";
+            this.ButtonOnlineDownload.SubItems.AddRange(new BaseItem[] { this.ButtonOnlineProjectData, this.ButtonOnlineDownloadMemoryCard, this.ButtonOnlineDownloadMemoryCardRunning });
+            this.ButtonOnlineDownloadMemoryCard.Name = "btnOnlineDownloadMemoryCard";
             this.ButtonOnlineDownloadMemoryCard.Text = "Online Download Memory Card";
-            this.ButtonOnlineDownloadMemoryCardRunning.Name = "ButtonOnlineDownloadMemoryCardRunning";
+            this.ButtonOnlineDownloadMemoryCardRunning.Name = "btnOnlineDownloadMemoryCardRunning";
             this.ButtonOnlineDownloadMemoryCardRunning.Text = "Online Download Memory Card Running";
-            this.ButtonOnlineProjectData.Name = "ButtonOnlineProjectData";
+            this.ButtonOnlineProjectData.Name = "btnOnlineProjectData";
             this.ButtonOnlineProjectData.Text = "Online Project Data";
             this.ButtonOnlineUpload.Name = "ButtonOnlineUpload";
             this.ButtonOnlineUpload.Text = "Online Upload";
-            this.ButtonWNV3OnlineUpload.Name = "ButtonWNV3OnlineUpload";
+            this.ButtonOnlineUpload.SubItems.AddRange(new BaseItem[] { this.ButtonWNV3OnlineUpload, this.ButtonWNV3OnlineUploadMemoryCard });
+            this.ButtonWNV3OnlineUpload.Name = "btnWNV3OnlineUpload";
             this.ButtonWNV3OnlineUpload.Text = "Online Upload";
-            this.ButtonWNV3OnlineUploadMemoryCard.Name = "ButtonWNV3OnlineUploadMemoryCard";
+            this.ButtonWNV3OnlineUploadMemoryCard.Name = "btnWNV3OnlineUploadMemoryCard";
             this.ButtonWNV3OnlineUploadMemoryCard.Text = "Online Upload Memory Card";
             this.RibbonBarTransfer.Items.AddRange(new BaseItem[] {
             this.ButtonDownloadExpansionModule,
             this.ButtonOnlineDownload,
-            this.ButtonOnlineDownloadMemoryCard,
-            this.ButtonOnlineDownloadMemoryCardRunning,
-            this.ButtonOnlineProjectData,
-            this.ButtonOnlineUpload,
-            this.ButtonWNV3OnlineUpload,
-            this.ButtonWNV3OnlineUploadMemoryCard});
+            this.ButtonOnlineUpload});
             this.RibbonBarTransfer.Name = "RibbonBarTransfer";
             this.RibbonBarTransfer.Text = "Transfer";
             this.RibbonBarTransfer.Size = new System.Drawing.Size(480, 92);
