@@ -199,7 +199,9 @@ namespace WINDLDR
             mainForm.SetMainContextMenuBarEnableDisable(true);
             mainForm.SetMonitoringContextMenuBarEnableDisable(true);
 
-            mainForm.MainContextMenuBar.SetContextMenuEx(mainForm.GetActiveDocument(), mainForm.ToolBarService.ContextMenu);
+            // The panel editor's ladder page is never shown, so no page is active there (032's copy checks each use).
+            if (mainForm.GetActiveDocument() != null)
+                mainForm.MainContextMenuBar.SetContextMenuEx(mainForm.GetActiveDocument(), mainForm.ToolBarService.ContextMenu);
 
             // The layout of the cross reference window and the property sheet is applied only when
             // this is the sole open document. IsLayoutLoading stays true while they are docked and
@@ -227,7 +229,8 @@ namespace WINDLDR
             }
 
             // Adding new message list
-            User32.SetFocus(mainForm.GetActiveDocument().Handle);
+            if (mainForm.GetActiveDocument() != null)
+                User32.SetFocus(mainForm.GetActiveDocument().Handle);
             WindLDR.MessageHandler.MessageHandler.AddMessageList(new WindLDR.MessageHandler.MessageList(-1));
 
             ToolBarService barService = ToolBarService.Instance;
@@ -254,9 +257,11 @@ namespace WINDLDR
                 ladder.SetCommentDownloadSetting((int)COMMENT_DOWNLOAD.EDS, GetCommentDownloadSettings("CommentDownloadEDS", 1));
                 ladder.SetDownloadCommentStatus(GetCommentDownloadSettings("Download Comment", 1));
             }
-            mainForm.GetActiveDocument().Invalidate();
+            if (mainForm.GetActiveDocument() != null)
+                mainForm.GetActiveDocument().Invalidate();
             mainForm.ScreenManager.ClearUndoRedoStackList();
-            mainForm.ScreenManager.CreateNewUndoAndRedoStack(((LadderEditorPage)(mainForm.GetActiveDocument())).DiagramID);
+            if (mainForm.GetActiveDocument() != null)
+                mainForm.ScreenManager.CreateNewUndoAndRedoStack(((LadderEditorPage)(mainForm.GetActiveDocument())).DiagramID);
             mainForm.EnableDisableUndoRedoToolstripButtons();
 
             GlobalFunctions.HasSimulationBeenRunForFirstTime = false;
@@ -286,7 +291,11 @@ namespace WINDLDR
             barService.RegisterInstructionToolBar(GlobalFunctions.CurrentPLC, false);
             mainForm.SetHelpButtonsForSelectedPLC(GlobalFunctions.PLCType);
             mainForm.InitMainFormForWCF();
-            mainForm.EnableMenus(true);
+            // The panel editor's copy (032) enables its own menus, the form's two-argument EnableMenus.
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+                mainForm.EnableMenus(true, false);
+            else
+                mainForm.EnableMenus(true);
             mainForm.EnableDisablePasteButton(true);
             if (mainForm.EditorMode != EnumEditorMode.Monitor && mainForm.EditorMode != EnumEditorMode.Simulation)
             {

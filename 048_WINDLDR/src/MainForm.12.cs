@@ -37,7 +37,7 @@ namespace WINDLDR
             #region File Menu MRU Sub items
 
             // Must follow the btnOpen update, since the recent-files entries copy its state.
-            foreach (ButtonItem btnItem in menuFileMRU.SubItems)
+            foreach (BaseItem btnItem in menuFileMRU.SubItems)
             {
                 btnItem.Enabled = btnOpen.Enabled;
             }

@@ -306,9 +306,11 @@ namespace WINDLDR
                 if (WindOINV3.WNVManager.Default.IsWNV4)
                 {
                     // check whether PLCType is FT1A or not
+                    // A non-FT1A PLC's program is a ladder, LadderDiagram as the other pieces name it (MICRO, a
+                    // member the enum gained later, left the type changed, so no working folder was made).
                     if (!Globals.Functions.GlobalFunctions.IsFT1A(currentPLC))
                     {
-                        Globals.Functions.GlobalFunctions.ProgramType = Globals.Enums.FT1AProgramType.MICRO;
+                        Globals.Functions.GlobalFunctions.ProgramType = Globals.Enums.FT1AProgramType.LadderDiagram;
                     }
                     else
                     {
@@ -930,6 +932,8 @@ namespace WINDLDR
                         WindOINV3.WNVScreenEntityManager.Default.MainForm = this;
                         WindOINV3.WNVScreenEntityManager.Default.RibbonControl = ribbonMain;
                         WindOINV3.WNVScreenEntityManager.Default.WnvStatusBar = mainWNVStatusBar;
+                        // The work space's screen list, which the project's open and close fill and empty.
+                        WindOINV3.WNVScreenEntityManager.Default.WorkSpaceScreenList = wnvScreenList1;
 
                         // In NV4 mode the tab strip is hidden and dockSite2 fills the form, so the WNV
                         // project area takes the whole client space.

@@ -982,10 +982,11 @@ namespace WINDLDR
 		{
 			GlobalFunctions.PLCType = GetPLCTypeFromINIFile();
 
-			// Only FT1A PLCs keep their program type. Every other type is reset to SST.
+			// Only FT1A PLCs keep their program type. Every other type is reset to ladder (LadderDiagram, the
+			// name the other pieces read; SST is a member the enum gained later that no code reads).
 			if (!GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
 			{
-				GlobalFunctions.ProgramType = FT1AProgramType.SST;
+				GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
 			}
 
 			MainController.Instance.ReInitalizeInstanceValue();

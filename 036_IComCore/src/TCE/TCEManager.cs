@@ -54,6 +54,10 @@ namespace TCE
             TceEditorForVelledexDlgHandler = new TCEEditorForVelledexDlgHandler();
             TCEHdr = new TCEHeader { Dock = DockStyle.Top };
             TCEMain = new TCEMain(false) { Dock = DockStyle.Fill };
+            // The cross reference view that goes with the editor's: its container, when made, hands
+            // its header and main view to the cross reference manager, which clears and fills them
+            // with the editor's program files (nothing else makes one).
+            new CrossReference.Controls.CRContainer();
         }
 
         public static TCEManager Instance

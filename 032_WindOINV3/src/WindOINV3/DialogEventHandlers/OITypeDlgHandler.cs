@@ -719,10 +719,11 @@ namespace WindOINV3.DialogEventHandlers
 				}
 
 				HideObjectForOIType();
-				// The flag is set before Close so the FormClosing handler does not treat this as a
-				// cancel and close the project.
-				OITypeDialog.DialogResult = DialogResult.OK;
+				// The flag is set before the dialog closes so the FormClosing handler does not treat
+				// this as a cancel and close the project (Mono closes a modal dialog as soon as its
+				// DialogResult is set).
 				isClickedOkOrCancel = true;
+				OITypeDialog.DialogResult = DialogResult.OK;
 				OITypeDialog.Close();
 			}
 			catch (Exception er)
