@@ -224,7 +224,7 @@ namespace WINDLDR
 
                 mainForm.IsLayoutLoading = false;
 
-                mainForm.ProjectWindow.SetFileName(Path.GetFileName(newLADDocument.FilePath));
+                mainForm.ProjectWindow.InitiateTreeView(Path.GetFileName(newLADDocument.FilePath));
                 mainForm.EnableSaveButton(false);
             }
 
@@ -2536,7 +2536,8 @@ namespace WINDLDR
 
             DialogResult dialogResult = DialogResult.OK;
             OpenSaveFileDialog(ref needToSaveFile, ladder, doc, ref saveLdrFilePath, ref dialogResult);
-            if (needToSaveFile && dialogResult == DialogResult.OK && WNVManager.Default.CheckForABTagWhenSaving())
+            // The AB tag check reads the panel project, which only the panel editor's mode has.
+            if (needToSaveFile && dialogResult == DialogResult.OK && (!WNVManager.Default.IsWNV4 || WNVManager.Default.CheckForABTagWhenSaving()))
             {
                 SaveProjectToFile(needToSaveFile, ((ILadder)ladder).FileName, doc.TemporaryFolderPath, saveLdrFilePath, dialogResult);
                 // Undo history is cleared only after the save has happened.

@@ -118,6 +118,8 @@ namespace DevComponents.DotNetBar
 
         protected override void InsertItem(int index, BaseItem item)
         {
+            // An item stands once in its collection: adding it again leaves it where it is.
+            if (Contains(item)) return;
             base.InsertItem(index, item);
             item.Parent = owner;
             if (!Adopted(item, true)) target?.Insert(Math.Min(index, target.Count), item.View);
