@@ -35,7 +35,9 @@ namespace WindLDR.Tests
             }
             string home = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
             string preferences = Directory.CreateDirectory(Path.Combine(home, "Talvinia", "WindOINV.NET")).FullName;
-            File.WriteAllText(Path.Combine(preferences, "NV4PREFERENCES.INI"), "");
+            // The panel editor's: the network adapter the user chose in its communication settings (it lists the
+            // adapters through WMI, which Mono lacks; with none chosen, each new project asks WMI for a default one).
+            File.WriteAllText(Path.Combine(preferences, "NV4PREFERENCES.INI"), panelEditor ? "[COMMUNICATIONSETTINGS]\r\nNetworkAdapter=lo\r\n" : "");
             File.WriteAllText(Path.Combine(preferences, "SIMULATORPREFERENCES.INI"), "");
             var start = new ProcessStartInfo("mono", "--debug WindowHost.exe " + job.Method.DeclaringType.FullName + "." + job.Method.Name + (panelEditor ? " AOU" : ""))
             {
