@@ -1,5 +1,6 @@
 // The ribbon group "NV Part Objects" of the main form: a user control holding the RibbonBar that the form moves into its ribbon
-// panel, with the items that the form and the screen editor use (blank images).
+// panel, with the items that the form and the screen editor use (blank images). A part button's Description names the
+// part it draws (btnDrawing_Click hands it to the screens as their drawing tool).
 namespace WINDLDR.NV3UserControls.Home
 {
     using System.Windows.Forms;
@@ -134,6 +135,7 @@ namespace WINDLDR.NV3UserControls.Home
             this.ButtonVideoDisplay.Text = "Video Display";
             this.ButtonWNVBitButton.Name = "ButtonWNVBitButton";
             this.ButtonWNVBitButton.Text = "Bit Button";
+            this.ButtonWNVBitButton.Description = "BITBUTTON";
             this.ButtonWNVBitWriteCommand.Name = "ButtonWNVBitWriteCommand";
             this.ButtonWNVBitWriteCommand.Text = "Bit Write Command";
             this.ButtonWNVButtons.Name = "ButtonWNVButtons";
@@ -158,6 +160,7 @@ namespace WINDLDR.NV3UserControls.Home
             this.ButtonWNVMultiStateLamp.Text = "Multi State Lamp";
             this.ButtonWNVPilotLamp.Name = "ButtonWNVPilotLamp";
             this.ButtonWNVPilotLamp.Text = "Pilot Lamp";
+            this.ButtonWNVPilotLamp.Description = "PILOTLAMP";
             this.ButtonWNVPotentiometer.Name = "ButtonWNVPotentiometer";
             this.ButtonWNVPotentiometer.Text = "Potentiometer";
             this.ButtonWNVPrint.Name = "ButtonWNVPrint";
