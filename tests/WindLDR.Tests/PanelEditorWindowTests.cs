@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using WindOINV3;
 using WindOINV3.DialogManager;
+using WindOINV3.Drawing;
 using WindOINV3.ProjectDB;
 using WINDLDR;
 using Xunit;
@@ -74,6 +75,27 @@ namespace WindLDR.Tests
             RibbonButton(main, "Base Screen").PerformClick();
             Assert.Equal(2, WNVScreenEntityManager.Default.ScreenList.List.Count);
             Assert.NotSame(first, WNVManager.Default.ActiveScreen);
+            AnswerNoWhenClosing();
+        }
+
+        // Job: the active screen is shown in the screen editor window, its drawing site in the editor's dock bar. (Its
+        // paint draws through gdi32's memory DC, which has no stand-in here: the screen stays undrawn.)
+        [Fact]
+        public void ScreenShown_InTheScreenEditorWindow()
+        {
+            MainWindow.Run(ScreenShown, panelEditor: true);
+        }
+
+        public static void ScreenShown(MainForm main)
+        {
+            Control site = ((DrawScreen)WNVManager.Default.ActiveScreen).DrawSite;
+            Assert.True(site.Visible);
+            Control parent = site;
+            while (parent != null && parent != main.wnvBar)
+            {
+                parent = parent.Parent;
+            }
+            Assert.Same(main.wnvBar, parent);
             AnswerNoWhenClosing();
         }
     }
