@@ -119,6 +119,17 @@ namespace DevComponents.DotNetBar
             if (!(item is DockContainerItem dock)) return false;
             if (add) DockTabControl.Tabs.Add(dock);
             else DockTabControl.Tabs.Remove(dock);
+            // A dock item's panel stands in its bar, as DotNetBar places it (the designer adds its own; a screen
+            // opened at run time relies on this).
+            if (add && dock.Control != null && dock.Control.Parent != this)
+            {
+                Controls.Add(dock.Control);
+                dock.Control.BringToFront();
+            }
+            else if (!add && dock.Control != null && dock.Control.Parent == this)
+            {
+                Controls.Remove(dock.Control);
+            }
             Strip.Visible = false;
             DockTabControl.Visible = true;
             return true;

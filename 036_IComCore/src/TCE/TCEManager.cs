@@ -59,6 +59,10 @@ namespace TCE
             TceEditorForVelledexDlgHandler = new TCEEditorForVelledexDlgHandler();
             TCEHdr = new TCEHeader { Dock = DockStyle.Top };
             TCEMain = new TCEMain(false) { Dock = DockStyle.Fill };
+            // The cross reference view that goes with the editor's: its container, when made, hands
+            // its header and main view to the cross reference manager, which clears and fills them
+            // with the editor's program files, before the cross reference window makes its own.
+            new CrossReference.Controls.CRContainer();
         }
 
         public static TCEManager Instance
