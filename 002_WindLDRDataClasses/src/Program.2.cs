@@ -513,7 +513,7 @@ namespace WindLDR.DataClasses
                 //If i delete th last rung then select the previous rung.
                 if (currentRungIndex >= rungArray.Count)
                 {
-                    currentRungIndex = rungArray.Count - 1;
+                    SetCurrentRung(rungArray.Count - 1);
                 }
 
                 for (int i = 0; i < rungArray.Count; i++)

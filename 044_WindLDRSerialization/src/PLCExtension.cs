@@ -32,11 +32,11 @@ namespace WindLDR.Serialization
         FC6A_BRICK_TYPE_2 = 0x22,
         FC6A_BRICK_TYPE_3 = 0x23,
 
-        // FT1A models
-        FT1A_T1 = 0x31,
-        FT1A_T2 = 0x32,
-        FT1A_T3 = 0x33,
-        FT1A_T4 = 0x34,
-        FT1A_TouchType = 0x35
+        // FT1A models: the codes PLCFT1A writes (PLCExtensionType)
+        FT1A_T1 = WindLDR.Globals.Constants.PLCExtensionType.FT1A_X12,
+        FT1A_T2 = WindLDR.Globals.Constants.PLCExtensionType.FT1A_X24,
+        FT1A_T3 = WindLDR.Globals.Constants.PLCExtensionType.FT1A_X40,
+        FT1A_T4 = WindLDR.Globals.Constants.PLCExtensionType.FT1A_X48,
+        FT1A_TouchType = WindLDR.Globals.Constants.PLCExtensionType.FT1A_TOUCH
     }
 }
