@@ -94,5 +94,77 @@ namespace WindLDR.Tests
                 MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
             }
         }
+
+        // Job: Download (5009) and Upload (5007) with the device stand-in (stubs/PlcDevice) on loopback and the
+        // communication settings pointed at it. The touch controller (Configuration > PLC Type) is the type whose
+        // protocol the stand-in answers; the typed rung goes down as the code file and comes back as the program the
+        // window opens after the upload.
+        [Fact]
+        public void DownloadAndUpload_ToTheDeviceStandIn_OpensTheProgramBack()
+        {
+            MainWindow.Run(Transfer);
+        }
+
+        public static void Transfer(MainForm main)
+        {
+            try
+            {
+                MainWindow.WhenShown<ItemListDialog>(list =>
+                {
+                    ListBox items = list.Controls.OfType<ListBox>().First();
+                    items.SelectedIndex = items.Items.IndexOf("FT1A_TOUCH");
+                    list.AcceptButton.PerformClick();
+                }, DialogResult.OK);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.ConfigurePLCSelection);
+                Type(main, "LOD", "X0");
+                CursorRight(main);
+                Type(main, "OUT", "Y0");
+                object typed = main.ScreenManager.GetMainProgram();
+                using (var device = new PlcDeviceStandIn.PlcDevice())
+                {
+                    var settings = WindLDR.Globals.Objects.GlobalObjects.CommSettings;
+                    settings.SelectedConnectionType = WindLDR.Globals.PLCCommunication.CommunicationSettings.ConnectionType.Ethernet;
+                    settings.EthernetComm.SelectedIPAddress = "127.0.0.1";
+                    settings.EthernetComm.Port = device.Port;
+                    settings.EthernetComm.IsPassthrough = false;
+                    settings.EthernetComm.TimeOut = 1000;
+                    // The download and upload settings dialogs taken as shown; no other box (an error) is shown.
+                    var shown = new System.Collections.Generic.List<string>();
+                    var answer = new Timer { Interval = 100 };
+                    answer.Tick += (sender, e) =>
+                    {
+                        foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                        {
+                            shown.Add(form.GetType().Name + " " + form.Text);
+                            form.DialogResult = DialogResult.OK;
+                        }
+                    };
+                    answer.Start();
+                    try
+                    {
+                        MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineDownloadProgram);
+                        Assert.True(device.Program.Length > 0);
+                        MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineUploadProgram);
+                    }
+                    finally
+                    {
+                        answer.Stop();
+                    }
+                    Assert.Equal(new[] { "SettingsEditDialog Download", "SettingsEditDialog Upload" }, shown.Distinct());
+                }
+                IProgram opened = (IProgram)main.ScreenManager.GetMainProgram();
+                Assert.NotSame(typed, opened);
+                var mnemonics = Enumerable.Range(0, opened.GetRungCount()).Select(opened.GetRung).Where(rung => rung.GetMnemonicList() != null)
+                    .SelectMany(rung => Enumerable.Range(0, rung.GetMnemonicList().GetMnemonicCount()).Select(rung.GetMnemonicList().GetMnemonic))
+                    .Select(mnemonic => mnemonic.MnemonicCommand + " " + mnemonic.Operand).ToList();
+                int contact = mnemonics.IndexOf("LOD I0000");
+                Assert.True(contact >= 0, string.Join(", ", mnemonics));
+                Assert.Equal("OUT Q0000", mnemonics[contact + 1]);
+            }
+            finally
+            {
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
+            }
+        }
     }
 }
