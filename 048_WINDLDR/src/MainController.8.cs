@@ -306,6 +306,8 @@ namespace WINDLDR
             // True when no ladder page was open, so one is created below. Split and join are then
             // both disabled.
             bool connectionCreated = (ladderEditorPage == null) ? true : false;
+            // The project window's tree holds the nodes of the PLC it was built for: it is built for the new one.
+            mainForm.ProjectWindow.InitiateTreeView(Path.GetFileName(((IProgramEditor)mainProgram).SavedFilePath));
             mainForm.EnableMenus(true);
 
             if (ladderEditorPage == null)

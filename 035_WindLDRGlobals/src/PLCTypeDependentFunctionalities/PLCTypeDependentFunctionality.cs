@@ -206,7 +206,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
 
         public bool SupportsExpansionModuleConfiguration()
         {
-            return GlobalFunctions.IsEnableExpansionModules(plcType);
+            return GetModuleConfigurationMode() == EnumModuleConfigurationMode.ModuleConfigurationDialog;
         }
 
         public bool SupportsExpansionModules()
