@@ -76,7 +76,7 @@ namespace WINDLDR{
             // Columns 0–8 are channel, filter, signal type, data format, R0, T0, B, min and max.
             // Outside normal mode, columns 9 and 10 add data and status.
             pidInfoTable.ColumnCount = 9;
-            if(MainController.mainForm.EditorMode != EnumEditorMode.NormalMode)
+            if(MainController.mainForm.EditorMode != EnumEditorMode.Edit)
             {
                 ColumnStyle columnStyle11 = new ColumnStyle(SizeType.AutoSize);
                 pidInfoTable.ColumnStyles.Add(columnStyle11);
@@ -226,7 +226,7 @@ namespace WINDLDR{
 
             #region Data and Status
             string firstDataLabelDevice = string.Empty;
-            if (MainController.mainForm.EditorMode != EnumEditorMode.NormalMode)
+            if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
             {
                 Label dataLabel = new Label();
                 dataLabel.AutoSize = true;
@@ -430,7 +430,7 @@ namespace WINDLDR{
 
                     Label currentValueLabel;
                     Label currentStatusLabel;
-                    if (MainController.mainForm.EditorMode != EnumEditorMode.NormalMode)
+                    if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
                     {
                         monitoredModule = AnalogIOModule;
                         currentValueLabel = new Label();

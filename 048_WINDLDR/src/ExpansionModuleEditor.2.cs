@@ -61,7 +61,7 @@ namespace WINDLDR
         private void cartridgeSlotPanel_CartridgeDragStart(object sender, MouseEventArgs e)
         {
             // Cartridge drags are ignored unless the editor is in normal mode.
-            if (MainController.mainForm.EditorMode != EnumEditorMode.NORMAL)
+            if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
             {
                 return;
             }
@@ -71,7 +71,7 @@ namespace WINDLDR
 
         private void cartridgeSlotPanel_CartridgeDragNow(object sender, MouseEventArgs e)
         {
-            if (MainController.mainForm.EditorMode != EnumEditorMode.NORMAL)
+            if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
             {
                 return;
             }
@@ -105,7 +105,7 @@ namespace WINDLDR
             // drop.
             Cursor.Current = Cursors.Hand;
 
-            if (MainController.mainForm.EditorMode != EnumEditorMode.NORMAL)
+            if (MainController.mainForm.EditorMode != EnumEditorMode.Edit)
             {
                 return;
             }
@@ -396,7 +396,7 @@ namespace WINDLDR
                     int moduleIndex = configurationPanel[lineNum].GetModuleSelectIndex();
                     // The configuration dialog opens only in normal mode, but the parameters are
                     // shown in any mode.
-                    if (MainController.mainForm.EditorMode == EnumEditorMode.NORMAL)
+                    if (MainController.mainForm.EditorMode == EnumEditorMode.Edit)
                     {
                         OpenModuleConfigiratonDialog(lineNum, moduleIndex);
                     }
@@ -417,7 +417,7 @@ namespace WINDLDR
 
             this.Cursor = Cursors.Default;
             if (e.Data.GetDataPresent(typeof(Node)) == true &&
-                 MainController.mainForm.EditorMode == EnumEditorMode.NORMAL)
+                 MainController.mainForm.EditorMode == EnumEditorMode.Edit)
             {
                 bool isUpdateRequired = false;
                 int configPanelUpdateTarget = -1;
@@ -626,19 +626,19 @@ namespace WINDLDR
                         // Last panel add module
                         if (((Object)node.Tag).ToString() == AnalogIOModule)
                         {
-                            this.AddInsertAnalogModuleConfigData(-1, node, moduleConfigData, lineIndex);
+                            this.AddInsertAnalogModuleConfigData(-1, node, moduleConfigData, lineIndex, false);
                         }
                         else if(((Object)node.Tag).ToString() == CommunicationModule)
                         {
-                            this.AddInsertCommunicationModuleConfigData(-1, node, moduleConfigData, lineIndex, -1, true);
+                            this.AddInsertCommunicationModuleConfigData(-1, node, moduleConfigData, lineIndex, -1, true, isAddlistOfConfiguredModules: false);
                         }
                         else if (((Object)node.Tag).ToString() == SafetyRelayModule)
                         {
-                            this.AddInsertSafetyRelayModuleConfigData(-1, node, moduleConfigData, lineIndex);
+                            this.AddInsertSafetyRelayModuleConfigData(-1, node, moduleConfigData, lineIndex, false);
                         }
                         else
                         {
-                            this.AddInsertDigitalModuleConfigData(-1, node, moduleConfigData, lineIndex);
+                            this.AddInsertDigitalModuleConfigData(-1, node, moduleConfigData, lineIndex, false);
                         }
                         cellToSelect = 1 + cellToSelect;
                     }
@@ -646,19 +646,19 @@ namespace WINDLDR
                     {
                         if (((Object)node.Tag).ToString() == AnalogIOModule)
                         {
-                            this.AddInsertAnalogModuleConfigData(moduleIndex, node, moduleConfigData, lineIndex);
+                            this.AddInsertAnalogModuleConfigData(moduleIndex, node, moduleConfigData, lineIndex, false);
                         }
                         else if (((Object)node.Tag).ToString() == CommunicationModule)
                         {
-                            this.AddInsertCommunicationModuleConfigData(moduleIndex, node, moduleConfigData, lineIndex, -1, true);
+                            this.AddInsertCommunicationModuleConfigData(moduleIndex, node, moduleConfigData, lineIndex, -1, true, isAddlistOfConfiguredModules: false);
                         }
                         else if (((Object)node.Tag).ToString() == SafetyRelayModule)
                         {
-                            this.AddInsertSafetyRelayModuleConfigData(moduleIndex, node, moduleConfigData, lineIndex);
+                            this.AddInsertSafetyRelayModuleConfigData(moduleIndex, node, moduleConfigData, lineIndex, false);
                         }
                         else
                         {
-                            this.AddInsertDigitalModuleConfigData(moduleIndex, node, moduleConfigData, lineIndex);
+                            this.AddInsertDigitalModuleConfigData(moduleIndex, node, moduleConfigData, lineIndex, false);
                         }
                         cellToSelect = 1 + cellToSelect;
                     }

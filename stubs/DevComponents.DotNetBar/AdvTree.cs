@@ -172,6 +172,9 @@ namespace DevComponents.AdvTree
 
         public Node(string text) : this() => Text = text;
 
+        // A node stands for its text, as the code reads it (a dragged module node's model name).
+        public override string ToString() => Text;
+
         internal NodeCollection Owner;
         public new NodeCollection Nodes { get; }
         public CellCollection Cells { get; }
