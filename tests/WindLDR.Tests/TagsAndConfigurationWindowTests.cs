@@ -179,5 +179,61 @@ namespace WindLDR.Tests
                 AnswerNoWhenClosing();
             }
         }
+
+        private static string Modules(MainForm main) =>
+            string.Join(",", main.ScreenManager.GetMainProgram().FC6AExpansionModulesInfo.FC6AExpansionModuleList.SelectMany(line => line.Select(m => m.FC6AExpansionModuleType)));
+
+        private static System.Collections.Generic.IEnumerable<Control> All(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        // Job: Configuration > PLC Type takes an FC6A (the PLC whose module configuration takes modules), then
+        // Configuration > Expansion Module opens the module configuration; a digital module dropped after the CPU, as
+        // the page takes a drop (the dragged module's node, the pointer past the line's last module), is added to the
+        // project, saved with it and there when it is opened again.
+        [Fact]
+        public void ModuleConfiguration_ModuleDropped_IsKeptWithTheProject()
+        {
+            MainWindow.Run(ModuleKept);
+        }
+
+        public static void ModuleKept(MainForm main)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pjw");
+            try
+            {
+                MainWindow.WhenShown<ItemListDialog>(list =>
+                {
+                    ListBox items = list.Controls.OfType<ListBox>().First();
+                    items.SelectedIndex = items.Items.IndexOf("FC6A_C16");
+                    list.AcceptButton.PerformClick();
+                });
+                Click(main, "Configuration", "PLC Type");
+                Click(main, "Home", "Configuration");
+                Click(main, "Configuration", "Expansion Module");
+
+                ExpansionModuleEditor editor = (ExpansionModuleEditor)Active(main);
+                ConfigurationPanel line = All(editor).OfType<ConfigurationPanel>().First();
+                DevComponents.AdvTree.Node module = All(editor).OfType<DevComponents.AdvTree.AdvTree>()
+                    .SelectMany(tree => tree.Nodes.Cast<DevComponents.AdvTree.Node>()).First(node => node.Name == "FC6A-N08B1");
+                Control last = line.Controls.Cast<Control>().Last();
+                Cursor.Position = line.PointToScreen(new Point(last.Right + 10, last.Top + 10));
+                typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(line, new object[]
+                    { new DragEventArgs(new DataObject(module), 0, Cursor.Position.X, Cursor.Position.Y, DragDropEffects.Copy, DragDropEffects.Copy) });
+                Assert.Equal(",FC6A-C16,FC6A-N08B1", Modules(main));
+
+                AnswerFileDialog(path);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileSave);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileNew);
+                Assert.DoesNotContain("FC6A-N08B1", Modules(main));
+                AnswerFileDialog(path);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileOpen);
+                Assert.Equal(",FC6A-C16,FC6A-N08B1", Modules(main));
+            }
+            finally
+            {
+                File.Delete(path);
+                AnswerNoWhenClosing();
+            }
+        }
     }
 }
