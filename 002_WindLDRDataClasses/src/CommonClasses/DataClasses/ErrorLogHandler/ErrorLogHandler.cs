@@ -100,11 +100,12 @@ namespace CommonClasses.DataClasses.ErrorLogHandler
             {
                 FileInfo fileInfo = new FileInfo(logFileName);
                 // Above the limit, switch to the first free number. Files 0001, 0002 and 0004 give
-                // 0003, and 0001 to 0003 give 0004. This relies on the names being listed in
-                // ascending order.
+                // 0003, and 0001 to 0003 give 0004. The names are sorted, as the directory lists
+                // them in no set order.
                 if (fileInfo.Length > MaxLogFileSize)
                 {
                     string[] fileNames = Directory.GetFiles(Path.GetTempPath(), "WLRLogFile~*");
+                    Array.Sort(fileNames);
                     int count = 1;
                     foreach (string file in fileNames)
                     {
