@@ -31,6 +31,10 @@ namespace WindLDR.Tests
             typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fbd, null);
         }
 
+        // A ribbon button of the window pressed.
+        private static void Click(MainForm main, string button) =>
+            typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(typeof(MainForm).GetProperty(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main), null);
+
         private static SortedList<int, IScript> Scripts(MainForm main) =>
             ((global::CommonInterfaces.IProgramEditor)main.FBDScreenManager.GetMainCircuitDaigram()).ScriptTable.GetScriptList;
 
@@ -107,8 +111,8 @@ namespace WindLDR.Tests
         }
 
         // Job: a new FBD project (the FT1A's FBD entry of the PLC list) takes an input and an output terminal dropped on
-        // its page and wired with the mouse; Save (2002), File New and Open (2001) bring the FBD program with its blocks
-        // and wire back.
+        // its page, each given the first free device of its kind, and wired with the mouse; Convert lists nothing; Save
+        // (2002), File New and Open (2001) bring the FBD program with its blocks and wire back.
         [Fact]
         public void FbdProject_BlocksPlacedAndWired_SavedAndOpenedAgain()
         {
@@ -129,6 +133,13 @@ namespace WindLDR.Tests
                 IFunctionBlock output = Drop(main, FBType.OUTPUT, new Point(250, 40));
                 Wire(main, input.OutputConnectors[0], output.InputConnectors[0]);
                 Assert.Equal(1, main.FBDScreenManager.GetMainCircuitDaigram().GetWireCount());
+                // The dropped terminals took the first free input and output; the ribbon's Convert leaves the info
+                // window empty.
+                Assert.Equal(new[] { "I0000", "Q0000" }, new[] { input, output }.Select(b => b.OperandStructure.AllocationNumber));
+                ListView messages = main.InfoWindow.Controls.OfType<ListView>().First();
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
+                Click(main, "ButtonConvertLadder");
+                Assert.Empty(messages.Items.Cast<ListViewItem>().Select(i => string.Join(" | ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))));
 
                 AnswerFileDialog(path);
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileSave);
@@ -141,6 +152,11 @@ namespace WindLDR.Tests
                 Assert.Equal(FT1AProgramType.FunctionBlockDiagram, GlobalFunctions.ProgramType);
                 Assert.Equal(new[] { "INPUT", "OUTPUT" }, main.FBDScreenManager.GetMainCircuitDaigram().FBPElements.OfType<IFunctionBlock>().Select(b => b.FunctionBlockType.ToString()));
                 Assert.Equal(1, main.FBDScreenManager.GetMainCircuitDaigram().GetWireCount());
+                // An AND dropped and left unconnected: Convert lists a connection error for each of its four inputs.
+                Drop(main, FBType.AND, new Point(30, 200));
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
+                Click(main, "ButtonConvertLadder");
+                Assert.Equal(4, messages.Items.Cast<ListViewItem>().Count(i => i.SubItems[1].Text == "WIRE_CONNECTION_ERROR"));
             }
             finally
             {
