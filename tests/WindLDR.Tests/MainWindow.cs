@@ -48,6 +48,8 @@ namespace WindLDR.Tests
             };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             start.EnvironmentVariables["XDG_CONFIG_HOME"] = home;
+            // A temporary folder of its own too: the program keeps its projects' working folders and its error log there.
+            start.EnvironmentVariables["TMPDIR"] = home;
             if (panelEditor)
             {
                 // The panel screen editor refuses the UTF-8 code page (its load says so and ends): a Western one.
