@@ -7,6 +7,7 @@ using CrossReference.Controls;
 using WindLDR.DialogManager;
 using WINDLDR;
 using Xunit;
+using static WindLDR.Tests.MainForms8Tests;
 
 namespace WindLDR.Tests
 {
@@ -15,29 +16,6 @@ namespace WindLDR.Tests
     [Collection(MainWindow.Collection)]
     public class CrossReferenceWindowTests
     {
-        private static object Active(MainForm main)
-        {
-            return typeof(MainForm).GetMethod("GetActiveDocument", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
-        }
-
-        // An instruction entered on the ladder page: its first letter typed, picked in the list, its operand typed.
-        private static void Type(MainForm main, string instruction, string operand)
-        {
-            MainWindow.WhenShown<ItemListDialog>(list =>
-            {
-                ListBox items = list.Controls.OfType<ListBox>().First();
-                items.SelectedIndex = items.Items.IndexOf(instruction);
-                list.AcceptButton.PerformClick();
-            });
-            MainWindow.WhenShown<TextInputDialog>(dialog =>
-            {
-                dialog.Controls.OfType<TextBox>().First().Text = operand;
-                dialog.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
-            });
-            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(Active(main), new object[] { new KeyPressEventArgs(instruction[0]) });
-        }
-
         private static void Key(MainForm main, Keys key)
         {
             Message message = new Message();

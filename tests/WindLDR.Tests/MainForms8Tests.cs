@@ -18,7 +18,7 @@ namespace WindLDR.Tests
     [Collection(MainWindow.Collection)]
     public class MainForms8Tests
     {
-        private static object Active(MainForm main)
+        internal static object Active(MainForm main)
         {
             return typeof(MainForm).GetMethod("GetActiveDocument", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
         }
@@ -39,7 +39,7 @@ namespace WindLDR.Tests
 
         // An instruction entered as a user enters it on the ladder page: its first letter typed, the instruction picked
         // in the list that opens, its operand typed into the operand dialog.
-        private static void Type(MainForm main, string instruction, string operand)
+        internal static void Type(MainForm main, string instruction, string operand)
         {
             MainWindow.WhenShown<ItemListDialog>(list =>
             {
@@ -56,7 +56,7 @@ namespace WindLDR.Tests
                 .Invoke(Active(main), new object[] { new KeyPressEventArgs(instruction[0]) });
         }
 
-        private static void CursorRight(MainForm main)
+        internal static void CursorRight(MainForm main)
         {
             Message message = new Message();
             ((LadderEditorPage)Active(main)).DummyProcessCmdKey(ref message, Keys.Right);
@@ -71,13 +71,13 @@ namespace WindLDR.Tests
         }
 
         // The window is closed after the job; a changed project's save question is answered No, as a user would.
-        private static void AnswerNoWhenClosing()
+        internal static void AnswerNoWhenClosing()
         {
             MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
         }
 
         // Mono's file dialog is a form: the file name typed into it and its Save or Open button pressed.
-        private static void AnswerFileDialog(string path)
+        internal static void AnswerFileDialog(string path)
         {
             MainWindow.WhenShown<Form>(dialog =>
             {

@@ -10,6 +10,7 @@ using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WINDLDR;
 using Xunit;
+using static WindLDR.Tests.MainForms8Tests;
 
 namespace WindLDR.Tests
 {
@@ -18,38 +19,9 @@ namespace WindLDR.Tests
     [Collection(MainWindow.Collection)]
     public class OnlineWindowTests
     {
-        private static object Active(MainForm main)
-        {
-            return typeof(MainForm).GetMethod("GetActiveDocument", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
-        }
-
         private static IRung Rung(MainForm main)
         {
             return ((IProgram)main.ScreenManager.GetMainProgram()).GetRung(0);
-        }
-
-        // An instruction entered as a user enters it on the ladder page (as MainForms8Tests does).
-        private static void Type(MainForm main, string instruction, string operand)
-        {
-            MainWindow.WhenShown<ItemListDialog>(list =>
-            {
-                ListBox items = list.Controls.OfType<ListBox>().First();
-                items.SelectedIndex = items.Items.IndexOf(instruction);
-                list.AcceptButton.PerformClick();
-            });
-            MainWindow.WhenShown<TextInputDialog>(dialog =>
-            {
-                dialog.Controls.OfType<TextBox>().First().Text = operand;
-                dialog.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
-            });
-            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(Active(main), new object[] { new KeyPressEventArgs(instruction[0]) });
-        }
-
-        private static void CursorRight(MainForm main)
-        {
-            Message message = new Message();
-            ((LadderEditorPage)Active(main)).DummyProcessCmdKey(ref message, Keys.Right);
         }
 
         // The window's messages pumped until the condition holds or the time is up.

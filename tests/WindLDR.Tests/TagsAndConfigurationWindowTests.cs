@@ -9,6 +9,7 @@ using WindLDR.Globals.Constants;
 using WindLDR.Globals.WindLDROptions;
 using WINDLDR;
 using Xunit;
+using static WindLDR.Tests.MainForms8Tests;
 
 namespace WindLDR.Tests
 {
@@ -17,29 +18,6 @@ namespace WindLDR.Tests
     [Collection(MainWindow.Collection)]
     public class TagsAndConfigurationWindowTests
     {
-        private static object Active(MainForm main)
-        {
-            return typeof(MainForm).GetMethod("GetActiveDocument", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
-        }
-
-        // An instruction entered on the ladder page: its first letter typed, picked in the list, its operand typed.
-        private static void Type(MainForm main, string instruction, string operand)
-        {
-            MainWindow.WhenShown<ItemListDialog>(list =>
-            {
-                ListBox items = list.Controls.OfType<ListBox>().First();
-                items.SelectedIndex = items.Items.IndexOf(instruction);
-                list.AcceptButton.PerformClick();
-            });
-            MainWindow.WhenShown<TextInputDialog>(dialog =>
-            {
-                dialog.Controls.OfType<TextBox>().First().Text = operand;
-                dialog.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
-            });
-            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(Active(main), new object[] { new KeyPressEventArgs(instruction[0]) });
-        }
-
         private static void ContactAndCoil(MainForm main, string input, string output)
         {
             Type(main, "LOD", input);
@@ -57,22 +35,6 @@ namespace WindLDR.Tests
             Control ribbon = main.Controls.Find("ribbonMain", true)[0];
             RibbonButton(ribbon, tab).PerformClick();
             RibbonButton(ribbon, button).PerformClick();
-        }
-
-        // The window is closed after the job; a changed project's save question is answered No, as a user would.
-        private static void AnswerNoWhenClosing()
-        {
-            MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
-        }
-
-        // Mono's file dialog is a form: the file name typed into it and its Save or Open button pressed.
-        private static void AnswerFileDialog(string path)
-        {
-            MainWindow.WhenShown<Form>(dialog =>
-            {
-                dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("*")).Text = path;
-                dialog.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
-            });
         }
 
         private static global::CommonInterfaces.IProgramEditor MainProgram(MainForm main)
