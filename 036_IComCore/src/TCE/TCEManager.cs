@@ -31,7 +31,7 @@ namespace TCE
         private string configPath = string.Empty;
 
         /// <summary>
-        /// The cross reference window, once an operand's cross reference has been shown.
+        /// The cross reference window, made with the manager and again once the main window has disposed it.
         /// </summary>
         private Form crossRefWnd;
 
@@ -59,10 +59,19 @@ namespace TCE
             TceEditorForVelledexDlgHandler = new TCEEditorForVelledexDlgHandler();
             TCEHdr = new TCEHeader { Dock = DockStyle.Top };
             TCEMain = new TCEMain(false) { Dock = DockStyle.Fill };
-            // The cross reference view that goes with the editor's: its container, when made, hands
-            // its header and main view to the cross reference manager, which clears and fills them
-            // with the editor's program files, before the cross reference window makes its own.
-            new CrossReference.Controls.CRContainer();
+            crossRefWnd = NewCrossRefWnd();
+        }
+
+        /// <summary>
+        /// The cross reference window that goes with the editor: its container, when made, hands its
+        /// header and main view to the cross reference manager, which clears and fills them with the
+        /// editor's program files.
+        /// </summary>
+        private static Form NewCrossRefWnd()
+        {
+            Form window = new Form { Name = CONST.CROSS_REF_WINDOW };
+            window.Controls.Add(new CrossReference.Controls.CRContainer { Dock = DockStyle.Fill });
+            return window;
         }
 
         public static TCEManager Instance
@@ -609,10 +618,9 @@ namespace TCE
             {
                 allocationNo = operand;
             }
-            if (crossRefWnd == null || crossRefWnd.IsDisposed)
+            if (crossRefWnd.IsDisposed)
             {
-                crossRefWnd = new Form { Name = CONST.CROSS_REF_WINDOW };
-                crossRefWnd.Controls.Add(new CrossReference.Controls.CRContainer { Dock = DockStyle.Fill });
+                crossRefWnd = NewCrossRefWnd();
             }
             CrossReference.CrossRefManager crossRef = CrossReference.CrossRefManager.Instance;
             crossRef.ClearData();
