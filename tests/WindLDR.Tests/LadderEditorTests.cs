@@ -228,6 +228,9 @@ namespace WindLDR.Tests
             screens.PerformCutCopyPaste(-1, 9008, false, 0);
             Assert.Equal(rungs, ladder.GetRungCount());
             Assert.Equal("M0010", ladder.GetRung(0).GetRungElement(2).GetOperand(0).AllocationNumber);
+            // The cut left this process owning the display's clipboard, which it never answers (no message loop here):
+            // a window run later on the display waits on it when its new project asks the clipboard for its format.
+            Clipboard.Clear();
         }
 
         private static List<string> Operands(Ladder ladder)

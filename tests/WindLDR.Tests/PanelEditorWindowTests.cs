@@ -1,6 +1,3 @@
-// Parked: each of these passes run alone (dotnet test --filter PanelEditorWindowTests), but in the whole suite the
-// panel editor's window stops half drawn (its thread busy, no exception) and the run ends it after 2 minutes; not yet
-// followed. Rename to .cs to run them.
 using System;
 using System.Linq;
 using System.Windows.Forms;
