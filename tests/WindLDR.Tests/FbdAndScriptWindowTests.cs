@@ -144,7 +144,6 @@ namespace WindLDR.Tests
                 AnswerFileDialog(path);
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileSave);
                 Assert.True(File.Exists(path));
-                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileNew);
                 Assert.Empty(main.FBDScreenManager.GetMainCircuitDaigram().FBPElements);
                 AnswerFileDialog(path);
@@ -204,7 +203,6 @@ namespace WindLDR.Tests
                 AnswerFileDialog(path);
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileSave);
                 Assert.True(File.Exists(path));
-                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileNew);
                 Assert.Empty(Scripts(main));
                 AnswerFileDialog(path);
