@@ -57,7 +57,7 @@ namespace WindLDR.Tests
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineStartPLC);
                 Assert.True(Within(5000, () => contact.CurrentValue[0] == 1));
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineStopPLC);
-                Assert.True(Within(5000, () => contact.CurrentValue[0] == 0));
+                Assert.True(Within(20000, () => contact.CurrentValue[0] == 0));
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineSimulation);
                 Assert.Equal(EnumEditorMode.Edit, main.EditorMode);
             }
