@@ -23,6 +23,8 @@ namespace WindOINV3.Drawing
     {
         private float scaleZoom = 1.0f;
 
+        private Color gridColorBrush;
+
         public DrawingPanel()
         {
             AutoScroll = true;
@@ -32,9 +34,9 @@ namespace WindOINV3.Drawing
             GridSize = new Size(1, 1);
             GridRect = Rectangle.Empty;
             GridColor = Color.Black;
+            FillBrush = new SolidBrush(Color.White);
             GridColorBrush = Color.White;
             ObjNameTextColor = SystemColors.WindowText;
-            FillBrush = new SolidBrush(Color.White);
         }
 
         /// <summary>
@@ -58,9 +60,18 @@ namespace WindOINV3.Drawing
         public GridTypes GridType { get; set; }
 
         /// <summary>
-        /// The screen's back colour, which a flood fill treats as empty.
+        /// The screen's back colour, which a flood fill treats as empty; the screen's background
+        /// is filled with it (FillBrush).
         /// </summary>
-        public Color GridColorBrush { get; set; }
+        public Color GridColorBrush
+        {
+            get { return gridColorBrush; }
+            set
+            {
+                gridColorBrush = value;
+                FillBrush.Color = value;
+            }
+        }
 
         public SolidBrush FillBrush { get; set; }
 

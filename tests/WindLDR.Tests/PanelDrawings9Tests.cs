@@ -19,9 +19,9 @@ namespace WindLDR.Tests
 {
     public class PanelDrawings9Tests
     {
-        // Job: a part placed on a screen is drawn by the screen. The screen's paint (Screen_Paint)
-        // draws into a gdi32 memory DC (CreateCompatibleDC, not in libgdiplus), so the test draws
-        // the screen's part list onto a bitmap, as the screen paste does (drawScreen.Components.Paint).
+        // Job: a part placed on a screen is drawn by the screen. The test draws the screen's part
+        // list onto a bitmap, as the screen's paint (Screen_Paint, into its memory DC) and the
+        // screen paste do (drawScreen.Components.Paint).
         // A bit button showing a picture (a red picture from the project's pool) as its OFF image.
         [Fact]
         public void BitButtonPlacedOnAScreen_DrawnByTheScreenWithItsPicture()

@@ -1,0 +1,151 @@
+/* Stand-in for the gdi32.dll memory device context functions of Windows that the panel screen editor calls when it
+   paints a whole screen (DrawScreen.Screen_Paint: CreateCompatibleDC, CreateCompatibleBitmap, SelectObject,
+   DeleteObject, DeleteDC), so that its code runs under Mono on Linux. Windows is the host the program is written for
+   and is not rebuilt. The handles are those Mono's System.Drawing (libgdiplus) takes: a bitmap handle is a libgdiplus
+   bitmap (Image.FromHbitmap, GdipCreateBitmapFromHBITMAP, copies it), and a device context handle is what libgdiplus
+   reads as one in Graphics.FromHdc (GdipCreateFromHDC): a graphics record whose type is "memory bitmap" gives a
+   graphics over the record's image. A memory DC here is such a record, its image the bitmap selected into it, so the
+   screen drawn on Graphics.FromHdc lands in the bitmap. No other drawing on a device context is done here.
+   Built into libgdi32.so (linked with libgdiplus) by Win32.targets. */
+#include <stddef.h>
+#include <stdlib.h>
+
+/* libgdiplus's flat API (the GDI+ functions of the same names). */
+int GdipCreateBitmapFromScan0(int width, int height, int stride, int format, unsigned char *scan0, void **bitmap);
+int GdipDisposeImage(void *image);
+
+#define PixelFormat32bppRGB 0x00022009
+
+/* The fields libgdiplus 6.1 reads from a device context handle (its graphics record): the image at byte 88 and the
+   kind of graphics at byte 96, 2 for a memory bitmap. The bytes ahead of them are the record's other fields, which it
+   does not read for a memory bitmap. */
+#define GraphicsMemoryBitmap 2
+
+typedef struct MemoryDC
+{
+    char unread[88];
+    void *image;
+    int type;
+    struct MemoryDC *next;
+} MemoryDC;
+
+_Static_assert(offsetof(MemoryDC, image) == 88 && offsetof(MemoryDC, type) == 96, "libgdiplus's graphics record");
+
+typedef struct Bitmap
+{
+    void *image;
+    struct Bitmap *next;
+} Bitmap;
+
+static MemoryDC *dcs;
+static Bitmap *bitmaps;
+
+/* The 1 by 1 bitmap a new memory DC holds until another is selected, as on Windows (a stock object: never deleted). */
+static void *defaultBitmap;
+
+static MemoryDC **FindDC(void *hdc)
+{
+    MemoryDC **dc;
+    for (dc = &dcs; *dc != NULL && *dc != hdc; dc = &(*dc)->next)
+    {
+    }
+    return dc;
+}
+
+static Bitmap **FindBitmap(void *hbitmap)
+{
+    Bitmap **bitmap;
+    for (bitmap = &bitmaps; *bitmap != NULL && (*bitmap)->image != hbitmap; bitmap = &(*bitmap)->next)
+    {
+    }
+    return bitmap;
+}
+
+/* A memory DC holding the default bitmap; the device given is not read, as every DC here draws in 32 bits. */
+void *CreateCompatibleDC(void *hdc)
+{
+    MemoryDC *dc;
+    if (defaultBitmap == NULL && GdipCreateBitmapFromScan0(1, 1, 0, PixelFormat32bppRGB, NULL, &defaultBitmap) != 0)
+    {
+        return NULL;
+    }
+    dc = calloc(1, sizeof(MemoryDC));
+    if (dc == NULL)
+    {
+        return NULL;
+    }
+    dc->image = defaultBitmap;
+    dc->type = GraphicsMemoryBitmap;
+    dc->next = dcs;
+    dcs = dc;
+    return dc;
+}
+
+/* A 32-bit bitmap, black, as a new colour bitmap on Windows; NULL where the size is none. */
+void *CreateCompatibleBitmap(void *hdc, int width, int height)
+{
+    Bitmap *bitmap = malloc(sizeof(Bitmap));
+    if (bitmap == NULL)
+    {
+        return NULL;
+    }
+    if (GdipCreateBitmapFromScan0(width, height, 0, PixelFormat32bppRGB, NULL, &bitmap->image) != 0)
+    {
+        free(bitmap);
+        return NULL;
+    }
+    bitmap->next = bitmaps;
+    bitmaps = bitmap;
+    return bitmap->image;
+}
+
+/* Selects a bitmap into a memory DC and answers the one it held; NULL for any other DC or object, as Windows answers
+   for handles that name none of its. */
+void *SelectObject(void *hdc, void *object)
+{
+    MemoryDC *dc = *FindDC(hdc);
+    void *old;
+    if (dc == NULL || (object != defaultBitmap && *FindBitmap(object) == NULL))
+    {
+        return NULL;
+    }
+    old = dc->image;
+    dc->image = object;
+    return old;
+}
+
+/* Deletes a bitmap that no memory DC holds; FALSE for a bitmap still selected or a handle that is none of these. */
+int DeleteObject(void *object)
+{
+    Bitmap **found = FindBitmap(object);
+    Bitmap *bitmap = *found;
+    MemoryDC *dc;
+    if (bitmap == NULL)
+    {
+        return 0;
+    }
+    for (dc = dcs; dc != NULL; dc = dc->next)
+    {
+        if (dc->image == object)
+        {
+            return 0;
+        }
+    }
+    *found = bitmap->next;
+    GdipDisposeImage(bitmap->image);
+    free(bitmap);
+    return 1;
+}
+
+int DeleteDC(void *hdc)
+{
+    MemoryDC **found = FindDC(hdc);
+    MemoryDC *dc = *found;
+    if (dc == NULL)
+    {
+        return 0;
+    }
+    *found = dc->next;
+    free(dc);
+    return 1;
+}

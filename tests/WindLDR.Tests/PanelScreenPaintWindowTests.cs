@@ -1,0 +1,64 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using WindOINV3;
+using WindOINV3.DialogManager;
+using WindOINV3.Drawing;
+using WINDLDR;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    // The panel screen editor's paint in the window (AOU): the screen drawn whole by its Screen_Paint, through the memory
+    // device context (gdi32: stubs/Win32/gdi32.c) it draws into and the bitmap it takes from there.
+    [Collection(MainWindow.Collection)]
+    public class PanelScreenPaintWindowTests
+    {
+        private static Control Find(Control control, Func<Control, bool> match) =>
+            match(control) ? control : control.Controls.Cast<Control>().Select(c => Find(c, match)).FirstOrDefault(c => c != null);
+
+        // The load's new project: panel type HG2G-5F (Next, then Finish once the driver's page has filled), and its
+        // first base screen's dialog, where the screen's background colour is chosen white from the type's colours.
+        public static void Loading()
+        {
+            MainWindow.WhenShown<OITypeDialog>(dialog =>
+            {
+                dialog.lstOIType.SelectedValue = "HG2G-5F";
+                ((Button)Find(dialog, c => c is Button && c.Text == dialog.MainWizard.NextButtonText)).PerformClick();
+                var later = new Timer { Interval = 1000 };
+                later.Tick += (sender, e) =>
+                {
+                    later.Stop();
+                    ((Button)Find(dialog, c => c is Button && c.Text == dialog.MainWizard.FinishButtonText)).PerformClick();
+                };
+                later.Start();
+            });
+            MainWindow.WhenShown<ScreenPropertyDialog>(dialog =>
+            {
+                dialog.btnBackColor.SelectedColor = Color.White;
+                dialog.btnOk.PerformClick();
+            });
+        }
+
+        // Job: the new project's base screen is painted in the screen editor's control in its background colour (a
+        // memory DC whose drawing did not reach the bitmap leaves it black; a paint that fails, the control's own grey).
+        [Fact]
+        public void BaseScreen_PaintedInItsBackgroundColour()
+        {
+            MainWindow.Run(BaseScreenPainted, panelEditor: true);
+        }
+
+        public static void BaseScreenPainted(MainForm main)
+        {
+            DrawingPanel site = ((DrawScreen)WNVManager.Default.ActiveScreen).DrawSite;
+            using (Bitmap shown = new Bitmap(site.Width, site.Height))
+            {
+                site.DrawToBitmap(shown, new Rectangle(Point.Empty, site.Size));
+                Assert.Equal(Color.White.ToArgb(), WNVManager.Default.ActiveScreen.GetComponent().BackColor.ToArgb());
+                Assert.Equal(Color.White.ToArgb(), shown.GetPixel(10, 10).ToArgb());
+            }
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+    }
+}
