@@ -586,7 +586,7 @@ namespace WindLDR.Serialization
                 // this position become plc.ProgramHeader.
                 for (int i = 0; i < CODE_HEADER_SIZE; i++)
                 {
-                    buffer.Add(0);
+                    buffer.Add((byte)0);
                 }
                 list_1 = plc.TimerInformationData;
                 for (int i = 0; i < plc.GetTimerInformationSize(); i++)
@@ -604,7 +604,7 @@ namespace WindLDR.Serialization
                 List<byte> list_1;
                 for (int i = 0; i < CODE_HEADER_SIZE; i++)
                 {
-                    buffer.Add(0);
+                    buffer.Add((byte)0);
                 }
                 // The function area bytes go between the zero header and the timer data.
                 // ReadHeaderFromCodeFile leaves them at this position in the buffer.
@@ -631,7 +631,7 @@ namespace WindLDR.Serialization
                 List<byte> list_1;
                 for (int i = 0; i < CODE_HEADER_SIZE; i++)
                 {
-                    buffer.Add(0);
+                    buffer.Add((byte)0);
                 }
                 buffer.Add(plc.GetFunctionAreaSettings().GetFunctionAreaByteArray());
                 list_1 = plc.TimerInformationData;

@@ -70,7 +70,7 @@ namespace WindLDR.Tests
         // Job: Download (5009) and Upload (5007) with the device stand-in (stubs/PlcDevice) on loopback and the
         // communication settings pointed at it. The touch controller (Configuration > PLC Type) is the type whose
         // protocol the stand-in answers; the typed rung goes down as the code file and comes back as the program the
-        // window opens after the upload.
+        // window opens after the upload, with its END and nothing else.
         [Fact]
         public void DownloadAndUpload_ToTheDeviceStandIn_OpensTheProgramBack()
         {
@@ -128,10 +128,8 @@ namespace WindLDR.Tests
                 Assert.NotSame(typed, opened);
                 var mnemonics = Enumerable.Range(0, opened.GetRungCount()).Select(opened.GetRung).Where(rung => rung.GetMnemonicList() != null)
                     .SelectMany(rung => Enumerable.Range(0, rung.GetMnemonicList().GetMnemonicCount()).Select(rung.GetMnemonicList().GetMnemonic))
-                    .Select(mnemonic => mnemonic.MnemonicCommand + " " + mnemonic.Operand).ToList();
-                int contact = mnemonics.IndexOf("LOD I0000");
-                Assert.True(contact >= 0, string.Join(", ", mnemonics));
-                Assert.Equal("OUT Q0000", mnemonics[contact + 1]);
+                    .Select(mnemonic => (mnemonic.MnemonicCommand + " " + mnemonic.Operand).Trim()).ToList();
+                Assert.Equal(new[] { "LOD I0000", "OUT Q0000", "END" }, mnemonics);
             }
             finally
             {
