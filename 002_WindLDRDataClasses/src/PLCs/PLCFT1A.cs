@@ -19,8 +19,8 @@ namespace WindLDR.DataClasses.PLCs
     /// The FT1A models. Code file: a 48-byte header, the timer and counter information, the
     /// function area settings and then the user program. Header bytes 0-3 hold the CRC-32 of
     /// bytes 4-47 and byte 4 the model's type code; bytes 8-11 hold the CRC-32 of the rest of
-    /// the file, bytes 24-27 the program offset and bytes 28-31 the program size, all low byte
-    /// first.
+    /// the file, bytes 16-19 the program size (FT1AParameters.CodeAddressProgramSize), all low
+    /// byte first; bytes 24-33 hold the table sizes the serializer writes.
     /// </summary>
     public class PLCFT1A : PLC
     {
@@ -30,8 +30,7 @@ namespace WindLDR.DataClasses.PLCs
         private const int CODE_ADR_TYPE_CODE = 4;
         private const int CODE_ADR_SYSTEM_VERSION = 5;
         private const int CODE_ADR_PROG_CRC = 8;
-        private const int CODE_ADR_PROG_START_OFFSET = 24;
-        private const int CODE_ADR_PROG_SIZE = 28;
+        private const int CODE_ADR_PROG_SIZE = FT1AParameters.CodeAddressProgramSize;
 
         /// <summary>
         /// Instruction bytes before an advanced instruction's sub code, as the decoders read it.
@@ -159,7 +158,6 @@ namespace WindLDR.DataClasses.PLCs
         public override void SetCodeFileSizeInBytes(long codeFileSizeInByte, ref byte[] codeFileBuffer)
         {
             codeFileBuffer[CODE_ADR_TYPE_CODE] = GetTypeCode();
-            WriteDoubleWord(codeFileBuffer, CODE_ADR_PROG_START_OFFSET, (uint)GetProgramOffset());
             WriteDoubleWord(codeFileBuffer, CODE_ADR_PROG_SIZE, (uint)(codeFileSizeInByte - GetProgramOffset()));
         }
 
