@@ -23,14 +23,14 @@ namespace WindLDR.Serialization
         D20S = 0x0D,
 
         // FC5A brick models
-        FC5A_BRICK_TYPE_1 = 0x11,
-        FC5A_BRICK_TYPE_2 = 0x12,
-        FC5A_BRICK_TYPE_3 = 0x13,
+        FC5A_BRICK_TYPE_1 = WindLDR.Globals.Constants.PLCExtensionType.FC5A_D16R,
+        FC5A_BRICK_TYPE_2 = WindLDR.Globals.Constants.PLCExtensionType.FC5A_D32,
+        FC5A_BRICK_TYPE_3 = WindLDR.Globals.Constants.PLCExtensionType.FC5A_D12,
 
         // FC6A brick models
-        FC6A_BRICK_TYPE_1 = 0x21,
-        FC6A_BRICK_TYPE_2 = 0x22,
-        FC6A_BRICK_TYPE_3 = 0x23,
+        FC6A_BRICK_TYPE_1 = WindLDR.Globals.Constants.PLCExtensionType.FC6A_C16,
+        FC6A_BRICK_TYPE_2 = WindLDR.Globals.Constants.PLCExtensionType.FC6A_C24,
+        FC6A_BRICK_TYPE_3 = WindLDR.Globals.Constants.PLCExtensionType.FC6A_C40,
 
         // FT1A models: the codes PLCFT1A writes (PLCExtensionType)
         FT1A_T1 = WindLDR.Globals.Constants.PLCExtensionType.FT1A_X12,
