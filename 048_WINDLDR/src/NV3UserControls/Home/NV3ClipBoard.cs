@@ -39,7 +39,7 @@ namespace WINDLDR.NV3UserControls.Home
             this.ButtonWNVCut,
             this.ButtonWNVDuplicate,
             this.ButtonWNVPaste});
-            this.RibbonBarWNVClipboard.Name = "RibbonBarWNVClipboard";
+            this.RibbonBarWNVClipboard.Name = "ribBarWNVClipboard";
             this.RibbonBarWNVClipboard.Text = "NV3 Clip Board";
             this.RibbonBarWNVClipboard.Size = new System.Drawing.Size(240, 92);
             this.Controls.Add(this.RibbonBarWNVClipboard);

@@ -104,7 +104,7 @@ namespace WINDLDR.NV3UserControls.Home
             this.ButtonWNVText,
             this.ButtonWNVTriangle,
             this.LabelWNVFill});
-            this.RibbonBarWNVDrawing.Name = "RibbonBarWNVDrawing";
+            this.RibbonBarWNVDrawing.Name = "ribBarWNVDrawing";
             this.RibbonBarWNVDrawing.Text = "NV Drawing";
             this.RibbonBarWNVDrawing.Size = new System.Drawing.Size(600, 92);
             this.Controls.Add(this.RibbonBarWNVDrawing);

@@ -176,7 +176,7 @@ namespace WINDLDR.NV3UserControls.Home
             this.lblIncrementBitNumber,
             this.ribbonIntegerIncrementAddress,
             this.ribbonIntegerIncrementBitNumber});
-            this.RibbonBarEditing.Name = "RibbonBarEditing";
+            this.RibbonBarEditing.Name = "ribBarEditing";
             this.RibbonBarEditing.Text = "NV Editing";
             this.RibbonBarEditing.Size = new System.Drawing.Size(600, 92);
             this.Controls.Add(this.RibbonBarEditing);

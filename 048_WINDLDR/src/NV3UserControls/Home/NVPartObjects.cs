@@ -217,7 +217,7 @@ namespace WINDLDR.NV3UserControls.Home
             this.ButtonWNVTimer,
             this.ButtonWNVWordButton,
             this.ButtonWNVWordWriteCommand});
-            this.RibbonBarPartObjects.Name = "RibbonBarPartObjects";
+            this.RibbonBarPartObjects.Name = "ribBarParts";
             this.RibbonBarPartObjects.Text = "NV Part Objects";
             this.RibbonBarPartObjects.Size = new System.Drawing.Size(600, 92);
             this.Controls.Add(this.RibbonBarPartObjects);
