@@ -31,6 +31,7 @@ namespace WindOINV3.DialogManager
             manager.FuncGetMLString = key => XMLResourceManager.Default.GetMLString(key);
             manager.FuncGetMLStringWithDefault = (key, defaultValue) => XMLResourceManager.Default.GetMLString(key, defaultValue);
             manager.FuncGetMessageBoxTitle = GlobalFunctions.GetMessageBoxTitle;
+            manager.ActionUpdateFormString = MultiLanguage.Default.UpdateStrings;
             manager.FuncIncrementOperand = GlobalFunctions.IncrementOperand;
             manager.FuncGetUsedDeviceAddressForCrossRef = GetUsedDeviceAddressForCrossRef;
             // The settings file (MQTTSettingFileSO) codes each device, and a host name or client ID

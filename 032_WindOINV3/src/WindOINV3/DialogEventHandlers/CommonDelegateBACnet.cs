@@ -34,6 +34,7 @@ namespace WindOINV3.DialogEventHandlers
             BACNetManager manager = BACNetManager.Instance;
             manager.GetXMLResource = (id, defaultText) => XMLResourceManager.Default.GetMLString(id, defaultText);
             manager.GetMessageBoxTitle = GlobalFunctions.GetMessageBoxTitle;
+            manager.UpdateMultiLanguage = MultiLanguage.Default.UpdateControlText;
             manager.IncrementOperand = GlobalFunctions.IncrementOperand;
             manager.GetBinaryCodeGenerator = () => new BinaryCodeGenerator(new FT1ABinaryCodeGenerator());
             manager.GetBinaryCodeGeneratorHelper = () => new BinaryCodeGeneratorHelper();

@@ -33,6 +33,7 @@ namespace WindOINV3.DialogEventHandlers.CommonDelegate
             EtherNetIPManager manager = EtherNetIPManager.Instance;
             manager.FuncGetMLString = (key, defaultValue) => XMLResourceManager.Default.GetMLString(key, defaultValue);
             manager.FuncGlobalGetMessageBoxTitle = GlobalFunctions.GetMessageBoxTitle;
+            manager.ActMultiLanguageUpdateStrings = MultiLanguage.Default.UpdateStrings;
             manager.FuncGlobalIncrementOperand = GlobalFunctions.IncrementOperand;
             manager.FuncGlobalAppendDirectorySeparator = GlobalFunctions.AppendDirectorySeparator;
             // A project's EtherNet/IP settings are imported only after the project password kept on
