@@ -217,6 +217,10 @@ namespace WindLDR.Serialization
                         }
                     }
                 }
+                else
+                {
+                    buffer.Add((UInt16)0);
+                }
             }
             else
             {

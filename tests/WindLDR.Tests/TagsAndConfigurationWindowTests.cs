@@ -151,7 +151,8 @@ namespace WindLDR.Tests
         // Job: Configuration > PLC Type takes an FC6A (the PLC whose module configuration takes modules), then
         // Configuration > Expansion Module opens the module configuration; a digital module dropped after the CPU, as
         // the page takes a drop (the dragged module's node, the pointer past the line's last module), is added to the
-        // project. (Saving it is left out: the save with the page open doesn't end under the test.)
+        // project; the project, saved with the page open, opens back. (The module configuration itself is written
+        // into the project file nowhere, so it doesn't come back.)
         [Fact]
         public void ModuleConfiguration_ModuleDropped_IsAddedToTheProject()
         {
@@ -160,6 +161,7 @@ namespace WindLDR.Tests
 
         public static void ModuleKept(MainForm main)
         {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pjw");
             try
             {
                 MainWindow.WhenShown<ItemListDialog>(list =>
@@ -181,9 +183,19 @@ namespace WindLDR.Tests
                 typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(line, new object[]
                     { new DragEventArgs(new DataObject(module), 0, Cursor.Position.X, Cursor.Position.Y, DragDropEffects.Copy, DragDropEffects.Copy) });
                 Assert.Equal(",FC6A-C16,FC6A-N08B1", Modules(main));
+
+                AnswerFileDialog(path);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileSave);
+                Assert.True(File.Exists(path));
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileNew);
+                // The project file read back to its end (a footer read out of step stops the open on a warning box).
+                AnswerFileDialog(path);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileOpen);
+                Assert.Equal(global::WindLDR.Globals.Enums.EnumPLCTypes.FC6A_C16, MainProgram(main).GetPlc().GetPLCType());
             }
             finally
             {
+                File.Delete(path);
                 AnswerNoWhenClosing();
             }
         }
