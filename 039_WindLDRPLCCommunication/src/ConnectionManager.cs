@@ -49,9 +49,9 @@ namespace WindLDR.PLCCommunication
         {
             switch (plcType)
             {
-                // Valteren uses the OpenNet protocol, while the TriStar models below use
+                // OpenNet uses the OpenNet protocol, while the TriStar models below use
                 // ValterenProtocol and are given the model value.
-                case EnumPLCTypes.Valteren:
+                case EnumPLCTypes.OpenNet:
                     this.protocol = new OpenNetProtocol(this.connectionObject);
                     break;
 
