@@ -113,7 +113,8 @@ namespace WINDLDR
 
                     IProgramEditor currentActiveProgramFile = GetMainProgram();
 
-                    if (constProjectFileName != Path.GetFileNameWithoutExtension(currentActiveProgramFile.FileName))
+                    // In the panel editor's mode there is no main program: 032's copy of this save had no such step.
+                    if (!WindOINV3.WNVManager.Default.IsWNV4 && constProjectFileName != Path.GetFileNameWithoutExtension(currentActiveProgramFile.FileName))
                     {
                         UpdateTCEProgramFile(currentActiveProgramFile, newCRW);
                     }
