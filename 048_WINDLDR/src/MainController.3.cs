@@ -135,46 +135,50 @@ namespace WINDLDR
                 {
                     document = (LadderEditorPage)mainForm.GetActiveDocument();
                 }
-                else
+                else if (!WindOINV3.WNVManager.Default.IsWNV4)
                 {
                     document = (LadderEditorPage)mainForm.FindDocument(-1);
                 }
 
-                document.TemporaryFolderPath = workingDirectory;
-                // The table takes the diagram's ID so the delete and add below replace any table
-                // already held for that diagram. The result is one table per ID.
-                symbolTable.SymbolTableID = document.DiagramID;
-
-                // Delete and add the symboltable to the list
-                mainForm.TagManager.DeleteSymbolTable(document.DiagramID);
-                mainForm.TagManager.AddSymbolTable(symbolTable);
-                // The grids are bound to the manager's table with ID -1, the main table, and not
-                // to the local reference.
-                TagGridTextBoxXEditControl.SymbolTable = mainForm.TagManager.GetSymbolTable(-1);
-                TagGlobalVariablesManager.InitializeTagTextBox(mainForm.TagManager.GetSymbolTable(-1));
-                TagDataGridView.SymbolTable = mainForm.TagManager.GetSymbolTable(-1); //Assign normal tagdatagrid with symboltable object from modal tagdatagrid
-
-                ladder.GetPlc().SymbolTable = symbolTable;
-
-                mainForm.ScreenManager.AddMainScreen(document.DiagramID, document.GetGraphicsObject(), document.ClientRectangle, ladder);
-                ((LadderEditorPage)mainForm.ActiveMdiChild).BringCursorToScreenCenter(ladder.CurrentRungIndex, ladder.GetCurrentStartPostion());
-                // Opening must not leave the screen marked as modified.
-                mainForm.ScreenManager.SetModifiedFlag(document.DiagramID, false);
-                mainForm.ProjectWindow.UpdateOperandDataNode();
-
-                // Custom monitors come from the .ldr in the working directory. Null means none
-                // were saved, and the menus are left as they are.
-                WindLDR.CommonInterfaces.ICustomMonitorDataList customMonitorDataList = serializer.ReadCustomMonitorData(
-                    ldrProjectFile, false);
-                if (customMonitorDataList != null)
+                // In the panel editor's mode no ladder page is shown (ShowTabPage): 032's copy skipped these steps then.
+                if (document != null)
                 {
-                    ladder.AddCustomMonitorDataList(customMonitorDataList);
-                    RebuildAllCustomMonitorMenuItems();
-                    (mainForm.ScreenManager.GetProgram(document.DiagramID)).
-                        IncrementCustomMonitorNameCount(customMonitorDataList.Count);
-                }
+                    document.TemporaryFolderPath = workingDirectory;
+                    // The table takes the diagram's ID so the delete and add below replace any table
+                    // already held for that diagram. The result is one table per ID.
+                    symbolTable.SymbolTableID = document.DiagramID;
 
-                lastOpenedFileExtension = ".pjw";
+                    // Delete and add the symboltable to the list
+                    mainForm.TagManager.DeleteSymbolTable(document.DiagramID);
+                    mainForm.TagManager.AddSymbolTable(symbolTable);
+                    // The grids are bound to the manager's table with ID -1, the main table, and not
+                    // to the local reference.
+                    TagGridTextBoxXEditControl.SymbolTable = mainForm.TagManager.GetSymbolTable(-1);
+                    TagGlobalVariablesManager.InitializeTagTextBox(mainForm.TagManager.GetSymbolTable(-1));
+                    TagDataGridView.SymbolTable = mainForm.TagManager.GetSymbolTable(-1); //Assign normal tagdatagrid with symboltable object from modal tagdatagrid
+
+                    ladder.GetPlc().SymbolTable = symbolTable;
+
+                    mainForm.ScreenManager.AddMainScreen(document.DiagramID, document.GetGraphicsObject(), document.ClientRectangle, ladder);
+                    ((LadderEditorPage)mainForm.ActiveMdiChild).BringCursorToScreenCenter(ladder.CurrentRungIndex, ladder.GetCurrentStartPostion());
+                    // Opening must not leave the screen marked as modified.
+                    mainForm.ScreenManager.SetModifiedFlag(document.DiagramID, false);
+                    mainForm.ProjectWindow.UpdateOperandDataNode();
+
+                    // Custom monitors come from the .ldr in the working directory. Null means none
+                    // were saved, and the menus are left as they are.
+                    WindLDR.CommonInterfaces.ICustomMonitorDataList customMonitorDataList = serializer.ReadCustomMonitorData(
+                        ldrProjectFile, false);
+                    if (customMonitorDataList != null)
+                    {
+                        ladder.AddCustomMonitorDataList(customMonitorDataList);
+                        RebuildAllCustomMonitorMenuItems();
+                        (mainForm.ScreenManager.GetProgram(document.DiagramID)).
+                            IncrementCustomMonitorNameCount(customMonitorDataList.Count);
+                    }
+
+                    lastOpenedFileExtension = ".pjw";
+                }
             }
 
             if ((document != null) && bOpenProjectSuccessful)
@@ -291,7 +295,21 @@ namespace WINDLDR
                 ladder.SetDownloadCommentStatus(GetCommentDownloadSettings("Download Comment", 1));  //Tags/Comments.
 
             }
-            if (bOpenProjectSuccessful)
+            if (bOpenProjectSuccessful && WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                // The panel editor's steps, as 032's copy has them: its menus, and no ladder page or project tree.
+                if (mainForm.Invoker != TALVINIAApplications.WindPROEditor && isBackedupFile == false)
+                {
+                    mainForm.AddToFileHistory(projectName);
+                }
+                mainForm.EnableMenus(true, false);
+                mainForm.IsFileNew = false;
+                mainForm.ToolBarService.SetRungInfo();
+                GlobalFunctions.IsEnableExtraDataRegister = ladder.GetPlc().IsD10000Enabled();
+                ResetConnectionAndProtocol();
+                ShowMainProgramPage();
+            }
+            else if (bOpenProjectSuccessful)
             {
                 mainForm.UpdateLadderPreferencesOnMainForm();
 
