@@ -129,7 +129,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 // Only type codes 0, 7 and 28 are mapped; any other code keeps the protocol
                 // already set on the settings object.
                 case 0:
-                    objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum = eProtocolName.None;
+                    objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum = eProtocolName.E_INVALID_PROTOCOL;
                     break;
                 case 7:
                     objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum = eProtocolName.E_MICROSMART;
@@ -142,7 +142,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             var protocolName = string.Empty;
             switch (objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum)
             {
-                case eProtocolName.None:
+                case eProtocolName.E_INVALID_PROTOCOL:
                     protocolName = string.Empty;
                     break;
                 case eProtocolName.E_MICROSMART: // MicroSmart
@@ -217,7 +217,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             SetDeviceListData(objProjectSettingCDC);
 
             //unUsed,Comm setting null.
-            if (objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum == eProtocolName.None)
+            if (objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum == eProtocolName.E_INVALID_PROTOCOL)
             {
                 // With no protocol every option bit is cleared, so checked boxes are not saved.
                 protocolDataStruct.option = 0;
@@ -258,7 +258,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             }
 
             // if user setting is "Null"
-            if (objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum == eProtocolName.None)
+            if (objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum == eProtocolName.E_INVALID_PROTOCOL)
             {
                 // With no protocol the header fields are saved as zero, which GetDeviceListData
                 // reads back as no protocol.
