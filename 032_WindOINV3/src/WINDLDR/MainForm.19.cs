@@ -59,7 +59,7 @@ namespace WINDLDR
                 commCDC.m_sPortName = Helper.GetCommunicationPortName((!MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsLinuxSeries()) || DeviceCommunication.DeviceCommunicationManager.Default.isProjectClosed, ProjectDB.ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "COMMUNICATIONSETTINGS", "Port Name", string.Empty));
                 commCDC.m_byPortType = Helper.GetCommunicationPortType(commCDC.m_sPortName);
                 string communicateWith = ProjectDB.ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "COMMUNICATIONSETTINGS", "Communicate With", "0");
-                commCDC.m_eMultiDrop = communicateWith == "0" ? CDC.e_MultiDrop.SINGLE : CDC.e_MultiDrop.ETHERNET_SETTING_FILE_FOR_BROADCAST;
+                commCDC.m_eMultiDrop = communicateWith == "0" ? CDC.e_MultiDrop.e_SingleDrop : CDC.e_MultiDrop.ETHERNET_SETTING_FILE_FOR_BROADCAST;
                 commCDC.WorkItem = 4;
                 // Communicating with "Communicate With" set to anything other than "0" means the
                 // upload comes from an external memory folder instead of a connected panel. The

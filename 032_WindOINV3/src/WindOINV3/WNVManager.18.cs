@@ -660,7 +660,7 @@ namespace WindOINV3
             string communicateWithStr = ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "COMMUNICATIONSETTINGS", "Communicate With", "0");
             // Only the value "0" gives single drop. Any other value, including an unexpected one,
             // selects multi-variable.
-            cdc.m_eMultiDrop = (communicateWithStr.Equals("0")) ? CDC.e_MultiDrop.SINGLE : CDC.e_MultiDrop.MULTI_VARIABLE;
+            cdc.m_eMultiDrop = (communicateWithStr.Equals("0")) ? CDC.e_MultiDrop.e_SingleDrop : CDC.e_MultiDrop.MULTI_VARIABLE;
         }
 
         public Stream ExtractZNVDataFromZNX(string projectName)
