@@ -85,7 +85,6 @@ namespace WindOINV3.CDC
         Select,
         SourceData,
         SpecialCategory,
-        StateIndex,
         SubType,
         TriggerInput,
         TriggerOrCondition,

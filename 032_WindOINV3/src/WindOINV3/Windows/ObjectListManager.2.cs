@@ -534,21 +534,21 @@ namespace WindOINV3.Windows
         private void EditSeletcedRow(int rowNum, bool isNew, int ind = 0)
         {
             int stateIndex = ind;
-            var stateObj = mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.StateIndex.ToString()].Value;
+            var stateObj = mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_INDENT_INVISIBLE.ToString()].Value;
             // A stored state index in the row takes precedence over the passed default.
             if (stateObj != null && !string.IsNullOrEmpty(stateObj.ToString()))
             {
-                stateIndex = Convert.ToInt32(mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.StateIndex.ToString()].Value);
+                stateIndex = Convert.ToInt32(mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_INDENT_INVISIBLE.ToString()].Value);
             }
 
             // Changeable columns are filled before the fixed cells so the resolved state index is
             // used.
             this.EditChangableColumns(rowNum, stateIndex);
             mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.Comment.ToString()].ToolTipText = this.comment;
-            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TYPE.ToString()].Value = this.componentType;
+            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TYPE_INVISIBLE.ToString()].Value = this.componentType;
             mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_ENTITYID_INVISIBLE.ToString()].Value = this.entityId;
             mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_GROUP_INVISIBLE.ToString()].Value = this.group;
-            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.StateIndex.ToString()].Value = stateIndex;
+            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_INDENT_INVISIBLE.ToString()].Value = stateIndex;
             mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_DATATYPE_INVISIBLE.ToString()].Value = this.compDataType;
             // New rows are flagged so later handling can treat them as new and their text as set.
             if (isNew)

@@ -218,6 +218,10 @@ namespace WindOINV3.Windows
             InitColumn(ObjectListDisplayItem.ITEM_ENTITYID_INVISIBLE, ObjectListDisplayItem.ITEM_ENTITYID_INVISIBLE.ToString(), false);
             InitColumn(ObjectListDisplayItem.ITEM_TYPE_INVISIBLE, ObjectListDisplayItem.ITEM_TYPE_INVISIBLE.ToString(), false);
             InitColumn(ObjectListDisplayItem.ITEM_GROUP_INVISIBLE, ObjectListDisplayItem.ITEM_GROUP_INVISIBLE.ToString(), false);
+            InitColumn(ObjectListDisplayItem.ITEM_INDENT_INVISIBLE, ObjectListDisplayItem.ITEM_INDENT_INVISIBLE.ToString(), false);
+            InitColumn(ObjectListDisplayItem.Comment, ObjectListDisplayItem.Comment.ToString(), false);
+            InitColumn(ObjectListDisplayItem.IsNew, ObjectListDisplayItem.IsNew.ToString(), false);
+            InitColumn(ObjectListDisplayItem.IsSetText, ObjectListDisplayItem.IsSetText.ToString(), false);
             InitColumn(ObjectListDisplayItem.OJLCDevAddressNo, ObjectListDisplayItem.OJLCDevAddressNo.ToString(), false);
             InitColumn(ObjectListDisplayItem.OJLCDevAddressBitPosition, ObjectListDisplayItem.OJLCDevAddressBitPosition.ToString(), false);
             // The hidden bit-position columns are typed as bool and the data-type column as
