@@ -1,0 +1,59 @@
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using WindOINV3;
+using WindOINV3.Drawing;
+using WindOINV3.Drawing.DrawObjects;
+using WINDLDR;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    // The panel screen editor's parts, placed on the new project's base screen from the ribbon as a user places them,
+    // in the window opened in that mode (AOU).
+    [Collection(MainWindow.Collection)]
+    public class PanelPartsWindowTests
+    {
+        // The new project's panel type and first base screen, answered as PanelEditorWindowTests answers them.
+        public static void Loading() => PanelEditorWindowTests.Loading();
+
+        // The mouse on the screen's drawing site at (x, y), its handlers raised in the order given.
+        private static void Mouse(Control site, int x, int y, params string[] steps)
+        {
+            foreach (string step in steps)
+            {
+                typeof(Control).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(MouseEventArgs) }, null)
+                    .Invoke(site, new object[] { new MouseEventArgs(MouseButtons.Left, step == "OnMouseDoubleClick" ? 2 : 1, x, y, 0) });
+            }
+        }
+
+        // A ribbon part button clicked, then a click on the screen at (x, y): the part is drawn there.
+        private static void Place(ButtonItem part, int x, int y)
+        {
+            typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(part, null);
+            Mouse(((DrawScreen)WNVManager.Default.ActiveScreen).DrawSite, x, y, "OnMouseDown", "OnMouseUp");
+        }
+
+        // Job: a bit button and a pilot lamp placed on the base screen from the ribbon's part buttons.
+        [Fact]
+        public void BitButtonAndPilotLamp_PlacedOnTheBaseScreen()
+        {
+            MainWindow.Run(PlaceParts, panelEditor: true);
+        }
+
+        public static void PlaceParts(MainForm main)
+        {
+            var screen = (DrawScreen)WNVManager.Default.ActiveScreen;
+            Place(main.nvPartObject.ButtonWNVBitButton, 40, 40);
+            Place(main.nvPartObject.ButtonWNVPilotLamp, 200, 40);
+            Assert.Equal(2, screen.Components.Count);
+            DrawComponent button = screen.Components.List.OfType<DrawBitButton>().Single();
+            DrawComponent lamp = screen.Components.List.OfType<DrawPilotLamp>().Single();
+            Assert.Equal(new Point(40, 40), button.GetRect().Location);
+            Assert.Equal(new Point(200, 40), lamp.GetRect().Location);
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+    }
+}
