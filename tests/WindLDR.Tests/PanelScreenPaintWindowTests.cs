@@ -1,7 +1,3 @@
-// Parked with the panel editor's other window tests: it passes run alone (rename to .cs; dotnet test --filter
-// PanelScreenPaintWindowTests), but in the whole suite the panel editor's window can stop half drawn, its thread busy:
-// the object list's header paint (ObjectListManager's ObjectListGridView_CellPainting: line.SendToBack, line.Visible)
-// makes Mono paint the grid again at once, without end.
 using System;
 using System.Drawing;
 using System.Linq;
