@@ -16,14 +16,14 @@ namespace WindLDR.Tests
     [Collection(MainWindow.Collection)]
     public class PanelEditorWindowTests
     {
-        private static Control Find(Control control, Func<Control, bool> match) =>
+        internal static Control Find(Control control, Func<Control, bool> match) =>
             match(control) ? control : control.Controls.Cast<Control>().Select(c => Find(c, match)).FirstOrDefault(c => c != null);
 
-        private static ToolStripItem RibbonButton(Control control, string text) =>
+        internal static ToolStripItem RibbonButton(Control control, string text) =>
             control.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).FirstOrDefault(i => i.Visible && i.Text == text)
             ?? control.Controls.Cast<Control>().Where(c => c.Visible).Select(c => RibbonButton(c, text)).FirstOrDefault(i => i != null);
 
-        private static void Press(Control dialog, string text) => ((Button)Find(dialog, c => c is Button && c.Text == text)).PerformClick();
+        internal static void Press(Control dialog, string text) => ((Button)Find(dialog, c => c is Button && c.Text == text)).PerformClick();
 
         // The panel type dialog: HG2G-5F picked, Next to the communication driver's page, then (once that page has
         // filled) Finish. The base screen's dialog that follows: OK.
@@ -40,12 +40,6 @@ namespace WindLDR.Tests
             MainWindow.WhenShown<ScreenPropertyDialog>(dialog => dialog.btnOk.PerformClick());
         }
 
-        // The window is closed after the job; the project's save question is answered No, as a user would.
-        private static void AnswerNoWhenClosing()
-        {
-            MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
-        }
-
         // Job: the panel editor's load makes a new project of panel type HG2G-5F with a base screen, shown.
         [Fact]
         public void NewProject_OfPanelTypeHG2G5F_WithItsBaseScreen()
@@ -58,7 +52,7 @@ namespace WindLDR.Tests
             Assert.Equal("HG2G-5F", ConfigurationDataBase.Default.GetCurrentOITypeString());
             Assert.Single(WNVScreenEntityManager.Default.ScreenList.List);
             Assert.NotNull(WNVManager.Default.ActiveScreen);
-            AnswerNoWhenClosing();
+            MainForms8Tests.AnswerNoWhenClosing();
         }
 
         // Job: Home > New Base Screen adds a second base screen through its property dialog and makes it the active one.
@@ -75,7 +69,7 @@ namespace WindLDR.Tests
             RibbonButton(main, "Base Screen").PerformClick();
             Assert.Equal(2, WNVScreenEntityManager.Default.ScreenList.List.Count);
             Assert.NotSame(first, WNVManager.Default.ActiveScreen);
-            AnswerNoWhenClosing();
+            MainForms8Tests.AnswerNoWhenClosing();
         }
 
         // Job: the active screen is shown in the screen editor window, its drawing site in the editor's dock bar. (Its
@@ -96,7 +90,7 @@ namespace WindLDR.Tests
                 parent = parent.Parent;
             }
             Assert.Same(main.wnvBar, parent);
-            AnswerNoWhenClosing();
+            MainForms8Tests.AnswerNoWhenClosing();
         }
     }
 }

@@ -16,15 +16,6 @@ namespace WindLDR.Tests
     [Collection(MainWindow.Collection)]
     public class PanelProjectWindowTests
     {
-        private static Control Find(Control control, Func<Control, bool> match) =>
-            match(control) ? control : control.Controls.Cast<Control>().Select(c => Find(c, match)).FirstOrDefault(c => c != null);
-
-        private static ToolStripItem RibbonButton(Control control, string text) =>
-            control.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).FirstOrDefault(i => i.Visible && i.Text == text)
-            ?? control.Controls.Cast<Control>().Where(c => c.Visible).Select(c => RibbonButton(c, text)).FirstOrDefault(i => i != null);
-
-        private static void Press(Control dialog, string text) => ((Button)Find(dialog, c => c is Button && c.Text == text)).PerformClick();
-
         // An application menu button of the window clicked as a user clicks it: its tool strip item (the stand-in's view).
         private static void Click(MainForm main, string button)
         {
@@ -32,20 +23,8 @@ namespace WindLDR.Tests
             ((ToolStripItem)item.GetType().GetField("View", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(item)).PerformClick();
         }
 
-        // The panel type dialog: HG2G-5F picked, Next to the communication driver's page, then (once that page has
-        // filled) Finish. The base screen's dialog that follows: OK.
-        public static void Loading()
-        {
-            MainWindow.WhenShown<OITypeDialog>(dialog =>
-            {
-                dialog.lstOIType.SelectedValue = "HG2G-5F";
-                Press(dialog, dialog.MainWizard.NextButtonText);
-                var later = new Timer { Interval = 1000 };
-                later.Tick += (sender, e) => { later.Stop(); Press(dialog, dialog.MainWizard.FinishButtonText); };
-                later.Start();
-            });
-            MainWindow.WhenShown<ScreenPropertyDialog>(dialog => dialog.btnOk.PerformClick());
-        }
+        // The load's new project (HG2G-5F, its first base screen), answered as in the panel editor's other window jobs.
+        public static void Loading() => PanelEditorWindowTests.Loading();
 
         // Job: a new HG2G-5F project with a second base screen (Home > Base Screen), saved through the application menu's
         // Save, its file dialog answered: the project file is written. (Opening it back is not followed here: the save
@@ -60,7 +39,7 @@ namespace WindLDR.Tests
         {
             string path = Path.Combine(Path.GetTempPath(), "Pump.pn4");
             MainWindow.WhenShown<ScreenPropertyDialog>(dialog => dialog.btnOk.PerformClick());
-            RibbonButton(main, "Base Screen").PerformClick();
+            PanelEditorWindowTests.RibbonButton(main, "Base Screen").PerformClick();
             Assert.Equal(2, WNVScreenEntityManager.Default.ScreenList.List.Count);
             MainForms8Tests.AnswerFileDialog(path);
             Click(main, "btnSave");

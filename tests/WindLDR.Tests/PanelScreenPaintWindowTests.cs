@@ -15,9 +15,6 @@ namespace WindLDR.Tests
     [Collection(MainWindow.Collection)]
     public class PanelScreenPaintWindowTests
     {
-        private static Control Find(Control control, Func<Control, bool> match) =>
-            match(control) ? control : control.Controls.Cast<Control>().Select(c => Find(c, match)).FirstOrDefault(c => c != null);
-
         // The load's new project: panel type HG2G-5F (Next, then Finish once the driver's page has filled), and its
         // first base screen's dialog, where the screen's background colour is chosen white from the type's colours.
         public static void Loading()
@@ -25,12 +22,12 @@ namespace WindLDR.Tests
             MainWindow.WhenShown<OITypeDialog>(dialog =>
             {
                 dialog.lstOIType.SelectedValue = "HG2G-5F";
-                ((Button)Find(dialog, c => c is Button && c.Text == dialog.MainWizard.NextButtonText)).PerformClick();
+                PanelEditorWindowTests.Press(dialog, dialog.MainWizard.NextButtonText);
                 var later = new Timer { Interval = 1000 };
                 later.Tick += (sender, e) =>
                 {
                     later.Stop();
-                    ((Button)Find(dialog, c => c is Button && c.Text == dialog.MainWizard.FinishButtonText)).PerformClick();
+                    PanelEditorWindowTests.Press(dialog, dialog.MainWizard.FinishButtonText);
                 };
                 later.Start();
             });
