@@ -67,6 +67,43 @@ namespace WindLDR.Tests
             }
         }
 
+        // Job: the simulated PLC executes the program. The rung LOD X0 / OUT Y0 is simulated and run; the contact
+        // selected and Enter pressed (the monitor's set/reset of the input, as a user does it) sets X0 on, and the coil's
+        // monitored value shows Y0 on.
+        [Fact]
+        public void Simulation_Running_ExecutesTheRung()
+        {
+            MainWindow.Run(Execute);
+        }
+
+        public static void Execute(MainForm main)
+        {
+            try
+            {
+                Type(main, "LOD", "X0");
+                CursorRight(main);
+                Type(main, "OUT", "Y0");
+                IRung rung = Rung(main);
+                IRungElement coil = Enumerable.Range(0, rung.GetRungElementCount()).Select(rung.GetRungElement)
+                    .First(element => element.GetCoilType() == WindLDR.Globals.Constants.CoilTypes.Out);
+                // Under Mono the page stands in Mono's own MDI client without room (README): it is given room, so that
+                // the coil is among the monitored (visible) elements.
+                ((Form)Active(main)).WindowState = FormWindowState.Normal;
+                ((Form)Active(main)).Size = new System.Drawing.Size(700, 400);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineSimulation);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineStartPLC);
+                Message message = new Message();
+                ((LadderEditorPage)Active(main)).DummyProcessCmdKey(ref message, Keys.Left);
+                ((LadderEditorPage)Active(main)).DummyProcessCmdKey(ref message, Keys.Enter);
+                Assert.True(Within(5000, () => coil.CurrentValue[0] == 1));
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineSimulation);
+            }
+            finally
+            {
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
+            }
+        }
+
         // Job: Download (5009) and Upload (5007) with the device stand-in (stubs/PlcDevice) on loopback and the
         // communication settings pointed at it. The touch controller (Configuration > PLC Type) is the type whose
         // protocol the stand-in answers; the typed rung goes down as the code file and comes back as the program the

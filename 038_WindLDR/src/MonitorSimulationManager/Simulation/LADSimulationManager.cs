@@ -29,7 +29,69 @@ namespace MonitorSimulationManager.Simulation
             // The editor passed in must also implement ILadder. The cast throws if it does not,
             // and the ladder it yields is handed to script instructions.
             ladder = (ILadder)programEditor;
+            ImplementProgram();
         }
+        #region Implement Program
+        /// <summary>
+        /// Builds the simulated program from the converted mnemonics of every program's rungs, in
+        /// order: each command's coil type is the PLC's for it, and each instruction takes the rows
+        /// its Implement method reports. A command with no simulated instruction is passed over.
+        /// </summary>
+        private void ImplementProgram()
+        {
+            this.simPLC.PrepareForDownload();
+            IPlc plc = programEditor.GetPlc();
+            foreach (IProgram program in ladder.AllPrograms)
+            {
+                for (int rungIndex = 0; rungIndex < program.GetRungCount(); rungIndex++)
+                {
+                    IMnemonicList mnemonicList = program.GetRung(rungIndex).GetMnemonicList();
+                    for (int index = 0; index < mnemonicList.GetMnemonicCount(); )
+                    {
+                        int coilType = plc.GetCoilTypeFromMnemonicCommand(mnemonicList.GetMnemonic(index).MnemonicCommand);
+                        index += Math.Max(1, ImplementInstruction(mnemonicList, coilType, index));
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Hands one instruction to the Implement method of its coil type; returns the rows used.
+        /// </summary>
+        private int ImplementInstruction(IMnemonicList a_mnemonicList, int a_CoilType, int a_Index)
+        {
+            switch (a_CoilType)
+            {
+                case (int)Constants.CoilTypes.Load:
+                case (int)Constants.CoilTypes.And:
+                case (int)Constants.CoilTypes.Or:
+                case (int)Constants.CoilTypes.LoadNot:
+                case (int)Constants.CoilTypes.AndNot:
+                case (int)Constants.CoilTypes.OrNot:
+                case (int)Constants.CoilTypes.Out:
+                case (int)Constants.CoilTypes.OutN:
+                case (int)Constants.CoilTypes.Set:
+                case (int)Constants.CoilTypes.Reset:
+                case (int)Constants.CoilTypes.Label:
+                    return ImplementLODTypeInstructions(a_mnemonicList.GetMnemonic(a_Index), a_CoilType);
+                case (int)Constants.CoilTypes.AndLoad:
+                case (int)Constants.CoilTypes.OrLoad:
+                case (int)Constants.CoilTypes.BitPush:
+                case (int)Constants.CoilTypes.BitRead:
+                case (int)Constants.CoilTypes.BitPop:
+                    return ImplementANDLOD(a_CoilType);
+                case (int)Constants.CoilTypes.Nop:
+                case (int)Constants.CoilTypes.LabelReturn:
+                case (int)Constants.CoilTypes.MasterControlSet:
+                case (int)Constants.CoilTypes.MasterControlReset:
+                case (int)Constants.CoilTypes.Jump:
+                case (int)Constants.CoilTypes.JumpEnd:
+                case (int)Constants.CoilTypes.End:
+                    return ImplementBoxElements(a_mnemonicList.GetMnemonic(a_Index), a_CoilType);
+            }
+            return 0;
+        }
+        #endregion
         #region Implement Instructions
         #region NO instruction
         /// <summary>

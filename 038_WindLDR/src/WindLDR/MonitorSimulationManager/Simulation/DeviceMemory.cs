@@ -89,11 +89,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             switch (a_eOperandType)
             {
                 case EnumOperandTypes.InputRelayReal:
+                case EnumOperandTypes.ONE_BIT_INPUT_RELAY:
                     return m_RealInput;
                 case EnumOperandTypes.OutputRelayReal:
                     return m_RealOutput;
                 case EnumOperandTypes.InputRelay:
-                case EnumOperandTypes.ONE_BIT_INPUT_RELAY:
                     return m_Input;
                 case EnumOperandTypes.OutputRelay:
                 case EnumOperandTypes.ONE_BIT_OUTPUT_RELAY:
@@ -134,8 +134,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 case EnumOperandTypes.LinkRegister:
                     return m_LinkRegister;
                 case EnumOperandTypes.Timer:
+                case EnumOperandTypes.TIMER_CONTACT:
                     return m_Timer;
                 case EnumOperandTypes.Counter:
+                case EnumOperandTypes.COUNTER_CONTACT:
                     return m_Counter;
                 // SPECIAL_DATA_REGISTER_R shares storage with the data registers at an offset of
                 // 8008. For example, R0 is data register word 8008 and R3 is word 8011.

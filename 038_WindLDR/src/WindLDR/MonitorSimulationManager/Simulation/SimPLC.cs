@@ -886,7 +886,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// </summary>
         private void ClearBlockRelay()
         {
-            m_DeviceMemory.ClearOperandData(EnumOperandTypes.BLOCK_FUNCTION_RELAY);
+            m_DeviceMemory.ClearOperandData(EnumOperandTypes.FUNCTION_BLOCK_DEVICE);
         }
 
         /// <summary>
