@@ -55,7 +55,9 @@ namespace WindLDR.Tests
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineSimulation);
                 Assert.Equal(EnumEditorMode.Simulation, main.EditorMode);
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineStartPLC);
-                Assert.True(Within(5000, () => contact.CurrentValue[0] == 1));
+                // The simulated PLC runs from the start (M8000 set); Stop is given once the queued Start is written, as
+                // the queue is taken last in, first out.
+                Assert.True(Within(5000, () => contact.CurrentValue[0] == 1 && MainController.monitorSimulationManager.RegisterItemsToWrite.Count == 0));
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineStopPLC);
                 Assert.True(Within(5000, () => contact.CurrentValue[0] == 0));
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineSimulation);
