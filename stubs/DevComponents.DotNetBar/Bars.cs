@@ -456,6 +456,8 @@ namespace DevComponents.DotNetBar
             base.InsertItem(index, item);
             item.Strip = owner;
             owner.Strip.Items.Insert(index, item.View);
+            // A tab control takes in the panel a tab added in code carries, as the designer's panels are.
+            if (owner.Parent is TabControl control && item.AttachedControl != null && !(item.AttachedControl is Form) && item.AttachedControl.Parent == null) control.Controls.Add(item.AttachedControl);
             owner.Sync();
         }
 
