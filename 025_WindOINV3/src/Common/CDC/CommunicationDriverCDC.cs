@@ -72,6 +72,8 @@ namespace WindOINV3.Common.CDC
             topDevice = string.Empty;
             monitorConnectStatusDevice = string.Empty;
             hostPortExtensionCDC = new HostPortExtensionCDC();
+            retryCount = 5;
+            timeOut = 20;
         }
 
         /// <summary>
