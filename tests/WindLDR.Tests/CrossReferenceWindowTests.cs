@@ -54,7 +54,7 @@ namespace WindLDR.Tests
             }
             finally
             {
-                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
+                AnswerNoWhenClosing();
             }
         }
     }

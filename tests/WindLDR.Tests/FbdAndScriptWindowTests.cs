@@ -160,7 +160,7 @@ namespace WindLDR.Tests
             finally
             {
                 File.Delete(path);
-                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
+                MainForms8Tests.AnswerNoWhenClosing();
             }
         }
 
@@ -213,7 +213,7 @@ namespace WindLDR.Tests
             finally
             {
                 File.Delete(path);
-                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
+                MainForms8Tests.AnswerNoWhenClosing();
             }
         }
     }

@@ -65,7 +65,7 @@ namespace WindLDR.Tests
             }
             finally
             {
-                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
+                AnswerNoWhenClosing();
             }
         }
 
@@ -102,7 +102,7 @@ namespace WindLDR.Tests
             }
             finally
             {
-                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
+                AnswerNoWhenClosing();
             }
         }
 
@@ -172,7 +172,7 @@ namespace WindLDR.Tests
             }
             finally
             {
-                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.No);
+                AnswerNoWhenClosing();
             }
         }
     }
