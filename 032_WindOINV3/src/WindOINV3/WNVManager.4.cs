@@ -427,10 +427,11 @@ namespace WindOINV3
 
                 WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
                 WNVScreenEntityManager.Default.MainForm.NV3InfoWindow.ShowProjectErrorMessages();
-                // The object list is set up only when a screen exists; a cancelled new project can
-                // leave no active screen.
+                // The part library and the object list are set up only when a screen exists; a
+                // cancelled new project can leave no active screen.
                 if (Default.ActiveScreen != null)
                 {
+                    PartLibraryManager.Default.InitializeData();
                     ObjectListManager.Default.Initialize(true);
                     ObjectListManager.Default.MainForm.wnvObjectList1.chkFrontLayer.Checked = true;
                     ObjectListManager.Default.MainForm.wnvObjectList1.chkPart.Checked = true;
