@@ -4,6 +4,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using WindOINV3;
+using WindOINV3.CDC;
+using WindOINV3.Data.DataObjects.ShapeComponents;
+using WindOINV3.DialogManager;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.DrawObjects;
 using WINDLDR;
@@ -53,6 +56,33 @@ namespace WindLDR.Tests
             DrawComponent lamp = screen.Components.List.OfType<DrawPilotLamp>().Single();
             Assert.Equal(new Point(40, 40), button.GetRect().Location);
             Assert.Equal(new Point(200, 40), lamp.GetRect().Location);
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+
+        // Job: the bit button's properties dialog opened by a double click on the part, its name changed there and OK
+        // pressed: the part keeps the new name.
+        [Fact]
+        public void BitButtonProperties_ChangedThroughItsDialog()
+        {
+            MainWindow.Run(ChangeProperties, panelEditor: true);
+        }
+
+        public static void ChangeProperties(MainForm main)
+        {
+            Place(main.nvPartObject.ButtonWNVBitButton, 40, 40);
+            DrawComponent button = ((DrawScreen)WNVManager.Default.ActiveScreen).Components.List.OfType<DrawBitButton>().Single();
+            MainWindow.WhenShown<PartObjectPropertiesDialog>(dialog =>
+            {
+                ((BitButtonPropertiesGeneralTabPage)PanelEditorWindowTests.Find(dialog, c => c is BitButtonPropertiesGeneralTabPage)).partNameTxtBx.Text = "Start";
+                dialog.btnOk.PerformClick();
+            });
+            // A click selects the part and the window paints it selected (the paint marks the part's data selected,
+            // which the double click asks before it opens the part's dialog rather than the screen's).
+            Control site = ((DrawScreen)WNVManager.Default.ActiveScreen).DrawSite;
+            Mouse(site, 50, 50, "OnMouseDown", "OnMouseUp");
+            site.Refresh();
+            Mouse(site, 50, 50, "OnMouseDown", "OnMouseDoubleClick", "OnMouseUp");
+            Assert.Equal("Start", ((PartLabelCDC)((ShapeComponent)button.GetComponent()).partDataCDC).PartName);
             MainForms8Tests.AnswerNoWhenClosing();
         }
     }
