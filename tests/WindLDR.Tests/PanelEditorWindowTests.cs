@@ -55,6 +55,21 @@ namespace WindLDR.Tests
             MainForms8Tests.AnswerNoWhenClosing();
         }
 
+        // Job: the new project's ribbon masks run through every tab (the Online tab's Touch Screen commands found in
+        // their item container): the View tab's commands are enabled and the panel editor's status bar is shown.
+        [Fact]
+        public void NewProject_EnablesTheViewTabAndShowsTheStatusBar()
+        {
+            MainWindow.Run(ViewTabAndStatusBar, panelEditor: true);
+        }
+
+        public static void ViewTabAndStatusBar(MainForm main)
+        {
+            Assert.True(main.ribbonPanelWNVView.Controls["ribbonBarWorkSpace"].Enabled);
+            Assert.True(main.mainWNVStatusBar.Visible);
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+
         // Job: Home > New Base Screen adds a second base screen through its property dialog and makes it the active one.
         [Fact]
         public void NewBaseScreen_AddsABaseScreen()

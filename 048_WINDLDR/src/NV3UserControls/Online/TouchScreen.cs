@@ -1,5 +1,7 @@
 // The ribbon group "Touch Screen" of the main form: a user control holding the RibbonBar that the form moves into its ribbon
 // panel, with the items that the form and the screen editor use (blank images).
+// Online Target, Online Clear and Format Memory Card stand in the item container the ribbon mask finds by its name
+// (itemContainer1); the clear commands are Online Clear's sub items, which the masks set with it.
 namespace WINDLDR.NV3UserControls.Online
 {
     using System.Windows.Forms;
@@ -16,6 +18,7 @@ namespace WINDLDR.NV3UserControls.Online
         public ButtonItem ButtonFormatMemoryCard;
         public ButtonItem ButtonOnlineClear;
         public ButtonItem ButtonOnlineTarget;
+        public ItemContainer itemContainer1;
         public RibbonBar RibbonBarTouchScreen;
 
         public TouchScreen()
@@ -34,6 +37,7 @@ namespace WINDLDR.NV3UserControls.Online
             this.ButtonFormatMemoryCard = new ButtonItem();
             this.ButtonOnlineClear = new ButtonItem();
             this.ButtonOnlineTarget = new ButtonItem();
+            this.itemContainer1 = new ItemContainer();
             this.RibbonBarTouchScreen = new RibbonBar();
             this.SuspendLayout();
             this.ButtonClearAlarmLogData.Name = "ButtonClearAlarmLogData";
@@ -52,18 +56,22 @@ namespace WINDLDR.NV3UserControls.Online
             this.ButtonFormatMemoryCard.Text = "Format Memory Card";
             this.ButtonOnlineClear.Name = "ButtonOnlineClear";
             this.ButtonOnlineClear.Text = "Online Clear";
+            this.ButtonOnlineClear.SubItems.AddRange(new BaseItem[] {
+            this.ButtonClearAllData,
+            this.ButtonClearAlarmLogData,
+            this.ButtonClearDataLogData,
+            this.ButtonClearOperationLogData,
+            this.ButtonClearLKRAndLKData,
+            this.ButtonClearMemoryCardData});
             this.ButtonOnlineTarget.Name = "ButtonOnlineTarget";
             this.ButtonOnlineTarget.Text = "Online Target";
-            this.RibbonBarTouchScreen.Items.AddRange(new BaseItem[] {
-            this.ButtonClearAlarmLogData,
-            this.ButtonClearAllData,
-            this.ButtonClearDataLogData,
-            this.ButtonClearLKRAndLKData,
-            this.ButtonClearMemoryCardData,
-            this.ButtonClearOperationLogData,
-            this.ButtonFormatMemoryCard,
+            this.itemContainer1.Name = "itemContainer1";
+            this.itemContainer1.SubItems.AddRange(new BaseItem[] {
+            this.ButtonOnlineTarget,
             this.ButtonOnlineClear,
-            this.ButtonOnlineTarget});
+            this.ButtonFormatMemoryCard});
+            this.RibbonBarTouchScreen.Items.AddRange(new BaseItem[] {
+            this.itemContainer1});
             this.RibbonBarTouchScreen.Name = "RibbonBarTouchScreen";
             this.RibbonBarTouchScreen.Text = "Touch Screen";
             this.RibbonBarTouchScreen.Size = new System.Drawing.Size(540, 92);
