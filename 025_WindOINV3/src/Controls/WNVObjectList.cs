@@ -10,7 +10,9 @@ namespace WindOINV3.Controls
     /// The object list of the screen editor: the filter boxes (drawings, front layer, parts), the
     /// up and down buttons, the grid with one row for each object of the active screen, the boxes
     /// and lists that edit a cell in place (laid over the cell inside the grid), the line that
-    /// marks where a dragged row goes, and the grid's context menu. ObjectListManager adds the
+    /// divides the drawings' rows from the parts' rows (beside the grid, in a panel holding the
+    /// two: the header's paint places it at the grid's X and brings it over the grid), and the
+    /// grid's context menu. ObjectListManager adds the
     /// grid's columns, fills the rows, places and handles the edit boxes and the menu items.
     /// </summary>
     public class WNVObjectList : UserControl
@@ -85,7 +87,10 @@ namespace WindOINV3.Controls
             this.line.Height = 2;
             this.line.BackColor = System.Drawing.Color.Black;
             this.line.Visible = false;
-            this.dataGridViewX.Controls.AddRange(new Control[] { this.txtPartName, this.txtDevice, this.txtTrigger, this.txtTriggerVisible, this.txtText, this.nudDevice, this.nudTrigger, this.nudTextId, this.cblSecurityDisplay, this.cblSecurityInput, this.line });
+            this.dataGridViewX.Controls.AddRange(new Control[] { this.txtPartName, this.txtDevice, this.txtTrigger, this.txtTriggerVisible, this.txtText, this.nudDevice, this.nudTrigger, this.nudTextId, this.cblSecurityDisplay, this.cblSecurityInput });
+            Panel gridPanel = new Panel();
+            gridPanel.Dock = DockStyle.Fill;
+            gridPanel.Controls.AddRange(new Control[] { this.dataGridViewX, this.line });
             this.btnMain = NewItem("btnMain", "Object List");
             this.btnCut = NewItem("btnCut", "Cut");
             this.btnCopy = NewItem("btnCopy", "Copy");
@@ -103,7 +108,7 @@ namespace WindOINV3.Controls
             this.contextMenu.Name = "contextMenu";
             this.contextMenu.Items.AddRange(new BaseItem[] { this.btnMain });
             this.AutoScroll = true;
-            this.Controls.Add(this.dataGridViewX);
+            this.Controls.Add(gridPanel);
             this.Controls.Add(this.toolsBar);
             this.Controls.Add(filterPanel);
             this.Controls.Add(this.contextMenu);
