@@ -250,7 +250,8 @@ namespace DevComponents.DotNetBar
         }
 
         public SubItemsCollection QuickToolbarItems { get; }
-        public SubItemsCollection QatFrequentCommands { get; } = new ItemContainer().SubItems;
+        // The commands offered for the quick access toolbar: a list of the ribbon's items, which stay in their bars.
+        public List<BaseItem> QatFrequentCommands { get; } = new List<BaseItem>();
         public List<RibbonTabItemGroup> TabGroups { get; } = new List<RibbonTabItemGroup>();
         public RibbonLocalization SystemText { get; } = new RibbonLocalization();
         // The names of the quick access toolbar's items in their order; set, the items of the ribbon it names that

@@ -408,7 +408,10 @@ namespace DevComponents.DotNetBar
     {
         public ItemContainer() : this(new ItemStrip()) { }
 
-        ItemContainer(ItemStrip strip) : base(new ToolStripControlHost(strip) { AutoSize = true }, strip.Items) { }
+        // The strip takes the size its items need: hosted in a bar's strip, nothing else sizes it (Mono's host centres
+        // it at its own size, the tool strip's default, and the items beyond it went to its overflow).
+        ItemContainer(ItemStrip strip) : base(new ToolStripControlHost(strip) { AutoSize = true }, strip.Items) =>
+            strip.Layout += (s, e) => strip.Size = strip.GetPreferredSize(Size.Empty);
 
         internal ItemContainer(ToolStripItemCollection target, object control) : base(new ToolStripLabel(), target) => ContainerControl = control;
 
