@@ -527,18 +527,6 @@ namespace DevComponents.DotNetBar.Controls
                 }
             }
         }
-
-        // A child sent to the back where it already is stays as it is, as on Windows, which takes an index past the
-        // end as the last; Mono's grid moved it and laid itself out and repainted on each call (a SendToBack made in
-        // its own paint repainted it without end).
-        protected override ControlCollection CreateControlsInstance() => new ChildControls(this);
-
-        class ChildControls : DataGridViewControlCollection
-        {
-            public ChildControls(DataGridView owner) : base(owner) { }
-
-            public override void SetChildIndex(Control child, int newIndex) => base.SetChildIndex(child, Math.Min(newIndex, Count - 1));
-        }
     }
 
     public class ListViewEx : ListView
