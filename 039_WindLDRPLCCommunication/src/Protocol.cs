@@ -792,7 +792,8 @@ namespace WindLDR.PLCCommunication
         }
 
         /// <summary>
-        /// Writes the uploaded program to the file; false when it cannot be written.
+        /// Writes the uploaded program, size bytes from the reply's message body (index 4), to the
+        /// file; false when it cannot be written.
         /// </summary>
         protected bool WriteUploadDataToFile(string fileName, byte[] data, long size)
         {
@@ -800,7 +801,7 @@ namespace WindLDR.PLCCommunication
             {
                 using (FileStream stream = File.Create(fileName))
                 {
-                    stream.Write(data, 0, (int)size);
+                    stream.Write(data, MESSAGE_BODY_START_INDEX, (int)size);
                 }
                 return true;
             }
@@ -953,10 +954,10 @@ namespace WindLDR.PLCCommunication
                     {
                         throw new PLCCommunicationError((int)PlcCommunicationResourceId.IDS_ProgramUpload, (int)PlcCommunicationResourceId.IDS_UploadFailed, -1, 2);
                     }
-                    byte[] program = new byte[programSize];
+                    byte[] program = new byte[MESSAGE_BODY_START_INDEX + programSize];
                     for (int i = 0; i < programSize; i++)
                     {
-                        program[i] = (byte)HexValue(data, 2 * i, 2);
+                        program[MESSAGE_BODY_START_INDEX + i] = (byte)HexValue(data, 2 * i, 2);
                     }
                     ShowProgess(100, programSize);
                     return WriteUploadDataToFile(uploadSettings.UploadFileName, program, programSize);

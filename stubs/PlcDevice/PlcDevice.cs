@@ -1,6 +1,7 @@
 // Stand-in for a programmable controller (a device this build cannot have): a small server on
 // loopback that answers the maintenance protocol as the project's protocol classes send it.
-// A download stores the program it is sent, an upload returns the program stored, a read returns
+// A download stores the program it is sent, an upload returns the program stored (as ASCII hex,
+// or as the bytes themselves when the transfer request asked for binary), a read returns
 // the device memory and a write changes it; M8000 starts and stops it and M8125 shows the run
 // state. Its SD memory card (CardFiles, full path to content) answers the data file manager's
 // folder list and file upload. As a touch controller it also answers the text frames the touch
@@ -34,6 +35,7 @@ namespace PlcDeviceStandIn
         readonly Dictionary<string, bool> bits = new Dictionary<string, bool>();
         byte[] program = new byte[0];
         int expectedProgramSize = -1;
+        bool binaryTransfer;
         readonly Queue<string> listedEntries = new Queue<string>();
         byte[] uploadedFile;
         int uploadedOffset;
@@ -113,7 +115,10 @@ namespace PlcDeviceStandIn
                             {
                                 frame.Add(buffer[i]);
                                 bool isPacket = frame[0] == SOH;
-                                if (isPacket ? frame.Count >= 4 && frame.Count == ((frame[2] << 8) | frame[3]) : buffer[i] == CR)
+                                // A binary program frame (head, bytes, BCC, CR) may hold CR among its bytes.
+                                bool isBinaryProgram = binaryTransfer && expectedProgramSize >= 0;
+                                if (isPacket ? frame.Count >= 4 && frame.Count == ((frame[2] << 8) | frame[3])
+                                    : isBinaryProgram ? frame.Count == 4 + expectedProgramSize + 3 : buffer[i] == CR)
                                 {
                                     byte[] reply = isPacket ? AnswerPacket(frame.ToArray()) : Answer(frame.ToArray());
                                     stream.Write(reply, 0, reply.Length);
@@ -144,9 +149,14 @@ namespace PlcDeviceStandIn
         /// </summary>
         static byte[] Frame(byte head, string text)
         {
+            return Frame(head, Encoding.ASCII.GetBytes(text));
+        }
+
+        static byte[] Frame(byte head, IEnumerable<byte> text)
+        {
             List<byte> reply = new List<byte>();
             reply.Add(head);
-            reply.AddRange(Encoding.ASCII.GetBytes(text));
+            reply.AddRange(text);
             reply.AddRange(Encoding.ASCII.GetBytes(Bcc(reply, reply.Count).ToString("X2")));
             reply.Add(CR);
             return reply.ToArray();
@@ -177,15 +187,17 @@ namespace PlcDeviceStandIn
             {
                 return Nak(device, NakBcc);
             }
-            if (frame[4] == DataFileManagerCommand || (frame[4] == (byte)'F' && frame[5] == (byte)'U'))
+            if (expectedProgramSize < 0 && (frame[4] == DataFileManagerCommand || (frame[4] == (byte)'F' && frame[5] == (byte)'U')))
             {
                 lock (memoryLock)
                 {
                     return CardCommand(device, frame, bccIndex);
                 }
             }
-            bool isTransferRequest = frame[3] == (byte)'1';
             string command = Encoding.ASCII.GetString(frame, 4, bccIndex - 4);
+            // OpenNet's read request has the flag '0': read, transfer mode, size as four hex characters.
+            bool isTransferRequest = frame[3] == (byte)'1'
+                || (expectedProgramSize < 0 && command.Length == 6 && command[0] == 'R' && char.ToUpperInvariant(command[1]) == 'P');
             lock (memoryLock)
             {
                 if (isTransferRequest)
@@ -194,7 +206,15 @@ namespace PlcDeviceStandIn
                 }
                 if (expectedProgramSize >= 0)
                 {
-                    program = FromHex(command, 0, expectedProgramSize);
+                    if (binaryTransfer)
+                    {
+                        program = new byte[expectedProgramSize];
+                        Array.Copy(frame, 4, program, 0, expectedProgramSize);
+                    }
+                    else
+                    {
+                        program = FromHex(command, 0, expectedProgramSize);
+                    }
                     expectedProgramSize = -1;
                     return Reply(ACK, device, string.Empty);
                 }
@@ -262,18 +282,25 @@ namespace PlcDeviceStandIn
         }
 
         /// <summary>
-        /// Read/write flag, transfer mode, size as eight hex characters.
+        /// Read/write flag, transfer mode ('P' ASCII hex, 'p' binary), size as eight hex characters,
+        /// or as four (OpenNet), whose read request is answered with '1' and the size as four.
         /// </summary>
         byte[] TransferRequest(string device, string command)
         {
-            if (command.Length < 10)
+            int digits = command.Length - 2;
+            if (digits != 8 && digits != 4)
             {
                 return Nak(device, NakCommand);
             }
+            binaryTransfer = command[1] == 'p';
             if (command[0] == 'W')
             {
-                expectedProgramSize = int.Parse(command.Substring(2, 8), NumberStyles.HexNumber);
+                expectedProgramSize = int.Parse(command.Substring(2, digits), NumberStyles.HexNumber);
                 return Reply(ACK, device, string.Empty);
+            }
+            if (digits == 4)
+            {
+                return Frame(ACK, device + "1" + program.Length.ToString("X4"));
             }
             return Reply(ACK, device, program.Length.ToString("X8"));
         }
@@ -282,6 +309,12 @@ namespace PlcDeviceStandIn
         {
             if (command == "R")
             {
+                if (binaryTransfer)
+                {
+                    List<byte> text = new List<byte>(Encoding.ASCII.GetBytes(device + "0"));
+                    text.AddRange(program);
+                    return Frame(ACK, text);
+                }
                 return Reply(ACK, device, ToHex(program, 0, program.Length));
             }
             if (command == "RS")
