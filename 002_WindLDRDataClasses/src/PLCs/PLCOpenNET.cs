@@ -1374,35 +1374,35 @@ namespace WindLDR.DataClasses.PLCs
 
             switch (GlobalFunctions.GetOperandType(operand))
             {
-                case EnumOperandTypes.ENUM_I:
+                case EnumOperandTypes.InputRelay:
                     return 0x00;
 
-                case EnumOperandTypes.ENUM_Q:
+                case EnumOperandTypes.OutputRelay:
                     return 0x01;
 
-                case EnumOperandTypes.ENUM_M:
+                case EnumOperandTypes.InternalRelay:
                     return 0x02;
 
-                case EnumOperandTypes.ENUM_T:
+                case EnumOperandTypes.Timer:
                     return 0x03;
 
-                case EnumOperandTypes.ENUM_C:
+                case EnumOperandTypes.Counter:
                     return 0x05;
 
                 case EnumOperandTypes.ENUM_SM:
                     return 0x08;
 
-                case EnumOperandTypes.ENUM_D:
+                case EnumOperandTypes.DataRegister:
                     return 0x09;
 
-                case EnumOperandTypes.ENUM_R:
+                case EnumOperandTypes.ShiftRegister:
                 case EnumOperandTypes.ENUM_Z:
                     return 0x0a;
 
                 case EnumOperandTypes.ENUM_INDIRECT:
                     return 0x0b;
 
-                case EnumOperandTypes.ENUM_CONSTANT_K:
+                case EnumOperandTypes.Constant:
                     return 0x0e;
 
                 default:
