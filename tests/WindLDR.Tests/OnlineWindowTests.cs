@@ -107,26 +107,43 @@ namespace WindLDR.Tests
         }
 
         // Job: Download (5009) and Upload (5007) with the device stand-in (stubs/PlcDevice) on loopback and the
-        // communication settings pointed at it. The touch controller (Configuration > PLC Type) is the type whose
-        // protocol the stand-in answers; the typed rung goes down as the code file and comes back as the program the
-        // window opens after the upload, with its END and nothing else.
+        // communication settings pointed at it, for the touch controller (Configuration > PLC Type; the general
+        // protocol) and for OpenNet, the PLC of a new project (its own protocol); the typed rung goes down as the code
+        // file and comes back as the program the window opens after the upload, with its END and nothing else.
         [Fact]
         public void DownloadAndUpload_ToTheDeviceStandIn_OpensTheProgramBack()
         {
             MainWindow.Run(Transfer);
+            MainWindow.Run(TransferOpenNet);
         }
 
         public static void Transfer(MainForm main)
         {
+            DownloadAndUpload(main, "FT1A_TOUCH", "SettingsEditDialog Download", "SettingsEditDialog Upload");
+        }
+
+        public static void TransferOpenNet(MainForm main)
+        {
+            Assert.Equal(EnumPLCTypes.OpenNet, WindLDR.Globals.Functions.GlobalFunctions.PLCType);
+            // OpenNet's protocol tells of the download's success in its box (titled by its text id).
+            DownloadAndUpload(main, null, "SettingsEditDialog Download", "CommunicationMessageDialog IDS_Download_ErrorMessage", "SettingsEditDialog Upload");
+        }
+
+        // plcType: the PLC type chosen, or null for the new project's; boxes: the boxes the transfer shows.
+        private static void DownloadAndUpload(MainForm main, string plcType, params string[] boxes)
+        {
             try
             {
-                MainWindow.WhenShown<ItemListDialog>(list =>
+                if (plcType != null)
                 {
-                    ListBox items = list.Controls.OfType<ListBox>().First();
-                    items.SelectedIndex = items.Items.IndexOf("FT1A_TOUCH");
-                    list.AcceptButton.PerformClick();
-                }, DialogResult.OK);
-                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.ConfigurePLCSelection);
+                    MainWindow.WhenShown<ItemListDialog>(list =>
+                    {
+                        ListBox items = list.Controls.OfType<ListBox>().First();
+                        items.SelectedIndex = items.Items.IndexOf(plcType);
+                        list.AcceptButton.PerformClick();
+                    }, DialogResult.OK);
+                    MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.ConfigurePLCSelection);
+                }
                 Type(main, "LOD", "X0");
                 CursorRight(main);
                 Type(main, "OUT", "Y0");
@@ -139,7 +156,7 @@ namespace WindLDR.Tests
                     settings.EthernetComm.Port = device.Port;
                     settings.EthernetComm.IsPassthrough = false;
                     settings.EthernetComm.TimeOut = 1000;
-                    // The download and upload settings dialogs taken as shown; no other box (an error) is shown.
+                    // The boxes shown (the download and upload settings dialogs) taken as shown; no other box (an error) is shown.
                     var shown = new System.Collections.Generic.List<string>();
                     var answer = new Timer { Interval = 100 };
                     answer.Tick += (sender, e) =>
@@ -161,7 +178,7 @@ namespace WindLDR.Tests
                     {
                         answer.Stop();
                     }
-                    Assert.Equal(new[] { "SettingsEditDialog Download", "SettingsEditDialog Upload" }, shown.Distinct());
+                    Assert.Equal(boxes, shown.Distinct());
                 }
                 IProgram opened = (IProgram)main.ScreenManager.GetMainProgram();
                 Assert.NotSame(typed, opened);
