@@ -2405,64 +2405,64 @@ namespace WindOINV3.Serialization
         public static eOIType GetOIType(byte oIType)
         {
             // An OI type code not listed below falls to the default case and maps to
-            // GP_flex_303H_A.
-            eOIType eType = eOIType.GP_455H_A;
+            // E_FT1A.
+            eOIType eType = eOIType.E_HG3G;
 
             switch (oIType)
             {
                 case 0x40:
-                    eType = eOIType.GP_flex_303H_A;
+                    eType = eOIType.E_FT1A;
                     break;
                 case 0x38:
-                    eType = eOIType.GP_flex_182H_A;
+                    eType = eOIType.E_HG2G_5T;
                     break;
                 case 0x24:
-                    eType = eOIType.WP_203H_A;
+                    eType = eOIType.E_HG2G;
                     break;
                 case 0x28:
-                    eType = eOIType.WP_203H_B;
+                    eType = eOIType.E_HG2GET;
                     break;
                 case 0x34:
-                    eType = eOIType.GP_455H_A;
+                    eType = eOIType.E_HG3G;
                     break;
                 case 0x36:
-                    eType = eOIType.GP_455H_B;
+                    eType = eOIType.E_HG3GM;
                     break;
                 case 0x30:
-                    eType = eOIType.WP_503H_B;
+                    eType = eOIType.E_HG2G_5F;
                     break;
                 case 0x39:
-                    eType = eOIType.LT_10CC_A;
+                    eType = eOIType.E_HG1G;
                     break;
                 case 0x3c:
-                    eType = eOIType.CP_330H_A;
+                    eType = eOIType.E_HG5G4G3GV;
                     break;
                 case 0x3d:
-                    eType = eOIType.CP_330H_B;
+                    eType = eOIType.E_HG2GV;
                     break;
                 case 0x3a:
-                    eType = eOIType.CP_330H_C;
+                    eType = eOIType.E_HG1P;
                     break;
                 case 0x80:
-                    eType = eOIType.CP_430H_A;
+                    eType = eOIType.E_HG2J_7U;
                     break;
                 case 0x3e:
-                    eType = eOIType.CP_430H_B;
+                    eType = eOIType.E_HG1G_RZ;
                     break;
                 case 0x3f:
-                    eType = eOIType.CP_430H_C;
+                    eType = eOIType.E_HG1P_RZ;
                     break;
                 case 0x90:
-                    eType = eOIType.GP_20L_A;
+                    eType = eOIType.E_FT2J_7U;
                     break;
                 case 0x81:
-                    eType = eOIType.GP_20W_A;
+                    eType = eOIType.E_HG1J_4F;
                     break;
                 case 0x91:
-                    eType = eOIType.GP_20W_B;
+                    eType = eOIType.E_FT1J_4F;
                     break;
                 default:
-                    eType = eOIType.GP_flex_303H_A;
+                    eType = eOIType.E_FT1A;
                     break;
             }
 
