@@ -210,7 +210,7 @@ namespace WindLDR.Globals.Functions
 
 		public static bool IsInlineExpansionMode { get; set; }
 
-		public static bool IsNeedToDecryptP2FBeforeRead { get; set; }
+		public static bool IsNeedToDecryptP2FBeforeRead { get; set; } = true;
 
 		public static bool IsKeepWinfontLeft { get; set; }
 
