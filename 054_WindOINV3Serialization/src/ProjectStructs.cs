@@ -39,6 +39,8 @@ namespace WindOINV3.Serialization
         public PROJECTSCRIPTRANGE_STRUCT(bool test)
             : this()
         {
+            // The writer writes all 16 global script slots; the reader reads as many as this count.
+            ScriptNo = 16;
         }
     }
 
