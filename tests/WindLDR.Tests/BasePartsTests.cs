@@ -43,6 +43,8 @@ namespace WindLDR.Tests
             string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources");
             string file = Path.Combine(folder, "WindLDRResources_EN.xml");
             Directory.CreateDirectory(folder);
+            // The program's own table (shipped beside it) is put back after.
+            byte[] shipped = File.Exists(file) ? File.ReadAllBytes(file) : null;
             File.WriteAllText(file, "<Resources><Row Key=\"IDS_Word\" Value=\"Word\" /><Row Key=\"RUNG_0\" Value=\"Rung\" /></Resources>");
             try
             {
@@ -56,6 +58,10 @@ namespace WindLDR.Tests
             finally
             {
                 File.Delete(file);
+                if (shipped != null)
+                {
+                    File.WriteAllBytes(file, shipped);
+                }
                 XMLResourceManager.Default.InitializeWindLDRResources();
             }
         }
