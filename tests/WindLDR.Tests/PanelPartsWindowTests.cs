@@ -30,7 +30,7 @@ namespace WindLDR.Tests
         }
 
         // A ribbon part button clicked, then a click on the screen at (x, y): the part is drawn there.
-        private static void Place(ButtonItem part, int x, int y)
+        internal static void Place(ButtonItem part, int x, int y)
         {
             typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(part, null);
             Mouse(((DrawScreen)WNVManager.Default.ActiveScreen).DrawSite, x, y, "OnMouseDown", "OnMouseUp");

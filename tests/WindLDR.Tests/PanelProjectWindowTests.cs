@@ -1,10 +1,13 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using WindOINV3;
 using WindOINV3.DialogManager;
+using WindOINV3.Drawing;
+using WindOINV3.Drawing.DrawObjects;
 using WINDLDR;
 using Xunit;
 
@@ -26,25 +29,39 @@ namespace WindLDR.Tests
         // The load's new project (HG2G-5F, its first base screen), answered as in the panel editor's other window jobs.
         public static void Loading() => PanelEditorWindowTests.Loading();
 
-        // Job: a new HG2G-5F project with a second base screen (Home > Base Screen), saved through the application menu's
-        // Save, its file dialog answered: the project file is written. (Opening it back is not followed here: the save
-        // writes no project settings file, as the extended host communication data doesn't ship; see the report.)
+        // Job: a new HG2G-5F project with a second base screen holding a bit button placed from the ribbon, saved
+        // (File > Save), closed (File > Close) and opened back (File > Open): both screens and the bit button are there.
         [Fact]
-        public void NewProject_WithABaseScreenAdded_Saved()
+        public void NewProject_WithAScreenAndABitButton_SavedAndOpenedBack()
         {
-            MainWindow.Run(Save, panelEditor: true);
+            MainWindow.Run(SaveAndOpen, panelEditor: true);
         }
 
-        public static void Save(MainForm main)
+        public static void SaveAndOpen(MainForm main)
         {
-            string path = Path.Combine(Path.GetTempPath(), "Pump.pn4");
+            string path = Path.Combine(Path.GetTempPath(), "Press.pn4");
             MainWindow.WhenShown<ScreenPropertyDialog>(dialog => dialog.btnOk.PerformClick());
             PanelEditorWindowTests.RibbonButton(main, "Base Screen").PerformClick();
-            Assert.Equal(2, WNVScreenEntityManager.Default.ScreenList.List.Count);
+            PanelPartsWindowTests.Place(main.nvPartObject.ButtonWNVBitButton, 40, 40);
             MainForms8Tests.AnswerFileDialog(path);
             Click(main, "btnSave");
-            Assert.True(File.Exists(path));
-            Assert.Equal(path, WNVManager.Default.CurrentProjectSavePath);
+            Click(main, "btnClose");
+            Assert.Empty(WNVScreenEntityManager.Default.ScreenList.List);
+            // The open ends in its screen list: both screens picked, then OK.
+            MainWindow.WhenShown<OpenCloseDeleteScreenDialog>(dialog =>
+            {
+                foreach (ListViewItem item in dialog.lstScreenList.Items)
+                {
+                    item.Selected = true;
+                }
+                dialog.btnOk.PerformClick();
+            });
+            MainForms8Tests.AnswerFileDialog(path);
+            Click(main, "btnOpen");
+            var screens = WNVScreenEntityManager.Default.ScreenList.List.Cast<DrawScreen>().ToList();
+            Assert.Equal(2, screens.Count);
+            DrawComponent button = screens.SelectMany(screen => screen.Components.List).OfType<DrawBitButton>().Single();
+            Assert.Equal(new Point(40, 40), button.GetRect().Location);
             MainForms8Tests.AnswerNoWhenClosing();
         }
     }
