@@ -11,6 +11,7 @@ using WindLDR.Globals.ResourceManagement;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.DialogEventHandlers.CommonDelegate;
 using WindOINV3.Serialization;
+using WindOINV4.TagManager;
 
 namespace WindOINV3.DialogEventHandlers
 {
@@ -36,6 +37,7 @@ namespace WindOINV3.DialogEventHandlers
             manager.GetMessageBoxTitle = GlobalFunctions.GetMessageBoxTitle;
             manager.UpdateMultiLanguage = MultiLanguage.Default.UpdateControlText;
             manager.IncrementOperand = GlobalFunctions.IncrementOperand;
+            manager.ConvertStringIntoAllocationNumberFormat = GlobalFunctions.ConvertStringIntoAllocationNumberFormat;
             manager.GetBinaryCodeGenerator = () => new BinaryCodeGenerator(new FT1ABinaryCodeGenerator());
             manager.GetBinaryCodeGeneratorHelper = () => new BinaryCodeGeneratorHelper();
             manager.GetDefaultBACnetProtocolRevision = () => (int)PROTOCOLREVISION.PR16;
@@ -63,6 +65,9 @@ namespace WindOINV3.DialogEventHandlers
         public void InitializeBACNetUsingDelegate()
         {
             InitializeBACNetManager();
+            // Started by the panel editor, the dialogs show a stored (CDC) device by the panel's
+            // tags, with or without the ladder's tag manager.
+            BACNetManager.Instance.ConvertTagName = (tagManager, device) => NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(device);
         }
 
         public void InitializeBACNetTagAndLadder(object tagManager, object ladder)

@@ -1,0 +1,85 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GartaVan.BACNet.Dialog;
+using WindOINV3.DialogManager;
+using WindOINV3.DialogManager.UserControls.ProjectSetting;
+using WINDLDR;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    // The industrial network settings dialogs, opened where the program opens them: in the panel editor's window
+    // (AOU), Configuration > Project Setting, its Industrial Ethernet tab, on a panel type that takes BACnet, MQTT
+    // and EtherNet/IP and starts BACnet itself (HG1J-4F). MQTT's and EtherNet/IP's don't open under Mono (README).
+    [Collection(MainWindow.Collection)]
+    public class NetworkSettingsWindowTests
+    {
+        // Controls hosted on item panels (tool strips) are searched too.
+        private static Control Find(Control control, Func<Control, bool> match) =>
+            match(control) ? control : control.Controls.Cast<Control>()
+                .Concat((control as ToolStrip)?.Items.OfType<ToolStripControlHost>().Select(h => h.Control) ?? Enumerable.Empty<Control>())
+                .Select(c => Find(c, match)).FirstOrDefault(c => c != null);
+
+        // The next shown form of type T, acted on once.
+        private static void Once<T>(Action<T> act) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    dialog.BeginInvoke(new Action(() => act(dialog)));
+                }
+            };
+            timer.Start();
+        }
+
+        // The new project the panel editor's load makes: panel type HG1J-4F, its first base screen.
+        public static void Loading()
+        {
+            MainWindow.WhenShown<OITypeDialog>(dialog =>
+            {
+                dialog.lstOIType.SelectedValue = "HG1J-4F";
+                PanelEditorWindowTests.Press(dialog, dialog.MainWizard.NextButtonText);
+                var later = new Timer { Interval = 1000 };
+                later.Tick += (sender, e) => { later.Stop(); PanelEditorWindowTests.Press(dialog, dialog.MainWizard.FinishButtonText); };
+                later.Start();
+            });
+            MainWindow.WhenShown<ScreenPropertyDialog>(dialog => dialog.btnOk.PerformClick());
+        }
+
+        // Job: the tab's BACnet Setting button (BACnet checked) opens the BACnet/IP settings dialog showing the
+        // project's BACnet settings: the standard BACnet/IP port.
+        [Fact]
+        public void BACnetSettings_OpenFromTheProjectSettings()
+        {
+            MainWindow.Run(BACnetSettings, panelEditor: true);
+        }
+
+        public static void BACnetSettings(MainForm main)
+        {
+            decimal bacnetPort = 0;
+            Once<ProjectSettingDialog>(settings =>
+            {
+                var tab = (OpenNetworkTab)Find(settings, c => c is OpenNetworkTab);
+                settings.tabScreenProperties.SelectedTab = ((DevComponents.DotNetBar.TabControlPanel)tab.Parent).TabItem;
+                tab.chkBACnet.Checked = true;
+                Once<BACnetIPSettingDialog>(dialog =>
+                {
+                    bacnetPort = ((NumericUpDown)Find(dialog, c => c.Name == "intInputPortNum")).Value;
+                    dialog.Close();
+                });
+                tab.btnBACSetting.PerformClick();
+                settings.Close();
+            });
+            object button = main.nvSystemSetup.ButtonProjectSetting;
+            ((ToolStripItem)button.GetType().GetField("View", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button)).PerformClick();
+            Assert.Equal(47808, bacnetPort);
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+    }
+}
