@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GartaVan.BACNet.Dialog;
+using GartaVan.EIP.Dialog;
 using WindOINV3.DialogManager;
 using WindOINV3.DialogManager.UserControls.ProjectSetting;
 using WINDLDR;
@@ -12,7 +13,7 @@ namespace WindLDR.Tests
 {
     // The industrial network settings dialogs, opened where the program opens them: in the panel editor's window
     // (AOU), Configuration > Project Setting, its Industrial Ethernet tab, on a panel type that takes BACnet, MQTT
-    // and EtherNet/IP and starts BACnet itself (HG1J-4F). MQTT's and EtherNet/IP's don't open under Mono (README).
+    // and EtherNet/IP and starts BACnet itself (HG1J-4F). MQTT's doesn't open under Mono (README).
     [Collection(MainWindow.Collection)]
     public class NetworkSettingsWindowTests
     {
@@ -52,17 +53,18 @@ namespace WindLDR.Tests
             MainWindow.WhenShown<ScreenPropertyDialog>(dialog => dialog.btnOk.PerformClick());
         }
 
-        // Job: the tab's BACnet Setting button (BACnet checked) opens the BACnet/IP settings dialog showing the
-        // project's BACnet settings: the standard BACnet/IP port.
+        // Job: the tab's Setting buttons open their dialogs showing the project's settings: BACnet/IP (BACnet
+        // checked) its standard port, EtherNet/IP (checked) the device addresses left to allocate (none allocated yet).
         [Fact]
-        public void BACnetSettings_OpenFromTheProjectSettings()
+        public void NetworkSettings_OpenFromTheProjectSettings()
         {
-            MainWindow.Run(BACnetSettings, panelEditor: true);
+            MainWindow.Run(NetworkSettings, panelEditor: true);
         }
 
-        public static void BACnetSettings(MainForm main)
+        public static void NetworkSettings(MainForm main)
         {
             decimal bacnetPort = 0;
+            string eipRemaining = null;
             Once<ProjectSettingDialog>(settings =>
             {
                 var tab = (OpenNetworkTab)Find(settings, c => c is OpenNetworkTab);
@@ -74,11 +76,19 @@ namespace WindLDR.Tests
                     dialog.Close();
                 });
                 tab.btnBACSetting.PerformClick();
+                tab.chkEIP.Checked = true;
+                Once<EtherNetIPSettingDialog>(dialog =>
+                {
+                    eipRemaining = Find(dialog, c => c.Name == "labelRemainSize").Text;
+                    dialog.Close();
+                });
+                tab.btnEIPSetting.PerformClick();
                 settings.Close();
             });
             object button = main.nvSystemSetup.ButtonProjectSetting;
             ((ToolStripItem)button.GetType().GetField("View", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button)).PerformClick();
             Assert.Equal(47808, bacnetPort);
+            Assert.Equal("Total size of allocable device address: 2888 [word]", eipRemaining);
             MainForms8Tests.AnswerNoWhenClosing();
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using GartaVan.EIP;
 using GartaVan.EIP.DataClasses;
@@ -9,7 +10,9 @@ using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
+using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV3.Common.MultiOIType;
+using WindOINV3.ProjectDB;
 
 namespace WindOINV3.DialogEventHandlers.CommonDelegate
 {
@@ -44,11 +47,50 @@ namespace WindOINV3.DialogEventHandlers.CommonDelegate
                 return string.IsNullOrEmpty(password) || new dialogManager().ShowProtectErrorDialog(null, ProtectionRemovalMode.VerifyPassword, password, 0);
             };
             manager.FuncGetUsedDeviceAddressForCrossRef = table => GetDevices((EtherNetIPDataTable)table).ConvertAll(device => device.Item1);
+            manager.ActAddErrorLog = (message, stackTrace) => ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(message, stackTrace));
+            // The product series the dialogs name, as the panel editor names it elsewhere (the
+            // clipboard's ProductSeries): the current panel type.
+            manager.FuncCurrentSeries = ConfigurationDataBase.Default.GetCurrentOITypeString;
+            manager.FuncGetAllocetedDeviceSize = GetAllocatedDeviceSize;
+            // The size labels tell nothing more of control devices: the program holds no text for
+            // them, and the panel types without control devices (HG1J-4F, HG2J-7U) hand none.
+            manager.ActCheckControlDeviceUsedCount = (List<EtherNetIPDevice> controlDeviceList, ref string maxText, ref string minText) => { };
+        }
+
+        /// <summary>
+        /// The words the devices of the connection points and of the scan lists' IN and OUT take,
+        /// set devices only, as the dialog's own check sums them (2888 at most), and those of them
+        /// that are control devices (on panel types with control devices; see
+        /// UniversalComProtocolDevices).
+        /// </summary>
+        private static uint GetAllocatedDeviceSize(List<EtherNetIPConnectionPoint> connectionPoints, List<EtherNetIPScan> scanList, out List<EtherNetIPDevice> controlDeviceList)
+        {
+            List<EtherNetIPDevice> devices = connectionPoints.SelectMany(point => point.DeviceList)
+                .Concat(scanList.SelectMany(scan => scan.ConList).SelectMany(connection => connection.DeviceListIN.Concat(connection.DeviceListOUT)))
+                .Where(device => !string.IsNullOrEmpty(device.Device)).ToList();
+            controlDeviceList = CurrentOITypeHelper.Instance.CurrentOIType.IsControlDeviceEnabled()
+                ? devices.FindAll(device => UniversalComProtocolDevices.AddControlDevices(
+                    new List<Tuple<string, string, uint>> { Tuple.Create(device.Device, "WORD_RW", (uint)device.Size) }, new List<DEVICE_STRUCT>()) > 0)
+                : new List<EtherNetIPDevice>();
+            return (uint)devices.Sum(device => device.Size);
         }
 
         public void InitializeEIPManagerAtProjectSettings()
         {
             InitializeEIPManager();
+            // What the panel's EtherNet/IP forms show otherwise: a panel keeps no refresh upper limit
+            // (set to 0 when EtherNet/IP is checked), so the base page hides its field, label and
+            // unit; the settings dialog's EDS images stay as designed.
+            EtherNetIPManager.Instance.ActFormInitDiferent = (form, controls) =>
+            {
+                if (form is UctrlENIPBaseSetting)
+                {
+                    foreach (Control control in controls)
+                    {
+                        control.Visible = false;
+                    }
+                }
+            };
         }
 
         public EtherNetIPDataTable InitEtherNetIPDialog(EtherNetIPDataTable table, IWin32Window owner)
