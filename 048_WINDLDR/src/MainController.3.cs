@@ -346,10 +346,7 @@ namespace WINDLDR
 
 
                 mainForm.IsFileNew = false;
-                if (!WindOINV3.WNVManager.Default.IsWNV4)
-                {
-                    InitializeTagCommentEditor(ladder, AutoCommentImport.None);
-                }
+                InitializeTagCommentEditor(ladder, AutoCommentImport.None);
                 mainForm.ToolBarService.SetRungInfo();
                 GlobalFunctions.IsEnableExtraDataRegister = ladder.GetPlc().IsD10000Enabled();
 
