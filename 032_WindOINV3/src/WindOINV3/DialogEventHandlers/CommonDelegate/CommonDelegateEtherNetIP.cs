@@ -59,20 +59,15 @@ namespace WindOINV3.DialogEventHandlers.CommonDelegate
 
         /// <summary>
         /// The words the devices of the connection points and of the scan lists' IN and OUT take,
-        /// set devices only, as the dialog's own check sums them (2888 at most), and those of them
-        /// that are control devices (on panel types with control devices; see
-        /// UniversalComProtocolDevices).
+        /// set devices only, as the dialog's own check sums them (2888 at most). The control devices'
+        /// list goes only to the size labels' remark, which adds nothing (above): it is handed empty.
         /// </summary>
         private static uint GetAllocatedDeviceSize(List<EtherNetIPConnectionPoint> connectionPoints, List<EtherNetIPScan> scanList, out List<EtherNetIPDevice> controlDeviceList)
         {
-            List<EtherNetIPDevice> devices = connectionPoints.SelectMany(point => point.DeviceList)
+            controlDeviceList = new List<EtherNetIPDevice>();
+            return (uint)connectionPoints.SelectMany(point => point.DeviceList)
                 .Concat(scanList.SelectMany(scan => scan.ConList).SelectMany(connection => connection.DeviceListIN.Concat(connection.DeviceListOUT)))
-                .Where(device => !string.IsNullOrEmpty(device.Device)).ToList();
-            controlDeviceList = CurrentOITypeHelper.Instance.CurrentOIType.IsControlDeviceEnabled()
-                ? devices.FindAll(device => UniversalComProtocolDevices.AddControlDevices(
-                    new List<Tuple<string, string, uint>> { Tuple.Create(device.Device, "WORD_RW", (uint)device.Size) }, new List<DEVICE_STRUCT>()) > 0)
-                : new List<EtherNetIPDevice>();
-            return (uint)devices.Sum(device => device.Size);
+                .Where(device => !string.IsNullOrEmpty(device.Device)).Sum(device => device.Size);
         }
 
         public void InitializeEIPManagerAtProjectSettings()
