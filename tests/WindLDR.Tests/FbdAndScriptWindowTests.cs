@@ -38,22 +38,6 @@ namespace WindLDR.Tests
         private static SortedList<int, IScript> Scripts(MainForm main) =>
             ((global::CommonInterfaces.IProgramEditor)main.FBDScreenManager.GetMainCircuitDaigram()).ScriptTable.GetScriptList;
 
-        // Acts once on the next dialog of type T, answering nothing else: the dialogs it opens answer their own boxes.
-        private static void Once<T>(Action<T> act) where T : Form
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog != null)
-                {
-                    timer.Stop();
-                    dialog.BeginInvoke(new Action(() => act(dialog)));
-                }
-            };
-            timer.Start();
-        }
-
         // Mono's file dialog is a form: the file name typed into it and its Save or Open button pressed; the changed
         // project's save question before it is answered No.
         private static void AnswerFileDialog(string path)
@@ -180,7 +164,7 @@ namespace WindLDR.Tests
             {
                 NewFbdProject(main);
                 string[] errors = null;
-                Once<ScriptManagerDialog>(manager =>
+                MainWindow.Once<ScriptManagerDialog>(manager =>
                 {
                     MainWindow.WhenShown<ScriptEditorDialog>(editor =>
                     {

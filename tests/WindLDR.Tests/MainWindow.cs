@@ -96,5 +96,21 @@ namespace WindLDR.Tests
             };
             timer.Start();
         }
+
+        // Acts once on the next dialog of type T, answering nothing else: the dialogs it opens answer their own boxes.
+        public static void Once<T>(Action<T> act) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    dialog.BeginInvoke(new Action(() => act(dialog)));
+                }
+            };
+            timer.Start();
+        }
     }
 }

@@ -6,6 +6,7 @@ using GartaVan.BACNet.Dialog;
 using GartaVan.EIP.Dialog;
 using WindOINV3.DialogManager;
 using WindOINV3.DialogManager.UserControls.ProjectSetting;
+using static WindLDR.Tests.PanelEditorWindowTests;
 using WINDLDR;
 using Xunit;
 
@@ -17,28 +18,6 @@ namespace WindLDR.Tests
     [Collection(MainWindow.Collection)]
     public class NetworkSettingsWindowTests
     {
-        // Controls hosted on item panels (tool strips) are searched too.
-        private static Control Find(Control control, Func<Control, bool> match) =>
-            match(control) ? control : control.Controls.Cast<Control>()
-                .Concat((control as ToolStrip)?.Items.OfType<ToolStripControlHost>().Select(h => h.Control) ?? Enumerable.Empty<Control>())
-                .Select(c => Find(c, match)).FirstOrDefault(c => c != null);
-
-        // The next shown form of type T, acted on once.
-        private static void Once<T>(Action<T> act) where T : Form
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog != null)
-                {
-                    timer.Stop();
-                    dialog.BeginInvoke(new Action(() => act(dialog)));
-                }
-            };
-            timer.Start();
-        }
-
         // The new project the panel editor's load makes: panel type HG1J-4F, its first base screen.
         public static void Loading()
         {
@@ -65,19 +44,19 @@ namespace WindLDR.Tests
         {
             decimal bacnetPort = 0;
             string eipRemaining = null;
-            Once<ProjectSettingDialog>(settings =>
+            MainWindow.Once<ProjectSettingDialog>(settings =>
             {
                 var tab = (OpenNetworkTab)Find(settings, c => c is OpenNetworkTab);
                 settings.tabScreenProperties.SelectedTab = ((DevComponents.DotNetBar.TabControlPanel)tab.Parent).TabItem;
                 tab.chkBACnet.Checked = true;
-                Once<BACnetIPSettingDialog>(dialog =>
+                MainWindow.Once<BACnetIPSettingDialog>(dialog =>
                 {
                     bacnetPort = ((NumericUpDown)Find(dialog, c => c.Name == "intInputPortNum")).Value;
                     dialog.Close();
                 });
                 tab.btnBACSetting.PerformClick();
                 tab.chkEIP.Checked = true;
-                Once<EtherNetIPSettingDialog>(dialog =>
+                MainWindow.Once<EtherNetIPSettingDialog>(dialog =>
                 {
                     eipRemaining = Find(dialog, c => c.Name == "labelRemainSize").Text;
                     dialog.Close();

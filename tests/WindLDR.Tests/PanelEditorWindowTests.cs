@@ -16,8 +16,11 @@ namespace WindLDR.Tests
     [Collection(MainWindow.Collection)]
     public class PanelEditorWindowTests
     {
+        // Controls hosted on item panels (tool strips) are searched too.
         internal static Control Find(Control control, Func<Control, bool> match) =>
-            match(control) ? control : control.Controls.Cast<Control>().Select(c => Find(c, match)).FirstOrDefault(c => c != null);
+            match(control) ? control : control.Controls.Cast<Control>()
+                .Concat((control as ToolStrip)?.Items.OfType<ToolStripControlHost>().Select(h => h.Control) ?? Enumerable.Empty<Control>())
+                .Select(c => Find(c, match)).FirstOrDefault(c => c != null);
 
         internal static ToolStripItem RibbonButton(Control control, string text) =>
             control.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).FirstOrDefault(i => i.Visible && i.Text == text)
