@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using WindOINV3;
 using WindOINV3.DialogManager;
@@ -19,13 +18,6 @@ namespace WindLDR.Tests
     [Collection(MainWindow.Collection)]
     public class PanelProjectWindowTests
     {
-        // An application menu button of the window clicked as a user clicks it: its tool strip item (the stand-in's view).
-        private static void Click(MainForm main, string button)
-        {
-            object item = typeof(MainForm).GetField(button, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(main);
-            ((ToolStripItem)item.GetType().GetField("View", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(item)).PerformClick();
-        }
-
         // The load's new project (HG2G-5F, its first base screen), answered as in the panel editor's other window jobs.
         public static void Loading() => PanelEditorWindowTests.Loading();
 
@@ -44,8 +36,8 @@ namespace WindLDR.Tests
             PanelEditorWindowTests.RibbonButton(main, "Base Screen").PerformClick();
             PanelPartsWindowTests.Place(main.nvPartObject.ButtonWNVBitButton, 40, 40);
             MainForms8Tests.AnswerFileDialog(path);
-            Click(main, "btnSave");
-            Click(main, "btnClose");
+            PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
+            PrintAndNetworkDialogsWindowTests.Click(main, "btnClose");
             Assert.Empty(WNVScreenEntityManager.Default.ScreenList.List);
             // The open ends in its screen list: both screens picked, then OK.
             MainWindow.WhenShown<OpenCloseDeleteScreenDialog>(dialog =>
@@ -57,7 +49,7 @@ namespace WindLDR.Tests
                 dialog.btnOk.PerformClick();
             });
             MainForms8Tests.AnswerFileDialog(path);
-            Click(main, "btnOpen");
+            PrintAndNetworkDialogsWindowTests.Click(main, "btnOpen");
             var screens = WNVScreenEntityManager.Default.ScreenList.List.Cast<DrawScreen>().ToList();
             Assert.Equal(2, screens.Count);
             DrawComponent button = screens.SelectMany(screen => screen.Components.List).OfType<DrawBitButton>().Single();

@@ -14,7 +14,7 @@ namespace WindLDR.Tests
     public class PrintAndNetworkDialogsWindowTests
     {
         // A DotNetBar item of the window clicked as a user clicks it: its tool strip item (the stand-in's view).
-        private static void Click(MainForm main, string button)
+        internal static void Click(MainForm main, string button)
         {
             object item = typeof(MainForm).GetField(button, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(main);
             ((ToolStripItem)item.GetType().GetField("View", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(item)).PerformClick();
