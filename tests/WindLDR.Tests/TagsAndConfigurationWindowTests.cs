@@ -60,7 +60,7 @@ namespace WindLDR.Tests
             Enumerable.Range(0, one.Width).Any(x => Enumerable.Range(0, one.Height).Any(y => one.GetPixel(x, y) != other.GetPixel(x, y)));
 
         // Job: View > Tag Editor shows the tag editor; a tag typed for an operand of the rung is added to the program's
-        // tag list and drawn in the rung in place of the address.
+        // tag list and drawn in the rung in place of the address once View > Tag Name is checked.
         [Fact]
         public void TagEditor_TagAddedToAnOperand_IsShownInTheRung()
         {
@@ -72,6 +72,11 @@ namespace WindLDR.Tests
             try
             {
                 ContactAndCoil(main, "I0000", "Q0000");
+                // A new install shows the operands; the user checks View > Tag Name to see tags in their place.
+                Assert.False(WindLDROptionsData.LadderPreferences.CanShowTagName);
+                Control ribbon = main.Controls.Find("ribbonMain", true)[0];
+                RibbonButton(ribbon, "View").PerformClick();
+                ((CheckBox)((ToolStripControlHost)RibbonButton(ribbon, "Tag Name")).Control).Checked = true;
                 Assert.True(WindLDROptionsData.LadderPreferences.CanShowTagName);
                 Bitmap untagged = Rungs(main);
 

@@ -29,7 +29,7 @@ namespace WindLDR.Globals.WindLDROptions
             NumberofColumnsPerPage = 10;
             CanDisplayLadderDiagram = true;
             CanDisplayRungComment = true;
-            CanShowTagName = true;
+            CanShowTagName = false;
             CanShowAllocationNumber = true;
             IsHostNameValidationChecked = true;
             IsEmailValidationChecked = true;
