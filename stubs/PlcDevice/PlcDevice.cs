@@ -7,7 +7,8 @@
 // folder list and file upload. As a touch controller it also answers the text frames the touch
 // protocol sends packed in display link packets (bit read CM, word read CN, type read AD), from
 // the same bits and memory. Started by the test or the try that uses it, on a port the system
-// hands out.
+// hands out, or as a program (mono PlcDevice.exe [port]): it serves on the port given, else on one
+// the system hands out, prints the port and serves until it is stopped.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -41,9 +42,13 @@ namespace PlcDeviceStandIn
         int uploadedOffset;
         volatile bool stopping;
 
-        public PlcDevice()
+        public PlcDevice() : this(0)
         {
-            listener = new TcpListener(IPAddress.Loopback, 0);
+        }
+
+        public PlcDevice(int port)
+        {
+            listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             thread = new Thread(Serve) { IsBackground = true };
             thread.Start();
@@ -52,6 +57,13 @@ namespace PlcDeviceStandIn
         public int Port
         {
             get { return ((IPEndPoint)listener.LocalEndpoint).Port; }
+        }
+
+        static void Main(string[] args)
+        {
+            PlcDevice device = new PlcDevice(args.Length > 0 ? int.Parse(args[0], CultureInfo.InvariantCulture) : 0);
+            Console.WriteLine("PlcDevice serving on 127.0.0.1:" + device.Port);
+            Thread.Sleep(Timeout.Infinite);
         }
 
         /// <summary>
