@@ -107,9 +107,10 @@ namespace WindLDR.Tests
         }
 
         // Job: Download (5009) and Upload (5007) with the device stand-in (stubs/PlcDevice) on loopback and the
-        // communication settings pointed at it, for the touch controller (Configuration > PLC Type; the general
-        // protocol) and for OpenNet, the PLC of a new project (its own protocol); the typed rung goes down as the code
-        // file and comes back as the program the window opens after the upload, with its END and nothing else.
+        // communication settings pointed at it in their dialog (the status bar's COM1), for the touch controller
+        // (Configuration > PLC Type; the general protocol) and for OpenNet, the PLC of a new project (its own protocol);
+        // the typed rung goes down as the code file and comes back as the program the window opens after the upload,
+        // with its END and nothing else.
         [Fact]
         public void DownloadAndUpload_ToTheDeviceStandIn_OpensTheProgramBack()
         {
@@ -127,6 +128,24 @@ namespace WindLDR.Tests
             Assert.Equal(EnumPLCTypes.OpenNet, WindLDR.Globals.Functions.GlobalFunctions.PLCType);
             // OpenNet's protocol tells of the download's success in its box (titled by its text id).
             DownloadAndUpload(main, null, "SettingsEditDialog Download", "CommunicationMessageDialog IDS_Download_ErrorMessage", "SettingsEditDialog Upload");
+        }
+
+        // A setting of the grid typed into its cell as a user types it (Mono's grid entry takes the text), the rows
+        // of the expandable settings opened to reach it.
+        private static void Enter(PropertyGrid grid, string label, string text)
+        {
+            grid.ExpandAllGridItems();
+            GridItem root = grid.SelectedGridItem;
+            while (root.Parent != null)
+            {
+                root = root.Parent;
+            }
+            Func<GridItem, System.Collections.Generic.IEnumerable<GridItem>> all = null;
+            all = item => new[] { item }.Concat(item.GridItems.Cast<GridItem>().SelectMany(all));
+            GridItem setting = all(root).First(item => item.Label == label);
+            grid.SelectedGridItem = setting;
+            object[] typed = { text, null };
+            Assert.True((bool)setting.GetType().GetMethod("SetValue").Invoke(setting, typed), (string)typed[1]);
         }
 
         // plcType: the PLC type chosen, or null for the new project's; boxes: the boxes the transfer shows.
@@ -150,12 +169,18 @@ namespace WindLDR.Tests
                 object typed = main.ScreenManager.GetMainProgram();
                 using (var device = new PlcDeviceStandIn.PlcDevice())
                 {
-                    var settings = WindLDR.Globals.Objects.GlobalObjects.CommSettings;
-                    settings.SelectedConnectionType = WindLDR.Globals.PLCCommunication.CommunicationSettings.ConnectionType.Ethernet;
-                    settings.EthernetComm.SelectedIPAddress = "127.0.0.1";
-                    settings.EthernetComm.Port = device.Port;
-                    settings.EthernetComm.IsPassthrough = false;
-                    settings.EthernetComm.TimeOut = 1000;
+                    // The status bar's COM1 opens the communication settings: Ethernet, and in the Ethernet settings
+                    // the stand-in's address and port, typed into their cells; OK.
+                    MainWindow.Once<SettingsEditDialog>(dialog =>
+                    {
+                        PropertyGrid grid = dialog.Controls.OfType<PropertyGrid>().First();
+                        Enter(grid, "SelectedConnectionType", "Ethernet");
+                        Enter(grid, "SelectedIPAddress", "127.0.0.1");
+                        Enter(grid, "Port", device.Port.ToString());
+                        dialog.AcceptButton.PerformClick();
+                    });
+                    PrintAndNetworkDialogsWindowTests.Click(main, "btnStbrCommunicationSettings");
+                    Assert.Equal("127.0.0.1", main.MainStatusBar.Items["btnStbrCommunicationSettings"].Text);
                     // The boxes shown (the download and upload settings dialogs) taken as shown; no other box (an error) is shown.
                     var shown = new System.Collections.Generic.List<string>();
                     var answer = new Timer { Interval = 100 };

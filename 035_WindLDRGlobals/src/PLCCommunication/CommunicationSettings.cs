@@ -3,7 +3,9 @@ namespace WindLDR.Globals.PLCCommunication
     /// <summary>
     /// The communication settings of the program (Communication Settings dialog, WINDLDR.ini):
     /// the chosen connection and the settings of the serial (and USB) and the Ethernet
-    /// connection. The serialiser reads and writes them; the protocols read them.
+    /// connection. The serialiser reads and writes them; the protocols read them. They are
+    /// properties, the serial and Ethernet settings expandable, so that the Communication Settings
+    /// dialog's property grid shows and edits them.
     /// </summary>
     public class CommunicationSettings
     {
@@ -36,25 +38,26 @@ namespace WindLDR.Globals.PLCCommunication
         /// <summary>
         /// Settings of the serial port, used for USB too.
         /// </summary>
+        [System.ComponentModel.TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
         public class Serial
         {
-            public string COMPort = "COM1";
-            public int BaudRate = 9600;
-            public int DataBits = 7;
-            public int StopBits = 1;
-            public Parity ParitySelected = Parity.Even;
-            public int TimeOut = 1200;
-            public int Retry = 2;
-            public NetWork NetworkSelected = NetWork.OneToOne;
-            public int DeviceNumber;
-            public bool IsPassthrough;
-            public int PacketSize = 128;
-            public int PacketSizeNormal = 512;
-            public uint TimeDelayBetweenPackets;
-            public uint TimeDelayBetweenPackets_Normal;
-            public uint DelayBetweenCommunication;
-            public bool IsUSBCdcUsed;
-            public bool IsBluetooth;
+            public string COMPort { get; set; } = "COM1";
+            public int BaudRate { get; set; } = 9600;
+            public int DataBits { get; set; } = 7;
+            public int StopBits { get; set; } = 1;
+            public Parity ParitySelected { get; set; } = Parity.Even;
+            public int TimeOut { get; set; } = 1200;
+            public int Retry { get; set; } = 2;
+            public NetWork NetworkSelected { get; set; } = NetWork.OneToOne;
+            public int DeviceNumber { get; set; }
+            public bool IsPassthrough { get; set; }
+            public int PacketSize { get; set; } = 128;
+            public int PacketSizeNormal { get; set; } = 512;
+            public uint TimeDelayBetweenPackets { get; set; }
+            public uint TimeDelayBetweenPackets_Normal { get; set; }
+            public uint DelayBetweenCommunication { get; set; }
+            public bool IsUSBCdcUsed { get; set; }
+            public bool IsBluetooth { get; set; }
 
             public int PacketSizeForFT1A
             {
@@ -70,30 +73,31 @@ namespace WindLDR.Globals.PLCCommunication
         /// <summary>
         /// Settings of the Ethernet connection.
         /// </summary>
+        [System.ComponentModel.TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
         public class Ethernet
         {
-            public string SelectedIPAddress = string.Empty;
-            public int Port = 2101;
-            public bool AlwaysUseSelectedIP;
-            public bool MaintenanceCommunicationOverModbusTCP;
-            public EthernetType EthernetType = EthernetType.Ethernet;
-            public int BaudRate = 9600;
-            public int DataBits = 7;
-            public int StopBits = 1;
-            public Parity ParitySelected = Parity.Even;
-            public int TimeOut = 3000;
-            public int Retry = 1;
-            public NetWork NetworkSelected = NetWork.OneToOne;
-            public int DeviceNumber;
-            public bool IsPassthrough;
+            public string SelectedIPAddress { get; set; } = string.Empty;
+            public int Port { get; set; } = 2101;
+            public bool AlwaysUseSelectedIP { get; set; }
+            public bool MaintenanceCommunicationOverModbusTCP { get; set; }
+            public EthernetType EthernetType { get; set; } = EthernetType.Ethernet;
+            public int BaudRate { get; set; } = 9600;
+            public int DataBits { get; set; } = 7;
+            public int StopBits { get; set; } = 1;
+            public Parity ParitySelected { get; set; } = Parity.Even;
+            public int TimeOut { get; set; } = 3000;
+            public int Retry { get; set; } = 1;
+            public NetWork NetworkSelected { get; set; } = NetWork.OneToOne;
+            public int DeviceNumber { get; set; }
+            public bool IsPassthrough { get; set; }
             /// <summary>
             /// Packet size in kilobytes.
             /// </summary>
-            public int PacketSize = 8;
-            public int PacketDelay;
-            public int PacketSizePassthru = 2;
-            public int PacketDelayPassthru;
-            public uint DelayBetweenCommunication;
+            public int PacketSize { get; set; } = 8;
+            public int PacketDelay { get; set; }
+            public int PacketSizePassthru { get; set; } = 2;
+            public int PacketDelayPassthru { get; set; }
+            public uint DelayBetweenCommunication { get; set; }
 
             public int PacketSizeInBytes
             {
@@ -103,9 +107,9 @@ namespace WindLDR.Globals.PLCCommunication
 
         private static CommunicationSettings instance;
 
-        public ConnectionType SelectedConnectionType = ConnectionType.Serial;
-        public Serial SerialComm = new Serial();
-        public Ethernet EthernetComm = new Ethernet();
+        public ConnectionType SelectedConnectionType { get; set; } = ConnectionType.Serial;
+        public Serial SerialComm { get; } = new Serial();
+        public Ethernet EthernetComm { get; } = new Ethernet();
 
         private CommunicationSettings()
         {

@@ -356,9 +356,15 @@ namespace WindLDR.DialogManager
                 UpdateScreen();
         }
 
+        /// <summary>
+        /// The communication settings the transfers and the monitor connect with (the connection
+        /// type, the serial and the Ethernet settings); on OK they are written to WINDLDR.ini,
+        /// where the main form reads them at start.
+        /// </summary>
         public void ShowCommunicationSettingsDialog()
         {
-            ShowSettings("Communication Settings", WindLDROptionsData.Instance);
+            if (ShowSettings("Communication Settings", WindLDR.Globals.Objects.GlobalObjects.CommSettings))
+                new WindLDR.Serialization.CommunicationDataSerializer("WINDLDR.ini", "Talvinia", GlobalFunctions.GetWindLDRFolderName()).Write(WindLDR.Globals.Objects.GlobalObjects.CommSettings);
         }
 
         public void ShowRemoteIOSlaveConfiguration(string filename)
