@@ -788,6 +788,18 @@ namespace WINDLDR
                     }
                 }
 
+                // Windows takes the designer's mdiClient1, added before IsMdiContainer is set, as
+                // the form's MDI client; Mono makes one of its own, kept at the back of the form,
+                // and the pages go there. That one takes mdiClient1's place and its handlers, now
+                // that the project tree they reach is built.
+                if (this.Controls[this.Controls.Count - 1] is MdiClient pagesClient && pagesClient != this.mdiClient1)
+                {
+                    this.mdiClient1.Dispose();
+                    this.mdiClient1 = pagesClient;
+                    this.mdiClient1.ControlAdded += new ControlEventHandler(this.MdiClientControlAddRemove);
+                    this.mdiClient1.ControlRemoved += new ControlEventHandler(this.MdiClientControlAddRemove);
+                }
+
                 // The program size bar is initialised only outside WindPRO, and only for PLCs
                 // without an NV4 interface.
                 if (!(this.invoker == Globals.Enums.TALVINIAApplications.WindPRO) && !Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsNV4Interface())

@@ -110,9 +110,6 @@ namespace WindLDR.Tests
             {
                 NewFbdProject(main);
                 Assert.Equal(FT1AProgramType.FunctionBlockDiagram, GlobalFunctions.ProgramType);
-                // Under Mono the page stands in Mono's own MDI client without room (README): it is given room.
-                Page(main).WindowState = FormWindowState.Normal;
-                Page(main).Size = new Size(700, 400);
                 IFunctionBlock input = Drop(main, FBType.INPUT, new Point(30, 40));
                 IFunctionBlock output = Drop(main, FBType.OUTPUT, new Point(250, 40));
                 Wire(main, input.OutputConnectors[0], output.InputConnectors[0]);

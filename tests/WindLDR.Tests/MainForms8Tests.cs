@@ -104,6 +104,10 @@ namespace WindLDR.Tests
             Assert.NotNull(main.ScreenManager);
             Assert.IsAssignableFrom<LadderEditorPage>(Active(main));
             Assert.Equal(1, ((IProgram)main.ScreenManager.GetMainProgram()).GetRungCount());
+            // The page can be seen: the window's visible child at the page's centre is the MDI client holding it.
+            Form page = (Form)Active(main);
+            System.Drawing.Point centre = page.PointToScreen(new System.Drawing.Point(page.ClientSize.Width / 2, page.ClientSize.Height / 2));
+            Assert.Same(page.Parent, main.GetChildAtPoint(main.PointToClient(centre), GetChildAtPointSkip.Invisible));
         }
 
         // Job: File > New (2000) closes the changed project, its save question answered No, and opens a fresh one.

@@ -88,10 +88,6 @@ namespace WindLDR.Tests
                 IRung rung = Rung(main);
                 IRungElement coil = Enumerable.Range(0, rung.GetRungElementCount()).Select(rung.GetRungElement)
                     .First(element => element.GetCoilType() == WindLDR.Globals.Constants.CoilTypes.Out);
-                // Under Mono the page stands in Mono's own MDI client without room (README): it is given room, so that
-                // the coil is among the monitored (visible) elements.
-                ((Form)Active(main)).WindowState = FormWindowState.Normal;
-                ((Form)Active(main)).Size = new System.Drawing.Size(700, 400);
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineSimulation);
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineStartPLC);
                 Message message = new Message();

@@ -42,7 +42,7 @@ namespace WindLDR.Tests
             return (global::CommonInterfaces.IProgramEditor)main.ScreenManager.GetMainProgram();
         }
 
-        // The main program as the ladder page draws it (the page itself has no room in the window under Mono).
+        // The main program as the ladder page draws it, drawn into a bitmap of its own.
         private static Bitmap Rungs(MainForm main)
         {
             var bitmap = new Bitmap(600, 200);
