@@ -513,6 +513,19 @@ namespace DevComponents.DotNetBar
         EventHandler visibleChanged;
         public DockContainerItem() => View.AvailableChanged += (s, e) => visibleChanged?.Invoke(this, e);
         public event EventHandler VisibleChanged { add => visibleChanged += value; remove => visibleChanged -= value; }
+
+        // Shown while its bar is hidden (the main form hides its dock bars at start, their items left visible), the item
+        // raises VisibleChanged, whose handler shows the bar.
+        public new bool Visible
+        {
+            get => base.Visible;
+            set
+            {
+                bool inHiddenBar = value && base.Visible && ContainerControl is Bar bar && !bar.Visible && bar.Parent?.Visible == true;
+                base.Visible = value;
+                if (inHiddenBar) visibleChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
     }
 
     public class CheckBoxChangeEventArgs : EventArgs { }

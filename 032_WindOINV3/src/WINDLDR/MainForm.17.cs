@@ -336,6 +336,10 @@ namespace WINDLDR
                     item = dockInfoWindow;
                     break;
 
+                case Toolbars.Toolbox:
+                    item = dockToolBoxWindow;
+                    break;
+
                 case Toolbars.WNVProjectWindow:
                     item = dockContainerProjectWindow;
                     break;
@@ -474,6 +478,7 @@ namespace WINDLDR
                     }
                 case Toolbars.TagCommentEditor:
                 case Toolbars.CrossReference:
+                case Toolbars.Toolbox:
                     {
                         this.ShowHideDockContainer(window, show);
                         break;
