@@ -145,6 +145,8 @@ namespace WINDLDR
                 mainForm.EnableDisablePasteButton(true);
                 mainForm.EnableDisableArrange(false);
                 SetToolBarDisplay(createNewInstance);
+                // The instruction toolbox lists the function blocks of the PLC, as ShowMainCircuitDiagram has it do.
+                mainForm.InstructionToolboxWindow.LoadFbdInstructionsInTreeView(false);
 
                 //Auto save command should be enabled only for new FBD Project
                 if (createNewInstance && isNewFile[0])

@@ -5,11 +5,14 @@ namespace WINDLDR
 
     using FBCommonInterfaces;
 
+    using FBConfigurationManagement;
+
     using WindLDR.ConfigurationManagement;
 
     /// <summary>
     /// The instruction toolbox of the main form. It keeps the instructions (or, for a function
-    /// block diagram, the function blocks) used last, newest first, at most ten.
+    /// block diagram, the function blocks) used last, newest first, at most ten; for a function
+    /// block diagram it lists the function blocks of the controller, dragged from it onto the page.
     /// </summary>
     public class ToolboxWindow : UserControl
     {
@@ -25,6 +28,7 @@ namespace WINDLDR
         {
             instructionTree.Dock = DockStyle.Fill;
             instructionTree.Nodes.Add(recentlyUsedNode);
+            instructionTree.ItemDrag += new ItemDragEventHandler(InstructionTree_ItemDrag);
             Controls.Add(instructionTree);
         }
 
@@ -72,12 +76,33 @@ namespace WINDLDR
             }
         }
 
-        /// <summary>Shows the function blocks used last, as the ini file keeps them for function block diagrams.</summary>
+        /// <summary>
+        /// Lists the function blocks the current controller supports under their categories, and
+        /// the function blocks used last, as the ini file keeps them for function block diagrams.
+        /// </summary>
         public void LoadFbdInstructionsInTreeView(bool keepRecentlyUsed)
         {
+            instructionTree.Nodes.Clear();
+            instructionTree.Nodes.Add(recentlyUsedNode);
+            FBConfigurationDataHandler.Instance.CreateInstructionList();
+            foreach (IFunctionBlockInfo functionBlock in FBConfigurationDataHandler.Instance.ListFBInfo)
+            {
+                TreeNode category = instructionTree.Nodes[functionBlock.MainCategory] ?? instructionTree.Nodes.Add(functionBlock.MainCategory, functionBlock.MainCategory);
+                category.Nodes.Add(functionBlock.FunctionBlockName).Tag = functionBlock;
+            }
             if (!keepRecentlyUsed && mainForm != null)
             {
                 SetRecentlyUsedInstructions(mainForm.UpdateRecentlyUsedFunctionBlocksFromIni());
+            }
+        }
+
+        /// <summary>A function block's node dragged hands its block information on to the page it is dropped on.</summary>
+        private void InstructionTree_ItemDrag(object sender, ItemDragEventArgs e)
+        {
+            IFunctionBlockInfo functionBlock = ((TreeNode)e.Item).Tag as IFunctionBlockInfo;
+            if (functionBlock != null)
+            {
+                instructionTree.DoDragDrop(functionBlock, DragDropEffects.Copy);
             }
         }
 

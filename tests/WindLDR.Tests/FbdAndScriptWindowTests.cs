@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using FBCommonInterfaces;
-using FBD.CommonEnumerations;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
@@ -71,12 +70,30 @@ namespace WindLDR.Tests
         private static void On(Control page, string handler, EventArgs e) =>
             typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(page, new object[] { e });
 
-        // A function block dropped on the page as the instruction toolbox hands it: its block information dragged.
-        private static IFunctionBlock Drop(MainForm main, FBType type, Point at)
+        // A function block dragged from the instruction toolbox onto the page: its node, found by its text under its
+        // category, starts the drag as the tree does (ItemDrag). Under Mono the drag (DoDragDrop) is a loop of its own on
+        // the X pointer until the button is let go; a tick in that loop takes what the node's drag hands on and ends it,
+        // and the page gets it dropped at the point, as a DataObject, the form Windows Forms hands a dragged object in.
+        private static IFunctionBlock Drop(MainForm main, string category, string name, Point at)
         {
-            IFunctionBlockInfo info = FBConfigurationManagement.FBConfigurationDataHandler.Instance.GetInstructionInfo(type);
+            TreeView tree = main.InstructionToolboxWindow.Controls.OfType<TreeView>().Single();
+            Assert.True(tree.Visible);
+            TreeNode node = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == category).Nodes.Cast<TreeNode>().Single(n => n.Text == name);
+            object dnd = Type.GetType("System.Windows.Forms.XplatUIX11, System.Windows.Forms").GetField("Dnd", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            object dragged = null;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                timer.Stop();
+                object drag = dnd.GetType().GetField("drag_data", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dnd);
+                dragged = drag.GetType().GetField("Data").GetValue(drag);
+                dnd.GetType().GetField("tracking", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dnd, false);
+            };
+            timer.Start();
+            typeof(TreeView).GetMethod("OnItemDrag", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new ItemDragEventArgs(MouseButtons.Left, node) });
+            timer.Stop();
             Point screen = Page(main).PointToScreen(at);
-            On(Page(main), "OnDragDrop", new DragEventArgs(new DataObject(info), 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+            On(Page(main), "OnDragDrop", new DragEventArgs(new DataObject(dragged), 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy));
             return main.FBDScreenManager.GetMainCircuitDaigram().FBPElements.OfType<IFunctionBlock>().Last();
         }
 
@@ -94,9 +111,9 @@ namespace WindLDR.Tests
             }
         }
 
-        // Job: a new FBD project (the FT1A's FBD entry of the PLC list) takes an input and an output terminal dropped on
-        // its page, each given the first free device of its kind, and wired with the mouse; Convert lists nothing; Save
-        // (2002), File New and Open (2001) bring the FBD program with its blocks and wire back.
+        // Job: a new FBD project (the FT1A's FBD entry of the PLC list) takes an input and an output terminal dragged from
+        // the instruction toolbox onto its page, each given the first free device of its kind, and wired with the mouse;
+        // Convert lists nothing; Save (2002), File New and Open (2001) bring the FBD program with its blocks and wire back.
         [Fact]
         public void FbdProject_BlocksPlacedAndWired_SavedAndOpenedAgain()
         {
@@ -113,8 +130,10 @@ namespace WindLDR.Tests
                 // Under Mono the page stands in Mono's own MDI client without room (README): it is given room.
                 Page(main).WindowState = FormWindowState.Normal;
                 Page(main).Size = new Size(700, 400);
-                IFunctionBlock input = Drop(main, FBType.INPUT, new Point(30, 40));
-                IFunctionBlock output = Drop(main, FBType.OUTPUT, new Point(250, 40));
+                // The toolbox, which a new install's preferences leave hidden, shown from the View tab.
+                Click(main, "ButtonToolBox");
+                IFunctionBlock input = Drop(main, "Terminal", "IN", new Point(30, 40));
+                IFunctionBlock output = Drop(main, "Terminal", "OUT", new Point(250, 40));
                 Wire(main, input.OutputConnectors[0], output.InputConnectors[0]);
                 Assert.Equal(1, main.FBDScreenManager.GetMainCircuitDaigram().GetWireCount());
                 // The dropped terminals took the first free input and output; the ribbon's Convert leaves the info
@@ -135,8 +154,10 @@ namespace WindLDR.Tests
                 Assert.Equal(FT1AProgramType.FunctionBlockDiagram, GlobalFunctions.ProgramType);
                 Assert.Equal(new[] { "INPUT", "OUTPUT" }, main.FBDScreenManager.GetMainCircuitDaigram().FBPElements.OfType<IFunctionBlock>().Select(b => b.FunctionBlockType.ToString()));
                 Assert.Equal(1, main.FBDScreenManager.GetMainCircuitDaigram().GetWireCount());
-                // An AND dropped and left unconnected: Convert lists a connection error for each of its four inputs.
-                Drop(main, FBType.AND, new Point(30, 200));
+                // An AND dragged onto the page (the toolbox, hidden again by the opening as the preferences have it, shown)
+                // and left unconnected: Convert lists a connection error for each of its four inputs.
+                Click(main, "ButtonToolBox");
+                Drop(main, "Logic", "AND", new Point(30, 200));
                 MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
                 Click(main, "ButtonConvertLadder");
                 Assert.Equal(4, messages.Items.Cast<ListViewItem>().Count(i => i.SubItems[1].Text == "WIRE_CONNECTION_ERROR"));
