@@ -205,13 +205,16 @@ namespace DevComponents.DotNetBar
         public ElementStyle StyleMouseOver { get; } = new ElementStyle();
         public new ElementStyle StyleMouseDown { get; } = new ElementStyle();
 
+        public RibbonPanel() => AutoScroll = true;
+
         // The panel shows its ribbon bars side by side, in the order the code placed them from the left, each as
-        // wide as its items need at the panel's height.
+        // wide as its items need at the panel's height. Bars wider together than the panel scroll sideways: while
+        // they do, the ribbon is taller by the scroll bar, which stands below the bars.
         protected override void OnLayout(LayoutEventArgs e)
         {
-            base.OnLayout(e);
             var bars = Controls.OfType<RibbonBar>().Select((bar, index) => (bar, index)).OrderBy(b => b.bar.Left).ThenBy(b => b.index).Select(b => b.bar).Where(b => b.Visible).ToList();
-            int left = Padding.Left, height = ClientSize.Height - Padding.Vertical;
+            var ribbon = Parent as RibbonControl;
+            int left = DisplayRectangle.X, height = ClientSize.Height - Padding.Vertical - (ribbon?.ScrollBarHeight ?? 0);
             SuspendLayout();
             foreach (var bar in bars)
             {
@@ -219,6 +222,9 @@ namespace DevComponents.DotNetBar
                 left += bar.Width;
             }
             ResumeLayout(false);
+            int width = left - DisplayRectangle.X + Padding.Horizontal;
+            base.OnLayout(e);
+            if (Visible) ribbon?.FitScrollBar(width > ClientSize.Width);
         }
 
         protected override void OnVisibleChanged(EventArgs e)
@@ -269,6 +275,17 @@ namespace DevComponents.DotNetBar
             }
         }
 
+        // The height the shown ribbon panel's horizontal scroll bar adds to the ribbon.
+        internal int ScrollBarHeight { get; private set; }
+
+        internal void FitScrollBar(bool shown)
+        {
+            int height = shown ? SystemInformation.HorizontalScrollBarHeight : 0, grow = height - ScrollBarHeight;
+            if (grow == 0) return;
+            ScrollBarHeight = height;
+            Height += grow;
+        }
+
         static BaseItem Find(SubItemsCollection items, string name) =>
             items.Select(i => i.Name == name ? i : Find(i.SubItems, name)).FirstOrDefault(i => i != null);
 
@@ -309,7 +326,8 @@ namespace DevComponents.DotNetBar
         internal void ShowTab(RibbonTabItem tab)
         {
             foreach (var t in Items.OfType<RibbonTabItem>().Where(t => t != tab)) t.Checked = false;
-            foreach (var t in Items.OfType<RibbonTabItem>().Where(t => t.Panel != null))
+            // The shown panel comes last, after the others are hidden: the ribbon fits the scroll bar of one panel.
+            foreach (var t in Items.OfType<RibbonTabItem>().Where(t => t.Panel != null).OrderBy(t => t == tab))
             {
                 t.Panel.Dock = DockStyle.Fill;
                 t.Panel.Visible = t == tab;
