@@ -371,6 +371,10 @@ namespace DevComponents.DotNetBar
             {
                 selected = value;
                 for (int i = 0; i < WizardPages.Count; i++) WizardPages[i].Visible = i == value;
+                // Back leads from every page but the first, Next from every page but the last; Finish ends the last.
+                back.Enabled = value > 0;
+                next.Enabled = value < WizardPages.Count - 1;
+                finish.Enabled = value == WizardPages.Count - 1;
             }
         }
 
