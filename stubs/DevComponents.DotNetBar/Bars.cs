@@ -81,6 +81,8 @@ namespace DevComponents.DotNetBar
         public eOrientation DockOrientation { get; set; }
         public eTabStripAlignment DockTabAlignment { get; set; }
         public bool Docked => Parent is DockSite;
+        // The bar's own visibility, whatever its site's or form's.
+        internal bool Shown { get; private set; } = true;
         public bool AutoHide { get; set; }
         public bool AutoHideVisible { get; set; }
         public bool AutoSyncBarCaption { get; set; }
@@ -104,6 +106,13 @@ namespace DevComponents.DotNetBar
         public DockContainerItem SelectedDockContainerItem { get => DockTabControl.SelectedTab as DockContainerItem; set => DockTabControl.SelectedTab = value; }
         public event DockTabClosingEventHandler DockTabClosing, DockTabClosed;
         public event DotNetBarManager.DockTabChangeEventHandler DockTabChange;
+
+        protected override void SetVisibleCore(bool value)
+        {
+            Shown = value;
+            base.SetVisibleCore(value);
+            (Parent as DockSite)?.Fit();
+        }
 
         public void CloseDockTab(DockContainerItem item)
         {
@@ -566,6 +575,9 @@ namespace DevComponents.DotNetBar
         DocumentDockContainer layout;
 
         public void RecalcLayout() => PerformLayout();
+
+        // A site takes room only while a bar docked in it is shown, as DotNetBar sizes a site to its bars.
+        internal void Fit() => Visible = Controls.OfType<Bar>().Any(b => b.Shown);
 
         public DocumentDockContainer DocumentDockContainer
         {
