@@ -966,9 +966,11 @@ namespace WINDLDR
                     //----------------------WNV---------------------------------
                     Resize += MainForm_Resize;
                     panelDockContainerScreenDiagram.VisibleChanged += panelDockContainerScreenDiagram_VisibleChanged;
-                    isChangeDockTabControl = false;
                     //----------------------WNV---------------------------------
                 }
+                // In both modes, as the panel editor's copy ends its load: from here on a dock window shown or
+                // hidden leaves the panel editor's screen tabs as they are.
+                isChangeDockTabControl = false;
 
                 if (!isBackedupProjectExists && IsLaunchedFromCommandLineArguments)
                 {

@@ -110,6 +110,31 @@ namespace WindLDR.Tests
             Assert.Same(page.Parent, main.GetChildAtPoint(main.PointToClient(centre), GetChildAtPointSkip.Invisible));
         }
 
+        // Job: View > Project Window docks the project window, its tree naming the project, at the page's left; until
+        // then the page has the window's width: no empty dock room and no window of the panel editor's beside it.
+        [Fact]
+        public void ProjectWindow_FromTheViewTab_IsDockedBesideThePage()
+        {
+            MainWindow.Run(ProjectWindowDocked);
+        }
+
+        public static void ProjectWindowDocked(MainForm main)
+        {
+            Form page = (Form)Active(main);
+            System.Drawing.Rectangle shown = System.Drawing.Rectangle.Intersect(main.RectangleToScreen(main.ClientRectangle), Screen.PrimaryScreen.Bounds);
+            int middle = page.PointToScreen(new System.Drawing.Point(0, page.ClientSize.Height / 2)).Y;
+            Func<int, Control> seenAt = x => main.GetChildAtPoint(main.PointToClient(new System.Drawing.Point(x, middle)), GetChildAtPointSkip.Invisible);
+            Assert.Same(page.Parent, seenAt(shown.Left + 10));
+            Assert.Same(page.Parent, seenAt(shown.Right - 10));
+
+            Control ribbon = main.Controls.Find("ribbonMain", true)[0];
+            RibbonButton(ribbon, "View").PerformClick();
+            RibbonButton(ribbon, "Project Window").PerformClick();
+            Assert.True(seenAt(shown.Left + 10).Contains(main.ProjectWindow));
+            Assert.EndsWith(".pjw", ((TreeView)main.ProjectWindow.Controls.Find("trvProjectWindow", true)[0]).Nodes[0].Text);
+            Assert.Same(page.Parent, seenAt(main.ProjectWindow.RectangleToScreen(main.ProjectWindow.ClientRectangle).Right + 10));
+        }
+
         // Job: File > New (2000) closes the changed project, its save question answered No, and opens a fresh one.
         [Fact]
         public void FileNew_OpensAFreshProject()

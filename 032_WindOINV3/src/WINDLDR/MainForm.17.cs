@@ -336,6 +336,22 @@ namespace WINDLDR
                     item = dockInfoWindow;
                     break;
 
+                case Toolbars.Toolbox:
+                    item = dockToolBoxWindow;
+                    break;
+
+                case Toolbars.ProjectWindow:
+                    item = dockProjectWindow;
+                    break;
+
+                case Toolbars.PropertySheet:
+                    item = dockPropertyEditor;
+                    break;
+
+                case Toolbars.UserDefinedMacroSheet:
+                    item = dockUserDefinedMacroSheet;
+                    break;
+
                 case Toolbars.WNVProjectWindow:
                     item = dockContainerProjectWindow;
                     break;
@@ -415,6 +431,26 @@ namespace WINDLDR
             {
                 return Toolbars.TagCommentEditor;
             }
+            else if (dockContainerItem.Equals(dockInfoWindow))
+            {
+                return Toolbars.InfoWindow;
+            }
+            else if (dockContainerItem.Equals(dockToolBoxWindow))
+            {
+                return Toolbars.Toolbox;
+            }
+            else if (dockContainerItem.Equals(dockProjectWindow))
+            {
+                return Toolbars.ProjectWindow;
+            }
+            else if (dockContainerItem.Equals(dockPropertyEditor))
+            {
+                return Toolbars.PropertySheet;
+            }
+            else if (dockContainerItem.Equals(dockUserDefinedMacroSheet))
+            {
+                return Toolbars.UserDefinedMacroSheet;
+            }
             else if (dockContainerItem.Equals(dockContainerProjectWindow))
             {
                 return Toolbars.WNVProjectWindow;
@@ -469,11 +505,16 @@ namespace WINDLDR
             {
                 case Toolbars.InfoWindow:
                     {
-                        this.ShowHideDockContainer(Toolbars.WNVInfoWindow, show);
+                        // The panel editor's info window in its mode, the ladder editor's own in the ladder mode.
+                        this.ShowHideDockContainer(WindOINV3.WNVManager.Default.IsWNV4 ? Toolbars.WNVInfoWindow : window, show);
                         break;
                     }
                 case Toolbars.TagCommentEditor:
                 case Toolbars.CrossReference:
+                case Toolbars.Toolbox:
+                case Toolbars.ProjectWindow:
+                case Toolbars.PropertySheet:
+                case Toolbars.UserDefinedMacroSheet:
                     {
                         this.ShowHideDockContainer(window, show);
                         break;
@@ -676,7 +717,9 @@ namespace WINDLDR
                 return;
 
             DockContainerItem item = sender as DockContainerItem;
-            if (isChangeDockTabControl)
+            // Not while the form is being made: the constructor's ribbon setup shows or hides the macro sheet's
+            // dock item before the program holds the form as its main form.
+            if (isChangeDockTabControl && mainForm != null)
             {
                 if (mainForm.wnvBar.DockTabControl != null)
                 {
