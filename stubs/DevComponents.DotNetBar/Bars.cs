@@ -98,7 +98,7 @@ namespace DevComponents.DotNetBar
         public bool CanDockTab { get; set; }
         public bool CanHide { get; set; }
         public bool CanReorderTabs { get; set; }
-        public bool CanUndock { get; set; }
+        public bool CanUndock { get; set; } = true;
         public bool CloseSingleTab { get; set; }
         public bool TabNavigation { get; set; }
         public int VisibleItemCount => Items.Count(i => i.Visible);
@@ -662,7 +662,8 @@ namespace DevComponents.DotNetBar
         public DockSite LeftDockSite { get => left; set => left = Hook(value); }
         public DockSite RightDockSite { get => right; set => right = Hook(value); }
         public DockSite TopDockSite { get => top; set => top = Hook(value); }
-        public DockSite FillDockSite { get; set; }
+        DockSite fill;
+        public DockSite FillDockSite { get => fill; set => fill = Document(value); }
         public DockSite ToolbarBottomDockSite { get; set; }
         public DockSite ToolbarLeftDockSite { get; set; }
         public DockSite ToolbarRightDockSite { get; set; }
@@ -709,6 +710,18 @@ namespace DevComponents.DotNetBar
             // The manager reports the tab changes of the bars docked in its sites, the bar as sender.
             foreach (Bar bar in site.Controls.OfType<Bar>()) Forward(bar);
             site.ControlAdded += (s, e) => { if (e.Control is Bar bar) Forward(bar); };
+            return site;
+        }
+
+        // In the fill site the document bar, the one that can't be undocked, takes the room the site's other bars leave;
+        // the bar laid out to fill it before stands at its right.
+        static DockSite Document(DockSite site)
+        {
+            Bar document = site?.Controls.OfType<Bar>().FirstOrDefault(b => !b.CanUndock);
+            if (document == null) return site;
+            foreach (Bar bar in site.Controls.OfType<Bar>().Where(b => b.Dock == DockStyle.Fill)) bar.Dock = DockStyle.Right;
+            document.Dock = DockStyle.Fill;
+            document.BringToFront();
             return site;
         }
 
