@@ -25,7 +25,17 @@ namespace DevComponents.DotNetBar
         public string TitleText { get => Text; set => Text = value; }
     }
 
-    public class Office2007RibbonForm : Office2007Form { }
+    public class Office2007RibbonForm : Office2007Form
+    {
+        // Shown maximized, the form takes its screen's working area. Where the platform leaves a maximized window at
+        // its normal size (Mono on an X display with no window manager, which it asks to maximize the window), the
+        // form would stay at its designer size, past a smaller screen's edge.
+        protected override void OnShown(EventArgs e)
+        {
+            if (WindowState == FormWindowState.Maximized) Bounds = Screen.FromControl(this).WorkingArea;
+            base.OnShown(e);
+        }
+    }
 
     /// <summary>The message box of the library, shown through the standard message box.</summary>
     public static class MessageBoxEx
