@@ -15,7 +15,8 @@ namespace WindOINV3.Drawing
     }
 
     /// <summary>
-    /// The scrolling panel a screen is drawn on. It holds the view settings that the draw objects
+    /// The scrolling panel a screen is drawn on, filling the place it is put in (a screen's tab,
+    /// the part library's screen). It holds the view settings that the draw objects
     /// read (zoom, grid, overlay offset) and hands its paint, mouse and key events to the
     /// DrawScreen in DrawObject.
     /// </summary>
@@ -28,6 +29,7 @@ namespace WindOINV3.Drawing
         public DrawingPanel()
         {
             AutoScroll = true;
+            Dock = DockStyle.Fill;
             DoubleBuffered = true;
             SetStyle(ControlStyles.Selectable, true);
             font = Control.DefaultFont;

@@ -3,9 +3,13 @@
    ShowWindowAsync and SetWindowPos: the main window put in front of a conversion's error message; GetActiveWindow: the
    panel screen editor's paint asks whether the main window is the active one), so that its code runs under Mono on
    Linux. Windows is the host the program is written for and is not rebuilt: no window here is a Windows window, so
-   each message is answered 0, as a window that does not handle it answers, the window calls fail (0, FALSE), as
-   Windows answers for a handle that names no window of its, and no window is active (NULL). Built into libuser32.so
-   by Win32.targets. */
+   each message is answered 0, as a window that does not handle it answers, and the window calls fail (0, FALSE), as
+   Windows answers for a handle that names no window of its. The active window is asked of the X display the program's
+   windows stand on (Mono's own answer, Form.ActiveForm, is none where no window manager runs, as under Xvfb). Built
+   into libuser32.so (linked with libX11) by Win32.targets. */
+#include <X11/Xlib.h>
+#include <X11/Xatom.h>
+
 long SendMessage(void *window, unsigned int message, long wParam, long lParam)
 {
     return 0;
@@ -36,7 +40,61 @@ int SetWindowPos(void *window, void *insertAfter, int x, int y, int width, int h
     return 0;
 }
 
+/* The display, opened on the first call (DISPLAY, as Mono opens it). */
+static Display *display;
+
+/* The top-level window the user works in: the window manager's active window where one runs, else, with none, the
+   shown window in front of the others (a dialog shown over the main window is in front of it; override-redirect
+   windows, such as menus and tool tips, take no part). A window's handle in Mono is the X window that holds its
+   client area, the first child of the top-level X window: that is answered. NULL with no display or no such window. */
 void *GetActiveWindow(void)
 {
-    return 0;
+    Window root = 0, parent, *children = NULL, active = 0, client = 0;
+    unsigned int count = 0;
+    XWindowAttributes attributes;
+    Atom type;
+    int format;
+    unsigned long items = 0, after;
+    unsigned char *property = NULL;
+
+    if (display == NULL && (display = XOpenDisplay(NULL)) == NULL)
+    {
+        return 0;
+    }
+    root = DefaultRootWindow(display);
+    if (XGetWindowProperty(display, root, XInternAtom(display, "_NET_ACTIVE_WINDOW", False), 0, 1, False, XA_WINDOW,
+            &type, &format, &items, &after, &property) == Success && items > 0)
+    {
+        active = *(Window *)property;
+    }
+    else if (XQueryTree(display, root, &root, &parent, &children, &count))
+    {
+        /* The children stand bottom first. */
+        while (active == 0 && count-- > 0)
+        {
+            if (XGetWindowAttributes(display, children[count], &attributes) && attributes.map_state == IsViewable
+                && !attributes.override_redirect)
+            {
+                active = children[count];
+            }
+        }
+    }
+    if (property != NULL)
+    {
+        XFree(property);
+    }
+    if (children != NULL)
+    {
+        XFree(children);
+        children = NULL;
+    }
+    if (active != 0 && XQueryTree(display, active, &root, &parent, &children, &count) && count > 0)
+    {
+        client = children[0];
+    }
+    if (children != NULL)
+    {
+        XFree(children);
+    }
+    return (void *)client;
 }

@@ -38,8 +38,9 @@ namespace WindLDR.Tests
             });
         }
 
-        // Job: the new project's base screen is painted in the screen editor's control in its background colour (a
-        // memory DC whose drawing did not reach the bitmap leaves it black; a paint that fails, the control's own grey).
+        // Job: the new project's base screen is shown in the document area and painted in the screen editor's control in its
+        // background colour (a memory DC whose drawing did not reach the bitmap leaves it black; a paint that fails, the
+        // control's own grey).
         [Fact]
         public void BaseScreen_PaintedInItsBackgroundColour()
         {
@@ -49,6 +50,14 @@ namespace WindLDR.Tests
         public static void BaseScreenPainted(MainForm main)
         {
             DrawingPanel site = ((DrawScreen)WNVManager.Default.ActiveScreen).DrawSite;
+            // The screen page stands in the document area: the control shown at the window's centre is its drawing panel.
+            Point centre = main.PointToScreen(new Point(main.ClientSize.Width / 2, main.ClientSize.Height / 2));
+            Control seen = main;
+            for (Control next; (next = seen.GetChildAtPoint(seen.PointToClient(centre), GetChildAtPointSkip.Invisible)) != null;)
+            {
+                seen = next;
+            }
+            Assert.Same(site, seen);
             using (Bitmap shown = new Bitmap(site.Width, site.Height))
             {
                 site.DrawToBitmap(shown, new Rectangle(Point.Empty, site.Size));
