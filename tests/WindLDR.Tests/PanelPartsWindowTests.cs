@@ -32,10 +32,17 @@ namespace WindLDR.Tests
             }
         }
 
-        // A ribbon part button clicked, then a click on the screen at (x, y): the part is drawn there.
+        // A ribbon part button clicked as a user clicks it (its group button in the parts bar, e.g. Buttons, opened, and
+        // the part clicked in the group's drop-down, both shown and enabled), then a click on the screen at (x, y): the
+        // part is drawn there.
         internal static void Place(ButtonItem part, int x, int y)
         {
-            typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(part, null);
+            var group = (ToolStripMenuItem)PanelEditorWindowTests.RibbonButton((Control)part.ContainerControl, part.Parent.Text);
+            Assert.True(group.Enabled);
+            group.ShowDropDown();
+            ToolStripItem item = group.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == part.Text);
+            Assert.True(item.Visible && item.Enabled);
+            item.PerformClick();
             Mouse(((DrawScreen)WNVManager.Default.ActiveScreen).DrawSite, x, y, "OnMouseDown", "OnMouseUp");
         }
 

@@ -1,6 +1,8 @@
 // The ribbon group "NV Part Objects" of the main form: a user control holding the RibbonBar that the form moves into its ribbon
-// panel, with the items that the form and the screen editor use (blank images). A part button's Description names the
-// part it draws (btnDrawing_Click hands it to the screens as their drawing tool).
+// panel, with the items that the form and the screen editor use (blank images). The part buttons stand under the bar's five
+// group buttons (Buttons, Lamps, Data Displays, Charts, Commands), grouped as the screen's context menu groups them: the
+// editor enables and disables a group's parts as its sub items. A part button's Description names the part it draws
+// (btnDrawing_Click hands it to the screens as their drawing tool).
 namespace WINDLDR.NV3UserControls.Home
 {
     using System.Windows.Forms;
@@ -177,46 +179,12 @@ namespace WINDLDR.NV3UserControls.Home
             this.ButtonWNVWordButton.Text = "Word Button";
             this.ButtonWNVWordWriteCommand.Name = "ButtonWNVWordWriteCommand";
             this.ButtonWNVWordWriteCommand.Text = "Word Write Command";
-            this.RibbonBarPartObjects.Items.AddRange(new BaseItem[] {
-            this.BtnWNVCommands,
-            this.ButtonAlarmListDisplay,
-            this.ButtonAlramLogDisplay,
-            this.ButtonBarChart,
-            this.ButtonCalendar,
-            this.ButtonCharacterInput,
-            this.ButtonDataLogDisplay,
-            this.ButtonINumericInput,
-            this.ButtonLineChart,
-            this.ButtonMessageDisplay,
-            this.ButtonMessageSwitchDisplay,
-            this.ButtonMeter,
-            this.ButtonMultiCommand,
-            this.ButtonNumericalDisplay,
-            this.ButtonPictureDisplay,
-            this.ButtonPieChart,
-            this.ButtonQRCodeDisplay,
-            this.ButtonVideoDisplay,
-            this.ButtonWNVBitButton,
-            this.ButtonWNVBitWriteCommand,
-            this.ButtonWNVButtons,
-            this.ButtonWNVCharts,
-            this.ButtonWNVDataDisplays,
-            this.ButtonWNVGoToScreenCommand,
-            this.ButtonWNVGotoScreen,
-            this.ButtonWNVKey,
-            this.ButtonWNVKeyPad,
-            this.ButtonWNVLamps,
-            this.ButtonWNVMultiButton,
-            this.ButtonWNVMultiStateLamp,
-            this.ButtonWNVPilotLamp,
-            this.ButtonWNVPotentiometer,
-            this.ButtonWNVPrint,
-            this.ButtonWNVPrintCommand,
-            this.ButtonWNVScriptCommand,
-            this.ButtonWNVSelectorSwitch,
-            this.ButtonWNVTimer,
-            this.ButtonWNVWordButton,
-            this.ButtonWNVWordWriteCommand});
+            this.ButtonWNVButtons.SubItems.AddRange(new BaseItem[] { this.ButtonWNVBitButton, this.ButtonWNVWordButton, this.ButtonWNVGotoScreen, this.ButtonWNVPrint, this.ButtonWNVKey, this.ButtonWNVMultiButton, this.ButtonWNVKeyPad, this.ButtonWNVSelectorSwitch, this.ButtonWNVPotentiometer });
+            this.ButtonWNVLamps.SubItems.AddRange(new BaseItem[] { this.ButtonWNVPilotLamp, this.ButtonWNVMultiStateLamp });
+            this.ButtonWNVDataDisplays.SubItems.AddRange(new BaseItem[] { this.ButtonINumericInput, this.ButtonCharacterInput, this.ButtonPictureDisplay, this.ButtonVideoDisplay, this.ButtonMessageDisplay, this.ButtonMessageSwitchDisplay, this.ButtonAlarmListDisplay, this.ButtonAlramLogDisplay, this.ButtonDataLogDisplay, this.ButtonNumericalDisplay, this.ButtonCalendar, this.ButtonQRCodeDisplay });
+            this.ButtonWNVCharts.SubItems.AddRange(new BaseItem[] { this.ButtonBarChart, this.ButtonLineChart, this.ButtonPieChart, this.ButtonMeter });
+            this.BtnWNVCommands.SubItems.AddRange(new BaseItem[] { this.ButtonWNVBitWriteCommand, this.ButtonWNVWordWriteCommand, this.ButtonWNVGoToScreenCommand, this.ButtonWNVPrintCommand, this.ButtonWNVScriptCommand, this.ButtonMultiCommand, this.ButtonWNVTimer });
+            this.RibbonBarPartObjects.Items.AddRange(new BaseItem[] { this.ButtonWNVButtons, this.ButtonWNVLamps, this.ButtonWNVDataDisplays, this.ButtonWNVCharts, this.BtnWNVCommands });
             this.RibbonBarPartObjects.Name = "ribBarParts";
             this.RibbonBarPartObjects.Text = "NV Part Objects";
             this.RibbonBarPartObjects.Size = new System.Drawing.Size(600, 92);
