@@ -92,5 +92,49 @@ namespace WindLDR.Tests
             Assert.Equal("Start", ((PartLabelCDC)((ShapeComponent)button.GetComponent()).partDataCDC).PartName);
             MainForms8Tests.AnswerNoWhenClosing();
         }
+
+        // Job: the bit button's destination device typed in its dialog: ZZ9 is refused with the code's message and the
+        // dialog stays open, the panel's internal relay LM0 is taken at OK and kept on the part.
+        [Fact]
+        public void BitButtonDevice_SetThroughItsDialog()
+        {
+            MainWindow.Run(SetDevice, panelEditor: true);
+        }
+
+        public static void SetDevice(MainForm main)
+        {
+            Place(main.nvPartObject.ButtonWNVBitButton, 40, 40);
+            DrawComponent button = ((DrawScreen)WNVManager.Default.ActiveScreen).Components.List.OfType<DrawBitButton>().Single();
+            string refusal = null;
+            MainWindow.Once<PartObjectPropertiesDialog>(dialog =>
+            {
+                TextBox device = ((BitButtonPropertiesGeneralTabPage)PanelEditorWindowTests.Find(dialog, c => c is BitButtonPropertiesGeneralTabPage)).destinationDeviceTxtBx;
+                device.Text = "ZZ9";
+                // The box the OK raises, read and closed as a user reads and closes it.
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (sender, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                    if (box != null)
+                    {
+                        timer.Stop();
+                        refusal = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                        box.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                dialog.btnOk.PerformClick();
+                Assert.True(dialog.Visible);
+                device.Text = "LM0";
+                dialog.btnOk.PerformClick();
+            });
+            Control site = ((DrawScreen)WNVManager.Default.ActiveScreen).DrawSite;
+            Mouse(site, 50, 50, "OnMouseDown", "OnMouseUp");
+            site.Refresh();
+            Mouse(site, 50, 50, "OnMouseDown", "OnMouseDoubleClick", "OnMouseUp");
+            Assert.Equal("WNV_DYNAMIC_ROTATION_ERROR2_50", refusal);
+            Assert.Equal("LM 0000", ((BitButtonCDC)((ShapeComponent)button.GetComponent()).partDataCDC).SDestinationDevice);
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
     }
 }
