@@ -577,7 +577,7 @@ namespace WindOINV3.Serialization
 
                         if (objTriggerConditionSettingsCDC.arrInputOperands.Count < 1)
                         {
-                            objTriggerConditionSettingsCDC.arrInputOperands[0] = new sTriggerOperandInfo();
+                            objTriggerConditionSettingsCDC.arrInputOperands.Add(new sTriggerOperandInfo());
                         }
 
                         // The first operand is copied and given the stored device ID, so
