@@ -269,5 +269,61 @@ namespace WindLDR.Tests
                 AnswerNoWhenClosing();
             }
         }
+
+        // Job: an operand the tag validator refuses, ZZ9 typed for OUT, is refused in the operand dialog with the
+        // validator's message and the dialog stays open; Y2 typed then is taken.
+        [Fact]
+        public void OperandDialog_RefusesZZ9_WithTheValidatorsMessage_AndTakesY2()
+        {
+            MainWindow.Run(OperandRefused);
+        }
+
+        public static void OperandRefused(MainForm main)
+        {
+            try
+            {
+                Type(main, "LOD", "X1");
+                CursorRight(main);
+                string message = null;
+                bool stayedOpen = false;
+                MainWindow.WhenShown<ItemListDialog>(list =>
+                {
+                    ListBox items = list.Controls.OfType<ListBox>().First();
+                    items.SelectedIndex = items.Items.IndexOf("OUT");
+                    list.AcceptButton.PerformClick();
+                });
+                MainWindow.Once<TextInputDialog>(dialog =>
+                {
+                    // The message box read and closed as a user reads and closes it.
+                    var box = new Timer { Interval = 100 };
+                    box.Tick += (sender, e) =>
+                    {
+                        Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && f != dialog);
+                        if (shown != null)
+                        {
+                            box.Stop();
+                            message = (string)shown.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shown);
+                            shown.DialogResult = DialogResult.OK;
+                        }
+                    };
+                    box.Start();
+                    Button ok = dialog.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK);
+                    dialog.Controls.OfType<TextBox>().First().Text = "ZZ9";
+                    ok.PerformClick();
+                    stayedOpen = dialog.Visible;
+                    dialog.Controls.OfType<TextBox>().First().Text = "Y2";
+                    ok.PerformClick();
+                });
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(Active(main), new object[] { new KeyPressEventArgs('O') });
+                Assert.Equal("OUT - ZZ9: Invalid operand.", message);
+                Assert.True(stayedOpen);
+                Assert.Equal(new[] { "LOD X1", "OUT Y2" }, Instructions(main, 0));
+            }
+            finally
+            {
+                AnswerNoWhenClosing();
+            }
+        }
     }
 }

@@ -171,7 +171,7 @@ namespace WindLDR.DialogManager
 
         public void ShowInstructionDialog(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref IRungElementConfiguration rungElementConfigurationData, int selectedTabIndex, IProgramEditor ladder)
         {
-            if (!EditOperands(command, ref symbolRefSource))
+            if (!EditOperands(command, EnumDataTypes.NoDataType, ref symbolRefSource))
                 return;
             if (rungElementConfigurationData != null && !ShowSettings(GetInstructionName(command), rungElementConfigurationData))
                 symbolRefSource = null;
@@ -179,12 +179,12 @@ namespace WindLDR.DialogManager
 
         public void ShowInstructionDialog(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, IProgram currentProgram, ILadder ladder, params int[] settingTab)
         {
-            EditOperands(command, ref symbolRefSource);
+            EditOperands(command, dataType, ref symbolRefSource);
         }
 
         public void ShowInstructionDialog(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ref string[] communicationData, IProgramEditor currentProgram, params int[] settingTab)
         {
-            if (!EditOperands(command, ref symbolRefSource) || communicationData == null || communicationData.Length == 0)
+            if (!EditOperands(command, dataType, ref symbolRefSource) || communicationData == null || communicationData.Length == 0)
                 return;
             using (TextInputDialog dialog = new TextInputDialog(GetInstructionName(command), "Data (one a line):", string.Join(Environment.NewLine, communicationData), true))
             {
@@ -197,9 +197,10 @@ namespace WindLDR.DialogManager
 
         /// <summary>
         /// The operands of the instruction, one a line; on Cancel the list comes back null, which
-        /// the callers read as cancelled.
+        /// the callers read as cancelled. OK with an operand the validator refuses keeps the dialog
+        /// open.
         /// </summary>
-        private bool EditOperands(int command, ref List<OperandStruct> symbolRefSource)
+        private bool EditOperands(int command, EnumDataTypes dataType, ref List<OperandStruct> symbolRefSource)
         {
             List<OperandStruct> operands = symbolRefSource;
             if (operands == null && !symbolReferences.TryGetValue(command, out operands))
@@ -207,6 +208,9 @@ namespace WindLDR.DialogManager
             string text = string.Join(Environment.NewLine, operands.Select(o => o.AllocationNumber));
             using (TextInputDialog dialog = new TextInputDialog(GetInstructionName(command), "Operands (one a line):", text, true))
             {
+                dialog.FormClosing += (s, e) => e.Cancel = dialog.DialogResult == DialogResult.OK
+                    && !dialog.Value.Split(new[] { Environment.NewLine }, StringSplitOptions.None).Take(operands.Count)
+                        .Select((line, i) => IsValidOperand(command, dataType, i, operands.Count, line.Trim())).All(valid => valid);
                 if (dialog.ShowDialog() != DialogResult.OK)
                 {
                     symbolRefSource = null;
@@ -218,6 +222,18 @@ namespace WindLDR.DialogManager
                 symbolRefSource = operands;
                 return true;
             }
+        }
+
+        /// <summary>
+        /// An operand typed for the instruction, checked as its property sheet checks it: the tag
+        /// validator (HelperFunctions.ValidateOperands) takes it as the operand its place in the
+        /// instruction stands for and shows its message when it refuses it. A place that stands for
+        /// no operand of the instruction's table is not checked.
+        /// </summary>
+        private static bool IsValidOperand(int command, EnumDataTypes dataType, int operandIndex, int operandCount, string allocationNumber)
+        {
+            int operandNumber = GlobalFunctions.GetTagIndexFromOperandIndex(command, operandIndex, operandCount);
+            return operandNumber == -1 || HelperFunctions.ValidateOperands(GetInstructionName(command), command.ToString(), dataType, new TagOperand(operandNumber, allocationNumber, false, -1));
         }
 
         /// <summary>
@@ -261,6 +277,9 @@ namespace WindLDR.DialogManager
             {
                 dialog.StartPosition = FormStartPosition.Manual;
                 dialog.Location = dialogLocation;
+                int command = GlobalFunctions.GetCursorIDFromCoilType(rungElement.GetCoilType());
+                dialog.FormClosing += (s, e) => e.Cancel = dialog.DialogResult == DialogResult.OK
+                    && !IsValidOperand(command, rungElement.DataType, operand.Index, rungElement.GetOperandList().Count, dialog.Value.Trim());
                 DialogResult result = dialog.ShowDialog();
                 if (result == DialogResult.OK)
                     operand.AllocationNumber = dialog.Value.Trim();
@@ -271,7 +290,7 @@ namespace WindLDR.DialogManager
         public void SetSelectedRungElementOperands(IProgram ladder)
         {
             List<OperandStruct> operands = ladder.GetSelectedRungElemets().SelectMany(e => e.GetOperandList() ?? new List<OperandStruct>()).ToList();
-            EditOperands(0, ref operands);
+            EditOperands(0, EnumDataTypes.NoDataType, ref operands);
         }
 
         public int ShowScriptManagerDialog(int ShowInstructionDialog)
