@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -70,6 +71,12 @@ namespace WindLDR.Tests
             Type(main, "OUT", "Y0");
         }
 
+        internal static void CursorLeft(MainForm main)
+        {
+            Message message = new Message();
+            ((LadderEditorPage)Active(main)).DummyProcessCmdKey(ref message, Keys.Left);
+        }
+
         // The window is closed after the job; a changed project's save question is answered No, as a user would.
         internal static void AnswerNoWhenClosing()
         {
@@ -89,6 +96,28 @@ namespace WindLDR.Tests
         private static ToolStripItem RibbonButton(Control control, string text) =>
             control.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).FirstOrDefault(i => i.Visible && i.Text == text)
             ?? control.Controls.Cast<Control>().Where(c => c.Visible).Select(c => RibbonButton(c, text)).FirstOrDefault(i => i != null);
+
+        private static IEnumerable<Control> Inside(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Inside(c)));
+
+        // A row of the property sheet clicked, as a user clicks it by its label: the grid's text box then shows its text.
+        private static TextBox SheetRow(PropertyGrid grid, string label)
+        {
+            GridItem root = grid.SelectedGridItem;
+            while (root.Parent != null)
+            {
+                root = root.Parent;
+            }
+            grid.SelectedGridItem = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).First(i => i.Label.Trim() == label);
+            return Inside(grid).OfType<TextBox>().First(t => t.Visible);
+        }
+
+        // Text typed into the sheet's text box, then Enter (the key the box hands on to the grid).
+        private static void TypeInto(TextBox box, string text)
+        {
+            box.Text = text;
+            typeof(Control).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { Keys.Enter });
+        }
 
         // Job: the main window opens with its managers joined and the load's new project in its ladder editor page.
         [Fact]
@@ -263,6 +292,50 @@ namespace WindLDR.Tests
                 Assert.Equal("2", error.SubItems[3].Text);
                 // The compiler's "output not connected" error, help topic 22.
                 Assert.Equal(22, ((IError)error.Tag).ErrorHelpId);
+            }
+            finally
+            {
+                AnswerNoWhenClosing();
+            }
+        }
+
+        // Job: View > Property Sheet docks the sheet; the contact selected on the page shows its operand there. An operand
+        // typed into the sheet is drawn on the rung; one the tag validator refuses is answered with its message, and the
+        // rung keeps its operand.
+        [Fact]
+        public void PropertySheet_ShowsTheSelectedContact_AndChangesItsOperand()
+        {
+            MainWindow.Run(PropertySheet);
+        }
+
+        public static void PropertySheet(MainForm main)
+        {
+            try
+            {
+                Control ribbon = main.Controls.Find("ribbonMain", true)[0];
+                RibbonButton(ribbon, "View").PerformClick();
+                RibbonButton(ribbon, "Property Sheet").PerformClick();
+                PropertyGrid grid = Inside(main.PropertyWindow).OfType<PropertyGrid>().Single();
+                Type(main, "LOD", "X1");
+                CursorRight(main);
+                CursorLeft(main);
+                Assert.True(grid.Visible);
+                Assert.Equal("X1", SheetRow(grid, "Device").Text);
+
+                TypeInto(SheetRow(grid, "Device"), "X2");
+                Assert.Equal(new[] { "LOD X0002" }, Instructions(main, 0));
+                Assert.Equal("X0002", SheetRow(grid, "Device").Text);
+
+                // The message box's text, which Mono's box draws itself.
+                string refused = null;
+                MainWindow.WhenShown<Form>(box =>
+                {
+                    refused = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                    box.DialogResult = DialogResult.OK;
+                });
+                TypeInto(SheetRow(grid, "Device"), "ZZ9");
+                Assert.Equal("Invalid operand.", refused);
+                Assert.Equal(new[] { "LOD X0002" }, Instructions(main, 0));
             }
             finally
             {

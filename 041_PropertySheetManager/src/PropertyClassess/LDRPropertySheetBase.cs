@@ -1,4 +1,5 @@
 using DevComponents.DotNetBar.Controls;
+using GlobalPropertySheetManager.Control.HelperClassess;
 using PropertySheetManager.GirdProperties;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
@@ -629,7 +630,7 @@ namespace PropertySheetManager.PropertyClassess
 					ReadOnlyAttribute.No
 				};
 			}
-			GridProperty gridProperty = new GridProperty(propertyName, obj.GetType(), GetDisplayNameForCategory(category), "", obj, editor, typeof(string));
+			GridProperty gridProperty = new GridProperty(propertyName, obj.GetType(), GetDisplayNameForCategory(category), "", obj, editor, typeof(LDRExpandedPropertyConverter));
 			gridProperty.Attributes = attributes;
 			propertyInfo.Properties.Add(gridProperty);
 			return gridProperty;
@@ -655,7 +656,7 @@ namespace PropertySheetManager.PropertyClassess
 					ReadOnlyAttribute.No
 				};
 			}
-			GridProperty gridProperty = new GridProperty(propertyName, obj.GetType(), GetDisplayNameForCategory(catetgory), "", obj, typeof(PropertySheetManager.Control.LDRTextBoxWithButton), typeof(string));
+			GridProperty gridProperty = new GridProperty(propertyName, obj.GetType(), GetDisplayNameForCategory(catetgory), "", obj, typeof(PropertySheetManager.Control.LDRTextBoxWithButton), typeof(LDRExpandedPropertyConverter));
 			gridProperty.Attributes = attributes;
 			propertyInfo.Properties.Add(gridProperty);
 			return gridProperty;
@@ -683,7 +684,7 @@ namespace PropertySheetManager.PropertyClassess
 			}
 			// Unlike the tag-name overloads, the category is used as given and not turned into a
 			// display name.
-			GridProperty gridProperty = new GridProperty(propertyName, obj.GetType(), category, "", obj, editor, typeof(string));
+			GridProperty gridProperty = new GridProperty(propertyName, obj.GetType(), category, "", obj, editor, typeof(LDRExpandedPropertyConverter));
 			gridProperty.Attributes = attributes;
 			propertyInfo.Properties.Add(gridProperty);
 			return gridProperty;

@@ -433,7 +433,7 @@ namespace PropertySheetManager.PropertyClassess
                     propertyName = "TagName_" + i;
                     var tagNameProperty = AddTagNameAsParentProperty(propertyName, Device, finalExpProperty,
                         typeof(LDRTextBoxWithButton),
-                        catetgoryDeviceSetting, true);
+                        catetgoryDeviceSetting);
                     finalExpProperty.AddParentProperty(tagNameProperty);
                     propertyName = "DeviceAddress_" + i;
                     finalExpProperty.AddChildProperty(AddDeviceAddressProperty(propertyName, Device));
