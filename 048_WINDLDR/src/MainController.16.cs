@@ -638,9 +638,9 @@ namespace WINDLDR
                 return;
             }
 
-            // Without a property collection there is nothing to update, so the sheet is left as it
-            // is.
-            if (objPropertyHandler == null || objPropertyHandler.PropertyCollection == null)
+            // Without a property handler (no FBD program made yet) the sheet is left as it is; the
+            // handler's first collection is built when a block is shown.
+            if (objPropertyHandler == null)
             {
                 return;
             }

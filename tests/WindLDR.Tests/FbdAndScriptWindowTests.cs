@@ -111,9 +111,38 @@ namespace WindLDR.Tests
             }
         }
 
+        // A block clicked on the page, the mouse moved onto it first (the page paints between, as a hover is found while
+        // painting).
+        private static void Select(MainForm main, IFunctionBlock block)
+        {
+            Form page = Page(main);
+            Point at = new Point(block.BlockRectangle.X + block.BlockRectangle.Width / 2 + page.AutoScrollPosition.X, block.BlockRectangle.Y + block.BlockRectangle.Height / 2 + page.AutoScrollPosition.Y);
+            On(page, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 0));
+            page.Refresh();
+            On(page, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+            On(page, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+        }
+
+        // A row of the property sheet (found by its name, which tabs lead to keep the sheet's order) given the text typed
+        // into its cell, as Mono's grid entry takes it; returns the row.
+        private static GridItem Enter(PropertyGrid sheet, string label, string text)
+        {
+            GridItem root = sheet.SelectedGridItem;
+            while (root.Parent != null)
+            {
+                root = root.Parent;
+            }
+            GridItem row = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).First(g => g.Label.Trim() == label);
+            sheet.SelectedGridItem = row;
+            // The entry's answer is left aside: the row's value, the block's expanded property, stays the same object.
+            row.GetType().GetMethod("SetValue").Invoke(row, new object[] { text, null });
+            return row;
+        }
+
         // Job: a new FBD project (the FT1A's FBD entry of the PLC list) takes an input and an output terminal dragged from
         // the instruction toolbox onto its page, each given the first free device of its kind, and wired with the mouse;
-        // Convert lists nothing; Save (2002), File New and Open (2001) bring the FBD program with its blocks and wire back.
+        // the input clicked, its address changed in the property sheet (View > Property Sheet); Convert lists nothing;
+        // Save (2002), File New and Open (2001) bring the FBD program with its blocks and wire back.
         [Fact]
         public void FbdProject_BlocksPlacedAndWired_SavedAndOpenedAgain()
         {
@@ -136,6 +165,17 @@ namespace WindLDR.Tests
                 // The dropped terminals took the first free input and output; the ribbon's Convert leaves the info
                 // window empty.
                 Assert.Equal(new[] { "I0000", "Q0000" }, new[] { input, output }.Select(b => b.OperandStructure.AllocationNumber));
+                // The input clicked, with the property sheet shown from the View tab: the sheet shows its address, and
+                // I0001 typed there is the block's, drawn on it.
+                Click(main, "ButtonPropertySheet");
+                Select(main, input);
+                PropertyGrid sheet = main.PropertyWindow.Controls.OfType<PropertyGrid>().Single();
+                Assert.Equal("I0000", sheet.SelectedGridItem.PropertyDescriptor.Converter.ConvertToString(sheet.SelectedGridItem.Value));
+                GridItem address = Enter(sheet, "INPUT_0", "I0001");
+                Assert.Equal("I0001", address.PropertyDescriptor.Converter.ConvertToString(address.Value));
+                IFunctionBlock changed = main.FBDScreenManager.GetMainCircuitDaigram().FBPElements.OfType<IFunctionBlock>().First(b => b.FunctionBlockType == input.FunctionBlockType);
+                Assert.Equal("I0001", changed.OperandStructure.AllocationNumber);
+                Assert.Equal(1, main.FBDScreenManager.GetMainCircuitDaigram().GetWireCount());
                 ListView messages = main.InfoWindow.Controls.OfType<ListView>().First();
                 MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
                 Click(main, "ButtonConvertLadder");

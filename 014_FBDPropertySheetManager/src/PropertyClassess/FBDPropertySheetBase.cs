@@ -7,6 +7,7 @@ using FBDDataClasses.SpecialFunctionBlocks;
 using FBDPropertySheetManager.Control;
 using FBDPropertySheetManager.GridProperties;
 using FBDPropertySheetManager.PropertyClasses;
+using GlobalPropertySheetManager.Control.HelperClassess;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Text;
@@ -296,7 +297,7 @@ namespace FBDPropertySheetManager.PropertyClassess
             {
                 myAttributes = new Attribute[] { totalPropertyOrder, System.ComponentModel.ReadOnlyAttribute.No };
             }
-            GridProperty prop = new GridProperty(propertyName, obj.GetType(), GetDisplayNameForCategory(category), "", obj, editor, typeof(string));
+            GridProperty prop = new GridProperty(propertyName, obj.GetType(), GetDisplayNameForCategory(category), "", obj, editor, typeof(FBDExpandedPropertyConverter));
             prop.Attributes = myAttributes;
             propertyInfo.Properties.Add(prop);
             return prop;

@@ -8,10 +8,21 @@ namespace WindLDR.GlobalPropertySheetManager.Control.HelperClassess
 {
     /// <summary>
     /// Converter of a property sheet row that holds an ExpandedProperty: the row expands into the
-    /// expanded property's child rows, which read and write through the same grid item.
+    /// expanded property's child rows, which read and write through the same grid item. Text typed
+    /// into the row is its new value as typed (the sheet's SetValue takes it, e.g. a tag name).
     /// </summary>
     public class ExpandedPropertyConverter : ExpandableObjectConverter
     {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+        {
+            return value is string ? value : base.ConvertFrom(context, culture, value);
+        }
+
         public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes)
         {
             ExpandedProperty expandedProperty = value as ExpandedProperty;
