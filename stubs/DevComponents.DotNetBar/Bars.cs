@@ -594,8 +594,23 @@ namespace DevComponents.DotNetBar
 
         public void RecalcLayout() => PerformLayout();
 
-        // A site takes room only while a bar docked in it is shown, as DotNetBar sizes a site to its bars.
-        internal void Fit() => Visible = Controls.OfType<Bar>().Any(b => b.Shown);
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Fit();
+        }
+
+        // A site takes room only while a bar docked in it is shown, as DotNetBar sizes a site to its bars: then at least the
+        // room its layout gives them across its side (the designer leaves a site whose bars it hid 0 wide, e.g. the
+        // panel editor's object list at the right).
+        internal void Fit()
+        {
+            Visible = Controls.OfType<Bar>().Any(b => b.Shown);
+            if (!Visible || layout == null || Dock == DockStyle.Fill) return;
+            Size room = layout.Extent();
+            if (Dock == DockStyle.Left || Dock == DockStyle.Right) Width = Math.Max(Width, room.Width);
+            else Height = Math.Max(Height, room.Height);
+        }
 
         public DocumentDockContainer DocumentDockContainer
         {
@@ -646,6 +661,10 @@ namespace DevComponents.DotNetBar
         internal eOrientation Orientation { get; }
 
         internal IEnumerable<DocumentBarContainer> Bars() => documents.SelectMany(d => d is DocumentDockContainer c ? c.Bars() : new[] { (DocumentBarContainer)d });
+
+        // The room the layout gives its bars: side by side along its orientation.
+        internal Size Extent() => documents.Select(d => d is DocumentDockContainer c ? c.Extent() : new Size(((DocumentBarContainer)d).Width, ((DocumentBarContainer)d).Height))
+            .Aggregate(Size.Empty, (all, one) => Orientation == eOrientation.Horizontal ? new Size(all.Width + one.Width, Math.Max(all.Height, one.Height)) : new Size(Math.Max(all.Width, one.Width), all.Height + one.Height));
     }
 
     public class PanelDockContainer : PanelEx { }

@@ -524,6 +524,12 @@ namespace WINDLDR
                 bar2.Hide();
                 bar3.Hide();
                 bar4.Hide();
+                // The panel editor's object list bar shows in its mode only, as its other bars do (the designer hides
+                // wnvBar and wnvPartListBar until their items show them); the ladder editor's form has none.
+                if (!WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    bar5.Hide();
+                }
             }
 
             if (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.NV2SIMULATOR ||
