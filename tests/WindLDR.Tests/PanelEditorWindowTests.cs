@@ -1,9 +1,13 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using WindOINV3;
+using WindOINV3.CDC;
+using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.DialogManager;
 using WindOINV3.Drawing;
+using WindOINV3.Drawing.DrawObjects;
 using WindOINV3.ProjectDB;
 using WINDLDR;
 using Xunit;
@@ -108,6 +112,40 @@ namespace WindLDR.Tests
                 parent = parent.Parent;
             }
             Assert.Same(main.wnvBar, parent);
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+
+        // Job: the parts placed on the screen are listed in the object list beside the screen (a row each, its name and
+        // its device), and a row clicked there selects its part on the screen.
+        [Fact]
+        public void PlacedParts_ListedInTheObjectList_AndSelectedFromIt()
+        {
+            MainWindow.Run(ObjectList, panelEditor: true);
+        }
+
+        public static void ObjectList(MainForm main)
+        {
+            PanelPartsWindowTests.Place(main.nvPartObject.ButtonWNVBitButton, 40, 40);
+            PanelPartsWindowTests.Place(main.nvPartObject.ButtonWNVPilotLamp, 200, 40);
+            var screen = (DrawScreen)WNVManager.Default.ActiveScreen;
+            DrawComponent button = screen.Components.List.OfType<DrawBitButton>().Single();
+            DrawComponent lamp = screen.Components.List.OfType<DrawPilotLamp>().Single();
+            var cdc = (BitButtonCDC)((ShapeComponent)button.GetComponent()).partDataCDC;
+            DataGridView list = main.wnvObjectList1.dataGridViewX;
+            Assert.True(list.Visible && list.Width > 100);
+            Assert.Equal(new[] { "1", "2" }, list.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ITEM_NO"].Value?.ToString()));
+            DataGridViewRow row = list.Rows.Cast<DataGridViewRow>().Single(r => r.Visible && r.Cells["ITEM_NAME"].Value.ToString().Trim() == cdc.PartName);
+            Assert.True(list.Columns["ITEM_DEVICE"].Visible);
+            Assert.Equal(cdc.SDestinationDevice ?? "", row.Cells["ITEM_DEVICE"].Value.ToString());
+            // The lamp, placed last, is the one selected; a click on the button's row selects the button instead.
+            Assert.True(lamp.IsSelected && !button.IsSelected);
+            System.Drawing.Rectangle cell = list.GetCellDisplayRectangle(row.Cells["ITEM_NAME"].ColumnIndex, row.Index, true);
+            foreach (string step in new[] { "OnMouseDown", "OnMouseUp" })
+            {
+                typeof(DataGridView).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(MouseEventArgs) }, null)
+                    .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0) });
+            }
+            Assert.True(button.IsSelected && !lamp.IsSelected);
             MainForms8Tests.AnswerNoWhenClosing();
         }
     }

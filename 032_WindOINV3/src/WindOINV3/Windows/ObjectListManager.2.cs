@@ -550,11 +550,13 @@ namespace WindOINV3.Windows
             mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_GROUP_INVISIBLE.ToString()].Value = this.group;
             mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_INDENT_INVISIBLE.ToString()].Value = stateIndex;
             mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_DATATYPE_INVISIBLE.ToString()].Value = this.compDataType;
-            // New rows are flagged so later handling can treat them as new and their text as set.
+            // New rows are flagged so later handling can treat them as new, their text as set and the row as
+            // not collapsed in a group.
             if (isNew)
             {
                 mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.IsNew.ToString()].Value = true;
                 mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.IsSetText.ToString()].Value = true;
+                mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ISVISIBLE.ToString()].Value = true;
             }
         }
     }
