@@ -123,7 +123,7 @@ namespace WindLDR.Tests
             On(page, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
         }
 
-        // A row of the property sheet (found by its name, which tabs lead to keep the sheet's order) given the text typed
+        // A row of the property sheet (found by its name, led by zero-width spaces to keep the sheet's order) given the text typed
         // into its cell, as Mono's grid entry takes it; returns the row.
         private static GridItem Enter(PropertyGrid sheet, string label, string text)
         {
@@ -132,7 +132,7 @@ namespace WindLDR.Tests
             {
                 root = root.Parent;
             }
-            GridItem row = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).First(g => g.Label.Trim() == label);
+            GridItem row = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).First(g => g.Label.Trim('\u200B') == label);
             sheet.SelectedGridItem = row;
             // The entry's answer is left aside: the row's value, the block's expanded property, stays the same object.
             row.GetType().GetMethod("SetValue").Invoke(row, new object[] { text, null });

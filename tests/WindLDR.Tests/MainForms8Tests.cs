@@ -108,7 +108,7 @@ namespace WindLDR.Tests
             {
                 root = root.Parent;
             }
-            grid.SelectedGridItem = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).First(i => i.Label.Trim() == label);
+            grid.SelectedGridItem = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).First(i => i.Label.Trim('\u200B') == label);
             return Inside(grid).OfType<TextBox>().First(t => t.Visible);
         }
 
@@ -377,6 +377,8 @@ namespace WindLDR.Tests
                 CursorLeft(main);
                 Assert.True(grid.Visible);
                 Assert.Equal("X1", SheetRow(grid, "Device").Text);
+                // The row's name takes the room of "Device" alone: what leads it to keep the sheet's order is drawn as nothing.
+                Assert.Equal(TextRenderer.MeasureText("Device", grid.Font), TextRenderer.MeasureText(grid.SelectedGridItem.Label, grid.Font));
 
                 TypeInto(SheetRow(grid, "Device"), "X2");
                 Assert.Equal(new[] { "LOD X0002" }, Instructions(main, 0));
