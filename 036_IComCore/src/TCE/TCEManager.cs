@@ -1137,13 +1137,73 @@ namespace TCE
             SetSelection(TCEHdr, programFile, operandType);
         }
 
-        public void SetProgramFileAndOperandTypeSelectionForEditor(string programFile, string operandType, bool isEnabled)
+        /// <summary>
+        /// Joins the tag editor dialog's header to the editor documents and selects a program file
+        /// and a device type: with empty texts, those of the address the dialog opens on
+        /// (TCEEditorForDeviceAddress), whose number is put in the address input; else the first
+        /// program file (isFirstProgramFile) or the ones chosen last.
+        /// </summary>
+        public void SetProgramFileAndOperandTypeSelectionForEditor(string programFile, string operandType, bool isFirstProgramFile)
         {
-            SetSelection(TCEHdrEditor, programFile, operandType);
-            if (TCEHdrEditor != null)
+            if (TCEHdrEditor == null)
             {
-                TCEHdrEditor.EnableControls(isEnabled);
+                return;
             }
+            TCEHdrEditor.ProgramFileCombo.SelectedIndexChanged -= EditorProgramFileCombo_SelectedIndexChanged;
+            TCEHdrEditor.ProgramFileCombo.SelectedIndexChanged += EditorProgramFileCombo_SelectedIndexChanged;
+            TCEHdrEditor.OperandTypeCombo.SelectedIndexChanged -= EditorOperandTypeCombo_SelectedIndexChanged;
+            TCEHdrEditor.OperandTypeCombo.SelectedIndexChanged += EditorOperandTypeCombo_SelectedIndexChanged;
+            Document document;
+            IDeviceProperty devProp = null;
+            uint word = 0;
+            int bit = -1;
+            if (string.IsNullOrEmpty(programFile) && docMgr.EditorDocuments.TryGetValue(TCEEditorForDeviceAddress.ProgramFile ?? string.Empty, out document)
+                && ParseDeviceAddress(document, TCEEditorForDeviceAddress.DeviceAddress, out devProp, out word, out bit))
+            {
+                programFile = TCEEditorForDeviceAddress.ProgramFile;
+                operandType = devProp.DisplayText;
+            }
+            else if (string.IsNullOrEmpty(programFile))
+            {
+                programFile = isFirstProgramFile || !TCEHdrEditor.ProgramFileCombo.Items.Contains(LatestProgramFileCombo) ? TCEHdrEditor.ProgramFiles.FirstOrDefault() : LatestProgramFileCombo;
+                operandType = string.IsNullOrEmpty(operandType) ? LatestOperandTypeCombo : operandType;
+            }
+            SetSelection(TCEHdrEditor, programFile, operandType);
+            if (devProp != null)
+            {
+                TCEHdrEditor.ipAddress.Value = word;
+                TCEHdrEditor.ipBit.Value = Math.Max(bit, 0);
+            }
+        }
+
+        private void EditorProgramFileCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            string programFile = TCEHdrEditor.ProgramFileCombo.SelectedItem as string;
+            if (string.IsNullOrEmpty(programFile) || !docMgr.EditorDocuments.ContainsKey(programFile))
+            {
+                return;
+            }
+            docMgr.OpenEditorDocument(programFile);
+            TCEHdrEditor.OperandTypeCombo.Items.Clear();
+            if (docMgr.activeEditorDocument.DeviceProperties != null)
+            {
+                TCEHdrEditor.OperandTypeCombo.Items.AddRange(docMgr.activeEditorDocument.DeviceProperties.Keys.ToArray());
+                if (TCEHdrEditor.OperandTypeCombo.Items.Count > 0)
+                {
+                    TCEHdrEditor.OperandTypeCombo.SelectedIndex = 0;
+                }
+            }
+        }
+
+        private void EditorOperandTypeCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            string operandType = TCEHdrEditor.OperandTypeCombo.SelectedItem as string;
+            if (string.IsNullOrEmpty(operandType) || docMgr.activeEditorDocument == null)
+            {
+                return;
+            }
+            docMgr.activeEditorDocument.GenerateDevice(operandType);
+            TCEMainEditor.updateViewData(false, false);
         }
 
         private void SetSelection(TCEHeader header, string programFile, string operandType)
