@@ -300,7 +300,7 @@ namespace WindLDR.Tests
         }
 
         // Job: an operand the tag validator refuses, ZZ9 typed for OUT, is refused in the operand dialog with the
-        // validator's message and the dialog stays open; Y2 typed then is taken.
+        // validator's message and the dialog stays open; Y2 typed then is taken, as is a timer TIM with T0 and 100.
         [Fact]
         public void OperandDialog_RefusesZZ9_WithTheValidatorsMessage_AndTakesY2()
         {
@@ -348,6 +348,10 @@ namespace WindLDR.Tests
                 Assert.Equal("OUT - ZZ9: Invalid operand.", message);
                 Assert.True(stayedOpen);
                 Assert.Equal(new[] { "LOD X1", "OUT Y2" }, Instructions(main, 0));
+                Type(main, "TIM", "T0" + Environment.NewLine + "100");
+                IRung rung = MainProgram(main).GetRung(0);
+                Assert.Contains(new[] { "T0", "100" }, Enumerable.Range(0, rung.GetRungElementCount())
+                    .Select(i => rung.GetRungElement(i).GetOperandList()?.Select(o => o.AllocationNumber).ToArray()));
             }
             finally
             {

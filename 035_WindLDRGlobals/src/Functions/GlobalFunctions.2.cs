@@ -52,14 +52,25 @@ public partial class GlobalFunctions
     }
 
     /// <summary>
-    /// The result of GetOperandType is discarded, so this always returns Invalid for every
-    /// allocationNumber.
+    /// A timer or counter operand's kind by its prefix: T or C the contact, TC or CC the current
+    /// value, TP or CP the preset. Any other operand gives Invalid.
     /// </summary>
     public static EnumOperandTypes GetTimerCounterType(string allocationNumber)
     {
-        GetOperandType(allocationNumber);
+        EnumOperandTypes operandType = GetOperandType(allocationNumber);
+        if (operandType != EnumOperandTypes.Timer && operandType != EnumOperandTypes.Counter)
+            return EnumOperandTypes.Invalid;
 
-        return EnumOperandTypes.Invalid;
+        bool isTimer = operandType == EnumOperandTypes.Timer;
+        switch (allocationNumber.Length > 1 ? allocationNumber[1] : ' ')
+        {
+            case 'C':
+                return isTimer ? EnumOperandTypes.TimerCurrent : EnumOperandTypes.CounterCurrent;
+            case 'P':
+                return isTimer ? EnumOperandTypes.TimerPreset : EnumOperandTypes.CounterPreset;
+            default:
+                return operandType;
+        }
     }
 
     /// <summary>
