@@ -323,19 +323,7 @@ namespace WindLDR.Tests
                 });
                 MainWindow.Once<TextInputDialog>(dialog =>
                 {
-                    // The message box read and closed as a user reads and closes it.
-                    var box = new Timer { Interval = 100 };
-                    box.Tick += (sender, e) =>
-                    {
-                        Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && f != dialog);
-                        if (shown != null)
-                        {
-                            box.Stop();
-                            message = (string)shown.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shown);
-                            shown.DialogResult = DialogResult.OK;
-                        }
-                    };
-                    box.Start();
+                    MainWindow.ReadMessageBox(text => message = text);
                     Button ok = dialog.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK);
                     dialog.Controls.OfType<TextBox>().First().Text = "ZZ9";
                     ok.PerformClick();
@@ -388,13 +376,8 @@ namespace WindLDR.Tests
                 Assert.Equal(new[] { "LOD X0002" }, Instructions(main, 0));
                 Assert.Equal("X0002", SheetRow(grid, "Device").Text);
 
-                // The message box's text, which Mono's box draws itself.
                 string refused = null;
-                MainWindow.WhenShown<Form>(box =>
-                {
-                    refused = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                    box.DialogResult = DialogResult.OK;
-                });
+                MainWindow.ReadMessageBox(text => refused = text);
                 TypeInto(SheetRow(grid, "Device"), "ZZ9");
                 Assert.Equal("Invalid operand.", refused);
                 Assert.Equal(new[] { "LOD X0002" }, Instructions(main, 0));

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -92,6 +93,23 @@ namespace WindLDR.Tests
                 else if (done && !(shown.Last() is T))
                 {
                     shown.Last().DialogResult = answer;
+                }
+            };
+            timer.Start();
+        }
+
+        // The next message box shown, read (Mono's box draws its text itself) and closed with OK as a user closes it.
+        public static void ReadMessageBox(Action<string> read)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                if (box != null)
+                {
+                    timer.Stop();
+                    read((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.DialogResult = DialogResult.OK;
                 }
             };
             timer.Start();

@@ -110,19 +110,8 @@ namespace WindLDR.Tests
             {
                 TextBox device = ((BitButtonPropertiesGeneralTabPage)PanelEditorWindowTests.Find(dialog, c => c is BitButtonPropertiesGeneralTabPage)).destinationDeviceTxtBx;
                 device.Text = "ZZ9";
-                // The box the OK raises, read and closed as a user reads and closes it.
-                var timer = new Timer { Interval = 50 };
-                timer.Tick += (sender, e) =>
-                {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
-                    if (box != null)
-                    {
-                        timer.Stop();
-                        refusal = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                        box.DialogResult = DialogResult.OK;
-                    }
-                };
-                timer.Start();
+                // The box the OK raises.
+                MainWindow.ReadMessageBox(text => refusal = text);
                 dialog.btnOk.PerformClick();
                 Assert.True(dialog.Visible);
                 device.Text = "LM0";

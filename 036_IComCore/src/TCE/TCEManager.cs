@@ -241,13 +241,19 @@ namespace TCE
             }
             docMgr.OpenDocument(programFile);
             LatestProgramFileCombo = programFile;
-            TCEHdr.OperandTypeCombo.Items.Clear();
-            if (docMgr.ActiveDocument != null && docMgr.ActiveDocument.DeviceProperties != null)
+            ListOperandTypes(TCEHdr, docMgr.ActiveDocument);
+        }
+
+        // The header's device types: those of the program file's document, the first chosen.
+        private static void ListOperandTypes(TCEHeader header, Document document)
+        {
+            header.OperandTypeCombo.Items.Clear();
+            if (document != null && document.DeviceProperties != null)
             {
-                TCEHdr.OperandTypeCombo.Items.AddRange(docMgr.ActiveDocument.DeviceProperties.Keys.ToArray());
-                if (TCEHdr.OperandTypeCombo.Items.Count > 0)
+                header.OperandTypeCombo.Items.AddRange(document.DeviceProperties.Keys.ToArray());
+                if (header.OperandTypeCombo.Items.Count > 0)
                 {
-                    TCEHdr.OperandTypeCombo.SelectedIndex = 0;
+                    header.OperandTypeCombo.SelectedIndex = 0;
                 }
             }
         }
@@ -1184,15 +1190,7 @@ namespace TCE
                 return;
             }
             docMgr.OpenEditorDocument(programFile);
-            TCEHdrEditor.OperandTypeCombo.Items.Clear();
-            if (docMgr.activeEditorDocument.DeviceProperties != null)
-            {
-                TCEHdrEditor.OperandTypeCombo.Items.AddRange(docMgr.activeEditorDocument.DeviceProperties.Keys.ToArray());
-                if (TCEHdrEditor.OperandTypeCombo.Items.Count > 0)
-                {
-                    TCEHdrEditor.OperandTypeCombo.SelectedIndex = 0;
-                }
-            }
+            ListOperandTypes(TCEHdrEditor, docMgr.activeEditorDocument);
         }
 
         private void EditorOperandTypeCombo_SelectedIndexChanged(object sender, EventArgs e)
