@@ -550,6 +550,16 @@ namespace DevComponents.DotNetBar.Controls
                 }
             }
         }
+
+        // Enter and Escape typed in a box laid over a cell (a child of the grid other than its own editing control)
+        // reach the box's key handlers, as in a text box outside a grid; Mono's grid takes them as its own (the
+        // current cell moved down) before the box sees them.
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            Keys key = keyData & Keys.KeyCode;
+            if ((key == Keys.Enter || key == Keys.Escape) && Controls.Cast<Control>().Any(c => c.ContainsFocus && c != EditingControl)) return false;
+            return base.ProcessDialogKey(keyData);
+        }
     }
 
     public class ListViewEx : ListView

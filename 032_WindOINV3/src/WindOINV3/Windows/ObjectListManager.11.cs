@@ -516,7 +516,7 @@ namespace WindOINV3.Windows
             int tmpIdx = rowIdx;
             while (tmpIdx >= 0)
             {
-                if (Convert.ToInt16(mainForm.wnvObjectList1.dataGridViewX.Rows[tmpIdx].Cells[ObjectListDisplayItem.HIERARCHY.ToString()].Value) == 0 &&
+                if (Convert.ToInt16(mainForm.wnvObjectList1.dataGridViewX.Rows[tmpIdx].Cells[ObjectListDisplayItem.ITEM_INDENT_INVISIBLE.ToString()].Value) == 0 &&
                     !"GROUP".Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[tmpIdx].Cells[ObjectListDisplayItem.ITEM_NAME.ToString()].Value.ToString()))
                 {
                     break;
@@ -637,26 +637,26 @@ namespace WindOINV3.Windows
         /// <param name="rowIndex">row index</param>
         private void CollapseGroup(int rowIndex)
         {
-            string name = mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.INDEX.ToString()].Value.ToString();
-            int level = Convert.ToInt16(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.HIERARCHY.ToString()].Value);
+            string name = mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.ITEM_NAME.ToString()].Value.ToString();
+            int level = Convert.ToInt16(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.ITEM_INDENT_INVISIBLE.ToString()].Value);
             for (int i = rowIndex + 1; i < mainForm.wnvObjectList1.dataGridViewX.RowCount; i++)
             {
-                // Descendants follow their header with a larger HIERARCHY value. The first row at
-                // the header's level or above ends the group.
-                if (level >= Convert.ToInt16(mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.HIERARCHY.ToString()].Value))
+                // Descendants follow their header with a larger indent. The first row at the
+                // header's level or above ends the group.
+                if (level >= Convert.ToInt16(mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.ITEM_INDENT_INVISIBLE.ToString()].Value))
                 {
                     break;
                 }
-                // A header INDEX text containing "+" means the group is collapsed, so its children
-                // get ISVISIBLE true. Otherwise they get false. Example: header "+3" shows its
-                // children and becomes "-3"; header "-3" hides them and becomes "+3".
+                // A header name containing "+" means the group is collapsed, so its children get
+                // ISVISIBLE true. Otherwise they get false. Example: header "+ Group" shows its
+                // children and becomes "- Group"; "- Group" hides them and becomes "+ Group".
                 mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.ISVISIBLE.ToString()].Value = name.Contains("+");
                 mainForm.wnvObjectList1.dataGridViewX.Rows[i].Visible = this.SetVisible(i);
             }
             // Swap the sign after the children are updated, because the loop above reads the old
             // sign.
             mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells
-                [ObjectListDisplayItem.INDEX.ToString()].Value = name.Replace(name.Contains("+") ? "+" : "-", name.Contains("+") ? "-" : "+");
+                [ObjectListDisplayItem.ITEM_NAME.ToString()].Value = name.Replace(name.Contains("+") ? "+" : "-", name.Contains("+") ? "-" : "+");
         }
 
         /// <summary>

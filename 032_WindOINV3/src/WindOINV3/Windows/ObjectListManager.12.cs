@@ -83,7 +83,7 @@ namespace WindOINV3.Windows
             bool ret = true;
             // Plain graphic and text rows carry no device, so they are skipped and keep ret true.
             // A row that is not monitored therefore never trips the limit.
-            if (IsRecordNeedMonitor(mainForm.wnvObjectList1.dataGridViewX.Rows[index].Cells["Type"].Value.ToString()))
+            if (IsRecordNeedMonitor(mainForm.wnvObjectList1.dataGridViewX.Rows[index].Cells[ObjectListDisplayItem.ITEM_TYPE_INVISIBLE.ToString()].Value.ToString()))
             {
                 #region 刷新Address
                 if (IsColumnExistNotEmpty(ObjectListDisplayItem.ITEM_DEVICE.ToString(), index))
@@ -99,7 +99,7 @@ namespace WindOINV3.Windows
                         // the limit.
                         if (objectListMonitorDevice.ContainsKey(keyValue) || GetMonitorCDC(keyValue))
                         {
-                            eDataType dataType = (eDataType)mainForm.wnvObjectList1.dataGridViewX.Rows[index].Cells["DataType"].Value;
+                            eDataType dataType = (eDataType)mainForm.wnvObjectList1.dataGridViewX.Rows[index].Cells[ObjectListDisplayItem.ITEM_DATATYPE_INVISIBLE.ToString()].Value;
                             SetDataTypeForMonitor(dataType, keyValue);
 
                             HashSet<MonitorDeviceStruct> currentList = WNVMonitorManager.Instance.GetMonitorDeviceDataListForObjectList(keyValue, objectListMonitorDevice);
@@ -120,7 +120,7 @@ namespace WindOINV3.Windows
                     }
                     else
                     {
-                        string toolTipForMonitor = SetTooltipForMonitor(keyValue, (eDataType)mainForm.wnvObjectList1.dataGridViewX.Rows[index].Cells["DataType"].Value, address);
+                        string toolTipForMonitor = SetTooltipForMonitor(keyValue, (eDataType)mainForm.wnvObjectList1.dataGridViewX.Rows[index].Cells[ObjectListDisplayItem.ITEM_DATATYPE_INVISIBLE.ToString()].Value, address);
                         SetToolTipToCellByColumnName(ObjectListDisplayItem.ITEM_DEVICE.ToString(), index, toolTipForMonitor);
                     }
                 }
@@ -446,7 +446,7 @@ namespace WindOINV3.Windows
         /// <returns></returns>
         private bool IsRecordNeedMonitor(string type)
         {
-            // The type strings must match the grid's Type column exactly. Any type not listed,
+            // The type strings must match the row's component type exactly. Any type not listed,
             // including a new one, is monitored by default.
             bool isRecordNeedMonitor = false;
             switch (type)

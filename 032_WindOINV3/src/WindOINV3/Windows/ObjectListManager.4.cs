@@ -419,15 +419,15 @@ namespace WindOINV3.Windows
                 // opening an editor.
                 if (displayList[e.ColumnIndex] == ObjectListDisplayItem.ITEM_NAME)
                 {
-                    var compType = mainForm.wnvObjectList1.dataGridViewX.Rows[e.RowIndex].Cells[ObjectListDisplayItem.SpecialCategory.ToString()].Value.ToString();
-                    var hidden = Convert.ToInt32(mainForm.wnvObjectList1.dataGridViewX.Rows[e.RowIndex].Cells[ObjectListDisplayItem.GroupLevel.ToString()].Value);
+                    var compType = mainForm.wnvObjectList1.dataGridViewX.Rows[e.RowIndex].Cells[ObjectListDisplayItem.ITEM_TYPE_INVISIBLE.ToString()].Value.ToString();
+                    var hidden = Convert.ToInt32(mainForm.wnvObjectList1.dataGridViewX.Rows[e.RowIndex].Cells[ObjectListDisplayItem.ITEM_INDENT_INVISIBLE.ToString()].Value);
                     if (compType.ToUpperInvariant().Equals("GROUP"))
                     {
                         this.CollapseGroup(e.RowIndex);
                         mayTriggerCellEntry = false;
                     }
                 }
-                else if ("GROUP".Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[e.RowIndex].Cells[ObjectListDisplayItem.SpecialCategory.ToString()].Value.ToString()))
+                else if ("GROUP".Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[e.RowIndex].Cells[ObjectListDisplayItem.ITEM_TYPE_INVISIBLE.ToString()].Value.ToString()))
                 {
                     mayTriggerCellEntry = false;
                 }
@@ -518,7 +518,7 @@ namespace WindOINV3.Windows
 
             string globalCellValue = mainForm.wnvObjectList1.dataGridViewX.CurrentCell.Value.ToString();
             string partName = string.Empty;
-            int groupLevel = Convert.ToInt32(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.GroupLevel.ToString()].Value);
+            int groupLevel = Convert.ToInt32(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.ITEM_INDENT_INVISIBLE.ToString()].Value);
             // Each PartName cell is indented by two spaces per group level, plus two more.
             // Skipping (groupLevel * 2) + 2 characters gives back the bare name. For example,
             // groupLevel 1 skips 4 characters.
@@ -562,7 +562,7 @@ namespace WindOINV3.Windows
             int rowIndex = mainForm.wnvObjectList1.dataGridViewX.CurrentCell.RowIndex;
 
             IComponent component = GetComponentByIndex(rowIndex, false, false);
-            int groupLevel = Convert.ToInt32(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.GroupLevel.ToString()].Value);
+            int groupLevel = Convert.ToInt32(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.ITEM_INDENT_INVISIBLE.ToString()].Value);
             ((PartDataCDC)((PartLabelCDC)((ShapeComponent)(PartObjectComponent)component).partDataCDC)).PartName = partName;
             // Restores the indentation that SetPartNameToCell stripped, so the cell layout stays
             // the same after a rename. For example, "Lamp" at groupLevel 1 gets 2 * (1 + 1) = 4
@@ -636,7 +636,7 @@ namespace WindOINV3.Windows
         {
             int ret = 0;
             // Group rows have no device, so 0 is returned and no editor opens.
-            if (string.Equals("GROUP", mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.SpecialCategory.ToString()].Value.ToString()))
+            if (string.Equals("GROUP", mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.ITEM_TYPE_INVISIBLE.ToString()].Value.ToString()))
             {
                 return ret;
             }

@@ -493,7 +493,7 @@ namespace WindOINV3.Windows
             bool isUseTextBrowserForMessageSwitchingDisplay = false;
             if (mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[colIndex].Value == null || string.IsNullOrEmpty(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[colIndex].Value.ToString()))
             {
-                if ("MESSAGESWITCHINGDISPLAY".Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.SubType.ToString()].Value))
+                if ("MESSAGESWITCHINGDISPLAY".Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.ITEM_TYPE_INVISIBLE.ToString()].Value))
                 {
                     if (((MessageSwitchingDisplayCDC)(this.GetComponentByIndex(rowIndex, false) as ShapeComponent).partDataCDC).UseTextBrowser != eCheckState.E_CHECKED)
                     {

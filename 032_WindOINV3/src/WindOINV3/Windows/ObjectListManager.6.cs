@@ -128,7 +128,7 @@ namespace WindOINV3.Windows
 			}
 			// The used ID record is updated before the text is pushed, so it matches the ID just
 			// stored on the part.
-			UpdateTextIdUsedDictionary(comp, Convert.ToInt16(setId), mainForm.wnvObjectList1.dataGridViewX.Rows[selectedRowIndex].Cells[ObjectListDisplayItem.ObjectId.ToString()].Value.ToString(), oldID);
+			UpdateTextIdUsedDictionary(comp, Convert.ToInt16(setId), mainForm.wnvObjectList1.dataGridViewX.Rows[selectedRowIndex].Cells[ObjectListDisplayItem.ITEM_ENTITYID_INVISIBLE.ToString()].Value.ToString(), oldID);
 			// The part's text is set to the browser text of the new ID, so the ID and its text
 			// stay in step.
 			UpdateTextByComponent(comp, setText, selectedStateNumber);

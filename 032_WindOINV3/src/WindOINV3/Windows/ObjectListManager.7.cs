@@ -483,14 +483,14 @@ namespace WindOINV3.Windows
                     // textIdLst is filled only by UpdateTextIDForOther, with the replaced ON and
                     // OFF IDs. The count update then uses those entries in place of oldTextId.
                     UpdateTextFromTextManager(component, textName, intTextID, intStateNumber, rowNum, ref textIdLst);
-                    UpdateTextIdUsedDictionary(component, intTextID, mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ObjectId.ToString()].Value.ToString(), textIdLst);
+                    UpdateTextIdUsedDictionary(component, intTextID, mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_ENTITYID_INVISIBLE.ToString()].Value.ToString(), textIdLst);
                     UpdateTextByComponent(component, textName, intStateNumber);
 
                 }
             }
             private void UpdateTextFromTextManager(IComponent component, string textName, int intTextID, int selectedStateNumber, int rowNum, ref List<ulong> textIdLst)
             {
-                string entityId = mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ObjectId.ToString()].Value.ToString();
+                string entityId = mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_ENTITYID_INVISIBLE.ToString()].Value.ToString();
                 if (component is TextComponent)
                 {
                     ((TextComponent)component).TextCDC.TextID = Convert.ToUInt64(intTextID);

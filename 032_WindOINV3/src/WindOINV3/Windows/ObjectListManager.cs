@@ -222,6 +222,7 @@ namespace WindOINV3.Windows
             InitColumn(ObjectListDisplayItem.Comment, ObjectListDisplayItem.Comment.ToString(), false);
             InitColumn(ObjectListDisplayItem.IsNew, ObjectListDisplayItem.IsNew.ToString(), false);
             InitColumn(ObjectListDisplayItem.IsSetText, ObjectListDisplayItem.IsSetText.ToString(), false);
+            InitColumn(ObjectListDisplayItem.IsGroup, ObjectListDisplayItem.IsGroup.ToString(), false);
             InitColumn(ObjectListDisplayItem.ISMYHIDDEN, ObjectListDisplayItem.ISMYHIDDEN.ToString(), false);
             InitColumn(ObjectListDisplayItem.ISVISIBLE, ObjectListDisplayItem.ISVISIBLE.ToString(), false);
             InitColumn(ObjectListDisplayItem.OJLCDevAddressNo, ObjectListDisplayItem.OJLCDevAddressNo.ToString(), false);
