@@ -6,9 +6,13 @@
    reads as one in Graphics.FromHdc (GdipCreateFromHDC): a graphics record whose type is "memory bitmap" gives a
    graphics over the record's image. A memory DC here is such a record, its image the bitmap selected into it, so the
    screen drawn on Graphics.FromHdc lands in the bitmap. No other drawing on a device context is done here.
-   Built into libgdi32.so (linked with libgdiplus) by Win32.targets. */
+   EnumFonts (the text manager's font list, and the check that a text's font is installed) lists the fonts installed
+   on the machine, asked of fontconfig, as libgdiplus finds them. Built into libgdi32.so (linked with libgdiplus and
+   fontconfig) by Win32.targets. */
 #include <stddef.h>
 #include <stdlib.h>
+#include <string.h>
+#include <fontconfig/fontconfig.h>
 
 /* libgdiplus's flat API (the GDI+ functions of the same names). */
 int GdipCreateBitmapFromScan0(int width, int height, int stride, int format, unsigned char *scan0, void **bitmap);
@@ -148,4 +152,70 @@ int DeleteDC(void *hdc)
     *found = dc->next;
     free(dc);
     return 1;
+}
+
+/* LOGFONT as Mono hands it over off Windows (CharSet.Auto is ANSI there: the face name in UTF-8). */
+typedef struct
+{
+    int lfHeight, lfWidth, lfEscapement, lfOrientation, lfWeight;
+    unsigned char lfItalic, lfUnderline, lfStrikeOut, lfCharSet, lfOutPrecision, lfClipPrecision, lfQuality,
+        lfPitchAndFamily;
+    char lfFaceName[32];
+} LOGFONT;
+
+#define RASTER_FONTTYPE 1
+#define TRUETYPE_FONTTYPE 4
+
+typedef int (*FONTENUMPROC)(const LOGFONT *font, const void *metric, int fontType, long lParam);
+
+/* Calls the callback for each font installed: with no face name, one font of each family; with one, each font of
+   that family (matched as fontconfig matches a family, case aside). The text metrics are not given (NULL): no caller
+   reads them. Stops when the callback answers 0, and answers what it answered last; 0 where no font was found. */
+int EnumFonts(void *hdc, const char *faceName, FONTENUMPROC callback, long lParam)
+{
+    FcPattern *pattern = FcPatternCreate();
+    FcObjectSet *objects = FcObjectSetBuild(FC_FAMILY, FC_WEIGHT, FC_SLANT, FC_FONTFORMAT, FC_SCALABLE, NULL);
+    FcFontSet *fonts;
+    int i, j, called = 0, result = 0;
+    if (faceName != NULL)
+    {
+        FcPatternAddString(pattern, FC_FAMILY, (const FcChar8 *)faceName);
+    }
+    fonts = FcFontList(NULL, pattern, objects);
+    for (i = 0; fonts != NULL && i < fonts->nfont && (!called || result != 0); i++)
+    {
+        FcChar8 *family, *format = (FcChar8 *)"", *other;
+        int weight = FC_WEIGHT_REGULAR, slant = FC_SLANT_ROMAN, scalable = FcTrue, listed = 0;
+        LOGFONT font = { 0 };
+        if (FcPatternGetString(fonts->fonts[i], FC_FAMILY, 0, &family) != FcResultMatch)
+        {
+            continue;
+        }
+        for (j = 0; faceName == NULL && j < i && !listed; j++)
+        {
+            listed = FcPatternGetString(fonts->fonts[j], FC_FAMILY, 0, &other) == FcResultMatch
+                && strcmp((char *)other, (char *)family) == 0;
+        }
+        if (listed)
+        {
+            continue;
+        }
+        FcPatternGetInteger(fonts->fonts[i], FC_WEIGHT, 0, &weight);
+        FcPatternGetInteger(fonts->fonts[i], FC_SLANT, 0, &slant);
+        FcPatternGetString(fonts->fonts[i], FC_FONTFORMAT, 0, &format);
+        FcPatternGetBool(fonts->fonts[i], FC_SCALABLE, 0, &scalable);
+        font.lfWeight = FcWeightToOpenType(weight);
+        font.lfItalic = slant != FC_SLANT_ROMAN;
+        strncpy(font.lfFaceName, (char *)family, sizeof font.lfFaceName - 1);
+        called = 1;
+        result = callback(&font, NULL, strcmp((char *)format, "TrueType") == 0 || strcmp((char *)format, "CFF") == 0
+            ? TRUETYPE_FONTTYPE : scalable ? 0 : RASTER_FONTTYPE, lParam);
+    }
+    if (fonts != NULL)
+    {
+        FcFontSetDestroy(fonts);
+    }
+    FcObjectSetDestroy(objects);
+    FcPatternDestroy(pattern);
+    return result;
 }

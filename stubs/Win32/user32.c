@@ -1,10 +1,11 @@
 /* Stand-in for the user32.dll window functions of Windows that the project calls on its jobs (SendMessage: redraw
    switches, rich text formatting, list and scroll messages; BringWindowToTop, SetForegroundWindow, IsIconic,
    ShowWindowAsync and SetWindowPos: the main window put in front of a conversion's error message; GetActiveWindow: the
-   panel screen editor's paint asks whether the main window is the active one), so that its code runs under Mono on
-   Linux. Windows is the host the program is written for and is not rebuilt: no window here is a Windows window, so
-   each message is answered 0, as a window that does not handle it answers, and the window calls fail (0, FALSE), as
-   Windows answers for a handle that names no window of its. The active window is asked of the X display the program's
+   panel screen editor's paint asks whether the main window is the active one; GetDC and ReleaseDC: the screen's device
+   context, which the font enumeration is given), so that its code runs under Mono on Linux. Windows is the host the
+   program is written for and is not rebuilt: no window here is a Windows window, so each message is answered 0, as a
+   window that does not handle it answers, and the window calls fail (0, FALSE), as Windows answers for a handle that
+   names no window of its. The active window is asked of the X display the program's
    windows stand on (Mono's own answer, Form.ActiveForm, is none where no window manager runs, as under Xvfb). Built
    into libuser32.so (linked with libX11) by Win32.targets. */
 #include <X11/Xlib.h>
@@ -38,6 +39,21 @@ int ShowWindowAsync(void *window, int show)
 int SetWindowPos(void *window, void *insertAfter, int x, int y, int width, int height, unsigned int flags)
 {
     return 0;
+}
+
+/* The device context of the screen, the one GetDC answers for every window: nothing is drawn on it here, and gdi32's
+   EnumFonts lists the fonts installed on the machine whatever device it is given. */
+static int screen;
+
+void *GetDC(void *window)
+{
+    return &screen;
+}
+
+/* 1 for the screen's device context, which stays; 0 for any other handle, as Windows answers for one it did not give. */
+int ReleaseDC(void *window, void *hdc)
+{
+    return hdc == &screen;
 }
 
 /* The display, opened on the first call (DISPLAY, as Mono opens it). */

@@ -786,7 +786,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (!ValidateVelledexString(device, ref validation, ref type))
             {
-                Data.Core.Document doc = TCE.TCEManager.Instance.DocMgr.activeEditorDocument;
+                Data.Core.Document doc = TCE.TCEManager.Instance.DocMgr.ActiveDocument;
                 if (delegateValidateDeviceAddress != null && doc != null)
                 {
                     foreach (string deviceType in ConvertLDRDeviceTypeToWNV(deviceFilter))
@@ -827,11 +827,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             {
                                 IDeviceProperty deviceProperty = TCE.TCEManager.Instance.DocMgr.GetDeviceProperty(doc, cdcDeviceAddress, Common.Defines.DeviceAddressFormatType.INPUT_FORMAT);
 
-                                //Bit, Float
+                                // IsBit marks a word device, whose bits are addressed with "." (SIFReader): a bit
+                                // device, or a bit of a word device, is a bit; a word device is a word.
                                 if (!deviceProperty.IsBit || ((deviceProperty.IsBit) && cdcDeviceAddress.Contains(".")))
-                                    type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
-                                else
                                     type.m_eDeviceType = eDeviceType.E_DEVICETYPE_BIT;
+                                else
+                                    type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                             }
 
                             validation = true;
