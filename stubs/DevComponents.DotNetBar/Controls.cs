@@ -340,7 +340,7 @@ namespace DevComponents.DotNetBar
             back.Click += (s, e) => Step(BackButtonClick, -1);
             next.Click += (s, e) => Step(NextButtonClick, 1);
             finish.Click += (s, e) => FinishButtonClick?.Invoke(this, new CancelEventArgs());
-            cancel.Click += (s, e) => CancelButtonClick?.Invoke(this, new CancelEventArgs());
+            cancel.Click += (s, e) => Cancel();
             BackButtonText = "< Back";
             NextButtonText = "Next >";
             FinishButtonText = "Finish";
@@ -393,6 +393,18 @@ namespace DevComponents.DotNetBar
             var e = new CancelEventArgs();
             handler?.Invoke(this, e);
             if (!e.Cancel && selected + delta >= 0 && selected + delta < WizardPages.Count) SelectedPageIndex = selected + delta;
+        }
+
+        // Cancel closes the wizard's form with DialogResult.Cancel, unless a CancelButtonClick handler sets e.Cancel.
+        void Cancel()
+        {
+            var e = new CancelEventArgs();
+            CancelButtonClick?.Invoke(this, e);
+            if (!e.Cancel && FindForm() is Form form)
+            {
+                form.DialogResult = DialogResult.Cancel;
+                form.Close();
+            }
         }
     }
 
