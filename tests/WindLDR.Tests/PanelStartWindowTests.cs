@@ -1,6 +1,8 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using WindOINV3;
+using WindOINV3.CDC;
 using WindOINV3.DialogManager;
 using WINDLDR;
 using Xunit;
@@ -8,7 +10,7 @@ using Xunit;
 namespace WindLDR.Tests
 {
     // The panel screen editor's start as a user meets it, in the window opened in that mode (AOU): the panel type
-    // dialog asks for a new project's type.
+    // dialog asks for a new project's type, and the project check that Online > Simulator runs on the project made.
     [Collection(MainWindow.Collection)]
     public class PanelStartWindowTests
     {
@@ -37,6 +39,41 @@ namespace WindLDR.Tests
             Assert.Equal(DialogResult.Cancel, typeDialog.DialogResult);
             Assert.True(WNVManager.Default.IsNV4Closed);
             Assert.Empty(WNVScreenEntityManager.Default.ScreenList.List);
+        }
+
+        // Job: the project check that Online > Simulator runs before it starts the simulator (as the panel download
+        // does): a new HG2G-5F project, saved, passes it with no message; with a device error (COM1 set to the sub
+        // host protocol, its monitor device left empty) it stops with the code's message.
+        [Fact]
+        public void ProjectCheck_PassesOnANewSavedProject_AndStopsAtADeviceError()
+        {
+            MainWindow.Run(NewProject.ProjectCheck, panelEditor: true);
+        }
+
+        // The load's new project (HG2G-5F, its first base screen), answered as in the panel editor's other window jobs.
+        public static class NewProject
+        {
+            public static void Loading() => PanelEditorWindowTests.Loading();
+
+            public static void ProjectCheck(MainForm main)
+            {
+                MainForms8Tests.AnswerFileDialog(Path.Combine(Path.GetTempPath(), "Check.pn4"));
+                PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
+                Assert.True(WNVManager.Default.projectSettingCDC.UserDataSize > 0);
+                // As StartSimulatorProcess runs it.
+                main.IsErrorMessageShown = false;
+                main.ValidateProjectBeforeDownloading(true, false);
+                Assert.False(main.IsErrorMessageShown);
+
+                WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[0].SelectableProtocol = eSelectableProtocol.MCProtocol_SubHost;
+                string shown = null;
+                MainWindow.ReadMessageBox(text => shown = text);
+                main.ValidateProjectBeforeDownloading(true, false);
+                Assert.True(main.IsErrorMessageShown);
+                Assert.Equal("WNV_INFO_WINDOW_ERROR_DETECTED_50", shown);
+                Assert.Contains(WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().GetErrorList(), error => error.ErrorMessage == "WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50");
+                MainForms8Tests.AnswerNoWhenClosing();
+            }
         }
     }
 }
