@@ -207,6 +207,13 @@ namespace WindOINV3.Drawing
                             IsCanDragFromProjectToPartLib = false;
                             #endregion
                         }
+                        else if (IsDragFromLibIntoProject)
+                        {
+                            // Dropped on the edited screen from the part library: copied there, and left where they are here.
+                            OnMouseUp_FromPartLibIntoEditScreen(Start);
+                            point = new Point(-1, -1);
+                            IsDragFromLibIntoProject = false;
+                        }
                         for (int i= 0; i< selectedComponents.Count; i++)
                         {
                             selectedComponents[i].Move(point);

@@ -770,7 +770,12 @@ namespace WindOINV3.Drawing
         /// </summary>
         private void ChangeMovingMousePointer(Point point)
         {
-            if (DrawSite.ClientRectangle.Contains(point))
+            // The part library's screen asks its library, which tells a move inside it from a drag onto the edited screen.
+            if (IsLibScreen && OnCursorChange_LibScreen != null)
+            {
+                OnCursorChange_LibScreen();
+            }
+            else if (DrawSite.ClientRectangle.Contains(point))
             {
                 if (isCtrlKeyPressed)
                 {

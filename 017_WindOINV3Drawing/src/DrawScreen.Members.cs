@@ -322,6 +322,13 @@ namespace WindOINV3.Drawing
             IsLibScreen = true;
             DrawingPanel = drawingPanel;
             AttachPanelEvents();
+            // No object list keeps this screen's selection: it keeps its own, and tells its library.
+            OnSetSelectionOfObjectList += components =>
+            {
+                selectedComponents.Clear();
+                components.FindAll(component => component.IsSelected).ForEach(selectedComponents.Add);
+                ToSetPartLibUIWhenComponentSelected?.Invoke();
+            };
         }
 
         /// <summary>

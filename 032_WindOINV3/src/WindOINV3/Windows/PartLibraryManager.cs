@@ -459,8 +459,7 @@ namespace WindOINV3.Windows
             customLibraryScreen.ScreenRect = new System.Drawing.Rectangle(1, 1, 1, 1);
             customLibraryScreen.Visible = true;
             customLibraryScreen.IsPartLibScreenPanel = true;
-            // A new custom-library panel starts in the STANDARD state, not in the custom one.
-            currentLibState = PartLibState.STANDARD;
+            currentLibState = PartLibState.CUSTOM;
 
             nvVersionInLibFormat = WindOINV3.CDC.Helper.GetCurrentNV4VersionString(ConfigurationDataBase.Default.ProjectData.QuerySoftwareVersion());
 

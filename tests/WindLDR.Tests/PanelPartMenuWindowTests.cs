@@ -1,0 +1,110 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using WindOINV3;
+using WindOINV3.Drawing;
+using WindOINV3.Drawing.DrawObjects;
+using WindOINV3.Drawing.Interfaces;
+using WINDLDR;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    // A placed part's right-click menu and the part library (the "Part List" tab), in the panel editor's window.
+    [Collection(MainWindow.Collection)]
+    public class PanelPartMenuWindowTests
+    {
+        public static void Loading() => PanelEditorWindowTests.Loading();
+
+        // The mouse's handlers raised on a control at (x, y) with the button given, in the order given.
+        private static void Mouse(Control site, MouseButtons button, int x, int y, params string[] steps)
+        {
+            foreach (string step in steps)
+            {
+                typeof(Control).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(MouseEventArgs) }, null)
+                    .Invoke(site, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
+            }
+        }
+
+        // A right click on the part at (x, y) of the screen, then a click on the entry of the menu it shows with the
+        // given texts (an entry, then its sub-entry), which is shown and enabled.
+        private static void ClickPartMenu(int x, int y, params string[] texts)
+        {
+            Mouse(((DrawScreen)WNVManager.Default.ActiveScreen).DrawSite, MouseButtons.Right, x, y, "OnMouseDown", "OnMouseClick", "OnMouseUp");
+            var menu = (ButtonItem)typeof(WNVScreenEntityManager).GetField("screenMainMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(WNVScreenEntityManager.Default);
+            BaseItem item = menu;
+            foreach (string text in texts)
+            {
+                item = item.SubItems.Single(i => i.Text == text);
+            }
+            Assert.True(View(menu.SubItems[0]).Owner.Visible);
+            Assert.True(View(item).Enabled);
+            View(item).PerformClick();
+        }
+
+        // The menu entry the stand-in shows for an item.
+        private static ToolStripItem View(BaseItem item) =>
+            (ToolStripItem)typeof(BaseItem).GetField("View", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(item);
+
+        // Job: the bit button's right-click menu: Copy, then Paste, gives a second part, and Duplicate a third, each listed
+        // in the object list.
+        [Fact]
+        public void PartMenu_CopyPasteAndDuplicate()
+        {
+            MainWindow.Run(CopyPasteDuplicate, panelEditor: true);
+        }
+
+        public static void CopyPasteDuplicate(MainForm main)
+        {
+            var screen = (DrawScreen)WNVManager.Default.ActiveScreen;
+            PanelPartsWindowTests.Place(main.nvPartObject.ButtonWNVBitButton, 40, 40);
+            ClickPartMenu(50, 50, "WNV_CONTEXTMENU_PART_COPY_50");
+            ClickPartMenu(50, 50, "WNV_CONTEXTMENU_PART_PASTE_50");
+            Assert.Equal(2, screen.Components.List.OfType<DrawBitButton>().Count());
+            ClickPartMenu(50, 50, "WNV_CONTEXTMENU_PART_DUPLICATE_50");
+            Assert.Equal(3, screen.Components.List.OfType<DrawBitButton>().Count());
+            Assert.Equal(3, main.wnvObjectList1.dataGridViewX.Rows.Count);
+            Clipboard.Clear();
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+
+        // Job: the part library: New Library makes a custom library, the bit button's menu entry of that library adds the
+        // button to it, the library opened lists it, and dragged from there onto the screen it is placed with its device.
+        [Fact]
+        public void PartLibrary_PartAddedFromItsMenu_AndDraggedBackOntoTheScreen()
+        {
+            MainWindow.Run(AddToLibrary, panelEditor: true);
+        }
+
+        public static void AddToLibrary(MainForm main)
+        {
+            PanelPartsWindowTests.SetDevice(main);
+            main.dockContainerPartList.Selected = true;
+            typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main.wnvPartLibrary1.btnNewLib, null);
+            DevComponents.AdvTree.Node node = main.wnvPartLibrary1.treeNavigation.SelectedNode;
+            ClickPartMenu(50, 50, "WNV_PART_LIBRARY_CONTEXTMENU_50", node.Text);
+            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(main.wnvPartLibrary1.treeNavigation, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
+            DrawingPanel library = main.wnvPartLibrary1.panelScreen.Controls.OfType<DrawingPanel>().Single(p => p.Visible);
+            IDrawComponent part = library.DrawObject.Components.List.Single();
+            Rectangle rect = part.GetRect();
+            Point grip = new Point((int)((rect.X + rect.Width / 2) * library.ScaleZoom), (int)((rect.Y + rect.Height / 2) * library.ScaleZoom));
+            // Pressed on the part there, moved with the pointer onto the screen and released.
+            var screen = (DrawScreen)WNVManager.Default.ActiveScreen;
+            Mouse(library, MouseButtons.Left, grip.X, grip.Y, "OnMouseDown");
+            System.Threading.Thread.Sleep(200);
+            Cursor.Position = screen.DrawSite.PointToScreen(new Point(200, 150));
+            Point over = library.PointToClient(Cursor.Position);
+            Mouse(library, MouseButtons.Left, over.X, over.Y, "OnMouseMove", "OnMouseUp");
+            DrawComponent placed = screen.Components.List.OfType<DrawBitButton>().Last();
+            Assert.Equal(2, screen.Components.List.OfType<DrawBitButton>().Count());
+            Assert.Equal(2, main.wnvObjectList1.dataGridViewX.Rows.Count);
+            // Where it was dropped: the point it was held by under the pointer.
+            Assert.Equal(new Point(170, 120), placed.GetRect().Location);
+            Assert.Equal("LM 0000", ((WindOINV3.CDC.BitButtonCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)placed.GetComponent()).partDataCDC).SDestinationDevice);
+        }
+    }
+}
