@@ -119,7 +119,7 @@ namespace WindOINV3.PictureManager
         /// </summary>
         public string TemporaryFolderPath
         {
-            get { return Helper.getTemporaryFolderPath(); }
+            get { return Serialization.SerializationManager.Default.TemporaryFolderPath; }
         }
 
         public PictureBrowserCDC PictureBrowserCDC

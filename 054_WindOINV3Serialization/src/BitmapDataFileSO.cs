@@ -326,7 +326,7 @@ namespace WindOINV3.Serialization
                     {
                         pictureRefCDC.ImageChecked = false;
                     }
-                    pictureRefCDC.PictureFilePath = m_sProjectPath + "LIB\\" + infos.PictureName;
+                    pictureRefCDC.PictureFilePath = m_sProjectPath + "LIB" + Path.DirectorySeparatorChar + infos.PictureName;
                     if (File.Exists(pictureRefCDC.PictureFilePath))
                     {
                         pictureRefCDC.DataSize = infos.PictureDetails.PictureSize;

@@ -559,6 +559,13 @@ namespace DevComponents.DotNetBar.Controls
         public ElementStyle Border { get; } = new ElementStyle();
 
         public Rendering.Office2007Renderer GetRenderer() => renderer;
+
+        // In virtual mode the Windows list view's Clear takes its columns and leaves its items to VirtualListSize;
+        // Mono's refuses it (InvalidOperationException).
+        public new void Clear()
+        {
+            if (VirtualMode) Columns.Clear(); else base.Clear();
+        }
     }
 
     // A combo box whose drop-down list shows the nodes of its tree, indented by level.

@@ -28,8 +28,8 @@ namespace WindLDR.Tests
                 picture.Save(source, ImageFormat.Bmp);
             }
             File.WriteAllText(broken, "not a picture");
-            Helper.GetTemporaryFolderPath oldPath = Helper.getTemporaryFolderPath;
-            Helper.getTemporaryFolderPath = () => folder;
+            string oldPath = WindOINV3.Serialization.SerializationManager.Default.TemporaryFolderPath;
+            WindOINV3.Serialization.SerializationManager.Default.TemporaryFolderPath = folder;
             PanelPictures pictures = PanelPictures.Default;
             ImportPictureCDC import = new ImportPictureCDC();
             foreach (string path in new[] { source, broken })
@@ -72,7 +72,7 @@ namespace WindLDR.Tests
                     }
                 }
                 pictures.BookNameToPictureIDMap.Remove("PanelTestLib");
-                Helper.getTemporaryFolderPath = oldPath;
+                WindOINV3.Serialization.SerializationManager.Default.TemporaryFolderPath = oldPath;
                 Directory.Delete(folder, true);
             }
         }

@@ -42,7 +42,8 @@ namespace WindOINV3.CDC
         To,
         CC,
         BCC,
-        Email
+        // The address book keeps the To list under this name.
+        Email = To
     }
 
     public enum EmailCharacterSet

@@ -28,7 +28,7 @@ namespace WindOINV3.CDC
         public EmailSettingsAttachFileCDC AttachFileCDC { get { return attachFileCDC; } set { attachFileCDC = value; } }
 
         /// <summary>
-        /// A new entry has no address, no subject and no attached file.
+        /// A new entry has no address and no subject, and attaches no file.
         /// </summary>
         public EmailSettingsDataRangeCDC(int emailNo)
             : base(emailNo)
@@ -39,7 +39,7 @@ namespace WindOINV3.CDC
             subject = string.Empty;
             emailCharSet = EmailCharacterSet.INVALID_CHAR;
             emailEncode = EmailEncode.None;
-            attachFileCDC = null;
+            attachFileCDC = new EmailSettingsAttachFileCDC();
         }
 
         public EmailSettingsDataRangeCDC(EmailSettingsDataRangeCDC emailCDC)

@@ -14,14 +14,15 @@ namespace WindOINV3.CDC
         EmailAddressDirect = 0x00,
         EmailAddressDevice = 0x01,
         EmailGroup = 0x02,
-        DIRECT_INPUT,
-        Device,
-        DeviceAddress,
-        Direct,
-        EmailAddress,
         Normal,
         Observer,
-        REFERENCE_DEVICE,
-        System
+        System,
+        // Other names the dialogs and the serializer give a typed address and a device's address.
+        DIRECT_INPUT = EmailAddressDirect,
+        Direct = EmailAddressDirect,
+        EmailAddress = EmailAddressDirect,
+        Device = EmailAddressDevice,
+        DeviceAddress = EmailAddressDevice,
+        REFERENCE_DEVICE = EmailAddressDevice
     }
 }

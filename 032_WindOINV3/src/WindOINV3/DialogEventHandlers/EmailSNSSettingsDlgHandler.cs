@@ -1025,6 +1025,12 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void DgvEmailList_SelectionChanged(object sender, EventArgs e)
         {
+            // Mono's grid rebinds when the dialog is shown: it clears the selection (raising this
+            // with no row selected), then selects the current row again.
+            if (emailSettingsDialog.dgvEmailList.SelectedRows.Count == 0)
+            {
+                return;
+            }
             try
             {
                 // Email Setting

@@ -112,6 +112,12 @@ namespace WindOINV3.DialogEventHandlers
 
         private void subHostTab_LLRDataGridView_cellchanged(object sender, EventArgs e)
         {
+            // Mono's grid rebinds when the dialog is shown: it clears the current cell (raising
+            // this with no current row), then makes the first cell current again.
+            if (subHostTabControl.LLRDataGridView.CurrentRow == null)
+            {
+                return;
+            }
             this.subHostTab_ReflashAllControls();
         }
 

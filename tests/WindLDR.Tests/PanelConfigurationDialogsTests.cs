@@ -1,0 +1,211 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using WindOINV3;
+using WindOINV3.CDC;
+using WindOINV3.DialogManager;
+using WindOINV3.ProjectDB;
+using WINDLDR;
+using Xunit;
+using PanelPictures = WindOINV3.PictureManager.PictureManager;
+
+namespace WindLDR.Tests
+{
+    // The panel editor's Configuration tab (AOU, a new HG2G-5F project): Email, Project Setting, Picture Manager and
+    // Recipe opened from the ribbon as a user opens them, a value changed and kept at OK, and the project saved and
+    // opened again. Each dialog opens without adding to the program's error log.
+    [Collection(MainWindow.Collection)]
+    public class PanelConfigurationDialogsTests
+    {
+        public static void Loading() => PanelEditorWindowTests.Loading();
+
+        static void Press(ButtonItem button) =>
+            ((ToolStripItem)button.GetType().GetField("View", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button)).PerformClick();
+
+        // The program's error logs (in its temporary folder) as they stand.
+        static string ErrorLog() => string.Concat(Directory.GetFiles(Path.GetTempPath(), "*LogFile*.txt").OrderBy(f => f).Select(File.ReadAllText));
+
+        // Save (its file dialog), Close, then File > Open of the same file, ending in its screen list's OK.
+        static void SaveAndOpen(MainForm main, string name)
+        {
+            string path = Path.Combine(Path.GetTempPath(), name + ".pn4");
+            MainForms8Tests.AnswerFileDialog(path);
+            PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
+            PrintAndNetworkDialogsWindowTests.Click(main, "btnClose");
+            MainWindow.WhenShown<OpenCloseDeleteScreenDialog>(dialog => dialog.btnOk.PerformClick());
+            MainForms8Tests.AnswerFileDialog(path);
+            PrintAndNetworkDialogsWindowTests.Click(main, "btnOpen");
+        }
+
+        // Acts once on the next shown form that match picks out (Mono's open file dialog, a plain host form).
+        static void OnceShown(Func<Form, bool> match, Action<Form> act)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+                if (form != null)
+                {
+                    timer.Stop();
+                    form.BeginInvoke(new Action(() => act(form)));
+                }
+            };
+            timer.Start();
+        }
+
+        // Job: Email opens the e-mail settings; for the first e-mail a new address is typed into its address book and
+        // put in To (with its trigger, subject and text), kept at OK and through Save and File Open.
+        [Fact]
+        public void Email_AnAddressChosenInItsAddressBook_KeptThroughSaveAndOpen()
+        {
+            MainWindow.Run(Email, panelEditor: true);
+        }
+
+        public static void Email(MainForm main)
+        {
+            string log = ErrorLog();
+            MainWindow.Once<EmailSettingsDialog>(settings =>
+            {
+                MainWindow.Once<EMailAddressBookDialog>(book =>
+                {
+                    MainWindow.Once<EMailAddressIndividualDialog>(address =>
+                    {
+                        address.txtEmailAddress.Text = "ops@example.com";
+                        address.btnOK.PerformClick();
+                    });
+                    Press(book.btnNewEmailAddressSub);
+                    book.btnEmailToGo.PerformClick();
+                    book.btnOK.PerformClick();
+                });
+                settings.btnTo.PerformClick();
+                settings.txtBoxTriggerDevice.Text = "LM0";
+                settings.txtBoxSubject.Text = "Alarm";
+                settings.txtBoxMailBody.Text = "Check the line";
+                settings.btnOK.PerformClick();
+            });
+            Press(main.nvSystemSetup.ButtonEmail);
+            Assert.Equal(log, ErrorLog());
+            Func<string> firstTo = () => WNVManager.Default.projectCDC.EmailAddressBookCDC.EmailAddressList
+                .Single(a => a.EmailAddressNo == WNVManager.Default.projectCDC.EmailSettingsCDC.EmailSettingsList[0].AddressTo.Single()).EmailAddress;
+            Assert.Equal("ops@example.com", firstTo());
+            SaveAndOpen(main, "Email");
+            Assert.Equal("ops@example.com", firstTo());
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+
+        // Job: Project Setting opens the project's settings (its font tab measures the panel runtime's font files that
+        // the panel type's profile names).
+        [Fact]
+        public void ProjectSetting_Opens()
+        {
+            MainWindow.Run(ProjectSetting, panelEditor: true);
+        }
+
+        public static void ProjectSetting(MainForm main)
+        {
+            string log = ErrorLog();
+            bool shown = false;
+            MainWindow.Once<ProjectSettingDialog>(settings =>
+            {
+                shown = true;
+                settings.Close();
+            });
+            Press(main.nvSystemSetup.ButtonProjectSetting);
+            Assert.True(shown);
+            Assert.Equal(log, ErrorLog());
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+
+        // Job: Picture Manager opens on the project's built-in book; a book made in its book list and a picture imported
+        // into it are there after Save and File Open, the picture's file in the project's own folder.
+        [Fact]
+        public void PictureManager_ABookMadeWithAPicture_KeptThroughSaveAndOpen()
+        {
+            MainWindow.Run(Pictures, panelEditor: true);
+        }
+
+        public static void Pictures(MainForm main)
+        {
+            string picture = Path.Combine(Path.GetTempPath(), "Valve.bmp");
+            using (Bitmap bitmap = new Bitmap(8, 8))
+            {
+                bitmap.Save(picture, ImageFormat.Bmp);
+            }
+            string log = ErrorLog();
+            string[] books = null;
+            MainWindow.Once<PictureManagerDialog>(manager =>
+            {
+                books = manager.cmbBooks.Items.Cast<object>().Select(b => b.ToString()).ToArray();
+                MainWindow.Once<BookDialog>(book =>
+                {
+                    book.btnNewBook.PerformClick();
+                    book.btnOK.PerformClick();
+                });
+                manager.btnConfigure.PerformClick();
+                manager.cmbBooks.SelectedItem = "NewCategory01";
+                OnceShown(f => f.Controls.OfType<Button>().Any(b => b.Text == "Open"), dialog =>
+                {
+                    dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("*")).Text = picture;
+                    dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                });
+                OnceShown(f => f.GetType() == typeof(Form), host => host.AcceptButton.PerformClick());
+                manager.btnImport.PerformClick();
+                manager.btnClose.PerformClick();
+            });
+            Press(main.nvManager.ButtonPictureManager);
+            Assert.Equal(new[] { "Pic_Lib" }, books);
+            Assert.Equal(log, ErrorLog());
+            SaveAndOpen(main, "Pictures");
+            PictureLibraryDataCDC made = PanelPictures.Default.PictureBrowserCDC.PictureLibCDCList.Single(b => b.LibraryName == "NewCategory01");
+            Assert.Equal(Path.Combine(WNVManager.Default.TemporaryFolderPath, "LIB", "Valve.bmp"), made.PictureReferneceCDCList.Single().PictureFilePath);
+            Assert.True(File.Exists(made.PictureReferneceCDCList.Single().PictureFilePath));
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+
+        // Job: Recipe opens with each of its controls in sight (none over another); one block, its triggers set in the
+        // block's own settings, is kept at OK and through Save and File Open.
+        [Fact]
+        public void Recipe_OneBlockWithItsTriggers_KeptThroughSaveAndOpen()
+        {
+            MainWindow.Run(Recipe, panelEditor: true);
+        }
+
+        public static void Recipe(MainForm main)
+        {
+            string log = ErrorLog();
+            Rectangle[] bounds = null;
+            Rectangle client = Rectangle.Empty;
+            MainWindow.Once<ReceipeSettingDialog>(recipe =>
+            {
+                client = recipe.ClientRectangle;
+                bounds = recipe.Controls.Cast<Control>().Select(c => c.Bounds).ToArray();
+                recipe.intInputNumberofBlocks.Value = 1;
+                MainWindow.Once<ReceipeIndividualSettingsDialog>(block =>
+                {
+                    block.chkReadWrite.Checked = true;
+                    block.txtReadTrigger.Text = "LDR10";
+                    block.txtWriteTrigger.Text = "LDR20";
+                    block.btnOK.PerformClick();
+                });
+                recipe.listViewSettings.Items[0].Selected = true;
+                recipe.listViewSettings.Items[0].Focused = true;
+                recipe.btnEdit.PerformClick();
+                recipe.btnOK.PerformClick();
+            });
+            Press(main.nvSystemSetup.ButtonRecipe);
+            Assert.Equal(8, bounds.Length);
+            Assert.All(bounds, b => Assert.True(client.Contains(b) && bounds.Count(o => o.IntersectsWith(b)) == 1, b.ToString()));
+            Assert.Equal(log, ErrorLog());
+            Assert.Equal(1, WNVManager.Default.recipeSettingsCDC.NoofBlock);
+            SaveAndOpen(main, "Recipe");
+            Assert.Equal(1, WNVManager.Default.recipeSettingsCDC.NoofBlock);
+            Assert.NotEmpty(WNVManager.Default.recipeSettingsCDC.RecipeBlockArray[0].WriteTriggerDevice);
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+    }
+}
