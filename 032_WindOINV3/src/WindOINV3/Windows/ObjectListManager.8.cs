@@ -467,7 +467,7 @@ namespace WindOINV3.Windows
 
             // The previous selection is dropped first, so only the listed components with
             // IsSelected set end up selected.
-            LostFocus(false);
+            LostFocus(false, false);
             foreach (IDrawComponent c in compLst)
             {
                 RefreshObjectListForUpDown(c.GetComponent(), c.IsSelected);
@@ -502,7 +502,7 @@ namespace WindOINV3.Windows
 
             mainForm.wnvObjectList1.dataGridViewX.SelectionChanged -= ObjectListGridView_SelectionChanged;
 
-            LostFocus(false);
+            LostFocus(false, false);
             foreach (IComponent c in compLst)
             {
                 RefreshObjectListForUpDown(c, true, false);

@@ -1,0 +1,50 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using WindOINV3;
+using WINDLDR;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    // The panel screen editor's error log (NV4LogFile~*.txt in the temporary folder) on ordinary use, in the window
+    // opened in that mode (AOU).
+    [Collection(MainWindow.Collection)]
+    public class PanelErrorLogWindowTests
+    {
+        // The new project's panel type and first base screen, answered as PanelEditorWindowTests answers them.
+        public static void Loading() => PanelEditorWindowTests.Loading();
+
+        private static string ErrorLog() =>
+            string.Concat(Directory.GetFiles(Path.GetTempPath(), "NV4LogFile~*").OrderBy(f => f).Select(File.ReadAllText));
+
+        // Job: the load's screen tabs cleared, a bit button placed (its row made the list's current one) and the
+        // project check that Online > Simulator runs (it rebuilds the object list and stops at the button's missing
+        // device) add nothing to the error log, and the list paints its row.
+        [Fact]
+        public void PartPlacedAndProjectCheck_AddNothingToTheErrorLog()
+        {
+            MainWindow.Run(PlaceAndCheck, panelEditor: true);
+        }
+
+        public static void PlaceAndCheck(MainForm main)
+        {
+            string before = ErrorLog();
+            Assert.DoesNotContain("DockTabChange", before);
+            PanelPartsWindowTests.Place(main.nvPartObject.ButtonWNVBitButton, 40, 40);
+            DataGridView list = main.wnvObjectList1.dataGridViewX;
+            Assert.True(list.Rows.Cast<DataGridViewRow>().Single().Selected);
+
+            MainForms8Tests.AnswerFileDialog(Path.Combine(Path.GetTempPath(), "Log.pn4"));
+            PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
+            string shown = null;
+            MainWindow.ReadMessageBox(text => shown = text);
+            main.ValidateProjectBeforeDownloading(true, false);
+            Assert.Equal("WNV_INFO_WINDOW_ERROR_DETECTED_50", shown);
+            Assert.Single(list.Rows.Cast<DataGridViewRow>());
+            list.Refresh();
+            Assert.Equal(before, ErrorLog());
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+    }
+}
