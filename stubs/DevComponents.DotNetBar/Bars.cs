@@ -66,7 +66,8 @@ namespace DevComponents.DotNetBar
         public Bar()
         {
             DockTabControl = new TabStrip { Dock = DockStyle.Bottom, Visible = false };
-            DockTabControl.SelectedTabChanged += (s, e) => DockTabChange?.Invoke(this, new DockTabChangeEventArgs(e.OldTab as DockContainerItem, e.NewTab as DockContainerItem));
+            // Raised when a tab becomes the selected one; the last tab gone leaves none and raises nothing.
+            DockTabControl.SelectedTabChanged += (s, e) => { if (e.NewTab != null) DockTabChange?.Invoke(this, new DockTabChangeEventArgs(e.OldTab as DockContainerItem, e.NewTab as DockContainerItem)); };
             Controls.Add(DockTabControl);
             Strip.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
         }
