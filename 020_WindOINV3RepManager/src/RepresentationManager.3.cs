@@ -436,6 +436,8 @@ namespace WindOINV3.RepManager
                 case eEntityType.E_WORDBUTTON:
                 case eEntityType.E_PRINTBUTTON:
                 case eEntityType.E_GOTOSCREENBUTTON:
+                case eEntityType.E_KEYBUTTON:
+                case eEntityType.E_MULTIFUNCTION_BUTTON:
                 case eEntityType.GROUPBOX:
                 case eEntityType.PASSWORD_BUTTON:
                 case eEntityType.WORDSET_BUTTON:
@@ -445,6 +447,7 @@ namespace WindOINV3.RepManager
                     filePath = "mmlmp_vw2f.ini";
                     break;
                 case eEntityType.E_MESSAGEDISPLAY:
+                case eEntityType.E_MESSAGESWITCHINGDISPLAY:
                 case eEntityType.MESSAGE_LIST:
                     filePath = "mmsg_vw2f.ini";
                     break;
@@ -508,6 +511,8 @@ namespace WindOINV3.RepManager
                 case eEntityType.E_WORDBUTTON:
                 case eEntityType.E_PRINTBUTTON:
                 case eEntityType.E_GOTOSCREENBUTTON:
+                case eEntityType.E_KEYBUTTON:
+                case eEntityType.E_MULTIFUNCTION_BUTTON:
                 case eEntityType.GROUPBOX:
                 case eEntityType.PASSWORD_BUTTON:
                 case eEntityType.WORDSET_BUTTON:
@@ -517,6 +522,7 @@ namespace WindOINV3.RepManager
                     filePath = "cmlmp_vw2f.ini";
                     break;
                 case eEntityType.E_MESSAGEDISPLAY:
+                case eEntityType.E_MESSAGESWITCHINGDISPLAY:
                 case eEntityType.MESSAGE_LIST:
                     filePath = "cmsg_vw2f.ini";
                     break;

@@ -270,7 +270,7 @@ namespace WindOINV3.RepManager
                 Representation representation = GetEntityType(partImageCDC.EntityType);
                 if (representation != null)
                 {
-                    partImageCDC.ImageType = eImageType.OnOff;
+                    partImageCDC.ImageType = eImageType.Flange;
                     // A new part starts with the same image for the On and Off states.
                     partImageCDC.ONImageID = partImageCDC.OFFImageID = Convert.ToUInt16(representation.Id);
                     this.FillCDCColorValues(partImageCDC);
@@ -333,7 +333,7 @@ namespace WindOINV3.RepManager
                entityType == eEntityType.SWITCH_SYSTEM ||
                entityType == eEntityType.ELECTRONIC_DIAL)
             {
-                if (imageType == eImageType.OnOff)
+                if (imageType == eImageType.Flange)
                 {
                     representation.GetBoundingRect(out offLeft, out offTop, out offRigt, out offBottom);
                     offBoundingBox = new Rectangle(offLeft, offTop, offRigt, offBottom);
@@ -343,7 +343,7 @@ namespace WindOINV3.RepManager
             // its first entry is set.
             if (entityType == eEntityType.NEUTRALPLATE)
             {
-                if (imageType == eImageType.OnOff)
+                if (imageType == eImageType.Flange)
                 {
                     if (representation.OffShapeArray.Length == 0)
                     {
@@ -650,7 +650,7 @@ namespace WindOINV3.RepManager
 
                 // The list is cleared only after the old first entry has been copied.
                 partLabelCDCList.Clear();
-                partLabelCDCOne.ImageType = eImageType.OnOff;
+                partLabelCDCOne.ImageType = eImageType.Flange;
                 partLabelCDCOne.EntityType = entityType;
                 partLabelCDCList.Add(partLabelCDCOne);
 
@@ -659,7 +659,7 @@ namespace WindOINV3.RepManager
                 {
                     PartLabelCDC partLabelCDCTwo = new PartLabelCDC();
 
-                    partLabelCDCTwo.ImageType = eImageType.OnOff;
+                    partLabelCDCTwo.ImageType = eImageType.Flange;
                     partLabelCDCTwo.OFFImageID = Convert.ToUInt16(complexRepresentation.FlangeRepresentation.Id);
                     partLabelCDCTwo.ONImageID = Convert.ToUInt16(complexRepresentation.FlangeRepresentation.Id);
                     partLabelCDCTwo.EntityType = entityType;
@@ -679,7 +679,7 @@ namespace WindOINV3.RepManager
                     foreach (RMSwitch tempSwitch in complexRepresentation.SwitchArray)
                     {
                         partLabelCDCTwo = new PartLabelCDC();
-                        partLabelCDCTwo.ImageType = eImageType.OnOff;
+                        partLabelCDCTwo.ImageType = eImageType.Flange;
                         partLabelCDCTwo.OFFImageID = Convert.ToUInt16(tempSwitch.ComponentID);
                         partLabelCDCTwo.ONImageID = Convert.ToUInt16(tempSwitch.ComponentID);
                         partLabelCDCTwo.CompositeOFFImageID = Convert.ToUInt16(tempSwitch.ComponentID);

@@ -733,7 +733,7 @@ namespace WindOINV4.TagManager
             // conditions. Reordering the enum changes these two types.
             int preHVACType = (int)eEntityType.ENTITY_ANNUNCIATOR + 1;
             int aftHVACType = (int)eEntityType.ENTITY_ANNUNCIATOR + 7;
-            if (entType >= (int)eEntityType.ENTITY_BUTTON_MIN && entType <= (int)eEntityType.ENTITY_BUTTON_MAX
+            if (entType >= (int)eEntityType.E_BITBUTTON && entType <= (int)eEntityType.E_QRCODEDISPLAY
                 || entType == (int)eEntityType.ENTITY_NONTOUCH_NUMERICAL_INPUT
                 || entType == (int)eEntityType.ENTITY_ITEMLIST
                 || (entType >= (int)eEntityType.ENTITY_XY_SCATTER_GRAPH && entType <= (int)eEntityType.ENTITY_HISTORIC_TREND_GRAPH)

@@ -5,7 +5,10 @@
    bitmap (Image.FromHbitmap, GdipCreateBitmapFromHBITMAP, copies it), and a device context handle is what libgdiplus
    reads as one in Graphics.FromHdc (GdipCreateFromHDC): a graphics record whose type is "memory bitmap" gives a
    graphics over the record's image. A memory DC here is such a record, its image the bitmap selected into it, so the
-   screen drawn on Graphics.FromHdc lands in the bitmap. No other drawing on a device context is done here.
+   screen drawn on Graphics.FromHdc lands in the bitmap. No other drawing on a device context is done here: the pens,
+   brushes, paths, lines, shapes, pixels and flood fill that the screen's shapes draw with (below) are answered as
+   Windows answers a call it could not carry out, so the code that holds a Graphics' device context meanwhile goes on
+   to release it.
    Built into libgdi32.so (linked with libgdiplus) by Win32.targets. */
 #include <stddef.h>
 #include <stdlib.h>
@@ -148,4 +151,101 @@ int DeleteDC(void *hdc)
     *found = dc->next;
     free(dc);
     return 1;
+}
+
+/* No pen, brush or stock object is made: NULL, as Windows answers when it can make none. */
+void *CreatePen(int style, int width, int color)
+{
+    return NULL;
+}
+
+void *CreateSolidBrush(int color)
+{
+    return NULL;
+}
+
+void *CreatePatternBrush(void *hbitmap)
+{
+    return NULL;
+}
+
+void *GetStockObject(int object)
+{
+    return NULL;
+}
+
+/* Nothing is drawn on a device context: 0 (no previous mode), FALSE, and CLR_INVALID for a pixel, as for a failed call. */
+int SetROP2(void *hdc, int mode)
+{
+    return 0;
+}
+
+int MoveToEx(void *hdc, int x, int y, void *previous)
+{
+    return 0;
+}
+
+int LineTo(void *hdc, int x, int y)
+{
+    return 0;
+}
+
+int Rectangle(void *hdc, int left, int top, int right, int bottom)
+{
+    return 0;
+}
+
+int Ellipse(void *hdc, int left, int top, int right, int bottom)
+{
+    return 0;
+}
+
+int Arc(void *hdc, int left, int top, int right, int bottom, int xStart, int yStart, int xEnd, int yEnd)
+{
+    return 0;
+}
+
+int Pie(void *hdc, int left, int top, int right, int bottom, int xRadial1, int yRadial1, int xRadial2, int yRadial2)
+{
+    return 0;
+}
+
+int Polyline(void *hdc, const void *points, int count)
+{
+    return 0;
+}
+
+int Polygon(void *hdc, const void *points, int count)
+{
+    return 0;
+}
+
+int BeginPath(void *hdc)
+{
+    return 0;
+}
+
+int EndPath(void *hdc)
+{
+    return 0;
+}
+
+int StrokePath(void *hdc)
+{
+    return 0;
+}
+
+int ExtFloodFill(void *hdc, int x, int y, int color, int type)
+{
+    return 0;
+}
+
+int SetPixel(void *hdc, int x, int y, int color)
+{
+    return -1;
+}
+
+int GetPixel(void *hdc, int x, int y)
+{
+    return -1;
 }

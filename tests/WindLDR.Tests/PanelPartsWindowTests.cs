@@ -23,7 +23,7 @@ namespace WindLDR.Tests
         public static void Loading() => PanelEditorWindowTests.Loading();
 
         // The mouse on the screen's drawing site at (x, y), its handlers raised in the order given.
-        private static void Mouse(Control site, int x, int y, params string[] steps)
+        internal static void Mouse(Control site, int x, int y, params string[] steps)
         {
             foreach (string step in steps)
             {

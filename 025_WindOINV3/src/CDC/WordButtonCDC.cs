@@ -190,6 +190,7 @@ namespace WindOINV3.CDC
         {
             PartName = XMLResourceManager.Default.GetMLString("WNV_WORD_BUTTON_DEFAULT_PART_NAME_50");
             EntityType = eEntityType.E_WORDBUTTON;
+            ActionMode = eActionMode.E_SET;
             strDestinationDevice = String.Empty;
             strSource1Device = String.Empty;
             strSourceDataDevice = String.Empty;

@@ -617,7 +617,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 case eActionMode.SETDATA_MULTIPLESETMULTIPLERESET_OPERATIONMODE:
                 case eActionMode.SETDATA_MULTIPLESETMULTIPLERESET_SETTINGMODE:
-                case eActionMode.SETDATA_MULTIPLESETMULTIPLERESET:
+                case eActionMode.E_SET:
                     // This adds the 4-byte m_iCurrentMode that Write emits right after the header
                     // for this part ID.
                     this.m_HeaderRangeStruct.m_byHeaderSize += 4;
@@ -874,7 +874,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                pWordButtonCDC.ActionMode = eActionMode.SETDATA_MULTIPLESETMULTIPLERESET;
+                pWordButtonCDC.ActionMode = eActionMode.E_SET;
             }
 
             if (pWordButtonCDC.DataType == eDataType.E_DT_FLOAT32)

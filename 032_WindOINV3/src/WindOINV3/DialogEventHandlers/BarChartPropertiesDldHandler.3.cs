@@ -274,22 +274,22 @@ namespace WindOINV3.DialogEventHandlers
                   switch (barChartPropertiesgeneraltabpage.cmbDataType.SelectedIndex)
                   {
                       case 0:
-                          BarChartCDC_LocalCopy.DataType = eDataType.SByte;
+                          BarChartCDC_LocalCopy.DataType = eDataType.E_DT_BIN16_PLUS;
                           break;
                       case 1:
-                          BarChartCDC_LocalCopy.DataType = eDataType.INT16;
+                          BarChartCDC_LocalCopy.DataType = eDataType.E_DT_BIN16_PLUSMINUS;
                           break;
                       case 2:
-                          BarChartCDC_LocalCopy.DataType = eDataType.Int64;
+                          BarChartCDC_LocalCopy.DataType = eDataType.E_DT_BIN32_PLUS;
                           break;
                       case 3:
-                          BarChartCDC_LocalCopy.DataType = eDataType.UINT32;
+                          BarChartCDC_LocalCopy.DataType = eDataType.E_DT_BIN32_PLUSMINUS;
                           break;
                       case 4:
-                          BarChartCDC_LocalCopy.DataType = eDataType.INT32;
+                          BarChartCDC_LocalCopy.DataType = eDataType.E_DT_BCD4;
                           break;
                       case 5:
-                          BarChartCDC_LocalCopy.DataType = eDataType.UInt64;
+                          BarChartCDC_LocalCopy.DataType = eDataType.E_DT_BCD8;
                           break;
                       case 6:
                           BarChartCDC_LocalCopy.DataType = eDataType.E_DT_FLOAT32;

@@ -98,7 +98,7 @@ namespace WindOINV3.DialogEventHandlers
                 // match.
                 initialPartLabelCDC = (PartCommonDataCDC)this.BarChartCDC_LocalCopy.Clone();
                 this.newPartLabelCDC = this.BarChartCDC_LocalCopy;
-                this.BarChartCDC_LocalCopy.EntityType = eEntityType.WNVOBJECT_PART_OBJECT_BAR_CHART;
+                this.BarChartCDC_LocalCopy.EntityType = eEntityType.E_BARCHART;
                 Init();
             }
             catch (Exception ex)

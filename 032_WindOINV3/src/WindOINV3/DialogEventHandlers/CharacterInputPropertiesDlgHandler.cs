@@ -77,7 +77,7 @@ namespace WindOINV3.DialogEventHandlers
             this.tempNumericalCharacterInputFormatPageStruct = ((PartCommonDataCDC)this.newPartLabelCDC).StNumericalCharacterInputFormatPageStruct;
             this.tempNumericalCharacterInputGeneralPageStruct = ((PartCommonDataCDC)this.newPartLabelCDC).StNumericalCharacterInputGeneralPageStruct;
 
-            this.newPartLabelCDC.EntityType = eEntityType.SCR_ENT_CHRINPUT;
+            this.newPartLabelCDC.EntityType = eEntityType.E_CHARACTERINPUT;
 
             this.Init();
         }

@@ -306,7 +306,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void AddLabelTab()
         {
-            if (newPartLabelCDC.EntityType == eEntityType.EE_LINEGRAPH_PART || newPartLabelCDC.EntityType == eEntityType.EE_BAR_CHART_PART)
+            if (newPartLabelCDC.EntityType == eEntityType.E_LINECHART || newPartLabelCDC.EntityType == eEntityType.E_BARCHART)
             {
                 labelPropertiesTabPage = new CommonLabelPropertiesTabPage();
                 this.labelPropertiesTabPage.txtTextXAxis.MaxByteLength = 40u;
@@ -692,7 +692,7 @@ namespace WindOINV3.DialogEventHandlers
                 scaleTabPage.xLblShowTickColor.Enabled = true;
                 // A bar chart with ticks shown loses the data-over entry here;
                 // PopulateXGridTypeCmbBx later rebuilds the list when the grid is on.
-                if (newPartLabelCDC.EntityType == eEntityType.EE_BAR_CHART_PART)
+                if (newPartLabelCDC.EntityType == eEntityType.E_BARCHART)
                 {
                     scaleTabPage.xCmbBxGridType.Items.Remove(gridStyleDataOver);
                 }

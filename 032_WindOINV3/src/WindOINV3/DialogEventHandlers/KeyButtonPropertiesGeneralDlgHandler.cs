@@ -110,7 +110,7 @@ namespace WindOINV3.DialogEventHandlers
 			
 			      newPartLabelCDC = KeyButtonCDC_LocalCopy;
 			
-			      newPartLabelCDC.EntityType = eEntityType.WNV_EDIT_PARTS_KEYBUTTON;
+			      newPartLabelCDC.EntityType = eEntityType.E_KEYBUTTON;
             
             if (!isCallFromMultiFunction)
             {

@@ -297,7 +297,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // For group properties, reverse is allowed only for an On_Off image in DataOutput
                 // and only when the current screen flag is not set.
-                if (!isCurrentScreenSelected && NumericalInputCDC_LocalCopy.KPDDisplayMode == eKPDDisplayMode.DataOutput && NumericalInputCDC_LocalCopy.ImageType == eImageType.OnOff)
+                if (!isCurrentScreenSelected && NumericalInputCDC_LocalCopy.KPDDisplayMode == eKPDDisplayMode.DataOutput && NumericalInputCDC_LocalCopy.ImageType == eImageType.Flange)
                 {
                     formatPropertiesTabPage.chkReverse.Enabled = true;
                 }
@@ -1863,7 +1863,7 @@ namespace WindOINV3.DialogEventHandlers
                     CheckAndAddFormatTabDevices();
                     WNVScreenEntityManager.Default.SetImageProperties(initialPartLabelCDC, newPartLabelCDC);
                     WNVScreenEntityManager.Default.SetLastSelectedProperties(newPartLabelCDC.EntityType, newPartLabelCDC);
-                    if (newPartLabelCDC.ImageType == eImageType.OnOff)
+                    if (newPartLabelCDC.ImageType == eImageType.Flange)
                         UpdatePartList();
                     ((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)selectedComponent).partDataCDC.ViewMode = eViewMode.Undefined;
                     //Save data on general tab page

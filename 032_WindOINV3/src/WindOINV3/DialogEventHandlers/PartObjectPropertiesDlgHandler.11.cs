@@ -362,6 +362,28 @@ namespace WindOINV3.DialogEventHandlers
             switch (initialPartLabelCDC.EntityType)
             {
                 case eEntityType.E_BITBUTTON:
+                case eEntityType.E_WORDBUTTON:
+                case eEntityType.E_GOTOSCREENBUTTON:
+                case eEntityType.E_KEYBUTTON:
+                case eEntityType.E_SELECTORSWITCH:
+                case eEntityType.E_POTENTIOMETER:
+                case eEntityType.E_PRINTBUTTON:
+                case eEntityType.E_KEYPAD:
+                case eEntityType.E_MULTIFUNCTION_BUTTON:
+                case eEntityType.E_PILOTLAMP:
+                case eEntityType.E_PICTUREDISPLAY:
+                case eEntityType.E_VIDEODISPLAY:
+                case eEntityType.E_MESSAGESWITCHINGDISPLAY:
+                case eEntityType.E_ALARMLISTDISPLAY:
+                case eEntityType.E_ALARMLOGDISPLAY:
+                case eEntityType.E_DATALOGDISPLAY:
+                case eEntityType.E_NUMERICALDISPLAY:
+                case eEntityType.E_CALENDAR:
+                case eEntityType.E_QRCODEDISPLAY:
+                case eEntityType.E_BARCHART:
+                case eEntityType.E_LINECHART:
+                case eEntityType.E_PIECHART:
+                case eEntityType.E_METER:
                 // These entity types offer level-based choices: always, while on, while off and
                 // while satisfying the condition.
                 case eEntityType.LAMP_STATIC_RECTANGLE:
@@ -385,6 +407,15 @@ namespace WindOINV3.DialogEventHandlers
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_WHILE_SATISFYING_THE_CONDITION));
                     break;
                 case eEntityType.UNSIGNED_INT_INPUT:
+                case eEntityType.E_NUMERICINPUT:
+                case eEntityType.E_CHARACTERINPUT:
+                case eEntityType.E_BITWRITECOMMAND:
+                case eEntityType.E_WORDWRITECOMMAND:
+                case eEntityType.E_GOTOSCREENCOMMAND:
+                case eEntityType.E_PRINTCOMMAND:
+                case eEntityType.E_SCRIPTCOMMAND:
+                case eEntityType.E_MULTIFUNCTION_COMMAND:
+                case eEntityType.E_TIMER:
                 // These entity types offer edge and one-shot choices. Only the multistate lamp
                 // also gets the timer (period) entry.
                 case eEntityType.COMMENT_INPUT:

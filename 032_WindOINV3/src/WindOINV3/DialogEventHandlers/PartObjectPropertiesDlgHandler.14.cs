@@ -390,30 +390,35 @@ namespace WindOINV3.DialogEventHandlers
             switch (CurrentDataType)
             {
                 case eDataType.WordBin:
+                case eDataType.E_DT_BIN16_PLUS:
                     {
                         upperLimit = 65535;
                         lowerLimit = 0;
                         break;
                     }
                 case eDataType.DWordBin:
+                case eDataType.E_DT_BIN32_PLUS:
                     {
                         lowerLimit = 0;
                         upperLimit = 4294967295;
                         break;
                     }
                 case eDataType.INT16:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     {
                         lowerLimit = -32768;
                         upperLimit = 32767;
                         break;
                     }
                 case eDataType.INT32:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     {
                         lowerLimit = -2147483648;
                         upperLimit = 2147483647;
                         break;
                     }
                 case eDataType.Time:
+                case eDataType.E_DT_BCD4:
                     {
                         lowerLimit = 0;
                         upperLimit = 9999;
@@ -426,6 +431,7 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                     }
                 case eDataType.Long:
+                case eDataType.E_DT_BCD8:
                     {
                         lowerLimit = 0;
                         upperLimit = 99999999;

@@ -717,6 +717,7 @@ namespace WindOINV3.DialogEventHandlers
             switch (dataType)
             {
                 case eDataType.UINT16:
+                case eDataType.E_DT_BIN16_PLUS:
                     if (hexadecimalChkState == eCheckState.E_CHECKED)
                     {
                         minLimitForValue = 0;
@@ -731,10 +732,12 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case eDataType.INT16:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     minLimitForValue = -32768;
                     maxLimitForValue = 32767;
                     break;
                 case eDataType.UINT32:
+                case eDataType.E_DT_BIN32_PLUS:
                     if (hexadecimalChkState == eCheckState.E_CHECKED)
                     {
                         minLimitForValue = 0;
@@ -747,6 +750,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case eDataType.INT32:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     minLimitForValue = -2147483648;
                     maxLimitForValue = 2147483647;
                     break;

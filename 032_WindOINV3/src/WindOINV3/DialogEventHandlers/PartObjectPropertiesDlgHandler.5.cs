@@ -425,7 +425,7 @@ namespace WindOINV3.DialogEventHandlers
             // Group edits of parts whose initial image type is ON/OFF skip picture checks
             // entirely. Single-part edits are always checked.
             if (!newPartLabelCDC.IsGroupObjectProperty ||
-                (newPartLabelCDC.IsGroupObjectProperty && initialPartLabelCDC.ImageType != eImageType.OnOff))
+                (newPartLabelCDC.IsGroupObjectProperty && initialPartLabelCDC.ImageType != eImageType.Flange))
             {
                 // An OFF picture is mandatory unless the user chose not to display an image.
                 if (newPartLabelCDC.OFFImageID == 0 && newPartLabelCDC.NotDisplayImage == eCheckState.E_UNCHECKED)

@@ -120,7 +120,7 @@ namespace WindOINV3.DialogEventHandlers
             // OK later commits.
             this.initialPartLabelCDC = (PartLabelCDC)this.cdc_LocalCopy.Clone();
             this.newPartLabelCDC = this.cdc_LocalCopy;
-            this.newPartLabelCDC.EntityType = eEntityType.SCREEN_BUTTON_SCRIPT_COMMAND;
+            this.newPartLabelCDC.EntityType = eEntityType.E_SCRIPTCOMMAND;
 
             if (isCallFromMultiFunction == false)
             {

@@ -58,7 +58,7 @@ namespace WindOINV3.DialogEventHandlers
             // newPartLabelCDC refers to the same object as the working copy.
             initialPartLabelCDC = timerCDC_LocalCopy.Clone() as PartLabelCDC;
             newPartLabelCDC = timerCDC_LocalCopy;
-            newPartLabelCDC.EntityType = eEntityType.TimerBlock;
+            newPartLabelCDC.EntityType = eEntityType.E_TIMER;
             Init();
         }
         #endregion "Parameterized Constructor"

@@ -152,6 +152,9 @@ namespace WindOINV3.Windows
             partDrawCount = 0;
             if (needDelCol)
             {
+                // The rows go with the columns, as on Windows, where removing the last column
+                // removes them; Mono keeps them and paints their cells against no column.
+                mainForm.wnvObjectList1.dataGridViewX.Rows.Clear();
                 mainForm.wnvObjectList1.dataGridViewX.Columns.Clear();
                 // Widths are loaded again only when none are cached, so widths the user has
                 // changed survive the rebuild.

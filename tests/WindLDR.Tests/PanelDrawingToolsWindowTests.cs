@@ -1,0 +1,196 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using WindOINV3;
+using WindOINV3.CDC;
+using WindOINV3.Data.DataObjects.ShapeComponents;
+using WindOINV3.DialogManager;
+using WindOINV3.Drawing;
+using WindOINV3.Drawing.DrawObjects;
+using WindOINV3.Drawing.Factory;
+using WINDLDR;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    // The Home tab's drawing tools (Shapes, Picture, Text) and part buttons (Buttons, Lamps, Data Displays, Charts,
+    // Commands), chosen from the ribbon and placed on the new project's base screen as a user places them, in the window
+    // opened in the panel editor's mode (AOU).
+    [Collection(MainWindow.Collection)]
+    public class PanelDrawingToolsWindowTests
+    {
+        public static void Loading() => PanelEditorWindowTests.Loading();
+
+        // The tool chosen as a user chooses it: from its group's drop-down (Shapes, Buttons, ...), shown and enabled
+        // there, or from the bar itself (Picture, Text).
+        private static void Choose(ButtonItem tool)
+        {
+            if (tool.Parent is ButtonItem group)
+            {
+                var menu = (ToolStripMenuItem)PanelEditorWindowTests.RibbonButton((Control)tool.ContainerControl, group.Text);
+                menu.ShowDropDown();
+                ToolStripItem item = menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Tag == tool);
+                Assert.True(item.Visible && item.Enabled, tool.Text);
+                item.PerformClick();
+                menu.HideDropDown();
+            }
+            else
+            {
+                PanelEditorWindowTests.RibbonButton((Control)tool.ContainerControl, tool.Text).PerformClick();
+            }
+        }
+
+        // The tool chosen, then drawn on the screen from (x, y): a drag for a shape or part, three clicks closed by a
+        // double click for a polyline or polygon. Returns the component made.
+        private static DrawComponent Draw(ButtonItem tool, int x, int y)
+        {
+            var screen = (DrawScreen)WNVManager.Default.ActiveScreen;
+            int before = screen.Components.Count;
+            Choose(tool);
+            if (tool.Description == "POLYLINE" || tool.Description == "POLYGON")
+            {
+                PanelPartsWindowTests.Mouse(screen.DrawSite, x, y, "OnMouseDown", "OnMouseUp");
+                PanelPartsWindowTests.Mouse(screen.DrawSite, x + 30, y, "OnMouseDown", "OnMouseUp");
+                PanelPartsWindowTests.Mouse(screen.DrawSite, x + 30, y + 20, "OnMouseDown", "OnMouseUp", "OnMouseDown", "OnMouseDoubleClick", "OnMouseUp");
+            }
+            else
+            {
+                PanelPartsWindowTests.Mouse(screen.DrawSite, x, y, "OnMouseDown");
+                PanelPartsWindowTests.Mouse(screen.DrawSite, x + 30, y + 20, "OnMouseMove", "OnMouseUp");
+            }
+            Assert.True(before + 1 == screen.Components.Count, tool.Text + " placed nothing");
+            return (DrawComponent)screen.Components.List.Last();
+        }
+
+        // The object list's rows that are shown, by their number.
+        private static List<string> Listed(MainForm main) =>
+            main.wnvObjectList1.dataGridViewX.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => r.Cells["ITEM_NO"].Value?.ToString()).ToList();
+
+        // The tools whose component isn't placed here: the picture needs a picture registered in the picture manager;
+        // the calendar's text needs the panel's bitmap fonts (empty placeholders); the others' views are complex ones
+        // (switches and flange laid out in their view file), which don't ship.
+        private static readonly string[] NotPlaced = { "PICTURECOMPONENT", "CALENDAR", "KEYPAD", "SELECTORSWITCH", "POTENTIOMETER", "ALARMLISTDISPLAY", "ALARMLOGDISPLAY", "DATALOGDISPLAY", "LINECHART" };
+
+        // Job: every tool button of the Home tab's drawing and parts bars names the component the screen makes for it
+        // (its Description, read by the screen's component factory), and each shown tool places its component on the
+        // screen, which lists it in the object list.
+        [Fact]
+        public void EveryToolButton_PlacesItsComponent_ListedInTheObjectList()
+        {
+            MainWindow.Run(PlaceEveryTool, panelEditor: true);
+        }
+
+        public static void PlaceEveryTool(MainForm main)
+        {
+            var screen = (DrawScreen)WNVManager.Default.ActiveScreen;
+            List<ButtonItem> tools = main.nvDrawing.RibbonBarWNVDrawing.Items.Cast<BaseItem>().Concat(main.nvPartObject.RibbonBarPartObjects.Items.Cast<BaseItem>())
+                .SelectMany(i => i.SubItems.Count > 0 ? i.SubItems.Cast<BaseItem>() : new[] { i }).OfType<ButtonItem>().ToList();
+            Assert.Equal(49, tools.Count);
+            foreach (ButtonItem tool in tools)
+            {
+                Assert.True(DrawFactory.GetDrawComponent(tool.Description ?? "", Point.Empty, Point.Empty, screen.DrawingPanel, new Point[1]) != null, tool.Text);
+            }
+            // The text dialog the Text tool opens: a text typed, OK.
+            MainWindow.WhenShown<DrawingTextPropertiesDialog>(dialog =>
+            {
+                dialog.textAndTextIDTxtBx.Text = "Hi";
+                dialog.btnOk.PerformClick();
+            });
+            int x = 5, y = 5;
+            foreach (ButtonItem tool in tools.Where(t => t.Visible && !NotPlaced.Contains(t.Description)))
+            {
+                DrawComponent placed = Draw(tool, x, y);
+                Assert.Equal(tool.Description, placed.GetComponent().ComponentType);
+                Assert.Equal(screen.Components.Count, Listed(main).Count);
+                x = Math.Max(placed.GetRect().Right, x + 30) + 10;
+                if (x > 420)
+                {
+                    x = 5;
+                    y += 50;
+                }
+            }
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+
+        // The part at its centre selected with a click (the screen painted), then double-clicked: its dialog opens, where
+        // change(dialog) sets what the test changes before OK.
+        private static void Edit(DrawComponent part, Action<PartObjectPropertiesDialog> change)
+        {
+            var site = ((DrawScreen)WNVManager.Default.ActiveScreen).DrawSite;
+            Rectangle r = part.GetRect();
+            bool shown = false;
+            MainWindow.WhenShown<PartObjectPropertiesDialog>(dialog =>
+            {
+                shown = true;
+                change(dialog);
+                dialog.btnOk.PerformClick();
+            });
+            PanelPartsWindowTests.Mouse(site, 470, 262, "OnMouseDown", "OnMouseUp");
+            PanelPartsWindowTests.Mouse(site, r.X + r.Width / 2, r.Y + r.Height / 2, "OnMouseDown", "OnMouseUp");
+            site.Refresh();
+            PanelPartsWindowTests.Mouse(site, r.X + r.Width / 2, r.Y + r.Height / 2, "OnMouseDown", "OnMouseDoubleClick", "OnMouseUp");
+            Assert.True(shown, part.GetComponent().ComponentType + ": no dialog");
+        }
+
+        private static T Page<T>(Form dialog) where T : Control => (T)PanelEditorWindowTests.Find(dialog, c => c is T);
+
+        private static string Name(DrawComponent part) => ((PartLabelCDC)((ShapeComponent)part.GetComponent()).partDataCDC).PartName;
+
+        // Job: a rectangle, a line and a polygon drawn, and a word button, a goto screen button, a numerical display, a
+        // multi-state lamp (its trigger device LDR0) and a bar chart placed, each part renamed in its properties dialog
+        // (OK keeps the name); the project saved (File > Save), closed and opened back (File > Open): all eight are
+        // there, the parts with their names.
+        [Fact]
+        public void ShapesAndParts_EditedThroughTheirDialogs_SavedAndOpenedBack()
+        {
+            MainWindow.Run(EditSaveAndOpen, panelEditor: true);
+        }
+
+        public static void EditSaveAndOpen(MainForm main)
+        {
+            var shapes = main.nvDrawing;
+            var parts = main.nvPartObject;
+            Draw(shapes.ButtonWNVRectangle, 5, 5);
+            Draw(shapes.ButtonWNVLine, 60, 5);
+            Draw(shapes.ButtonWNVPolygon, 120, 5);
+            DrawComponent word = Draw(parts.ButtonWNVWordButton, 5, 60);
+            DrawComponent gotoScreen = Draw(parts.ButtonWNVGotoScreen, 60, 60);
+            DrawComponent display = Draw(parts.ButtonNumericalDisplay, 120, 60);
+            DrawComponent lamp = Draw(parts.ButtonWNVMultiStateLamp, 180, 60);
+            DrawComponent chart = Draw(parts.ButtonBarChart, 240, 60);
+            Edit(word, dialog => Page<WordButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Counter");
+            Edit(gotoScreen, dialog => Page<GOTOScreenButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Menu");
+            Edit(display, dialog => Page<NumericalDisplayPropertiesGeneralTab>(dialog).txtPartName.Text = "Speed");
+            Edit(lamp, dialog =>
+            {
+                var general = Page<MultiStateLampPropertiesGeneralTabPage>(dialog);
+                general.txtPartName.Text = "State";
+                general.txtTriggerDevice.Text = "LDR0";
+            });
+            Edit(chart, dialog => Page<BarChartPropertiesGeneralTabPage>(dialog).txtPartName.Text = "Level");
+            var names = new[] { "Counter", "Menu", "Speed", "State", "Level" };
+            Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart }.Select(Name));
+            string path = Path.Combine(Path.GetTempPath(), "Tools.pn4");
+            MainForms8Tests.AnswerFileDialog(path);
+            PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
+            PrintAndNetworkDialogsWindowTests.Click(main, "btnClose");
+            Assert.Empty(WNVScreenEntityManager.Default.ScreenList.List);
+            MainWindow.WhenShown<OpenCloseDeleteScreenDialog>(dialog =>
+            {
+                dialog.lstScreenList.Items[0].Selected = true;
+                dialog.btnOk.PerformClick();
+            });
+            MainForms8Tests.AnswerFileDialog(path);
+            PrintAndNetworkDialogsWindowTests.Click(main, "btnOpen");
+            var opened = ((DrawScreen)WNVManager.Default.ActiveScreen).Components.List.Cast<DrawComponent>().ToList();
+            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART" },
+                opened.Select(c => c.GetComponent().ComponentType));
+            Assert.Equal(names, opened.Skip(3).Select(Name));
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+    }
+}
