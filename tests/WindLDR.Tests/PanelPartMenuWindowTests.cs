@@ -82,7 +82,8 @@ namespace WindLDR.Tests
         public static void AddToLibrary(MainForm main)
         {
             PanelPartsWindowTests.SetDevice(main);
-            main.dockContainerPartList.Selected = true;
+            // The part library is the front tab of its bar at start (the default layout hides the project comparison).
+            Assert.True(main.dockContainerPartList.Selected && main.wnvPartLibrary1.Visible);
             typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main.wnvPartLibrary1.btnNewLib, null);
             DevComponents.AdvTree.Node node = main.wnvPartLibrary1.treeNavigation.SelectedNode;
             ClickPartMenu(50, 50, "WNV_PART_LIBRARY_CONTEXTMENU_50", node.Text);
