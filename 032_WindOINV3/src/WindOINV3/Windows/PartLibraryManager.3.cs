@@ -146,7 +146,7 @@ namespace WindOINV3.Windows
             // first style of the first type with styles. Find returns null if no type has any
             // style.
             defaultStandardLibName =
-                libTreeNodeList.Find(s => s.nodeType == LibNodeType.StandardLibNode).nodeName;
+                libTreeNodeList.Find(s => s.nodeType == LibNodeType.StandardLibNode).nodeTypeName;
         }
 
         #endregion
