@@ -458,6 +458,8 @@ namespace WindOINV3.Windows
             }
             EnableDisableButtons();
             SetFocusLocation();
+            // The screen keeps the list's selection, as the handler (detached here) keeps it when a row is clicked.
+            this.ObjectListGridView_SelectionChanged(mainForm.wnvObjectList1.dataGridViewX, new EventArgs());
             mainForm.wnvObjectList1.dataGridViewX.SelectionChanged += ObjectListGridView_SelectionChanged;
         }
 
@@ -486,6 +488,7 @@ namespace WindOINV3.Windows
             }
             EnableDisableButtons();
             SetFocusLocation();
+            this.ObjectListGridView_SelectionChanged(mainForm.wnvObjectList1.dataGridViewX, new EventArgs());
             mainForm.wnvObjectList1.dataGridViewX.SelectionChanged += ObjectListGridView_SelectionChanged;
         }
 
