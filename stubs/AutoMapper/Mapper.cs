@@ -6,6 +6,7 @@
 extern alias AM8;
 
 using System;
+using System.Linq;
 using Engine = AM8::AutoMapper;
 
 namespace AutoMapper
@@ -21,12 +22,22 @@ namespace AutoMapper
         private static Engine.IConfigurationProvider configuration;
 
         /// <summary>
+        /// The configuration that Initialize is making; null outside Initialize.
+        /// </summary>
+        private static Engine.IMapperConfigurationExpression configuring;
+
+        /// <summary>
         /// Replaces the whole configuration by the one that action makes.
         /// </summary>
         public static void Initialize(Action<IConfiguration> action)
         {
             Engine.Mapper.Reset();
-            Engine.Mapper.Initialize(expression => action(new Configuration(expression)));
+            Engine.Mapper.Initialize(expression =>
+            {
+                configuring = expression;
+                action(new Configuration(expression));
+            });
+            configuring = null;
             configuration = Engine.Mapper.Configuration;
         }
 
@@ -49,13 +60,29 @@ namespace AutoMapper
         }
 
         /// <summary>
-        /// The map from TSource to TDestination in the configuration made by the last
-        /// Initialize, or null when it has none.
+        /// The map from TSource to TDestination: during Initialize, as the calls made on it so far
+        /// set it; after, in the configuration made by the last Initialize. Null when there is none.
         /// </summary>
         public static TypeMap FindTypeMapFor<TSource, TDestination>()
         {
-            Engine.TypeMap map = configuration == null ? null : configuration.FindTypeMapFor<TSource, TDestination>();
+            Engine.TypeMap map = configuring != null ? MapBeingMade(typeof(TSource), typeof(TDestination))
+                : configuration == null ? null : configuration.FindTypeMapFor<TSource, TDestination>();
             return map == null ? null : new TypeMap(map);
+        }
+
+        /// <summary>
+        /// The map from source to destination that the configuration being made holds, with the
+        /// member settings made on it so far, or null when it holds none.
+        /// </summary>
+        private static Engine.TypeMap MapBeingMade(Type source, Type destination)
+        {
+            Engine.Configuration.IProfileConfiguration profile = (Engine.Configuration.IProfileConfiguration)configuring;
+            Engine.Configuration.ITypeMapConfiguration made = profile.TypeMapConfigs.LastOrDefault(map => map.SourceType == source && map.DestinationType == destination);
+            if (made == null)
+                return null;
+            Engine.TypeMap typeMap = new Engine.TypeMapFactory().CreateTypeMap(source, destination, new Engine.ProfileMap(profile));
+            made.Configure(typeMap);
+            return typeMap;
         }
     }
 

@@ -66,8 +66,8 @@ namespace WindLDR.Tests
             print.FuncPayloadDataType = type => type.ToString();
 
             AutoMapperManager.ActionGetConfiguration = configuration => { };
-            // The host logs the members that the print profile leaves unmapped; mapping goes on.
-            AutoMapperManager.ActionExceptionOutput = e => { };
+            // The print profile leaves no member unmapped: a failed validation fails the tests.
+            AutoMapperManager.ActionExceptionOutput = e => throw e;
             AutoMapperManager.InitialMapping();
         }
 

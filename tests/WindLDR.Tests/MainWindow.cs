@@ -51,6 +51,8 @@ namespace WindLDR.Tests
             start.EnvironmentVariables["XDG_CONFIG_HOME"] = home;
             // A temporary folder of its own too: the program keeps its projects' working folders and its error log there.
             start.EnvironmentVariables["TMPDIR"] = home;
+            // And a public folder (the panel editor's public preferences), which Windows names in Public.
+            start.EnvironmentVariables["Public"] = home;
             if (panelEditor)
             {
                 // The panel screen editor refuses the UTF-8 code page (its load says so and ends): a Western one.

@@ -7,8 +7,8 @@ using Xunit;
 
 namespace WindLDR.Tests
 {
-    // The panel screen editor's error log (NV4LogFile~*.txt in the temporary folder) on ordinary use, in the window
-    // opened in that mode (AOU).
+    // The panel screen editor's error logs (NV4LogFile~*.txt and WLRLogFile~*.txt in the temporary folder) on ordinary
+    // use, in the window opened in that mode (AOU).
     [Collection(MainWindow.Collection)]
     public class PanelErrorLogWindowTests
     {
@@ -16,11 +16,12 @@ namespace WindLDR.Tests
         public static void Loading() => PanelEditorWindowTests.Loading();
 
         private static string ErrorLog() =>
-            string.Concat(Directory.GetFiles(Path.GetTempPath(), "NV4LogFile~*").OrderBy(f => f).Select(File.ReadAllText));
+            string.Concat(Directory.GetFiles(Path.GetTempPath(), "*LogFile~*").OrderBy(f => f).Select(File.ReadAllText));
 
-        // Job: the load's screen tabs cleared, a bit button placed (its row made the list's current one) and the
-        // project check that Online > Simulator runs (it rebuilds the object list and stops at the button's missing
-        // device) add nothing to the error log, and the list paints its row.
+        // Job: the start and the new project (the mapping's validation, the public preferences, the EDS folder, the
+        // load's screen tabs cleared) leave the error logs empty; a bit button placed (its row made the list's current
+        // one) and the project check that Online > Simulator runs (it rebuilds the object list and stops at the
+        // button's missing device) add nothing to them, and the list paints its row.
         [Fact]
         public void PartPlacedAndProjectCheck_AddNothingToTheErrorLog()
         {
@@ -30,7 +31,7 @@ namespace WindLDR.Tests
         public static void PlaceAndCheck(MainForm main)
         {
             string before = ErrorLog();
-            Assert.DoesNotContain("DockTabChange", before);
+            Assert.Equal("", before);
             PanelPartsWindowTests.Place(main.nvPartObject.ButtonWNVBitButton, 40, 40);
             DataGridView list = main.wnvObjectList1.dataGridViewX;
             Assert.True(list.Rows.Cast<DataGridViewRow>().Single().Selected);

@@ -15,12 +15,10 @@ namespace GartaVan.AutoMapperHelpCommon
         /// <returns></returns>
         public static IMappingExpression<TSource, TDestination> IgnoreUnmappedProperties<TSource, TDestination>(this IMappingExpression<TSource, TDestination> expression)
         {
-            // Looks up the map that is already registered in the static Mapper, not the profile
-            // currently being built.
+            // Looks up the map being built in the static Mapper, with the members set on it so far.
             TypeMap map = Mapper.FindTypeMapFor<TSource, TDestination>();
 
-            // If no map is registered yet, for example on first configuration, the expression
-            // comes back unchanged and no members are ignored.
+            // If no map is registered, the expression comes back unchanged.
             if (map == null)
                 return expression;
 

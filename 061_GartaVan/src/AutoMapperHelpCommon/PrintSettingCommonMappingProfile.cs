@@ -19,8 +19,6 @@ namespace GartaVan.AutoMapperHelpCommon
             // a new line here.
             this.CreateMap<BACnetIPDataTable, PrintBACnetIPDataTable>().IgnoreUnmappedProperties();
             this.CreateMap<FixedValueDeviceData, PrintFixedValueDeviceData>().IgnoreUnmappedProperties();
-            // Whether unmapped members get ignored depends on a type map already being present
-            // when this profile runs, because of how IgnoreUnmappedProperties works.
             this.CreateMap<BACnetIPBaseData, PrintBACnetIPBaseData>().IgnoreUnmappedProperties();
             this.CreateMap<BACnetIPDeviceData, PrintBACnetIPDeviceData>().IgnoreUnmappedProperties();
             this.CreateMap<BACnetIPAnalogInputData, PrintBACnetIPAnalogInputData>().IgnoreUnmappedProperties();

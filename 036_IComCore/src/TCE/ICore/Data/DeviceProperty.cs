@@ -14,6 +14,22 @@ namespace TCE.ICore.Data
         private List<Section> sections = new List<Section>();
         private string seprator = string.Empty;
         private uint count = 1;
+        private int selectedColIndex = 3;
+
+        /// <summary>
+        /// The device grid's selection and scroll position, carried to the simulator (SimulatorDeviceProperty).
+        /// </summary>
+        public int SelectedColIndex
+        {
+            get { return selectedColIndex; }
+            set { selectedColIndex = value; }
+        }
+
+        public int SelectedRowIndex { get; set; }
+
+        public int FirstDisplayedCellColIndex { get; set; }
+
+        public int FirstDisplayedCellRowIndex { get; set; }
 
         public string Name { get; set; }
 
@@ -75,6 +91,10 @@ namespace TCE.ICore.Data
             get { return count; }
             set { count = value; }
         }
+
+        public uint Setting { get; set; }
+
+        public bool TALVINIAOctet { get; set; }
 
         public uint Digit { get; set; }
 
