@@ -605,7 +605,7 @@ namespace WindOINV3.RepManager
 
         /// <summary>
         /// The list is rebuilt. Entry 0 is a copy of the old first entry, so it keeps its colors,
-        /// or a new entry when the list was empty. Multi-line labels and bar graphs also get a
+        /// or a new entry when the list was empty. Selector switches and potentiometers also get a
         /// flange entry and one entry per switch.
         /// </summary>
         public void FillDeafaultRepresentationDataInCDCForGroupComponent(List<PartLabelCDC> partLabelCDCList, eEntityType entityType)
@@ -616,11 +616,11 @@ namespace WindOINV3.RepManager
 
             ushort partTypeForComplex = 0;
 
-            if (entityType == eEntityType.MULTI_LINE_LABEL)
+            if (entityType == eEntityType.E_SELECTORSWITCH)
             {
                 partTypeForComplex = 4;
             }
-            else if (entityType == eEntityType.E_BARCHART)
+            else if (entityType == eEntityType.E_POTENTIOMETER)
             {
                 partTypeForComplex = 6;
             }
@@ -654,8 +654,8 @@ namespace WindOINV3.RepManager
                 partLabelCDCOne.EntityType = entityType;
                 partLabelCDCList.Add(partLabelCDCOne);
 
-                if (entityType == eEntityType.MULTI_LINE_LABEL ||
-                    entityType == eEntityType.E_BARCHART)
+                if (entityType == eEntityType.E_SELECTORSWITCH ||
+                    entityType == eEntityType.E_POTENTIOMETER)
                 {
                     PartLabelCDC partLabelCDCTwo = new PartLabelCDC();
 

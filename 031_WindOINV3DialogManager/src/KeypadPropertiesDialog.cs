@@ -129,6 +129,8 @@ namespace WindOINV3.DialogManager
             this.btnCancel = new DevComponents.DotNetBar.ButtonX();
             this.btnOk = new DevComponents.DotNetBar.ButtonX();
             this.frontLayer = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.btnForegrndColor = new WindOINV3.DialogManager.CustomColorPicker();
+            this.btnBackgrndColor = new WindOINV3.DialogManager.CustomColorPicker();
             ((System.ComponentModel.ISupportInitialize)(this.pBoxIcon)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ipSizeH)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ipSizeW)).BeginInit();
@@ -286,6 +288,8 @@ namespace WindOINV3.DialogManager
             this.offLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 97F));
             this.offLayoutPanel.Controls.Add(this.lblForeColorOff, 0, 0);
             this.offLayoutPanel.Controls.Add(this.lblBackColorOff, 0, 1);
+            this.offLayoutPanel.Controls.Add(this.btnForegrndColor, 1, 0);
+            this.offLayoutPanel.Controls.Add(this.btnBackgrndColor, 1, 1);
             this.offLayoutPanel.Location = new System.Drawing.Point(16, 6);
             this.offLayoutPanel.Name = "offLayoutPanel";
             this.offLayoutPanel.RowCount = 2;

@@ -1,12 +1,14 @@
 /* Stand-in for the gdi32.dll memory device context functions of Windows that the panel screen editor calls when it
    paints a whole screen (DrawScreen.Screen_Paint: CreateCompatibleDC, CreateCompatibleBitmap, SelectObject,
-   DeleteObject, DeleteDC), so that its code runs under Mono on Linux. Windows is the host the program is written for
+   DeleteObject, DeleteDC; CreateBitmap: a part's label text written into a project), so that its code runs under Mono
+   on Linux. Windows is the host the program is written for
    and is not rebuilt. The handles are those Mono's System.Drawing (libgdiplus) takes: a bitmap handle is a libgdiplus
    bitmap (Image.FromHbitmap, GdipCreateBitmapFromHBITMAP, copies it), and a device context handle is what libgdiplus
    reads as one in Graphics.FromHdc (GdipCreateFromHDC): a graphics record whose type is "memory bitmap" gives a
    graphics over the record's image. A memory DC here is such a record, its image the bitmap selected into it, so the
    screen drawn on Graphics.FromHdc lands in the bitmap. No other drawing on a device context is done here: the pens,
-   brushes, paths, lines, shapes, pixels and flood fill that the screen's shapes draw with (below) are answered as
+   brushes, paths, lines, shapes, pixels and flood fill that the screen's shapes draw with, and the fonts and text that
+   parts' labels are drawn and measured with (below), are answered as
    Windows answers a call it could not carry out, so the code that holds a Graphics' device context meanwhile goes on
    to release it.
    EnumFonts (the text manager's font list, and the check that a text's font is installed) lists the fonts installed
@@ -22,6 +24,7 @@ int GdipCreateBitmapFromScan0(int width, int height, int stride, int format, uns
 int GdipDisposeImage(void *image);
 
 #define PixelFormat32bppRGB 0x00022009
+#define PixelFormat1bppIndexed 0x00030101
 
 /* The fields libgdiplus 6.1 reads from a device context handle (its graphics record): the image at byte 88 and the
    kind of graphics at byte 96, 2 for a memory bitmap. The bytes ahead of them are the record's other fields, which it
@@ -41,6 +44,7 @@ _Static_assert(offsetof(MemoryDC, image) == 88 && offsetof(MemoryDC, type) == 96
 typedef struct Bitmap
 {
     void *image;
+    void *pixels;
     struct Bitmap *next;
 } Bitmap;
 
@@ -91,13 +95,47 @@ void *CreateCompatibleDC(void *hdc)
 /* A 32-bit bitmap, black, as a new colour bitmap on Windows; NULL where the size is none. */
 void *CreateCompatibleBitmap(void *hdc, int width, int height)
 {
-    Bitmap *bitmap = malloc(sizeof(Bitmap));
+    Bitmap *bitmap = calloc(1, sizeof(Bitmap));
     if (bitmap == NULL)
     {
         return NULL;
     }
     if (GdipCreateBitmapFromScan0(width, height, 0, PixelFormat32bppRGB, NULL, &bitmap->image) != 0)
     {
+        free(bitmap);
+        return NULL;
+    }
+    bitmap->next = bitmaps;
+    bitmaps = bitmap;
+    return bitmap->image;
+}
+
+/* A monochrome bitmap made with no bits (a part's label text is written on it and read back a bit a pixel): one bit a
+   pixel, and white, as the white fill the code gives it before its text leaves it, since no brush or text is drawn
+   here; 1 by 1 where the size is none, as on Windows (a text measured by no font has none). Bits given are not read:
+   NULL, as for a bitmap Windows could not make. */
+void *CreateBitmap(int width, int height, unsigned int planes, unsigned int bitsPerPixel, const void *bits)
+{
+    Bitmap *bitmap;
+    int stride;
+    if (bits != NULL || (bitmap = calloc(1, sizeof(Bitmap))) == NULL)
+    {
+        return NULL;
+    }
+    if (width == 0 || height == 0)
+    {
+        width = height = 1;
+    }
+    stride = (width + 31) / 32 * 4;
+    bitmap->pixels = malloc((size_t)stride * height);
+    if (bitmap->pixels != NULL)
+    {
+        memset(bitmap->pixels, 0xFF, (size_t)stride * height);
+    }
+    if (bitmap->pixels == NULL
+        || GdipCreateBitmapFromScan0(width, height, stride, PixelFormat1bppIndexed, bitmap->pixels, &bitmap->image) != 0)
+    {
+        free(bitmap->pixels);
         free(bitmap);
         return NULL;
     }
@@ -140,6 +178,7 @@ int DeleteObject(void *object)
     }
     *found = bitmap->next;
     GdipDisposeImage(bitmap->image);
+    free(bitmap->pixels);
     free(bitmap);
     return 1;
 }
@@ -318,4 +357,56 @@ int SetPixel(void *hdc, int x, int y, int color)
 int GetPixel(void *hdc, int x, int y)
 {
     return -1;
+}
+
+/* No font is made, and no text is drawn or measured: NULL, CLR_INVALID for a colour, 0 for a mode, 0x80000000 for the
+   character spacing, FALSE, as for calls Windows could not carry out. */
+void *CreateFontIndirect(const void *font)
+{
+    return NULL;
+}
+
+unsigned int SetTextColor(void *hdc, unsigned int color)
+{
+    return 0xFFFFFFFF;
+}
+
+int SetBkColor(void *hdc, int color)
+{
+    return -1;
+}
+
+int SetBkMode(void *hdc, int mode)
+{
+    return 0;
+}
+
+int SetTextCharacterExtra(void *hdc, int extra)
+{
+    return (int)0x80000000;
+}
+
+int GetTextCharacterExtra(void *hdc)
+{
+    return (int)0x80000000;
+}
+
+int GetTextMetrics(void *hdc, void *metric)
+{
+    return 0;
+}
+
+int GetTextExtentPoint32(void *hdc, const char *text, int count, void *size)
+{
+    return 0;
+}
+
+int GetCharABCWidths(void *hdc, unsigned int first, unsigned int last, void *widths)
+{
+    return 0;
+}
+
+int TextOut(void *hdc, int x, int y, const char *text, int count)
+{
+    return 0;
 }

@@ -2,7 +2,7 @@
    switches, rich text formatting, list and scroll messages; BringWindowToTop, SetForegroundWindow, IsIconic,
    ShowWindowAsync and SetWindowPos: the main window put in front of a conversion's error message; GetActiveWindow: the
    panel screen editor's paint asks whether the main window is the active one; GetDC and ReleaseDC: the screen's device
-   context, which the font enumeration is given), so that its code runs under Mono on Linux. Windows is the host the
+   context, which the font enumeration is given; FillRect: the background of a part's label text), so that its code runs under Mono on Linux. Windows is the host the
    program is written for and is not rebuilt: no window here is a Windows window, so each message is answered 0, as a
    window that does not handle it answers, and the window calls fail (0, FALSE), as Windows answers for a handle that
    names no window of its. The active window is asked of the X display the program's
@@ -113,4 +113,10 @@ void *GetActiveWindow(void)
         XFree(children);
     }
     return (void *)client;
+}
+
+/* No brush is ever made (gdi32's stand-in), so nothing is filled: FALSE. */
+int FillRect(void *hdc, const void *rect, void *brush)
+{
+    return 0;
 }

@@ -72,8 +72,9 @@ namespace WindLDR.Tests
 
         // The tools whose component isn't placed here: the picture needs a picture registered in the picture manager;
         // the calendar's text needs the panel's bitmap fonts (empty placeholders); the others' views are complex ones
-        // (switches and flange laid out in their view file), which don't ship.
-        private static readonly string[] NotPlaced = { "PICTURECOMPONENT", "CALENDAR", "KEYPAD", "SELECTORSWITCH", "POTENTIOMETER", "ALARMLISTDISPLAY", "ALARMLOGDISPLAY", "DATALOGDISPLAY", "LINECHART" };
+        // (switches and flange laid out in their view file), which don't ship (the key pad's, selector switch's and
+        // potentiometer's do).
+        private static readonly string[] NotPlaced = { "PICTURECOMPONENT", "CALENDAR", "ALARMLISTDISPLAY", "ALARMLOGDISPLAY", "DATALOGDISPLAY", "LINECHART" };
 
         // Job: every tool button of the Home tab's drawing and parts bars names the component the screen makes for it
         // (its Description, read by the screen's component factory), and each shown tool places its component on the
@@ -103,9 +104,10 @@ namespace WindLDR.Tests
             int x = 5, y = 5;
             foreach (ButtonItem tool in tools.Where(t => t.Visible && !NotPlaced.Contains(t.Description)))
             {
+                int listed = Listed(main).Count;
                 DrawComponent placed = Draw(tool, x, y);
-                Assert.Equal(tool.Description, placed.GetComponent().ComponentType);
-                Assert.Equal(screen.Components.Count, Listed(main).Count);
+                Assert.Equal(tool.Description, (placed.GetComponent() as GroupComponent)?.SpecialGroupComponentType ?? placed.GetComponent().ComponentType);
+                Assert.True(Listed(main).Count > listed, tool.Text + " not listed");
                 x = Math.Max(placed.GetRect().Right, x + 30) + 10;
                 if (x > 420)
                 {
@@ -132,18 +134,25 @@ namespace WindLDR.Tests
             PanelPartsWindowTests.Mouse(site, 470, 262, "OnMouseDown", "OnMouseUp");
             PanelPartsWindowTests.Mouse(site, r.X + r.Width / 2, r.Y + r.Height / 2, "OnMouseDown", "OnMouseUp");
             site.Refresh();
+            // A group part (the selector switch) is selected by its object list row, as its dialog reads the selection.
+            if (part.GetComponent() is GroupComponent)
+            {
+                var list = ((MainForm)site.FindForm()).wnvObjectList1.dataGridViewX;
+                list.CurrentCell = list.Rows.Cast<DataGridViewRow>().Last(row => row.Visible).Cells["ITEM_NO"];
+            }
             PanelPartsWindowTests.Mouse(site, r.X + r.Width / 2, r.Y + r.Height / 2, "OnMouseDown", "OnMouseDoubleClick", "OnMouseUp");
             Assert.True(shown, part.GetComponent().ComponentType + ": no dialog");
         }
 
         private static T Page<T>(Form dialog) where T : Control => (T)PanelEditorWindowTests.Find(dialog, c => c is T);
 
-        private static string Name(DrawComponent part) => ((PartLabelCDC)((ShapeComponent)part.GetComponent()).partDataCDC).PartName;
+        // A part's name; a selector switch's is its switch's, the group's first part.
+        private static string Name(DrawComponent part) => ((PartLabelCDC)((ShapeComponent)((part.GetComponent() as GroupComponent)?.ComponentList[0] ?? part.GetComponent())).partDataCDC).PartName;
 
         // Job: a rectangle, a line and a polygon drawn, and a word button, a goto screen button, a numerical display, a
-        // multi-state lamp (its trigger device LDR0) and a bar chart placed, each part renamed in its properties dialog
-        // (OK keeps the name); the project saved (File > Save), closed and opened back (File > Open): all eight are
-        // there, the parts with their names.
+        // multi-state lamp (its trigger device LDR0), a bar chart, a key button and a selector switch placed, each part
+        // renamed in its properties dialog (OK keeps the name); the project saved (File > Save), closed and opened back
+        // (File > Open): all ten are there, the parts with their names.
         [Fact]
         public void ShapesAndParts_EditedThroughTheirDialogs_SavedAndOpenedBack()
         {
@@ -162,6 +171,8 @@ namespace WindLDR.Tests
             DrawComponent display = Draw(parts.ButtonNumericalDisplay, 120, 60);
             DrawComponent lamp = Draw(parts.ButtonWNVMultiStateLamp, 180, 60);
             DrawComponent chart = Draw(parts.ButtonBarChart, 240, 60);
+            DrawComponent key = Draw(parts.ButtonWNVKey, 300, 60);
+            DrawComponent selector = Draw(parts.ButtonWNVSelectorSwitch, 360, 60);
             Edit(word, dialog => Page<WordButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Counter");
             Edit(gotoScreen, dialog => Page<GOTOScreenButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Menu");
             Edit(display, dialog => Page<NumericalDisplayPropertiesGeneralTab>(dialog).txtPartName.Text = "Speed");
@@ -172,8 +183,10 @@ namespace WindLDR.Tests
                 general.txtTriggerDevice.Text = "LDR0";
             });
             Edit(chart, dialog => Page<BarChartPropertiesGeneralTabPage>(dialog).txtPartName.Text = "Level");
-            var names = new[] { "Counter", "Menu", "Speed", "State", "Level" };
-            Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart }.Select(Name));
+            Edit(key, dialog => Page<KeyButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Enter");
+            Edit(selector, dialog => Page<SelectorSwitchPropertiesGeneralTabPage>(dialog).txtPartName.Text = "Mode");
+            var names = new[] { "Counter", "Menu", "Speed", "State", "Level", "Enter", "Mode" };
+            Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart, key, selector }.Select(Name));
             string path = Path.Combine(Path.GetTempPath(), "Tools.pn4");
             MainForms8Tests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
@@ -187,7 +200,7 @@ namespace WindLDR.Tests
             MainForms8Tests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnOpen");
             var opened = ((DrawScreen)WNVManager.Default.ActiveScreen).Components.List.Cast<DrawComponent>().ToList();
-            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART" },
+            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART", "KEYBUTTON", "GROUP" },
                 opened.Select(c => c.GetComponent().ComponentType));
             Assert.Equal(names, opened.Skip(3).Select(Name));
             MainForms8Tests.AnswerNoWhenClosing();

@@ -191,13 +191,13 @@ namespace WindOINV3.RepManager.RepresentationClasses
                     // four leaves the slot null, and the Offset and PartColor lines below would
                     // then dereference null.
                     if (represenation.m_pOffArray[i].RMShapeType ==
-                        WindOINV3.CDC.eRMShapeType.Rectangle)
+                        WindOINV3.CDC.eRMShapeType.E_RMBox)
                     {
                         m_pOffArray[i] = new RMBox(
                      represenation.m_pOffArray[i] as RMBox);
                     }
                     else if (represenation.m_pOffArray[i].RMShapeType ==
-                              WindOINV3.CDC.eRMShapeType.Polygon)
+                              WindOINV3.CDC.eRMShapeType.ePolyLine)
                     {
                         m_pOffArray[i] = new RMPolyLine(
                         represenation.m_pOffArray[i] as RMPolyLine);
@@ -209,7 +209,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
                         represenation.m_pOffArray[i] as RMLine);
                     }
                     else if (represenation.m_pOffArray[i].RMShapeType ==
-                              WindOINV3.CDC.eRMShapeType.Circle)
+                              WindOINV3.CDC.eRMShapeType.E_RMEllipse)
                     {
                         m_pOffArray[i] = new RMEllipse(
                         represenation.m_pOffArray[i] as RMEllipse);
@@ -252,13 +252,13 @@ namespace WindOINV3.RepManager.RepresentationClasses
                     (RepresentationManager.Default.RepPartsMap.CurrString == "MTRD_VW2F"))
                 {
                     if (represenation.m_pOnArray[i].RMShapeType ==
-                        WindOINV3.CDC.eRMShapeType.Rectangle)
+                        WindOINV3.CDC.eRMShapeType.E_RMBox)
                     {
                         m_pOnArray[i] = new RMBox(
                      represenation.m_pOnArray[i] as RMBox);
                     }
                     else if (represenation.m_pOnArray[i].RMShapeType ==
-                      WindOINV3.CDC.eRMShapeType.Polygon)
+                      WindOINV3.CDC.eRMShapeType.ePolyLine)
                     {
                         m_pOnArray[i] = new RMPolyLine(
                         represenation.m_pOnArray[i] as RMPolyLine);
@@ -270,7 +270,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
                         represenation.m_pOnArray[i] as RMLine);
                     }
                     else if (represenation.m_pOnArray[i].RMShapeType ==
-                               WindOINV3.CDC.eRMShapeType.Circle)
+                               WindOINV3.CDC.eRMShapeType.E_RMEllipse)
                     {
                         m_pOnArray[i] = new RMEllipse(
                         represenation.m_pOnArray[i] as RMEllipse);

@@ -724,7 +724,7 @@ namespace WindOINV3.Serialization.PartObjects
             // The encoding depends on the font-data charset, so it can only be chosen after the
             // Windows-font block. For other fonts m_FontOFFData keeps whatever value it had
             // before.
-            m_OFFEncoding = Helper.GetEncoding( count, eEntityType.ENTITY_PARTSOBJ_PDBUTTON, m_FontOFFData.CharSet, isPartLibrary );
+            m_OFFEncoding = Helper.GetEncoding( count, eEntityType.E_BITBUTTON, m_FontOFFData.CharSet, isPartLibrary );
 			this.m_TextDataStruct.m_strOFFTextData = br.ReadString(this.m_OFFEncoding);
             if (m_bIsWindowsFont)
             {
@@ -765,7 +765,7 @@ namespace WindOINV3.Serialization.PartObjects
                 this.m_FontONData.Dummy3 = Convert.ToChar(br.ReadByte());
             }
 
-            m_ONEncoding = Helper.GetEncoding( count, eEntityType.ENTITY_PARTSOBJ_PDBUTTON, m_FontONData.CharSet, isPartLibrary );
+            m_ONEncoding = Helper.GetEncoding( count, eEntityType.E_BITBUTTON, m_FontONData.CharSet, isPartLibrary );
 			this.m_TextDataStruct.m_strONTextData = br.ReadString(this.m_ONEncoding);
             if (m_bIsWindowsFont)
             {

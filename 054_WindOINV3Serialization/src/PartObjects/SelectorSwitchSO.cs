@@ -115,7 +115,7 @@ namespace WindOINV3.Serialization.PartObjects
 		{
 			lock (RepresentationManager.Default)
 			{
-				RepresentationManager.Default.SetPartCurrentName(eEntityType.Parts_Library);
+				RepresentationManager.Default.SetPartCurrentName(eEntityType.E_SELECTORSWITCH);
 				Size partLibrarySize = RepresentationManager.Default.GetSizesOfPartObject(RepresentationManager.Default.GetPartCurrentName());
 				Size toolSize = new Size(partDataCDC.ptEnd.X - partDataCDC.ptStart.X, partDataCDC.ptEnd.Y - partDataCDC.ptStart.Y);
 				// Scales library coordinates to the placed size, e.g. a 50-wide library part
@@ -151,7 +151,7 @@ namespace WindOINV3.Serialization.PartObjects
 				}
 
 				// rest
-				RepresentationManager.Default.SetPartCurrentName(eEntityType.Parts_Library);
+				RepresentationManager.Default.SetPartCurrentName(eEntityType.E_SELECTORSWITCH);
 				Representation offRepresentation = RepresentationManager.Default.GetRepresentationByParam(5, (int)selectorSwitchCDC.OFFImageID);
 				this.actionDataRangeStruct.selectorPointX = (short)(offRepresentation.ActualBox.LeftTop.X * wRatio);
 				this.actionDataRangeStruct.selectorPointY = (short)(offRepresentation.ActualBox.LeftTop.Y * hRatio);
@@ -199,7 +199,7 @@ namespace WindOINV3.Serialization.PartObjects
 			Representation representation = null;
 			lock (RepresentationManager.Default)
 			{
-				RepresentationManager.Default.SetPartCurrentName(eEntityType.Parts_Library);
+				RepresentationManager.Default.SetPartCurrentName(eEntityType.E_SELECTORSWITCH);
 				// complexRepre stays null if the representation is not a ComplexRepresentation;
 				// the switch below dereferences it in every branch.
 				representation = RepresentationManager.Default.GetRepresentationByParam(4, (int)((GroupComponent)component).partDataCDC.OFFImageID);
@@ -240,7 +240,7 @@ namespace WindOINV3.Serialization.PartObjects
 			TEXT_DATA_STRUCT rightTextDataStruct = new TEXT_DATA_STRUCT(true);
 			// The encoding is kept in a field because GetTextDataSize and WriteTextData both need
 			// it. SetTextData must therefore run before either of them.
-			this.encoding = Helper.GetEncoding(selectorSwitchCDC.FontIndex, eEntityType.Parts_Library, 0, this.isPartLibrary);
+			this.encoding = Helper.GetEncoding(selectorSwitchCDC.FontIndex, eEntityType.E_SELECTORSWITCH, 0, this.isPartLibrary);
 			this.SetTextDataStruct(selectorSwitchCDC, 0, ref leftTextDataStruct);
 			// Two-position types use the left and right slots only. The middle struct is zeroed
 			// out, and the right label reads notch 1 but is stored in slot 2.
@@ -451,7 +451,7 @@ namespace WindOINV3.Serialization.PartObjects
 
 			// data for part library
 			PartLabelCDC clonePartLabelCDC = (PartLabelCDC)partLabelCDC.Clone();
-			clonePartLabelCDC.EntityType = eEntityType.Parts_Library;
+			clonePartLabelCDC.EntityType = eEntityType.E_SELECTORSWITCH;
 			this.SetLayerDataForSwitchData(clonePartLabelCDC, ref switchDataStruct, ref offLayerDataList, ref onLayerDataList);
 			// Sized after the layer lists are filled, because each layer adds four bytes.
 			switchDataStruct.structureSize = (byte)this.GetSwitchDataSize(switchDataStruct);
@@ -792,7 +792,7 @@ namespace WindOINV3.Serialization.PartObjects
 				// strings. It must be set before the first ReadString below.
 				if (this.encoding == null)
 				{
-					this.encoding = Helper.GetEncoding(Helper.GetFontIndexByFontType(textDataStruct.fontType), eEntityType.Parts_Library, 0, this.isPartLibrary);
+					this.encoding = Helper.GetEncoding(Helper.GetFontIndexByFontType(textDataStruct.fontType), eEntityType.E_SELECTORSWITCH, 0, this.isPartLibrary);
 				}
 
 				textDataStruct.style = br.ReadByte();
@@ -852,7 +852,7 @@ namespace WindOINV3.Serialization.PartObjects
 			this.ScreenCountManager = screenCountManager;
 			// The group's child list is then searched for the SELECTORSWITCH child. If none is
 			// found, a new detached CDC is filled instead.
-			IComponent component = new GroupComponent(this.EntityId = ++screenCountManager.SelectorSwitchCounter, this.EntityId, -2, ptLeftTop, ptRightBottom, "SELECTORSWITCH", eEntityType.Parts_Library);
+			IComponent component = new GroupComponent(this.EntityId = ++screenCountManager.SelectorSwitchCounter, this.EntityId, -2, ptLeftTop, ptRightBottom, "SELECTORSWITCH", eEntityType.E_SELECTORSWITCH);
 			PartDataCDC partDataCDC = ((GroupComponent)component).partDataCDC;
 			SelectorSwitchCDC selectorSwitchCDC = new SelectorSwitchCDC();
 			foreach (IComponent subComp in ((GroupComponent)component).ComponentList)
@@ -870,8 +870,8 @@ namespace WindOINV3.Serialization.PartObjects
 			this.GetData(ref partDataCDC);
 
 			// For create Part/Parts Library, also Send text/text list when message object is pasted in to a part.
-			partDataCDC.EntityType = eEntityType.Parts_Library;
-			selectorSwitchCDC.EntityType = eEntityType.Parts_Library;
+			partDataCDC.EntityType = eEntityType.E_SELECTORSWITCH;
+			selectorSwitchCDC.EntityType = eEntityType.E_SELECTORSWITCH;
 			selectorSwitchCDC.Comment = this.m_sComment;
 			selectorSwitchCDC.CurrentMode = this.GetCurrentMode(this.headerRangeStruct.currentMode);
 			((GroupComponent)component).partDataCDC.OFFImageID = (ushort)this.headerRangeStruct.complexID;
@@ -1003,9 +1003,9 @@ namespace WindOINV3.Serialization.PartObjects
 			component.EndPoint = partLabelCDC.ptEnd;
 
 			// data for part library
-			partLabelCDC.EntityType = eEntityType.Parts_Library;
+			partLabelCDC.EntityType = eEntityType.E_SELECTORSWITCH;
 			this.GetLayerDataForSwitchData(ref partLabelCDC, switchDataStruct, switchOffLayerDataList, switchOnLayerDataList);
-			// EntityType is set to Parts_Library only while the colours are resolved, then set to
+			// EntityType is set to the selector switch only while the colours are resolved, then set to
 			// Part.
 			partLabelCDC.EntityType = eEntityType.ePart;
 		}
@@ -1479,7 +1479,7 @@ namespace WindOINV3.Serialization.PartObjects
 			{
 				textDataStruct = (TEXT_DATA_STRUCT)this.textDataStructList[i];
 				// The font index is passed to WriteString as the length limit.
-				maxLength = ProjectDB.ConfigurationDataBase.Default.GetFontIndex(textDataStruct.fontType, eEntityType.Parts_Library);
+				maxLength = ProjectDB.ConfigurationDataBase.Default.GetFontIndex(textDataStruct.fontType, eEntityType.E_SELECTORSWITCH);
 
 				bw.WriteShort(textDataStruct.textPointX);
 				bw.WriteShort(textDataStruct.textPointY);
