@@ -134,25 +134,19 @@ namespace WindLDR.Tests
             PanelPartsWindowTests.Mouse(site, 470, 262, "OnMouseDown", "OnMouseUp");
             PanelPartsWindowTests.Mouse(site, r.X + r.Width / 2, r.Y + r.Height / 2, "OnMouseDown", "OnMouseUp");
             site.Refresh();
-            // A group part (the selector switch) is selected by its object list row, as its dialog reads the selection.
-            if (part.GetComponent() is GroupComponent)
-            {
-                var list = ((MainForm)site.FindForm()).wnvObjectList1.dataGridViewX;
-                list.CurrentCell = list.Rows.Cast<DataGridViewRow>().Last(row => row.Visible).Cells["ITEM_NO"];
-            }
             PanelPartsWindowTests.Mouse(site, r.X + r.Width / 2, r.Y + r.Height / 2, "OnMouseDown", "OnMouseDoubleClick", "OnMouseUp");
             Assert.True(shown, part.GetComponent().ComponentType + ": no dialog");
         }
 
         private static T Page<T>(Form dialog) where T : Control => (T)PanelEditorWindowTests.Find(dialog, c => c is T);
 
-        // A part's name; a selector switch's is its switch's, the group's first part.
+        // A part's name; a selector switch's or potentiometer's is its first part's.
         private static string Name(DrawComponent part) => ((PartLabelCDC)((ShapeComponent)((part.GetComponent() as GroupComponent)?.ComponentList[0] ?? part.GetComponent())).partDataCDC).PartName;
 
         // Job: a rectangle, a line and a polygon drawn, and a word button, a goto screen button, a numerical display, a
-        // multi-state lamp (its trigger device LDR0), a bar chart, a key button and a selector switch placed, each part
-        // renamed in its properties dialog (OK keeps the name); the project saved (File > Save), closed and opened back
-        // (File > Open): all ten are there, the parts with their names.
+        // multi-state lamp (its trigger device LDR0), a bar chart, a key button, a selector switch and a potentiometer
+        // placed, each part renamed in its properties dialog (OK keeps the name); the project saved (File > Save), closed
+        // and opened back (File > Open): all eleven are there, the parts with their names.
         [Fact]
         public void ShapesAndParts_EditedThroughTheirDialogs_SavedAndOpenedBack()
         {
@@ -173,6 +167,7 @@ namespace WindLDR.Tests
             DrawComponent chart = Draw(parts.ButtonBarChart, 240, 60);
             DrawComponent key = Draw(parts.ButtonWNVKey, 300, 60);
             DrawComponent selector = Draw(parts.ButtonWNVSelectorSwitch, 360, 60);
+            DrawComponent potentiometer = Draw(parts.ButtonWNVPotentiometer, 5, 130);
             Edit(word, dialog => Page<WordButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Counter");
             Edit(gotoScreen, dialog => Page<GOTOScreenButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Menu");
             Edit(display, dialog => Page<NumericalDisplayPropertiesGeneralTab>(dialog).txtPartName.Text = "Speed");
@@ -185,8 +180,9 @@ namespace WindLDR.Tests
             Edit(chart, dialog => Page<BarChartPropertiesGeneralTabPage>(dialog).txtPartName.Text = "Level");
             Edit(key, dialog => Page<KeyButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Enter");
             Edit(selector, dialog => Page<SelectorSwitchPropertiesGeneralTabPage>(dialog).txtPartName.Text = "Mode");
-            var names = new[] { "Counter", "Menu", "Speed", "State", "Level", "Enter", "Mode" };
-            Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart, key, selector }.Select(Name));
+            Edit(potentiometer, dialog => Page<PotentiometerPropertiesGeneralTabpage>(dialog).partNameTxtBx.Text = "Volume");
+            var names = new[] { "Counter", "Menu", "Speed", "State", "Level", "Enter", "Mode", "Volume" };
+            Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart, key, selector, potentiometer }.Select(Name));
             string path = Path.Combine(Path.GetTempPath(), "Tools.pn4");
             MainForms8Tests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
@@ -200,7 +196,7 @@ namespace WindLDR.Tests
             MainForms8Tests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnOpen");
             var opened = ((DrawScreen)WNVManager.Default.ActiveScreen).Components.List.Cast<DrawComponent>().ToList();
-            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART", "KEYBUTTON", "GROUP" },
+            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART", "KEYBUTTON", "GROUP", "GROUP" },
                 opened.Select(c => c.GetComponent().ComponentType));
             Assert.Equal(names, opened.Skip(3).Select(Name));
             MainForms8Tests.AnswerNoWhenClosing();

@@ -200,6 +200,7 @@ namespace WindOINV3.Serialization.PartObjects
                         // A NarrowBitButton entry is serialized as a key button, which keeps its
                         // key code and transfer settings.
                         case eEntityType.NarrowBitButton:
+                        case eEntityType.E_KEYBUTTON:
 
                             KeyButtonCDC KeyButtonCDC = new KeyButtonCDC();
                             KeyButtonCDC.IsPartLibFirstSave = partLabelCDC.IsPartLibFirstSave;
@@ -308,6 +309,7 @@ namespace WindOINV3.Serialization.PartObjects
                         // A BitButton entry holds a BitWriteCommandCDC. The cast below expects
                         // that command type rather than BitButtonCDC.
                         case eEntityType.E_BITBUTTON:
+                        case eEntityType.E_BITWRITECOMMAND:
 
                             BitButtonCDC bitButtonCDC = new BitButtonCDC();
 
@@ -381,6 +383,7 @@ namespace WindOINV3.Serialization.PartObjects
                         // read through WordButtonCDC. The entry must therefore be usable as both
                         // types.
                         case eEntityType.E_WORDBUTTON:
+                        case eEntityType.E_WORDWRITECOMMAND:
 
                             WordButtonCDC wordButtonCDC = new WordButtonCDC();
                             wordButtonCDC.IsPartLibFirstSave = partLabelCDC.IsPartLibFirstSave;
@@ -461,6 +464,7 @@ namespace WindOINV3.Serialization.PartObjects
                         // with (0, 0), and the command's screen and position fields are then
                         // copied over.
                         case eEntityType.E_GOTOSCREENBUTTON:
+                        case eEntityType.E_GOTOSCREENCOMMAND:
 
                             GotoScreenButtonCDC gotoScreenButtonCDC = new GotoScreenButtonCDC(0, 0);
                            
@@ -596,6 +600,7 @@ namespace WindOINV3.Serialization.PartObjects
                         // Print buttons go through SetPrintCommandData, which follows the same
                         // sequence and replaces slot i.
                         case eEntityType.E_PRINTBUTTON:
+                        case eEntityType.E_PRINTCOMMAND:
 
                             SetPrintCommandData(component, partDataCDC, multiFunctionButtonCDC, i);
                             break;
@@ -1756,15 +1761,19 @@ namespace WindOINV3.Serialization.PartObjects
                 switch (mtCDC.LstCommandType[0].EntityType)
                 {
                     case eEntityType.NarrowBitButton:
+                    case eEntityType.E_KEYBUTTON:
                         serializationObject = new KeyButtonSO(this.ScreenCountManager);
                         break;
                     case eEntityType.E_BITBUTTON:
+                    case eEntityType.E_BITWRITECOMMAND:
                         serializationObject = new BitButtonSO(this.ScreenCountManager);
                         break;
                     case eEntityType.E_WORDBUTTON:
+                    case eEntityType.E_WORDWRITECOMMAND:
                         serializationObject = new WordButtonSO(this.ScreenCountManager);
                         break;
                     case eEntityType.E_GOTOSCREENBUTTON:
+                    case eEntityType.E_GOTOSCREENCOMMAND:
                         serializationObject = new GoToScreenButtonSO(this.ScreenCountManager);
                         break;
                     case eEntityType.Script:
@@ -1772,6 +1781,7 @@ namespace WindOINV3.Serialization.PartObjects
                         serializationObject = new ScriptButtonSO(this.ScreenCountManager);
                         break;
                     case eEntityType.E_PRINTBUTTON:
+                    case eEntityType.E_PRINTCOMMAND:
                         serializationObject = new PrintButtonSO(this.ScreenCountManager);
                         break;
                 }

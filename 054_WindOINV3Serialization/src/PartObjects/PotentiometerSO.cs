@@ -966,7 +966,7 @@ namespace WindOINV3.Serialization.PartObjects
                 layerDataCDC.m_OnLayerDataArray.Add(OnLayerDatat);
             }
 
-            RepresentationManager.Default.OnSetColorsFromFlangeLayerdata(layerDataCDC, ref potentiometerCDC);
+            RepresentationManager.Default.OnSetColorsFromLayerdata(layerDataCDC, ref potentiometerCDC);
         }
 
 
