@@ -72,8 +72,9 @@ namespace WindLDR.Tests
 
         // The tools whose component isn't placed here: the picture needs a picture registered in the picture manager;
         // the calendar's text needs the panel's bitmap fonts (empty placeholders); the others' views are complex ones
-        // (switches and flange laid out in their view file), which don't ship.
-        private static readonly string[] NotPlaced = { "PICTURECOMPONENT", "CALENDAR", "KEYPAD", "SELECTORSWITCH", "POTENTIOMETER", "ALARMLISTDISPLAY", "ALARMLOGDISPLAY", "DATALOGDISPLAY", "LINECHART" };
+        // (switches and flange laid out in their view file), which don't ship (the key pad's, selector switch's and
+        // potentiometer's do).
+        private static readonly string[] NotPlaced = { "PICTURECOMPONENT", "CALENDAR", "ALARMLISTDISPLAY", "ALARMLOGDISPLAY", "DATALOGDISPLAY", "LINECHART" };
 
         // Job: every tool button of the Home tab's drawing and parts bars names the component the screen makes for it
         // (its Description, read by the screen's component factory), and each shown tool places its component on the
@@ -103,9 +104,10 @@ namespace WindLDR.Tests
             int x = 5, y = 5;
             foreach (ButtonItem tool in tools.Where(t => t.Visible && !NotPlaced.Contains(t.Description)))
             {
+                int listed = Listed(main).Count;
                 DrawComponent placed = Draw(tool, x, y);
-                Assert.Equal(tool.Description, placed.GetComponent().ComponentType);
-                Assert.Equal(screen.Components.Count, Listed(main).Count);
+                Assert.Equal(tool.Description, (placed.GetComponent() as GroupComponent)?.SpecialGroupComponentType ?? placed.GetComponent().ComponentType);
+                Assert.True(Listed(main).Count > listed, tool.Text + " not listed");
                 x = Math.Max(placed.GetRect().Right, x + 30) + 10;
                 if (x > 420)
                 {
@@ -138,12 +140,13 @@ namespace WindLDR.Tests
 
         private static T Page<T>(Form dialog) where T : Control => (T)PanelEditorWindowTests.Find(dialog, c => c is T);
 
-        private static string Name(DrawComponent part) => ((PartLabelCDC)((ShapeComponent)part.GetComponent()).partDataCDC).PartName;
+        // A part's name; a selector switch's or potentiometer's is its first part's.
+        private static string Name(DrawComponent part) => ((PartLabelCDC)((ShapeComponent)((part.GetComponent() as GroupComponent)?.ComponentList[0] ?? part.GetComponent())).partDataCDC).PartName;
 
         // Job: a rectangle, a line and a polygon drawn, and a word button, a goto screen button, a numerical display, a
-        // multi-state lamp (its trigger device LDR0) and a bar chart placed, each part renamed in its properties dialog
-        // (OK keeps the name); the project saved (File > Save), closed and opened back (File > Open): all eight are
-        // there, the parts with their names.
+        // multi-state lamp (its trigger device LDR0), a bar chart, a key button, a selector switch and a potentiometer
+        // placed, each part renamed in its properties dialog (OK keeps the name); the project saved (File > Save), closed
+        // and opened back (File > Open): all eleven are there, the parts with their names.
         [Fact]
         public void ShapesAndParts_EditedThroughTheirDialogs_SavedAndOpenedBack()
         {
@@ -162,6 +165,9 @@ namespace WindLDR.Tests
             DrawComponent display = Draw(parts.ButtonNumericalDisplay, 120, 60);
             DrawComponent lamp = Draw(parts.ButtonWNVMultiStateLamp, 180, 60);
             DrawComponent chart = Draw(parts.ButtonBarChart, 240, 60);
+            DrawComponent key = Draw(parts.ButtonWNVKey, 300, 60);
+            DrawComponent selector = Draw(parts.ButtonWNVSelectorSwitch, 360, 60);
+            DrawComponent potentiometer = Draw(parts.ButtonWNVPotentiometer, 5, 130);
             Edit(word, dialog => Page<WordButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Counter");
             Edit(gotoScreen, dialog => Page<GOTOScreenButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Menu");
             Edit(display, dialog => Page<NumericalDisplayPropertiesGeneralTab>(dialog).txtPartName.Text = "Speed");
@@ -172,8 +178,11 @@ namespace WindLDR.Tests
                 general.txtTriggerDevice.Text = "LDR0";
             });
             Edit(chart, dialog => Page<BarChartPropertiesGeneralTabPage>(dialog).txtPartName.Text = "Level");
-            var names = new[] { "Counter", "Menu", "Speed", "State", "Level" };
-            Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart }.Select(Name));
+            Edit(key, dialog => Page<KeyButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Enter");
+            Edit(selector, dialog => Page<SelectorSwitchPropertiesGeneralTabPage>(dialog).txtPartName.Text = "Mode");
+            Edit(potentiometer, dialog => Page<PotentiometerPropertiesGeneralTabpage>(dialog).partNameTxtBx.Text = "Volume");
+            var names = new[] { "Counter", "Menu", "Speed", "State", "Level", "Enter", "Mode", "Volume" };
+            Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart, key, selector, potentiometer }.Select(Name));
             string path = Path.Combine(Path.GetTempPath(), "Tools.pn4");
             MainForms8Tests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
@@ -187,7 +196,7 @@ namespace WindLDR.Tests
             MainForms8Tests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnOpen");
             var opened = ((DrawScreen)WNVManager.Default.ActiveScreen).Components.List.Cast<DrawComponent>().ToList();
-            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART" },
+            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART", "KEYBUTTON", "GROUP", "GROUP" },
                 opened.Select(c => c.GetComponent().ComponentType));
             Assert.Equal(names, opened.Skip(3).Select(Name));
             MainForms8Tests.AnswerNoWhenClosing();
