@@ -8,7 +8,7 @@
    screen drawn on Graphics.FromHdc lands in the bitmap. No other drawing on a device context is done here: the pens,
    brushes, paths, lines, shapes, pixels and flood fill that the screen's shapes draw with (below) are answered as
    Windows answers a call it could not carry out, so the code that holds a Graphics' device context meanwhile goes on
-   to release it.
+   to release it; so are the fonts and text of the panel's Windows-font labels (below).
    EnumFonts (the text manager's font list, and the check that a text's font is installed) lists the fonts installed
    on the machine, asked of fontconfig, as libgdiplus finds them. Built into libgdi32.so (linked with libgdiplus and
    fontconfig) by Win32.targets. */
@@ -318,4 +318,56 @@ int SetPixel(void *hdc, int x, int y, int color)
 int GetPixel(void *hdc, int x, int y)
 {
     return -1;
+}
+
+/* No font is made and no text is drawn or measured (the panel's Windows-font text, e.g. a key's label): NULL, FALSE,
+   CLR_INVALID and 0x80000000 (no previous spacing), as Windows answers calls it could not carry out. */
+void *CreateFontIndirect(const void *logFont)
+{
+    return NULL;
+}
+
+unsigned int SetTextColor(void *hdc, unsigned int color)
+{
+    return 0xFFFFFFFF;
+}
+
+int SetBkMode(void *hdc, int mode)
+{
+    return 0;
+}
+
+int SetBkColor(void *hdc, int color)
+{
+    return -1;
+}
+
+int TextOut(void *hdc, int x, int y, const void *text, int length)
+{
+    return 0;
+}
+
+int GetTextExtentPoint32(void *hdc, const void *text, int length, void *size)
+{
+    return 0;
+}
+
+int GetTextMetrics(void *hdc, void *metrics)
+{
+    return 0;
+}
+
+int SetTextCharacterExtra(void *hdc, int extra)
+{
+    return (int)0x80000000;
+}
+
+int GetTextCharacterExtra(void *hdc)
+{
+    return (int)0x80000000;
+}
+
+int GetCharABCWidths(void *hdc, unsigned int first, unsigned int last, void *widths)
+{
+    return 0;
 }

@@ -94,7 +94,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
             // With own message settings the first enabled channel with a non-empty message wins;
             // the outer break stops the block loop as well.
-            if (alarmListDisplayCDC.MessageSetting == eMessageSetting.MESSAGE_SETTINGS && alarmListDisplayCDC.MessageBlockNo >= 1)
+            if (alarmListDisplayCDC.MessageSetting == eMessageSetting.E_NEW_MESSAGE_LIST && alarmListDisplayCDC.MessageBlockNo >= 1)
             {
                 for (int b = 0; b < alarmListDisplayCDC.AlarmBlockSetting.Count; b++)
                 {
@@ -118,7 +118,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     }
                 }
             }
-            else if (alarmListDisplayCDC.MessageSetting == eMessageSetting.OFF && ProjectCDC.Instance.AlarmLogSettingsCDC.NoOfBlocks >= 1)
+            else if (alarmListDisplayCDC.MessageSetting == eMessageSetting.E_USE_ALARM_LOG && ProjectCDC.Instance.AlarmLogSettingsCDC.NoOfBlocks >= 1)
             {
                 for (int b = 0; b < ProjectCDC.Instance.AlarmLogSettingsCDC.AlarmLogChannelArray.Count; b++)
                 {

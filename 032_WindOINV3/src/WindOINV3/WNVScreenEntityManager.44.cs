@@ -112,22 +112,22 @@ namespace WindOINV3
                     // every list style other than 5 needs a shape name.
                     RepManager.RepresentationManager.Default.ShapeNamesMap.TryGetValue((int)(decCDC.CurrentAppearanceStyle), out shapeName);
                     // Order matters: a name matching several angle markers takes the first match
-                    // checked here, and a name with none falls back to METER90.
+                    // checked here, and a name with none falls back to E_90_DEGREE.
                     if (shapeName.Contains(_90DEGREE))
                     {
-                        ((CDC.MeterCDC)decCDC).MeterType = CDC.eMeterType.METER90;
+                        ((CDC.MeterCDC)decCDC).MeterType = CDC.eMeterType.E_90_DEGREE;
                     }
                     else if (shapeName.Contains(_180DEGREE))
                     {
-                        ((CDC.MeterCDC)decCDC).MeterType = CDC.eMeterType.METER180;
+                        ((CDC.MeterCDC)decCDC).MeterType = CDC.eMeterType.E_180_DEGREE;
                     }
                     else if (shapeName.Contains(_270DEGREE))
                     {
-                        ((CDC.MeterCDC)decCDC).MeterType = CDC.eMeterType.METER270;
+                        ((CDC.MeterCDC)decCDC).MeterType = CDC.eMeterType.E_270_DEGREE;
                     }
                     else
                     {
-                        ((CDC.MeterCDC)decCDC).MeterType = CDC.eMeterType.METER90;
+                        ((CDC.MeterCDC)decCDC).MeterType = CDC.eMeterType.E_90_DEGREE;
                     }
                 }
                 else

@@ -603,7 +603,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // Any method other than DIRECT is stored as 1 and read back as INDIRECT.
             primaryDataRange2Struct.deviceSettingMethod = (byte)(AlarmListDisplayCDC.DeviceSettingMethod != eSettingMethod.DIRECT ? 1 : 0);
-            primaryDataRange2Struct.messageSetting = (byte)(AlarmListDisplayCDC.MessageSetting != eMessageSetting.OFF ? 1 : 0);
+            primaryDataRange2Struct.messageSetting = (byte)(AlarmListDisplayCDC.MessageSetting != eMessageSetting.E_USE_ALARM_LOG ? 1 : 0);
             primaryDataRange2Struct.chkdispWithSameTextColor = (byte)(AlarmListDisplayCDC.DispWithSameTextColor == eCheckState.E_CHECKED ? 1 : 0);
         }
 
@@ -634,7 +634,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // With messages off, the block count is zero, so no channel blocks, trigger devices or
             // channel pointer space are produced.
-            if (AlarmListDisplayCDC.MessageSetting == eMessageSetting.OFF)
+            if (AlarmListDisplayCDC.MessageSetting == eMessageSetting.E_USE_ALARM_LOG)
             {
                 primaryDataRange1Struct.messageBlockNo = (byte)0;
             }
@@ -1183,7 +1183,7 @@ namespace WindOINV3.Serialization.PartObjects
             alarmListDisplayCDC.ONImageID = alarmListDisplayCDC.OFFImageID = (ushort)primaryDataRange1Struct.complexID;
             alarmListDisplayCDC.OFFImageID = (ushort)primaryDataRange1Struct.complexID;
             alarmListDisplayCDC.LineHeightOfList = primaryDataRange1Struct.lineHeightOfList;
-            alarmListDisplayCDC.MessageSetting = primaryDataRange2Struct.messageSetting == 0 ? eMessageSetting.OFF : eMessageSetting.ON;
+            alarmListDisplayCDC.MessageSetting = primaryDataRange2Struct.messageSetting == 0 ? eMessageSetting.E_USE_ALARM_LOG : eMessageSetting.E_NEW_MESSAGE_LIST;
             alarmListDisplayCDC.MessageBlockNo = primaryDataRange1Struct.messageBlockNo;
             alarmListDisplayCDC.LineColor = (BitOperations.GetBitAtPosition(primaryDataRange1Struct.option, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
             if (BitOperations.GetBitAtPosition(primaryDataRange1Struct.option, 1))

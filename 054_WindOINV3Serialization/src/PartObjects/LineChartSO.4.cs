@@ -500,8 +500,8 @@ namespace WindOINV3.Serialization.PartObjects
             // Bit 3 chooses the grid style: DECO when set, PARALLEL otherwise.
             scalePage.GridType = BitOperations.GetBitAtPosition(scaleStr.DisplayScale, 3) == true ? eGridStyle.DECO : eGridStyle.PARALLEL;
             scalePage.ShowLableCheck = BitOperations.GetBitAtPosition(scaleStr.DisplayScale, 4) == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
-            yAxisData.ScaleType = BitOperations.GetBitAtPosition(scaleStr.DisplayScale, 5) == true ? eScaleType.ALT : eScaleType.NORMAL;
-            yAxisData.NumericalPosition = BitOperations.GetBitAtPosition(scaleStr.DisplayScale, 6) == true ? eScaleType.ALT : eScaleType.NORMAL;
+            yAxisData.ScaleType = BitOperations.GetBitAtPosition(scaleStr.DisplayScale, 5) == true ? eScaleType.Inward : eScaleType.Outward;
+            yAxisData.NumericalPosition = BitOperations.GetBitAtPosition(scaleStr.DisplayScale, 6) == true ? eScaleType.Inward : eScaleType.Outward;
             // The division counts are cast to short.
             scalePage.MajorDivisions = (short)scaleStr.NoOfMajorDivision;
             scalePage.MinorDivisions = (short)scaleStr.NoOfSubDivision;

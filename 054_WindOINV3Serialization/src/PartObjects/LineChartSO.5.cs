@@ -31,7 +31,7 @@ namespace WindOINV3.Serialization.PartObjects
             lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowGridCheck = BitOperations.GetBitAtPosition((ushort)this.xAxisScaleDataStruct.DisplayScale, 2) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED;
             lineChartCDC.AxisData.XAxisData.XScalePageStr.GridType = BitOperations.GetBitAtPosition((ushort)this.xAxisScaleDataStruct.DisplayScale, 3) ? CDC.eGridStyle.DOT : CDC.eGridStyle.LINE;
             lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck = BitOperations.GetBitAtPosition((ushort)this.xAxisScaleDataStruct.DisplayScale, 4) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED;
-            lineChartCDC.AxisData.XAxisData.XScalePageStr.ScaleType = BitOperations.GetBitAtPosition((ushort)this.xAxisScaleDataStruct.DisplayScale, 5) ? CDC.eScaleType.LOGARITHMIC : CDC.eScaleType.LINEAR;
+            lineChartCDC.AxisData.XAxisData.XScalePageStr.ScaleType = BitOperations.GetBitAtPosition((ushort)this.xAxisScaleDataStruct.DisplayScale, 5) ? CDC.eScaleType.Inward : CDC.eScaleType.Outward;
             lineChartCDC.DateAndTimeDataInfoCDC.DisplayPosition = BitOperations.GetBitAtPosition((ushort)this.xAxisScaleDataStruct.DisplayScale, 6) ? CDC.eAxisDisplayPosition.ON : CDC.eAxisDisplayPosition.BOTTOM;
             lineChartCDC.AxisData.XAxisData.XScalePageStr.MajorDivisions = (short)this.xAxisScaleDataStruct.NoOfMajorDivision;
             lineChartCDC.AxisData.XAxisData.XScalePageStr.MinorDivisions = (short)this.xAxisScaleDataStruct.NoOfSubDivision;

@@ -263,12 +263,12 @@ namespace WindOINV3.Serialization.PartObjects
 			{
 				BitOperations.SetBitAtPosition(ref structure.yAxisScaleDataStruct.DisplayScale, 4, true);
 			}
-			if (eScaleType.LOGARITHMIC == cdc.AxisData.YAxisData.ScaleType)
+			if (eScaleType.Inward == cdc.AxisData.YAxisData.ScaleType)
 			{
 				BitOperations.SetBitAtPosition(ref structure.yAxisScaleDataStruct.DisplayScale, 5, true);
 			}
-			// Bit 6 comes from comparing NumericalPosition with eScaleType.LOGARITHMIC.
-			if (eScaleType.LOGARITHMIC == cdc.AxisData.YAxisData.NumericalPosition)
+			// Bit 6 comes from comparing NumericalPosition with eScaleType.Inward.
+			if (eScaleType.Inward == cdc.AxisData.YAxisData.NumericalPosition)
 			{
 				BitOperations.SetBitAtPosition(ref structure.yAxisScaleDataStruct.DisplayScale, 6, true);
 			}
@@ -442,7 +442,7 @@ namespace WindOINV3.Serialization.PartObjects
 			{
 				BitOperations.SetBitAtPosition(ref xAxisScaleDataStruct.DisplayScale, 4, true);
 			}
-			if (eScaleType.LOGARITHMIC == lineChartCDC.AxisData.XAxisData.XScalePageStr.ScaleType)
+			if (eScaleType.Inward == lineChartCDC.AxisData.XAxisData.XScalePageStr.ScaleType)
 			{
 				BitOperations.SetBitAtPosition(ref xAxisScaleDataStruct.DisplayScale, 5, true);
 			}

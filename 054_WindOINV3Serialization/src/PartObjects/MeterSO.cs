@@ -1847,17 +1847,17 @@ namespace WindOINV3.Serialization.PartObjects
             switch (this.actionDataRange1Struct.MeterType)
             {
                 case METER_TYPE_90_DEGREE_DS:
-                    meterCDC.MeterType = eMeterType.Degree90;
+                    meterCDC.MeterType = eMeterType.E_90_DEGREE;
                     break;
                 case METER_TYPE_180_DEGREE_DS:
-                    meterCDC.MeterType = eMeterType.Degree180;
+                    meterCDC.MeterType = eMeterType.E_180_DEGREE;
                     break;
                 case METER_TYPE_270_DEGREE_DS:
-                    meterCDC.MeterType = eMeterType.Degree270;
+                    meterCDC.MeterType = eMeterType.E_270_DEGREE;
                     break;
                 // Unknown type codes fall back to 90 degrees, so a round trip turns them into 1.
                 default:
-                    meterCDC.MeterType = eMeterType.Degree90;
+                    meterCDC.MeterType = eMeterType.E_90_DEGREE;
                     break;
             }
 
@@ -2306,13 +2306,13 @@ namespace WindOINV3.Serialization.PartObjects
         {
             switch (meterCDC.MeterType)
             {
-                case eMeterType.Degree90:
+                case eMeterType.E_90_DEGREE:
                     this.actionDataRange1Struct.MeterType = METER_TYPE_90_DEGREE_DS;
                     break;
-                case eMeterType.Degree180:
+                case eMeterType.E_180_DEGREE:
                     this.actionDataRange1Struct.MeterType = METER_TYPE_180_DEGREE_DS;
                     break;
-                case eMeterType.Degree270:
+                case eMeterType.E_270_DEGREE:
                     this.actionDataRange1Struct.MeterType = METER_TYPE_270_DEGREE_DS;
                     break;
                 // Types not listed leave MeterType unchanged, which is 0 for a new object.

@@ -983,11 +983,12 @@ namespace WindOINV3.DialogEventHandlers
                 this.optionPropertiesTabPage.rbSerial.Enabled = false;
                 this.optionPropertiesTabPage.rbRandom.Enabled = false;
                 this.optionPropertiesTabPage.cmbReferenceScreen.SelectedIndex = 0;
-                // Removing rows inside foreach over the same collection can throw or skip rows;
-                // each throw is swallowed and the outer loop repeats until no rows remain.
+                // Each row is removed from a copy of the rows (Mono's row collection, unlike
+                // Windows', refuses to go on once a row is removed); a throw is swallowed and the
+                // outer loop repeats until no rows remain.
                 do
                 {
-                    foreach (DataGridViewRow dr in optionPropertiesTabPage.dgvSetting.Rows)
+                    foreach (DataGridViewRow dr in optionPropertiesTabPage.dgvSetting.Rows.Cast<DataGridViewRow>().ToList())
                     {
                         try
                         {

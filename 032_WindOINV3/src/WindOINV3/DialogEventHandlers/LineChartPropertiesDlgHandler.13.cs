@@ -61,40 +61,40 @@ namespace WindOINV3.DialogEventHandlers
     }
 
     /// <summary>
-    /// Each index assumes the data-type list holds BCD, WORD, INT, UINT, UWORD, LONG_WORD, LONG_BCD
-    /// in that order, so UWORD maps to 4, after UINT, not to 2. Reordering the list filled by
-    /// PopulateDataTypeCmbBx means changing these indexes too. A data type not listed here leaves
-    /// the current selection unchanged.
+    /// Each index assumes the data-type list holds UBIN16, BIN16, UBIN32, BIN32, BCD4, BCD8, Float32
+    /// in that order, as PopulateDataTypeCmbBx fills it (GetDataType maps them back). Reordering that
+    /// list means changing these indexes too. A data type not listed here leaves the current
+    /// selection unchanged.
     /// </summary>
     private void SetSelectedIndexOfDataType(eDataType dataType, DevComponents.DotNetBar.Controls.ComboBoxEx comDataType)
     {
       switch (dataType)
       {
-        case eDataType.E_DT_BCD4:
+        case eDataType.E_DT_BIN16_PLUS:
           comDataType.SelectedIndex = 0;
           break;
 
-        case eDataType.E_DT_WORD:
+        case eDataType.E_DT_BIN16_PLUSMINUS:
           comDataType.SelectedIndex = 1;
           break;
 
-        case eDataType.UWORD:
+        case eDataType.E_DT_BCD4:
           comDataType.SelectedIndex = 4;
           break;
 
-        case eDataType.INT:
+        case eDataType.E_DT_BIN32_PLUS:
           comDataType.SelectedIndex = 2;
           break;
 
-        case eDataType.UINT:
+        case eDataType.E_DT_BIN32_PLUSMINUS:
           comDataType.SelectedIndex = 3;
           break;
 
-        case eDataType.LONG_WORD:
+        case eDataType.E_DT_BCD8:
           comDataType.SelectedIndex = 5;
           break;
 
-        case eDataType.LONG_BCD:
+        case eDataType.E_DT_FLOAT32:
           comDataType.SelectedIndex = 6;
           break;
       }

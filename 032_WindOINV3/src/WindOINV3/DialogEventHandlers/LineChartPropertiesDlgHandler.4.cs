@@ -259,6 +259,12 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
+                // Mono's grid also raises SelectionChanged while its window is made, with no row
+                // selected yet; Windows' grid does not, and there is no scale to change to.
+                if (lineChartPropertyYAxisTabPage.grdYAxisList.SelectedRows.Count == 0)
+                {
+                    return;
+                }
                 // The scale being left is saved first, then the newly selected one is loaded.
                 // Reversing this order would overwrite the edits.
                 SaveYAxisData(preYNo);

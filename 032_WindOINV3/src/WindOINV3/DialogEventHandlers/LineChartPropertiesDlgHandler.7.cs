@@ -551,31 +551,31 @@ namespace WindOINV3.DialogEventHandlers
             switch (selectedIndex)
             {
                 case 0:
-                    dataType = eDataType.E_DT_FLOAT32;
+                    dataType = eDataType.E_DT_BIN16_PLUS;
                     break;
 
                 case 1:
-                    dataType = eDataType.INT16;
+                    dataType = eDataType.E_DT_BIN16_PLUSMINUS;
                     break;
 
                 case 2:
-                    dataType = eDataType.UINT32;
+                    dataType = eDataType.E_DT_BIN32_PLUS;
                     break;
 
                 case 3:
-                    dataType = eDataType.UINT16;
+                    dataType = eDataType.E_DT_BIN32_PLUSMINUS;
                     break;
 
                 case 4:
-                    dataType = eDataType.INT32;
+                    dataType = eDataType.E_DT_BCD4;
                     break;
 
                 case 5:
-                    dataType = eDataType.Constant;
+                    dataType = eDataType.E_DT_BCD8;
                     break;
 
                 case 6:
-                    dataType = eDataType.Expression;
+                    dataType = eDataType.E_DT_FLOAT32;
                     break;
             }
 
@@ -584,12 +584,12 @@ namespace WindOINV3.DialogEventHandlers
 
         private void SetValuesOnDataTypeChangeForYAxisTab(int selectY)
         {
-            // Index 6 maps to eDataType.Expression in GetDataType. Values are converted only when
-            // the row switches into Expression from another type, so text already typed for an
-            // Expression row is kept.
+            // Index 6 maps to eDataType.E_DT_FLOAT32 in GetDataType. Values are converted only when
+            // the row switches into Float32 from another type, so text already typed for a
+            // Float32 row is kept.
             if (this.lineChartPropertyYAxisTabPage.cmbDataType.SelectedIndex == 6)
             {
-                if (this.preDataTypeLst[selectY] != eDataType.Expression)
+                if (this.preDataTypeLst[selectY] != eDataType.E_DT_FLOAT32)
                 {
                     this.lineChartPropertyYAxisTabPage.txtMinValue.Text = this.lineChartPropertyYAxisTabPage.numMinimum.Value.ToString(CultureInfo.InvariantCulture);
                     this.lineChartPropertyYAxisTabPage.txtMaxValue.Text = this.lineChartPropertyYAxisTabPage.numMaxValue.Value.ToString(CultureInfo.InvariantCulture);
@@ -625,9 +625,9 @@ namespace WindOINV3.DialogEventHandlers
             bool resultMin = true;
             bool resultMax = true;
 
-            if (this.preDataTypeLst[selectY] == eDataType.Expression)
+            if (this.preDataTypeLst[selectY] == eDataType.E_DT_FLOAT32)
             {
-                // Coming from Expression, the stored text is parsed as a whole number after commas
+                // Coming from Float32, the stored text is parsed as a whole number after commas
                 // are removed. For example, "1,000" becomes 1000, while "1.5" fails to parse and
                 // sends both fields to the 0 and 100 defaults below.
                 resultMin = long.TryParse(this.floatMinValueLst[selectY].Replace(",", string.Empty), out min);
@@ -694,7 +694,7 @@ namespace WindOINV3.DialogEventHandlers
         private void SetScaleTabSetting()
         {
             // The digit and floating-point controls in the scale area are shown only for the
-            // Expression type (index 6).
+            // Float32 type (index 6).
             if (this.lineChartPropertyYAxisTabPage.cmbDataType.SelectedIndex == 6)
             {
                 // show the controls
@@ -731,11 +731,11 @@ namespace WindOINV3.DialogEventHandlers
 
         private void SetDataOvertabSetting(int selectY, eDataType dataType)
         {
-            // The conversion runs only when entering Expression from another type. Non-Expression
-            // types go through SetValuesDataTypeNotFloat with the new type.
-            if (dataType == eDataType.Expression)
+            // The conversion runs only when entering Float32 from another type. Other types go
+            // through SetValuesDataTypeNotFloat with the new type.
+            if (dataType == eDataType.E_DT_FLOAT32)
             {
-                if (this.preDataTypeLst[selectY] != eDataType.Expression)
+                if (this.preDataTypeLst[selectY] != eDataType.E_DT_FLOAT32)
                 {
                     this.lineChartPropertyYAxisTabPage.txtMinimum.Text = this.lineChartPropertyYAxisTabPage.ipMinimum.Value.ToString(CultureInfo.InvariantCulture);
                     this.lineChartPropertyYAxisTabPage.txtMaximum.Text = this.lineChartPropertyYAxisTabPage.ipMaximum.Value.ToString(CultureInfo.InvariantCulture);

@@ -86,21 +86,21 @@ namespace WindOINV3.DialogEventHandlers
             // range inputs. For an unlisted type the previous limits are left unchanged.
             switch (dataType)
             {
-                case eDataType.INT_16BIT_UNSIGNED:
+                case eDataType.E_DT_BIN16_PLUS:
                     this.upperLimit = 65535;
                     this.lowerLimit = 0;
                     break;
-                case eDataType.INT_32BIT_UNSIGNED:
+                case eDataType.E_DT_BIN32_PLUS:
                     this.lowerLimit = 0;
                     // 4294967295 exceeds int.MaxValue, so upperLimit must be wide enough to hold
                     // it.
                     this.upperLimit = 4294967295;
                     break;
-                case eDataType.INT_16BIT_SIGNED:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     this.lowerLimit = -32768;
                     this.upperLimit = 32767;
                     break;
-                case eDataType.INT_32BIT_SIGNED:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     // The minimum of a 32-bit signed integer. The limit fields are cast to decimal
                     // below, and decimal represents this value exactly.
                     this.lowerLimit = -2147483648;
@@ -120,7 +120,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.lowerLimit = 0;
                     this.upperLimit = 99999999;
                     break;
-                case eDataType.DECIMAL_8DGIT_INT_BCD_SIGNED:
+                case eDataType.E_DT_BCD8:
                     this.lowerLimit = -9999999;
                     this.upperLimit = 99999999;
                     break;
@@ -131,7 +131,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.upperLimit = 99999999;
                     break;
                 // The 4-digit BCD case shares the -999 to 9999 range of the signed 3-digit case.
-                case eDataType.DECIMAL_4DGIT_INT_BCD:
+                case eDataType.E_DT_BCD4:
                     this.lowerLimit = -999;
                     this.upperLimit = 9999;
                     break;

@@ -991,16 +991,16 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (meterCDC_LocalCopy.MeterType)
             {
-                case eMeterType.METER180:
-                    this.meterPropertiesGeneralTabPage.meterTypeCmbBx.SelectedIndex = (int)eMeterType.METER180;
+                case eMeterType.E_180_DEGREE:
+                    this.meterPropertiesGeneralTabPage.meterTypeCmbBx.SelectedIndex = (int)eMeterType.E_180_DEGREE;
                     WindOINV3.RepManager.RepresentationManager.Default.PStyleString = "180 DEGREE METER";
                     break;
-                case eMeterType.METER270:
-                    this.meterPropertiesGeneralTabPage.meterTypeCmbBx.SelectedIndex = (int)eMeterType.METER270;
+                case eMeterType.E_270_DEGREE:
+                    this.meterPropertiesGeneralTabPage.meterTypeCmbBx.SelectedIndex = (int)eMeterType.E_270_DEGREE;
                     WindOINV3.RepManager.RepresentationManager.Default.PStyleString = "270 DEGREE METER";
                     break;
                 default:
-                    this.meterPropertiesGeneralTabPage.meterTypeCmbBx.SelectedIndex = (int)eMeterType.METER90;
+                    this.meterPropertiesGeneralTabPage.meterTypeCmbBx.SelectedIndex = (int)eMeterType.E_90_DEGREE;
                     WindOINV3.RepManager.RepresentationManager.Default.PStyleString = "90 DEGREE METER";
                     break;
             }
@@ -1010,20 +1010,20 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (this.meterPropertiesGeneralTabPage.meterTypeCmbBx.SelectedIndex)
             {
-                case (int)eMeterType.METER90:
-                    meterCDC_LocalCopy.MeterType = eMeterType.METER90;
+                case (int)eMeterType.E_90_DEGREE:
+                    meterCDC_LocalCopy.MeterType = eMeterType.E_90_DEGREE;
                     WindOINV3.RepManager.RepresentationManager.Default.PStyleString = "90 DEGREE METER";
                     break;
-                case (int)eMeterType.METER180:
-                    meterCDC_LocalCopy.MeterType = eMeterType.METER180;
+                case (int)eMeterType.E_180_DEGREE:
+                    meterCDC_LocalCopy.MeterType = eMeterType.E_180_DEGREE;
                     WindOINV3.RepManager.RepresentationManager.Default.PStyleString = "180 DEGREE METER";
                     break;
-                case (int)eMeterType.METER270:
-                    meterCDC_LocalCopy.MeterType = eMeterType.METER270;
+                case (int)eMeterType.E_270_DEGREE:
+                    meterCDC_LocalCopy.MeterType = eMeterType.E_270_DEGREE;
                     WindOINV3.RepManager.RepresentationManager.Default.PStyleString = "270 DEGREE METER";
                     break;
                 default:
-                    meterCDC_LocalCopy.MeterType = eMeterType.METER90;
+                    meterCDC_LocalCopy.MeterType = eMeterType.E_90_DEGREE;
                     WindOINV3.RepManager.RepresentationManager.Default.PStyleString = "90 DEGREE METER";
                     break;
             }
@@ -1041,28 +1041,28 @@ namespace WindOINV3.DialogEventHandlers
 
         /// <summary>
         /// The index order here must match both PopulateDataTypeCmbBx and the switch in
-        /// DataTypeCmbBx_SelectedIndexChanged. An unknown type is shown as INT16.
+        /// DataTypeCmbBx_SelectedIndexChanged. An unknown type is shown as UBIN16.
         /// </summary>
         private void SetDataTypeOnUI()
         {
             switch (meterCDC_LocalCopy.DataType)
             {
-                case eDataType.INT16:
+                case eDataType.E_DT_BIN16_PLUS:
                     this.meterPropertiesGeneralTabPage.dataTypeCmbBx.SelectedIndex = 0;
                     break;
-                case eDataType.INT16HEXA:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     this.meterPropertiesGeneralTabPage.dataTypeCmbBx.SelectedIndex = 1;
                     break;
-                case eDataType.BCD16:
+                case eDataType.E_DT_BIN32_PLUS:
                     this.meterPropertiesGeneralTabPage.dataTypeCmbBx.SelectedIndex = 2;
                     break;
-                case eDataType.BCD32:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     this.meterPropertiesGeneralTabPage.dataTypeCmbBx.SelectedIndex = 3;
                     break;
-                case eDataType.INT32:
+                case eDataType.E_DT_BCD4:
                     this.meterPropertiesGeneralTabPage.dataTypeCmbBx.SelectedIndex = 4;
                     break;
-                case eDataType.INT32HEXA:
+                case eDataType.E_DT_BCD8:
                     this.meterPropertiesGeneralTabPage.dataTypeCmbBx.SelectedIndex = 5;
                     break;
                 case eDataType.E_DT_FLOAT32:
@@ -1140,22 +1140,22 @@ namespace WindOINV3.DialogEventHandlers
                 switch (this.meterPropertiesGeneralTabPage.dataTypeCmbBx.SelectedIndex)
                 {
                     case 0:
-                        meterCDC_LocalCopy.DataType = eDataType.INT16;
+                        meterCDC_LocalCopy.DataType = eDataType.E_DT_BIN16_PLUS;
                         break;
                     case 1:
-                        meterCDC_LocalCopy.DataType = eDataType.INT16HEXA;
+                        meterCDC_LocalCopy.DataType = eDataType.E_DT_BIN16_PLUSMINUS;
                         break;
                     case 2:
-                        meterCDC_LocalCopy.DataType = eDataType.BCD16;
+                        meterCDC_LocalCopy.DataType = eDataType.E_DT_BIN32_PLUS;
                         break;
                     case 3:
-                        meterCDC_LocalCopy.DataType = eDataType.BCD32;
+                        meterCDC_LocalCopy.DataType = eDataType.E_DT_BIN32_PLUSMINUS;
                         break;
                     case 4:
-                        meterCDC_LocalCopy.DataType = eDataType.INT32;
+                        meterCDC_LocalCopy.DataType = eDataType.E_DT_BCD4;
                         break;
                     case 5:
-                        meterCDC_LocalCopy.DataType = eDataType.INT32HEXA;
+                        meterCDC_LocalCopy.DataType = eDataType.E_DT_BCD8;
                         break;
                     // Choosing FLOAT32 also resets the scale to 6 digits with 3 after the decimal
                     // point, and turns on the decimal point display.
@@ -1170,7 +1170,7 @@ namespace WindOINV3.DialogEventHandlers
                             break;
                         }
                     default:
-                        meterCDC_LocalCopy.DataType = eDataType.INT16;
+                        meterCDC_LocalCopy.DataType = eDataType.E_DT_BIN16_PLUS;
                         break;
                 }
                 // Must run after DataType is updated and before SetRangeTabData. It reads
