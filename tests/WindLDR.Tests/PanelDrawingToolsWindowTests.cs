@@ -66,14 +66,14 @@ namespace WindLDR.Tests
             return (DrawComponent)screen.Components.List.Last();
         }
 
-        // The object list's rows that are shown, by their number.
+        // The object list's rows that are shown for the screen's own components (a group's members are listed under it).
         private static List<string> Listed(MainForm main) =>
-            main.wnvObjectList1.dataGridViewX.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => r.Cells["ITEM_NO"].Value?.ToString()).ToList();
+            main.wnvObjectList1.dataGridViewX.Rows.Cast<DataGridViewRow>().Where(r => r.Visible && r.Cells["ITEM_INDENT_INVISIBLE"].Value?.ToString() == "0").Select(r => r.Cells["ITEM_NO"].Value?.ToString()).ToList();
 
         // The tools whose component isn't placed here: the picture needs a picture registered in the picture manager;
         // the calendar's text needs the panel's bitmap fonts (empty placeholders); the others' views are complex ones
         // (switches and flange laid out in their view file), which don't ship.
-        private static readonly string[] NotPlaced = { "PICTURECOMPONENT", "CALENDAR", "KEYPAD", "SELECTORSWITCH", "POTENTIOMETER", "ALARMLISTDISPLAY", "ALARMLOGDISPLAY", "DATALOGDISPLAY", "LINECHART" };
+        private static readonly string[] NotPlaced = { "PICTURECOMPONENT", "CALENDAR", "KEYPAD", "SELECTORSWITCH", "POTENTIOMETER" };
 
         // Job: every tool button of the Home tab's drawing and parts bars names the component the screen makes for it
         // (its Description, read by the screen's component factory), and each shown tool places its component on the
@@ -104,7 +104,7 @@ namespace WindLDR.Tests
             foreach (ButtonItem tool in tools.Where(t => t.Visible && !NotPlaced.Contains(t.Description)))
             {
                 DrawComponent placed = Draw(tool, x, y);
-                Assert.Equal(tool.Description, placed.GetComponent().ComponentType);
+                Assert.Contains(tool.Description, placed.GetComponent() is GroupComponent group ? group.ComponentList.Select(c => c.ComponentType) : new[] { placed.GetComponent().ComponentType });
                 Assert.Equal(screen.Components.Count, Listed(main).Count);
                 x = Math.Max(placed.GetRect().Right, x + 30) + 10;
                 if (x > 420)
@@ -138,12 +138,17 @@ namespace WindLDR.Tests
 
         private static T Page<T>(Form dialog) where T : Control => (T)PanelEditorWindowTests.Find(dialog, c => c is T);
 
-        private static string Name(DrawComponent part) => ((PartLabelCDC)((ShapeComponent)part.GetComponent()).partDataCDC).PartName;
+        // A part's data; a part laid out of a complex view is a group, whose first member is the part itself.
+        private static PartLabelCDC Data(DrawComponent part) =>
+            (PartLabelCDC)((ShapeComponent)(part.GetComponent() is GroupComponent group ? group.ComponentList[0] : part.GetComponent())).partDataCDC;
+
+        private static string Name(DrawComponent part) => Data(part).PartName;
 
         // Job: a rectangle, a line and a polygon drawn, and a word button, a goto screen button, a numerical display, a
-        // multi-state lamp (its trigger device LDR0) and a bar chart placed, each part renamed in its properties dialog
-        // (OK keeps the name); the project saved (File > Save), closed and opened back (File > Open): all eight are
-        // there, the parts with their names.
+        // multi-state lamp (its trigger device LDR0; it stays where it was placed), a bar chart, a meter (its type 180
+        // degrees) and an alarm list (a complex view's group) placed, each part renamed in its properties dialog (OK keeps
+        // the name); the project saved (File > Save), closed and opened back (File > Open): all ten are there, the parts
+        // with their names.
         [Fact]
         public void ShapesAndParts_EditedThroughTheirDialogs_SavedAndOpenedBack()
         {
@@ -162,6 +167,9 @@ namespace WindLDR.Tests
             DrawComponent display = Draw(parts.ButtonNumericalDisplay, 120, 60);
             DrawComponent lamp = Draw(parts.ButtonWNVMultiStateLamp, 180, 60);
             DrawComponent chart = Draw(parts.ButtonBarChart, 240, 60);
+            DrawComponent meter = Draw(parts.ButtonMeter, 300, 60);
+            DrawComponent alarms = Draw(parts.ButtonAlarmListDisplay, 5, 120);
+            Point lampAt = lamp.GetRect().Location;
             Edit(word, dialog => Page<WordButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Counter");
             Edit(gotoScreen, dialog => Page<GOTOScreenButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Menu");
             Edit(display, dialog => Page<NumericalDisplayPropertiesGeneralTab>(dialog).txtPartName.Text = "Speed");
@@ -172,8 +180,16 @@ namespace WindLDR.Tests
                 general.txtTriggerDevice.Text = "LDR0";
             });
             Edit(chart, dialog => Page<BarChartPropertiesGeneralTabPage>(dialog).txtPartName.Text = "Level");
-            var names = new[] { "Counter", "Menu", "Speed", "State", "Level" };
-            Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart }.Select(Name));
+            Edit(meter, dialog =>
+            {
+                var general = Page<MeterPropertiesGeneralTabPage>(dialog);
+                general.partNameTxtBx.Text = "Gauge";
+                general.meterTypeCmbBx.SelectedIndex = 1;
+            });
+            Edit(alarms, dialog => Page<WindOINV3.DialogManager.UserControls.DataDisplay.AlarmListPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Alarms");
+            Assert.Equal(lampAt, lamp.GetRect().Location);
+            var names = new[] { "Counter", "Menu", "Speed", "State", "Level", "Gauge", "Alarms" };
+            Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart, meter, alarms }.Select(Name));
             string path = Path.Combine(Path.GetTempPath(), "Tools.pn4");
             MainForms8Tests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
@@ -187,9 +203,10 @@ namespace WindLDR.Tests
             MainForms8Tests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnOpen");
             var opened = ((DrawScreen)WNVManager.Default.ActiveScreen).Components.List.Cast<DrawComponent>().ToList();
-            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART" },
+            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART", "METER", "GROUP" },
                 opened.Select(c => c.GetComponent().ComponentType));
             Assert.Equal(names, opened.Skip(3).Select(Name));
+            Assert.Equal(eMeterType.E_180_DEGREE, ((MeterCDC)Data(opened[8])).MeterType);
             MainForms8Tests.AnswerNoWhenClosing();
         }
     }

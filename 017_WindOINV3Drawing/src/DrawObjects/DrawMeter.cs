@@ -158,7 +158,7 @@ namespace WindOINV3.Drawing.DrawObjects
             //Get shortest edge
             this.edgeOfrectangleForPlate = SelectionRectangle.Height < SelectionRectangle.Width ? SelectionRectangle.Height : SelectionRectangle.Width;
 
-            if (meterCDC.MeterType == eMeterType.Circular)
+            if (meterCDC.MeterType == eMeterType.E_270_DEGREE)
             {
                 // A Circular plate uses 2/3 of the shorter side, leaving room for the labels
                 // outside it. It is centred and then moved down by a tenth of its edge. Other
@@ -314,11 +314,11 @@ namespace WindOINV3.Drawing.DrawObjects
                         else if (startAngleForMajorTick > 90 && startAngleForMajorTick <= 180)
                         {
                             labelPoint = new Point(p2ForMajorTicks.X, p2ForMajorTicks.Y);
-                            if (_j == 0 && meterCDC.MeterType == eMeterType.Linear)
+                            if (_j == 0 && meterCDC.MeterType == eMeterType.E_180_DEGREE)
                             {
                                 labelPoint = new Point((int)(labelPoint.X - tickNumberSize.Width), (int)(labelPoint.Y - tickNumberSize.Height));
                             }
-                            else if (_j == 0 && meterCDC.MeterType == eMeterType.Circular)
+                            else if (_j == 0 && meterCDC.MeterType == eMeterType.E_270_DEGREE)
                             {
                                 labelPoint = new Point((int)(labelPoint.X - tickNumberSize.Width), labelPoint.Y);
                             }
@@ -465,17 +465,17 @@ namespace WindOINV3.Drawing.DrawObjects
             //Draw needle
             switch (meterCDC.MeterType)
             {
-                case eMeterType.Vertical:
+                case eMeterType.E_90_DEGREE:
                     // Needle positions are fixed offsets within the plate and do not depend on the
                     // current value.
                     this.startPointForNeedle = new Point(this.rectangleForPlateBorder.X + (this.edgeOfrectangleForPlate / 5), this.rectangleForPlateBorder.Y + (this.edgeOfrectangleForPlate / 5));
                     this.endPointForNeedle = new Point(this.rectangleForPlateBorder.X + (this.edgeOfrectangleForPlate / 2), this.rectangleForPlateBorder.Y + (this.edgeOfrectangleForPlate / 2));
                     break;
-                case eMeterType.Linear:
+                case eMeterType.E_180_DEGREE:
                     this.startPointForNeedle = new Point(this.rectangleForPlateBorder.X + (this.edgeOfrectangleForPlate / 20), this.rectangleForPlateBorder.Y + (this.edgeOfrectangleForPlate / 2));
                     this.endPointForNeedle = new Point(this.rectangleForPlateBorder.X + (this.edgeOfrectangleForPlate / 2), this.rectangleForPlateBorder.Y + (this.edgeOfrectangleForPlate / 2));
                     break;
-                case eMeterType.Circular:
+                case eMeterType.E_270_DEGREE:
                     this.startPointForNeedle = new Point(this.rectangleForPlateBorder.X + (this.edgeOfrectangleForPlate / 5), this.rectangleForPlateBorder.Y + (this.edgeOfrectangleForPlate * 4 / 5));
                     // The Circular needle end uses Height/2 for X and Width/2 for Y. This is the
                     // plate centre only because the plate rectangle is square.
@@ -670,7 +670,7 @@ namespace WindOINV3.Drawing.DrawObjects
         {
             switch (meterCDC.MeterType)
             {
-                case eMeterType.Vertical:
+                case eMeterType.E_90_DEGREE:
                     // These angles are in the GDI+ clockwise convention. The Vertical type sweeps
                     // 225..315 across the top, the Linear type 180..360 as the upper half, and the
                     // Circular type 135..405 with a gap at the bottom. Any other MeterType leaves
@@ -678,11 +678,11 @@ namespace WindOINV3.Drawing.DrawObjects
                     this.startAngleForPlate = 225;
                     this.sweepAngleForPlate = 90;
                     break;
-                case eMeterType.Linear:
+                case eMeterType.E_180_DEGREE:
                     this.startAngleForPlate = 180;
                     this.sweepAngleForPlate = 180;
                     break;
-                case eMeterType.Circular:
+                case eMeterType.E_270_DEGREE:
                     this.startAngleForPlate = 135;
                     this.sweepAngleForPlate = 270;
                     break;

@@ -253,6 +253,10 @@ namespace WindOINV3.CDC
             /// <summary>This field represents the current state index</summary>
             m_iActiveStateIndex = 1;
 
+            /// <summary>The lamp is drawn at the editor's state 0 (entry 1), as the state box starts,
+            /// until the box sets another state.</summary>
+            ChangeState = 0;
+
             /// @FS:WIND_FS_PRG_DESC_026 TO State.7
             /// <summary>This field represents copy to next active state option flag.</summary>
             m_eCopyToNextStateCheck = eCheckState.E_UNCHECKED;

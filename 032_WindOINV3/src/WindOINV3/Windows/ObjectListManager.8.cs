@@ -338,17 +338,17 @@ namespace WindOINV3.Windows
 
             switch (group.GroupType)
             {
-                case GroupTypePartDrawing.CHECK_ON:
-                    AddRowForDrawingAndPart(component, indent, WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TYPENAME_GROUP_PART_50"), GroupTypePartDrawing.CHECK_ON, grpName);
+                case GroupTypePartDrawing.ONLY_PART:
+                    AddRowForDrawingAndPart(component, indent, WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TYPENAME_GROUP_PART_50"), GroupTypePartDrawing.ONLY_PART, grpName);
                     break;
-                case GroupTypePartDrawing.CHECK_OFF:
-                    AddRowForDrawingAndPart(component, indent, WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TYPENAME_GROUP_DRAWING_50"), GroupTypePartDrawing.CHECK_OFF, grpName, isPartDraw);
+                case GroupTypePartDrawing.ONLY_DRAWING:
+                    AddRowForDrawingAndPart(component, indent, WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TYPENAME_GROUP_DRAWING_50"), GroupTypePartDrawing.ONLY_DRAWING, grpName, isPartDraw);
                     break;
-                case GroupTypePartDrawing.INTERMEDIATE_STATE:
-                    AddRowForDrawingAndPart(component, indent, WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TYPENAME_GROUP_PART_AND_DRAWING_50"), GroupTypePartDrawing.INTERMEDIATE_STATE, grpName);
+                case GroupTypePartDrawing.PART_AND_DRAWING:
+                    AddRowForDrawingAndPart(component, indent, WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TYPENAME_GROUP_PART_AND_DRAWING_50"), GroupTypePartDrawing.PART_AND_DRAWING, grpName);
                     // A mixed group gets two rows: one at the end of the drawing section and one
                     // appended to the part section.
-                    AddRowForDrawingAndPart(component, indent, WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TYPENAME_GROUP_PART_AND_DRAWING_50"), GroupTypePartDrawing.CHECK_ON, grpName);
+                    AddRowForDrawingAndPart(component, indent, WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_TYPENAME_GROUP_PART_AND_DRAWING_50"), GroupTypePartDrawing.ONLY_PART, grpName);
                     break;
             }
         }
@@ -360,7 +360,7 @@ namespace WindOINV3.Windows
 
             switch (partDraw)
             {
-                case GroupTypePartDrawing.CHECK_OFF:
+                case GroupTypePartDrawing.ONLY_DRAWING:
                     if (isPartDraw)
                     {
                         // Part-drawing group rows go at the end of the drawing section. They are
@@ -381,7 +381,7 @@ namespace WindOINV3.Windows
                     isVisible = true;
 
                     break;
-                case GroupTypePartDrawing.CHECK_ON:
+                case GroupTypePartDrawing.ONLY_PART:
                     // Part groups are appended after every drawing row. The new row's index is the
                     // row count taken before the Add.
                     rowNum = mainForm.wnvObjectList1.dataGridViewX.Rows.Count;
@@ -389,7 +389,7 @@ namespace WindOINV3.Windows
                     isVisible = false;
 
                     break;
-                case GroupTypePartDrawing.INTERMEDIATE_STATE:
+                case GroupTypePartDrawing.PART_AND_DRAWING:
                     rowNum = this.shapeCount++;
                     mainForm.wnvObjectList1.dataGridViewX.Rows.Insert(rowNum);
                     partDrawCount++;
