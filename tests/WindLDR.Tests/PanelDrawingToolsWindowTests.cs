@@ -66,15 +66,15 @@ namespace WindLDR.Tests
             return (DrawComponent)screen.Components.List.Last();
         }
 
-        // The object list's rows that are shown, by their number.
+        // The object list's rows that are shown for the screen's own components (a group's members are listed under it).
         private static List<string> Listed(MainForm main) =>
-            main.wnvObjectList1.dataGridViewX.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => r.Cells["ITEM_NO"].Value?.ToString()).ToList();
+            main.wnvObjectList1.dataGridViewX.Rows.Cast<DataGridViewRow>().Where(r => r.Visible && r.Cells["ITEM_INDENT_INVISIBLE"].Value?.ToString() == "0").Select(r => r.Cells["ITEM_NO"].Value?.ToString()).ToList();
 
         // The tools whose component isn't placed here: the picture needs a picture registered in the picture manager;
         // the calendar's text needs the panel's bitmap fonts (empty placeholders); the others' views are complex ones
-        // (switches and flange laid out in their view file), which don't ship (the key pad's, selector switch's and
-        // potentiometer's do).
-        private static readonly string[] NotPlaced = { "PICTURECOMPONENT", "CALENDAR", "ALARMLISTDISPLAY", "ALARMLOGDISPLAY", "DATALOGDISPLAY", "LINECHART" };
+        // (switches and flange laid out in their view file), which don't ship (the key pad's, selector switch's,
+        // potentiometer's, alarm list's and log's, data log's and line chart's do).
+        private static readonly string[] NotPlaced = { "PICTURECOMPONENT", "CALENDAR" };
 
         // Job: every tool button of the Home tab's drawing and parts bars names the component the screen makes for it
         // (its Description, read by the screen's component factory), and each shown tool places its component on the
@@ -106,7 +106,7 @@ namespace WindLDR.Tests
             {
                 int listed = Listed(main).Count;
                 DrawComponent placed = Draw(tool, x, y);
-                Assert.Equal(tool.Description, (placed.GetComponent() as GroupComponent)?.SpecialGroupComponentType ?? placed.GetComponent().ComponentType);
+                Assert.Contains(tool.Description, placed.GetComponent() is GroupComponent group ? group.ComponentList.Select(c => c.ComponentType).Append(group.SpecialGroupComponentType) : new[] { placed.GetComponent().ComponentType });
                 Assert.True(Listed(main).Count > listed, tool.Text + " not listed");
                 x = Math.Max(placed.GetRect().Right, x + 30) + 10;
                 if (x > 420)
@@ -140,13 +140,17 @@ namespace WindLDR.Tests
 
         private static T Page<T>(Form dialog) where T : Control => (T)PanelEditorWindowTests.Find(dialog, c => c is T);
 
-        // A part's name; a selector switch's or potentiometer's is its first part's.
-        private static string Name(DrawComponent part) => ((PartLabelCDC)((ShapeComponent)((part.GetComponent() as GroupComponent)?.ComponentList[0] ?? part.GetComponent())).partDataCDC).PartName;
+        // A part's data; a part laid out of a complex view is a group, whose first member is the part itself.
+        private static PartLabelCDC Data(DrawComponent part) =>
+            (PartLabelCDC)((ShapeComponent)(part.GetComponent() is GroupComponent group ? group.ComponentList[0] : part.GetComponent())).partDataCDC;
+
+        private static string Name(DrawComponent part) => Data(part).PartName;
 
         // Job: a rectangle, a line and a polygon drawn, and a word button, a goto screen button, a numerical display, a
-        // multi-state lamp (its trigger device LDR0), a bar chart, a key button, a selector switch and a potentiometer
-        // placed, each part renamed in its properties dialog (OK keeps the name); the project saved (File > Save), closed
-        // and opened back (File > Open): all eleven are there, the parts with their names.
+        // multi-state lamp (its trigger device LDR0; it stays where it was placed), a bar chart, a key button, a selector
+        // switch, a potentiometer, a meter (its type 180 degrees) and an alarm list (a complex view's group) placed, each
+        // part renamed in its properties dialog (OK keeps the name); the project saved (File > Save), closed and opened
+        // back (File > Open): all thirteen are there, the parts with their names.
         [Fact]
         public void ShapesAndParts_EditedThroughTheirDialogs_SavedAndOpenedBack()
         {
@@ -168,6 +172,9 @@ namespace WindLDR.Tests
             DrawComponent key = Draw(parts.ButtonWNVKey, 300, 60);
             DrawComponent selector = Draw(parts.ButtonWNVSelectorSwitch, 360, 60);
             DrawComponent potentiometer = Draw(parts.ButtonWNVPotentiometer, 5, 130);
+            DrawComponent meter = Draw(parts.ButtonMeter, 120, 130);
+            DrawComponent alarms = Draw(parts.ButtonAlarmListDisplay, 250, 165);
+            Point lampAt = lamp.GetRect().Location;
             Edit(word, dialog => Page<WordButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Counter");
             Edit(gotoScreen, dialog => Page<GOTOScreenButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Menu");
             Edit(display, dialog => Page<NumericalDisplayPropertiesGeneralTab>(dialog).txtPartName.Text = "Speed");
@@ -181,8 +188,16 @@ namespace WindLDR.Tests
             Edit(key, dialog => Page<KeyButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Enter");
             Edit(selector, dialog => Page<SelectorSwitchPropertiesGeneralTabPage>(dialog).txtPartName.Text = "Mode");
             Edit(potentiometer, dialog => Page<PotentiometerPropertiesGeneralTabpage>(dialog).partNameTxtBx.Text = "Volume");
-            var names = new[] { "Counter", "Menu", "Speed", "State", "Level", "Enter", "Mode", "Volume" };
-            Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart, key, selector, potentiometer }.Select(Name));
+            Edit(meter, dialog =>
+            {
+                var general = Page<MeterPropertiesGeneralTabPage>(dialog);
+                general.partNameTxtBx.Text = "Gauge";
+                general.meterTypeCmbBx.SelectedIndex = 1;
+            });
+            Edit(alarms, dialog => Page<WindOINV3.DialogManager.UserControls.DataDisplay.AlarmListPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Alarms");
+            Assert.Equal(lampAt, lamp.GetRect().Location);
+            var names = new[] { "Counter", "Menu", "Speed", "State", "Level", "Enter", "Mode", "Volume", "Gauge", "Alarms" };
+            Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart, key, selector, potentiometer, meter, alarms }.Select(Name));
             string path = Path.Combine(Path.GetTempPath(), "Tools.pn4");
             MainForms8Tests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
@@ -196,9 +211,10 @@ namespace WindLDR.Tests
             MainForms8Tests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnOpen");
             var opened = ((DrawScreen)WNVManager.Default.ActiveScreen).Components.List.Cast<DrawComponent>().ToList();
-            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART", "KEYBUTTON", "GROUP", "GROUP" },
+            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART", "KEYBUTTON", "GROUP", "GROUP", "METER", "GROUP" },
                 opened.Select(c => c.GetComponent().ComponentType));
             Assert.Equal(names, opened.Skip(3).Select(Name));
+            Assert.Equal(eMeterType.E_180_DEGREE, ((MeterCDC)Data(opened[11])).MeterType);
             MainForms8Tests.AnswerNoWhenClosing();
         }
     }
