@@ -399,7 +399,7 @@ namespace WindOINV3.Serialization
             BitOperations.SetBitAtPosition(ref this.m_ExtendedRangeStruct1.Miscellany, 4, false);
 
             //switching processing of string type number acquisition 0:Conventional method 1:32 float is fixed point number ,
-            if (projectSettingCDC.StorageMethodOfStringData == eStorageMethodOfStringData.Normal)
+            if (projectSettingCDC.StorageMethodOfStringData == eStorageMethodOfStringData.E_STORAGE_METHOD_OF_STRING_DATA_FROM_UPPER_BYTE)
             {
                 BitOperations.SetBitAtPosition(ref this.m_ExtendedRangeStruct1.Miscellany, 5, false);
             }
@@ -426,7 +426,7 @@ namespace WindOINV3.Serialization
             {
                 this.m_ExtendedRangeStruct1.Endian = 0;
             }
-            else if ( eStorageMethodOfNumericData.BEByteSwap == projectSettingCDC.StorageMethodOfNumericData ) 
+            else if ( eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FORM_UPPER_WORD_EXCLUDES == projectSettingCDC.StorageMethodOfNumericData ) 
             //if projectsetting contain a flag for BeByteSwap
             {
                 this.m_ExtendedRangeStruct1.Endian = 2;
@@ -2048,7 +2048,7 @@ namespace WindOINV3.Serialization
             }
             else if (m_ExtendedRangeStruct1.Endian == 0x02)
             {
-                projectSettingCDC.StorageMethodOfNumericData = eStorageMethodOfNumericData.BEByteSwap;
+                projectSettingCDC.StorageMethodOfNumericData = eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FORM_UPPER_WORD_EXCLUDES;
 
             }
             //Bug 143826: Project I deleted - read back
@@ -2298,11 +2298,11 @@ namespace WindOINV3.Serialization
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.Miscellany, 5);
             if (!isBitSet)
             {
-                projectSettingCDC.StorageMethodOfStringData = eStorageMethodOfStringData.Normal;
+                projectSettingCDC.StorageMethodOfStringData = eStorageMethodOfStringData.E_STORAGE_METHOD_OF_STRING_DATA_FROM_UPPER_BYTE;
             }
             else
             {
-                projectSettingCDC.StorageMethodOfStringData = eStorageMethodOfStringData.Fraction;
+                projectSettingCDC.StorageMethodOfStringData = eStorageMethodOfStringData.E_STORAGE_METHOD_OF_STRING_DATA_FROM_LOWER_BYTE;
             }
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.OldVersionCompatible, 0);

@@ -141,15 +141,15 @@ namespace WindOINV3.Serialization
             switch (triggerType)
             {
                 case eTriggerType.E_WHILE_ON:
-                case eTriggerType.eWhileCondition:
-                case eTriggerType.eUntilOffCondition:
-                case eTriggerType.eUntilCondition:
+                case eTriggerType.E_RISING_EDGE:
+                case eTriggerType.E_WHILE_OFF:
+                case eTriggerType.E_FALLING_EDGE:
                     {
                         SetTriggerDataForWHILECondition(triggerConditionSettingsCDC, IsVisibleCondition, ref triggerData);
                         break;
                     }
-                case eTriggerType.eUntilSatisfyingCondition:
                 case eTriggerType.E_WHILE_SATISFYING_THE_CONDITION:
+                case eTriggerType.E_SATISFY_THE_CONDITION:
                     {
                         SetTriggerDataForWHILESATISFYINGCondition(objTriggerConditionCDC, ref triggerData, triggerConditionSettingsCDC
                                                                   , IsVisibleCondition, ref iNoOfBytesToPad);
@@ -404,19 +404,19 @@ namespace WindOINV3.Serialization
                     TriggType = eTriggerType.E_WHILE_ON;
                     break;
                 case 5:
-                    TriggType = eTriggerType.eUntilOffCondition;
+                    TriggType = eTriggerType.E_WHILE_OFF;
                     break;
                 case 0:
-                    TriggType = eTriggerType.eWhileCondition;
+                    TriggType = eTriggerType.E_RISING_EDGE;
                     break;
                 case 1:
-                    TriggType = eTriggerType.eUntilCondition;
+                    TriggType = eTriggerType.E_FALLING_EDGE;
                     break;
                 case 2:
-                    TriggType = eTriggerType.E_WHILE_SATISFYING_THE_CONDITION;
+                    TriggType = eTriggerType.E_SATISFY_THE_CONDITION;
                     break;
                 case 6:
-                    TriggType = eTriggerType.eUntilSatisfyingCondition;
+                    TriggType = eTriggerType.E_WHILE_SATISFYING_THE_CONDITION;
                     break;
                 case 7:
                 case 9:
@@ -489,19 +489,19 @@ namespace WindOINV3.Serialization
                 case eTriggerType.E_WHILE_ON:
                     byTriggerType = 4;
                     break;
-                case eTriggerType.eWhileCondition:
+                case eTriggerType.E_RISING_EDGE:
                     byTriggerType = 0;
                     break;
-                case eTriggerType.eUntilOffCondition:
+                case eTriggerType.E_WHILE_OFF:
                     byTriggerType = 5;
                     break;
-                case eTriggerType.eUntilCondition:
+                case eTriggerType.E_FALLING_EDGE:
                     byTriggerType = 1;
                     break;
-                case eTriggerType.eUntilSatisfyingCondition:
+                case eTriggerType.E_WHILE_SATISFYING_THE_CONDITION:
                     byTriggerType = 6;
                     break;
-                case eTriggerType.E_WHILE_SATISFYING_THE_CONDITION:
+                case eTriggerType.E_SATISFY_THE_CONDITION:
                     byTriggerType = 2;
                     break;
                 case eTriggerType.E_TIMER_CONDITION:
@@ -547,9 +547,9 @@ namespace WindOINV3.Serialization
             switch (objTriggerConditionCDC.InputSelectedTriggerType)
             {
                 case eTriggerType.E_WHILE_ON:
-                case eTriggerType.eWhileCondition:
-                case eTriggerType.eUntilOffCondition:
-                case eTriggerType.eUntilCondition:
+                case eTriggerType.E_RISING_EDGE:
+                case eTriggerType.E_WHILE_OFF:
+                case eTriggerType.E_FALLING_EDGE:
                     {
 
                         WindLDR.Globals.RegisteredDeviceCDC deviceInfo = new WindLDR.Globals.RegisteredDeviceCDC();
@@ -588,8 +588,8 @@ namespace WindOINV3.Serialization
                         TriggerConditionManager.TriggerConditionManager.Default.RegisterTriggerCondtn(objTriggerConditionCDC, objTriggerConditionSettingsCDC, false);
                         break;
                     }
-                case eTriggerType.eUntilSatisfyingCondition:
                 case eTriggerType.E_WHILE_SATISFYING_THE_CONDITION:
+                case eTriggerType.E_SATISFY_THE_CONDITION:
                     {
                         // When a screen is reused or an older project is converted, the stored
                         // text is rewritten first with the reuse mapping. It is then converted
@@ -694,9 +694,9 @@ namespace WindOINV3.Serialization
             switch (objTriggerConditionCDC.VisibleSelectedTriggerType)
             {
                 case eTriggerType.E_WHILE_ON:
-                case eTriggerType.eWhileCondition:
-                case eTriggerType.eUntilOffCondition:
-                case eTriggerType.eUntilCondition:
+                case eTriggerType.E_RISING_EDGE:
+                case eTriggerType.E_WHILE_OFF:
+                case eTriggerType.E_FALLING_EDGE:
                     {
                         WindLDR.Globals.RegisteredDeviceCDC deviceInfo = new WindLDR.Globals.RegisteredDeviceCDC();
                         deviceInfo.Address = m_VisibleTriggerData.TriggerDeviceOrValue.DeviceStruct.Address;
@@ -728,8 +728,8 @@ namespace WindOINV3.Serialization
                         TriggerConditionManager.TriggerConditionManager.Default.RegisterTriggerCondtn(objTriggerConditionCDC, objTriggerConditionSettingsCDC, false);
                         break;
                     }
-                case eTriggerType.eUntilSatisfyingCondition:
                 case eTriggerType.E_WHILE_SATISFYING_THE_CONDITION:
+                case eTriggerType.E_SATISFY_THE_CONDITION:
                     {
                         if (WindLDR.Globals.Functions.GlobalFunctions.IsReuseScreen || WindLDR.Globals.Functions.GlobalFunctions.IsConvertingOldProject)
                         {
@@ -1152,7 +1152,7 @@ namespace WindOINV3.Serialization
 
             // get the count also for the with condition triggers.
             eTriggerType TriggerType = GetTriggerType(m_TriggerData.TriggerType, false);
-            if (eTriggerType.eUntilSatisfyingCondition == TriggerType || eTriggerType.E_WHILE_SATISFYING_THE_CONDITION == TriggerType)
+            if (eTriggerType.E_WHILE_SATISFYING_THE_CONDITION == TriggerType || eTriggerType.E_SATISFY_THE_CONDITION == TriggerType)
             {
                 eDataType TriggerDataType = GetDataType(m_TriggerData.DataType);
                 // This will get the count if the data type is Script, Long, LongLong, Double
@@ -1193,7 +1193,7 @@ namespace WindOINV3.Serialization
 
             // get the count also for the with condition triggers.
             eTriggerType TriggerType = GetTriggerType(m_VisibleTriggerData.TriggerType, true);
-            if (eTriggerType.eUntilSatisfyingCondition == TriggerType || eTriggerType.E_WHILE_SATISFYING_THE_CONDITION == TriggerType)
+            if (eTriggerType.E_WHILE_SATISFYING_THE_CONDITION == TriggerType || eTriggerType.E_SATISFY_THE_CONDITION == TriggerType)
             {
                 eDataType TriggerDataType = GetDataType(m_VisibleTriggerData.DataType);
                 // This will get the count if the data type is Script, Long, LongLong, Double

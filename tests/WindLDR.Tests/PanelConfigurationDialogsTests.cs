@@ -59,7 +59,8 @@ namespace WindLDR.Tests
         }
 
         // Job: Email opens the e-mail settings; for the first e-mail a new address is typed into its address book and
-        // put in To (with its trigger, subject and text), kept at OK and through Save and File Open.
+        // put in To (with its trigger, the rising edge of LM0, subject and text), kept at OK and through Save and File
+        // Open, where the e-mail settings open again on the same trigger with no message.
         [Fact]
         public void Email_AnAddressChosenInItsAddressBook_KeptThroughSaveAndOpen()
         {
@@ -95,13 +96,40 @@ namespace WindLDR.Tests
             Assert.Equal("ops@example.com", firstTo());
             SaveAndOpen(main, "Email");
             Assert.Equal("ops@example.com", firstTo());
+            Assert.Equal(eTriggerType.E_RISING_EDGE, WNVManager.Default.projectCDC.EmailSettingsCDC.EmailSettingsList[0].ObjTriggerConditionCDC.InputSelectedTriggerType);
+            int boxes = 0;
+            var boxReader = new Timer { Interval = 50 };
+            boxReader.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    boxes++;
+                    box.DialogResult = DialogResult.OK;
+                }
+            };
+            boxReader.Start();
+            string trigger = null;
+            int triggerType = -1;
+            MainWindow.Once<EmailSettingsDialog>(settings =>
+            {
+                trigger = settings.txtBoxTriggerDevice.Text;
+                triggerType = settings.cmbBoxTriggerType.SelectedIndex;
+                settings.Close();
+            });
+            Press(main.nvSystemSetup.ButtonEmail);
+            boxReader.Stop();
+            Assert.Equal(0, boxes);
+            Assert.Equal(0, triggerType);
+            Assert.Equal("[LM 0000]", trigger);
             MainForms8Tests.AnswerNoWhenClosing();
         }
 
         // Job: Project Setting opens the project's settings (its font tab measures the panel runtime's font files that
-        // the panel type's profile names).
+        // the panel type's profile names); with the host driver (external device communication 1) allocated to the
+        // Ethernet protocol 1 interface, the device cache checked on its first tab is kept at OK (the settings left alone
+        // as they were) and through Save and File Open, where the dialog shows both again.
         [Fact]
-        public void ProjectSetting_Opens()
+        public void ProjectSetting_ACheckedSettingAndTheDriversInterface_KeptThroughSaveAndOpen()
         {
             MainWindow.Run(ProjectSetting, panelEditor: true);
         }
@@ -109,15 +137,32 @@ namespace WindLDR.Tests
         public static void ProjectSetting(MainForm main)
         {
             string log = ErrorLog();
-            bool shown = false;
+            string[] protocols = null;
+            string[] storage = null;
             MainWindow.Once<ProjectSettingDialog>(settings =>
             {
-                shown = true;
+                storage = new[] { settings.cboStorageForString.Text, settings.cboStorageForNumber.Text };
+                settings.chkUseDeviceCache.Checked = true;
+                settings.tabScreenProperties.SelectedTab = settings.tabCommInterface;
+                settings.lstInterfaceCofigList.Items.Cast<ListViewItem>().Last().Selected = true;
+                protocols = settings.cmbProtocol.Items.Cast<object>().Select(p => p.ToString()).ToArray();
+                settings.cmbProtocol.SelectedIndex = 1;
+                settings.btnOk.PerformClick();
+            });
+            Press(main.nvSystemSetup.ButtonProjectSetting);
+            Assert.Equal(new[] { "WNV_NA_50", "WNV_EXTERNAL_DEVICE_COMMUNICATION_1_50" }, protocols);
+            Assert.Equal(eCheckState.E_CHECKED, WNVManager.Default.projectCDC.ProjectSettingCDC.UseDeviceCache);
+            Assert.Equal(log, ErrorLog());
+            SaveAndOpen(main, "Settings");
+            string[] shown = null;
+            MainWindow.Once<ProjectSettingDialog>(settings =>
+            {
+                shown = new[] { settings.cboStorageForString.Text, settings.cboStorageForNumber.Text, settings.chkUseDeviceCache.Checked.ToString(),
+                    settings.lstInterfaceCofigList.Items.Cast<ListViewItem>().Last().SubItems[1].Text };
                 settings.Close();
             });
             Press(main.nvSystemSetup.ButtonProjectSetting);
-            Assert.True(shown);
-            Assert.Equal(log, ErrorLog());
+            Assert.Equal(storage.Concat(new[] { "True", "WNV_EXTERNAL_DEVICE_COMMUNICATION_1_50" }), shown);
             MainForms8Tests.AnswerNoWhenClosing();
         }
 

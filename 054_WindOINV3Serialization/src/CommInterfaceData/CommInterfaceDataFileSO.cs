@@ -148,7 +148,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
                     switch (selectedProtocol)
                     {
-                        case eSelectableProtocol.Modbus_ASCII:
+                        case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
                             if (!bIsModbusAsciiUseAdded)
                             {
                                 bIsModbusAsciiUseAdded = true;
@@ -156,7 +156,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                             }
                             break;
 
-                        case eSelectableProtocol.Modbus_RTU:
+                        case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
                             if (!bIsModbusRtuUseAdded)
                             {
                                 bIsModbusRtuUseAdded = true;
@@ -164,7 +164,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                             }
                             break;
 
-                        case eSelectableProtocol.Bacnet_MSTP:
+                        case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3:
                             if (!bIsBacnetMstpUseAdded)
                             {
                                 bIsBacnetMstpUseAdded = true;
@@ -337,55 +337,55 @@ namespace WindOINV3.Serialization.CommInterfaceData
                     iProtocol = 0;
                     break;
 
-                case eSelectableProtocol.Std_HostLink:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_1:
                     iProtocol = 1;
                     break;
 
-                case eSelectableProtocol.Host_NET_Link_On_Request:
+                case eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER:
                     iProtocol = 2;
                     break;
 
-                case eSelectableProtocol.Fast_MultiLink_MemLink:
+                case eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE:
                     iProtocol = 4;
                     break;
 
-                case eSelectableProtocol.Fast_MultiLink_Network:
+                case eSelectableProtocol.E_PROTOCOL_PRINTER:
                     iProtocol = 8;
                     break;
 
-                case eSelectableProtocol.Modbus_ASCII:
+                case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
                     iProtocol = 16;
                     break;
 
-                case eSelectableProtocol.Modbus_RTU:
+                case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
                     iProtocol = 32;
                     break;
 
-                case eSelectableProtocol.Bacnet_MSTP:
+                case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3:
                     iProtocol = 64;
                     break;
 
-                case eSelectableProtocol.SmartWindConnect:
+                case eSelectableProtocol.E_PROTOCOL_EXTEND_HOST_COMMUNICATION:
                     iProtocol = 256;
                     break;
 
-                case eSelectableProtocol.ProgrammingCommService:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_2:
                     iProtocol = 512;
                     break;
 
-                case eSelectableProtocol.MonitorDriverService:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_3:
                     iProtocol = 1024;
                     break;
 
-                case eSelectableProtocol.SimulatorDriverService:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_4:
                     iProtocol = 2048;
                     break;
 
-                case eSelectableProtocol.Bacnet_IP:
+                case eSelectableProtocol.E_PROTOCOL_WIRELESS_LAN:
                     iProtocol = 8192;
                     break;
 
-                case eSelectableProtocol.ExternalCommunication:
+                case eSelectableProtocol.E_PROTOCOL_USB_SPEAKER:
                     iProtocol = 16384;
                     break;
 
@@ -412,55 +412,55 @@ namespace WindOINV3.Serialization.CommInterfaceData
                     break;
 
                 case 1:
-                    eProtocol = eSelectableProtocol.Std_HostLink;
+                    eProtocol = eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_1;
                     break;
 
                 case 2:
-                    eProtocol = eSelectableProtocol.Host_NET_Link_On_Request;
+                    eProtocol = eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER;
                     break;
 
                 case 4:
-                    eProtocol = eSelectableProtocol.Fast_MultiLink_MemLink;
+                    eProtocol = eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE;
                     break;
 
                 case 8:
-                    eProtocol = eSelectableProtocol.Fast_MultiLink_Network;
+                    eProtocol = eSelectableProtocol.E_PROTOCOL_PRINTER;
                     break;
 
                 case 16:
-                    eProtocol = eSelectableProtocol.Modbus_ASCII;
+                    eProtocol = eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1;
                     break;
 
                 case 32:
-                    eProtocol = eSelectableProtocol.Modbus_RTU;
+                    eProtocol = eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2;
                     break;
 
                 case 64:
-                    eProtocol = eSelectableProtocol.Bacnet_MSTP;
+                    eProtocol = eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3;
                     break;
 
                 case 256:
-                    eProtocol = eSelectableProtocol.SmartWindConnect;
+                    eProtocol = eSelectableProtocol.E_PROTOCOL_EXTEND_HOST_COMMUNICATION;
                     break;
 
                 case 512:
-                    eProtocol = eSelectableProtocol.ProgrammingCommService;
+                    eProtocol = eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_2;
                     break;
 
                 case 1024:
-                    eProtocol = eSelectableProtocol.MonitorDriverService;
+                    eProtocol = eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_3;
                     break;
 
                 case 2048:
-                    eProtocol = eSelectableProtocol.SimulatorDriverService;
+                    eProtocol = eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_4;
                     break;
 
                 case 8192:
-                    eProtocol = eSelectableProtocol.Bacnet_IP;
+                    eProtocol = eSelectableProtocol.E_PROTOCOL_WIRELESS_LAN;
                     break;
 
                 case 16384:
-                    eProtocol = eSelectableProtocol.ExternalCommunication;
+                    eProtocol = eSelectableProtocol.E_PROTOCOL_USB_SPEAKER;
                     break;
 
                 default:
@@ -603,11 +603,11 @@ namespace WindOINV3.Serialization.CommInterfaceData
             if (interfaceBaseCDC != null)
             {
                 // With a control device enabled, slot 2 is rewritten on the project object itself:
-                // its protocol becomes SimulatorDriverService and its type becomes Serial_3. This
-                // change stays after saving.
+                // its protocol becomes external device communication 4 and its type becomes
+                // Serial_3. This change stays after saving.
                 if (CurrentOITypeHelper.Instance.CurrentOIType.IsControlDeviceEnabled() && index == 2)
                 {
-                    interfaceBaseCDC.SelectableProtocol = eSelectableProtocol.SimulatorDriverService;
+                    interfaceBaseCDC.SelectableProtocol = eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_4;
                     interfaceBaseCDC.CommunicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3;
                 }
                 indexTableStruct.protocol1 = GetProtocol1(interfaceBaseCDC.SelectableProtocol);
@@ -619,9 +619,9 @@ namespace WindOINV3.Serialization.CommInterfaceData
         }
 
         /// <summary>
-        /// Returns the file offset of the protocol block an interface uses. Std_HostLink and
-        /// unmapped protocols other than the default return the protocol base, which is HostCom1's
-        /// block. Every other protocol not listed returns 0.
+        /// Returns the file offset of the protocol block an interface uses. External device
+        /// communication 1 returns the protocol base, which is HostCom1's block. Every other
+        /// protocol not listed returns 0.
         /// </summary>
         protected uint GetProtocolDataPointer(eSelectableProtocol selectedProtocol)
         {
@@ -632,45 +632,45 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             switch (selectedProtocol)
             {
-                case eSelectableProtocol.Std_HostLink:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_1:
                     iProtocolPointer = interfaceDataPtr;
                     break;
 
-                case eSelectableProtocol.ProgrammingCommService:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_2:
                     // Uses the 1 is the list position of the block. The offset is the base plus
                     // the sizes of the blocks before it.
                     SetProtocolDataPointer(ref iProtocolPointer, ref objProtocolDataBaseSO, ref iProtocolDataListCount, 0x01);
                     break;
 
-                case eSelectableProtocol.MonitorDriverService:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_3:
                     SetProtocolDataPointer(ref iProtocolPointer, ref objProtocolDataBaseSO, ref iProtocolDataListCount, 0x02);
                     break;
 
-                case eSelectableProtocol.SimulatorDriverService:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_4:
                     SetProtocolDataPointer(ref iProtocolPointer, ref objProtocolDataBaseSO, ref iProtocolDataListCount, 0x03);
                     break;
 
-                case eSelectableProtocol.Host_NET_Link_On_Request:
-                case eSelectableProtocol.Fast_MultiLink_MemLink:
+                case eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER:
+                case eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE:
                     SetProtocolDataPointer(ref iProtocolPointer, ref objProtocolDataBaseSO, ref iProtocolDataListCount, 0x04);
                     break;
 
-                case eSelectableProtocol.Fast_MultiLink_Network:
+                case eSelectableProtocol.E_PROTOCOL_PRINTER:
                     SetProtocolDataPointer(ref iProtocolPointer, ref objProtocolDataBaseSO, ref iProtocolDataListCount, 0x05);
                     break;
 
-                case eSelectableProtocol.SmartWindConnect:
+                case eSelectableProtocol.E_PROTOCOL_EXTEND_HOST_COMMUNICATION:
                     SetProtocolDataPointer(ref iProtocolPointer, ref objProtocolDataBaseSO, ref iProtocolDataListCount, 0x06);
                     break;
-                case eSelectableProtocol.Modbus_ASCII:
+                case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
                     SetProtocolDataPointer(ref iProtocolPointer, ref objProtocolDataBaseSO, ref iProtocolDataListCount, 0x07);
                     break;
 
-                case eSelectableProtocol.Modbus_RTU:
+                case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
                     SetProtocolDataPointer(ref iProtocolPointer, ref objProtocolDataBaseSO, ref iProtocolDataListCount, 0x08);
                     break;
 
-                case eSelectableProtocol.Bacnet_MSTP:
+                case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3:
                     SetProtocolDataPointer(ref iProtocolPointer, ref objProtocolDataBaseSO, ref iProtocolDataListCount, 0x09);
                     break;
 
@@ -857,8 +857,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
             if (interfaceBaseCDC.CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK)
             {
                 //Set oi link protocol and state
-                if (eSelectableProtocol.Fast_MultiLink_MemLink == interfaceBaseCDC.SelectableProtocol ||
-                    eSelectableProtocol.Host_NET_Link_On_Request == interfaceBaseCDC.SelectableProtocol)
+                if (eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE == interfaceBaseCDC.SelectableProtocol ||
+                    eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER == interfaceBaseCDC.SelectableProtocol)
                 {
                     objProjectSettingCDC.ProtocolForOILinkInterface = interfaceBaseCDC.SelectableProtocol;
                 }
@@ -868,16 +868,16 @@ namespace WindOINV3.Serialization.CommInterfaceData
                     // These protocols leave OILinkProtocol as it was. Any protocol not listed also
                     // leaves it unchanged.
                     case eSelectableProtocol.Host_NET_Link_Conditional:
-                    case eSelectableProtocol.Std_HostLink:
+                    case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_1:
                         break;
                     case eSelectableProtocol.E_PROTOCOL_NA:
                         objProjectSettingCDC.CommunicationInterface.OILinkProtocol = (byte)E_OILinkType.None;
                         break;
-                    case eSelectableProtocol.Host_NET_Link_On_Request:
+                    case eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER:
                         objProjectSettingCDC.CommunicationInterface.OILinkProtocol = (byte)E_OILinkType.NetLink;
                         objProjectSettingCDC.OILinkState = eOILinkState.Enabled;
                         break;
-                    case eSelectableProtocol.Fast_MultiLink_MemLink:
+                    case eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE:
                         objProjectSettingCDC.CommunicationInterface.OILinkProtocol = (byte)E_OILinkType.NetMulti;
                         objProjectSettingCDC.OILinkState = eOILinkState.Enabled;
                         break;
@@ -892,8 +892,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 var objOILink = interfaceBaseCDC.SelectableProtocol;
                 // A serial port using an OI Link protocol turns OI Link on. Nothing here ever
                 // turns it off.
-                if (objOILink == eSelectableProtocol.Host_NET_Link_On_Request ||
-                    objOILink == eSelectableProtocol.Fast_MultiLink_MemLink)
+                if (objOILink == eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER ||
+                    objOILink == eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE)
                 {
                     objProjectSettingCDC.OILinkState = eOILinkState.Enabled;
                 }

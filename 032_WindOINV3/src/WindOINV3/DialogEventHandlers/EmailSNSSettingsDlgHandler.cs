@@ -354,7 +354,7 @@ namespace WindOINV3.DialogEventHandlers
 
             emailSettingsDialog.cmbBoxTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_RISING_EDGE));
             emailSettingsDialog.cmbBoxTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_FALLING_EDGE));
-            emailSettingsDialog.cmbBoxTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.Valid));
+            emailSettingsDialog.cmbBoxTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_SATISFY_THE_CONDITION));
 
             // The order must match what Helper.GetDataType maps from each index.
             // IsDefaultControlSetting takes index 0 as the default.
@@ -911,8 +911,8 @@ namespace WindOINV3.DialogEventHandlers
                 case eTriggerType.E_FALLING_EDGE:
                     triggerTypeString = TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_FALLING_EDGE);
                     break;
-                case eTriggerType.Valid:
-                    triggerTypeString = TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.Valid);
+                case eTriggerType.E_SATISFY_THE_CONDITION:
+                    triggerTypeString = TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_SATISFY_THE_CONDITION);
                     break;
                 default:
                     triggerTypeString = string.Empty;

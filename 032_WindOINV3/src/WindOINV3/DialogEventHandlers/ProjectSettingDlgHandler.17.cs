@@ -270,29 +270,29 @@ namespace WindOINV3.DialogEventHandlers
                     switch (index)
                     {
                         case 0:
-                            newCommunicationDriver = eSelectableProtocol.COM1;
+                            newCommunicationDriver = eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_1;
                             break;
                         case 1:
-                            newCommunicationDriver = eSelectableProtocol.COM2;
+                            newCommunicationDriver = eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_2;
                             break;
                         case 2:
-                            newCommunicationDriver = eSelectableProtocol.COM3;
+                            newCommunicationDriver = eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_3;
                             break;
                         case 3:
-                            newCommunicationDriver = eSelectableProtocol.USB0;
+                            newCommunicationDriver = eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_4;
                             break;
                     }
 
                     // A COM1 driver is not required to be referenced by any interface when any
                     // local COM port is set to pass-through, so the check skips it.
-                    if (newCommunicationDriver == eSelectableProtocol.COM1 && (objLocalInterfaceCOM1.Protocol == eSelectableProtocol.PASS_THROUGH || objLocalInterfaceCOM2.Protocol == eSelectableProtocol.PASS_THROUGH || objLocalInterfaceCOM3.Protocol == eSelectableProtocol.PASS_THROUGH))
+                    if (newCommunicationDriver == eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_1 && (objLocalInterfaceCOM1.Protocol == eSelectableProtocol.PASS_THROUGH || objLocalInterfaceCOM2.Protocol == eSelectableProtocol.PASS_THROUGH || objLocalInterfaceCOM3.Protocol == eSelectableProtocol.PASS_THROUGH))
                         continue;
                    
                     // On OI types where the control device is enabled, a USB0 driver is never
                     // required to be referenced by any interface.
                     if (MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsControlDeviceEnabled() == true)
                     {
-                        if (newCommunicationDriver == eSelectableProtocol.USB0)
+                        if (newCommunicationDriver == eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_4)
                         {
                             continue;
                         }
@@ -364,16 +364,16 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (selectableProtocol)
             {
-                case eSelectableProtocol.COM1:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_1:
                     cddIndex = 0;
                     break;
-                case eSelectableProtocol.COM2:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_2:
                     cddIndex = 1;
                     break;
-                case eSelectableProtocol.COM3:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_3:
                     cddIndex = 2;
                     break;
-                case eSelectableProtocol.USB0:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_4:
                     cddIndex = 3;
                     break;
             }
@@ -392,7 +392,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Only COM1, COM2, COM3 and USB0 interface protocols refer to an external-device
             // driver. Every other protocol needs no driver.
-            if (localInterface.Protocol == eSelectableProtocol.COM1 || localInterface.Protocol == eSelectableProtocol.COM2 || localInterface.Protocol == eSelectableProtocol.COM3 || localInterface.Protocol == eSelectableProtocol.USB0)
+            if (localInterface.Protocol == eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_1 || localInterface.Protocol == eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_2 || localInterface.Protocol == eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_3 || localInterface.Protocol == eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_4)
                 isExternalDeviceComm = true;
 
             return isExternalDeviceComm;

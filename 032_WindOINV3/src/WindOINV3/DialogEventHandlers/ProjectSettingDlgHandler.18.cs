@@ -536,9 +536,9 @@ namespace WindOINV3.DialogEventHandlers
 
                 //Repetition of External Device Protocol is not allowed. ( 02.44)
                 CDC.eSelectableProtocol invalidProtocol = this.ValidateAllCommunicationDriversForAllocate();
-                // INVALID_TYPE means every protocol was allocated; any other value names the
+                // NA means every protocol was allocated; any other value names the
                 // protocol that is missing.
-                if (invalidProtocol != CDC.eSelectableProtocol.E_PROTOCOL_INVALID)
+                if (invalidProtocol != CDC.eSelectableProtocol.E_PROTOCOL_NA)
                 {
                     this.projectSettingDialog.tabScreenProperties.SelectedTab = this.projectSettingDialog.tabCommInterface;
                     _ = MessageBox.Show(string.Format(XMLResourceManager.Default.GetMLString("WNV_EXTERNAL_DEVICE_COMMUNICATION_NOTALLOCATED_ERROR_MESSAGE"),

@@ -173,11 +173,11 @@ namespace WindOINV3.DialogEventHandlers
 
             if (projectSettingDialog.cboStorageForString.SelectedIndex == 0)
             {
-                projectSettingCDC.StorageMethodOfStringData = eStorageMethodOfStringData.ASCII;
+                projectSettingCDC.StorageMethodOfStringData = eStorageMethodOfStringData.E_STORAGE_METHOD_OF_STRING_DATA_FROM_UPPER_BYTE;
             }
             else
             {
-                projectSettingCDC.StorageMethodOfStringData = eStorageMethodOfStringData.Shift_JIS_1Byte;
+                projectSettingCDC.StorageMethodOfStringData = eStorageMethodOfStringData.E_STORAGE_METHOD_OF_STRING_DATA_FROM_LOWER_BYTE;
             }
 
             // The numeric storage method is matched against localized display strings, so it
@@ -185,15 +185,15 @@ namespace WindOINV3.DialogEventHandlers
             // stored method unchanged.
             if (projectSettingDialog.cboStorageForNumber.Text == XMLResourceManager.Default.GetMLString("WNV_FROM_UPPERWORD_50"))
             {
-                projectSettingCDC.StorageMethodOfNumericData = eStorageMethodOfNumericData.SignedBinaryBackward;
+                projectSettingCDC.StorageMethodOfNumericData = eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FROM_UPPER_WORD;
             }
             else if (projectSettingDialog.cboStorageForNumber.Text == XMLResourceManager.Default.GetMLString("WNV_FROM_LOWERWORD_50"))
             {
-                projectSettingCDC.StorageMethodOfNumericData = eStorageMethodOfNumericData.SignedBinaryForward;
+                projectSettingCDC.StorageMethodOfNumericData = eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FROM_LOWER_WORD;
             }
             else if (projectSettingDialog.cboStorageForNumber.Text == XMLResourceManager.Default.GetMLString("WNV_FROM_UPPERWORD_EXCLUDES_50"))
             {
-                projectSettingCDC.StorageMethodOfNumericData = eStorageMethodOfNumericData.BCD;
+                projectSettingCDC.StorageMethodOfNumericData = eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FORM_UPPER_WORD_EXCLUDES;
             }
 
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsEnableGloveModeSupport())

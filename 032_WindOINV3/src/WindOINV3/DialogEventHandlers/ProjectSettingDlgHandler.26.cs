@@ -195,11 +195,11 @@ namespace WindOINV3.DialogEventHandlers
             for (int i = 0; i < projectSettingDialog.lstInterfaceCofigList.Items.Count - 1; i++)
             {
                 string commType = projectSettingDialog.lstInterfaceCofigList.Items[i].SubItems[1].Text;
-                if (Helper.GetProtocolString(eSelectableProtocol.PCLINK).CompareTo(commType) == 0)
+                if (Helper.GetProtocolString(eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_1).CompareTo(commType) == 0)
                 {
                     isPCLink = true;
                 }
-                else if (Helper.GetProtocolString(eSelectableProtocol.MODBUS).CompareTo(commType) == 0)
+                else if (Helper.GetProtocolString(eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE).CompareTo(commType) == 0)
                 {
                     isModBus = true;
                 }
@@ -209,8 +209,8 @@ namespace WindOINV3.DialogEventHandlers
                     break;
                 }
             }
-            // Expansion settings are disabled only when PCLINK and MODBUS are both configured on
-            // the scanned rows.
+            // Expansion settings are disabled only when external device communication 1 and OI-Link
+            // slave are both configured on the scanned rows.
             projectSettingDialog.lstViewExpansionSettings.Enabled = !(isModBus && isPCLink);
         }
 
@@ -220,12 +220,12 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void RefreshParameterMaskCondition()
         {
-            // Only driver entry 0 depends on the COM ports. If any COM port uses MODBUS, all four
+            // Only driver entry 0 depends on the COM ports. If any COM port uses OI-Link slave, all four
             // parameters are disabled. Every other entry always keeps them enabled.
             if (selectedExtDeviceComm == 0)
             {
-                if (objLocalInterfaceCOM1.Protocol == eSelectableProtocol.MODBUS || objLocalInterfaceCOM2.Protocol == eSelectableProtocol.MODBUS
-                    || objLocalInterfaceCOM3.Protocol == eSelectableProtocol.MODBUS)
+                if (objLocalInterfaceCOM1.Protocol == eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE || objLocalInterfaceCOM2.Protocol == eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE
+                    || objLocalInterfaceCOM3.Protocol == eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE)
                 {
                     projectSettingDialog.lblParameter1.Enabled = false;
                     projectSettingDialog.lblParameter2.Enabled = false;
@@ -426,25 +426,25 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 switch (eProtocol)
                 {
-                    case eSelectableProtocol.BINARY:
+                    case eSelectableProtocol.E_PROTOCOL_NA:
                         if (bStructProtocolStatus.bNA)
-                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.BINARY));
+                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.E_PROTOCOL_NA));
                         break;
-                    case eSelectableProtocol.PCLINK:
+                    case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_1:
                         if (bStructProtocolStatus.bHost1)
-                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.PCLINK));
+                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_1));
                         break;
-                    case eSelectableProtocol.SLAVE_LINK:
+                    case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_2:
                         if (bStructProtocolStatus.bHost2)
-                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.SLAVE_LINK));
+                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_2));
                         break;
-                    case eSelectableProtocol.RKP:
+                    case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_3:
                         if (bStructProtocolStatus.bHost3)
-                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.RKP));
+                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_3));
                         break;
-                    case eSelectableProtocol.BT_NFC_PCLINK:
+                    case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_4:
                         if (bStructProtocolStatus.bHost4)
-                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.BT_NFC_PCLINK));
+                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_4));
                         break;
                     case eSelectableProtocol.E_PROTOCOL_PRINTER:
                         if (bStructProtocolStatus.bPrinter)
@@ -466,19 +466,19 @@ namespace WindOINV3.DialogEventHandlers
                         if (bStructProtocolStatus.bExtendHostCommunication)
                             projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.E_PROTOCOL_EXTEND_HOST_COMMUNICATION));
                         break;
-                    case eSelectableProtocol.MASTER_LINK:
-                        // MASTER_LINK is gated by bOILinkMaster, and MODBUS by bOILinkSlave.
+                    case eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER:
+                        // OI-Link master is gated by bOILinkMaster, and OI-Link slave by bOILinkSlave.
                         if (bStructProtocolStatus.bOILinkMaster)
-                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.MASTER_LINK));
+                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER));
                         break;
-                    case eSelectableProtocol.MODBUS:
+                    case eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE:
                         if (bStructProtocolStatus.bOILinkSlave)
-                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.MODBUS));
+                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE));
                         break;
 
-                    case eSelectableProtocol.WIFIDATAEXCHAGEPROTOCOL:
+                    case eSelectableProtocol.E_PROTOCOL_WIRELESS_LAN:
                         if (bStructProtocolStatus.isCanUseWifi)
-                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.WIFIDATAEXCHAGEPROTOCOL));
+                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.E_PROTOCOL_WIRELESS_LAN));
                         break;
                     case eSelectableProtocol.E_PROTOCOL_USB_SPEAKER:
                         if (bStructProtocolStatus.isCanUseSpeaker)

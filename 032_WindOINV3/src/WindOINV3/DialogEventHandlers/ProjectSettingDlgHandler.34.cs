@@ -216,41 +216,41 @@ namespace WindOINV3.DialogEventHandlers
         private void GetPCMakerCode()
         {
             string protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.SIEMENS));
-            arrGroup1[0,0]= ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
+            arrGroup1[0,0]= ConfigurationDataBase.Default.OItypeData.QueryIntDriverPCMakerCode(protocolName);
             
             protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.PLCTCP));
-            arrGroup1[1,0]=ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
+            arrGroup1[1,0]=ConfigurationDataBase.Default.OItypeData.QueryIntDriverPCMakerCode(protocolName);
             
             protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.LSIS));
-            arrGroup1[2,0]=ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
+            arrGroup1[2,0]=ConfigurationDataBase.Default.OItypeData.QueryIntDriverPCMakerCode(protocolName);
             
             protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.MITSUBISHI));
-            arrGroup1[3,0]=ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
+            arrGroup1[3,0]=ConfigurationDataBase.Default.OItypeData.QueryIntDriverPCMakerCode(protocolName);
             
             
             protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.OMRON));
-            arrGroup1[4, 0] = ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
+            arrGroup1[4, 0] = ConfigurationDataBase.Default.OItypeData.QueryIntDriverPCMakerCode(protocolName);
 
             protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.DLMS));
-            arrGroup2[0,0]=ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
+            arrGroup2[0,0]=ConfigurationDataBase.Default.OItypeData.QueryIntDriverPCMakerCode(protocolName);
             
             protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.NF2000));
-            arrGroup2[1,0]=ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
+            arrGroup2[1,0]=ConfigurationDataBase.Default.OItypeData.QueryIntDriverPCMakerCode(protocolName);
             
             protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.LSIS));
-            arrGroup3[0, 0] = ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
+            arrGroup3[0, 0] = ConfigurationDataBase.Default.OItypeData.QueryIntDriverPCMakerCode(protocolName);
             
             protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.EIP));
-            arrGroup3[1, 0] = ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
+            arrGroup3[1, 0] = ConfigurationDataBase.Default.OItypeData.QueryIntDriverPCMakerCode(protocolName);
             
             protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.AB_ETHERNET));
-            arrGroup3[2, 0] = ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
+            arrGroup3[2, 0] = ConfigurationDataBase.Default.OItypeData.QueryIntDriverPCMakerCode(protocolName);
             
             protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.AB_DF1));
-            arrGroup3[3, 0] = ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
+            arrGroup3[3, 0] = ConfigurationDataBase.Default.OItypeData.QueryIntDriverPCMakerCode(protocolName);
             
             protocolName = ConfigurationDataBase.Default.OItypeData.QueryProtocolStringFromCode(Convert.ToInt32(eSelectableProtocol.RTUTCP));
-            arrGroup3[4, 0] = ConfigurationDataBase.Default.OItypeData.QueryDriverPCMakerCode(protocolName);
+            arrGroup3[4, 0] = ConfigurationDataBase.Default.OItypeData.QueryIntDriverPCMakerCode(protocolName);
         }
 
 

@@ -384,13 +384,13 @@ namespace WindOINV3.DialogEventHandlers
             bool result = false;
 
             //default <-> TCP, default <-> default
-            if ((device1 == eExternalDeviceCommunication.EX_DEFAULT) && (device2 != eExternalDeviceCommunication.EX_DEFAULT)
-                || (device1 == eExternalDeviceCommunication.EX_DEFAULT) && (device2 == eExternalDeviceCommunication.EX_DEFAULT))
+            if ((device1 == eExternalDeviceCommunication.DISABLED) && (device2 != eExternalDeviceCommunication.DISABLED)
+                || (device1 == eExternalDeviceCommunication.DISABLED) && (device2 == eExternalDeviceCommunication.DISABLED))
             {
                 result = false;
             }
             //CH1 protocol <-> CH2 protocol, TCP <-> CH? protocol
-            else if ((device1 != eExternalDeviceCommunication.EX_DEFAULT) && (device2 == eExternalDeviceCommunication.EX_DEFAULT)
+            else if ((device1 != eExternalDeviceCommunication.DISABLED) && (device2 == eExternalDeviceCommunication.DISABLED)
                 || (backCommunicationDriverCDCList[(int)device1 - 1].Protocol != projectSettingCDC.LstCommunicationDriver[(int)device2 - 1].Protocol))
             {
                 result = true;

@@ -364,19 +364,19 @@ namespace WindOINV3.DialogEventHandlers
             // Any protocol other than COM1 to COM4 maps to DISABLED.
             eExternalDeviceCommunication retValue = eExternalDeviceCommunication.DISABLED;
 
-            if (extDevomm == eSelectableProtocol.COM1)
+            if (extDevomm == eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_1)
             {
                 retValue = eExternalDeviceCommunication.COM1;
             }
-            else if (extDevomm == eSelectableProtocol.COM2)
+            else if (extDevomm == eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_2)
             {
                 retValue = eExternalDeviceCommunication.COM2;
             }
-            else if (extDevomm == eSelectableProtocol.COM3)
+            else if (extDevomm == eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_3)
             {
                 retValue = eExternalDeviceCommunication.COM3;
             }
-            else if (extDevomm == eSelectableProtocol.COM4)
+            else if (extDevomm == eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_4)
             {
                 retValue = eExternalDeviceCommunication.COM4;
             }

@@ -11,8 +11,8 @@ namespace WindOINV3.DialogEventHandlers
     {
         /// <summary>
         /// Maps each protocol to its flag in bStructProtocolStatus; a protocol with no case here is
-        /// never selectable. WifiSetting and CDP go by the Wi-Fi and speaker flags, which only
-        /// SetProtocolStatusForWifiUSB can turn on.
+        /// never selectable. Wireless LAN and USB speaker go by the Wi-Fi and speaker flags, which
+        /// only SetProtocolStatusForWifiUSB can turn on.
         /// </summary>
         private bool IsValidProtocolForInterface(eSelectableProtocol protocol)
         {
@@ -24,19 +24,19 @@ namespace WindOINV3.DialogEventHandlers
                     result = bStructProtocolStatus.bNA;
                     break;
 
-                case eSelectableProtocol.Host1:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_1:
                     result = bStructProtocolStatus.bHost1;
                     break;
 
-                case eSelectableProtocol.Host2:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_2:
                     result = bStructProtocolStatus.bHost2;
                     break;
 
-                case eSelectableProtocol.Host3:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_3:
                     result = bStructProtocolStatus.bHost3;
                     break;
 
-                case eSelectableProtocol.Host4:
+                case eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_4:
                     result = bStructProtocolStatus.bHost4;
                     break;
 
@@ -68,11 +68,11 @@ namespace WindOINV3.DialogEventHandlers
                     result = bStructProtocolStatus.bExtendHostCommunication;
                     break;
 
-                case eSelectableProtocol.WifiSetting:
+                case eSelectableProtocol.E_PROTOCOL_WIRELESS_LAN:
                     result = bStructProtocolStatus.isCanUseWifi;
                     break;
 
-                case eSelectableProtocol.CDP:
+                case eSelectableProtocol.E_PROTOCOL_USB_SPEAKER:
                     result = bStructProtocolStatus.isCanUseSpeaker;
                     break;
 
