@@ -458,6 +458,8 @@ namespace WindOINV3.Windows
             }
             EnableDisableButtons();
             SetFocusLocation();
+            // The screen keeps the list's selection, as the handler (detached here) keeps it when a row is clicked.
+            this.ObjectListGridView_SelectionChanged(mainForm.wnvObjectList1.dataGridViewX, new EventArgs());
             mainForm.wnvObjectList1.dataGridViewX.SelectionChanged += ObjectListGridView_SelectionChanged;
         }
 
@@ -467,7 +469,7 @@ namespace WindOINV3.Windows
 
             // The previous selection is dropped first, so only the listed components with
             // IsSelected set end up selected.
-            LostFocus(false);
+            LostFocus(false, false);
             foreach (IDrawComponent c in compLst)
             {
                 RefreshObjectListForUpDown(c.GetComponent(), c.IsSelected);
@@ -486,6 +488,7 @@ namespace WindOINV3.Windows
             }
             EnableDisableButtons();
             SetFocusLocation();
+            this.ObjectListGridView_SelectionChanged(mainForm.wnvObjectList1.dataGridViewX, new EventArgs());
             mainForm.wnvObjectList1.dataGridViewX.SelectionChanged += ObjectListGridView_SelectionChanged;
         }
 
@@ -502,7 +505,7 @@ namespace WindOINV3.Windows
 
             mainForm.wnvObjectList1.dataGridViewX.SelectionChanged -= ObjectListGridView_SelectionChanged;
 
-            LostFocus(false);
+            LostFocus(false, false);
             foreach (IComponent c in compLst)
             {
                 RefreshObjectListForUpDown(c, true, false);
