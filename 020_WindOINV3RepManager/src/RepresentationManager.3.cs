@@ -455,6 +455,7 @@ namespace WindOINV3.RepManager
                     filePath = "mnum_vw2f.ini";
                     break;
                 case eEntityType.ALARM_DISPLAY:
+                case eEntityType.E_CALENDAR:
                     filePath = "mcal_vw2f.ini";
                     break;
                 case eEntityType.E_PILOTLAMP:
@@ -530,6 +531,7 @@ namespace WindOINV3.RepManager
                     filePath = "cnum_vw2f.ini";
                     break;
                 case eEntityType.ALARM_DISPLAY:
+                case eEntityType.E_CALENDAR:
                     filePath = "ccal_vw2f.ini";
                     break;
                 case eEntityType.E_PILOTLAMP:

@@ -339,7 +339,9 @@ namespace DevComponents.DotNetBar
         }
 
         public Controls.ComboBoxEx ComboBoxEx => (Controls.ComboBoxEx)((ToolStripControlHost)View).Control;
-        public override string Text { get => ComboBoxEx.Text; set => ComboBoxEx.Text = value; }
+        // An item with no list of its own (an entry of another combo box, listed by its Text) keeps the text it is given.
+        string text;
+        public override string Text { get => Items.Count > 0 ? ComboBoxEx.Text : text; set => ComboBoxEx.Text = text = value; }
         public ComboBox.ObjectCollection Items => ComboBoxEx.Items;
         public int SelectedIndex { get => ComboBoxEx.SelectedIndex; set => ComboBoxEx.SelectedIndex = value; }
         public object SelectedItem { get => ComboBoxEx.SelectedItem; set => ComboBoxEx.SelectedItem = value; }

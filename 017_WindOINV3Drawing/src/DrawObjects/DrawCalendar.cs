@@ -195,7 +195,12 @@ namespace WindOINV3.Drawing.DrawObjects
                         backgroundColor = ProjectDB.ConfigurationDataBase.Default.OItypeData.GetColorNone().RGBClr,
                         shadowColor = ProjectDB.ConfigurationDataBase.Default.OItypeData.GetColorNone().RGBClr
                     };
-                    this.DrawTextImage(graphics, bitmapFontParam, partLabelCDC, actBoxRectangle, false);
+                    // A new calendar's format (its example text) is set at its dialog's OK; until
+                    // then its empty text draws nothing, as an empty item list does above.
+                    if (fontDisplay.Length > 0)
+                    {
+                        this.DrawTextImage(graphics, bitmapFontParam, partLabelCDC, actBoxRectangle, false);
+                    }
                 }
                 else //Windows/Stroke Font and Seven Segment Outline fonts
                 {

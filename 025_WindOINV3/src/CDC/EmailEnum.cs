@@ -320,9 +320,9 @@ namespace WindOINV3.CDC
         Keypad,
         MACRO,
         NO_CONDITION_INPUT,
-        UseAsDisplayKey,
-        UseAsDisplay_Password,
-        UseAsDisplay_UserName,
-        UseAsNormalKey
+        UseAsDisplayKey = UseAsDiaplay,
+        UseAsDisplay_Password = UseAsPasswordDisplay,
+        UseAsDisplay_UserName = UseAsUserNameDisplay,
+        UseAsNormalKey = UseAsCharacterInput
     }
 }

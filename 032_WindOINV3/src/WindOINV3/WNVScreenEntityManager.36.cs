@@ -247,7 +247,7 @@ namespace WindOINV3
             // Character inputs take the character format page and every other input is cast to
             // NumericalInputCDC, so a new input kind must be added here before it reaches the else
             // branch.
-            if (destCDC.EntityType == eEntityType.characterDataInput)
+            if (destCDC.EntityType == eEntityType.E_CHARACTERINPUT)
             {
                 CharacterInputCDC.NumericalCharacterInputFormatPageStruct lastCharacterInputFormat = ((CharacterInputCDC)defaultSrcCDC).StNumericalCharacterInputFormatPageStruct;
                 ((CharacterInputCDC)destCDC).StNumericalCharacterInputFormatPageStruct = lastCharacterInputFormat;

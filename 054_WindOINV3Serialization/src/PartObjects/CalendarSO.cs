@@ -779,14 +779,14 @@ namespace WindOINV3.Serialization.PartObjects
             calendarCDC.UseValueInDeviceChk = actionDataRange1Struct.Usedevice == 1;
             calendarCDC.UseValueInDeviceText = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(actionDataRange1Struct.UseValueDevcieAddress, "WORD_R_RW");
 
-            if (calendarCDC.CalendarType == CalendarType.WeekCalendar)
+            if (calendarCDC.CalendarType == CalendarType.Elapsedtime)
             {
-                // Week calendars store the time format 6 lower than the CalenderTime value, so
+                // Elapsed time calendars store the time format 6 lower than the CalenderTime value, so
                 // stored 0 becomes CalenderTime 6. SetPrimaryDataRange1Struct subtracts the same
                 // 6.
                 calendarCDC.Time = (CalenderTime) actionDataRange1Struct.TimeFormat + 6;
             }
-            else if (calendarCDC.CalendarType == CalendarType.DateCalendar || calendarCDC.CalendarType == CalendarType.DateWeekCalendar)
+            else if (calendarCDC.CalendarType == CalendarType.Clock || calendarCDC.CalendarType == CalendarType.ClockAndAlarm)
             {
                 calendarCDC.Time = (CalenderTime) actionDataRange1Struct.TimeFormat;
             }
@@ -814,7 +814,7 @@ namespace WindOINV3.Serialization.PartObjects
             //Get the example string.
             calendarCDC.TotalExampleString = actionDataRange1Struct.ExampleTxt;
             List<string> exampleList = new List<string>();
-            if (calendarCDC.CalendarType == CalendarType.DateCalendar || calendarCDC.CalendarType == CalendarType.DateWeekCalendar)
+            if (calendarCDC.CalendarType == CalendarType.Clock || calendarCDC.CalendarType == CalendarType.ClockAndAlarm)
             {
                 exampleList = Helper.GetCalendarDisplayArray(DeleteSpaceBetweenBlock(calendarCDC.TotalExampleString));
                 calendarCDC.YearSeparator = GetYearSepartor(exampleList);
@@ -822,7 +822,7 @@ namespace WindOINV3.Serialization.PartObjects
                 calendarCDC.DaySeparator = GetDaySepartor(exampleList);
                 calendarCDC.ClockEnableCondition = Helper.GetGroupEnableCondition(calendarCDC.ClockType);
             }
-            else if (calendarCDC.CalendarType == CalendarType.WeekCalendar)
+            else if (calendarCDC.CalendarType == CalendarType.Elapsedtime)
             {
                 exampleList = Helper.GetCalendarDisplayArray(calendarCDC.TotalExampleString);
                 calendarCDC.ElapsedDaySeprator = GetElapsedDaySepartor(exampleList);
@@ -1413,7 +1413,7 @@ namespace WindOINV3.Serialization.PartObjects
             // other language 0. SetWeekSettings overwrites it only when weekday display is
             // enabled.
             actionDataRange1Struct.WeekFormat = weekindex;
-            if (calendarCDC.CalendarType == CalendarType.DateCalendar || calendarCDC.CalendarType == CalendarType.DateWeekCalendar)
+            if (calendarCDC.CalendarType == CalendarType.Clock || calendarCDC.CalendarType == CalendarType.ClockAndAlarm)
             {
                 // Only the settings for enabled groups are copied. Fields of disabled groups keep
                 // their initial values, such as time format 4, and isTTSelected stays as it was.
@@ -1428,9 +1428,9 @@ namespace WindOINV3.Serialization.PartObjects
                     case TDWEnabled.Week: SetWeekSettings(calendarCDC); break;
                 }
             }
-            else if(calendarCDC.CalendarType == CalendarType.WeekCalendar)
+            else if(calendarCDC.CalendarType == CalendarType.Elapsedtime)
             {
-                // This is the inverse of the +6 applied when loading week calendars. For example,
+                // This is the inverse of the +6 applied when loading elapsed time calendars. For example,
                 // CalenderTime 7 is written as 1. Keep both offsets equal.
                 actionDataRange1Struct.TimeFormat = (byte)((int)calendarCDC.Time - 6);
             }

@@ -681,7 +681,7 @@ namespace WindOINV3.Serialization.PartObjects
                     if (BitOperations.GetBitAtPosition((ushort)advanceDataRangeStruct.alarm, 0))
                     {
                         // Bits 0, 2 and 3 all set is the pattern SetPrimaryDataRangeStructDataType
-                        // writes for eNI_NON_COMPLEMENT_FLOAT (0x0D). Only that type stores its
+                        // writes for E_DT_FLOAT32 (0x0D). Only that type stores its
                         // limit as two floats.
                         if (BitOperations.GetBitAtPosition((ushort)primaryDataRangeStruct.displayTypeDataType, 0) &&
                             BitOperations.GetBitAtPosition((ushort)primaryDataRangeStruct.displayTypeDataType, 2) &&
@@ -988,7 +988,7 @@ namespace WindOINV3.Serialization.PartObjects
             // plus the extent.
             tempLabelCDC.ptEnd = new Point(m_ptLeftTop.X + primaryDataRangeStruct.point2X, m_ptLeftTop.Y + primaryDataRangeStruct.point2Y);
 
-            tempNonNumericalInputCDC.EntityType = eEntityType.ePart;
+            tempNonNumericalInputCDC.EntityType = eEntityType.E_NUMERICINPUT;
             m_sPartsName = tempNonNumericalInputCDC.PartName;
 
             tempNonNumericalInputCDC.CurrentMode = GetCurrentMode(headerRangeStruct.currentMode);
@@ -1161,13 +1161,13 @@ namespace WindOINV3.Serialization.PartObjects
 				{
 					numericalInputCDC.commonDataOverStruct.MinDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct( minimumUnion.minDeviceInfo, "WORD_R_RW" );
 				}
-				else if ( eDataType.eNI_NON_COMPLEMENT_FLOAT == numericalInputCDC.DataType )
+				else if ( eDataType.E_DT_FLOAT32 == numericalInputCDC.DataType )
 				{
 					// Going through the float's invariant string keeps the typed value. For
 					// example, 0.1f becomes 0.1 instead of 0.100000001.
 					numericalInputCDC.commonDataOverStruct.dMin = Convert.ToDouble(minimumUnion.min[0].ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 				}
-				else if ( eDataType.eNI_NON_COMPLEMENT_BINARY == numericalInputCDC.DataType )
+				else if ( eDataType.E_DT_BIN32_PLUS == numericalInputCDC.DataType )
 				{
 					// The stored word is read as unsigned here. 0xFFFFFFFF gives 4294967295.
 					numericalInputCDC.commonDataOverStruct.dMin = minimumUnion.arrMinimum[ 0 ];
@@ -1190,11 +1190,11 @@ namespace WindOINV3.Serialization.PartObjects
 				{
 					numericalInputCDC.commonDataOverStruct.MaxDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct( maximumUnion.maxDeviceInfo, "WORD_R_RW" );
 				}
-				else if ( eDataType.eNI_NON_COMPLEMENT_FLOAT == numericalInputCDC.DataType )
+				else if ( eDataType.E_DT_FLOAT32 == numericalInputCDC.DataType )
 				{
 					numericalInputCDC.commonDataOverStruct.dMax = Convert.ToDouble(maximumUnion.max[0].ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 				}
-				else if ( eDataType.eNI_NON_COMPLEMENT_BINARY == numericalInputCDC.DataType )
+				else if ( eDataType.E_DT_BIN32_PLUS == numericalInputCDC.DataType )
 				{
 					numericalInputCDC.commonDataOverStruct.dMax = maximumUnion.arrMaximum[ 0 ];
 				}
@@ -1454,31 +1454,31 @@ namespace WindOINV3.Serialization.PartObjects
             switch ( (Byte)( primaryDataRangeStruct.displayTypeDataType & 0x0F ) )
             {
                 case 0x01:
-                    numericalInputCDC.DataType = eDataType.eNI_COMPLEMENT_BINARY;
+                    numericalInputCDC.DataType = eDataType.E_DT_BIN16_PLUSMINUS;
                     break;
 
                 case 0x09:
-                    numericalInputCDC.DataType = eDataType.eNI_BCD;
+                    numericalInputCDC.DataType = eDataType.E_DT_BIN32_PLUSMINUS;
                     break;
 
                 case 0x02:
-                    numericalInputCDC.DataType = eDataType.eNI_OCTAL;
+                    numericalInputCDC.DataType = eDataType.E_DT_BIN16_PLUS;
                     break;
 
                 case 0x03:
-                    numericalInputCDC.DataType = eDataType.eNI_COMPLEMENT_FLOAT;
+                    numericalInputCDC.DataType = eDataType.E_DT_BCD4;
                     break;
 
                 case 0x0A:
-                    numericalInputCDC.DataType = eDataType.eNI_NON_COMPLEMENT_BINARY;
+                    numericalInputCDC.DataType = eDataType.E_DT_BIN32_PLUS;
                     break;
 
                 case 0x0B:
-                    numericalInputCDC.DataType = eDataType.eNI_BINARY;
+                    numericalInputCDC.DataType = eDataType.E_DT_BCD8;
                     break;
 
                 case 0x0D:
-                    numericalInputCDC.DataType = eDataType.eNI_NON_COMPLEMENT_FLOAT;
+                    numericalInputCDC.DataType = eDataType.E_DT_FLOAT32;
                     break;
             }//**		End of switch **//
 
@@ -1845,7 +1845,7 @@ namespace WindOINV3.Serialization.PartObjects
 					}
 					if ( objNumericalInputCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.DIRECT_ADDRESS )
 					{
-						if ( eDataType.eNI_NON_COMPLEMENT_FLOAT == objNumericalInputCDC.DataType )
+						if ( eDataType.E_DT_FLOAT32 == objNumericalInputCDC.DataType )
 						{
 							// With the maximum off in direct mode, a default of 100 is stored.
 							maximumUnion.max[0] = 100f;
@@ -1866,7 +1866,7 @@ namespace WindOINV3.Serialization.PartObjects
 					switch ( objNumericalInputCDC.commonDataOverStruct.eMinMaxMode )
 					{
 						case eMinMaxMode.DIRECT_ADDRESS:
-							if ( eDataType.eNI_NON_COMPLEMENT_FLOAT == objNumericalInputCDC.DataType )
+							if ( eDataType.E_DT_FLOAT32 == objNumericalInputCDC.DataType )
 							{
 								maximumUnion.max[0] = (float)(objNumericalInputCDC.commonDataOverStruct.dMax);
 								maximumUnion.max[1] = 0.0f;
@@ -1905,7 +1905,7 @@ namespace WindOINV3.Serialization.PartObjects
 					switch ( objNumericalInputCDC.commonDataOverStruct.eMinMaxMode )
 					{
 						case eMinMaxMode.DIRECT_ADDRESS:
-							if ( eDataType.eNI_NON_COMPLEMENT_FLOAT == objNumericalInputCDC.DataType )
+							if ( eDataType.E_DT_FLOAT32 == objNumericalInputCDC.DataType )
 							{
 								minimumUnion.min[0] = (float)(objNumericalInputCDC.commonDataOverStruct.dMin);
 								minimumUnion.min[1] = 0.0f;
@@ -2270,36 +2270,36 @@ namespace WindOINV3.Serialization.PartObjects
         {
             switch ( objNumericalInputCDC.DataType )
             {
-                case eDataType.eNI_OCTAL:
+                case eDataType.E_DT_BIN16_PLUS:
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 0, false );
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 1, true );
                     break;
-                case eDataType.eNI_COMPLEMENT_FLOAT:
+                case eDataType.E_DT_BCD4:
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 0, true );
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 1, true );
                     break;
-                case eDataType.eNI_NON_COMPLEMENT_BINARY:
+                case eDataType.E_DT_BIN32_PLUS:
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 0, false );
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 1, true );
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 3, true );
                     break;
-                case eDataType.eNI_BINARY:
+                case eDataType.E_DT_BCD8:
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 0, true );
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 1, true );
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 3, true );
                     break;
-                case eDataType.eNI_COMPLEMENT_BINARY:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 0, true );
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 1, false );
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 2, false );
                     break;
-                case eDataType.eNI_BCD:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 0, true );
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 1, false );
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 2, false );
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 3, true );
                     break;
-                case eDataType.eNI_NON_COMPLEMENT_FLOAT:
+                case eDataType.E_DT_FLOAT32:
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 0, true );
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 1, false );
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 2, true );

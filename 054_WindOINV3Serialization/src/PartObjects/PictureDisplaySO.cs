@@ -1170,7 +1170,7 @@ namespace WindOINV3.Serialization.PartObjects
         public override void SetPartsLinkData(ref PartsLinkData a_pPartsLinkData, uint a_uiPartsDataPtr)
         {
             a_pPartsLinkData.m_PartsLinkData1Struct.m_byLinkType = (byte)ePartsLinkData.DISPLAY_START;
-            a_pPartsLinkData.m_PartsLinkData1Struct.m_byPartID = (byte)ePartID.PICTURE_DISPLAY;
+            a_pPartsLinkData.m_PartsLinkData1Struct.m_byPartID = WindOINV3.Common.Enums.SerializationConstants.PARTS_LINK_DATA_CONTACT;
             a_pPartsLinkData.m_PartsLinkData1Struct.m_nPartNo = m_HeaderRangeStruct.m_nPartNo;
             a_pPartsLinkData.m_PartsLinkData1Struct.m_nDisplayPointX = (short)m_ptLeftTop.X;
             a_pPartsLinkData.m_PartsLinkData1Struct.m_nDisplayPointY = (short)m_ptLeftTop.Y;

@@ -21,10 +21,10 @@ namespace WindOINV3.DialogEventHandlers
         {
             //check validation
             bool isValidPage = true;
-            // Only the ValueDisplay and DayOfWeek calendar types have alarm settings to check.
+            // Only the Alarm and ClockAndAlarm calendar types have alarm settings to check.
             // Every other type passes this page without any checks.
-            if (calendarPropertiesGeneralTabPage.cbCalendarType.SelectedIndex != (int)WindOINV3.CDC.CalendarType.ValueDisplay &&
-                calendarPropertiesGeneralTabPage.cbCalendarType.SelectedIndex != (int)WindOINV3.CDC.CalendarType.DayOfWeek)
+            if (calendarPropertiesGeneralTabPage.cbCalendarType.SelectedIndex != (int)WindOINV3.CDC.CalendarType.Alarm &&
+                calendarPropertiesGeneralTabPage.cbCalendarType.SelectedIndex != (int)WindOINV3.CDC.CalendarType.ClockAndAlarm)
             {
                 isValidPage = true;
             }
@@ -334,7 +334,7 @@ namespace WindOINV3.DialogEventHandlers
 
         /// <summary>
         /// With isGetSOEx false this returns the preview text; with it true it returns the format
-        /// code. DateTime and DayOfWeek build the same date, time and week combination. Other
+        /// code. Clock and ClockAndAlarm build the same date, time and week combination. Other
         /// calendar types return an empty string.
         /// </summary>
         private string GetTotalExmaple(WindOINV3.CDC.ClockType clockType, WindOINV3.CDC.CalendarType calendarType, bool isGetSOEx=false)
@@ -342,8 +342,8 @@ namespace WindOINV3.DialogEventHandlers
             string exam = string.Empty;
             switch (calendarType)
             {
-                case WindOINV3.CDC.CalendarType.DateTime:
-                case WindOINV3.CDC.CalendarType.DayOfWeek:
+                case WindOINV3.CDC.CalendarType.Clock:
+                case WindOINV3.CDC.CalendarType.ClockAndAlarm:
                     var date = GetCalendarDate();
                     var time = GetCalendarTime();
                     var week = GetWeekFormat();

@@ -2101,8 +2101,9 @@ namespace WindOINV3.DialogEventHandlers
                 col.Name = ColNameTextID;
                 col.ReadOnly = true;
                 // The text-ID column is hidden but holds each row's ID for the save and
-                // text-manager lookups.
-                col.Width = 0;
+                // text-manager lookups. Its width is the least a column takes (Windows takes 0 as that
+                // least; Mono refuses it).
+                col.Width = col.MinimumWidth;
                 col.Visible = false;
                 col.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
                 dgvSettings.Columns.Add(col);

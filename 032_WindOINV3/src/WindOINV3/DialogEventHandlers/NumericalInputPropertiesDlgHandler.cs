@@ -781,7 +781,7 @@ namespace WindOINV3.DialogEventHandlers
             else
                 SetRangesforDecimal();
             // Changing the data type resets the digit count to the largest value allowed for the
-            // new type and the decimal places to 1. For example, BCD_BD in decimal mode gives 4
+            // new type and the decimal places to 1. For example, E_DT_BCD4 in decimal mode gives 4
             // digits.
             inputDigit = numericalInputPropertiesGeneralTabPage.DigitNumericInput.MaxValue;
             floatingDigit = 1;
@@ -803,22 +803,22 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetRangesforDecimal()
         {
-            // Decimal ranges per data type: Int32_DW and UInt64_EDW allow 1–10 digits and 1–10
-            // decimal places, Int16_W and UInt16_I allow 1–5 of each, BCD_BD allows 1–4 of each,
-            // Int64_EDW allows 1–8 of each, and Float32_F allows 1–10 digits with 1–8 decimal
+            // Decimal ranges per data type: E_DT_BIN32_PLUS and E_DT_BIN32_PLUSMINUS allow 1–10 digits and 1–10
+            // decimal places, E_DT_BIN16_PLUS and E_DT_BIN16_PLUSMINUS allow 1–5 of each, E_DT_BCD4 allows 1–4 of each,
+            // E_DT_BCD8 allows 1–8 of each, and Float32_F allows 1–10 digits with 1–8 decimal
             // places.
-            if ((dataType == eDataType.Int32_DW) || (dataType == eDataType.UInt64_EDW))
+            if ((dataType == eDataType.E_DT_BIN32_PLUS) || (dataType == eDataType.E_DT_BIN32_PLUSMINUS))
             {
                 numericalInputPropertiesGeneralTabPage.FloatingDigitIntegerInput.MinValue = 1;
                 numericalInputPropertiesGeneralTabPage.FloatingDigitIntegerInput.MaxValue = 10;
                 numericalInputPropertiesGeneralTabPage.DigitNumericInput.MinValue = 1;
                 numericalInputPropertiesGeneralTabPage.DigitNumericInput.MaxValue = 10;
-                if (dataType == eDataType.Int32_DW)
+                if (dataType == eDataType.E_DT_BIN32_PLUS)
                 {
                     numericalInputPropertiesGeneralTabPage.chkDisplayPlusPoint.Enabled = true;
                     numericalInputPropertiesGeneralTabPage.chkDisplayMinusSign.Enabled = false;
                 }
-                if (dataType == eDataType.UInt64_EDW)
+                if (dataType == eDataType.E_DT_BIN32_PLUSMINUS)
                 {
                     numericalInputPropertiesGeneralTabPage.chkDisplayPlusPoint.Enabled = true;
                     numericalInputPropertiesGeneralTabPage.chkDisplayMinusSign.Enabled = true;
@@ -826,7 +826,7 @@ namespace WindOINV3.DialogEventHandlers
 
 
             }
-            else if (dataType == eDataType.Int16_W || dataType == eDataType.UInt16_I)
+            else if (dataType == eDataType.E_DT_BIN16_PLUS || dataType == eDataType.E_DT_BIN16_PLUSMINUS)
             {
                 // inputDigit and floatingDigit are capped to the new maximum before
                 // OnSelchangeCombodatatype writes them back to the spin controls, so a value from
@@ -845,7 +845,7 @@ namespace WindOINV3.DialogEventHandlers
                 numericalInputPropertiesGeneralTabPage.DigitNumericInput.MaxValue = 5;
                 numericalInputPropertiesGeneralTabPage.chkDisplayPlusPoint.Enabled = true;
                 numericalInputPropertiesGeneralTabPage.chkDisplayMinusSign.Enabled = false;
-                if (dataType == eDataType.UInt16_I)
+                if (dataType == eDataType.E_DT_BIN16_PLUSMINUS)
                 {
                     numericalInputPropertiesGeneralTabPage.chkDisplayMinusSign.Enabled = true;
                 }
@@ -858,7 +858,7 @@ namespace WindOINV3.DialogEventHandlers
             // This is a separate if rather than else-if, so the BCD, Int64 and Float32 branches
             // are checked even after one of the branches above has run. Each data type still
             // matches only one branch.
-            if (dataType == eDataType.BCD_BD)
+            if (dataType == eDataType.E_DT_BCD4)
             {
                 if (floatingDigit > 4)
                 {
@@ -872,7 +872,7 @@ namespace WindOINV3.DialogEventHandlers
                 numericalInputPropertiesGeneralTabPage.chkDisplayPlusPoint.Enabled = true;
                 numericalInputPropertiesGeneralTabPage.chkDisplayMinusSign.Enabled = true;
             }
-            else if (dataType == eDataType.Int64_EDW)
+            else if (dataType == eDataType.E_DT_BCD8)
             {
                 if (floatingDigit > 8)
                 {
@@ -896,9 +896,9 @@ namespace WindOINV3.DialogEventHandlers
                 // For Float32 the decimal places go back to 1 whenever its ranges are applied.
                 numericalInputPropertiesGeneralTabPage.FloatingDigitIntegerInput.Value = 1;
             }
-            // The minus sign box is cleared for Int16_W and Int32_DW and ticked for every other
+            // The minus sign box is cleared for E_DT_BIN16_PLUS and E_DT_BIN32_PLUS and ticked for every other
             // type. This overrides whatever was chosen before.
-            if (dataType == eDataType.Int16_W || dataType == eDataType.Int32_DW)
+            if (dataType == eDataType.E_DT_BIN16_PLUS || dataType == eDataType.E_DT_BIN32_PLUS)
             {
                 numericalInputPropertiesGeneralTabPage.chkDisplayMinusSign.Checked = false;
             }
@@ -912,10 +912,10 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetRangesforHex()
         {
-            // In hex mode Int32_DW and UInt64_EDW allow at most 8 digits and Int16_W and UInt16_I
+            // In hex mode E_DT_BIN32_PLUS and E_DT_BIN32_PLUSMINUS allow at most 8 digits and E_DT_BIN16_PLUS and E_DT_BIN16_PLUSMINUS
             // at most 4. The current value is clamped first so it does not sit above the new
             // maximum.
-            if (dataType == eDataType.Int32_DW || dataType == eDataType.UInt64_EDW)
+            if (dataType == eDataType.E_DT_BIN32_PLUS || dataType == eDataType.E_DT_BIN32_PLUSMINUS)
             {
                 if (numericalInputPropertiesGeneralTabPage.DigitNumericInput.Value > 8)
                 {
@@ -924,7 +924,7 @@ namespace WindOINV3.DialogEventHandlers
                 numericalInputPropertiesGeneralTabPage.DigitNumericInput.MinValue = 1;
                 numericalInputPropertiesGeneralTabPage.DigitNumericInput.MaxValue = 8;
             }
-            else if (dataType == eDataType.Int16_W || dataType == eDataType.UInt16_I)
+            else if (dataType == eDataType.E_DT_BIN16_PLUS || dataType == eDataType.E_DT_BIN16_PLUSMINUS)
             {
                 if (numericalInputPropertiesGeneralTabPage.DigitNumericInput.Value > 4)
                 {
@@ -1132,10 +1132,10 @@ namespace WindOINV3.DialogEventHandlers
                 OnCheckAlwaysEntryMode();
                 OnCheckReferenceDevice();
 
-                // When enabling, signs stay on only for Int64_EDW and BCD_BD. SetRangesforDecimal,
+                // When enabling, signs stay on only for E_DT_BCD8 and E_DT_BCD4. SetRangesforDecimal,
                 // reached through OnDecimalDisplayType below, can enable them again for other
                 // types.
-                if (dataType == eDataType.Int64_EDW || dataType == eDataType.BCD_BD)
+                if (dataType == eDataType.E_DT_BCD8 || dataType == eDataType.E_DT_BCD4)
                 {
                     numericalInputPropertiesGeneralTabPage.chkDisplayMinusSign.Enabled = true;
                     numericalInputPropertiesGeneralTabPage.chkDisplayPlusPoint.Enabled = true;
@@ -1264,10 +1264,10 @@ namespace WindOINV3.DialogEventHandlers
                 switch (iIndex)
                 {
                     case 0:
-                        dataType = eDataType.Int16_W;
+                        dataType = eDataType.E_DT_BIN16_PLUS;
                         break;
                     case 1:
-                        dataType = eDataType.Int32_DW;
+                        dataType = eDataType.E_DT_BIN32_PLUS;
                         break;
                 }
             }
@@ -1276,22 +1276,22 @@ namespace WindOINV3.DialogEventHandlers
                 switch (iIndex)
                 {
                     case 0:
-                        dataType = eDataType.Int16_W;
+                        dataType = eDataType.E_DT_BIN16_PLUS;
                         break;
                     case 1:
-                        dataType = eDataType.UInt16_I;
+                        dataType = eDataType.E_DT_BIN16_PLUSMINUS;
                         break;
                     case 2:
-                        dataType = eDataType.Int32_DW;
+                        dataType = eDataType.E_DT_BIN32_PLUS;
                         break;
                     case 3:
-                        dataType = eDataType.UInt64_EDW;
+                        dataType = eDataType.E_DT_BIN32_PLUSMINUS;
                         break;
                     case 4:
-                        dataType = eDataType.BCD_BD;
+                        dataType = eDataType.E_DT_BCD4;
                         break;
                     case 5:
-                        dataType = eDataType.Int64_EDW;
+                        dataType = eDataType.E_DT_BCD8;
                         break;
                     case 6:
                         dataType = eDataType.E_DT_FLOAT32;
@@ -1320,22 +1320,22 @@ namespace WindOINV3.DialogEventHandlers
                 // detached, as SetDialogInfo does.
                 switch (dataType)
                 {
-                    case eDataType.Int16_W:
+                    case eDataType.E_DT_BIN16_PLUS:
                         numericalInputPropertiesGeneralTabPage.cmbDataType.SelectedIndex = 0;
                         break;
-                    case eDataType.UInt16_I:
+                    case eDataType.E_DT_BIN16_PLUSMINUS:
                         numericalInputPropertiesGeneralTabPage.cmbDataType.SelectedIndex = 1;
                         break;
-                    case eDataType.Int32_DW:
+                    case eDataType.E_DT_BIN32_PLUS:
                         numericalInputPropertiesGeneralTabPage.cmbDataType.SelectedIndex = 2;
                         break;
-                    case eDataType.UInt64_EDW:
+                    case eDataType.E_DT_BIN32_PLUSMINUS:
                         numericalInputPropertiesGeneralTabPage.cmbDataType.SelectedIndex = 3;
                         break;
-                    case eDataType.BCD_BD:
+                    case eDataType.E_DT_BCD4:
                         numericalInputPropertiesGeneralTabPage.cmbDataType.SelectedIndex = 4;
                         break;
-                    case eDataType.Int64_EDW:
+                    case eDataType.E_DT_BCD8:
                         numericalInputPropertiesGeneralTabPage.cmbDataType.SelectedIndex = 5;
                         break;
                     case eDataType.E_DT_FLOAT32:
@@ -1505,12 +1505,12 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 numericalInputPropertiesGeneralTabPage.DigitNumericInput.Value = NumericalInputCDC_LocalCopy.Digits;
                 
-                // A saved minus sign is shown only for types other than Int16_W and Int32_DW. The
+                // A saved minus sign is shown only for types other than E_DT_BIN16_PLUS and E_DT_BIN32_PLUS. The
                 // later block at 1439 then sets the box from the saved value alone.
                 if (NumericalInputCDC_LocalCopy.DisplayMinusSign == eCheckState.E_CHECKED)
                 {
-                    if (NumericalInputCDC_LocalCopy.DataType != eDataType.Int16_W &&
-                        NumericalInputCDC_LocalCopy.DataType != eDataType.Int32_DW)
+                    if (NumericalInputCDC_LocalCopy.DataType != eDataType.E_DT_BIN16_PLUS &&
+                        NumericalInputCDC_LocalCopy.DataType != eDataType.E_DT_BIN32_PLUS)
                     {
                         numericalInputPropertiesGeneralTabPage.chkDisplayMinusSign.Checked = true;
                     }
@@ -2124,9 +2124,9 @@ namespace WindOINV3.DialogEventHandlers
                 numericalInputPropertiesGeneralTabPage.cmbDataType.Items.Clear();
                 numericalInputPropertiesGeneralTabPage.cmbDataType.Items.Add("UBIN16(W)");
                 numericalInputPropertiesGeneralTabPage.cmbDataType.Items.Add("UBIN32(D)");
-                // Int32_DW stays at index 1 in the hex list. Every other type falls back to index
+                // E_DT_BIN32_PLUS stays at index 1 in the hex list. Every other type falls back to index
                 // 0, and the next line maps that index back to a hex data type.
-                if (dataType == eDataType.Int32_DW)
+                if (dataType == eDataType.E_DT_BIN32_PLUS)
                 {
                     numericalInputPropertiesGeneralTabPage.cmbDataType.SelectedIndex = 1;
                 }
