@@ -70,10 +70,10 @@ namespace WindLDR.Tests
         private static List<string> Listed(MainForm main) =>
             main.wnvObjectList1.dataGridViewX.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => r.Cells["ITEM_NO"].Value?.ToString()).ToList();
 
-        // The tools whose component isn't placed here: the picture needs a picture registered in the picture manager;
-        // the calendar's text needs the panel's bitmap fonts (empty placeholders); the others' views are complex ones
-        // (switches and flange laid out in their view file), which don't ship.
-        private static readonly string[] NotPlaced = { "PICTURECOMPONENT", "CALENDAR", "KEYPAD", "SELECTORSWITCH", "POTENTIOMETER", "ALARMLISTDISPLAY", "ALARMLOGDISPLAY", "DATALOGDISPLAY", "LINECHART" };
+        // The tools whose component isn't placed here: the picture is chosen in the picture manager, where a picture file
+        // is imported first; the others' views are complex ones (switches and flange laid out in their view file), which
+        // don't ship.
+        private static readonly string[] NotPlaced = { "PICTURECOMPONENT", "KEYPAD", "SELECTORSWITCH", "POTENTIOMETER", "ALARMLISTDISPLAY", "ALARMLOGDISPLAY", "DATALOGDISPLAY", "LINECHART" };
 
         // Job: every tool button of the Home tab's drawing and parts bars names the component the screen makes for it
         // (its Description, read by the screen's component factory), and each shown tool places its component on the
@@ -141,9 +141,9 @@ namespace WindLDR.Tests
         private static string Name(DrawComponent part) => ((PartLabelCDC)((ShapeComponent)part.GetComponent()).partDataCDC).PartName;
 
         // Job: a rectangle, a line and a polygon drawn, and a word button, a goto screen button, a numerical display, a
-        // multi-state lamp (its trigger device LDR0) and a bar chart placed, each part renamed in its properties dialog
-        // (OK keeps the name); the project saved (File > Save), closed and opened back (File > Open): all eight are
-        // there, the parts with their names.
+        // multi-state lamp (its trigger device LDR0), a bar chart and a calendar placed, each part renamed in its
+        // properties dialog (OK keeps the name); the project saved (File > Save), closed and opened back (File > Open): all
+        // nine are there, the parts with their names.
         [Fact]
         public void ShapesAndParts_EditedThroughTheirDialogs_SavedAndOpenedBack()
         {
@@ -162,6 +162,7 @@ namespace WindLDR.Tests
             DrawComponent display = Draw(parts.ButtonNumericalDisplay, 120, 60);
             DrawComponent lamp = Draw(parts.ButtonWNVMultiStateLamp, 180, 60);
             DrawComponent chart = Draw(parts.ButtonBarChart, 240, 60);
+            DrawComponent calendar = Draw(parts.ButtonCalendar, 300, 60);
             Edit(word, dialog => Page<WordButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Counter");
             Edit(gotoScreen, dialog => Page<GOTOScreenButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Menu");
             Edit(display, dialog => Page<NumericalDisplayPropertiesGeneralTab>(dialog).txtPartName.Text = "Speed");
@@ -172,8 +173,10 @@ namespace WindLDR.Tests
                 general.txtTriggerDevice.Text = "LDR0";
             });
             Edit(chart, dialog => Page<BarChartPropertiesGeneralTabPage>(dialog).txtPartName.Text = "Level");
-            var names = new[] { "Counter", "Menu", "Speed", "State", "Level" };
-            Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart }.Select(Name));
+            MainWindow.ReadMessageBox(text => { });
+            Edit(calendar, dialog => Page<WindOINV3.DialogManager.UserControls.DataDisplay.CalendarPropertiesGeneralTabPage>(dialog).txtPartName.Text = "Clock");
+            var names = new[] { "Counter", "Menu", "Speed", "State", "Level", "Clock" };
+            Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart, calendar }.Select(Name));
             string path = Path.Combine(Path.GetTempPath(), "Tools.pn4");
             MainForms8Tests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
@@ -187,7 +190,7 @@ namespace WindLDR.Tests
             MainForms8Tests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnOpen");
             var opened = ((DrawScreen)WNVManager.Default.ActiveScreen).Components.List.Cast<DrawComponent>().ToList();
-            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART" },
+            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART", "CALENDAR" },
                 opened.Select(c => c.GetComponent().ComponentType));
             Assert.Equal(names, opened.Skip(3).Select(Name));
             MainForms8Tests.AnswerNoWhenClosing();

@@ -208,41 +208,41 @@ namespace WindOINV3.DialogEventHandlers
             switch (timeClockIndex)
             {
                 // Hour and minute only, using the unadjusted 24-hour value.
-                case WindOINV3.CDC.CalenderTime.Media24:
+                case WindOINV3.CDC.CalenderTime.h2m2:
                     timeFormat = GetDisplayCalendarTime(hourPad, now.Hour.ToString().PadLeft(2, '0')) +
                         GetDisplayCalendarTime(minutePad, now.Minute.ToString().PadLeft(2, '0'));
                     timeFormatSo = GetSOCalendarHourWithSepartor(hourPad) 
                         + GetSOCalendarMinuteWithSepartor(minutePad);
                     break;
                 // The AM/PM text follows the time, separated by a space.
-                case WindOINV3.CDC.CalenderTime.Media24a:
+                case WindOINV3.CDC.CalenderTime.h2m2tt:
                     timeFormat = GetDisplayCalendarTime(hourPad, hour.ToString().PadLeft(2, '0')) +
                         GetDisplayCalendarTime(minutePad, now.Minute.ToString().PadLeft(2, '0')) + CalendarConst.SPACE_STRING + textAMPM;
                     timeFormatSo = GetSOCalendarHourWithSepartor(hourPad) + GetSOCalendarMinuteWithSepartor(minutePad)
                         + calSOCodeSpace + GetSOCalendarTTWithSeparator();
                     break;
                 // The AM/PM text comes before the time, separated by a space.
-                case WindOINV3.CDC.CalenderTime.Media24At:
+                case WindOINV3.CDC.CalenderTime.tth2m2:
                     timeFormat = textAMPM + CalendarConst.SPACE_STRING + GetDisplayCalendarTime(hourPad,
                          hour.ToString().PadLeft(2, '0')) + GetDisplayCalendarTime(minutePad, now.Minute.ToString().PadLeft(2, '0'));
                     timeFormatSo = GetSOCalendarTTWithSeparator()
                         + calSOCodeSpace + GetSOCalendarHourWithSepartor(hourPad) + GetSOCalendarMinuteWithSepartor(minutePad);
                     break;
                 // Hour, minute and second, using the unadjusted 24-hour value.
-                case WindOINV3.CDC.CalenderTime.Media24s:
+                case WindOINV3.CDC.CalenderTime.h2m2s2:
                     timeFormat = GetDisplayCalendarTime(hourPad,
                         now.Hour.ToString().PadLeft(2, '0')) + GetDisplayCalendarTime(minutePad, now.Minute.ToString().PadLeft(2, '0'))
                         + GetDisplayCalendarTime(secondPad, now.Second.ToString().PadLeft(2, '0'));
                     timeFormatSo = GetSOCalendarHourWithSepartor(hourPad) + GetSOCalendarMinuteWithSepartor(minutePad)
                         + GetSOCalendarSecondWithSepartor(secondPad);
                     break;
-                case WindOINV3.CDC.CalenderTime.Media24as:
+                case WindOINV3.CDC.CalenderTime.h2m2s2tt:
                     timeFormat = GetDisplayCalendarTime(hourPad, hour.ToString().PadLeft(2, '0')) +
                         GetDisplayCalendarTime(minutePad, now.Minute.ToString().PadLeft(2, '0')) + GetDisplayCalendarTime(secondPad, now.Second.ToString().PadLeft(2, '0')) + CalendarConst.SPACE_STRING + textAMPM;
                     timeFormatSo = GetSOCalendarHourWithSepartor(hourPad) + GetSOCalendarMinuteWithSepartor(minutePad) +
                         GetSOCalendarSecondWithSepartor(secondPad) + calSOCodeSpace + GetSOCalendarTTWithSeparator();
                     break;
-                case WindOINV3.CDC.CalenderTime.Media24ast:
+                case WindOINV3.CDC.CalenderTime.tth2m2s2:
                     timeFormat = textAMPM + CalendarConst.SPACE_STRING + GetDisplayCalendarTime(hourPad,
                         hour.ToString().PadLeft(2, '0')) + GetDisplayCalendarTime(minutePad, now.Minute.ToString().PadLeft(2, '0')) + GetDisplayCalendarTime(secondPad, now.Second.ToString().PadLeft(2, '0'));
                     timeFormatSo = GetSOCalendarTTWithSeparator() + calSOCodeSpace + GetSOCalendarHourWithSepartor(hourPad) +
@@ -493,34 +493,34 @@ namespace WindOINV3.DialogEventHandlers
             string formatTextExam = string.Empty;
             switch (clockType)
             {
-                case WindOINV3.CDC.ClockType.DateOnly:
+                case WindOINV3.CDC.ClockType.Date:
                     formatTextExam = date;
                     break;
-                case WindOINV3.CDC.ClockType.DateandDayOfWeek:
+                case WindOINV3.CDC.ClockType.DateAndDayOftheWeek:
                     formatTextExam = date + week;
                     break;
-                case WindOINV3.CDC.ClockType.DateandDayOfWeekandTime:
+                case WindOINV3.CDC.ClockType.DateAndDayOftheWeekAndTime:
                     formatTextExam = date + week + time;
                     break;
                 case WindOINV3.CDC.ClockType.DateAndTime:
                     formatTextExam = date + time;
                     break;
-                case WindOINV3.CDC.ClockType.DayOfWeekOnlyy:
+                case WindOINV3.CDC.ClockType.DayOftheWeek:
                     formatTextExam = week;
                     break;
-                case WindOINV3.CDC.ClockType.DayOfWeekandTimee:
+                case WindOINV3.CDC.ClockType.DayOftheWeekAndTime:
                     formatTextExam = week + time;
                     break;
-                case WindOINV3.CDC.ClockType.TimeOnly:
+                case WindOINV3.CDC.ClockType.Time:
                     formatTextExam = time;
                     break;
                 case WindOINV3.CDC.ClockType.TimeAndDate:
                     formatTextExam = time + date;
                     break;
-                case WindOINV3.CDC.ClockType.TimeandDateandDayOfWeek:
+                case WindOINV3.CDC.ClockType.TimeAndDateAndDayOftheWeek:
                     formatTextExam = time + date + week;
                     break;
-                case WindOINV3.CDC.ClockType.TimeandDayOfWeek:
+                case WindOINV3.CDC.ClockType.TimeAndDayOftheWeek:
                     formatTextExam = time + week;
                     break;
                 default:
