@@ -142,8 +142,9 @@ namespace WindLDR.Tests
 
         // Job: a rectangle, a line and a polygon drawn, and a word button, a goto screen button, a numerical display, a
         // multi-state lamp (its trigger device LDR0), a bar chart and a calendar placed, each part renamed in its
-        // properties dialog (OK keeps the name); the project saved (File > Save), closed and opened back (File > Open): all
-        // nine are there, the parts with their names.
+        // properties dialog (OK keeps the name; the display's data type set to UBIN32(D)); the project saved (File > Save),
+        // closed and opened back (File > Open): all nine are there, the parts with their names, the display with its data
+        // type and its dialog opening again.
         [Fact]
         public void ShapesAndParts_EditedThroughTheirDialogs_SavedAndOpenedBack()
         {
@@ -165,7 +166,12 @@ namespace WindLDR.Tests
             DrawComponent calendar = Draw(parts.ButtonCalendar, 300, 60);
             Edit(word, dialog => Page<WordButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Counter");
             Edit(gotoScreen, dialog => Page<GOTOScreenButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Menu");
-            Edit(display, dialog => Page<NumericalDisplayPropertiesGeneralTab>(dialog).txtPartName.Text = "Speed");
+            Edit(display, dialog =>
+            {
+                var general = Page<NumericalDisplayPropertiesGeneralTab>(dialog);
+                general.txtPartName.Text = "Speed";
+                general.cmbDataType.SelectedIndex = 2;
+            });
             Edit(lamp, dialog =>
             {
                 var general = Page<MultiStateLampPropertiesGeneralTabPage>(dialog);
@@ -193,6 +199,9 @@ namespace WindLDR.Tests
             Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART", "CALENDAR" },
                 opened.Select(c => c.GetComponent().ComponentType));
             Assert.Equal(names, opened.Skip(3).Select(Name));
+            var openedDisplay = (WindOINV3.Common.CDC.DataDisplayCDC.NumericDisplayCDC)((ShapeComponent)opened[5].GetComponent()).partDataCDC;
+            Assert.Equal(eDataType.E_DT_BIN32_PLUSMINUS, openedDisplay.DataType); // what the dialog sets for UBIN32(D)
+            Edit(opened[5], dialog => { });
             MainForms8Tests.AnswerNoWhenClosing();
         }
     }

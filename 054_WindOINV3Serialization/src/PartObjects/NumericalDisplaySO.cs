@@ -567,9 +567,9 @@ namespace WindOINV3.Serialization.PartObjects
                     {
                         if (value == eCheckState.E_CHECKED)
                         {
-                            if (eDataType.EXP_REAL == objNumericalDisplayCDC.DataType)
+                            if (eDataType.E_DT_FLOAT32 == objNumericalDisplayCDC.DataType)
                             {
-                                // Only EXP_REAL stores its limits as floats. Every other data type
+                                // Only FLOAT32 stores its limits as floats. Every other data type
                                 // casts the double to uint, so negative limits wrap to their
                                 // two's-complement bit pattern.
                                 this.minStruct.floatVal[0] = (float)objNumericalDisplayCDC.ObjCommomDataOverStruct.dMin;
@@ -597,7 +597,7 @@ namespace WindOINV3.Serialization.PartObjects
                         // Any state that is neither checked nor not-checked leaves max unchanged.
                         if (value != eCheckState.E_CHECKED)
                             break;
-                        if (eDataType.EXP_REAL == objNumericalDisplayCDC.DataType)
+                        if (eDataType.E_DT_FLOAT32 == objNumericalDisplayCDC.DataType)
                         {
                             this.maxStruct.floatVal[0] = (float)objNumericalDisplayCDC.ObjCommomDataOverStruct.dMax;
                             this.maxStruct.floatVal[1] = 0;
@@ -611,7 +611,7 @@ namespace WindOINV3.Serialization.PartObjects
                     { 
                         // When max is not checked, a default of 100 is stored in whichever form
                         // the data type uses.
-                        if (eDataType.EXP_REAL == objNumericalDisplayCDC.DataType)
+                        if (eDataType.E_DT_FLOAT32 == objNumericalDisplayCDC.DataType)
                         {
                             this.maxStruct.floatVal[0] = (float)100;
                             this.maxStruct.floatVal[1] = 0;
@@ -773,46 +773,46 @@ namespace WindOINV3.Serialization.PartObjects
 
         /// <summary>
         /// Data-type bits are only set or cleared here, never reset as a whole, so the result
-        /// depends on dispOrDataType starting out clear. The low nibbles are 1 for UINT, 2 for INT,
-        /// 3 for REAL, 9 for UINT_BCD, 10 for INT_BCD, 11 for REAL_BCD and 13 for EXP_REAL,
+        /// depends on dispOrDataType starting out clear. The low nibbles are 1 for BIN16, 2 for
+        /// UBIN16, 3 for BCD4, 9 for BIN32, 10 for UBIN32, 11 for BCD8 and 13 for FLOAT32,
         /// matching GetDataTypeFromByte.
         /// </summary>
         private void SetDataType(eDataType dataType)
         {
             switch (dataType)
             {
-                case eDataType.INT:
+                case eDataType.E_DT_BIN16_PLUS:
                     {
                         BitOperations.SetBitAtPosition(ref actionDataRange1Struct.dispOrDataType, 1, true);
                         break;
                     }
-                case eDataType.Real:
+                case eDataType.E_DT_BCD4:
                     {
                         BitOperations.SetBitAtPosition(ref actionDataRange1Struct.dispOrDataType, 0, true);
                         BitOperations.SetBitAtPosition(ref actionDataRange1Struct.dispOrDataType, 1, true);
                         break;
                     }
-                case eDataType.INT_BCD:
+                case eDataType.E_DT_BIN32_PLUS:
                     {
                         BitOperations.SetBitAtPosition(ref actionDataRange1Struct.dispOrDataType, 1, true);
                         BitOperations.SetBitAtPosition(ref actionDataRange1Struct.dispOrDataType, 3, true);
                         break;
                     }
-                case eDataType.REAL_BCD:
+                case eDataType.E_DT_BCD8:
                     {
                         BitOperations.SetBitAtPosition(ref actionDataRange1Struct.dispOrDataType, 0, true);
                         BitOperations.SetBitAtPosition(ref actionDataRange1Struct.dispOrDataType, 1, true);
                         BitOperations.SetBitAtPosition(ref actionDataRange1Struct.dispOrDataType, 3, true);
                         break;
                     }
-                case eDataType.UINT:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     {
                         BitOperations.SetBitAtPosition(ref actionDataRange1Struct.dispOrDataType, 0, true);
                         BitOperations.SetBitAtPosition(ref actionDataRange1Struct.dispOrDataType, 1, false);
                         BitOperations.SetBitAtPosition(ref actionDataRange1Struct.dispOrDataType, 2, false);
                         break;
                     }
-                case eDataType.UINT_BCD:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     {
                         BitOperations.SetBitAtPosition(ref actionDataRange1Struct.dispOrDataType, 0, true);
                         BitOperations.SetBitAtPosition(ref actionDataRange1Struct.dispOrDataType, 1, false);
@@ -820,7 +820,7 @@ namespace WindOINV3.Serialization.PartObjects
                         BitOperations.SetBitAtPosition(ref actionDataRange1Struct.dispOrDataType, 3, true);
                         break;
                     }
-                case eDataType.EXP_REAL:
+                case eDataType.E_DT_FLOAT32:
                     {
                         BitOperations.SetBitAtPosition(ref actionDataRange1Struct.dispOrDataType, 0, true);
                         BitOperations.SetBitAtPosition(ref actionDataRange1Struct.dispOrDataType, 1, false);
@@ -835,10 +835,10 @@ namespace WindOINV3.Serialization.PartObjects
         {
             switch (displayType)
             {
-                case eDisplayType.NORMAL:
+                case eDisplayType.E_DECIMAL_DISPLAY:
                     BitOperations.SetBitAtPosition(ref this.actionDataRange1Struct.dispOrDataType, 4, false);
                     break;
-                case eDisplayType.TIMER:
+                case eDisplayType.Hexadecimal:
                     BitOperations.SetBitAtPosition(ref this.actionDataRange1Struct.dispOrDataType, 4, true);
                     break;
             }
@@ -846,14 +846,14 @@ namespace WindOINV3.Serialization.PartObjects
 
         private eDisplayType GetDisplayType(bool type)
         {
-            eDisplayType displayType = eDisplayType.NORMAL;
+            eDisplayType displayType = eDisplayType.E_DECIMAL_DISPLAY;
             if (type == false)
             {
-                displayType = eDisplayType.NORMAL;
+                displayType = eDisplayType.E_DECIMAL_DISPLAY;
             }
             else
             {
-                displayType = eDisplayType.TIMER;
+                displayType = eDisplayType.Hexadecimal;
             }
             return displayType;
         }
@@ -1070,7 +1070,7 @@ namespace WindOINV3.Serialization.PartObjects
             //Max Min reading
             bool bRealData = BitOperations.GetBitAtPosition(this.actionDataRange1Struct.dispOrDataType, (int)Helper.ByteBits.Bit_0);
             // The limits are real only when bits 0, 2 and 3 are all set, which is the low nibble
-            // 13 (EXP_REAL). REAL and REAL_BCD limits are read as uint.
+            // 13 (FLOAT32). BCD4 and BCD8 limits are read as uint.
             bRealData &= BitOperations.GetBitAtPosition(this.actionDataRange1Struct.dispOrDataType, (int)Helper.ByteBits.Bit_2);
             bRealData &= BitOperations.GetBitAtPosition(this.actionDataRange1Struct.dispOrDataType, (int)Helper.ByteBits.Bit_3);
 
@@ -1488,7 +1488,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             byte byDataType = 0;
             // The low nibble is the data type. Nibbles 1, 2 and 3 read one device word and all
-            // others read two. For example, nibble 13 (EXP_REAL) reads 2.
+            // others read two. For example, nibble 13 (FLOAT32) reads 2.
             byDataType = (byte)(this.actionDataRange1Struct.dispOrDataType & 0x0F);
             uint dataTypeByteCount = (uint)((byDataType == 1) ||
                                               (byDataType == 2) ||
@@ -1711,7 +1711,7 @@ namespace WindOINV3.Serialization.PartObjects
 
                 numericalDisplayCDC.commonDataOverStruct.eMinMaxMode = eMinMaxMode.Constant;
 
-                if (numericalDisplayCDC.DataType == eDataType.EXP_REAL)
+                if (numericalDisplayCDC.DataType == eDataType.E_DT_FLOAT32)
                 {
                     // The float is converted through its invariant string so a value such as 0.1f
                     // comes back as 0.1 and not as 0.100000001490116.
@@ -1720,9 +1720,9 @@ namespace WindOINV3.Serialization.PartObjects
                 }
                 else
                 {
-                    if (numericalDisplayCDC.DataType == eDataType.INT_BCD)
+                    if (numericalDisplayCDC.DataType == eDataType.E_DT_BIN32_PLUS)
                     {
-                        // INT_BCD keeps its limits unsigned, while other integer types reinterpret
+                        // UBIN32 keeps its limits unsigned, while other integer types reinterpret
                         // them as signed int, so a stored 0xFFFFFFFF becomes -1.
                         numericalDisplayCDC.commonDataOverStruct.dMin = minStruct.nonFloatVal[0];
                         numericalDisplayCDC.commonDataOverStruct.dMax = maxStruct.nonFloatVal[0];
@@ -1749,29 +1749,29 @@ namespace WindOINV3.Serialization.PartObjects
         private eDataType GetDataTypeFromByte(byte dataTypeByte)
         {
             // Unknown nibbles fall back to INT.
-            eDataType dataType = eDataType.INT;
+            eDataType dataType = eDataType.E_DT_BIN16_PLUS;
             switch (dataTypeByte)
             {
                 case 1:
-                    dataType = eDataType.UINT;
+                    dataType = eDataType.E_DT_BIN16_PLUSMINUS;
                     break;
                 case 9:
-                    dataType = eDataType.UINT_BCD;
+                    dataType = eDataType.E_DT_BIN32_PLUSMINUS;
                     break;
                 case 2:
-                    dataType = eDataType.INT;
+                    dataType = eDataType.E_DT_BIN16_PLUS;
                     break;
                 case 3:
-                    dataType = eDataType.Real;
+                    dataType = eDataType.E_DT_BCD4;
                     break;
                 case 10:
-                    dataType = eDataType.INT_BCD;
+                    dataType = eDataType.E_DT_BIN32_PLUS;
                     break;
                 case 11:
-                    dataType = eDataType.REAL_BCD;
+                    dataType = eDataType.E_DT_BCD8;
                     break;
                 case 13:
-                    dataType = eDataType.EXP_REAL;
+                    dataType = eDataType.E_DT_FLOAT32;
                     break;
             }
             return dataType;

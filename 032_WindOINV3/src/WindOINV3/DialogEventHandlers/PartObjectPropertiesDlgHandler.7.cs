@@ -315,7 +315,7 @@ namespace WindOINV3.DialogEventHandlers
 					{
 						index = 8;
 					}
-					else if (this.newPartLabelCDC.EntityType == eEntityType.ePartEntityTypeObjectNumericalInput || this.newPartLabelCDC.EntityType == eEntityType.ePartEntityTypeObjectNumDisplaywRegistration || this.newPartLabelCDC.EntityType == eEntityType.ePartEntityTypeObjectCalendar)
+					else if (this.newPartLabelCDC.EntityType == eEntityType.E_NUMERICINPUT || this.newPartLabelCDC.EntityType == eEntityType.E_NUMERICALDISPLAY || this.newPartLabelCDC.EntityType == eEntityType.ePartEntityTypeObjectCalendar)
 					{
 						index = 1;
 					}
@@ -330,7 +330,7 @@ namespace WindOINV3.DialogEventHandlers
 				}
 				else if (FontName.ToString() == "7-Segment")
 				{
-					if (this.newPartLabelCDC.EntityType == eEntityType.ePartEntityTypeObjectNumericalInput || this.newPartLabelCDC.EntityType == eEntityType.ePartEntityTypeObjectNumDisplaywRegistration)
+					if (this.newPartLabelCDC.EntityType == eEntityType.E_NUMERICINPUT || this.newPartLabelCDC.EntityType == eEntityType.E_NUMERICALDISPLAY)
 					{
 						// For these types the 7-segment and Windows positions come from Helper and
 						// are not fixed here.
@@ -347,7 +347,7 @@ namespace WindOINV3.DialogEventHandlers
 				}
 				else if (FontName.ToString() == "Windows")
 				{
-					if (this.newPartLabelCDC.EntityType == eEntityType.ePartEntityTypeObjectNumericalInput || this.newPartLabelCDC.EntityType == eEntityType.ePartEntityTypeObjectNumDisplaywRegistration)
+					if (this.newPartLabelCDC.EntityType == eEntityType.E_NUMERICINPUT || this.newPartLabelCDC.EntityType == eEntityType.E_NUMERICALDISPLAY)
 					{
 						index = Helper.GetWinFtIndexOfNumInputNumDisplay();
 					}
@@ -391,7 +391,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			if (fontIndex == 1)
 			{
-				if (((PartDataCDC)this.newPartLabelCDC).EntityType == eEntityType.ePartEntityTypeObjectNumericalInput || ((PartDataCDC)this.newPartLabelCDC).EntityType == eEntityType.ePartEntityTypeObjectNumDisplaywRegistration || ((PartDataCDC)this.newPartLabelCDC).EntityType == eEntityType.ePartEntityTypeObjectCalendar)
+				if (((PartDataCDC)this.newPartLabelCDC).EntityType == eEntityType.E_NUMERICINPUT || ((PartDataCDC)this.newPartLabelCDC).EntityType == eEntityType.E_NUMERICALDISPLAY || ((PartDataCDC)this.newPartLabelCDC).EntityType == eEntityType.ePartEntityTypeObjectCalendar)
 				{
 					return "Stroke";
 				}
@@ -399,7 +399,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			else if (fontIndex == 2)
 			{
-				if (((PartDataCDC)this.newPartLabelCDC).EntityType == eEntityType.ePartEntityTypeObjectNumericalInput || ((PartDataCDC)this.newPartLabelCDC).EntityType == eEntityType.ePartEntityTypeObjectNumDisplaywRegistration || ((PartDataCDC)this.newPartLabelCDC).EntityType == eEntityType.ePartEntityTypeObjectCalendar)
+				if (((PartDataCDC)this.newPartLabelCDC).EntityType == eEntityType.E_NUMERICINPUT || ((PartDataCDC)this.newPartLabelCDC).EntityType == eEntityType.E_NUMERICALDISPLAY || ((PartDataCDC)this.newPartLabelCDC).EntityType == eEntityType.ePartEntityTypeObjectCalendar)
 				{
 					return "7-Segment";
 				}
