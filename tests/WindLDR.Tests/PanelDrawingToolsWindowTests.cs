@@ -70,11 +70,9 @@ namespace WindLDR.Tests
         private static List<string> Listed(MainForm main) =>
             main.wnvObjectList1.dataGridViewX.Rows.Cast<DataGridViewRow>().Where(r => r.Visible && r.Cells["ITEM_INDENT_INVISIBLE"].Value?.ToString() == "0").Select(r => r.Cells["ITEM_NO"].Value?.ToString()).ToList();
 
-        // The tools whose component isn't placed here: the picture needs a picture registered in the picture manager;
-        // the calendar's text needs the panel's bitmap fonts (empty placeholders); the others' views are complex ones
-        // (switches and flange laid out in their view file), which don't ship (the key pad's, selector switch's,
-        // potentiometer's, alarm list's and log's, data log's and line chart's do).
-        private static readonly string[] NotPlaced = { "PICTURECOMPONENT", "CALENDAR" };
+        // The tools whose component isn't placed here: the picture is chosen in the picture manager, where a picture file
+        // is imported first.
+        private static readonly string[] NotPlaced = { "PICTURECOMPONENT" };
 
         // Job: every tool button of the Home tab's drawing and parts bars names the component the screen makes for it
         // (its Description, read by the screen's component factory), and each shown tool places its component on the
@@ -148,9 +146,10 @@ namespace WindLDR.Tests
 
         // Job: a rectangle, a line and a polygon drawn, and a word button, a goto screen button, a numerical display, a
         // multi-state lamp (its trigger device LDR0; it stays where it was placed), a bar chart, a key button, a selector
-        // switch, a potentiometer, a meter (its type 180 degrees) and an alarm list (a complex view's group) placed, each
-        // part renamed in its properties dialog (OK keeps the name); the project saved (File > Save), closed and opened
-        // back (File > Open): all thirteen are there, the parts with their names.
+        // switch, a potentiometer, a meter (its type 180 degrees), an alarm list (a complex view's group) and a calendar
+        // placed, each part renamed in its properties dialog (OK keeps the name; the display's data type set to
+        // UBIN32(D)); the project saved (File > Save), closed and opened back (File > Open): all fourteen are there, the
+        // parts with their names, the display with its data type and its dialog opening again.
         [Fact]
         public void ShapesAndParts_EditedThroughTheirDialogs_SavedAndOpenedBack()
         {
@@ -174,10 +173,16 @@ namespace WindLDR.Tests
             DrawComponent potentiometer = Draw(parts.ButtonWNVPotentiometer, 5, 130);
             DrawComponent meter = Draw(parts.ButtonMeter, 120, 130);
             DrawComponent alarms = Draw(parts.ButtonAlarmListDisplay, 250, 165);
+            DrawComponent calendar = Draw(parts.ButtonCalendar, 380, 120);
             Point lampAt = lamp.GetRect().Location;
             Edit(word, dialog => Page<WordButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Counter");
             Edit(gotoScreen, dialog => Page<GOTOScreenButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Menu");
-            Edit(display, dialog => Page<NumericalDisplayPropertiesGeneralTab>(dialog).txtPartName.Text = "Speed");
+            Edit(display, dialog =>
+            {
+                var general = Page<NumericalDisplayPropertiesGeneralTab>(dialog);
+                general.txtPartName.Text = "Speed";
+                general.cmbDataType.SelectedIndex = 2;
+            });
             Edit(lamp, dialog =>
             {
                 var general = Page<MultiStateLampPropertiesGeneralTabPage>(dialog);
@@ -195,9 +200,11 @@ namespace WindLDR.Tests
                 general.meterTypeCmbBx.SelectedIndex = 1;
             });
             Edit(alarms, dialog => Page<WindOINV3.DialogManager.UserControls.DataDisplay.AlarmListPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Alarms");
+            MainWindow.ReadMessageBox(text => { });
+            Edit(calendar, dialog => Page<WindOINV3.DialogManager.UserControls.DataDisplay.CalendarPropertiesGeneralTabPage>(dialog).txtPartName.Text = "Clock");
             Assert.Equal(lampAt, lamp.GetRect().Location);
-            var names = new[] { "Counter", "Menu", "Speed", "State", "Level", "Enter", "Mode", "Volume", "Gauge", "Alarms" };
-            Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart, key, selector, potentiometer, meter, alarms }.Select(Name));
+            var names = new[] { "Counter", "Menu", "Speed", "State", "Level", "Enter", "Mode", "Volume", "Gauge", "Alarms", "Clock" };
+            Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart, key, selector, potentiometer, meter, alarms, calendar }.Select(Name));
             string path = Path.Combine(Path.GetTempPath(), "Tools.pn4");
             MainForms8Tests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
@@ -211,10 +218,13 @@ namespace WindLDR.Tests
             MainForms8Tests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnOpen");
             var opened = ((DrawScreen)WNVManager.Default.ActiveScreen).Components.List.Cast<DrawComponent>().ToList();
-            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART", "KEYBUTTON", "GROUP", "GROUP", "METER", "GROUP" },
+            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART", "KEYBUTTON", "GROUP", "GROUP", "METER", "GROUP", "CALENDAR" },
                 opened.Select(c => c.GetComponent().ComponentType));
             Assert.Equal(names, opened.Skip(3).Select(Name));
             Assert.Equal(eMeterType.E_180_DEGREE, ((MeterCDC)Data(opened[11])).MeterType);
+            var openedDisplay = (WindOINV3.Common.CDC.DataDisplayCDC.NumericDisplayCDC)((ShapeComponent)opened[5].GetComponent()).partDataCDC;
+            Assert.Equal(eDataType.E_DT_BIN32_PLUSMINUS, openedDisplay.DataType); // what the dialog sets for UBIN32(D)
+            Edit(opened[5], dialog => { });
             MainForms8Tests.AnswerNoWhenClosing();
         }
     }
