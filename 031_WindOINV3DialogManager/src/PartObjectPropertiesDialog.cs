@@ -9,6 +9,7 @@ namespace WindOINV3.DialogManager
     /// holds no source for it). The handlers fill tabControl1 with their tab pages, set the title
     /// and sizes, and wire the buttons. Some handlers put their general page in place of the tab
     /// control with Controls.RemoveAt(1), so tabControl1 is the second control.
+    /// OK and Cancel keep to the bottom right corner, the other buttons to the bottom left, as the handlers size the dialog.
     /// </summary>
     public class PartObjectPropertiesDialog : Form
     {
@@ -69,6 +70,7 @@ namespace WindOINV3.DialogManager
             // btnOk
             //
             this.btnOk.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.btnOk.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
             this.btnOk.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
             this.btnOk.Location = new System.Drawing.Point(534, 493);
             this.btnOk.Name = "btnOk";
@@ -91,6 +93,7 @@ namespace WindOINV3.DialogManager
             // btnCancel
             //
             this.btnCancel.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.btnCancel.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
             this.btnCancel.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
             this.btnCancel.Location = new System.Drawing.Point(620, 493);
             this.btnCancel.Name = "btnCancel";
@@ -104,6 +107,7 @@ namespace WindOINV3.DialogManager
             // btnAdvancedBasic
             //
             this.btnAdvancedBasic.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.btnAdvancedBasic.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             this.btnAdvancedBasic.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
             this.btnAdvancedBasic.Location = new System.Drawing.Point(12, 493);
             this.btnAdvancedBasic.Name = "btnAdvancedBasic";
@@ -116,6 +120,7 @@ namespace WindOINV3.DialogManager
             // btnPreview
             //
             this.btnPreview.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.btnPreview.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             this.btnPreview.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
             this.btnPreview.Location = new System.Drawing.Point(98, 493);
             this.btnPreview.Name = "btnPreview";

@@ -136,6 +136,46 @@ namespace WindLDR.Tests
             Assert.True(shown, part.GetComponent().ComponentType + ": no dialog");
         }
 
+        // Job: a double click on a drawn circle's outline opens the closed shape dialog; on a multi command and a script
+        // command, each opens its properties dialog (the multi command's builds its command grid), with its OK and Cancel
+        // buttons inside the dialog as the handler sized it.
+        [Fact]
+        public void CircleAndCommands_OpenTheirDialogsOnADoubleClick()
+        {
+            MainWindow.Run(OpenDialogs, panelEditor: true);
+        }
+
+        public static void OpenDialogs(MainForm main)
+        {
+            var site = ((DrawScreen)WNVManager.Default.ActiveScreen).DrawSite;
+            Rectangle circle = Draw(main.nvDrawing.ButtonWNVCircle, 5, 5).GetRect();
+            string shown = null;
+            MainWindow.WhenShown<EditClosedShapeDialog>(dialog =>
+            {
+                shown = dialog.GetType().Name;
+                dialog.Close();
+            });
+            PanelPartsWindowTests.Mouse(site, circle.X, circle.Y + circle.Height / 2, "OnMouseDown", "OnMouseUp", "OnMouseDown", "OnMouseDoubleClick", "OnMouseUp");
+            Assert.Equal("EditClosedShapeDialog", shown);
+            var parts = main.nvPartObject;
+            int x = 60;
+            foreach (ButtonItem tool in new[] { parts.ButtonMultiCommand, parts.ButtonWNVScriptCommand })
+            {
+                Rectangle r = Draw(tool, x += 60, 60).GetRect();
+                shown = null;
+                MainWindow.WhenShown<PartObjectPropertiesDialog>(dialog =>
+                {
+                    shown = tool.Description;
+                    Assert.True(dialog.ClientRectangle.Contains(dialog.btnOk.Bounds) && dialog.ClientRectangle.Contains(dialog.btnCancel.Bounds), tool.Text);
+                    dialog.btnCancel.PerformClick();
+                });
+                PanelPartsWindowTests.Mouse(site, 470, 262, "OnMouseDown", "OnMouseUp");
+                PanelPartsWindowTests.Mouse(site, r.X + r.Width / 2, r.Y + r.Height / 2, "OnMouseDown", "OnMouseUp", "OnMouseDown", "OnMouseDoubleClick", "OnMouseUp");
+                Assert.Equal(tool.Description, shown);
+            }
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+
         private static T Page<T>(Form dialog) where T : Control => (T)PanelEditorWindowTests.Find(dialog, c => c is T);
 
         private static string Name(DrawComponent part) => ((PartLabelCDC)((ShapeComponent)part.GetComponent()).partDataCDC).PartName;

@@ -99,7 +99,7 @@ namespace WindLDR.ScriptManager.Dialogs
             lblScriptID.Text = xmlResourceManager.GetMLString("ID_0", "ID");
             lblScriptID.SetBounds(8, 11, 30, 20);
             nudScriptID.SetBounds(40, 8, 70, 20);
-            nudScriptID.Minimum = 0;
+            nudScriptID.Minimum = 1;
             nudScriptID.Maximum = 65535;
             lblScriptName.Text = xmlResourceManager.GetMLString("NAME_0", "Name");
             lblScriptName.SetBounds(120, 11, 45, 20);
@@ -156,8 +156,8 @@ namespace WindLDR.ScriptManager.Dialogs
             }
             else
             {
-                // A new script takes the lowest ID that no other script uses.
-                int scriptId = 0;
+                // A new script takes the lowest ID from 1 that no other script uses (0 stands for no script).
+                int scriptId = 1;
                 while (usedScriptNos.Contains(scriptId))
                 {
                     scriptId++;

@@ -50,7 +50,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The factory builds its dialog from DialogType, so this must be set before
             // CreateDialog is called.
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.EditLineShapeDialog;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.EditClosedShapeDialog;
             lineShapeDialog = (EditLineShapeDialog)DialogFactory.Default.CreateDialog();
             // One dialog serves both handlers: the base class works through lineShapeDialog and
             // this class through ClosedShapeDialog.

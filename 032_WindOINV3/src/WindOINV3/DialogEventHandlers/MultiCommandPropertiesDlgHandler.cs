@@ -45,6 +45,8 @@ namespace WindOINV3.DialogEventHandlers
             // Work on a clone so that Cancel leaves the part's own settings untouched; the cast
             // assumes partDataCDC is a MultiFunctionButtonCDC.
             cdc_LocalCopy = (MultiFunctionButtonCDC)(((ShapeComponent)selectedComponent).partDataCDC as MultiFunctionButtonCDC).Clone();
+            // The command grid and its checks, in the multi button's handler, read the working copy as mulFuncBtnAdvBas.
+            mulFuncBtnAdvBas = cdc_LocalCopy;
             oi = new MultiFunctionButtonCDC();
             // oi is filled from the working copy, while oj below is filled from the part's own
             // settings, keeping a snapshot of the state before editing.
