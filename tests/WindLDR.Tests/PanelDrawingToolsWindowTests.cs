@@ -186,10 +186,11 @@ namespace WindLDR.Tests
 
         // Job: a rectangle, a line and a polygon drawn, and a word button, a goto screen button, a numerical display, a
         // multi-state lamp (its trigger device LDR0; it stays where it was placed), a bar chart, a key button, a selector
-        // switch, a potentiometer, a meter (its type 180 degrees), an alarm list (a complex view's group) and a calendar
-        // placed, each part renamed in its properties dialog (OK keeps the name; the display's data type set to
-        // UBIN32(D)); the project saved (File > Save), closed and opened back (File > Open): all fourteen are there, the
-        // parts with their names, the display with its data type and its dialog opening again.
+        // switch, a potentiometer, a meter (its type 180 degrees), an alarm list (a complex view's group), a calendar and a
+        // word write command (its destination LDR10) placed, each part renamed in its properties dialog (OK keeps the name;
+        // the display's data type set to UBIN32(D)); the project saved (File > Save), closed and opened back (File > Open):
+        // all fifteen are there, the parts with their names, the display with its data type and its dialog opening again,
+        // the command with its destination.
         [Fact]
         public void ShapesAndParts_EditedThroughTheirDialogs_SavedAndOpenedBack()
         {
@@ -214,6 +215,7 @@ namespace WindLDR.Tests
             DrawComponent meter = Draw(parts.ButtonMeter, 120, 130);
             DrawComponent alarms = Draw(parts.ButtonAlarmListDisplay, 250, 165);
             DrawComponent calendar = Draw(parts.ButtonCalendar, 380, 120);
+            DrawComponent command = Draw(parts.ButtonWNVWordWriteCommand, 200, 5);
             Point lampAt = lamp.GetRect().Location;
             Edit(word, dialog => Page<WordButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Counter");
             Edit(gotoScreen, dialog => Page<GOTOScreenButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Menu");
@@ -242,9 +244,15 @@ namespace WindLDR.Tests
             Edit(alarms, dialog => Page<WindOINV3.DialogManager.UserControls.DataDisplay.AlarmListPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Alarms");
             MainWindow.ReadMessageBox(text => { });
             Edit(calendar, dialog => Page<WindOINV3.DialogManager.UserControls.DataDisplay.CalendarPropertiesGeneralTabPage>(dialog).txtPartName.Text = "Clock");
+            Edit(command, dialog =>
+            {
+                var general = Page<WordButtonPropertiesGeneralTabPage>(dialog);
+                general.partNameTxtBx.Text = "Write";
+                general.destinationDeviceTxtBx.Text = "LDR10";
+            });
             Assert.Equal(lampAt, lamp.GetRect().Location);
-            var names = new[] { "Counter", "Menu", "Speed", "State", "Level", "Enter", "Mode", "Volume", "Gauge", "Alarms", "Clock" };
-            Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart, key, selector, potentiometer, meter, alarms, calendar }.Select(Name));
+            var names = new[] { "Counter", "Menu", "Speed", "State", "Level", "Enter", "Mode", "Volume", "Gauge", "Alarms", "Clock", "Write" };
+            Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart, key, selector, potentiometer, meter, alarms, calendar, command }.Select(Name));
             string path = Path.Combine(Path.GetTempPath(), "Tools.pn4");
             MainForms8Tests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
@@ -258,9 +266,11 @@ namespace WindLDR.Tests
             MainForms8Tests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnOpen");
             var opened = ((DrawScreen)WNVManager.Default.ActiveScreen).Components.List.Cast<DrawComponent>().ToList();
-            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART", "KEYBUTTON", "GROUP", "GROUP", "METER", "GROUP", "CALENDAR" },
+            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART", "KEYBUTTON", "GROUP", "GROUP", "METER", "GROUP", "CALENDAR", "WORDCOMMAND" },
                 opened.Select(c => c.GetComponent().ComponentType));
             Assert.Equal(names, opened.Skip(3).Select(Name));
+            Assert.Equal("LDR 0010", ((WordWriteCommandCDC)Data(opened[14])).SDestinationDevice);
+            Assert.Equal(eEntityType.E_WORDWRITECOMMAND, Data(opened[14]).EntityType); // what its dialog's trigger tab is built for
             Assert.Equal(eMeterType.E_180_DEGREE, ((MeterCDC)Data(opened[11])).MeterType);
             var openedDisplay = (WindOINV3.Common.CDC.DataDisplayCDC.NumericDisplayCDC)((ShapeComponent)opened[5].GetComponent()).partDataCDC;
             Assert.Equal(eDataType.E_DT_BIN32_PLUSMINUS, openedDisplay.DataType); // what the dialog sets for UBIN32(D)

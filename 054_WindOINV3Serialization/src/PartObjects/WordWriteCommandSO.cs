@@ -476,7 +476,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             GetData(ref objPartDataCDC);
             WordWriteCommandCDC l_pWordWriteCommandCDC = objPartDataCDC as WordWriteCommandCDC;
-            wordWriteCommandComp.partDataCDC.EntityType = eEntityType.WORDCOMMAND;
+            wordWriteCommandComp.partDataCDC.EntityType = eEntityType.E_WORDWRITECOMMAND;
             wordWriteCommandComp.partDataCDC.Comment = m_sComment;
 
             switch (m_HeaderRangeStruct.m_byPartID)
@@ -638,7 +638,7 @@ namespace WindOINV3.Serialization.PartObjects
             // that matches no case leaves the header from the previous state.
             switch (l_pWordWriteCommandCDC.ActionMode)
             {
-                case eActionMode.WORD_W:
+                case eActionMode.E_SET:
                 case eActionMode.BIT_ON_WORD:
                 case eActionMode.BIT_OFF_WORD:
                     // The header size counts the 4-byte header, the 4-byte mode and both 4-aligned
@@ -870,7 +870,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                l_pWordWriteCommandCDC.ActionMode = eActionMode.WORD_W;
+                l_pWordWriteCommandCDC.ActionMode = eActionMode.E_SET;
             }
             if (eDataType.Real == l_pWordWriteCommandCDC.DataType)
             {
@@ -1368,7 +1368,7 @@ namespace WindOINV3.Serialization.PartObjects
 
         public override void SetPartsLinkData(ref PartsLinkData a_pPartsLinkData, uint a_uiPartsDataPtr)
         {
-            // The first link entry always uses the button part id and the base header's part
+            // The first link entry always uses the contact part id and the base header's part
             // number. The second entry carries this part's own id and number.
             if (1 == objTriggerConditionManagerSO.m_TriggerData.TriggerType)
             {
@@ -1380,7 +1380,7 @@ namespace WindOINV3.Serialization.PartObjects
                 a_pPartsLinkData.m_PartsLinkData1Struct.m_byLinkType = 16;
             }
 
-            a_pPartsLinkData.m_PartsLinkData1Struct.m_byPartID = (byte)PARTID.WIDBUTTON;
+            a_pPartsLinkData.m_PartsLinkData1Struct.m_byPartID = WindOINV3.Common.Enums.SerializationConstants.PARTS_LINK_DATA_CONTACT;
             a_pPartsLinkData.m_PartsLinkData1Struct.m_nPartNo = base.m_HeaderRangeStruct.m_nPartNo;
             a_pPartsLinkData.m_PartsLinkData1Struct.m_nDisplayPointX = (short)m_ptLeftTop.X;
             a_pPartsLinkData.m_PartsLinkData1Struct.m_nDisplayPointY = (short)m_ptLeftTop.Y;
