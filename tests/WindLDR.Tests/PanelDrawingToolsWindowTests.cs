@@ -253,7 +253,23 @@ namespace WindLDR.Tests
             Assert.Equal(lampAt, lamp.GetRect().Location);
             var names = new[] { "Counter", "Menu", "Speed", "State", "Level", "Enter", "Mode", "Volume", "Gauge", "Alarms", "Clock", "Write" };
             Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart, key, selector, potentiometer, meter, alarms, calendar, command }.Select(Name));
-            string path = Path.Combine(Path.GetTempPath(), "Tools.pn4");
+            var opened = SaveCloseAndOpen(main, "Tools.pn4");
+            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART", "KEYBUTTON", "GROUP", "GROUP", "METER", "GROUP", "CALENDAR", "WORDCOMMAND" },
+                opened.Select(c => c.GetComponent().ComponentType));
+            Assert.Equal(names, opened.Skip(3).Select(Name));
+            Assert.Equal("LDR 0010", ((WordWriteCommandCDC)Data(opened[14])).SDestinationDevice);
+            Assert.Equal(eEntityType.E_WORDWRITECOMMAND, Data(opened[14]).EntityType); // what its dialog's trigger tab is built for
+            Assert.Equal(eMeterType.E_180_DEGREE, ((MeterCDC)Data(opened[11])).MeterType);
+            var openedDisplay = (WindOINV3.Common.CDC.DataDisplayCDC.NumericDisplayCDC)((ShapeComponent)opened[5].GetComponent()).partDataCDC;
+            Assert.Equal(eDataType.E_DT_BIN32_PLUSMINUS, openedDisplay.DataType); // what the dialog sets for UBIN32(D)
+            Edit(opened[5], dialog => { });
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+
+        // The project saved as file (File > Save), closed and opened back (File > Open, its screen 1): the screen's parts.
+        private static List<DrawComponent> SaveCloseAndOpen(MainForm main, string file)
+        {
+            string path = Path.Combine(Path.GetTempPath(), file);
             MainForms8Tests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
             PrintAndNetworkDialogsWindowTests.Click(main, "btnClose");
@@ -265,16 +281,82 @@ namespace WindLDR.Tests
             });
             MainForms8Tests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnOpen");
-            var opened = ((DrawScreen)WNVManager.Default.ActiveScreen).Components.List.Cast<DrawComponent>().ToList();
-            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART", "KEYBUTTON", "GROUP", "GROUP", "METER", "GROUP", "CALENDAR", "WORDCOMMAND" },
-                opened.Select(c => c.GetComponent().ComponentType));
-            Assert.Equal(names, opened.Skip(3).Select(Name));
-            Assert.Equal("LDR 0010", ((WordWriteCommandCDC)Data(opened[14])).SDestinationDevice);
-            Assert.Equal(eEntityType.E_WORDWRITECOMMAND, Data(opened[14]).EntityType); // what its dialog's trigger tab is built for
-            Assert.Equal(eMeterType.E_180_DEGREE, ((MeterCDC)Data(opened[11])).MeterType);
-            var openedDisplay = (WindOINV3.Common.CDC.DataDisplayCDC.NumericDisplayCDC)((ShapeComponent)opened[5].GetComponent()).partDataCDC;
-            Assert.Equal(eDataType.E_DT_BIN32_PLUSMINUS, openedDisplay.DataType); // what the dialog sets for UBIN32(D)
-            Edit(opened[5], dialog => { });
+            return ((DrawScreen)WNVManager.Default.ActiveScreen).Components.List.Cast<DrawComponent>().ToList();
+        }
+
+        // What a word write command's or word button's dialog shows: its mode and data type items, its devices and values.
+        private static string Shown(DrawComponent part)
+        {
+            string shown = null;
+            Edit(part, dialog =>
+            {
+                var general = Page<WordButtonPropertiesGeneralTabPage>(dialog);
+                shown = string.Join("|", general.actionModeCmbBx.SelectedIndex, general.dataTypeCmbBx.SelectedIndex, general.destinationDeviceTxtBx.Text,
+                    general.sourceDataOrSource2DeviceTxtBx.Text, general.source1TxtBx.Text, general.sourceDataOrSource2ValueIntInpt.Value,
+                    general.sourceDataOrSource2OnDataIntInpt.Value, general.sourceDataOrSource2OffDataIntInpt.Value);
+            });
+            Assert.True(Data(part).IsOkButtonClickedOnDialog, shown);
+            return shown;
+        }
+
+        // Job: a word write command placed for each action mode its dialog offers (Set, Move, Momentary, add, subtract,
+        // multiply, divide, mod, OR, AND, XOR), each with its destination, a data type and its value, ON/OFF data or
+        // source devices, and two word buttons (Move, and Add with BIN32(L)); the project saved and opened back: each
+        // part keeps its mode and write count, and each dialog shows the same mode, data type, devices and values, and
+        // takes OK.
+        [Fact]
+        public void WordWriteCommandModes_SavedAndOpenedBack()
+        {
+            MainWindow.Run(WordWriteModes, panelEditor: true);
+        }
+
+        public static void WordWriteModes(MainForm main)
+        {
+            var parts = main.nvPartObject;
+            // Each part's mode item and the data type item chosen (Move has none; OR, AND and XOR list two types): the
+            // commands' eleven modes, then the buttons' Move and Add.
+            int[] modes = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 1, 4 }, types = { 1, -1, 2, 3, 4, 5, 0, 0, 1, 0, 1, -1, 3 };
+            var placed = Enumerable.Range(0, 11).Select(i => Draw(parts.ButtonWNVWordWriteCommand, 5 + 40 * i, 5)).ToList();
+            placed.Add(Draw(parts.ButtonWNVWordButton, 5, 60));
+            placed.Add(Draw(parts.ButtonWNVWordButton, 60, 60));
+            for (int i = 0; i < placed.Count; i++)
+            {
+                int mode = modes[i], type = types[i], device = 10 + i;
+                Edit(placed[i], dialog =>
+                {
+                    var general = Page<WordButtonPropertiesGeneralTabPage>(dialog);
+                    general.actionModeCmbBx.SelectedIndex = mode;
+                    if (type >= 0)
+                    {
+                        general.dataTypeCmbBx.SelectedIndex = type;
+                    }
+                    general.destinationDeviceTxtBx.Text = "LDR" + device;
+                    if (mode == 1)
+                    {
+                        general.sourceDataOrSource2DeviceTxtBx.Text = "LDR100";
+                    }
+                    else if (mode == 2)
+                    {
+                        general.sourceDataOrSource2OnDataIntInpt.Value = 3;
+                        general.sourceDataOrSource2OffDataIntInpt.Value = 4;
+                    }
+                    else
+                    {
+                        general.sourceDataOrSource2ValueIntInpt.Value = device;
+                        if (mode > 2)
+                        {
+                            general.source1TxtBx.Text = "LDR200";
+                        }
+                    }
+                });
+            }
+            Func<DrawComponent, string> kept = part => ((WordButtonCDC)Data(part)).ActionMode + "|" + ((WordButtonCDC)Data(part)).ValueWriter;
+            var before = placed.Select(kept).ToList();
+            var shown = placed.Select(Shown).ToList();
+            Assert.Equal(modes, shown.Select(s => int.Parse(s.Split('|')[0])));
+            List<DrawComponent> opened = SaveCloseAndOpen(main, "Modes.pn4");
+            Assert.Equal(before, opened.Select(kept));
+            Assert.Equal(shown, opened.Select(Shown));
             MainForms8Tests.AnswerNoWhenClosing();
         }
     }

@@ -209,9 +209,9 @@ namespace WindOINV3.Serialization.PartObjects
                     this.m_WriteCommandActionDataRange1Struct.m_byKeyType = rw.ReadByte();
                     this.m_WriteCommandActionDataRange1Struct.m_byDummy2 = rw.ReadByte();
                     // The low four bits of this byte carry the data type, packed by
-                    // SetWriteCommandData: LWORD 1, WORD 2, DWORD 3, LBIT 9, BIT 10, DBIT 11,
-                    // FLOAT 13. The ON and OFF values are read as floats only when bit 0 and bit 2
-                    // are set and bit 1 is clear, which among those codes matches FLOAT alone (13
+                    // SetWriteCommandData: NONE 1, INT16 2, UINT32 3, INT32 9, UINT16 10, HEX16 11,
+                    // DT_F 13. The ON and OFF values are read as floats only when bit 0 and bit 2
+                    // are set and bit 1 is clear, which among those codes matches DT_F alone (13
                     // is binary 1101). Every other type reads both values as unsigned integers, so
                     // this test must stay the same as the one in Write.
                     bool l_bCheckBitForFloatData = BitOperations.GetBitAtPosition(this.m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 0);
@@ -625,7 +625,7 @@ namespace WindOINV3.Serialization.PartObjects
                     this.SetWriteCommandData(ref l_pWordButtonCDC);                    
                     this.m_iCurrentMode = l_pWordButtonCDC.CurrentMode.GetHashCode();
                     break;
-                case eActionMode.E_MOVE:
+                case eActionMode.COMPARE:
                     // Move records store the mode and revision as two shorts instead of an int.
                     // Marshal.SizeOf gives 4 here, the same growth as the other types.
                     this.m_HeaderRangeStruct.m_byHeaderSize += (byte)Marshal.SizeOf(this.m_HeaderRangeForMoveStruct);
@@ -721,38 +721,39 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch (l_pWordButtonCDC.DataType)
             {
+                case eDataType.INT16:
+                    BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
+                    l_iValueTransfer = 1;
+                    break;
+                case eDataType.UINT32:
+                    BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 0, true);
+                    BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
+                    l_iValueTransfer = 1;
+                    break;
+                case eDataType.UINT16:
+                    BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
+                    BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 3, true);
+                    l_iValueTransfer = 2;
+                    break;
+                case eDataType.HEX16:
+                    BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 0, true);
+                    BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
+                    BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 3, true);
+                    l_iValueTransfer = 2;
+                    break;
                 case eDataType.E_DT_WORD:
-                    BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
-                    l_iValueTransfer = 1;
-                    break;
-                case eDataType.DWORD:
-                    BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 0, true);
-                    BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
-                    l_iValueTransfer = 1;
-                    break;
-                case eDataType.E_DT_BIT:
-                    BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
-                    BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 3, true);
-                    l_iValueTransfer = 2;
-                    break;
-                case eDataType.DBIT:
-                    BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 0, true);
-                    BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
-                    BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 3, true);
-                    l_iValueTransfer = 2;
-                    break;
-                case eDataType.LWORD:
+                case eDataType.NONE:
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 0, true);
                     l_iValueTransfer = 1;
                     break;
-                case eDataType.LBIT:
+                case eDataType.INT32:
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 3, true);
                     l_iValueTransfer = 2;
                     break;
-                // Bit 1 is cleared explicitly so that FLOAT always ends up as code 13 (bits 0, 2
+                // Bit 1 is cleared explicitly so that DT_F always ends up as code 13 (bits 0, 2
                 // and 3). That is the only pattern Read and Write decode as floats.
-                case eDataType.E_DT_FLOAT32:
+                case eDataType.DT_F:
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, false);
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 2, true);
@@ -765,7 +766,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             // The stored transfer count is the editor's value count times the width of one value:
             // 1 for word-sized types and 2 for bit, float and the other two-word types. For
-            // example, ValueWriter 3 with BIT gives 6, and GetWriteCommandData divides by 2 to
+            // example, ValueWriter 3 with UINT16 gives 6, and GetWriteCommandData divides by 2 to
             // return 3. Convert.ToByte throws OverflowException when the product is above 255 or
             // negative.
             m_WriteCommandActionDataRange2Struct.m_byNoOfTransfer = Convert.ToByte(l_pWordButtonCDC.ValueWriter * l_iValueTransfer);
@@ -773,7 +774,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // An OFF value is stored only for the two ON/OFF modes. In every other mode the OFF
             // slot keeps whatever it already held.
-            if (l_pWordButtonCDC.DataType == eDataType.E_DT_FLOAT32)
+            if (l_pWordButtonCDC.DataType == eDataType.DT_F)
             {
                 this.m_WriteCommandActionDataRange1Struct.m_unionOnData.m_fData = (float)l_pWordButtonCDC.Value;
                 if (l_pWordButtonCDC.ActionMode == eActionMode.SETDATA_MULTIPLESETMULTIPLERESET_OPERATIONMODE ||
@@ -811,40 +812,40 @@ namespace WindOINV3.Serialization.PartObjects
             int l_iMulticandData1 = 0;
             byte l_iActionModeOrDataType = 0;
             // Only the low nibble selects the data type. Bits 5 to 7 carry the action-mode flags,
-            // so they are masked off here. An unknown code falls back to WORD with a width of 1.
+            // so they are masked off here. An unknown code falls back to INT16 with a width of 1.
             l_iActionModeOrDataType = (byte)(m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType & 0xF);
             switch (l_iActionModeOrDataType)
             {
                 case 1:
-                    pWordButtonCDC.DataType = eDataType.LWORD;
+                    pWordButtonCDC.DataType = eDataType.NONE;
                     l_iMulticandData1 = 1;
                     break;
                 case 2:
-                    pWordButtonCDC.DataType = eDataType.E_DT_WORD;
+                    pWordButtonCDC.DataType = eDataType.INT16;
                     l_iMulticandData1 = 1;
                     break;
                 case 3:
-                    pWordButtonCDC.DataType = eDataType.DWORD;
+                    pWordButtonCDC.DataType = eDataType.UINT32;
                     l_iMulticandData1 = 1;
                     break;
                 case 9:
-                    pWordButtonCDC.DataType = eDataType.LBIT;
+                    pWordButtonCDC.DataType = eDataType.INT32;
                     l_iMulticandData1 = 2;
                     break;
                 case 10:
-                    pWordButtonCDC.DataType = eDataType.E_DT_BIT;
+                    pWordButtonCDC.DataType = eDataType.UINT16;
                     l_iMulticandData1 = 2;
                     break;
                 case 11:
-                    pWordButtonCDC.DataType = eDataType.DBIT;
+                    pWordButtonCDC.DataType = eDataType.HEX16;
                     l_iMulticandData1 = 2;
                     break;
                 case 13:
-                    pWordButtonCDC.DataType = eDataType.E_DT_FLOAT32;
+                    pWordButtonCDC.DataType = eDataType.DT_F;
                     l_iMulticandData1 = 2;
                     break;
                 default:
-                    pWordButtonCDC.DataType = eDataType.E_DT_WORD;
+                    pWordButtonCDC.DataType = eDataType.INT16;
                     l_iMulticandData1 = 1;
                     break;
             }
@@ -877,7 +878,7 @@ namespace WindOINV3.Serialization.PartObjects
                 pWordButtonCDC.ActionMode = eActionMode.E_SET;
             }
 
-            if (pWordButtonCDC.DataType == eDataType.E_DT_FLOAT32)
+            if (pWordButtonCDC.DataType == eDataType.DT_F)
             {
                 // The float is formatted with the invariant culture and parsed back so that the
                 // editor sees the short decimal form. For example, 0.1f becomes 0.1 rather than
@@ -890,7 +891,7 @@ namespace WindOINV3.Serialization.PartObjects
                     pWordButtonCDC.ValueOffData = Convert.ToDouble(this.m_WriteCommandActionDataRange1Struct.m_unionOffData.m_fData.ToString(System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
-            else if (pWordButtonCDC.DataType == eDataType.E_DT_BIT)
+            else if (pWordButtonCDC.DataType == eDataType.UINT16)
             {
                 pWordButtonCDC.Value = Convert.ToDouble(this.m_WriteCommandActionDataRange1Struct.m_unionOnData.m_uiData.ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 if (pWordButtonCDC.ActionMode == eActionMode.SETDATA_MULTIPLESETMULTIPLERESET_OPERATIONMODE ||
@@ -901,8 +902,8 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                // Non-BIT integer types are reinterpreted as signed before conversion, so a stored
-                // 0xFFFFFFFF becomes -1. BIT keeps the unsigned reading.
+                // Non-UINT16 integer types are reinterpreted as signed before conversion, so a stored
+                // 0xFFFFFFFF becomes -1. UINT16 keeps the unsigned reading.
                 pWordButtonCDC.Value = Convert.ToDouble(((int)this.m_WriteCommandActionDataRange1Struct.m_unionOnData.m_uiData).ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 if (pWordButtonCDC.ActionMode == eActionMode.SETDATA_MULTIPLESETMULTIPLERESET_OPERATIONMODE ||
                     pWordButtonCDC.ActionMode == eActionMode.SETDATA_MULTIPLESETMULTIPLERESET_SETTINGMODE)
@@ -1009,7 +1010,7 @@ namespace WindOINV3.Serialization.PartObjects
                 l_pWordButtonCDC.ValueWriter = (byte)(this.m_MoveCommandActionDataRangeStruct.m_byDestinationDataTransfer / l_pWordButtonCDC.ValueTransfer);
             }
 
-            l_pWordButtonCDC.ActionMode = eActionMode.E_MOVE;
+            l_pWordButtonCDC.ActionMode = eActionMode.COMPARE;
 
             l_pWordButtonCDC.SSourceDataDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(this.m_SourceDeviceInformationStruct, "WORD_R_RW");
             l_pWordButtonCDC.SDestinationDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(this.m_DestinationDeviceInformationStruct, "WORD_RW");
@@ -1026,35 +1027,36 @@ namespace WindOINV3.Serialization.PartObjects
         private void SetArithmeticCommandData(ref WordButtonCDC l_pWordButtonCDC)
         {
             // Bit 7 is always set for arithmetic records, and the low nibble uses the same type
-            // codes as the write command: LWORD 1, WORD 2, DWORD 3, LBIT 9, BIT 10, DBIT 11, FLOAT
-            // 13.
+            // codes as the write command: NONE 1, INT16 2, UINT32 3, INT32 9, UINT16 10, HEX16 11,
+            // DT_F 13.
             BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 7, true);
             switch (l_pWordButtonCDC.DataType)
             {
+                case eDataType.INT16:
+                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
+                    break;
+                case eDataType.UINT32:
+                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
+                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
+                    break;
+                case eDataType.UINT16:
+                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
+                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
+                    break;
+                case eDataType.HEX16:
+                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
+                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
+                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
+                    break;
                 case eDataType.E_DT_WORD:
-                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
-                    break;
-                case eDataType.DWORD:
-                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
-                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
-                    break;
-                case eDataType.E_DT_BIT:
-                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
-                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
-                    break;
-                case eDataType.DBIT:
-                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
-                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
-                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
-                    break;
-                case eDataType.LWORD:
+                case eDataType.NONE:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     break;
-                case eDataType.LBIT:
+                case eDataType.INT32:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
                     break;
-                case eDataType.E_DT_FLOAT32:
+                case eDataType.DT_F:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, false);
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 2, true);
@@ -1120,7 +1122,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                if (l_pWordButtonCDC.DataType == eDataType.E_DT_FLOAT32)
+                if (l_pWordButtonCDC.DataType == eDataType.DT_F)
                 {
                     this.m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1[0] = (float)l_pWordButtonCDC.Value;
                     // Only the first slot carries the operand. The second slot is zeroed so that
@@ -1156,32 +1158,32 @@ namespace WindOINV3.Serialization.PartObjects
                 l_pWordButtonCDC.Hexadecimal = eCheckState.E_UNCHECKED;
             }
 
-            // An unknown type code falls back to WORD, as in the write command.
+            // An unknown type code falls back to INT16, as in the write command.
             switch (l_iActionMode_DataType_WriteData)
             {
                 case 1:
-                    l_pWordButtonCDC.DataType = eDataType.LWORD;
+                    l_pWordButtonCDC.DataType = eDataType.NONE;
                     break;
                 case 2:
-                    l_pWordButtonCDC.DataType = eDataType.E_DT_WORD;
+                    l_pWordButtonCDC.DataType = eDataType.INT16;
                     break;
                 case 3:
-                    l_pWordButtonCDC.DataType = eDataType.DWORD;
+                    l_pWordButtonCDC.DataType = eDataType.UINT32;
                     break;
                 case 9:
-                    l_pWordButtonCDC.DataType = eDataType.LBIT;
+                    l_pWordButtonCDC.DataType = eDataType.INT32;
                     break;
                 case 10:
-                    l_pWordButtonCDC.DataType = eDataType.E_DT_BIT;
+                    l_pWordButtonCDC.DataType = eDataType.UINT16;
                     break;
                 case 11:
-                    l_pWordButtonCDC.DataType = eDataType.DBIT;
+                    l_pWordButtonCDC.DataType = eDataType.HEX16;
                     break;
                 case 13:
-                    l_pWordButtonCDC.DataType = eDataType.E_DT_FLOAT32;
+                    l_pWordButtonCDC.DataType = eDataType.DT_F;
                     break;
                 default:
-                    l_pWordButtonCDC.DataType = eDataType.E_DT_WORD;
+                    l_pWordButtonCDC.DataType = eDataType.INT16;
                     break;
             }
 
@@ -1226,14 +1228,14 @@ namespace WindOINV3.Serialization.PartObjects
             else
             {
                 l_pWordButtonCDC.SourceData = eSourceData.NUMBER;
-                if (l_pWordButtonCDC.DataType == eDataType.E_DT_FLOAT32)
+                if (l_pWordButtonCDC.DataType == eDataType.DT_F)
                 {
                     if (this.m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1 != null)
                     {
                         l_pWordButtonCDC.Value = this.m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1[0];
                     }
                 }
-                else if (l_pWordButtonCDC.DataType == eDataType.E_DT_BIT)
+                else if (l_pWordButtonCDC.DataType == eDataType.UINT16)
                 {
                     if (this.m_ArithOrLogCalCommandValueDeviceUnion.m_uiArrSource2_Value_2F2 != null)
                     {
@@ -1244,7 +1246,7 @@ namespace WindOINV3.Serialization.PartObjects
                 {
                     if (this.m_ArithOrLogCalCommandValueDeviceUnion.m_uiArrSource2_Value_2F2 != null)
                     {
-                        // The unsigned operand is reinterpreted as signed for non-BIT integer
+                        // The unsigned operand is reinterpreted as signed for non-UINT16 integer
                         // types, so 0xFFFFFFFF reads back as -1.
                         l_pWordButtonCDC.Value = (int)this.m_ArithOrLogCalCommandValueDeviceUnion.m_uiArrSource2_Value_2F2[0];
                     }
@@ -1262,30 +1264,31 @@ namespace WindOINV3.Serialization.PartObjects
         private void SetLogicalCommandData(ref WordButtonCDC l_pWordButtonCDC)
         {
             BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 7, true);
-            // FLOAT is not handled here, so a FLOAT logical button leaves only bit 7 in the
-            // low-nibble data, and its type reads back as WORD.
+            // DT_F is not handled here, so a DT_F logical button leaves only bit 7 in the
+            // low-nibble data, and its type reads back as INT16.
             switch (l_pWordButtonCDC.DataType)
             {
+                case eDataType.INT16:
+                    BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
+                    break;
+                case eDataType.UINT32:
+                    BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
+                    BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
+                    break;
+                case eDataType.UINT16:
+                    BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
+                    BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
+                    break;
+                case eDataType.HEX16:
+                    BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
+                    BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
+                    BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
+                    break;
                 case eDataType.E_DT_WORD:
-                    BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
-                    break;
-                case eDataType.DWORD:
-                    BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
-                    BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
-                    break;
-                case eDataType.E_DT_BIT:
-                    BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
-                    BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
-                    break;
-                case eDataType.DBIT:
-                    BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
-                    BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
-                    BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
-                    break;
-                case eDataType.LWORD:
+                case eDataType.NONE:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     break;
-                case eDataType.LBIT:
+                case eDataType.INT32:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
                     break;
@@ -1338,7 +1341,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                if (l_pWordButtonCDC.DataType == eDataType.E_DT_FLOAT32)
+                if (l_pWordButtonCDC.DataType == eDataType.DT_F)
                 {
                     this.m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1[0] = (float)l_pWordButtonCDC.Value;
                     this.m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1[1] = 0;
@@ -1371,30 +1374,30 @@ namespace WindOINV3.Serialization.PartObjects
 
             byte l_iActionMode_DataType_WriteData = 0;
             l_iActionMode_DataType_WriteData = (byte)(m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData & 0xF);
-            // There is no FLOAT case here. Code 13, like any other unknown code, falls back to
-            // WORD.
+            // There is no DT_F case here. Code 13, like any other unknown code, falls back to
+            // INT16.
             switch (l_iActionMode_DataType_WriteData)
             {
                 case 1:
-                    l_pWordButtonCDC.DataType = eDataType.LWORD;
+                    l_pWordButtonCDC.DataType = eDataType.NONE;
                     break;
                 case 2:
-                    l_pWordButtonCDC.DataType = eDataType.E_DT_WORD;
+                    l_pWordButtonCDC.DataType = eDataType.INT16;
                     break;
                 case 3:
-                    l_pWordButtonCDC.DataType = eDataType.DWORD;
+                    l_pWordButtonCDC.DataType = eDataType.UINT32;
                     break;
                 case 9:
-                    l_pWordButtonCDC.DataType = eDataType.LBIT;
+                    l_pWordButtonCDC.DataType = eDataType.INT32;
                     break;
                 case 10:
-                    l_pWordButtonCDC.DataType = eDataType.E_DT_BIT;
+                    l_pWordButtonCDC.DataType = eDataType.UINT16;
                     break;
                 case 11:
-                    l_pWordButtonCDC.DataType = eDataType.DBIT;
+                    l_pWordButtonCDC.DataType = eDataType.HEX16;
                     break;
                 default:
-                    l_pWordButtonCDC.DataType = eDataType.E_DT_WORD;
+                    l_pWordButtonCDC.DataType = eDataType.INT16;
                     break;
             }
 
@@ -1426,7 +1429,7 @@ namespace WindOINV3.Serialization.PartObjects
             else
             {
                 l_pWordButtonCDC.SourceData = eSourceData.NUMBER;
-                if (l_pWordButtonCDC.DataType == eDataType.E_DT_FLOAT32)
+                if (l_pWordButtonCDC.DataType == eDataType.DT_F)
                 {
                     l_pWordButtonCDC.Value = this.m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1[0];
                 }
@@ -1872,7 +1875,7 @@ namespace WindOINV3.Serialization.PartObjects
             byte l_iActionModeOrDataType = 0;
             uint l_pMulticandData = 0;
             // The multiplier is the number of words read or written per value. In window-open mode
-            // it is 1 for the LWORD, WORD and DWORD codes (1, 2, 3) and 2 otherwise. In other
+            // it is 1 for the NONE, INT16 and UINT32 codes (1, 2, 3) and 2 otherwise. In other
             // modes it is the stored transfer count.
             switch (m_HeaderRangeStruct.m_byPartID)
             {

@@ -639,7 +639,7 @@ namespace WindOINV3.Serialization.PartObjects
             switch (l_pWordWriteCommandCDC.ActionMode)
             {
                 case eActionMode.E_SET:
-                case eActionMode.BIT_ON_WORD:
+                case eActionMode.TOGGLE_OFF_OR_ON_MOMENTARY:
                 case eActionMode.BIT_OFF_WORD:
                     // The header size counts the 4-byte header, the 4-byte mode and both 4-aligned
                     // texts. For example, 4 + 4 + 8 + 4 = 20. The byte cast wraps any sum above
@@ -654,7 +654,7 @@ namespace WindOINV3.Serialization.PartObjects
                     // numeric mode.
                     m_iCurrentMode = (l_pWordWriteCommandCDC.CurrentMode).GetHashCode();
                     break;
-                case eActionMode.E_MOVE:
+                case eActionMode.COMPARE:
                     // The move header uses the 4-byte mode and revision struct in place of the
                     // 4-byte int.
                     m_HeaderRangeStruct.m_byHeaderSize = (byte)(Marshal.SizeOf(m_HeaderRangeStruct) + Marshal.SizeOf(m_HeaderRangeForMoveStruct) + 
@@ -725,9 +725,9 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 m_WriteCommandActionDataRange1Struct.m_byDisplayType = 0;
             }
-            // For bit on and bit off actions, bits 5 and 6 are set. Bit 5 is what
-            // GetWriteCommandData reads back as bit on.
-            if (eActionMode.BIT_ON_WORD == l_pWordWriteCommandCDC.ActionMode || eActionMode.BIT_OFF_WORD == l_pWordWriteCommandCDC.ActionMode)
+            // For the momentary (ON/OFF data) and bit off actions, bits 5 and 6 are set. Bit 5 is
+            // what GetWriteCommandData reads back as momentary.
+            if (eActionMode.TOGGLE_OFF_OR_ON_MOMENTARY == l_pWordWriteCommandCDC.ActionMode || eActionMode.BIT_OFF_WORD == l_pWordWriteCommandCDC.ActionMode)
             {
                 BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 5, true);
                 BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 6, true);
@@ -738,38 +738,39 @@ namespace WindOINV3.Serialization.PartObjects
             int l_iMulBet = 0;
             switch (l_pWordWriteCommandCDC.DataType)
             {
-                case eDataType.Hexadecimal:
+                case eDataType.INT16:
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
                     l_iMulBet = 1;
                     break;
-                case eDataType.E_DT_BCD4:
+                case eDataType.UINT32:
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
                     l_iMulBet = 1;
                     break;
-                case eDataType.Long:
+                case eDataType.UINT16:
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 3, true);
                     l_iMulBet = 2;
                     break;
-                case eDataType.LBCD:
+                case eDataType.HEX16:
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 3, true);
                     l_iMulBet = 2;
                     break;
-                case eDataType.DoubleWord:
+                case eDataType.E_DT_WORD:
+                case eDataType.NONE:
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 0, true);
                     l_iMulBet = 1;
                     break;
-                case eDataType.E_DT_FLOAT32:
+                case eDataType.INT32:
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 3, true);
                     l_iMulBet = 2;
                     break;
-                case eDataType.Real:
+                case eDataType.DT_F:
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 0, true);
-                    // For Real, bit 1 is cleared explicitly, so Read and Write see bits 0 and 2
+                    // For DT_F, bit 1 is cleared explicitly, so Read and Write see bits 0 and 2
                     // without bit 1 and use the float slots.
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, false);
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 2, true);
@@ -779,15 +780,15 @@ namespace WindOINV3.Serialization.PartObjects
             }
 
             // The count of values times the word multiplier is stored in one byte. For example, 5
-            // Long values give 10. Convert.ToByte throws above 255.
+            // UINT16 values give 10. Convert.ToByte throws above 255.
             m_WriteCommandActionDataRange2Struct.m_byNoOfTransfer = Convert.ToByte(l_pWordWriteCommandCDC.ValueWriter * l_iMulBet);
             m_WriteCommandActionDataRange1Struct.m_byKeyType = 0;  
-            if (eDataType.Real == l_pWordWriteCommandCDC.DataType)
+            if (eDataType.DT_F == l_pWordWriteCommandCDC.DataType)
             {
-                // The off value is filled only for bit on and bit off actions. For a plain word
+                // The off value is filled only for momentary and bit off actions. For a plain word
                 // write it keeps its previous content.
                 m_WriteCommandActionDataRange1Struct.m_unionOnData.m_fData = (float)l_pWordWriteCommandCDC.Value;
-                if (eActionMode.BIT_ON_WORD == l_pWordWriteCommandCDC.ActionMode || eActionMode.BIT_OFF_WORD == l_pWordWriteCommandCDC.ActionMode)
+                if (eActionMode.TOGGLE_OFF_OR_ON_MOMENTARY == l_pWordWriteCommandCDC.ActionMode || eActionMode.BIT_OFF_WORD == l_pWordWriteCommandCDC.ActionMode)
                 {
                     m_WriteCommandActionDataRange1Struct.m_unionOffData.m_fData = (float)l_pWordWriteCommandCDC.ValueOffData;
                 }
@@ -797,7 +798,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // The value is cast to uint, so a negative number is stored as its
                 // two's-complement pattern: -1 becomes 0xFFFFFFFF.
                 m_WriteCommandActionDataRange1Struct.m_unionOnData.m_uiData = (uint)l_pWordWriteCommandCDC.Value;
-                if (eActionMode.BIT_ON_WORD == l_pWordWriteCommandCDC.ActionMode || eActionMode.BIT_OFF_WORD == l_pWordWriteCommandCDC.ActionMode)
+                if (eActionMode.TOGGLE_OFF_OR_ON_MOMENTARY == l_pWordWriteCommandCDC.ActionMode || eActionMode.BIT_OFF_WORD == l_pWordWriteCommandCDC.ActionMode)
                 {
                     m_WriteCommandActionDataRange1Struct.m_unionOffData.m_uiData = (uint)l_pWordWriteCommandCDC.ValueOffData;
                 }
@@ -812,7 +813,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             byte l_byDataTransfer = 0;
 
-            // The low nibble is the data-type code. Codes not listed fall back to Hexadecimal,
+            // The low nibble is the data-type code. Codes not listed fall back to INT16,
             // counted as one word.
             l_byDataTransfer = (byte)(m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType & 0xF);
 
@@ -820,37 +821,37 @@ namespace WindOINV3.Serialization.PartObjects
             switch (l_byDataTransfer)
             {
                 case (int)WORDDATATRANSFER.HEXADECIMAL:
-                    l_pWordWriteCommandCDC.DataType = eDataType.Hexadecimal;
+                    l_pWordWriteCommandCDC.DataType = eDataType.INT16;
                     l_iMulDiv = 1;
                     break;
                 case (int)WORDDATATRANSFER.BCD:
-                    l_pWordWriteCommandCDC.DataType = eDataType.E_DT_BCD4;
+                    l_pWordWriteCommandCDC.DataType = eDataType.UINT32;
                     l_iMulDiv = 1;
                     break;
                 case (int)WORDDATATRANSFER.DOUBLEWORDINHEX:
-                    l_pWordWriteCommandCDC.DataType = eDataType.DoubleWord;
+                    l_pWordWriteCommandCDC.DataType = eDataType.NONE;
                     l_iMulDiv = 1;
                     break;
-                // The code FLOAT maps to eDataType.Real and REAL maps to eDataType.Float. The
-                // float storage branch is taken for Real.
+                // The code FLOAT maps to eDataType.DT_F and REAL maps to eDataType.INT32. The
+                // float storage branch is taken for DT_F.
                 case (int)WORDDATATRANSFER.FLOAT:
-                    l_pWordWriteCommandCDC.DataType = eDataType.Real;       
+                    l_pWordWriteCommandCDC.DataType = eDataType.DT_F;       
                     l_iMulDiv = 2;  
                     break;
                 case (int)WORDDATATRANSFER.REAL:
-                    l_pWordWriteCommandCDC.DataType = eDataType.E_DT_FLOAT32;
+                    l_pWordWriteCommandCDC.DataType = eDataType.INT32;
                     l_iMulDiv = 2;
                     break;
                 case (int)WORDDATATRANSFER.LONG:
-                    l_pWordWriteCommandCDC.DataType = eDataType.Long;
+                    l_pWordWriteCommandCDC.DataType = eDataType.UINT16;
                     l_iMulDiv = 2;
                     break;
                 case (int)WORDDATATRANSFER.LBCD:
-                    l_pWordWriteCommandCDC.DataType = eDataType.LBCD;
+                    l_pWordWriteCommandCDC.DataType = eDataType.HEX16;
                     l_iMulDiv = 2;
                     break;
                 default:
-                    l_pWordWriteCommandCDC.DataType = eDataType.Hexadecimal;
+                    l_pWordWriteCommandCDC.DataType = eDataType.INT16;
                     l_iMulDiv = 1;
                     break;
             }
@@ -863,30 +864,30 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 l_pWordWriteCommandCDC.Hexadecimal = eCheckState.E_UNCHECKED;
             }
-            // Only bit 5 is checked, so a stored bit action always comes back as BIT_ON_WORD.
+            // Only bit 5 is checked, so a stored bit action always comes back as momentary.
             if (BitOperations.GetBitAtPosition(m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 5))
             {
-                l_pWordWriteCommandCDC.ActionMode = eActionMode.BIT_ON_WORD;
+                l_pWordWriteCommandCDC.ActionMode = eActionMode.TOGGLE_OFF_OR_ON_MOMENTARY;
             }
             else
             {
                 l_pWordWriteCommandCDC.ActionMode = eActionMode.E_SET;
             }
-            if (eDataType.Real == l_pWordWriteCommandCDC.DataType)
+            if (eDataType.DT_F == l_pWordWriteCommandCDC.DataType)
             {
                 // Going through an invariant-culture string gives the float's shortest decimal
                 // form. For example, 0.1f becomes 0.1, not 0.100000001490116.
                 l_pWordWriteCommandCDC.Value = Convert.ToDouble(m_WriteCommandActionDataRange1Struct.m_unionOnData.m_fData.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
-                if (eActionMode.BIT_ON_WORD == l_pWordWriteCommandCDC.ActionMode || eActionMode.BIT_OFF_WORD == l_pWordWriteCommandCDC.ActionMode)
+                if (eActionMode.TOGGLE_OFF_OR_ON_MOMENTARY == l_pWordWriteCommandCDC.ActionMode || eActionMode.BIT_OFF_WORD == l_pWordWriteCommandCDC.ActionMode)
                 {
                     l_pWordWriteCommandCDC.ValueOffData = Convert.ToDouble(m_WriteCommandActionDataRange1Struct.m_unionOffData.m_fData.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                 }
             }
-            else if (eDataType.Long == l_pWordWriteCommandCDC.DataType)
+            else if (eDataType.UINT16 == l_pWordWriteCommandCDC.DataType)
             {
-                // Long values are read back as unsigned, so 0xFFFFFFFF becomes 4294967295.
+                // UINT16 values are read back as unsigned, so 0xFFFFFFFF becomes 4294967295.
                 l_pWordWriteCommandCDC.Value = Convert.ToDouble(m_WriteCommandActionDataRange1Struct.m_unionOnData.m_uiData.ToString(), CultureInfo.InvariantCulture);
-                if (eActionMode.BIT_ON_WORD == l_pWordWriteCommandCDC.ActionMode || eActionMode.BIT_OFF_WORD == l_pWordWriteCommandCDC.ActionMode)
+                if (eActionMode.TOGGLE_OFF_OR_ON_MOMENTARY == l_pWordWriteCommandCDC.ActionMode || eActionMode.BIT_OFF_WORD == l_pWordWriteCommandCDC.ActionMode)
                 {
                     l_pWordWriteCommandCDC.ValueOffData = Convert.ToDouble(m_WriteCommandActionDataRange1Struct.m_unionOffData.m_uiData.ToString(), CultureInfo.InvariantCulture);
                 }
@@ -895,7 +896,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 // Other types are reinterpreted as signed int, so 0xFFFFFFFF becomes -1.
                 l_pWordWriteCommandCDC.Value = Convert.ToDouble(((int)m_WriteCommandActionDataRange1Struct.m_unionOnData.m_uiData).ToString(), CultureInfo.InvariantCulture);
-                if (eActionMode.BIT_ON_WORD == l_pWordWriteCommandCDC.ActionMode || eActionMode.BIT_OFF_WORD == l_pWordWriteCommandCDC.ActionMode)
+                if (eActionMode.TOGGLE_OFF_OR_ON_MOMENTARY == l_pWordWriteCommandCDC.ActionMode || eActionMode.BIT_OFF_WORD == l_pWordWriteCommandCDC.ActionMode)
                 {
                     l_pWordWriteCommandCDC.ValueOffData = Convert.ToDouble(((int)m_WriteCommandActionDataRange1Struct.m_unionOffData.m_uiData).ToString(), CultureInfo.InvariantCulture);
                 }
@@ -981,7 +982,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // transfer of 0 makes this integer division throw.
                 l_pWordWriteCommandCDC.ValueWriter = (byte)((m_MoveCommandActionDataRangeStruct.m_byDestinationDataTransfer) / (l_pWordWriteCommandCDC.ValueTransfer));
             }
-            l_pWordWriteCommandCDC.ActionMode = eActionMode.E_MOVE;   
+            l_pWordWriteCommandCDC.ActionMode = eActionMode.COMPARE;   
             l_pWordWriteCommandCDC.SSourceDataDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_SourceDeviceStruct, "WORD_R_RW");
             l_pWordWriteCommandCDC.SDestinationDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_DestinationDeviceStruct, "WORD_RW");
             l_pWordWriteCommandCDC.SUseRefDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_ReferenceDeviceSourceStruct, "WORD_R_RW");
@@ -995,30 +996,31 @@ namespace WindOINV3.Serialization.PartObjects
             BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 7, true);
             switch (l_pWordWriteCommandCDC.DataType)
             {
-                case eDataType.Hexadecimal:
+                case eDataType.INT16:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     break;
-                case eDataType.E_DT_BCD4:
+                case eDataType.UINT32:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     break;
-                case eDataType.Long:
-                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
-                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
-                    break;
-                case eDataType.LBCD:
-                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
+                case eDataType.UINT16:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
                     break;
-                case eDataType.DoubleWord:
+                case eDataType.HEX16:
+                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
+                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
+                    BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
+                    break;
+                case eDataType.E_DT_WORD:
+                case eDataType.NONE:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     break;
-                case eDataType.E_DT_FLOAT32:
+                case eDataType.INT32:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
                     break;
-                case eDataType.Real:
+                case eDataType.DT_F:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, false);
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 2, true);
@@ -1073,13 +1075,13 @@ namespace WindOINV3.Serialization.PartObjects
                 SerializationManager.Default.GetDeviceInfo(l_pWordWriteCommandCDC.SSourceDataDevice, ref l_DevStruct);
                 m_ArithOrLogCalCommandValueDeviceUnion.m_Source2_Device_2F = l_DevStruct;
             }
-            else if (eDataType.Real == l_pWordWriteCommandCDC.DataType)
+            else if (eDataType.DT_F == l_pWordWriteCommandCDC.DataType)
             {
                 // A literal operand uses only slot 0. Slot 1 is always zeroed.
                 m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1[0] = (float)l_pWordWriteCommandCDC.Value;
                 m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1[1] = 0;
             }
-            else if (eDataType.Long == l_pWordWriteCommandCDC.DataType)
+            else if (eDataType.UINT16 == l_pWordWriteCommandCDC.DataType)
             {
                 m_ArithOrLogCalCommandValueDeviceUnion.m_uiArrSource2_Value_2F2[0] = (uint)l_pWordWriteCommandCDC.Value;
                 m_ArithOrLogCalCommandValueDeviceUnion.m_uiArrSource2_Value_2F2[1] = 0;
@@ -1108,28 +1110,28 @@ namespace WindOINV3.Serialization.PartObjects
             switch (l_byDataTransfer)
             {
                 case (int)WORDDATATRANSFER.HEXADECIMAL:
-                    l_pWordWriteCommandCDC.DataType = eDataType.Hexadecimal;
+                    l_pWordWriteCommandCDC.DataType = eDataType.INT16;
                     break;
                 case (int)WORDDATATRANSFER.BCD:
-                    l_pWordWriteCommandCDC.DataType = eDataType.E_DT_BCD4;
+                    l_pWordWriteCommandCDC.DataType = eDataType.UINT32;
                     break;
                 case (int)WORDDATATRANSFER.DOUBLEWORDINHEX:
-                    l_pWordWriteCommandCDC.DataType = eDataType.DoubleWord;
+                    l_pWordWriteCommandCDC.DataType = eDataType.NONE;
                     break;
                 case (int)WORDDATATRANSFER.FLOAT:
-                    l_pWordWriteCommandCDC.DataType = eDataType.Real;
+                    l_pWordWriteCommandCDC.DataType = eDataType.DT_F;
                     break;
                 case (int)WORDDATATRANSFER.REAL:
-                    l_pWordWriteCommandCDC.DataType = eDataType.E_DT_FLOAT32;
+                    l_pWordWriteCommandCDC.DataType = eDataType.INT32;
                     break;
                 case (int)WORDDATATRANSFER.LONG:
-                    l_pWordWriteCommandCDC.DataType = eDataType.Long;
+                    l_pWordWriteCommandCDC.DataType = eDataType.UINT16;
                     break;
                 case (int)WORDDATATRANSFER.LBCD:
-                    l_pWordWriteCommandCDC.DataType = eDataType.LBCD;
+                    l_pWordWriteCommandCDC.DataType = eDataType.HEX16;
                     break;
                 default:
-                    l_pWordWriteCommandCDC.DataType = eDataType.Hexadecimal;
+                    l_pWordWriteCommandCDC.DataType = eDataType.INT16;
                     break;
             }
 
@@ -1176,17 +1178,17 @@ namespace WindOINV3.Serialization.PartObjects
             else
             {
                 l_pWordWriteCommandCDC.SourceData = eSourceData.VALUE;
-                if (eDataType.Real == l_pWordWriteCommandCDC.DataType)
+                if (eDataType.DT_F == l_pWordWriteCommandCDC.DataType)
                 {
                     l_pWordWriteCommandCDC.Value = (double)m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1[0];
                 }
-                else if (eDataType.Long == l_pWordWriteCommandCDC.DataType)
+                else if (eDataType.UINT16 == l_pWordWriteCommandCDC.DataType)
                 {
                     l_pWordWriteCommandCDC.Value = (double)m_ArithOrLogCalCommandValueDeviceUnion.m_uiArrSource2_Value_2F2[0];
                 }
                 else  
                 {
-                    // Non-Long integer operands are reinterpreted as signed, so 0xFFFFFFFF becomes
+                    // Non-UINT16 integer operands are reinterpreted as signed, so 0xFFFFFFFF becomes
                     // -1.
                     l_pWordWriteCommandCDC.Value = (double)((int)m_ArithOrLogCalCommandValueDeviceUnion.m_uiArrSource2_Value_2F2[0]);
                 }
@@ -1197,29 +1199,30 @@ namespace WindOINV3.Serialization.PartObjects
         private void SetLogicalCommandData(ref WordWriteCommandCDC l_pWordWriteCommandCDC)
         {
             BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 7, true);
-            // The logical command has no Real case, so a Real data type sets no type bits here.
+            // The logical command has no DT_F case, so a DT_F data type sets no type bits here.
             switch (l_pWordWriteCommandCDC.DataType)
             {
-                case eDataType.Hexadecimal:
+                case eDataType.INT16:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     break;
-                case eDataType.E_DT_BCD4:
+                case eDataType.UINT32:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     break;
-                case eDataType.Long:
+                case eDataType.UINT16:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
                     break;
-                case eDataType.LBCD:
+                case eDataType.HEX16:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
                     break;
-                case eDataType.DoubleWord:
+                case eDataType.E_DT_WORD:
+                case eDataType.NONE:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     break;
-                case eDataType.E_DT_FLOAT32:
+                case eDataType.INT32:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
                     break;
@@ -1262,12 +1265,12 @@ namespace WindOINV3.Serialization.PartObjects
                 SerializationManager.Default.GetDeviceInfo(l_pWordWriteCommandCDC.SSourceDataDevice, ref l_DevStruct);
                 m_ArithOrLogCalCommandValueDeviceUnion.m_Source2_Device_2F = l_DevStruct;
             }
-            else if (eDataType.Real == l_pWordWriteCommandCDC.DataType)
+            else if (eDataType.DT_F == l_pWordWriteCommandCDC.DataType)
             {
                 m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1[0] = (float)l_pWordWriteCommandCDC.Value;
                 m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1[1] = 0;
             }
-            else if (eDataType.Long == l_pWordWriteCommandCDC.DataType)
+            else if (eDataType.UINT16 == l_pWordWriteCommandCDC.DataType)
             {
                 m_ArithOrLogCalCommandValueDeviceUnion.m_uiArrSource2_Value_2F2[0] = (uint)l_pWordWriteCommandCDC.Value;
                 m_ArithOrLogCalCommandValueDeviceUnion.m_uiArrSource2_Value_2F2[1] = 0;
@@ -1294,29 +1297,29 @@ namespace WindOINV3.Serialization.PartObjects
             byte l_byDataTransfer = 0;
             l_byDataTransfer = (byte)(m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData & 0xF);
 
-            // There is no case for the FLOAT code here, so it falls back to Hexadecimal.
+            // There is no case for the FLOAT code here, so it falls back to INT16.
             switch (l_byDataTransfer)
             {
                 case (int)WORDDATATRANSFER.HEXADECIMAL:
-                    l_pWordWriteCommandCDC.DataType = eDataType.Hexadecimal;
+                    l_pWordWriteCommandCDC.DataType = eDataType.INT16;
                     break;
                 case (int)WORDDATATRANSFER.BCD:
-                    l_pWordWriteCommandCDC.DataType = eDataType.E_DT_BCD4;
+                    l_pWordWriteCommandCDC.DataType = eDataType.UINT32;
                     break;
                 case (int)WORDDATATRANSFER.DOUBLEWORDINHEX:
-                    l_pWordWriteCommandCDC.DataType = eDataType.DoubleWord;
+                    l_pWordWriteCommandCDC.DataType = eDataType.NONE;
                     break;
                 case (int)WORDDATATRANSFER.REAL:
-                    l_pWordWriteCommandCDC.DataType = eDataType.E_DT_FLOAT32;
+                    l_pWordWriteCommandCDC.DataType = eDataType.INT32;
                     break;
                 case (int)WORDDATATRANSFER.LONG:
-                    l_pWordWriteCommandCDC.DataType = eDataType.Long;
+                    l_pWordWriteCommandCDC.DataType = eDataType.UINT16;
                     break;
                 case (int)WORDDATATRANSFER.LBCD:
-                    l_pWordWriteCommandCDC.DataType = eDataType.LBCD;
+                    l_pWordWriteCommandCDC.DataType = eDataType.HEX16;
                     break;
                 default:
-                    l_pWordWriteCommandCDC.DataType = eDataType.Hexadecimal;
+                    l_pWordWriteCommandCDC.DataType = eDataType.INT16;
                     break;
             }
             switch (m_LogicalCommandActionDataRangeStruct.m_byOperator)
@@ -1348,11 +1351,11 @@ namespace WindOINV3.Serialization.PartObjects
             else
             {
                 l_pWordWriteCommandCDC.SourceData = eSourceData.VALUE;
-                if (eDataType.Real == l_pWordWriteCommandCDC.DataType)
+                if (eDataType.DT_F == l_pWordWriteCommandCDC.DataType)
                 {
                     l_pWordWriteCommandCDC.Value = (double)m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1[0];
                 }
-                else if (eDataType.Long == l_pWordWriteCommandCDC.DataType)
+                else if (eDataType.UINT16 == l_pWordWriteCommandCDC.DataType)
                 {
                     l_pWordWriteCommandCDC.Value = (double)m_ArithOrLogCalCommandValueDeviceUnion.m_uiArrSource2_Value_2F2[0];
                 }

@@ -718,6 +718,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 case eDataType.UINT16:
                 case eDataType.E_DT_BIN16_PLUS:
+                case eDataType.NONE:
                     if (hexadecimalChkState == eCheckState.E_CHECKED)
                     {
                         minLimitForValue = 0;
@@ -761,6 +762,7 @@ namespace WindOINV3.DialogEventHandlers
                     maxLimitForValue = 9999;
                     break;
                 case eDataType.E_DT_BCD8:
+                case eDataType.HEX16:
                     minLimitForValue = -9999999;
                     maxLimitForValue = 99999999;
                     break;

@@ -181,7 +181,7 @@ namespace WindOINV3.DialogEventHandlers
             // The reference-device box is cleared only when all of these hold: the mode is Move,
             // the address fails the word read/write device check, and the dialog is the
             // multi-function one. In every other case the box keeps its state.
-            if (newPartLabelCDC.ActionMode == eActionMode.WORD_WRITE_COMMAND_MODE &&
+            if (newPartLabelCDC.ActionMode == eActionMode.COMPARE &&
                 !WindOINV4.TagManager.NV3HelperFunctions.ValidateDeviceAddressInTCE(txtBox.Text, deviceTypefilter, out errMsg, false, false))
             {
                 if (isCalledFromMultiFunction)
@@ -337,21 +337,21 @@ namespace WindOINV3.DialogEventHandlers
         }
 
         /// <summary>
-        /// This must stay the exact inverse of SetActionModeInCDC. Note the pairings:
-        /// WORD_WRITE_COMMAND_MODE maps to Move, and SET_MODE maps to CopyOn. Any unlisted mode
-        /// falls back to Set.
+        /// This must stay the exact inverse of SetActionModeInCDC. The modes carry the word button's
+        /// names for the same items (Set, Move, Momentary), which the base handler reads. Any
+        /// unlisted mode falls back to Set.
         /// </summary>
         protected override void SetActionModeOnUI()
         {
             switch (cdc_LocalCopy.ActionMode)
             {
-                case eActionMode.NO_MODE:
+                case eActionMode.E_SET:
                     generalTabPage.actionModeCmbBx.SelectedIndex = (int)ActionModeComboBoxIndex.Set;
                     break;
-                case eActionMode.WORD_WRITE_COMMAND_MODE:
+                case eActionMode.COMPARE:
                     generalTabPage.actionModeCmbBx.SelectedIndex = (int)ActionModeComboBoxIndex.Move;
                     break;
-                case eActionMode.E_SET:
+                case eActionMode.TOGGLE_OFF_OR_ON_MOMENTARY:
                     generalTabPage.actionModeCmbBx.SelectedIndex = (int)ActionModeComboBoxIndex.CopyOn;
                     break;                
                 case eActionMode.E_ADD:
@@ -394,13 +394,13 @@ namespace WindOINV3.DialogEventHandlers
             switch (generalTabPage.actionModeCmbBx.SelectedIndex)
             {
                 case (int)ActionModeComboBoxIndex.Set:
-                    cdc_LocalCopy.ActionMode = eActionMode.NO_MODE;
+                    cdc_LocalCopy.ActionMode = eActionMode.E_SET;
                     break;
                 case (int)ActionModeComboBoxIndex.Move:
-                    cdc_LocalCopy.ActionMode = eActionMode.WORD_WRITE_COMMAND_MODE;
+                    cdc_LocalCopy.ActionMode = eActionMode.COMPARE;
                     break;
                 case (int)ActionModeComboBoxIndex.CopyOn:
-                    cdc_LocalCopy.ActionMode = eActionMode.E_SET;
+                    cdc_LocalCopy.ActionMode = eActionMode.TOGGLE_OFF_OR_ON_MOMENTARY;
                     break;
                 case (int)ActionModeComboBoxIndex.Addition:
                     cdc_LocalCopy.ActionMode = eActionMode.E_ADD;
@@ -446,9 +446,9 @@ namespace WindOINV3.DialogEventHandlers
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
                 showOrHideAdvanceItems = true;
             }
-            // In SET_MODE or ON_MODE the source data/source 2 group stays disabled even in the
-            // Advanced view.
-            if (cdc_LocalCopy.ActionMode != eActionMode.E_SET && cdc_LocalCopy.ActionMode != eActionMode.ON_MODE)
+            // In the momentary (CopyOn) mode or ON_MODE the source data/source 2 group stays disabled
+            // even in the Advanced view.
+            if (cdc_LocalCopy.ActionMode != eActionMode.TOGGLE_OFF_OR_ON_MOMENTARY && cdc_LocalCopy.ActionMode != eActionMode.ON_MODE)
             {
                 OnAdvancedEnableSourceDataOrSource2GrpCntrls(showOrHideAdvanceItems);
             }
@@ -499,7 +499,7 @@ namespace WindOINV3.DialogEventHandlers
                 EnableDisableValueAndDeviceRdBtns();
 
                 // Move starts with no reference devices and a transfer count of 1.
-                if (cdc_LocalCopy.ActionMode == eActionMode.WORD_WRITE_COMMAND_MODE)
+                if (cdc_LocalCopy.ActionMode == eActionMode.COMPARE)
                 {
                     generalTabPage.sourceDataOrSource2UseRefDevChkBx.Checked = false;
                     generalTabPage.sourceDataOrSource2TransferIntInpt.Value = 1;
