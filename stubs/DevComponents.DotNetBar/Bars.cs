@@ -255,6 +255,9 @@ namespace DevComponents.DotNetBar
     public class RibbonControl : ItemControl
     {
         readonly ItemStrip qat = new ItemStrip { Dock = DockStyle.Top };
+        // The system item of the caption the ribbon shows (CaptionVisible: the window's buttons), last on the quick access
+        // toolbar after its customize item; it holds its place there, not drawn.
+        readonly BaseItem caption = new BaseItem { Visible = false };
 
         public RibbonControl()
         {
@@ -270,20 +273,23 @@ namespace DevComponents.DotNetBar
         public List<BaseItem> QatFrequentCommands { get; } = new List<BaseItem>();
         public List<RibbonTabItemGroup> TabGroups { get; } = new List<RibbonTabItemGroup>();
         public RibbonLocalization SystemText { get; } = new RibbonLocalization();
-        // The names of the quick access toolbar's items in their order; set, the items of the ribbon it names that
-        // are not on the toolbar yet are put there.
+        // The names of the quick access toolbar's items in their order; set, the items of the ribbon it names (those of
+        // the application menu, under its button on the toolbar, too) that are not on the toolbar yet are put there.
         public string QatLayout
         {
-            get => string.Join(",", QuickToolbarItems.Select(i => i.Name));
+            get => string.Join(",", QuickToolbarItems.Where(i => i != caption).Select(i => i.Name));
             set
             {
                 foreach (string name in value.Split(','))
                 {
-                    BaseItem item = name.Length == 0 || QuickToolbarItems.Contains(name) ? null : Find(Items, name);
-                    if (item != null) QuickToolbarItems.Add(item.Copy());
+                    BaseItem item = name.Length == 0 || QuickToolbarItems.Contains(name) ? null : Find(Items, name) ?? Find(QuickToolbarItems, name);
+                    if (item != null) QuickToolbarItems.Insert(QatEnd, item.Copy());
                 }
             }
         }
+
+        // Where an item put on the quick access toolbar goes: before its customize item and the caption's item.
+        int QatEnd => QuickToolbarItems.TakeWhile(i => !(i is QatCustomizeItem) && i != caption).Count();
 
         // The height the shown ribbon panel's horizontal scroll bar adds to the ribbon.
         internal int ScrollBarHeight { get; private set; }
@@ -319,6 +325,7 @@ namespace DevComponents.DotNetBar
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
+            if (CaptionVisible && !QuickToolbarItems.Contains(caption)) QuickToolbarItems.Add(caption);
             // A ribbon always has a selected tab: the checked one, else the first shown.
             var tab = SelectedRibbonTabItem ?? Items.OfType<RibbonTabItem>().FirstOrDefault(t => t.Visible);
             if (tab == null) return;
@@ -330,7 +337,7 @@ namespace DevComponents.DotNetBar
         {
             var e = new RibbonCustomizeEventArgs { ContextObject = item };
             BeforeAddItemToQuickAccessToolbar?.Invoke(this, e);
-            if (!e.Cancel) QuickToolbarItems.Add(item.Copy());
+            if (!e.Cancel) QuickToolbarItems.Insert(QatEnd, item.Copy());
         }
 
         internal void ShowTab(RibbonTabItem tab)
@@ -698,7 +705,17 @@ namespace DevComponents.DotNetBar
         public event EventHandler BarDock, ItemAdded;
         public bool IsLoadingLayout { get; private set; }
 
-        IEnumerable<(string Side, DockSite Site)> Sites => new[] { ("Left", left), ("Right", right), ("Top", top), ("Bottom", bottom), ("Fill", FillDockSite) }.Where(s => s.Item2 != null);
+        // The sites the manager's properties name, then the form's other dock sites (the designer docks a bar in one of its
+        // own beside them), by the side they dock to.
+        IEnumerable<(string Side, DockSite Site)> Sites
+        {
+            get
+            {
+                var named = new[] { ("Left", left), ("Right", right), ("Top", top), ("Bottom", bottom), ("Fill", FillDockSite) }.Where(s => s.Item2 != null).ToList();
+                var others = ParentForm?.Controls.OfType<DockSite>().Where(d => !named.Any(s => s.Item2 == d)).Select(d => (d.Dock.ToString(), d));
+                return others == null ? named : named.Concat(others);
+            }
+        }
 
         public List<Bar> Bars => Sites.SelectMany(s => s.Site.Controls.OfType<Bar>()).ToList();
 

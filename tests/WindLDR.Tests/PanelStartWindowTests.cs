@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using WindOINV3;
 using WindOINV3.CDC;
@@ -39,6 +40,36 @@ namespace WindLDR.Tests
             Assert.Equal(DialogResult.Cancel, typeDialog.DialogResult);
             Assert.True(WNVManager.Default.IsNV4Closed);
             Assert.Empty(WNVScreenEntityManager.Default.ScreenList.List);
+        }
+
+        // Job: after Cancel at the start, the quick access toolbar's New Project makes a project (HG2G-5F, its base screen);
+        // a part placed shows its row in the object list, and the toolbar's Save writes the project.
+        [Fact]
+        public void CancelAtStart_ThenANewProjectIsSaved()
+        {
+            MainWindow.Run(SaveAfterCancel, panelEditor: true);
+        }
+
+        public static void SaveAfterCancel(MainForm main)
+        {
+            PanelEditorWindowTests.Loading();
+            QuickAccess(main, "btnNew");
+            PanelPartsWindowTests.Place(main.nvPartObject.ButtonWNVBitButton, 40, 40);
+            Assert.True(main.wnvObjectList1.dataGridViewX.Visible);
+            Assert.Single(main.wnvObjectList1.dataGridViewX.Rows.Cast<DataGridViewRow>());
+            string path = Path.Combine(Path.GetTempPath(), "AfterCancel.pn4");
+            MainForms8Tests.AnswerFileDialog(path);
+            QuickAccess(main, "btnSave");
+            Assert.True(File.Exists(path));
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+
+        // An item of the quick access toolbar clicked as a user clicks it: enabled, its tool strip item (the stand-in's view).
+        private static void QuickAccess(MainForm main, string name)
+        {
+            var item = (ToolStripItem)typeof(DevComponents.DotNetBar.BaseItem).GetField("View", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main.MainRibbon.QuickToolbarItems[name]);
+            Assert.True(item.Enabled);
+            item.PerformClick();
         }
 
         // Job: the project check that Online > Simulator runs before it starts the simulator (as the panel download
