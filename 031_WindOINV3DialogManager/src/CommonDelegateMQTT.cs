@@ -1,12 +1,20 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using GartaVan.Constants;
 using GartaVan.MQTT;
 using GartaVan.MQTT.DataClasses;
+using GartaVan.MQTT.Dialog;
 using GartaVan.MQTT.Interface;
+using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
+using WindOINV3.CDC;
 using WindOINV3.DialogEventHandlers.CommonDelegate;
+using WindOINV4.TagManager;
+using WindOINV4.WNVHelp;
 
 namespace WindOINV3.DialogManager
 {
@@ -32,7 +40,7 @@ namespace WindOINV3.DialogManager
             manager.FuncGetMLStringWithDefault = (key, defaultValue) => XMLResourceManager.Default.GetMLString(key, defaultValue);
             manager.FuncGetMessageBoxTitle = GlobalFunctions.GetMessageBoxTitle;
             manager.ActionUpdateFormString = MultiLanguage.Default.UpdateStrings;
-            manager.FuncIncrementOperand = GlobalFunctions.IncrementOperand;
+            manager.FuncIncrementOperand = UniversalComProtocolDevices.Increment;
             manager.FuncGetUsedDeviceAddressForCrossRef = GetUsedDeviceAddressForCrossRef;
             // The settings file (MQTTSettingFileSO) codes each device, and a host name or client ID
             // held in data registers, as the panel's 8-byte device struct.
@@ -44,6 +52,98 @@ namespace WindOINV3.DialogManager
             manager.FuncReadToWordDeviceFromBinaryCode = code => UniversalComProtocolDevices.GetDevice(code, "WORD_RW");
             manager.FuncReadAndConvertDataRegister = reader => UniversalComProtocolDevices.GetDevice(reader.ReadBytes(8), "WORD_RW");
             manager.FuncGetCurrentMQTTVersion = () => 1;
+            // The dialogs keep a device in its stored (CDC) form and show it by the panel's tags; a
+            // bit device is the internal kind, a word device the other (the payload dialog checks
+            // a Boolean as internal). A text that is no device is kept as typed, for the dialog's
+            // check to refuse.
+            manager.FuncConvertToAllocationNoFromTAG = GetStoredDevice;
+            manager.FuncConvertAllocationNumber = GetStoredDevice;
+            manager.FuncConvertToTAGNameFromAllocationNo = device => NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(device ?? string.Empty);
+            manager.FuncProcessTagName = device => UniversalComProtocolDevices.GetCDCDevice(device) == null ? device : manager.FuncConvertToTAGNameFromAllocationNo(GetStoredDevice(device));
+            manager.FuncGetDeviceWithoutExternalID = NV3HelperFunctions.GetDeviceWithoutExternalIDForUniversalComProtocol;
+            manager.FuncIsValidAllocationNumber = IsDevice;
+            manager.FuncIsValidAllocationNo = device => IsDevice(device, WLRDeviceType.NotInternal) ? MQTTBasicSettings.ResultCode.Success : MQTTBasicSettings.ResultCode.NotAllocationNumber;
+            manager.FuncIsValidAllocationNoSettingBase = IsValidDevice;
+            manager.FuncShowErrorForDataRegister = device => !IsValidDevice(device, WLRDeviceType.NotInternal, 64, true);
+            manager.FuncGetDeviceAddressRangeString = (device, type, count) => IsDevice(device, type) ? UniversalComProtocolDevices.GetRangeText(GetStoredDevice(device), count) : "( - )";
+            manager.FuncGetDeviceAddressRange = (string device, WLRDeviceType type, uint count, out string lastDevice) =>
+            {
+                lastDevice = IsDevice(device, type) ? UniversalComProtocolDevices.Increment(GetStoredDevice(device), count - 1) : string.Empty;
+                lastDevice = NV3HelperFunctions.GetDeviceWithoutExternalIDForUniversalComProtocol(lastDevice);
+                return !string.IsNullOrEmpty(lastDevice);
+            };
+            manager.FuncGetFixedValueOrDeviceForDisplay = item => item.DataFormat == MQTTPayloadItem.PayloadDataFormat.Device ? manager.FuncConvertToTAGNameFromAllocationNo(item.FixedValueOrDevice) : item.FixedValueOrDevice;
+            manager.FuncGetFixedValueOrDeviceForDataTable = (item, text) => item.DataFormat == MQTTPayloadItem.PayloadDataFormat.Device ? GetStoredDevice(text) : text;
+            manager.FuncGetDataForDisplayInPayloadDgv = (data, dataType, isFixed) => isFixed ? data : manager.FuncConvertToTAGNameFromAllocationNo(GetStoredDevice(data));
+            // A JSON value's words are split at blanks, and the panel's devices hold one ("LDR 0100").
+            manager.FuncFormatJsonForNV4Device = words => words.Count > 2 && UniversalComProtocolDevices.GetCDCDevice(words[1] + " " + words[2]) != null
+                ? new[] { words[0], words[1] + " " + words[2] }.Concat(words.Skip(3)).ToList() : words;
+            manager.FuncValidatePayloadDeviceForNV4 = payloadData =>
+            {
+                List<Tuple<string, string, uint>> devices = new List<Tuple<string, string, uint>>();
+                AddPayloadDevices(devices, payloadData);
+                return UniversalComProtocolDevices.IsAllDeviceValid(devices) || ShowInvalidDevice();
+            };
+            // A Sparkplug B device's metrics, checked again at OK: their items' devices and the
+            // current monitor cycle's word device.
+            manager.FuncCheckForMetricsDataDetails = (metricsData, showMessage) =>
+            {
+                List<Tuple<string, string, uint>> devices = new List<Tuple<string, string, uint>>();
+                AddPayloadDevices(devices, metricsData);
+                UniversalComProtocolDevices.Add(devices, metricsData.UseCurrMonitorCycle, metricsData.CurrMonitorCycle, "WORD_RW");
+                return UniversalComProtocolDevices.IsAllDeviceValid(devices) || showMessage && ShowInvalidDevice();
+            };
+            // As Project Setting's OK checks it (ValidateMQTTTab): MQTT takes the Ethernet port OI
+            // Link uses. The dialog is handed the project settings' check and time zone.
+            manager.FuncValidateMQTTInNV4Project = (settings, editingFas) =>
+            {
+                if (!((Func<bool>)((object[])editingFas)[0])())
+                {
+                    return true;
+                }
+                MessageBox.Show(XMLResourceManager.Default.GetMLString("BACNET_MQTT_EIP_OI_LINK_CONFLICT_ERROR"), manager.FuncGetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            };
+            // The time zone chosen in Project Setting (SNTP), by its ID, as the panel's print of the
+            // MQTT settings hands it (PrintManager); none while nothing is chosen.
+            manager.FuncGetCommonTimeZone = editingFas => (((object[])editingFas)[1] as TALVINIATimeZoneCDC)?.ID;
+            manager.ActionInitializeDeviceTextBox = (container, textBox, isDevice, isTag) => textBox.SetCtrlAutoCompListAdd(container);
+            // The panel's tag boxes complete no tags (TagGlobalVariablesManager).
+            manager.ActionInitializeDgvTextBox = textBox => { };
+            manager.ActionShowTagEditor = (owner, textBox, filter) => NV3HelperFunctions.ShowTCEDialogForMQTTTextBox(textBox, (string)filter);
+            // A grid's device picker button follows its device's column; the status devices are
+            // word devices, the control devices bit devices.
+            manager.ActionShowTagEditorForDgv = (e, grid, owner, isPublish) => NV3HelperFunctions.ShowTCEDialogForMQTTCell(grid[e.ColumnIndex - 1, e.RowIndex],
+                e.ColumnIndex == (isPublish ? UctrlPublish.Column.PublishStatusButton : UctrlSubscribe.Column.SubscribeStatusButton) ? "WORD_RW" : "BIT_RW");
+            manager.ActionShowTagEditorForDgvColumn = (e, grid, owner, column) => NV3HelperFunctions.ShowTCEDialogForMQTTCell(grid[column - 1, e.RowIndex],
+                column == UctrlDeviceAndTagSetting.Column.StatusButton ? "WORD_RW" : "BIT_RW");
+            manager.ActionExceptionOutput = exception => ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace));
+            manager.ActionHelpButtonClicked = (sender, helpID) => WNVHelpFile.HelpButtonClicked(sender, EventArgs.Empty);
+        }
+
+        private static string GetStoredDevice(string device)
+        {
+            return UniversalComProtocolDevices.GetCDCDevice(device) ?? device ?? string.Empty;
+        }
+
+        private static bool IsDevice(string device, WLRDeviceType type)
+        {
+            return UniversalComProtocolDevices.IsDevice(device, type == WLRDeviceType.Internal ? NVDeviceTypeOfUniversalComProtocol.BIT_R_W : NVDeviceTypeOfUniversalComProtocol.WORD_R_W, false);
+        }
+
+        /// <summary>
+        /// True when the device is of the type and the count devices from it exist; else the
+        /// dialog's message when showMessage.
+        /// </summary>
+        private static bool IsValidDevice(string device, WLRDeviceType type, uint count, bool showMessage)
+        {
+            return IsDevice(device, type) && UniversalComProtocolDevices.IsInRange(GetStoredDevice(device), count) || showMessage && ShowInvalidDevice();
+        }
+
+        private static bool ShowInvalidDevice()
+        {
+            MessageBox.Show(MQTTManager.Instance.FuncGetMLString("INVALID_INPUT_CONTENT_0"), MQTTManager.Instance.FuncGetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return false;
         }
 
         /// <summary>

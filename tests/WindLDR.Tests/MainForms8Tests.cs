@@ -113,7 +113,7 @@ namespace WindLDR.Tests
         }
 
         // Text typed into the sheet's text box, then Enter (the key the box hands on to the grid).
-        private static void TypeInto(TextBox box, string text)
+        internal static void TypeInto(TextBox box, string text)
         {
             box.Text = text;
             typeof(Control).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { Keys.Enter });

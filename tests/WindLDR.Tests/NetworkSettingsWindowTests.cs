@@ -2,8 +2,15 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevComponents.AdvTree;
 using GartaVan.BACNet.Dialog;
+using GartaVan.BACNet.DataClasses;
+using GartaVan.Constants;
+using GartaVan.EIP.DataClasses;
 using GartaVan.EIP.Dialog;
+using GartaVan.MQTT;
+using GartaVan.MQTT.DataClasses;
+using WindOINV3;
 using WindOINV3.DialogManager;
 using WindOINV3.DialogManager.UserControls.ProjectSetting;
 using static WindLDR.Tests.PanelEditorWindowTests;
@@ -68,6 +75,236 @@ namespace WindLDR.Tests
             ((ToolStripItem)button.GetType().GetField("View", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button)).PerformClick();
             Assert.Equal(47808, bacnetPort);
             Assert.Equal("Total size of allocable device address: 2888 [word]", eipRemaining);
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+
+        // Configuration > Project Setting, shown on its Industrial Ethernet tab.
+        static OpenNetworkTab OpenProjectSetting(MainForm main, Action<ProjectSettingDialog, OpenNetworkTab> act)
+        {
+            OpenNetworkTab shown = null;
+            MainWindow.Once<ProjectSettingDialog>(settings =>
+            {
+                shown = (OpenNetworkTab)Find(settings, c => c is OpenNetworkTab);
+                settings.tabScreenProperties.SelectedTab = ((DevComponents.DotNetBar.TabControlPanel)shown.Parent).TabItem;
+                act(settings, shown);
+            });
+            object button = main.nvSystemSetup.ButtonProjectSetting;
+            ((ToolStripItem)button.GetType().GetField("View", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button)).PerformClick();
+            return shown;
+        }
+
+        // Project Setting's OK, with its first protocol set to external device communication, which BACnet/IP and
+        // EtherNet/IP take (else OK says none is allocated).
+        static void ProtocolAndOk(ProjectSettingDialog settings)
+        {
+            settings.tabScreenProperties.SelectedTab = settings.tabCommInterface;
+            settings.lstInterfaceCofigList.Items.Cast<ListViewItem>().First(item => item.Text == "WNV_PROTOCOL1_50").Selected = true;
+            settings.cmbProtocol.SelectedItem = settings.cmbProtocol.Items.Cast<object>().First(item => item.ToString() == "WNV_EXTERNAL_DEVICE_COMMUNICATION_1_50");
+            settings.btnOk.PerformClick();
+        }
+
+        static T Field<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+
+        // Text typed into a cell of a grid, then the edit ended (Enter).
+        static void TypeIntoCell(DataGridView grid, int row, int column, string text)
+        {
+            grid.CurrentCell = grid[column, row];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+        }
+
+        // Text typed into a box, then the focus moved on.
+        static void TypeAndLeave(Control box, string text)
+        {
+            box.Text = text;
+            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+        }
+
+        // The error log, but for the note the EtherNet/IP dialog's first opening on a machine writes as it makes its
+        // EDS information file.
+        static string ErrorLogButEDSNote() => string.Join("\n", PanelConfigurationDialogsTests.ErrorLog().Split('\n')
+            .Where(line => line.Trim().Length > 0 && !line.StartsWith("*") && !line.Contains("Log File for") && line.Trim() != "0.0.0.0"
+                && line.Trim() != "Exception Type" && !System.Text.RegularExpressions.Regex.IsMatch(line.Trim(), @"^[0-9/]+ [0-9:]+$")
+                && !line.Contains("The Info file(EDSFileManagerInfo.xml) does not exist.")));
+
+        // Job: BACnet/IP as a user fills it in (HG1J-4F): enabled, an analog input object whose present value is a
+        // device; ZZ9 is refused by the dialog's own check, LDR100 taken; OK; Save and File Open: the object keeps
+        // its device. The error log stays empty.
+        [Fact]
+        public void BACnet_DeviceOfAnObject_ThroughSaveAndOpen()
+        {
+            MainWindow.Run(BACnetDevice, panelEditor: true);
+        }
+
+        public static void BACnetDevice(MainForm main)
+        {
+            string refusal = null;
+            DialogResult afterZZ9 = DialogResult.None, afterLDR100 = DialogResult.None, settingsResult = DialogResult.None;
+            OpenProjectSetting(main, (settings, tab) =>
+            {
+                tab.chkBACnet.Checked = true;
+                MainWindow.Once<BACnetIPSettingDialog>(dialog =>
+                {
+                    MainWindow.Once<BACnetIPAddObject>(add => add.AcceptButton.PerformClick());
+                    ((Button)Find(dialog, c => c is Button && c.Text == "New")).PerformClick();
+                    var tree = (AdvTree)Find(dialog, c => c is AdvTree);
+                    tree.SelectedNode = tree.Nodes.Cast<Node>().SelectMany(n => n.Nodes.Cast<Node>()).SelectMany(n => n.Nodes.Cast<Node>()).First(n => n.Text == "Analog Input 0");
+                    var sheet = (PropertyGrid)Find(Find(dialog, c => c is BACnetIPAnalogInputControl), c => c is PropertyGrid);
+                    TypeIntoRow(sheet, "Present_Value_usedevice", "True");
+                    TypeIntoRow(sheet, "Present_Value_Device", "ZZ9");
+                    MainWindow.ReadMessageBox(text => refusal = text);
+                    dialog.AcceptButton.PerformClick();
+                    afterZZ9 = dialog.DialogResult;
+                    TypeIntoRow(sheet, "Present_Value_Device", "LDR100");
+                    dialog.AcceptButton.PerformClick();
+                    afterLDR100 = dialog.DialogResult;
+                });
+                tab.btnBACSetting.PerformClick();
+                ProtocolAndOk(settings);
+                settingsResult = settings.DialogResult;
+            });
+            Assert.Equal("There is invalid setting. Please check settings.", refusal);
+            Assert.Equal(DialogResult.None, afterZZ9);
+            Assert.Equal(DialogResult.OK, afterLDR100);
+            Assert.Equal(DialogResult.OK, settingsResult);
+            PanelConfigurationDialogsTests.SaveAndOpen(main, "BACnet");
+            Assert.True(WNVManager.Default.projectCDC.ProjectSettingCDC.IsUseBACnet);
+            BACnetIPAnalogInputData analogInput = WNVManager.Default.projectCDC.ProjectSettingCDC.BACNetDataTable.BACnetIPAnalogInputDataList.Single();
+            Assert.Equal("LDR 0100", analogInput.Present_Value_Device);
+            Assert.True(analogInput.Present_Value_usedevice);
+            Assert.Equal("", PanelConfigurationDialogsTests.ErrorLog());
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+
+        // A row of the object's property sheet clicked by its label, then text typed into it.
+        static void TypeIntoRow(PropertyGrid sheet, string label, string text)
+        {
+            GridItem root = sheet.SelectedGridItem;
+            while (root.Parent != null)
+            {
+                root = root.Parent;
+            }
+            sheet.SelectedGridItem = root.GridItems.Cast<GridItem>().First(item => item.Label == label);
+            MainForms8Tests.TypeInto((TextBox)Find(sheet, c => c is TextBox && c.Visible), text);
+        }
+
+        // Job: EtherNet/IP as a user fills it in (HG1J-4F): a connection point whose device is typed (ZZ9 refused by
+        // the dialog's check at OK, then LDR200); a scan list target with a connection, its control register LDR500,
+        // its IN device LDR300 and OUT device LDR400 (a word each); OK; Save and File Open: the same devices. The error
+        // log holds nothing but the dialog's note of its EDS information file.
+        [Fact]
+        public void EtherNetIP_DevicesOfAConnectionPointAndAScanList_ThroughSaveAndOpen()
+        {
+            MainWindow.Run(EtherNetIPDevices, panelEditor: true);
+        }
+
+        public static void EtherNetIPDevices(MainForm main)
+        {
+            string refusal = null, pointDevice = null;
+            DialogResult afterZZ9 = DialogResult.None, afterDevices = DialogResult.None, settingsResult = DialogResult.None;
+            OpenProjectSetting(main, (settings, tab) =>
+            {
+                tab.chkEIP.Checked = true;
+                MainWindow.Once<EtherNetIPSettingDialog>(dialog =>
+                {
+                    var tree = Field<AdvTree>(dialog, "advTreeEthernetObj");
+                    var add = (Button)Find(dialog, c => c is Button && c.Text == "New");
+                    var ok = (Button)Find(dialog, c => c is Button && c.Text == "OK");
+                    tree.SelectedNode = Field<Node>(dialog, "ConPointList_Node");
+                    add.PerformClick();
+                    var points = (DataGridView)Find(Find(dialog, c => c is UctrlENIPConnectionPoint), c => c is DataGridView);
+                    TypeIntoCell(points, 0, 1, "ZZ9");
+                    ok.PerformClick();
+                    afterZZ9 = dialog.DialogResult;
+                    refusal = string.Join(" | ", ((ListView)Find(dialog, c => c.Name == "listViewCheckResult")).Items.Cast<ListViewItem>().Select(item => item.Text));
+                    TypeIntoCell(points, 0, 1, "LDR200");
+                    pointDevice = (string)points[1, 0].Value;
+                    Node scanList = Field<Node>(dialog, "ScanList_Node");
+                    tree.SelectedNode = scanList;
+                    add.PerformClick();
+                    tree.SelectedNode = scanList.Nodes[0];
+                    var target = Find(dialog, c => c is UctrlENIPTargetSetting);
+                    Field<TextBox>(target, "textBoxNodeName").Text = "Adapter1";
+                    TypeAndLeave(Field<Control>(target, "ipAddrInputNode"), "10.0.0.2");
+                    add.PerformClick();
+                    tree.SelectedNode = scanList.Nodes[0].Nodes[0];
+                    var connection = Find(dialog, c => c is UctrlENIPConSetting);
+                    TypeAndLeave(Field<TextBox>(connection, "textBoxDeviceStatus"), "LDR500");
+                    Field<NumericUpDown>(connection, "numDataSizeIN").Value = 2;
+                    Field<NumericUpDown>(connection, "numDataSizeOUT").Value = 2;
+                    TypeIntoCell(Field<DataGridView>(connection, "dgvDevListIN"), 0, 1, "LDR300");
+                    TypeIntoCell(Field<DataGridView>(connection, "dgvDevListOUT"), 0, 1, "LDR400");
+                    ok.PerformClick();
+                    afterDevices = dialog.DialogResult;
+                });
+                tab.btnEIPSetting.PerformClick();
+                ProtocolAndOk(settings);
+                settingsResult = settings.DialogResult;
+            });
+            Assert.Equal(DialogResult.None, afterZZ9);
+            Assert.Equal("{Error} 1. IN_100: Invalid device address is configured.", refusal);
+            Assert.Equal("LDR 0200", pointDevice);
+            Assert.Equal(DialogResult.OK, afterDevices);
+            Assert.Equal(DialogResult.OK, settingsResult);
+            PanelConfigurationDialogsTests.SaveAndOpen(main, "EtherNetIP");
+            EtherNetIPDataTable table = WNVManager.Default.projectCDC.ProjectSettingCDC.EIPDataTable;
+            EtherNetIPDevice device = table.GetEtherNetIPConnectionPointListData().Single().DeviceList.Single();
+            Assert.Equal("LDR 0200", device.Device);
+            Assert.Equal(1, device.Size);
+            EtherNetIPScan scan = table.GetEtherNetIPScanListData().Single();
+            Assert.Equal("Adapter1", scan.NodeName);
+            Assert.Equal("10.0.0.2", scan.IpAddress);
+            EtherNetIPConnection scanConnection = scan.ConList.Single();
+            Assert.Equal("LDR 0500", scanConnection.ControlRegister);
+            Assert.Equal("LDR 0300", scanConnection.DeviceListIN.Single().Device);
+            Assert.Equal("LDR 0400", scanConnection.DeviceListOUT.Single().Device);
+            Assert.Equal("", ErrorLogButEDSNote());
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+
+        // Job: MQTT's dialog doesn't open under Mono (README); the delegates its opening and OK call, as the program
+        // sets them (CommonDelegateMQTT), with what Project Setting hands the dialog (btnMQTTSetting_Click): the
+        // common time zone is the project's (SNTP), the OI Link check refuses MQTT while OI Link takes the port, and
+        // LDR100 passes the device checks where ZZ9 fails.
+        [Fact]
+        public void MQTT_DelegatesOfTheDialogsOpeningAndOK()
+        {
+            MainWindow.Run(MQTTDelegates, panelEditor: true);
+        }
+
+        public static void MQTTDelegates(MainForm main)
+        {
+            MQTTManager manager = MQTTManager.Instance;
+            WNVManager.Default.projectCDC.ProjectSettingCDC.InternalClockData.TimeZoneID = 32;
+            int? timeZone = null;
+            bool withoutOILink = false, withOILink = true;
+            string conflict = null;
+            OpenProjectSetting(main, (settings, tab) =>
+            {
+                object selectedTimeZone = ((SNTPTab)Find(settings, c => c is SNTPTab)).cboTimeZone.SelectedItem;
+                timeZone = manager.FuncGetCommonTimeZone(new object[] { new Func<bool>(() => false), selectedTimeZone });
+                withoutOILink = manager.FuncValidateMQTTInNV4Project(new MQTTTable(), new object[] { new Func<bool>(() => false), selectedTimeZone });
+                MainWindow.ReadMessageBox(text => conflict = text);
+                withOILink = manager.FuncValidateMQTTInNV4Project(new MQTTTable(), new object[] { new Func<bool>(() => true), selectedTimeZone });
+                settings.Close();
+            });
+            Assert.Equal(32, timeZone);
+            Assert.True(withoutOILink);
+            Assert.False(withOILink);
+            Assert.False(string.IsNullOrEmpty(conflict));
+            Assert.Equal("LDR 0100", manager.FuncConvertToAllocationNoFromTAG("LDR100"));
+            Assert.Equal("LDR 0100", manager.FuncConvertToTAGNameFromAllocationNo(manager.FuncConvertToAllocationNoFromTAG("LDR100")));
+            Assert.True(manager.FuncIsValidAllocationNumber("LDR100", WLRDeviceType.NotInternal));
+            Assert.False(manager.FuncIsValidAllocationNumber("ZZ9", WLRDeviceType.NotInternal));
+            Assert.Equal(MQTTBasicSettings.ResultCode.Success, manager.FuncIsValidAllocationNo("LDR100"));
+            Assert.Equal(MQTTBasicSettings.ResultCode.NotAllocationNumber, manager.FuncIsValidAllocationNo("ZZ9"));
+            Assert.True(manager.FuncIsValidAllocationNoSettingBase("LDR100", WLRDeviceType.NotInternal, 8, false));
+            Assert.False(manager.FuncIsValidAllocationNoSettingBase("ZZ9", WLRDeviceType.NotInternal, 8, false));
+            MQTTPayloadData payload = new MQTTPayloadData();
+            payload.PayloadItems.Add(new MQTTPayloadItem { DataFormat = MQTTPayloadItem.PayloadDataFormat.Device, FixedValueOrDevice = manager.FuncConvertToAllocationNoFromTAG("LDR100") });
+            Assert.True(manager.FuncValidatePayloadDeviceForNV4(payload));
             MainForms8Tests.AnswerNoWhenClosing();
         }
     }

@@ -28,10 +28,10 @@ namespace WindLDR.Tests
             ((ToolStripItem)button.GetType().GetField("View", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button)).PerformClick();
 
         // The program's error logs (in its temporary folder) as they stand.
-        static string ErrorLog() => string.Concat(Directory.GetFiles(Path.GetTempPath(), "*LogFile*.txt").OrderBy(f => f).Select(File.ReadAllText));
+        internal static string ErrorLog() => string.Concat(Directory.GetFiles(Path.GetTempPath(), "*LogFile*.txt").OrderBy(f => f).Select(File.ReadAllText));
 
         // Save (its file dialog), Close, then File > Open of the same file, ending in its screen list's OK.
-        static void SaveAndOpen(MainForm main, string name)
+        internal static void SaveAndOpen(MainForm main, string name)
         {
             string path = Path.Combine(Path.GetTempPath(), name + ".pn4");
             MainForms8Tests.AnswerFileDialog(path);

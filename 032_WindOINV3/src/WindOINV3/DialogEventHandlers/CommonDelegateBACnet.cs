@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
 using GartaVan.BACNet;
 using GartaVan.BACNet.DataClasses;
 using GartaVan.Constants;
@@ -7,11 +9,15 @@ using TCE;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.Globals;
 using WindLDR.Globals.Functions;
+using WindLDR.Globals.INIFileHandler;
 using WindLDR.Globals.ResourceManagement;
+using WindLDR.Serialization;
+using WindOINV3.CDC;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.DialogEventHandlers.CommonDelegate;
 using WindOINV3.Serialization;
 using WindOINV4.TagManager;
+using WindOINV4.WNVHelp;
 
 namespace WindOINV3.DialogEventHandlers
 {
@@ -65,9 +71,47 @@ namespace WindOINV3.DialogEventHandlers
         public void InitializeBACNetUsingDelegate()
         {
             InitializeBACNetManager();
-            // Started by the panel editor, the dialogs show a stored (CDC) device by the panel's
-            // tags, with or without the ladder's tag manager.
-            BACNetManager.Instance.ConvertTagName = (tagManager, device) => NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(device);
+            BACNetManager manager = BACNetManager.Instance;
+            // Started by the panel editor: the dialogs take the panel's branches and keep a device
+            // in its stored (CDC) form, showing it by the panel's tags, with or without the ladder's
+            // tag manager. The panel has no symbol table or PLC of its own: a device typed is
+            // looked up among the panel's devices.
+            manager.StartingType = StartType.NV4;
+            manager.AppInvoker = TALVINIAAppType.WindOINV4;
+            manager.ConvertTagName = (tagManager, device) => NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(device);
+            manager.GetDisplayTagName = manager.ConvertTagName;
+            manager.GetDisplayControlDevice = device => NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(device, false);
+            manager.GetControlDeviceDisplayRangeDevice = manager.GetDisplayControlDevice;
+            // "0" is the dialogs' answer for a text that is no device.
+            manager.ConvertStringIntoAllocationNumberFormat = device => UniversalComProtocolDevices.GetCDCDevice(device) ?? "0";
+            manager.GetSymbolTable = (tagManager, symbolTableID) => tagManager;
+            manager.GetAllocationNumber = (symbolTable, device) => UniversalComProtocolDevices.GetCDCDevice(device) ?? string.Empty;
+            manager.ConvertAllocationNumber = (tagManager, device) => NV3HelperFunctions.GetCDCDeviceAddressByInputDeviceAddress(device);
+            manager.IsValidAllocationNumber = device => UniversalComProtocolDevices.IsDevice(device, NVDeviceTypeOfUniversalComProtocol.ALL, true);
+            manager.IsValidOperand = manager.IsValidAllocationNumber;
+            manager.IsBitDevice = device => UniversalComProtocolDevices.IsDevice(device, NVDeviceTypeOfUniversalComProtocol.InternalAndControlBit, true);
+            manager.NVDeviceCheck = UniversalComProtocolDevices.IsDevice;
+            manager.ValidateDevice = (device, operandTypes, type) => UniversalComProtocolDevices.IsDevice(device, type, true);
+            manager.ValidateDeviceByRange = (device, dataType, count, checkStart, allowBit) => UniversalComProtocolDevices.IsInRange(device, count);
+            manager.GetCurrentPLC = () => null;
+            manager.ToValidateAllocationNumberByPLCRange = (object plc, ref string device) => manager.IsValidAllocationNumber(device) ? 1 : 0;
+            manager.GetDeviceSymbolAndDeviceNumber = NV3HelperFunctions.GetSymbolStringAndDeviceNumber;
+            manager.GetTCEDialogDevice = device => device;
+            // A CSV import takes a device as the export writes it (as kept); a text that is no
+            // device is kept as it is, for the import's check to refuse. A device given is used.
+            manager.ConvertDeviceAddressForImport = device => UniversalComProtocolDevices.GetCDCDevice(device) ?? device;
+            manager.IsDeviceUsed = (text, device) => !string.IsNullOrEmpty(device);
+            manager.ToShowTagEditor = (Control owner, object tagManager, int symbolTableID, NVDeviceTypeOfUniversalComProtocol type, ref string device) =>
+                device = UniversalComProtocolDevices.ShowDevicePicker(device, type);
+            // The panel's tag boxes complete no tags (TagGlobalVariablesManager).
+            manager.SetAutoCompleteCustomSource = textBox => { };
+            manager.ShowHelp = (control, helpFileType, topicID) => WNVHelpFile.HelpButtonClicked(control, EventArgs.Empty);
+            // A new object's defaults, kept by the dialog's save button: BACNET.INI in the
+            // panel editor's folder, which its start creates.
+            manager.GetWindLDRINIFile = () => INICollection.Instance.GetINIFile(Path.Combine(LadderSerialiser.GetTemporaryFolderPath(true), HGDefines.BACNET_INI));
+            manager.ReadStringWindLDRINIFile = (file, section, key, defaultValue) => ((INIFile)file).ReadValue(section, key, defaultValue);
+            manager.ReadIntWindLDRINIFile = (file, section, key, defaultValue) => ((INIFile)file).ReadValue(section, key, defaultValue);
+            manager.WriteWindLDRINIFile = (file, section, key, value) => ((INIFile)file).WriteValue(section, key, value);
         }
 
         public void InitializeBACNetTagAndLadder(object tagManager, object ladder)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Windows.Forms;
 using GartaVan.BACNet.DataClasses;
 
@@ -89,7 +90,9 @@ namespace GartaVan.BACNet.Dialog
         private void Grid_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
         {
             CellValueChanged?.Invoke(this, EventArgs.Empty);
-            RefreshEvent?.Invoke(this, EventArgs.Empty);
+            // The dialog finds the edited object again by its identifier, as the list control
+            // reports it.
+            RefreshEvent?.Invoke(TypeDescriptor.GetProperties(grid.SelectedObject)["Object_Identifier"].GetValue(grid.SelectedObject), EventArgs.Empty);
         }
     }
 

@@ -170,6 +170,13 @@ namespace GartaVan.EIP.Dialog
             {
                 device.Device = value == null ? string.Empty : EtherNetIPManager.Instance.FuncGetDeviceDataString(value.ToString());
                 this.dgvDevList.Rows[e.RowIndex].Cells[ColDevice].Value = EtherNetIPManager.Instance.FuncGetTagNameForDevice(device.Device);
+                // As in the scan list's grids (UctrlENIPConSetting), a device given with size 0
+                // gets 1 word: OK drops the devices of size 0.
+                if (device.Device != string.Empty && device.Size == 0)
+                {
+                    device.Size = 1;
+                    this.dgvDevList.Rows[e.RowIndex].Cells[ColSize].Value = device.Size;
+                }
             }
             else if (e.ColumnIndex == ColSize)
             {

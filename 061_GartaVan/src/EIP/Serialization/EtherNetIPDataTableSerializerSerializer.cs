@@ -20,6 +20,8 @@ namespace GartaVan.EIP.Serialization
             IEtherNetIPDataTable table = new EtherNetIPDataTable();
             BinaryReader reader = new BinaryReader(fileStream);
             table.ReadFromBinaryCodes(reader);
+            // The comment codes begin with their kind, which the table writes and does not read.
+            reader.ReadByte();
             table.ReadCommentFromBinaryCodes(reader, version);
             return table;
         }

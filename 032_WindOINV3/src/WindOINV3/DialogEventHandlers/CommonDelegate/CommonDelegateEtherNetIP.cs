@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using GartaVan.EIP;
 using GartaVan.EIP.DataClasses;
+using GartaVan.Constants;
 using GartaVan.EIP.Dialog;
 using WindLDR.DialogManager;
 using WindLDR.Globals;
@@ -13,6 +15,9 @@ using WindLDR.Globals.ResourceManagement;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.ProjectDB;
+using WindOINV4.TagManager;
+using WindOINV4.WNVHelp;
+using WLRNV4CommonLibraries.EDS;
 
 namespace WindOINV3.DialogEventHandlers.CommonDelegate
 {
@@ -37,7 +42,7 @@ namespace WindOINV3.DialogEventHandlers.CommonDelegate
             manager.FuncGetMLString = (key, defaultValue) => XMLResourceManager.Default.GetMLString(key, defaultValue);
             manager.FuncGlobalGetMessageBoxTitle = GlobalFunctions.GetMessageBoxTitle;
             manager.ActMultiLanguageUpdateStrings = MultiLanguage.Default.UpdateStrings;
-            manager.FuncGlobalIncrementOperand = GlobalFunctions.IncrementOperand;
+            manager.FuncGlobalIncrementOperand = UniversalComProtocolDevices.Increment;
             manager.FuncGlobalAppendDirectorySeparator = GlobalFunctions.AppendDirectorySeparator;
             // A project's EtherNet/IP settings are imported only after the project password kept on
             // this machine is typed; with none kept, the import goes on as opening a project does.
@@ -55,6 +60,94 @@ namespace WindOINV3.DialogEventHandlers.CommonDelegate
             // The size labels tell nothing more of control devices: the program holds no text for
             // them, and the panel types without control devices (HG1J-4F, HG2J-7U) hand none.
             manager.ActCheckControlDeviceUsedCount = (List<EtherNetIPDevice> controlDeviceList, ref string maxText, ref string minText) => { };
+            // The control devices are counted against their limit at Project Setting's OK
+            // (ValidationEtherNetIP), which names the count.
+            manager.FuncCheckHasErrControlDeviceExceeds = (controlDeviceList, listView) => controlDeviceList.Count > 512;
+            manager.FuncGetEtherNetIPScanConnAllocetedDeviceSize = GetConnectionDeviceSize;
+            // A device is kept in its stored (CDC) form and shown by the panel's tags; a text that
+            // is no device is kept as typed, for the dialog's check to refuse. The dialog's devices
+            // are word devices of the panel, as Project Setting's check takes them.
+            manager.FuncGetDeviceDataString = device => UniversalComProtocolDevices.GetCDCDevice(device) ?? device;
+            manager.FuncGetTagNameForDevice = device => NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(device ?? string.Empty);
+            manager.FuncCheckENIPDeviceAddress = device => UniversalComProtocolDevices.IsDevice(device, NVDeviceTypeOfUniversalComProtocol.WORD_R_W, true);
+            manager.FuncIncrementOperandText = UniversalComProtocolDevices.GetRangeText;
+            manager.ActShowSymbolForConnectionPointOrConSetting = (symbolTableID, owner, selected, device) =>
+            {
+                string chosen = UniversalComProtocolDevices.ShowDevicePicker(device, NVDeviceTypeOfUniversalComProtocol.WORD_R_W);
+                if (!string.IsNullOrEmpty(chosen))
+                {
+                    selected(chosen);
+                }
+            };
+            // The panel's tag boxes complete no tags (TagGlobalVariablesManager).
+            manager.ActSetAutoCompleteCustomSourceToTagDataGridView = textBox => { };
+            manager.FuncGlobalParseValue = ParseValue;
+            manager.FuncProjectTemporaryFolderPath = () => EDSManager.Instance.FuncProjectTemporaryFolderPath();
+            manager.ActShowHelp = () => WNVHelpFile.HelpButtonClicked(Form.ActiveForm, EventArgs.Empty);
+            // The settings file (EtherNetIPSO) codes each device as the panel's 8-byte device
+            // struct, a scan list's or connection point's device followed by its number of devices.
+            manager.ActWriteDataRegisterReserved = (string device, ref List<byte> binaryData, ref uint result, ref uint extSize) =>
+            {
+                uint size = AddDevice(device, binaryData, null);
+                result += size;
+                extSize += size;
+            };
+            manager.ActWriteDeviceBinaryCodesForScanList = (string device, ushort numOfDevice, ref List<byte> binaryData, ref uint result, ref uint extSize, ref int pointerStep) =>
+            {
+                uint size = AddDevice(device, binaryData, numOfDevice);
+                result += size;
+                extSize += size;
+                pointerStep += (int)size;
+            };
+            manager.ActWriteDeviceBinaryCodesForScanPoint = (string device, ushort numOfDevice, ref List<byte> binaryData, ref uint result, ref ushort numByte) =>
+            {
+                uint size = AddDevice(device, binaryData, numOfDevice);
+                result += size;
+                numByte += (ushort)size;
+            };
+            manager.ActReadDataRegisterReserved = reader => UniversalComProtocolDevices.GetDevice(reader.ReadBytes(8), "WORD_RW");
+            manager.FuncReadDeviceAddressBinaryCodes = (BinaryReader reader, out string device, out int numOfDevice, out byte offset) =>
+            {
+                device = UniversalComProtocolDevices.GetDevice(reader.ReadBytes(8), "WORD_RW");
+                numOfDevice = reader.ReadUInt16();
+                offset = 0;
+            };
+        }
+
+        private static uint AddDevice(string device, List<byte> binaryData, ushort? numOfDevice)
+        {
+            int count = binaryData.Count;
+            binaryData.AddRange(UniversalComProtocolDevices.GetDeviceStructBytes(device ?? string.Empty));
+            if (numOfDevice.HasValue)
+            {
+                binaryData.AddRange(BitConverter.GetBytes(numOfDevice.Value));
+            }
+            return (uint)(binaryData.Count - count);
+        }
+
+        /// <summary>
+        /// The words the set devices of a connection's IN or OUT list take (see GetAllocatedDeviceSize).
+        /// </summary>
+        private static uint GetConnectionDeviceSize(EtherNetIPConnection connection, bool input, out List<EtherNetIPDevice> controlDeviceList)
+        {
+            controlDeviceList = new List<EtherNetIPDevice>();
+            return (uint)(input ? connection.DeviceListIN : connection.DeviceListOUT).Where(device => !string.IsNullOrEmpty(device.Device)).Sum(device => device.Size);
+        }
+
+        /// <summary>
+        /// A number of an EDS file or a parameter, in the type of the default (the EDS manager's
+        /// GlobalFunctions.ParseValueGenericObject); the default when the text is none.
+        /// </summary>
+        private static long ParseValue(string text, long defaultValue)
+        {
+            try
+            {
+                return (long)GlobalFunctions.ParseValueGenericObject(text, defaultValue);
+            }
+            catch (Exception exception) when (exception is FormatException || exception is InvalidCastException || exception is OverflowException)
+            {
+                return defaultValue;
+            }
         }
 
         /// <summary>

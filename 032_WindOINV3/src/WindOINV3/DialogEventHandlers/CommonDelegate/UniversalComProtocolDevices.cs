@@ -96,6 +96,105 @@ namespace WindOINV3.DialogEventHandlers.CommonDelegate
             return GetDevice(reader.ReadBytes(8), NV3HelperFunctions.GetDeviceFilter(type));
         }
 
+        /// <summary>
+        /// The stored (CDC) form of a device or tag typed in a dialog; null when it is none of the
+        /// panel's devices.
+        /// </summary>
+        internal static string GetCDCDevice(string device)
+        {
+            string displayDevice;
+            return NV3HelperFunctions.ValidateDeviceAddressInTCE(device, "ALL", out displayDevice)
+                ? NV3HelperFunctions.GetCDCDeviceAddressByInputDeviceAddress(device) : null;
+        }
+
+        /// <summary>
+        /// The dialogs' device types: the panel's internal devices only, or with the control
+        /// devices; a word or a bit device, as ProjectSettingCDC filters them.
+        /// </summary>
+        internal static string GetFilter(NVDeviceTypeOfUniversalComProtocol type)
+        {
+            switch (type)
+            {
+                case NVDeviceTypeOfUniversalComProtocol.InternalWord:
+                case NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord:
+                case NVDeviceTypeOfUniversalComProtocol.InternalAndControlWordIncludeLTD:
+                    return "WORD_RW";
+                case NVDeviceTypeOfUniversalComProtocol.InternalBit:
+                case NVDeviceTypeOfUniversalComProtocol.InternalAndControlBit:
+                case NVDeviceTypeOfUniversalComProtocol.InternalAndControlBitIncludeI:
+                case NVDeviceTypeOfUniversalComProtocol.InternalAndControlBitIncludeQ:
+                    return "BIT_R_RW";
+                default:
+                    return NV3HelperFunctions.GetDeviceFilter(type);
+            }
+        }
+
+        private static bool IsInternalAndControl(NVDeviceTypeOfUniversalComProtocol type)
+        {
+            return type >= NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord && type <= NVDeviceTypeOfUniversalComProtocol.InternalAndControlWordIncludeLTD;
+        }
+
+        /// <summary>
+        /// True when the device (stored form when isCDCDevice) is one of the panel's devices of
+        /// the type.
+        /// </summary>
+        internal static bool IsDevice(string device, NVDeviceTypeOfUniversalComProtocol type, bool isCDCDevice)
+        {
+            if (IsInternalAndControl(type))
+            {
+                return NV3HelperFunctions.ValidateDeviceForInternalAndControlDevice(device, GetFilter(type), isCDCDevice);
+            }
+            string displayDevice;
+            bool isInternalOnly = type == NVDeviceTypeOfUniversalComProtocol.InternalWord || type == NVDeviceTypeOfUniversalComProtocol.InternalBit;
+            return NV3HelperFunctions.ValidateDeviceAddressInTCE(device, GetFilter(type), out displayDevice, isCDCDevice, isInternalOnly);
+        }
+
+        /// <summary>
+        /// True when the count devices from the stored device on all exist.
+        /// </summary>
+        internal static bool IsInRange(string cdcDevice, uint count)
+        {
+            return !string.IsNullOrEmpty(Increment(cdcDevice, count - 1));
+        }
+
+        /// <summary>
+        /// The device count devices after the stored device; "" when there is none.
+        /// </summary>
+        internal static string Increment(string cdcDevice, uint count)
+        {
+            bool isOutOfRange = false;
+            string device = TCE.TCEManager.Instance.IncrementDeviceAddress(cdcDevice, (int)count, ref isOutOfRange);
+            return isOutOfRange ? string.Empty : device;
+        }
+
+        /// <summary>
+        /// The devices a block of count devices from the stored device takes, "(first - last)" as
+        /// the dialogs show their ranges; "( - )" when the block does not fit.
+        /// </summary>
+        internal static string GetRangeText(string cdcDevice, uint count)
+        {
+            string last = count == 0 ? string.Empty : Increment(cdcDevice, count - 1);
+            return string.IsNullOrEmpty(last) ? "( - )"
+                : string.Format("({0} - {1})", NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(cdcDevice, false), NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(last, false));
+        }
+
+        /// <summary>
+        /// The panel's device list opened on the device, offering the type's devices; the device
+        /// chosen, "" when none is.
+        /// </summary>
+        internal static string ShowDevicePicker(string device, NVDeviceTypeOfUniversalComProtocol type)
+        {
+            if (IsInternalAndControl(type))
+            {
+                return NV3HelperFunctions.ShowTCEForUniversalComProtocol(device, GetFilter(type), UniversalComProtocolTCEDialog.InternalDevice);
+            }
+            if (type == NVDeviceTypeOfUniversalComProtocol.InternalWord || type == NVDeviceTypeOfUniversalComProtocol.InternalBit)
+            {
+                return NV3HelperFunctions.ShowTCEDialogForInternal(device, GetFilter(type));
+            }
+            return NV3HelperFunctions.ShowTCEDialogForAll(device, GetFilter(type));
+        }
+
         internal static void Add(List<Tuple<string, string, uint>> devices, bool used, string device, string filter, uint count = 1)
         {
             if (used)
