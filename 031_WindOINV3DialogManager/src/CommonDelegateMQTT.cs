@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using GartaVan.Constants;
@@ -9,10 +10,12 @@ using GartaVan.MQTT.Dialog;
 using GartaVan.MQTT.Interface;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
 using WindOINV3.DialogEventHandlers.CommonDelegate;
+using WindOINV3.ProjectDB;
 using WindOINV4.TagManager;
 using WindOINV4.WNVHelp;
 
@@ -119,6 +122,51 @@ namespace WindOINV3.DialogManager
                 column == UctrlDeviceAndTagSetting.Column.StatusButton ? "WORD_RW" : "BIT_RW");
             manager.ActionExceptionOutput = exception => ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace));
             manager.ActionHelpButtonClicked = (sender, helpID) => WNVHelpFile.HelpButtonClicked(sender, EventArgs.Empty);
+            manager.ActionImportMQTTSettings = ImportMQTTSettings;
+            // The panel's SD memory card dialog for the broker type (it hands back no edge node
+            // name, so the list stays empty).
+            manager.ActionShowSDMemoryCard = (brokerType, urlList) =>
+            {
+                using (SDMemoryCardConfigurationDialog dialog = new SDMemoryCardConfigurationDialog(manager.FuncGetDeviceWithoutExternalID, (MQTTBasicSettings.BrokerTypes)brokerType))
+                {
+                    dialog.ShowDialog();
+                }
+            };
+        }
+
+        /// <summary>
+        /// Import project: the MQTT settings of another panel project, chosen and unpacked as
+        /// screen reuse does (ScreenReuseHandler), its settings file read as File Open reads it
+        /// (MQTTSettingFileSO). A project without MQTT settings ends in the dialog's message.
+        /// </summary>
+        private static void ImportMQTTSettings(Func<Stream, IMQTTTable> readTable, Action<IMQTTTable> setTable)
+        {
+            OpenFileDialog fileDialog = new OpenFileDialog();
+            fileDialog.Filter = GlobalFunctions.GetCultureSpecificFileType(FileTypeFilter.NFT);
+            if (fileDialog.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            string folder = Path.Combine(WNVManager.Default.TemporaryFolderPath, "TempFolder");
+            try
+            {
+                new ArchiveManager().DecompressFiles(Path.GetDirectoryName(fileDialog.FileName), folder, Path.GetFileName(fileDialog.FileName));
+                string file = Path.Combine(folder, "WNV3", "project." + ConfigurationDataBase.Default.ProjectData.QueryMQTTDataFileExtn());
+                using (MemoryStream stream = Helper.DecryptFile(file))
+                {
+                    stream.Position = 2;
+                    IMQTTTable table = readTable(stream);
+                    if (table == null)
+                    {
+                        throw new InvalidDataException(file);
+                    }
+                    setTable(table);
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
 
         private static string GetStoredDevice(string device)

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -10,6 +11,8 @@ using GartaVan.EIP.DataClasses;
 using GartaVan.EIP.Dialog;
 using GartaVan.MQTT;
 using GartaVan.MQTT.DataClasses;
+using GartaVan.MQTT.Interface;
+using GartaVan.MQTT.Serialization;
 using WindOINV3;
 using WindOINV3.DialogManager;
 using WindOINV3.DialogManager.UserControls.ProjectSetting;
@@ -267,7 +270,8 @@ namespace WindLDR.Tests
         // Job: MQTT's dialog doesn't open under Mono (README); the delegates its opening and OK call, as the program
         // sets them (CommonDelegateMQTT), with what Project Setting hands the dialog (btnMQTTSetting_Click): the
         // common time zone is the project's (SNTP), the OI Link check refuses MQTT while OI Link takes the port, and
-        // LDR100 passes the device checks where ZZ9 fails.
+        // LDR100 passes the device checks where ZZ9 fails; Import project reads a saved project's MQTT settings and the
+        // SD memory card button opens the panel's SD memory card dialog.
         [Fact]
         public void MQTT_DelegatesOfTheDialogsOpeningAndOK()
         {
@@ -305,6 +309,21 @@ namespace WindLDR.Tests
             MQTTPayloadData payload = new MQTTPayloadData();
             payload.PayloadItems.Add(new MQTTPayloadItem { DataFormat = MQTTPayloadItem.PayloadDataFormat.Device, FixedValueOrDevice = manager.FuncConvertToAllocationNoFromTAG("LDR100") });
             Assert.True(manager.FuncValidatePayloadDeviceForNV4(payload));
+            // Import project reads the MQTT settings of a saved project; the SD memory card button opens its dialog.
+            WNVManager.Default.projectCDC.ProjectSettingCDC.EnableMQTT = true;
+            ((MQTTTable)WNVManager.Default.projectCDC.ProjectSettingCDC.MQTTTableLocal).BasicSettings.KeepAlive = 77;
+            string path = Path.Combine(Path.GetTempPath(), "MQTT.pn4");
+            MainForms8Tests.AnswerFileDialog(path);
+            PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
+            IMQTTTable imported = null;
+            MainForms8Tests.AnswerFileDialog(path);
+            manager.ActionImportMQTTSettings(stream => new MQTTSettingsSerializer().ReadMQTTSettingsTable(stream), table => imported = table);
+            Assert.Equal(77, ((MQTTTable)imported).BasicSettings.KeepAlive);
+            bool sdCardDialog = false;
+            MainWindow.Once<SDMemoryCardConfigurationDialog>(dialog => { sdCardDialog = true; dialog.Close(); });
+            manager.ActionShowSDMemoryCard(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, new System.Collections.Generic.List<string>());
+            Assert.True(sdCardDialog);
+            Assert.Equal("", ErrorLogButEDSNote());
             MainForms8Tests.AnswerNoWhenClosing();
         }
     }
