@@ -264,6 +264,63 @@ namespace WindLDR.Tests
             MainForms8Tests.AnswerNoWhenClosing();
         }
 
+        // Job: EtherNet/IP's Import takes the settings of another project, picked in the file dialog: a connection
+        // point's device LDR200 saved in a project, typed over with LDR300, is LDR200 again once that project is
+        // imported. The error log holds nothing but the dialog's note of its EDS information file.
+        [Fact]
+        public void EtherNetIP_ImportOfAProjectsSettings()
+        {
+            MainWindow.Run(EtherNetIPImport, panelEditor: true);
+        }
+
+        public static void EtherNetIPImport(MainForm main)
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "EtherNetIPSource.pn4");
+            string typed = null, imported = null;
+            Func<EtherNetIPSettingDialog, DataGridView> points = dialog =>
+            {
+                Field<AdvTree>(dialog, "advTreeEthernetObj").SelectedNode = Field<Node>(dialog, "ConPointList_Node").Nodes[0];
+                return (DataGridView)Find(Find(dialog, c => c is UctrlENIPConnectionPoint), c => c is DataGridView);
+            };
+            OpenProjectSetting(main, (settings, tab) =>
+            {
+                tab.chkEIP.Checked = true;
+                MainWindow.Once<EtherNetIPSettingDialog>(dialog =>
+                {
+                    Field<AdvTree>(dialog, "advTreeEthernetObj").SelectedNode = Field<Node>(dialog, "ConPointList_Node");
+                    ((Button)Find(dialog, c => c is Button && c.Text == "New")).PerformClick();
+                    TypeIntoCell(points(dialog), 0, 1, "LDR200");
+                    ((Button)Find(dialog, c => c is Button && c.Text == "OK")).PerformClick();
+                });
+                tab.btnEIPSetting.PerformClick();
+                ProtocolAndOk(settings);
+            });
+            MainForms8Tests.AnswerFileDialog(path);
+            PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
+            OpenProjectSetting(main, (settings, tab) =>
+            {
+                MainWindow.Once<EtherNetIPSettingDialog>(dialog =>
+                {
+                    TypeIntoCell(points(dialog), 0, 1, "LDR300");
+                    typed = (string)points(dialog)[1, 0].Value;
+                    PanelConfigurationDialogsTests.OnceShown(f => f.Controls.OfType<Button>().Any(b => b.Text == "Open"), files =>
+                    {
+                        files.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("*")).Text = path;
+                        files.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                    });
+                    ((Button)Find(dialog, c => c is Button && c.Text == "Import")).PerformClick();
+                    imported = (string)points(dialog)[1, 0].Value;
+                    dialog.Close();
+                });
+                tab.btnEIPSetting.PerformClick();
+                settings.Close();
+            });
+            Assert.Equal("LDR 0300", typed);
+            Assert.Equal("LDR 0200", imported);
+            Assert.Equal("", ErrorLogButEDSNote());
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+
         // Job: MQTT's dialog doesn't open under Mono (README); the delegates its opening and OK call, as the program
         // sets them (CommonDelegateMQTT), with what Project Setting hands the dialog (btnMQTTSetting_Click): the
         // common time zone is the project's (SNTP), the OI Link check refuses MQTT while OI Link takes the port, and

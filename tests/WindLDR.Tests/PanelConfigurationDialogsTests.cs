@@ -43,7 +43,7 @@ namespace WindLDR.Tests
         }
 
         // Acts once on the next shown form that match picks out (Mono's open file dialog, a plain host form).
-        static void OnceShown(Func<Form, bool> match, Action<Form> act)
+        internal static void OnceShown(Func<Form, bool> match, Action<Form> act)
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) =>

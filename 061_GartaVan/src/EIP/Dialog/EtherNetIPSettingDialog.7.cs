@@ -871,7 +871,7 @@ namespace GartaVan.EIP.Dialog
 				this.UpdateAdvTreeEDS(string.Empty);
 
 				// After the rebuild, select the first vendor's node so the tree keeps a selection.
-				if (this.advTreeEDS.Nodes[0].Nodes[0] != null)
+				if (this.advTreeEDS.Nodes[0].Nodes.Count > 0)
 				{
 					// EDSファイルの先頭を表示させる
 					this.advTreeEDS.SelectedNode = this.advTreeEDS.Nodes[0].Nodes[0];

@@ -12,7 +12,10 @@ using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
+using WindLDR.Serialization;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
+using WindOINV3.CDC;
+using WindOINV3.Common.Enums;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.ProjectDB;
 using WindOINV4.TagManager;
@@ -23,7 +26,7 @@ namespace WindOINV3.DialogEventHandlers.CommonDelegate
 {
     /// <summary>
     /// Joins the program to EtherNetIPManager: hands its delegates the program's functions and
-    /// opens the EtherNet/IP settings dialog. Delegates the program holds no function for stay null.
+    /// opens the EtherNet/IP settings dialog.
     /// </summary>
     public class CommonDelegateEtherNetIP
     {
@@ -83,6 +86,32 @@ namespace WindOINV3.DialogEventHandlers.CommonDelegate
             manager.ActSetAutoCompleteCustomSourceToTagDataGridView = textBox => { };
             manager.FuncGlobalParseValue = ParseValue;
             manager.FuncProjectTemporaryFolderPath = () => EDSManager.Instance.FuncProjectTemporaryFolderPath();
+            // The EDS files' Import and Export take EDS files.
+            manager.OpenFileFilter = WindLDR.Globals.Constants.Constant.EIP_OPEN_FILE_FILTER;
+            // Import takes the EtherNet/IP settings of another panel project, chosen as File Open
+            // chooses one (the default file location, the panel's project file type), unpacked in
+            // the program's temporary folder as the ladder's imports unpack theirs.
+            manager.FuncDefaultFileLocation = () => WindOINV4OptionsCDC.Instance.DefaultFileLocation;
+            manager.FuncGetCultureSpecificFileType = () => GlobalFunctions.GetCultureSpecificFileType("WindO/I-NV3 Project (*.nft) | *.nft");
+            manager.FuncCheckVersion = CheckVersion;
+            manager.FuncEtherNetIPTempFolderPath = () => LadderSerialiser.TempFolderPath;
+            manager.FuncArchiveDecompressFiles = (folder, destination, fileName) => new ArchiveManager().DecompressFiles(folder, destination, fileName).FileCount > 0;
+            manager.FuncGetEIPFilesPathImport = folder => Directory.GetFiles(folder, "*." + ConfigurationDataBase.Default.ProjectData.QueryEtherNetIPExtn(), SearchOption.AllDirectories);
+            // The imported devices are read as this panel's devices (FuncReadDeviceAddressBinaryCodes);
+            // the dialog's check at OK names each one this panel lacks, as for a device typed.
+            manager.ActCheckImportDevice = (ref EtherNetIPDataTable table) => { };
+            // The EDS files the imported scan list uses go from the unpacked project (its EDS folder)
+            // into this project's, where Save keeps them.
+            manager.ActCopyEDSFromTemp = (scanList, folder) =>
+            {
+                foreach (EtherNetIPScan scan in scanList.Where(scan => !string.IsNullOrEmpty(scan.EDSFileName)))
+                {
+                    foreach (string file in Directory.GetFiles(folder, scan.EDSFileName, SearchOption.AllDirectories))
+                    {
+                        EDSController.EDSFileCopy(file, EnumEDSImportType.ProjectRegistered, true, scan.EDSFileName);
+                    }
+                }
+            };
             manager.ActShowHelp = () => WNVHelpFile.HelpButtonClicked(Form.ActiveForm, EventArgs.Empty);
             // The settings file (EtherNetIPSO) codes each device as the panel's 8-byte device
             // struct, a scan list's or connection point's device followed by its number of devices.
@@ -123,6 +152,32 @@ namespace WindOINV3.DialogEventHandlers.CommonDelegate
                 binaryData.AddRange(BitConverter.GetBytes(numOfDevice.Value));
             }
             return (uint)(binaryData.Count - count);
+        }
+
+        /// <summary>
+        /// Import's check of the project chosen: true when it is a panel project no newer than this
+        /// editor (File Open's ProcessAfterCompareVersion refuses a newer one), by the version of its
+        /// project data, unpacked into a folder of its own. A panel project has no ladder file version.
+        /// </summary>
+        private static bool CheckVersion(string fileName, ref int ladderFileVersion)
+        {
+            string folder = Path.Combine(LadderSerialiser.TempFolderPath, Path.GetRandomFileName());
+            try
+            {
+                // The project file holds the panel's folder (WNV3) beside the ladder's (LDR).
+                new ArchiveManager().DecompressFiles(Path.GetDirectoryName(fileName), folder, Path.GetFileName(fileName));
+                string projectFolder = Path.Combine(folder, "WNV3");
+                string projectName = Directory.Exists(projectFolder) ? WNVManager.Default.GetCorrectProjectName(projectFolder) : string.Empty;
+                return !string.IsNullOrEmpty(projectName)
+                    && Helper.CompareVersion(WNVManager.Default.ReadVersionForNV4(projectFolder, projectName), ConfigurationDataBase.Default.ProjectData.QuerySoftwareVersion()) != WNVManagerConstants.VersionCompareResult.IsBigger;
+            }
+            finally
+            {
+                if (Directory.Exists(folder))
+                {
+                    Directory.Delete(folder, true);
+                }
+            }
         }
 
         /// <summary>
