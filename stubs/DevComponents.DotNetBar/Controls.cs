@@ -35,6 +35,18 @@ namespace DevComponents.DotNetBar
             if (WindowState == FormWindowState.Maximized) Bounds = Screen.FromControl(this).WorkingArea;
             base.OnShown(e);
         }
+
+        // A key no control took raises the Click of the ribbon's enabled item that has it as a shortcut, as DotNetBar
+        // dispatches them: those of the application menu too, which Mono's tool strips don't reach (its items stand in
+        // strips hosted in the menu's drop-down, a window of its own).
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (base.ProcessCmdKey(ref msg, keyData)) return true;
+            var item = Controls.OfType<RibbonControl>().SelectMany(r => r.QuickToolbarItems.Concat(r.Items)).SelectMany(i => new[] { i }.Concat(i.AllItems()))
+                .OfType<ButtonItem>().FirstOrDefault(b => b.Enabled && b.Shortcuts.Contains((eShortcut)keyData));
+            item?.RaiseClick();
+            return item != null;
+        }
     }
 
     /// <summary>The message box of the library, shown through the standard message box.</summary>

@@ -410,10 +410,13 @@ namespace DevComponents.DotNetBar
     {
         public ItemContainer() : this(new ItemStrip()) { }
 
-        // The strip takes the size its items need: hosted in a bar's strip, nothing else sizes it (Mono's host centres
-        // it at its own size, the tool strip's default, and the items beyond it went to its overflow).
-        ItemContainer(ItemStrip strip) : base(new ToolStripControlHost(strip) { AutoSize = true }, strip.Items) =>
-            strip.Layout += (s, e) => strip.Size = strip.GetPreferredSize(Size.Empty);
+        // The strip takes the size its items need: hosted in a bar's strip, nothing else sizes it (Mono's host keeps it
+        // at its own size, the tool strip's default, and the items beyond it went to its overflow); in a row, it is as tall
+        // as its tallest item (Mono gives a row a tool strip's height: the application menu's columns were cut). It stands
+        // at its host's top left: centred at the size it had then, it stood past the host's edge once grown.
+        ItemContainer(ItemStrip strip) : base(new ToolStripControlHost(strip) { AutoSize = true, ControlAlign = ContentAlignment.TopLeft }, strip.Items) =>
+            strip.Layout += (s, e) => strip.Size = new Size(strip.GetPreferredSize(Size.Empty).Width, Math.Max(strip.GetPreferredSize(Size.Empty).Height,
+                strip.Items.Cast<ToolStripItem>().Where(i => i.Available).Select(i => i.GetPreferredSize(Size.Empty).Height + i.Margin.Vertical + strip.Padding.Vertical).DefaultIfEmpty(0).Max()));
 
         internal ItemContainer(ToolStripItemCollection target, object control) : base(new ToolStripLabel(), target) => ContainerControl = control;
 

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -5,6 +6,7 @@ using System.Windows.Forms;
 using WindOINV3;
 using WindOINV3.CDC;
 using WindOINV3.DialogManager;
+using WindOINV3.Drawing;
 using WINDLDR;
 using Xunit;
 
@@ -81,10 +83,32 @@ namespace WindLDR.Tests
             MainWindow.Run(NewProject.ProjectCheck, panelEditor: true);
         }
 
+        // Job: Ctrl+S pressed on the screen being edited saves the project as the application menu's Save (its shortcut)
+        // does: a new project asks for its file.
+        [Fact]
+        public void CtrlS_OnTheScreen_SavesTheProject()
+        {
+            MainWindow.Run(NewProject.SaveByKey, panelEditor: true);
+        }
+
         // The load's new project (HG2G-5F, its first base screen), answered as in the panel editor's other window jobs.
         public static class NewProject
         {
             public static void Loading() => PanelEditorWindowTests.Loading();
+
+            // Ctrl+S as the message loop hands a key on: to the focused screen's command keys, which pass it up to the window.
+            public static void SaveByKey(MainForm main)
+            {
+                PanelPartsWindowTests.Place(main.nvPartObject.ButtonWNVBitButton, 40, 40);
+                Control site = ((DrawScreen)WNVManager.Default.ActiveScreen).DrawSite;
+                site.Focus();
+                string path = Path.Combine(Path.GetTempPath(), "Keys.pn4");
+                MainForms8Tests.AnswerFileDialog(path);
+                typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(site, new object[] { Message.Create(site.Handle, 0x100, (IntPtr)Keys.S, IntPtr.Zero), Keys.Control | Keys.S });
+                Assert.True(File.Exists(path));
+                MainForms8Tests.AnswerNoWhenClosing();
+            }
 
             public static void ProjectCheck(MainForm main)
             {
