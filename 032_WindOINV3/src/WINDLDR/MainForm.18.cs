@@ -488,11 +488,12 @@ namespace WINDLDR
                             sampleLibraryCount++;
                         }
                     }
-                    // When any listed library is missing the whole destination is deleted and
-                    // copied again, so folders added there are lost.
+                    // When any listed library is missing the whole destination is deleted, made
+                    // again and copied again, so folders added there are lost.
                     if (sampleLibraryCount < PartLibraryConstants.SAMPLE_LIBRARY_LIST.Count)
                     {
                         Directory.Delete(sampleDestinationPath, true);
+                        Directory.CreateDirectory(sampleDestinationPath);
                         if (Directory.Exists(sampleSourcePath))
                         {
                             WindOINV3.CDC.Helper.CopyFullPathToDest(sampleSourcePath, sampleDestinationPath);
