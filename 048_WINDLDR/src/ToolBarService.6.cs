@@ -653,7 +653,7 @@ namespace WINDLDR
                 else if (mainForm.GetActiveDocument() is FBDScreenManager.FunctionalBlockDiagram)
                     ((FBDScreenManager.FunctionalBlockDiagram)mainForm.GetActiveDocument()).BackColor = GlobalObjects.BackgroundColor;
             }
-            if (mainForm.ProjectWindow != null)
+            if (mainForm.ProjectWindow != null && !WindOINV3.WNVManager.Default.IsWNV4)
                 mainForm.ProjectWindow.ApplyColorScheme();
 
             if (mainForm.InfoWindow != null)

@@ -47,5 +47,21 @@ namespace WindLDR.Tests
             Assert.Equal(before, ErrorLog());
             MainForms8Tests.AnswerNoWhenClosing();
         }
+
+        // Job: the application menu's Options closed with Cancel adds nothing to the error logs (the options are applied
+        // to the ladder editor's project window only, whose tree the panel editor never builds).
+        [Fact]
+        public void OptionsCancelled_AddNothingToTheErrorLog()
+        {
+            MainWindow.Run(OptionsCancelled, panelEditor: true);
+        }
+
+        public static void OptionsCancelled(MainForm main)
+        {
+            MainWindow.WhenShown<WindOINV4.CommonDialog.WindLDROptions>(dialog => dialog.DialogResult = DialogResult.Cancel);
+            PrintAndNetworkDialogsWindowTests.Click(main, "buttonOptions");
+            Assert.Equal("", ErrorLog());
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
     }
 }
