@@ -47,5 +47,22 @@ namespace WindLDR.Tests
             Assert.Equal(before, ErrorLog());
             MainForms8Tests.AnswerNoWhenClosing();
         }
+
+        // Job: File > Close of the new project (not saved), then File > Exit: the tag editor's close at the exit, after
+        // the project's temporary folder is gone, adds nothing to the error logs.
+        [Fact]
+        public void CloseThenExit_AddNothingToTheErrorLog()
+        {
+            MainWindow.Run(CloseThenExit, panelEditor: true);
+        }
+
+        public static void CloseThenExit(MainForm main)
+        {
+            string before = ErrorLog();
+            MainForms8Tests.AnswerNoWhenClosing();
+            PrintAndNetworkDialogsWindowTests.Click(main, "btnClose");
+            PrintAndNetworkDialogsWindowTests.Click(main, "btnExit");
+            Assert.Equal(before, ErrorLog());
+        }
     }
 }

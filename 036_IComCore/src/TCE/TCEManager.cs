@@ -442,11 +442,12 @@ namespace TCE
         }
 
         /// <summary>
-        /// Saves the documents and closes the tag editor window.
+        /// Saves the documents while their working folder stands (a closed project's temporary folder is gone
+        /// before the main window's close calls this again) and closes the tag editor window.
         /// </summary>
         public void Close()
         {
-            if (!string.IsNullOrEmpty(docMgr.WorkingPath))
+            if (Directory.Exists(docMgr.WorkingPath))
             {
                 docMgr.Save();
             }
