@@ -48,20 +48,25 @@ namespace WindLDR.Tests
             MainForms8Tests.AnswerNoWhenClosing();
         }
 
-        // Job: the application menu's Options closed with Cancel adds nothing to the error logs (the options are applied
-        // to the ladder editor's project window only, whose tree the panel editor never builds).
+        // Job: the application menu's Options closed with Cancel (the options are applied to the ladder editor's project
+        // window only, whose tree the panel editor never builds), then File > Close of the new project (not saved) and
+        // File > Exit (the tag editor's close at the exit, after the project's temporary folder is gone) add nothing to
+        // the error logs.
         [Fact]
-        public void OptionsCancelled_AddNothingToTheErrorLog()
+        public void OptionsCancelled_ThenCloseAndExit_AddNothingToTheErrorLog()
         {
-            MainWindow.Run(OptionsCancelled, panelEditor: true);
+            MainWindow.Run(OptionsCancelledThenCloseAndExit, panelEditor: true);
         }
 
-        public static void OptionsCancelled(MainForm main)
+        public static void OptionsCancelledThenCloseAndExit(MainForm main)
         {
             MainWindow.WhenShown<WindOINV4.CommonDialog.WindLDROptions>(dialog => dialog.DialogResult = DialogResult.Cancel);
             PrintAndNetworkDialogsWindowTests.Click(main, "buttonOptions");
             Assert.Equal("", ErrorLog());
             MainForms8Tests.AnswerNoWhenClosing();
+            PrintAndNetworkDialogsWindowTests.Click(main, "btnClose");
+            PrintAndNetworkDialogsWindowTests.Click(main, "btnExit");
+            Assert.Equal("", ErrorLog());
         }
     }
 }
