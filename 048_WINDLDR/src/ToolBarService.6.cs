@@ -706,6 +706,9 @@ namespace WINDLDR
             wldrd.SelectedQATItems.Clear();
             foreach (BaseItem item in mainForm.MainRibbon.QuickToolbarItems)
             {
+                // Only the items the layout names (not the application button, the customize item or the caption's).
+                if (Array.IndexOf(qatLayout.Split(','), item.Name, 1) < 0)
+                    continue;
                 ButtonItem button = item as ButtonItem;
                 wldrd.SelectedQATItems[item.Name + "||" + item.Text] = (button != null && button.Image != null) ? new Bitmap(button.Image) : null;
             }

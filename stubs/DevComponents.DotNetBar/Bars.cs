@@ -258,6 +258,8 @@ namespace DevComponents.DotNetBar
         // The system item of the caption the ribbon shows (CaptionVisible: the window's buttons), last on the quick access
         // toolbar after its customize item; it holds its place there, not drawn.
         readonly BaseItem caption = new BaseItem { Visible = false };
+        // The place the layout set last gave the toolbar, which its layout gives back (the toolbar is drawn above the ribbon).
+        bool qatBelow;
 
         public RibbonControl()
         {
@@ -273,14 +275,17 @@ namespace DevComponents.DotNetBar
         public List<BaseItem> QatFrequentCommands { get; } = new List<BaseItem>();
         public List<RibbonTabItemGroup> TabGroups { get; } = new List<RibbonTabItemGroup>();
         public RibbonLocalization SystemText { get; } = new RibbonLocalization();
-        // The names of the quick access toolbar's items in their order; set, the items of the ribbon it names (those of
-        // the application menu, under its button on the toolbar, too) that are not on the toolbar yet are put there.
+        // The quick access toolbar's place ("1" below the ribbon, else "0"), then the names of its items in their order
+        // (not the application button, first, nor the customize item and the caption's item, last); set, the items of the
+        // ribbon it names (those of the application menu, under its button on the toolbar, too) that are not on the
+        // toolbar yet are put there.
         public string QatLayout
         {
-            get => string.Join(",", QuickToolbarItems.Where(i => i != caption).Select(i => i.Name));
+            get => string.Join(",", new[] { qatBelow ? "1" : "0" }.Concat(QuickToolbarItems.Take(QatEnd).Where(i => !(i is Office2007StartButton)).Select(i => i.Name)));
             set
             {
-                foreach (string name in value.Split(','))
+                qatBelow = value.StartsWith("1");
+                foreach (string name in value.Split(',').Skip(1))
                 {
                     BaseItem item = name.Length == 0 || QuickToolbarItems.Contains(name) ? null : Find(Items, name) ?? Find(QuickToolbarItems, name);
                     if (item != null) QuickToolbarItems.Insert(QatEnd, item.Copy());

@@ -49,7 +49,8 @@ namespace WindLDR.Tests
         }
 
         // Job: the application menu's Options closed with Cancel adds nothing to the error logs (the options are applied
-        // to the ladder editor's project window only, whose tree the panel editor never builds).
+        // to the ladder editor's project window only, whose tree the panel editor never builds) and leaves the quick
+        // access toolbar's items in their order (the options write it back from the layout they read).
         [Fact]
         public void OptionsCancelled_AddNothingToTheErrorLog()
         {
@@ -58,9 +59,11 @@ namespace WindLDR.Tests
 
         public static void OptionsCancelled(MainForm main)
         {
+            string toolbar = string.Join(",", main.MainRibbon.QuickToolbarItems.Select(i => i.Name));
             MainWindow.WhenShown<WindOINV4.CommonDialog.WindLDROptions>(dialog => dialog.DialogResult = DialogResult.Cancel);
             PrintAndNetworkDialogsWindowTests.Click(main, "buttonOptions");
             Assert.Equal("", ErrorLog());
+            Assert.Equal(toolbar, string.Join(",", main.MainRibbon.QuickToolbarItems.Select(i => i.Name)));
             MainForms8Tests.AnswerNoWhenClosing();
         }
     }
