@@ -49,7 +49,8 @@ namespace WindLDR.Tests
         }
 
         // Job: the application menu's Options closed with Cancel (the options are applied to the ladder editor's project
-        // window only, whose tree the panel editor never builds), then File > Close of the new project (not saved) and
+        // window only, whose tree the panel editor never builds) leaves the quick access toolbar's items in their order
+        // (the options write it back from the layout they read), then File > Close of the new project (not saved) and
         // File > Exit (the tag editor's close at the exit, after the project's temporary folder is gone) add nothing to
         // the error logs.
         [Fact]
@@ -60,9 +61,11 @@ namespace WindLDR.Tests
 
         public static void OptionsCancelledThenCloseAndExit(MainForm main)
         {
+            string toolbar = string.Join(",", main.MainRibbon.QuickToolbarItems.Select(i => i.Name));
             MainWindow.WhenShown<WindOINV4.CommonDialog.WindLDROptions>(dialog => dialog.DialogResult = DialogResult.Cancel);
             PrintAndNetworkDialogsWindowTests.Click(main, "buttonOptions");
             Assert.Equal("", ErrorLog());
+            Assert.Equal(toolbar, string.Join(",", main.MainRibbon.QuickToolbarItems.Select(i => i.Name)));
             MainForms8Tests.AnswerNoWhenClosing();
             PrintAndNetworkDialogsWindowTests.Click(main, "btnClose");
             PrintAndNetworkDialogsWindowTests.Click(main, "btnExit");
