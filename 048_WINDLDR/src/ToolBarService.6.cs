@@ -704,10 +704,11 @@ namespace WINDLDR
             string qatLayout = mainForm.MainRibbon.QatLayout;
             wldrd.PlaceQATBelowRibbon = !string.IsNullOrEmpty(qatLayout) && qatLayout.StartsWith("1");
             wldrd.SelectedQATItems.Clear();
+            string[] layoutNames = qatLayout.Split(',');
             foreach (BaseItem item in mainForm.MainRibbon.QuickToolbarItems)
             {
                 // Only the items the layout names (not the application button, the customize item or the caption's).
-                if (Array.IndexOf(qatLayout.Split(','), item.Name, 1) < 0)
+                if (Array.IndexOf(layoutNames, item.Name, 1) < 0)
                     continue;
                 ButtonItem button = item as ButtonItem;
                 wldrd.SelectedQATItems[item.Name + "||" + item.Text] = (button != null && button.Image != null) ? new Bitmap(button.Image) : null;

@@ -415,8 +415,12 @@ namespace DevComponents.DotNetBar
         // as its tallest item (Mono gives a row a tool strip's height: the application menu's columns were cut). It stands
         // at its host's top left: centred at the size it had then, it stood past the host's edge once grown.
         ItemContainer(ItemStrip strip) : base(new ToolStripControlHost(strip) { AutoSize = true, ControlAlign = ContentAlignment.TopLeft }, strip.Items) =>
-            strip.Layout += (s, e) => strip.Size = new Size(strip.GetPreferredSize(Size.Empty).Width, Math.Max(strip.GetPreferredSize(Size.Empty).Height,
-                strip.Items.Cast<ToolStripItem>().Where(i => i.Available).Select(i => i.GetPreferredSize(Size.Empty).Height + i.Margin.Vertical + strip.Padding.Vertical).DefaultIfEmpty(0).Max()));
+            strip.Layout += (s, e) =>
+            {
+                Size preferred = strip.GetPreferredSize(Size.Empty);
+                strip.Size = new Size(preferred.Width, Math.Max(preferred.Height, strip.Items.Cast<ToolStripItem>().Where(i => i.Available)
+                    .Select(i => i.GetPreferredSize(Size.Empty).Height + i.Margin.Vertical + strip.Padding.Vertical).DefaultIfEmpty(0).Max()));
+            };
 
         internal ItemContainer(ToolStripItemCollection target, object control) : base(new ToolStripLabel(), target) => ContainerControl = control;
 

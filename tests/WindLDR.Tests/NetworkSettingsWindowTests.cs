@@ -91,8 +91,7 @@ namespace WindLDR.Tests
                 settings.tabScreenProperties.SelectedTab = ((DevComponents.DotNetBar.TabControlPanel)shown.Parent).TabItem;
                 act(settings, shown);
             });
-            object button = main.nvSystemSetup.ButtonProjectSetting;
-            ((ToolStripItem)button.GetType().GetField("View", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button)).PerformClick();
+            PanelConfigurationDialogsTests.Press(main.nvSystemSetup.ButtonProjectSetting);
             return shown;
         }
 

@@ -24,7 +24,7 @@ namespace WindLDR.Tests
     {
         public static void Loading() => PanelEditorWindowTests.Loading();
 
-        static void Press(ButtonItem button) =>
+        internal static void Press(ButtonItem button) =>
             ((ToolStripItem)button.GetType().GetField("View", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button)).PerformClick();
 
         // The program's error logs (in its temporary folder) as they stand.
