@@ -66,7 +66,7 @@ namespace WINDLDR
         /// Looks at the top level first, then inside the old-model group. Returns at most one item,
         /// or an empty list when the name is not found.
         /// </summary>
-        protected List<ButtonItem> GetButtonItemFromPLCName(String plcName)
+        protected internal List<ButtonItem> GetButtonItemFromPLCName(String plcName)
         {
             var result = new List<ButtonItem>();
             var itemPLCSelection = this.mainForm.MainStatusBar.Items[PLCSelectionMain];
@@ -85,7 +85,7 @@ namespace WINDLDR
         /// Matches each entry's display Text, not its Name, against PLCName, so only entries whose
         /// shown text equals a PLCName are returned. Old models come after current ones.
         /// </summary>
-        protected List<String> GetPLCListFromPLCSelectionMenu()
+        protected internal List<String> GetPLCListFromPLCSelectionMenu()
         {
             List<String> resultList = new List<string>();
             // Materialized once so Exists can be called for every menu entry.

@@ -27,7 +27,7 @@ namespace WINDLDR
     {
         #region Event Handlers
 
-        private void PLCChanged_Event(object sender, EventArgs e)
+        internal void PLCChanged_Event(object sender, EventArgs e)
         {
             string plcName = ((ButtonItem)sender).Text;
             bool isChecked = ((ButtonItem)sender).Checked;

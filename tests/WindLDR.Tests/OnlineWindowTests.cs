@@ -104,7 +104,7 @@ namespace WindLDR.Tests
 
         // Job: Download (5009) and Upload (5007) with the device stand-in (stubs/PlcDevice) on loopback and the
         // communication settings pointed at it in their dialog (the status bar's COM1), for the touch controller
-        // (Configuration > PLC Type; the general protocol) and for OpenNet, the PLC of a new project (its own protocol);
+        // (its PLC type set and changed to; the general protocol) and for OpenNet, the PLC of a new project (its own protocol);
         // the typed rung goes down as the code file and comes back as the program the window opens after the upload,
         // with its END and nothing else.
         [Fact]
@@ -151,13 +151,10 @@ namespace WindLDR.Tests
             {
                 if (plcType != null)
                 {
-                    MainWindow.WhenShown<ItemListDialog>(list =>
-                    {
-                        ListBox items = list.Controls.OfType<ListBox>().First();
-                        items.SelectedIndex = items.Items.IndexOf(plcType);
-                        list.AcceptButton.PerformClick();
-                    }, DialogResult.OK);
-                    MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.ConfigurePLCSelection);
+                    // The touch controller is not among the models Configuration > PLC Type lists (the status bar's PLC
+                    // menu offers it only when WNV3 starts the program): the PLC type is set and changed to as that list did.
+                    WindLDR.Globals.Functions.GlobalFunctions.PLCType = (EnumPLCTypes)Enum.Parse(typeof(EnumPLCTypes), plcType);
+                    MainController.Instance.ChangePLC();
                 }
                 Type(main, "LOD", "X0");
                 CursorRight(main);

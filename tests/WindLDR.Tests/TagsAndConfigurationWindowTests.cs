@@ -172,7 +172,9 @@ namespace WindLDR.Tests
                 MainWindow.WhenShown<ItemListDialog>(list =>
                 {
                     ListBox items = list.Controls.OfType<ListBox>().First();
-                    items.SelectedIndex = items.Items.IndexOf("FC6A_C16");
+                    items.SelectedIndex = items.Items.IndexOf("FC6A-C16");
+                    // The change's question, asked once the list is closed, answered Yes.
+                    MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.Yes);
                     list.AcceptButton.PerformClick();
                 });
                 Click(main, "Configuration", "PLC Type");

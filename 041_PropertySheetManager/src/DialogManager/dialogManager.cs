@@ -304,18 +304,14 @@ namespace WindLDR.DialogManager
 
         public string ShowPLCList(bool isPartProtected)
         {
-            using (ItemListDialog dialog = new ItemListDialog("PLC Type", Enum.GetNames(typeof(EnumPLCTypes)), false))
+            // The models the status bar's PLC menu offers; the one picked goes through its menu item's own change,
+            // which asks, then runs ChangePLC itself (UpdateScreen is not raised).
+            WINDLDR.ToolBarService menu = WINDLDR.ToolBarService.Instance;
+            using (ItemListDialog dialog = new ItemListDialog("PLC Type", menu.GetPLCListFromPLCSelectionMenu(), false))
             {
                 if (dialog.ShowDialog() != DialogResult.OK || dialog.SelectedItems.Count == 0)
                     return string.Empty;
-                // A PLC other than the program's is taken on: the main form converts the program to it.
-                EnumPLCTypes selected = (EnumPLCTypes)Enum.Parse(typeof(EnumPLCTypes), dialog.SelectedItems[0]);
-                if (selected != GlobalFunctions.PLCType)
-                {
-                    GlobalFunctions.PLCType = selected;
-                    if (UpdateScreen != null)
-                        UpdateScreen();
-                }
+                menu.GetButtonItemFromPLCName(dialog.SelectedItems[0]).ForEach(item => menu.PLCChanged_Event(item, EventArgs.Empty));
                 return dialog.SelectedItems[0];
             }
         }
