@@ -720,14 +720,15 @@ namespace WindLDR.DataClasses.PLCs
         }
 
         /// <summary>
-        /// The timer, counter and label address tables are written entry by entry, so they are kept
-        /// at the sizes of the code file, all zero.
+        /// The timer, counter and label address tables and the sum check bytes are written entry by
+        /// entry, so they are kept at the sizes of the code file, all zero.
         /// </summary>
         public void ClearTimerCounterInformation()
         {
             timerInformationData = new List<byte>(new byte[GetTimerInformationSize()]);
             counterInformationData = new List<byte>(new byte[GetCounterInformationSize()]);
             labelAdressInformationData = new List<byte>(new byte[GetLabelAdressInformationSize()]);
+            sumCheckData = new List<byte>(new byte[GetCheckSumSize()]);
             nextSotNumber = 0;
         }
 
