@@ -686,13 +686,19 @@ namespace WindLDR.Serialization
 
         /// <summary>
         /// Maps the currently selected PLC, not the one read from a file, to the name stored in the
-        /// header. All MicroSmart FC2–FC10 types share a single name. Unlisted types return an
-        /// empty string.
+        /// header. All MicroSmart FC2–FC10 types and the FC4A models share a single name. Unlisted
+        /// types return an empty string.
         /// </summary>
         private string GetPLCType()
         {
             switch (GlobalFunctions.PLCType)
             {
+                case EnumPLCTypes.FC4A_C10R2:
+                case EnumPLCTypes.FC4A_C16R2:
+                case EnumPLCTypes.FC4A_C24R2:
+                case EnumPLCTypes.FC4A_D20:
+                case EnumPLCTypes.FC4A_D20R:
+                case EnumPLCTypes.FC4A_D40:
                 case EnumPLCTypes.MICROSMART_FC2:
                 case EnumPLCTypes.MICROSMART_FC3:
                 case EnumPLCTypes.MICROSMART_FC4:

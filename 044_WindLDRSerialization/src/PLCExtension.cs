@@ -7,11 +7,12 @@ namespace WindLDR.Serialization
     /// </summary>
     public enum PLCExtension : byte
     {
-        // MicroSmart FC4A models
-        C10R = 0x01,
+        // MicroSmart FC4A models: the menu's models take the codes FAS_FC4A writes into byte 2
+        // of the function area settings (PLCExtensionType)
+        C10R = WindLDR.Globals.Constants.PLCExtensionType.FC4A_C10R2,
         C16R = 0x02,
-        C16T = 0x03,
-        C24R = 0x04,
+        C16T = WindLDR.Globals.Constants.PLCExtensionType.FC4A_C16R2,
+        C24R = WindLDR.Globals.Constants.PLCExtensionType.FC4A_C24R2,
         C26R = 0x05,
         C32T = 0x06,
         C34R = 0x07,
@@ -19,8 +20,8 @@ namespace WindLDR.Serialization
         C42R = 0x09,
         C40R_P = 0x0A,
         C42R_P = 0x0B,
-        D20RS = 0x0C,
-        D20S = 0x0D,
+        D20RS = WindLDR.Globals.Constants.PLCExtensionType.FC4A_D20R,
+        D20S = WindLDR.Globals.Constants.PLCExtensionType.FC4A_D20,
 
         // FC5A brick models
         FC5A_BRICK_TYPE_1 = WindLDR.Globals.Constants.PLCExtensionType.FC5A_D16R,
