@@ -311,7 +311,7 @@ namespace WindLDR.Globals.Functions
 
 		public static bool IsEnableExpansionModules(EnumPLCTypes plcType)
 		{
-			return IsFC4A(plcType) || IsFC5A(plcType) || IsFC6A(plcType)
+			return IsFC6A(plcType)
 				|| plcType == EnumPLCTypes.FT1A_X40 || plcType == EnumPLCTypes.FT1A_X48;
 		}
 
