@@ -365,9 +365,13 @@ namespace WindLDR.Globals.Functions
 			return IsFC6A(plcType) || IsFT1A(plcType);
 		}
 
+		/// <summary>
+		/// The custom web pages (CustomHtmlData) take the FC5A book settings of LT_Nano10GX_T, the model the
+		/// program opens them for; FC6A has the web page editor instead (IsPLCSupportsWebPageEditor).
+		/// </summary>
 		public static bool IsPLCSupportsCustomHTML(EnumPLCTypes plcType)
 		{
-			return IsFC6A(plcType);
+			return plcType == EnumPLCTypes.LT_Nano10GX_T;
 		}
 
 		public static bool IsPLCSupportsWebPageEditor(EnumPLCTypes plcType)
