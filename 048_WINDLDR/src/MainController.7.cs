@@ -720,6 +720,10 @@ namespace WINDLDR
             // The old program's file in its working folder: the new program takes its name.
             string oldProgramTemporaryFolderPath = oldProgram.FileName;
             GlobalFunctions.OldProgramType = GlobalFunctions.ProgramType;
+            // The old program's views go, as when a project closes (CloseCurrentProject): a ladder
+            // view left under an FBD program was taken for its main program by the next PLC change.
+            mainForm.ScreenManager.DeleteAllViews();
+            mainForm.FBDScreenManager.DeleteAllViews();
             ReInitalizeInstanceValue();
             Instance.OnNewProgram(true, null, oldProgramTemporaryFolderPath, new bool[] { true });
         }
