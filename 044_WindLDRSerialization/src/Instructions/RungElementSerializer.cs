@@ -188,7 +188,7 @@ namespace WindLDR.Serialization.Instructions
                     // Special operand
                     operand = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(operand);
                     operand = GlobalFunctions.ConvertToLanguageSpecificAllocationNumber(operand);
-                    symbol  = symbolTable.Find(operand, EnumOperandFieldType.AllocationNumber, false);
+                    symbol  = symbolTable.Find(operand, EnumOperandFieldType.AllocationNumberType, false);
                 }
                 else
                 {
@@ -201,7 +201,7 @@ namespace WindLDR.Serialization.Instructions
                 if (symbol == null)
                 {
                     symbol = new Symbol(operand, string.Empty, operand, true);
-                    symbol.SetSymbolType(EnumOperandFieldType.AllocationNumber);
+                    symbol.SetSymbolType(EnumOperandFieldType.AllocationNumberType);
                     symbolTable.Add(symbol);
                 }
             }
