@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevComponents.DotNetBar;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DialogManager;
@@ -292,6 +293,37 @@ namespace WindLDR.Tests
                 Assert.Equal("2", error.SubItems[3].Text);
                 // The compiler's "output not connected" error, help topic 22.
                 Assert.Equal(22, ((IError)error.Tag).ErrorHelpId);
+            }
+            finally
+            {
+                AnswerNoWhenClosing();
+            }
+        }
+
+        // Job: the status bar's PLC menu changes a new project to a model of another family (FC4A-C10R2X, its question
+        // answered Yes); a contact and a coil placed there convert (the ribbon's Convert) into the program's code file,
+        // with nothing written to the error log.
+        [Fact]
+        public void PlcChangedToAnotherFamily_ARungPlacedThereConverts()
+        {
+            MainWindow.Run(ChangePlcAndConvert);
+        }
+
+        public static void ChangePlcAndConvert(MainForm main)
+        {
+            try
+            {
+                BaseItem plc = main.MainStatusBar.Items["btnStbrPLCSelection"];
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.Yes);
+                typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(plc.SubItems["FC4A-C10R2X"], null);
+                Assert.Equal("FC4A-C10R2X", plc.Text);
+                ContactAndCoil(main);
+                string code = Path.ChangeExtension(MainProgram(main).FileName, ".cod");
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
+                typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(typeof(MainForm).GetProperty("ButtonConvertLadder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main), null);
+                Assert.True(File.Exists(code));
+                Assert.Equal("", PanelConfigurationDialogsTests.ErrorLog());
             }
             finally
             {

@@ -103,27 +103,21 @@ namespace WindLDR.Tests
         }
 
         // Job: Download (5009) and Upload (5007) with the device stand-in (stubs/PlcDevice) on loopback and the
-        // communication settings pointed at it in their dialog (the status bar's COM1), for the touch controller
-        // (its PLC type set and changed to; the general protocol) and for OpenNet, the PLC of a new project (its own protocol);
+        // communication settings pointed at it in their dialog (the status bar's COM1), for OpenNet, the PLC of a new
+        // project (its own protocol; the touch controller's, which the window doesn't offer, in Communications9Tests):
         // the typed rung goes down as the code file and comes back as the program the window opens after the upload,
         // with its END and nothing else.
         [Fact]
         public void DownloadAndUpload_ToTheDeviceStandIn_OpensTheProgramBack()
         {
-            MainWindow.Run(Transfer);
             MainWindow.Run(TransferOpenNet);
-        }
-
-        public static void Transfer(MainForm main)
-        {
-            DownloadAndUpload(main, "FT1A_TOUCH", "SettingsEditDialog Download", "SettingsEditDialog Upload");
         }
 
         public static void TransferOpenNet(MainForm main)
         {
             Assert.Equal(EnumPLCTypes.OpenNet, WindLDR.Globals.Functions.GlobalFunctions.PLCType);
             // OpenNet's protocol tells of the download's success in its box (titled by its text id).
-            DownloadAndUpload(main, null, "SettingsEditDialog Download", "CommunicationMessageDialog IDS_Download_ErrorMessage", "SettingsEditDialog Upload");
+            DownloadAndUpload(main, "SettingsEditDialog Download", "CommunicationMessageDialog IDS_Download_ErrorMessage", "SettingsEditDialog Upload");
         }
 
         // A setting of the grid typed into its cell as a user types it (Mono's grid entry takes the text), the rows
@@ -144,18 +138,11 @@ namespace WindLDR.Tests
             Assert.True((bool)setting.GetType().GetMethod("SetValue").Invoke(setting, typed), (string)typed[1]);
         }
 
-        // plcType: the PLC type chosen, or null for the new project's; boxes: the boxes the transfer shows.
-        private static void DownloadAndUpload(MainForm main, string plcType, params string[] boxes)
+        // boxes: the boxes the transfer shows.
+        private static void DownloadAndUpload(MainForm main, params string[] boxes)
         {
             try
             {
-                if (plcType != null)
-                {
-                    // The touch controller is not among the models Configuration > PLC Type lists (the status bar's PLC
-                    // menu offers it only when WNV3 starts the program): the PLC type is set and changed to as that list did.
-                    WindLDR.Globals.Functions.GlobalFunctions.PLCType = (EnumPLCTypes)Enum.Parse(typeof(EnumPLCTypes), plcType);
-                    MainController.Instance.ChangePLC();
-                }
                 Type(main, "LOD", "X0");
                 CursorRight(main);
                 Type(main, "OUT", "Y0");

@@ -309,10 +309,13 @@ namespace WindLDR.Globals.Functions
 			return false;
 		}
 
+		/// <summary>
+		/// The PLCs whose expansion modules are set on the module configuration page (the callers open that page for
+		/// them); FC4A, FC5A and FT1A-40/48 take theirs in the dialog (PLCTypeDependentFunctionality).
+		/// </summary>
 		public static bool IsEnableExpansionModules(EnumPLCTypes plcType)
 		{
-			return IsFC6A(plcType)
-				|| plcType == EnumPLCTypes.FT1A_X40 || plcType == EnumPLCTypes.FT1A_X48;
+			return IsFC6A(plcType);
 		}
 
 		public static bool IsEnableUserDefinedMacro(EnumPLCTypes plcType)

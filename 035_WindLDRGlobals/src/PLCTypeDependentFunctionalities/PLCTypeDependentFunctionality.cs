@@ -464,7 +464,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             errorMessage = string.Empty;
             displayFormatPath = string.Empty;
-            return GlobalFunctions.IsEnableExpansionModules(plcType) || IsFT1AController;
+            return GetModuleConfigurationMode() != EnumModuleConfigurationMode.None || IsFT1AController;
         }
 
         public EnumModulesCartridgesSupportedTypes GetSupportedTypesOfCartridgesAndModulesForFunctionAreaSettings()
@@ -482,7 +482,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             {
                 return EnumModuleConfigurationMode.Editable;
             }
-            return GlobalFunctions.IsEnableExpansionModules(plcType) ? EnumModuleConfigurationMode.ModuleConfigurationDialog : EnumModuleConfigurationMode.None;
+            return IsMicroSmart || plcType == EnumPLCTypes.FT1A_X40 || plcType == EnumPLCTypes.FT1A_X48 ? EnumModuleConfigurationMode.ModuleConfigurationDialog : EnumModuleConfigurationMode.None;
         }
 
         public EnumPULSDialogBoxStyleTypes GetDialogBoxStyleForPULSInstruction()
