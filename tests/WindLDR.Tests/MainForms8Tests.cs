@@ -313,15 +313,15 @@ namespace WindLDR.Tests
         {
             try
             {
+                MethodInfo click = typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance);
                 BaseItem plc = main.MainStatusBar.Items["btnStbrPLCSelection"];
                 MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.Yes);
-                typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(plc.SubItems["FC4A-C10R2X"], null);
+                click.Invoke(plc.SubItems["FC4A-C10R2X"], null);
                 Assert.Equal("FC4A-C10R2X", plc.Text);
                 ContactAndCoil(main);
                 string code = Path.ChangeExtension(MainProgram(main).FileName, ".cod");
                 MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
-                typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(typeof(MainForm).GetProperty("ButtonConvertLadder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main), null);
+                click.Invoke(typeof(MainForm).GetProperty("ButtonConvertLadder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main), null);
                 Assert.True(File.Exists(code));
                 Assert.Equal("", PanelConfigurationDialogsTests.ErrorLog());
             }
