@@ -1834,15 +1834,15 @@ namespace FBDScreenManager
 
         /// <summary>
         /// Adds a new block at location with an undo entry and selects it. The block takes the first
-        /// free device of its operand symbol's type. If the diagram refuses the block, the
-        /// count-limit message is shown instead.
+        /// free device of its operand symbol's type, added to the symbol table. If the diagram
+        /// refuses the block, the count-limit message is shown instead.
         /// </summary>
         public void AddDrawEntity(IFunctionBlockInfo fbInfo, Point location)
         {
             IFunctionBlock block = FBProvider.Instance.GetFBFunctionBlock(fbInfo, location);
             if (block != null)
             {
-                block.OperandStructure.AllocationNumber = FBDValidation.FBDDeviceValidation.Instance.GetAvailableDeviceAddress(GlobalFunctions.GetOperandType(block.OperandSymBol));
+                block.OperandStructure.AllocationNumber = symbolTable.CheckAndAdd(FBDValidation.FBDDeviceValidation.Instance.GetAvailableDeviceAddress(GlobalFunctions.GetOperandType(block.OperandSymBol)));
                 if (circuitDiagram.AddEntity(block, EnumEntityAddAction.NewlyCreatedEntity))
                 {
                     circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.FBEntityAdd, block);

@@ -142,7 +142,7 @@ namespace WindLDR.Tests
         // Job: a new FBD project (the FT1A's FBD entry of the PLC list) takes an input and an output terminal dragged from
         // the instruction toolbox onto its page, each given the first free device of its kind, and wired with the mouse;
         // the input clicked, its address changed in the property sheet (View > Property Sheet); Convert lists nothing;
-        // Save (2002), File New and Open (2001) bring the FBD program with its blocks and wire back.
+        // Save (2002), File New and Open (2001) bring the FBD program with its blocks, their addresses and wire back.
         [Fact]
         public void FbdProject_BlocksPlacedAndWired_SavedAndOpenedAgain()
         {
@@ -190,6 +190,8 @@ namespace WindLDR.Tests
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileOpen);
                 Assert.Equal(FT1AProgramType.FunctionBlockDiagram, GlobalFunctions.ProgramType);
                 Assert.Equal(new[] { "INPUT", "OUTPUT" }, main.FBDScreenManager.GetMainCircuitDaigram().FBPElements.OfType<IFunctionBlock>().Select(b => b.FunctionBlockType.ToString()));
+                // The input's typed address and the output's, given at its drop, come back.
+                Assert.Equal(new[] { "I0001", "Q0000" }, main.FBDScreenManager.GetMainCircuitDaigram().FBPElements.OfType<IFunctionBlock>().Select(b => b.OperandStructure.AllocationNumber));
                 Assert.Equal(1, main.FBDScreenManager.GetMainCircuitDaigram().GetWireCount());
                 // An AND dragged onto the page (the toolbox, hidden again by the opening as the preferences have it, shown)
                 // and left unconnected: Convert lists a connection error for each of its four inputs.
