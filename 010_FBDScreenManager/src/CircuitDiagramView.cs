@@ -1842,7 +1842,10 @@ namespace FBDScreenManager
             IFunctionBlock block = FBProvider.Instance.GetFBFunctionBlock(fbInfo, location);
             if (block != null)
             {
-                block.OperandStructure.AllocationNumber = symbolTable.CheckAndAdd(FBDValidation.FBDDeviceValidation.Instance.GetAvailableDeviceAddress(GlobalFunctions.GetOperandType(block.OperandSymBol)));
+                // The two-letter symbols are their devices' prefixes (AI an analog input, SM a special internal relay).
+                EnumOperandTypes operandType = block.OperandSymBol == WindLDR.Globals.Constants.OperandTypePrefix.AnalogInput ? EnumOperandTypes.AnalogInput
+                    : block.OperandSymBol == WindLDR.Globals.Constants.OperandTypePrefix.SpecialInternalRelay ? EnumOperandTypes.SpecialInternalRelay : GlobalFunctions.GetOperandType(block.OperandSymBol);
+                block.OperandStructure.AllocationNumber = symbolTable.CheckAndAdd(FBDValidation.FBDDeviceValidation.Instance.GetAvailableDeviceAddress(operandType));
                 if (circuitDiagram.AddEntity(block, EnumEntityAddAction.NewlyCreatedEntity))
                 {
                     circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.FBEntityAdd, block);

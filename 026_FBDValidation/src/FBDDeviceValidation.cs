@@ -177,15 +177,9 @@ namespace FBDValidation
 
         public EnumOperandTypes GetOperandType(string deviceAddress)
         {
-            // RExt is checked from the allocation number before the general lookup.
-            if (GlobalFunctions.GetOperandTypeFromAllocationNumber(deviceAddress) == EnumOperandTypes.RExt)
-            {
-                return EnumOperandTypes.RExt;
-            }
-            else
-            {
-                return GlobalFunctions.GetOperandType(deviceAddress);
-            }
+            // Read from the allocation number, as the register files the tag range's devices: an
+            // analog input (AI0) and a special internal relay (M8000) under their own types.
+            return GlobalFunctions.GetOperandTypeFromAllocationNumber(deviceAddress);
         }
         #endregion //public methods
 
