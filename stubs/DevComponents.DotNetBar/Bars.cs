@@ -41,7 +41,7 @@ namespace DevComponents.DotNetBar
 
         public BaseItem GetItem(string name) => Root.AllItems().FirstOrDefault(i => i.Name == name);
 
-        public void RecalcLayout() => PerformLayout();
+        public void RecalcLayout() { PerformLayout(); Strip.PerformLayout(); }
 
         void ISupportInitialize.BeginInit() { }
 
