@@ -59,7 +59,8 @@ namespace WindLDR.DataClasses.PLCs
         /// <summary>
         /// Writes the code of operand into obmelioCode (at least 6 bytes) and returns its length,
         /// or 0 for an operand type that has no code. timcnt 4 reads a timer or counter's current
-        /// value and 5 its preset.
+        /// value and 5 its preset. A buffer of 2 bytes, as the FBD blocks pass for their settings,
+        /// takes a constant's value or a data register's number alone.
         /// </summary>
         public int GetOperandObmelioCode(ref byte[] obmelioCode, EnumDataTypes dataType, int timcnt, EnumOperandTypes operandType, string operand)
         {
@@ -69,6 +70,11 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumOperandTypes.Constant:
                     {
                         long value = long.Parse(operand, CultureInfo.InvariantCulture);
+                        if (obmelioCode.Length < 4)
+                        {
+                            WriteWord(obmelioCode, 0, unchecked((ushort)value));
+                            return 2;
+                        }
                         if (dataType == EnumDataTypes.Double || dataType == EnumDataTypes.Long)
                         {
                             return WriteConstant32(obmelioCode, unchecked((uint)value));
@@ -87,6 +93,11 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumOperandTypes.ExtendedDataRegister:
                 case EnumOperandTypes.ExtraDataRegister:
                 case EnumOperandTypes.NonRetentiveDataRegister:
+                    if (obmelioCode.Length < 4)
+                    {
+                        WriteWord(obmelioCode, 0, (ushort)GlobalFunctions.GetMonitorNumber(operand));
+                        return 2;
+                    }
                     WriteWord(obmelioCode, 0, TagDataRegister);
                     WriteWord(obmelioCode, 2, (ushort)GlobalFunctions.GetMonitorNumber(operand));
                     return 4;

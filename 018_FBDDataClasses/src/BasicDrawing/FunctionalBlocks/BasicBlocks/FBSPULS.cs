@@ -136,9 +136,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                 #region Allocation Number
 
                 #region K DWORD
-                if (GlobalFunctions.GetOperandType(GetOperandStruct(paramCnt).AllocationNumber) == EnumOperandTypes.Constant)
+                if (GlobalFunctions.GetOperandType(GetOperandStruct(paramCnt).AllocationNumber) == EnumOperandTypes.DataRegister)
                 {
-                    // For a constant operand the bytes come from the retention dictionary passed
+                    // For a data register operand the bytes come from the retention dictionary passed
                     // as the first parameter, keyed by this block's allocation number and then by
                     // operand index.
                     retentionDataListDictionary.TryGetValue(OperandStructure.AllocationNumber, out dicIndexBytes);
