@@ -23,9 +23,9 @@ namespace WindLDR.Tests
     public class FbdAndScriptWindowTests
     {
         // A new FBD project, as the status bar's PLC list gives it: the FT1A's FBD entry, its change question answered Yes.
-        private static void NewFbdProject(MainForm main)
+        private static void NewFbdProject(MainForm main, string program = "FBD")
         {
-            BaseItem fbd = main.MainStatusBar.Items["btnStbrPLCSelection"].SubItems["FT1A-12"].SubItems["FBD"];
+            BaseItem fbd = main.MainStatusBar.Items["btnStbrPLCSelection"].SubItems["FT1A-12"].SubItems[program];
             MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.Yes);
             typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fbd, null);
         }
@@ -139,8 +139,8 @@ namespace WindLDR.Tests
             return row;
         }
 
-        // Job: a new FBD project (the FT1A's FBD entry of the PLC list) takes an input and an output terminal dragged from
-        // the instruction toolbox onto its page, each given the first free device of its kind, and wired with the mouse;
+        // Job: a new FBD project (the FT1A's FBD entry of the PLC list, after its LADDER entry) takes an input and an output
+        // terminal dragged from the instruction toolbox onto its page, each given the first free device of its kind, and wired with the mouse;
         // the input clicked, its address changed in the property sheet (View > Property Sheet); Convert lists nothing;
         // Save (2002), File New and Open (2001) bring the FBD program with its blocks, their addresses and wire back.
         [Fact]
@@ -154,6 +154,8 @@ namespace WindLDR.Tests
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pjw");
             try
             {
+                // The change from the FT1A's ladder program converts its settings' keep ranges through the tag range.
+                NewFbdProject(main, "Ladder");
                 NewFbdProject(main);
                 Assert.Equal(FT1AProgramType.FunctionBlockDiagram, GlobalFunctions.ProgramType);
                 // The toolbox, which a new install's preferences leave hidden, shown from the View tab.
@@ -193,13 +195,16 @@ namespace WindLDR.Tests
                 // The input's typed address and the output's, given at its drop, come back.
                 Assert.Equal(new[] { "I0001", "Q0000" }, main.FBDScreenManager.GetMainCircuitDaigram().FBPElements.OfType<IFunctionBlock>().Select(b => b.OperandStructure.AllocationNumber));
                 Assert.Equal(1, main.FBDScreenManager.GetMainCircuitDaigram().GetWireCount());
-                // An AND dragged onto the page (the toolbox, hidden again by the opening as the preferences have it, shown)
-                // and left unconnected: Convert lists a connection error for each of its four inputs.
+                // An AND and two timers dragged onto the page (the toolbox, hidden again by the opening as the preferences
+                // have it, shown) and left unconnected: the timers take the first two free timers; Convert lists
+                // connection errors for the AND and for each timer, its TRG open, and logs nothing.
                 Click(main, "ButtonToolBox");
                 Drop(main, "Logic", "AND", new Point(30, 200));
+                Assert.Equal(new[] { "T000", "T001" }, new[] { Drop(main, "Timer", "TIMU", new Point(250, 200)), Drop(main, "Timer", "TIMOD", new Point(450, 200)) }.Select(b => b.OperandStructure.AllocationNumber));
                 MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
                 Click(main, "ButtonConvertLadder");
-                Assert.Equal(4, messages.Items.Cast<ListViewItem>().Count(i => i.SubItems[1].Text == "WIRE_CONNECTION_ERROR"));
+                Assert.Equal(8, messages.Items.Cast<ListViewItem>().Count(i => i.SubItems[1].Text == "WIRE_CONNECTION_ERROR"));
+                Assert.Equal("", PanelConfigurationDialogsTests.ErrorLog());
             }
             finally
             {

@@ -302,7 +302,7 @@ namespace WindLDR.Tests
 
         // Job: the status bar's PLC menu changes a new project to a model of another family (FC4A-C10R2X, its question
         // answered Yes); a contact and a coil placed there convert (the ribbon's Convert) into the program's code file,
-        // with nothing written to the error log.
+        // with nothing written to the error log. The same on FT1A-12's ladder program, its internal relays and timers.
         [Fact]
         public void PlcChangedToAnotherFamily_ARungPlacedThereConverts()
         {
@@ -320,6 +320,22 @@ namespace WindLDR.Tests
                 Assert.Equal("FC4A-C10R2X", plc.Text);
                 ContactAndCoil(main);
                 string code = Path.ChangeExtension(MainProgram(main).FileName, ".cod");
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
+                click.Invoke(typeof(MainForm).GetProperty("ButtonConvertLadder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main), null);
+                Assert.True(File.Exists(code));
+                Assert.Equal("", PanelConfigurationDialogsTests.ErrorLog());
+
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.Yes);
+                click.Invoke(plc.SubItems["FT1A-12"].SubItems["Ladder"], null);
+                Type(main, "LOD", "M0");
+                CursorRight(main);
+                Type(main, "TIM", "T0" + Environment.NewLine + "100");
+                IRung rung = MainProgram(main).GetRung(0);
+                string[] operands = Enumerable.Range(0, rung.GetRungElementCount()).Select(i => rung.GetRungElement(i).GetOperandList()?.FirstOrDefault()?.AllocationNumber).ToArray();
+                Assert.Contains("M0", operands);
+                Assert.Contains("T0", operands);
+                code = Path.ChangeExtension(MainProgram(main).FileName, ".cod");
+                File.Delete(code);
                 MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
                 click.Invoke(typeof(MainForm).GetProperty("ButtonConvertLadder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main), null);
                 Assert.True(File.Exists(code));
