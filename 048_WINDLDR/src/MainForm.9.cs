@@ -428,7 +428,7 @@ namespace WINDLDR
 
         private void btnInfoWindow_Click(object sender, EventArgs e)
         {
-            ShowHideToolbar(Toolbars.InfoWindow, !this.ButtonInfoWindow.Checked);
+            ShowHideToolbar(Toolbars.InfoWindow, !GetToolbarVisibility(Toolbars.InfoWindow));
         }
 
         private void btnPropertySheet_Click(object sender, EventArgs e)
