@@ -204,6 +204,9 @@ namespace WindLDR.Tests
                 MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
                 Click(main, "ButtonConvertLadder");
                 Assert.Equal(8, messages.Items.Cast<ListViewItem>().Count(i => i.SubItems[1].Text == "WIRE_CONNECTION_ERROR"));
+                // An up/down counter holds three counters (its initial value and thresholds), so a counter dropped after it
+                // takes the fourth.
+                Assert.Equal(new[] { "C000", "C003" }, new[] { Drop(main, "Counter", "CUD", new Point(30, 350)), Drop(main, "Counter", "CNT", new Point(250, 350)) }.Select(b => b.OperandStructure.AllocationNumber));
                 Assert.Equal("", PanelConfigurationDialogsTests.ErrorLog());
             }
             finally

@@ -73,8 +73,8 @@ namespace FBDDataClasses.Counters
 
         public override byte[] GetFunctionBlockSpecificBinaryData(params object[] parameters)
         {
-            // The buffer size depends on the type: 2 bytes for a counter and 6 for a parallel
-            // counter. Any other type keeps the initial 6.
+            // The buffer size depends on the type: 2 bytes for a counter and 6 for an up/down
+            // counter (CUD). Any other type keeps the initial 6.
             byte[] lengbytes = new byte[6];
             Dictionary<int, byte[]> dicOperandList = null;
             Dictionary<string, Dictionary<int, byte[]>> blockCRObmelio = null;
@@ -88,7 +88,7 @@ namespace FBDDataClasses.Counters
             }
             if (FunctionBlockType == FBD.CommonEnumerations.FBType.CNT)
                 lengbytes = new byte[2];
-            else if (FunctionBlockType == FBD.CommonEnumerations.FBType.FBTypeParallelCounter)
+            else if (FunctionBlockType == FBD.CommonEnumerations.FBType.CUD)
                 lengbytes = new byte[6];
 
             int stream = 0;
@@ -126,7 +126,7 @@ namespace FBDDataClasses.Counters
         }
 
         /// <summary>
-        /// Returns 0 for any block type not listed. A double-word parallel counter takes 6
+        /// Returns 0 for any block type not listed. A double-word up/down counter (CUD) takes 6
         /// addresses, twice the 3 used for bit data.
         /// </summary>
         private int GetNumberOfConsecutiveTimers()
@@ -135,7 +135,7 @@ namespace FBDDataClasses.Counters
 
             switch (FunctionBlockType)
             {
-                case FBD.CommonEnumerations.FBType.FBTypeParallelCounter:
+                case FBD.CommonEnumerations.FBType.CUD:
                     count = DataType == EnumDataTypes.Word ? 3 : 6;
                     break;
                 case FBD.CommonEnumerations.FBType.FBTypeRetentiveParallelCounter:
@@ -193,7 +193,7 @@ namespace FBDDataClasses.Counters
         }
 
         /// <summary>
-        /// Counter: 1 address for bit data, 2 for double word. Parallel counter: 3 for bit data, 6
+        /// Counter: 1 address for bit data, 2 for double word. Up/down counter (CUD): 3 for bit data, 6
         /// for double word. Any other type or data type gives 0.
         /// </summary>
         public override int GetConsecutiveDeviceAddressCount()
@@ -206,7 +206,7 @@ namespace FBDDataClasses.Counters
                 else if (DataType == EnumDataTypes.Double)
                     no = 2;
             }
-            else if (FunctionBlockType == FBD.CommonEnumerations.FBType.FBTypeParallelCounter)
+            else if (FunctionBlockType == FBD.CommonEnumerations.FBType.CUD)
             {
                 if (DataType == EnumDataTypes.Word)
                     no = 3;
@@ -217,7 +217,7 @@ namespace FBDDataClasses.Counters
         }
 
         /// <summary>
-        /// Only counter and parallel counter types register parameters. For any other type,
+        /// Only counter and up/down counter (CUD) types register parameters. For any other type,
         /// validation runs on an empty list.
         /// </summary>
         public override bool ValidateFBParameters(ICircuitDiagram circuitDiagram)
@@ -232,7 +232,7 @@ namespace FBDDataClasses.Counters
 
             switch (FunctionBlockType)
             {
-                case FBD.CommonEnumerations.FBType.FBTypeParallelCounter:
+                case FBD.CommonEnumerations.FBType.CUD:
                     parameterInfoList.Add(CreateParameterInfo(2, initialValue, GetOperand(0)));
                     parameterInfoList.Add(CreateParameterInfo(3, onThresHold, GetOperand(1)));
                     parameterInfoList.Add(CreateParameterInfo(4, offThresHold, GetOperand(2)));

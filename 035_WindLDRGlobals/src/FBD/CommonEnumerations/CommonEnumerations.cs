@@ -93,7 +93,7 @@ namespace FBD.CommonEnumerations
         Repeat=2091, OnDelayTimer=2092, WatchdogTimer=2093, HighSpeedCounterComparison=2094, CalendarTimer=2095,
         RevisedTask=2096, StopWatch=2097, DataSearchCompare=2098, DataGeneration=2099, MailSend=2100,
         OffDelayTimer=2101, ModbusRead=2102, ModbusWrite=2103, NetworkRead=2104, NetworkWrite=2105, EmailSend=2106,
-        Timer=2107, Counter=2108, FBTypeParallelCounter=2109, FBTypeRetentiveParallelCounter=2110,
+        Timer=2107, Counter=2108, FBTypeRetentiveParallelCounter=2110,
         UpDownCounterWithDataRegister=2111,
         OneShot_Timer = 2112,
         OneShot_Down_Timer = 2113,
