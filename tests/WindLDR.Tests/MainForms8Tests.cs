@@ -314,16 +314,22 @@ namespace WindLDR.Tests
             try
             {
                 MethodInfo click = typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                // The ribbon's Convert writes the program's code file and nothing to the error log.
+                void ConvertsWithNothingLogged()
+                {
+                    string code = Path.ChangeExtension(MainProgram(main).FileName, ".cod");
+                    File.Delete(code);
+                    MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
+                    click.Invoke(typeof(MainForm).GetProperty("ButtonConvertLadder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main), null);
+                    Assert.True(File.Exists(code));
+                    Assert.Equal("", PanelConfigurationDialogsTests.ErrorLog());
+                }
                 BaseItem plc = main.MainStatusBar.Items["btnStbrPLCSelection"];
                 MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.Yes);
                 click.Invoke(plc.SubItems["FC4A-C10R2X"], null);
                 Assert.Equal("FC4A-C10R2X", plc.Text);
                 ContactAndCoil(main);
-                string code = Path.ChangeExtension(MainProgram(main).FileName, ".cod");
-                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
-                click.Invoke(typeof(MainForm).GetProperty("ButtonConvertLadder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main), null);
-                Assert.True(File.Exists(code));
-                Assert.Equal("", PanelConfigurationDialogsTests.ErrorLog());
+                ConvertsWithNothingLogged();
 
                 MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.Yes);
                 click.Invoke(plc.SubItems["FT1A-12"].SubItems["Ladder"], null);
@@ -334,12 +340,7 @@ namespace WindLDR.Tests
                 string[] operands = Enumerable.Range(0, rung.GetRungElementCount()).Select(i => rung.GetRungElement(i).GetOperandList()?.FirstOrDefault()?.AllocationNumber).ToArray();
                 Assert.Contains("M0", operands);
                 Assert.Contains("T0", operands);
-                code = Path.ChangeExtension(MainProgram(main).FileName, ".cod");
-                File.Delete(code);
-                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
-                click.Invoke(typeof(MainForm).GetProperty("ButtonConvertLadder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main), null);
-                Assert.True(File.Exists(code));
-                Assert.Equal("", PanelConfigurationDialogsTests.ErrorLog());
+                ConvertsWithNothingLogged();
             }
             finally
             {
