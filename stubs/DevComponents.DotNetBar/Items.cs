@@ -456,6 +456,10 @@ namespace DevComponents.DotNetBar
             AutoSize = true;
             BackColor = Color.Transparent;
         }
+
+        // An item's mnemonic is taken with Alt only, as DotNetBar takes it; Mono's tool strip takes the bare letter,
+        // so a letter typed into a page (the ladder's instruction keys: S opened Save) never reached it.
+        protected override bool ProcessMnemonic(char charCode) => (ModifierKeys & Keys.Alt) != 0 && base.ProcessMnemonic(charCode);
     }
 
     public class ProgressBarItem : BaseItem
