@@ -9,6 +9,7 @@ using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DialogManager;
 using WindLDR.Globals.Constants;
+using WindLDR.Globals.Structures;
 using WINDLDR;
 using Xunit;
 
@@ -302,7 +303,8 @@ namespace WindLDR.Tests
 
         // Job: the status bar's PLC menu changes a new project to a model of another family (FC4A-C10R2X, its question
         // answered Yes); a contact and a coil placed there convert (the ribbon's Convert) into the program's code file,
-        // with nothing written to the error log. The same on FT1A-12's ladder program, its internal relays and timers.
+        // with nothing written to the error log. The same on FT1A-12's ladder program, its internal relays and timers, and a
+        // MOV whose typed source and destination stand in its S1 and D1.
         [Fact]
         public void PlcChangedToAnotherFamily_ARungPlacedThereConverts()
         {
@@ -340,6 +342,15 @@ namespace WindLDR.Tests
                 string[] operands = Enumerable.Range(0, rung.GetRungElementCount()).Select(i => rung.GetRungElement(i).GetOperandList()?.FirstOrDefault()?.AllocationNumber).ToArray();
                 Assert.Contains("M0", operands);
                 Assert.Contains("T0", operands);
+                // MOV's lines are its source and destination, in the places after its mnemonic's (S1, D1).
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditAppendRung);
+                Type(main, "LOD", "M1");
+                CursorRight(main);
+                Type(main, "MOV", "100" + Environment.NewLine + "D0");
+                IRung moves = MainProgram(main).GetRung(1);
+                List<OperandStruct> move = Enumerable.Range(0, moves.GetRungElementCount()).Select(moves.GetRungElement)
+                    .Single(e => e.GetCoilType() == CoilTypes.Move).GetOperandList();
+                Assert.Equal(new[] { "100", "D0" }, new[] { move[1].AllocationNumber, move[2].AllocationNumber });
                 ConvertsWithNothingLogged();
             }
             finally

@@ -198,27 +198,37 @@ namespace WindLDR.DialogManager
         /// <summary>
         /// The operands of the instruction, one a line; on Cancel the list comes back null, which
         /// the callers read as cancelled. OK with an operand the validator refuses keeps the dialog
-        /// open.
+        /// open. An instruction whose element keeps its mnemonic in place 0 (MOV, the arithmetic,
+        /// compare and logic instructions ...) reads its operands from the places after it, as
+        /// many as the element holds: the lines go there, the repeat count (REP) only when a
+        /// repeat is set.
         /// </summary>
         private bool EditOperands(int command, EnumDataTypes dataType, ref List<OperandStruct> symbolRefSource)
         {
             List<OperandStruct> operands = symbolRefSource;
             if (operands == null && !symbolReferences.TryGetValue(command, out operands))
                 operands = new List<OperandStruct>();
-            string text = string.Join(Environment.NewLine, operands.Select(o => o.AllocationNumber));
+            IRungElement element = WindLDR.DataClasses.Rung.NewRungElementFromCoilType(GlobalFunctions.GetCoilTypeFromCursorID(command), Point.Empty, null);
+            int first = element != null && element.GetOperandFieldType(0) == EnumOperandFieldType.OPERAND_TYPE_MNEMONIC ? 1 : 0;
+            if (first == 1)
+                operands.AddRange(element.GetOperandList().Skip(operands.Count));
+            bool repeats = operands.Any(o => o.RepeatFlag);
+            List<int> places = Enumerable.Range(first, operands.Count - first)
+                .Where(i => first == 0 || repeats || element.GetOperandPrompt(i) != Constant.REP).ToList();
+            string text = string.Join(Environment.NewLine, places.Select(i => operands[i].AllocationNumber));
             using (TextInputDialog dialog = new TextInputDialog(GetInstructionName(command), "Operands (one a line):", text, true))
             {
                 dialog.FormClosing += (s, e) => e.Cancel = dialog.DialogResult == DialogResult.OK
-                    && !dialog.Value.Split(new[] { Environment.NewLine }, StringSplitOptions.None).Take(operands.Count)
-                        .Select((line, i) => IsValidOperand(command, dataType, i, operands.Count, line.Trim())).All(valid => valid);
+                    && !dialog.Value.Split(new[] { Environment.NewLine }, StringSplitOptions.None).Take(places.Count)
+                        .Select((line, i) => IsValidOperand(command, dataType, places[i], operands.Count, line.Trim())).All(valid => valid);
                 if (dialog.ShowDialog() != DialogResult.OK)
                 {
                     symbolRefSource = null;
                     return false;
                 }
                 string[] lines = dialog.Value.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
-                for (int i = 0; i < lines.Length && i < operands.Count; i++)
-                    operands[i].AllocationNumber = lines[i].Trim();
+                for (int i = 0; i < lines.Length && i < places.Count; i++)
+                    operands[places[i]].AllocationNumber = lines[i].Trim();
                 symbolRefSource = operands;
                 return true;
             }
