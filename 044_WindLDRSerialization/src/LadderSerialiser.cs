@@ -2280,12 +2280,12 @@ namespace WindLDR.Serialization
         /// <returns></returns>
         public static string GetNV4PreferenceINIFilePath(bool isWNV4)
         {
-            return GetPreferenceINIFilePath("NV4PREFERENCES.ini", isWNV4);
+            return GetPreferenceINIFilePath("NV4PREFERENCES.INI", isWNV4);
         }
 
         public static string GetSimulatorPreferenceINIFilePath(bool isWNV4)
         {
-            return GetPreferenceINIFilePath("SIMULATORPREFERENCES.ini", isWNV4);
+            return GetPreferenceINIFilePath("SIMULATORPREFERENCES.INI", isWNV4);
         }
 
         /// <summary>

@@ -86,6 +86,14 @@ namespace WINDLDR
 
                     WindOINV3.WNVManager.Default.IsNewProject = true;
                 }
+                else
+                {
+                    // The ladder's Options write and refresh the preference profile the settings database
+                    // names in the panel editor's folder: it stands there from the shipped default.
+                    WindOINV3.ConfigurationManager.IProfile preferences = WindOINV3.ConfigurationManager.Configuration.Default.Profiles["NV4PREFERENCES.INI"];
+                    Serialization.LadderSerialiser.GetNV4PublicPreferenceINIFilePath(preferences.Name);
+                    preferences.Refresh();
+                }
 
                 Globals.Functions.GlobalFunctions.WindLDRIni = this.windLDRIniFile;
 

@@ -399,6 +399,8 @@ namespace DevComponents.DotNetBar
                 if (value == null) return;
                 Host.Size = value.Size;
                 value.Location = Point.Empty;
+                // The item shows the control it hosts (a designer leaves it hidden in the panel it stood in first).
+                value.Visible = true;
                 Host.Controls.Add(value);
             }
         }

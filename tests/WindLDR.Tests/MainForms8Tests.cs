@@ -447,5 +447,27 @@ namespace WindLDR.Tests
                 AnswerNoWhenClosing();
             }
         }
+
+        // Job: in a new profile, the application menu's WindLDR Options, Ladder Preferences' columns fixed at 15 and OK:
+        // the ladder takes 15 columns and nothing is written to the error log (OK writes the preference profile).
+        [Fact]
+        public void Options_ColumnsFixedAndOk_AreTakenWithNothingLogged()
+        {
+            MainWindow.Run(OptionsOk);
+        }
+
+        public static void OptionsOk(MainForm main)
+        {
+            MainWindow.WhenShown<WindOINV4.CommonDialog.WindLDROptions>(dialog =>
+            {
+                Func<string, object> field = name => dialog.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                ((CheckBoxItem)field("chkFixNoColumns")).Checked = true;
+                ((NumericUpDown)field("intInputNoOfLadderColumns")).Value = 15;
+                ((Button)field("btnOk")).PerformClick();
+            });
+            PrintAndNetworkDialogsWindowTests.Click(main, "buttonOptions");
+            Assert.Equal(15, WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RPRColumnNo);
+            Assert.Empty(Directory.GetFiles(Path.GetTempPath(), "*LogFile*"));
+        }
     }
 }

@@ -23,8 +23,9 @@ namespace WindLDR.Tests
         // data files of their own into the program's folder (ConfigurationData), which the window reads.
         public const string Collection = "Main window";
 
-        // Runs the job in a window of its own, with a user's application data folder of its own holding the
-        // preference files an install supplies; fails on the job's exception or any the window's thread raised.
+        // Runs the job in a window of its own, with a user's application data folder of its own, new (the start makes the
+        // preference files from the defaults the program ships) but for the panel editor's network adapter; fails on the
+        // job's exception or any the window's thread raised.
         public static string Run(Action<WINDLDR.MainForm> job, bool panelEditor = false)
         {
             string folder = Path.GetDirectoryName(typeof(MainWindow).Assembly.Location);
@@ -38,8 +39,10 @@ namespace WindLDR.Tests
             string preferences = Directory.CreateDirectory(Path.Combine(home, "Talvinia", "WindOINV.NET")).FullName;
             // The panel editor's: the network adapter the user chose in its communication settings (it lists the
             // adapters through WMI, which Mono lacks; with none chosen, each new project asks WMI for a default one).
-            File.WriteAllText(Path.Combine(preferences, "NV4PREFERENCES.INI"), panelEditor ? "[COMMUNICATIONSETTINGS]\r\nNetworkAdapter=lo\r\n" : "");
-            File.WriteAllText(Path.Combine(preferences, "SIMULATORPREFERENCES.INI"), "");
+            if (panelEditor)
+            {
+                File.WriteAllText(Path.Combine(preferences, "NV4PREFERENCES.INI"), "[COMMUNICATIONSETTINGS]\r\nNetworkAdapter=lo\r\n");
+            }
             var start = new ProcessStartInfo("mono", "--debug WindowHost.exe " + job.Method.DeclaringType.FullName + "." + job.Method.Name + (panelEditor ? " AOU" : ""))
             {
                 WorkingDirectory = folder,
