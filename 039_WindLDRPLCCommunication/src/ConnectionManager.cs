@@ -74,6 +74,10 @@ namespace WindLDR.PLCCommunication
                     break;
 
                 case EnumPLCTypes.FT1A:
+                case EnumPLCTypes.FT1A_X12:
+                case EnumPLCTypes.FT1A_X24:
+                case EnumPLCTypes.FT1A_X40:
+                case EnumPLCTypes.FT1A_X48:
                 case EnumPLCTypes.FT1A_1E10R:
                 case EnumPLCTypes.FT1A_E1R:
                 case EnumPLCTypes.FT1A_EB11R:

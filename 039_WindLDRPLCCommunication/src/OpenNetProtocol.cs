@@ -1333,6 +1333,15 @@ namespace WindLDR.PLCCommunication
             return DataClear('I');
         }
 
+        /// <summary>
+        /// No type character of GetEnumPLCFromPLCTypeCharacter's table names OpenNet, so a
+        /// controller whose status read answers this protocol is OpenNet; Undefined when none does.
+        /// </summary>
+        public override EnumPLCTypes GetPlcType()
+        {
+            return base.GetPlcType() == EnumPLCTypes.Undefined ? EnumPLCTypes.Undefined : EnumPLCTypes.OpenNet;
+        }
+
         #endregion
 
         #region PLC Programs

@@ -369,7 +369,7 @@ namespace WindLDR.PLCCommunication
         }
 
         /// <summary>
-        /// Copies the status data of the controller into byteStatus: [0] run ('1') or stop, [2]
+        /// Copies the status data of the controller into byteStatus: [0] run ('0') or stop ('1'), [2]
         /// the protection mode digit, [3] the controller type character. Returns the count, 0 on
         /// failure.
         /// </summary>

@@ -513,6 +513,17 @@ namespace WINDLDR
                             return 0;
                         }
                         CloseProgramVerifyForm();
+                        GlobalFunctions.CurrentConnectedPLC = protocol.GetPlcType();
+                        // Undefined: the connection opened but the controller did not identify
+                        // itself; monitoring is abandoned and the connection closed.
+                        if (GlobalFunctions.CurrentConnectedPLC == EnumPLCTypes.Undefined)
+                        {
+                            MessageBox.Show(E.GetMLString("IDS_MONITOR_NO_DESC"), E.GetMLString("IDS_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            mainForm.EditorMode = EnumEditorMode.Edit;
+                            mainForm.SetSimulationMonitoringButtonState();
+                            CloseConnectionWithPLC();
+                            return 0;
+                        }
                         // The connected controller must be in the same series as the project.
                         // Otherwise monitoring is refused and the connection is closed again.
                         if (!GlobalFunctions.IsSamePLCSeries(GlobalFunctions.CurrentConnectedPLC, GlobalFunctions.PLCType))

@@ -673,7 +673,7 @@ namespace WINDLDR
 
         /// <summary>
         /// Monitoring hands the PLC status it read on each cycle (on its own thread): the status
-        /// bar shows RUN or STOP from the run LED, the last general error code in four hex digits,
+        /// bar shows RUN or STOP from the run state read, the last general error code in four hex digits,
         /// and enables the timer/counter item when preset changes are pending.
         /// </summary>
         public void SetPLCStatusData(object plcStatus, object networkConnectionSetting)
@@ -688,7 +688,7 @@ namespace WINDLDR
                 mainForm.BeginInvoke(new Action(() => SetPLCStatusData(plcStatus, networkConnectionSetting)));
                 return;
             }
-            mainForm.MainStatusBar.Items[runStopStatus].Text = statusData.RunLED ? "RUN" : "STOP";
+            mainForm.MainStatusBar.Items[runStopStatus].Text = statusData.PreviousRunStopState == (byte)EnumPLCState.Run ? "RUN" : "STOP";
             mainForm.MainStatusBar.Items[PLCGeneralError].Text = statusData.PreviousErrorCode.ToString("X4");
             mainForm.MainStatusBar.Items[timerCounterChangeStatus].Enabled = statusData.PreviousTimCntChangeState != 0;
         }

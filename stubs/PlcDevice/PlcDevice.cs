@@ -2,13 +2,17 @@
 // loopback that answers the maintenance protocol as the project's protocol classes send it.
 // A download stores the program it is sent, an upload returns the program stored (as ASCII hex,
 // or as the bytes themselves when the transfer request asked for binary), a read returns
-// the device memory and a write changes it; M8000 starts and stops it and M8125 shows the run
-// state. Its SD memory card (CardFiles, full path to content) answers the data file manager's
-// folder list and file upload. As a touch controller it also answers the text frames the touch
-// protocol sends packed in display link packets (bit read CM, word read CN, type read AD), from
-// the same bits and memory. Started by the test or the try that uses it, on a port the system
-// hands out, or as a program (mono PlcDevice.exe [port]): it serves on the port given, else on one
-// the system hands out, prints the port and serves until it is stopped.
+// the device memory and a write changes it (a bit of the inputs, outputs and internal relays,
+// OpenNet's bit read and write too, in the bytes the monitor reads); M8000 starts and stops it
+// and M8125 shows the run state. Its SD memory card (CardFiles, full path to content) answers
+// the data file manager's folder list and file upload. As a touch controller it also answers the
+// text frames the touch protocol sends packed in display link packets (bit read CM, word read CN,
+// type read AD), from the same bits and memory. Started by the test or the try that uses it, on a
+// port the system hands out, or as a program (mono PlcDevice.exe [port [model]]): it serves on
+// the port given, else on one the system hands out, prints the port and serves until it is
+// stopped. Its status read answers the type character of the model it stands for: by default
+// '0', the model a new project takes (OpenNet, whose protocol reads no character of its own),
+// another by its name as the second start argument (FT1A-12 ...).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -33,7 +37,6 @@ namespace PlcDeviceStandIn
         readonly Thread thread;
         readonly object memoryLock = new object();
         readonly Dictionary<char, byte[]> wordMemory = new Dictionary<char, byte[]>();
-        readonly Dictionary<string, bool> bits = new Dictionary<string, bool>();
         byte[] program = new byte[0];
         int expectedProgramSize = -1;
         bool binaryTransfer;
@@ -59,9 +62,31 @@ namespace PlcDeviceStandIn
             get { return ((IPEndPoint)listener.LocalEndpoint).Port; }
         }
 
+        /// <summary>
+        /// The controller type characters of the models, as the protocol's status read takes them
+        /// (GlobalFunctions.GetEnumPLCFromPLCTypeCharacter).
+        /// </summary>
+        static readonly Dictionary<string, char> TypeCharacters = new Dictionary<string, char>
+        {
+            { "FC4A-C10R2X", '0' }, { "FC4A-C16R2X", '1' }, { "FC4A-D20X3", '2' }, { "FC4A-C24R2X", '3' },
+            { "FC4A-D40X3", '4' }, { "FC4A-D20RX1", '6' }, { "FC5A-C10R2X", '8' }, { "FC5A-C16R2X", '9' },
+            { "FC5A-D12X1E", 'A' }, { "FC5A-C24R2X", 'B' }, { "FC5A-D32X3", 'C' }, { "FC5A-D16RX1", 'E' },
+            { "FT1A-12", 'P' }, { "FT1A-24", 'Q' }, { "FT1A-40", 'R' }, { "FT1A-48", 'S' },
+            { "FC6A-C16", 'g' }, { "FC6A-C24", 'h' }, { "FC6A-C40", 'i' },
+        };
+
+        /// <summary>
+        /// The type character the status read (RS) answers.
+        /// </summary>
+        public char TypeCharacter = '0';
+
         static void Main(string[] args)
         {
             PlcDevice device = new PlcDevice(args.Length > 0 ? int.Parse(args[0], CultureInfo.InvariantCulture) : 0);
+            if (args.Length > 1)
+            {
+                device.TypeCharacter = TypeCharacters[args[1]];
+            }
             Console.WriteLine("PlcDevice serving on 127.0.0.1:" + device.Port);
             Thread.Sleep(Timeout.Infinite);
         }
@@ -331,8 +356,9 @@ namespace PlcDeviceStandIn
             }
             if (command == "RS")
             {
-                // Run state, monitor, protection, type, then reserved characters.
-                return Reply(ACK, device, (Bit("M8000") ? "1" : "0") + "000" + new string('0', 16));
+                // Run state ('0' running, '1' stopped, as the monitor reads it), monitor,
+                // protection, type, then reserved characters.
+                return Reply(ACK, device, (Bit("M8000") ? "0" : "1") + "00" + TypeCharacter + new string('0', 16));
             }
             if (command.Length == 7 && command.StartsWith("RB"))
             {
@@ -341,31 +367,48 @@ namespace PlcDeviceStandIn
             if (command.Length == 8 && command.StartsWith("WB"))
             {
                 string name = command.Substring(2, 5);
-                bits[name] = command[7] == '1';
+                SetBit(name, command[7] == '1');
                 if (name == "M8000")
                 {
-                    bits["M8125"] = command[7] == '1';
+                    SetBit("M8125", command[7] == '1');
                 }
                 return Reply(ACK, device, string.Empty);
             }
+            // OpenNet's bit read and write: 'R' or 'W', the device in lower case (x input, y output,
+            // m internal relay), its number as four digits, and for a write the value.
+            if ((command.Length == 6 || command.Length == 7) && "xym".IndexOf(command[1]) >= 0)
+            {
+                string name = "IQM"["xym".IndexOf(command[1])] + command.Substring(2, 4);
+                if (command[0] == 'W' && command.Length == 7)
+                {
+                    SetBit(name, command[6] == '1');
+                    return Reply(ACK, device, string.Empty);
+                }
+                if (command[0] == 'R' && command.Length == 6)
+                {
+                    return Reply(ACK, device, Bit(name) ? "1" : "0");
+                }
+            }
             if (command.Length == 8 && command[0] == 'R')
             {
-                int number = int.Parse(command.Substring(2, 4));
                 int count = int.Parse(command.Substring(6, 2), NumberStyles.HexNumber);
-                return Reply(ACK, device, ToHex(Memory(command[1]), 2 * number, count));
+                return Reply(ACK, device, ToHex(Memory(command[1]), Offset(command[1], command.Substring(2, 4)), count));
             }
             if (command.Length >= 8 && command[0] == 'W')
             {
-                int number = int.Parse(command.Substring(2, 4));
                 int count = int.Parse(command.Substring(6, 2), NumberStyles.HexNumber);
-                Array.Copy(FromHex(command, 8, count), 0, Memory(command[1]), 2 * number, count);
+                Array.Copy(FromHex(command, 8, count), 0, Memory(command[1]), Offset(command[1], command.Substring(2, 4)), count);
                 return Reply(ACK, device, string.Empty);
             }
             if (command.Length == 2 && command[0] == 'C')
             {
                 if (command[1] == 'Z')
                 {
+                    // The run state (M8000, M8125) is kept.
+                    bool running = IsRunning;
                     wordMemory.Clear();
+                    SetBit("M8000", running);
+                    SetBit("M8125", running);
                 }
                 return Reply(ACK, device, string.Empty);
             }
@@ -431,10 +474,39 @@ namespace PlcDeviceStandIn
             return reply.ToArray();
         }
 
+        /// <summary>
+        /// A bit of the inputs, outputs and internal relays, e.g. "M8000", in their memory.
+        /// </summary>
         bool Bit(string name)
         {
-            bool value;
-            return bits.TryGetValue(name, out value) && value;
+            int bit = BitIndex(name.Substring(1));
+            return ((Memory(name[0])[bit / 8] >> (bit % 8)) & 1) == 1;
+        }
+
+        void SetBit(string name, bool value)
+        {
+            int bit = BitIndex(name.Substring(1));
+            byte[] memory = Memory(name[0]);
+            memory[bit / 8] = (byte)(value ? memory[bit / 8] | (1 << (bit % 8)) : memory[bit / 8] & ~(1 << (bit % 8)));
+        }
+
+        /// <summary>
+        /// The inputs, outputs and internal relays (I, Q, M) are numbered with the last digit in
+        /// octal (I10 follows I7), eight to a byte, bit 0 the lowest number.
+        /// </summary>
+        static int BitIndex(string number)
+        {
+            int value = int.Parse(number);
+            return ((value / 10) * 8) + (value % 10);
+        }
+
+        /// <summary>
+        /// The first byte of a device number in its memory: a byte a group of eight inputs,
+        /// outputs or internal relays; a word (two bytes) each other device.
+        /// </summary>
+        static int Offset(char operandChar, string number)
+        {
+            return "IQM".IndexOf(operandChar) >= 0 ? BitIndex(number) / 8 : 2 * int.Parse(number);
         }
 
         byte[] Memory(char operandChar)

@@ -138,6 +138,22 @@ namespace WindLDR.Tests
             Assert.True((bool)setting.GetType().GetMethod("SetValue").Invoke(setting, typed), (string)typed[1]);
         }
 
+        // The status bar's COM1 opens the communication settings: Ethernet, and in the Ethernet settings the
+        // stand-in's address and port, typed into their cells; OK.
+        private static void PointAt(MainForm main, PlcDeviceStandIn.PlcDevice device)
+        {
+            MainWindow.Once<SettingsEditDialog>(dialog =>
+            {
+                PropertyGrid grid = dialog.Controls.OfType<PropertyGrid>().First();
+                Enter(grid, "SelectedConnectionType", "Ethernet");
+                Enter(grid, "SelectedIPAddress", "127.0.0.1");
+                Enter(grid, "Port", device.Port.ToString());
+                dialog.AcceptButton.PerformClick();
+            });
+            PrintAndNetworkDialogsWindowTests.Click(main, "btnStbrCommunicationSettings");
+            Assert.Equal("127.0.0.1", main.MainStatusBar.Items["btnStbrCommunicationSettings"].Text);
+        }
+
         // boxes: the boxes the transfer shows.
         private static void DownloadAndUpload(MainForm main, params string[] boxes)
         {
@@ -149,18 +165,7 @@ namespace WindLDR.Tests
                 object typed = main.ScreenManager.GetMainProgram();
                 using (var device = new PlcDeviceStandIn.PlcDevice())
                 {
-                    // The status bar's COM1 opens the communication settings: Ethernet, and in the Ethernet settings
-                    // the stand-in's address and port, typed into their cells; OK.
-                    MainWindow.Once<SettingsEditDialog>(dialog =>
-                    {
-                        PropertyGrid grid = dialog.Controls.OfType<PropertyGrid>().First();
-                        Enter(grid, "SelectedConnectionType", "Ethernet");
-                        Enter(grid, "SelectedIPAddress", "127.0.0.1");
-                        Enter(grid, "Port", device.Port.ToString());
-                        dialog.AcceptButton.PerformClick();
-                    });
-                    PrintAndNetworkDialogsWindowTests.Click(main, "btnStbrCommunicationSettings");
-                    Assert.Equal("127.0.0.1", main.MainStatusBar.Items["btnStbrCommunicationSettings"].Text);
+                    PointAt(main, device);
                     // The boxes shown (the download and upload settings dialogs) taken as shown; no other box (an error) is shown.
                     var shown = new System.Collections.Generic.List<string>();
                     var answer = new Timer { Interval = 100 };
@@ -191,6 +196,46 @@ namespace WindLDR.Tests
                     .SelectMany(rung => Enumerable.Range(0, rung.GetMnemonicList().GetMnemonicCount()).Select(rung.GetMnemonicList().GetMnemonic))
                     .Select(mnemonic => (mnemonic.MnemonicCommand + " " + mnemonic.Operand).Trim()).ToList();
                 Assert.Equal(new[] { "LOD I0000", "OUT Q0000", "END" }, mnemonics);
+            }
+            finally
+            {
+                AnswerNoWhenClosing();
+            }
+        }
+
+        // Job: Start Monitor (5000) with the device stand-in, which answers the type of a new project's controller: the
+        // window monitors; the contact's monitor write (Enter on it) sets I0 in the device, and the contact is drawn ON
+        // from the device's bits; Start (5002) runs the device, and the status bar reads RUN; Start Monitor again ends it.
+        [Fact]
+        public void StartMonitor_WithTheDeviceStandIn_DrawsTheDeviceBits()
+        {
+            MainWindow.Run(Monitor);
+        }
+
+        public static void Monitor(MainForm main)
+        {
+            try
+            {
+                Type(main, "LOD", "I0");
+                CursorRight(main);
+                Type(main, "OUT", "Q0");
+                IRungElement contact = Rung(main).GetRungElement(1);
+                using (var device = new PlcDeviceStandIn.PlcDevice())
+                {
+                    PointAt(main, device);
+                    // The IP address dialog taken as shown; a refusal's box would be closed too.
+                    MainWindow.WhenShown<Form>(dialog => dialog.DialogResult = DialogResult.OK, DialogResult.OK);
+                    MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineMonitor);
+                    Assert.Equal(EnumEditorMode.Monitor, main.EditorMode);
+                    Message message = new Message();
+                    ((LadderEditorPage)Active(main)).DummyProcessCmdKey(ref message, Keys.Left);
+                    ((LadderEditorPage)Active(main)).DummyProcessCmdKey(ref message, Keys.Enter);
+                    Assert.True(Within(5000, () => contact.CurrentValue[0] == 1));
+                    MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineStartPLC);
+                    Assert.True(Within(5000, () => device.IsRunning && main.MainStatusBar.Items["btnStbrRunStopStatus"].Text == "RUN"));
+                    MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineMonitor);
+                    Assert.Equal(EnumEditorMode.Edit, main.EditorMode);
+                }
             }
             finally
             {

@@ -908,10 +908,10 @@ namespace WindLDR.DataClasses.Online
             char opCaption = ' ';
             switch (OperandType)
             {
-                case EnumOperandTypes.X_INPUT_RELAY:
+                case EnumOperandTypes.InputRelay:
                     opCaption = 'I';
                     break;
-                case EnumOperandTypes.Y_OUTPUT_RELAY:
+                case EnumOperandTypes.OutputRelay:
                     opCaption = 'Q';
                     break;
                 case EnumOperandTypes.LINK_X_REGISTER:
@@ -920,21 +920,21 @@ namespace WindLDR.DataClasses.Online
                 case EnumOperandTypes.LINK_Y_REGISTER:
                     opCaption = 'O';
                     break;
-                case EnumOperandTypes.M_INTERNAL_RELAY:
+                case EnumOperandTypes.InternalRelay:
                     opCaption = 'M';
                     break;
-                case EnumOperandTypes.R_INTERNAL_RELAY:
+                case EnumOperandTypes.ShiftRegister:
                     opCaption = 'R';
                     break;
-                case EnumOperandTypes.T_TIMER:
+                case EnumOperandTypes.Timer:
                     // Timers and counters reuse the operand's own first character, which can be a
                     // space.
                     opCaption = OperandString[0];
                     break;
-                case EnumOperandTypes.CNT:
+                case EnumOperandTypes.Counter:
                     opCaption = OperandString[0];
                     break;
-                case EnumOperandTypes.D_DATA_REGISTER:
+                case EnumOperandTypes.DataRegister:
                 case EnumOperandTypes.WR_REGISTER:
                     opCaption = 'D';
                     break;

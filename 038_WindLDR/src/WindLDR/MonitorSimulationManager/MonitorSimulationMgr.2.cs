@@ -208,7 +208,10 @@ namespace WindLDR.MonitorSimulationManager
             try
             {
                 stopSimulationMonitoring = true;
-                if (monitorSimulationReadThread != null && monitorSimulationReadThread.IsAlive)
+                // The read/write loop ends at its next look at the flag; only a loop still in a
+                // read after a reply's time is aborted (its abort goes to the error log).
+                if (monitorSimulationReadThread != null && monitorSimulationReadThread.IsAlive
+                    && !monitorSimulationReadThread.Join(WindLDR.PLCCommunication.CommunicationConstants.MaxTimeOutInMilliseconds))
                 {
                     monitorSimulationReadThread.Abort();
                 }
