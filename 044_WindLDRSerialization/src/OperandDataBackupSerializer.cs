@@ -309,11 +309,11 @@ namespace WindLDR.Serialization
 
             if (strPrefix == "TC")
             {
-                operandType = EnumOperandTypes.TimerContactWithoutTab;
+                operandType = EnumOperandTypes.TimerCurrent;
             }
             else if (strPrefix == "TP")
             {
-                operandType = EnumOperandTypes.TimerPresetForOperand;
+                operandType = EnumOperandTypes.TimerPreset;
             }
             else if (strPrefix == "T")
             {
@@ -321,7 +321,7 @@ namespace WindLDR.Serialization
             }
             else if (strPrefix == "CC")
             {
-                operandType = EnumOperandTypes.CounterContactWithoutTab;
+                operandType = EnumOperandTypes.CounterCurrent;
             }
             else if (strPrefix == "CP")
             {
@@ -333,7 +333,7 @@ namespace WindLDR.Serialization
             }
             else if (strPrefix == "R")
             {
-                operandType = EnumOperandTypes.RegisterIntData;
+                operandType = EnumOperandTypes.ShiftRegister;
             }
             else if (strPrefix == "DR")
             {
@@ -388,17 +388,17 @@ namespace WindLDR.Serialization
                     return "M";
                 case EnumOperandTypes.TIMER_CONTACT:
                     return "T";
-                case EnumOperandTypes.TimerContactWithoutTab:
+                case EnumOperandTypes.TimerCurrent:
                     return "TC";
-                case EnumOperandTypes.TimerPresetForOperand:
+                case EnumOperandTypes.TimerPreset:
                     return "TP";
                 case EnumOperandTypes.COUNTER_CONTACT:
                     return "C";
-                case EnumOperandTypes.CounterContactWithoutTab:
+                case EnumOperandTypes.CounterCurrent:
                     return "CC";
                 case EnumOperandTypes.CounterPreset:
                     return "CP";
-                case EnumOperandTypes.RegisterIntData:
+                case EnumOperandTypes.ShiftRegister:
                     return "R";
                 case EnumOperandTypes.OneShot:
                 case EnumOperandTypes.OneShotCarry:
@@ -622,7 +622,7 @@ namespace WindLDR.Serialization
                     }
                     if (operandDataBackup.DataType == EnumMonitorDataType.Discrete)
                     {
-                        if (operandDataBackup.OperandType == EnumOperandTypes.RegisterIntData || operandDataBackup.OperandType == EnumOperandTypes.DataRegister)
+                        if (operandDataBackup.OperandType == EnumOperandTypes.ShiftRegister || operandDataBackup.OperandType == EnumOperandTypes.DataRegister)
                         {
                             cols -= 1;
                         }
@@ -655,7 +655,7 @@ namespace WindLDR.Serialization
                             }
                             ++backIndex;
                         }
-                        else if (operandDataBackup.OperandType == EnumOperandTypes.RegisterIntData)
+                        else if (operandDataBackup.OperandType == EnumOperandTypes.ShiftRegister)
                         {
                             // For R, values are indexed by cell position, and every cell advances
                             // the index, including cells that are out of range. Elsewhere the

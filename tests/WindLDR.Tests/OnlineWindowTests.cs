@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -8,6 +9,7 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DialogManager;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
 using WINDLDR;
 using Xunit;
 using static WindLDR.Tests.MainForms8Tests;
@@ -239,6 +241,84 @@ namespace WindLDR.Tests
             }
             finally
             {
+                AnswerNoWhenClosing();
+            }
+        }
+
+        // Job: Online > Device Data (5033) lists the program's operand data ranges: D0-D4 added with the values 1 to 5
+        // and TP0-TP7 come back after Save, File New and Open; a range past the model's devices (D0-D9000) is refused
+        // with the range check's message.
+        [Fact]
+        public void DeviceData_Ranges_KeptThroughSaveAndOpen()
+        {
+            MainWindow.Run(DeviceData);
+        }
+
+        // A range typed into the edit dialog the list's Add opens, then its OK (and Cancel when OK refused it).
+        private static void AddRange(OperandDataListDlg list, string operand, string start, string end, params string[] values)
+        {
+            MainWindow.Once<OperandDataEditDlg>(edit =>
+            {
+                edit.Controls.OfType<ComboBox>().First().SelectedItem = operand;
+                TextBox[] boxes = edit.Controls.OfType<TextBox>().ToArray();
+                boxes[1].Text = start;
+                boxes[2].Text = end;
+                typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(boxes[2], new object[] { EventArgs.Empty });
+                DataGridView grid = edit.Controls.OfType<DataGridView>().First();
+                for (int row = 0; row < values.Length; row++)
+                {
+                    grid.CurrentCell = grid[1, row];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = values[row];
+                    grid.EndEdit();
+                }
+                edit.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                if (edit.DialogResult != DialogResult.OK)
+                {
+                    edit.CancelButton.PerformClick();
+                }
+            });
+            list.Controls.OfType<Button>().First(b => b.Text == "Add").PerformClick();
+        }
+
+        private static string[] Ranges(MainForm main)
+        {
+            return main.ScreenManager.GetMainProgram().LstOperandDataBackup.Where(range => range.Enabled)
+                .Select(range => GlobalFunctions.GetOperandTypePrefix(range.OperandType) + range.StartNumber + "-" + range.EndNumber + ":" + string.Join(",", range.BackupData))
+                .ToArray();
+        }
+
+        public static void DeviceData(MainForm main)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pjw");
+            try
+            {
+                string refusal = null;
+                MainWindow.Once<OperandDataListDlg>(list =>
+                {
+                    AddRange(list, "D", "0", "4", "1", "2", "3", "4", "5");
+                    AddRange(list, "TP", "0", "7", "100");
+                    MainWindow.ReadMessageBox(text => refusal = text);
+                    AddRange(list, "D", "0", "9000");
+                    Assert.Equal(2, list.Controls.OfType<ListView>().First().Items.Count);
+                    list.AcceptButton.PerformClick();
+                });
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.DeviceData);
+                Assert.Equal("IDS_ALLOCATION_NUMBER_IS_NOT_VALID_FOR_SELECTED_PLC", refusal);
+                string[] added = { "D0-4:1,2,3,4,5", "TP0-7:100,0,0,0,0,0,0,0" };
+                Assert.Equal(added, Ranges(main));
+
+                AnswerFileDialog(path);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileSave);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileNew);
+                Assert.Empty(Ranges(main));
+                AnswerFileDialog(path);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileOpen);
+                Assert.Equal(added, Ranges(main));
+            }
+            finally
+            {
+                File.Delete(path);
                 AnswerNoWhenClosing();
             }
         }

@@ -833,12 +833,18 @@ namespace WindLDR.DialogManager
 
         public void ShowOperandDataListDialog(IProgramEditor ladder, bool fromDownload, ISymbolTable symbolTable)
         {
-            ShowSettings("Operand Data", ladder);
+            using (OperandDataListDlg dialog = new OperandDataListDlg(ladder, fromDownload, symbolTable, this))
+            {
+                dialog.ShowDialog();
+            }
         }
 
         public void ShowOperandDataEditDialog(int index, IProgramEditor ladder, bool fromDownload, ISymbolTable symbolTable)
         {
-            ShowSettings("Operand Data", ladder);
+            using (OperandDataEditDlg dialog = new OperandDataEditDlg(index, ladder))
+            {
+                dialog.ShowDialog();
+            }
         }
 
         public void ShowVerifyProgramDialog(object ownerWindow, IProgramEditor userProgramEditor)
