@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -8,6 +9,7 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DialogManager;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
 using WINDLDR;
 using Xunit;
 using static WindLDR.Tests.MainForms8Tests;
@@ -138,6 +140,22 @@ namespace WindLDR.Tests
             Assert.True((bool)setting.GetType().GetMethod("SetValue").Invoke(setting, typed), (string)typed[1]);
         }
 
+        // The status bar's COM1 opens the communication settings: Ethernet, and in the Ethernet settings the
+        // stand-in's address and port, typed into their cells; OK.
+        private static void PointAt(MainForm main, PlcDeviceStandIn.PlcDevice device)
+        {
+            MainWindow.Once<SettingsEditDialog>(dialog =>
+            {
+                PropertyGrid grid = dialog.Controls.OfType<PropertyGrid>().First();
+                Enter(grid, "SelectedConnectionType", "Ethernet");
+                Enter(grid, "SelectedIPAddress", "127.0.0.1");
+                Enter(grid, "Port", device.Port.ToString());
+                dialog.AcceptButton.PerformClick();
+            });
+            PrintAndNetworkDialogsWindowTests.Click(main, "btnStbrCommunicationSettings");
+            Assert.Equal("127.0.0.1", main.MainStatusBar.Items["btnStbrCommunicationSettings"].Text);
+        }
+
         // boxes: the boxes the transfer shows.
         private static void DownloadAndUpload(MainForm main, params string[] boxes)
         {
@@ -149,18 +167,7 @@ namespace WindLDR.Tests
                 object typed = main.ScreenManager.GetMainProgram();
                 using (var device = new PlcDeviceStandIn.PlcDevice())
                 {
-                    // The status bar's COM1 opens the communication settings: Ethernet, and in the Ethernet settings
-                    // the stand-in's address and port, typed into their cells; OK.
-                    MainWindow.Once<SettingsEditDialog>(dialog =>
-                    {
-                        PropertyGrid grid = dialog.Controls.OfType<PropertyGrid>().First();
-                        Enter(grid, "SelectedConnectionType", "Ethernet");
-                        Enter(grid, "SelectedIPAddress", "127.0.0.1");
-                        Enter(grid, "Port", device.Port.ToString());
-                        dialog.AcceptButton.PerformClick();
-                    });
-                    PrintAndNetworkDialogsWindowTests.Click(main, "btnStbrCommunicationSettings");
-                    Assert.Equal("127.0.0.1", main.MainStatusBar.Items["btnStbrCommunicationSettings"].Text);
+                    PointAt(main, device);
                     // The boxes shown (the download and upload settings dialogs) taken as shown; no other box (an error) is shown.
                     var shown = new System.Collections.Generic.List<string>();
                     var answer = new Timer { Interval = 100 };
@@ -194,6 +201,124 @@ namespace WindLDR.Tests
             }
             finally
             {
+                AnswerNoWhenClosing();
+            }
+        }
+
+        // Job: Start Monitor (5000) with the device stand-in, which answers the type of a new project's controller: the
+        // window monitors; the contact's monitor write (Enter on it) sets I0 in the device, and the contact is drawn ON
+        // from the device's bits; Start (5002) runs the device, and the status bar reads RUN; Start Monitor again ends it.
+        [Fact]
+        public void StartMonitor_WithTheDeviceStandIn_DrawsTheDeviceBits()
+        {
+            MainWindow.Run(Monitor);
+        }
+
+        public static void Monitor(MainForm main)
+        {
+            try
+            {
+                Type(main, "LOD", "I0");
+                CursorRight(main);
+                Type(main, "OUT", "Q0");
+                IRungElement contact = Rung(main).GetRungElement(1);
+                using (var device = new PlcDeviceStandIn.PlcDevice())
+                {
+                    PointAt(main, device);
+                    // The IP address dialog taken as shown; a refusal's box would be closed too.
+                    MainWindow.WhenShown<Form>(dialog => dialog.DialogResult = DialogResult.OK, DialogResult.OK);
+                    MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineMonitor);
+                    Assert.Equal(EnumEditorMode.Monitor, main.EditorMode);
+                    Message message = new Message();
+                    ((LadderEditorPage)Active(main)).DummyProcessCmdKey(ref message, Keys.Left);
+                    ((LadderEditorPage)Active(main)).DummyProcessCmdKey(ref message, Keys.Enter);
+                    Assert.True(Within(5000, () => contact.CurrentValue[0] == 1));
+                    MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineStartPLC);
+                    Assert.True(Within(5000, () => device.IsRunning && main.MainStatusBar.Items["btnStbrRunStopStatus"].Text == "RUN"));
+                    MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineMonitor);
+                    Assert.Equal(EnumEditorMode.Edit, main.EditorMode);
+                }
+            }
+            finally
+            {
+                AnswerNoWhenClosing();
+            }
+        }
+
+        // Job: Online > Device Data (5033) lists the program's operand data ranges: D0-D4 added with the values 1 to 5
+        // and TP0-TP7 come back after Save, File New and Open; a range past the model's devices (D0-D9000) is refused
+        // with the range check's message.
+        [Fact]
+        public void DeviceData_Ranges_KeptThroughSaveAndOpen()
+        {
+            MainWindow.Run(DeviceData);
+        }
+
+        // A range typed into the edit dialog the list's Add opens, then its OK (and Cancel when OK refused it).
+        private static void AddRange(OperandDataListDlg list, string operand, string start, string end, params string[] values)
+        {
+            MainWindow.Once<OperandDataEditDlg>(edit =>
+            {
+                edit.Controls.OfType<ComboBox>().First().SelectedItem = operand;
+                TextBox[] boxes = edit.Controls.OfType<TextBox>().ToArray();
+                boxes[1].Text = start;
+                boxes[2].Text = end;
+                typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(boxes[2], new object[] { EventArgs.Empty });
+                DataGridView grid = edit.Controls.OfType<DataGridView>().First();
+                for (int row = 0; row < values.Length; row++)
+                {
+                    grid.CurrentCell = grid[1, row];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = values[row];
+                    grid.EndEdit();
+                }
+                edit.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                if (edit.DialogResult != DialogResult.OK)
+                {
+                    edit.CancelButton.PerformClick();
+                }
+            });
+            list.Controls.OfType<Button>().First(b => b.Text == "Add").PerformClick();
+        }
+
+        private static string[] Ranges(MainForm main)
+        {
+            return main.ScreenManager.GetMainProgram().LstOperandDataBackup.Where(range => range.Enabled)
+                .Select(range => GlobalFunctions.GetOperandTypePrefix(range.OperandType) + range.StartNumber + "-" + range.EndNumber + ":" + string.Join(",", range.BackupData))
+                .ToArray();
+        }
+
+        public static void DeviceData(MainForm main)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pjw");
+            try
+            {
+                string refusal = null;
+                MainWindow.Once<OperandDataListDlg>(list =>
+                {
+                    AddRange(list, "D", "0", "4", "1", "2", "3", "4", "5");
+                    AddRange(list, "TP", "0", "7", "100");
+                    MainWindow.ReadMessageBox(text => refusal = text);
+                    AddRange(list, "D", "0", "9000");
+                    Assert.Equal(2, list.Controls.OfType<ListView>().First().Items.Count);
+                    list.AcceptButton.PerformClick();
+                });
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.DeviceData);
+                Assert.Equal("IDS_ALLOCATION_NUMBER_IS_NOT_VALID_FOR_SELECTED_PLC", refusal);
+                string[] added = { "D0-4:1,2,3,4,5", "TP0-7:100,0,0,0,0,0,0,0" };
+                Assert.Equal(added, Ranges(main));
+
+                AnswerFileDialog(path);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileSave);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileNew);
+                Assert.Empty(Ranges(main));
+                AnswerFileDialog(path);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileOpen);
+                Assert.Equal(added, Ranges(main));
+            }
+            finally
+            {
+                File.Delete(path);
                 AnswerNoWhenClosing();
             }
         }
