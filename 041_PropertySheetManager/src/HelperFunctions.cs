@@ -568,10 +568,15 @@ namespace WindLDR.DialogManager
         /// <summary>
         /// The first entry of an instruction's symbol references stands for its instruction
         /// field, which refers to no symbol. A contact or coil (a single input element) has no
-        /// such field: its operand 0 is its device.
+        /// such field: its operand 0 is its device. The arithmetic's sheet writes that field
+        /// itself (its result repeat, AND or OR, or an empty one).
         /// </summary>
         public static void AddEmptyOperandStruct(ref List<OperandStruct> symbolReferences, int commandID)
         {
+            if (commandID == CursorTypes.ADD || commandID == CursorTypes.SUB || commandID == CursorTypes.MUL || commandID == CursorTypes.DIV)
+            {
+                return;
+            }
             if (!(WindLDR.DataClasses.Rung.NewRungElementFromCoilType(GlobalFunctions.GetCoilTypeFromCursorID(commandID), System.Drawing.Point.Empty, null)
                 is WindLDR.DataClasses.Instructions.SingleInputElements.SingleInputElement))
             {

@@ -303,8 +303,9 @@ namespace WindLDR.Tests
 
         // Job: the status bar's PLC menu changes a new project to a model of another family (FC4A-C10R2X, its question
         // answered Yes); a contact and a coil placed there convert (the ribbon's Convert) into the program's code file,
-        // with nothing written to the error log. The same on FT1A-12's ladder program, its internal relays and timers, and a
-        // MOV whose typed source and destination stand in its S1 and D1.
+        // with nothing written to the error log. The same on FT1A-12's ladder program, its internal relays and timers, a
+        // MOV whose typed source and destination stand in its S1 and D1, and a compare CMP=; the code file holds the timer's
+        // and the compare's code.
         [Fact]
         public void PlcChangedToAnotherFamily_ARungPlacedThereConverts()
         {
@@ -351,7 +352,16 @@ namespace WindLDR.Tests
                 List<OperandStruct> move = Enumerable.Range(0, moves.GetRungElementCount()).Select(moves.GetRungElement)
                     .Single(e => e.GetCoilType() == CoilTypes.Move).GetOperandList();
                 Assert.Equal(new[] { "100", "D0" }, new[] { move[1].AllocationNumber, move[2].AllocationNumber });
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditAppendRung);
+                Type(main, "LOD", "M2");
+                CursorRight(main);
+                Type(main, "CMP=", "D0" + Environment.NewLine + "5" + Environment.NewLine + "M0");
                 ConvertsWithNothingLogged();
+                // TIM T0 100 and CMP=(W) D0 5 M0 as FT1A-InstructionInfo.xml's rows give them.
+                byte[] code = File.ReadAllBytes(Path.ChangeExtension(MainProgram(main).FileName, ".cod"));
+                bool Holds(params byte[] part) => Enumerable.Range(0, code.Length - part.Length + 1).Any(i => !part.Where((b, k) => code[i + k] != b).Any());
+                Assert.True(Holds(0x0E, 0, 0, 0, 0, 0, 0, 0xC0, 100, 0));
+                Assert.True(Holds(0x18, 0, 4, 0, 0, 0, 0, 0, 2, 0xC0, 0, 0, 0, 0xC0, 5, 0, 0, 0x10, 0, 0));
             }
             finally
             {

@@ -1203,7 +1203,6 @@ namespace WindLDR.Globals.Enums
         DottedAccess,
         ECONSTANT,
         ENUM_C,
-        ENUM_CONSTANT_K,
         ENUM_D,
         ENUM_I,
         ENUM_INDIRECT,
@@ -1454,6 +1453,8 @@ namespace WindLDR.Globals.Enums
         pWXBit,
         pWYBit,
         z,
+        // The constant as PLCOpenNET names it (timer and counter presets, double word constants); GetOperandType gives Constant.
+        ENUM_CONSTANT_K = Constant,
     };
 
     // Note: exclude reserved and undefined

@@ -12,6 +12,7 @@ using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.ConfigurationManagement;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
@@ -199,7 +200,8 @@ namespace WindLDR.DialogManager
         /// The operands of the instruction, one a line; on Cancel the list comes back null, which
         /// the callers read as cancelled. OK with an operand the validator refuses keeps the dialog
         /// open. An instruction whose element keeps its mnemonic in place 0 (MOV, the arithmetic,
-        /// compare and logic instructions ...) reads its operands from the places after it, as
+        /// compare and logic instructions ...), or a place 0 that takes no device (the FC5A, FT1A
+        /// and FC6A compares' instruction cell), reads its operands from the places after it, as
         /// many as the element holds: the lines go there, the repeat count (REP) only when a
         /// repeat is set.
         /// </summary>
@@ -209,7 +211,8 @@ namespace WindLDR.DialogManager
             if (operands == null && !symbolReferences.TryGetValue(command, out operands))
                 operands = new List<OperandStruct>();
             IRungElement element = WindLDR.DataClasses.Rung.NewRungElementFromCoilType(GlobalFunctions.GetCoilTypeFromCursorID(command), Point.Empty, null);
-            int first = element != null && element.GetOperandFieldType(0) == EnumOperandFieldType.OPERAND_TYPE_MNEMONIC ? 1 : 0;
+            int first = element != null && (element.GetOperandFieldType(0) == EnumOperandFieldType.OPERAND_TYPE_MNEMONIC
+                || element.GetNumberOfOcupiedOperands(0, null) == 0) ? 1 : 0;
             if (first == 1)
                 operands.AddRange(element.GetOperandList().Skip(operands.Count));
             bool repeats = operands.Any(o => o.RepeatFlag);
@@ -262,21 +265,22 @@ namespace WindLDR.DialogManager
         }
 
         /// <summary>
-        /// The instruction picker: the instructions whose names start with the key typed; gives
-        /// back the one chosen, 0 when none was.
+        /// The instruction picker: the current PLC's instructions (its instruction list) whose
+        /// names start with the key typed, under those names; gives back the cursor id of the one
+        /// chosen, 0 when none was.
         /// </summary>
         public int SelectCoilFromDialog(char keyChar)
         {
-            List<FieldInfo> instructions = typeof(CursorTypes).GetFields(BindingFlags.Public | BindingFlags.Static)
-                .Where(f => f.IsLiteral && f.FieldType == typeof(int) && f.Name.StartsWith(keyChar.ToString().Trim(), StringComparison.OrdinalIgnoreCase))
+            List<InstructionListInstruction> instructions = ConfigurationManager.Instance.GetInstructionsList(GlobalFunctions.CurrentPLC).Instruction
+                .Where(i => i.InstructionName.StartsWith(keyChar.ToString().Trim(), StringComparison.OrdinalIgnoreCase))
                 .ToList();
-            using (ItemListDialog dialog = new ItemListDialog("Instruction", instructions.Select(f => f.Name), false))
+            using (ItemListDialog dialog = new ItemListDialog("Instruction", instructions.Select(i => i.InstructionName), false))
             {
                 if (instructions.Count > 0)
                     dialog.SelectedIndex = 0;
                 if (dialog.ShowDialog() != DialogResult.OK || dialog.SelectedIndex < 0)
                     return 0;
-                return (int)instructions[dialog.SelectedIndex].GetRawConstantValue();
+                return instructions[dialog.SelectedIndex].CursorId;
             }
         }
 

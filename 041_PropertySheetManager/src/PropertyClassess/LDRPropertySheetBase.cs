@@ -179,6 +179,12 @@ namespace PropertySheetManager.PropertyClassess
 			foreach (int num in currentInstructions)
 			{
 				ArrayList instructionName = instance.GetInstructionName(num);
+				// A cursor ID the configuration names no instruction for (an instruction the
+				// instruction list doesn't hold) is not offered.
+				if (instructionName.Count == 0)
+				{
+					continue;
+				}
 				// The dropdown key is the first name the configuration returns for the cursor ID;
 				// the value is stored as a coil type, not a cursor ID.
 				propertyInfo.Instrutions.Add(instructionName[0].ToString(), GlobalFunctions.GetCoilTypeFromCursorID(num));

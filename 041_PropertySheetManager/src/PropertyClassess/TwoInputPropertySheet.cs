@@ -711,6 +711,14 @@ namespace PropertySheetManager.PropertyClassess
             return false;
         }
 
+        /// <summary>
+        /// The Data Type row is filled when the sheet opens as a change of Type fills it.
+        /// </summary>
+        public override void SetPropertyDefValuesAndControls()
+        {
+            HandleInstructionNameChanged(instructionName);
+        }
+
         public override void HandleInstructionNameChanged(string selectedDataType)
         {            
             switch (commandID)
