@@ -3820,7 +3820,8 @@ namespace WindLDR.DataClasses
                             {
                                 String tagName
                                    = symbolTable.GetTagName(rungElement.GetOperand(operandIndex).AllocationNumber);
-                                ISymbol symbol = symbolTable.GetSymbol(tagName);
+                                ISymbol symbol = symbolTable.GetSymbol(tagName)
+                                    ?? new Symbol(tagName, string.Empty, rungElement.GetOperand(operandIndex).AllocationNumber, false);
                                 if (symbol != null)
                                 {
                                     String symbolAllocationNumber = symbol.GetAllocationNumber();
@@ -3905,7 +3906,8 @@ namespace WindLDR.DataClasses
                             String s1
                                = symbolTable.GetTagName(
                                     rungElement.GetOperand(operandIndex).AllocationNumber);
-                            ISymbol s2 = symbolTable.GetSymbol(s1);
+                            ISymbol s2 = symbolTable.GetSymbol(s1)
+                                ?? new Symbol(s1, string.Empty, rungElement.GetOperand(operandIndex).AllocationNumber, false);
                             if (s2 != null)
                             {
                                 String symbolAllocationNumber = s2.GetAllocationNumber();
@@ -3999,6 +4001,8 @@ namespace WindLDR.DataClasses
 
                     String tempString = iRE.GetMnemonicSymbol();
                     logicalPosition = iRE.StartPosition;
+                    if (tempString.IndexOf(instructionName) > -1)
+                        return true;
 
 
                 }
@@ -4023,6 +4027,8 @@ namespace WindLDR.DataClasses
                     }
                     String tempString = iRE.GetMnemonicSymbol();
                     logicalPosition = iRE.StartPosition;
+                    if (tempString.IndexOf(instructionName) > -1)
+                        return true;
                 }
             }
 

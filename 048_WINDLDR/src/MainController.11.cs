@@ -772,13 +772,13 @@ namespace WINDLDR
                                 int operandCount = rungElement.GetNoOfOperands();
                                 int i;
                                 // A hit with a tag filter is accepted only if one of its non-empty
-                                // operands maps to exactly that tag name in the symbol table;
-                                // otherwise the loop moves on to the next hit.
+                                // operands is that operand or maps to exactly that tag name in the
+                                // symbol table; otherwise the loop moves on to the next hit.
                                 for (i = 0; i < operandCount; i++)
                                 {
                                     if (rungElement.GetOperand(i).EnumOperandFieldType != EnumOperandFieldType.NONE)
                                     {
-                                        if (symbolTable.GetTagName(rungElement.GetOperand(i).AllocationNumber) == tagName)
+                                        if (symbolTable.GetTagName(rungElement.GetOperand(i).AllocationNumber) == tagName || rungElement.GetOperand(i).AllocationNumber == tagName)
                                         {
                                             break;
                                         }

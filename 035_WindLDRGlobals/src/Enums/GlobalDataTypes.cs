@@ -2580,6 +2580,10 @@ namespace WindLDR.Globals.Enums
     /// <summary>
     /// FromCurrentPos and Forward share 0x40, so a flag test cannot tell them apart. The low bits
     /// 0x1 to 0x8 choose which fields to search, and the higher bits choose direction and scope.
+    /// The searches name the direction Up (UPWARDS) and Down (DOWNWARDS) too: Backward and
+    /// Forward; the rungs' search scans forward for WholeWord, Forward as well. A device search
+    /// (address or tag name) is SearchDevice, a comment search SearchInComments (Comment), a rung
+    /// comment search InstructionFind (RungComment).
     /// </summary>
     [Flags]
     public enum Search
@@ -2596,30 +2600,30 @@ namespace WindLDR.Globals.Enums
         FindInstruction = 0x200,
         SelectedArea = 0x400,
         SearchByOperand = 0x1000,
-        Down = 4097,
+        Down = Forward,
         All_Programs = 4098,
         CASE_INSENSITIVE = 4099,
         COMMENT_TEXT = 4100,
         CaseSensitive = 4101,
         CommentFind = 4102,
         Comments = 4103,
-        DOWNWARDS = 4104,
+        DOWNWARDS = Forward,
         FROM_CURRENT_RUNG = 4105,
         Find_All = 4106,
         INSTRUCTION = 4107,
-        InstructionFind = 4108,
+        InstructionFind = RungComment,
         Instructions = 4109,
         MATCH_WHOLE_WORD_ONLY = 4110,
         OPERAND_COMP = 4111,
         PrefixAsLetter = 4112,
         SearchAllPrograms = 4113,
-        SearchDevice = 4114,
-        SearchInComments = 4115,
+        SearchDevice = 0x800,
+        SearchInComments = Comment,
         SearchInstruction = 4116,
         StartFromBeginning = 4117,
-        UPWARDS = 4118,
-        Up = 4119,
-        WholeWord = 4120,
+        UPWARDS = Backward,
+        Up = Backward,
+        WholeWord = Forward,
     }
 
     /// <summary>

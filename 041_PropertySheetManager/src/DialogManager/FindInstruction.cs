@@ -4,13 +4,16 @@ using System.Reflection;
 using System.Windows.Forms;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.ResourceManagement;
 
 namespace WindLDR.DialogManager
 {
     /// <summary>
     /// Find instruction: the instruction (the instruction names, as the instruction picker lists
     /// them) and the tag name to look for, searched through the main controller each time Find Next
-    /// is pressed. Checking "Match whole instruction" tells the controller to start its search over.
+    /// is pressed, up or down, in the current program or all programs (the search flags and program
+    /// name the controller compares). Checking "Match whole instruction" tells the controller to
+    /// start its search over.
     /// </summary>
     public class FindInstruction : Form
     {
@@ -26,15 +29,15 @@ namespace WindLDR.DialogManager
         private readonly Button btnFindNext = new Button();
         private readonly Button btnClose = new Button();
         private readonly Label lblResult = new Label();
+        private readonly RadioButton rdoUp = new RadioButton();
+        private readonly RadioButton rdoDown = new RadioButton();
+        private readonly RadioButton rdoCurrentProgram = new RadioButton();
+        private readonly RadioButton rdoAllPrograms = new RadioButton();
         private readonly dialogManager manager;
-        private readonly Search parameterSetting;
-        private readonly string selectedProgram;
 
         public FindInstruction(dialogManager manager, Search parameterSetting, string searchInstructionName, string tagName, bool matchWholeInstruction, string selectedProgram)
         {
             this.manager = manager;
-            this.parameterSetting = parameterSetting;
-            this.selectedProgram = selectedProgram;
 
             cmbInstruction.SetBounds(10, 10, 280, 21);
             FillInstructionComboBox();
@@ -52,19 +55,35 @@ namespace WindLDR.DialogManager
             btnClose.SetBounds(300, 40, 80, 25);
             btnClose.Click += (s, e) => Close();
             lblResult.SetBounds(10, 100, 280, 18);
+            GroupBox grpDirection = FindString.NewGroup("Direction", 125, rdoUp, "Up", rdoDown, "Down");
+            GroupBox grpProgram = FindString.NewGroup("Look in", 175, rdoCurrentProgram, "Current program", rdoAllPrograms, "All programs");
+            rdoUp.Checked = (parameterSetting & Search.Up) == Search.Up;
+            rdoDown.Checked = !rdoUp.Checked;
+            rdoAllPrograms.Checked = selectedProgram == XMLResourceManager.Default.GetMLString("ALL_PROGRAMS_0");
+            rdoCurrentProgram.Checked = !rdoAllPrograms.Checked;
 
             Text = "Find Instruction";
-            ClientSize = new System.Drawing.Size(390, 125);
+            ClientSize = new System.Drawing.Size(390, 230);
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
             StartPosition = FormStartPosition.CenterParent;
             AcceptButton = btnFindNext;
             CancelButton = btnClose;
-            Controls.AddRange(new Control[] { cmbInstruction, txtTagName, chkMatchWhole, btnFindNext, btnClose, lblResult });
+            Controls.AddRange(new Control[] { cmbInstruction, txtTagName, chkMatchWhole, btnFindNext, btnClose, lblResult, grpDirection, grpProgram });
             FormClosed += (s, e) =>
             {
                 if (manager.DelegateCloseSerachInstructionDialog != null)
-                    manager.DelegateCloseSerachInstructionDialog(selectedProgram, parameterSetting, cmbInstruction.Text, txtTagName.Text, chkMatchWhole.Checked);
+                    manager.DelegateCloseSerachInstructionDialog(SelectedProgram(), SearchSetting(), cmbInstruction.Text, txtTagName.Text, chkMatchWhole.Checked);
             };
+        }
+
+        private Search SearchSetting()
+        {
+            return rdoUp.Checked ? Search.Up : Search.Down;
+        }
+
+        private string SelectedProgram()
+        {
+            return XMLResourceManager.Default.GetMLString(rdoAllPrograms.Checked ? "ALL_PROGRAMS_0" : "CURRENT_PROGRAM_0");
         }
 
         /// <summary>
@@ -86,7 +105,7 @@ namespace WindLDR.DialogManager
         /// </summary>
         public bool FindNext()
         {
-            bool found = manager.SendInstructionSearchParameter(selectedProgram, parameterSetting, cmbInstruction.Text, txtTagName.Text, chkMatchWhole.Checked);
+            bool found = manager.SendInstructionSearchParameter(SelectedProgram(), SearchSetting(), cmbInstruction.Text, txtTagName.Text, chkMatchWhole.Checked);
             lblResult.Text = found ? string.Empty : "Not found.";
             return found;
         }
