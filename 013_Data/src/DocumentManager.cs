@@ -858,12 +858,13 @@ namespace Data
                 }
 
                 // After removal the first remaining document becomes active; if none remain,
-                // Current is a default pair whose null value makes Activate throw, and that is
-                // caught and logged.
+                // there is no active document.
                 var documentEnumerator = Documents.GetEnumerator();
-                documentEnumerator.MoveNext();
-                ActiveDocument = documentEnumerator.Current.Value;
-                ActiveDocument.Activate();
+                ActiveDocument = documentEnumerator.MoveNext() ? documentEnumerator.Current.Value : null;
+                if (ActiveDocument != null)
+                {
+                    ActiveDocument.Activate();
+                }
             }
             catch (Exception ex)
             {

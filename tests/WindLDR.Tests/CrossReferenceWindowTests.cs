@@ -57,5 +57,44 @@ namespace WindLDR.Tests
                 AnswerNoWhenClosing();
             }
         }
+
+        // Job: with the cursor on the coil Y0 the window lists its OUT (main program, rung 1, line 1); X0 typed into
+        // its address box and Return lists X0's two LODs, M7 (used nowhere) no row, with nothing in the error logs.
+        [Fact]
+        public void CrossReference_OfTheCoilAndOfATypedAddress_ListsTheirUses()
+        {
+            MainWindow.Run(CrossReferenceOfY0AndTyped);
+        }
+
+        public static void CrossReferenceOfY0AndTyped(MainForm main)
+        {
+            try
+            {
+                Type(main, "LOD", "X0");
+                Key(main, Keys.Right);
+                Type(main, "LOD", "X0");
+                Key(main, Keys.Right);
+                Type(main, "OUT", "Y0");
+                MainController.Instance.ExcuteFileMenuCommand(3009, new int[] { });
+
+                CRContainer crossReference = main.CrossReferenceWindow.Controls.OfType<Form>().Single().Controls.OfType<CRContainer>().Single();
+                Func<string[]> uses = () => crossReference.CrossRefMainInfo.LDRCRefTable.Rows.Cast<DataRow>()
+                    .Select(row => row[1] + " " + row[2] + " " + row[3] + " " + row[4] + " " + row[9]).ToArray();
+                Assert.Equal(new[] { "Main Program 1 1 OUT 2,0" }, uses());
+
+                foreach (string typed in new[] { "I0", "M7" })
+                {
+                    crossReference.CrossRefHeaderInfo.OperandText.Text = typed;
+                    typeof(CRHeader).GetMethod("OperandText_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(crossReference.CrossRefHeaderInfo, new object[] { crossReference.CrossRefHeaderInfo.OperandText, new KeyEventArgs(Keys.Return) });
+                    Assert.Equal(typed == "I0" ? new[] { "Main Program 1 1 LOD 0,0", "Main Program 1 1 LOD 1,0" } : new string[0], uses());
+                }
+                Assert.Equal(string.Empty, PanelConfigurationDialogsTests.ErrorLog());
+            }
+            finally
+            {
+                AnswerNoWhenClosing();
+            }
+        }
     }
 }

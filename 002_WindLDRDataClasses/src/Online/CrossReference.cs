@@ -139,11 +139,10 @@ namespace WindLDR.DataClasses.Online
                         {
                             IRungElement temp = (IRungElement)iRung.GetRungElement(rungElementIndex);
 
-                            // Out coils, subroutine call and return, and jumps add no cross
-                            // reference entries.
+                            // Subroutine call and return, and jumps add no cross reference
+                            // entries.
                             switch (temp.GetCoilType())
                             {
-                                case CoilTypes.Out:
                                 case CoilTypes.LabelCall:
                                 case CoilTypes.LabelReturn:
                                 case CoilTypes.Jump:

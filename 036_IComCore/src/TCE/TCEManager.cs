@@ -390,13 +390,16 @@ namespace TCE
 
         /// <summary>
         /// The folder of the tag editor's configuration files (the device files, TCE.ini and the
-        /// language files); the settings of TCE.ini are read from it.
+        /// language files); the settings of TCE.ini are read from it, and the tag editor's error
+        /// log settings (its log file in the temporary folder, as the program's own) from
+        /// TCEPREFERENCE.ini.
         /// </summary>
         public void SetConfigPath(string path)
         {
             configPath = path;
             ConfigManager.Instance.ConfigPath = path;
             ConfigManager.Instance.ReadINIConfig();
+            TALVINIA.TCE.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.ReadValuesFromIniFile();
         }
 
         /// <summary>
@@ -612,7 +615,8 @@ namespace TCE
         /// window: the cross reference control in the form named CrossRefWnd, which the main
         /// window docks (MainController.DockCrossRefWindow). The control is handed the program
         /// files with their devices as they stand, then the operand, as its header does for a typed
-        /// address.
+        /// address; the operand's device is the document's active device, which the header reads
+        /// when an address is typed into it.
         /// </summary>
         public void ShowCrossReference(string operand, bool isShowWindow)
         {
@@ -637,7 +641,8 @@ namespace TCE
             }
             crossRef.DocMgr.OpenDocument(docMgr.ActiveDocument.PrgFileName);
             crossRef.DocMgr.ActiveDocument.SetActiveDevice(allocationNo.Replace(" ", string.Empty));
-            crossRef.CrossRefHeader.DoDataExchange(crossRef.DocMgr.ActiveDocument.AdjustOperand(StepOperand.Current));
+            crossRef.DocMgr.ActiveDocument.ActiveDevice = crossRef.DocMgr.ActiveDocument.AdjustOperand(StepOperand.Current);
+            crossRef.CrossRefHeader.DoDataExchange(crossRef.DocMgr.ActiveDocument.ActiveDevice);
             crossRef.CRMain.RefreshCrossReference();
             if (isShowWindow)
             {
