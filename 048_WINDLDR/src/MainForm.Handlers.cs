@@ -291,8 +291,26 @@ namespace WINDLDR
             MainController.Instance.UpdateLadderRungParameters();
         }
 
+        /// <summary>
+        /// Compares the ladder project, saved first, with a ladder project file the user picks, as
+        /// the panel editor's Project > Compare does its project (SetWNVProjectEvents sets its own).
+        /// The result is shown in the ladder page's dock bar of the cross reference window: the
+        /// panel editor's bar that holds it is hidden in the ladder mode.
+        /// </summary>
         private void btnCompareProgram_Click(object sender, EventArgs e)
         {
+            WindOINV3.Controls.WNVCompareProjects.saveProject = () => MainController.Instance.SaveFile() != DialogResult.Cancel;
+            WindOINV3.Controls.WNVCompareProjects.openProject = btnOpenWLR_Click;
+            WindOINV3.Controls.WNVCompareProjects.showComparisonResult = () =>
+            {
+                if (!bar4.Items.Contains(dockContainerCompareProject))
+                {
+                    wnvPartListBar.Items.Remove(dockContainerCompareProject);
+                    bar4.Items.Add(dockContainerCompareProject);
+                }
+                bar4.Visible = true;
+                ShowComparisonResult();
+            };
             btnCompareProject_Click(sender, e);
         }
 

@@ -95,12 +95,13 @@ namespace WindOINV3.Controls
 
         /// <summary>
         /// Both working folders hold a project as its file unpacks: the folder above the WNV3
-        /// (and LDR) folder.
+        /// (and LDR) folder; for a ladder project the ladder's working folder and the folder
+        /// the picked project was unpacked into (TemporaryFolderPathForLDR).
         /// </summary>
         private void CompareProjects()
         {
-            string currentFolder = Directory.GetParent(WNVManager.Default.TemporaryFolderPath).FullName;
-            string otherFolder = Directory.GetParent(TemporaryFolderPathForLDR).FullName;
+            string currentFolder = WNVManager.Default.IsWNV4 ? Directory.GetParent(WNVManager.Default.TemporaryFolderPath).FullName : GlobalFunctions.ProjectTemporaryFolderPath;
+            string otherFolder = WNVManager.Default.IsWNV4 ? Directory.GetParent(TemporaryFolderPathForLDR).FullName : TemporaryFolderPathForLDR;
             Dictionary<string, string> currentFiles = GetFiles(currentFolder);
             Dictionary<string, string> otherFiles = GetFiles(otherFolder);
 

@@ -502,7 +502,8 @@ namespace WINDLDR
                     fileName = openFileDialog.FileName;
                     CheckofOpenProjectFromApplication(fileName, ref result);
 
-                    if (!result)
+                    // The panel editor's download and upload buttons (the ladder page has none).
+                    if (!result && WindOINV3.WNVManager.Default.IsWNV4)
                         WindOINV3.WNVManager.Default.SetFT2JDownloadUploadControls(true);
 
                 }
@@ -535,7 +536,8 @@ namespace WINDLDR
         /// Opens a file chosen by the user, sets result, and converts older .n2g, .n3g and .nft
         /// projects. In compare mode the current project is kept open and the chosen project is
         /// unpacked for comparison instead. Outside WNV4 the ladder program's files go to
-        /// OpenFile(extension, filename), as its drag and drop does.
+        /// OpenFile(extension, filename), as its drag and drop does, or in compare mode are unpacked
+        /// for comparison with the open ladder project.
         /// </summary>
         public void CheckofOpenProjectFromApplication(string strfileName, ref bool result)
         {
@@ -546,6 +548,18 @@ namespace WINDLDR
             string lowerExtension = Path.GetExtension(strfileName).ToLowerInvariant();
             if (!WindOINV3.WNVManager.Default.IsWNV4)
             {
+                if (GlobalFunctions.IsCompareProject)
+                {
+                    // The ladder project picked to compare with is unpacked into a working folder
+                    // of its own; the open project stays open.
+                    WindOINV3.Controls.WNVCompareProjects.ProjectName = Path.GetFileNameWithoutExtension(strfileName);
+                    WindOINV3.Controls.WNVCompareProjects.ProjectFullPath = strfileName;
+                    WindOINV3.Controls.WNVCompareProjects.TemporaryFolderPathForLDR = CreateWorkingDirectoryToCompare();
+                    new ArchiveManager().DecompressFiles(Path.GetDirectoryName(strfileName), WindOINV3.Controls.WNVCompareProjects.TemporaryFolderPathForLDR, Path.GetFileName(strfileName));
+                    WindOINV3.Controls.WNVCompareProjects.CancelFlag = false;
+                    result = false;
+                    return;
+                }
                 result = OpenFile(lowerExtension, strfileName);
                 return;
             }
