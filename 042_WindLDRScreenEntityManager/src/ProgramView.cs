@@ -404,6 +404,13 @@ namespace WindLDR.ScreenEntityManager
 
         public void AppendLadderLine(IStack currentUndoStack)
         {
+            if (currentUndoStack != null)
+            {
+                // The rung as it stood goes on the undo stack, as the screen manager puts it for the other line commands.
+                IRung copyOfOriginalRung = CurrentRung.CreateDeepCopy();
+                copyOfOriginalRung.DeleteAllBookmarks();
+                currentUndoStack.PushItem(new ActionDataItem(UndoRedoActionType.RowAppend, CurrentRungIndex, CurrentRung.UpperLeft, copyOfOriginalRung, 0));
+            }
             CurrentRungView.AddLadderLine(new Point(0, CurrentRung.GetLadderLines()));
             AfterRungSizeChange();
         }
@@ -449,6 +456,11 @@ namespace WindLDR.ScreenEntityManager
         public void DeleteRung(IStack currentUndoStack)
         {
             int rungIndex = CurrentRungIndex;
+            if (currentUndoStack != null)
+            {
+                // The rung deleted goes on the undo stack, which puts it back at its index.
+                currentUndoStack.PushItem(new ActionDataItem(UndoRedoActionType.RungDelete, rungIndex, program.GetCurrentStartPostion(), CurrentRung.CreateDeepCopy(), 0));
+            }
             program.DeleteRung(rungIndex);
             if (program.GetRungCount() == 0)
             {

@@ -701,7 +701,8 @@ namespace DevComponents.DotNetBar
         public DockSite ToolbarRightDockSite { get; set; }
         public DockSite ToolbarTopDockSite { get; set; }
         public bool EnableFullSizeDock { get; set; }
-        public Form ParentForm { get; set; }
+        Form parentForm;
+        public Form ParentForm { get => parentForm; set { parentForm = value; if (value is Office2007RibbonForm form) form.AutoDispatchShortcuts = AutoDispatchShortcuts; } }
         public eDotNetBarStyle Style { get; set; }
         public string LicenseKey { get; set; }
         public event ActiveDockContainerChangedEventHandler ActiveDockContainerChanged;

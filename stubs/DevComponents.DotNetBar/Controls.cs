@@ -37,16 +37,22 @@ namespace DevComponents.DotNetBar
         }
 
         // A key no control took raises the Click of the ribbon's enabled item that has it as a shortcut, as DotNetBar
-        // dispatches them: those of the application menu too, which Mono's tool strips don't reach (its items stand in
-        // strips hosted in the menu's drop-down, a window of its own).
+        // dispatches them: those of the application menu and of the ribbon bars on its panels too, which Mono's tool
+        // strips don't reach (its items stand in strips hosted in the menu's drop-down, a window of its own). A key
+        // the bar manager dispatches to the control with the focus (AutoDispatchShortcuts) stays with a text box.
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             if (base.ProcessCmdKey(ref msg, keyData)) return true;
-            var item = Controls.OfType<RibbonControl>().SelectMany(r => r.QuickToolbarItems.Concat(r.Items)).SelectMany(i => new[] { i }.Concat(i.AllItems()))
+            if (AutoDispatchShortcuts != null && AutoDispatchShortcuts.Contains((eShortcut)keyData) && FromChildHandle(msg.HWnd) is TextBoxBase) return false;
+            var item = Controls.OfType<RibbonControl>().SelectMany(r => r.QuickToolbarItems.Concat(r.Items)
+                .Concat(r.Controls.OfType<RibbonPanel>().SelectMany(p => p.Controls.OfType<RibbonBar>()).SelectMany(b => b.Items))).SelectMany(i => new[] { i }.Concat(i.AllItems()))
                 .OfType<ButtonItem>().FirstOrDefault(b => b.Enabled && b.Shortcuts.Contains((eShortcut)keyData));
             item?.RaiseClick();
             return item != null;
         }
+
+        // The shortcuts of the form's bar manager (its ParentForm) that go to the control with the focus.
+        internal List<eShortcut> AutoDispatchShortcuts { get; set; }
     }
 
     /// <summary>The message box of the library, shown through the standard message box.</summary>

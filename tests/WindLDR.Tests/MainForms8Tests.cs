@@ -234,6 +234,41 @@ namespace WindLDR.Tests
             }
         }
 
+        // Job: a contact placed, Ctrl+Z (the quick access toolbar's Undo) takes it back and Ctrl+Y (Redo) brings it again;
+        // the Delete key deletes the selected contact, as Home > Delete does, and Ctrl+Z brings it back.
+        [Fact]
+        public void Undo_Redo_AndTheDeleteKey_OnTheLadderPage()
+        {
+            MainWindow.Run(UndoRedoAndDeleteKey);
+        }
+
+        public static void UndoRedoAndDeleteKey(MainForm main)
+        {
+            try
+            {
+                Type(main, "LOD", "X0");
+                Key(main, Keys.Control | Keys.Z);
+                Assert.Empty(Instructions(main, 0));
+                Key(main, Keys.Control | Keys.Y);
+                Assert.Equal(new[] { "LOD X0" }, Instructions(main, 0));
+                Key(main, Keys.Delete);
+                Assert.Empty(Instructions(main, 0));
+                Key(main, Keys.Control | Keys.Z);
+                Assert.Equal(new[] { "LOD X0" }, Instructions(main, 0));
+            }
+            finally
+            {
+                AnswerNoWhenClosing();
+            }
+        }
+
+        // A key pressed on the ladder page, which hands on what it doesn't take itself (the window's shortcuts).
+        private static void Key(MainForm main, Keys key)
+        {
+            Message message = new Message();
+            ((LadderEditorPage)Active(main)).DummyProcessCmdKey(ref message, key);
+        }
+
         // Job: Save (2002) of the new project asks for its file name and writes it; File New, then Open (2001) of that
         // file brings its rungs and instructions back.
         [Fact]

@@ -56,9 +56,9 @@ namespace WINDLDR
         // Method to re-calculate the undo count only when mouse enter on the Undo menu item.
         private void btnUndo_MouseEnter(object sender, EventArgs e)
         {
-            // Undo state is worked out only when there is an active document, and only for ladder
-            // or simulation mode, where the active document is cast to LadderEditorPage.
-            if (this.GetActiveDocument() == null)
+            // Undo state is worked out only for a ladder page (an FBD page is edited in the same
+            // mode), and only for ladder or simulation mode.
+            if (!(this.GetActiveDocument() is LadderEditorPage))
                 return;
 
             if (this.EditorMode == EnumEditorMode.Ladder || this.EditorMode == EnumEditorMode.Simulation)

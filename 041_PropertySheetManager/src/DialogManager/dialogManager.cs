@@ -208,6 +208,9 @@ namespace WindLDR.DialogManager
             List<OperandStruct> operands = symbolRefSource;
             if (operands == null && !symbolReferences.TryGetValue(command, out operands))
                 operands = new List<OperandStruct>();
+            // The lines go into copies: an element edited keeps its operands until the editor replaces it and puts
+            // the replaced one on its undo stack.
+            operands = operands.Select(o => o.Clone()).ToList();
             IRungElement element = WindLDR.DataClasses.Rung.NewRungElementFromCoilType(GlobalFunctions.GetCoilTypeFromCursorID(command), Point.Empty, null);
             int first = element != null && element.GetOperandFieldType(0) == EnumOperandFieldType.OPERAND_TYPE_MNEMONIC ? 1 : 0;
             if (first == 1)
@@ -292,7 +295,15 @@ namespace WindLDR.DialogManager
                     && !IsValidOperand(command, rungElement.DataType, operand.Index, rungElement.GetOperandList().Count, dialog.Value.Trim());
                 DialogResult result = dialog.ShowDialog();
                 if (result == DialogResult.OK)
+                {
+                    // The rung as it stood goes on the undo stack first, as the editor's own edits put theirs.
+                    IProgram program = ladder.GetCurrentProgram(symbolTableID);
+                    IRung rung = program.GetRung(program.CurrentRungIndex);
+                    IRung copyOfOriginalRung = rung.CreateDeepCopy();
+                    copyOfOriginalRung.DeleteAllBookmarks();
+                    currentUndoStack.PushItem(new WindLDR.DataClasses.ActionDataItem(UndoRedoActionType.RungReplace, program.CurrentRungIndex, rung.UpperLeft, copyOfOriginalRung, 0));
                     operand.AllocationNumber = dialog.Value.Trim();
+                }
                 return result;
             }
         }

@@ -77,6 +77,7 @@ namespace WINDLDR.UserControls.Home
             this.btnDecrementCoil.Name = "btnDecrementCoil";
             this.btnDecrementCoil.Text = "Decrement Coil";
             this.btnDelete.Name = "btnDelete";
+            this.btnDelete.Shortcuts.Add(eShortcut.Del);
             this.btnDelete.Text = "Delete";
             this.btnDeleteColumn.Name = "btnDeleteColumn";
             this.btnDeleteColumn.Text = "Delete Column";
