@@ -90,6 +90,10 @@ namespace DevComponents.DotNetBar
 
         internal virtual bool HasPopup => SubItems.Count > 0;
 
+        // Windows asks an MDI child's controls for their mnemonic only while it is the active child; Mono asks every child's,
+        // so C typed on the ladder page was taken by the module configuration page's &Configure behind it.
+        protected override bool ProcessMnemonic(char charCode) => !(FindForm() is Form form && form.IsMdiChild && form != form.MdiParent.ActiveMdiChild) && base.ProcessMnemonic(charCode);
+
         protected override void OnClick(EventArgs e)
         {
             if (HasPopup && (AutoExpandOnClick || PointToClient(MousePosition).X > Width - SubItemsExpandWidth)) Popup(PointToScreen(new Point(0, Height)));

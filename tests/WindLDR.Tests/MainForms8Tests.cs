@@ -369,6 +369,36 @@ namespace WindLDR.Tests
             }
         }
 
+        // Job: on FC6A-C16 (the PLC menu, Yes), whose module configuration page opens behind the ladder page, C typed on
+        // the ladder page is not taken as the mnemonic of that page's &Configure: it opens the instruction list, CNT C0 10.
+        [Fact]
+        public void Fc6aLadderPage_CTyped_OpensTheInstructionList()
+        {
+            MainWindow.Run(CTypedOnFc6a);
+        }
+
+        public static void CTypedOnFc6a(MainForm main)
+        {
+            try
+            {
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.Yes);
+                typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(main.MainStatusBar.Items["btnStbrPLCSelection"].SubItems["FC6A-C16"], null);
+                // C as typed: its WM_CHAR pre-processed (where the window's mnemonics are asked), then its key press.
+                Form page = (Form)Active(main);
+                Message c = Message.Create(page.Handle, 0x0102, (IntPtr)'C', IntPtr.Zero);
+                Assert.False(page.PreProcessMessage(ref c));
+                Type(main, "CNT", "C0" + Environment.NewLine + "10");
+                IRung rung = MainProgram(main).GetRung(0);
+                Assert.Contains(Enumerable.Range(0, rung.GetRungElementCount()).Select(rung.GetRungElement),
+                    e => e.GetCoilType() == CoilTypes.CounterAdding && e.GetOperandList()[0].AllocationNumber == "C0");
+            }
+            finally
+            {
+                AnswerNoWhenClosing();
+            }
+        }
+
         // Job: an operand the tag validator refuses, ZZ9 typed for OUT, is refused in the operand dialog with the
         // validator's message and the dialog stays open; Y2 typed then is taken, as is a timer TIM with T0 and 100.
         [Fact]
