@@ -23,6 +23,9 @@ namespace WindLDR.Tests
             File.WriteAllText(Path.Combine(current, "changed.xml"), "1");
             File.WriteAllText(Path.Combine(current, "removed.xml"), "1");
             bool shown = false;
+            // The panel editor's comparison: its working folders (the ladder's are its own).
+            bool wasPanelEditor = WNVManager.Default.IsWNV4;
+            WNVManager.Default.IsWNV4 = true;
             try
             {
                 WNVManager.Default.TemporaryFolderPath = current;
@@ -50,6 +53,7 @@ namespace WindLDR.Tests
             }
             finally
             {
+                WNVManager.Default.IsWNV4 = wasPanelEditor;
                 Directory.Delete(root, true);
             }
         }
