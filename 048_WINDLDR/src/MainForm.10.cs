@@ -73,9 +73,9 @@ namespace WINDLDR
         {
             try
             {
-                // Monitoring can only be toggled from Edit or Monitor mode. Clicks in other
+                // Monitoring can only be toggled from Edit or OnlineMonitor mode. Clicks in other
                 // modes do nothing.
-                if (EnumEditorMode.Monitor == enumEditorMode || enumEditorMode == EnumEditorMode.Edit)
+                if (EnumEditorMode.OnlineMonitor == enumEditorMode || enumEditorMode == EnumEditorMode.Edit)
                 {
                     // Set focus to WindLDR window when user is trying to start/stop monitoring
                     User32.SetFocus(this.Handle);
@@ -732,7 +732,7 @@ namespace WINDLDR
                 ButtonCommError.Enabled = false;
 
             }
-            else if (enumEditorMode == EnumEditorMode.Monitor)
+            else if (enumEditorMode == EnumEditorMode.OnlineMonitor)
             {
                 ButtonUserProgramExecutionErrorHistory.Enabled = true;
 

@@ -460,7 +460,7 @@ namespace WindLDR.Globals.Enums
         OnlineEdit,
         Ladder = Edit,
         OnlyMonitoring = 11,
-        OnlineMonitor = 13,
+        OnlineMonitor = Monitor,
         CROSSREFERENCE = 14,
         Debug = 15,
         EDITING = Edit,
