@@ -320,11 +320,12 @@ namespace PlcDeviceStandIn
 
         /// <summary>
         /// Read/write flag, transfer mode ('P' ASCII hex, 'p' binary), size as eight hex characters,
-        /// or as four (OpenNet), whose read request is answered with '1' and the size as four.
+        /// or as four (OpenNet), whose read request is answered with '1' and the size as four;
+        /// FT1A puts its CPU type (none when the model read is no FT1A), packet size and '0' before the eight.
         /// </summary>
         byte[] TransferRequest(string device, string command)
         {
-            int digits = command.Length - 2;
+            int digits = command.Length > 10 ? 8 : command.Length - 2;
             if (digits != 8 && digits != 4)
             {
                 return Nak(device, NakCommand);
@@ -332,7 +333,7 @@ namespace PlcDeviceStandIn
             binaryTransfer = command[1] == 'p';
             if (command[0] == 'W')
             {
-                expectedProgramSize = int.Parse(command.Substring(2, digits), NumberStyles.HexNumber);
+                expectedProgramSize = int.Parse(command.Substring(command.Length - digits, digits), NumberStyles.HexNumber);
                 return Reply(ACK, device, string.Empty);
             }
             if (digits == 4)
