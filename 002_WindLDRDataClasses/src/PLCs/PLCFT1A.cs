@@ -742,8 +742,8 @@ namespace WindLDR.DataClasses.PLCs
 
         /// <summary>
         /// Contacts and coils carry their operand from byte 2 of the instruction; the other
-        /// instructions keep their code template and have their operands in the rows that follow,
-        /// with the data type of byte 5.
+        /// instructions keep their code template (the timers and counters their device number in
+        /// bytes 4-5) and have their operands in the rows that follow, with the data type of byte 5.
         /// </summary>
         private void DecodeInstruction(IMnemonicList mnemonicList, InstructionInfo instructionInfo, ref int index, byte[] machineCode)
         {
@@ -772,7 +772,16 @@ namespace WindLDR.DataClasses.PLCs
                     }
             }
 
-            instruction = new Mnemonic(new Point(start, 0), instructionInfo.OperatorName);
+            // The timers and counters carry their device number in bytes 4-5.
+            string device = string.Empty;
+            if (instructionInfo.OperatorID == 1019 || instructionInfo.OperatorID == 1020 || instructionInfo.OperatorID == 1021
+                || instructionInfo.OperatorID == 1022 || instructionInfo.OperatorID == 1023 || instructionInfo.OperatorID == 1033 || instructionInfo.OperatorID == 1034)
+            {
+                EnumOperandTypes deviceType = instructionInfo.OperatorID <= 1022 ? EnumOperandTypes.Timer : EnumOperandTypes.Counter;
+                device = m_SymbolTable.CheckAndAdd(GlobalFunctions.ConvertStringIntoAllocationNumberFormat(
+                    GlobalFunctions.GetOperandTypePrefix(deviceType) + (machineCode[start + 4] | (machineCode[start + 5] << 8))));
+            }
+            instruction = new Mnemonic(new Point(start, 0), instructionInfo.OperatorName, device);
             CopyCode(instruction, machineCode, start, instructionInfo.MachineCodeSize);
             mnemonicList.AddMnemonic(instruction);
             index += instructionInfo.MachineCodeSize;
