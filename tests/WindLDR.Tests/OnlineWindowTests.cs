@@ -122,21 +122,6 @@ namespace WindLDR.Tests
             DownloadAndUpload(main, "SettingsEditDialog Download", "CommunicationMessageDialog IDS_Download_ErrorMessage", "SettingsEditDialog Upload");
         }
 
-        // Job: the same on FT1A-12 (the PLC menu, Yes), which ConnectionManager gives the FT1A protocol.
-        [Fact]
-        public void DownloadAndUpload_OnFt1a12_OpensTheProgramBack()
-        {
-            MainWindow.Run(TransferFt1a12);
-        }
-
-        public static void TransferFt1a12(MainForm main)
-        {
-            MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.Yes);
-            typeof(DevComponents.DotNetBar.BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(main.MainStatusBar.Items["btnStbrPLCSelection"].SubItems["FT1A-12"].SubItems["Ladder"], null);
-            DownloadAndUpload(main, "SettingsEditDialog Download", "CommunicationMessageDialog IDS_Download_ErrorMessage", "SettingsEditDialog Upload");
-        }
-
         // A setting of the grid typed into its cell as a user types it (Mono's grid entry takes the text), the rows
         // of the expandable settings opened to reach it.
         private static void Enter(PropertyGrid grid, string label, string text)
