@@ -158,6 +158,9 @@ namespace WindLDR.DialogManager
             }
             modelessDialogs[dialog] = kind;
             dialog.FormClosed += (s, e) => modelessDialogs.Remove(dialog);
+            // A dialog shown modeless is not closed by a button's DialogResult, as a modal one is.
+            foreach (Button button in dialog.Controls.OfType<Button>().Where(b => b.DialogResult != DialogResult.None))
+                button.Click += (s, e) => dialog.Close();
             dialog.Show(ownerWindow as IWin32Window);
         }
 
@@ -789,7 +792,7 @@ namespace WindLDR.DialogManager
 
         public void ShowPLCStatusDialog(object mainForm, EnumEditorMode enumEditorMode, IMonitorSimulationManager monitorSimulationManager)
         {
-            ShowMonitor("PLC Status", monitorSimulationManager, ModelessDialogs.PLCStatus, mainForm);
+            ShowMonitor("PLC Status", monitorSimulationManager.PlcStatus, ModelessDialogs.PLCStatus, mainForm);
         }
 
         public void ShowCommunicationMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, WindLDR.CommonInterfaces.IProtocol protocol, IProgramEditor program, bool editedProgramLoaded)
