@@ -1334,12 +1334,14 @@ namespace WindLDR.PLCCommunication
         }
 
         /// <summary>
-        /// No type character of GetEnumPLCFromPLCTypeCharacter's table names OpenNet, so a
-        /// controller whose status read answers this protocol is OpenNet; Undefined when none does.
+        /// No type character of GetEnumPLCFromPLCTypeCharacter's table names OpenNet: the table reads
+        /// it as it reads any character it does not name, FC4A-C10R2X, so that reading is OpenNet. A
+        /// controller read as another model is that model; Undefined when none answers.
         /// </summary>
         public override EnumPLCTypes GetPlcType()
         {
-            return base.GetPlcType() == EnumPLCTypes.Undefined ? EnumPLCTypes.Undefined : EnumPLCTypes.OpenNet;
+            EnumPLCTypes connected = base.GetPlcType();
+            return connected == EnumPLCTypes.FC4A_C10R2 ? EnumPLCTypes.OpenNet : connected;
         }
 
         #endregion

@@ -237,6 +237,14 @@ namespace WindLDR.Tests
                     Assert.True(Within(5000, () => device.IsRunning && main.MainStatusBar.Items["btnStbrRunStopStatus"].Text == "RUN"));
                     MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineMonitor);
                     Assert.Equal(EnumEditorMode.Edit, main.EditorMode);
+                    // A controller of another series (FT1A-12's type character): refused (UNABLE_MONITORING), still Edit.
+                    device.TypeCharacter = 'P';
+                    string refusal = null;
+                    MainWindow.Once<IPAddressSettings>(dialog => dialog.DialogResult = DialogResult.OK);
+                    MainWindow.ReadMessageBox(text => refusal = text);
+                    MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineMonitor);
+                    Assert.Equal("UNABLE_MONITORING", refusal);
+                    Assert.Equal(EnumEditorMode.Edit, main.EditorMode);
                 }
             }
             finally
