@@ -235,7 +235,8 @@ namespace WindLDR.Tests
         }
 
         // Job: a contact placed, Ctrl+Z (the quick access toolbar's Undo) takes it back and Ctrl+Y (Redo) brings it again;
-        // the Delete key deletes the selected contact, as Home > Delete does, and Ctrl+Z brings it back.
+        // the Delete key deletes the selected contact, as Home > Delete does, and Ctrl+Z brings it back; Home > Enable
+        // Disable Rung disables the rung, and Ctrl+Z enables it again.
         [Fact]
         public void Undo_Redo_AndTheDeleteKey_OnTheLadderPage()
         {
@@ -255,6 +256,11 @@ namespace WindLDR.Tests
                 Assert.Empty(Instructions(main, 0));
                 Key(main, Keys.Control | Keys.Z);
                 Assert.Equal(new[] { "LOD X0" }, Instructions(main, 0));
+                typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(typeof(MainForm).GetProperty("ButtonEnableDisableRung", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main), null);
+                Assert.True(MainProgram(main).GetRung(0).IsRungCommented());
+                Key(main, Keys.Control | Keys.Z);
+                Assert.False(MainProgram(main).GetRung(0).IsRungCommented());
             }
             finally
             {

@@ -91,6 +91,7 @@ namespace WINDLDR.UserControls.Home
             this.btnEditCoil.Text = "Edit Coil";
             this.btnEditRungComment.Name = "btnEditRungComment";
             this.btnEditRungComment.Text = "Edit Rung Comment";
+            this.btnEnableDisableRung.AutoCheckOnClick = true;
             this.btnEnableDisableRung.Name = "btnEnableDisableRung";
             this.btnEnableDisableRung.Text = "Enable Disable Rung";
             this.btnIncrementCoil.Name = "btnIncrementCoil";
