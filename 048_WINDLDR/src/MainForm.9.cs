@@ -418,7 +418,7 @@ namespace WINDLDR
 
         private void btnCorssReference_Click(object sender, EventArgs e)
         {
-            ShowHideToolbar(Toolbars.CrossReference, !this.ButtonCorssReference.Checked);
+            ShowHideToolbar(Toolbars.CrossReference, !GetToolbarVisibility(Toolbars.CrossReference));
         }
 
         private void btnProjectWindow_Click(object sender, EventArgs e)

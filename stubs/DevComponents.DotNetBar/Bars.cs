@@ -108,10 +108,29 @@ namespace DevComponents.DotNetBar
         public event DockTabClosingEventHandler DockTabClosing, DockTabClosed;
         public event DotNetBarManager.DockTabChangeEventHandler DockTabChange;
 
+        // A bar whose window is made before its site's (the main form reads its bars' screen places at its load) is
+        // parked by Mono, which moves it into the site only if the bar shows when the site does: a bar shown into a
+        // site already showing stood nowhere to be seen. It is moved in by adding it to its site again.
+        bool parked;
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            parked = Parent == null || !Parent.IsHandleCreated;
+            base.OnHandleCreated(e);
+        }
+
         protected override void SetVisibleCore(bool value)
         {
             Shown = value;
             base.SetVisibleCore(value);
+            if (value && parked && Parent is DockSite site && site.IsHandleCreated)
+            {
+                parked = false;
+                int index = site.Controls.GetChildIndex(this);
+                site.Controls.Remove(this);
+                site.Controls.Add(this);
+                site.Controls.SetChildIndex(this, index);
+            }
             (Parent as DockSite)?.Fit();
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -24,7 +25,8 @@ namespace WindLDR.Tests
 
         // Job: Cross Reference (the ladder page's context menu item, command 3009) with the cursor on the contact X0
         // of a rung that uses X0 twice shows the cross reference window docked in the main window, listing X0's uses
-        // (shown as I0, the English name of the input).
+        // (shown as I0, the English name of the input), also with the tag editor shown before it; View > Cross
+        // Reference hides it and shows it again.
         [Fact]
         public void CrossReference_FromTheWindowsCommand_ListsTheOperandsUses()
         {
@@ -41,6 +43,9 @@ namespace WindLDR.Tests
                 Key(main, Keys.Right);
                 Type(main, "OUT", "Y0");
                 Key(main, Keys.Home);
+                Control ribbon = main.Controls.Find("ribbonMain", true)[0];
+                PanelEditorWindowTests.RibbonButton(ribbon, "View").PerformClick();
+                PanelEditorWindowTests.RibbonButton(ribbon, "Tag Editor").PerformClick();
                 typeof(ToolBarService).GetMethod("CrossRefernce_OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(ToolBarService.Instance, new object[] { null, EventArgs.Empty });
 
@@ -51,6 +56,14 @@ namespace WindLDR.Tests
                 Assert.Equal("I0", crossReference.CrossRefHeaderInfo.OprndText);
                 DataTable uses = crossReference.CrossRefMainInfo.LDRCRefTable;
                 Assert.Equal(new[] { "LOD 0,0", "LOD 1,0" }, uses.Rows.Cast<DataRow>().Select(row => row[4] + " " + row[9]).ToArray());
+                // The window's bar stands in its dock site on the screen, where the site places it.
+                Control bar = main.CrossReferenceWindow.Parent;
+                Assert.Equal(bar.Parent.PointToScreen(bar.Location), bar.PointToScreen(Point.Empty));
+
+                PanelEditorWindowTests.RibbonButton(ribbon, "Corss Reference").PerformClick();
+                Assert.False(main.IsCrossRefWindowVisible);
+                PanelEditorWindowTests.RibbonButton(ribbon, "Corss Reference").PerformClick();
+                Assert.True(main.IsCrossRefWindowVisible);
             }
             finally
             {
