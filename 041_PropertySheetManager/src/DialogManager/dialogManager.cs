@@ -722,7 +722,8 @@ namespace WindLDR.DialogManager
 
         /// <summary>
         /// Replace: every operand that reads the text to find is set to the new text, in the
-        /// current program; gives back whether anything was replaced.
+        /// current program, the cursor left on the last one and the program marked changed; gives
+        /// back whether anything was replaced.
         /// </summary>
         public bool ShowReplaceDialog(object ownerWindow, IProgram currentLadder, ITagProvider tagManager, bool showReplaceTab, int symbolTableID, IStack currentUndoStack)
         {
@@ -750,10 +751,13 @@ namespace WindLDR.DialogManager
                         {
                             operand.AllocationNumber = replace;
                             replaced = true;
+                            DelSelectCoil?.Invoke(symbolTableID, i, element.StartPosition);
                         }
                     }
                 }
             }
+            if (replaced)
+                DelSetModifiedFlag?.Invoke(symbolTableID, true);
             return replaced;
         }
 
