@@ -261,6 +261,9 @@ namespace WindLDR.Tests
                 Assert.True(MainProgram(main).GetRung(0).IsRungCommented());
                 Key(main, Keys.Control | Keys.Z);
                 Assert.False(MainProgram(main).GetRung(0).IsRungCommented());
+                typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(typeof(MainForm).GetProperty("ButtonIncrementCoil", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main), null);
+                Assert.Equal(new[] { "LOD I0001" }, Instructions(main, 0));
             }
             finally
             {
