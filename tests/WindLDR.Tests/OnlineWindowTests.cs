@@ -39,7 +39,7 @@ namespace WindLDR.Tests
         }
 
         // Job: Simulation (5011) starts the simulated PLC with the page's operands monitored; Start (5002) runs it, and
-        // the run output M8125 of the contact shows ON in the rung, Stop (5003) OFF; Simulation again ends it.
+        // the run output M8125 of the contact shows ON in the rung, Stop (5003) OFF; Simulation again ends it, nothing logged.
         [Fact]
         public void Simulation_StartedAndStopped_ShowsTheMonitoredOperandInTheRung()
         {
@@ -64,6 +64,7 @@ namespace WindLDR.Tests
                 Assert.True(Within(20000, () => contact.CurrentValue[0] == 0));
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineSimulation);
                 Assert.Equal(EnumEditorMode.Edit, main.EditorMode);
+                Assert.Equal(string.Empty, PanelConfigurationDialogsTests.ErrorLog());
             }
             finally
             {

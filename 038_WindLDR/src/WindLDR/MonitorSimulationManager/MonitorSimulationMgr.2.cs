@@ -237,7 +237,9 @@ namespace WindLDR.MonitorSimulationManager
         {
             stopSimulationMonitoring = true;
             #region Abort read/write thread
-            if (monitorSimulationReadThread != null && monitorSimulationReadThread.IsAlive)
+            // Its loop ends at the flag; only a loop still running after a reply's time is aborted.
+            if (monitorSimulationReadThread != null && monitorSimulationReadThread.IsAlive
+                && !monitorSimulationReadThread.Join(WindLDR.PLCCommunication.CommunicationConstants.MaxTimeOutInMilliseconds))
             {
                 // Abort the thread
                 monitorSimulationReadThread.Abort();
@@ -1306,7 +1308,7 @@ namespace WindLDR.MonitorSimulationManager
         }
 
         /// <summary>
-        /// Runs the simulated program in a loop until stop is requested. An exception is logged and
+        /// Runs the simulated program in a loop until stop is requested. An exception (not the stop's abort) is logged and
         /// ends the loop.
         /// </summary>
         public void ExecuteSimulationThread()
@@ -1320,8 +1322,12 @@ namespace WindLDR.MonitorSimulationManager
             }
             catch (Exception ex)
             {
-                ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
-                ErrorLogHandler.Instance.AddErrorLog(errLog, null);
+                // The simulated PLC's Execute loops for good: a stop ends it by StopSimulation's abort, no fault.
+                if (!stopSimulationMonitoring)
+                {
+                    ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
+                    ErrorLogHandler.Instance.AddErrorLog(errLog, null);
+                }
             }
         }
 
