@@ -31,7 +31,7 @@ namespace WindLDR.Tests
         }
 
         // A ribbon button of the window pressed.
-        private static void Click(MainForm main, string button) =>
+        internal static void Click(MainForm main, string button) =>
             typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(typeof(MainForm).GetProperty(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main), null);
 
         private static SortedList<int, IScript> Scripts(MainForm main) =>

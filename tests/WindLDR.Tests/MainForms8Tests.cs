@@ -256,13 +256,11 @@ namespace WindLDR.Tests
                 Assert.Empty(Instructions(main, 0));
                 Key(main, Keys.Control | Keys.Z);
                 Assert.Equal(new[] { "LOD X0" }, Instructions(main, 0));
-                typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(typeof(MainForm).GetProperty("ButtonEnableDisableRung", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main), null);
+                FbdAndScriptWindowTests.Click(main, "ButtonEnableDisableRung");
                 Assert.True(MainProgram(main).GetRung(0).IsRungCommented());
                 Key(main, Keys.Control | Keys.Z);
                 Assert.False(MainProgram(main).GetRung(0).IsRungCommented());
-                typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(typeof(MainForm).GetProperty("ButtonIncrementCoil", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main), null);
+                FbdAndScriptWindowTests.Click(main, "ButtonIncrementCoil");
                 Assert.Equal(new[] { "LOD I0001" }, Instructions(main, 0));
             }
             finally
