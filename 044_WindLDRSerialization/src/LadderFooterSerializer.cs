@@ -242,10 +242,11 @@ namespace WindLDR.Serialization
             if (a_Ladder.GetPlc() != null)
             {
                 // The key matrix is written only when a PLC is set. The reader, from version 12
-                // on, expects it for every PLC that is not OpenNet.
-                IKeyMatrixSettings keyMatrixSettings = a_Ladder.GetPlc().GetFunctionAreaSettings().KeyMatrix;
+                // on, expects it for every PLC that is not OpenNet, so it is written for each of them:
+                // settings that keep none (OpenNet's, whose PLC reports FC4A_MICRO_SMART) write an empty one.
+                IKeyMatrixSettings keyMatrixSettings = a_Ladder.GetPlc().GetFunctionAreaSettings().KeyMatrix ?? new KeyMatrixSettings();
 
-                if (keyMatrixSettings != null)
+                if (a_Ladder.GetPlc().IsOpenNet() == false)
                 {
                     KeyMatrixSerializer keyMatrixSerializer = new KeyMatrixSerializer();
                     keyMatrixSerializer.WriteKeyMatrixSettings(keyMatrixSettings, a_FileStream);

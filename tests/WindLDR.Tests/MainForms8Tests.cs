@@ -32,9 +32,9 @@ namespace WindLDR.Tests
         }
 
         // The instructions of a rung as "mnemonic operand", its rails left out.
-        private static string[] Instructions(MainForm main, int rung)
+        private static string[] Instructions(MainForm main, int rung, IProgram program = null)
         {
-            IRung r = MainProgram(main).GetRung(rung);
+            IRung r = (program ?? MainProgram(main)).GetRung(rung);
             return Enumerable.Range(0, r.GetRungElementCount()).Select(r.GetRungElement)
                 .Where(e => e.GetCoilType() == CoilTypes.NormallyOpen || e.GetCoilType() == CoilTypes.Out)
                 .Select(e => (e.GetCoilType() == CoilTypes.NormallyOpen ? "LOD " : "OUT ") + e.GetOperandList()[0].AllocationNumber).ToArray();
@@ -277,7 +277,8 @@ namespace WindLDR.Tests
         }
 
         // Job: Save (2002) of the new project asks for its file name and writes it; File New, then Open (2001) of that
-        // file brings its rungs and instructions back.
+        // file brings its rungs and instructions back, and those of its subroutine (Home > New Subroutine), with no warning
+        // box (the footer's, which stops the job when its reading goes out of step).
         [Fact]
         public void SavedProject_OpensAgainWithItsRungsAndInstructions()
         {
@@ -291,6 +292,11 @@ namespace WindLDR.Tests
             {
                 ContactAndCoil(main);
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditAppendRung);
+                MainWindow.WhenShown<SettingsEditDialog>(dialog => dialog.AcceptButton.PerformClick());
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.NewSubroutine);
+                Type(main, "LOD", "M5");
+                CursorRight(main);
+                Type(main, "OUT", "Q3");
                 AnswerFileDialog(path);
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileSave);
                 Assert.True(File.Exists(path));
@@ -301,6 +307,7 @@ namespace WindLDR.Tests
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileOpen);
                 Assert.Equal(2, MainProgram(main).GetRungCount());
                 Assert.Equal(new[] { "LOD", "OUT" }, Instructions(main, 0).Select(i => i.Split(' ')[0]));
+                Assert.Equal(new[] { "LOD M0005", "OUT Q0003" }, Instructions(main, 0, Assert.Single(((ILadder)MainProgram(main)).Subroutines)));
             }
             finally
             {
