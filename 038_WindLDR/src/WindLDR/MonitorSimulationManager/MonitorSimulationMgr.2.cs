@@ -2192,7 +2192,7 @@ namespace WindLDR.MonitorSimulationManager
                     }
                 case EnumOperandTypes.Timer:
                 case EnumOperandTypes.Counter:
-                case EnumOperandTypes.DT:
+                case EnumOperandTypes.DataRegister:
                 case EnumOperandTypes.DL_RD:
                 case EnumOperandTypes.TC:
                 case EnumOperandTypes.Z:
