@@ -368,6 +368,7 @@ namespace WINDLDR
 
             string newCustomMonitorName = GetDefaultCustomMonitorName();
 
+            dialogManager.OnUpdateCustomMonitorDialog = UpdateCustomMonitorData;
             dialogManager.ShowOnlineCustomMonitorDialog(
                                                         mainForm,
                                                         monitorSimulationManager,

@@ -700,6 +700,17 @@ namespace WINDLDR
             }
         }
 
+        /// <summary>
+        /// Keeps the custom monitor its dialog hands back on OK in the program's list (in place of
+        /// the one of its name), lists it and marks the project modified, as an import does.
+        /// </summary>
+        public void UpdateCustomMonitorData(object customMonitorData)
+        {
+            GetProgramEditor().CustomMonitorList.AddCustomMonitorData((ICustomMonitorData)customMonitorData);
+            Instance.RebuildAllCustomMonitorMenuItems();
+            Instance.SetModifiedFlag(-1, true);
+        }
+
         public void RebuildAllCustomMonitorMenuItems()
         {
             // Both the project window and the menu are cleared before rebuilding, so entries are

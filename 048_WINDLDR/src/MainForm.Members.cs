@@ -148,7 +148,7 @@ namespace WINDLDR
             this.ButtonCustomMonitor.Refresh();
         }
 
-        /// <summary>Adds a custom monitor's entry under the custom monitor button; the entry opens it.</summary>
+        /// <summary>Adds a custom monitor's entry under the custom monitor button and the project window's custom monitor node; the entry opens it.</summary>
         internal void AddCustomMonitorMenuitems(string customName)
         {
             ButtonItem item = new ButtonItem(string.Empty, customName);
@@ -156,6 +156,7 @@ namespace WINDLDR
             item.Click += new EventHandler(OnClickCustomMonitorFileNames);
             this.ButtonCustomMonitor.SubItems.Add(item);
             this.ButtonCustomMonitor.Refresh();
+            ProjectWindow.AddCustomMonitorData(customName);
         }
 
         /// <summary>Reads the device data of the main program's backup at index from the PLC.</summary>

@@ -254,6 +254,46 @@ namespace WindLDR.Tests
             }
         }
 
+        // Job: Online > New Custom Monitor while monitoring with the device stand-in: I0 typed into a row of the custom
+        // monitor, then set in the device by Enter on the contact (the monitor's write): the row shows the device's I0 on.
+        [Fact]
+        public void CustomMonitor_WithTheDeviceStandIn_ShowsTheDeviceValue()
+        {
+            MainWindow.Run(CustomMonitor);
+        }
+
+        public static void CustomMonitor(MainForm main)
+        {
+            try
+            {
+                Type(main, "LOD", "I0");
+                CursorRight(main);
+                Type(main, "OUT", "Q0");
+                using (var device = new PlcDeviceStandIn.PlcDevice())
+                {
+                    PointAt(main, device);
+                    MainWindow.WhenShown<Form>(dialog => dialog.DialogResult = DialogResult.OK, DialogResult.OK);
+                    MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineMonitor);
+                    FbdAndScriptWindowTests.Click(main, "ButtonNewCustomMonitor");
+                    DataGridView rows = Application.OpenForms.Cast<Form>().Where(f => f.Visible && f != main)
+                        .SelectMany(f => f.Controls.OfType<DataGridView>()).First();
+                    rows.CurrentCell = rows[0, 0];
+                    rows.BeginEdit(true);
+                    rows.EditingControl.Text = "I0";
+                    rows.EndEdit();
+                    Message message = new Message();
+                    ((LadderEditorPage)Active(main)).DummyProcessCmdKey(ref message, Keys.Left);
+                    ((LadderEditorPage)Active(main)).DummyProcessCmdKey(ref message, Keys.Enter);
+                    Assert.True(Within(5000, () => "1".Equals(rows[2, 0].Value)));
+                    MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineMonitor);
+                }
+            }
+            finally
+            {
+                AnswerNoWhenClosing();
+            }
+        }
+
         // Job: Online > Device Data (5033) lists the program's operand data ranges: D0-D4 added with the values 1 to 5
         // and TP0-TP7 come back after Save, File New and Open; a range past the model's devices (D0-D9000) is refused
         // with the range check's message.

@@ -151,6 +151,7 @@ namespace WINDLDR
             int index = program.CustomMonitorList.GetCustomMonitorDataIndex(customMonitorName);
             object customMonitorData = index >= 0 ? program.CustomMonitorList[index] : null;
             IDialogManager dialogManager = new WindLDR.DialogManager.dialogManager();
+            dialogManager.OnUpdateCustomMonitorDialog = MainController.Instance.UpdateCustomMonitorData;
             dialogManager.ShowOnlineCustomMonitorDialog(mainForm, monitorSimulationManager, mainForm.TagManager.GetSymbolTable(-1), customMonitorName, customMonitorData, program.GetAvailableCustomMonitorNames());
         }//ShowOnlineCustomMonitorDialog
 

@@ -816,14 +816,14 @@ namespace WindLDR.DialogManager
 
         public void ShowOnlineCustomMonitorDialog(object mainForm, IMonitorSimulationManager monitorSimulationManager, ISymbolTable symbolTable, string customFileName, object customMonitorData, List<string> availableFileName)
         {
-            SettingsEditDialog dialog = new SettingsEditDialog(customFileName, customMonitorData);
-            dialog.FormClosed += (s, e) => { if (OnUpdateCustomMonitorDialog != null) OnUpdateCustomMonitorDialog(customMonitorData); };
+            OnlineCustomMonitorDialog dialog = new OnlineCustomMonitorDialog(monitorSimulationManager, customFileName, (ICustomMonitorData)customMonitorData, availableFileName);
+            dialog.FormClosed += (s, e) => { if (dialog.DialogResult == DialogResult.OK && OnUpdateCustomMonitorDialog != null) OnUpdateCustomMonitorDialog(dialog.MonitorData); };
             ShowModeless(dialog, ModelessDialogs.CustomMonitorDialog, mainForm);
         }
 
         public void ShowBatchMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager)
         {
-            ShowMonitor("Batch Monitor", monitorSimulationManager, ModelessDialogs.AdvancedBatchMonitor, ownerWindow);
+            ShowModeless(new OnlineBatchMonitorDialog(monitorSimulationManager), ModelessDialogs.AdvancedBatchMonitor, ownerWindow);
         }
 
         public void ShowPIDMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, Dictionary<string[], IRungElement> pidInstructions, ITagProvider tagManager, IProgramEditor ladder)
