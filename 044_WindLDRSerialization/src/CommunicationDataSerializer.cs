@@ -327,6 +327,8 @@ namespace WindLDR.Serialization
             {
                 Globals.Objects.GlobalObjects.CommSettings.EthernetComm.Port = selectedPortNo;
             }
+            // "Always use the same IP", as the IP address dialog keeps it ("1"): the address is then not asked again.
+            Globals.Objects.GlobalObjects.CommSettings.EthernetComm.AlwaysUseSelectedIP = ethernetIPIniFile.ReadValue("Other Settings", "Always use the same IP", 0) == 1;
 
             #endregion Database Ethernet Settings
 
