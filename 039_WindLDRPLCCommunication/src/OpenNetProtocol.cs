@@ -709,16 +709,16 @@ namespace WindLDR.PLCCommunication
                     // Operand type C is sent with the code 'o'.
                     memoryType = 'o';
                     break;
-                case EnumOperandTypes.F:
+                case EnumOperandTypes.ForceInputStatus:
                     memoryType = 'f';
                     break;
-                case EnumOperandTypes.G:
+                case EnumOperandTypes.ForceInputSetting:
                     memoryType = 'g';
                     break;
-                case EnumOperandTypes.H:
+                case EnumOperandTypes.ForceOutputStatus:
                     memoryType = 'h';
                     break;
-                case EnumOperandTypes.J:
+                case EnumOperandTypes.ForceOutputSetting:
                     memoryType = 'j';
                     break;
                 default:
@@ -821,16 +821,16 @@ namespace WindLDR.PLCCommunication
                     case EnumOperandTypes.DS:
                         memoryType = '.';
                         break;
-                    case EnumOperandTypes.F:
+                    case EnumOperandTypes.ForceInputStatus:
                         memoryType = 'f';
                         break;
-                    case EnumOperandTypes.G:
+                    case EnumOperandTypes.ForceInputSetting:
                         memoryType = 'g';
                         break;
-                    case EnumOperandTypes.H:
+                    case EnumOperandTypes.ForceOutputStatus:
                         memoryType = 'h';
                         break;
-                    case EnumOperandTypes.J:
+                    case EnumOperandTypes.ForceOutputSetting:
                         memoryType = 'j';
                         break;
                     default:

@@ -573,7 +573,15 @@ namespace WindLDR.PLCCommunication
 
         public virtual int WriteNBytes(IMonitorOperand monitorOperand, int operandNumber, byte[] operandValue)
         {
-            byte[] command = WriteNBytesCommand(monitorOperand.GetOperandChar(), operandNumber, operandValue);
+            char operandChar = monitorOperand.GetOperandChar();
+            // A timer's or counter's current value goes under its letter in lower case (t, c), its preset under the
+            // letter itself (T, C).
+            if ((monitorOperand.OperandType == EnumOperandTypes.Timer || monitorOperand.OperandType == EnumOperandTypes.Counter)
+                && (monitorOperand.MonitorType == WindLDR.Globals.Constants.MonitorTypes.CurrentValue || monitorOperand.MonitorType == WindLDR.Globals.Constants.MonitorTypes.CurrentValue32Bit))
+            {
+                operandChar = char.ToLowerInvariant(operandChar);
+            }
+            byte[] command = WriteNBytesCommand(operandChar, operandNumber, operandValue);
             return SendCommand(command, CommunicationConstants.g_ReplyMaxLength, CommunicationConstants.MaxTimeOutInMilliseconds) == null
                 ? CommunicationConstants.CommunicationERROR : CommunicationConstants.CommunicationSuccessFull;
         }

@@ -12,7 +12,9 @@
 // the port given, else on one the system hands out, prints the port and serves until it is
 // stopped. Its status read answers the type character of the model it stands for: by default
 // '0', the model a new project takes (OpenNet, whose protocol reads no character of its own),
-// another by its name as the second start argument (FT1A-12 ...).
+// another by its name as the second start argument (FT1A-12 ...). OpenNet's forced inputs and outputs, its timer
+// and counter read (current values and presets, the presets as the program downloaded sets them) and its data link
+// initialize are answered too.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -41,6 +43,8 @@ namespace PlcDeviceStandIn
         int expectedProgramSize = -1;
         bool binaryTransfer;
         readonly Queue<string> listedEntries = new Queue<string>();
+        // The field values of the inputs and outputs forced now, e.g. "I0000", kept while their forced values show.
+        readonly Dictionary<string, bool> fieldValues = new Dictionary<string, bool>();
         byte[] uploadedFile;
         int uploadedOffset;
         volatile bool stopping;
@@ -253,6 +257,7 @@ namespace PlcDeviceStandIn
                         program = FromHex(command, 0, expectedProgramSize);
                     }
                     expectedProgramSize = -1;
+                    LoadPresets();
                     return Reply(ACK, device, string.Empty);
                 }
                 return Command(device, command);
@@ -375,6 +380,11 @@ namespace PlcDeviceStandIn
                 }
                 return Reply(ACK, device, string.Empty);
             }
+            byte[] monitored = ForceCommand(device, command) ?? TimerCounterRead(device, command) ?? InitializeDataLink(device, command);
+            if (monitored != null)
+            {
+                return monitored;
+            }
             // OpenNet's bit read and write: 'R' or 'W', the device in lower case (x input, y output,
             // m internal relay), its number as four digits, and for a write the value.
             if ((command.Length == 6 || command.Length == 7) && "xym".IndexOf(command[1]) >= 0)
@@ -414,6 +424,149 @@ namespace PlcDeviceStandIn
                 return Reply(ACK, device, string.Empty);
             }
             return Nak(device, NakCommand);
+        }
+
+        /// <summary>
+        /// OpenNet's forced inputs and outputs: 'R' or 'W', f (an input's forced value), g (the input forced or not),
+        /// h and j (the same for an output), the number as four digits and for a write the value. A forced input or
+        /// output shows its forced value in the inputs or outputs, where the monitor reads it; its field value (what a
+        /// monitor write of the input or output, x or y, sets) is kept aside and comes back when the force is released
+        /// (g or j written 0, or all at once by CG and CJ). The forced values and settings read as bytes under F, G, U, J.
+        /// </summary>
+        byte[] ForceCommand(string device, string command)
+        {
+            if (command == "CG" || command == "CJ")
+            {
+                byte[] settings = Memory(command[1]);
+                for (int bit = 0; bit < settings.Length * 8; bit++)
+                {
+                    if (((settings[bit / 8] >> (bit % 8)) & 1) == 1)
+                    {
+                        SetForce(command[1] == 'G' ? 'I' : 'Q', (((bit / 8) * 10) + (bit % 8)).ToString("0000"), false);
+                    }
+                }
+                return Reply(ACK, device, string.Empty);
+            }
+            if (command.Length == 7 && command[0] == 'W' && (command[1] == 'x' || command[1] == 'y')
+                && fieldValues.ContainsKey((command[1] == 'x' ? "I" : "Q") + command.Substring(2, 4)))
+            {
+                fieldValues[(command[1] == 'x' ? "I" : "Q") + command.Substring(2, 4)] = command[6] == '1';
+                return Reply(ACK, device, string.Empty);
+            }
+            int letter = command.Length == 6 || command.Length == 7 ? "fghj".IndexOf(command[1]) : -1;
+            if (letter < 0)
+            {
+                return null;
+            }
+            string number = command.Substring(2, 4);
+            string name = "FGUJ"[letter] + number;
+            if (command[0] == 'R' && command.Length == 6)
+            {
+                return Reply(ACK, device, Bit(name) ? "1" : "0");
+            }
+            if (command[0] != 'W' || command.Length != 7)
+            {
+                return null;
+            }
+            char image = letter < 2 ? 'I' : 'Q';
+            if (letter % 2 == 0)
+            {
+                SetBit(name, command[6] == '1');
+                if (Bit("GJ"[letter / 2] + number))
+                {
+                    SetBit(image + number, command[6] == '1');
+                }
+            }
+            else
+            {
+                SetForce(image, number, command[6] == '1');
+            }
+            return Reply(ACK, device, string.Empty);
+        }
+
+        /// <summary>
+        /// An input (I) or output (Q) forced: its field value kept, its forced value shown; or released: its field
+        /// value shown again.
+        /// </summary>
+        void SetForce(char image, string number, bool forced)
+        {
+            string name = image + number;
+            string setting = (image == 'I' ? "G" : "J") + number;
+            bool field;
+            if (forced && !fieldValues.ContainsKey(name))
+            {
+                fieldValues[name] = Bit(name);
+            }
+            else if (!forced && fieldValues.TryGetValue(name, out field))
+            {
+                SetBit(name, field);
+                fieldValues.Remove(name);
+            }
+            SetBit(setting, forced);
+            if (forced)
+            {
+                SetBit(name, Bit((image == 'I' ? "F" : "U") + number));
+            }
+        }
+
+        /// <summary>
+        /// OpenNet's timer (`) and counter (_) read: 'R', the letter, the first number as four digits and the count as
+        /// two hex characters, answered for each with its current value (as written under t or c) and its preset (T or
+        /// C), each word low byte first, then a status byte.
+        /// </summary>
+        byte[] TimerCounterRead(string device, string command)
+        {
+            if (command.Length != 8 || command[0] != 'R' || (command[1] != '`' && command[1] != '_'))
+            {
+                return null;
+            }
+            char preset = command[1] == '`' ? 'T' : 'C';
+            int first = int.Parse(command.Substring(2, 4));
+            StringBuilder values = new StringBuilder();
+            for (int number = first; number < first + int.Parse(command.Substring(6, 2), NumberStyles.HexNumber); number++)
+            {
+                values.Append(ToHex(Memory(char.ToLowerInvariant(preset)), 2 * number, 2)).Append(ToHex(Memory(preset), 2 * number, 2)).Append("00");
+            }
+            return Reply(ACK, device, values.ToString());
+        }
+
+        /// <summary>
+        /// The presets the downloaded program gives its timers and counters, as OpenNet's code file lays its
+        /// instructions out from 0x300: a timer (21) or counter (23) with a constant preset, or (22, 24) with a
+        /// register's, its number in bytes 2-3 and the preset in the next two (6 bytes); MOV 12 bytes, the arithmetic
+        /// and compares 16, the others 4; FF FF ends them.
+        /// </summary>
+        void LoadPresets()
+        {
+            int at = 0x300;
+            while (at + 6 <= program.Length && !(program[at] == 0xFF && program[at + 1] == 0xFF))
+            {
+                byte opcode = program[at];
+                int number = (program[at + 2] << 8) | program[at + 3];
+                if ((opcode == 0x21 || opcode == 0x23) && number < 10000)
+                {
+                    byte[] presets = Memory(opcode == 0x21 ? 'T' : 'C');
+                    presets[2 * number] = program[at + 5];
+                    presets[(2 * number) + 1] = program[at + 4];
+                }
+                at += opcode >= 0x21 && opcode <= 0x24 ? 6 : opcode == 0x14 ? 12 : (opcode >= 0x18 && opcode <= 0x1B) || (opcode >= 0x30 && opcode <= 0x35) ? 16 : 4;
+            }
+        }
+
+        /// <summary>
+        /// How often the data link was initialized (CI).
+        /// </summary>
+        public int DataLinkInitializations { get; private set; }
+
+        byte[] InitializeDataLink(string device, string command)
+        {
+            if (command != "CI")
+            {
+                return null;
+            }
+            DataLinkInitializations++;
+            Console.WriteLine("Data link initialized");
+            return Reply(ACK, device, string.Empty);
         }
 
         /// <summary>

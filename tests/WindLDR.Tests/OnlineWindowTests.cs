@@ -254,6 +254,43 @@ namespace WindLDR.Tests
             }
         }
 
+        // Job: Online > Forced Monitor (Force I/O, 5029) while monitoring with the device stand-in: I0 typed into its
+        // dialog and Force On clicked forces I0 on in the device (its field value off), and the contact is drawn ON.
+        [Fact]
+        public void ForceIO_ForceOn_TurnsTheInputOnInTheDevice()
+        {
+            MainWindow.Run(ForceOn);
+        }
+
+        public static void ForceOn(MainForm main)
+        {
+            try
+            {
+                Type(main, "LOD", "I0");
+                CursorRight(main);
+                Type(main, "OUT", "Q0");
+                IRungElement contact = Rung(main).GetRungElement(1);
+                using (var device = new PlcDeviceStandIn.PlcDevice())
+                {
+                    PointAt(main, device);
+                    MainWindow.WhenShown<Form>(dialog => dialog.DialogResult = DialogResult.OK, DialogResult.OK);
+                    MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineMonitor);
+                    MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.ForceIO);
+                    Form force = Application.OpenForms.Cast<Form>().Last(form => form.Visible && form != main);
+                    force.Controls.OfType<TextBox>().First().Text = "I0";
+                    force.Controls.OfType<Button>().First(button => button.Text == "Force On").PerformClick();
+                    // The inputs stand eight to a byte, I0 the lowest bit of the first: the high byte of the word Word reads.
+                    Assert.True(Within(5000, () => (device.Word('I', 0) & 0x100) != 0 && contact.CurrentValue[0] == 1));
+                    Assert.Equal(string.Empty, PanelConfigurationDialogsTests.ErrorLog());
+                    MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineMonitor);
+                }
+            }
+            finally
+            {
+                AnswerNoWhenClosing();
+            }
+        }
+
         // Job: Online > Device Data (5033) lists the program's operand data ranges: D0-D4 added with the values 1 to 5
         // and TP0-TP7 come back after Save, File New and Open; a range past the model's devices (D0-D9000) is refused
         // with the range check's message.

@@ -946,6 +946,19 @@ namespace WindLDR.DataClasses.Online
                     break;
                 case EnumOperandTypes.M_SPECIAL_RELAY:
                     break;
+                // The forced inputs and outputs, read as bytes (UpdateForceIO).
+                case EnumOperandTypes.ForceInputStatus:
+                    opCaption = WindLDR.Globals.Constants.ForceChar.CHAR_FORCE_I_STATUS_WORD;
+                    break;
+                case EnumOperandTypes.ForceInputSetting:
+                    opCaption = WindLDR.Globals.Constants.ForceChar.CHAR_FORCE_I_SETTING_WORD;
+                    break;
+                case EnumOperandTypes.ForceOutputStatus:
+                    opCaption = WindLDR.Globals.Constants.ForceChar.CHAR_FORCE_Q_STATUS_WORD;
+                    break;
+                case EnumOperandTypes.ForceOutputSetting:
+                    opCaption = WindLDR.Globals.Constants.ForceChar.CHAR_FORCE_Q_SETTING_WORD;
+                    break;
                 default:
                     break;
             }

@@ -1491,11 +1491,12 @@ namespace WindLDR.Globals.Enums
         FORCE_SHOWN,
         ForceInput_On,
         ForceOutput_On,
-        PD_Initialize,
         PID_PARAMETER,
         RUN,
         STOP,
         WriteClockData,
+        // Online > Initialize Data Link: the data link initialize the monitor's write loop sends.
+        PD_Initialize = InitDataLink,
     }
     
     /// <summary>

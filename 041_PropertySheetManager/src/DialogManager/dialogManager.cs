@@ -786,7 +786,7 @@ namespace WindLDR.DialogManager
 
         public void ShowMonitorInstructionDialog(object ownerWindow, IMonitorSimulationManager monitorSimulationMgr, IRungElement rungElement, ISymbolTable symbolTable)
         {
-            ShowMonitor(rungElement.GetInstructionName(), rungElement, ModelessDialogs.All, ownerWindow);
+            ShowModeless(new MonitorInstructionDialog(rungElement.GetInstructionName(), monitorSimulationMgr, rungElement), ModelessDialogs.All, ownerWindow);
         }
 
         public void ShowCommunicationErrorDialog(object ownerWindow)
@@ -834,7 +834,7 @@ namespace WindLDR.DialogManager
         public void ShowForceIODialog(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, DelShowCrossReferenceThruForceIO delShowCrossReferenceThruForceIO)
         {
             DelegateShowCrossReferenceThruForceIO = delShowCrossReferenceThruForceIO;
-            ShowMonitor("Force I/O", monitorSimulationManager, ModelessDialogs.ForceIO, ownerWindow);
+            ShowModeless(new ForceIODialog(monitorSimulationManager, delShowCrossReferenceThruForceIO), ModelessDialogs.ForceIO, ownerWindow);
         }
 
         public void ShowSerialPortMonitorDialog(object ownerWindow, IMonitorSimulationManager monitorSimulationMgr)

@@ -346,10 +346,16 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                     switch (operandIndex)
                     {
                         case 0:
+                            // A timer's or counter's own operand (TIM T0, CNT C0): its current value, which its box
+                            // draws (CurrentValue[0]).
+                            if (rungElement is WindLDR.DataClasses.Instructions.TwoInputElements.TwoInputElement)
+                            {
+                                actualmonitortype = WindLDR.Globals.Constants.MonitorTypes.CurrentValue;
+                            }
                             //set the monitor type as ITimerCounterBit.
                             //find out whether it is a timer or counter operand.
                             //so display the timer contact or counter contact.
-                            if (rungElement.IsTimerEquivalent())
+                            else if (rungElement.IsTimerEquivalent())
                             {
                                 int coilType = rungElement.GetCoilType();
                                 // Coil types from TMH through TMS, inclusive by enum value, use

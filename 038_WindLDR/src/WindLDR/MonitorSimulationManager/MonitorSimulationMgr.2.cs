@@ -803,7 +803,9 @@ namespace WindLDR.MonitorSimulationManager
                 case MonitorTypes.ASCIIWord2Byte:
                     {
                         #region Word operands
-                        ulValue = BitConverter.ToUInt16(currentValues, begin);
+                        // A word device's word comes high byte first, as the handlers' WriteNWordOperand writes it;
+                        // bits read as a word come low byte first.
+                        ulValue = isBit ? BitConverter.ToUInt16(currentValues, begin) : (uint)((currentValues[begin] << 8) | currentValues[begin + 1]);
                         if (isBit)
                         {
                             int iBit;
@@ -2192,7 +2194,7 @@ namespace WindLDR.MonitorSimulationManager
                     }
                 case EnumOperandTypes.Timer:
                 case EnumOperandTypes.Counter:
-                case EnumOperandTypes.DT:
+                case EnumOperandTypes.DataRegister:
                 case EnumOperandTypes.DL_RD:
                 case EnumOperandTypes.TC:
                 case EnumOperandTypes.Z:

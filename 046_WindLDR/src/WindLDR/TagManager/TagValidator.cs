@@ -104,7 +104,13 @@ namespace WindLDR.TagManager
                     default:
                         // The invariant culture makes '.' the separator whatever the user's
                         // locale, because bit addresses such as D0100.05 always use a dot.
-                        number = decimal.Floor(decimal.Parse(allocationNumber.Substring(1), NumberFormatInfo.InvariantInfo));
+                        // Text that is no address (an instruction's own name such as MOV(W), a one-digit constant) is
+                        // reported as 0, not found.
+                        if (!decimal.TryParse(allocationNumber.Substring(1), NumberStyles.Number, NumberFormatInfo.InvariantInfo, out number))
+                        {
+                            return 0;
+                        }
+                        number = decimal.Floor(number);
                         break;
                 }
 
