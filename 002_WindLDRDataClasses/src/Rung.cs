@@ -3819,7 +3819,7 @@ namespace WindLDR.DataClasses
                                 || (GetLadderLines() <= 1))
                             {
                                 String tagName
-                                   = symbolTable.GetTagName(Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat(rungElement.GetOperand(operandIndex).AllocationNumber));
+                                   = symbolTable.GetTagName(rungElement.GetOperand(operandIndex).AllocationNumber);
                                 ISymbol symbol = symbolTable.GetSymbol(tagName)
                                     ?? new Symbol(tagName, string.Empty, rungElement.GetOperand(operandIndex).AllocationNumber, false);
                                 if (symbol != null)
@@ -3904,8 +3904,8 @@ namespace WindLDR.DataClasses
                                 && (currentPos.Y != point.Y || point.X <= currentPos.X))
                         {
                             String s1
-                               = symbolTable.GetTagName(Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat(
-                                    rungElement.GetOperand(operandIndex).AllocationNumber));
+                               = symbolTable.GetTagName(
+                                    rungElement.GetOperand(operandIndex).AllocationNumber);
                             ISymbol s2 = symbolTable.GetSymbol(s1)
                                 ?? new Symbol(s1, string.Empty, rungElement.GetOperand(operandIndex).AllocationNumber, false);
                             if (s2 != null)

@@ -25,7 +25,7 @@ namespace WindLDR.Tests
 
         // Job: Cross Reference (the ladder page's context menu item, command 3009) with the cursor on the contact X0
         // of a rung that uses X0 twice shows the cross reference window docked in the main window, listing X0's uses
-        // (shown as I0, the English name of the input), also with the tag editor shown before it; View > Cross
+        // (shown as I0000, the English name of the input), also with the tag editor shown before it; View > Cross
         // Reference hides it and shows it again.
         [Fact]
         public void CrossReference_FromTheWindowsCommand_ListsTheOperandsUses()
@@ -53,7 +53,7 @@ namespace WindLDR.Tests
                 Form window = main.CrossReferenceWindow.Controls.OfType<Form>().Single();
                 Assert.Equal("CrossRefWnd", window.Name);
                 CRContainer crossReference = window.Controls.OfType<CRContainer>().Single();
-                Assert.Equal("I0", crossReference.CrossRefHeaderInfo.OprndText);
+                Assert.Equal("I0000", crossReference.CrossRefHeaderInfo.OprndText);
                 DataTable uses = crossReference.CrossRefMainInfo.LDRCRefTable;
                 Assert.Equal(new[] { "LOD 0,0", "LOD 1,0" }, uses.Rows.Cast<DataRow>().Select(row => row[4] + " " + row[9]).ToArray());
                 // The window's bar stands in its dock site on the screen, where the site places it.

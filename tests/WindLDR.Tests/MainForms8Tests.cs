@@ -198,10 +198,10 @@ namespace WindLDR.Tests
                 Type(main, "LOD", "X0");
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditAppendRung);
                 Assert.Equal(2, MainProgram(main).GetRungCount());
-                Assert.Equal(new[] { "LOD X0" }, Instructions(main, 0));
+                Assert.Equal(new[] { "LOD X0000" }, Instructions(main, 0));
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditInsertRung);
                 Assert.Equal(3, MainProgram(main).GetRungCount());
-                Assert.Equal(new[] { "LOD X0" }, Instructions(main, 0));
+                Assert.Equal(new[] { "LOD X0000" }, Instructions(main, 0));
                 Assert.Empty(Instructions(main, 1));
             }
             finally
@@ -223,10 +223,10 @@ namespace WindLDR.Tests
             try
             {
                 ContactAndCoil(main);
-                Assert.Equal(new[] { "LOD X0", "OUT Y0" }, Instructions(main, 0));
+                Assert.Equal(new[] { "LOD X0000", "OUT Y0000" }, Instructions(main, 0));
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditUndo);
                 Assert.Equal(1, MainProgram(main).GetRungCount());
-                Assert.Equal(new[] { "LOD X0" }, Instructions(main, 0));
+                Assert.Equal(new[] { "LOD X0000" }, Instructions(main, 0));
             }
             finally
             {
@@ -251,11 +251,11 @@ namespace WindLDR.Tests
                 Key(main, Keys.Control | Keys.Z);
                 Assert.Empty(Instructions(main, 0));
                 Key(main, Keys.Control | Keys.Y);
-                Assert.Equal(new[] { "LOD X0" }, Instructions(main, 0));
+                Assert.Equal(new[] { "LOD X0000" }, Instructions(main, 0));
                 Key(main, Keys.Delete);
                 Assert.Empty(Instructions(main, 0));
                 Key(main, Keys.Control | Keys.Z);
-                Assert.Equal(new[] { "LOD X0" }, Instructions(main, 0));
+                Assert.Equal(new[] { "LOD X0000" }, Instructions(main, 0));
                 FbdAndScriptWindowTests.Click(main, "ButtonEnableDisableRung");
                 Assert.True(MainProgram(main).GetRung(0).IsRungCommented());
                 Key(main, Keys.Control | Keys.Z);
@@ -383,8 +383,8 @@ namespace WindLDR.Tests
                 Type(main, "TIM", "T0" + Environment.NewLine + "100");
                 IRung rung = MainProgram(main).GetRung(0);
                 string[] operands = Enumerable.Range(0, rung.GetRungElementCount()).Select(i => rung.GetRungElement(i).GetOperandList()?.FirstOrDefault()?.AllocationNumber).ToArray();
-                Assert.Contains("M0", operands);
-                Assert.Contains("T0", operands);
+                Assert.Contains("M0000", operands);
+                Assert.Contains("T0000", operands);
                 // MOV's lines are its source and destination, in the places after its mnemonic's (S1, D1).
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditAppendRung);
                 Type(main, "LOD", "M1");
@@ -393,7 +393,7 @@ namespace WindLDR.Tests
                 IRung moves = MainProgram(main).GetRung(1);
                 List<OperandStruct> move = Enumerable.Range(0, moves.GetRungElementCount()).Select(moves.GetRungElement)
                     .Single(e => e.GetCoilType() == CoilTypes.Move).GetOperandList();
-                Assert.Equal(new[] { "100", "D0" }, new[] { move[1].AllocationNumber, move[2].AllocationNumber });
+                Assert.Equal(new[] { "100", "D0000" }, new[] { move[1].AllocationNumber, move[2].AllocationNumber });
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditAppendRung);
                 Type(main, "LOD", "M2");
                 CursorRight(main);
@@ -433,7 +433,7 @@ namespace WindLDR.Tests
                 Type(main, "CNT", "C0" + Environment.NewLine + "10");
                 IRung rung = MainProgram(main).GetRung(0);
                 Assert.Contains(Enumerable.Range(0, rung.GetRungElementCount()).Select(rung.GetRungElement),
-                    e => e.GetCoilType() == CoilTypes.CounterAdding && e.GetOperandList()[0].AllocationNumber == "C0");
+                    e => e.GetCoilType() == CoilTypes.CounterAdding && e.GetOperandList()[0].AllocationNumber == "C0000");
             }
             finally
             {
@@ -477,10 +477,10 @@ namespace WindLDR.Tests
                     .Invoke(Active(main), new object[] { new KeyPressEventArgs('O') });
                 Assert.Equal("OUT - ZZ9: Invalid operand.", message);
                 Assert.True(stayedOpen);
-                Assert.Equal(new[] { "LOD X1", "OUT Y2" }, Instructions(main, 0));
+                Assert.Equal(new[] { "LOD X0001", "OUT Y0002" }, Instructions(main, 0));
                 Type(main, "TIM", "T0" + Environment.NewLine + "100");
                 IRung rung = MainProgram(main).GetRung(0);
-                Assert.Contains(new[] { "T0", "100" }, Enumerable.Range(0, rung.GetRungElementCount())
+                Assert.Contains(new[] { "T0000", "100" }, Enumerable.Range(0, rung.GetRungElementCount())
                     .Select(i => rung.GetRungElement(i).GetOperandList()?.Select(o => o.AllocationNumber).ToArray()));
             }
             finally
@@ -510,7 +510,7 @@ namespace WindLDR.Tests
                 CursorRight(main);
                 CursorLeft(main);
                 Assert.True(grid.Visible);
-                Assert.Equal("X1", SheetRow(grid, "Device").Text);
+                Assert.Equal("X0001", SheetRow(grid, "Device").Text);
                 // The row's name takes the room of "Device" alone: what leads it to keep the sheet's order is drawn as nothing.
                 Assert.Equal(TextRenderer.MeasureText("Device", grid.Font), TextRenderer.MeasureText(grid.SelectedGridItem.Label, grid.Font));
 

@@ -88,7 +88,7 @@ namespace WindLDR.Tests
             manager.ShowFindStringDialog(null, Search.FromTop, new[] { "X0", "M10" }, "Main");
             FindString dialog = Application.OpenForms.OfType<FindString>().Single();
             Assert.True(dialog.FindNext());
-            Assert.Equal("X0", searched);
+            Assert.Equal("X0000", searched);
 
             // A second find dialog replaces the first; closing the find dialogs hands the words back.
             manager.ShowFindStringDialog(null, Search.FromTop, new[] { "D0" }, "Main");

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DialogManager;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.WindLDROptions;
@@ -60,7 +61,9 @@ namespace WindLDR.Tests
             Enumerable.Range(0, one.Width).Any(x => Enumerable.Range(0, one.Height).Any(y => one.GetPixel(x, y) != other.GetPixel(x, y)));
 
         // Job: View > Tag Editor shows the tag editor; a tag typed for an operand of the rung is added to the program's
-        // tag list and drawn in the rung in place of the address once View > Tag Name is checked.
+        // tag list and drawn in the rung in place of the address once View > Tag Name is checked: the contact typed I0 is
+        // kept as the tag list keeps it (I0000). Home > Edit Rung Comment gives the rung a comment of two lines, whose
+        // lines the rung keeps above it.
         [Fact]
         public void TagEditor_TagAddedToAnOperand_IsShownInTheRung()
         {
@@ -71,7 +74,7 @@ namespace WindLDR.Tests
         {
             try
             {
-                ContactAndCoil(main, "I0000", "Q0000");
+                ContactAndCoil(main, "I0", "Q0");
                 // A new install shows the operands; the user checks View > Tag Name to see tags in their place.
                 Assert.False(WindLDROptionsData.LadderPreferences.CanShowTagName);
                 Control ribbon = main.Controls.Find("ribbonMain", true)[0];
@@ -86,13 +89,21 @@ namespace WindLDR.Tests
                 ComboBox operand = editor.Controls.OfType<ComboBox>().First();
                 TextBox tagName = editor.Controls.OfType<TextBox>().OrderBy(t => t.Left).First();
                 operand.Focus();
-                operand.Text = "I0000";
+                operand.Text = "I0";
                 tagName.Focus();
                 tagName.Text = "START";
                 operand.Focus();
 
                 Assert.Equal("START", main.TagManager.GetSymbolTable(-1).GetTagName("I0000"));
                 Assert.True(Differ(untagged, Rungs(main)));
+
+                MainWindow.WhenShown<TextInputDialog>(dialog =>
+                {
+                    dialog.Controls.OfType<TextBox>().First().Text = "Start the motor" + Environment.NewLine + "second line";
+                    dialog.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+                });
+                Click(main, "Home", "Edit Rung Comment");
+                Assert.Equal(2, ((IProgram)main.ScreenManager.GetMainProgram()).GetRung(0).NoOfCommentLines);
             }
             finally
             {

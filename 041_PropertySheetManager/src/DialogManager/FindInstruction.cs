@@ -105,7 +105,7 @@ namespace WindLDR.DialogManager
         /// </summary>
         public bool FindNext()
         {
-            bool found = manager.SendInstructionSearchParameter(SelectedProgram(), SearchSetting(), cmbInstruction.Text, txtTagName.Text, chkMatchWhole.Checked);
+            bool found = manager.SendInstructionSearchParameter(SelectedProgram(), SearchSetting(), cmbInstruction.Text, HelperFunctions.ProcessTagName(null, txtTagName.Text), chkMatchWhole.Checked);
             lblResult.Text = found ? string.Empty : "Not found.";
             return found;
         }

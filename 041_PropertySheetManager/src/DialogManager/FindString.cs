@@ -118,7 +118,7 @@ namespace WindLDR.DialogManager
             cmbSearch.Items.Remove(text);
             cmbSearch.Items.Insert(0, text);
             cmbSearch.Text = text;
-            bool found = manager.DelegateSearchData(SelectedProgram(), SearchSetting(), text, ref foundRungIndex);
+            bool found = manager.DelegateSearchData(SelectedProgram(), SearchSetting(), rdoDeviceAddress.Checked ? HelperFunctions.ProcessTagName(null, text) : text, ref foundRungIndex);
             lblResult.Text = found ? string.Empty : "Not found.";
             return found;
         }

@@ -237,10 +237,22 @@ namespace WindLDR.DialogManager
                 }
                 string[] lines = dialog.Value.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
                 for (int i = 0; i < lines.Length && i < places.Count; i++)
-                    operands[places[i]].AllocationNumber = lines[i].Trim();
+                    SetOperand(operands[places[i]], lines[i]);
                 symbolRefSource = operands;
                 return true;
             }
+        }
+
+        /// <summary>
+        /// An operand typed, stored as the property sheet and the file reader store it: a device
+        /// address in its standard form (I0 as I0000) and typed as an allocation number, a tag name
+        /// or constant as typed.
+        /// </summary>
+        private static void SetOperand(OperandStruct operand, string typed)
+        {
+            operand.AllocationNumber = HelperFunctions.ProcessTagName(null, typed);
+            if (GlobalFunctions.IsValidAllocationNumber(operand.AllocationNumber))
+                operand.EnumOperandFieldType = EnumOperandFieldType.AllocationNumberType;
         }
 
         /// <summary>
@@ -309,7 +321,7 @@ namespace WindLDR.DialogManager
                     IRung copyOfOriginalRung = rung.CreateDeepCopy();
                     copyOfOriginalRung.DeleteAllBookmarks();
                     currentUndoStack.PushItem(new WindLDR.DataClasses.ActionDataItem(UndoRedoActionType.RungReplace, program.CurrentRungIndex, rung.UpperLeft, copyOfOriginalRung, 0));
-                    operand.AllocationNumber = dialog.Value.Trim();
+                    SetOperand(operand, dialog.Value);
                 }
                 return result;
             }
@@ -534,6 +546,9 @@ namespace WindLDR.DialogManager
                 if (dialog.ShowDialog(ownerForm as IWin32Window) != DialogResult.OK || dialog.Value == rung.RungComment)
                     return false;
                 rung.RungComment = dialog.Value;
+                rung.NoOfCommentLines = dialog.Value.Length == 0 ? 0 : dialog.Value.Split('\n').Length;
+                program.RecalculateRungStartPixels();
+                DelSelectCoil?.Invoke(program.ID, program.CurrentRungIndex, program.GetCurrentStartPostion());
                 return true;
             }
         }
@@ -732,13 +747,13 @@ namespace WindLDR.DialogManager
             {
                 if (dialog.ShowDialog(ownerWindow as IWin32Window) != DialogResult.OK || dialog.Value.Length == 0)
                     return false;
-                find = dialog.Value.Trim();
+                find = HelperFunctions.ProcessTagName(null, dialog.Value);
             }
             using (TextInputDialog dialog = new TextInputDialog("Replace", "Replace with:", string.Empty, false))
             {
                 if (dialog.ShowDialog(ownerWindow as IWin32Window) != DialogResult.OK)
                     return false;
-                replace = dialog.Value.Trim();
+                replace = HelperFunctions.ProcessTagName(null, dialog.Value);
             }
             bool replaced = false;
             for (int i = 0; i < currentLadder.GetRungCount(); i++)
