@@ -135,11 +135,19 @@ namespace WindLDR.ScreenEntityManager
 
         /// <summary>
         /// Selection criterion 1 stretches the selection from the pivot to the mouse point: a cell
-        /// area when both are in one rung, else the whole rungs between them. Any other criterion
-        /// moves the cursor to the mouse point and makes it the pivot.
+        /// area when both are in one rung, else the whole rungs between them. Criterion 2 (Select
+        /// Rung) selects the current rung, 3 (Select All) every rung. Any other criterion moves the
+        /// cursor to the mouse point and makes it the pivot.
         /// </summary>
         public void ChangeSelectionArea(Point mousePoint, int cursorID, int selectionCriteria)
         {
+            if (selectionCriteria == 2 || selectionCriteria == 3)
+            {
+                int currentRungIndex = CurrentRungIndex;
+                ClearSelection();
+                SelectRungs(selectionCriteria == 2 ? currentRungIndex : 0, selectionCriteria == 2 ? currentRungIndex : program.GetRungCount() - 1);
+                return;
+            }
             int rungIndex = CoordinatesConverstion.FindRungAtClientPixel(program, mousePoint);
             Point logicalPoint = CoordinatesConverstion.GetLogicalPointFromScreenPoint(program, rungIndex, 0, mousePoint, true);
 
@@ -232,7 +240,7 @@ namespace WindLDR.ScreenEntityManager
             Point position = program.GetCurrentStartPostion();
             if (position.X > 0)
             {
-                MoveCursorTo(CurrentRungIndex, new Point(position.X - 1, position.Y), keyCombination);
+                MoveCursorTo(CurrentRungIndex, new Point(position.X - 1, position.Y), keyCombination, isEditingMode, currentUndoStack);
             }
         }
 
@@ -241,7 +249,7 @@ namespace WindLDR.ScreenEntityManager
             Point position = program.GetCurrentStartPostion();
             if (position.X < CurrentRung.GetLadderColumns() - 1)
             {
-                MoveCursorTo(CurrentRungIndex, new Point(position.X + 1, position.Y), keyCombination);
+                MoveCursorTo(CurrentRungIndex, new Point(position.X + 1, position.Y), keyCombination, isEditingMode, currentUndoStack);
             }
         }
 
@@ -250,12 +258,12 @@ namespace WindLDR.ScreenEntityManager
             Point position = program.GetCurrentStartPostion();
             if (position.Y > 0)
             {
-                MoveCursorTo(CurrentRungIndex, new Point(position.X, position.Y - 1), keyCombination);
+                MoveCursorTo(CurrentRungIndex, new Point(position.X, position.Y - 1), keyCombination, isEditingMode, currentUndoStack);
             }
             else if (CurrentRungIndex > 0)
             {
                 IRung previousRung = program.GetRung(CurrentRungIndex - 1);
-                MoveCursorTo(CurrentRungIndex - 1, new Point(Math.Min(position.X, previousRung.GetLadderColumns() - 1), previousRung.GetLadderLines() - 1), keyCombination);
+                MoveCursorTo(CurrentRungIndex - 1, new Point(Math.Min(position.X, previousRung.GetLadderColumns() - 1), previousRung.GetLadderLines() - 1), keyCombination, isEditingMode, currentUndoStack);
             }
         }
 
@@ -264,12 +272,12 @@ namespace WindLDR.ScreenEntityManager
             Point position = program.GetCurrentStartPostion();
             if (position.Y < CurrentRung.GetLadderLines() - 1)
             {
-                MoveCursorTo(CurrentRungIndex, new Point(position.X, position.Y + 1), keyCombination);
+                MoveCursorTo(CurrentRungIndex, new Point(position.X, position.Y + 1), keyCombination, true, currentUndoStack);
             }
             else if (CurrentRungIndex < program.GetRungCount() - 1)
             {
                 IRung nextRung = program.GetRung(CurrentRungIndex + 1);
-                MoveCursorTo(CurrentRungIndex + 1, new Point(Math.Min(position.X, nextRung.GetLadderColumns() - 1), 0), keyCombination);
+                MoveCursorTo(CurrentRungIndex + 1, new Point(Math.Min(position.X, nextRung.GetLadderColumns() - 1), 0), keyCombination, true, currentUndoStack);
             }
         }
 
@@ -282,17 +290,35 @@ namespace WindLDR.ScreenEntityManager
         {
             if (CurrentRungIndex < program.GetRungCount() - 1)
             {
-                MoveCursorTo(CurrentRungIndex + 1, new Point(0, 0), Keys.None);
+                MoveCursorTo(CurrentRungIndex + 1, new Point(0, 0), Keys.None, false, currentUndoStack);
             }
         }
 
         /// <summary>
-        /// With Shift held the selection stretches from the pivot to the new cell; otherwise the
-        /// cursor moves and becomes the pivot.
+        /// With Shift held while editing a line is drawn from the cursor to the new cell of its rung
+        /// (the ribbon's Draw Horizontal Line and Draw Vertical Line pass Shift too), in other modes
+        /// the selection stretches from the pivot to the new cell; otherwise the cursor moves and
+        /// becomes the pivot.
         /// </summary>
-        private void MoveCursorTo(int rungIndex, Point logicalPosition, Keys keyCombination)
+        private void MoveCursorTo(int rungIndex, Point logicalPosition, Keys keyCombination, bool isEditingMode, IStack currentUndoStack)
         {
-            if ((keyCombination & Keys.Shift) == Keys.Shift)
+            if ((keyCombination & Keys.Shift) == Keys.Shift && isEditingMode)
+            {
+                if (rungIndex == CurrentRungIndex)
+                {
+                    IRung copyOfOriginalRung = CurrentRung.CreateDeepCopy();
+                    if (CurrentRungView.DrawEraseLines(program.GetCurrentStartPostion(), logicalPosition))
+                    {
+                        if (currentUndoStack != null)
+                        {
+                            currentUndoStack.PushItem(new ActionDataItem(UndoRedoActionType.RungReplace, rungIndex, program.GetCurrentStartPostion(), copyOfOriginalRung, 0));
+                        }
+                        program.RecalculateRungStartPixels();
+                        IsModified = true;
+                    }
+                }
+            }
+            else if ((keyCombination & Keys.Shift) == Keys.Shift)
             {
                 Point screenPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(program, rungIndex, logicalPosition);
                 ChangeSelectionArea(screenPoint, 0, 1);
@@ -610,7 +636,7 @@ namespace WindLDR.ScreenEntityManager
             {
                 if (currentUndoStack != null)
                 {
-                    currentUndoStack.PushItem(new ActionDataItem(UndoRedoActionType.LineDraw, rungIndex, logicalStart, copyOfOriginalRung, 0));
+                    currentUndoStack.PushItem(new ActionDataItem(UndoRedoActionType.RungReplace, rungIndex, logicalStart, copyOfOriginalRung, 0));
                 }
                 program.RecalculateRungStartPixels();
                 IsModified = true;

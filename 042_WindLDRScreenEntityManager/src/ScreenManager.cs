@@ -2814,7 +2814,7 @@ namespace WindLDR.ScreenEntityManager
                         if (i > 0)
                             startOffset = rungElementList[i - 1].StartPosition;
 
-                        if (currentRungElementToPaste.GetCoilType() != CoilTypes.Blank)
+                        if (currentRungElementToPaste.GetCoilType() != 0)
                         {
                             PasteRungElement(diagramID, currentRungElementToPaste, currentRung, currentPosition, startOffset, maxColumnLength);
                             //Refresh PaintPosition after Paste Also

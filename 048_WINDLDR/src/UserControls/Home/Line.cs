@@ -32,10 +32,12 @@ namespace WINDLDR.UserControls.Home
             this.SuspendLayout();
             this.btnDrawHorizontalLine.Name = "btnDrawHorizontalLine";
             this.btnDrawHorizontalLine.Text = "Draw Horizontal Line";
+            this.btnDrawHorizontalLine.Tag = "DATA=horizontal;";
             this.btnDrawLine.Name = "btnDrawLine";
             this.btnDrawLine.Text = "Draw Line";
             this.btnDrawVerticalLine.Name = "btnDrawVerticalLine";
             this.btnDrawVerticalLine.Text = "Draw Vertical Line";
+            this.btnDrawVerticalLine.Tag = "DATA=vertical;";
             this.btnErasor.Name = "btnErasor";
             this.btnErasor.Text = "Erasor";
             this.itemContainerDrawLine.Name = "itemContainerDrawLine";
