@@ -64,12 +64,24 @@ namespace WindLDR.PLCCommunication
                 case EnumPLCTypes.TriStar20R:
                 case EnumPLCTypes.TriStar40R:
                 case EnumPLCTypes.TriStar60R:
+                case EnumPLCTypes.FC4A_C10R2:
+                case EnumPLCTypes.FC4A_C16R2:
+                case EnumPLCTypes.FC4A_C24R2:
+                case EnumPLCTypes.FC4A_D20:
+                case EnumPLCTypes.FC4A_D20R:
+                case EnumPLCTypes.FC4A_D40:
+                case EnumPLCTypes.FC5A_C10R2:
+                case EnumPLCTypes.FC5A_C16R2:
+                case EnumPLCTypes.FC5A_C24R2:
                     this.protocol = new ValterenProtocol(this.connectionObject, plcType);
                     break;
 
                 case EnumPLCTypes.FC5A:
                 case EnumPLCTypes.FC5A_CT20:
                 case EnumPLCTypes.FC5A_CT10:
+                case EnumPLCTypes.FC5A_D16R:
+                case EnumPLCTypes.FC5A_D32:
+                case EnumPLCTypes.FC5A_D12:
                     this.protocol = new FC5AProtocol(this.connectionObject);
                     break;
 

@@ -12,7 +12,10 @@
 // the port given, else on one the system hands out, prints the port and serves until it is
 // stopped. Its status read answers the type character of the model it stands for: by default
 // '0', the model a new project takes (OpenNet, whose protocol reads no character of its own),
-// another by its name as the second start argument (FT1A-12 ...).
+// another by its name as the second start argument (FT1A-12 ...). As an FC4A or FC5A model it
+// also answers those protocols' own forms: the firmware read, the program transfer with the user
+// program's size, the CRC and block sums of the program stored in the status read, the FC4A
+// timer and counter read.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -79,6 +82,28 @@ namespace PlcDeviceStandIn
         /// The type character the status read (RS) answers.
         /// </summary>
         public char TypeCharacter = '0';
+
+        /// <summary>
+        /// The code file of the FC4A and FC5A models as their PLC classes lay it out, by type
+        /// character: the bytes beside the user program (timer, counter and label information, the
+        /// block sums and CRC or the book models' header, the function area settings), which the
+        /// upload adds to the program size the read request answers; where the 16 block sums stand;
+        /// where the CRC stands (low byte first).
+        /// </summary>
+        static readonly Dictionary<char, int[]> CodeLayouts = new Dictionary<char, int[]>
+        {
+            { '0', new[] { 970, 858, 874 } }, { '1', new[] { 1906, 1794, 1810 } }, { '2', new[] { 1906, 1794, 1810 } },
+            { '3', new[] { 1906, 1794, 1810 } }, { '4', new[] { 1906, 1794, 1810 } }, { '6', new[] { 1906, 1794, 1810 } },
+            { '8', new[] { 1938, 1794, 1810 } }, { '9', new[] { 1938, 1794, 1810 } }, { 'B', new[] { 1938, 1794, 1810 } },
+            { 'E', new[] { 1264, 9, 7 } }, { 'C', new[] { 1264, 9, 7 } }, { 'A', new[] { 2752, 9, 7 } },
+        };
+
+        /// <summary>
+        /// The system program version the firmware read (RN) answers, as four hex characters whose
+        /// digits the protocols read as the decimal version (2.30): below 2.40, so the FC4A and FC5A
+        /// protocols transfer the program in their own form.
+        /// </summary>
+        const string FirmwareVersion = "0230";
 
         static void Main(string[] args)
         {
@@ -232,9 +257,10 @@ namespace PlcDeviceStandIn
                 }
             }
             string command = Encoding.ASCII.GetString(frame, 4, bccIndex - 4);
-            // OpenNet's read request has the flag '0': read, transfer mode, size as four hex characters.
+            // OpenNet's read request has the flag '0': read, transfer mode, size as four hex characters;
+            // so has the FC4A one: read, transfer mode, type code, size as eight.
             bool isTransferRequest = frame[3] == (byte)'1'
-                || (expectedProgramSize < 0 && command.Length == 6 && command[0] == 'R' && char.ToUpperInvariant(command[1]) == 'P');
+                || (expectedProgramSize < 0 && (command.Length == 6 || command.Length == 11) && command[0] == 'R' && char.ToUpperInvariant(command[1]) == 'P');
             lock (memoryLock)
             {
                 if (isTransferRequest)
@@ -340,6 +366,10 @@ namespace PlcDeviceStandIn
             {
                 return Frame(ACK, device + "1" + program.Length.ToString("X4"));
             }
+            if (command.Length == 11)
+            {
+                return UserProgramSize(device, command);
+            }
             return Reply(ACK, device, program.Length.ToString("X8"));
         }
 
@@ -359,7 +389,15 @@ namespace PlcDeviceStandIn
             {
                 // Run state ('0' running, '1' stopped, as the monitor reads it), monitor,
                 // protection, type, then reserved characters.
-                return Reply(ACK, device, (Bit("M8000") ? "0" : "1") + "00" + TypeCharacter + new string('0', 16));
+                return Reply(ACK, device, (Bit("M8000") ? "0" : "1") + "00" + TypeCharacter + CodeCheck());
+            }
+            if (command == "RN")
+            {
+                return Reply(ACK, device, FirmwareVersion);
+            }
+            if (command.Length == 8 && command[0] == 'R' && (command[1] == '_' || command[1] == '`'))
+            {
+                return TimerCounterValues(device, command);
             }
             if (command.Length == 7 && command.StartsWith("RB"))
             {
@@ -414,6 +452,55 @@ namespace PlcDeviceStandIn
                 return Reply(ACK, device, string.Empty);
             }
             return Nak(device, NakCommand);
+        }
+
+        /// <summary>
+        /// The FC4A and FC5A read request (read, transfer mode, type code, size) is answered with
+        /// '1', the transfer mode and the size of the user program stored: the program less the
+        /// bytes of its model's code file that the upload adds back.
+        /// </summary>
+        byte[] UserProgramSize(string device, string command)
+        {
+            int[] layout;
+            int header = CodeLayouts.TryGetValue(TypeCharacter, out layout) ? layout[0] : 0;
+            return Frame(ACK, device + "1" + command[1] + Math.Max(0, program.Length - header).ToString("X8"));
+        }
+
+        /// <summary>
+        /// The status read's CRC (four hex characters) and 16 block sums (two each) of the program
+        /// stored, from where its model's code file holds them; 16 '0' for another model.
+        /// </summary>
+        string CodeCheck()
+        {
+            int[] layout;
+            if (!CodeLayouts.TryGetValue(TypeCharacter, out layout))
+            {
+                return new string('0', 16);
+            }
+            if (program.Length < Math.Max(layout[1] + 16, layout[2] + 2))
+            {
+                return new string('0', 36);
+            }
+            return ToHex(program, layout[2] + 1, 1) + ToHex(program, layout[2], 1) + ToHex(program, layout[1], 16);
+        }
+
+        /// <summary>
+        /// The FC4A timer ('_') and counter ('`') read: the first number (four digits) and the count
+        /// (two hex); each answered with its current value, preset and status, the words low byte
+        /// first (four hex characters each), the status as two. The stand-in runs no program: the
+        /// current value is the device's word (T or C, as the word read gives it), preset and status 0.
+        /// </summary>
+        byte[] TimerCounterValues(string device, string command)
+        {
+            byte[] memory = Memory(command[1] == '_' ? 'T' : 'C');
+            int first = int.Parse(command.Substring(2, 4));
+            int count = int.Parse(command.Substring(6, 2), NumberStyles.HexNumber);
+            StringBuilder values = new StringBuilder();
+            for (int i = first; i < first + count; i++)
+            {
+                values.Append(ToHex(memory, (2 * i) + 1, 1) + ToHex(memory, 2 * i, 1) + "0000" + "00");
+            }
+            return Reply(ACK, device, values.ToString());
         }
 
         /// <summary>

@@ -107,20 +107,31 @@ namespace WindLDR.Tests
 
         // Job: Download (5009) and Upload (5007) with the device stand-in (stubs/PlcDevice) on loopback and the
         // communication settings pointed at it in their dialog (the status bar's COM1), for OpenNet, the PLC of a new
-        // project (its own protocol; the touch controller's, which the window doesn't offer, in Communications9Tests):
+        // project (its own protocol; the touch controller's, which the window doesn't offer, in Communications9Tests),
+        // and for FC5A-D16RX1 (the status bar's PLC list, Yes; FC5AProtocol, the stand-in answering as that model):
         // the typed rung goes down as the code file and comes back as the program the window opens after the upload,
         // with its END and nothing else.
         [Fact]
         public void DownloadAndUpload_ToTheDeviceStandIn_OpensTheProgramBack()
         {
             MainWindow.Run(TransferOpenNet);
+            MainWindow.Run(TransferFC5A);
         }
 
         public static void TransferOpenNet(MainForm main)
         {
             Assert.Equal(EnumPLCTypes.OpenNet, WindLDR.Globals.Functions.GlobalFunctions.PLCType);
             // OpenNet's protocol tells of the download's success in its box (titled by its text id).
-            DownloadAndUpload(main, "SettingsEditDialog Download", "CommunicationMessageDialog IDS_Download_ErrorMessage", "SettingsEditDialog Upload");
+            DownloadAndUpload(main, '0', "SettingsEditDialog Download", "CommunicationMessageDialog IDS_Download_ErrorMessage", "SettingsEditDialog Upload");
+        }
+
+        public static void TransferFC5A(MainForm main)
+        {
+            MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.Yes);
+            typeof(DevComponents.DotNetBar.BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(main.MainStatusBar.Items["btnStbrPLCSelection"].SubItems["FC5A-D16RX1"], null);
+            Assert.Equal(EnumPLCTypes.FC5A_D16R, WindLDR.Globals.Functions.GlobalFunctions.PLCType);
+            DownloadAndUpload(main, 'E', "SettingsEditDialog Download", "CommunicationMessageDialog IDS_Download_ErrorMessage", "SettingsEditDialog Upload");
         }
 
         // A setting of the grid typed into its cell as a user types it (Mono's grid entry takes the text), the rows
@@ -157,8 +168,8 @@ namespace WindLDR.Tests
             Assert.Equal("127.0.0.1", main.MainStatusBar.Items["btnStbrCommunicationSettings"].Text);
         }
 
-        // boxes: the boxes the transfer shows.
-        private static void DownloadAndUpload(MainForm main, params string[] boxes)
+        // typeCharacter: the model the stand-in answers as; boxes: the boxes the transfer shows.
+        private static void DownloadAndUpload(MainForm main, char typeCharacter, params string[] boxes)
         {
             try
             {
@@ -166,7 +177,7 @@ namespace WindLDR.Tests
                 CursorRight(main);
                 Type(main, "OUT", "Y0");
                 object typed = main.ScreenManager.GetMainProgram();
-                using (var device = new PlcDeviceStandIn.PlcDevice())
+                using (var device = new PlcDeviceStandIn.PlcDevice { TypeCharacter = typeCharacter })
                 {
                     PointAt(main, device);
                     // The boxes shown (the download and upload settings dialogs) taken as shown; no other box (an error) is shown.

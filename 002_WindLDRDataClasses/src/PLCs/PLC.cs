@@ -57,6 +57,8 @@ namespace WindLDR.DataClasses.PLCs
         {
             m_PLCType = plcType;
             m_FunctionAreaSettings = CreateFunctionAreaSettings(plcType);
+            // Sized from the start: a code file read (Open, Upload) fills them entry by entry.
+            ClearTimerCounterInformation();
         }
 
         #region Model family

@@ -1342,13 +1342,9 @@ namespace WindLDR.Globals.Enums
         PLCControlRelay,
         PLCData,
         PLCHexMemory,
-        PLCInput,
-        PLCMemory,
-        PLCOutput,
         PLCProgramTransferMemory,
         PLCRelay,
         PLCSharedMemory,
-        PLCTimer,
         PLC_LINK_CONTACT,
         PLC_LINK_INTPUT_RELAY,
         PLS,
@@ -1455,6 +1451,11 @@ namespace WindLDR.Globals.Enums
         z,
         // The constant as PLCOpenNET names it (timer and counter presets, double word constants); GetOperandType gives Constant.
         ENUM_CONSTANT_K = Constant,
+        // The devices as ValterenProtocol names them in its bit and timer reads; GetOperandType gives InputRelay ... Timer.
+        PLCInput = InputRelay,
+        PLCOutput = OutputRelay,
+        PLCMemory = InternalRelay,
+        PLCTimer = Timer,
     };
 
     // Note: exclude reserved and undefined
@@ -2413,8 +2414,8 @@ namespace WindLDR.Globals.Enums
         UserProgramIsDifferent = 0x02,
         UnknownError = 0x03,
         CHECK_PLC = 4,
-        CanEdit = 5,
-        ESUCCESS = 6,
+        CanEdit = NoError,
+        ESUCCESS = NoError,
         ESUM_MISMATCH = 7,
         FirmwareMismatch = 8,
         NO_CONNECTION = 9,
