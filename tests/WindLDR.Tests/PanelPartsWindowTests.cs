@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -5,6 +6,8 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using WindOINV3;
 using WindOINV3.CDC;
+using WindOINV3.Common;
+using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.DialogManager;
 using WindOINV3.Drawing;
@@ -123,6 +126,29 @@ namespace WindLDR.Tests
             Mouse(site, 50, 50, "OnMouseDown", "OnMouseDoubleClick", "OnMouseUp");
             Assert.Equal("WNV_DYNAMIC_ROTATION_ERROR2_50", refusal);
             Assert.Equal("LM 0000", ((BitButtonCDC)((ShapeComponent)button.GetComponent()).partDataCDC).SDestinationDevice);
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+
+        // Job: two overlapping bit buttons; the one placed last (selected) sent behind the other with Home > Send To Back
+        // (drawn first, listed first in the object list), then put back on top with Bring To Front.
+        [Fact]
+        public void BitButton_SentToBackAndBroughtToFront()
+        {
+            MainWindow.Run(SendToBack, panelEditor: true);
+        }
+
+        public static void SendToBack(MainForm main)
+        {
+            Place(main.nvPartObject.ButtonWNVBitButton, 40, 40);
+            Place(main.nvPartObject.ButtonWNVBitButton, 60, 60);
+            List<IComponent> drawn = ((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).ComponentsCollection;
+            IComponent first = drawn[0], last = drawn[1];
+            PanelEditorWindowTests.RibbonButton(main, "Send To Back").PerformClick();
+            Assert.Equal(new[] { last, first }, drawn);
+            DataGridViewRow row = main.wnvObjectList1.dataGridViewX.Rows[0];
+            Assert.Equal(((BitButtonCDC)((ShapeComponent)last).partDataCDC).PartName, row.Cells["ITEM_NAME"].Value.ToString().Trim());
+            PanelEditorWindowTests.RibbonButton(main, "Bring To Front").PerformClick();
+            Assert.Equal(new[] { first, last }, drawn);
             MainForms8Tests.AnswerNoWhenClosing();
         }
     }

@@ -20,17 +20,17 @@ namespace WindOINV3.CDC
         RotateRight,      /// Rotate Selection Right
         FlipVertical,     /// Flip Selection Virtical
         FlipHorizontal,    /// Flip Selection Horizontal
-        AcrossSpacing,
-        HorizontalFlip,
-        VerticalFlip,
-        VerticalSpacing,
-        eBottom,
-        eCenter,
-        eHSpace,
-        eLeft,
-        eMiddle,
-        eRight,
-        eTop,
-        eVSpace
+        AcrossSpacing = SpacingVertical,
+        HorizontalFlip = FlipHorizontal,
+        VerticalFlip = FlipVertical,
+        VerticalSpacing = SpacingHorizontal,
+        eBottom = AlignBottom,
+        eCenter = AlignCenter,
+        eHSpace = SpacingHorizontal,
+        eLeft = AlignLeft,
+        eMiddle = AlignMiddle,
+        eRight = AlignRight,
+        eTop = AlignTop,
+        eVSpace = SpacingVertical
     }
 }

@@ -7,11 +7,11 @@ namespace WindOINV3.CDC
         /// </summary>
         Front = 0,
         Back = 1,
-        BringToFront,
-        DownFront,
-        SendToBack,
-        SetToBackObj,
-        SetToFrontObj,
-        UpBack
+        BringToFront = Front,
+        DownFront = Back,
+        SendToBack = Back,
+        SetToBackObj = Back,
+        SetToFrontObj = Front,
+        UpBack = Front
     }
 }
