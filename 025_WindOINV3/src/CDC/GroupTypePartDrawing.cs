@@ -8,20 +8,20 @@ namespace WindOINV3.CDC
         ONLY_PART = 0x00,
         ONLY_DRAWING = 0x01,
         PART_AND_DRAWING = 0x02,
-        AllLine,
-        AllShape,
-        CHECK_OFF,
+        AllLine = ONLY_PART,
+        AllShape = ONLY_DRAWING,
+        CHECK_OFF = PART_AND_DRAWING + 1,
         CHECK_ON,
         DRAWINGOBJGROUP,
         DrawingGroup,
         GROUP,
-        HeteroGroup,
-        Heterogeneous,
-        INTERMEDIATE_STATE,
+        HeteroGroup = PART_AND_DRAWING,
+        Heterogeneous = PART_AND_DRAWING,
+        INTERMEDIATE_STATE = GROUP + 1,
         NONE,
         PartGroup,
         PartGroupWithDrawings,
-        PartObject,
-        Shape
+        PartObject = PART_AND_DRAWING,
+        Shape = ONLY_DRAWING
     }
 }
