@@ -744,17 +744,17 @@ namespace WindOINV3.CDC
  E_SAVESCREENS = 2,
  E_DUPLICATESCREENS = 3,
  E_DELETESCREENS = 4,
- AllScreensFromProject,
- Close,
- CloseScreen,
- Delete,
- DeleteScreen,
- Duplicate,
- DuplicateScreen,
- Open,
- OpenScreen,
- Save,
- Setup
+ AllScreensFromProject = E_OPENSCREENS,
+ Close = E_CLOSESCREENS,
+ CloseScreen = E_CLOSESCREENS,
+ Delete = E_DELETESCREENS,
+ DeleteScreen = E_DELETESCREENS,
+ Duplicate = E_DUPLICATESCREENS,
+ DuplicateScreen = E_DUPLICATESCREENS,
+ Open = E_OPENSCREENS,
+ OpenScreen = E_OPENSCREENS,
+ Save = E_SAVESCREENS,
+ Setup = E_OPENSCREENS
  };
  #endregion
  #region eScreenEffects

@@ -96,7 +96,6 @@ namespace WindOINV3.Controls
             this.btnReuseScreens = NewItem("btnReuseScreens", "Reuse Screens");
             this.btnPaste = NewItem("btnPaste", "Paste");
             this.btnShowScreenDiagram = NewItem("btnShowScreenDiagram", "Show Screen Diagram");
-            this.btnScreensContextMenu.SubItems.AddRange(new BaseItem[] { this.btnNewScreen, this.btnOpenScreens, this.btnDeleteScreens, this.btnDuplicateScreens, this.btnReuseScreens, this.btnPaste, this.btnShowScreenDiagram });
             this.btnScreenContextMenu = NewItem("btnScreenContextMenu", "Screen Context Menu");
             this.btnOpenScreen = NewItem("btnOpenScreen", "Open Screen");
             this.btnCloseScreen = NewItem("btnCloseScreen", "Close Screen");
@@ -106,7 +105,10 @@ namespace WindOINV3.Controls
             this.btnCopy = NewItem("btnCopy", "Copy");
             this.btnChangeSecurityGroup = NewItem("btnChangeSecurityGroup", "Change Security Group");
             this.btnProperties = NewItem("btnProperties", "Properties");
-            this.btnScreenContextMenu.SubItems.AddRange(new BaseItem[] { this.btnOpenScreen, this.btnCloseScreen, this.btnDeleteScreen, this.btnDuplicateScreen, this.btnReuseScreen, this.btnCopy, this.btnChangeSecurityGroup, this.btnProperties });
+            // A screens folder's menu lists its screens to open, close, delete or duplicate (the tree manager enables these
+            // for the folder); a screen's menu acts on the screens selected in the tree.
+            this.btnScreensContextMenu.SubItems.AddRange(new BaseItem[] { this.btnNewScreen, this.btnOpenScreen, this.btnCloseScreen, this.btnDeleteScreen, this.btnDuplicateScreen, this.btnReuseScreens });
+            this.btnScreenContextMenu.SubItems.AddRange(new BaseItem[] { this.btnOpenScreens, this.btnDeleteScreens, this.btnDuplicateScreens, this.btnReuseScreen, this.btnCopy, this.btnPaste, this.btnChangeSecurityGroup, this.btnProperties, this.btnShowScreenDiagram });
             this.btnPropertyContextMenu = NewItem("btnPropertyContextMenu", "Property Context Menu");
             this.btnProperty = NewItem("btnProperty", "Property");
             this.btnPropertyContextMenu.SubItems.AddRange(new BaseItem[] { this.btnProperty });

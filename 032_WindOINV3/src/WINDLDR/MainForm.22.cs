@@ -635,6 +635,7 @@ namespace WINDLDR
         {
             // The delete dialog lists screens of every type.
             new OpenCloseDeleteScreenDlgHandler("All", eScreenDialogType.Delete, false);
+            this.EnableDisableNextPreviousScreenButtons();
         }
         #endregion
 
