@@ -64,30 +64,59 @@ namespace WindOINV3.DialogManager
             this.mainPanel.Controls.Add(this.chartTypes);
 
             // Device page
+            Caption(this.findDeviceLbl, "Device:", this.findDeviceTypeLbl, "Device type:", this.deviceLbl, "Device:",
+                this.deviceTypeLbl, "Device type:", this.bitLbl, "Bit:", this.addressLbl, "Address:", this.startAddressLbl,
+                "Start address:", this.endAddressLbl, "End address:", this.pointsToReplaceLbl, "Points to replace:",
+                this.lblReplaceType, "Replace:", this.bitDeviceRb, "Bit device", this.wordDeviceRb, "Word device",
+                this.deviceAddressRb, "Device address", this.relativeAddressRb, "Address number", this.changeToDeviceLbl,
+                "Device:", this.changrToDeviceTypeLbl, "Device type:", this.changeToBitLbl, "Bit:", this.changeToAddressLbl,
+                "Address:", this.relativeValueLbl, "Relative value:", this.targetLbl, "Parts:", this.allObjectsRb, "All parts",
+                this.sepcifyObjectsRb, "Specified parts", this.TextCb, "Text", this.bitButtonCb, "Bit Button", this.wordButtonCb,
+                "Word Button", this.lampCb, "Pilot Lamp", this.printButtonCb, "Print Button", this.keyButtonCb, "Key Button",
+                this.multiButtonCb, "Multi Button", this.gotoScreenCb, "Goto Screen", this.multiLampCb, "Multi-State Lamp",
+                this.numbericalInputCb, "Numerical Input", this.numericalDisplayCb, "Numerical Display",
+                this.btnDeviceSearchRangeAdd, "Add", this.btnDeviceSearchRangeRemove, "Remove", this.btnAddress, "...",
+                this.btnChangeToAddress, "...", this.btnStartAddress, "...", this.btnEndAddress, "...");
+            this.clNO.Text = "No.";
+            this.clScreenType.Text = "Type";
+            // At least one point is replaced; an address number shifts either way.
+            this.pointsToReplaceNumericUpDown.Minimum = 1;
+            this.relativeValueNumericUpDown.Minimum = -this.relativeValueNumericUpDown.Maximum;
             this.devicePanel.Dock = DockStyle.Fill;
             this.tabControlPanelDevice.Controls.Add(this.devicePanel);
-            Group(this.groupPanel1, "Find", this.lblFind, this.findDeviceTypeLbl, this.findDeviceTypeCmbBx, this.findDeviceLbl,
+            Group(this.groupPanel1, "Find", this.findDeviceTypeLbl, this.findDeviceTypeCmbBx, this.findDeviceLbl,
                 this.findDeviceCmbBx, this.deviceTypeLbl, this.deviceTypeCmbBx, this.deviceLbl, this.deviceCmbBx, this.bitLbl,
                 this.bitNumericUpDown, this.addressLbl, this.addressNumericUpDown, this.addressTxtBx, this.btnAddress,
                 this.startAddressLbl, this.startAddressNumericUpDown, this.startAddressTxtBx, this.btnStartAddress,
                 this.endAddressLbl, this.endAddressNumericUpDown, this.endAddressTxtBx, this.btnEndAddress,
-                this.lblPointsToReplace, this.pointsToReplaceLbl, this.pointsToReplaceNumericUpDown);
+                this.pointsToReplaceLbl, this.pointsToReplaceNumericUpDown);
             Group(this.gpDeviceAddress, "Device address", this.changrToDeviceTypeLbl, this.changeToDeviceTypeCmbBx,
                 this.changeToDeviceLbl, this.changeToDeviceCmbBx, this.changeToBitLbl, this.changeToBitNumericUpDown,
                 this.changeToAddressLbl, this.changeToAddressNumericUpDown, this.changeToAddressTxtBx, this.btnChangeToAddress);
             Group(this.gpAddressNumber, "Address number", this.relativeValueLbl, this.relativeValueNumericUpDown);
-            Group(this.groupPanel2, "Change to", this.lblChangedTo, this.lblReplaceType, this.bitDeviceRb, this.wordDeviceRb,
+            Group(this.groupPanel2, "Change to", this.lblReplaceType, this.bitDeviceRb, this.wordDeviceRb,
                 this.deviceAddressRb, this.relativeAddressRb, this.gpDeviceAddress, this.gpAddressNumber);
-            Flow(this.partsCbPanel, this.TextCb, this.bitButtonCb, this.wordButtonCb, this.lampCb, this.printButtonCb,
+            this.groupPanel2.Height += this.gpDeviceAddress.Height + this.gpAddressNumber.Height;
+            // The handler takes the panel's own controls as the part check boxes: they stand in it directly, four a row.
+            Control[] parts = { this.TextCb, this.bitButtonCb, this.wordButtonCb, this.lampCb, this.printButtonCb,
                 this.keyButtonCb, this.multiButtonCb, this.gotoScreenCb, this.multiLampCb, this.numbericalInputCb,
-                this.numericalDisplayCb);
-            Group(this.groupPanel3, "Target", this.lblTargetDevice, this.targetLbl, this.lblSetting, this.allObjectsRb,
+                this.numericalDisplayCb };
+            for (int i = 0; i < parts.Length; i++)
+            {
+                parts[i].SetBounds(4 + 144 * (i % 4), 4 + 24 * (i / 4), 140, 22);
+                this.partsCbPanel.Controls.Add(parts[i]);
+            }
+            this.partsCbPanel.Size = new System.Drawing.Size(584, 80);
+            Group(this.groupPanel3, "Target", this.targetLbl, this.allObjectsRb,
                 this.sepcifyObjectsRb, this.partsCbPanel);
+            this.groupPanel3.Height += this.partsCbPanel.Height;
             this.deviceTargetListView.View = View.Details;
+            this.deviceTargetListView.Size = new System.Drawing.Size(300, 80);
             this.deviceTargetListView.Columns.Add(this.clNO);
             this.deviceTargetListView.Columns.Add(this.clScreenType);
             Group(this.groupPanel4, "Search range", this.deviceSearchRangeTargetCmbBx, this.btnDeviceSearchRangeAdd,
                 this.btnDeviceSearchRangeRemove, this.deviceTargetListView);
+            this.groupPanel4.Height += this.deviceTargetListView.Height;
             Flow(this.devicePanel, this.groupPanel1, this.groupPanel2, this.groupPanel3, this.groupPanel4, this.groupPanel5,
                 this.groupPanel6);
 
@@ -300,12 +329,28 @@ namespace WindOINV3.DialogManager
             flow.AutoScroll = true;
             flow.Controls.AddRange(children);
             parent.Controls.Add(flow);
+            // In front of an item panel's own item strip, which fills it too.
+            flow.BringToFront();
             if (parent is Panel && !(parent is DevComponents.DotNetBar.Controls.GroupPanel))
             {
                 ((Panel)parent).AutoSize = true;
                 flow.AutoSize = true;
                 flow.Dock = DockStyle.None;
                 flow.MaximumSize = new System.Drawing.Size(600, 0);
+            }
+        }
+
+        // Gives each control (even places) the English caption after it; labels and check boxes wide enough for
+        // theirs, so that two labelled fields stand in a group's row.
+        private static void Caption(params object[] pairs)
+        {
+            for (int i = 0; i < pairs.Length; i += 2)
+            {
+                ((Control)pairs[i]).Text = (string)pairs[i + 1];
+                if (!(pairs[i] is ButtonX))
+                {
+                    ((Control)pairs[i]).Width = 140;
+                }
             }
         }
 

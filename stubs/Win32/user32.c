@@ -1,6 +1,7 @@
 /* Stand-in for the user32.dll window functions of Windows that the project calls on its jobs (SendMessage: redraw
    switches, rich text formatting, list and scroll messages; BringWindowToTop, SetForegroundWindow, IsIconic,
-   ShowWindowAsync and SetWindowPos: the main window put in front of a conversion's error message; GetActiveWindow: the
+   ShowWindowAsync and SetWindowPos: the main window put in front of a conversion's error message; ShowScrollBar: list
+   views that hide their horizontal scroll bar; GetActiveWindow: the
    panel screen editor's paint asks whether the main window is the active one; GetDC and ReleaseDC: the screen's device
    context, which the font enumeration is given; FillRect: the background of a part's label text), so that its code runs under Mono on Linux. Windows is the host the
    program is written for and is not rebuilt: no window here is a Windows window, so each message is answered 0, as a
@@ -37,6 +38,11 @@ int ShowWindowAsync(void *window, int show)
 }
 
 int SetWindowPos(void *window, void *insertAfter, int x, int y, int width, int height, unsigned int flags)
+{
+    return 0;
+}
+
+int ShowScrollBar(void *window, int bar, int show)
 {
     return 0;
 }
