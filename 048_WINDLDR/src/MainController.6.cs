@@ -516,10 +516,10 @@ namespace WINDLDR
                 string operand = functionBlock.GetDeviceAddress();
                 Enums.EnumOperandTypes type = GlobalFunctions.GetOperandType(operand);
 
-                if (functionBlock.FunctionBlockType == FBType.BOOLEAN ||
-                    functionBlock.FunctionBlockType == FBType.BIT)
+                if (functionBlock.FunctionBlockType == FBType.INPUT ||
+                    functionBlock.FunctionBlockType == FBType.OUTPUT)
                 {
-                    // Boolean and bit blocks do nothing outside monitoring or without force
+                    // Input and output blocks do nothing outside monitoring or without force
                     // support. The function block types below are set or reset in any mode.
                     if (mainForm.EditorMode == Enums.EnumEditorMode.Monitor && mainForm.ForceSupported)
                     {

@@ -393,6 +393,10 @@ namespace PlcDeviceStandIn
             if (command.Length == 8 && command[0] == 'R')
             {
                 int count = int.Parse(command.Substring(6, 2), NumberStyles.HexNumber);
+                if ("IQM".IndexOf(command[1]) >= 0)
+                {
+                    return Reply(ACK, device, ToHex(BitBytes(command[1], command.Substring(2, 4), count), 0, count));
+                }
                 return Reply(ACK, device, ToHex(Memory(command[1]), Offset(command[1], command.Substring(2, 4)), count));
             }
             if (command.Length >= 8 && command[0] == 'W')
@@ -499,6 +503,27 @@ namespace PlcDeviceStandIn
         {
             int value = int.Parse(number);
             return ((value / 10) * 8) + (value % 10);
+        }
+
+        /// <summary>
+        /// The bytes of a read of inputs, outputs or internal relays from the device number asked
+        /// on, eight to a byte, bit 0 that number (I1 and on for a read of I0001), as the monitor
+        /// takes them.
+        /// </summary>
+        byte[] BitBytes(char operandChar, string number, int count)
+        {
+            byte[] memory = Memory(operandChar);
+            byte[] bytes = new byte[count];
+            int first = BitIndex(number);
+            for (int bit = 0; bit < 8 * count; bit++)
+            {
+                int index = first + bit;
+                if (((memory[index / 8] >> (index % 8)) & 1) == 1)
+                {
+                    bytes[bit / 8] |= (byte)(1 << (bit % 8));
+                }
+            }
+            return bytes;
         }
 
         /// <summary>

@@ -216,6 +216,61 @@ namespace WindLDR.Tests
             }
         }
 
+        // Job: an FBD program (inputs I0 and I1 into an AND, to the output Q0) converted, downloaded (5009) to the device
+        // stand-in answering as FT1A-12 and uploaded (5007) opens back as an FBD page with its blocks, their devices and
+        // wires, nothing logged.
+        [Fact]
+        public void FbdProgram_DownloadedAndUploaded_OpensBackAsAnFbdPage()
+        {
+            MainWindow.Run(FbdUploadJob);
+        }
+
+        public static void FbdUploadJob(MainForm main)
+        {
+            try
+            {
+                NewFbdProject(main);
+                Click(main, "ButtonToolBox");
+                IFunctionBlock i0 = Drop(main, "Terminal", "IN", new Point(30, 40));
+                IFunctionBlock i1 = Drop(main, "Terminal", "IN", new Point(30, 160));
+                IFunctionBlock and = Drop(main, "Logic", "AND", new Point(220, 80));
+                IFunctionBlock q0 = Drop(main, "Terminal", "OUT", new Point(420, 80));
+                Wire(main, i0.OutputConnectors[0], and.InputConnectors[0]);
+                Wire(main, i1.OutputConnectors[0], and.InputConnectors[1]);
+                Wire(main, and.OutputConnectors[0], q0.InputConnectors[0]);
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
+                Click(main, "ButtonConvertLadder");
+                using (var device = new PlcDeviceStandIn.PlcDevice { TypeCharacter = 'P' })
+                {
+                    OnlineWindowTests.PointAt(main, device);
+                    // The download and upload settings and the download's box are taken as shown (an error's box would be too).
+                    var answer = new Timer { Interval = 100 };
+                    answer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+                    answer.Start();
+                    try
+                    {
+                        MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineDownloadProgram);
+                        Assert.True(device.Program.Length > 0);
+                        MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineUploadProgram);
+                    }
+                    finally
+                    {
+                        answer.Stop();
+                    }
+                }
+                Assert.Equal(FT1AProgramType.FunctionBlockDiagram, GlobalFunctions.ProgramType);
+                ICircuitDiagram uploaded = main.FBDScreenManager.GetMainCircuitDaigram();
+                Assert.Equal(new[] { "AND B0000", "INPUT I0000", "INPUT I0001", "OUTPUT Q0000" },
+                    uploaded.FBPElements.OfType<IFunctionBlock>().Select(b => b.FunctionBlockType + " " + b.OperandStructure.AllocationNumber).OrderBy(b => b));
+                Assert.Equal(3, uploaded.GetWireCount());
+                Assert.Equal("", PanelConfigurationDialogsTests.ErrorLog());
+            }
+            finally
+            {
+                MainForms8Tests.AnswerNoWhenClosing();
+            }
+        }
+
         // Job: in a new FBD project the script manager (10012) adds a script written in the script editor; its check
         // (the editor's OK) lists the one syntax error, the script mended is kept; Save (2002) writes it with the
         // project, and File New then Open (2001) of that file brings the FBD program and its script back.

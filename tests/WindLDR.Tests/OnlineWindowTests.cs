@@ -143,7 +143,7 @@ namespace WindLDR.Tests
 
         // The status bar's COM1 opens the communication settings: Ethernet, and in the Ethernet settings the
         // stand-in's address and port, typed into their cells; OK.
-        private static void PointAt(MainForm main, PlcDeviceStandIn.PlcDevice device)
+        internal static void PointAt(MainForm main, PlcDeviceStandIn.PlcDevice device)
         {
             MainWindow.Once<SettingsEditDialog>(dialog =>
             {

@@ -1253,6 +1253,12 @@ namespace FBDCompilationDeCompilation.CodeFile
 		private void UpdateHeaderAreaSpecificToFBD(ref byte[] codeFileBuffer)
 		{
 			codeFileBuffer[5] = currentPLC.GetFunctionAreaSettings().FWVersionCode;
+			// The controller's type code and the program type (header byte 6) with the CRCs, as the
+			// ladder code file has them, by which an opened or uploaded code file is told FBD.
+			currentPLC.SetCodeFileSizeInBytes(codeFileBuffer.Length, ref codeFileBuffer);
+			codeFileBuffer[6] = (byte)FT1AProgramType.FunctionBlockDiagram;
+			byte[] tempBuffer = new byte[4096];
+			currentPLC.SetCrccOrSumcheckCode(ref codeFileBuffer, ref tempBuffer, codeFileBuffer.Length);
 		}
 
 		/// <summary>

@@ -1444,17 +1444,18 @@ namespace WindLDR.Globals.Enums
         pDRBit,
         pDTDec,
         pDecLD,
-        pWCBit,
         pWCBitAll,
         pWLBit,
-        pWMBit,
-        pWRBit,
-        pWTBit,
-        pWXBit,
-        pWYBit,
         z,
         // The constant as PLCOpenNET names it (timer and counter presets, double word constants); GetOperandType gives Constant.
         ENUM_CONSTANT_K = Constant,
+        // A function block input's bit devices as the FBD operand encoder names them (ProcessFunctionBlockOperand); GetOperandType gives these.
+        pWXBit = InputRelay,
+        pWYBit = OutputRelay,
+        pWMBit = InternalRelay,
+        pWRBit = ShiftRegister,
+        pWTBit = Timer,
+        pWCBit = Counter,
     };
 
     // Note: exclude reserved and undefined
