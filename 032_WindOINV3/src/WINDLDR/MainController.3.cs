@@ -463,6 +463,11 @@ namespace WINDLDR
             {
                 EnableBackupTimer(true);
                 mainForm.EditorMode = EnumEditorMode.Edit;
+                // The FBD page back to editing, as leaving the monitor has it.
+                if (GlobalFunctions.IsFBDProgram())
+                {
+                    FBDScreenManager.FBDGraphicsSettings.Settings.SetEditMode(EnumEditorMode.Edit);
+                }
                 monitorSimulationManager.StopMonitorSimulation();
                 updateScreenTimer.Stop();
                 NotifyMonitoringSimulationToWCF(false);
@@ -476,6 +481,11 @@ namespace WINDLDR
                 {
                     mainForm.EditorMode = EnumEditorMode.Edit;
                     NotifyMonitoringSimulationToWCF(false);
+                }
+                else if (GlobalFunctions.IsFBDProgram())
+                {
+                    // A click on an input or output block sets or resets its device.
+                    mainForm.FBDScreenManager.GetSelectedView(-1).CanFBStateChanged = true;
                 }
             }
             mainForm.EnableSimulationMenu();

@@ -1229,7 +1229,6 @@ namespace WindLDR.Globals.Enums
         FLOATVALUE,
         FN_MEM,
         FP,
-        FUNCTION_BLOCK_DEVICE,
         FieldDeviceInputVariable,
         FieldDeviceOutputVariable,
         ForcedM,
@@ -1449,6 +1448,8 @@ namespace WindLDR.Globals.Enums
         z,
         // The constant as PLCOpenNET names it (timer and counter presets, double word constants); GetOperandType gives Constant.
         ENUM_CONSTANT_K = Constant,
+        // The function block device (B) as the simulated PLC's device memory names it; GetOperandType gives BlockRelay.
+        FUNCTION_BLOCK_DEVICE = BlockRelay,
         // A function block input's bit devices as the FBD operand encoder names them (ProcessFunctionBlockOperand); GetOperandType gives these.
         pWXBit = InputRelay,
         pWYBit = OutputRelay,

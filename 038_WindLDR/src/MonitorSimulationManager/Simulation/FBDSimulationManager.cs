@@ -73,6 +73,24 @@ namespace MonitorSimulationManager.Simulation
             // The editor passed in must also implement ICircuitDiagram, otherwise this cast throws
             // InvalidCastException.
             cirucitDiagram = (ICircuitDiagram)programEditor;
+            ImplementProgram();
+        }
+
+        /// <summary>
+        /// Builds the simulated program from the circuit's blocks in the execution order the code
+        /// file takes (each block after the blocks feeding it): the logic blocks and the output
+        /// terminals are executed, other blocks are passed over.
+        /// </summary>
+        private void ImplementProgram()
+        {
+            this.simPLC.PrepareForDownload();
+            foreach (IFunctionBlock block in new FBDCompilationDeCompilation.CodeFile.FBDCompiler(cirucitDiagram).Compile())
+            {
+                if (SimLogicFunctionBlock.IsExecuted(((IFBEntity)block).FunctionBlockType))
+                {
+                    this.simPLC.AddInstruction(new SimLogicFunctionBlock(block));
+                }
+            }
         }
 
 
