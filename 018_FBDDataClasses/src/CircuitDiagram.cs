@@ -939,7 +939,7 @@ namespace FBDDataClasses
 
                                 // The operand on the output, timer or counter input is cleared
                                 // only while some block on the drawing still uses that address.
-                                if (FBPElements.Where(element => element is IFunctionBlock && (element as IFunctionBlock).OperandStructure.AllocationNumber == wire.EndConnector.FunctionBlock.GetOperandStruct(wire.EndConnector.ConnectorNumber).AllocationNumber).Select(element => element as IFunctionBlock).ToList().Count > 0)
+                                if (FBPElements.Where(element => element is IFunctionBlock && (element as IFunctionBlock).OperandStructure.AllocationNumber == wire.EndConnector.FunctionBlock.GetOperandStruct(wire.EndConnector.ConnectorNumber)?.AllocationNumber).Select(element => element as IFunctionBlock).ToList().Count > 0)
                                 {
                                     wire.EndConnector.FunctionBlock.SetOperandStructValue(wire.EndConnector.ConnectorNumber, string.Empty);
                                 }
@@ -1826,8 +1826,13 @@ namespace FBDDataClasses
                             {
                                 IFunctionBlock fb = e.FBEntity as IFunctionBlock;
                                 // A cloned block is matched again by its type and block number,
-                                // because the clone is not the instance on the drawing.
-                                entity = GetFunctionBlock(fb.FunctionBlockType, fb.BlockNumber);
+                                // because the clone is not the instance on the drawing; a block
+                                // recorded as it stands there (a paste's) is itself deleted, not
+                                // the first block of its type and number (the copied one).
+                                if (!fbEntities.Contains(fb))
+                                {
+                                    entity = GetFunctionBlock(fb.FunctionBlockType, fb.BlockNumber);
+                                }
                             }
                             else if (e.FBEntity is IWire)
                             {
