@@ -1794,6 +1794,9 @@ namespace WINDLDR
                     int documentID = mainForm.GetActiveDocument().DiagramID;
                 }
                 ICircuitDiagram circuit = mainForm.FBDScreenManager.GetMainCircuitDaigram();
+                // The cross reference data is the diagram's as it stands, as the FBD cross reference
+                // command (3010) hands it on before showing an operand.
+                TCE.TCEManager.Instance.RefreshCRWData(ExportCRWData());
 
                 if (operand.Equals(string.Empty))
                 {
@@ -1832,6 +1835,11 @@ namespace WINDLDR
 
                 // To Dock the cross reference window.
                 DockCrossRefWindow();
+                // Shown from its command as the ladder's cross reference is.
+                if (isShowWindow)
+                {
+                    mainForm.ShowHideDockContainer(Toolbars.CrossReference, true);
+                }
             }
             catch (Exception ex)
             {

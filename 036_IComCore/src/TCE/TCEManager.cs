@@ -642,6 +642,18 @@ namespace TCE
             crossRef.DocMgr.OpenDocument(docMgr.ActiveDocument.PrgFileName);
             crossRef.DocMgr.ActiveDocument.SetActiveDevice(allocationNo.Replace(" ", string.Empty));
             crossRef.DocMgr.ActiveDocument.ActiveDevice = crossRef.DocMgr.ActiveDocument.AdjustOperand(StepOperand.Current);
+            // The program files' devices keyed as the operand is given (an FBD names its devices in
+            // four digits, I0000, B0000) are the operand's own.
+            IDevice givenDevice;
+            if (crossRef.DocMgr.ActiveDocument.Devices.TryGetValue(allocationNo.Replace(" ", string.Empty), out givenDevice))
+            {
+                crossRef.DocMgr.ActiveDocument.ActiveDevice = (Device)givenDevice;
+            }
+            // An operand of a kind the program file's device list doesn't name has no device to show.
+            if (crossRef.DocMgr.ActiveDocument.ActiveDevice == null)
+            {
+                return;
+            }
             crossRef.CrossRefHeader.DoDataExchange(crossRef.DocMgr.ActiveDocument.ActiveDevice);
             crossRef.CRMain.RefreshCrossReference();
             if (isShowWindow)
