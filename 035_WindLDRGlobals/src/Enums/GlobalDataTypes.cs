@@ -1229,7 +1229,6 @@ namespace WindLDR.Globals.Enums
         FLOATVALUE,
         FN_MEM,
         FP,
-        FUNCTION_BLOCK_DEVICE,
         FieldDeviceInputVariable,
         FieldDeviceOutputVariable,
         ForcedM,
@@ -1440,14 +1439,8 @@ namespace WindLDR.Globals.Enums
         pDRBit,
         pDTDec,
         pDecLD,
-        pWCBit,
         pWCBitAll,
         pWLBit,
-        pWMBit,
-        pWRBit,
-        pWTBit,
-        pWXBit,
-        pWYBit,
         z,
         // The constant as PLCOpenNET names it (timer and counter presets, double word constants); GetOperandType gives Constant.
         ENUM_CONSTANT_K = Constant,
@@ -1456,6 +1449,15 @@ namespace WindLDR.Globals.Enums
         PLCOutput = OutputRelay,
         PLCMemory = InternalRelay,
         PLCTimer = Timer,
+        // The function block device (B) as the simulated PLC's device memory names it; GetOperandType gives BlockRelay.
+        FUNCTION_BLOCK_DEVICE = BlockRelay,
+        // A function block input's bit devices as the FBD operand encoder names them (ProcessFunctionBlockOperand); GetOperandType gives these.
+        pWXBit = InputRelay,
+        pWYBit = OutputRelay,
+        pWMBit = InternalRelay,
+        pWRBit = ShiftRegister,
+        pWTBit = Timer,
+        pWCBit = Counter,
     };
 
     // Note: exclude reserved and undefined
