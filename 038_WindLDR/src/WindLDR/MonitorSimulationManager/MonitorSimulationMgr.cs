@@ -388,7 +388,7 @@ namespace WindLDR.MonitorSimulationManager
                     }
                     else
                     {
-                        if (operand.IsBitTypeOperand())
+                        if (operand.IsBitTypeOperand() && operand.OperandType != EnumOperandTypes.Timer && operand.OperandType != EnumOperandTypes.Counter)
                         {
                             //** SR 791670 - Fix for joining two bit type operands (either X&Y or R&M . 
                             // or the talvinia octal type as shown in this case. otherwise the joining won't work.
@@ -414,8 +414,8 @@ namespace WindLDR.MonitorSimulationManager
                             endAddr = (uint)(allocationNumber + (numberOfBytesToJoin / 2) - 1);
                             newStartAddr = newOperandToAllocationNumber;
                             newEndAddr = (uint)(newOperandToAllocationNumber + (numberOfBytes / 2) - 1);
-                            if (operand.OperandType == EnumOperandTypes.TS
-                                || operand.OperandType == EnumOperandTypes.CS)
+                            if (operand.OperandType == EnumOperandTypes.Timer
+                                || operand.OperandType == EnumOperandTypes.Counter)
                             {
                                 // Timer and counter status reads allow a gap of at most 2. The
                                 // span limit is 96 on OpenNet PLCs and 40 otherwise.
@@ -457,7 +457,7 @@ namespace WindLDR.MonitorSimulationManager
             // getting a span of 205 for 3 tagnames (E0-E4-E5)
             int numberOfAddr;
 
-            if (operand.IsBitTypeOperand())
+            if (operand.IsBitTypeOperand() && operand.OperandType != EnumOperandTypes.Timer && operand.OperandType != EnumOperandTypes.Counter)
             {
                 //** SR 791670 - Fix for joining two bit type operands (either X&Y or R&M . 
                 // or the talvinia octal type as shown in this case. otherwise the joining won't work.
