@@ -438,6 +438,7 @@ namespace WINDLDR
         /// </summary>
         protected void ExecuteOnlineEdit()
         {
+            EnumEditorMode modeBefore = mainForm.EditorMode;
             if (mainForm.EditorMode != EnumEditorMode.OnlineEdit)
             {
                 StartOnlineEdit();
@@ -448,6 +449,11 @@ namespace WINDLDR
                 updateScreenTimer.Stop();
                 mainForm.EditorMode = EnumEditorMode.Edit;
                 CloseConnectionWithPLC();
+            }
+            // The ribbon and status bar follow online edit's start and end; a refused start leaves them as they are.
+            if (mainForm.EditorMode != modeBefore)
+            {
+                mainForm.EnableOnlineEditMenu();
             }
             mainForm.SetSimulationMonitoringButtonState();
             mainForm.EnableDisableControls();

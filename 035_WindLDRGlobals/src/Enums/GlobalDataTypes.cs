@@ -1649,7 +1649,7 @@ namespace WindLDR.Globals.Enums
         FC5A_D2_S_AC = 129,
         FC5A_D2_S_DC = 130,
         FC5A_F10RS = 131,
-        FC5A_SIORAIL = 132,
+        FC5A_SIORAIL = FC5A_C24R2,
         FC6AB24RY8CN = 133,
         FC6ADLR = 134,
         FC6AHN40MR_DS1_E = 135,

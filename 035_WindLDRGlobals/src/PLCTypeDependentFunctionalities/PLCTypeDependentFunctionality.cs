@@ -351,7 +351,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
 
         public bool SupportsRunTimeProgram()
         {
-            return IsFC6A;
+            return IsFC6A || IsMicroSmart;
         }
 
         public bool SupportsSTATLEDOfStatusBarForSimulationMode()
