@@ -1257,7 +1257,8 @@ namespace WINDLDR
 
         /// <summary>
         /// Writes the panel project for recovery into a WNV3 folder under a folder named as the
-        /// backup file, packs that folder into backupDirectory as BackupFileName (the layout that
+        /// backup file, with a copy of the project's picture files (LIB), which the picture data
+        /// is written from, packs that folder into backupDirectory as BackupFileName (the layout that
         /// OpenProjectFile unpacks) and removes the folder. False when the project could not be
         /// saved.
         /// </summary>
@@ -1265,6 +1266,15 @@ namespace WINDLDR
         {
             string recoveryRoot = System.IO.Path.Combine(backupDirectory, System.IO.Path.GetFileNameWithoutExtension(Instance.BackupFileName));
             string recoveryPath = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(recoveryRoot, "WNV3")).FullName;
+            string pictures = System.IO.Path.Combine(WindOINV3.WNVManager.Default.TemporaryFolderPath, "LIB");
+            if (System.IO.Directory.Exists(pictures))
+            {
+                string recoveryPictures = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(recoveryPath, "LIB")).FullName;
+                foreach (string picture in System.IO.Directory.GetFiles(pictures))
+                {
+                    System.IO.File.Copy(picture, System.IO.Path.Combine(recoveryPictures, System.IO.Path.GetFileName(picture)), true);
+                }
+            }
             bool isSaved = WindOINV3.WNVManager.Default.SaveProjectForRecovery(Instance.BackupFileName, recoveryPath);
             if (isSaved)
             {

@@ -188,9 +188,11 @@ namespace WindLDR.Tests
         // multi-state lamp (its trigger device LDR0; it stays where it was placed), a bar chart, a key button, a selector
         // switch, a potentiometer, a meter (its type 180 degrees), an alarm list (a complex view's group), a calendar and a
         // word write command (its destination LDR10) placed, each part renamed in its properties dialog (OK keeps the name;
-        // the display's data type set to UBIN32(D)); the project saved (File > Save), closed and opened back (File > Open):
-        // all fifteen are there, the parts with their names, the display with its data type and its dialog opening again,
-        // the command with its destination.
+        // the display's data type set to UBIN32(D)), a multi command given a goto screen and a key command (its dialog's
+        // Add) and a line chart placed; the project saved (File > Save), closed and opened back (File > Open): all
+        // seventeen are there, the parts with their names, the display with its data type and its dialog opening again,
+        // the command with its destination, the multi command with its two commands, the line chart with the image it was
+        // placed with.
         [Fact]
         public void ShapesAndParts_EditedThroughTheirDialogs_SavedAndOpenedBack()
         {
@@ -216,6 +218,8 @@ namespace WindLDR.Tests
             DrawComponent alarms = Draw(parts.ButtonAlarmListDisplay, 250, 165);
             DrawComponent calendar = Draw(parts.ButtonCalendar, 380, 120);
             DrawComponent command = Draw(parts.ButtonWNVWordWriteCommand, 200, 5);
+            DrawComponent multi = Draw(parts.ButtonMultiCommand, 430, 5);
+            Draw(parts.ButtonLineChart, 5, 200);
             Point lampAt = lamp.GetRect().Location;
             Edit(word, dialog => Page<WordButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Counter");
             Edit(gotoScreen, dialog => Page<GOTOScreenButtonPropertiesGeneralTabPage>(dialog).partNameTxtBx.Text = "Menu");
@@ -250,16 +254,29 @@ namespace WindLDR.Tests
                 general.partNameTxtBx.Text = "Write";
                 general.destinationDeviceTxtBx.Text = "LDR10";
             });
+            Edit(multi, dialog =>
+            {
+                var general = Page<MultiButtonPropertiesGeneralTabPage>(dialog);
+                foreach (int type in new[] { 2, 4 })
+                {
+                    // The command's own dialog, opened by Add over this one: OK (the key's box for no key chosen: Yes).
+                    PanelConfigurationDialogsTests.OnceShown(f => f is PartObjectPropertiesDialog && f != dialog, added => ((PartObjectPropertiesDialog)added).btnOk.PerformClick());
+                    general.cmbCommandType.SelectedIndex = type;
+                    general.btnAdd.PerformClick();
+                }
+            });
             Assert.Equal(lampAt, lamp.GetRect().Location);
             var names = new[] { "Counter", "Menu", "Speed", "State", "Level", "Enter", "Mode", "Volume", "Gauge", "Alarms", "Clock", "Write" };
             Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart, key, selector, potentiometer, meter, alarms, calendar, command }.Select(Name));
             var opened = SaveCloseAndOpen(main, "Tools.pn4");
-            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART", "KEYBUTTON", "GROUP", "GROUP", "METER", "GROUP", "CALENDAR", "WORDCOMMAND" },
+            Assert.Equal(new[] { "RECTANGLE", "LINE", "POLYGON", "WORDBUTTON", "GOTOSCREENBUTTON", "NUMERICALDISPLAY", "MULTISTATELAMP", "BARCHART", "KEYBUTTON", "GROUP", "GROUP", "METER", "GROUP", "CALENDAR", "WORDCOMMAND", "MULTICOMMAND", "GROUP" },
                 opened.Select(c => c.GetComponent().ComponentType));
-            Assert.Equal(names, opened.Skip(3).Select(Name));
+            Assert.Equal(names, opened.Skip(3).Take(12).Select(Name));
             Assert.Equal("LDR 0010", ((WordWriteCommandCDC)Data(opened[14])).SDestinationDevice);
             Assert.Equal(eEntityType.E_WORDWRITECOMMAND, Data(opened[14]).EntityType); // what its dialog's trigger tab is built for
             Assert.Equal(eMeterType.E_180_DEGREE, ((MeterCDC)Data(opened[11])).MeterType);
+            Assert.Equal(new[] { "E_GOTOSCREENCOMMAND", "E_KEYBUTTON" }, ((MultiFunctionButtonCDC)Data(opened[15])).LstCommandType.Select(c => c.EntityType.ToString()));
+            Assert.Equal(eImageType.E_STANDARD_IMAGE, ((WindOINV3.Common.CDC.LineChartCDC)Data(opened[16])).ImageType); // what its next save writes
             var openedDisplay = (WindOINV3.Common.CDC.DataDisplayCDC.NumericDisplayCDC)((ShapeComponent)opened[5].GetComponent()).partDataCDC;
             Assert.Equal(eDataType.E_DT_BIN32_PLUSMINUS, openedDisplay.DataType); // what the dialog sets for UBIN32(D)
             Edit(opened[5], dialog => { });

@@ -497,7 +497,7 @@ namespace WindOINV3.Serialization.PartObjects
             component.EndPoint = new Point(partDataCDC.ptEnd.X, partDataCDC.ptEnd.Y);
 
             gotoScreenButtonCDC.Comment = m_sComment;
-            gotoScreenButtonCDC.EntityType = eEntityType.E_GOTOSCREENBUTTON;
+            gotoScreenButtonCDC.EntityType = eEntityType.E_GOTOSCREENCOMMAND;
 
             switch (m_HeaderRangeStruct.m_byPartID)
             {

@@ -400,7 +400,7 @@ namespace WindOINV3.Serialization.PartObjects
             lineChartComponent.StartPoint = new Point(screenPart.ptStart.X, screenPart.ptStart.Y);
             lineChartComponent.EndPoint = new Point(screenPart.ptEnd.X, screenPart.ptEnd.Y);
             lineChartComponent.LayerOrder = this.primaryDataRange1Struct.LayerFlg == 1 ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
-            lineChartCDC.ImageType = eImageType.OFF;
+            lineChartCDC.ImageType = eImageType.E_STANDARD_IMAGE;
             lineChartCDC.CurrentMode = this.headerRangeStruct.CurrentMode == 1 ? eCurrentMode.TouchTest : eCurrentMode.RunMode;
 
             this.GetPrimaryDataRange1Struct(lineChartCDC);

@@ -173,7 +173,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // A key command is rebuilt as a KeyCommandCDC field by field, because KeyCommandSO
                 // takes that type rather than the KeyButtonCDC kept in the list. A field left out
                 // here is not saved.
-                if (commandDataCDC.EntityType == eEntityType.E_KEYCOMMAND)
+                if (commandDataCDC.EntityType == eEntityType.E_KEYBUTTON)
                 {
                     KeyCommandCDC keyCommandCDC = new KeyCommandCDC();
                     keyCommandCDC.IsPartLibFirstSave = partDataCDC.IsPartLibFirstSave;
@@ -669,7 +669,7 @@ namespace WindOINV3.Serialization.PartObjects
                 partObjectSO = null;
                 switch (multiFunctionButtonCDC.LstCommandType[iCountIndex].EntityType)
                 {
-                    case eEntityType.E_KEYCOMMAND:
+                    case eEntityType.E_KEYBUTTON:
                         partObjectSO = new KeyCommandSO(ScreenCountManager);
                         break;
 

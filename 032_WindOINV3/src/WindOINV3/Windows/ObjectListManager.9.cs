@@ -903,20 +903,20 @@ namespace WindOINV3.Windows
         /// </summary>
         public void RefreshTextIdAndText()
         {
-            // For each row with a non-empty DisplayText, the DisplayTextId column and the
-            // DisplayText tooltip are refilled from the current message table. This is needed
-            // after the messages change, since both are derived from the message number.
+            // For each row with a non-empty text ID, the text column is refilled from the
+            // current message table. This is needed after the messages change, since the text
+            // is derived from the message number.
             for (int i = 0; i < mainForm.wnvObjectList1.dataGridViewX.RowCount; i++)
             {
-                if (mainForm.wnvObjectList1.dataGridViewX.Columns.Contains(ObjectListDisplayItem.ITEM_TEXT.ToString()))
+                if (mainForm.wnvObjectList1.dataGridViewX.Columns.Contains(ObjectListDisplayItem.ITEM_TEXTID.ToString()))
                 {
-                    object cellValue = mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.ITEM_TEXT.ToString()].Value;
+                    object cellValue = mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.ITEM_TEXTID.ToString()].Value;
                     if (cellValue != null && !string.IsNullOrEmpty(cellValue.ToString()))
                     {
                         // This uses the same 1-based to 0-based conversion as
                         // SetValueToCellByColumnName; for example, cell "3" reads index 2, and a
                         // non-numeric cell makes Convert.ToInt16 throw.
-                        SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXTID.ToString(), i, WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(cellValue) - 1));
+                        SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), i, WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(cellValue) - 1));
                     }
                 }
             }

@@ -204,8 +204,9 @@ namespace WindOINV3.Windows
                         customLibraryScreen.ObjNameTextColor = SystemColors.WindowText;
                     } 
                 }
-                // The panel is redrawn only while the standard or sample library is shown.
-                if (currentLibState == PartLibState.STANDARD || currentLibState == PartLibState.SAMPLE)
+                // The panel, once made, is redrawn only while the standard or sample library is
+                // shown (a project opened after the start's new project was cancelled has none yet).
+                if (customLibraryScreen != null && (currentLibState == PartLibState.STANDARD || currentLibState == PartLibState.SAMPLE))
                 {
                     customLibraryScreen.ReDrawActiveScreen(true, false, null);
                 }
