@@ -256,14 +256,14 @@ namespace WINDLDR
         /// Closes the current project, asks what to do if another process already has the file
         /// open, then opens the file. It returns true when the user cancels at the read-only
         /// prompt, so the caller does not treat that as a failure. Exceptions are logged and return
-        /// false. Outside WNV4 the file is opened straight away (the ladder program's copy); the
-        /// project file's opening closes the current project there.
+        /// false. Outside WNV4 the ladder program's close (which asks to save a changed project)
+        /// comes first, then the file is opened (the ladder program's copy).
         /// </summary>
         public bool OpenFile(string extension, string filename)
         {
             if (!WindOINV3.WNVManager.Default.IsWNV4)
             {
-                return OpenFile(extension, filename, false);
+                return mainForm.CloseProject(CloseReason.UserClosing) && OpenFile(extension, filename, false);
             }
             try
             {
