@@ -107,6 +107,7 @@ namespace CrossReference.Controls
         {
             this.LDRCRefGrid.BindingContextChanged += new System.EventHandler(this.LDRCRefGrid_BindingContextChanged);
             this.WNVCRefGrid.BindingContextChanged += new System.EventHandler(this.WNVCRefGrid_BindingContextChanged);
+            this.LDRCRefGrid.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(this.LDRCRefGrid_DataBindingComplete);
         }
 
         /// <summary>
@@ -284,6 +285,24 @@ namespace CrossReference.Controls
                     return;
                 BindingCtxtChanged(GridName.LDR);
                 
+            }
+            catch (Exception ex)
+            {
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace), null);
+            }
+        }
+
+        /// <summary>
+        /// Under Mono the grid binds anew after BindingContextChanged is raised (and when its handle
+        /// is made: the window docked, shown), making its columns anew; the LDR grid is formatted and
+        /// given the columns of the program's kind, ladder or FBD, once its binding is complete.
+        /// </summary>
+        private void LDRCRefGrid_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            try
+            {
+                BindingCtxtChanged(GridName.LDR);
+                SetGridSettings();
             }
             catch (Exception ex)
             {
