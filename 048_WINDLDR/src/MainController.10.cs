@@ -1131,7 +1131,8 @@ namespace WINDLDR
             extType = System.IO.Path.GetExtension(e);
             bool fileExist = false;
 
-            ((DevComponents.DotNetBar.ButtonItem)WNVManager.Default.mainForm.ribTabWNVHome).Checked =true;
+            if (WNVManager.Default.IsWNV4)
+                ((DevComponents.DotNetBar.ButtonItem)WNVManager.Default.mainForm.ribTabWNVHome).Checked =true;
 
             // Only these five extensions are opened; the extension is lower-cased first, so ".LDR"
             // and ".ldr" are treated alike.

@@ -910,7 +910,7 @@ namespace WINDLDR
             if (!File.Exists(codeFileName))
                 return false;
 
-            if (!mainForm.CloseProject(CloseReason.UserClosing, true, false))
+            if (!(WindOINV3.WNVManager.Default.IsWNV4 ? mainForm.CloseProject(CloseReason.UserClosing, true, false) : mainForm.CloseProject(CloseReason.UserClosing)))
                 return false;
 
             try

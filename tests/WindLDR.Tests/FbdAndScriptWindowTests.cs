@@ -243,9 +243,10 @@ namespace WindLDR.Tests
                 using (var device = new PlcDeviceStandIn.PlcDevice { TypeCharacter = 'P' })
                 {
                     OnlineWindowTests.PointAt(main, device);
-                    // The download and upload settings and the download's box are taken as shown (an error's box would be too).
+                    // The download and upload settings and the download's box are taken as shown (an error's box would be too),
+                    // the changed project's save question before the upload answered No.
                     var answer = new Timer { Interval = 100 };
-                    answer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+                    answer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList().ForEach(f => f.DialogResult = f.GetType().Name == "MessageBoxForm" ? DialogResult.No : DialogResult.OK);
                     answer.Start();
                     try
                     {

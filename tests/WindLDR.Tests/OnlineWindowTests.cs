@@ -122,7 +122,7 @@ namespace WindLDR.Tests
         {
             Assert.Equal(EnumPLCTypes.OpenNet, WindLDR.Globals.Functions.GlobalFunctions.PLCType);
             // OpenNet's protocol tells of the download's success in its box (titled by its text id).
-            DownloadAndUpload(main, '0', "SettingsEditDialog Download", "CommunicationMessageDialog IDS_Download_ErrorMessage", "SettingsEditDialog Upload");
+            DownloadAndUpload(main, '0', "SettingsEditDialog Download", "CommunicationMessageDialog IDS_Download_ErrorMessage", "SettingsEditDialog Upload", "MessageBoxForm Warning");
         }
 
         public static void TransferFC5A(MainForm main)
@@ -131,7 +131,7 @@ namespace WindLDR.Tests
             typeof(DevComponents.DotNetBar.BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(main.MainStatusBar.Items["btnStbrPLCSelection"].SubItems["FC5A-D16RX1"], null);
             Assert.Equal(EnumPLCTypes.FC5A_D16R, WindLDR.Globals.Functions.GlobalFunctions.PLCType);
-            DownloadAndUpload(main, 'E', "SettingsEditDialog Download", "CommunicationMessageDialog IDS_Download_ErrorMessage", "SettingsEditDialog Upload");
+            DownloadAndUpload(main, 'E', "SettingsEditDialog Download", "CommunicationMessageDialog IDS_Download_ErrorMessage", "SettingsEditDialog Upload", "MessageBoxForm Warning");
         }
 
         // A setting of the grid typed into its cell as a user types it (Mono's grid entry takes the text), the rows
@@ -180,7 +180,8 @@ namespace WindLDR.Tests
                 using (var device = new PlcDeviceStandIn.PlcDevice { TypeCharacter = typeCharacter })
                 {
                     PointAt(main, device);
-                    // The boxes shown (the download and upload settings dialogs) taken as shown; no other box (an error) is shown.
+                    // The boxes shown (the download and upload settings dialogs) taken as shown, the changed project's save
+                    // question before the upload opens its program answered No; no other box (an error) is shown.
                     var shown = new System.Collections.Generic.List<string>();
                     var answer = new Timer { Interval = 100 };
                     answer.Tick += (sender, e) =>
@@ -188,7 +189,7 @@ namespace WindLDR.Tests
                         foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
                         {
                             shown.Add(form.GetType().Name + " " + form.Text);
-                            form.DialogResult = DialogResult.OK;
+                            form.DialogResult = form.GetType().Name == "MessageBoxForm" ? DialogResult.No : DialogResult.OK;
                         }
                     };
                     answer.Start();
