@@ -418,7 +418,12 @@ namespace WINDLDR
 
         private void btnCorssReference_Click(object sender, EventArgs e)
         {
-            ShowHideToolbar(Toolbars.CrossReference, !GetToolbarVisibility(Toolbars.CrossReference));
+            // Shown as the Cross Reference command shows it: the uses of the operand under the
+            // cursor, its window docked.
+            if (!GetToolbarVisibility(Toolbars.CrossReference))
+                MainController.Instance.ExcuteFileMenuCommand(3009, new int[] { });
+            else
+                ShowHideToolbar(Toolbars.CrossReference, false);
         }
 
         private void btnProjectWindow_Click(object sender, EventArgs e)

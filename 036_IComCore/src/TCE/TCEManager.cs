@@ -656,7 +656,10 @@ namespace TCE
             }
             crossRef.CrossRefHeader.DoDataExchange(crossRef.DocMgr.ActiveDocument.ActiveDevice);
             crossRef.CRMain.RefreshCrossReference();
-            if (isShowWindow)
+            // The main window docks the window from the open forms, which list a form only once it
+            // has been shown: until docked (a top level form) it is shown also when only the list
+            // is to follow the operand.
+            if (isShowWindow || crossRefWnd.TopLevel)
             {
                 crossRefWnd.Show();
             }
