@@ -59,7 +59,7 @@ namespace WindOINV3.Serialization
         LD_RET_OP_EXEC = 0,
         IL_RET_OP_EXEC = 1,
         OPERAND_DEVICE = 2,
-        SINGLE_OR_CONVERSION = 5,
+        SINGLE_OR_CONVERSION = 4,
         SYSTEM_DIGIT = 6,
         BIT_OR_WORD_OR_IL_OR_PROT = 7
     }
