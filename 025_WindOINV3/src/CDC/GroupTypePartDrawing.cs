@@ -18,8 +18,8 @@ namespace WindOINV3.CDC
         HeteroGroup = PART_AND_DRAWING,
         Heterogeneous = PART_AND_DRAWING,
         INTERMEDIATE_STATE = GROUP + 1,
-        NONE,
-        PartGroup,
+        NONE = ONLY_PART,
+        PartGroup = INTERMEDIATE_STATE + 2,
         PartGroupWithDrawings,
         PartObject = PART_AND_DRAWING,
         Shape = ONLY_DRAWING
