@@ -9,8 +9,8 @@ namespace WindOINV3.CDC
         BACK_LAYER = 0,
         FRONT_LAYER,
         FrontOfAllLayers,
-        LayerNone,
-        NONE,
+        LayerNone = BACK_LAYER,
+        NONE = FrontOfAllLayers + 2,
         NONE_OF_THE_LAYERS_ARE_SELECTED,
         NotAllowed,
     }

@@ -105,7 +105,8 @@ namespace WindOINV3.DialogEventHandlers
         }
 
         /// <summary>
-        /// Maps the tri-state box: Checked is front, Indeterminate is back and Unchecked is none.
+        /// Maps the tri-state box: Checked is front, Indeterminate is back and Unchecked is none
+        /// (LayerNone, the back layer a new part has).
         /// </summary>
         protected CDC.LayerOrderFrontBack GetFrontLayerForOptionTab()
         {
@@ -128,15 +129,12 @@ namespace WindOINV3.DialogEventHandlers
 
         /// <summary>
         /// This is the inverse of GetFrontLayerForOptionTab, so a stored layer shows the same box
-        /// state when reopened.
+        /// state when reopened; the back layer (LayerNone) shows unchecked.
         /// </summary>
         protected void SetFrontLayerForOptionTab(CDC.LayerOrderFrontBack layer)
         {
             switch (layer)
             {
-                case CDC.LayerOrderFrontBack.BACK_LAYER:
-                    optionPropertiesTabPage.frontLayer.CheckState = CheckState.Indeterminate;
-                    break;
                 case CDC.LayerOrderFrontBack.LayerNone:
                   optionPropertiesTabPage.frontLayer.CheckState = CheckState.Unchecked;
                     break;
