@@ -481,7 +481,7 @@ namespace WindOINV3.Windows
                     // The front-layer filter touches both blocks. Group header rows are recomputed
                     // from their members rather than from their own cell.
                     if ("GROUP".Equals(
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.ITEM_NAME.ToString()
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.ITEM_TYPE_INVISIBLE.ToString()
                         ].Value))
                     {
                         this.RefreshGroupTitleSingleVisible(i);
@@ -517,11 +517,11 @@ namespace WindOINV3.Windows
             while (tmpIdx >= 0)
             {
                 if (Convert.ToInt16(mainForm.wnvObjectList1.dataGridViewX.Rows[tmpIdx].Cells[ObjectListDisplayItem.ITEM_INDENT_INVISIBLE.ToString()].Value) == 0 &&
-                    !"GROUP".Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[tmpIdx].Cells[ObjectListDisplayItem.ITEM_NAME.ToString()].Value.ToString()))
+                    !"GROUP".Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[tmpIdx].Cells[ObjectListDisplayItem.ITEM_TYPE_INVISIBLE.ToString()].Value.ToString()))
                 {
                     break;
                 }
-                if ("GROUP".Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[tmpIdx].Cells[ObjectListDisplayItem.ITEM_NAME.ToString()].Value.ToString()))
+                if ("GROUP".Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[tmpIdx].Cells[ObjectListDisplayItem.ITEM_TYPE_INVISIBLE.ToString()].Value.ToString()))
                 {
                     this.RefreshGroupTitleSingleVisible(tmpIdx);
                 }
@@ -548,7 +548,7 @@ namespace WindOINV3.Windows
         private bool SetVisible(int rowIndex)
         {
             bool isVisible = false;
-            if ("GROUP".Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.ITEM_NAME.ToString()].Value))
+            if ("GROUP".Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.ITEM_TYPE_INVISIBLE.ToString()].Value))
             {
                 IComponent comp = this.GetComponentByIndex(rowIndex, true, false);
                 // Rows below shapeCount are drawings and the rest are parts, so each row checks
