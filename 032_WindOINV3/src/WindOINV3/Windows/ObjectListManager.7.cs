@@ -414,10 +414,10 @@ namespace WindOINV3.Windows
                     {
                         return;
                     }
-                    // A cell showing the enable string maps to front, and any other text maps to
-                    // back. The cell text is then swapped at the end, so each double click toggles
-                    // between the two states.
-                    LayerOrderFrontBack oLayerOrder = XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_LAYER_ENABLE_50").Equals(this.mainForm.wnvObjectList1.dataGridViewX.CurrentCell.Value.ToString()) ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
+                    // A cell showing the enable string (front) moves the component to back, and any
+                    // other text moves it to front. The cell text is then swapped at the end, so
+                    // each double click toggles between the two states.
+                    LayerOrderFrontBack oLayerOrder = XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_LAYER_ENABLE_50").Equals(this.mainForm.wnvObjectList1.dataGridViewX.CurrentCell.Value.ToString()) ? LayerOrderFrontBack.BACK_LAYER : LayerOrderFrontBack.FRONT_LAYER;
                     // Selector switches and potentiometers take their layer from their parent
                     // group. The group and each of its members all get the same order, so they
                     // never disagree.
@@ -442,10 +442,10 @@ namespace WindOINV3.Windows
                     // may be the parent group and not the row's own component.
                     SetSelectedByObjectList(rowIndex);
 
-                    // Only a move to back can hide the row, so visibility is recomputed in that
+                    // Only a move to front can hide the row, so visibility is recomputed in that
                     // case alone. The group title visibility and the row numbers are then
                     // refreshed to match.
-                    if (component.LayerOrder == LayerOrderFrontBack.BACK_LAYER)
+                    if (component.LayerOrder == LayerOrderFrontBack.FRONT_LAYER)
                     {
                         this.mainForm.wnvObjectList1.dataGridViewX.CurrentRow.Visible = SetVisible(rowIndex);
                     }
