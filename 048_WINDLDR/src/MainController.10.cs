@@ -964,6 +964,9 @@ namespace WINDLDR
                         // The form becomes a borderless, non-top-level child that fills the tab;
                         // existing controls are cleared first so only one copy shows.
                         mainForm.CrossReferenceWindow.Controls.Add(crossRefForm);
+                        // Under Mono showing the form (Visible) hands the focus to its active control,
+                        // which Windows leaves with the page: the page takes it back, so its keys reach it.
+                        mainForm.GetActiveDocument().Focus();
                         break;
                     }
                 }
