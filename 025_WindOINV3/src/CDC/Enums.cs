@@ -3143,8 +3143,8 @@ namespace WindOINV3.CDC
         E_VALUE_MINMAX = 0,
 
         E_DEVICE_MINMAX,
-        Constant,
-        DEVICE_ADDRESS,
+        Constant = E_VALUE_MINMAX,
+        DEVICE_ADDRESS = 3,
         DEVICE_SET = E_DEVICE_MINMAX,
         DIRECT_ADDRESS = 5,
         DIRECT_INPUT,

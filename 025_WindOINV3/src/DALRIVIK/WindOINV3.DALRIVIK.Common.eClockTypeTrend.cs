@@ -12,11 +12,11 @@ namespace WindOINV3.CDC
         E_DATEANDTIME_TREND,
         CLOCK_TYPE_TREND_DATE_TIME,
         CLOCK_TYPE_TREND_NONE,
-        DateAndTime,
-        HOUR_12,
+        DateAndTime = E_DATEANDTIME_TREND,
+        HOUR_12 = 6,
         MONTH_DATE_DAY_TYPE,
-        NoClockSetting,
-        None,
+        NoClockSetting = E_TIME_TREND,
+        None = 9,
         TwelveClock
     }
 }
