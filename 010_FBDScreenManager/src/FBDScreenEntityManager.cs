@@ -63,6 +63,9 @@ namespace FBDScreenManager
             {
                 diagram = new CircuitDiagram(_table);
             }
+            // The device register follows the program shown: its blocks' devices are the used ones.
+            FBDValidation.FBDDeviceValidation.Instance.FreeAllDevices();
+            diagram.UpdateResourceAllocationInformations();
             ICircuitDiagramView view = new CircuitDiagramView(diagram, _table);
             view.DiagramID = diagramID;
             diagramViews.Add(view);

@@ -221,6 +221,14 @@ namespace FBDValidation
             }
         }
 
+        /// <summary>
+        /// Frees every device: the register is built again at its next use.
+        /// </summary>
+        public void FreeAllDevices()
+        {
+            this.plcOfAllocationNumbers = null;
+        }
+
         private FBDDeviceValidation()
         {
         }

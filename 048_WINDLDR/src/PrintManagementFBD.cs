@@ -313,6 +313,14 @@ namespace WINDLDR
                 // The page is drawn full size into an off-screen bitmap and then scaled into the
                 // inner area, so the drawing is shrunk rather than cropped.
                 Bitmap excelImage = new Bitmap(e.PageBounds.Width, e.PageBounds.Height);
+                if (excelImage.HorizontalResolution == 0)
+                {
+                    // Windows gives a new bitmap the screen's resolution; Mono's has none, which SetResolution below refuses.
+                    using (Graphics screen = mainForm.CreateGraphics())
+                    {
+                        excelImage.SetResolution(screen.DpiX, screen.DpiY);
+                    }
+                }
                 Graphics gs = Graphics.FromImage(excelImage);
                 gs.Clear(Color.White);
 
@@ -817,8 +825,7 @@ namespace WINDLDR
         /// <summary>
         /// Replaces the dialog's stock print and close buttons with ones that call this class, and
         /// adds the settings button. The lookups use the dialog's internal control names. If
-        /// "toolStrip1" is not found, the placeholder strip receives the buttons and they never
-        /// show.
+        /// "toolStrip1" is not found (Mono's dialog has a tool bar of its own), the stock buttons stay.
         /// </summary>
         private void UpdatePrintPreviewDialogControls(PrintPreviewDialog printPreviewDlg)
         {
@@ -831,6 +838,10 @@ namespace WINDLDR
                     strip = item as ToolStrip;
                     break;
                 }
+            }
+            if (strip.Name == "wrongToolStrip")
+            {
+                return;
             }
             ToolStripButton newPrintButton = new ToolStripButton();
             ToolStripButton closeButton = new ToolStripButton();

@@ -97,15 +97,18 @@ namespace WindLDR.Tests
             return main.FBDScreenManager.GetMainCircuitDaigram().FBPElements.OfType<IFunctionBlock>().Last();
         }
 
-        // A wire drawn with the mouse from one connector to another; the page paints between the moves, as the hover
-        // over a connector is found while painting.
-        private static void Wire(MainForm main, IFBConnector from, IFBConnector to)
+        // A wire drawn with the mouse from one connector to another.
+        private static void Wire(MainForm main, IFBConnector from, IFBConnector to) => Drag(main, from.ConnectorRectangle, to.ConnectorRectangle);
+
+        // The mouse pressed on the middle of one place of the page, moved to another's and let go; the page paints between
+        // the moves, as the hover over a connector or block is found while painting.
+        private static void Drag(MainForm main, Rectangle from, Rectangle to)
         {
             Form page = Page(main);
             Func<Rectangle, Point> client = r => new Point(r.X + r.Width / 2 + page.AutoScrollPosition.X, r.Y + r.Height / 2 + page.AutoScrollPosition.Y);
             foreach (var step in new[] { ("OnMouseMove", from, MouseButtons.None), ("OnMouseDown", from, MouseButtons.Left), ("OnMouseMove", to, MouseButtons.Left), ("OnMouseUp", to, MouseButtons.Left) })
             {
-                Point at = client(step.Item2.ConnectorRectangle);
+                Point at = client(step.Item2);
                 On(page, step.Item1, new MouseEventArgs(step.Item3, 1, at.X, at.Y, 0));
                 page.Refresh();
             }
@@ -164,6 +167,10 @@ namespace WindLDR.Tests
                 IFunctionBlock output = Drop(main, "Terminal", "OUT", new Point(250, 40));
                 Wire(main, input.OutputConnectors[0], output.InputConnectors[0]);
                 Assert.Equal(1, main.FBDScreenManager.GetMainCircuitDaigram().GetWireCount());
+                // The input dragged right and down follows the mouse.
+                Point placed = input.BlockRectangle.Location;
+                Drag(main, input.BlockRectangle, new Rectangle(placed.X + 80, placed.Y + 60, input.BlockRectangle.Width, input.BlockRectangle.Height));
+                Assert.Equal(new Point(placed.X + 80, placed.Y + 60), input.BlockRectangle.Location);
                 // The dropped terminals took the first free input and output; the ribbon's Convert leaves the info
                 // window empty.
                 Assert.Equal(new[] { "I0000", "Q0000" }, new[] { input, output }.Select(b => b.OperandStructure.AllocationNumber));

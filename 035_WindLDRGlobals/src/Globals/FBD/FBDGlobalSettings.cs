@@ -29,6 +29,11 @@ namespace Globals.FBD
             }
         }
 
+        private FBDGlobalSettings()
+        {
+            FBDPageSettings = printerSettings;
+        }
+
         /// <summary>
         /// To store total number of Horizontal Pages
         /// </summary>
@@ -138,6 +143,9 @@ namespace Globals.FBD
             set
             {
                 printerSettings = value;
+                // The page print area, which the page's drawing area and its print pages are made of, is the chosen paper's.
+                pagePrintAreaWidth = value.Bounds.Width;
+                pagePrintAreaHeight = value.Bounds.Height;
             }
         }
       
