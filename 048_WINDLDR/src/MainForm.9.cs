@@ -667,8 +667,8 @@ namespace WINDLDR
                             // is written back to the program.
                             var info = program.ExpansionModulesInfo;
 
-                            // sometimes the button is pressed in error. Don't show the dialog when there are no selected modules
-                            if (info.QuantityOfModules > 0)
+                            // sometimes the button is pressed in error. Don't show the dialog when the model takes no modules
+                            if (WindLDR.DataClasses.ExpansionModules.ExpansionModulesInfo.GetMaximumQuantityOfModules() > 0)
                             {
                                 form.OpenDialog(ref info, tagManager);
                                 program.ExpansionModulesInfo = info;

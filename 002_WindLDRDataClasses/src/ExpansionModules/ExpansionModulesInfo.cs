@@ -434,18 +434,18 @@ namespace WindLDR.DataClasses.ExpansionModules
             int maximumModuleNumber = 0;
             switch (GlobalFunctions.PLCType)
             {
-                case EnumPLCTypes.FC5ASA24C:
-                case EnumPLCTypes.FC5ASA24CR:
+                case EnumPLCTypes.FC4A_C24R2:
+                case EnumPLCTypes.FC5A_C24R2:
 
                     maximumModuleNumber = 4;
 
                     break;
-                case EnumPLCTypes.FC5ASA11C:
-                case EnumPLCTypes.FC5ASA16C:
-                case EnumPLCTypes.FC5ASA40C:
-                case EnumPLCTypes.FC5ASA11CR:
-                case EnumPLCTypes.FC5ASA16CR:
-                case EnumPLCTypes.FC5ASA40CR:
+                case EnumPLCTypes.FC4A_D20:
+                case EnumPLCTypes.FC4A_D20R:
+                case EnumPLCTypes.FC4A_D40:
+                case EnumPLCTypes.FC5A_D12:
+                case EnumPLCTypes.FC5A_D16R:
+                case EnumPLCTypes.FC5A_D32:
 
                     maximumModuleNumber = MaximumModuleNumber;
 

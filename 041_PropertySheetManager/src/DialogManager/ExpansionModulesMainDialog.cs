@@ -37,6 +37,21 @@ namespace WindLDR.DialogManager
         }
 
         /// <summary>
+        /// OK keeps the dialog open while the quantity of modules is outside 0 to the model's maximum.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            IExpansionModulesInfo copy = grdSettings.SelectedObject as IExpansionModulesInfo;
+            int maximum = WindLDR.DataClasses.ExpansionModules.ExpansionModulesInfo.GetMaximumQuantityOfModules();
+            if (DialogResult == DialogResult.OK && copy != null && (copy.QuantityOfModules < 0 || copy.QuantityOfModules > maximum))
+            {
+                MessageBox.Show(this, string.Format("The quantity of modules must be 0 to {0}.", maximum), Text);
+                e.Cancel = true;
+            }
+            base.OnFormClosing(e);
+        }
+
+        /// <summary>
         /// Shows the dialog over a copy of info; on OK info becomes the edited copy and true is
         /// returned.
         /// </summary>
