@@ -210,10 +210,39 @@ namespace WindLDR.Tests
                 AnswerFileDialog(path);
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileOpen);
                 Assert.Equal(global::WindLDR.Globals.Enums.EnumPLCTypes.FC6A_C16, MainProgram(main).GetPlc().GetPLCType());
+
+                // FC5A-D16RX1 (status bar, Yes) takes the module dialog: 99 modules refused (0 to 7), 3 taken, the project converts.
+                MethodInfo raise = typeof(DevComponents.DotNetBar.BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.Yes);
+                raise.Invoke(main.MainStatusBar.Items["btnStbrPLCSelection"].SubItems["FC5A-D16RX1"], null);
+                string refused = null;
+                MainWindow.Once<ExpansionModulesMainDialog>(dialog =>
+                {
+                    var info = (WindLDR.CommonInterfaces.IExpansionModulesInfo)dialog.Controls.OfType<PropertyGrid>().First().SelectedObject;
+                    info.QuantityOfModules = 99;
+                    MainWindow.ReadMessageBox(text =>
+                    {
+                        refused = text;
+                        info.QuantityOfModules = 3;
+                        MainWindow.Once<ExpansionModulesMainDialog>(again => again.AcceptButton.PerformClick());
+                    });
+                    dialog.AcceptButton.PerformClick();
+                });
+                Click(main, "Configuration", "Expansion Module");
+                Assert.Contains("0 to 7", refused);
+                Assert.Equal(3, main.ScreenManager.GetMainProgram().ExpansionModulesInfo.QuantityOfModules);
+                ContactAndCoil(main, "I30", "Q30");
+                string code = Path.ChangeExtension(MainProgram(main).FileName, ".cod");
+                File.Delete(code);
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
+                raise.Invoke(typeof(MainForm).GetProperty("ButtonConvertLadder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main), null);
+                Assert.True(File.Exists(code));
+                Assert.Equal("", PanelConfigurationDialogsTests.ErrorLog());
             }
             finally
             {
                 File.Delete(path);
+                File.Delete(Path.ChangeExtension(path, ".cod"));
                 AnswerNoWhenClosing();
             }
         }
