@@ -500,6 +500,7 @@ namespace WINDLDR
                 ConfigureStatusBar("btnStbrZoomSlider", true);
                 ConfigureStatusBar("btnStbrStatusbarZoom", true);
                 ConfigureStatusBar("lblStbrProgramSize", true);
+                ConfigureStatusBar("lblStbrMode", true);
                 // The progress bar follows the visibility of the program-size label set just
                 // above.
                 progressBarSize.Visible = lblStbrProgramSize.Visible;
@@ -509,8 +510,7 @@ namespace WINDLDR
                 ConfigureStatusBar("lblStbrRungPosition", false);
                 ConfigureStatusBar("lblStbrLinePosition", false);
                 ConfigureStatusBar("lblStbrColumnPosition", false);
-                // The mode label is hidden when no document is open. The branch for an open
-                // document does not show it again.
+                // The mode label is hidden when no document is open.
                 ConfigureStatusBar("lblStbrMode", false);
 
                 ConfigureStatusBar("btnMenuSnapToGrid", false);
