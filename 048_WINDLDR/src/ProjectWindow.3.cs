@@ -766,7 +766,7 @@ namespace WINDLDR
                      }
                      else
                      {
-                        string slotMLString = xmlResourceManager.GetMLString("PROJECT_WINDOW_SLOT_0", "Slot {0}: ({1})");
+                        string slotMLString = xmlResourceManager.GetMLString("PROJECT_WINDOW_SLOT_0", "Slot {0} ({1})");
                         // Name is set to the display text because the click handler reads the slot
                         // number back out of the second space-separated word of Name.
                         expansionModuleNode.Name = expansionModuleNode.Text = string.Format(slotMLString, slotNumber, iFC6AExpansionModule.FC6AExpansionModuleType);
@@ -834,8 +834,7 @@ namespace WINDLDR
                return;
             }
 
-            // Only the first word of the localized slot format is kept. The fallback text differs
-            // from the one used when building the names, but the first word is the same.
+            // Only the first word of the localized slot format is kept.
             // Interface, cartridge base and grouping entries lack this word and are ignored.
             string slotMLString = xmlResourceManager.GetMLString("PROJECT_WINDOW_SLOT_0", "Slot {0} ({1})");
             slotMLString = slotMLString.Substring(0, slotMLString.IndexOf(' '));
