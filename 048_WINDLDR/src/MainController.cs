@@ -333,52 +333,52 @@ namespace WINDLDR
                     ShowFASDialog(FASTab.ProgramProperties);
                     break;
                 case 6006:
-                    ShowFASDialog(FASTab.ControlActions);
+                    ShowFASDialog(FASTab.Inputs);
                     break;
                 case 6007:
-                    ShowFASDialog(FASTab.SpecialInputs);
-                    break;
-                case 6008:
                     ShowFASDialog(FASTab.MemoryBackup);
                     break;
-                case 6009:
+                case 6008:
                     ShowFASDialog(FASTab.CommunicationPorts);
                     break;
-                case 6010:
-                    ShowFASDialog(FASTab.SelfDiagnostic);
-                    break;
-                case 6011:
-                    ShowFASDialog(FASTab.Clock);
-                    break;
-                case 6015:
-                    ShowFASDialog(FASTab.WebServer);
-                    break;
-                case 6016:
-                    ShowFASDialog(FASTab.EmailSettings);
-                    break;
-                case 6017:
-                    ShowFASDialog(FASTab.DeviceSettings);
-                    break;
-                case 6019:
-                    ShowFASDialog(FASTab.DataLog);
-                    break;
-                case 6018:
+                case 6009:
                     ShowFASDialog(FASTab.KeyMatrix);
                     break;
+                case 6010:
+                    ShowFASDialog(FASTab.Protection);
+                    break;
+                case 6011:
+                    ShowFASDialog(FASTab.SelfDiagnostic);
+                    break;
+                case 6015:
+                    ShowFASDialog(FASTab.Network);
+                    break;
+                case 6016:
+                    ShowFASDialog(FASTab.Email);
+                    break;
+                case 6017:
+                    ShowFASDialog(FASTab.Management);
+                    break;
+                case 6019:
+                    ShowFASDialog(FASTab.Connections);
+                    break;
+                case 6018:
+                    ShowFASDialog(FASTab.WebServer);
+                    break;
                 case 6012:
-                    ShowFASDialog(FASTab.NetworkManagement);
+                    ShowFASDialog(FASTab.RunStopControl);
                     break;
                 case 6013:
-                    ShowFASDialog(FASTab.ProgramProtection);
+                    ShowFASDialog(FASTab.CartridgesAndModules);
                     break;
                 case 6014:
-                    ShowFASDialog(FASTab.ExpansionModules);
+                    ShowFASDialog(FASTab.DeviceSettings);
                     break;
                 case 6020:
-                    ShowFASDialog(FASTab.Modbus);
+                    ShowFASDialog(FASTab.CalendarClock);
                     break;
                 case 6021:
-                    ShowFASDialog(FASTab.UserWebPage);
+                    ShowFASDialog(FASTab.LCDSettings);
                     break;
                 case 6022:
                     ShowFASDialog(FASTab.ConnectionSettings);

@@ -111,8 +111,10 @@ namespace WindLDR.Tests
             }
         }
 
-        // Job: Configuration > Open Net FAS opens the function area settings; a setting changed in it (typed into its
-        // grid as a user types it) marks the project changed, is saved with the project and comes back when it is opened.
+        // Job: on FC5A-D16RX1 (the status bar's PLC menu, Yes), Configuration > Run Stop Control opens the function area
+        // settings on that tab; the stop input typed there as an operand marks the project changed, is saved with the
+        // project, comes back when it is opened, and Convert writes it where FAS_FC5A_Book puts it (byte 6 of the
+        // settings block, which the code file holds).
         [Fact]
         public void FunctionAreaSettings_ChangedInTheDialog_AreKeptWithTheProject()
         {
@@ -124,32 +126,34 @@ namespace WindLDR.Tests
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pjw");
             try
             {
-                MainWindow.WhenShown<SettingsEditDialog>(dialog =>
+                MethodInfo click = typeof(DevComponents.DotNetBar.BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.Yes);
+                click.Invoke(main.MainStatusBar.Items["btnStbrPLCSelection"].SubItems["FC5A-D16RX1"], null);
+                MainWindow.WhenShown<FunctionAreaSettingsDialog>(dialog =>
                 {
-                    PropertyGrid grid = dialog.Controls.OfType<PropertyGrid>().First();
-                    GridItem root = grid.SelectedGridItem;
-                    while (root.Parent != null)
-                    {
-                        root = root.Parent;
-                    }
-                    GridItem item = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).First(g => g.Label == "PartProtectId");
-                    grid.SelectedGridItem = item;
-                    // Mono's grid entry takes the text typed into its cell.
-                    object[] typed = { "1234", null };
-                    Assert.True((bool)item.GetType().GetMethod("SetValue").Invoke(item, typed), (string)typed[1]);
+                    TabPage page = dialog.Controls.OfType<TabControl>().First().SelectedTab;
+                    Assert.Equal("Run Stop Control", page.Text);
+                    page.Controls.OfType<TextBox>().First().Text = "I5";
                     dialog.AcceptButton.PerformClick();
                 });
-                Click(main, "Configuration", "Open Net FAS");
-                Assert.Equal(1234u, MainProgram(main).GetPlc().GetFunctionAreaSettings().PartProtectId);
+                Click(main, "Configuration", "Run Stop Control");
+                Assert.Equal(5, ((WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS)MainProgram(main).GetPlc().GetFunctionAreaSettings()).StopInput);
                 Assert.True(main.ScreenManager.GetModifiedFlag(-1));
 
                 AnswerFileDialog(path);
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileSave);
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileNew);
-                Assert.Equal(0u, MainProgram(main).GetPlc().GetFunctionAreaSettings().PartProtectId);
                 AnswerFileDialog(path);
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.FileOpen);
-                Assert.Equal(1234u, MainProgram(main).GetPlc().GetFunctionAreaSettings().PartProtectId);
+                Assert.Equal(5, ((WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS)MainProgram(main).GetPlc().GetFunctionAreaSettings()).StopInput);
+                string code = Path.ChangeExtension(MainProgram(main).FileName, ".cod");
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
+                click.Invoke(typeof(MainForm).GetProperty("ButtonConvertLadder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main), null);
+                byte[] written = File.ReadAllBytes(code);
+                // The settings block's run/stop inputs and keep ranges (bytes 6-19), the stop input first.
+                byte[] settings = MainProgram(main).GetPlc().GetFunctionAreaSettings().GetFunctionAreaByteArray().Skip(6).Take(14).ToArray();
+                Assert.Equal(5, settings[0]);
+                Assert.Contains(Enumerable.Range(0, written.Length), at => written.Skip(at).Take(settings.Length).SequenceEqual(settings));
             }
             finally
             {

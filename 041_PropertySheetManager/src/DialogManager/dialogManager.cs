@@ -358,14 +358,8 @@ namespace WindLDR.DialogManager
 
         public IFunctionAreaSettings ShowFASDialog(IFunctionAreaSettings functionAreaSettings, FASTab selectedTab, string pLCType, Hashtable modbusInfo, ref IRemoteHostList remoteHostList, bool isEmailEditorModified, ITagProvider tagManager)
         {
-            using (SettingsEditDialog dialog = new SettingsEditDialog("Function Area Settings", functionAreaSettings))
+            using (FunctionAreaSettingsDialog dialog = new FunctionAreaSettingsDialog(functionAreaSettings, selectedTab, pLCType))
             {
-                dialog.SettingChanged += (s, e) =>
-                {
-                    functionAreaSettings.IsModified = true;
-                    if (NotificationUpdatingBluetoothSettings != null && e.ChangedItem.Label.StartsWith("Bluetooth"))
-                        NotificationUpdatingBluetoothSettings();
-                };
                 return dialog.ShowDialog() == DialogResult.OK ? functionAreaSettings : null;
             }
         }
