@@ -235,6 +235,11 @@ namespace WindLDR.Tests
                     block.chkReadWrite.Checked = true;
                     block.txtReadTrigger.Text = "LDR10";
                     block.txtWriteTrigger.Text = "LDR20";
+                    // Channel 1: its top device typed before a data type is chosen.
+                    block.chkEnable.Checked = true;
+                    block.txtTopDevice.Focus();
+                    block.txtTopDevice.Text = "D100";
+                    block.txtReceipeName.Focus();
                     block.btnOK.PerformClick();
                 });
                 recipe.listViewSettings.Items[0].Selected = true;
@@ -250,6 +255,7 @@ namespace WindLDR.Tests
             SaveAndOpen(main, "Recipe");
             Assert.Equal(1, WNVManager.Default.recipeSettingsCDC.NoofBlock);
             Assert.NotEmpty(WNVManager.Default.recipeSettingsCDC.RecipeBlockArray[0].WriteTriggerDevice);
+            Assert.NotEmpty(WNVManager.Default.recipeSettingsCDC.RecipeBlockArray[0].RecipeChannelArray[0].TargetTopDevice);
             MainForms8Tests.AnswerNoWhenClosing();
         }
     }
