@@ -61,10 +61,10 @@ namespace WindOINV3.CDC
                 {
                     for( int i = 0; i < m_nNoofDevices; i++ )
                     {
-                        // Source values are copied only when the channel is disabled and the
-                        // source has an entry at i; otherwise the slot becomes "0". A source with
-                        // 3 entries and NoofDevices 10 gives 3 copied values and 7 zeros.
-                        string m_strDevice= eEnableStatus.E_DISABLE == m_eEnableStatus && recipeChannelCDC.RecipeDataArr.Count > i ? recipeChannelCDC.RecipeDataArr[i] : "0";
+                        // Source values are copied when the channel is in use and the source
+                        // has an entry at i; otherwise the slot becomes "0". A source with 3
+                        // entries and NoofDevices 10 gives 3 copied values and 7 zeros.
+                        string m_strDevice= eEnableStatus.E_DISABLE != m_eEnableStatus && recipeChannelCDC.RecipeDataArr.Count > i ? recipeChannelCDC.RecipeDataArr[i] : "0";
                         m_sRecipeDataArr.Add( m_strDevice);
                     }
                 }               

@@ -182,7 +182,9 @@ namespace WindOINV3.Controls
 				return;
 			}
 			ListViewItem.ListViewSubItem subItem = Items[rowNumber].SubItems[columnNumber];
-			control.Bounds = CellBounds();
+			// Mono keeps the list's own item area above the controls added to the list: the editor lies on the list's parent.
+			control.Parent = Parent;
+			control.Bounds = Parent.RectangleToClient(RectangleToScreen(CellBounds()));
 			control.Text = subItem.Text;
 			control.Show();
 			control.BringToFront();
@@ -450,7 +452,8 @@ namespace WindOINV3.Controls
 			NumericUpDown.Maximum = maximum;
 			NumericUpDown.Value = decimal.TryParse(Items[rowNumber].SubItems[columnNumber].Text, out value)
 				? Math.Min(Math.Max(value, minimum), maximum) : minimum;
-			NumericUpDown.Bounds = CellBounds();
+			NumericUpDown.Parent = Parent;
+			NumericUpDown.Bounds = Parent.RectangleToClient(RectangleToScreen(CellBounds()));
 			NumericUpDown.Show();
 			NumericUpDown.BringToFront();
 			NumericUpDown.Focus();

@@ -2186,7 +2186,7 @@ namespace WindOINV3.DialogEventHandlers
                 case 2: textBox = (this.ReceipeIndividualSettingsDialog.chkWriteOnly.Checked
                                     || this.ReceipeIndividualSettingsDialog.chkReadWrite.Checked)
                                     ? this.ReceipeIndividualSettingsDialog.txtWriteTrigger : null;
-                    selectTab = 1; ;
+                    selectTab = 0; ;
                     break;
                 case 3: textBox = (this.ReceipeIndividualSettingsDialog.chkEnable.Checked)
                                     ? this.ReceipeIndividualSettingsDialog.txtTopDevice : null;
