@@ -76,6 +76,7 @@ namespace WindOINV3.DialogManager
             this.grpTriggerCondition.Size = new System.Drawing.Size(420, 80);
             AddToGroup(this.grpTriggerCondition, this.rdoTriggerAlways, "Always", 8, 18);
             AddToGroup(this.grpTriggerCondition, this.rdoTriggerDevice, "Device", 8, 46);
+            this.rdoTriggerDevice.Width = 100;
             AddToGroup(this.grpTriggerCondition, this.txtTriggerDevice, string.Empty, 110, 46);
             this.txtTriggerDevice.Width = 250;
             AddToGroup(this.grpTriggerCondition, this.btnTriggerConditionDevice, "...", 366, 46);

@@ -447,8 +447,8 @@ namespace WindOINV3.Serialization
                     projectCDC.ChannelDataSettingCDC.ChannelDataArray[nLoop] = channelDataCDC;
                 }
             }
-            // A non-zero DevLogging enables the operation log. Value 1 means the trigger is device
-            // OFF and value 2 means device ON; any other non-zero value leaves the trigger
+            // A non-zero DevLogging enables the operation log. Value 1 means the trigger is always
+            // and value 2 means a device; any other non-zero value leaves the trigger
             // unchanged.
             if (operationLogDataHeader.DevLogging != 0)
             {

@@ -60,7 +60,7 @@ namespace WindLDR.Tests
 
         // Job: Email opens the e-mail settings; for the first e-mail a new address is typed into its address book and
         // put in To (with its trigger, the rising edge of LM0, subject and text), kept at OK and through Save and File
-        // Open, where the e-mail settings open again on the same trigger with no message.
+        // Open, where the e-mail settings open again on the same trigger with no message; so is the operation log.
         [Fact]
         public void Email_AnAddressChosenInItsAddressBook_KeptThroughSaveAndOpen()
         {
@@ -94,6 +94,16 @@ namespace WindLDR.Tests
             Func<string> firstTo = () => WNVManager.Default.projectCDC.EmailAddressBookCDC.EmailAddressList
                 .Single(a => a.EmailAddressNo == WNVManager.Default.projectCDC.EmailSettingsCDC.EmailSettingsList[0].AddressTo.Single()).EmailAddress;
             Assert.Equal("ops@example.com", firstTo());
+            // The operation log: enabled, four events of six, triggered by the device LM5.
+            MainWindow.Once<OperationLogSettingDialog>(oplog =>
+            {
+                oplog.chkEnableOpLogSetting.Checked = true;
+                oplog.chkChangeUsers.Checked = oplog.chkOpModes.Checked = false;
+                oplog.rdoTriggerDevice.Checked = true;
+                oplog.txtTriggerDevice.Text = "LM5";
+                oplog.btnOK.PerformClick();
+            });
+            Press(main.nvSystemSetup.ButtonOperationLog);
             SaveAndOpen(main, "Email");
             Assert.Equal("ops@example.com", firstTo());
             Assert.Equal(eTriggerType.E_RISING_EDGE, WNVManager.Default.projectCDC.EmailSettingsCDC.EmailSettingsList[0].ObjTriggerConditionCDC.InputSelectedTriggerType);
@@ -121,6 +131,18 @@ namespace WindLDR.Tests
             Assert.Equal(0, boxes);
             Assert.Equal(0, triggerType);
             Assert.Equal("[LM 0000]", trigger);
+            bool[] oplogChecks = null;
+            string oplogTrigger = null;
+            MainWindow.Once<OperationLogSettingDialog>(oplog =>
+            {
+                oplogChecks = new[] { oplog.chkEnableOpLogSetting.Checked, oplog.chkPowerOn.Checked, oplog.chkChangeUsers.Checked, oplog.rdoTriggerDevice.Checked };
+                oplogTrigger = oplog.txtTriggerDevice.Text;
+                oplog.Close();
+            });
+            Press(main.nvSystemSetup.ButtonOperationLog);
+            Assert.Equal(new[] { true, true, false, true }, oplogChecks);
+            Assert.Equal("LM 0005", oplogTrigger);
+            Assert.Equal(log, ErrorLog());
             MainForms8Tests.AnswerNoWhenClosing();
         }
 

@@ -1611,12 +1611,12 @@ namespace WindOINV3.CDC
  E_INVALID_TRIGGER_CONDITION_FOR_OP_LOG = -1,
  E_ALWAYS_FOR_OP_LOG = 0,
  E_DEVICE_FOR_OP_LOG = 1,
- DEVICE_IS_OFF,
- DEVICE_IS_ON,
- Device,
- Input,
- Raise,
- TriggerAlways
+ DEVICE_IS_OFF = E_ALWAYS_FOR_OP_LOG,
+ DEVICE_IS_ON = E_DEVICE_FOR_OP_LOG,
+ Device = E_DEVICE_FOR_OP_LOG,
+ Input = E_DEVICE_FOR_OP_LOG,
+ Raise = E_ALWAYS_FOR_OP_LOG,
+ TriggerAlways = E_ALWAYS_FOR_OP_LOG
  }
  #endregion
  #region eTriggerOperandType
