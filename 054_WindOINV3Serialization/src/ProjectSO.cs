@@ -970,8 +970,8 @@ namespace WindOINV3.Serialization
 
                 switch (projectScriptCDC.TriggerConditionCDC.InputSelectedTriggerType)
                 {
-                    case eTriggerType.OIValue:
-                    case eTriggerType.OIValueChange:
+                    case eTriggerType.E_RISING_EDGE:
+                    case eTriggerType.E_FALLING_EDGE:
                         string InputOperand = TriggerConditionManager.TriggerConditionManager.Default.GetTriggerConditionScript(UniqueTriggerID, true);
 
                         // An empty condition script leaves the trigger device as it was.
@@ -985,7 +985,7 @@ namespace WindOINV3.Serialization
                         }
                         
                         break;
-                    case eTriggerType.MultipleSwitchStateCheck:                        
+                    case eTriggerType.E_TIMER_CONDITION:                        
                         // Only the first operand is stored, truncated to int, and the second value
                         // is always 0. With no operands, the value array keeps its earlier
                         // contents.
@@ -1028,8 +1028,8 @@ namespace WindOINV3.Serialization
 
                 switch (globalTriggerTceCdc.InputTriggerType)
                 {
-                    case eTriggerType.OIValue:
-                    case eTriggerType.OIValueChange:
+                    case eTriggerType.E_RISING_EDGE:
+                    case eTriggerType.E_FALLING_EDGE:
                         globalTriggerTceCdc.InputCondition = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(
                                                              SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(
                                                              arrProjectScriptRangeStruct2[index].triggerData.TriggerDeviceOrValue.DeviceStruct,
@@ -1052,7 +1052,7 @@ namespace WindOINV3.Serialization
 
                         break;
 
-                    case eTriggerType.MultipleSwitchStateCheck:
+                    case eTriggerType.E_TIMER_CONDITION:
 
                         globalTriggerTceCdc.InputCondition = Convert.ToString(arrProjectScriptRangeStruct2[index].triggerData.TriggerDeviceOrValue.ValueArray[0]);
                         tempTriggerCdc = objProjectSettingCDC.MultipleProjectScriptCDC[index].TriggerConditionCDC;
@@ -1078,31 +1078,31 @@ namespace WindOINV3.Serialization
             switch (a_TriggerType)
             {
                 case 0x04:
-                    Temp = eTriggerType.DeviceBit;
+                    Temp = eTriggerType.E_WHILE_ON;
                     break;
 
                 case 0x05:
-                    Temp = eTriggerType.DeviceValue;
+                    Temp = eTriggerType.E_WHILE_OFF;
                     break;
 
                 case 0x00:
-                    Temp = eTriggerType.OIValue;
+                    Temp = eTriggerType.E_RISING_EDGE;
                     break;
 
                 case 0x01:
-                    Temp = eTriggerType.OIValueChange;
+                    Temp = eTriggerType.E_FALLING_EDGE;
                     break;
 
                 case 0x02:
-                    Temp = eTriggerType.ControlDevice;
+                    Temp = eTriggerType.E_SATISFY_THE_CONDITION;
                     break;
 
                 case 0x06:
-                    Temp = eTriggerType.SwitchCheck;
+                    Temp = eTriggerType.E_WHILE_SATISFYING_THE_CONDITION;
                     break;
 
                 case 0x09:
-                    Temp = eTriggerType.MultipleSwitchStateCheck;
+                    Temp = eTriggerType.E_TIMER_CONDITION;
                     break;
             }
 
@@ -1154,31 +1154,31 @@ namespace WindOINV3.Serialization
 
             switch (a_TriggerType)
             {
-                case eTriggerType.DeviceBit:
+                case eTriggerType.E_WHILE_ON:
                     Temp = 4;
                     break;
 
-                case eTriggerType.DeviceValue:
+                case eTriggerType.E_WHILE_OFF:
                     Temp = 5;
                     break;
 
-                case eTriggerType.OIValue:
+                case eTriggerType.E_RISING_EDGE:
                     Temp = 0;
                     break;
 
-                case eTriggerType.OIValueChange:
+                case eTriggerType.E_FALLING_EDGE:
                     Temp = 1;
                     break;
 
-                case eTriggerType.ControlDevice:
+                case eTriggerType.E_SATISFY_THE_CONDITION:
                     Temp = 2;
                     break;
 
-                case eTriggerType.SwitchCheck:
+                case eTriggerType.E_WHILE_SATISFYING_THE_CONDITION:
                     Temp = 6;
                     break;
 
-                case eTriggerType.MultipleSwitchStateCheck:
+                case eTriggerType.E_TIMER_CONDITION:
                     Temp = 9;
                     break;
             }
