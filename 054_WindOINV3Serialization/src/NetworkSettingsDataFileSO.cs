@@ -323,7 +323,7 @@ namespace WindOINV3.Serialization
                 // the same positions.
                 byte ftpclientflag = 0;
                 BitOperations.SetBitAtPosition(ref ftpclientflag, 0, ftpServerManagerCDC.FTPServerList[i].IsFTPServerSet());
-                BitOperations.SetBitAtPosition(ref ftpclientflag, 1, ftpServerManagerCDC.FTPServerList[i].TransferMode == TransferMode.Passive);
+                BitOperations.SetBitAtPosition(ref ftpclientflag, 1, ftpServerManagerCDC.FTPServerList[i].TransferMode == TransferMode.Pasv);
                 BitOperations.SetBitAtPosition(ref ftpclientflag, 2, ftpServerManagerCDC.FTPServerList[i].IsSettingFor);
                 BitOperations.SetBitAtPosition(ref ftpclientflag, 3, ftpServerManagerCDC.FTPServerList[i].IsCopyTo);
                 if (ftpServerManagerCDC.FTPServerList[i].IsHostNameChecked == eCheckState.E_CHECKED)
@@ -996,7 +996,7 @@ namespace WindOINV3.Serialization
         {
             for (int i = 0; i < ftpClientFunctionRangeStruct.FTPServers.Length; i++)
             {
-                ftpServerManagerCDC.FTPServerList[i].TransferMode = BitOperations.GetBitAtPosition(ftpClientFunctionRangeStruct.FTPServers[i].FTPClientFlag, 1) ? TransferMode.Passive : TransferMode.Explicit;
+                ftpServerManagerCDC.FTPServerList[i].TransferMode = BitOperations.GetBitAtPosition(ftpClientFunctionRangeStruct.FTPServers[i].FTPClientFlag, 1) ? TransferMode.Pasv : TransferMode.Active;
                 ftpServerManagerCDC.FTPServerList[i].IsSettingFor = BitOperations.GetBitAtPosition(ftpClientFunctionRangeStruct.FTPServers[i].FTPClientFlag, 2);
                 ftpServerManagerCDC.FTPServerList[i].IsCopyTo = BitOperations.GetBitAtPosition(ftpClientFunctionRangeStruct.FTPServers[i].FTPClientFlag, 3);
                 ftpServerManagerCDC.FTPServerList[i].IsHostNameChecked = BitOperations.GetBitAtPosition(ftpClientFunctionRangeStruct.FTPServers[i].FTPClientFlag, 4) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;

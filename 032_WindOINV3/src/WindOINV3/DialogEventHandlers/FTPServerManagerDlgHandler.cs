@@ -236,6 +236,18 @@ namespace WindOINV3.DialogEventHandlers
             try
             {
                 MaskAllRowColumn();
+                // The address column is filled after each binding, which makes the rows anew.
+                for (int index = 0; index < ftpServerManagerCDC.FTPServerList.Count; index++)
+                {
+                    if (ftpServerManagerCDC.FTPServerList[index].IsHostNameChecked == eCheckState.E_CHECKED)
+                    {
+                        ftpServerManagerDlg.dgvFTPServerManager.Rows[index].Cells["IPAddress"].Value = ftpServerManagerCDC.FTPServerList[index].HostName;
+                    }
+                    else
+                    {
+                        ftpServerManagerDlg.dgvFTPServerManager.Rows[index].Cells["IPAddress"].Value = ftpServerManagerCDC.FTPServerList[index].IPAddress;
+                    }
+                }
             }
             catch (Exception ex)
             {
@@ -277,9 +289,8 @@ namespace WindOINV3.DialogEventHandlers
         private void SelectRow(int index)
         {
             ftpServerManagerDlg.dgvFTPServerManager.ClearSelection();
-            // Selecting a cell in a grid with full-row selection also raises SelectionChanged,
-            // which updates the buttons.
-            ftpServerManagerDlg.dgvFTPServerManager.Rows[index].Cells[0].Selected = true;
+            // Selecting the row raises SelectionChanged, which updates the buttons.
+            ftpServerManagerDlg.dgvFTPServerManager.Rows[index].Selected = true;
         }
            
         /// <summary>
@@ -459,22 +470,8 @@ namespace WindOINV3.DialogEventHandlers
                 UpdateDisplayDevices(ftpServerManagerCDC.FTPServerList[index]);
             }
             
-            // The address column is filled after binding because rows only exist once the grid is
-            // bound.
             bindingSourceMain.DataSource = ftpServerManagerCDC.FTPServerList;
             ftpServerManagerDlg.dgvFTPServerManager.DataSource  = bindingSourceMain;
-
-            for (int index = 0; index < ftpServerManagerCDC.FTPServerList.Count; index++)
-            {
-                if (ftpServerManagerCDC.FTPServerList[index].IsHostNameChecked == eCheckState.E_CHECKED)
-                {
-                    ftpServerManagerDlg.dgvFTPServerManager.Rows[index].Cells["IPAddress"].Value = ftpServerManagerCDC.FTPServerList[index].HostName;
-                }
-                else
-                {
-                    ftpServerManagerDlg.dgvFTPServerManager.Rows[index].Cells["IPAddress"].Value = ftpServerManagerCDC.FTPServerList[index].IPAddress;
-                }
-            }
         }
 
         private void EnableDisableControls(int index)
