@@ -11,14 +11,14 @@ namespace WindOINV3.CDC
         SDMemoryCard = 0x00,
         USBFlashDevice = 0x01,
         FTPServer = 0x02,
-        DriveA,
-        DriveB,
-        FTP,
-        FTP_TRANSFER_STORAGE,
-        HOST,
-        InternalMemory,
-        SD,
-        USB,
-        USBMemory2
+        DriveA = SDMemoryCard,
+        DriveB = USBFlashDevice,
+        FTP = FTPServer,
+        FTP_TRANSFER_STORAGE = 6,
+        HOST = FTPServer,
+        InternalMemory = 8,
+        SD = SDMemoryCard,
+        USB = USBFlashDevice,
+        USBMemory2 = 11
     }
 }

@@ -10,10 +10,10 @@ namespace WindOINV3.CDC
         /// </summary>
         Fixed = 0x00,
         DeviceAddress = 0x01,
-        DEVICE,
-        InternalDevice,
-        OTHERS,
-        SpecifiedText,
-        SpecifyTarget
+        DEVICE = DeviceAddress,
+        InternalDevice = DeviceAddress,
+        OTHERS = 4,
+        SpecifiedText = Fixed,
+        SpecifyTarget = 6
     }
 }

@@ -10,8 +10,8 @@ namespace WindOINV3.CDC
         /// </summary>
         Cancel = 0x00,
         Overwrite = 0x01,
-        Disable,
-        Enable,
-        NoOverWrite
+        Disable = Cancel,
+        Enable = Overwrite,
+        NoOverWrite = Cancel
     }
 }
