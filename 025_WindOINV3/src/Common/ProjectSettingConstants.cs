@@ -210,10 +210,10 @@ namespace WindOINV3.Common
         public enum UpdateMode
         {
             Add = 0, Edit, Copy, Delete, Insert,
-            DUPLICATE,
-            INSERTNOUPDATE,
-            MODIFY,
-            eUserProtocol
+            DUPLICATE = Copy,
+            INSERTNOUPDATE = 6,
+            MODIFY = Edit,
+            eUserProtocol = 8
         }
         #endregion
 

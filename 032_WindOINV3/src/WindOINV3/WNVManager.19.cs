@@ -660,7 +660,7 @@ namespace WindOINV3
             text = GetUserDataCommandSize(command);
             item.SubItems.Add(text);
 
-            if (updateMode == ProjectSettingConstants.UpdateMode.Insert)
+            if (updateMode == ProjectSettingConstants.UpdateMode.Insert || updateMode == ProjectSettingConstants.UpdateMode.Add)
             {
                 // Inserting at the end just appends. An insert in the middle renumbers every row
                 // from that index on.
@@ -766,7 +766,7 @@ namespace WindOINV3
 
                 // INSERT and DUPLICATE always append, which matches DataListUpdate adding new
                 // items at the end of the command's data list.
-                if (updateMode == ProjectSettingConstants.UpdateMode.Insert || updateMode == ProjectSettingConstants.UpdateMode.DUPLICATE)
+                if (updateMode == ProjectSettingConstants.UpdateMode.Insert || updateMode == ProjectSettingConstants.UpdateMode.DUPLICATE || updateMode == ProjectSettingConstants.UpdateMode.Add)
                 {
                     dataListView.Items.Add(item);
                 }

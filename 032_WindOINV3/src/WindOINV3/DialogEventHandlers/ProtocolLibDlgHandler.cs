@@ -1853,7 +1853,8 @@ namespace WindOINV3.DialogEventHandlers
                 if (ProtocolLibDialog.listViewUserCommandList.Items.Count > 0 & isNeedToFocus)
                 {
                     ProtocolLibDialog.listViewUserCommandList.Items[0].Selected = true;
-                    ProtocolLibDialog.listViewUserCommandList.EnsureVisible(0);
+                    // Before the dialog shows, the first row is in sight already (Mono's list throws here then).
+                    if (ProtocolLibDialog.listViewUserCommandList.Visible) ProtocolLibDialog.listViewUserCommandList.EnsureVisible(0);
                 }
                 ProtocolLibDialog.listViewUserCommandList.Focus();
 
