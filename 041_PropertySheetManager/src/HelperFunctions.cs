@@ -61,6 +61,9 @@ namespace WindLDR.DialogManager
                 case 12:
                     message = resource.GetMLString("IDS_OperandNotAllowed", "This operand cannot be used with this instruction.");
                     break;
+                case 14:
+                    message = resource.GetMLString("IDS_DuplicateTagName", "The tag name is already given to another operand.");
+                    break;
                 case 15:
                     message = resource.GetMLString("IDS_InvalidPreset", "The preset value does not match the timer or counter.");
                     break;

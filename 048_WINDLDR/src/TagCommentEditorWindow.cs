@@ -1,9 +1,14 @@
 namespace WINDLDR
 {
     using System;
+    using System.Linq;
     using System.Windows.Forms;
 
     using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.DialogManager;
+    using WindLDR.Globals.Constants;
+    using WindLDR.Globals.Functions;
+    using WindLDR.TagManager;
 
     /// <summary>
     /// The tag and comment editor of the main form: pick an operand of the program's tag list and
@@ -30,8 +35,38 @@ namespace WINDLDR
             Controls.Add(operandCombo);
 
             operandCombo.SelectedIndexChanged += OperandCombo_SelectedIndexChanged;
-            tagNameText.Leave += (sender, e) => { ISymbol symbol = SelectedSymbol; if (symbol != null) symbol.SetTagName(tagNameText.Text); else if (operandCombo.Text.Length > 0) mainForm.TagManager.GetSymbolTable(-1).ChangeTagName(tagNameText.Text, operandCombo.Text); };
-            commentText.Leave += (sender, e) => { ISymbol symbol = SelectedSymbol; if (symbol != null) symbol.SetComment(commentText.Text); };
+            operandCombo.DropDown += (sender, e) => RefreshOperandCombo();
+            tagNameText.Leave += (sender, e) => Store();
+            commentText.Leave += (sender, e) => Store();
+        }
+
+        /// <summary>
+        /// Gives the operand picked, or typed and found in the PLC's ranges, the tag name (none: its address) and
+        /// comment typed; a tag name another operand holds is refused, as an operand outside the ranges is.
+        /// </summary>
+        private void Store()
+        {
+            ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(-1);
+            ISymbol symbol = SelectedSymbol;
+            string operand = symbol == null ? operandCombo.Text : symbol.GetAllocationNumber();
+            if (operand.Length == 0)
+            {
+                return;
+            }
+            if (symbol == null && TagValidator.Instance.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref operand) != 1)
+            {
+                HelperFunctions.ShowError(ErrorCodesGeneral.AllocationNumberNotValidForSelectedPLC, operandCombo.Text);
+                return;
+            }
+            string tagName = tagNameText.Text.Length > 0 ? tagNameText.Text : operand;
+            ISymbol owner = symbolTable.GetSymbolFromTagName(tagName);
+            if (owner != null && owner.GetAllocationNumber() != operand)
+            {
+                HelperFunctions.ShowError(ErrorCodesGeneral.DuplicateTagName, tagName);
+                tagNameText.Text = symbolTable.GetTagName(operand);
+                return;
+            }
+            symbolTable.ChangeTagNameAndComment(operand, tagName, commentText.Text);
         }
 
         private ISymbol SelectedSymbol
@@ -52,7 +87,7 @@ namespace WINDLDR
             ISymbolTable symbolTable = mainForm == null || mainForm.TagManager == null ? null : mainForm.TagManager.GetSymbolTable(-1);
             if (symbolTable != null)
             {
-                foreach (ISymbol symbol in symbolTable.GetSortedSymbolsOnAllocationNo())
+                foreach (ISymbol symbol in symbolTable.GetSymbolList().Where(s => GlobalFunctions.IsValidAllocationNumber(s.GetAllocationNumber())).OrderBy(s => s.GetAllocationNumber()))
                 {
                     int index = operandCombo.Items.Add(new SymbolItem(symbol));
                     if (symbol.GetAllocationNumber() == selected)

@@ -62,7 +62,7 @@ namespace WindLDR.Tests
 
         // Job: View > Tag Editor shows the tag editor; a tag typed for an operand of the rung is added to the program's
         // tag list and drawn in the rung in place of the address once View > Tag Name is checked: the contact typed I0 is
-        // kept as the tag list keeps it (I0000). Home > Edit Rung Comment gives the rung a comment of two lines, whose
+        // kept as the tag list keeps it (I0000); a comment given to a typed operand is kept, a duplicate tag refused. Home > Edit Rung Comment gives the rung a comment of two lines, whose
         // lines the rung keeps above it.
         [Fact]
         public void TagEditor_TagAddedToAnOperand_IsShownInTheRung()
@@ -96,6 +96,23 @@ namespace WindLDR.Tests
 
                 Assert.Equal("START", main.TagManager.GetSymbolTable(-1).GetTagName("I0000"));
                 Assert.True(Differ(untagged, Rungs(main)));
+
+                // A typed operand keeps the comment given it; a tag another operand holds is refused with a message.
+                operand.Text = "Q0";
+                tagName.Text = "MOTOR";
+                TextBox comment = editor.Controls.OfType<TextBox>().OrderBy(t => t.Left).Last();
+                comment.Focus();
+                comment.Text = "main motor";
+                operand.Focus();
+                Assert.Equal("main motor", main.TagManager.GetSymbolTable(-1).GetCommentUsingAllocationNumber("Q0000"));
+                string refused = null;
+                MainWindow.ReadMessageBox(text => refused = text);
+                operand.Text = "M5";
+                tagName.Focus();
+                tagName.Text = "START";
+                operand.Focus();
+                Assert.NotNull(refused);
+                Assert.Equal("I0000", main.TagManager.GetSymbolTable(-1).GetAllocationNumber("START"));
 
                 MainWindow.WhenShown<TextInputDialog>(dialog =>
                 {
