@@ -321,13 +321,19 @@ namespace TCE
         }
 
         /// <summary>
-        /// Moves a program file and its document to a new name.
+        /// Moves a program file and its document to a new name; where the new name is already listed (the
+        /// program file updated under it), the old one is removed.
         /// </summary>
         public void RenameProgramFile(string oldName, string newName)
         {
             ProgramFile programFile = docMgr.PrgFiles.ProgramFile(oldName);
             if (programFile == null || oldName == newName)
             {
+                return;
+            }
+            if (docMgr.PrgFiles.ProgramFile(newName) != null)
+            {
+                RemoveProgramFile(programFile);
                 return;
             }
             Dictionary<string, ProgramFile> renamed = new Dictionary<string, ProgramFile>();
