@@ -104,7 +104,7 @@ namespace DevComponents.DotNetBar
         public bool TabNavigation { get; set; }
         public int VisibleItemCount => Items.Count(i => i.Visible);
         public int SelectedDockTab { get => DockTabControl.SelectedTabIndex; set => DockTabControl.SelectedTabIndex = value; }
-        public DockContainerItem SelectedDockContainerItem { get => DockTabControl.SelectedTab as DockContainerItem; set => DockTabControl.SelectedTab = value; }
+        public DockContainerItem SelectedDockContainerItem { get => DockTabControl.SelectedTab as DockContainerItem; set { DockTabControl.SelectedTab = value; InSight(); } }
         public event DockTabClosingEventHandler DockTabClosing, DockTabClosed;
         public event DotNetBarManager.DockTabChangeEventHandler DockTabChange;
 
@@ -132,6 +132,16 @@ namespace DevComponents.DotNetBar
                 site.Controls.SetChildIndex(this, index);
             }
             (Parent as DockSite)?.Fit();
+            if (value) InSight();
+        }
+
+        // DotNetBar shows each bar docked in a site; here the site's bars stand side by side, as wide as their places were
+        // read at the load, so a bar shown or selected beside another can stand past its site's edge: it is laid out first.
+        void InSight()
+        {
+            if (!(Parent is DockSite site) || !Shown) return;
+            site.PerformLayout();
+            if (!site.ClientRectangle.Contains(Bounds)) site.Controls.SetChildIndex(this, site.Controls.Count - 1);
         }
 
         public void CloseDockTab(DockContainerItem item)
