@@ -1007,6 +1007,11 @@ namespace WindLDR.DialogManager
                 return false;
             bool uploaded = protocol.UploadProgram(settings);
             connection.Close();
+            // The upload carries no operand data backups: the program gets the fifteen free slots a new program holds.
+            for (int index = 0; uploaded && index < 15; index++)
+            {
+                lstOperandDataBackup.Add(new WindLDR.DataClasses.OperandDataBackup());
+            }
             return uploaded;
         }
 
