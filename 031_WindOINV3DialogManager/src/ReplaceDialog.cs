@@ -94,8 +94,8 @@ namespace WindOINV3.DialogManager
                 this.changeToDeviceLbl, this.changeToDeviceCmbBx, this.changeToBitLbl, this.changeToBitNumericUpDown,
                 this.changeToAddressLbl, this.changeToAddressNumericUpDown, this.changeToAddressTxtBx, this.btnChangeToAddress);
             Group(this.gpAddressNumber, "Address number", this.relativeValueLbl, this.relativeValueNumericUpDown);
-            Group(this.groupPanel2, "Change to", this.lblReplaceType, this.bitDeviceRb, this.wordDeviceRb,
-                this.deviceAddressRb, this.relativeAddressRb, this.gpDeviceAddress, this.gpAddressNumber);
+            Group(this.groupPanel2, "Change to", this.lblReplaceType, Pair(this.bitDeviceRb, this.wordDeviceRb),
+                Pair(this.deviceAddressRb, this.relativeAddressRb), this.gpDeviceAddress, this.gpAddressNumber);
             this.groupPanel2.Height += this.gpDeviceAddress.Height + this.gpAddressNumber.Height;
             // The handler takes the panel's own controls as the part check boxes: they stand in it directly, four a row.
             Control[] parts = { this.TextCb, this.bitButtonCb, this.wordButtonCb, this.lampCb, this.printButtonCb,
@@ -354,10 +354,23 @@ namespace WindOINV3.DialogManager
             }
         }
 
+        // A pair of option boxes that takes one choice: side by side in a panel of their own.
+        private static Panel Pair(DevComponents.DotNetBar.Controls.CheckBoxX first, DevComponents.DotNetBar.Controls.CheckBoxX second)
+        {
+            first.CheckBoxStyle = second.CheckBoxStyle = eCheckBoxStyle.RadioButton;
+            second.Left = first.Width + 4;
+            Panel pair = new Panel { Size = new System.Drawing.Size(second.Right, first.Height) };
+            pair.Controls.Add(first);
+            pair.Controls.Add(second);
+            return pair;
+        }
+
         // A titled group whose controls flow inside it.
         private static void Group(DevComponents.DotNetBar.Controls.GroupPanel group, string text, params Control[] children)
         {
             group.Text = text;
+            // The controls flow below the title.
+            group.Padding = new Padding(0, group.Font.Height + 4, 0, 0);
             group.Size = new System.Drawing.Size(600, 60 + 30 * ((children.Length + 3) / 4));
             Flow(group, children);
         }
