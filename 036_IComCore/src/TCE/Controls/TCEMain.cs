@@ -40,6 +40,15 @@ namespace TCE.Controls
             Controls.Add(tceGridView);
             Controls.Add(ABTagTree);
             ShortcutsEnabled = true;
+            // A row picked in the device picker puts its address in the header's address input, which OK reads.
+            tceGridView.CurrentCellChanged += (sender, e) =>
+            {
+                object value = isEditor && tceGridView.CurrentRow != null && tceGridView.ColumnCount > Common.Defines.CONST.TABLE_DEVICEADDRESS_NO ? tceGridView.CurrentRow.Cells[Common.Defines.CONST.TABLE_DEVICEADDRESS_NO].Value : null;
+                if (value != null && value != DBNull.Value && TCEManager.Instance.TCEHdrEditor != null)
+                {
+                    TCEManager.Instance.TCEHdrEditor.ipAddress.Value = Convert.ToDecimal(value);
+                }
+            };
         }
 
         /// <summary>
