@@ -110,7 +110,8 @@ namespace WindLDR.Tests
         // project (its own protocol; the touch controller's, which the window doesn't offer, in Communications9Tests),
         // and for FC5A-D16RX1 (the status bar's PLC list, Yes; FC5AProtocol, the stand-in answering as that model):
         // the typed rung goes down as the code file and comes back as the program the window opens after the upload,
-        // with its END and nothing else.
+        // with its END and nothing else; on FC5A-D16RX1 Online Edit (5012) of the uploaded program then starts (its IP
+        // address dialog, no refusal).
         [Fact]
         public void DownloadAndUpload_ToTheDeviceStandIn_OpensTheProgramBack()
         {
@@ -122,7 +123,7 @@ namespace WindLDR.Tests
         {
             Assert.Equal(EnumPLCTypes.OpenNet, WindLDR.Globals.Functions.GlobalFunctions.PLCType);
             // OpenNet's protocol tells of the download's success in its box (titled by its text id).
-            DownloadAndUpload(main, '0', "SettingsEditDialog Download", "CommunicationMessageDialog IDS_Download_ErrorMessage", "SettingsEditDialog Upload", "MessageBoxForm Warning");
+            DownloadAndUpload(main, false, '0', "SettingsEditDialog Download", "CommunicationMessageDialog IDS_Download_ErrorMessage", "SettingsEditDialog Upload", "MessageBoxForm Warning");
         }
 
         public static void TransferFC5A(MainForm main)
@@ -131,7 +132,8 @@ namespace WindLDR.Tests
             typeof(DevComponents.DotNetBar.BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(main.MainStatusBar.Items["btnStbrPLCSelection"].SubItems["FC5A-D16RX1"], null);
             Assert.Equal(EnumPLCTypes.FC5A_D16R, WindLDR.Globals.Functions.GlobalFunctions.PLCType);
-            DownloadAndUpload(main, 'E', "SettingsEditDialog Download", "CommunicationMessageDialog IDS_Download_ErrorMessage", "SettingsEditDialog Upload", "MessageBoxForm Warning");
+            DownloadAndUpload(main, true, 'E', "SettingsEditDialog Download", "CommunicationMessageDialog IDS_Download_ErrorMessage", "SettingsEditDialog Upload", "MessageBoxForm Warning",
+                "IPAddressSettings IP Address Settings");
         }
 
         // A setting of the grid typed into its cell as a user types it (Mono's grid entry takes the text), the rows
@@ -169,7 +171,7 @@ namespace WindLDR.Tests
         }
 
         // typeCharacter: the model the stand-in answers as; boxes: the boxes the transfer shows.
-        private static void DownloadAndUpload(MainForm main, char typeCharacter, params string[] boxes)
+        private static void DownloadAndUpload(MainForm main, bool onlineEdit, char typeCharacter, params string[] boxes)
         {
             try
             {
@@ -198,6 +200,12 @@ namespace WindLDR.Tests
                         MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineDownloadProgram);
                         Assert.True(device.Program.Length > 0);
                         MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineUploadProgram);
+                        if (onlineEdit)
+                        {
+                            MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineEdit);
+                            Assert.Equal(EnumEditorMode.OnlineEdit, main.EditorMode);
+                            MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineEdit);
+                        }
                     }
                     finally
                     {
