@@ -138,10 +138,10 @@ namespace WINDLDR
             }
         }
 
-        /// <summary>Removes the custom monitors from the custom monitor button, keeping its first (new) entry.</summary>
+        /// <summary>Removes the custom monitors from the custom monitor button.</summary>
         internal void ClearCustomMonitorMenuitems()
         {
-            while (this.ButtonCustomMonitor.SubItems.Count > 1)
+            while (this.ButtonCustomMonitor.SubItems.Count > 0)
             {
                 this.ButtonCustomMonitor.SubItems.RemoveAt(this.ButtonCustomMonitor.SubItems.Count - 1);
             }
