@@ -65,6 +65,8 @@ namespace DevComponents.DotNetBar
 
         protected virtual void OnClick(EventArgs e) => click?.Invoke(this, e);
 
+        internal bool HasClick => click != null;
+
         internal void RaiseClick() => OnClick(EventArgs.Empty);
 
         public void Refresh() => View.Invalidate();
@@ -462,6 +464,17 @@ namespace DevComponents.DotNetBar
         // An item's mnemonic is taken with Alt only, as DotNetBar takes it; Mono's tool strip takes the bare letter,
         // so a letter typed into a page (the ladder's instruction keys: S opened Save) never reached it.
         protected override bool ProcessMnemonic(char charCode) => (ModifierKeys & Keys.Alt) != 0 && base.ProcessMnemonic(charCode);
+
+        // A command chosen in a strip that stands in a drop-down (the application menu's columns) closes the drop-down, as
+        // DotNetBar closes its popup; Mono's drop-down closes for its own items only, so the menu stayed over the ribbon.
+        protected override void OnItemClicked(ToolStripItemClickedEventArgs e)
+        {
+            base.OnItemClicked(e);
+            Control host = Parent;
+            while (host != null && !(host is ToolStripDropDown)) host = host.Parent;
+            if ((e.ClickedItem.Tag as BaseItem)?.HasClick == true || !(e.ClickedItem is ToolStripDropDownItem item && item.HasDropDownItems))
+                (host as ToolStripDropDown)?.Close(ToolStripDropDownCloseReason.ItemClicked);
+        }
     }
 
     public class ProgressBarItem : BaseItem
