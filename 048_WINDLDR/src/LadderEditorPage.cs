@@ -397,18 +397,18 @@ namespace WINDLDR
             int w = (scale.Width - ClientSize.Width + (int)rungElementWidth / 2);
             if (w > 0)
             {
-                HorizontalScrollBar.Maximum = w;
+                HorizontalScrollBar.Maximum = w + ClientSize.Width;
             }
             else
             {
-                HorizontalScrollBar.Maximum = 0;
+                HorizontalScrollBar.Maximum = ClientSize.Width;
             }
-            HorizontalScrollBar.LargeChange = ClientSize.Width;
             // WinForms lets the user scroll only up to Maximum - LargeChange + 1, so the visible
-            // width is added back after LargeChange is set. Example: document 2000, view 800 and
-            // element width 100 give w = 1250 and Maximum = 2050. The largest user-reachable Value
-            // is then 1251, while code may still set Value up to Maximum itself.
-            HorizontalScrollBar.Maximum += ClientSize.Width;
+            // width is added to the range, in one step: Mono's bar pulls Value back to that limit
+            // at each change of its range, so a range of w alone put the view back at 0 at every
+            // paint. Example: document 2000, view 800 and element width 100 give w = 1250 and
+            // Maximum = 2050. The largest user-reachable Value is then 1251.
+            HorizontalScrollBar.LargeChange = ClientSize.Width;
             // One arrow click on the bar moves one rung element sideways. The vertical bar below
             // steps one element height.
             HorizontalScrollBar.SmallChange = (int)WindLDROptionsData.LadderPreferences.GetRungElementWidth();
@@ -418,17 +418,16 @@ namespace WINDLDR
             height = scale.Height - ClientSize.Height;
             if (height > 0)
             {
-                VerticalScrollBar.Maximum = height;
+                VerticalScrollBar.Maximum = height + ClientSize.Height;
             }
             else
             {
-                VerticalScrollBar.Maximum = 0;
+                VerticalScrollBar.Maximum = ClientSize.Height;
             }
-            VerticalScrollBar.LargeChange = ClientSize.Height;
             // Same rule vertically, without the extra half element. A 3000-high document in a
             // 600-high view gives Maximum 3000 and a user-reachable Value of 2401. Lowering
             // Maximum below the current Value pulls Value down with it.
-            VerticalScrollBar.Maximum += ClientSize.Height;
+            VerticalScrollBar.LargeChange = ClientSize.Height;
 
             VerticalScrollBar.SmallChange = (int)WindLDROptionsData.LadderPreferences.GetRungElementHeight();
 
