@@ -1108,7 +1108,7 @@ namespace WINDLDR
             Instance.backupTimer.Tick -= new System.EventHandler(this.backupTimer_Tick);
             Instance.backupTimer.Stop();
 
-            int duration = WindOINV3.CDC.WindOINV4OptionsCDC.Instance.AutomaticFileSaveDuration;
+            int duration = WindOINV3.WNVManager.Default.IsWNV4 ? WindOINV3.CDC.WindOINV4OptionsCDC.Instance.AutomaticFileSaveDuration : WindLDROptionsData.Instance.AutomaticFileSaveDuration;
             // The option is in minutes; for example, 5 minutes gives 5 * 60 * 1000 = 300000 ms.
             int newTimerIntervalInMs = duration * 60 * 1000;
 

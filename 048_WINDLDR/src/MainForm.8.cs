@@ -64,7 +64,7 @@ namespace WINDLDR
             // the ini says.
             windLDROptions.AutomaticFileSave &= invoker != TALVINIAApplications.Ftagedit;
             windLDROptions.AutomaticFileSave = invoker != TALVINIAApplications.TCE_SC && invoker != TALVINIAApplications.TCE_FB && invoker != TALVINIAApplications.TCE_FBSC && windLDROptions.AutomaticFileSave;
-            windLDROptions.AutomaticFileSaveDuration = windLDRIniFile.ReadValue("WindLDROptions", "AutomaticSaveDuration", 10);
+            windLDROptions.AutomaticFileSaveDuration = WindOINV3.ProjectDB.ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "USERSETTINGS", "AutomaticSaveDuration", 10);
             windLDROptions.IsTagNameColumnHidden = windLDRIniFile.ReadValue("WindLDROptions", "HideTagColumnInTCE", false);
             WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled = windLDRIniFile.ReadValue("WindLDROptions", "IMEDisable", false);
             WindLDROptions.WindLDROptionsData.LadderPreferences.IsTagNameAutoCompleteChecked = windLDRIniFile.ReadValue("WindLDROptions", "CompleteTagNames", true);
@@ -107,7 +107,7 @@ namespace WINDLDR
             // Used when the ini has no DefaultSaveLocation. It is the user's Documents folder with
             // a trailing separator.
             string defaultFilePath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + System.IO.Path.DirectorySeparatorChar;
-            string defaultSaveLocation = windLDRIniFile.ReadValue("WindLDROptions", "DefaultSaveLocation", defaultFilePath);
+            string defaultSaveLocation = WindOINV3.ProjectDB.ConfigurationDataBase.Default.GetDefaultSaveLocation(defaultFilePath);
             if (WindOINV3.WNVManager.Default.IsWNV4)
             {
                 // The Personal folder is passed as the fallback for the configured save location.

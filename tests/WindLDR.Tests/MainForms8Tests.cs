@@ -537,8 +537,9 @@ namespace WindLDR.Tests
             }
         }
 
-        // Job: in a new profile, the application menu's WindLDR Options, Ladder Preferences' columns fixed at 15 and OK:
-        // the ladder takes 15 columns and nothing is written to the error log (OK writes the preference profile).
+        // Job: in a new profile, the application menu's WindLDR Options, Ladder Preferences' columns fixed at 15, the automatic
+        // save every 15 minutes and OK: the ladder takes 15 columns, the options loaded again (as at the next start) keep the
+        // 15 minutes, and nothing is written to the error log (OK writes the preference profile).
         [Fact]
         public void Options_ColumnsFixedAndOk_AreTakenWithNothingLogged()
         {
@@ -552,10 +553,13 @@ namespace WindLDR.Tests
                 Func<string, object> field = name => dialog.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
                 ((CheckBoxItem)field("chkFixNoColumns")).Checked = true;
                 ((NumericUpDown)field("intInputNoOfLadderColumns")).Value = 15;
+                ((NumericUpDown)field("intInputAutomaticFileSaveDuration")).Value = 15;
                 ((Button)field("btnOk")).PerformClick();
             });
             PrintAndNetworkDialogsWindowTests.Click(main, "buttonOptions");
             Assert.Equal(15, WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RPRColumnNo);
+            typeof(MainForm).GetMethod("InitWindLDROptionData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { WindLDR.Globals.WindLDROptions.WindLDROptionsData.Instance.StartupLanguage });
+            Assert.Equal(15, WindLDR.Globals.WindLDROptions.WindLDROptionsData.Instance.AutomaticFileSaveDuration);
             Assert.Empty(Directory.GetFiles(Path.GetTempPath(), "*LogFile*"));
         }
     }
