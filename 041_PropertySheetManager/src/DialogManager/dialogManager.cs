@@ -438,17 +438,25 @@ namespace WindLDR.DialogManager
 
         public bool ShowPrintSettingsDialog(ILadder ladder)
         {
-            return ShowSettings("Print Settings", ladder);
+            return ShowPrintSettings("Print Settings", ladder.PrintSettings, false, false);
         }
 
         public bool ShowPrintSettingsDialogInFBD(IProgramEditor circuitDiagram)
         {
-            return ShowSettings("Print Settings", circuitDiagram);
+            return ShowPrintSettings("Print Settings", circuitDiagram.PrintSettings, true, false);
         }
 
         public bool ShowTagNamePrintSettingsDialog(IProgramEditor program)
         {
-            return ShowSettings("Tag Name Print Settings", program);
+            return ShowPrintSettings("Tag Name Print Settings", program.PrintSettings, false, true);
+        }
+
+        private static bool ShowPrintSettings(string title, IPrintSettings settings, bool fbd, bool tagNamesOnly)
+        {
+            using (PrintSettingsDialog dialog = new PrintSettingsDialog(title, settings, fbd, tagNamesOnly))
+            {
+                return dialog.ShowDialog() == DialogResult.OK;
+            }
         }
 
         public bool ShowPLCProgramConfiguration(IProgramEditor program, ISymbolTable symbolTable)
