@@ -228,6 +228,8 @@ namespace WindLDR.Serialization
                         workingDirectory, fileStream);
                     }
                 }
+                // The print settings saved beside the program's file come back with it.
+                programEditor.PrintSettings = ReadPrintSettings(filePath);
           
                 // Only FT1A projects load their .sip scripts from the working folder's Scripts
                 // subfolder.
