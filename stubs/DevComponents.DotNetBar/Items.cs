@@ -370,7 +370,7 @@ namespace DevComponents.DotNetBar
         public string SelectedText { get => TextBox.SelectedText; set => TextBox.SelectedText = value; }
         public int SelectionStart { get => TextBox.SelectionStart; set => TextBox.SelectionStart = value; }
         public HorizontalAlignment TextAlign { get => TextBox.TextAlign; set => TextBox.TextAlign = value; }
-        public int TextBoxWidth { get => TextBox.Width; set => View.Width = value; }
+        public int TextBoxWidth { get => TextBox.Width; set { TextBox.MinimumSize = new Size(value, 0); View.AutoSize = false; View.Width = value; } }
         public string WatermarkText { get; set; }
         public Color WatermarkColor { get; set; }
         public bool AlwaysShowCaption { get; set; }
