@@ -123,8 +123,13 @@ namespace DevComponents.DotNetBar
 
         internal override bool HasPopup => base.HasPopup || theme != null || standard != null;
 
+        // DotNetBar keeps the palette among the button's sub items, ahead of the items the code adds and finds by index: a
+        // hidden item stands for it there.
+        readonly LabelItem palette = new LabelItem { Visible = false };
+
         ColorItem[][] Adopt(ColorItem[][] colors)
         {
+            if (colors != null && !SubItems.Contains(palette)) SubItems.Insert(0, palette);
             foreach (var item in colors?.SelectMany(r => r) ?? Enumerable.Empty<ColorItem>()) item.Picker = this;
             return colors;
         }
