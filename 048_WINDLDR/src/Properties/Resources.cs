@@ -1,11 +1,24 @@
 // The images of the main program (WINDLDR). The image files are not part of the source, so each
-// is a blank placeholder: 16 or 32 pixels square where its name gives the size, else 32.
+// is a blank placeholder: 16 or 32 pixels square where its name gives the size, else 32. A FC6A/FC6B
+// CPU or module the module configuration page draws is a bordered rectangle of its tile's size with its name.
 using System.Drawing;
 
 namespace WINDLDR.Properties
 {
     internal class Resources
     {
+        private static Bitmap Picture(string name, int width)
+        {
+            Bitmap bitmap = new Bitmap(width, 195);
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                graphics.Clear(Color.WhiteSmoke);
+                graphics.DrawRectangle(Pens.Black, 0, 0, width - 1, 194);
+                graphics.DrawString(name, SystemFonts.DefaultFont, Brushes.Black, 4, 4);
+            }
+            return bitmap;
+        }
+
         internal static Bitmap ApplicationOptions16
         {
             get { return new Bitmap(16, 16); }
@@ -38,307 +51,307 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_C16K1CE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C16K1CE", 335); }
         }
 
         internal static Bitmap FC6A_C16K1DE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C16K1DE", 335); }
         }
 
         internal static Bitmap FC6A_C16K4CE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C16K4CE", 335); }
         }
 
         internal static Bitmap FC6A_C16K4DE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C16K4DE", 335); }
         }
 
         internal static Bitmap FC6A_C16P1CE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C16P1CE", 335); }
         }
 
         internal static Bitmap FC6A_C16P1DE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C16P1DE", 335); }
         }
 
         internal static Bitmap FC6A_C16P4CE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C16P4CE", 335); }
         }
 
         internal static Bitmap FC6A_C16P4DE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C16P4DE", 335); }
         }
 
         internal static Bitmap FC6A_C16R1AE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C16R1AE", 335); }
         }
 
         internal static Bitmap FC6A_C16R1CE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C16R1CE", 335); }
         }
 
         internal static Bitmap FC6A_C16R1DE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C16R1DE", 335); }
         }
 
         internal static Bitmap FC6A_C16R4AE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C16R4AE", 335); }
         }
 
         internal static Bitmap FC6A_C16R4CE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C16R4CE", 335); }
         }
 
         internal static Bitmap FC6A_C16R4DE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C16R4DE", 335); }
         }
 
         internal static Bitmap FC6A_C24K1CE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C24K1CE", 335); }
         }
 
         internal static Bitmap FC6A_C24K4CE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C24K4CE", 335); }
         }
 
         internal static Bitmap FC6A_C24P1CE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C24P1CE", 335); }
         }
 
         internal static Bitmap FC6A_C24P4CE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C24P4CE", 335); }
         }
 
         internal static Bitmap FC6A_C24R1AE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C24R1AE", 335); }
         }
 
         internal static Bitmap FC6A_C24R1CE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C24R1CE", 335); }
         }
 
         internal static Bitmap FC6A_C24R4AE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C24R4AE", 335); }
         }
 
         internal static Bitmap FC6A_C24R4CE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C24R4CE", 335); }
         }
 
         internal static Bitmap FC6A_C40K1CE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40K1CE", 335); }
         }
 
         internal static Bitmap FC6A_C40K1CEJ
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40K1CEJ", 335); }
         }
 
         internal static Bitmap FC6A_C40K1DE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40K1DE", 335); }
         }
 
         internal static Bitmap FC6A_C40K1DEJ
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40K1DEJ", 335); }
         }
 
         internal static Bitmap FC6A_C40K4CE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40K4CE", 335); }
         }
 
         internal static Bitmap FC6A_C40K4CEJ
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40K4CEJ", 335); }
         }
 
         internal static Bitmap FC6A_C40K4DE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40K4DE", 335); }
         }
 
         internal static Bitmap FC6A_C40K4DEJ
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40K4DEJ", 335); }
         }
 
         internal static Bitmap FC6A_C40P1CE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40P1CE", 335); }
         }
 
         internal static Bitmap FC6A_C40P1CEJ
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40P1CEJ", 335); }
         }
 
         internal static Bitmap FC6A_C40P1DE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40P1DE", 335); }
         }
 
         internal static Bitmap FC6A_C40P1DEJ
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40P1DEJ", 335); }
         }
 
         internal static Bitmap FC6A_C40P4CE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40P4CE", 335); }
         }
 
         internal static Bitmap FC6A_C40P4CEJ
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40P4CEJ", 335); }
         }
 
         internal static Bitmap FC6A_C40P4DE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40P4DE", 335); }
         }
 
         internal static Bitmap FC6A_C40P4DEJ
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40P4DEJ", 335); }
         }
 
         internal static Bitmap FC6A_C40R1AE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40R1AE", 335); }
         }
 
         internal static Bitmap FC6A_C40R1AEJ
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40R1AEJ", 335); }
         }
 
         internal static Bitmap FC6A_C40R1CE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40R1CE", 335); }
         }
 
         internal static Bitmap FC6A_C40R1CEJ
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40R1CEJ", 335); }
         }
 
         internal static Bitmap FC6A_C40R1DE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40R1DE", 335); }
         }
 
         internal static Bitmap FC6A_C40R1DEJ
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40R1DEJ", 335); }
         }
 
         internal static Bitmap FC6A_C40R4AE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40R4AE", 335); }
         }
 
         internal static Bitmap FC6A_C40R4AEJ
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40R4AEJ", 335); }
         }
 
         internal static Bitmap FC6A_C40R4CE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40R4CE", 335); }
         }
 
         internal static Bitmap FC6A_C40R4CEJ
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40R4CEJ", 335); }
         }
 
         internal static Bitmap FC6A_C40R4DE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40R4DE", 335); }
         }
 
         internal static Bitmap FC6A_C40R4DEJ
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-C40R4DEJ", 335); }
         }
 
         internal static Bitmap FC6A_D16K1CEE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-D16K1CEE", 335); }
         }
 
         internal static Bitmap FC6A_D16K4CEE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-D16K4CEE", 335); }
         }
 
         internal static Bitmap FC6A_D16P1CEE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-D16P1CEE", 335); }
         }
 
         internal static Bitmap FC6A_D16P4CEE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-D16P4CEE", 335); }
         }
 
         internal static Bitmap FC6A_D16R1CEE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-D16R1CEE", 335); }
         }
 
         internal static Bitmap FC6A_D16R4CEE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-D16R4CEE", 335); }
         }
 
         internal static Bitmap FC6A_D32K3CEE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-D32K3CEE", 335); }
         }
 
         internal static Bitmap FC6A_D32K4CEE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-D32K4CEE", 335); }
         }
 
         internal static Bitmap FC6A_D32P3CEE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-D32P3CEE", 335); }
         }
 
         internal static Bitmap FC6A_D32P4CEE
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-D32P4CEE", 335); }
         }
 
         internal static Bitmap FC6A_EXM1M
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-EXM1M", 90); }
         }
 
         internal static Bitmap FC6A_EXM1M_L
@@ -348,12 +361,12 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_EXM1S
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-EXM1S", 90); }
         }
 
         internal static Bitmap FC6A_EXM1S4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-EXM1S4", 90); }
         }
 
         internal static Bitmap FC6A_EXM1S4_L
@@ -368,12 +381,12 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_EXM2
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-EXM2", 90); }
         }
 
         internal static Bitmap FC6A_EXM24
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-EXM24", 90); }
         }
 
         internal static Bitmap FC6A_EXM24_L
@@ -388,7 +401,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_F2M1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-F2M1", 90); }
         }
 
         internal static Bitmap FC6A_F2M1_L
@@ -398,7 +411,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_F2M4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-F2M4", 90); }
         }
 
         internal static Bitmap FC6A_F2M4_L
@@ -408,7 +421,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_F2MR1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-F2MR1", 90); }
         }
 
         internal static Bitmap FC6A_F2MR1_L
@@ -418,7 +431,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_F2MR4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-F2MR4", 90); }
         }
 
         internal static Bitmap FC6A_F2MR4_L
@@ -428,7 +441,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_HPH1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-HPH1", 90); }
         }
 
         internal static Bitmap FC6A_HPH1_L
@@ -438,7 +451,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_J2C1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-J2C1", 90); }
         }
 
         internal static Bitmap FC6A_J2C1_L
@@ -448,7 +461,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_J2C4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-J2C4", 90); }
         }
 
         internal static Bitmap FC6A_J2C4_L
@@ -458,7 +471,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_J4A1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-J4A1", 90); }
         }
 
         internal static Bitmap FC6A_J4A1_L
@@ -468,7 +481,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_J4A4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-J4A4", 90); }
         }
 
         internal static Bitmap FC6A_J4A4_L
@@ -478,7 +491,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_J4CH1Y
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-J4CH1Y", 90); }
         }
 
         internal static Bitmap FC6A_J4CH1Y_L
@@ -488,7 +501,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_J4CH4Y
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-J4CH4Y", 90); }
         }
 
         internal static Bitmap FC6A_J4CH4Y_L
@@ -498,7 +511,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_J4CN1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-J4CN1", 90); }
         }
 
         internal static Bitmap FC6A_J4CN1_L
@@ -508,7 +521,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_J4CN4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-J4CN4", 90); }
         }
 
         internal static Bitmap FC6A_J4CN4_L
@@ -518,7 +531,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_J8A1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-J8A1", 90); }
         }
 
         internal static Bitmap FC6A_J8A1_L
@@ -528,7 +541,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_J8A4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-J8A4", 90); }
         }
 
         internal static Bitmap FC6A_J8A4_L
@@ -538,7 +551,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_J8CU1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-J8CU1", 90); }
         }
 
         internal static Bitmap FC6A_J8CU1_L
@@ -548,7 +561,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_J8CU4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-J8CU4", 90); }
         }
 
         internal static Bitmap FC6A_J8CU4_L
@@ -558,7 +571,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_K2A1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-K2A1", 90); }
         }
 
         internal static Bitmap FC6A_K2A1_L
@@ -568,7 +581,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_K2A4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-K2A4", 90); }
         }
 
         internal static Bitmap FC6A_K2A4_L
@@ -578,7 +591,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_K4A1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-K4A1", 90); }
         }
 
         internal static Bitmap FC6A_K4A1_L
@@ -588,7 +601,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_K4A4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-K4A4", 90); }
         }
 
         internal static Bitmap FC6A_K4A4_L
@@ -598,7 +611,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_L03CN1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-L03CN1", 90); }
         }
 
         internal static Bitmap FC6A_L03CN1_L
@@ -608,7 +621,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_L03CN4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-L03CN4", 90); }
         }
 
         internal static Bitmap FC6A_L03CN4_L
@@ -618,7 +631,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_L06A1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-L06A1", 90); }
         }
 
         internal static Bitmap FC6A_L06A1_L
@@ -628,7 +641,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_L06A4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-L06A4", 90); }
         }
 
         internal static Bitmap FC6A_L06A4_L
@@ -638,7 +651,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_M08BR1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-M08BR1", 90); }
         }
 
         internal static Bitmap FC6A_M08BR1_L
@@ -648,7 +661,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_M08BR4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-M08BR4", 90); }
         }
 
         internal static Bitmap FC6A_M08BR4_L
@@ -658,7 +671,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_M24BR1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-M24BR1", 90); }
         }
 
         internal static Bitmap FC6A_M24BR1_L
@@ -668,7 +681,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_M24BR4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-M24BR4", 90); }
         }
 
         internal static Bitmap FC6A_M24BR4_L
@@ -678,7 +691,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_N08A11
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-N08A11", 90); }
         }
 
         internal static Bitmap FC6A_N08A11_L
@@ -688,7 +701,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_N08A14
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-N08A14", 90); }
         }
 
         internal static Bitmap FC6A_N08A14_L
@@ -698,7 +711,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_N08B1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-N08B1", 90); }
         }
 
         internal static Bitmap FC6A_N08B1_L
@@ -708,7 +721,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_N08B4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-N08B4", 90); }
         }
 
         internal static Bitmap FC6A_N08B4_L
@@ -718,7 +731,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_N16B1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-N16B1", 90); }
         }
 
         internal static Bitmap FC6A_N16B1_L
@@ -728,7 +741,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_N16B3
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-N16B3", 90); }
         }
 
         internal static Bitmap FC6A_N16B3_L
@@ -738,7 +751,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_N16B4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-N16B4", 90); }
         }
 
         internal static Bitmap FC6A_N16B4_L
@@ -748,7 +761,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_N32B3
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-N32B3", 90); }
         }
 
         internal static Bitmap FC6A_N32B3_L
@@ -888,7 +901,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_R081
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-R081", 90); }
         }
 
         internal static Bitmap FC6A_R081_L
@@ -898,7 +911,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_R084
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-R084", 90); }
         }
 
         internal static Bitmap FC6A_R084_L
@@ -908,7 +921,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_R161
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-R161", 90); }
         }
 
         internal static Bitmap FC6A_R161_L
@@ -918,7 +931,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_R164
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-R164", 90); }
         }
 
         internal static Bitmap FC6A_R164_L
@@ -928,7 +941,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_SAK64
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-SAK64", 90); }
         }
 
         internal static Bitmap FC6A_SAK64_L
@@ -938,12 +951,12 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_SIF52
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-SIF52", 90); }
         }
 
         internal static Bitmap FC6A_SIF524
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-SIF524", 90); }
         }
 
         internal static Bitmap FC6A_SIF524_L
@@ -958,7 +971,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_T08K1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-T08K1", 90); }
         }
 
         internal static Bitmap FC6A_T08K1_L
@@ -968,7 +981,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_T08K4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-T08K4", 90); }
         }
 
         internal static Bitmap FC6A_T08K4_L
@@ -978,7 +991,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_T08P1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-T08P1", 90); }
         }
 
         internal static Bitmap FC6A_T08P1_L
@@ -988,7 +1001,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_T08P4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-T08P4", 90); }
         }
 
         internal static Bitmap FC6A_T08P4_L
@@ -998,7 +1011,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_T16K1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-T16K1", 90); }
         }
 
         internal static Bitmap FC6A_T16K1_L
@@ -1008,7 +1021,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_T16K3
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-T16K3", 90); }
         }
 
         internal static Bitmap FC6A_T16K3_L
@@ -1018,7 +1031,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_T16K4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-T16K4", 90); }
         }
 
         internal static Bitmap FC6A_T16K4_L
@@ -1028,7 +1041,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_T16P1
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-T16P1", 90); }
         }
 
         internal static Bitmap FC6A_T16P1_L
@@ -1038,7 +1051,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_T16P3
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-T16P3", 90); }
         }
 
         internal static Bitmap FC6A_T16P3_L
@@ -1048,7 +1061,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_T16P4
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-T16P4", 90); }
         }
 
         internal static Bitmap FC6A_T16P4_L
@@ -1058,7 +1071,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_T32K3
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-T32K3", 90); }
         }
 
         internal static Bitmap FC6A_T32K3_L
@@ -1068,7 +1081,7 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6A_T32P3
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6A-T32P3", 90); }
         }
 
         internal static Bitmap FC6A_T32P3_L
@@ -1078,172 +1091,172 @@ namespace WINDLDR.Properties
 
         internal static Bitmap FC6B_C16K1C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C16K1C", 335); }
         }
 
         internal static Bitmap FC6B_C16K4C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C16K4C", 335); }
         }
 
         internal static Bitmap FC6B_C16P1C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C16P1C", 335); }
         }
 
         internal static Bitmap FC6B_C16P4C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C16P4C", 335); }
         }
 
         internal static Bitmap FC6B_C16R1A
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C16R1A", 335); }
         }
 
         internal static Bitmap FC6B_C16R1C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C16R1C", 335); }
         }
 
         internal static Bitmap FC6B_C16R4A
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C16R4A", 335); }
         }
 
         internal static Bitmap FC6B_C16R4C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C16R4C", 335); }
         }
 
         internal static Bitmap FC6B_C24K1C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C24K1C", 335); }
         }
 
         internal static Bitmap FC6B_C24K4C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C24K4C", 335); }
         }
 
         internal static Bitmap FC6B_C24P1C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C24P1C", 335); }
         }
 
         internal static Bitmap FC6B_C24P4C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C24P4C", 335); }
         }
 
         internal static Bitmap FC6B_C24R1A
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C24R1A", 335); }
         }
 
         internal static Bitmap FC6B_C24R1C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C24R1C", 335); }
         }
 
         internal static Bitmap FC6B_C24R4A
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C24R4A", 335); }
         }
 
         internal static Bitmap FC6B_C24R4C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C24R4C", 335); }
         }
 
         internal static Bitmap FC6B_C40K1C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C40K1C", 335); }
         }
 
         internal static Bitmap FC6B_C40K4C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C40K4C", 335); }
         }
 
         internal static Bitmap FC6B_C40P1C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C40P1C", 335); }
         }
 
         internal static Bitmap FC6B_C40P4C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C40P4C", 335); }
         }
 
         internal static Bitmap FC6B_C40R1A
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C40R1A", 335); }
         }
 
         internal static Bitmap FC6B_C40R1C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C40R1C", 335); }
         }
 
         internal static Bitmap FC6B_C40R4A
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C40R4A", 335); }
         }
 
         internal static Bitmap FC6B_C40R4C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-C40R4C", 335); }
         }
 
         internal static Bitmap FC6B_D16K1C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-D16K1C", 335); }
         }
 
         internal static Bitmap FC6B_D16K4C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-D16K4C", 335); }
         }
 
         internal static Bitmap FC6B_D16P1C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-D16P1C", 335); }
         }
 
         internal static Bitmap FC6B_D16P4C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-D16P4C", 335); }
         }
 
         internal static Bitmap FC6B_D16R1C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-D16R1C", 335); }
         }
 
         internal static Bitmap FC6B_D16R4C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-D16R4C", 335); }
         }
 
         internal static Bitmap FC6B_D32K3C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-D32K3C", 335); }
         }
 
         internal static Bitmap FC6B_D32K4C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-D32K4C", 335); }
         }
 
         internal static Bitmap FC6B_D32P3C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-D32P3C", 335); }
         }
 
         internal static Bitmap FC6B_D32P4C
         {
-            get { return new Bitmap(32, 32); }
+            get { return Picture("FC6B-D32P4C", 335); }
         }
 
         internal static Bitmap FT1J
