@@ -220,10 +220,9 @@ namespace WINDLDR
 
 			if (!string.IsNullOrEmpty(moduleName))
 			{
-				// Only a tag that maps to FC6AHN40MR_DS1_E goes on to the per-kind dialogs. Any
-				// other tag opens the Program Memory tab and returns without marking the ladder
-				// modified.
-				if (EnumPLCTypes.FC6AHN40MR_DS1_E !=
+				// A tag that maps to FC6AHN40MR_DS1_E opens the Program Memory tab and returns
+				// without marking the ladder modified; a module goes on to the per-kind dialogs.
+				if (EnumPLCTypes.FC6AHN40MR_DS1_E ==
 					GlobalFunctions.GetEnumPLCTypeFromPLCName(tagName))
 				{
 					MainController.Instance.ShowFASDialog(FASTab.ProgramMemory);
