@@ -1304,7 +1304,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // The active screen is redrawn and its object list rows refreshed only if it
                     // holds replaced devices.
-                    WNVManager.Default.ActiveScreen.DrawSite.ReDrawActiveScreen();
+                    WNVManager.Default.ActiveScreen.DrawSite.ReDrawActiveScreen(true);
                     foreach (IComponent comp in WNVScreenEntityManager.Default.DeviceHolderComponentDict[WNVManager.Default.ActiveScreen].Keys)
                     {
                         WindOINV3.Windows.ObjectListManager.Default.UpdateRow(comp);
