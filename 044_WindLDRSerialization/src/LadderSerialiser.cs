@@ -3137,6 +3137,19 @@ namespace WindLDR.Serialization
         }
 
         /// <summary>
+        /// Writes the FBD's print items where ReadPrintSettings reads them.
+        /// </summary>
+        public void WriteFBDPrintSettings(IPrintSettings settings)
+        {
+            INIFile iniFile = INICollection.Instance.GetINIFile(LadderSerialiser.GetINIFilePath(false));
+            string[] footerItems = { "None", "PLCType", "Title", "CreatedOn", "Page" };
+            iniFile.WriteValue("FBDPrintSettings", "DeleteBlankPages", settings.Printitems.GeneralSettings.ToString());
+            iniFile.WriteValue("FBDPrintSettings", "FooterColumn1_1", Array.Find(footerItems, item => GetFooterString(item) == settings.Printitems.FooterSetting1));
+            iniFile.WriteValue("FBDPrintSettings", "FooterColumn1_2", Array.Find(footerItems, item => GetFooterString(item) == settings.Printitems.FooterSetting2));
+            iniFile.WriteValue("FBDPrintSettings", "FooterColumn1_3", Array.Find(footerItems, item => GetFooterString(item) == settings.Printitems.FooterSetting3));
+        }
+
+        /// <summary>
         /// Writes the printsettings to the INI File
         /// </summary>
         /// <param name="printSettings"></param>

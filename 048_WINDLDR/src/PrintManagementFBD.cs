@@ -934,7 +934,12 @@ namespace WINDLDR
             IDialogManager printDialog = new dialogManager();
             IProgramEditor fbd = (IProgramEditor)mainForm.FBDScreenManager.GetMainCircuitDaigram();
             // Returns true when the settings dialog is accepted.
-            return printDialog.ShowPrintSettingsDialogInFBD(fbd);
+            if (!printDialog.ShowPrintSettingsDialogInFBD(fbd))
+            {
+                return false;
+            }
+            new LadderSerialiser().WriteFBDPrintSettings(fbd.PrintSettings);
+            return true;
         }
 
         /// <summary>
