@@ -52,7 +52,7 @@ namespace WindOINV3.Serialization
           
             m_RecipeChannelStruct.m_nNoofDevices = m_pRecipeChannelCDC.NoofDevices;
             m_RecipeChannelStruct.m_nDataType = GetDataType(m_pRecipeChannelCDC.DataType);
-            m_RecipeChannelStruct.m_byDisplayType = (byte)m_pRecipeChannelCDC.DisplayType;
+            m_RecipeChannelStruct.m_byDisplayType = GetDisplayType(m_pRecipeChannelCDC.DisplayType);
            
             
             // For local access the name is stored with its extension and an aligned length. For

@@ -1243,7 +1243,7 @@ namespace WindOINV3.CDC
         None,
         OFF,
         ON,
-        TRUE
+        TRUE = E_ENABLE
     }
 
     /// <summary>
