@@ -533,11 +533,11 @@ namespace DevComponents.DotNetBar.Controls
 
         int TitleHeight => Font.Height + 4;
 
-        // The designer places children in the area below the title, so each is moved down once, after it is placed.
+        // The designer places children in the area below the title (if any), so each is moved down once, after it is placed.
         protected override void OnLayout(LayoutEventArgs e)
         {
             foreach (Control c in Controls)
-                if (c.Dock == DockStyle.None && placed.Add(c)) c.Top += TitleHeight;
+                if (c.Dock == DockStyle.None && !string.IsNullOrEmpty(Text) && placed.Add(c)) c.Top += TitleHeight;
             base.OnLayout(e);
         }
 

@@ -39,6 +39,7 @@ namespace DevComponents.Editors
         protected override void OnValueChanged(EventArgs e)
         {
             IsEmpty = false;
+            UpdateEditText();
             base.OnValueChanged(e);
         }
 

@@ -1479,15 +1479,15 @@ namespace WindOINV3.CDC
  E_INVALID_THRESHOLD = -1,
  E_THRESHOLD_VALUE = 0,
  E_THRESHOLD_DEVICE = 1,
- DeviceValue,
- ERROR,
- External,
- Fixedvalue,
- Internal,
- None,
- THRESHOLD_CONSTANT,
- Tag,
- eAll_Threshold_Resync
+ DeviceValue = E_THRESHOLD_DEVICE,
+ ERROR = 3,
+ External = E_THRESHOLD_DEVICE,
+ Fixedvalue = E_THRESHOLD_VALUE,
+ Internal = E_THRESHOLD_VALUE,
+ None = 7,
+ THRESHOLD_CONSTANT = E_THRESHOLD_VALUE,
+ Tag = E_THRESHOLD_DEVICE,
+ eAll_Threshold_Resync = 10
  };
  #endregion
  #region eTime
