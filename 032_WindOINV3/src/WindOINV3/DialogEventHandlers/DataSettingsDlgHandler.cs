@@ -119,6 +119,8 @@ namespace WindOINV3.DialogEventHandlers
             if (dataSettingsDialog.rdConstantHexaDecimal.Checked)
             {
                 result = new DataSettingConstHexCDC { Data = dataSettingsDialog.txtData.Text };
+                // As the loader shows it: each byte quoted, an odd digit count padded with a leading zero.
+                result.Command = System.Text.RegularExpressions.Regex.Replace((dataSettingsDialog.txtData.Text.Length % 2 == 1 ? "0" : "") + dataSettingsDialog.txtData.Text, "..", "'$0' ");
             }
             else if (dataSettingsDialog.rdDevice.Checked)
             {
@@ -126,22 +128,27 @@ namespace WindOINV3.DialogEventHandlers
                 deviceCDC.strVariableDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataSettingsDialog.txtVaraibleDevice.Text);
                 deviceCDC.strDestinationDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataSettingsDialog.txtDestinationDevice.Text);
                 deviceCDC.Digits = (short)dataSettingsDialog.ipDigits.Value;
+                deviceCDC.Command = Helper.GetFormatCommandForVariableDeviceCDC(deviceCDC, NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(deviceCDC.strDestinationDevice, true),
+                    NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(deviceCDC.strUseRefrenceDevice, true), NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(deviceCDC.strVariableDevice, true));
                 result = deviceCDC;
             }
             else if (dataSettingsDialog.rdSkip.Checked)
             {
                 result = new DataSettingSkipCDC { SkipDigits = dataSettingsDialog.ipSkipDigits.Value };
+                result.Command = "SKIP(" + dataSettingsDialog.ipSkipDigits.Value + ")";
             }
             else if (dataSettingsDialog.rdDataBCC.Checked)
             {
                 DataSettingBCCCDC bccCDC = original as DataSettingBCCCDC ?? new DataSettingBCCCDC();
                 bccCDC.CalculationStartPosition = (short)dataSettingsDialog.ipBCCStartPoint.Value;
                 bccCDC.EndPosition = (short)dataSettingsDialog.ipBCCEndPoint.Value;
+                bccCDC.Command = Helper.GetFormatCommandForBCCCDC(bccCDC);
                 result = bccCDC;
             }
             else
             {
                 result = new DataSettingConstCharCDC { Data = dataSettingsDialog.txtData.Text };
+                result.Command = "\"" + dataSettingsDialog.txtData.Text + "\"";
             }
             result.CommandType = original.CommandType;
             return result;
@@ -149,10 +156,11 @@ namespace WindOINV3.DialogEventHandlers
 
         private void EnableGroups()
         {
-            dataSettingsDialog.grpConstantChar.Enabled = dataSettingsDialog.rdConstantCharacter.Checked || dataSettingsDialog.rdConstantHexaDecimal.Checked;
-            dataSettingsDialog.grpDevice.Enabled = dataSettingsDialog.rdDevice.Checked;
-            dataSettingsDialog.grpSkip.Enabled = dataSettingsDialog.rdSkip.Checked;
-            dataSettingsDialog.grpBCC.Enabled = dataSettingsDialog.rdDataBCC.Checked;
+            // The type panels share one place: only the selected type's panel is shown.
+            dataSettingsDialog.grpConstantChar.Visible = dataSettingsDialog.rdConstantCharacter.Checked || dataSettingsDialog.rdConstantHexaDecimal.Checked;
+            dataSettingsDialog.grpDevice.Visible = dataSettingsDialog.rdDevice.Checked;
+            dataSettingsDialog.grpSkip.Visible = dataSettingsDialog.rdSkip.Checked;
+            dataSettingsDialog.grpBCC.Visible = dataSettingsDialog.rdDataBCC.Checked;
         }
         #endregion
 
