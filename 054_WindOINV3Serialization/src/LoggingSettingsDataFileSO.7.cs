@@ -641,6 +641,7 @@ namespace WindOINV3.Serialization
             // read below.
             projectCDC.PreventiveMaintenanceCDC.PreventiveMaintananceArray.Clear();
             projectCDC.PreventiveMaintenanceCDC.Number = nNoMaintenanceConfigure;
+            projectCDC.PreventiveMaintenanceCDC.eDisplayOption = (eDisplay)maintenanceConfigureStruct.CurrentMode;
 
             for (int i = 0; i < nNoMaintenanceConfigure; i++)
             {

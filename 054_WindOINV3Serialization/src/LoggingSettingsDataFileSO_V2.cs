@@ -794,7 +794,7 @@ namespace WindOINV3.Serialization
             // Convert.ToInt16 throws OverflowException if there are more than 32767 maintenance
             // settings, rather than wrapping.
             maintenanceConfigureStruct.NumberOfSettings = Convert.ToInt16(projectCDC.PreventiveMaintenanceCDC.PreventiveMaintananceArray.Count);
-            maintenanceConfigureStruct.CurrentMode = 0;
+            maintenanceConfigureStruct.CurrentMode = (byte)projectCDC.PreventiveMaintenanceCDC.eDisplayOption;
             maintenanceConfigureStruct.Dummy = 0;
             // These lists are cleared so that calling this method again does not append a second
             // set of records. Each setting adds exactly one entry to each list, in the same order.
@@ -812,7 +812,7 @@ namespace WindOINV3.Serialization
 
                 preventiveMaintenance.m_bySettingFlag = Convert.ToByte(individualPMS.eOTMeasureOperatingTimee == eCheckState.E_CHECKED ? 1 : 0);
                 BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byOption, 0, (individualPMS.eOTReportOnThresholdValuee == eCheckState.E_CHECKED));
-                BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byOption, 1, (individualPMS.eOTThresholde == eThreshold.Fixedvalue));
+                BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byOption, 1, (individualPMS.eOTThresholde == eThreshold.DeviceValue));
                 preventiveMaintenance.m_byDataType = GetDataType(individualPMS.eOTDataTypee, eDisplayType.NORMAL);
                 // Level 1 is always in use. Levels 2 and 3 depend on their check boxes.
                 BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byUseLevel, 0, true);
@@ -859,7 +859,7 @@ namespace WindOINV3.Serialization
                 preventiveMaintenance = new PREVENTIVE_MAINTENANCE_STRUCT(false);
                 preventiveMaintenance.m_bySettingFlag = Convert.ToByte(individualPMS.eOCMeasureOperatingCounte == eCheckState.E_CHECKED ? 1 : 0);
                 BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byOption, 0, (individualPMS.eOCReportOnThresholdValuee == eCheckState.E_CHECKED));
-                BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byOption, 1, (individualPMS.eOCThresholde == eThreshold.Fixedvalue));
+                BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byOption, 1, (individualPMS.eOCThresholde == eThreshold.DeviceValue));
                 preventiveMaintenance.m_byDataType = GetDataType(individualPMS.eOCDataTypee, eDisplayType.NORMAL);
                 BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byUseLevel, 0, true);
                 BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byUseLevel, 1, (individualPMS.eOCThresholdLvl2e == eCheckState.E_CHECKED));

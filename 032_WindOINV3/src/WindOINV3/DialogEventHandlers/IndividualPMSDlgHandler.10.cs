@@ -134,9 +134,9 @@ namespace WindOINV3.DialogEventHandlers
 
                 // Operation Time - Data Type
                 if (IndividualPMSDialog.cmbDataType.SelectedItem.ToString() == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50"))
-                    individualPMSCDC.eOTDataTypee = eDataType.INT;
+                    individualPMSCDC.eOTDataTypee = eDataType.E_DT_BIN16_PLUS;
                 else
-                    individualPMSCDC.eOTDataTypee = eDataType.UINT;
+                    individualPMSCDC.eOTDataTypee = eDataType.E_DT_BIN32_PLUS;
 
                 // The report device level 1 is written in both threshold modes. Levels 2 and 3
                 // store either values or devices, depending on the mode.
@@ -259,11 +259,11 @@ namespace WindOINV3.DialogEventHandlers
             }
             else
             {
-                // Unmeasured operating time is stored with its defaults: data type INT, threshold
+                // Unmeasured operating time is stored with its defaults: data type UBIN16(W), threshold
                 // kind Value, all levels zero or empty.
                 individualPMSCDC.eOTMeasureOperatingTimee = eCheckState.E_UNCHECKED;
                 individualPMSCDC.stringOTTimeDataStoringDevice = string.Empty;
-                individualPMSCDC.eOTDataTypee = eDataType.INT;
+                individualPMSCDC.eOTDataTypee = eDataType.E_DT_BIN16_PLUS;
 
                 individualPMSCDC.eOTReportOnThresholdValuee = eCheckState.E_UNCHECKED;
                 individualPMSCDC.eOTThresholde = eThreshold.E_THRESHOLD_VALUE;
@@ -293,9 +293,9 @@ namespace WindOINV3.DialogEventHandlers
 
                 // Operation Count - Data Type
                 if (IndividualPMSDialog.cmbOCDataType.SelectedItem.ToString() == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50"))
-                    individualPMSCDC.eOCDataTypee = eDataType.INT;
+                    individualPMSCDC.eOCDataTypee = eDataType.E_DT_BIN16_PLUS;
                 else
-                    individualPMSCDC.eOCDataTypee = eDataType.UINT;
+                    individualPMSCDC.eOCDataTypee = eDataType.E_DT_BIN32_PLUS;
 
                 // Level fields that do not belong to the selected mode are left untouched, as in
                 // the operating time section.
@@ -416,7 +416,7 @@ namespace WindOINV3.DialogEventHandlers
                 // When counting is off the whole operation count group goes back to its defaults,
                 // including the numeric threshold values.
                 individualPMSCDC.eOCMeasureOperatingCounte = eCheckState.E_UNCHECKED;
-                individualPMSCDC.eOCDataTypee = eDataType.INT;
+                individualPMSCDC.eOCDataTypee = eDataType.E_DT_BIN16_PLUS;
                 individualPMSCDC.eOCReportOnThresholdValuee = eCheckState.E_UNCHECKED;
                 individualPMSCDC.eOCThresholde = eThreshold.E_THRESHOLD_VALUE;
 

@@ -360,9 +360,9 @@ namespace WindOINV3.DialogEventHandlers
             //Update the selected rows
             for (int i = 0; i < listSelectedRowindexes.Count; i++)
             {
-                // Any selected item other than the localized Int32 text is stored as Float. If
+                // Any selected item other than the localized UBIN16(W) text is stored as UBIN32(D). If
                 // SelectedItem is null, ToString throws NullReferenceException.
-                preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTDataTypee = IndividualPMSDialog.cmbDataType.SelectedItem.ToString() == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50") ? eDataType.INT32 : eDataType.E_DT_FLOAT32;
+                preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTDataTypee = IndividualPMSDialog.cmbDataType.SelectedItem.ToString() == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50") ? eDataType.E_DT_BIN16_PLUS : eDataType.E_DT_BIN32_PLUS;
             }
         }
 

@@ -264,8 +264,8 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // The selection is matched by its displayed, localized text against the resource
                 // string. Any other item, including a translation that does not match, maps to
-                // BYTE_1.
-                preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCDataTypee = IndividualPMSDialog.cmbOCDataType.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50") ? CDC.eDataType.BYTES_2 : CDC.eDataType.BYTE_1;
+                // UBIN32(D).
+                preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCDataTypee = IndividualPMSDialog.cmbOCDataType.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50") ? CDC.eDataType.E_DT_BIN16_PLUS : CDC.eDataType.E_DT_BIN32_PLUS;
             }
         }
         /// <summary>

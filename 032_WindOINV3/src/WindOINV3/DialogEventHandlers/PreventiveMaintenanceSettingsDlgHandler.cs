@@ -2114,12 +2114,12 @@ namespace WindOINV3.DialogEventHandlers
             string s = string.Empty;
             switch (aeDataType)
             {
-                case eDataType.SINGLE_WORD:
+                case eDataType.E_DT_BIN16_PLUS:
                     {
                         s = XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50");
                     }
                     break;
-                case eDataType.DoubleWord:
+                case eDataType.E_DT_BIN32_PLUS:
                     {
                         s = XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE2_50");
                     }
