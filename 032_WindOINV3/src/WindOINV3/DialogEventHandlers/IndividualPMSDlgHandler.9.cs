@@ -199,9 +199,9 @@ namespace WindOINV3.DialogEventHandlers
             {
                 IndividualPMSDialog.cmbOCDataType.SelectedItem = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE2_50");
             }
-            // The display option picks which tab opens first. TimeandCounter and TimeOnly open the
+            // The display option picks which tab opens first. Operating time and both open the
             // operating-time tab; every other option opens the operation-count tab.
-            if (preventiveMaintananceCDC.eDisplayOption == CDC.eDisplay.TimeandCounter || preventiveMaintananceCDC.eDisplayOption == CDC.eDisplay.TimeOnly)
+            if (preventiveMaintananceCDC.eDisplayOption == CDC.eDisplay.OPERATING_TIME_AND_COUNT || preventiveMaintananceCDC.eDisplayOption == CDC.eDisplay.E_OPERATING_TIME)
             {
                 SetCDC(individualPMSCDC, 0);
             }

@@ -259,10 +259,10 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 RememberSatateOfOCThresholdGroupBoxControls();
 
-                // In multi mode the tab opened first follows the display option: OperationTime or
-                // Left opens the operation time tab, and any other option opens the operation
+                // In multi mode the tab opened first follows the display option: Operating time or
+                // both open the operation time tab, and any other option opens the operation
                 // count tab.
-                if (preventiveMaintananceCDC.eDisplayOption == eDisplay.OperationTime || preventiveMaintananceCDC.eDisplayOption == eDisplay.Left)
+                if (preventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || preventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                 { 
                     IndividualPMSDialog.tabThersholdTabControl.SelectedTabIndex = 0; //consider OperationTime tab page if User Selectes Multi.
                 }
