@@ -546,6 +546,14 @@ namespace WindLDR.DataClasses.ExpansionModules
         }
 
         /// <summary>
+        /// The CPU module type of a PLC's first model in this list ("FC6A-C16" gives FC6A-C16K1CE's); 0 when it has none.
+        /// </summary>
+        public static int GetCPUModuleTypeFromPLCName(string plcName)
+        {
+            return Array.FindIndex(CPUModules, model => model.StartsWith(plcName)) + 1;
+        }
+
+        /// <summary>
         /// The width of a CPU model from the module catalogue; 0 when it lists none.
         /// </summary>
         public static int GetLateralDimensionForCPUModule(string model)

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {
@@ -231,9 +232,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         private string boosterModule = string.Empty;
         private bool isHMIModuleUsed;
 
+        /// <summary>
+        /// The CPU model chosen (Change Type), else the first model of the current PLC.
+        /// </summary>
         public int ReadCPUModuleType()
         {
-            return cpuModuleType;
+            return cpuModuleType != 0 ? cpuModuleType : FC6AExpansionModulesInfo.GetCPUModuleTypeFromPLCName(GlobalFunctions.CurrentPLC);
         }
 
         public void WriteCPUModuleType(int moduleType)
