@@ -50,6 +50,8 @@ namespace WINDLDR
                 #region FC6A-C16
                 // Every model item shares btnChangeCPUType_Click, so the items differ only in
                 // their text.
+                // The CPU module of a project is named by the PLC menu's name (plclist.xml).
+                case "FC6A-C16":
                 case "FC6A-C16XXXE":
                     {
                         MenuItem FC6A_C16K1CE = new MenuItem("FC6A-C16K1CE", new EventHandler(btnChangeCPUType_Click));
@@ -98,6 +100,7 @@ namespace WINDLDR
                 #endregion
 
                 #region FC6A-C24
+                case "FC6A-C24":
                 case "FC6A-C24XXXE":
                     {
                         MenuItem FC6A_C24K1CE = new MenuItem("FC6A-C24K1CE", new EventHandler(btnChangeCPUType_Click));
@@ -129,6 +132,7 @@ namespace WINDLDR
                 #endregion
 
                 #region FC6A-C40
+                case "FC6A-C40":
                 case "FC6A-C40XXXE":
                     {
                         MenuItem FC6A_C40K1CE = new MenuItem("FC6A-C40K1CE", new EventHandler(btnChangeCPUType_Click));
