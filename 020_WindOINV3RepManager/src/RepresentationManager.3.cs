@@ -389,7 +389,7 @@ namespace WindOINV3.RepManager
             string INIFilePath = string.Empty;
             eOIType oiType = ConfigurationDataBase.Default.GetCurrentOIType();
 
-            if (oiType == eOIType.WINDOI_UNKNOWN || oiType == eOIType.UNDEFINED)
+            if (oiType == eOIType.E_INVALID_HG || oiType == eOIType.UNDEFINED)
             {
                 return;
             }

@@ -555,15 +555,14 @@ namespace WindOINV3
         {
             get
             {
-                // Off the UI thread, the name comes from currentProjectSavePath, so the main form
+                // Off the UI thread, the name comes from currentProjectFileName, so the main form
                 // is not touched across threads. On the UI thread, it comes from the active
                 // document's path instead.
                 if (mainForm.InvokeRequired)
                 {
-                    // Path.GetFileNameWithoutExtension returns an empty string for an empty path,
-                    // so the name is empty until a save path has been set. For example, a save
-                    // path ending in "Line1.znv" yields "Line1".
-                    projectName = Path.GetFileNameWithoutExtension(currentProjectSavePath);
+                    // The project's file name is set for a new project too (a save path is
+                    // not). For example, a file name ending in "Line1.znv" yields "Line1".
+                    projectName = Path.GetFileNameWithoutExtension(currentProjectFileName);
                 }
                 else if (WINDLDR.MainForm.Instance.GetActiveDocument() != null)
                 {
