@@ -402,15 +402,15 @@ namespace WindOINV3.Serialization
 
 
         /// <summary>
-        /// Bits 0 to 3 encode the type, and bit 4 is set for hex display. For example, signed
-        /// binary gives 0x02, or 0x12 when shown as hex.
+        /// Bits 0 to 3 encode the type, and bit 4 is set for hex display. For example, UBIN16(W)
+        /// gives 0x02, or 0x12 when shown as hex.
         /// </summary>
         private byte GetDataType(eDataType a_eDataType, eDisplayType a_eDisplayType)
         {
             byte l_DataType = 0;
             switch (a_eDataType)
             {
-                case eDataType.SIGNED_BIN:
+                case eDataType.E_DT_BIN16_PLUS:
                     {
                         BitOperations.SetBitAtPosition(ref l_DataType, 0, false);
                         BitOperations.SetBitAtPosition(ref l_DataType, 1, true);
@@ -418,7 +418,7 @@ namespace WindOINV3.Serialization
                         BitOperations.SetBitAtPosition(ref l_DataType, 3, false);
                     }
                     break;
-                case eDataType.UNSINGNED_BIN:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     {
                         BitOperations.SetBitAtPosition(ref l_DataType, 0, true);
                         BitOperations.SetBitAtPosition(ref l_DataType, 1, true);
@@ -434,7 +434,7 @@ namespace WindOINV3.Serialization
                         BitOperations.SetBitAtPosition(ref l_DataType, 3, false);
                     }
                     break;
-                case eDataType.FLOAT_STANDARD:
+                case eDataType.E_DT_BIN32_PLUS:
                     {
                         BitOperations.SetBitAtPosition(ref l_DataType, 0, false);
                         BitOperations.SetBitAtPosition(ref l_DataType, 1, true);
@@ -442,7 +442,7 @@ namespace WindOINV3.Serialization
                         BitOperations.SetBitAtPosition(ref l_DataType, 3, true);
                     }
                     break;
-                case eDataType.FLOAT_INVERTED:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     {
                         BitOperations.SetBitAtPosition(ref l_DataType, 0, true);
                         BitOperations.SetBitAtPosition(ref l_DataType, 1, true);
@@ -450,7 +450,7 @@ namespace WindOINV3.Serialization
                         BitOperations.SetBitAtPosition(ref l_DataType, 3, true);
                     }
                     break;
-                case eDataType.EXPFLOAT_STD_FULL:
+                case eDataType.E_DT_BCD8:
                     {
                         BitOperations.SetBitAtPosition(ref l_DataType, 0, true);
                         BitOperations.SetBitAtPosition(ref l_DataType, 1, false);
@@ -458,7 +458,7 @@ namespace WindOINV3.Serialization
                         BitOperations.SetBitAtPosition(ref l_DataType, 3, true);
                     }
                     break;
-                case eDataType.EXPFLOAT_STD_ABR:
+                case eDataType.E_DT_FLOAT32:
                     {
                         BitOperations.SetBitAtPosition(ref l_DataType, 0, true);
                         BitOperations.SetBitAtPosition(ref l_DataType, 1, false);
@@ -466,7 +466,7 @@ namespace WindOINV3.Serialization
                         BitOperations.SetBitAtPosition(ref l_DataType, 3, true);
                     }
                     break;
-                case eDataType.ASCII:
+                case eDataType.E_DT_STRING:
                     {
                         BitOperations.SetBitAtPosition(ref l_DataType, 0, false);
                         BitOperations.SetBitAtPosition(ref l_DataType, 1, false);
@@ -495,9 +495,9 @@ namespace WindOINV3.Serialization
             {
                 case eDisplayType.NORMAL:
                     {
-                        // For ASCII, bit 4 is left as set above, so NORMAL display does not change
+                        // For String, bit 4 is left as set above, so NORMAL display does not change
                         // 0x80.
-                        if (a_eDataType != eDataType.ASCII)
+                        if (a_eDataType != eDataType.E_DT_STRING)
                             BitOperations.SetBitAtPosition(ref l_DataType, 4, false);
                     }
                     break;
@@ -513,35 +513,35 @@ namespace WindOINV3.Serialization
         public eDataType GetDataType(byte a_byDataType)
         {
             eDataType l_DataType = (eDataType)(-1);
-            // Only signed binary and standard float accept the hex-display bit (0x12, 0x1A). Hex
+            // Only UBIN16(W) and UBIN32(D) accept the hex-display bit (0x12, 0x1A). Hex
             // forms of the other types decode to -1.
             switch (a_byDataType)
             {
                 case 0x02:
                 case 0x12:
-                    l_DataType = eDataType.SIGNED_BIN;
+                    l_DataType = eDataType.E_DT_BIN16_PLUS;
                     break;
                 case 0x03:
-                    l_DataType = eDataType.UNSINGNED_BIN;
+                    l_DataType = eDataType.E_DT_BIN16_PLUSMINUS;
                     break;
                 case 0x0A:
                 case 0x1A:
-                    l_DataType = eDataType.FLOAT_STANDARD;
+                    l_DataType = eDataType.E_DT_BIN32_PLUS;
                     break;
                 case 0x0B:
-                    l_DataType = eDataType.FLOAT_INVERTED;
+                    l_DataType = eDataType.E_DT_BIN32_PLUSMINUS;
                     break;
                 case 0x01:
                     l_DataType = eDataType.E_DT_BCD4;
                     break;
                 case 0x09:
-                    l_DataType = eDataType.EXPFLOAT_STD_FULL;
+                    l_DataType = eDataType.E_DT_BCD8;
                     break;
                 case 0x0D:
-                    l_DataType = eDataType.EXPFLOAT_STD_ABR;
+                    l_DataType = eDataType.E_DT_FLOAT32;
                     break;
                 case 0x80:
-                    l_DataType = eDataType.ASCII;
+                    l_DataType = eDataType.E_DT_STRING;
                     break;
                 case 0x42:
                     l_DataType = eDataType.POINTER;
