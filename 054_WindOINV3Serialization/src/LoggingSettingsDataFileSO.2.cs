@@ -305,7 +305,7 @@ namespace WindOINV3.Serialization
                     BitOperations.SetBitAtPosition(ref alarmDataStruct.Enable, valueIndex,
                         alarmLogSettingsCDC.AlarmLogChannelArray[index].EnableStatus == eEnableStatus.E_ENABLE ? true : false);
                     BitOperations.SetBitAtPosition(ref alarmDataStruct.State, valueIndex,
-                        alarmLogSettingsCDC.AlarmLogChannelArray[index].NoNcStatus == eNoNcStatus.E_NO_STATE ? true : false);
+                        alarmLogSettingsCDC.AlarmLogChannelArray[index].NoNcStatus == eNoNcStatus.E_NC_STATE ? true : false);
                     BitOperations.SetBitAtPosition(ref alarmDataStruct.Lock, valueIndex,
                         alarmLogSettingsCDC.AlarmLogChannelArray[index].LockState == eLockState.E_LOCK ? true : false);
                     // index % 16 equals valueIndex, so Level follows the same per-block slot order

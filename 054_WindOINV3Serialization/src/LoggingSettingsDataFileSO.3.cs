@@ -232,14 +232,14 @@ namespace WindOINV3.Serialization
 			return (uint)(20 + Helper.Get4nAlignedTextLength(channelNameStruct.channelName, Encoding.UTF8));
 		}
 		/// <summary>
-		/// Backup maps to 1. Primary and every other status map to 0.
+		/// E_STORE maps to 1. E_NO_STORE and every other status map to 0.
 		/// </summary>
 		private byte GetStoreStatus(eStoreStatus eStoreStatus)
 		{
 			byte result = 0;
-			if (eStoreStatus != eStoreStatus.Backup)
+			if (eStoreStatus != eStoreStatus.E_STORE)
 			{
-				if (eStoreStatus == eStoreStatus.Primary)
+				if (eStoreStatus == eStoreStatus.E_NO_STORE)
 				{
 					result = 0;
 				}

@@ -38,7 +38,7 @@ namespace WindOINV3.Serialization
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 6);
                     // Bit 6 also decides, in the block loop, whether source devices are read per
                     // block or per channel.
-                    alarmLogSettingsCDC.DeviceType = isBitSet ? eDeviceType.OINAddress : eDeviceType.DeviceAddress;
+                    alarmLogSettingsCDC.DeviceType = isBitSet ? eDeviceType.E_DEVICETYPE_BIT : eDeviceType.E_DEVICETYPE_WORD;
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 7);
                     alarmLogSettingsCDC.CheckMonitorAccumulatedAlarms = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
@@ -128,7 +128,7 @@ namespace WindOINV3.Serialization
                         // BlockNoOfAlarmLog * 16 entries.
                         int alarmControlChannel = logBlockIndex * 16;
 
-                        // Bit 6 clear means DeviceAddress mode, where the whole block shares one
+                        // Bit 6 clear means word mode, where the whole block shares one
                         // source device read from the block's first channel slot. It is read once
                         // per block and reused for all 16 channels below.
                         if (BitOperations.GetBitAtPosition(alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 6) == false)
@@ -145,9 +145,7 @@ namespace WindOINV3.Serialization
                             alarmLogSettingsCDC.AlarmLogChannelArray[loop].StoreStatus = GetStoreStatus(alarmDataStruct[logBlockIndex].RegisterLogData);
 
                             isBitSet = BitOperations.GetBitAtPosition(alarmDataStruct[logBlockIndex].Enable, logBitPos);
-                            // A set Enable bit means Disable; the mapping is inverted compared
-                            // with the other flags.
-                            alarmLogSettingsCDC.AlarmLogChannelArray[loop].EnableStatus = isBitSet ? eEnableStatus.E_DISABLE : eEnableStatus.E_ENABLE;
+                            alarmLogSettingsCDC.AlarmLogChannelArray[loop].EnableStatus = isBitSet ? eEnableStatus.E_ENABLE : eEnableStatus.E_DISABLE;
 
                             isBitSet = BitOperations.GetBitAtPosition(alarmDataStruct[logBlockIndex].State, logBitPos);
                             alarmLogSettingsCDC.AlarmLogChannelArray[loop].NoNcStatus = isBitSet ? eNoNcStatus.E_NC_STATE : eNoNcStatus.E_NO_STATE;
@@ -159,10 +157,10 @@ namespace WindOINV3.Serialization
                             // level table.
                             alarmLogSettingsCDC.AlarmLogChannelArray[loop].AlarmLevel = alarmDataStruct[logBlockIndex].Level[loop % 16];
 
-                            // In DeviceAddress mode deviceName was filled by this block's step
-                            // above. In OINAddress mode each channel reads its own slot in
+                            // In word mode deviceName was filled by this block's step
+                            // above. In bit mode each channel reads its own slot in
                             // sourceAddressArray.
-                            if (eDeviceType.DeviceAddress == alarmLogSettingsCDC.DeviceType)
+                            if (eDeviceType.E_DEVICETYPE_WORD == alarmLogSettingsCDC.DeviceType)
                             {
                                 alarmLogSettingsCDC.AlarmLogChannelArray[loop].SourceDeviceName = deviceName;
                             }

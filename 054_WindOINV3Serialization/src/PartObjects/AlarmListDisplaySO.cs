@@ -580,9 +580,9 @@ namespace WindOINV3.Serialization.PartObjects
         {
             primaryDataRange2Struct.startTextID = AlarmListDisplayCDC.StartTextID;
 
-            // Any view type other than HORIZONTAL is stored as 1; GetPrimaryData2Range maps 1 back
-            // to VERTICAL.
-            primaryDataRange2Struct.viewType = (byte)(AlarmListDisplayCDC.ViewType != eViewType.HORIZONTAL ? 1 : 0);
+            // Any view type other than E_ONE_LINE is stored as 1; GetPrimaryData2Range maps 1 back
+            // to E_LIST.
+            primaryDataRange2Struct.viewType = (byte)(AlarmListDisplayCDC.ViewType != eViewType.E_ONE_LINE ? 1 : 0);
             primaryDataRange2Struct.registerOccured = (byte)(AlarmListDisplayCDC.RegisterNo == eCheckState.E_CHECKED ? 1 : 0);
             // Sort codes: 0 by default, 1 ascending, 2 descending by build order, 3 descending by
             // recovery order; on read, any other value becomes CONAPPTIME.
@@ -781,8 +781,8 @@ namespace WindOINV3.Serialization.PartObjects
             advanceDataRangeStruct.refScreenType = (byte)(alarmLogDisplayCDC.RefScreenType == eRefScreenType.CORDINATE ? 1
                 : (alarmLogDisplayCDC.RefScreenType == eRefScreenType.WINDOW ? 2 : 0));
             advanceDataRangeStruct.screenNoSettingMethod = (byte)(alarmLogDisplayCDC.ScreenNoSettingMethod != eSettingMethod.DIRECT ? 1 : 0);
-            // A vertical view always stores speed 3, whatever the editor holds.
-            if (alarmLogDisplayCDC.ViewType == eViewType.VERTICAL)
+            // A list view always stores speed 3, whatever the editor holds.
+            if (alarmLogDisplayCDC.ViewType == eViewType.E_LIST)
             {
                 advanceDataRangeStruct.scrollSpeed = (byte)3;
             }
@@ -1089,7 +1089,7 @@ namespace WindOINV3.Serialization.PartObjects
             // Backups are read before the base data is filled in.
             GetBackupDeviceDataForPartLibrary(partDataCDC);
             GetData(ref partDataCDC);
-            alarmLogDisplayCDC.ImageType = eImageType.OUTPUT;
+            alarmLogDisplayCDC.ImageType = eImageType.Flange;
             alarmLogDisplayCDC.EntityType = eEntityType.E_ALARMLISTDISPLAY;
             alarmLogDisplayCDC.Comment = m_sComment;
             partDataCDC.CurrentMode = GetCurrentMode(headerRangeStructure.currentMode);
@@ -1170,7 +1170,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 AlarmListDisplayCDC.SortType = eSortOrder.CONAPPTIME;
             }
-            AlarmListDisplayCDC.ViewType = primaryDataRange2Struct.viewType == 0 ? eViewType.HORIZONTAL : eViewType.VERTICAL;
+            AlarmListDisplayCDC.ViewType = primaryDataRange2Struct.viewType == 0 ? eViewType.E_ONE_LINE : eViewType.E_LIST;
         }
 
         /// <summary>
