@@ -267,6 +267,7 @@ namespace WindLDR.Tests
             });
             Assert.Equal(lampAt, lamp.GetRect().Location);
             ((BarChartCDC)Data(chart)).BarGraphDataList.Add(new BARGRAPHDATA { NormalFgColor = Color.Red }); // over the data: the default #888888
+            Data(word).OnOrSwitchForeColor = Color.Red; // saved in the layers of the button's view
             var names = new[] { "Counter", "Menu", "Speed", "State", "Level", "Enter", "Mode", "Volume", "Gauge", "Alarms", "Clock", "Write" };
             Assert.Equal(names, new[] { word, gotoScreen, display, lamp, chart, key, selector, potentiometer, meter, alarms, calendar, command }.Select(Name));
             var opened = SaveCloseAndOpen(main, "Tools.pn4");
@@ -278,6 +279,7 @@ namespace WindLDR.Tests
             Assert.Equal(eMeterType.E_180_DEGREE, ((MeterCDC)Data(opened[11])).MeterType);
             var bar = ((BarChartCDC)Data(opened[7])).BarGraphDataList.Last();
             Assert.Equal(new[] { 0xFF0000, 0x888888 }, new Color[] { bar.NormalFgColor, bar.DataOverBgColor }.Select(c => c.ToArgb() & 0xFFFFFF));
+            Assert.Equal(0xFF0000, Data(opened[3]).OnOrSwitchForeColor.ToArgb() & 0xFFFFFF);
             Assert.Equal(new[] { "E_GOTOSCREENCOMMAND", "E_KEYBUTTON" }, ((MultiFunctionButtonCDC)Data(opened[15])).LstCommandType.Select(c => c.EntityType.ToString()));
             Assert.Equal(eImageType.E_STANDARD_IMAGE, ((WindOINV3.Common.CDC.LineChartCDC)Data(opened[16])).ImageType); // what its next save writes
             var openedDisplay = (WindOINV3.Common.CDC.DataDisplayCDC.NumericDisplayCDC)((ShapeComponent)opened[5].GetComponent()).partDataCDC;
