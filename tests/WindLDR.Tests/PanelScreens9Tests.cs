@@ -14,6 +14,7 @@ using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Drawing;
 using WindOINV3.ProjectDB;
+using WindOINV3.RepManager;
 using WindOINV3.Serialization;
 using Xunit;
 
@@ -44,6 +45,8 @@ namespace WindLDR.Tests
                 ErrorLogHandler.Instance.ReadValuesFromIniFile();
                 WindOINV3.DialogEventHandlers.CommonDelegateBACnet.Instance.InitializeBACNetManager();
                 ConfigurationDataBase.Default.SetOIType("HG2G-5F");
+                RepresentationManager.Default.Initialize(); // a new project's part views: the button saves its colours in their layers
+                RepresentationManager.Default.ReadRepresentationData();
                 Helper.getSelectedUser = () => XMLResourceManager.Default.GetMLString("WNV_STATUSBAR_DEFAULT_CURRENT_USER_ACCOUNT_50");
                 WNVManager.Default.projectCDC = project ?? new ProjectCDC();
                 var screen = new DrawScreen(new DrawingPanel());
