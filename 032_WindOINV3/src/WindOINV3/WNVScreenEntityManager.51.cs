@@ -611,17 +611,23 @@ namespace WindOINV3
 
         public void RefreshDeviceHolderSettingsCDCList(Object settingsCDC)
         {
-            if (FindIfDeviceExistsInSpecificCDC(settingsCDC))
+            bool isDeviceFound = FindIfDeviceExistsInSpecificCDC(settingsCDC);
+            // The workers of RefreshAllDeviceHolderSettingsCDCList run at once; the set is changed
+            // by one at a time.
+            lock (DeviceHolderSettingsCDCList)
             {
-                // The holder list is keyed by the object's ToString text, not by the object
-                // itself. Lookups elsewhere must use the same text.
-                DeviceHolderSettingsCDCList.Add(settingsCDC.ToString());
-            }
-            else
-            {
-                if (DeviceHolderSettingsCDCList.Contains(settingsCDC.ToString()))
+                if (isDeviceFound)
                 {
-                    DeviceHolderSettingsCDCList.Remove(settingsCDC.ToString());
+                    // The holder list is keyed by the object's ToString text, not by the object
+                    // itself. Lookups elsewhere must use the same text.
+                    DeviceHolderSettingsCDCList.Add(settingsCDC.ToString());
+                }
+                else
+                {
+                    if (DeviceHolderSettingsCDCList.Contains(settingsCDC.ToString()))
+                    {
+                        DeviceHolderSettingsCDCList.Remove(settingsCDC.ToString());
+                    }
                 }
             }
         }
