@@ -254,6 +254,7 @@ namespace WindLDR.Tests
                 recipe.intInputNumberofBlocks.Value = 1;
                 MainWindow.Once<ReceipeIndividualSettingsDialog>(block =>
                 {
+                    block.radioMemoryCard.Checked = true;
                     block.chkReadWrite.Checked = true;
                     block.txtReadTrigger.Text = "LDR10";
                     block.txtWriteTrigger.Text = "LDR20";
@@ -276,6 +277,7 @@ namespace WindLDR.Tests
             Assert.Equal(1, WNVManager.Default.recipeSettingsCDC.NoofBlock);
             SaveAndOpen(main, "Recipe");
             Assert.Equal(1, WNVManager.Default.recipeSettingsCDC.NoofBlock);
+            Assert.Equal(eAccessTo.MemoryCard, WNVManager.Default.recipeSettingsCDC.RecipeBlockArray[0].AccessTo);
             Assert.NotEmpty(WNVManager.Default.recipeSettingsCDC.RecipeBlockArray[0].WriteTriggerDevice);
             Assert.NotEmpty(WNVManager.Default.recipeSettingsCDC.RecipeBlockArray[0].RecipeChannelArray[0].TargetTopDevice);
             MainForms8Tests.AnswerNoWhenClosing();

@@ -8,18 +8,18 @@ namespace WindOINV3.CDC
         E_INVALID_ACCESS = -1,
         E_CF = 0,
         E_MEM = 1,
-        ALL,
         Application,
-        CFMemory,
-        CF_Card,
         CSV_AND_MEMORY,
-        ExternalMemoryCard,
-        HOST,
-        InternalMemory,
         Local,
-        MemoryCard,
         None,
         PLC,
-        User
+        User,
+        ALL = E_CF,
+        CFMemory = E_CF,
+        CF_Card = E_CF,
+        ExternalMemoryCard = E_CF,
+        HOST = E_MEM,
+        InternalMemory = E_MEM,
+        MemoryCard = E_CF
     }
 }

@@ -255,11 +255,11 @@ namespace WindOINV3.DialogEventHandlers
                 sValue = ReceipeSettingDialog.listViewSettings.Items[iGridRowNumber].SubItems[iColumnIndex + 1].Text;
                 if (sValue == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ACCESS_TO_INTERNAL_MEMORY_50")) // Memory type
                 {
-                    receipeSettingCDC.RecipeBlockArray[iBlockNumber].AccessTo = eAccessTo.MemoryCard;
+                    receipeSettingCDC.RecipeBlockArray[iBlockNumber].AccessTo = eAccessTo.InternalMemory;
                 }
                 else
                 {
-                    receipeSettingCDC.RecipeBlockArray[iBlockNumber].AccessTo = eAccessTo.InternalMemory;
+                    receipeSettingCDC.RecipeBlockArray[iBlockNumber].AccessTo = eAccessTo.MemoryCard;
                 }
                 sValue = ReceipeSettingDialog.listViewSettings.Items[iGridRowNumber].SubItems[iColumnIndex + 2].Text;
                 if (sValue == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_READ_ONLY_TRIGGER_50"))
@@ -481,7 +481,7 @@ namespace WindOINV3.DialogEventHandlers
             Cdc.CheckIsMultiFlagArray = checkMultiDataArray;
             // The shared settings shown are those of the first selected row. checkMultiDataArray
             // tells the sub-dialog which columns differ between rows.
-            Cdc.AccessTo = stringArray[1] == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ACCESS_TO_INTERNAL_MEMORY_50") ? eAccessTo.MemoryCard : eAccessTo.InternalMemory;
+            Cdc.AccessTo = stringArray[1] == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ACCESS_TO_INTERNAL_MEMORY_50") ? eAccessTo.InternalMemory : eAccessTo.MemoryCard;
             if (checkMultiDataArray[2] == true)
             {
                 if (stringArray[2] == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_WRITE_ONLY_TRIGGER_50"))
@@ -589,21 +589,21 @@ namespace WindOINV3.DialogEventHandlers
                             // pass. Later passes change that same object, so the stored block gets
                             // every change made in the loop.
                             RecipeBlockCDC copyRecipeBlockCDC = new RecipeBlockCDC(receipeSettingCDC.RecipeBlockArray[blockRowNo]);
-                            string text = copyRecipeBlockCDC.AccessTo == eAccessTo.MemoryCard ? sAccesstoMemory : sAccesstoIntermemory;
-                            // Double-clicking this column switches the access target. A
-                            // memory-card block is forced to write-only, and its read trigger cell
+                            string text = copyRecipeBlockCDC.AccessTo == eAccessTo.InternalMemory ? sAccesstoMemory : sAccesstoIntermemory;
+                            // Double-clicking this column switches the access target. An
+                            // internal-memory block is forced to write-only, and its read trigger cell
                             // is cleared on every row of the block.
-                            copyRecipeBlockCDC.AccessTo = copyRecipeBlockCDC.AccessTo == eAccessTo.MemoryCard ? eAccessTo.InternalMemory : eAccessTo.MemoryCard;
+                            copyRecipeBlockCDC.AccessTo = copyRecipeBlockCDC.AccessTo == eAccessTo.InternalMemory ? eAccessTo.MemoryCard : eAccessTo.InternalMemory;
                             #region rows in block
                             for (int i = 0; i < receipeSettingCDC.iMAX_CHANNELS; i++)
                             {
                                 ReceipeSettingDialog.listViewSettings.Items[irowNumber].SubItems[iColumn].Text = text;
-                                if (copyRecipeBlockCDC.AccessTo == eAccessTo.MemoryCard)
+                                if (copyRecipeBlockCDC.AccessTo == eAccessTo.InternalMemory)
                                 {
                                     ReceipeSettingDialog.listViewSettings.Items[irowNumber].SubItems[iColumn + 1].Text = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_WRITE_ONLY_TRIGGER_50");
                                     copyRecipeBlockCDC.TriggerSetting = eReadWriteProperty.E_RWP_WRITE;
                                 }
-                                if (copyRecipeBlockCDC.AccessTo == eAccessTo.MemoryCard &&
+                                if (copyRecipeBlockCDC.AccessTo == eAccessTo.InternalMemory &&
                                     ReceipeSettingDialog.listViewSettings.Items[irowNumber].SubItems[iColumn + 2].Text != string.Empty)
                                 {
                                     ReceipeSettingDialog.listViewSettings.Items[irowNumber].SubItems[iColumn + 2].Text = string.Empty;
@@ -627,9 +627,9 @@ namespace WindOINV3.DialogEventHandlers
                     case 2:
                         {
                             RecipeBlockCDC CopyRecipeBlockCDC = new RecipeBlockCDC(receipeSettingCDC.RecipeBlockArray[receipeSettingCDC.CurrentBlockNo - 1]);
-                            // Only internal-memory blocks can change their trigger. Memory-card
+                            // Only memory-card blocks can change their trigger. Internal-memory
                             // blocks stay write-only.
-                            if (CopyRecipeBlockCDC.AccessTo == eAccessTo.InternalMemory)
+                            if (CopyRecipeBlockCDC.AccessTo == eAccessTo.MemoryCard)
                             {
                                 #region Rows in block..
                                 for (int i = 0; i < receipeSettingCDC.iMAX_CHANNELS; i++)
@@ -983,7 +983,7 @@ namespace WindOINV3.DialogEventHandlers
                     receipeSettingCDC.RecipeBlockArray[recipeBlockIndex].RecipeChannelArray[recipeChannelIndex].ChannelIndex = recipeChannelIndex;
 
                     #region Block settings
-                    text = receipeSettingCDC.RecipeBlockArray[recipeBlockIndex].AccessTo == eAccessTo.MemoryCard ? sAccesstoIntermemory : sAccesstoMemory;
+                    text = receipeSettingCDC.RecipeBlockArray[recipeBlockIndex].AccessTo == eAccessTo.InternalMemory ? sAccesstoIntermemory : sAccesstoMemory;
                     ConfigListViewItem(itemLVI, 1, text);
                     if (receipeSettingCDC.RecipeBlockArray[recipeBlockIndex].TriggerSetting == eReadWriteProperty.E_RWP_READWRITE)
                     {
