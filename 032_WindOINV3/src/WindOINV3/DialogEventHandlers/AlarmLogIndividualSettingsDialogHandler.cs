@@ -777,8 +777,9 @@ namespace WindOINV3.DialogEventHandlers
         private void chkBoxTextID_EnabledChanged(object sender, EventArgs e)
         {
             // Disabling the checkbox also disables its dependent input and button. Enabling it
-            // does not re-enable them; EnableDisableControls handles that.
-            if (!individualSettingsAlarmLogDialog.chkBoxTextID.Enabled)
+            // does not re-enable them; EnableDisableControls handles that. Mono disables the whole
+            // dialog while a dialog opened from it is shown: that leaves them as they are.
+            if (!individualSettingsAlarmLogDialog.chkBoxTextID.Enabled && individualSettingsAlarmLogDialog.Enabled)
             {
                 individualSettingsAlarmLogDialog.intInputTextID.Enabled = false;
                 individualSettingsAlarmLogDialog.btnTextID.Enabled = false;
