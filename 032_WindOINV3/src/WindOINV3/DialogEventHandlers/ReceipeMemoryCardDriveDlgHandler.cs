@@ -124,7 +124,7 @@ namespace WindOINV3.DialogEventHandlers
                                     // "\\srv\share\DATA", and the files go to its RECIPE
                                     // subfolder. CreateDirectory does nothing if the folder
                                     // already exists.
-                                    string CFDrive = m_sNetworkPath + System.IO.Path.DirectorySeparatorChar + ReceipeMemoryCardDriveDialog.txtMemoryCardFolder.Text;
+                                    string CFDrive = m_sNetworkPath.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar + ReceipeMemoryCardDriveDialog.txtMemoryCardFolder.Text;
                                     Directory.CreateDirectory(CFDrive + "\\RECIPE");
 
                                     string strF2F = WindOINV3.CDC.Helper.FormatF2FName(i, j);
