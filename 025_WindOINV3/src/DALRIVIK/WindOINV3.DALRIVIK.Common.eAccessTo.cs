@@ -10,7 +10,6 @@ namespace WindOINV3.CDC
         E_MEM = 1,
         Application,
         CSV_AND_MEMORY,
-        Local,
         None,
         PLC,
         User,
@@ -20,6 +19,7 @@ namespace WindOINV3.CDC
         ExternalMemoryCard = E_CF,
         HOST = E_MEM,
         InternalMemory = E_MEM,
+        Local = E_CF,
         MemoryCard = E_CF
     }
 }
