@@ -27,6 +27,23 @@ namespace DevComponents.DotNetBar
 
     public class Office2007RibbonForm : Office2007Form
     {
+        // Mono keeps a message box shown with an owner among the owner's owned forms, and disposes neither: once both
+        // are unreachable, the message box's finalizer lays its owner out on the finalizer thread, with the owner's
+        // fonts already freed, which ends the program. While the window is idle, closed message boxes are let go.
+        public Office2007RibbonForm() { Application.Idle += ReleaseClosedOwnedForms; }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            Application.Idle -= ReleaseClosedOwnedForms;
+            base.OnFormClosed(e);
+        }
+
+        private static void ReleaseClosedOwnedForms(object sender, EventArgs e)
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                foreach (Form owned in form.OwnedForms.Where(o => o.GetType().DeclaringType == typeof(MessageBox) && !o.IsHandleCreated)) owned.Owner = null;
+        }
+
         // Shown maximized, the form takes its screen's working area. Where the platform leaves a maximized window at
         // its normal size (Mono on an X display with no window manager, which it asks to maximize the window), the
         // form would stay at its designer size, past a smaller screen's edge.
