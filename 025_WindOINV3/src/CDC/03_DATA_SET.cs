@@ -218,6 +218,7 @@ namespace WindOINV3.CDC
             {
                 ChannelDataCDC channelData = new ChannelDataCDC();
                 channelData.Id = i;
+                channelData.ChannelNo = i + 1;
                 // Prefix plus at least two digits: i = 0 gives "01", i = 8 gives "09", and i = 99
                 // gives "100", because D2 only pads and never truncates.
                 channelData.ChannelName = XMLResourceManager.Default.GetMLString("WNV_CHANNEL_50") + String.Format("{0:D2}", i + 1);
