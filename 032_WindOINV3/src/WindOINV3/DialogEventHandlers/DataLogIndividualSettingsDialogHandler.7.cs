@@ -497,13 +497,13 @@ namespace WindOINV3.DialogEventHandlers
                 else
                 {
                     // A disabled channel is replaced with a fresh ChannelDataCDC so no earlier
-                    // settings survive; only the number and name are carried over, and they must
-                    // be read before the field is reassigned.
+                    // settings survive; only the number, Id and name are carried over, and they
+                    // must be read before the field is reassigned.
                     var channelNo = channelDataCDC.ChannelNo;
                     string channelName = channelDataCDC.ChannelName;
                     // This reassigns the handler's field rather than clearing the old object, so
                     // any other holder of the previous instance still sees the old values.
-                    channelDataCDC = new ChannelDataCDC();
+                    channelDataCDC = new ChannelDataCDC() { Id = channelDataCDC.Id };
                     channelDataCDC.ChannelNo = channelNo;
                     channelDataCDC.ChannelName = channelName;
                 }
