@@ -76,6 +76,9 @@ namespace WindOINV3.DialogEventHandlers
             dataLogSettingDlg.listViewSettings.DoubleClick += btnConfigure_Click;
             dataLogSettingDlg.btnClearLogData.Click += btnClearLogData_Click;
             dataLogSettingDlg.chkBoxClearLogData.CheckedChanged += chkBoxClearLogData_CheckedChanged;
+            dataLogSettingDlg.btnUp.Click += btnUp_Click;
+            dataLogSettingDlg.btnDown.Click += btnDown_Click;
+            dataLogSettingDlg.btnNumberOfStoredData.Click += btnNumberOfStoredData_Click;
         }
 
         private void InitGeneral()
@@ -84,6 +87,7 @@ namespace WindOINV3.DialogEventHandlers
             NV3HelperFunctions.UpdateTextBoxValues(dataLogSettingDlg.txtBoxClearLogData, channelDataSettingCDCCopy.ClearLogDataDeviceName);
             dataLogSettingDlg.rbnCondition.Checked = channelDataSettingCDCCopy.SamplingMethod == DataLogSamplingMethod.rbnConditionCheckDevice;
             dataLogSettingDlg.rbnAlways.Checked = !dataLogSettingDlg.rbnCondition.Checked;
+            dataLogSettingDlg.txtNuberOfStoredData.Text = Convert.ToString(WNVManager.Default.projectSettingCDC.LoggingSettingPerDevice);
             EnableClearLogData();
         }
 
@@ -165,6 +169,70 @@ namespace WindOINV3.DialogEventHandlers
                     channelDataSettingCDCCopy.ChannelDataArray[index] = individualHandler.GetchannelDataCDC;
                     dataLogSettingDlg.listViewSettings.Items[index] = CreateRow(individualHandler.GetchannelDataCDC);
                     dataLogSettingDlg.listViewSettings.Items[index].Selected = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
+            }
+        }
+
+        private void btnUp_Click(object sender, EventArgs e)
+        {
+            MoveChannel(-1);
+        }
+
+        private void btnDown_Click(object sender, EventArgs e)
+        {
+            MoveChannel(1);
+        }
+
+        /// <summary>
+        /// Swaps the selected channel's settings with its neighbour's. Each place keeps its number
+        /// and Id (its place in the file). Nothing happens at either end of the list.
+        /// </summary>
+        private void MoveChannel(int step)
+        {
+            try
+            {
+                List<ChannelDataCDC> channels = channelDataSettingCDCCopy.ChannelDataArray;
+                int index = dataLogSettingDlg.listViewSettings.GetFirstSelectedIndex();
+                int newIndex = index + step;
+                if (index < 0 || newIndex < 0 || newIndex >= channels.Count)
+                {
+                    return;
+                }
+                ChannelDataCDC moved = channels[index];
+                channels[index] = channels[newIndex];
+                channels[newIndex] = moved;
+                foreach (int i in new[] { index, newIndex })
+                {
+                    channels[i].Id = i;
+                    channels[i].ChannelNo = i + 1;
+                    dataLogSettingDlg.listViewSettings.Items[i] = CreateRow(channels[i]);
+                }
+                dataLogSettingDlg.listViewSettings.Items[newIndex].Selected = true;
+            }
+            catch (Exception ex)
+            {
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
+            }
+        }
+
+        /// <summary>
+        /// Opens the data storage area settings; on OK the number of stored data shown is the
+        /// project's new count for the data log.
+        /// </summary>
+        private void btnNumberOfStoredData_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                DataStorageAreaManagementDlgHandler dataStorageAreaDlgHandler = new DataStorageAreaManagementDlgHandler(WNVManager.Default.projectCDC, true);
+                if (dataStorageAreaDlgHandler.m_dataStorageAreaManagementDlg.DialogResult == DialogResult.OK)
+                {
+                    // Its OK replaces the project with the copy it edited: OK here writes into that one.
+                    channelDataSettingCDC = WNVManager.Default.ChannelDataSettingsCDC;
+                    dataLogSettingDlg.txtNuberOfStoredData.Text = Convert.ToString(WNVManager.Default.projectSettingCDC.LoggingSettingPerDevice);
                 }
             }
             catch (Exception ex)
