@@ -272,6 +272,16 @@ namespace WindOINV3
         {
             ExitWebPageEditor();
 
+            // スレッドが存在
+            if (tcpServerThread != null)
+            {
+                // Clearing the flag lets the polling loop end within about 100 ms so Join returns;
+                // the listener is stopped after that, so the loop never polls a stopped listener.
+                isTcpServerThreadRunning = false;
+                tcpServerThread.Join();
+                tcpServerThread = null;
+            }
+
             // tcpListenerはnullではありません
             if (tcpListener != null)
             {
@@ -284,17 +294,6 @@ namespace WindOINV3
             {
                 clientTcpIp.isRunning = false;
                 clientTcpIp = null;
-            }
-
-            // スレッドが存在
-            if (tcpServerThread != null)
-            {
-                // Clearing the flag lets the polling loop end within about 100 ms so Join returns;
-                // the listener was stopped first, so Pending may throw and end the thread through
-                // the catch.
-                isTcpServerThreadRunning = false;
-                tcpServerThread.Join();
-                tcpServerThread = null;
             }
         }
 
