@@ -248,6 +248,14 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
+                // The clear log data device is checked as the other log dialogs check theirs.
+                string errorMessage = string.Empty;
+                if (dataLogSettingDlg.chkBoxClearLogData.Checked && !NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(dataLogSettingDlg.txtBoxClearLogData, "BIT_R_RW", ref errorMessage, false))
+                {
+                    dataLogSettingDlg.txtBoxClearLogData.Focus();
+                    MessageBox.Show(errorMessage, dataLogSettingDlg.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 for (int i = 0; i < channelDataSettingCDCCopy.ChannelDataArray.Count; i++)
                 {
                     channelDataSettingCDC.ChannelDataArray[i] = channelDataSettingCDCCopy.ChannelDataArray[i];
