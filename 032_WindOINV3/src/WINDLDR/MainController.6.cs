@@ -331,12 +331,14 @@ namespace WINDLDR
                         progType = serializer.GetProgramTypeFromLadderFile(projectName, deViceFolderPath, tmpFolderPath);
                     }
 
-                    // Instance values are reinitialised only when the program type actually
+                    // Instance values are reinitialised, and the ribbon takes the captions its tags
+                    // name (as the status bar's PLC change does), only when the program type actually
                     // changes.
                     if (GlobalFunctions.ProgramType != progType)
                     {
                         GlobalFunctions.ProgramType = progType;
                         ReInitalizeInstanceValue();
+                        mainForm.UpdateRibbonMenuStrings();
                     }
 
                     if (progType == FT1AProgramType.FunctionBlockDiagram)
