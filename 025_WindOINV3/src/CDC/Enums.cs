@@ -3061,11 +3061,7 @@ namespace WindOINV3.CDC
         mFifthTime,
         mQuarterTime,
         mThirdTime,
-        offset,
-        x10,
-        x11,
-        x12,
-        x9
+        offset
     };
     /// <summary>
     /// Enum to support diffrent Message Settings

@@ -816,8 +816,8 @@ namespace WindOINV3.Serialization.Shapes
         }
 
         /// <summary>
-        /// Maps the editor magnification to its one-byte code: x3 is 0, and x5 to x12 are 1 to 8.
-        /// Unknown values fall back to 1 (x5), the same default GetMagnification returns for
+        /// Maps the editor magnification to its one-byte code: 0.5 is 0, and 1 to 8 are 1 to 8.
+        /// Unknown values fall back to 1 (x1), the same default GetMagnification returns for
         /// unknown codes.
         /// </summary>
         private byte SetMagnification(eMagnification a_eMagnification)
@@ -825,32 +825,32 @@ namespace WindOINV3.Serialization.Shapes
             byte ucMagnification;
             switch (a_eMagnification)
             {
-                case eMagnification.E_MAGNIFICATION_3:
+                case eMagnification.E_MAGNIFICATION_0_5:
                     ucMagnification = 0;
                     ucMagnification = 0;
                     break;
-                case eMagnification.E_MAGNIFICATION_5:
+                case eMagnification.E_MAGNIFICATION_1:
                     ucMagnification = 1;
                     break;
-                case eMagnification.E_MAGNIFICATION_6:
+                case eMagnification.E_MAGNIFICATION_2:
                     ucMagnification = 2;
                     break;
-                case eMagnification.E_MAGNIFICATION_7:
+                case eMagnification.E_MAGNIFICATION_3:
                     ucMagnification = 3;
                     break;
-                case eMagnification.E_MAGNIFICATION_8:
+                case eMagnification.E_MAGNIFICATION_4:
                     ucMagnification = 4;
                     break;
-                case eMagnification.x9:
+                case eMagnification.E_MAGNIFICATION_5:
                     ucMagnification = 5;
                     break;
-                case eMagnification.x10:
+                case eMagnification.E_MAGNIFICATION_6:
                     ucMagnification = 6;
                     break;
-                case eMagnification.x11:
+                case eMagnification.E_MAGNIFICATION_7:
                     ucMagnification = 7;
                     break;
-                case eMagnification.x12:
+                case eMagnification.E_MAGNIFICATION_8:
                     ucMagnification = 8;
                     break;
                 default:
@@ -958,7 +958,7 @@ namespace WindOINV3.Serialization.Shapes
         }
 
         /// <summary>
-        /// Maps the one-byte code back to a magnification. Codes above 8 fall back to x5.
+        /// Maps the one-byte code back to a magnification. Codes above 8 fall back to x1.
         /// </summary>
         public static eMagnification GetMagnification(byte a_byMagnification)
         {
@@ -966,34 +966,34 @@ namespace WindOINV3.Serialization.Shapes
             switch (a_byMagnification)
             {
                 case 0x00:
-                    eMag = eMagnification.E_MAGNIFICATION_3;
+                    eMag = eMagnification.E_MAGNIFICATION_0_5;
                     break;
                 case 0x01:
-                    eMag = eMagnification.E_MAGNIFICATION_5;
+                    eMag = eMagnification.E_MAGNIFICATION_1;
                     break;
                 case 0x02:
-                    eMag = eMagnification.E_MAGNIFICATION_6;
+                    eMag = eMagnification.E_MAGNIFICATION_2;
                     break;
                 case 0x03:
-                    eMag = eMagnification.E_MAGNIFICATION_7;
+                    eMag = eMagnification.E_MAGNIFICATION_3;
                     break;
                 case 0x04:
-                    eMag = eMagnification.E_MAGNIFICATION_8;
+                    eMag = eMagnification.E_MAGNIFICATION_4;
                     break;
                 case 0x05:
-                    eMag = eMagnification.x9;
+                    eMag = eMagnification.E_MAGNIFICATION_5;
                     break;
                 case 0x06:
-                    eMag = eMagnification.x10;
+                    eMag = eMagnification.E_MAGNIFICATION_6;
                     break;
                 case 0x07:
-                    eMag = eMagnification.x11;
+                    eMag = eMagnification.E_MAGNIFICATION_7;
                     break;
                 case 0x08:
-                    eMag = eMagnification.x12;
+                    eMag = eMagnification.E_MAGNIFICATION_8;
                     break;
                 default:
-                    eMag = eMagnification.E_MAGNIFICATION_5;
+                    eMag = eMagnification.E_MAGNIFICATION_1;
                     break;
             }
             return eMag;
