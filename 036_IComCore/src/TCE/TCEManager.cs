@@ -645,7 +645,10 @@ namespace TCE
             {
                 crossRef.AddProgramFiles(document.PrgFile, document.Devices);
             }
-            crossRef.DocMgr.OpenDocument(docMgr.ActiveDocument.PrgFileName);
+            // The operand is shown in the program file that holds it (a panel's own device, LDR11, in
+            // the display function's, whichever target the tag editor shows), else in the active one.
+            Document holder = docMgr.Documents.Values.FirstOrDefault(document => document.Devices.ContainsKey(allocationNo.Replace(" ", string.Empty)));
+            crossRef.DocMgr.OpenDocument((holder ?? docMgr.ActiveDocument).PrgFileName);
             crossRef.DocMgr.ActiveDocument.SetActiveDevice(allocationNo.Replace(" ", string.Empty));
             crossRef.DocMgr.ActiveDocument.ActiveDevice = crossRef.DocMgr.ActiveDocument.AdjustOperand(StepOperand.Current);
             // The program files' devices keyed as the operand is given (an FBD names its devices in
