@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.IO;
@@ -953,6 +954,30 @@ namespace WINDLDR
 
         private void btnWNVShowCrossRef_Click(object sender, EventArgs e)
         {
+            // Shown as the ladder's Cross Reference command shows it: the screens' cross reference
+            // data rebuilt, the uses of the device of the selected part (else of the first device
+            // the screens use), its window docked, while a project's screen is open.
+            if (!nvWorkSpace.ButtonWNVShowCrossRef.Checked && WindOINV3.WNVManager.Default.ActiveScreen != null)
+            {
+                TCE.TCEManager.Instance.RefreshNVCRWData(WindOINV3.WNVManager.Default.GetNVFilteredCrossReferenceData());
+                string operand = string.Empty;
+                foreach (WindOINV3.Drawing.Interfaces.IDrawComponent part in WindOINV3.WNVManager.Default.ActiveScreen.SelectedComponents.List)
+                {
+                    if (part.GetComponent() is WindOINV3.Data.DataObjects.PartObjectComponent)
+                    {
+                        operand = ((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)part.GetComponent()).partDataCDC.GetCrossReferenceInformation().Find(device => !string.IsNullOrEmpty(device)) ?? operand;
+                    }
+                }
+                foreach (TCE.ICore.Interfaces.IDevice device in TCE.TCEManager.Instance.DocMgr.Documents.Values.SelectMany(document => document.Devices.Values))
+                {
+                    if (operand.Length == 0 && device.CrossRefList.Count > 0)
+                    {
+                        operand = device.AllocationNo;
+                    }
+                }
+                TCE.TCEManager.Instance.ShowCrossReference(operand, true);
+                MainController.Instance.DockCrossRefWindow();
+            }
             ShowHideToolbar(Toolbars.CrossReference, !nvWorkSpace.ButtonWNVShowCrossRef.Checked);
         }
 
