@@ -108,6 +108,7 @@ namespace CrossReference.Controls
             this.LDRCRefGrid.BindingContextChanged += new System.EventHandler(this.LDRCRefGrid_BindingContextChanged);
             this.WNVCRefGrid.BindingContextChanged += new System.EventHandler(this.WNVCRefGrid_BindingContextChanged);
             this.LDRCRefGrid.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(this.LDRCRefGrid_DataBindingComplete);
+            this.WNVCRefGrid.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(this.WNVCRefGrid_DataBindingComplete);
         }
 
         /// <summary>
@@ -303,6 +304,22 @@ namespace CrossReference.Controls
             {
                 BindingCtxtChanged(GridName.LDR);
                 SetGridSettings();
+            }
+            catch (Exception ex)
+            {
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace), null);
+            }
+        }
+
+        /// <summary>
+        /// The screens' grid likewise: formatted once its binding is complete, so its setting name
+        /// and object number columns stay hidden.
+        /// </summary>
+        private void WNVCRefGrid_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            try
+            {
+                BindingCtxtChanged(GridName.WNV);
             }
             catch (Exception ex)
             {
