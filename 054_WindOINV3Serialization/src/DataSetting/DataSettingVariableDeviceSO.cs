@@ -204,6 +204,11 @@ namespace WindOINV3.Serialization.DataSetting
         public void GetDeviceData(CDC.DataSettingVariableDeviceCDC a_pDataSettingVariableDeviceCDC)
         {
             a_pDataSettingVariableDeviceCDC.DataSettingConversionType = GetDataSettingConversionType(byDataType);
+            // A receive command's codes 1 and 2 convert the other way: ASCII to binary.
+            if (CDC.eCommandType.E_COMMAND_TYPE_RXD == a_pDataSettingVariableDeviceCDC.CommandType && CDC.eDataSettingConversionType.E_CONVERSION_NONE != a_pDataSettingVariableDeviceCDC.DataSettingConversionType)
+            {
+                a_pDataSettingVariableDeviceCDC.DataSettingConversionType = (1 == byDataType) ? CDC.eDataSettingConversionType.E_CONVERSION_ASCII_TO_BIN : CDC.eDataSettingConversionType.E_CONVERSION_ASCII_TO_BCD;
+            }
             a_pDataSettingVariableDeviceCDC.Digits = byDigits;
             if (true == BitOperations.GetBitAtPosition(byOption, 0))
             {
@@ -256,8 +261,9 @@ namespace WindOINV3.Serialization.DataSetting
         }
 
         /// <summary>
-        /// The byte codes 0, 1 and 2 map to the BCD, HEX and decimal variants, with bit devices
-        /// using the BCDDecimal and HEXDecimal names; unknown values fall back to 0.
+        /// The byte codes 0, 1 and 2 map to the BCD, HEX and decimal variants (no conversion,
+        /// hex and decimal both ways), with bit devices using the BCDDecimal and HEXDecimal names;
+        /// unknown values fall back to 0.
         /// </summary>
         private byte GetDataSettingConversionType(CDC.eDataSettingConversionType a_eDataSettingConversionType)
         {
@@ -271,10 +277,12 @@ namespace WindOINV3.Serialization.DataSetting
                         break;
 
                     case CDC.eDataSettingConversionType.HEXDecimal:
+                    case CDC.eDataSettingConversionType.E_CONVERSION_ASCII_TO_BIN:
                         eDataSettingConversionType = 1;
                         break;
 
                     case CDC.eDataSettingConversionType.Decimal:
+                    case CDC.eDataSettingConversionType.E_CONVERSION_ASCII_TO_BCD:
                         eDataSettingConversionType = 2;
                         break;
                     default:
