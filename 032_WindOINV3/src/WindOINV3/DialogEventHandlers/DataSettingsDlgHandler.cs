@@ -91,6 +91,10 @@ namespace WindOINV3.DialogEventHandlers
                     NV3HelperFunctions.UpdateTextBoxValues(dataSettingsDialog.txtVaraibleDevice, deviceCDC.strVariableDevice);
                     NV3HelperFunctions.UpdateTextBoxValues(dataSettingsDialog.txtDestinationDevice, deviceCDC.strDestinationDevice);
                     dataSettingsDialog.ipDigits.Value = deviceCDC.Digits;
+                    // One button for each conversion, whichever way the command converts.
+                    dataSettingsDialog.rdHexAsciiOrAsciiHex.Checked = eDataSettingConversionType.E_CONVERSION_BIN_TO_ASCII == deviceCDC.DataSettingConversionType || eDataSettingConversionType.E_CONVERSION_ASCII_TO_BIN == deviceCDC.DataSettingConversionType;
+                    dataSettingsDialog.rdDecAsciiOrAsciiDec.Checked = eDataSettingConversionType.E_CONVERSION_BIN_TO_BCD == deviceCDC.DataSettingConversionType || eDataSettingConversionType.E_CONVERSION_ASCII_TO_BCD == deviceCDC.DataSettingConversionType;
+                    dataSettingsDialog.rdNoConversion.Checked = eDataSettingConversionType.E_CONVERSION_NONE == deviceCDC.DataSettingConversionType;
                     break;
                 case eDataSettingType.E_DATA_SETTING_TYPE_SKIP:
                     dataSettingsDialog.rdSkip.Checked = true;
@@ -128,6 +132,21 @@ namespace WindOINV3.DialogEventHandlers
                 deviceCDC.strVariableDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataSettingsDialog.txtVaraibleDevice.Text);
                 deviceCDC.strDestinationDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataSettingsDialog.txtDestinationDevice.Text);
                 deviceCDC.Digits = (short)dataSettingsDialog.ipDigits.Value;
+                // A receive command converts the other way: ASCII to binary. With none ticked (a new
+                // row), hex, the new device item's default.
+                bool receive = eCommandType.E_COMMAND_TYPE_RXD == commandSettingCDC.CommandType;
+                if (dataSettingsDialog.rdNoConversion.Checked)
+                {
+                    deviceCDC.DataSettingConversionType = eDataSettingConversionType.E_CONVERSION_NONE;
+                }
+                else if (dataSettingsDialog.rdDecAsciiOrAsciiDec.Checked)
+                {
+                    deviceCDC.DataSettingConversionType = receive ? eDataSettingConversionType.E_CONVERSION_ASCII_TO_BCD : eDataSettingConversionType.E_CONVERSION_BIN_TO_BCD;
+                }
+                else
+                {
+                    deviceCDC.DataSettingConversionType = receive ? eDataSettingConversionType.E_CONVERSION_ASCII_TO_BIN : eDataSettingConversionType.E_CONVERSION_BIN_TO_ASCII;
+                }
                 deviceCDC.Command = Helper.GetFormatCommandForVariableDeviceCDC(deviceCDC, NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(deviceCDC.strDestinationDevice, true),
                     NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(deviceCDC.strUseRefrenceDevice, true), NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(deviceCDC.strVariableDevice, true));
                 result = deviceCDC;
