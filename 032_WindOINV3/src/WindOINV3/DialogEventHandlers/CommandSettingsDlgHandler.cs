@@ -371,9 +371,9 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                                 else if (eCommandType.E_COMMAND_TYPE_RXD == ResultCommandCDC.CommandType)
                                 {
-                                    // Receive is the mirror case: a typed variable or an
+                                    // Receive is the mirror case: a variable device or an
                                     // ASCII/HEX-to-binary conversion is rejected.
-                                    if ((int)eDataType.NONE != (int)objVariableData.VariableType || convType == eDataSettingConversionType.ASCIItoUBIN16 ||
+                                    if (eVariableType.E_VARIABLE_TYPE_DEVICE == objVariableData.VariableType || convType == eDataSettingConversionType.ASCIItoUBIN16 ||
                                         convType == eDataSettingConversionType.HEX16toBIN16)
                                     {
                                         MessageBox.Show(XMLResourceManager.Default.GetMLString("WNV_DATA_INVALID_CONVERSION1_ERROR_50") + Environment.NewLine + XMLResourceManager.Default.GetMLString("WNV_DATA_INVALID_CONVERSION2_ERROR_50"),
