@@ -306,7 +306,8 @@ namespace WindOINV3
                 }
                 else
                 {
-                    // To cancel changes
+                    // To cancel changes; the caller sizes the command as it stands
+                    updateCommand = commandCDC;
                     if (updateMode == ProjectSettingConstants.UpdateMode.Insert)
                     {
                         //delete the added data[index]
