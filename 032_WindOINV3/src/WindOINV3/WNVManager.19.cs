@@ -284,6 +284,11 @@ namespace WindOINV3
 
             CDC.CommandSettingCDC commandCDC = updateList[realIndex];
 
+            // The protocol dialogs' data Add inserts, as the row writers take Add for Insert.
+            if (updateMode == ProjectSettingConstants.UpdateMode.Add)
+            {
+                updateMode = ProjectSettingConstants.UpdateMode.Insert;
+            }
             if (updateMode == ProjectSettingConstants.UpdateMode.Insert || updateMode == ProjectSettingConstants.UpdateMode.MODIFY)
             {
                 selectIndex = updateMode == ProjectSettingConstants.UpdateMode.Insert ? selectDataIndex + 1 : selectDataIndex;
