@@ -263,9 +263,9 @@ namespace WindLDR.TagManager
                     // match the keys used by the name index.
                     string symbolOldTagName = AddDeviceIDToTagName(e.Change.OldValue, symbol, true);
                     string symbolNewTagName = AddDeviceIDToTagName(e.Change.NewValue, symbol, true);
-                    // A symbol that had no name was not in the name index, so it is added instead
-                    // of renamed.
-                    if (string.IsNullOrEmpty(e.Change.OldValue))
+                    // A symbol that had no name, or its address as its name, was not in the name
+                    // index, so it is added instead of renamed.
+                    if (string.IsNullOrEmpty(e.Change.OldValue) || !tagNameDictionary.ContainsKey(symbolOldTagName))
                     {
                         if (!tagNameDictionary.ContainsKey(symbolNewTagName))
                             tagNameDictionary.Add(symbolNewTagName, symbol);
