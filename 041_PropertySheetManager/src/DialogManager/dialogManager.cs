@@ -245,14 +245,18 @@ namespace WindLDR.DialogManager
 
         /// <summary>
         /// An operand typed, stored as the property sheet and the file reader store it: a device
-        /// address in its standard form (I0 as I0000) and typed as an allocation number, a tag name
-        /// or constant as typed.
+        /// address in its standard form (I0 as I0000) and typed as an allocation number, put in the
+        /// program's tag list as they put it (so the tag editor lists it), a tag name or constant
+        /// as typed.
         /// </summary>
         private static void SetOperand(OperandStruct operand, string typed)
         {
             operand.AllocationNumber = HelperFunctions.ProcessTagName(null, typed);
             if (GlobalFunctions.IsValidAllocationNumber(operand.AllocationNumber))
+            {
                 operand.EnumOperandFieldType = EnumOperandFieldType.AllocationNumberType;
+                WindLDR.DataClasses.Ladder.TagManager.GetSymbolTable(-1).CheckAndAdd(operand.AllocationNumber);
+            }
         }
 
         /// <summary>
