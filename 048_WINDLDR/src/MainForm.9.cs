@@ -413,7 +413,8 @@ namespace WINDLDR
 
         private void btnTagEditor_Click(object sender, EventArgs e)
         {
-            ShowHideToolbar(Toolbars.TagCommentEditor, !this.ButtonTagEditor.Checked);
+            // Hidden when it stands in front, else shown in front (of the cross reference in the same dock too).
+            ShowHideToolbar(Toolbars.TagCommentEditor, !(GetToolbarVisibility(Toolbars.TagCommentEditor) && this.dockTagCommentEditor.Selected));
         }
 
         private void btnCorssReference_Click(object sender, EventArgs e)

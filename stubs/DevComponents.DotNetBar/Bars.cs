@@ -137,12 +137,14 @@ namespace DevComponents.DotNetBar
 
         // DotNetBar shows each bar docked in a site; here the site's bars stand side by side, as wide as their places were
         // read at the load, so a bar shown or selected beside another can stand past its site's edge: it is laid out first.
-        void InSight()
+        internal void InSight()
         {
             if (!(Parent is DockSite site) || !Shown) return;
             site.PerformLayout();
-            if (!site.ClientRectangle.Contains(Bounds)) site.Controls.SetChildIndex(this, site.Controls.Count - 1);
+            if (!Seen) site.Controls.SetChildIndex(this, site.Controls.Count - 1);
         }
+
+        internal bool Seen => !(Parent is DockSite site) || site.ClientRectangle.Contains(Bounds);
 
         public void CloseDockTab(DockContainerItem item)
         {

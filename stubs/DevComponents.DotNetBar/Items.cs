@@ -536,7 +536,9 @@ namespace DevComponents.DotNetBar
             set { if (value != null) value.Dock = DockStyle.Fill; AttachedControl = value; }
         }
 
-        public bool Selected { get => IsSelected; set { if (value && Strip != null) Strip.SelectedTab = this; } }
+        // Selecting it brings its bar in sight, as selecting it through the bar does; a bar standing past its site's edge,
+        // behind the one in sight, holds no selected item.
+        public bool Selected { get => IsSelected && (!(ContainerControl is Bar bar) || bar.Seen); set { if (value && Strip != null) { Strip.SelectedTab = this; (ContainerControl as Bar)?.InSight(); } } }
         public Size DefaultFloatingSize { get; set; }
         EventHandler visibleChanged;
         public DockContainerItem() => View.AvailableChanged += (s, e) => visibleChanged?.Invoke(this, e);
