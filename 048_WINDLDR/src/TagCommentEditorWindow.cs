@@ -35,6 +35,7 @@ namespace WINDLDR
             Controls.Add(operandCombo);
 
             operandCombo.SelectedIndexChanged += OperandCombo_SelectedIndexChanged;
+            operandCombo.TextUpdate += OperandCombo_SelectedIndexChanged;
             operandCombo.DropDown += (sender, e) => RefreshOperandCombo();
             tagNameText.Leave += (sender, e) => Store();
             commentText.Leave += (sender, e) => Store();
@@ -112,9 +113,10 @@ namespace WINDLDR
             }
         }
 
+        /// <summary>Shows the tag name and comment of the operand picked, or of the one typed that the tag list holds.</summary>
         private void OperandCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ISymbol symbol = SelectedSymbol;
+            ISymbol symbol = SelectedSymbol ?? mainForm.TagManager.GetSymbolTable(-1).GetSymbolFromAllocationNumber(GlobalFunctions.ConvertStringIntoAllocationNumberFormat(operandCombo.Text));
             tagNameText.Text = symbol == null ? string.Empty : symbol.GetTagName();
             commentText.Text = symbol == null ? string.Empty : symbol.GetComment();
         }
