@@ -21,6 +21,7 @@ namespace WINDLDR
         private readonly TextBox commentText = new TextBox();
 
         private MainForm mainForm;
+        private bool showingError;
 
         public TagCommentEditorWindow()
         {
@@ -37,8 +38,9 @@ namespace WINDLDR
             operandCombo.SelectedIndexChanged += OperandCombo_SelectedIndexChanged;
             operandCombo.TextUpdate += OperandCombo_SelectedIndexChanged;
             operandCombo.DropDown += (sender, e) => RefreshOperandCombo();
-            tagNameText.Leave += (sender, e) => Store();
-            commentText.Leave += (sender, e) => Store();
+            // LostFocus, not Leave: Mono raises no Leave when the focus goes to the ladder page (an MDI child).
+            tagNameText.LostFocus += (sender, e) => Store();
+            commentText.LostFocus += (sender, e) => Store();
         }
 
         /// <summary>
@@ -47,6 +49,10 @@ namespace WINDLDR
         /// </summary>
         private void Store()
         {
+            if (showingError)
+            {
+                return;
+            }
             ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(-1);
             ISymbol symbol = SelectedSymbol;
             string operand = symbol == null ? operandCombo.Text : symbol.GetAllocationNumber();
@@ -56,18 +62,29 @@ namespace WINDLDR
             }
             if (symbol == null && TagValidator.Instance.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref operand) != 1)
             {
-                HelperFunctions.ShowError(ErrorCodesGeneral.AllocationNumberNotValidForSelectedPLC, operandCombo.Text);
+                ShowError(ErrorCodesGeneral.AllocationNumberNotValidForSelectedPLC, operandCombo.Text);
                 return;
             }
             string tagName = tagNameText.Text.Length > 0 ? tagNameText.Text : operand;
             ISymbol owner = symbolTable.GetSymbolFromTagName(tagName);
             if (owner != null && owner.GetAllocationNumber() != operand)
             {
-                HelperFunctions.ShowError(ErrorCodesGeneral.DuplicateTagName, tagName);
+                ShowError(ErrorCodesGeneral.DuplicateTagName, tagName);
                 tagNameText.Text = symbolTable.GetTagName(operand);
                 return;
             }
             symbolTable.ChangeTagNameAndComment(operand, tagName, commentText.Text);
+        }
+
+        /// <summary>
+        /// Shows the message of a store refused; the box that loses the focus to it (Mono raises its LostFocus) stores
+        /// nothing meanwhile.
+        /// </summary>
+        private void ShowError(int errorCode, string text)
+        {
+            showingError = true;
+            HelperFunctions.ShowError(errorCode, text);
+            showingError = false;
         }
 
         private ISymbol SelectedSymbol
