@@ -3061,7 +3061,7 @@ namespace WindOINV3.CDC
         mFifthTime,
         mQuarterTime,
         mThirdTime,
-        offset
+        offset = E_MAGNIFICATION_0_5
     };
     /// <summary>
     /// Enum to support diffrent Message Settings
