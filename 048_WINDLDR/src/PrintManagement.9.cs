@@ -922,7 +922,7 @@ namespace WINDLDR
             string directoryPath = Path.GetDirectoryName(((CommonInterfaces.IProgramEditor)ladder).FileName);
             String PrintImagePath = directoryPath + Path.DirectorySeparatorChar + "PrintImages";
 
-            bitmapFilename = PrintImagePath + "\\" + System.IO.Path.GetFileNameWithoutExtension(((CommonInterfaces.IProgramEditor)ladder).FileName);
+            bitmapFilename = PrintImagePath + Path.DirectorySeparatorChar + System.IO.Path.GetFileNameWithoutExtension(((CommonInterfaces.IProgramEditor)ladder).FileName);
             DirectoryInfo dd = new DirectoryInfo(PrintImagePath);
 
             // A Bitmap built from a file keeps that file open, so the previous preview image is

@@ -22,7 +22,7 @@ namespace WindLDR.Tests
 
         // Job: the application menu's Print Preview shows the ladder's first page, drawn into the preview window. The
         // page settings come from the machine's printer: with none installed the preview says the data is too large,
-        // as on Windows (under Mono the printers are CUPS's).
+        // as on Windows (under Mono the printers are CUPS's). Save after the preview writes the project's file.
         [Fact]
         public void PrintPreview_ShowsTheLaddersFirstPage()
         {
@@ -43,6 +43,10 @@ namespace WindLDR.Tests
             Assert.NotNull(preview);
             Assert.NotNull(page);
             Assert.True(page.Width > 0 && page.Height > 0);
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".pjw");
+            MainForms8Tests.AnswerFileDialog(path);
+            Click(main, "btnSave");
+            Assert.True(System.IO.File.Exists(path));
         }
     }
 }
