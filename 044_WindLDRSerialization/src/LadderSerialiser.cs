@@ -3150,6 +3150,15 @@ namespace WindLDR.Serialization
         }
 
         /// <summary>
+        /// Writes the ladder's print item that Print Settings sets where ReadPrintSettings reads it.
+        /// </summary>
+        public void WriteLadderPrintSettings(IPrintSettings settings)
+        {
+            INIFile iniFile = INICollection.Instance.GetINIFile(LadderSerialiser.GetINIFilePath(false));
+            iniFile.WriteValue("PrintSettings", "PrintRungNumbers", settings.Printitems.LadderSettings.PrintRungNumbers.ToString());
+        }
+
+        /// <summary>
         /// Writes the printsettings to the INI File
         /// </summary>
         /// <param name="printSettings"></param>

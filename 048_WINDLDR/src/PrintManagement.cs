@@ -766,7 +766,12 @@ namespace WINDLDR
         {
             IDialogManager dialogManager = new WindLDR.DialogManager.dialogManager();
             ILadder ladder = mainForm.ScreenManager.GetMainProgram();
-            return dialogManager.ShowPrintSettingsDialog(ladder);
+            if (!dialogManager.ShowPrintSettingsDialog(ladder))
+            {
+                return false;
+            }
+            new LadderSerialiser().WriteLadderPrintSettings(ladder.PrintSettings);
+            return true;
         }
 
         /// <summary>
