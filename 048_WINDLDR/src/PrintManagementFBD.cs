@@ -286,17 +286,17 @@ namespace WINDLDR
                 }
 
                 // An offset of (0,0), which is also what a page with no stored entry leaves, takes
-                // its shift from listOfPagesToBePrinted at index currentPage instead. The last
-                // page and a list that is too short keep (0,0).
+                // its shift from the page's own area in listOfPagesToBePrinted (index currentPage - 1,
+                // as the page numbers start at 1). The last page and a list that is too short keep (0,0).
                 if (point == new Point(0, 0) && currentPage < totalPages)
                 {
-                    if (listOfPagesToBePrinted.Count > currentPage)
+                    if (listOfPagesToBePrinted.Count >= currentPage)
                     {
-                        if ((listOfPagesToBePrinted[currentPage].X != (e.PageBounds.Width))
-                            || (listOfPagesToBePrinted[currentPage].Y != 0))
+                        if ((listOfPagesToBePrinted[currentPage - 1].X != (e.PageBounds.Width))
+                            || (listOfPagesToBePrinted[currentPage - 1].Y != 0))
                         {
-                            point = new Point(-listOfPagesToBePrinted[currentPage].X,
-                                -listOfPagesToBePrinted[currentPage].Y);
+                            point = new Point(-listOfPagesToBePrinted[currentPage - 1].X,
+                                -listOfPagesToBePrinted[currentPage - 1].Y);
                         }
                     }
                 }
