@@ -124,7 +124,7 @@ namespace WINDLDR
             printPreviewDlg = new PrintPreviewDialog();
             printPreviewDlg.Document = printDoc;
 
-            printDoc.DefaultPageSettings = printDoc.DefaultPageSettings;
+            printDoc.DefaultPageSettings = FBDGlobalSettings.Settings.FBDPageSettings;
             printDoc.PrinterSettings = FBDGlobalSettings.Settings.FBDPageSettings.PrinterSettings;
 
             circuitDiagram = mainForm.FBDScreenManager.GetMainCircuitDaigram();

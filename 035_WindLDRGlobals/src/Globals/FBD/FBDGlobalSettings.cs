@@ -143,9 +143,10 @@ namespace Globals.FBD
             set
             {
                 printerSettings = value;
-                // The page print area, which the page's drawing area and its print pages are made of, is the chosen paper's.
-                pagePrintAreaWidth = value.Bounds.Width;
-                pagePrintAreaHeight = value.Bounds.Height;
+                // The page print area, which the page's drawing area and its print pages are made of, is the chosen paper's
+                // (Windows' Bounds, the whole paper as turned; Mono's Bounds leaves the margins out).
+                pagePrintAreaWidth = value.Landscape ? value.PaperSize.Height : value.PaperSize.Width;
+                pagePrintAreaHeight = value.Landscape ? value.PaperSize.Width : value.PaperSize.Height;
             }
         }
       
