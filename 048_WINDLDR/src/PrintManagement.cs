@@ -741,7 +741,7 @@ namespace WINDLDR
             {
                 // The PrintImages folder beside the program file is deleted along with everything
                 // in it. Any failure returns false, and the caller ignores the result.
-                string sourceDir = Path.GetDirectoryName(ladder.FileName) + Path.DirectorySeparatorChar + "PrintImages";
+                string sourceDir = Path.GetDirectoryName(ladder.FileName) + "\\PrintImages";
                 DirectoryInfo di = new DirectoryInfo(sourceDir);
                 if(Directory.Exists(sourceDir))
                 {
@@ -1167,7 +1167,7 @@ namespace WINDLDR
         /// <param name="e"></param>
         private void PageCounter_ValueChanged(object sender, EventArgs e)
         {
-            string dirName = Path.GetDirectoryName(ladder.FileName) + Path.DirectorySeparatorChar + "PrintImages";
+            string dirName = Path.GetDirectoryName(ladder.FileName) + "\\PrintImages";
             DirectoryInfo directoryInf = new DirectoryInfo(dirName);
             // Disposed before the folder is emptied, so the image file it came from can be
             // deleted.
