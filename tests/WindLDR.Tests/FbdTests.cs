@@ -158,8 +158,6 @@ namespace WindLDR.Tests
                 new WindLDR.Serialization.FunctionAreaSettingSerializer().ReadFunctionAreaSettingsFromCodeFile(settingsRead, read);
                 FBDCodeFileObjectCreator.Instance.GetCodeFileObject(read, read.GetPlc()).ReadCircuitDiagramFromCodeFile(codeFile);
 
-                // The output's source is not checked: the code generator writes every block operand as 0000
-                // (no code for block relays yet), which reads back as I0000.
                 IFunctionBlock readAnd = read.GetFunctionBlock("B0000");
                 Assert.Equal(FBType.AND, readAnd.FunctionBlockType);
                 Assert.Equal("I0000", readAnd.InputConnectors[0].ConnectedWireList[0].SourceConnector.FunctionBlock.OperandStructure.AllocationNumber);

@@ -1701,6 +1701,7 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumOperandTypes.pWTBit:
                 case EnumOperandTypes.pWCBit:
                 case EnumOperandTypes.pWCBitAll:
+                case EnumOperandTypes.BlockRelay:
                     result = helper.GetOperandObmelioCode(ref mCode, EnumDataTypes.NoDataType, 255, operandType, allocationNumber);
                     break;
                 case EnumOperandTypes.pDCBit:

@@ -53,6 +53,7 @@ namespace WindLDR.DataClasses.PLCs
             { (ushort)EnumOperandTypes.CounterCurrent, 10, 0x4800, 0, 0x03FF, 0 },
             { (ushort)EnumOperandTypes.CounterPreset, 10, 0x4C00, 0, 0x03FF, 0 },
             { (ushort)EnumOperandTypes.LinkRegister, 10, 0x5000, 0, 0x0FFF, 0 },
+            { (ushort)EnumOperandTypes.BlockRelay, 10, 0x6000, 0, 0x03FF, 0 },
             { 0, 0, 0, 0, 0, 0 }
         };
 
