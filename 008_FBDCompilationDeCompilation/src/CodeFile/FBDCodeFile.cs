@@ -1655,8 +1655,9 @@ namespace FBDCompilationDeCompilation.CodeFile
 		}
 
 		/// <summary>
-		/// Each output's source is its first input's driver. A plug-socket source is replaced by
-		/// the block it stands for. Dictionary.Add throws if two outputs share an address.
+		/// Each output's and internal relay's source is its first input's driver. A plug-socket
+		/// source is replaced by the block it stands for. Dictionary.Add throws if two outputs
+		/// share an address.
 		/// </summary>
 		private void WriteOutPutFBS(DataBuffer buffer, List<IFunctionBlock> fbExecutionOrderList)
 		{
@@ -1664,7 +1665,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 			int startAdressForOutPutFBTable;
 			foreach (IFunctionBlock item in fbExecutionOrderList)
 			{
-				if (((IFBEntity)item).FunctionBlockType != FBType.OUTPUT)
+				if (((IFBEntity)item).FunctionBlockType != FBType.OUTPUT && ((IFBEntity)item).FunctionBlockType != FBType.InternalRelay)
 				{
 					continue;
 				}
@@ -1694,6 +1695,14 @@ namespace FBDCompilationDeCompilation.CodeFile
 					dictionary.Remove(listOfOutPutDeviceAddressSuportedForFT1A);
 				}
 				startAdressForOutPutFBTable += 2;
+			}
+			// The internal relays left: each in its 2-byte slot of the internal relay table, by its number in octal.
+			foreach (KeyValuePair<string, OperandStruct> item2 in dictionary)
+			{
+				codeGeneratorFT1A.ProcessFunctionBlockOperand(item2.Value, out var instructions2);
+				int num = GetStartAdressForInternalRelayFBTable() + (int)GlobalFunctions.TalviniaOctalToInteger((uint)GlobalFunctions.GetAllocationNumberValue(item2.Key)) * 2;
+				buffer[num] = instructions2[0];
+				buffer[num + 1] = instructions2[1];
 			}
 		}
 
