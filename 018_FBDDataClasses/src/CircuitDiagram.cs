@@ -1254,6 +1254,8 @@ namespace FBDDataClasses
         public IFunctionBlock GetFunctionBlock(string deviceAddress)
         {
             IFunctionBlock block = null;
+            // In the form the blocks are named in (IncrementOperand): a code file's T0000 is the timer T000.
+            deviceAddress = GlobalFunctions.IncrementOperand(deviceAddress, 0);
             foreach (IFBEntity element in fbEntities)
             {
                 if (!(element is IWire))
