@@ -611,6 +611,19 @@ namespace FBDCompilationDeCompilation.CodeFile
 				{
 					block.ReadFunctionBlockSpecificBinaryData(codefile, ref block, symbolTable);
 				}
+				if (block is FBDelayTimers)
+				{
+					// A preset in a data register: its number stands in the timer's slot of the timer table, which is
+					// otherwise 0 (WriteTimerTableInformationToCodeFile), so D0000 reads as the constant 0.
+					for (int j = 0; j < ((FBDelayTimers)block).ListOfSecondryOperands.Count; j++)
+					{
+						int slot = (GlobalFunctions.GetAllocationNumberValue(block.OperandStructure.AllocationNumber) + j) * 2;
+						if (timerTableInfoBytes[slot] != 0 || timerTableInfoBytes[slot + 1] != 0)
+						{
+							block.SetOperandStructValue(j, FBDCodeFileReader.AddNewDeviceAddressToSymbolTable(symbolTable, GlobalFunctions.ConvertStringIntoAllocationNumberFormat("D" + GlobalFunctions.MakeWord(timerTableInfoBytes[slot], timerTableInfoBytes[slot + 1]))).AllocationNumber);
+						}
+					}
+				}
 				while (size - codefile.Size < block.BinaryCodeTotalBytes)
 				{
 					codefile.RemoveAt(0);

@@ -267,6 +267,20 @@ namespace FBDDataClasses.Timers.DelayTimers
             this.BlockNumber = BitConverter.ToInt16(allocationNumber, 0);
         }
 
+        /// <summary>
+        /// Reads the presets back as the timers' GetFunctionBlockSpecificBinaryData writes them: 2 bytes each, a
+        /// constant's value (a data register's number, which the code file reader tells by the timer table).
+        /// </summary>
+        public override void ReadFunctionBlockSpecificBinaryData(WindLDR.Globals.DataBuffer codeFileData, ref IFunctionBlock block, ISymbolTable symboltable)
+        {
+            for (int i = 0; i < this.ListOfSecondryOperands.Count; i++)
+            {
+                this.SetOperandStructValue(i, GlobalFunctions.MakeWord(codeFileData[0], codeFileData[1]).ToString());
+                codeFileData.RemoveAt(0);
+                codeFileData.RemoveAt(0);
+            }
+        }
+
         public override string GetParameterNameForInputConnector(int index)
         {
             var inputConnectorName = string.Empty;
