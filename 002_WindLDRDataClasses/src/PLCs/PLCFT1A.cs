@@ -309,12 +309,12 @@ namespace WindLDR.DataClasses.PLCs
         }
 
         /// <summary>
-        /// Puts the jump header in front of the comment data: opcode 33, 0, then the data length as
-        /// a little-endian word.
+        /// Puts the jump header in front of the comment data: opcode 33, 0, then the data length in
+        /// 4-byte units (the data is aligned to them, AdjustJumpSize) as a little-endian word.
         /// </summary>
         public override void GetJumpCodesForCommentDownload(ArrayList binaryCodes)
         {
-            int count = binaryCodes.Count;
+            int count = binaryCodes.Count / 4;
             binaryCodes.Insert(0, (byte)((count >> 8) & 0xFF));
             binaryCodes.Insert(0, (byte)(count & 0xFF));
             binaryCodes.Insert(0, (byte)0);
