@@ -60,8 +60,9 @@ namespace WindLDR.DataClasses.PLCs
         /// <summary>
         /// Writes the code of operand into obmelioCode (at least 6 bytes) and returns its length,
         /// or 0 for an operand type that has no code. timcnt 4 reads a timer or counter's current
-        /// value and 5 its preset. A buffer of 2 bytes, as the FBD blocks pass for their settings,
-        /// takes a constant's value or a data register's number alone.
+        /// value and 5 its preset, but with the data type Bit the timer or counter itself (its
+        /// contact). A buffer of 2 bytes, as the FBD blocks pass for their settings, takes a
+        /// constant's value or a data register's number alone.
         /// </summary>
         public int GetOperandObmelioCode(ref byte[] obmelioCode, EnumDataTypes dataType, int timcnt, EnumOperandTypes operandType, string operand)
         {
@@ -104,7 +105,7 @@ namespace WindLDR.DataClasses.PLCs
                     return 4;
             }
 
-            if (timcnt == 4 || timcnt == 5)
+            if ((timcnt == 4 || timcnt == 5) && dataType != EnumDataTypes.Bit)
             {
                 if (operandType == EnumOperandTypes.Timer)
                     operandType = timcnt == 4 ? EnumOperandTypes.TimerCurrent : EnumOperandTypes.TimerPreset;
