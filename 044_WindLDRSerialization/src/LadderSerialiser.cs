@@ -231,9 +231,9 @@ namespace WindLDR.Serialization
                 // The print settings saved beside the program's file come back with it.
                 programEditor.PrintSettings = ReadPrintSettings(filePath);
           
-                // Only FT1A projects load their .sip scripts from the working folder's Scripts
-                // subfolder.
-                if (programEditor.GetPlc().IsFT1A())
+                // FT1A and FC6A projects, whose scripts SaveScriptFiles writes, load their .sip
+                // scripts from the working folder's Scripts subfolder.
+                if (programEditor.GetPlc().IsFT1A() || programEditor.GetPlc().IsFc6a())
                 {
                     // workingDirectory must already end with a separator. Otherwise this resolves
                     // to a sibling folder named "...Scripts".
