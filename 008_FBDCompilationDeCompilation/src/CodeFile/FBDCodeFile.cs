@@ -611,6 +611,19 @@ namespace FBDCompilationDeCompilation.CodeFile
 				{
 					block.ReadFunctionBlockSpecificBinaryData(codefile, ref block, symbolTable);
 				}
+				if (block is FBDelayTimers)
+				{
+					// A preset in a data register: its number stands in the timer's slot of the timer table, which is
+					// otherwise 0 (WriteTimerTableInformationToCodeFile), so D0000 reads as the constant 0.
+					for (int j = 0; j < ((FBDelayTimers)block).ListOfSecondryOperands.Count; j++)
+					{
+						int slot = (GlobalFunctions.GetAllocationNumberValue(block.OperandStructure.AllocationNumber) + j) * 2;
+						if (timerTableInfoBytes[slot] != 0 || timerTableInfoBytes[slot + 1] != 0)
+						{
+							block.SetOperandStructValue(j, FBDCodeFileReader.AddNewDeviceAddressToSymbolTable(symbolTable, GlobalFunctions.ConvertStringIntoAllocationNumberFormat("D" + GlobalFunctions.MakeWord(timerTableInfoBytes[slot], timerTableInfoBytes[slot + 1]))).AllocationNumber);
+						}
+					}
+				}
 				while (size - codefile.Size < block.BinaryCodeTotalBytes)
 				{
 					codefile.RemoveAt(0);
@@ -1655,8 +1668,9 @@ namespace FBDCompilationDeCompilation.CodeFile
 		}
 
 		/// <summary>
-		/// Each output's source is its first input's driver. A plug-socket source is replaced by
-		/// the block it stands for. Dictionary.Add throws if two outputs share an address.
+		/// Each output's and internal relay's source is its first input's driver. A plug-socket
+		/// source is replaced by the block it stands for. Dictionary.Add throws if two outputs
+		/// share an address.
 		/// </summary>
 		private void WriteOutPutFBS(DataBuffer buffer, List<IFunctionBlock> fbExecutionOrderList)
 		{
@@ -1664,7 +1678,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 			int startAdressForOutPutFBTable;
 			foreach (IFunctionBlock item in fbExecutionOrderList)
 			{
-				if (((IFBEntity)item).FunctionBlockType != FBType.OUTPUT)
+				if (((IFBEntity)item).FunctionBlockType != FBType.OUTPUT && ((IFBEntity)item).FunctionBlockType != FBType.InternalRelay)
 				{
 					continue;
 				}
@@ -1694,6 +1708,14 @@ namespace FBDCompilationDeCompilation.CodeFile
 					dictionary.Remove(listOfOutPutDeviceAddressSuportedForFT1A);
 				}
 				startAdressForOutPutFBTable += 2;
+			}
+			// The internal relays left: each in its 2-byte slot of the internal relay table, by its number in octal.
+			foreach (KeyValuePair<string, OperandStruct> item2 in dictionary)
+			{
+				codeGeneratorFT1A.ProcessFunctionBlockOperand(item2.Value, out var instructions2);
+				int num = GetStartAdressForInternalRelayFBTable() + (int)GlobalFunctions.TalviniaOctalToInteger((uint)GlobalFunctions.GetAllocationNumberValue(item2.Key)) * 2;
+				buffer[num] = instructions2[0];
+				buffer[num + 1] = instructions2[1];
 			}
 		}
 
