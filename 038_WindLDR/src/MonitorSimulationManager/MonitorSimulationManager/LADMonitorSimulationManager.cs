@@ -363,16 +363,16 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                                 if ((int)EnumInstructionType.TMH <= coilType
                                     && (int)EnumInstructionType.TMS >= coilType)
                                 {
-                                    actualmonitortype = WindLDR.Globals.Constants.MonitorTypes.Bit;
+                                    actualmonitortype = WindLDR.Globals.Constants.MonitorTypes.TimCntOutput;
                                 }
                                 else
                                 {
-                                    actualmonitortype = WindLDR.Globals.Constants.MonitorTypes.Bit;
+                                    actualmonitortype = WindLDR.Globals.Constants.MonitorTypes.TimCntOutput;
                                 }
                             }
                             else
                             {
-                                actualmonitortype = WindLDR.Globals.Constants.MonitorTypes.Bit;
+                                actualmonitortype = WindLDR.Globals.Constants.MonitorTypes.TimCntOutput;
                             }
                             break;
                         // Operand 1 gets the opposite kind from operand 0. A timer uses
@@ -381,11 +381,11 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                             //display a coil of timer in monitoring.
                             if (rungElement.IsTimerEquivalent())
                             {
-                                actualmonitortype = WindLDR.Globals.Constants.MonitorTypes.Bit;
+                                actualmonitortype = WindLDR.Globals.Constants.MonitorTypes.TimCntOutput;
                             }
                             else
                             {
-                                actualmonitortype = WindLDR.Globals.Constants.MonitorTypes.Bit;
+                                actualmonitortype = WindLDR.Globals.Constants.MonitorTypes.TimCntOutput;
                             }
                             break;
                         default:
