@@ -46,9 +46,6 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     m_eEndianType = EnumEndianType.EnumLowerRight;
                     break;
                 case EnumOperandTypes.Timer:
-                    m_eDeviceType = EnumDeviceType.Word;
-                    m_eEndianType = EnumEndianType.EnumLowerRight;
-                    break;
                 case EnumOperandTypes.Counter:
                 case EnumOperandTypes.CT:
                     m_eDeviceType = EnumDeviceType.Word;
@@ -69,6 +66,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 case EnumOperandTypes.CP:
                 case EnumOperandTypes.CS:
                 case EnumOperandTypes.ShiftRegister:
+                case EnumOperandTypes.TimerCurrent:
+                case EnumOperandTypes.TimerPreset:
+                case EnumOperandTypes.CounterCurrent:
+                case EnumOperandTypes.CounterPreset:
                     m_eDeviceType = EnumDeviceType.EnumSpecialWord;
                     m_eEndianType = EnumEndianType.EnumUpperLeft;
                     a_NumberOfPoints *= 16;
@@ -283,9 +284,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 // Special words take two storage bytes per operand, so operand 3 starts at byte 6.
                 ReadNByte(a_iAllocationNumber * 2, 2, lstData);
 
-                if (EndianType == EnumEndianType.EnumLowerRight)
+                if (EndianType != EnumEndianType.EnumLowerRight)
                 {
-                    //no endian lsb first
                     byBytes[0] = lstData[1];
                     // Swapping before BitConverter means stored bytes 0x12, 0x34 give 0x1234 on a
                     // little-endian host. The other order gives 0x3412.

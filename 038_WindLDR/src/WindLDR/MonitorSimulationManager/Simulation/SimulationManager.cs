@@ -415,31 +415,31 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             UInt32 data;
             EnumOperandTypes operandType = a_monitorOperand.OperandType;
             // Returns three values per operand in a fixed order (current value, preset, status),
-            // so the list has 3 × a_iNoOfOperands entries for TC or CC and none for other types.
+            // so the list has 3 × a_iNoOfOperands entries for Timer or Counter and none for other types.
             for(int ctr = 0; ctr < a_iNoOfOperands; ctr++)
             {
                 switch(operandType)
                 { 
-                    case EnumOperandTypes.TC:
-                        operandType = EnumOperandTypes.TimerScWord;
+                    case EnumOperandTypes.Timer:
+                        operandType = EnumOperandTypes.TimerCurrent;
                         data = simPLC.ReadWordOperand(operandType, a_monitorOperand.AllocationNumber + ctr);
                         valuesRead.Add(data);
-                        operandType = EnumOperandTypes.TimerPvWord;
+                        operandType = EnumOperandTypes.TimerPreset;
                         data = simPLC.ReadWordOperand(operandType, a_monitorOperand.AllocationNumber + ctr);
                         valuesRead.Add(data);
-                        // The type is put back to TC so the switch matches on the next loop pass.
-                        operandType = EnumOperandTypes.TC;
+                        // The type is put back to Timer so the switch matches on the next loop pass.
+                        operandType = EnumOperandTypes.Timer;
                         data = simPLC.ReadWordOperand(operandType, a_monitorOperand.AllocationNumber + ctr);
                         valuesRead.Add(data);
                         break;
-                    case EnumOperandTypes.CC:
-                        operandType = EnumOperandTypes.CounterScWord;
+                    case EnumOperandTypes.Counter:
+                        operandType = EnumOperandTypes.CounterCurrent;
                         data = simPLC.ReadWordOperand(operandType, a_monitorOperand.AllocationNumber + ctr);
                         valuesRead.Add(data);
-                        operandType = EnumOperandTypes.CounterPvWord;
+                        operandType = EnumOperandTypes.CounterPreset;
                         data = simPLC.ReadWordOperand(operandType, a_monitorOperand.AllocationNumber + ctr);
                         valuesRead.Add(data);
-                        operandType = EnumOperandTypes.CC;
+                        operandType = EnumOperandTypes.Counter;
                         data = simPLC.ReadWordOperand(operandType, a_monitorOperand.AllocationNumber + ctr);
                         valuesRead.Add(data);
                         break;
