@@ -72,9 +72,9 @@ namespace WindLDR.Tests
             }
         }
 
-        // Job: the simulated PLC executes the program. The rung LOD X0 / OUT Y0 is simulated and run; the contact
-        // selected and Enter pressed (the monitor's set/reset of the input, as a user does it) sets X0 on, and the coil's
-        // monitored value shows Y0 on.
+        // Job: the simulated PLC executes the program. The rungs LOD T0 / OUT Y0 and LOD X0 / TIM T0 10 are simulated
+        // and run; the contact X0 selected and Enter pressed (the monitor's set/reset of the input, as a user does it)
+        // sets X0 on, and once the timer is up the coil's monitored value shows Y0 on.
         [Fact]
         public void Simulation_Running_ExecutesTheRung()
         {
@@ -85,12 +85,16 @@ namespace WindLDR.Tests
         {
             try
             {
-                Type(main, "LOD", "X0");
+                Type(main, "LOD", "T0");
                 CursorRight(main);
                 Type(main, "OUT", "Y0");
                 IRung rung = Rung(main);
                 IRungElement coil = Enumerable.Range(0, rung.GetRungElementCount()).Select(rung.GetRungElement)
                     .First(element => element.GetCoilType() == WindLDR.Globals.Constants.CoilTypes.Out);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditAppendRung);
+                Type(main, "LOD", "X0");
+                CursorRight(main);
+                Type(main, "TIM", "T0" + Environment.NewLine + "10");
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineSimulation);
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineStartPLC);
                 Message message = new Message();

@@ -53,6 +53,8 @@ namespace MonitorSimulationManager.Simulation
                     }
                 }
             }
+            // The timers' presets written to the timer/counter table are taken into the simulated PLC's presets.
+            this.simPLC.ClearTimCntChanges();
         }
 
         /// <summary>
@@ -88,6 +90,12 @@ namespace MonitorSimulationManager.Simulation
                 case (int)Constants.CoilTypes.JumpEnd:
                 case (int)Constants.CoilTypes.End:
                     return ImplementBoxElements(a_mnemonicList.GetMnemonic(a_Index), a_CoilType);
+                case (int)Constants.CoilTypes.Timer100Msec:
+                case (int)Constants.CoilTypes.Timer10Msec:
+                case (int)Constants.CoilTypes.Timer1Msec:
+                case (int)Constants.CoilTypes.Timer1Sec:
+                case (int)Constants.CoilTypes.CounterAdding:
+                    return ImplementTimerCounter(a_mnemonicList, a_CoilType, a_Index);
             }
             return 0;
         }
@@ -457,7 +465,7 @@ namespace MonitorSimulationManager.Simulation
                 case (int)Constants.CoilTypes.Timer1Sec:
                 default:
                     l_Instr = new SimTimer(l_Param);
-                    l_operandType = EnumOperandTypes.Timer;
+                    l_operandType = EnumOperandTypes.TimerPreset;
                     break;
                 case (int)Constants.CoilTypes.CounterAdding:
                     l_Instr = new SimCounter(l_Param);
@@ -473,7 +481,7 @@ namespace MonitorSimulationManager.Simulation
                 case (int)Constants.CoilTypes.Timer1SecOffDelay:
                 case (int)Constants.CoilTypes.Timer10MSecOffDelay:
                     l_Instr = new SimOffDelayTimer(l_Param);
-                    l_operandType = EnumOperandTypes.Timer;
+                    l_operandType = EnumOperandTypes.TimerPreset;
                     break;
             }
             l_Instr.AddPresetOperand(l_Preset);

@@ -43,24 +43,24 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             ushort presetValue = 0;
 
-            if (presetOperands[0].OperandType == EnumOperandTypes.LogicalBlock)
+            if (presetOperands[0].OperandType == EnumOperandTypes.DataRegister)
             {
-                presetValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(EnumOperandTypes.LogicalBlock, presetAllocationNumber), presetOperands[0].OperandString);
+                presetValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(EnumOperandTypes.DataRegister, presetAllocationNumber), presetOperands[0].OperandString);
             }
             else
             {
-                // When the preset is not a register, it is read from the DWord area at the
+                // When the preset is not a register, it is read from the counter presets at the
                 // counter's own number.
-                presetValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(EnumOperandTypes.DWord, operandAllocationNumber), m_Parameter.GetOperand(0).OperandString);
+                presetValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(EnumOperandTypes.CounterPreset, operandAllocationNumber), m_Parameter.GetOperand(0).OperandString);
             }
 
-            ushort countValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(EnumOperandTypes.WOutput, operandAllocationNumber), m_Parameter.GetOperand(0).OperandString);
-            bool outputContactValue = a_SimPLC.ReadBitOperand(EnumOperandTypes.ContactOutput, operandAllocationNumber);
+            ushort countValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, operandAllocationNumber), m_Parameter.GetOperand(0).OperandString);
+            bool outputContactValue = a_SimPLC.ReadBitOperand(EnumOperandTypes.Counter, operandAllocationNumber);
 
             if (resetInputFlag)
             {
-                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.ContactOutput, operandAllocationNumber, false); // Clear contact output
-                a_SimPLC.WriteWordOperand(EnumOperandTypes.WOutput, operandAllocationNumber, 0); // Clear value
+                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.Counter, operandAllocationNumber, false); // Clear contact output
+                a_SimPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, operandAllocationNumber, 0); // Clear value
                 a_SimPLC.GetCalcRegister().Push(false);
             }
             else
@@ -77,18 +77,18 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         if (pulseInputFlag && (m_PulseInBefore == false)) // CntPulseCheck
                         {
                             countValue++;
-                            a_SimPLC.WriteWordOperand(EnumOperandTypes.WOutput, operandAllocationNumber, countValue);
+                            a_SimPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, operandAllocationNumber, countValue);
                         }
                     }
 
                     if (presetValue <= countValue)
                     {
-                        a_SimPLC.WriteOneBitOperand(EnumOperandTypes.ContactOutput, operandAllocationNumber, true);
+                        a_SimPLC.WriteOneBitOperand(EnumOperandTypes.Counter, operandAllocationNumber, true);
                         a_SimPLC.GetCalcRegister().Push(true);
                     }
                     else
                     {
-                        a_SimPLC.WriteOneBitOperand(EnumOperandTypes.ContactOutput, operandAllocationNumber, false);
+                        a_SimPLC.WriteOneBitOperand(EnumOperandTypes.Counter, operandAllocationNumber, false);
                         a_SimPLC.GetCalcRegister().Push(false);
                     }
                 }

@@ -54,7 +54,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             else
             {
                 PResetCurrent = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(
-                    EnumOperandTypes.IH, (int)iCurrentIndex), presetOperands[0].OperandString);
+                    EnumOperandTypes.TimerPreset, (int)iCurrentIndex), presetOperands[0].OperandString);
             }
 
             bool bScanResult = a_SimPLC.GetCalcRegister().Top();
@@ -63,7 +63,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // counting from the same start point.
             if (bScanResult && (!m_bPrevScanInput))
             {
-                a_SimPLC.WriteWordOperand(EnumOperandTypes.IC, iCurrentIndex, PResetCurrent);
+                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, iCurrentIndex, PResetCurrent);
                 m_uPreset = PResetCurrent;
                 //Get Initial Counter from Windows Api.
                 API.QueryPerformanceCounter(out m_lInitialCounter);
@@ -82,7 +82,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 //When you stopped TR, changed the value of the IC, turned input condition on and off, and
                 //turned on the TR, TR works before the previous stop time of TR.
                 ushort ValueFromCurrentIndex = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(
-                    EnumOperandTypes.IC, (int)iCurrentIndex), m_Parameter.GetOperand(0).OperandString);
+                    EnumOperandTypes.TimerCurrent, (int)iCurrentIndex), m_Parameter.GetOperand(0).OperandString);
 
                 // IC differs from the value written on the last scan, so it was changed from
                 // outside; timing restarts from the new value rather than from the old start
@@ -115,7 +115,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 }
 
                 //If the done flag is set, it won't continue to count down
-                if (!a_SimPLC.ReadBitOperand(EnumOperandTypes.TD, iCurrentIndex))
+                if (!a_SimPLC.ReadBitOperand(EnumOperandTypes.Timer, iCurrentIndex))
                 {
 
                     // Elapsed seconds are performance-counter ticks divided by the counter
@@ -143,13 +143,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     }
 
                     m_PrevCurrent = (ushort)uiCalIC;
-                    a_SimPLC.WriteWordOperand(EnumOperandTypes.IC, iCurrentIndex, m_PrevCurrent);
+                    a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, iCurrentIndex, m_PrevCurrent);
 
                     // Replaces the input on top of the stack with the done state so the following
                     // instructions see the timer output.
                     a_SimPLC.GetCalcRegister().Pop();
                     a_SimPLC.GetCalcRegister().Push(bTimerDone);
-                    a_SimPLC.WriteOneBitOperand(EnumOperandTypes.TD, iCurrentIndex, bTimerDone); ;
+                    a_SimPLC.WriteOneBitOperand(EnumOperandTypes.Timer, iCurrentIndex, bTimerDone); ;
                     return;
 
                 }
@@ -159,8 +159,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 // Input off: IC returns to the preset and the done bit clears. The stack top keeps
                 // the input value.
-                a_SimPLC.WriteWordOperand(EnumOperandTypes.IC, iCurrentIndex, PResetCurrent);
-                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.TD, iCurrentIndex, false);
+                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, iCurrentIndex, PResetCurrent);
+                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.Timer, iCurrentIndex, false);
             }
         }
 
@@ -179,7 +179,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 API.QueryPerformanceCounter(out m_lInitialCounter);
                 int iCurrentIndex = (int)m_Parameter.GetOperand(0).AllocationNumber;
 
-                m_uPreset = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.IC,
+                m_uPreset = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.TimerCurrent,
                     (int)iCurrentIndex), m_Parameter.GetOperand(0).OperandString);
             }
 
