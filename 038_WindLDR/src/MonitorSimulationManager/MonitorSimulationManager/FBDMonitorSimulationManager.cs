@@ -105,7 +105,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                     if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Timer
                         || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Counter
                         || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Up_Down_Counter
-                        || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Up_Timer
+                        || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.TIMU
                         || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Retentive_Timer
                         || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Down_Timer
                         || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.OneShot_Timer
@@ -134,7 +134,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
         }
 
         /// <summary>
-        /// Increments the operand index for timer and counter blocks
+        /// Adds a timer or counter block's contact (its TC bit) at the operand index and increments the index
         /// </summary>
         /// <param name="listVisibleMonitorItems"></param>
         /// <param name="blockElement"></param>
@@ -148,7 +148,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                 case FBD.CommonEnumerations.FBType.Timer:
                 case FBD.CommonEnumerations.FBType.Counter:
                 case FBD.CommonEnumerations.FBType.Up_Down_Counter:
-                case FBD.CommonEnumerations.FBType.Up_Timer:
+                case FBD.CommonEnumerations.FBType.TIMU:
                 case FBD.CommonEnumerations.FBType.Retentive_Timer:
                 case FBD.CommonEnumerations.FBType.Down_Timer:
                 case FBD.CommonEnumerations.FBType.OneShot_Timer:
@@ -157,6 +157,13 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                 case FBD.CommonEnumerations.FBType.Up_Counter:
                 case FBD.CommonEnumerations.FBType.FREQUENCYMEASURE:
                     //a TC bit is stored in an operand Index
+                    MonitorOperand contact = GetOperandToMonitor(strAllocationNumber, WindLDR.Globals.Constants.MonitorTypes.TimCntOutput);
+                    if (null != contact)
+                    {
+                        WindLDR.MonitorSimulationManager.MonitorItem contactItem = new WindLDR.MonitorSimulationManager.MonitorItem(operandIndex, contact, blockElement);
+                        listVisibleMonitorItems.Add(contactItem);
+                        m_lstMonitorList.Add(contactItem);
+                    }
                     operandIndex = operandIndex + 1;
                     break;
                 default:
@@ -187,7 +194,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
         {
             List<WindLDR.MonitorSimulationManager.MonitorItem> listVisibleMonitorItems = new List<WindLDR.MonitorSimulationManager.MonitorItem>();
             string strAllocationnumber = string.Empty;
-            // Offset added to the block number when addressing the next TC, TP or CP device. It
+            // Offset added to the block number when addressing the next TC, T (its preset) or CP device. It
             // grows once per processed secondary operand, and once more for a non-INT Counter,
             // whose value takes two devices.
             int consecutiveBlockFactor = 0;
@@ -202,7 +209,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
 
                 if (!string.IsNullOrEmpty(strAllocationnumber))
                 {
-                    if (GlobalFunctions.GetOperandType(strAllocationnumber).Equals(Enums.EnumOperandTypes.OETimerCounterContact))
+                    if (GlobalFunctions.GetOperandType(strAllocationnumber).Equals(Enums.EnumOperandTypes.Constant))
                     {
                         
                         // For Timer and Down_Timer, every secondary after the first also monitors
@@ -231,14 +238,14 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                         switch (blockElement.FunctionBlockType)
                         {
                             case FBD.CommonEnumerations.FBType.Timer:
-                            case FBD.CommonEnumerations.FBType.Up_Timer:
+                            case FBD.CommonEnumerations.FBType.TIMU:
                             case FBD.CommonEnumerations.FBType.Retentive_Timer:
                             case FBD.CommonEnumerations.FBType.OneShot_Timer:
                             case FBD.CommonEnumerations.FBType.OneShot_Down_Timer:
                             case FBD.CommonEnumerations.FBType.Down_Timer:
                             case FBD.CommonEnumerations.FBType.Up_Counter:
                             case FBD.CommonEnumerations.FBType.Down_Counter:
-                                strAllocationnumber = GetConsecutiveDeviceAdress("TP", blockElement.BlockNumber + consecutiveBlockFactor);
+                                strAllocationnumber = GetConsecutiveDeviceAdress("T", blockElement.BlockNumber + consecutiveBlockFactor);
                                 actualMonitortype = WindLDR.Globals.Constants.MonitorTypes.PresetValue;
                                 break;
 

@@ -78,8 +78,8 @@ namespace MonitorSimulationManager.Simulation
 
         /// <summary>
         /// Builds the simulated program from the circuit's blocks in the execution order the code
-        /// file takes (each block after the blocks feeding it): the logic blocks and the output
-        /// terminals are executed, other blocks are passed over.
+        /// file takes (each block after the blocks feeding it): the logic blocks, the output
+        /// terminals and TIMU are executed, other blocks are passed over.
         /// </summary>
         private void ImplementProgram()
         {
@@ -90,7 +90,14 @@ namespace MonitorSimulationManager.Simulation
                 {
                     this.simPLC.AddInstruction(new SimLogicFunctionBlock(block));
                 }
+                else if (((IFBEntity)block).FunctionBlockType == FBD.CommonEnumerations.FBType.TIMU)
+                {
+                    // Its preset goes to the timer table, as a ladder timer's, which the timer reads back.
+                    this.simPLC.WriteTimCntTableData(EnumOperandTypes.TimerPreset, block.BlockNumber, new WindLDR.DataClasses.Online.MonitorOperand(block.GetOperand(0).AllocationNumber).Get16bitBinaryConstantData(EnumDataTypes.Integer), EnumTimerCounterType.Constant, (int)FBD.CommonEnumerations.FBType.TIMU);
+                    this.simPLC.AddInstruction(new FBDSimulationMonitor.Simulation.DelayTimer.SimTIMUFunctionBlock(new Parameter(0, new WindLDR.DataClasses.Online.MonitorOperand(block.OperandStructure.AllocationNumber)), block));
+                }
             }
+            this.simPLC.ClearTimCntChanges();
         }
 
 

@@ -8,7 +8,7 @@ namespace MonitorSimulationManager.Simulation
     /// <summary>
     /// Simulates a logic block (AND, OR, XOR, their inverses, NOT) or an output terminal of an FBD
     /// program: it reads the devices wired to its inputs and writes the result to its own device
-    /// (the block's B, the output's Q), inverted where the block's output connector is.
+    /// (the block's B, the output's Q or M), inverted where the block's output connector is.
     /// </summary>
     public class SimLogicFunctionBlock : InstructionImpl
     {
@@ -24,13 +24,13 @@ namespace MonitorSimulationManager.Simulation
         public static bool IsExecuted(FBType type)
         {
             return type == FBType.AND || type == FBType.NAND || type == FBType.OR || type == FBType.NOR
-                || type == FBType.XOR || type == FBType.XNOR || type == FBType.NOT || type == FBType.OUTPUT;
+                || type == FBType.XOR || type == FBType.XNOR || type == FBType.NOT || type == FBType.OUTPUT || type == FBType.InternalRelay;
         }
 
         public override void Execute(SimPLC a_SimPLC)
         {
             FBType type = ((IFBEntity)functionBlock).FunctionBlockType;
-            if (type == FBType.OUTPUT)
+            if (type == FBType.OUTPUT || type == FBType.InternalRelay)
             {
                 SetOneBitValue(GetStateOfSourceConnector(a_SimPLC, functionBlock.InputConnectors[0], false), a_SimPLC);
                 return;

@@ -137,7 +137,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation
                 BaseTime = 0;
             }
             // reset
-            if (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.SystemBit, 8120))
+            if (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.InternalRelay, 8120))
             {
                 SetPerformanceCounter();    // reset counter
                 timerValue = 0;
@@ -206,7 +206,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation
                 this.Preset = (UInt16)preset;
             }
             // reset
-            if (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.SystemBit, 8120))
+            if (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.InternalRelay, 8120))
             {
                 SetPerformanceCounter();    // reset counter
                 this.Preset = (UInt16)preset;
@@ -253,9 +253,8 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation
         /// <returns></returns>
         protected UInt16 GetTimerCurrentValue(SimPLC simPLC, int timerNumber)
         {
-            // Reads the timer's current value from TimerContact memory at timerNumber, using the
-            // TC name as the operand string.
-            return GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.TIMER_CONTACT, timerNumber), "TC" + timerNumber);
+            // Reads the timer's current value at timerNumber, using the TC name as the operand string.
+            return GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.TimerCurrent, timerNumber), "TC" + timerNumber);
         }
     }
 }

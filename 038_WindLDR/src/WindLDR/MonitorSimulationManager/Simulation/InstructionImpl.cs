@@ -481,7 +481,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
         /// <summary>
         /// A constant preset is read from the timer's or counter's own preset register, chosen by
-        /// whether the block's device address is an output.
+        /// whether the block's device address is a timer.
         /// </summary>
         public long GetPresetValue(SimPLC simPLC, WindLDR.Globals.Structures.OperandStruct operandStruct, FBCommonInterfaces.IFunctionBlock functionBlock, EnumDataTypes dataType, int timerCounterNumber)
         {
@@ -491,15 +491,15 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (eot == EnumOperandTypes.Constant)
             {
-                if (GlobalFunctions.GetOperandTypeFromAllocationNumber(functionBlock.GetDeviceAddress()) == EnumOperandTypes.OutputY)
+                if (GlobalFunctions.GetOperandTypeFromAllocationNumber(functionBlock.GetDeviceAddress()) == EnumOperandTypes.Timer)
                 {
-                    allocNum = "T" + timerCounterNumber.ToString();
+                    eot = EnumOperandTypes.TimerPreset;
                 }
                 else
                 {
-                    allocNum = "C" + timerCounterNumber.ToString();
+                    eot = EnumOperandTypes.CounterPreset;
                 }
-                eot = EnumOperandTypes.TIMER_COUNTER_PRESET;
+                return dataType == EnumDataTypes.Word ? simPLC.ReadWordOperand(eot, timerCounterNumber) : simPLC.ReadDoubleWordOperand(eot, timerCounterNumber);
             }
 
             if (dataType == EnumDataTypes.Word)

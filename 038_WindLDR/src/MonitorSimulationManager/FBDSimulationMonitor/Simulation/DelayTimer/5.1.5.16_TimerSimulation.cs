@@ -452,8 +452,8 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
             //Execute this, it will handle rising, falling and ON and OFF operations
             bool bOutputState =ExecuteUpTimer(a_SimPLC, iTimerCounterNumber, iPresetValue, iTimeUnit, bInputState, PrevState, functionBlock.FunctionBlockType,ref TimerValue); 
             //Save Timer Value and output
-            a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, iTimerCounterNumber, TimerValue);
-            a_SimPLC.WriteOneBitOperand(EnumOperandTypes.TimerCounterStatus, iTimerCounterNumber, bOutputState);
+            a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, iTimerCounterNumber, TimerValue);
+            a_SimPLC.WriteOneBitOperand(EnumOperandTypes.Timer, iTimerCounterNumber, bOutputState);
             //Take this input for the next time
             PrevState = bInputState;
         }
