@@ -113,7 +113,7 @@ namespace WINDLDR
                 this.EnableDisableNextPreviousScreenButtons();
                 // The editing and clipboard buttons follow the selection of whichever screen is
                 // active after creation.
-                var enable = (WNVManager.Default.ActiveScreen != null && WNVManager.Default.ActiveScreen.SelectedComponents.List.Count > 0);
+                var enable = (WNVManager.Default.ActiveScreen.SelectedComponents.List.Count > 0);
                 this.NVEditing.BtnArrange.Enabled = enable;
                 this.NVClipBoard.ButtonWNVCopy.Enabled = enable;
                 this.NVClipBoard.ButtonWNVCut.Enabled = enable;
@@ -137,7 +137,7 @@ namespace WINDLDR
                 // This creates a popup screen with the same follow-up as a base screen.
                 WNVScreenEntityManager.Default.CreateNewScreen("Popup Screen", string.Empty, false);
                 this.EnableDisableNextPreviousScreenButtons();
-                var enable = (WNVManager.Default.ActiveScreen != null && WNVManager.Default.ActiveScreen.SelectedComponents.List.Count > 0);
+                var enable = (WNVManager.Default.ActiveScreen.SelectedComponents.List.Count > 0);
                 this.NVEditing.BtnArrange.Enabled = enable;
                 this.NVClipBoard.ButtonWNVCopy.Enabled = enable;
                 this.NVClipBoard.ButtonWNVCut.Enabled = enable;
@@ -162,7 +162,7 @@ namespace WINDLDR
                 // true, so it shares the popup numbering space.
                 WNVScreenEntityManager.Default.CreateNewScreen("Popup Screen", string.Empty, true);
                 this.EnableDisableNextPreviousScreenButtons();
-                var enable = (WNVManager.Default.ActiveScreen != null && WNVManager.Default.ActiveScreen.SelectedComponents.List.Count > 0);
+                var enable = (WNVManager.Default.ActiveScreen.SelectedComponents.List.Count > 0);
                 this.NVEditing.BtnArrange.Enabled = enable;
                 this.NVClipBoard.ButtonWNVCopy.Enabled = enable;
                 this.NVClipBoard.ButtonWNVCut.Enabled = enable;
