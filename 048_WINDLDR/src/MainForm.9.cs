@@ -407,8 +407,8 @@ namespace WINDLDR
 
         private void btnToolBox_Click(object sender, EventArgs e)
         {
-            // Checked still holds the state before the click, so negating it toggles the toolbar.
-            ShowHideToolbar(Toolbars.Toolbox, !this.ButtonToolBox.Checked);
+            // Hidden when it stands in front, else shown in front (of the other windows of its dock too).
+            ShowHideToolbar(Toolbars.Toolbox, !(GetToolbarVisibility(Toolbars.Toolbox) && this.dockToolBoxWindow.Selected));
         }
 
         private void btnTagEditor_Click(object sender, EventArgs e)
@@ -421,7 +421,7 @@ namespace WINDLDR
         {
             // Shown as the Cross Reference command shows it: the uses of the operand under the
             // cursor, its window docked.
-            if (!GetToolbarVisibility(Toolbars.CrossReference))
+            if (!GetToolbarVisibility(Toolbars.CrossReference) || !this.dockCrossReferenceWindow.Selected)
                 MainController.Instance.ExcuteFileMenuCommand(3009, new int[] { });
             else
                 ShowHideToolbar(Toolbars.CrossReference, false);
@@ -429,7 +429,7 @@ namespace WINDLDR
 
         private void btnProjectWindow_Click(object sender, EventArgs e)
         {
-            ShowHideToolbar(Toolbars.ProjectWindow, !this.ButtonProjectWindow.Checked);
+            ShowHideToolbar(Toolbars.ProjectWindow, !(GetToolbarVisibility(Toolbars.ProjectWindow) && this.dockProjectWindow.Selected));
         }
 
         private void btnInfoWindow_Click(object sender, EventArgs e)
@@ -439,7 +439,7 @@ namespace WINDLDR
 
         private void btnPropertySheet_Click(object sender, EventArgs e)
         {
-            ShowHideToolbar(Toolbars.PropertySheet, !this.ButtonPropertySheet.Checked);
+            ShowHideToolbar(Toolbars.PropertySheet, !(GetToolbarVisibility(Toolbars.PropertySheet) && this.dockPropertyEditor.Selected));
         }
 
         private void btnUserDefinedMacroSheet_Click(object sender, EventArgs e)
