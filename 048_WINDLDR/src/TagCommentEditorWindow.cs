@@ -114,6 +114,12 @@ namespace WINDLDR
                     }
                 }
             }
+            // None selected (e.g. the list of a project made or opened since): the boxes are emptied, as Windows empties the
+            // operand box with the list (Mono keeps its text), so the last project's operand, tag and comment aren't stored here.
+            if (operandCombo.SelectedIndex < 0)
+            {
+                operandCombo.Text = tagNameText.Text = commentText.Text = string.Empty;
+            }
         }
 
         /// <summary>Lists the operands again and selects the one with the allocation number, if the tag list holds it.</summary>
