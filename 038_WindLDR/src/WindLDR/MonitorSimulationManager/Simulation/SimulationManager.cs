@@ -490,26 +490,26 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // The type is re-derived from the operand text, and the operand object passed in is
             // changed to match, so the caller sees the new type.
             EnumOperandTypes operandType = GlobalFunctions.GetOperandType(operand);
-            if(operandType == EnumOperandTypes.CC)
+            if(operandType == EnumOperandTypes.Counter)
             {
-                if (operand[0] == 'c')
+                if (a_MonitorOperand.MonitorType == WindLDR.Globals.Constants.MonitorTypes.CurrentValue)
                 {
-                    a_MonitorOperand.OperandType = EnumOperandTypes.CounterScWord;
+                    a_MonitorOperand.OperandType = EnumOperandTypes.CounterCurrent;
                 }
-                else if (operand[0] == 'C')
+                else if (a_MonitorOperand.MonitorType == WindLDR.Globals.Constants.MonitorTypes.PresetValue)
                 {
-                    a_MonitorOperand.OperandType = EnumOperandTypes.CounterPvWord;
+                    a_MonitorOperand.OperandType = EnumOperandTypes.CounterPreset;
                 }
             }
-            else if (operandType == EnumOperandTypes.TC)
+            else if (operandType == EnumOperandTypes.Timer)
             {
-                if (operand[0] == 't')
+                if (a_MonitorOperand.MonitorType == WindLDR.Globals.Constants.MonitorTypes.CurrentValue)
                 {
-                    a_MonitorOperand.OperandType = EnumOperandTypes.TimerScWord;
+                    a_MonitorOperand.OperandType = EnumOperandTypes.TimerCurrent;
                 }
-                else if (operand[0] == 'T')
+                else if (a_MonitorOperand.MonitorType == WindLDR.Globals.Constants.MonitorTypes.PresetValue)
                 {
-                    a_MonitorOperand.OperandType = EnumOperandTypes.TimerPvWord;
+                    a_MonitorOperand.OperandType = EnumOperandTypes.TimerPreset;
                 }
             }
             else if(operandType == EnumOperandTypes.SR)
