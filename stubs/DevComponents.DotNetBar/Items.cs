@@ -418,13 +418,22 @@ namespace DevComponents.DotNetBar
         // at its own size, the tool strip's default, and the items beyond it went to its overflow); in a row, it is as tall
         // as its tallest item (Mono gives a row a tool strip's height: the application menu's columns were cut). It stands
         // at its host's top left: centred at the size it had then, it stood past the host's edge once grown.
-        ItemContainer(ItemStrip strip) : base(new ToolStripControlHost(strip) { AutoSize = true, ControlAlign = ContentAlignment.TopLeft }, strip.Items) =>
+        ItemContainer(ItemStrip strip) : base(new StripHost(strip) { AutoSize = true, ControlAlign = ContentAlignment.TopLeft }, strip.Items) =>
             strip.Layout += (s, e) =>
             {
                 Size preferred = strip.GetPreferredSize(Size.Empty);
                 strip.Size = new Size(preferred.Width, Math.Max(preferred.Height, strip.Items.Cast<ToolStripItem>().Where(i => i.Available)
                     .Select(i => i.GetPreferredSize(Size.Empty).Height + i.Margin.Vertical + strip.Padding.Vertical).DefaultIfEmpty(0).Max()));
             };
+
+        // Mono's host disposes the control it hosts from its own finalizer too: a strip that was painted (the application
+        // menu's columns) then had its double buffer freed twice, which threw on the finalizer thread as the program ended
+        // (logged); the strip is disposed by a Dispose call only.
+        class StripHost : ToolStripControlHost
+        {
+            public StripHost(ItemStrip strip) : base(strip) { }
+            protected override void Dispose(bool disposing) { if (disposing) base.Dispose(disposing); }
+        }
 
         internal ItemContainer(ToolStripItemCollection target, object control) : base(new ToolStripLabel(), target) => ContainerControl = control;
 
