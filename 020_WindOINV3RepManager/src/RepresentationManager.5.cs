@@ -193,26 +193,19 @@ namespace WindOINV3.RepManager
         /// <returns></returns>
         private Representation GetEntityType(eEntityType entityType)
         {
-            // This maps an entity type to the type code passed to GetDefaultRepresentation: 4 for
-            // the listed label, switch and dial types, 8 for the graphic recorder, 6 for the bar
-            // graph, and 1 for all others.
+            // This maps an entity type to the type code passed to GetDefaultRepresentation: 4 (the
+            // standard shape the screen places them under) for the listed displays, meter and pie
+            // chart, 8 for the graphic recorder, 6 for the bar graph, and 1 for all others.
             ushort partTypeForComplex = 4;
 
-            if (entityType == eEntityType.DEVICELABEL ||
-                entityType == eEntityType.DEVICELABEL_ADDRESS ||
-                entityType == eEntityType.DEVICEBIT ||
-                entityType == eEntityType.DEVICEREGISTER ||
-                entityType == eEntityType.DEVICETIMER ||
-                entityType == eEntityType.DEVICEWORD ||
-                entityType == eEntityType.NEUTRALBOX ||
-                entityType == eEntityType.NEUTRALPLATE ||
-                entityType == eEntityType.SWITCH_COIL ||
-                entityType == eEntityType.SWITCH_FLAG ||
-                entityType == eEntityType.SWITCH_SPECIAL ||
-                entityType == eEntityType.SWITCH_SYSTEM ||
-                entityType == eEntityType.ELECTRONIC_DIAL ||
-                entityType == eEntityType.MEASURING_POINTER ||
-                entityType == eEntityType.MULTI_LINE_LABEL)
+            if (entityType == eEntityType.E_MESSAGEDISPLAY ||
+                entityType == eEntityType.E_MESSAGESWITCHINGDISPLAY ||
+                entityType == eEntityType.E_NUMERICALDISPLAY ||
+                entityType == eEntityType.E_CHARACTERINPUT ||
+                entityType == eEntityType.E_NUMERICINPUT ||
+                entityType == eEntityType.E_METER ||
+                entityType == eEntityType.E_CALENDAR ||
+                entityType == eEntityType.E_PIECHART)
             {
                 partTypeForComplex = 4;
             }
