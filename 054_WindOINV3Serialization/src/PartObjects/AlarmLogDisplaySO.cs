@@ -274,7 +274,7 @@ namespace WindOINV3.Serialization.PartObjects
             //Get PartData
             GetData(ref partDataCDC);
 
-            alarmLogDisplayCDC.ImageType = eImageType.IMAGE_OFF;
+            alarmLogDisplayCDC.ImageType = eImageType.Flange;
             alarmLogDisplayCDC.EntityType = eEntityType.E_ALARMLOGDISPLAY;
             alarmLogDisplayCDC.Comment = m_sComment;
             alarmLogDisplayCDC.CurrentMode = GetCurrentMode(headerRangeStructure.currentMode);

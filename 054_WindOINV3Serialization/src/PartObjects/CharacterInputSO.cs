@@ -1218,7 +1218,7 @@ namespace WindOINV3.Serialization.PartObjects
 			}
 			RepresentationManager.Default.OnSetColorsFromLayerdata(layerDataCDC, ref partLabelCDC);
 			// Reverses SetDisplayDataRange: both kinds 0 means no image, both 3 means a library
-			// image, and any other pair is read as a non-library image.
+			// image, and any other pair is read as the standard image.
 			if (0 == displayDataRangeStruct.kindOFFLibrary && 0 == displayDataRangeStruct.kindONLibrary)
 			{
 				partLabelCDC.ImageType = eImageType.E_NO_IMAGE;
@@ -1229,7 +1229,7 @@ namespace WindOINV3.Serialization.PartObjects
 			}
 			else
 			{
-				partLabelCDC.ImageType = eImageType.E_PICTURE_IMAGE;
+				partLabelCDC.ImageType = eImageType.E_STANDARD_IMAGE;
 			}
 		}
 

@@ -1082,7 +1082,7 @@ namespace WindOINV3.Serialization.PartObjects
             // Getting the part label data
             this.GetData(ref partDataCDC);
 
-            dataLogDisplayCDC.ImageType = eImageType.Ordinary;
+            dataLogDisplayCDC.ImageType = eImageType.Flange;
             dataLogDisplayCDC.EntityType = eEntityType.E_DATALOGDISPLAY;
             dataLogDisplayCDC.Comment = this.m_sComment;
             dataLogDisplayCDC.CurrentMode = this.GetCurrentMode(this.headerRangeStructure.currentMode);

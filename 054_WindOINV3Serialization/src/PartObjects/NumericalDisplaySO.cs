@@ -1811,8 +1811,8 @@ namespace WindOINV3.Serialization.PartObjects
             }
             RepresentationManager.Default.OnSetColorsFromLayerdata(objLayerDataCDC, ref partLabelCDC);
 
-            // Kinds 3/3 mean a library image and 0/0 mean no image. Any other combination is
-            // treated as text.
+            // Kinds 3/3 mean a library image and 0/0 mean no image. Any other combination is the
+            // standard image, whose layers SetLayerData writes.
             if (actionDataRange2Struct.kindOFFLibrary == 3 && actionDataRange2Struct.kindONLibrary == 3)   //if library
             {
                 partLabelCDC.ImageType = eImageType.LIBRARY;
@@ -1823,7 +1823,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                partLabelCDC.ImageType = eImageType.TEXT;   //text
+                partLabelCDC.ImageType = eImageType.E_STANDARD_IMAGE;
             }
 
         }

@@ -1533,7 +1533,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             RepresentationManager.Default.OnSetColorsFromLayerdata( partLayerDataCDC, ref partLabelCDC );
             // Both kinds being 3 means a library image and both being 0 means no image. Any other
-            // combination is treated as a rectangle. SetDisplayDataRange writes 3 and 0 to match.
+            // combination is the standard image. SetDisplayDataRange writes 3 and 0 to match.
             if ( displayDataRangeStruct.kindOFFLibrary == 3 && displayDataRangeStruct.kindONLibrary == 3 )
             {
                 partLabelCDC.ImageType = eImageType.LIBRARY;
@@ -1544,7 +1544,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             { 
-                partLabelCDC.ImageType = eImageType.RECTANGLE;
+                partLabelCDC.ImageType = eImageType.E_STANDARD_IMAGE;
             }
         }
 

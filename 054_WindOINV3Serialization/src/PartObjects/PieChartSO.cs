@@ -400,7 +400,7 @@ namespace WindOINV3.Serialization.PartObjects
             layerData = RepresentationManager.Default.OnGetLayerdata(pieChartCDC); 
 
             //Based on the Image type set the Flange data
-            if (pieChartCDC.ImageType == eImageType.Color)
+            if (pieChartCDC.ImageType == eImageType.E_NO_IMAGE)
             {
                 this.flangeDataStruct.offLibraryNo = 0;
                 this.flangeDataStruct.onLibraryNo = 0;
@@ -410,7 +410,7 @@ namespace WindOINV3.Serialization.PartObjects
                 this.flangeDataStruct.kindONLibrary = 0;
                 this.flangeDataStruct.partsLibraryID = 0;
             }
-            else if (pieChartCDC.ImageType == eImageType.LIBRARY)
+            else if (pieChartCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 //Fill flange data struct
                 this.flangeDataStruct.kindOFFLibrary = 1;
@@ -761,11 +761,11 @@ namespace WindOINV3.Serialization.PartObjects
         private void GetFlangeData(ref PartLabelCDC partLabelCDC)
         {
             LayerDataCDC layer = new LayerDataCDC();
-            // Only a zero kindOFFLibrary switches the image type to colour. Otherwise the existing
+            // Only a zero kindOFFLibrary switches the image type to none. Otherwise the existing
             // image type is left unchanged.
             if (this.flangeDataStruct.kindOFFLibrary == 0)
             {
-                partLabelCDC.ImageType = eImageType.Color;
+                partLabelCDC.ImageType = eImageType.E_NO_IMAGE;
             }
 
             layer.m_byOffLibraryNo = this.flangeDataStruct.offLibraryNo;

@@ -293,9 +293,9 @@ namespace WindOINV3.Serialization.PartObjects
         /// <param name="a_SwitchData1Struct">    Reference to SWITCH_DATA1_STRUCT</param>
         private void SetLayerDataForSwitchData(PartLabelCDC a_PartLabelCDC, ref SWITCH_DATA1_STRUCT a_SwitchData1Struct, ref List<LayerDataCDC.LAYERDATA_STRUCT> a_SwitchOffLayerDataStruct, ref List<LayerDataCDC.LAYERDATA_STRUCT> a_SwitchOnLayerDataStruct)
         {
-            // Layers are copied only for complex images. Otherwise the counts keep their earlier
-            // values (0 from the constructor) and no layer entries are added.
-            if (a_PartLabelCDC.ImageType == eImageType.COMPLEX_IMAGE)
+            // Layers are copied only for the standard image. Otherwise the counts keep their
+            // earlier values (0 from the constructor) and no layer entries are added.
+            if (a_PartLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 LayerDataCDC layerDataCDC = new LayerDataCDC();
                 layerDataCDC = RepresentationManager.Default.OnGetLayerdata(a_PartLabelCDC);
@@ -686,7 +686,7 @@ namespace WindOINV3.Serialization.PartObjects
             objPotentiometerCDC.CurrentMode = GetCurrentMode(m_HeaderRangeStruct.m_nCurrentMode);
             ((gComponent as GroupComponent).partDataCDC as PartImageCDC).OFFImageID = (ushort)m_HeaderRangeStruct.m_nComplexID;
             objPotentiometerCDC.ptStart = m_ptLeftTop;
-            objPotentiometerCDC.ImageType = eImageType.COMPLEX_IMAGE;
+            objPotentiometerCDC.ImageType = eImageType.E_STANDARD_IMAGE;
             objPotentiometerCDC.PartName = m_sPartsName;
             bool IsAnalogPotentiometer = BitOperations.GetBitAtPosition(m_ActionDataRange1Struct.m_byOption, 0);
             objPotentiometerCDC.VolumeType = (IsAnalogPotentiometer == true) ? eVolumeType.ANALOG_POTENTIOMETER : eVolumeType.LIMIT_SELECTOR;
