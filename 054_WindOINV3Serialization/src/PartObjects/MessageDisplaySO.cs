@@ -628,11 +628,11 @@ namespace WindOINV3.Serialization.PartObjects
             }
             RepresentationManager.Default.OnSetColorsFromLayerdata(objLayerData, ref partLabelCDC);
 
-            // When both library kinds are 3 the image is a part library, and when both are 0 there
-            // is no image. Any other pair is treated as a picture.
+            // When both library kinds are 3 the image is a picture, and when both are 0 there is no
+            // image. Any other pair is the standard image with its layers.
             if (actionDataRangeStruct.kindOFFLibrary == 3 && actionDataRangeStruct.kindONLibrary == 3)
             {
-                partLabelCDC.ImageType = eImageType.E_STANDARD_IMAGE;
+                partLabelCDC.ImageType = eImageType.E_PICTURE_IMAGE;
             }
             else if (actionDataRangeStruct.kindOFFLibrary == 0 && actionDataRangeStruct.kindONLibrary == 0)
             {
@@ -640,7 +640,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                partLabelCDC.ImageType = eImageType.E_PICTURE_IMAGE;
+                partLabelCDC.ImageType = eImageType.E_STANDARD_IMAGE;
             }
         }
 
@@ -1057,9 +1057,9 @@ namespace WindOINV3.Serialization.PartObjects
             actionDataRangeStruct.height = (short)(Math.Abs(objmessageDisplayCDC.ptEnd.Y - objmessageDisplayCDC.ptStart.Y) + 1);
             LayerDataCDC objLayerDataCDC = RepresentationManager.Default.OnGetLayerdata(objmessageDisplayCDC);
 
-            // For a part library or no image, the layer counts are forced to 0, so no layer bytes
-            // are written.
-            if (objmessageDisplayCDC.ImageType == eImageType.E_STANDARD_IMAGE)
+            // For a picture or no image, the layer counts are forced to 0, so no layer bytes are
+            // written.
+            if (objmessageDisplayCDC.ImageType == eImageType.E_PICTURE_IMAGE)
             {
                 objLayerDataCDC.m_byOffLibraryNo = 0;
                 objLayerDataCDC.m_byOnLibraryNo = 0;
@@ -1085,7 +1085,7 @@ namespace WindOINV3.Serialization.PartObjects
                 LayerDataCDC.LAYERDATA_STRUCT objDataStructCdc = objLayerDataCDC.m_OffLayerDataArray[iLibraryIndex];
                 m_arrOffLayerData.Add(objDataStructCdc);
             }
-            if (objmessageDisplayCDC.ImageType == eImageType.E_STANDARD_IMAGE)
+            if (objmessageDisplayCDC.ImageType == eImageType.E_PICTURE_IMAGE)
             {
                 actionDataRangeStruct.partsLibraryID = (short)objmessageDisplayCDC.OFFImageID;
             }

@@ -2335,11 +2335,11 @@ namespace WindOINV3.Serialization.PartObjects
             // example, a start X of 10 with width 100 gives an end X of 109.
             meterCDC.ptEnd = new Point(meterCDC.ptStart.X + this.flangeDataStruct.Width - 1, meterCDC.ptStart.Y + this.flangeDataStruct.Height - 1);
 
-            // KindOFFLibrary 3 is a parts library image and 1 is a bitmap; anything else is
-            // treated as no image. SetFlangeData writes the same codes.
+            // KindOFFLibrary 3 is a picture and 1 the standard image with its layers; anything else
+            // is treated as no image. SetFlangeData writes the same codes.
             if (this.flangeDataStruct.KindOFFLibrary == 3)
             {
-                meterCDC.ImageType = eImageType.E_STANDARD_IMAGE;
+                meterCDC.ImageType = eImageType.E_PICTURE_IMAGE;
 
                 // Picture IDs are renumbered only outside a part library. The stored ID is
                 // replaced only when the change succeeds.
@@ -2358,7 +2358,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else if (this.flangeDataStruct.KindOFFLibrary == 1)
             {
-                meterCDC.ImageType = eImageType.E_PICTURE_IMAGE;
+                meterCDC.ImageType = eImageType.E_STANDARD_IMAGE;
             }
             else
             {
@@ -2412,10 +2412,10 @@ namespace WindOINV3.Serialization.PartObjects
             LayerDataCDC cdcLayerData = RepresentationManager.Default.OnGetLayerdata(meterCDC);
             this.flangeDataStruct.PartsLibraryID = cdcLayerData.m_nPartLibraryID;
 
-            // Parts library images and no image carry no layer entries, so both counts are forced
-            // to 0. The layer data counts are updated as well, which keeps the loops below from
-            // copying entries.
-            if (meterCDC.ImageType == eImageType.E_NO_IMAGE || meterCDC.ImageType == eImageType.E_STANDARD_IMAGE)
+            // Pictures and no image carry no layer entries, so both counts are forced to 0. The
+            // layer data counts are updated as well, which keeps the loops below from copying
+            // entries.
+            if (meterCDC.ImageType == eImageType.E_NO_IMAGE || meterCDC.ImageType == eImageType.E_PICTURE_IMAGE)
             {
                 this.flangeDataStruct.OffLibraryNo = 0;
                 this.flangeDataStruct.OnLibraryNo = 0;
@@ -2436,7 +2436,7 @@ namespace WindOINV3.Serialization.PartObjects
                     this.flangeDataStruct.PartsLibraryID = cdcLayerData.m_nPartLibraryID;
                 }
             }
-            else if (meterCDC.ImageType == eImageType.E_PICTURE_IMAGE)
+            else if (meterCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 this.flangeDataStruct.KindOFFLibrary = 1;
                 this.flangeDataStruct.KindONLibrary = 1;
