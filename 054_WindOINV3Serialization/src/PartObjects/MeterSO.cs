@@ -1592,8 +1592,7 @@ namespace WindOINV3.Serialization.PartObjects
                 this.m_arrOffLayerData.Add(layerData);
             }
 
-            // On layer entries are stored by index, not appended. m_arrOnLayerData must already
-            // hold at least OnLibraryNo items, or this assignment throws.
+            // On layer entries are appended too.
             for (int iCounter = 0; iCounter < this.flangeDataStruct.OnLibraryNo; iCounter++)
             {
                 LayerDataCDC.LAYERDATA_STRUCT layerData = new LayerDataCDC.LAYERDATA_STRUCT();
@@ -1601,7 +1600,7 @@ namespace WindOINV3.Serialization.PartObjects
                 layerData.m_byBgColor = rw.ReadByte();
                 layerData.m_byDummy = rw.ReadByte();
                 layerData.m_byPattern = rw.ReadByte();
-                this.m_arrOnLayerData[iCounter] = layerData;
+                this.m_arrOnLayerData.Add(layerData);
             }
 
             // Action Data Scale and Label structures
