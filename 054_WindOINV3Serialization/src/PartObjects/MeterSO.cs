@@ -1896,9 +1896,8 @@ namespace WindOINV3.Serialization.PartObjects
 
             PartDataCDC.DisplaySecurity = CDC.Helper.GetSecurityGroup(this.actionDataRange1Struct.passwordDisplay, MAX_BIN16PLUS_VALUE);
 
-            // When both images are parts library images, the plate colour is taken from the action
-            // data copy. GetFlangeData later sets it again from the header, so the header value is
-            // the one that remains.
+            // When both images are pictures, the plate colour is taken from the action data copy.
+            // For the standard image GetFlangeData then sets it from the view's plate layer.
             if (this.flangeDataStruct.KindOFFLibrary == 3
                 && this.flangeDataStruct.KindONLibrary == 3)
             {
@@ -2394,10 +2393,6 @@ namespace WindOINV3.Serialization.PartObjects
 
             partLabelCDC = meterCDC;
             RepresentationManager.Default.OnSetColorsFromLayerdata(cdcLayerData, ref partLabelCDC);
-
-            // This runs after the layer colours are applied, so the header plate colour wins over
-            // any colour set from layer data.
-            meterCDC.PlateColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(this.meterHeaderRangeStruct.PlateColor);
         }
 
         /// <summary>
