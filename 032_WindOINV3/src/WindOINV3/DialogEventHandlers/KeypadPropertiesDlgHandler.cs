@@ -71,6 +71,15 @@ namespace WindOINV3.DialogEventHandlers
             {
                 partDataCDCLocalCopy.OffOrFlangeForeColor = keypadPropertiesDialog.btnForegrndColor.SelectedColor;
                 partDataCDCLocalCopy.OffOrFlangeBackColor = keypadPropertiesDialog.btnBackgrndColor.SelectedColor;
+                // The keys draw these colours and keep them (a key pad is saved as its keys).
+                if (selectedComponent is GroupComponent)
+                {
+                    foreach (IComponent key in ((GroupComponent)selectedComponent).ComponentList)
+                    {
+                        ((ShapeComponent)key).partDataCDC.OffOrFlangeForeColor = partDataCDCLocalCopy.OffOrFlangeForeColor;
+                        ((ShapeComponent)key).partDataCDC.OffOrFlangeBackColor = partDataCDCLocalCopy.OffOrFlangeBackColor;
+                    }
+                }
                 partDataCDCLocalCopy.IsOkButtonClickedOnDialog = true;
                 selectedComponent.partDataCDC = partDataCDCLocalCopy;
                 keypadPropertiesDialog.DialogResult = DialogResult.OK;

@@ -298,6 +298,15 @@ namespace WindOINV3.DialogEventHandlers
             partLabelCDCLocalCopy.OnOrSwitchBackColor = potentiometerCDCLocalCopy.OnOrSwitchBackColor;
             partLabelCDCLocalCopy.OnOrSwitchForeColor = potentiometerCDCLocalCopy.OnOrSwitchForeColor;
             partLabelCDCLocalCopy.OnOrSwitchPattern = potentiometerCDCLocalCopy.OnOrSwitchPattern;
+            // The switches (the children after the flange) draw and keep the switch colours as their
+            // own, as a new potentiometer's defaults give them.
+            for (int i = 1; i < (selectedComponent as GroupComponent).ComponentList.Count; i++)
+            {
+                PartDataCDC switchCDC = ((selectedComponent as GroupComponent).ComponentList[i] as ShapeComponent).partDataCDC;
+                switchCDC.OffOrFlangeForeColor = potentiometerCDCLocalCopy.OnOrSwitchForeColor;
+                switchCDC.OffOrFlangeBackColor = potentiometerCDCLocalCopy.OnOrSwitchBackColor;
+                switchCDC.OffOrFlangePattern = potentiometerCDCLocalCopy.OnOrSwitchPattern;
+            }
         }
 
         private void ValidateTriggerConditionTabInCDC()
