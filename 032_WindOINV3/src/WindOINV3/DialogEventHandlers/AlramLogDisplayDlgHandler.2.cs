@@ -162,12 +162,12 @@ namespace WindOINV3.DialogEventHandlers
                                     component.EndPoint = new System.Drawing.Point(bottomRightX, bottomRightY);
 
                                     // Key buttons take the display's colours and pattern only when
-                                    // the image type is Fixed. Black colours and the None and Mesh
-                                    // patterns are not copied over.
+                                    // their image type is the standard image, as the alarm list's do.
+                                    // Black colours and the None and Mesh patterns are not copied over.
                                     if (component.ComponentType == "KEYBUTTON")
                                     {
                                         //to commitise button    
-                                        if (((PartImageCDC)((PartObjectComponent)component).partDataCDC).ImageType == eImageType.Fixed)
+                                        if (((PartImageCDC)((PartObjectComponent)component).partDataCDC).ImageType == eImageType.E_STANDARD_IMAGE)
                                         {
                                             if (alramLogDisplayCDC_LocalCopy.OnOrSwitchBackColor != Color.Black)
                                             {

@@ -1520,9 +1520,9 @@ namespace WindOINV3.DialogEventHandlers
 						component.EndPoint = new Point(xEndPoint, yEndPoint);
 						if (component.ComponentType == "KEYBUTTON")
 						{
-							if (((PartObjectComponent)component).partDataCDC.ImageType == eImageType.ONE_IMAGE)
+							if (((PartObjectComponent)component).partDataCDC.ImageType == eImageType.E_STANDARD_IMAGE)
 							{
-								// Black counts as "not set" here and is not copied, so a one-image
+								// Black counts as "not set" here and is not copied, so a standard-image
 								// key button keeps its own colour unless a non-black colour was
 								// chosen.
 								if (dataLogDisplayCDC_LocalCopy.OnOrSwitchBackColor != Color.Black)

@@ -350,7 +350,7 @@ namespace WindOINV3.DialogEventHandlers
                     #region Indicator Lamp
                     if (item.ComponentType == "KEYBUTTON")
                     {
-                        if (((PartImageCDC)((ShapeComponent)item).partDataCDC).ImageType == eImageType.SYMBOLIMAGE)
+                        if (((PartImageCDC)((ShapeComponent)item).partDataCDC).ImageType == eImageType.E_STANDARD_IMAGE)
                         {
                             // Black, NONE and TRANSPARENT count here as "not set", so the child's
                             // existing colours and pattern are kept in those cases.
