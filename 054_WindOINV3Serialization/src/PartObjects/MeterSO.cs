@@ -1592,8 +1592,7 @@ namespace WindOINV3.Serialization.PartObjects
                 this.m_arrOffLayerData.Add(layerData);
             }
 
-            // On layer entries are stored by index, not appended. m_arrOnLayerData must already
-            // hold at least OnLibraryNo items, or this assignment throws.
+            // On layer entries are appended too.
             for (int iCounter = 0; iCounter < this.flangeDataStruct.OnLibraryNo; iCounter++)
             {
                 LayerDataCDC.LAYERDATA_STRUCT layerData = new LayerDataCDC.LAYERDATA_STRUCT();
@@ -1601,7 +1600,7 @@ namespace WindOINV3.Serialization.PartObjects
                 layerData.m_byBgColor = rw.ReadByte();
                 layerData.m_byDummy = rw.ReadByte();
                 layerData.m_byPattern = rw.ReadByte();
-                this.m_arrOnLayerData[iCounter] = layerData;
+                this.m_arrOnLayerData.Add(layerData);
             }
 
             // Action Data Scale and Label structures
@@ -1897,9 +1896,8 @@ namespace WindOINV3.Serialization.PartObjects
 
             PartDataCDC.DisplaySecurity = CDC.Helper.GetSecurityGroup(this.actionDataRange1Struct.passwordDisplay, MAX_BIN16PLUS_VALUE);
 
-            // When both images are parts library images, the plate colour is taken from the action
-            // data copy. GetFlangeData later sets it again from the header, so the header value is
-            // the one that remains.
+            // When both images are pictures, the plate colour is taken from the action data copy.
+            // For the standard image GetFlangeData then sets it from the view's plate layer.
             if (this.flangeDataStruct.KindOFFLibrary == 3
                 && this.flangeDataStruct.KindONLibrary == 3)
             {
@@ -2335,11 +2333,11 @@ namespace WindOINV3.Serialization.PartObjects
             // example, a start X of 10 with width 100 gives an end X of 109.
             meterCDC.ptEnd = new Point(meterCDC.ptStart.X + this.flangeDataStruct.Width - 1, meterCDC.ptStart.Y + this.flangeDataStruct.Height - 1);
 
-            // KindOFFLibrary 3 is a parts library image and 1 is a bitmap; anything else is
-            // treated as no image. SetFlangeData writes the same codes.
+            // KindOFFLibrary 3 is a picture and 1 the standard image with its layers; anything else
+            // is treated as no image. SetFlangeData writes the same codes.
             if (this.flangeDataStruct.KindOFFLibrary == 3)
             {
-                meterCDC.ImageType = eImageType.E_STANDARD_IMAGE;
+                meterCDC.ImageType = eImageType.E_PICTURE_IMAGE;
 
                 // Picture IDs are renumbered only outside a part library. The stored ID is
                 // replaced only when the change succeeds.
@@ -2358,7 +2356,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else if (this.flangeDataStruct.KindOFFLibrary == 1)
             {
-                meterCDC.ImageType = eImageType.E_PICTURE_IMAGE;
+                meterCDC.ImageType = eImageType.E_STANDARD_IMAGE;
             }
             else
             {
@@ -2395,10 +2393,6 @@ namespace WindOINV3.Serialization.PartObjects
 
             partLabelCDC = meterCDC;
             RepresentationManager.Default.OnSetColorsFromLayerdata(cdcLayerData, ref partLabelCDC);
-
-            // This runs after the layer colours are applied, so the header plate colour wins over
-            // any colour set from layer data.
-            meterCDC.PlateColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(this.meterHeaderRangeStruct.PlateColor);
         }
 
         /// <summary>
@@ -2412,10 +2406,10 @@ namespace WindOINV3.Serialization.PartObjects
             LayerDataCDC cdcLayerData = RepresentationManager.Default.OnGetLayerdata(meterCDC);
             this.flangeDataStruct.PartsLibraryID = cdcLayerData.m_nPartLibraryID;
 
-            // Parts library images and no image carry no layer entries, so both counts are forced
-            // to 0. The layer data counts are updated as well, which keeps the loops below from
-            // copying entries.
-            if (meterCDC.ImageType == eImageType.E_NO_IMAGE || meterCDC.ImageType == eImageType.E_STANDARD_IMAGE)
+            // Pictures and no image carry no layer entries, so both counts are forced to 0. The
+            // layer data counts are updated as well, which keeps the loops below from copying
+            // entries.
+            if (meterCDC.ImageType == eImageType.E_NO_IMAGE || meterCDC.ImageType == eImageType.E_PICTURE_IMAGE)
             {
                 this.flangeDataStruct.OffLibraryNo = 0;
                 this.flangeDataStruct.OnLibraryNo = 0;
@@ -2436,7 +2430,7 @@ namespace WindOINV3.Serialization.PartObjects
                     this.flangeDataStruct.PartsLibraryID = cdcLayerData.m_nPartLibraryID;
                 }
             }
-            else if (meterCDC.ImageType == eImageType.E_PICTURE_IMAGE)
+            else if (meterCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 this.flangeDataStruct.KindOFFLibrary = 1;
                 this.flangeDataStruct.KindONLibrary = 1;
