@@ -833,6 +833,7 @@ namespace WINDLDR
             this.nvWorkSpace.ButtonWNVShowScreenDiagram.Checked = this.dockContainerScreenDiagram.Visible;
             this.nvWorkSpace.ButtonWNVShowScreenList.Checked = this.dockContainerScreenList.Visible;
             this.nvWorkSpace.ButtonWNVToolBox.Checked = this.dockContainerToolBox.Visible;
+            this.nvWorkSpace.ButtonWNVLDRToolBox.Checked = this.dockToolBoxWindow.Visible;
             this.nvWorkSpace.ButtonWNVProjectComparison.Checked = this.dockContainerCompareProject.Visible;
             this.nvWorkSpace.ButtonWNVShowInfoWindow.Checked = this.dockContainerInfoWindow.Visible;
             this.nvWorkSpace.ButtonWNVShowTCE.Checked = this.dockTagCommentEditor.Visible;
