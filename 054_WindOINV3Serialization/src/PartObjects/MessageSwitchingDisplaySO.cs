@@ -589,9 +589,9 @@ namespace WindOINV3.Serialization.PartObjects
             m_bIsWindowsFont = objMessageSwitchingDisplayCDC.IsWindowsFont;
             byte byPlateColorValueBlink;
             byPlateColorValueBlink = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB( objMessageSwitchingDisplayCDC.PlateColorBlink );
-            if( objMessageSwitchingDisplayCDC.ImageType == eImageType.OFF || objMessageSwitchingDisplayCDC.ImageType == eImageType.ON )
+            if( objMessageSwitchingDisplayCDC.ImageType == eImageType.E_PICTURE_IMAGE || objMessageSwitchingDisplayCDC.ImageType == eImageType.E_NO_IMAGE )
             {
-                // With an OFF or ON image type, the plate colour computed above is replaced by the
+                // With a picture or no image, the plate colour computed above is replaced by the
                 // fixed value 0xF8.
                 actionDataRange.plateColor = 0xF8;
             }
@@ -704,9 +704,9 @@ namespace WindOINV3.Serialization.PartObjects
                         byTextColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB( objMessageSwitchingDisplayCDC.messagelist[ loopIndex ].textColor );
                         messageIndexTableStruct.messageData1TextColor = byTextColor;
 
-                        // When an image is used, the plate colour of every message is written as
-                        // black, and each message's own plate colour is ignored.
-                        if( objMessageSwitchingDisplayCDC.ImageType != eImageType.NA )
+                        // Unless the standard image is used, the plate colour of every message is
+                        // written as black, and each message's own plate colour is ignored.
+                        if( objMessageSwitchingDisplayCDC.ImageType != eImageType.E_STANDARD_IMAGE )
                         {
                             byte byPlateColor = 0;
                             byPlateColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB( Color.Black );
@@ -1074,10 +1074,10 @@ namespace WindOINV3.Serialization.PartObjects
 
             //Get the current LayerData.
             var layerData = RepManager.RepresentationManager.Default.OnGetLayerdata( objMessageSwitchingDisplayCDC );
-            // ImageType OFF is stored as library kind 3 on both sides, with the OFF image ID as
-            // the parts library ID. ImageType ON is stored as kind 0 on both sides. GetLayerData
-            // maps these pairs back, and any other pair reads as NA.
-            if( objMessageSwitchingDisplayCDC.ImageType == eImageType.OFF )
+            // A picture is stored as library kind 3 on both sides, with the OFF image ID as the
+            // parts library ID. No image is stored as kind 0 on both sides. GetLayerData maps
+            // these pairs back, and any other pair reads as the standard image with its layers.
+            if( objMessageSwitchingDisplayCDC.ImageType == eImageType.E_PICTURE_IMAGE )
             {
                 layerData.m_byOffLibraryNo = 0;
                 layerData.m_byOnLibraryNo = 0;
@@ -1085,7 +1085,7 @@ namespace WindOINV3.Serialization.PartObjects
                 actionDataRange.kindOFFLibrary = 3;
                 actionDataRange.kindONLibrary = 3;
             }
-            else if( objMessageSwitchingDisplayCDC.ImageType == eImageType.ON )
+            else if( objMessageSwitchingDisplayCDC.ImageType == eImageType.E_NO_IMAGE )
             {
                 layerData.m_byOffLibraryNo = 0;
                 layerData.m_byOnLibraryNo = 0;
@@ -1106,7 +1106,7 @@ namespace WindOINV3.Serialization.PartObjects
                 m_arrOffLayerData.Add( layerdatastruct );
             }
 
-            if( objMessageSwitchingDisplayCDC.ImageType == eImageType.OFF )
+            if( objMessageSwitchingDisplayCDC.ImageType == eImageType.E_PICTURE_IMAGE )
             {
                 actionDataRange.partsLibraryID = (System.Int16)objMessageSwitchingDisplayCDC.OFFImageID;
             }
@@ -1760,19 +1760,19 @@ namespace WindOINV3.Serialization.PartObjects
             }
 
             RepManager.RepresentationManager.Default.OnSetColorsFromLayerdata( layerData, ref partLabelCDC );
-            // Kind 3/3 means an OFF image and kind 0/0 means an ON image, the inverse of
-            // SetLayerData. Any other pair, including the constructor default 1/1, means no image.
+            // Kind 3/3 means a picture and kind 0/0 no image, the inverse of SetLayerData. Any
+            // other pair, including the constructor default 1/1, means the standard image.
             if( actionDataRange.kindOFFLibrary == 3 && actionDataRange.kindONLibrary == 3 )
             {
-                partLabelCDC.ImageType = eImageType.OFF;
+                partLabelCDC.ImageType = eImageType.E_PICTURE_IMAGE;
             }
             else if( actionDataRange.kindOFFLibrary == 0 && actionDataRange.kindONLibrary == 0 )
             {
-                partLabelCDC.ImageType = eImageType.ON;
+                partLabelCDC.ImageType = eImageType.E_NO_IMAGE;
             }
             else
             {
-                partLabelCDC.ImageType = eImageType.NA;
+                partLabelCDC.ImageType = eImageType.E_STANDARD_IMAGE;
             }
 
         }
