@@ -647,10 +647,10 @@ namespace WindOINV3.Serialization.PartObjects
                 }
 
 
-                // Tag value switching writes a single index record built from the part's own text
+                // Text ID switching writes a single index record built from the part's own text
                 // and plate colours, whatever the message count is. ReadMessageIndexTableRangeData
                 // reads back exactly one record in this case.
-                if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.TagValueSetting )
+                if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.E_TEXTID )
                 {
                     // A fresh struct per record. The list stores copies, so reusing the field
                     // after Add does not alter earlier entries.
@@ -750,17 +750,17 @@ namespace WindOINV3.Serialization.PartObjects
                                                 , Rectangle rectActBox, Int16 noOfMessages)
         {
             actionDataRange.noOfMessages = noOfMessages;
-            if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.ExternalSwitching )
+            if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.E_BIT )
             {
-                // Switch method codes on the panel are 0 for external, 1 for internal and 2 for
-                // tag value setting. GetActionDataRangeStruct maps them back the same way.
+                // Switch method codes on the panel are 0 for bit, 1 for value and 2 for text ID
+                // switching. GetActionDataRangeStruct maps them back the same way.
                 actionDataRange.switchMethod = 0;
             }
-            else if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.InternalSwitching )
+            else if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.E_VALUE )
             {
                 actionDataRange.switchMethod = 1;
             }
-            else if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.TagValueSetting )
+            else if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.E_TEXTID )
             {
                 actionDataRange.switchMethod = 2;
             }
@@ -797,9 +797,9 @@ namespace WindOINV3.Serialization.PartObjects
             SetDirectionData( objPartDataCDC );
             actionDataRange.alignText = GetTextAlignment( ref objPartDataCDC );
             actionDataRange.rotation = 0;
-            if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.TagValueSetting )
+            if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.E_TEXTID )
             {
-                // Tag value setting always writes 1 here. On read, method 2 forces the text
+                // Text ID switching always writes 1 here. On read, method 2 forces the text
                 // browser off, whatever this byte holds.
                 actionDataRange.switchLanguage = 1;
             }
@@ -906,15 +906,15 @@ namespace WindOINV3.Serialization.PartObjects
         {
             if (actionDataRange.switchMethod == 0)
             {
-                objMessageSwitchingDisplayCDC.SwitchingMethod = eSwitchingMethod.ExternalSwitching;
+                objMessageSwitchingDisplayCDC.SwitchingMethod = eSwitchingMethod.E_BIT;
             }
             else if (actionDataRange.switchMethod == 1)
             {
-                objMessageSwitchingDisplayCDC.SwitchingMethod = eSwitchingMethod.InternalSwitching;
+                objMessageSwitchingDisplayCDC.SwitchingMethod = eSwitchingMethod.E_VALUE;
             }
             else if (actionDataRange.switchMethod == 2)
             {
-                objMessageSwitchingDisplayCDC.SwitchingMethod = eSwitchingMethod.TagValueSetting;
+                objMessageSwitchingDisplayCDC.SwitchingMethod = eSwitchingMethod.E_TEXTID;
             }
 
             layer = actionDataRange.layerFlg == 1 ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
@@ -1675,7 +1675,7 @@ namespace WindOINV3.Serialization.PartObjects
                 Color colText, colPlate;
                 ushort textID;
                 string strChangeN = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_MESSAGESWITCH_DISPLAY_CHANGE_N_50");
-                if (objMessageSwitchingDisplayCDC.SwitchingMethod != eSwitchingMethod.TagValueSetting)
+                if (objMessageSwitchingDisplayCDC.SwitchingMethod != eSwitchingMethod.E_TEXTID)
                 {
                     for (int i = 0; i < lstMessageIndexTableStruct.Count; i++)
                     {
