@@ -589,9 +589,9 @@ namespace WindOINV3.Serialization.PartObjects
             m_bIsWindowsFont = objMessageSwitchingDisplayCDC.IsWindowsFont;
             byte byPlateColorValueBlink;
             byPlateColorValueBlink = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB( objMessageSwitchingDisplayCDC.PlateColorBlink );
-            if( objMessageSwitchingDisplayCDC.ImageType == eImageType.OFF || objMessageSwitchingDisplayCDC.ImageType == eImageType.ON )
+            if( objMessageSwitchingDisplayCDC.ImageType == eImageType.E_PICTURE_IMAGE || objMessageSwitchingDisplayCDC.ImageType == eImageType.E_NO_IMAGE )
             {
-                // With an OFF or ON image type, the plate colour computed above is replaced by the
+                // With a picture or no image, the plate colour computed above is replaced by the
                 // fixed value 0xF8.
                 actionDataRange.plateColor = 0xF8;
             }
@@ -647,10 +647,10 @@ namespace WindOINV3.Serialization.PartObjects
                 }
 
 
-                // Tag value switching writes a single index record built from the part's own text
+                // Text ID switching writes a single index record built from the part's own text
                 // and plate colours, whatever the message count is. ReadMessageIndexTableRangeData
                 // reads back exactly one record in this case.
-                if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.TagValueSetting )
+                if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.E_TEXTID )
                 {
                     // A fresh struct per record. The list stores copies, so reusing the field
                     // after Add does not alter earlier entries.
@@ -704,9 +704,9 @@ namespace WindOINV3.Serialization.PartObjects
                         byTextColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB( objMessageSwitchingDisplayCDC.messagelist[ loopIndex ].textColor );
                         messageIndexTableStruct.messageData1TextColor = byTextColor;
 
-                        // When an image is used, the plate colour of every message is written as
-                        // black, and each message's own plate colour is ignored.
-                        if( objMessageSwitchingDisplayCDC.ImageType != eImageType.NA )
+                        // Unless the standard image is used, the plate colour of every message is
+                        // written as black, and each message's own plate colour is ignored.
+                        if( objMessageSwitchingDisplayCDC.ImageType != eImageType.E_STANDARD_IMAGE )
                         {
                             byte byPlateColor = 0;
                             byPlateColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB( Color.Black );
@@ -750,17 +750,17 @@ namespace WindOINV3.Serialization.PartObjects
                                                 , Rectangle rectActBox, Int16 noOfMessages)
         {
             actionDataRange.noOfMessages = noOfMessages;
-            if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.ExternalSwitching )
+            if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.E_BIT )
             {
-                // Switch method codes on the panel are 0 for external, 1 for internal and 2 for
-                // tag value setting. GetActionDataRangeStruct maps them back the same way.
+                // Switch method codes on the panel are 0 for bit, 1 for value and 2 for text ID
+                // switching. GetActionDataRangeStruct maps them back the same way.
                 actionDataRange.switchMethod = 0;
             }
-            else if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.InternalSwitching )
+            else if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.E_VALUE )
             {
                 actionDataRange.switchMethod = 1;
             }
-            else if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.TagValueSetting )
+            else if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.E_TEXTID )
             {
                 actionDataRange.switchMethod = 2;
             }
@@ -797,9 +797,9 @@ namespace WindOINV3.Serialization.PartObjects
             SetDirectionData( objPartDataCDC );
             actionDataRange.alignText = GetTextAlignment( ref objPartDataCDC );
             actionDataRange.rotation = 0;
-            if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.TagValueSetting )
+            if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.E_TEXTID )
             {
-                // Tag value setting always writes 1 here. On read, method 2 forces the text
+                // Text ID switching always writes 1 here. On read, method 2 forces the text
                 // browser off, whatever this byte holds.
                 actionDataRange.switchLanguage = 1;
             }
@@ -906,15 +906,15 @@ namespace WindOINV3.Serialization.PartObjects
         {
             if (actionDataRange.switchMethod == 0)
             {
-                objMessageSwitchingDisplayCDC.SwitchingMethod = eSwitchingMethod.ExternalSwitching;
+                objMessageSwitchingDisplayCDC.SwitchingMethod = eSwitchingMethod.E_BIT;
             }
             else if (actionDataRange.switchMethod == 1)
             {
-                objMessageSwitchingDisplayCDC.SwitchingMethod = eSwitchingMethod.InternalSwitching;
+                objMessageSwitchingDisplayCDC.SwitchingMethod = eSwitchingMethod.E_VALUE;
             }
             else if (actionDataRange.switchMethod == 2)
             {
-                objMessageSwitchingDisplayCDC.SwitchingMethod = eSwitchingMethod.TagValueSetting;
+                objMessageSwitchingDisplayCDC.SwitchingMethod = eSwitchingMethod.E_TEXTID;
             }
 
             layer = actionDataRange.layerFlg == 1 ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
@@ -1074,10 +1074,10 @@ namespace WindOINV3.Serialization.PartObjects
 
             //Get the current LayerData.
             var layerData = RepManager.RepresentationManager.Default.OnGetLayerdata( objMessageSwitchingDisplayCDC );
-            // ImageType OFF is stored as library kind 3 on both sides, with the OFF image ID as
-            // the parts library ID. ImageType ON is stored as kind 0 on both sides. GetLayerData
-            // maps these pairs back, and any other pair reads as NA.
-            if( objMessageSwitchingDisplayCDC.ImageType == eImageType.OFF )
+            // A picture is stored as library kind 3 on both sides, with the OFF image ID as the
+            // parts library ID. No image is stored as kind 0 on both sides. GetLayerData maps
+            // these pairs back, and any other pair reads as the standard image with its layers.
+            if( objMessageSwitchingDisplayCDC.ImageType == eImageType.E_PICTURE_IMAGE )
             {
                 layerData.m_byOffLibraryNo = 0;
                 layerData.m_byOnLibraryNo = 0;
@@ -1085,7 +1085,7 @@ namespace WindOINV3.Serialization.PartObjects
                 actionDataRange.kindOFFLibrary = 3;
                 actionDataRange.kindONLibrary = 3;
             }
-            else if( objMessageSwitchingDisplayCDC.ImageType == eImageType.ON )
+            else if( objMessageSwitchingDisplayCDC.ImageType == eImageType.E_NO_IMAGE )
             {
                 layerData.m_byOffLibraryNo = 0;
                 layerData.m_byOnLibraryNo = 0;
@@ -1106,7 +1106,7 @@ namespace WindOINV3.Serialization.PartObjects
                 m_arrOffLayerData.Add( layerdatastruct );
             }
 
-            if( objMessageSwitchingDisplayCDC.ImageType == eImageType.OFF )
+            if( objMessageSwitchingDisplayCDC.ImageType == eImageType.E_PICTURE_IMAGE )
             {
                 actionDataRange.partsLibraryID = (System.Int16)objMessageSwitchingDisplayCDC.OFFImageID;
             }
@@ -1675,7 +1675,7 @@ namespace WindOINV3.Serialization.PartObjects
                 Color colText, colPlate;
                 ushort textID;
                 string strChangeN = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_MESSAGESWITCH_DISPLAY_CHANGE_N_50");
-                if (objMessageSwitchingDisplayCDC.SwitchingMethod != eSwitchingMethod.TagValueSetting)
+                if (objMessageSwitchingDisplayCDC.SwitchingMethod != eSwitchingMethod.E_TEXTID)
                 {
                     for (int i = 0; i < lstMessageIndexTableStruct.Count; i++)
                     {
@@ -1760,19 +1760,19 @@ namespace WindOINV3.Serialization.PartObjects
             }
 
             RepManager.RepresentationManager.Default.OnSetColorsFromLayerdata( layerData, ref partLabelCDC );
-            // Kind 3/3 means an OFF image and kind 0/0 means an ON image, the inverse of
-            // SetLayerData. Any other pair, including the constructor default 1/1, means no image.
+            // Kind 3/3 means a picture and kind 0/0 no image, the inverse of SetLayerData. Any
+            // other pair, including the constructor default 1/1, means the standard image.
             if( actionDataRange.kindOFFLibrary == 3 && actionDataRange.kindONLibrary == 3 )
             {
-                partLabelCDC.ImageType = eImageType.OFF;
+                partLabelCDC.ImageType = eImageType.E_PICTURE_IMAGE;
             }
             else if( actionDataRange.kindOFFLibrary == 0 && actionDataRange.kindONLibrary == 0 )
             {
-                partLabelCDC.ImageType = eImageType.ON;
+                partLabelCDC.ImageType = eImageType.E_NO_IMAGE;
             }
             else
             {
-                partLabelCDC.ImageType = eImageType.NA;
+                partLabelCDC.ImageType = eImageType.E_STANDARD_IMAGE;
             }
 
         }
