@@ -345,9 +345,8 @@ namespace WindOINV3.Serialization.PartObjects
             this.flangeDataStruct.OffLibraryNo = rw.ReadByte();
             this.flangeDataStruct.OnLibraryNo = rw.ReadByte();
 
-            // The counts come from the two library-number bytes just read. OFF layer records are
-            // appended, while ON layer records are stored by index, so m_arrOnLayerData must
-            // already hold at least OnLibraryNo slots.
+            // The counts come from the two library-number bytes just read. OFF and ON layer
+            // records are appended.
             for (int i = 0; i < this.flangeDataStruct.OffLibraryNo; i++)
             {
                 LayerDataCDC.LAYERDATA_STRUCT l = new LayerDataCDC.LAYERDATA_STRUCT();
@@ -365,7 +364,7 @@ namespace WindOINV3.Serialization.PartObjects
                 l.m_byBgColor = rw.ReadByte();
                 l.m_byDummy = rw.ReadByte();
                 l.m_byPattern = rw.ReadByte();
-                this.m_arrOnLayerData[i] = l;
+                this.m_arrOnLayerData.Add(l);
             }
 
 
