@@ -1836,7 +1836,7 @@ namespace WindOINV3.Serialization.PartObjects
         }
 
         /// <summary>
-        /// Rebuilds the model's frame from the stored flange block. KindOFFLibrary 0 means a line
+        /// Rebuilds the model's frame from the stored flange block. KindOFFLibrary 0 means no
         /// image.
         /// </summary>
         private void GetFlangeData(IComponent component)
@@ -1847,7 +1847,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             if(this.flangeDataStruct.KindOFFLibrary == 0)
             {
-                barChartCDC.ImageType = eImageType.LINE_IMAGE;
+                barChartCDC.ImageType = eImageType.E_NO_IMAGE;
             }
 
             layerData.m_byOffLibraryNo = this.flangeDataStruct.OffLibraryNo;
@@ -1892,8 +1892,8 @@ namespace WindOINV3.Serialization.PartObjects
             BarChartCDC barChartCDC = (((component as PartObjectComponent).partDataCDC) as BarChartCDC);
             LayerDataCDC layerData = RepresentationManager.Default.OnGetLayerdata(barChartCDC);
 
-            // A line image has no layer records, so both counts and the library ID are cleared.
-            if(barChartCDC.ImageType == eImageType.LINE_IMAGE)
+            // No image has no layer records, so both counts and the library ID are cleared.
+            if(barChartCDC.ImageType == eImageType.E_NO_IMAGE)
             {
                 this.flangeDataStruct.OffLibraryNo = 0;
                 this.flangeDataStruct.OnLibraryNo = 0;
@@ -1903,7 +1903,7 @@ namespace WindOINV3.Serialization.PartObjects
                 this.flangeDataStruct.KindONLibrary = 0;
                 this.flangeDataStruct.PartsLibraryID = 0;
             }
-            else if(barChartCDC.ImageType == eImageType.FILLED_IMAGE)
+            else if(barChartCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 this.flangeDataStruct.KindOFFLibrary = 1;
                 this.flangeDataStruct.KindONLibrary = 1;
