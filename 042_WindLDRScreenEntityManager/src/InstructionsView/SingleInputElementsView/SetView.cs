@@ -146,17 +146,17 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
             Pen monitorSimulationPen;
             Brush monitorSimulationBrush;
 
-            // A stored value of 0 is drawn with the ON style and any other value with the OFF
+            // A stored value of 0 is drawn with the OFF style and any other value with the ON
             // style.
             if (this.RungElement.CurrentValue[0] == 0)
             {
-                monitorSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.On);
-                monitorSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
+                monitorSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.Off);
+                monitorSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
             }
             else
             {
-                monitorSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.Off);
-                monitorSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
+                monitorSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.On);
+                monitorSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
             }
 
             // Uses the same middle-third geometry as DrawCoil so the fill lines up exactly under
