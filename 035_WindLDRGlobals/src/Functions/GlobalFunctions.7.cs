@@ -202,7 +202,7 @@ namespace WindLDR.Globals.Functions
 
 		public static bool IsAssociationSimulation { get; set; }
 
-		public static bool HasSimulationBeenRunForFirstTime { get; set; }
+		public static bool HasSimulationBeenRunForFirstTime { get { return IsProgramSimulated; } set { IsProgramSimulated = value; } }
 
 		public static bool IsProgramSimulated { get; set; }
 
