@@ -72,9 +72,10 @@ namespace WindLDR.Tests
             }
         }
 
-        // Job: the simulated PLC executes the program. The rungs LOD T0 / OUT Y0 and LOD X0 / TIM T0 10 are simulated
-        // and run; the contact X0 selected and Enter pressed (the monitor's set/reset of the input, as a user does it)
-        // sets X0 on, and once the timer is up the coil's monitored value shows Y0 on.
+        // Job: the simulated PLC executes the program. The rungs LOD T0 / OUT Y0, LOD M8125 / MOV(W) 9 D5,
+        // LOD M8125 / ADD(W) 15 27 D3 and LOD X0 / TIM T0 10 are simulated and run; the contact X0 selected and Enter
+        // pressed (the monitor's set/reset of the input, as a user does it) sets X0 on, and once the timer is up the
+        // coil's monitored value shows Y0 on; the monitored destinations of MOV and ADD show 9 and 42.
         [Fact]
         public void Simulation_Running_ExecutesTheRung()
         {
@@ -92,6 +93,20 @@ namespace WindLDR.Tests
                 IRungElement coil = Enumerable.Range(0, rung.GetRungElementCount()).Select(rung.GetRungElement)
                     .First(element => element.GetCoilType() == WindLDR.Globals.Constants.CoilTypes.Out);
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditAppendRung);
+                Type(main, "LOD", "M8125");
+                CursorRight(main);
+                Type(main, "MOV", "9" + Environment.NewLine + "D5");
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditAppendRung);
+                Type(main, "LOD", "M8125");
+                CursorRight(main);
+                Type(main, "ADD", "15" + Environment.NewLine + "27" + Environment.NewLine + "D3");
+                IRungElement Box(int index, int coilType)
+                {
+                    IRung boxes = ((IProgram)main.ScreenManager.GetMainProgram()).GetRung(index);
+                    return Enumerable.Range(0, boxes.GetRungElementCount()).Select(boxes.GetRungElement).First(element => element.GetCoilType() == coilType);
+                }
+                IRungElement move = Box(1, WindLDR.Globals.Constants.CoilTypes.Move), add = Box(2, WindLDR.Globals.Constants.CoilTypes.Add);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditAppendRung);
                 Type(main, "LOD", "X0");
                 CursorRight(main);
                 Type(main, "TIM", "T0" + Environment.NewLine + "10");
@@ -101,6 +116,8 @@ namespace WindLDR.Tests
                 ((LadderEditorPage)Active(main)).DummyProcessCmdKey(ref message, Keys.Left);
                 ((LadderEditorPage)Active(main)).DummyProcessCmdKey(ref message, Keys.Enter);
                 Assert.True(Within(5000, () => coil.CurrentValue[0] == 1));
+                // The destinations D5 and D3 are the boxes' operands 2 and 3 (the mnemonic first, then the sources).
+                Assert.True(Within(5000, () => move.CurrentValue[2] == 9 && add.CurrentValue[3] == 42));
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineSimulation);
             }
             finally

@@ -95,7 +95,178 @@ namespace MonitorSimulationManager.Simulation
                 case (int)Constants.CoilTypes.Timer1Msec:
                 case (int)Constants.CoilTypes.Timer1Sec:
                 case (int)Constants.CoilTypes.CounterAdding:
+                case (int)Constants.CoilTypes.CounterDualPulse:
+                case (int)Constants.CoilTypes.CounterUpDown:
+                case (int)Constants.CoilTypes.Timer100MSecOffDelay:
+                case (int)Constants.CoilTypes.Timer1MSecOffDelay:
+                case (int)Constants.CoilTypes.Timer1SecOffDelay:
+                case (int)Constants.CoilTypes.Timer10MSecOffDelay:
                     return ImplementTimerCounter(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.CounterAddingDoubleWord:
+                case (int)Constants.CoilTypes.CounterDualPulseDoubleWord:
+                case (int)Constants.CoilTypes.CounterUpDownDoubleWord:
+                    return ImplementDoubleWordCounter(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.SotUp:
+                case (int)Constants.CoilTypes.SotDown:
+                    return ImplementSOT(a_CoilType);
+                case (int)Constants.CoilTypes.LabelJump:
+                case (int)Constants.CoilTypes.LabelCall:
+                case (int)Constants.CoilTypes.ALT:
+                case (int)Constants.CoilTypes.DI:
+                case (int)Constants.CoilTypes.EI:
+                case (int)Constants.CoilTypes.TTIM:
+                    return ImplementAdvancedBranchingInstructions(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.ShiftRegisterForward:
+                case (int)Constants.CoilTypes.ShiftRegisterReverse:
+                    return ImplementShiftRegister(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.CounterEqual:
+                case (int)Constants.CoilTypes.CounterGreaterThan:
+                case (int)Constants.CoilTypes.TimerEqual:
+                case (int)Constants.CoilTypes.TimerGreaterThan:
+                case (int)Constants.CoilTypes.DataRegisterEqual:
+                case (int)Constants.CoilTypes.DataRegisterGreaterThan:
+                    return ImplementComparision(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.CompareEqual:
+                case (int)Constants.CoilTypes.CompareEqualNot:
+                case (int)Constants.CoilTypes.CompareLessThan:
+                case (int)Constants.CoilTypes.CompareGreaterThan:
+                case (int)Constants.CoilTypes.CompareLessThanOrEqual:
+                case (int)Constants.CoilTypes.CompareGreaterThanOrEqual:
+                case (int)Constants.CoilTypes.FC5ACompareEqual:
+                case (int)Constants.CoilTypes.FC5ACompareEqualNot:
+                case (int)Constants.CoilTypes.FC5ACompareLessThan:
+                case (int)Constants.CoilTypes.FC5ACompareGreaterThan:
+                case (int)Constants.CoilTypes.FC5ACompareLessThanOrEqual:
+                case (int)Constants.CoilTypes.FC5ACompareGreaterThanOrEqual:
+                    return ImplementDataComparison(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.IntervalCompare:
+                    return ImplementIntervalComparison(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.Increment:
+                case (int)Constants.CoilTypes.Decrement:
+                    return ImplementIncDec(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.Negate:
+                    return ImplementNeg(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.Add:
+                case (int)Constants.CoilTypes.Subtract:
+                    return ImplementBinaryAddSubtract(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.Multiply:
+                    return ImplementBinaryMultiply(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.Divide:
+                    return ImplementBinaryDivide(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.ShiftLeft:
+                case (int)Constants.CoilTypes.ShiftRight:
+                case (int)Constants.CoilTypes.RotateLeft:
+                case (int)Constants.CoilTypes.RotateRight:
+                case (int)Constants.CoilTypes.RotateLeftWithCarry:
+                case (int)Constants.CoilTypes.RotateRightWithCarry:
+                case (int)Constants.CoilTypes.BcdLeftShift:
+                case (int)Constants.CoilTypes.BCDLSMS:
+                case (int)Constants.CoilTypes.HexToBcd:
+                case (int)Constants.CoilTypes.BcdToHex:
+                case (int)Constants.CoilTypes.Exchange:
+                case (int)Constants.CoilTypes.DataCombine:
+                case (int)Constants.CoilTypes.DataDivide:
+                case (int)Constants.CoilTypes.SIN:
+                case (int)Constants.CoilTypes.COS:
+                case (int)Constants.CoilTypes.TAN:
+                case (int)Constants.CoilTypes.ASIN:
+                case (int)Constants.CoilTypes.ACOS:
+                case (int)Constants.CoilTypes.ATAN:
+                case (int)Constants.CoilTypes.RAD:
+                case (int)Constants.CoilTypes.DEG:
+                case (int)Constants.CoilTypes.LogE:
+                case (int)Constants.CoilTypes.Log10:
+                case (int)Constants.CoilTypes.EXP:
+                case (int)Constants.CoilTypes.DECO:
+                case (int)Constants.CoilTypes.Root:
+                case (int)Constants.CoilTypes.LoadCompareEqual:
+                case (int)Constants.CoilTypes.LoadCompareNotEqual:
+                case (int)Constants.CoilTypes.LoadCompareLessThan:
+                case (int)Constants.CoilTypes.LoadCompareGreaterThanOrEqual:
+                case (int)Constants.CoilTypes.LoadCompareLessThanOrEqual:
+                case (int)Constants.CoilTypes.LoadCompareGreaterThan:
+                case (int)Constants.CoilTypes.HTOS:
+                case (int)Constants.CoilTypes.STOH:
+                    return ImplementTwoInputElements(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.POW:
+                case (int)Constants.CoilTypes.BCNT:
+                case (int)Constants.CoilTypes.BlockMove:
+                case (int)Constants.CoilTypes.WSFT:
+                case (int)Constants.CoilTypes.RNDM:
+                    return ImplementThreeInputElements(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.AndWord:
+                case (int)Constants.CoilTypes.OrWord:
+                case (int)Constants.CoilTypes.XorWord:
+                    return ImplementBooleanComputation(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.Move:
+                case (int)Constants.CoilTypes.MoveNot:
+                case (int)Constants.CoilTypes.Swap:
+                case (int)Constants.CoilTypes.TCCST:
+                    return ImplementMove(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.MoveIndirect:
+                case (int)Constants.CoilTypes.MoveIndirectNot:
+                    return ImplementMoveIndirect(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.HexToAscii:
+                case (int)Constants.CoilTypes.AsciiToHex:
+                case (int)Constants.CoilTypes.BcdToAscii:
+                case (int)Constants.CoilTypes.AsciiToBcd:
+                    return ImplementHTOA(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.NDataSet:
+                    return ImplementNDataSet(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.NDataRepeatSet:
+                    return ImplementNDataRepeatSet(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.IndirectBitMove:
+                case (int)Constants.CoilTypes.IndirectBitMoveNot:
+                case (int)Constants.CoilTypes.IndirectBitMove_MS:
+                case (int)Constants.CoilTypes.IndirectBitMoveNot_MS:
+                    return ImplementIndirectBitMove(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.WeekCompare:
+                case (int)Constants.CoilTypes.WeekTimer:
+                    return ImplementWeekCompareAndWeekTimer(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.WeekTable:
+                    return ImplementWeekTable(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.WeeklyTimer:
+                    return ImplementWeeklyTimer(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.ENCO:
+                    return ImplementEncodeInstruction(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.XYFS:
+                    return ImplementXYFSInstruction(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.CVXTY:
+                case (int)Constants.CoilTypes.CVYTX:
+                    return ImplementXYConversionInstruction(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.Average:
+                    return ImplementAverageTypeInstruction(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.DTIM:
+                case (int)Constants.CoilTypes.DTMH:
+                case (int)Constants.CoilTypes.DTMS:
+                case (int)Constants.CoilTypes.DTML:
+                case (int)Constants.CoilTypes.FC5ASFTL:
+                case (int)Constants.CoilTypes.FC5ASFTR:
+                case (int)Constants.CoilTypes.Hour:
+                case (int)Constants.CoilTypes.NDataSearch:
+                    return ImplementDualTimerTypeInstructions(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.CVDT:
+                    return ImplementConvertDataTypeInstruction(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.DJNZ:
+                    return ImplementDJNZInstruction(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.TADD:
+                case (int)Constants.CoilTypes.TSUB:
+                    return ImplementTADD_TSUBInstruction(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.TXD:
+                case (int)Constants.CoilTypes.RXD:
+                case (int)Constants.CoilTypes.ETXD:
+                case (int)Constants.CoilTypes.ERXD:
+                    return ImplementTXD_RXDInstruction(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.FIFOF:
+                case (int)Constants.CoilTypes.FC5AFirstInFirstOutFormat:
+                    return ImplementFIFOFInstruction(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.FIEX:
+                case (int)Constants.CoilTypes.FOEX:
+                case (int)Constants.CoilTypes.FC5AFirstInExecution:
+                case (int)Constants.CoilTypes.FC5AFirstOutExecution:
+                    return ImplementFIEXInstruction(a_mnemonicList, a_CoilType, a_Index);
+                case (int)Constants.CoilTypes.SCRPT:
+                    return ImplementScriptInstruction(a_mnemonicList, a_CoilType, a_Index);
             }
             return 0;
         }
