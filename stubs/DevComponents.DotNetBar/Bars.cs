@@ -271,7 +271,11 @@ namespace DevComponents.DotNetBar
         protected override void OnVisibleChanged(EventArgs e)
         {
             base.OnVisibleChanged(e);
-            if (Visible) PerformLayout();
+            if (Visible)
+            {
+                AutoScrollPosition = Point.Empty;
+                PerformLayout();
+            }
         }
     }
 
