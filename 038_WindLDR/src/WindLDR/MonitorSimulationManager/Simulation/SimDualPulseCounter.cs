@@ -47,19 +47,19 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (downInputFlag && (m_PrevDownInput == false))
             {
-                counterValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(EnumOperandTypes.WOutput, operandAllocationNumber), m_Parameter.GetOperand(0).OperandString);
+                counterValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, operandAllocationNumber), m_Parameter.GetOperand(0).OperandString);
 
                 // The ushort cast makes 0 minus 1 wrap to 65535.
-                a_SimPLC.WriteWordOperand(EnumOperandTypes.WOutput, operandAllocationNumber, (ushort)(counterValue - 1));
+                a_SimPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, operandAllocationNumber, (ushort)(counterValue - 1));
             }
 
             m_PrevDownInput = downInputFlag;
 
             if (upInputFlag && (m_PrevUpInput == false))
             {
-                counterValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(EnumOperandTypes.WOutput, operandAllocationNumber), m_Parameter.GetOperand(0).OperandString);
+                counterValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, operandAllocationNumber), m_Parameter.GetOperand(0).OperandString);
 
-                a_SimPLC.WriteWordOperand(EnumOperandTypes.WOutput, operandAllocationNumber, (ushort)(counterValue + 1));
+                a_SimPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, operandAllocationNumber, (ushort)(counterValue + 1));
             }
 
             m_PrevUpInput = upInputFlag;
@@ -70,28 +70,28 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 ushort presetValue;
 
-                if (presetOperands[0].OperandType == EnumOperandTypes.LogicalBlock)
+                if (presetOperands[0].OperandType == EnumOperandTypes.DataRegister)
                 {
-                    presetValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(EnumOperandTypes.LogicalBlock, presetAllocationNumber), presetOperands[0].OperandString);
+                    presetValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(EnumOperandTypes.DataRegister, presetAllocationNumber), presetOperands[0].OperandString);
                 }
                 else
                 {
-                    presetValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(EnumOperandTypes.DWord, operandAllocationNumber), presetOperands[0].OperandString);
+                    presetValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(EnumOperandTypes.CounterPreset, operandAllocationNumber), presetOperands[0].OperandString);
                 }
 
-                a_SimPLC.WriteWordOperand(EnumOperandTypes.WOutput, operandAllocationNumber, presetValue);
+                a_SimPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, operandAllocationNumber, presetValue);
             }
 
-            counterValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(EnumOperandTypes.WOutput, operandAllocationNumber), m_Parameter.GetOperand(0).OperandString);
+            counterValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, operandAllocationNumber), m_Parameter.GetOperand(0).OperandString);
 
             if (counterValue == 0)
             {
-                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.ContactOutput, operandAllocationNumber, true);
+                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.Counter, operandAllocationNumber, true);
                 a_SimPLC.GetCalcRegister().Push(true);
             }
             else
             {
-                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.ContactOutput, operandAllocationNumber, false);
+                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.Counter, operandAllocationNumber, false);
                 a_SimPLC.GetCalcRegister().Push(false);
             }
         }

@@ -50,17 +50,17 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (bClockInput && (!m_PrevClockInput))
             {
                 CurrentValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(
-                    EnumOperandTypes.CC, (int)iCurrentIndex), m_Parameter.GetOperand(0).OperandString);
+                    EnumOperandTypes.CounterCurrent, (int)iCurrentIndex), m_Parameter.GetOperand(0).OperandString);
 
                 if (udDirectionInput)
                 {
                     // The ushort cast wraps, so counting up from 65535 gives 0 and counting down
                     // from 0 gives 65535.
-                    a_SimPLC.WriteWordOperand(EnumOperandTypes.CC, (int)iCurrentIndex, (ushort)(CurrentValue+1));
+                    a_SimPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, (int)iCurrentIndex, (ushort)(CurrentValue+1));
                 }
                 else
                 {
-                    a_SimPLC.WriteWordOperand(EnumOperandTypes.CC, (int)iCurrentIndex, (ushort)(CurrentValue-1));
+                    a_SimPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, (int)iCurrentIndex, (ushort)(CurrentValue-1));
                 }
                               
             }
@@ -81,25 +81,25 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 else
                 {
                     iPresetValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(
-                        EnumOperandTypes.CP, iCurrentIndex), presetOperands[0].OperandString);
+                        EnumOperandTypes.CounterPreset, iCurrentIndex), presetOperands[0].OperandString);
                 }
-                a_SimPLC.WriteWordOperand(EnumOperandTypes.CC, iCurrentIndex, iPresetValue);
+                a_SimPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, iCurrentIndex, iPresetValue);
             }
 
             CurrentValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(
-                    EnumOperandTypes.CC, (int)iCurrentIndex), m_Parameter.GetOperand(0).OperandString);
+                    EnumOperandTypes.CounterCurrent, (int)iCurrentIndex), m_Parameter.GetOperand(0).OperandString);
 
             // The done bit CTD and the output pushed onto the stack are on only while the current
             // value is 0.
             if (CurrentValue == 0)
             {
-                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.CTD, iCurrentIndex, true);
+                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.Counter, iCurrentIndex, true);
 
                 a_SimPLC.GetCalcRegister().Push(true);
             }
             else
             {
-                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.CTD, iCurrentIndex, false);
+                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.Counter, iCurrentIndex, false);
                 a_SimPLC.GetCalcRegister().Push(false);
             }
         }
