@@ -527,7 +527,7 @@ namespace WindOINV3.Serialization.PartObjects
         private void GetMoveCommandData(ref BitButtonCDC bitButtonCDC)
         {
             bitButtonCDC.SourceDataTransfer = this.m_MoveCommandActionDataRangeStruct.m_bySourceDataTransfer;
-            bitButtonCDC.ActionMode = eActionMode.E_MOVE;
+            bitButtonCDC.ActionMode = eActionMode.W_R;
             // These registered-device objects are filled but never stored. The device text comes
             // only from the lookup call.
             var cdc = new CRegisteredDeviceCDC();
@@ -550,7 +550,7 @@ namespace WindOINV3.Serialization.PartObjects
         /// <summary>
         /// The checks run in order, so the first match wins. With bit 5 clear, an ON value of 0
         /// gives MOMENTARY, and an ON value of 1 gives BIT_ON or TOGGLE depending on the toggle
-        /// byte. With bit 5 set, view-mode bit 2 chooses between INVERSE and BIT_ON_2. For example,
+        /// byte. With bit 5 set, view-mode bit 2 chooses between ALTERNATE and RESET. For example,
         /// OnData 1, bit 5 clear and Toggle 1 gives TOOGLE. Any ON value other than 0 or 1 leaves
         /// ActionMode unchanged.
         /// </summary>
@@ -576,12 +576,12 @@ namespace WindOINV3.Serialization.PartObjects
             else if ((1 == this.m_ActionDataRange1Struct.m_iOnData) &&
                 (BitOperations.GetBitAtPosition((ushort)this.z.m_byActionOrViewMode, 2)))
             {
-                bitButtonCDC.ActionMode = eActionMode.BIT_INVERSE;
+                bitButtonCDC.ActionMode = eActionMode.E_ALTERNATE;
             }
             else if ((1 == this.m_ActionDataRange1Struct.m_iOnData) &&
                 (false == BitOperations.GetBitAtPosition((ushort)this.z.m_byActionOrViewMode, 2)))
             {
-                bitButtonCDC.ActionMode = eActionMode.BIT_ON_2;
+                bitButtonCDC.ActionMode = eActionMode.E_RESET;
             }
 
             bitButtonCDC.SDestinationDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(this.m_DestinationDeviceStruct, "BIT_RW");
@@ -617,8 +617,8 @@ namespace WindOINV3.Serialization.PartObjects
             switch (pBitButtonCDC.ActionMode)
             {
                 case eActionMode.E_SET:
-                case eActionMode.BIT_ON_2:
-                case eActionMode.BIT_INVERSE:
+                case eActionMode.E_RESET:
+                case eActionMode.E_ALTERNATE:
                 case eActionMode.E_MOMENTARY:
                 case eActionMode.E_TOGGLE:
                     // 4 matches the int m_iCurrentMode that WriteBitCommandData puts right after
@@ -629,7 +629,7 @@ namespace WindOINV3.Serialization.PartObjects
                     // maps back on read.
                     this.m_iCurrentMode = pBitButtonCDC.CurrentMode.GetHashCode();
                     break;
-                case eActionMode.E_MOVE:
+                case eActionMode.W_R:
                     this.m_HeaderRangeStruct.m_byHeaderSize += (byte)Marshal.SizeOf(this.m_HeaderRangeForMoveStruct);
                     // The part ID switches to 52 only here. Otherwise it keeps its current value,
                     // which the constructor sets to 51.
@@ -700,8 +700,8 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref this.m_ActionDataRange1Struct.m_byActionMode, 5, false);
                     this.m_ActionDataRange1Struct.m_iOnData = 0;
                     break;
-                case eActionMode.BIT_INVERSE:       // 反転
-                case eActionMode.BIT_ON_2:         // 点灯
+                case eActionMode.E_ALTERNATE:       // 反転
+                case eActionMode.E_RESET:         // 点灯
                     BitOperations.SetBitAtPosition(ref this.m_ActionDataRange1Struct.m_byActionMode, 5, true);
                     this.m_ActionDataRange1Struct.m_iOnData = 1;
                     break;
@@ -711,18 +711,18 @@ namespace WindOINV3.Serialization.PartObjects
             BitOperations.SetBitAtPosition(ref this.m_ActionDataRange1Struct.m_byActionMode, 6, true);
             BitOperations.SetBitAtPosition(ref this.m_ActionDataRange1Struct.m_byActionMode, 7, true);
 
-            // View-mode bit 2 in the base data is what separates BIT_INVERSE from BIT_ON_2 when
+            // View-mode bit 2 in the base data is what separates E_ALTERNATE from E_RESET when
             // the mode is decoded.
             switch (l_pBitButtonCDC.ActionMode)
             {
                 case eActionMode.E_SET:
                 case eActionMode.E_MOMENTARY:
                 case eActionMode.E_TOGGLE:
-                case eActionMode.BIT_ON_2:
-                case eActionMode.E_MOVE:
+                case eActionMode.E_RESET:
+                case eActionMode.W_R:
                     BitOperations.SetBitAtPosition(ref this.z.m_byActionOrViewMode, 2, false);
                     break;
-                case eActionMode.BIT_INVERSE:
+                case eActionMode.E_ALTERNATE:
                     BitOperations.SetBitAtPosition(ref this.z.m_byActionOrViewMode, 2, true);
                     break;
                 default:
