@@ -245,7 +245,7 @@ namespace WindOINV3.Serialization.PartObjects
                     // equal to one of them reads back as that command.
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = (UInt16)65534;
                     break;
-                case eScreenCommand.SCREEN_COMMAND_NAVIGATE_DESIGNATED_NO_CHANGE:
+                case eScreenCommand.E_SWITCH_BASE_SCREEN:
                     m_HeaderRangeStruct.m_byPartID = (Byte)ePartID.ePART_GOTOSCREEN_CHANGESCREEN;
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = (UInt16)SymbolData.ScreenNo;
                     break;
@@ -452,7 +452,7 @@ namespace WindOINV3.Serialization.PartObjects
                             SymbolData.ScreenCommand = eScreenCommand.SCREEN_COMMAND_NAVIGATE_DESIGNATED_SCREEN_GROUP;
                             break;
                         default:
-                            SymbolData.ScreenCommand = eScreenCommand.SCREEN_COMMAND_NAVIGATE_DESIGNATED_NO_CHANGE;
+                            SymbolData.ScreenCommand = eScreenCommand.E_SWITCH_BASE_SCREEN;
                             // The unsigned number is cast to short, so values above 32767 come out
                             // negative.
                             SymbolData.ScreenNo = (short)m_ChangeScreenActionDataRangeStruct.m_unScreenNo;
@@ -778,7 +778,7 @@ namespace WindOINV3.Serialization.PartObjects
                             SymbolData.ScreenCommand = eScreenCommand.SCREEN_COMMAND_NAVIGATE_DESIGNATED_SCREEN_GROUP;
                             break;
                         default:
-                            SymbolData.ScreenCommand = eScreenCommand.SCREEN_COMMAND_NAVIGATE_DESIGNATED_NO_CHANGE;
+                            SymbolData.ScreenCommand = eScreenCommand.E_SWITCH_BASE_SCREEN;
                             SymbolData.ScreenNo = (short)m_ChangeScreenActionDataRangeStruct.m_unScreenNo;
                             break;
                     }

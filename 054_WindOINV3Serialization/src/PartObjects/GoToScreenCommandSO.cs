@@ -328,18 +328,18 @@ namespace WindOINV3.Serialization.PartObjects
                     // CancelWindow.
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = UInt16.MaxValue - 1;	//Cancel Window
                     break;
-                case eScreenCommand.ScreenNo:
+                case eScreenCommand.E_SWITCH_BASE_SCREEN:
                     m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND;
                     // The cast to UInt16 turns a negative ScreenNo into a large value that can
                     // collide with the reserved numbers 65533 to 65535.
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = (UInt16)gotoScreenButtonCDC.ScreenNo;
                     break;
-                case eScreenCommand.SuffixScreen:
+                case eScreenCommand.E_BACK_TO_PREVIOUS_SCREEN:
                     m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND;
-                    // 65535 is the highest reserved number. GetData maps it back to SuffixScreen.
+                    // 65535 is the highest reserved number. GetData maps it back to E_BACK_TO_PREVIOUS_SCREEN.
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = UInt16.MaxValue; //Suffix Screen
                     break;
-                case eScreenCommand.PopUpScreenNo:
+                case eScreenCommand.E_OPEN_POPUP_SCREEN:
                     {
                         m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND;
                         m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_X = gotoScreenButtonCDC.CoordX;
@@ -363,7 +363,7 @@ namespace WindOINV3.Serialization.PartObjects
                     // 7003, 8000, 3001) work the same way in GetData.
                     m_OpenScreenActionDataRangeStruct.m_unScreenNo = 7000;
                     break;
-                case eScreenCommand.CloseScreenNo:
+                case eScreenCommand.E_CLOSE_POPUP_SCREEN:
                     {
                         m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND;
                         m_CloseScreenActionDataRangeStruct.m_unScreenNo = gotoScreenButtonCDC.ScreenNo;
@@ -432,7 +432,7 @@ namespace WindOINV3.Serialization.PartObjects
             // CoordX and CoordY.
             switch (gotoScreenButtonCDC.ScreenCommand)
             {
-                case eScreenCommand.PopUpScreenNo:
+                case eScreenCommand.E_OPEN_POPUP_SCREEN:
                 case eScreenCommand.MessageIndicator:
                 case eScreenCommand.KeyboardIndicator:
                 case eScreenCommand.DInputKeyboard:
@@ -507,7 +507,7 @@ namespace WindOINV3.Serialization.PartObjects
                     switch (m_ChangeScreenActionDataRangeStruct.m_unScreenNo)
                     {
                         case UInt16.MaxValue:
-                            gotoScreenButtonCDC.ScreenCommand = eScreenCommand.SuffixScreen;
+                            gotoScreenButtonCDC.ScreenCommand = eScreenCommand.E_BACK_TO_PREVIOUS_SCREEN;
                             break;
                         case UInt16.MaxValue - 1:
                             gotoScreenButtonCDC.ScreenCommand = eScreenCommand.CancelWindow;
@@ -519,7 +519,7 @@ namespace WindOINV3.Serialization.PartObjects
                             gotoScreenButtonCDC.ScreenCommand = eScreenCommand.ReservedLanguageSetting;
                             break;
                         default:
-                            gotoScreenButtonCDC.ScreenCommand = eScreenCommand.ScreenNo;
+                            gotoScreenButtonCDC.ScreenCommand = eScreenCommand.E_SWITCH_BASE_SCREEN;
                             // Screen numbers above 32767 become negative when narrowed to short.
                             gotoScreenButtonCDC.ScreenNo =
                 (short)m_ChangeScreenActionDataRangeStruct.m_unScreenNo;
@@ -547,7 +547,7 @@ namespace WindOINV3.Serialization.PartObjects
                             gotoScreenButtonCDC.ScreenCommand = eScreenCommand.AnnunciatorWindow;
                             break;
                         default:
-                            gotoScreenButtonCDC.ScreenCommand = eScreenCommand.PopUpScreenNo;
+                            gotoScreenButtonCDC.ScreenCommand = eScreenCommand.E_OPEN_POPUP_SCREEN;
                             break;
                     }
                     // The open branch copies ScreenNo back even for the reserved windows, so
@@ -594,7 +594,7 @@ namespace WindOINV3.Serialization.PartObjects
                             gotoScreenButtonCDC.ScreenCommand = eScreenCommand.CloseAnnunciatorWindow;
                             break;
                         default:
-                            gotoScreenButtonCDC.ScreenCommand = eScreenCommand.CloseScreenNo;
+                            gotoScreenButtonCDC.ScreenCommand = eScreenCommand.E_CLOSE_POPUP_SCREEN;
                             break;
                     }
                     gotoScreenButtonCDC.ScreenNo = m_CloseScreenActionDataRangeStruct.m_unScreenNo;
@@ -727,15 +727,15 @@ namespace WindOINV3.Serialization.PartObjects
                     m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND;
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = UInt16.MaxValue - 1;	//Cancel Window
                     break;
-                case eScreenCommand.ScreenNo:
+                case eScreenCommand.E_SWITCH_BASE_SCREEN:
                     m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND;
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = (UInt16)gotoScreenButtonCDC.ScreenNo;
                     break;
-                case eScreenCommand.SuffixScreen:
+                case eScreenCommand.E_BACK_TO_PREVIOUS_SCREEN:
                     m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND;
                     m_ChangeScreenActionDataRangeStruct.m_unScreenNo = UInt16.MaxValue; //Suffix Screen
                     break;
-                case eScreenCommand.PopUpScreenNo:
+                case eScreenCommand.E_OPEN_POPUP_SCREEN:
                     {
                         m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_OPEN_SCREEN_COMMAND;
                         m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_X = gotoScreenButtonCDC.CoordX;
@@ -754,7 +754,7 @@ namespace WindOINV3.Serialization.PartObjects
                     m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_Y = gotoScreenButtonCDC.CoordY;
                     m_OpenScreenActionDataRangeStruct.m_unScreenNo = 7000;
                     break;
-                case eScreenCommand.CloseScreenNo:
+                case eScreenCommand.E_CLOSE_POPUP_SCREEN:
                     {
                         m_HeaderRangeStruct.m_byPartID = (byte)SerializationConstants.PARTS_LINK_DATA_CLOSE_SCREEN_COMMAND;
                         m_CloseScreenActionDataRangeStruct.m_unScreenNo = gotoScreenButtonCDC.ScreenNo;
@@ -816,7 +816,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             switch (gotoScreenButtonCDC.ScreenCommand)
             {
-                case eScreenCommand.PopUpScreenNo:
+                case eScreenCommand.E_OPEN_POPUP_SCREEN:
                 case eScreenCommand.MessageIndicator:
                 case eScreenCommand.KeyboardIndicator:
                 case eScreenCommand.DInputKeyboard:
