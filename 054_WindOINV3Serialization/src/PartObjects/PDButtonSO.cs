@@ -898,7 +898,7 @@ namespace WindOINV3.Serialization.PartObjects
             //VIEWMODEの設定を行っている場合
             if (BitOperations.GetBitAtPosition(this.z.m_byActionOrViewMode, 4))
             {
-                objPartLabelCDC.ViewMode = eViewMode.INVISIBLE;
+                objPartLabelCDC.ViewMode = eViewMode.E_DEVICE;
             }
             //ビュー機能
             else if (this.aa.m_nPartsLibraryID_OFF == 0)
@@ -1167,7 +1167,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eViewMode.PART_ON:
                     BitOperations.SetBitAtPosition(ref this.z.m_byActionOrViewMode, 4, false);
                     break;
-                case eViewMode.INVISIBLE:
+                case eViewMode.E_DEVICE:
                     BitOperations.SetBitAtPosition(ref this.z.m_byActionOrViewMode, 4, true);
                     break;
             }
@@ -1769,7 +1769,7 @@ namespace WindOINV3.Serialization.PartObjects
             //VIEWMODEの設定を行っている場合
             if (BitOperations.GetBitAtPosition(this.z.m_byActionOrViewMode, 4))
             {
-                objParam.ViewMode = eViewMode.INVISIBLE;
+                objParam.ViewMode = eViewMode.E_DEVICE;
             }
             //ビュー機能
             else if (this.aa.m_nPartsLibraryID_OFF == 0)
