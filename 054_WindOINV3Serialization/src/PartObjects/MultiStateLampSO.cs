@@ -923,9 +923,9 @@ namespace WindOINV3.Serialization.PartObjects
                 stateData.Pattern = partLabelCDC.OffOrFlangePattern;
                 stateData.TextColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(lstPictureIndexTableRange2Struct[iOffIndex].textColor);
 
-                // A zero image ID on state 0 means "none", and it is shown with the same resource
-                // string SetData compares against.
-                if (iOffIndex == 0 && stateData.ImageID == 0)
+                // A zero image ID means "none", and it is shown with the same resource string
+                // SetData compares against for state 0 and the dialog gives a new state.
+                if (stateData.ImageID == 0)
                 {
                     stateData.ImageName = XMLResourceManager.Default.GetMLString("WNV_MULTISTATE_LAMP_SETTINGS_IMAGE_COLUMN_50");
                 }
