@@ -9,11 +9,11 @@ namespace WindOINV3.CDC
         E_INVALID_ALARM_TYPE = -1,
         E_ALARM_VALUE,
         E_ALARM_DEVICE,
-        CONSTANT_VALUE,
-        DVICE_ADDRESS,
-        DeviceAddress,
         ENABLE,
-        direct_input,
-        indirect_input
+        CONSTANT_VALUE = E_ALARM_VALUE,
+        direct_input = E_ALARM_VALUE,
+        DVICE_ADDRESS = E_ALARM_DEVICE,
+        DeviceAddress = E_ALARM_DEVICE,
+        indirect_input = E_ALARM_DEVICE
     }
 }
