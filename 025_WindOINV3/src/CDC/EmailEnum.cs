@@ -90,9 +90,9 @@ namespace WindOINV3.CDC
         WESTERN_DOUBLE_CHARACTERS,
         WESTERN_ENGLISH,
         WESTERN_SINGLE_CHARACTER,
-        _0YYMMDD,
         ddmmmyyyy,
-        mmmddyyyy
+        mmmddyyyy,
+        _0YYMMDD = yyyyMMDD
     }
     public enum CalenderTime
     {
@@ -210,7 +210,7 @@ namespace WindOINV3.CDC
         Numbers,
         Numbers0,
         SET,
-        _010101
+        _010101 = MonthNumber
     }
     public enum EmailAttachFileOutputFormat
     {

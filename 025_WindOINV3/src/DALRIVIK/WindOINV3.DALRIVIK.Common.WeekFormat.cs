@@ -21,8 +21,8 @@ namespace WindOINV3.CDC
         NONE,
         PHON,
         USER,
-        _0_YK,
-        _1_SUN,
-        _3_KK
+        _0_YK = WeekJap,
+        _1_SUN = WeekAlphabetSimplified,
+        _3_KK = WeekChinese
     }
 }
