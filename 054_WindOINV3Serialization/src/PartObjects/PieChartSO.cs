@@ -285,11 +285,11 @@ namespace WindOINV3.Serialization.PartObjects
         {
             switch (pieChartCDC.PieChartType)
             {
-                case ePieChartType.Circle: this.actionDataRangeStructure.chartType = 1;
+                case ePieChartType.Horizontal: this.actionDataRangeStructure.chartType = 1;
                     break;
-                case ePieChartType.Semicircle: this.actionDataRangeStructure.chartType = 2;
+                case ePieChartType.Vertical: this.actionDataRangeStructure.chartType = 2;
                     break;
-                case ePieChartType.Doughnut: this.actionDataRangeStructure.chartType = 3;
+                case ePieChartType.Pie: this.actionDataRangeStructure.chartType = 3;
                     break;
                 default: this.actionDataRangeStructure.chartType = 1;
                     break;
@@ -297,26 +297,26 @@ namespace WindOINV3.Serialization.PartObjects
             switch (pieChartCDC.DataType)
             {
                 // Bit positions must match GetDataType's decoding. For example, bit 1 gives 2
-                // (Constant) and bits 1 and 3 give 10 (ConstantAndOperator).
-                case eDataType.Constant:
+                // (UBIN16) and bits 1 and 3 give 10 (UBIN32).
+                case eDataType.E_DT_BIN16_PLUS:
                     BitOperations.SetBitAtPosition(ref actionDataRangeStructure.dataType, 1, true);
                     break;
-                case eDataType.ConstantAndOperator:
+                case eDataType.E_DT_BIN32_PLUS:
                     BitOperations.SetBitAtPosition(ref actionDataRangeStructure.dataType, 1, true);
                     BitOperations.SetBitAtPosition(ref actionDataRangeStructure.dataType, 3, true);
                     break;
-                case eDataType.Operator:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     {
                         BitOperations.SetBitAtPosition(ref actionDataRangeStructure.dataType, 0, true);
                         break;
                     }
-                case eDataType.ConstantAndReference:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                      BitOperations.SetBitAtPosition(ref actionDataRangeStructure.dataType, 0, true);
                      BitOperations.SetBitAtPosition(ref actionDataRangeStructure.dataType, 3, true);
                     break;
-                // Bits 0, 2 and 3 give 13, which GetDataType maps back to All. Bit 1 is cleared
+                // Bits 0, 2 and 3 give 13, which GetDataType maps back to FLOAT32. Bit 1 is cleared
                 // explicitly so the value stays 13.
-                case eDataType.All:
+                case eDataType.E_DT_FLOAT32:
                     BitOperations.SetBitAtPosition(ref actionDataRangeStructure.dataType, 0, true); 
                     BitOperations.SetBitAtPosition(ref actionDataRangeStructure.dataType, 1, false);
                     BitOperations.SetBitAtPosition(ref actionDataRangeStructure.dataType, 2, true); 
@@ -705,15 +705,15 @@ namespace WindOINV3.Serialization.PartObjects
             calcType = (byte)(this.actionDataRangeStructure.dataType & 0x0F);
             // These codes mirror the bits set in SetActionDataRangeStruct: bit 0 gives 1, bit 1
             // gives 2, bits 0 and 3 give 9, bits 1 and 3 give 10, and bits 0, 2 and 3 give 13. Any
-            // other pattern falls back to Constant.
+            // other pattern falls back to UBIN16.
             switch (calcType)
             {
-                case 1: pieChartCDC.DataType = eDataType.Operator; break;
-                case 2: pieChartCDC.DataType = eDataType.Constant; break;
-                case 9: pieChartCDC.DataType = eDataType.ConstantAndReference; break;
-                case 10: pieChartCDC.DataType = eDataType.ConstantAndOperator; break;
-                case 13: pieChartCDC.DataType = eDataType.All; break;
-                default: pieChartCDC.DataType = eDataType.Constant; break;
+                case 1: pieChartCDC.DataType = eDataType.E_DT_BIN16_PLUSMINUS; break;
+                case 2: pieChartCDC.DataType = eDataType.E_DT_BIN16_PLUS; break;
+                case 9: pieChartCDC.DataType = eDataType.E_DT_BIN32_PLUSMINUS; break;
+                case 10: pieChartCDC.DataType = eDataType.E_DT_BIN32_PLUS; break;
+                case 13: pieChartCDC.DataType = eDataType.E_DT_FLOAT32; break;
+                default: pieChartCDC.DataType = eDataType.E_DT_BIN16_PLUS; break;
             }
         }
 
@@ -725,13 +725,13 @@ namespace WindOINV3.Serialization.PartObjects
         {
             switch (this.actionDataRangeStructure.chartType)
             {
-                case 1: pieChartCDC.PieChartType = ePieChartType.Circle;
+                case 1: pieChartCDC.PieChartType = ePieChartType.Horizontal;
                     break;
-                case 2: pieChartCDC.PieChartType = ePieChartType.Semicircle;
+                case 2: pieChartCDC.PieChartType = ePieChartType.Vertical;
                     break;
-                case 3: pieChartCDC.PieChartType = ePieChartType.Doughnut;
+                case 3: pieChartCDC.PieChartType = ePieChartType.Pie;
                     break;
-                default: pieChartCDC.PieChartType = ePieChartType.Circle;
+                default: pieChartCDC.PieChartType = ePieChartType.Horizontal;
                     break;
             }
         }
