@@ -229,22 +229,22 @@ namespace WindOINV3.Serialization.PartObjects
         /// <param name="lineChartCDC"></param>
         private void GetLineChartType(LineChartCDC lineChartCDC)
         {
-            // The same TrendType drives the X-axis device switch above. LOG charts (2) get a chart
+            // The same TrendType drives the X-axis device switch above. Device display charts (2) get a chart
             // type here but no X-axis devices.
             switch (primaryDataRange1Struct.TrendType)
             {
                 case 0:
-                    lineChartCDC.LineChartType = eLineChartType.OSC;
+                    lineChartCDC.LineChartType = eLineChartType.E_NORMAL;
                     break;
                 case 1:
-                    lineChartCDC.LineChartType = eLineChartType.XY;
+                    lineChartCDC.LineChartType = eLineChartType.E_PEN_RECORDER;
                     break;
                 case 2:
-                    lineChartCDC.LineChartType = eLineChartType.LOG;
+                    lineChartCDC.LineChartType = eLineChartType.E_DEVICE_DISPLAY;
                     break;
-                // Unknown trend types are shown as OSC instead of raising an error.
+                // Unknown trend types are shown as normal instead of raising an error.
                 default:
-                    lineChartCDC.LineChartType = eLineChartType.OSC;
+                    lineChartCDC.LineChartType = eLineChartType.E_NORMAL;
                     break;
             }
         }

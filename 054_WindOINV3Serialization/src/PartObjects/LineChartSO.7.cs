@@ -94,20 +94,20 @@ namespace WindOINV3.Serialization.PartObjects
 			return structure;
 		}
 		/// <summary>
-		/// Trend type codes are 0 for realtime, 1 for periodic and 2 for pickup. Any other chart
+		/// Trend type codes are 0 for normal, 1 for pen recorder and 2 for device display. Any other chart
 		/// type leaves the previous value in place.
 		/// </summary>
 		private void SetLineChartTypeInPrimaryDataRange1(LineChartCDC lineChartCDC)
 		{
 			switch (lineChartCDC.LineChartType)
 			{
-				case eLineChartType.REALTIME:
+				case eLineChartType.E_NORMAL:
 					this.primaryDataRange1Struct.TrendType = (byte)0;
 					break;
-				case eLineChartType.PERIODIC:
+				case eLineChartType.E_PEN_RECORDER:
 					this.primaryDataRange1Struct.TrendType = (byte)1;
 					break;
-				case eLineChartType.PICKUP:
+				case eLineChartType.E_DEVICE_DISPLAY:
 					this.primaryDataRange1Struct.TrendType = (byte)2;
 					break;
 			}

@@ -39,7 +39,7 @@ namespace WindOINV3.DialogEventHandlers
 
       switch (LineChartCDC_LocalCopy.LineChartType)
       {
-        case eLineChartType.NormalTrend:
+        case eLineChartType.E_NORMAL:
           lineChartPropertiesGeneralTabPage.cmbChartType.SelectedIndex = 0;
           break;
         case eLineChartType.E_PEN_RECORDER:
@@ -198,7 +198,7 @@ namespace WindOINV3.DialogEventHandlers
 
         // A scroll-size device is stored only for NormalTrend. For PenRecorder it stays empty even
         // when its radio button is checked.
-        if (LineChartCDC_LocalCopy.LineChartType == eLineChartType.NormalTrend)
+        if (LineChartCDC_LocalCopy.LineChartType == eLineChartType.E_NORMAL)
         {
           if (lineChartPropertyXAxisTabPage.rbScrollDevice.Checked)
           {

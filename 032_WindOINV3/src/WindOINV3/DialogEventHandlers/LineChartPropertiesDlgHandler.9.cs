@@ -29,12 +29,12 @@ namespace WindOINV3.DialogEventHandlers
 
                     if (lineChartPropertiesGeneralTabPage.cmbChartType.SelectedIndex == 0)
                     {
-                        LineChartCDC_LocalCopy.LineChartType = eLineChartType.TREND_GRAPH;
+                        LineChartCDC_LocalCopy.LineChartType = eLineChartType.E_NORMAL;
                         EnableDisableScrollSize(true);
                     }
                     else if (lineChartPropertiesGeneralTabPage.cmbChartType.SelectedIndex == 1)
                     {
-                        LineChartCDC_LocalCopy.LineChartType = eLineChartType.DATA_RECORDER;
+                        LineChartCDC_LocalCopy.LineChartType = eLineChartType.E_PEN_RECORDER;
                         EnableDisableScrollSize(false);
                     }
                     // Restart is offered only for trend and data recorder charts.
@@ -75,7 +75,7 @@ namespace WindOINV3.DialogEventHandlers
                     // point-list type never keeps them active.
                     lineChartPropertyXAxisTabPage.chkShowDateAndTimeStamp.Checked = false;
                     lineChartPropertyXAxisTabPage.chkDisplayCursor.Checked = false;
-                    LineChartCDC_LocalCopy.LineChartType = eLineChartType.EACH_DATA_POINT;
+                    LineChartCDC_LocalCopy.LineChartType = eLineChartType.E_DEVICE_DISPLAY;
                     EnableDisableDisplayPoint(false);
                     EnableDisableScrollSize(false);
                     lineChartPropertiesGeneralTabPage.cbRestartChart.Enabled = false;
