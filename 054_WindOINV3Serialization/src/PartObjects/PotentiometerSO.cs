@@ -498,40 +498,40 @@ namespace WindOINV3.Serialization.PartObjects
 
 
             // Bits are only set or cleared here, never reset as a whole, so the result depends on
-            // the starting value of m_byDataType; the constructor starts it at 0. From 0, INT
-            // gives 0x02, UINT 0x03, HEX 0x0a, HEX2 0x0b, FLOAT 0x01 and SCIENTIFIC 0x09.
+            // the starting value of m_byDataType; the constructor starts it at 0. From 0, UBIN16
+            // gives 0x02, BCD4 0x03, UBIN32 0x0a, BCD8 0x0b, BIN16 0x01 and BIN32 0x09.
             // GetDataType maps these same values back.
             switch (objPotentiometerCDC.DataType)
             {
-                case eDataType.INT:
+                case eDataType.E_DT_BIN16_PLUS:
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 0, false);//D0
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 1, true);//D1
                     break;
 
-                case eDataType.UINT:
+                case eDataType.E_DT_BCD4:
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 0, true);//D0
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 1, true);//D1
                     break;
 
-                case eDataType.HEX:
+                case eDataType.E_DT_BIN32_PLUS:
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 0, false);//D0
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 1, true);//D1
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 3, true);//D3
                     break;
 
-                case eDataType.HEX2:
+                case eDataType.E_DT_BCD8:
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 0, true);//D0
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 1, true);//D1
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 3, true);//D3
                     break;
 
-                case eDataType.E_DT_FLOAT32:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 0, true);//D0
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 1, false);//D1
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 2, false);//D2
                     break;
 
-                case eDataType.SCIENTIFIC:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 0, true);//D0
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 1, false);//D1
                     BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byDataType, 2, false);//D2
@@ -979,22 +979,22 @@ namespace WindOINV3.Serialization.PartObjects
             // CDC.
             switch (m_ActionDataRange1Struct.m_byDataType & 0x0f)
             {
-                case 0x01: potentiometerCDC.DataType = eDataType.E_DT_FLOAT32;
+                case 0x01: potentiometerCDC.DataType = eDataType.E_DT_BIN16_PLUSMINUS;
                     break;
 
-                case 0x02: potentiometerCDC.DataType = eDataType.INT;
+                case 0x02: potentiometerCDC.DataType = eDataType.E_DT_BIN16_PLUS;
                     break;
 
-                case 0x03: potentiometerCDC.DataType = eDataType.UINT;
+                case 0x03: potentiometerCDC.DataType = eDataType.E_DT_BCD4;
                     break;
 
-                case 0x09: potentiometerCDC.DataType = eDataType.SCIENTIFIC;
+                case 0x09: potentiometerCDC.DataType = eDataType.E_DT_BIN32_PLUSMINUS;
                     break;
 
-                case 0x0a: potentiometerCDC.DataType = eDataType.HEX;
+                case 0x0a: potentiometerCDC.DataType = eDataType.E_DT_BIN32_PLUS;
                     break;
 
-                case 0x0b: potentiometerCDC.DataType = eDataType.HEX2;
+                case 0x0b: potentiometerCDC.DataType = eDataType.E_DT_BCD8;
                     break;
 
                 case 0x04:
