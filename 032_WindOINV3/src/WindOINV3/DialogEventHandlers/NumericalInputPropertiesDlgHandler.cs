@@ -196,9 +196,9 @@ namespace WindOINV3.DialogEventHandlers
             // Index order matches PopulateFloatingSymbolCombo. Any other index gives Invalid.
             switch (selectedIndex)
             {
-                case 0: return eFloatingSymbol.DOT;
+                case 0: return eFloatingSymbol.E_PERIOD_SYMBOL;
                 case 1: return eFloatingSymbol.E_COLON_SYMBOL;
-                case 2: return eFloatingSymbol.SemiColon;
+                case 2: return eFloatingSymbol.E_SEMICOLON_SYMBOL;
                 case 3: return eFloatingSymbol.E_COMMA_SYMBOL;
                 case 4: return eFloatingSymbol.SLASH;
                 default: return eFloatingSymbol.E_INVALID_SYMBOL;
@@ -691,7 +691,7 @@ namespace WindOINV3.DialogEventHandlers
             else
             {
                 // Basic mode always saves the Dot symbol.
-                NumericalInputCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.DOT;
+                NumericalInputCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.E_PERIOD_SYMBOL;
                 NumericalInputCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }
             NumericalInputCDC_LocalCopy.ErrorSign = GetErrorSign();
