@@ -172,7 +172,7 @@ namespace WindOINV3.Serialization.PartObjects
                 passwordInput = 65535;
                 textColorEntryMode = 28;
                 textColorReverse = 0;
-                keyPadTypeLocation = (byte)eKeyPadLocationType.eStandardDesign;
+                keyPadTypeLocation = (byte)eKeyPadLocationType.E_KPD_STANDARD;
                 screenNo = 3001;
             }
 
@@ -1352,8 +1352,8 @@ namespace WindOINV3.Serialization.PartObjects
 				case (Byte)(eKeyPadLocationType.E_KPD_CURRENT_SCREEN) :
 					tempNumericalCharacterInputFormatPageStruct.eLocationType = eKeyPadLocationType.E_KPD_CURRENT_SCREEN;
 					break;
-				case (Byte)(eKeyPadLocationType.eStandardDesign) :
-					tempNumericalCharacterInputFormatPageStruct.eLocationType = eKeyPadLocationType.eStandardDesign;
+				case (Byte)(eKeyPadLocationType.E_KPD_STANDARD) :
+					tempNumericalCharacterInputFormatPageStruct.eLocationType = eKeyPadLocationType.E_KPD_STANDARD;
 					break;
 			}//**		End of switch **//
 			return tempNumericalCharacterInputFormatPageStruct;
@@ -2163,7 +2163,7 @@ namespace WindOINV3.Serialization.PartObjects
 					primaryDataRangeStruct.keyPadTypeLocation = (byte)( KEY_PAD_CURRENT_SCREEN_DS );
 					break;
 
-				case eKeyPadLocationType.eStandardDesign:
+				case eKeyPadLocationType.E_KPD_STANDARD:
 					primaryDataRangeStruct.keyPadTypeLocation = (byte)( KEY_PAD_STANDARD_DS );
 					break;
 			}

@@ -254,13 +254,13 @@ namespace WindOINV3.DialogEventHandlers
             if (!newPartLabelCDC.IsGroupObjectProperty)
             {
                 eKeyPadLocationType locationType = GetKpdTypeFormSelection();
-                // In DataOutput with a Standard or AccrossScreen keypad, the Standard view enables
+                // In DataOutput with a popup screen or Standard keypad, the Standard view enables
                 // the first and third argument groups, while Picture or None enables the first and
                 // second. The meaning of each group is defined in
                 // EnableDisableforTextColorControls.
                 if ((eKPDDisplayMode.DataOutput).Equals(kPDDisplayMode))
                 {
-                    if ((eKeyPadLocationType.E_KPD_STANDARD).Equals(locationType) || (eKeyPadLocationType.AccrossScreen).Equals(locationType))
+                    if ((eKeyPadLocationType.E_KPD_POPUP_SCREEN).Equals(locationType) || (eKeyPadLocationType.E_KPD_STANDARD).Equals(locationType))
                     {
                         if (viewPropertiesTabPage.rdoStandard.Checked)
                         {
@@ -1162,14 +1162,14 @@ namespace WindOINV3.DialogEventHandlers
             }
         }
         /// <summary>
-        /// With Standard or AccrossScreen the always entry mode box is cleared and disabled in both
+        /// With popup screen or Standard the always entry mode box is cleared and disabled in both
         /// branches. Only the ENT focus and update boxes differ: they stay enabled unless entry
         /// mode was checked.
         /// </summary>
         private void OnCheckAlwaysEntryMode()
         {
             eKeyPadLocationType locationType = GetKpdTypeFormSelection();
-            if (locationType == eKeyPadLocationType.E_KPD_STANDARD || locationType == eKeyPadLocationType.AccrossScreen)
+            if (locationType == eKeyPadLocationType.E_KPD_POPUP_SCREEN || locationType == eKeyPadLocationType.E_KPD_STANDARD)
             {
                 if (!numericalInputPropertiesGeneralTabPage.chkAlwaysEntryMode.Checked)
                 {
@@ -1197,7 +1197,7 @@ namespace WindOINV3.DialogEventHandlers
             }
         }
         /// <summary>
-        /// Combo order: 0 is AccrossScreen, 1 is Standard, 2 is CurrentScreen. With no selection
+        /// Combo order: 0 is Standard, 1 is PopupScreen, 2 is CurrentScreen. With no selection
         /// the result is Invalid.
         /// </summary>
         private eKeyPadLocationType GetKpdTypeFormSelection()
@@ -1206,10 +1206,10 @@ namespace WindOINV3.DialogEventHandlers
             switch (numericalInputPropertiesGeneralTabPage.cmbType.SelectedIndex)
             {
                 case 0:
-                    locationType = eKeyPadLocationType.AccrossScreen;
+                    locationType = eKeyPadLocationType.E_KPD_STANDARD;
                     break;
                 case 1:
-                    locationType = eKeyPadLocationType.E_KPD_STANDARD;
+                    locationType = eKeyPadLocationType.E_KPD_POPUP_SCREEN;
                     break;
                 case 2:
                     locationType = eKeyPadLocationType.E_KPD_CURRENT_SCREEN;
@@ -1700,10 +1700,10 @@ namespace WindOINV3.DialogEventHandlers
             numericalInputPropertiesGeneralTabPage.cmbType.Items.Add(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_CHAR_INPUT_CURRENT_SCREEN_50"));
             switch (NumericalInputCDC_LocalCopy.StNumericalCharacterInputFormatPageStruct.eLocationType)
             {
-                case eKeyPadLocationType.AccrossScreen:
+                case eKeyPadLocationType.E_KPD_STANDARD:
                     numericalInputPropertiesGeneralTabPage.cmbType.SelectedIndex = 0;
                     break;
-                case eKeyPadLocationType.E_KPD_STANDARD:
+                case eKeyPadLocationType.E_KPD_POPUP_SCREEN:
                     numericalInputPropertiesGeneralTabPage.cmbType.SelectedIndex = 1;
                     break;
                 case eKeyPadLocationType.E_KPD_CURRENT_SCREEN:
@@ -1738,11 +1738,11 @@ namespace WindOINV3.DialogEventHandlers
                 NumericalInputCDC_LocalCopy.IsPopupScreenExist = false;
                 eKeyPadLocationType locationType = GetKpdTypeFormSelection();
                 // A popup screen is looked up only when the part is in data output mode and the
-                // keypad type is Standard or AccrossScreen. The current screen type needs no
+                // keypad type is popup screen or Standard. The current screen type needs no
                 // separate screen.
                 if ((eKPDDisplayMode.DataOutput).Equals(kPDDisplayMode))
                 {
-                    if ((eKeyPadLocationType.E_KPD_STANDARD).Equals(locationType) || (eKeyPadLocationType.AccrossScreen).Equals(locationType))
+                    if ((eKeyPadLocationType.E_KPD_POPUP_SCREEN).Equals(locationType) || (eKeyPadLocationType.E_KPD_STANDARD).Equals(locationType))
                     {
                         WNVScreenEntityManager.Default.SetPopupScreenFrameForNumericalInput(NumericalInputCDC_LocalCopy, numericalInputPropertiesGeneralTabPage.screenNoIntegerInput.Value);
                         // If no popup screen exists for the chosen number, the user is asked
@@ -1996,7 +1996,7 @@ namespace WindOINV3.DialogEventHandlers
                 return;
             switch (locationType)
             {
-                case eKeyPadLocationType.AccrossScreen:
+                case eKeyPadLocationType.E_KPD_STANDARD:
                     {
                         EnableDisableCoorrdinatesGroup(true);
                         if (numericalInputPropertiesGeneralTabPage.DecimalDiaplayButtonRb.Checked)
@@ -2009,7 +2009,7 @@ namespace WindOINV3.DialogEventHandlers
                         {
                             numericalInputPropertiesGeneralTabPage.screenNoIntegerInput.Value = 3002;
                         }
-                        // Reverse is set only when the type has just changed to AccrossScreen. The
+                        // Reverse is set only when the type has just changed to Standard. The
                         // struct is a value copy, so it must be assigned back to take effect.
                         if (previousKeyPadLocationType != locationType)
                         {
@@ -2028,7 +2028,7 @@ namespace WindOINV3.DialogEventHandlers
                         numericalInputPropertiesGeneralTabPage.lblScreenNo.Enabled = false;
                     }
                     break;
-                case eKeyPadLocationType.E_KPD_STANDARD:
+                case eKeyPadLocationType.E_KPD_POPUP_SCREEN:
                     {
                         numericalInputPropertiesGeneralTabPage.screenNoIntegerInput.Enabled = true;
                         EnableDisableCoorrdinatesGroup(true);
@@ -2036,7 +2036,7 @@ namespace WindOINV3.DialogEventHandlers
                         numericalInputPropertiesGeneralTabPage.chkAdjustLocationAuto.Enabled = true;
                         numericalInputPropertiesGeneralTabPage.chkFocusMovedENT.Enabled = true;
                         OnCheckAdjustLoactionAutomatically();
-                        tempNumericalCharacterInputFormatPageStruct.eLocationType = eKeyPadLocationType.E_KPD_STANDARD;
+                        tempNumericalCharacterInputFormatPageStruct.eLocationType = eKeyPadLocationType.E_KPD_POPUP_SCREEN;
                         numericalInputPropertiesGeneralTabPage.lblScreenNo.Enabled = true;
 
                     }
