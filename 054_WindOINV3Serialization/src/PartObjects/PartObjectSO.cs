@@ -226,16 +226,16 @@ namespace WindOINV3.Serialization.PartObjects
         }
 
         /// <summary>
-        /// Only 0x0001 means Max; every other stored value, including invalid ones, becomes Min.
+        /// Only 0x0001 means advanced; every other stored value, including invalid ones, becomes basic.
         /// </summary>
         protected eCurrentMode GetCurrentMode(short a_uiCurrentMode)
         {
             eCurrentMode eCurrentMode;
 
             if (a_uiCurrentMode == 0x0001)
-                eCurrentMode = eCurrentMode.MAX;
+                eCurrentMode = eCurrentMode.E_ADVANCED_MODE;
             else
-                eCurrentMode = eCurrentMode.Min;
+                eCurrentMode = eCurrentMode.E_BASIC_MODE;
 
             return eCurrentMode;
         }
@@ -246,10 +246,10 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch (a_eCurrentMode)
             {
-                case eCurrentMode.Min:
+                case eCurrentMode.E_BASIC_MODE:
                     nCurrentMode = 0x0000;
                     break;
-                case eCurrentMode.MAX:
+                case eCurrentMode.E_ADVANCED_MODE:
                     nCurrentMode = 0x0001;
                     break;
                 default:
