@@ -113,6 +113,7 @@ namespace WindOINV3.Global
             set
             {
                 base.Text = value;
+                ChangingText = false;
             }
         }
 

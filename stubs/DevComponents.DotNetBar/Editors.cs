@@ -36,6 +36,10 @@ namespace DevComponents.Editors
 
         public void SetLostFocusAction() => ValidateEditText();
 
+        // Mono leaves ChangingText set when the text set is the text shown, so the next typed
+        // text was taken as the box's own and never parsed into Value.
+        public override string Text { get => base.Text; set { base.Text = value; ChangingText = false; } }
+
         protected override void OnValueChanged(EventArgs e)
         {
             IsEmpty = false;
