@@ -780,7 +780,7 @@ namespace WindOINV3.Serialization.PartObjects
                     actionDataRangeStruct.arrMagnify[1] = partDataCDC.FontWidth;
                 }
             }
-            actionDataRangeStruct.alignText = GetTextAlignment(ref partDataCDC);
+            actionDataRangeStruct.alignText = GetTextAlignment(objMessageDisplayCDC);
 
             if (partDataCDC.ViewMode == eViewMode.Monitor)
             {
