@@ -169,7 +169,6 @@ namespace WindOINV3.DialogManager
             this.minValueforDataType.Octal = false;
             this.minValueforDataType.Size = new System.Drawing.Size(95, 21);
             this.minValueforDataType.TabIndex = 5;
-            this.minValueforDataType.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.minValueforDataType.Value = new decimal(new int[] {
             0,
             0,
@@ -188,7 +187,6 @@ namespace WindOINV3.DialogManager
             this.maxValueforDataType.Octal = false;
             this.maxValueforDataType.Size = new System.Drawing.Size(95, 21);
             this.maxValueforDataType.TabIndex = 7;
-            this.maxValueforDataType.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.maxValueforDataType.Value = new decimal(new int[] {
             0,
             0,
