@@ -311,7 +311,7 @@ namespace WindOINV3.RepManager
 
             if (-1 != lOffPatternShapeID)
             {
-                partImageCDC.OffOrFlangePattern = GetPatternEnumFromPatternID(pLayerDataCDC.m_OffLayerDataArray[lOffPatternShapeID].m_byPattern);
+                partImageCDC.OffOrFlangePattern = (ePattern)pLayerDataCDC.m_OffLayerDataArray[lOffPatternShapeID].m_byPattern;
             }
             else
             {
@@ -381,7 +381,7 @@ namespace WindOINV3.RepManager
             //to set the pattern for On/Switch
             if (-1 != lOnPatternShapeID)
             {
-                partImageCDC.OnOrSwitchPattern = GetPatternEnumFromPatternID(pLayerDataCDC.m_OnLayerDataArray[lOnPatternShapeID].m_byPattern);
+                partImageCDC.OnOrSwitchPattern = (ePattern)pLayerDataCDC.m_OnLayerDataArray[lOnPatternShapeID].m_byPattern;
             }
             else
             {
