@@ -174,18 +174,18 @@ namespace WindOINV3.DialogEventHandlers
             // case-sensitive.
             if (String.Equals(wlrnv4OptionsData.SelectedLanguage, "English"))
             {
-                calendarPropertiesGeneralTabPage.lblExampleString.Location = new System.Drawing.Point(345, 0);
+                calendarPropertiesGeneralTabPage.lblExampleString.Location = new System.Drawing.Point(calendarPropertiesGeneralTabPage.lblClockTypeExample.Right + 2, 0);
                 calendarPropertiesGeneralTabPage.lblWeekSettings.Size = new System.Drawing.Size(138, 19);
             }
             else if (String.Equals(wlrnv4OptionsData.SelectedLanguage, "Japanese"))
             {
                 calendarPropertiesGeneralTabPage.lblClockTypeExample.Size = new System.Drawing.Size(23, 19);
-                calendarPropertiesGeneralTabPage.lblExampleString.Location = new System.Drawing.Point(315, 0);
+                calendarPropertiesGeneralTabPage.lblExampleString.Location = new System.Drawing.Point(calendarPropertiesGeneralTabPage.lblClockTypeExample.Right + 2, 0);
             }
             else if (String.Equals(wlrnv4OptionsData.SelectedLanguage, "Chinese"))
             {
                 calendarPropertiesGeneralTabPage.lblClockTypeExample.Size = new System.Drawing.Size(23, 19);
-                calendarPropertiesGeneralTabPage.lblExampleString.Location = new System.Drawing.Point(315, 0);
+                calendarPropertiesGeneralTabPage.lblExampleString.Location = new System.Drawing.Point(calendarPropertiesGeneralTabPage.lblClockTypeExample.Right + 2, 0);
                 calendarPropertiesGeneralTabPage.lblTimeSettings.Size = new System.Drawing.Size(55, 19);
             }
         }
