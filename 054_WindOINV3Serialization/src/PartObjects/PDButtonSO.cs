@@ -129,7 +129,7 @@ namespace WindOINV3.Serialization.PartObjects
 
 		/// <summary>
 		/// Image-library range. The low two bits of m_byLibrary_ON pick the image kind (1
-		/// user-created or invisible, 3 Eternal), and bit 7 carries blink, so the byte must be
+		/// user-created or no image, 3 picture), and bit 7 carries blink, so the byte must be
 		/// changed bit by bit and never overwritten whole after the blink bit is set.
 		/// </summary>
 		public struct ACTIONDATARANGE2_STRUCT
@@ -785,15 +785,15 @@ namespace WindOINV3.Serialization.PartObjects
 		}
 
 		/// <summary>
-		/// Copies the colour layers that RepresentationManager reports for a non-Eternal image into
+		/// Copies the colour layers that RepresentationManager reports for a non-picture image into
 		/// the ranges. It appends to the existing lists, so calling it twice without clearing them
 		/// duplicates entries.
 		/// </summary>
 		public void SetLayerData(ref PartLabelCDC l_pPartLabelCDC)
 		{
-            // The cast needs the label to be a PartImageCDC. Eternal images have no colour layers,
+            // The cast needs the label to be a PartImageCDC. Picture images have no colour layers,
             // so nothing changes for them.
-            if (eImageType.Eternal != ((PartImageCDC)l_pPartLabelCDC).ImageType)
+            if (eImageType.E_PICTURE_IMAGE != ((PartImageCDC)l_pPartLabelCDC).ImageType)
             {
                 //変な処理をしているが、WUVSに色指定が行われていればそれが登録されている。存在していないはずであるから、問題にならない
                 LayerDataCDC layerData = RepresentationManager.Default.OnGetLayerdata(l_pPartLabelCDC);
@@ -817,7 +817,7 @@ namespace WindOINV3.Serialization.PartObjects
 		}
 
 		/// <summary>
-		/// Rebuilds the layer colours for the editor unless the OFF library is 3 (Eternal).
+		/// Rebuilds the layer colours for the editor unless the OFF library is 3 (picture).
 		/// m_byDummy is not copied, and both lists must hold at least the stored counts.
 		/// </summary>
 		public void GetLayerData(ref PartLabelCDC l_pPartLabelCDC)
@@ -903,11 +903,11 @@ namespace WindOINV3.Serialization.PartObjects
             //ビュー機能
             else if (this.aa.m_nPartsLibraryID_OFF == 0)
             {
-                objPartLabelCDC.ViewMode = eViewMode.PART_ON;
+                objPartLabelCDC.ViewMode = eViewMode.E_NOIMAGE;
             }
             else
             {
-                objPartLabelCDC.ViewMode = eViewMode.NORMALMODE;
+                objPartLabelCDC.ViewMode = eViewMode.E_BUTTON;
             }
 
             //Blink
@@ -931,9 +931,9 @@ namespace WindOINV3.Serialization.PartObjects
                 switch (byTemp)
                 {
                     case 1:
-                        if (objPartLabelCDC.ViewMode == eViewMode.PART_ON)
+                        if (objPartLabelCDC.ViewMode == eViewMode.E_NOIMAGE)
                         {
-                            objPartLabelCDC.ImageType = eImageType.Invisible;
+                            objPartLabelCDC.ImageType = eImageType.E_NO_IMAGE;
                         }
                         else
                         {
@@ -944,10 +944,10 @@ namespace WindOINV3.Serialization.PartObjects
                         break;
 
                     case 3:
-                        objPartLabelCDC.ImageType = eImageType.Eternal;
+                        objPartLabelCDC.ImageType = eImageType.E_PICTURE_IMAGE;
                         if (false == this.IsPartLibrary)
                         {
-                            // Outside a part library, Eternal picture IDs are remapped in place.
+                            // Outside a part library, picture IDs are remapped in place.
                             // This changes the stored range fields, so a later Write sends the
                             // remapped IDs.
                             PictureManager.PictureManager.Default.ChangePictureID(ref this.aa.m_nPartsLibraryID_OFF);
@@ -1163,8 +1163,8 @@ namespace WindOINV3.Serialization.PartObjects
             //VIEWMODEの設定を行っている場合
             switch (objPartLabelCDC.ViewMode)
             {
-                case eViewMode.NORMALMODE:
-                case eViewMode.PART_ON:
+                case eViewMode.E_BUTTON:
+                case eViewMode.E_NOIMAGE:
                     BitOperations.SetBitAtPosition(ref this.z.m_byActionOrViewMode, 4, false);
                     break;
                 case eViewMode.E_DEVICE:
@@ -1184,9 +1184,9 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch (objPartLabelCDC.ImageType)
             {
-                // Invisible keeps the library kind at 1 and keeps the earlier image IDs. GetData
-                // tells it apart from UserCreated only by ViewMode PART_ON.
-                case eImageType.Invisible:
+                // E_NO_IMAGE keeps the library kind at 1 and keeps the earlier image IDs. GetData
+                // tells it apart from UserCreated only by ViewMode E_NOIMAGE.
+                case eImageType.E_NO_IMAGE:
                      aa.m_byLibrary_OFF = 0x01;
                      aa.m_byLibrary_ON = 0x01;
                     break;
@@ -1199,7 +1199,7 @@ namespace WindOINV3.Serialization.PartObjects
                     this.SetLayerData(ref a_lParam);
                     break;
 
-                case eImageType.Eternal:
+                case eImageType.E_PICTURE_IMAGE:
                     this.aa.m_byLibrary_OFF = 0x03;
                     this.aa.m_byLibrary_ON = 0x03;
                     this.aa.m_nPartsLibraryID_OFF = (Int16)objPartLabelCDC.OFFImageID;
@@ -1299,8 +1299,8 @@ namespace WindOINV3.Serialization.PartObjects
 
             this.ab.m_byAlignText = this.GetTextAlignment(ref objPartLabelCDC);
 			
-            // PART_ON always stores the language switch as 0, whatever the text-browser setting.
-            if (objPartLabelCDC.ViewMode == eViewMode.PART_ON)
+            // E_NOIMAGE always stores the language switch as 0, whatever the text-browser setting.
+            if (objPartLabelCDC.ViewMode == eViewMode.E_NOIMAGE)
             {
                 this.ab.m_bySwitchLanguage = (byte)0;
             }
@@ -1774,11 +1774,11 @@ namespace WindOINV3.Serialization.PartObjects
             //ビュー機能
             else if (this.aa.m_nPartsLibraryID_OFF == 0)
             {
-                objParam.ViewMode = eViewMode.PART_ON;
+                objParam.ViewMode = eViewMode.E_NOIMAGE;
             }
             else
             {
-                objParam.ViewMode = eViewMode.NORMALMODE;
+                objParam.ViewMode = eViewMode.E_BUTTON;
             }
             
             //Blink
@@ -1799,9 +1799,9 @@ namespace WindOINV3.Serialization.PartObjects
                 switch (byTemp)
                 {
                     case 1:
-                        if (objParam.ViewMode == eViewMode.PART_ON)
+                        if (objParam.ViewMode == eViewMode.E_NOIMAGE)
                         {
-                            objParam.ImageType = eImageType.Invisible;
+                            objParam.ImageType = eImageType.E_NO_IMAGE;
                         }
                         else
                         {
@@ -1812,7 +1812,7 @@ namespace WindOINV3.Serialization.PartObjects
                         break;
 
                     case 3:
-                        objParam.ImageType = eImageType.Eternal;
+                        objParam.ImageType = eImageType.E_PICTURE_IMAGE;
                         if (false == this.IsPartLibrary)
                         {
                             PictureManager.PictureManager.Default.ChangePictureID(ref this.aa.m_nPartsLibraryID_OFF);

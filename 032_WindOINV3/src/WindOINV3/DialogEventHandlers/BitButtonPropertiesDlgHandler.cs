@@ -458,7 +458,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // Any setting that differs from the Basic defaults marks Advanced properties as
                 // visited, so OK asks whether to reset them.
-                if (this.bitButtonCDC_LocalCopy.ViewMode != eViewMode.ViewNormal)
+                if (this.bitButtonCDC_LocalCopy.ViewMode != eViewMode.E_BUTTON)
                 {
                     IsAdvancedPropVisited = true;
                 }
@@ -522,7 +522,7 @@ namespace WindOINV3.DialogEventHandlers
                     isValidationSuccess = true;
                     // 1 is the same minimum as minValueForWriteOrSourceDataTransfer.
                     bitButtonCDC_LocalCopy.Write = 1;
-                    bitButtonCDC_LocalCopy.ViewMode = CDC.eViewMode.ViewNormal;
+                    bitButtonCDC_LocalCopy.ViewMode = CDC.eViewMode.E_BUTTON;
                     bitButtonPropertiesGeneralTabPage.viewSwitchingMethodButtonRb.Checked = true;
                     bitButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx.Text = string.Empty;
 
@@ -713,8 +713,8 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void EnabledDisableOnOffTextBtn()
         {
-            // Device image type means no image, so neither text button can be used.
-            if (CDC.eImageType.Device == this.bitButtonCDC_LocalCopy.ImageType)
+            // E_NO_IMAGE means no image, so neither text button can be used.
+            if (CDC.eImageType.E_NO_IMAGE == this.bitButtonCDC_LocalCopy.ImageType)
             {
                 this.bitButtonPropertiesGeneralTabPage.offTextBtn.Enabled = false;
                 this.bitButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
@@ -759,7 +759,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // This repeats the checks in EnabledDisableOnOffTextBtn to keep the button state in
             // step with each keystroke.
-            if (this.bitButtonCDC_LocalCopy.ImageType == CDC.eImageType.Device)
+            if (this.bitButtonCDC_LocalCopy.ImageType == CDC.eImageType.E_NO_IMAGE)
             {
                 this.bitButtonPropertiesGeneralTabPage.offTextBtn.Enabled = false;
                 this.bitButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
@@ -978,7 +978,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck()
         {
-            if (CDC.eImageType.Device == this.bitButtonCDC_LocalCopy.ImageType)
+            if (CDC.eImageType.E_NO_IMAGE == this.bitButtonCDC_LocalCopy.ImageType)
             {
                 this.bitButtonPropertiesGeneralTabPage.offTextBtn.Enabled = false;
                 this.bitButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
@@ -997,7 +997,7 @@ namespace WindOINV3.DialogEventHandlers
                     viewPropertiesTabPage.rdoStandard.Checked = true;
                     viewPropertiesTabPage.pBoxIcon.Invalidate();
                 }
-                else if (CDC.eImageType.UserDefine == this.bitButtonCDC_LocalCopy.ImageType)
+                else if (CDC.eImageType.E_PICTURE_IMAGE == this.bitButtonCDC_LocalCopy.ImageType)
                 {
                     this.EnableDisableOffOnControls(false);
                 }
@@ -1035,7 +1035,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         void SetButtonState()
         {
-            bitButtonCDC_LocalCopy.ViewMode = eViewMode.ViewNormal;
+            bitButtonCDC_LocalCopy.ViewMode = eViewMode.E_BUTTON;
 
             this.bitButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx.Text = string.Empty;
             this.bitButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx.Enabled = false;
@@ -1080,24 +1080,24 @@ namespace WindOINV3.DialogEventHandlers
             if (checkBoxX.Name == this.bitButtonPropertiesGeneralTabPage.viewSwitchingMethodButtonRb.Name)
             {
                 SetButtonState();
-                // A user-defined image is kept; any other image type, including Device left by No
+                // A picture image is kept; any other image type, including E_NO_IMAGE left by No
                 // Image, becomes Standard.
-                bitButtonCDC_LocalCopy.ImageType = CDC.eImageType.UserDefine == bitButtonCDC_LocalCopy.ImageType ? CDC.eImageType.UserDefine : CDC.eImageType.E_STANDARD_IMAGE;
+                bitButtonCDC_LocalCopy.ImageType = CDC.eImageType.E_PICTURE_IMAGE == bitButtonCDC_LocalCopy.ImageType ? CDC.eImageType.E_PICTURE_IMAGE : CDC.eImageType.E_STANDARD_IMAGE;
                 EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck();
             }
             else if (checkBoxX.Name == this.bitButtonPropertiesGeneralTabPage.viewSwitchingMethodNoImageRb.Name)
             {
                 SetNoImageState();
-                // No Image is stored as the Device image type, which disables the text buttons and
+                // No Image is stored as the E_NO_IMAGE image type, which disables the text buttons and
                 // clears the ON and OFF labels.
-                bitButtonCDC_LocalCopy.ImageType = CDC.eImageType.Device;
+                bitButtonCDC_LocalCopy.ImageType = CDC.eImageType.E_NO_IMAGE;
                 EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck();
                 this.registrationTextPropertiesTabPage.setByStateChkBx.Checked = false;
             }
             else if (checkBoxX.Name == this.bitButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceRb.Name)
             {
                 SetDeviceState();
-                bitButtonCDC_LocalCopy.ImageType = CDC.eImageType.UserDefine == bitButtonCDC_LocalCopy.ImageType ? CDC.eImageType.UserDefine : CDC.eImageType.E_STANDARD_IMAGE;
+                bitButtonCDC_LocalCopy.ImageType = CDC.eImageType.E_PICTURE_IMAGE == bitButtonCDC_LocalCopy.ImageType ? CDC.eImageType.E_PICTURE_IMAGE : CDC.eImageType.E_STANDARD_IMAGE;
                 EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck();
             }
         }

@@ -446,7 +446,7 @@ namespace WindOINV3.DialogEventHandlers
         protected bool IsValidationRequiredForViewSwitchingMethodDeviceTxtBx()
         {
             Boolean resultOK = false;
-            if (mulFuncBtnAdvBas.CurrentMode == eCurrentMode.E_ADVANCED_MODE && (mulFuncBtnAdvBas.ViewMode == eViewMode.SPECIFYDEVICE))
+            if (mulFuncBtnAdvBas.CurrentMode == eCurrentMode.E_ADVANCED_MODE && (mulFuncBtnAdvBas.ViewMode == eViewMode.E_DEVICE))
             {
                 resultOK = true;
             }
@@ -654,7 +654,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void SetNoImageState()
         {
-            mulFuncBtnAdvBas.ViewMode = eViewMode.DASH;
+            mulFuncBtnAdvBas.ViewMode = eViewMode.E_NOIMAGE;
             generalTabPage.viewSwitchingMethodDeviceTxtBx.Text = string.Empty;
             generalTabPage.viewSwitchingMethodDeviceTxtBx.Enabled = false;
             generalTabPage.viewSwitchingMethodDeviceBtn.Enabled = false;
@@ -662,7 +662,7 @@ namespace WindOINV3.DialogEventHandlers
 
         protected void SetDeviceState()
         {
-            mulFuncBtnAdvBas.ViewMode = eViewMode.SPECIFYDEVICE;
+            mulFuncBtnAdvBas.ViewMode = eViewMode.E_DEVICE;
             if (!generalTabPage.viewSwitchingMethodDeviceTxtBx.Enabled)
             {
                 generalTabPage.viewSwitchingMethodDeviceTxtBx.Enabled = true;
@@ -672,7 +672,7 @@ namespace WindOINV3.DialogEventHandlers
 
         /// <summary>
         /// Sets the state of the on/off text buttons and the view-tab controls from the image type.
-        /// No image turns everything off and clears Blink. A 0-bit image resets to the Standard
+        /// No image turns everything off and clears Blink. A standard image resets to the Standard
         /// style.
         /// </summary>
         protected virtual void EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck()
@@ -689,13 +689,13 @@ namespace WindOINV3.DialogEventHandlers
             {
                 this.EnableDisableControl(true);
 
-                if (this.mulFuncBtnAdvBas.ImageType == eImageType.MODE_0BIT)
+                if (this.mulFuncBtnAdvBas.ImageType == eImageType.E_STANDARD_IMAGE)
                 {
                     this.EnableDisableOffOnControls(true);
                     this.viewPropertiesTabPage.rdoStandard.Checked = true;
                     this.viewPropertiesTabPage.pBoxIcon.Invalidate();
                 }
-                else if (eImageType.MODE_1BIT == this.mulFuncBtnAdvBas.ImageType)
+                else if (eImageType.E_PICTURE_IMAGE == this.mulFuncBtnAdvBas.ImageType)
                 {
                     this.EnableDisableOffOnControls(false);
                 }
@@ -827,13 +827,13 @@ namespace WindOINV3.DialogEventHandlers
             // Init resets that flag afterwards.
             switch (mulFuncBtnAdvBas.ViewMode)
             {
-                case eViewMode.DASH:
+                case eViewMode.E_NOIMAGE:
                     {
                         generalTabPage.viewSwitchingMethodNoImageRb.Checked = true;
                         break;
                     }
 
-                case eViewMode.SPECIFYDEVICE:
+                case eViewMode.E_DEVICE:
                     {
                         generalTabPage.viewSwitchingMethodDeviceRb.Checked = true;
                         break;
@@ -1587,7 +1587,7 @@ namespace WindOINV3.DialogEventHandlers
                         WNVScreenEntityManager.Default.SetLastSelectedProperties(((ScreenEntityCDC)newPartLabelCDC).EntityType, newPartLabelCDC);
 
                         //This method is to update Part List where ever PartCDC properties are changed
-                        if (newPartLabelCDC.ImageType == eImageType.MODE_0BIT)
+                        if (newPartLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
                         {
                             this.UpdatePartList();
                         }
@@ -1788,8 +1788,8 @@ namespace WindOINV3.DialogEventHandlers
             if (controlRadioBtn.Name == generalTabPage.viewSwitchingMethodButtonRb.Name)
             {
                 SetButtonState();
-                // A 1-bit image is kept. Any other type, including no image, becomes 0-bit.
-                mulFuncBtnAdvBas.ImageType = eImageType.MODE_1BIT == mulFuncBtnAdvBas.ImageType ? eImageType.MODE_1BIT : eImageType.MODE_0BIT;
+                // A picture image is kept. Any other type, including no image, becomes standard.
+                mulFuncBtnAdvBas.ImageType = eImageType.E_PICTURE_IMAGE == mulFuncBtnAdvBas.ImageType ? eImageType.E_PICTURE_IMAGE : eImageType.E_STANDARD_IMAGE;
                 EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck();
                 return;
             }
@@ -1807,7 +1807,7 @@ namespace WindOINV3.DialogEventHandlers
             if (controlRadioBtn.Name == generalTabPage.viewSwitchingMethodDeviceRb.Name)
             {
                 SetDeviceState();
-                mulFuncBtnAdvBas.ImageType = eImageType.MODE_1BIT == mulFuncBtnAdvBas.ImageType ? eImageType.MODE_1BIT : eImageType.MODE_0BIT;
+                mulFuncBtnAdvBas.ImageType = eImageType.E_PICTURE_IMAGE == mulFuncBtnAdvBas.ImageType ? eImageType.E_PICTURE_IMAGE : eImageType.E_STANDARD_IMAGE;
                 EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck();
             }
         }
@@ -2054,7 +2054,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         // With no image, registration text does not apply. The tab is disabled,
                         // and its text IDs and labels are cleared in the data object.
-                        if (mulFuncBtnAdvBas.ViewMode == eViewMode.DASH)
+                        if (mulFuncBtnAdvBas.ViewMode == eViewMode.E_NOIMAGE)
                         {
                             this.registrationTextPropertiesTabPage.Enabled = false;
                             this.registrationTextPropertiesTabPage.offTextTextIDTxtBx.Text = string.Empty;
