@@ -491,7 +491,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
 
             switch (RMShapeType)
             {
-                case eRMShapeType.Rectangle:
+                case eRMShapeType.E_RMBox:
                     GrpPath.AddRectangle(compRect);
                     break;
                 case eRMShapeType.E_RMEllipse:
