@@ -363,6 +363,14 @@ namespace WindOINV3.DialogEventHandlers
             multiStateLampCDC_LocalCopy.STriggerDeviceID = GetDeviceAddressForCDCValues(multiStateLampPropertiesGeneralTabPage.txtTriggerDevice);
             multiStateLampCDC_LocalCopy.SwitchingMethod = multiStateLampPropertiesGeneralTabPage.rdoBit.Checked ? eSwitchingMethod.E_BIT : eSwitchingMethod.E_VALUE;
             multiStateLampCDC_LocalCopy.NoofStates = (short)(multiStateLampCDC_LocalCopy.StateDataArray.Count - 1);
+            // The lamp is drawn as its state 1, as the reader and the defaults set it.
+            multiStateLampCDC_LocalCopy.OFFImageID = multiStateLampCDC_LocalCopy.StateDataArray[1].ImageID;
+            if (multiStateLampCDC_LocalCopy.ImageType == eImageType.E_STANDARD_IMAGE)
+            {
+                multiStateLampCDC_LocalCopy.OffOrFlangeForeColor = multiStateLampCDC_LocalCopy.StateDataArray[1].FgColor;
+                multiStateLampCDC_LocalCopy.OffOrFlangeBackColor = multiStateLampCDC_LocalCopy.StateDataArray[1].BgColor;
+                multiStateLampCDC_LocalCopy.OffOrFlangePattern = multiStateLampCDC_LocalCopy.StateDataArray[1].Pattern;
+            }
             multiStateLampCDC_LocalCopy.CopyToNextStateCheck = multiStateLampPropertiesStateTabPage.chkCopyToNextState.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
         }
 
