@@ -1470,7 +1470,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 WindLDR.Globals.ResourceManagement.MultiLanguage.Default.UpdateStrings(partObjectPropertiesDialog);
                 // A part with no mode yet is treated as standard.
-                if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.None)
+                if (NumericalInputCDC_LocalCopy.CurrentMode != eCurrentMode.E_ADVANCED_MODE)
                 {
                     NumericalInputCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
                 }
