@@ -437,7 +437,6 @@ namespace WindOINV3.DialogManager
             this.sourceDataOrSource2OnDataIntInpt.Octal = false;
             this.sourceDataOrSource2OnDataIntInpt.Size = new System.Drawing.Size(135, 21);
             this.sourceDataOrSource2OnDataIntInpt.TabIndex = 5;
-            this.sourceDataOrSource2OnDataIntInpt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.sourceDataOrSource2OnDataIntInpt.Value = new decimal(new int[] {
             0,
             0,
@@ -465,7 +464,6 @@ namespace WindOINV3.DialogManager
             this.sourceDataOrSource2ValueIntInpt.Octal = false;
             this.sourceDataOrSource2ValueIntInpt.Size = new System.Drawing.Size(123, 21);
             this.sourceDataOrSource2ValueIntInpt.TabIndex = 3;
-            this.sourceDataOrSource2ValueIntInpt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.sourceDataOrSource2ValueIntInpt.Value = new decimal(new int[] {
             0,
             0,
@@ -494,7 +492,6 @@ namespace WindOINV3.DialogManager
             this.sourceDataOrSource2OffDataIntInpt.Octal = false;
             this.sourceDataOrSource2OffDataIntInpt.Size = new System.Drawing.Size(135, 21);
             this.sourceDataOrSource2OffDataIntInpt.TabIndex = 10;
-            this.sourceDataOrSource2OffDataIntInpt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.sourceDataOrSource2OffDataIntInpt.Value = new decimal(new int[] {
             0,
             0,
