@@ -21,9 +21,9 @@ namespace WindLDR.Tests
     [Collection(MainWindow.Collection)]
     public class OnlineWindowTests
     {
-        private static IRung Rung(MainForm main)
+        private static IRung Rung(MainForm main, int index = 0)
         {
-            return ((IProgram)main.ScreenManager.GetMainProgram()).GetRung(0);
+            return ((IProgram)main.ScreenManager.GetMainProgram()).GetRung(index);
         }
 
         // The window's messages pumped until the condition holds or the time is up.
@@ -89,9 +89,7 @@ namespace WindLDR.Tests
                 Type(main, "LOD", "T0");
                 CursorRight(main);
                 Type(main, "OUT", "Y0");
-                IRung rung = Rung(main);
-                IRungElement coil = Enumerable.Range(0, rung.GetRungElementCount()).Select(rung.GetRungElement)
-                    .First(element => element.GetCoilType() == WindLDR.Globals.Constants.CoilTypes.Out);
+                IRungElement coil = Box(0, WindLDR.Globals.Constants.CoilTypes.Out);
                 MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditAppendRung);
                 Type(main, "LOD", "M8125");
                 CursorRight(main);
@@ -102,7 +100,7 @@ namespace WindLDR.Tests
                 Type(main, "ADD", "15" + Environment.NewLine + "27" + Environment.NewLine + "D3");
                 IRungElement Box(int index, int coilType)
                 {
-                    IRung boxes = ((IProgram)main.ScreenManager.GetMainProgram()).GetRung(index);
+                    IRung boxes = Rung(main, index);
                     return Enumerable.Range(0, boxes.GetRungElementCount()).Select(boxes.GetRungElement).First(element => element.GetCoilType() == coilType);
                 }
                 IRungElement move = Box(1, WindLDR.Globals.Constants.CoilTypes.Move), add = Box(2, WindLDR.Globals.Constants.CoilTypes.Add);
