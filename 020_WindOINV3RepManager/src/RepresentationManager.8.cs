@@ -618,19 +618,16 @@ namespace WindOINV3.RepManager
         * --------------------------------------------------------------------------------------*/
         public bool IsDisplayObject(PartImageCDC partImageCDC)
         {
-            // Segment and LED display types count as display objects. Every other type returns
-            // false.
+            // The data displays and inputs, whose text is drawn in the display area, count as
+            // display objects. Every other type returns false.
             switch (partImageCDC.EntityType)
             {
-                case eEntityType.AMBER_7_SEG:
-                case eEntityType.AMBER_16_SEG:
-                case eEntityType.LED_7_SEG:
-                case eEntityType.LED_FIXED_SIZE_7_SEG:
-                case eEntityType.LED_FIXED_SIZE_10_SEG:
-                case eEntityType.LED_TITLE_7_SEG_WITH_DB:
-                case eEntityType.LED_7_SEG_1MV:
-                case eEntityType.AMBER_7_SEG_OUTLINE_FONT:
-                case eEntityType.AMBER_14_SEG_OUTLINE_FONT:
+                case eEntityType.E_NUMERICINPUT:
+                case eEntityType.E_CHARACTERINPUT:
+                case eEntityType.E_MESSAGEDISPLAY:
+                case eEntityType.E_MESSAGESWITCHINGDISPLAY:
+                case eEntityType.E_NUMERICALDISPLAY:
+                case eEntityType.E_CALENDAR:
                     return true;
 
             }
