@@ -1479,7 +1479,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             actionDataRange1Struct.direction = 0;
 
-            actionDataRange1Struct.align = GetTextAlignment(ref partDataCDC);
+            actionDataRange1Struct.align = GetTextAlignment(calendarCDC);
 
             //V4 Look else.
             actionDataRange1Struct.rotation = 0;

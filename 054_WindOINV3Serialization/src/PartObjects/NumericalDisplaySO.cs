@@ -386,7 +386,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // The alignment is overwritten after the range-1 setup, so any alignText value set
             // earlier does not survive.
-            actionDataRange1Struct.alignText = GetTextAlignment(ref input);
+            actionDataRange1Struct.alignText = GetTextAlignment(cast);
 
             Rectangle rect = new Rectangle();
             // rect is filled by the representation manager and is used for both the text point and
