@@ -195,8 +195,8 @@ namespace WindOINV3.Drawing.DrawObjects
                         backgroundColor = ProjectDB.ConfigurationDataBase.Default.OItypeData.GetColorNone().RGBClr,
                         shadowColor = ProjectDB.ConfigurationDataBase.Default.OItypeData.GetColorNone().RGBClr
                     };
-                    // A new calendar's format (its example text) is set at its dialog's OK; until
-                    // then its empty text draws nothing, as an empty item list does above.
+                    // A calendar whose dialog builds no example text (an alarm) draws nothing, as
+                    // an empty item list does above.
                     if (fontDisplay.Length > 0)
                     {
                         this.DrawTextImage(graphics, bitmapFontParam, partLabelCDC, actBoxRectangle, false);
