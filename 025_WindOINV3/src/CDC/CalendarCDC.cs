@@ -114,7 +114,7 @@ namespace WindOINV3.CDC
         {
             PartName = XMLResourceManager.Default.GetMLString(HGDefines.CALENDAR);
             EntityType = eEntityType.E_CALENDAR;
-            TotalExampleString = string.Concat(CalendarConst.IDENTIFIER_STRING, "Y0/", CalendarConst.IDENTIFIER_STRING, "M0/", CalendarConst.IDENTIFIER_STRING, "D0  ", CalendarConst.IDENTIFIER_STRING, "h1:", CalendarConst.IDENTIFIER_STRING, "m0:");
+            TotalExampleString = string.Concat(CalendarConst.IDENTIFIER_STRING, "Y0/", CalendarConst.IDENTIFIER_STRING, "M0/", CalendarConst.IDENTIFIER_STRING, "D0 ", CalendarConst.IDENTIFIER_STRING, "W0 ", CalendarConst.IDENTIFIER_STRING, "h1:", CalendarConst.IDENTIFIER_STRING, "m0:");
             YearSeparator = "/";
             MonthSeparator = "/";
             DaySeparator = string.Empty;
