@@ -537,15 +537,15 @@ namespace WindOINV3.Serialization.PartObjects
                     // writes as a short in place of the two magnification bytes.
                     m_byOTFontSize = (short)objNumericalDisplayCDC.OutlineFontSize;
                 }
-                else if (this.actionDataRange1Struct.fontType == 1)
+                else if (objNumericalDisplayCDC.FontIndex == 0)
                 {
                     actionDataRange1Struct.heightMagnify = this.GetMagnification(objNumericalDisplayCDC.HeightMagnification);
                     actionDataRange1Struct.widthMagnify = this.GetMagnification(objNumericalDisplayCDC.WidthMagnification);
                 }
                 else
                 {
-                    // For fonts that are neither outline nor type 1, the width byte holds the font
-                    // width and the height byte is 0.
+                    // For fonts that are neither outline nor standard (index 0), the width byte
+                    // holds the font width and the height byte is 0.
                     actionDataRange1Struct.heightMagnify = 0;
                     actionDataRange1Struct.widthMagnify = objNumericalDisplayCDC.FontWidth;
                 }
