@@ -795,7 +795,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
 
             SetDirectionData( objPartDataCDC );
-            actionDataRange.alignText = GetTextAlignment( ref objPartDataCDC );
+            actionDataRange.alignText = GetTextAlignment( objMessageSwitchingDisplayCDC );
             actionDataRange.rotation = 0;
             if( objMessageSwitchingDisplayCDC.SwitchingMethod == eSwitchingMethod.E_TEXTID )
             {
