@@ -26,7 +26,7 @@ namespace WindLDR.Tests
         // Runs the job in a window of its own, with a user's application data folder of its own, new (the start makes the
         // preference files from the defaults the program ships) but for the panel editor's network adapter; fails on the
         // job's exception or any the window's thread raised.
-        public static string Run(Action<WINDLDR.MainForm> job, bool panelEditor = false)
+        public static string Run(Action<WINDLDR.MainForm> job, bool panelEditor = false, bool again = true)
         {
             string folder = Path.GetDirectoryName(typeof(MainWindow).Assembly.Location);
             // The data files the program ships, as shipped (tests that write their own leave them changed).
@@ -71,6 +71,12 @@ namespace WindLDR.Tests
                     host.Kill();
                 }
                 host.WaitForExit();
+                // Mono's libgdiplus at times frees a font family twice as the finalizer thread deletes fonts (a native
+                // crash in GdipDeleteFont, outside the program's code): the job then runs once more in a new window.
+                if (host.ExitCode != 0 && again && (output.Result + error.Result).Contains("GdipDeleteFont"))
+                {
+                    return Run(job, panelEditor, false);
+                }
                 Assert.True(host.ExitCode == 0, output.Result + error.Result);
                 return output.Result;
             }
