@@ -856,7 +856,8 @@ namespace WindLDR.MonitorSimulationManager
                 case MonitorTypes.ASCIIDoubleWord4Byte:
                     {
                         #region DoubleWord operands
-                        ulValue = BitConverter.ToUInt32(currentValues, begin);
+                        // A double word of word devices comes high byte first, as its words do; bits as before.
+                        ulValue = isBit ? BitConverter.ToUInt32(currentValues, begin) : (uint)((currentValues[begin] << 24) | (currentValues[begin + 1] << 16) | (currentValues[begin + 2] << 8) | currentValues[begin + 3]);
                         if (isBit)
                         {
                             int iBit;
