@@ -107,7 +107,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			
 			// Word constants and short timer tags are never monitored, whatever the subclass
 			// returns for that operand.
-			if(GlobalFunctions.GetOperandType(a_sAllocationNumber)== EnumOperandTypes.WORD_CONSTANT)
+			if(GlobalFunctions.GetOperandType(a_sAllocationNumber)== EnumOperandTypes.Constant)
 				return 0;
 			
 			if(GlobalFunctions.GetOperandType(a_sAllocationNumber)== EnumOperandTypes.SHORT_TIMER_TAG)

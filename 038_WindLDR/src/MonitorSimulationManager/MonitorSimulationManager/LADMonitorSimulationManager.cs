@@ -308,7 +308,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                         //If constant is there then no need of monitoring.
                         string allocationNo = rungElement.GetOperand(operandIndex).AllocationNumber;
                         EnumOperandTypes OperandType = GlobalFunctions.GetOperandType(allocationNo);
-                        if (EnumOperandTypes.Constants != OperandType &&  EnumOperandTypes.ConstantK != OperandType)
+                        if (EnumOperandTypes.Constant != OperandType)
                         {
                             // Only the last written operand passes true to WriteOperandNewValue.
                             // The earlier writes pass false.
