@@ -1517,12 +1517,12 @@ namespace WindOINV3.CDC
  {
  E_FIXED_VALUE = 0,
  E_REFERENCE_DEVICE = 1,
- CONSTANT,
- Decimal,
- Device,
- FixationOrReference,
- Hexadecimal,
- INDIRECT
+ CONSTANT = E_FIXED_VALUE,
+ Decimal = E_FIXED_VALUE,
+ Device = E_REFERENCE_DEVICE,
+ FixationOrReference = E_REFERENCE_DEVICE,
+ Hexadecimal = E_REFERENCE_DEVICE,
+ INDIRECT = E_REFERENCE_DEVICE
  }
  #endregion
  #region eTimerPresetValueUnit
@@ -1530,10 +1530,10 @@ namespace WindOINV3.CDC
  {
  E_SECONDS = 0,
  E_100_MILI_SECOND = 1,
- Msec,
- Sec,
- ms,
- s
+ Msec = E_100_MILI_SECOND,
+ Sec = E_SECONDS,
+ ms = E_100_MILI_SECOND,
+ s = E_SECONDS
  }
  #endregion
  #region eTokenType
