@@ -265,9 +265,9 @@ namespace WindOINV3.Serialization.PartObjects
             // GetCurrentMode after truncating it to 16 bits.
             HeaderRangeStruct.iCurrentMode = objPrintButtonShapeComponent.CurrentMode.GetHashCode();
 
-            // Any output other than the local printer is stored as 1, and reads back as
-            // ExternalDevice.
-            ActionDataRangeStruct.byPrintDevice = (byte)(objPrintButtonShapeComponent.PrintOutputTo != PrintDevice.LocalPrinter ? 1 : 0);
+            // Any output other than the printer is stored as 1, and reads back as
+            // ExternalMemory.
+            ActionDataRangeStruct.byPrintDevice = (byte)(objPrintButtonShapeComponent.PrintOutputTo != PrintDevice.Printer ? 1 : 0);
             // Text printing is 0x00 and every other mode is 0x80; on read, any nonzero value
             // becomes XML_PDF.
             ActionDataRangeStruct.byPrintType = (byte)(objPrintButtonShapeComponent.PrintMode == PrintActionMode.TEXT_PRINT ? 0x00 : 0x80);
@@ -364,7 +364,7 @@ namespace WindOINV3.Serialization.PartObjects
         private void GetPrintButtonCDCData(ref PrintButtonCDC printButtonCDC)
         {
             printButtonCDC.PrintMode = (ActionDataRangeStruct.byPrintType == 0x00 ? PrintActionMode.TEXT_PRINT : PrintActionMode.XML_PDF);
-            printButtonCDC.PrintOutputTo = (ActionDataRangeStruct.byPrintDevice == 0 ? PrintDevice.LocalPrinter : PrintDevice.ExternalDevice);
+            printButtonCDC.PrintOutputTo = (ActionDataRangeStruct.byPrintDevice == 0 ? PrintDevice.Printer : PrintDevice.ExternalMemory);
             printButtonCDC.PrintTimeStamp = (ActionDataRangeStruct.byDate == 0 ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED);
             printButtonCDC.CurrentMode = this.GetCurrentMode((Int16)HeaderRangeStruct.iCurrentMode);
             // Bit 2 of the action/view mode picks base-screen action when set and multi-screen
