@@ -10,12 +10,12 @@ namespace WindOINV3.CDC
         
         //!< <summary>cancel print</summary>
         ACTION_CANCEL_PRINTING,
-        CancelPrint,
+        CancelPrint = ACTION_CANCEL_PRINTING,
         END,
         PNGFILE,
         START,
-        StartPrint,
-        TEXT_PRINT,
+        StartPrint = ACTION_PRINT_SCREEN,
+        TEXT_PRINT = ACTION_PRINT_SCREEN,
         XML_PDF
     }
 }
