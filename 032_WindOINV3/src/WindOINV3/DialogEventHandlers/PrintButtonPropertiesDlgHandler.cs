@@ -169,7 +169,7 @@ namespace WindOINV3.DialogEventHandlers
             UpdateTextBoxValues(printButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx, printButtonCDC_LocalCopy.SReferenceOrTriggerDevice);
             // A CDC with no mode yet is treated as Basic, so SetCurrentModeOnUI always sees Basic
             // or Advanced.
-            if (printButtonCDC_LocalCopy.CurrentMode == eCurrentMode.None)
+            if (printButtonCDC_LocalCopy.CurrentMode != eCurrentMode.E_ADVANCED_MODE)
             {
                 printButtonCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }
