@@ -463,11 +463,11 @@ namespace WindOINV3.DialogEventHandlers
             this.alarmLogDisplaynPropertiesGeneralTabPage.partNameTxtBx.Text = this.alramLogDisplayCDC_LocalCopy.PartName;
             this.alarmLogDisplaynPropertiesGeneralTabPage.sortCmbBx.SelectedValue = this.alramLogDisplayCDC_LocalCopy.SortType;
 
-            // The ALL mode is never shown by this dialog: it is turned into OFF in the working
-            // copy before the UI is filled, so saving keeps OFF.
-            if (this.alramLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.ALL)
+            // A mode other than advanced (a new part takes PartDataCDC.Mode) is turned into basic
+            // in the working copy before the UI is filled, so saving keeps basic.
+            if (this.alramLogDisplayCDC_LocalCopy.CurrentMode != eCurrentMode.E_ADVANCED_MODE)
             {
-                this.alramLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.OFF;
+                this.alramLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }
 
             // The mode must be normalised before this call, because the UI shows whatever mode the
