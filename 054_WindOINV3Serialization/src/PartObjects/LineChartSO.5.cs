@@ -513,10 +513,10 @@ namespace WindOINV3.Serialization.PartObjects
                 yAxisInfo = this.SetYAxisScaleData(yAxisInfo, yScaleStr, lineChartCDC);
                 totalBytes += (uint)yAxisInfo.yAxisScaleDataStruct.TotalByte;
                 yAxisInfo = this.SetYAxisLabelData(yAxisInfo, yScaleStr, lineChartCDC);
-                // This fills LstPenChannelDataStruct, so the pen byte count and LogDataCount below
-                // must be read after this call.
+                // This fills PenDataStructVTypeList with the pens that are written, so the pen byte
+                // count and LogDataCount below must be read after this call.
                 this.SetReferencePenLogData(yAxisInfo, yScaleStr, lineChartCDC);
-                totalBytes += (uint)yScaleStr.LstPenChannelDataStruct.Count * 40;
+                totalBytes += (uint)yAxisInfo.PenDataStructVTypeList.Count * 40;
 
                 yAxisInfo.YAxisName = yScaleStr.Name;
                 // The name is measured in UTF-8 bytes, not characters, before it is padded to 4.
@@ -524,7 +524,7 @@ namespace WindOINV3.Serialization.PartObjects
 
                 // The pen count written to the record always matches the pens counted in
                 // totalBytes above.
-                yAxisInfo.LogDataCount = (uint)yScaleStr.LstPenChannelDataStruct.Count;
+                yAxisInfo.LogDataCount = (uint)yAxisInfo.PenDataStructVTypeList.Count;
                 yAxisInfo.TotalByte = totalBytes;
                 this.yAxesDataStructList.Add(yAxisInfo);
             }
