@@ -10,12 +10,12 @@ namespace WindOINV3.CDC
         /// </summary>
         AlwaysVisible = 0x00,
         WhileOn = 0x01,
-        Default,
-        DisplayCount,
-        LINECHARTTRIGGER_ALWAYS,
-        NEW,
-        OnStartTriggerDevice,
-        PAST,
-        Specified
+        Default = AlwaysVisible,
+        DisplayCount = WhileOn,
+        LINECHARTTRIGGER_ALWAYS = AlwaysVisible,
+        NEW = AlwaysVisible,
+        OnStartTriggerDevice = WhileOn,
+        PAST = WhileOn,
+        Specified = WhileOn
     }
 }

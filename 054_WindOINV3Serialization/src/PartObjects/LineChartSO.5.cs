@@ -120,7 +120,7 @@ namespace WindOINV3.Serialization.PartObjects
                     {
                         penChannelDataStr.LineType = this.GetLineStyle(yAxisInfo.PenDataStructVTypeList[i].LineType[0]);
                     }
-                    // A channel flag of 0 means the newest data; any other value means past data.
+                    // A channel flag of 0 means Always; any other value means While On.
                     penChannelDataStr.TriggerType = yAxisInfo.PenDataStructVTypeList[i].ChannelFlag == 0 ? CDC.LineChartTrigger.NEW : CDC.LineChartTrigger.PAST;
                     penChannelDataStr.DisplayDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(yAxisInfo.PenDataStructVTypeList[i].DisplayChannelDevice, "BIT_R_RW");
 

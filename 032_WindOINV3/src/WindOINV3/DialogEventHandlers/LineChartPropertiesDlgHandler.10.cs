@@ -114,8 +114,8 @@ namespace WindOINV3.DialogEventHandlers
 
                     foreach (PEN_CHANNEL_DATA_STRUCT penChannel in yScale.LstPenChannelDataStruct)
                     {
-                        // A pen's display device is registered only when the pen is triggered by
-                        // display count.
+                        // A pen's display device is registered only when the pen is shown while
+                        // its device is on.
                         if (penChannel.TriggerType == LineChartTrigger.DisplayCount)
                         {
                             WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(penChannel.DisplayDevice);
@@ -677,7 +677,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     for (int i = 0; i < yScale.LstPenChannelDataStruct.Count; i++)
                     {
-                        // Only pens triggered by display count have a display device, and it must
+                        // Only pens shown while their device is on have a display device, and it must
                         // be a bit device. The first failing row is stored in invalidRow so it can
                         // be selected later.
                         if (yScale.LstPenChannelDataStruct[i].TriggerType == LineChartTrigger.DisplayCount)
