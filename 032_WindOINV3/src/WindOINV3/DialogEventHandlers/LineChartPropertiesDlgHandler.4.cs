@@ -94,6 +94,12 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
+                // Mono's grid also raises SelectionChanged while it clears the rows it leaves,
+                // with no row selected; Windows' grid raises it once, with the new row selected.
+                if (lineChartPropertyYAxisTabPage.grdPenLog.SelectedRows.Count == 0)
+                {
+                    return;
+                }
                 lineChartPropertyYAxisTabPage.grdPenLog.Focus();
                 // The selected pen row is kept as a short, so it is reused by the double-click
                 // handling and the settings button state.
