@@ -741,16 +741,16 @@ namespace WindOINV3.Serialization
     {
         /// <summary>
         /// Stored line style codes run from 1 to 6; any other byte, including 0, reads back as
-        /// E_SOLID.
+        /// SIMPLE.
         /// </summary>
         protected WindOINV3.CDC.eLineStyle GetLineStyle(byte a_byLineStyle)
         {
-            WindOINV3.CDC.eLineStyle eLineStyle = WindOINV3.CDC.eLineStyle.E_SOLID;
+            WindOINV3.CDC.eLineStyle eLineStyle = WindOINV3.CDC.eLineStyle.SIMPLE;
             switch (a_byLineStyle)
             {
                 case  1: 
                 { 
-                    eLineStyle = WindOINV3.CDC.eLineStyle.E_SOLID; 
+                    eLineStyle = WindOINV3.CDC.eLineStyle.SIMPLE; 
                     break;
                 } 
                 case 2:
@@ -780,7 +780,7 @@ namespace WindOINV3.Serialization
                 }
                 default:
                 {
-                    eLineStyle = WindOINV3.CDC.eLineStyle.E_SOLID;
+                    eLineStyle = WindOINV3.CDC.eLineStyle.SIMPLE;
                     break;
                 }
             }
@@ -788,14 +788,14 @@ namespace WindOINV3.Serialization
         }
 
         /// <summary>
-        /// Inverse of GetLineStyle; unknown styles are written as 1 so they read back as E_SOLID.
+        /// Inverse of GetLineStyle; unknown styles are written as 1 so they read back as SIMPLE.
         /// </summary>
         protected byte SetLineStyle(WindOINV3.CDC.eLineStyle a_eLineStyle)
         {
             byte a_byLineStyle = 0;
             switch (a_eLineStyle)
             {
-                case WindOINV3.CDC.eLineStyle.E_SOLID:
+                case WindOINV3.CDC.eLineStyle.SIMPLE:
                     {
                         a_byLineStyle = 1;
                         break;

@@ -2951,8 +2951,8 @@ namespace WindOINV3.CDC
         Line_Dot_M,
         Line_Dot_S,
         NO_LINE,
-        SIMPLE,
-        ShortDash,
+        SIMPLE = E_SOLID,
+        ShortDash = NO_LINE + 2,
         Stippled,
         VerticalCrossHatch,
     }
