@@ -83,6 +83,7 @@ namespace WindOINV3.DialogManager
             //
             // tabControl1
             //
+            this.tabControl1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.tabControl1.CanReorderTabs = false;
             this.tabControl1.Location = new System.Drawing.Point(5, 5);
             this.tabControl1.Name = "tabControl1";
