@@ -78,24 +78,87 @@ namespace MonitorSimulationManager.Simulation
 
         /// <summary>
         /// Builds the simulated program from the circuit's blocks in the execution order the code
-        /// file takes (each block after the blocks feeding it): the logic blocks, the output
-        /// terminals and TIMU are executed, other blocks are passed over.
+        /// file takes (each block after the blocks feeding it): each block is handed to its simulated
+        /// function block; RCMP, STTG, plugs and sockets, which have none that executes, are passed over.
         /// </summary>
         private void ImplementProgram()
         {
             this.simPLC.PrepareForDownload();
             foreach (IFunctionBlock block in new FBDCompilationDeCompilation.CodeFile.FBDCompiler(cirucitDiagram).Compile())
             {
-                if (SimLogicFunctionBlock.IsExecuted(((IFBEntity)block).FunctionBlockType))
+                Parameter parameter = new Parameter(0, new WindLDR.DataClasses.Online.MonitorOperand(block.OperandStructure.AllocationNumber));
+                InstructionImpl instruction = null;
+                switch (((IFBEntity)block).FunctionBlockType)
                 {
-                    this.simPLC.AddInstruction(new SimLogicFunctionBlock(block));
+                    case FBD.CommonEnumerations.FBType.INPUT: instruction = new FBDSimulationMonitor.Simulation.Terminals.SimInputFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.OUTPUT: instruction = new FBDSimulationMonitor.Simulation.Terminals.SimOutputFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.InternalRelay: instruction = new FBDSimulationMonitor.Simulation.Terminals.SimInternalRelayFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.SPIR: instruction = new FBDSimulationMonitor.Simulation.Terminals.SimSpecialInternalRelayFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.SFRT: instruction = new FBDSimulationMonitor.Simulation.Terminals.SimShiftRegisterFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.ANALOGINPUT: instruction = new FBDSimulationMonitor.Simulation.Terminals.SimAnalogInputFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.AND: instruction = new FBDSimulationMonitor.Simulation.LogicalOperators.SimANDFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.NAND: instruction = new FBDSimulationMonitor.Simulation.LogicalOperators.SimNANDFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.OR: instruction = new FBDSimulationMonitor.Simulation.LogicalOperators.SimORFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.NOR: instruction = new FBDSimulationMonitor.Simulation.LogicalOperators.SimNORFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.XOR: instruction = new FBDSimulationMonitor.Simulation.LogicalOperators.SimXORFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.XNOR: instruction = new FBDSimulationMonitor.Simulation.LogicalOperators.SimXNORFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.NOT: instruction = new FBDSimulationMonitor.Simulation.LogicalOperators.SimNOTFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.SOTU: instruction = new FBDSimulationMonitor.Simulation.LogicalOperators.SimSOTUFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.SOTD: instruction = new FBDSimulationMonitor.Simulation.LogicalOperators.SimSOTDFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.TRUTHTABLE: instruction = new FBDSimulationMonitor.Simulation.LogicalOperators.SimTRUTHFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.CNT: instruction = new FBDSimulationMonitor.Simulation.Counter.SimCNTFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.CUD: instruction = new FBDSimulationMonitor.Simulation.Counter.SimCUDFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.HOURMETER: instruction = new FBDSimulationMonitor.Simulation.Counter.SimHOURFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.CMP: instruction = new FBDSimulationMonitor.Simulation.Compare.SimCMPFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.RSFF: instruction = new FBDSimulationMonitor.Simulation.SpecialFunctionBlock.SimRSFFFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.HSC: instruction = new FBDSimulationMonitor.Simulation.SpecialFunctionBlock.SimHSCFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.ALT: instruction = new FBDSimulationMonitor.Simulation.ConvertData.SimALTFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.SFR: instruction = new FBDSimulationMonitor.Simulation.ShiftRegister.SimSFRFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.DTIM: instruction = new FBDSimulationMonitor.Simulation.DelayTimer.SimDTIMFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.SPULS: instruction = new FBDSimulationMonitor.Simulation.DelayTimer.SimSPULSFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.RPULS: instruction = new FBDSimulationMonitor.Simulation.DelayTimer.SimRPULSFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.TIMCU: instruction = new FBDSimulationMonitor.Simulation.DelayTimer.SimTIMCUFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.TIMD: instruction = new FBDSimulationMonitor.Simulation.DelayTimer.SimTIMDFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.TIMOD: instruction = new FBDSimulationMonitor.Simulation.DelayTimer.SimTIMODFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.TIMOU: instruction = new FBDSimulationMonitor.Simulation.DelayTimer.SimTIMOUFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.TIMU: instruction = new FBDSimulationMonitor.Simulation.DelayTimer.SimTIMUFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.PULS: instruction = new FBDSimulationMonitor.Simulation.Pulse.SimPULSFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.PWM: instruction = new FBDSimulationMonitor.Simulation.Pulse.SimPWMFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.RAMP: instruction = new FBDSimulationMonitor.Simulation.Pulse.SimRAMPFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.ARAMP: instruction = new FBDSimulationMonitor.Simulation.Pulse.SimARAMPFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.ZRN: instruction = new FBDSimulationMonitor.Simulation.Pulse.SimZRNFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.SCRPT: instruction = new FBDSimulationMonitor.Simulation.Script.SimSCRPTFunctionBlock(parameter, block, cirucitDiagram); break;
+                    case FBD.CommonEnumerations.FBType.DLOG: instruction = new FBDSimulationMonitor.Simulation.Logging.SimDLOGFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.DTrace: instruction = new FBDSimulationMonitor.Simulation.Logging.SimTRACEFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.YEARTIMER: instruction = new FBDSimulationMonitor.Simulation.WeekProgrammer.SimYEARFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.WEEKTIMER: instruction = new FBDSimulationMonitor.Simulation.WeekProgrammer.SimWEEKFunctionBlock(parameter, block); break;
+                    case FBD.CommonEnumerations.FBType.MSG: instruction = new FBDSimulationMonitor.Simulation.Interface.SimMSGFunctionBlock(parameter, block); break;
                 }
-                else if (((IFBEntity)block).FunctionBlockType == FBD.CommonEnumerations.FBType.TIMU)
+                if (instruction == null)
                 {
-                    // Its preset goes to the timer table, as a ladder timer's, which the timer reads back.
-                    this.simPLC.WriteTimCntTableData(EnumOperandTypes.TimerPreset, block.BlockNumber, new WindLDR.DataClasses.Online.MonitorOperand(block.GetOperand(0).AllocationNumber).Get16bitBinaryConstantData(EnumDataTypes.Integer), EnumTimerCounterType.Constant, (int)FBD.CommonEnumerations.FBType.TIMU);
-                    this.simPLC.AddInstruction(new FBDSimulationMonitor.Simulation.DelayTimer.SimTIMUFunctionBlock(new Parameter(0, new WindLDR.DataClasses.Online.MonitorOperand(block.OperandStructure.AllocationNumber)), block));
+                    continue;
                 }
+                // A timer's or counter's constant presets go to its table, as a ladder timer's or counter's, which
+                // the block reads back: the n-th at the block's number plus n (plus 2n for a 32-bit counter).
+                EnumOperandTypes device = GlobalFunctions.GetOperandTypeFromAllocationNumber(block.GetDeviceAddress());
+                EnumOperandTypes table = device == EnumOperandTypes.Timer ? EnumOperandTypes.TimerPreset : EnumOperandTypes.Counter;
+                for (int operandIndex = 0; (device == EnumOperandTypes.Timer || device == EnumOperandTypes.Counter) && operandIndex < block.ListOfSecondryOperands.Count; operandIndex++)
+                {
+                    WindLDR.DataClasses.Online.MonitorOperand preset = new WindLDR.DataClasses.Online.MonitorOperand(block.GetOperand(operandIndex).AllocationNumber);
+                    if (preset.OperandType != EnumOperandTypes.Constant)
+                    {
+                        continue;
+                    }
+                    if (block.DataType == EnumDataTypes.Double)
+                    {
+                        this.simPLC.WriteTimCntTable32BitData(table, block.BlockNumber + operandIndex * 2, preset.Get32bitBinaryConstantData(EnumDataTypes.Integer), EnumTimerCounterType.Constant, (int)((IFBEntity)block).FunctionBlockType);
+                    }
+                    else
+                    {
+                        this.simPLC.WriteTimCntTableData(table, block.BlockNumber + operandIndex, preset.Get16bitBinaryConstantData(EnumDataTypes.Integer), EnumTimerCounterType.Constant, (int)((IFBEntity)block).FunctionBlockType);
+                    }
+                }
+                this.simPLC.AddInstruction(instruction);
             }
             this.simPLC.ClearTimCntChanges();
         }
