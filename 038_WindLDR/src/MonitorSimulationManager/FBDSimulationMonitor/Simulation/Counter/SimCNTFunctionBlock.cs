@@ -53,21 +53,20 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                                                 blockNumber);
 
             /// code added on 07/04/2011 due to modification req to include a 
-            /// separate operand (CTD) to store current counter value
-            string deviceName = "CC" + blockNumber.ToString();
+            /// separate operand (CTD) to store current counter value: the counter's current value (CC)
 
             // if input is one reset counter
             if (input == true)
             {
                 // Reset has priority: the count is cleared and the output turned off whatever the
                 // clock does.
-                SetOperandValue(simPLC, 0, CounterType, deviceName);
+                if (CounterType == EnumDataTypes.Word) simPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, 0); else simPLC.WriteDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, 0);
 
                 SetOneBitValue(false, simPLC);
             }
             else
             {
-                currentValue = GetValue(simPLC, CounterType, deviceName);
+                currentValue = CounterType == EnumDataTypes.Word ? simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, blockNumber) : simPLC.ReadDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber);
 
                 // A rising clock edge only updates the count; the output is refreshed on a later
                 // scan without an edge.
@@ -82,7 +81,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                         currentValue++;
                     }
 
-                    SetOperandValue(simPLC, currentValue, CounterType, deviceName);
+                    if (CounterType == EnumDataTypes.Word) simPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (ushort)currentValue); else simPLC.WriteDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (uint)currentValue);
                 }
                 else if (presetValue <= currentValue)
                 {
