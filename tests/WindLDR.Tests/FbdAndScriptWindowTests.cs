@@ -294,6 +294,62 @@ namespace WindLDR.Tests
             }
         }
 
+        // Job: an FBD program (input I0 into the clock of a CNT, preset 3, to the internal relay M0) converted and simulated
+        // (Online > Start Simulation, 5011): I0 clicked on and off three times counts the CNT to 3, its preset drawn 3, and
+        // turns M0 on, nothing logged.
+        [Fact]
+        public void FbdSimulation_CounterPulsedToItsPreset_TurnsItsOutputOn()
+        {
+            MainWindow.Run(FbdCounterSimulationJob);
+        }
+
+        public static void FbdCounterSimulationJob(MainForm main)
+        {
+            try
+            {
+                NewFbdProject(main);
+                Click(main, "ButtonToolBox");
+                IFunctionBlock i0 = Drop(main, "Terminal", "IN", new Point(30, 60));
+                IFunctionBlock counter = Drop(main, "Counter", "CNT", new Point(220, 40));
+                IFunctionBlock m0 = Drop(main, "Terminal", "M", new Point(420, 40));
+                Wire(main, i0.OutputConnectors[0], counter.InputConnectors[1]);
+                Wire(main, counter.OutputConnectors[0], m0.InputConnectors[0]);
+                Click(main, "ButtonPropertySheet");
+                Select(main, counter);
+                Enter(main.PropertyWindow.Controls.OfType<PropertyGrid>().Single(), "Preset Value", "3");
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
+                Click(main, "ButtonConvertLadder");
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineSimulation);
+                bool Within(Func<bool> condition)
+                {
+                    for (int wait = 0; wait < 250 && !condition(); wait++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                    }
+                    return condition();
+                }
+                // The clicks begin once the simulated PLC runs (its first scan takes an input on at the start as no edge).
+                Assert.True(Within(() => MainController.monitorSimulationManager.PlcStatus.RunLED));
+                // Each click on I0 sets or resets it, each set counting one (the CNT's current value and preset are its
+                // monitored values 3 and 2, as its view draws them); the CNT clicked between, as a click on the selected I0
+                // sets nothing.
+                for (int click = 0; click < 6; click++)
+                {
+                    Select(main, i0);
+                    Assert.True(Within(() => i0.IsFunctionBlockBitOn == (click % 2 == 0) && counter.CurrentValue[3] == click / 2 + 1));
+                    Select(main, counter);
+                }
+                Assert.True(Within(() => counter.CurrentValue[2] == 3 && m0.IsFunctionBlockBitOn));
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineSimulation);
+                Assert.Equal("", PanelConfigurationDialogsTests.ErrorLog());
+            }
+            finally
+            {
+                MainForms8Tests.AnswerNoWhenClosing();
+            }
+        }
+
         // Job: in a new FBD project the script manager (10012) adds a script written in the script editor; its check
         // (the editor's OK) lists the one syntax error, the script mended is kept; Save (2002) writes it with the
         // project, and File New then Open (2001) of that file brings the FBD program and its script back.

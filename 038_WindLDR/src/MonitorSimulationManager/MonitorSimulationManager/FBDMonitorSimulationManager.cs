@@ -103,7 +103,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                     // This list must match the cases in AddTimerCounterContact. A type in only one
                     // of the two places would get mismatched operand indices.
                     if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Timer
-                        || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Counter
+                        || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.CNT
                         || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Up_Down_Counter
                         || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.TIMU
                         || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Retentive_Timer
@@ -146,7 +146,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
             switch (fbType)
             {
                 case FBD.CommonEnumerations.FBType.Timer:
-                case FBD.CommonEnumerations.FBType.Counter:
+                case FBD.CommonEnumerations.FBType.CNT:
                 case FBD.CommonEnumerations.FBType.Up_Down_Counter:
                 case FBD.CommonEnumerations.FBType.TIMU:
                 case FBD.CommonEnumerations.FBType.Retentive_Timer:
@@ -194,7 +194,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
         {
             List<WindLDR.MonitorSimulationManager.MonitorItem> listVisibleMonitorItems = new List<WindLDR.MonitorSimulationManager.MonitorItem>();
             string strAllocationnumber = string.Empty;
-            // Offset added to the block number when addressing the next TC, T (its preset) or CP device. It
+            // Offset added to the block number when addressing the next TC, T (its preset), C (a CNT's preset) or CP device. It
             // grows once per processed secondary operand, and once more for a non-INT Counter,
             // whose value takes two devices.
             int consecutiveBlockFactor = 0;
@@ -256,8 +256,8 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                                 actualMonitortype = (blockElement.DataType == Enums.EnumDataTypes.Integer) ? WindLDR.Globals.Constants.MonitorTypes.PresetValue : WindLDR.Globals.Constants.MonitorTypes.PresetValue32Bit;
                                 break;
 
-                            case FBD.CommonEnumerations.FBType.Counter:
-                                strAllocationnumber = GetConsecutiveDeviceAdress("CP", blockElement.BlockNumber + consecutiveBlockFactor);
+                            case FBD.CommonEnumerations.FBType.CNT:
+                                strAllocationnumber = GetConsecutiveDeviceAdress("C", blockElement.BlockNumber + consecutiveBlockFactor);
                                 actualMonitortype = blockElement.DataType == Enums.EnumDataTypes.Integer ? WindLDR.Globals.Constants.MonitorTypes.PresetValue : WindLDR.Globals.Constants.MonitorTypes.PresetValue32Bit;
                                 // A non-INT counter takes two consecutive CP numbers, so this
                                 // extra step and the increment further down move the offset by 2.
@@ -292,7 +292,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                         // these three items do not advance consecutiveBlockFactor.
                         continue;
                     }
-                    else if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Counter
+                    else if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.CNT
                         || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.FREQUENCYMEASURE)
                     {
                         // Counter and FREQUENCYMEASURE keep the allocation as given, but read it
@@ -346,11 +346,11 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                     listVisibleMonitorItems.Add(blockBitAddress);
                 }
             }
-            else if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.FREQUENCYMEASURE || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Counter)
+            else if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.FREQUENCYMEASURE || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.CNT)
             {
-                // Counters and frequency blocks add one CC counter register at the block number.
+                // Counters and frequency blocks add one counter current value (C) at the block number.
                 // It is read as a DINT when the data type is not INT.
-                string strAllocationRelay = GetConsecutiveDeviceAdress("CC", blockElement.BlockNumber);
+                string strAllocationRelay = GetConsecutiveDeviceAdress("C", blockElement.BlockNumber);
                 int monitortype = blockElement.DataType == Enums.EnumDataTypes.Integer ? WindLDR.Globals.Constants.MonitorTypes.CurrentValue : WindLDR.Globals.Constants.MonitorTypes.CurrentValue32Bit;
                 MonitorOperand objMonitorOperand = GetOperandToMonitor(strAllocationRelay, monitortype);
                 WindLDR.MonitorSimulationManager.MonitorItem blockBitAddress = new WindLDR.MonitorSimulationManager.MonitorItem(++operandIndex, objMonitorOperand, blockElement);
