@@ -145,9 +145,9 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                 }
 
                 /* To get the current hour, minute and second from the counter address */
-                ushort currentHour = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CC, blockNumber), deviceName1);
-                ushort currentMinute = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CC, blockNumber + 1), deviceName2);
-                ushort currentSecond = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CC, blockNumber + 2), deviceName3);
+                ushort currentHour = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, blockNumber), deviceName1);
+                ushort currentMinute = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, blockNumber + 1), deviceName2);
+                ushort currentSecond = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, blockNumber + 2), deviceName3);
 
                 /* To Calculate the SetTime from hr,min,sec */
                 long settime = (hour * 60 * 60) + (minute * 60) + (second);
@@ -185,10 +185,10 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
         {
             /* To get the CurrentHour,Minute,second from the other user data */
             ushort shours = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand
-                                        (EnumOperandTypes.CC, counterNumber), hourDevice);
-            ushort sminutes = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CC, counterNumber + 1),
+                                        (EnumOperandTypes.CounterCurrent, counterNumber), hourDevice);
+            ushort sminutes = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, counterNumber + 1),
                                       minuteDevice);
-            ushort sseconds = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CC, counterNumber + 2),
+            ushort sseconds = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, counterNumber + 2),
                                     secondDevice);
 
             /* To Calculate the CurrentTime from hr,min,sec */

@@ -28,19 +28,19 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
             UInt16 PresetValue = (UInt16)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 0), functionBlock, EnumDataTypes.Word, TimerCounterNumber); //SV. PT has only 1 parameter
             int iTimeUnit = ConvertTimeUnitEnumToInt((TimeUnitEnum)((FBSPULS)functionBlock).TimeUnit);                                         
             OperationModeEnum eOperationMode = (OperationModeEnum)((FBSPULS)functionBlock).OperationMode;             
-            // When SB 8120 is read as true, the edge history and the current value are cleared
+            // When M8120 is read as true, the edge history and the current value are cleared
             // before reset and edge handling run on this scan.
-            if (simPLC.ReadOneBitOperand(EnumOperandTypes.SB, 8120) == true )                                    
+            if (simPLC.ReadOneBitOperand(EnumOperandTypes.InternalRelay, 8120) == true )                                    
             {
                 PrevState = false;
                 InputEdge = Edge.Edge_Non;
-                simPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, TimerCounterNumber, 0);
+                simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, TimerCounterNumber, 0);
             }
             // Reset wins over the input. Because PrevState takes the current input, an input that
             // is still on after reset does not produce a new rising edge.
             if (ResetState == true)
             {
-                simPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, TimerCounterNumber, 0);
+                simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, TimerCounterNumber, 0);
                 SetOneBitValue(false, simPLC);
                 InputEdge = Edge.Edge_Non;
                 // TimerValue is reloaded with the preset here. The stored current value is written
@@ -65,7 +65,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
             if (InputEdge == Edge.Edge_Rising)
             {
                 TimingElementstate = ExecuteUpTimer(simPLC, TimerCounterNumber, PresetValue, iTimeUnit, InputState, PrevState, functionBlock.FunctionBlockType,ref TimerValue);
-                simPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, TimerCounterNumber,TimerValue );
+                simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, TimerCounterNumber,TimerValue );
                 // The output is the inverse of the timer's result, so it is on while the pulse is
                 // timing.
                 SetOneBitValue(!TimingElementstate, simPLC); 
@@ -91,14 +91,14 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
                     TimingElementstate = true; 
                     TimerValue = 0;                    
                 }
-                simPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, TimerCounterNumber, TimerValue);
+                simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, TimerCounterNumber, TimerValue);
                 SetOneBitValue(!TimingElementstate, simPLC);
             }
             //Reset the input edge data and clear the timer after output becomes FALSE.   
-            if ((InputEdge == Edge.Edge_Falling) && (simPLC.ReadOneBitOperand(EnumOperandTypes.TimerCounterStatus, TimerCounterNumber) == false))
+            if ((InputEdge == Edge.Edge_Falling) && (simPLC.ReadOneBitOperand(EnumOperandTypes.Timer, TimerCounterNumber) == false))
             {
                 InputEdge = Edge.Edge_Non;
-                simPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, TimerCounterNumber, 0);
+                simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, TimerCounterNumber, 0);
             }
             PrevState = InputState;
         }
@@ -136,17 +136,17 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
             int iTimeUnit = ConvertTimeUnitEnumToInt((TimeUnitEnum)((FBDelayTimers)functionBlock).TimeUnit);            
             bool ONInputState = GetStateOfSourceConnector(a_SimPLC, (functionBlock).InputConnectors[0], false);
             bool ResetInputState = GetStateOfSourceConnector(a_SimPLC, (functionBlock).InputConnectors[1], false);
-            if (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.SB, 8120) == true)
+            if (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.InternalRelay, 8120) == true)
             {
                 PrevState = false;
                 InputEdge = Edge.Edge_Non;
-                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, iONDelayTimCounterNumber, 0);
+                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, iONDelayTimCounterNumber, 0);
 
             }
             // Both statuses are read before reset and edge handling run, and they are read again
             // after the timers have run. Note which timer number feeds each variable.
-            bool bOutputONDelayTimerOutputState = a_SimPLC.ReadOneBitOperand(EnumOperandTypes.TimerCounterStatus, iOFFDelayTimCounterNumber);
-            bool bOutputOFFDelayTimerOutputState = a_SimPLC.ReadOneBitOperand(EnumOperandTypes.TimerCounterStatus, iONDelayTimCounterNumber);
+            bool bOutputONDelayTimerOutputState = a_SimPLC.ReadOneBitOperand(EnumOperandTypes.Timer, iOFFDelayTimCounterNumber);
+            bool bOutputOFFDelayTimerOutputState = a_SimPLC.ReadOneBitOperand(EnumOperandTypes.Timer, iONDelayTimCounterNumber);
            
             if (ResetInputState == true)
             {
@@ -174,8 +174,8 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
                 if (bOutputOFFDelayTimerOutputState == false)
                 {
                     bool bOutputState = ExecuteUpTimer(a_SimPLC, iONDelayTimCounterNumber, iONPreSetValue, iTimeUnit, ONInputState, PrevState, functionBlock.FunctionBlockType, ref TimerValue);
-                    a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, iONDelayTimCounterNumber, TimerValue);
-                    a_SimPLC.WriteOneBitOperand(EnumOperandTypes.TimerCounterStatus, iONDelayTimCounterNumber, bOutputState);
+                    a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, iONDelayTimCounterNumber, TimerValue);
+                    a_SimPLC.WriteOneBitOperand(EnumOperandTypes.Timer, iONDelayTimCounterNumber, bOutputState);
                 }
             }
             else if (InputEdge == Edge.Edge_Falling)
@@ -185,13 +185,13 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
                     // The off delay is driven with inverted levels, so the falling edge looks like
                     // a rising edge to the up timer.
                     bool bOutputState =ExecuteUpTimer(a_SimPLC, iOFFDelayTimCounterNumber, iOFFPreSetValue, iTimeUnit, !ONInputState, !PrevState, functionBlock.FunctionBlockType,ref TimerValue); 
-                    a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, iOFFDelayTimCounterNumber, TimerValue);
-                    a_SimPLC.WriteOneBitOperand(EnumOperandTypes.TimerCounterStatus, iOFFDelayTimCounterNumber, bOutputState);
+                    a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, iOFFDelayTimCounterNumber, TimerValue);
+                    a_SimPLC.WriteOneBitOperand(EnumOperandTypes.Timer, iOFFDelayTimCounterNumber, bOutputState);
                 }
             }
            
-            bOutputONDelayTimerOutputState = a_SimPLC.ReadOneBitOperand(EnumOperandTypes.TimerCounterStatus, iOFFDelayTimCounterNumber);
-            bOutputOFFDelayTimerOutputState = a_SimPLC.ReadOneBitOperand(EnumOperandTypes.TimerCounterStatus, iONDelayTimCounterNumber);
+            bOutputONDelayTimerOutputState = a_SimPLC.ReadOneBitOperand(EnumOperandTypes.Timer, iOFFDelayTimCounterNumber);
+            bOutputOFFDelayTimerOutputState = a_SimPLC.ReadOneBitOperand(EnumOperandTypes.Timer, iONDelayTimCounterNumber);
           
             //Clear the count when the input is false after the OFF delay output gets false.
             if (bOutputOFFDelayTimerOutputState == true && bOutputONDelayTimerOutputState == true && InputEdge == Edge.Edge_Falling)
@@ -204,8 +204,8 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
             {
                 // A rising edge while the off-delay path is active reloads the on-delay value to
                 // its preset and sets the off-delay value to 0.
-                a_SimPLC.WriteWordOperand (EnumOperandTypes.TimerCounterValue, iONDelayTimCounterNumber, (UInt16)iONPreSetValue);
-               a_SimPLC.WriteWordOperand (EnumOperandTypes.TimerCounterValue, iOFFDelayTimCounterNumber, 0);
+                a_SimPLC.WriteWordOperand (EnumOperandTypes.TimerCurrent, iONDelayTimCounterNumber, (UInt16)iONPreSetValue);
+               a_SimPLC.WriteWordOperand (EnumOperandTypes.TimerCurrent, iOFFDelayTimCounterNumber, 0);
             }
             else if (bOutputOFFDelayTimerOutputState == false && bOutputONDelayTimerOutputState == false && InputEdge == Edge.Edge_Falling)
             {
@@ -221,10 +221,10 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
         private void ClearTimer(SimPLC simPLC,int onDelayTimerNumber,int offDelayTimerNumer,int onPreset,int offPreset)
         {                        
             SetOneBitValue(false, simPLC);
-            simPLC.WriteOneBitOperand(EnumOperandTypes.TimerCounterStatus, onDelayTimerNumber, false);
-            simPLC.WriteOneBitOperand(EnumOperandTypes.TimerCounterStatus, offDelayTimerNumer, false);
-            simPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, onDelayTimerNumber, (UInt16)onPreset);
-            simPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, offDelayTimerNumer, (UInt16)offPreset);            
+            simPLC.WriteOneBitOperand(EnumOperandTypes.Timer, onDelayTimerNumber, false);
+            simPLC.WriteOneBitOperand(EnumOperandTypes.Timer, offDelayTimerNumer, false);
+            simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, onDelayTimerNumber, (UInt16)onPreset);
+            simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, offDelayTimerNumer, (UInt16)offPreset);            
         }                    
     }
 
@@ -255,8 +255,8 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
             //Execute this, it will handle rising, falling and ON and OFF operations
             bool bOutputState = ExecuteDownTimer(a_SimPLC, iTimerCounterNumber, iPresetValue, iTimeUnit, bInputState, PrevState, functionBlock.FunctionBlockType, ref TimerValue);
             //Save Timer Value and output
-            a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, iTimerCounterNumber, TimerValue);
-            a_SimPLC.WriteOneBitOperand(EnumOperandTypes.TimerCounterStatus, iTimerCounterNumber, bOutputState);
+            a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, iTimerCounterNumber, TimerValue);
+            a_SimPLC.WriteOneBitOperand(EnumOperandTypes.Timer, iTimerCounterNumber, bOutputState);
             //Take this input for the next time
             PrevState = bInputState;
         }
@@ -291,17 +291,17 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
             int iTimeUnit = ConvertTimeUnitEnumToInt((TimeUnitEnum)((FBDelayTimers)functionBlock).TimeUnit);
             bool bInputState = GetStateOfSourceConnector(a_SimPLC, functionBlock.InputConnectors[0], false);
             bool bReset = GetStateOfSourceConnector(a_SimPLC, functionBlock.InputConnectors[1], false);
-            if (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.SB, 8120) == true)
+            if (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.InternalRelay, 8120) == true)
             {
                 PrevState = false;
                 InputEdge = Edge.Edge_Non;
-                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, iTimerCounterNumber, 0);
+                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, iTimerCounterNumber, 0);
 
             }
             if (bReset == true)
             {
                 SetOneBitValue(false, a_SimPLC);
-                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, iTimerCounterNumber, 0);
+                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, iTimerCounterNumber, 0);
                 InputEdge = Edge.Edge_Non;
                 PrevState = false;
                 return;
@@ -320,24 +320,24 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
                 // The inputs are inverted so the falling edge starts the down timer. The output is
                 // then the inverse of its result, so it stays on while the off delay counts down.
                 bool bOutputState = ExecuteDownTimer(a_SimPLC, iTimerCounterNumber, iPresetValue, iTimeUnit, !bInputState, !PrevState, functionBlock.FunctionBlockType, ref TimerValue);//Falling edge activates ON Delay Timer Counter
-                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, iTimerCounterNumber,TimerValue);
+                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, iTimerCounterNumber,TimerValue);
                 SetOneBitValue(!bOutputState, a_SimPLC); 
             }
             else if (InputEdge == Edge.Edge_Non)
             {
                 // With no edge latched, the displayed value rests at 0.
-                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, iTimerCounterNumber, 0);
+                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, iTimerCounterNumber, 0);
             }
             else if (InputEdge == Edge.Edge_Rising)
             {                
                 // A rising edge loads the preset and turns the output on straight away, as an off
                 // delay does.
-                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, iTimerCounterNumber, (UInt16)iPresetValue);
+                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, iTimerCounterNumber, (UInt16)iPresetValue);
                 SetOneBitValue(true, a_SimPLC); 
             }
             // The falling-edge latch is kept until the status bit reads off, so the countdown
             // continues on scans where the input does not change.
-            if ((InputEdge == Edge.Edge_Falling) && (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.TimerCounterStatus, iTimerCounterNumber) == false))
+            if ((InputEdge == Edge.Edge_Falling) && (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.Timer, iTimerCounterNumber) == false))
             {
                 InputEdge = Edge.Edge_Non;
             }
@@ -372,17 +372,17 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
             int iTimeUnit = ConvertTimeUnitEnumToInt((TimeUnitEnum)((FBDelayTimers)functionBlock).TimeUnit);
             bool bInputState = GetStateOfSourceConnector(a_SimPLC, functionBlock.InputConnectors[0], false);
             bool bReset = GetStateOfSourceConnector(a_SimPLC, functionBlock.InputConnectors[1], false);
-            if (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.SB, 8120) == true)
+            if (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.InternalRelay, 8120) == true)
             {
                 PrevState = false;
                 InputEdge = Edge.Edge_Non;
                 // Unlike the other blocks, this block's resting value is the preset, not 0.
-                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, iTimerCounterNumber, (UInt16)(iPresetValue));
+                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, iTimerCounterNumber, (UInt16)(iPresetValue));
             }
             if (bReset == true)
             {
                 SetOneBitValue(false, a_SimPLC);
-                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue , iTimerCounterNumber, (UInt16)iPresetValue);
+                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent , iTimerCounterNumber, (UInt16)iPresetValue);
                 InputEdge = Edge.Edge_Non;
                 PrevState = false;
                 return;
@@ -400,25 +400,25 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
                 // The inputs are inverted so the falling edge starts the up timer. The output is
                 // the inverse of its result, so it stays on until the preset is reached.
                 bool bOutputState = ExecuteUpTimer(a_SimPLC, iTimerCounterNumber, iPresetValue, iTimeUnit,!bInputState, !PrevState,functionBlock.FunctionBlockType, ref TimerValue);//Falling edge activates ON Delay Timer Counter
-                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, iTimerCounterNumber, TimerValue);
+                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, iTimerCounterNumber, TimerValue);
                 SetOneBitValue(!bOutputState, a_SimPLC);
             }
             else if (InputEdge == Edge.Edge_Non)
             {
-                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, iTimerCounterNumber, (UInt16)iPresetValue);
+                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, iTimerCounterNumber, (UInt16)iPresetValue);
             }
             else if (InputEdge == Edge.Edge_Rising)
             {
                 // A rising edge sets the value to 0 and turns the output on immediately.
-                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, iTimerCounterNumber, 0);
+                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, iTimerCounterNumber, 0);
                 SetOneBitValue(true, a_SimPLC);
             }
             // When the off delay finishes, the latch is cleared and the value returns to the
             // preset resting state.
-            if ((InputEdge == Edge.Edge_Falling) && (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.TimerCounterStatus, iTimerCounterNumber) == false))
+            if ((InputEdge == Edge.Edge_Falling) && (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.Timer, iTimerCounterNumber) == false))
             {
                 InputEdge = Edge.Edge_Non;
-                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, iTimerCounterNumber, (UInt16)(iPresetValue));
+                a_SimPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, iTimerCounterNumber, (UInt16)(iPresetValue));
             }
             PrevState = bInputState;
         }
@@ -514,15 +514,15 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
                     return;
                 }
             }
-            // When SB 8120 is read as true, the edge history and all three stored values are
+            // When M8120 is read as true, the edge history and all three stored values are
             // reset. The rest value starts at the full interval.
-            if (simPLC.ReadOneBitOperand(EnumOperandTypes.SB, 8120) == true)
+            if (simPLC.ReadOneBitOperand(EnumOperandTypes.InternalRelay, 8120) == true)
             {
                 PrevState = false;
                 InputEdge = Edge.Edge_Non;                
-                simPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, randomValueStorageNumber, 0);
-                simPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, intervalTimerNumber, 0);
-                simPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, onTimerNumber, IntervalValue);                
+                simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, randomValueStorageNumber, 0);
+                simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, intervalTimerNumber, 0);
+                simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, onTimerNumber, IntervalValue);                
             }
             if ((InputState == false) && (PrevState == true))
             {
@@ -571,7 +571,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
                         PresetTimerValue = GenerateRandom(simPLC, UpperValue, LowerValue);
                     }
                 }
-                simPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, intervalTimerNumber, PresetTimerValue);
+                simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, intervalTimerNumber, PresetTimerValue);
                 // The subtraction is done in int and then cast, so a negative difference wraps.
                 // For example, an interval of 100 with 120 elapsed gives -20, which casts to
                 // 65516; the check below then sets it to 0.
@@ -580,8 +580,8 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
                 {
                     RestValue = 0;
                 }
-                simPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, randomValueStorageNumber, CurrentTimerValue);
-                simPLC.WriteWordOperand(EnumOperandTypes.TimerCounterValue, onTimerNumber,RestValue );               
+                simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, randomValueStorageNumber, CurrentTimerValue);
+                simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, onTimerNumber,RestValue );               
                 // ExecuteUpTimer's result is inverted here, so the output is on while the random
                 // on time is still running.
                 SetOneBitValue(!TimingElementstate, simPLC);

@@ -96,9 +96,9 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
             {
                 PrevState = false;
                 InputEdge = TimerCounterFBImpl.Edge.Edge_Non;
-                simPLC.WriteWordOperand(EnumOperandTypes.TC, blockNumber, 0);
-                simPLC.WriteWordOperand(EnumOperandTypes.TC, offTimerNumber, 0);
-                simPLC.WriteWordOperand(EnumOperandTypes.TC, pulseCounterNumber, 0);
+                simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, blockNumber, 0);
+                simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, offTimerNumber, 0);
+                simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, pulseCounterNumber, 0);
                 // A zero on time means the cycle starts with the off phase, so the off preset
                 // becomes the first target.
                 PresetTime = onTimerValue == 0 ? offtimervalue : onTimerValue;
@@ -110,7 +110,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
             {
                 /* Edge is detected as Falling */
                 StopTimer(simPLC, blockNumber, offTimerNumber, ref TimerValue);
-                simPLC.WriteWordOperand(EnumOperandTypes.TC, pulseCounterNumber, 0);
+                simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, pulseCounterNumber, 0);
             }
             else if (input == true && PrevState == false)
             {
@@ -139,8 +139,8 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
                     // the interval clock is restarted, so interval mode never advances.
                     if (onTimerValue == 0 && offtimervalue == 0)
                     {
-                        simPLC.WriteWordOperand(EnumOperandTypes.TC, blockNumber, 0);
-                        simPLC.WriteWordOperand(EnumOperandTypes.TC, offTimerNumber, 0);
+                        simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, blockNumber, 0);
+                        simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, offTimerNumber, 0);
                         SetOneBitValue(false, simPLC);
                         PrevState = input;
                         intervalTimer.SetPerformanceCounter();
@@ -148,7 +148,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
                     }
                     else if (onOffTimer.ExecuteUpTimer(simPLC, TimerNumber, PresetTime, unittime, input, PrevState, functionBlock.FunctionBlockType, ref TimerValue))
                     {
-                        bool state = simPLC.ReadBitOperand(EnumOperandTypes.SM, functionBlock.BlockNumber);
+                        bool state = simPLC.ReadBitOperand(EnumOperandTypes.Timer, functionBlock.BlockNumber);
                         // A zero next phase is skipped by counting it here as well as below, so
                         // PulsCount still gains two per full on/off cycle.
                         if ((state ? offtimervalue : onTimerValue) > 0)
@@ -159,14 +159,14 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
                         {
                             PulsCount++;
                         }
-                        simPLC.WriteWordOperand(EnumOperandTypes.TC, TimerNumber, 0);
+                        simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, TimerNumber, 0);
                         onOffTimer.SetPerformanceCounter();
                         PulsCount++;
                     }
 
                     // The next phase is picked from the output bit just written, so TimerNumber
                     // and PresetTime always follow the current output state.
-                    if (simPLC.ReadBitOperand(EnumOperandTypes.SM, functionBlock.BlockNumber))
+                    if (simPLC.ReadBitOperand(EnumOperandTypes.Timer, functionBlock.BlockNumber))
                     {
                         TimerNumber = blockNumber;
                         PresetTime = onTimerValue;
@@ -187,7 +187,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
                             {
                                 StopTimer(simPLC, blockNumber, offTimerNumber, ref TimerValue);
                             }
-                            simPLC.WriteWordOperand(EnumOperandTypes.TC, pulseCounterNumber, (ushort)(PulsCount / 2));
+                            simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, pulseCounterNumber, (ushort)(PulsCount / 2));
                             break;
                         case Enum.OperationMode1.IntervalMode:
                             // Interval mode ignores cycle counts and stops once the total time
@@ -198,11 +198,11 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
                             {
                                 StopTimer(simPLC, blockNumber, offTimerNumber, ref TimerValue);
                             }
-                            simPLC.WriteWordOperand(EnumOperandTypes.TC, pulseCounterNumber, (ushort)totalTime);
+                            simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, pulseCounterNumber, (ushort)totalTime);
                             break;
                     }
 
-                    simPLC.WriteWordOperand(EnumOperandTypes.TC, TimerNumber, TimerValue);
+                    simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, TimerNumber, TimerValue);
                 }
             }
             else SetOneBitValue(false, simPLC);
@@ -220,8 +220,8 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
         private void StopTimer(SimulationPLC simPLC, int onTimerNumber, int offTimerNumber, ref ushort timerValue)
         {
             SetOneBitValue(false, simPLC);
-            simPLC.WriteWordOperand(EnumOperandTypes.TC, onTimerNumber, 0);
-            simPLC.WriteWordOperand(EnumOperandTypes.TC, offTimerNumber, 0);
+            simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, onTimerNumber, 0);
+            simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, offTimerNumber, 0);
 
             // Clearing CanExecute stops both timers until the next rising edge sets it again.
             CanExecute = false;
