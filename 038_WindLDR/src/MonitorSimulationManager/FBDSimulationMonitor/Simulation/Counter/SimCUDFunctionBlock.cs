@@ -66,21 +66,20 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                                             blockNumber + indexincrement);
 
             /// code added on 07/04/2011 due to modification req to include a 
-            /// separate operand (CUD) to store current counter value
-            string deviceName = "CC" + blockNumber.ToString();
+            /// separate operand (CUD) to store current counter value: the counter's current value (CC)
             
             // if input is one reset counter
             if (reset == true)
             {
                 // Reset loads the preset, not zero, into the count and clears the hysteresis
                 // state.
-                SetOperandValue(simPLC, presetValue, CounterType,deviceName);
+                if (CounterType == EnumDataTypes.Word) simPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (ushort)presetValue); else simPLC.WriteDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (uint)presetValue);
 
                 curState = false;
             }
             else
             {
-                long data = GetValue(simPLC, CounterType, deviceName);
+                long data = CounterType == EnumDataTypes.Word ? simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, blockNumber) : simPLC.ReadDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber);
 
                 if (clockPrevState == false)
                 {
@@ -94,7 +93,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                             {
                                 data--;
 
-                                SetOperandValue(simPLC, data,CounterType, deviceName);
+                                if (CounterType == EnumDataTypes.Word) simPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (ushort)data); else simPLC.WriteDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (uint)data);
                             }
                         }
                         else if ((CounterType == EnumDataTypes.BCD && data < 65535L) ||
@@ -102,7 +101,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                         {
                             data++;
 
-                            SetOperandValue(simPLC, data, CounterType, deviceName);
+                            if (CounterType == EnumDataTypes.Word) simPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (ushort)data); else simPLC.WriteDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (uint)data);
                         }
                     }
                 }
