@@ -57,11 +57,11 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
             long presetValue = GetPresetValue(simPLC, GetOperandStruct(functionBlock, 0), functionBlock, CounterType, blockNumber);
 
             /* To get the onvalue from the preset values */
-            int indexincrement = CounterType == EnumDataTypes.BCD ? 1 : 2;
+            int indexincrement = CounterType == EnumDataTypes.Word ? 1 : 2;
             long onValue = GetPresetValue(simPLC, GetOperandStruct(functionBlock, 1), functionBlock, CounterType,
                                             blockNumber + indexincrement);
             /* To get the Offvalue from the preset values */
-            indexincrement = CounterType == EnumDataTypes.BCD ? 2 : 4;
+            indexincrement = CounterType == EnumDataTypes.Word ? 2 : 4;
             long offValue = GetPresetValue(simPLC, GetOperandStruct(functionBlock, 2), functionBlock, CounterType,
                                             blockNumber + indexincrement);
 
@@ -96,8 +96,8 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                                 if (CounterType == EnumDataTypes.Word) simPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (ushort)data); else simPLC.WriteDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (uint)data);
                             }
                         }
-                        else if ((CounterType == EnumDataTypes.BCD && data < 65535L) ||
-                                   (CounterType == EnumDataTypes.binary && data < 4294967295L))
+                        else if ((CounterType == EnumDataTypes.Word && data < 65535L) ||
+                                   (CounterType == EnumDataTypes.Double && data < 4294967295L))
                         {
                             data++;
 
