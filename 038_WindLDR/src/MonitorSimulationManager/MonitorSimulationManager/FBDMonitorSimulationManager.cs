@@ -104,7 +104,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                     // of the two places would get mismatched operand indices.
                     if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Timer
                         || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.CNT
-                        || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Up_Down_Counter
+                        || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.CUD
                         || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.TIMU
                         || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Retentive_Timer
                         || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Down_Timer
@@ -147,7 +147,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
             {
                 case FBD.CommonEnumerations.FBType.Timer:
                 case FBD.CommonEnumerations.FBType.CNT:
-                case FBD.CommonEnumerations.FBType.Up_Down_Counter:
+                case FBD.CommonEnumerations.FBType.CUD:
                 case FBD.CommonEnumerations.FBType.TIMU:
                 case FBD.CommonEnumerations.FBType.Retentive_Timer:
                 case FBD.CommonEnumerations.FBType.Down_Timer:
@@ -264,17 +264,17 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                                 if (blockElement.DataType != Enums.EnumDataTypes.Integer) consecutiveBlockFactor++;
                                 break;
 
-                            case FBD.CommonEnumerations.FBType.Up_Down_Counter:
-                                strAllocationnumber = GetConsecutiveDeviceAdress("CP", blockElement.BlockNumber + consecutiveBlockFactor);
+                            case FBD.CommonEnumerations.FBType.CUD:
+                                strAllocationnumber = GetConsecutiveDeviceAdress("C", blockElement.BlockNumber + consecutiveBlockFactor);
                                 actualMonitortype =WindLDR.Globals.Constants.MonitorTypes.PresetValue;
                                 break;
                             default:
                                 break;
                         }
                     }
-                    else if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Up_Down_Counter)
+                    else if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.CUD)
                     {
-                        // An Up_Down_Counter non-TC secondary monitors three consecutive holding
+                        // A CUD non-TC secondary monitors three consecutive holding
                         // devices starting at its allocation. For example, D10 gives D10, D11 and
                         // D12.
                         for (int i = 0; i < 3; i++)
@@ -356,13 +356,13 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                 WindLDR.MonitorSimulationManager.MonitorItem blockBitAddress = new WindLDR.MonitorSimulationManager.MonitorItem(++operandIndex, objMonitorOperand, blockElement);
                 listVisibleMonitorItems.Add(blockBitAddress);
             }
-            else if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Up_Down_Counter)
+            else if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.CUD)
             {
-                // An Up_Down_Counter always adds three CC registers, at the block number plus 0, 1
+                // An up/down counter (CUD) always adds three counter current values (C), at the block number plus 0, 1
                 // and 2.
                 for (int i = 0; i < 3; i++)
                 {
-                    strAllocationnumber = GetConsecutiveDeviceAdress("CC", blockElement.BlockNumber + i);
+                    strAllocationnumber = GetConsecutiveDeviceAdress("C", blockElement.BlockNumber + i);
                     MonitorOperand objMonitorOperand = GetOperandToMonitor(strAllocationnumber, WindLDR.Globals.Constants.MonitorTypes.CurrentValue);
                     WindLDR.MonitorSimulationManager.MonitorItem blockBitAddress = new WindLDR.MonitorSimulationManager.MonitorItem(++operandIndex, objMonitorOperand, blockElement);
                     listVisibleMonitorItems.Add(blockBitAddress);
