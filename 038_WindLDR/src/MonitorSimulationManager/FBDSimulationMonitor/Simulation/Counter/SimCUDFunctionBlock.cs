@@ -57,30 +57,29 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
             long presetValue = GetPresetValue(simPLC, GetOperandStruct(functionBlock, 0), functionBlock, CounterType, blockNumber);
 
             /* To get the onvalue from the preset values */
-            int indexincrement = CounterType == EnumDataTypes.BCD ? 1 : 2;
+            int indexincrement = CounterType == EnumDataTypes.Word ? 1 : 2;
             long onValue = GetPresetValue(simPLC, GetOperandStruct(functionBlock, 1), functionBlock, CounterType,
                                             blockNumber + indexincrement);
             /* To get the Offvalue from the preset values */
-            indexincrement = CounterType == EnumDataTypes.BCD ? 2 : 4;
+            indexincrement = CounterType == EnumDataTypes.Word ? 2 : 4;
             long offValue = GetPresetValue(simPLC, GetOperandStruct(functionBlock, 2), functionBlock, CounterType,
                                             blockNumber + indexincrement);
 
             /// code added on 07/04/2011 due to modification req to include a 
-            /// separate operand (CUD) to store current counter value
-            string deviceName = "CC" + blockNumber.ToString();
+            /// separate operand (CUD) to store current counter value: the counter's current value (CC)
             
             // if input is one reset counter
             if (reset == true)
             {
                 // Reset loads the preset, not zero, into the count and clears the hysteresis
                 // state.
-                SetOperandValue(simPLC, presetValue, CounterType,deviceName);
+                if (CounterType == EnumDataTypes.Word) simPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (ushort)presetValue); else simPLC.WriteDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (uint)presetValue);
 
                 curState = false;
             }
             else
             {
-                long data = GetValue(simPLC, CounterType, deviceName);
+                long data = CounterType == EnumDataTypes.Word ? simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, blockNumber) : simPLC.ReadDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber);
 
                 if (clockPrevState == false)
                 {
@@ -94,15 +93,15 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                             {
                                 data--;
 
-                                SetOperandValue(simPLC, data,CounterType, deviceName);
+                                if (CounterType == EnumDataTypes.Word) simPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (ushort)data); else simPLC.WriteDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (uint)data);
                             }
                         }
-                        else if ((CounterType == EnumDataTypes.BCD && data < 65535L) ||
-                                   (CounterType == EnumDataTypes.binary && data < 4294967295L))
+                        else if ((CounterType == EnumDataTypes.Word && data < 65535L) ||
+                                   (CounterType == EnumDataTypes.Double && data < 4294967295L))
                         {
                             data++;
 
-                            SetOperandValue(simPLC, data, CounterType, deviceName);
+                            if (CounterType == EnumDataTypes.Word) simPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (ushort)data); else simPLC.WriteDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (uint)data);
                         }
                     }
                 }
