@@ -54,13 +54,18 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
 
             /// code added on 07/04/2011 due to modification req to include a 
             /// separate operand (CTD) to store current counter value: the counter's current value (CC)
+            void SetCurrentValue(long value)
+            {
+                if (CounterType == EnumDataTypes.Word) simPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (ushort)value);
+                else simPLC.WriteDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (uint)value);
+            }
 
             // if input is one reset counter
             if (input == true)
             {
                 // Reset has priority: the count is cleared and the output turned off whatever the
                 // clock does.
-                if (CounterType == EnumDataTypes.Word) simPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, 0); else simPLC.WriteDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, 0);
+                SetCurrentValue(0);
 
                 SetOneBitValue(false, simPLC);
             }
@@ -81,7 +86,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                         currentValue++;
                     }
 
-                    if (CounterType == EnumDataTypes.Word) simPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (ushort)currentValue); else simPLC.WriteDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (uint)currentValue);
+                    SetCurrentValue(currentValue);
                 }
                 else if (presetValue <= currentValue)
                 {

@@ -67,13 +67,18 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
 
             /// code added on 07/04/2011 due to modification req to include a 
             /// separate operand (CUD) to store current counter value: the counter's current value (CC)
+            void SetCurrentValue(long value)
+            {
+                if (CounterType == EnumDataTypes.Word) simPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (ushort)value);
+                else simPLC.WriteDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (uint)value);
+            }
             
             // if input is one reset counter
             if (reset == true)
             {
                 // Reset loads the preset, not zero, into the count and clears the hysteresis
                 // state.
-                if (CounterType == EnumDataTypes.Word) simPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (ushort)presetValue); else simPLC.WriteDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (uint)presetValue);
+                SetCurrentValue(presetValue);
 
                 curState = false;
             }
@@ -93,7 +98,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                             {
                                 data--;
 
-                                if (CounterType == EnumDataTypes.Word) simPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (ushort)data); else simPLC.WriteDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (uint)data);
+                                SetCurrentValue(data);
                             }
                         }
                         else if ((CounterType == EnumDataTypes.Word && data < 65535L) ||
@@ -101,7 +106,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                         {
                             data++;
 
-                            if (CounterType == EnumDataTypes.Word) simPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (ushort)data); else simPLC.WriteDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (uint)data);
+                            SetCurrentValue(data);
                         }
                     }
                 }
