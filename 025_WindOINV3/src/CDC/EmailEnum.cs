@@ -317,7 +317,7 @@ namespace WindOINV3.CDC
         ASCII,
         ASCIIByMask,
         KeyboardInput,
-        Keypad,
+        Keypad = UseAsCharacterInput,
         MACRO,
         NO_CONDITION_INPUT,
         UseAsDisplayKey = UseAsDiaplay,
