@@ -318,7 +318,7 @@ namespace WindOINV3.CDC
         ASCIIByMask,
         KeyboardInput,
         Keypad = UseAsCharacterInput,
-        MACRO,
+        MACRO = KeyboardInput + 2,
         NO_CONDITION_INPUT,
         UseAsDisplayKey = UseAsDiaplay,
         UseAsDisplay_Password = UseAsPasswordDisplay,
