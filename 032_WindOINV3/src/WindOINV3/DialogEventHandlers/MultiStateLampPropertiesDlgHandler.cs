@@ -66,6 +66,10 @@ namespace WindOINV3.DialogEventHandlers
 
             // The general and state tabs come before the tabs the base adds.
             base.Init();
+            // The lamp's record keeps its visible condition only (MultiStateLampSO writes no input trigger): the
+            // input condition is hidden, and its disabled combo counts as always enable at OK.
+            SetInputControlsVisibility(false);
+            triggerConditionPropertiesTabPage.cmbTriggerType.Enabled = false;
             partObjectPropertiesDialog.tabControl1.Refresh();
             SetDialogInfo();
             SubscribeEvents();
