@@ -77,7 +77,7 @@ namespace WindLDR.ScriptManager.Enums
         // Filters of the script compiler, following on from 13.
         NONE = 13,
         ALL = 14,
-        All = 15,
+        All = ALL,
         VALID_DEVICE = 16,
         MODULE = 17,
         NON_MODULE = 18,
