@@ -186,13 +186,13 @@ namespace WindLDR.Tests
 
         // Job: a rectangle, a line and a polygon drawn, and a word button, a goto screen button, a numerical display, a
         // multi-state lamp (its trigger device LDR0; it stays where it was placed), a bar chart, a key button, a selector
-        // switch, a potentiometer, a meter (its type 180 degrees), an alarm list (a complex view's group), a calendar and a
-        // word write command (its destination LDR10) placed, each part renamed in its properties dialog (OK keeps the name;
-        // the display's data type set to UBIN32(D)), a multi command given a goto screen and a key command (its dialog's
-        // Add) and a line chart placed; the project saved (File > Save), closed and opened back (File > Open): all
-        // seventeen are there, the parts with their names, the display with its data type and its dialog opening again,
-        // the command with its destination, the multi command with its two commands, the line chart with the image it was
-        // placed with.
+        // switch, a potentiometer, a meter (its type 180 degrees), an alarm list (a complex view's group), a calendar and
+        // a word write command (its destination LDR10, its trigger LM1) placed, each part renamed in its properties dialog
+        // (OK keeps the name; the display's data type set to UBIN32(D)), a multi command (its trigger LM2) given a goto
+        // screen and a key command (its dialog's Add) and a line chart placed; the project saved (File > Save), closed and
+        // opened back (File > Open): all seventeen are there, the parts with their names, the display with its data type
+        // and its dialog opening again, the command with its destination and trigger, the multi command with its two
+        // commands, the line chart with the image it was placed with.
         [Fact]
         public void ShapesAndParts_EditedThroughTheirDialogs_SavedAndOpenedBack()
         {
@@ -253,10 +253,12 @@ namespace WindLDR.Tests
                 var general = Page<WordButtonPropertiesGeneralTabPage>(dialog);
                 general.partNameTxtBx.Text = "Write";
                 general.destinationDeviceTxtBx.Text = "LDR10";
+                Page<CommonTriggerConditionPropertiesTabPage>(dialog).txtDevice.Text = "LM1"; // a command runs at its trigger
             });
             Edit(multi, dialog =>
             {
                 var general = Page<MultiButtonPropertiesGeneralTabPage>(dialog);
+                Page<CommonTriggerConditionPropertiesTabPage>(dialog).txtDevice.Text = "LM2";
                 foreach (int type in new[] { 2, 4 })
                 {
                     // The command's own dialog, opened by Add over this one: OK (the key's box for no key chosen: Yes).
@@ -275,6 +277,7 @@ namespace WindLDR.Tests
                 opened.Select(c => c.GetComponent().ComponentType));
             Assert.Equal(names, opened.Skip(3).Take(12).Select(Name));
             Assert.Equal("LDR 0010", ((WordWriteCommandCDC)Data(opened[14])).SDestinationDevice);
+            Assert.Equal("[LM 0001]", WindOINV3.TriggerConditionManager.TriggerConditionManager.Default.GetTriggerConditionScript(Data(opened[14]).TriggerConditionCDC.DeviceORTriggerCondtnID));
             Assert.Equal(eEntityType.E_WORDWRITECOMMAND, Data(opened[14]).EntityType); // what its dialog's trigger tab is built for
             Assert.Equal(eMeterType.E_180_DEGREE, ((MeterCDC)Data(opened[11])).MeterType);
             var bar = ((BarChartCDC)Data(opened[7])).BarGraphDataList.Last();
@@ -344,6 +347,7 @@ namespace WindLDR.Tests
             for (int i = 0; i < placed.Count; i++)
             {
                 int mode = modes[i], type = types[i], device = 10 + i;
+                bool command = i < 11;
                 Edit(placed[i], dialog =>
                 {
                     var general = Page<WordButtonPropertiesGeneralTabPage>(dialog);
@@ -353,6 +357,10 @@ namespace WindLDR.Tests
                         general.dataTypeCmbBx.SelectedIndex = type;
                     }
                     general.destinationDeviceTxtBx.Text = "LDR" + device;
+                    if (command)
+                    {
+                        Page<CommonTriggerConditionPropertiesTabPage>(dialog).txtDevice.Text = "LM" + device; // its trigger
+                    }
                     if (mode == 1)
                     {
                         general.sourceDataOrSource2DeviceTxtBx.Text = "LDR100";
