@@ -248,6 +248,9 @@ namespace WindOINV3.DialogEventHandlers
 
 		protected virtual void InitTriggerConditionTab()
 		{
+			// The tab's conditions are compiled at OK against the current symbol table; the command dialogs
+			// build this tab without the base Init, which registers the script delegates.
+			WindOINV4.TagManager.NV3HelperFunctions.RegisterDelegatesForWNVScript(WNVManager.Default.NV3SymbolTable);
 			// The tab works on a clone of the temp-map settings, so edits do not reach the stored
 			// object until it is registered.
 			this.objTriggerConditionSettingCDC = (TriggerConditionSettingCDC)WNVScreenEntityManager.Default.GetTriggerConditionSettingCDCFromTempMap(this.newPartLabelCDC.TriggerConditionCDC).Clone();
