@@ -139,7 +139,10 @@ namespace MonitorSimulationManager.Simulation
                     continue;
                 }
                 // A timer's or counter's constant presets go to its table, as a ladder timer's or counter's, which
-                // the block reads back: the n-th at the block's number plus n (plus 2n for a 32-bit counter).
+                // the block reads back: the n-th at the block's number plus n (plus 2n for a 32-bit counter). A 32-bit
+                // preset goes with its words swapped: the table's double word is read (by the monitor and GetPresetValue)
+                // as the word at the number the lower half, then put in order by GetDoubleWordValue, where the double
+                // word write lays the words the other way.
                 EnumOperandTypes device = GlobalFunctions.GetOperandTypeFromAllocationNumber(block.GetDeviceAddress());
                 EnumOperandTypes table = device == EnumOperandTypes.Timer ? EnumOperandTypes.TimerPreset : EnumOperandTypes.Counter;
                 for (int operandIndex = 0; (device == EnumOperandTypes.Timer || device == EnumOperandTypes.Counter) && operandIndex < block.ListOfSecondryOperands.Count; operandIndex++)
@@ -151,7 +154,8 @@ namespace MonitorSimulationManager.Simulation
                     }
                     if (block.DataType == EnumDataTypes.Double)
                     {
-                        this.simPLC.WriteTimCntTable32BitData(table, block.BlockNumber + operandIndex * 2, preset.Get32bitBinaryConstantData(EnumDataTypes.Integer), EnumTimerCounterType.Constant, (int)((IFBEntity)block).FunctionBlockType);
+                        uint value = preset.Get32bitBinaryConstantData(EnumDataTypes.Integer);
+                        this.simPLC.WriteTimCntTable32BitData(table, block.BlockNumber + operandIndex * 2, value << 16 | value >> 16, EnumTimerCounterType.Constant, (int)((IFBEntity)block).FunctionBlockType);
                     }
                     else
                     {

@@ -481,7 +481,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
         /// <summary>
         /// A constant preset is read from the timer's or counter's own preset register, chosen by
-        /// whether the block's device address is a timer.
+        /// whether the block's device address is a timer; a 32-bit one as the monitor reads a
+        /// timer's or counter's double word: the word at the number the lower half, put in order by
+        /// GetDoubleWordValue.
         /// </summary>
         public long GetPresetValue(SimPLC simPLC, WindLDR.Globals.Structures.OperandStruct operandStruct, FBCommonInterfaces.IFunctionBlock functionBlock, EnumDataTypes dataType, int timerCounterNumber)
         {
@@ -499,7 +501,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 {
                     eot = EnumOperandTypes.CounterPreset;
                 }
-                return dataType == EnumDataTypes.Word ? simPLC.ReadWordOperand(eot, timerCounterNumber) : simPLC.ReadDoubleWordOperand(eot, timerCounterNumber);
+                return dataType == EnumDataTypes.Word ? simPLC.ReadWordOperand(eot, timerCounterNumber) : GlobalFunctions.GetDoubleWordValue((uint)(simPLC.ReadWordOperand(eot, timerCounterNumber) | simPLC.ReadWordOperand(eot, timerCounterNumber + 1) << 16), null);
             }
 
             if (dataType == EnumDataTypes.Word)

@@ -66,11 +66,12 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                                             blockNumber + indexincrement);
 
             /// code added on 07/04/2011 due to modification req to include a 
-            /// separate operand (CUD) to store current counter value: the counter's current value (CC)
+            /// separate operand (CUD) to store current counter value: the counter's current value (CC);
+            /// a 32-bit one with its words swapped and read back as the monitor reads it, as its preset
             void SetCurrentValue(long value)
             {
                 if (CounterType == EnumDataTypes.Word) simPLC.WriteWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (ushort)value);
-                else simPLC.WriteDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (uint)value);
+                else simPLC.WriteDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber, (uint)value << 16 | (uint)value >> 16);
             }
             
             // if input is one reset counter
@@ -84,7 +85,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
             }
             else
             {
-                long data = CounterType == EnumDataTypes.Word ? simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, blockNumber) : simPLC.ReadDoubleWordOperand(EnumOperandTypes.CounterCurrent, blockNumber);
+                long data = CounterType == EnumDataTypes.Word ? simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, blockNumber) : WindLDR.Globals.Functions.GlobalFunctions.GetDoubleWordValue((uint)(simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, blockNumber) | simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, blockNumber + 1) << 16), null);
 
                 if (clockPrevState == false)
                 {
