@@ -257,16 +257,12 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                                 break;
 
                             case FBD.CommonEnumerations.FBType.CNT:
-                                strAllocationnumber = GetConsecutiveDeviceAdress("C", blockElement.BlockNumber + consecutiveBlockFactor);
-                                actualMonitortype = blockElement.DataType == Enums.EnumDataTypes.Integer ? WindLDR.Globals.Constants.MonitorTypes.PresetValue : WindLDR.Globals.Constants.MonitorTypes.PresetValue32Bit;
-                                // A non-INT counter takes two consecutive CP numbers, so this
-                                // extra step and the increment further down move the offset by 2.
-                                if (blockElement.DataType != Enums.EnumDataTypes.Integer) consecutiveBlockFactor++;
-                                break;
-
                             case FBD.CommonEnumerations.FBType.CUD:
                                 strAllocationnumber = GetConsecutiveDeviceAdress("C", blockElement.BlockNumber + consecutiveBlockFactor);
-                                actualMonitortype =WindLDR.Globals.Constants.MonitorTypes.PresetValue;
+                                actualMonitortype = blockElement.DataType == Enums.EnumDataTypes.Word ? WindLDR.Globals.Constants.MonitorTypes.PresetValue : WindLDR.Globals.Constants.MonitorTypes.PresetValue32Bit;
+                                // A 32-bit counter (data type Double; Word for 16 bits) takes two consecutive CP numbers, so this
+                                // extra step and the increment further down move the offset by 2.
+                                if (blockElement.DataType != Enums.EnumDataTypes.Word) consecutiveBlockFactor++;
                                 break;
                             default:
                                 break;
@@ -349,9 +345,9 @@ namespace MonitorSimulationManager.MonitorSimulationManager
             else if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.FREQUENCYMEASURE || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.CNT)
             {
                 // Counters and frequency blocks add one counter current value (C) at the block number.
-                // It is read as a DINT when the data type is not INT.
+                // It is read as a double word when the data type is not Word (16 bits).
                 string strAllocationRelay = GetConsecutiveDeviceAdress("C", blockElement.BlockNumber);
-                int monitortype = blockElement.DataType == Enums.EnumDataTypes.Integer ? WindLDR.Globals.Constants.MonitorTypes.CurrentValue : WindLDR.Globals.Constants.MonitorTypes.CurrentValue32Bit;
+                int monitortype = blockElement.DataType == Enums.EnumDataTypes.Word ? WindLDR.Globals.Constants.MonitorTypes.CurrentValue : WindLDR.Globals.Constants.MonitorTypes.CurrentValue32Bit;
                 MonitorOperand objMonitorOperand = GetOperandToMonitor(strAllocationRelay, monitortype);
                 WindLDR.MonitorSimulationManager.MonitorItem blockBitAddress = new WindLDR.MonitorSimulationManager.MonitorItem(++operandIndex, objMonitorOperand, blockElement);
                 listVisibleMonitorItems.Add(blockBitAddress);
@@ -359,11 +355,11 @@ namespace MonitorSimulationManager.MonitorSimulationManager
             else if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.CUD)
             {
                 // An up/down counter (CUD) always adds three counter current values (C), at the block number plus 0, 1
-                // and 2.
+                // and 2, each a double word when the data type is not Word (16 bits).
                 for (int i = 0; i < 3; i++)
                 {
                     strAllocationnumber = GetConsecutiveDeviceAdress("C", blockElement.BlockNumber + i);
-                    MonitorOperand objMonitorOperand = GetOperandToMonitor(strAllocationnumber, WindLDR.Globals.Constants.MonitorTypes.CurrentValue);
+                    MonitorOperand objMonitorOperand = GetOperandToMonitor(strAllocationnumber, blockElement.DataType == Enums.EnumDataTypes.Word ? WindLDR.Globals.Constants.MonitorTypes.CurrentValue : WindLDR.Globals.Constants.MonitorTypes.CurrentValue32Bit);
                     WindLDR.MonitorSimulationManager.MonitorItem blockBitAddress = new WindLDR.MonitorSimulationManager.MonitorItem(++operandIndex, objMonitorOperand, blockElement);
                     listVisibleMonitorItems.Add(blockBitAddress);
                 }
