@@ -536,31 +536,34 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
 		/// <summary>
 		/// Reads the raw word and reinterprets it by data type, so Int16 0xFFFF becomes -1 while
-		/// UInt16 gives 65535; other types return 0.
+		/// UInt16 gives 65535; other types return 0. A timer's or counter's current value or preset
+		/// (TC, TP, CC, CP) is read from its own area, where MonitorOperand takes its first letter
+		/// alone for the contact.
 		/// </summary>
 		protected long GetValue(SimPLC simPLC, EnumDataTypes dataType, string allocationNumber)
 		{
             EnumOperandTypes eot = GlobalFunctions.GetOperandType(allocationNumber);
+            MonitorOperand operand = new MonitorOperand(allocationNumber) { OperandType = (eot == EnumOperandTypes.Timer || eot == EnumOperandTypes.Counter) ? GlobalFunctions.GetTimerCounterType(allocationNumber) : eot };
             long retValue = 0;
             
             if (dataType == EnumDataTypes.Word)
             {
-                retValue = this.Get16BitValue(new MonitorOperand(allocationNumber), dataType, simPLC, eot);
+                retValue = this.Get16BitValue(operand, dataType, simPLC, eot);
                 retValue = BitConverter.ToUInt16(BitConverter.GetBytes(retValue), 0);
             }
             else if (dataType == EnumDataTypes.Integer)
             {
-                retValue = this.Get16BitValue(new MonitorOperand(allocationNumber), dataType, simPLC, eot);
+                retValue = this.Get16BitValue(operand, dataType, simPLC, eot);
                 retValue = BitConverter.ToInt16(BitConverter.GetBytes(retValue), 0);
             }
             else if (dataType == EnumDataTypes.Double)
             {
-                retValue = this.Get32BitValue(new MonitorOperand(allocationNumber), dataType, simPLC, eot);
+                retValue = this.Get32BitValue(operand, dataType, simPLC, eot);
                 retValue = BitConverter.ToUInt32(BitConverter.GetBytes(retValue), 0);
             }
             else if (dataType == EnumDataTypes.Long)
             {
-                retValue = this.Get32BitValue(new MonitorOperand(allocationNumber), dataType, simPLC, eot);
+                retValue = this.Get32BitValue(operand, dataType, simPLC, eot);
                 retValue = BitConverter.ToInt32(BitConverter.GetBytes(retValue), 0);
             }
             return retValue;
