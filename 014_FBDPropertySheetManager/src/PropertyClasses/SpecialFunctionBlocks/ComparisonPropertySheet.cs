@@ -82,9 +82,9 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 		/// </summary>
 		public void AddAndSelectOperationModeProperty()
 		{
-			// CMP and RCMP have a fixed comparison, so only FBCMP gets an operator choice.
+			// STTG and RCMP have a fixed comparison, so only FBCMP (CMP) gets an operator choice.
 			FBType fbType = (FBType)commandID;
-			if (fbType == FBType.CMP || fbType == FBType.RCMP)//There will be no operand type for CMP and RCMP
+			if (fbType == FBType.STTG || fbType == FBType.RCMP)//There will be no operand type for STTG and RCMP
 			{
 				return;
 			}
@@ -180,7 +180,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 		   SetDefualtValuesOfBasicSettingProperties();
 		 
 			mapPropertyValue["DataType"] = HelperFunctions.SelectDataType(functionBlock.DataType);
-			if(((IFBEntity)functionBlock).FunctionBlockType == FBType.STTG)
+			if(((IFBEntity)functionBlock).FunctionBlockType == FBType.CMP)
 			{
 				FBCMP fbcmp = (FBCMP)functionBlock;
 				mapPropertyValue["OperationType"] = fbcmp.OperatorMode;
