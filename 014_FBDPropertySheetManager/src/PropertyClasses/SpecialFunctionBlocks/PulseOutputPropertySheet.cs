@@ -245,6 +245,10 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             {
                 SetOutPutInvertForBlock(nCellPos, (bool)e.Value);
             }
+            else if (strCell == "OperationType")
+            {
+                ((FBPulseBase)FunctionBlock).OutputNumber = propertyInfo.ListOfRepeatResult.IndexOf(e.Value.ToString());
+            }
             // The new value is always stored, even when the name matches no invert property.
             mapPropertyValue[strCell] = e.Value;
         }
