@@ -63,7 +63,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
 			/// <summary>
 			/// Each call appends to inputInfoList, so the required inputs depend on the block type:
-			/// EN and INI always, plus DIR, DE or INT for COLINE, DSPLS or PULS.
+			/// EN and INI always, plus DIR, DE or INT for RAMP, ZRN or ARAMP.
 			/// </summary>
 			public override bool IsInputTerminalConnected(IFunctionBlock block)
 			{
@@ -78,7 +78,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 				{
 					inputInfoList.Add(CreateInputInfoList("DE", 3, false));
 				}
-				if (FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.PULS))
+				if (FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.ARAMP))
 				{
 					inputInfoList.Add(CreateInputInfoList("INT", 3, false));
 				}
@@ -147,11 +147,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 					case FBD.CommonEnumerations.FBType.PWM:
 					case FBD.CommonEnumerations.FBType.ZRN:
 					case FBD.CommonEnumerations.FBType.RAMP:
-					case FBD.CommonEnumerations.FBType.ARAMP:
+					case FBD.CommonEnumerations.FBType.PULS:
 						parameterInfoList.Add(CreateParameterInfo(2, strControlRegister, GetOperand(0)));
 						parameterInfoList.Add(CreateParameterInfo(3, strOperationStatus, GetOperand(1)));
 						break;
-					case FBD.CommonEnumerations.FBType.PULS:
+					case FBD.CommonEnumerations.FBType.ARAMP:
 						parameterInfoList.Add(CreateParameterInfo(2, strControlRegister, GetOperand(0)));
 						parameterInfoList.Add(CreateParameterInfo(3, strMonitorRegister, GetOperand(1)));
 						parameterInfoList.Add(CreateParameterInfo(4, strOperationStatus, GetOperand(2)));
@@ -165,7 +165,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 						case FBD.CommonEnumerations.FBType.PWM:
 						case FBD.CommonEnumerations.FBType.ZRN:
 						case FBD.CommonEnumerations.FBType.RAMP:
-						case FBD.CommonEnumerations.FBType.ARAMP:
+						case FBD.CommonEnumerations.FBType.PULS:
 							CheckForLeastDigitAllocationForOperationStatus(GetOperand(1).AllocationNumber, strOperationStatus);
 							int key = GlobalFunctions.GetCoilTypeFromCursorID(FBtypeID);
 							// outputNumber is zero-based, so this compares it directly against the
@@ -177,7 +177,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 								errorCount++;
 							}
 							break;
-						case FBD.CommonEnumerations.FBType.PULS:
+						case FBD.CommonEnumerations.FBType.ARAMP:
 							CheckForLeastDigitAllocationForOperationStatus(GetOperand(2).AllocationNumber, strOperationStatus);
 							CheckOperandRange(GetOperand(0).AllocationNumber, strControlRegister);
 							break;
