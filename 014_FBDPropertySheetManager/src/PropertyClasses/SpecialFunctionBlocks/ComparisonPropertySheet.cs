@@ -542,7 +542,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             bool flag1 = false;
             switch (operandType)
             {
-               case EnumOperandTypes.DT:
+               case EnumOperandTypes.DataRegister:
                 {
                     // Data register addresses with a negative numeric value are rejected before
                     // the range check.
