@@ -521,7 +521,7 @@ namespace WindOINV3.DialogManager
             this.cbClearOperationLogData.Location = new System.Drawing.Point(216, 540);
             this.transferSettingGrpBx.Controls.Add(this.cbClearOperationLogData);
             this.AutoScroll = true;
-            this.ClientSize = new System.Drawing.Size(470, 1096);
+            this.ClientSize = new System.Drawing.Size(470, 520);
             this.Name = "KeyButtonPropertiesGeneralTabPage";
             this.ResumeLayout(false);
         }
