@@ -121,7 +121,7 @@ namespace WindOINV3.Serialization.PartObjects
 			switch(a_eTextStyle)
 				{
 				case eTextStyle.E_TS_REGULAR:		l_bFontStyle = 0x00;	break;
-				case eTextStyle.E_TS_ITALIC:		l_bFontStyle = 0x01;	break;
+				case eTextStyle.E_TS_BOLD:		l_bFontStyle = 0x01;	break;
 				case eTextStyle.E_TS_BOLDITALIC :	l_bFontStyle = 0x02;	break;
 				default:						l_bFontStyle = 0x00;	break;
 				}
@@ -141,7 +141,7 @@ namespace WindOINV3.Serialization.PartObjects
 			switch(a_byTextStyle)
 				{
 				case 0:		l_bFontStyle = eTextStyle.E_TS_REGULAR;		break;
-				case 1:		l_bFontStyle = eTextStyle.E_TS_ITALIC;		break;
+				case 1:		l_bFontStyle = eTextStyle.E_TS_BOLD;		break;
 				case 2:		l_bFontStyle = eTextStyle.E_TS_BOLDITALIC;	break;
 				default:	l_bFontStyle = eTextStyle.E_TS_REGULAR;		break;
 				}

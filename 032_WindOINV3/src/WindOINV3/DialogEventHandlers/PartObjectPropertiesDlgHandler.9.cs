@@ -340,7 +340,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (((ComboBoxEx)sender).SelectedIndex == 1)
             {
-                newPartLabelCDC.TextStyle = eTextStyle.E_TS_ITALIC;
+                newPartLabelCDC.TextStyle = eTextStyle.E_TS_BOLD;
             }
             else
             {
