@@ -309,9 +309,9 @@ namespace WindOINV3.CDC
         LadderMode,
         MAX,
         Min,
-        ModeAlwaysShow,
-        ModeOnlyShow,
-        Monitor,
+        ModeAlwaysShow = E_ADVANCED_MODE,
+        ModeOnlyShow = E_BASIC_MODE,
+        Monitor = Min + 3,
         None,
         NV4AND,
         NoMode,
@@ -326,15 +326,15 @@ namespace WindOINV3.CDC
         QnA,
         Reference,
         RunMode,
-        Runtime,
-        SAMEASSET,
+        Runtime = E_ADVANCED_MODE,
+        SAMEASSET = RunMode + 2,
         SU_RUN_MODE,
         TIME_OF_CLOCK,
         TouchTest,
         Trigger,
-        V40Mode,
-        V51Mode,
-        WindowOpen,
+        V40Mode = E_ADVANCED_MODE,
+        V51Mode = E_BASIC_MODE,
+        WindowOpen = Trigger + 3,
         Word
     }
 
@@ -1784,8 +1784,8 @@ namespace WindOINV3.CDC
         PARTLABEL_MSGDISP,
         PARTLABEL_MSGMINPUT,
         PARTLABEL_NUMDISP,
-        PARTLABEL_NUMMINPUT,
-        PARTSWITCH,
+        PARTLABEL_NUMMINPUT = E_NUMERICINPUT,
+        PARTSWITCH = PARTLABEL_NUMDISP + 2,
         PART_ID_LED,
         PART_ID_MULTI_LED,
         PART_ID_MULTI_STATE_LED,
@@ -1972,7 +1972,8 @@ namespace WindOINV3.CDC
         ET_INTERMEDIATE_PBS,
         WINDOWS_CONTACT_FLANGE_OBJECT,
         WINDOWS_BUTTON_OBJECT,
-        WINDOWS_LABEL_OBJECT
+        WINDOWS_LABEL_OBJECT,
+        messagedisplay
     }
 
     /// <summary>

@@ -373,6 +373,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eEntityType.E_PILOTLAMP:
                 case eEntityType.E_PICTUREDISPLAY:
                 case eEntityType.E_VIDEODISPLAY:
+                case eEntityType.E_MESSAGEDISPLAY:
                 case eEntityType.E_MESSAGESWITCHINGDISPLAY:
                 case eEntityType.E_ALARMLISTDISPLAY:
                 case eEntityType.E_ALARMLOGDISPLAY:

@@ -422,9 +422,9 @@ namespace WindOINV3.DialogEventHandlers
             viewPropertiesTabPage.Refresh();
             partObjectPropertiesDialog.tabControl1.Refresh();
 
-            // Message display parts get no trigger condition tab, so the page is null for them and
-            // must not be refreshed.
-            if (newPartLabelCDC.EntityType != eEntityType.E_MESSAGEDISPLAY)
+            // Parts of the messagedisplay type get no trigger condition tab, so the page is null for
+            // them and must not be refreshed.
+            if (newPartLabelCDC.EntityType != eEntityType.messagedisplay)
             {
                 triggerConditionPropertiesTabPage.Refresh();
             }
@@ -493,13 +493,13 @@ namespace WindOINV3.DialogEventHandlers
         }
 
         /// <summary>
-        /// Builds the trigger condition tab for all parts except message displays. In ladder mode
+        /// Builds the trigger condition tab for all parts except the messagedisplay type. In ladder mode
         /// it is removed again, except for multi-authority parts, but it is always initialized
         /// first.
         /// </summary>
         protected void AddTriggerConditionTabToPropertiesDlg()
         {
-            if (newPartLabelCDC.EntityType != eEntityType.E_MESSAGEDISPLAY)
+            if (newPartLabelCDC.EntityType != eEntityType.messagedisplay)
             {
                 triggerConditionPropertiesTabPage = new CommonTriggerConditionPropertiesTabPage();
 
