@@ -378,6 +378,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eEntityType.E_ALARMLISTDISPLAY:
                 case eEntityType.E_ALARMLOGDISPLAY:
                 case eEntityType.E_DATALOGDISPLAY:
+                case eEntityType.E_NUMERICINPUT:
                 case eEntityType.E_NUMERICALDISPLAY:
                 case eEntityType.E_CALENDAR:
                 case eEntityType.E_QRCODEDISPLAY:
@@ -408,7 +409,6 @@ namespace WindOINV3.DialogEventHandlers
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_WHILE_SATISFYING_THE_CONDITION));
                     break;
                 case eEntityType.UNSIGNED_INT_INPUT:
-                case eEntityType.E_NUMERICINPUT:
                 case eEntityType.E_CHARACTERINPUT:
                 case eEntityType.E_BITWRITECOMMAND:
                 case eEntityType.E_WORDWRITECOMMAND:
