@@ -45,7 +45,7 @@ namespace FBD.CommonEnumerations
         CrossReferenceSelection = 5,
         JumpToFunctionBlock = 6,
         Complete = 7,
-        FunctionBlock = 8,
+        FunctionBlock = SelectForPropertyUpdation,
         SpecificFunctionBlock = 9,
         TextObject = 10,
 
