@@ -7,6 +7,8 @@ namespace WINDLDR
 
     using FBConfigurationManagement;
 
+    using FBD.CommonEnumerations;
+
     using WindLDR.ConfigurationManagement;
 
     /// <summary>
@@ -87,6 +89,11 @@ namespace WINDLDR
             FBConfigurationDataHandler.Instance.CreateInstructionList();
             foreach (IFunctionBlockInfo functionBlock in FBConfigurationDataHandler.Instance.ListFBInfo)
             {
+                // A plug and its socket are made as a pair by a wire's Divide; one dropped alone has no source to draw from.
+                if (functionBlock.FunctionBlockType == FBType.PLUG || functionBlock.FunctionBlockType == FBType.SOCKET)
+                {
+                    continue;
+                }
                 TreeNode category = instructionTree.Nodes[functionBlock.MainCategory] ?? instructionTree.Nodes.Add(functionBlock.MainCategory, functionBlock.MainCategory);
                 category.Nodes.Add(functionBlock.FunctionBlockName).Tag = functionBlock;
             }
