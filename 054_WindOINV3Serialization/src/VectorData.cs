@@ -213,12 +213,12 @@ namespace WindOINV3.Serialization
         }
 
         /// <summary>
-        /// Any stored byte that matches no listed ePattern value reads back as SOLID instead of
-        /// throwing.
+        /// Any stored byte that matches no listed ePattern value reads back as that value, the
+        /// pattern code SetPattern wrote (0 for none).
         /// </summary>
         public ePattern GetPatternType()
         {
-            ePattern patternResult = ePattern.E_FORE100;
+            ePattern patternResult = (ePattern)this.byPattern;
             switch (this.byPattern)
             {
                 case ((byte)ePattern.E_FORE100):
@@ -303,8 +303,8 @@ namespace WindOINV3.Serialization
             return patternResult;
         }
         /// <summary>
-        /// Values outside the listed cases are written as SOLID. This matches the fallback in
-        /// GetPatternType, so an unknown pattern always reads back as SOLID.
+        /// Values outside the listed cases are written as their own code. This matches the fallback
+        /// in GetPatternType, so such a pattern reads back as itself.
         /// </summary>
         public void SetPattern(ePattern pattern)
         {
@@ -386,7 +386,7 @@ namespace WindOINV3.Serialization
                     this.byPattern = (byte)ePattern.EDITING_INDICATOR_FRAME;
                     break;
                 default:
-                    this.byPattern = (byte)ePattern.E_FORE100;
+                    this.byPattern = (byte)pattern;
                     break;
             }
         }
