@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using WindOINV3.CDC;
+using WindOINV3.Common.Enums;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.GlobalLibrary;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;
@@ -18,11 +19,11 @@ namespace WindOINV3.Drawing.DrawObjects
             // by the pattern fill.
             GraphicsPath graphicPath = new GraphicsPath();
             int roundRadius = ((ClosedShapeComponent)(this.datacomponent)).RoundRadius;
-            if (((ClosedShapeComponent)(this.datacomponent)).RoundType == (int)eRoundRectType.E_ROUNDRECT_CURVE)
+            if (((ClosedShapeComponent)(this.datacomponent)).RoundType == ShapeRoundType.E_CURVE)
             {
                 GetGraphicsPathForRectangleCURVE(ref graphicPath);
             }
-            else if (((ClosedShapeComponent)(this.datacomponent)).RoundType == (int)eRoundRectType.E_ROUNDRECT_STRAIGHT)
+            else if (((ClosedShapeComponent)(this.datacomponent)).RoundType == ShapeRoundType.E_STRAIGHT)
             {
                 GetGraphicsPathForRectangleSTRAIGHT(ref graphicPath);
             }
@@ -79,7 +80,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     }
                 }
             }
-            else if (((ClosedShapeComponent)(this.datacomponent)).RoundType == (int)eRoundRectType.E_ROUNDRECT_CURVE)
+            else if (((ClosedShapeComponent)(this.datacomponent)).RoundType == ShapeRoundType.E_CURVE)
             {
                 // The corner points sit 2 pixels inside SelectionRectangle, since each of
                 // rectangle1 and rectangle2 shrinks by 1 pixel on every side. For example, a
@@ -147,7 +148,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
                 }
             }
-            else if (((ClosedShapeComponent)(this.datacomponent)).RoundType == (int)eRoundRectType.E_ROUNDRECT_STRAIGHT)
+            else if (((ClosedShapeComponent)(this.datacomponent)).RoundType == ShapeRoundType.E_STRAIGHT)
             {
                 Rectangle rectangle1 = new Rectangle(SelectionRectangle.X + 1, SelectionRectangle.Y + 1, SelectionRectangle.Width - 2, SelectionRectangle.Height - 2);
                 Rectangle rectangle2 = new Rectangle(rectangle1.X + 1, rectangle1.Y + 1, rectangle1.Width - 2, rectangle1.Height - 2);

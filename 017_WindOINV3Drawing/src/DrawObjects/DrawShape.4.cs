@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using System.Linq;
 using WindOINV3.CDC;
 using WindOINV3.Common;
+using WindOINV3.Common.Enums;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.PictureManager;
@@ -289,7 +290,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     {
                         path.AddRectangle(SelectionRect);
                     }
-                    else if (comp.RoundType == (int)eRoundRectType.E_ROUNDRECT_CURVE)
+                    else if (comp.RoundType == ShapeRoundType.E_CURVE)
                     {
                         GetGraphicsPathForRectangleCURVE(ref path);
                     }
