@@ -14,8 +14,8 @@ using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 namespace WindOINV3.DialogEventHandlers
 {
     /// <summary>
-    /// This class handles the Keypad Properties dialog: it shows the keypad's position and size and
-    /// edits its colours on a copy of its CDC, which replaces the component's CDC on OK. Written
+    /// This class handles the Keypad Properties dialog: it edits the keypad's position, size and
+    /// colours on a copy of its CDC, which replaces the component's CDC on OK. Written
     /// from its callers (the first commit held no copy of it).
     /// </summary>
     public class KeypadPropertiesDlgHandler
@@ -79,6 +79,18 @@ namespace WindOINV3.DialogEventHandlers
                         ((ShapeComponent)key).partDataCDC.OffOrFlangeForeColor = partDataCDCLocalCopy.OffOrFlangeForeColor;
                         ((ShapeComponent)key).partDataCDC.OffOrFlangeBackColor = partDataCDCLocalCopy.OffOrFlangeBackColor;
                     }
+                }
+                // Position and size move and resize the key pad and its keys, as the selector switch's view tab does.
+                System.Drawing.Point ptStart = new System.Drawing.Point(keypadPropertiesDialog.ipCordX.Value, keypadPropertiesDialog.ipCordY.Value);
+                System.Drawing.Point ptEnd = new System.Drawing.Point(ptStart.X + keypadPropertiesDialog.ipSizeW.Value - 1, ptStart.Y + keypadPropertiesDialog.ipSizeH.Value - 1);
+                selectedComponent.StartPoint = ptStart;
+                selectedComponent.EndPoint = ptEnd;
+                partDataCDCLocalCopy.ptStart = ptStart;
+                partDataCDCLocalCopy.ptEnd = ptEnd;
+                if (WNVManager.Default.ActiveScreen.SelectedEntity is Drawing.DrawObjects.DrawGroupComponent)
+                {
+                    ((Drawing.DrawObjects.DrawGroupComponent)WNVManager.Default.ActiveScreen.SelectedEntity).UpdateSnapRectangle(ptStart, ptEnd);
+                    ((Drawing.DrawObjects.DrawGroupComponent)WNVManager.Default.ActiveScreen.SelectedEntity).ResizeEntity(ptEnd);
                 }
                 partDataCDCLocalCopy.IsOkButtonClickedOnDialog = true;
                 selectedComponent.partDataCDC = partDataCDCLocalCopy;
