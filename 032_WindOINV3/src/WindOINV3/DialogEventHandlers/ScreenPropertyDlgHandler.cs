@@ -53,6 +53,9 @@ namespace WindOINV3.DialogEventHandlers
             IScreen first = this.screens.FirstOrDefault();
             if (first != null)
             {
+                this.screenPropertyDialog.cmbScreenType.Items.Add(first.Type);
+                this.screenPropertyDialog.cmbScreenType.SelectedIndex = 0;
+                this.screenPropertyDialog.ipScreenNo.MaxValue = System.Math.Max(this.screenPropertyDialog.ipScreenNo.MaxValue, first.Number);
                 this.screenPropertyDialog.ipScreenNo.Value = first.Number;
                 this.screenPropertyDialog.ipScreenNo.Enabled = this.screens.Count == 1;
                 this.screenPropertyDialog.txtScreenTitle.Text = first.Title;
