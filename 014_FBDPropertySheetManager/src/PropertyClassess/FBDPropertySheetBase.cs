@@ -321,7 +321,7 @@ namespace FBDPropertySheetManager.PropertyClassess
         public override void SetCurrentInstructionIDandName(string instructionName)
 
         {
-            // This only returns early and has no further effect on state.
+            // A listed type other than the block's own has the block replaced by one of that type.
             if (propertyInfo.Instrutions.Count == 0)
             {
 
@@ -330,6 +330,10 @@ namespace FBDPropertySheetManager.PropertyClassess
             if (!PropertyInfo.Instrutions.ContainsKey(instructionName))
             {
                 return;
+            }
+            if (propertyInfo.Instrutions[instructionName] != (int)functionBlock.FunctionBlockType)
+            {
+                propertyInfo.DelHandleFBTypeChange((FBType)propertyInfo.Instrutions[instructionName], this);
             }
         }
         public GridProperty AddInputInvertProperty(string propertyName, string category)

@@ -46,7 +46,7 @@ namespace FBD.CommonEnumerations
         JumpToFunctionBlock = 6,
         Complete = 7,
         FunctionBlock = SelectForPropertyUpdation,
-        SpecificFunctionBlock = 9,
+        SpecificFunctionBlock = JumpToFunctionBlock,
         TextObject = 10,
 
     }
