@@ -23,6 +23,6 @@ namespace Globals.FBD
         ReadFromCodeFile = 3,
         AddWithoutNewWire = 4,
         AddWithoutWireSplit = 5,
-        MouseClick = 6,
+        MouseClick = NewlyCreatedEntity,
     }
 }
