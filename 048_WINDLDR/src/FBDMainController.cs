@@ -105,6 +105,7 @@ namespace WINDLDR
                 mainForm.CurrentPLC = blockDiagram.PLCType = GlobalFunctions.PLCType;
                 blockDiagram.PLCName = GlobalFunctions.CurrentPLC;
                 mainForm.ShowTabPage(blockDiagram);
+                mainForm.MainContextMenuBar.SetContextMenuEx(blockDiagram, mainForm.ToolBarService.ContextMenu);
 
                 // From here on, program refers to the diagram now displayed, not the argument that
                 // was passed in.
