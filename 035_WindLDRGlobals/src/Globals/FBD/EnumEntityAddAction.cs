@@ -21,8 +21,8 @@ namespace Globals.FBD
         /// File Read operation
         /// </summary>
         ReadFromCodeFile = 3,
-        AddWithoutNewWire = 4,
-        AddWithoutWireSplit = 5,
+        AddWithoutNewWire = NewlyCreatedEntity,
+        AddWithoutWireSplit = NewlyCreatedEntity,
         MouseClick = 6,
     }
 }
