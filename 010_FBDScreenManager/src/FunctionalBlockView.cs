@@ -294,8 +294,8 @@ namespace FBDScreenManager
 
 
                 Rectangle rectangle = new Rectangle(p1.X-10, p2.Y - 20, w, h);
-                rectangle = ((PlugSocketEntity)(Plug)aa).SourceFB.BlockRectangle;
-                foreach (FBCommonInterfaces.IFBConnector connector in ((PlugSocketEntity)(Plug)aa).SourceFB.OutputConnectors)
+                rectangle = ((PlugSocketEntity)aa).SourceFB.BlockRectangle;
+                foreach (FBCommonInterfaces.IFBConnector connector in ((PlugSocketEntity)aa).SourceFB.OutputConnectors)
                 {
                     rectangle = ((OutputConnector)connector).ConnectorRectangle;
                 }
