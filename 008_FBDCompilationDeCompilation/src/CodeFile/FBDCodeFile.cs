@@ -1055,7 +1055,8 @@ namespace FBDCompilationDeCompilation.CodeFile
 			foreach (IFBEntity fBPElement in circuitDiagram.FBPElements)
 			{
 				IFunctionBlock functionBlock = fBPElement as IFunctionBlock;
-				if (functionBlock != null && (!IsFBValidForCurrentPLC(functionBlock) | !ValidateFB(functionBlock, circuitDiagram)))
+				// Plug and socket take no device of their own and always count as valid, as their views draw them.
+				if (functionBlock != null && !fBPElement.FunctionBlockType.Equals(FBType.PLUG) && !fBPElement.FunctionBlockType.Equals(FBType.SOCKET) && (!IsFBValidForCurrentPLC(functionBlock) | !ValidateFB(functionBlock, circuitDiagram)))
 				{
 					result = false;
 				}
@@ -1887,6 +1888,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 			case FBType.OUTPUT:
 			case FBType.ANALOGINPUT:
 			case FBType.LINE:
+			case FBType.PLUG:
 			case FBType.SOCKET:
 			case FBType.SFRT:
 			case FBType.SPIR:
