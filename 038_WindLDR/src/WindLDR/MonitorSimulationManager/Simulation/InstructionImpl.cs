@@ -461,7 +461,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 FBCommonInterfaces.IFunctionBlock fBlock = null;
                 fBlock = connector.ConnectedWireList[0].SourceConnector.FunctionBlock;
 
-                if (connector.ConnectedWireList[0].SourceConnector.FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.PLUG_BLOCK || connector.ConnectedWireList[0].SourceConnector.FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.SOCKET_BLOCK)
+                if (connector.ConnectedWireList[0].SourceConnector.FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.PLUG || connector.ConnectedWireList[0].SourceConnector.FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.SOCKET)
                 {                    
                     fBlock = (connector.ConnectedWireList[0].SourceConnector.FunctionBlock as FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity).SourceFB;
                 }
@@ -612,7 +612,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 				{
 					if (functionBlock.InputConnectors[number].IsConnectedToBlock)
 					{
-						if (functionBlock.InputConnectors[number].ConnectedWireList[0].SourceConnector.FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.PLUG_BLOCK || functionBlock.InputConnectors[number].ConnectedWireList[0].SourceConnector.FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.SOCKET_BLOCK)
+						if (functionBlock.InputConnectors[number].ConnectedWireList[0].SourceConnector.FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.PLUG || functionBlock.InputConnectors[number].ConnectedWireList[0].SourceConnector.FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.SOCKET)
 						{
 							operandStruct = (functionBlock.InputConnectors[number].ConnectedWireList[0].SourceConnector.FunctionBlock as FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity).SourceFB.OperandStructure;
 						}
