@@ -65,8 +65,10 @@ namespace WindLDR.Tests
             {
                 var error = host.StandardError.ReadToEndAsync();
                 var output = host.StandardOutput.ReadToEndAsync();
-                // A window left waiting on a box nobody answers ends the job.
-                if (!host.WaitForExit(120000))
+                // A window left waiting on a box nobody answers ends the job, after five minutes: a loaded machine may run
+                // the longest jobs, under a minute on an idle one, for more than two.
+                bool waiting = !host.WaitForExit(300000);
+                if (waiting)
                 {
                     host.Kill();
                 }
@@ -77,7 +79,10 @@ namespace WindLDR.Tests
                 {
                     return Run(job, panelEditor, false);
                 }
-                Assert.True(host.ExitCode == 0, output.Result + error.Result);
+                // What the job printed, but for the lines Mono's WCF and libgdiplus print at each call and drawing.
+                string printed = string.Join("\n", (output.Result + error.Result).Split('\n')
+                    .Where(line => !line.Contains("NamedPipeChannelListener.OnAcceptChannel") && !line.Contains("NOT IMPLEMENTED YET")));
+                Assert.True(host.ExitCode == 0, (waiting ? "Still running after five minutes, ended.\n" : "") + printed);
                 return output.Result;
             }
         }
