@@ -79,7 +79,7 @@ namespace WindLDR.Tests
                 {
                     return Run(job, panelEditor, false);
                 }
-                // What the job printed, but for the lines Mono's WCF and libgdiplus print at each call and drawing.
+                // What the job printed, but for the lines Mono's WCF listener prints as it polls and libgdiplus as it draws.
                 string printed = string.Join("\n", (output.Result + error.Result).Split('\n')
                     .Where(line => !line.Contains("NamedPipeChannelListener.OnAcceptChannel") && !line.Contains("NOT IMPLEMENTED YET")));
                 Assert.True(host.ExitCode == 0, (waiting ? "Still running after five minutes, ended.\n" : "") + printed);
