@@ -95,7 +95,7 @@ namespace WINDLDR
                     continue;
                 }
                 TreeNode category = instructionTree.Nodes[functionBlock.MainCategory] ?? instructionTree.Nodes.Add(functionBlock.MainCategory, functionBlock.MainCategory);
-                category.Nodes.Add(functionBlock.FunctionBlockName).Tag = functionBlock;
+                category.Nodes.Add(functionBlock.FunctionBlockName, functionBlock.FunctionBlockName).Tag = functionBlock;
             }
             if (!keepRecentlyUsed && mainForm != null)
             {
@@ -133,7 +133,9 @@ namespace WINDLDR
             recentlyUsedNode.Nodes.Clear();
             foreach (string name in recentlyUsed)
             {
-                recentlyUsedNode.Nodes.Add(name);
+                // A function block's node carries its block information, as under its category, so it can be dragged.
+                TreeNode[] blockNodes = instructionTree.Nodes.Find(name, true);
+                recentlyUsedNode.Nodes.Add(name).Tag = blockNodes.Length > 0 ? blockNodes[0].Tag : null;
             }
             recentlyUsedNode.Expand();
         }
