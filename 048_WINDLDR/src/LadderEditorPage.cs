@@ -3365,7 +3365,7 @@ namespace WINDLDR
             if (saveFileDialog1.ShowDialog() != DialogResult.Cancel)
             {
                 string savePathFile = saveFileDialog1.FileName;
-                kiImage.Save(savePathFile);
+                kiImage.Save(savePathFile, System.Drawing.Imaging.ImageFormat.Bmp);
             }
 
         }
