@@ -224,8 +224,8 @@ namespace WindLDR.Tests
         }
 
         // Job: an FBD program (inputs I0 and I1 into an AND, to the output Q0; input I2 into a TIMU, preset 50, to the
-        // internal relay M10) converted, downloaded (5009) to the device stand-in answering as FT1A-12 and uploaded (5007)
-        // opens back as an FBD page with its blocks, their devices and wires, nothing logged.
+        // internal relay M10 and the AND's third input) converted, downloaded (5009) to the device stand-in answering as
+        // FT1A-12 and uploaded (5007) opens back as an FBD page with its blocks, their devices and wires, nothing logged.
         [Fact]
         public void FbdProgram_DownloadedAndUploaded_OpensBackAsAnFbdPage()
         {
@@ -250,6 +250,7 @@ namespace WindLDR.Tests
                 IFunctionBlock m = Drop(main, "Terminal", "M", new Point(420, 280));
                 Wire(main, i2.OutputConnectors[0], timer.InputConnectors[0]);
                 Wire(main, timer.OutputConnectors[0], m.InputConnectors[0]);
+                Wire(main, timer.OutputConnectors[0], and.InputConnectors[2]);
                 // The timer's preset and the relay's address typed into the property sheet.
                 Click(main, "ButtonPropertySheet");
                 PropertyGrid sheet = main.PropertyWindow.Controls.OfType<PropertyGrid>().Single();
@@ -283,7 +284,7 @@ namespace WindLDR.Tests
                 Assert.Equal(new[] { "AND B0000", "INPUT I0000", "INPUT I0001", "INPUT I0002", "InternalRelay M0010", "OUTPUT Q0000", "TIMU T000" },
                     uploaded.FBPElements.OfType<IFunctionBlock>().Select(b => b.FunctionBlockType + " " + b.OperandStructure.AllocationNumber).OrderBy(b => b));
                 // Each wire from the block it was drawn from to the input it was drawn to; the timer keeps its preset.
-                Assert.Equal(new[] { "B0000 Q0000 0", "I0000 B0000 0", "I0001 B0000 1", "I0002 T000 0", "T000 M0010 0" },
+                Assert.Equal(new[] { "B0000 Q0000 0", "I0000 B0000 0", "I0001 B0000 1", "I0002 T000 0", "T000 B0000 2", "T000 M0010 0" },
                     uploaded.FBPElements.OfType<IWire>().Select(w => w.SourceConnector.FunctionBlock.OperandStructure.AllocationNumber + " " + w.EndConnector.FunctionBlock.OperandStructure.AllocationNumber + " " + w.EndConnector.ConnectorNumber).OrderBy(w => w));
                 Assert.Equal("50", uploaded.GetFunctionBlock("T000").GetOperandStruct(0).AllocationNumber);
                 Assert.Equal("", PanelConfigurationDialogsTests.ErrorLog());

@@ -1702,7 +1702,7 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumOperandTypes.pWCBit:
                 case EnumOperandTypes.pWCBitAll:
                 case EnumOperandTypes.BlockRelay:
-                    result = helper.GetOperandObmelioCode(ref mCode, EnumDataTypes.NoDataType, 255, operandType, allocationNumber);
+                    result = helper.GetOperandObmelioCode(ref mCode, EnumDataTypes.NoDataType, 255, operandType, allocationNumber, functionBlockOperand: true);
                     break;
                 case EnumOperandTypes.pDCBit:
                     result = helper.GetOperandObmelioCode(ref mCode, EnumDataTypes.Word, 255, operandType, allocationNumber);

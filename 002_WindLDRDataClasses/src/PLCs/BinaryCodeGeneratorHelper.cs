@@ -37,13 +37,18 @@ namespace WindLDR.DataClasses.PLCs
         /// <summary>
         /// One row a device area: operand type, numbering (Cctal for octal, 10 for decimal),
         /// area base, lowest and highest offset, and the device number of offset 0. The table
-        /// ends at a row whose operand type is 0.
+        /// ends at a row whose operand type is 0. An internal relay is coded from 0x1000 by its
+        /// number, M0000-M2557 and M8000-M8317 (GetOperandType gives InternalRelay for both), as
+        /// the two rows of its codes read them back. A function block diagram's operand takes a
+        /// code below 0x1FFF, as a block's input is 13 bits (FunctionBlock adds 0x2000 for an
+        /// inverted input, 0x1FFF is an open one): the rows after them hold its devices whose
+        /// codes above would carry 0x2000.
         /// </summary>
         public ushort[,] operand_table =
         {
             { (ushort)EnumOperandTypes.InputRelay, 8, 0x0000, 0, 0x07FF, 0 },
             { (ushort)EnumOperandTypes.OutputRelay, 8, 0x0800, 0, 0x07FF, 0 },
-            { (ushort)EnumOperandTypes.InternalRelay, 8, 0x1000, 0, 0x1FFF, 0 },
+            { (ushort)EnumOperandTypes.InternalRelay, 8, 0x1000, 0, 0x07FF, 0 },
             { (ushort)EnumOperandTypes.SpecialInternalRelay, 8, 0x3000, 0, 0x03FF, 8000 },
             { (ushort)EnumOperandTypes.ShiftRegister, 10, 0x3400, 0, 0x03FF, 0 },
             { (ushort)EnumOperandTypes.Timer, 10, 0x3800, 0, 0x03FF, 0 },
@@ -54,6 +59,12 @@ namespace WindLDR.DataClasses.PLCs
             { (ushort)EnumOperandTypes.CounterPreset, 10, 0x4C00, 0, 0x03FF, 0 },
             { (ushort)EnumOperandTypes.LinkRegister, 10, 0x5000, 0, 0x0FFF, 0 },
             { (ushort)EnumOperandTypes.BlockRelay, 10, 0x6000, 0, 0x03FF, 0 },
+            { (ushort)EnumOperandTypes.InternalRelay, 8, 0x2900, 0, 0x00FF, 8000 },
+            { (ushort)EnumOperandTypes.InternalRelay, 8, 0x1800, 0, 0x00FF, 8000 },
+            { (ushort)EnumOperandTypes.ShiftRegister, 10, 0x1900, 0, 0x00FF, 0 },
+            { (ushort)EnumOperandTypes.Timer, 10, 0x1A00, 0, 0x00FF, 0 },
+            { (ushort)EnumOperandTypes.Counter, 10, 0x1B00, 0, 0x00FF, 0 },
+            { (ushort)EnumOperandTypes.BlockRelay, 10, 0x1C00, 0, 0x03E7, 0 },
             { 0, 0, 0, 0, 0, 0 }
         };
 
@@ -62,9 +73,10 @@ namespace WindLDR.DataClasses.PLCs
         /// or 0 for an operand type that has no code. timcnt 4 reads a timer or counter's current
         /// value and 5 its preset, but with the data type Bit the timer or counter itself (its
         /// contact). A buffer of 2 bytes, as the FBD blocks pass for their settings, takes a
-        /// constant's value or a data register's number alone.
+        /// constant's value or a data register's number alone. functionBlockOperand takes the
+        /// device's first row whose code is below 0x1FFF (see operand_table).
         /// </summary>
-        public int GetOperandObmelioCode(ref byte[] obmelioCode, EnumDataTypes dataType, int timcnt, EnumOperandTypes operandType, string operand)
+        public int GetOperandObmelioCode(ref byte[] obmelioCode, EnumDataTypes dataType, int timcnt, EnumOperandTypes operandType, string operand, bool functionBlockOperand = false)
         {
             operand = operand.Trim();
             switch (operandType)
@@ -123,6 +135,10 @@ namespace WindLDR.DataClasses.PLCs
                 if (operand_table[row, 1] == Cctal)
                 {
                     number = number / 10 * 8 + number % 10;
+                }
+                if (functionBlockOperand && operand_table[row, 2] + operand_table[row, 3] + number >= 0x1FFF)
+                {
+                    continue;
                 }
                 WriteWord(obmelioCode, 0, (ushort)(operand_table[row, 2] + operand_table[row, 3] + number));
                 return 2;
