@@ -2139,7 +2139,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 		}
 
 		/// <summary>
-		/// Counters are not turned into blocks. An existing block with the same operand is reused.
+		/// Constants are not turned into blocks. An existing block with the same operand is reused.
 		/// For relays no new block is created. A new analog input takes its min/max from the stored
 		/// settings, at the octal-converted channel * 4.
 		/// </summary>
@@ -2147,7 +2147,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 		{
 			IFunctionBlock functionBlock = null;
 			EnumOperandTypes operandTypeFromAllocationNumber = GlobalFunctions.GetOperandTypeFromAllocationNumber(operand);
-			if (operand.Length != 0 && operandTypeFromAllocationNumber != EnumOperandTypes.Counter)
+			if (operand.Length != 0 && operandTypeFromAllocationNumber != EnumOperandTypes.Constant)
 			{
 				functionBlock = circuitDiagram.GetFunctionBlock(operand);
 				if (functionBlock == null && operandTypeFromAllocationNumber != EnumOperandTypes.InternalRelay)
