@@ -25,11 +25,11 @@ namespace Globals.FBD
         TextObjectMoved,
         TextObjectArrayMoved,
         TextObjectEntityModified,
-        AddTextButMouseClick = 17,
+        AddTextButMouseClick = TextObjectEntityDelete,
         AddWireConnect = WireEntityConnect,
         AddWireDivide = WireEntityDivide,
         DeleteFunctionBlock = 20,
-        dtDevice = 21,
+        dtDevice = TextObjectEntityModified,
         dtFunctionBlock = 22,
         dtWire = 23,
     }
