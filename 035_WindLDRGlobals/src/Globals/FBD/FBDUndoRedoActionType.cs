@@ -28,9 +28,9 @@ namespace Globals.FBD
         AddTextButMouseClick = 17,
         AddWireConnect = WireEntityConnect,
         AddWireDivide = WireEntityDivide,
-        DeleteFunctionBlock = 20,
+        DeleteFunctionBlock = FBEntityDelete,
         dtDevice = 21,
-        dtFunctionBlock = 22,
-        dtWire = 23,
+        dtFunctionBlock = FBEntityModified,
+        dtWire = FBEntityDelete,
     }
 }
