@@ -498,6 +498,10 @@ namespace FBDPropertySheetManager.PropertyClassess
                 string currentType = mapPropertyValue["Type"].ToString();
                 this.canUpdatePropertySheetForComment = false;
                 ConfigurationManager.UseLDRFile=false;
+                // The block is cloned before any change, also before a Type row replaces it with a
+                // block of the new type and moves its wires, so that OnDrawingEntityUpdation
+                // receives its state as it was before this edit.
+                IFBEntity fbentity = functionBlock.DeepClone();
                 if (currentPropertyName == "Type")
                 {
                     SetCurrentInstructionIDandName(e.Value.ToString());
@@ -519,9 +523,6 @@ namespace FBDPropertySheetManager.PropertyClassess
                     mapPropertyValue[e.Property.Name] = oldValue;
                     return;
                 }
-                // The block is cloned before any change so that OnDrawingEntityUpdation receives
-                // its state as it was before this edit.
-                IFBEntity fbentity = functionBlock.DeepClone();
 
                 switch (currentPropertyName)
                 {
