@@ -28,9 +28,9 @@ namespace Globals.FBD
         AddTextButMouseClick = TextObjectEntityDelete,
         AddWireConnect = WireEntityConnect,
         AddWireDivide = WireEntityDivide,
-        DeleteFunctionBlock = 20,
+        DeleteFunctionBlock = FBEntityDelete,
         dtDevice = TextObjectEntityModified,
-        dtFunctionBlock = 22,
-        dtWire = 23,
+        dtFunctionBlock = FBEntityModified,
+        dtWire = FBEntityDelete,
     }
 }
