@@ -336,12 +336,13 @@ namespace FBDDataClasses.Timers.DelayTimers
         public override IFunctionBlock DeepCloneParameterAndAddtionalProperties(IFunctionBlock newFunctionBlock)
         {
             int index = 0;
-            // Clears operands in the clone that are constants, registers or mediate devices, so
+            // Clears operands in the clone that are registers or mediate devices, so
             // comparing projects does not carry a global-variable data type over to the copy.
             foreach (OperandStruct secondryOperand in this.secondryOperandList)
             {
-                // For the first operand, constants, data registers and memory-information types
-                // are cleared; for later operands, only mediate devices are cleared.
+                // For the first operand, the kinds listed (data registers and memory-information types
+                // among them) are cleared; a preset GetOperandType gives Constant for is kept, so an
+                // undo or a paste keeps it. For later operands, only mediate devices are cleared.
                 if (index == 0)
                 {
                     if (!string.IsNullOrEmpty(secondryOperand.AllocationNumber))
@@ -355,7 +356,7 @@ namespace FBDDataClasses.Timers.DelayTimers
                             case EnumOperandTypes.CNSubFormat:
                             case EnumOperandTypes.CounterPreset:
                             case EnumOperandTypes.DataRegister:
-                            case EnumOperandTypes.Constant:
+                            case EnumOperandTypes.DecimalConstant:
                             case EnumOperandTypes.ConstantFloat:
                             case EnumOperandTypes.IntegerConstant:
                             case EnumOperandTypes.LD_MemoryInformation:
