@@ -624,6 +624,19 @@ namespace FBDCompilationDeCompilation.CodeFile
 						}
 					}
 				}
+				if (block is FBDDataClasses.Counters.CounterFB)
+				{
+					// A preset in a data register: its number stands in the counter table (WriteCounterTableInformationToCodeFile),
+					// a 32-bit counter's in two words, swapped where the upper word comes first.
+					for (int j = 0; j < block.ListOfSecondryOperands.Count; j++)
+					{
+						int slot = (GlobalFunctions.GetAllocationNumberValue(block.OperandStructure.AllocationNumber) + j * (block.DataType == EnumDataTypes.Double ? 2 : 1)) * 2 + (block.DataType == EnumDataTypes.Double && GlobalFunctions.IsEndianUpperWord ? 2 : 0);
+						if (CounterTableInfoBytes[slot] != 0 || CounterTableInfoBytes[slot + 1] != 0)
+						{
+							block.SetOperandStructValue(j, FBDCodeFileReader.AddNewDeviceAddressToSymbolTable(symbolTable, GlobalFunctions.ConvertStringIntoAllocationNumberFormat("D" + GlobalFunctions.MakeWord(CounterTableInfoBytes[slot], CounterTableInfoBytes[slot + 1]))).AllocationNumber);
+						}
+					}
+				}
 				while (size - codefile.Size < block.BinaryCodeTotalBytes)
 				{
 					codefile.RemoveAt(0);

@@ -126,6 +126,20 @@ namespace FBDDataClasses.Counters
         }
 
         /// <summary>
+        /// Reads the presets back as GetFunctionBlockSpecificBinaryData writes them: 2 bytes each, a constant's value
+        /// (a data register's number stands in the counter table, where the code file reader takes it from).
+        /// </summary>
+        public override void ReadFunctionBlockSpecificBinaryData(WindLDR.Globals.DataBuffer codeFileData, ref IFunctionBlock block, ISymbolTable symboltable)
+        {
+            for (int i = 0; i < ListOfSecondryOperands.Count; i++)
+            {
+                SetOperandStructValue(i, GlobalFunctions.MakeWord(codeFileData[0], codeFileData[1]).ToString());
+                codeFileData.RemoveAt(0);
+                codeFileData.RemoveAt(0);
+            }
+        }
+
+        /// <summary>
         /// Returns 0 for any block type not listed. A double-word up/down counter (CUD) takes 6
         /// addresses, twice the 3 used for bit data.
         /// </summary>
