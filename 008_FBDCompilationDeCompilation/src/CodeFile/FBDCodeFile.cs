@@ -637,6 +637,16 @@ namespace FBDCompilationDeCompilation.CodeFile
 						}
 					}
 				}
+				if (block is HourMeterCounter && !((HourMeterCounter)block).DataRegisterSetting)
+				{
+					// The hour, minute and second stand in the hour meter's three slots of the counter table
+					// (WriteCounterTableInformationToCodeFile).
+					for (int j = 1; j < block.ListOfSecondryOperands.Count; j++)
+					{
+						int slot = (GlobalFunctions.GetAllocationNumberValue(block.OperandStructure.AllocationNumber) + j - 1) * 2;
+						block.SetOperandStructValue(j, GlobalFunctions.MakeWord(CounterTableInfoBytes[slot], CounterTableInfoBytes[slot + 1]).ToString());
+					}
+				}
 				while (size - codefile.Size < block.BinaryCodeTotalBytes)
 				{
 					codefile.RemoveAt(0);

@@ -112,6 +112,25 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.Counters
         }
 
         /// <summary>
+        /// Reads back what GetFunctionBlockSpecificBinaryData writes: the hour meter's own number and 'K' (75), its hour,
+        /// minute and second standing in the counter table, where the code file reader takes them from, or else the first
+        /// data register's number.
+        /// </summary>
+        public override void ReadFunctionBlockSpecificBinaryData(WindLDR.Globals.DataBuffer codeFileData, ref IFunctionBlock block, ISymbolTable symboltable)
+        {
+            this.DataRegisterSetting = codeFileData[0] != this.BlockNumber || codeFileData[1] != 75;
+            if (this.DataRegisterSetting)
+            {
+                this.FirstDataRegister = GlobalFunctions.ConvertStringIntoAllocationNumberFormat("D" + GlobalFunctions.MakeWord(codeFileData[0], codeFileData[1]));
+                symboltable.CheckAndAdd(this.FirstDataRegister);
+                this.SetOperandStructValue(0, this.FirstDataRegister);
+            }
+
+            codeFileData.RemoveAt(0);
+            codeFileData.RemoveAt(0);
+        }
+
+        /// <summary>
         /// ProcessAllocationNumber
         /// </summary>
         /// <param name="operandStruct">operandStruct value </param>
