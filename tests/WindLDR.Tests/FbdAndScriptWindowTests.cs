@@ -224,8 +224,9 @@ namespace WindLDR.Tests
         }
 
         // Job: an FBD program (inputs I0 and I1 into an AND, to the output Q0; input I2 into a TIMU, preset 50, to the
-        // internal relay M10) converted, downloaded (5009) to the device stand-in answering as FT1A-12 and uploaded (5007)
-        // opens back as an FBD page with its blocks, their devices and wires, nothing logged.
+        // internal relay M10, and into a CNT's clock, preset 3, to the output Q1) converted, downloaded (5009) to the device
+        // stand-in answering as FT1A-12 and uploaded (5007) opens back as an FBD page with its blocks, their devices and
+        // wires, nothing logged.
         [Fact]
         public void FbdProgram_DownloadedAndUploaded_OpensBackAsAnFbdPage()
         {
@@ -250,13 +251,19 @@ namespace WindLDR.Tests
                 IFunctionBlock m = Drop(main, "Terminal", "M", new Point(420, 280));
                 Wire(main, i2.OutputConnectors[0], timer.InputConnectors[0]);
                 Wire(main, timer.OutputConnectors[0], m.InputConnectors[0]);
-                // The timer's preset and the relay's address typed into the property sheet.
+                IFunctionBlock counter = Drop(main, "Counter", "CNT", new Point(220, 400));
+                IFunctionBlock q1 = Drop(main, "Terminal", "OUT", new Point(420, 400));
+                Wire(main, i2.OutputConnectors[0], counter.InputConnectors[1]);
+                Wire(main, counter.OutputConnectors[0], q1.InputConnectors[0]);
+                // The timer's and the counter's presets and the relay's address typed into the property sheet.
                 Click(main, "ButtonPropertySheet");
                 PropertyGrid sheet = main.PropertyWindow.Controls.OfType<PropertyGrid>().Single();
                 Select(main, timer);
                 Enter(sheet, "Preset Value", "50");
                 Select(main, m);
                 Enter(sheet, "DEVICE_TYPE_INTERNAL_RELAY", "M0010");
+                Select(main, counter);
+                Enter(sheet, "Preset Value", "3");
                 MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.OK);
                 Click(main, "ButtonConvertLadder");
                 using (var device = new PlcDeviceStandIn.PlcDevice { TypeCharacter = 'P' })
@@ -280,12 +287,14 @@ namespace WindLDR.Tests
                 }
                 Assert.Equal(FT1AProgramType.FunctionBlockDiagram, GlobalFunctions.ProgramType);
                 ICircuitDiagram uploaded = main.FBDScreenManager.GetMainCircuitDaigram();
-                Assert.Equal(new[] { "AND B0000", "INPUT I0000", "INPUT I0001", "INPUT I0002", "InternalRelay M0010", "OUTPUT Q0000", "TIMU T000" },
+                Assert.Equal(new[] { "AND B0000", "CNT C000", "INPUT I0000", "INPUT I0001", "INPUT I0002", "InternalRelay M0010", "OUTPUT Q0000", "OUTPUT Q0001", "TIMU T000" },
                     uploaded.FBPElements.OfType<IFunctionBlock>().Select(b => b.FunctionBlockType + " " + b.OperandStructure.AllocationNumber).OrderBy(b => b));
-                // Each wire from the block it was drawn from to the input it was drawn to; the timer keeps its preset.
-                Assert.Equal(new[] { "B0000 Q0000 0", "I0000 B0000 0", "I0001 B0000 1", "I0002 T000 0", "T000 M0010 0" },
+                // Each wire from the block it was drawn from to the input it was drawn to; the timer and the counter keep
+                // their presets.
+                Assert.Equal(new[] { "B0000 Q0000 0", "C000 Q0001 0", "I0000 B0000 0", "I0001 B0000 1", "I0002 C000 1", "I0002 T000 0", "T000 M0010 0" },
                     uploaded.FBPElements.OfType<IWire>().Select(w => w.SourceConnector.FunctionBlock.OperandStructure.AllocationNumber + " " + w.EndConnector.FunctionBlock.OperandStructure.AllocationNumber + " " + w.EndConnector.ConnectorNumber).OrderBy(w => w));
                 Assert.Equal("50", uploaded.GetFunctionBlock("T000").GetOperandStruct(0).AllocationNumber);
+                Assert.Equal("3", uploaded.GetFunctionBlock("C000").GetOperandStruct(0).AllocationNumber);
                 Assert.Equal("", PanelConfigurationDialogsTests.ErrorLog());
             }
             finally
