@@ -136,11 +136,12 @@ namespace WindLDR.DataClasses.PLCs
                 {
                     number = number / 10 * 8 + number % 10;
                 }
-                if (functionBlockOperand && operand_table[row, 2] + operand_table[row, 3] + number >= 0x1FFF)
+                int code = operand_table[row, 2] + operand_table[row, 3] + number;
+                if (functionBlockOperand && code >= 0x1FFF)
                 {
                     continue;
                 }
-                WriteWord(obmelioCode, 0, (ushort)(operand_table[row, 2] + operand_table[row, 3] + number));
+                WriteWord(obmelioCode, 0, (ushort)code);
                 return 2;
             }
             return 0;
