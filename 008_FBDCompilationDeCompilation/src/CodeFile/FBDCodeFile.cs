@@ -628,9 +628,11 @@ namespace FBDCompilationDeCompilation.CodeFile
 				{
 					// A preset in a data register: its number stands in the counter table (WriteCounterTableInformationToCodeFile),
 					// a 32-bit counter's in two words, swapped where the upper word comes first.
+					bool isDouble = block.DataType == EnumDataTypes.Double;
+					int firstSlot = GlobalFunctions.GetAllocationNumberValue(block.OperandStructure.AllocationNumber);
 					for (int j = 0; j < block.ListOfSecondryOperands.Count; j++)
 					{
-						int slot = (GlobalFunctions.GetAllocationNumberValue(block.OperandStructure.AllocationNumber) + j * (block.DataType == EnumDataTypes.Double ? 2 : 1)) * 2 + (block.DataType == EnumDataTypes.Double && GlobalFunctions.IsEndianUpperWord ? 2 : 0);
+						int slot = (firstSlot + j * (isDouble ? 2 : 1)) * 2 + (isDouble && GlobalFunctions.IsEndianUpperWord ? 2 : 0);
 						if (CounterTableInfoBytes[slot] != 0 || CounterTableInfoBytes[slot + 1] != 0)
 						{
 							block.SetOperandStructValue(j, FBDCodeFileReader.AddNewDeviceAddressToSymbolTable(symbolTable, GlobalFunctions.ConvertStringIntoAllocationNumberFormat("D" + GlobalFunctions.MakeWord(CounterTableInfoBytes[slot], CounterTableInfoBytes[slot + 1]))).AllocationNumber);
