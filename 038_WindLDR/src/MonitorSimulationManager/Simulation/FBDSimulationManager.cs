@@ -139,8 +139,9 @@ namespace MonitorSimulationManager.Simulation
                     continue;
                 }
                 // A timer's or counter's constant presets go to its table, as a ladder timer's or counter's, which
-                // the block reads back: the n-th at the block's number plus n (plus 2n for a 32-bit counter). A 32-bit
-                // preset goes with its words swapped: the table's double word is read (by the monitor and GetPresetValue)
+                // the block reads back: the n-th at the block's number plus n (plus 2n for a 32-bit counter; an hour
+                // meter's hour, minute and second, its operands 1-3, at its number plus 0-2, as the code file's counter
+                // table holds them). A 32-bit preset goes with its words swapped: the table's double word is read (by the monitor and GetPresetValue)
                 // as the word at the number the lower half, then put in order by GetDoubleWordValue, where the double
                 // word write lays the words the other way.
                 EnumOperandTypes device = GlobalFunctions.GetOperandTypeFromAllocationNumber(block.GetDeviceAddress());
@@ -159,7 +160,7 @@ namespace MonitorSimulationManager.Simulation
                     }
                     else
                     {
-                        this.simPLC.WriteTimCntTableData(table, block.BlockNumber + operandIndex, preset.Get16bitBinaryConstantData(EnumDataTypes.Integer), EnumTimerCounterType.Constant, (int)((IFBEntity)block).FunctionBlockType);
+                        this.simPLC.WriteTimCntTableData(table, block.BlockNumber + operandIndex - (((IFBEntity)block).FunctionBlockType == FBD.CommonEnumerations.FBType.HOURMETER ? 1 : 0), preset.Get16bitBinaryConstantData(EnumDataTypes.Integer), EnumTimerCounterType.Constant, (int)((IFBEntity)block).FunctionBlockType);
                     }
                 }
                 this.simPLC.AddInstruction(instruction);

@@ -481,9 +481,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
         /// <summary>
         /// A constant preset is read from the timer's or counter's own preset register, chosen by
-        /// whether the block's device address is a timer; a 32-bit one as the monitor reads a
-        /// timer's or counter's double word: the word at the number the lower half, put in order by
-        /// GetDoubleWordValue.
+        /// whether the block's device address is a timer, as one word; a 32-bit one (Double) as the
+        /// monitor reads a timer's or counter's double word: the word at the number the lower half, put
+        /// in order by GetDoubleWordValue.
         /// </summary>
         public long GetPresetValue(SimPLC simPLC, WindLDR.Globals.Structures.OperandStruct operandStruct, FBCommonInterfaces.IFunctionBlock functionBlock, EnumDataTypes dataType, int timerCounterNumber)
         {
@@ -501,7 +501,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 {
                     eot = EnumOperandTypes.CounterPreset;
                 }
-                return dataType == EnumDataTypes.Word ? simPLC.ReadWordOperand(eot, timerCounterNumber) : GlobalFunctions.GetDoubleWordValue((uint)(simPLC.ReadWordOperand(eot, timerCounterNumber) | simPLC.ReadWordOperand(eot, timerCounterNumber + 1) << 16), null);
+                return dataType != EnumDataTypes.Double ? simPLC.ReadWordOperand(eot, timerCounterNumber) : GlobalFunctions.GetDoubleWordValue((uint)(simPLC.ReadWordOperand(eot, timerCounterNumber) | simPLC.ReadWordOperand(eot, timerCounterNumber + 1) << 16), null);
             }
 
             if (dataType == EnumDataTypes.Word)
@@ -588,14 +588,18 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
         protected void SetOperandValue(SimPLC simPLC, long value, EnumDataTypes dataType, string operand)
         {
-            // 32-bit types write the value truncated to 32 bits; 16-bit types truncate to 16 bits.
-            if ((dataType == EnumDataTypes.Word) || (dataType == EnumDataTypes.Integer))
+            // 32-bit types write the value truncated to 32 bits; 16-bit types (and BCD, an hour meter's hour, minute
+            // or second in one word) truncate to 16 bits. A timer's or counter's current value or preset (TC, TP, CC,
+            // CP) is written to its own area, as GetValue reads it.
+            EnumOperandTypes eot = GlobalFunctions.GetOperandType(operand);
+            MonitorOperand monitorOperand = new MonitorOperand(operand) { OperandType = (eot == EnumOperandTypes.Timer || eot == EnumOperandTypes.Counter) ? GlobalFunctions.GetTimerCounterType(operand) : eot };
+            if ((dataType == EnumDataTypes.Word) || (dataType == EnumDataTypes.Integer) || (dataType == EnumDataTypes.BCD))
             {
-                Set16BitValue(new MonitorOperand(operand), (UInt16)value, simPLC, EnumOperandTypes.Script);
+                Set16BitValue(monitorOperand, (UInt16)value, simPLC, EnumOperandTypes.Script);
             }
             else
             {
-                Set32BitValue(new MonitorOperand(operand), (UInt32)value, simPLC, EnumOperandTypes.Script);
+                Set32BitValue(monitorOperand, (UInt32)value, simPLC, EnumOperandTypes.Script);
             }
         }
 
