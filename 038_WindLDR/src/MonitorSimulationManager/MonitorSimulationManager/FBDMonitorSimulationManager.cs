@@ -105,13 +105,14 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                     if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Timer
                         || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.CNT
                         || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.CUD
+                        || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.HOURMETER
                         || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.TIMU
-                        || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Retentive_Timer
+                        || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.TIMD
                         || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Down_Timer
-                        || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.OneShot_Timer
-                        || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.OneShot_Down_Timer
+                        || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.TIMOU
+                        || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.TIMOD
                         || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Down_Counter
-                        || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.Up_Counter
+                        || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.TIMCU
                         || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.FREQUENCYMEASURE
                         )
                     {
@@ -148,13 +149,14 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                 case FBD.CommonEnumerations.FBType.Timer:
                 case FBD.CommonEnumerations.FBType.CNT:
                 case FBD.CommonEnumerations.FBType.CUD:
+                case FBD.CommonEnumerations.FBType.HOURMETER:
                 case FBD.CommonEnumerations.FBType.TIMU:
-                case FBD.CommonEnumerations.FBType.Retentive_Timer:
+                case FBD.CommonEnumerations.FBType.TIMD:
                 case FBD.CommonEnumerations.FBType.Down_Timer:
-                case FBD.CommonEnumerations.FBType.OneShot_Timer:
-                case FBD.CommonEnumerations.FBType.OneShot_Down_Timer:
+                case FBD.CommonEnumerations.FBType.TIMOU:
+                case FBD.CommonEnumerations.FBType.TIMOD:
                 case FBD.CommonEnumerations.FBType.Down_Counter:
-                case FBD.CommonEnumerations.FBType.Up_Counter:
+                case FBD.CommonEnumerations.FBType.TIMCU:
                 case FBD.CommonEnumerations.FBType.FREQUENCYMEASURE:
                     //a TC bit is stored in an operand Index
                     MonitorOperand contact = GetOperandToMonitor(strAllocationNumber, WindLDR.Globals.Constants.MonitorTypes.TimCntOutput);
@@ -239,11 +241,11 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                         {
                             case FBD.CommonEnumerations.FBType.Timer:
                             case FBD.CommonEnumerations.FBType.TIMU:
-                            case FBD.CommonEnumerations.FBType.Retentive_Timer:
-                            case FBD.CommonEnumerations.FBType.OneShot_Timer:
-                            case FBD.CommonEnumerations.FBType.OneShot_Down_Timer:
+                            case FBD.CommonEnumerations.FBType.TIMD:
+                            case FBD.CommonEnumerations.FBType.TIMOU:
+                            case FBD.CommonEnumerations.FBType.TIMOD:
                             case FBD.CommonEnumerations.FBType.Down_Timer:
-                            case FBD.CommonEnumerations.FBType.Up_Counter:
+                            case FBD.CommonEnumerations.FBType.TIMCU:
                             case FBD.CommonEnumerations.FBType.Down_Counter:
                                 strAllocationnumber = GetConsecutiveDeviceAdress("T", blockElement.BlockNumber + consecutiveBlockFactor);
                                 actualMonitortype = WindLDR.Globals.Constants.MonitorTypes.PresetValue;
@@ -258,21 +260,22 @@ namespace MonitorSimulationManager.MonitorSimulationManager
 
                             case FBD.CommonEnumerations.FBType.CNT:
                             case FBD.CommonEnumerations.FBType.CUD:
+                            case FBD.CommonEnumerations.FBType.HOURMETER:
                                 strAllocationnumber = GetConsecutiveDeviceAdress("C", blockElement.BlockNumber + consecutiveBlockFactor);
-                                actualMonitortype = blockElement.DataType == Enums.EnumDataTypes.Word ? WindLDR.Globals.Constants.MonitorTypes.PresetValue : WindLDR.Globals.Constants.MonitorTypes.PresetValue32Bit;
+                                actualMonitortype = blockElement.DataType != Enums.EnumDataTypes.Double ? WindLDR.Globals.Constants.MonitorTypes.PresetValue : WindLDR.Globals.Constants.MonitorTypes.PresetValue32Bit;
                                 // A 32-bit counter (data type Double; Word for 16 bits) takes two consecutive CP numbers, so this
                                 // extra step and the increment further down move the offset by 2.
-                                if (blockElement.DataType != Enums.EnumDataTypes.Word) consecutiveBlockFactor++;
+                                if (blockElement.DataType == Enums.EnumDataTypes.Double) consecutiveBlockFactor++;
                                 break;
                             default:
                                 break;
                         }
                     }
-                    else if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.CUD)
+                    else if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.CUD || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.HOURMETER)
                     {
-                        // A CUD non-TC secondary monitors three consecutive holding
-                        // devices starting at its allocation. For example, D10 gives D10, D11 and
-                        // D12.
+                        // A CUD non-TC secondary (an hour meter's first data register) monitors three
+                        // consecutive holding devices starting at its allocation. For example, D10 gives
+                        // D10, D11 and D12.
                         for (int i = 0; i < 3; i++)
                         {
                             MonitorOperand objMonitorOperand = GetOperandToMonitor(strAllocationnumber, WindLDR.Globals.Constants.MonitorTypes.Word);
@@ -352,14 +355,14 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                 WindLDR.MonitorSimulationManager.MonitorItem blockBitAddress = new WindLDR.MonitorSimulationManager.MonitorItem(++operandIndex, objMonitorOperand, blockElement);
                 listVisibleMonitorItems.Add(blockBitAddress);
             }
-            else if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.CUD)
+            else if (blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.CUD || blockElement.FunctionBlockType == FBD.CommonEnumerations.FBType.HOURMETER)
             {
-                // An up/down counter (CUD) always adds three counter current values (C), at the block number plus 0, 1
-                // and 2, each a double word when the data type is not Word (16 bits).
+                // An up/down counter (CUD) and an hour meter (its hours, minutes and seconds) always add three counter
+                // current values (C), at the block number plus 0, 1 and 2, each a double word when the data type is Double.
                 for (int i = 0; i < 3; i++)
                 {
                     strAllocationnumber = GetConsecutiveDeviceAdress("C", blockElement.BlockNumber + i);
-                    MonitorOperand objMonitorOperand = GetOperandToMonitor(strAllocationnumber, blockElement.DataType == Enums.EnumDataTypes.Word ? WindLDR.Globals.Constants.MonitorTypes.CurrentValue : WindLDR.Globals.Constants.MonitorTypes.CurrentValue32Bit);
+                    MonitorOperand objMonitorOperand = GetOperandToMonitor(strAllocationnumber, blockElement.DataType != Enums.EnumDataTypes.Double ? WindLDR.Globals.Constants.MonitorTypes.CurrentValue : WindLDR.Globals.Constants.MonitorTypes.CurrentValue32Bit);
                     WindLDR.MonitorSimulationManager.MonitorItem blockBitAddress = new WindLDR.MonitorSimulationManager.MonitorItem(++operandIndex, objMonitorOperand, blockElement);
                     listVisibleMonitorItems.Add(blockBitAddress);
                 }
