@@ -218,7 +218,7 @@ namespace WindLDR.DialogManager
             operands = operands.Select(o => o.Clone()).ToList();
             IRungElement element = WindLDR.DataClasses.Rung.NewRungElementFromCoilType(GlobalFunctions.GetCoilTypeFromCursorID(command), Point.Empty, null);
             int first = element != null && (element.GetOperandFieldType(0) == EnumOperandFieldType.OPERAND_TYPE_MNEMONIC
-                || element.GetNumberOfOcupiedOperands(0, null) == 0) ? 1 : 0;
+                || element.GetNumberOfOcupiedOperands(0, null) == 0 && GlobalFunctions.GetTagIndexFromOperandIndex(command, 0, 0) == -1) ? 1 : 0;
             if (first == 1)
                 operands.AddRange(element.GetOperandList().Skip(operands.Count));
             bool repeats = operands.Any(o => o.RepeatFlag);
