@@ -53,7 +53,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			{
 				for (int i = 0; i < count; i++)
 				{
-					a_SimPLC.WriteOneBitOperand(EnumOperandTypes.Mxx, iBaseRegIndex + i, false);
+					a_SimPLC.WriteOneBitOperand(EnumOperandTypes.ShiftRegister, iBaseRegIndex + i, false);
 				}
 			}
 			else if (m_bPrevPulsInput == false)
@@ -66,11 +66,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 						// is overwritten.
 						for (int i = count - 1; 0 < i; i--)
 						{
-							bool operandValue = a_SimPLC.ReadBitOperand(EnumOperandTypes.Mxx, (iBaseRegIndex + i - 1));
-							a_SimPLC.WriteOneBitOperand(EnumOperandTypes.Mxx, (iBaseRegIndex + i), operandValue);
+							bool operandValue = a_SimPLC.ReadBitOperand(EnumOperandTypes.ShiftRegister, (iBaseRegIndex + i - 1));
+							a_SimPLC.WriteOneBitOperand(EnumOperandTypes.ShiftRegister, (iBaseRegIndex + i), operandValue);
 						}
 
-						a_SimPLC.WriteOneBitOperand(EnumOperandTypes.Mxx, iBaseRegIndex, bReset);
+						a_SimPLC.WriteOneBitOperand(EnumOperandTypes.ShiftRegister, iBaseRegIndex, bReset);
 					}
 					else
 					{
@@ -78,11 +78,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 						// the top.
 						for (int i = 0; i < count - 1; i++)
 						{
-							bool operandValue = a_SimPLC.ReadBitOperand(EnumOperandTypes.Mxx, (iBaseRegIndex + i + 1));
-							a_SimPLC.WriteOneBitOperand(EnumOperandTypes.Mxx, iBaseRegIndex + i, operandValue);
+							bool operandValue = a_SimPLC.ReadBitOperand(EnumOperandTypes.ShiftRegister, (iBaseRegIndex + i + 1));
+							a_SimPLC.WriteOneBitOperand(EnumOperandTypes.ShiftRegister, iBaseRegIndex + i, operandValue);
 						}
 
-						a_SimPLC.WriteOneBitOperand(EnumOperandTypes.Mxx, (iBaseRegIndex + count - 1), bReset);
+						a_SimPLC.WriteOneBitOperand(EnumOperandTypes.ShiftRegister, (iBaseRegIndex + count - 1), bReset);
 					}
 				}
 			}
@@ -103,7 +103,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 					break;
 			}
 
-			bool bVal = a_SimPLC.ReadBitOperand(EnumOperandTypes.Mxx, iAbleBaseRegIndex);
+			bool bVal = a_SimPLC.ReadBitOperand(EnumOperandTypes.ShiftRegister, iAbleBaseRegIndex);
 			a_SimPLC.GetCalcRegister().LOD(bVal);
 		}
 	}
