@@ -248,9 +248,9 @@ namespace WindLDR.DataClasses.PLCs
                         TCmnemonic.MachineCodeBytes = Convert.ToInt16(noOfCode);
                         break;
                     }
-                // A double-word constant is truncated to its low 16 bits. Convert.ToUInt16 throws
+                // A constant is truncated to its low 16 bits. Convert.ToUInt16 throws
                 // when the value is above 65535.
-                case EnumOperandTypes.KDoubleWord:
+                case EnumOperandTypes.Constant:
                         // Get the Value
                         uint value = (uint)GlobalFunctions.GetMonitorNumber(TC);
                         TCmnemonic.SetMachineCode(0, GlobalFunctions.LOWBYTE(Convert.ToUInt16(value)));

@@ -682,6 +682,8 @@ namespace WindLDR.DataClasses.PLCs
                     case 1287:
                         ObmelioToMnemonicFormatFunctions.FT1AZrnImp(mnemonicList, instructionInfo, ref programAddress, ref index, OFFSET_TO_INST_CODE, machineCode, this);
                         break;
+                    case 1024:
+                    case 1025:
                     case 1312:
                     case 1313:
                         ObmelioToMnemonicFormatFunctions.FT1ASFRGroupImp(mnemonicList, instructionInfo, m_SymbolTable, ref programAddress, ref index, machineCode, this);
