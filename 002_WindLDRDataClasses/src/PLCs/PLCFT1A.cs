@@ -777,9 +777,10 @@ namespace WindLDR.DataClasses.PLCs
             // The timers and counters carry their device number in bytes 4-5.
             string device = string.Empty;
             if (instructionInfo.OperatorID == 1019 || instructionInfo.OperatorID == 1020 || instructionInfo.OperatorID == 1021
-                || instructionInfo.OperatorID == 1022 || instructionInfo.OperatorID == 1023 || instructionInfo.OperatorID == 1033 || instructionInfo.OperatorID == 1034)
+                || instructionInfo.OperatorID == 1022 || instructionInfo.OperatorID == 1023 || instructionInfo.OperatorID == 1033 || instructionInfo.OperatorID == 1034
+                || (instructionInfo.OperatorID >= 1320 && instructionInfo.OperatorID <= 1323))
             {
-                EnumOperandTypes deviceType = instructionInfo.OperatorID <= 1022 ? EnumOperandTypes.Timer : EnumOperandTypes.Counter;
+                EnumOperandTypes deviceType = instructionInfo.OperatorID <= 1022 || (instructionInfo.OperatorID >= 1320 && instructionInfo.OperatorID <= 1323) ? EnumOperandTypes.Timer : EnumOperandTypes.Counter;
                 device = m_SymbolTable.CheckAndAdd(GlobalFunctions.ConvertStringIntoAllocationNumberFormat(
                     GlobalFunctions.GetOperandTypePrefix(deviceType) + (machineCode[start + 4] | (machineCode[start + 5] << 8))));
             }

@@ -1606,6 +1606,10 @@ namespace WindLDR.DataClasses.PLCs
                 case 1020:
                 case 1021:
                 case 1022:
+                case 1320:
+                case 1321:
+                case 1322:
+                case 1323:
                 case 1023:
                 case 1026:
                 case 1027:
