@@ -47,7 +47,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
 
 			// While special bit 8120 is on, edge history and any running countdown are cleared.
-			if (simulatorPLC.ReadBitOperand(EnumOperandTypes.SM, 8120))
+			if (simulatorPLC.ReadBitOperand(EnumOperandTypes.InternalRelay, 8120))
 			{
 				this.prevScanInput = false;
 				this.isExecuting = false;
@@ -59,22 +59,22 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			{
 				this.prevScanInput = false;
 				this.isExecuting = false;
-				simulatorPLC.WriteOneBitOperand(EnumOperandTypes.OutputY, coilAllocationNumber, false);
-				simulatorPLC.WriteWordOperand(EnumOperandTypes.TimerCounterCurrentTimerTimeLOW, coilAllocationNumber, 0);
+				simulatorPLC.WriteOneBitOperand(EnumOperandTypes.Timer, coilAllocationNumber, false);
+				simulatorPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, coilAllocationNumber, 0);
 				return;
 			}
 
 			UInt16 presetValue = 0;
 
-			// The preset comes from the preset register when the operand is of that type;
-			// otherwise it is read through the coil's allocation number.
-			if (this.presetOperands[0].OperandType == EnumOperandTypes.TimerCounterPresetTimeLOW)
+			// The preset comes from the data register when the operand is one; otherwise from the
+			// timer's preset, read through the coil's allocation number.
+			if (this.presetOperands[0].OperandType == EnumOperandTypes.DataRegister)
 			{
-				presetValue = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.TimerCounterPresetTimeLOW, presetAllocationNumber), this.presetOperands[0].OperandString);
+				presetValue = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.DataRegister, presetAllocationNumber), this.presetOperands[0].OperandString);
 			}
 			else
 			{
-				presetValue = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.InputX, coilAllocationNumber), this.presetOperands[0].OperandString);
+				presetValue = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.TimerPreset, coilAllocationNumber), this.presetOperands[0].OperandString);
 			}
 
 
@@ -82,8 +82,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			// preset.
 			if (simulatorPLC.GetCalcRegister().Top())
 			{
-				simulatorPLC.WriteOneBitOperand(EnumOperandTypes.OutputY, coilAllocationNumber, true);
-				simulatorPLC.WriteWordOperand(EnumOperandTypes.TimerCounterCurrentTimerTimeLOW, coilAllocationNumber, presetValue);
+				simulatorPLC.WriteOneBitOperand(EnumOperandTypes.Timer, coilAllocationNumber, true);
+				simulatorPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, coilAllocationNumber, presetValue);
 				if (!prevScanInput)
 				{
 					isExecuting = false;
@@ -113,7 +113,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 				Int64 frequency;
 				API.QueryPerformanceFrequency(out frequency);
 
-				UInt16 current = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.TimerCounterCurrentTimerTimeLOW, coilAllocationNumber), this.m_Parameter.GetOperand(0).OperandString);
+				UInt16 current = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.TimerCurrent, coilAllocationNumber), this.m_Parameter.GetOperand(0).OperandString);
 
 				// If the current value was changed externally since the last scan, the countdown
 				// restarts from that value.
@@ -163,18 +163,18 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 				}
 				prevCurrent = (UInt16)value;
 
-				simulatorPLC.WriteWordOperand(EnumOperandTypes.TimerCounterCurrentTimerTimeLOW, coilAllocationNumber, (UInt16)value);
+				simulatorPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, coilAllocationNumber, (UInt16)value);
 				// The rung result on the register is replaced with the timer's output state.
 				simulatorPLC.GetCalcRegister().Pop();
 				simulatorPLC.GetCalcRegister().Push(oPower);
 
-				simulatorPLC.WriteOneBitOperand(EnumOperandTypes.OutputY, coilAllocationNumber, oPower);
+				simulatorPLC.WriteOneBitOperand(EnumOperandTypes.Timer, coilAllocationNumber, oPower);
 			}
 
 			// Whenever the output is off, the current value is forced to zero.
-			if (!simulatorPLC.ReadBitOperand(EnumOperandTypes.OutputY, coilAllocationNumber))
+			if (!simulatorPLC.ReadBitOperand(EnumOperandTypes.Timer, coilAllocationNumber))
 			{
-				simulatorPLC.WriteWordOperand(EnumOperandTypes.TimerCounterCurrentTimerTimeLOW, coilAllocationNumber, 0);
+				simulatorPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, coilAllocationNumber, 0);
 			}
 		}
 
@@ -187,7 +187,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 				API.QueryPerformanceCounter(out this.initialCounter);
 
 				int allocationNumber = m_Parameter.GetOperand(0).AllocationNumber;
-				this.presetValue = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.TimerCounterCurrentTimerTimeLOW, allocationNumber), this.m_Parameter.GetOperand(0).OperandString);
+				this.presetValue = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.TimerCurrent, allocationNumber), this.m_Parameter.GetOperand(0).OperandString);
 			}
 
 			return ++mnemonicIndex;
