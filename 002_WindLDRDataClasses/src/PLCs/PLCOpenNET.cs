@@ -124,7 +124,7 @@ namespace WindLDR.DataClasses.PLCs
                     UpdateMnemonicList(resultMnemonicList, mnemonic, machineCode[index], machineCode[index + 1], 4); 
                     index += 4; programAddress += 4;
                     break;
-                // Type 2 is a 6-byte timer/counter style instruction. Bytes 2-3 hold the first
+                // Type 2 is a 6-byte timer/counter style instruction (the double-word counters' 8). Bytes 2-3 hold the first
                 // operand and bytes 4-5 the second. The second operand becomes its own mnemonic at
                 // programAddress + 4, so the listing shows two lines for one instruction.
                 case 2:		// 명령 B RRS ( 6바이트 )
@@ -155,10 +155,14 @@ namespace WindLDR.DataClasses.PLCs
                     identity = GetType2FirstOperand(instructionCode, machineCode[index + 2], machineCode[index + 3]);
                     mnemonic = new Mnemonic(new Point((int)programAddress, 0), mnemonicName, m_SymbolTable.CheckAndAdd(identity));
                     UpdateMnemonicList(resultMnemonicList, mnemonic, instructionCode, instructionSecondByte, 4);
-                    identity = GetType2SecondOperand(instructionCode, machineCode[index + 4], machineCode[index + 5]);
+                    // The double-word counters (25, 26) keep their preset in 4 bytes, a D register's number in the last 2.
+                    short presetSize = (short)(instructionCode == 0x25 || instructionCode == 0x26 ? 4 : 2);
+                    identity = GetType2SecondOperand(instructionCode, machineCode[index + presetSize + 2], machineCode[index + presetSize + 3]);
+                    if (instructionCode == 0x25)
+                        identity = ((uint)(machineCode[index + 4] << 24 | machineCode[index + 5] << 16 | machineCode[index + 6] << 8 | machineCode[index + 7])).ToString();
                     mnemonic = new Mnemonic(new Point((int)programAddress + 4, 0), string.Empty, m_SymbolTable.CheckAndAdd(identity));
-                    UpdateMnemonicList(resultMnemonicList, mnemonic, machineCode[index + 4], machineCode[index + 5], 2);
-                    index += 6; programAddress += 6;
+                    UpdateMnemonicList(resultMnemonicList, mnemonic, machineCode[index + 4], machineCode[index + 5], presetSize);
+                    index += (uint)(4 + presetSize); programAddress += (uint)(4 + presetSize);
                     break;
                 // Type V instructions have variable length. The header mnemonic is built here from
                 // the flags in bytes 1 and 3. SetCalcOperand then appends the operand mnemonics
@@ -1611,6 +1615,9 @@ namespace WindLDR.DataClasses.PLCs
                 case 1027:
                 case 1033:
                 case 1034:
+                case 1324:
+                case 1325:
+                case 1326:
                 case 1092:
                 case 1093:
                 case 1094:
@@ -1851,7 +1858,9 @@ namespace WindLDR.DataClasses.PLCs
                 IMnemonic mnemonic1 = mnemonicList.GetMnemonic(commandIndex);
                 IMnemonic mnemonic2 = mnemonicList.GetMnemonic(commandIndex + 1);
                 mnemonic1.MachineCodeBytes = 4;
-                mnemonic2.MachineCodeBytes = 2;
+                // The double-word counters (opcode 25) keep their preset in 4 bytes.
+                bool doubleWord = mnemonic1.GetMachineCode(0) == 0x25;
+                mnemonic2.MachineCodeBytes = (short)(doubleWord ? 4 : 2);
                 string operand1 = mnemonic1.Operand;
                 string operand2 = mnemonic2.Operand;
 
@@ -1877,8 +1886,8 @@ namespace WindLDR.DataClasses.PLCs
                 if ((!operand2.Equals(string.Empty)) || (operand2.Length > 0))
                 {
                     byte[] tmp = BitConverter.GetBytes(this.GetMonitorNumber(operand2));
-                    mnemonic2.SetMachineCode(0, tmp[1]);
-                    mnemonic2.SetMachineCode(1, tmp[0]);
+                    for (int i = 0; i < mnemonic2.MachineCodeBytes; i++)
+                        mnemonic2.SetMachineCode(i, tmp[mnemonic2.MachineCodeBytes - 1 - i]);
                 }
                 return commandCount;
             }
