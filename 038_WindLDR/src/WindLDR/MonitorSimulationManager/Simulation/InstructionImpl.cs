@@ -61,6 +61,21 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			simPLC.ClearErrorDataWithLadder();
 		}
 
+		/// <summary>
+		/// A double-word counter's value in two words of a counter table, the upper word first, as the
+		/// 32-bit preset is laid down there (the counter and the next one).
+		/// </summary>
+		public UInt32 ReadCounterDoubleWord(SimPLC simPLC, EnumOperandTypes operandType, int allocationNumber)
+		{
+			return (UInt32)(simPLC.ReadWordOperand(operandType, allocationNumber) << 16 | simPLC.ReadWordOperand(operandType, allocationNumber + 1));
+		}
+
+		public void WriteCounterDoubleWord(SimPLC simPLC, EnumOperandTypes operandType, int allocationNumber, UInt32 data)
+		{
+			simPLC.WriteWordOperand(operandType, allocationNumber, (UInt16)(data >> 16));
+			simPLC.WriteWordOperand(operandType, allocationNumber + 1, (UInt16)data);
+		}
+
 		public UInt16 Get16BitValue(MonitorOperand monitorOperand, EnumDataTypes dataType, SimPLC simPLC, EnumOperandTypes operandType = EnumOperandTypes.Undefined)
 		{
 			UInt16 data;

@@ -47,18 +47,18 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
             else
             {
-                // When the preset is not a register, it is read from the CoilDR area of the
-                // counter operand itself.
-                presetValue = Get32BitValue(operand, EnumDataTypes.Double, simulatorPLC, EnumOperandTypes.CoilDR);
+                // When the preset is not a register, it is read from the counter preset table at the
+                // counter's own number.
+                presetValue = ReadCounterDoubleWord(simulatorPLC, EnumOperandTypes.CounterPreset, operandAllocationNumber);
             }
 
-            uint countValue = Get32BitValue(operand, EnumDataTypes.Double, simulatorPLC, EnumOperandTypes.CoilSR);
-            bool outputContactValue = simulatorPLC.ReadBitOperand(EnumOperandTypes.ContactOutput, operandAllocationNumber);
+            uint countValue = ReadCounterDoubleWord(simulatorPLC, EnumOperandTypes.CounterCurrent, operandAllocationNumber);
+            bool outputContactValue = simulatorPLC.ReadBitOperand(EnumOperandTypes.Counter, operandAllocationNumber);
 
             if (resetInputFlag)
             {
-                simulatorPLC.WriteOneBitOperand(EnumOperandTypes.ContactOutput, operandAllocationNumber, false); // Clear contact output
-                simulatorPLC.WriteDoubleWordOperand(EnumOperandTypes.WOutput, operandAllocationNumber, 0); // Clear value
+                simulatorPLC.WriteOneBitOperand(EnumOperandTypes.Counter, operandAllocationNumber, false); // Clear contact output
+                WriteCounterDoubleWord(simulatorPLC, EnumOperandTypes.CounterCurrent, operandAllocationNumber, 0); // Clear value
                 simulatorPLC.GetCalcRegister().Push(false);
             }
             else
@@ -76,18 +76,18 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         if (pulseInputFlag && (isPulseInBefore == false)) // CntPulseCheck
                         {
                             countValue++;
-                            Set32BitValue(operand, countValue, simulatorPLC, EnumOperandTypes.CoilSR);
+                            WriteCounterDoubleWord(simulatorPLC, EnumOperandTypes.CounterCurrent, operandAllocationNumber, countValue);
                         }
                     }
 
                     if (presetValue <= countValue)
                     {
-                        simulatorPLC.WriteOneBitOperand(EnumOperandTypes.ContactOutput, operandAllocationNumber, true);
+                        simulatorPLC.WriteOneBitOperand(EnumOperandTypes.Counter, operandAllocationNumber, true);
                         simulatorPLC.GetCalcRegister().Push(true);
                     }
                     else
                     {
-                        simulatorPLC.WriteOneBitOperand(EnumOperandTypes.ContactOutput, operandAllocationNumber, false);
+                        simulatorPLC.WriteOneBitOperand(EnumOperandTypes.Counter, operandAllocationNumber, false);
                         simulatorPLC.GetCalcRegister().Push(false);
                     }
                 }

@@ -45,17 +45,17 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (downInputFlag && prevDownInput == false)
             {
-                counterValue = Get32BitValue(operand, EnumDataTypes.Double, simulatorPLC, EnumOperandTypes.CoilSR);
+                counterValue = ReadCounterDoubleWord(simulatorPLC, EnumOperandTypes.CounterCurrent, operandAllocationNumber);
                 // Decrementing from 0 wraps to 0xFFFFFFFF.
-                Set32BitValue(operand, counterValue - 1, simulatorPLC, EnumOperandTypes.CoilSR);
+                WriteCounterDoubleWord(simulatorPLC, EnumOperandTypes.CounterCurrent, operandAllocationNumber, counterValue - 1);
             }
 
             prevDownInput = downInputFlag;
 
             if (upInputFlag && prevUpInput == false)
             {
-                counterValue = Get32BitValue(operand, EnumDataTypes.Double, simulatorPLC, EnumOperandTypes.CoilSR);
-                Set32BitValue(operand, counterValue + 1, simulatorPLC, EnumOperandTypes.CoilSR);
+                counterValue = ReadCounterDoubleWord(simulatorPLC, EnumOperandTypes.CounterCurrent, operandAllocationNumber);
+                WriteCounterDoubleWord(simulatorPLC, EnumOperandTypes.CounterCurrent, operandAllocationNumber, counterValue + 1);
             }
 
             prevUpInput = upInputFlag;
@@ -71,21 +71,21 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 }
                 else
                 {
-                    presetValue = Get32BitValue(operand, EnumDataTypes.Double, simulatorPLC, EnumOperandTypes.CoilDR);
+                    presetValue = ReadCounterDoubleWord(simulatorPLC, EnumOperandTypes.CounterPreset, operandAllocationNumber);
                 }
-                Set32BitValue(operand, presetValue, simulatorPLC, EnumOperandTypes.CoilSR);
+                WriteCounterDoubleWord(simulatorPLC, EnumOperandTypes.CounterCurrent, operandAllocationNumber, presetValue);
             }
 
-            counterValue = Get32BitValue(operand, EnumDataTypes.Double, simulatorPLC, EnumOperandTypes.CoilSR);
+            counterValue = ReadCounterDoubleWord(simulatorPLC, EnumOperandTypes.CounterCurrent, operandAllocationNumber);
 
             if (counterValue == 0)
             {
-                simulatorPLC.WriteOneBitOperand(EnumOperandTypes.ContactOutput, operandAllocationNumber, true);
+                simulatorPLC.WriteOneBitOperand(EnumOperandTypes.Counter, operandAllocationNumber, true);
                 simulatorPLC.GetCalcRegister().Push(true);
             }
             else
             {
-                simulatorPLC.WriteOneBitOperand(EnumOperandTypes.ContactOutput, operandAllocationNumber, false);
+                simulatorPLC.WriteOneBitOperand(EnumOperandTypes.Counter, operandAllocationNumber, false);
                 simulatorPLC.GetCalcRegister().Push(false);
             }
         }
