@@ -775,7 +775,8 @@ namespace WindLDR.DataClasses.PLCs
             // The timers and counters carry their device number in bytes 4-5.
             string device = string.Empty;
             if (instructionInfo.OperatorID == 1019 || instructionInfo.OperatorID == 1020 || instructionInfo.OperatorID == 1021
-                || instructionInfo.OperatorID == 1022 || instructionInfo.OperatorID == 1023 || instructionInfo.OperatorID == 1033 || instructionInfo.OperatorID == 1034)
+                || instructionInfo.OperatorID == 1022 || instructionInfo.OperatorID == 1023 || instructionInfo.OperatorID == 1033 || instructionInfo.OperatorID == 1034
+                || (instructionInfo.OperatorID >= 1324 && instructionInfo.OperatorID <= 1326))
             {
                 EnumOperandTypes deviceType = instructionInfo.OperatorID <= 1022 ? EnumOperandTypes.Timer : EnumOperandTypes.Counter;
                 device = m_SymbolTable.CheckAndAdd(GlobalFunctions.ConvertStringIntoAllocationNumberFormat(
