@@ -778,7 +778,7 @@ namespace WindLDR.DataClasses.PLCs
             string device = string.Empty;
             if (instructionInfo.OperatorID == 1019 || instructionInfo.OperatorID == 1020 || instructionInfo.OperatorID == 1021
                 || instructionInfo.OperatorID == 1022 || instructionInfo.OperatorID == 1023 || instructionInfo.OperatorID == 1033 || instructionInfo.OperatorID == 1034
-                || (instructionInfo.OperatorID >= 1320 && instructionInfo.OperatorID <= 1323))
+                || (instructionInfo.OperatorID >= 1320 && instructionInfo.OperatorID <= 1326))
             {
                 EnumOperandTypes deviceType = instructionInfo.OperatorID <= 1022 || (instructionInfo.OperatorID >= 1320 && instructionInfo.OperatorID <= 1323) ? EnumOperandTypes.Timer : EnumOperandTypes.Counter;
                 device = m_SymbolTable.CheckAndAdd(GlobalFunctions.ConvertStringIntoAllocationNumberFormat(
