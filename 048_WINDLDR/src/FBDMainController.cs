@@ -1365,16 +1365,17 @@ namespace WINDLDR
             IFunctionBlock destination = null;
 
             // For an Input_ property, the edited block is the destination and the typed address
-            // names the source. For Output_ it is the other way round.
+            // names the source. For Output_ it is the other way round. The address is looked up in
+            // the form the blocks are named in (IncrementOperand): the sheet's T0000 is the timer T000.
             if (propertySpecs.Property.Name.StartsWith(Input))
             {
-                source = circuitDiagram.GetFunctionBlockForDeviceAddress(propertySpecs.Value.ToString());
+                source = circuitDiagram.GetFunctionBlockForDeviceAddress(GlobalFunctions.IncrementOperand(propertySpecs.Value.ToString(), 0));
                 destination = propertySheet.FunctionBlock;
             }
             else
             {
                 source = propertySheet.FunctionBlock;
-                destination = circuitDiagram.GetFunctionBlockForDeviceAddress(propertySpecs.Value.ToString());
+                destination = circuitDiagram.GetFunctionBlockForDeviceAddress(GlobalFunctions.IncrementOperand(propertySpecs.Value.ToString(), 0));
             }
             if(!(propertySpecs.Property.Name.StartsWith(Input)))
             if (source == null || destination == null)

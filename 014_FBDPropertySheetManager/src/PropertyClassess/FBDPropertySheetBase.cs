@@ -1234,7 +1234,7 @@ namespace FBDPropertySheetManager.PropertyClassess
                             }
                             functionBlock = FBDDataClasses.FBProvider.Instance.GetFBFunctionBlock(fBType, new System.Drawing.Point(0, 0));
                             functionBlock.BlockNumber = GlobalFunctions.GetAllocationNumberValue(allocationNumber);
-                            TagOperand tagOperand = default(TagOperand);
+                            TagOperand tagOperand = new TagOperand();
                             tagOperand.AllocationNumber = allocationNumber;
                             tagOperand.OperandNumber = 1;
                             if (!HelperFunctions.ValidateOperands(functionBlock.FunctionBlockName, ((int)functionBlock.FunctionBlockType).ToString(), EnumDataTypes.NoDataType, false, tagOperand))
@@ -1259,7 +1259,7 @@ namespace FBDPropertySheetManager.PropertyClassess
                 {
                     flag = false;
                 }
-                else if (TagValidator.Instance.ValidatedInputDeviceAddressRange(allocationNumber, functionBlock.DataType))
+                else if (TagValidator.Instance.ValidatedInputDeviceAddressRange(allocationNumber, this.functionBlock.DataType))
                 {
                     this.mapPropertyValue[e.Property.Name] = e.Value;
                     flag = true;
