@@ -790,10 +790,23 @@ namespace WindLDR.DataClasses.PLCs
             index += instructionInfo.MachineCodeSize;
 
             int dataType = instructionInfo.MachineCodeSize > 5 ? machineCode[start + 5] & 0x70 : 0;
+            byte[] operandCode = machineCode;
+            if (instructionInfo.OperatorID >= 1324 && instructionInfo.OperatorID <= 1326 && index + 5 < machineCode.Length)
+            {
+                // The double-word counters' preset: a 32-bit constant, upper word first when the
+                // function area says so (as ProcessTIMTypeInstructionOperand writes it).
+                dataType = (int)EnumDataTypes.pDWORD;
+                if (GetFunctionAreaSettings().IsEndianUpperWord)
+                {
+                    operandCode = (byte[])machineCode.Clone();
+                    System.Array.Copy(machineCode, index + 4, operandCode, index + 2, 2);
+                    System.Array.Copy(machineCode, index + 2, operandCode, index + 4, 2);
+                }
+            }
             for (int i = 0; i < instructionInfo.NumberOfOperands && index + 1 < machineCode.Length; i++)
             {
                 int operandLength = 0;
-                string operand = m_SymbolTable.CheckAndAdd(GetMnemonicOperand(machineCode, index, ref operandLength, dataType));
+                string operand = m_SymbolTable.CheckAndAdd(GetMnemonicOperand(operandCode, index, ref operandLength, dataType));
                 IMnemonic operandMnemonic = new Mnemonic(new Point(start + i + 1, 0), string.Empty, operand);
                 CopyCode(operandMnemonic, machineCode, index, operandLength);
                 mnemonicList.AddMnemonic(operandMnemonic);
