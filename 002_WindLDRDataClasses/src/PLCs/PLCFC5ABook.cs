@@ -319,7 +319,21 @@ namespace WindLDR.DataClasses.PLCs
 				}
 				mnemonic2.MachineCodeBytes = (short)instructionInformation.MachineCodeSize;
 				mnemonicList.AddMnemonic(mnemonic2);
-				string text3 = this.GetMnemonicOperand(machineCode, index + 6, ref num, 0);
+				int num10 = 0;
+				byte[] array2 = machineCode;
+				if ((num3 == 1324 || num3 == 1325 || num3 == 1326) && GlobalFunctions.MakeWord(machineCode[index + 6], machineCode[index + 7]) == 49153)
+				{
+					// The double-word counters' preset: a 32-bit constant, upper word first when the
+					// function area says so (as ProcessTIMTypeInstructionOperand writes it).
+					num10 = (int)EnumDataTypes.pDWORD;
+					if (this.GetFunctionAreaSettings().IsEndianUpperWord)
+					{
+						array2 = (byte[])machineCode.Clone();
+						Array.Copy(machineCode, index + 10, array2, index + 8, 2);
+						Array.Copy(machineCode, index + 8, array2, index + 10, 2);
+					}
+				}
+				string text3 = this.GetMnemonicOperand(array2, index + 6, ref num, num10);
 				if (GlobalFunctions.GetOperandType(text3) == enumOperandTypes)
 				{
 					// Double-word variants store two words. Bit 4 of function-area byte 87 chooses
