@@ -791,7 +791,8 @@ namespace WindLDR.DataClasses.PLCs
 
             int dataType = instructionInfo.MachineCodeSize > 5 ? machineCode[start + 5] & 0x70 : 0;
             byte[] operandCode = machineCode;
-            if (instructionInfo.OperatorID >= 1324 && instructionInfo.OperatorID <= 1326 && index + 5 < machineCode.Length)
+            if (instructionInfo.OperatorID >= 1324 && instructionInfo.OperatorID <= 1326 && index + 5 < machineCode.Length
+                && GlobalFunctions.MakeWord(machineCode[index], machineCode[index + 1]) == 49153)
             {
                 // The double-word counters' preset: a 32-bit constant, upper word first when the
                 // function area says so (as ProcessTIMTypeInstructionOperand writes it).
