@@ -347,10 +347,10 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                     {
                         case 0:
                             // A timer's or counter's own operand (TIM T0, CNT C0): its current value, which its box
-                            // draws (CurrentValue[0]).
+                            // draws (CurrentValue[0]); a double-word counter's (CNTD C3) in two words.
                             if (rungElement is WindLDR.DataClasses.Instructions.TwoInputElements.TwoInputElement)
                             {
-                                actualmonitortype = WindLDR.Globals.Constants.MonitorTypes.CurrentValue;
+                                actualmonitortype = rungElement.GetDataTypeOfEachOperand(0) == EnumDataTypes.Double ? WindLDR.Globals.Constants.MonitorTypes.CurrentValue32Bit : WindLDR.Globals.Constants.MonitorTypes.CurrentValue;
                             }
                             //set the monitor type as ITimerCounterBit.
                             //find out whether it is a timer or counter operand.

@@ -62,18 +62,21 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 		}
 
 		/// <summary>
-		/// A double-word counter's value in two words of a counter table, the upper word first, as the
-		/// 32-bit preset is laid down there (the counter and the next one).
+		/// A double-word counter's value in two words of a counter table (the counter and the next one): its
+		/// preset the upper word first, as the 32-bit preset is laid down there; its current value the lower
+		/// word first, as the monitor reads a double word (MonitorTypes.CurrentValue32Bit) for the counter's box.
 		/// </summary>
 		public UInt32 ReadCounterDoubleWord(SimPLC simPLC, EnumOperandTypes operandType, int allocationNumber)
 		{
-			return (UInt32)(simPLC.ReadWordOperand(operandType, allocationNumber) << 16 | simPLC.ReadWordOperand(operandType, allocationNumber + 1));
+			int upper = operandType == EnumOperandTypes.CounterPreset ? 0 : 1;
+			return (UInt32)(simPLC.ReadWordOperand(operandType, allocationNumber + upper) << 16 | simPLC.ReadWordOperand(operandType, allocationNumber + 1 - upper));
 		}
 
 		public void WriteCounterDoubleWord(SimPLC simPLC, EnumOperandTypes operandType, int allocationNumber, UInt32 data)
 		{
-			simPLC.WriteWordOperand(operandType, allocationNumber, (UInt16)(data >> 16));
-			simPLC.WriteWordOperand(operandType, allocationNumber + 1, (UInt16)data);
+			int upper = operandType == EnumOperandTypes.CounterPreset ? 0 : 1;
+			simPLC.WriteWordOperand(operandType, allocationNumber + upper, (UInt16)(data >> 16));
+			simPLC.WriteWordOperand(operandType, allocationNumber + 1 - upper, (UInt16)data);
 		}
 
 		public UInt16 Get16BitValue(MonitorOperand monitorOperand, EnumDataTypes dataType, SimPLC simPLC, EnumOperandTypes operandType = EnumOperandTypes.Undefined)
