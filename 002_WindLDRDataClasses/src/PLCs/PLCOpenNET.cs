@@ -157,9 +157,9 @@ namespace WindLDR.DataClasses.PLCs
                     UpdateMnemonicList(resultMnemonicList, mnemonic, instructionCode, instructionSecondByte, 4);
                     // The double-word counters (25, 26) keep their preset in 4 bytes, a D register's number in the last 2.
                     short presetSize = (short)(instructionCode == 0x25 || instructionCode == 0x26 ? 4 : 2);
-                    identity = GetType2SecondOperand(instructionCode, machineCode[index + presetSize + 2], machineCode[index + presetSize + 3]);
-                    if (instructionCode == 0x25)
-                        identity = ((uint)(machineCode[index + 4] << 24 | machineCode[index + 5] << 16 | machineCode[index + 6] << 8 | machineCode[index + 7])).ToString();
+                    identity = instructionCode == 0x25
+                        ? ((uint)(machineCode[index + 4] << 24 | machineCode[index + 5] << 16 | machineCode[index + 6] << 8 | machineCode[index + 7])).ToString()
+                        : GetType2SecondOperand(instructionCode, machineCode[index + presetSize + 2], machineCode[index + presetSize + 3]);
                     mnemonic = new Mnemonic(new Point((int)programAddress + 4, 0), string.Empty, m_SymbolTable.CheckAndAdd(identity));
                     UpdateMnemonicList(resultMnemonicList, mnemonic, machineCode[index + 4], machineCode[index + 5], presetSize);
                     index += (uint)(4 + presetSize); programAddress += (uint)(4 + presetSize);
