@@ -127,11 +127,17 @@ namespace WINDLDR
         }
 
         /// <summary>
-        /// The main context menu of the editors.
+        /// The context menu of the editors: while a ladder program is monitored or simulated, the
+        /// monitoring menu (its value, set/reset and force items at the top, as
+        /// MainController.UpdateMonitorSimulationContextMenu looks them up), else the main menu.
         /// </summary>
         public ButtonItem ContextMenu
         {
-            get { return mainForm.MainContextMenu; }
+            get
+            {
+                bool isMonitoring = mainForm.EditorMode == EnumEditorMode.Monitor || mainForm.EditorMode == EnumEditorMode.Simulation;
+                return isMonitoring && !WindLDR.Globals.Functions.GlobalFunctions.IsFBDProgram() ? mainForm.MonitoringContextMenu : mainForm.MainContextMenu;
+            }
         }
 
         #region Context menu handlers
