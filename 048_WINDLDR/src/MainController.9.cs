@@ -760,8 +760,8 @@ namespace WINDLDR
     {
         /// <summary>
         /// Writes 1 or 0 to the selected element's operand while simulating. N and NIT operands are
-        /// never written. In ladder, only set/reset coil types are written, and every other coil
-        /// type is ignored without any message.
+        /// never written. In ladder, contacts and set/reset coil types are written, and every other
+        /// coil type is ignored without any message.
         /// </summary>
         public void SetResetSelectedRungElement(bool value)
         {
@@ -805,6 +805,8 @@ namespace WINDLDR
             int elemType = rungElement.GetCoilType();
             switch (elemType)
             {
+                case (int)CoilTypes.NormallyOpen:
+                case (int)CoilTypes.NormallyClosed:
                 case (int)CoilTypes.Set:
                 case (int)CoilTypes.Reset:
                 case (int)CoilTypes.RESET_ALLSET:
