@@ -65,7 +65,6 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 case EnumOperandTypes.DA:
                 case EnumOperandTypes.CP:
                 case EnumOperandTypes.CS:
-                case EnumOperandTypes.ShiftRegister:
                 case EnumOperandTypes.TimerCurrent:
                 case EnumOperandTypes.TimerPreset:
                 case EnumOperandTypes.CounterCurrent:
@@ -74,6 +73,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     m_eEndianType = EnumEndianType.EnumUpperLeft;
                     a_NumberOfPoints *= 16;
                     break;
+                case EnumOperandTypes.ShiftRegister:
                 case EnumOperandTypes.IN:
                     m_eDeviceType = EnumDeviceType.Word;
                     m_eEndianType = EnumEndianType.EnumLowerRight;
@@ -181,6 +181,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 case EnumOperandTypes.Timer:
                 case EnumOperandTypes.Counter:
                 case EnumOperandTypes.CT:
+                case EnumOperandTypes.ShiftRegister:
                 case EnumOperandTypes.IN:
                 case EnumOperandTypes.SX:
                 case EnumOperandTypes.SY:
@@ -194,7 +195,6 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 case EnumOperandTypes.DA:
                 case EnumOperandTypes.WY:
                 case EnumOperandTypes.W:
-                case EnumOperandTypes.ShiftRegister:
                 case EnumOperandTypes.CP:
                 case EnumOperandTypes.CS:
                 case EnumOperandTypes.SM:
