@@ -435,10 +435,10 @@ namespace PlcDeviceStandIn
                 return monitored;
             }
             // OpenNet's bit read and write: 'R' or 'W', the device in lower case (x input, y output,
-            // m internal relay), its number as four digits, and for a write the value.
-            if ((command.Length == 6 || command.Length == 7) && "xym".IndexOf(command[1]) >= 0)
+            // m internal relay, r shift register), its number as four digits, and for a write the value.
+            if ((command.Length == 6 || command.Length == 7) && "xymr".IndexOf(command[1]) >= 0)
             {
-                string name = "IQM"["xym".IndexOf(command[1])] + command.Substring(2, 4);
+                string name = "IQMR"["xymr".IndexOf(command[1])] + command.Substring(2, 4);
                 if (command[0] == 'W' && command.Length == 7)
                 {
                     SetBit(name, command[6] == '1');
@@ -452,7 +452,7 @@ namespace PlcDeviceStandIn
             if (command.Length == 8 && command[0] == 'R')
             {
                 int count = int.Parse(command.Substring(6, 2), NumberStyles.HexNumber);
-                if ("IQM".IndexOf(command[1]) >= 0)
+                if ("IQMR".IndexOf(command[1]) >= 0)
                 {
                     return Reply(ACK, device, ToHex(BitBytes(command[1], command.Substring(2, 4), count), 0, count));
                 }
@@ -731,41 +731,43 @@ namespace PlcDeviceStandIn
         }
 
         /// <summary>
-        /// A bit of the inputs, outputs and internal relays, e.g. "M8000", in their memory.
+        /// A bit of the inputs, outputs, internal relays and shift register, e.g. "M8000", in their
+        /// memory.
         /// </summary>
         bool Bit(string name)
         {
-            int bit = BitIndex(name.Substring(1));
+            int bit = BitIndex(name[0], name.Substring(1));
             return ((Memory(name[0])[bit / 8] >> (bit % 8)) & 1) == 1;
         }
 
         void SetBit(string name, bool value)
         {
-            int bit = BitIndex(name.Substring(1));
+            int bit = BitIndex(name[0], name.Substring(1));
             byte[] memory = Memory(name[0]);
             memory[bit / 8] = (byte)(value ? memory[bit / 8] | (1 << (bit % 8)) : memory[bit / 8] & ~(1 << (bit % 8)));
         }
 
         /// <summary>
         /// The inputs, outputs and internal relays (I, Q, M) are numbered with the last digit in
-        /// octal (I10 follows I7), eight to a byte, bit 0 the lowest number.
+        /// octal (I10 follows I7), the shift register's bits (R) in decimal, eight to a byte, bit 0
+        /// the lowest number.
         /// </summary>
-        static int BitIndex(string number)
+        static int BitIndex(char operandChar, string number)
         {
             int value = int.Parse(number);
-            return ((value / 10) * 8) + (value % 10);
+            return operandChar == 'R' ? value : ((value / 10) * 8) + (value % 10);
         }
 
         /// <summary>
-        /// The bytes of a read of inputs, outputs or internal relays from the device number asked
-        /// on, eight to a byte, bit 0 that number (I1 and on for a read of I0001), as the monitor
-        /// takes them.
+        /// The bytes of a read of inputs, outputs, internal relays or shift register bits from the
+        /// device number asked on, eight to a byte, bit 0 that number (I1 and on for a read of
+        /// I0001), as the monitor takes them.
         /// </summary>
         byte[] BitBytes(char operandChar, string number, int count)
         {
             byte[] memory = Memory(operandChar);
             byte[] bytes = new byte[count];
-            int first = BitIndex(number);
+            int first = BitIndex(operandChar, number);
             for (int bit = 0; bit < 8 * count; bit++)
             {
                 int index = first + bit;
@@ -779,11 +781,11 @@ namespace PlcDeviceStandIn
 
         /// <summary>
         /// The first byte of a device number in its memory: a byte a group of eight inputs,
-        /// outputs or internal relays; a word (two bytes) each other device.
+        /// outputs, internal relays or shift register bits; a word (two bytes) each other device.
         /// </summary>
         static int Offset(char operandChar, string number)
         {
-            return "IQM".IndexOf(operandChar) >= 0 ? BitIndex(number) / 8 : 2 * int.Parse(number);
+            return "IQMR".IndexOf(operandChar) >= 0 ? BitIndex(operandChar, number) / 8 : 2 * int.Parse(number);
         }
 
         byte[] Memory(char operandChar)
