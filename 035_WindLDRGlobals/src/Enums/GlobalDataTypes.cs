@@ -2042,7 +2042,7 @@ namespace WindLDR.Globals.Enums
         ForceOFF,
         ForceRelease,
         NotForced,
-        ReleaseAllForceSelectedRungElement,
+        ReleaseAllForceSelectedRungElement = NoForce,
     }
     
     public enum FunctionalModuleIOType
