@@ -934,82 +934,85 @@ namespace WindLDR.PLCCommunication
                 }
             }
 
-            List<byte> command = new List<byte>();
-            List<uint> returnValue = null;
-            command.Add(5);
-            byte[] accessNumber = new byte[3];
-            accessNumber = Encoding.ASCII.GetBytes(String.Format("{0:X2}", GetDeviceNumber()));
-            byte[] allocation = Encoding.ASCII.GetBytes(a_monitorOperand.AllocationNumber.ToString("0000"));
-            // The operand count is sent as two hex digits, which covers 0 to 255 operands.
-            byte[] NoOfOps = Encoding.ASCII.GetBytes(String.Format("{0:X2}", a_iNoOfOperands));
-            byte[] dataToRead = null;
-            command.Add(accessNumber[0]);
-            command.Add(accessNumber[1]);
-            command.Add((byte)'0');
-            command.Add(((byte)'R'));
-            // Counters use '_' and every other operand type uses '`'.
-            command.Add((byte)((a_monitorOperand.OperandType == EnumOperandTypes.Counter) ? '_' : '`'));
-            command.Add(allocation[0]);
-            command.Add(allocation[1]);
-            command.Add(allocation[2]);
-            command.Add(allocation[3]);
-            command.Add(NoOfOps[0]);
-            command.Add(NoOfOps[1]);
-            byte[] CheckSum = Encoding.ASCII.GetBytes(String.Format("{0:X2}", CalculateBCC(command.ToArray())));
-            command.Add(CheckSum[0]);
-            command.Add(CheckSum[1]);
-            command.Add(13);
-            int totalReadBytes = 0;
+            lock (sync)
+            {
+                List<byte> command = new List<byte>();
+                List<uint> returnValue = null;
+                command.Add(5);
+                byte[] accessNumber = new byte[3];
+                accessNumber = Encoding.ASCII.GetBytes(String.Format("{0:X2}", GetDeviceNumber()));
+                byte[] allocation = Encoding.ASCII.GetBytes(a_monitorOperand.AllocationNumber.ToString("0000"));
+                // The operand count is sent as two hex digits, which covers 0 to 255 operands.
+                byte[] NoOfOps = Encoding.ASCII.GetBytes(String.Format("{0:X2}", a_iNoOfOperands));
+                byte[] dataToRead = null;
+                command.Add(accessNumber[0]);
+                command.Add(accessNumber[1]);
+                command.Add((byte)'0');
+                command.Add(((byte)'R'));
+                // Counters use '_' and every other operand type uses '`'.
+                command.Add((byte)((a_monitorOperand.OperandType == EnumOperandTypes.Counter) ? '_' : '`'));
+                command.Add(allocation[0]);
+                command.Add(allocation[1]);
+                command.Add(allocation[2]);
+                command.Add(allocation[3]);
+                command.Add(NoOfOps[0]);
+                command.Add(NoOfOps[1]);
+                byte[] CheckSum = Encoding.ASCII.GetBytes(String.Format("{0:X2}", CalculateBCC(command.ToArray())));
+                command.Add(CheckSum[0]);
+                command.Add(CheckSum[1]);
+                command.Add(13);
+                int totalReadBytes = 0;
 
-            if (GlobalObjects.CommSettings.IsPassthrough)
-            {
-                ProtocolConversionModule Convert_PassThroughPackets = new ProtocolConversionModule(m_connection, command);
-                dataToRead = Convert_PassThroughPackets.DispatchPacketAndGetReplyFromPLC().ToArray();
-                if (dataToRead.Length == 0)
+                if (GlobalObjects.CommSettings.IsPassthrough)
                 {
-                    return null;
-                }
-                totalReadBytes = dataToRead.Length;
-            }
-            else
-            {
-                if (m_connection.Write(command.ToArray(), command.Count) != command.Count)
-                {
-                    return null;
-                }
-                if (GlobalFunctions.IsPhoneConnected())
-                {
-                    Thread.Sleep(1000);
-                }
-                dataToRead = new byte[512];
-                totalReadBytes = GetReplyFromPLC(ref dataToRead, 512, 100);
-                if (totalReadBytes == -1)
-                {
-                    return null;
-                }
-            }
-            if (VerifyReply(dataToRead, totalReadBytes))
-            {
-                returnValue = new List<uint>();
-                for (int i = 0; i < a_iNoOfOperands; i++)
-                {
-                    byte[] tempValue = new byte[11];
-                    // Each operand takes 10 characters from offset 4. Each one adds three values
-                    // to the list: a 4-hex-digit value, a second 4-hex-digit value, and a
-                    // 2-hex-digit value. N operands give 3N entries.
-                    Array.Copy(dataToRead, 4 + (i * 10), tempValue, 0, 10);
-                    tempValue[10] = 0;
-                    string prevContact = Encoding.ASCII.GetString(tempValue);
-                    try
+                    ProtocolConversionModule Convert_PassThroughPackets = new ProtocolConversionModule(m_connection, command);
+                    dataToRead = Convert_PassThroughPackets.DispatchPacketAndGetReplyFromPLC().ToArray();
+                    if (dataToRead.Length == 0)
                     {
-                        returnValue.Add(UInt32.Parse(prevContact.Substring(0, 4), System.Globalization.NumberStyles.HexNumber));
-                        returnValue.Add(UInt32.Parse(prevContact.Substring(4, 4), System.Globalization.NumberStyles.HexNumber));
-                        returnValue.Add(UInt32.Parse(prevContact.Substring(8, 2), System.Globalization.NumberStyles.HexNumber));
+                        return null;
                     }
-                    catch { }
+                    totalReadBytes = dataToRead.Length;
                 }
+                else
+                {
+                    if (m_connection.Write(command.ToArray(), command.Count) != command.Count)
+                    {
+                        return null;
+                    }
+                    if (GlobalFunctions.IsPhoneConnected())
+                    {
+                        Thread.Sleep(1000);
+                    }
+                    dataToRead = new byte[512];
+                    totalReadBytes = GetReplyFromPLC(ref dataToRead, 512, 100);
+                    if (totalReadBytes == -1)
+                    {
+                        return null;
+                    }
+                }
+                if (VerifyReply(dataToRead, totalReadBytes))
+                {
+                    returnValue = new List<uint>();
+                    for (int i = 0; i < a_iNoOfOperands; i++)
+                    {
+                        byte[] tempValue = new byte[11];
+                        // Each operand takes 10 characters from offset 4. Each one adds three values
+                        // to the list: a 4-hex-digit value, a second 4-hex-digit value, and a
+                        // 2-hex-digit value. N operands give 3N entries.
+                        Array.Copy(dataToRead, 4 + (i * 10), tempValue, 0, 10);
+                        tempValue[10] = 0;
+                        string prevContact = Encoding.ASCII.GetString(tempValue);
+                        try
+                        {
+                            returnValue.Add(UInt32.Parse(prevContact.Substring(0, 4), System.Globalization.NumberStyles.HexNumber));
+                            returnValue.Add(UInt32.Parse(prevContact.Substring(4, 4), System.Globalization.NumberStyles.HexNumber));
+                            returnValue.Add(UInt32.Parse(prevContact.Substring(8, 2), System.Globalization.NumberStyles.HexNumber));
+                        }
+                        catch { }
+                    }
+                }
+                return returnValue;
             }
-            return returnValue;
         }
 
         #endregion
