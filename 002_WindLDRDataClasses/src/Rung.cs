@@ -5203,7 +5203,7 @@ namespace WindLDR.DataClasses
         /// </summary>
         public void IncreaseLadderWidth(int columns, Point rprPosition)
         {
-            IRung tempRung = new Rung(RungIndex);
+            IRung tempRung = new Rung();
 
             if (rprPosition.X >= columns)
                 return;
