@@ -853,7 +853,7 @@ namespace WindLDR.DataClasses
             // total number of script files
             int scriptCount = 0;
             scriptCount = (int)(0x00FF & commentData[index++]);
-            scriptCount = scriptCount | (int)(((0xFF00 & commentData[index++]) >> 8));
+            scriptCount = scriptCount | (int)(0xFF00 & (commentData[index++] << 8));
             // create script folder under project folder
 
             string scriptFolder = GlobalFunctions.AppendDirectorySeparator(System.IO.Path.GetDirectoryName(programEditor.FileName)) + "Scripts";
@@ -1148,7 +1148,7 @@ namespace WindLDR.DataClasses
 					{
 						int noOfRemoteHosts = 0;
 						noOfRemoteHosts = (int)(0x00FF & commentData[offset++]);
-						noOfRemoteHosts = noOfRemoteHosts | (int)(((0xFF00 & commentData[offset++]) >> 8));
+						noOfRemoteHosts = noOfRemoteHosts | (int)(0xFF00 & (commentData[offset++] << 8));
 						
 						for(int index = 0; index < noOfRemoteHosts; index++ )
 						{
@@ -1168,7 +1168,7 @@ namespace WindLDR.DataClasses
 					{
 						int noOfEmailRecipients = 0;
 						noOfEmailRecipients = (int)(0x00FF & commentData[offset++]);
-						noOfEmailRecipients = noOfEmailRecipients | (int)(((0xFF00 & commentData[offset++]) >> 8));
+						noOfEmailRecipients = noOfEmailRecipients | (int)(0xFF00 & (commentData[offset++] << 8));
 						
 						for(int index = 0; index < noOfEmailRecipients; index++ )
 						{
@@ -1490,7 +1490,7 @@ namespace WindLDR.DataClasses
                         }
                         else
                         {
-                            return;
+                            // tag name of an address not valid for this controller is ignored
                         }
                         commentBuffer = null;
                     }
