@@ -54,8 +54,8 @@ namespace CommonClasses.DataClasses.ErrorLogHandler
         /// </summary>
         public ErrorLog()
         {
-            // GetExecutingAssembly is the assembly holding this class, so this is its version.
-            windLDR_Version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            // GetEntryAssembly is the running application; the assembly holding this class is used when there is none.
+            windLDR_Version = (System.Reflection.Assembly.GetEntryAssembly() ?? System.Reflection.Assembly.GetExecutingAssembly()).GetName().Version.ToString();
             description = GlobalFunctions.GetAssemblyDescription;
             // Local time, written later with the current culture's format.
             dateTime = DateTime.Now;
@@ -66,7 +66,7 @@ namespace CommonClasses.DataClasses.ErrorLogHandler
 
         public ErrorLog(string errorMessage, string stackTrace, ErrorType errorType)
         {
-            windLDR_Version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            windLDR_Version = (System.Reflection.Assembly.GetEntryAssembly() ?? System.Reflection.Assembly.GetExecutingAssembly()).GetName().Version.ToString();
             description = GlobalFunctions.GetAssemblyDescription;
             dateTime = DateTime.Now;
             this.errorMessage = errorMessage;
