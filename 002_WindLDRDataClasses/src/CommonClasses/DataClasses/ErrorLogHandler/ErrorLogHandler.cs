@@ -154,10 +154,10 @@ namespace CommonClasses.DataClasses.ErrorLogHandler
                         AddErrorLog(errorLog);
                         return;
                     }
-                    StreamWriter sw = File.AppendText(logFileName);
-                    sw.WriteLine(errorLog.GetLogMessage());
-
-                    sw.Close();
+                    using (StreamWriter sw = File.AppendText(logFileName))
+                    {
+                        sw.WriteLine(errorLog.GetLogMessage());
+                    }
                 }
                 else
                 {
