@@ -576,12 +576,12 @@ namespace CommonClasses.DataClasses
         {
             try
             {
-                // Every exception from the update is discarded, so a failed update leaves the
-                // comment data as it was with no signal to the caller.
+                // Any exception from the update is passed on to the caller.
                 this.commentDownloadData.Update(this, symbolTable, isExcludeSDSI);
             }
             catch
             {
+                throw;
             }
         }
 
