@@ -24,7 +24,7 @@ namespace WindLDR.DataClasses.CommunicationManager
 
         /// <summary>
         /// Private copy used by Clone; each port is deep-copied through its own Clone. extension is
-        /// left out, so a clone has it null.
+        /// copied as well.
         /// </summary>
         private ProjectSettingInformation(ProjectSettingInformation projectSettingInformation)
         {
@@ -32,6 +32,7 @@ namespace WindLDR.DataClasses.CommunicationManager
             this.ComponentModel = projectSettingInformation.ComponentModel;
             this.ComponentType = projectSettingInformation.ComponentType;
             this.FileName = projectSettingInformation.FileName;
+            this.extension = projectSettingInformation.extension;
             this.portsInfo = new List<MainPortInformation>();
             foreach (MainPortInformation portInfo in projectSettingInformation.PortInfo)
                 this.portsInfo.Add((MainPortInformation)portInfo.Clone());
@@ -97,9 +98,9 @@ namespace WindLDR.DataClasses.CommunicationManager
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(ProjectSettingInformation));
                 ProjectSettingInformation projectInfo = (ProjectSettingInformation)xmlSerializer.Deserialize(sReader);
                 this.fileName = projectInfo.FileName;
-                // ComponentName is read into the component type field, and the name itself is not
-                // restored; extension is not restored either.
-                this.componentType = projectInfo.ComponentName;
+                // extension is not restored.
+                this.componentType = projectInfo.ComponentType;
+                this.componentName = projectInfo.ComponentName;
                 this.componentModel = projectInfo.ComponentModel;
                 // The port list is shared with the parsed object rather than copied.
                 this.PortInfo = projectInfo.PortInfo;
