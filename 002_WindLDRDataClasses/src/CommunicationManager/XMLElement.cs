@@ -60,13 +60,12 @@ namespace WindLDR.DataClasses.CommunicationManager
             {
                 if (this.Key == this.Name)
                 {
-                    // The value is inserted with its ToString form and no escaping, so a value
-                    // holding '<' or '>' breaks parsing later.
-                    return string.Format("<{0}>{1}</{2}>\n", this.Name, this.ElementValue, this.Name);
+                    // The value is inserted with its ToString form, with markup characters escaped.
+                    return string.Format("<{0}>{1}</{2}>\n", this.Name, EscapeValue(this.ElementValue), this.Name);
                 }
                 else
                 {
-                return string.Format("<{0} ID =\"{1}\">{2}</{3}>\n", this.Name, this.Key, this.ElementValue, this.Name);
+                return string.Format("<{0} ID =\"{1}\">{2}</{3}>\n", this.Name, this.Key, EscapeValue(this.ElementValue), this.Name);
             }
             }
             catch (Exception ex)
@@ -84,9 +83,8 @@ namespace WindLDR.DataClasses.CommunicationManager
 
             try
             {
-                // Looks for "ID=" with no space, but Serialize writes "ID =" with a space, so text
-                // this class writes always takes the first branch.
-                if (xmlString.IndexOf("ID=", 0) == -1)
+                // Looks for a quoted attribute inside the opening tag.
+                if (xmlString.Substring(0, xmlString.IndexOf(">") + 1).IndexOf("\"") == -1)
                 {
                     indexStart = xmlString.IndexOf("<", 0) + 1;
                     length = xmlString.IndexOf(">") - indexStart;
@@ -103,9 +101,8 @@ namespace WindLDR.DataClasses.CommunicationManager
                     this.Key = this.Key.Substring(0, length - 1);
 
                     indexStart = xmlString.IndexOf("<", 0) + 1;
-                    // The name is everything between '<' and "ID=", so any space before ID stays
-                    // part of the name.
-                    length = xmlString.IndexOf("ID=") - indexStart;
+                    // The name is everything between '<' and the first space.
+                    length = xmlString.IndexOf(" ", indexStart) - indexStart;
                     this.Name = xmlString.Substring(indexStart, length);
                 }
 
@@ -113,7 +110,7 @@ namespace WindLDR.DataClasses.CommunicationManager
                 // whatever type was stored.
                 indexStart = xmlString.IndexOf(">", 0) + 1;
                 length = xmlString.IndexOf("</") - indexStart;
-                this.ElementValue = xmlString.Substring(indexStart, length);
+                this.ElementValue = UnescapeValue(xmlString.Substring(indexStart, length));
                 Console.WriteLine(string.Empty);
             }
             catch (Exception ex)
@@ -130,6 +127,16 @@ namespace WindLDR.DataClasses.CommunicationManager
         public XMLNode CreateXMLStructure()
         {
             return null;
+        }
+
+        private static string EscapeValue(object value)
+        {
+            return Convert.ToString(value).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
+        }
+
+        private static string UnescapeValue(string value)
+        {
+            return value.Replace("&lt;", "<").Replace("&gt;", ">").Replace("&amp;", "&");
         }
         #endregion
     }
