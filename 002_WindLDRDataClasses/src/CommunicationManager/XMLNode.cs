@@ -47,8 +47,10 @@ namespace WindLDR.DataClasses.CommunicationManager
             node.Key = nodeName;
             try
             {
-                // A duplicate key throws inside Add and is only logged, and the node is still
-                // returned, so the caller gets a node that is not in the tree.
+                // A duplicate key returns the node already in the tree.
+                XMLNode existing;
+                if (this.Nodes.TryGetValue(nodeName, out existing))
+                    return existing;
                 this.Nodes.Add(nodeName , node);
             }
             catch (Exception ex)
@@ -207,6 +209,7 @@ namespace WindLDR.DataClasses.CommunicationManager
         {
             string strXML = string.Empty;
             string nodeName = string.Empty;
+            string nodeKey = string.Empty;
             XMLNode node = null;
             XMLElement xmlElement = null;
             int indexStart = 0;
@@ -231,26 +234,25 @@ namespace WindLDR.DataClasses.CommunicationManager
                         }
                         else
                         {
-                            // Any "ID" in the line, including inside the name, picks the attribute
-                            // branch.
-                            if (strXML.IndexOf("ID", 0) == -1)
+                            // An ID attribute in the line picks the attribute branch.
+                            if (strXML.IndexOf("ID =\"", 0) == -1)
                             {
                                 indexStart = strXML.IndexOf("<", 0) + 1;
                                 length = strXML.IndexOf(">") - indexStart;
                                 nodeName = strXML.Substring(indexStart, length);
-                                this.Key = nodeName;
-                                this.Key = this.Key.Replace("\\", string.Empty);
+                                nodeKey = nodeName;
+                                nodeKey = nodeKey.Replace("\\", string.Empty);
                             }
                             else
                             {
                                 indexStart = strXML.IndexOf("\"", 0) + 1;
                                 length = strXML.IndexOf(">") - indexStart;
-                                this.Key = strXML.Substring(indexStart);
-                                this.Key = this.Key.Substring(0, length - 1);
+                                nodeKey = strXML.Substring(indexStart);
+                                nodeKey = nodeKey.Substring(0, length - 1);
 
                                 indexStart = strXML.IndexOf("<", 0) + 1;
-                                length = strXML.IndexOf("ID") - indexStart;
-                                nodeName = strXML.Substring(indexStart, length);
+                                length = strXML.IndexOf("ID =\"") - indexStart;
+                                nodeName = strXML.Substring(indexStart, length).TrimEnd();
                             }
                             // Index 0 means this call is the top of the document, so the tag names
                             // this node itself; a nested call adds a child instead.
@@ -258,17 +260,18 @@ namespace WindLDR.DataClasses.CommunicationManager
                             {
 
                                 this.Name = nodeName;
+                                this.Key = nodeKey;
                                 node = this;
                             }
                             else
                             {
-                                if (this.Key == nodeName)
+                                if (nodeKey == nodeName)
                                 {
                                     node = this.AddNode(nodeName);
                                 }
                                 else
                                 {
-                                node = this.AddNode(nodeName, this.Key);
+                                node = this.AddNode(nodeName, nodeKey);
                             }
                             }
                         }
