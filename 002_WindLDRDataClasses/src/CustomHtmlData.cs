@@ -318,10 +318,9 @@ namespace WindLDR.DataClasses
                             customHtmlFileSize = 0;
                         }
 
-                        // The limit is strictly more than 1,048,576 bytes (1 MiB), so a size of
-                        // exactly 1,048,576 raises no warning even though the message quotes
-                        // 1,048,575 as the maximum.
-                        if (customHtmlFileSize > 1048576)
+                        // Any size above the 1,048,575-byte maximum quoted in the message raises
+                        // the warning.
+                        if (customHtmlFileSize > 1048575)
                         {
                             string msg = this.xmlResourceManager.GetMLString("CUSTOM_HTML_SIZE_EXCEED", "The user web page size ({0} bytes) exceeds the maximum size (1,048,575 bytes).");
                             msg = string.Format(msg, userHTMLMonFile.Length - systemHTMLMonFile.Length);
@@ -349,6 +348,17 @@ namespace WindLDR.DataClasses
             }
             catch
             {
+                string msg = "WindLDR failed to process the user web page.";
+
+                IError customError = new Error();
+                customError.ProgramID = -1;
+                customError.ProgramName = this.xmlResourceManager.GetMLString("MAIN_PROGRAM_0", "Main Program");
+                customError.RungIndex = 0;
+                customError.ErrorPositionOnRung = new System.Drawing.Point(0, 0);
+                customError.ErrorMessage = msg;
+                customError.SeverityType = Severity.SEVERITY_ERROR;
+                customError.RungElementID = 0;
+                MessageHandler.GetCurrentMessageList().AddMessage((Error)customError);
                 isCustomHTMLCreated = false;
             }
 
@@ -713,6 +723,7 @@ namespace WindLDR.DataClasses
                             customHTMLToBINFileCreator = new Process();
                             customHTMLToBINFileCreator.StartInfo = customHTMLBINFileCreatorProcessInfo;
                             customHTMLToBINFileCreator.Start();
+                            customHTMLToBINFileCreator.StandardOutput.ReadToEnd();
                             customHTMLToBINFileCreator.WaitForExit();
                             FileInfo customHTMLMonFile = new FileInfo(customHTMLOutputFilePath);
 
