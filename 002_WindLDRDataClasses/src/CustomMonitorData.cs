@@ -149,9 +149,10 @@ namespace WindLDR.DataClasses
 
             binaryData.Add((byte)nLengthOfCustomMonName);
 
-            // The name bytes are written in full, not cut at the capped length, so a name over 255
-            // bytes makes the written length disagree with the length byte.
+            // The name bytes are cut at the capped length, so the written length matches the
+            // length byte.
             byte[] nameBytes = Encoding.UTF8.GetBytes(customName);
+            Array.Resize(ref nameBytes, nLengthOfCustomMonName);
             binaryData.AddRange(nameBytes);
 
             byte validCount = 0;
