@@ -140,8 +140,8 @@ namespace WindLDR.DataClasses
                 return null;
 
             }
-            // This bound refuses index 15, while the setter above still accepts it.
-            if (15 <= listIndex)
+            // An index above 15 is refused even when it is inside the list, as in the setter above.
+            if (15 < listIndex)
             {
                 return null;
             }
