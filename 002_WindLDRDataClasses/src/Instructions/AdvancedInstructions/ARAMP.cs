@@ -329,12 +329,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         }
 
         /// <summary>
-        /// The passed list replaces the old one by reference. Because the old list is cleared
-        /// first, any other holder of that old list also sees it emptied.
+        /// The passed list replaces the old one by reference. When a different list is passed, the
+        /// old list is cleared first, so any other holder of that old list also sees it emptied.
         /// </summary>
         public void SetRampTableSettingList(SortedList<int ,RampTableSetting> parameterDataList)
         {
-            rampTableSettingList.Clear();
+            if (!ReferenceEquals(rampTableSettingList, parameterDataList))
+                rampTableSettingList.Clear();
             rampTableSettingList = parameterDataList;
         }
 
