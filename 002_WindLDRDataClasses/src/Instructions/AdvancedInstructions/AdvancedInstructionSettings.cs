@@ -175,9 +175,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             get { return parameterList; }
             set
             {
-                // The old list is cleared before it is replaced. Anyone still holding a reference
-                // to it, such as a clone source, will see it emptied.
-                parameterList.Clear();
+                // The old list is cleared before it is replaced, unless the same list is assigned
+                // back. Anyone still holding a reference to it, such as a clone source, will see it emptied.
+                if (!ReferenceEquals(parameterList, value))
+                    parameterList.Clear();
                 parameterList = value;
             }
         }
@@ -373,9 +374,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             PlainTextParameter aObjPlainTextParameterData = new PlainTextParameter();
             aObjPlainTextParameterData.PlainText = plainText;
-            // The same byte array is shared with the clone rather than copied. Because the setter
+            // The byte array is copied for the clone rather than shared. Because the setter
             // forces IsSpecialCharacter to true, the flag is restored on the next line.
-            aObjPlainTextParameterData.SpecialCharacter = specialCharacter;
+            aObjPlainTextParameterData.SpecialCharacter = specialCharacter == null ? null : (byte[])specialCharacter.Clone();
             aObjPlainTextParameterData.IsSpecialCharacter = isSpecialCharacter;
             return aObjPlainTextParameterData;
         }
@@ -1049,7 +1050,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         /// <summary>
         /// When the source is null, this copy constructor leaves all fields at their declared
         /// defaults. In that case the alarm list starts with no entries, unlike the parameterless
-        /// constructor, which adds 4. IsAlarmValueDecimal is not copied here.
+        /// constructor, which adds 4.
         /// </summary>
         public PIDTouchInputSetting(PIDTouchInputSetting pidTouchInputSetting)
         {
@@ -1090,6 +1091,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 }
 
                 this.isHysteresisDecimal = pidTouchInputSetting.IsHysteresisDecimal;
+
+                this.isAlarmValueDecimal = pidTouchInputSetting.IsAlarmValueDecimal;
             }
         }
 
@@ -1120,8 +1123,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 PIDTouchAlarmSettings objCopy = pidTouchAlarmSettings.DeepClone();
                 aObjPIDTouchInputSetting.objPIDTouchAlarmSettings.Add(objCopy);
             }
-            // IsAlarmValueDecimal is not carried into the clone, so it keeps its default value of
-            // false.
+            // IsAlarmValueDecimal is carried into the clone as well.
+            aObjPIDTouchInputSetting.IsAlarmValueDecimal = this.IsAlarmValueDecimal;
             aObjPIDTouchInputSetting.IsHysteresisDecimal = this.IsHysteresisDecimal;
             return aObjPIDTouchInputSetting;
         }
