@@ -304,7 +304,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                 if (secondAllocationNumber.Length == 0)
                 {
-                    secondAllocationNumber = firstTagName;
+                    secondAllocationNumber = secondTagName;
                 }
 
                 // When the operands are not a range, S1 and S2 are recorded separately with their
