@@ -176,9 +176,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions {
             }
             int nNumberOfAssumedLetters = 0;
             if(GetOperand(1).EnumOperandFieldType != EnumOperandFieldType.NONE) {
-                // S1 must hold an integer that fits in Int16, or Convert throws. A blank field
-                // type leaves the count at 0.
-                nNumberOfAssumedLetters = Convert.ToInt16(GetOperand(1).AllocationNumber);
+                // If S1 does not hold an integer that fits in Int16, or the field type is blank,
+                // the count stays at 0.
+                short nParsedLetters;
+                if(short.TryParse(GetOperand(1).AllocationNumber, out nParsedLetters)) {
+                    nNumberOfAssumedLetters = nParsedLetters;
+                }
             }
             string strAllocationNumber = GetOperand(2).AllocationNumber;
             // The start-up register spans eight words plus one per letter.
