@@ -625,6 +625,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			FormattedTextParameter text = parameter.ParameterData as FormattedTextParameter;
 
 			IMnemonic typeMnemonic = new Mnemonic(GetStartPosition(0), string.Empty, "Text with Effect");
+			typeMnemonic.MachineCodeBytes = 4;
 			mnemonicList.AddMnemonic(typeMnemonic);
 			AppendCoordnate(ref mnemonicList, parameter);
 
