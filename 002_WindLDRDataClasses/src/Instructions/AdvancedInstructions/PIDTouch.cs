@@ -350,16 +350,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 string strMaxData, strMinLevel;
                 strMaxData = maxData.ToString();
                 strMinLevel = minData.ToString();
-                // The stored values are tenths. For example, 1000 becomes "100" and then "100.0"
-                // using the current culture's decimal separator. A value like 1005 would print as
-                // "100.5" plus an extra "0".
+                // The stored values are tenths. For example, 1000 becomes "100.0" and 1005 becomes
+                // "100.5", using the current culture's decimal separator.
                 if (inputSetting.IsAlarmValueDecimal)
                 {
-                    strMaxData = (maxData * 0.1).ToString();
-                    strMinLevel = (minData * 0.1).ToString();
-                    string str = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-                    strMaxData = string.Format("{0}" + str + "0", strMaxData);
-                    strMinLevel = string.Format("{0}" + str + "0", strMinLevel);
+                    strMaxData = (Convert.ToDecimal(maxData) / 10).ToString("0.0");
+                    strMinLevel = (Convert.ToDecimal(minData) / 10).ToString("0.0");
                 }
 
                 Mnemonic rangeHigh = new Mnemonic(this.GetStartPosition(0), string.Empty, strMaxData);
