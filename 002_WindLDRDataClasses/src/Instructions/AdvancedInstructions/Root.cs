@@ -114,7 +114,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     return 0;
                 case 1:
                 case 2:
-                    return 1;
+                    return (GetDataType() == EnumDataTypes.Float) ? 2 : 1;
                 default:
                     return 0;
             }
