@@ -39,9 +39,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public Sin(Point startPosition, OperandStruct firstOperand)
             : base(startPosition, firstOperand)
         {
-            // Built from an existing operand; the coil type here differs from the one given to a
+            // Built from an existing operand; the coil type here matches the one given to a
             // newly placed Sin.
-            coilType = 1052;
+            coilType = 1299;
             RetrieveMnemonicSymbolNameInfo();
         }
         /// <summary>
@@ -149,8 +149,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public Tan(Point startPosition, OperandStruct firstOperand)
             : base(startPosition, firstOperand)
         {
-            // Uses the same coil type as the operand-based constructors of Radian and Sin.
-            coilType = 1052;
+            // Uses the same coil type as a newly placed Tan.
+            coilType = 1301;
             RetrieveMnemonicSymbolNameInfo();
         }
         /// <summary>
