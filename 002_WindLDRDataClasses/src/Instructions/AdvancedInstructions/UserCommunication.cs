@@ -382,6 +382,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
+            operandList.Add(new OperandStruct());
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
         }
         /// <summary>
@@ -450,8 +451,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             allocationNumber = containerItem.Substring(1, containerItem.IndexOf(" ") - 1);
                             // Reads two characters starting four past the space: from "(U-1317
                             // .2)" it gets "2)", which fails to parse and leaves 0. An item
-                            // shorter than that throws.
-                            Int32.TryParse(containerItem.Substring(containerItem.IndexOf(" ") + 4, 2), out tempBitNumber);
+                            // shorter than that yields only the characters that remain.
+                            int bitStart = Math.Min(containerItem.IndexOf(" ") + 4, containerItem.Length);
+                            Int32.TryParse(containerItem.Substring(bitStart, Math.Min(2, containerItem.Length - bitStart)), out tempBitNumber);
                             this.ProcessOperand(1, 1, tempBitNumber, EnumDataTypes.Word, allocationNumber, symbolTable);
                             break;
                         default:
