@@ -296,6 +296,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 				this.AppendRst(text2, mnemonicList, symbolTable, startPoint);
 				startPoint = this.startPosition;
 				startPoint.X += 4;
+				startPoint.Y += 3;
 				// text3 already holds D1+1 at this point, so adding 1 yields D1+2 again for the
 				// set target.
 				num2 = GlobalFunctions.GetAllocationNumberValue(text3) + 1;
@@ -316,7 +317,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 			operand.EnumOperandFieldType = EnumOperandFieldType.Constant;
 			if (this.GetOperand(3).EnumOperandFieldType != EnumOperandFieldType.EmptyField)
 			{
-				int.TryParse(this.GetOperand(3).AllocationNumber, out num);
+				if (!int.TryParse(this.GetOperand(3).AllocationNumber, out num)) num = 1;
 			}
 			UserCommunication userCommunication;
 			if (GlobalFunctions.IsValidServerConnectionString(this.GetOperand(0).AllocationNumber) || GlobalFunctions.IsValidClientConnectionString(this.GetOperand(0).AllocationNumber))
