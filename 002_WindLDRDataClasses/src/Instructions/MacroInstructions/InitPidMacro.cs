@@ -592,7 +592,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
                 if (IsAppendMnemonics(i))
                 {
                     string item = m_Settings[i].ToString();
-                    if ((i == m_Settings[INTEGRAL_START_COEF_VAL]) &&
+                    if ((i == INTEGRAL_START_COEF_VAL) &&
                         (item.Equals("200")))
                     {
                         item = "100";
