@@ -459,7 +459,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
                         lettters = lettters.Substring(1);
                         if (lettters[lettters.Length - 1] == '"')
                         {
-                            lettters = lettters.Substring(1);
+                            lettters = lettters.Substring(0, lettters.Length - 1);
                         }
                         char ch = Convert.ToChar(int.Parse(lettters.ToString(), System.Globalization.NumberStyles.HexNumber));
                         // The cast to byte keeps only the low 8 bits of the parsed character.
