@@ -654,9 +654,10 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 							runACommand.AppendMnemonicEx(mnemonicList, string.Empty, null, 0);
 							// Registers used by RUNA are added to the symbol table if they are not
 							// already present, so that they receive allocation numbers.
-							if (symbolTable.GetAllocationNumber(this.Module[i].GetDRallocation((uint)(table[tableRow, 0] - 2))).Equals(string.Empty))
+							int runaStart = table[tableRow, 0] - (this.Module[i].GetModuleType() == Analog_Module_Type.FC4A_K2C1 ? 2 : 4);
+							if (symbolTable.GetAllocationNumber(this.Module[i].GetDRallocation((uint)runaStart)).Equals(string.Empty))
 							{
-								symbolTable.Add(this.Module[i].GetDRallocation((uint)(table[tableRow, 0] - 2)), string.Empty, this.Module[i].GetDRallocation((uint)(table[tableRow, 0] - 2)));
+								symbolTable.Add(this.Module[i].GetDRallocation((uint)runaStart), string.Empty, this.Module[i].GetDRallocation((uint)runaStart));
 							}
 							if (symbolTable.GetAllocationNumber(this.Module[i].GetDRallocation((uint)(table[tableRow, 1] - 1))).Equals(string.Empty))
 							{
