@@ -222,9 +222,8 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
         /// <returns>FALSE if the destination address is invalid</returns>
         public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)
         {
-            // The base result is ignored, so a timer always reports success.
-            base.AppendMnemonic(mnemonicList, LODInstruction);
-            return true;
+            // The base result is passed on, so a failure reaches the caller.
+            return base.AppendMnemonic(mnemonicList, LODInstruction);
         }
         #endregion
 
