@@ -1613,8 +1613,8 @@ namespace WindLDR.DataClasses
                 {
                     // check operand
                     case '<':
-                        // Only the four characters after '<' are taken as the operand.
-                        MonitorOperand parameter = new MonitorOperand(comdata.Substring(1, 4));
+                        // Only the five characters after '<' are taken as the operand.
+                        MonitorOperand parameter = new MonitorOperand(comdata.Substring(1, 5));
 
                         // check if operand D4300-D4999 or R09A0-R09FF exist
                         if (GetOperandType(parameter) == EnumOperandTypes.D2)
@@ -2064,7 +2064,7 @@ namespace WindLDR.DataClasses
                 {
                     //Set the rung id of the part protection to some invalid value.
                     this.partProtectRung = NumberConstants.INVALID_INDEX;
-                    this.partProtectID = int.MaxValue;
+                    this.partProtectID = uint.MaxValue;
                     this.partProtectAddress = ushort.MaxValue;
                     return false;
                 }
@@ -2203,13 +2203,12 @@ namespace WindLDR.DataClasses
             // Compare Rung Comments
             if ((uploadedProgram.IsCommentUploaded(2) || compareResult.UserProgram.IsCommentUploaded(2)) || hasSymbolFile)
             {
-                // When neither side has rung comments, the result is equal and the method returns
-                // here, so the remote I/O comparison below is not reached.
+                // When neither side has rung comments, the rung comments are equal and the remote
+                // I/O comparison below still runs.
                 if (rungComments == null && uploadedLadder.IsRungCommentsNull)
                 {
                     // No rung comment
                     compareResult.IsCommentsEqual = true;
-                    return;
                 }
                 else if (rungComments == null || uploadedLadder.IsRungCommentsNull)
                 {
@@ -2868,7 +2867,7 @@ namespace WindLDR.DataClasses
                 // old key.
                 _subroutineList.TryGetValue(oldSubroutineNo, out subroutine);
 
-                if (subroutine != null)
+                if (subroutine != null && (newSubroutineNumber == oldSubroutineNo || !_subroutineList.ContainsKey(newSubroutineNumber)))
                 {
                     _subroutineList.Remove(oldSubroutineNo);
                     subroutineInfoList.Remove(oldSubroutineNo);
