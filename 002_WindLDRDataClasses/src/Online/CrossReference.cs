@@ -289,9 +289,9 @@ namespace WindLDR.DataClasses.Online
         private void GetRangeOfSDRSIR()
         {
             List<PLCRange> tagList = ConfigurationManager.Instance.GetTagRangeForCurrentPLC();
-            // The loop stops before the last range entry, so the final entry is never read. When
-            // no matching entry is found, the limits keep the zero values the callers set.
-            for (int i = 0; i < tagList.Count - 1; i++)
+            // The loop reads every range entry. When no matching entry is found, the limits keep
+            // the zero values the callers set.
+            for (int i = 0; i < tagList.Count; i++)
             {
                 if (tagList[i].OperandType ==  EnumOperandTypes.INT_MEMORY_BIT)
                 {
@@ -478,6 +478,7 @@ namespace WindLDR.DataClasses.Online
 
                 crworfmation.SortBySymbolName();
 
+                opeType = EnumOperandTypes.Undefined;
                 for (int j = 0; j < crworfmation.Count; j++)
                 {
                     ProcessTagCommentForSelectedCRWData(crworfmation[j],
@@ -572,6 +573,7 @@ namespace WindLDR.DataClasses.Online
                 }//End of try
                 catch
                 {
+                    throw;
                 }
                 finally
                 {
@@ -890,9 +892,9 @@ namespace WindLDR.DataClasses.Online
                 }
 
                 data.Add((byte)(size));
-                // The size byte is capped at 255, but every byte of the tag is added. The comment
-                // is different: it is copied truncated to the capped size.
-                data.AddRange(Encoding.UTF8.GetBytes(tagName));
+                // The size byte is capped at 255, and the tag is copied truncated to the capped
+                // size, the same as the comment.
+                data.AddRange(Encoding.UTF8.GetBytes(tagName).Take(size));
             }
 
             if (!comment.Equals(string.Empty))
