@@ -517,9 +517,12 @@ namespace WindLDR.DataClasses.Online
                         || operandType == EnumOperandTypes.MONITOR_CNT100_LONG)
                     {
                         nIndex = 2;
-                        // Only the two-character timer/counter prefixes set sOperand; in this
-                        // method sOperand is not used afterwards.
+                        // Two-character timer/counter prefixes keep both characters in sOperand.
                         sOperand = m_sOperand.Substring(0, 2);
+                    }
+                    else
+                    {
+                        sOperand = m_sOperand.Substring(0, 1);
                     }
 
                     if (m_sOperand[0].Equals('#'))
@@ -551,9 +554,8 @@ namespace WindLDR.DataClasses.Online
                     else
                     {
                         // Every non-'#' area, including timers and counters, is written back with
-                        // only the first character and four digits, so a two-character prefix
-                        // becomes a single character.
-                        newOperand = String.Format("{0:c}{1:d4}", m_sOperand[0], nonBitData);
+                        // its prefix and four digits.
+                        newOperand = String.Format("{0}{1:d4}", sOperand, nonBitData);
                     }
                 }
 
