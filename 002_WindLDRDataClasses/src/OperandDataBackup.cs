@@ -200,8 +200,8 @@ namespace WindLDR.DataClasses
                     }
             }
 
-            // Operand types that are not listed get zero columns. Callers that divide by this
-            // count, such as GetRowAndColumnCount, would then divide by zero.
+            // Operand types that are not listed get zero columns. GetRowAndColumnCount then
+            // reports no rows for them.
             return noCols;
         }
 
@@ -209,6 +209,11 @@ namespace WindLDR.DataClasses
         {
             uint noColCount = GetNoOfDataCols(isComment);
             uint noRowCount = 0;
+
+            if (noColCount == 0)
+            {
+                return new Size(0, 0);
+            }
 
             uint unconvertStartNo = 0;
             uint unCovertEndNo = 0;
@@ -348,8 +353,8 @@ namespace WindLDR.DataClasses
                 else if (GlobalFunctions.IsDataRegister(operandType) && monitorDataType == EnumMonitorDataType.BCD)
                 {
                     // BCD rows hold five words, so the labels step by 5 from the start rounded
-                    // down to a multiple of ten. Start 23 gives 20, 25, 30 and so on.
-                    n = startNumber / 10 * 10 + (i - 1) * 5;
+                    // down to a multiple of five. Start 23 gives 20, 25, 30 and so on.
+                    n = startNumber / 5 * 5 + (i - 1) * 5;
                 }
                 else
                 {
