@@ -1534,7 +1534,7 @@ namespace WindLDR.DataClasses.PLCs
                     List<ushort> list = (List<ushort>)modbusInfo[arrayList[i]];
                     if (list == null)
                     {
-                        return true;
+                        continue;
                     }
                     List<byte> list2 = new List<byte>();
                     int num = (int)arrayList[i];
@@ -1572,12 +1572,16 @@ namespace WindLDR.DataClasses.PLCs
                         }
                         list2.Add(0);
                         int count = list.Count;
-                        // A list of 3 or fewer words ends processing for all remaining ports.
+                        // A list of 3 or fewer words is stored with a zero word count.
                         if (count <= 3)
                         {
                             list2.Add(0);
                             list2.Add(0);
-                            return true;
+                            if (!modbusInfoCode.ContainsKey(num))
+                            {
+                                modbusInfoCode.Add(num, list2);
+                            }
+                            continue;
                         }
                         ushort value = (ushort)count;
                         list2.Add((byte)((uint)value & 0xFFu));
