@@ -961,10 +961,10 @@ namespace WindLDR.DataClasses.PLCs
                     
                     List<ushort> tempValuesList = (List<ushort>)ModbusInfo[
                         keys[index]];
-                    // A missing value list ends the whole conversion and reports success; the
-                    // channels after it are not processed.
+                    // A missing value list skips this channel; the channels after it are still
+                    // processed.
                     if (tempValuesList == null)
-                        return true;
+                        continue;
                     List<byte> tempInfoData = new List<byte>();
                     int ch = (int)keys[index];
 
@@ -994,13 +994,13 @@ namespace WindLDR.DataClasses.PLCs
                         }
                         tempInfoData.Add(0x00);
                         int no_Of_Steps = tempValuesList.Count;
-                        // A table of three or fewer values also returns from the entire method,
-                        // not just this channel, and the partially built header is discarded.
+                        // A table of three or fewer values skips only this channel, and the
+                        // partially built header is discarded.
                         if (no_Of_Steps <= 3)
                         {
                             tempInfoData.Add(0x00);
                             tempInfoData.Add(0x00);
-                            return true;
+                            continue;
                         }
                         tempInfoData.Add(0x00);
                         tempInfoData.Add(0x00);
