@@ -155,7 +155,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public ConnectionSettings DeepClone()
         {
             // The constructor resets the fields to their defaults, so each one is then overwritten
-            // from this instance. masterIpAddress, autoConnection, remoteHostIdFT1A,
+            // from this instance. autoConnection, remoteHostIdFT1A,
             // remoteTimeOutFT1A, the FT1A host-id address, receiveTimeoutPLC and the IP-configured
             // flag are not copied here and keep their constructor values.
             ConnectionSettings clone = new ConnectionSettings(indexOfConnectionSettingGrid, hostType);
@@ -175,6 +175,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // The allowed IP is copied into the clone's own array, so editing the clone does not
             // change this instance's address.
             Array.Copy(this.allowedIpAddress, 0, clone.allowedIpAddress, 0, ipAddressLength);
+            Array.Copy(this.masterIpAddress, 0, clone.masterIpAddress, 0, ipAddressLength);
             return clone;
         }
 
