@@ -114,11 +114,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         /// <summary>
-        /// Clears names only; ListToEmailAddress keeps its objects.
+        /// Clears names and the objects in ListToEmailAddress.
         /// </summary>
         public void ClearAllToRecipients()
         {
             toList.Clear();
+            toEmailList.Clear();
         }
 
         public int GetNumberOfCcRecipients()
@@ -190,11 +191,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         /// <summary>
-        /// Clears names only; ListCcEmailAddress keeps its objects.
+        /// Clears names and the objects in ListCcEmailAddress.
         /// </summary>
         public void ClearAllCcRecipients()
         {
             ccList.Clear();
+            ccEmailList.Clear();
         }
 
         public IEmailAttachments EmailAttachment
@@ -240,8 +242,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         /// <summary>
-        /// If no block matches, the last block enumerated is returned rather than null; with no
-        /// blocks it returns null.
+        /// If no block matches, or there are no blocks, it returns null.
         /// </summary>
         public IEmbededDataBlock GetEmbededDataBlockBetweenPoints(int startPos, int endPos)
         {
@@ -249,10 +250,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             foreach (KeyValuePair<int, IEmbededDataBlock> keyValuePair in embededDataBlocks)
             {
-                eDataBlock = keyValuePair.Value;
-
-                if (eDataBlock.StartPos == startPos && eDataBlock.EndPos == endPos)
+                if (keyValuePair.Value.StartPos == startPos && keyValuePair.Value.EndPos == endPos)
                 {
+                    eDataBlock = keyValuePair.Value;
                     break;
                 }
             }
@@ -330,10 +330,18 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// </summary>
         public object Clone()
         {
-            IEmail emailClone = new Email();
+            Email emailClone = new Email();
 
 
-            // Built from the object lists, so a name added only by string is not copied.
+            // Names are copied first, then the recipient objects.
+            foreach (string toName in this.toList)
+            {
+                emailClone.AddToRecipient(toName);
+            }
+            foreach (string ccName in this.ccList)
+            {
+                emailClone.AddCcRecipient(ccName);
+            }
             foreach (IEmailRecipient toEmail in this.ListToEmailAddress)
             {
                 emailClone.AddToRecipient(toEmail);
