@@ -317,6 +317,21 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 results = false;
             }
+            else if (this.GetNumberOfRecipients() != otherEmailAddress.GetNumberOfRecipients())
+            {
+                results = false;
+            }
+            else
+            {
+                foreach (string eName in emailAddresses)
+                {
+                    if (!otherEmailAddress.Exist(eName))
+                    {
+                        results = false;
+                        break;
+                    }
+                }
+            }
             
             return results;
         }
