@@ -1415,27 +1415,32 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns></returns>
         public virtual byte GetCommSelectInputPort(int nIndex)
         {
-            // Only the low nibble of each port's first parameter byte is returned, so the result
-            // is always 0 to 15.
+            // The low nibble of each port's first parameter byte is returned, or 255 when the
+            // select input is disabled.
             switch (nIndex)
             {
                 case 1:
-                    return (byte)(arrFunctionAreaSettings[33] & 0x0F);
+                    return SelectInputValue(arrFunctionAreaSettings[33]);
                 case 2:
-                    return (byte)(arrFunctionAreaSettings[37] & 0x0F);
+                    return SelectInputValue(arrFunctionAreaSettings[37]);
                 case 3:
-                    return (byte)(arrFunctionAreaSettings[94] & 0x0F);
+                    return SelectInputValue(arrFunctionAreaSettings[94]);
                 case 4:
-                    return (byte)(arrFunctionAreaSettings[99] & 0x0F);
+                    return SelectInputValue(arrFunctionAreaSettings[99]);
                 case 5:
-                    return (byte)(arrFunctionAreaSettings[104] & 0x0F);
+                    return SelectInputValue(arrFunctionAreaSettings[104]);
                 case 6:
-                    return (byte)(arrFunctionAreaSettings[109] & 0x0F);
+                    return SelectInputValue(arrFunctionAreaSettings[109]);
                 default:
                     break;
             }
 
             return 0;
+        }
+
+        private static byte SelectInputValue(byte value)
+        {
+            return value == 255 ? (byte)255 : (byte)(value & 0x0F);
         }
 
         /// <summary>
@@ -1447,8 +1452,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             byte modeSelectionInput = GetCommSelectInputPort(port);
 
-            // Because GetCommSelectInputPort masks to 4 bits, this 255 test is never true, and 255
-            // in the block shows as "15".
+            // 255 means the select input is disabled.
             if (modeSelectionInput == 255)
             {
                 return xmlResourceManager.GetMLString("IDS_M97FASMessage_021");
@@ -1485,7 +1489,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             byte modeSelectionInput = GetCommSelectInputPort(port);
 
-            // Same 255 test as GetPortRetryCycle. The masked value never reaches 255.
+            // Same 255 test as GetPortRetryCycle.
             if (modeSelectionInput == 255)
             {
                 return xmlResourceManager.GetMLString("IDS_M97FASMessage_021");
@@ -2348,8 +2352,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // with 3 (9600).
             if ((fas[offset] & (byte)0x07) > maxBaudrateSupported)
             {
-                // The mask 0x73 clears bits 2, 3 and 7 before 3 is set into the rate bits.
-                fas[offset] = (byte)(fas[offset] & 0x73 | 3); //Changing to 9600 bps
+                // The mask 0xF8 clears only the rate bits before 3 is set into them.
+                fas[offset] = (byte)(fas[offset] & 0xF8 | 3); //Changing to 9600 bps
                 FASFunctions.AddFASWarningToInfoWindow(String.Format(xmlResourceManager.GetMLString("BAUD_RATE_WARNING"), portNo));
 
                 IsModified = true;
@@ -3971,8 +3975,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         public virtual string GetASIInterfaceMasterAsString()
         {
-            // This reads the endian bit, not the AS-Interface bit.
-            if (IsEndianUpperWord)
+            // Reads the AS-Interface master setting.
+            if (ASInterfaceMaster != 0)
             {
                 return LoadString("IDS_USED");
             }
@@ -4499,17 +4503,17 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     serverConnection.AddChildNode(new CompareResultRow(xmlResourceManager.GetMLString("NETWORK_LOCAL_HOST_PORT_1"), currentLocalPort, uploadedLocalPort));
                     // The timeout row is skipped when the current side is Modbus. When only the
                     // uploaded side is Modbus, its timeout is blanked.
-                    if (currentBookFAS.ServerConnections[serverIndex].GetCommunicationMode() != ConnectionSettings.CommunicationMode.Modbus)
+                    if (currentNotSupported || currentBookFAS.ServerConnections[serverIndex].GetCommunicationMode() != ConnectionSettings.CommunicationMode.Modbus)
                     {
-                        if (uploadedBookFAS.ServerConnections[serverIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.Modbus)
+                        if (!uploadedNotSupported && uploadedBookFAS.ServerConnections[serverIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.Modbus)
                         {
                             uploadedTimeout = string.Empty;
                         }
                         serverConnection.AddChildNode(new CompareResultRow(xmlResourceManager.GetMLString("RECEIVE_TIMEOUT_3"), currentTimeout, uploadedTimeout));
                     }
                     serverConnection.AddChildNode(new CompareResultRow(xmlResourceManager.GetMLString("NETWORK_ALLOW_ACCESS_IP_1"), currentAllowedIp, uploadedAllowedIp));
-                    if (currentBookFAS.ServerConnections[serverIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.Maintenance ||
-                        uploadedBookFAS.ServerConnections[serverIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.Maintenance)
+                    if ((!currentNotSupported && currentBookFAS.ServerConnections[serverIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.Maintenance) ||
+                        (!uploadedNotSupported && uploadedBookFAS.ServerConnections[serverIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.Maintenance))
                     {
                         serverConnection.AddChildNode(new CompareResultRow(xmlResourceManager.GetMLString("ENABLE_PT_OVER_MODBUS_RTU_1"), currentPTOverModbusRTU, uploadedPTOverModbusRTU));
                     }
