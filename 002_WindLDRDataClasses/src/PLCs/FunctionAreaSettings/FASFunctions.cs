@@ -1002,7 +1002,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // (b) Bit 7 is off and Bit 6 is on
             //     - set Bit 6 to be off and add warning  (b1), (b2-b4)
             //     - set Bit 6 to on with Bit 64 off (in User Program Protection Mode)  (c1), (c2-c4)
-            fasFC4ANew.MemoryCatridgeDownload = (byte)(fasFC5ABookOld.UserProgramProtectionMode & 0x80);
+            fasFC4ANew.MemoryCatridgeDownload = 0x00;
 
             // (a)
             if ((fasFC5ABookOld.UserProgramProtectionMode & 0x80) > 0)
