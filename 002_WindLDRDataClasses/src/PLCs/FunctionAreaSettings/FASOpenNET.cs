@@ -229,10 +229,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             if ((fas[offset] & 0x07) > maxBaudrateSupported)
             {
-                // Masking with 0x73 clears bits 2, 3 and 7, and OR-ing 0x03 sets the baud code to
+                // Masking with 0xF8 clears the baud bits 0–2, and OR-ing 0x03 sets the baud code to
                 // 3, which GetPortBaudRateAsString shows as 9600. The other bits keep their value.
-                // Example: 0x25 & 0x73 = 0x21, then 0x21 | 0x03 = 0x23.
-                fas[offset] = (byte)((fas[offset] & 0x73) | 0x03);
+                // Example: 0x25 & 0xF8 = 0x20, then 0x20 | 0x03 = 0x23.
+                fas[offset] = (byte)((fas[offset] & 0xF8) | 0x03);
 
                 string warningPort = portNo > 0 ? portNo.ToString() : "RS 485";
                 FASFunctions.AddFASWarningToInfoWindow(string.Format(XMLResourceManager.Default.GetMLString("BAUD_RATE_WARNING"), warningPort));
@@ -1954,12 +1954,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 code += GetLadderProgramPartProtectPasswordAsString(i);
             }
 
-            // This gives the same string as GetUseUserProgramPartProtectAsString, so the compare
-            // only checks whether both sides are used or unused, not whether the passwords match.
+            // When part protect is used, the decimal text of the four bytes is returned, so the
+            // compare can tell differing passwords apart.
             if (code.Equals(@"255255255255"))
                 return LoadString("IDS_UNUSED");
 
-            return LoadString("IDS_USED");
+            return code;
         }
         /// <summary>
         /// Sets the communication settings for port.
