@@ -408,10 +408,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// </summary>
         private void CopyToLocalVariables()
         {
-            // Reads 16 bits starting at offset 6, so the value spans the Stop Input byte and the
-            // Reset Input byte at 7. Line 386 reads 7 and 8 the same way.
-            m_StopInput = ReadUInt16FromArray(arrFunctionAreaSettings, 6, m_StopInput);
-            m_ResetInput = ReadUInt16FromArray(arrFunctionAreaSettings, 7, m_ResetInput);
+            // Reads the one-byte Stop Input at offset 6 and the one-byte Reset Input at offset 7.
+            m_StopInput = ReadByteFromArray(arrFunctionAreaSettings, 6, (byte)m_StopInput);
+            m_ResetInput = ReadByteFromArray(arrFunctionAreaSettings, 7, (byte)m_ResetInput);
         }
 
         /// <summary>
@@ -638,8 +637,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             EnumPLCTypes prevPLCType = GetPLCTypeAsEnum();
             EnumPLCTypes uploadPLCType = uploadedFAS.GetPLCTypeAsEnum();
             // The memory cartridge row is added here only when at least one side is not FC4A. When
-            // the upload is an FC5A brick, CompareUserProgramProtect adds the row again.
-            if (false == GlobalFunctions.IsFC4A(prevPLCType) || false == GlobalFunctions.IsFC4A(uploadPLCType))
+            // the upload is an FC5A brick, CompareUserProgramProtect adds the row instead.
+            if ((false == GlobalFunctions.IsFC4A(prevPLCType) || false == GlobalFunctions.IsFC4A(uploadPLCType))
+                && false == uploadedFAS.IsFC5ABrick)
             {
                 _otherSettingsNode.AddChildNode(new CompareResultRow(LoadString("IDS_MEM_CARTRIDGE_DWNLD"), GetEnableMemoryCartridgeAsString(), uploadedFAS.GetEnableMemoryCartridgeAsString()));
             }
