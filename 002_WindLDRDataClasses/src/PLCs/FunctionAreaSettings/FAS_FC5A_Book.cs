@@ -932,10 +932,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
         private void CopyToLocalVariables()
         {
-            // Reads 16 bits starting at each byte, so the high byte of the stop input comes from
-            // the reset-input byte at 7, and the reset input takes in byte 8.
-            m_StopInput = (ushort)ReadUInt16FromArray(this.arrFunctionAreaSettings, 6, (UInt16)m_StopInput );
-            m_ResetInput = (ushort)ReadUInt16FromArray(this.arrFunctionAreaSettings, 7, (UInt16)m_ResetInput );
+            // Reads one byte each: the stop input at byte 6 and the reset input at byte 7.
+            m_StopInput = (ushort)ReadByteFromArray(this.arrFunctionAreaSettings, 6, (byte)m_StopInput );
+            m_ResetInput = (ushort)ReadByteFromArray(this.arrFunctionAreaSettings, 7, (byte)m_ResetInput );
         }
         /// <summary>
         /// Convert Function Area Settings(byte array) to data members - FC5A_Book - Version 1.2
@@ -1325,6 +1324,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             this.arrFunctionAreaSettings[baseAddress++] = 0xFF;
             this.arrFunctionAreaSettings[baseAddress++] = 0x00;
             this.arrFunctionAreaSettings[baseAddress++] = 0x00;
+            this.arrFunctionAreaSettings[baseAddress++] = 0x01;
+
+            this.arrFunctionAreaSettings[baseAddress++] = 0xFF;
+            this.arrFunctionAreaSettings[baseAddress++] = 0xFF;
+            this.arrFunctionAreaSettings[baseAddress++] = 0xFF;
+            this.arrFunctionAreaSettings[baseAddress++] = 0xFF;
 
             // Firmware version
             if (this.GetPLCTypeAsEnum() == WindLDR.Globals.Enums.EnumPLCTypes.eFC5A_Book)
@@ -1332,11 +1337,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             else
                 this.arrFunctionAreaSettings[baseAddress++] = 0x01;
 
-            this.arrFunctionAreaSettings[baseAddress++] = 0xFF;
-            this.arrFunctionAreaSettings[baseAddress++] = 0xFF;
-            this.arrFunctionAreaSettings[baseAddress++] = 0xFF;
-            this.arrFunctionAreaSettings[baseAddress++] = 0xFF;
-            this.arrFunctionAreaSettings[baseAddress++] = 0x00;
             this.arrFunctionAreaSettings[baseAddress++] = 0x00;
 
             // Input Group settings for 4 groups.
@@ -2193,26 +2193,31 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             switch (nIndex)
             {
                 case 1:
-                    return (byte)(this.arrFunctionAreaSettings[33] & 0x0F);
+                    return SelectInputValue(this.arrFunctionAreaSettings[33]);
                 case 2:
-                    return (byte)(this.arrFunctionAreaSettings[37] & 0x0F);
+                    return SelectInputValue(this.arrFunctionAreaSettings[37]);
                 case 3:
-                        return (byte)(this.arrFunctionAreaSettings[142] & 0x0F);
+                        return SelectInputValue(this.arrFunctionAreaSettings[142]);
                 case 4:
-                        return (byte)(this.arrFunctionAreaSettings[147] & 0x0F);
+                        return SelectInputValue(this.arrFunctionAreaSettings[147]);
                 case 5:
-                        return (byte)(this.arrFunctionAreaSettings[152] & 0x0F);
+                        return SelectInputValue(this.arrFunctionAreaSettings[152]);
                 case 6:
-                        return (byte)(this.arrFunctionAreaSettings[157] & 0x0F);
+                        return SelectInputValue(this.arrFunctionAreaSettings[157]);
                 case 7:
-                        return (byte)(this.arrFunctionAreaSettings[162] & 0x0F);
+                        return SelectInputValue(this.arrFunctionAreaSettings[162]);
                 case 8:
-                        return (byte)(this.arrFunctionAreaSettings[167] & 0x0F);
+                        return SelectInputValue(this.arrFunctionAreaSettings[167]);
                 case 9:
-                        return (byte)(this.arrFunctionAreaSettings[172] & 0x0F);
+                        return SelectInputValue(this.arrFunctionAreaSettings[172]);
                     default:
                         return 0;
             }
+        }
+
+        private static byte SelectInputValue(byte value)
+        {
+            return value == 255 ? (byte)255 : (byte)(value & 0x0F);
         }
 
         /// <summary>
@@ -2223,8 +2228,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public override string GetPortRetryCycle(int port)
         {
             byte inputBit = this.GetCommSelectInputPort(port);
-            // 255 marks no input assigned, but the value is masked with 0x0F first, so this case
-            // is never reached through GetCommSelectInputPort.
+            // 255 marks no input assigned.
             if (inputBit == 255)
             {
                 return xmlResourceManager.GetMLString("IDS_M97FASMessage_021");
@@ -2246,9 +2250,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             bool isVariable = false;
             UInt16 nRegistersCount;
-            // modbusInfo[1] is read whenever the list is non-empty, so a one-element list is out
-            // of range. An empty list is treated as unknown (65535), which counts as variable.
-            if (modbusInfo.Count > 0)
+            // modbusInfo[1] is read when the list has at least two elements. A shorter list is
+            // treated as unknown (65535), which counts as variable.
+            if (modbusInfo.Count > 1)
             {
                 nRegistersCount = modbusInfo[1]; 
             }
@@ -3227,7 +3231,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>Port operand type</returns>
         protected override bool GetPortOperandType(UInt16 index)
         {
-            if ((arrFunctionAreaSettings[134 + (index * 8)] & 0x80) != 0)
+            if ((arrFunctionAreaSettings[200 + (index * 8)] & 0x80) != 0)
                 return true;
             return false;
         }
