@@ -284,7 +284,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // correct. Only the second list element is examined.
             ushort mdiPort3 = 0xFFFF;
 
-            if (modbusInfo.Count > 0)
+            if (modbusInfo.Count > 1)
             {
                 mdiPort3 = modbusInfo[1];
             }
@@ -664,8 +664,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         private void CopyToLocalVariables()
         {                        
-            m_StopInput = ReadUInt16FromArray(arrFunctionAreaSettings, 6, m_StopInput);
-            m_ResetInput = ReadUInt16FromArray(arrFunctionAreaSettings, 7, m_ResetInput);
+            m_StopInput = ReadByteFromArray(arrFunctionAreaSettings, 6, (byte)m_StopInput);
+            m_ResetInput = ReadByteFromArray(arrFunctionAreaSettings, 7, (byte)m_ResetInput);
         }
 
         /// <summary>
