@@ -551,12 +551,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             switch (nIndex)
             {
                 case 2:
-                    // Only the low nibble is kept, so the result is in the range 0–15.
-                    selectValue = (byte)(arrFunctionAreaSettings[_addrCommParamPort2] & 0x0F);
+                    // Only the low nibble is kept, so the result is in the range 0–15, or 0xFF when unused.
+                    selectValue = arrFunctionAreaSettings[_addrCommParamPort2] == 0xFF ? (byte)0xFF : (byte)(arrFunctionAreaSettings[_addrCommParamPort2] & 0x0F);
                     break;
 
                 case 3:
-                    selectValue = (byte)(arrFunctionAreaSettings[_addrCommParamPort3] & 0x0F);
+                    selectValue = arrFunctionAreaSettings[_addrCommParamPort3] == 0xFF ? (byte)0xFF : (byte)(arrFunctionAreaSettings[_addrCommParamPort3] & 0x0F);
                     break;
 
                 default:
@@ -2469,10 +2469,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             string strStartDataRegAddress = LoadString("IDS_DATA_REGISTER_CHAR_D") + "0000"; ;
 
             // The start register shown is D0000 advanced by the stored address.
-            string ladderStartDataRegAddress = (((hscActionForLadder != 0x08)) ?
+            string ladderStartDataRegAddress = (((hscActionForLadder != 0x08) && GetHSCDeviceAddressAsString(specialInputForLadder) != string.Empty) ?
                                                                    GlobalFunctions.IncrementOperand(strStartDataRegAddress, uint.Parse(GetHSCDeviceAddressAsString(specialInputForLadder)))
                                                                  : null);
-            string plcStartDataRegAddress = (((hscActionForPlc != 0x08)) ?
+            string plcStartDataRegAddress = (((hscActionForPlc != 0x08) && uploadedFAS.GetHSCDeviceAddressAsString(specialInputForPlc) != string.Empty) ?
                                                             GlobalFunctions.IncrementOperand(strStartDataRegAddress, uint.Parse(uploadedFAS.GetHSCDeviceAddressAsString(specialInputForPlc)))
                                                           : null);
             if (ladderStartDataRegAddress != null || plcStartDataRegAddress != null)
@@ -2742,7 +2742,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                     if (GetAnalogDigitalAsString(i) != strAnalog)
                     {
-                        group.AddChildNode(new CompareResultRow(LoadString("IDS_ANALOG_DIGITAL_1"),
+                        group.AddChildNode(new CompareResultRow(LoadString("INPUT_SETTING_FILTER_01"),
                                                                         setting,
                                                                         string.Empty));
                     }
