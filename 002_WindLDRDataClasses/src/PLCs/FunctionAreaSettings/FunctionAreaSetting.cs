@@ -1753,10 +1753,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 && BaudRateSupportedMaintenanceProtocol(nPortId, iBaudRate))
             {
 
-                // Matches the raw Baudrate string, while the check above parsed a trimmed copy. A
-                // value with surrounding spaces passes the check, matches no case here, and so
-                // keeps the baud bits at 0x00 (the 1200 code).
-                switch (mainPortInformation.Baudrate)
+                // Matches the trimmed Baudrate string, the same text the check above parsed.
+                switch (mainPortInformation.Baudrate.Trim())
                 {
                     // OR-ing 0x00 leaves the byte unchanged; 1200 bps is encoded by the baud bits
                     // staying zero.
