@@ -194,13 +194,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 					errorStatusOperand.OperandString = "D" + errorStatusOperand.AllocationNumber.ToString("0000");
 				}
 
-				// This always uses the 4-word stride, whatever the TCP flag says; 15 words give
+				// The stride follows the TCP flag; with 4-word requests, 15 words give
 				// (15 - 3) / 4 = 3 requests.
-				int numberofRequest = (totalWordCount - 3) / ModbusRequestSizeInWord;
+				int numberofRequest = (totalWordCount - 3) / modbusRequestSize;
 				int ReqNum = 1;
 				for (int loopCount = 0; loopCount < numberofRequest; loopCount++)
 				{
-					int funcCode = modbusInfo[3 + loopCount * ModbusRequestSizeInWord] & 0x0F;
+					int funcCode = modbusInfo[3 + loopCount * modbusRequestSize] & 0x0F;
 					// funcCode is masked to 0..15, so this test always holds and every slot is
 					// listed.
 					if (funcCode >= NoOperation)
@@ -216,15 +216,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
 						// Bit 7 of the first request word selects a D register over an M bit for
 						// the master allocation.
-						int masterAllocNum = modbusInfo[3 + loopCount * ModbusRequestSizeInWord] & 0x80;
+						int masterAllocNum = modbusInfo[3 + loopCount * modbusRequestSize] & 0x80;
 						string tmpMasterAllocNum = string.Empty;
 						if (masterAllocNum != 0)
 						{
-							tmpMasterAllocNum = "D" + modbusInfo[3 + loopCount * ModbusRequestSizeInWord + 2].ToString();
+							tmpMasterAllocNum = "D" + modbusInfo[3 + loopCount * modbusRequestSize + 2].ToString();
 						}
 						else
 						{
-							tmpMasterAllocNum = "M" + modbusInfo[3 + loopCount * ModbusRequestSizeInWord + 2].ToString();
+							tmpMasterAllocNum = "M" + modbusInfo[3 + loopCount * modbusRequestSize + 2].ToString();
 						}
 						tmpMasterAllocNum = CanonicalForm(MasterAllocNumber, funcCode, tmpMasterAllocNum);
 
@@ -232,7 +232,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 						valueString = tmpMasterAllocNum;
 						ProcessValues(msgString, valueString);
 
-						string dataSize = modbusInfo[3 + loopCount * ModbusRequestSizeInWord + 1].ToString();
+						string dataSize = modbusInfo[3 + loopCount * modbusRequestSize + 1].ToString();
 						if (funcCode == ForceSingleCoil || funcCode == PresetSingleRegister)
 						{
 							dataSize = "1";
@@ -249,13 +249,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
 						// The high byte of the first request word is the slave number; the low
 						// nibble is the function code.
-						int slaveNoValue = (modbusInfo[3 + (loopCount) * ModbusRequestSizeInWord] & 0xFF00) >> 8;
+						int slaveNoValue = (modbusInfo[3 + (loopCount) * modbusRequestSize] & 0xFF00) >> 8;
 						msgString = xmlResourceManager.GetMLString("IDS_SLAVE_NO");
 						valueString = (slaveNoValue).ToString();
 						ProcessValues(msgString, valueString);
 
 						// The stored slave address is zero-based and is shown one-based.
-						slaveNoValue = modbusInfo[3 + (loopCount) * ModbusRequestSizeInWord + 3] + 1;
+						slaveNoValue = modbusInfo[3 + (loopCount) * modbusRequestSize + 3] + 1;
 						string tmpSlaveNoValue = (slaveNoValue).ToString();
 						msgString = xmlResourceManager.GetMLString("IDS_SLAVE_ADDRESS");
 						valueString = CanonicalForm(Address, funcCode, tmpSlaveNoValue);
@@ -356,8 +356,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 					if (funcCode == ForceMultipleCoils || funcCode == PresetMultipleRegisters)
 					{
 						// Multiple-coil and multiple-register requests are shown as 15 and 16;
-						// CanonicalForm then finds no bank for them, so their addresses stay
-						// unpadded.
+						// CanonicalForm then puts 16 in the holding-register bank and 15 in
+						// bank 0.
 						funcCode += 8;
 					}
 
@@ -561,7 +561,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 		}
 
 		/// <summary>
-		/// Codes not listed, including 5, 15 and 16, fall to bank 0.
+		/// Codes not listed, including 5 and 15, fall to bank 0.
 		/// </summary>
 		private int GetModbusAddressBank(int funcCode)
 		{
@@ -574,6 +574,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 				case 3:
 				case 6:
 				case 8:
+				case 16:
 					return 4;
 				case 1:
 				default:
