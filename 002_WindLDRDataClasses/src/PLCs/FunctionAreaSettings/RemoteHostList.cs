@@ -139,13 +139,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     appendBytes.Add(0x01);
                     length++;
                     int nameLength = System.Text.Encoding.UTF8.GetByteCount(host.Host);
-                    // Only the offset length is capped at 40 bytes; the full name is still
-                    // written, so a longer name makes later offsets point inside it.
+                    // The name is capped at 40 bytes, both in the written record and in the
+                    // offset length.
                     if (MAX_HOST_NAME < nameLength)
                     {
                         nameLength = MAX_HOST_NAME;
                     }
                     byte[] name = System.Text.Encoding.UTF8.GetBytes(host.Host);
+                    Array.Resize(ref name, nameLength);
                     appendBytes.AddRange(name);
                     appendBytes.Add(0x00);
                     length += nameLength + 1;
