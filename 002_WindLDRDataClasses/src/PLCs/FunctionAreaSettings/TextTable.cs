@@ -34,6 +34,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public ITextTable DeepClone()
         {
             TextTable clone = new TextTable();
+            clone.characterSetString = this.characterSetString;
             foreach (int id in textList.Keys)
             {
                 clone.AddText(id, textList[id]);
