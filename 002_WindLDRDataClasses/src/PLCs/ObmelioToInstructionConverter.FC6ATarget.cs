@@ -390,7 +390,7 @@ namespace WindLDR.DataClasses.PLCs
 
                 for (i = 0; i < operandLength; i++)
                 {
-                    obmelio.SetMachineCode(i, machineCode[codeIndex + i]);
+                    obmelio.SetMachineCode(i, machineCode[codeIndex]);
                     // The copy loop itself advances codeIndex, so no separate increment follows.
                     // addSize is advanced by the operand length after the loop.
                     codeIndex = codeIndex + 1;
@@ -655,7 +655,7 @@ namespace WindLDR.DataClasses.PLCs
                 obmelio = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, operand);
                 for (i = 0; i < 2; i++)
                 {
-                    obmelio.SetMachineCode(i, machineCode[codeIndex + i]);
+                    obmelio.SetMachineCode(i, machineCode[codeIndex]);
                     codeIndex += 1;
                 }
                 obmelio.MachineCodeBytes = (short)2;
