@@ -433,11 +433,11 @@ namespace WindLDR.DataClasses.PLCs
                 s2 = plc.SymbolTable.CheckAndAdd(s2);
                 mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, s2);
                 // Each of the two header operands is taken as two bytes whatever size
-                // GetMnemonicOperand reports, and codeIndex moves inside this loop, so j is added
-                // to an index that is already advancing.
+                // GetMnemonicOperand reports, and codeIndex moves inside this loop, one byte per
+                // stored byte.
                 for (byte j = 0; j < 2; j++)
                 {
-                    mnemonic.SetMachineCode(j, machineCode[codeIndex + j]);
+                    mnemonic.SetMachineCode(j, machineCode[codeIndex]);
                     codeIndex += 1;
                     programAddressIncrement += 1;
                 }
@@ -571,7 +571,7 @@ namespace WindLDR.DataClasses.PLCs
                 // GetMnemonicOperand returns.
                 for (int j = 0; j < 2; j++)
                 {
-                    mnemonic.SetMachineCode(j, machineCode[codeIndex + j]);
+                    mnemonic.SetMachineCode(j, machineCode[codeIndex]);
                     codeIndex = codeIndex + 1;     //Increment to Prm: 2nd Byte                    
                 }
                 mnemonic.MachineCodeBytes = (short)2;
