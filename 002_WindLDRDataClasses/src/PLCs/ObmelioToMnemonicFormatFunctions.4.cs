@@ -665,7 +665,7 @@ namespace WindLDR.DataClasses.PLCs
 		break;
 
 	    case (int)EnumFT1ARampType.ONLY_ACC_REVERSED:
-		MnemonicsForReversibleControl(mnemonicList, point, machineCode, plc, codeIndex, "1", "3");
+		MnemonicsForReversibleControl(mnemonicList, point, machineCode, plc, codeIndex, "1", "2");
 		break;
 	    }
 	    codeIndex++;
