@@ -277,7 +277,7 @@ namespace WindLDR.DataClasses.PLCs
 				// those slots zero in bytArray. The extra k++ and index step keep both bytes in
 				// step with the text length. The bounds check stops the pair test reading past the
 				// end of machineCode.
-				if (codeIndex < machineCode.Length - 1 && GlobalFunctions.IsSpecialCharacter(machineCode[codeIndex + 1], machineCode[codeIndex]))
+				if (k < bytArray.Length - 1 && codeIndex < machineCode.Length - 1 && GlobalFunctions.IsSpecialCharacter(machineCode[codeIndex + 1], machineCode[codeIndex]))
 				{
 					specialCharacter[k] = machineCode[codeIndex];
 					specialCharacter[k + 1] = machineCode[codeIndex + 1];
@@ -306,7 +306,7 @@ namespace WindLDR.DataClasses.PLCs
 			specialCharacter = new byte[lengthLeft];
 			for (int k = 0; k < bytArray.Length; k++)
 			{
-				if (codeIndex < machineCode.Length - 1 && GlobalFunctions.IsSpecialCharacter(machineCode[codeIndex + 1], machineCode[codeIndex]))
+				if (k < bytArray.Length - 1 && codeIndex < machineCode.Length - 1 && GlobalFunctions.IsSpecialCharacter(machineCode[codeIndex + 1], machineCode[codeIndex]))
 				{
 					specialCharacter[k] = machineCode[codeIndex];
 					specialCharacter[k + 1] = machineCode[codeIndex + 1];
@@ -484,7 +484,7 @@ namespace WindLDR.DataClasses.PLCs
 			byte[] specialCharacter = new byte[charSize];
 			for (int i = 0; i < bytArray.Length; i++)
 			{
-				if (codeIndex < machineCode.Length - 1 && GlobalFunctions.IsSpecialCharacter(machineCode[codeIndex + 1], machineCode[codeIndex]))
+				if (i < bytArray.Length - 1 && codeIndex < machineCode.Length - 1 && GlobalFunctions.IsSpecialCharacter(machineCode[codeIndex + 1], machineCode[codeIndex]))
 				{
 					specialCharacter[i] = machineCode[codeIndex];
 					specialCharacter[i + 1] = machineCode[codeIndex + 1];
