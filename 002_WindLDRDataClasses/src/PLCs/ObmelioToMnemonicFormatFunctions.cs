@@ -57,7 +57,7 @@ namespace WindLDR.DataClasses.PLCs
                 int numberOfBytes = 0;
                 string operand = plc.GetMnemonicOperand(machineCode, codeIndex, ref numberOfBytes, (ushort)(subCode1 & 0xf0));
                 operand = plc.SymbolTable.CheckAndAdd(operand);
-                int iTmp = codeIndex + machineCodeIndex;
+                int iTmp = codeIndex;
                 // Flags are two bits apart per operand: operand 0 tests bit 0 and operand 1 tests
                 // bit 2. A set bit marks the operand with 'R', otherwise '-'.
                 if ((extendedCode & (0x01 << (i * 2))) > 0)
@@ -813,7 +813,7 @@ namespace WindLDR.DataClasses.PLCs
                 GlobalFunctions.MakeWord(machineCode[programAddress + offsetToInstCode + 2],
                 machineCode[programAddress + offsetToInstCode + 3]);
             machineCodeIndex = instruction.MachineCodeSize + 2 + (numberOfCircuits * 4);
-            int addressReachTillNowMachnCode = instruction.MachineCodeSize + 2;
+            int addressReachTillNowMachnCode = programAddress + instruction.MachineCodeSize + 2;
 
             circuits.TotalCircuit = numberOfCircuits;
             // Each circuit is two words, an offset and a value, so 4 bytes per circuit. The read
