@@ -102,8 +102,12 @@ namespace WindLDR.DataClasses.PLCs
             
             instructionType = GetInstructionType(instructionCode);
             // GetInstructionType returns UInt16.MaxValue when no table entry matches the first
-            // byte. The index is then left unchanged and the caller's loop does not advance.
-            if (instructionType == ushort.MaxValue) return null;
+            // byte. The word is then stepped over so the caller's loop keeps advancing.
+            if (instructionType == ushort.MaxValue)
+            {
+                index += 2; programAddress += 2;
+                return null;
+            }
             switch (instructionType)
             {
                 // Instructions of type 0 have no operand and take two bytes: the opcode and its
@@ -3186,7 +3190,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             string strTempErrorMsg = string.Empty;
 
-            if (string.IsNullOrEmpty(strTempErrorMsg))
+            if (string.IsNullOrEmpty(S1Data))
             {
                 return strTempErrorMsg;
             }
