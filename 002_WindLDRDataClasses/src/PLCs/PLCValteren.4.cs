@@ -1040,9 +1040,11 @@ namespace WindLDR.DataClasses.PLCs
                     sParameter = sParameter.Substring(nSpaceIndex + 1);
 
                     if (sAllocateNumber.Length != 0)
+                    {
                         mnemonicList.GetMnemonic(commandIndex + byteIndex).SetMachineCode(2, LOWBYTE(Convert.ToUInt16(sAllocateNumber)));
 
-                    mnemonicList.GetMnemonic(commandIndex + byteIndex).SetMachineCode(3, HIBYTE(Convert.ToUInt16(sAllocateNumber)));
+                        mnemonicList.GetMnemonic(commandIndex + byteIndex).SetMachineCode(3, HIBYTE(Convert.ToUInt16(sAllocateNumber)));
+                    }
                     byte sign = 0;
 
                     if (sParameter[0] == 'A') sign = 0;
