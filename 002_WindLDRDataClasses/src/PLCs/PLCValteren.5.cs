@@ -50,8 +50,8 @@ namespace WindLDR.DataClasses.PLCs
                 string Operand = mneModel.Operand;
 
                 // The characters from index 3 on must parse as a number from 0 to 255. Anything
-                // else throws, which skips the BIN flag and all three allocation steps, but the
-                // method still returns 3.
+                // else throws, which skips the BIN flag and all three allocation steps, and the
+                // exception reaches the caller.
                 mneModel.SetMachineCode(7, Convert.ToByte(Operand.Substring(3).Trim()));
                 // check for Operand BCD or BIN
                 if (Operand.Contains("BIN"))                
@@ -64,7 +64,9 @@ namespace WindLDR.DataClasses.PLCs
                 ProcessAllocationNumber(mnemonicList, commandIndex, 3);
             }
             catch 
-            { }
+            {
+                throw;
+            }
 
             // This is the number of following mnemonics consumed by this instruction. The caller
             // advances past them.
