@@ -627,9 +627,8 @@ namespace WindLDR.DataClasses.PLCs
                     List<ushort> modbusData = (List<ushort>)modbusInfo[modbusIndex[i]];
                     if (null == modbusData)
                     {
-                        // When data for a port is null, the rest of the processing stops and the
-                        // remaining ports are skipped.
-                        return true;
+                        // A port without data is skipped; the remaining ports are still processed.
+                        continue;
                     }
 
                     List<byte> modbusInfos = new List<byte>();
@@ -655,13 +654,17 @@ namespace WindLDR.DataClasses.PLCs
 
                         modbusInfos.Add(0xF4);   // tag 244
                         int length = modbusData.Count;
-                        // Data of three words or fewer ends the whole method here. This record and
-                        // any later ports are never stored.
+                        // Data of three words or fewer is stored with a zero length and no data
+                        // words, and processing moves on to the next port.
                         if (length <= 3)
                         {
                             modbusInfos.Add(0x00);
                             modbusInfos.Add(0x00);
-                            return true;
+                            if (!modbusInfoCode.ContainsKey(port))
+                            {
+                                modbusInfoCode.Add(port, modbusInfos);
+                            }
+                            continue;
                         }
 
                         // The length is two bytes per word plus 3. For example, 10 words give 23,
