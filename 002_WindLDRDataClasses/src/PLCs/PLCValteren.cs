@@ -79,7 +79,7 @@ namespace WindLDR.DataClasses.PLCs
         // The size is only accepted when it lies inside the array and the byte at that position is
         // nonzero. Otherwise bytes 85 and 86 are zeroed below, so the later check skips reading
         // the expansion data.
-        if (ProgramCanUseSize < machineCode.Length && machineCode[ProgramCanUseSize] != 0)
+        if (ProgramCanUseSize >= 0 && ProgramCanUseSize < machineCode.Length && machineCode[ProgramCanUseSize] != 0)
         {
           // コード終了位置の確認 
           ByteToSearch = ProgramCanUseSize;
