@@ -2035,11 +2035,11 @@ namespace WindLDR.DataClasses
         protected IMnemonicList mnemonicList = new MnemonicList();
 
         /// <summary>
-        /// Int32.MaxValue is the initial selection value, and the negative-index tests used for "no
-        /// selection" do not treat it as empty.
+        /// -1 is the initial selection value, which the negative-index tests used for "no
+        /// selection" treat as empty.
         /// </summary>
-        protected Int32 selectedStartRungIndex = Int32.MaxValue;
-        protected Int32 selectedEndRungIndex = Int32.MaxValue;
+        protected Int32 selectedStartRungIndex = -1;
+        protected Int32 selectedEndRungIndex = -1;
 
         //ResorceManager which holds all ML strings
         protected XMLResourceManager xmlResourceManager = XMLResourceManager.Default;
