@@ -139,10 +139,9 @@ namespace WindLDR.DataClasses
         
         public RungElement(Point newStartPosition, OperandStruct firstOperand,
             OperandStruct secondOperand)
-            : this(newStartPosition, firstOperand)
+            : this(newStartPosition)
         {
-            // this(newStartPosition, firstOperand) has already added firstOperand, so it appears
-            // twice, followed by secondOperand.
+            // firstOperand is added first, followed by secondOperand.
             operandList.Add(firstOperand);
             operandList.Add(secondOperand);
         }
@@ -1082,9 +1081,10 @@ namespace WindLDR.DataClasses
                 }
 
                 // newAllocationNo is declared outside the loop. When the allocation is empty and
-                // no symbol matches, this operand reuses the previous operand's value.
+                // no symbol matches, this operand gets an empty value.
                 if (string.IsNullOrEmpty(operand.AllocationNumber))
                 {
+                    newAllocationNo = string.Empty;
                     ISymbol symbol = symbolTable.Find(operand.AllocationNumber,
                         EnumOperandFieldType.AllocationNumberType, false);
                     if (symbol != null)
@@ -1191,6 +1191,7 @@ namespace WindLDR.DataClasses
             // of maxCurrentValues entries.
             rungElement.CurrentValue = new uint[RungElement.maxCurrentValues];
             RungElement  deepClonedElement = rungElement as RungElement;
+            deepClonedElement.crossReferenceInfo = new CrossReferenceInformation();
             // Keeping the identifier makes the clone stand in for this element. Otherwise it takes
             // the new ID reserved at the start.
             if (retainIdentifier)
