@@ -386,6 +386,7 @@ namespace WindLDR.DataClasses
                 {
                     IRungElement oldRungElement = rung.GetRungElement(elementIndex);
                     IRungElement newRungElement = null;
+                    compilerMessage = string.Empty;
                     //The new rung element will be null in the case of unsupported instructions.
                     //RDD609, RDH, RDT
                     //The coil class HSCM and PWML/PWMX class coil are not supported in older PLCs(1050 & 215). So if new Rung element is null then message will be 
@@ -403,8 +404,8 @@ namespace WindLDR.DataClasses
                     }
 
                     // A replacement is applied only when the conversion returned an element and
-                    // left a message. compilerMessage is never cleared between elements, so once
-                    // it is set this test holds for every later element that converts.
+                    // left a message. compilerMessage is cleared before each element is converted,
+                    // so only this element's message is tested here.
                     if (newRungElement != null && !string.IsNullOrEmpty(compilerMessage))
                     {
                         // The old element is removed at its start cell before the new one is added
