@@ -66,6 +66,7 @@ namespace WindLDR.DataClasses.TCE
             catch (System.Exception ex)
             {
                 System.Console.WriteLine(ex.Message);
+                throw;
             }
             return writer;
         }
@@ -116,6 +117,7 @@ namespace WindLDR.DataClasses.TCE
             catch (System.Exception ex)
             {
                 System.Console.WriteLine(ex.Message);
+                throw;
             }
             return writer;
         }
