@@ -453,11 +453,11 @@ namespace WindLDR.ConfigurationManagement {
                         CrossReference,
                         TagName,
                         ExDataRegisterSettings,
+                        null,
                         DeleteBlankPages,
                         FooterColumn1_1,
                         FooterColumn1_2,
-                        FooterColumn1_3,
-                        null};
+                        FooterColumn1_3};
                 // ItemArray fills columns by position, in the order InitClass adds them, not by
                 // the parameter names. Reordering columns in InitClass changes which value lands
                 // where.
