@@ -323,7 +323,7 @@ namespace WindLDR.ConfigurationManagement
                     AssignMultilingualTextToInstructionData(instructionList.Instruction);
 
                     // Add to Hashtable
-                    htInstructionSet.Add(GlobalFunctions.CurrentPLC, instructionList);
+                    htInstructionSet.Add(plcName, instructionList);
                 }
                 catch (Exception ex)
                 {
@@ -345,7 +345,10 @@ namespace WindLDR.ConfigurationManagement
             try
             {
                 printSettingsSchema = new PrintSettingsSchema();
-                printSettingsSchema.ReadXml(new StreamReader(filename));
+                using (StreamReader reader = new StreamReader(filename))
+                {
+                    printSettingsSchema.ReadXml(reader);
+                }
             }
             catch (Exception ex)
             {
@@ -1019,7 +1022,10 @@ namespace WindLDR.ConfigurationManagement
                 {
                     string[] fileNames = Directory.GetFiles(Path.GetDirectoryName(Application.ExecutablePath), string.Format(xmlfilename), SearchOption.AllDirectories);
                     superToolTipList = new DSSuperToolTipList();
-                    superToolTipList.ReadXml(new StreamReader(fileNames[0]));
+                    using (StreamReader reader = new StreamReader(fileNames[0]))
+                    {
+                        superToolTipList.ReadXml(reader);
+                    }
                 }
                 else
                 {
@@ -2674,6 +2680,10 @@ namespace WindLDR.ConfigurationManagement
             // Goes through GetInstructionsList, so the PLC's list is loaded and cached on first
             // use.
             InstructionList instructionListObj = GetInstructionsList(plcName);
+            if (instructionListObj == null)
+            {
+                return null;
+            }
 
             for (int i = 0; i < instructionListObj.Instruction.Count; i++)
             {
@@ -2726,7 +2736,13 @@ namespace WindLDR.ConfigurationManagement
             // coilTypeToSearch feeds FindInstruction. It is set here because List.Find takes a
             // predicate with no extra arguments.
             this.coilTypeToSearch = coilType;
-            InstructionListInstruction instructionObject = this.GetInstructionsList(GlobalFunctions.CurrentPLC).Instruction.Find(FindInstruction);
+            InstructionList instructionList = this.GetInstructionsList(GlobalFunctions.CurrentPLC);
+            if (instructionList == null)
+            {
+                return 0;
+            }
+
+            InstructionListInstruction instructionObject = instructionList.Instruction.Find(FindInstruction);
 
             if (instructionObject != null)
             {
@@ -2746,7 +2762,13 @@ namespace WindLDR.ConfigurationManagement
         public int GetNoOfOutputs(int coilType)
         {
             coilTypeToSearch = coilType;
-            InstructionListInstruction instructionObject = GetInstructionsList(GlobalFunctions.CurrentPLC).Instruction.Find(FindInstruction);
+            InstructionList instructionList = GetInstructionsList(GlobalFunctions.CurrentPLC);
+            if (instructionList == null)
+            {
+                return 0;
+            }
+
+            InstructionListInstruction instructionObject = instructionList.Instruction.Find(FindInstruction);
 
             if (instructionObject != null)
             {
@@ -2764,7 +2786,13 @@ namespace WindLDR.ConfigurationManagement
         public int GetMaxQuantity(int coilType)
         {
             this.coilTypeToSearch = coilType;
-            InstructionListInstruction instructionObject = this.GetInstructionsList(GlobalFunctions.CurrentPLC).Instruction.Find(FindInstruction);
+            InstructionList instructionList = this.GetInstructionsList(GlobalFunctions.CurrentPLC);
+            if (instructionList == null)
+            {
+                return 0;
+            }
+
+            InstructionListInstruction instructionObject = instructionList.Instruction.Find(FindInstruction);
 
             if (instructionObject != null)
             {
