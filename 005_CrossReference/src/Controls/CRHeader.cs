@@ -158,7 +158,7 @@ namespace CrossReference.Controls
         public Boolean IsLocked
         {
             get { return isLocked; }
-            set { isLocked = true; }
+            set { isLocked = value; }
         }
 
         public Dictionary<string, List<DeviceInfo>> SpecificDeviceInfoDict
