@@ -453,7 +453,7 @@ namespace CrossReference.Controls
                 mnuFBDProgramName.AccessibleDescription = ResourceManager.Instance.GetDescription("FBD_PROGRAM_NAME");
 
                 mnuFBDBlockType.Text = ResourceManager.Instance.GetString("BLOCKTYPE_0");
-                mnuFBDBlockType.AccessibleDescription = ResourceManager.Instance.GetString("BLOCKTPYE_0");
+                mnuFBDBlockType.AccessibleDescription = ResourceManager.Instance.GetString("BLOCKTYPE_0");
 
                 mnuFBDDeviceAddress.Text = ResourceManager.Instance.GetString("FBD_DEVICE_ADDRESS_0");
                 mnuFBDDeviceAddress.AccessibleDescription = ResourceManager.Instance.GetString("FBD_DEVICE_ADDRESS_0");
