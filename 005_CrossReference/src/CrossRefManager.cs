@@ -195,7 +195,7 @@ namespace CrossReference
             DocMgr.Initialize();
             
             // CrossRefHeader and CRMain must already be set before this runs. If either is null,
-            // the NullReferenceException is swallowed by the empty catch and activation leaves the
+            // the NullReferenceException is logged by the catch and activation leaves the
             // handlers partly attached.
             ReleaseEventHandlers();
             // Handlers are removed first so that calling Activate again does not attach a second
@@ -207,9 +207,9 @@ namespace CrossReference
             this.CrossRefHeader.OperandTypeChanged += new EventHandler<OperandEventArgs>(DocMgr.CrossRefHeader_OperandTypeChanged);
             DocMgr.FormatCrossRefDataGrid += new EventHandler<PrgFileEventArgs>(CRMain.DocMgr_FormatCrossRefDataGrid);
          }
-         catch(Exception)
+         catch(Exception e)
          {
-            
+            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace));
          }
       }
 
@@ -342,10 +342,11 @@ namespace CrossReference
          }
          catch (Exception se)
          {
-            // If nobody subscribes to CrossRefErrors, the failure is dropped silently and nothing
-            // is logged.
+            // If nobody subscribes to CrossRefErrors, the failure goes to the error log.
             if (this.CrossRefErrors != null)
                CrossRefErrors(se);
+            else
+               ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(se.Message, se.StackTrace));
          }
       }
 
@@ -364,6 +365,8 @@ namespace CrossReference
          {
             if (this.CrossRefErrors != null)
                CrossRefErrors(se);
+            else
+               ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(se.Message, se.StackTrace));
          }
       }
 
@@ -449,8 +452,8 @@ namespace CrossReference
          this.CREditorMain.RefreshCrossReference();
          this.CrossRefEditorHeader.ActiveProgramFile = ProgramFileName;
          this.CREditorMain.SetGridSettings();
-         // This refreshes CrossRefHeader, the main header, even on the editor path.
-         this.CrossRefHeader.DoDataExchange(null);
+         // This refreshes CrossRefEditorHeader, the editor header.
+         this.CrossRefEditorHeader.DoDataExchange(null);
       }
 
       /// <param name="node"></param>
@@ -486,7 +489,7 @@ namespace CrossReference
             if (DocMgr.ActiveDocument.PrgFile.IsDRAVEVIOProtocol() && DocMgr.ActiveDocument.DRAVEVIOInfo != null)
             {
                string[] cxArray = deviceStr.Split('.');
-               // With two parts or fewer, OprndText is left as it was.
+               // With two parts or fewer, the device string is shown as it is.
                if (cxArray.Length > 2)
                {
                   string configurationAppCx = cxArray[0];
@@ -499,6 +502,10 @@ namespace CrossReference
                      cxArray[0] = DocMgr.ActiveDocument.DRAVEVIOInfo.ConfigureApplication[key];
                   }
                   activeCR.OprndText = cxArray[0] + "." + cxArray[1] + "." + cxArray[2];
+               }
+               else
+               {
+                  activeCR.OprndText = deviceStr;
                }
             }
             else
