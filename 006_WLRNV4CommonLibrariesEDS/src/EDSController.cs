@@ -83,9 +83,9 @@ namespace WLRNV4CommonLibraries.EDS
             }
             else if (importType == EnumEDSImportType.ProjectRegistered)
             {
-                // This looks in the project temporary folder itself, not in its EDS subfolder that
-                // GetEDSFileFullPath and EDSFileCopy use.
-                fullPath = EDSManager.Instance.FuncProjectTemporaryFolderPath() + Path.DirectorySeparatorChar + fileNameOnly;
+                // This looks in the EDS subfolder of the project temporary folder, the same one
+                // EDSFileCopy uses.
+                fullPath = EDSManager.Instance.FuncProjectTemporaryFolderPath() + EDSConstants.EDSImportFolder + Path.DirectorySeparatorChar + fileNameOnly;
             }
             else
             {
