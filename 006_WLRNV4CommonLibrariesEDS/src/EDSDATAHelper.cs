@@ -227,18 +227,19 @@ namespace WLRNV4CommonLibraries.EDS
             string[] spritDatas = input.Split(csvDelimter, StringSplitOptions.None);
 
             List<string> listString = new List<string>();
-            string prevSpritData = string.Empty;
+            string prevSpritData = null;
 
             for (int i = 0; i < spritDatas.Length; i++)
             {
-                if (prevSpritData == string.Empty)
+                if (prevSpritData == null)
                 {
                     if (spritDatas[i].StartsWith("\""))
                     {
                         // A single piece counts as a closed quote only if it ends in a quote that
                         // is not escaped by a backslash. A lone " piece is one character long, so
-                        // no escape char is found and the second Substring throws.
-                        if (spritDatas[i].EndsWith("\"")
+                        // it only opens a quote.
+                        if (1 < spritDatas[i].Length
+                            && spritDatas[i].EndsWith("\"")
                             && (GetLast2beforeChar(spritDatas[i]) != "\\"))
                         {
                             string csv = spritDatas[i].Substring(1);
@@ -266,7 +267,7 @@ namespace WLRNV4CommonLibraries.EDS
                         string csv = spritDatas[i].Substring(0, spritDatas[i].Length - 1);
                         csv = prevSpritData + "," + csv;
                         listString.Add(csv);
-                        prevSpritData = string.Empty;
+                        prevSpritData = null;
                     }
                     else
                     {
