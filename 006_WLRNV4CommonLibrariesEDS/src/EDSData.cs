@@ -7,7 +7,7 @@ namespace WLRNV4CommonLibraries.EDS
 {
     /// <summary>
     /// Only members marked DataMember are serialized; the import type, file names and the Fixed
-    /// list are left out and take default values after loading.
+    /// list are left out; the Fixed list is empty and the others take default values after loading.
     /// </summary>
     [DataContract]
     public class EDSDATA
@@ -31,6 +31,13 @@ namespace WLRNV4CommonLibraries.EDS
 
             //dataContractSerializerで読込んだ時のバックアップとして元の値を入れる
             this.EDSImportType = EnumEDSImportType.WindLDRRegistered;
+        }
+
+        [OnDeserializing]
+        private void OnDeserializingEDSDATA(StreamingContext context)
+        {
+            this.FixedList = new List<EDSDATA_FIXED>();
+            this.dicUndefinedByteData = new Dictionary<string, EDSDATA_PARAMS>();
         }
 
         public bool IsENIPData { get; set; }
