@@ -1173,6 +1173,7 @@ namespace WLRNV4CommonLibraries.EDS
                     {
                         if (!uint.TryParse(strArrValueStrings[itemCount], out EnumValue))
                         {
+                            itemCount++;
                             continue;
                         }
                     }
@@ -2659,7 +2660,7 @@ namespace WLRNV4CommonLibraries.EDS
                         if (EDSDATAHelper.IsPramX(parameter))
                         {
                             var param = addData.GetParam(parameter);
-                            if (param.data_size != null)
+                            if (param != null && param.data_size != null)
                             {
                                 dataBitSize = (int)param.data_size * 8;
                             }
@@ -2838,7 +2839,7 @@ namespace WLRNV4CommonLibraries.EDS
                                 int targetIndex = dataOffset / 8;
                                 if (isSizeBit) 
                                 {
-                                    byte[] valueByteArray = EDSDATAHelper.ConvertToByteArrayFromStrValue(param.data_type, param.default_data_values.ToString());
+                                    byte[] valueByteArray = CreateDefaultValueByteArray(param, (size + TO_BYTE_VAL - 1) / TO_BYTE_VAL);
                                     byte[] tempArray = new byte[valueByteArray.Length];
                                     int bitOffset = dataOffset % 8;
                                     EDSDATAHelper.WriteToByteArray(valueByteArray, tempArray, bitOffset, size);
@@ -2898,6 +2899,7 @@ namespace WLRNV4CommonLibraries.EDS
                                     if (assemParam.Item1 == assemParamCount)
                                     {
                                         dataOffset += (int)assemParam.Item2;
+                                        assemParamCount++;
                                         break;
                                     }
                                 }
