@@ -48,6 +48,8 @@ namespace FBDCompilationDeCompilation.CodeFile
 
         List<FBForCompilation> fbsfc = new List<FBForCompilation>();
 
+        private HashSet<IFunctionBlock> visiting = new HashSet<IFunctionBlock>();
+
         public FBDCompiler(ICircuitDiagram diagram)
         {
             this.diagram = diagram;
@@ -93,8 +95,9 @@ namespace FBDCompilationDeCompilation.CodeFile
                         fbFrom = ((PlugSocketEntity)fbHeadNode.InputConnectors[i].ConnectedWireList[0].SourceConnector.FunctionBlock).SourceFB;
                     }
                     // Output terminals are never added as sources, and a block already in the list
-                    // is not walked again, which ends the recursion on shared sources.
-                    if (fbFrom != null && !IsOutputTypeTerminal(fbFrom.FunctionBlockType) && !orgList.Contains(fbFrom))
+                    // or already being walked is not walked again, which ends the recursion on
+                    // shared sources and feedback loops.
+                    if (fbFrom != null && !IsOutputTypeTerminal(fbFrom.FunctionBlockType) && !orgList.Contains(fbFrom) && visiting.Add(fbFrom))
                     {
                         AddTree(orgList, fbFrom);
                         orgList.Add(fbFrom);
