@@ -62,6 +62,9 @@ namespace FBDScreenManager.AnalogFunctionBlocks
             {
                 gs.Graphics.DrawString(strCurrentValue, MyFont, brush, MyPoint);
             }
+
+            brush.Dispose();
+            MyFont.Dispose();
         }
     }
 }
