@@ -71,6 +71,7 @@ namespace FBDScreenManager.BasicFunctions
                     gs.Graphics.DrawString(presetstring + GlobalFunctions.ConvertUIntToHex(FunctionBlock.CurrentValue[2], "X8"),
                         font, System.Drawing.Brushes.Red, selectedRext.X + 30, selectedRext.Y + 45 + 10, format);
                 }
+                font.Dispose();
             }
         }
     }
