@@ -56,6 +56,7 @@ namespace FBDScreenManager.BasicFunctions.Counters
                 // counter views.
                 gs.Graphics.DrawString(curretString + currentValue, font, Brushes.Red, selectedRext.X + 30, selectedRext.Y + 45, format);
                 gs.Graphics.DrawString(presetstring + presetValue, font, Brushes.Red, selectedRext.X + 30, selectedRext.Y + 45 + 10, format);
+                font.Dispose();
             }
         }
     }
