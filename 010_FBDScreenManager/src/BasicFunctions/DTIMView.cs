@@ -54,6 +54,7 @@ namespace FBDScreenManager.BasicFunctions
                 drawingRectangle.Offset(0, 10);
                 gs.Graphics.DrawString(FunctionBlock.GetDataTypeSymbol(), fn, gs.NormalTextColorBrush, drawingRectangle, format);
             }
+            fn.Dispose();
         }
         public override void DrawFunctionBlockSpecificIformation(FBDGraphicsSettings gs)
         {
@@ -104,6 +105,7 @@ namespace FBDScreenManager.BasicFunctions
                         selectedRext = DrawStrinOnDecimalOrHexadecimalMode(gs, i, selectedRext, font, format, Yaxis, str);
                     }
                 }
+                font.Dispose();
             }
         }
         /// <summary>
