@@ -19,9 +19,11 @@ namespace FBDScreenManager.BasicFunctions
 
             MyRect.Height = MyRect.Height / 2;
             // Arial 10 scaled by the page scale, so at scale 2 the size is 20.
-            Font MyFont = new Font("Arial", 10f * gs.Graphics.PageScale, FontStyle.Regular);
-            StringFormat MyFormat = FBDGraphicsSettings.Settings.GetStringFormat();
-            gs.Graphics.DrawString(FunctionBlock.BlockSymbol, MyFont, gs.NormalTextColorBrush, MyRect, MyFormat);
+            using (Font MyFont = new Font("Arial", 10f * gs.Graphics.PageScale, FontStyle.Regular))
+            {
+                StringFormat MyFormat = FBDGraphicsSettings.Settings.GetStringFormat();
+                gs.Graphics.DrawString(FunctionBlock.BlockSymbol, MyFont, gs.NormalTextColorBrush, MyRect, MyFormat);
+            }
         }
     }
 }
