@@ -21,6 +21,7 @@ namespace FBDScreenManager.BasicFunctions
             var font = new Font("Arial", 10f * gs.Graphics.PageScale, System.Drawing.FontStyle.Regular);
             var format = FBDGraphicsSettings.Settings.GetStringFormat();
             gs.Graphics.DrawString(">1", font, gs.NormalTextColorBrush, rectangle, format);
+            font.Dispose();
 
             Pen doubleline = new Pen(WindLDROptionsData.FbdPreferences.TextColor);
             // The line runs from 5 to 12 units in from the left edge and 17 units below the top,
@@ -28,6 +29,7 @@ namespace FBDScreenManager.BasicFunctions
             var StarttangentPoint = new Point(rectangle.Left + 5, rectangle.Top + 17);
             var EndTangentPoint = new Point(rectangle.Left + 12, rectangle.Top + 17);
             gs.Graphics.DrawLine(doubleline, StarttangentPoint, EndTangentPoint);
+            doubleline.Dispose();
         }
     }
 }
