@@ -45,6 +45,7 @@ namespace FBDScreenManager.BasicFunctions
                 drawingRectangle.Offset(0, 10);
                 gs.Graphics.DrawString(FunctionBlock.GetDataTypeSymbol(), fn, gs.NormalTextColorBrush, drawingRectangle, format);
             }
+            fn.Dispose();
         }
         public override void DrawFunctionBlockSpecificIformation(FBDGraphicsSettings gs)
         {
@@ -91,6 +92,7 @@ namespace FBDScreenManager.BasicFunctions
                             font, Brushes.Red, selectedRext.X + 30, selectedRext.Y + Yaxis, format);
                     }
                 }
+                font.Dispose();
             }
         }
     }
