@@ -54,11 +54,13 @@ namespace FBDScreenManager.BasicFunctions
                     }
                     Rectangle rect = this.FunctionBlock.BlockRectangle;
                     Point MyPoint = new Point(rect.Right, rect.Top + (rect.Height / 2) + 5);
-                    SolidBrush brush = new SolidBrush(Color.Red);
-
-                    gs.Graphics.DrawString(strCurrentValue, MyFont, brush, MyPoint);
+                    using (SolidBrush brush = new SolidBrush(Color.Red))
+                    {
+                        gs.Graphics.DrawString(strCurrentValue, MyFont, brush, MyPoint);
+                    }
                 }
             }
+            MyFont.Dispose();
         }
     }
 }
