@@ -348,8 +348,8 @@ namespace FBDScreenManager
 
         /// <summary>
         /// Only the first two branches treat a vertical or horizontal segment. For a diagonal
-        /// segment, or a point off the line, sp and ep stay at (0,0), so only points with Y = 0
-        /// pass. For a horizontal segment the final test compares Y values only.
+        /// segment, or a point off the line, sp and ep stay at (0,0), so only the point (0,0)
+        /// passes. The final test compares both the Y and the X ranges.
         /// </summary>
         private static bool isBetween(PointF p1, PointF p2, PointF p)
         {
@@ -375,7 +375,7 @@ namespace FBDScreenManager
                 }
             }
 
-            return p.Y <= sp.Y && p.Y >= ep.Y;
+            return p.Y <= sp.Y && p.Y >= ep.Y && p.X <= sp.X && p.X >= ep.X;
         }
 
         /// <summary>
@@ -2077,13 +2077,14 @@ namespace FBDScreenManager
                 var fBDFont = FBDGraphicsSettings.Settings.FBDFont;
                 var stringformat = FBDGraphicsSettings.Settings.GetStringFormat();
                 // A new font with the same family, size and unit is created for each text object,
-                // and it is not disposed here.
+                // and it is disposed after drawing.
                 fBDFont = new Font(fBDFont.FontFamily, fBDFont.Size, fBDFont.Unit);
                 stringformat.FormatFlags = StringFormatFlags.FitBlackBox;
 
                 stringformat.Alignment = StringAlignment.Near;
                 stringformat.LineAlignment = StringAlignment.Near;
                 FBDGraphicsSettings.Settings.Graphics.DrawString(element.Text, fBDFont, Brushes.Black, element.TextObjectRect, stringformat);
+                fBDFont.Dispose();
             }
         }
 
