@@ -91,6 +91,8 @@ namespace FBDScreenManager.Counters
                                "X8"), MyFont1, Brushes.Red, MyRect1.X + 30, MyRect1.Y + 45 + 30, MyFormat1);
                     }
                 }
+
+                MyFont1.Dispose();
             }
         }
     }
