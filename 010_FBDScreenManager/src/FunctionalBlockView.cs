@@ -125,6 +125,8 @@ namespace FBDScreenManager
                     break;
             }
 
+            brush.Dispose();
+
             // Labels and marks are drawn after the body so they appear on top of it.
             DrawDeviceAddress(gs);
             DrawComment(gs);
@@ -499,8 +501,10 @@ namespace FBDScreenManager
                 page.AddArc(rectangle.X + rectangle.Width - 2, rectangle.Y + rectangle.Height - 2, 4, 4, 0, 90);
                 page.AddArc(rectangle.X, rectangle.Y + rectangle.Height - 2, 4, 4, 90, 90);
                 page.CloseAllFigures();
-                gs.Graphics.FillPath(new SolidBrush(Color.Snow), page);
+                gs.Graphics.FillPath(Brushes.Snow, page);
                 gs.Graphics.DrawPath(gryPen, page);
+                page.Dispose();
+                gryPen.Dispose();
                 Rectangle stringRectangle = rectangle;
                 stringRectangle.Y += 2;
 
@@ -508,6 +512,7 @@ namespace FBDScreenManager
                 tempFont = new Font(tempFont.FontFamily, tempFont.Size * WindLDROptionsData.LadderPreferences.ZoomFactor, tempFont.Unit);
 
                 gs.Graphics.DrawString(stringMessage, tempFont, gs.NormalTextColorBrush, stringRectangle, stringFormat);
+                tempFont.Dispose();
 
             }
         }
@@ -540,6 +545,7 @@ namespace FBDScreenManager
                     tempRectangle = new Rectangle(xPos, aa.StartPosition.Y - (int)tempSize.Height, (int)tempSize.Width + (2 * ScreenConstants.BlockOffset), (int)tempSize.Height);
                 }
                 gs.Graphics.DrawString(tempString, tempFont, gs.BlockCommentBrush, tempRectangle, stringFormat);
+                tempFont.Dispose();
             }
         }
 
@@ -645,6 +651,7 @@ namespace FBDScreenManager
                 deviceAddressRectangle = new Rectangle(xPos, aa.StartPosition.Y, (int)tempSize.Width + (2 * ScreenConstants.BlockOffset) + currentDeviceAddress.Length, FunctionBlock.BlockRectangle.Top - aa.StartPosition.Y);
             }
             gs.Graphics.DrawString(currentDeviceAddress, tempFont, gs.DeviceAddressBrush, deviceAddressRectangle, stringFormat);
+            tempFont.Dispose();
         }
 
         public virtual void DrawBlockSymbols(FBDGraphicsSettings gs)
@@ -670,6 +677,7 @@ namespace FBDScreenManager
                 blockRect.Offset(0, 10);
                 gs.Graphics.DrawString(FunctionBlock.GetDataTypeSymbol(), font, gs.NormalTextColorBrush, blockRect, stringFormat);
             }
+            font.Dispose();
         }
 
         protected void DrawSelectedMarks(Graphics graphicsObject)
@@ -745,7 +753,8 @@ namespace FBDScreenManager
                 {
                     this.hoveredRectangle = tempRectangle;
                     this.hoveredConnector = inputConnector;
-                    graphicsObject.DrawRectangle(new Pen(Brushes.DarkBlue, FBDGraphicsSettings.Settings.LineWidth), tempRectangle);
+                    using (Pen hoverPen = new Pen(Brushes.DarkBlue, FBDGraphicsSettings.Settings.LineWidth))
+                        graphicsObject.DrawRectangle(hoverPen, tempRectangle);
                     isAnyConnectorHovered = true;
                     return;
                 }
@@ -771,7 +780,8 @@ namespace FBDScreenManager
                 {
                     this.hoveredRectangle = tempRectangle;
                     this.hoveredConnector = outputConnector;
-                    graphicsObject.DrawRectangle(new Pen(Brushes.DarkBlue, FBDGraphicsSettings.Settings.LineWidth), tempRectangle);
+                    using (Pen hoverPen = new Pen(Brushes.DarkBlue, FBDGraphicsSettings.Settings.LineWidth))
+                        graphicsObject.DrawRectangle(hoverPen, tempRectangle);
                     isAnyConnectorHovered = true;
                     return;
                 }
