@@ -56,6 +56,7 @@ namespace FBDScreenManager.SpecialFunctionBlock
                 MyRect.Offset(0, 10);
                 gs.Graphics.DrawString(FunctionBlock.GetDataTypeSymbol(), MyFont, gs.NormalTextColorBrush, MyRect, MyFormat);
             }
+            MyFont.Dispose();
         }
     }
 }
