@@ -142,6 +142,7 @@ namespace FBDScreenManager
             drawFormat.Alignment = StringAlignment.Near;
             drawFormat.LineAlignment = StringAlignment.Near;
             graphics.DrawString(text, drawFont, System.Drawing.Brushes.Black, rectTextObject, drawFormat);
+            drawFont.Dispose();
         }
 
         /// <summary>
@@ -178,7 +179,10 @@ namespace FBDScreenManager
                     foreach (SizableRectThumbs item in Enum.GetValues(typeof(SizableRectThumbs)))
                     {
                         Rectangle dRect = this.DrawRectThumbs(item, rectTextObject);
-                        gs.DrawRectangle(new Pen(Color.DarkBlue), dRect);
+                        using (Pen thumbPen = new Pen(Color.DarkBlue))
+                        {
+                            gs.DrawRectangle(thumbPen, dRect);
+                        }
                         gs.FillRectangle(System.Drawing.Brushes.DarkBlue, dRect);
                     }
 
@@ -556,11 +560,15 @@ namespace FBDScreenManager
                 textObject.Height = originalRect.Height;
                 textObject.Width = originalRect.Width;
 
-                // The restore here changes only the local rectangle; the location, size and
-                // rectangle already written to the note above are kept as they are.
+                // When the check fails, the note's location, size and rectangle are set back to
+                // the rectangle from before this drag step.
                 if (!FBDScreenEntityManager.AdjustTextObjectPositionInsideEditor(textObject, new Point()))
                 {
                     originalRect = modifiedRect;
+                    textObject.Location = originalRect.Location;
+                    textObject.TextObjectRect = originalRect;
+                    textObject.Height = originalRect.Height;
+                    textObject.Width = originalRect.Width;
                 }
             }
         }
