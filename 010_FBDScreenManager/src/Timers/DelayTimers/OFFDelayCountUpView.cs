@@ -67,6 +67,7 @@ namespace FBDScreenManager.Timers.DelayTimers
                 MyRect.Offset(0, 10);
                 gs.Graphics.DrawString(FunctionBlock.GetDataTypeSymbol(), MyFont, gs.NormalTextColorBrush, MyRect, MyFormat);
             }
+            MyFont.Dispose();
         }
         /**
         * <summary>Drawing function block special Iformation</summary>
@@ -164,6 +165,7 @@ namespace FBDScreenManager.Timers.DelayTimers
                         start += 1;
                         MyRect1 = DrawStringOnDecimalOrHexadecimalMode(gs, start, MyRect1, MyFont1, MyFormat1, secOperands, updateYaxis);
                     }
+                    MyFont1.Dispose();
                 }
             }
         }
