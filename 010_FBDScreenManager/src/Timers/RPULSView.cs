@@ -71,6 +71,7 @@ namespace FBDScreenManager.Timers
                 rect.Offset(0, 10);
                 gs.Graphics.DrawString(this.FunctionBlock.GetDataTypeSymbol(), newFont, gs.NormalTextColorBrush, rect, sformat);
             }
+            newFont.Dispose();
         }
 
         public override void DrawFunctionBlockSpecificIformation(FBDGraphicsSettings gs)
@@ -154,6 +155,7 @@ namespace FBDScreenManager.Timers
                     gs.Graphics.DrawString(Display[2] + ":" + onTimeCurrent, newFont, Brushes.Red, rect.X + 30, rect.Y + 45 + 20, sformat);
                     gs.Graphics.DrawString(Display[3] + ":" + onTimeMaximum, newFont, Brushes.Red, rect.X + 30, rect.Y + 45 + 30, sformat);
                 }
+                newFont.Dispose();
             }
         }
     }
