@@ -66,6 +66,8 @@ namespace FBDScreenManager.Wire
                             connectorRectangle.Left - ScreenConstants.BlockOffset / 2, connectorRectangle.Top,
                             connectorRectangle.Right, connectorRectangle.Top);
             }
+
+            wirecolor.Dispose();
         }
 
         #region IFBWireEntity Members
