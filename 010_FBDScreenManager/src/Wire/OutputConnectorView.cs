@@ -61,6 +61,7 @@ namespace FBDScreenManager.Wire
                     connectorRectangle.Left, connectorRectangle.Top,
                     connectorRectangle.Right + ScreenConstants.BlockOffset / 2, connectorRectangle.Top);
             }
+            wirecolor.Dispose();
             //Draws the rounded cap at the wire edge
             DrawConnector(drawingSpace, gs.GetBrushes(connector),
                 new Point(connectorRectangle.Right, connectorRectangle.Top), connector.IsConnectedToBlock);
