@@ -172,6 +172,8 @@ namespace FBDScreenManager.Wire
             // The DrawPath draw is issued here and in no other place in this method.
             graphicsObject.Graphics.DrawPath(tmpTagLinePen, wirePath);
 
+            rectStart = Rectangle.Empty;
+            rectEnd = Rectangle.Empty;
             if (!IsWireTransparent)
             {
                 if (IsSelected)
@@ -195,6 +197,9 @@ namespace FBDScreenManager.Wire
             {
                 // New pens replace the shared ones, which undoes the width and cap changes
                 // GetDrawingPen made to the shared instances.
+                graphicsObject.NormalPen?.Dispose();
+                graphicsObject.SimulationPen?.Dispose();
+                graphicsObject.ExecutionOnPen?.Dispose();
                 graphicsObject.NormalPen = new Pen(Brushes.Black, 1.5f);
                 graphicsObject.SimulationPen = new Pen(Brushes.Blue);
                 graphicsObject.ExecutionOnPen = new Pen(Brushes.Red);
@@ -223,6 +228,7 @@ namespace FBDScreenManager.Wire
             graphicsObject.DrawEllipse(blackPen, rectangle1);
 
             graphicsObject.FillEllipse(Brushes.Black, rectangle1);
+            blackPen.Dispose();
         }
 
         /// <summary>
@@ -294,6 +300,7 @@ namespace FBDScreenManager.Wire
                     }
                 }
             }
+            magentaPen.Dispose();
         }
         /// <summary>
         /// This method will check mouse hover on the wire's blue rectangle
