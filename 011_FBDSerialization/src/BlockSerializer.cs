@@ -51,13 +51,14 @@ namespace FBDSerialization
         }
 
         /// <summary>
-        /// A null operand writes no bytes at all, not even a zero length. ReadOperand always reads
+        /// A null operand writes a zero length and no name bytes. ReadOperand always reads
         /// a length field first.
         /// </summary>
         protected void WriteOperand(DataBuffer buffer, OperandStruct operand)
         {
             if (operand == null)
             {
+                buffer.Add(0);
                 return;   
             }
             // The allocation number is written unless it is longer than one character and starts
