@@ -104,8 +104,8 @@ namespace FBDSerialization.Factory
             serializerCollection.Add(FBType.NAND, new delSerializer(GetNANDSerializer));
             serializerCollection.Add(FBType.OR, new delSerializer(GetORSerializer));
             serializerCollection.Add(FBType.NOR, new delSerializer(GetNORSerializer));
-            serializerCollection.Add(FBType.XOR, new delSerializer(GetORSerializer));
-            serializerCollection.Add(FBType.XNOR, new delSerializer(GetNORSerializer));
+            serializerCollection.Add(FBType.XOR, new delSerializer(GetXORSerializer));
+            serializerCollection.Add(FBType.XNOR, new delSerializer(GetXNORSerializer));
             serializerCollection.Add(FBType.NOT, new delSerializer(GetNOTSerializer));
             serializerCollection.Add(FBType.CUD, new delSerializer(GetUpDownCounterSerializer));
             serializerCollection.Add(FBType.TRUTHTABLE, new delSerializer(GetTruthTableSerializer));
