@@ -188,8 +188,8 @@ namespace FBDSerialization.FunctionBlocks
             buffer.Add(formattedText.IsScrollSelected ? (byte)0x80 : (byte)0);
 
             buffer.Add(Convert.ToByte(formattedText.IsDirectText));
-            // The list is written only when the ID is 0, but ReadFormattedTextParameter decides on
-            // IsDirectText instead. The two conditions must agree, or the reader and writer fall
+            // The list is written only when the ID is 0, and ReadFormattedTextParameter decides on
+            // the ID as well. The two conditions must agree, or the reader and writer fall
             // out of step.
             buffer.Add(formattedText.FormattedTextID);
 
@@ -310,9 +310,9 @@ namespace FBDSerialization.FunctionBlocks
             formatedTextData.IsDirectText = binaryReader.ReadBoolean();
             formatedTextData.FormattedTextID = binaryReader.ReadInt32();
 
-            // The text list is present only when the direct-text flag is set; otherwise the stream
+            // The text list is present only when the ID is 0; otherwise the stream
             // ends after the ID.
-            if (formatedTextData.IsDirectText)
+            if (formatedTextData.FormattedTextID == 0)
             {
                 int nCount = 0;
                 nCount = binaryReader.ReadInt32();
