@@ -189,19 +189,16 @@ namespace FBDSerialization.SpecialFunctionBlocks
             buffer.Add(count);
             foreach (WeeklyParameter parameter in weekTimerConfiguration.WeekParameterList)
             {
-                // The prefix here is the character count, while the reader treats it as a UTF-8
-                // byte count; the two agree only while every character encodes to one byte. Tick
-                // strings are digits and always satisfy this.
-                buffer.Add(parameter.ParameterName.Length);
-                buffer.Add(parameter.ParameterName);
+                // The prefix is the UTF-8 byte count, which is what the reader consumes. Tick
+                // strings are digits, so their character count equals their byte count.
+                buffer.Add(Encoding.UTF8.GetByteCount(parameter.ParameterName));
+                buffer.Add(Encoding.UTF8.GetBytes(parameter.ParameterName));
 
-                // Each parameter needs non-null OnSettingDay and OFFSettingDay lists here, while
-                // the reader leaves them null when a count is zero.
                 buffer.Add(parameter.OnSettingDay.Count);
                 foreach (string onSettingDay in parameter.OnSettingDay)
                 {
-                    buffer.Add(onSettingDay.Length);
-                    buffer.Add(onSettingDay);
+                    buffer.Add(Encoding.UTF8.GetByteCount(onSettingDay));
+                    buffer.Add(Encoding.UTF8.GetBytes(onSettingDay));
                 }
                 buffer.Add(parameter.OnSettingTime.Ticks.ToString().Length);
                 buffer.Add(parameter.OnSettingTime.Ticks.ToString());
@@ -209,8 +206,8 @@ namespace FBDSerialization.SpecialFunctionBlocks
                 buffer.Add(parameter.OFFSettingDay.Count);
                 foreach (string ofSettingDay in parameter.OFFSettingDay)
                 {
-                    buffer.Add(ofSettingDay.Length);
-                    buffer.Add(ofSettingDay);
+                    buffer.Add(Encoding.UTF8.GetByteCount(ofSettingDay));
+                    buffer.Add(Encoding.UTF8.GetBytes(ofSettingDay));
                 }
                 buffer.Add(parameter.OFFSettingTime.Ticks.ToString().Length);
                 buffer.Add(parameter.OFFSettingTime.Ticks.ToString());
