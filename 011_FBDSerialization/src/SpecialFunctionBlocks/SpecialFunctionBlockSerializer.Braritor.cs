@@ -129,18 +129,18 @@ namespace FBDSerialization.SpecialFunctionBlocks
                 WriteDataToBuffer(buffer, currentBlock.GetOperandStruct(index).AllocationNumber);
             }
 
-            WriteDataToBuffer(buffer, currentBlock.ARAMPConfigurationData.ReversibleControl.ToString());
-            WriteDataToBuffer(buffer, currentBlock.ARAMPConfigurationData.OperationMode.ToString());
-            WriteDataToBuffer(buffer, currentBlock.ARAMPConfigurationData.NoOfSteps.ToString());
-            WriteDataToBuffer(buffer, currentBlock.ARAMPConfigurationData.StartStepNo.ToString());
-            WriteDataToBuffer(buffer, currentBlock.ARAMPConfigurationData.InterruptStepNo.ToString());
-
             // When the table is empty, one default step keyed 1 is added before writing, so the
-            // stream holds a step record even though NoOfSteps may say zero. A reader trusting
-            // NoOfSteps would then leave that record unread and misalign later fields.
+            // stream holds a step record. The step count written is the number of records that
+            // follow, so the reader consumes exactly those records.
             SortedList<int, RampTableSetting> rampTableSettings = currentBlock.ARAMPConfigurationData.GetRampTableSettingList();
             if (rampTableSettings.Count.Equals(0))
                 rampTableSettings.Add(1, new RampTableSetting());
+
+            WriteDataToBuffer(buffer, currentBlock.ARAMPConfigurationData.ReversibleControl.ToString());
+            WriteDataToBuffer(buffer, currentBlock.ARAMPConfigurationData.OperationMode.ToString());
+            WriteDataToBuffer(buffer, rampTableSettings.Count.ToString());
+            WriteDataToBuffer(buffer, currentBlock.ARAMPConfigurationData.StartStepNo.ToString());
+            WriteDataToBuffer(buffer, currentBlock.ARAMPConfigurationData.InterruptStepNo.ToString());
 
             foreach (KeyValuePair<int, RampTableSetting> step in rampTableSettings)
             {
