@@ -372,7 +372,7 @@ namespace WindOINV4.WNVHelp
         public static void SecurityCellDoubleClick(DataGridViewX dgvSecurityGroup, DataGridViewCellEventArgs e)
         {
             //Double click only have effect in display column or input column.
-            if (e.ColumnIndex > 1)
+            if (e.RowIndex >= 0 && e.ColumnIndex > 1)
             {
                 // Any value other than Permitted, including an empty one, switches to Permitted.
                 // The double-click therefore toggles only between the two settings.
