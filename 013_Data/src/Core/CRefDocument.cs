@@ -564,7 +564,7 @@ namespace Data.Core
           objDevice.Key = strDevice;
           objDevice.ProgramFileName = this.DocMgr.ActiveDocument.PrgFile.Name;
           objDevice.TagFileName = this.DocMgr.ActiveDocument.PrgFile.TagFileName;
-          objDevice.DevProp = objDevice.DevProp;
+          objDevice.DevProp = this.ActiveDevProp;
         }
         return ((TCE.ICore.Data.Device)objDevice);
       }
@@ -591,7 +591,7 @@ namespace Data.Core
       {
         strIndex = index.ToString();
       }
-      digit -= strIndex.Length;
+      digit = Math.Max(0, digit - strIndex.Length);
       return (DevProp.Symbol + DevProp.Seprator + string.Format("{0," + digit.ToString() + "}", "").Replace(" ", "0") + strIndex);
     }
 
