@@ -296,8 +296,8 @@ namespace Data.Core
                         DeviceDisplayProperty = null;
                     }
 
-                    // Missing properties make Open return false. Exceptions, by contrast, are only
-                    // printed, and true is still returned.
+                    // Missing properties make Open return false. Exceptions are printed and also
+                    // make Open return false.
                     if (null == DeviceProperties)
                     {
                         result = false;
@@ -327,6 +327,7 @@ namespace Data.Core
             catch (Exception ex)
             {
                 Debug.Print(ex.Message);
+                result = false;
             }
 
             return result;
@@ -339,7 +340,7 @@ namespace Data.Core
                 string xRefPath = DocMgr.WorkingPath + Path.DirectorySeparatorChar + prgFile.XRefFileName;
                 // Type 2 only resets and rereads cross references, keeping the existing devices.
                 // Other types clear Devices and reread the whole tag file. Exceptions are printed
-                // and true is always returned.
+                // and false is returned.
                 if (prgFile.Type == 2)
                 {
                     // The bare file name is used only when no cross-reference list is supplied and
@@ -362,7 +363,7 @@ namespace Data.Core
                 {
                     // The reader receives the working document, which is set to this one when none
                     // is active.
-                    TagReader tr = new TagReader(DocMgr.WorkingPath + Path.DirectorySeparatorChar + prgFile.TagFileName, "", (DeviceType)prgFile.Type);
+                    TagReader tr = new TagReader(String.IsNullOrEmpty(DocMgr.WorkingPath) ? prgFile.TagFileName : DocMgr.WorkingPath + Path.DirectorySeparatorChar + prgFile.TagFileName, "", (DeviceType)prgFile.Type);
                     Devices.Clear();
                     if (docMgr.ActiveDocument == null)
                     {
@@ -376,6 +377,7 @@ namespace Data.Core
             catch (Exception ex)
             {
                 Debug.Print(ex.Message);
+                return false;
             }
 
             return true;
@@ -396,8 +398,8 @@ namespace Data.Core
                     docMgr.ActiveDocument = this;
                 }
                 // Keys in the dictionary are expected in upper invariant case. Without a match the
-                // reader receives null and false is returned. If an exception is logged, the last
-                // result value is returned.
+                // reader receives null and false is returned. If an exception is logged, false is
+                // returned.
                 if (crossReferenceDataDict.ContainsKey(prgFile.TagFileName.ToUpperInvariant()))
                 {
                     tr.ReadCRW(Devices, docMgr, this, crossReferenceDataDict[prgFile.TagFileName.ToUpperInvariant()]);
@@ -412,6 +414,7 @@ namespace Data.Core
             catch (Exception ex)
             {
                 Logger.Default.Log(ex);
+                result = false;
             }
             return result;
 
@@ -433,13 +436,12 @@ namespace Data.Core
 
             foreach (TCE.ICore.Data.CrossReference importedxRef in Addeddevice.CrossRefList)
             {
-                // Lookup uses the address without spaces, but a new device is added under the
-                // unspaced-as-given AllocationNo. If that key differs from the stripped form, Add
-                // can throw on a later call. Only the first cross reference in the list is added.
+                // Lookup and add both use the address without spaces. Only the first cross
+                // reference in the list is added.
                 if (!Devices.TryGetValue(Addeddevice.AllocationNo.Replace(" ", ""), out Tdev))
                 {
                     Tdev = new Device(Addeddevice.AllocationNo);
-                    Devices.Add(Addeddevice.AllocationNo, Tdev);
+                    Devices.Add(Addeddevice.AllocationNo.Replace(" ", ""), Tdev);
                 }
                 Tdev.CrossRefList.Add(importedxRef);
                 Tdev.Used++;
@@ -484,8 +486,8 @@ namespace Data.Core
                 IDevice UpdateDev = null;
                 if (Devices.TryGetValue(Updateddevice.AllocationNo.Replace(" ", ""), out UpdateDev) && (UpdateDev.CrossRefList != null))
                 {
-                    // Only the first existing cross reference is compared. Either way the loop
-                    // breaks at once, which keeps the modified list from being enumerated again.
+                    // Every existing cross reference is compared. The loop breaks right after a
+                    // replacement, which keeps the modified list from being enumerated again.
                     foreach (TCE.ICore.Data.CrossReference Cref in UpdateDev.CrossRefList)
                     {
                         if (Cref.Equals(oldCrossRef))
@@ -502,12 +504,11 @@ namespace Data.Core
                             UpdateDev.CrossRefList.Add(xRef);
                             break;
                         }
-                        else
-                        {
-                            UpdateDev.CrossRefList.Add(xRef);
-                            UpdateDev.Used++;
-                            break;
-                        }
+                    }
+                    if (!isFound && UpdateDev.CrossRefList.Count > 0)
+                    {
+                        UpdateDev.CrossRefList.Add(xRef);
+                        UpdateDev.Used++;
                     }
                 }
                 if (isFound)
@@ -1097,11 +1098,12 @@ namespace Data.Core
                 File.Delete(path2);
             }
             // Create file
-            FileStream fs = new FileStream(path2, FileMode.Create);
-
-            // Write converted byte array into binary file
-            fs.Write(array, 0, array.Length);
-            fs.Close();
+            using (FileStream fs = new FileStream(path2, FileMode.Create))
+            {
+                // Write converted byte array into binary file
+                fs.Write(array, 0, array.Length);
+                fs.Close();
+            }
             return true;
 
         }
