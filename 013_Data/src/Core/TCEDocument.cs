@@ -79,6 +79,7 @@ namespace Data.Core
 			LastSelectedPrgFileName = string.Empty;
 
 			ClearDeviceTable();
+			dataTables[("DeviceTable")] = DeviceTable;
 
 			grd.Clear();
 			blockEvents = false;
@@ -346,8 +347,8 @@ namespace Data.Core
 		/// <param name="oldCrossRef"></param>
 		public override void UpdateCrossRef(Device Updateddevice, TCE.ICore.Data.CrossReference oldCrossRef)
 		{
-			// For each cross-reference of the updated device, only the first entry of the stored
-			// list is examined. If it matches oldCrossRef it is replaced; otherwise the new
+			// For each cross-reference of the updated device, the stored list is searched for
+			// oldCrossRef. If an entry matches it is replaced; otherwise the new
 			// cross-reference is appended and Used is incremented. The loop stops after the first
 			// replacement.
 			bool bFound = false;
@@ -373,12 +374,11 @@ namespace Data.Core
 							device.CrossRefList.Add(crossref);
 							break;
 						}
-						else
-						{
-							device.CrossRefList.Add(crossref);
-							device.Used++;
-							break;
-						}
+					}
+					if (bFound == false && device.CrossRefList.Count > 0)
+					{
+						device.CrossRefList.Add(crossref);
+						device.Used++;
 					}
 				}
 				if (bFound)
