@@ -366,27 +366,26 @@ namespace Data.Core
 					}
 
 					// These child elements are read unconditionally. If one is absent, the
-					// iterator's Current is not positioned on that child, so the value read here
-					// may not belong to it.
+					// matching field is set to an empty string.
 					XPathNodeIterator DeviceIDitr = deviceNode.SelectChildren(CONST.DEVICEID, string.Empty);
 					DeviceIDitr.MoveNext();
 					tmpNode = DeviceIDitr.Current;
-					device.DeviceID = tmpNode.InnerXml;
+					device.DeviceID = DeviceIDitr.CurrentPosition > 0 ? tmpNode.InnerXml : string.Empty;
 
 					XPathNodeIterator DeviceAddressitr = deviceNode.SelectChildren(CONST.DEVICEADDRESS, string.Empty);
 					DeviceAddressitr.MoveNext();
 					tmpNode = DeviceAddressitr.Current;
-					device.DeviceAddress = tmpNode.InnerXml;
+					device.DeviceAddress = DeviceAddressitr.CurrentPosition > 0 ? tmpNode.InnerXml : string.Empty;
 
 					XPathNodeIterator PortNoitr = deviceNode.SelectChildren(CONST.PORTNO, string.Empty);
 					PortNoitr.MoveNext();
 					tmpNode = PortNoitr.Current;
-					device.PortNo = tmpNode.InnerXml;
+					device.PortNo = PortNoitr.CurrentPosition > 0 ? tmpNode.InnerXml : string.Empty;
 
 					XPathNodeIterator Bititr = deviceNode.SelectChildren(CONST.BIT, string.Empty);
 					Bititr.MoveNext();
 					tmpNode = Bititr.Current;
-					device.Bit = tmpNode.InnerXml;
+					device.Bit = Bititr.CurrentPosition > 0 ? tmpNode.InnerXml : string.Empty;
 
 					XPathNodeIterator crossreferenceiterator = deviceNode.SelectChildren(CONST.CROSSREFERENCE, string.Empty);
 
@@ -691,17 +690,22 @@ namespace Data.Core
 
 		/// <summary>
 		/// BinaryFormatter is limited by CrossReferenceBinder to an allowlist of types. The stream
-		/// is closed only on success, so an exception leaves the file handle open until it is
-		/// finalized.
+		/// is closed whether or not deserialization succeeds.
 		/// </summary>
 		private List<DeviceInfo> DerializeCRWLst(string filePath)
 		{
 			BinaryFormatter formatter = new BinaryFormatter();
 			formatter.Binder = new CrossReferenceBinder();
 			FileStream istream = new FileStream(filePath, FileMode.Open);
-			List<DeviceInfo> lst = (List<DeviceInfo>)formatter.Deserialize(istream);
-			istream.Close();
-			return lst;
+			try
+			{
+				List<DeviceInfo> lst = (List<DeviceInfo>)formatter.Deserialize(istream);
+				return lst;
+			}
+			finally
+			{
+				istream.Close();
+			}
 		}
 
 		/// <summary>
