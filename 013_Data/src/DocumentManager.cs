@@ -494,8 +494,10 @@ namespace Data
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace));
+                return false;
             }
             return true;
         }
@@ -678,7 +680,7 @@ namespace Data
                 // Symbols are compared after stripping spaces and everything from the first digit
                 // on, so "D 100" gives "D".
                 var deviceProperty = devicePropertyData.FirstOrDefault(p => p.Value.Symbol == symbolFlag).Value;
-                if (!symbolFlag.Equals("D") && deviceProperty.WordBit == "Word")
+                if (!symbolFlag.Equals("D") && deviceProperty != null && deviceProperty.WordBit == "Word")
                 {
                     isChecked = true;
                 }
@@ -807,9 +809,9 @@ namespace Data
                 docPair.Value.ClearDataTables();
             }
             // Leaves the main set empty and no main active document; an editor document, if set,
-            // is cleared instead by ActiveDocument's setter.
+            // is kept.
             Documents.Clear();
-            ActiveDocument = null;
+            activeDocument = null;
         }
 
         public void ClearEditor()
