@@ -54,7 +54,7 @@ namespace Data.Gradual
 
             // The start nibble moves by 2, so each link covers one even/odd digit pair, such as
             // nibbles 0-1 and 2-3.
-            for (i = 0; i <= uiNibbleMax; i = (uint)(i + 2))
+            for (i = 0; i < uiNibbleMax; i = (uint)(i + 2))
             {
                     Common.Utility.NIBBLELINK_DATA ND = new Common.Utility.NIBBLELINK_DATA();
                     ND.m_iCountOfNibbles = 2;
