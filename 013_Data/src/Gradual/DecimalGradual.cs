@@ -108,6 +108,7 @@ namespace Data.Gradual
             }
             catch (Exception)
             {
+                return false;
             }
 
             return true;
