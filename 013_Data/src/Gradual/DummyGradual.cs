@@ -34,7 +34,9 @@ namespace Data.Gradual
 
              foreach (KeyValuePair<string, IDevice> pair in Devices)
              {
-                 // Devices that already have an allocation number are skipped entirely.
+                 int iKey;
+                 if (!string.IsNullOrEmpty(pair.Value.AllocationNo) && int.TryParse(pair.Key, out iKey) && iMax < iKey) iMax = iKey;
+                 // Devices that already have an allocation number get no row.
                  if(string.IsNullOrEmpty(pair.Value.AllocationNo))
                  {
                       DevRow = DeviceTable.NewRow();
