@@ -234,6 +234,7 @@ namespace Data.Gradual
             }
             catch (Exception)
             {
+                return false;
             }
 
             return true;
@@ -253,7 +254,7 @@ namespace Data.Gradual
             else
                 strTemp = iIndex.ToString();
 
-            digit = digit - strTemp.Length;
+            digit = Math.Max(0, digit - strTemp.Length);
             // The number is left-padded with zeros to the digit count. For example, digit 4 and
             // "1A" give Symbol + separator + "001A". A negative width adds no padding.
             return Symbol + devProp.Seprator + (String.Format("{0," + digit.ToString() + "}", "").Replace(" ", "0") + strTemp);
@@ -407,7 +408,8 @@ namespace Data.Gradual
         {
             uint uiTemp = (uint)min;
             // The address is valid only if stepping through the pattern from min reaches it. If
-            // the counter wraps back to min, the search stops.
+            // the counter wraps back to min, the search stops. The caller passes data, min and
+            // max already reread as hex for gradual other than "16", so no conversion is needed.
             while (uiTemp <= (uint)max)
             {
                 if (uiTemp == data)
