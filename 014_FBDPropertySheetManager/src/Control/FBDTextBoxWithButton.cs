@@ -152,6 +152,10 @@ namespace FBDPropertySheetManager.Control
                     // Empty input maps to allocation number "0", the single blank data type.
                     allocationNumber = "0";
                 }
+                else if (!(value is ExpandedProperty))
+                {
+                    allocationNumber = value.ToString();
+                }
                 else if (((ExpandedProperty)value).ParentProperty.Name.ToString().Contains("TagName"))
                 {
                     int value1 = 0;
@@ -165,8 +169,8 @@ namespace FBDPropertySheetManager.Control
                     string[] propertyNameParts = propertyName.Split('_');
                     if (propertyNameParts.Length > 1)
                     {
-                        // Unlike the "TagName" path above, this index is used without subtracting
-                        // 1.
+                        // Input names count from 0 in the sheets (Input_0 is operand 0), so the
+                        // index is used without subtracting 1.
                         short opNumber = Convert.ToInt16(propertyNameParts[1]);
                         allocationNumber = ((FBDPropertyGridItem)context.Instance).FunctionBlock.GetOperandStruct(opNumber).AllocationNumber;
                     }
@@ -251,9 +255,8 @@ namespace FBDPropertySheetManager.Control
                     {
                         
                         
-                            // Unlike the other cases, this name is compared without trimming, so
-                            // surrounding spaces make the tag editor open instead.
-                            if (propertyName == resourceInstance.GetMLString("FBD_LOGGING_DATASETTINGS_0", "Data Settings"))
+                            // Like the other cases, this name is compared after trimming.
+                            if (propertyName.Trim() == resourceInstance.GetMLString("FBD_LOGGING_DATASETTINGS_0", "Data Settings").Trim())
                             {
                                 propertySheetObj.DelUpdateSpecialInstructionRung(2024, new int[] { 1 });
                             }
