@@ -39,9 +39,8 @@ namespace FBDPropertySheetManager.PropertyClasses
                 return string.Empty;
 
             allocationNumber = (PropertyInfo as FBDPropertyGridItem).FunctionBlock.GetOperandStruct(operandNumber).AllocationNumber;
-            // The looked-up address is not returned; callers of this overload always get an empty
-            // string.
-            return string.Empty;
+            // The looked-up address is returned to callers of this overload.
+            return allocationNumber;
         }
 
         /// <summary>
