@@ -230,9 +230,10 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
                     {
                         ((FBDDataClasses.BasicDrawing.FunctionalBlocks.FunctionBlock)objFunctionBlock).SetOperandStructValue(2, operandStructList[2].AllocationNumber.ToString());
                         mapPropertyValue[e.Property.Name] = e.Value;
-                        // A tag or comment edit also overwrites DeviceAddress_n with the value
+                        // A tag edit also overwrites DeviceAddress_n with the value
                         // typed in, under the index parsed from the name.
-                        mapPropertyValue["DeviceAddress_" + index.ToString()] = e.Value;
+                        if (e.Property.Name.StartsWith("TagName_"))
+                            mapPropertyValue["DeviceAddress_" + index.ToString()] = e.Value;
                         isTagSymbol = true;
                         UpdateTagNameChangeFlag(index, isTagSymbol);
                     }
