@@ -122,7 +122,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
         {
             // The Data Settings row always starts with an empty value because it only opens the
             // button dialog.
-            mapPropertyValue["Data Settings"] = string.Empty;
+            mapPropertyValue[XMLResourceManager.Default.GetMLString("FBD_LOGGING_DATASETTINGS_0", "Data Settings")] = string.Empty;
         }
         #endregion
         #region Protected Methods
