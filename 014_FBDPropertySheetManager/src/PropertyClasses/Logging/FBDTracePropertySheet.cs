@@ -224,9 +224,8 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
                     {
                         ((FBDDataClasses.BasicDrawing.FunctionalBlocks.FunctionBlock)objFunctionBlock).SetOperandStructValue(2, operandStructList[2].AllocationNumber.ToString());
                         mapPropertyValue[e.Property.Name] = e.Value;
-                        // The value typed for a tag or comment is also written into
-                        // DeviceAddress_n.
-                        mapPropertyValue["DeviceAddress_" + index.ToString()] = e.Value;
+                        // DeviceAddress_n keeps the stored operand address.
+                        mapPropertyValue["DeviceAddress_" + index.ToString()] = operandStructList[index].AllocationNumber;
                         isTagSymbol = true;
                         UpdateTagNameChangeFlag(index, isTagSymbol);
                     }
