@@ -739,7 +739,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 		/// </summary>
 		public override void SetPropertyCount()
 		{
-			base.totalProperties = 21;
+			base.totalProperties = 24;
 		}
 
 		/// <summary>
