@@ -244,7 +244,10 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 functionBlock.SetOperandStructValue(3, groupNumber.ToString());
             }
 
-            mapPropertyValue[strCell] = e.Value;
+            if (result)
+            {
+                mapPropertyValue[strCell] = e.Value;
+            }
             return result;
         }
 
