@@ -216,7 +216,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         CreateTextBoxControlAndSetPropertyValue(inputProperty, strTagText, columnControlList);
 
                         // Create Comment column text box control and set text value from operand structure
-                        string strCmtText = symbolTable.GetComment(mapPropertyValue[inputProperty].ToString());
+                        string strCmtText = symbolTable.GetComment(strAllocNumber);
                         inputProperty = "Comment_" + count1.ToString();
                         CreateTextBoxControlAndSetPropertyValue(inputProperty, strCmtText, columnControlList);
                         mapColControls.Add(count1, columnControlList);
