@@ -76,12 +76,12 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 string strTagText = symbolTable.GetTagName(strAllocationText);
                 strTagText = (strTagText == string.Empty) ? strAllocationText : strTagText;
 
-                // The map keeps the address, while the block's operand gets the tag text (or the
-                // address when there is no tag).
-                mapPropertyValue[inputProperty] = strAllocationText;
+                // The map keeps the tag text (or the address when there is no tag), while the
+                // block's operand gets the address.
+                mapPropertyValue[inputProperty] = strTagText;
                 inputProperty = InputInverted + index.ToString();
                 mapPropertyValue[inputProperty] = FunctionBlock.InputConnectors[index].IsInverted ? true : false;
-                functionBlock.SetOperandStructValue(index, strTagText);
+                functionBlock.SetOperandStructValue(index, strAllocationText);
             }
             mapPropertyValue[OutPutInverted] = FunctionBlock.OutputConnectors[0].IsInverted ? true : false;
         }
@@ -148,8 +148,11 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 }
             }
 
-            // The entered value is stored even when validation fails and result is false.
-            mapPropertyValue[strCell] = e.Value;
+            // The entered value is stored only when it was accepted.
+            if (result)
+            {
+                mapPropertyValue[strCell] = e.Value;
+            }
             return result;
         }
     }
