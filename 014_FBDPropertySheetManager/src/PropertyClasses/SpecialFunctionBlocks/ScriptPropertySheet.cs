@@ -208,9 +208,12 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     }
                 }
             }
-            // Runs on every path, so a rejected input value is still written to the map while
-            // false is returned.
-            mapPropertyValue[propName] = e.Value;
+            // Runs only when the value was accepted, so a rejected input value is not written to
+            // the map.
+            if (state)
+            {
+                mapPropertyValue[propName] = e.Value;
+            }
             return state;
         }
 
@@ -311,13 +314,12 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                             break;
                         case 1:
                             {
-                                // Matches any TagName_ suffix, so this case also runs for a row-1
-                                // edit.
-                                if (GlobalFunctions.IsValueChangedFromDialog && e.Property.Name.StartsWith("TagName_"))
+                                // From the dialog, only the row-2 tag name is handled here.
+                                if (GlobalFunctions.IsValueChangedFromDialog && e.Property.Name == "TagName_2")
                                 {
-                                    // Shifts the index by one so this case reads operand 1, the
-                                    // execution result, and writes row 2.
-                                    listIndex = listIndex + 1;
+                                    // Row 2 is the execution result, so this case reads operand 1
+                                    // and writes row 2.
+                                    listIndex = 2;
                                     if (HelperFunctions.ValidateOperands(instructionName, Convert.ToString(commandID), dwDataType, true, fbScript.GetOperandStruct(listIndex - 1).AllocationNumber, listIndex + 1, false, -1, ref byRetError) == false)
                                     {
                                         return false;
