@@ -241,9 +241,11 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 }
             }
 
-            // The raw value is always written back here, even when validation failed and false is
-            // returned.
-            mapPropertyValue[propertyName] = e.Value;
+            // The raw value is written back here only when validation passed.
+            if (retStatus)
+            {
+                mapPropertyValue[propertyName] = e.Value;
+            }
             return retStatus;
         }
         
