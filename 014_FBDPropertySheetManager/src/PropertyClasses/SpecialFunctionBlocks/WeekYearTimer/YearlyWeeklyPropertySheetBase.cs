@@ -193,6 +193,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
             for (int iCount = 0; iCount < FunctionBlock.ListOfSecondryOperands.Count; iCount++)
             {
                 OperandStruct operand = FunctionBlock.GetOperandStruct(iCount);
+                listOfControls = new List<System.Windows.Forms.Control>();
                 // Row numbers start at 1, so secondary operand 0 fills DeviceAddress_1, TagName_1
                 // and Comment_1.
                 iResCount++;
@@ -211,7 +212,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
                 string cmt = symbolTable.GetComment(mapPropertyValue[strKey].ToString());
                 strKey = "Comment_" + iResCount.ToString();
                 CreateTextBoxControlAndSetPropertyValue(strKey, cmt, listOfControls);
-                // Every row and both check boxes share the same control list object.
+                // Each row has its own control list. Both check boxes join the last row's list.
                 // Dictionary.Add throws on a repeated row number.
                 mapColControls.Add(iResCount, listOfControls);
             }
