@@ -21,8 +21,8 @@ namespace FBDPropertySheetManager.PropertyClasses.Terminals
   public class AnalogInputProperty : PropertyClassess.FBDPropertySheetBase
   {
       /// <summary>
-      /// Decided once in the constructor; later block-number edits add or remove the min/max rows
-      /// but never change this flag.
+      /// Decided in the constructor; later block-number edits add or remove the min/max rows, and
+      /// restoring the rows sets this flag back to true.
       /// </summary>
       bool showMinMaxValues = true;
       public AnalogInputProperty(IFunctionBlock element, ITagProvider tagManagerProvider, ISymbolTable symbolTable)
@@ -146,6 +146,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Terminals
             // order matches.
             AddIntegerValueProperty("MaxVal", categoryParameters, maxValuetext);
             AddIntegerValueProperty("MinVal", categoryParameters, minValuetext);
+            showMinMaxValues = true;
             CanRefresAllProerties = true;
             FBDDataClasses.BasicDrawing.FunctionalBlocks.AnalogFunctionBlocks.AnalogInput analogInput = (FBDDataClasses.BasicDrawing.FunctionalBlocks.AnalogFunctionBlocks.AnalogInput)functionBlock;
             analogInput.MinValue = analogInput.DefaultMinValue;
