@@ -199,7 +199,7 @@ namespace FBDPropertySheetManager.PropertyClassess
             {
                 List<System.Windows.Forms.Control> gridRowcontrols = new List<System.Windows.Forms.Control>();
                 internalPropertyName = "DeviceAddress_" + i.ToString();
-                allocationNumber = GetAllocationNumber();
+                allocationNumber = (i > 0 && i < functionBlock.ListOfSecondryOperands.Count) ? functionBlock.ListOfSecondryOperands[i].AllocationNumber : GetAllocationNumber();
                 CreateTextBoxControlAndSetPropertyValue(internalPropertyName, allocationNumber, gridRowcontrols);
                 string blockNumberValue = symbolTable.GetTagName(this.mapPropertyValue[internalPropertyName].ToString());
                 internalPropertyName = BlockNumber + i.ToString();
@@ -632,7 +632,7 @@ namespace FBDPropertySheetManager.PropertyClassess
                                 // Value greater than 20 char is not allowed,hence we cut either alpha/numeric char at end of string
                                 if (Regex.IsMatch(e.Value.ToString(), @"(^(\+?\-? *[0-9]+)([,0-9 ]*)([0-9 ])*$)|(^ *$)"))
                                 {
-                                    e.Value = value1.Substring(0, 19);
+                                    e.Value = value1.Substring(0, 20);
                                 }
                                 else
                                 {
@@ -656,11 +656,14 @@ namespace FBDPropertySheetManager.PropertyClassess
                                     }
                                     value1 = startChar + compareChar;
                                     // If zero-stripping brought the value to 20 characters or
-                                    // fewer, e.Value stays as the original untrimmed text; only
-                                    // value1 holds the shortened form.
+                                    // fewer, e.Value takes the shortened form as it is.
                                     if (value1.Length > 20)
                                     {
-                                        e.Value = value1.Substring(0, 19);
+                                        e.Value = value1.Substring(0, 20);
+                                    }
+                                    else
+                                    {
+                                        e.Value = value1;
                                     }
                                 }
                             }
@@ -1029,8 +1032,8 @@ namespace FBDPropertySheetManager.PropertyClassess
             {
                 return false;
             }
-            // e.Value and e.OldValue are compared as object references here.
-            if (e.Property.Name.StartsWith(BlockNumber) && e.Value != e.OldValue && IsBasicOperandInUsed(symbolTable.GetAllocationNumber(e.Value.ToString())))
+            // e.Value and e.OldValue are compared by value here.
+            if (e.Property.Name.StartsWith(BlockNumber) && !object.Equals(e.Value, e.OldValue) && IsBasicOperandInUsed(symbolTable.GetAllocationNumber(e.Value.ToString())))
             {
                 return false;
             }
