@@ -729,8 +729,10 @@ namespace WindOINV4.CommonDialog
         /// <param name="e">Object of type <see cref="EventArgs"/> used to get the event arguments.</param>
         private void btnAbout_Click(object sender, EventArgs e)
         {
-            AboutDialog dlg = new AboutDialog();
-            dlg.ShowDialog();
+            using (AboutDialog dlg = new AboutDialog())
+            {
+                dlg.ShowDialog();
+            }
         }
 
         /// <summary>
