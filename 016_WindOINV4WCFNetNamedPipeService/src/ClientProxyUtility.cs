@@ -12,8 +12,8 @@ namespace WindOINV4.WCFNetNamedPipeService
         //Channel
         private ChannelFactory<T> factory;
         /// <summary>
-        /// Created together with the factory on the first CreateClientProxy call and reused by
-        /// every later call, so callers all share one channel.
+        /// Created together with the factory by CreateClientProxy and reused by later calls
+        /// until it is closed or faulted, so callers share one channel.
         /// </summary>
         private T channel;
         /// <summary>
@@ -40,10 +40,16 @@ namespace WindOINV4.WCFNetNamedPipeService
         /// <returns>T</returns>
         public T CreateClientProxy()
         {
-            // Only the first call builds the factory and channel; later calls return the same
-            // channel even if it has been closed or faulted.
-            if (factory == null)
+            // The factory and channel are built on the first call and rebuilt when the channel
+            // has been closed or faulted; otherwise the same channel is returned.
+            if (factory == null
+                || ((ICommunicationObject)channel).State == CommunicationState.Closed
+                || ((ICommunicationObject)channel).State == CommunicationState.Faulted)
             {
+                if (factory != null)
+                {
+                    factory.Abort();
+                }
                 NetNamedPipeBinding Binding = new NetNamedPipeBinding();
                 // Client waits up to 24 hours per call; the host side uses TimeSpan.MaxValue
                 // instead.
@@ -68,8 +74,8 @@ namespace WindOINV4.WCFNetNamedPipeService
         {
             try
             {
-                // The channel is closed before the factory so the session ends cleanly; factory is
-                // left non-null, so a later CreateClientProxy still returns this closed channel.
+                // The channel is closed before the factory so the session ends cleanly; a later
+                // CreateClientProxy sees the closed channel and builds a new one.
                 if (factory != null)
                 {
                     ((IClientChannel)channel).Close();
