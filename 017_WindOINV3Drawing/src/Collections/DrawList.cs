@@ -36,12 +36,11 @@ namespace WindOINV3.Drawing.Collections
         }
 
         /// <summary>
-        /// The given collection is not copied, so this starts as an empty list, the same as the
-        /// parameterless constructor.
+        /// The given collection is copied, so this starts with the supplied items.
         /// </summary>
         public DrawList(IEnumerable<T> collection)
         {
-            list = new List<T>();
+            list = new List<T>(collection);
         }
         #endregion
 
