@@ -24,11 +24,11 @@ namespace WindOINV3.Drawing.Collections
         }
 
         /// <summary>
-        /// The collection argument is ignored and the list starts empty.
+        /// The list starts with the items of the collection argument.
         /// </summary>
         public DrawScreenList(IEnumerable<T> collection)
         {
-            list = new List<T>();
+            list = new List<T>(collection);
         }
 
 
