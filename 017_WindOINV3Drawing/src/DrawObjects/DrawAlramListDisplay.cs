@@ -69,9 +69,9 @@ namespace WindOINV3.Drawing.DrawObjects
         private void DrawtextForAlarmListDisplay(System.Drawing.Graphics graphics, AlarmListDisplayCDC alarmListDisplayCDC)
         {
             Font font = null;
-            // The OFF label is the fallback text when no enabled channel or log channel gives a
-            // message.
-            string text = alarmListDisplayCDC.OFFLabel;
+            // The OFF label is set below as the fallback text when no enabled channel or log
+            // channel gives a message.
+            string text = string.Empty;
             float magnificationX = 1;
             float magnificationY = 1;
             int drawFontIndex = 0;
@@ -133,6 +133,8 @@ namespace WindOINV3.Drawing.DrawObjects
                 }
 
             }
+            if (string.IsNullOrEmpty(text))
+                text = alarmListDisplayCDC.OFFLabel;
             winLogFont = new WindowsFontCDC();
             DrawingSite.DrawObject.GetFont(textID, ref font, ref drawFontIndex, alarmListDisplayCDC.TextStyle, ref winLogFont);
             fontInfo = winLogFont.FontInfo;
@@ -298,6 +300,7 @@ namespace WindOINV3.Drawing.DrawObjects
             Pen dPen = new Pen(Color.Blue);
             dPen.DashStyle = DashStyle.Dash;
             graphics.DrawRectangle(dPen, dashRectangeX, dashRectangeY, lineWidth, totalHeight);
+            dPen.Dispose();
             return;
         }
         private void DrawDisplayLine(System.Drawing.Graphics graphics, AlarmListDisplayCDC alarmListDisplayCDC, ref int DashRectangleHeight, Rectangle activeBox)
@@ -321,6 +324,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     graphics.DrawLine(linePen, new Point(finalX, initialY), new Point(initialX, initialY));
                 }
             }
+            linePen.Dispose();
             // For 5 rows of 20 the outline is 5 times 20 plus 4 separators, 104 pixels; with no
             // whole row it is one row high.
             if (numberOfLines > 0)
