@@ -247,6 +247,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 dottedPen.Color = Color.White;
                 dottedPen.DashOffset = 2f;
                 graphics.DrawRectangle(dottedPen, intuitiveDetailsStruct.m_rcDotted);
+                dottedPen.Dispose();
             }
 
             // Separator lines are drawn last so they lie on top of the row backgrounds and text.
@@ -461,9 +462,9 @@ namespace WindOINV3.Drawing.DrawObjects
                 }
                 textStyle = alarmLogDisplayCDC.TextStyle;
 
-                // Here the offset always uses the bitmap formula, even with outline fonts, unlike
-                // the other column writers.
-                var distance = (int)(xMagnification * distanceFromStartpt * 8.0);
+                // The offset uses the outline character width with outline fonts, like the other
+                // column writers.
+                var distance = IsDrawOutlineFont(Helper.IsOutLineFont(alarmLogDisplayCDC.FontType)) ? distanceFromStartpt * outlineCharWidth : (int)(xMagnification * distanceFromStartpt * 8.0);
                 Point ptStart = new Point(0, 0);
                 var numOfLetterVisible = 0;
                 var columnSpace = GetColumnSpace(alarmLogDisplayCDC, ColIndex, ref numOfLetterVisible);
@@ -474,6 +475,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 Color occTextColor = IdentifyTMCColor(alarmLogDisplayCDC.OccuredTextColor, alarmLogDisplayCDC.ItemDataStruct[ColIndex].TextID);
                 Color titleTextColor = IdentifyTMCColor(alarmLogDisplayCDC.TitleTextColor, alarmLogDisplayCDC.ItemDataStruct[ColIndex].TextID);
                 DrawAlarmLogDisplayTitle(graphics, alarmLogDisplayCDC, titleTextColor, sTitle, xMagnification, yMagnification, fontIndex, fontInfo, textFont, windowsTextDisplayCDC, intuitiveDetailsStruct, ref ptStart, ColIndex, textStyle);
+                if (eCheckState.E_CHECKED != alarmLogDisplayCDC.UseTextBrowser) { textFont.Dispose(); }
 
                 // Each row moves down nCharHeight + 1, the same pitch used for the box height and
                 // the separators.
@@ -578,6 +580,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
                 Color titleTextColor = IdentifyTMCColor(alarmLogDisplayCDC.TitleTextColor, alarmLogDisplayCDC.ItemDataStruct[ColIndex].TextID);
                 DrawAlarmLogDisplayTitle(graphics, alarmLogDisplayCDC, titleTextColor, sTitle, xMagnification, yMagnification, fontIndex, fontInfo, textFont, windowsTextDisplayCDC, intuitiveDetailsStruct, ref ptStart, ColIndex, textStyle);
+                if (eCheckState.E_CHECKED != alarmLogDisplayCDC.UseTextBrowser) { textFont.Dispose(); }
                 DrawAlarmLogMessageLines(graphics, alarmLogDisplayCDC, intuitiveDetailsStruct, xMagnification, yMagnification, ptStart, ColIndex, isLastCol, textStyle);
             }
         }
@@ -630,6 +633,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
                 Color titleTextColor = IdentifyTMCColor(alarmLogDisplayCDC.TitleTextColor, alarmLogDisplayCDC.ItemDataStruct[ColIndex].TextID);
                 DrawAlarmLogDisplayTitle(graphics, alarmLogDisplayCDC, titleTextColor, sTitle, xMagnification, yMagnification, fontIndex, fontInfo, textFont, windowsTextDisplayCDC, intuitiveDetailsStruct, ref ptStart, ColIndex, textStyle);
+                if (eCheckState.E_CHECKED != alarmLogDisplayCDC.UseTextBrowser) { textFont.Dispose(); }
 
                 for (int i = 0; i < intuitiveDetailsStruct.m_nMsgCount; i++)
                 {
@@ -727,6 +731,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
                 Color titleTextColor = IdentifyTMCColor(alarmLogDisplayCDC.TitleTextColor, alarmLogDisplayCDC.ItemDataStruct[colIndex].TextID);
                 DrawAlarmLogDisplayTitle(graphics, alarmLogDisplayCDC, titleTextColor, sTitle, xMagnification, yMagnification, fontIndex, fontInfo, textFont, windowsTextDisplayCDC, intuitiveDetailsStruct, ref ptStart, colIndex, textStyle);
+                if (eCheckState.E_CHECKED != alarmLogDisplayCDC.UseTextBrowser) { textFont.Dispose(); }
 
                 for (int i = 0; i < intuitiveDetailsStruct.m_nMsgCount; i++)
                 {
@@ -891,7 +896,10 @@ namespace WindOINV3.Drawing.DrawObjects
                 // The fill starts at the column's text start but spans the whole flange box width,
                 // so one call covers the entire row. The "no colour" value skips the fill.
                 var rcBackGround = new Rectangle(ptStart.X, ptStart.Y, rectangle.Width, rectHeight);
-                graphics.FillRectangle(new SolidBrush(backClr), rcBackGround);
+                using (SolidBrush backBrush = new SolidBrush(backClr))
+                {
+                    graphics.FillRectangle(backBrush, rcBackGround);
+                }
             }
         }
 
@@ -934,12 +942,12 @@ namespace WindOINV3.Drawing.DrawObjects
 
                 //Calculate X Overhang of Current Line 
                 WNV3WindowsStrokeFont.CalculateHeightAndOverhang(fontPtr, ref size, ref xOffset, ref yOffset, line);
-                // Each line is moved right by its own overhang. The shift adds up from line to
-                // line because posX is not reset.
-                posX += xOffset;
+                // Each line is moved right by its own overhang. The shift does not carry over to
+                // the next line.
+                float lineX = posX + xOffset;
 
                 //draw current line
-                WNV3WindowsStrokeFont.DrawLineForWinFont(fontPtr, line, (int)posX, (int)posY, pitch);
+                WNV3WindowsStrokeFont.DrawLineForWinFont(fontPtr, line, (int)lineX, (int)posY, pitch);
                 posY += lineSize.Height + spaceBetweenLines * DrawingSite.ScaleZoom;
             }
 
@@ -1276,6 +1284,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 start.Y = end.Y + intuitiveDetailsStruct.m_nCharHeight + 1;
                 end.Y = start.Y;
             }
+            pen2.Dispose();
         }
         #endregion
     }
