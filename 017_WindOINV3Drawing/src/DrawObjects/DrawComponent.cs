@@ -741,7 +741,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         /// <summary>
         /// Draws the shared ghost line list straight onto the device context, shifted by the scroll
-        /// position. ref writes each line's first point back with the previous current position.
+        /// position. The previous current position is received into a local copy.
         /// </summary>
         public void DrawGhostLines(IntPtr hdc)
         {
@@ -749,7 +749,8 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 for (int i = 0; i < WNVHelperFunction.GhostLines.Count; i++)
                 {
-                    Win32.MoveToEx(hdc, WNVHelperFunction.GhostLines[i][0].X + DrawingSite.AutoScrollPosition.X, WNVHelperFunction.GhostLines[i][0].Y + DrawingSite.AutoScrollPosition.Y, ref WNVHelperFunction.GhostLines[i][0]);
+                    var previousPosition = WNVHelperFunction.GhostLines[i][0];
+                    Win32.MoveToEx(hdc, WNVHelperFunction.GhostLines[i][0].X + DrawingSite.AutoScrollPosition.X, WNVHelperFunction.GhostLines[i][0].Y + DrawingSite.AutoScrollPosition.Y, ref previousPosition);
                     Win32.LineTo(hdc, WNVHelperFunction.GhostLines[i][1].X + DrawingSite.AutoScrollPosition.X, WNVHelperFunction.GhostLines[i][1].Y + DrawingSite.AutoScrollPosition.Y);
                 }
             }
@@ -837,7 +838,10 @@ namespace WindOINV3.Drawing.DrawObjects
             graphics.PageUnit = GraphicsUnit.Pixel;
             graphics.PageScale = DrawingSite.ScaleZoom;
 
-            graphics.DrawRectangle(new Pen(Color.Black), SelectionRectangle);
+            using (Pen blackOutlinePen = new Pen(Color.Black))
+            {
+                graphics.DrawRectangle(blackOutlinePen, SelectionRectangle);
+            }
 
             float[] pattern = new float[] { 3, 3, 3, 3 };
             Pen thinditpen = new Pen(Color.White, 1.0f);
@@ -846,6 +850,7 @@ namespace WindOINV3.Drawing.DrawObjects
             thinditpen.Width = 1 / graphics.PageScale;
             thinditpen.DashPattern = pattern;
             graphics.DrawRectangle(thinditpen, SelectionRectangle);
+            thinditpen.Dispose();
         }
 
         /// <summary>
@@ -861,13 +866,21 @@ namespace WindOINV3.Drawing.DrawObjects
                 Point drawComponentEnd = this.GetComponent().EndPoint;
 
                 Rectangle fillRectangle = new Rectangle();
-                Size textSize = Size.Ceiling(graphics.MeasureString(text, new System.Drawing.Font(ConfigurationDataBase.Default.FontNameForShowHide, 7)));
+                System.Drawing.Font nameFont = new System.Drawing.Font(ConfigurationDataBase.Default.FontNameForShowHide, 7);
+                Size textSize = Size.Ceiling(graphics.MeasureString(text, nameFont));
                 Point centerPoint = new Point(drawComponentStart.X + (drawComponentEnd.X - drawComponentStart.X) / 2 - textSize.Width / 2, drawComponentEnd.Y + underValue);
                 fillRectangle = new Rectangle(centerPoint, textSize);
                 // Filling with Color.Transparent has no visible effect. The text is drawn over
                 // whatever is already there.
-                graphics.FillRectangle(new SolidBrush(Color.Transparent), fillRectangle);
-                graphics.DrawString(text.ToString(),new System.Drawing.Font(ConfigurationDataBase.Default.FontNameForShowHide, 7),new SolidBrush(DrawingSite.ObjNameTextColor),fillRectangle);
+                using (SolidBrush fillBrush = new SolidBrush(Color.Transparent))
+                {
+                    graphics.FillRectangle(fillBrush, fillRectangle);
+                }
+                using (SolidBrush textBrush = new SolidBrush(DrawingSite.ObjNameTextColor))
+                {
+                    graphics.DrawString(text.ToString(), nameFont, textBrush, fillRectangle);
+                }
+                nameFont.Dispose();
             }
         }
         
