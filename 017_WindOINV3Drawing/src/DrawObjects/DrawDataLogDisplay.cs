@@ -176,11 +176,11 @@ namespace WindOINV3.Drawing.DrawObjects
                 {
                     samWidthInRatio = this.CalculateRatioSingleColumnWidth(dataLogDisplayCDC.DataSettings[i].columnWidth, false, dataLogDisplayCDC.OutlineFontSize, dataLogDisplayCDC.FontIndex);
                     totalWidthCount += samWidthInRatio;
-                    // Columns are added until the running width passes the part's width. The i !=
-                    // 0 check keeps the first setting even when it is too wide, so at least one
-                    // data column is tried. Any later column that does not fit stops the loop, and
-                    // every column after it is dropped too.
-                    if (totalWidthCount > partRect.Width && i != 0)
+                    // Columns are added until the running width passes the part's width. The
+                    // count check keeps the first shown setting even when it is too wide, so at
+                    // least one data column is tried. Any later column that does not fit stops the
+                    // loop, and every column after it is dropped too.
+                    if (totalWidthCount > partRect.Width && listShowedLabels.Count != 0)
                     {
                         break;
                     }
@@ -352,6 +352,10 @@ namespace WindOINV3.Drawing.DrawObjects
             }
             // Draw dash rectangle
             DrawDashRectangle(graphics, intuitiveDetails.rcDotted.X, intuitiveDetails.rcDotted.Y, intuitiveDetails.rcDotted.Width, intuitiveDetails.rcDotted.Height);
+            if ((tempFont != null) && (ProjectCDC.Instance.ChannelDataSettingCDC.ChannelDataArray[channelNumber].UseTextManager != eCheckState.E_CHECKED))
+            {
+                tempFont.Dispose();
+            }
         }
 
         private void DrawLines(Graphics graphics, IntuitiveDetailsStruct intuitiveDetails, DataLogDisplayCDC dataDisplayLogCDC, eCheckState isLabelchecked)
@@ -419,6 +423,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     }
                 }
             }
+            pen.Dispose();
         }
 
         private string GetSimplingLabelText(int channelNumber, DataLogDisplayCDC datalogCDC, ref WindowsFontCDC windowsFontCDC, ref Font tempFont, ref int fontIndex,
@@ -470,6 +475,10 @@ namespace WindOINV3.Drawing.DrawObjects
                     // reaches the column width sooner than its length suggests.
                     dataLogString = Helper.GetByteCount(dataLogString, encoding) > settingWidth ? GetOmitMark(settingWidth) : dataLogString;
                     fontInfo = PartDataCDC.FontInfo;
+                    if (tempFont != null)
+                    {
+                        tempFont.Dispose();
+                    }
                     tempFont = new Font("Arial", 7 * DrawingSite.ScaleZoom);
                 }
             }
@@ -719,6 +728,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         UpdateDrawRegistrationTextXpos(align, allLineSize.Width + overhang1 + overhang2 + (line.Length - 1) * charWidth, cell, ref posX);
                     }
 
+                    posX = posX * DrawingSite.ScaleZoom + DrawingSite.AutoScrollPosition.X + DrawingSite.OverlayOffsetX;
                     // The left overhang is added so that glyph parts extending left of the start
                     // are not clipped.
                     posX += overhang1;
@@ -757,6 +767,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 Pen pen = new Pen(Color.Blue);
                 pen.DashStyle = DashStyle.Dash;
                 graphics.DrawRectangle(pen, dashRectangeX, dashRectangeY, lineWidth, totalHeight);
+                pen.Dispose();
             }
         }
 
