@@ -414,7 +414,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// <param name="ptHeight"></param>
         public override void ShiftSelectionRect(int ptShiftX, int ptShiftY, int ptWidth, int ptHeight)
         {
-            base.ShiftSelectionRect(ptShiftX, ptShiftY, ptHeight, ptHeight);
+            base.ShiftSelectionRect(ptShiftX, ptShiftY, ptWidth, ptHeight);
             for (int i = 0; i < ArrayForFreeHandShape.Length; i++)
             {
                 ArrayForFreeHandShape[i].X += ptShiftX;
@@ -450,10 +450,10 @@ namespace WindOINV3.Drawing.DrawObjects
 
             Rectangle newRectangle = new Rectangle(SelectionRectangle.X, SelectionRectangle.Y, SelectionRectangle.Width, SelectionRectangle.Height);
 
-            // The ratios take the old size as the divisor, so a zero old width or height gives an
-            // infinite or NaN ratio before Convert.ToInt32.
-            float xRatio = (float)newRectangle.Width / (float)originalWidth;
-            float yRatio = (float)newRectangle.Height / (float)originalHeight;
+            // The ratios take the old size as the divisor, divided by at least 1 so a zero old
+            // width or height does not give an infinite or NaN ratio.
+            float xRatio = (float)newRectangle.Width / (float)((originalWidth < 1) ? 1 : originalWidth);
+            float yRatio = (float)newRectangle.Height / (float)((originalHeight < 1) ? 1 : originalHeight);
 
             //resize each point
             for (int i = 0; i < arrayForFreeHandshape.Length; i++)
@@ -845,12 +845,16 @@ namespace WindOINV3.Drawing.DrawObjects
 
                 //Widen the path to match the line pen
                 path.Widen(linePen);
+                linePen.Dispose();
 
                 //Create a region from it
                 Region region = new Region(path);
+                path.Dispose();
 
                 //See if the point is visible (inside the widened path)
-                if (region.IsVisible(p))
+                bool isVisible = region.IsVisible(p);
+                region.Dispose();
+                if (isVisible)
                 {
                     //Point is within the line
                     return true;
@@ -897,12 +901,16 @@ namespace WindOINV3.Drawing.DrawObjects
 
                 //Widen the path to match the line pen
                 path.Widen(linePen);
+                linePen.Dispose();
 
                 //Create a region from it
                 Region region = new Region(path);
+                path.Dispose();
 
                 //See if the point is visible (inside the widened path)
-                if (region.IsVisible(p))
+                bool isVisible = region.IsVisible(p);
+                region.Dispose();
+                if (isVisible)
                 {
                     //Point is within the line
                     return i;
