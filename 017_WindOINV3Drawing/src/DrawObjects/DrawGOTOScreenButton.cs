@@ -176,10 +176,10 @@ namespace WindOINV3.Drawing.DrawObjects
         {
             gotoScreenButtonComponent = (PartObjectComponent)datacomponent;
             GotoScreenButtonCDC gotoScreenButtonCDC = (GotoScreenButtonCDC)gotoScreenButtonComponent.partDataCDC;
-            if (CheckPopupFrameDisplay(gotoScreenButtonCDC))
+            if (CheckPopupFrameDisplay(gotoScreenButtonCDC) && objPopUpScreenFrame != null)
             {
-                // This relies on a prior PaintPopupFrame having created the frame whenever the
-                // check passes.
+                // The frame exists only once a PaintPopupFrame has created it, so a dropped frame
+                // is skipped until the next frame paint.
                 objPopUpScreenFrame.DrawGhostShapeWhileMoving(graphics);
             }
 
