@@ -161,10 +161,9 @@ namespace WindOINV3.Drawing.DrawObjects
         {
             gotoScreenCommand = (PartObjectComponent)datacomponent;
             GotoScreenButtonCDC gotoScreenButtonCDC = (GotoScreenButtonCDC)gotoScreenCommand.partDataCDC;
-            if (CheckPopupFrameDisplay(gotoScreenButtonCDC))
+            if (CheckPopupFrameDisplay(gotoScreenButtonCDC) && objPopUpScreenFrame != null)
             {
-                // This assumes PaintPopupFrame has already created the frame whenever the check
-                // passes.
+                // Nothing is drawn until PaintPopupFrame has created the frame.
                 objPopUpScreenFrame.DrawGhostShapeWhileMoving(graphics);
             }
 
