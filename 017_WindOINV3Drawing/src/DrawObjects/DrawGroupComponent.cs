@@ -743,6 +743,7 @@ namespace WindOINV3.Drawing.DrawObjects
 					int lineMinY = (int)gpath.GetBounds().Y;
 					int lineMaxX = (int)gpath.GetBounds().Right;
 					int lineMaxY = (int)gpath.GetBounds().Bottom;
+					gpath.Dispose();
 					if (lineMinX < minX)
 						minX = lineMinX;
 					if (lineMinY < minY)
