@@ -68,7 +68,8 @@ namespace WindOINV3.Drawing.DrawObjects
             base.Paint(graphics, partLabelCDC);
 
             // Names are drawn after the body so they sit on top of it.
-            DrawSubPartNames(graphics);
+            if (objRACCDC != null)
+                DrawSubPartNames(graphics);
         }
 
         /// <summary>
@@ -86,10 +87,14 @@ namespace WindOINV3.Drawing.DrawObjects
                     // The font grows with ScaleZoom, so the label keeps a 7-point size relative to
                     // the zoomed drawing; each sub-part gets a black box exactly the size of its
                     // measured name, anchored at its start point.
-                    ComponentRect = new Rectangle(new Point(condition.StartX, condition.StartY), Size.Ceiling(graphics.MeasureString(condition.Name, new Font("Arial", 7 * DrawingSite.ScaleZoom))));
-                    graphics.FillRectangle(new SolidBrush(Color.Black), ComponentRect);
-                    graphics.DrawString(condition.Name.ToString(), new Font("Arial", 7 * DrawingSite.ScaleZoom),
-                        SolidBrush, ComponentRect);
+                    using (Font nameFont = new Font("Arial", 7 * DrawingSite.ScaleZoom))
+                    using (SolidBrush backBrush = new SolidBrush(Color.Black))
+                    {
+                        ComponentRect = new Rectangle(new Point(condition.StartX, condition.StartY), Size.Ceiling(graphics.MeasureString(condition.Name, nameFont)));
+                        graphics.FillRectangle(backBrush, ComponentRect);
+                        graphics.DrawString(condition.Name.ToString(), nameFont,
+                            SolidBrush, ComponentRect);
+                    }
                 }
             }
         }
