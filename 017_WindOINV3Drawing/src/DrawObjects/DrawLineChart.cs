@@ -199,7 +199,7 @@ namespace WindOINV3.Drawing.DrawObjects
             for (int i = 0; i < scaleInfo.Count; i++)
             {
                 Y_SCALE_DATA_STRUCT yinfo = scaleInfo[i];
-                for (int j = 0; j < channelCounterToDraw; j++)
+                for (int j = 0; j < channelCounterToDraw && j < yinfo.LstPenChannelDataStruct.Count; j++)
                 {
                     int channelNo = yinfo.LstPenChannelDataStruct[j].LogNo;
                     // Pens with no log number are skipped and use none of the channel budget. The
@@ -227,6 +227,8 @@ namespace WindOINV3.Drawing.DrawObjects
                     penForChannel.StartCap = LineCap.Round;
                     penForChannel.EndCap = LineCap.Round;
                     graphics.DrawLines(penForChannel, points);
+                    penForChannel.Dispose();
+                    brushForChannel.Dispose();
                     plotX1 = minX;
                     // The next channel starts one inter-channel distance plus half this pen's
                     // width below the current one. This only works because the zig-zag ends at the
@@ -244,6 +246,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 // used is subtracted before the next scale's pens are drawn.
                 channelCounterToDraw = drawChannelCount - currentChannelNo;
             }
+            objRACCDC.ZoomFactor = zoomFactor;
         }
 
         private void GetLineTypeToDraw(eLineStyle lineType, ref Pen pen)
