@@ -115,12 +115,14 @@ namespace WindOINV3.Drawing.DrawObjects
             DrawContentOrBackgroundColorForText(graphics, bitmapFontParam, bitmapList, lines, partLabelCDC,
                 rectActBox, verticalCharWidth, messageSwitchingTextLongestWidth, totalTextHeight, messageSwitchingTextHeight, ref dashRectangeX, ref dashRectangeY, ref xStartPosition, isOutlineFont, true);
 
-            Pen redPen = new Pen(Color.Black);
+            using (Pen redPen = new Pen(Color.Black))
+            {
             redPen.DashStyle = DashStyle.Dash;
             // The outline is an editing aid, so it is skipped in preview mode or when the caller
             // asks for no dash rectangle.
             if (!previewMode & drawDashRect)
                 graphics.DrawRectangle(redPen, dashRectangeX, dashRectangeY, messageSwitchingTextLongestWidth, messageSwitchingTextHeight);
+            }
         }
 
         /// <summary>
