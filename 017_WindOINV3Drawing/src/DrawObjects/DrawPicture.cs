@@ -136,9 +136,13 @@ namespace WindOINV3.Drawing.DrawObjects
                 {
                     // The label font is 7 points scaled by the zoom, and the black box is sized to
                     // the measured text at the selection's top-left corner.
-                    this.pictureNameRect = new Rectangle(new Point(this.SelectionRectangle.Left, this.SelectionRectangle.Top), Size.Ceiling(graphics.MeasureString(pictureName, new Font(ConfigurationDataBase.Default.FontNameForShowHide, 7f * this.DrawingSite.ScaleZoom))));
-                    graphics.FillRectangle(new SolidBrush(Color.Black), this.pictureNameRect);
-                    graphics.DrawString(pictureName.ToString(), new Font(ConfigurationDataBase.Default.FontNameForShowHide, 7f * this.DrawingSite.ScaleZoom), this.SolidBrush, this.pictureNameRect);
+                    using (Font nameFont = new Font(ConfigurationDataBase.Default.FontNameForShowHide, 7f * this.DrawingSite.ScaleZoom))
+                    using (SolidBrush backBrush = new SolidBrush(Color.Black))
+                    {
+                        this.pictureNameRect = new Rectangle(new Point(this.SelectionRectangle.Left, this.SelectionRectangle.Top), Size.Ceiling(graphics.MeasureString(pictureName, nameFont)));
+                        graphics.FillRectangle(backBrush, this.pictureNameRect);
+                        graphics.DrawString(pictureName.ToString(), nameFont, this.SolidBrush, this.pictureNameRect);
+                    }
                 }
             }
             catch (Exception)
