@@ -134,10 +134,14 @@ namespace WindOINV3.Drawing.DrawObjects
                 Color bgkgndClr = pieChartCDC.PieChartDataList[i].ClrBgColor;
                 ePattern pattern = pieChartCDC.PieChartDataList[i].Pattern;
 
-                GraphicsPath graphicsPath = new GraphicsPath();
-                graphicsPath.AddEllipse(rectPieChart);
-                Brush brush = Helper.GetBrushAccordingToColor(frgrndClr, bgkgndClr, pattern, rectPieChart, graphicsPath);
-                graphics.FillPie(brush, rectPieChart, fStartAngle, fPieAngle);
+                using (GraphicsPath graphicsPath = new GraphicsPath())
+                {
+                    graphicsPath.AddEllipse(rectPieChart);
+                    using (Brush brush = Helper.GetBrushAccordingToColor(frgrndClr, bgkgndClr, pattern, rectPieChart, graphicsPath))
+                    {
+                        graphics.FillPie(brush, rectPieChart, fStartAngle, fPieAngle);
+                    }
+                }
                 fStartAngle += fPieAngle;
             }
         }
@@ -222,16 +226,22 @@ namespace WindOINV3.Drawing.DrawObjects
             // Shrink by one pixel so the outline stays inside the bar's slot and neighbours don't
             // overlap.
             Rectangle rect = new Rectangle(rectBar.X, rectBar.Y, rectBar.Width - 1, rectBar.Height - 1);
-            GraphicsPath graphicsPath = new GraphicsPath();
-            graphicsPath.AddRectangle(rect);
-            Brush brush = Helper.GetBrushAccordingToColor(frgrndClr, bgkgndClr, pattern, rectBar, graphicsPath);
-            graphics.FillRectangle(brush, rect);
+            using (GraphicsPath graphicsPath = new GraphicsPath())
+            {
+                graphicsPath.AddRectangle(rect);
+                using (Brush brush = Helper.GetBrushAccordingToColor(frgrndClr, bgkgndClr, pattern, rectBar, graphicsPath))
+                {
+                    graphics.FillRectangle(brush, rect);
+                }
+            }
             // A transparent pattern fills nothing visible, so an outline in the foreground colour
             // marks the bar.
             if (pattern == ePattern.E_NONE)
             {
-                Pen pen = new Pen(frgrndClr, 1);
-                graphics.DrawRectangle(pen, rect);
+                using (Pen pen = new Pen(frgrndClr, 1))
+                {
+                    graphics.DrawRectangle(pen, rect);
+                }
             }
         }
 
