@@ -76,10 +76,11 @@ namespace WindOINV3.Drawing.DrawObjects
                 {
                     SliderRectangle = new Rectangle(box.LeftTop.X + 1, box.LeftTop.Y + 1, width - 1, HeightWidthForDrawingSlider);
                 }
-                Brush sliderBrush = new SolidBrush(PotentiometerCDC.SliderColor);
-
-                //Fill Colored rectangle for showing Slider
-                graphics.FillRectangle(sliderBrush, SliderRectangle);
+                using (Brush sliderBrush = new SolidBrush(PotentiometerCDC.SliderColor))
+                {
+                    //Fill Colored rectangle for showing Slider
+                    graphics.FillRectangle(sliderBrush, SliderRectangle);
+                }
 
                 //DDrawing Line For 3D Visual Effect
                 using (System.Drawing.Pen TopRightpen = new System.Drawing.Pen(System.Drawing.Color.White))
