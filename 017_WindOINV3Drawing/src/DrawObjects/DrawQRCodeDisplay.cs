@@ -195,7 +195,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 }
 
                 // A logo is drawn only when a picture with a positive ID was resolved.
-                if (pictureCDC.PictureID > 0)
+                if (pictureCDC != null && pictureCDC.PictureID > 0)
                 {
                     Bitmap organizedImage = Helper.GetBitmap(pictureCDC.PictureFilePath, 100, 100);
                     if (pictureCDC.IsTransparentColor)
@@ -204,20 +204,27 @@ namespace WindOINV3.Drawing.DrawObjects
                     }
 
                     logoImage = Helper.GetLogoImage(organizedImage, imgWidth);
+                    if (logoImage != organizedImage)
+                    {
+                        organizedImage.Dispose();
+                    }
                 }
             }
 
             Bitmap qrImage = (Bitmap)Helper.GenerateQRImage(messageToQRCode, qrcodeCDC.EcLevel, zoom, qrcodeCDC.OffOrFlangeForeColor, qrcodeCDC.OffOrFlangeBackColor);
             SolidBrush backgroundBrush = new SolidBrush(qrcodeCDC.OffOrFlangeBackColor);
             graphics.FillRectangle(backgroundBrush, selectionRectangleForDraw);
+            backgroundBrush.Dispose();
             // The generated image is stretched to a square of imgWidth + 1, whatever its own size.
             graphics.DrawImage(qrImage, SelectionRectangle.X + qrcodeCDC.Margin, SelectionRectangle.Y + qrcodeCDC.Margin, imgWidth + 1, imgWidth + 1);
+            qrImage.Dispose();
             if (logoImage != null)
             {
                 // Centres the logo in the code area. For example, margin 4, area 100 and logo
                 // width 30 give an offset of 39.
                 int logoMargin = qrcodeCDC.Margin + ((imgWidth - logoImage.Width) / 2);
                 graphics.DrawImage(logoImage, SelectionRectangle.X + logoMargin, SelectionRectangle.Y + logoMargin);
+                logoImage.Dispose();
             }
         }
 
