@@ -207,6 +207,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     }
                 }
             }
+            graphicPath.Dispose();
         }
 
         /// <summary>
