@@ -134,6 +134,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     {
                         GraphicsPath path = GetGraphicsPathFromComponent(component);
                         this.PathGrBrush = new PathGradientBrush(path);
+                        path.Dispose();
                         this.PathGrBrush.CenterColor = component.BackColor;
                         this.PathGrBrush.SurroundColors = new Color[] { ((ShapeComponent)component).LinePen.Color };
                         // Integer division puts the centre on a whole pixel. A sigma bell focus of
@@ -147,6 +148,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     {
                         GraphicsPath path = GetGraphicsPathFromComponent(component);
                         this.PathGrBrush = new PathGradientBrush(path);
+                        path.Dispose();
                         this.PathGrBrush.CenterColor = component.BackColor;
                         this.PathGrBrush.SurroundColors = new Color[] { ((ShapeComponent)component).LinePen.Color };
                         this.PathGrBrush.CenterPoint = new PointF(rect.X + rect.Width / 2, rect.Y + rect.Height / 2);
@@ -436,8 +438,8 @@ namespace WindOINV3.Drawing.DrawObjects
         {
             if (type == "LINE")
             {
-                // Both ends are moved onto the snapped From point, so a line comes out with zero
-                // length.
+                // SnapPointToGrid gives the offset that puts From on the grid and Move adds it, so
+                // both ends shift by the same offset and the line keeps its length.
                 Point snappedPoint = this.SnapPointToGrid(this.From.Point);
                 this.From.Move(snappedPoint);
                 this.To.Move(snappedPoint);
