@@ -480,6 +480,8 @@ namespace WindOINV3.Drawing.DrawObjects
             mtx.RotateAt(angle, isGroup ? centerOfRotation : CDC.Helper.GetCenterPointF(selectionRect), MatrixOrder.Append);
             path.Transform(mtx);
             this.SelectionRectangle = WindOINV3.CDC.Helper.GetRectangle(path.GetBounds());
+            path.Dispose();
+            mtx.Dispose();
             StartCoordinateX = this.SelectionRectangle.X;
             StartCoordinateY = this.SelectionRectangle.Y;            
             EndCoordinate = new Point(this.SelectionRectangle.Right, this.SelectionRectangle.Bottom);
@@ -801,7 +803,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 if (linePen.Width == 2)
                 {
-                    Draw2DotsLine(hdc, newStartPoint, newEndPoint, dashStyleArray[(int)(((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)this.GetComponent()).LineStyle)],linePen.Color);
+                    Draw2DotsLine(hdc, newStartPoint, newEndPoint, ((int)(((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)this.GetComponent()).LineStyle) < dashStyleArray.Length) ? dashStyleArray[(int)(((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)this.GetComponent()).LineStyle)] : new int[0],linePen.Color);
                 }
                 else
                 {
