@@ -278,6 +278,21 @@ namespace WindLDR.Tests
             Assert.Equal(new[] { 1, 3 }, rungsOfM0010);
             Assert.Empty(crossReference.GetCrossReferenceData.SearchTagName("M0030"));
         }
+
+        [Fact]
+        public void CharacterDisplay_WithItsQuotedText_CrossReferencesItsStartUpRegister()
+        {
+            UseTestPLC();
+            var symbols = new SymbolTable(1);
+            var display = new WindLDR.DataClasses.Instructions.AdvancedInstructions.CharacterDisplay(new Point(0, 0));
+            display.SetOperand(1, new OperandStruct(EnumOperandFieldType.QUOTED_STRING, false, "\"ABC\""));
+            display.SetOperand(2, new OperandStruct(EnumOperandFieldType.AllocationNumberType, false, "D0100"));
+
+            ICrossReferenceInformation uses = display.ProcessRungElement(symbols);
+
+            // The start-up register spans eight words.
+            Assert.Equal(8, uses.Count);
+        }
         [Fact]
         public void Output_DeviceChangedThroughItsPropertySheet_RungShowsTheNewDevice_AndABadDeviceIsRefused()
         {
