@@ -46,5 +46,19 @@ namespace WindLDR.Tests
             connections[1].RemoteHostId = 1;
             Assert.True(RemoteHostList.IsUsedAutoPing(connections, modbus, tables));
         }
+
+        // Default settings of an FC5A slim controller: the firmware version goes to byte 92, after
+        // the AS-Interface master byte (87) and the counter range (88-91).
+        [Fact]
+        public void FC5ABookDefaults_PutFirmwareVersionAtByte92()
+        {
+            var settings = new FAS_FC5A_Book();
+            settings.FunctionAreaSettingsSize = 320;
+            settings.InitializeFunctionAreaSetting();
+            byte[] bytes = settings.GetFunctionAreaByteArray();
+
+            Assert.Equal(new byte[] { 0xFF, 0xFF, 0xFF, 0xFF }, new[] { bytes[88], bytes[89], bytes[90], bytes[91] });
+            Assert.NotEqual(0, bytes[92]);
+        }
     }
 }
