@@ -38,6 +38,17 @@ namespace WindLDR.Tests
             return condition();
         }
 
+        // Device data backup of data registers shown in BCD: five words a row, so the row labels
+        // start at the start number rounded down to a multiple of five (D7 to D20 gives D5, D10, ...).
+        [Fact]
+        public void DataBackupInBCD_RowLabels_StepByFiveFromTheStart()
+        {
+            var backup = new WindLDR.DataClasses.OperandDataBackup("D", EnumOperandTypes.DataRegister, EnumMonitorDataType.BCD, 7, 20, new System.Collections.Generic.List<long>());
+            System.Collections.Generic.List<string> rows = backup.GetRowHeaders(backup.GetRowAndColumnCount(false).Height);
+
+            Assert.Equal(new[] { "0005", "0010", "0015", "0020" }, rows.Select(row => row.Substring(row.Length - 4)).ToArray());
+        }
+
         // Job: Simulation (5011) starts the simulated PLC with the page's operands monitored; Start (5002) runs it, and
         // the run output M8125 of the contact shows ON in the rung, Stop (5003) OFF; Simulation again ends it, nothing logged.
         [Fact]
