@@ -242,10 +242,6 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 		public TwoInputElement( Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand )
 			: base( startPosition, firstOperand, secondOperand )
 		{
-			// These operands are appended after the base constructor has run with the same
-			// operands, so the list may hold more than two.
-			operandList.Add( firstOperand );
-			operandList.Add( secondOperand );
 			startPosition2 = new Point( startPosition.X, startPosition.Y + 1 );
 			startPosition3 = new Point( startPosition.X, startPosition.Y + 2 );
 			outEquivalent = false;
