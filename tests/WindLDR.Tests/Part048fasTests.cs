@@ -60,5 +60,20 @@ namespace WindLDR.Tests
             Assert.Equal(new byte[] { 0xFF, 0xFF, 0xFF, 0xFF }, new[] { bytes[88], bytes[89], bytes[90], bytes[91] });
             Assert.NotEqual(0, bytes[92]);
         }
+
+        // Remote host table: a host name longer than 40 bytes is written capped at 40 bytes, so
+        // the offset of the next host still points at that host's record (port, type 0, address).
+        [Fact]
+        public void RemoteHostList_LongNameKeepsNextOffset()
+        {
+            var hosts = new RemoteHostList();
+            hosts.AddRemoteHost(new string('w', 45) + ".example", 80, string.Empty);
+            hosts.AddRemoteHost("192.168.0.1", 502, string.Empty);
+            hosts.GenerateBinaryCodes();
+            List<byte> codes = hosts.BinaryCodes;
+
+            int second = 6 + (codes[10] | (codes[11] << 8));
+            Assert.Equal(new byte[] { 0xF6, 0x01, 0x00, 192, 168, 0, 1 }, codes.GetRange(second, 7).ToArray());
+        }
     }
 }
