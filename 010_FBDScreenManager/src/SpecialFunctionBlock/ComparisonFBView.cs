@@ -73,6 +73,7 @@ namespace FBDScreenManager.SpecialFunctionBlock
                 if (GlobalObjects.IsOperandValuesInDec || FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.Edit || operandType != EnumOperandTypes.SpecialType)
                 {
                     gs.Graphics.DrawString(sizeString, MyFont, gs.NormalTextColorBrush, actualdrawingRect, MyFormat);
+                    MyFont.Dispose();
                     return;
                 }
 
@@ -107,6 +108,7 @@ namespace FBDScreenManager.SpecialFunctionBlock
                     actualdrawingRect, MyFormat);
             }
             #endregion
+            MyFont.Dispose();
         }
 
         /// <summary>
