@@ -34,5 +34,16 @@ namespace WindLDR.Tests
             Assert.Same(tags.GetSymbolTable(-1), diagram.SymbolTable);
             Assert.Equal(FBType.AND, diagram.FBPElements.OfType<IFunctionBlock>().Single().FunctionBlockType);
         }
+
+        // Job: the crossing marks drawn where wires of one net meet. A point on the row of a horizontal wire segment
+        // but past its end does not lie on that segment.
+        [Fact]
+        public void WireCrossing_PointOnTheRowOfAHorizontalSegmentButPastItsEnd_NotOnTheSegment()
+        {
+            var isBetween = typeof(FBDScreenManager.CircuitDiagramView).GetMethod("isBetween",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            Assert.True((bool)isBetween.Invoke(null, new object[] { new PointF(20, 40), new PointF(100, 40), new PointF(60, 40) }));
+            Assert.False((bool)isBetween.Invoke(null, new object[] { new PointF(20, 40), new PointF(100, 40), new PointF(150, 40) }));
+        }
     }
 }
