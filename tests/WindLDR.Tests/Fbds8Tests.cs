@@ -45,5 +45,43 @@ namespace WindLDR.Tests
             Assert.True((bool)isBetween.Invoke(null, new object[] { new PointF(20, 40), new PointF(100, 40), new PointF(60, 40) }));
             Assert.False((bool)isBetween.Invoke(null, new object[] { new PointF(20, 40), new PointF(100, 40), new PointF(150, 40) }));
         }
+
+        // Job: picking a wire in the FBD editor. A selected wire's end squares take a click; once it is drawn
+        // unselected, a click beside its old end square, off the wire, picks it no more.
+        [Fact]
+        public void Wire_DrawnUnselectedAfterSelected_ClickBesideItsOldEndSquareMisses()
+        {
+            FbdTests.NewDiagram();
+            IFunctionBlock input = FBDDataClasses.FBProvider.Instance.GetFBFunctionBlock(FBType.INPUT, new Point(20, 40));
+            IFunctionBlock output = FBDDataClasses.FBProvider.Instance.GetFBFunctionBlock(FBType.OUTPUT, new Point(220, 40));
+            var wire = new FBDDataClasses.Wire.Wire(input.OutputConnectors[0], output.InputConnectors[0]);
+            var view = new FBDScreenManager.Wire.WireView(wire);
+            var settings = FBDScreenManager.FBDGraphicsSettings.Settings;
+            Graphics oldGraphics = settings.Graphics;
+            var oldMode = settings.EditMode;
+            using (var bitmap = new Bitmap(400, 200))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                try
+                {
+                    settings.Graphics = graphics;
+                    settings.EditMode = WindLDR.Globals.Enums.EnumEditorMode.Edit;
+                    view.IsSelected = true;
+                    view.Draw(settings, new Rectangle(0, 0, 400, 200), Point.Empty);
+                    PointF start = wire.WirePath[0];
+                    var beside = new Point((int)start.X - 4, (int)start.Y + 3);
+                    Assert.True(view.IsHit(beside));
+
+                    view.IsSelected = false;
+                    view.Draw(settings, new Rectangle(0, 0, 400, 200), Point.Empty);
+                    Assert.False(view.IsHit(beside));
+                }
+                finally
+                {
+                    settings.Graphics = oldGraphics;
+                    settings.EditMode = oldMode;
+                }
+            }
+        }
     }
 }
