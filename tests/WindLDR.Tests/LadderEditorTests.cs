@@ -57,6 +57,18 @@ namespace WindLDR.Tests
         }
 
         [Fact]
+        public void PrintItems_AddedFromValues_EachValueInItsColumn()
+        {
+            var schema = new PrintSettingsSchema();
+            PrintSettingsSchema.PrintItemsRow items = schema.PrintItems.AddPrintItemsRow("True", "True", "False", "True", "False", "True", "False", "Page", "Date", "Name");
+
+            Assert.Equal("True", items["ExDataRegisterSettings"]);
+            Assert.Equal("False", items["DeleteBlankPages"]);
+            Assert.Equal("Page", items["FooterColumn1_1"]);
+            Assert.Equal("Name", items["FooterColumn1_3"]);
+        }
+
+        [Fact]
         public void TagRangeFile_ReadIntoTypedRangeTables()
         {
             const string file =
