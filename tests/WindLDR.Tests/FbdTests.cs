@@ -169,6 +169,30 @@ namespace WindLDR.Tests
             }
         }
         [Fact]
+        public void MsgFormattedText_DirectTextWithAnId_ReadBackInStep()
+        {
+            var text = new WindLDR.DataClasses.Instructions.AdvancedInstructions.FormattedTextParameter { IsDirectText = true, FormattedTextID = 3 };
+            var parameter = new WindLDR.DataClasses.Instructions.AdvancedInstructions.MSGParameter
+            {
+                ParaType = new WindLDR.DataClasses.Instructions.AdvancedInstructions.ParameterType(MSGInstructionParametersType.FormattedText),
+                ParameterData = text
+            };
+            var serializer = new FBDSerialization.FunctionBlocks.MSGParameterSeralizer();
+            var buffer = new DataBuffer();
+            serializer.WriteFormattedTextParameter(buffer, parameter);
+            buffer.Add(1234);
+
+            using (var reader = new BinaryReader(new MemoryStream(buffer.GetDataBuffer())))
+            {
+                // The six header ints are read by the caller before the parameter itself.
+                reader.ReadBytes(24);
+                var read = (WindLDR.DataClasses.Instructions.AdvancedInstructions.FormattedTextParameter)serializer.ReadFormattedTextParameter(reader, 0);
+                Assert.Equal(3, read.FormattedTextID);
+                Assert.Equal(1234, reader.ReadInt32());
+            }
+        }
+
+        [Fact]
         public void DeviceAddress_OfTheController_Accepted_PastItsRangeRejected()
         {
             NewDiagram();
