@@ -127,6 +127,7 @@ namespace Data.Gradual
             }
             catch (Exception)
             {
+                return false;
             }
             return true;
 
