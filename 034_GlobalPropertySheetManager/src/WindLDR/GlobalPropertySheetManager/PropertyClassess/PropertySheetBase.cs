@@ -351,20 +351,20 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
 
                         string strTagNameValue = e.Value.ToString();
 
-                        // Tag names are capped near 20 characters. A purely numeric entry,
-                        // optionally signed and with commas or spaces, is cut to its first 19
+                        // Tag names are capped at 20 characters. A purely numeric entry,
+                        // optionally signed and with commas or spaces, is cut to its first 20
                         // characters.
                         if (strTagNameValue.Length > 20)
                         {
                             if (Regex.IsMatch(e.Value.ToString(), "(^(\\+?\\-? *[0-9]+)([,0-9 ]*)([0-9 ])*$)|(^ *$)"))
                             {
-                                e.Value = strTagNameValue.Substring(0, 19);
+                                e.Value = strTagNameValue.Substring(0, 20);
                             }
                             else
                             {
                                 // For other entries, the first character is kept and the zeros
                                 // right after it are dropped. Only if the result is still over 20
-                                // characters is it cut to 19. For example, "D" followed by 19
+                                // characters is it cut to 20. For example, "D" followed by 19
                                 // zeros and "12" (22 characters) becomes "D12".
                                 string first = e.Value.ToString();
                                 first = first.Substring(0, 1);
@@ -383,7 +383,11 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
                                 strTagNameValue = first + remainingString;
                                 if (strTagNameValue.Length > 20)
                                 {
-                                    e.Value = strTagNameValue.Substring(0, 19);
+                                    e.Value = strTagNameValue.Substring(0, 20);
+                                }
+                                else
+                                {
+                                    e.Value = strTagNameValue;
                                 }
                             }
                         }
