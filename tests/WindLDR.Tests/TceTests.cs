@@ -79,5 +79,17 @@ namespace WindLDR.Tests
             Assert.False(TCEManager.Instance.ValidateDeviceAddressForSpecificType(document, "M0008", out formatted, TCEDeviceTypeFilter.ALL));
             Assert.Equal(string.Empty, formatted);
         }
+
+        [Fact]
+        public void CrossReferenceAddedTwiceToASpacedAddress_IsCountedOnOneDevice()
+        {
+            Document document = PlcDocument();
+            var device = new Device("D 0200");
+            device.CrossRefList.Add(new TCE.ICore.Data.CrossReference { Type = 2, TagFileName = "PLC" });
+            document.AddCrossRef(device);
+            document.AddCrossRef(device);
+            Assert.Equal(2, document.Devices["D0200"].Used);
+            document.Devices.Remove("D0200");
+        }
     }
 }
