@@ -91,5 +91,27 @@ namespace WindLDR.Tests
             Assert.Equal(2, document.Devices["D0200"].Used);
             document.Devices.Remove("D0200");
         }
+
+        [Fact]
+        public void UpdatedCrossReference_ReplacesItsOwnEntryWhereverItStands()
+        {
+            Document document = PlcDocument();
+            var first = new TCE.ICore.Data.CrossReference { Type = 2, TagFileName = "PLC" };
+            first.Set("Rung", "1");
+            var second = new TCE.ICore.Data.CrossReference { Type = 2, TagFileName = "PLC" };
+            second.Set("Rung", "2");
+            var moved = new TCE.ICore.Data.CrossReference { Type = 2, TagFileName = "PLC" };
+            moved.Set("Rung", "3");
+            var stored = new Device("D 0300") { Used = 2 };
+            stored.CrossRefList.Add(first);
+            stored.CrossRefList.Add(second);
+            document.Devices["D0300"] = stored;
+            var updated = new Device("D 0300");
+            updated.CrossRefList.Add(moved);
+            document.UpdateCrossRef(updated, second);
+            Assert.Equal(new[] { first, moved }, stored.CrossRefList.ToArray());
+            Assert.Equal(2, stored.Used);
+            document.Devices.Remove("D0300");
+        }
     }
 }
