@@ -182,9 +182,9 @@ namespace WindOINV3.Drawing.DrawObjects
             this.NumericalInputComponent = (PartObjectComponent)this.datacomponent;
             var numericalInputCDC = (NumericalInputCDC)((PartObjectComponent)this.NumericalInputComponent).partDataCDC;
 
-            if (CheckPopupFrameDisplay(numericalInputCDC))
+            if (CheckPopupFrameDisplay(numericalInputCDC) && this.objPopUpScreenFrame != null)
             {
-                // Relies on PaintPopupFrame having already created the live frame.
+                // Nothing is drawn until PaintPopupFrame has created the live frame.
                 this.objPopUpScreenFrame.DrawGhostShapeWhileMoving(graphics);
             }
         }
