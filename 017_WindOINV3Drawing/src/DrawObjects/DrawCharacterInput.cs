@@ -201,10 +201,9 @@ namespace WindOINV3.Drawing.DrawObjects
             this.CharacterInputComponent = (PartObjectComponent)this.datacomponent;
             var characterInputCDC = (CharacterInputCDC)((PartObjectComponent)this.CharacterInputComponent).partDataCDC;
 
-            if (CheckPopupFrameDisplay(characterInputCDC))
+            if (CheckPopupFrameDisplay(characterInputCDC) && this.objPopUpScreenFrame != null)
             {
-                // The check passes only after PaintPopupFrame has created the live frame; if it
-                // has not run yet, this dereferences null.
+                // Nothing is drawn until PaintPopupFrame has created the live frame.
                 this.objPopUpScreenFrame.DrawGhostShapeWhileMoving(graphics);
             }
         }
