@@ -79,5 +79,19 @@ namespace WindLDR.Tests
                 File.Delete(picturePath);
             }
         }
+
+        // Job: snap to grid (the arrow keys with the grid on, DrawScreen.7) moves a line so its
+        // start lies on the grid; the line keeps its length and direction.
+        [Fact]
+        public void LineSnappedToTheGrid_KeepsItsLength()
+        {
+            var screen = new DrawScreen(new DrawingPanel { GridSize = new Size(10, 10) });
+            IDrawComponent line = screen.CreateDrawComponent(new Point(13, 12), new Point(53, 32), "LINE");
+
+            line.SnapToGrid();
+
+            Assert.Equal(new Point(10, 10), line.FromPoint.Point);
+            Assert.Equal(new Point(50, 30), line.ToPoint.Point);
+        }
     }
 }
