@@ -571,10 +571,6 @@ namespace WindLDR.DataClasses.Online
                         i++;
                     }
                 }//End of try
-                catch
-                {
-                    throw;
-                }
                 finally
                 {
                     if (!progressDialog.IsDisposed)

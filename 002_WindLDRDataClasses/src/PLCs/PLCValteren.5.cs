@@ -25,48 +25,41 @@ namespace WindLDR.DataClasses.PLCs
         /// <returns></returns>
         private int ProcessDGRDTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
         {
-            try
-            {
-                IMnemonic mneModel = mnemonicList.GetMnemonic(commandIndex);
+            IMnemonic mneModel = mnemonicList.GetMnemonic(commandIndex);
 
-                // On the brick model only, the register data is packed into the upper nibble of
-                // byte 5, and the lower nibble keeps what is already there. For example, register
-                // data "3" gives 3 << 4 = 0x30, so a byte 5 of 0x02 becomes 0x32. Only the low
-                // four bits of the value survive: 17 gives 0x110 & 0xF0 = 0x10.
-                if (IsFc5aBrick())
+            // On the brick model only, the register data is packed into the upper nibble of
+            // byte 5, and the lower nibble keeps what is already there. For example, register
+            // data "3" gives 3 << 4 = 0x30, so a byte 5 of 0x02 becomes 0x32. Only the low
+            // four bits of the value survive: 17 gives 0x110 & 0xF0 = 0x10.
+            if (IsFc5aBrick())
+            {
+                // shift the register data into the upper nibble
+                byte bPLCTypeData = mneModel.GetMachineCode(5);
+                string sPLCTypeData = mneModel.GetRegisterData(0);
+                // An empty register string leaves byte 5 untouched. A non-numeric or
+                // overflowing string throws to the caller.
+                if (sPLCTypeData.Length > 0)
                 {
-                    // shift the register data into the upper nibble
-                    byte bPLCTypeData = mneModel.GetMachineCode(5);
-                    string sPLCTypeData = mneModel.GetRegisterData(0);
-                    // An empty register string leaves byte 5 untouched. A non-numeric or
-                    // overflowing string throws, which ends the try block early.
-                    if (sPLCTypeData.Length > 0)
-                    {
-                        int iPLCTypeInt = Convert.ToInt32(sPLCTypeData);
-                        mneModel.SetMachineCode(5, (byte)(((bPLCTypeData)) | (byte)(((iPLCTypeInt)) << 4 & 0xF0)));
-                    }
+                    int iPLCTypeInt = Convert.ToInt32(sPLCTypeData);
+                    mneModel.SetMachineCode(5, (byte)(((bPLCTypeData)) | (byte)(((iPLCTypeInt)) << 4 & 0xF0)));
                 }
-
-                string Operand = mneModel.Operand;
-
-                // The characters from index 3 on must parse as a number from 0 to 255. Anything
-                // else throws, which skips the BIN flag and all three allocation steps, and the
-                // exception reaches the caller.
-                mneModel.SetMachineCode(7, Convert.ToByte(Operand.Substring(3).Trim()));
-                // check for Operand BCD or BIN
-                if (Operand.Contains("BIN"))                
-                    mneModel.SetMachineCode(7, (byte)(mneModel.GetMachineCode(7) | 0x08));
-
-                // The three operands follow this instruction as separate mnemonics at offsets 1 to
-                // 3.
-                ProcessAllocationNumber(mnemonicList, commandIndex, 1);
-                ProcessAllocationNumber(mnemonicList, commandIndex, 2);
-                ProcessAllocationNumber(mnemonicList, commandIndex, 3);
             }
-            catch 
-            {
-                throw;
-            }
+
+            string Operand = mneModel.Operand;
+
+            // The characters from index 3 on must parse as a number from 0 to 255. Anything
+            // else throws, which skips the BIN flag and all three allocation steps, and the
+            // exception reaches the caller.
+            mneModel.SetMachineCode(7, Convert.ToByte(Operand.Substring(3).Trim()));
+            // check for Operand BCD or BIN
+            if (Operand.Contains("BIN"))                
+                mneModel.SetMachineCode(7, (byte)(mneModel.GetMachineCode(7) | 0x08));
+
+            // The three operands follow this instruction as separate mnemonics at offsets 1 to
+            // 3.
+            ProcessAllocationNumber(mnemonicList, commandIndex, 1);
+            ProcessAllocationNumber(mnemonicList, commandIndex, 2);
+            ProcessAllocationNumber(mnemonicList, commandIndex, 3);
 
             // This is the number of following mnemonics consumed by this instruction. The caller
             // advances past them.

@@ -1102,7 +1102,6 @@ namespace Data.Core
             {
                 // Write converted byte array into binary file
                 fs.Write(array, 0, array.Length);
-                fs.Close();
             }
             return true;
 

@@ -256,7 +256,7 @@ namespace Data.Gradual
 
             digit = Math.Max(0, digit - strTemp.Length);
             // The number is left-padded with zeros to the digit count. For example, digit 4 and
-            // "1A" give Symbol + separator + "001A". A negative width adds no padding.
+            // "1A" give Symbol + separator + "001A". A number longer than the digit count gets no padding.
             return Symbol + devProp.Seprator + (String.Format("{0," + digit.ToString() + "}", "").Replace(" ", "0") + strTemp);
         }
 

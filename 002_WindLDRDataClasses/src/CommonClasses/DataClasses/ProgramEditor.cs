@@ -574,15 +574,8 @@ namespace CommonClasses.DataClasses
         /// </summary>
         public void UpdateCommentDownloadData(ISymbolTable symbolTable, bool isExcludeSDSI)
         {
-            try
-            {
-                // Any exception from the update is passed on to the caller.
-                this.commentDownloadData.Update(this, symbolTable, isExcludeSDSI);
-            }
-            catch
-            {
-                throw;
-            }
+            // Any exception from the update is passed on to the caller.
+            this.commentDownloadData.Update(this, symbolTable, isExcludeSDSI);
         }
 
         /// <summary>

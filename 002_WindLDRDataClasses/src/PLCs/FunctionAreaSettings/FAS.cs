@@ -1438,7 +1438,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return 0;
         }
 
-        private static byte SelectInputValue(byte value)
+        protected static byte SelectInputValue(byte value)
         {
             return value == 255 ? (byte)255 : (byte)(value & 0x0F);
         }

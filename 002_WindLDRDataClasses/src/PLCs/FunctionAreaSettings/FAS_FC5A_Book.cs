@@ -2215,11 +2215,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
         }
 
-        private static byte SelectInputValue(byte value)
-        {
-            return value == 255 ? (byte)255 : (byte)(value & 0x0F);
-        }
-
         /// <summary>
         /// Gets the association of the input port with the Retry Cycle
         /// </summary>

@@ -552,11 +552,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 case 2:
                     // Only the low nibble is kept, so the result is in the range 0–15, or 0xFF when unused.
-                    selectValue = arrFunctionAreaSettings[_addrCommParamPort2] == 0xFF ? (byte)0xFF : (byte)(arrFunctionAreaSettings[_addrCommParamPort2] & 0x0F);
+                    selectValue = SelectInputValue(arrFunctionAreaSettings[_addrCommParamPort2]);
                     break;
 
                 case 3:
-                    selectValue = arrFunctionAreaSettings[_addrCommParamPort3] == 0xFF ? (byte)0xFF : (byte)(arrFunctionAreaSettings[_addrCommParamPort3] & 0x0F);
+                    selectValue = SelectInputValue(arrFunctionAreaSettings[_addrCommParamPort3]);
                     break;
 
                 default:
