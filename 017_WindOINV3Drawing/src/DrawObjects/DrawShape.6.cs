@@ -87,13 +87,13 @@ namespace WindOINV3.Drawing.DrawObjects
                 for (int i = 0; i < arrayForFreeHandShape.Length - 1; i++)
                 {
                     Draw2DotsLine(hdc, trueArrayForFreeHandShape[i], trueArrayForFreeHandShape[i + 1],
-                        dashStyleArray[(int)((ShapeComponent)GetComponent()).LineStyle], linepen.Color);
+                        dashStyleArray[(int)((ShapeComponent)GetComponent()).LineStyle < 6 ? (int)((ShapeComponent)GetComponent()).LineStyle : 0], linepen.Color);
                 }
 
                 if (isPolygon)
                 {
                     Draw2DotsLine(hdc, trueArrayForFreeHandShape[trueArrayForFreeHandShape.Length - 1], trueArrayForFreeHandShape[0],
-                        dashStyleArray[(int)((ShapeComponent)GetComponent()).LineStyle], linepen.Color);
+                        dashStyleArray[(int)((ShapeComponent)GetComponent()).LineStyle < 6 ? (int)((ShapeComponent)GetComponent()).LineStyle : 0], linepen.Color);
                 }
             }
             else
@@ -340,6 +340,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 graphics.DrawRectangle(realPen, SelectionRectangle);
             }
+            realPen.Dispose();
         }
 
         private void DrawRectangleWhileMovingForCurveStraight(Graphics graphics, GraphicsPath graphicPath, Rectangle rect)
@@ -432,6 +433,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 graphics.DrawRectangle(realPen, SelectionRectangle);
             }
+            realPen.Dispose();
         }
 
         /// <summary>
