@@ -326,19 +326,21 @@ namespace WindOINV3.Drawing.DrawObjects
                 topLine1.AddLine(topLeft, topRight);
                 // Each wall is widened to a 10-pixel band so a start point a few pixels off the
                 // edge, or rounded from a float, still counts as a hit.
-                topLine1.Widen(new Pen(Color.Transparent, 10));
+                Pen widenPen = new Pen(Color.Transparent, 10);
+                topLine1.Widen(widenPen);
 
                 GraphicsPath rightLine2 = new GraphicsPath();
                 rightLine2.AddLine(topRight, bottomRight);
-                rightLine2.Widen(new Pen(Color.Transparent, 10));
+                rightLine2.Widen(widenPen);
 
                 GraphicsPath bottomLine3 = new GraphicsPath();
                 bottomLine3.AddLine(bottomRight, bottomLeft);
-                bottomLine3.Widen(new Pen(Color.Transparent, 10));
+                bottomLine3.Widen(widenPen);
 
                 GraphicsPath leftLine4 = new GraphicsPath();
                 leftLine4.AddLine(topLeft, bottomLeft);
-                leftLine4.Widen(new Pen(Color.Transparent, 10));
+                leftLine4.Widen(widenPen);
+                widenPen.Dispose();
 
                 // Walls are tested top, right, bottom, left; a point in a corner where two bands
                 // overlap takes the first match. A point on no wall yields 0, which
@@ -363,6 +365,11 @@ namespace WindOINV3.Drawing.DrawObjects
                 {
                     wallHit = 0;
                 }
+
+                topLine1.Dispose();
+                rightLine2.Dispose();
+                bottomLine3.Dispose();
+                leftLine4.Dispose();
             }
             else
             {
@@ -481,10 +488,10 @@ namespace WindOINV3.Drawing.DrawObjects
             for (int i = 0; i < tempPoly.Count; i++)
             {
                 // Each point is turned into a fraction of the stored size and then laid onto the
-                // current rectangle. Both ratios are computed against the stored width, so only a
-                // square stored size maps Y exactly.
+                // current rectangle. X is computed against the stored width and Y against the
+                // stored height.
                 var ratioX = Helper.CalculateRatio(this.datacomponent.Width, this.datacomponent.StartPoint.X, tempPoly[i].X);
-                var ratioY = Helper.CalculateRatio(this.datacomponent.Width, this.datacomponent.StartPoint.Y, tempPoly[i].Y);
+                var ratioY = Helper.CalculateRatio(this.datacomponent.Height, this.datacomponent.StartPoint.Y, tempPoly[i].Y);
                 polyList.Add(new PointF(this.SelectionRectangle.X + this.SelectionRectangle.Width * ratioX,
                    this.SelectionRectangle.Y + this.SelectionRectangle.Height * ratioY));
 
