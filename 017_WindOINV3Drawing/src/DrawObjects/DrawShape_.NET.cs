@@ -719,8 +719,8 @@ namespace WindOINV3.Drawing.DrawObjects
                     else
                     if (newStartPoint.X > bottomRight.X && newStartPoint.Y >= bottomRight.Y)
                     {
-                        rightside = false;
-                        upside = true;
+                        rightside = true;
+                        upside = false;
                         newEndPoint.Y = newStartPoint.Y;
                         newEndPoint.X = newStartPoint.X;
                         newStartPoint.Y = bottomRight.Y;
