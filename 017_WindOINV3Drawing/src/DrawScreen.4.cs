@@ -58,9 +58,9 @@ namespace WindOINV3.Drawing
                                 }
                             }
                         }
-                        // A field that already holds the counter value still counts as a change,
+                        // A field moved to the counter value counts as a change,
                         // so the part list is refreshed and the project is marked modified.
-                        isChange = ((NumericalInputCDC)selectPartData).SerialId == numericalInputSerialID ? true : isChange;
+                        isChange = ((NumericalInputCDC)selectPartData).SerialId != numericalInputSerialID ? true : isChange;
                         ((NumericalInputCDC)selectPartData).SerialId = numericalInputSerialID;
                         numericalInputSerialID++;
                     }
@@ -97,7 +97,7 @@ namespace WindOINV3.Drawing
                                 }
                             }
                         }
-                        isChange = ((CharacterInputCDC)selectPartData).SerialId == characterInputSerialID ? true : isChange;
+                        isChange = ((CharacterInputCDC)selectPartData).SerialId != characterInputSerialID ? true : isChange;
                         ((CharacterInputCDC)selectPartData).SerialId = characterInputSerialID;
                         characterInputSerialID++;
                     }
@@ -167,7 +167,7 @@ namespace WindOINV3.Drawing
             //水平邊界
             if (mousePoint.X < 0)
                 x = 0;
-            else if (this.DrawingPanel.HorizontalScroll.Visible && mousePoint.X > this.DrawingPanel.HorizontalScroll.Maximum - now)
+            else if (this.DrawingPanel.HorizontalScroll.Visible && mousePoint.X + this.DrawingPanel.HorizontalScroll.Value > this.DrawingPanel.HorizontalScroll.Maximum - now)
                 x = this.DrawingPanel.HorizontalScroll.Maximum - now - this.DrawingPanel.HorizontalScroll.Value;
             else if (!this.DrawingPanel.HorizontalScroll.Visible)
                 if (mousePoint.X > this.DrawingPanel.Size.Width - now)
@@ -175,7 +175,7 @@ namespace WindOINV3.Drawing
             //垂直邊界
             if (mousePoint.Y < 0)
                 y = 0;
-            else if (this.DrawingPanel.VerticalScroll.Visible && mousePoint.Y > this.DrawingPanel.VerticalScroll.Maximum - now)
+            else if (this.DrawingPanel.VerticalScroll.Visible && mousePoint.Y + this.DrawingPanel.VerticalScroll.Value > this.DrawingPanel.VerticalScroll.Maximum - now)
                 y = this.DrawingPanel.VerticalScroll.Maximum - now - this.DrawingPanel.VerticalScroll.Value;
             else if (!this.DrawingPanel.VerticalScroll.Visible)
                 if (mousePoint.Y > this.DrawingPanel.Size.Height - now)
