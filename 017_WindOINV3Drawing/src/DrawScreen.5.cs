@@ -117,20 +117,6 @@ namespace WindOINV3.Drawing
                         ? TrailStartPoint.Y - TrailEndPoint.Y
                         : TrailEndPoint.Y - TrailStartPoint.Y;
 
-                    // Regular polygons are rebuilt from the current trail rectangle before the
-                    // size limit is applied. The vertex list therefore reflects the unclamped
-                    // drag.
-                    if (selectedShapeButton == "TRIANGLE")
-                        UpdatePolygon(3, 90f);
-                    else if (selectedShapeButton == "DIAMOND")
-                        UpdatePolygon(4, 90f);
-                    else if (selectedShapeButton == "PENTAGON")
-                        UpdatePolygon(5, 90f);
-                    else if (selectedShapeButton == "HEXAGON")
-                        UpdatePolygon(6, 90f);
-                    else if (selectedShapeButton == "OCTAGON")
-                        UpdatePolygon(8, 90f);
-
                     // The rectangle is converted to corner points so UpdateLimitRect can clamp the
                     // free edge and keep the anchored edge.
                     Point startPoint = new Point(TrailRect.X, TrailRect.Y);
@@ -145,6 +131,19 @@ namespace WindOINV3.Drawing
                         startPoint.Y,
                         endPoint.X - startPoint.X,
                         endPoint.Y - startPoint.Y);
+
+                    // Regular polygons are rebuilt from the trail rectangle after the size limit
+                    // is applied. The vertex list therefore reflects the clamped drag.
+                    if (selectedShapeButton == "TRIANGLE")
+                        UpdatePolygon(3, 90f);
+                    else if (selectedShapeButton == "DIAMOND")
+                        UpdatePolygon(4, 90f);
+                    else if (selectedShapeButton == "PENTAGON")
+                        UpdatePolygon(5, 90f);
+                    else if (selectedShapeButton == "HEXAGON")
+                        UpdatePolygon(6, 90f);
+                    else if (selectedShapeButton == "OCTAGON")
+                        UpdatePolygon(8, 90f);
 
                     #endregion
 
@@ -217,9 +216,9 @@ namespace WindOINV3.Drawing
                                         ToolTip.Text = toolTipText;
                                         ToolTip.ShowToolTip();
                                     }
+                                    ToolTip.Visible = true;
                                 }
                                 hit = true;
-                                ToolTip.Visible = true;
                                 break;
                             }
                         }
@@ -579,7 +578,8 @@ namespace WindOINV3.Drawing
                                         // sets them for this step.
                                         XcoordChanged = false;
                                         YcoordChanged = false;
-                                        selectedCompRect = (selectedComponents[0] as DrawComponent).GhostRect;
+                                        if (selectedComponents.Count > 0)
+                                            selectedCompRect = (selectedComponents[0] as DrawComponent).GhostRect;
                                         moveSelectedCompRect(ref pShift, ref xcoordChanged, ref ycoordChanged, ref selectedCompRect);
                                         if (selectedComponents.Count > 0)
                                         {
