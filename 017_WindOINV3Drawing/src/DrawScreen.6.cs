@@ -207,7 +207,7 @@ namespace WindOINV3.Drawing
 		private void moveSelectedCompRect(ref Point pt, ref bool XcoordChanged, ref bool YcoordChanged, ref Rectangle selectedRectangle)
 		{
 			// The left and top edges compare the zoomed position with the scroll offset, while the
-			// right edge compares the unzoomed position with the client width divided by the zoom;
+			// right edge compares the unzoomed position with the visible right edge divided by the zoom;
 			// both sides of each test must stay in the same space when this is changed.
 			if (((selectedRectangle.Left + pt.X) * DrawSite.ScaleZoom) <= (DrawSite.ClientRectangle.Left + DrawSite.HorizontalScroll.Value))
 			{
@@ -227,7 +227,7 @@ namespace WindOINV3.Drawing
 					}
 				}
 			}
-			else if ((selectedRectangle.Right + pt.X) >= (DrawSite.ClientRectangle.Right / DrawSite.ScaleZoom))
+			else if ((selectedRectangle.Right + pt.X) >= ((DrawSite.ClientRectangle.Right + DrawSite.HorizontalScroll.Value) / DrawSite.ScaleZoom))
 			{
 				if (DrawSite.HorizontalScroll.Visible)
 				{
@@ -243,11 +243,10 @@ namespace WindOINV3.Drawing
 				if ((selectedRectangle.Right + pt.X) >= Convert.ToInt32((DrawSite.ClientRectangle.Right + DrawSite.HorizontalScroll.Value + 1) / DrawSite.ScaleZoom))
 				{
 					pt.X = Convert.ToInt32((DrawSite.ClientRectangle.Right + DrawSite.HorizontalScroll.Value + 1) / DrawSite.ScaleZoom) - selectedRectangle.Right;
-					selectedRectangle.X = Convert.ToInt32(DrawSite.ClientRectangle.Right + DrawSite.HorizontalScroll.Value / DrawSite.ScaleZoom) - selectedRectangle.Width;
-					// When the step is clamped to zero the axis counts as changed, and any other
-					// clamped value counts as not changed, so at the end pt.X is reset to 0 and no
-					// move happens.
-					XcoordChanged = pt.X == 0;
+					selectedRectangle.X = Convert.ToInt32((DrawSite.ClientRectangle.Right + DrawSite.HorizontalScroll.Value) / DrawSite.ScaleZoom) - selectedRectangle.Width;
+					// A clamped step that is zero or forward counts as changed, so the selection
+					// moves by the clamped amount and lands on the edge; a backward one does not.
+					XcoordChanged = pt.X >= 0;
 				}
 				else
 				{
@@ -294,8 +293,8 @@ namespace WindOINV3.Drawing
 				if ((selectedRectangle.Bottom + pt.Y) >= Convert.ToInt32((DrawSite.ClientRectangle.Bottom + DrawSite.VerticalScroll.Value + 1) / DrawSite.ScaleZoom))
 				{
 					pt.Y = Convert.ToInt32((DrawSite.ClientRectangle.Bottom + DrawSite.VerticalScroll.Value + 1) / DrawSite.ScaleZoom) - selectedRectangle.Bottom;
-					selectedRectangle.Y = Convert.ToInt32(DrawSite.ClientRectangle.Bottom + DrawSite.VerticalScroll.Value / DrawSite.ScaleZoom) - selectedRectangle.Height;
-					YcoordChanged = pt.Y == 0;
+					selectedRectangle.Y = Convert.ToInt32((DrawSite.ClientRectangle.Bottom + DrawSite.VerticalScroll.Value) / DrawSite.ScaleZoom) - selectedRectangle.Height;
+					YcoordChanged = pt.Y >= 0;
 				}
 				else
 				{
@@ -370,8 +369,8 @@ namespace WindOINV3.Drawing
 			if (string.IsNullOrEmpty(selectedShapeButton))
 			{
 				// The list is walked in layer order; each visible hit becomes the selected entity
-				// in turn, and the walk stops once it reaches the entity that was selected before,
-				// so repeated double clicks cycle through stacked components.
+				// in turn, and the walk stops before the entity that was selected before unless no
+				// earlier hit exists, so repeated double clicks cycle through stacked components.
 				List<IDrawComponent> sortedList = SortComponentsListByLayer();
 				int currentIndex = sortedList.IndexOf(SelectedEntity);
 				for (int i = 0; i < sortedList.Count; i++)
@@ -383,6 +382,10 @@ namespace WindOINV3.Drawing
 						{
 							continue;
 						}
+						if (currentIndex == i && SelectedEntity != sortedList[i])
+						{
+							break;
+						}
 						if (SelectedEntity != null)
 						{
 							SelectedEntity.SetSelected(false);
@@ -391,10 +394,6 @@ namespace WindOINV3.Drawing
 						SelectedEntity.SetSelected(true);
 						this.refp = tempPoint;
 						this.SelectedEntity.SetHitPoint(tempPoint);
-						if (currentIndex == i)
-						{
-							break;
-						}
 					}
 					else if (tempcomponent == null)
 					{
