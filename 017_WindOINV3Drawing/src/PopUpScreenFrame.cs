@@ -782,6 +782,8 @@ namespace WindOINV3.Drawing
             {
                 cp.Shift(p);
             }
+
+            UpdateConnectionPoint();
         }
 
         public void ShowPartNameAndScreenNo(Graphics graphics, string partName, string DeviceName)
@@ -790,28 +792,32 @@ namespace WindOINV3.Drawing
             Rectangle deviceRectanle = new Rectangle();
             // Each label is sized to the measured text at 7.5 points times the zoom, so the black
             // background grows and shrinks with the view.
-            partNameRectangle = new Rectangle(new Point(SelectionRectangle.Left, SelectionRectangle.Top), Size.Ceiling(graphics.MeasureString(partName, new Font(ConfigurationDataBase.Default.FontNameForShowHide, 7.5f * DrawingSite.ScaleZoom))));
-
-            graphics.FillRectangle(new SolidBrush(Color.Black), partNameRectangle);
-            graphics.DrawString(partName.ToString(), new Font(ConfigurationDataBase.Default.FontNameForShowHide, 7.5f * DrawingSite.ScaleZoom), SolidBrush, partNameRectangle);
-
-            string screenText = string.Empty;
-
-            // A null or empty device name is shown as a placeholder instead of an empty label.
-            if (string.IsNullOrEmpty(DeviceName))
+            using (Font labelFont = new Font(ConfigurationDataBase.Default.FontNameForShowHide, 7.5f * DrawingSite.ScaleZoom))
+            using (SolidBrush backBrush = new SolidBrush(Color.Black))
             {
-                screenText = "???";
-            }
-            else
-            {
-                screenText = DeviceName;
-            }
+                partNameRectangle = new Rectangle(new Point(SelectionRectangle.Left, SelectionRectangle.Top), Size.Ceiling(graphics.MeasureString(partName, labelFont)));
 
-            // The device label sits directly under the part name label, offset by that label's
-            // height.
-            deviceRectanle = new Rectangle(new Point(SelectionRectangle.Left, SelectionRectangle.Top + partNameRectangle.Height), Size.Ceiling(graphics.MeasureString(screenText, new Font(ConfigurationDataBase.Default.FontNameForShowHide, 7.5f * DrawingSite.ScaleZoom))));
-            graphics.FillRectangle(new SolidBrush(Color.Black), deviceRectanle);
-            graphics.DrawString(screenText, new Font(ConfigurationDataBase.Default.FontNameForShowHide, 7.5f * DrawingSite.ScaleZoom), SolidBrush, deviceRectanle);
+                graphics.FillRectangle(backBrush, partNameRectangle);
+                graphics.DrawString(partName.ToString(), labelFont, SolidBrush, partNameRectangle);
+
+                string screenText = string.Empty;
+
+                // A null or empty device name is shown as a placeholder instead of an empty label.
+                if (string.IsNullOrEmpty(DeviceName))
+                {
+                    screenText = "???";
+                }
+                else
+                {
+                    screenText = DeviceName;
+                }
+
+                // The device label sits directly under the part name label, offset by that label's
+                // height.
+                deviceRectanle = new Rectangle(new Point(SelectionRectangle.Left, SelectionRectangle.Top + partNameRectangle.Height), Size.Ceiling(graphics.MeasureString(screenText, labelFont)));
+                graphics.FillRectangle(backBrush, deviceRectanle);
+                graphics.DrawString(screenText, labelFont, SolidBrush, deviceRectanle);
+            }
 
         }
     }
