@@ -409,9 +409,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                     {
                         if (FunctionBlockType == FBType.DLOG || FunctionBlockType == FBType.DTrace)
                         {
-                            // Index 4 is the first logged operand and is not checked by this test;
+                            // Index 4 is the first logged operand and is checked by this test;
                             // from 5 on, constant repeat counts hit the first branch instead.
-                            if (index > 4)
+                            if (index >= 4)
                             {
 
                                 if (string.IsNullOrEmpty(operandStruct.AllocationNumber) || operandStruct.AllocationNumber.Equals("0"))
