@@ -141,8 +141,12 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                     // For a data register operand the bytes come from the retention dictionary passed
                     // as the first parameter, keyed by this block's allocation number and then by
                     // operand index.
-                    retentionDataListDictionary.TryGetValue(OperandStructure.AllocationNumber, out dicIndexBytes);
-                    dicIndexBytes.TryGetValue(paramCnt, out allocatedAddress);
+                    if (retentionDataListDictionary != null
+                        && retentionDataListDictionary.TryGetValue(OperandStructure.AllocationNumber, out dicIndexBytes)
+                        && dicIndexBytes != null)
+                        dicIndexBytes.TryGetValue(paramCnt, out allocatedAddress);
+                    if (allocatedAddress == null)
+                        allocatedAddress = new byte[2];
                 }
                 #endregion
                 #region NOT K
