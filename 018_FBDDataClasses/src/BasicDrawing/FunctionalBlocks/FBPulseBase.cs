@@ -170,7 +170,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 							int key = GlobalFunctions.GetCoilTypeFromCursorID(FBtypeID);
 							// outputNumber is zero-based, so this compares it directly against the
 							// number of outputs the configuration reports for this coil type.
-							if (outputNumber > _configurationManager.GetNoOfOutputs(key))
+							if (outputNumber >= _configurationManager.GetNoOfOutputs(key))
 							{
 								string strError = xmlResourceManager.GetMLString("CONVERSION_ERROR_022");
 								AddErrorToErrorMessageHandler(errorMessagetype, XMLResourceManager.Default.GetMLString("PULSE_OUTPUT_01"), strError);
