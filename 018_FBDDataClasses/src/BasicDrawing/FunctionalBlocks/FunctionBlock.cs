@@ -1426,13 +1426,13 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     {
                         if (msgListDataFBD.Keys.Contains(uploadKey) && !removeKeys.Contains(uploadKey))
                         {
-                            // Here the variable names are swapped: fbdData holds the controller
-                            // entry and uploadedData holds the drawn one. The row still shows the
-                            // controller values in the drawn-program column.
-                            Dictionary<string, string> fbdData = msgListDataUpload.Values.ElementAt(i);
+                            // Here the controller entry is found by position and the drawn entry
+                            // by key. The drawn values go in the drawn-program column and the
+                            // controller values in the controller column.
+                            Dictionary<string, string> uploadedData = msgListDataUpload.Values.ElementAt(i);
                             inputRow = new CompareResultRow(XMLResourceManager.Default.GetMLString("SET_COORDINATE_1"), uploadKey, uploadKey);
                             parentRow.AddChildNode(inputRow);
-                            Dictionary<string, string> uploadedData = msgListDataFBD.Where(p => p.Key == uploadKey).Select(result => result.Value).First();
+                            Dictionary<string, string> fbdData = msgListDataFBD.Where(p => p.Key == uploadKey).Select(result => result.Value).First();
 
                             CompareResultRow oCompareFB = new CompareResultRow(fbdData.Keys.ElementAt(0), fbdData.Values.ElementAt(0), uploadedData.Values.ElementAt(0));
                             inputRow.AddChildNode(oCompareFB);
@@ -3175,14 +3175,14 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                             uint fbNumber = (uint)FB.BlockNumber;
                             string messageDescription = string.Format(xmlResourceManager.GetMLString("IDS_DATATYPE_DIFFERENT_FOR_AI_DATACOMPARE"), FB.BlockSymbol);
                             // A mismatch or a missing cartridge setting marks the comparison. The
-                            // comparison is cleared only for IDs 2 to 5.
+                            // comparison is cleared only for block numbers 2 to 5.
                             if (this.DataType != connectedCompareFBDatatype || !isAISettingsDoneOnFAS)
                             {
                                 AddErrorToErrorMessageHandler(alloccationNum, fbName, fbLocation, fbNumber, errorMessagetype, messageDescription, string.Empty);
                                 result = false;
                                 ((ComparisonFB)FB).IsDataTypeDifferent = true;
                             }
-                            else if (FunctionBlockID >= 2 && FunctionBlockID <= 5)
+                            else if (BlockNumber >= 2 && BlockNumber <= 5)
                             {
                                 ((ComparisonFB)FB).IsDataTypeDifferent = false;
                             }
