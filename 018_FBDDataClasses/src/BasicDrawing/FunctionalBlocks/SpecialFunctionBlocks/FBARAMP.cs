@@ -209,7 +209,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
                 newFunctionBlock.SetOperandStructValue(i, EQFBOperandList[i].AllocationNumber);
             }
             fbARAMP.OutputNumber = this.OutputNumber;
-            fbARAMP.ARAMPConfigurationData.DeepClone();
+            fbARAMP.ARAMPConfigurationData = (ARAMPConfiguration)this.ARAMPConfigurationData.DeepClone();
             return newFunctionBlock;
         }
         public override byte GetOutputNumber(byte optionByte)
