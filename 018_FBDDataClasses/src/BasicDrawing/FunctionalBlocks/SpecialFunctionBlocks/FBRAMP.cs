@@ -179,25 +179,25 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
 
             // Slots 0 to 6 follow the index constants above; SetCommunicationData reads them back
             // by the same positions.
-            CommunicationData.Insert(0, operationMode.ToString());
+            block.CommunicationData.Insert(0, operationMode.ToString());
 
-            CommunicationData.Insert(1, steadyPulseFrequency.ToString());
+            block.CommunicationData.Insert(1, steadyPulseFrequency.ToString());
 
-            CommunicationData.Insert(2, initialPulseFrequency.ToString());
+            block.CommunicationData.Insert(2, initialPulseFrequency.ToString());
 
-            CommunicationData.Insert(3, FrequencyChangeTime.ToString());
+            block.CommunicationData.Insert(3, FrequencyChangeTime.ToString());
 
-            CommunicationData.Insert(4, ReversibleControlEnable.ToString());
+            block.CommunicationData.Insert(4, ReversibleControlEnable.ToString());
 
-            CommunicationData.Insert(5, controlDirection ? "1" : "0");
+            block.CommunicationData.Insert(5, controlDirection ? "1" : "0");
 
-            CommunicationData.Insert(6, PresetValue.ToString());
+            block.CommunicationData.Insert(6, PresetValue.ToString());
 
             //Add extra string at the END - Only to match the number of operands in BuildCommmand
-            CommunicationData.Add("-1");
+            block.CommunicationData.Add("-1");
             // Two "-1" entries pad the list to the operand count BuildCommmand expects; FBZRN adds
             // only one.
-            CommunicationData.Add("-1");
+            block.CommunicationData.Add("-1");
             return newFunctionBlock;
         }
 
