@@ -74,9 +74,10 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
 		{
 			// Copies the items into the existing list, so anything already holding a reference to
 			// this list sees the new contents.
+			var items = new List<WeeklyParameter>(parameterData);
 			this.weekParameterList.Clear();
 
-			foreach (var each in parameterData)
+			foreach (var each in items)
 			{
 				this.weekParameterList.Add(each);
 			}
