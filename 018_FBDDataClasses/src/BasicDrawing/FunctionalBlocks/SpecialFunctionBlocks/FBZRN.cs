@@ -130,16 +130,16 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
 
             block.CommunicationData = new List<string>();
 
-            CommunicationData.Insert(0, operationMode.ToString());
+            block.CommunicationData.Insert(0, operationMode.ToString());
 
-            CommunicationData.Insert(1, InitialPulseFrequency.ToString());
+            block.CommunicationData.Insert(1, InitialPulseFrequency.ToString());
 
-            CommunicationData.Insert(2, CreepOperationMode.ToString());
+            block.CommunicationData.Insert(2, CreepOperationMode.ToString());
 
-            CommunicationData.Insert(3, CreepPulseFrequency.ToString());
+            block.CommunicationData.Insert(3, CreepPulseFrequency.ToString());
 
             //Add extra string at the END - Only to match the number of operands in BuildCommmand
-            CommunicationData.Add("-1");
+            block.CommunicationData.Add("-1");
             return newFunctionBlock;
         }
 
