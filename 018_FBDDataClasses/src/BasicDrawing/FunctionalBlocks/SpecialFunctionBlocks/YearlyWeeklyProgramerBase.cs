@@ -299,8 +299,8 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
         {
             bool isValid = true;
             int prevErrorCount = errorCount;
-            ValidateEmptyParameter(isValid);
-            ValidateDataSettings(isValid);
+            isValid = ValidateEmptyParameter(isValid);
+            isValid = ValidateDataSettings(isValid);
             // In simulation mode, errors raised by this validation are rolled back out of
             // errorCount. They are reported through IsValidParameterInSimulation instead.
             if ((errorCount > 0) && (GlobalFunctions.EditorMode == EnumEditorMode.Simulation))
@@ -358,13 +358,13 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
                             }
                             if (weeklytimerconfig.WeekParameterList[0].OnSettingDay.Count == 0)
                             {
-                                ShowParamterConfiguarationError();
+                                isValid = ShowParamterConfiguarationError();
                             }
                             // An OFF day is required only when pulse output is not selected. An ON
                             // day is always required.
                             if (!weeklytimerconfig.IsPulseOutChecked && weeklytimerconfig.WeekParameterList[0].OFFSettingDay.Count == 0)
                             {
-                                ShowParamterConfiguarationError();
+                                isValid = ShowParamterConfiguarationError();
                             }
 
                         }
