@@ -658,9 +658,8 @@ namespace FBDDataClasses
         /// <returns>returns false if the function block limit of the PLC is reached, else true</returns>
         public bool AddEntity(IFBEntity fbEntity, EnumEntityAddAction action, params bool[] isAutoFBInsertion)
         {
-            // The limit check runs before the null check. A null entity fails inside
-            // FunctionBlockEntityIsTerminal instead of being ignored.
-            if (!FunctionBlockEntityIsTerminal(fbEntity) && IsFunctionBlockLimitExceedForPLC(fbEntity))
+            // The limit check applies only to function blocks, so wires and null entities skip it.
+            if (fbEntity is IFunctionBlock && !FunctionBlockEntityIsTerminal(fbEntity) && IsFunctionBlockLimitExceedForPLC(fbEntity))
             {
                 return false;
             }
@@ -1077,12 +1076,16 @@ namespace FBDDataClasses
                             IFunctionBlock partnerEntity = GetFunctionBlockForDeviceAddress((plugSocketEntity as PlugSocketEntity).PartnerFB.OperandStructure.AllocationNumber);
 
                             OperandStruct frmOp = new OperandStruct();
-                            frmOp.AllocationNumber = "P" + fbEntityForUndoRedo.OperandStructure.AllocationNumber + (plugSocketEntity as PlugSocketEntity).ConnectorNumber;
+                            frmOp.AllocationNumber = "P" + (plugSocketEntity as PlugSocketEntity).SourceFB.OperandStructure.AllocationNumber + (plugSocketEntity as PlugSocketEntity).ConnectorNumber;
                            
-                            // The plug's allocation number is its own "P" prefix followed by the
-                            // complete socket address. One plug string therefore names both ends
-                            // of the link.
+                            // The plug's allocation number is "P", the source block's allocation
+                            // number and the connector number, followed by the complete socket
+                            // address. One plug string therefore names both ends of the link.
                             frmOp.AllocationNumber += todev.AllocationNumber;
+                            if (partnerEntity != null)
+                            {
+                                partnerEntity.OperandStructure = frmOp;
+                            }
 
                             // If the source block's first output wire also ends at a PlugOut, that
                             // plug must point at the restored block as well. Otherwise it would
@@ -1228,7 +1231,7 @@ namespace FBDDataClasses
         /// </summary>
         /// <param name="blockType">Type of the block.</param>
         /// <param name="blockNumber">The block number.</param>
-        /// <returns>returns the matching function block, else the last function block visited.</returns>
+        /// <returns>returns the matching function block, else null.</returns>
         public IFunctionBlock GetFunctionBlock(FBType blockType, int blockNumber)
         {
             IFunctionBlock block = null;
@@ -1243,7 +1246,7 @@ namespace FBDDataClasses
                     }
                 }
             }
-            return block;
+            return null;
         }
 
         /// <summary>
