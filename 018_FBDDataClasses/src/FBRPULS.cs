@@ -243,9 +243,9 @@ namespace FBDDataClasses
             timeUnit = hiByte;
 
             //'toByte' for LowerByte
-            if (codeFileData[2] == 0x80)
+            if ((codeFileData[2] & 0x80) != 0)
             {
-                // Only an exact 0x80 in this byte selects continuous mode; any other value falls
+                // The top bit of this byte selects continuous mode; when it is clear the mode falls
                 // back to pulse.
                 operationMode = (int)OperationModeEnumForRPULS._Continuous;
             }
@@ -253,8 +253,8 @@ namespace FBDDataClasses
             {
                 operationMode = (int)OperationModeEnumForRPULS._OnePulse;
             }
-            // The block number is taken from byte 1 alone.
-            BlockNumber = codeFileData[1];
+            // The block number is taken from byte 1 and the low bits of byte 2.
+            BlockNumber = codeFileData[1] | ((codeFileData[2] & 0x7F) << 8);
         }
 
         public string GetOperandFromBinaryData(byte[] bytArray, ref int addSize)
