@@ -228,7 +228,7 @@ namespace FBDDataClasses.FunctionaBlocks.BasicBlocks
 
             //Delete the BIT operand's binary data
             codeFileData.RemoveAt(0);
-            codeFileData.RemoveAt(1);
+            codeFileData.RemoveAt(0);
 
             functionBlockData = ushort.Parse(BitConverter.ToString(intvalue, 0).Replace("-", ""), System.Globalization.NumberStyles.AllowHexSpecifier);
             char[] functionTableBitPattern = new char[16];
