@@ -65,13 +65,13 @@ namespace FBDDataClasses.SpecialFunctionBlocks
 
             #region Lower limit
 
-            inputInfoList.Add(CreateInputInfoList("LL", 3, true));
+            inputInfoList.Add(CreateInputInfoList("LL", 4, true));
 
             #endregion
 
             #region Upper limit
 
-            inputInfoList.Add(CreateInputInfoList("UL", 4, true));
+            inputInfoList.Add(CreateInputInfoList("UL", 3, true));
             #endregion
 
             // isValid is cleared by reference if a checked terminal is left open.
