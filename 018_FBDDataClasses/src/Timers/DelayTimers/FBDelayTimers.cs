@@ -240,7 +240,7 @@ namespace FBDDataClasses.Timers.DelayTimers
                 fbCustomCode = codeFileData[0];
             }
 
-            // Only codes 0 to 3 are decoded. Code 4 (0.1 ms) and any other value leave timeunit as
+            // Codes 0 to 4 are decoded. Any other value leaves timeunit as
             // it was.
             if (fbCustomCode == 0x00)
             {
@@ -257,6 +257,10 @@ namespace FBDDataClasses.Timers.DelayTimers
             else if (fbCustomCode == 0x03)
             {
                 this.timeunit = 3;
+            }
+            else if (fbCustomCode == 0x04)
+            {
+                this.timeunit = (int)FBD.CommonEnumerations.TimeUnitEnum._1min;
             }
 
             var allocationNumber = new byte[2];
@@ -533,7 +537,10 @@ namespace FBDDataClasses.Timers.DelayTimers
                 case FBD.CommonEnumerations.TimeUnitEnum._1ms:
                     temp = "1 " + XMLResourceManager.Default.GetMLString("MS_0");
                     break;
-                // Unknown units, including 0.1 ms, display as 1 second in the comparison view.
+                case FBD.CommonEnumerations.TimeUnitEnum._1min:
+                    temp = "1 " + XMLResourceManager.Default.GetMLString("MINUTE_0", "Minute");
+                    break;
+                // Unknown units display as 1 second in the comparison view.
                 default:
                     temp = "1 " + XMLResourceManager.Default.GetMLString("SEC_0");
                     break;
