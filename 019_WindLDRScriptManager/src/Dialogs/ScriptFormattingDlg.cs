@@ -98,9 +98,9 @@ namespace WindLDR.ScriptManager.Dialogs
                     this.lstFontNames.SelectedIndex = index;
             }
 
-            // Selects only when the invariant text of the size equals a list item exactly;
-            // otherwise no size is selected.
-            lstFontSize.SelectedItem = scriptFormatOption.ScriptFontSize.ToString(CultureInfo.InvariantCulture);
+            // The size is written with two integer digits, as the list items are, and selects only
+            // when that invariant text equals a list item exactly; otherwise no size is selected.
+            lstFontSize.SelectedItem = scriptFormatOption.ScriptFontSize.ToString("00.##", CultureInfo.InvariantCulture);
             this.colPickComment.SelectedColor = scriptFormatOption.ScriptCommentColor;
             this.colPickKeyword.SelectedColor = scriptFormatOption.ScriptKeywordColor;
             this.colPickDevice.SelectedColor = scriptFormatOption.ScriptDeviceColor;
@@ -152,7 +152,7 @@ namespace WindLDR.ScriptManager.Dialogs
         private void txtFontSize_TextChanged(object sender, EventArgs e)
         {
             int findString = this.lstFontSize.FindString(this.txtFontSize.Text);
-            if (findString != 0)
+            if (findString != -1)
             {
                 this.lstFontSize.TopIndex = this.lstFontSize.FindString(this.txtFontSize.Text);
                 int selectExactString = this.lstFontSize.FindStringExact(this.txtFontSize.Text);
@@ -204,14 +204,18 @@ namespace WindLDR.ScriptManager.Dialogs
                 }
             }
             Font sampleFont = new Font(fontFamily, fontSize, fontStyle);
+            Font oldFont = this.lblSample.Font;
             this.lblSample.Font = sampleFont;
+            if (oldFont != this.lblSample.Parent.Font)
+                oldFont.Dispose();
         }
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            this.scriptFormatOption.ScriptFont = this.lstFontNames.SelectedItem.ToString();
+            if (this.lstFontNames.SelectedIndex != -1)
+                this.scriptFormatOption.ScriptFont = this.lstFontNames.SelectedItem.ToString();
             if (this.txtFontSize.Text == String.Empty)
-                this.txtFontSize.Text = this.lstFontSize.SelectedItem.ToString();
+                this.txtFontSize.Text = this.lstFontSize.SelectedIndex != -1 ? this.lstFontSize.SelectedItem.ToString() : this.scriptFormatOption.ScriptFontSize.ToString(CultureInfo.InvariantCulture);
             // Parsed with the invariant culture to match how the size was formatted when loading.
             this.scriptFormatOption.ScriptFontSize = Single.Parse(this.txtFontSize.Text, CultureInfo.InvariantCulture);
             this.scriptFormatOption.ScriptTabIndent = this.nudTabIndent.Value;
