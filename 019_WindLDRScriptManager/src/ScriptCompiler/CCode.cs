@@ -908,9 +908,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (launcher == ScriptLauncher.TCE)
             {
-                // TCE operands drop their first character before the numeric check, so sOperand
-                // must not be empty here.
-                sOperand = sOperand.Substring(1);
+                // TCE operands drop their first character before the numeric check, when there
+                // is one.
+                if (sOperand.Length > 0)
+                    sOperand = sOperand.Substring(1);
                 bIsNumeric = IsNumeric(sOperand);
             }
             else
