@@ -554,7 +554,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         {
                             // "$expr"
                             ExprInfo exprInfo = new ExprInfo(m_bSigned);
-                            InstrOFFSETDEVForFilter(eOffSetDevInstr.NORMAL,ref exprInfo, eDeviceFilter.XNYRD,eDataInstructionType.SINT);
+                            InstrOFFSETDEVForFilter(eOffSetDevInstr.NORMAL,ref exprInfo, eTargetDeviceFilter,eDataInstructionType.SINT);
                             break;
                         }
                     default:
