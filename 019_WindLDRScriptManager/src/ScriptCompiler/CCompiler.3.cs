@@ -731,6 +731,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // the loop step, which reads the next token. This consumes the separator
                     // between arguments.
                     nToken = NextToken();
+                    if (nToken == ')')
+                    {
+                        break;
+                    }
 
                     continue;
                 }
@@ -858,6 +862,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 isSourceValidationSuccess = false;
                             }
                         }
+                        else
+                        {
+                            isSourceValidationSuccess = false;
+                        }
                     }
 
                     if (isSourceValidationSuccess)
@@ -908,6 +916,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (ValidateTemporaryDevice(destinationString) == 0)
                                 isSourceValidationSuccess = false;
                         }
+                        else
+                        {
+                            isSourceValidationSuccess = false;
+                        }
                     }//End if(isSourceValidationSuccess)
 
                     if (isSourceValidationSuccess)
@@ -937,8 +949,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     else if (deviceString.Contains("@"))
                     {
-                        if (ValidateTemporaryDevice(deviceString) == 0)
-                            isSourceValidationSuccess = false;
+                        isSourceValidationSuccess = (ValidateTemporaryDevice(deviceString) != 0);
                     }
 
                     if (isSourceValidationSuccess)
@@ -964,6 +975,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             {
                                 isSourceValidationSuccess = false;
                             }
+                        }
+                        else
+                        {
+                            isSourceValidationSuccess = false;
                         }
                     }
 
