@@ -915,6 +915,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     break;
                 default:
                     strTmp = xmlResourceManager.GetMLString("SYNTAX_ERROR_0", "Syntax ERROR");
+                    errorRow.message = strTmp + ": " + a_sAddInfo;
                     break;
             }
             if (OnCompilationError != null)
