@@ -479,9 +479,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 if (!string.IsNullOrEmpty(a_Argument1.device1))
                 {
-                    // An unbracketed device whose '@' sits at index 1 is sent to the ordinary
-                    // address range check; every other device takes the temporary range check.
-                    if (!RemoveDeviceBracket(ref a_Argument1.device1) && 1 != a_Argument1.device1.IndexOf('@'))
+                    // An unbracketed temporary device uses the temporary range check; every
+                    // other device takes the ordinary address range check.
+                    if (!RemoveDeviceBracket(ref a_Argument1.device1) && -1 != a_Argument1.device1.IndexOf('@'))
                     {
                         m_bIsValid = ValidateTempDeviceAddressRange(a_Argument1.device1, a_iArgument3);
                     }
@@ -492,7 +492,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 }
                 if (m_bIsValid != (int)eIsValid.eInValid && !string.IsNullOrEmpty(a_Argument2.device1))
                 {
-                    // Unlike argument 1, argument 2 checks for an '@' anywhere in the device: an
+                    // As with argument 1, argument 2 checks for an '@' anywhere in the device: an
                     // unbracketed temporary device uses the temporary range check.
                     if (!RemoveDeviceBracket(ref a_Argument2.device1) && -1 != a_Argument2.device1.IndexOf('@'))
                     {
@@ -747,7 +747,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     break;
 
                 case eDeviceFilter.Bit_RW:
-                    // Bit_RW needs a bit device that is also read/write. The read filters only
+                    // Bit_RW needs a bit device that is also read/write. The integer filters only
                     // require that the device is not a bit device.
                     if (IsBitDeviceForWLR(device) != -1 && GlobalFunctions.CheckForReadWriteBitDevice(device))
                         iIsValid = (int)eIsValid.eValid;
@@ -756,6 +756,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     break;
 
                 case eDeviceFilter.Bit_R:
+                    if (IsBitDeviceForWLR(device) != -1)
+                        iIsValid = (int)eIsValid.eValid;
+                    break;
+
                 case eDeviceFilter.Int_R:
                 case eDeviceFilter.Int_RW:
                     if (IsBitDeviceForWLR(device) == -1)
