@@ -88,6 +88,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             endByteForScriptDebugCodeCDC = m_pCode.GetBinCode().Count;
             UpdateScriptDebugCodeCDCInList(scriptDebugCodeCDCList.Count - 1, startByteForScriptDebugCodeCDC, endByteForScriptDebugCodeCDC, 12);
+            int loopEntryIndex = scriptDebugCodeCDCList.Count - 1;
 
             Instr();
 
@@ -97,7 +98,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             m_pCode.GenerateCode(23, (uint)label1Address, ref ContinueLabel);
             endByteForScriptDebugCodeCDC = m_pCode.GetBinCode().Count;
 
-            UpdateScriptDebugCodeCDCInList(scriptDebugCodeCDCList.Count - 1, startByteForScriptDebugCodeCDC, endByteForScriptDebugCodeCDC, 12);
+            UpdateScriptDebugCodeCDCInList(loopEntryIndex, startByteForScriptDebugCodeCDC, endByteForScriptDebugCodeCDC, 12);
             InsertLabel(ref label1Loop);
             // The forward jump target is only known here, after the body and the back-edge have
             // been emitted.
