@@ -294,17 +294,21 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     m_sCode = m_sCode + ((char)bToken).ToString();
                 }
 
-                // A doubled shift character is appended here, before the second character is
-                // consumed below, so ">>" and "<<" reach m_sCode whole.
+                // The second character of a two-character operator is appended here, before it is
+                // consumed below, so operators such as ">>", "<=" or "&&" reach m_sCode whole.
                 if (bToken == '>' )
                 {
-                    if ( LookupNextChar() == '>')
+                    if ( LookupNextChar() == '>' || LookupNextChar() == '=')
                     {
-                        m_sCode = m_sCode + ((char)bToken).ToString();
+                        m_sCode = m_sCode + ((char)LookupNextChar()).ToString();
                     }
                    
                 }
-                else if (bToken == '<' && LookupNextChar() == '<')
+                else if (bToken == '<' && (LookupNextChar() == '<' || LookupNextChar() == '='))
+                    m_sCode = m_sCode + ((char)LookupNextChar()).ToString();
+                else if ((bToken == '=' || bToken == '!') && LookupNextChar() == '=')
+                    m_sCode = m_sCode + "=";
+                else if ((bToken == '&' || bToken == '|') && LookupNextChar() == bToken)
                     m_sCode = m_sCode + ((char)bToken).ToString();
 
             }
@@ -488,6 +492,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			int value = 1;
 			switch (keyWord)
 			{
+				// These four are the INSTR_ codes their compilers pass (STRCUT, STRCAT, DEC2ASCII, MEMCPY).
 				case 60:
 					value += strcut.Length;
 					break;
