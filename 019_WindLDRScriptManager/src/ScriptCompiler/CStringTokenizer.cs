@@ -171,9 +171,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         }
 
         /// <summary>
-        /// Text form of the current token for messages: -4 word or device gives its text, -2 and -3
-        /// numbers give six fixed decimals in invariant culture, e.g. 12 gives "12.000000"; -5 hex
-        /// tokens use the default and show the char of -5.
+        /// Text form of the current token for messages: -4 word or device and quoted strings give
+        /// their text, -2, -3 and -5 numbers give six fixed decimals in invariant culture, e.g. 12
+        /// gives "12.000000".
         /// </summary>
         public virtual string GetStrValue()
         {
@@ -190,8 +190,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     value = m_sVal;
                     break;
                 case '"':
+                case '\'':
                     value = m_sVal;
                     break;
+                case -5:
                 case -3:
                 case -2:
                     value = string.Format(CultureInfo.InvariantCulture, "{0:F6}", m_dVal);
@@ -481,12 +483,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         // The hex marker and the letter h are never added.
                         m_sVal += ((char)c).ToString();
                     }
-                    else if (seenExponent == 0 && (c == 'e' || c == 'E'))
+                    else if (isHex == 0 && seenExponent == 0 && (c == 'e' || c == 'E'))
                     {
                         seenExponent = 1;
                         m_sVal += ((char)c).ToString();
                     }
-                    else if (seenExponent == 1 && m_sVal.IndexOf('+') == -1 && m_sVal.IndexOf('-') == -1 && (c == '+' || c == '-'))
+                    else if (isHex == 0 && seenExponent == 1 && m_sVal.IndexOf('+') == -1 && m_sVal.IndexOf('-') == -1 && (c == '+' || c == '-'))
                     {
                         m_sVal += ((char)c).ToString();
                     }
@@ -680,14 +682,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                         }
                                         else
                                         {
-                                            m_sVal += ((char)c).ToString();
-                                            c = next;
+                                            GetPreviousChar();
                                         }
                                     }
                                     else
                                     {
-                                        m_sVal += ((char)c).ToString();
-                                        c = next;
+                                        GetPreviousChar();
                                     }
                                     break;
                                 }
@@ -711,6 +711,20 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             c = GetChar();
                         } while (c != '\n' && c != '\r' && c != 0);
                         m_peekc = c;
+                        return NextToken();
+                    }
+                    if (c == '*' && m_bSlStComments != 0)
+                    {
+                        int prevc = 0;
+                        while ((c = GetChar()) != 0 && (c != '/' || prevc != '*'))
+                        {
+                            if (c == '\n')
+                            {
+                                m_iLineNo = textScript.GetLineFromCharIndex(textScript.TextLength - (m_sString.Length - 1) + m_iChar) + 1;
+                            }
+                            prevc = c;
+                        }
+                        m_peekc = c == 0 ? 0 : ' ';
                         return NextToken();
                     }
                     m_peekc = c;
@@ -809,6 +823,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         /// </summary>
         private void SetHexadecimal(int character, ref int seenHex, ref int hexFlag)
         {
+            seenHex = 0;
             if (character == 'h' || character == 'H')
             {
                 string hexText = m_sVal.ToUpperInvariant();
@@ -825,7 +840,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                     }
                 }
-                if (hexFlag != 0)
+                if (hexFlag != 0 && !string.IsNullOrEmpty(hexText))
                 {
                     m_dVal = HexToDec(ref hexText);
                     seenHex = 1;
