@@ -57,7 +57,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // Adds nothing when no mnemonics were added between Start and Stop.
             if (mnemonicLength > 0)
             {
-                pCode.GetMnemonicList().AddRange(scriptMnemonicList);
+                pCode.GetMnemonicList().AddRange(scriptMnemonicList.GetRange((int)mnemonicStart, (int)mnemonicLength));
             }
 
             if (launcher == ScriptLauncher.ACTION)
