@@ -359,6 +359,7 @@ namespace WindLDR.ScriptManager
             lock (this)
             {
                 var columnIndex = 0;
+                compilationErrorString = string.Empty;
 
                 var result = 0;
                 var writeScreensString = string.Empty;
@@ -457,6 +458,8 @@ namespace WindLDR.ScriptManager
                             // again on the remaining text.
                             if (length2 == 0 || columnIndex == -1 || CompileWithoutError)
                             {
+                                if (scriptEditorDlg == null)
+                                    compiler.textScript.Dispose();
                                 break;
                             }
 
@@ -1229,6 +1232,7 @@ namespace WindLDR.ScriptManager
                 endIndex = originalRichScript.Text.Length-1;
             }
 
+            richScript.Dispose();
             return endIndex;
         }
 
@@ -1343,6 +1347,7 @@ namespace WindLDR.ScriptManager
             {
                 startIndex = 0;
             }
+            richScript.Dispose();
             // Moves the start past blanks, newlines and whole // comment lines, so the breakpoint
             // begins on code.
             startIndex = SkipTheInvaildCharacterFromBegin(originalRichScript.Text, startIndex);
