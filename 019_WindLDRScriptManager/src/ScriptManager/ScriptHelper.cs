@@ -60,6 +60,7 @@ namespace ScriptManager
             {
                 result.Add(selectedIndex);
             }
+            dlg.Dispose();
             return result;
         }
 
@@ -84,6 +85,11 @@ namespace ScriptManager
                     break;
                 }
             }
+            foreach (FontFamily fontItem in isFontFamilyName)
+            {
+                fontItem.Dispose();
+            }
+            fontList.Dispose();
             if (!isFountFamilyState)
             {
                 editorOption.ScriptFont = SystemFonts.DefaultFont.Name;
@@ -222,6 +228,7 @@ namespace ScriptManager
                 richTextbox.Select(tmpStartIndex, resultString.Length);
                 richTextbox.SelectionFont = font;
                 richTextbox.SelectionColor = Color.Black;
+                index = Math.Max(index, tmpEndIndex - 1);
             }
         }
 
@@ -305,14 +312,14 @@ namespace ScriptManager
             deviceAddress = deviceAddress.Trim();
         }
         /// <summary>
-        /// Returns the text from inputIndex up to the first line break or line comment; a break or
-        /// comment at position 0 is not cut, since only positive indexes are checked.
+        /// Returns the text from inputIndex up to the first line break or line comment; a
+        /// comment at position 0 is not cut, since only positive indexes are checked for it.
         /// </summary>
         protected string GetRestString(string m_sString, int inputIndex)
         {
             string outputString = m_sString;
             outputString = outputString.Substring(inputIndex);
-            if (outputString.IndexOf("\n") > 0)
+            if (outputString.IndexOf("\n") >= 0)
             {
                 outputString = outputString.Substring(0, outputString.IndexOf("\n"));
             }
