@@ -92,7 +92,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
 
         /// <summary>
         /// Deep copy. Only the first NoOfSwitches entries are copied, so the source array must be
-        /// at least that long. Null source entries would fail inside the RMSwitch copy. The flange
+        /// at least that long. Null source entries stay null in the copy. The flange
         /// is copied too.
         /// </summary>
         public ComplexRepresentation(ComplexRepresentation cmplxRepresntation)
@@ -105,7 +105,10 @@ namespace WindOINV3.RepManager.RepresentationClasses
             this.SwitchArray = new RMSwitch[this.NoOfSwitches];
             for (int i = 0; i < this.NoOfSwitches; i++)
             {
-                this.SwitchArray[i] = new RMSwitch(cmplxRepresntation.SwitchArray[i]);
+                if (cmplxRepresntation.SwitchArray[i] != null)
+                {
+                    this.SwitchArray[i] = new RMSwitch(cmplxRepresntation.SwitchArray[i]);
+                }
             }
 
             this.IfObjectIsComplex = true;
