@@ -202,7 +202,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
         public int GetComplexIDByFlangeID(string partName, int flangeID)
         {
             int iID = 0;
-            SetCurrString(partName);
+            SetCurrString(partName.ToUpperInvariant());
             RMBasicShape currShape = GetBasicShapeForCurrPart();
             if (currShape != null)
             {
