@@ -160,6 +160,8 @@ namespace WindOINV3.RepManager.RepresentationClasses
             Pen pen = new Pen(clrFill, 1);
             g.FillRectangle(brush, rectShape);
             g.DrawRectangle(pen, rectShape.Left, rectShape.Top, rectShape.Width, rectShape.Height);
+            pen.Dispose();
+            brush.Dispose();
 
             if (Shadow != 0)
             {
@@ -167,6 +169,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
                 // the last filled pixel.
                 Pen penShdow = new Pen(ProjectDB.ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(0), 1);
                 g.DrawRectangle(penShdow, rectShape.Left, rectShape.Top, rectShape.Width - 1, rectShape.Height - 1);
+                penShdow.Dispose();
             }
         }
 
@@ -193,24 +196,28 @@ namespace WindOINV3.RepManager.RepresentationClasses
             int shadowConst = (zoomFactor == 4) ? 3 : zoomFactor;
             Point p1 = new Point(m_ptLeftTop.X + shadowConst, m_ptLeftTop.Y + shadowConst);
             Point p2 = new Point(m_ptRightBottom.X - endConst, m_ptRightBottom.Y - endConst);
+            Pen penWhite = new Pen(Color.White, zoomFactor);
+            Pen penBlack = new Pen(Color.Black, zoomFactor);
 
             // Shadow 1 gives a raised look, with a light top and left edge and a dark right and
             // bottom edge. Shadow 2 swaps the colors for a sunken look. Any other value draws
             // nothing.
             if (Shadow == 1)
             {
-                g.DrawLine(new Pen(Color.White, zoomFactor), p1.X, p1.Y, p2.X, p1.Y); //Top
-                g.DrawLine(new Pen(Color.White, zoomFactor), p1.X, p1.Y, p1.X, p2.Y); //Left
-                g.DrawLine(new Pen(Color.Black, zoomFactor), p2.X, p1.Y, p2.X, p2.Y); //Right
-                g.DrawLine(new Pen(Color.Black, zoomFactor), p2.X, p2.Y, p1.X, p2.Y);//bottom
+                g.DrawLine(penWhite, p1.X, p1.Y, p2.X, p1.Y); //Top
+                g.DrawLine(penWhite, p1.X, p1.Y, p1.X, p2.Y); //Left
+                g.DrawLine(penBlack, p2.X, p1.Y, p2.X, p2.Y); //Right
+                g.DrawLine(penBlack, p2.X, p2.Y, p1.X, p2.Y);//bottom
             }
             else if (Shadow == 2)
             {
-                g.DrawLine(new Pen(Color.Black, zoomFactor), p1.X, p1.Y, p2.X, p1.Y); //Top
-                g.DrawLine(new Pen(Color.Black, zoomFactor), p1.X, p1.Y, p1.X, p2.Y); //Left
-                g.DrawLine(new Pen(Color.White, zoomFactor), p2.X, p1.Y, p2.X, p2.Y); //Right
-                g.DrawLine(new Pen(Color.White, zoomFactor), p2.X, p2.Y, p1.X, p2.Y); //bottom				
+                g.DrawLine(penBlack, p1.X, p1.Y, p2.X, p1.Y); //Top
+                g.DrawLine(penBlack, p1.X, p1.Y, p1.X, p2.Y); //Left
+                g.DrawLine(penWhite, p2.X, p1.Y, p2.X, p2.Y); //Right
+                g.DrawLine(penWhite, p2.X, p2.Y, p1.X, p2.Y); //bottom				
             }
+            penWhite.Dispose();
+            penBlack.Dispose();
         }
     
         /// <summary>
