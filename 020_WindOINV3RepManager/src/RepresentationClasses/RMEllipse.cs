@@ -115,11 +115,13 @@ namespace WindOINV3.RepManager.RepresentationClasses
             GetColors(a_PartImageCDC, out clrFirst, out clrSecond, out clrPattern);
             Rectangle a_rect = new Rectangle(ptLeftTop.X, ptLeftTop.Y, ptRightBottom.X - ptLeftTop.X, ptRightBottom.Y - ptLeftTop.Y);
             AddShapeToGraphicsPath(a_rect);
-            Brush brush = Helper.GetBrushAccordingToColor(clrFirst, clrSecond, clrPattern, a_rect, GrpPath);
-
+            using (Brush brush = Helper.GetBrushAccordingToColor(clrFirst, clrSecond, clrPattern, a_rect, GrpPath))
+            using (Pen pen = new Pen(clrFirst, 1))
+            {
             // Both fill and outline stay one pixel inside the box on the right and bottom.
             g.FillEllipse(brush, a_rect.Left, a_rect.Top, a_rect.Width - 1, a_rect.Height - 1);
-            g.DrawEllipse(new Pen(clrFirst, 1), a_rect.Left, a_rect.Top, a_rect.Width - 1, a_rect.Height - 1);
+            g.DrawEllipse(pen, a_rect.Left, a_rect.Top, a_rect.Width - 1, a_rect.Height - 1);
+            }
         }
 
         public override void DrawShadow(PartImageCDC a_PartImageCDC, Graphics g)
@@ -153,19 +155,23 @@ namespace WindOINV3.RepManager.RepresentationClasses
             // Arcs from 140 degrees sweeping +185 (upper left) and -185 (lower right) split the
             // rim. Shadow 1 makes the upper left white for a raised look; shadow 2 swaps the
             // colors.
+            using (Pen penWhite = new Pen(Color.White, zoomFactor))
+            using (Pen penBlack = new Pen(Color.Black, zoomFactor))
+            {
             if (Shadow == 1)
             {
-                g.DrawArc(new Pen(Color.White, zoomFactor), ptTL.X, ptTL.Y, Math.Abs(dAngle1), Math.Abs(dAngle2), 140, 185);
-                g.DrawArc(new Pen(Color.White, zoomFactor), ptTL.X, ptTL.Y, Math.Abs(dAngle1), Math.Abs(dAngle2), 140, 185);
-                g.DrawArc(new Pen(Color.Black, zoomFactor), ptTL.X, ptTL.Y, Math.Abs(dAngle1), Math.Abs(dAngle2), 140, -185);
-                g.DrawArc(new Pen(Color.Black, zoomFactor), ptTL.X, ptTL.Y, Math.Abs(dAngle1), Math.Abs(dAngle2), 140, -185);
+                g.DrawArc(penWhite, ptTL.X, ptTL.Y, Math.Abs(dAngle1), Math.Abs(dAngle2), 140, 185);
+                g.DrawArc(penWhite, ptTL.X, ptTL.Y, Math.Abs(dAngle1), Math.Abs(dAngle2), 140, 185);
+                g.DrawArc(penBlack, ptTL.X, ptTL.Y, Math.Abs(dAngle1), Math.Abs(dAngle2), 140, -185);
+                g.DrawArc(penBlack, ptTL.X, ptTL.Y, Math.Abs(dAngle1), Math.Abs(dAngle2), 140, -185);
             }
             else if (Shadow == 2)
             {
-                g.DrawArc(new Pen(Color.Black, zoomFactor), ptTL.X, ptTL.Y, Math.Abs(dAngle1), Math.Abs(dAngle2), 140, 185);
-                g.DrawArc(new Pen(Color.Black, zoomFactor), ptTL.X, ptTL.Y, Math.Abs(dAngle1), Math.Abs(dAngle2), 140, 185);
-                g.DrawArc(new Pen(Color.White, zoomFactor), ptTL.X, ptTL.Y, Math.Abs(dAngle1), Math.Abs(dAngle2), 140,-185);
-                g.DrawArc(new Pen(Color.White, zoomFactor), ptTL.X, ptTL.Y, Math.Abs(dAngle1), Math.Abs(dAngle2), 140,-185);
+                g.DrawArc(penBlack, ptTL.X, ptTL.Y, Math.Abs(dAngle1), Math.Abs(dAngle2), 140, 185);
+                g.DrawArc(penBlack, ptTL.X, ptTL.Y, Math.Abs(dAngle1), Math.Abs(dAngle2), 140, 185);
+                g.DrawArc(penWhite, ptTL.X, ptTL.Y, Math.Abs(dAngle1), Math.Abs(dAngle2), 140,-185);
+                g.DrawArc(penWhite, ptTL.X, ptTL.Y, Math.Abs(dAngle1), Math.Abs(dAngle2), 140,-185);
+            }
             }
         }
 
@@ -214,12 +220,14 @@ namespace WindOINV3.RepManager.RepresentationClasses
            oldHeight = Convert.ToInt32(oldHeight * heightRatio);
            m_ptLeftTop.X = Convert.ToInt32(m_ptLeftTop.X * widthRatio);
            m_ptLeftTop.Y = Convert.ToInt32(m_ptLeftTop.Y * heightRatio);
-           // The centre is scaled but not shifted by ptIDCoords, unlike the corners.
+           // The centre is scaled here and shifted by ptIDCoords below, like the corners.
            m_ptCenter.X = Convert.ToInt32(m_ptCenter.X * widthRatio);
            m_ptCenter.Y = Convert.ToInt32(m_ptCenter.Y * heightRatio);
 
            m_ptLeftTop.X += ptIDCoords.X;
            m_ptLeftTop.Y += ptIDCoords.Y;
+           m_ptCenter.X += ptIDCoords.X;
+           m_ptCenter.Y += ptIDCoords.Y;
            m_ptRightBottom.X = m_ptLeftTop.X + oldWidth;
            m_ptRightBottom.Y = m_ptLeftTop.Y + oldHeight;
 
