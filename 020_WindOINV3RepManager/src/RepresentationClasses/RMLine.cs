@@ -95,8 +95,10 @@ namespace WindOINV3.RepManager.RepresentationClasses
         /// <param name="g">The graphic object.</param>
         public override void Draw(PartImageCDC a_PartImageCDC, Graphics g)
         {
-            Pen drawPen = new Pen(ProjectDB.ConfigurationDataBase.Default.OItypeData.QueryRGBFromTxtColorVal(m_iColor.ToString()), 1);
-            g.DrawLine(drawPen, m_ptFrom, m_ptTo);
+            using (Pen drawPen = new Pen(ProjectDB.ConfigurationDataBase.Default.OItypeData.QueryRGBFromTxtColorVal(m_iColor.ToString()), 1))
+            {
+                g.DrawLine(drawPen, m_ptFrom, m_ptTo);
+            }
         }
 
         /// <summary>
