@@ -94,7 +94,11 @@ namespace WindOINV3.RepManager.RepresentationClasses
             AddShapeToGraphicsPath(tempPointList);
             Brush br = WindOINV3.CDC.Helper.GetBrushAccordingToColor(p_foreColor, p_bckColor, p_ePattern, rect, GrpPath);
             g.FillPolygon(br, tempPointList.ToArray());
-            g.DrawPolygon(new Pen(p_foreColor), tempPointList.ToArray());
+            br.Dispose();
+            using (Pen outlinePen = new Pen(p_foreColor))
+            {
+                g.DrawPolygon(outlinePen, tempPointList.ToArray());
+            }
         }
 
         public override void ResetIdsCoordinates()
