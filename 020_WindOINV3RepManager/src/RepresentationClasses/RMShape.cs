@@ -451,7 +451,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
                     }
                 }
                 // Check for foreground triplet value.
-                if (m_Color.m_bIfForeGround)
+                if (!bContainsP && m_Color.m_bIfForeGround)
                 {
                     if (m_Color.m_strForeGround.ToUpperInvariant().CompareTo("P") == 0)
                     {
@@ -463,7 +463,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
                     }
                 }
                 //Check for pattern triplet value.
-                if (m_Color.m_bIfPattern)
+                if (!bContainsP && m_Color.m_bIfPattern)
                 {
                     if (m_Color.m_strPattern.ToUpperInvariant().CompareTo("P") == 0)
                     {
@@ -532,10 +532,9 @@ namespace WindOINV3.RepManager.RepresentationClasses
             drawObjectCDC.ByPattern = m_Color.m_bIfPattern ? Convert.ToByte("FF", 16) : (byte)m_Color.m_Pattern;
             drawObjectCDC.Shadow = (byte)m_iShadow;
 
-            // Bit 2 of the shadow byte marks that an offset is stored. It is set only when both X
-            // and Y are non-zero, so an offset along one axis alone is neither flagged nor
-            // written.
-            if (m_ptOffset.X != 0 && m_ptOffset.Y != 0)
+            // Bit 2 of the shadow byte marks that an offset is stored. It is set when either X
+            // or Y is non-zero.
+            if (m_ptOffset.X != 0 || m_ptOffset.Y != 0)
             {
                 byte result = drawObjectCDC.Shadow;
                 BitOperations.SetBitAtPosition(ref result, 2, true);
