@@ -806,8 +806,8 @@ namespace WindOINV3.RepManager.RepresentationClasses
             // if ON image
             if (partRAC.EImage == WindOINV3.CDC.eImage.E_ON_IMAGE)
             {
-                // The On branch iterates OffShapeArray, the same array as the Off branch below.
-                foreach (RMShape shape in this.OffShapeArray)
+                // The On branch iterates OnShapeArray, while the Off branch below uses OffShapeArray.
+                foreach (RMShape shape in this.OnShapeArray)
                 {
                     if (shape != null)
                     {
@@ -938,6 +938,11 @@ namespace WindOINV3.RepManager.RepresentationClasses
 
             // The center line runs from two pixels below the handle top down to the box center.
             g.DrawLine(penShape, HandlePoint3, BoxCenter);
+
+            brushknobColor.Dispose();
+            penknobcolor.Dispose();
+            penRect.Dispose();
+            penShape.Dispose();
         }
         #endregion
     }
