@@ -465,7 +465,7 @@ namespace WindOINV3.RepManager
                 ParseSHAPES(word);
 
             }
-            else if (word.Contains('$') == true)
+            else if (word.Contains('$') == true && word.Contains("SW(") == false && word.Contains("FLANGE:ID") == false)
             {
                 ParseSTYLE(word);
             }
