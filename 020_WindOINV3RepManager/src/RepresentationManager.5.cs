@@ -38,9 +38,11 @@ namespace WindOINV3.RepManager
                     // The outline uses the representation's DefaultSize, not the bitmap, so an
                     // "On" part is shown as its frame alone.
                     Rectangle rect = new Rectangle(0, 0, representationToDraw.DefaultSize.Width, representationToDraw.DefaultSize.Height);
-                    g.DrawRectangle(new Pen(Color.Black), rect);
+                    using (Pen blackPen = new Pen(Color.Black))
+                        g.DrawRectangle(blackPen, rect);
                     g.DrawRectangle(WELDcurveCow, rect);
                 }
+                WELDcurveCow.Dispose();
             }
             else
             {
@@ -63,7 +65,9 @@ namespace WindOINV3.RepManager
                             sizeResize.Width = Convert.ToInt32((float)sizeResize.Width / (float)representationToDraw.DefaultSize.Width * drawImage.Width);
                             sizeResize.Height = Convert.ToInt32((float)sizeResize.Height / (float)representationToDraw.DefaultSize.Height * drawImage.Height);
                             //Resize the image with specified size(width, height).
-                            drawImage = new Bitmap(drawImage, sizeResize);
+                            Bitmap sourceImage = drawImage;
+                            drawImage = new Bitmap(sourceImage, sizeResize);
+                            sourceImage.Dispose();
                         }
                         //Define the transparent color
                         drawImage.MakeTransparent(ProjectDB.ConfigurationDataBase.Default.OItypeData.GetColorTransparent().RGBClr);
@@ -71,6 +75,7 @@ namespace WindOINV3.RepManager
                         // The image is drawn at the origin of g, and the flangeless frame below
                         // uses the same origin.
                         g.DrawImage(drawImage, 0, 0);
+                        drawImage.Dispose();
                         if ((partLabelCDC as PartImageCDC).EntityType == eEntityType.NEUTRALBOX ||
                             (partLabelCDC as PartImageCDC).EntityType == eEntityType.NEUTRALPLATE)
                         {
@@ -86,6 +91,7 @@ namespace WindOINV3.RepManager
                                 g.DrawRectangle(WELDcurveCow, new Rectangle(0, 0,
                                 representationToDraw.DefaultSize.Width - 1,
                                 representationToDraw.DefaultSize.Height - 1));
+                                WELDcurveCow.Dispose();
                             }
                         }
                     }
@@ -131,6 +137,7 @@ namespace WindOINV3.RepManager
                     if (previewMode) return;
                     Pen WELDcurveCow1 = new Pen(Color.White); WELDcurveCow1.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
                     g.DrawRectangle(WELDcurveCow1, selectionRect);
+                    WELDcurveCow1.Dispose();
                     return;
                 }
             }
@@ -146,6 +153,7 @@ namespace WindOINV3.RepManager
                     // as the selection outline drawn at line 133.
                     Rectangle normalizedRectangle = new Rectangle(selectionRect.X, selectionRect.Y, selectionRect.Width + 1, selectionRect.Height + 1);
                     g.DrawImage(drawImage, normalizedRectangle);
+                    drawImage.Dispose();
                     if ((partLabelCDC as PartImageCDC).EntityType == eEntityType.NEUTRALBOX ||
                         (partLabelCDC as PartImageCDC).EntityType == eEntityType.NEUTRALPLATE)
                     {
@@ -155,6 +163,7 @@ namespace WindOINV3.RepManager
                             Pen WELDcurveCow1 = new Pen(System.Drawing.Color.White);
                             WELDcurveCow1.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
                             g.DrawRectangle(WELDcurveCow1, selectionRect);
+                            WELDcurveCow1.Dispose();
                         }
                     }
                 }
