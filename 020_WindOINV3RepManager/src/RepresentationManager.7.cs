@@ -29,16 +29,18 @@ namespace WindOINV3.RepManager
                 {
                     partsMapForPicture.AddPart(Path.GetFileNameWithoutExtension(filePaths[i]));
 
-                    // The reader is never disposed, so the file handle stays open until
-                    // finalization. The second argument turns off byte-order-mark detection.
-                    var sr = new StreamReader(new FileStream(filePaths[i], FileMode.Open, FileAccess.Read), false);
-                    string line = string.Empty;
-
-                    while (!sr.EndOfStream)
+                    // The reader is disposed at the end of the block, which closes the file
+                    // handle. The second argument turns off byte-order-mark detection.
+                    using (var sr = new StreamReader(new FileStream(filePaths[i], FileMode.Open, FileAccess.Read), false))
                     {
-                        line = sr.ReadLine();
-                        if (line != string.Empty)
-                            Parser(line);
+                        string line = string.Empty;
+
+                        while (!sr.EndOfStream)
+                        {
+                            line = sr.ReadLine();
+                            if (line != string.Empty)
+                                Parser(line);
+                        }
                     }
                 }
             }
@@ -53,8 +55,8 @@ namespace WindOINV3.RepManager
             viewBrowserCDC.PartName = this.m_CurrentPartName;
             if (!string.IsNullOrEmpty(this.m_CurrentPartName))
             {
-                // The result of ToLowerInvariant is discarded, so PartName keeps its original
-                // case.
+                // The lookups below upper-case the name themselves, so PartName keeps the current
+                // part's case (the result of ToLowerInvariant is not used).
                 viewBrowserCDC.PartName.ToLowerInvariant();
                 var supportedShape = GetSupportedShapesForPictureRepresentation(viewBrowserCDC.PartName);
 
@@ -383,10 +385,11 @@ namespace WindOINV3.RepManager
                 }
                 else
                 {
-                    // This cast throws when the representation is not a ComplexRepresentation. A
-                    // lookup that returns null throws here too, because the member access happens
-                    // before the null check below.
-                    representation = ((ComplexRepresentation)spareRepresentation).FlangeRepresentation;
+                    // When the representation is not a ComplexRepresentation, or the lookup
+                    // returns null, representation stays null and the null check below skips it.
+                    ComplexRepresentation complexRepresentation = spareRepresentation as ComplexRepresentation;
+                    if (complexRepresentation != null)
+                        representation = complexRepresentation.FlangeRepresentation;
                 }
 
                 if (representation != null)
