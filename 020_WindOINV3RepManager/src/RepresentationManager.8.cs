@@ -495,9 +495,8 @@ namespace WindOINV3.RepManager
                                     eEntityType shapeType = MapShapeIdToEntityType(shape.TypeOfDerivedClass);
                                     if (shapeType != eEntityType.GLOBALENTITYTYPE)
                                     {
-                                        // Switch on-shapes are added to OffEntityTypeArray, not
-                                        // OnEntityTypeArray.
-                                        partLibCDC.OffEntityTypeArray.Add(shapeType);
+                                        // Switch on-shapes are added to OnEntityTypeArray.
+                                        partLibCDC.OnEntityTypeArray.Add(shapeType);
                                     }
                                 }
                             }
