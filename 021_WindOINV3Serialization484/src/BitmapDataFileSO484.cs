@@ -196,6 +196,7 @@ namespace WindOINV3.Serialization484
             picturepath = filePath + picturepath;
             bitmap.Save(picturepath, ImageFormat.Bmp);
             bitmap.Dispose();
+            stream.Dispose();
         }
 
         /// <summary>
@@ -215,7 +216,7 @@ namespace WindOINV3.Serialization484
                 bfh = PictureManagerWinUtility.ReadBitmapInfo<PictureManagerWinUtility.BITMAPFILEHEADER>(fs, 0);
                 bih = PictureManagerWinUtility.ReadBitmapInfo<PictureManagerWinUtility.BITMAPINFOHEADER>(fs, Marshal.SizeOf(typeof(PictureManagerWinUtility.BITMAPFILEHEADER)));
 
-                pixelArray = new byte[bih.biSizeImage];
+                pixelArray = new byte[bih.biSizeImage != 0 ? (long)bih.biSizeImage : ((((long)bih.biWidth + 3) >> 2) << 2) * Math.Max((long)bih.biHeight, 0L)];
                 fs.Seek(bfh.bfOffBits, SeekOrigin.Begin);
 
                 fs.Read(pixelArray, 0, pixelArray.Length);
