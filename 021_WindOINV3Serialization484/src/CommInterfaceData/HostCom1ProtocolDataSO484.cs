@@ -296,7 +296,16 @@ namespace WindOINV3.Serialization484.CommInterfaceData
 
         private void ConvertMultiDriversIn1NModeWhenOutOfRange(int interfaceType)
         {
-            if (interfaceType != 1) return;
+            if (interfaceType != 1)
+            {
+                for (int i = 0; i < 32; i++)
+                {
+                    IP_ADDRESS_STRUCT ipAddressStructUnconnected = CopyIPAddressStructCommonInformation(i, eExternalDeviceCommunicationBase.None_485);
+                    SetDeviceName(ref ipAddressStructUnconnected, i.ToString());
+                    newIPAddressList.Add(ipAddressStructUnconnected);
+                }
+                return;
+            }
 
             // When the highest station in use is 32 or more, station numbers cannot double as slot
             // indexes. Used stations are packed in ascending order into the first slots, and the
