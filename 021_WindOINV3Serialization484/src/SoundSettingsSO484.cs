@@ -47,7 +47,7 @@ namespace WindOINV3.Serialization484
                     soundStructDict.Add(datapointer, soundstruct);
                     datapointer = br.BaseStream.Position - baseAddress;
                 }
-                else if (soundStructDict.ContainsKey(indexTableRangeStruct.SoundDataList[i].SoundDataPointer))
+                else if (indexTableRangeStruct.SoundDataList.Count > i && soundStructDict.ContainsKey(indexTableRangeStruct.SoundDataList[i].SoundDataPointer))
                 {
                     soundLibraryDataStructList.Add(soundStructDict[indexTableRangeStruct.SoundDataList[i].SoundDataPointer]);
                 }
