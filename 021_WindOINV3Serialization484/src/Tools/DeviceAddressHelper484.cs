@@ -29,17 +29,16 @@ namespace WindOINV3.Serialization484.Tools
             int indexDifference = 0;
             for (int i = 0; i < charArrayOfScriptData.Length; i++)
             {
-                // Incrementing and then stepping back only checks that a next character exists, so
-                // the last character is never examined; a closing bracket in the final position is
-                // not processed.
-                if ((i += 1) < charArrayOfScriptData.Length)
+                // Incrementing and then stepping back checks that the current character exists, so
+                // the last character is examined as well.
+                if ((i += 1) <= charArrayOfScriptData.Length)
                 {
                     bool checkFlag = false;
                     i--;
                     // A "//" comment is skipped up to its newline, so brackets inside comments are
                     // not counted. A comment with no trailing newline leaves checkFlag false and
                     // ends the scan.
-                    if (charArrayOfScriptData[i] == '/' && charArrayOfScriptData[i + 1] == '/')
+                    if (charArrayOfScriptData[i] == '/' && i + 1 < charArrayOfScriptData.Length && charArrayOfScriptData[i + 1] == '/')
                     {
                         i++;
                         for (; i < charArrayOfScriptData.Length; i++)
