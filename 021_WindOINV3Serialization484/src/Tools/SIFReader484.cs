@@ -38,12 +38,12 @@ namespace WindOINV3.Serialization484.Tools
                             // Reading continues after the section ends, so a repeated matching
                             // section is also read. An ID already added is kept from its first
                             // occurrence.
-                            if (line.StartsWith(string.Format("[{0}]", readableDeviceProps)))
+                            while (line != null && line.StartsWith(string.Format("[{0}]", readableDeviceProps)))
                             {
                                 while ((line = reader.ReadLine()) != null)
                                 {
                                     // Any line starting with "[" ends the section, and that header
-                                    // line is not checked against the section name.
+                                    // line is then checked against the section name.
                                     if (line.StartsWith("["))
                                     {
                                         break;
