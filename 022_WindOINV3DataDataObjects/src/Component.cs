@@ -279,11 +279,11 @@ namespace WindOINV3.Data.DataObjects
                 // A null value is stored as is and leaves the saved X and Y arrays untouched.
                 if (polyPoints != null)
                 {
-                    // The arrays are created only when null; existing arrays keep their length, so
-                    // a longer point set than an earlier one would index past their end.
-                    if (this.polyPointsX == null)
+                    // The arrays are created when null, or resized to the point count when the new
+                    // points are to be copied into them.
+                    if (this.polyPointsX == null || (!IsPolyPointPasted && this.polyPointsX.Length != polyPoints.Length))
                         this.polyPointsX = new int[polyPoints.Length];
-                    if (this.polyPointsY == null)
+                    if (this.polyPointsY == null || (!IsPolyPointPasted && this.polyPointsY.Length != polyPoints.Length))
                         this.polyPointsY = new int[polyPoints.Length];
                     // When points were pasted, the saved X and Y arrays are left as they are and
                     // the new points are not copied into them.
