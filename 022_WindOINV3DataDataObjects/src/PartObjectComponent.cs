@@ -292,6 +292,12 @@ namespace WindOINV3.Data.DataObjects
             case "SCRIPTCOMMAND":
                partDataCDC = new ScriptCommandCDC((ScriptCommandCDC)obj.partDataCDC);
                break;
+            case "SCRIPTBUTTON":
+               partDataCDC = new ScriptCommandCDC((ScriptCommandCDC)obj.partDataCDC);
+               break;
+            case "KEYCOMMAND":
+               partDataCDC = new KeyCommandCDC((KeyCommandCDC)obj.partDataCDC);
+               break;
             case "PILOTLAMP":
                partDataCDC = new PilotLampCDC((PilotLampCDC)obj.partDataCDC);
                break;
