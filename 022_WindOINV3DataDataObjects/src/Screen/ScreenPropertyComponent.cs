@@ -450,6 +450,10 @@ namespace WindOINV3.Data.DataObjects.Screen
 
             IsDeviceRemoved = obj.IsDeviceRemoved;
 
+            numericalInputSerialID = obj.numericalInputSerialID;
+
+            characterInputSerialID = obj.characterInputSerialID;
+
             OverlayScreenList = new List<OverlayScreens>();
 
             if (obj.OverlayScreens != null)
@@ -1023,9 +1027,8 @@ namespace WindOINV3.Data.DataObjects.Screen
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("NUMERICALDISPLAY"), "NUMERICALDISPLAY", dragDropCDC);
                     break;
                 case eEntityType.E_CALENDAR:
-                    // Calendars dropped by drag are numbered from the last calendar in the
-                    // top-level list plus one, not by the full screen-wide search. With none
-                    // present, the first one gets 1.
+                    // Calendars dropped by drag are numbered by the full screen-wide search.
+                    // With none present, the first one gets 1.
                     int lastCalNumber = 0;
                     IComponent component = ComponentsCollection.LastOrDefault(tempComponent => tempComponent.ComponentType.Equals("CALENDAR"));
 
@@ -1037,7 +1040,7 @@ namespace WindOINV3.Data.DataObjects.Screen
                     {
                         lastCalNumber = component.EntityID;
                     }
-                    lastCalNumber++;
+                    lastCalNumber = GetFirstOrNextPartButtonID("CALENDAR");
                     componentObject = new PartObjectComponent(lastCalNumber, "CALENDAR", dragDropCDC);
                     break;
                 case eEntityType.E_BARCHART:
