@@ -464,13 +464,14 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
                     RepresentationManager.Default.SetPartCurrentName(entityType);
 
                 // Selector and potentiometer buttons keep the switch's own ComponentID as their
-                // image. Other types map it to a library ID through GetLibIdFromSwitchId. Both
-                // keep the raw ID in the Composite image fields.
+                // image. Other types map it to a library ID through GetLibIdFromSwitchId, except the
+                // video scale button, which keeps the zero IDs set above. All keep the raw ID in
+                // the Composite image fields.
                 if (eEntityType.E_SELECTORSWITCH == entityType || eEntityType.E_POTENTIOMETER == entityType)
                 {
                     ((PartImageCDC)partObjectComponent.partDataCDC).ONImageID = ((PartImageCDC)partObjectComponent.partDataCDC).OFFImageID = (ushort)switchesInComplex[i].ComponentID;
                 }
-                else
+                else if (!(entityType == eEntityType.E_VIDEODISPLAY && ((ComplexRepresentation)swRep).Id == 6505 && switchesInComplex[i].SwitchCode == "FE08"))
                 {
                     ((PartImageCDC)partObjectComponent.partDataCDC).ONImageID = ((PartImageCDC)partObjectComponent.partDataCDC).OFFImageID = (ushort)RepresentationManager.Default.GetLibIdFromSwitchId(switchesInComplex[i].ComponentID);
                 }
