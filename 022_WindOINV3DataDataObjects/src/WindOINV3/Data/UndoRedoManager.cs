@@ -533,10 +533,9 @@ namespace WindOINV3.Data
                             // directly.
                             foreach (string strInvalidDeviceNum in NV3HelperFunctions.InvalidDeviceAddress.ToArray())
                             {
-                                // Replace removes every occurrence of the address text anywhere in
-                                // the expression. An empty entry is skipped, because
-                                // String.Replace throws on an empty search string.
-                                strCompondCondition = (!string.IsNullOrEmpty(strInvalidDeviceNum)) ? strCompondCondition.Replace(strInvalidDeviceNum, string.Empty) : strCompondCondition;
+                                // The address is removed only where it fills a whole "[...]", so a
+                                // longer address that contains it stays. An empty entry is skipped.
+                                strCompondCondition = (!string.IsNullOrEmpty(strInvalidDeviceNum)) ? strCompondCondition.Replace("[" + strInvalidDeviceNum + "]", "[]") : strCompondCondition;
 
                                 for (int i = 0; i < InputCDC.arrInputOperands.Count; i++)
                                 {
@@ -593,7 +592,7 @@ namespace WindOINV3.Data
                         {
                             foreach (string strInvalidDeviceNum in NV3HelperFunctions.InvalidDeviceAddress.ToArray())
                             {
-                                strCompondCondition = (!string.IsNullOrEmpty(strInvalidDeviceNum)) ? strCompondCondition.Replace(strInvalidDeviceNum, string.Empty) : strCompondCondition;
+                                strCompondCondition = (!string.IsNullOrEmpty(strInvalidDeviceNum)) ? strCompondCondition.Replace("[" + strInvalidDeviceNum + "]", "[]") : strCompondCondition;
 
                                 for (int i = 0; i < InputCDC.arrVisibleOperands.Count; i++)
                                 {
@@ -635,10 +634,9 @@ namespace WindOINV3.Data
                 {
                     foreach (string strInvalidDeviceNum in NV3HelperFunctions.InvalidDeviceAddress.ToArray())
                     {
-                        // Each invalid address is removed as plain text from every place it
-                        // occurs. Empty entries are skipped because Replace does not accept an
-                        // empty search string.
-                        strText = (!string.IsNullOrEmpty(strInvalidDeviceNum)) ? strText.Replace(strInvalidDeviceNum, string.Empty) : strText;
+                        // Each invalid address is removed wherever it fills a whole "[...]".
+                        // Empty entries are skipped.
+                        strText = (!string.IsNullOrEmpty(strInvalidDeviceNum)) ? strText.Replace("[" + strInvalidDeviceNum + "]", "[]") : strText;
                     }
                 }
                 partCDC.Display_Arithmatic = strText;
@@ -654,7 +652,7 @@ namespace WindOINV3.Data
                 {
                     foreach (string strInvalidDeviceNum in NV3HelperFunctions.InvalidDeviceAddress.ToArray())
                     {
-                        strText = (!string.IsNullOrEmpty(strInvalidDeviceNum)) ? strText.Replace(strInvalidDeviceNum, string.Empty) : strText;
+                        strText = (!string.IsNullOrEmpty(strInvalidDeviceNum)) ? strText.Replace("[" + strInvalidDeviceNum + "]", "[]") : strText;
                     }
                 }
                 partCDC.Input_Arithmatic = strText;
