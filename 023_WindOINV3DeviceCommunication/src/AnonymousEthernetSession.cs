@@ -189,8 +189,9 @@ namespace WindOINV3.DeviceCommunication
             {
                 // Without a runtime, a message is shown only when the window is updated; either
                 // way the result stays false.
-                if (updateWindow && !IsRuntimePresent())
+                if (!IsRuntimePresent())
                 {
+                    if (updateWindow)
                     DeviceCommunicationManager.Default.ShowMessage(DeviceCommunicationManager.Default.parentWindow, runtimeSystemNotPresent,
                         XMLResourceManager.Default.GetMLString("WNV_ONLINE_MESSAGE_TITLE"), System.Windows.Forms.MessageBoxButtons.OK,
                         System.Windows.Forms.MessageBoxIcon.Error, System.Windows.Forms.MessageBoxDefaultButton.Button1);
