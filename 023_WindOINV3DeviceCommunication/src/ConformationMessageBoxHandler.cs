@@ -31,10 +31,10 @@ namespace WindOINV3.DeviceCommunication
             DialogFactory.Default.DialogType = WNVOI3Dialogs.ConformationMessageBox;
             object diaObject = DialogFactory.Default.CreateDialog();
             ConfirmationMessageBox = (ConformationMessageBox)diaObject;
-            ConfirmationMessageBox.Text = ConfirmationCDC.m_strTitle;
             // Localisation runs before LoadDialogInformation so the message text set there is not
             // replaced by resource strings.
             WindLDR.Globals.ResourceManagement.MultiLanguage.Default.UpdateStrings(ConfirmationMessageBox);
+            ConfirmationMessageBox.Text = ConfirmationCDC.m_strTitle;
             SubscribeEvents();
             LoadDialogInformation();
             ShowConformationDialog(DeviceCommunicationManager.Default.parentWindow);   
@@ -100,6 +100,7 @@ namespace WindOINV3.DeviceCommunication
             else
             {
                 ConfirmationMessageBox.ShowDialog(dialog); 
+                ConfirmationMessageBox.Dispose();
             }
         }
     }
