@@ -107,7 +107,7 @@ namespace WindOINV3.DeviceCommunication
                 pProtocolLayers.EncodePacket(m_WriteBuffer,true);
             }
 
-            bool result = TransactDTETypeSTXPkt(m_iRetryCount, 2, m_ulMonTimeTxtion1, true, m_ulWaitTime);
+            bool result = TransactDTETypeSTXPkt((uint)iRetryCount, 2, m_ulMonTimeTxtion1, true, m_ulWaitTime);
 
             if (result && m_ReadBuffer.Count > 0)
             {
@@ -1634,7 +1634,7 @@ namespace WindOINV3.DeviceCommunication
                 }
                 else
                 {
-                    result = true;
+                    result = false;
                 }
 
             }
@@ -2247,7 +2247,7 @@ namespace WindOINV3.DeviceCommunication
                 sData += Convert.ToChar(m_ReadBuffer[9]).ToString();
                 sData += Convert.ToChar(m_ReadBuffer[10]).ToString();
                 sData += Convert.ToChar(m_ReadBuffer[11]).ToString();
-                m_pDeviceCDC.m_TargetCFInfoCDC.MediaCapacity = (ulong)int.Parse(sData, NumberStyles.HexNumber);
+                m_pDeviceCDC.m_TargetCFInfoCDC.MediaCapacity = (ulong)uint.Parse(sData, NumberStyles.HexNumber);
                 sData = string.Empty;
                 sData += Convert.ToChar(m_ReadBuffer[12]).ToString();
                 sData += Convert.ToChar(m_ReadBuffer[13]).ToString();
@@ -2257,7 +2257,7 @@ namespace WindOINV3.DeviceCommunication
                 sData += Convert.ToChar(m_ReadBuffer[17]).ToString();
                 sData += Convert.ToChar(m_ReadBuffer[18]).ToString();
                 sData += Convert.ToChar(m_ReadBuffer[19]).ToString();
-                m_pDeviceCDC.m_TargetCFInfoCDC.FreeSpace = (ulong)int.Parse(sData, NumberStyles.HexNumber);
+                m_pDeviceCDC.m_TargetCFInfoCDC.FreeSpace = (ulong)uint.Parse(sData, NumberStyles.HexNumber);
                 sData = string.Empty;
                 sData += Convert.ToChar(m_ReadBuffer[20]).ToString();
                 sData += Convert.ToChar(m_ReadBuffer[21]).ToString();
@@ -2267,7 +2267,7 @@ namespace WindOINV3.DeviceCommunication
                 sData += Convert.ToChar(m_ReadBuffer[25]).ToString();
                 sData += Convert.ToChar(m_ReadBuffer[26]).ToString();
                 sData += Convert.ToChar(m_ReadBuffer[27]).ToString();
-                m_pDeviceCDC.m_TargetCFInfoCDC.UsedSpace = (ulong)int.Parse(sData, NumberStyles.HexNumber);
+                m_pDeviceCDC.m_TargetCFInfoCDC.UsedSpace = (ulong)uint.Parse(sData, NumberStyles.HexNumber);
 
             }
             return result;
@@ -4411,8 +4411,8 @@ namespace WindOINV3.DeviceCommunication
 
             //Directing communication to PLC(05 FFFF0000) with terminal offset
             m_WriteBuffer.Add((byte)0x05);
-            m_WriteBuffer.Add(m_pDeviceCDC.m_byDeviceNoH);   //Terminal number H
-            m_WriteBuffer.Add(m_pDeviceCDC.m_byDeviceNoL);   //Terminal number L
+            m_WriteBuffer.Add(Convert.ToByte(Convert.ToChar(m_pDeviceCDC.m_byDeviceNoH.ToString())));   //Terminal number H
+            m_WriteBuffer.Add(Convert.ToByte(Convert.ToChar(m_pDeviceCDC.m_byDeviceNoL.ToString())));   //Terminal number L
             m_WriteBuffer.Add(Convert.ToByte('F'));     //FF Commands
             m_WriteBuffer.Add(Convert.ToByte('F'));
 
