@@ -167,6 +167,7 @@ namespace WindOINV3.DeviceCommunication
 
             for (uint iRetry = 0; iRetry < uiMaxNoOfRetry; iRetry++)
             {
+                Readbuffer.Clear();
                 m_PortManager.ReadFromPort(Readbuffer,
                                            uiBytesToStartReceive,
                                            out uiBytesRead,
@@ -329,8 +330,8 @@ namespace WindOINV3.DeviceCommunication
                 {
                     ReadRemainingBytes(oRxBuffer, ulUserTimeout);
                     string strTemp = string.Empty;
-                    strTemp += Convert.ToChar(oRxBuffer[23]);
-                    strTemp += Convert.ToChar(oRxBuffer[24]);
+                    strTemp += Convert.ToChar(oRxBuffer[iStart + 5]);
+                    strTemp += Convert.ToChar(oRxBuffer[iStart + 6]);
                     // The appended NUL character is passed to uint.Parse together with the hex
                     // digits.
                     strTemp += '\0';
@@ -528,6 +529,7 @@ namespace WindOINV3.DeviceCommunication
                             {
                                 if (m_eProtocolType == eProtocolType.eWindOIProtocol)
                                 {
+                                    oDecodeBuffer.Clear();
                                     oDecodeBuffer.AddRange(Readbuffer);
                                     bPort = pProtocolLayers.DecodePacket(oDecodeBuffer, true);
 
@@ -536,6 +538,7 @@ namespace WindOINV3.DeviceCommunication
                                         byte[] bNAKData = new byte[] { oDecodeBuffer[5], oDecodeBuffer[6], 0, 0, 0 };
 
                                         bNAKData[2] = Convert.ToByte('\0');
+                                        SetErrorCodeWhenNAK(bNAKData[0], bNAKData[1]);
                                         m_pDeviceCDC.m_byACKOrNAK = 21;
 
                                         // On a NAK the method returns false even when the error
@@ -549,6 +552,7 @@ namespace WindOINV3.DeviceCommunication
                                     byte[] bNAKData = new byte[] { Readbuffer[5], Readbuffer[6], 0, 0, 0 };
 
                                     bNAKData[2] = Convert.ToByte('\0');
+                                    SetErrorCodeWhenNAK(bNAKData[0], bNAKData[1]);
                                     m_pDeviceCDC.m_byACKOrNAK = 21;
                                     bPort = false;
                                 }
@@ -984,10 +988,15 @@ namespace WindOINV3.DeviceCommunication
             byte byReadChar = buffer[buffer.Count - 1];
             int uiBytesToStartReceive = 0;
             uint uiBytesRead = 0;
-            // There is no overall deadline, so this loop keeps going for as long as the last byte
-            // is not 13.
+            // This loop keeps going while the last byte is not 13, and stops once the timeout
+            // expires.
+            uint uiStartTick = (uint)Environment.TickCount;
             while (byReadChar != 13)
             {
+                if ((ulong)unchecked((uint)Environment.TickCount - uiStartTick) >= userTimeout)
+                {
+                    break;
+                }
                 uiBytesToStartReceive = 1;
                 m_PortManager.ReadFromPort(buffer, (uint)uiBytesToStartReceive,
                                                  out uiBytesRead, userTimeout,
@@ -1038,8 +1047,9 @@ namespace WindOINV3.DeviceCommunication
                     }
 
                     // Reading straight into m_ReadBuffer makes the acknowledgement byte the
-                    // returned payload. A failed try leaves its bytes in place, so a later try
-                    // appends to them.
+                    // returned payload. It is cleared first, so each try starts with an empty
+                    // buffer.
+                    FlushReadBuffer();
                     m_PortManager.ReadFromPort(m_ReadBuffer,
                                                uiBytesToStartReceive,
                                                out uiBytesRead,
