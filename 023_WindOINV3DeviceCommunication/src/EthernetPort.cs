@@ -166,7 +166,7 @@ namespace WindOINV3.DeviceCommunication
             {
                 while (nTotatalBytesToRead != 0)
                 {
-                    if ((nCount = m_pCommSocket.Receive(tmpBuffer, nTotatalBytesToRead, SocketFlags.None)) == -1)
+                    if ((nCount = m_pCommSocket.Receive(tmpBuffer, Math.Min(nTotatalBytesToRead, tmpBuffer.Length), SocketFlags.None)) == -1)
                     {
                         lpNumberOfBytesRead = 0;
                         return false;
@@ -202,8 +202,8 @@ namespace WindOINV3.DeviceCommunication
             byte[] tmpBuffer = new byte[4096];
             int nNumBytes = m_pCommSocket.Available;
 
-            if (nNumBytes > 0)
-                m_pCommSocket.Receive(tmpBuffer, nNumBytes, SocketFlags.None);
+            while (nNumBytes > 0)
+                nNumBytes -= m_pCommSocket.Receive(tmpBuffer, Math.Min(nNumBytes, tmpBuffer.Length), SocketFlags.None);
             m_RcvBuffer.Clear();
             return true;
         }
