@@ -247,10 +247,9 @@ namespace WindOINV3.DeviceCommunication
 
             if (this.m_iDevicesOnNetwork > 0)
             {
-                // Integer division: with 2 valid devices this gives 100 / 30 = 3, and with 7 or
-                // more the result is 0. The guard on the count above keeps the divisor from being
-                // zero.
-                OffsetPos = 100 / (this.m_iDevicesOnNetwork * 15);
+                // Floating-point division, so the step keeps its fraction for any device count.
+                // The guard on the count above keeps the divisor from being zero.
+                OffsetPos = 100f / (this.m_iDevicesOnNetwork * 15);
             }
 
             for (var i = 0; i < iDevice; i++)
@@ -267,8 +266,8 @@ namespace WindOINV3.DeviceCommunication
                     this.PBMsgStyle2(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_OPERATIONS_ON_DEVICE_50")
                     , WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_STARTED_50"), this.m_pCommunicationCDC.m_sCurrentIPAddress);
 
-                    // This block always ends with bRet true whenever connecting succeeded, so a
-                    // missing runtime only shows the error message and does not stop the clear.
+                    // A missing runtime shows the error message and sets bRet false, so the
+                    // clear is skipped for that device.
                     if ((!isAbort) & bRet)
                     {
                         if (!isAbort && !IsRuntimePresent())
@@ -276,9 +275,12 @@ namespace WindOINV3.DeviceCommunication
                             DeviceCommunicationManager.Default.ShowMessage(DeviceCommunicationManager.Default.parentWindow, this.runtimeSystemNotPresent,
                             WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ONLINE_MESSAGE_TITLE"),
                             MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                            bRet = false;
                         }
-
-                        bRet = true;
+                        else
+                        {
+                            bRet = true;
+                        }
                     }
 
                     bRet = !isAbort & bRet ? CMD_AD() : false;
@@ -473,10 +475,9 @@ namespace WindOINV3.DeviceCommunication
             this.statusMessage = statusMessage;
             var bRet = false;
             var deviceCount = m_pCommunicationCDC.m_IPAddressCDC.m_arrIPAddressBrowserInfo.Count;
-            // Integer division by the device count throws DivideByZeroException when the list is
-            // empty, because deviceCount is not checked first. With 3 devices the result is 100 /
-            // 3 / 10 = 3.
-            OffsetPos = 100 / m_pCommunicationCDC.m_IPAddressCDC.m_arrIPAddressBrowserInfo.Count / 10;
+            // Floating-point division, so the step keeps its fraction for any device count. With 3
+            // devices the result is 100 / 3 / 10 = 3.33.
+            OffsetPos = 100f / m_pCommunicationCDC.m_IPAddressCDC.m_arrIPAddressBrowserInfo.Count / 10;
 
             for (var i = 0; i < deviceCount; i++)
             {
