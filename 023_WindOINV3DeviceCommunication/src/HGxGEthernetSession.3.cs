@@ -29,24 +29,25 @@ namespace WindOINV3.DeviceCommunication
             // unchanged.
             bCMDOutput = bCMDOutput && needInitialization ? CMD_BA(MonitorModeNo, m_DeviceCDC.DataNo) : bCMDOutput;
 
-            // The expansion module result overwrites bCMDOutput instead of being combined with it,
-            // so a successful module download can replace an earlier failure from ChangeMode or
-            // CMD_BA. When no module update runs, the earlier result is kept.
+            // The expansion module download runs only if the earlier steps succeeded, and its
+            // result is combined with bCMDOutput, so an earlier failure from ChangeMode or CMD_BA
+            // is kept. When no module update runs, the earlier result is kept.
             if (m_pCommunicationCDC.ExpansionModuleDownloadData.ExpansionModuleDataSetting.IsUpdateExpansionModule)
             {
                 if (this.isExpansionModuleChecked)
                 {
-                    bCMDOutput = DownloadExpansionModuleSoftware(m_pCommunicationCDC.ExpansionModuleDownloadData, false);
+                    bCMDOutput = bCMDOutput && DownloadExpansionModuleSoftware(m_pCommunicationCDC.ExpansionModuleDownloadData, false);
                 }
                 else if (CheckExpansionModuleUpdateCondition(false))
                 {
-                    bCMDOutput = DownloadExpansionModuleSoftware(m_pCommunicationCDC.ExpansionModuleDownloadData, false);
+                    bCMDOutput = bCMDOutput && DownloadExpansionModuleSoftware(m_pCommunicationCDC.ExpansionModuleDownloadData, false);
                 }
             }
             // CMD_EF and CMD_EG run only if every earlier step succeeded, because &&
-            // short-circuits. If any of the three is false, the method returns bCMDOutput as it
-            // stands, which can still be true when EF or EG is the step that failed.
-            if (bCMDOutput && CMD_EF() && CMD_EG())
+            // short-circuits. If any of the three is false, bCMDOutput becomes false and the
+            // method returns false.
+            bCMDOutput = bCMDOutput && CMD_EF() && CMD_EG();
+            if (bCMDOutput)
             {
                 // The checksum check is skipped while the panel is in playback or playback
                 // standby. It is also skipped when there are neither CF files nor download files,
