@@ -182,7 +182,7 @@ namespace WindOINV3.DeviceCommunication
                             break;
                         }
                 }
-                if (bAddFileName && string.IsNullOrEmpty(fileName))
+                if (bAddFileName && !string.IsNullOrEmpty(fileName))
                 {
                     m_pCommunicationCDC.m_arrCFFileNames.Add(completefilepath);
                 }
@@ -280,6 +280,10 @@ namespace WindOINV3.DeviceCommunication
                             sDriverProjectFileName = String.Concat("DRIVER" + frontSlash + new String(driverFileName) + sDriverExtension);
 
                             bStatus = CMD_GG_EX(item, sDriverProjectFileName, byFolder);
+                            if (bStatus == false)
+                            {
+                                break;
+                            }
                         }
 
                         if (bStatus == true)
@@ -323,7 +327,7 @@ namespace WindOINV3.DeviceCommunication
                 try
                 {
 
-                    bStatus = DownloadFilesToExternalMemory();
+                    bStatus = bStatus && DownloadFilesToExternalMemory();
 
                 }
                 catch (Exception ex)
@@ -565,6 +569,10 @@ namespace WindOINV3.DeviceCommunication
                             break;
                         }
                     }
+                }
+                if (isAbort)
+                {
+                    break;
                 }
             }
 
