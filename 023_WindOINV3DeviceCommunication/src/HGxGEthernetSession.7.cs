@@ -221,16 +221,15 @@ namespace WindOINV3.DeviceCommunication
             string localSettingImageFolder = localSettingRootFolder + Path.DirectorySeparatorChar + "image";
             CreateOrCheckLocalFolder(localSettingImageFolder);
 
-            // These local folder names are literal strings that contain "^", "\\." and "(.+)";
-            // ConvertWebPageFolder creates each download's target from the remote path, so it
-            // matches these names only if the remote folder names are the same.
-            string localImageLampFolder = localSettingRootFolder + Path.DirectorySeparatorChar + "^setting.lamp\\.(.+)";
+            // These local folders are made from the remote paths with ConvertWebPageFolder, the
+            // same way each download's target is made.
+            string localImageLampFolder = localRootFolder + ConvertWebPageFolder(imageLampFolder);
             CreateOrCheckLocalFolder(localImageLampFolder);
 
-            string localImageSwitchFolder = localSettingRootFolder + Path.DirectorySeparatorChar + "^setting.switch\\.(.+)";
+            string localImageSwitchFolder = localRootFolder + ConvertWebPageFolder(imageSwitchFolder);
             CreateOrCheckLocalFolder(localImageSwitchFolder);
 
-            string localImageVideoFolder = localSettingRootFolder + Path.DirectorySeparatorChar + "^setting.video\\.(.+)";
+            string localImageVideoFolder = localRootFolder + ConvertWebPageFolder(imageVideoFolder);
             CreateOrCheckLocalFolder(localImageVideoFolder);
 
             //Download 遠端檔案 
@@ -374,15 +373,15 @@ namespace WindOINV3.DeviceCommunication
             {
                 subFolder = "RECIPE";
             }
-            else if ("bmp,jpg,jpeg,jpe,jfif".Contains(extensionName.ToLowerInvariant()))
+            else if ("bmp,jpg,jpeg,jpe,jfif".Split(',').Contains(extensionName.ToLowerInvariant()))
             {
                 subFolder = "PICTURE";
             }
-            else if ("wav".Contains(extensionName.ToLowerInvariant()))
+            else if ("wav".Equals(extensionName.ToLowerInvariant()))
             {
                 subFolder = "SOUND";
             }
-            else if ("lst".Contains(extensionName.ToLowerInvariant()))
+            else if ("lst".Equals(extensionName.ToLowerInvariant()))
             {
                 // The .lst files go straight into the external root, so no subfolder is created
                 // for them.
