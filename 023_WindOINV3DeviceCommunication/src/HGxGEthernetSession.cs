@@ -89,9 +89,9 @@ namespace WindOINV3.DeviceCommunication
             if (oIPAddressCDC.m_arrIPAddressBrowserInfo.Count < 1)
                 return false;
 
-            // Tries every browsed address in turn and closes the previous port first. Success on
-            // any address sets bRetVal, but the port left open and m_sCurrentIPAddress belong to
-            // the last address tried. If the last one fails, the error message names that address.
+            // Tries each browsed address in turn and closes the previous port first. The loop stops
+            // at the first address that opens, so the port left open and m_sCurrentIPAddress belong
+            // to that address. If every address fails, the error message names the last one tried.
             for (int iIPCount = 0; iIPCount < oIPAddressCDC.m_arrIPAddressBrowserInfo.Count; iIPCount++)
             {
                 PortManager.Default.ClosePort(m_pCommunicationCDC);
@@ -101,6 +101,7 @@ namespace WindOINV3.DeviceCommunication
                 if (PortManager.Default.OpenPort(m_pCommunicationCDC, ref sErrMsg))
                 {
                     bRetVal = true;
+                    break;
                 }
                 else
                 {
@@ -755,11 +756,9 @@ namespace WindOINV3.DeviceCommunication
             // Sets the offset to each device.
 			if (m_iDevicesOnNetwork > 0)
 			{
-				// Integer division gives the per-device progress step. It is 0 once
-				// m_iDevicesOnNetwork reaches 7 or more, since 100 / 105 = 0, and 3 for a single
-				// device, since 100 / 15 = 3. The guard above prevents a division by zero when no
-				// runtime answered.
-				OffsetPos = 100 / (m_iDevicesOnNetwork * 15);
+				// Floating-point division, so the step keeps its fraction for any device count.
+				// The guard above prevents a division by zero when no runtime answered.
+				OffsetPos = 100f / (m_iDevicesOnNetwork * 15);
 			}
 
 			for (int iIPCount = 0; iIPCount < ipAddressCount; iIPCount++)
