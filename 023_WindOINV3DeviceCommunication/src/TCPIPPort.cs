@@ -77,12 +77,12 @@ namespace WindOINV3.DeviceCommunication
 
             if (!bRetVal && TCPSocketUtility.tcpListenerMonitor != null)
             {
-                // After a receive the call reports the full requested count as read even if fewer
-                // bytes arrived; commBuffer then holds only what was available.
+                // After a receive the call reports the number of bytes actually taken, which may be
+                // fewer than requested; commBuffer then holds only what was available.
                 TCPSocketUtility.ServerReceive(TCPSocketUtility.tcpListenerMonitor, ref readBuffer);
+                numberOfBytesReaded = Math.Min((uint)readBuffer.Count, numberOfBytesToRead);
                 commBuffer.AddRange(readBuffer.Take((int)numberOfBytesToRead));
                 readBuffer = readBuffer.Skip((int)numberOfBytesToRead).ToList();
-                numberOfBytesReaded = numberOfBytesToRead;
                 bRetVal = true;
             }
 
