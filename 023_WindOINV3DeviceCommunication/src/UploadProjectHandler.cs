@@ -267,7 +267,7 @@ namespace WindOINV3.DeviceCommunication
         {
             string projectName = UploadProjectDialog.txtProjectName.Text.Trim();
             Regex invalidStringRegex = new Regex(PROJECT_NAME_REGEX, RegexOptions.CultureInvariant);
-            if (invalidStringRegex.IsMatch(projectName))
+            if (projectName.Length == 0 || invalidStringRegex.IsMatch(projectName))
             {
                 return false;
             }
@@ -357,10 +357,12 @@ namespace WindOINV3.DeviceCommunication
 
         void btnBrowse_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog folder = new FolderBrowserDialog();
-            if (folder.ShowDialog() == DialogResult.OK)
+            using (FolderBrowserDialog folder = new FolderBrowserDialog())
             {
-                UploadProjectDialog.txtPath.Text = folder.SelectedPath;                
+                if (folder.ShowDialog() == DialogResult.OK)
+                {
+                    UploadProjectDialog.txtPath.Text = folder.SelectedPath;                
+                }
             }
         }
 
