@@ -128,7 +128,7 @@ namespace WindOINV3.DeviceCommunication
                 {
 
                     if (ServiceHostList[index].State != CommunicationState.Closing
-                        || ServiceHostList[index].State != CommunicationState.Closed)
+                        && ServiceHostList[index].State != CommunicationState.Closed)
                     {
                         ServiceHostList[index].Abort();
                     }
