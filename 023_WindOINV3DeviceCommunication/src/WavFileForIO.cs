@@ -106,7 +106,7 @@ namespace WindOINV3.DeviceCommunication
         {
             // Multi-byte fields are read with BitConverter, so they follow the machine byte order.
             // That matches WAV's little-endian layout on usual Windows hardware.
-            using (IO.FileStream fs = IO.File.Open(m_chFilePath, IO.FileMode.Open))
+            using (IO.FileStream fs = IO.File.Open(m_chFilePath, IO.FileMode.Open, IO.FileAccess.Read))
             {
                 readBuffer = new byte[4];
 
