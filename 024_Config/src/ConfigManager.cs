@@ -684,8 +684,9 @@ namespace Config
                     }
                 }
             }
-            catch (Exception )
+            catch (Exception e)
             {
+                Logger.Default.Log(e);
             }
         }
 
@@ -843,10 +844,11 @@ namespace Config
             try
             {
                 programFile.ConfigFile = this.GetConfigFile(programFile.SIFNodeID);
-                // Unlike ReadDeviceProperties, this only tests for SIF, so an EIF file keeps the
-                // previous reader type. Unlike Add, it does not check ActiveReader for null; a
-                // null reader ends up in the empty catch below.
-                if (programFile.ConfigFile.ToLowerInvariant().Contains(Common.Defines.CONST.SIF))
+                // As in ReadDeviceProperties, SIF and EIF files select the old reader type.
+                // Unlike Add, it does not check ActiveReader for null; a null reader ends up in
+                // the catch below, which logs it.
+                if (programFile.ConfigFile.ToLowerInvariant().Contains(Common.Defines.CONST.SIF) ||
+                    programFile.ConfigFile.ToLowerInvariant().Contains(Common.Defines.CONST.EIF))
                 {
                     ReaderFactory.Instance.ActiveReaderType = ConfigFileType.SIF;
                 }
@@ -869,7 +871,10 @@ namespace Config
                 ReaderFactory.Instance.ActiveReader.Read(deviceProperties);
                 this.hostDeviceDisplayProperties = ReaderFactory.Instance.ActiveReader.ReadDeviceDisplayData();
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace), null);
+            }
         }
 
         private void Remove(string progarmFile)
