@@ -53,6 +53,7 @@ namespace Config.Core
         {
             string line = string.Empty;
             bool isRead = false;
+            bool isPending = false;
 
             try
             {
@@ -61,8 +62,9 @@ namespace Config.Core
                 {
                     using (TextReader txtReader = new StreamReader(this.cfgFile))
                     {
-                        while ((line = txtReader.ReadLine()) != null)
+                        while (isPending || (line = txtReader.ReadLine()) != null)
                         {
+                            isPending = false;
                             isRead = false;
                             //Reading the sections used by other utillties to verify only the device prop. sections have to be read.
                             foreach (string section in this.readableDeviceProps)
@@ -84,6 +86,7 @@ namespace Config.Core
                                 {
                                     if (line.StartsWith("["))
                                     {
+                                        isPending = true;
                                         break;
                                     }
                                     // Skip Blank lines and comments
@@ -146,6 +149,9 @@ namespace Config.Core
                     if (m_proFile.GetSection("DEVICE TYPE") != null)
                     {
                         List<string> m_listDeviceFormat = new List<string>();
+                        if (deviceDisplay == null)
+                            deviceDisplay = new Dictionary<string, DeviceDisplayProperty>();
+                        deviceDisplay.Clear();
                         // Items gives the number of formats, held under keys 1 to Items. A count
                         // of zero or less adds nothing.
                         int m_iDeviceCount = Convert.ToInt32(m_proFile.GetSection("DEVICE TYPE").KeyValueItem["Items"]);
@@ -595,15 +601,17 @@ namespace Config.Core
         }
 
         /// <summary>
-        /// Reads the first run of decimal digits in base 16 when the field ends in h, base 8 when
-        /// it ends in o, and base 10 otherwise, in either case. Example: 100h gives 256, 20o gives
+        /// Reads the hex digits before a trailing h in base 16, otherwise the first run of decimal
+        /// digits in base 8 when it ends in o, and base 10 otherwise, in either case. Example: 100h gives 256, 20o gives
         /// 16, and 64 gives 64. A field without digits throws.
         /// </summary>
         private UInt32 GetCount(string fieldArrayStr)
         {
             UInt32 iCount = 0;
 
-            Match match = Regex.Match(fieldArrayStr, "(\\d+)");
+            Match match = fieldArrayStr.ToLowerInvariant().EndsWith("h")
+                ? Regex.Match(fieldArrayStr, "([0-9A-Fa-f]+)[hH]$")
+                : Regex.Match(fieldArrayStr, "(\\d+)");
             if (fieldArrayStr.ToLowerInvariant().EndsWith("h"))
             {
                 iCount = Convert.ToUInt32(match.Groups[1].Value, 16);
