@@ -278,7 +278,7 @@ namespace Config.Core
                 ulong maxSectionCount = 0;
 
                 #region Set RangeComboBox Activate
-                if (kvp.Value.DeviceRanges.Count > 0)
+                if (kvp.Value.DeviceRanges.Count > 1)
                 {
                     // Measures from the first range's Min to the last range's Max, so the gaps
                     // between ranges count toward the span.
@@ -287,7 +287,7 @@ namespace Config.Core
                         kvp.Value.IsActiveRangeCombo = true;
                     }
                 }
-                else
+                else if (kvp.Value.DeviceRanges.Count == 1)
                 {
                     if ((kvp.Value.DeviceRanges[0].Max - kvp.Value.DeviceRanges[0].Min) > ConfigManager.Instance.TceDispSettting.INTERVAL)
                     {
