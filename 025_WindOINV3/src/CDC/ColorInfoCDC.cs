@@ -142,7 +142,11 @@ namespace WindOINV3.CDC
                 else
                 {
                     //at least one object is non-numeric          
-                    return 0;
+                    bool firstIsNumber = int.TryParse(c1.LabelString, out firstVlaue);
+                    bool secondIsNumber = int.TryParse(c2.LabelString, out firstVlaue);
+                    if (firstIsNumber != secondIsNumber)
+                        return firstIsNumber ? -1 : 1;
+                    return string.CompareOrdinal(c1.LabelString, c2.LabelString);
 
                  }
             }
