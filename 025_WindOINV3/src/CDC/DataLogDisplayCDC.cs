@@ -244,11 +244,12 @@ namespace WindOINV3.CDC
             this.channeNo = objDataLogDisplayCDC.ChannelNo;
             this.useLabel = objDataLogDisplayCDC.UseLabel;
             this.useSampling = objDataLogDisplayCDC.UseSampling;
+            this.samplingTxt = objDataLogDisplayCDC.SamplingTxt;
             this.dataCount = objDataLogDisplayCDC.DataCount;
             this.dateType = objDataLogDisplayCDC.SamplingDateType;
             this.timeData = objDataLogDisplayCDC.SamplingTimeData;
-            // The same list instance is assigned, not a copy.
-            this.dataSettings = objDataLogDisplayCDC.DataSettings;
+            // Each column setting is copied into a new list.
+            this.dataSettings = objDataLogDisplayCDC.DataSettings == null ? null : objDataLogDisplayCDC.DataSettings.ConvertAll(s => new DataSetting() { columnWidth = s.columnWidth, showCondition = s.showCondition });
             this.samplingWidth = objDataLogDisplayCDC.SamplingWidth;
             this.useLineColor = objDataLogDisplayCDC.UseLineColor;
             this.clrLineColor = objDataLogDisplayCDC.LineColor;
