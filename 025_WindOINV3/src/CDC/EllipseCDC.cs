@@ -50,10 +50,10 @@ namespace WindOINV3.CDC
 
         #region ICloneable Members
         /// <summary>
-        /// Hides, does not override, DrawObjectCDC.Clone, so a call through a DrawObjectCDC
-        /// reference returns a DrawObjectCDC, not an EllipseCDC.
+        /// Overrides DrawObjectCDC.Clone, so a call through a DrawObjectCDC
+        /// reference returns an EllipseCDC.
         /// </summary>
-        public new virtual object Clone()
+        public override object Clone()
         {
             return new EllipseCDC(this);
         }
