@@ -409,7 +409,7 @@ namespace WindOINV3.CDC
         {
             // The fields are passed, not the properties, because C# cannot pass a property by ref.
             // This lets the helper write back into each field.
-            Helper.CheckAndRemoveDeviceAddress(ref sourceDevice, "WORD_RW", validateInfo, false);
+            Helper.CheckAndRemoveDeviceAddress(ref sourceDevice, "WORD_R_RW", validateInfo, false);
             Helper.CheckAndRemoveDeviceAddress(ref destinationDevice, "WORD_R_RW", validateInfo, false);
             Helper.CheckAndRemoveDeviceAddress(ref storeErrorDevice, "WORD_RW", validateInfo, false);
             Helper.CheckAndRemoveDeviceAddress(ref finishAlarmDevice, "BIT_RW", validateInfo, false);
