@@ -813,8 +813,10 @@ namespace WindOINV3.CDC
             // A face name that is missing or a height of zero falls back to Tahoma 8.25 pt.
             if (string.IsNullOrEmpty(logFont.lfFaceName) || logFont.lfHeight == 0)
             {
-                Font RequestedFont = new Font("Tahoma", 8.25F, GraphicsUnit.Point);
-                RequestedFont.ToLogFont(_logFont);
+                using (Font RequestedFont = new Font("Tahoma", 8.25F, GraphicsUnit.Point))
+                {
+                    RequestedFont.ToLogFont(_logFont);
+                }
             }
             else
             {
