@@ -170,7 +170,7 @@ namespace WindOINV3.CDC
                 }
                 else
                 {
-                    if (convertTextArray[i] < 127)
+                    if (convertTextArray[i] > ' ' && convertTextArray[i] < 127)
                     {
                         convertTextArray[i] = (char)(convertTextArray[i] + 65248);
                     }
@@ -375,18 +375,22 @@ namespace WindOINV3.CDC
                                               rangeSize.Width,
                                               rangeSize.Height);
             
-            Graphics g = Graphics.FromImage(image);
-            GraphicsPath GrpPath;
-            GrpPath = new GraphicsPath();
-            GrpPath.AddRectangle(selRect);
-            Brush brush = GetBrushAccordingToColor(Color.Black, Color.White, pattern, selRect, GrpPath);
-            g.FillRectangle(brush, selRect);
-            if (pattern == ePattern.E_BACK100)
+            using (Graphics g = Graphics.FromImage(image))
+            using (GraphicsPath GrpPath = new GraphicsPath())
             {
-                Pen linePen = new Pen(Color.Black, 1);
-                g.DrawRectangle(linePen, 4, 4, imageSize.Width - 8, imageSize.Height - 8);
+                GrpPath.AddRectangle(selRect);
+                using (Brush brush = GetBrushAccordingToColor(Color.Black, Color.White, pattern, selRect, GrpPath))
+                {
+                    g.FillRectangle(brush, selRect);
+                }
+                if (pattern == ePattern.E_BACK100)
+                {
+                    using (Pen linePen = new Pen(Color.Black, 1))
+                    {
+                        g.DrawRectangle(linePen, 4, 4, imageSize.Width - 8, imageSize.Height - 8);
+                    }
+                }
             }
-            g.Dispose();
             return image;
         }
 
