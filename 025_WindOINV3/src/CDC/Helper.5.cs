@@ -844,7 +844,7 @@ namespace WindOINV3.CDC
                 dgvSecurityGroup.Rows.Add( );
                 dgvSecurityGroup.Rows[i].Cells[0].Value = group.GroupID;
                 dgvSecurityGroup.Rows[i].Cells[1].Value = group.GroupName;
-                if ( BitOperations.GetBitAtPosition( isSameDisplaySecurity , i + 1 ) )
+                if ( BitOperations.GetBitAtPosition( isSameDisplaySecurity , group.GroupID ) )
                 {
                     if ( BitOperations.GetBitAtPosition( displaySecurity , group.GroupID ) )
                     {
@@ -865,7 +865,7 @@ namespace WindOINV3.CDC
 
                 if ( hasInputSecurity )
                 {
-                    if ( BitOperations.GetBitAtPosition( isSameInputSecurity , i + 1 ) )
+                    if ( BitOperations.GetBitAtPosition( isSameInputSecurity , group.GroupID ) )
                     {
                         if ( BitOperations.GetBitAtPosition( inputSecurity , group.GroupID ) )
                         {
