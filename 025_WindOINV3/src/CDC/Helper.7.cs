@@ -219,6 +219,7 @@ namespace WindOINV3.CDC
                         //this font is vertical. 
                         Font InternalFont = new Font(logfont.lfFaceName, 1F, FontStyle.Regular);
                         string relFontString = InternalFont.Name;
+                        InternalFont.Dispose();
                         // A leading "@" marks the face name. The flag is passed on so that the
                         // name built from the Font's resolved family keeps that form.
                         bool isScriptFont=logfont.lfFaceName.IndexOf("@") == 0;
@@ -654,8 +655,8 @@ namespace WindOINV3.CDC
             int val1 = Convert.ToInt32(ver1Array[0]) * 10000 + ver1START * 100;
             int val2 = Convert.ToInt32(ver2Array[0]) * 10000 + ver2START * 100;
 
-            // Sameness is decided on the raw strings, before any padding.
-            if (ver1.Equals(ver2))
+            // Sameness is decided on the raw strings, or on equal values after padding.
+            if (ver1.Equals(ver2) || (val1 == val2 && ver1END == ver2END))
             {
                 compareResult = WNVManagerConstants.VersionCompareResult.IsSame;
             }
