@@ -7,7 +7,7 @@ namespace WindOINV3.CDC
     /// <summary>
     ///  This class is used to handle IPAddress Browser configurations.
     /// </summary>
-    public class IPAddressBrowser : ICloneable
+    public class IPAddressBrowser : ICloneable, INotifyPropertyChanged
     {
         #region Property(ies)
         /// <summary>
