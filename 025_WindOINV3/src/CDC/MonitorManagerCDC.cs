@@ -139,6 +139,7 @@ namespace WindOINV3.CDC
             {
                 string information = string.Empty;
                 System.IO.StreamWriter csvWriter = new System.IO.StreamWriter(outputFile);
+                using (csvWriter)
                 // Keys are written in the dictionary's enumeration order.
                 for (int i = 0; i < monitorCDCList.Count; i++)
                 {
