@@ -1069,10 +1069,9 @@ namespace WindOINV3.CDC
                 this.m_Min = a_NetworkParamInfo.m_Min;
                 this.m_Max = a_NetworkParamInfo.m_Max;
                 this.m_conteolType = a_NetworkParamInfo.m_conteolType;
-                // Only the list reference is copied. The clone and the source share one ComboItems
-                // list, so adding or removing an item through either one is seen by both. Clone()
-                // inherits this behaviour.
-                this.m_comboItems = a_NetworkParamInfo.m_comboItems;
+                // The ComboItems list is copied, so the clone and the source each hold their own
+                // list. Clone() inherits this behaviour.
+                this.m_comboItems = a_NetworkParamInfo.m_comboItems == null ? null : new List<string>(a_NetworkParamInfo.m_comboItems);
                 this.m_checkValue = a_NetworkParamInfo.m_checkValue;
                 this.textBoxString = a_NetworkParamInfo.textBoxString;
                 this.minLength = a_NetworkParamInfo.minLength;
@@ -1087,8 +1086,7 @@ namespace WindOINV3.CDC
         /// <returns>Cloned object.</returns>
         public virtual object Clone()
         {
-            // This is a shallow clone: ComboItems stays shared with the source, as noted in the
-            // copy constructor.
+            // The clone gets its own ComboItems list, as noted in the copy constructor.
             return new NetworkParameterInfo(this);
         }
     }
