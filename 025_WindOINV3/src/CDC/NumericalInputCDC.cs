@@ -600,9 +600,8 @@ namespace WindOINV3.CDC
             // object changes it in both parts.
             this.inputCondition = objNumericalInputCDC.inputCondition;
             this.displayCondition = objNumericalInputCDC.displayCondition;
-            // The same list instance is shared with the source, so adding a size to one part's
-            // list also adds it to the other's.
-            this.bmpSizeList = objNumericalInputCDC.bmpSizeList;
+            // The clone gets its own copy of the size list.
+            this.bmpSizeList = objNumericalInputCDC.bmpSizeList == null ? null : new List<Size>(objNumericalInputCDC.bmpSizeList);
         }
         #endregion Constructors
 
