@@ -118,7 +118,7 @@ namespace WindOINV3.CDC
                 {
                     TextBoxList = new List<string>(paramInfo.TextBoxList);
                 }
-                applicationInfo = paramInfo.ApplicationInfo;
+                applicationInfo = paramInfo.ApplicationInfo == null ? null : new Dictionary<int, string>(paramInfo.ApplicationInfo);
                 // The source's ethernet list must not be null, because ToList throws
                 // ArgumentNullException. The result is a separate list.
                 ethernetParameterList = paramInfo.ethernetParameterList.ToList();
