@@ -641,6 +641,7 @@ namespace WindOINV3.CDC
             : base(objPartCommonDataCDC)
         {
             this.UseTextBrowser = objPartCommonDataCDC.UseTextBrowser;
+            this.byUseTextManager = objPartCommonDataCDC.byUseTextManager;
             this.AlignTextDependingOnLengthOfVariableMessage = objPartCommonDataCDC.AlignTextDependingOnLengthOfVariableMessage;
             this.TextColor = objPartCommonDataCDC.TextColor;
             // The three page structs are copied by value. Their only reference members are
