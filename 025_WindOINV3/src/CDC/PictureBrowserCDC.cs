@@ -248,7 +248,7 @@ namespace WindOINV3.CDC
         /// Clone method used for Cloning of PictureBrowserCDC
         /// </summary>
         /// <returns>PictureBrowserCDC</returns>
-        virtual public object Clone()
+        override public object Clone()
         {
             // Returns a copy made by the copy constructor, which deep copies the library list but
             // shares the PictureCDC values held in the name map.
