@@ -3619,6 +3619,8 @@ namespace WindOINV3.CDC
                 wifiIP = string.Empty;
                 wifiSubmaskLabel = string.Empty;
                 wifiSubmask = string.Empty;
+                wifidefaultGatewayLabel = string.Empty;
+                wifiDefaultGateway = string.Empty;
                 wifiPortLabel = string.Empty;
                 wifiPort = string.Empty;
                 wifiForbidMaintenance = string.Empty;
