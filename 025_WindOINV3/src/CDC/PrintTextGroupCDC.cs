@@ -52,7 +52,7 @@ namespace WindOINV3.CDC
                 if (value != idForDisplay )
                 {
                     idForDisplay = value;
-                    NotifyPropertyChanged("Id");
+                    NotifyPropertyChanged("IdForDisplay");
                 }
             }
         }
