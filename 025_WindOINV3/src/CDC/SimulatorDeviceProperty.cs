@@ -68,7 +68,7 @@ namespace WindOINV3.CDC
         private List<SimulatorSection> sections = new List<SimulatorSection>();
         private bool isActiveRangeCombo = false;
 
-        [ProtoMember(1)]
+        [ProtoMember(1, IsRequired = true)]
         public int SelectedColIndex
         {
             get
@@ -431,7 +431,7 @@ namespace WindOINV3.CDC
             }
         }
 
-        [ProtoMember(27)]
+        [ProtoMember(27, IsRequired = true)]
         public uint Count
         {
             get
