@@ -239,7 +239,7 @@ namespace WindOINV3.CDC
             }
         }
 
-        [ProtoMember(15)]
+        [ProtoMember(15, IsRequired = true)]
         public bool IsMonitor
         {
             get
