@@ -112,9 +112,10 @@ namespace WindOINV3.CDC
                     returnValue += delimStr;
                 }
 
-                // TrimEnd strips every trailing comma and space, not just the last delimiter, so a
-                // group name that ends in either loses those characters too.
-                returnValue = returnValue.TrimEnd(delimStr.ToCharArray());
+                // Only the final delimiter is removed, so a group name that ends in a comma or
+                // space keeps those characters.
+                if (returnValue.EndsWith(delimStr, StringComparison.Ordinal))
+                    returnValue = returnValue.Substring(0, returnValue.Length - delimStr.Length);
                 return returnValue;
             }
         }
