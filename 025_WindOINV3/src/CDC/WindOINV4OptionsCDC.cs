@@ -314,11 +314,12 @@ namespace WindOINV3.CDC
                 // Size is a value type, so the new dictionaries share nothing with the source's.
                 colorLCDDefObjSizeDic = new Dictionary<string, Size>(windOINV4OptionsCDC.colorLCDDefObjSizeDic);
                 monoLCDDefObjSizeDic = new Dictionary<string, Size>(windOINV4OptionsCDC.monoLCDDefObjSizeDic);
+                chartFontColorDic = new Dictionary<string, Tuple<string, int>>(windOINV4OptionsCDC.chartFontColorDic);
+                chartFontMonoDic = new Dictionary<string, Tuple<string, int>>(windOINV4OptionsCDC.chartFontMonoDic);
                 isSetDeviceDefault = windOINV4OptionsCDC.IsSetDeviceDefault;
-                // LOGFONT is a class, so the copy and the source hold the same LOGFONT object.
-                // Changing its fields through one is seen by the other; assigning a new LOGFONT
-                // keeps them apart.
-                logFont = windOINV4OptionsCDC.logFont;
+                // LOGFONT is a class, so the copy gets its own LOGFONT built from the source's.
+                // Changing its fields through one is not seen by the other.
+                logFont = windOINV4OptionsCDC.logFont != null ? new LOGFONT(windOINV4OptionsCDC.logFont) : null;
                 automaticFileSaveDuration = windOINV4OptionsCDC.AutomaticFileSaveDuration;
                 defaultFileLocation = windOINV4OptionsCDC.DefaultFileLocation;
                 automaticRecoverFile = windOINV4OptionsCDC.AutomaticRecoverFile;
