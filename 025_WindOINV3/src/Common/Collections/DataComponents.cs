@@ -51,8 +51,8 @@ namespace WindOINV3.Common.Collections
 		public void Add(IComponent component)
 		{
 			// The Contains check runs against stored clones, so the same instance added twice
-			// gives two copies unless IComponent overrides Equals. Exceptions are swallowed and
-			// nothing is added.
+			// gives two copies unless IComponent overrides Equals. Exceptions are passed on to the
+			// caller and nothing is added.
 			try
 			{
 				if (!list.Contains(component))
@@ -62,6 +62,7 @@ namespace WindOINV3.Common.Collections
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 		}
 
@@ -95,7 +96,7 @@ namespace WindOINV3.Common.Collections
 		public DataComponents<IComponent> clone()
 		{
 			// Add clones each item again, so every item here is cloned twice. If one Clone call
-			// throws, the copying stops there and the partial copy is returned.
+			// throws, the copying stops there and the exception is passed on to the caller.
 			DataComponents<IComponent> deepCopy = new DataComponents<IComponent>();
 			try
 			{
@@ -106,6 +107,7 @@ namespace WindOINV3.Common.Collections
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 			return deepCopy;
 		}
