@@ -55,7 +55,7 @@ namespace WindOINV3.Common.Collections
 		{
 			// The Contains check runs against stored clones, so unless IScreen overrides Equals,
 			// passing the same instance twice still adds two copies. Any exception, such as from a
-			// null screen or a failing Clone, is swallowed and nothing is added.
+			// null screen or a failing Clone, is passed on to the caller and nothing is added.
 			try
 			{
 				if (!list.Contains(screen))
@@ -63,7 +63,7 @@ namespace WindOINV3.Common.Collections
 					list.Add((IScreen)screen.Clone());
 				}
 			}
-			catch (Exception) { }
+			catch (Exception) { throw; }
 		}
 
 		/// <summary>
@@ -96,7 +96,7 @@ namespace WindOINV3.Common.Collections
 		public DataScreens<IScreen> clone()
 		{
 			// Add clones each item again, so every item here is cloned twice. If one Clone call
-			// throws, the copying stops there and the partial copy is returned.
+			// throws, the copying stops there and the exception is passed on to the caller.
 			DataScreens<IScreen> deepCopy = new DataScreens<IScreen>();
 			try
 			{
@@ -107,6 +107,7 @@ namespace WindOINV3.Common.Collections
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 			return deepCopy;
 		}
