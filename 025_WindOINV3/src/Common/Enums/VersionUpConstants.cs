@@ -409,7 +409,7 @@ namespace WindOINV3.Common.Enums
         /// <summary>
         ///  The time format in the folder name
         /// </summary>
-        public const string VERSION_UP_FOLDER_TIME_FORMAT = "yyyyMMddhhmmssffff";
+        public const string VERSION_UP_FOLDER_TIME_FORMAT = "yyyyMMddHHmmssffff";
 
         /// <summary>
         /// 5.78 file count without screen
