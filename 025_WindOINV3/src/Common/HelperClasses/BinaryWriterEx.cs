@@ -80,9 +80,9 @@ namespace WindOINV3.Common.HelperClasses
             this.Write(byteList.ToArray());
             this.Write((byte)0);
 
-            // The padding uses the character count, while the bytes written come from the
-            // font-specific conversion; the two only line up when each character becomes one byte.
-            WritePaddedBytes(str.Length);
+            // The padding uses the byte count from the font-specific conversion, so it matches
+            // the bytes written.
+            WritePaddedBytes(this.byteList.Count);
         }
 
         /// <summary>
