@@ -175,6 +175,8 @@ namespace WindOINV3.Common
                                 format.AvgBytesPerSec = BitConverter.ToUInt32(wavReader.ReadBytes(4), 0);
                                 format.BlockAlign = BitConverter.ToUInt16(wavReader.ReadBytes(2), 0);
                                 format.BitsPerSample = BitConverter.ToUInt16(wavReader.ReadBytes(2), 0);
+                                if (format.Size > 16)
+                                    wavReader.ReadBytes((int)(format.Size - 16));
                                 formatChunkOk = true;
                             }
                             else if ((Encoding.ASCII.GetString(eightBytes) == Encoding.ASCII.GetString(dataChunk.ID)) && !dataChunkOk && formatChunkOk)
