@@ -133,6 +133,7 @@ namespace WindOINV3.Controls
                 // Errors are only logged, so a failed restore leaves the new value in place.
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace));
             }
+            base.OnValueChanged(e);
 		}
 	}
 }
