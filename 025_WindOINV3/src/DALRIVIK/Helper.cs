@@ -792,12 +792,14 @@ namespace WindOINV3.CDC
 
         public static int GetScreenNumberByO2fFile(string fileName)
         {
-            // Takes the file name, strips leading 's' and 'a' characters and trailing '.', 'o',
-            // '2', 'f' characters, then parses the rest. TrimStart and TrimEnd remove any run of
-            // those characters, not the literal prefix and suffix. Example: "sa1200.o2f" gives
-            // "1200", and "sa3001.o2f" gives 3001. A name that does not parse, or an empty
-            // remainder, gives 0.
-            string screenNum = Path.GetFileName(fileName).TrimStart("sa".ToCharArray()).TrimEnd(".o2f".ToCharArray());
+            // Takes the file name without its extension, strips a leading "sa" or "bs" prefix,
+            // then parses the rest. Example: "sa1200.o2f" gives 1200, and "bs3001.o2f" gives
+            // 3001. A name that does not parse, or an empty remainder, gives 0.
+            string screenNum = Path.GetFileNameWithoutExtension(fileName);
+            if (screenNum.StartsWith("sa", StringComparison.Ordinal) || screenNum.StartsWith("bs", StringComparison.Ordinal))
+            {
+                screenNum = screenNum.Substring(2);
+            }
             int number = 0;
 
             if (int.TryParse(screenNum, out number))
