@@ -153,10 +153,12 @@ namespace WindOINV4.NV4Converter.Common
                     // The stored height is mapped to a point size, then converted through GDI+ so
                     // the result matches the height Windows gives that font.
                     emSize = Convert.ToSingle(WNVHelperFunction.GetWindowsLogFontSizeByHeight(readFtData.Height).ToString(), CultureInfo.InvariantCulture);
-                    var font = new Font(fontFace, emSize, fontStyle, GraphicsUnit.Point, defaultCharacterSet);
-                    LOGFONT tempLogfont = new LOGFONT();
-                    font.ToLogFont(tempLogfont);
-                    result.Height = tempLogfont.lfHeight;
+                    using (var font = new Font(fontFace, emSize, fontStyle, GraphicsUnit.Point, defaultCharacterSet))
+                    {
+                        LOGFONT tempLogfont = new LOGFONT();
+                        font.ToLogFont(tempLogfont);
+                        result.Height = tempLogfont.lfHeight;
+                    }
                 }
             }
             catch (Exception ex)
