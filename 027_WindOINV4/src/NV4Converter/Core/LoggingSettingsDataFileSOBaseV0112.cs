@@ -143,10 +143,10 @@ namespace WindOINV4.NV4Converter.Core
         {
             for (int i = 0; i < 20; i++)
             {
-                // Only channels with DevLogging equal to 1 write their full record; any other
-                // value writes just the header, and ReCalculateLoggingDataPointers uses the same
-                // test, so the two must stay in step.
-                if (channelHeaderStruct[i].DevLogging == 1)
+                // Channels with a non-zero DevLogging or NoOfData write their full record, the
+                // rule the reader uses; others write just the header. ReCalculateLoggingDataPointers
+                // uses the same test, so the two must stay in step.
+                if (channelHeaderStruct[i].DevLogging != 0 || channelHeaderStruct[i].NoOfData != 0)
                 {
                     //Header for data log
                     WriteChannelDataHeaderStruct(bw, channelHeaderStruct[i]);
@@ -467,7 +467,7 @@ namespace WindOINV4.NV4Converter.Core
             loggingOperationLogDataSettingPointer = loggingChannelDataSettingsPointer;
             for (int i = 0; i < 20; i++)
             {
-                if (channelHeaderStruct[i].DevLogging == 1)
+                if (channelHeaderStruct[i].DevLogging != 0 || channelHeaderStruct[i].NoOfData != 0)
                 {
                     // stringSettingsPointer holds the size of the channel detail block, which the
                     // writer emits after the 12 optional padding bytes when option bit 8 is set.
@@ -554,7 +554,7 @@ namespace WindOINV4.NV4Converter.Core
             // The 8 bytes cover the title and header string pointers written first by
             // WriteAlarmConfigRange; the rest follows the write order of that method up to the
             // per-block alarm data, so both must change together.
-            titleStringPointer = 8 + (uint)Marshal.SizeOf(alarmConfigRange1Struct) + (uint)Marshal.SizeOf(loggingStatusDeviceStruct) + (uint)Marshal.SizeOf(eraseTriggerDeviceStruct) + (uint)Marshal.SizeOf(monitorAccumulatedAlarmStruct) + (uint)Marshal.SizeOf(alarmStatusDeviceStruct) + (uint)Marshal.SizeOf(alarmConfigRange2StructV0112) + GetPrintCFOutputDataSize() + (uint)alarmConfigRange4ForPrint.BatchFileSize + (uint)alarmConfigRange4ForPrint.RealTimeFileSize + GetPrintCFOutputDataSize() + (uint)alarmConfigRange4ForCFOut.BatchFileSize + (uint)alarmConfigRange4ForCFOut.RealTimeFileSize;
+            titleStringPointer = 8 + (uint)Marshal.SizeOf(alarmConfigRange1Struct) + (uint)Marshal.SizeOf(loggingStatusDeviceStruct) + (uint)Marshal.SizeOf(eraseTriggerDeviceStruct) + (uint)Marshal.SizeOf(monitorAccumulatedAlarmStruct) + (uint)Marshal.SizeOf(alarmStatusDeviceStruct) + (uint)Marshal.SizeOf(alarmConfigRange2StructV0112) + GetPrintCFOutputDataSize() + GetPrintCFOutputDataSize() + (uint)alarmConfigRange4ForCFOut.BatchFileSize + (uint)alarmConfigRange4ForCFOut.RealTimeFileSize;
             ALARMDATA_STRUCT_V0112 alarmDatastruct1 = new ALARMDATA_STRUCT_V0112(true);
             // Each alarm block writes one alarm data record, so the size grows linearly with
             // BlockNoOfAlarmLog; with zero blocks nothing is added here.
