@@ -33,8 +33,8 @@ namespace WindOINV4.NV4Converter.Core
     public class LoggingSettingsDataFileSOBaseV170: LoggingSettingsDataFileSOBase
     {
         /// <summary>
-        /// Buffer that ReadChannelDataRangeV170 reuses for every channel it reads. The struct is
-        /// copied into the list, but any array fields it holds are shared by every copy.
+        /// Buffer that ReadChannelDataRangeV170 recreates for every channel it reads. The struct is
+        /// copied into the list, and any array fields it holds are shared with that copy only.
         /// </summary>
         protected CHANNEL_NAME_STRUCT channelNamesStruct;
         /// <summary>
@@ -285,8 +285,9 @@ namespace WindOINV4.NV4Converter.Core
                     copyTriggerDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br);
                     clearLogDataDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br);
 
-                    // Filled into the shared channelNamesStruct. Its copy in the list shares these
-                    // arrays, so a later channel's bytes can show through earlier entries.
+                    // Filled into a new channelNamesStruct for each channel, so its copy in the
+                    // list keeps its own arrays.
+                    channelNamesStruct = new CHANNEL_NAME_STRUCT(true);
                     for (int j = 0; j < channelNamesStruct.dummy1.Length; j++)
                     {
                         channelNamesStruct.dummy1[j] = br.ReadByte();
@@ -341,8 +342,8 @@ namespace WindOINV4.NV4Converter.Core
 
                     STRINGS_LOGGING_SETTINGS stringSetLoggingForChannel = new STRINGS_LOGGING_SETTINGS();
                     stringSetLoggingForChannel.StringSetList = new List<STRING_SET>();
-                    // Appended rather than indexed, so arrStringSetForLoggingSettings[i] lines up
-                    // with channel i only if the list starts empty and every channel is in use.
+                    // The base constructor pre-fills 20 holders, so the [i] below is channel i's
+                    // own; the holder appended here is not used.
                     arrStringSetForLoggingSettings.Add(stringSetLoggingForChannel);
 
                     // Reads NoOfData+1 string sets, because the loop uses <=. Example: NoOfData 3
@@ -628,7 +629,7 @@ namespace WindOINV4.NV4Converter.Core
 
             for (int i = 0; i < 20; i++)
             {
-                if (channelHeaderStruct[i].DevLogging == 1)
+                if (channelHeaderStruct[i].DevLogging != 0 || channelHeaderStruct[i].NoOfData != 0)
                 {
                     stringSettingsPointer[i] = GetSizeOfChannelDetailForDataLog(channelDetailArray[i], channelDataStructArray[i]);
                     titleStringSettingPointer[i] = GetSingleChannelDataSize(channelCFFileNameData[i], channelNamesStructArray[i]);
@@ -720,9 +721,8 @@ namespace WindOINV4.NV4Converter.Core
         {
             for (int i = 0; i < 20; i++)
             {
-                // Only DevLogging == 1 writes a body. The reader takes any non-zero DevLogging or
-                // NoOfData as having one, so the two conditions differ.
-                if (channelHeaderStruct[i].DevLogging == 1)
+                // A non-zero DevLogging or NoOfData writes a body, the same rule the reader uses.
+                if (channelHeaderStruct[i].DevLogging != 0 || channelHeaderStruct[i].NoOfData != 0)
                 {
                     WriteChannelDataHeaderStruct(bw, channelHeaderStruct[i]);
                     bw.WriteUInt(titleStringSettingPointer[i]);
