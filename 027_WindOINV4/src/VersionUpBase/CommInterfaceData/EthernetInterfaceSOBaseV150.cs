@@ -14,10 +14,9 @@ namespace WindOINV4.VersionUpBase.CommInterfaceData
 	public class EthernetInterfaceSOBaseV150: EthernetInterfaceSOBase
     {
 		/// <summary>
-		/// Static, so every instance shares one struct and constructing any new instance resets the
-		/// values already read by earlier ones.
+		/// Held per instance, so each record keeps its own values independently of other instances.
 		/// </summary>
-		protected static INTERFACE_DATA_STRUCT_ETHERNET_FROM_V150 interfaceDataStructFromV150;
+		protected INTERFACE_DATA_STRUCT_ETHERNET_FROM_V150 interfaceDataStructFromV150;
 		
         public EthernetInterfaceSOBaseV150()
         {
