@@ -33,11 +33,10 @@ namespace WindOINV4.VersionUpBase.CommInterfaceData
         {
             this.uiIndexTableSize = binaryReader.ReadUInt();
             // The index table size includes its own 4-byte length field, followed by 8-byte
-            // entries. Example: 28 gives (28 - 4) / 8 = 3 commands. A size of 1 to 3 wraps around
-            // as an unsigned value before the cast to int.
-            int iCommandSettingsCount = (int)((this.uiIndexTableSize - 4) / 8); //8-> index table struct size
-            // A size of 0 means no commands. A negative count that results from the wrap-around is
-            // also treated as zero.
+            // entries. Example: 28 gives (28 - 4) / 8 = 3 commands. The difference is taken as a
+            // signed value, so a size of 1 to 3 gives no commands.
+            int iCommandSettingsCount = (int)(((long)this.uiIndexTableSize - 4) / 8); //8-> index table struct size
+            // A size of 0 means no commands. A negative count is also treated as zero.
             if (iCommandSettingsCount < 0 || this.uiIndexTableSize == 0)
                 iCommandSettingsCount = 0;
             this.mArrCommandSettingSO = new List<CommandSettingSOBase>();
