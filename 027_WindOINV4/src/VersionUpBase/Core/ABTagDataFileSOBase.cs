@@ -127,7 +127,7 @@ namespace WindOINV4.VersionUpBase.Core
                 // Open new file for writing
                 fs = File.Open(
                     SerializationManagerBase.Default.TemporaryFolderPath + System.IO.Path.DirectorySeparatorChar + newFileName
-                    , FileMode.OpenOrCreate
+                    , FileMode.Create
                     , FileAccess.ReadWrite);
 
                 this.WriteData(fs);
