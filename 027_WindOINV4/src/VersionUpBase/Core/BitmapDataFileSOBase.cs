@@ -151,7 +151,7 @@ namespace WindOINV4.VersionUpBase.Core
                 this.CopyPicture(ref picinfo, index, false, (byte[])null);
                 // Non-NMF external pictures have their size and kind taken from the file itself,
                 // which CopyPicture must have placed in LIB first.
-                if (!picinfo.PictureName.EndsWith(".NMF"))
+                if (!picinfo.PictureName.EndsWith(".NMF") && File.Exists(this.projectPath + "LIB\\" + picinfo.PictureName))
                 {
                     BITMAPDATA_HEADERRANGE_STRUCT imgDetails = new BITMAPDATA_HEADERRANGE_STRUCT();
                     this.SetImageDetails(ref imgDetails, picinfo.PictureName);
@@ -410,7 +410,7 @@ namespace WindOINV4.VersionUpBase.Core
             // The name is checked again here because this method can be reached for entries that
             // never went through CopyPicture.
             BitmapDataFileSOBase.EnsureInsideFolder(this.projectPath + "LIB\\", fileInfo.FullName);
-            using (FileStream fileStream = File.Open(fileInfo.FullName, FileMode.OpenOrCreate, FileAccess.ReadWrite))
+            using (Stream fileStream = File.Exists(fileInfo.FullName) ? (Stream)File.Open(fileInfo.FullName, FileMode.Open, FileAccess.Read) : new MemoryStream())
             {
                 // Padding example: a 1001-byte file gives a 1004-byte buffer; a 1000-byte file
                 // stays 1000.
