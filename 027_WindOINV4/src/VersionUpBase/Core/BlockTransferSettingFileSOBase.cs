@@ -56,9 +56,8 @@ namespace WindOINV4.VersionUpBase.Core
                 // can change block sizes.
                 this.UpdateForE2F();
                 this.ReCalculatePointerAndRange();
-                // OpenOrCreate does not truncate, so an existing longer file keeps its trailing
-                // bytes unless WriteData sets the length.
-                filestream = File.Open(path, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                // Create truncates an existing file, so no trailing bytes of a longer file remain.
+                filestream = File.Open(path, FileMode.Create, FileAccess.ReadWrite);
                 this.WriteData(filestream);
                 filestream.Close();
                 isSuccess = true;
