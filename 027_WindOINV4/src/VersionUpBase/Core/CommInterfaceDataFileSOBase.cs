@@ -211,9 +211,9 @@ namespace WindOINV4.VersionUpBase.Core
                 // block sizes.
                 UpdateDataPointers();
 
-                // OpenOrCreate does not truncate, so if an existing file is longer than the new
-                // data, its trailing bytes remain after the written data.
-                filestream = File.Open(commInterfaceDataFile, FileMode.OpenOrCreate, FileAccess.Write);
+                // Create truncates an existing file, so no bytes from an earlier, longer file
+                // remain after the written data.
+                filestream = File.Open(commInterfaceDataFile, FileMode.Create, FileAccess.Write);
                 WriteData(filestream);
 
                 result = true;  // read and write is successful
