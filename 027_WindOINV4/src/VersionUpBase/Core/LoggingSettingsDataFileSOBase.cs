@@ -360,7 +360,7 @@ namespace WindOINV4.VersionUpBase.Core
                 ReCalculateLoggingAlarmDataPointers();
 
                 // Write New project binary file
-                fStream = File.Open(SerializationManagerBase.Default.TemporaryFolderPath + Path.DirectorySeparatorChar + fileName, FileMode.OpenOrCreate, FileAccess.Write);
+                fStream = File.Open(SerializationManagerBase.Default.TemporaryFolderPath + Path.DirectorySeparatorChar + fileName, FileMode.Create, FileAccess.Write);
 
                 WriteData(fStream);
 
@@ -1019,9 +1019,9 @@ namespace WindOINV4.VersionUpBase.Core
         {
             for (int index = 0; index < 20; index++)
             {
-                // Only channels with DevLogging exactly 1 get a full body; any other value writes
-                // just the 4-byte header.
-                if (this.channelHeaderStruct[index].DevLogging == 1 )
+                // Channels with a non-zero DevLogging or NoOfData get a full body, the same rule
+                // ReadChannelDataRange uses; otherwise just the 4-byte header is written.
+                if (this.channelHeaderStruct[index].DevLogging != 0 || this.channelHeaderStruct[index].NoOfData != 0)
                 {
                     this.WriteChannelDataHeaderStruct(bw, this.channelHeaderStruct[index]);
                     bw.WriteUInt(titleStringSettingPointer[index]);
@@ -1443,7 +1443,7 @@ namespace WindOINV4.VersionUpBase.Core
 
             for (int channelIndex = 0; channelIndex < 20; channelIndex++)
             {
-                if (this.channelHeaderStruct[channelIndex].DevLogging == 1)
+                if (this.channelHeaderStruct[channelIndex].DevLogging != 0 || this.channelHeaderStruct[channelIndex].NoOfData != 0)
                 {
                     // The title offset is counted from the start of the channel body and equals
                     // the fixed part of the channel plus its file name lengths.
@@ -1520,8 +1520,6 @@ namespace WindOINV4.VersionUpBase.Core
                 (uint)Marshal.SizeOf(this.alarmStatusDeviceStruct) +
                 (uint)Marshal.SizeOf(this.alarmConfigRange2Struct) +
                 this.GetPrintCFOutputDataSize() +
-                (uint)this.alarmConfigRange4ForPrint.BatchFileSize +
-                (uint)this.alarmConfigRange4ForPrint.RealTimeFileSize +
                 this.GetPrintCFOutputDataSize() +
                 (uint)this.alarmConfigRange4ForCFOut.BatchFileSize +
                 (uint)this.alarmConfigRange4ForCFOut.RealTimeFileSize;
