@@ -274,7 +274,7 @@ namespace WindOINV4.VersionUpBase.Core
                                + "."
                                + ConfigurationDataBase.Default.ProjectData.QueryProjectdataFileExtn();
 
-                fileStream = File.Open( filePath, FileMode.OpenOrCreate, FileAccess.Write );
+                fileStream = File.Open( filePath, FileMode.Create, FileAccess.Write );
 
                 // Subclasses adjust the read structures here before they are written.
                 this.UpdateData();
