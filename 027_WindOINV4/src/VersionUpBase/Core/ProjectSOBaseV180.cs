@@ -46,10 +46,16 @@ namespace WindOINV4.VersionUpBase.Core
             ReadPasswordRange1(binaryReader);
             ReadPasswordRange2(binaryReader);
 
-            // Only the first NumberOfUsers slots are classified; users stored through UserNo above
-            // that index are skipped.
-            for (int i = 0; i < passWordStructNew.NumberOfUsers; i++)
+            // Pre-1.8.0 files place users at slot UserNo - 1, so every slot is checked and the
+            // unfilled ones (UserNo 0) are skipped; otherwise the first NumberOfUsers slots are used.
+            bool isOldFormat = WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess;
+            int slotCount = isOldFormat ? CONSTANTS.MAX_USERS : passWordStructNew.NumberOfUsers;
+            for (int i = 0; i < slotCount; i++)
             {
+                if (isOldFormat && userInfoStruct[i].UserNo == 0)
+                {
+                    continue;
+                }
                 // Bits are tried in order 1, 2, 3, so a user with several role bits set lands only
                 // in the first matching list.
                 if (BitOperations.GetBitAtPosition(userInfoStruct[i].Group, 1))
