@@ -44,9 +44,9 @@ namespace WindOINV4.VersionUpBase.Core
                 this.ReadData(fileStream);
                 fileStream.Close();
                 this.ConvertScriptText();
-                // OpenOrCreate does not truncate, so bytes left over from a longer existing file
-                // would remain after the written data.
-                fileStream = File.Open(SerializationManagerBase.Default.TemporaryFolderPath + Path.DirectorySeparatorChar + scriptFileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                // Create truncates an existing file, so no bytes from a longer earlier file
+                // remain after the written data.
+                fileStream = File.Open(SerializationManagerBase.Default.TemporaryFolderPath + Path.DirectorySeparatorChar + scriptFileName, FileMode.Create, FileAccess.ReadWrite);
                 this.WriteData(fileStream);
                 fileStream.Close();
                 returnVal = true;
