@@ -256,7 +256,10 @@ namespace WindOINV4.VersionUpBase.Core
         {
             // Replaces the stored text with the converted form, so calling this twice converts the
             // text twice.
+            int oldTextLength = Helper.Get4nAlignedTextLength(this.scriptTextData);
             this.scriptTextData = SerializationManagerBase.Default.ConvertScriptText(this.scriptTextData, true);
+            // Keep the stored script data size in step with the converted text length.
+            this.scriptDataSize = (uint)((int)this.scriptDataSize + Helper.Get4nAlignedTextLength(this.scriptTextData) - oldTextLength);
         }
         #endregion
     }
