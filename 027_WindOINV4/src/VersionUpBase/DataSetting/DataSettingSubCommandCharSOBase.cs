@@ -70,9 +70,10 @@ namespace WindOINV4.VersionUpBase.DataSetting
                 this.miArrCommandDataPointer.Add(int32);
             }
             this.mArrCommanDataRangeStruct.Clear();
+            this.msArrCommandData.Clear();
 
-            // msArrCommandData is not cleared before filling, unlike the other two lists, so a
-            // second ReadData on the same object appends to the old entries.
+            // msArrCommandData is cleared before filling, like the other two lists, so a
+            // second ReadData on the same object replaces the old entries.
             for (int i = 0; i < this.byNumber; i++)
             {
                 COMMAND_DATA_RANGE_STRUCT stCmdDataRange = new COMMAND_DATA_RANGE_STRUCT(false);
