@@ -66,9 +66,9 @@ namespace WindOINV4.VersionUpBase.DataSetting
                 this.iArrCommandDataPointer.Add(int32);
             }
             this.stArrCommandDataRangeStruct.Clear();
+            this.sArrCommandData.Clear();
 
-            // sArrCommandData is not cleared here, so reading twice appends to the earlier
-            // entries.
+            // sArrCommandData is cleared here too, so each read starts from an empty list.
             for (int i = 0; i < this.mbyNumber; i++)
             {
                 COMMAND_DATA_RANGE_STRUCT stCmdDataRange = new COMMAND_DATA_RANGE_STRUCT(false);
