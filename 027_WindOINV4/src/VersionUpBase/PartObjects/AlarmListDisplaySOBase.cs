@@ -510,9 +510,10 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         private void ReadChannelData(ref BinaryReaderEx br)
         {
-            // The trigger list is replaced on each read. The channel list is not replaced, so
-            // records are appended to the list the constructor created.
+            // The trigger list and the channel list are both replaced on each read, so the two
+            // stay the same length.
             triggerDeviceArray = new List<DEVICE_STRUCT>();
+            lstAlarmChannelData = new List<ALARMLIST_CHANNEL_DATA_STRUCT>();
             for (int i = 0; i < primaryDataRange1Struct.messageBlockNo; i++)
             {
                 // new ALARMLIST_CHANNEL_DATA_STRUCT() with no argument gives the all-zero default
