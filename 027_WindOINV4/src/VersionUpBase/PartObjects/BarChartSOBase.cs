@@ -71,6 +71,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 set { dummy = value; }
             }
 
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
             private byte[] arrDummy;
             public byte[] ArrDummy
             {
