@@ -604,6 +604,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             lstFontBitmapDataOFF = new List<FontBitmapDataStruct>();
             lstFontDataStruct = new List<FontDataStruct>();
             lstFaceName = new List<string>();
+            lstBitmapDataArray = new List<byte[]>();
 
             // Read Details
             for (int i = 0; i < iPatternsFileNum; i++)  // Still in the for loop of 0 < i < (Pattern file num)
