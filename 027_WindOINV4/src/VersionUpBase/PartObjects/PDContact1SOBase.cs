@@ -51,7 +51,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             this.headerRangeStruct = new HEADERRANGE_STRUCT(true);
             deviceInfoStruct = new DEVICE_STRUCT(true);
             // Every instance starts with device ID 122 and bit 0. ReadData reads the device record
-            // through the base class and does not assign this field.
+            // through the base class and assigns it to this field.
             deviceInfoStruct.DeviceID = 122;
             deviceInfoStruct.Bit = 0;
 
@@ -97,7 +97,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             this.headerRangeStruct.dummy1 = rw.ReadInt32();
             this.headerRangeStruct.dummy2 = rw.ReadInt32();
 
-            base.ReadDeviceData(rw);
+            this.deviceInfoStruct = base.ReadDeviceData(rw);
 
             this.actionDataRangeStruct.dummy = rw.ReadByte();
             this.actionDataRangeStruct.arrDummy[0] = rw.ReadByte();
