@@ -175,6 +175,14 @@ namespace WindOINV4.VersionUpBase.PartObjects
                     }
                 }
             }
+            else
+            {
+                bw.WriteInt(m_TriggerData.TriggerDeviceOrValue.ValueArray[0]);
+                bw.WriteInt(m_TriggerData.TriggerDeviceOrValue.ValueArray[1]);
+                bw.WriteByte(m_TriggerData.TriggerType);
+                bw.WriteByte(m_TriggerData.ByOption);
+                bw.WriteShort(m_TriggerData.DataType);
+            }
         }
 
         protected virtual void WriteVisibleTriggerData(ref BinaryWriterEx bw)
@@ -228,6 +236,14 @@ namespace WindOINV4.VersionUpBase.PartObjects
                     }
                 }
 
+            }
+            else
+            {
+                bw.WriteInt(m_VisibleTriggerData.TriggerDeviceOrValue.ValueArray[0]);
+                bw.WriteInt(m_VisibleTriggerData.TriggerDeviceOrValue.ValueArray[1]);
+                bw.WriteByte(m_VisibleTriggerData.TriggerType);
+                bw.WriteByte(m_VisibleTriggerData.ByOption);
+                bw.WriteShort(m_VisibleTriggerData.DataType);
             }
         }
 
@@ -295,7 +311,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             m_TriggerData.TriggerDeviceOrValue.ValueArray[1] = rw.ReadInt32();
 
             // Type 255 marks "no trigger". Only the fixed 12-byte header is present then, and the
-            // writer emits nothing at all for it.
+            // writer emits just that header for it.
             m_TriggerData.TriggerType = rw.ReadByte();
             triggerConditionSerialCDC.InputTriggerType = m_TriggerData.TriggerType;
             m_TriggerData.ByOption = rw.ReadByte();
