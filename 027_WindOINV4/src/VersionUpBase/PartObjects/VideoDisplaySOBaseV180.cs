@@ -92,7 +92,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 this.primaryDataRangeStructNew.Dummy6 = br.ReadInt32();
                 this.primaryDataRangeStructNew.Dummy7 = br.ReadInt32();
                 // [1.8.1 Bata01] 長方形かどうかに関わらず、共通項目のPlate Color 1のデータを追加
-                this.primaryDataRangeStruct.plateColor1 = br.ReadByte();
+                this.primaryDataRangeStructNew.PlateColor1 = br.ReadByte();
 
                 // The Dummy8 bytes are read one at a time into the existing array, so its
                 // allocated length fixes how many bytes are read.
