@@ -247,6 +247,7 @@ namespace WindOINV3.TriggerConditionManager
 
         // Boolean value conveys exponent string occurence
         bool bExponentPresent = false;
+        int iExponent = 0;
 
         while (true)
         {
@@ -258,9 +259,14 @@ namespace WindOINV3.TriggerConditionManager
           }
           else if (('0' <= iCurrentChar && iCurrentChar <= '9'))
           {
-            dNum = dNum * 10 + (iCurrentChar - '0');
-            // Adds one only once a '.' has been seen, so only the fraction digits are counted.
-            iNumValDivFactor += iRealValPresent;
+            if (bExponentPresent)
+              iExponent = iExponent * 10 + (iCurrentChar - '0');
+            else
+            {
+              dNum = dNum * 10 + (iCurrentChar - '0');
+              // Adds one only once a '.' has been seen, so only the fraction digits are counted.
+              iNumValDivFactor += iRealValPresent;
+            }
             m_sVal += (char)iCurrentChar;
           }
           else if (false == bExponentPresent && ('e' == iCurrentChar || 'E' == iCurrentChar))
@@ -299,6 +305,9 @@ namespace WindOINV3.TriggerConditionManager
           m_ipeekc = '.';
           iRealValPresent = 0;
         }
+
+        if (bExponentPresent)
+          dNum *= Math.Pow(10, m_sVal.Contains('-') ? -iExponent : iExponent);
 
         m_dVal = (bNegativeToken) ? (-dNum) : dNum;
 
@@ -491,20 +500,20 @@ namespace WindOINV3.TriggerConditionManager
         case DefineConstants.TT_INTEGER:
           sValue = (PositiveSignPresent == true ? ("+") : (""));   // Token has the sign also
           if (sValue == "+")
-            sToken = string.Format("{0:+d", m_dVal);
+            sToken = string.Format("+{0:0}", m_dVal);
           else
-            sToken = string.Format("{0:d", m_dVal);
+            sToken = string.Format("{0:0}", m_dVal);
           break;
         case DefineConstants.TT_REAL_E_FORMAT:
           sToken = m_sVal;
           break;
         case DefineConstants.TT_REAL:
           sValue = (PositiveSignPresent == true ? ("+") : (""));
-          sToken = string.Format("%f", m_dVal);
+          sToken = string.Format("{0:F6}", m_dVal);
           break;
         default:
           //Get value of single quoted word - copy into "sbuf"
-          sToken = string.Format("'%c'", m_iType);
+          sToken = string.Format("'{0}'", (char)m_iType);
           break;
       }
       return sToken;
