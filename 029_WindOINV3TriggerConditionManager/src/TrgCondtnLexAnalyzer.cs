@@ -99,9 +99,8 @@ namespace WindOINV3.TriggerConditionManager
 
         if (iLookAheadTokenChar == DefineConstants.TT_DEVICE)
         {
-          // Sets the read position to index 1, whatever it was before, and the device token read
-          // as lookahead is not pushed back.
-          m_iChar = 1;
+          // The device token read as lookahead is pushed back so it is returned by the next call.
+          base.PushBack();
           return m_tType = DefineConstants.TT_LOGICAL_NOT;
         }
         base.PushBack();
@@ -190,7 +189,7 @@ namespace WindOINV3.TriggerConditionManager
         case DefineConstants.TT_INTEGER:
           sValue = (PositiveSignPresent == true ? ("+") : (String.Empty));   // Token has the sign also
           if (sValue == "+")
-            sToken = string.Format("{0:d", m_dVal);
+            sToken = sValue + string.Format("{0:0.##}", m_dVal);
           else
             sToken = string.Format("{0:0.##}", m_dVal);
           break;
