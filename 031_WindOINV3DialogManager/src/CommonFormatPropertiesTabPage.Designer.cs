@@ -1239,8 +1239,8 @@ namespace WindOINV3.DialogManager
             // rdiSetSize
             this.rdiSetSize.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.rdiSetSize.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
-            this.rdiSetSize.Checked = true;
-            this.rdiSetSize.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.rdiSetSize.Checked = false;
+            this.rdiSetSize.CheckState = System.Windows.Forms.CheckState.Unchecked;
             this.rdiSetSize.CheckValue = "N";
             this.rdiSetSize.Location = new System.Drawing.Point(156, 90);
             this.rdiSetSize.Name = "rdiSetSize";
@@ -1272,7 +1272,7 @@ namespace WindOINV3.DialogManager
             this.intSetSizeInput.Name = "setRowsInput";
             this.intSetSizeInput.ShowUpDown = true;
             this.intSetSizeInput.Size = new System.Drawing.Size(70, 21);
-            this.intSetSizeInput.Value = 1;
+            this.intSetSizeInput.Value = 8;
             this.intSetSizeInput.Enabled = false;
             this.intSetSizeInput.TabIndex = 119;
             // lblData
