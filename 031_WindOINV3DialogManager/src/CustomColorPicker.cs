@@ -388,6 +388,7 @@ namespace WindOINV3.DialogManager
                 // button_Click closes the More popup on every second click. Starting from zero
                 // makes the first click open it and the second close it.
                 this.PopupCloseCounter = 0;
+                this.customButtonAdded = true;
             }
 
             // These run on every open, after the one-time setup, so the Show*Btn flags are read at
@@ -439,7 +440,7 @@ namespace WindOINV3.DialogManager
             // before it. In mono mode there is no More button, so they go at the end.
             int subItemsCount = this.isMonoColor ? this.colorPickerButton1.SubItems.Count : this.colorPickerButton1.SubItems.Count - 1;
 
-            if (this.showTMCBtn == true && this.colorPickerButton1.SubItems[subItemsCount - 1].Text != XMLResourceManager.Default.GetMLString("WNV_TMCBTN_50"))
+            if (this.showTMCBtn == true && !this.hasSubItem(XMLResourceManager.Default.GetMLString("WNV_TMCBTN_50")))
             {
                 ButtonItem button = new ButtonItem();
                 button.Text = XMLResourceManager.Default.GetMLString("WNV_TMCBTN_50");
@@ -466,7 +467,7 @@ namespace WindOINV3.DialogManager
         {
             int subItemsCount = this.isMonoColor ? this.colorPickerButton1.SubItems.Count : this.colorPickerButton1.SubItems.Count - 1;
 
-            if (this.showTransparentBtn == true && this.colorPickerButton1.SubItems[subItemsCount - 1].Text != XMLResourceManager.Default.GetMLString("WNV_TRANSPARENTBTN_50"))
+            if (this.showTransparentBtn == true && !this.hasSubItem(XMLResourceManager.Default.GetMLString("WNV_TRANSPARENTBTN_50")))
             {
                 ButtonItem button = new ButtonItem();
                 button.Text = XMLResourceManager.Default.GetMLString("WNV_TRANSPARENTBTN_50");
@@ -492,7 +493,7 @@ namespace WindOINV3.DialogManager
         {
             int subItemsCount = this.isMonoColor ? this.colorPickerButton1.SubItems.Count : this.colorPickerButton1.SubItems.Count - 1;
 
-            if (this.showNoneBtn == true && this.colorPickerButton1.SubItems[subItemsCount - 1].Text != XMLResourceManager.Default.GetMLString("WNV_NONEBTN_50"))
+            if (this.showNoneBtn == true && !this.hasSubItem(XMLResourceManager.Default.GetMLString("WNV_NONEBTN_50")))
             {
                 ButtonItem button = new ButtonItem();
                 button.Text = XMLResourceManager.Default.GetMLString("WNV_NONEBTN_50");
@@ -510,6 +511,18 @@ namespace WindOINV3.DialogManager
         private void NoneBtn_Click(object sender, EventArgs e)
         {
             this.NoneBtnFunction();
+        }
+
+        private bool hasSubItem(string text)
+        {
+            foreach (BaseItem item in this.colorPickerButton1.SubItems)
+            {
+                if (item.Text == text)
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         public void NoneBtnFunction()
