@@ -288,7 +288,7 @@ namespace WindOINV3.DialogManager
 			AutoScaleDimensions = new SizeF(6f, 13f);
 			AutoScaleMode = AutoScaleMode.Font;
 			base.CancelButton = btnCancel;
-			ClientSize = new Size(892, 417);
+			ClientSize = new Size(892, 561);
 			Controls.Add(txtNuberOfStoredData);
 			Controls.Add(txtBoxClearLogData);
 			Controls.Add(btnNumberOfStoredData);
