@@ -1037,6 +1037,7 @@ namespace WindOINV3.DialogManager
             ((System.ComponentModel.ISupportInitialize)(this.useTextAreaHIntInput)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.coordinatesXIntInput)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.integerInputSize)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.integerLineSpacing)).EndInit();
             this.ResumeLayout(false);
 
         }
