@@ -131,6 +131,7 @@ namespace WindOINV3.DialogManager
             this.frontLayer = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.btnForegrndColor = new WindOINV3.DialogManager.CustomColorPicker();
             this.btnBackgrndColor = new WindOINV3.DialogManager.CustomColorPicker();
+            this.txtColorPicker = new WindOINV3.DialogManager.CustomColorPicker();
             ((System.ComponentModel.ISupportInitialize)(this.pBoxIcon)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ipSizeH)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ipSizeW)).BeginInit();
@@ -440,6 +441,7 @@ namespace WindOINV3.DialogManager
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 105F));
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 108F));
             this.tableLayoutPanel1.Controls.Add(this.offTextTextColorLbl, 0, 0);
+            this.tableLayoutPanel1.Controls.Add(this.txtColorPicker, 1, 0);
             this.tableLayoutPanel1.Location = new System.Drawing.Point(16, 82);
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
             this.tableLayoutPanel1.RowCount = 1;
@@ -456,6 +458,11 @@ namespace WindOINV3.DialogManager
             this.offTextTextColorLbl.TabIndex = 15;
             this.offTextTextColorLbl.Tag = "TXT=WNV_KEYPAD_PROPERTIES_DIALOG_TEXT_COLOR";
             this.offTextTextColorLbl.Text = "&Text Color:";
+            //
+            // txtColorPicker
+            //
+            this.txtColorPicker.Name = "txtColorPicker";
+            this.txtColorPicker.TabIndex = 16;
             //
             // fontLbl
             //
