@@ -113,7 +113,6 @@ namespace WindOINV3.DialogManager
             btnPatternSlantUp.Click += this.SelectedPatternChanged;
             btnPatternTint.Click += this.SelectedPatternChanged; 
             btnPatternVertical.Click += this.SelectedPatternChanged;
-            btnPatternFore100.Click += this.SelectedPatternChanged;
             btnTopLeftToBottomRight.Click += this.SelectedPatternChanged;
             btnTopToBottom.Click += this.SelectedPatternChanged;
             btnTopRightToBottomLeft.Click += this.SelectedPatternChanged;
@@ -253,9 +252,12 @@ namespace WindOINV3.DialogManager
 			// 4-pixel margin, from (4,4) to (16,16).
 			if (selectedPattern == ePattern.E_INVALID_PATTERN)
 			{
-				graphics.DrawRectangle(new Pen(Color.Black), new Rectangle(4, 4, 12, 12));
-				graphics.DrawLine(new Pen(Color.Black), new Point(4, 4), new Point(16, 16));
-				graphics.DrawLine(new Pen(Color.Black), new Point(16, 4), new Point(4, 16));
+				using (Pen pen = new Pen(Color.Black))
+				{
+					graphics.DrawRectangle(pen, new Rectangle(4, 4, 12, 12));
+					graphics.DrawLine(pen, new Point(4, 4), new Point(16, 16));
+					graphics.DrawLine(pen, new Point(16, 4), new Point(4, 16));
+				}
 			}
 			else
             {
