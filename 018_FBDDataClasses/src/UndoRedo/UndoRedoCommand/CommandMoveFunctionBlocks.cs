@@ -71,10 +71,9 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
 
                     UndoRedoData.MapSourceEntities.TryGetValue(key1, out iOldFBEntity);
 
-                    // newBlock is used without a null check, so a block missing from the diagram
-                    // while its key is mapped raises an exception here.
+                    // A block missing from the diagram is left alone.
                     IFunctionBlock newBlock = circuit.GetFunctionBlock(block.FunctionBlockType, block.BlockNumber);
-                    if (iOldFBEntity != null)
+                    if (iOldFBEntity != null && newBlock != null)
                     {
 
                         newBlock.StartPosition = ((IFunctionBlock)iOldFBEntity.DeepClone()).StartPosition;
@@ -129,7 +128,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                     UndoRedoData.MapDestinationEntities.TryGetValue(key1, out iOldFBEntity);
 
                     IFunctionBlock newBlock = circuit.GetFunctionBlock(block.FunctionBlockType, block.BlockNumber);
-                    if (iOldFBEntity != null)
+                    if (iOldFBEntity != null && newBlock != null)
                     {
 
                         newBlock.StartPosition = ((IFunctionBlock)((IFunctionBlock)iOldFBEntity).DeepClone()).StartPosition;
