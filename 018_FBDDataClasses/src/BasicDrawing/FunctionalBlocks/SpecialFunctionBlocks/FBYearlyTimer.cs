@@ -30,8 +30,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
 
         public void SetParameterList(List<CommonClasses.DataClasses.YearParameters> parameterData)
         {
+            var items = new List<CommonClasses.DataClasses.YearParameters>(parameterData);
             this.yearParameterList.Clear();
-            foreach (CommonClasses.DataClasses.YearParameters parameter in parameterData)
+            foreach (CommonClasses.DataClasses.YearParameters parameter in items)
             {
                 this.yearParameterList.Add(parameter);
             }
