@@ -38,13 +38,14 @@ namespace CommonClasses.DataClasses.Instructions.AdvancedInstructions.WeekProgra
         }
 
         /// <summary>
-        /// Clears first and then copies, keeping the same list instance. Passing the list this
-        /// object already holds leaves it empty.
+        /// Copies the items into the same list instance; passing the list this object already
+        /// holds keeps its items.
         /// </summary>
         public void SetParameterList(List<WeeklyParameter> parameterData)
         {
+            var items = new List<WeeklyParameter>(parameterData);
             this.weekParameterList.Clear();
-            foreach (WeeklyParameter tabpgdata in parameterData)
+            foreach (WeeklyParameter tabpgdata in items)
             {
                 this.weekParameterList.Add(tabpgdata);
             }
