@@ -50,13 +50,14 @@ namespace CommonClasses.DataClasses.Instructions.AdvancedInstructions.WeekProgra
         }
 
         /// <summary>
-        /// Clears first and then copies into the same instance. Passing GetParameterData() here
-        /// leaves it empty.
+        /// Copies the items into the same instance; passing GetParameterData() here keeps its
+        /// items.
         /// </summary>
         public void SetParameterList(List<YearParameters> parameterData)
         {
+            var items = new List<YearParameters>(parameterData);
             this.parameterList.Clear();
-            foreach (YearParameters tabpgdata in parameterData)
+            foreach (YearParameters tabpgdata in items)
             {
                 this.parameterList.Add(tabpgdata);
             }
