@@ -312,10 +312,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 
 
             //Operation Mode
-            recievedOption = codeFileData[2];
-            // Only the exact values 0, 64 and 128 are recognised; any other byte leaves
-            // operationMode unchanged. If the block number bits share this byte, a non-zero
-            // address would fail this comparison.
+            // The mode is in the top two bits of this byte (0, 64 or 128); the block number's
+            // high bits below them are masked off.
+            recievedOption = (byte)(codeFileData[2] & 0xC0);
             if (recievedOption.Equals((byte)0))
             {
                 operationMode = 1;
@@ -333,9 +332,8 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 
             byte[] blockNumberbytesReceived = new byte[2];
             blockNumberbytesReceived[0] = codeFileData[1];
-            // Shifted left by 2, which is not the reverse of how the writer ORs the mode bits into
-            // byte 3.
-            blockNumberbytesReceived[1] = (byte)(codeFileData[2] << 2);
+            // The writer ORs the mode bits into byte 3, so they are masked off here.
+            blockNumberbytesReceived[1] = (byte)(codeFileData[2] & 0x3F);
             BlockNumber = BitConverter.ToInt16(blockNumberbytesReceived, 0);
         }
         public override byte[] GetBinaryDataForTypeOptionAndBlockNumber()
