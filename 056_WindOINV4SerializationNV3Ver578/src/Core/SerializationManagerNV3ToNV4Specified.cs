@@ -243,13 +243,13 @@ namespace WindOINV4.SerializationNV3Ver578.Core
 
             for (int originalScriptLstIndex = 0; originalScriptLstIndex < originalScriptLst.Length; originalScriptLstIndex++)
             {
-                // The last character is never examined, so a closing bracket in the final position
-                // is not converted.
-                if ((originalScriptLstIndex + 1) < originalScriptLst.Length)
+                // The last character is examined as well, so a closing bracket in the final
+                // position is converted.
+                if (originalScriptLstIndex < originalScriptLst.Length)
                 {
                     bool isLegalLoopCount = false;
 
-                    if (originalScriptLst[originalScriptLstIndex] == '/' && originalScriptLst[originalScriptLstIndex + 1] == '/')
+                    if (originalScriptLst[originalScriptLstIndex] == '/' && originalScriptLstIndex + 1 < originalScriptLst.Length && originalScriptLst[originalScriptLstIndex + 1] == '/')
                     {
                         // A comment that never reaches a newline leaves isLegalLoopCount false and
                         // ends the scan at the end of the text.
