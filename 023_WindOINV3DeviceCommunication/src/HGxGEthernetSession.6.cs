@@ -553,11 +553,11 @@ namespace WindOINV3.DeviceCommunication
                     {
                         remoteFolder = "RECIPE";
                     }
-                    else if (m_pCommunicationCDC.m_eDownloadCFPictureData == eCheckState.E_CHECKED && "bmp,jpg,jpeg,jpe,jfif".Contains(extension.ToLowerInvariant()))
+                    else if (m_pCommunicationCDC.m_eDownloadCFPictureData == eCheckState.E_CHECKED && Array.IndexOf("bmp,jpg,jpeg,jpe,jfif".Split(','), extension.ToLowerInvariant()) >= 0)
                     {
                         remoteFolder = "PICTURE";
                     }
-                    else if (m_pCommunicationCDC.m_eDownloadCFSoundData == eCheckState.E_CHECKED && "wav".Contains(extension.ToLowerInvariant()) && CurrentOITypeHelper.Instance.CurrentOIType.IsSoundFileAvailable())
+                    else if (m_pCommunicationCDC.m_eDownloadCFSoundData == eCheckState.E_CHECKED && "wav".Equals(extension.ToLowerInvariant()) && CurrentOITypeHelper.Instance.CurrentOIType.IsSoundFileAvailable())
                     {
                         remoteFolder = "SOUND";
                     }
@@ -566,7 +566,7 @@ namespace WindOINV3.DeviceCommunication
                         // Only .lst files fall through to here. They need multimedia support and
                         // go directly into ExternalFolderPath, because remoteFolder is set to
                         // empty. Every other unmatched file is skipped.
-                        if (!"lst".Contains(extension.ToLowerInvariant()) || !CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable())
+                        if (!"lst".Equals(extension.ToLowerInvariant()) || !CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable())
                         {
                             continue;
                         }
