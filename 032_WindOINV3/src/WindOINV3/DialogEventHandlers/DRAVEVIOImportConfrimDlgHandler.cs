@@ -56,6 +56,7 @@ namespace WindOINV3.DialogEventHandlers
             // Blocks until the dialog closes; handlers must already be subscribed or button clicks
             // would leave DialogResult at None.
             dravevioImportConfirdlg.ShowDialog();
+            dravevioImportConfirdlg.Dispose();
         }
 
         private void SubscribEnvet()
