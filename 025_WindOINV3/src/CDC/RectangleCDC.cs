@@ -65,7 +65,7 @@ namespace WindOINV3.CDC
 
         #region ICloneable Members
 
-        public virtual object Clone()
+        public override object Clone()
         {
             return new RectangleCDC(this);
         }
