@@ -118,7 +118,7 @@ namespace WindOINV3.CDC
         /// Creates a deeper copy of this object and returns back
         /// </summary>
         /// <returns>created clone of the object in original Form</returns>
-        public virtual Object Clone()
+        public override Object Clone()
         {
             return new MultiApexCDC(this);
         }
