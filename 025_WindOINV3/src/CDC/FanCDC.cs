@@ -75,7 +75,7 @@ namespace WindOINV3.CDC
         /// Copies the current Fan object values and returns the copied object to the called function
         /// </summary>
         /// <returns>copied Fan object</returns>
-        public virtual object Clone()
+        public override object Clone()
         {
             // Moving a control point on the clone does not move it on this object.
             return new FanCDC(this);
