@@ -230,9 +230,8 @@ namespace WindOINV3.Common.CDC.DataDisplayCDC
                 // to the same trigger objects, so editing one condition changes both parts.
                 this.inputCondition = numericalDisplayCDC.inputCondition;
                 this.displayCondition = numericalDisplayCDC.displayCondition;
-                // The size list is shared with the source, not copied, so adding to or removing
-                // from it on a clone also changes the original.
-                this.bmpSizeList = numericalDisplayCDC.bmpSizeList;
+                // The clone gets its own copy of the size list.
+                this.bmpSizeList = numericalDisplayCDC.bmpSizeList == null ? null : new List<Size>(numericalDisplayCDC.bmpSizeList);
 
             }
         }
