@@ -362,7 +362,7 @@ namespace WindOINV3.DialogEventHandlers
             // Directory.CreateDirectory creates only the timestamped "WNV4~" folder and returns
             // its full path. The suffix holds 18 digits: 4 for the year, then 2 each for month,
             // day, hour, minute and second, then 4 for fractions of a second.
-            WindOINV4.NV4Converter.V110.Core.SerializationManager110.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            WindOINV4.NV4Converter.V110.Core.SerializationManager110.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
 
             // The "WNV3" subfolder is appended only to the string and is not created yet, which is
             // why the existence check below is needed.
@@ -413,7 +413,7 @@ namespace WindOINV3.DialogEventHandlers
             // and project-setting files.
             string strProjectName = WNVManager.Default.VersionUpProjectName;
 
-            WindOINV4.NV4Converter.V120.Core.SerializationManager120.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            WindOINV4.NV4Converter.V120.Core.SerializationManager120.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
 
             WindOINV4.NV4Converter.V120.Core.SerializationManager120.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + "WNV3";
             WNVManager.Default.TemporaryFolderPath = WindOINV4.NV4Converter.V120.Core.SerializationManager120.Default.TemporaryFolderPath;
@@ -457,7 +457,7 @@ namespace WindOINV3.DialogEventHandlers
             // files.
             string strProjectName = WNVManager.Default.VersionUpProjectName;
 
-            WindOINV4.NV4Converter.V130.Core.SerializationManager130.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            WindOINV4.NV4Converter.V130.Core.SerializationManager130.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
 
             WindOINV4.NV4Converter.V130.Core.SerializationManager130.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + "WNV3";
             WNVManager.Default.TemporaryFolderPath = WindOINV4.NV4Converter.V130.Core.SerializationManager130.Default.TemporaryFolderPath;
