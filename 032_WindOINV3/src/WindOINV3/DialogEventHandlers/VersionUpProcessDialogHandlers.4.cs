@@ -47,7 +47,7 @@ namespace WindOINV3.DialogEventHandlers
             // The folder name is "WNV4~" plus a timestamp, so each run gets its own working folder
             // under the ladder temp path. The format gives 18 digits: four for the year, two each
             // for month, day, hour, minute and second, then four fractional-second digits.
-            SerializationManager140.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManager140.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
 
             //一時保存用の格納先フォルダパスを設定する
             SerializationManager140.Default.TemporaryFolderPath =
@@ -109,7 +109,7 @@ namespace WindOINV3.DialogEventHandlers
             // Same working-folder setup as ConverterFilesForNV140. Here screen files are converted
             // instead of network settings.
             string versionUpProjectName = WNVManager.Default.VersionUpProjectName;
-            SerializationManager150.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManager150.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
 
             // 一時保存用の格納先フォルダパスを設定する。
             SerializationManager150.Default.TemporaryFolderPath =
@@ -159,7 +159,7 @@ namespace WindOINV3.DialogEventHandlers
             string versionUpProjectName = WNVManager.Default.VersionUpProjectName;
             // The working folder must exist before any serializer writes into it. Each version
             // path repeats the same setup against its own manager.
-            SerializationManager170.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManager170.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
 
             //一時保存用の格納先フォルダパスを設定する
             SerializationManager170.Default.TemporaryFolderPath =
@@ -232,7 +232,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             string versionUpProjectName = WNVManager.Default.VersionUpProjectName;
             // Same layout as NV150: device settings, screens, copied files, then project settings.
-            SerializationManager180.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManager180.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
 
             //一時保存用の格納先フォルダパスを設定する
             SerializationManager180.Default.TemporaryFolderPath =
@@ -278,7 +278,7 @@ namespace WindOINV3.DialogEventHandlers
             string versionUpProjectName = WNVManager.Default.VersionUpProjectName;
             // Same working-folder layout as the other versions: a timestamped folder with a WNV3
             // subfolder.
-            SerializationManager190.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManager190.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
 
             //一時保存用の格納先フォルダパスを設定する
             SerializationManager190.Default.TemporaryFolderPath =
@@ -340,7 +340,7 @@ namespace WindOINV3.DialogEventHandlers
         private void ConverterFilesForNV0110()
         {
             string versionUpProjectName = WNVManager.Default.VersionUpProjectName;
-            SerializationManagerV0110.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0110.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
 
             //一時保存用の格納先フォルダパスを設定する
             SerializationManagerV0110.Default.TemporaryFolderPath =
@@ -410,7 +410,7 @@ namespace WindOINV3.DialogEventHandlers
         private void ConverterFilesForNV0111()
         {
             string versionUpProjectName = WNVManager.Default.VersionUpProjectName;
-            SerializationManagerV0111.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0111.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
 
             //一時保存用の格納先フォルダパスを設定する
             SerializationManagerV0111.Default.TemporaryFolderPath =
@@ -462,7 +462,7 @@ namespace WindOINV3.DialogEventHandlers
         private void ConverterFilesForNV0112()
         {
             string versionUpProjectName = WNVManager.Default.VersionUpProjectName;
-            SerializationManagerV0112.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0112.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
 
             //一時保存用の格納先フォルダパスを設定する
             SerializationManagerV0112.Default.TemporaryFolderPath =
