@@ -44,7 +44,7 @@ namespace WindOINV3.DialogEventHandlers
             string projectName = WNVManager.Default.VersionUpProjectName;
 
             // フォルダを作成し、作成したフォルダのパスを返却する
-            SerializationManagerV0113.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0113.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
             // Directory.CreateDirectory returns only the time-stamped folder. The "WNV3" subfolder
             // is appended afterwards, so the converted files are written one level below that
             // folder.
@@ -98,7 +98,7 @@ namespace WindOINV3.DialogEventHandlers
             string projectName = WNVManager.Default.VersionUpProjectName;
 
             // フォルダを作成し、作成したフォルダのパスを返却する
-            SerializationManagerV0114.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0114.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
             // The converted files are written to a "WNV3" subfolder under the time-stamped folder.
             SerializationManagerV0114.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + "WNV3";
 
@@ -150,7 +150,7 @@ namespace WindOINV3.DialogEventHandlers
             string projectName = WNVManager.Default.VersionUpProjectName;
 
             // フォルダを作成し、作成したフォルダのパスを返却する
-            SerializationManagerV0115.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0115.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
             SerializationManagerV0115.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + "WNV3";
 
             // The size total reads this shared path, so it must be the converter's folder.
@@ -202,7 +202,7 @@ namespace WindOINV3.DialogEventHandlers
             string projectName = WNVManager.Default.VersionUpProjectName;
 
             // フォルダを作成し、作成したフォルダのパスを返却する
-            SerializationManagerV0201.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0201.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
             // The converted files go into the "WNV3" subfolder of the time-stamped folder.
             SerializationManagerV0201.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + "WNV3";
 
@@ -270,7 +270,7 @@ namespace WindOINV3.DialogEventHandlers
             string projectName = WNVManager.Default.VersionUpProjectName;
 
             // フォルダを作成し、作成したフォルダのパスを返却する
-            SerializationManagerV0202.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0202.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
             // The converted files go into the "WNV3" subfolder of the time-stamped folder.
             SerializationManagerV0202.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + "WNV3";
 
@@ -328,7 +328,7 @@ namespace WindOINV3.DialogEventHandlers
             string projectName = WNVManager.Default.VersionUpProjectName;
 
             // フォルダを作成し、作成したフォルダのパスを返却する
-            SerializationManagerV0203.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0203.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
             // The converted files go into the "WNV3" subfolder of the time-stamped folder.
             SerializationManagerV0203.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + "WNV3";
 
@@ -380,7 +380,7 @@ namespace WindOINV3.DialogEventHandlers
             string projectName = WNVManager.Default.VersionUpProjectName;
 
             // フォルダを作成し、作成したフォルダのパスを返却する
-            SerializationManagerV0300.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0300.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
             // The converted files go into the "WNV3" subfolder of the time-stamped folder.
             SerializationManagerV0300.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + "WNV3";
 
@@ -420,7 +420,7 @@ namespace WindOINV3.DialogEventHandlers
             string projectName = WNVManager.Default.VersionUpProjectName;
 
             // フォルダを作成し、作成したフォルダのパスを返却する
-            SerializationManagerV0301.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0301.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
             // The converted files go into the "WNV3" subfolder of the time-stamped folder.
             SerializationManagerV0301.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + "WNV3";
 
@@ -461,7 +461,7 @@ namespace WindOINV3.DialogEventHandlers
             string projectName = WNVManager.Default.VersionUpProjectName;
 
             // フォルダを作成し、作成したフォルダのパスを返却する
-            SerializationManagerV0302.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0302.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + System.DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
             // The converted files go into the "WNV3" subfolder of the time-stamped folder.
             SerializationManagerV0302.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + "WNV3";
 
