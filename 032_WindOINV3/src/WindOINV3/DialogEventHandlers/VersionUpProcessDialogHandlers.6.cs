@@ -43,7 +43,7 @@ namespace WindOINV3.DialogEventHandlers
             string oldProjectName = WNVManager.Default.VersionUpProjectName;
 
             // Create temporary folder.
-            SerializationManagerV0303.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + @"WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0303.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + @"WNV4~" + System.DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
             SerializationManagerV0303.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + @"WNV3";
             // Screen conversion, user data sizing and the copy-back all read WNVManager's path
             // rather than the serializer's, so the two must point at the same folder before any of
@@ -92,7 +92,7 @@ namespace WindOINV3.DialogEventHandlers
             string oldProjectName = WNVManager.Default.VersionUpProjectName;
 
             // Create temporary folder.
-            SerializationManagerV0304.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + @"WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerV0304.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + @"WNV4~" + System.DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
             // The WNV3 child under the timestamped folder is the working folder. Its parent is
             // what CopyAndDestroyChangedFiles deletes.
             SerializationManagerV0304.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + @"WNV3";
@@ -344,7 +344,7 @@ namespace WindOINV3.DialogEventHandlers
             if (GlobalFunctions.IsConvertingOldProjectFromNV3)
             {
                 // Create temporary folder.
-                SerializationManager484.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + @"WNV4~" + System.DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+                SerializationManager484.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + @"WNV4~" + System.DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
                 SerializationManager484.Default.TemporaryFolderPath += Path.DirectorySeparatorChar + @"WNV3";
                 WNVManager.Default.TemporaryFolderPath = SerializationManager484.Default.TemporaryFolderPath;
                 if (Directory.Exists(SerializationManager484.Default.TemporaryFolderPath) == false)
