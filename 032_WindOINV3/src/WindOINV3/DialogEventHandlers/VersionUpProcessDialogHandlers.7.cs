@@ -76,7 +76,7 @@ namespace WindOINV3.DialogEventHandlers
             // Creates a new, timestamped "WNV4~" folder under the temporary path so each
             // conversion writes into a fresh folder. The "hh" format is a 12-hour clock, so the
             // name relies on the milliseconds part to stay distinct.
-            SerializationManagerNV3ToNV4Specified.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddhhmmssffff")).FullName;
+            SerializationManagerNV3ToNV4Specified.Default.TemporaryFolderPath = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "WNV4~" + DateTime.Now.ToString("yyyyMMddHHmmssffff")).FullName;
             // The converted files go into a "WNV3" subfolder of the new folder, and the manager
             // receives the same path so later size checks read the converted files.
             SerializationManagerNV3ToNV4Specified.Default.TemporaryFolderPath = SerializationManagerNV3ToNV4Specified.Default.TemporaryFolderPath + Path.DirectorySeparatorChar + "WNV3";
