@@ -50,11 +50,11 @@ namespace WINDLDR
                 // The timestamp is 18 digits: 4 year, 2 month, 2 day, 2 hour, 2 minute, 2 second
                 // and 4 fractional-second digits, giving a name such as "WNV4~" followed by those
                 // digits.
-                directory = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(tempFolderPath) + @"WNV4~" + DateTime.Now.ToString("yyyyMMddhhmmssffff"));
+                directory = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(tempFolderPath) + @"WNV4~" + DateTime.Now.ToString("yyyyMMddHHmmssffff"));
             }
             else
             {
-                directory = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(tempFolderPath) + @"WindLDR~" + DateTime.Now.ToString("yyyyMMddhhmmssffff"));
+                directory = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(tempFolderPath) + @"WindLDR~" + DateTime.Now.ToString("yyyyMMddHHmmssffff"));
             }
 
             // This assigns the attributes rather than OR-ing them, so the folder ends up with
@@ -107,11 +107,11 @@ namespace WINDLDR
             DirectoryInfo directory;
             if (WNVManager.Default.IsWNV4)
             {
-                directory = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(tempFolderPath) + @"WNV4~" + DateTime.Now.ToString("yyyyMMddhhmmssffff"));
+                directory = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(tempFolderPath) + @"WNV4~" + DateTime.Now.ToString("yyyyMMddHHmmssffff"));
             }
             else
             {
-                directory = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(tempFolderPath) + @"WindLDR~" + DateTime.Now.ToString("yyyyMMddhhmmssffff"));
+                directory = Directory.CreateDirectory(GlobalFunctions.AppendDirectorySeparator(tempFolderPath) + @"WindLDR~" + DateTime.Now.ToString("yyyyMMddHHmmssffff"));
             }
 
             directory.Attributes = FileAttributes.Hidden;
