@@ -125,6 +125,7 @@ namespace WindOINV4.NV4Converter.Core
                     copyTriggerDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br);
                     clearLogDataDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br);
 
+                    channelNamesStruct = new WindOINV4.VersionUpBase.Structures.CHANNEL_NAME_STRUCT(true);
                     for (int k = 0; k < channelNamesStruct.dummy1.Length; k++)
                     {
                         channelNamesStruct.dummy1[k] = br.ReadByte();
@@ -135,8 +136,8 @@ namespace WindOINV4.NV4Converter.Core
                     }
                     channelNamesStruct.sizeOfChannelName = br.ReadByte();
                     channelNamesStruct.channelName = br.ReadString(Encoding.UTF8);
-                    // The shared channelNamesStruct is filled field by field and then stored for
-                    // this channel.
+                    // A new channelNamesStruct is filled field by field and then stored for this
+                    // channel, so no two channels share its arrays.
                     channelNamesStructArray[i] = channelNamesStruct;
                     stringSettingsPointer[i] = br.ReadUInt();
 
