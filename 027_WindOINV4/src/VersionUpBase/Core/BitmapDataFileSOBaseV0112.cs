@@ -72,7 +72,7 @@ namespace WindOINV4.VersionUpBase.Core
             else
             {
                 this.CopyPicture(ref picinfo, index, false, (byte[])null);
-                if (!picinfo.PictureName.EndsWith(".NMF"))
+                if (!picinfo.PictureName.EndsWith(".NMF") && File.Exists(this.projectPath + "LIB\\" + picinfo.PictureName))
                 {
                     BITMAPDATA_HEADERRANGE_STRUCT imgDetails = new BITMAPDATA_HEADERRANGE_STRUCT();
                     this.SetImageDetails(ref imgDetails, picinfo.PictureName);
