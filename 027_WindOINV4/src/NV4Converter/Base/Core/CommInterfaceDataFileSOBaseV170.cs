@@ -133,9 +133,8 @@ namespace WindOINV4.NV4Converter.Base.Core
                 streamObject.Close();
                 ConvertExtentionInfo();
                 UpdateDataPointers();
-                // OpenOrCreate does not truncate. If an existing file is longer than the new data,
-                // its old trailing bytes stay in place.
-                streamObject = File.Open(newCircuitDataFile, FileMode.OpenOrCreate, FileAccess.Write);
+                // Create truncates an existing file, so no trailing bytes of a longer file remain.
+                streamObject = File.Open(newCircuitDataFile, FileMode.Create, FileAccess.Write);
                 WriteData(streamObject);
                 versionResult = true;
             }
