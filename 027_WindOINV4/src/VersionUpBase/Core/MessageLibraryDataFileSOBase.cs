@@ -61,9 +61,9 @@ namespace WindOINV4.VersionUpBase.Core
                             filestream.Close();
                         }
                         fileName = SerializationManagerBase.Default.TemporaryFolderPath + Path.DirectorySeparatorChar + filename;
-                        // OpenOrCreate does not truncate, so if an existing target is longer than
-                        // the new data its trailing bytes stay in place.
-                        using (filestream = File.Open(fileName, FileMode.OpenOrCreate, FileAccess.Write))
+                        // Create truncates an existing target, so no trailing bytes of a longer
+                        // file remain.
+                        using (filestream = File.Open(fileName, FileMode.Create, FileAccess.Write))
                         {
                             this.WriteData(filestream);
                             filestream.Close();
