@@ -95,7 +95,7 @@ namespace WindOINV4.VersionUpBase.CommInterfaceData
                 ReadData(fileStream);
                 fileStream.Close();
 
-                fileStream = File.Open(SerializationManagerBase.Default.TemporaryFolderPath + Path.DirectorySeparatorChar + destinationFileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                fileStream = File.Open(SerializationManagerBase.Default.TemporaryFolderPath + Path.DirectorySeparatorChar + destinationFileName, FileMode.Create, FileAccess.ReadWrite);
                 WriteData(fileStream);
                 fileStream.Close();
 
