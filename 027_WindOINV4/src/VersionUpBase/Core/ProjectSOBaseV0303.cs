@@ -15,10 +15,10 @@ namespace WindOINV4.VersionUpBase.Core
         #region Declarations
 
         /// <summary>
-        /// This field is static, so each new instance's constructor replaces the value that every
-        /// instance shares.
+        /// Held per instance, so constructing another instance does not replace the values this
+        /// one has read.
         /// </summary>
-        protected static SERIALPORT_CONFGRANGE_STRUCT_FROM_V0303 serialPortConfgRangeStructFromV0303;
+        protected SERIALPORT_CONFGRANGE_STRUCT_FROM_V0303 serialPortConfgRangeStructFromV0303;
 
         #endregion
 
