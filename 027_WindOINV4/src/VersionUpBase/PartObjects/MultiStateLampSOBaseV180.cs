@@ -162,14 +162,14 @@ namespace WindOINV4.VersionUpBase.PartObjects
             }
 
             // These lists are replaced on every read, so entries from an earlier read never carry
-            // over. lstBitmapDataArray is not reset here, so it keeps growing if this method runs
-            // more than once.
+            // over.
             lstPictureIndexTableRange2Struct = new List<PICTUREINDEXTABLERANGE2_STRUCT>();
             m_arrOffLayerData = new List<LayerDataCDC.LAYERDATA_STRUCT>();
             lstTextData = new List<string>();
             lstFontBitmapDataOFF = new List<FontBitmapDataStruct>();
             lstFontDataStruct = new List<FontDataStruct>();
             lstFaceName = new List<string>();
+            lstBitmapDataArray = new List<byte[]>();
 
             PICTUREINDEXTABLERANGE2_STRUCT pictureIndexTableRange2Struct;
 
