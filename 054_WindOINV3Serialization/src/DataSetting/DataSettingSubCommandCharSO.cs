@@ -107,8 +107,6 @@ namespace WindOINV3.Serialization.DataSetting
             this.byNumber = br.ReadByte();
             this.byDummy = br.ReadByte();
             this.mIndexDevice = SerializationManager.Default.ReadDeviceData(br);
-            // The text list is not cleared, unlike the pointer and range lists, so reading into a
-            // used object appends to the earlier strings.
             this.miArrCommandDataPointer.Clear();
             // All offsets come before any entry, so this loop must finish before the entries are
             // read.
@@ -119,6 +117,7 @@ namespace WindOINV3.Serialization.DataSetting
             }
 
             this.mArrCommanDataRangeStruct.Clear();
+            this.msArrCommandData.Clear();
             string str = string.Empty;
 
             for (int i = 0; i < byNumber; i++)
