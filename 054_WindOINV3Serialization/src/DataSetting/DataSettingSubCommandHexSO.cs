@@ -114,6 +114,7 @@ namespace WindOINV3.Serialization.DataSetting
             }
 
             this.stArrCommanDataRangeStruct.Clear();
+            this.sArrCommandData.Clear();
             string str = string.Empty;
             // Every entry is read with the same byte length, taken from the first entry when
             // saved, so longer later entries would be cut off.
@@ -145,8 +146,6 @@ namespace WindOINV3.Serialization.DataSetting
                 // Zero bytes become spaces before trimming, so trailing padding does not show in
                 // the text.
                 str = str.Replace('\0', ' ').Trim();
-                // The text list is not cleared before adding, so a reused object accumulates
-                // entries.
                 sArrCommandData.Add(str);
                 this.stArrCommanDataRangeStruct.Add(dataSettingIndexRangeStruct);
             }
