@@ -202,6 +202,22 @@ namespace WindLDR.Tests
             Assert.False(FBDValidation.FBDDeviceValidation.Instance.IsDeviceAddreesValid("M0000"));
         }
         [Fact]
+        public void DelayTimer_OneMinuteUnit_WrittenAndReadBackFromTheCodeFile()
+        {
+            NewDiagram();
+            var timer = (FBDDataClasses.Timers.DelayTimers.FBDelayTimers)FBProvider.Instance.GetFBFunctionBlock(FBType.TIMU, new Point(20, 40));
+            timer.OperandStructure.AllocationNumber = "T003";
+            timer.TimeUnit = (int)TimeUnitEnum._1min;
+            // The code file reader hands the block the bytes after its ID.
+            byte[] written = timer.GetBinaryDataForTypeOptionAndBlockNumber();
+
+            var read = (FBDDataClasses.Timers.DelayTimers.FBDelayTimers)FBProvider.Instance.GetFBFunctionBlock(FBType.TIMU, new Point(20, 40));
+            read.ReadBinaryDataForOptionAndBlockNumberFromCodFile(written.Skip(1).ToArray());
+
+            Assert.Equal((int)TimeUnitEnum._1min, read.TimeUnit);
+            Assert.Equal(3, read.BlockNumber);
+        }
+        [Fact]
         public void Terminal_DeviceChangedThroughItsPropertySheet()
         {
             CircuitDiagram diagram = NewDiagram();
