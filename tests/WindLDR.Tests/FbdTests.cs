@@ -191,6 +191,21 @@ namespace WindLDR.Tests
                 Assert.Equal(1234, reader.ReadInt32());
             }
         }
+        [Fact]
+        public void RampBlock_Copied_CopyGetsTheSettingsAndTheBlockKeepsItsOwn()
+        {
+            NewDiagram();
+            var ramp = (FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks.FBRAMP)FBProvider.Instance.GetFBFunctionBlock(FBType.RAMP, new Point(20, 40));
+            ramp.SteadyPulseFrequency = 500;
+            ramp.InitialPulseFrequency = 100;
+            ramp.PresetValue = 2000;
+            int before = ramp.CommunicationData.Count;
+
+            var copy = (FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks.FBRAMP)ramp.DeepClone();
+
+            Assert.Equal(new[] { "0", "500", "100", "100", "0", "0", "2000", "-1", "-1" }, copy.CommunicationData);
+            Assert.Equal(before, ramp.CommunicationData.Count);
+        }
 
         [Fact]
         public void DeviceAddress_OfTheController_Accepted_PastItsRangeRejected()
