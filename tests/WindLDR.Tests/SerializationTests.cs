@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
@@ -7,6 +8,7 @@ using WindOINV3.CDC;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.Serialization.DataSetting;
 using WindOINV3.Serialization484.Tools;
+using WindOINV4.VersionUpBase.Structures;
 using Xunit;
 
 namespace WindLDR.Tests
@@ -152,6 +154,17 @@ namespace WindLDR.Tests
             {
                 File.Delete(path);
             }
+        }
+
+        [Fact]
+        public void OlderVersionScript_AddressAtTheEnd_GetsTheNewSymbol()
+        {
+            var symbols = new Dictionary<string, byte> { { "LDR", 0x90 } };
+            var internalDevices = new List<DevicePropertyStruct> { new DevicePropertyStruct { DeviceID = 0x90, Symbol = "D" } };
+
+            string script = DeviceAddressHelper484.ConvertScriptText("[LDR100] = [LDR200]", null, symbols, internalDevices, new List<DevicePropertyStruct>(), false);
+
+            Assert.Equal("[D100] = [D200]", script);
         }
 
         [Fact]
