@@ -1,6 +1,7 @@
 using WindOINV3.CDC;
 using WindOINV4.TagManager;
 using Xunit;
+using DefineConstants = WindOINV3.TriggerConditionManager.DefineConstants;
 
 namespace WindLDR.Tests
 {
@@ -26,6 +27,20 @@ namespace WindLDR.Tests
             Assert.False(manager.ValidateCondition(ref condition, ref setting, ref error));
             Assert.NotEqual(string.Empty, error);
             Assert.Empty(setting.ArrInputByteCode);
+        }
+
+        [Fact]
+        public void LogicalNotBeforeADevice_TheDeviceIsTheNextToken()
+        {
+            string text = "x == !y";
+            var lexer = new WindOINV3.TriggerConditionManager.TrgCondtnLexAnalyzer(ref text, false);
+
+            Assert.Equal(DefineConstants.TT_DEVICE, lexer.NextToken());
+            Assert.Equal(DefineConstants.TT_EQAL_EQUAL, lexer.NextToken());
+            Assert.Equal(DefineConstants.TT_LOGICAL_NOT, lexer.NextToken());
+            Assert.Equal(DefineConstants.TT_DEVICE, lexer.NextToken());
+            Assert.Equal("y", lexer.GetStrValue());
+            Assert.Equal(DefineConstants.TT_EOF, lexer.NextToken());
         }
     }
 }
