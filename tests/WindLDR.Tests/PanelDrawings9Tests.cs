@@ -93,5 +93,19 @@ namespace WindLDR.Tests
             Assert.Equal(new Point(10, 10), line.FromPoint.Point);
             Assert.Equal(new Point(50, 30), line.ToPoint.Point);
         }
+
+        // Job: a polygon given more points (its points rebuilt, e.g. by the closed-shape dialog)
+        // keeps every point in the saved X and Y arrays.
+        [Fact]
+        public void PolygonGivenMorePoints_SavesEveryPoint()
+        {
+            var polygon = new ShapeComponent("Polygon1", "POLYGON");
+            polygon.PolyPoints = new[] { new Point(0, 0), new Point(10, 0), new Point(5, 8) };
+
+            polygon.PolyPoints = new[] { new Point(0, 0), new Point(10, 0), new Point(10, 10), new Point(0, 10) };
+
+            Assert.Equal(new[] { 0, 10, 10, 0 }, polygon.PolyPointsX);
+            Assert.Equal(new[] { 0, 0, 10, 10 }, polygon.PolyPointsY);
+        }
     }
 }
