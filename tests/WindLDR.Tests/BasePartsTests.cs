@@ -120,6 +120,24 @@ namespace WindLDR.Tests
         }
 
         [Fact]
+        public void ConfigurationFile_SifReaderReadsASectionThatFollowsAnother()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "[Data Register]\nD1=Data Register,D,1,Word,RW,4,0,7999,0,0,0,0,0,0,10,1\n"
+                + "[Timer]\nT1=Timer,T,2,Word,RW,4,0,255,0,0,0,0,0,0,10,1\n");
+            Config.ConfigManager.Instance.TceDispSettting.INTERVAL = 50000;
+            var reader = new SIFReader { ConfigFile = path };
+            reader.ReadableDeviceProps.Add("Data Register");
+            reader.ReadableDeviceProps.Add("Timer");
+            var devices = new Dictionary<string, IDeviceProperty>();
+
+            reader.Read(devices);
+
+            Assert.Equal(new[] { "D (Data Register)", "T (Timer)" }, devices.Keys);
+            File.Delete(path);
+        }
+
+        [Fact]
         public void ConfigurationFile_TagRangeReaderReadsOneDeviceWithEachRangeRow()
         {
             string path = Path.GetTempFileName();
