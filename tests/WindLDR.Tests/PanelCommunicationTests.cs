@@ -60,6 +60,41 @@ namespace WindLDR.Tests
         }
 
         /// <summary>
+        /// A reply longer than the port's 4096-byte receive buffer is read whole.
+        /// </summary>
+        [Fact]
+        public void PanelPortReadsAReplyLongerThanItsReceiveBuffer()
+        {
+            TcpListener panel = new TcpListener(IPAddress.Loopback, 0);
+            panel.Start();
+            CommunicationCDC settings = new CommunicationCDC { m_byPortType = 3, m_sCurrentIPAddress = "127.0.0.1" };
+            settings.CurrentMaintenancePortNumber = ((IPEndPoint)panel.LocalEndpoint).Port;
+            string error = string.Empty;
+            try
+            {
+                Assert.True(PortManager.Default.OpenPort(settings, ref error));
+                using (TcpClient connection = panel.AcceptTcpClient())
+                {
+                    byte[] data = new byte[5000];
+                    for (int i = 0; i < data.Length; i++)
+                    {
+                        data[i] = (byte)i;
+                    }
+                    connection.GetStream().Write(data, 0, data.Length);
+                    List<byte> reply = new List<byte>();
+                    uint read;
+                    Assert.True(PortManager.Default.ReadFromPort(reply, (uint)data.Length, out read, 2000));
+                    Assert.Equal(data, reply.ToArray());
+                }
+            }
+            finally
+            {
+                PortManager.Default.ClosePort(settings);
+                panel.Stop();
+            }
+        }
+
+        /// <summary>
         /// In the simulator the port is the monitor listener on loopback that the simulated
         /// panel connects to, one connection a message.
         /// </summary>
