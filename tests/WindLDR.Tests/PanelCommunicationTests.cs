@@ -151,6 +151,41 @@ namespace WindLDR.Tests
         }
 
         /// <summary>
+        /// A message from the simulated panel shorter than the request is reported with the
+        /// count it holds, not the count asked for.
+        /// </summary>
+        [Fact]
+        public void SimulatorMonitorPortReportsTheBytesOfAShortMessage()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int monitorPort = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            TCPSocketUtility.ToGetMonitorPort = () => monitorPort;
+            GlobalFunctions.IsSimulatorMode = true;
+            CommunicationCDC settings = new CommunicationCDC();
+            string error = string.Empty;
+            try
+            {
+                Assert.True(PortManager.Default.OpenPort(settings, ref error));
+                using (TcpClient panel = new TcpClient("127.0.0.1", monitorPort))
+                {
+                    panel.GetStream().Write(new byte[] { 0x02, (byte)'0', (byte)'0' }, 0, 3);
+                }
+                List<byte> reply = new List<byte>();
+                uint read;
+                PortManager.Default.ReadFromPort(reply, 6, out read, 1000);
+                Assert.Equal(3u, read);
+                Assert.Equal(new byte[] { 0x02, (byte)'0', (byte)'0' }, reply.ToArray());
+            }
+            finally
+            {
+                PortManager.Default.ClosePort(settings);
+                GlobalFunctions.IsSimulatorMode = false;
+            }
+        }
+
+        /// <summary>
         /// The panel identified as the program does it (DeviceCommunicationManager.Identify, the
         /// anonymous Ethernet session): go online (AB) and read the panel's details (AD) from a
         /// panel on loopback; with no panel listening the identification fails, reported to the
