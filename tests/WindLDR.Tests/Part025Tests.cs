@@ -28,6 +28,23 @@ namespace WindLDR.Tests
         }
 
         [Fact]
+        public void Float32Text_InExponentFormKeepsItsValueUnderACommaCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                string text = "123456789";
+                Helper.FormTextForFloat32(ref text);
+                Assert.Equal("1.234568E+8", text);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void DialogFactory_MakesTheListedDialogFromThisAssemblyAndNoneForAnUnlistedType()
         {
             DialogFactory.Default.DialogType = WNVOI3Dialogs.PrintSettingsDialogProgressDlg;
