@@ -60,6 +60,43 @@ namespace WindLDR.Tests
         }
 
         [Fact]
+        public void WaveInfo_ReadsAFileWhoseFormatChunkHasTheExtraSizeField()
+        {
+            string path = System.IO.Path.GetTempFileName();
+            try
+            {
+                using (var writer = new System.IO.BinaryWriter(System.IO.File.Create(path)))
+                {
+                    // PCM, mono, 16 bit, 32768 Hz: the 18-byte format chunk ends with cbSize 0.
+                    writer.Write(System.Text.Encoding.ASCII.GetBytes("RIFF"));
+                    writer.Write(4 + 8 + 18 + 8 + 65536);
+                    writer.Write(System.Text.Encoding.ASCII.GetBytes("WAVEfmt "));
+                    writer.Write(18);
+                    writer.Write((short)1);
+                    writer.Write((short)1);
+                    writer.Write(32768);
+                    writer.Write(65536);
+                    writer.Write((short)2);
+                    writer.Write((short)16);
+                    writer.Write((short)0);
+                    writer.Write(System.Text.Encoding.ASCII.GetBytes("data"));
+                    writer.Write(65536);
+                    writer.Write(new byte[65536]);
+                }
+
+                var wave = new WindOINV3.Common.WaveInfo(path);
+
+                Assert.True(wave.IsWaveFile);
+                Assert.Equal(1000, wave.PlayingTime);
+                Assert.Equal(WindOINV3.Common.WaveInfo.AudioType.Monaural, wave.Channels);
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void QRImage_IsItsModulesTimesTheDotSizeWithoutQuietZoneAndGrowsWithTheMessage()
         {
             // A short message fits version 1: 21 modules a side.
