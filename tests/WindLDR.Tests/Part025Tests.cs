@@ -106,6 +106,21 @@ namespace WindLDR.Tests
         }
 
         [Fact]
+        public void PartLibrary_CopyKeepsTheEllipsesOfItsLayers()
+        {
+            var library = new PartLibraryCDC();
+            library.OffLayerDataArray.Add(new EllipseCDC { CentrePoint = new System.Drawing.Point(20, 10), MajorAxis = 8, MinorAxis = 4 });
+
+            var copy = (PartLibraryCDC)library.Clone();
+
+            var ellipse = Assert.IsType<EllipseCDC>(copy.OffLayerDataArray[0]);
+            Assert.Equal(new System.Drawing.Point(20, 10), ellipse.CentrePoint);
+            Assert.Equal((short)8, ellipse.MajorAxis);
+            Assert.Equal((short)4, ellipse.MinorAxis);
+            Assert.NotSame(library.OffLayerDataArray[0], ellipse);
+        }
+
+        [Fact]
         public void BitButton_CloneAndDeepCopyCarryItsDevicesAndTypeAndStayApartFromTheOriginal()
         {
             var button = new BitButtonCDC { SSourceDevice = "M0010", SDestinationDevice = "M0020", ActionMode = eActionMode.E_SET };
