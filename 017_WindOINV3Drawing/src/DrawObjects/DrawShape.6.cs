@@ -83,17 +83,20 @@ namespace WindOINV3.Drawing.DrawObjects
             // same length. An empty array would fail on index 0 when isPolygon is true.
             if (linepen.Width == 2)
             {
+                // A line style past the dash rows draws with row 0.
+                int lineStyle = (int)((ShapeComponent)GetComponent()).LineStyle;
+                int[] dashStyle = dashStyleArray[lineStyle < dashStyleArray.Length ? lineStyle : 0];
                 //for drawing rectangle
                 for (int i = 0; i < arrayForFreeHandShape.Length - 1; i++)
                 {
                     Draw2DotsLine(hdc, trueArrayForFreeHandShape[i], trueArrayForFreeHandShape[i + 1],
-                        dashStyleArray[(int)((ShapeComponent)GetComponent()).LineStyle < 6 ? (int)((ShapeComponent)GetComponent()).LineStyle : 0], linepen.Color);
+                        dashStyle, linepen.Color);
                 }
 
                 if (isPolygon)
                 {
                     Draw2DotsLine(hdc, trueArrayForFreeHandShape[trueArrayForFreeHandShape.Length - 1], trueArrayForFreeHandShape[0],
-                        dashStyleArray[(int)((ShapeComponent)GetComponent()).LineStyle < 6 ? (int)((ShapeComponent)GetComponent()).LineStyle : 0], linepen.Color);
+                        dashStyle, linepen.Color);
                 }
             }
             else

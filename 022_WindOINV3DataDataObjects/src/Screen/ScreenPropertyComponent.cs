@@ -1029,19 +1029,7 @@ namespace WindOINV3.Data.DataObjects.Screen
                 case eEntityType.E_CALENDAR:
                     // Calendars dropped by drag are numbered by the full screen-wide search.
                     // With none present, the first one gets 1.
-                    int lastCalNumber = 0;
-                    IComponent component = ComponentsCollection.LastOrDefault(tempComponent => tempComponent.ComponentType.Equals("CALENDAR"));
-
-                    if (component == null)
-                    {
-                        lastCalNumber = 0;
-                    }
-                    else
-                    {
-                        lastCalNumber = component.EntityID;
-                    }
-                    lastCalNumber = GetFirstOrNextPartButtonID("CALENDAR");
-                    componentObject = new PartObjectComponent(lastCalNumber, "CALENDAR", dragDropCDC);
+                    componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("CALENDAR"), "CALENDAR", dragDropCDC);
                     break;
                 case eEntityType.E_BARCHART:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("BARCHART"), "BARCHART", dragDropCDC);

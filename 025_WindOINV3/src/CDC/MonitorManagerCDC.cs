@@ -162,7 +162,6 @@ namespace WindOINV3.CDC
                         csvWriter.Write(information);
                     }
                 }
-                csvWriter.Close();
             }
         }
 

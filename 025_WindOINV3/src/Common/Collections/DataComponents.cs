@@ -53,16 +53,9 @@ namespace WindOINV3.Common.Collections
 			// The Contains check runs against stored clones, so the same instance added twice
 			// gives two copies unless IComponent overrides Equals. Exceptions are passed on to the
 			// caller and nothing is added.
-			try
+			if (!list.Contains(component))
 			{
-				if (!list.Contains(component))
-				{
-					list.Add((IComponent)component.Clone());
-				}
-			}
-			catch (Exception)
-			{
-				throw;
+				list.Add((IComponent)component.Clone());
 			}
 		}
 
@@ -98,16 +91,9 @@ namespace WindOINV3.Common.Collections
 			// Add clones each item again, so every item here is cloned twice. If one Clone call
 			// throws, the copying stops there and the exception is passed on to the caller.
 			DataComponents<IComponent> deepCopy = new DataComponents<IComponent>();
-			try
+			foreach (IComponent value in this.list)
 			{
-				foreach (IComponent value in this.list)
-				{
-					deepCopy.Add((IComponent)value.Clone());
-				}
-			}
-			catch (Exception)
-			{
-				throw;
+				deepCopy.Add((IComponent)value.Clone());
 			}
 			return deepCopy;
 		}

@@ -56,14 +56,10 @@ namespace WindOINV3.Common.Collections
 			// The Contains check runs against stored clones, so unless IScreen overrides Equals,
 			// passing the same instance twice still adds two copies. Any exception, such as from a
 			// null screen or a failing Clone, is passed on to the caller and nothing is added.
-			try
+			if (!list.Contains(screen))
 			{
-				if (!list.Contains(screen))
-				{
-					list.Add((IScreen)screen.Clone());
-				}
+				list.Add((IScreen)screen.Clone());
 			}
-			catch (Exception) { throw; }
 		}
 
 		/// <summary>
@@ -98,16 +94,9 @@ namespace WindOINV3.Common.Collections
 			// Add clones each item again, so every item here is cloned twice. If one Clone call
 			// throws, the copying stops there and the exception is passed on to the caller.
 			DataScreens<IScreen> deepCopy = new DataScreens<IScreen>();
-			try
+			foreach (IScreen value in this.list)
 			{
-				foreach (IScreen value in this.list)
-				{
-					deepCopy.Add((IScreen)value.Clone());
-				}
-			}
-			catch (Exception)
-			{
-				throw;
+				deepCopy.Add((IScreen)value.Clone());
 			}
 			return deepCopy;
 		}
