@@ -356,7 +356,7 @@ namespace WindOINV3.DialogManager
             this.numPortNoForFtpServer.Location = new System.Drawing.Point(162, 34);
             this.numPortNoForFtpServer.MaxValue = 65535;
             this.numPortNoForFtpServer.MinValue = 0;
-            this.numPortNoForFtpServer.Name = "numMinutes";
+            this.numPortNoForFtpServer.Name = "numPortNoForFtpServer";
             this.numPortNoForFtpServer.Size = new System.Drawing.Size(70, 21);
             this.numPortNoForFtpServer.TabIndex = 3;
             this.numPortNoForFtpServer.Value = 21;
@@ -392,7 +392,7 @@ namespace WindOINV3.DialogManager
             this.numMinutesFtpServer.Location = new System.Drawing.Point(293, 61);
             this.numMinutesFtpServer.MaxValue = 60;
             this.numMinutesFtpServer.MinValue = 1;
-            this.numMinutesFtpServer.Name = "numMinutes";
+            this.numMinutesFtpServer.Name = "numMinutesFtpServer";
             this.numMinutesFtpServer.Size = new System.Drawing.Size(70, 21);
             this.numMinutesFtpServer.TabIndex = 6;
             this.numMinutesFtpServer.Value = 1;

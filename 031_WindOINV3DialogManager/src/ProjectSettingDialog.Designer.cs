@@ -132,7 +132,7 @@ namespace WindOINV3.DialogManager
             // 
             this.checkboxGateway.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.checkboxGateway.Location = new System.Drawing.Point(19, 137);
-            this.checkboxGateway.Name = "checkboxSpcifySlaveNoByDevice";
+            this.checkboxGateway.Name = "checkboxGateway";
             this.checkboxGateway.Size = new System.Drawing.Size(150, 16);
             this.checkboxGateway.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
             this.checkboxGateway.Tag = "TXT=WNV_DEFAULTGATEWAY_50";

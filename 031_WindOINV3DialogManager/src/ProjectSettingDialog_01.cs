@@ -129,7 +129,7 @@ namespace WindOINV3.DialogManager
             this.btnExpendUserCommand.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.btnExpendUserCommand.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
             this.btnExpendUserCommand.Location = new System.Drawing.Point(702, 550);
-            this.btnExpendUserCommand.Name = "btnUserDataAdd";
+            this.btnExpendUserCommand.Name = "btnExpendUserCommand";
             this.btnExpendUserCommand.Size = new System.Drawing.Size(180, 24);
             this.btnExpendUserCommand.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.btnExpendUserCommand.TabIndex = 142;
