@@ -78,7 +78,7 @@ namespace WindOINV3.DialogManager
                 // <F1>버튼 누른경우
                 HelpBtnClicked.Invoke(this, null);
             }
-            else if (keyData == Keys.Return)
+            else if (keyData == Keys.Return && (txtInput.Visible || ipInchingInterval.Visible || ipReceivingTimeOut.Visible))
             {
                 if(txtInput.Visible || ipInchingInterval.Visible || ipReceivingTimeOut.Visible)
                 {
