@@ -347,7 +347,7 @@ namespace WindOINV3.DialogManager
             // 
             // btnBrowse
             // 
-            this.btnBrowse.AccessibleRole = System.Windows.Forms.AccessibleRole.RadioButton;
+            this.btnBrowse.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.btnBrowse.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
             this.btnBrowse.Enabled = false;
             this.btnBrowse.Location = new System.Drawing.Point(396, 93);
