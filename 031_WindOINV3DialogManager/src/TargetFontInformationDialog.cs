@@ -130,7 +130,7 @@ namespace WindOINV3.DialogManager
             this.labelX2.Location = new System.Drawing.Point(106, 39);
             this.labelX2.Name = "labelX2";
             this.labelX2.Size = new System.Drawing.Size(240, 19);
-            this.labelX2.TabIndex = 1;
+            this.labelX2.TabIndex = 2;
             this.labelX2.Tag = "TXT=WNV_TARGET_FONT_JAPANESE_LARGE_FONT_SECOND_50";
             this.labelX2.Text = "Japanese large font (&Second standard)";
             // 
@@ -140,7 +140,7 @@ namespace WindOINV3.DialogManager
             this.labelX3.Location = new System.Drawing.Point(106, 66);
             this.labelX3.Name = "labelX3";
             this.labelX3.Size = new System.Drawing.Size(227, 19);
-            this.labelX3.TabIndex = 2;
+            this.labelX3.TabIndex = 4;
             this.labelX3.Tag = "TXT=WNV_TARGET_FONT_CHINESE_FONT_50";
             this.labelX3.Text = "&Chinese";
             // 
@@ -150,7 +150,7 @@ namespace WindOINV3.DialogManager
             this.labelX4.Location = new System.Drawing.Point(106, 93);
             this.labelX4.Name = "labelX4";
             this.labelX4.Size = new System.Drawing.Size(227, 19);
-            this.labelX4.TabIndex = 3;
+            this.labelX4.TabIndex = 6;
             this.labelX4.Tag = "TXT=WNV_TARGET_FONT_TAIWANESE_FONT_50";
             this.labelX4.Text = "&Taiwanese";
             // 
@@ -160,7 +160,7 @@ namespace WindOINV3.DialogManager
             this.labelX5.Location = new System.Drawing.Point(106, 120);
             this.labelX5.Name = "labelX5";
             this.labelX5.Size = new System.Drawing.Size(227, 19);
-            this.labelX5.TabIndex = 4;
+            this.labelX5.TabIndex = 8;
             this.labelX5.Tag = "TXT=WNV_TARGET_FONT_KOREAN_FONT_50";
             this.labelX5.Text = "&Korean";
             // 
@@ -170,7 +170,7 @@ namespace WindOINV3.DialogManager
             this.labelX6.Location = new System.Drawing.Point(106, 147);
             this.labelX6.Name = "labelX6";
             this.labelX6.Size = new System.Drawing.Size(227, 19);
-            this.labelX6.TabIndex = 5;
+            this.labelX6.TabIndex = 10;
             this.labelX6.Tag = "TXT=WNV_TARGET_FONT_EUROPEAN_LARGE_FONT_50";
             this.labelX6.Text = "&European large font";
             // 
@@ -180,7 +180,7 @@ namespace WindOINV3.DialogManager
             this.labelX7.Location = new System.Drawing.Point(106, 174);
             this.labelX7.Name = "labelX7";
             this.labelX7.Size = new System.Drawing.Size(227, 19);
-            this.labelX7.TabIndex = 6;
+            this.labelX7.TabIndex = 12;
             this.labelX7.Tag = "TXT=WNV_TARGET_FONT_CENTRAL_EUROPEAN_FONT_50";
             this.labelX7.Text = "Centra&l European";
             // 
@@ -190,7 +190,7 @@ namespace WindOINV3.DialogManager
             this.labelX8.Location = new System.Drawing.Point(106, 201);
             this.labelX8.Name = "labelX8";
             this.labelX8.Size = new System.Drawing.Size(227, 19);
-            this.labelX8.TabIndex = 7;
+            this.labelX8.TabIndex = 14;
             this.labelX8.Tag = "TXT=WNV_TARGET_FONT_BALTIC_FONT_50";
             this.labelX8.Text = "&Baltic";
             // 
@@ -200,7 +200,7 @@ namespace WindOINV3.DialogManager
             this.labelX9.Location = new System.Drawing.Point(106, 228);
             this.labelX9.Name = "labelX9";
             this.labelX9.Size = new System.Drawing.Size(227, 19);
-            this.labelX9.TabIndex = 8;
+            this.labelX9.TabIndex = 16;
             this.labelX9.Tag = "TXT=WNV_TARGET_FONT_CYRILLIC_FONT_50";
             this.labelX9.Text = "C&yrillic";
             // 
@@ -212,7 +212,7 @@ namespace WindOINV3.DialogManager
             this.txtJapaneseLargeFontFirst.Name = "txtJapaneseLargeFontFirst";
             this.txtJapaneseLargeFontFirst.ReadOnly = true;
             this.txtJapaneseLargeFontFirst.Size = new System.Drawing.Size(200, 21);
-            this.txtJapaneseLargeFontFirst.TabIndex = 9;
+            this.txtJapaneseLargeFontFirst.TabIndex = 1;
             // 
             // txtJapaneseLargeFontSecond
             // 
@@ -222,7 +222,7 @@ namespace WindOINV3.DialogManager
             this.txtJapaneseLargeFontSecond.Name = "txtJapaneseLargeFontSecond";
             this.txtJapaneseLargeFontSecond.ReadOnly = true;
             this.txtJapaneseLargeFontSecond.Size = new System.Drawing.Size(200, 21);
-            this.txtJapaneseLargeFontSecond.TabIndex = 10;
+            this.txtJapaneseLargeFontSecond.TabIndex = 3;
             // 
             // txtChineseFont
             // 
@@ -232,7 +232,7 @@ namespace WindOINV3.DialogManager
             this.txtChineseFont.Name = "txtChineseFont";
             this.txtChineseFont.ReadOnly = true;
             this.txtChineseFont.Size = new System.Drawing.Size(200, 21);
-            this.txtChineseFont.TabIndex = 11;
+            this.txtChineseFont.TabIndex = 5;
             // 
             // txtTaiwaneseFont
             // 
@@ -242,7 +242,7 @@ namespace WindOINV3.DialogManager
             this.txtTaiwaneseFont.Name = "txtTaiwaneseFont";
             this.txtTaiwaneseFont.ReadOnly = true;
             this.txtTaiwaneseFont.Size = new System.Drawing.Size(200, 21);
-            this.txtTaiwaneseFont.TabIndex = 12;
+            this.txtTaiwaneseFont.TabIndex = 7;
             // 
             // txtKoreanFont
             // 
@@ -252,7 +252,7 @@ namespace WindOINV3.DialogManager
             this.txtKoreanFont.Name = "txtKoreanFont";
             this.txtKoreanFont.ReadOnly = true;
             this.txtKoreanFont.Size = new System.Drawing.Size(200, 21);
-            this.txtKoreanFont.TabIndex = 13;
+            this.txtKoreanFont.TabIndex = 9;
             // 
             // txtEuropeanLargeFont
             // 
@@ -262,7 +262,7 @@ namespace WindOINV3.DialogManager
             this.txtEuropeanLargeFont.Name = "txtEuropeanLargeFont";
             this.txtEuropeanLargeFont.ReadOnly = true;
             this.txtEuropeanLargeFont.Size = new System.Drawing.Size(200, 21);
-            this.txtEuropeanLargeFont.TabIndex = 14;
+            this.txtEuropeanLargeFont.TabIndex = 11;
             // 
             // txtCentralEuropeanFont
             // 
@@ -272,7 +272,7 @@ namespace WindOINV3.DialogManager
             this.txtCentralEuropeanFont.Name = "txtCentralEuropeanFont";
             this.txtCentralEuropeanFont.ReadOnly = true;
             this.txtCentralEuropeanFont.Size = new System.Drawing.Size(200, 21);
-            this.txtCentralEuropeanFont.TabIndex = 15;
+            this.txtCentralEuropeanFont.TabIndex = 13;
             // 
             // txtBalticFont
             // 
@@ -282,7 +282,7 @@ namespace WindOINV3.DialogManager
             this.txtBalticFont.Name = "txtBalticFont";
             this.txtBalticFont.ReadOnly = true;
             this.txtBalticFont.Size = new System.Drawing.Size(200, 21);
-            this.txtBalticFont.TabIndex = 16;
+            this.txtBalticFont.TabIndex = 15;
             // 
             // txtCyrillicFont
             // 
