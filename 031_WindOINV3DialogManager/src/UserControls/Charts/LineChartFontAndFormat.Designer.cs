@@ -187,7 +187,7 @@ namespace WindOINV3.DialogManager.UserControls.Charts
             this.cmbWidth.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbWidth.FormattingEnabled = true;
             this.cmbWidth.IntegralHeight = false;
-            this.cmbWidth.ItemHeight = 3;
+            this.cmbWidth.ItemHeight = 15;
             this.cmbWidth.Location = new System.Drawing.Point(213, 0);
             this.cmbWidth.Name = "cmbWidth";
             this.cmbWidth.Size = new System.Drawing.Size(60, 21);
