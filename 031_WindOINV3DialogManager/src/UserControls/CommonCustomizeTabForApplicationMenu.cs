@@ -93,15 +93,19 @@ namespace WindOINV3.DialogManager.UserControls
                 // throws InvalidOperationException.
                 foreach (KeyValuePair<string, Dictionary<string, Bitmap>> detail in windLDROptionsData.CommandDetails)
                 {
+                    if (detail.Key == XMLResourceManager.Default.GetMLString("WNV_WNV4OPTION_POPULARCOMMAND_50"))
+                    {
+                        continue;
+                    }
                     AddPopularCommands(windLDROptionsData.CommandDetails[detail.Key]);
 
                 }
 
-                // Dictionary.Add throws ArgumentException if this key is already present, so a
-                // second Load against the same options data would throw. The key is the same
-                // localized text as the first combo entry, which lets that entry find the group.
+                // A second Load against the same options data replaces the group stored earlier.
+                // The key is the same localized text as the first combo entry, which lets that
+                // entry find the group.
                 // PopulateCommandDetails skips this same text when showing all categories.
-                windLDROptionsData.CommandDetails.Add(XMLResourceManager.Default.GetMLString("WNV_WNV4OPTION_POPULARCOMMAND_50"), popularCommandDic);
+                windLDROptionsData.CommandDetails[XMLResourceManager.Default.GetMLString("WNV_WNV4OPTION_POPULARCOMMAND_50")] = popularCommandDic;
             }
         }
 
