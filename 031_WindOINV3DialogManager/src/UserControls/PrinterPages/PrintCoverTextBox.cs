@@ -89,6 +89,9 @@ namespace WindOINV3.DialogManager.UserControls.PrinterPages
                 // TextChanged events are handled against them.
                 this.copiedText = Clipboard.GetText();
                 base.WndProc(ref m);
+                this.isPastedText = false;
+                this.firstChangeOnPasteDone = false;
+                this.copiedText = string.Empty;
             }
             else
                 base.WndProc(ref m);
@@ -137,7 +140,8 @@ namespace WindOINV3.DialogManager.UserControls.PrinterPages
                         {
                             insertText += newTexts[index] + "\r\n";
                         }
-                        insertText = insertText.Substring(0, insertText.LastIndexOf("\r\n"));   // Remove last \r\n
+                        if (insertText.Length > 0)
+                            insertText = insertText.Substring(0, insertText.LastIndexOf("\r\n"));   // Remove last \r\n
                     }
                     else
                     {
@@ -179,6 +183,12 @@ namespace WindOINV3.DialogManager.UserControls.PrinterPages
             }
             catch (Exception ex)
             {
+                this.TextChanged -= new EventHandler(this.PrintCoverTextBox_TextChanged);
+                this.TextChanged += new EventHandler(this.PrintCoverTextBox_TextChanged);
+                this.isPastedText = false;
+                this.firstChangeOnPasteDone = false;
+                this.copiedText = string.Empty;
+                this.oldText = this.Text;
                 // Errors are logged, not rethrown; the text is left as it was at the failure.
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
