@@ -125,7 +125,7 @@ namespace WindOINV3.DialogManager.UserControls.ProjectSetting
             this.cbCentralEuropeanFont.Location = new System.Drawing.Point(194, 145);
             this.cbCentralEuropeanFont.Name = "cbCentralEuropeanFont";
             this.cbCentralEuropeanFont.Size = new System.Drawing.Size(268, 16);
-            this.cbCentralEuropeanFont.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2010;
+            this.cbCentralEuropeanFont.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.cbCentralEuropeanFont.TabIndex = 21;
             this.cbCentralEuropeanFont.Tag = "TXT=WNV_CENTRAL_EUROPEAN_FONT_50";
             this.cbCentralEuropeanFont.Text = "Centra&l European";
