@@ -457,9 +457,15 @@ namespace WindOINV3.DialogManager.UserControls.ProjectSetting
             }
             else
             {
-                // With nothing recorded, slave 1 is the default. Once handlers are attached, this
-                // check also adds E_Slave1 to the list.
+                // With nothing recorded, slave 1 is the default. It is added to the list here too,
+                // whether or not handlers are attached yet.
                 this.chkSlave1.Checked = true;
+                if (!this.oiLinkInfoList.Contains(WindOINV3.CDC.eOILinkType.E_Slave1))
+                {
+                    this.oiLinkInfoList.Add(WindOINV3.CDC.eOILinkType.E_Slave1);
+                }
+
+                this.selectedOILinkTypeMaster = WindOINV3.CDC.eOILinkType.E_Slave1;
             }
         }
 
