@@ -87,7 +87,7 @@ namespace WindOINV3.DialogManager.UserControls.ProjectSetting
             // 
             this.lblWifiGatewayRemind.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.lblWifiGatewayRemind.Location = new System.Drawing.Point(19, 253);
-            this.lblWifiGatewayRemind.Name = "lblWifiPort";
+            this.lblWifiGatewayRemind.Name = "lblWifiGatewayRemind";
             this.lblWifiGatewayRemind.Size = new System.Drawing.Size(500, 55);
             this.lblWifiGatewayRemind.TabIndex = 18;
             this.lblWifiGatewayRemind.Tag = "TXT=WNV_USB_WIFI_DEFAULT_GATEWAY_REMIND_50";
