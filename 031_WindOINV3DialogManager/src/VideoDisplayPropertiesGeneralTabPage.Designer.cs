@@ -342,7 +342,7 @@
          this.lblFullScreen.TabIndex = 1;
          this.lblFullScreen.Tag = "TXT=WNV_VIDEO_DISPLAY_GENERAL_SHOW_AND_PLAY_FULL_SCREEN_LABEL_50";
          this.lblFullScreen.Text = "Full Screen";
-         this.chkFullScreen.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+         this.chkFullScreenAsDefault.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
          this.chkFullScreenAsDefault.Location = new System.Drawing.Point(16, 25);
          this.chkFullScreenAsDefault.Name = "chkFullScreenAsDefault";
          this.chkFullScreenAsDefault.Size = new System.Drawing.Size(199, 17);
