@@ -132,7 +132,7 @@ namespace WINDLDR.DialogEventHandlers
             try
             {
                 // OK is recorded first and downgraded to Cancel below if a monitor is running; if
-                // an exception is thrown, the result stays OK and the dialog stays open.
+                // an exception is thrown, the result becomes Cancel and the dialog stays open.
                 dialogResult = DialogResult.OK;
                 this.SaveDownloadSetting();
 
@@ -167,6 +167,7 @@ namespace WINDLDR.DialogEventHandlers
             }
             catch (Exception ex)
             {
+                dialogResult = DialogResult.Cancel;
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
@@ -190,6 +191,7 @@ namespace WINDLDR.DialogEventHandlers
                 // expansionModuleDownloadDialog_Load; subscribing afterwards would miss it.
                 this.SubscribeEvents();
                 expansionModuleDownloadDialog.ShowDialog();
+                expansionModuleDownloadDialog.Dispose();
             }
             catch (Exception ex)
             {
