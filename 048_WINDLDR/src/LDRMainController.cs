@@ -97,7 +97,7 @@ namespace WINDLDR
                     {
                         // For WNV4 the ".pn4" suffix is added to the default name that
                         // CreateNewDocument set, and the directory of projectFileName is ignored.
-                        newLADDocument.FilePath = newLADDocument.FilePath + ".pn4";
+                        newLADDocument.FilePath = Path.ChangeExtension(newLADDocument.FilePath, ".pn4");
                     }
                     else
                     {
@@ -918,6 +918,7 @@ namespace WINDLDR
                         ErrorLogHandler.Instance.AddErrorLog(log);
                     }
                 }
+                dialog.Dispose();
                 InputLanguage.CurrentInputLanguage = systemLanguage;
             }
             // An open cross reference window is refreshed after every attempt, saved or not.
@@ -2526,6 +2527,7 @@ namespace WINDLDR
             // can continue.
             if (ladder == null)
             {
+                mainProgram.Dispose();
                 return DialogResult.OK;
             }
 
@@ -2571,7 +2573,7 @@ namespace WINDLDR
                 aResult = DialogResult.Cancel;
             }
 
-            if (WindOINV3.WNVManager.Default.IsWNV4)
+            if (mainProgram != null)
             {
                 mainProgram.Dispose();
             }

@@ -103,11 +103,11 @@ namespace WINDLDR
                 {
                     if (WNVManager.Default.IsWNV4)
                     {
-                        // For WNV4 the ".pn4" suffix is added to the default name that
+                        // For WNV4 the ".pn4" suffix is set on the default name that
                         // CreateNewDocument set, and the directory of projectFileName is ignored.
-                        // For example, a default name that already ends in ".pn4" would end up as
-                        // "...pn4.pn4".
-                        ladderPage.FilePath = ladderPage.FilePath + ".pn4";
+                        // For example, a default name that already ends in ".pn4" keeps a single
+                        // ".pn4".
+                        ladderPage.FilePath = Path.ChangeExtension(ladderPage.FilePath, ".pn4");
                     }
                     else
                     {
@@ -612,6 +612,7 @@ namespace WINDLDR
                         IsOnlineMode = true;
                     }
                 }
+                aSaveFileDlg.Dispose();
                 InputLanguage.CurrentInputLanguage = ene;
             }
 
@@ -702,6 +703,7 @@ namespace WINDLDR
             // can continue.
             if (ladder == null)
             {
+                mainProgram.Dispose();
                 return DialogResult.OK;
             }
 
@@ -746,7 +748,7 @@ namespace WINDLDR
                 aResult = DialogResult.Cancel;
             }
 
-            if (WindOINV3.WNVManager.Default.IsWNV4)
+            if (mainProgram != null)
             {
                 mainProgram.Dispose();
             }
