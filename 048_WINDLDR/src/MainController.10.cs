@@ -512,7 +512,7 @@ namespace WINDLDR
                     }
                     catch (Exception)
                     {
-                        Console.WriteLine("Failed to delete.");
+                        MessageBox.Show("Failed to delete.");
                     }
                     // These run after the catch blocks, so the project is marked as modified and
                     // the tree refreshed even when the deletion failed partway.
@@ -590,7 +590,7 @@ namespace WINDLDR
                     }
                     catch (Exception)
                     {
-                        Console.WriteLine("Failed to delete.");
+                        MessageBox.Show("Failed to delete.");
                     }
                 }
             }
@@ -703,7 +703,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message, xmlResourceManager.GetMLString("IDS_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -934,9 +934,14 @@ namespace WINDLDR
                 {
                     Process.Start("notepad.exe", filePath);
                 }
+                else
+                {
+                    MessageBox.Show(xmlResourceManager.GetMLString("UNKNOWN_ERROR_1"), xmlResourceManager.GetMLString("IDS_MESSAGE_102", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, xmlResourceManager.GetMLString("IDS_MESSAGE_102", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
     }
 
@@ -1510,7 +1515,7 @@ namespace WINDLDR
 
                         // Operands are matched on the old symbol's allocation number as stored in
                         // the table, which can differ from the text the caller passed in.
-                        String oldRender = oldSymbol.GetAllocationNumber();
+                        String oldRender = (oldSymbol != null) ? oldSymbol.GetAllocationNumber() : oldAlloc;
                         String newRender = newSymbol.GetAllocationNumber();
 
                         int rungCount = program.GetRungCount();
@@ -1769,8 +1774,9 @@ namespace WINDLDR
                 win32ExportFileMaker.StartInfo = startInfo;
                 win32ExportFileMaker.Start();
 
-                // The call blocks until MPFS2.exe exits; standard output is redirected but never
-                // read.
+                // Redirected standard output is read to the end, then the call blocks until
+                // MPFS2.exe exits.
+                win32ExportFileMaker.StandardOutput.ReadToEnd();
                 win32ExportFileMaker.WaitForExit();
             }
 

@@ -70,9 +70,14 @@ namespace WINDLDR
                 {
                     Process.Start("notepad.exe", filePath);
                 }
+                else
+                {
+                    MessageBox.Show(xmlResourceManager.GetMLString("UNKNOWN_ERROR_1"), xmlResourceManager.GetMLString("IDS_MESSAGE_102", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, xmlResourceManager.GetMLString("IDS_MESSAGE_102", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
     }
 
@@ -528,8 +533,9 @@ namespace WINDLDR
                         }
 
                         // Operands are matched on the old symbol's allocation number as stored in
-                        // the table, which can differ from the text the caller passed in.
-                        String oldRender = oldSymbol.GetAllocationNumber();
+                        // the table, which can differ from the text the caller passed in; with no
+                        // old symbol, the passed text is used.
+                        String oldRender = (oldSymbol != null) ? oldSymbol.GetAllocationNumber() : oldAlloc;
                         String newRender = newSymbol.GetAllocationNumber();
 
                         int rungCount = program.GetRungCount();
@@ -763,8 +769,9 @@ namespace WINDLDR
                 win32ExportFileMaker.StartInfo = startInfo;
                 win32ExportFileMaker.Start();
 
-                // The call blocks until MPFS2.exe exits; standard output is redirected but never
-                // read.
+                // Redirected standard output is read to the end, then the call blocks until
+                // MPFS2.exe exits.
+                win32ExportFileMaker.StandardOutput.ReadToEnd();
                 win32ExportFileMaker.WaitForExit();
             }
 
@@ -944,7 +951,7 @@ namespace WINDLDR
                     }
                     catch
                     {
-                        Console.WriteLine("Failed to delete.");
+                        MessageBox.Show("Failed to delete.");
                     }
                     // The project and web data are marked modified even when deletion failed
                     // partway through.
@@ -1059,7 +1066,7 @@ namespace WINDLDR
             }
             catch (Exception e)
             {
-                Console.WriteLine(e.Message);
+                MessageBox.Show(e.Message, xmlResourceManager.GetMLString("IDS_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
     }
