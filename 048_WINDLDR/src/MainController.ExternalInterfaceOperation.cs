@@ -125,6 +125,7 @@ namespace WINDLDR
 
                             // Rung numbers in messages are 1-based, so rung index 0 is shown as 1.
                             string searchResult = localSearch + string.Format(localRungFormat, Convert.ToString(currentRungIndex + 1), htmlTextBox.Text, programIDName);
+                            htmlTextBox.Dispose();
                             IError error = new WindLDR.MessageHandler.Error(programIDName, ppprogramNumber, currentRungIndex, searchResult, searchStart, searchStart);
                             messageList.AddMessage(error, true);
                             // A comment hit covers the whole rung, so the next search starts at
@@ -837,7 +838,7 @@ namespace WINDLDR
             }
             else
             {
-                TCEManager.Instance.SetWorkingPath(System.IO.Path.GetFileName(WindOINV3.WNVManager.Default.CurrentProjectFileName));
+                TCEManager.Instance.SetWorkingPath(System.IO.Path.GetDirectoryName(WindOINV3.WNVManager.Default.CurrentProjectFileName));
             }
 
             ProgramFile programFile = new ProgramFile();

@@ -642,6 +642,7 @@ namespace WINDLDR
                             HtmlRichTextBox htmlRichTextBox = new HtmlRichTextBox();
                             htmlRichTextBox.AddHTML(rung.RungComment);
                             string strWatch = searchMsg + string.Format(rungMessage, Convert.ToString(rungIndex + 1), htmlRichTextBox.Text, programName);
+                            htmlRichTextBox.Dispose();
                             IError error = new WindLDR.MessageHandler.Error(programName, programID, rungIndex, strWatch, point, point);
                             messageList.AddMessage(error, true);
                             // A rung-comment match covers the whole rung, so the search continues
@@ -711,7 +712,7 @@ namespace WINDLDR
             }
             else
             {
-                TCEManager.Instance.SetWorkingPath(System.IO.Path.GetFileName(WindOINV3.WNVManager.Default.CurrentProjectFileName));
+                TCEManager.Instance.SetWorkingPath(System.IO.Path.GetDirectoryName(WindOINV3.WNVManager.Default.CurrentProjectFileName));
             }
 
             ProgramFile programFile = new ProgramFile();
