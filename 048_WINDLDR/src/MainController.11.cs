@@ -718,6 +718,7 @@ namespace WINDLDR
                         {
                             currentPosition = new Point(0, 0);
                             currentPosition = new Point(currentPosition.X, currentPosition.Y);
+                            isMainProgramPageActive = false;
                         }
                         else
                         {
