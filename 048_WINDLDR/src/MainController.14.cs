@@ -215,9 +215,11 @@
       {
           // An index of -1 is passed to the editor. The dialog is modal, owned by form.
           int index = -1;
-          TagNameEditor tagNameEditor = new TagNameEditor(mainForm.TagManager, index);
-          tagNameEditor.ShowDialog(form);
-          return tagNameEditor.SelectedAllocationNumber;
+          using (TagNameEditor tagNameEditor = new TagNameEditor(mainForm.TagManager, index))
+          {
+              tagNameEditor.ShowDialog(form);
+              return tagNameEditor.SelectedAllocationNumber;
+          }
       }
 
       /// <summary>
@@ -1229,7 +1231,7 @@ namespace WINDLDR
                                         WNVManager.Default.CurrentProjectSavePath = saveFileDialog.FileName;
                                         string projName = Path.GetFileNameWithoutExtension(saveFileDialog.FileName);
 
-                                        proceedWithSave = ProjectWindowTreeManager.EditProjectName(projName, xmlResourceManager.GetMLString("WNV_SAVE_AS_50"), selectedProjFolderPath.Equals(scalarDirectory));
+                                        proceedWithSave = proceedWithSave && ProjectWindowTreeManager.EditProjectName(projName, xmlResourceManager.GetMLString("WNV_SAVE_AS_50"), selectedProjFolderPath.Equals(scalarDirectory));
                                     }
 
                                     if (proceedWithSave)
@@ -1260,12 +1262,14 @@ namespace WINDLDR
                                         WNVManager.Default.SaveProjectPath = Path.GetDirectoryName(activeTabPage.FilePath);
                                         SetApplicationTitleText(Path.GetFileName(activeTabPage.FilePath));
                                     }
-                                    // Any exception inside this block is swallowed and leaves the
-                                    // loop running, so the dialog reopens.
+                                    // Any exception inside this block resets the result and is passed
+                                    // to the outer handler, which reports it and reopens the dialog.
                                     proceedToShowDialog = false;
                                 }
                                 catch (Exception)
                                 {
+                                    dialogResult = DialogResult.Cancel;
+                                    throw;
                                 }
                             }
                         }

@@ -227,10 +227,12 @@ namespace WINDLDR
         public string InsertDevice(Form form)
         {
             int selectedTagId = -1;
-            TagNameEditor tagNameEditor = new TagNameEditor(mainForm.TagManager, selectedTagId);
-            tagNameEditor.ShowDialog(form);
+            using (TagNameEditor tagNameEditor = new TagNameEditor(mainForm.TagManager, selectedTagId))
+            {
+                tagNameEditor.ShowDialog(form);
 
-            return tagNameEditor.SelectedAllocationNumber;
+                return tagNameEditor.SelectedAllocationNumber;
+            }
         }
 
         /// <summary>
@@ -402,8 +404,8 @@ namespace WINDLDR
         }
 
         /// <summary>
-        /// With no name given, the INI default ("OpenNet" if the key is missing) is read but not
-        /// stored; only a given name sets the PLC type, after trimming.
+        /// With no name given, the INI default ("OpenNet" if the key is missing) sets the PLC type;
+        /// otherwise the given name sets it, after trimming.
         /// </summary>
         protected void LoadDefaultPLCTypeFromIni(string selectedPLCName)
         {
@@ -416,6 +418,7 @@ namespace WINDLDR
             if (string.IsNullOrEmpty(selectedPLCName))
             {
                 defaultPLCType = iniFile.ReadValue("Preferences", "Default PLC", "OpenNet");
+                GlobalFunctions.PLCType = GlobalFunctions.GetEnumPLCTypeFromPLCName(defaultPLCType.Trim());
             }
             else
             {
@@ -699,7 +702,7 @@ namespace WINDLDR
                                         WNVManager.Default.CurrentProjectSavePath = saveFileDialog.FileName;
                                         string projName = Path.GetFileNameWithoutExtension(saveFileDialog.FileName);
 
-                                        proceedWithSave = ProjectWindowTreeManager.EditProjectName(projName, xmlResourceManager.GetMLString("WNV_SAVE_AS_50"), selectedProjFolderPath.Equals(scalarDirectory));
+                                        proceedWithSave = proceedWithSave && ProjectWindowTreeManager.EditProjectName(projName, xmlResourceManager.GetMLString("WNV_SAVE_AS_50"), selectedProjFolderPath.Equals(scalarDirectory));
                                     }
 
                                     if (proceedWithSave)
@@ -730,12 +733,14 @@ namespace WINDLDR
                                         WNVManager.Default.SaveProjectPath = Path.GetDirectoryName(activeTabPage.FilePath);
                                         SetApplicationTitleText(Path.GetFileName(activeTabPage.FilePath));
                                     }
-                                    // Any exception inside this block is swallowed and leaves the
-                                    // loop running, so the dialog reopens.
+                                    // Any exception inside this block resets the result and is passed
+                                    // to the outer handler, which reports it and reopens the dialog.
                                     proceedToShowDialog = false;
                                 }
                                 catch (Exception)
                                 {
+                                    dialogResult = DialogResult.Cancel;
+                                    throw;
                                 }
                             }
                         }
