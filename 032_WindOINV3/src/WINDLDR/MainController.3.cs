@@ -171,13 +171,12 @@ namespace WINDLDR
                 a_sDataType = GlobalFunctions.GetDataTypeSymbol(selectedElement.GetDataTypeSymbol());
             }
             ExcuteCommand(ref l_iCursorID, ref a_OperandStructList, ref a_sDataType, program);
-            if (a_OperandStructList != null && a_OperandStructList.Count > 0)
+            if (selectedElement != null && a_OperandStructList != null && a_OperandStructList.Count > 0)
             {
                 // If MultiStageTimer or Counter or StepLadder Instructions,
                 // set Coil Type to Multi Element Coils
                 l_iCursorID = GlobalFunctions.GetCoilTypeFromCursorID(l_iCursorID);
-                // selectedElement is used here without a null check. The null check above only
-                // guards the data type lookup.
+                // selectedElement is not null here, as the condition above requires it.
                 Point startPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(program, program.CurrentRungIndex, selectedElement.GetStartPosition(0));
 
                 // A clone of the element as it was before the replace. Its input positions are the
@@ -409,6 +408,7 @@ namespace WINDLDR
             catch (Exception e)
             {
                 Console.WriteLine(e.Message);
+                MessageBox.Show(e.Message, xmlResourceManager.GetMLString("IDS_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
         }
@@ -861,9 +861,8 @@ namespace WINDLDR
                 return;
             }
             GlobalFunctions.ActionType = ActionType.UndoAction;
-            // Always uses -1, so undo works on the stacks of diagram -1, whatever tab is active.
-            // Redo, by contrast, reads the DiagramID of the active page.
-            int diagramId = -1;
+            // Undo works on the stacks of the active page, the same as redo.
+            int diagramId = ((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID;
             mainForm.ScreenManager.DelegateSelectCoil -= new DelSelectCoil(this.SelectCoil);
             mainForm.ScreenManager.DelegateSelectCoil += new DelSelectCoil(SelectCoil);
             IStack undoStack = mainForm.ScreenManager.GetUndoStack(diagramId);
