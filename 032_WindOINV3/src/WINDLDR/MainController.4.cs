@@ -306,13 +306,11 @@ namespace WINDLDR
                             yIndex++;
                             rungIdx.Add(yIndex, rung.RungIndex);
 
-                            if (IsBlankLine(i, rung))
+                            if (IsBlankLine(i, rung) || rung.IsRungCommented())
                                 emptyLinesMain.Add(yIndex);
 
                             i += SkipLine(i, rung);
                         }
-                        if (rung.IsRungCommented())
-                            AddCommentedLine(rung, emptyLinesMain);
 
                     }
                     rungLookupPerNumber.Add(0, rungIdx);
@@ -353,12 +351,10 @@ namespace WINDLDR
                                 yIndex++;
                                 rungIdx.Add(yIndex, rung.RungIndex);
 
-                                if (IsBlankLine(j, rung))
+                                if (IsBlankLine(j, rung) || rung.IsRungCommented())
                                     emptyLinesMain.Add(yIndex);
                                 j += SkipLine(j, rung);
                             }
-                            if (rung.IsRungCommented())
-                                AddCommentedLine(rung, emptyLinesMain);
                         }
                         rungLookupPerNumber[ladder.Subroutines[i].Number] = rungIdx;
                         emptyLinesPerProgram[ladder.Subroutines[i].Number] = emptyLinesMain;
@@ -593,20 +589,6 @@ namespace WINDLDR
                 ladder.ProgramSize += circuitTable.BinaryCodes.Count;
             }
             return result;
-        }
-        private void AddCommentedLine(IRung rung, List<int> blankLineList)
-        {
-            for (var i = 0; i < rung.RungElementList.Count; i++)
-            {
-                // Commented rungs mark the line of each of their elements as blank, using 1-based
-                // lines to match yIndex. Duplicate lines are skipped.
-                int _y = rung.RungElementList[i].StartPosition.Y + 1;
-
-                if (!blankLineList.Contains(_y))
-                {
-                    blankLineList.Add(_y);
-                }
-            }
         }
         private bool IsBlankLine(int y, IRung rung)
         {
