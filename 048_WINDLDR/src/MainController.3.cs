@@ -806,12 +806,13 @@ namespace WINDLDR
 
             if (File.Exists(file))
             {
+                FileStream stream = null;
                 try
                 {
-                    // The stream is closed only after both the diagram and the text objects are
-                    // read from it, in that order; if either read throws, the catch below swallows
-                    // the error and the stream is left open until collected.
-                    FileStream stream = File.Open(file, FileMode.Open, FileAccess.Read);
+                    // The diagram and then the text objects are read from the stream, in that
+                    // order; if either read throws, the catch below swallows the error and the
+                    // finally block closes the stream.
+                    stream = File.Open(file, FileMode.Open, FileAccess.Read);
 
                     circuit.FBPElements = FBDSerialization.FBPSerialization.Instance.
                         ReadFunctionalBlockDiagram(stream, symbolTable, fileVersion);
@@ -829,12 +830,12 @@ namespace WINDLDR
                             if (fbEntity1.FunctionBlockType == FBD.CommonEnumerations.FBType.PLUG)
                             {
                                 FBCommonInterfaces.IFunctionBlock plug = fbEntity1 as FBCommonInterfaces.IFunctionBlock;
+                                j = 0;
                                 foreach (FBCommonInterfaces.IFBEntity fbEntity2 in circuit.FBPElements)
                                 {
                                     // Checked before the element is examined, so the inner loop
-                                    // may run one extra iteration after the third link is set; if
-                                    // fewer than three links match, j is not reset here and
-                                    // carries into the next plug or socket.
+                                    // may run one extra iteration after the third link is set; j
+                                    // is also reset before each plug or socket is scanned.
                                     if (j == 3)
                                     {
                                         j = 0;
@@ -861,6 +862,7 @@ namespace WINDLDR
                             else if (fbEntity1.FunctionBlockType == FBD.CommonEnumerations.FBType.SOCKET)
                             {
                                 FBCommonInterfaces.IFunctionBlock fbPlugSocket = fbEntity1 as FBCommonInterfaces.IFunctionBlock;
+                                j = 0;
                                 foreach (FBCommonInterfaces.IFBEntity fbEntity2 in circuit.FBPElements)
                                 {
                                     if (j == 3)
@@ -893,6 +895,13 @@ namespace WINDLDR
                 catch (Exception)
                 {
                     Console.WriteLine("Not able to open file");
+                }
+                finally
+                {
+                    if (stream != null)
+                    {
+                        stream.Close();
+                    }
                 }
             }
 
@@ -966,10 +975,11 @@ namespace WINDLDR
             if (fileList.Count > 0)
             {
                 List<string> selectedList = dialogManager.ShowImportSubroutineDialog(fileList, mainProgram);
-                // A null selection means the dialog was cancelled; this returns without restoring
-                // the opening state set above.
+                // A null selection means the dialog was cancelled; this restores the opening state
+                // set above and returns.
                 if (selectedList == null)
                 {
+                    SetFileOpeningState(ProjectState.SubroutineBeingOpenedOnProgram);
                     if (Directory.Exists(strTempFolderPath))
                     {
                         Directory.Delete(strTempFolderPath, true);
