@@ -102,12 +102,14 @@ namespace WINDLDR
 
                 if (GlobalFunctions.IsFBDProgram())
                 {
-                    // The modified flag follows fas.IsModified rather than being forced to true.
-                    mainForm.FBDScreenManager.SetModifiedFlag(-1, fas.IsModified);
+                    // The modified flag is set only when fas.IsModified is true.
+                    if (fas.IsModified)
+                        mainForm.FBDScreenManager.SetModifiedFlag(-1, true);
                 }
                 else
                 {
-                    mainForm.ScreenManager.SetModifiedFlag(-1, fas.IsModified);
+                    if (fas.IsModified)
+                        mainForm.ScreenManager.SetModifiedFlag(-1, true);
 
                     // Pulse and macro rungs are re-checked once after an endian change. The state
                     // is then cleared so a later dialog does not repeat the check. The cast
@@ -986,10 +988,6 @@ namespace WINDLDR
                     // The PLC type goes into the global so that later code, such as the program
                     // type check and the HTML and script setup, sees the type of the new file.
                     GlobalFunctions.PLCType = new LadderSerialiser().GetPlcTypeFromCodeFile(length, dataBuffer.GetDataBuffer());
-                }
-                catch
-                {
-                    // do nothing...
                 }
                 finally
                 {

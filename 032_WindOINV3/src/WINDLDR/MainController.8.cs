@@ -346,10 +346,6 @@ namespace WINDLDR
                     // type check and the HTML and script setup, sees the type of the new file.
                     GlobalFunctions.PLCType = new LadderSerialiser().GetPlcTypeFromCodeFile(length, dataBuffer.GetDataBuffer());
                 }
-                catch
-                {
-                    // do nothing...
-                }
                 finally
                 {
                     if (fs != null)
@@ -426,9 +422,10 @@ namespace WINDLDR
                 WindLDR.CommonInterfaces.LadderCompiler.ILadderCompiler ladderCompiler;
                 ladderCompiler = new WindLDR.LadderCompiler.LadderCompiler();
 
-                // If the mnemonic conversion fails, result stays true but no page is created, so
+                // If the mnemonic conversion fails, result becomes false and no page is created, so
                 // ladderEditorPage may still refer to the previously active document.
-                if (ladderCompiler.ConvertMnemonicToLadder(newLadder, symbolTable))
+                result = ladderCompiler.ConvertMnemonicToLadder(newLadder, symbolTable);
+                if (result)
                 {
                     Instance.OnNewProgram(false, newLadder, string.Empty);
                     // The conversion back to mnemonics and the two recalculations run after the
@@ -746,13 +743,16 @@ namespace WINDLDR
             if (fas != null)
             {
                 // Instructions that depend on these settings are flagged before the new settings
-                // are applied. The modified flag only ever follows fas.IsModified.
+                // are applied. The modified flag is set only when fas.IsModified is true.
                 ladder.SetIsModifiedForFASRelatedInstructions();
                 _plc.SetFunctionAreaSettings(fas);
-                if (WindLDR.Globals.Functions.GlobalFunctions.IsFBDProgram())
-                    mainForm.FBDScreenManager.SetModifiedFlag(-1, fas.IsModified);
-                else
-                    mainForm.ScreenManager.SetModifiedFlag(-1, fas.IsModified);
+                if (fas.IsModified)
+                {
+                    if (WindLDR.Globals.Functions.GlobalFunctions.IsFBDProgram())
+                        mainForm.FBDScreenManager.SetModifiedFlag(-1, true);
+                    else
+                        mainForm.ScreenManager.SetModifiedFlag(-1, true);
+                }
             }
         }
 
