@@ -995,6 +995,7 @@ namespace WINDLDR
                     Form monitorPortSelect = new IPAddressSettings();
                     monitorPortSelect.StartPosition = FormStartPosition.CenterScreen;
                     DialogResult result = monitorPortSelect.ShowDialog();
+                    monitorPortSelect.Dispose();
 
                     if (result == DialogResult.Cancel)
                     {
@@ -1130,7 +1131,10 @@ namespace WINDLDR
             }
 
             string extension = string.Empty;
-            extension = string.Format("_{0:d2}", programEditor.GetCustomMonitorNameCount);
+            if (programEditor != null)
+            {
+                extension = string.Format("_{0:d2}", programEditor.GetCustomMonitorNameCount);
+            }
             return successiveMonitorName + extension;
         }
 
