@@ -198,11 +198,11 @@ namespace WINDLDR
                 // rethrown, so construction fails.
                 xmlResourceManager = XMLResourceManager.Default;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                string error = xmlResourceManager.GetMLString("CONFIG_DATA_LOAD_ERROR_TITLE");
-
-                MessageBox.Show(xmlResourceManager.GetMLString("CONFIG_DATA_LOAD_ERROR_MESSAGE"), error);
+                // The resource manager is not set when its load throws, so the exception's own
+                // message is shown.
+                MessageBox.Show(ex.Message);
 
                 throw;
             }
