@@ -114,9 +114,9 @@ namespace WINDLDR
 				// The key is opened for writing, because "Inactive Fonts" may be changed below.
 				// Any failure, such as access being denied, is caught and logged, and the form
 				// still starts.
-				if (Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows NT\CurrentVersion\Font Management", true) != null)
+				using (Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows NT\CurrentVersion\Font Management", true))
 				{
-					using (Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows NT\CurrentVersion\Font Management", true))
+					if (registryKey != null)
 					{
 						if (registryKey.GetValue("Inactive Fonts") != null)
 						{
