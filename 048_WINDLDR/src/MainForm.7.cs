@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO.Compression;
 using System.Windows.Forms;
 using System.Threading;
@@ -246,14 +247,11 @@ namespace WINDLDR
             // is negative. For example, opaque red is 0xFFFF0000, which is written as -65536.
             ScriptFormatOptions.ScriptCommentColor = System.Drawing.Color.FromArgb(windLDRIniFile.ReadValue("SCRIPTINICONSTANTS", "ScriptCommentColor", (ScriptFormatOptions.ScriptCommentColor.ToArgb())));
             ScriptFormatOptions.ScriptDeviceColor = System.Drawing.Color.FromArgb(windLDRIniFile.ReadValue("SCRIPTINICONSTANTS", "ScriptDeviceColor", (ScriptFormatOptions.ScriptDeviceColor.ToArgb())));
-            // ReadValue is given a whole number, so the in-memory float size is rounded first.
-            // Convert.ToInt32 rounds halves to the even neighbour: 10.5 becomes 10, 11.5 becomes
-            // 12, 10.6 becomes 11.
-            int size = Convert.ToInt32(ScriptFormatOptions.ScriptFontSize);
-            size = windLDRIniFile.ReadValue("SCRIPTINICONSTANTS", "ScriptFontSize", size);
-            // The size is always stored back as a whole number, so a fractional font size does not
-            // survive a load through this method.
-            ScriptFormatOptions.ScriptFontSize = (float)size;
+            // The size is read back as a float under the invariant culture, so a fractional size
+            // is kept. A value that does not parse keeps the current size.
+            float size;
+            if (float.TryParse(windLDRIniFile.ReadValue("SCRIPTINICONSTANTS", "ScriptFontSize", ScriptFormatOptions.ScriptFontSize.ToString(CultureInfo.InvariantCulture)), NumberStyles.Float, CultureInfo.InvariantCulture, out size))
+                ScriptFormatOptions.ScriptFontSize = size;
             ScriptFormatOptions.ScriptKeywordColor = System.Drawing.Color.FromArgb(windLDRIniFile.ReadValue("SCRIPTINICONSTANTS", "ScriptKeywordColor", (ScriptFormatOptions.ScriptKeywordColor.ToArgb())));
             ScriptFormatOptions.ScriptTabIndent = windLDRIniFile.ReadValue("SCRIPTINICONSTANTS", "ScriptTabIndent", ScriptFormatOptions.ScriptTabIndent);
             ScriptFormatOptions.ScriptMaxLines = windLDRIniFile.ReadValue("SCRIPTINICONSTANTS", "ScriptMaxLines", ScriptFormatOptions.ScriptMaxLines);
@@ -279,10 +277,8 @@ namespace WINDLDR
             // an unnamed colour with the same channel values.
             windLDRIniFile.WriteValue("SCRIPTINICONSTANTS", "ScriptCommentColor", Convert.ToString(ScriptFormatOptions.ScriptCommentColor.ToArgb()));
             windLDRIniFile.WriteValue("SCRIPTINICONSTANTS", "ScriptDeviceColor", Convert.ToString(ScriptFormatOptions.ScriptDeviceColor.ToArgb()));
-            // float.ToString uses the current culture, so a fractional size is written with that
-            // culture's decimal separator. For example, 10.5 is written as "10,5" under a
-            // comma-decimal culture. The reader above parses this key as an int, not a float.
-            windLDRIniFile.WriteValue("SCRIPTINICONSTANTS", "ScriptFontSize", (ScriptFormatOptions.ScriptFontSize).ToString());
+            // Written under the invariant culture, as the reader above parses it.
+            windLDRIniFile.WriteValue("SCRIPTINICONSTANTS", "ScriptFontSize", (ScriptFormatOptions.ScriptFontSize).ToString(CultureInfo.InvariantCulture));
             windLDRIniFile.WriteValue("SCRIPTINICONSTANTS", "ScriptKeywordColor", Convert.ToString(ScriptFormatOptions.ScriptKeywordColor.ToArgb()));
             windLDRIniFile.WriteValue("SCRIPTINICONSTANTS", "ScriptMaxLines", (ScriptFormatOptions.ScriptMaxLines.ToString()));
             windLDRIniFile.WriteValue("SCRIPTINICONSTANTS", "ScriptTabIndent", (ScriptFormatOptions.ScriptTabIndent.ToString()));

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Net.NetworkInformation;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.ServiceModel;
@@ -339,14 +340,12 @@ namespace WINDLDR
             ScriptFormatOptions.MaxCharsPerLineInScript = windLDRIniFile.ReadValue("SCRIPTINICONSTANTS", "MaxCharsPerLineInScript", ScriptFormatOptions.MaxCharsPerLineInScript);
             ScriptFormatOptions.ScriptCommentColor = Color.FromArgb(windLDRIniFile.ReadValue("SCRIPTINICONSTANTS", "ScriptCommentColor", ScriptFormatOptions.ScriptCommentColor.ToArgb()));
             ScriptFormatOptions.ScriptDeviceColor = Color.FromArgb(windLDRIniFile.ReadValue("SCRIPTINICONSTANTS", "ScriptDeviceColor", ScriptFormatOptions.ScriptDeviceColor.ToArgb()));
-            // The font size is a float but is read back as an int. Convert.ToInt32 rounds to the
-            // nearest whole number, with ties going to the even number. For example, 10.5 becomes
-            // 10 and 11.5 becomes 12. Any fractional point size is lost on reload.
-            int fontSize = Convert.ToInt32(ScriptFormatOptions.ScriptFontSize);
-            fontSize = windLDRIniFile.ReadValue("SCRIPTINICONSTANTS", "ScriptFontSize", fontSize);
-            // The size is stored back as a float only after the int read, so the editor always
-            // receives a whole-number size from this method.
-            ScriptFormatOptions.ScriptFontSize = (float)fontSize;
+            // The font size is a float and is read back as a float under the invariant culture,
+            // so a fractional point size is kept on reload.
+            float fontSize;
+            // A value that does not parse keeps the current size.
+            if (float.TryParse(windLDRIniFile.ReadValue("SCRIPTINICONSTANTS", "ScriptFontSize", ScriptFormatOptions.ScriptFontSize.ToString(CultureInfo.InvariantCulture)), NumberStyles.Float, CultureInfo.InvariantCulture, out fontSize))
+                ScriptFormatOptions.ScriptFontSize = fontSize;
             ScriptFormatOptions.ScriptKeywordColor = Color.FromArgb(windLDRIniFile.ReadValue("SCRIPTINICONSTANTS", "ScriptKeywordColor", ScriptFormatOptions.ScriptKeywordColor.ToArgb()));
             ScriptFormatOptions.ScriptTabIndent = windLDRIniFile.ReadValue("SCRIPTINICONSTANTS", "ScriptTabIndent", ScriptFormatOptions.ScriptTabIndent);
             ScriptFormatOptions.ScriptMaxLines = windLDRIniFile.ReadValue("SCRIPTINICONSTANTS", "ScriptMaxLines", ScriptFormatOptions.ScriptMaxLines);
@@ -373,9 +372,9 @@ namespace WINDLDR
             // Color.FromArgb(int) expects when they are read back.
             windLDRIniFile.WriteValue("SCRIPTINICONSTANTS", "ScriptCommentColor", Convert.ToString(ScriptFormatOptions.ScriptCommentColor.ToArgb()));
             windLDRIniFile.WriteValue("SCRIPTINICONSTANTS", "ScriptDeviceColor", Convert.ToString(ScriptFormatOptions.ScriptDeviceColor.ToArgb()));
-            // This is written with float.ToString() under the current culture. The reader parses
-            // it as an int.
-            windLDRIniFile.WriteValue("SCRIPTINICONSTANTS", "ScriptFontSize", ScriptFormatOptions.ScriptFontSize.ToString());
+            // This is written with float.ToString() under the invariant culture. The reader parses
+            // it as a float.
+            windLDRIniFile.WriteValue("SCRIPTINICONSTANTS", "ScriptFontSize", ScriptFormatOptions.ScriptFontSize.ToString(CultureInfo.InvariantCulture));
             windLDRIniFile.WriteValue("SCRIPTINICONSTANTS", "ScriptKeywordColor", Convert.ToString(ScriptFormatOptions.ScriptKeywordColor.ToArgb()));
             windLDRIniFile.WriteValue("SCRIPTINICONSTANTS", "ScriptMaxLines", ScriptFormatOptions.ScriptMaxLines.ToString());
             windLDRIniFile.WriteValue("SCRIPTINICONSTANTS", "ScriptTabIndent", ScriptFormatOptions.ScriptTabIndent.ToString());
