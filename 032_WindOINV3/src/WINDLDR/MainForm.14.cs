@@ -398,12 +398,12 @@ namespace WINDLDR
 			{
 				string confirmMessage = XMLResourceManager.Default.GetMLString("WNV_CREATE_PROJECT_WHEN_MONITORING_CONFIRMATION_50");
 
-				// The save path is cleared before the monitor check, so it stays empty even if the
+				// The save path is cleared only after the monitor check, so it is kept if the
 				// user cancels here.
-				WNVManager.Default.CurrentProjectSavePath = string.Empty;
 				// Handle Monitor Case
 				if (IsMonitorContinued(confirmMessage))
 					return;
+				WNVManager.Default.CurrentProjectSavePath = string.Empty;
 
 				// If the user keeps the current project, nothing is created.
 				if (!mainForm.CloseProject(CloseReason.UserClosing, true, false))
