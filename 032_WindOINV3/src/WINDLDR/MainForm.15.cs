@@ -161,9 +161,15 @@ namespace WINDLDR
                     // The tooltip shows the path cut to the primary screen width, while the menu
                     // text only shows the shorter truncated name.
                     var truncatedFilePath = GlobalFunctions.TruncateFilePath(fileName, buttonItemGraphics, ribbonMain.Font, Screen.PrimaryScreen.Bounds.Width);
+                    buttonItemGraphics.Dispose();
 
                     var buttonItem = fileHistoryButtonItems[i];
+                    var previousImage = buttonItem.Image;
                     buttonItem.Image = (Image)menuItemBackgroundBitmap.Clone();
+                    if (previousImage != null)
+                    {
+                        previousImage.Dispose();
+                    }
                     buttonItem.Tag = fileName;
                     // The leading "&" makes the digit the keyboard accelerator. For example, slot
                     // 0 holding "C:\a\b.pn4" becomes "&1 b.pn4" or a truncated form of it.
@@ -191,6 +197,7 @@ namespace WINDLDR
                     }
                 }
             }
+            underlinedFont.Dispose();
         }
 
         private void LoadAutoCommentImportSettingsFromINI()
@@ -280,7 +287,10 @@ namespace WINDLDR
                 var screenCaption = XMLResourceManager.Default.GetMLString("WNV_CLOSE_PROJECT_WHEN_MONITORING_CAPTION_50");
                 // A new TopMost form is used as the owner so the warning stays in front of other
                 // windows.
-                if (MessageBox.Show(new Form { TopMost = true }, errorforCommunication, screenCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                var ownerForm = new Form { TopMost = true };
+                var dialogResult = MessageBox.Show(ownerForm, errorforCommunication, screenCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                ownerForm.Dispose();
+                if (dialogResult == DialogResult.Yes)
                 {
                     WindOINV4.MonitorManager.WNVMonitorManager.Instance.EndMonitor();
                 }
