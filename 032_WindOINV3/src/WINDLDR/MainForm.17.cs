@@ -728,7 +728,7 @@ namespace WINDLDR
                     while (mainForm.wnvBar.DockTabControl.Tabs.Count > 0)
                         mainForm.wnvBar.DockTabControl.Tabs.Clear();
 
-                    for (int i = 0; i < mainForm.wnvBar.Items.Count; i++)
+                    for (int i = mainForm.wnvBar.Items.Count - 1; i >= 0; i--)
                         mainForm.wnvBar.Items.RemoveAt(i);
 
                 }
