@@ -234,7 +234,7 @@ namespace WINDLDR
 
             // Only the event for the container that is now the active one updates the duplicate
             // screen button and the quick access buttons.
-            if (e.Item != null && mainBarManager.ActiveDockContainerItem.Text == e.Item.Text)
+            if (e.Item != null && mainBarManager.ActiveDockContainerItem != null && mainBarManager.ActiveDockContainerItem.Text == e.Item.Text)
             {
                 if (e.Item.Text == XMLResourceManager.Default.GetMLString("WNV_PROJECT_WINDOW_0") && WindOINV3.WNVManager.Default.ProjectWindowTreeManager != null)
                 {
