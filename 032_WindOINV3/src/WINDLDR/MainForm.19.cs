@@ -472,10 +472,10 @@ namespace WINDLDR
                     {
                         DateTime oStateStarting = DateTime.Now;
                         // This waits up to 180000 ms (3 minutes), polling every 100 ms while
-                        // pumping messages, for the companion WindLDR process to appear or report
-                        // a communication error. After the loop, any of the failure conditions
-                        // exits the project.
-                        while (!WNVManager.Default.IsWindLDRExists() && !this.IsWindLDRCommunicationError
+                        // pumping messages, for the companion WindLDR process to appear and finish
+                        // starting, or report a communication error. After the loop, any of the
+                        // failure conditions exits the project.
+                        while ((!WNVManager.Default.IsWindLDRExists() || !WNVManager.Default.IsWindLDRStartingComplete) && !this.IsWindLDRCommunicationError
                             && DateTime.Now < oStateStarting.AddMilliseconds(180000))
                         {
                             Application.DoEvents();
@@ -642,11 +642,17 @@ namespace WINDLDR
         }
 
         /// <summary>
-        /// This runs on a thread-pool thread after the progress dialog returns. EndInvoke is not
-        /// called here.
+        /// This is called on a thread-pool thread after the progress dialog returns and re-enters
+        /// on the UI thread. EndInvoke is not called here.
         /// </summary>
         private void DownloadCallBack(IAsyncResult result)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action<IAsyncResult>(this.DownloadCallBack), new object[] { result });
+                return;
+            }
+
             this.RestoreCodFileToEncrypted();
             WNVScreenEntityManager.Default.EnableDisableProject();
 
