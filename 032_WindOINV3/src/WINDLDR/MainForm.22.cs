@@ -560,7 +560,8 @@ namespace WINDLDR
         {
             try
             {
-                OpenFileDialog o = new OpenFileDialog();
+                using (OpenFileDialog o = new OpenFileDialog())
+                {
                 var activeDocument = mainForm.GetActiveDocument();
                 if (activeDocument != null)
                 {
@@ -615,6 +616,7 @@ namespace WINDLDR
                         // started from.
                         new ScreenReuseHandler(o.FileName, sender);
                     }
+                }
                 }
             }
             catch (Exception ex)
