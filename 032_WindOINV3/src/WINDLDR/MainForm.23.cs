@@ -512,14 +512,13 @@ namespace WINDLDR
             }
             if (WindOINV3.WNVScreenEntityManager.Default.ZoomValue < 100 && intSliderVal > 225)
             {
-                value = 100 + (intSliderVal - 225);
+                value = 100 + (intSliderVal - 225) * 12 / 7;
             }
             if (WindOINV3.WNVScreenEntityManager.Default.ZoomValue >= 100 && intSliderVal > 225)
             {
                 // Above 225 at zoom 100 or more, each step is worth 12/7 of a percent, so a slider
-                // value of 400 gives 100 + 175*12/7 = 400. When the current zoom is below 100, the
-                // linear branch above applies instead, so the same slider value can give a
-                // different zoom depending on the current zoom.
+                // value of 400 gives 100 + 175*12/7 = 400. The branch above uses the same scale
+                // when the current zoom is below 100.
                 value = 100 + (intSliderVal - 225) * 12 / 7;
             }
             if (WindOINV3.WNVScreenEntityManager.Default.ZoomValue >= 100 && intSliderVal < 225)
@@ -675,6 +674,7 @@ namespace WINDLDR
                     if (parentOverlayItemInQatBar != null)
                     { parentOverlayItemInQatBar.SubItems.AddRange(new BaseItem[] { checkboxItemQatBar }); }
                     this.checkboxItems.CheckedChanged += new CheckBoxChangeEventHandler(this.checkAll_CheckedChanged);
+                    this.checkboxItemsQat.CheckedChanged += new CheckBoxChangeEventHandler(this.checkAll_CheckedChanged);
                 }
 
                 for (int i = 0; i < overlayScreenList.Count; i++)
@@ -703,9 +703,9 @@ namespace WINDLDR
                     this.nvShowHide.ButtonOverlayScreens.SubItems.AddRange(new BaseItem[] { checkboxItemNv4Bar });
                     if (parentOverlayItemInQatBar != null)
                     { parentOverlayItemInQatBar.SubItems.AddRange(new BaseItem[] { checkboxItemQatBar }); }
-                    // Only the main-bar items get the CheckedChanged handler; the QAT copies have
-                    // no handler attached here.
+                    // Both the main-bar items and the QAT copies get the CheckedChanged handler.
                     this.checkboxItems.CheckedChanged += new CheckBoxChangeEventHandler(this.checkAll_CheckedChanged);
+                    this.checkboxItemsQat.CheckedChanged += new CheckBoxChangeEventHandler(this.checkAll_CheckedChanged);
                 }
             }
             else
