@@ -485,9 +485,9 @@ namespace WINDLDR
                 nvEditing.BtnIncrementAddress.Enabled = true;
                 nvEditing.IntegerIncrementAddress.Enabled = nvEditing.BtnIncrementAddress.Checked;
                 nvEditing.lblIncrementAddress.Enabled = nvEditing.BtnIncrementAddress.Checked;
-                // This ribbon control follows the toggle's Enabled state, not its Checked state,
-                // unlike the bit-number one further down.
-                nvEditing.ribbonIntegerIncrementAddress.Enabled = nvEditing.BtnIncrementAddress.Enabled;
+                // This ribbon control follows the main step control's Enabled state, like the
+                // bit-number one further down.
+                nvEditing.ribbonIntegerIncrementAddress.Enabled = nvEditing.IntegerIncrementAddress.Enabled;
 
                 nvEditing.btnIncrementBitNumber.Enabled = true;
                 nvEditing.integerIncrementBitNumber.Enabled = nvEditing.btnIncrementBitNumber.Checked;
