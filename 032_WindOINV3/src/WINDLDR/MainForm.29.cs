@@ -721,7 +721,7 @@ namespace WINDLDR
 								string selFilePath = Path.GetDirectoryName(SaveFileDialog1.FileName);
 								if (WNVManager.Default.IsWNV4)
 								{
-									if (!ProjectWindowTreeManager.EditProjectName(selFileName, XMLResourceManager.Default.GetMLString("WNV_SAVE_AS_50"), selFilePath.Equals(previousFilePath)))
+									if (!ProjectWindowTreeManager.EditProjectName(selFileName, XMLResourceManager.Default.GetMLString("WNV_SAVE_AS_50"), selFilePath.TrimEnd(Path.DirectorySeparatorChar).Equals((previousFilePath ?? string.Empty).TrimEnd(Path.DirectorySeparatorChar))))
 									{
 										fCancel = true;
 										// A declined name edit reopens the dialog.
@@ -750,7 +750,16 @@ namespace WINDLDR
 										WNVManager.Default.CurrentProjectSavePath = SaveFileDialog1.FileName;
 										WNVManager.Default.CurrentProjectFileName = Path.GetFileNameWithoutExtension(SaveFileDialog1.FileName);
 										WNVManager.Default.ProjectName = Path.GetFileNameWithoutExtension(SaveFileDialog1.FileName);
-										isNeedUndoName = SaveWNVProject();
+										try
+										{
+											isNeedUndoName = SaveWNVProject();
+										}
+										catch (Exception)
+										{
+											isNeedUndoName = false;
+											fCancel = true;
+											MessageBox.Show(XMLResourceManager.Default.GetMLString("UNKNOWN_ERROR_1"), string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
+										}
 									}
 								}
 								// A failed save restores the name, path and file name saved before
