@@ -142,8 +142,8 @@ namespace WINDLDR
         }
 
         /// <summary>
-        /// Nothing is reported when screen is null. The target object is passed to the error
-        /// unchanged.
+        /// Nothing is reported when screen is null. A null target is replaced by the screen
+        /// target built here.
         /// </summary>
         private void CreatePasswordInputScreenMessage(IScreen screen, string message, Severity level, ErrorCategory category, object target)
         {
@@ -152,7 +152,7 @@ namespace WINDLDR
                 InfoWindowTarget screenInfo = new InfoWindowTarget();
                 screenInfo.ScreenType = screen.Type;
                 screenInfo.ScreenNumber = screen.Number;
-                IError newError = new Error(message, level, category, target);
+                IError newError = new Error(message, level, category, target ?? screenInfo);
                 // The new error is added to the current message list.
                 WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(newError, true);
             }
