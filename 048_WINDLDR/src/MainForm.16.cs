@@ -498,7 +498,7 @@ namespace WINDLDR
                     }
                     else
                     {
-                        ProcessConvert(objOITypeDlg);
+                        ProcessConvert(objOITypeDlg, projectFilePath, versionInCDC, tmpFolderPath);
                     }
                 }
             }

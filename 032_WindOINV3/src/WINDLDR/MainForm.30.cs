@@ -416,7 +416,7 @@ namespace WINDLDR
                     }
                     else
                     {
-                        ProcessConvert(objOITypeDlg);
+                        ProcessConvert(objOITypeDlg, projectFilePath, versionInCDC, tmpFolderPath);
                     }
                 }
             }
