@@ -618,7 +618,7 @@ namespace WINDLDR
             this.btnNew.ButtonStyle = eButtonStyle.ImageAndText;
             this.btnNew.Image = Properties.Resources.New32;
             this.btnNew.Name = "btnNew";
-            this.btnOpen.AlternateShortCutText = "Ctrl+N";
+            this.btnNew.AlternateShortCutText = "Ctrl+N";
             this.btnNew.SubItemsExpandWidth = 24;
             this.btnNew.Tag = "TXT=NEW_0;";
             this.btnNew.Text = "&New";
@@ -1347,7 +1347,6 @@ namespace WINDLDR
             this.dockSite1.Controls.Add(this.bar1);
             this.dockSite1.Dock = System.Windows.Forms.DockStyle.Left;
             this.dockSite1.DocumentDockContainer = new DevComponents.DotNetBar.DocumentDockContainer(new DevComponents.DotNetBar.DocumentBaseContainer[] {
-                new DevComponents.DotNetBar.DocumentBarContainer(this.bar4, 207, 148),
                 new DevComponents.DotNetBar.DocumentBarContainer(this.bar1, 160, 227)}, DevComponents.DotNetBar.eOrientation.Horizontal);
             this.dockSite1.Location = new System.Drawing.Point(5, 121);
             this.dockSite1.Name = "dockSite1";
@@ -1404,6 +1403,7 @@ namespace WINDLDR
             this.dockSite2.DocumentDockContainer = new DevComponents.DotNetBar.DocumentDockContainer(new DevComponents.DotNetBar.DocumentBaseContainer[] {
                 new DevComponents.DotNetBar.DocumentBarContainer(this.wnvBar, 224, 227),
                 new DevComponents.DotNetBar.DocumentDockContainer(new DevComponents.DotNetBar.DocumentBaseContainer[] {
+                new DevComponents.DotNetBar.DocumentBarContainer(this.bar4, 207, 148),
                 new DevComponents.DotNetBar.DocumentBarContainer(this.bar2, 207, 148)}, DevComponents.DotNetBar.eOrientation.Vertical),
                 new DevComponents.DotNetBar.DocumentDockContainer(new DevComponents.DotNetBar.DocumentBaseContainer[] {
                 new DevComponents.DotNetBar.DocumentDockContainer(new DevComponents.DotNetBar.DocumentBaseContainer[] {
@@ -2015,8 +2015,6 @@ namespace WINDLDR
             // 
             this.wnvStatusBarContextMenu.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular,
                 System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.wnvStatusBarContextMenu.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] {
-                this.btnStatusBarWNVMainPopup});
             this.wnvStatusBarContextMenu.Location = new System.Drawing.Point(17, 95);
             this.wnvStatusBarContextMenu.Name = "wnvStatusBarContextMenu";
             this.wnvStatusBarContextMenu.Size = new System.Drawing.Size(165, 25);
