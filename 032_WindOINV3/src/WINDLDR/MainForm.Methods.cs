@@ -533,7 +533,7 @@ namespace WINDLDR
                 // number and its text ends with " [<localized type name>]", compared
                 // case-insensitively. If the screen type is neither base nor popup, screenname
                 // stays empty and the required suffix becomes " []".
-                if (e.DockContainerItem.Text.Trim().StartsWith(WNVManager.Default.ActiveScreen.GetComponent().Number.ToString()) && e.DockContainerItem.Text.ToUpperInvariant().EndsWith(" [" + screenname.ToUpperInvariant() + "]"))
+                if (e.DockContainerItem.Text.Trim().Split(' ')[0] == WNVManager.Default.ActiveScreen.GetComponent().Number.ToString() && e.DockContainerItem.Text.ToUpperInvariant().EndsWith(" [" + screenname.ToUpperInvariant() + "]"))
                 {
                     // Cancelling the tab close hands closing over to CloseScreen. When
                     // IsUserClosing is already set, the tab is allowed to close normally.
