@@ -399,7 +399,7 @@ namespace WINDLDR {
             // When the control device is enabled, the fourth driver button is not in this menu
             // entry's name list. Its key is therefore written here separately so its stored state
             // follows the other driver buttons.
-            if( CurrentOITypeHelper.Instance.CurrentOIType.IsControlDeviceEnabled() ) {
+            if( CurrentOITypeHelper.Instance.CurrentOIType.IsControlDeviceEnabled() && sender == this.btnWNVStbrMenuHostIFDriver ) {
                 ConfigurationDataBase.Default.SetValueForIniFile( "NV4PREFERENCES.INI" , "WNV3_STATUSBAR_DEFAULT_STATE" , "btnWNVStbrHostIFDriver3" , state );
             }
             ConfigurationDataBase.Default.SaveProfileAndRefresh( "NV4PREFERENCES.INI" );
