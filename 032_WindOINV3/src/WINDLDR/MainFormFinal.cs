@@ -338,7 +338,7 @@ namespace WINDLDR
                             ClearComboboxInQat();
 
                             #region add the code to delete the xref if user didn't save program
-                            if (Invoker == TALVINIAApplications.WindLDR)
+                            if (Invoker == TALVINIAApplications.WindLDR && programEditor != null)
                             {
                                 string labelFileName = Path.GetFileNameWithoutExtension(programEditor.FileName);
                                 // savedFile ends in a backslash, so these build files in the
@@ -439,9 +439,16 @@ namespace WINDLDR
                             // folder itself and all of its contents.
                             DirectoryInfo di = new DirectoryInfo(savedFile);
 
-                            if (Directory.Exists(di.FullName))
+                            try
                             {
-                                Directory.Delete(di.FullName, true);
+                                if (Directory.Exists(di.FullName))
+                                {
+                                    Directory.Delete(di.FullName, true);
+                                }
+                            }
+                            catch (IOException exception)
+                            {
+                                Console.WriteLine("File handling exception :" + exception.Message);
                             }
                             MainController.Instance.DeleteBackupProject(true);
                             this.wnvManager.IsNV4Closed = true;
