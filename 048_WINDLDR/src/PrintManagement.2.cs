@@ -151,12 +151,13 @@ namespace WINDLDR
                     count = this.listEXDItems.Count;
                 }
 
-                // Part 1 needs (count + 2) lines of height, rounded up to whole pages. Example:
-                // count 100 and line height 18 give 1836 px; with pageHeight 1000 that is 2 pages.
-                int space1 = (int)((count + 2) * stringSize.Height);
-                this.noOfEXD1Pages = space1 / pageHeight;
+                // Part 1 needs (count + 2) lines, rounded up to whole pages of whole lines, as
+                // PrintEXD prints them.
+                int noOfRowsOnPage = (int)(pageHeight / stringSize.Height);
+                int space1 = count + 2;
+                this.noOfEXD1Pages = space1 / noOfRowsOnPage;
 
-                if (space1 % pageHeight > 0)
+                if (space1 % noOfRowsOnPage > 0)
                 {
                     this.noOfEXD1Pages++;
                 }
@@ -164,9 +165,9 @@ namespace WINDLDR
                 if (count < this.listEXDItems.Count)
                 {
                     // Part 2 reserves three extra lines on top of its items.
-                    int space2 = (int)((this.listEXDItems.Count - count + 3) * stringSize.Height);
-                    this.noOfEXD2Pages = space2 / pageHeight;
-                    if (space2 % pageHeight > 0)
+                    int space2 = this.listEXDItems.Count - count + 3;
+                    this.noOfEXD2Pages = space2 / noOfRowsOnPage;
+                    if (space2 % noOfRowsOnPage > 0)
                     {
                         this.noOfEXD2Pages++;
                     }
@@ -574,7 +575,7 @@ namespace WINDLDR
 
                                     if (rungNumber.Equals(this.ladder.GetRungCount() - 1))
                                     {
-                                        return;
+                                        break;
                                     }
                                 }
                                 else
@@ -657,7 +658,7 @@ namespace WINDLDR
                     // Closes the last open page of this program, using the height filled so far.
                     nextPageStartInfo.LadderHeight = compltVertPxsCmtdown;
                     nextPageStartInfo.SetPageEndInfo(totalNoOfLinesForLdrProgram - 1, PRINT_INFO.SEPARATOR, 0);
-                    SetHorizontalPages(this.ladder.GetRung(totalNoOfLinesForLdrProgram - 1)
+                    SetHorizontalPages(tempRldProgram.GetRung(totalNoOfLinesForLdrProgram - 1)
                                         , nextPageStartInfo, maxColumnsOnThisPage, freeHoriPixels);
                 }             
             }
@@ -728,6 +729,7 @@ namespace WINDLDR
 
                     graphicsObject.DrawImage(bitmapObj, destRect);
                     graphicsObject.Flush(FlushIntention.Sync);
+                    graphicsObj.Dispose();
                     bitmapObj.Dispose();
 
                     // ladderNumber is 1-based, while printPageList is indexed from 0.

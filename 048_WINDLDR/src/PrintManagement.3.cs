@@ -224,6 +224,7 @@ namespace WINDLDR
                         // The negative top offset shifts drawing up so the first printed line
                         // lands at y 0 of the bitmap.
                         mainForm.ScreenManager.RePrintScreen(imgGraphics, scourceRect, destinationRect, programID, printSettings.Printitems.LadderSettings.PrintRungNumbers, -rungontInTop, i);
+                        imgGraphics.Dispose();
                         WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.UseDefaultColor = false;
 
                         Image image = (Image)ladderImage;
@@ -237,6 +238,7 @@ namespace WINDLDR
                         // the printed image uses the higher quality resampling.
                         sourceCropBitmap.DrawImage(image, new Rectangle(0, 0, newImage.Width, newImage.Height));
                         sourceCropBitmap.Flush(System.Drawing.Drawing2D.FlushIntention.Sync);
+                        sourceCropBitmap.Dispose();
                         // cropRectangle is never sized, so its Width is 0 and every rung image
                         // starts at x 0.
                         graphics.DrawImage(newImage, new Point(cropRectangle.Width, y));
@@ -262,6 +264,7 @@ namespace WINDLDR
 			catch (Exception ex)
 			{
                 Console.WriteLine(ex.Message);
+                System.Windows.Forms.MessageBox.Show(ex.Message, xmlResourceManager.GetMLString("IDS_WINDLDR", "WindLDR"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 				return;
 			}
         }
@@ -791,7 +794,7 @@ namespace WINDLDR
             sb.AppendLine();
             sb.Append(strHeader);
             strHeader = sb.ToString();
-            FormatHeaderFooterString(graphicsObject, headerAlignment,
+            strHeader = FormatHeaderFooterString(graphicsObject, headerAlignment,
                  headerFont, strHeader, actualPageOffset.Left, actualPageOffset.Right);
 
             // Splitting on "\r\n" matches the line ends AppendLine wrote in StringToLines.

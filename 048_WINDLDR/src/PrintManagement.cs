@@ -551,9 +551,12 @@ namespace WINDLDR
                     if(maxPagePrinted >= noOfPagesSelected)
                     {
                         maxPagePrinted = noOfPagesSelected;
-
-                        pageNumberToPrint = (first + Pagecounter);
                     }
+                    else
+                    {
+                        maxPagePrinted = maxPagePrinted - first + 1;
+                    }
+                    pageNumberToPrint = (first + Pagecounter);
                     break;
                 case PrintRange.AllPages:
                 // For all pages the page number is simply 1 plus the pages already emitted.
@@ -663,6 +666,7 @@ namespace WINDLDR
                     customPrintPreviewDialog.Close();
                 }
                 customPrintPreviewDialog = new CustomPrintPreviewDialog.CustomPrintPreviewDialog(printDoc.DefaultPageSettings);
+                CustomPrintPreviewDialog.CustomPrintPreviewDialog shownDialog = customPrintPreviewDialog;
                 customPrintPreviewDialog.Load += new EventHandler(PrintPreviewDialog_Load);
                 this.customPrintPreviewDialog.nudPageCounter.ValueChanged += new EventHandler(this.PageCounter_ValueChanged);
                 this.customPrintPreviewDialog.btnSettings.Click += new EventHandler(btnPrintSettings_Click);
@@ -703,6 +707,7 @@ namespace WINDLDR
                 {
                     customPrintPreviewDialog.pictureBox1.Image.Dispose();
                 }
+                shownDialog.Dispose();
             
                 //Delete the PrintImages folder created in print preview
                 RemovePrintFolder();
@@ -996,8 +1001,9 @@ namespace WINDLDR
 
             WindLDR.CommonInterfaces.Serialization.ISerializer ls = new WindLDR.Serialization.LadderSerialiser();
             // The cross reference is written to a file next to the ladder file, then read back
-            // line by line. If export or reading fails, the previous list is kept.
+            // line by line. If export or reading fails, the list is left empty.
             string filePath = Path.ChangeExtension(_ladder.FileName, ".XRF");
+            listCrossReferenceStrings = new List<string>();
 
             try
             {
@@ -1016,7 +1022,7 @@ namespace WINDLDR
             }
             catch
             {
-
+                listCrossReferenceStrings = new List<string>();
             }
         }
 
@@ -1122,8 +1128,7 @@ namespace WINDLDR
             // sits inside the area GenerateLadderPagesInfo left for it.
             int footerHeight = (int)GetFooterHeightForLadder(printSettings.Printitems.LadderSettings.PrintZoomFactor);
 
-             string strFooterText = this.FormatHeaderFooterString(graphicsObject, footerAlignment, font, this.ProcessHeaderFooter(printSettings.HeaderAndFooterSettings.Footer), actualPageOffset.Left, actualPageOffset.Right);
-            strFooterText = strFooter; 
+             string strFooterText = this.FormatHeaderFooterString(graphicsObject, footerAlignment, font, strFooter, actualPageOffset.Left, actualPageOffset.Right);
             string[] clinesFooterText = strFooterText.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
             // actualPageOffset.Bottom is the page bottom less the bottom margin, taken from
             // CalculateActualMargins.

@@ -179,8 +179,9 @@ namespace WINDLDR
 
             WindLDR.CommonInterfaces.Serialization.ISerializer ls = new WindLDR.Serialization.LadderSerialiser();
             // The cross reference is written to a file next to the ladder file, then read back
-            // line by line. If export or reading fails, the previous list is kept.
+            // line by line. If export or reading fails, the list is left empty.
             string filePath = Path.ChangeExtension(_ladder.FileName, ".XRF");
+            listCrossReferenceStrings = new List<string>();
 
             try
             {
@@ -199,7 +200,7 @@ namespace WINDLDR
             }
             catch
             {
-
+                listCrossReferenceStrings = new List<string>();
             }
         }
         /// <summary>
@@ -465,8 +466,12 @@ namespace WINDLDR
                     if (maxPagePrinted >= PageNumber)
                     {
                         this.maxPagePrinted = PageNumber;
-                        this.pageNumberToPrint = formPageNumber + Pagecounter;
                     }
+                    else
+                    {
+                        this.maxPagePrinted = this.maxPagePrinted - formPageNumber + 1;
+                    }
+                    this.pageNumberToPrint = formPageNumber + Pagecounter;
                     break;
                 case PrintRange.AllPages:
                     formPageNumber = 1;
@@ -561,6 +566,7 @@ namespace WINDLDR
                 // The preview dialog is always made new. Any open one is closed above, so only one
                 // preview is open at a time.
                 customPrintPreviewDialog = new CustomPrintPreviewDialog.CustomPrintPreviewDialog(printDoc.DefaultPageSettings);
+                CustomPrintPreviewDialog.CustomPrintPreviewDialog shownDialog = customPrintPreviewDialog;
 
                 customPrintPreviewDialog.Load += new EventHandler(this.PrintPreviewDialog_Load);
                 customPrintPreviewDialog.nudPageCounter.ValueChanged += new EventHandler(this.PageCounter_ValueChanged);
@@ -591,6 +597,8 @@ namespace WINDLDR
                 {
                     customPrintPreviewDialog.pictureBox1.Image.Dispose();
                 }
+
+                shownDialog.Dispose();
 
                 // The image files are deleted once the preview dialog closes.
                 RemovePrintFolder();
@@ -874,19 +882,19 @@ public bool PrintSettings()
                     extDataLinesStartIndex = listEXDItems.Count;
                 }
 
-                // Here the height is counted in page units, not lines, so the split can differ
-                // from the line-based count of the other sections.
-                int extDataLinesCount = (int)((extDataLinesStartIndex + 2) * sizef.Height);
-                noOfEXD1Pages = extDataLinesCount / heightOfPageToBePrinted;
-                if (extDataLinesCount % heightOfPageToBePrinted > 0)
+                // The first part is counted in lines, like the other sections.
+                int lineCount = (int)(heightOfPageToBePrinted / sizef.Height);
+                int extDataLinesCount = extDataLinesStartIndex + 2;
+                noOfEXD1Pages = extDataLinesCount / lineCount;
+                if (extDataLinesCount % lineCount > 0)
                     noOfEXD1Pages++;
 
                 if (extDataLinesStartIndex < listEXDItems.Count)
                 {
                     // The second part counts from the marker line to the end, plus three lines.
-                    int extDataLinesCount2 = (int)((listEXDItems.Count - (extDataLinesStartIndex) + 3) * sizef.Height);
-                    noOfEXD2Pages = extDataLinesCount2 / heightOfPageToBePrinted;
-                    if (extDataLinesCount2 % heightOfPageToBePrinted > 0)
+                    int extDataLinesCount2 = listEXDItems.Count - (extDataLinesStartIndex) + 3;
+                    noOfEXD2Pages = extDataLinesCount2 / lineCount;
+                    if (extDataLinesCount2 % lineCount > 0)
                         noOfEXD2Pages++;
                 }
                 else
@@ -986,6 +994,7 @@ public bool PrintSettings()
                     graphicsObject.DrawImage(bm, pageBounds1);
                     // Ensures that all drawings buffered are completed.
                     graphicsObject.Flush(FlushIntention.Sync);
+                    tindo.Dispose();
                     bm.Dispose();
 
                     // Gives the program ID of this strip, so a subroutine page gets the subroutine
@@ -1292,10 +1301,10 @@ public bool PrintSettings()
                                     rungHeight -= mnemonicHt;
                                     mnemonicHt = 0;
                                     // When the mnemonics of the last rung of the main program fit,
-                                    // page generation stops here, and the tail after the rung loop
-                                    // is not run.
+                                    // splitting stops here and the rest of the rung is placed on
+                                    // the current page.
                                     if (rungIndex.Equals(ladder.GetRungCount() - 1))
-                                        return;
+                                        break;
                                 }
                                 else
                                 {
@@ -1367,9 +1376,9 @@ public bool PrintSettings()
                     // Last page of the program/subroutine
                     item.LadderHeight = currentRowHeight;
                     item.SetPageEndInfo(rungCount - 1, PRINT_INFO.SEPARATOR, 0);
-                    // The rung passed here is read from ladder, not from program. It only feeds
+                    // The rung passed here is the last rung of this program. It only feeds
                     // the mnemonic width test in SetHorizontalPages.
-                    SetHorizontalPages(ladder.GetRung(rungCount - 1), item, ladderColumnWidth, rungWidth);
+                    SetHorizontalPages(program.GetRung(rungCount - 1), item, ladderColumnWidth, rungWidth);
                 }
             }
             catch (Exception error)
@@ -1720,6 +1729,7 @@ public bool PrintSettings()
                         // bmpScaled. The negative start offset moves the rung up so only the part
                         // on this page shows.
                         mainForm.ScreenManager.RePrintScreen(gLeftCompositing, targetRect, sourceRect, prgId, printSettings.Printitems.LadderSettings.PrintRungNumbers, -lpRungHeightStart, j);
+                        gLeftCompositing.Dispose();
                         Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.UseDefaultColor = false;
 
                         bmpSource = bmpLeft;
@@ -1733,6 +1743,7 @@ public bool PrintSettings()
 
                         g.DrawImage(bmpSource, new Rectangle(0, 0, bmpScaled.Width, bmpScaled.Height));
                         g.Flush(FlushIntention.Sync);
+                        g.Dispose();
                         graphics.DrawImage(bmpScaled, new Point(0, offset));
                         // Ensures that all drawings buffered are completed.
                         graphics.Flush(FlushIntention.Sync);
@@ -1758,6 +1769,8 @@ public bool PrintSettings()
             catch (Exception error)
             {
                 Console.WriteLine(error.Message);
+                string strCaption = xmlResourceManager.GetMLString("IDS_WINDLDR", "WindLDR");
+                MessageBox.Show(error.Message, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion
@@ -2162,7 +2175,6 @@ public bool PrintSettings()
 
             string strHeaderText = this.FormatHeaderFooterString(graphicsObject, headerAlignment, font, strHeader, actualPageOffset.Left, actualPageOffset.Right);
            
-            strHeaderText = strHeader;
             string[] clinesHeaderText = strHeaderText.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
             SizeF stringSize;
 
@@ -2229,8 +2241,7 @@ public bool PrintSettings()
             // sits inside the area GenerateLadderPagesInfo left for it.
             int footerHeight = (int)GetFooterHeightForLadder(printSettings.Printitems.LadderSettings.PrintZoomFactor);
 
-             string strFooterText = this.FormatHeaderFooterString(graphicsObject, footerAlignment, font, this.ProcessHeaderFooter(printSettings.HeaderAndFooterSettings.Footer), actualPageOffset.Left, actualPageOffset.Right);
-            strFooterText = strFooter; 
+             string strFooterText = this.FormatHeaderFooterString(graphicsObject, footerAlignment, font, strFooter, actualPageOffset.Left, actualPageOffset.Right);
             string[] clinesFooterText = strFooterText.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
             // actualPageOffset.Bottom is the page bottom less the bottom margin, taken from
             // CalculateActualMargins.
