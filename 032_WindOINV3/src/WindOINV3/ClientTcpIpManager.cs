@@ -40,12 +40,13 @@ namespace WindOINV3
             {
                 while (isRunning)
                 {
+                    var bytesFrom = new Byte[BUFFER_SIZE];
+                    var bytesRead = networkStream.Read(bytesFrom, 0, bytesFrom.GetLength(0));
                     lock (WNVManager.SyncObjTCPServerThread)
                     {
-                        var bytesFrom = new Byte[BUFFER_SIZE];
-                        // Every request is handled under the shared server lock, which is also
-                        // held while blocking on Read.
-                        if (networkStream.Read(bytesFrom, 0, bytesFrom.GetLength(0)) > 0)
+                        // Every request is handled under the shared server lock, which is taken
+                        // only after the blocking Read has returned.
+                        if (bytesRead > 0)
                         {
                             // Only the first Read's bytes are taken as one request; a request
                             // split across reads, or two requests in one read, is not reassembled.
@@ -121,7 +122,9 @@ namespace WindOINV3
 
             // Characters 5 and 6 of the request carry the device type as two hex digits, so "1A"
             // selects type 26.
-            byte code = byte.Parse(string.Format("{0}{1}", (char)receivedData[5], (char)receivedData[6]), NumberStyles.HexNumber);
+            byte code;
+            if (!byte.TryParse(string.Format("{0}{1}", (char)receivedData[5], (char)receivedData[6]), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out code))
+                return new List<byte>();
 
             SetSpecifiedDeviceList(code, ref replyCommand);
             return replyCommand;
@@ -155,11 +158,12 @@ namespace WindOINV3
 
             foreach (DEVICE_STRUCT device in listTemp)
             {
-                // Each address is also sent as eight hex characters; when that text is all decimal
-                // digits it is read as decimal and formatted again.
+                // Each address is also sent as eight hex characters. A device not numbered in hex
+                // holds its decimal digits as hex, so its text is read as decimal and formatted again.
                 string addressStr = device.Address.ToString(BYTES_8_FORMAT);
+                DeviceProperty deviceProperty = WindOINV4.TagManager.NV3HelperFunctions.FindDevProperty(device.DeviceID, device.PortNo, out global::Data.Core.Document document);
 
-                if (int.TryParse(addressStr, out tempAddress))
+                if ((deviceProperty == null || deviceProperty.GetGradual() != 16) && int.TryParse(addressStr, out tempAddress))
                     addressStr = string.Format("{0:X8}", tempAddress);
 
                 for (int i = 0; i < addressStr.Length; i++)
