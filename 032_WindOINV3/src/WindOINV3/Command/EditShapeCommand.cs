@@ -151,6 +151,7 @@ namespace WindOINV3.Command
                 }
                 ((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).UpdateComponent(component);
                 WNVManager.Default.DisplayTextForUndoRedo(component);
+                WNVScreenEntityManager.Default.SetPopupScreenFrame(component);
                 if (this.isLineChartKeyButtonEdit)
                 {
                     WNVScreenEntityManager.Default.CheckTextForUndoRedoWhenLineChartGroup((GroupComponent)component);
@@ -259,7 +260,7 @@ namespace WindOINV3.Command
                     WNVScreenEntityManager.Default.SetImagePropertiesForComponent(component);
                 }
                 WNVManager.Default.DisplayTextForUndoRedo(component);
-                // Only Redo refreshes the popup screen frame; Undo does not call this.
+                // Refreshes the popup screen frame; Undo calls this as well.
                 WNVScreenEntityManager.Default.SetPopupScreenFrame(component);
                 // As in Undo, the group count is compared before UpdateComponent replaces the
                 // on-screen entry.
