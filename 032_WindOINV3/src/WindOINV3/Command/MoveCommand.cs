@@ -469,8 +469,8 @@ namespace WindOINV3.Command
                 }
 
                 WNVManager.Default.ActiveScreen.DrawSite.SelectedComponentsUpdated = true;
-                // Undo passes the redo-side selected entity. It is kept as it stands.
-                WNVScreenEntityManager.Default.NotifyObservers(true, true, selectedComponentsForPopupFrameForUndo, sizeForCDCListForUndo, selectEntityForRedo);
+                // Undo passes the undo-side selected entity.
+                WNVScreenEntityManager.Default.NotifyObservers(true, true, selectedComponentsForPopupFrameForUndo, sizeForCDCListForUndo, selectEntityForUndo);
             }
         }
 
