@@ -214,9 +214,9 @@ namespace WindOINV3.DialogEventHandlers
                     aBMicro800SelectControllerDlg.lblExpansionModules.Visible = true;
                     aBMicro800SelectControllerDlg.cmbExpansionModules1.Visible = true;
                     // Re-runs the cascade from the highest visible slot within the new slot count
-                    // (excluding slot 0) to hide or reveal following slots; e.g. with
-                    // ExpansionSlot 3 only slots 2 and 1 are checked.
-                    for (int i = selectedControllerInfo.ExpansionSlot - 1; i > 0; i--)
+                    // (including slot 0) to hide or reveal following slots; e.g. with
+                    // ExpansionSlot 3 slots 2, 1 and 0 are checked.
+                    for (int i = selectedControllerInfo.ExpansionSlot - 1; i >= 0; i--)
                     {
                         if (expansionModules[i].Visible)
                         {
