@@ -365,7 +365,7 @@ namespace WindOINV3.DialogEventHandlers
                 // Update the image ID for group component key button
                 this.UpdateImageIDForGroupComponentKeyButton(ref this.selectedComponent);
 
-                this.selectedComponent.partDataCDC.IsOkButtonClickedOnDialog = true;
+                this.selectedComponent.partDataCDC.IsOkButtonClickedOnDialog = false;
 
                 // While an in-cell editor is open, OK only closes it and moves to the next row;
                 // the user has to press OK again to apply.
@@ -376,7 +376,7 @@ namespace WindOINV3.DialogEventHandlers
 
                     // press return to move next cell
                     if (this.optionPropertiesTabPage.dgvSetting.CurrentCell != null &&
-                        this.optionPropertiesTabPage.dgvSetting.CurrentCell.RowIndex <
+                        this.optionPropertiesTabPage.dgvSetting.CurrentCell.RowIndex + 1 <
                     this.optionPropertiesTabPage.dgvSetting.Rows.Count)
                     {
                         this.optionPropertiesTabPage.dgvSetting.CurrentCell =
@@ -445,6 +445,7 @@ namespace WindOINV3.DialogEventHandlers
 
                     if (IsValid && IsAllValid)
                     {
+                        selectedComponent.LayerOrder = this.GetFrontLayerForOptionTab();
                         if (this.alarmListDisplayCDC_LocalCopy.MessageSetting == eMessageSetting.E_NEW_MESSAGE_LIST)
                         {
                             // Text IDs are 1-based while the message table is 0-based, hence the
@@ -2064,6 +2065,7 @@ namespace WindOINV3.DialogEventHandlers
                 IsInsertButtonPressed = true;
                 var gvDialogSettings = this.alarmListPropertiesListTabPage.dgvBlockSetting;
                 String deviceName = OpenIndividualSettingsDialog();
+                IsInsertButtonPressed = false;
                 // A null list means the settings dialog returned nothing, so no insert is made.
                 if (this.lstAlarmlist != null)
 
@@ -2095,8 +2097,8 @@ namespace WindOINV3.DialogEventHandlers
                     this.RefreshBlockSettingsGrid(rowindex);
                     SetEnabilityOfInsertButton(rowindex);
                     SetEnabilityOfDeleteButton(rowindex);
-                    // Reset only on success; if the dialog returns no data the flag stays set for
-                    // the next edit.
+                    // The flag was already cleared once the dialog closed, so a cancelled insert
+                    // does not affect the next edit.
                     IsInsertButtonPressed = false;
                 }
             }
@@ -2167,6 +2169,7 @@ namespace WindOINV3.DialogEventHandlers
                         individualSettingsChannelData.Add(row_num + 1, UpdateMessageNo(dicIndividualSettingsChannelDataCopy[row_num], row_num));
                 }
             }
+            this.alarmListDisplayCDC_LocalCopy.AlarmListChannel = individualSettingsChannelData;
         }
 
         private void DecreaseKey(int rowindex)
@@ -2190,6 +2193,7 @@ namespace WindOINV3.DialogEventHandlers
                             individualSettingsChannelData.Add(row_num + 1, UpdateMessageNo(dicIndividualSettingsChannelDataCopy[row_num + 2], row_num));
                     }
                 }
+                this.alarmListDisplayCDC_LocalCopy.AlarmListChannel = individualSettingsChannelData;
             }
         }
 
@@ -3019,7 +3023,7 @@ namespace WindOINV3.DialogEventHandlers
             bool flag = true;
             // The selection is saved and restored because creating a screen can change the active
             // screen's selected entity.
-            this.currentSelectedEntity = (DrawGroupComponent)WNVManager.Default.ActiveScreen.SelectedEntity;
+            this.currentSelectedEntity = (DrawComponent)WNVManager.Default.ActiveScreen.SelectedEntity;
             // These shared manager fields pass the number and title to the new-screen dialog; they
             // are reset afterwards.
             WNVScreenEntityManager.Default.IsInvokedScreenPropFromPropertyDlg = true;
@@ -3098,7 +3102,6 @@ namespace WindOINV3.DialogEventHandlers
                 // stored with number 0 and an empty title.
                 this.alarmListDisplayCDC_LocalCopy.ScreenNoSettingMethodInfoStruct.Add(new AlarmListDisplayCDC.ScreenNOSettingMethod((UInt32)(rowIndex + 1), screenNo, title));
             }
-            selectedComponent.LayerOrder = this.GetFrontLayerForOptionTab();
         }
 
         /// <summary>
