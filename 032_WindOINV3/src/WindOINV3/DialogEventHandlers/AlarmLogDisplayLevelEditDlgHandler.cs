@@ -180,7 +180,8 @@ namespace WindOINV3.DialogEventHandlers
             alarmLogEditDialog.lblAlarmCon.ForeColor = GetTextColor(alarmLogEditDialog.clrConText, TMCIDLst[AlarmLogDisplayItemForTMC.ConTxtID]);
             alarmLogEditDialog.lblAlarmCon.BackColor = AlarmLevelCDC_Clone.ConBackGroundColor.Name == "0" ? PlateColor : alarmLogEditDialog.clrConBackGround.SelectedColor;
 
-            IsSameLst_Clone.ForEach(u => u = false);
+            for (int i = 0; i < IsSameLst_Clone.Count; i++)
+                IsSameLst_Clone[i] = false;
         }
 
         /// <summary>
