@@ -756,7 +756,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Both radios raise this event on a switch. Either handler may run last, so each one
             // sets the full control state. disableFlag false keeps the values the user typed.
-            EnableDisableControls(false, false);
+            EnableDisableControls(individualSettingsAlarmLogDialog.radioEnable.Checked, false);
         }
 
         /// <summary>
@@ -766,7 +766,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="e">The event arguments</param>
         private void radioEnable_CheckValueChanged(object sender, EventArgs e)
         {
-            EnableDisableControls(true, false);
+            EnableDisableControls(individualSettingsAlarmLogDialog.radioEnable.Checked, false);
         }
 
         /// <summary>
