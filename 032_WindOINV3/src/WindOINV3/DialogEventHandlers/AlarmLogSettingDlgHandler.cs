@@ -981,6 +981,7 @@ namespace WindOINV3.DialogEventHandlers
                     for (int channels = 0; channels < 16; channels++)
                     {
                         currentAlarmLog = (blocks * 16) + channels;
+                        textIDChanged = false;
                         AlarmLogChannelCDC alarmLogChannelCDCRes = alarmLogChannelCDC_LocalCopy[currentAlarmLog];
                         #region settingCdcValues
 
@@ -1400,9 +1401,9 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (devAdrs.Length == 1)
                 {
-                    // The block's first row is found by dividing by the sub-channel count. The
-                    // block is not expanded into bits if that row is an DRAVEVIO tag.
-                    int deviceIndex = index / alarmLogSettingCDC.MaxAlarmSubChannels;    //For master device
+                    // The block's first row is found by dividing by the sub-channel count and
+                    // multiplying back. The block is not expanded into bits if that row is an DRAVEVIO tag.
+                    int deviceIndex = (index / alarmLogSettingCDC.MaxAlarmSubChannels) * alarmLogSettingCDC.MaxAlarmSubChannels;    //For master device
                     if (!string.IsNullOrEmpty(deviceNameList[deviceIndex]) &&
                         NV3HelperFunctions.IsDRAVEVIOString(deviceNameList[deviceIndex]))
                     {
@@ -1699,6 +1700,7 @@ namespace WindOINV3.DialogEventHandlers
                             alarmLogSettingDlg.ingLevel.Value = Convert.ToInt32(this.alarmLogSettingDlg.listViewSettings.SelectedItems[0].SubItems[index].Text);
                             alarmLogSettingDlg.ingLevel.Visible = true;
                             alarmLogSettingDlg.ingLevel.BringToFront();
+                            alarmLogSettingDlg.ingLevel.LostFocus -= new EventHandler(IngLevel_LostFocus);
                             alarmLogSettingDlg.ingLevel.LostFocus += new EventHandler(IngLevel_LostFocus);
                             alarmLogSettingDlg.ingLevel.Focus();
                         }
