@@ -59,10 +59,9 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 else if (alarmLogTabPage.combTime.SelectedIndex == 1)
                 {
-                    // The grid cell shows 10 but the stored width is 12, so in this one case the
-                    // preview and the saved value differ.
-                    alarmLogTabPage.dgvShowItemsDetails.Rows[1].Cells["Recovery Time"].Value = 10.ToString() + " " + strFigurUnit;
-                    lstSettinglistView[2].WidthOfColumn = 12;
+                    // HH/MM/SS with no date is 9 wide, in both the grid cell and the stored width.
+                    alarmLogTabPage.dgvShowItemsDetails.Rows[1].Cells["Recovery Time"].Value = 9.ToString() + " " + strFigurUnit;
+                    lstSettinglistView[2].WidthOfColumn = 9;
                 }
                 else if (alarmLogTabPage.combTime.SelectedIndex == 2)
                 {
