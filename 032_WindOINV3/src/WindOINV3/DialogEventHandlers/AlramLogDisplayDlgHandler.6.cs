@@ -597,19 +597,19 @@ namespace WindOINV3.DialogEventHandlers
             levCDC.OccBackGroundColor = temColorPicker.SelectedColor;
             // Cells 4, 7 and 10 hold the flash choice for Occ, Rec and Con. The comparison is by
             // reference, so only the exact FlashY instance matches.
-            levCDC.OccBlink = row.Cells[4].Value == (object)this.FlashY ? AlarmFlash.NO : AlarmFlash.YES;
+            levCDC.OccBlink = row.Cells[4].Value == (object)this.FlashY ? AlarmFlash.On : AlarmFlash.OFF;
 
             temColorPicker = GetColorPicker("clrLevel" + (level + 1).ToString() + "RecTxt");
             levCDC.RecTextColor = temColorPicker.SelectedColor;
             temColorPicker = GetColorPicker("clrLevel" + (level + 1).ToString() + "RecBg");
             levCDC.RecBackGroundColor = temColorPicker.SelectedColor;
-            levCDC.RecBlink = row.Cells[7].Value == (object)this.FlashY ? AlarmFlash.NO : AlarmFlash.YES;
+            levCDC.RecBlink = row.Cells[7].Value == (object)this.FlashY ? AlarmFlash.On : AlarmFlash.OFF;
 
             temColorPicker = GetColorPicker("clrLevel" + (level + 1).ToString() + "ConTxt");
             levCDC.ConTextColor = temColorPicker.SelectedColor;
             temColorPicker = GetColorPicker("clrLevel" + (level + 1).ToString() + "ConBg");
             levCDC.ConBackGroundColor = temColorPicker.SelectedColor;
-            levCDC.ConBlink = row.Cells[10].Value == (object)this.FlashY ? AlarmFlash.NO : AlarmFlash.YES;
+            levCDC.ConBlink = row.Cells[10].Value == (object)this.FlashY ? AlarmFlash.On : AlarmFlash.OFF;
         }
 
         /// <summary>

@@ -266,7 +266,7 @@ namespace WindOINV3.DialogEventHandlers
                             GetColorPicker("clrLevel" + tempStr + "OccBg").SelectedColor = alarmLogDisplayLevelCDC.OccBackGroundColor;
                     }
                     if (isSameLstOfCDCExceptSelectedLevel[3])
-                        formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[4].Value = (alarmLogDisplayLevelCDC.OccBlink == AlarmFlash.On) ? FlashY : FlashN;
+                        formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[4].Value = (alarmLogDisplayLevelCDC.OccBlink == AlarmFlash.AlarmFlash_Y) ? FlashY : FlashN;
 
                     if (isSameLstOfCDCExceptSelectedLevel[4])
                         GetColorPicker("clrLevel" + tempStr + "RecTxt").SelectedColor = alarmLogDisplayLevelCDC.RecTextColor;
@@ -278,7 +278,7 @@ namespace WindOINV3.DialogEventHandlers
                             GetColorPicker("clrLevel" + tempStr + "RecBg").SelectedColor = alarmLogDisplayLevelCDC.RecBackGroundColor;
                     }
                     if (isSameLstOfCDCExceptSelectedLevel[6])
-                        formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[7].Value = (alarmLogDisplayLevelCDC.RecBlink == AlarmFlash.On) ? FlashY : FlashN;
+                        formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[7].Value = (alarmLogDisplayLevelCDC.RecBlink == AlarmFlash.AlarmFlash_Y) ? FlashY : FlashN;
 
                     if (isSameLstOfCDCExceptSelectedLevel[7])
                         GetColorPicker("clrLevel" + tempStr + "ConTxt").SelectedColor = alarmLogDisplayLevelCDC.ConTextColor;
@@ -290,7 +290,7 @@ namespace WindOINV3.DialogEventHandlers
                             GetColorPicker("clrLevel" + tempStr + "ConBg").SelectedColor = alarmLogDisplayLevelCDC.ConBackGroundColor;
                     }
                     if (isSameLstOfCDCExceptSelectedLevel[9])
-                        formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[10].Value = (alarmLogDisplayLevelCDC.ConBlink == AlarmFlash.On) ? FlashY : FlashN;
+                        formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[10].Value = (alarmLogDisplayLevelCDC.ConBlink == AlarmFlash.AlarmFlash_Y) ? FlashY : FlashN;
                 }
                 #endregion
             }
