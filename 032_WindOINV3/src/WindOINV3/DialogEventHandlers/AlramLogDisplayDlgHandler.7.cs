@@ -453,7 +453,10 @@ namespace WindOINV3.DialogEventHandlers
 
                                 if (thIndexTitle.Title != string.Empty)
                                 {
-                                    e.Graphics.DrawString(thIndexTitle.Title, e.CellStyle.Font, new SolidBrush(e.CellStyle.ForeColor), leftOfDg + leftTitleStr, topOfDg + topTitleStr, StringFormat.GenericDefault);
+                                    using (Brush titleBrush = new SolidBrush(e.CellStyle.ForeColor))
+                                    {
+                                        e.Graphics.DrawString(thIndexTitle.Title, e.CellStyle.Font, titleBrush, leftOfDg + leftTitleStr, topOfDg + topTitleStr, StringFormat.GenericDefault);
+                                    }
                                 }
 
                                 vLineIndex = 0;
@@ -472,7 +475,10 @@ namespace WindOINV3.DialogEventHandlers
 
                                     if (strTitleTemp != string.Empty)
                                     {
-                                        e.Graphics.DrawString(strTitleTemp, e.CellStyle.Font, new SolidBrush(e.CellStyle.ForeColor), leftOfDg + vLineIndex + leftTitleStr, topOfDg + heightOfDg / 2 + topTitleStr, StringFormat.GenericDefault);
+                                        using (Brush subTitleBrush = new SolidBrush(e.CellStyle.ForeColor))
+                                        {
+                                            e.Graphics.DrawString(strTitleTemp, e.CellStyle.Font, subTitleBrush, leftOfDg + vLineIndex + leftTitleStr, topOfDg + heightOfDg / 2 + topTitleStr, StringFormat.GenericDefault);
+                                        }
                                     }
                                     vLineIndex += senderGrid.Columns[i].Width;
                                 }
