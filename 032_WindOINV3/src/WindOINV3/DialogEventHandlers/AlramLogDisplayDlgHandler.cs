@@ -405,10 +405,9 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (e.KeyData == System.Windows.Forms.Keys.Return || ((e.KeyData == System.Windows.Forms.Keys.Right) && (alarmLogTabPage.txtgrid.SelectionStart == alarmLogTabPage.txtgrid.TextLength) && (alarmLogTabPage.txtgrid.SelectionLength == 0) || (e.KeyData == System.Windows.Forms.Keys.Left) && (alarmLogTabPage.txtgrid.SelectionStart == 0) && (alarmLogTabPage.txtgrid.SelectionLength == 0) || (e.KeyData == System.Windows.Forms.Keys.Up) || (e.KeyData == System.Windows.Forms.Keys.Down)))
             {
-                // If the grid has lost its selection, the stored column of row 0 is reselected and
-                // the stored index is reset to -1; this expects a column to have been stored,
-                // because an index of -1 would throw.
-                if (alarmLogTabPage.dgvShowItemsDetails.SelectedCells.Count == 0)
+                // If the grid has lost its selection and a column has been stored, the stored
+                // column of row 0 is reselected and the stored index is reset to -1.
+                if (alarmLogTabPage.dgvShowItemsDetails.SelectedCells.Count == 0 && indexOfSelectedCell != -1)
                 {
                     alarmLogTabPage.dgvShowItemsDetails.Rows[0].Cells[indexOfSelectedCell].Selected = true;
                     indexOfSelectedCell = -1;
