@@ -590,6 +590,10 @@ namespace WindOINV3.DialogEventHandlers
                 Brush brushColor = Helper.GetBrushAccordingToColor(Color.Black, Color.White, ePattern.E_FORE100, rectPatternBackGround, objPath);
                 Pen penBorder = new Pen(Color.Black, 1.0f);
                 canvas.FillRectangle(brushColor, rectPatternBackGround);
+                penBorder.Dispose();
+                brushColor.Dispose();
+                objPath.Dispose();
+                canvas.Dispose();
 
                 dgvSettings.Rows[rowIndex].Cells["Pattern"].Value = bmp as Object;
             }
