@@ -221,6 +221,8 @@ namespace WindOINV3.DialogEventHandlers
                 // changes only on OK.
                 IComponent tempcomponent = (PictureComponent)selectedComponent.Clone();
                 SetDialogInformation((PictureComponent)tempcomponent);
+                // The preview registered this picture; OK must not register it again.
+                selectedComponent.PDBitmapCDC.PictureID = pDBitmapCDC_LocalCopy.PictureID;
                 ((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).UpdateComponent(tempcomponent);
                 // Observers are notified so the screen redraws with the previewed component.
                 WNVScreenEntityManager.Default.NotifyObservers(true, false, null, null, null);
