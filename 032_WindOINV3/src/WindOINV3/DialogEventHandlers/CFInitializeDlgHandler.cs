@@ -74,15 +74,15 @@ namespace WindOINV3.DialogEventHandlers
            CFInitializeDlg.cbOperationLogData.Enabled = false;
            CFInitializeDlg.cbRecipeFiles.Enabled = false;
            CFInitializeDlg.cbProject.Enabled = false;
-           if ((m_pCommunicationCDC.m_eOIType == eOIType.TOP_F10) ||
-                (m_pCommunicationCDC.m_eOIType == eOIType.TOP_F20) ||
-                (m_pCommunicationCDC.m_eOIType == eOIType.NT20S))
-           {
-             CFInitializeDlg.cbPLCProgram.Enabled = false;
-             CFInitializeDlg.cbPictureFiles.Enabled = false;
-             CFInitializeDlg.cbSoundFiles.Enabled = false;
-           }
            CFInitializeDlg.cbMovieFiles.Enabled = m_pCommunicationCDC.m_eOIType == eOIType.NxSeries_700;
+         }
+         if ((m_pCommunicationCDC.m_eOIType == eOIType.TOP_F10) ||
+              (m_pCommunicationCDC.m_eOIType == eOIType.TOP_F20) ||
+              (m_pCommunicationCDC.m_eOIType == eOIType.NT20S))
+         {
+           CFInitializeDlg.cbPLCProgram.Enabled = false;
+           CFInitializeDlg.cbPictureFiles.Enabled = false;
+           CFInitializeDlg.cbSoundFiles.Enabled = false;
          }
        }
        /// <summary>
@@ -97,7 +97,7 @@ namespace WindOINV3.DialogEventHandlers
             CFInitializeDlg.cbMovieFiles.CheckedChanged += cbCommon_CheckedChanged;
             CFInitializeDlg.cbOperationLogData.CheckedChanged += cbCommon_CheckedChanged;
             CFInitializeDlg.cbPictureFiles.CheckedChanged += cbCommon_CheckedChanged;
-            CFInitializeDlg.cbPictureFiles.CheckedChanged += cbCommon_CheckedChanged;
+            CFInitializeDlg.cbProject.CheckedChanged += cbCommon_CheckedChanged;
             CFInitializeDlg.cbPLCProgram.CheckedChanged += cbCommon_CheckedChanged;
             CFInitializeDlg.cbRecipeFiles.CheckedChanged += cbCommon_CheckedChanged;
             CFInitializeDlg.cdScreenShotData.CheckedChanged += cbCommon_CheckedChanged;
@@ -115,7 +115,7 @@ namespace WindOINV3.DialogEventHandlers
            || CFInitializeDlg.cbMovieFiles.Checked
            || CFInitializeDlg.cbOperationLogData.Checked
            || CFInitializeDlg.cbPictureFiles.Checked
-           || CFInitializeDlg.cbPictureFiles.Checked
+           || CFInitializeDlg.cbProject.Checked
            || CFInitializeDlg.cbPLCProgram.Checked
            || CFInitializeDlg.cbRecipeFiles.Checked
            || CFInitializeDlg.cdScreenShotData.Checked
@@ -161,7 +161,7 @@ namespace WindOINV3.DialogEventHandlers
              m_pCommunicationCDC.m_CFInitializeData.m_bSoundData = CFInitializeDlg.cbSoundFiles.Checked;
              m_pCommunicationCDC.m_CFInitializeData.m_bPLCLadderData = CFInitializeDlg.cbPLCProgram.Checked;
            }
-           if (m_eOIType != eOIType.NxSeries_700)
+           if (m_eOIType == eOIType.NxSeries_700)
            {
              m_pCommunicationCDC.m_CFInitializeData.m_bMovieFilesData = CFInitializeDlg.cbMovieFiles.Checked;
            }
