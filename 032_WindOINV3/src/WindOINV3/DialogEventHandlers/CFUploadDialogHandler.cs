@@ -168,12 +168,14 @@ namespace WindOINV3.DialogEventHandlers
        /// <param name="e">arguments</param>
       private void btnBrowse_Click(object sender, EventArgs e)
       {
-        FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
+        using (FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog())
+        {
         if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
         {
           // A backslash is appended to the chosen folder. The OK handler checks for a trailing
           // backslash first and does not add a second one.
           CFUploadDlg.txtPath.Text = folderBrowserDialog.SelectedPath + "\\";
+        }
         }
       }
     }
