@@ -554,10 +554,9 @@ namespace WindOINV3.DialogEventHandlers
                     // The caret is moved back by the number of removed characters, so typing "12X"
                     // at the end with X dropped gives LengthDif 1 and the caret goes from 3 to 2,
                     // right after "12". If the removed characters lie after the caret the result
-                    // can be negative, and assigning a negative SelectionStart throws and is
-                    // logged.
+                    // would be negative, so it is kept at zero or above.
                     LengthDif = txt.Text.Length - tmpTxt.Length;
-                    caretPos = txt.SelectionStart - LengthDif;
+                    caretPos = Math.Max(0, txt.SelectionStart - LengthDif);
                     txt.Text = tmpTxt;
                     txt.SelectionStart = caretPos;
                 }
