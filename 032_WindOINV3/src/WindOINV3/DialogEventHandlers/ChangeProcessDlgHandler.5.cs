@@ -499,14 +499,16 @@ namespace WindOINV3.DialogEventHandlers
         {
             // A throwaway combo box is filled the same way as the dialog's font list, so the index
             // resolves to the same font name. An index past the end gives an empty string.
-            DevComponents.DotNetBar.Controls.ComboBoxEx cboTemp = new DevComponents.DotNetBar.Controls.ComboBoxEx();
-            ConfigurationDataBase.Default.InitialFontComboBox(cboTemp, entityType);
-            if (cboTemp.Items.Count <= fontIndex)
+            using (DevComponents.DotNetBar.Controls.ComboBoxEx cboTemp = new DevComponents.DotNetBar.Controls.ComboBoxEx())
             {
-                return string.Empty;
-            }
+                ConfigurationDataBase.Default.InitialFontComboBox(cboTemp, entityType);
+                if (cboTemp.Items.Count <= fontIndex)
+                {
+                    return string.Empty;
+                }
 
-            return cboTemp.Items[fontIndex].ToString();
+                return cboTemp.Items[fontIndex].ToString();
+            }
         }
 
         ///<summary>
