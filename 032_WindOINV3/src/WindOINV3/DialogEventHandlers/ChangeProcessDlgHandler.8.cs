@@ -275,8 +275,8 @@ namespace WindOINV3.DialogEventHandlers
         str1 = sourcePath.Substring(0, 3);
         int startIndex = sourcePath.LastIndexOf('.');
         // Key code 65476 paths have no extension, so the whole remainder counts as the folder. For
-        // the others, LastIndexOf returns -1 when there is no '.', and Substring then throws.
-        str2 = keyButtonCDC.KeyCode != 65476 ? sourcePath.Substring(startIndex, sourcePath.Length - startIndex) : string.Empty;
+        // the others, a path with no '.' is treated the same way.
+        str2 = keyButtonCDC.KeyCode != 65476 && startIndex >= 0 ? sourcePath.Substring(startIndex, sourcePath.Length - startIndex) : string.Empty;
         str3 = sourcePath.Substring(3, sourcePath.Length - 3 - str2.Length);
         if (!string.IsNullOrEmpty(str3))
         {
