@@ -232,7 +232,9 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // A 1x1 bitmap supplies a Graphics object for measuring text only. The graphics is
                 // disposed after the text point is set.
-                Graphics g = Graphics.FromImage(new Bitmap(1, 1));
+                using (Bitmap bmp = new Bitmap(1, 1))
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
                 Size size = ((WNVScreenEntityManager)WNVScreenEntityManager.Default).GetTextSize(
                     g,
                     textComp.TextCDC,
@@ -258,7 +260,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
 
                 textComp.TextCDC.PtTextPoint = new System.Drawing.Point(startX, startY);
-                g.Dispose();
+                }
             }
         }
 
