@@ -117,6 +117,7 @@ namespace WindOINV3.DialogEventHandlers
             InitializeSecurityTab();
             this.SubscribeEvents();
             this.changeSecurityGroupDlg.ShowDialog();
+            this.changeSecurityGroupDlg.Dispose();
         }
 
         /// <summary>
