@@ -850,7 +850,7 @@ namespace WindOINV3.DialogEventHandlers
                         {
                             UpdatePartList();
                         }
-                        ((ShapeComponent)selectedComponent).partDataCDC.ViewMode = eViewMode.Max;
+                        CharacterInputCDC_LocalCopy.ViewMode = eViewMode.Max;
                         // General-tab values are written into the local copy before that copy
                         // replaces the component's data on the next lines.
                         SaveDataOnGeneralTabPage();
