@@ -840,8 +840,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <summary>
         /// The list order depends on the OI type: standard first, then stroke only without outline
         /// fonts, then 7-segment, except on the 150-dot touch type where only the first entry
-        /// exists. An out-of-range index throws and is silently swallowed, leaving the selection
-        /// unset.
+        /// exists. An out-of-range index falls back to the first entry; other errors are logged.
         /// </summary>
         protected void PopulateScaleFontCmbBx(ref DevComponents.DotNetBar.Controls.ComboBoxEx scaleFontCmbBx, byte fontIndex)
         {
@@ -867,10 +866,13 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     scaleFontCmbBx.Items.Add(SevenSegment);
                 }
-                scaleFontCmbBx.SelectedIndex = fontIndex;
+                scaleFontCmbBx.SelectedIndex = fontIndex < scaleFontCmbBx.Items.Count ? fontIndex : 0;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ErrorLogHandler.Instance.AddErrorLog(
+                   new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception),
+                   null);
             }
         }
 
