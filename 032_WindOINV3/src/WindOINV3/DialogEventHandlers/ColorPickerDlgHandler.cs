@@ -24,6 +24,7 @@ namespace WindOINV3.DialogEventHandlers
         private bool isTextbackgroundClrNone;
         private bool isNoneButtonDisplayed;
         private bool isTMCButtonDisplayed;
+        private string colorPickerButtonText;
 
         /// <summary>
         /// Read once as a field initializer, before either constructor body runs.
@@ -112,6 +113,8 @@ namespace WindOINV3.DialogEventHandlers
             MultiLanguage.Default.UpdateStrings(colorPickerDialog);
             this.SubscribeEvents();
             colorPickerDialog.ShowDialog();
+            this.colorPickerButtonText = colorPickerDialog.customColorPicker1.colorPickerButton1.Text;
+            colorPickerDialog.Dispose();
         }
 
         /// <summary>
@@ -138,13 +141,13 @@ namespace WindOINV3.DialogEventHandlers
 
         #endregion Constructors
         /// <summary>
-        /// Detects TMC by comparing the picker button's current text with the TMC label, so it
+        /// Detects TMC by comparing the picker button's text at close with the TMC label, so it
         /// depends on that button showing the label text. It is meaningful after the dialog has
         /// closed.
         /// </summary>
         public bool IsTMCButtonClicked()
         {
-            return colorPickerDialog.customColorPicker1.colorPickerButton1.Text.Equals(TMCCDC.LabelString);
+            return this.colorPickerButtonText.Equals(TMCCDC.LabelString);
         }
 
     }
