@@ -39,6 +39,7 @@ namespace WindOINV3.DialogEventHandlers
             SubscribeEvents();
             LoadHostPortExtenionInformation();
             commDriverExtensionSettingDialog.ShowDialog();
+            commDriverExtensionSettingDialog.Dispose();
         }
         /// <summary>
         /// Load host port extension main data information
