@@ -46,6 +46,7 @@ namespace WindOINV3.DialogEventHandlers
             SubscribeEvents();
             UpdateDialogInformation();
             communicationDriverInformationDialog.ShowDialog();
+            communicationDriverInformationDialog.Dispose();
         }
 
         private void SubscribeEvents()
