@@ -107,8 +107,8 @@ namespace WindOINV3
         public void InitializeCommunicationCDC()
         {
             // The setting is stored in minutes and converted to milliseconds, so 5 becomes 300000.
-            // A missing value is an empty string, which Convert.ToInt32 rejects with an exception.
-            Default.CommunicationCDC.m_dwEthernetPlusTime = Convert.ToInt32(ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "COMMUNICATIONSETTINGS", "Plus Time", string.Empty)) * 60000;
+            // A missing value reads as 0.
+            Default.CommunicationCDC.m_dwEthernetPlusTime = ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "COMMUNICATIONSETTINGS", "Plus Time", 0) * 60000;
         }
 
         public ImeMode GetImeModeFromAutoChangeIME()

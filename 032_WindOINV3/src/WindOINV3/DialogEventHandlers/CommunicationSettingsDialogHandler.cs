@@ -59,9 +59,8 @@ namespace WindOINV3.DialogEventHandlers
             {
                 communicationSettingsDialog.rbUSB.Checked = true;
             }
-            // Convert.ToInt32 throws if "Plus Time" is missing or not numeric, and nothing here
-            // catches it.
-            communicationSettingsDialog.ipTimeOut.Value = Convert.ToInt32(ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "COMMUNICATIONSETTINGS", "Plus Time", string.Empty));
+            // A missing "Plus Time" reads as 0, as in ConfigurationDataBase.GetCommunicationSettings.
+            communicationSettingsDialog.ipTimeOut.Value = ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "COMMUNICATIONSETTINGS", "Plus Time", 0);
             if (ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "COMMUNICATIONSETTINGS", "Communicate With", string.Empty) == "0")
             {
                 communicationSettingsDialog.rbFT1A.Checked = true;
@@ -143,6 +142,7 @@ namespace WindOINV3.DialogEventHandlers
                         width = newWidth;
                     }
                 }
+                g.Dispose();
                 senderComboBox.DropDownWidth = width;
             }
             catch (Exception ex)
