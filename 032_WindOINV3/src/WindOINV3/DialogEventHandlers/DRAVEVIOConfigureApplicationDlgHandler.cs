@@ -42,9 +42,8 @@ namespace WindOINV3.DialogEventHandlers
         /// <summary>
         /// Character whitelist for typed names. It admits 0x20-0x22, 0x25-0x29, the comma, digits,
         /// 0x3B-0x5A, the backslash, 0x5E-0x7F and backspace, so it excludes '#', '$', '*', '+',
-        /// '-', '.', '/', ':', '[', ']' and lowercase letters below '^'. IsValidChar uses the
-        /// numeric constants above instead and admits a different set, so typed and imported names
-        /// are filtered differently.
+        /// '-', '.', '/', ':', '[', ']' and lowercase letters below '^'. IsValidChar applies the
+        /// same check, so typed and imported names are filtered alike.
         /// </summary>
         private const string ACCEPT_CHAR = "[\\x20-\\x22]|[\\x25-\\x29]|[\\x30-\\x39]|[\\x3B-\\x5A]|[\\x5E-\\x7F]|[\\x5C]|[\\x08]|[\\x2C]" ;
         private const int maxID = 255;
@@ -347,11 +346,8 @@ namespace WindOINV3.DialogEventHandlers
         private bool IsValidChar(char c)
         {
             bool result = false;
-            // A character is accepted if it falls in 32-45 (space to '-'), 48-57 (digits), 59-90
-            // (';' to 'Z'), 94-127 ('^' to DEL), or is backspace or backslash. The digit range is
-            // tested twice, which has no effect.
-            if ((c >= spaceASCII && c <= minusASCII) || (c >= zeroASCII && c <= nineASCII) || (c >= zeroASCII && c <= nineASCII) ||
-                (c >= semiASCII && c <= zASCII) || (c >= arrowASCII && c <= delASCII) || c == backASCII || c == bkslashASCII)
+            // A character is accepted if it passes the same ACCEPT_CHAR check as typed names.
+            if (!WNVHelperFunction.IsInvalidCharacter(c, ACCEPT_CHAR))
             {
                 result = true;
             }
@@ -379,8 +375,7 @@ namespace WindOINV3.DialogEventHandlers
                     Dictionary<string, string> allSettedName = GetAllSettedNameInGridView();
                     bool doUpdateALL = false;
                     // i is the 1-based line number in the de-duplicated list, used in error
-                    // messages. Lines that are skipped with No still increment it because continue
-                    // bypasses the i++.
+                    // messages. Lines that are skipped with No still increment it before continue.
                     int i = 1;
                     string no = string.Empty;
                     string newName;
@@ -429,8 +424,8 @@ namespace WindOINV3.DialogEventHandlers
                                     }
                                     else if (confirmResult == ConfirmationDialogBoxResult.No)
                                     {
-                                        // No skips this line and continues with the next, without
-                                        // incrementing i.
+                                        // No skips this line and continues with the next.
+                                        i++;
                                         continue;
                                     }
                                     else if (confirmResult == ConfirmationDialogBoxResult.Cancel)
@@ -450,7 +445,7 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                             }
                         }
-                        else if (txtValidation == NameNumberValidation.Number)
+                        else if (txtValidation == NameNumberValidation.Number || txtValidation == NameNumberValidation.Both)
                         {
                             message = string.Format(XMLResourceManager.Default.GetMLString("WNV_DRAVEVIO_INVALID_NO_MSG_50"), i);
                             MessageBox.Show(message, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -484,7 +479,7 @@ namespace WindOINV3.DialogEventHandlers
             List<string> lines = new List<string>();
             // OpenOrCreate creates an empty file if the path does not exist, so a missing file
             // produces zero lines rather than an exception.
-            using (FileStream fsSource = new FileStream(path, FileMode.OpenOrCreate))
+            using (FileStream fsSource = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Read))
             {
                 // Files are read as UTF-16 LE, the same encoding BtnExport_Click writes. Any
                 // byte-order mark present is detected by StreamReader.
@@ -542,7 +537,7 @@ namespace WindOINV3.DialogEventHandlers
                     // textNo is set only when the number is valid. On failure the caller keeps the
                     // previous line's number, but it never uses that value because the line is
                     // rejected.
-                    textNo = no;
+                    textNo = value.ToString();
                 }
             }
             else
@@ -554,10 +549,9 @@ namespace WindOINV3.DialogEventHandlers
             // that row, unless an empty value already matches through ContainsValue.
             if (!string.IsNullOrEmpty(name))
             {
-                name = name.Trim();
-                // The leading-digit check runs after Trim and before invalid characters are
-                // stripped. For example, "#1abc" passes, but after stripping it becomes "1abc",
-                // which starts with a digit.
+                name = this.FormatAppName(name).Trim();
+                // The leading-digit check runs after invalid characters are stripped and the
+                // result is trimmed. For example, "#1abc" becomes "1abc", which starts with a digit.
                 if (beginsNumber.IsMatch(name))
                 {
                     validName = false;
@@ -649,8 +643,8 @@ namespace WindOINV3.DialogEventHandlers
             Dictionary<string, string> allSettedName = new Dictionary<string, string>();
             foreach (DataGridViewRow row in dravevioConfigureApplicationDialog.dataGridView.Rows)
             {
-                // Keys are the number-column strings, so lookups must use the same decimal form. A
-                // file entry of "007" will not match the key "7".
+                // Keys are the number-column strings, so lookups must use the same decimal form.
+                // GetTxtValidation normalises a file entry such as "007" to "7".
                 string name = dravevioConfigureApplicationDialog.dataGridView.Rows[row.Index].Cells[nameColumn].Value.ToString();
                 string number = dravevioConfigureApplicationDialog.dataGridView.Rows[row.Index].Cells[numberColumn].Value.ToString();
                 if (!string.IsNullOrEmpty(name))
