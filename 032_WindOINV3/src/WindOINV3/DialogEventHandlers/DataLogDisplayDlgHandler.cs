@@ -523,6 +523,12 @@ namespace WindOINV3.DialogEventHandlers
 		/// </summary>
 		private void SetColumnWidthNumericalUpDown(DataGridView dgv, int rowIndex, int columnIndex)
 		{
+			if (numUpdownForGrid != null)
+			{
+				numUpdownForGrid.Leave -= NumUpDownChannelNo_Leave;
+				dgv.Controls.Remove(numUpdownForGrid);
+				numUpdownForGrid.Dispose();
+			}
 			numUpdownForGrid = new IntegerInput();
 			numUpdownForGrid.MinValue = 0;
 			// The editor is a child of the grid and is positioned on the cell's display rectangle,
@@ -1560,9 +1566,9 @@ namespace WindOINV3.DialogEventHandlers
 				// The OFF image ID is compared with the value stored when the dialog opened; a
 				// different image marks a stand-alone part as user-changed, and the flag is never
 				// cleared here.
-				if (selectedComponent is DataLogDisplayComponent && !selectedComponent.partDataCDC.IsUserChanged && orginalOFFImageID != selectedComponent.partDataCDC.OFFImageID)
+				if (selectedComponent is DataLogDisplayComponent && !dataLogDisplayCDC_LocalCopy.IsUserChanged && orginalOFFImageID != dataLogDisplayCDC_LocalCopy.OFFImageID)
 				{
-					selectedComponent.partDataCDC.IsUserChanged = true;
+					dataLogDisplayCDC_LocalCopy.IsUserChanged = true;
 				}
 				// This is the only place where the edited copy replaces the part's data, and the
 				// OK flag is set after it. Init clears that flag, so it stays false if the dialog
