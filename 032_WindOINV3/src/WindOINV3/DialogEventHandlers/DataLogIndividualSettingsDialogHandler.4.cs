@@ -575,7 +575,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.checkMultiDataArray[5] = true;
                 if (!this.checkMultiDataArray[6] && (!object.Equals((object)this.strArray1.DisplayType, (object)this.strArray2.DisplayType)))
                     this.checkMultiDataArray[6] = true;
-                if (!this.checkMultiDataArray[7] && (!object.Equals((object)this.strArray1.Datatype, (object)this.strArray2.Datatype)))
+                if (!object.Equals((object)this.strArray1.Datatype, (object)this.strArray2.Datatype))
                 {
                     this.checkMultiDataArray[7] = true;
                     // Rows differ in Datatype. The result stays true only if neither the reference
