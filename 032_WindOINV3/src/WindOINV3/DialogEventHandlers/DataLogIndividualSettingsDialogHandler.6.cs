@@ -151,9 +151,9 @@ namespace WindOINV3.DialogEventHandlers
                 int dif = dataLogIndividualSettingDlg.txtChannelName.Text.Length - text.Length;
                 dataLogIndividualSettingDlg.txtChannelName.Text = text;
                 // If the removed breaks lay after the caret, position - dif can fall below the
-                // caret's true place, and it can go negative; any exception is logged by the catch
-                // below.
-                dataLogIndividualSettingDlg.txtChannelName.Select(position - dif, 0);
+                // caret's true place, so it is kept from going below zero; any exception is logged
+                // by the catch below.
+                dataLogIndividualSettingDlg.txtChannelName.Select(Math.Max(0, position - dif), 0);
                 dataLogIndividualSettingDlg.txtChannelName.ScrollToCaret();
                 dataLogIndividualSettingDlg.txtChannelName.TextChanged += new EventHandler(txtChannelName_TextChanged);
             }
