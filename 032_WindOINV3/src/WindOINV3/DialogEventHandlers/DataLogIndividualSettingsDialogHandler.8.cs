@@ -180,9 +180,9 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // Device radio button condition checked
                     channelDataCDC.CopyTriggerConditionValue = eCopyTriggerCondition.E_TRIGER_DEVICE;
-                    WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(dataLogIndividualSettingDlg.txtBoxTriggerDevice.Text);
-                    channelDataCDC.BatchTriggerDeviceName =
-                        NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogIndividualSettingDlg.txtBoxTriggerDevice.Text);
+                    WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(dataLogIndividualSettingDlg.txtBoxDevice_TriggerCondition.Text);
+                    channelDataCDC.TriggerConditionDeviceName =
+                        NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogIndividualSettingDlg.txtBoxDevice_TriggerCondition.Text);
                 }
             }
         }
