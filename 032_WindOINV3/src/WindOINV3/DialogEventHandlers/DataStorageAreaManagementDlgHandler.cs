@@ -56,6 +56,11 @@ namespace WindOINV3.DialogEventHandlers
         /// Remaining memory of free space.
         /// </summary>
         private int m_RemainingFreeSpace;
+
+        /// <summary>
+        /// Set while the Default button assigns the defaults, so UpdateValues waits for all five.
+        /// </summary>
+        private bool m_isSettingDefaults;
         #endregion
 
         #region Constructor
@@ -234,6 +239,8 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void UpdateValues(string integerInputName)
         {
+            if (m_isSettingDefaults)
+                return;
             // Free space must be current before any limit is computed, because every limit is
             // derived from it.
             ComputeRemainingMemory();
@@ -378,14 +385,22 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="e">Holds the event arguments.</param>
         private void btnDefault_Click(object sender, EventArgs e)
         {
-            // Each assignment may raise ValueChanged, and those partial updates skip the edited
-            // control. The call with an empty name then recomputes every limit from the full set
-            // of defaults.
+            // Each maximum is opened to its configured limit just before its default is assigned,
+            // and UpdateValues waits until all five are set, so no default is clamped by limits
+            // derived from the other areas' old sizes. The call with an empty name then
+            // recomputes every limit from the full set of defaults.
+            m_isSettingDefaults = true;
+            m_dataStorageAreaManagementDlg.intInputAL.MaxValue = DataStorageAreaManagementValues.Instance.MaxLimitAlarmLog;
             m_dataStorageAreaManagementDlg.intInputAL.Value = DataStorageAreaManagementValues.Instance.DefaultValueAlarmLog;
+            m_dataStorageAreaManagementDlg.intInputOl.MaxValue = DataStorageAreaManagementValues.Instance.MaxLimitOperationLog;
             m_dataStorageAreaManagementDlg.intInputOl.Value = DataStorageAreaManagementValues.Instance.DefaultValueOperationLog;
+            m_dataStorageAreaManagementDlg.intInputDL.MaxValue = DataStorageAreaManagementValues.Instance.MaxLimitDataLog;
             m_dataStorageAreaManagementDlg.intInputDL.Value = DataStorageAreaManagementValues.Instance.DefaultValueDataLog;
+            m_dataStorageAreaManagementDlg.intInputLKR.MaxValue = DataStorageAreaManagementValues.Instance.MaxLimitLKR;
             m_dataStorageAreaManagementDlg.intInputLKR.Value = DataStorageAreaManagementValues.Instance.DefaultValueLKR;
+            m_dataStorageAreaManagementDlg.intInputLK.MaxValue = DataStorageAreaManagementValues.Instance.MaxLimitLK;
             m_dataStorageAreaManagementDlg.intInputLK.Value = DataStorageAreaManagementValues.Instance.DefaultValueLK;
+            m_isSettingDefaults = false;
 
             UpdateValues(string.Empty);
         }
