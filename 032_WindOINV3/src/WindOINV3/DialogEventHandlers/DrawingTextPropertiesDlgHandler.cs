@@ -49,9 +49,10 @@ namespace WindOINV3.DialogEventHandlers
 		/// </summary>
 		public DrawingTextPropertiesDlgHandler()
 		{
-			// With no data given, a fresh component is used and there is no actual copy to compare
-			// against on OK.
+			// With no data given, a fresh component is used and its own data is the actual copy
+			// compared against on OK.
 			selectedComponent = new TextComponent(0);
+			textCDC_ActualCopy = selectedComponent.TextCDC;
 			textCDC_LocalCopy = (TextCDC)selectedComponent.TextCDC.Clone();
 
 			Init();
@@ -273,13 +274,6 @@ namespace WindOINV3.DialogEventHandlers
 			// if WS2 1106 verion, the textAreaWidth and textAreaHeight should set init value with the size of text.
 			if (!string.IsNullOrEmpty(textCDC_LocalCopy.Text) || (textCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED))
 			{
-				// The points are read from selectedComponent.TextCDC, not from the local copy. For
-				// a handler made from a TextCDC reference, that is the new default component's
-				// data.
-				this.textCDC_LocalCopy.ptStart = new System.Drawing.Point
-					(selectedComponent.TextCDC.ptStart.X, selectedComponent.TextCDC.ptStart.Y);
-				this.textCDC_LocalCopy.ptEnd = new System.Drawing.Point
-					(selectedComponent.TextCDC.ptEnd.X, selectedComponent.TextCDC.ptEnd.Y);
 				drawingTextPropertiesDialog.useTextAreaWIntInput.Value = this.textCDC_LocalCopy.ptEnd.X -
 					this.textCDC_LocalCopy.ptStart.X + 1;
 				drawingTextPropertiesDialog.useTextAreaHIntInput.Value = this.textCDC_LocalCopy.ptEnd.Y -
