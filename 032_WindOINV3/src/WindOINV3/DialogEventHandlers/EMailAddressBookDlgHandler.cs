@@ -589,7 +589,7 @@ namespace WindOINV3.DialogEventHandlers
                                     // Checking email address and email address
                                     if (emailInfos.Count() != 0 && //  if the email is not null
                                         !string.IsNullOrEmpty(emailInfos[0]) &&  // if the email is not empty
-                                        CDC.Helper.GetByteCount(emailInfos[0], Encoding.Unicode) != emailInfos[0].Length &&   //  if email is available for TCE, NV supporting.
+                                        CDC.Helper.GetByteCount(emailInfos[0], Encoding.UTF8) == emailInfos[0].Length &&   //  if email is available for TCE, NV supporting.
                                         emailInfos[0].Length <= 60 &&   //  if email is not large then maximum byte
                                         string.Equals(emailInfos[0], WNVHelperFunction.RegulateTextForEmail(emailInfos[0])) && // if email is valid
                                         (!WindOINV4OptionsCDC.Instance.IsEnableEmailAddressValidation || WNVHelperFunction.IsValidEmailString(emailInfos[0])))  // Only validate the email if the email address validation is enabled
@@ -725,7 +725,11 @@ namespace WindOINV3.DialogEventHandlers
                             {
                                 confirmMsg = string.Format(confirmMessage1, emailAddressBookCDC.EmailAddressList[index].EmailAddress);
                                 confirmTCE.ShowConformationDialog(confirmMsg);
-                                if (confirmTCE.Result != ConfirmationDialogBoxResult.No)
+                                if (confirmTCE.Result == ConfirmationDialogBoxResult.No)
+                                {
+                                    continue;
+                                }
+                                else
                                 {
                                     if (confirmTCE.Result == ConfirmationDialogBoxResult.YesToAll)
                                     {
@@ -1615,7 +1619,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isSucceeded = true;
             string showMesage = string.Empty;
 
-            foreach (EmailSettingsDataRangeCDC setting in emailSettingsCDC_localCopy.EmailSettingsList)
+            foreach (EmailSettingsDataRangeCDC setting in emailSettingsCDC.EmailSettingsList)
             {
                 // Default settings are skipped by this limit.
                 if (!setting.IsDefault)
