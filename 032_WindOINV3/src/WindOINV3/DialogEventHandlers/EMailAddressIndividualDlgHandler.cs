@@ -130,7 +130,7 @@ namespace WindOINV3.DialogEventHandlers
                 emailAddressIndividualDlg.txtComment.Text = newText;
                 // The count is taken over the whole text, so the caret position is exact when
                 // removed characters lie before the caret.
-                emailAddressIndividualDlg.txtComment.Select(selectedStart - deltaLanght, 0);
+                emailAddressIndividualDlg.txtComment.Select(Math.Max(0, selectedStart - deltaLanght), 0);
                 emailAddressIndividualDlg.txtComment.ScrollToCaret();
                 emailAddressIndividualDlg.txtComment.TextChanged += TxtComment_TextChanged;
             }
@@ -154,7 +154,7 @@ namespace WindOINV3.DialogEventHandlers
                 // Caret shift equals the number of characters removed by RegulateTextForEmail.
                 int deltaLength = emailAddressIndividualDlg.txtEmailAddress.Text.Length - newText.Length;
                 this.emailAddressIndividualDlg.txtEmailAddress.Text = newText;
-                emailAddressIndividualDlg.txtEmailAddress.Select(selectedStart- deltaLength, 0);
+                emailAddressIndividualDlg.txtEmailAddress.Select(Math.Max(0, selectedStart- deltaLength), 0);
                 emailAddressIndividualDlg.txtEmailAddress.ScrollToCaret();
                 emailAddressIndividualDlg.txtEmailAddress.TextChanged += TxtEmaiAddress_TextChanged;
             }

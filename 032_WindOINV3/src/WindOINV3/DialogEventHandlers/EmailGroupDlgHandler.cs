@@ -581,7 +581,7 @@ namespace WindOINV3.DialogEventHandlers
                 text = text.Replace("\t", string.Empty);
                 int difference = emailGroupDlg.txtComment.Text.Length - text.Length;
                 emailGroupDlg.txtComment.Text = text;
-                emailGroupDlg.txtComment.Select(selectionStart - difference, 0);
+                emailGroupDlg.txtComment.Select(Math.Max(0, selectionStart - difference), 0);
                 emailGroupDlg.txtComment.ScrollToCaret();
                 emailGroupDlg.txtComment.TextChanged += new EventHandler(TxtComment_TextChanged);
             }
