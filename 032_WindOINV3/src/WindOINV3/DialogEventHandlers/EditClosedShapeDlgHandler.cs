@@ -29,6 +29,8 @@ namespace WindOINV3.DialogEventHandlers
         public EditClosedShapeDialog ClosedShapeDialog;
         private bool _CustomButtonAdded = false;
         private bool isPolygonPreview;
+        private bool isSolidLineType;
+        private bool isLineWidth1;
 
 
         /// <summary>
@@ -162,6 +164,8 @@ namespace WindOINV3.DialogEventHandlers
         private void LoadDialogInformation()
         {
             base.LoadDialogInformation();
+            isLineWidth1 = this.selectedComponent.LinePen.Width == 1f;
+            isSolidLineType = this.selectedClosedComponent.LineStyle == eLineStyle.E_SOLID;
 
             this.ClosedShapeDialog.BackgroundColorPicker.SelectedColor = this.selectedClosedComponent.BackColor;
 
@@ -287,13 +291,14 @@ namespace WindOINV3.DialogEventHandlers
         {
  
                        string n=((DevComponents.DotNetBar.ButtonItem)sender).Name;
+                       isSolidLineType = n == BTNLINETYPE1;
                        switch (n)
                        {
                            // solid line
 
                            case BTNLINETYPE1:
                           
-                                    EnableDisableShadowCombo(true);
+                                    EnableDisableShadowCombo(isLineWidth1);
                                     ToggleLineTypeButtons(true);
                                   
                                
@@ -336,6 +341,7 @@ namespace WindOINV3.DialogEventHandlers
         {
  
             string n=((DevComponents.DotNetBar.ButtonItem)sender).Name;
+            isLineWidth1 = n == BTNLINEWIDTH1;
             switch (n)
             {
                 // line width 1
@@ -344,7 +350,7 @@ namespace WindOINV3.DialogEventHandlers
                    
 
 
-                                EnableDisableShadowCombo(true);
+                                EnableDisableShadowCombo(isSolidLineType);
                                 ToggleLineWidthButtons(true);
                     
                              
@@ -521,7 +527,6 @@ namespace WindOINV3.DialogEventHandlers
             if (cmb.SelectedIndex == 0)
             {
                 this.ClosedShapeDialog.ipRoundRadius.Enabled = false;
-                this.selectedClosedComponent.RoundType = 0;
             }
             else
             {
