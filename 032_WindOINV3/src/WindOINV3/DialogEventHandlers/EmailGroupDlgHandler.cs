@@ -239,8 +239,8 @@ namespace WindOINV3.DialogEventHandlers
                 { this.TxtFind_TextChangedHelper(emailGroupDlg.txtFind.Text, emailGroupDlg.dataGridViewL, bindingSourceMain, leftList); }
                 this.GoButtonFocusControl(selectedEmailAddressNoL, selectedEmailAddressNoR);
                 this.EnableDisableControls();
-                emailGroupDlg.dataGridViewL.FirstDisplayedScrollingRowIndex = firstDisPlayedIndex1;
-                emailGroupDlg.dataGridViewR.FirstDisplayedScrollingRowIndex = firstDisPlayedIndex2;
+                this.RestoreScrollIndex(emailGroupDlg.dataGridViewL, firstDisPlayedIndex1);
+                this.RestoreScrollIndex(emailGroupDlg.dataGridViewR, firstDisPlayedIndex2);
             }
             catch (Exception ex)
             {
@@ -266,7 +266,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 emailGroupDlg.dataGridViewR.Rows[0].Selected = true;
             }
-            if (emailGroupDlg.dataGridViewL.RowCount != 0)
+            if (emailGroupDlg.dataGridViewL.RowCount != 0 && selectedEmailAddressNoL.Count != 0)
             {
                 bool hasSelect = true;
                 for (int i = 0; i < emailGroupDlg.dataGridViewL.Rows.Count; i++)
@@ -340,8 +340,8 @@ namespace WindOINV3.DialogEventHandlers
                 { this.TxtFind_TextChangedHelper(emailGroupDlg.txtFind.Text, emailGroupDlg.dataGridViewL, bindingSourceMain, leftList); }
                 this.BackButtonFocusControl(selectedEmailAddressNoL, selectedRowIndexR);
                 this.EnableDisableControls();
-                emailGroupDlg.dataGridViewL.FirstDisplayedScrollingRowIndex = firstDisPlayedIndex1;
-                emailGroupDlg.dataGridViewR.FirstDisplayedScrollingRowIndex = firstDisPlayedIndex2;
+                this.RestoreScrollIndex(emailGroupDlg.dataGridViewL, firstDisPlayedIndex1);
+                this.RestoreScrollIndex(emailGroupDlg.dataGridViewR, firstDisPlayedIndex2);
             }
             catch (Exception ex)
             {
@@ -374,7 +374,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
             }
-            if (emailGroupDlg.dataGridViewR.RowCount != 0)
+            if (emailGroupDlg.dataGridViewR.RowCount != 0 && selectedRowIndexR.Count != 0)
             {
                 // Example: the right grid had 6 rows and rows 2 and 3 were removed, leaving 4
                 // rows. The maximum index 3 is not equal to 4 + 2 - 1 = 5, so row 3 + 1 - 2 = 2 is
@@ -394,6 +394,14 @@ namespace WindOINV3.DialogEventHandlers
         }
         
       
+        private void RestoreScrollIndex(DataGridView grid, int index)
+        {
+            if (index >= 0 && grid.RowCount > 0)
+            {
+                grid.FirstDisplayedScrollingRowIndex = Math.Min(index, grid.RowCount - 1);
+            }
+        }
+
         private void ReBindingDataSource(BindingSource bingdingSource)
         {
             bingdingSource.ResetBindings(false);
@@ -410,7 +418,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (sender != null)
                 {
                     string searchText = ((TextBoxX)sender).Text;
-                    ((TextBoxX)sender).Text = WNVHelperFunction.RegulateTextForEmail(searchText);
+                    ((TextBoxX)sender).Text = searchText = WNVHelperFunction.RegulateTextForEmail(searchText);
                     if (((TextBoxX)sender).Name == "txtFind")
                     {
                         this.TxtFind_TextChangedHelper(searchText, emailGroupDlg.dataGridViewL, bindingSourceMain, leftList);
