@@ -96,7 +96,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.emailInsertDeviceCDC = (EmailSettingsDeviceCDC)objCDC.Clone();
                 this.emailInsertDeviceCDCOut = objCDC;
                 this.Init();
-                emailInsertDeviceAddressDialog.ShowDialog();
+                this.DialogResult = emailInsertDeviceAddressDialog.ShowDialog();
             }
             catch (Exception ex)
             {
