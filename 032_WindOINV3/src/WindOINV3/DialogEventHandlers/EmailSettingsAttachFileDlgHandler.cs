@@ -776,10 +776,9 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			try
 			{
-				//Sets all items to default
-				this.SetDefaultValue();
-
 				bool valid = true;
+				bool[] alarmBlocks = null;
+				bool[] dataBlocks = null;
 
 				//Check block numbers for alarm log
 				if (this.emailSettingAttachFileDialog.txtSpecifyBlockNumber.Enabled)
@@ -791,7 +790,7 @@ namespace WindOINV3.DialogEventHandlers
 					// collected into the list.
 					if (Helper.ValidateBlockString(ref this.byBlockNosArray, ref errorMessageInfo, this.emailSettingAttachFileDialog.txtSpecifyBlockNumber.Text, 128, 1))
 					{
-						this.emailSettingsAttachFileData.RangeOfBlocksForAlarm = this.GetBlockNo(this.byBlockNosArray, true);
+						alarmBlocks = this.GetBlockNo(this.byBlockNosArray, true);
 					}
 					else
 					{
@@ -827,7 +826,7 @@ namespace WindOINV3.DialogEventHandlers
 					// built by GetBlockNo.
 					if (Helper.ValidateBlockString(ref this.byBlockNosArray, ref errorMessageInfo, this.emailSettingAttachFileDialog.txtChannelNumber.Text, 20, 1))
 					{
-						this.emailSettingsAttachFileData.RangeOfBlocksForData = this.GetBlockNo(this.byBlockNosArray, false);
+						dataBlocks = this.GetBlockNo(this.byBlockNosArray, false);
 					}
 					else
 					{
@@ -851,6 +850,18 @@ namespace WindOINV3.DialogEventHandlers
 				//if all blocks are valid
 				if (valid)
 				{
+					//Sets all items to default
+					this.SetDefaultValue();
+
+					if (alarmBlocks != null)
+					{
+						this.emailSettingsAttachFileData.RangeOfBlocksForAlarm = alarmBlocks;
+					}
+					if (dataBlocks != null)
+					{
+						this.emailSettingsAttachFileData.RangeOfBlocksForData = dataBlocks;
+					}
+
 					//Sets file attachment options
 					byte attchedFileOptionsByte = 0;
 					if (this.emailSettingAttachFileDialog.chkScreenshot.Checked)
