@@ -454,6 +454,7 @@ namespace WindOINV3.DialogEventHandlers
             BindingData();
 
             ftpServerManagerDlg.ShowDialog();
+            ftpServerManagerDlg.Dispose();
         }
 
         private void UpdateDisplayDevices(FTPServerInfoCDC ftpServerInfoCDC)
