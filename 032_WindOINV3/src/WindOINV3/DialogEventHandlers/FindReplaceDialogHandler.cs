@@ -1,5 +1,6 @@
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using System;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.Common.Factory;
@@ -280,14 +281,13 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         else
                         {
-                            // Finds the match ignoring case, then replaces every occurrence with
-                            // that exact casing. For example, in "Abc abc ABC" a search for "abc"
-                            // matches "Abc", so only "Abc" is replaced and "abc" and "ABC" stay as
-                            // they are.
+                            // Finds the match ignoring case, then replaces every occurrence in
+                            // any casing. For example, in "Abc abc ABC" a search for "abc"
+                            // replaces "Abc", "abc" and "ABC".
                             int stringPosition = OldText.IndexOf(reqItem, StringComparison.OrdinalIgnoreCase);
                             int length = reqItem.Length;
                             string strTobeReplaced = OldText.Substring(stringPosition, length);
-                            OldText = OldText.Replace(strTobeReplaced, replaceText);
+                            OldText = Regex.Replace(OldText, Regex.Escape(reqItem), m => replaceText, RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
                         }
                         //for single replace
                         textBrowserDialogHandler.TextManagerDlg.dataGridTextManager.Rows[j].Cells[i].Value = OldText;
