@@ -191,6 +191,11 @@ namespace WindOINV3.DialogEventHandlers
 
             // This runs before the screen number and coordinates are assigned. In basic mode it
             // clears the reference device text boxes that were filled just above.
+            // Older data may have no mode. It is treated as basic mode from here on.
+            if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_MODE_NOT_SET)
+            {
+                cdc_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
+            }
             SetCurrentModeOnUI();
 
             // The values are assigned after the loads above. Their ValueChanged handlers write the
@@ -226,12 +231,6 @@ namespace WindOINV3.DialogEventHandlers
                         }
             }
             UpdateTextBoxValues(generalTabPage.viewSwitchingMethodDeviceTxtBx, cdc_LocalCopy.SReferenceOrTriggerDevice);
-
-            // Older data may have no mode. It is treated as basic mode from here on.
-            if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_MODE_NOT_SET)
-            {
-                cdc_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
-            }
 
             // The group name edit button is active only for the user account settings command.
             generalTabPage.btnEdit.Enabled = (cdc_LocalCopy.ScreenCommand == eScreenCommand.OPEN_USER_ACCOUNT_SETTINGS_SCREEN);
