@@ -792,12 +792,14 @@ namespace WindOINV3.DialogEventHandlers
                 
             }
            // This adds the script picked in this dialog unless another enabled row already uses
-           // it. The indexer expects the ID to be registered. When the checkbox is checked,
+           // it. An unregistered ID adds nothing. When the checkbox is checked,
            // Validate has already rejected an unregistered ID.
-           if (!listScript.Exists(r=> r.ScriptId == globalScriptDialog.intInputScriptId.Value))
+           IScript selectedScript;
+           if (!listScript.Exists(r=> r.ScriptId == globalScriptDialog.intInputScriptId.Value)
+               && WNVManager.Default.ScriptListWNV.TryGetValue(globalScriptDialog.intInputScriptId.Value, out selectedScript))
            {
                           
-               Script newScript = WNVManager.Default.ScriptListWNV[globalScriptDialog.intInputScriptId.Value]as Script;
+               Script newScript = selectedScript as Script;
                listScript.Add(newScript);
            }
 
