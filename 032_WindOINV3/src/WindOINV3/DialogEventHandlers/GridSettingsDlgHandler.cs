@@ -62,6 +62,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // On Cancel, gridSettings is left unchanged. It is only written in btnOK_Click.
             gridSettingsDialog.ShowDialog();
+            gridSettingsDialog.Dispose();
 
         }
 
