@@ -895,8 +895,9 @@ namespace WindOINV3.DialogEventHandlers.HandlerHelper
                 for (int index = 0; index < multiStateLampCDC.StateDataArray.Count; index++)
                 {
                     MultiStateLampCDC.STATEDATA_STRUCT state = multiStateLampCDC.StateDataArray[index];
-                    if (turnBackFontType != 16 ||
-                        needReplaceIndex.Contains(index + 1))
+                    if (this.baseCDC.FontType == 16 &&
+                        (turnBackFontType != 16 ||
+                        needReplaceIndex.Contains(index + 1)))
                     {                        
                         // A new LOGFONT is built from the chosen font, so states do not share the
                         // helper's instance.
