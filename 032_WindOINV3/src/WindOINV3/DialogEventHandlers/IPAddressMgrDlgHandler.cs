@@ -377,9 +377,8 @@ namespace WindOINV3.DialogEventHandlers
 
                         if (!string.IsNullOrEmpty(selCmtIP))
                         {
-                            // An index is added once per matching browser entry, so it can appear
-                            // twice; removing it twice from the back would drop a different row as
-                            // well.
+                            // The search stops at the first matching browser entry, so each index
+                            // is added only once.
                             indicesToRemove.Add(i);
                             MessageBox.Show(
                                 string.Format(this.alreadyRegisteredErrMsg, selCmtIP),
@@ -387,6 +386,7 @@ namespace WindOINV3.DialogEventHandlers
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Warning);
                             valid = false;
+                            break;
                         }
                     }
                 }
@@ -408,10 +408,9 @@ namespace WindOINV3.DialogEventHandlers
                 int iplimitregistered = WindOINV3.ProjectDB.ConfigurationDataBase.Default.ProjectData.QueryIPAddressesInProject();
                 if (ipAddressList.Count + this.ipAddressBrowserInfo.Count > iplimitregistered)
                 {
-                    // If the existing entries already reach the limit, this start index is zero or
-                    // negative; a negative value makes RemoveRange throw, and the exception is
-                    // caught and logged in btnSelect_Click.
-                    int fromRegisterIndex = iplimitregistered - this.ipAddressBrowserInfo.Count;
+                    // If the existing entries already reach the limit, this start index is held at
+                    // zero, so every newly selected row is dropped.
+                    int fromRegisterIndex = Math.Max(0, iplimitregistered - this.ipAddressBrowserInfo.Count);
                     ipAddressList.RemoveRange(fromRegisterIndex, ipAddressList.Count - fromRegisterIndex);
                     MessageBox.Show(
                         string.Format(this.selectRegisteredLimitErrMsg, iplimitregistered.ToString()),
