@@ -105,9 +105,9 @@ namespace WindOINV3.DialogEventHandlers
 
                 #region If the level 3 check box is checked...
 
-                // This block tests only the level 3 check box. When no data type index is 0 or 1,
-                // Minimum is still set but Maximum keeps its earlier value.
-                if (IndividualPMSDialog.chkLevel3.Checked)
+                // Level 3 also requires a data type selection before its limits are set and it is
+                // enabled.
+                if (IndividualPMSDialog.chkLevel3.Checked && IndividualPMSDialog.cmbDataType.SelectedIndex != -1)
                 {
                     IndividualPMSDialog.ipOTThersholdLV3.Minimum = 1;
 
