@@ -262,10 +262,10 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
 
-                // Level 1 report device is checked only in device form with reporting checked.
+                // Level 1 report device is checked in value or device form with reporting checked.
                 if (IndividualPMSDialog.chkCheckForReportThershold.Checked == true)
                 {
-                    if (IndividualPMSDialog.radioDevice.Checked == true)
+                    if (IndividualPMSDialog.radioValue.Checked == true || IndividualPMSDialog.radioDevice.Checked == true)
                     {
                         if (Validate(IndividualPMSDialog.txtReportDevice1, true, 0, "BIT_RW", true) == false)
                             return;
