@@ -367,6 +367,7 @@ namespace WindOINV3.DialogEventHandlers
             individualSettingsDlg.dgvSetting.CellDoubleClick -= new DataGridViewCellEventHandler(dgvSettings_CelldoubleClick);
             individualSettingsDlg.btnTriggerDevice.Click -= new EventHandler(btnTriggerDevice_Click);
             individualSettingsDlg.btnCancel.Click -= new EventHandler(btnCancel_Click);
+            individualSettingsDlg.Load -= new EventHandler(IndividualSettings_FormLoad);
         }
     }
 }
