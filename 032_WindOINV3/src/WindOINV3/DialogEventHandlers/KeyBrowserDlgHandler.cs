@@ -443,7 +443,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="e"></param>
         void radioDataLogDisplay_Click(object sender, EventArgs e)
         {
-            // The password page is not hidden here, unlike in the other page handlers.
+            // The password page is hidden here, as in the other page handlers.
             try
             {
 
@@ -451,6 +451,7 @@ namespace WindOINV3.DialogEventHandlers
                 KeyBrowserDialog.keyBrowser_AlarmDisplay.Hide();
                 KeyBrowserDialog.keyBrowser_Multimedia.Hide();
                 keyBrowserDialog.keyBrowser_Keypad.Hide();
+                KeyBrowserDialog.keyBrowser_PasswordInput.Hide();
                 keyBrowserDialog.keyBrowser_LineChartAutoScroll.Hide();
                 keyBrowserDialog.keyBrowser_DataLogDisplay.Show();
             }
