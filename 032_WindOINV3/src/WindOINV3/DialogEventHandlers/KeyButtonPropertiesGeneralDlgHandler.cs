@@ -1827,9 +1827,9 @@ namespace WindOINV3.DialogEventHandlers
 				        }
 				        else
 				        {
-				          // A failed validation still saves when the device name was allowed to
-				          // stay empty.
-				          if(isValidEntry  || (false == isValidEntry && true == isDeviceNameToBeKeptEmpty))
+				          // Only a passing validation saves, even when the device name was allowed
+				          // to stay empty.
+				          if(isValidEntry)
 				          {
 					            base.OnBtnOkClick();
 					            // Line chart group handling runs only after the base OK handling
@@ -1841,6 +1841,11 @@ namespace WindOINV3.DialogEventHandlers
 					            if (m_ValidateChild)
 					            {
 						              ValidateForNoKeySelected();						
+						              if (!m_ValidateChild)
+						              {
+							                m_ValidateChild = true;
+							                return;
+						              }
 						              AddDevicesToSymbolTable();
 
 						              WNVScreenEntityManager.Default.SetImageProperties(initialPartLabelCDC, newPartLabelCDC);
