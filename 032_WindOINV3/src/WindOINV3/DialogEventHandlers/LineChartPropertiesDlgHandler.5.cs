@@ -485,10 +485,20 @@ namespace WindOINV3.DialogEventHandlers
             }
         }
 
+        private void RemoveGridComboBox(DataGridView grdPenLog)
+        {
+            if (cmbForGrid != null && grdPenLog.Controls.Contains(cmbForGrid))
+            {
+                grdPenLog.Controls.Remove(cmbForGrid);
+                cmbForGrid.Dispose();
+            }
+        }
+
         private void ToSetLineSize(DataGridView grdPenLog, int RowIndex, int ColumnIndex)
         {
-            // A new combo box is created and added to the grid on every double click. Earlier ones
-            // are only hidden.
+            // A new combo box is created and added to the grid on every double click. The earlier
+            // one is removed from the grid and disposed first.
+            RemoveGridComboBox(grdPenLog);
             cmbForGrid = new ComboBoxEx();
             ComboBoxEx cmbLineSize = cmbForGrid;
             grdPenLog.Controls.Add(cmbForGrid);
@@ -543,6 +553,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void ToSetLineType(DataGridView grdPenLog, int RowIndex, int ColumnIndex)
         {
+            RemoveGridComboBox(grdPenLog);
             cmbForGrid = new ComboBoxEx();
             ComboBoxEx cmbLineType = cmbForGrid;
             grdPenLog.Controls.Add(cmbForGrid);
