@@ -137,7 +137,7 @@ namespace WindOINV3.DialogEventHandlers
 
         /// <summary>
         /// Writes the editor text into the Device cell of the row recorded at double-click and then
-        /// removes both controls. It can run from more than one handler for the same edit.
+        /// removes and disposes both controls. It can run from more than one handler for the same edit.
         /// Repeating it rewrites the same text, and removing a control that is no longer in the
         /// panel leaves the collection unchanged.
         /// </summary>
@@ -146,8 +146,13 @@ namespace WindOINV3.DialogEventHandlers
             lineChartPropertyYAxisTabPage.grdPenLog.Rows[selectedRowOnDoubleClick].Cells[colDevice].Value = txtChannelDevice.Text;
             txtChannelDevice.Visible = false;
             btnChannelDevice.Visible = false;
+            txtChannelDevice.LostFocus -= new EventHandler(TxtChannelDevice_LostFocus);
+            btnChannelDevice.Click -= new EventHandler(BtnChannelDevice_Click);
+            btnChannelDevice.LostFocus -= new EventHandler(BtnChannelDevice_LostFocus);
             lineChartPropertyYAxisTabPage.panelEx1.Controls.Remove(this.txtChannelDevice);
             lineChartPropertyYAxisTabPage.panelEx1.Controls.Remove(this.btnChannelDevice);
+            txtChannelDevice.Dispose();
+            btnChannelDevice.Dispose();
         }
 
         /// <summary>
@@ -182,6 +187,11 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void ToSetDataNO(DataGridView grdPenLog, int RowIndex, int ColumnIndex)
         {
+            if (numUpdownForGrid != null)
+            {
+                grdPenLog.Controls.Remove(numUpdownForGrid);
+                numUpdownForGrid.Dispose();
+            }
             numUpdownForGrid = new DevComponents.Editors.IntegerInput();
             DevComponents.Editors.IntegerInput numUpdown = numUpdownForGrid;
             grdPenLog.Controls.Add(this.numUpdownForGrid);
@@ -220,7 +230,7 @@ namespace WindOINV3.DialogEventHandlers
 
         /// <summary>
         /// Commits the editor value to Data No. and hides the editor. The editor is hidden and sent
-        /// behind the grid rather than removed. The next edit creates a new one.
+        /// behind the grid rather than removed. The next edit removes it and creates a new one.
         /// </summary>
         private void numUpDownDataNO_LostFocus(object sender, EventArgs e)
         {
@@ -241,6 +251,11 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void TosetChannelNo(DataGridView grdPenLog, int RowIndex, int ColumnIndex)
         {
+            if (numUpdownForGrid != null)
+            {
+                grdPenLog.Controls.Remove(numUpdownForGrid);
+                numUpdownForGrid.Dispose();
+            }
             numUpdownForGrid = new DevComponents.Editors.IntegerInput();
             DevComponents.Editors.IntegerInput numUpdown = numUpdownForGrid;
             grdPenLog.Controls.Add(this.numUpdownForGrid);
