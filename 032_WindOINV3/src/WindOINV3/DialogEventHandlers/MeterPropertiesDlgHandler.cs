@@ -1563,6 +1563,10 @@ namespace WindOINV3.DialogEventHandlers
             try
             {
                 meterCDC_LocalCopy.Max = Convert.ToDouble(this.meterPropertiesGeneralTabPage.maxIntegerInput.Value);
+                meterCDC_LocalCopy.Limit1Device = NV3HelperFunctions.GetDeviceAddressForCDCValues(this.rangeTabPage.txtDeviceLimit1.Text);
+                meterCDC_LocalCopy.Limit2Device = NV3HelperFunctions.GetDeviceAddressForCDCValues(this.rangeTabPage.txtDeviceLimit2.Text);
+                meterCDC_LocalCopy.Limit3Device = NV3HelperFunctions.GetDeviceAddressForCDCValues(this.rangeTabPage.txtDeviceLimit3.Text);
+                meterCDC_LocalCopy.Limit4Device = NV3HelperFunctions.GetDeviceAddressForCDCValues(this.rangeTabPage.txtDeviceLimit4.Text);
                 SetRangeTabData();
             }
             catch (Exception exMessage)
@@ -1600,6 +1604,10 @@ namespace WindOINV3.DialogEventHandlers
             {
                 this.meterPropertiesGeneralTabPage.maxTxtBx.TextChanged -= new System.EventHandler(this.TxtValueMax_TextChanged);
                 SaveMinMaxToCDC();
+                meterCDC_LocalCopy.Limit1Device = NV3HelperFunctions.GetDeviceAddressForCDCValues(this.rangeTabPage.txtDeviceLimit1.Text);
+                meterCDC_LocalCopy.Limit2Device = NV3HelperFunctions.GetDeviceAddressForCDCValues(this.rangeTabPage.txtDeviceLimit2.Text);
+                meterCDC_LocalCopy.Limit3Device = NV3HelperFunctions.GetDeviceAddressForCDCValues(this.rangeTabPage.txtDeviceLimit3.Text);
+                meterCDC_LocalCopy.Limit4Device = NV3HelperFunctions.GetDeviceAddressForCDCValues(this.rangeTabPage.txtDeviceLimit4.Text);
                 SetRangeTabData();
                 minTextValue = meterCDC_LocalCopy.Min;
                 maxTextValue = meterCDC_LocalCopy.Max;
