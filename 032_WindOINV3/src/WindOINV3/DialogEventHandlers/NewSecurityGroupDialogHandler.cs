@@ -771,8 +771,8 @@ namespace WindOINV3.DialogEventHandlers
                         }
                     }
 
-                    // The new column is appended last. This matches the sorted group order only
-                    // when the new ID is the highest.
+                    // The new column is inserted at the group's position in the sorted group
+                    // order.
                     CreateColumnForNewSecurityGroup(addedGroupPasswordCDC.GroupName);
                     // Cleared so a later cancelled add does not reuse the previous group.
                     addedGroupPasswordCDC = null;
@@ -792,9 +792,8 @@ namespace WindOINV3.DialogEventHandlers
             var dgvStyle = new DataGridViewCellStyle();
             dgvStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             DataGridViewTextBoxColumn newColumn = CreateDataGridViewColumn(gourpName, dgvStyle);
-            securityGroupDlg.dgvFileList.Columns.Add(newColumn);
-
-            int columnIndex = securityGroupDlg.dgvFileList.Columns.Count - 1;
+            int columnIndex = Math.Min(locallyAddedGroups.FindIndex(item => item.GroupName == gourpName) + 1, securityGroupDlg.dgvFileList.Columns.Count);
+            securityGroupDlg.dgvFileList.Columns.Insert(columnIndex, newColumn);
             for (int i = 0; i < securityGroupDlg.dgvFileList.RowCount; i++)
             {
                 securityGroupDlg.dgvFileList.Rows[i].Cells[columnIndex].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -842,6 +841,7 @@ namespace WindOINV3.DialogEventHandlers
             // Blocks until the add dialog closes. btnOKOfNewSecurity_Click sets
             // addedGroupPasswordCDC on success.
             newSecurityGroupDlg.ShowDialog();
+            newSecurityGroupDlg.Dispose();
         }
 
         private void SubscribeEventsOfNewSecurityGroupDlg()
@@ -957,6 +957,10 @@ namespace WindOINV3.DialogEventHandlers
                     if (dialogResult == DialogResult.OK)
                     {
                         locallyAddedGroups.Remove(groupPasswordCDC);
+                        if (securityGroupDlg.dgvFileList.Columns.Contains(groupPasswordCDC.GroupName))
+                        {
+                            securityGroupDlg.dgvFileList.Columns.Remove(groupPasswordCDC.GroupName);
+                        }
                         isVaild = true;
                     }
                     else
