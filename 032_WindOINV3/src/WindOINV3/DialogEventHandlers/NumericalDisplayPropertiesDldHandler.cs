@@ -925,8 +925,13 @@ namespace WindOINV3.DialogEventHandlers
             try
             {
                 // Closing the drop-down runs the full selection logic once, after any arrow-key
-                // browsing was skipped.
-                this.cmbDataType_SelectedIndexChanged(sender, e);
+                // browsing was skipped, when the chosen type differs from the current one.
+                int index = this.numericalDisplayPropertiesgeneraltabpage.cmbDataType.SelectedIndex;
+                eDataType selectedType = this.numericalDisplayPropertiesgeneraltabpage.rbDecimal.Checked ? this.GetDataTypeEnumFromSelectedIndex(index) : (index == 1 ? eDataType.E_DT_BIN32_PLUSMINUS : eDataType.E_DT_BIN16_PLUSMINUS);
+                if (selectedType != this.NumericalDisplayCDC_LocalCopy.DataType)
+                    this.cmbDataType_SelectedIndexChanged(sender, e);
+                else
+                    this.isOpenedFlag = false;
             }
             catch (Exception exc)
             {

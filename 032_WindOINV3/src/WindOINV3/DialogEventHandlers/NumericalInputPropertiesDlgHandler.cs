@@ -745,14 +745,22 @@ namespace WindOINV3.DialogEventHandlers
         }
 
         /// <summary>
-        /// Closing the list applies the selection through the same path as a normal index change.
+        /// Closing the list applies the selection through the same path as a normal index change
+        /// when the chosen type differs from the current one.
         /// This is how the change skipped during arrow browsing gets applied.
         /// </summary>
         private void cmbDataType_DropDownClosed(object sender, EventArgs e)
         {
             try
             {
-                cmbDataType_SelectedIndexChanged(sender, e);
+                eDataType previousType = dataType;
+                GetEnumFromDataTypeIndex(numericalInputPropertiesGeneralTabPage.cmbDataType.SelectedIndex, numericalInputPropertiesGeneralTabPage.HexDisplayButtonRdo.Checked);
+                bool isChanged = previousType != dataType;
+                dataType = previousType;
+                if (isChanged)
+                    cmbDataType_SelectedIndexChanged(sender, e);
+                else
+                    isOpenedFlag = false;
             }
             catch (Exception ex)
             {
@@ -1865,7 +1873,7 @@ namespace WindOINV3.DialogEventHandlers
                     WNVScreenEntityManager.Default.SetLastSelectedProperties(newPartLabelCDC.EntityType, newPartLabelCDC);
                     if (newPartLabelCDC.ImageType == eImageType.Flange)
                         UpdatePartList();
-                    ((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)selectedComponent).partDataCDC.ViewMode = eViewMode.Undefined;
+                    NumericalInputCDC_LocalCopy.ViewMode = eViewMode.Undefined;
                     //Save data on general tab page
                     
                     SaveDataOnGeneralTabPage();
