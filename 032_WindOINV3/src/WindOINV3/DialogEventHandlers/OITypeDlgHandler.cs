@@ -941,7 +941,7 @@ namespace WindOINV3.DialogEventHandlers
 				ShowInstallationGroup();
 				ShowConversionOptionGroup();
 				objOI_HOSTType.SelectedOIType = string.Empty;
-				objOI_HOSTType.InstallationType = (eInstallationType) (-1);
+				objOI_HOSTType.InstallationType = eInstallationType.E_HORIZONTAL_INSTALLATION;
 				objOI_HOSTType.SelectedModel = string.Empty;
 				objOI_HOSTType.SelectedMfr = string.Empty;
 				objOI_HOSTType.Protocol = string.Empty;
@@ -1098,9 +1098,9 @@ namespace WindOINV3.DialogEventHandlers
 			if (ProjectSurrogateCDC.Protocol != "" && ProjectSurrogateCDC.Protocol != null)
 			{
 				int i = OITypeDialog.lstProtocol.FindString(ProjectSurrogateCDC.Protocol);
-				// A stored protocol absent from this maker's list gives -1, clearing the
-				// selection; GetDetailsForSelectedDriver then sees a null SelectedItem.
-				OITypeDialog.lstProtocol.SelectedIndex = i;
+				// A stored protocol absent from this maker's list gives -1; the first driver is
+				// selected instead when the list has any.
+				OITypeDialog.lstProtocol.SelectedIndex = (i == -1 && OITypeDialog.lstProtocol.Items.Count > 0) ? 0 : i;
 			}
 			else
 			{
@@ -1117,7 +1117,7 @@ namespace WindOINV3.DialogEventHandlers
 		private void GetDetailsForSelectedDriver()
 		{
 			//Getting the Driver Details in "Description" Section
-			if (OITypeDialog.lstProtocol.Items.Count > 0)
+			if (OITypeDialog.lstProtocol.Items.Count > 0 && OITypeDialog.lstProtocol.SelectedItem != null)
 			{
 				// Items may exist with nothing selected, so SelectedItem can be null here and
 				// ToString() would throw before the emptiness check.
