@@ -136,6 +136,7 @@ namespace WindOINV3.DialogEventHandlers
 					Font font = new System.Drawing.Font(SystemFonts.DefaultFont.SystemFontName, SystemFonts.DefaultFont.Size,
 													FontStyle.Regular, GraphicsUnit.Point, System.Drawing.SystemFonts.DefaultFont.GdiCharSet);
 					iCDC.WinLogFont.lfFaceName = font.Name;
+					font.Dispose();
 				}
 
 				iCDC.WinLogFont = Helper.GetCurrentSelectedFontSettings(iCDC.WinLogFont);
