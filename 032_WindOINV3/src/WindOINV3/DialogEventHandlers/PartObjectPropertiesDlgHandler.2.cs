@@ -600,7 +600,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // The "e" format gives six decimals and a three-digit exponent, e.g. 1234.5
                 // becomes "1.234500e+003".
-                numAfterConv = num.ToString("e");
+                numAfterConv = num.ToString("e", CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {
