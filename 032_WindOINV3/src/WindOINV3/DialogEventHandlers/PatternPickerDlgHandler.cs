@@ -74,6 +74,7 @@ namespace WindOINV3.DialogEventHandlers
             // closes.
             SubscribeEvents();
             patternPickerDialog.ShowDialog();
+            patternPickerDialog.Dispose();
         }
 
         #endregion
