@@ -582,6 +582,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         else
                         {
+                            SetMinMaxValue(dynamicRotationDialog.cmbDataType.SelectedIndex);
                             dynamicRotationDialog.intInputValueMin.Value = 0;
                             dynamicRotationDialog.integerInputValueMax.Value = 360;
                         }
