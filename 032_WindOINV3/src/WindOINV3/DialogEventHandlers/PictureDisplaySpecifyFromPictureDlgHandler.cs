@@ -97,6 +97,7 @@ namespace WindOINV3.DialogEventHandlers
             SubscribeEvents();
             //Show Dialog
             specifyFromPictureDialog.ShowDialog();
+            specifyFromPictureDialog.Dispose();
         }
         /// <summary>
         /// SetDialogInfo
