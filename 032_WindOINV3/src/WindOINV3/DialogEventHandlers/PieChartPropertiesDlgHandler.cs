@@ -401,9 +401,6 @@ namespace WindOINV3.DialogEventHandlers
                     UpdateCommentTabDataInCDC();
 
 
-                    WNVScreenEntityManager.Default.SetImageProperties(initialPartLabelCDC, newPartLabelCDC);
-                    WNVScreenEntityManager.Default.SetLastSelectedProperties(newPartLabelCDC.EntityType, newPartLabelCDC);
-
                     selectedComponent.StartPoint = new Point(pieChartCDC_LocalCopy.ptStart.X, pieChartCDC_LocalCopy.ptStart.Y);
                     selectedComponent.EndPoint = new Point(pieChartCDC_LocalCopy.ptEnd.X, pieChartCDC_LocalCopy.ptEnd.Y);
                     selectedComponent.Width = pieChartCDC_LocalCopy.ptEnd.X - pieChartCDC_LocalCopy.ptStart.X;
@@ -414,6 +411,8 @@ namespace WindOINV3.DialogEventHandlers
                     // otherwise the dialog stays open with the local copy still editable.
                     if (isGridDataValid && m_ValidateChild)
                     {
+                        WNVScreenEntityManager.Default.SetImageProperties(initialPartLabelCDC, newPartLabelCDC);
+                        WNVScreenEntityManager.Default.SetLastSelectedProperties(newPartLabelCDC.EntityType, newPartLabelCDC);
 
                         AddDevicesToSymbolTable();
                         // From here the part holds the edited copy, so the security and OK-flag
@@ -791,9 +790,9 @@ namespace WindOINV3.DialogEventHandlers
         {
             pieChartPropertiesGeneralTabPage.cmbDataType.Items.Add("UBIN16(W)");
             pieChartPropertiesGeneralTabPage.cmbDataType.Items.Add("UBIN32(D)");
+            pieChartPropertiesGeneralTabPage.cmbDataType.Items.Add("Float32(F)");
             pieChartPropertiesGeneralTabPage.cmbDataType.Items.Add("BCD4(B)");
             pieChartPropertiesGeneralTabPage.cmbDataType.Items.Add("BCD8(EB)");
-            pieChartPropertiesGeneralTabPage.cmbDataType.Items.Add("Float32(F)");
             if (pieChartPropertiesGeneralTabPage.cmbDataType.SelectedIndex == -1) pieChartPropertiesGeneralTabPage.cmbDataType.SelectedIndex = 0;
         }
 
@@ -847,6 +846,10 @@ namespace WindOINV3.DialogEventHandlers
                 Brush brush = Helper.GetBrushAccordingToColor(Color.Black, Color.White, ePattern.E_NONE, rect, graphicsPath);
                 Pen pen = new Pen(Color.Black, 1);
                 graph.FillRectangle(brush, rect);
+                brush.Dispose();
+                pen.Dispose();
+                graphicsPath.Dispose();
+                graph.Dispose();
                 dgvSettings.Rows[rowIndex].Cells["Pattern"].Value = image;
 
             }
