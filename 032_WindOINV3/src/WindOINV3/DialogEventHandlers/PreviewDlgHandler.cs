@@ -149,7 +149,9 @@ namespace WindOINV3.DialogEventHandlers
       // The lamp state has already been applied once at load, so toggles capture without
       // reapplying it.
       isNeededToApplyStateOfLamp = false;
+      Image oldImage = previewDialog.previewPictureBox.Image;
       previewDialog.previewPictureBox.Image = (Image)GetScreenCapture(WNVManager.Default.ActiveScreen);
+      if (oldImage != null) oldImage.Dispose();
     }
 
     /// <summary>
@@ -218,8 +220,12 @@ namespace WindOINV3.DialogEventHandlers
       RestoreONOFFStateForOverlayScreens(screen);
       RestoreONOFFStateForScreen(screen);
 
-      // Returns a copy made through a GDI bitmap handle. bmp itself is not disposed here.
-      return Image.FromHbitmap(bmp.GetHbitmap());
+      // Returns a copy made through a GDI bitmap handle. The handle and bmp are released here.
+      IntPtr hBitmap = bmp.GetHbitmap();
+      Bitmap result = Image.FromHbitmap(hBitmap);
+      GlobalLibrary.WNVGlobalHelper.Win32.DeleteObject(hBitmap);
+      bmp.Dispose();
+      return result;
     }
 
     private void SetONOFFStateForOverlayScreens(DrawScreen screen, CDC.eImage onOffButtonImage)
