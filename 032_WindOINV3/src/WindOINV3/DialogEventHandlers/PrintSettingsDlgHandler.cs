@@ -240,6 +240,11 @@ namespace WindOINV3.DialogEventHandlers
             // ShowDialog blocks, so the constructor does not return until the dialog closes. Every
             // field and handler the dialog uses must be set up above this line.
             this.printSettingDig.ShowDialog();
+            this.printSettingDig.Dispose();
+            foreach (Control page in new Control[] { coverPg, projectSettingPg, alarmLogSettingPg, dataLogSettingPg, dataCopySettingPg, emailSettingPg, snsSettingPg, scriptManagerPg, textManagerPg, screenSettingPg })
+            {
+                page.Dispose();
+            }
         }
 
         #region Private Methods for Dialog initailization
@@ -1181,7 +1186,10 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Clears the current cell's highlight on each format pass. CurrentCell is null when
             // the grid has no rows.
-            this.screenSettingPg.lstScreen.CurrentCell.Selected = false;
+            if (this.screenSettingPg.lstScreen.CurrentCell != null)
+            {
+                this.screenSettingPg.lstScreen.CurrentCell.Selected = false;
+            }
 
         }
 
