@@ -204,12 +204,20 @@ namespace WindOINV3.DialogEventHandlers
             try
             {
                 // File.Delete does nothing for a missing file; other failures such as access
-                // denied are not caught here.
+                // denied are caught below.
                 File.Delete(fileToDelete);
             }
             catch (DirectoryNotFoundException)
             {
                 Console.WriteLine("Directory not found.");
+            }
+            catch (IOException ex)
+            {
+                Console.WriteLine(ex.Message);
+            }
+            catch (UnauthorizedAccessException ex)
+            {
+                Console.WriteLine(ex.Message);
             }
             // The row is removed even if the directory was missing, so the list no longer offers
             // it.
@@ -237,6 +245,14 @@ namespace WindOINV3.DialogEventHandlers
                 catch (DirectoryNotFoundException)
                 {
                     Console.WriteLine("Directory not found.");
+                }
+                catch (IOException ex)
+                {
+                    Console.WriteLine(ex.Message);
+                }
+                catch (UnauthorizedAccessException ex)
+                {
+                    Console.WriteLine(ex.Message);
                 }
             }
             this.projectRecoveryDialog.dgRecovery.Rows.Clear();
