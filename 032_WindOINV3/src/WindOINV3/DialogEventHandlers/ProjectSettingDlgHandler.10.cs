@@ -152,7 +152,6 @@ namespace WindOINV3.DialogEventHandlers
                             if (String.IsNullOrEmpty(strIpAddr) == false)
                             {
                                 projectSettingCDC.objHostIFNetworkCDC.NetworkList[i].IpAddress = strIpAddr;
-                                strIpAddr = strIpAddr.Replace('.', '0');
 
                                 objIPAddressBrowser.IPAddress = strIpAddr;
                             }
