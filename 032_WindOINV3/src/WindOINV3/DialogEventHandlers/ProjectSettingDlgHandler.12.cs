@@ -379,7 +379,7 @@ namespace WindOINV3.DialogEventHandlers
                     if(commandDataItemIndexTemp < 0)
                         projectSettingDialog.listViewDataList.SelectedIndices.Clear();
 
-                    if (projectSettingDialog.listViewDataList.Items.Count > 0)
+                    else if (projectSettingDialog.listViewDataList.Items.Count > 0)
                     {
                         projectSettingDialog.listViewDataList.Focus();
                         projectSettingDialog.listViewDataList.Items[commandDataItemIndexTemp].Selected = true;

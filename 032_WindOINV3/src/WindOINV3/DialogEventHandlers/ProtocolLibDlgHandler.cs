@@ -1096,14 +1096,12 @@ namespace WindOINV3.DialogEventHandlers
                     // command list shows the new size right away.
                     WNVManager.Default.UpdateCommandSize(ProtocolLibDialog.listViewUserCommandList, commandCDC, selectIndex, WNVManager.Default.IsProtocolInchingUsed(protocolCDCObj.InchingUse, true));
 
-                    // A negative next index leaves no data row selected. The selection below then
-                    // indexes with a negative value, which only a non-empty list reaches.
+                    // A negative next index leaves no data row selected.
                     if (nextSelectIndex < 0)
                     {
                         ProtocolLibDialog.listViewDataList.SelectedIndices.Clear();
                     }
-
-                    if (ProtocolLibDialog.listViewDataList.Items.Count > 0)
+                    else if (ProtocolLibDialog.listViewDataList.Items.Count > 0)
                     {
                         ProtocolLibDialog.listViewDataList.Focus();
                         ProtocolLibDialog.listViewDataList.Items[nextSelectIndex].Selected = true;
