@@ -656,10 +656,10 @@ namespace WindOINV3.DialogEventHandlers
         private void dgvNetworkList_Scroll(object sender, ScrollEventArgs e)
         {
             // The editing control is hidden during a scroll, and the current cell's value is
-            // pushed into it so its text stays in step with the grid. A null cell value throws
-            // here, and this handler has no catch.
+            // pushed into it so its text stays in step with the grid. A null cell value leaves
+            // the text empty.
             this.control.Visible = false;
-            this.control.Text = this.projectSettingDialog.dgvNetworkList.CurrentCell.Value.ToString();
+            this.control.Text = Convert.ToString(this.projectSettingDialog.dgvNetworkList.CurrentCell.Value);
         }
 
         /// <summary>
