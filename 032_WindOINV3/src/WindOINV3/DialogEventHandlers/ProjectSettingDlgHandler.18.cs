@@ -647,9 +647,8 @@ namespace WindOINV3.DialogEventHandlers
                     return;
                 }
 
-                // Erase enabled with no file kind selected: a message is shown but there is no
-                // return. The flag only blocks saving and the final close, and the checks below
-                // still run.
+                // Erase enabled with no file kind selected: a message is shown and the confirm
+                // stops, with the dialog left open.
                 if (this.MemoryCardTabTabPage.chkUseEraseFunction.Checked &&
                     !this.MemoryCardTabTabPage.chkEraseAllAlarmLogFile.Checked && !this.MemoryCardTabTabPage.chkEraseAllDataLogFile.Checked &&
                     !this.MemoryCardTabTabPage.chkEraseAllOperationLogFile.Checked && !this.MemoryCardTabTabPage.chkEraseAllScreenshotFiles.Checked)
@@ -661,6 +660,8 @@ namespace WindOINV3.DialogEventHandlers
                               XMLResourceManager.Default.GetMLString("WNV_MEMCARD_MEMCARDTITLE_50"),
                               MessageBoxButtons.OK,
                               MessageBoxIcon.Error);
+
+                    return;
                 }
                 else if (this.MemoryCardTabTabPage.chkUseEraseFunction.Checked && !this.ValidateMemoryCard(this.MemoryCardTabTabPage.txtTriggerDevice, "BIT_R_RW"))
                 {
