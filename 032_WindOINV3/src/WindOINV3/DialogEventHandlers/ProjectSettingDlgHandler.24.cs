@@ -66,7 +66,7 @@ namespace WindOINV3.DialogEventHandlers
             // The built-in system pages are picked by combo position, and which positions map to
             // fixed pages depends on the access mode. Remote control and monitor has three fixed
             // pages, monitor only has two, and disabled has one. Any later position is taken from
-            // the combo's SelectedValue, which must be non-null there or ToString throws.
+            // the combo's SelectedValue, and an empty string is stored when nothing is selected.
             if (projectSettingDlg.chkUseSystemWebPage.Checked && projectSettingDlg.rbRemoteControlAndMonitor.Checked)
             {
                 // SelectedIndex is shifted by one so the cases count from 1. An index of -1
@@ -83,7 +83,7 @@ namespace WindOINV3.DialogEventHandlers
                         objLocalEthernetInterface.DefaultShowingPageName = "remote_control.html";
                         break;
                     default:
-                        objLocalEthernetInterface.DefaultShowingPageName = projectSettingDlg.cmbDefaultShowingPage.SelectedValue.ToString();
+                        objLocalEthernetInterface.DefaultShowingPageName = Convert.ToString(projectSettingDlg.cmbDefaultShowingPage.SelectedValue);
                         break;
                 }
             }
@@ -98,7 +98,7 @@ namespace WindOINV3.DialogEventHandlers
                         objLocalEthernetInterface.DefaultShowingPageName = "remote_monitor.html";
                         break;
                     default:
-                        objLocalEthernetInterface.DefaultShowingPageName = projectSettingDlg.cmbDefaultShowingPage.SelectedValue.ToString();
+                        objLocalEthernetInterface.DefaultShowingPageName = Convert.ToString(projectSettingDlg.cmbDefaultShowingPage.SelectedValue);
                         break;
                 }
 
@@ -111,7 +111,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 else
                 {
-                    objLocalEthernetInterface.DefaultShowingPageName = projectSettingDlg.cmbDefaultShowingPage.SelectedValue.ToString();
+                    objLocalEthernetInterface.DefaultShowingPageName = Convert.ToString(projectSettingDlg.cmbDefaultShowingPage.SelectedValue);
                 }
             }
             else
