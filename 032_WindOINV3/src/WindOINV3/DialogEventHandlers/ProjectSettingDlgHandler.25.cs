@@ -350,10 +350,10 @@ namespace WindOINV3.DialogEventHandlers
           
             bool isAddressOutOfRange = false;
 
-            // The connection count always comes from the first driver in the list, not from the
-            // selected one. The list must therefore hold at least one entry before this label is
-            // computed.
-            int cdcNoOfConections = this.tempCommunicationDriverCDCList[0].NumberOfMaxConnections;
+            // The connection count comes from the selected driver, or from the first driver in the
+            // list when nothing is selected. The list must therefore hold at least one entry before
+            // this label is computed.
+            int cdcNoOfConections = this.tempCommunicationDriverCDCList[this.projectSettingDialog.lstExternalCommunication.SelectedItems.Count > 0 ? this.projectSettingDialog.lstExternalCommunication.SelectedItems[0].Index : 0].NumberOfMaxConnections;
 
             // The address is normalised before incrementing, so the end address uses the same form
             // as the value that gets stored for the driver.
