@@ -191,8 +191,8 @@ namespace WindOINV3.DialogEventHandlers
             projectSettingDialog.lstViewExpansionSettings.Enabled = true;
             bool isModBus = false;
             bool isPCLink = false;
-            // The loop stops at Count - 1, so the last row of the interface list is never checked.
-            for (int i = 0; i < projectSettingDialog.lstInterfaceCofigList.Items.Count - 1; i++)
+            // The loop checks every row of the interface list, including the last one.
+            for (int i = 0; i < projectSettingDialog.lstInterfaceCofigList.Items.Count; i++)
             {
                 string commType = projectSettingDialog.lstInterfaceCofigList.Items[i].SubItems[1].Text;
                 if (Helper.GetProtocolString(eSelectableProtocol.E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_1).CompareTo(commType) == 0)
