@@ -187,10 +187,9 @@ namespace WindOINV3.DialogEventHandlers
                         case eSelectableProtocol.Netlink:
                         case eSelectableProtocol.IEEE802_11wifi:
                         case eSelectableProtocol.Q1312JYslave:
-                            // For OILink3 the fallback is COM1 here, while
-                            // SetDefaultItemForSerialInterfaceCombo uses the OI type's default for
-                            // OILink3.
-                            objLocalInterfaceCOM3.Port = ePort.COM1;
+                            // For OILink3 the fallback port depends on the current OI type,
+                            // matching SetDefaultItemForSerialInterfaceCombo.
+                            objLocalInterfaceCOM3.Port = CurrentOITypeHelper.Instance.CurrentOIType.GetDefaultSerialInterface();
                             break;
                     }
                     break;
