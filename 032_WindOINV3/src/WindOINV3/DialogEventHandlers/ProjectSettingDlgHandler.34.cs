@@ -64,14 +64,14 @@ namespace WindOINV3.DialogEventHandlers
           
             if (isValidated == false)
             {
+                // The tab switch comes before the focus calls, so the message box opens with the
+                // offending row and text box visible.
+                projectSettingDialog.tabScreenProperties.SelectedTab = projectSettingDialog.tabCommInterface;
                 projectSettingDialog.lstInterfaceCofigList.Focus();
                 // The row index must be valid for the interface list, otherwise this throws.
                 projectSettingDialog.lstInterfaceCofigList.Items[a_iListSelectedRowIndex].Selected = true;
                 projectSettingDialog.lstInterfaceCofigList.Items[a_iListSelectedRowIndex].Focused = true;
                 txtBox.Focus();
-                // The tab switch comes after the focus calls, so the message box opens with the
-                // offending row and text box visible.
-                projectSettingDialog.tabScreenProperties.SelectedTab = projectSettingDialog.tabCommInterface;
 
                 MessageBox.Show(strMsg, title, MessageBoxButtons.OK, MessageBoxIcon.Error);                
             }
@@ -271,7 +271,8 @@ namespace WindOINV3.DialogEventHandlers
                     string str8 = ResourceManager.Default.GetMLString("WNV_CLOSE_PROJECT_WHEN_MONITORING_CAPTION_50");
                     // The throwaway top-most owner form keeps the prompt above other windows while
                     // monitoring runs.
-                    if (MessageBox.Show(new Form() { TopMost = true }, errorforCommunication, str8, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == System.Windows.Forms.DialogResult.Yes)
+                    using (Form ownerForm = new Form() { TopMost = true })
+                    if (MessageBox.Show(ownerForm, errorforCommunication, str8, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == System.Windows.Forms.DialogResult.Yes)
                     {
                         WNVMonitorManager.Instance.EndMonitor();
                     }
