@@ -498,12 +498,12 @@ namespace WindOINV3.DialogEventHandlers
                                 {
                                     //For example 6.1:0011 -->>0:0 11
                                     // To filter 6.1:, and add 0:0, 0:1, 0:2, , 1:0, ..6.1,                 
-                                    int colonIndex = oldDoc.PrgFileName.LastIndexOf(" ") + 1;
+                                    int colonIndex = newDoc.PrgFileName.LastIndexOf(" ") + 1;
                                     string strIndex = string.Empty;
                                     if (newDevice.ProgramFileName.Contains(TCEProgramFilesInfoForWNV.Instance.ControlDeviceText))
                                         strIndex = "0";
                                     else
-                                        strIndex = newDoc.PrgFileName.Substring(colonIndex, (oldDoc.PrgFileName.IndexOf(":") - colonIndex));
+                                        strIndex = newDoc.PrgFileName.Substring(colonIndex, (newDoc.PrgFileName.IndexOf(":") - colonIndex));
                                     NV3HelperFunctions.CheckAndAddNewSymbol(newDevice.Tag, strIndex + ":" + newDevice.AllocationNo, newDevice.Comment,
                                        string.Empty, string.Empty, WNVManager.Default.NV3SymbolTable, false, true);
                                 }
