@@ -342,7 +342,7 @@ namespace WindOINV3.DialogEventHandlers
                                     // Only the address column is written here; the type column was
                                     // already set by subHostTab_SetBWValue, or keeps its old value
                                     // for an empty row.
-                                    this.subHostTabControl.LLRDataGridView[1, i].Value = strArry[1];
+                                    this.subHostTabControl.LLRDataGridView[1, i].Value = strArry.Length > 1 ? strArry[1] : string.Empty;
                                 }
                                 else
                                 {
