@@ -389,7 +389,7 @@ namespace WindOINV3.DialogEventHandlers
                 dwOptionalFontSize += dwFontSize[13];
             }
 
-            if (fontSettingsTabPage.chkDictionaryData.Checked)
+            if (CurrentOITypeHelper.Instance.CurrentOIType.IsFontDictionaryEnabled() && fontSettingsTabPage.chkDictionaryData.Checked)
             {
                 // Adds all five dictionary slots. When dictionary support is on, slots for missing
                 // files hold zero.
