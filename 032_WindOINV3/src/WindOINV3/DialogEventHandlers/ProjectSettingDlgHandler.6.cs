@@ -512,17 +512,17 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         break;
                     case eControlType.E_TEXTBOX:
-                        // TextBox values are parsed first in every radix. A non-numeric stored
-                        // value therefore throws even for the default radix, and the sub-item is
-                        // not added.
-                        parsable = Convert.ToInt32(projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo[subChannelIndex].EthernetParameterList[parameterIndex]);
+                        // TextBox values are parsed only for the octal and hex radix. The default
+                        // radix shows the stored text as it is.
                         switch ((ePortNoGradual)projectSettingCDC.NetworkParameterInfoomation[parameterIndex].Radix)
                         {
                             case ePortNoGradual.O:
+                                parsable = Convert.ToInt32(projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo[subChannelIndex].EthernetParameterList[parameterIndex]);
                                 value = Convert.ToString(parsable, 8);
                                 break;
 
                             case ePortNoGradual.X:
+                                parsable = Convert.ToInt32(projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo[subChannelIndex].EthernetParameterList[parameterIndex]);
                                 // For example, a stored "31" shows as "1F" in hex, which
                                 // SaveEthernetParameterInfo turns back into "31".
                                 value = Convert.ToInt32(parsable).ToString("X");
