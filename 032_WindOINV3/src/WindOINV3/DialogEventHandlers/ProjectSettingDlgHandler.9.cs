@@ -47,10 +47,10 @@ namespace WindOINV3.DialogEventHandlers
                 //Show expansion settings for the selected COM
                 UpdateExpansionSettings(selectedRowOnDoubleClick);
 
-                if (projectSettingDialog.dgvNetworkList.Columns[e.ColumnIndex].Name == "ExternalDeviceCommunication")
+                if (e.ColumnIndex > -1 && projectSettingDialog.dgvNetworkList.Columns[e.ColumnIndex].Name == "ExternalDeviceCommunication")
                 {
-                    // The index check comes after the column name lookup above, so it guards only
-                    // the call below.
+                    // The column index is checked before the name lookup above; this check also
+                    // guards the row index for the call below.
                     if (e.ColumnIndex > -1 && e.RowIndex > -1)
                     {
                         showCmbBxColExtDevCom(projectSettingDialog.dgvNetworkList, e.RowIndex, e.ColumnIndex);
