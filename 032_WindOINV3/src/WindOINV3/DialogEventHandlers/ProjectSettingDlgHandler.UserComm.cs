@@ -346,9 +346,9 @@ namespace WindOINV3.DialogEventHandlers
 
             if (this.m_lArrProtocolCDC.Count() > 0)
             {
-                // Whenever the list is not empty, exactly three slots are read. The list must then
-                // hold at least three entries, one per user communication.
-                for (Int32 i = 0; i < 3; i++)
+                // Whenever the list is not empty, up to three slots are read, one per entry the
+                // list holds.
+                for (Int32 i = 0; i < 3 && i < this.m_lArrProtocolCDC.Count; i++)
                 {
                     // The label is always set again from the slot index, whatever label was
                     // stored.
@@ -731,7 +731,10 @@ namespace WindOINV3.DialogEventHandlers
                 this.projectSettingDialog.grdUserCommunicationList.Focus();
                 // The inching use of the newly selected protocol is stored for the next
                 // comparison.
-                this.usingInchingOfPreviousProtocol = gCompletedUserCommCDC.InchingUse;
+                if (gCompletedUserCommCDC != null)
+                {
+                    this.usingInchingOfPreviousProtocol = gCompletedUserCommCDC.InchingUse;
+                }
             }
             catch (Exception exception)
             {
