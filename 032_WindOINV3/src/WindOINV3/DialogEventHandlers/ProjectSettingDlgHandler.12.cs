@@ -303,11 +303,11 @@ namespace WindOINV3.DialogEventHandlers
                         //Update Data item list
                         PopulateDataListControl();
 
-                        if (lArrCommands[nSelectedIndex].objTriggerConditionCDC.DeviceORTriggerCondtnID != 0)
+                        if (entityCommand.objTriggerConditionCDC.DeviceORTriggerCondtnID != 0)
                         {
-                            TriggerConditionSettingCDC dataItem = WNVScreenEntityManager.Default.GetTriggerConditionSettingCDCFromTempMap(lArrCommands[nSelectedIndex].objTriggerConditionCDC);
-                            lArrCommands[nSelectedIndex].objTriggerConditionCDC.DeviceORTriggerCondtnID = 0;
-                            WNVScreenEntityManager.Default.RegisterTriggerCondtnToTempMap(lArrCommands[nSelectedIndex].objTriggerConditionCDC, dataItem);
+                            TriggerConditionSettingCDC dataItem = WNVScreenEntityManager.Default.GetTriggerConditionSettingCDCFromTempMap(entityCommand.objTriggerConditionCDC);
+                            entityCommand.objTriggerConditionCDC.DeviceORTriggerCondtnID = 0;
+                            WNVScreenEntityManager.Default.RegisterTriggerCondtnToTempMap(entityCommand.objTriggerConditionCDC, dataItem);
                         }
                     }
                     else   //Delete command from list

@@ -1020,13 +1020,12 @@ namespace WindOINV3.DialogEventHandlers
                     WNVManager.Default.UpdateUserCommandListByRow(ProtocolLibDialog.listViewUserCommandList, tempCommandCDC, nextSelectIndex, ProjectSettingConstants.UpdateMode.Add, protocolCDCObj.InchingUse, true, true);
                     PopulateDataListControl();
                     // The copied command gets a fresh trigger registration, so it does not share
-                    // the source's trigger ID. The lookup uses nextSelectIndex as an index into
-                    // the editable list returned above.
-                    if (protocolListUserCommand[nextSelectIndex].objTriggerConditionCDC.DeviceORTriggerCondtnID != 0)
+                    // the source's trigger ID. The registration uses the copied command itself.
+                    if (tempCommandCDC.objTriggerConditionCDC.DeviceORTriggerCondtnID != 0)
                     {
-                        TriggerConditionSettingCDC triggerCondtnSettingCDCObj = TriggerConditionManager.TriggerConditionManager.Default.GetTriggerConditionSettingCDC(protocolListUserCommand[nextSelectIndex].objTriggerConditionCDC.DeviceORTriggerCondtnID);
-                        protocolListUserCommand[nextSelectIndex].objTriggerConditionCDC.DeviceORTriggerCondtnID = 0;
-                        TriggerConditionManager.TriggerConditionManager.Default.RegisterTriggerCondtn(protocolListUserCommand[nextSelectIndex].objTriggerConditionCDC, triggerCondtnSettingCDCObj, false);
+                        TriggerConditionSettingCDC triggerCondtnSettingCDCObj = TriggerConditionManager.TriggerConditionManager.Default.GetTriggerConditionSettingCDC(tempCommandCDC.objTriggerConditionCDC.DeviceORTriggerCondtnID);
+                        tempCommandCDC.objTriggerConditionCDC.DeviceORTriggerCondtnID = 0;
+                        TriggerConditionManager.TriggerConditionManager.Default.RegisterTriggerCondtn(tempCommandCDC.objTriggerConditionCDC, triggerCondtnSettingCDCObj, false);
                     }
                 }
                 else
@@ -1366,14 +1365,16 @@ namespace WindOINV3.DialogEventHandlers
                                     {
                                         // Only the version-invalid message is turned into a user
                                         // message that skips this file. Any other exception is
-                                        // swallowed here, and the code goes on to index
-                                        // protocolCDCList[0].
+                                        // reported with the invalid-file message and the file is
+                                        // skipped.
                                         if (Ex.Message == ("WNV_VERSION_INVALID_FILE_50"))
                                         {
                                             versionErrorMessageToDisplay = String.Format(XMLResourceManager.Default.GetMLString(Ex.Message), fileName);
                                             MessageBox.Show(versionErrorMessageToDisplay, XMLResourceManager.Default.GetMLString("WNV_USER_COMMUNICATION_LISTPROTOCOL_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                                             continue;
                                         }
+                                        MessageBox.Show(errorMessageToDisplay, XMLResourceManager.Default.GetMLString("WNV_USER_COMMUNICATION_LISTPROTOCOL_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        continue;
                                     }
 
                                     // A file that parses but yields the N/A protocol name counts
