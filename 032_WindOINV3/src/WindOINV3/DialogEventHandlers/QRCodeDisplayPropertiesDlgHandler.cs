@@ -478,6 +478,10 @@ namespace WindOINV3.DialogEventHandlers
                     // The logo is scaled against the inner area, not the whole box, so it shrinks
                     // when a margin is used.
                     _logo = Helper.GetLogoImage(_image, _size - _margin * 2);
+                    if (!ReferenceEquals(_logo, _image))
+                    {
+                        _image.Dispose();
+                    }
                 }
             }
 
@@ -498,8 +502,18 @@ namespace WindOINV3.DialogEventHandlers
                     _graph.DrawImage(_logo, _pt, _pt);
                 }
             }
+            _image_qr.Dispose();
+            if (_logo != null)
+            {
+                _logo.Dispose();
+            }
 
+            Image _old_image = this.qrCodeDisplayPropertiesViewTabPage.pBoxQRCode.Image;
             this.qrCodeDisplayPropertiesViewTabPage.pBoxQRCode.Image = _image_show;
+            if (_old_image != null)
+            {
+                _old_image.Dispose();
+            }
         }
 
         private void SaveQRCodeInfo()
@@ -516,9 +530,9 @@ namespace WindOINV3.DialogEventHandlers
                 this.QRCodeDisplayCDC_LocalCopy.TextIDDevice = GetDeviceAddressForCDCValues(qrCodeDisplayPropertiesGeneralTabPage.txtTextIDDevice);
                 this.QRCodeDisplayCDC_LocalCopy.ChangeState = WNVScreenEntityManager.Default.GetScreenStateNumber();
                 this.QRCodeDisplayCDC_LocalCopy.TextMessage = string.Empty;
-                // In text ID mode the message and all channels are dropped. This clears the list
-                // that came with the cloned data.
-                this.QRCodeDisplayCDC_LocalCopy.ChannelInfoStruct.Clear();
+                // In text ID mode the message and all channels are dropped. This assigns a new
+                // empty list, so the list that came with the cloned data is not changed in place.
+                this.QRCodeDisplayCDC_LocalCopy.ChannelInfoStruct = new List<QRCodeDisplayCDC.CHANNEL_INFO_STRUCT>();
             }
             else
             {
