@@ -76,6 +76,7 @@ namespace WindOINV3.DialogEventHandlers
             ReceipeSettingDialog.listViewSettings.IsLoading = true;
             ReceipeSettingDialog.ShowDialog();
             ReceipeSettingDialog.listViewSettings.IsLoading = false;
+            ReceipeSettingDialog.Dispose();
 
         }
 
@@ -101,8 +102,8 @@ namespace WindOINV3.DialogEventHandlers
                     WNVManager.Default.recipeSettingsCDC = receipeSettingCDC;
                     WNVScreenEntityManager.Default.RefreshDeviceHolderSettingsCDCList(WNVManager.Default.recipeSettingsCDC);
                     ReceipeSettingDialog.Close();
+                    WNVManager.Default.recipeSettingsCDC.IsModified = true;
                 }
-                WNVManager.Default.recipeSettingsCDC.IsModified = true;
 
             }
             catch (Exception ex)
@@ -432,8 +433,9 @@ namespace WindOINV3.DialogEventHandlers
                     OpenIndividualSettingsDialog((Convert.ToInt16(selectedBlockChannel[0])) - 1);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
