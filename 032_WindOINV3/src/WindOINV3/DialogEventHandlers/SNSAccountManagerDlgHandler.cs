@@ -352,6 +352,7 @@ namespace WindOINV3.DialogEventHandlers
             // Init is called last in the constructor, so all fields already hold their values when
             // the dialog's events start firing.
             snsAccountManagerDialog.ShowDialog();
+            snsAccountManagerDialog.Dispose();
         }
 
         /// <summary>
