@@ -263,7 +263,7 @@ namespace WINDLDR
             bool IsOpenProject = true;
             if (!File.Exists(projectName) || !mainForm.CloseProject(CloseReason.UserClosing, true)) IsOpenProject = false;
 
-            if (!(mainForm.CloseProject(CloseReason.UserClosing, true)))
+            if (!IsOpenProject)
                 return false;
 
             try
@@ -581,7 +581,7 @@ namespace WINDLDR
 
         public bool DecompressWNV3ProjectAndConvert(string projectFilePath, bool isUpload = false)
         {
-            bool openSuccessful = true;
+            bool openSuccessful = false;
             string temporaryFolderPath = WNVManager.Default.TemporaryFolderPath;
 
             if (!isUpload)
@@ -614,7 +614,7 @@ namespace WINDLDR
                 SerializationManagerNV3ToNV2.Default.ReadProjectSettingFile(WNVManager.Default.projectSettingCDC, WNVManager.Default.objProjectSurrogateCDC);
 
                 // Conversion continues only if the password confirmation returns true. On a
-                // refusal, openSuccessful still stays true.
+                // refusal, openSuccessful stays false.
                 if (WNVManager.Default.ConfirmToOpenEnterPasswordDialog(false))
                 {
                     GlobalFunctions.IsConvertingOldProjectFromNV3 = true;
@@ -625,6 +625,7 @@ namespace WINDLDR
                     // above.
                     WindOINV3.ProjectDB.ConfigurationDataBase.Default.SetOIType("FT1J-4F");
                     WNVManager.Default.mainForm.ChangeOIType(projectFilePath, projectVersion, temporaryFolderPath);
+                    openSuccessful = true;
                 }
             }
             else if (isForCompress)
