@@ -232,6 +232,38 @@ namespace WindLDR.Tests
         }
 
         /// <summary>
+        /// A partner application's request to the editor's TCP server, served as WNVManager's
+        /// server thread hands each connection to ClientTcpIpManager, with a correct BCC but a
+        /// non-hex device code gets the negative reply, not a closed connection.
+        /// </summary>
+        [Fact]
+        public void PartnerRequestWithNonHexDeviceCodeGetsTheNegativeReply()
+        {
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            using (TcpClient partner = new TcpClient("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port))
+            {
+                TcpClient accepted = server.AcceptTcpClient();
+                server.Stop();
+                WindOINV3.ClientTcpIpManager client = new WindOINV3.ClientTcpIpManager { tcpClient = accepted, networkStream = accepted.GetStream(), isRunning = true };
+                Task serving = Task.Run(() => client.ReadWrite());
+                // "0000LZZ", its BCC (XOR 0x4C), CR; the reply is NAK, 00, "212", its BCC (XOR 0x24), CR.
+                byte[] request = System.Text.Encoding.ASCII.GetBytes("0000LZZ4C\r");
+                partner.GetStream().Write(request, 0, request.Length);
+                partner.ReceiveTimeout = 5000;
+                MemoryStream reply = new MemoryStream();
+                int value;
+                while (reply.Length < 9 && (value = partner.GetStream().ReadByte()) >= 0)
+                {
+                    reply.WriteByte((byte)value);
+                }
+                Assert.Equal(new byte[] { 0x15, 0x00, 0x00, (byte)'2', (byte)'1', (byte)'2', (byte)'2', (byte)'4', 0x0D }, reply.ToArray());
+                partner.Close();
+                serving.Wait(5000);
+            }
+        }
+
+        /// <summary>
         /// A panel on one connection: each request (ENQ, station, FF, two command letters,
         /// checksum, CR) is answered with STX, the station, FF, the command's data, ETX, the XOR
         /// checksum and CR, until the connection closes.
