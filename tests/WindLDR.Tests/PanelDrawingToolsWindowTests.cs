@@ -291,6 +291,25 @@ namespace WindLDR.Tests
             MainForms8Tests.AnswerNoWhenClosing();
         }
 
+        // Job: a pie chart placed, "Float32(F)" chosen as its data type in its properties dialog, OK: the part keeps
+        // FLOAT32, and its dialog opened again shows "Float32(F)".
+        [Fact]
+        public void PieChartDataType_Float32ChosenInItsDialog_KeptAndShownAgain()
+        {
+            MainWindow.Run(PieChartFloat32, panelEditor: true);
+        }
+
+        public static void PieChartFloat32(MainForm main)
+        {
+            DrawComponent pie = Draw(main.nvPartObject.ButtonPieChart, 5, 60);
+            Edit(pie, dialog => Page<PieChartPropertiesGeneralTabPage>(dialog).cmbDataType.SelectedItem = "Float32(F)");
+            Assert.Equal(eDataType.E_DT_FLOAT32, ((PieChartCDC)Data(pie)).DataType);
+            string shown = null;
+            Edit(pie, dialog => shown = Page<PieChartPropertiesGeneralTabPage>(dialog).cmbDataType.Text);
+            Assert.Equal("Float32(F)", shown);
+            MainForms8Tests.AnswerNoWhenClosing();
+        }
+
         // The project saved as file (File > Save), closed and opened back (File > Open, its screen 1): the screen's parts.
         private static List<DrawComponent> SaveCloseAndOpen(MainForm main, string file)
         {
