@@ -234,6 +234,29 @@ namespace WindLDR.Tests
             }
         }
 
+        // Job: the project another WindLDR asks this one to open over their link (IWindLDRServerToWindLDR.OpenProject,
+        // straight to OpenProjectFile) is not there: the open fails and the open project stays, its contact in it.
+        [Fact]
+        public void OpenProject_OfAMissingFile_LeavesTheOpenProjectAsItWas()
+        {
+            MainWindow.Run(OpenMissingProject);
+        }
+
+        public static void OpenMissingProject(MainForm main)
+        {
+            try
+            {
+                Type(main, "LOD", "X0");
+                Assert.False(((IWindLDRServerToWindLDR)main).OpenProject(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pjw")));
+                Assert.NotNull(MainProgram(main));
+                Assert.Equal(new[] { "LOD X0000" }, Instructions(main, 0));
+            }
+            finally
+            {
+                AnswerNoWhenClosing();
+            }
+        }
+
         // Job: a contact placed, Ctrl+Z (the quick access toolbar's Undo) takes it back and Ctrl+Y (Redo) brings it again;
         // the Delete key deletes the selected contact, as Home > Delete does, and Ctrl+Z brings it back; Home > Enable
         // Disable Rung disables the rung, and Ctrl+Z enables it again.
