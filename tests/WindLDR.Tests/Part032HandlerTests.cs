@@ -90,5 +90,29 @@ namespace WindLDR.Tests
             Assert.Equal(4, list.SnsAccountCDCList[1].AccountNo);
             Assert.Equal("line 1", list.SnsAccountCDCList[1].Comment);
         }
+
+        // The e-mail settings (EmailSNSSettingsDlgHandler) hand a row's AttachFileCDC to this handler: OK on a
+        // block number past 128 shows an error and keeps the dialog open; Cancel then leaves the settings as they were.
+        [Fact]
+        public void EmailAttachFile_CancelAfterAnInvalidBlockNumberKeepsTheSettings()
+        {
+            WindOINV3.CDC.Helper.HelpBtnClicked = (sender, e) => { };
+            var settings = new EmailSettingsAttachFileCDC { AttchedFileOptions = 2, RangeBlocksOption = EmailBlockRangeType.SpecifyBlockNumber, HoursForAlarm = 5 };
+            bool errorShown = false;
+            WhenShown<EmailSettingAttachFileDialog>(dialog =>
+            {
+                dialog.txtSpecifyBlockNumber.Text = "200";
+                MainWindow.ReadMessageBox(text => errorShown = true);
+                dialog.btnOK.PerformClick();
+                dialog.btnCancel.PerformClick();
+            });
+
+            new EmailSettingsAttachFileDlgHandler(settings);
+
+            Assert.True(errorShown);
+            Assert.Equal(2, settings.AttchedFileOptions);
+            Assert.Equal(EmailBlockRangeType.SpecifyBlockNumber, settings.RangeBlocksOption);
+            Assert.Equal(5, settings.HoursForAlarm);
+        }
     }
 }
