@@ -161,7 +161,7 @@ namespace WindOINV3
                 // Each address is also sent as eight hex characters. A device not numbered in hex
                 // holds its decimal digits as hex, so its text is read as decimal and formatted again.
                 string addressStr = device.Address.ToString(BYTES_8_FORMAT);
-                DeviceProperty deviceProperty = WindOINV4.TagManager.NV3HelperFunctions.FindDevProperty(device.DeviceID, device.PortNo, out global::Data.Core.Document document);
+                DeviceProperty deviceProperty = WindOINV4.TagManager.NV3HelperFunctions.FindDevProperty(device.DeviceID, device.PortNo, out _);
 
                 if ((deviceProperty == null || deviceProperty.GetGradual() != 16) && int.TryParse(addressStr, out tempAddress))
                     addressStr = string.Format("{0:X8}", tempAddress);
