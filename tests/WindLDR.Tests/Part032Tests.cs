@@ -9,7 +9,7 @@ namespace WindLDR.Tests
     public class Part032Tests
     {
         // The print settings dialog sorts the screens it lists with ScreenNoComparer: by number
-        // (as numbers, so 10 comes after 7), and screens of different types compare as equal.
+        // (as numbers, so 10 comes after 7), and screens of different types are ordered by type.
         [Fact]
         public void PrintScreenList_SortedByScreenNumberWithinItsType()
         {
@@ -23,9 +23,9 @@ namespace WindLDR.Tests
             screens.Sort(new ScreenNoComparer());
 
             Assert.Equal(new[] { 2, 7, 10 }, screens.Select(s => s.Number).ToArray());
-            Assert.Equal(0, new ScreenNoComparer().Compare(
+            Assert.True(new ScreenNoComparer().Compare(
                 new PrintScreenCDC { ScreenType = "Base Screen", Number = 1 },
-                new PrintScreenCDC { ScreenType = "Popup Screen", Number = 5 }));
+                new PrintScreenCDC { ScreenType = "Popup Screen", Number = 5 }) < 0);
         }
     }
 }

@@ -25,11 +25,14 @@ namespace WindOINV3.DialogEventHandlers
             PrintScreenCDC printScreenB)
         {
             int compareResult = 0;
-            // Screens of different types always compare as equal (0), so a sort only orders by
-            // number within one type.
+            // Screens are ordered by type first, then by number within one type.
             if(printScreenA.ScreenType == printScreenB.ScreenType)
             {
                 compareResult = objectCompare.Compare(printScreenA.Number, printScreenB.Number);
+            }
+            else
+            {
+                compareResult = Comparer.Default.Compare(printScreenA.ScreenType, printScreenB.ScreenType);
             }
             return compareResult;
         }
