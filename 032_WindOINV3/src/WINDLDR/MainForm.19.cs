@@ -84,7 +84,7 @@ namespace WINDLDR
                     if (selectExternalMemoryFolderDlgHandler.selectExternalMemoryFolderDialog.DialogResult == DialogResult.OK)
                     {
                         commCDC.CFDrive = Path.GetPathRoot(selectExternalMemoryFolderPath);
-                        commCDC.CFAccessFolder = Path.GetFileName(selectExternalMemoryFolderPath);
+                        commCDC.CFAccessFolder = selectExternalMemoryFolderPath.Substring(commCDC.CFDrive.Length);
                         WNVManager.Default.parentWindow = this;
                         if (WNVManager.Default.IdentifyProjectForUploadingFromCFForHGXG(ref commCDC))
                         {

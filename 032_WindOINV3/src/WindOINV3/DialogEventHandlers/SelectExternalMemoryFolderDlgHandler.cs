@@ -119,8 +119,12 @@ namespace WindOINV3.DialogEventHandlers
             selectExternalMemoryFolderDialog.treeFolderView.SelectedNode = rootNode;
             DirectoryInfo rootDir = new DirectoryInfo(root);
             // add child nodes only if there are any subdirectories
-            if (rootDir.GetDirectories().Length != 0)
-                AddChildNode(rootNode, rootDir);
+            try
+            {
+                if (rootDir.GetDirectories().Length != 0)
+                    AddChildNode(rootNode, rootDir);
+            }
+            catch (IOException) { }
         }
 
         private void FillDriveComboBox()
@@ -169,9 +173,9 @@ namespace WindOINV3.DialogEventHandlers
                 if (IsExistZNVOrZNXFile(folderPath, ref projectName))
                 {
                     this.selectExternalMemoryFolderDialog.btnOK.Enabled = true;
-                    // Only the node's own name is stored, and OK later prefixes the drive text to
-                    // it, so the chosen path is drive plus one folder name.
-                    this.selectExternalMemoryFolderDialog.txtExternalFolder.Text = e.Node.Text;
+                    // The node's path below the drive is stored, and OK later prefixes the drive
+                    // text to it, so the chosen path is the full folder path.
+                    this.selectExternalMemoryFolderDialog.txtExternalFolder.Text = e.Node.FullPath.Substring(2);
                 }
                 else
                 {
@@ -207,8 +211,13 @@ namespace WindOINV3.DialogEventHandlers
             // remove the empty node
             parentNode.Nodes[0].Remove();
             // add child nodes only if there are any
-            if (rootDir.GetDirectories().Length != 0)
-                AddChildNode(parentNode, rootDir);
+            try
+            {
+                if (rootDir.GetDirectories().Length != 0)
+                    AddChildNode(parentNode, rootDir);
+            }
+            catch (IOException) { }
+            catch (UnauthorizedAccessException) { }
             return parentNode;
         }
         /// <summary>
@@ -264,7 +273,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // Drives already listed are skipped, so reconnecting does not add duplicates,
                 // although the insert index still advances for every drive.
-                if (!this.selectExternalMemoryFolderDialog.cmbDrive.Items.Contains(drive))
+                if (!this.selectExternalMemoryFolderDialog.cmbDrive.Items.Contains(drive) && !this.selectExternalMemoryFolderDialog.cmbDrive.Items.Contains(rootDir))
                 {
                     this.selectExternalMemoryFolderDialog.cmbDrive.Items.Insert(indexCounter, drive);
                 }
@@ -296,13 +305,13 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
 
-                // The project path is drive text followed directly by the folder name, such as
-                // "C:" plus "Data" giving "C:Data".
-                projectPath = this.selectExternalMemoryFolderDialog.cmbDrive.SelectedItem.ToString().Trim() + this.selectExternalMemoryFolderDialog.txtExternalFolder.Text;
+                // The project path is drive text without its trailing backslash followed by the
+                // folder path, such as "C:" plus "\Data" giving "C:\Data".
+                string selectedPath = this.selectExternalMemoryFolderDialog.cmbDrive.SelectedItem.ToString().Trim().TrimEnd('\\') + this.selectExternalMemoryFolderDialog.txtExternalFolder.Text;
 
-                if (Validation(projectPath))
+                if (Validation(selectedPath))
                 {
-
+                    projectPath = selectedPath;
                     this.selectExternalMemoryFolderDialog.DialogResult = DialogResult.OK;
                     this.selectExternalMemoryFolderDialog.Close();
                 }
@@ -399,7 +408,8 @@ namespace WindOINV3.DialogEventHandlers
             // get all processor file stream
             Stream _mOriginalStream = WNVManager.Default.IsZNXFile(projectName) ? WNVManager.Default.ExtractZNVDataFromZNX(projectName) : new FileStream(projectName, FileMode.Open, FileAccess.Read);
             BinaryReaderEx reader = new BinaryReaderEx(_mOriginalStream);
-
+            try
+            {
             if (null != reader)
             {
                 uint vmajor = 0;
@@ -448,10 +458,13 @@ namespace WindOINV3.DialogEventHandlers
                 }
             }
 
-            // Both the stream and the reader are closed here, so any exception between opening and
-            // this point leaves the file open.
-            _mOriginalStream.Close();
-            reader.Close();
+            }
+            finally
+            {
+                // Both the stream and the reader are closed here, even when reading the header throws.
+                _mOriginalStream.Close();
+                reader.Close();
+            }
 
             return ret;
         }
