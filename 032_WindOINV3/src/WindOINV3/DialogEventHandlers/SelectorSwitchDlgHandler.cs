@@ -419,13 +419,18 @@ namespace WindOINV3.DialogEventHandlers
             if(e.ColumnIndex != 3)
                 return;
             Rectangle rect = new Rectangle(e.Bounds.X + 1, e.Bounds.Y + 1, e.Bounds.Width - 2, e.Bounds.Height - 2);
-            DialogManager.CustomColorPicker selectedColorObject = new WindOINV3.DialogManager.CustomColorPicker();
+            using (DialogManager.CustomColorPicker selectedColorObject = new WindOINV3.DialogManager.CustomColorPicker())
+            {
             selectedColorObject.BackColor = System.Drawing.SystemColors.Control;
             selectedColorObject.SelectedColor = this.selectorSwitchCDCLocalCopy.NotchList[e.ItemIndex].TextColor;
             Color text = ProjectDB.ConfigurationDataBase.Default.OItypeData.QueryLabelColorFromRGB(selectedColorObject.SelectedColor);
-            SolidBrush Fill_SBrush = new SolidBrush(selectedColorObject.SelectedColor);
+            using (SolidBrush Fill_SBrush = new SolidBrush(selectedColorObject.SelectedColor))
+            using (SolidBrush textBrush = new SolidBrush(text))
+            {
             e.Graphics.FillRectangle((System.Drawing.Brush)Fill_SBrush, rect);
-            e.Graphics.DrawString(selectedColorObject.ColorNo, selectedColorObject.Font, new SolidBrush(text), rect);
+            e.Graphics.DrawString(selectedColorObject.ColorNo, selectedColorObject.Font, textBrush, rect);
+            }
+            }
         }
 
         private void lstListOfNotchSettings_MouseMove(object sender, MouseEventArgs e)
