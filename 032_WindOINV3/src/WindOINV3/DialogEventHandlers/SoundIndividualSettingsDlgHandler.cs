@@ -802,7 +802,8 @@ namespace WindOINV3.DialogEventHandlers
             // Save To radios to match the file name.
             try
             {
-                OpenFileDialog openFIleDialog = new OpenFileDialog();
+                using (OpenFileDialog openFIleDialog = new OpenFileDialog())
+                {
                 openFIleDialog.Filter = filter;
                 openFIleDialog.Multiselect = false;
                 if (openFIleDialog.ShowDialog() == DialogResult.OK)
@@ -866,6 +867,7 @@ namespace WindOINV3.DialogEventHandlers
                             }
                         }
                     }
+                }
                 }
             }
             catch (Exception ex)
