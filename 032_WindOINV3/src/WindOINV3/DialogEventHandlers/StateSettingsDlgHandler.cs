@@ -297,6 +297,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="pictureID"></param>
         private void SetOnPicture(UInt16 pictureID)
         {
+            Image previousImage = this.stateSettingsDialog.picBoxImage.Image;
             if (PictureManager.Default.TryGetPicture(pictureID, out PictureCDC pictureCDC))
             {
                 // Previews are loaded at 100 x 100. If the picture uses a transparent colour, the
@@ -314,6 +315,7 @@ namespace WindOINV3.DialogEventHandlers
                 // picture.
                 this.stateSettingsDialog.picBoxImage.Image = null;
             }
+            previousImage?.Dispose();
         }
 
         private void PicBoxImage_Paint(object sender, PaintEventArgs e)
