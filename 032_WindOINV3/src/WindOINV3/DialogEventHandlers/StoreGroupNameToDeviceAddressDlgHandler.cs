@@ -37,6 +37,7 @@ namespace WindOINV3.DialogEventHandlers
             // Blocks until OK or Cancel closes the dialog; on Cancel StoreGroupNameByDevice keeps
             // the value passed in.
             storeGroupNameToDeviceAddressDialog.ShowDialog();
+            storeGroupNameToDeviceAddressDialog.Dispose();
         }
 
         public string StoreGroupNameByDevice
