@@ -420,7 +420,7 @@ namespace WindOINV3.DialogEventHandlers
                         // without the other would mark the wrong targets.
                         for (int lstIndex = 0; lstIndex < ipAddressCDC.IPAddressBrowserInfo.Count; lstIndex++)
                         {
-                            ipAddressCDC.IPAddressBrowserInfo[lstIndex].IsSelected = targetIPAddressDialog.lstTargetList.Items[lstIndex].Selected;
+                            ipAddressCDC.IPAddressBrowserInfo[lstIndex].IsSelected = !isInvokedFromDownload || targetIPAddressDialog.lstTargetList.Items[lstIndex].Selected;
                         }
                     }
                     
