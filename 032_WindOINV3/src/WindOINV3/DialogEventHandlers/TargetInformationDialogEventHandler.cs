@@ -79,7 +79,7 @@ namespace WindOINV3.DialogEventHandlers
             if (!WNVManager.Default.mainForm.IsProjectClosed)
             {
                 this.targetInformationDialog.txtOpenProjectName.Text = WNVManager.Default.ProjectName;
-                this.targetInformationDialog.txtOpenVersionNumber.Text = ConfigurationDataBase.Default.ProjectData.QuerySoftwareVersion();
+                this.targetInformationDialog.txtOpenVersionNumber.Text = FormatVersion(ConfigurationDataBase.Default.ProjectData.QuerySoftwareVersion().ToString(), runtimeVersionFormat);
                 this.targetInformationDialog.txtOpenModifiedDate.Text = Helper.FormatDateAndTime(WNVManager.Default.projectSettingCDC.Modified);
             }
 
@@ -144,9 +144,12 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                // Ordinal-style string comparison, not numeric: it works only while both versions
-                // have the same digit layout, e.g. "4.7" sorts after "4.69".
-                if (communicationCDC.m_sRuntimeVersion.CompareTo("4.69") < 0)
+                // Numeric comparison when the version parses in invariant culture; otherwise it
+                // falls back to string comparison.
+                double runtimeVersionNumber;
+                if (double.TryParse(communicationCDC.m_sRuntimeVersion, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out runtimeVersionNumber)
+                    ? runtimeVersionNumber < 4.69
+                    : communicationCDC.m_sRuntimeVersion.CompareTo("4.69") < 0)
                 {
                     MessageBox.Show(string.Format(XMLResourceManager.Default.GetMLString("WNV_EXPANSION_MODULE_MESSAGE4_50"), "4.69"), XMLResourceManager.Default.GetMLString("WNV_MESSAGE_TITLE_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -181,6 +184,7 @@ namespace WindOINV3.DialogEventHandlers
                 targetFontInformationDialog.btnOk.Click += new EventHandler(btnOktargetFont_Click);
                 LoadTargetFontInformation();
                 targetFontInformationDialog.ShowDialog();
+                targetFontInformationDialog.Dispose();
                 targetFontInformationDialog = null;
             }
             catch (Exception ex)
