@@ -45,6 +45,7 @@ namespace WindOINV3.DialogEventHandlers
             SubscribeEvents();
             
             targetMemCardInfoDialog.ShowDialog();
+            targetMemCardInfoDialog.Dispose();
         }
 
         private void SetDialogInfo()
