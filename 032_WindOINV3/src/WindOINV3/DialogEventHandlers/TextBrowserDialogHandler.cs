@@ -703,12 +703,18 @@ namespace WindOINV3.DialogEventHandlers
                     strMultiLine = strClipOld.Split(rows, StringSplitOptions.RemoveEmptyEntries);
                     // A clipboard line wrapped in quotes is stored back without its quotes before
                     // pasting.
+                    bool hasQuotedLine = false;
                     for (int index = 0; index < strMultiLine.Length; index++)
                     {
                         if (strMultiLine[index].StartsWith("\"") && strMultiLine[index].EndsWith("\""))
                         {
-                            Clipboard.SetText(strMultiLine[index].Replace("\"", ""));
+                            strMultiLine[index] = strMultiLine[index].Replace("\"", "");
+                            hasQuotedLine = true;
                         }
+                    }
+                    if (hasQuotedLine)
+                    {
+                        Clipboard.SetText(string.Join(Environment.NewLine, strMultiLine));
                     }
                 }
                 // Pasted and typed input are limited to the maximum byte length in the cell's
@@ -1505,7 +1511,7 @@ namespace WindOINV3.DialogEventHandlers
                 // Headers have the form "number-name". When a column is moved, the number is
                 // rewritten to its new display position and the name is kept. For example,
                 // "1-English" dragged to the third place becomes "3-English".
-                string[] temp = e.Column.HeaderText.Split('-');
+                string[] temp = e.Column.HeaderText.Split(new char[] { '-' }, 2);
                 string headerText = index.ToString() + "-" + (temp.Length > 1 ? temp[1] : string.Empty);
 
                 e.Column.HeaderText = headerText;
@@ -2344,9 +2350,9 @@ namespace WindOINV3.DialogEventHandlers
                 return;
             }
             // The copy marker file holds the ID of the process that wrote it. A marker written by
-            // another running instance makes the paste do nothing, so its cell coordinates are
+            // another running instance makes a cell paste do nothing, so its cell coordinates are
             // never applied here.
-            if (data != null && data.ProcessID != Process.GetCurrentProcess().Id)
+            if (data != null && data.ProcessID != Process.GetCurrentProcess().Id && string.IsNullOrEmpty(strClipOld))
             {
                 return;
             }
@@ -3544,6 +3550,7 @@ namespace WindOINV3.DialogEventHandlers
 
                         inputfile = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read), eccsv, false);
                         List<List<string>> RecordsFromFile = CommonHelper.AnalyzePasteText(inputfile.ReadToEnd(), delimiter.ToString());
+                        inputfile.Close();
                         lineNO++;
                         if (RecordsFromFile.Count > 0)
                         {
@@ -3675,7 +3682,7 @@ namespace WindOINV3.DialogEventHandlers
                                                 WindowsFontCDC windowsFontCDC = new WindowsFontCDC();
                                                 windowsFontCDC.FaceName = record[4];
                                                 windowsFontCDC.CodePage = (int)CDC.Helper.GetWindowsFontCharacterSetFromString(record[5]);
-                                                windowsFontCDC.Size = record[6];
+                                                windowsFontCDC.Size = Convert.ToInt32(double.Parse(record[6], System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture)).ToString();
                                                 windowsFontCDC.StyleName = record[7];
                                                 windowsFontCDC.CharacterPitch = importWindowCharPitch;
                                                 windowsFontCDC.SpaceBetweenLines = importWindowSpaceBetLines;
@@ -4080,7 +4087,7 @@ namespace WindOINV3.DialogEventHandlers
                 windowsFontCDC.CharacterPitch = charpitch;
                 windowsFontCDC.CodePage = (int)CDC.Helper.GetWindowsFontCharacterSetFromString(data[5]);
                 windowsFontCDC.FaceName = data[4];
-                windowsFontCDC.Size = data[6];
+                windowsFontCDC.Size = Convert.ToInt32(double.Parse(data[6], System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture)).ToString();
                 windowsFontCDC.SpaceBetweenLines = LineSpacing;
                 windowsFontCDC.StyleName = data[7];
                 LOGFONT nLFont = new LOGFONT();
@@ -4215,7 +4222,10 @@ namespace WindOINV3.DialogEventHandlers
                     this.textManagerDlg.dataGridTextManager.Columns[e.ColumnIndex].HeaderCell.Style.ForeColor = Color.Transparent;
                     e.CellStyle.ForeColor = Color.Black;
 
-                    e.Graphics.DrawString(strValue, e.CellStyle.Font, new SolidBrush(e.CellStyle.ForeColor), rect.X, rect.Y + 1, StringFormat.GenericTypographic);
+                    using (SolidBrush textBrush = new SolidBrush(e.CellStyle.ForeColor))
+                    {
+                        e.Graphics.DrawString(strValue, e.CellStyle.Font, textBrush, rect.X, rect.Y + 1, StringFormat.GenericTypographic);
+                    }
                     Bitmap orgImg = WindOINV3.DialogManager.Properties.Resources.Check_icon;
                     e.Graphics.DrawImage(orgImg, imgRect);
                     orgImg.Dispose();
