@@ -209,7 +209,7 @@ namespace WindOINV3.DialogEventHandlers
                 twitterAccountIndividualDialog.txtComment.Text = txtValue;
 
                 // Reset the cursor position after the text was changed.
-                twitterAccountIndividualDialog.txtComment.Select(selStart - removedCount, 0);
+                twitterAccountIndividualDialog.txtComment.Select(Math.Max(0, selStart - removedCount), 0);
                 twitterAccountIndividualDialog.txtComment.ScrollToCaret();
 
                 twitterAccountIndividualDialog.txtComment.TextChanged += new EventHandler(TxtComment_TextChanged);
