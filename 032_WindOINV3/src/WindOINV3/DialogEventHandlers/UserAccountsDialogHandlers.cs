@@ -1162,12 +1162,12 @@ namespace WindOINV3.DialogEventHandlers
 
             // Confirmation fields are compared only while passwords are hidden. Showing passwords
             // hides the confirm boxes, so there is nothing to compare.
-            if (!userAccountsDialog.chkShowPassword.Checked)
+            if (!userAccountsDialog.chkShowPassword.Checked || userAccountsDialog.chkUsePasswordToOpenProject.Checked)
             {
                 messageBoxText = XMLResourceManager.Default.GetMLString("WNV_SECURITY_INCORRECT_PASSWORD_MESSAGE_50");
                 // The single-user password must match its confirmation only in single-user mode.
                 // With security functions on, passwords are edited per user in the sub-dialog.
-                if (!userAccountsDialog.chkUseSecurityFunctions.Checked && userAccountsDialog.txtPassword.Text != userAccountsDialog.txtConfirmPassword.Text)
+                if (!userAccountsDialog.chkShowPassword.Checked && !userAccountsDialog.chkUseSecurityFunctions.Checked && userAccountsDialog.txtPassword.Text != userAccountsDialog.txtConfirmPassword.Text)
                 {
                     MessageBox.Show(messageBoxText, errorBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     userAccountsDialog.tabControl2.SelectedTab = userAccountsDialog.tabGeneral;
@@ -1191,7 +1191,7 @@ namespace WindOINV3.DialogEventHandlers
                         return false;
                     }
 
-                    if (userAccountsDialog.txtOpenProjectPassword.Text != userAccountsDialog.txtConfirmOpenProjectPassword.Text)
+                    if (!userAccountsDialog.chkShowPassword.Checked && userAccountsDialog.txtOpenProjectPassword.Text != userAccountsDialog.txtConfirmOpenProjectPassword.Text)
                     {
                         MessageBox.Show(messageBoxText, errorBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         userAccountsDialog.tabControl2.SelectedTab = userAccountsDialog.tabOption;
@@ -1615,9 +1615,9 @@ namespace WindOINV3.DialogEventHandlers
         private void txtIntInput_KeyPress(object sender, KeyPressEventArgs e)
         {
             //숫자가 아니면 처리 
-            if (!(char.IsDigit(e.KeyChar)))
+            if (!(char.IsDigit(e.KeyChar)) && e.KeyChar != (char)Keys.Back)
             {
-                // Only digit characters reach the box; every other typed character is swallowed.
+                // Only digit characters and backspace reach the box; every other typed character is swallowed.
                 e.Handled = true;
             }
             else
@@ -1653,6 +1653,7 @@ namespace WindOINV3.DialogEventHandlers
                     userAccountsDialog.intInputMinutes.Value = userAccountsDialog.intInputMinutes.MaxValue;
                 }
             }
+            if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
             userAccountsDialog.txtIntInput.Text = userAccountsDialog.intInputMinutes.Value.ToString();
         }
         #endregion
