@@ -238,7 +238,7 @@ namespace WindOINV3.DialogEventHandlers
                         MessageBoxIcon.Question) == DialogResult.OK)
                     {
                         flage = false;
-                        break;
+                        continue;
                     }
                     else
                     {
@@ -792,7 +792,10 @@ namespace WindOINV3.DialogEventHandlers
         private void lstUserSecurityGrp_DrawItem(object sender, DrawItemEventArgs e)
         {
             bool isAssigned = false;
-            e.Graphics.FillRectangle(new SolidBrush(e.BackColor), e.Bounds);
+            using (SolidBrush backBrush = new SolidBrush(e.BackColor))
+            {
+                e.Graphics.FillRectangle(backBrush, e.Bounds);
+            }
             // Assumes e.Index is valid. DrawItem can be raised with -1 for an empty list, and
             // indexing with -1 throws.
             GroupPasswordCDC objGrpPass = (GroupPasswordCDC)userPasswordDialog.lstUserSecurityGrp.Items[e.Index];
