@@ -395,10 +395,10 @@ namespace WindOINV3.DialogEventHandlers
             uint userDataSize = WNVManager.Default.CalculateUserDataSize(WNVManager.Default.TemporaryFolderPath, 0u);
 
             //プロジェクト設定ファイルを変換して格納する
-            SerializationManagerV0110.Default.ProjectSettingFileVersionUp(versionUpProjectName, userDataSize);
+            completed
+                = SerializationManagerV0110.Default.ProjectSettingFileVersionUp(versionUpProjectName, userDataSize) ? versionUpCompleted : versionUpFailed;
+            UpdateProgressList(t2fFileName, completed);
 
-            // The return value of the project setting conversion above is not captured, so this
-            // path adds no t2f entry to the progress list.
             CopyAndDestroyChangedFiles(SerializationManagerV0110.Default.TemporaryFolderPath, SerializationManagerV0110.Default.OldProjectTemporaryPath);
         }
 

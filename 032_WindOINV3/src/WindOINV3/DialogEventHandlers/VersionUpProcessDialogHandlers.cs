@@ -210,7 +210,8 @@ namespace WindOINV3.DialogEventHandlers
                                                                             2 +
                                                                             1 +
                                                                             WNVManager.Default.GetScreenFiles(oldProjectTemporaryFolderPath).Count + // UpdateForRetypeString
-                                                                            1;
+                                                                            1 +
+                                                                            1; // ConverterFilesForNV0110() project settings (t2f) entry
 
                     VersionUpForNV2484ToNV4(ref converted);
                 }
@@ -255,7 +256,8 @@ namespace WindOINV3.DialogEventHandlers
                                                                             2 +
                                                                             1 +
                                                                             WNVManager.Default.GetScreenFiles(oldProjectTemporaryFolderPath).Count + // UpdateForRetypeString
-                                                                            1;
+                                                                            1 +
+                                                                            1; // ConverterFilesForNV0110() project settings (t2f) entry
 
                     // NV3 goes through NV2: after the NV3 step succeeds, the project is treated as
                     // converted from NV2. Its name and folder are switched to the intermediate
@@ -319,7 +321,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     if (CDC.Helper.CompareVersion(oldVersion, "1.10.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
-                        maximumProgress += 2;
+                        maximumProgress += 3;
                     }
                     if (CDC.Helper.CompareVersion(oldVersion, "1.11.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
