@@ -170,15 +170,19 @@ namespace WindOINV3.DialogEventHandlers
                 int uiImageIndex = 0;
                 this.GetApperanceStyleAndImageIndex(this.m_ViewBrowserCDC.SelectedRepresentationName, out oldAppearanceStyle, out uiImageIndex);
                 this.m_OldAppearanceStyle = oldAppearanceStyle;
-                // If the style string is not in the combo box, IndexOf gives -1 and the combo box
-                // is left with no selection.
+                // If the style string is not in the combo box, IndexOf gives -1 and the first
+                // style is selected instead, with no image selected: the image index belongs to
+                // the unlisted style, not to the list shown.
                 int iItemIndex = this.viewBrowserDlg.cmbAppearenceStyle.Items.IndexOf(this.GetStyleString(oldAppearanceStyle)); 
-                this.viewBrowserDlg.cmbAppearenceStyle.SelectedIndex = iItemIndex;
+                this.viewBrowserDlg.cmbAppearenceStyle.SelectedIndex = iItemIndex < 0 ? 0 : iItemIndex;
                 this.viewBrowserDlg.OnOrOffImageListView.View = System.Windows.Forms.View.LargeIcon;   
                 this.RefreshImagesInListCtrl();
                 // The value 3 is the focused and selected flags together, passed as both the state
                 // and the mask.
-                this.SetItemState(uiImageIndex, 0x00000003, 0x00000003);
+                if (iItemIndex >= 0)
+                {
+                    this.SetItemState(uiImageIndex, 0x00000003, 0x00000003);
+                }
             }
             else
             {
@@ -204,6 +208,7 @@ namespace WindOINV3.DialogEventHandlers
             // closes.
             this.SubscribeEvents();
             this.viewBrowserDlg.ShowDialog();
+            this.viewBrowserDlg.Dispose();
         }
 
         private void SubscribeEvents()
@@ -479,7 +484,10 @@ namespace WindOINV3.DialogEventHandlers
             // Sends LVM_SETITEMSTATE directly so the item's state and mask are applied through the
             // Win32 list view message.
             ViewBrowserDlgHandler.SendMessage(this.viewBrowserDlg.OnOrOffImageListView.Handle, (uint)ViewBrowserDlgHandler.LVM_SETITEMSTATE, iItem, ref lvi);
-            this.viewBrowserDlg.OnOrOffImageListView.EnsureVisible(iItem);
+            if (iItem < this.viewBrowserDlg.OnOrOffImageListView.Items.Count)
+            {
+                this.viewBrowserDlg.OnOrOffImageListView.EnsureVisible(iItem);
+            }
         }
 
         /// <summary>
