@@ -463,6 +463,7 @@ namespace WindOINV3.DialogEventHandlers
             // PopulateGeneralTab, so this needs the General tab to have been populated first,
             // which Init does before showing the dialog.
             defaultFont.ToLogFont(currentLogFont);
+            defaultFont.Dispose();
             CommonDefaultPreferencesPage.lblWindowsFontStyleValue.Text = Helper.GetFontStyleName(currentLogFont);
             CommonDefaultPreferencesPage.lblWindowsFontCharacterSetValue.Text = Helper.GetCharactersetString((int)currentLogFont.lfCharSet);
             CommonDefaultPreferencesPage.lblWindowsFontFontValue.Text = currentLogFont.lfFaceName;
@@ -1446,6 +1447,7 @@ namespace WindOINV3.DialogEventHandlers
                 CommonAboutUs frmAboutUs = new CommonAboutUs(versionLabelStr, copyrightLabelStr);
 
                 frmAboutUs.ShowDialog();
+                frmAboutUs.Dispose();
             }
             catch (Exception ex)
             {
@@ -1635,9 +1637,9 @@ namespace WindOINV3.DialogEventHandlers
             CommonSavePage.txtBackupFileLocation.Text = WindOINV4OptionsCDC.Instance.BackupFileLocation;
 
             PopulateFilesNumberCombo();
+            CommonSavePage.chkBackup.Checked = WindOINV4OptionsCDC.Instance.Backup;
             CommonSavePage.lblFilesNumber.Enabled = CommonSavePage.chkBackup.Checked;
             CommonSavePage.cmbFilesNumber.Enabled = CommonSavePage.chkBackup.Checked;
-            CommonSavePage.chkBackup.Checked = WindOINV4OptionsCDC.Instance.Backup;
             //Enable or disable the automatic file save duration and labels
             CommonSavePage.intInputAutomaticFileSaveDuration.Enabled = CommonSavePage.chkBackup.Checked || CommonSavePage.chkAutoRecoverFile.Checked;
             CommonSavePage.lblAutomaticFileSave.Enabled = CommonSavePage.chkBackup.Checked || CommonSavePage.chkAutoRecoverFile.Checked;
@@ -1791,7 +1793,7 @@ namespace WindOINV3.DialogEventHandlers
                         return;
                     }
                 }
-                else if(objectDefaultPreMonoHdlDic.ContainsKey("MULTISTATELAMP"))
+                if(objectDefaultPreMonoHdlDic.ContainsKey("MULTISTATELAMP"))
                 {
                     objectDefaultPreMonoHdlDic["MULTISTATELAMP"].RemovediffBeforeSaveState();
                     if (!objectDefaultPreMonoHdlDic["MULTISTATELAMP"].ValidateStateTab())
