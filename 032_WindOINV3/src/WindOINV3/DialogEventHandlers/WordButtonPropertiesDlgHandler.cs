@@ -2908,7 +2908,7 @@ namespace WindOINV3.DialogEventHandlers
         //added for text change event of actions
         void sourceDataOrSource2UseRefDevtxtBx_TextChanged(object sender, EventArgs e)
         {
-            this.cdc_LocalCopy.SSourceDataDevice = GetDeviceAddressForCDCValues(this.generalTabPage.sourceDataOrSource2UseRefDevtxtBx);
+            this.cdc_LocalCopy.SUseRefDevice = GetDeviceAddressForCDCValues(this.generalTabPage.sourceDataOrSource2UseRefDevtxtBx);
         }
 
         protected void sourceDataOrSource2TransferIntInpt_ValueChanged(object sender, EventArgs e)
