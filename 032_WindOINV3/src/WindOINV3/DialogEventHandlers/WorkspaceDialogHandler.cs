@@ -170,9 +170,10 @@ namespace WindOINV3.DialogEventHandlers
             WorkspaceSetupDialogHandler.cmbZoom.ValueMember = "Key";
             //get the profile setting
             String strValue = string.Empty;
-            // A missing or non-numeric setting makes Convert.ToInt32 throw. An empty string does
-            // not become 0 here.
-            Int32 intZoomValue = Convert.ToInt32(ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "USERSETTINGS", "ThumbNailZoomFactor", string.Empty));
+            // A missing or non-numeric setting parses as 0, the first entry.
+            strValue = ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "USERSETTINGS", "ThumbNailZoomFactor", string.Empty);
+            Int32 intZoomValue;
+            Int32.TryParse(strValue, out intZoomValue);
             // Out-of-range values such as 9 or -1 fall back to entry 0.
             intZoomValue = ((intZoomValue >= 0) && (intZoomValue <= 8)) ? intZoomValue : 0;
             //set the selected index
