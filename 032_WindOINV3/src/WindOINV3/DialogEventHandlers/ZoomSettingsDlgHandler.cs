@@ -62,6 +62,7 @@ namespace WindOINV3.DialogEventHandlers
 
             zoomSettingsDialog.StartPosition = FormStartPosition.CenterScreen;
             zoomSettingsDialog.ShowDialog();
+            zoomSettingsDialog.Dispose();
         }
 
         /// <summary>
