@@ -59,6 +59,8 @@ namespace WindOINV3
             // Overlay screens are set after the base screen, so at the end they are restored
             // first; reversing this order would pop states onto the wrong components.
             SetONOFFStateForPrintOverlayScreens(screen, onOffButtonImage);
+            try
+            {
             using (var destinationImage = new System.Drawing.Bitmap(screen.GetComponent().Width, screen.GetComponent().Height))
             {
                 destinationImage.SetResolution(90, 90);
@@ -125,7 +127,10 @@ namespace WindOINV3
                             // The border is drawn one pixel inside the right and bottom edges,
                             // because a rectangle of exactly newWidth by newHeight would fall
                             // outside the bitmap.
-                            gDest.DrawRectangle(new System.Drawing.Pen(System.Drawing.Color.Gray), new System.Drawing.Rectangle(0, 0, newWidth - 1, newHeight - 1));
+                            using (var borderPen = new System.Drawing.Pen(System.Drawing.Color.Gray))
+                            {
+                                gDest.DrawRectangle(borderPen, new System.Drawing.Rectangle(0, 0, newWidth - 1, newHeight - 1));
+                            }
 
                             var saveLocation = SaveScreenFile(printScreen, screenIndex);
                             bmpDest.Save(saveLocation, System.Drawing.Imaging.ImageFormat.Png);
@@ -133,8 +138,11 @@ namespace WindOINV3
                     }
                 }
             }
-            // Restoration runs only after both bitmaps are disposed. An exception thrown while
-            // saving would skip it and leave selection, grid and ON/OFF states altered.
+            }
+            finally
+            {
+            // Restoration runs after both bitmaps are disposed, also when saving throws, so
+            // selection, grid and ON/OFF states are always put back.
             foreach (var i in indexTemp)
             {
                 screen.Components[i].SetSelected(true);
@@ -143,6 +151,7 @@ namespace WindOINV3
             screen.DrawSite.ShowGrid = flag2;
             RestoreONOFFStateForPrintOverlayScreens(screen);
             RestoreONOFFStateForPrintScreen(screen);
+            }
         }
 
         /// <summary>
@@ -567,7 +576,7 @@ namespace WindOINV3
             int ScreenW = WNVGlobalHelper.Win32.GetDeviceCaps(desktop, (int)DeviceCaps.HORZSIZE);
             int ScreenH = WNVGlobalHelper.Win32.GetDeviceCaps(desktop, (int)DeviceCaps.VERTSIZE);
             int dotPerInch = WNVGlobalHelper.Win32.GetDeviceCaps(desktop, (int)DeviceCaps.LOGPIXELSY);
-            WNVGlobalHelper.Win32.DeleteDC(desktop);
+            WNVGlobalHelper.Win32.ReleaseDC(IntPtr.Zero, desktop);
             int w = SystemInformation.WorkingArea.Width;
             int h = SystemInformation.WorkingArea.Height;
             double scrDiag = Math.Sqrt(w * w + h * h);
