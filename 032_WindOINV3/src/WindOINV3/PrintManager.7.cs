@@ -100,7 +100,7 @@ namespace WindOINV3
                         case eSamplingMethod.E_EVENT_WORD:
                             channelData.SamplingMethodDisplay = eventWord;
                             channelData.TimeDisplay = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(channelData.DeviceName, true);
-                            channelData.DataSizeDisplay = ((channelData.DataSizeTwo == eDataSize.Double) ? "16" : "32") + XMLResourceManager.Default.GetMLString("WNV_BIT_FOR_DATA_SIZE_50");
+                            channelData.DataSizeDisplay = ((channelData.DataSizeTwo == eDataSize.DataSize16 || channelData.DataSizeTwo == eDataSize.Size_2Byte) ? "16" : "32") + XMLResourceManager.Default.GetMLString("WNV_BIT_FOR_DATA_SIZE_50");
                             channelData.FixedPeriodLabel = this.GetOutputRadioString(false, "WNV_FIXED_PERIOD_50");
                             channelData.BitLabel = this.GetOutputRadioString(false, "WNV_EVENT_BIT_50");
                             channelData.WordLabel = this.GetOutputRadioString(true, "WNV_EVENT_WORD_50");
