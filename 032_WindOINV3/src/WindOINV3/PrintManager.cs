@@ -335,9 +335,14 @@ namespace WindOINV3
             printBrowser.Visible = false;
             printBrowser.DocumentCompleted += PrintBrowser_DocumentCompleted;
 
-            if (Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Internet Explorer\PageSetup", true) == null)
+            using (RegistryKey existingKey = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Internet Explorer\PageSetup", true))
             {
-                Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Internet Explorer\PageSetup", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                if (existingKey == null)
+                {
+                    using (Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Internet Explorer\PageSetup", RegistryKeyPermissionCheck.ReadWriteSubTree))
+                    {
+                    }
+                }
             }
 
             // The Internet Explorer page setup values (header, footer, margins, background,
@@ -434,14 +439,12 @@ namespace WindOINV3
                     wordFile.FileName = WNVManager.Default.projectSettingCDC.ProjectName + ".docx";
 
                     DialogResult result = DialogResult.None;
-                    // SaveFileDialog needs an STA thread. It runs on its own thread so that a hung
-                    // dialog cannot block this handler indefinitely.
+                    // SaveFileDialog needs an STA thread, so it runs on its own thread.
                     Thread workDialogThread = new Thread(() => { result = wordFile.ShowDialog(); });
                     workDialogThread.SetApartmentState(ApartmentState.STA);
                     workDialogThread.Start();
-                    // If the dialog is still open after 30 seconds, result stays None and no Word
-                    // file is produced.
-                    workDialogThread.Join(30000);//wait at most 30s
+                    // Waits until the user closes the dialog.
+                    workDialogThread.Join();
 
                     if (result == DialogResult.OK)
                     {
@@ -574,7 +577,7 @@ namespace WindOINV3
                     app.ActiveWindow.View.SeekView = WdSeekView.wdSeekPrimaryHeader;
 
                     string projectName = WNVManager.Default.projectSettingCDC.ProjectName;
-                    string date = DateTime.Today.ToString("yyyy/MM/dd");
+                    string date = DateTime.Today.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture);
                     // The project name and date header goes only into the last section. The date
                     // uses the yyyy/MM/dd pattern, for example 2024/03/05.
                     Microsoft.Office.Interop.Word.Range headerRange = docRange.Sections[sectionsCount].Headers[WdHeaderFooterIndex.wdHeaderFooterPrimary].Range;
