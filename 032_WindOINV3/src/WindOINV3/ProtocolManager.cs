@@ -174,10 +174,19 @@ namespace WindOINV3
 
             ProtocolLibDlgHandler protocolLibDlgHandler = new ProtocolLibDlgHandler(protocolLibBrowserCDC, parentForm);
 
-            // TryGetValue overwrites the caller's reference and sets it to null when the name is
-            // not in the map. That is why the clone above is taken first. TryGetValue throws if
-            // the name is null.
-            protocolLibBrowserCDC.ProtocolMap.TryGetValue(protocolLibBrowserCDC.SelectedProtocolFileName, out a_ProtocolCDC);
+            // The caller's reference takes the selected protocol only when the dialog ends with OK
+            // and the name is in the map. Otherwise the clone taken above is handed back.
+            ProtocolCDC foundProtocolCDC = null;
+            if (protocolLibDlgHandler.ProtocolLibDialog.DialogResult == DialogResult.OK
+                && protocolLibBrowserCDC.SelectedProtocolFileName != null
+                && protocolLibBrowserCDC.ProtocolMap.TryGetValue(protocolLibBrowserCDC.SelectedProtocolFileName, out foundProtocolCDC))
+            {
+                a_ProtocolCDC = foundProtocolCDC;
+            }
+            else
+            {
+                a_ProtocolCDC = backup_ProtocolCDC;
+            }
 
             // 取得した値を設定画面に渡す。
             ProtocolCDC selectedProtocolCDC = new ProtocolCDC();
@@ -191,7 +200,7 @@ namespace WindOINV3
                     // newly selected protocol. Each one is re-registered in the temporary map so
                     // the pre-dialog conditions survive the swap. Nothing is restored when no
                     // protocol matched.
-                    if (a_ProtocolCDC != null)
+                    if (foundProtocolCDC != null)
                     {
                         for (int i = 0; i < backup_ProtocolCDC.NormalCommandList.Count; i++)
                         {
