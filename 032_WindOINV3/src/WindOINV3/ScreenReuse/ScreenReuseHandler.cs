@@ -155,13 +155,15 @@ namespace WindOINV3.ScreenReuse
 
             // ToList takes a copy of the list contents before loading replaces the list.
             var tmpProgramFiles = NV3ProgramFiles.Default.programFilesForAll.ToList();
+            bool needLoadABTagsBlock = false;
+            try
+            {
             NV3ProgramFiles.Default.LoadProgramFilesAaPerHGDeviceSettings(projectSettingCDC.ProjectName, projectSettingCDC.eOIType, projectSettingCDC.Protocol, tmpHashForProjectShortNameAndProtocol);
 
             // Drops the first entry of the loaded list, so the loop below sees only the entries
             // after it. This assumes the list holds at least one entry.
             NV3ProgramFiles.Default.programFilesForAll.RemoveAt(0);
             NV3HelperFunctions.ReuseProjectExternalCommunicationDocuments = new System.Collections.Generic.Dictionary<string, global::Data.Core.Document>();
-            bool needLoadABTagsBlock = false;
 
 
             for (int i = 0; i < NV3ProgramFiles.Default.programFilesForAll.Count; i++)
@@ -181,10 +183,14 @@ namespace WindOINV3.ScreenReuse
 
             NV3HelperFunctions.ReuseProjectDeviceList = new NV4TagFileSerializer().ReadHostAndHGTagFiles(projectSettingCDC.TempFolderPath, NV3HelperFunctions.ReuseProjectExternalCommunicationDocuments);
 
+            }
+            finally
+            {
             // Restores the program file list captured before the reuse project's list was loaded,
-            // so the open project's program files are left as they were. An exception thrown
-            // before this line skips the restore.
+            // so the open project's program files are left as they were, also when an exception
+            // is thrown while reading the reuse project's files.
             NV3ProgramFiles.Default.programFilesForAll = tmpProgramFiles;
+            }
 
             if (needLoadABTagsBlock)
             {
