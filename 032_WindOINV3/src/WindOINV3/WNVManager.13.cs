@@ -452,11 +452,13 @@ namespace WindOINV3
                     }
                 }
             }
+            List<string> unsortedFindDeviceArray = new List<string>(findDeviceArray);
+            List<string> unsortedFoundDeviceArray = new List<string>(foundDeviceArray);
             //sort to replace the greater range first, avoid replace same device.
             findDeviceArray.Sort((findDeviceStart, findDeviceEnd) => { return -findDeviceStart.CompareTo(findDeviceEnd); });
-            // The found list is sorted on its own. Entries are then paired only by their position
-            // after sorting, not by the pair they were built from.
-            foundDeviceArray.Sort((foundDeviceStart, foundDeviceEnd) => { return -foundDeviceStart.CompareTo(foundDeviceEnd); });
+            // The found list follows the sorted order of the find list, so each entry stays
+            // paired with the address it was built from.
+            foundDeviceArray = findDeviceArray.ConvertAll(findDevice => unsortedFoundDeviceArray[unsortedFindDeviceArray.IndexOf(findDevice)]);
 
             for (index = 0; index < findDeviceArray.Count; index++)
             {
