@@ -718,6 +718,8 @@ namespace WindOINV3
             // The project is first written to a unique temporary ZNV file, then embedded as
             // "project.znv". The temporary file is deleted whether or not the ZNV was built.
             string tempFilesPath = Helper.GetUniqueTempFileFullPath(Path.GetTempPath(), "{0}.znv");
+            try
+            {
             bProjectFilesDownloaded = CreateZNVFile(tempFilesPath);
 
             if (bProjectFilesDownloaded)
@@ -815,8 +817,12 @@ namespace WindOINV3
                 }
             }
 
-            //delete the tempory location file
-            File.Delete(tempFilesPath);
+            }
+            finally
+            {
+                //delete the tempory location file
+                File.Delete(tempFilesPath);
+            }
 
             return bProjectFilesDownloaded;
         }
