@@ -36,6 +36,8 @@ namespace WindOINV3
 			short number = 0;
 			short num5 = 0;
 			FileStream fileStream = new FileStream(sourceFile, FileMode.Open, FileAccess.Read);
+			try
+			{
 			num3 = (uint)fileStream.Length;
 			num = (uint)destinationFileName.Length;
 			// Padding always adds 1 to 4 chars, so the name is never flush with its end. Example:
@@ -76,9 +78,9 @@ namespace WindOINV3
 			}
 			// Length is read again because decryption can change the data size.
 			num3 = (uint)array2.Length;
-			// When encrypted, the checksum must cover the bytes that are written, not the file on
-			// disk.
-			uint num7 = needEncrypt ? CalculateChecksumFromByteArray(array2) : CalculateChecksum(sourceFile);
+			// When encrypted or decrypted, the checksum must cover the bytes that are written, not
+			// the file on disk.
+			uint num7 = (needEncrypt || index >= 0) ? CalculateChecksumFromByteArray(array2) : CalculateChecksum(sourceFile);
 			uint num8 = CalculateDaysFromCreation(sourceFile);
 			uint num9 = CalculateDaysFromUpdation(sourceFile);
 			// The field order here is the entry layout the reader expects: offset to data, size,
@@ -101,7 +103,11 @@ namespace WindOINV3
 			bw.Write(array);
 			bytesRequired += num3;
 			bw.Write(array2);
-			fileStream.Close();
+			}
+			finally
+			{
+				fileStream.Close();
+			}
 		}
 
 		/// <summary>
@@ -415,7 +421,7 @@ namespace WindOINV3
 
 		/// <summary>
 		/// XORs the stream as 4-byte words. A trailing 1 to 3 bytes is ignored. A stream under 4
-		/// bytes still reads one word and will fail.
+		/// bytes gives 0.
 		/// </summary>
 		private uint CalculateChecksumBinary(Stream stream)
 		{
@@ -428,7 +434,10 @@ namespace WindOINV3
 				num >>= 2;
 				uint num2 = 0u;
 				uint num3 = 0u;
-				num2 = binaryReaderEx.ReadUInt();
+				if (num > 0)
+				{
+					num2 = binaryReaderEx.ReadUInt();
+				}
 				for (int i = 1; i < num; i++)
 				{
 					num3 = binaryReaderEx.ReadUInt();
