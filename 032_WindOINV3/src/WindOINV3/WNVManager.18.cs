@@ -86,12 +86,12 @@ namespace WindOINV3
                             if (profile.Sections["OPENPROJECTS"].KeyValueItem[proc.Id.ToString()] == projectFullPathName && proc.Id != currentProcId)
                             {
 
-                                // The user name is looked up under the current process id, not the
-                                // process that holds the project. If "PROJECTUSERS" is absent, the
+                                // The user name is looked up under the id of the process that
+                                // holds the project. If "PROJECTUSERS" is absent, the
                                 // indexer throws.
-                                if (profile.Sections["PROJECTUSERS"].KeyValueItem.ContainsKey(currentProcId.ToString()))
+                                if (profile.Sections["PROJECTUSERS"].KeyValueItem.ContainsKey(proc.Id.ToString()))
                                 {
-                                    profile.Sections["PROJECTUSERS"].KeyValueItem.TryGetValue(currentProcId.ToString(), out userName);
+                                    profile.Sections["PROJECTUSERS"].KeyValueItem.TryGetValue(proc.Id.ToString(), out userName);
                                 }
                                 result = true;
                                 break;
@@ -110,9 +110,9 @@ namespace WindOINV3
                             {
                                 if (profile.Sections["OPENPROJECTS"].KeyValueItem[proc.Id.ToString()] == projectFullPathName && proc.Id != Process.GetCurrentProcess().Id)
                                 {
-                                    if (profile.Sections["PROJECTUSERS"].KeyValueItem.ContainsKey(currentProcId.ToString()))
+                                    if (profile.Sections["PROJECTUSERS"].KeyValueItem.ContainsKey(proc.Id.ToString()))
                                     {
-                                        profile.Sections["PROJECTUSERS"].KeyValueItem.TryGetValue(currentProcId.ToString(), out userName);
+                                        profile.Sections["PROJECTUSERS"].KeyValueItem.TryGetValue(proc.Id.ToString(), out userName);
                                     }
                                     result = true;
                                     break;
