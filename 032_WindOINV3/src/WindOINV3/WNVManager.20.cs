@@ -340,10 +340,10 @@ namespace WindOINV3
                     // a preference of 52000 tries 52000 to 65535, then 50000 to 51999.
                     resultCode = SetConprosysServerPort(tempFolder, conprosysServerPort, 65535, this.windoinv4ServerPort);
 
-                    if (resultCode != WindOINV4.WebPageEditor.ResultCode.Success)
+                    if (resultCode != WindOINV4.WebPageEditor.ResultCode.Success && conprosysServerPort > 50000)
                     {
-                        // When conprosysServerPort is 50000 or lower, this range is empty and the
-                        // loop does not run. The failed code from the first search then stays in
+                        // When conprosysServerPort is 50000 or lower, this range would be empty, so
+                        // this search is skipped. The failed code from the first search then stays in
                         // effect.
                         resultCode = SetConprosysServerPort(tempFolder, 50000, conprosysServerPort - 1, this.windoinv4ServerPort);
                     }
