@@ -64,14 +64,12 @@ namespace WindOINV3
 
             public ParameterInfo(Boolean ispresent, string title, int radix, int mDefault, string stationNoParam)
             {
-                // The constructor arguments are never read: every field is reset to fixed values
-                // (not present, empty title, radix 10, default 0, empty station, range 0..0), so
-                // passing values here has no effect on the result.
-                this.Ispresent = false;
-                this.Title = String.Empty;
-                this.Radix = 10;
-                this.Default = 0;
-                this.StationNo = String.Empty;
+                // The constructor arguments set the matching fields; the range starts at 0..0.
+                this.Ispresent = ispresent;
+                this.Title = title;
+                this.Radix = radix;
+                this.Default = mDefault;
+                this.StationNo = stationNoParam;
                 this.Min = 0;
                 this.Max = 0;
             }
