@@ -622,8 +622,11 @@ namespace WindOINV3
             {
                 // The file is opened with shared read-write so it can be read while another
                 // process has it open.
-                StreamReader reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), Encoding.UTF8);
-                string importLines = reader.ReadToEnd();
+                string importLines;
+                using (StreamReader reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), Encoding.UTF8))
+                {
+                    importLines = reader.ReadToEnd();
+                }
                 // Lines are split on CRLF only; a file with LF-only line endings is read as one
                 // long line.
                 String[] strUnits = importLines.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
