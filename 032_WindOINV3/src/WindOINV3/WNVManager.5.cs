@@ -573,9 +573,8 @@ namespace WindOINV3
         /// </summary>
         private void RemoveSecurityScreensFromScreenList()
         {
-            // This runs backwards so that removals do not shift entries still to be visited. Index
-            // 0 is never checked, so a security screen in the first slot is not removed.
-            for (int i = WNVScreenEntityManager.Default.ScreenList.Count - 1; i > 0; i--)
+            // This runs backwards so that removals do not shift entries still to be visited.
+            for (int i = WNVScreenEntityManager.Default.ScreenList.Count - 1; i >= 0; i--)
             {
                 if (Helper.IsSecurityScreen(WNVScreenEntityManager.Default.ScreenList[i].GetComponent()))
                 {
