@@ -339,10 +339,6 @@ namespace WindOINV3
             if (saveThreadCount > 0)
             {
                 saveThreadCount += 7;
-                foreach (DrawScreen screen in saveScreenList)
-                {
-                    ThreadPool.UnsafeQueueUserWorkItem(new WaitCallback(SaveScreenWaitCall), screen);
-                }
             }
             else
             {
@@ -356,13 +352,22 @@ namespace WindOINV3
                 saveThreadCount++;
             }
 
+            if (CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable())
+            {
+                saveThreadCount++;
+            }
+
+            foreach (DrawScreen screen in saveScreenList)
+            {
+                ThreadPool.UnsafeQueueUserWorkItem(new WaitCallback(SaveScreenWaitCall), screen);
+            }
+
             string fileExtension = string.Empty;
             ThreadPool.UnsafeQueueUserWorkItem(new WaitCallback(SaveLogSettingDataFileWaitCall), null);
             ThreadPool.UnsafeQueueUserWorkItem(new WaitCallback(SaveMessageLibraryDataFileWaitCall), null);
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable())
             {
                 ThreadPool.UnsafeQueueUserWorkItem(new WaitCallback(SaveMultimediaSettingsDataFileWaitCall), null);
-                saveThreadCount++;
             }
             ThreadPool.UnsafeQueueUserWorkItem(new WaitCallback(SavePictureLibraryWaitCall), null);
             ThreadPool.UnsafeQueueUserWorkItem(new WaitCallback(SaveBlockTransferSettingDataWaitCall), null);
@@ -674,12 +679,15 @@ namespace WindOINV3
             {
                 saveThreadCount++;
             }
+            if (CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable())
+            {
+                saveThreadCount++;
+            }
             ThreadPool.UnsafeQueueUserWorkItem(new WaitCallback(SaveLogSettingDataFileWaitCall), paths);
             ThreadPool.UnsafeQueueUserWorkItem(new WaitCallback(SaveMessageLibraryDataFileWaitCall), paths);
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable())
             {
                 ThreadPool.UnsafeQueueUserWorkItem(new WaitCallback(SaveMultimediaSettingsDataFileWaitCall), paths);
-                saveThreadCount++;
             }
             SaveCommunicationInterfaceDataFile(recoveryProjectName, temporaryFolderPath);
             SaveNetworkSettingsDataFile(recoveryProjectName, temporaryFolderPath);
