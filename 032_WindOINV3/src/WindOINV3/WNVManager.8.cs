@@ -293,6 +293,7 @@ namespace WindOINV3
                 EnterPasswordDialog enterPasswordDialog = new EnterPasswordDialog(PrivilegedSecurityGroup.NONE, usePasswordToOpen, UserManagerCDC.Instance.UserPasswordCDCArry);
                 if (!usePasswordToOpen)
                 {
+                    enterPasswordDialog.Dispose();
                     enterPasswordDialog = new EnterPasswordDialog(false, 1, (CommandAO)null, UserManagerCDC.Instance.UserPasswordCDCArry);
                 }
                 // Any result other than OK, including closing the dialog, blocks opening. Without
@@ -301,6 +302,7 @@ namespace WindOINV3
                 {
                     canOpen = false;
                 }
+                enterPasswordDialog.Dispose();
             }
             return canOpen;
         }
