@@ -41,7 +41,7 @@ namespace WindOINV3
             Default.DownloadDataOption = 3;
 
             // Nothing is loaded unless the current project closes. If the close is refused, result
-            // stays Success and the method falls through to set IsLoaded and the trigger map.
+            // becomes CancelOpen and the method falls through to set IsLoaded and the trigger map.
             if (CloseProject(System.Windows.Forms.CloseReason.UserClosing, false))
             {
                 mainForm.IsBeforeOpenFileFromCommandLineArguments = false;
@@ -394,6 +394,10 @@ namespace WindOINV3
                     WindOINV4.TagManager.NV3HelperFunctions.TempFolderPath = string.Empty;
                     WindOINV3.GlobalLibrary.WNVGlobalHelper.WNVHelperFunction.ClearBitmapDic();
                 }
+            }
+            else
+            {
+                result = OpenProjectResult.CancelOpen;
             }
 
             // IsLoaded is true only on Success. A Cancel or Fail result, or a refused close,
