@@ -462,6 +462,11 @@ namespace WindOINV3
                                 }
                             }
                             ((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).UpdateComponent(selectedComponent);
+                            if (selectedComponent.ComponentType == "TEXTCOMPONENT")
+                            {
+                                ((TextComponent)selectedComponent).TextCDC.ptStart = selectedComponent.StartPoint;
+                                ((TextComponent)selectedComponent).TextCDC.ptEnd = selectedComponent.EndPoint;
+                            }
                             // Fill and command objects are never added to the state list, and they
                             // are never resized.
                             stateComponents.Add(selectedComponent);
@@ -587,7 +592,7 @@ namespace WindOINV3
                             ((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).UpdateComponent(selectedComponent);
 
                             // Text components keep TextCDC copies of their corners, and these must
-                            // follow the resize. Only this grow path updates them.
+                            // follow the resize.
                             if (selectedComponent.ComponentType == "TEXTCOMPONENT")
                             {
                                 ((TextComponent)selectedComponent).TextCDC.ptStart = selectedComponent.StartPoint;
