@@ -629,9 +629,11 @@ namespace WindOINV3
                 }
             }
 
-            // Set for the whole paste and cleared at the end. An exception in between leaves it
-            // set, because there is no finally block.
+            // Set for the whole paste and cleared at the end. The finally block clears it even
+            // when an exception occurs in between.
             GlobalFunctions.IsCopyPaste = true;
+            try
+            {
             // The paste continues only if the temporary folder from the copy still exists.
             if (informationForClipboard != null && System.IO.Directory.Exists(informationForClipboard.TemporaryFolder))
             {
@@ -783,7 +785,11 @@ namespace WindOINV3
                     TriggerConditionManager.TriggerConditionManager.Default.RegTrigCondtnMap.Remove(lstRemoveTrigger[i]);
                 }
             }
-            GlobalFunctions.IsCopyPaste = false;
+            }
+            finally
+            {
+                GlobalFunctions.IsCopyPaste = false;
+            }
         }
         private void AddTriggerToList(IComponent component, ref List<ulong> triggerIDList)
         {
