@@ -505,8 +505,8 @@ namespace WindOINV3
                     SetPolyPointsForPolygons(temp, rcOldBoundary);
 
                     // The nested group's own boundary becomes the reference for its children. The
-                    // offset is not passed on, so it defaults to null at that level.
-                    this.SetInfoForGroupComponentSubComponents(temp, drawScreen, isComponentCopy, rcOldBoundary);
+                    // offset is passed on, so they move with their group.
+                    this.SetInfoForGroupComponentSubComponents(temp, drawScreen, isComponentCopy, rcOldBoundary, offset);
                 }
                 else
                 {
@@ -514,9 +514,8 @@ namespace WindOINV3
 
                     int startPointY;
 
-                    // No offset is passed for leaf parts when setting the start point, but the
-                    // offset is still applied in the increment below.
-                    SetStartPointEndPointLineColorBackColor(temp, drawScreen, out startPointX, out startPointY);
+                    // The offset is passed on, so a fill's paint point moves with its group.
+                    SetStartPointEndPointLineColorBackColor(temp, drawScreen, out startPointX, out startPointY, offset);
 
                     rcOldBoundary = new Rectangle(temp.StartPoint.X, temp.StartPoint.Y,
                         temp.Width, temp.Height);
