@@ -31,15 +31,17 @@ namespace WindOINV3
         /// </summary>
         public void GetTextColors(ref bool isTextForeColorBlank, ref bool isTextBackColorBlank, ref bool isTextShadowColorBlank, ref Color textColor, ref Color textBackColor, ref Color textShadowColor)
         {
+            bool isSeeded = false;
             for (int listIndex = 0; listIndex < WNVManager.Default.ActiveScreen.SelectedComponents.List.Count; listIndex++)
             {
                 if (string.Equals(WNVManager.Default.ActiveScreen.SelectedComponents[listIndex].GetComponent().ComponentType, "TEXTCOMPONENT"))
                 {
                     TextComponent component = (TextComponent)(object)WNVManager.Default.ActiveScreen.SelectedComponents[listIndex].GetComponent();
-                    // The first selected item seeds the three colours. Every later item is only
+                    // The first selected text component seeds the three colours. Every later item is only
                     // compared against those seeded values.
-                    if (listIndex == 0)
+                    if (!isSeeded)
                     {
+                        isSeeded = true;
                         textColor = component.TextCDC.ClrText;
                         textBackColor = component.TextCDC.ClrBackground;
                         // Transparent here means no shadow-style text has been seen yet.
