@@ -343,8 +343,9 @@ namespace WindOINV3
             List<IComponent> compList = WNVManager.Default.ActiveScreen.SelectedComponents.List.Select(
                 comp => comp.GetComponent()).ToList();
             
+            // With nothing selected, Properties opens the screen's own properties.
             mainForm.nvOption.btnProperties.Enabled =
-            EnableDisablePropertiesMenuItem(compList) || WNVManager.Default.ActiveScreen != null;
+            (compList.Count == 0 || EnableDisablePropertiesMenuItem(compList)) && WNVManager.Default.ActiveScreen != null;
 
             mainForm.nvOption.btnReshape.Enabled = EnableDisableReshapeMenuItem(
                 WNVManager.Default.ActiveScreen.SelectedComponents.List);
@@ -465,9 +466,12 @@ namespace WindOINV3
                     })
                         .Count() <= 0)
                     {
-                        // The result for the first searched group is returned at once. Objects
-                        // that come later in the list are not checked.
-                        return IsONButtonEnable(((GroupComponent)item).ComponentList);
+                        // A match inside the group is returned at once. Otherwise the objects
+                        // that come later in the list are checked.
+                        if (IsONButtonEnable(((GroupComponent)item).ComponentList))
+                        {
+                            return true;
+                        }
                     }
                 }
             }
