@@ -397,8 +397,8 @@ namespace WindOINV3
 
             if (WNVManager.Default.ActiveScreen.SelectedComponents[0].HitReshapeConnector(transformedPoint) == null && check)
             {
-                // This condition is always true, because a type cannot equal both ARC and PIE.
-                if (WNVManager.Default.ActiveScreen.SelectedComponents[0].GetComponent().ComponentType != "ARC" || WNVManager.Default.ActiveScreen.SelectedComponents[0].GetComponent().ComponentType != "PIE")
+                // Arcs and pies are not freehand shapes, so they are skipped here.
+                if (WNVManager.Default.ActiveScreen.SelectedComponents[0].GetComponent().ComponentType != "ARC" && WNVManager.Default.ActiveScreen.SelectedComponents[0].GetComponent().ComponentType != "PIE")
                 {
                     Point[] final = ((DrawShape)((DrawFreeHandShapes)WNVManager.Default.ActiveScreen.SelectedComponents[0])).arrayForFreeHandshape;
                     if (!WNVManager.Default.ActiveScreen.IsExceedMaxApexCount(final))
