@@ -187,9 +187,8 @@ namespace WindOINV3
                 else if (comp is WindOINV3.Data.DataObjects.ShapeComponents.GroupComponent)
                 {
                     WindOINV3.Data.DataObjects.ShapeComponents.GroupComponent group = (WindOINV3.Data.DataObjects.ShapeComponents.GroupComponent)comp;
-                    // Only the gate and double-select groups are recursed into. MatrixSwitch is
-                    // recursed into by GetPictureNameList but not here, so pictures inside a
-                    // matrix switch are collected but never remapped by this method.
+                    // The gate, double-select and matrix switch groups are recursed into, matching
+                    // the groups scanned by GetPictureNameList.
                     switch (((WindOINV3.CDC.ScreenEntityCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)group).partDataCDC).EntityType)
                     {
                         case WindOINV3.CDC.eEntityType.ANDGate:
@@ -199,6 +198,7 @@ namespace WindOINV3
                         case WindOINV3.CDC.eEntityType.XorGate:
                         case WindOINV3.CDC.eEntityType.XNorGate:
                         case WindOINV3.CDC.eEntityType.DoubleSelectDevice:
+                        case WindOINV3.CDC.eEntityType.MatrixSwitch:
                             RegisterNewPictureIDForComponents(OldIDNewID, group.ComponentList);
                             break;
                     }
