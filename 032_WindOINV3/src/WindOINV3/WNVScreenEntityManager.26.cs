@@ -182,7 +182,7 @@ namespace WindOINV3
                         screenTypelabel = (screenList[i][1].ToString() == "Base Screen") ? baseScreenTypeLabel : popupScreenTypeLabel;
                         CustomMessageBoxHandler messsageBoxHandler = new CustomMessageBoxHandler(XMLResourceManager.Default.GetMLString("WNV_DELETE_SCREEN_MESSAGE_TITLE_50"), XMLResourceManager.Default.GetMLString("WNV_DELETE_SCREEN_MESSAGE_50").Replace("{0}", screenTypelabel).Replace("{1}", screenList[i][0].ToString()), MessageBoxIcon.Exclamation);
                         // Yes deletes this screen, No skips it, Cancel stops without deleting the
-                        // rest and also skips RefreshCounter, and OK deletes this screen and every
+                        // rest but still refreshes the counters, and OK deletes this screen and every
                         // later one without asking again.
                         switch (messsageBoxHandler.customMessageBox.ShowDialog())
                         {
@@ -194,6 +194,7 @@ namespace WindOINV3
                                 bYesToAllFlag = false;
                                 break;
                             case DialogResult.Cancel:
+                                Default.RefreshCounter();
                                 return;
                             case DialogResult.OK:
                                 Default.DeleteScreen(Convert.ToInt32(screenList[i][0].ToString()), screenList[i][1].ToString());
