@@ -67,9 +67,8 @@ namespace WindOINV3
             }
 
             #region "Deselect all components in the List before closing a screen"
-            // The selection is cleared on the active screen's component list, which may not be the
-            // screen being closed when the two differ.
-            foreach (IDrawComponent item in WNVManager.Default.ActiveScreen.Components.List)
+            // The selection is cleared on the component list of the screen being closed.
+            foreach (IDrawComponent item in activescreen.Components.List)
             {
                 ((DrawComponent)item).IsSelected = false;
             }
@@ -147,10 +146,9 @@ namespace WindOINV3
                 while (this.MainForm.wnvBar.DockTabControl.Tabs.Count > 0)
                 {
                     this.MainForm.wnvBar.DockTabControl.Tabs.Clear();
-                    for (int i = 0; i < this.MainForm.wnvBar.Items.Count; i++)
+                    for (int i = this.MainForm.wnvBar.Items.Count - 1; i >= 0; i--)
                     {
-                        // Removing at i shifts the later items down, so this loop removes only
-                        // every second item on each pass.
+                        // Items are removed from the end, so no item still to be visited shifts.
                         this.MainForm.wnvBar.Items.RemoveAt(i);
                     }
                 }
@@ -256,8 +254,11 @@ namespace WindOINV3
             SetMenuItem(ref menuItem, "WNV_CONTEXTMENU_SCREEN_PASTE_50");
             // The paste icon comes from an embedded resource in the running assembly and is scaled
             // to 16 by 16 to match the other entries.
-            Image image1 = new Bitmap(exe.GetManifestResourceStream("WINDLDR.Resources.Paste16.png"));
-            menuItem.Image = new Bitmap(image1, 16, 16);
+            using (var stream = exe.GetManifestResourceStream("WINDLDR.Resources.Paste16.png"))
+            using (Image image1 = new Bitmap(stream))
+            {
+                menuItem.Image = new Bitmap(image1, 16, 16);
+            }
             // Paste is enabled only when EnablePasteMenuitem allows it.
             menuItem.Enabled = EnablePasteMenuitem();
             menuItem.Click += new EventHandler(menu_Paste);
