@@ -293,6 +293,11 @@ namespace WindOINV3
 				ChangeSecurityGroupDialogHandler changeSecurityGroupDlg =
 					new ChangeSecurityGroupDialogHandler(WNVManager.Default.ActiveScreen.GetComponent() as
 					                                     ScreenPropertyComponent);	
+				if (changeSecurityGroupDlg.changeSecurityGroupDlg.DialogResult == DialogResult.OK)
+				{
+					WNVManager.Default.ActiveScreen.GetComponent().IsModified = true;
+					WNVManager.Default.ActiveScreen.GetComponent().IsScreenInternallySaved = false;
+				}
 			}
 		}
 
