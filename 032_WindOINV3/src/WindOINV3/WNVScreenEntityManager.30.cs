@@ -199,7 +199,7 @@ namespace WindOINV3
                     // For the pattern, a mismatch or a generic label collapses the merged value to
                     // SU_NONE.
                     if ((partialLabel.OffOrFlangePattern != keybuttonForColor.OffOrFlangePattern &&
-                         partialLabel.OffOrFlangePattern != ePattern.SU_SELECTALISTITEM) || partialLabel.ImageType == eImageType.SU_GENERIC_LABEL)
+                         partialLabel.OffOrFlangePattern != ePattern.SU_NONE) || partialLabel.ImageType == eImageType.SU_GENERIC_LABEL)
                         partialLabel.OffOrFlangePattern = ePattern.SU_NONE;
                 }
             }
