@@ -618,7 +618,8 @@ namespace WindOINV3
             {
                 settings.GridColor = WNVManager.Default.ActiveScreen.DrawSite.GridColor;
                 settings.GridInterval = WNVManager.Default.ActiveScreen.DrawSite.GridSize;
-                settings.GridStyle = WNVManager.Default.ActiveScreen.DrawSite.GridType == GridTypes.Dotted ? GridStyle.Solid : GridStyle.Dotted;
+                // The dialog reads and writes the style as Dot or Line.
+                settings.GridStyle = WNVManager.Default.ActiveScreen.DrawSite.GridType == GridTypes.Dotted ? GridStyle.Dot : GridStyle.Line;
                 settings.GridType = Default.settings.GridType == GridType.Horizontal ? GridType.Horizontal : GridType.AllOver;
 
                 new DialogEventHandlers.GridSettingsDlgHandler(settings);
@@ -629,7 +630,7 @@ namespace WindOINV3
                 {
                     tempScreen.DrawSite.GridColor = settings.GridColor;
                     tempScreen.DrawSite.GridSize = settings.GridInterval;
-                    tempScreen.DrawSite.GridType = settings.GridStyle == GridStyle.Solid ? GridTypes.Dotted : GridTypes.Solid;
+                    tempScreen.DrawSite.GridType = settings.GridStyle == GridStyle.Dot ? GridTypes.Dotted : GridTypes.Solid;
                 }
                 if (WNVManager.Default.ActiveScreen != null)
 
