@@ -184,7 +184,7 @@ namespace WindOINV3
         private void SetPropertiesForMultiStateLamp(PartLabelCDC initialPartLabelCDC, PartLabelCDC newPartLabelCDC)
         {
             // The new lamp's state count drives the loop. States that only the initial lamp has
-            // are never visited, so their images stay registered here.
+            // are released after it.
             for (int index = 0; index < ((MultiStateLampCDC)newPartLabelCDC).StateDataArray.Count; index++)
             {
                 // Indexes past the initial lamp's last state have nothing to release, so only the
@@ -208,6 +208,13 @@ namespace WindOINV3
                 else
                 {
                     RegisterImageForMultiStateLamp(initialPartLabelCDC, newPartLabelCDC, index);
+                }
+            }
+            for (int index = ((MultiStateLampCDC)newPartLabelCDC).StateDataArray.Count; index < ((MultiStateLampCDC)initialPartLabelCDC).StateDataArray.Count; index++)
+            {
+                if (((MultiStateLampCDC)initialPartLabelCDC).StateDataArray[index].ImageID > 0)
+                {
+                    UnRegisterImageForMultiStateLamp(initialPartLabelCDC, newPartLabelCDC, index);
                 }
             }
         }
