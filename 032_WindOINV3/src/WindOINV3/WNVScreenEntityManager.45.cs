@@ -286,7 +286,7 @@ namespace WindOINV3
             DrawScreen popUpScreen = GetScreen(screenNumber, screenType);
             foreach (IDrawScreen screen in Default.ScreenList.List)
             {
-                foreach (IComponent component in ((ScreenPropertyComponent)((DrawScreen)screen).GetComponent()).ComponentsCollection)
+                foreach (IComponent component in GetAllComponent(((ScreenPropertyComponent)((DrawScreen)screen).GetComponent()).ComponentsCollection.Cast<IComponent>().ToList()))
                 {
                     PartObjectComponent comp = component as PartObjectComponent;
                     if (comp != null)
@@ -347,36 +347,36 @@ namespace WindOINV3
                     foreach (IDrawScreen screens in Default.ScreenList.List)
                     {
 
-                        // Unlike SetPopupFrameInvisible, this walks the drawn component list of
-                        // each screen rather than the component collection.
-                        foreach (IDrawComponent comps in ((DrawScreen)screens).Components.List)
+                        // This walks the drawn component list of each screen, with the members
+                        // of groups, as SetPopupFrameInvisible does.
+                        foreach (IComponent comp in GetAllComponent(((DrawScreen)screens).Components.List.Select(d => d.GetComponent()).ToList()).Where(c => c != null))
                         {
                             //GoToScreen button
-                            if (comps.GetComponent().ComponentType == "GOTOSCREENBUTTON" ||
-                                comps.GetComponent().ComponentType == "GOTOSCREENCOMMAND")
+                            if (comp.ComponentType == "GOTOSCREENBUTTON" ||
+                                comp.ComponentType == "GOTOSCREENCOMMAND")
                             {
-                                if (((GotoScreenButtonCDC)((PartObjectComponent)comps.GetComponent()).partDataCDC).ScreenCommand == eScreenCommand.E_OPEN_POPUP_SCREEN
-                                    && screen.GetComponent().Number == ((GotoScreenButtonCDC)((PartObjectComponent)comps.GetComponent()).partDataCDC).ScreenNo)
+                                if (((GotoScreenButtonCDC)((PartObjectComponent)comp).partDataCDC).ScreenCommand == eScreenCommand.E_OPEN_POPUP_SCREEN
+                                    && screen.GetComponent().Number == ((GotoScreenButtonCDC)((PartObjectComponent)comp).partDataCDC).ScreenNo)
                                 {
-                                    ((GotoScreenButtonCDC)((PartObjectComponent)comps.GetComponent()).partDataCDC).IsPopupScreenExist = true;
+                                    ((GotoScreenButtonCDC)((PartObjectComponent)comp).partDataCDC).IsPopupScreenExist = true;
                                 }
                             }
                             //NumericalInput
-                            else if (comps.GetComponent().ComponentType == "NUMERICALINPUT")
+                            else if (comp.ComponentType == "NUMERICALINPUT")
                             {
-                                if (((NumericalInputCDC)((PartObjectComponent)comps.GetComponent()).partDataCDC).StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.KEY_PAD_POPUP_SCREEN
-                                    && screen.GetComponent().Number == ((NumericalInputCDC)((PartObjectComponent)comps.GetComponent()).partDataCDC).ScreenNo)
+                                if (((NumericalInputCDC)((PartObjectComponent)comp).partDataCDC).StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.KEY_PAD_POPUP_SCREEN
+                                    && screen.GetComponent().Number == ((NumericalInputCDC)((PartObjectComponent)comp).partDataCDC).ScreenNo)
                                 {
-                                    ((NumericalInputCDC)((PartObjectComponent)comps.GetComponent()).partDataCDC).IsPopupScreenExist = true;
+                                    ((NumericalInputCDC)((PartObjectComponent)comp).partDataCDC).IsPopupScreenExist = true;
                                 }
 
                             }
                             //CharacterInput
-                            else if (comps.GetComponent().ComponentType == "CHARACTERINPUT" && ((CharacterInputCDC)((PartObjectComponent)comps.GetComponent()).partDataCDC).StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.KEY_PAD_POPUP_SCREEN
-                              && screen.GetComponent().Number == ((CharacterInputCDC)((PartObjectComponent)comps.GetComponent()).partDataCDC).ScreenNo)
+                            else if (comp.ComponentType == "CHARACTERINPUT" && ((CharacterInputCDC)((PartObjectComponent)comp).partDataCDC).StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.KEY_PAD_POPUP_SCREEN
+                              && screen.GetComponent().Number == ((CharacterInputCDC)((PartObjectComponent)comp).partDataCDC).ScreenNo)
 
                             {
-                                ((CharacterInputCDC)((PartObjectComponent)comps.GetComponent()).partDataCDC).IsPopupScreenExist = true;
+                                ((CharacterInputCDC)((PartObjectComponent)comp).partDataCDC).IsPopupScreenExist = true;
                             }
                         }
                     }
