@@ -458,9 +458,9 @@ namespace WindOINV3
                         {
                             strFinalInput = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(TCEManager.Instance. IncrementDeviceAddress(strFinalInput, incrementAddress, ref IsNewBit, incrementAddressBitNu, incrementAddressChoose), true);
                             tcsCDC.InputCondition = strFinalInput;
-                            // The rebuilt condition is registered only if it still validates.
-                            // Otherwise the registered setting keeps the old text.
-                            if (WindOINV3.TriggerConditionManager.TriggerConditionManager.Default.ValidateCondition(ref triggerConditionCDC, ref tcsCDC, ref strError, false, false, false))
+                            // The rebuilt condition is registered only if it stays in its bit
+                            // and still validates. Otherwise the registered setting keeps the old text.
+                            if (!IsNewBit && WindOINV3.TriggerConditionManager.TriggerConditionManager.Default.ValidateCondition(ref triggerConditionCDC, ref tcsCDC, ref strError, false, false, false))
                             {
                                 WindOINV3.TriggerConditionManager.TriggerConditionManager.Default.RegisterTriggerCondtn(triggerConditionCDC, tcsCDC, false);
                                 WNVManager.Default.CheckAndAddNewSymbolForTriggerCondition(tcsCDC.InputTriggerType, tcsCDC, false);
@@ -509,7 +509,7 @@ namespace WindOINV3
                                 }
                             }
                         }
-                        if (isListChanged)
+                        if (isListChanged && !IsNewBit)
                         {
                             // Rebuilds the expert script text from the updated operands into
                             // strFinalInput before validating it again.
@@ -559,7 +559,7 @@ namespace WindOINV3
                         {
                             strFinalInput = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(TCEManager.Instance.IncrementDeviceAddress(strFinalInput, incrementAddress, ref IsNewBit, incrementAddressBitNu, incrementAddressChoose), true);
                             tcsCDC.VisibleCondition = strFinalInput;
-                            if (WindOINV3.TriggerConditionManager.TriggerConditionManager.Default.ValidateCondition(ref triggerConditionCDC, ref tcsCDC, ref strError, true, false, false))
+                            if (!IsNewBit && WindOINV3.TriggerConditionManager.TriggerConditionManager.Default.ValidateCondition(ref triggerConditionCDC, ref tcsCDC, ref strError, true, false, false))
                             {
                                 WindOINV3.TriggerConditionManager.TriggerConditionManager.Default.RegisterTriggerCondtn(triggerConditionCDC, tcsCDC, false);
                                 WNVManager.Default.CheckAndAddNewSymbolForTriggerCondition(tcsCDC.VisibleTriggerType, tcsCDC, true);
@@ -600,7 +600,7 @@ namespace WindOINV3
                                 }
                             }
                         }
-                        if (isListChanged)
+                        if (isListChanged && !IsNewBit)
                         {
                             WindOINV3.TriggerConditionManager.TriggerConditionManager.Default.FormatTriggerConditionForVisibleCondition(ref strFinalInput, true, tcsCDC);
                             tcsCDC.VisibleCondition = strFinalInput;
