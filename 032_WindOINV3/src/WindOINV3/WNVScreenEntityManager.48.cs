@@ -147,7 +147,7 @@ namespace WindOINV3
 							CharacterPitch = pilotLampCDC.StateDataArray[i].CharacterPitch,
 							SpaceBetweenLines = pilotLampCDC.StateDataArray[i].SpaceBetweenLines
 						};
-						windowsFontCDC = SatisfyWindowsFontSize(boundaryArea, text, windowsFontCDC, false);
+						windowsFontCDC = SatisfyWindowsFontSize(boundaryArea, text, windowsFontCDC, isVerticalWriting);
 						multiStateData.FontSize = int.Parse(windowsFontCDC.Size);
 						// Only lfHeight is taken from the fitted font. The state's other LOGFONT
 						// fields are kept as they were.
