@@ -76,9 +76,10 @@ namespace WindOINV3
                         List<int> copiedNormalPopupScreenNumber = new List<int>();
                         foreach (ScreenPropertyComponent screen in listScreen)
                         {
-                            // Collects the original numbers of every copied screen. The popup
+                            // Collects the original numbers of the copied normal popup screens. The popup
                             // overload uses them to decide when to jump its search to 3001.
-                            copiedNormalPopupScreenNumber.Add(screen.Number);
+                            if (Helper.IsNormalPopupScreen(screen))
+                                copiedNormalPopupScreenNumber.Add(screen.Number);
                         }
                         List<int> copiedNormalPopupScreenNumberSorted = GetUnusedScreenNumbers("Popup Screen", normalPopupScreensCount, copiedNormalPopupScreenNumber);
                         int passwordPopupScreensCount = listScreen.Where(screen => Helper.IsPasswordInputScreen(screen)).ToList().Count();
@@ -154,7 +155,10 @@ namespace WindOINV3
                             drawScreen.Update(screen.ComponentList);
                             // Paints the components once so the freshly created screen is drawn
                             // with its pasted contents.
-                            drawScreen.Components.Paint(drawScreen.DrawSite.CreateGraphics());
+                            using (var graphics = drawScreen.DrawSite.CreateGraphics())
+                            {
+                                drawScreen.Components.Paint(graphics);
+                            }
 
                             // Each pasted screen is written out right away and flagged modified,
                             // so it counts as unsaved project work.
@@ -636,10 +640,10 @@ namespace WindOINV3
             hasError = GetFoundDeviceDictInDataTable(mqttTableLocal.BasicSettings, ref findDeviceStruct);
             if (hasError && findDeviceStruct.FindExitMode) return hasError;
 
-            hasError = GetFoundDeviceDictInDataTable(mqttTableLocal.PublishList, ref findDeviceStruct);
+            hasError |= GetFoundDeviceDictInDataTable(mqttTableLocal.PublishList, ref findDeviceStruct);
             if (hasError && findDeviceStruct.FindExitMode) return hasError;
 
-            hasError = GetFoundDeviceDictInListDataTable(mqttTableLocal.PublishList.PublishItems, ref findDeviceStruct);
+            hasError |= GetFoundDeviceDictInListDataTable(mqttTableLocal.PublishList.PublishItems, ref findDeviceStruct);
             if (hasError && findDeviceStruct.FindExitMode) return hasError;
 
             foreach (MQTTPublishItem publishItem in mqttTableLocal.PublishList.PublishItems)
@@ -653,7 +657,7 @@ namespace WindOINV3
             if (hasError && findDeviceStruct.FindExitMode) return hasError;
 
 
-            hasError = GetFoundDeviceDictInListDataTable(mqttTableLocal.SubscribeList.SubscribeItems, ref findDeviceStruct);
+            hasError |= GetFoundDeviceDictInListDataTable(mqttTableLocal.SubscribeList.SubscribeItems, ref findDeviceStruct);
             if (hasError && findDeviceStruct.FindExitMode) return hasError;
 
             foreach (MQTTSubscribeItem subscribeItem in mqttTableLocal.SubscribeList.SubscribeItems)
@@ -667,15 +671,14 @@ namespace WindOINV3
             if (hasError && findDeviceStruct.FindExitMode) return hasError;
 
 
-            hasError = GetFoundDeviceDictInListDataTable(mqttTableLocal.DeviceTagSettings.DeviceTagSettingItems, ref findDeviceStruct);
+            hasError |= GetFoundDeviceDictInListDataTable(mqttTableLocal.DeviceTagSettings.DeviceTagSettingItems, ref findDeviceStruct);
             if (hasError && findDeviceStruct.FindExitMode) return hasError;
 
             foreach (MQTTDeviceTagSettingItem deviceTagSettingItem in mqttTableLocal.DeviceTagSettings.DeviceTagSettingItems)
             {
-                hasError = GetFoundDeviceDictInDataTable(deviceTagSettingItem.MetricsData, ref findDeviceStruct);
-                // In exit mode, a hit in an item's metrics skips that item's payload items and
-                // moves on to the next item.
-                if (hasError && findDeviceStruct.FindExitMode) continue;
+                hasError |= GetFoundDeviceDictInDataTable(deviceTagSettingItem.MetricsData, ref findDeviceStruct);
+                // In exit mode, a hit in an item's metrics ends the scan.
+                if (hasError && findDeviceStruct.FindExitMode) break;
 
                 if (GetFoundDeviceDictInListDataTable(deviceTagSettingItem.MetricsData.PayloadItems, ref findDeviceStruct))
                 {
