@@ -532,7 +532,7 @@ namespace WindOINV3
                 }
                 else
                 {
-                    index = findDeviceStruct.FindDeviceAddressList.IndexOf(tagNameOrAddress);
+                    index = findDeviceStruct.FindDeviceAddressList.IndexOf(findDeviceStruct.FindDeviceAddressList.First(address => string.Equals(address.Replace(" ", ""), tagNameOrAddress.Replace(" ", ""))));
                 }
                 if (!foundDeviceIndexList.Contains(index))
                 {
