@@ -193,7 +193,7 @@ namespace WindOINV3
             // wanted.
             if (!isDeviceFounded || !findDeviceStruct.FindExitMode)
             {
-                isDeviceFounded = GetFoundDeviceDictInListCDC(WNVManager.Default.alarmlogSettingsCDC.AlarmLogChannelArray, ref findDeviceStruct);
+                isDeviceFounded |= GetFoundDeviceDictInListCDC(WNVManager.Default.alarmlogSettingsCDC.AlarmLogChannelArray, ref findDeviceStruct);
             }
             return isDeviceFounded;
         }
@@ -204,7 +204,7 @@ namespace WindOINV3
             isDeviceFounded = GetFoundDeviceDictInCDC(WNVManager.Default.ChannelDataSettingsCDC, ref findDeviceStruct);
             if (!isDeviceFounded || !findDeviceStruct.FindExitMode)
             {
-                isDeviceFounded = GetFoundDeviceDictInListCDC(WNVManager.Default.ChannelDataSettingsCDC.ChannelDataArray, ref findDeviceStruct);
+                isDeviceFounded |= GetFoundDeviceDictInListCDC(WNVManager.Default.ChannelDataSettingsCDC.ChannelDataArray, ref findDeviceStruct);
             }
             return isDeviceFounded;
         }
@@ -286,6 +286,7 @@ namespace WindOINV3
 
             foreach (int scriptId in scriptIDList)
             {
+                foundDeviceIndexList = new List<int>();
                 // Every id in scriptIDList must be a key in scriptList; the indexer throws for a
                 // missing key.
                 if (GetOrReplaceFoundDeviceDictInScript(scriptList[scriptId], ref foundDeviceIndexList, ref findDeviceStruct))
@@ -362,7 +363,7 @@ namespace WindOINV3
                 string deviceTemp = string.Empty;
                 for (int i = 0; i < stringTemp.Length; i++)
                 {
-                    stringTempTemp = stringTemp[i].Split(']');
+                    stringTempTemp = stringTemp[i].Split(new char[] { ']' }, 2);
                     if (stringTempTemp.Length > 1)
                     {
                         deviceTemp = stringTempTemp[0];
@@ -416,7 +417,7 @@ namespace WindOINV3
                     }
                     else
                     {
-                        stringBuilder.Append(stringTemp[i]);
+                        stringBuilder.Append(i > 0 ? "[" + stringTemp[i] : stringTemp[i]);
                     }
                 }
 
@@ -511,39 +512,50 @@ namespace WindOINV3
             // counted only when queued.
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsBacnetEnabled() && CurrentOITypeHelper.Instance.CurrentOIType.IsBACNetStartingByNV())
             {
+                lock (this)
+                {
+                    refreshAllDeviceThreadCount++;
+                }
                 ThreadPool.UnsafeQueueUserWorkItem(RefreshDeviceHolderSettingsCDCListWaitCall, WNVManager.Default.projectSettingCDC.BACNetDataTable);
-
-                refreshAllDeviceThreadCount++;
             }
 
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsEtherNetIPEnabled())
             {
+                lock (this)
+                {
+                    refreshAllDeviceThreadCount++;
+                }
                 ThreadPool.UnsafeQueueUserWorkItem(RefreshDeviceHolderSettingsCDCListWaitCall, WNVManager.Default.projectSettingCDC.EIPDataTable);
-
-                refreshAllDeviceThreadCount++;
             }
 
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsMQTTEnabled())
             {
+                lock (this)
+                {
+                    refreshAllDeviceThreadCount++;
+                }
                 ThreadPool.UnsafeQueueUserWorkItem(RefreshDeviceHolderSettingsCDCListWaitCall, WNVManager.Default.projectSettingCDC.MQTTTableLocal);
-
-                refreshAllDeviceThreadCount++;
             }
 
             ThreadPool.UnsafeQueueUserWorkItem(RefreshDeviceHolderSettingsCDCListWaitCall, WNVManager.Default.recipeSettingsCDC);
 
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsDataCopyEnabled())
             {
+                lock (this)
+                {
+                    refreshAllDeviceThreadCount++;
+                }
                 ThreadPool.UnsafeQueueUserWorkItem(RefreshDeviceHolderSettingsCDCListWaitCall, WNVManager.Default.projectCDC.DataCopyCDC.DataCopySettingCDCList);
-
-                refreshAllDeviceThreadCount++;
             }
 
             ThreadPool.UnsafeQueueUserWorkItem(RefreshDeviceHolderSettingsCDCListWaitCall, WNVManager.Default.projectCDC.EmailSettingsCDC.EmailSettingsList);
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsSNSEnabled())
             {
+                lock (this)
+                {
+                    refreshAllDeviceThreadCount++;
+                }
                 ThreadPool.UnsafeQueueUserWorkItem(RefreshDeviceHolderSettingsCDCListWaitCall, WNVManager.Default.projectCDC.EmailSettingsCDC.SNSSettingsList);
-                refreshAllDeviceThreadCount++;
             }
 
             ThreadPool.UnsafeQueueUserWorkItem(RefreshDeviceHolderSettingsCDCListWaitCall, WNVManager.Default.projectCDC.FtpFileTransferCDC);
@@ -560,9 +572,11 @@ namespace WindOINV3
 
             if (WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable())
             {
+                lock (this)
+                {
+                    refreshAllDeviceThreadCount++;
+                }
                 ThreadPool.UnsafeQueueUserWorkItem(RefreshDeviceHolderSettingsCDCListWaitCall, WNVManager.Default.MultimediaCDC);
-
-                refreshAllDeviceThreadCount++;
             }
 
             // One work item per screen, matching the screen count added at the start.
