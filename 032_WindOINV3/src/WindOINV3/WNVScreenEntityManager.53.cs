@@ -60,7 +60,11 @@ namespace WindOINV3
                     // Removes the "RETURN = " prefix and the trailing ";" again, so "RETURN =
                     // D0+1;" gives back "D0+1". The slice length is total length minus 9 minus 1.
                     strResult = script.ScriptData.Substring("RETURN = ".Length, script.ScriptData.Length - ";".Length - "RETURN = ".Length);
-                    usedDeviceList = script.ArrUsedDevicesInfo[script.ScriptId].Select(item => item.m_sDeviceName).ToList();
+                    if (usedDeviceList != null)
+                    {
+                        usedDeviceList.Clear();
+                        usedDeviceList.AddRange(script.ArrUsedDevicesInfo[script.ScriptId].Select(item => item.m_sDeviceName));
+                    }
                 }
             }
             catch (Exception exception)
@@ -443,7 +447,7 @@ namespace WindOINV3
                 // families.
                 if (deviceDoc != null && deviceDoc.PrgFile.IsABNativeTag())//TOT112_ABNativeTag
                 {
-                    if (clipboardDoc.PrgFile.IsABNativeTag())
+                    if (clipboardDoc != null && clipboardDoc.PrgFile.IsABNativeTag())
                     {
                         isTagDevice = true;
                         isChangeToDeviceList = true;
@@ -461,7 +465,7 @@ namespace WindOINV3
                 //TOT312_ABNativeTag_1
                 else if (deviceDoc != null && deviceDoc.PrgFile.IsABMicro800ControllerTag())
                 {
-                    if (clipboardDoc.PrgFile.IsABMicro800ControllerTag())
+                    if (clipboardDoc != null && clipboardDoc.PrgFile.IsABMicro800ControllerTag())
                     {
                         isTagDevice = true;
                         isChangeToDeviceList = true;
@@ -477,7 +481,7 @@ namespace WindOINV3
                 }
                 else if(deviceDoc != null && deviceDoc.PrgFile.IsDRAVEVIOProtocol())
                 {
-                    if (clipboardDoc.PrgFile.IsDRAVEVIOProtocol())
+                    if (clipboardDoc != null && clipboardDoc.PrgFile.IsDRAVEVIOProtocol())
                     {
                         isChangeToDeviceList = true;
                     }
