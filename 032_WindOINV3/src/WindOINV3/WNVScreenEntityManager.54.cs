@@ -108,6 +108,7 @@ namespace WindOINV3
                     // The bit part is kept only when something follows the dot. A trailing dot, as
                     // in "12.", is dropped.
                     bitDevice = numberDevice.Split(new[] { "." }, System.StringSplitOptions.RemoveEmptyEntries).Count() > 1 ? numberDevice.Split(new[] { "." }, System.StringSplitOptions.RemoveEmptyEntries)[1] : string.Empty;
+                    numberDevice = numberDevice.Split('.')[0];
                 }
                 string newnumberDevice = string.Empty;
                 // When the address shrinks, the leading characters are cut off. For example, with
@@ -575,6 +576,11 @@ namespace WindOINV3
                 }
                 else
                 {
+                    if (partLabelCDC != null && (entityType == eEntityType.e_MultiStatePicture || entityType == eEntityType.e_ImportWindowWithBorder))
+                    {
+                        partLabelCDC = partLabelCDC.Clone() as PartLabelCDC;
+                        (partLabelCDC as PartDataCDC).EntityType = entityType;
+                    }
                     if (isRegister)
                     {
                         Default.RegisterImageProperties(partLabelCDC);
