@@ -246,6 +246,8 @@ namespace WindOINV3
                 case "PRINTBUTTON":
                 case "MULTIBUTTON":
                 case "MULTISTATELAMP":
+                case "MESSAGEDISPLAY":
+                case "MESSAGESWITCHINGDISPLAY":
                 case "DATALOGDISPLAY":
                 case "ALARMLOGDISPLAY":
                     PartDataCDC partCDC = (com as PartObjectComponent).partDataCDC;
@@ -255,9 +257,7 @@ namespace WindOINV3
                     break;
                 case "NUMERICALDISPLAY":
                 case "NUMERICALINPUT":
-                case "MESSAGEDISPLAY":
                 case "CHARACTERINPUT":
-                case "MESSAGESWITCHINGDISPLAY":
                 case "CALENDAR":
                     PartDataCDC comCDC = (com as PartObjectComponent).partDataCDC;
                     if (comCDC.FontType == 16)
@@ -488,7 +488,8 @@ namespace WindOINV3
                 comp.TextCDC.ptStart = comp.StartPoint;
                 // The 1 x 1 bitmap only supplies a Graphics object for measuring. This Graphics
                 // object is disposed at the end of the block.
-                Graphics _graphics = Graphics.FromImage(new Bitmap(1, 1));
+                Bitmap _bitmap = new Bitmap(1, 1);
+                Graphics _graphics = Graphics.FromImage(_bitmap);
                 Size txtSize = WNVScreenEntityManager.Default.GetTextSize(_graphics, comp.TextCDC, WNVManager.Default.MessageBrowserCDC, comp.TextCDC.UseTextBrowser == eCheckState.E_CHECKED, comp.TextCDC.VerticalWriting == eCheckState.E_CHECKED, ref bExceedScreenRange);
                 // When the text fits the screen, one pixel is added to each side because the end
                 // point is inclusive. A 40 x 12 text gives 41 x 13, and the end point becomes
@@ -521,6 +522,7 @@ namespace WindOINV3
                     comp.TextCDC.PtTextPoint = new Point(x, y);
                 }
                 _graphics.Dispose();
+                _bitmap.Dispose();
             }
         }
     }
