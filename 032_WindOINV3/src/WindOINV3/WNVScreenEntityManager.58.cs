@@ -56,9 +56,13 @@ namespace WindOINV3
                     sDeviceName = partDataCDC.ScriptID.ToString();
                     break;
                 case "SELECTORSWITCH":
-                    // Only the first notch's destination is reported. Unlike the label lookup,
-                    // this line has no guard for an empty NotchList.
-                    sDeviceName = ((SelectorSwitchCDC)partDataCDC).NotchList[0].StrDestDevice;
+                    // Only the first notch's destination is reported. As in the label lookup, an
+                    // empty or null NotchList gives an empty name.
+                    SelectorSwitchCDC selectorCDC = (SelectorSwitchCDC)partDataCDC;
+                    if (selectorCDC.NotchList != null && selectorCDC.NotchList.Count > 0)
+                    {
+                        sDeviceName = selectorCDC.NotchList[0].StrDestDevice;
+                    }
                     break;
                 case "POTENTIOMETER":
                     sDeviceName = ((PotentiometerCDC)partDataCDC).DestinationDeviceString;
