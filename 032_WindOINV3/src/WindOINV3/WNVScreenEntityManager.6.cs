@@ -317,6 +317,7 @@ namespace WindOINV3
                     int left = (int)LinePath.GetBounds().Y;
                     int right = (int)LinePath.GetBounds().Right; //get right position.
                     int bottom = (int)LinePath.GetBounds().Bottom;
+                    LinePath.Dispose();
 
                     if (top < bmpXMin)
                     { bmpXMin = top; }
@@ -458,7 +459,7 @@ namespace WindOINV3
                 {
                     // The drawing is offset to the rectangle's corner, and text area is not
                     // measured for on-screen drawing.
-                    DrawNormalSizeNMF(compList, new Point(drawRectangle.X, drawRectangle.Y), newWidth, newHeight, g,false, gridRect, isPartLib);
+                    DrawNormalSizeNMF(compList, new Point(drawRectangle.X, drawRectangle.Y), newWidth, newHeight, g,false, gridRect, isPartLib).Dispose();
                 }
             }
             catch (Exception ex)
