@@ -106,7 +106,7 @@ namespace WindOINV3
                 // well.
                 foreach (IComponent item in (com as GroupComponent).ComponentList)
                 {
-                    PartLib_ComponantTextForTextID(hasUsingTextManager, item);
+                    hasUsingTextManager = PartLib_ComponantTextForTextID(hasUsingTextManager, item);
                 }
             }
 
@@ -121,8 +121,8 @@ namespace WindOINV3
                 }
             }
 
-            // The flag is true when this object itself used the text list, either directly or
-            // through its unit caption.
+            // The flag is true when this object or any object inside a group used the text list,
+            // either directly or through its unit caption.
             return hasUsingTextManager;
         }
         private void ContextMenu_AddObjectsToPartLib(string libName)
@@ -220,7 +220,8 @@ namespace WindOINV3
                                 // the loop leaves the library unsaved.
                                 ScreenPropertyComponent spComponent = libManager.CustomLibScreen.DrawObject.GetComponent() as ScreenPropertyComponent;
                                 libManager.CustomLibScreen.DrawObject.Update(spComponent.ComponentList);
-                                libManager.CustomLibScreen.DrawObject.Components.Paint(libManager.CustomLibScreen.CreateGraphics());
+                                using Graphics libGraphics = libManager.CustomLibScreen.CreateGraphics();
+                                libManager.CustomLibScreen.DrawObject.Components.Paint(libGraphics);
 
                                 libManager.SaveCurrentCustomPartLib();
                             }
