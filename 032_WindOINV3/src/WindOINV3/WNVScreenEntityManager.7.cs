@@ -309,7 +309,11 @@ namespace WindOINV3
                     continue;
                 }
                 else if ((LineWidth == 3 || LineWidth == 5)
-                    && ((ShapeComponent)component).LineStyle != eLineStyle.Invisible)
+                    && (((ShapeComponent)component).LineStyle == eLineStyle.Stippled ||
+                        ((ShapeComponent)component).LineStyle == eLineStyle.E_LONGDASHED ||
+                        ((ShapeComponent)component).LineStyle == eLineStyle.ShortDash ||
+                        ((ShapeComponent)component).LineStyle == eLineStyle.E_LONGDASHDOT ||
+                        ((ShapeComponent)component).LineStyle == eLineStyle.E_LONGDASHDOTDOT))
                 {
                     continue;
                 }
