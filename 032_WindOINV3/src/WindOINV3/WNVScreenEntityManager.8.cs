@@ -62,7 +62,7 @@ namespace WindOINV3
 					{
 						foreach (var cpt in components.Where(o => o.GetComponent().ComponentType == Common.Enums.ComponentTypes.MULTIBUTTON || o.GetComponent().ComponentType == Common.Enums.ComponentTypes.MULTICOMMAND))
 						{
-							isSpecial = (((PartObjectComponent)(cpt.GetComponent())).partDataCDC as MultiFunctionButtonCDC).LstCommandType.Any(cmd => cmd.EntityType == eEntityType.BTNKeyButton && CDC.Helper.IsLineChartGroupKeyButton((cmd as KeyButtonCDC).KeyCode));
+							isSpecial = isSpecial || (((PartObjectComponent)(cpt.GetComponent())).partDataCDC as MultiFunctionButtonCDC).LstCommandType.Any(cmd => cmd.EntityType == eEntityType.BTNKeyButton && CDC.Helper.IsLineChartGroupKeyButton((cmd as KeyButtonCDC).KeyCode));
 						}
 					}
 				}
@@ -464,12 +464,12 @@ namespace WindOINV3
 					{
 						SetSelectionOfObjectList(WNVManager.Default.ActiveScreen.Components.List);
 					}
-					// The command is recorded after the screen and selection are updated for each
-					// group.
-					UndoRedoManager.Default.AddCommand(command2, WNVManager.Default.GetUndoRedoManagerkey());
 					RefreshScreenBySelection();
 					WNVManager.Default.ActiveScreen.DrawSite.Focus();
 				}
+				// The command is recorded once, after the screen and selection are updated for
+				// every group.
+				UndoRedoManager.Default.AddCommand(command2, WNVManager.Default.GetUndoRedoManagerkey());
 			}
 		}
 
