@@ -99,6 +99,7 @@ namespace WindOINV3.Windows.Commands
             // a leading F. For example, -12 as Oda becomes "F012", which is 0xF012.
             if (this.dataType == eDataType.Oda || this.dataType == eDataType.Dba)
             {
+                result = Math.Truncate(result);
                 IsOda = result < 0;
                 string strResult = result.ToString(CultureInfo.InvariantCulture).Replace("-", string.Empty);
                 if (IsOda)
@@ -107,8 +108,8 @@ namespace WindOINV3.Windows.Commands
                     strResult = strResult.PadLeft(this.dataType == eDataType.Oda ? 3 : 7, '0');
                     strResult = strResult.Insert(0, "F");
                 }
-                // int.Parse throws when the digit string does not fit in an int, as with a
-                // fractional DIV result whose text contains a '.'.
+                // int.Parse throws when the digit string does not fit in an int. A fractional
+                // DIV result is truncated toward zero above.
                 result = int.Parse(strResult, System.Globalization.NumberStyles.HexNumber);
             }
             if (this.dataType == eDataType.E_DT_FLOAT32)
