@@ -47,9 +47,9 @@ namespace WindOINV3.Windows.Commands
                     {
                         throw new Exception();
                     }
-                    // The shift is applied only in bit mode or when InRangeOfShift(operand2) is
-                    // false. Otherwise result stays 0.
-                    if (isBit || !InRangeOfShift(operand2))
+                    // The shift is applied only in bit mode or when InRangeOfShift(operand1) is
+                    // true. Otherwise result stays 0.
+                    if (isBit || InRangeOfShift(operand1))
                     {
                         // C# masks a ulong shift count to its low 6 bits, so a count of 64 shifts
                         // by 0.
@@ -62,7 +62,7 @@ namespace WindOINV3.Windows.Commands
                     {
                         throw new Exception();
                     }
-                    if (isBit || !InRangeOfShift(operand2))
+                    if (isBit || InRangeOfShift(operand1))
                     {
                         result = RightShift(operand2, operand1);
                     }
