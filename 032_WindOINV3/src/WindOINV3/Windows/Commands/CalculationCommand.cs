@@ -95,7 +95,7 @@ namespace WindOINV3.Windows.Commands
                     if (isForCmp)
                     {
                         // In compare mode a top nibble of F marks a negative BCD value. The value
-                        // becomes minus its low 12 bits (Oda) or 24 bits (Dba), still in BCD digit
+                        // becomes minus its low 12 bits (Oda) or 28 bits (Dba), still in BCD digit
                         // form.
                         if ((value & 0xF000) == 0xF000)
                         {
@@ -116,7 +116,7 @@ namespace WindOINV3.Windows.Commands
                     {
                         if ((value & 0xF0000000L) == 0xF0000000L)
                         {
-                            returnValue = (value & 0xFFFFFF) * -1;
+                            returnValue = (value & 0xFFFFFFF) * -1;
                         }
                         else
                         {
