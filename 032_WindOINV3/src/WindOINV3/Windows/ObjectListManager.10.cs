@@ -564,7 +564,8 @@ namespace WindOINV3.Windows
                     if (WNVManager.Default.ActiveScreen.SelectedComponents.Count <= 1)
                     {
                         mainForm.wnvObjectList1.dataGridViewX.Rows[e.RowIndex].Selected = true;
-                        mainForm.wnvObjectList1.dataGridViewX.CurrentCell = mainForm.wnvObjectList1.dataGridViewX.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                        if (e.ColumnIndex >= NVPropertyViewerConstants.INT_ZERO)
+                            mainForm.wnvObjectList1.dataGridViewX.CurrentCell = mainForm.wnvObjectList1.dataGridViewX.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     }
 
                     // The edit menu is shown only when at least one component is selected on the
@@ -617,6 +618,8 @@ namespace WindOINV3.Windows
 
         #region CreatePartObjectContextMenu
 
+        private bool contextMenuImagesLoaded;
+
         /// <summary>
         /// Config a PartObject ContextMenu.
         /// </summary>
@@ -628,23 +631,30 @@ namespace WindOINV3.Windows
             componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(WINDLDR.NV3UserControls.Home.NV3ClipBoard));
             // These lookups take icons from other controls' resources. A missing resource key
             // fails the cast or the ToBitmap call, and the menu is not configured.
-            mainForm.wnvObjectList1.btnCut.Image = ((System.Drawing.Icon)(componentResourceManager.GetObject("btnWNVCut.Icon"))).ToBitmap();
-            mainForm.wnvObjectList1.btnCopy.Image = ((System.Drawing.Icon)(componentResourceManager.GetObject("btnWNVCopy.Icon"))).ToBitmap();
+            if (!contextMenuImagesLoaded)
+                mainForm.wnvObjectList1.btnCut.Image = ((System.Drawing.Icon)(componentResourceManager.GetObject("btnWNVCut.Icon"))).ToBitmap();
+            if (!contextMenuImagesLoaded)
+                mainForm.wnvObjectList1.btnCopy.Image = ((System.Drawing.Icon)(componentResourceManager.GetObject("btnWNVCopy.Icon"))).ToBitmap();
             // Paste is enabled only when the entity manager reports pasteable clipboard content.
             mainForm.wnvObjectList1.btnPaste.Enabled = WNVScreenEntityManager.Default.EnablePasteMenuitem();
 
             System.Reflection.Assembly thisExe = System.Reflection.Assembly.GetExecutingAssembly();
-            mainForm.wnvObjectList1.btnPaste.Image = new Bitmap(thisExe.GetManifestResourceStream("WINDLDR.Resources.Paste16.png"));
+            if (!contextMenuImagesLoaded)
+                mainForm.wnvObjectList1.btnPaste.Image = new Bitmap(thisExe.GetManifestResourceStream("WINDLDR.Resources.Paste16.png"));
 
-            mainForm.wnvObjectList1.btnDuplicate.Image = (System.Drawing.Image)(componentResourceManager.GetObject("btnWNVDuplicate.Image"));
+            if (!contextMenuImagesLoaded)
+                mainForm.wnvObjectList1.btnDuplicate.Image = (System.Drawing.Image)(componentResourceManager.GetObject("btnWNVDuplicate.Image"));
 
             componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(WINDLDR.NV3UserControls.Format.Arrange));
-            mainForm.wnvObjectList1.btnGroup.Image = ((System.Drawing.Icon)(componentResourceManager.GetObject("buttonItem188.Icon"))).ToBitmap();
+            if (!contextMenuImagesLoaded)
+                mainForm.wnvObjectList1.btnGroup.Image = ((System.Drawing.Icon)(componentResourceManager.GetObject("buttonItem188.Icon"))).ToBitmap();
             // Group and ungroup availability depends on the current canvas selection, not on the
             // grid rows.
             mainForm.wnvObjectList1.btnGroup.Enabled = WNVScreenEntityManager.Default.EnableDisableGroupMenuItem(WNVManager.Default.ActiveScreen.SelectedComponents.List);
 
-            mainForm.wnvObjectList1.btnUngroup.Image = ((System.Drawing.Icon)(componentResourceManager.GetObject("buttonItem189.Icon"))).ToBitmap();
+            if (!contextMenuImagesLoaded)
+                mainForm.wnvObjectList1.btnUngroup.Image = ((System.Drawing.Icon)(componentResourceManager.GetObject("buttonItem189.Icon"))).ToBitmap();
+            contextMenuImagesLoaded = true;
             mainForm.wnvObjectList1.btnUngroup.Enabled = WNVScreenEntityManager.Default.EnableDisableUnGroupMenuItem(WNVManager.Default.ActiveScreen.SelectedComponents.List);
 
             List<IComponent> selectedComponents = new List<IComponent>();
