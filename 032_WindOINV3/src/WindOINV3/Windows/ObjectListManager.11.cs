@@ -82,17 +82,23 @@ namespace WindOINV3.Windows
             // not run ObjectListGridView_SelectionChanged. It is attached again at the end; every
             // path between these two lines must reach the re-attach.
             mainForm.wnvObjectList1.dataGridViewX.SelectionChanged -= ObjectListGridView_SelectionChanged;
-            mainForm.wnvObjectList1.dataGridViewX.FirstDisplayedScrollingRowIndex = firstIndex;
-            if (currentComp != null)
+            try
             {
-                List<int> indexes = this.GetIndexOfComponent(currentComp);
-                // Falls back to row 0 when the component has no row. currentColIndex must be a
-                // valid column of the grid.
-                int currentRowIndex = indexes.Count > 0 ? indexes[0] : 0;
-                mainForm.wnvObjectList1.dataGridViewX.CurrentCell =
-                    mainForm.wnvObjectList1.dataGridViewX.Rows[currentRowIndex].Cells[currentColIndex];
+                mainForm.wnvObjectList1.dataGridViewX.FirstDisplayedScrollingRowIndex = firstIndex;
+                if (currentComp != null)
+                {
+                    List<int> indexes = this.GetIndexOfComponent(currentComp);
+                    // Falls back to row 0 when the component has no row. currentColIndex must be a
+                    // valid column of the grid.
+                    int currentRowIndex = indexes.Count > 0 ? indexes[0] : 0;
+                    mainForm.wnvObjectList1.dataGridViewX.CurrentCell =
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[currentRowIndex].Cells[currentColIndex];
+                }
             }
-            mainForm.wnvObjectList1.dataGridViewX.SelectionChanged += ObjectListGridView_SelectionChanged;
+            finally
+            {
+                mainForm.wnvObjectList1.dataGridViewX.SelectionChanged += ObjectListGridView_SelectionChanged;
+            }
         }
 
         #endregion
