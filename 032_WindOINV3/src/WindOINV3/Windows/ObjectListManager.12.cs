@@ -233,9 +233,10 @@ namespace WindOINV3.Windows
             bool isTrigger = defaultValue;
             // Only the first found address decides the bit state. If that device is not monitored,
             // the given default is returned unchanged; any non-zero value counts as ON.
-            if (objectListMonitorDevice.ContainsKey(deviceList.FindDeviceAddressList[0]))
+            string keyValue = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceList.FindDeviceAddressList[0], null);
+            if (objectListMonitorDevice.ContainsKey(keyValue))
             {
-                if (objectListMonitorDevice[deviceList.FindDeviceAddressList[0]].IntValue == 0)
+                if (objectListMonitorDevice[keyValue].IntValue == 0)
                 {
                     isTrigger = false;
                 }
@@ -302,6 +303,7 @@ namespace WindOINV3.Windows
                     // Devices are only counted here and not yet registered. Registration happens
                     // below, and only when the total for the whole trigger fits, so a trigger is
                     // registered all at once or not at all.
+                    inputTriggerNotContainList = new HashSet<MonitorDeviceStruct>();
                     newCount += GetNotContainCount(currentList, objectListMonitorDeviceData, inputTriggerNotContainList);
                     tempList.Add(keyValue, inputTriggerNotContainList);
                 }
