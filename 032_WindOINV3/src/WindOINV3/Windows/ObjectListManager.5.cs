@@ -194,6 +194,11 @@ namespace WindOINV3.Windows
             }
         }
 
+        /// <summary>
+        /// True when the numeric trigger box was opened from the visible-trigger column.
+        /// </summary>
+        private bool isNudTriggerForVisible;
+
         #region Trigger Condition
 
         /// <summary>
@@ -255,6 +260,7 @@ namespace WindOINV3.Windows
                     // The numeric trigger box accepts 0 to 3600000. Values outside that range
                     // cannot be entered through this editor.
                     nudTrigger.MaxValue = 3600000;
+                    this.isNudTriggerForVisible = isVisible;
 
                     nudTrigger.Visible = true;
                     nudTrigger.BringToFront();
@@ -462,7 +468,7 @@ namespace WindOINV3.Windows
 
         /// <summary>
         /// Commits the numeric box's value as text through the device-trigger path. The path is
-        /// always taken as the non-visible trigger.
+        /// taken for the trigger column the box was opened from.
         /// </summary>
         private void UpdateFixedPeriodForNumericUpDown()
         {
@@ -471,7 +477,7 @@ namespace WindOINV3.Windows
             int rowIndex = mainForm.wnvObjectList1.dataGridViewX.CurrentCell.RowIndex;
             int colIndex = mainForm.wnvObjectList1.dataGridViewX.CurrentCell.ColumnIndex;
             IComponent component = this.GetComponentByIndex(rowIndex, false);
-            this.UpdateDeviceForTriggerCondition(component, rowIndex, colIndex, false, triggerCon);
+            this.UpdateDeviceForTriggerCondition(component, rowIndex, colIndex, this.isNudTriggerForVisible, triggerCon);
             mainForm.wnvObjectList1.nudTrigger.Visible = false;
             if (WNVManager.Default.ActiveScreen.raccdc != null && WNVManager.Default.ActiveScreen.raccdc.ShowTriggerCondition)
             {
