@@ -244,6 +244,8 @@ namespace WindOINV3.Windows
         public void ClearObjectList()
         {
             mainForm.wnvObjectList1.dataGridViewX.Columns.Clear();
+            shapeCount = 0;
+            partDrawCount = 0;
             InitGridView();
             LostFocus(false, true);
             MultiLanguage.Default.UpdateControlText(mainForm.wnvObjectList1);
@@ -537,14 +539,13 @@ namespace WindOINV3.Windows
                         }
                         else
                         {
-                            // Member rows are taken to follow the group row one after another, in
-                            // ComponentList order. Each member is looked up again from its own
-                            // row, not from c.
+                            // Each member updates its own rows, found from c by its own id and
+                            // type, so nested group rows do not shift the lookup.
                             int rowIndex = i + 1;
 
                             foreach (IComponent c in ((GroupComponent)(comp)).ComponentList)
                             {
-                                IComponent cp = GetComponentByIndex(rowIndex, false);
+                                IComponent cp = c;
                                 UpdateRow(cp);
                                 rowIndex++;
                             }
@@ -594,7 +595,7 @@ namespace WindOINV3.Windows
 
                             foreach (IComponent c in ((GroupComponent)(comp)).ComponentList)
                             {
-                                IComponent cp = GetComponentByIndex(rowIndex, false);
+                                IComponent cp = c;
                                 UpdateRow(cp);
                                 rowIndex++;
                             }
