@@ -2246,11 +2246,11 @@ namespace WindOINV3.PictureManager.Handlers
             }
             else
             {
-                Pen m_selectionPen = new Pen(e.Item.BackColor);
-                e.Graphics.FillRectangle(m_selectionPen.Brush, outerRect);
+                using (Pen m_selectionPen = new Pen(e.Item.BackColor))
+                using (Brush b = m_selectionPen.Brush)
+                    e.Graphics.FillRectangle(b, outerRect);
             }
 
-            Pen midLinePen = new Pen(e.Item.ForeColor);            
             DevComponents.DotNetBar.TextDrawing.DrawString(e.Graphics, e.Item.Text, e.Item.Font, e.Item.ForeColor, outerRect, flags);
         }
 

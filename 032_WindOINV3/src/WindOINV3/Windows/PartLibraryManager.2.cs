@@ -38,14 +38,16 @@ namespace WindOINV3.Windows
                         ListViewColorTable colors = (sender as ListViewEx).GetRenderer() is Office2007Renderer ? ((Office2007Renderer)((Office2007Renderer)((ListViewEx)sender).GetRenderer())).ColorTable.ListViewEx : null;
                         if ((colors != null) && (!colors.SelectionBackground.IsEmpty))
                         {
-                            Pen p = new Pen(colors.SelectionBackground.Start);
-                            e.Graphics.FillRectangle(p.Brush, e.Bounds);
+                            using (Pen p = new Pen(colors.SelectionBackground.Start))
+                            using (Brush b = p.Brush)
+                                e.Graphics.FillRectangle(b, e.Bounds);
                         }
                     }
                     else
                     {
-                        Pen p = new Pen(e.Item.BackColor);
-                        e.Graphics.FillRectangle(p.Brush, e.Bounds);
+                        using (Pen p = new Pen(e.Item.BackColor))
+                        using (Brush b = p.Brush)
+                            e.Graphics.FillRectangle(b, e.Bounds);
                     }
                     if (imagePathDictionary != null && imagePathDictionary.Count > 0)
                     {			
@@ -465,6 +467,8 @@ namespace WindOINV3.Windows
 
 		private void SetImagePathDictionary(PartObjectOnOffImageData OnOffImageData)
 		{
+			foreach (Image loadedImage in imagePathDictionary.Values)
+				loadedImage.Dispose();
 			imagePathDictionary.Clear();
 			int index = 0;
 			bool IsSupportONOFF = false;
