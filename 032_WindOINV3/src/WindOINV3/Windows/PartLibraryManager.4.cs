@@ -143,6 +143,8 @@ namespace WindOINV3.Windows
                             string fileName = Path.GetFileName(filePath);
                             string folderPath = Path.GetDirectoryName(filePath);
                             string tempFolder = System.IO.Path.GetTempPath() + System.Guid.NewGuid().ToString();
+                            try
+                            {
                             archManager.DecompressFiles(folderPath, tempFolder, fileName);
                             DirectoryInfo dirInfo = new DirectoryInfo(tempFolder);
                             // The library name comes from the archive's contents, not from the
@@ -199,6 +201,14 @@ namespace WindOINV3.Windows
                             // is left empty and is then removed.
                             dirInfo.GetDirectories()[0].MoveTo(partLibraryPath + Path.DirectorySeparatorChar + folderName);
                             Directory.Delete(tempFolder, true);
+                            }
+                            finally
+                            {
+                                if (Directory.Exists(tempFolder))
+                                {
+                                    Directory.Delete(tempFolder, true);
+                                }
+                            }
                         }
                         // The tree and library lists are rebuilt once after all archives are
                         // processed, so newly imported and replaced libraries appear. An exception
@@ -445,7 +455,7 @@ namespace WindOINV3.Windows
 
                             else
                             {
-                                multiStateLampCDC.WinFontOFFCDC.FaceName = windowsFont.lfFaceName;
+                                multiStateLampCDC.WinFontOFFCDC.FaceName = new WindOINV3.CDC.LOGFONT(multiStateLampCDC.WinFontOFFCDC.WinLogFont).lfFaceName;
                             }
                         }
                     }
@@ -579,7 +589,7 @@ namespace WindOINV3.Windows
                                 // Trigger conditions registered for the parts on the currently
                                 // shown library screen are unregistered before the library goes
                                 // away.
-                                if (customLibraryScreen.DrawObject.Components.Count > 0)
+                                if (currentLibName == selectedNode.nodeName && customLibraryScreen.DrawObject.Components.Count > 0)
                                 {
                                     foreach (WindOINV3.Drawing.Interfaces.IDrawComponent dc in customLibraryScreen.DrawObject.Components.List)
                                     {                                        
