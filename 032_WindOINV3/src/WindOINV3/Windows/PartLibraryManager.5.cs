@@ -67,7 +67,7 @@ namespace WindOINV3.Windows
                     canDoNew = !isReadOnlyMode && JudgeCanImportOrNew();
                     canDoDelete = !isReadOnlyMode;
                     canDoImport = !isReadOnlyMode && JudgeCanImportOrNew();
-                    canDoExport = true;
+                    canDoExport = !isReadOnlyMode;
                     canDoRename = !isReadOnlyMode;
 
                     mainForm.wnvPartLibrary1.contextbtnOpenCustomLib.Enabled = true;
@@ -584,9 +584,12 @@ namespace WindOINV3.Windows
                 if (IsNameContainInLibLstWithoutUpLower(newName))
                 {
                     libTreeNodeList[index].navNode.Text = oldNameWithPath;
-                    ChangeNodeName(libTreeNodeList[index].navNode);
+                    ReleaseNodeRenameTextBox();
                     MessageBox.Show(XMLResourceManager.Default.GetMLString("WNV_PART_LIBRARY_LIBNAME_ERR_50"),
                         XMLResourceManager.Default.GetMLString("WNV_MESSAGE_TITLE_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    Node retryNode = libTreeNodeList[index].navNode;
+                    mainForm.wnvPartLibrary1.treeNavigation.BeginInvoke((Action)(() => ChangeNodeName(retryNode)));
+                    return;
                 }
                 else if (newName == String.Empty)
                 {
