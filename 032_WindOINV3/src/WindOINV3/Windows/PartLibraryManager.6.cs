@@ -369,6 +369,8 @@ namespace WindOINV3.Windows
                         // Each right-click builds a new menu root and adds it to the bar. The
                         // single-selection menu offers Delete and Rename; the multi-selection menu
                         // offers Delete only.
+                        if (screenMainMenu != null && contextMenuBar.Items.Contains(screenMainMenu))
+                            contextMenuBar.Items.Remove(screenMainMenu);
                         screenMainMenu = new ButtonItem();
                         contextMenuBar.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
                         contextMenuBar.Stretch = true;
@@ -379,12 +381,14 @@ namespace WindOINV3.Windows
                         btnMenu = new ButtonItem(XMLResourceManager.Default.GetMLString("WNV_PART_LIBRARY_CONTEXT_DELETE_50"), XMLResourceManager.Default.GetMLString("WNV_PART_LIBRARY_CONTEXT_DELETE_50"));
                         Image imgMenu = new Bitmap(resourceManager.GetObject("Delete") as Image);
                         btnMenu.Image = new Bitmap(imgMenu, 16, 16);
+                        imgMenu.Dispose();
                         btnMenu.Enabled = true;
                         btnMenu.Click += delegate(object sender1, EventArgs e1) { DeleteCurrentSelectSelectedLibraryOrComponent(); };
                         screenMainMenu.SubItems.Add(btnMenu);
                         btnMenu = new ButtonItem(XMLResourceManager.Default.GetMLString("WNV_PART_LIBRARY_CONTEXT_RENAME_50"), XMLResourceManager.Default.GetMLString("WNV_PART_LIBRARY_CONTEXT_RENAME_50"));
                         imgMenu = new Bitmap(resourceManager.GetObject("Rename16") as Image);
                         btnMenu.Image = new Bitmap(imgMenu, 16, 16);
+                        imgMenu.Dispose();
                         btnMenu.Enabled = true;
                         btnMenu.Click += delegate(object sender1, EventArgs e1) { RenameCurrentSelectSelectedLibraryOrComponent(); };
                         screenMainMenu.SubItems.Add(btnMenu);
@@ -393,6 +397,8 @@ namespace WindOINV3.Windows
                     }
                     else if (CustomLibScreen.DrawObject.SelectedComponents.Count > 1)
                     {
+                        if (screenMainMenu != null && contextMenuBar.Items.Contains(screenMainMenu))
+                            contextMenuBar.Items.Remove(screenMainMenu);
                         screenMainMenu = new ButtonItem();
                         contextMenuBar.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
                         contextMenuBar.Stretch = true;
@@ -403,6 +409,7 @@ namespace WindOINV3.Windows
                         btnMenu = new ButtonItem(XMLResourceManager.Default.GetMLString("WNV_PART_LIBRARY_CONTEXT_DELETE_50"), XMLResourceManager.Default.GetMLString("WNV_PART_LIBRARY_CONTEXT_DELETE_50"));
                         Image imgMenu = new Bitmap(resourceManager.GetObject("Delete") as Image);
                         btnMenu.Image = new Bitmap(imgMenu, 16, 16);
+                        imgMenu.Dispose();
                         btnMenu.Enabled = true;
                         btnMenu.Click += delegate(object sender1, EventArgs e1) { DeleteCurrentSelectSelectedLibraryOrComponent(); };
                         screenMainMenu.SubItems.Add(btnMenu);
@@ -425,9 +432,9 @@ namespace WindOINV3.Windows
         {
             try
             {
-                // Only digits, Delete and Backspace reach the text; everything else, including
+                // Only digits and Backspace reach the text; everything else, including '.' and
                 // '%', is swallowed. Return is also marked handled but still moves focus below.
-                if (e.KeyChar >= '0' && e.KeyChar <= '9' || e.KeyChar == Convert.ToChar(Keys.Delete) || e.KeyChar == Convert.ToChar(Keys.Back))
+                if (e.KeyChar >= '0' && e.KeyChar <= '9' || e.KeyChar == Convert.ToChar(Keys.Back))
                 {
                     e.Handled = false;
                 }
@@ -545,7 +552,7 @@ namespace WindOINV3.Windows
                 templateNameTextBox.BackColor = System.Drawing.Color.White;
                 templateNameTextBox.ForeColor = System.Drawing.Color.Black;
                 templateNameTextBox.BringToFront();
-                templateNameTextBox.LostFocus += (sender, e) => { OnRenameText_EndEdit(); };
+                templateNameTextBox.LostFocus += OnRenameTextLostFocus;
                 templateNameTextBox.KeyPress += OnTemplateTextKeyPress;
                 customLibraryScreen.Controls.Add(templateNameTextBox);
                 // Delete and Rename stay disabled while editing, so the component being renamed
@@ -574,7 +581,7 @@ namespace WindOINV3.Windows
                     templateNameTextBox.Text = renamedComp.Name;
                     customLibraryScreen.Focus();
                 }
-                else if (e.KeyChar == Convert.ToChar(Keys.Delete) || e.KeyChar == Convert.ToChar(Keys.Back))
+                else if (e.KeyChar == Convert.ToChar(Keys.Back))
                 {
                     ;
                 }
@@ -605,6 +612,11 @@ namespace WindOINV3.Windows
             ReleaseComponentRenameTextBox();
         }
 
+        private void OnRenameTextLostFocus(object sender, EventArgs e)
+        {
+            OnRenameText_EndEdit();
+        }
+
         /// <summary>
         /// Writes the edited text into the component's name, marks the library as needing to be
         /// saved, and removes the text box. It is safe to call when no rename is active, because it
@@ -628,7 +640,7 @@ namespace WindOINV3.Windows
                     CustomLibScreen.ReDrawActiveScreen();
                     mainForm.wnvPartLibrary1.btnDelete.Enabled = true;
                     mainForm.wnvPartLibrary1.btnRename.Enabled = true;
-                    templateNameTextBox.LostFocus -= (sender, e) => { OnRenameText_EndEdit(); };
+                    templateNameTextBox.LostFocus -= OnRenameTextLostFocus;
                     templateNameTextBox.KeyPress -= OnTemplateTextKeyPress;
                     // Disposing removes the box from the screen's Controls collection. Setting the
                     // field to null lets AddTextBoxToPartLibForObject create a new one next time.
