@@ -62,9 +62,13 @@ namespace WindOINV3.Windows
                     {
                         confirmationHandler.ShowConformationDialog(XMLResourceManager.Default.GetMLString("WNV_PART_LIBRARY_DELETE_WRNNING_50").Replace("{0}", customLibraryScreen.DrawObject.SelectedComponents[i].GetComponent().Name));
                         result = confirmationHandler.Result;
-                        // On NoToAll the loop moves on without deleting. Because result now holds
-                        // NoToAll, the next part shows the dialog again.
+                        // On NoToAll the loop ends without deleting this or any remaining part.
+                        // On No only this part is skipped.
                         if (confirmationHandler.Result == ConfirmationDialogBoxResult.NoToAll)
+                        {
+                            break;
+                        }
+                        else if (confirmationHandler.Result == ConfirmationDialogBoxResult.No)
                         {
                             continue;
                         }
