@@ -3426,6 +3426,7 @@ namespace WindOINV3.Windows
 
                 default:
                     imageKey = (isError == true) ? ("Error2D_32bits_16") : ("SecurityGroup16");
+                    this.securityGroupNode.ImageKey = imageKey;
                     break;
             }
         }
