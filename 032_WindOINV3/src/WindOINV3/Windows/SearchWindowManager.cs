@@ -671,7 +671,14 @@ namespace WindOINV3.Windows
                 // Title hits use the 300000 band, so they sort after all screen objects. For
                 // example, screen 3026 gives 330260.
                 locationOrder = ScreenTitleOrder + (uint)(screen.Number * 10);
-                if (screen.Number >= 3026)
+                if (screen.Type == "Base Screen")
+                {
+                    // Base screen titles take offset 1 in the slot, so GetTextIDLocation can tell
+                    // them apart from popup screen titles with the same number.
+                    locationOrder += 1;
+                    tempLocation = BASESCREEN + screen.Number.ToString();
+                }
+                else if (screen.Number >= 3026)
                 {
                     tempLocation = PASSWORDSCREEN + screen.Number.ToString();
                 }
@@ -1742,9 +1749,9 @@ namespace WindOINV3.Windows
             else if (resultOrder < SystemOrder)
             {
                 location = WindOINV3.CDC.SearchTextIDLocation.ScreenTitle;
-                // Screen title rows always decode to "Popup Screen", whatever the screen's type.
+                // Screen title rows with offset 1 decode to "Base Screen", others to "Popup Screen".
                 // The double-click lookup matches on this type string.
-                screenType = "Popup Screen";
+                screenType = (resultOrder % 10 == 1) ? "Base Screen" : "Popup Screen";
             }
             else
             {
