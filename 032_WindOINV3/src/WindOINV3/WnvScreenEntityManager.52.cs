@@ -54,9 +54,14 @@ namespace WindOINV3
                     // the survivors into a new dictionary instead of removing entries from the one
                     // being walked with ElementAt.
                     Dictionary<IComponent, FIND_DEVICE_STRUCT> tempDeviceHolderComponentDict = new Dictionary<IComponent, FIND_DEVICE_STRUCT>();
+                    List<IComponent> allComponents = new List<IComponent>();
+                    foreach (var comp in componentList)
+                    {
+                        CollectComponents(comp, allComponents);
+                    }
                     for (int i = 0; i < DeviceHolderComponentDict[drawScreen].Count; i++)
                     {
-                        if (componentList.Contains(DeviceHolderComponentDict[drawScreen].ElementAt(i).Key))
+                        if (allComponents.Contains(DeviceHolderComponentDict[drawScreen].ElementAt(i).Key))
                         {
                             tempDeviceHolderComponentDict.Add(DeviceHolderComponentDict[drawScreen].ElementAt(i).Key, DeviceHolderComponentDict[drawScreen].ElementAt(i).Value);
                         }
@@ -117,6 +122,21 @@ namespace WindOINV3
             if (this.onScreenComponentDeviceChanged != null)
             {
                 this.onScreenComponentDeviceChanged(sender, new EventArgs());
+            }
+        }
+
+        /// <summary>
+        /// Adds the component and, for groups, every nested component to result.
+        /// </summary>
+        private void CollectComponents(IComponent component, List<IComponent> result)
+        {
+            result.Add(component);
+            if (component is GroupComponent)
+            {
+                foreach (IComponent subComponent in (component as GroupComponent).ComponentList)
+                {
+                    CollectComponents(subComponent, result);
+                }
             }
         }
 
