@@ -40,7 +40,7 @@ namespace Common.ConfigurationReader
                 if (!Profiles.TryGetValue(Name.Trim(), out ip))
                 {
                     ip = new IniFile();
-                    Profiles.Add(Name, ip);
+                    Profiles.Add(Name.Trim(), ip);
                 }
             }
 
@@ -48,7 +48,7 @@ namespace Common.ConfigurationReader
         }
         public bool RemoveProfile(string Name)
         {
-            return Profiles.Remove(Name);
+            return Profiles.Remove(Name.Trim());
 
         }
 
