@@ -115,8 +115,8 @@ namespace Common.ConfigurationReader
 
                         // The entry test runs before the header test, so inside a section a line
                         // containing '=' is stored as an entry even if it starts with '['. A key
-                        // repeated within one section makes Add throw ArgumentException; finally
-                        // still closes the stream.
+                        // repeated within one section, in any case, makes Add throw
+                        // ArgumentException; finally still closes the stream.
                         if (GetKeyValue(sLine, ref sKey, ref sVal) && Sections.ContainsKey(sCurrentSection))
                         {
                             Sections[sCurrentSection].KeyValueItem.Add(sKey, sVal);
@@ -129,7 +129,7 @@ namespace Common.ConfigurationReader
                                 // Keeps everything between the first and last characters, whatever
                                 // the last one is: "[ HELP ]" gives "HELP" after Trim.
                                 sCurrentSection = sLine.Substring(1, sLine.Length - 2);
-                                sCurrentSection = sCurrentSection.Trim();
+                                sCurrentSection = sCurrentSection.Trim().ToUpperInvariant();
                                 AddSection(sCurrentSection);
                             }
                         }
@@ -221,15 +221,15 @@ namespace Common.ConfigurationReader
         }
 
         /// <summary>
-        /// Returns false when the name as passed is already a key. Both the stored key and
+        /// Returns false when the upper-cased name is already a key. Both the stored key and
         /// Section.Name are upper-cased.
         /// </summary>
         public bool AddSection(string Section)
         {
+            Section = Section.ToUpperInvariant();
             if (Sections.ContainsKey(Section))
                 return false;
 
-            Section = Section.ToUpperInvariant();
             Sections.Add(Section, new Section(Section));
             return true;
         }
@@ -468,7 +468,7 @@ namespace Common.ConfigurationReader
         #region - Local Variable -
 
         string _Section = string.Empty;
-        System.Collections.Generic.Dictionary<string, string> _KeyValueItem = new System.Collections.Generic.Dictionary<string, string>();
+        System.Collections.Generic.Dictionary<string, string> _KeyValueItem = new System.Collections.Generic.Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         #endregion
 
         #region - Properties -
