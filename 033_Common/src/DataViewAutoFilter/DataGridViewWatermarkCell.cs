@@ -64,6 +64,7 @@ namespace Common.DataViewAutoFilter
         /// <param name="paintParts">DataGridViewPaintParts paintParts</param>
         protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates cellState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
         {
+            Font watermarkFont = null;
             // The placeholder is not drawn while the column is hosted in a designer.
             if (this.OwningColumn.Site == null || !this.OwningColumn.Site.DesignMode)
             {
@@ -80,7 +81,8 @@ namespace Common.DataViewAutoFilter
                             // Only the style passed in for this paint is changed and the stored
                             // cell value is never altered, so the placeholder is drawn in regular
                             // grey type.
-                            cellStyle.Font = new Font(cellStyle.Font, FontStyle.Regular);
+                            watermarkFont = new Font(cellStyle.Font, FontStyle.Regular);
+                            cellStyle.Font = watermarkFont;
                             cellStyle.ForeColor = Color.Gray;
                             formattedValue = this.WatermarkText;
                         }
@@ -90,6 +92,10 @@ namespace Common.DataViewAutoFilter
             // The base class paints every cell, with the substituted value and style used only
             // when the placeholder applies.
             base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
+            if (watermarkFont != null)
+            {
+                watermarkFont.Dispose();
+            }
         }
     } 
 }
