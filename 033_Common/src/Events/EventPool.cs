@@ -157,8 +157,7 @@ namespace Common.Events
             EventQueue.Enqueue(evt);
             SyncAccess.ReleaseMutex();
             // The handle resets automatically, so several calls to Enqueue before the dispatcher
-            // wakes collapse into one signal. Each wake-up then dequeues only one event, and the
-            // rest wait for the next signal.
+            // wakes collapse into one signal. Each wake-up then dequeues every queued event.
             FlushQueue.Set();
         }
 
@@ -189,9 +188,8 @@ namespace Common.Events
         private Event Dequeue()
         {
             SyncAccess.WaitOne();
-            // Queue.Dequeue throws on an empty queue, so this relies on having been signalled by
-            // Enqueue. An exception here ends the Run loop, which logs it.
-            Event evt = EventQueue.Dequeue();
+            // An empty queue yields null, which ends the Run loop's drain for this wake-up.
+            Event evt = EventQueue.Count > 0 ? EventQueue.Dequeue() : null;
             SyncAccess.ReleaseMutex();
 
             return evt;
@@ -213,9 +211,7 @@ namespace Common.Events
                 {
                     FlushQueue.WaitOne();
 
-                    evt = Dequeue();
-
-                    if (evt != null)
+                    while ((evt = Dequeue()) != null)
                     {
                         // Every event gets a new thread, so handlers for consecutive events may
                         // overlap or finish out of order.
@@ -244,6 +240,10 @@ namespace Common.Events
             // The clear runs after Stop, so events queued but not yet dispatched are dropped and
             // not raised.
             EventQueue.Clear();
+            if (this.EventPoolThread != null)
+                this.EventPoolThread.Join();
+            FlushQueue.Close();
+            SyncAccess.Close();
         }
     }
 }
