@@ -209,7 +209,7 @@ namespace Common.Multilang
             catch (Exception e)
             {
                 // Invoke throws if no handler is subscribed to ResMgrError. The same holds for
-                // every catch below that raises this event.
+                // every catch below that raises this event, except the one in LoadResources.
                 ResMgrError.Invoke(e);
             }
             return sResult;
@@ -273,7 +273,17 @@ namespace Common.Multilang
             }
             catch (Exception e)
             {
-                ResMgrError.Invoke(e);
+                if (ResMgrError != null)
+                {
+                    ResMgrError.Invoke(e);
+                }
+            }
+            finally
+            {
+                if (xtrResMgr != null)
+                {
+                    xtrResMgr.Close();
+                }
             }
         }
 
@@ -550,9 +560,12 @@ namespace Common.Multilang
                 }
 
                 // Update push's sub-buttons also
-                foreach (ButtonItem subMnuButton in mnuButton.SubItems)
+                foreach (BaseItem subMnuButton in mnuButton.SubItems)
                 {
-                    UpdateToolBar(subMnuButton);
+                    if (subMnuButton is ButtonItem)
+                    {
+                        UpdateToolBar((ButtonItem)subMnuButton);
+                    }
                 }
             }
             catch (Exception e)
@@ -590,7 +603,7 @@ namespace Common.Multilang
                 if (mnuButton.SubItems.Count > 0)
                 {
                     // Update push's sub-buttons also
-                    foreach (ButtonItem subMnuButton in mnuButton.SubItems)
+                    foreach (BaseItem subMnuButton in mnuButton.SubItems)
                     {
                         UpdateMenuBar(subMnuButton);
                     }
