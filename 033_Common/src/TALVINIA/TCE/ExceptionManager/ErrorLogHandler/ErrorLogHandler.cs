@@ -78,13 +78,22 @@ namespace TALVINIA.TCE.ExceptionManager.ErrorLogHandler
             MaxLogFileSizeAsString = Configuration.Default.Profiles[profileInfo].GetValue(LOG_SECTION, MAX_LOG_FILE_SIZE, string.Empty);
             if (!string.IsNullOrEmpty(MaxLogFileSizeAsString))
             {
-                // The last two characters are treated as the unit and stripped. For example,
-                // "1024KB" gives 1024 * 1024 = 1048576 bytes. Without a "KB" suffix the number is
-                // taken as bytes. An empty setting leaves the default of 1024.
-                MaxLogFileSize = int.Parse(MaxLogFileSizeAsString.Substring(0, MaxLogFileSizeAsString.Length - 2));
-                if (MaxLogFileSizeAsString.Substring(MaxLogFileSizeAsString.Length - 2).Equals("KB"))
+                // A trailing "KB" is treated as the unit and stripped. For example,
+                // "1024KB" gives 1024 * 1024 = 1048576 bytes. A plain number is taken as bytes.
+                // Any other value keeps a two-character unit that is stripped, the number being
+                // taken as bytes ("500MB" gives 500). An empty setting leaves the default of 1024.
+                int plainSize;
+                if (MaxLogFileSizeAsString.EndsWith("KB", StringComparison.Ordinal))
                 {
-                    MaxLogFileSize *= 1024;
+                    MaxLogFileSize = int.Parse(MaxLogFileSizeAsString.Substring(0, MaxLogFileSizeAsString.Length - 2)) * 1024;
+                }
+                else if (int.TryParse(MaxLogFileSizeAsString, out plainSize))
+                {
+                    MaxLogFileSize = plainSize;
+                }
+                else
+                {
+                    MaxLogFileSize = int.Parse(MaxLogFileSizeAsString.Substring(0, MaxLogFileSizeAsString.Length - 2));
                 }
             }
         }
@@ -107,7 +116,12 @@ namespace TALVINIA.TCE.ExceptionManager.ErrorLogHandler
                     foreach (string file in files)
                     {
                         string fileName = Path.GetFileNameWithoutExtension(file).Substring(LOG_FILE_NAME_SEARCH.Length);
-                        if (slotToUse != int.Parse(fileName))
+                        int fileNumber;
+                        if (!int.TryParse(fileName, out fileNumber))
+                        {
+                            continue;
+                        }
+                        if (slotToUse != fileNumber)
                         {
                             break;
                         }
