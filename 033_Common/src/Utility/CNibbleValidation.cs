@@ -463,9 +463,10 @@ namespace Common.Utility
         }
 
         /// <summary>
-        /// Checks an address with a round trip: one step up and then one step down returns to the
-        /// start only if every nibble and linked run already satisfied its rule or range. An
-        /// out-of-rule value gets normalised along the way and so compares unequal.
+        /// Checks an address with a round trip: one step up and then one step down must return to
+        /// the start, which catches an out-of-rule low position or linked run. The round trip only
+        /// touches the low positions, so every nibble is then checked against its rule; a nibble
+        /// whose rule allows no digit is unused and must hold 0.
         /// </summary>
         public bool ValidateAddress(uint a_Data)
         {
@@ -476,6 +477,15 @@ namespace Common.Utility
             if (dwTempData == a_Data)
             {
                 bValidation = true;
+                for (int i = 0; i < m_iMaxNibbleCount && i < 8; i++)
+                {
+                    if (!GetBit(GetNibble(i, a_Data).m_Data, m_pNibbleRule[i]) &&
+                        (m_pNibbleRule[i] != 0 || GetNibble(i, a_Data).m_Data != 0))
+                    {
+                        bValidation = false;
+                        break;
+                    }
+                }
             }
             return bValidation;
         }
