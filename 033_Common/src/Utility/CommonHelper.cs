@@ -53,7 +53,7 @@ namespace Common.Utility
                 if (cell.Value != null)
                 {
                     cellValue = cell.Value.ToString();
-                    builder.Append(ReplaceForCSVFormat(cellValue));
+                    builder.Append(cellValue.StartsWith("\"") ? "\"" + cellValue.Replace("\"", "\"\"") + "\"" : ReplaceForCSVFormat(cellValue, "\t"));
                 }
             }
 
