@@ -44,12 +44,15 @@ namespace GlobalPropertySheetManager.Control.HelperClassess
                     return expandedvalue.GetAllocationNumber(GlobalFunctions.GetOperandNumberPropertyName(expandedvalue.ParentProperty.Name), PropertySheetConstants.TagName);
                 }
                 // Takes the text after the first space, comma or underscore as the operand number,
-                // so "Input_2" gives 2 and is passed on as 3; an empty or non-numeric part makes
-                // Convert.ToInt16 throw.
+                // so "Input_2" gives 2 and is passed on as 3; a missing, empty or non-numeric part
+                // falls through to the tests below.
                 if (expandedvalue.ParentProperty != null && expandedvalue.ParentProperty.Name.Contains(PropertySheetConstants.Input))
                 {
-                    short operandNumber = Convert.ToInt16(expandedvalue.ParentProperty.Name.ToString().Split(new Char[] { ' ', ',', '_' })[1]);
-                    return expandedvalue.GetAllocationNumber(operandNumber + 1, "Input");
+                    short operandNumber;
+                    if (short.TryParse(expandedvalue.ParentProperty.Name.ToString().Split(new Char[] { ' ', ',', '_' }).ElementAtOrDefault(1), out operandNumber))
+                    {
+                        return expandedvalue.GetAllocationNumber(operandNumber + 1, "Input");
+                    }
                 }
 
                 // Never reached: any name containing the tag-name prefix already returned above.
@@ -58,9 +61,8 @@ namespace GlobalPropertySheetManager.Control.HelperClassess
                     return expandedvalue.GetAllocationNumber(GlobalFunctions.GetOperandNumberPropertyName(expandedvalue.ParentProperty.Name));
                 }
 
-                // Never reached: any name containing the input prefix already returned above,
-                // where an empty number part throws before this test.
-                if (expandedvalue.ParentProperty != null && expandedvalue.ParentProperty.Name.Contains(PropertySheetConstants.Input) && context.ToString().Contains("Reset") && string.IsNullOrEmpty(expandedvalue.ParentProperty.Name.ToString().Split(new Char[] { ' ', ',', '_' })[1]))
+                // Reached only for an input name whose number part is missing, empty or non-numeric.
+                if (expandedvalue.ParentProperty != null && expandedvalue.ParentProperty.Name.Contains(PropertySheetConstants.Input) && context.ToString().Contains("Reset") && string.IsNullOrEmpty(expandedvalue.ParentProperty.Name.ToString().Split(new Char[] { ' ', ',', '_' }).ElementAtOrDefault(1)))
                 {
                     return expandedvalue.GetAllocationNumber(2, "Input");
                 }
