@@ -281,6 +281,7 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
 
             // When the Type itself is being edited, the PLC check must judge the new instruction
             // rather than the stored one.
+            string previousInstructionName = instructionName;
             if (PropertySheetBase.InstType == currentPropertyName)
             {
                 instructionType = e.Value.ToString();
@@ -290,6 +291,7 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
             // events or refreshing.
             if (!CheckInstructionValidForPLC(instructionType))
             {
+                instructionName = previousInstructionName;
                 return;
             }
             // A value that is not in its drop-down list is put back and nothing downstream is
@@ -297,6 +299,7 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
             if (!checkForValidDropDownItem(e.Value.ToString()))
             {
                 mapPropertyValue[e.Property.Name] = strCurrentValue;
+                instructionName = previousInstructionName;
                 return;
             }
 
@@ -643,7 +646,7 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
                             mapPropertyValue[DataType] = dataTypeValue;
                         }
 
-                        HandleInstructionNameChanged(e.Value.ToString());
+                        HandleInstructionNameChanged(strCurrentValue);
                     }
                     else if (currentPropertyName.Contains("INTERRUPT INPUT I") || currentPropertyName.Contains("TIMER INTERRUPT_0"))
                     {
@@ -1029,12 +1032,11 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
             prop = new GridProperty(propertyName, typeof(string), GetDisplayNameForCategory(categoryBasicSetting),
                 "", null, editor, typeof(string));
             try {
-                // When any flags are passed, at least two are needed: the second sets ProReadOnly
-                // and the first sets the read-only attribute. A single flag throws, the exception
-                // is caught, and the property is not added.
+                // When any flags are passed, the second, if given, sets ProReadOnly and the first
+                // sets the read-only attribute.
                 if (ReadOnly.Length != 0)
                 {
-                    if (ReadOnly[1]) {
+                    if (ReadOnly.Length > 1 && ReadOnly[1]) {
                         prop.ProReadOnly = true;
                     }
                     if (ReadOnly[0])
@@ -1248,7 +1250,7 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
         }
         public GridProperty AddCommentProperty(string propertyName, string category, bool readOnly)
         {
-            return AddProperty(propertyName, category, "COMMENT_0", "Comment", typeof(MultilineStringEditor), new bool[] { readOnly });
+            return AddProperty(propertyName, category, "COMMENT_0", "Comment", typeof(MultilineStringEditor), readOnly ? new bool[] { true } : new bool[0]);
         }
         /// <summary>
         /// Adds a Repeat count check box
@@ -1629,7 +1631,10 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
         public void SetDataTypeDropDownItems(List<string> listOfDataTypes)
         {
             // Remove the existing items
-            propertyInfo.ListOfDataTypes.Clear();
+            if (!ReferenceEquals(propertyInfo.ListOfDataTypes, listOfDataTypes))
+            {
+                propertyInfo.ListOfDataTypes.Clear();
+            }
             // The grid's list is emptied and then replaced by the caller's list, so later changes
             // to that list show in the grid.
             propertyInfo.ListOfDataTypes = listOfDataTypes;
