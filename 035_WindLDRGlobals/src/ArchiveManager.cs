@@ -213,7 +213,7 @@ namespace WindLDR.Globals
                             }
 
                             if (tempFileStream != null)
-                                zipResult.TempFileSize += tempFileStream.Length;
+                                zipResult.TempFileSize = tempFileStream.Length;
                         }
                     }
                 }
@@ -601,10 +601,12 @@ namespace WindLDR.Globals
                     {
                         readLength = uncompressStream.Read(buffer, 0, 4096);
                         if (readLength != 0) { tempFileStream.Write(buffer, 0, readLength); }
-                    } while (readLength == 4096);
+                    } while (readLength != 0);
                 }
                 catch (Exception ex)
                 {
+                    if (uncompressStream != null) { uncompressStream.Close(); uncompressStream = null; }
+                    if (tempFileStream != null) { tempFileStream.Close(); tempFileStream = null; }
                     throw ex;
                 }
                 finally
@@ -643,9 +645,10 @@ namespace WindLDR.Globals
 
                 if (compress)
                 {
-                    sourceFile = new System.IO.FileStream(sourceFilePath, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite);
-                    destinationFile = new System.IO.FileStream(destinationFilePath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
-                    CompressFile(sourceFile, destinationFile, System.IO.Path.GetFileName(sourceFilePath));
+                    sourceFile = new System.IO.FileStream(sourceFilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                    try { destinationFile = new System.IO.FileStream(destinationFilePath, System.IO.FileMode.Create, System.IO.FileAccess.Write); }
+                    catch { sourceFile.Close(); throw; }
+                    if (!CompressFile(sourceFile, destinationFile, System.IO.Path.GetFileName(sourceFilePath))) { sourceFile.Close(); destinationFile.Close(); return false; }
                 }
                 else
                 {
@@ -655,8 +658,9 @@ namespace WindLDR.Globals
                     if (String.IsNullOrEmpty(fileName) || fileName != System.IO.Path.GetFileName(fileName) || fileName == "..")
                         throw new System.IO.IOException("Invalid file name in compressed file.");
                     sourceFile = new System.IO.FileStream(sourceFilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                    destinationFile = new System.IO.FileStream(destinationFilePath + fileName, System.IO.FileMode.Create, System.IO.FileAccess.Write);
-                    DeCompressFile(sourceFile, destinationFile);
+                    try { destinationFile = new System.IO.FileStream(destinationFilePath + fileName, System.IO.FileMode.Create, System.IO.FileAccess.Write); }
+                    catch { sourceFile.Close(); throw; }
+                    if (!DeCompressFile(sourceFile, destinationFile)) { sourceFile.Close(); destinationFile.Close(); return false; }
                 }
                 sourceFile.Close(); destinationFile.Close();
             }
