@@ -81,9 +81,9 @@ namespace WindLDR.Globals.Constants
         // 接続先設定5のIPアドレスの格納先
         public const int DataRegisterForIPAddressOfConnection5 = 8366;
         // 接続先設定6のIPアドレスの格納先
-        public const int DataRegisterForIPAddressOfConnection6 = 8369;
+        public const int DataRegisterForIPAddressOfConnection6 = 8370;
         // 接続先設定7のIPアドレスの格納先
-        public const int DataRegisterForIPAddressOfConnection7 = 8377;
+        public const int DataRegisterForIPAddressOfConnection7 = 8374;
         // 接続先設定8のIPアドレスの格納先
         public const int DataRegisterForIPAddressOfConnection8 = 8378;
 
