@@ -18,10 +18,10 @@ namespace WindLDR.Globals.Constants
          public const string NV4_CONTAINS_OLD_VERSIONS = "WindO/I-NV3 Project (*.nft) | *.nft|" +
                                                   "WindO/I-NV2 Project (*.n2g; *.n3g) | *.n2g;*.n3g";
         /// <summary>
-        /// The first entry has no pattern segment of its own, so its '|' pairs it with the next
-        /// description; keep the segment count even when editing this string.
+        /// Each entry has a pattern segment of its own; keep the segment count even when
+        /// editing this string.
         /// </summary>
-        public const string NV4_CONTAINS_NV2NV3_VERSIONS = "WindO/I-NV4 Project (*.pn4)|" +
+        public const string NV4_CONTAINS_NV2NV3_VERSIONS = "WindO/I-NV4 Project (*.pn4)|*.pn4|" +
                                                            "WindO/I-NV2 Project (*.n2g; *.n3g) | *.n2g;*.n3g|" +
                                                            "WindO/I-NV3 Project (*.nft) | *.nft";
 
