@@ -317,8 +317,8 @@ public partial class GlobalFunctions
                 plcInstructionSetFileNameOfLadder = "FT1A-X48Ins.xml";
                 plcInstructionTangRangeFileName = "FT1AInstructionTagRange.xml";
                 break;
-            // For FT1A Touch the instruction tag range file is set to the per-model tag range
-            // file, while the four FT1A controllers all share FT1AInstructionTagRange.xml.
+            // FT1A Touch uses the same instruction tag range file as the four FT1A controllers,
+            // which all share FT1AInstructionTagRange.xml.
             case EnumPLCTypes.FT1A_TOUCH:
                 plcInstructionSetFileName = "FT1AInsInfo_XFT1A-TouchFBD.xml";
                 plcInstructionInfoFileName = "FT1AInsInfo.xml";
@@ -327,7 +327,7 @@ public partial class GlobalFunctions
                 enumPLCTypes = EnumPLCTypes.FT1A_TOUCH;
                 currentPLC = "FT1A Touch";
                 plcInstructionSetFileNameOfLadder = "FT1A-Touch.xml";
-                plcInstructionTangRangeFileName = "FT1A-TouchTagRange.xml";
+                plcInstructionTangRangeFileName = "FT1AInstructionTagRange.xml";
                 break;
             default:
                 SetPLCConfigurationInformation(plcType);
