@@ -618,6 +618,11 @@ namespace WindLDR.Globals.Functions
 
             if (!String.IsNullOrEmpty(tagString))
             {
+                if (!tagString.EndsWith(";"))
+                {
+                    tagString += ";";
+                }
+
                 if (tagString.IndexOf(OldText) < 0)
                 {
                     tagString = tagString + DisPlayText + value + ";";
