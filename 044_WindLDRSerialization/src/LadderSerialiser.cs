@@ -2412,7 +2412,7 @@ namespace WindLDR.Serialization
             }
             else
             {
-                filepath = Directory.GetCurrentDirectory().ToString();
+                strb.Append(Directory.GetCurrentDirectory().ToString());
             }
 
             filepath = strb.ToString();

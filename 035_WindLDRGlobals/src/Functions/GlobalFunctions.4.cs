@@ -583,7 +583,7 @@ namespace WindLDR.Globals.Functions
 							iBitNumber = (ushort)GetAllocationNumberValue(operand);
 							iNum = Convert.ToUInt16(operand.Substring(operand.IndexOf('.') + 1));
 						}
-						uint newValue2 = TalviniaOctalToInteger(iBitNumber) * 16 + iNum - decrementValue;
+						long newValue2 = (long)TalviniaOctalToInteger(iBitNumber) * 16 + iNum - decrementValue;
 						if (newValue2 < 0) newValue2 = 0;
 						decrementedValue = string.Format("{0:c}{1:d4}.{2:d2}",
 							 operand[0], IntegerToTalviniaOctal((uint)(newValue2 / 16)), (int)(newValue2 % 16));
@@ -611,7 +611,7 @@ namespace WindLDR.Globals.Functions
 							iBitNumber = (uint)GetAllocationNumberValue(operand);
 							iNum = Convert.ToUInt16(operand.Substring(operand.IndexOf('.') + 1));
 						}
-						uint newValue2 = iBitNumber * 16 + iNum - decrementValue;
+						long newValue2 = (long)iBitNumber * 16 + iNum - decrementValue;
 						if (newValue2 < 0) newValue2 = 0;
 						decrementedValue = string.Format("{0:c}{1:d4}.{2:d2}",
 							 operand[0], (uint)(newValue2 / 16), newValue2 % 16);
@@ -652,6 +652,20 @@ namespace WindLDR.Globals.Functions
 					{
 						decrementedValue = string.Format("{0:c}{1:c}{2:d4}",
 							operand[0], operand[1], newValue);
+					}
+					else if ((operandTypeGlobal == EnumOperandTypes.Counter) ||
+						(operandTypeGlobal == EnumOperandTypes.Timer))
+					{
+						decrementedValue = string.Format("{0}{1:d3}", operand.Substring(0, chars), newValue);
+					}
+					else if (operandTypeGlobal == EnumOperandTypes.ShiftRegister ||
+						operandTypeGlobal == EnumOperandTypes.AnalogInput)
+					{
+						decrementedValue = string.Format("{0}{1:d3}", operand.Substring(0, chars), newValue);
+					}
+					else
+					{
+						decrementedValue = string.Format("{0}{1:d4}", operand.Substring(0, chars), newValue);
 					}
 
 				}
@@ -735,7 +749,7 @@ namespace WindLDR.Globals.Functions
 				{
 					if (operand.IndexOf('.') == -1)
 					{
-						newValue = (uint)(int)(GetAllocationNumberValue(operand) - incrementValue);
+						newValue = (uint)(int)(GetAllocationNumberValue(operand) + incrementValue);
 						incrementedValue = string.Format("{0:c}{1:X4}", operand[0], newValue);
 					}
 					else
@@ -870,7 +884,7 @@ namespace WindLDR.Globals.Functions
 			if (measuredSize.Width > maxDisplayLength)
 			{
 				truncatedPath = TruncateString
-					(truncatedPath, graphics, font, 250) + OMIT_SYMBOL;
+					(truncatedPath, graphics, font, maxDisplayLength) + OMIT_SYMBOL;
 			}
 
 			return truncatedPath;
@@ -917,7 +931,7 @@ namespace WindLDR.Globals.Functions
 			}
 			else
 			{
-				applicationPath = Directory.GetCurrentDirectory().ToString();
+				folderPath.Append(Directory.GetCurrentDirectory().ToString());
 			}
 			applicationPath = folderPath.ToString();
 			applicationPath = applicationPath + "\\" + newpath;
@@ -1108,14 +1122,16 @@ namespace WindLDR.Globals.Functions
 
 			try
 			{
-				FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write);
-				BinaryWriter fileWriter = new BinaryWriter(fs, System.Text.Encoding.UTF8);
-				if (fileWriter != null)
+				using (FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write))
 				{
-					fileWriter.Write(fileData);
+					BinaryWriter fileWriter = new BinaryWriter(fs, System.Text.Encoding.UTF8);
+					if (fileWriter != null)
+					{
+						fileWriter.Write(fileData);
+					}
+					fs.Close();
+					fileWriter.Close();
 				}
-				fs.Close();
-				fileWriter.Close();
 				isSuccessful = true;
 			}
 			catch
@@ -1158,7 +1174,8 @@ namespace WindLDR.Globals.Functions
 				{
 					string name = Path.GetFileName(folder);
 					string dest = Path.Combine(destFolder, name);
-					CopyFolder(folder, dest);
+					if (!CopyFolder(folder, dest))
+						return false;
 				}
 
 				isSuccessful = true;
