@@ -82,16 +82,16 @@ namespace Globals.CSVFileHandler
             {
                 string filename = saveCsvFileDialog.FileName;
 
-                // The extension comparison is case-sensitive, so ".CSV" does not match either
+                // The extension comparison ignores case, so ".CSV" matches the comma-delimited
                 // branch.
-                if (Path.GetExtension(filename) == ".csv")
+                if (string.Equals(Path.GetExtension(filename), ".csv", StringComparison.OrdinalIgnoreCase))
                 {
                     // The comma-delimited separator is read from the localized resource strings
                     // instead of being hard-coded.
                     delimeter = xmlResourceManager.GetMLString("IDS_TAGIMPORT_CSV_CHAR");
                     encode = Encoding.GetEncoding(GetACP());
                 }
-                else if (Path.GetExtension(filename) == ".txt")
+                else if (string.Equals(Path.GetExtension(filename), ".txt", StringComparison.OrdinalIgnoreCase))
                 {
                     delimeter = "\t";
                     // Tab-delimited .txt files are written as UTF-16 to match the "Unicode Text"
@@ -127,6 +127,7 @@ namespace Globals.CSVFileHandler
             sFileDialog.RestoreDirectory = true;
             string filename =string.Empty;
             string delimeter = string.Empty;
+            Encoding encode = Encoding.Unicode;
 
             try
             {
@@ -134,20 +135,20 @@ namespace Globals.CSVFileHandler
                 {
                     filename = sFileDialog.FileName;
 
-                    if (Path.GetExtension(filename) == ".csv")
+                    if (string.Equals(Path.GetExtension(filename), ".csv", StringComparison.OrdinalIgnoreCase))
                     {
                         delimeter = xmlResourceManager.GetMLString("IDS_TAGIMPORT_CSV_CHAR");
-                        // The file is always written as UTF-16 below, whatever extension was
-                        // chosen. Only the delimiter depends on the extension.
-                        Encoding.GetEncoding(GetACP());
+                        // Comma-delimited files are written in the system ANSI code page; other
+                        // files are written as UTF-16.
+                        encode = Encoding.GetEncoding(GetACP());
                     }
-                    else if (Path.GetExtension(filename) == ".txt")
+                    else if (string.Equals(Path.GetExtension(filename), ".txt", StringComparison.OrdinalIgnoreCase))
                     {
                         delimeter = "\t";
-                        Encoding encode = Encoding.Unicode;
+                        encode = Encoding.Unicode;
                     }
 
-                    StreamWriter writeToFile = new StreamWriter(filename, false, Encoding.Unicode);
+                    StreamWriter writeToFile = new StreamWriter(filename, false, encode);
 
                     int columnsCount = dt.Columns.Count;
 
@@ -235,16 +236,15 @@ namespace Globals.CSVFileHandler
                 for (int row = 0; row < rowCount; row++)
                 {
                     dataValue = dataGridView[EmailType, row].Value;
-                    // A null cell value throws here. The catch below then closes the file and
-                    // silently keeps only the rows already written.
-                    if (dataValue.ToString().Equals(typeAddress))
+                    // A null cell value is treated as an empty string.
+                    if (Convert.ToString(dataValue).Equals(typeAddress))
                     {
                         rowData = new StringBuilder();
                         dataValue = dataGridView[EmailAddress, row].Value;
-                        rowData.Append(dataValue.ToString());
+                        rowData.Append(Convert.ToString(dataValue));
                         rowData.Append(delimeter);
                         dataValue = dataGridView[EmailComment, row].Value;
-                        rowData.Append(dataValue.ToString());
+                        rowData.Append(Convert.ToString(dataValue));
 
                         strmWriter.WriteLine(rowData);
                     }
