@@ -89,12 +89,12 @@ namespace Globals.CSVFileHandler
                     MessageBox.Show(fileNotExistErrorMessage, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return dt;
                 }
-                if (Path.GetExtension(absoluteFileName) == ".csv")
+                if (string.Equals(Path.GetExtension(absoluteFileName), ".csv", StringComparison.OrdinalIgnoreCase))
                 {
                     delimeter = xmlResourceManager.GetMLString("IDS_TAGIMPORT_CSV_CHAR");
                     encode = Encoding.GetEncoding(GetACP());
                 }
-                else if (Path.GetExtension(absoluteFileName) == ".txt")
+                else if (string.Equals(Path.GetExtension(absoluteFileName), ".txt", StringComparison.OrdinalIgnoreCase))
                 {
                     delimeter = "\t";
                     encode = Encoding.GetEncoding(GetACP());
@@ -205,6 +205,9 @@ namespace Globals.CSVFileHandler
                 {
                     sr.Close();
                 }
+                string errorMessage = string.Format(xmlResourceManager.GetMLString("ERROR_READING_FILE_01"), fileName);
+                string title = xmlResourceManager.GetMLString("IDS_MESSAGE_102");
+                MessageBox.Show(errorMessage, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
             finally
