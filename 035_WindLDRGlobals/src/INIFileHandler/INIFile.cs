@@ -100,18 +100,19 @@ namespace WindLDR.Globals.INIFileHandler
                         {
                             //write a unicode encoded file
                             ConvertFileEncoding(fileName, fileName, fileEncode, Encoding.Unicode);
+                            fileEncode = Encoding.Unicode;
                         }
                     }
                     catch
                     {
                     }
                     Dictionary<string, Section> tempSection = new Dictionary<string, Section>();
-                    string data = File.ReadAllText(fileName, Encoding.Unicode);
+                    string data = File.ReadAllText(fileName, fileEncode ?? Encoding.Unicode);
                     char[] sig = { '[' };
                     string[] temp;
-                    // Splitting on every '[' also splits inside values holding '[', so such a
-                    // value becomes a separate bogus section.
-                    temp = data.Split(sig);
+                    // Only a '[' at the start of a line (after optional blanks) begins a section,
+                    // so a '[' inside a value stays in the value.
+                    temp = Regex.Split(data, @"^[ \t]*\[", RegexOptions.CultureInvariant | RegexOptions.Multiline);
                     int tempLength = temp.Length;
                     for (int index = 0; index < tempLength; index++)
                     {
@@ -174,6 +175,7 @@ namespace WindLDR.Globals.INIFileHandler
                         {
                             //write a unicode encoded file
                             ConvertFileEncoding(fileName, fileName, fileEncode, Encoding.Unicode);
+                            fileEncode = Encoding.Unicode;
                         }
                     }
                     catch
@@ -181,7 +183,7 @@ namespace WindLDR.Globals.INIFileHandler
                     }
                     Dictionary<string, Section> tempSection = new Dictionary<string, Section>();
                     string data = ("");
-                    foreach (var item in File.ReadAllLines(fileName, Encoding.Unicode))
+                    foreach (var item in File.ReadAllLines(fileName, fileEncode ?? Encoding.Unicode))
                     {
                         var line = item;
                         if ((!line.StartsWith(";"))
