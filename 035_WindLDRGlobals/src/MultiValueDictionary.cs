@@ -98,7 +98,7 @@ namespace WindLDR.Globals
             {
                 foreach (KeyValuePair<TKey, IList<TValue>> valuePair in internalDict)
                 {
-                    if (((List<TValue>)valuePair.Value).Count == 0) return true;
+                    if (((List<TValue>)valuePair.Value).Count == 0 || valuePair.Value.Contains(item)) return true;
                 }
                 return false;
             }
@@ -132,7 +132,8 @@ namespace WindLDR.Globals
 
         public bool Remove(KeyValuePair<TKey, IList<TValue>> keyValuePair)
         {
-            return Remove(keyValuePair.Key);
+            IList<TValue> stored;
+            return internalDict.TryGetValue(keyValuePair.Key, out stored) && stored == keyValuePair.Value && Remove(keyValuePair.Key);
         }
 
         protected virtual void AddSingleItem(TKey key, TValue item)
