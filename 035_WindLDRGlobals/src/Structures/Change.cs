@@ -35,8 +35,8 @@ namespace WindLDR.Globals.Structures
         {
             get
             {
-                // Throws if oldValue is null; it is true only when the two values differ.
-                return this.oldValue.Equals(this.newValue) == false;
+                // It is true only when the two values differ.
+                return object.Equals(this.oldValue, this.newValue) == false;
             }
         }
 
