@@ -42,7 +42,7 @@ namespace WindLDR.Globals.Structures
         public OperandSetting CloneOperandSetting(OperandSetting cloneObject)
         {
             OperandSetting oprandSetting = new OperandSetting(cloneObject.EnumOperandFieldType, cloneObject.RepeatFlag, cloneObject.AllocationNumber, cloneObject.OperandDataType);
-            oprandSetting.Index = this.operandIndex;
+            oprandSetting.Index = this.Index;
                 return oprandSetting;
         }
 
