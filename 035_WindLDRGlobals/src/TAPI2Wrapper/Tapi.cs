@@ -495,7 +495,7 @@ namespace WindLDR.Globals.TAPI2Wrapper
             callParamSize = (uint)Marshal.SizeOf(icp);
             // The total size covers the fixed parameter block plus the trailing space that
             // receives the dial-string pointer written below.
-            icp.dwTotalSize = callParamSize + outp.dwDisplayableStringSize;
+            icp.dwTotalSize = callParamSize + Math.Max(outp.dwDisplayableStringSize, (uint)IntPtr.Size);
             icp.dwBearerMode = (uint)LineBearerMode.VOICE;
             icp.dwMediaMode = (uint)LineMediaMode.DATAMODEM;
             icp.dwCallParamFlags = (uint)LineCallParameterFlags.IDLE;
@@ -505,10 +505,9 @@ namespace WindLDR.Globals.TAPI2Wrapper
             icp.dwMaxRate = 115200;
 
             IntPtr callParamBuffer = Marshal.AllocHGlobal((int)icp.dwTotalSize);
-            // The buffer is sized from the displayable string size, yet the copy below writes
-            // dwDialableStringSize bytes into it, so the two sizes must agree for the copy to stay
-            // inside the allocation.
-            IntPtr pDialString = Marshal.AllocHGlobal((int)outp.dwDisplayableStringSize);
+            // The buffer is sized from the dialable string size, matching the dwDialableStringSize
+            // bytes the copy below writes into it.
+            IntPtr pDialString = Marshal.AllocHGlobal((int)outp.dwDialableStringSize);
             
             Marshal.StructureToPtr(icp, callParamBuffer, false);
             System.Runtime.InteropServices.Marshal.Copy(totalBuffer, (int)outp.dwDialableStringOffset, pDialString, (int)outp.dwDialableStringSize);
@@ -599,6 +598,20 @@ namespace WindLDR.Globals.TAPI2Wrapper
             totalBufferSize = translateOutput.dwTotalSize;
             totalNeeded = translateOutput.dwNeededSize;
 
+            // retry once with the size TAPI asked for
+            if(ret == LineErrorReturn.OK && totalNeeded > totalBufferSize)
+            {
+                Marshal.FreeHGlobal(pStruct);
+                translateOutput.dwTotalSize = totalNeeded;
+                pStruct = Marshal.AllocHGlobal((int)totalNeeded);
+                Marshal.StructureToPtr(translateOutput, pStruct, false);
+                ret = lineTranslateAddress(tapiHandle, line.DeviceID, 
+                    tapiVersion, dialNumber, 0, 0, pStruct);
+                Marshal.PtrToStructure(pStruct, translateOutput);
+                totalBufferSize = translateOutput.dwTotalSize;
+                totalNeeded = translateOutput.dwNeededSize;
+            }
+
             // copy the output only when the call succeeded and the buffer was large enough
             if(!((ret == LineErrorReturn.OK && totalNeeded > totalBufferSize) ||
                 ret == LineErrorReturn.STRUCTURETOOSMALL))
@@ -607,6 +620,10 @@ namespace WindLDR.Globals.TAPI2Wrapper
                 
                 // pain; must copy memory token onto object via void *
                 Marshal.Copy(pStruct, totalBuffer, 0, (int)totalBufferSize);
+            }
+            else if(ret == LineErrorReturn.OK)
+            {
+                ret = LineErrorReturn.STRUCTURETOOSMALL;
             }
 
             Marshal.FreeHGlobal(pStruct);
@@ -655,8 +672,7 @@ namespace WindLDR.Globals.TAPI2Wrapper
             totalNeeded = infoOut.dwNeededSize;
 
             // read the handle only when the call succeeded and the buffer was large enough
-            if(!((lineError == LineErrorReturn.OK && totalNeeded > totalBufferSize) ||
-                lineError == LineErrorReturn.STRUCTURETOOSMALL))
+            if(lineError == LineErrorReturn.OK && totalNeeded <= totalBufferSize)
             {
                 byte [] totalBuffer;
 
@@ -927,8 +943,8 @@ namespace WindLDR.Globals.TAPI2Wrapper
                     decoderType = new ASCIIEncoding().GetDecoder();
                     break;
                 case StringFormat.DBCS:
-                    // DBCS text is decoded with code page 1252.
-                    decoderType = Encoding.GetEncoding(1252).GetDecoder();                        
+                    // DBCS text is decoded with the system ANSI code page.
+                    decoderType = Encoding.Default.GetDecoder();                        
                     break;
                 case StringFormat.UNICODE:
                     decoderType = new UnicodeEncoding().GetDecoder();                        
