@@ -84,7 +84,7 @@ namespace WindLDR.Globals.TAPI2Wrapper
 			int neededSize = (int)devcaps.dwneededsize;
 			// Caps are parsed only when the driver filled everything in; a too-small result, or OK
 			// with a needed size larger than the buffer, leaves the name and modes unchanged.
-			if (!((ret == Tapi.LineErrorReturn.OK && neededSize > totalSize) || ret == Tapi.LineErrorReturn.STRUCTURETOOSMALL))
+			if (ret == Tapi.LineErrorReturn.OK && neededSize <= totalSize)
 			{
 				// Copies exactly the needed size; the data is within the buffer because the needed
 				// size did not exceed the total size here.
