@@ -1,6 +1,7 @@
 #region NameSpaces
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using CommonClasses.DataClasses;
 using CommonClasses.DataClasses.Instructions.AdvancedInstructions.WeekProgrammer;
@@ -160,9 +161,9 @@ namespace WindLDR.LadderCompiler
 
                 ((YearlyTimerConfiguration)rungElement.RungElementConfiguration).SetParameterList(yearParametersList);
 
-                // Undo the trailing two-line step of the final item so the cursor rests on the
-                // last line consumed; the caller then adds incrementaddressBy. With zero items
-                // nothing is undone.
+                // Undo the trailing two-line step of the final item; the caller then adds
+                // incrementaddressBy, so the cursor rests on the last line consumed. With zero
+                // items nothing is undone.
                 if (year_TimerItemCount >= 1)
                     address = address - 2;
             }
@@ -470,7 +471,7 @@ namespace WindLDR.LadderCompiler
                 var samplingPeriod = mnemonicList.GetMnemonic(address).Operand.Replace("Sampling Period ", "").Trim();
 
                 // Whole numbers are stored scaled by 100, so "150" becomes 1.5 seconds, while text
-                // with a decimal point is used as is. double.Parse follows the current culture.
+                // with a decimal point is used as is and parsed with the invariant culture.
                 if (!samplingPeriod.Contains("."))
                 {
                     double ss = double.Parse(samplingPeriod.Trim().ToString()) / 100;
@@ -478,7 +479,7 @@ namespace WindLDR.LadderCompiler
                 }
                 else
                 {
-                    pID_TouchSettings.PIDTouchInputSettings.SamplingPeriod = double.Parse(samplingPeriod);
+                    pID_TouchSettings.PIDTouchInputSettings.SamplingPeriod = double.Parse(samplingPeriod, CultureInfo.InvariantCulture);
                 }
 
                 address = address + 1;
