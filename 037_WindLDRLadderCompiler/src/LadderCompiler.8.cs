@@ -341,9 +341,12 @@ namespace WindLDR.LadderCompiler
                         //reading the instruction index
                         if (!string.IsNullOrEmpty(pElement.GetCommunicationData(0)))
                         {
-                            // An unparsable value sets the index to zero through TryParse, so such
-                            // an element competes for slot 0 instead of being renumbered.
-                            Int32.TryParse(pElement.GetCommunicationData(0), out instructionIndex);
+                            // An unparsable value is treated as no index, so such an element is
+                            // renumbered instead of competing for slot 0.
+                            if (!Int32.TryParse(pElement.GetCommunicationData(0), out instructionIndex))
+                            {
+                                instructionIndex = -1;
+                            }
                         }
 
                         // Elements in commented rungs lose their index and never claim a slot, so
