@@ -176,6 +176,15 @@ namespace WindLDR.LadderCompiler
                                 {
                                     ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
                                     Console.WriteLine("Error converting rungs to mnemonics: " + exception.Message);
+                                    MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(new Error
+                                    {
+                                        ProgramName = programName,
+                                        ProgramID = program.ID,
+                                        ErrorMessage = exception.Message,
+                                        RungIndex = rung.RungIndex,
+                                        ErrorPositionOnRung = new Point(0, 0),
+                                        RungElementID = 0
+                                    });
                                 }
 
                                 IMessageList messageList = MessageHandler.MessageHandler.GetCurrentMessageList();
