@@ -128,8 +128,12 @@ namespace WindLDR.LadderCompiler
                     for (int idx = 0, maxIdx = currentIndexList.GetIndexCount(); idx < maxIdx; idx++ )
                     {
                         // Every successor index is turned into a position in the compacted list. A
-                        // successor that maps to -1 is stored as -1.
-                        convertedIndexList.AddIndex((int)conversionTable[currentIndexList.GetIndex(idx)]);
+                        // successor that maps to -1 is skipped.
+                        int convertedIndex = (int)conversionTable[currentIndexList.GetIndex(idx)];
+                        if (convertedIndex != -1)
+                        {
+                            convertedIndexList.AddIndex(convertedIndex);
+                        }
                     }
                     rungElement.SetIndexList(convertedIndexList);
                 }
@@ -312,7 +316,7 @@ namespace WindLDR.LadderCompiler
 
                             errorCount++;
                             // At most one error is reported per parent and child pair.
-                            break;
+                            continue;
                         }
                         else
                         {
@@ -358,9 +362,16 @@ namespace WindLDR.LadderCompiler
                             {
                                 string errorMessage = resourceManager.GetMLString("CONVERSION_ERROR_008");
 
-                                // Reads operand 0 with no count check, so the child must have at
-                                // least one operand.
-                                errorMessage = string.Format(errorMessage, symbolTable.GetTagName(GlobalFunctions.GetAllocationNumberFromOperand(child.GetOperand(0))));
+                                // Uses the tag of operand 0, or the mnemonic when the child has no
+                                // operands.
+                                if (child.GetNoOfOperands() > 0)
+                                {
+                                    errorMessage = string.Format(errorMessage, symbolTable.GetTagName(GlobalFunctions.GetAllocationNumberFromOperand(child.GetOperand(0))));
+                                }
+                                else
+                                {
+                                    errorMessage = string.Format(errorMessage, child.GetMnemonicSymbol());
+                                }
                                 IError error = new Error();
                                 error.ProgramID = programID;
                                 error.ProgramName = programName;
@@ -542,9 +553,9 @@ namespace WindLDR.LadderCompiler
                 IIndexList indexArray = new IndexList();
                 predecessorList.Add(indexArray);
             }
-            // Walks backwards and appends each element, so every predecessor list ends up in
-            // descending index order.
-            for (idx = GetRungElementCount() - 1; idx >= 0; idx--)
+            // Walks forwards and appends each element, so every predecessor list ends up in
+            // ascending index order.
+            for (idx = 0; idx < GetRungElementCount(); idx++)
             {
                 IIndexList indexList = rungElementList[idx].GetIndexList();
                 for (int num = 0, maxNum = indexList.GetIndexCount(); num < maxNum; num++)
@@ -1476,9 +1487,9 @@ namespace WindLDR.LadderCompiler
             Size rungSize = rung.GetRungSize();
             if (leftElement != null)
             {
-                // The left rail end uses the rung width as its Y coordinate, while the right rail
-                // uses the height.
-                leftElement.EndPosition = new Point(0, rungSize.Width);
+                // The left rail end uses the rung height as its Y coordinate, as the right rail
+                // does.
+                leftElement.EndPosition = new Point(0, rungSize.Height);
             }
             if (rightElement != null)
             {
