@@ -101,7 +101,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
             {
                 /* To set the performance counter and bytime to null */
                 SetPerformanceCounter();
-                BaseTime = GetCurrentTime(simPLC, blockNumber, deviceName1, deviceName2, deviceName3);
+                BaseTime = 0;
 
                 output = false;
                 SetOperandValue(simPLC, 0, EnumDataTypes.BCD, deviceName1);
