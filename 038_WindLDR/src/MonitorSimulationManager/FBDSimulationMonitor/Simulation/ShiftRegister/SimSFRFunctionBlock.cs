@@ -55,7 +55,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.ShiftRegister
             else if (PrevInput == false)
             {
                 // Shifts only on a rising edge of the data input, at most once per pulse.
-                if (dataInput)
+                if (dataInput && bitNumber > 0)
                     ShiftData(simPLC, shiftRegister, bitNumber, directionInput, set);
             }
 
@@ -81,8 +81,8 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.ShiftRegister
                 data.Add(dataInput);
                 MonitorOperand sFRegister = new MonitorOperand(shiftRegister);
 
-                // With bitNumber 0, the value bitNumber - 1 wraps to uint.MaxValue and this loop
-                // would read far past the register.
+                // Callers pass bitNumber above 0; with 0, bitNumber - 1 would wrap to uint.MaxValue
+                // and this loop would read far past the register.
                 for (UInt32 i = 0; (i < (bitNumber - 1)); i++)
                 {
                     data.Add(simPLC.ReadBitOperand(sFRegister.OperandType, sFRegister.AllocationNumber));
