@@ -222,8 +222,8 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation
                 }
                 else
                 {
-                    // The cast to UInt16 wraps elapsed times above 65535 units.
-                    UInt16 iCurr = (UInt16)GetElapsedTime(unit);
+                    // The elapsed time is kept at full width so long runs do not wrap.
+                    ulong iCurr = GetElapsedTime(unit);
                     // A preset of 0 completes at once. Otherwise the coil turns on when the
                     // elapsed time reaches the stored start value.
                     if (this.Preset <= iCurr || preset == 0)
