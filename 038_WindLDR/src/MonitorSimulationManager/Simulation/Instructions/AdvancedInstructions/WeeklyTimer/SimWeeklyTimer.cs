@@ -403,11 +403,11 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                                 BinaryValue = "0" + BinaryValue;
                             }
                             // This takes the high byte for the ON days, as InitilizeInputON does.
-                            // The loop below walks all eight reversed characters, so index 7 is
-                            // also read. Index 7 comes from bit 15.
+                            // The loop below reads only indexes 0 to 6, so index 7, which comes
+                            // from bit 15, is ignored.
                             char[] charArr = BinaryValue.ToCharArray(0, 8);
                             Array.Reverse(charArr);
-                            for (int j = 0; j < 8; j++)
+                            for (int j = 0; j < 7; j++)
                             {
                                 if (charArr[i].Equals('0') == false)
                                 {
@@ -585,7 +585,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                                     }
                                     else
                                     {
-                                        lastStatus = pl_list.Where(a => a.CurrentDayIndex <= lastDayIndex).Last().IsStartON;
+                                        lastStatus = pl_list.Where(a => a.CurrentDayIndex <= lastDayIndex).OrderBy(b => b.DayIndex).Last().IsStartON;
                                     }
 
                                 }
