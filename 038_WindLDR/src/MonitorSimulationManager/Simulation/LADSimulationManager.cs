@@ -1428,9 +1428,8 @@ namespace MonitorSimulationManager.Simulation
             l_Param.DataType = GetDataTypeFromMnemonic(a_mnemonicList.GetMnemonic(a_Index).MnemonicCommand);
 
             string l_Operand1 = a_mnemonicList.GetMnemonic(a_Index + 1).Operand;
-            // RepeatChar is compared with a boxed byte. Equals between different value types
-            // returns false, so these flags come out false unless RepeatChar is itself a byte.
-            l_Param.m_RepS1 = l_RepS1 = a_mnemonicList.GetMnemonic(a_Index + 1).RepeatChar.Equals((byte)'R');
+            // A row marked 'R' sets the repeat flag for that operand.
+            l_Param.m_RepS1 = l_RepS1 = a_mnemonicList.GetMnemonic(a_Index + 1).RepeatChar == 'R';
             MonitorOperand l_Operand = new MonitorOperand(l_Operand1);
             l_Param.Add(l_Operand);
 
@@ -1438,7 +1437,7 @@ namespace MonitorSimulationManager.Simulation
             l_Param.Add(l_Operand);
 
             string l_Operand2 = a_mnemonicList.GetMnemonic(a_Index + 3).Operand;
-            l_Param.m_RepD1 = l_RepD1 = a_mnemonicList.GetMnemonic(a_Index + 3).RepeatChar.Equals((byte)'R');
+            l_Param.m_RepD1 = l_RepD1 = a_mnemonicList.GetMnemonic(a_Index + 3).RepeatChar == 'R';
             l_Operand = new MonitorOperand(l_Operand2);
             l_Param.Add(l_Operand);
 
@@ -1766,13 +1765,12 @@ namespace MonitorSimulationManager.Simulation
 
             l_dataType = a_mnemonicList.GetMnemonic(a_Index + 1).Operand;
             l_Param.Add(new MonitorOperand(l_dataType));
-            // RepeatChar is compared with a boxed byte, which only matches when RepeatChar is
-            // itself a byte. Otherwise the repeat flags stay false.
-            l_Param.m_RepS1 = a_mnemonicList.GetMnemonic(a_Index + 1).RepeatChar.Equals((byte)'R');
+            // A row marked 'R' sets the repeat flag for that operand.
+            l_Param.m_RepS1 = a_mnemonicList.GetMnemonic(a_Index + 1).RepeatChar == 'R';
 
             l_dataType = a_mnemonicList.GetMnemonic(a_Index + 2).Operand;
             l_Param.Add(new MonitorOperand(l_dataType));
-            l_Param.m_RepD1 = a_mnemonicList.GetMnemonic(a_Index + 2).RepeatChar.Equals((byte)'R');
+            l_Param.m_RepD1 = a_mnemonicList.GetMnemonic(a_Index + 2).RepeatChar == 'R';
 
             if (l_Param.m_RepS1 || l_Param.m_RepD1)
             {
