@@ -383,7 +383,7 @@ namespace WindLDR.MonitorSimulationManager
                         if (firmwareVersion >= 0)
                             plcStatusData.PreviousFirmwareVersion = (UInt32)firmwareVersion;
                         else
-                            return success;
+                            return false;
                         if(GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_NET)|| GlobalFunctions.IsFT1AController(GlobalFunctions.PLCType))
                             ReadNetworkConnectionSettingData(networkConnectionSettingData);                        
                     }
