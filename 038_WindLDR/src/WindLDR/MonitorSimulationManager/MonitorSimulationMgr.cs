@@ -178,7 +178,7 @@ namespace WindLDR.MonitorSimulationManager
                     itemsToUpdate.Add(item);
                 }
                 //Joining new items can change end Allocation number as well
-                endAllocationNumber = System.Math.Max(operandToJoin.AllocationNumber, endAllocationNumber);
+                endAllocationNumber = System.Math.Max(operandToMonitor.EndAllocationNumber, endAllocationNumber);
                 return true;
             }
             return false;
