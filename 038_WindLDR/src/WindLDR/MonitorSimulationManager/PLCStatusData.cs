@@ -42,7 +42,7 @@ namespace WindLDR.MonitorSimulationManager
             // change and gets displayed.
             previousRunStopState = 0xFF;
             previousTimCntChangeState = 0xFF;
-            previousTimCntChangeState = 0xFF;
+            reviousProtectState = 0xFF;
             // Starts at 0xFF for the same reason, so the first controller type read is treated as
             // new.
             previousPlcType = 0xFF;
