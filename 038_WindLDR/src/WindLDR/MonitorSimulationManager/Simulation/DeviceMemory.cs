@@ -329,7 +329,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
             else
             {
-                oDevice.WriteNByte(a_iAllocationNumber, a_iDataSize, a_lstData);
+                oDevice.WriteNByte(oDevice.GetBitAddressFromOperandAddress(a_iAllocationNumber), a_iDataSize, a_lstData);
             }
         }
 
