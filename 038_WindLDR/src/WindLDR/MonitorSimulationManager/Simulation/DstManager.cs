@@ -119,7 +119,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     // increased by one. The year is stored as an offset from 2000.
                     rtc.ChangeCalender((ushort)(year - 2000), month, day, dayOfWeek);
                     rtc.ChangeClock((ushort)(hour + 1), minute, second);
-                    dstStartStopWatch.Stop();
+                    dstStartStopWatch.Reset();
                     dstStarted = false;
                 }
             }
@@ -133,7 +133,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 if (dstEndStopWatch.ElapsedMilliseconds >= 500)
                 {
                     AdjustClockToOrdinary(rtc, dstEndDate, year, month, day, dayOfWeek, hour, minute, second);
-                    dstEndStopWatch.Stop();
+                    dstEndStopWatch.Reset();
                     dstEnd = false;
                 }
             }
@@ -178,18 +178,19 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 {
                     // Counts down from day 31 until a valid date is found, so 31 ends up as 30, 29
                     // or 28 as the month needs; four tries cover February. In January the month
-                    // wraps to 12 but the year is not decreased.
+                    // wraps to 12 and the year is decreased.
                     int preMonth = month == 1 ? 12 : (ushort)(month - 1);
+                    int preYear = month == 1 ? year - 1 : year;
                     int preDay = 31;
                     for (int i = 0; i < 4; i++)
                     {
-                        if (GlobalFunctions.IsValidDate(year, preMonth, preDay))
+                        if (GlobalFunctions.IsValidDate(preYear, preMonth, preDay))
                         {
                             break;
                         }
                         preDay--;
                     }
-                    rtc.ChangeCalender((ushort)(year - 2000), (ushort)preMonth, (ushort)preDay, (ushort)monDayOfWeek);
+                    rtc.ChangeCalender((ushort)(preYear - 2000), (ushort)preMonth, (ushort)preDay, (ushort)monDayOfWeek);
                     rtc.ChangeClock(23, minute, second);
                 }
             }
