@@ -79,9 +79,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 {
                                     m_day = m_year1;
                                 }
-                                // m_IniDateTime is not reset here, so the elapsed time since the
-                                // last ChangeClock still adds to this new date.
+                                // m_IniDateTime is reset here, so elapsed time counts from this new date.
                                 m_CurrentDataTime = System.Convert.ToDateTime(m_day + " " + m_time);
+                                m_IniDateTime = DateTime.Now;
                             }
                         }
                     }
@@ -103,9 +103,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             try
             {
-                // The stored date is used without the elapsed time, so a date rollover since the
-                // last set is lost.
-                DateTime a = m_CurrentDataTime;
+                // The current simulated date is used, so a date rollover since the last set is kept.
+                DateTime a = AddDateTime(m_CurrentDataTime, SubstracDateTime(DateTime.Now, m_IniDateTime));
                 if ((D8019 <= 23))      //hour 
                 {
                     if ((D8020 <= 59))    // minute
@@ -192,7 +191,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             ushort iDate = Makeuint(data[5], data[4]);
             ushort iDayOfWeek = Makeuint(data[7], data[6]);
 
-            // The calendar is set before the clock because ChangeClock takes the stored date and
+            // The calendar is set before the clock because ChangeClock takes the current date and
             // resets the elapsed-time reference.
             this.ChangeCalender(iYear, iMonth, iDate, iDayOfWeek);
 
