@@ -186,8 +186,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     avgValue = avgValue + 0.5;
                 }
 
-                int average;
-                average = (int)avgValue;
+                long average;
+                average = (long)avgValue;
                 switch (this.m_Parameter.DataType)
                 {
                     case Globals.Enums.EnumDataTypes.Word:
