@@ -135,8 +135,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             
             // Fixed Operand
             MonitorOperand s1 = m_Parameter.GetOperand(0);
-            // S2 and D1 are fresh copies, so their increments last only for this Execute call. S1
-            // advances the stored operand.
+            // S1 (GetOperand builds a new operand), S2 and D1 are fresh copies, so their increments
+            // last only for this Execute call.
             MonitorOperand s2 = new MonitorOperand(m_arrlstOperand[0].OperandString);
             MonitorOperand d1 = new MonitorOperand(m_arrlstOperand[1].OperandString);            
 
