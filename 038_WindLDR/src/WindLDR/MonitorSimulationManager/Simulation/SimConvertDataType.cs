@@ -239,10 +239,19 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             // as a number to be converted.
                             float floatValue = BitConverter.ToSingle(BitConverter.GetBytes(floatBits), 0);
                             // A float source that fails the validity check raises execution error
-                            // 28 and writes nothing to the destination.
+                            // 28 and writes nothing to its destination element, which is still
+                            // stepped over so that later results stay aligned.
                             if (!GlobalFunctions.IsValidFloatValue(floatValue))
                             {
                                 simulatorPLC.UserProgramExecutionEror(28);
+                                if (convertToDataType == EnumDataTypes.Word || convertToDataType == EnumDataTypes.Integer)
+                                {
+                                    destinationIncrement = 1;
+                                }
+                                else if (convertToDataType == EnumDataTypes.Double || convertToDataType == EnumDataTypes.Long || convertToDataType == EnumDataTypes.Float)
+                                {
+                                    destinationIncrement = 2;
+                                }
                                 break;
                             }
 
