@@ -31,7 +31,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 				FIFOInfo fifo = simulatorPLC.GetFIFOInformation(formatOption);
 				if(fifo.OperandD1 == null || fifo.OperandD1.OperandType == EnumOperandTypes.UNKNOWN)
 				{
-					simulatorPLC.WriteOneBitOperand(EnumOperandTypes.X_INPUT, 8004, true);
+					simulatorPLC.WriteOneBitOperand(EnumOperandTypes.InternalRelay, 8004, true);
 					simulatorPLC.UserProgramExecutionEror(31);
 					return;
 				}
