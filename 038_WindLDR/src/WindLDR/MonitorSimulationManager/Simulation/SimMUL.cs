@@ -46,8 +46,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 return ; 
             }
             MonitorOperand s1 = m_Parameter.GetOperand(0);
-            // S2 and D1 are rebuilt from their strings, so address increments here never change
-            // the stored operands. S1 is the Parameter's own operand and does persist.
+            // S1 (GetOperand builds a new operand), S2 and D1 are rebuilt from their strings, so
+            // address increments here never change the stored operands.
             MonitorOperand s2 = new MonitorOperand(m_arrlstOperand[0].OperandString);
             MonitorOperand d1 = new MonitorOperand(m_arrlstOperand[1].OperandString);           
 
