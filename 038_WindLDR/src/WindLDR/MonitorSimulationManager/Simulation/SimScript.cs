@@ -108,8 +108,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
             catch
             {
-                // Other exceptions, such as parse failures, are swallowed and leave D5 at 0.
+                // Other exceptions, such as parse failures, enable the error lamp and leave D5 at 0.
                 System.Console.Write("Unknown error occurred under script simulation");
+                simulatorPLC.UserProgramExecutionEror(42);
             }
             finally
             {

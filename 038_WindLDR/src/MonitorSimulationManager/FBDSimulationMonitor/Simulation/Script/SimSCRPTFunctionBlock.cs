@@ -91,9 +91,10 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Script
             }
             catch
             {
-                // Other exceptions are only written to the console. The finally block still sets
-                // the output bit to true.
+                // Other exceptions, such as parse failures, enable the error lamp as in SimScript.
+                // The finally block still sets the output bit to true.
                 Console.Write("Unknown error occurred under script simulation");
+                simPLC.UserProgramExecutionEror(42);
             }
             finally
             {
