@@ -45,7 +45,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (!simulatorPLC.GetCalcRegister().Top())
                 return;
 
-            // An interval pair sets this flag on its first instruction. The flag makes the next
+            // An interval pair sets this flag on its second instruction. The flag makes the next
             // call skip once, so the second instruction of the pair does not write the coil again.
             if (executed)
             {
@@ -157,7 +157,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // Any other Option pair makes the method return false, so each instruction falls back
             // to the single-point comparison.
-            if (Option != WKCMP_ON && weekCompareSimulator.Option != WKCMP_OFF)
+            if (Option != WKCMP_ON || weekCompareSimulator.Option != WKCMP_OFF)
                 return false;
 
             // Pairing needs constant day, indicator and coil operands on both instructions.
@@ -249,7 +249,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
 
             simulatorPLC.WriteOneBitOperand(coilOperand.OperandType, (int)coilOperand.AllocationNumber, isOutput);
-            executed = true;
+            weekCompareSimulator.executed = true;
             return true;
         }
 
