@@ -324,8 +324,16 @@ namespace WindLDR.MonitorSimulationManager
         /// <summary>
         /// WaitForSingleObject()
         /// </summary>  
-        [DllImport("kernel32.dll", SetLastError = true)]
-        internal static extern bool WaitForSingleObject(IntPtr hHandle, uint dwMilliseconds);
+        [DllImport("kernel32.dll", EntryPoint = "WaitForSingleObject", SetLastError = true)]
+        private static extern uint WaitForSingleObjectNative(IntPtr hHandle, uint dwMilliseconds);
+
+        /// <summary>
+        /// True when the object is signaled (WAIT_OBJECT_0) before the timeout.
+        /// </summary>
+        internal static bool WaitForSingleObject(IntPtr hHandle, uint dwMilliseconds)
+        {
+            return WaitForSingleObjectNative(hHandle, dwMilliseconds) == 0;
+        }
 
         /// <summary>
         /// ReadFile()
