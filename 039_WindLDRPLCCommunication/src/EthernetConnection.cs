@@ -74,6 +74,10 @@ namespace WindLDR.PLCCommunication
                     // the open as failed.
                     IPAddress ip = IPAddress.Parse(ethenetSettings.SelectedIPAddress);
                     IPEndPoint iep = new IPEndPoint(ip, portNumber);
+                    if (server != null)
+                    {
+                        server.Close();
+                    }
                     server = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     server.SendTimeout = sendTimeout;
                     server.ReceiveTimeout = recieveTimeout;
