@@ -536,7 +536,7 @@ namespace WindLDR.PLCCommunication
                                 retBytes = -1;
                             }
 
-                            if (retValue.Length > 0) break;
+                            if (retValue != null && retValue.Length > 0) break;
                         } while (watch.ElapsedMilliseconds < defaultResponseTimeoutMilliseconds);
                     }
                     else
@@ -569,6 +569,12 @@ namespace WindLDR.PLCCommunication
             }
             catch (PLCCommunicationError commExcep)
             {
+                if (isPassThrough)
+                {
+                    ProtocolConversionModule.EnableDisableHostCommunication(true);
+                }
+                if (downloadSettings.TransferMode == (int)TransferMode.Binary)
+                    m_connection.ChangeConnectionSetting("DATABITS", GlobalObjects.CommSettings.GetDataBits());
                 // The error message is shown here, so the caller only sees false.
                 m_CommError.ShowErrorMessage((PlcCommunicationResourceId)commExcep.Caption, (PlcCommunicationResourceId)commExcep.Title, 17);
                 return false;
@@ -667,8 +673,13 @@ namespace WindLDR.PLCCommunication
                         }
 
                     }
+                    else
+                    {
+                        // Without the status neither the protection nor the controller type is
+                        // known, so the upload stops here. The finally block closes the port.
+                        return false;
+                    }
 
-                    // If the status read fails, ladder stays null at this point.
                     ladder.SetPlc(enumPlcType);
 
                     // Requested size for a read request. The real size comes back in the reply.
@@ -1440,7 +1451,7 @@ namespace WindLDR.PLCCommunication
             }
             else
             {
-                if (m_connection.Write(messageBuffer, NoOfBytesProgramTransferRequest) != NoOfBytesProgramTransferRequest)
+                if (m_connection.Write(messageBuffer, messageBuffer.Length) != messageBuffer.Length)
                 {
                     isOperationCompleted = false;
                 }
