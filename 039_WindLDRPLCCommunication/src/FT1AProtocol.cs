@@ -104,9 +104,9 @@ namespace WindLDR.PLCCommunication
                         return false;
                 }
                 // This can return false without throwing, for example on a missing or mismatched
-                // file. Its result is not checked, so the flow still goes on to reconnect and
-                // compare versions, and a mismatch there reports the failure.
-                ExecuteSystemDownload(systemProgramName, forceDownload, pbSystemDownloadProgress, pbEachPacketProgress, plcType);
+                // file. In that case the download stops and reports failure.
+                if (ExecuteSystemDownload(systemProgramName, forceDownload, pbSystemDownloadProgress, pbEachPacketProgress, plcType) == false)
+                    return false;
 
                 if (ReconnectToPLC(1000, 10) == false)
                     return false;
@@ -496,8 +496,8 @@ namespace WindLDR.PLCCommunication
                     throw new PLCCommunicationError((int)PlcCommunicationResourceId.IDS_SystemDownload, (int)PlcCommunicationResourceId.IDS_DownLoadSystemProgramErrorMessage, -1, 2);
 
                 // One tenth of the packet count, so 100 packets give 10. If there are fewer than
-                // 10 packets this is zero and the next line divides by zero.
-                int chunkCount = numberOfPackets/ 10;
+                // 10 packets this is one.
+                int chunkCount = Math.Max(1, numberOfPackets/ 10);
                 // Percent through the current tenth, e.g. with chunkCount 10 and count 4 this is
                 // 40. Only even values update the per-packet bar.
                 int chunkProgressOneStep = (count* 100 / chunkCount);
