@@ -55,7 +55,7 @@ namespace WindLDR.PLCCommunication.HGxG_Pass_Through
 
             // Low byte is last, high byte is second to last, matching the order Encode writes.
             int crcValue = GlobalFunctions.MakeWord(refinedData[count - 1], refinedData[count - 2]);
-            if (/* Check whether leader is 0x10 0x02*/!result || refinedData[0] != 0x10 || refinedData[1] != 0x02  /* Check whether Trailer is 0x10 0x03*/ || (refinedData[count - 4] != 0x10 && refinedData[count - 3] != 0x03))
+            if (/* Check whether leader is 0x10 0x02*/!result || refinedData[0] != 0x10 || refinedData[1] != 0x02  /* Check whether Trailer is 0x10 0x03*/ || (refinedData[count - 4] != 0x10 || refinedData[count - 3] != 0x03))
             {
                 result = false;
             }
