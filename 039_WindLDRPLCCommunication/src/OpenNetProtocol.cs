@@ -41,6 +41,8 @@ namespace WindLDR.PLCCommunication
             Globals.INIFileHandler.INICollection.Instance.GetINIFile(LadderSerialiser.INIFilePath);
             int packetSize = 512;
             int packetDelay = 0;
+            bool dataBitsChanged = false;
+            bool hostCommunicationDisabled = false;
 
             try
             {
@@ -115,9 +117,10 @@ namespace WindLDR.PLCCommunication
                         ProtocolConversionModule Convert_PassThroughPackets = new ProtocolConversionModule(m_connection);
                         uint BaudRate = Convert_PassThroughPackets.GetBaudRate();
                         // Host communication on the pass-through module stays off for the whole
-                        // download. It is turned back on only after the PLC's final reply has been
-                        // verified, so any exception before that point leaves it off.
+                        // download. It is turned back on when the method finishes, including when
+                        // an exception is thrown.
                         ProtocolConversionModule.EnableDisableHostCommunication(false);
+                        hostCommunicationDisabled = true;
                         packetDelay = GlobalObjects.CommSettings.GetPauseBetweenPacketsForPassthru(BaudRate, LadderSerialiser.INIFilePath);                        
                         packetSize = GlobalObjects.CommSettings.GetPassthroughPacketSize();
                     }
@@ -211,6 +214,7 @@ namespace WindLDR.PLCCommunication
                             // Binary mode switches the link to 8 data bits for the transfer.
                             // PostDownloadSetting puts it back to 7 once the reply has been read.
                             PreDownloadSetting();
+                            dataBitsChanged = true;
                         }
                         ProtocolConversionModule DownloadPacket = null;
                         int nextProgressStep = 10;
@@ -300,7 +304,7 @@ namespace WindLDR.PLCCommunication
                                     totalBytesRead = -1;
                                 }
                                 Thread.Sleep(10);
-                                if (readBuffer.Length != 0)
+                                if (readBuffer != null && readBuffer.Length != 0)
                                 {
                                     break;
                                 }
@@ -315,6 +319,7 @@ namespace WindLDR.PLCCommunication
                         if (downloadSettings.TransferMode == 1)
                         {
                             PostDownloadSetting();
+                            dataBitsChanged = false;
                         }
                         if (totalBytesRead == -1)
                         {
@@ -328,6 +333,7 @@ namespace WindLDR.PLCCommunication
                         if (isPassthrough)
                         {
                             ProtocolConversionModule.EnableDisableHostCommunication(true);
+                            hostCommunicationDisabled = false;
                         }
                         if (downloadSettings.AutoDownload == false)
                         {
@@ -350,6 +356,17 @@ namespace WindLDR.PLCCommunication
                                           (PlcCommunicationResourceId)commError.Title,
                                            17);
                 return false;
+            }
+            finally
+            {
+                if (dataBitsChanged)
+                {
+                    PostDownloadSetting();
+                }
+                if (hostCommunicationDisabled)
+                {
+                    ProtocolConversionModule.EnableDisableHostCommunication(true);
+                }
             }
         }
 
