@@ -168,7 +168,7 @@ namespace WindLDR.PLCCommunication
                     uint i;
                     int count = 0;
                     // The loop ends only when SetupDiEnumDeviceInfo returns false past the last
-                    // device, or on the capacity and key-open breaks below.
+                    // device, or on the capacity break below.
                     for (i = 0; bolContinue; i++)
                     {
                         if (bolContinue)
@@ -193,7 +193,7 @@ namespace WindLDR.PLCCommunication
                             // after, before any other call can overwrite it.
                             Win32Wrapper.SetupDiGetDeviceRegistryProperty(DeviceInfoSet,
                                                                           ref spDevInfo,
-                                                                          ((uint)Win32Wrapper.SPDRP.SPDRP_HARDWAREID),
+                                                                          ((uint)Win32Wrapper.SPDRP.SPDRP_DEVICEDESC),
                                                                           ref dummy,
                                                                           IntPtr.Zero,
                                                                           0U,
@@ -231,7 +231,7 @@ namespace WindLDR.PLCCommunication
                                     if (ip.ToInt64() == INVALID_HANDLE_VALUE)
                                     {
                                         long x = Marshal.GetLastWin32Error();
-                                        break;
+                                        continue;
                                     }
                                     else
                                     {
