@@ -101,6 +101,13 @@ namespace WindLDR.Tests
         }
 
         [Fact]
+        public void OperandDecrement_DataRegisterStepsBackOneAddress()
+        {
+            // Stepping an ordinary register back by one gives the address below it.
+            Assert.Equal("D0009", GlobalFunctions.DecrementOperand("D0010", 1));
+        }
+
+        [Fact]
         public void ConfigurationFile_SifReaderReadsDevicesOfListedSections()
         {
             string path = Path.GetTempFileName();
