@@ -23,6 +23,20 @@ namespace WindLDR.Tests
             File.Delete(path);
         }
 
+        // Sections and keys are found whatever case the file has them in; the device-type read
+        // (GetSection(...).KeyValueItem["Items"]) still finds its key as written.
+        [Fact]
+        public void CommonIniFile_ReadsSectionAndKeyInAnyCase()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "[comm]\r\nport=7\r\n[DEVICE TYPE]\r\nItems=2\r\n");
+            var ini = new IniFile { Name = path };
+            Assert.True(ini.Read());
+            Assert.Equal(7, ini.GetValue("Comm", "Port", 0));
+            Assert.Equal("2", ini.GetSection("DEVICE TYPE").KeyValueItem["Items"]);
+            File.Delete(path);
+        }
+
         [Fact]
         public void GlobalsIniFile_ReadsSectionsAndFallsBackForMissingKey()
         {
