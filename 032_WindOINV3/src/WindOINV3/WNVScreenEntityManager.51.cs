@@ -486,13 +486,40 @@ namespace WindOINV3
             // is queued because each worker decrements it as it finishes. The 18 are the
             // unconditional settings items: ten queued here, then recipe, e-mail, FTP transfer and
             // five more near the end (10 + 1 + 1 + 1 + 5). Add one per screen. With 3 screens the
-            // count starts at 21. Each optional item adds one when it is queued.
+            // count starts at 21. Each optional item adds one, counted before any is queued.
             refreshAllDeviceThreadCount = 18 + ScreenList.List.Count;
 
             // The sound settings item is counted here, before queueing, while the matching queue
             // call further down does not increment. Both checks must stay in step, or the count
             // never reaches zero and the wait below never returns.
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsSoundFileAvailable())
+            {
+                refreshAllDeviceThreadCount++;
+            }
+
+            // The optional items queued below are counted here too, by the same checks.
+            var oiType = CurrentOITypeHelper.Instance.CurrentOIType;
+            if (oiType.IsBacnetEnabled() && oiType.IsBACNetStartingByNV())
+            {
+                refreshAllDeviceThreadCount++;
+            }
+            if (oiType.IsEtherNetIPEnabled())
+            {
+                refreshAllDeviceThreadCount++;
+            }
+            if (oiType.IsMQTTEnabled())
+            {
+                refreshAllDeviceThreadCount++;
+            }
+            if (oiType.IsDataCopyEnabled())
+            {
+                refreshAllDeviceThreadCount++;
+            }
+            if (oiType.IsSNSEnabled())
+            {
+                refreshAllDeviceThreadCount++;
+            }
+            if (oiType.IsMultimediaEnable())
             {
                 refreshAllDeviceThreadCount++;
             }
@@ -509,31 +536,19 @@ namespace WindOINV3
             ThreadPool.UnsafeQueueUserWorkItem(RefreshDeviceHolderSettingsCDCListWaitCall, WNVManager.Default.projectSettingCDC.CommunicationInterface);
 
             // BACnet data is checked only when it is enabled and started by this side; it is
-            // counted only when queued.
+            // counted above.
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsBacnetEnabled() && CurrentOITypeHelper.Instance.CurrentOIType.IsBACNetStartingByNV())
             {
-                lock (this)
-                {
-                    refreshAllDeviceThreadCount++;
-                }
                 ThreadPool.UnsafeQueueUserWorkItem(RefreshDeviceHolderSettingsCDCListWaitCall, WNVManager.Default.projectSettingCDC.BACNetDataTable);
             }
 
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsEtherNetIPEnabled())
             {
-                lock (this)
-                {
-                    refreshAllDeviceThreadCount++;
-                }
                 ThreadPool.UnsafeQueueUserWorkItem(RefreshDeviceHolderSettingsCDCListWaitCall, WNVManager.Default.projectSettingCDC.EIPDataTable);
             }
 
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsMQTTEnabled())
             {
-                lock (this)
-                {
-                    refreshAllDeviceThreadCount++;
-                }
                 ThreadPool.UnsafeQueueUserWorkItem(RefreshDeviceHolderSettingsCDCListWaitCall, WNVManager.Default.projectSettingCDC.MQTTTableLocal);
             }
 
@@ -541,20 +556,12 @@ namespace WindOINV3
 
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsDataCopyEnabled())
             {
-                lock (this)
-                {
-                    refreshAllDeviceThreadCount++;
-                }
                 ThreadPool.UnsafeQueueUserWorkItem(RefreshDeviceHolderSettingsCDCListWaitCall, WNVManager.Default.projectCDC.DataCopyCDC.DataCopySettingCDCList);
             }
 
             ThreadPool.UnsafeQueueUserWorkItem(RefreshDeviceHolderSettingsCDCListWaitCall, WNVManager.Default.projectCDC.EmailSettingsCDC.EmailSettingsList);
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsSNSEnabled())
             {
-                lock (this)
-                {
-                    refreshAllDeviceThreadCount++;
-                }
                 ThreadPool.UnsafeQueueUserWorkItem(RefreshDeviceHolderSettingsCDCListWaitCall, WNVManager.Default.projectCDC.EmailSettingsCDC.SNSSettingsList);
             }
 
@@ -572,10 +579,6 @@ namespace WindOINV3
 
             if (WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable())
             {
-                lock (this)
-                {
-                    refreshAllDeviceThreadCount++;
-                }
                 ThreadPool.UnsafeQueueUserWorkItem(RefreshDeviceHolderSettingsCDCListWaitCall, WNVManager.Default.MultimediaCDC);
             }
 
