@@ -80,10 +80,7 @@ namespace WindOINV3.DialogManager
             }
             else if (keyData == Keys.Return && (txtInput.Visible || ipInchingInterval.Visible || ipReceivingTimeOut.Visible))
             {
-                if(txtInput.Visible || ipInchingInterval.Visible || ipReceivingTimeOut.Visible)
-                {
-                    grdUserCommunicationList.Focus();
-                }                
+                grdUserCommunicationList.Focus();
             }
             else
             {

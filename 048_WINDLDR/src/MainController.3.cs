@@ -818,8 +818,8 @@ namespace WINDLDR
                         ReadFunctionalBlockDiagram(stream, symbolTable, fileVersion);
 
                     // j counts links rewired for the current plug or socket; the inner scan stops
-                    // once it reaches 3 (source, destination and partner) and resets it to 0 for
-                    // the next element.
+                    // once it reaches 3 (source, destination and partner), and j is reset to 0
+                    // before the next plug or socket is scanned.
                     int j = 0;
                     foreach (FBCommonInterfaces.IFBEntity fbEntity1 in circuit.FBPElements)
                     {
@@ -838,7 +838,6 @@ namespace WINDLDR
                                     // is also reset before each plug or socket is scanned.
                                     if (j == 3)
                                     {
-                                        j = 0;
                                         break;
                                     }
                                     if (fbEntity2.FunctionBlockType != FBD.CommonEnumerations.FBType.CommentRect)
@@ -867,7 +866,6 @@ namespace WINDLDR
                                 {
                                     if (j == 3)
                                     {
-                                        j = 0;
                                         break;
                                     }
                                     if (fbEntity2.FunctionBlockType != FBD.CommonEnumerations.FBType.CommentRect)

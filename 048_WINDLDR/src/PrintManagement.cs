@@ -1011,8 +1011,6 @@ namespace WINDLDR
                 {
                     using (StreamReader sr = new StreamReader(filePath))
                     {
-                        listCrossReferenceStrings = new List<string>();
-
                         while (!sr.EndOfStream)
                         {
                             listCrossReferenceStrings.Add(sr.ReadLine());

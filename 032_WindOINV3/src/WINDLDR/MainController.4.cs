@@ -306,7 +306,7 @@ namespace WINDLDR
                             yIndex++;
                             rungIdx.Add(yIndex, rung.RungIndex);
 
-                            if (IsBlankLine(i, rung) || rung.IsRungCommented())
+                            if (rung.IsRungCommented() || IsBlankLine(i, rung))
                                 emptyLinesMain.Add(yIndex);
 
                             i += SkipLine(i, rung);
@@ -351,7 +351,7 @@ namespace WINDLDR
                                 yIndex++;
                                 rungIdx.Add(yIndex, rung.RungIndex);
 
-                                if (IsBlankLine(j, rung) || rung.IsRungCommented())
+                                if (rung.IsRungCommented() || IsBlankLine(j, rung))
                                     emptyLinesMain.Add(yIndex);
                                 j += SkipLine(j, rung);
                             }

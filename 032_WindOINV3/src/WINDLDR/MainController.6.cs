@@ -260,11 +260,10 @@ namespace WINDLDR
         /// </summary>
         public virtual bool OpenProjectFile(string projectName, bool isBackedupFile)
         {
-            bool IsOpenProject = true;
-            if (!File.Exists(projectName) || !mainForm.CloseProject(CloseReason.UserClosing, true)) IsOpenProject = false;
-
-            if (!IsOpenProject)
+            if (!File.Exists(projectName) || !mainForm.CloseProject(CloseReason.UserClosing, true))
                 return false;
+
+            bool IsOpenProject = true;
 
             try
             {

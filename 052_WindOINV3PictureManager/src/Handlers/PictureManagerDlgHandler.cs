@@ -2246,8 +2246,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             else
             {
-                using (Pen m_selectionPen = new Pen(e.Item.BackColor))
-                using (Brush b = m_selectionPen.Brush)
+                using (Brush b = new SolidBrush(e.Item.BackColor))
                     e.Graphics.FillRectangle(b, outerRect);
             }
 

@@ -2097,9 +2097,6 @@ namespace WindOINV3.DialogEventHandlers
                     this.RefreshBlockSettingsGrid(rowindex);
                     SetEnabilityOfInsertButton(rowindex);
                     SetEnabilityOfDeleteButton(rowindex);
-                    // The flag was already cleared once the dialog closed, so a cancelled insert
-                    // does not affect the next edit.
-                    IsInsertButtonPressed = false;
                 }
             }
             catch (Exception ex)

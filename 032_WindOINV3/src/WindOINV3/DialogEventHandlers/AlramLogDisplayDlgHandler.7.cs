@@ -420,6 +420,7 @@ namespace WindOINV3.DialogEventHandlers
                                 e.Graphics.FillRectangle(gridBrush, rectClear);
                             }
                             using (Pen gridLinePen = new Pen(senderGrid.GridColor))
+                            using (Brush textBrush = new SolidBrush(e.CellStyle.ForeColor))
                             {
                                 e.Graphics.DrawLine(gridLinePen, leftOfDg, topOfDg, leftOfDg + width, topOfDg);
                                 // The band is split in half: the group title goes in the top half
@@ -453,10 +454,7 @@ namespace WindOINV3.DialogEventHandlers
 
                                 if (thIndexTitle.Title != string.Empty)
                                 {
-                                    using (Brush titleBrush = new SolidBrush(e.CellStyle.ForeColor))
-                                    {
-                                        e.Graphics.DrawString(thIndexTitle.Title, e.CellStyle.Font, titleBrush, leftOfDg + leftTitleStr, topOfDg + topTitleStr, StringFormat.GenericDefault);
-                                    }
+                                    e.Graphics.DrawString(thIndexTitle.Title, e.CellStyle.Font, textBrush, leftOfDg + leftTitleStr, topOfDg + topTitleStr, StringFormat.GenericDefault);
                                 }
 
                                 vLineIndex = 0;
@@ -475,10 +473,7 @@ namespace WindOINV3.DialogEventHandlers
 
                                     if (strTitleTemp != string.Empty)
                                     {
-                                        using (Brush subTitleBrush = new SolidBrush(e.CellStyle.ForeColor))
-                                        {
-                                            e.Graphics.DrawString(strTitleTemp, e.CellStyle.Font, subTitleBrush, leftOfDg + vLineIndex + leftTitleStr, topOfDg + heightOfDg / 2 + topTitleStr, StringFormat.GenericDefault);
-                                        }
+                                        e.Graphics.DrawString(strTitleTemp, e.CellStyle.Font, textBrush, leftOfDg + vLineIndex + leftTitleStr, topOfDg + heightOfDg / 2 + topTitleStr, StringFormat.GenericDefault);
                                     }
                                     vLineIndex += senderGrid.Columns[i].Width;
                                 }

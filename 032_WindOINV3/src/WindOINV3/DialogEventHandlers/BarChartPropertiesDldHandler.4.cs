@@ -588,9 +588,7 @@ namespace WindOINV3.DialogEventHandlers
                 System.Drawing.Drawing2D.GraphicsPath objPath = new System.Drawing.Drawing2D.GraphicsPath();
                 objPath.AddRectangle(rectPatternBackGround);
                 Brush brushColor = Helper.GetBrushAccordingToColor(Color.Black, Color.White, ePattern.E_FORE100, rectPatternBackGround, objPath);
-                Pen penBorder = new Pen(Color.Black, 1.0f);
                 canvas.FillRectangle(brushColor, rectPatternBackGround);
-                penBorder.Dispose();
                 brushColor.Dispose();
                 objPath.Dispose();
                 canvas.Dispose();

@@ -218,7 +218,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.ClosedShapeDialog.cmbShadow.Visible = true;
                 // This has to match the line-type and line-width handlers, which disable the
                 // shadow in the same cases.
-                if (this.selectedComponent.LinePen.Width == 1f && this.selectedClosedComponent.LineStyle == eLineStyle.E_SOLID)
+                if (isLineWidth1 && isSolidLineType)
                 {
                     this.ClosedShapeDialog.labelX5.Enabled = true;
                     this.ClosedShapeDialog.cmbShadow.Enabled = true;

@@ -1117,10 +1117,9 @@ namespace WindOINV3.DialogEventHandlers
 		private void GetDetailsForSelectedDriver()
 		{
 			//Getting the Driver Details in "Description" Section
-			if (OITypeDialog.lstProtocol.Items.Count > 0 && OITypeDialog.lstProtocol.SelectedItem != null)
+			// Items may exist with nothing selected, so SelectedItem can be null here.
+			if (OITypeDialog.lstProtocol.SelectedItem != null)
 			{
-				// Items may exist with nothing selected, so SelectedItem can be null here and
-				// ToString() would throw before the emptiness check.
 				string selectedprotocol = OITypeDialog.lstProtocol.SelectedItem.ToString();
 				if (selectedprotocol != "" && selectedprotocol != null)
 				{

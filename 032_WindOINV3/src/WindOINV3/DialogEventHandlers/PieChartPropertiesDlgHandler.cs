@@ -844,10 +844,8 @@ namespace WindOINV3.DialogEventHandlers
                 System.Drawing.Drawing2D.GraphicsPath graphicsPath = new System.Drawing.Drawing2D.GraphicsPath();
                 graphicsPath.AddRectangle(rect);
                 Brush brush = Helper.GetBrushAccordingToColor(Color.Black, Color.White, ePattern.E_NONE, rect, graphicsPath);
-                Pen pen = new Pen(Color.Black, 1);
                 graph.FillRectangle(brush, rect);
                 brush.Dispose();
-                pen.Dispose();
                 graphicsPath.Dispose();
                 graph.Dispose();
                 dgvSettings.Rows[rowIndex].Cells["Pattern"].Value = image;

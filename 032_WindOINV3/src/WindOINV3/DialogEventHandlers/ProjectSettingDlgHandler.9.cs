@@ -49,9 +49,9 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (e.ColumnIndex > -1 && projectSettingDialog.dgvNetworkList.Columns[e.ColumnIndex].Name == "ExternalDeviceCommunication")
                 {
-                    // The column index is checked before the name lookup above; this check also
+                    // The column index is checked before the name lookup above; this check
                     // guards the row index for the call below.
-                    if (e.ColumnIndex > -1 && e.RowIndex > -1)
+                    if (e.RowIndex > -1)
                     {
                         showCmbBxColExtDevCom(projectSettingDialog.dgvNetworkList, e.RowIndex, e.ColumnIndex);
                         control = tempExternalDeviceCommCmbBx;

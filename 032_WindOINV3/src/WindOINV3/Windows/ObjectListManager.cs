@@ -541,13 +541,9 @@ namespace WindOINV3.Windows
                         {
                             // Each member updates its own rows, found from c by its own id and
                             // type, so nested group rows do not shift the lookup.
-                            int rowIndex = i + 1;
-
                             foreach (IComponent c in ((GroupComponent)(comp)).ComponentList)
                             {
-                                IComponent cp = c;
-                                UpdateRow(cp);
-                                rowIndex++;
+                                UpdateRow(c);
                             }
                             // The return skips the monitor-device refresh and row renumbering that
                             // follow. Those are left to the nested UpdateRow calls.
@@ -591,13 +587,9 @@ namespace WindOINV3.Windows
                         }
                         else
                         {
-                            int rowIndex = i + 1;
-
                             foreach (IComponent c in ((GroupComponent)(comp)).ComponentList)
                             {
-                                IComponent cp = c;
-                                UpdateRow(cp);
-                                rowIndex++;
+                                UpdateRow(c);
                             }
                             return;
                         }

@@ -38,15 +38,13 @@ namespace WindOINV3.Windows
                         ListViewColorTable colors = (sender as ListViewEx).GetRenderer() is Office2007Renderer ? ((Office2007Renderer)((Office2007Renderer)((ListViewEx)sender).GetRenderer())).ColorTable.ListViewEx : null;
                         if ((colors != null) && (!colors.SelectionBackground.IsEmpty))
                         {
-                            using (Pen p = new Pen(colors.SelectionBackground.Start))
-                            using (Brush b = p.Brush)
+                            using (Brush b = new SolidBrush(colors.SelectionBackground.Start))
                                 e.Graphics.FillRectangle(b, e.Bounds);
                         }
                     }
                     else
                     {
-                        using (Pen p = new Pen(e.Item.BackColor))
-                        using (Brush b = p.Brush)
+                        using (Brush b = new SolidBrush(e.Item.BackColor))
                             e.Graphics.FillRectangle(b, e.Bounds);
                     }
                     if (imagePathDictionary != null && imagePathDictionary.Count > 0)

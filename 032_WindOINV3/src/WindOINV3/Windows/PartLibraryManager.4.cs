@@ -164,17 +164,15 @@ namespace WindOINV3.Windows
 
                                     confirmationDialogResult = messageBox.Result;
 
-                                    // Skipping or stopping must still remove this archive's temp
-                                    // folder. Otherwise each cancelled archive leaves an extracted
-                                    // copy in the temp path.
+                                    // Skipping or stopping still removes this archive's temp folder,
+                                    // in the finally below. Otherwise each cancelled archive leaves
+                                    // an extracted copy in the temp path.
                                     if (messageBox.Result == ConfirmationDialogBoxResult.No)
                                     {
-                                        Directory.Delete(tempFolder, true);
                                         continue;
                                     }
                                     else if (messageBox.Result == ConfirmationDialogBoxResult.Cancel)
                                     {
-                                        Directory.Delete(tempFolder, true);
                                         break;
                                     }
                                     else if (messageBox.Result == ConfirmationDialogBoxResult.Yes || messageBox.Result == ConfirmationDialogBoxResult.YesToAll)
@@ -198,9 +196,8 @@ namespace WindOINV3.Windows
                                 }
                             }
                             // The extracted folder is moved rather than copied, so the temp folder
-                            // is left empty and is then removed.
+                            // is left empty and is then removed by the finally.
                             dirInfo.GetDirectories()[0].MoveTo(partLibraryPath + Path.DirectorySeparatorChar + folderName);
-                            Directory.Delete(tempFolder, true);
                             }
                             finally
                             {
@@ -455,7 +452,7 @@ namespace WindOINV3.Windows
 
                             else
                             {
-                                multiStateLampCDC.WinFontOFFCDC.FaceName = new WindOINV3.CDC.LOGFONT(multiStateLampCDC.WinFontOFFCDC.WinLogFont).lfFaceName;
+                                multiStateLampCDC.WinFontOFFCDC.FaceName = multiStateLampCDC.WinFontOFFCDC.WinLogFont.lfFaceName;
                             }
                         }
                     }
