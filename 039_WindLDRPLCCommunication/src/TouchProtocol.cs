@@ -312,11 +312,12 @@ namespace WindLDR.PLCCommunication
 				// assumed to hold a_iNoOfOperands entries.
 				IMonitorOperand monitoreOperandForCTC = new MonitorOperand((a_monitorOperand.OperandType == EnumOperandTypes.TimerCurrent) ? "tC" + AlNm.ToString("000") : "cC" + AlNm.ToString("000"));
 				List<UInt16> noOfBytesCTC_LSB_2words = new List<UInt16>();
-				ReadNWordOperand(monitoreOperandForCTC, a_iNoOfOperands, noOfBytesCTC_LSB_2words);
+				if (!ReadNWordOperand(monitoreOperandForCTC, a_iNoOfOperands, noOfBytesCTC_LSB_2words))
+				{
+					return null;
+				}
 
 				UInt16[] CTC_LSB_2words = new UInt16[a_iNoOfOperands];
-				// If a read failed, the list is shorter than a_iNoOfOperands and Array.Copy
-				// throws.
 				Array.Copy(noOfBytesCTC_LSB_2words.ToArray(), 0, CTC_LSB_2words, 0, a_iNoOfOperands);
 
 				for (int i = 0; i < a_iNoOfOperands; ++i)
@@ -332,7 +333,10 @@ namespace WindLDR.PLCCommunication
 				}
 
 				List<UInt16> noOfBytesCTC_MSB_2words = new List<UInt16>();
-				ReadNWordOperand(a_monitorOperand, a_iNoOfOperands, noOfBytesCTC_MSB_2words);
+				if (!ReadNWordOperand(a_monitorOperand, a_iNoOfOperands, noOfBytesCTC_MSB_2words))
+				{
+					return null;
+				}
 
 				UInt16[] CTC_MSB_2words = new UInt16[a_iNoOfOperands];
 				Array.Copy(noOfBytesCTC_MSB_2words.ToArray(), 0, CTC_MSB_2words, 0, a_iNoOfOperands);
@@ -522,7 +526,10 @@ namespace WindLDR.PLCCommunication
 
 				MonitorOperand monitorOperand = new MonitorOperand("D8023");
 				List<UInt16> noOfBytes = new List<UInt16>();
-				ReadNWordOperand(monitorOperand, 2, noOfBytes);
+				if (!ReadNWordOperand(monitorOperand, 2, noOfBytes))
+				{
+					return false;
+				}
 
 				// D8023 holds the current scan time and D8024 holds the maximum. Both are whole
 				// numbers, so the decimal parts are always 0.
@@ -783,7 +790,7 @@ namespace WindLDR.PLCCommunication
 			command.Add(Convert.ToByte(0x49));
 
 			//DataByteLength....
-			byte[] byteStream = System.Text.Encoding.ASCII.GetBytes(string.Format("{0:D2}", operandValue.Length / 2));
+			byte[] byteStream = System.Text.Encoding.ASCII.GetBytes(string.Format("{0:X2}", operandValue.Length / 2));
 			command.Add(byteStream[0]);
 			command.Add(byteStream[1]);
 
@@ -1184,9 +1191,12 @@ namespace WindLDR.PLCCommunication
 				byte[] opCodeReplyArray = pcm.DispatchPacketAndGetReplyFromPLC().ToArray();
 				int programDeviceNumVal = 6;
 				FT1AProgramType programingMethodVal = FT1AProgramType.ULD;
-				// The program method is read from byte 6 of the reply without checking the reply
-				// first. An unknown value, or a reply shorter than 7 bytes, either defaults to ULD
-				// or throws.
+				if (!VerifyReply(opCodeReplyArray, opCodeReplyArray.Length) || opCodeReplyArray.Length <= programDeviceNumVal)
+				{
+					return programingMethodVal;
+				}
+				// The program method is read from byte 6 of the reply. An unknown value defaults
+				// to ULD.
 				switch (opCodeReplyArray[programDeviceNumVal])
 				{
 					case 0x30://0.StandardULDmemory1and2
