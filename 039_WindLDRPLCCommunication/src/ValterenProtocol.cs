@@ -207,7 +207,7 @@ namespace WindLDR.PLCCommunication
             {
                 if (command.Count != m_connection.Write(command.ToArray(), command.Count))
                 {
-                    RxBytes = -1;
+                    return -1;
                 }
                 // A phone connection gets extra time before the reply is read.
                 if (GlobalFunctions.IsPhoneConnected())
@@ -1358,7 +1358,7 @@ namespace WindLDR.PLCCommunication
                             {
                                 RxBytes = bytesRead.Length;
                             }
-                            if (0 != bytesRead.Length)
+                            if (null != bytesRead && 0 != bytesRead.Length)
                             {
                                 break;
                             }
@@ -1384,7 +1384,7 @@ namespace WindLDR.PLCCommunication
                               );
                     }
                     // Host communication through the panel was turned off before the control frame
-                    // and is turned back on only here, after a verified reply.
+                    // and is turned back on here after a verified reply, or when an error is reported.
                     if (packetBased)
                     {
                         ProtocolConversionModule.EnableDisableHostCommunication(true);
@@ -1394,6 +1394,10 @@ namespace WindLDR.PLCCommunication
                 }
                 catch (PLCCommunicationError x)
                 {
+                    if (packetBased)
+                    {
+                        ProtocolConversionModule.EnableDisableHostCommunication(true);
+                    }
                     m_CommError.ShowErrorMessage((PlcCommunicationResourceId)x.Caption,
                         (PlcCommunicationResourceId)x.Title,
                         MessageType.Error);
@@ -1729,6 +1733,10 @@ namespace WindLDR.PLCCommunication
                                 protoconv1 = new ProtocolConversionModule(m_connection, dataToWrite);
                                 if (!protoconv1.DispatchPacketWithNoReplyFromPLC())
                                 {
+                                    if (downloadSettings.TransferMode == WindLDR.Globals.FileHandler.TransferMode.ONLYMNF_DOWNLOAD)
+                                    {
+                                        m_connection.ChangeConnectionSetting("DATABITS", iBufSize);
+                                    }
                                     throw new PLCCommunicationError((UInt16)GeneralErrorDefinitions.CommunicationError, (UInt16)CommunicationFailureDefinitions.UnableToProcess,
                                -1
                                , (UInt16)CommReSponseCodeDefinitions.AbnormalReceiptOfPLCResponse
@@ -1739,6 +1747,10 @@ namespace WindLDR.PLCCommunication
                             {
                                 if (BufferSize != m_connection.Write(dataToWrite, BufferSize))
                                 {
+                                    if (downloadSettings.TransferMode == WindLDR.Globals.FileHandler.TransferMode.ONLYMNF_DOWNLOAD)
+                                    {
+                                        m_connection.ChangeConnectionSetting("DATABITS", iBufSize);
+                                    }
                                     throw new PLCCommunicationError((UInt16)GeneralErrorDefinitions.CommunicationError, (UInt16)CommunicationFailureDefinitions.UnableToProcess,
                               -1
                               , (UInt16)CommReSponseCodeDefinitions.AbnormalReceiptOfPLCResponse
@@ -1788,7 +1800,7 @@ namespace WindLDR.PLCCommunication
                                 {
                                     RxBytes = bytesRead.Length;
                                 }
-                                if (0 != bytesRead.Length)
+                                if (null != bytesRead && 0 != bytesRead.Length)
                                 {
                                     break;
                                 }
@@ -1835,6 +1847,10 @@ namespace WindLDR.PLCCommunication
             }
             catch (PLCCommunicationError x)
             {
+                if (packetBased)
+                {
+                    ProtocolConversionModule.EnableDisableHostCommunication(true);
+                }
                 m_CommError.ShowErrorMessage((PlcCommunicationResourceId)x.Caption,
                         (PlcCommunicationResourceId)x.Title,
                         MessageType.Error);
@@ -1965,6 +1981,10 @@ namespace WindLDR.PLCCommunication
                         {
                             plcType = EnumPLCTypes.FC4A_D20;
                         }
+                    }
+                    if (null == localLadder)
+                    {
+                        return false;
                     }
                     localLadder.SetPlc(plcType);
 
