@@ -375,9 +375,11 @@ namespace PLCDataFileManager
                 this.RefreshFileTreeViewList(listOfFolderAndList);
                 this.AdvTreeViewEndUpdate(this.advDirTreeView);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Do nothing, just to avoid the crash while loading SD card
+                // Log the error and release the tree, just to avoid the crash while loading SD card
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, "Exception", ErrorType.Exception));
+                this.AdvTreeViewEndUpdate(this.advDirTreeView);
             }
         }
 
@@ -850,7 +852,13 @@ namespace PLCDataFileManager
             if (files != null)
             {
                 // check whether the temp file is exist or not in temp folder.
-                this.DoDragDrop(new DataObject(DataFormats.FileDrop, files), DragDropEffects.Copy | DragDropEffects.Move);
+                DragDropEffects dropEffect = this.DoDragDrop(new DataObject(DataFormats.FileDrop, files), DragDropEffects.Copy | DragDropEffects.Move);
+                // A move within one drive also reports None, but takes the placeholder away and
+                // its watcher event is still to come; only a drop that moved nothing ends the drag.
+                if (dropEffect == DragDropEffects.None && File.Exists(dummyDragItemTempFile))
+                {
+                    this.isDragDropAction = false;
+                }
             }
         }
 
@@ -897,6 +905,8 @@ namespace PLCDataFileManager
             {
                 return;
             }
+
+            this.isDragDropAction = false;
 
             // Now we know someone tried to drag drop a nonsense file.
             // Our job now is to make that file go away.
@@ -1155,9 +1165,9 @@ namespace PLCDataFileManager
         /// <param name="folderPath">Folder Path.</param>
         private void UpdateFolderPathToIniFile(string folderPath)
         {
-            // The oldest entry is dropped before the duplicate check. With 20 entries and a path
-            // already present, the list shrinks to 19.
-            if (this.listOfUploadFoldesPath.Count == fileUploadHistoryMaxLimit)
+            // The oldest entry is dropped only when the list is full and a new path is about to
+            // be added.
+            if (this.listOfUploadFoldesPath.Count == fileUploadHistoryMaxLimit && !this.listOfUploadFoldesPath.Contains(folderPath))
             {
                 this.listOfUploadFoldesPath.RemoveAt(0);
             }
