@@ -100,6 +100,7 @@ namespace PLCDataFileManager.Protocol
                     if (!MakeConnectionWithPLC()) return null;
                     int totalCount = 0;
                     fileUploadDeletCount = 0;
+                    uploadPathDeleted = false;
                     List<string> listOfFiles = new List<string>();
                     if (!GetTotalFileCount(selectedFiles, ref totalCount, listOfFiles)) return null;
 
@@ -244,10 +245,14 @@ namespace PLCDataFileManager.Protocol
 
                     if (replyOfRequestFormat)
                     {
+                        formatingIsInProgress = true;
+                        currnetInterval = 0;
+                        cardFormatState = SDCardFormatState.FORMAT_INPROGRESS;
                         StartDeviceAddressMonitoring();
                         while (formatingIsInProgress)
                         {
                             System.Threading.Thread.Sleep(1000);
+                            if (!formatingIsInProgress) break;
 
                             cardFormatState = GetSDCardFormatState();
 
@@ -264,7 +269,7 @@ namespace PLCDataFileManager.Protocol
                             }
                         }
 
-                        if (cardFormatState == SDCardFormatState.FORMAT_ERR)
+                        if (cardFormatState != SDCardFormatState.FORMAT_COMP)
                         {
                             MessageBox.Show(XMLResourceManager.Default.GetMLString("FORMATTING_SD_MEMORY_CARD_FAIL_0", "Formatting SD memory card failed."), 
                                             messageBoxTitile, 
@@ -945,7 +950,7 @@ namespace PLCDataFileManager.Protocol
             while (((long)fileLengthInBytes - totalBytesRead) > 0)
             {
                 {
-                    if (((long)fileLengthInBytes - totalBytesRead) < userProgramSendingSize)
+                    if (((long)fileLengthInBytes - totalBytesRead) <= userProgramSendingSize)
                     {
                         continuation = Disconnected;
                         numBytes2Read = ((uint)(fileLengthInBytes - totalBytesRead));
@@ -1260,9 +1265,14 @@ namespace PLCDataFileManager.Protocol
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, string.Empty, ErrorType.Exception));
+                if (dataFileInfo is FileInformation)
+                {
+                    dataSettings.FileFailedCount++;
+                    dataSettings.ListFailedFolderFiles.Add(dataFileInfo.FileFullPath);
+                }
             }
             finally
             {
@@ -1305,7 +1315,7 @@ namespace PLCDataFileManager.Protocol
 
         private bool ReplyForDataFileDeleteCommand1IsOk(byte[] commandReply, ref bool isWriteProtected, string filePath)
         {
-            bool okReply = true;
+            bool okReply = false;
 
             if (commandReply[0] == cACK && commandReply[3] == POSITIVE_RESPONSE)
             {
