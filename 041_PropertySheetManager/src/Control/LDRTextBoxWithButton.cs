@@ -270,6 +270,7 @@ namespace PropertySheetManager.Control
             TagNameEditor tagNameEditorDialog = new TagNameEditor(propertySheetObj.TagManager, propertySheetObj.SymbolTable.SymbolTableID);
             tagNameEditorDialog.selectedTag = new SelectedTag(ShowSymbol);
             tagNameEditorDialog.ShowDialog();
+            tagNameEditorDialog.Dispose();
         }
 
         /// <summary>
@@ -366,6 +367,8 @@ namespace PropertySheetManager.Control
             // The allocation number is always read back from operand 1, whether or not the dialog
             // returned OK.
             allocationNumber = propertySheetObj.RungElement.GetOperand(1).AllocationNumber;
+            source.Dispose();
+            lstSymbols.Dispose();
         }
 
     
