@@ -276,9 +276,10 @@ namespace PropertySheetManager.PropertyClassess
       }
       catch (Exception ex)
       {
-        // Errors are only shown, and true is still returned, so a failure part-way through can
-        // leave earlier operands already updated.
+        // Errors are shown and false is returned; a failure part-way through can still leave
+        // earlier operands already updated.
         int num = (int) MessageBox.Show(ex.Message);
+        return false;
       }
       return true;
     }
