@@ -298,6 +298,7 @@ namespace PropertySheetManager.PropertyClassess
                 symbolRefSource.Clear();
 
                 currentOperandNumber = -1;
+                deviceAddressList.Clear();
                 // When the edit came from a Comment_n field, n records the operand being edited.
                 // Rows after it then reload their comments for repeated tags.
                 if (currentPropertyName.Contains("Comment_"))
@@ -335,12 +336,13 @@ namespace PropertySheetManager.PropertyClassess
                     }
                 }
 
-                // Exceptions show a message box and then still fall through to return true.
+                // Exceptions show a message box and then return false.
                 GetSymbolRef(symbolRefSource, commandID, dataType);
             }
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message);
+                return false;
             }
             return true;
         }
