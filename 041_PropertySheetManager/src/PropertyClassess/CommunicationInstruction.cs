@@ -657,8 +657,8 @@ namespace PropertySheetManager.PropertyClassess
                                                     {
                                                         // Convert.ToUInt32 throws on a negative value. That
                                                         // exception is caught by the outer handler, which
-                                                        // shows its message, and the method still returns
-                                                        // true.
+                                                        // shows its message, and the method returns
+                                                        // false.
                                                         UInt32 alcCOMNo = Convert.ToUInt32(GlobalFunctions.GetAllocationNumberValue(alc_no));
                                                         operand = rungElement.GetOperand(3).AllocationNumber;
                                                         UInt32 alocationNo = Convert.ToUInt32(GlobalFunctions.GetAllocationNumberValue(operand));
@@ -714,6 +714,7 @@ namespace PropertySheetManager.PropertyClassess
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                return false;
             }
 
             return true;
