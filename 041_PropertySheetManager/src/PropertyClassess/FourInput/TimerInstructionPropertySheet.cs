@@ -215,8 +215,6 @@ namespace PropertySheetManager.PropertyClassess.FourInput
                     }
                     if (i == 0)
                     {
-                        // This value is read but not used in the range check below.
-                        int OperandCount = (rungElement.RungElementConfiguration as ITimerConfigurationData).NumberOfParameterTabs;
                         int count = rungElement.GetNumberOfOcupiedOperands(1, symbolTable);
                         if (!String.IsNullOrEmpty(deviceAddressBuffer[0]))
                             if (deviceAddressBuffer[0].Length <= 1 || !deviceAddressBuffer[0].Substring(0, 1).Equals("U"))
