@@ -997,8 +997,10 @@ namespace PropertySheetManager.PropertyClassess
                 // and rebuilt for this update, after the old symbol references were removed.
                 GetSymbolRef(symbolRefSource, commandID, dataType);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                string strError = XMLResourceManager.Default.GetMLString("IDS_Error", "Error");
+                System.Windows.Forms.MessageBox.Show(ex.Message, strError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             return true;
