@@ -524,12 +524,12 @@ namespace PropertySheetManager.PropertyClassess
 					if (text2[0] == 'S')
 					{
 						empty = XMLResourceManager.Default.GetMLString("SERVER_CONNECTION_0", "Server");
-						num = int.Parse(text2[1].ToString());
+						int.TryParse(text2.Substring(1, Math.Min(1, text2.Length - 1)), out num);
 					}
 					else if (text2[0] == 'C')
 					{
 						empty = XMLResourceManager.Default.GetMLString("CLIENT_CONNECTION_0", "Client");
-						num = int.Parse(text2[1].ToString());
+						int.TryParse(text2.Substring(1, Math.Min(1, text2.Length - 1)), out num);
 					}
 					else if (!listOfResult.Contains(GlobalFunctions.GetAllocationNumberFromOperand(RungElement.GetOperand(0))) && currentPropertyName != string.Empty)
 					{
@@ -567,18 +567,22 @@ namespace PropertySheetManager.PropertyClassess
 						if (text2[0] == 'S')
 						{
 							empty = XMLResourceManager.Default.GetMLString("SERVER_CONNECTION_0", "Server");
-							num = int.Parse(text2[1].ToString());
+							int.TryParse(text2.Substring(1, Math.Min(1, text2.Length - 1)), out num);
 						}
 						else if (text2[0] == 'C')
 						{
 							empty = XMLResourceManager.Default.GetMLString("CLIENT_CONNECTION_0", "Client");
-							num = int.Parse(text2[1].ToString());
+							int.TryParse(text2.Substring(1, Math.Min(1, text2.Length - 1)), out num);
 						}
 						else
 						{
 							empty = XMLResourceManager.Default.GetMLString("IDS_PORT");
-							// Any other tag name must be all digits, or int.Parse throws.
-							num = int.Parse(text2.ToString());
+							// Any other tag name is used as the number only when it is all digits.
+							int tagPort;
+							if (int.TryParse(text2.ToString(), out tagPort))
+							{
+								num = tagPort;
+							}
 						}
 					}
 					else if (!listOfResult.Contains(empty + " " + GlobalFunctions.GetAllocationNumberFromOperand(RungElement.GetOperand(0))) && currentPropertyName != string.Empty)
@@ -851,9 +855,13 @@ namespace PropertySheetManager.PropertyClassess
 			}
 			foreach (TagOperand item2 in list)
 			{
-				// Only the last dependency's result is kept in num; earlier results are
-				// overwritten.
+				// The first failing dependency's result is kept in num; later ones are not
+				// checked.
 				num = instance.CheckDependency(commandID.ToString(), eDataType, tag.AllocationNumber, item2.AllocationNumber, tag.OperandNumber, item2.OperandNumber);
+				if (num != 0)
+				{
+					break;
+				}
 			}
 			if (num != 0)
 			{
