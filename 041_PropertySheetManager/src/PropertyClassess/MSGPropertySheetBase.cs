@@ -176,9 +176,10 @@ namespace PropertySheetManager.PropertyClassess
             }
             catch(Exception e)
             {
-                // Errors are only shown to the user and the method still returns true, so the
-                // caller treats the update as accepted.
+                // Errors are shown to the user and the method returns false, so the
+                // caller does not treat the update as accepted.
                 System.Windows.Forms.MessageBox.Show(e.Message);
+                return false;
             }
             return true;
         }
