@@ -1085,6 +1085,7 @@ namespace PropertySheetManager.PropertyClassess
             catch (Exception exception)
             {
                 MessageBox.Show(exception.Message);
+                return false;
             }
             return true;
         }
