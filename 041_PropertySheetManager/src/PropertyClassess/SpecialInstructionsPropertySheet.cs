@@ -302,7 +302,7 @@ namespace PropertySheetManager.PropertyClassess
 
         /// <summary>
         /// Reloads the parameter data from the rung only when no command has been recorded yet or
-        /// it matches the last one. After that it replaces the data with fixed defaults for each
+        /// it matches the last one. When no data was read, it uses fixed defaults for each
         /// instruction.
         /// </summary>
         private void CreateCommunicationData()
@@ -322,17 +322,15 @@ namespace PropertySheetManager.PropertyClassess
                 lastCursorId = commandID;
             }
 
-            // A rung with no parameter data gives a zero-length array; that skips the defaults and
-            // keeps lastCursorId as it was.
-            if (communicationDataArr.Length != 0)
+            // A rung with no parameter data, or data not read from the rung, gets the defaults.
+            if (communicationDataArr.Length == 0 || lastCursorId != commandID)
             {
                 switch (commandID)
                 {
                     case CursorTypes.PULS:
                     case (int)EnumInstructionName.PLUSE:
-                        // Each case replaces the array it has just read from the rung, so stored
-                        // parameter values are overwritten by these defaults whenever this branch
-                        // runs.
+                        // Each case fills the array with defaults when no stored parameter values
+                        // were read from the rung.
                         communicationDataArr = new string[6];
                         // start
                         communicationDataArr[0] = "0";
@@ -705,6 +703,7 @@ namespace PropertySheetManager.PropertyClassess
 
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, XMLResourceManager.Default.GetMLString("IDS_Error", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
