@@ -648,8 +648,10 @@ namespace PropertySheetManager.PropertyClassess
                     string source1 = mapPropertyValue["TagName_0"].ToString();
                     string source2 = mapPropertyValue["TagName_1"].ToString();
                     //Checking whether the value is a tagname or hexvalue
-                    bool isSource1Tagname = System.Text.RegularExpressions.Regex.IsMatch(source1, @"(^(\+?\-? *[0-9]+)([,0-9 ]*)([0-9 ])*$)|(^ *$)");
-                    bool isSource2Tagname = System.Text.RegularExpressions.Regex.IsMatch(source2, @"(^(\+?\-? *[0-9]+)([,0-9 ]*)([0-9 ])*$)|(^ *$)");
+                    bool isSource1Tagname = System.Text.RegularExpressions.Regex.IsMatch(source1, @"(^(\+?\-? *[0-9]+)([,0-9 ]*)([0-9 ])*$)|(^ *$)")
+                        || GlobalFunctions.IsWindLDRHexString(source1);
+                    bool isSource2Tagname = System.Text.RegularExpressions.Regex.IsMatch(source2, @"(^(\+?\-? *[0-9]+)([,0-9 ]*)([0-9 ])*$)|(^ *$)")
+                        || GlobalFunctions.IsWindLDRHexString(source2);
 
                     if (isSource1Tagname && isSource2Tagname)
                     {
@@ -914,6 +916,7 @@ namespace PropertySheetManager.PropertyClassess
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                return false;
             }
             return true;
         }
