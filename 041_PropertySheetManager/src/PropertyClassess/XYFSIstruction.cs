@@ -190,9 +190,9 @@ namespace PropertySheetManager.PropertyClassess
                     CreateTextBoxControlAndSetPropertyValue(propertyId, comment, lstControl);
                 }
 
-                // Every third operand also gets a point header control, taking point ids in turn
+                // Every second operand also gets a point header control, taking point ids in turn
                 // from 0.
-                if (noOfOperands != 0 && (noOfOperands % 3) == 0)
+                if (noOfOperands != 0 && (noOfOperands % 2) == 0)
                 {
                     propertyId = LDRConstants.POINT + LDRConstants.UNDERSCORE + pointSource.ToString();
                     CreateTextBoxControlAndSetPropertyValue(propertyId, string.Empty, lstControl);
@@ -425,9 +425,8 @@ namespace PropertySheetManager.PropertyClassess
                 {
                     for (int j = 0; j < 2; j++)
                     {
-                        // Symbols are checked at index i but always removed from the end, so the
-                        // entry checked and the entry removed can differ.
-                        operandStruct = listOperands[i];
+                        // The last entry is checked and then removed from the end.
+                        operandStruct = listOperands[listOperands.Count - 1];
                         ISymbol symbol = symbolTable.Find(operandStruct.AllocationNumber);
                         if ((symbol != null) && (symbol.GetSymbolType() == EnumOperandFieldType.PointSource))
                         {
