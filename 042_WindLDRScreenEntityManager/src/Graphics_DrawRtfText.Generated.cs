@@ -51,6 +51,15 @@ namespace WindLDR.ScreenEntityManager
 
 		public static void DrawRtfText(Graphics graphics, string rtf, Rectangle layoutArea)
 		{
+			// Setting the content and drawing it run together on the control's thread, so calls
+			// from other threads cannot interleave between them.
+			if (rtfDrawer.InvokeRequired)
+			{
+				SetTextCallback d = new SetTextCallback(DrawRtfText);
+				rtfDrawer.Invoke(d, new object[] { graphics, rtf, layoutArea });
+				return;
+			}
+
 			// Fall back to plain text when the content is not valid RTF
 			try
 			{
@@ -69,7 +78,13 @@ namespace WindLDR.ScreenEntityManager
 
 		public static void SetBackColor(Color color)
 		{
-			// Runs on the calling thread without marshalling.
+			// Marshalled to the control's thread like the other members.
+			if (rtfDrawer.InvokeRequired)
+			{
+				rtfDrawer.Invoke(new Action<Color>(SetBackColor), new object[] { color });
+				return;
+			}
+
 			rtfDrawer.BackColor = color;
 		}
 
