@@ -298,7 +298,10 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
 
                     // The old value is painted over with the background color before the new one
                     // is drawn, so a shorter value leaves no leftover digits.
-                    graphicsObject.FillRectangle(new Drawing.SolidBrush(Glob.GlobalObjects.BackgroundColor), drawingRect);
+                    using (Drawing.SolidBrush backgroundBrush = new Drawing.SolidBrush(Glob.GlobalObjects.BackgroundColor))
+                    {
+                        graphicsObject.FillRectangle(backgroundBrush, drawingRect);
+                    }
 
                     Drawing.Brush brush = new Drawing.SolidBrush(preferences.MonitoredValueColor);
                     Drawing.StringFormat stringFormat = new Drawing.StringFormat();
@@ -308,6 +311,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
                     stringFormat.Trimming = Drawing.StringTrimming.EllipsisCharacter;
                     stringFormat.FormatFlags = Drawing.StringFormatFlags.NoClip;
                     graphicsObject.DrawString(value, preferences.ZoomRungFont, brush, drawingRect, stringFormat);
+                    brush.Dispose();
+                    stringFormat.Dispose();
                 }
 
             }
