@@ -54,6 +54,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                 Image magnifiedImage = new Bitmap(image, magnifiedImageSize);
 
                 graphicsObject.DrawImage(magnifiedImage, drawPoint);
+                magnifiedImage.Dispose();
+                image.Dispose();
+                imageStream.Dispose();
             }
             else
             {
@@ -97,6 +100,10 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
 
                 graphicsObject.DrawRectangle(boxPen, new Rectangle(xPosition, yPosition + 1, 35, 14));
                 graphicsObject.DrawString(bookmarkString, bookmarkFont, bookmarkBrush, drawPoint);
+                boxPen.Dispose();
+                bookmarkBrush.Dispose();
+                bookmarkFont.Dispose();
+                family.Dispose();
             }
         }
     }
