@@ -122,6 +122,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.BoxElementsView
 
             }
 
+            pen.Dispose();
             //Displaying Coil name
 
             DisplayCoilName(graphicsObject, new Point(upperLeft.X + boxMnemonicX, upperLeft.Y),
