@@ -304,6 +304,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                 // Nothing is drawn when the whole box lies above the visible area.
                 if (lineLowerRight.Y < 0)
                 {
+                    ladderLinePen.Dispose();
                     return;
                 }
                 int lastOperandIndex = rungElement.GetStartPosition(0).X;
@@ -397,6 +398,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                 lineEnd = new Point((int)((xCoordinateToDrawCoilName + ladderLineDrawingOffset + drawingWidth + ladderLineDrawingOffset + (WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth == 1 ? 1 : 0)) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + halfHeight) * GetDPIRatio(graphicsObject)));
                 graphicsObject.DrawLine(ladderLinePen, lineStart, lineEnd);
             }
+            ladderLinePen.Dispose();
         }
 
         /// <summary>
@@ -494,6 +496,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                 tagName = rungElement.GetOperand(1).AllocationNumber;
             }
             graphicsObject.DrawString(tagName, WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomRungFont, simulationBrush, tagNameDrawingRect, tagStringFormat);
+            simulationBrush.Dispose();
             simulationBrush = System.Drawing.Brushes.White;
 
             lineUpperLeftX = (int)((upperLeft.X + drawingOffSet + WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth) * GetDPIRatio(graphicsObject));
@@ -501,7 +504,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
             Rectangle valueDrawingRectangle = new Rectangle(
                 lineUpperLeftX,
                 lineUpperLeftY,
-                ((int)((upperLeft.X - drawingOffSet + WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth) * GetDPIRatio(graphicsObject))) - lineUpperLeftX,
+                ((int)((upperLeft.X + WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth - drawingOffSet - WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth) * GetDPIRatio(graphicsObject))) - lineUpperLeftX,
                 ((int)((upperLeft.Y + WindLDROptions.WindLDROptionsData.LadderPreferences.CoilHeight + WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight * 2 + 3 - WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth) * GetDPIRatio(graphicsObject))) - lineUpperLeftY);
             // The value colour follows CurrentValue[1]: zero uses the monitored-value colour,
             // anything else the coil-name colour.
@@ -517,6 +520,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
             // leaves no trace of the old one.
             Brush valueDrawingBrush = new System.Drawing.SolidBrush(GlobalObjects.BackgroundColor);
             graphicsObject.FillRectangle(valueDrawingBrush, valueDrawingRectangle);
+            valueDrawingBrush.Dispose();
             StringFormat valueStringFormat = tagStringFormat;
             string valueString = string.Empty;
             if (GlobalObjects.IsOperandValuesInDec)
@@ -542,6 +546,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
             }
 
             graphicsObject.DrawString(valueString, WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomRungFont, simulationBrush, new Point(lineUpperLeftX, lineUpperLeftY), valueStringFormat);
+            simulationBrush.Dispose();
+            tagStringFormat.Dispose();
+            ladderLinePen.Dispose();
         }
 
         #endregion
