@@ -70,11 +70,10 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
             int padding1 = ( int )Math.Ceiling( ( double )( WindLDROptionsData.LadderPreferences.CoilWidth / 3 ) );
             int padding2 = ( int )Math.Floor( ( double )( WindLDROptionsData.LadderPreferences.CoilWidth / 3 ) );
 
-			// Only X is scaled by the DPI ratio here, while Y adds a scaled centre to an unscaled
-			// top; the other points scale the whole sum, so this start point can sit off the shaft
-			// when the ratio is not 1.
+			// Both X and Y are scaled by the DPI ratio, the same as the other points, so this
+			// start point stays on the shaft.
 			Point p1 = new Point( ( int ) ( ptUpperLeft.X * GetDPIRatio( graphicsObject ) ), 
-                                  ( int )( ptUpperLeft.Y + centreX * GetDPIRatio( graphicsObject ) ) );
+                                  ( int )( ( ptUpperLeft.Y + centreX ) * GetDPIRatio( graphicsObject ) ) );
 			Point p2 = new Point( ( int )( ( ptUpperLeft.X + widthOne ) * GetDPIRatio( graphicsObject ) ), 
                                   ( int )( ( ptUpperLeft.Y + centreX ) * GetDPIRatio( graphicsObject ) ) );
 
@@ -95,6 +94,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
                             ( int ) ( ( ptUpperLeft.Y + centreX ) * GetDPIRatio( graphicsObject ) ) );
 
 			graphicsObject.DrawLine( arrowPen, p1, p2 );
+			arrowPen.Dispose();
 
 			// The shared counter goes up on every draw, so the numbers follow draw order and keep
 			// rising across repaints until ResetContinuationLineNumber is called.
@@ -121,11 +121,14 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
                 Font tempFont = new Font( WindLDROptionsData.LadderPreferences.RungFont.FontFamily, WindLDROptionsData.LadderPreferences.RungFont.Size * graphicsObject.PageScale, 
                                           WindLDROptionsData.LadderPreferences.RungFont.Style );
                 graphicsObject.DrawString( RungElement.NextContinuationNo.ToString(), tempFont, textBrush, coilNameRect, strFormat );               
+                tempFont.Dispose();
 			}
 			else
 			{
 				graphicsObject.DrawString( RungElement.NextContinuationNo.ToString(), WindLDROptionsData.LadderPreferences.ZoomRungFont, textBrush, coilNameRect, strFormat );
 			}			
+			textBrush.Dispose();
+			strFormat.Dispose();
 		}
 	}
 }
