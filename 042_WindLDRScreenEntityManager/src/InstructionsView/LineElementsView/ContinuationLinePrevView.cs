@@ -68,7 +68,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
 			// The shaft starts at the padding and runs to the right edge, leaving room on the left
 			// for the arrow tail.
 			int p1x = ( int )( ( ptUpperLeft.X + padding1 ) * GetDPIRatio( graphicsObject ) );
-			int p1y = ( int )( ptUpperLeft.Y + centreX * GetDPIRatio( graphicsObject ) );
+			int p1y = ( int )( ( ptUpperLeft.Y + centreX ) * GetDPIRatio( graphicsObject ) );
 			int p2x = ( int )( ( ptUpperLeft.X + 1 * widthOne ) * GetDPIRatio( graphicsObject ) );
 			int p2y = ( int )( ( ptUpperLeft.Y + centreX ) * GetDPIRatio( graphicsObject ) );
 
@@ -96,6 +96,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
 			p2 = new Point( p2x, p2y );
 
 			graphicsObject.DrawLine( arrowPen, p1, p2 );
+			arrowPen.Dispose();
 
 			// The previous-line counter is separate from the next-line counter, so both kinds of
 			// arrow are numbered on their own from the last reset.
@@ -118,11 +119,14 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
                 Font tempFont = new Font( WindLDROptionsData.LadderPreferences.RungFont.FontFamily, WindLDROptionsData.LadderPreferences.RungFont.Size * graphicsObject.PageScale, 
                                           WindLDROptionsData.LadderPreferences.RungFont.Style );
 				graphicsObject.DrawString( RungElement.PrevContinuationNo.ToString(), tempFont, textBrush, coilNameRect, strFormat );                
+				tempFont.Dispose();
 			}
 			else
 			{
 				graphicsObject.DrawString( RungElement.PrevContinuationNo.ToString(), WindLDROptionsData.LadderPreferences.ZoomRungFont, textBrush, coilNameRect, strFormat );
 			}
+			textBrush.Dispose();
+			strFormat.Dispose();
 		}
 	}
 }
