@@ -55,13 +55,13 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
             // draws a point.
             int widthHor = ( int )Math.Max( 1, ( RungElement.EndPosition.X - RungElement.GetStartPosition( 0 ).X ) * WindLDROptionsData.LadderPreferences.CoilWidth );
             
-            // Y here scales only the centre offset while p2 scales the whole sum; the two match
-            // only when the DPI ratio is 1.
+            // Both ends scale the whole sum by the DPI ratio, so the wire stays level.
             Point p1 = new Point( ( int ) ( a_ptUpperLeft.X * GetDPIRatio( a_GraphicsObject ) ), 
-                                  ( int ) ( a_ptUpperLeft.Y + centreX * GetDPIRatio( a_GraphicsObject ) ) );
+                                  ( int ) ( ( a_ptUpperLeft.Y + centreX ) * GetDPIRatio( a_GraphicsObject ) ) );
             Point p2 = new Point( ( int ) ( ( a_ptUpperLeft.X + widthHor ) * GetDPIRatio( a_GraphicsObject ) ), 
                                   ( int ) ( ( a_ptUpperLeft.Y + centreX ) * GetDPIRatio( a_GraphicsObject ) ) );
             a_GraphicsObject.DrawLine( horzLine, p1, p2 );
+            horzLine.Dispose();
         }
 	}
 }
