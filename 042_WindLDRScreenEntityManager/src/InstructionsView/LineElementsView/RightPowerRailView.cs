@@ -98,6 +98,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
                                       * ( a_GraphicsObject.DpiX / a_GraphicsObject.DpiY ) ) );
 				a_GraphicsObject.DrawLine( vLine, p1, p2 );
 			}
+			vLine.Dispose();
 		}
 	}
 }
