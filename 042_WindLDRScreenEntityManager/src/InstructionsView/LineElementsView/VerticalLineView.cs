@@ -65,12 +65,13 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
             // not drawn.
             if( a_ptUpperLeft.Y + centerX + heightVer * ( int )WindLDROptionsData.LadderPreferences.GetRungElementHeight() < 0 )
             {
+                vLine.Dispose();
                 return;
             }
 
             // The line runs from the middle of its start row down by whole row heights, so it
             // joins the horizontal wires of both rows.
-            int leftY = ( int ) ( a_ptUpperLeft.Y + centerX * GetDPIRatio( a_GraphicsObject ) );
+            int leftY = ( int ) ( ( a_ptUpperLeft.Y + centerX ) * GetDPIRatio( a_GraphicsObject ) );
             int heightY = ( int ) ( ( a_ptUpperLeft.Y + centerX + heightVer * WindLDROptionsData.LadderPreferences.GetRungElementHeight() ) * GetDPIRatio( a_GraphicsObject ) );
             int widthX = ( int ) ( a_ptUpperLeft.X * GetDPIRatio( a_GraphicsObject ) );
 
@@ -78,6 +79,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
             Point ptheight = new Point( widthX, heightY );
 
             a_GraphicsObject.DrawLine( vLine, ptleft, ptheight );
+            vLine.Dispose();
         }
 	}
 }
