@@ -149,8 +149,11 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.MacroInstructionsView
                         monitorCommentStringFormat.Trimming = StringTrimming.EllipsisCharacter;
                         monitorCommentStringFormat.FormatFlags = StringFormatFlags.NoClip;
                         graphicsObject.DrawString(monitoredCommentValue, WindLDROptionsData.LadderPreferences.ZoomRungFont, monitorSimulationBrush, monitorCommentRectangle, monitorCommentStringFormat);
+                        monitorSimulationBrush.Dispose();
+                        monitorCommentStringFormat.Dispose();
                     }
                 }
+                monitorSimulationPen.Dispose();
             }
         }
 
