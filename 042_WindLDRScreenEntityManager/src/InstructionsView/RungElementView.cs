@@ -95,6 +95,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                 {
                     Font font = new Font(WindLDROptionsData.LadderPreferences.RungFont.FontFamily, WindLDROptionsData.LadderPreferences.RungFont.Size * graphicsObject.PageScale, WindLDROptionsData.LadderPreferences.RungFont.Style);
                     graphicsObject.DrawString(s, font, brush, (RectangleF) layoutRectangle, format);
+                    font.Dispose();
                 }
                 else
                     graphicsObject.DrawString(s, WindLDROptionsData.LadderPreferences.ZoomRungFont, brush, (RectangleF) layoutRectangle, format);
@@ -145,6 +146,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                 graphicsObject.DrawString(s, font, brush, (RectangleF) layoutRectangle, format);
             else
                 graphicsObject.DrawString(s, WindLDROptionsData.LadderPreferences.ZoomRungFont, brush, (RectangleF) layoutRectangle, format);
+            font.Dispose();
+            brush.Dispose();
         }
 
         public virtual void DisplayCoilName(
@@ -165,6 +168,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                 graphicsObject.DrawString(drawString, font, brush, (PointF) new Point(x, y), format);
             else
                 graphicsObject.DrawString(drawString, WindLDROptionsData.LadderPreferences.ZoomRungFont, brush, (PointF) new Point(x, y), format);
+            font.Dispose();
+            brush.Dispose();
         }
 
         public virtual void DisplayTagName(
@@ -188,6 +193,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                 graphicsObject.DrawString(drawString, font, brush, (RectangleF) layoutRectangle, format);
             else
                 graphicsObject.DrawString(drawString, WindLDROptionsData.LadderPreferences.ZoomRungFont, brush, (RectangleF) layoutRectangle, format);
+            font.Dispose();
+            brush.Dispose();
         }
 
         public Pen GetMonitorSimulationPen(
