@@ -92,6 +92,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
 			// Skips drawing when the contact's bottom row is above the visible area (negative Y).
 			if (upperLeft.Y + WindLDROptionsData.LadderPreferences.CoilHeight - 1 < 0)
 			{
+				drawLine.Dispose();
 				return;
 			}
 
@@ -115,9 +116,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
 
 			startPoint = new Point((int)((upperLeft.X + 2 * noOfPixelsFromLeftToFirstLine) * GetDPIRatio(graphicsObject)),
 				(int)((upperLeft.Y + noOfPixel) * GetDPIRatio(graphicsObject)));
-			// With a width of 1 the end point is pushed out by one pixel so the right lead is not
-			// zero length.
-			endPoint = new Point((int)((upperLeft.X + WindLDROptionsData.LadderPreferences.CoilWidth + (WindLDROptionsData.LadderPreferences.CoilWidth == 1 ? 1 : 0)) * GetDPIRatio(graphicsObject)),
+			// With a ladder line width of 1 the end point is pushed out by one pixel so the right
+			// lead meets the next element.
+			endPoint = new Point((int)((upperLeft.X + WindLDROptionsData.LadderPreferences.CoilWidth + (WindLDROptionsData.LadderPreferences.LadderLineWidth == 1 ? 1 : 0)) * GetDPIRatio(graphicsObject)),
 				(int)((upperLeft.Y + noOfPixel) * GetDPIRatio(graphicsObject)));
 			graphicsObject.DrawLine(drawLine, startPoint, endPoint);
 
@@ -136,6 +137,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
 					(int)((upperLeft.Y + 1) * GetDPIRatio(graphicsObject)));
 				graphicsObject.DrawLine(drawLine, startPoint, endPoint);
 			}
+
+			drawLine.Dispose();
 		}
 
 		public void MonitorSimulateCoil(Graphics graphicsObject, Point upperLeft)
