@@ -75,8 +75,10 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView {
             int midPoint = (int)System.Math.Ceiling(WindLDROptionsData.LadderPreferences.CoilHeight / 2.0);
 
             // if the coil's bottom edge is above zero then return.
-            if (upperLeft.Y + WindLDROptionsData.LadderPreferences.CoilHeight < 0)
+            if (upperLeft.Y + WindLDROptionsData.LadderPreferences.CoilHeight < 0) {
+                pen.Dispose();
                 return;
+            }
 
             Point firstPoint = new Point((int)(upperLeft.X * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + midPoint) * GetDPIRatio(graphicsObject)));
             Point secondPoint = new Point((int)((upperLeft.X + barWidth) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + midPoint) * GetDPIRatio(graphicsObject)));
@@ -91,10 +93,11 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView {
             graphicsObject.DrawLine(pen, firstPoint, secondPoint);
 
             firstPoint = new Point((int)((upperLeft.X + 2 * barWidth) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + midPoint) * GetDPIRatio(graphicsObject)));
-            // The lead-out line is stretched by one pixel when CoilWidth is exactly 1, so it still
+            // The lead-out line is stretched by one pixel when LadderLineWidth is exactly 1, so it still
             // meets the next element.
-            secondPoint = new Point((int)((upperLeft.X + WindLDROptionsData.LadderPreferences.CoilWidth + (WindLDROptionsData.LadderPreferences.CoilWidth == 1 ? 1 : 0)) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + midPoint) * GetDPIRatio(graphicsObject)));
+            secondPoint = new Point((int)((upperLeft.X + WindLDROptionsData.LadderPreferences.CoilWidth + (WindLDROptionsData.LadderPreferences.LadderLineWidth == 1 ? 1 : 0)) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + midPoint) * GetDPIRatio(graphicsObject)));
             graphicsObject.DrawLine(pen, firstPoint, secondPoint);
+            pen.Dispose();
         }
 
         public void MonitorSimulateCoil(Graphics graphicsObject, Point upperLeft) {
