@@ -91,6 +91,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView {
                 secondPoint = new Point((int)((upperLeft.X + index + barWidth * 2 - noOfShortPoints + 1) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + 1) * GetDPIRatio(graphicsObject)));
                 graphicsObject.DrawLine(pen, firstPoint, secondPoint);
             }
+            pen.Dispose();
         }
 
         public void MonitorSimulateCoil(Graphics graphicsObject, Point upperLeft) {
