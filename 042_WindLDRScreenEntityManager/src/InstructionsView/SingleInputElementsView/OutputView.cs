@@ -81,6 +81,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView {
             // element.
             secondPoint = new Point((int)((upperLeft.X + WindLDROptionsData.LadderPreferences.CoilWidth + (WindLDROptionsData.LadderPreferences.LadderLineWidth == 1 ? 1 : 0)) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + midPoint) * GetDPIRatio(graphicsObject)));
             graphicsObject.DrawLine(pen, firstPoint, secondPoint);
+            pen.Dispose();
         }
 
         public void MonitorSimulateCoil(Graphics graphicsObject, Point upperLeft) {
