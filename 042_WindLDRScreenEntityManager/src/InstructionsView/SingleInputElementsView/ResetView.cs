@@ -79,6 +79,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView {
             // next element.
             secondPoint = new Point((int)((upperLeft.X + WindLDROptionsData.LadderPreferences.CoilWidth + (WindLDROptionsData.LadderPreferences.LadderLineWidth == 1 ? 1 : 0)) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + midPoint) * GetDPIRatio(graphicsObject)));
             graphicsObject.DrawLine(pen, firstPoint, secondPoint);
+            pen.Dispose();
 
             // Centres the letter by moving a third of the average character width left of the coil
             // centre. With CoilWidth 30 and a character width 9, it starts at X+12.
