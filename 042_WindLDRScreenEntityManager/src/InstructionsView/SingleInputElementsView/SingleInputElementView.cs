@@ -37,6 +37,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
             int rectHeigth = (int)((startPosition.Y - 2 + height) * dpiRatio) - upperLeftY;
 
             graphicsObject.FillRectangle(forceRectangle, upperLeftX, upperLeftY, rectWidth, rectHeigth);
+            forceRectangle.Dispose();
         }
 
         /// <summary>
@@ -85,6 +86,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
                         Point startLine = new Point(startLineX, startLineY);
                         Point endLine = new Point(endLineX, endLineY);
                         graphicsObject.DrawLine(highlightMonitorPen, startLine, endLine);
+                        highlightMonitorPen.Dispose();
 
                         // Returns early so the mark just drawn is not cleared again.
                         return;
