@@ -89,6 +89,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                 // With LadderLineWidth 1 the right stub is one unit longer.
                 End = new Point((int)((upperLeft.X + WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth + (WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth == 1 ? 1 : 0)) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + lineDownSpan) * GetDPIRatio(graphicsObject)));
                 graphicsObject.DrawLine(COIL_PEN, Start, End);
+                COIL_PEN.Dispose();
 
                 string displayString;
                 // The first label is the mnemonic followed by operand 0, shown as a tag name or as
@@ -140,11 +141,14 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                         WindLDROptions.WindLDROptionsData.LadderPreferences.RungFont.Style
                         );
                     graphicsObject.DrawString(displayString, Fonnt, foregroundBrush, drawBox1, StringFormat1);
+                    Fonnt.Dispose();
                 }
                 else
                 {
                     graphicsObject.DrawString(displayString, WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomRungFont, foregroundBrush, drawBox1, StringFormat1);
                 }
+                foregroundBrush.Dispose();
+                StringFormat1.Dispose();
             }
         }
 
