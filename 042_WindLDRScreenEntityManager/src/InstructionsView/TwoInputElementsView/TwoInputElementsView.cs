@@ -111,10 +111,17 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
 			{
 				Font scaledFont = new Font(WindLDROptionsData.LadderPreferences.RungFont.FontFamily, WindLDROptionsData.LadderPreferences.RungFont.Size * graphicsObject.PageScale, WindLDROptionsData.LadderPreferences.RungFont.Style);
 				graphicsObject.DrawString(text, scaledFont, nameBrush, textArea, format);
+				scaledFont.Dispose();
+				drawLine.Dispose();
+				format.Dispose();
+				nameBrush.Dispose();
 				return;
 			}
 
 			graphicsObject.DrawString(text, WindLDROptionsData.LadderPreferences.ZoomRungFont, nameBrush, textArea, format);
+			drawLine.Dispose();
+			format.Dispose();
+			nameBrush.Dispose();
 		}
 
 		private void InputConnectionMeaning(IRungElement rungElement, Graphics graphicsObject, Point startPoint, int index)
@@ -127,16 +134,16 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
 			format.FormatFlags = StringFormatFlags.NoClip;
 			Brush labelBrush = new SolidBrush(WindLDROptionsData.LadderPreferences.CoilNameColor);
 
-			// Shifts the label left by half its width plus 3 pixels so it centres just left of the
-			// lead start.
-			int labelOffset = (int)graphicsObject.MeasureString(inputLabels[index], WindLDROptionsData.LadderPreferences.ZoomRungFont).Width;
-			labelOffset /= 2;
-			labelOffset += 3;
-
 			// An input index past the end of the label table throws; it is logged so that drawing
 			// the rest of the rung goes on.
 			try
 			{
+				// Shifts the label left by half its width plus 3 pixels so it centres just left of the
+				// lead start.
+				int labelOffset = (int)graphicsObject.MeasureString(inputLabels[index + GetLabelStart(rungElement.GetCoilType())], WindLDROptionsData.LadderPreferences.ZoomRungFont).Width;
+				labelOffset /= 2;
+				labelOffset += 3;
+
 				startPoint.X = startPoint.X - labelOffset;
 				startPoint.Y = startPoint.Y - Convert.ToInt32(WindLDROptionsData.LadderPreferences.RungFont.Height + 2);
 
@@ -165,6 +172,27 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
 			{
 				ErrorLog errorLog = new ErrorLog("Draw problem for input meaning character, TwoInputElementsView.cs", ex.StackTrace, ErrorType.Exception);
 				ErrorLogHandler.Instance.AddErrorLog(errorLog);
+			}
+
+			format.Dispose();
+			labelBrush.Dispose();
+		}
+
+		private static int GetLabelStart(int coilType)
+		{
+			switch (coilType)
+			{
+				case 1033:
+				case 1325:
+					return 2;
+				case 1034:
+				case 1326:
+					return 5;
+				case 1024:
+				case 1025:
+					return 8;
+				default:
+					return 0;
 			}
 		}
 
@@ -266,10 +294,11 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
 			}
 
 			graphicsObject.DrawString(text, WindLDROptionsData.LadderPreferences.ZoomRungFont, theBrush, textArea, format);
+			theBrush.Dispose();
 
 			textLeft = (int)((upperLeft.X + inputLineLength + WindLDROptionsData.LadderPreferences.LadderLineWidth) * GetDPIRatio(graphicsObject));
 			textTop = (int)((upperLeft.Y + WindLDROptionsData.LadderPreferences.CoilHeight + WindLDROptionsData.LadderPreferences.AvrageCharacterHeight + 3.0 - WindLDROptionsData.LadderPreferences.LadderLineWidth) * GetDPIRatio(graphicsObject));
-			Rectangle valueArea = new Rectangle(textLeft, textTop, (int)((upperLeft.X - inputLineLength + WindLDROptionsData.LadderPreferences.LadderLineWidth) * GetDPIRatio(graphicsObject)) - textLeft,
+			Rectangle valueArea = new Rectangle(textLeft, textTop, (int)((upperLeft.X + WindLDROptionsData.LadderPreferences.CoilWidth - inputLineLength - WindLDROptionsData.LadderPreferences.LadderLineWidth) * GetDPIRatio(graphicsObject)) - textLeft,
 				(int)((upperLeft.Y + WindLDROptionsData.LadderPreferences.CoilHeight + WindLDROptionsData.LadderPreferences.AvrageCharacterHeight * 2.0 + 3.0 - WindLDROptionsData.LadderPreferences.LadderLineWidth) * GetDPIRatio(graphicsObject)) - textTop);
 
 			if (rungElement.CurrentValue[1] == 0)
@@ -283,7 +312,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
 
 			// Clears the value area with the background colour first so that a shorter new value
 			// does not leave digits from the previous one.
-			graphicsObject.FillRectangle(new SolidBrush(GlobalObjects.BackgroundColor), valueArea);
+			Brush clearBrush = new SolidBrush(GlobalObjects.BackgroundColor);
+			graphicsObject.FillRectangle(clearBrush, valueArea);
+			clearBrush.Dispose();
 
 			string valueText = string.Empty;
 			if (GlobalObjects.IsOperandValuesInDec)
@@ -308,6 +339,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
 			}
 
 			graphicsObject.DrawString(valueText, WindLDROptionsData.LadderPreferences.ZoomRungFont, theBrush, new Point(textLeft, textTop), format);
+			theBrush.Dispose();
+			drawLine.Dispose();
+			format.Dispose();
 		}
 
 		#endregion
