@@ -119,16 +119,18 @@ namespace WindLDR.ScriptManager.ScriptClasses
 
                 ScriptFileName = ( script.ScriptId.ToString() + " " + script.ScriptName).ToString();
                 // Unlike the other fields, the name's length is one byte and counts UTF-8 bytes;
-                // it is cast to byte, so a name longer than 255 bytes wraps the count.
-                scriptHeader.Add((byte)(Encoding.UTF8.GetByteCount(ScriptFileName)));
-                scriptHeader.AddRange(Encoding.UTF8.GetBytes(ScriptFileName));
+                // a name longer than 255 bytes is cut to its first 255 bytes.
+                byte[] nameBytes = Encoding.UTF8.GetBytes(ScriptFileName);
+                int nameLength = Math.Min(nameBytes.Length, 255);
+                scriptHeader.Add((byte)nameLength);
+                scriptHeader.AddRange(nameBytes.Take(nameLength));
 
-                // Any exception is swallowed, so a failed header write is silent and data is still
-                // written after it.
+                // Any exception is passed to the caller, so data is not written after a failed
+                // header write.
                 fileStream.Write(scriptHeader.ToArray(), 0, scriptHeader.Count);
             }
             catch (Exception)
-            {  }
+            { throw; }
         }
 
         private void ReadScriptHeader(FileStream fileStream, IScript script)
@@ -187,6 +189,7 @@ namespace WindLDR.ScriptManager.ScriptClasses
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
