@@ -263,6 +263,7 @@ namespace WindLDR.Serialization
                     {
                         if (File.Exists(copiedIPAddressFilePath))
                         {
+                            iniCollection.RemoveINIFile(ethernetIPIniFilePath);
                             File.Copy(copiedIPAddressFilePath, ethernetIPIniFilePath, true);
                             ethernetIPIniFile = iniCollection.GetINIFile(ethernetIPIniFilePath);
                         }
