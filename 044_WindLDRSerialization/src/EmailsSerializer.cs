@@ -57,7 +57,11 @@ namespace WindLDR.Serialization
                         for (int toEmailCounter = 0; toEmailCounter < toCount; toEmailCounter++)
                         {
                             strTemp = rdr.ReadString();
-                            objEmail.AddToRecipient(GetEmailAddress(strTemp));
+                            IEmailRecipient toRecipient = GetEmailAddress(strTemp);
+                            if (toRecipient != null)
+                            {
+                                objEmail.AddToRecipient(toRecipient);
+                            }
                         }
                     }
                     int ccCount;
@@ -66,7 +70,11 @@ namespace WindLDR.Serialization
                         for (int ccEmailCounter = 0; ccEmailCounter < ccCount; ccEmailCounter++)
                         {
                             strTemp = rdr.ReadString();
-                            objEmail.AddCcRecipient(GetEmailAddress(strTemp));
+                            IEmailRecipient ccRecipient = GetEmailAddress(strTemp);
+                            if (ccRecipient != null)
+                            {
+                                objEmail.AddCcRecipient(ccRecipient);
+                            }
                         }
                     }
 
@@ -215,8 +223,8 @@ namespace WindLDR.Serialization
         }
 
         /// <summary>
-        /// Writes in the order ReadEmailAddressBook expects. Any exception is swallowed, so a
-        /// failure leaves a partly written section and no error.
+        /// Writes in the order ReadEmailAddressBook expects. Any exception is passed on to the
+        /// caller, though the section may already be partly written.
         /// </summary>
         public void WriteEmails(IEmails emails, FileStream fileStream, ILadder ladder)
         {
@@ -248,11 +256,11 @@ namespace WindLDR.Serialization
                     //Email subject
                     writer.Write(objEmail.Subject);
                     //Email Body
-                    string pattern = @"(d\d+\.?([0]?[0-9]|[0-1][0-5])?\([W|I|D|L|F]\))";
+                    string pattern = @"(d\d+\.?(?:[0]?[0-9]|[0-1][0-5])?\([W|I|D|L|F]\))";
                     string[] arrTemp = System.Text.RegularExpressions.Regex.Split(objEmail.Body, pattern, RegexOptions.Multiline | RegexOptions.IgnoreCase | RegexOptions.Compiled);
                     // The count written is the number of split pieces. A register-like piece with
-                    // no matching embedded block writes nothing, so the reader would expect more
-                    // elements than were written.
+                    // no matching embedded block is written as plain characters, so every piece
+                    // writes exactly one element.
                     writer.Write((int)arrTemp.Length);
                     int txtStringPosPointer = 0;
                     for (int j = 0; j < arrTemp.Length; j++)//Email Body String Splitter
@@ -270,6 +278,11 @@ namespace WindLDR.Serialization
                                 writer.Write(dataBlk.RepeatCount);
                                 writer.Write(dataBlk.Digits);
                                 writer.Write(dataBlk.DataRegister);
+                            }
+                            else
+                            {
+                                writer.Write(EnumEmailTextBlockType.Characters.ToString());
+                                writer.Write(arrTemp[j]);
                             }
                         }
                         else
@@ -312,12 +325,12 @@ namespace WindLDR.Serialization
             }
             catch
             {
+                throw;
             }
         }
 
         /// <summary>
-        /// Returns the recipient whose Name matches. With no match it returns the last entry of the
-        /// address book, or null when the book is empty.
+        /// Returns the recipient whose Name matches. With no match it returns null.
         /// </summary>
         private IEmailRecipient GetEmailAddress(String name)
         {
@@ -330,7 +343,7 @@ namespace WindLDR.Serialization
                     return emailrecepient;
                 }
             }
-            return emailrecepient;
+            return null;
         }
     }
 }
