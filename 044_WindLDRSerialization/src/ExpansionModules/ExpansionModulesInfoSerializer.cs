@@ -34,6 +34,10 @@ namespace WindLDR.Serialization.ExpansionModules
                     {
                         var temperatureModuleSerializer = new TemperatureModuleSerializer();
                         var temperatureModuleBlocks = temperatureModuleSerializer.ReadTemperatureModuleBlocks(fileStream);
+                        if (temperatureModuleBlocks == null)
+                        {
+                            return null;
+                        }
                         expansionModulesInfo.SetModuleSettings(moduleIndex, temperatureModuleBlocks);
                     }
                 }
