@@ -533,11 +533,6 @@ namespace WindLDR.Serialization
                     plc.CounterInformationData[i] = buffer[functionAreaSettingsSize];
                     buffer.RemoveAt(functionAreaSettingsSize);
                 }
-                for (int i = 0; i < plc.GetLabelAdressInformationSize(); i++)
-                {
-                    plc.LabelInformationData[i] = buffer[functionAreaSettingsSize];
-                    buffer.RemoveAt(functionAreaSettingsSize);
-                }
             }
         }
 
