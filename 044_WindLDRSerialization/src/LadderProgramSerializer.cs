@@ -757,21 +757,21 @@ namespace WindLDR.Serialization
             int rungcount = program.GetRungCount();
             bool bEndExist = false;
 
-            // The loop walks the rungs from last to first and checks only the last rung that has
-            // mnemonics.
+            // The loop walks the rungs from last to first and checks only the last uncommented
+            // rung that has mnemonics.
             for ( int i = rungcount; i > 0; i-- )
             {
                 IMnemonicList list = program.GetRung( i - 1 ).GetMnemonicList();
                 int count = ( list != null ) ? list.GetMnemonicCount() : 0;
 
-                if ( list != null && 0 < count )
+                if ( list != null && 0 < count && !program.GetRung( i - 1 ).IsRungCommented() )
                 {
                     bEndExist = true;
 
-                    // The index comes from the caller's count, not from this rung's own list. When
-                    // the two differ, GetMnemonic may return null, and that is treated the same as
-                    // END being present: nothing is written.
-                    int k = l_iMnumanicCount - 1 > 0 ? l_iMnumanicCount - 1 : 0;
+                    // The index is the last mnemonic of this rung's own list. If GetMnemonic
+                    // returns null, that is treated the same as END being present: nothing is
+                    // written.
+                    int k = count - 1 > 0 ? count - 1 : 0;
 
                     IMnemonic mnemonic = list.GetMnemonic( k );
 
@@ -808,7 +808,7 @@ namespace WindLDR.Serialization
                     break;
                 }
             }
-            // If no rung in the program has any mnemonics, the END sequence is always written.
+            // If no uncommented rung in the program has any mnemonics, the END sequence is always written.
             if ( !bEndExist )
             {
                 if ( isFC4A || isFC5A_Brick )
@@ -886,7 +886,7 @@ namespace WindLDR.Serialization
 
                     if ( symbolTable.SymbolFile != null )
                     {
-                        string symbolFileName = Path.ChangeExtension( ladder.FileName, ".sym" );
+                        string symbolFileName = Path.ChangeExtension( Path.Combine( Path.GetDirectoryName( ladder.FileName ), Path.GetRandomFileName() ), ".sym" );
 
                         if ( File.Exists( symbolFileName ) )
                         {
@@ -895,8 +895,8 @@ namespace WindLDR.Serialization
 
                         // Symbol bytes carried in the code file are written to a temporary .sym
                         // file next to the ladder, imported as a normal symbol file, then deleted.
-                        // Any existing file with that name is overwritten, and its read-only
-                        // attribute is cleared first.
+                        // The file gets a random name, so a symbol file the user keeps beside the
+                        // ladder is left untouched.
                         using ( FileStream writer = new FileStream( symbolFileName, FileMode.Create, FileAccess.Write ) )
                         {
                             writer.Write( symbolTable.SymbolFile.ToArray(), 0, symbolTable.SymbolFile.Count );
