@@ -120,9 +120,8 @@ namespace WindLDR.Serialization
                     if (mnemonic.MnemonicCommand == "DLOG" || mnemonic.MnemonicCommand == "TRACE")
                     {
                         isTraceOrDLOG = true;
-                        // Only the first DLOG/TRACE since the last reset sets the expected index
-                        // properly; a second one before a reset adds to the sum again.
-                        forBlockEndCheckTraceDLOG = forBlockEndCheckTraceDLOG + mnemonicRead;
+                        // Each DLOG/TRACE sets the expected index to the one just past itself.
+                        forBlockEndCheckTraceDLOG = 1 + mnemonicRead;
                     }
 
                     int visibleIndicationLengthData = 0;
