@@ -232,7 +232,14 @@ namespace WindLDR.Serialization
                     // The prefix is written with no length field. The reader knows whether to take
                     // a second character from the first letter and the file version, so prefixes
                     // must stay one or two characters.
-                    binaryWriter.Write(GetOperandTypePrefixForOBU(operandDataBackup.OperandType).ToCharArray());
+                    string prefix = GetOperandTypePrefixForOBU(operandDataBackup.OperandType);
+                    binaryWriter.Write(prefix.ToCharArray());
+                    // The reader takes one byte for an empty prefix; after an empty name, the
+                    // name's zero byte is that byte.
+                    if ((prefix.Length == 0 && tagLength != 0) || prefix == "T" || prefix == "C")
+                    {
+                        binaryWriter.Write((byte)0);
+                    }
                     binaryWriter.Write(operandDataBackup.StartNumber);
                     binaryWriter.Write(operandDataBackup.EndNumber);
                     binaryWriter.Write((uint)operandDataBackup.DataType);
@@ -374,7 +381,7 @@ namespace WindLDR.Serialization
 
         /// <summary>
         /// This maps each operand type to the prefix letters stored in the .obu file. Types that
-        /// are not listed give an empty string, and that empty prefix is written with no bytes.
+        /// are not listed give an empty string, which is read as one zero byte.
         /// </summary>
         public static string GetOperandTypePrefixForOBU(EnumOperandTypes operandType)
         {
