@@ -139,14 +139,13 @@ namespace WindLDR.Serialization
                 userInfoCPS.Fax = GetBoolean(ReadString(reader, reader.ReadInt32()));
 
                 // Nine further length-prefixed fields follow the cover-page flags and are skipped;
-                // each is a 32-bit length followed by that many characters, so the loop keeps the
+                // each is a 32-bit length followed by that many bytes, so the loop keeps the
                 // reader aligned for the header and footer block.
                 for (int i = 0; i < 9; i++)
                 {
-                    // ReadChars counts characters in the reader's encoding, not bytes. For
-                    // single-byte text this matches the byte count that ReadString consumes
+                    // ReadBytes counts bytes, matching the byte count that ReadString consumes
                     // elsewhere.
-                    reader.ReadChars(reader.ReadInt32());
+                    reader.ReadBytes(reader.ReadInt32());
                 }
                 #endregion
 
