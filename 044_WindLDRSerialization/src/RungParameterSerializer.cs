@@ -60,7 +60,7 @@ namespace WindLDR.Serialization
       // stores as 0; it is loaded only if it exists.
       string globalIniFileName;
       globalIniFileName = ConfigurationManager.ApplicationPath + System.IO.Path.DirectorySeparatorChar + "WindLDR" + System.IO.Path.DirectorySeparatorChar + "WINDLDR.ini";
-      INIFile globalIniFileObject = null;
+      INIFile globalIniFileObject = iniFile;
 
       if (System.IO.File.Exists(globalIniFileName))
       {
@@ -196,8 +196,9 @@ namespace WindLDR.Serialization
       {
         // When the face name cannot be used, the system default face is taken instead. The finally
         // block still runs after this return, so the final font is built from the default face
-        // with the height read from the file.
+        // with the default height.
         tempFont = new Font(SystemFonts.DefaultFont.FontFamily, 10.0f, FontStyle.Regular);
+        fontHight = Convert.ToInt32(tempFont.Size);
         faceName = SystemFonts.DefaultFont.Name;
         return;
       }
