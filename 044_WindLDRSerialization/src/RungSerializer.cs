@@ -86,6 +86,15 @@ namespace WindLDR.Serialization
                 // Read would expect more elements than were written. With 10 elements and 2
                 // bookmarks, 8 is stored.
                 int realRungElementCount = actualElementCount - rung.GetBookmarkCount();
+                for (int j = 0; j < actualElementCount; j++)
+                {
+                    int countedCoilType = rung.GetRungElement(j).GetCoilType();
+                    if (countedCoilType != 1318 &&
+                        GetRungElementSerializer(countedCoilType, symbolTable) == null)
+                    {
+                        realRungElementCount--;
+                    }
+                }
                 buffer.Add(realRungElementCount);
 
                 for (int i = 0; i < actualElementCount; i++)
@@ -101,8 +110,8 @@ namespace WindLDR.Serialization
                     RungElementSerializer serializer =
                         GetRungElementSerializer(element.GetCoilType(), symbolTable);
 
-                    // Element types with no serializer are silently left out, yet they were still
-                    // included in the stored count, so Read would then misalign.
+                    // Element types with no serializer are silently left out; they were also
+                    // excluded from the stored count above, so Read stays aligned.
                     if (serializer != null)
                     {
                         serializer.Write(element, buffer);
