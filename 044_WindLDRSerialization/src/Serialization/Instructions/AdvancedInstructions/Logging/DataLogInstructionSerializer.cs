@@ -109,11 +109,15 @@ namespace Serialization.Instructions.AdvancedInstructions.Logging
                 // expects that extra type string.
                 if (i > 4 && operand.EnumOperandFieldType != EnumOperandFieldType.CONSTANT_OPERAND && operand.EnumOperandFieldType != EnumOperandFieldType.DOUBLE_WORD_OPERAND)
                 {
-                    // An empty allocation number writes nothing for this operand, although the
-                    // reader still expects its fields.
+                    // An empty allocation number writes an empty name and the NONE data type, so
+                    // the reader finds the fields it expects.
                     if (operand.AllocationNumber == "")
                     {
                         dataType = EnumOperandSettingDataType.NONE.ToString();
+                        buffer.Add(System.Text.Encoding.UTF8.GetByteCount(string.Empty));
+                        buffer.Add(System.Text.Encoding.UTF8.GetBytes(string.Empty));
+                        buffer.Add(System.Text.Encoding.UTF8.GetByteCount(dataType));
+                        buffer.Add(System.Text.Encoding.UTF8.GetBytes(dataType));
                     }
                     else
                     {
