@@ -25,13 +25,14 @@ namespace WindLDR.Serialization
 
                 footerBuffer.Add(DocumentSize.Width);
                 footerBuffer.Add(DocumentSize.Height);
-                // Any write failure is swallowed, so the caller cannot tell whether the footer was
+                // Any write failure is passed on, so the caller can tell whether the footer was
                 // saved.
                 fileStream.Write(footerBuffer.GetDataBuffer(), 0, footerBuffer.Size);
                 footerBuffer.Close();
             }
             catch (Exception)
             {
+                throw;
             }
 
         }
