@@ -92,15 +92,18 @@ namespace WindLDR.Serialization
 
                 subroutineHeaderValues.AddRange(BitConverter.GetBytes(titlePagePrompt.Length));
                 subroutineHeaderValues.AddRange(ConvertStringToByteArray(titlePagePrompt));
-                // The title length is one byte, so a UTF-8 title longer than 255 bytes gets a
-                // truncated count and the file no longer matches on read.
-                subroutineHeaderValues.Add((byte) Encoding.UTF8.GetByteCount(subroutineInfo));
-                subroutineHeaderValues.AddRange(Encoding.UTF8.GetBytes(subroutineInfo));
+                // The title length is one byte, so a UTF-8 title longer than 255 bytes is cut to
+                // its first 255 bytes.
+                byte[] titleBytes = Encoding.UTF8.GetBytes(subroutineInfo);
+                Array.Resize(ref titleBytes, Math.Min(titleBytes.Length, 255));
+                subroutineHeaderValues.Add((byte) titleBytes.Length);
+                subroutineHeaderValues.AddRange(titleBytes);
 
                 fileStream.Write(subroutineHeaderValues.ToArray(), 0, subroutineHeaderValues.Count);
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
