@@ -22,8 +22,8 @@ namespace WindOINV4.SimulatorUtility
             // Pixel data is taken as 2 bytes per pixel with no row padding; e.g. 800x480 takes
             // 768000 bytes.
             Bitmap _565_bitmap = new Bitmap(imageWidth, imageHeight, PixelFormat.Format16bppRgb565);
-            // If pictureData is shorter, the Copy below throws, the error is logged and a blank
-            // bitmap is still returned.
+            // If pictureData is shorter, the Copy below throws, the error is logged and the
+            // bitmap, filled only in part, is still returned.
             byte[] dataBuffer = pictureData.Take(imageWidth * imageHeight * 2).ToArray();
 
             try
@@ -33,10 +33,21 @@ namespace WindOINV4.SimulatorUtility
                                                                            imageHeight),
                                                                            ImageLockMode.ReadWrite,
                                                                            _565_bitmap.PixelFormat);
-                // Stride is assumed to equal width*2; an odd width gives a stride padded to 4
-                // bytes, so rows shift.
-                Marshal.Copy(dataBuffer, 0, bitmapData.Scan0, imageWidth * imageHeight * 2);
-                _565_bitmap.UnlockBits(bitmapData);
+                // Rows are copied one by one, since an odd width gives a stride padded to 4
+                // bytes.
+                try
+                {
+                    for (int y = 0; y < imageHeight; y++)
+                    {
+                        Marshal.Copy(dataBuffer, y * imageWidth * 2,
+                                     new IntPtr(bitmapData.Scan0.ToInt64() + (long)y * bitmapData.Stride),
+                                     imageWidth * 2);
+                    }
+                }
+                finally
+                {
+                    _565_bitmap.UnlockBits(bitmapData);
+                }
             }
             catch (Exception ex)
             {
@@ -77,10 +88,21 @@ namespace WindOINV4.SimulatorUtility
                                                                      imageHeight),
                                                                      ImageLockMode.ReadWrite,
                                                                      img24.PixelFormat);
-                // Stride is assumed to equal width*3, true only when that is a multiple of 4, e.g.
-                // width 4 gives 12.
-                Marshal.Copy(dataBuffer, 0, bitmapData.Scan0, imageWidth * imageHeight * 3);
-                img24.UnlockBits(bitmapData);
+                // Rows are copied one by one, since the stride equals width*3 only when that is a
+                // multiple of 4, e.g. width 4 gives 12.
+                try
+                {
+                    for (int y = 0; y < imageHeight; y++)
+                    {
+                        Marshal.Copy(dataBuffer, y * imageWidth * 3,
+                                     new IntPtr(bitmapData.Scan0.ToInt64() + (long)y * bitmapData.Stride),
+                                     imageWidth * 3);
+                    }
+                }
+                finally
+                {
+                    img24.UnlockBits(bitmapData);
+                }
             }
             catch (Exception ex)
             {
