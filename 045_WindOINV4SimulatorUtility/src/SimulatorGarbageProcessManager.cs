@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 
@@ -29,13 +30,29 @@ namespace WindOINV4.SimulatorUtility
             Process[] arrayProcesses = Process.GetProcessesByName(processName);
             foreach (var process in arrayProcesses)
             {
-                // Reading proc.Handle needs access rights to the process and can throw, which
-                // would stop the loop.
-                Process parentProcess = ParentProcessUtilities.GetParentProcess(process);
-                
-                if (parentProcess == null)
+                using (process)
                 {
-                    process.Kill();
+                    // Reading proc.Handle needs access rights to the process and can throw; such a
+                    // process is skipped.
+                    try
+                    {
+                        Process parentProcess = ParentProcessUtilities.GetParentProcess(process);
+
+                        if (parentProcess == null)
+                        {
+                            process.Kill();
+                        }
+                        else
+                        {
+                            parentProcess.Dispose();
+                        }
+                    }
+                    catch (Win32Exception)
+                    {
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
                 }
             }
         }
