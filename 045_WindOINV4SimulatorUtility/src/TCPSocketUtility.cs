@@ -105,7 +105,15 @@ namespace WindOINV4.SimulatorUtility
         {
             // Connect throws if nothing listens; the exception reaches the caller.
             tcpSender = new TcpClient();
-            tcpSender.Connect(tcpIPAddress, port);
+            try
+            {
+                tcpSender.Connect(tcpIPAddress, port);
+            }
+            catch
+            {
+                tcpSender.Close();
+                throw;
+            }
             return SendTCPIPData(message);
         }
 
@@ -249,16 +257,20 @@ namespace WindOINV4.SimulatorUtility
             {
                 switch (serverType)
                 {
+                    // Each listener is stored only once it has started, so a failed start stores no
+                    // unstarted listener.
                     case ServerType.MouseInfoServer:
-                        tcpListenerMouseInfo = 
+                        TcpListener mouseInfoListener = 
                             new TcpListener(new IPEndPoint(IPAddress.Parse(targetAddress), port));
-                        tcpListenerMouseInfo.Start();
+                        mouseInfoListener.Start();
+                        tcpListenerMouseInfo = mouseInfoListener;
                         break;
 
                     case ServerType.MonitorServer:
-                        tcpListenerMonitor =
+                        TcpListener monitorListener =
                             new TcpListener(new IPEndPoint(IPAddress.Parse(targetAddress), port));
-                        tcpListenerMonitor.Start();
+                        monitorListener.Start();
+                        tcpListenerMonitor = monitorListener;
                         break;
 
                     default:
@@ -267,7 +279,7 @@ namespace WindOINV4.SimulatorUtility
             }
             catch (Exception ex)
             {
-                if (ex is SocketException &&
+                if (!(ex is SocketException) ||
                     ((SocketException)ex).ErrorCode != IGNORE_SOCKET_ERROR_CODE)
                 {
                     ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
