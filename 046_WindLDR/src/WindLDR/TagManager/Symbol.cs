@@ -194,7 +194,7 @@ namespace WindLDR.TagManager
             change.OldValue = this._tagNameHashKey;
             _tagName = MakeLanguageIndependent(tagName);
             _tagNameHashKey = MakeLanguageSpecific(tagName);
-            _comment = comment;
+            _comment = ((comment == null) ? string.Empty : comment);
             change.NewValue = _tagNameHashKey;
             if (symbolPropertyChanged != null && change.IsValid)
             {
@@ -205,7 +205,7 @@ namespace WindLDR.TagManager
         public void SetComment(string comment)
         {
             // Returning early on an equal value suppresses the event. This throws if the stored
-            // comment is null, which can happen when SetSymbol was passed a null comment.
+            // comment is null, which can happen when SetComment was passed a null comment.
             if (_comment.Equals(comment))
                 return;
             Change<string> change = new Change<string>(this._comment, comment);
