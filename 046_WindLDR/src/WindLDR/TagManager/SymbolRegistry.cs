@@ -98,9 +98,10 @@ namespace WindLDR.TagManager
 
             if (symbol.Category == SymbolCategory.DeviceAddress)
             {
-                // The address is removed without the "0:" prefix that registration may have added.
-                // Such an entry keeps its key.
-                allocationNoDictionary.Remove(symbol.GetAllocationNumber());
+                // The address is removed under the same key, with any "0:" prefix, that
+                // registration used.
+                symbol.SymbolDataChanged -= new EventHandler<global::WindLDR.CommonInterfaces.TagManager.PropertyChangedEventArgs>(this.Symbol_SymbolDataChanged);
+                allocationNoDictionary.Remove(GetAllocationKey(symbol.GetAllocationNumber(), symbol));
                 string tagName = AddDeviceIDToTagName(symbol.GetTagName(), symbol, false);
                 tagNameDictionary.Remove(tagName);
                 if (symbol.GetAllocationNumber().Length > 0)
@@ -123,6 +124,10 @@ namespace WindLDR.TagManager
 
         internal void Clear()
         {
+            foreach (ISymbol poolSymbol in symbolPool)
+            {
+                poolSymbol.SymbolDataChanged -= new EventHandler<global::WindLDR.CommonInterfaces.TagManager.PropertyChangedEventArgs>(this.Symbol_SymbolDataChanged);
+            }
             symbolPool.Clear();
             tagNameDictionary.Clear();
             allocationNoDictionary.Clear();
@@ -228,7 +233,14 @@ namespace WindLDR.TagManager
             for (int i = 0; i < this.symbolPool.Count; i++)
             {
                 ISymbol thisSymbol = this.symbolPool[i];
-                ISymbol otherSymbol = otherRegistry.Find(thisSymbol.GetTagName(), SearchField.TagName);
+                ISymbol otherSymbol;
+                string thisTagName = thisSymbol.GetTagName();
+                if (thisSymbol.Category != SymbolCategory.DeviceAddress)
+                    otherSymbol = otherRegistry.Find(thisTagName, SearchField.TagName);
+                else if (thisTagName.Equals(thisSymbol.GetAllocationNumber()))
+                    otherSymbol = otherRegistry.FindDevice(GetAllocationKey(thisTagName, thisSymbol), SearchField.AllocationNumber);
+                else
+                    otherSymbol = otherRegistry.Find(AddDeviceIDToTagName(thisTagName, thisSymbol, false), SearchField.TagName);
                 
                 if (otherSymbol == null||(!thisSymbol.GetComment().Equals(otherSymbol.GetComment())))
                 {
@@ -276,7 +288,8 @@ namespace WindLDR.TagManager
                     }
                     break;
                 case SymbolProperty.AllocationNumber:
-                    allocationNoDictionary.ChangeKey(e.Change.OldValue, e.Change.NewValue);
+                    ISymbol changedSymbol = sender as ISymbol;
+                    allocationNoDictionary.ChangeKey(GetAllocationKey(e.Change.OldValue, changedSymbol), GetAllocationKey(e.Change.NewValue, changedSymbol));
                     break;
             }
         }
@@ -305,6 +318,16 @@ namespace WindLDR.TagManager
             }
 
             return newTagName;
+        }
+
+        private string GetAllocationKey(string allocationNo, ISymbol symbol)
+        {
+            string targetDevice = XMLResourceManager.Default.GetMLString("FT2J_WNV_CONTROL_DEVICE_50");
+            if (allocationNo != null && (symbol as global::TagManager.NV3Symbol)?.SymbolType == targetDevice && !allocationNo.Contains(":"))
+            {
+                return "0:" + allocationNo;
+            }
+            return allocationNo;
         }
 
         /// <summary>
@@ -340,9 +363,9 @@ namespace WindLDR.TagManager
                         doclist = TakeExternalIDAndExternalName(doc.PrgFileName);
                     }
 
-                    // Stays 0 when a control-device program is given a prefix other than "0". The
-                    // range then runs from 0 to 0, that is, only the first pool entry.
-                    int firstSameDevice = 0;
+                    // Stays -1 when a control-device program is given a prefix other than "0", so
+                    // no range is searched.
+                    int firstSameDevice = -1;
                     if (doc.PrgFileName == controlDevice)
                     {
                         if (inputExternalName == "0")
