@@ -84,6 +84,7 @@ namespace WindLDR.TagManager
                     String fileName = Path.GetFileName(filePath);
                     fileName = Path.ChangeExtension(fileName, ".tag");
                     UpdateTagFileForNV2TagsInfo(directoryPath, fileName);
+                    filePath = Path.ChangeExtension(filePath, ".tag");
                 }
                 else
                 {
@@ -614,11 +615,12 @@ namespace WindLDR.TagManager
                     if ((symbolName.StartsWith("U") || GlobalFunctions.IsValidAllocationNumber(symbolName)))
                     {
 
+                        string unformattedName = symbolName;
                         symbolName = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(FormatAllocationNoForUnallocated(symbolName).ToString());
                         // Entries whose formatted name is "0" are skipped.
                         if (symbolName.Equals("0") == false)
                         {
-                            key = GetKeyFromAllocationNo(symbolName);
+                            key = new StringBuilder(GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GetKeyFromAllocationNo(unformattedName).ToString()));
 
                             if (tag.Equals(symbolName) == false)
                             {
