@@ -120,7 +120,7 @@ namespace WindLDR.TagManager
 			{
 				if (((ISymbolTable)listSymbolTable[i]).SymbolTableID == symbolTableID)
 				{
-					listSymbolTable.RemoveAt(i);
+					listSymbolTable.RemoveAt(i--);
 				}
 			}
 		}
