@@ -82,7 +82,7 @@ namespace WindLDR.TagManager
                 // Analog input carries a two-letter prefix, so its number starts at index 2. The
                 // fractional bit part is dropped by Floor, so only the word or relay number is
                 // range-checked.
-                number = decimal.Floor(decimal.Parse(allocationNumber.Substring(2)));
+                number = decimal.Floor(decimal.Parse(allocationNumber.Substring(2), NumberFormatInfo.InvariantInfo));
                 operand = allocationNumber.Substring(0, 2);
             }
             else
