@@ -78,8 +78,8 @@ namespace UserControls
 
             lblMinutes.Enabled = (chkBackup.Checked || chkAutoRecoverFile.Checked);
 
-            // The folder and file-count controls depend on Backup alone; they start disabled
-            // because chkBackup starts unticked.
+            // The folder and file-count controls depend on Backup alone; the folder controls start
+            // disabled because chkBackup starts unticked.
             lblBackupFileLocation.Enabled = chkBackup.Checked;
 
             txtBackupFileLocation.Enabled = chkBackup.Checked;
