@@ -109,7 +109,7 @@ namespace WindLDR.UserControls {
             if (e.Delta > 0) {
                 // Steps clamp at the limits rather than being refused. For example, value 98,
                 // increment 5, max 100 gives 100.
-                this.Value = this.value + this.increment > this.maxValue ? this.maxValue : this.value + this.increment;
+                this.Value = (long)this.value + this.increment > this.maxValue ? this.maxValue : this.value + this.increment;
             }
             else {
                 this.Value = this.value - this.increment < this.minValue ? this.minValue : this.value - this.increment;
@@ -137,7 +137,7 @@ namespace WindLDR.UserControls {
                     var buttonUpLocationOnScreen = this.PointToScreen(this.btnUp.Location);
                     var buttonUpRec = new Rectangle(buttonUpLocationOnScreen, this.btnUp.Size);
                     if (buttonUpRec.Contains(MousePosition)) {
-                        this.Value = this.value + this.increment > this.maxValue ? this.maxValue : this.value + this.increment;
+                        this.Value = (long)this.value + this.increment > this.maxValue ? this.maxValue : this.value + this.increment;
                     }
                 }
                 else {
@@ -156,7 +156,7 @@ namespace WindLDR.UserControls {
         private void btnUpDown_Click(object sender, EventArgs e) {
             var button = (DevComponents.DotNetBar.ButtonX)sender;
             if (button.Name == this.btnUp.Name) {
-                this.Value = this.value + this.increment > this.maxValue ? this.maxValue : this.value + this.increment;
+                this.Value = (long)this.value + this.increment > this.maxValue ? this.maxValue : this.value + this.increment;
             }
             else {
                 this.Value = this.value - this.increment < this.minValue ? this.minValue : this.value - this.increment;
@@ -249,6 +249,10 @@ namespace WindLDR.UserControls {
         }
 
         protected override void Dispose(bool disposing) {
+            if (disposing) {
+                this.mouseDownTimer.Dispose();
+            }
+
             if (disposing && this.components != null) {
                 this.components.Dispose();
             }
