@@ -158,11 +158,18 @@ namespace WindLDR.UserControls {
             get => this.internalTabStrip;
 
             set {
-                this.internalTabStrip = value;
                 if (value is null) {
                     this.RemoveTagGenerator();
+                    if (this.internalTabStrip != null) {
+                        this.internalTabStrip.SelectedTabChanging -= this.TabStrip_SelectedTabChanging;
+                        this.internalTabStrip.MeasureTabItem -= this.internalTabStrip_MeasureTabItem;
+                    }
+
+                    this.internalTabStrip = value;
                     return;
                 }
+
+                this.internalTabStrip = value;
 
                 // The generator tab and event handlers are only attached at run time.
                 if (!this.DesignMode) {
@@ -203,8 +210,10 @@ namespace WindLDR.UserControls {
                 if (this.tabGeneratorItem != null) {
                     this.tabGeneratorItem.Image = this.newTabImage;
                     // The tab width is taken from the image size at the moment it is assigned.
-                    this.newTabSize = this.newTabImage.Size;
-                    this.newTabSize.Width += 8;
+                    this.newTabSize = this.newTabImage?.Size ?? System.Drawing.Size.Empty;
+                    if (this.newTabImage != null) {
+                        this.newTabSize.Width += 8;
+                    }
                 }
             }
         }
@@ -244,9 +253,9 @@ namespace WindLDR.UserControls {
 
             switch (navigateDirection) {
                 case NavigateDirection.Forward:
-                    // Count - 2 is the last document tab, on the assumption that the "+" tab is
-                    // last. With three documents plus "+", forward from index 2 wraps to 0.
-                    if (this.internalTabStrip.SelectedTabIndex == this.internalTabStrip.Tabs.Count - 2) {
+                    // LastDocumentTabIndex skips the "+" tab, kept last, when it is present.
+                    // With three documents plus "+", forward from index 2 wraps to 0.
+                    if (this.internalTabStrip.SelectedTabIndex == this.LastDocumentTabIndex) {
                         this.internalTabStrip.SelectedTabIndex = 0;
                     }
                     else {
@@ -257,7 +266,7 @@ namespace WindLDR.UserControls {
                     return true;
                 case NavigateDirection.Backward:
                     if (this.internalTabStrip.SelectedTabIndex == 0) {
-                        this.internalTabStrip.SelectedTabIndex = this.internalTabStrip.Tabs.Count - 2;
+                        this.internalTabStrip.SelectedTabIndex = this.LastDocumentTabIndex;
                     }
                     else {
                         this.internalTabStrip.SelectedTabIndex -= 1;
@@ -270,6 +279,8 @@ namespace WindLDR.UserControls {
         }
 
         private bool IsKeyPressed(Keys keyData, Keys requiredKey) => (keyData & requiredKey) == requiredKey;
+
+        private int LastDocumentTabIndex => this.internalTabStrip.Tabs.Count - (this.IsTabGenVisible ? 2 : 1);
 
         /// <summary>
         /// Rearrange TabItems of DevComponents.DotNetBar.TabStrip for MDI form operation, calling after MDI parent form register or
