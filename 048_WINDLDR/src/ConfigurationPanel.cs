@@ -96,7 +96,7 @@ namespace WINDLDR
 		protected override void Dispose(bool disposing)
 		{
 			//子の解放処理
-			foreach (Control c in this.Controls)
+			foreach (Control c in new System.Collections.ArrayList(this.Controls))
 			{
 				//子がModulePanelだったら処理を行う
 				if(c is ModulePanel)
@@ -119,9 +119,19 @@ namespace WINDLDR
 				}
 				//子の解除
 				this.Controls.Remove(c);
+				if (disposing)
+				{
+					c.Dispose();
+				}
 			}
 			//親のコントロールをクリアする
 			this.Controls.Clear();
+
+			if (disposing)
+			{
+				myDragPanelPicBox.Dispose();
+				myDragPanelImg.Dispose();
+			}
 
 			base.Dispose(disposing);
 		}
@@ -333,10 +343,10 @@ namespace WINDLDR
 		   //読み出しエラーが出ないようにする
 		   if(myColumnIndex >= GetModuleNum())
 		   {
-			   // An index past the end is pulled back to the count minus two, and then to 0 if
+			   // An index past the end is pulled back to the count minus one, and then to 0 if
 			   // that drops to -1 or below. For example, 5 modules with a stored index of 5 give
-			   // 3, and 0 or 1 module gives 0. The stored selection itself is overwritten.
-			   myColumnIndex=GetModuleNum()-2;
+			   // 4, and 0 or 1 module gives 0. The stored selection itself is overwritten.
+			   myColumnIndex=GetModuleNum()-1;
 			   if(myColumnIndex <= ConfigurationPanel.NON_SELECT_INDEX)
 			   {
 					myColumnIndex=0;
@@ -378,8 +388,10 @@ namespace WINDLDR
 				if (height > 0)
 				{
 					//リサイズされた背景画像を作成する
+					Image oldBackImg = modulePanel.BackgroundImage;
                     Image newBackImg = new Bitmap(modulePanel.BackgroundImage, new Size(modulePanel.Width - selectLength, height - selectLength));
 					modulePanel.BackgroundImage = newBackImg;
+					oldBackImg.Dispose();
 
 					//画像の位置をずらす値を設定する
 					modulePanel.Padding = imagePadding;
@@ -666,7 +678,7 @@ namespace WINDLDR
 			Point clientMousePoint = host.PointToClient(mousePosition);
 
 			//パネルにマウスポインタが存在しないならば
-			if (!this.ClientRectangle.Contains(clientMousePoint))
+			if (!this.ClientRectangle.Contains(this.PointToClient(mousePosition)))
 			{
 				return 0;
 			}
@@ -982,7 +994,10 @@ namespace WINDLDR
 		private void RemoveDragModule()
 		{
 			//ピクチャボックスから背景画像を削除する
-			myDragPanelPicBox.BackgroundImage.Dispose();
+			if (myDragPanelPicBox.BackgroundImage != null)
+			{
+				myDragPanelPicBox.BackgroundImage.Dispose();
+			}
 			// This disposes only the copy made in DispInitDragModule; the module's own background
 			// image stays in use.
 			myDragPanelPicBox.BackgroundImage = null;
