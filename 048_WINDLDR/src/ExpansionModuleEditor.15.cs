@@ -187,6 +187,7 @@ namespace WINDLDR
                                 if (row == 0)
                                 {
                                     item.Text = GetPIDInputRange(pidData.Block4);
+                                    ch0InputSignalType = inputSignalType;
                                 }
                                 else
                                 {
@@ -712,16 +713,19 @@ namespace WINDLDR
             SetDoubleBuffered(container);
         }
 
+        private int ch0InputSignalType;
+
         /// <summary>
         /// The monitor helpers read live values from block0: CH0's PV, MV and SP sit at 1, 2 and 4,
-        /// and CH1's at 11, 12 and 13. PV and SP are scaled by whatever inputSignalType holds at
-        /// the time of the call. After ShowPIDModuleData has run, that is CH1's input type.
+        /// and CH1's at 11, 12 and 13. CH0's PV and SP are scaled by CH0's input type recorded
+        /// in ShowPIDModuleData, CH1's by inputSignalType, which holds CH1's input type after
+        /// ShowPIDModuleData has run.
         /// </summary>
         private string GetMonitorProcessVariableForCH0(short[] block0)
         {
             double data = block0[1];
 
-            if (IsInputWithDecimal(inputSignalType))
+            if (IsInputWithDecimal(ch0InputSignalType))
             {
                 data *= 0.1;
             }
@@ -773,7 +777,7 @@ namespace WINDLDR
         {
             double data = block0[4];
 
-            if (IsInputWithDecimal(inputSignalType))
+            if (IsInputWithDecimal(ch0InputSignalType))
             {
                 data *= 0.1;
             }
