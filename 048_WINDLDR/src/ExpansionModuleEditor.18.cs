@@ -512,20 +512,20 @@ namespace WINDLDR
                 fc6aExpansionModulesInfo.GetCPUModuleIndex() + 1) : //find the start address for all DI/O after CPU 
                  0; //all modules are DIO or SR in other line
 
-            // Adds up the raw input counts of the modules before this one on the same line. The
+            // Adds up the input counts, rounded to 8-point blocks, of the modules before this one on the same line. The
             // module itself is not included, so the first module gets the line's base address.
             for (int index = startingIndex; index < indexInList; ++index)
             {
-                inputCount += GetNumberOfInputs(fc6AExpansionModuleList[index].FC6AExpansionModuleType);
+                inputCount += AdjustDeviceCount(fc6AExpansionModuleList[index].FC6AExpansionModuleType, GetNumberOfInputs(fc6AExpansionModuleList[index].FC6AExpansionModuleType));
             }
 
             for (int index = startingIndex; index < indexInList; ++index)
             {
-                outputCount += GetNumberOfOutputs(fc6AExpansionModuleList[index].FC6AExpansionModuleType);
+                outputCount += AdjustDeviceCount(fc6AExpansionModuleList[index].FC6AExpansionModuleType, GetNumberOfOutputs(fc6AExpansionModuleList[index].FC6AExpansionModuleType));
             }
 
             // Uses an input address if this module has any inputs. Otherwise it uses an output
-            // address, built from the summed outputs of the modules before it.
+            // address, built from the summed, block-rounded outputs of the modules before it.
             if (GetNumberOfInputs(fc6AExpansionModuleList[indexInList].FC6AExpansionModuleType) > 0)
             {
                 return GlobalFunctions.ConvertStringIntoAllocationNumberFormat("I" +
