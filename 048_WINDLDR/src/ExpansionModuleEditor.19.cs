@@ -652,11 +652,11 @@ namespace WINDLDR
         private void OpenAnalogModuleDialog(int nodeNumber, int slotNo, string analogModuleType,
                                             ref bool isAnalogModuleConfigured)
         {
-            {
-                var dialog = new WindLDR.DialogManager.FC6AAnalogModuleConfigurationDialog(ladder, analogModuleType,
+            using (var dialog = new WindLDR.DialogManager.FC6AAnalogModuleConfigurationDialog(ladder, analogModuleType,
                                                                                   slotNo,
                                                                                   MainController.mainForm.TagManager,
-                                                                                  isAnalogModuleConfigured, nodeNumber);
+                                                                                  isAnalogModuleConfigured, nodeNumber))
+            {
                 // Any result other than OK, including closing the window, leaves the configured
                 // flag untouched.
                 if (DialogResult.OK != dialog.ShowDialog(this))
