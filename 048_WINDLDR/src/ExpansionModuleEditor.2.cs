@@ -307,9 +307,9 @@ namespace WINDLDR
         /// <param name="e"></param>
         protected void configurationPanel_DragEnter(object sender, DragEventArgs e)
         {
-            // The drag data is assumed to hold a tree Node; it is cast without a check.
+            // Drag data that does not hold a tree Node is refused.
             Node node = (Node)e.Data.GetData(typeof(Node));
-            if (IsDropModule((Panel)sender, Cursor.Position, node.Name))
+            if (node != null && IsDropModule((Panel)sender, Cursor.Position, node.Name))
             {
                 e.Effect = DragDropEffects.Copy;
 
@@ -878,6 +878,11 @@ namespace WINDLDR
             if (sender is ConfigurationPanel)
             {
                 Node node = ((Node)e.Data.GetData(typeof(Node)));
+                if (node == null)
+                {
+                    e.Effect = DragDropEffects.None;
+                    return;
+                }
                 if (IsDropModule((Panel)sender, Cursor.Position, node.Name) == true)
                 {
                     e.Effect = DragDropEffects.Copy;
