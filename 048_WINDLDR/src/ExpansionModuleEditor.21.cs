@@ -468,7 +468,7 @@ namespace WINDLDR
                                         int count = 0;
                                         if (expansionRackIndex == 0)
                                         {
-                                            for (int j = 0; j < slotInfoFromPLC[expansionRackIndex].Count; j++)
+                                            for (int j = 0; expansionRackIndex < slotInfoFromPLC.Count && j < slotInfoFromPLC[expansionRackIndex].Count; j++)
                                             {
                                                 FC6AExpansionModuleType type = (FC6AExpansionModuleType)slotInfoFromPLC[expansionRackIndex][j].SecondByte;
                                                 if (FC6AExpansionModulesInfo.IsAnalogIOModule(type)
