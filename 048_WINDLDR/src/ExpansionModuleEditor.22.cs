@@ -538,6 +538,10 @@ namespace WINDLDR
             else
             { // Module
                 baseLineIndex = ConversionFromRowNumToModuleLine(_mlp_selectRow);
+                if (baseLineIndex == NON_SELECTED)
+                {
+                    return;
+                }
                 // Selected Index Of Module
                 int selectedIndex = configurationPanel[baseLineIndex].GetModuleSelectIndex();
                 // A module paste needs a selected module position and no selected cartridge slot.
