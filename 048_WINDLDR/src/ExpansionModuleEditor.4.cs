@@ -48,6 +48,7 @@ namespace WINDLDR
             		byte[] t = new byte[rowSmallHeight];
             		if (0 == communicationManager.ReadPLCOperatingStatusWrapper(ref t))
             		{
+                		if (connection != null) connection.Close();
                 		return;
 		            }
 
