@@ -28,6 +28,8 @@ namespace WINDLDR
 {
     public partial class ExpansionModuleEditor : CommonClasses.LDRDocument
     {
+        private Bitmap scaledModuleImageForDisplay;
+
         private void advTree1_NodeMouseDown(object sender, DevComponents.AdvTree.TreeNodeMouseEventArgs e)
         {
             if (e.Node == null)
@@ -52,6 +54,11 @@ namespace WINDLDR
             // The image is cleared first, so that a module without a picture shows an empty box
             // rather than the previously selected module's picture.
             this.pictureBox1.Image = null;
+            if (scaledModuleImageForDisplay != null)
+            {
+                scaledModuleImageForDisplay.Dispose();
+                scaledModuleImageForDisplay = null;
+            }
             Image moduleImage = null;
             // Cartridges take their picture from a separate lookup; every other module kind uses
             // the module lookup.
@@ -76,7 +83,8 @@ namespace WINDLDR
                 // Ratio less than 1 means, size of the image is larger than the pictureBox1
                 if (ratio < 1)
                 {
-                    this.pictureBox1.Image = new Bitmap(moduleImage, (int)(moduleImage.Width * ratio), (int)(moduleImage.Height * ratio));
+                    scaledModuleImageForDisplay = new Bitmap(moduleImage, (int)(moduleImage.Width * ratio), (int)(moduleImage.Height * ratio));
+                    this.pictureBox1.Image = scaledModuleImageForDisplay;
                 }
                 else
                 {
@@ -88,11 +96,11 @@ namespace WINDLDR
 
         private void advTree1_QueryContinueDrag(object sender, QueryContinueDragEventArgs e)
         {
-            // When cancelDragging is set, the current query answers Continue. The flag is reset
+            // When cancelDragging is set, the current query answers Cancel. The flag is reset
             // after every query, so it affects that one query only.
             if (cancelDragging)
             {
-                e.Action = DragAction.Continue;
+                e.Action = DragAction.Cancel;
             }
 
             cancelDragging = false;
@@ -608,6 +616,7 @@ namespace WINDLDR
             {
                 style.SizeType = SizeType.AutoSize;
             }
+            _multipleLinesPanel.Paint -= new PaintEventHandler(multipleLinesPanel_Paint);
             _multipleLinesPanel.Paint += new PaintEventHandler(multipleLinesPanel_Paint);
 
             panelEx4.Controls.Add(_multipleLinesPanel);
