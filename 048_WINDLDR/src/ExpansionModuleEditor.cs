@@ -316,7 +316,7 @@ namespace WINDLDR
         {
             // Copy lets the drop through to DragDrop. None refuses it, so DragDrop is not raised
             // for this panel.
-            if (IsDropModule((Panel)sender, System.Windows.Forms.Cursor.Position, ((Node)e.Data.GetData(typeof(Node))).Name))
+            if (e.Data.GetDataPresent(typeof(Node)) && IsDropModule((Panel)sender, System.Windows.Forms.Cursor.Position, ((Node)e.Data.GetData(typeof(Node))).Name))
             {
                 e.Effect = DragDropEffects.Copy;
             }
@@ -500,7 +500,7 @@ namespace WINDLDR
         {
             // Only cartridges get the highlight. DragLeave resets the border type, but not its
             // width or colour.
-            if (FC6AExpansionModulesInfo.IsCartridge(((Node)e.Data.GetData(typeof(Node))).Name))
+            if (e.Data.GetDataPresent(typeof(Node)) && FC6AExpansionModulesInfo.IsCartridge(((Node)e.Data.GetData(typeof(Node))).Name))
             {
                 // The highlight border scales with the editor zoom. At zoom 2.0 the width is 6. At
                 // zoom 0.3 it is 0.9, which truncates to 0 and is raised to 1 so the border stays
@@ -624,6 +624,7 @@ namespace WINDLDR
 
                             FC6AAnalogCartridgeConfigurationDialog dlg = new FC6AAnalogCartridgeConfigurationDialog(ladder, expansionModule.FC6AExpansionModuleType, selectedSlot, tinArr);
                             DialogResult dr = dlg.ShowDialog(this);
+                            dlg.Dispose();
 
                             if (dr == DialogResult.OK)
                             {
