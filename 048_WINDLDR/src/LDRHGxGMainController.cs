@@ -436,11 +436,17 @@ namespace WINDLDR
             {
                 return false;
             }
+            IProgramEditor previousProgram = GetMainProgram();
             this.SetMainProgram(ladder);
             if (new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(ladder, symbolTable_SourceCode))
             {
                 OnNewProgram(false, ladder, String.Empty);
                 fileOpenedSuccessfully = true;
+            }
+            else
+            {
+                this.SetMainProgram(previousProgram);
+                return false;
             }
             // Uploaded code always opens as a new file; otherwise the flag set by the reader is
             // kept.
