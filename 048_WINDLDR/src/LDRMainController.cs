@@ -726,8 +726,8 @@ namespace WINDLDR
                                             keepLoop = false;
                                             // The undo/redo lists are cleared and the project is
                                             // marked as no longer new only when the downloader
-                                            // file was written and a backup file name is set.
-                                            if (SaveDownloaderFile(ladderProgram, fileSavePath, convertString) && !string.IsNullOrEmpty(BackupFileName))
+                                            // file was written.
+                                            if (SaveDownloaderFile(ladderProgram, fileSavePath, convertString))
                                             {
                                                 ClearUndoRedoList();
                                                 if (!string.IsNullOrEmpty(BackupFileName))
@@ -1104,7 +1104,7 @@ namespace WINDLDR
             {
                 string htmlRootPath = GlobalFunctions.CustomHTMLRootFolderPath;
 
-                if (Path.GetDirectoryName(ladder.FileName) == Path.GetDirectoryName(htmlRootPath) && !string.IsNullOrEmpty(htmlRootPath))
+                if (!string.IsNullOrEmpty(htmlRootPath) && Path.GetDirectoryName(ladder.FileName) == Path.GetDirectoryName(htmlRootPath))
                 {
                     if (!Directory.Exists(htmlRootPath))
                     {
@@ -1316,7 +1316,10 @@ namespace WINDLDR
                 RefreshPropertySheet(currentElement, symbolTable);
                 RefreshUserDefinedMacroSheetForSelectedUMACROInstruction(currentElement);
             }
-            catch (Exception) { }
+            catch (Exception exception)
+            {
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
+            }
         }
 
         public override void RefreshPropertySheet()
