@@ -578,12 +578,9 @@ namespace WINDLDR
         //==========================================================
         private void backupTimer_Tick(object sender, System.EventArgs e)
         {
-            // Tick runs on the UI thread, and this moves the save onto the thread pool so the
-            // editor is not held while the project is written.
-            Task.Factory.StartNew(() =>
-            {
-                SaveBackupProject();
-            });
+            // Tick runs on the UI thread, and the save runs there too, so the project is not read
+            // while it is being edited.
+            SaveBackupProject();
         }
         //==========================================================
         #endregion
