@@ -453,7 +453,7 @@ namespace WINDLDR
                             tmpData = new byte[(fileHdrData.Length + 8)];
                             tmpData[0] = 0xFF;
                             tmpData[1] = 0xFF;
-                            byte[] tmpStep = BitConverter.GetBytes(fileType);
+                            byte[] tmpStep = BitConverter.GetBytes((ushort)2);
                             tmpStep.CopyTo(tmpData, 2);
                             crcData.CopyTo(tmpData, 4);
                             fileHdrData.CopyTo(tmpData, 8);
