@@ -28,7 +28,7 @@ namespace WINDLDR
             try
             {
                 ILadder mainLadder = mainForm.ScreenManager.GetMainProgram();
-                CommonClasses.LDRDocument activeChildForm = mainForm.FindDocument(mainLadder.ID);
+                CommonClasses.LDRDocument activeChildForm = (mainLadder != null) ? mainForm.FindDocument(mainLadder.ID) : null;
 
                 if (mainLadder != null)
                 {
@@ -77,6 +77,7 @@ namespace WINDLDR
             }
             catch (Exception exc)
             {
+                MessageBox.Show(exc.Message, xmlResourceManager.GetMLString("IDS_ERROR", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
          
             }
         }
@@ -125,6 +126,7 @@ namespace WINDLDR
             }
             catch (Exception exc)
             {
+                MessageBox.Show(exc.Message, xmlResourceManager.GetMLString("IDS_ERROR", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -193,6 +195,10 @@ namespace WINDLDR
                     }
                     catch ( Exception innerExc )
                     {
+                        SetModifiedFlag( -1, true );
+                        mainForm.ProjectWindow.UpdateAllProgramNodes();
+                        ladder.IsCRDataUpdateRequired = true;
+                        MessageBox.Show( innerExc.Message, xmlResourceManager.GetMLString( "IDS_ERROR", "Error" ), MessageBoxButtons.OK, MessageBoxIcon.Error );
                     }
                 }
             }
@@ -228,8 +234,10 @@ namespace WINDLDR
                     if (ladder.RemoveAllSubroutines())
                     {
                         mainForm.ScreenManager.DeleteAllSubroutineView();
-                        // If the folder does not exist, GetFiles throws and the outer catch logs
-                        // it. The modified flag is then not set.
+                        SetModifiedFlag(-1, true);
+                        mainForm.ProjectWindow.UpdateAllProgramNodes();
+                        // If the folder does not exist, GetFiles throws and the outer catch reports
+                        // it. The modified flag and tree are already updated by then.
                         foreach (FileInfo file in directory.GetFiles())
                         {
                             file.Delete();
@@ -244,6 +252,7 @@ namespace WINDLDR
             catch (Exception exc)
             {
                 Console.WriteLine("Problem while deleting all subroutines.");
+                MessageBox.Show(exc.Message, xmlResourceManager.GetMLString("IDS_ERROR", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -427,9 +436,12 @@ namespace WINDLDR
             string password;
             int oldUserDifinedMacroNo;
 
-            sender.GetArgumentData(selectionInternalMacroNo, out oldUserDifinedMacroNo, 
+            if (!sender.GetArgumentData(selectionInternalMacroNo, out oldUserDifinedMacroNo, 
                 out userDefinedMacroName, out isProtected, out password,
-                out argumentNum, out argDeviceType);
+                out argumentNum, out argDeviceType))
+            {
+                return;
+            }
 
             int newUserDifinedMacroNoE = UserDefineMacro.ConvertToExternalNo(oldUserDifinedMacroNo);
             int newInternalMacroNoE = UserDefineMacro.ConvertToExternalNo(selectionInternalMacroNo);
@@ -483,7 +495,8 @@ namespace WINDLDR
             // This must run after ArgumentDeviceType is stored, because it compares each call's
             // operand count with udm.ArgumentNum.
             UpdateTabPageForUmacro(selectionInternalMacroNo);
-            mainForm.GetActiveDocument().Invalidate();
+            if (mainForm.GetActiveDocument() != null)
+                mainForm.GetActiveDocument().Invalidate();
             RefreshPropertySheet();
 
             ladder.IsCRDataUpdateRequired = true;
