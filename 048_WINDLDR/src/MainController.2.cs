@@ -420,20 +420,20 @@ namespace WINDLDR
                     {
 
                         // When the fixed column setting has changed, the undo and redo stacks are
-                        // replaced with empty ones and the pivot point is reset. Then the flag is
-                        // cleared.
+                        // replaced with empty ones and the pivot point is reset. The flag is
+                        // cleared after the loop.
                         if (ladder.As<WindLDR.DataClasses.Program>().IsFixNoOfColsCheckChanged)
                         {
                             MainController.mainForm.ScreenManager.RemoveUndoAndRedoStack(program.ID);
                             MainController.mainForm.ScreenManager.CreateNewUndoAndRedoStack(program.ID);
                             MainController.mainForm.EnableDisableUndoRedoToolstripButtons();
                             MainController.mainForm.ScreenManager.UpdatePivotPoint(program.ID, program.GetCurrentStartPostion());
-                            ladder.As<WindLDR.DataClasses.Program>().IsFixNoOfColsCheckChanged = false;
                         }
                         MainController.mainForm.UpdateLadderPreferencesOnMainForm();
                                                 MainController.mainForm.ScreenManager.ChangeSelectionArea(program.ID, CoordinatesConverstion.GetScreenPointFromLogicalPoint(program.GetRung(program.CurrentRungIndex), program.GetCurrentStartPostion(), program.ID), 1000, -1);
                         MainController.mainForm.ToolBarService.ApplyModifiedWindLDROptions();                     
                     }
+                    ladder.As<WindLDR.DataClasses.Program>().IsFixNoOfColsCheckChanged = false;
 
                     if (WindLDROptionsData.Instance.IsAutoSaveSettingsChanged)
                     {
@@ -592,8 +592,11 @@ namespace WINDLDR
             }
             catch
             {
-                // Any other failure is only written to the console, and no message is shown.
+                // Any other failure is written to the console, the upload flag is cleared and a
+                // message is shown.
                 Console.WriteLine("Upload Program Failed");
+                isUploadedCodeFile = false;
+                MessageBox.Show(xmlResourceManager.GetMLString("UNKNOWN_ERROR_0"), XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }

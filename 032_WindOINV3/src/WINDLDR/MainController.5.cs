@@ -159,7 +159,6 @@ namespace WINDLDR
                                 mainForm.EnableDisableUndoRedoToolstripButtons();
                             }
                             mainForm.ScreenManager.UpdatePivotPoint(program.ID, program.GetCurrentStartPostion());
-                            ((WindLDR.DataClasses.Program)iLadder).IsFixNoOfColsCheckChanged = false;
                         }
                         if (!WindOINV3.WNVManager.Default.IsWNV4)
                         {
@@ -172,6 +171,7 @@ namespace WINDLDR
                         // This runs once for each program in the loop, not once overall.
                         mainForm.ToolBarService.ApplyModifiedWindLDROptions();
                     }
+                    ((WindLDR.DataClasses.Program)iLadder).IsFixNoOfColsCheckChanged = false;
 
                     if (WindOINV3.WNVManager.Default.IsWNV4 && WindOINV3.CDC.WindOINV4OptionsCDC.Instance.IsAutoSaveSettingsChanged)
                     {
@@ -1167,8 +1167,11 @@ namespace WINDLDR
             }
             catch
             {
-                // Any other failure is only written to the console, and no message is shown.
+                // Any other failure is written to the console, the upload flag is cleared and a
+                // message is shown.
                 Console.WriteLine("Upload Program Failed");
+                isUploadedCodeFile = false;
+                MessageBox.Show(xmlResourceManager.GetMLString("UNKNOWN_ERROR_0"), XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }
