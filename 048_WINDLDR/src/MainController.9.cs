@@ -458,11 +458,13 @@ namespace WINDLDR
             if (GlobalObjects.CommSettings.SelectedConnectionType == ConnectionType.Ethernet &&
                 !GlobalObjects.CommSettings.EthernetComm.AlwaysUseSelectedIP)
             {
-                Form form = new IPAddressSettings(true);
-                form.StartPosition = FormStartPosition.CenterScreen;
-                if (form.ShowDialog() == DialogResult.Cancel)
+                using (Form form = new IPAddressSettings(true))
                 {
-                    return false;
+                    form.StartPosition = FormStartPosition.CenterScreen;
+                    if (form.ShowDialog() == DialogResult.Cancel)
+                    {
+                        return false;
+                    }
                 }
             }
             IConnectionManager connectionManager = new ConnectionManager();
