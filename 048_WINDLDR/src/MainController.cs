@@ -96,7 +96,7 @@ namespace WINDLDR
                     {
                         mainForm.ScreenManager.ChangeSelectionArea(((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID, new Point(0, 0), (int)GenDataTypes.COMMENT, (int)SelectionType.CommentModeSelectAll);
                     }
-                    mainForm.GetActiveDocument().Invalidate();
+                    mainForm.GetActiveDocument()?.Invalidate();
                     break;
 
                 case 2017:
@@ -509,6 +509,8 @@ namespace WINDLDR
                         if (!MakeConnectionWithPLC(true))
                         {
                             mainForm.EditorMode = EnumEditorMode.Edit;
+                            EnableBackupTimer(true);
+                            NotifyMonitoringSimulationToWCF(false);
                             mainForm.SetSimulationMonitoringButtonState();
                             return 0;
                         }
