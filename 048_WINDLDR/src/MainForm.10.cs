@@ -85,7 +85,7 @@ namespace WINDLDR
                     // the state the user asked for.
                     ButtonStartMonitorMain.Checked = !ButtonStartMonitorMain.Checked;
                     MainController.Instance.ExcuteFileMenuCommand((int)MonitorMenuCommands.START_MONITOR);
-                    ((LadderEditorPage)GetActiveDocument()).Invalidate();
+                    GetActiveDocument()?.Invalidate();
                 }
             }
             catch
@@ -559,7 +559,7 @@ namespace WINDLDR
         private void JumptoBookmark_OnClick(object sender, EventArgs e)
         {
             //jump to bookmark
-            if (mainForm.GetActiveDocument() != null)
+            if (mainForm.GetActiveDocument() is LadderEditorPage)
             {
                 // The index comes from the Tag the same way as when setting a bookmark.
                 uint index = ushort.Parse(GlobalFunctions.GetTextPart((((ButtonItem)(sender)).Tag).ToString(), TextPart.DATA_TEXT));
