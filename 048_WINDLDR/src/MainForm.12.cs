@@ -375,6 +375,8 @@ namespace WINDLDR
             {
                 ShowHideDockContainer(Toolbars.TagCommentEditor, true);
 
+                TCEVisibleStateBeforeSimulationMonitoring = false;
+
                 if (docSelected != null)
                 {
                     docSelected.Selected = true;
