@@ -195,6 +195,7 @@ namespace WINDLDR
                     btnSaveAs.Enabled = false;
                     btnSave.Enabled = true;
                     btnClose.Enabled = true;
+                    btnExit.Enabled = true;
                     btnProperty.Enabled = true;
                     btnPrint.Enabled = true;
                     btnPrintSettings.Enabled = true;
