@@ -344,8 +344,10 @@ namespace WINDLDR
                 ((DevComponents.DotNetBar.BaseItem)ButtonIncrementalPaste).Visible = true;
                 // The ladder branch puts back the Paste and Incremental Paste sub-items that the
                 // FBD branch clears from ButtonPasteMain, after first making both visible again.
-                ButtonPasteMain.SubItems.Add(((DevComponents.DotNetBar.BaseItem)ButtonPaste));
-                ButtonPasteMain.SubItems.Add(((DevComponents.DotNetBar.BaseItem)ButtonIncrementalPaste));
+                if (!ButtonPasteMain.SubItems.Contains(((DevComponents.DotNetBar.BaseItem)ButtonPaste)))
+                    ButtonPasteMain.SubItems.Add(((DevComponents.DotNetBar.BaseItem)ButtonPaste));
+                if (!ButtonPasteMain.SubItems.Contains(((DevComponents.DotNetBar.BaseItem)ButtonIncrementalPaste)))
+                    ButtonPasteMain.SubItems.Add(((DevComponents.DotNetBar.BaseItem)ButtonIncrementalPaste));
             }
 
             #endregion
@@ -451,7 +453,7 @@ namespace WINDLDR
 
             ButtonBasicInstructions.Tag = "TTP=TT_139;TXT=BASIC_0;";
 
-            ButtonAdvancedInstructions.Tag = "TTP=TT_140;TXT=ADVANCED_0;";
+            ButtonAdvancedInstructions.Tag = "TTP=TT_140;TXT=FBD_ADVANCED_0;";
 
             ButtonDrawLine.Tag = "TTP=TT_141;TXT=DRAW_LINE_0;";
             // The same order as the select buttons: plain Tag first, then the Tooltip part, then
