@@ -681,6 +681,7 @@ namespace WINDLDR
                     HG_FAS.DataMembersToFAS();
                 }
 
+                bacnetIPSettingDialog.Dispose();
                 return retnum;
             }
             catch (Exception e)
@@ -723,6 +724,7 @@ namespace WINDLDR
                 frm.StartPosition = FormStartPosition.CenterScreen;
                 // The dialog result is not inspected, so OK and Cancel both return Success.
                 frm.ShowDialog(new WindowWrapper(owner));
+                frm.Dispose();
                 return retnum;
             }
             catch (Exception e)
