@@ -624,12 +624,13 @@ namespace WINDLDR
             {
                 return;
             }
+            bool isAssociationMode = mainForm.EditorMode == EnumEditorMode.ASSOCIATIONSIMUALTION;
             try
             {
                 StopAssociationTimer();
                 // The simulation command is only re-issued in association mode; other simulation
                 // modes are left running.
-                if (mainForm.EditorMode == EnumEditorMode.ASSOCIATIONSIMUALTION)
+                if (isAssociationMode)
                 {
                     MainController.Instance.ExcuteFileMenuCommand((int)WindLDRMenu_Commands.CMD_SIMULATED);
                 }
@@ -640,7 +641,11 @@ namespace WINDLDR
             }
             finally
             {
-                GlobalFunctions.IsSimulationRunning = false;
+                if (isAssociationMode)
+                {
+                    GlobalFunctions.IsSimulationRunning = false;
+                }
+                GlobalFunctions.IsAssociationSimulation = false;
                 SimulatorCommunicator.Instance.CloseClientProxy();
             }
         }
