@@ -172,8 +172,8 @@ namespace WINDLDR
             windLDRIniFile.WriteValue("Monitor", "PIDDMonitorSTDeadBandColor", Convert.ToString(pidmonitorsettingsPreferencesdata.PIDDMonitorDeadBandAreaColor.ToArgb()));
 
             WritePIDDMonitorSettingGridValuesToINI(pidmonitorsettingsPreferencesdata);
-            windLDRIniFile.WriteValue("Monitor", "PIDMonitorNumberOfPlot", pidmonitorsettingsPreferencesdata.PIDDMonitorNumberOfPlot.ToString());
-            windLDRIniFile.WriteValue("Monitor", "PIDMonitorInterval", pidmonitorsettingsPreferencesdata.PIDDMonitorInterval.ToString());
+            windLDRIniFile.WriteValue("Monitor", "PIDDMonitorNumberOfPlot", pidmonitorsettingsPreferencesdata.PIDDMonitorNumberOfPlot.ToString());
+            windLDRIniFile.WriteValue("Monitor", "PIDDMonitorInterval", pidmonitorsettingsPreferencesdata.PIDDMonitorInterval.ToString());
         }
 
         /// <summary>
