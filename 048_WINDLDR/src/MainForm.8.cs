@@ -428,6 +428,7 @@ namespace WINDLDR
                 System.Windows.Forms.MessageBox.Show(string.Format(XMLResourceManager.Default.GetMLString("ERROR_MSG_FILE_IS_NOT_FOUND_0", "{0} is corrupted or does not exist. Please contact to TALVINIA for support."), GlobalFunctions.CurrentWindLDRAppliInfoFileName), messageBoxTitle,
                                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Application.Exit();
+                return;
             }
             // Only FT1A PLCs keep their program type. All others are set to ladder.
             if (!GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
