@@ -243,11 +243,12 @@ namespace WINDLDR
                 // border.
                 RectangleF commentRectangle2 = new RectangleF(left + InputType0_10V
                                                         , top + InputType0_10V + (currentPrintY++ * stringInfo.Height)
-                                                        , (completePageArea.Width - 160)
+                                                        , (completePageArea.Width - 240)
                                                         , 180);
                 stringInfo = graphicsOject.MeasureString(strToPrint, coverPageFont);
                 graphicsOject.DrawString(strToPrint, coverPageFont, Brushes.Black, commentRectangle2);
             }
+            coverPageFont.Dispose();
         }
 
         /// <summary>
@@ -292,6 +293,7 @@ namespace WINDLDR
                     var xpos = (int)(completePageArea.Width - titleSize.Width) / 2;
                     var ypos = (int)(actualMargins.Top + statusCounter * titleSize.Height);
                     graphicsOject.DrawString(strTitle, titleFont, Brushes.Black, xpos, ypos);
+                    titleFont.Dispose();
 
                     // One row for the title and one blank row, so items start at row 3.
                     statusCounter += 2;
@@ -335,6 +337,10 @@ namespace WINDLDR
                 // The page is still emitted.
                 MessageBox.Show(exception.Message, XMLResourceManager.Default.GetMLString("IDS_WINDLDR"),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                faultFont.Dispose();
             }
         }
         /// <summary>
@@ -385,6 +391,7 @@ namespace WINDLDR
                     var xpos = (int)(completePageArea.Width - titleSize.Width) / 2;
                     var ypos = (int)(actualMargins.Top + statusCounter * titleSize.Height);
                     graphicsOject.DrawString(strTitle, titleFont, Brushes.Black, xpos, ypos);
+                    titleFont.Dispose();
 
                     statusCounter += 2;
                 }
@@ -532,6 +539,10 @@ namespace WINDLDR
                 MessageBox.Show(exception.Message, XMLResourceManager.Default.GetMLString("IDS_WINDLDR"),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            finally
+            {
+                crossReferenceFont.Dispose();
+            }
         }
 
         /// <summary>
@@ -576,6 +587,7 @@ namespace WINDLDR
                     var xpos = (int)(completePageArea.Width - titleSize.Width) / 2;
                     var ypos = (int)(actualMargins.Top + titleSize.Height);
                     graphicsOject.DrawString(strTitle, titleFont, Brushes.Black, xpos, ypos);
+                    titleFont.Dispose();
 
                     // The title takes three title-height rows, matching the three reserved in the
                     // index offsets below.
@@ -649,6 +661,10 @@ namespace WINDLDR
                 MessageBox.Show(exception.Message, XMLResourceManager.Default.GetMLString("IDS_WINDLDR"),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            finally
+            {
+                crossReferenceFont.Dispose();
+            }
         }
         /// <summary>
         /// Prints the Extended data registers content of the report
@@ -691,6 +707,7 @@ namespace WINDLDR
                     var xpos = (int)(completePageArea.Width - titleSize.Width) / 2;
                     var ypos = (int)(actualMargins.Top + statusCounter * titleSize.Height);
                     graphicsOject.DrawString(strTitle, titleFont, Brushes.Black, xpos, ypos);
+                    titleFont.Dispose();
 
                     statusCounter = statusCounter + 2;
                 }
@@ -766,6 +783,10 @@ namespace WINDLDR
             {
                 MessageBox.Show(exception.Message, XMLResourceManager.Default.GetMLString("IDS_WINDLDR"),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                pgmFont.Dispose();
             }
         }
 
