@@ -120,6 +120,7 @@ namespace WINDLDR
                     Image showImageView = ResizeImage(image, (figure_width + headerTopPad) / 3 - 10, figure_height - headerHeight - 20);
 
                     graphicsOject.DrawImage(image, draw_left, draw_top, showImageView.Width, showImageView.Height);
+                    showImageView.Dispose();
                 }
 
                 if (showMouldeType.Equals(AnalogCartridge) || showMouldeType.Equals(CommunicationCartridge) || showMouldeType.Equals(DigitalCartridge))
@@ -310,6 +311,8 @@ namespace WINDLDR
                         draw_left = figure_title_left + headerTopPad;
 
                         graphicsOject.DrawImage(imageWiring, draw_left, draw_top, wiringImage.Width, wiringImage.Height);
+                        if (wiringImage != imageWiring)
+                            wiringImage.Dispose();
 
                     }
                 }
@@ -486,6 +489,8 @@ namespace WINDLDR
                             if (FC6APrint_Counter == sampleArea.PageListNo2)
                                 graphicsOject.DrawRectangle(borderPenWhite, sampleArea.DrawLeft2, sampleArea.DrawTop2, sampleArea.Width2 + 1, sampleArea.Height2 + 1);
                         }
+                        borderPenWhite.Dispose();
+                        showImageView.Dispose();
                     }
                 }
 
@@ -501,6 +506,8 @@ namespace WINDLDR
                 // Moves to the next module for the next page. An exception skips this, so the same
                 // module would be tried again.
                 FC6APrint_Counter++;
+                tableWordFont.Dispose();
+                borderPen.Dispose();
             }
             catch (Exception ex)
             {
@@ -536,6 +543,7 @@ namespace WINDLDR
             Graphics graSrc = Graphics.FromImage(showImageView);
             graSrc.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             graSrc.DrawImage(image, 0, 0, showImageView.Width, showImageView.Height);
+            graSrc.Dispose();
 
             return showImageView;
         }
@@ -815,7 +823,8 @@ namespace WINDLDR
         /// Draws one table cell. The font starts at the cell height in points and drops one point
         /// at a time until the text height fits, then the text is cut from the end with "..." until
         /// the width fits. If the font falls below zero, only an empty box is drawn. If the width
-        /// still fails at size 1 or below, only the border is drawn, with no gray fill.
+        /// still fails at size 1 or below, or with fewer than 3 characters left, only the border
+        /// is drawn, with no gray fill.
         /// </summary>
         private void drawRectString(Graphics g, string str, float x, float y, float width, float height, int addcell, bool headerColor, bool middle = true)
         {
@@ -866,9 +875,11 @@ namespace WINDLDR
                     {
                         textLength--;
 
-                        if (font_size <= 1)
+                        if (font_size <= 1 || textLength < 3)
                         {
                             g.DrawRectangle(pen, x, y, width, height);
+
+                            drawFont.Dispose();
 
                             format.Dispose();
                             pen.Dispose();
@@ -945,6 +956,8 @@ namespace WINDLDR
 
             }
             drawFont.Dispose();
+            format.Dispose();
+            pen.Dispose();
         }
     }
 }
