@@ -248,7 +248,7 @@ namespace WINDLDR
                     selectModuleDescription = xmlResourceManager.GetMLString("FC6A_SIF524_DESCRIPTION");
                     break;
                 case FC6AExpansionModulesInfo.FC6A_SAK64:
-                    selectModuleDescription = xmlResourceManager.GetMLString("FC6A-SAK64_DESCRIPTION");
+                    selectModuleDescription = xmlResourceManager.GetMLString("FC6A_SAK64_DESCRIPTION");
                     break;
             }
 
