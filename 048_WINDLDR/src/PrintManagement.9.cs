@@ -969,6 +969,7 @@ namespace WINDLDR
             // Only page 1 is rendered here, and pageNumber is set only after the call, so
             // PagePrintMethod gets the page number from its argument.
             PagePrintMethod(true, 1, graphics);
+            graphics.Dispose();
             pageNumber = 1;
 
             string filename = bitmapFilename + "_" + pageNumber.ToString() + ".jpeg";

@@ -689,6 +689,7 @@ namespace WINDLDR
               
                CalculateMaxPageToBePrinted(bitmapGraphic);//Done to calculated the number of pages that are going to be printed.
                
+               bitmapGraphic.Dispose();
                bitmap.Dispose();
                LandscapeFlag = false;
               
