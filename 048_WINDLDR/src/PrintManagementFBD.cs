@@ -409,6 +409,7 @@ namespace WINDLDR
                 DrawPagePrintSettings(listOfRectangle);
                 DrawPagePrintSettings(this.listOfPagesToBePrinted);
 
+                gs.Dispose();
                 excelImage.Dispose();
                 resampledImage.Dispose();
 
@@ -549,6 +550,7 @@ namespace WINDLDR
                                 footerRectangle);
                             break;
                     }
+                    fontPrint.Dispose();
                 }
             }
         }
@@ -660,6 +662,7 @@ namespace WINDLDR
         {
             mapPageNumberDrawingItem.Clear();
             mapPageNumberDrawingTextObjectItem.Clear();
+            listOfRectangle.Clear();
             GetScreenRectangleInfo();
 
             currentPage = 1;
