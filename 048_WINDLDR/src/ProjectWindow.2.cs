@@ -122,7 +122,7 @@ namespace WINDLDR
             cartridgeConfiguration.Name = "CartridgesConfiguration";
             cartridgeConfiguration.Image = m_imageList.Images["ExpansionModule"]; ;
             //Restriction/s for latest PLCs
-            if (!PLCTypeDependentFunctionality.Instance.SupportsCartridgeNodeOnProjectWindow())
+            if (PLCTypeDependentFunctionality.Instance.SupportsCartridgeNodeOnProjectWindow())
             {
                 // The node is always added; only whether it gets this context menu depends on the
                 // PLC type.
