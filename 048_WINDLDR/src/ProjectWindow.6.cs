@@ -566,6 +566,7 @@ namespace WINDLDR
                 // add folder icon and right click menu
                 Icon icon = IconReader.GetFolderIcon(IconReader.IconSize.Small, IconReader.FolderType.Closed);
                 dirNode.Image = icon.ToBitmap();
+                icon.Dispose();
                 dirNode.ContextMenu = cmnuCustomHTMLFolders; // set popup menu
                 // The full path is kept in Tag; the folder menu handlers pass it on as the target
                 // of import, rename and new-folder actions.
@@ -585,6 +586,7 @@ namespace WINDLDR
                 // add file icon and right click menu
                 Icon icon = IconReader.GetFileIcon(fileNode.Name, IconReader.IconSize.Small, false);
                 fileNode.Image = icon.ToBitmap();
+                icon.Dispose();
                 fileNode.ContextMenu = cmnuCustomHTMLFiles; // set popup menu
                 // A double click opens the file through the same handler as the View menu item, so
                 // the same editor-mode check applies.
