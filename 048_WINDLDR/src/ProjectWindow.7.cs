@@ -338,8 +338,8 @@ namespace WINDLDR
             newResourceNode.Name = newResourceNode.Text = Path.GetFileName(file);
             newResourceNode.Tag = file;
 
-            Icon icon = IconReader.GetFileIcon(newResourceNode.Name, IconReader.IconSize.Small, false);
-            newResourceNode.Image = icon.ToBitmap();
+            using (Icon icon = IconReader.GetFileIcon(newResourceNode.Name, IconReader.IconSize.Small, false))
+                newResourceNode.Image = icon.ToBitmap();
 
             // Files that come with the editor get their own menu. EnableDisableDeleteAll also
             // ignores them when deciding whether Delete All has anything to delete.
@@ -526,7 +526,7 @@ namespace WINDLDR
             ILadder plc = m_MainForm.ScreenManager.GetMainProgram();
             // This is the inverse of the test in UpdateWebPageEditor that clears the node. Delete
             // All is offered only when the web features that keep the node populated are on.
-            if ((plc.GetPlc().GetFunctionAreaSettings().IsWebPageEditorUsed() && plc.GetPlc().GetFunctionAreaSettings().IsEnableWebServer()) ||
+            if (plc == null || (plc.GetPlc().GetFunctionAreaSettings().IsWebPageEditorUsed() && plc.GetPlc().GetFunctionAreaSettings().IsEnableWebServer()) ||
                 (plc.GetPlc().GetFunctionAreaSettings().IsWebPageEditorUsedCPU() && plc.GetPlc().GetFunctionAreaSettings().IsEnableWebServerCPU()))
             {
                 string pathToDelete = MainController.Instance.GetSavedFolderForPageFile();
