@@ -164,10 +164,14 @@ namespace WINDLDR
                             break;
                         }
                     }
+                    if (column < this.channelSettingGrid.Columns.Count)
+                    {
+                        break;
+                    }
                 }
                 // column stays at 1 when the inner loop broke on an empty file name cell, and
-                // otherwise ends past the column count. rowIndex keeps the row where an empty name
-                // was last found.
+                // otherwise ends past the column count. rowIndex keeps the first row with an empty
+                // name.
                 if (column < this.channelSettingGrid.Columns.Count)
                 {
                     MessageBox.Show(xmlResourceManager.GetMLString("ERR_MSG_FILE_NAME_NOT_CONFIGURED_0",
@@ -268,6 +272,7 @@ namespace WINDLDR
                         }
                     }
                 }
+                folderDlg.Dispose();
             }
         }
 
@@ -424,15 +429,16 @@ namespace WINDLDR
             textValue = ((GridTextBoxXEditControl)sender).EditorValue.ToString();
             byteArray = Encoding.UTF8.GetBytes(textValue);
             // Only text within MAX_SIZE_OF_FILENAME UTF-8 bytes reaches the grid cell and the
-            // channel. Longer text leaves both unchanged. A three-byte character counts as three.
+            // channel. Longer text is first cut back to fit. A three-byte character counts as three.
+            while (byteArray.Length > MAX_SIZE_OF_FILENAME)
+            {
+                textValue = textValue.Remove(textValue.Length - 1, 1);
+                // Get byte array of new string again
+                byteArray = Encoding.UTF8.GetBytes(textValue);
+            }
             if (byteArray.Length <= MAX_SIZE_OF_FILENAME)
             {
-                while (byteArray.Length > MAX_SIZE_OF_FILENAME)
-                {
-                    textValue = textValue.Remove(textValue.Length - 1, 1);
-                    // Get byte array of new string again
-                    byteArray = Encoding.UTF8.GetBytes(textValue);
-                } // Overridden the MaxLength of TextboxEdit on the editor.
+                // Overridden the MaxLength of TextboxEdit on the editor.
 
                 ((GridTextBoxXEditControl)sender).MaxLength = ((TextBoxBase)sender).MaxLength;
                 ((GridRow)this.channelSettingGrid.Rows[selectedRow]).Cells[6].Value = textValue;
