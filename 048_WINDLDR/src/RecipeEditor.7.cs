@@ -13,6 +13,7 @@ namespace WINDLDR
         {
             global::DialogManager.AutoWriteSettingsDialog autoWriteSettings = new global::DialogManager.AutoWriteSettingsDialog(ladder);
             DialogResult dialogResult = autoWriteSettings.ShowDialog();
+            autoWriteSettings.Dispose();
         }
         private void btnDuplicteBlock_Click(object sender, EventArgs e)
         {
