@@ -140,7 +140,7 @@ namespace WINDLDR
       // Action is used directly as the list index, so the item order in cmbActionSetting must
       // match the stored Action values.
       cmbActionSetting.SelectedIndex = currentSelectedReceipe.Action;
-      txtReadTrigger.Text = currentSelectedReceipe.ReadTriggerDevice;
+      txtReadTrigger.Text = tagManager.GetSymbolTable(this.symbolTableID).GetTagName(currentSelectedReceipe.ReadTriggerDevice);
       txtWriteTrigger.Text = tagManager.GetSymbolTable(this.symbolTableID).GetTagName(currentSelectedReceipe.WriteTriggerDevice);
       txtPLCToReceipe.Text = tagManager.GetSymbolTable(this.symbolTableID).GetAllocationNumber(txtReadTrigger.Text);
       // The second argument is true only when the read trigger resolved to an allocation number;
