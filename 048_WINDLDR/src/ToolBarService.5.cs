@@ -82,8 +82,8 @@ namespace WINDLDR
         }
 
         /// <summary>
-        /// Matches each entry's display Text, not its Name, against PLCName, so only entries whose
-        /// shown text equals a PLCName are returned. Old models come after current ones.
+        /// Matches each entry's Name against PLCName, so only entries whose
+        /// Name equals a PLCName are returned. Old models come after current ones.
         /// </summary>
         protected internal List<String> GetPLCListFromPLCSelectionMenu()
         {
@@ -93,10 +93,10 @@ namespace WINDLDR
 
             var itemPLCSelection = this.mainForm.MainStatusBar.Items[PLCSelectionMain];
             // This top-level pass also visits the old-model group and the PLC Selection entry;
-            // they are kept only if their text equals some PLCName.
+            // they are kept only if their name equals some PLCName.
             for (int i = 0; i < itemPLCSelection.SubItems.Count; i++)
             {
-                var plcName = (itemPLCSelection.SubItems[i] as ButtonItem).Text;
+                var plcName = (itemPLCSelection.SubItems[i] as ButtonItem).Name;
                 if (listPLCInfoList.Exists((PLCListPLCInfo item) => { return item.PLCName == plcName; }))
                 {
                     resultList.Add(plcName);
@@ -109,7 +109,7 @@ namespace WINDLDR
                 var obsoleteTypesPLCSelection = itemPLCSelection.SubItems[PLCObsoluteType];
                 for (int j = 0; j < obsoleteTypesPLCSelection.SubItems.Count; j++)
                 {
-                    var plcName = (obsoleteTypesPLCSelection.SubItems[j] as ButtonItem).Text;
+                    var plcName = (obsoleteTypesPLCSelection.SubItems[j] as ButtonItem).Name;
                     if (listPLCInfoList.Exists((PLCListPLCInfo item) => { return item.PLCName == plcName; }))
                     {
                         resultList.Add(plcName);
@@ -145,6 +145,14 @@ namespace WINDLDR
             }
 
             // uncheck, configure, set text and checked the current plc
+            if (selectedPLC == PLCNames.GetDifferentDisplayNames("FT2A Touch"))
+            {
+                selectedPLC = "FT2A Touch";
+            }
+            else if (selectedPLC == PLCNames.GetDifferentDisplayNames("FT1J"))
+            {
+                selectedPLC = "FT1J";
+            }
             SetCheckedForButtonItemPLCType(selectedPLC, false);
             mainForm.MainStatusBar.Items[PLCSelectionMain].Text = GlobalFunctions.CurrentPLC;
             // FT2A Touch and FT1J are shown under another display name. The same mapping is used
@@ -390,8 +398,7 @@ namespace WINDLDR
                     }
 
                     // Each invoker reads its own ini section. A missing section or any exception
-                    // shows the error and asks the application to exit. flag then stays false, so
-                    // this model is skipped while the loop goes on.
+                    // shows the error, asks the application to exit and stops loading the list.
                     try
                     {
                         // Reset for each model so a failed read cannot reuse the previous model's
@@ -408,6 +415,7 @@ namespace WINDLDR
                             else
                             {
                                 ShowErrorMessageForCorruptedAppInfoFile();
+                                return;
                             }
                         }
                         else if (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.NV4)
@@ -419,6 +427,7 @@ namespace WINDLDR
                             else
                             {
                                 ShowErrorMessageForCorruptedAppInfoFile();
+                                return;
                             }
                         }
                         else if (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.FT2J)
@@ -430,6 +439,7 @@ namespace WINDLDR
                             else
                             {
                                 ShowErrorMessageForCorruptedAppInfoFile();
+                                return;
                             }
                         }
                         else if (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.FT1J)
@@ -441,6 +451,7 @@ namespace WINDLDR
                             else
                             {
                                 ShowErrorMessageForCorruptedAppInfoFile();
+                                return;
                             }
                         }
                         else
@@ -452,12 +463,14 @@ namespace WINDLDR
                             else
                             {
                                 ShowErrorMessageForCorruptedAppInfoFile();
+                                return;
                             }
                         }
                     }
                     catch
                     {
                         ShowErrorMessageForCorruptedAppInfoFile();
+                        return;
                     }
 
                     if (flag)
