@@ -23,11 +23,12 @@ namespace WINDLDR
             Assembly _assem = Assembly.GetExecutingAssembly();
 
             // The handler is removed before it is added so that calling this method again to
-            // rebuild the menus leaves exactly one m_ContextMenuStrip_Opened subscription on the
-            // main menu, not one per rebuild.
+            // rebuild the menus leaves exactly one open handler subscription on each menu, not
+            // one per rebuild.
             mainForm.MainContextMenu.PopupOpen -= new DevComponents.DotNetBar.DotNetBarManager.PopupOpenEventHandler(m_ContextMenuStrip_Opened);
             mainForm.MainContextMenu.PopupOpen += new DevComponents.DotNetBar.DotNetBarManager.PopupOpenEventHandler(m_ContextMenuStrip_Opened);
 
+            mainForm.MonitoringContextMenu.PopupOpen -= new DevComponents.DotNetBar.DotNetBarManager.PopupOpenEventHandler(MonitoringContextMenuStrip_Opened);
             mainForm.MonitoringContextMenu.PopupOpen += new DevComponents.DotNetBar.DotNetBarManager.PopupOpenEventHandler(MonitoringContextMenuStrip_Opened);
 
             // Ladder programs get both the main and the monitoring menu built here. Function block
