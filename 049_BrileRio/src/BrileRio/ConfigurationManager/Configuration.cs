@@ -64,9 +64,9 @@ namespace WindOINV3.ConfigurationManager
 
                     IProfile iniProfile = null;
 
-                    // The lookup uses the trimmed name but Add uses the untrimmed one, so " a.ini"
-                    // is found as "a.ini" yet stored with its spaces.
-                    if (!Profiles.TryGetValue(Name.Trim(), out iniProfile))
+                    // The lookup and Add both use the name as given, so the stored key matches the
+                    // one callers index with.
+                    if (!Profiles.TryGetValue(Name, out iniProfile))
                     {
                         iniProfile = new IniFile();
                         Profiles.Add(Name, iniProfile);
@@ -140,8 +140,7 @@ namespace WindOINV3.ConfigurationManager
         }
 
         /// <summary>
-        /// Position in key enumeration order; returns Count - 1 when not found (and -1 only when
-        /// empty), so a miss looks like the last index.
+        /// Position in key enumeration order; returns -1 when not found.
         /// </summary>
         public static int GetIndexOfProfile(string sProfileName)
         {
@@ -155,7 +154,7 @@ namespace WindOINV3.ConfigurationManager
                     return index;
                 }
             }
-            return index;
+            return -1;
         }
 
         public static bool IsProfilePresent(string sProfileName)
