@@ -41,6 +41,8 @@ namespace WindOINV3.ConfigurationManager
             // "BrileRio.ConfigurationDataRepository.app.xml". A null stream comes back when no
             // resource has that exact name.
             string resourceName = "BrileRio.ConfigurationDataRepository." + fileName;
+            if (configurationDataAssembly == null)
+                LoadConfigurationDataAssembly();
             return configurationDataAssembly.GetManifestResourceStream(resourceName);
         }
 
