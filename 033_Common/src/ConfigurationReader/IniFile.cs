@@ -241,9 +241,8 @@ namespace Common.ConfigurationReader
         }
 
         /// <summary>
-        /// Does nothing when OldSection is missing or NewSection already exists. Only the
-        /// dictionary key changes; Section.Name keeps its old value, and Write prints Name as the
-        /// header.
+        /// Does nothing when OldSection is missing or NewSection already exists. Section.Name
+        /// changes with the key, since Write prints Name as the header.
         /// </summary>
         public void RenameSection(string OldSection, string NewSection)
         {
@@ -251,6 +250,7 @@ namespace Common.ConfigurationReader
                 return;
 
             Section tvSection = Sections[OldSection];
+            tvSection.Name = NewSection;
             Sections.Remove(OldSection);
             Sections.Add(NewSection, tvSection);
         }

@@ -385,8 +385,13 @@ namespace WindOINV3.ConfigurationManager
             if (!Sections.ContainsKey(OldSection) || Sections.ContainsKey(NewSection)) return;
 
             Section oldSec = Sections[OldSection];
+            Section newSec = new Section(NewSection);
+            foreach (KeyValuePair<string, string> keyValueItem in oldSec.KeyValueItem)
+            {
+                newSec.KeyValueItem.Add(keyValueItem.Key, keyValueItem.Value);
+            }
             Sections.Remove(OldSection);
-            Sections.Add(NewSection, oldSec);
+            Sections.Add(NewSection, newSec);
         }
 
         /// <summary>
