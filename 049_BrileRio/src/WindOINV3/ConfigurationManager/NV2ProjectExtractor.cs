@@ -276,7 +276,7 @@ namespace WindOINV3.ConfigurationManager
                 Byte[] bytes = new Byte[fileInfoList[fileIndex].CompressedSize];
                 br.Read(bytes, 0, fileInfoList[fileIndex].CompressedSize);
 
-                BinaryWriter bw = new BinaryWriter(File.Open(@fileName, FileMode.OpenOrCreate, FileAccess.Write));
+                BinaryWriter bw = new BinaryWriter(File.Open(@fileName, FileMode.Create, FileAccess.Write));
                 // Created without a compression level, zlib.net's ZOutputStream inflates what is
                 // written to it, so the file receives the decompressed bytes.
                 ZOutputStream stream = new ZOutputStream(bw.BaseStream);
@@ -348,12 +348,6 @@ namespace WindOINV3.ConfigurationManager
                     inputFile.Name = fileName;
                     inputFile.Read();
 
-                    // The file is emptied only after inputFile.Read has loaded it, because input
-                    // and output share the path. FileMode.Truncate requires the file to exist.
-                    FileStream fs = new FileStream(fileName, FileMode.Truncate, FileAccess.Write);
-                    fs.Close();
-                    fs.Dispose();
-
                     outputFile = new IniFile();
                     outputFile.Name = fileName;
 
@@ -371,6 +365,12 @@ namespace WindOINV3.ConfigurationManager
                             outputFile.Sections[decryptedSectionName].KeyValueItem.Add(Decrypt(key), Decrypt(section.KeyValueItem[key]));
                         }
                     }
+                    // The file is emptied only after inputFile.Read has loaded it and decoding has
+                    // finished, because input and output share the path. FileMode.Truncate
+                    // requires the file to exist.
+                    FileStream fs = new FileStream(fileName, FileMode.Truncate, FileAccess.Write);
+                    fs.Close();
+                    fs.Dispose();
                     outputFile.Write();
                 }
             }
