@@ -56,7 +56,10 @@ namespace WindOINV3.ConfigurationManager
             if (stream != null)
             {
                 dataStorageInfoFunction = new DataStorageInfo();
-                dataStorageInfoFunction.ReadXml(new System.IO.StreamReader(stream));
+                using (System.IO.StreamReader reader = new System.IO.StreamReader(stream))
+                {
+                    dataStorageInfoFunction.ReadXml(reader);
+                }
             }
 
             return dataStorageInfoFunction;
