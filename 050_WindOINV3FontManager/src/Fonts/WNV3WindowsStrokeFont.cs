@@ -214,9 +214,9 @@ namespace WindOINV3.FontManager.Fonts
                 lock ((new object[] { WNVHelperFunction.lockGDIObj })[0])
                 { GetTextExtentPoint32(hdc, lineText, lineText.Length, ref charSize); }
                 CalculateHeightAndOverhang(hdc, ref height, ref textLeftOverHang, ref textRightOverHang, lineText);
-                // The comparison uses the raw extent, but the stored width includes the overhangs.
+                // The comparison and the stored width both include the overhangs.
                 // cutLine is the line whose pitch count is added below.
-                if (maxLineSize.Width < charSize.Width)
+                if (maxLineSize.Width < charSize.Width + textLeftOverHang + textRightOverHang)
                 {
                     maxLineSize.Width = charSize.Width + textLeftOverHang + textRightOverHang;
                     cutLine = lineText;
@@ -224,7 +224,7 @@ namespace WindOINV3.FontManager.Fonts
                 }
             }
             //특정문자열에 LineText.Length를 곱해줌으로 잘못된 길이가 산정되는 문제발생하여 Pitch를 곱해줘야함
-            textRect.Width = maxLineSize.Width + ((cutLine.Length - 1) * characterPitch);
+            textRect.Width = maxLineSize.Width + (Math.Max(cutLine.Length - 1, 0) * characterPitch);
             // Line spacing counts only between lines. Height 16, spacing 4, 3 lines gives 20*3 - 4
             // = 56.
             textRect.Height = (maxLineSize.Height + spaceBetweenLines) * (textLines.Length) - spaceBetweenLines;
