@@ -32,11 +32,14 @@ namespace WindOINV3.FontManager.Fonts
         {
             get
             {
-                if (instance == null)
+                lock (objToLock)
                 {
-                    instance = new WNV4OutlineFont();
+                    if (instance == null)
+                    {
+                        instance = new WNV4OutlineFont();
+                    }
+                    return instance;
                 }
-                return instance;
 
             }
         }
@@ -108,6 +111,8 @@ namespace WindOINV3.FontManager.Fonts
 
         public List<List<Bitmap>> GetOutline7SegImgList(string textToBeDrawn, int size, Color txtColor)
         {
+            lock (objToLock)
+            {
             size = size < 8 ? 8 : size;
             List<List<Bitmap>> imgLst = new List<List<Bitmap>>();
             string[] lines = WindOINV3.CDC.Helper.GetLineArray(textToBeDrawn);
@@ -155,6 +160,7 @@ namespace WindOINV3.FontManager.Fonts
                 }
             }
             return imgLst;
+            }
         }
 
         public List<List<Bitmap>> GetOutlineImgList(string textToBeDrawn, int size, int fontIndex, Color txtColor)
@@ -191,6 +197,8 @@ namespace WindOINV3.FontManager.Fonts
 
         public Bitmap GetOutlineImg(Char chTxt, int size, int fontIndex, Color txtColor)
         {
+            lock (objToLock)
+            {
             size = size < 8 ? 8 : size;
             fontFaceCJK = IniFontFace(fontFaceCJK, (char)(65), size);
             fontFaceM = IniFontFace(fontFaceM, (char)(65), size);
@@ -227,6 +235,7 @@ namespace WindOINV3.FontManager.Fonts
             }
 
             return imgChar;
+            }
         }
 
         /// <summary>
@@ -355,10 +364,10 @@ namespace WindOINV3.FontManager.Fonts
             BitmapData bd = monoBmp.LockBits(new Rectangle(0, 0, fontFace.Glyph.Bitmap.Width,
                 fontFace.Glyph.Bitmap.Rows), ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
             // Rows are copied one at a time because FreeType's pitch and GDI's stride can differ.
-            // The copy uses the full stride, so it can read up to stride minus pitch bytes past
-            // the end of each source row.
+            // The copy takes the glyph width per row, which fits inside both the source row and
+            // the destination stride.
             for (int i = 0; i < fontFace.Glyph.Bitmap.Rows; i++)
-                Copy(fontFace.Glyph.Bitmap.Buffer, i * fontFace.Glyph.Bitmap.Pitch, bd.Scan0, i * bd.Stride, bd.Stride);
+                Copy(fontFace.Glyph.Bitmap.Buffer, i * fontFace.Glyph.Bitmap.Pitch, bd.Scan0, i * bd.Stride, fontFace.Glyph.Bitmap.Width);
             monoBmp.UnlockBits(bd);
             //setup the monochrome image's palette for: transparent, text color
             ColorPalette bmpPal = monoBmp.Palette;
