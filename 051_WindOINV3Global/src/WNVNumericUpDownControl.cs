@@ -65,7 +65,7 @@ namespace WindOINV3.Global
                     // Setting base.Value skips the Value override below, which writes "0" into
                     // empty text.
                     base.Value = Minimum;
-                    Text = Value.ToString("N", CultureInfo.InvariantCulture);
+                    Text = Value.ToString("N", CultureInfo.CurrentCulture);
                     ValidateEditText();
                 }
             }
@@ -126,12 +126,13 @@ namespace WindOINV3.Global
                 // deviceProp.Count. For example, Minimum 100, Count 16 and Value 137 give 32 + 100
                 // = 132 before deviceGrad advances it.
                 uint currentValue = (uint)((Value - Minimum) / deviceProp.Count) * deviceProp.Count + (uint)Minimum;
+                uint gridValue = currentValue;
                 deviceGrad.Inc(ref currentValue, deviceProp);
                 uint goal = GetUpAddress(currentValue);
                 // The range-jump target is used only when Value was already on the grid. Otherwise
                 // the stepped value itself is kept, or it is clamped to Maximum if it left the
                 // overall span.
-                if (goal != currentValue && Value == currentValue)
+                if (goal != currentValue && Value == gridValue)
                     Value = goal;
                 else
                 {
@@ -153,9 +154,10 @@ namespace WindOINV3.Global
                 // This uses the same grid snap as UpButton, so from an off-grid Value the first
                 // press lands on the grid point below it after deviceGrad.Dec.
                 uint currentValue = (uint)((Value - Minimum) / deviceProp.Count) * deviceProp.Count + (uint)Minimum;
+                uint gridValue = currentValue;
                 deviceGrad.Dec(ref currentValue, deviceProp);
                 uint goal = GetDownAddress(currentValue);
-                if (goal != currentValue && Value == currentValue)
+                if (goal != currentValue && Value == gridValue)
                     Value = goal;
                 else if (currentValue < Minimum || currentValue > Maximum)
                     Value = Minimum;
@@ -381,7 +383,7 @@ namespace WindOINV3.Global
 
             // Digits come from the integer part only. The selection indexes are treated as digit
             // positions, so this assumes plain digit text with no separators.
-            int i = (int)tempbaseNum;
+            long i = (long)tempbaseNum;
 
             while (i >= 1)
             {
@@ -395,7 +397,8 @@ namespace WindOINV3.Global
 
             if (selectionlength != 0 && baseNums.Count > 0)
             {
-                baseNums.RemoveRange(startselection, selectionlength);
+                int removeStart = Math.Min(startselection, baseNums.Count);
+                baseNums.RemoveRange(removeStart, Math.Min(selectionlength, baseNums.Count - removeStart));
             }
 
             foreach (decimal baseNum in baseNums)
