@@ -65,14 +65,14 @@ namespace WindOINV3.Global
             {
                 if (value != null)
                 {
-                    // The text is re-encoded before the field changes, using the incoming
+                    // The field changes before the text is re-encoded, so both use the incoming
                     // encoding.
-                    if (textEncoding != value)
+                    Encoding oldEncoding = textEncoding;
+                    textEncoding = value;
+                    if (oldEncoding != value)
                     {
                         OnEncodingChanged(value);
                     }
-
-                    textEncoding = value;
                 }
             }
         }
@@ -108,9 +108,9 @@ namespace WindOINV3.Global
         protected override void WndProc(ref Message msg)
         {
        
-            // A capped box handles paste itself and never passes the message to the base control.
-            // With no cap, the normal paste runs.
-            if (((int)msg.Msg == WM_PASTEDATA) && (maxByteLength > 0))
+            // An editable box with a cap or without Enter handles paste itself and never passes the message to the base control.
+            // Otherwise, the normal paste runs.
+            if (((int)msg.Msg == WM_PASTEDATA) && !this.ReadOnly && (maxByteLength > 0 || multilineWithoutEnter))
             {
                 //limit the paste data length
                 LimitPasteByteLength(this, textEncoding, maxByteLength, multilineWithoutEnter);
@@ -209,9 +209,9 @@ namespace WindOINV3.Global
         {
             int containByteLength = textEncoding.GetByteCount(textBox.Text);
             int selectByteLength = textEncoding.GetByteCount(textBox.SelectedText);
-            // This is the byte budget left once the selection is replaced. maxByteLength is at
-            // least 1 here, because WndProc only calls this when it is above zero.
-            long availableByteLength = maxByteLength - (containByteLength - selectByteLength);
+            // This is the byte budget left once the selection is replaced. A maxByteLength of
+            // zero means no limit.
+            long availableByteLength = maxByteLength == 0 ? long.MaxValue : maxByteLength - (containByteLength - selectByteLength);
 
             if (availableByteLength <= 0)
                 return;
@@ -320,7 +320,7 @@ namespace WindOINV3.Global
         {
             bool isChange = false;
 
-            if (textEncoding.GetByteCount(text) > maxByteLength)
+            if (maxByteLength > 0 && textEncoding.GetByteCount(text) > maxByteLength)
             {
                 isChange = true;
                 // The text keeps at least one char, so a single char wider than the cap stays and
