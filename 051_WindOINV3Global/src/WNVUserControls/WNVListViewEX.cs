@@ -51,7 +51,7 @@ namespace WindOINV3.Global.WNVUserControls
         private struct NMHDR
         {
             public IntPtr hwndFrom;
-            public int idFrom;
+            public IntPtr idFrom;
             public int code; // NM_ code
         }
 
