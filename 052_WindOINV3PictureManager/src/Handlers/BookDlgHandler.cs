@@ -27,6 +27,10 @@ namespace WindOINV3.PictureManager.Handlers
 
         private DialogResult result;
 
+        private List<string> m_PendingDeleteFiles = new List<string>();
+
+        private List<KeyValuePair<PictureCDC, string>> m_RenamedPictures = new List<KeyValuePair<PictureCDC, string>>();
+
         private const int PIXELS_FOR_X_POINT = 2;
 
         private const int PIXELS_FOR_Y_POINT = 1;
@@ -73,6 +77,16 @@ namespace WindOINV3.PictureManager.Handlers
             EnableDisableButtons();
 
             m_BookDlg.ShowDialog();
+
+            // Closed without OK (Cancel or the close box): the picture objects are shared with
+            // PictureManager, so their renamed library names are put back.
+            if (Result != DialogResult.OK)
+            {
+                for (int i = m_RenamedPictures.Count - 1; i >= 0; i--)
+                {
+                    m_RenamedPictures[i].Key.LibraryName = m_RenamedPictures[i].Value;
+                }
+            }
         }
 
         private void SetToolTipText()
@@ -258,6 +272,16 @@ namespace WindOINV3.PictureManager.Handlers
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            foreach (string filePath in m_PendingDeleteFiles)
+            {
+                if (File.Exists(filePath))
+                {
+                    // Spins with no delay until the file is no longer in use; if another
+                    // process never releases it, the dialog stays blocked here.
+                    while (PictureManager.Default.IsFileInUse(filePath, true)) { }// Locked by another process - Wait !
+                    File.Delete(filePath);
+                }
+            }
             PictureManager.Default.BookInfoMap = bookInfoMap;
             PictureManager.Default.BookNameToPictureIDMap = bookNameToPictureIDMap;
             PictureManager.Default.PictureDataPool = m_PictureDataPool;
@@ -296,18 +320,12 @@ namespace WindOINV3.PictureManager.Handlers
                 bookInfoMap.Remove(m_BookDlg.lstBookList.SelectedItem.ToString());
                 // Throws KeyNotFoundException if the category has no entry in the picture-ID map,
                 // so every category in bookInfoMap needs one, even an empty list. Only the
-                // selected category's picture files are deleted, and that happens at once on disk,
-                // even if the dialog is then cancelled.
+                // selected category's picture files are deleted, and that happens on disk only
+                // when OK is pressed.
                 foreach (int pictureID in bookNameToPictureIDMap[m_BookDlg.lstBookList.SelectedItem.ToString()])
                 {
                     //need to delete the picture file also
-                    if (File.Exists(m_PictureDataPool[pictureID].PictureFilePath))
-                    {
-                        // Spins with no delay until the file is no longer in use; if another
-                        // process never releases it, the dialog stays blocked here.
-                        while (PictureManager.Default.IsFileInUse(m_PictureDataPool[pictureID].PictureFilePath, true)) { }// Locked by another process - Wait !
-                        File.Delete(m_PictureDataPool[pictureID].PictureFilePath);
-                    }
+                    m_PendingDeleteFiles.Add(m_PictureDataPool[pictureID].PictureFilePath);
                     //Remove from master dble list
                     m_PictureDataPool.Remove(pictureID);
                 }
@@ -377,11 +395,15 @@ namespace WindOINV3.PictureManager.Handlers
                 m_BookDlg.btnDeleteBook.Enabled = true;
             }
 
-            // New is disabled only when the count equals MAX_LIB_COUNT exactly. Nothing here
-            // enables it again after a delete.
+            // New is disabled only when the count equals MAX_LIB_COUNT exactly, and enabled
+            // otherwise.
             if (m_BookDlg.lstBookList.Items.Count == MAX_LIB_COUNT)
             {
                 m_BookDlg.btnNewBook.Enabled = false;
+            }
+            else
+            {
+                m_BookDlg.btnNewBook.Enabled = true;
             }
         }
 
@@ -399,7 +421,10 @@ namespace WindOINV3.PictureManager.Handlers
             foreach (string libName in bookInfoMap.Keys)
             {
                 m_BookDlg.lstBookList.Items.Add(libName);
-                sizef = m_BookDlg.txtName.CreateGraphics().MeasureString(libName, m_BookDlg.lstBookList.Font);
+                using (Graphics graphics = m_BookDlg.txtName.CreateGraphics())
+                {
+                    sizef = graphics.MeasureString(libName, m_BookDlg.lstBookList.Font);
+                }
                 maxWidth = Math.Max(Convert.ToInt32(Math.Floor(sizef.Width * 0.97)), maxWidth);
             }
             m_BookDlg.lstBookList.EndUpdate();
@@ -445,6 +470,7 @@ namespace WindOINV3.PictureManager.Handlers
             foreach (int pictureId in picIdList)
             {
                 // Throws if an ID has no matching entry in the picture pool.
+                m_RenamedPictures.Add(new KeyValuePair<PictureCDC, string>(m_PictureDataPool[pictureId], m_PictureDataPool[pictureId].LibraryName));
                 m_PictureDataPool[pictureId].LibraryName = newlibraryName;
             }
 
@@ -476,6 +502,7 @@ namespace WindOINV3.PictureManager.Handlers
                 {
                     if (picObj.Value.LibraryName == oldlibraryName)
                     {
+                        m_RenamedPictures.Add(new KeyValuePair<PictureCDC, string>(picObj.Value, oldlibraryName));
                         picObj.Value.LibraryName = newlibraryName;
                     }
                 }
