@@ -151,17 +151,18 @@ namespace WindOINV3.PictureManager.Handlers
         /// <param name="e">event argument</param>
         private void btnFrom_Click(object sender, EventArgs e)
         {
-            System.Windows.Forms.ColorDialog colorDialog = new ColorDialog();
-
-            // The dialog opens on the last chosen "from" colour; Cancel leaves both the button and
-            // the stored colour unchanged.
-            colorDialog.Color = this.colorDefaultColor;
-
-            if (colorDialog.ShowDialog() == DialogResult.OK)
+            using (System.Windows.Forms.ColorDialog colorDialog = new ColorDialog())
             {
-                // The sender is cast to ButtonX, so this handler only suits DotNetBar buttons.
-                SetFromButtonImage((DevComponents.DotNetBar.ButtonX)sender, colorDialog.Color);
-                this.colorDefaultColor = colorDialog.Color;
+                // The dialog opens on the last chosen "from" colour; Cancel leaves both the button and
+                // the stored colour unchanged.
+                colorDialog.Color = this.colorDefaultColor;
+
+                if (colorDialog.ShowDialog() == DialogResult.OK)
+                {
+                    // The sender is cast to ButtonX, so this handler only suits DotNetBar buttons.
+                    SetFromButtonImage((DevComponents.DotNetBar.ButtonX)sender, colorDialog.Color);
+                    this.colorDefaultColor = colorDialog.Color;
+                }
             }
         }
 
