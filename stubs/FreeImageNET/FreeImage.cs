@@ -2,6 +2,7 @@
 // registry serves: only the members that 052's CompressionHelper calls, written from those calls.
 // Images are loaded and kept as System.Drawing bitmaps; a BMP is written run-length encoded
 // (BI_RLE8) when RLE is asked for an 8 bpp indexed image, a JPEG is written by System.Drawing.
+// GetBitmap hands back a copy that the caller owns and disposes.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -103,7 +104,7 @@ namespace FreeImageAPI
 
         public static Bitmap GetBitmap(FIBITMAP dib)
         {
-            return images[dib.Handle];
+            return (Bitmap)images[dib.Handle].Clone();
         }
 
         public static uint GetWidth(FIBITMAP dib)

@@ -45,11 +45,16 @@ namespace WindOINV3.PictureManager.ImageCompression
 
                 // The result of ConvertTo32Bits is not kept, so the check below sees the bitmap as
                 // loaded.
-                FreeImage.ConvertTo32Bits(bitmap);
+                FreeImage.Unload(FreeImage.ConvertTo32Bits(bitmap));
 
                 // Only 8 bpp indexed bitmaps are rewritten, because BMP RLE applies to 8 bpp here;
                 // any other file is left unchanged.
-                if (FreeImage.GetBitmap(bitmap).PixelFormat != System.Drawing.Imaging.PixelFormat.Format8bppIndexed)
+                System.Drawing.Imaging.PixelFormat pixelFormat;
+                using (Bitmap gdiBitmap = FreeImage.GetBitmap(bitmap))
+                {
+                    pixelFormat = gdiBitmap.PixelFormat;
+                }
+                if (pixelFormat != System.Drawing.Imaging.PixelFormat.Format8bppIndexed)
                 {
                     FreeImage.Unload(bitmap);
                     return;
@@ -98,9 +103,11 @@ namespace WindOINV3.PictureManager.ImageCompression
                 // imageSize, so the aspect ratio is not kept.
                 if (FreeImage.GetWidth(bitmap) > imageSize.Width || FreeImage.GetHeight(bitmap) > imageSize.Height)
                 {
-                    // The bitmap from before rescaling is not unloaded; only the rescaled one is
-                    // released below.
-                    bitmap = FreeImage.Rescale(bitmap, imageSize.Width, imageSize.Height, FREE_IMAGE_FILTER.FILTER_BOX);
+                    // The bitmap from before rescaling is unloaded once the rescaled one replaces
+                    // it; the rescaled one is released below.
+                    FIBITMAP rescaledBitmap = FreeImage.Rescale(bitmap, imageSize.Width, imageSize.Height, FREE_IMAGE_FILTER.FILTER_BOX);
+                    FreeImage.Unload(bitmap);
+                    bitmap = rescaledBitmap;
                 }
 
                 FreeImage.SaveEx(bitmap, compressedImportFilePath, FREE_IMAGE_SAVE_FLAGS.JPEG_BASELINE);
