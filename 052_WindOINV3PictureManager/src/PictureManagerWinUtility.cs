@@ -270,6 +270,7 @@ namespace WindOINV3.PictureManager
             {
                 // With no resize the converted bitmap is returned as is, so MakeTransparent
                 // changes it in place; when no conversion happened, that is the caller's bitmap.
+                contrlBmp.Dispose();
                 contrlBmp = convertToArgb;
 
                 if (isTransparent)
