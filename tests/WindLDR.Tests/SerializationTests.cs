@@ -168,6 +168,25 @@ namespace WindLDR.Tests
         }
 
         [Fact]
+        public void Fc6aCodeFileHeader_ReadBack_LeavesTheProgramCode()
+        {
+            // An FC6A code file holds no label block after the timer and counter data.
+            var plc = new WindLDR.DataClasses.PLCs.PLCFC6ABrick(EnumPLCTypes.FC6A_C16);
+            plc.ClearTimerCounterInformation();
+            int settingsSize = plc.GetFunctionAreaSettingsSize();
+            var buffer = new WindLDR.Globals.DataBuffer();
+            buffer.Add(new byte[48 + settingsSize + plc.GetTimerInformationSize() + plc.GetCounterInformationSize()]);
+            byte[] code = new byte[16000];
+            code[0] = 0x3f;
+            buffer.Add(code);
+
+            new LadderHeaderSerializer().ReadHeaderFromCodeFile(buffer, plc);
+
+            Assert.Equal(settingsSize + code.Length, buffer.Size);
+            Assert.Equal(0x3f, buffer[settingsSize]);
+        }
+
+        [Fact]
         public void CodeFile_WrittenOverAReadOnlyCodeFile_HoldsTheNewBytes()
         {
             // An FBD conversion or an upload writes its .cod where an earlier one may stand.
