@@ -35,5 +35,16 @@ namespace WindLDR.Tests
                 File.Delete(Path.ChangeExtension(path, ".tag"));
             }
         }
+
+        [Fact]
+        public void LadderTags_EqualTablesWithAddressNamedTagCompareEqual()
+        {
+            ISymbolTable symbols = new SymbolTable(-1);
+            symbols.Add("D0100", "motor speed", "D0100");
+            ISymbolTable uploaded = new SymbolTable(-1);
+            uploaded.Add("D0100", "motor speed", "D0100");
+
+            Assert.True(symbols.CompareTo(uploaded));
+        }
     }
 }
