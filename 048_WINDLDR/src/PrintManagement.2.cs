@@ -1014,6 +1014,8 @@ namespace WINDLDR
                 strLineCount++;
             }
 
+            mnemonicFonts.Dispose();
+            graphix.Dispose();
             notUsedBitmap.Dispose();
             return strWidth;
         }
