@@ -1,5 +1,8 @@
+using System;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Reflection;
+using System.Runtime.Serialization;
 using WindLDR.Globals.Enums;
 using Xunit;
 using PreviewDialog = WINDLDR.CustomPrintPreviewDialog.CustomPrintPreviewDialog;
@@ -22,6 +25,22 @@ namespace WindLDR.Tests
                 dialog.SetLandscapeFlag(true);
                 dialog.ResizeDialog(new Size(850, 1100), ZoomPrintSettings.ZoomRuler);
                 Assert.Equal(new Size(550, 425), dialog.pictureBox1.Size);
+            }
+        }
+
+        // Job: printing the expansion module pages. A table cell too narrow for its text is cut
+        // down with "..." and, when even that does not fit, drawn as an empty border; the page
+        // goes on instead of failing.
+        [Fact]
+        public void ExpansionModulePage_TextTooWideForItsCellLeavesAnEmptyBorder()
+        {
+            Type type = typeof(WINDLDR.MainForm).Assembly.GetType("WINDLDR.PrintManagement");
+            object printManagement = FormatterServices.GetUninitializedObject(type);
+            MethodInfo drawCell = type.GetMethod("drawRectString", BindingFlags.Instance | BindingFlags.NonPublic);
+            using (var page = new Bitmap(200, 100))
+            using (Graphics g = Graphics.FromImage(page))
+            {
+                drawCell.Invoke(printManagement, new object[] { g, "ABCDEFGH", 10f, 10f, 2f, 20f, 0, false, true });
             }
         }
     }
