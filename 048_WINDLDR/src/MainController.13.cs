@@ -495,8 +495,7 @@ namespace WINDLDR
             // This must run after ArgumentDeviceType is stored, because it compares each call's
             // operand count with udm.ArgumentNum.
             UpdateTabPageForUmacro(selectionInternalMacroNo);
-            if (mainForm.GetActiveDocument() != null)
-                mainForm.GetActiveDocument().Invalidate();
+            mainForm.GetActiveDocument()?.Invalidate();
             RefreshPropertySheet();
 
             ladder.IsCRDataUpdateRequired = true;

@@ -436,20 +436,17 @@ namespace WINDLDR
                 // Get byte array of new string again
                 byteArray = Encoding.UTF8.GetBytes(textValue);
             }
-            if (byteArray.Length <= MAX_SIZE_OF_FILENAME)
-            {
-                // Overridden the MaxLength of TextboxEdit on the editor.
+            // Overridden the MaxLength of TextboxEdit on the editor.
 
-                ((GridTextBoxXEditControl)sender).MaxLength = ((TextBoxBase)sender).MaxLength;
-                ((GridRow)this.channelSettingGrid.Rows[selectedRow]).Cells[6].Value = textValue;
-                //BMS#20090 - START
-                //In ChannelReadWrite class SettingFunctionData fx has not been created, if we 
-                //uncheck 'Detail' on toolbar and setting, it leads to an exception.
-                //So file name generation has been moved in core code(RecipeBlock class), so that saving part of it
-                //will be good to go.
-                ((RecipeBlock)this.currentSelectedReceipe).ChannelContents[selectedRow].FileName = textValue;
-                //BMS#20090 - END
-            }
+            ((GridTextBoxXEditControl)sender).MaxLength = ((TextBoxBase)sender).MaxLength;
+            ((GridRow)this.channelSettingGrid.Rows[selectedRow]).Cells[6].Value = textValue;
+            //BMS#20090 - START
+            //In ChannelReadWrite class SettingFunctionData fx has not been created, if we 
+            //uncheck 'Detail' on toolbar and setting, it leads to an exception.
+            //So file name generation has been moved in core code(RecipeBlock class), so that saving part of it
+            //will be good to go.
+            ((RecipeBlock)this.currentSelectedReceipe).ChannelContents[selectedRow].FileName = textValue;
+            //BMS#20090 - END
         }
     }
 }

@@ -138,34 +138,21 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
 			// the rest of the rung goes on.
 			try
 			{
-				// Shifts the label left by half its width plus 3 pixels so it centres just left of the
-				// lead start.
-				int labelOffset = (int)graphicsObject.MeasureString(inputLabels[index + GetLabelStart(rungElement.GetCoilType())], WindLDROptionsData.LadderPreferences.ZoomRungFont).Width;
-				labelOffset /= 2;
-				labelOffset += 3;
-
-				startPoint.X = startPoint.X - labelOffset;
-				startPoint.Y = startPoint.Y - Convert.ToInt32(WindLDROptionsData.LadderPreferences.RungFont.Height + 2);
-
-				// Coil types not listed here get no input labels.
-				switch (rungElement.GetCoilType())
+				// Coil types that GetLabelStart does not list get no input labels.
+				int labelStart = GetLabelStart(rungElement.GetCoilType());
+				if (labelStart >= 0)
 				{
-					case 1023:
-					case 1324:
-						graphicsObject.DrawString(inputLabels[index], WindLDROptionsData.LadderPreferences.ZoomRungFont, labelBrush, startPoint, format);
-						break;
-					case 1033:
-					case 1325:
-						graphicsObject.DrawString(inputLabels[index + 2], WindLDROptionsData.LadderPreferences.ZoomRungFont, labelBrush, startPoint, format);
-						break;
-					case 1034:
-					case 1326:
-						graphicsObject.DrawString(inputLabels[index + 5], WindLDROptionsData.LadderPreferences.ZoomRungFont, labelBrush, startPoint, format);
-						break;
-					case 1024:
-					case 1025:
-						graphicsObject.DrawString(inputLabels[index + 8], WindLDROptionsData.LadderPreferences.ZoomRungFont, labelBrush, startPoint, format);
-						break;
+					string label = inputLabels[index + labelStart];
+
+					// Shifts the label left by half its width plus 3 pixels so it centres just left
+					// of the lead start.
+					int labelOffset = (int)graphicsObject.MeasureString(label, WindLDROptionsData.LadderPreferences.ZoomRungFont).Width;
+					labelOffset /= 2;
+					labelOffset += 3;
+
+					startPoint.X = startPoint.X - labelOffset;
+					startPoint.Y = startPoint.Y - Convert.ToInt32(WindLDROptionsData.LadderPreferences.RungFont.Height + 2);
+					graphicsObject.DrawString(label, WindLDROptionsData.LadderPreferences.ZoomRungFont, labelBrush, startPoint, format);
 				}
 			}
 			catch (Exception ex)
@@ -182,6 +169,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
 		{
 			switch (coilType)
 			{
+				case 1023:
+				case 1324:
+					return 0;
 				case 1033:
 				case 1325:
 					return 2;
@@ -192,7 +182,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
 				case 1025:
 					return 8;
 				default:
-					return 0;
+					return -1;
 			}
 		}
 

@@ -29,7 +29,6 @@ namespace WindLDR.TagManager
         {
             if (symbol != null)
             {
-                string targetDevice = XMLResourceManager.Default.GetMLString("FT2J_WNV_CONTROL_DEVICE_50");
                 string currentHmiDisplayFunc = XMLResourceManager.Default.GetMLString("FT2J_WNV_DISPLAY_FUNCTION_50");
 
                 //Insert new symbol within same category
@@ -68,13 +67,7 @@ namespace WindLDR.TagManager
                             string realTagName = AddDeviceIDToTagName(tagName, symbol, false);
                             tagNameDictionary.Add(realTagName, symbol);
                         }
-                        // Control-device addresses without a device prefix are keyed as device
-                        // "0", for example "D100" becomes "0:D100".
-                        if (nv3Symbol != null && nv3Symbol.SymbolType == targetDevice && !allocationNo.Contains(":"))
-                        {
-                            allocationNo = "0:" + allocationNo;
-                        }
-                        allocationNoDictionary.Add(allocationNo, symbol);
+                        allocationNoDictionary.Add(GetAllocationKey(allocationNo, symbol), symbol);
                     }
                     else
                     {
@@ -302,12 +295,7 @@ namespace WindLDR.TagManager
         private string AddDeviceIDToTagName(string tagName, ISymbol symbol, bool isFromChange)
         {
             string newTagName = tagName;
-            string allocationNum = symbol.GetAllocationNumber();
-            string targetDevice = XMLResourceManager.Default.GetMLString("FT2J_WNV_CONTROL_DEVICE_50");
-            if ((symbol as global::TagManager.NV3Symbol)?.SymbolType == targetDevice && !allocationNum.Contains(":"))
-            {
-                allocationNum = "0:" + allocationNum;
-            }
+            string allocationNum = GetAllocationKey(symbol.GetAllocationNumber(), symbol);
 
 
             // On a change, the new name is tested for emptiness. Otherwise the stored raw name is
@@ -320,6 +308,10 @@ namespace WindLDR.TagManager
             return newTagName;
         }
 
+        /// <summary>
+        /// Control-device addresses without a device prefix are keyed as device "0", for example
+        /// "D100" becomes "0:D100".
+        /// </summary>
         private string GetAllocationKey(string allocationNo, ISymbol symbol)
         {
             string targetDevice = XMLResourceManager.Default.GetMLString("FT2J_WNV_CONTROL_DEVICE_50");

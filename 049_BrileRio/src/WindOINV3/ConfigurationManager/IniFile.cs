@@ -385,13 +385,9 @@ namespace WindOINV3.ConfigurationManager
             if (!Sections.ContainsKey(OldSection) || Sections.ContainsKey(NewSection)) return;
 
             Section oldSec = Sections[OldSection];
-            Section newSec = new Section(NewSection);
-            foreach (KeyValuePair<string, string> keyValueItem in oldSec.KeyValueItem)
-            {
-                newSec.KeyValueItem.Add(keyValueItem.Key, keyValueItem.Value);
-            }
+            oldSec.Name = NewSection;
             Sections.Remove(OldSection);
-            Sections.Add(NewSection, newSec);
+            Sections.Add(NewSection, oldSec);
         }
 
         /// <summary>
