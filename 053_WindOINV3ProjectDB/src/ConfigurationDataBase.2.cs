@@ -57,6 +57,7 @@ namespace WindOINV3.ProjectDB
             Configuration.Default.Profiles[profileName].SetValue("PRINT_DIALOG_FONT_SETTINGS", "IsFontItalic",weight);
             // The GDI character set is kept so the font can be rebuilt with the same script.
             Configuration.Default.Profiles[profileName].SetValue("PRINT_DIALOG_FONT_SETTINGS", "CharacterSet",a_Font.GdiCharSet);
+            Configuration.Default.Profiles[profileName].Write();
             Configuration.Default.Profiles[profileName].Refresh();
         }
 
@@ -77,9 +78,10 @@ namespace WindOINV3.ProjectDB
             int fontWeight = Configuration.Default.Profiles[profileName].GetValue("PRINT_DIALOG_FONT_SETTINGS", "FontWeight", 0);
             int isFontItalic = Configuration.Default.Profiles[profileName].GetValue("PRINT_DIALOG_FONT_SETTINGS", "IsFontItalic", 0);
             byte byteSet = Configuration.Default.Profiles[profileName].GetValue("PRINT_DIALOG_FONT_SETTINGS", "CharacterSet", (byte) 0);
-            // The font is always built with FontStyle.Regular in points, using only the face name,
-            // size and character set.
-            Font font = new Font(faceName, height, FontStyle.Regular, GraphicsUnit.Point,byteSet);
+            // The font is built in points from the face name, size, bold and italic flags and
+            // character set.
+            FontStyle style = (fontWeight != 0 ? FontStyle.Bold : FontStyle.Regular) | (isFontItalic != 0 ? FontStyle.Italic : FontStyle.Regular);
+            Font font = new Font(faceName, height, style, GraphicsUnit.Point,byteSet);
             return font;
         }
 
@@ -268,14 +270,14 @@ namespace WindOINV3.ProjectDB
 
             AddSection(monitorManagerCDC.ScreenMonitorDialogCDC, profileName, "SCREEN_MONITOR");       
 
-            AddSection(monitorManagerCDC.ScreenMonitorDialogCDC, profileName, "CUSTOMER_MONITOR");
+            AddSection(monitorManagerCDC.CustomMonitorDialogCDC, profileName, "CUSTOMER_MONITOR");
 
-            AddSection(monitorManagerCDC.ScreenMonitorDialogCDC, profileName, "BATCH_MONITOR");
+            AddSection(monitorManagerCDC.BatchMonitorDialogCDC, profileName, "BATCH_MONITOR");
 
             AddSection(monitorManagerCDC.ScriptDebugMonitorDialogCDC, profileName, "SCRIPT_DEBUG_MONITOR");
 
             if (!GlobalFunctions.IsSimulatorMode)
-                AddSection(monitorManagerCDC.ScreenMonitorDialogCDC, profileName, "HOST_MONITOR");
+                AddSection(monitorManagerCDC.HostMonitorDialogCDC, profileName, "HOST_MONITOR");
         }
 
         /// <summary>
