@@ -29,6 +29,7 @@ namespace WindOINV3.ProjectDB
                     // The newer section's IMAGE replaces the one just read from the old section.
                     // It falls back to the same 0x19CC built-in value when the key is missing.
                     partLabelCDC.OFFImageID = (ushort)this.GetIntValueFromPreIni(sessionNew, "IMAGE", 0x19CC);
+                    partLabelCDC.ONImageID = partLabelCDC.OFFImageID;
                     partLabelCDC.PlateColor = this.GetColorFromPreIni(sessionNew, "PLATE_COLOR", "#FFFFFF");
                     // The flange is not re-read from the new section, so the flange colours and
                     // pattern from the old section stay in force.
@@ -54,6 +55,7 @@ namespace WindOINV3.ProjectDB
                     // them, while its flange, button and font settings are kept.
                     partLabelCDC.PlateColor = ColorTranslator.FromHtml("#FFFFFF");
                     partLabelCDC.OFFImageID = 0x19CC;
+                    partLabelCDC.ONImageID = partLabelCDC.OFFImageID;
                     return;
                 }
             }
