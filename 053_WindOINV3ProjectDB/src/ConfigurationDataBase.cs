@@ -231,7 +231,10 @@ namespace WindOINV3.ProjectDB
             // also updates the field, so FontNameForShowHide reflects each new call.
             m_FontNameForShowHide = GetValueForIniFile( "NV4.INI", "FONT_NAME_MAPPING", "MiscFont", string.Empty);
             //create a new font family array of all available fonts on the machine and convert it to list 
-            li = new List<FontFamily>(new InstalledFontCollection().Families); 
+            using (InstalledFontCollection installedFonts = new InstalledFontCollection())
+            {
+                li = new List<FontFamily>(installedFonts.Families);
+            }
             li.FindAll(delegate (FontFamily font) { return font.Name.Contains(m_FontNameForShowHide); });
            
             // An empty or missing MiscFont entry falls back to the system default font.
@@ -303,6 +306,7 @@ namespace WindOINV3.ProjectDB
             if (SHGetSpecialFolderLocation(IntPtr.Zero, 0x1A, out pidl) == 0)
             {
                 SHGetPathFromIDList(pidl, sPath);
+                Marshal.FreeCoTaskMem(pidl);
             }
             // This field is overwritten on each call. After the constructor it holds the simulator
             // preferences path, because that file is added second.
@@ -327,51 +331,51 @@ namespace WindOINV3.ProjectDB
 
 
             //Add FT1A ( NVFT1A.INI ) IniPath
-            sNVFT1A3FPostfix = Default.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR","NVFT1A_INI_PATH", string.Empty);
+            sNVFT1A3FPostfix = this.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR","NVFT1A_INI_PATH", string.Empty);
             m_strFT1AIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + sNVFT1A3FPostfix;
 
             //Add HG4G3G ( NVHG3G.INI) IniPath
-            sNVHG3GIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + Default.GetValueForIniFile("NV4.INI","INI_DESCRIPTOR", "HG3G_INI_PATH", string.Empty);
+            sNVHG3GIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + this.GetValueForIniFile("NV4.INI","INI_DESCRIPTOR", "HG3G_INI_PATH", string.Empty);
 
             //Add HG4G3G (Multimedia) ( NVHG3GM.INI) IniPath
-            sNVHG3GMMIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + Default.GetValueForIniFile("NV4.INI","INI_DESCRIPTOR", "HG3GM_INI_PATH", string.Empty);
+            sNVHG3GMMIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + this.GetValueForIniFile("NV4.INI","INI_DESCRIPTOR", "HG3GM_INI_PATH", string.Empty);
 
 
             //Add HG2G5T (HG2G-5T.INI) IniPath
-            sHG2G5TIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + Default.GetValueForIniFile("NV4.INI","INI_DESCRIPTOR","HG2G-5T_INI_PATH", string.Empty);
+            sHG2G5TIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + this.GetValueForIniFile("NV4.INI","INI_DESCRIPTOR","HG2G-5T_INI_PATH", string.Empty);
 
             //Add HG2G5F (HG2G-5F.INI) IniPath
-            sHG2G5FIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + Default.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "HG2G-5F_INI_PATH", string.Empty);
+            sHG2G5FIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + this.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "HG2G-5F_INI_PATH", string.Empty);
 
             //Add HG1G (HG1G.INI) IniPath
-            sHG1GIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + Default.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "HG1G_INI_PATH", string.Empty);
+            sHG1GIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + this.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "HG1G_INI_PATH", string.Empty);
 
             //Add HG5G4G3GV ( NVHG5G4G3G-V.INI) IniPath
-            sHG5G4G3GVIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + Default.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "HG5G4G3G-V_INI_PATH", string.Empty);
+            sHG5G4G3GVIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + this.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "HG5G4G3G-V_INI_PATH", string.Empty);
 
             // Add HG2GV ( NVHG2G-V.INI ) IniPath
-            sHG2GVIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + Default.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "HG2G-V_INI_PATH", string.Empty);
+            sHG2GVIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + this.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "HG2G-V_INI_PATH", string.Empty);
 
             // Add HG1P ( NVHG1P.INI ) IniPath
-            sHG1PIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + Default.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "HG1P_INI_PATH", string.Empty);
+            sHG1PIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + this.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "HG1P_INI_PATH", string.Empty);
 
             //Add HG2J-7U( NVHG2J-7U.INI ) IniPath
-            sHG2J7UIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + Default.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "HG2J-7U_INI_PATH", string.Empty);
+            sHG2J7UIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + this.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "HG2J-7U_INI_PATH", string.Empty);
 
             //Add HG1G-RZ( NVHG1G-RZ.INI ) IniPath
-            HG1GRZIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + Default.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "HG1G-RZ_INI_PATH", string.Empty);
+            HG1GRZIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + this.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "HG1G-RZ_INI_PATH", string.Empty);
 
             //Add HG1P-RZ( NVHG1P-RZ.INI ) IniPath
-            HG1PRZIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + Default.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "HG1P-RZ_INI_PATH", string.Empty);
+            HG1PRZIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + this.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "HG1P-RZ_INI_PATH", string.Empty);
 
             //Add FT2J-7U ( NVFT2J-7U.INI ) IniPath
-            sFT2JIniFilePath =  WindOINV3.CDC.Helper.GetConfigurationDataPath() + Default.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "FT2J-7U_INI_PATH", string.Empty);
+            sFT2JIniFilePath =  WindOINV3.CDC.Helper.GetConfigurationDataPath() + this.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "FT2J-7U_INI_PATH", string.Empty);
 
             //Add HG1J-4F ( NVHG1J-4F.INI ) IniPath
-            sHG1J4FIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + Default.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "HG1J-4F_INI_PATH", string.Empty);
+            sHG1J4FIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + this.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "HG1J-4F_INI_PATH", string.Empty);
 
             //Add FT1J-4F ( NVFT1J-4F.INI ) IniPath
-            sFT1JIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + Default.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "FT1J-4F_INI_PATH", string.Empty);
+            sFT1JIniFilePath = WindOINV3.CDC.Helper.GetConfigurationDataPath() + this.GetValueForIniFile("NV4.INI", "INI_DESCRIPTOR", "FT1J-4F_INI_PATH", string.Empty);
 
 
         }
