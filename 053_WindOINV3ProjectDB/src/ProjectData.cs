@@ -279,9 +279,8 @@ namespace WindOINV3.ProjectDB
             {
                 return sDefault;
             }
-            // When the section is flagged present, a missing key yields an empty string, not the
-            // default.
-            return Configuration.Default.Profiles[ProfileName].GetValue("FILEEXTENTIONS", Key, "");
+            // When the section is flagged present, a missing key also yields the default.
+            return Configuration.Default.Profiles[ProfileName].GetValue("FILEEXTENTIONS", Key, sDefault);
         }
 
         /// <summary>
