@@ -32,8 +32,8 @@ namespace WindOINV3.Serialization
         {
             lock (classLock)
             {
-                // Without truncation, older and longer content can remain at the end of the file.
-                using (FileStream stream = File.Open(filePath, FileMode.OpenOrCreate, FileAccess.Write))
+                // The file is truncated, so older and longer content cannot remain at the end of the file.
+                using (FileStream stream = File.Open(filePath, FileMode.Create, FileAccess.Write))
                 {
                     var bacnetDataTableSerializerSerializer = new BACnetIPDataTableSerializerSerializer();
                     bacnetDataTableSerializerSerializer.WriteBACnetIPDataTable(data, stream);

@@ -244,7 +244,7 @@ namespace WindOINV3.Serialization
                 {
                     File.SetAttributes(filename, FileAttributes.Normal);
                 }
-                using (FileStream fs = File.Open(filename, FileMode.OpenOrCreate, FileAccess.Write))
+                using (FileStream fs = File.Open(filename, FileMode.Create, FileAccess.Write))
                 {
                     using (BinaryWriterEx bw = new BinaryWriterEx(fs))
                     {
