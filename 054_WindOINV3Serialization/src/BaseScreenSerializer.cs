@@ -526,8 +526,14 @@ namespace WindOINV3.Serialization
                     // Streams created here are closed after writing. A caller-supplied stream is
                     // written but left open for the caller.
                     fileStream.Flush();
-                    Write(fileStream);
-                    fileStream.Close();
+                    try
+                    {
+                        Write(fileStream);
+                    }
+                    finally
+                    {
+                        fileStream.Close();
+                    }
                 }
                 else
                 {
@@ -656,11 +662,10 @@ namespace WindOINV3.Serialization
                 overlayScreenDataStructList[index].nCoordinateY  = (short)overlay.CoordinateY;
                 index++;
             }
-            // The count is raised by one because the list now also holds this screen's own entry,
+            // The count is the overlays plus one because the list now also holds this screen's own entry,
             // on top of the overlays. SaveScreen calls this before SetHeaderInfo, so
-            // GetPartsDataPtr already sees the larger count. Calling it twice on the same instance
-            // would raise the count again.
-            nNoOfOverlayScreens = nNoOfOverlayScreens +1;
+            // GetPartsDataPtr already sees the larger count.
+            nNoOfOverlayScreens = screenComponent.OverlayScreenList.Count() + 1;
         }
         /// <summary>
         /// GetHeaderInfo

@@ -139,8 +139,14 @@ namespace WindOINV3.Serialization
                 fStream.Flush();
                 // Any exception while opening or writing is logged and swallowed. In that case the
                 // caller gets no signal that the file is incomplete.
-                Write(fStream);
-                fStream.Close();
+                try
+                {
+                    Write(fStream);
+                }
+                finally
+                {
+                    fStream.Close();
+                }
             }
             catch (Exception e)
             {

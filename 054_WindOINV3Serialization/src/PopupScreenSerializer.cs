@@ -269,8 +269,14 @@ namespace WindOINV3.Serialization
                     }
 
                     fileStream.Flush();
-                    Write(fileStream);
-                    fileStream.Close();
+                    try
+                    {
+                        Write(fileStream);
+                    }
+                    finally
+                    {
+                        fileStream.Close();
+                    }
                 }
                 else
                 {
