@@ -156,7 +156,6 @@ namespace WindOINV3.Serialization
             int spaceBetweenLines = 0;
             System.Text.Encoding textEnc;
 
-            textBrush = new SolidBrush(Color.Black);
             textOnCdc = isStartByTextManager ? textManagerInfo.Message : textCDC.Text;
 
             int fontIndex = isStartByTextManager ? textManagerInfo.FontIndex : textCDC.FontIndex;
@@ -232,11 +231,12 @@ namespace WindOINV3.Serialization
                         //delete the hdcBitmap DC
                         Fonts.WNV3WindowsStrokeFont.DeleteObject(Fonts.WNV3WindowsStrokeFont.SelectObject(memDC, hOldObj));
                         Win32.DeleteDC(memDC);
-                        Win32.DeleteDC(hdcScreen);
+                        Win32.ReleaseDC(IntPtr.Zero, hdcScreen);
                     }
                 }
             }
 
+            textBrush.Dispose();
             return bmpImageForText;
         }
 
@@ -456,6 +456,10 @@ namespace WindOINV3.Serialization
             {
                 // Use Managed function to create the Bitmap - Stand Alone
                 Bitmap bmpImgForText = CreateMonoChromeBitmapForText(isPartLib);
+                if (bmpImgForText == null)
+                {
+                    return bitmapDataArray;
+                }
                 int width = 0;
                
                 // the following would be in number of bytes
@@ -468,6 +472,7 @@ namespace WindOINV3.Serialization
                 bitmapDataSize = (uint)totalSize;
                 bitmapSizeX = (short)bmpImgForText.Width;
                 bitmapSizeY = (short)bmpImgForText.Height;
+                bmpImgForText.Dispose();
             }
 
             return bitmapDataArray;
