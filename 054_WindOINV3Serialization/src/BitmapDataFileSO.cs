@@ -468,8 +468,14 @@ namespace WindOINV3.Serialization
                 File.SetAttributes(fileName, FileAttributes.Normal);
             }
             Filestream = File.Open(fileName, FileMode.Open, FileAccess.Read);
-            ReadData(Filestream);
-            Filestream.Close();
+            try
+            {
+                ReadData(Filestream);
+            }
+            finally
+            {
+                Filestream.Close();
+            }
             GetData(pictureBrowserCDC);
         }
         #endregion
@@ -511,6 +517,8 @@ namespace WindOINV3.Serialization
 
             FileStream tempIndexDataFileStream = File.Open(m_sBitmapFilePath, FileMode.Create, FileAccess.Write);
             MemoryStream tempByteArrayStream = new MemoryStream();
+            try
+            {
             BinaryWriterEx binaryWriterEx = new BinaryWriterEx(tempIndexDataFileStream);
             uint index_FileSize = 0;
             uint totalIndexFileSizeLength = 0;
@@ -548,9 +556,13 @@ namespace WindOINV3.Serialization
             binaryWriterEx.Close();
             tempIndexDataFileStream.Close();
             tempByteArrayStream.Close();
-            tempIndexDataFileStream.Dispose();
-            tempByteArrayStream.Dispose();
             return true;
+            }
+            finally
+            {
+                tempIndexDataFileStream.Dispose();
+                tempByteArrayStream.Dispose();
+            }
         }
 
         private uint CreatB2Ffile(PictureReferneceCDC pictureRefCDC, Stream TmpIndexFileStream, FileStream TmpDataFileStream, ref uint l_uiBitmapDataPointer)
