@@ -208,8 +208,8 @@ namespace WindOINV3.Serialization
                 File.SetAttributes(fileName, FileAttributes.Normal);
             }
 
-            // OpenOrCreate keeps an existing file and overwrites it from offset zero.
-            using (FileStream fs = File.Open(fileName, FileMode.OpenOrCreate, FileAccess.Write))
+            // Create truncates any existing file, so no old trailing bytes remain.
+            using (FileStream fs = File.Open(fileName, FileMode.Create, FileAccess.Write))
             {
                 using (BinaryWriterEx bw = new BinaryWriterEx(fs))
                 {

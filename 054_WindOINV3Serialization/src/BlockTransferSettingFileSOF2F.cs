@@ -60,8 +60,8 @@ namespace WindOINV3.Serialization
                             File.SetAttributes(file, FileAttributes.Normal);
                         }
 
-                        // OpenOrCreate overwrites the file from the start of the existing file.
-                        filestream = File.Open(file, FileMode.OpenOrCreate, FileAccess.Write);
+                        // Create truncates any existing file, so no old trailing bytes remain.
+                        filestream = File.Open(file, FileMode.Create, FileAccess.Write);
                       
                         WriteData(filestream);
                         filestream.Close();
