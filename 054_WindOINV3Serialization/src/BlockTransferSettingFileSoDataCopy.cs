@@ -118,7 +118,7 @@ namespace WindOINV3.Serialization
 
                     SerializationManager.Default.GetDeviceInfo(itemCDC.SourceDevice, ref itemStruct.DeviceSourceStruct);
                     SerializationManager.Default.GetDeviceInfo(itemCDC.DestinationDevice, ref itemStruct.DeviceDestinationStruct);
-                    itemStruct.DataCount = (byte)itemCDC.DataCount;
+                    itemStruct.DataCount = (ushort)itemCDC.DataCount;
 
                     settingStruct.DataCopyItemStruct.Add(itemStruct);
 
