@@ -57,9 +57,9 @@ namespace WindOINV3.Serialization.CommInterfaceData
             // stringByteCount counts only the characters from Helper.GetByteCount.
             bw.WriteString(this.defaultValue);
             int stringByteCount = WindOINV3.CDC.Helper.GetByteCount(this.defaultValue);
-            // objectSize keeps adding across calls, since it is never reset here; the 32-byte
+            // objectSize restarts from the string length on each call; the 32-byte
             // limit checks below use this running total.
-            objectSize = objectSize + stringByteCount;
+            objectSize = stringByteCount;
             byte retValue = CDC.Constants.NUM_0;
             int temp, k;
             // Zero padding fills the text up to maxTextLength, but stops once 32 bytes are
@@ -92,11 +92,10 @@ namespace WindOINV3.Serialization.CommInterfaceData
         public override void ReadData(BinaryReaderEx br)
         {
             this.defaultValue = br.ReadString();
-            objectSize += WindOINV3.CDC.Helper.GetByteCount(this.defaultValue);
+            objectSize = WindOINV3.CDC.Helper.GetByteCount(this.defaultValue);
             int temp;
-            // The loop bound is re-evaluated against the running objectSize, which includes the
-            // earlier GetObjectSize result if that was called, so the skipped count depends on
-            // call history.
+            // The loop bound is evaluated against objectSize, which holds only the string
+            // length read on this call.
             for (temp = 0; temp < maxTextLength - objectSize; temp++)
             {
                 br.ReadByte();
