@@ -461,6 +461,7 @@ public class HostCom1ProtocolDataSO : ProtocolDataBaseSO
     IPAddressInfoStruct.specifySlaveNoByDeviceAddress = (byte)((objProjectSettingCDC.objHostIFNetworkCDC.SpecifySlaveNobyDeviceCheck == WindOINV3.CDC.eCheckState.E_CHECKED) ? 1 : 0);
     SerializationManager.Default.GetDeviceInfo(objProjectSettingCDC.objHostIFNetworkCDC.SpecifySlaveNobyDeviceAddress, ref IPAddressInfoStruct.topDeviceAddressSlaveNo);
 
+    IPAddressList.Clear();
     for (int ii = 0; ii < 32; ii++)
     {
       // Both NetworkList and ArrEthernetParamInfo must hold at least 32 entries, one per device
@@ -527,8 +528,7 @@ public class HostCom1ProtocolDataSO : ProtocolDataBaseSO
           ipAddressParameterStruct.deviceName[i] = (byte)network.ExternalDeviceName[i];
         }
       }
-      // SetProtocolData appends to IPAddressList without clearing it, so WriteData uses the first
-      // 32 entries; calling it twice keeps the first set.
+      // IPAddressList is cleared before this loop, so WriteData uses the 32 entries built here.
       IPAddressList.Add(ipAddressParameterStruct);
     }
   }
