@@ -282,7 +282,12 @@ public class HostCom1ProtocolDataSO : ProtocolDataBaseSO
   {
     // Port 1 settings always go to driver index 0, so LstCommunicationDriver must already hold
     // that entry.
-    objProjectSettingCDC.LstCommunicationDriver[0].Protocol = protocol1;
+    WindOINV3.CDC.ProjectSettingCDC objProtocol = new WindOINV3.CDC.ProjectSettingCDC();
+    objProtocol.Manufacture = protocolDataStruct.manufacturer;
+    objProtocol.Protocol1 = protocolDataStruct.protocol1;
+    objProtocol.Protocol2 = protocolDataStruct.protocol2;
+    ConfigurationDataBase.Default.OItypeData.QueryProtocolString(ref objProtocol);
+    objProjectSettingCDC.LstCommunicationDriver[0].Protocol = objProtocol.Protocol;
     objProjectSettingCDC.LstCommunicationDriver[0].EnablePassThroughCheck = GetPassThroughCheckState(protocolDataStruct.usePathThrough);
     objProjectSettingCDC.LstCommunicationDriver[0].RetryCount = protocolDataStruct.retryCount;
     objProjectSettingCDC.LstCommunicationDriver[0].TimeOut = protocolDataStruct.timeOut;

@@ -90,8 +90,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         }
         /// <summary>
         /// Static, so the last ReadData of any instance sets it for all of them. GetProtocolData
-        /// copies it into driver 1, so a read must happen before the get for the name to match this
-        /// object.
+        /// looks the name up again from this object's own protocol codes.
         /// </summary>
         public static string protocol2 = string.Empty;
 
@@ -178,7 +177,12 @@ namespace WindOINV3.Serialization.CommInterfaceData
         /// </summary>
         public override void GetProtocolData( ProjectSettingCDC objProjectSettingCDC)
         { 
-            objProjectSettingCDC.LstCommunicationDriver[1].Protocol = protocol2;
+            ProjectSettingCDC protocol2NameCDC = new ProjectSettingCDC();
+            protocol2NameCDC.Manufacture = protocolDataStruct.manufacturer;
+            protocol2NameCDC.Protocol1 = protocolDataStruct.protocol1;
+            protocol2NameCDC.Protocol2 = protocolDataStruct.protocol2;
+            ConfigurationDataBase.Default.OItypeData.QueryProtocolString(ref protocol2NameCDC);
+            objProjectSettingCDC.LstCommunicationDriver[1].Protocol = protocol2NameCDC.Protocol;
 
             objProjectSettingCDC.LstCommunicationDriver[1].EnablePassThroughCheck = GetPassThroughCheckState(protocolDataStruct.usePathThrough);
             objProjectSettingCDC.LstCommunicationDriver[1].RetryCount = (short)protocolDataStruct.retryCount;

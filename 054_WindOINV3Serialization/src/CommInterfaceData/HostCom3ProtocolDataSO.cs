@@ -147,9 +147,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
             objProjectSettingCdc.Protocol2 = this.protocolDataStruct.protocol2;
             ConfigurationDataBase.Default.OItypeData.QueryProtocolString(ref objProjectSettingCdc);
             // The protocol name is kept in a static field, so it is shared by every instance and
-            // holds whatever the most recent ReadData produced. GetProtocolData copies this value
-            // into the settings, so it only reflects the loaded file when ReadData runs before
-            // GetProtocolData.
+            // holds whatever the most recent ReadData produced. GetProtocolData looks the name up
+            // again from this object's own protocol codes.
             HostCom3ProtocolDataSO.protocol3 = objProjectSettingCdc.Protocol;
         }
 
@@ -195,9 +194,13 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
         public override void GetProtocolData(WindOINV3.CDC.ProjectSettingCDC objProjectSettingCDC)
         {
-            // This value was set by the last ReadData call on any instance, not by this object's
-            // own protocol bytes.
-            objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].Protocol = HostCom3ProtocolDataSO.protocol3;
+            // The protocol name is looked up from this object's own protocol bytes.
+            ProjectSettingCDC objProjectSettingCdc = new ProjectSettingCDC();
+            objProjectSettingCdc.Manufacture = this.protocolDataStruct.manufacturer;
+            objProjectSettingCdc.Protocol1 = this.protocolDataStruct.protocol1;
+            objProjectSettingCdc.Protocol2 = this.protocolDataStruct.protocol2;
+            ConfigurationDataBase.Default.OItypeData.QueryProtocolString(ref objProjectSettingCdc);
+            objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].Protocol = objProjectSettingCdc.Protocol;
 
             objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].EnablePassThroughCheck = GetPassThroughCheckState(this.protocolDataStruct.usePathThrough);
             objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].RetryCount = this.protocolDataStruct.retryCount;

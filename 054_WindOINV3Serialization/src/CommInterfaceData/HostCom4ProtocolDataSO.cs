@@ -163,7 +163,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             projectSettingCDC.Protocol2 = this.protocolDataStruct.protocol2;
             ConfigurationDataBase.Default.OItypeData.QueryProtocolString(ref projectSettingCDC);
             // Kept in a static field, so the last file read sets the protocol for every instance;
-            // GetProtocolData depends on ReadData having run first.
+            // GetProtocolData looks the name up again from this object's own protocol codes.
             protocol4 = projectSettingCDC.Protocol;
         }
 
@@ -212,7 +212,12 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             // Index NUM_03 is the fourth driver entry, the one for COM4 used throughout this
             // class.
-            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].Protocol = protocol4;
+            CDC.ProjectSettingCDC projectSettingCDC = new CDC.ProjectSettingCDC();
+            projectSettingCDC.Manufacture = this.protocolDataStruct.manufacturer;
+            projectSettingCDC.Protocol1 = this.protocolDataStruct.protocol1;
+            projectSettingCDC.Protocol2 = this.protocolDataStruct.protocol2;
+            ConfigurationDataBase.Default.OItypeData.QueryProtocolString(ref projectSettingCDC);
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].Protocol = projectSettingCDC.Protocol;
             objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].EnablePassThroughCheck = GetPassThroughCheckState(this.protocolDataStruct.usePathThrough);
             objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].RetryCount = this.protocolDataStruct.retryCount;
             objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].TimeOut = this.protocolDataStruct.timeOut;
