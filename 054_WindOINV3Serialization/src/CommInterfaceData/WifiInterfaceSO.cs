@@ -130,8 +130,9 @@ namespace WindOINV3.Serialization.CommInterfaceData
             {
                 //Convert string to byte[]
                 byte[] byteArrayConvertedBytes = Encoding.ASCII.GetBytes(objWifiInterfaceCDC.SSID);
-                // Only the new text's length is copied, so bytes past it keep their old contents;
+                // The array is cleared before the new text is copied, so bytes past it are zero;
                 // a text longer than the destination array makes BlockCopy throw.
+                Array.Clear(interfaceDataStruct.SSID, 0, interfaceDataStruct.SSID.Length);
                 Buffer.BlockCopy( //src, src offset, dest, dst offset, length               
                     byteArrayConvertedBytes,                    //source
                     0,                                          //source offset
@@ -141,12 +142,13 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
                 //Convert string to byte[]
                 byte[] byteArrayConvertedBytes1 = Encoding.ASCII.GetBytes(objWifiInterfaceCDC.WifiPassword);
+                Array.Clear(interfaceDataStruct.WifiPassword, 0, interfaceDataStruct.WifiPassword.Length);
                 Buffer.BlockCopy(
                     byteArrayConvertedBytes1,
                     0,
                     interfaceDataStruct.WifiPassword,
                     0,
-                    byteArrayConvertedBytes1.Length);
+                    Math.Min(byteArrayConvertedBytes1.Length, interfaceDataStruct.WifiPassword.Length));
                 // The casts drop range checks, so a value too large for the target type is
                 // truncated; for example a port of 70000 becomes 4464 as a ushort.
                 interfaceDataStruct.IPAddress               = (uint)objWifiInterfaceCDC.IPAddress;
