@@ -270,12 +270,12 @@ namespace WindOINV3.Serialization.DataSetting
                 l_dataSettingIndexRangeStruct.m_byArrCommandDummy = new byte[2];
                 this.mArrCommanDataRangeStruct.Add(l_dataSettingIndexRangeStruct);
 
-                // The offset for entry i adds the padded length of entry i, not of entry i-1.
+                // The offset for entry i adds the padded length of entry i-1.
                 // Entry 0 always starts at 0.
                 if (i > 0)
                 {
                     // Calculate pointer here
-                    int l_nLengthOfString = WindOINV3.CDC.Helper.GetByteCount(msArrCommandData[i]);
+                    int l_nLengthOfString = WindOINV3.CDC.Helper.GetByteCount(msArrCommandData[i - 1]);
                     int dummy = 3 - (l_nLengthOfString) % 4;
                     l_nPointer = l_nPointer + l_nLengthOfString + dummy + Marshal.SizeOf((byte)0);                    
                 }
@@ -289,9 +289,8 @@ namespace WindOINV3.Serialization.DataSetting
             // Must run after the lists are filled, because the size walks them.
             nDataLength = (Int16)(GetObjectSize());           
             string l_sString = string.Empty;
-            // Throws when there are no commands; the string length is taken from the first entry
-            // only.
-            l_sString = msArrCommandData[0].ToString();
+            // The string length is taken from the first entry only; with no commands it is empty.
+            l_sString = msArrCommandData.Count > 0 ? msArrCommandData[0].ToString() : string.Empty;
             nStringLength = (Int16)WindOINV3.CDC.Helper.GetByteCount(l_sString);
         }
                 
