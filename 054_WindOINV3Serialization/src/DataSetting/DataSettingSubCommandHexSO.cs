@@ -354,12 +354,12 @@ namespace WindOINV3.Serialization.DataSetting
                     l_dataSettingIndexRangeStruct.m_byArrCommandDummy = new byte[2];
                     this.stArrCommanDataRangeStruct.Add(l_dataSettingIndexRangeStruct);
 
-                    // The running offset adds the padded size of the current entry, so entry 0
+                    // The running offset adds the padded size of the previous entry, so entry 0
                     // sits at 0.
                     if (i > 0)
                     {
                         // Calculate pointer here
-                        string str = sArrCommandData[i];
+                        string str = sArrCommandData[i - 1];
                         if (str.Length % 2 == 1)
                         {
                             str = '0' + str;
@@ -396,8 +396,12 @@ namespace WindOINV3.Serialization.DataSetting
         /// <returns></returns>
         public override Int16 GetCommandDataSize()
         {
-            // Throws if the list is empty; the size counts packed bytes, for example "ABC" gives
-            // 2.
+            // An empty list gives 0 instead of throwing; the size counts packed bytes, for example
+            // "ABC" gives 2.
+            if (sArrCommandData.Count == 0)
+            {
+                return 0;
+            }
             string strTemp = sArrCommandData[0].ToString();
             if (strTemp.Length % 2 != 0)
             {
