@@ -243,11 +243,17 @@ namespace WindOINV3.Serialization
                 FileInfo f = new FileInfo(l_sLogSettingDataFilePath);
                 f.Attributes = FileAttributes.Normal;
             }
-            // OpenOrCreate does not truncate the file, so if the new data is shorter than the old,
-            // the old trailing bytes remain after the written content.
-            l_LogSettingDataFileStream = File.Open(l_sLogSettingDataFilePath, FileMode.OpenOrCreate, FileAccess.Write);
-            SaveData(l_LogSettingDataFileStream);
-            l_LogSettingDataFileStream.Close();
+            // Create truncates an existing file, so no bytes from earlier content remain after
+            // the written content.
+            l_LogSettingDataFileStream = File.Open(l_sLogSettingDataFilePath, FileMode.Create, FileAccess.Write);
+            try
+            {
+                SaveData(l_LogSettingDataFileStream);
+            }
+            finally
+            {
+                l_LogSettingDataFileStream.Close();
+            }
         }
 
         public void SaveAlarmLogSettingDataFileSO(AlarmLogSettingsCDC alarmLogSettingsCDC, string alarmLogSettingsFilePath)
@@ -258,21 +264,31 @@ namespace WindOINV3.Serialization
                 FileInfo f = new FileInfo(alarmLogSettingsFilePath);
                 f.Attributes = FileAttributes.Normal;
             }
-            FileStream lALSWriteStream = File.Open(alarmLogSettingsFilePath, FileMode.OpenOrCreate, FileAccess.Write);
+            FileStream lALSWriteStream = File.Open(alarmLogSettingsFilePath, FileMode.Create, FileAccess.Write);
 
-            BinaryWriterEx bwALSWriter = new BinaryWriterEx(lALSWriteStream);
-            bwALSWriter.Flush();
-            // The header is four bytes: 0, 0, 6, then a byte derived from the program version.
-            // Readers depend on this layout before the settings data.
-            bwALSWriter.WriteByte(0);
-            //Write file version 
-            bwALSWriter.WriteByte(0);
-            bwALSWriter.WriteByte(6);
-            string version = Convert.ToString(ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "VERSION_NUMBER", "Version", string.Empty));
-            bwALSWriter.WriteByte(Get4thByteOfALSFileVersion(version));
-            SaveAlarmLogSettingsData(bwALSWriter);
-            bwALSWriter.Close();
-            lALSWriteStream.Close();
+            BinaryWriterEx bwALSWriter = null;
+            try
+            {
+                bwALSWriter = new BinaryWriterEx(lALSWriteStream);
+                bwALSWriter.Flush();
+                // The header is four bytes: 0, 0, 6, then a byte derived from the program version.
+                // Readers depend on this layout before the settings data.
+                bwALSWriter.WriteByte(0);
+                //Write file version 
+                bwALSWriter.WriteByte(0);
+                bwALSWriter.WriteByte(6);
+                string version = Convert.ToString(ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "VERSION_NUMBER", "Version", string.Empty));
+                bwALSWriter.WriteByte(Get4thByteOfALSFileVersion(version));
+                SaveAlarmLogSettingsData(bwALSWriter);
+            }
+            finally
+            {
+                if (bwALSWriter != null)
+                {
+                    bwALSWriter.Close();
+                }
+                lALSWriteStream.Close();
+            }
         }
 
         /// <summary>
@@ -306,8 +322,14 @@ namespace WindOINV3.Serialization
                 }
                 // FileMode.Open throws if the file is missing; there is no fallback.
                 l_LogSettingDataFileStream = File.Open(l_sLogSettingDataFilePath, FileMode.Open, FileAccess.Read);
-                ReadData(l_LogSettingDataFileStream);
-                l_LogSettingDataFileStream.Close();
+                try
+                {
+                    ReadData(l_LogSettingDataFileStream);
+                }
+                finally
+                {
+                    l_LogSettingDataFileStream.Close();
+                }
             }
             GetData(projectCDC);
         }
