@@ -362,8 +362,8 @@ namespace WindOINV3.Serialization
             string timeStampStr = string.Empty;
 
             isTimeStampSet = BitOperations.GetBitAtPosition(timeStamp, 0);
-            // Year carries no "+" prefix, so if bit 0 is clear the result begins with "+", for
-            // example "+Hour+Minute".
+            // Year carries no "+" prefix. If bit 0 is clear, the leading "+" left by the next
+            // part is removed below, for example "Hour+Minute".
             timeStampStr += isTimeStampSet ? XMLResourceManager.Default.GetMLString("WNV_TIME_STAMP_YEAR_50") : string.Empty;
 
             isTimeStampSet = BitOperations.GetBitAtPosition(timeStamp, 1);
@@ -380,6 +380,11 @@ namespace WindOINV3.Serialization
 
             isTimeStampSet = BitOperations.GetBitAtPosition(timeStamp, 5);
             timeStampStr += isTimeStampSet ? "+" + XMLResourceManager.Default.GetMLString("WNV_TIME_STAMP_SECONDS_50") : string.Empty;
+
+            if (timeStampStr.StartsWith("+"))
+            {
+                timeStampStr = timeStampStr.Substring(1);
+            }
 
             // When no bit 0 to 5 is set, the default label is returned instead of an empty string.
             if (timeStampStr == string.Empty)
