@@ -194,7 +194,10 @@ namespace WindOINV3.Serialization
                     // alike.
                     channelData1.informationLogging = 127;
                     // Only one sampling method bit is set. Methods not listed here leave
-                    // samplingMethod as it was read from the array.
+                    // bits 0 to 2 clear, and other bits keep what was read from the array.
+                    BitOperations.SetBitAtPosition(ref channelData1.samplingMethod, 0, false);
+                    BitOperations.SetBitAtPosition(ref channelData1.samplingMethod, 1, false);
+                    BitOperations.SetBitAtPosition(ref channelData1.samplingMethod, 2, false);
                     switch (channelDataCDC.SamplingMethod)
                     {
                         case eSamplingMethod.Least:
@@ -800,6 +803,7 @@ namespace WindOINV3.Serialization
             // set of records. Each setting adds exactly one entry to each list, in the same order.
             preventiveMaintenanceForOperatingTime.Clear();
             preventiveMaintenanceForOperationCount.Clear();
+            monitorDeviceStruct.Clear();
 
             foreach (IndividualPMSCDC individualPMS in projectCDC.PreventiveMaintenanceCDC.PreventiveMaintananceArray)
             {
