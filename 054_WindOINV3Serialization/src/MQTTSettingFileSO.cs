@@ -69,9 +69,9 @@ namespace WindOINV3.Serialization
         {
             lock (classLock)
             {
-                // OpenOrCreate does not truncate, so when new content is shorter than the old
-                // file, the old trailing bytes remain after it.
-                using (FileStream stream = File.Open(filePath, FileMode.OpenOrCreate, FileAccess.Write))
+                // Create truncates an existing file, so when new content is shorter than the old
+                // file, no old trailing bytes remain after it.
+                using (FileStream stream = File.Open(filePath, FileMode.Create, FileAccess.Write))
                 {
                     var mqttSerializer = new MQTTSettingsSerializer();
                     using (BinaryWriterEx binaryWriter = new BinaryWriterEx(stream))
