@@ -93,9 +93,8 @@ namespace WindOINV3.Serialization
                 {
                     File.SetAttributes(datafilePath, FileAttributes.Normal);
                 }
-                // OpenOrCreate does not truncate the file. If the existing file is longer than the
-                // new data, its old trailing bytes stay at the end.
-                filestream = File.Open(datafilePath, FileMode.OpenOrCreate, FileAccess.Write);
+                // Create truncates an existing file, so no old trailing bytes stay at the end.
+                filestream = File.Open(datafilePath, FileMode.Create, FileAccess.Write);
                 SaveData(filestream, groupIndex);
                 filestream.Close();
             }
@@ -126,8 +125,14 @@ namespace WindOINV3.Serialization
                     // FileMode.Open with no access argument opens the file for read/write. This is
                     // why the read-only attribute is cleared first.
                     filestream = File.Open(datafilePath, FileMode.Open);
-                    ReadData(filestream, groupIndex);
-                    filestream.Close();
+                    try
+                    {
+                        ReadData(filestream, groupIndex);
+                    }
+                    finally
+                    {
+                        filestream.Close();
+                    }
                     index++;
                     if (index >= messageBrowserCDC.NumberOfTextGroups)
                         break;
