@@ -250,8 +250,14 @@ namespace WindOINV3.Serialization
             // FileMode.Open throws if the file does not exist. There is no fallback to the
             // defaults.
             filestream = File.Open(filePath, FileMode.Open, FileAccess.Read);
-            ReadData(filestream);
-            filestream.Close();
+            try
+            {
+                ReadData(filestream);
+            }
+            finally
+            {
+                filestream.Close();
+            }
             GetData(multimediaCDC);
         }
 
