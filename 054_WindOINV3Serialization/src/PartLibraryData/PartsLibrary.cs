@@ -978,8 +978,8 @@ namespace WindOINV3.Serialization.PartLibraryData
 			// m_nNumberOfLines. The short cast wraps counts above 32767.
 			m_nNumberOfLines = (short)((MultiApexCDC)drawObjectCDC).ApexCount;
 
-			// The sizes reserve one point more than the count. With 3 points: 1 + 1 + 2 + (3 + 1)
-			// * 4 = 20, so LayerDataSize is 44 and DataSize is 30.
+			// The sizes hold one point per count. With 3 points: 1 + 1 + 2 + 3 * 4 = 16, so
+			// LayerDataSize is 40 and DataSize is 26.
 			m_LayerDataStruct.LayerDataSize = 24 + GetSpecificObjectSize();
 			m_LayerDataStruct.ShapeType = 3;
 			m_LayerDataStruct.DataSize = (Int16)(10 + GetSpecificObjectSize());
@@ -1085,11 +1085,11 @@ namespace WindOINV3.Serialization.PartLibraryData
 
 		/// <summary>
 		/// Byte size of the polyline payload: 4 bytes of prefix plus 4 bytes per point, for
-		/// NumberOfLines + 1 points.
+		/// NumberOfLines points.
 		/// </summary>
 		private int GetSpecificObjectSize()
 		{
-			return Marshal.SizeOf(m_byDummy1) + Marshal.SizeOf(m_byDummy2) + Marshal.SizeOf(m_nNumberOfLines) + ((m_nNumberOfLines + 1) * Marshal.SizeOf(typeof(POINT_STRUCT)));
+			return Marshal.SizeOf(m_byDummy1) + Marshal.SizeOf(m_byDummy2) + Marshal.SizeOf(m_nNumberOfLines) + (m_nNumberOfLines * Marshal.SizeOf(typeof(POINT_STRUCT)));
 		}
 	}
 }
