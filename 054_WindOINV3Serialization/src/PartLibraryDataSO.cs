@@ -89,33 +89,35 @@ namespace WindOINV3.Serialization
 
             m_sLibraryLabel = partLibraryCDC.LibraryLabel;
 
-            // The loop counts come from OffLibraryNo and OnLibraryNo, so the CDC lists must hold
-            // at least that many items.
+            // The loop counts come from OffLibraryNo and OnLibraryNo, so the entity type lists
+            // must hold at least that many items. The layer data lists hold one object per
+            // supported entity type only, in the same order, so iLayer indexes them.
+            int iLayer = 0;
             for (int i = 0; i < partLibraryCDC.OffLibraryNo; ++i)
             {
-                object offLayerData = partLibraryCDC.OffLayerDataArray[i];
                 eEntityType entityType = partLibraryCDC.OffEntityTypeArray[i];
                 PartLayerDataLibrarySO partLayerData = CreateAppropriateSO(entityType);
 
-                // When the entity type has no SO class, SetData returns at once. Every layer after
-                // it, all of the on layers if this happens in the off loop, and the reference
-                // count are then left unset.
-                if (partLayerData == null) return;
-                partLayerData.SetData(partLibraryCDC.OffLayerDataArray[i]);
+                // When the entity type has no SO class, that layer is skipped and the header
+                // counts are set from the lists once both loops are done.
+                if (partLayerData == null) continue;
+                partLayerData.SetData(partLibraryCDC.OffLayerDataArray[iLayer++]);
                 m_OFFPartLayerDataArray.Add(partLayerData);
             }
 
+            iLayer = 0;
             for (int i = 0; i < partLibraryCDC.OnLibraryNo; ++i)
             {
-                object onLayerData = partLibraryCDC.OnLayerDataArray[i];
                 eEntityType entityType = partLibraryCDC.OnEntityTypeArray[i];
                 PartLayerDataLibrarySO partLayerData = CreateAppropriateSO(entityType);
 
-                if (partLayerData == null) return;
-                partLayerData.SetData(partLibraryCDC.OnLayerDataArray[i]);
+                if (partLayerData == null) continue;
+                partLayerData.SetData(partLibraryCDC.OnLayerDataArray[iLayer++]);
 
                 m_ONPartLayerDataArray.Add(partLayerData);
             }
+            m_PartLibraryDataStruct.OffLibraryNo = (byte)m_OFFPartLayerDataArray.Count;
+            m_PartLibraryDataStruct.OnLibraryNo = (byte)m_ONPartLayerDataArray.Count;
             m_iRepresentationRefCount = partLibraryCDC.RepresentationRefCount;
         }
         /// <summary>
@@ -126,7 +128,7 @@ namespace WindOINV3.Serialization
         private PartLayerDataLibrarySO CreateAppropriateSO(WindOINV3.CDC.eEntityType entityType)
         {
             // An unknown entity type gives null, and so does an exception thrown by a constructor.
-            // The caller treats null as a signal to stop.
+            // The caller skips the layer when it gets null.
             PartLayerDataLibrarySO layerData = null;
             try
             {
@@ -216,8 +218,8 @@ namespace WindOINV3.Serialization
             bw.WriteByte(m_PartLibraryDataStruct.OnLibraryNo);
             bw.WriteShort(m_PartLibraryDataStruct.Dummy3);
 
-            // The loops are bounded by the header counts, not by the list sizes. If SetData
-            // stopped early, the lists can be shorter than these counts.
+            // The loops are bounded by the header counts, not by the list sizes. SetData sets
+            // these counts from the list sizes.
             for (int i = 0; i < m_PartLibraryDataStruct.OffLibraryNo; ++i)
             {
                 m_OFFPartLayerDataArray[i].Write(ref bw);
