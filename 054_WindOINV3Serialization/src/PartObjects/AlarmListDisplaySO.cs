@@ -144,6 +144,11 @@ namespace WindOINV3.Serialization.PartObjects
             advanceDataRangeStruct = new ADVANCE_DATA_RANGE_STRUCT(objAlarmListDisplaySO.advanceDataRangeStruct);
             LibScreenGroupDataStruct = new LIBSCREENGROUPDATA_STRUCT(objAlarmListDisplaySO.LibScreenGroupDataStruct);
             m_ptLeftTop = objAlarmListDisplaySO.m_ptLeftTop;
+            lstAlarmChannelData = objAlarmListDisplaySO.lstAlarmChannelData == null ? null :
+                objAlarmListDisplaySO.lstAlarmChannelData.Select(c => new ALARMLIST_CHANNEL_DATA_STRUCT(c)).ToList();
+            triggerDeviceArray = objAlarmListDisplaySO.triggerDeviceArray == null ? null :
+                objAlarmListDisplaySO.triggerDeviceArray.Select(d => new WindLDR.Globals.DEVICE_STRUCT(d)).ToList();
+            screenNoArray = objAlarmListDisplaySO.screenNoArray == null ? null : (short[])objAlarmListDisplaySO.screenNoArray.Clone();
             ScreenCountManager = objAlarmListDisplaySO.ScreenCountManager;
 
         }
