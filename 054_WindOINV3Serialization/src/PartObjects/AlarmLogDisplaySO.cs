@@ -2017,6 +2017,7 @@ namespace WindOINV3.Serialization.PartObjects
             public PRIMARY_DATA_RANGE1_STRUCT(PRIMARY_DATA_RANGE1_STRUCT primaryDataRange1Struct)
             {
                 this = (PRIMARY_DATA_RANGE1_STRUCT)primaryDataRange1Struct.MemberwiseClone();
+                this.colorFlashLst = (COLOR_FLASH_STRUCT[])primaryDataRange1Struct.colorFlashLst.Clone();
             }
         }
 
@@ -2165,6 +2166,7 @@ namespace WindOINV3.Serialization.PartObjects
             public PRIMARY_DATA_RANGE3_STRUCT(PRIMARY_DATA_RANGE3_STRUCT primaryDataRange3Struct)
             {
                 this = (PRIMARY_DATA_RANGE3_STRUCT)primaryDataRange3Struct.MemberwiseClone();
+                this.dummy14 = new byte[primaryDataRange3Struct.dummy14.Length];
 
                 for (int i = 0; i < this.dummy14.Length; i++)
                     this.dummy14[i] = primaryDataRange3Struct.dummy14[i];
