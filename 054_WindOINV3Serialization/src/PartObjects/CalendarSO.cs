@@ -1179,7 +1179,7 @@ namespace WindOINV3.Serialization.PartObjects
         private bool IsTimeBlock(string identify)
         {
             bool isTimeBlock = false;
-            if (identify == "h1" || identify == "m0" || identify == "s0")
+            if (identify == "h1" || identify == "h0" || identify == "h2" || identify == "h3" || identify == "m0" || identify == "s0")
             {
                 isTimeBlock = true;
             }
