@@ -522,7 +522,8 @@ namespace WindOINV3.Serialization.PartObjects
 			WriteDisplayDataRangeStruct(ref bw);
 			WriteAdvanceDataRangeStruct(ref bw);
 			bw.WriteShort(objTriggerConditionManagerSO.m_TriggerInfo.m_nSizeOfTriggerCondition);
-			bw.WriteShort(objTriggerConditionManagerSO.m_TriggerInfo.m_nDummy);
+			bw.WriteByte(objTriggerConditionManagerSO.m_TriggerInfo.m_MembraneSwitch);
+			bw.WriteByte(objTriggerConditionManagerSO.m_TriggerInfo.m_nDummy);
 			objTriggerConditionManagerSO.WriteTriggerData(ref bw);
 			WriteAppearanceDataRangeStruct(ref bw);
 		}

@@ -559,14 +559,15 @@ namespace WindOINV3.Serialization.PartObjects
             // never written back. Convert.ToInt16 throws if the size goes above 32767.
             this.objTriggerConditionManagerSO.m_TriggerInfo.m_nSizeOfTriggerCondition = Convert.ToInt16(this.objTriggerConditionManagerSO.GetTriggerObjectSize());
 			bw.WriteShort(this.objTriggerConditionManagerSO.m_TriggerInfo.m_nSizeOfTriggerCondition);
-            // Size plus dummy make four bytes here. Read splits the same four bytes into a short,
-            // a membrane-switch byte and a dummy byte.
-            bw.WriteShort((short)this.objTriggerConditionManagerSO.m_TriggerInfo.m_nDummy);
+            // Size, membrane-switch byte and dummy byte make four bytes here, as Read reads them.
+            bw.WriteByte(this.objTriggerConditionManagerSO.m_TriggerInfo.m_MembraneSwitch);
+            bw.WriteByte(this.objTriggerConditionManagerSO.m_TriggerInfo.m_nDummy);
             //
             this.objTriggerConditionManagerSO.m_VisibleTriggerInfo.m_nSizeOfTriggerCondition = Convert.ToInt16(this.objTriggerConditionManagerSO.GetVisibleTriggerObjectSize());
             this.objTriggerConditionManagerSO.WriteTriggerData(ref bw);
             bw.WriteShort(this.objTriggerConditionManagerSO.m_VisibleTriggerInfo.m_nSizeOfTriggerCondition);
-            bw.WriteShort((short)this.objTriggerConditionManagerSO.m_VisibleTriggerInfo.m_nDummy);
+            bw.WriteByte(this.objTriggerConditionManagerSO.m_VisibleTriggerInfo.m_MembraneSwitch);
+            bw.WriteByte(this.objTriggerConditionManagerSO.m_VisibleTriggerInfo.m_nDummy);
             this.objTriggerConditionManagerSO.WriteVisibleTriggerData(ref bw);
 		}
 
@@ -773,7 +774,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
 
                 // These four bytes are read as a size, a membrane-switch byte and a dummy byte,
-                // while Write sends the size and a dummy short in the same space.
+                // as Write sends them.
                 this.objTriggerConditionManagerSO.m_TriggerInfo.m_nSizeOfTriggerCondition = br.ReadShort();
                 this.objTriggerConditionManagerSO.m_TriggerInfo.m_MembraneSwitch = br.ReadByte();
                 this.objTriggerConditionManagerSO.m_TriggerInfo.m_nDummy = br.ReadByte();

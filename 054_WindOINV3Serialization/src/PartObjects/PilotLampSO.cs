@@ -1069,9 +1069,9 @@ namespace WindOINV3.Serialization.PartObjects
 
             // TriggerData
             bw.WriteShort(objTriggerConditionManagerSO.m_TriggerInfo.m_nSizeOfTriggerCondition);
-            // The size short is followed by a short made from the dummy field, while Read takes
-            // that same space as two bytes (membrane switch, then dummy).
-            bw.WriteShort((short)objTriggerConditionManagerSO.m_TriggerInfo.m_nDummy);
+            // The size short is followed by the membrane switch and dummy bytes, as Read takes them.
+            bw.WriteByte(objTriggerConditionManagerSO.m_TriggerInfo.m_MembraneSwitch);
+            bw.WriteByte(objTriggerConditionManagerSO.m_TriggerInfo.m_nDummy);
             objTriggerConditionManagerSO.WriteTriggerData(ref bw);
 
             // ActionDataRange2
