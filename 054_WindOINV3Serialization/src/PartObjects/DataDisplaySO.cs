@@ -1253,10 +1253,11 @@ namespace WindOINV3.Serialization.PartObjects
 
         protected void WriteDisplayCalculatingDataRange(ref BinaryWriterEx bw)
         {
-           // Writes m_nDummy as a short in place of the separate MembraneSwitch and Dummy bytes
-           // that ReadDisplayCalculatingDataRange reads. Both paths take up 2 bytes.
+           // Writes the separate MembraneSwitch and Dummy bytes that
+           // ReadDisplayCalculatingDataRange reads. Both paths take up 2 bytes.
            bw.WriteShort((short)displayTriggerInfo.m_nSizeOfTriggerCondition);
-           bw.WriteShort((short)displayTriggerInfo.m_nDummy);
+           bw.WriteByte((byte)displayTriggerInfo.m_MembraneSwitch);
+           bw.WriteByte((byte)displayTriggerInfo.m_nDummy);
             if (displayTriggerInfo.m_nSizeOfTriggerCondition != 0)
             {
                 bw.WriteInt(displayTriggerData.TriggerDeviceOrValue.ValueArray[0]);
@@ -1303,10 +1304,11 @@ namespace WindOINV3.Serialization.PartObjects
         }
         protected void WriteInputCalculatingDataRange(ref BinaryWriterEx bw)
         {
-           // Writes m_nDummy as one short in the 2-byte space that the reader splits into
-           // MembraneSwitch and Dummy bytes.
+           // Writes the MembraneSwitch and Dummy bytes in the 2-byte space that the reader
+           // reads as those two bytes.
            bw.WriteShort((short)inputTriggerInfo.m_nSizeOfTriggerCondition);
-           bw.WriteShort((short)inputTriggerInfo.m_nDummy);
+           bw.WriteByte((byte)inputTriggerInfo.m_MembraneSwitch);
+           bw.WriteByte((byte)inputTriggerInfo.m_nDummy);
             if (inputTriggerInfo.m_nSizeOfTriggerCondition != 0)
             {
                 bw.WriteInt(inputTriggerData.TriggerDeviceOrValue.ValueArray[0]);
