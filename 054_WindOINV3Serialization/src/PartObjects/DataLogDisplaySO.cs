@@ -100,9 +100,9 @@ namespace WindOINV3.Serialization.PartObjects
             this.primaryDataRange3Struct = new PRIMARY_DATA_RANGE3_STRUCT(objDataLogDisplaySO.primaryDataRange3Struct);
             this.displayDataRangeStruct = new DISPLAY_DATA_RANGE_STRUCT(objDataLogDisplaySO.displayDataRangeStruct);
             this.libScreenGroupDataStruct = new LIBSCREENGROUPDATA_STRUCT(objDataLogDisplaySO.libScreenGroupDataStruct);
-            // A copy starts with no column entries, and its advancedDataStruct is not copied from
-            // the source.
-            this.dataStructList = new List<SETTING_ITEM_DATA_STRUCT>();
+            // A copy takes the source's column entries and its advancedDataStruct.
+            this.advancedDataStruct = new ADAVANCED_DATA_STRUCT(objDataLogDisplaySO.advancedDataStruct);
+            this.dataStructList = new List<SETTING_ITEM_DATA_STRUCT>(objDataLogDisplaySO.dataStructList);
             this.ScreenCountManager = objDataLogDisplaySO.ScreenCountManager;
             this.m_ptLeftTop = objDataLogDisplaySO.m_ptLeftTop;
         }
@@ -1817,10 +1817,9 @@ namespace WindOINV3.Serialization.PartObjects
             public PRIMARY_DATA_RANGE3_STRUCT(PRIMARY_DATA_RANGE3_STRUCT primaryDataRange3Struct)
             {
                 this = (PRIMARY_DATA_RANGE3_STRUCT)primaryDataRange3Struct.MemberwiseClone();
-                // A copy does not take the source's date devices; both are reset to their
-                // defaults.
-                this.speciDateDevice = new DEVICE_STRUCT(true);
-                this.dateDevice = new DEVICE_STRUCT(true);
+                // A copy keeps the source's date devices.
+                this.speciDateDevice = primaryDataRange3Struct.speciDateDevice;
+                this.dateDevice = primaryDataRange3Struct.dateDevice;
             }
         }
 
