@@ -196,9 +196,9 @@ namespace WindOINV3.Serialization.PartObjects
                     newChild = (DrawPolylineSerializer)objVectorDataSerializer.Clone();
                     break;
 
-                // For any other serializer type newChild stays null, and that null is still added
-                // to the list.
+                // For any other serializer type the clone is taken through the base type.
                 default:
+                    newChild = (VectorDataSerializer)objVectorDataSerializer.Clone();
                     break;
             }
             this.drawObjectDataSOContainer.Add(newChild);
