@@ -35,9 +35,9 @@ namespace WindOINV3.Serialization.PartObjects
             lock (classLock)
             {
 
-                // OpenOrCreate does not truncate, so if the new content is shorter than the
-                // existing file, the old trailing bytes stay after it.
-                using (FileStream fs = File.Open(filePath, FileMode.OpenOrCreate, FileAccess.Write))
+                // Create truncates an existing file, so no old trailing bytes stay after the
+                // new content.
+                using (FileStream fs = File.Open(filePath, FileMode.Create, FileAccess.Write))
                 {
                     //save version of file
                     WriteVersion(fs);
