@@ -169,8 +169,8 @@ namespace WindOINV3.Serialization.PartObjects
         }
 
         /// <summary>
-        /// Only the action struct that matches the copied part ID is taken over. The others and the
-        /// device structs keep their zero defaults, not the values the bool constructors give.
+        /// Only the action struct that matches the copied part ID is taken over. The others keep
+        /// their zero defaults, not the values the bool constructors give.
         /// </summary>
         public GoToScreenButtonSO( GoToScreenButtonSO objGoToScreenButtonSO )
         {
@@ -191,6 +191,9 @@ namespace WindOINV3.Serialization.PartObjects
                     m_CloseScreenActionDataRangeStruct = objGoToScreenButtonSO.m_CloseScreenActionDataRangeStruct;
                     break;
             }
+            m_UseReferenceDeviceStruct = objGoToScreenButtonSO.m_UseReferenceDeviceStruct;
+            m_UseReferenceDeviceXStruct = objGoToScreenButtonSO.m_UseReferenceDeviceXStruct;
+            m_UseReferenceDeviceYStruct = objGoToScreenButtonSO.m_UseReferenceDeviceYStruct;
             m_ptLeftTop = objGoToScreenButtonSO.m_ptLeftTop;
             ScreenCountManager = objGoToScreenButtonSO.ScreenCountManager;
         }
