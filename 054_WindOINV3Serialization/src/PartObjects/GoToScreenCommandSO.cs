@@ -165,8 +165,8 @@ namespace WindOINV3.Serialization.PartObjects
             m_sPartsName = objGoToScreenCommandSO.m_sPartsName;
             m_sComment = objGoToScreenCommandSO.m_sComment;
 
-            // Only the action struct matching the part ID is copied. The other action structs and
-            // all reference devices keep their default values.
+            // Only the action struct matching the part ID is copied. The other action structs keep
+            // their default values.
             switch (m_HeaderRangeStruct.m_byPartID)
             {
                 case (byte)SerializationConstants.PARTS_LINK_DATA_CHANGE_SCREEN_COMMAND:
@@ -180,6 +180,9 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
             }
 
+            m_UseReferenceDeviceStruct = objGoToScreenCommandSO.m_UseReferenceDeviceStruct;
+            m_UseReferenceDeviceXStruct = objGoToScreenCommandSO.m_UseReferenceDeviceXStruct;
+            m_UseReferenceDeviceYStruct = objGoToScreenCommandSO.m_UseReferenceDeviceYStruct;
             m_nDisplayPointX = objGoToScreenCommandSO.m_nDisplayPointX;
             m_nDisplayPointY = objGoToScreenCommandSO.m_nDisplayPointY;
             m_ptLeftTop = objGoToScreenCommandSO.m_ptLeftTop;
