@@ -298,7 +298,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else if (objSerializationObject is VideoDisplaySO)
             {
-                dataSerializationObject = (VideoDisplaySO)objSerializationObject;
+                dataSerializationObject = (VideoDisplaySO)((VideoDisplaySO)objSerializationObject).Clone();
             }
             else if (objSerializationObject is DataLogDisplaySO)
             {

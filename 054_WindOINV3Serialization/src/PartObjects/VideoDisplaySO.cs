@@ -984,5 +984,18 @@ namespace WindOINV3.Serialization.PartObjects
             }
         }
         #endregion
+
+        #region Clone Member Methods
+        public Object Clone()
+        {
+            // The arrays that SetData and Read fill in place get their own copies, so the clone's
+            // program list and reserved bytes do not change with the original's.
+            VideoDisplaySO clone = this.MemberwiseClone() as VideoDisplaySO;
+            clone.primaryDataRangeStruct.programList = (ushort[])this.primaryDataRangeStruct.programList.Clone();
+            clone.displayDataRangeStruct.dummy1Array = (short[])this.displayDataRangeStruct.dummy1Array.Clone();
+            clone.advanceDataRangeStruct.dummy1 = (byte[])this.advanceDataRangeStruct.dummy1.Clone();
+            return clone;
+        }
+        #endregion
     }
 }
