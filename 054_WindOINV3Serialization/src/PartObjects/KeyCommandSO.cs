@@ -210,6 +210,8 @@ namespace WindOINV3.Serialization.PartObjects
                 else
                     keyCommandCdc.destStationNoSlaveNoVisible = this.m_ActionDataRange3Struct.m_byStation_no;
             }
+            else if (65472 == keyCommandCdc.KeyCode)
+                keyCommandCdc.destStationNoSlaveNoVisible = this.m_ActionDataRange3Struct.m_byStation_no;
             partObjectComponent.StartPoint = new Point(this.m_ptLeftTop.X, this.m_ptLeftTop.Y);
             // The component is given a fixed 20 by 20 box from its left-top point, whatever its
             // size in the editor.
