@@ -278,6 +278,7 @@ namespace WindOINV3.Serialization.PartObjects
             // The list is cleared so that reading into an existing object replaces its axes
             // instead of appending to them.
             yAxesDataStructList.Clear();
+            fontInfoYStruct.Clear();
 
             // The loop count comes from advancedDataRangeStruct.YAxisCount, which is set only in
             // ReadScaleDataRangeStruct. That method must therefore run first, as Read does. A
