@@ -341,9 +341,8 @@ namespace WindOINV3.Serialization.PartObjects
                         this.AddDeviceToReadTable(pData.LineTypeDevice, readTableSO, true, 1);
                     }
 
-                    // This tests bit 1 again, so the line-size device is registered under the same
-                    // condition as the line-type device.
-                    if (BitOperations.GetBitAtPosition(pData.StyleType, 1) == true)
+                    // Bit 2 enables the line-size device.
+                    if (BitOperations.GetBitAtPosition(pData.StyleType, 2) == true)
                     {
                         this.AddDeviceToReadTable(pData.LineSizeDevice, readTableSO, true, 1);
                     }
