@@ -714,10 +714,10 @@ namespace WindOINV3.Serialization.PartObjects
                 // devices. Example: axis 1 uses "1_minData.minUnionData".
                 for (int i = 0; i < yAxesDataStructList.Count(); i++)
                 {
-                    // A fresh default Y axis receives the restored union data. Only those six
-                    // union objects are then moved onto the real axis, and every other axis field
+                    // The axis's own union objects receive the restored device data. Only those six
+                    // union objects are then set on the real axis, and every other axis field
                     // is left untouched.
-                    YAXIS_STRUCT tempYAxisStruct = new YAXIS_STRUCT(true);
+                    YAXIS_STRUCT tempYAxisStruct = yAxesDataStructList[i];
                     SetKeepDeviceForPartLibrary(ref tempYAxisStruct.minimumStruct.minUnionData, cdc.KeepDeviceData, i + "_minimumStruct.minUnionData");
                     SetKeepDeviceForPartLibrary(ref tempYAxisStruct.minData.minUnionData, cdc.KeepDeviceData, i + "_minData.minUnionData");
                     SetKeepDeviceForPartLibrary(ref tempYAxisStruct.yAxisScaleDataStruct.MinStruct.minUnionData, cdc.KeepDeviceData, i + "_MinStruct.minUnionData");
