@@ -814,7 +814,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // The width and height are taken before conversion from the corner points, then
             // converted, and then 1 is added. SetLayerData below recomputes them from the
-            // unconverted points, so its values are the ones that get written.
+            // unconverted points, so the converted values are set again after it.
             actionDataRangeStruct.width = (short)Math.Abs(objMessageDisplayCDC.ptEnd.X - objMessageDisplayCDC.ptStart.X);
             actionDataRangeStruct.height = (short)Math.Abs(objMessageDisplayCDC.ptEnd.Y - objMessageDisplayCDC.ptStart.Y);
             Point ptObj = new Point();
@@ -826,6 +826,8 @@ namespace WindOINV3.Serialization.PartObjects
             // This sets the library counts and the layer lists. It must run before
             // SetActionDataRangeGeneralStruct, which reads those counts.
             SetLayerData(ref objMessageDisplayCDC);
+            actionDataRangeStruct.width = (short)(ptObj.X + 1);
+            actionDataRangeStruct.height = (short)(ptObj.Y + 1);
 
             if (objMessageDisplayCDC.ChannelInfoStruct != null)
             {
@@ -985,7 +987,7 @@ namespace WindOINV3.Serialization.PartObjects
                             // A token segment that ends in a backslash before an '@' counts as one
                             // device reference. The reference consumes the next channel in order,
                             // so iDeviceFlag carries across tokens.
-                            if (sData1[sData1.Length - 1] == '\\')
+                            if (sData1.Length > 0 && sData1[sData1.Length - 1] == '\\')
                             {
                                 count = count + 1;
                             }
@@ -1009,7 +1011,7 @@ namespace WindOINV3.Serialization.PartObjects
                 {
                     // When there is more than one token, a trailing newline or carriage return on
                     // the longest token is not counted.
-                    if ((sMaxToken[sMaxToken.Length - 1] == '\n') || (sMaxToken[sMaxToken.Length - 1] == '\r'))
+                    if ((sMaxToken.Length > 0) && ((sMaxToken[sMaxToken.Length - 1] == '\n') || (sMaxToken[sMaxToken.Length - 1] == '\r')))
                     {
                         iMaxLength--;
                     }
@@ -1079,11 +1081,16 @@ namespace WindOINV3.Serialization.PartObjects
             actionDataRangeStruct.onLibraryNo = objLayerDataCDC.m_byOnLibraryNo;
             actionDataRangeStruct.partsLibraryID = objLayerDataCDC.m_nPartLibraryID;
 
-            // Only the off layers are copied, and they are appended to the existing list.
+            // The off and on layers are copied, and they are appended to the existing lists.
             for (int iLibraryIndex = 0; iLibraryIndex < objLayerDataCDC.m_byOffLibraryNo; iLibraryIndex++)
             {
                 LayerDataCDC.LAYERDATA_STRUCT objDataStructCdc = objLayerDataCDC.m_OffLayerDataArray[iLibraryIndex];
                 m_arrOffLayerData.Add(objDataStructCdc);
+            }
+            for (int iLibraryIndex = 0; iLibraryIndex < objLayerDataCDC.m_byOnLibraryNo; iLibraryIndex++)
+            {
+                LayerDataCDC.LAYERDATA_STRUCT objDataStructCdc = objLayerDataCDC.m_OnLayerDataArray[iLibraryIndex];
+                m_arrOnLayerData.Add(objDataStructCdc);
             }
             if (objmessageDisplayCDC.ImageType == eImageType.E_PICTURE_IMAGE)
             {
