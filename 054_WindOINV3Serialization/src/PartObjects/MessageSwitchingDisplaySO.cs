@@ -823,12 +823,15 @@ namespace WindOINV3.Serialization.PartObjects
             SerializationManager.Default.GetConvertedCoordinates( ref widthheight );
             // The +1 turns the difference between the end points into an inclusive pixel count.
             // For example, points 10 and 59 give a width of 50. SetLayerData, called below,
-            // assigns width and height again from the raw points.
+            // assigns width and height again from the raw points, so the converted values are set
+            // again after it.
             actionDataRange.width = (System.Int16)( widthheight.X +1 );
             actionDataRange.height = (System.Int16)( widthheight.Y +1);
 
             //os serialization for Part Library
             SetLayerData( ref objMessageSwitchingDisplayCDC );
+            actionDataRange.width = (System.Int16)( widthheight.X +1 );
+            actionDataRange.height = (System.Int16)( widthheight.Y +1);
             
             // For JIS16 the second magnification byte carries the font width instead of a width
             // magnification, and the height byte is written as 0. Reading restores FontWidth from
@@ -926,7 +929,6 @@ namespace WindOINV3.Serialization.PartObjects
             else
             {
                 objMessageSwitchingDisplayCDC.HeightMagnification = GetMagnification( actionDataRange.arrMagnify[ 0 ] );
-                objMessageSwitchingDisplayCDC.WidthMagnification = GetMagnification( actionDataRange.arrMagnify[ 1 ] );
                 objMessageSwitchingDisplayCDC.FontSizeIndex = Convert.ToInt32( actionDataRange.fontSize );
             }
             objMessageSwitchingDisplayCDC.VerticalWriting = BitOperations.GetBitAtPosition( actionDataRange.direction, 0 ) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
@@ -945,8 +947,11 @@ namespace WindOINV3.Serialization.PartObjects
                 objMessageSwitchingDisplayCDC.HeightMagnification = GetMagnification( actionDataRange.arrMagnify[ 0 ] );
                 objMessageSwitchingDisplayCDC.WidthMagnification = GetMagnification( actionDataRange.arrMagnify[ 1 ] );
             }
-            objMessageSwitchingDisplayCDC.HeightMagnification = GetMagnification( actionDataRange.arrMagnify[ 0 ] );
-            objMessageSwitchingDisplayCDC.WidthMagnification = GetMagnification( actionDataRange.arrMagnify[ 1 ] );
+            if( objMessageSwitchingDisplayCDC.FontType != (int)eBitmapFont.bmJIS16 )
+            {
+                objMessageSwitchingDisplayCDC.HeightMagnification = GetMagnification( actionDataRange.arrMagnify[ 0 ] );
+                objMessageSwitchingDisplayCDC.WidthMagnification = GetMagnification( actionDataRange.arrMagnify[ 1 ] );
+            }
 
             SetTextAlignment( ref partLabelCDC, actionDataRange.alignText );
             objMessageSwitchingDisplayCDC.DisplaySecurity = ( int )( ushort )Helper.GetSecurityGroup( ( int )actionDataRange.passwordDisplay, 65535 );
@@ -1098,12 +1103,16 @@ namespace WindOINV3.Serialization.PartObjects
             actionDataRange.onLibraryNo = layerData.m_byOnLibraryNo;
             actionDataRange.partsLibraryID = layerData.m_nPartLibraryID;
 
-            // Only the off-layer entries are copied here. The entry count comes from layerData,
-            // and the same count is written to offLibraryNo above.
+            // The off-layer and on-layer entries are copied here. The entry counts come from
+            // layerData, and the same counts are written to offLibraryNo and onLibraryNo above.
             for( int layerIndex = 0; layerIndex < layerData.m_byOffLibraryNo; layerIndex++ )
             {
                 RepManager.RepresentationClasses.LayerDataCDC.LAYERDATA_STRUCT layerdatastruct = layerData.m_OffLayerDataArray[ layerIndex ];
                 m_arrOffLayerData.Add( layerdatastruct );
+            }
+            for( int layerIndex = 0; layerIndex < layerData.m_byOnLibraryNo; layerIndex++ )
+            {
+                m_arrOnLayerData.Add( layerData.m_OnLayerDataArray[ layerIndex ] );
             }
 
             if( objMessageSwitchingDisplayCDC.ImageType == eImageType.E_PICTURE_IMAGE )
