@@ -179,10 +179,10 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 PartDataCDC partDataCDC = multiFunctionButtonCDC.LstCommandType[i];
                 // The cast happens before the type switch, so a null slot is tolerated only while
-                // partObjectSO is not dereferenced. The IsPartLibrary assignment below would
-                // dereference it.
+                // partObjectSO is not dereferenced. The IsPartLibrary assignment below skips a
+                // null slot.
                 PartObjectSO partObjectSO = (PartObjectSO)partsDataSOContainer[i];
-                partObjectSO.IsPartLibrary = this.IsPartLibrary;
+                if (partObjectSO != null) partObjectSO.IsPartLibrary = this.IsPartLibrary;
                 // The first-save flag is pushed down to each command CDC so that the per-type
                 // objects built from it make the same part-library decision as this button.
                 partDataCDC.IsPartLibFirstSave = partLabelCDC.IsPartLibFirstSave;
