@@ -613,6 +613,7 @@ namespace WindOINV3.Serialization.PartObjects
                                                     stateDataStruct.FontSize,
                                                     Helper.GetFontStyle(stateDataStruct.FontStyle));
                 font.ToLogFont(stateDataStruct.FontData);
+                font.Dispose();
                 stateDataStruct.FontData.lfCharSet = (byte)stateDataStruct.CodePage;
             }
 
