@@ -1556,7 +1556,7 @@ namespace WindOINV3.Serialization.PartObjects
             partObjectComponent.StartPoint = new Point(cast_partLabel.ptStart.X, cast_partLabel.ptStart.Y);
             partObjectComponent.EndPoint = new Point(cast_partLabel.ptEnd.X, cast_partLabel.ptEnd.Y);
             numericalDisplayCDC.EntityType = eEntityType.E_NUMERICALDISPLAY;
-            m_sPartsName = numericalDisplayCDC.PartName;
+            numericalDisplayCDC.PartName = m_sPartsName;
             numericalDisplayCDC.CurrentMode = GetCurrentMode(headerRangeStruct.currentMode);
             numericalDisplayCDC.Comment = this.m_sComment;
 
