@@ -752,6 +752,13 @@ namespace WindOINV3.Serialization.PartObjects
                 {
                     maximumUnion.maxDeviceInfo = ReadDeviceData(rw);
                 }
+                else if (BitOperations.GetBitAtPosition((ushort)primaryDataRangeStruct.displayTypeDataType, 0) &&
+                         BitOperations.GetBitAtPosition((ushort)primaryDataRangeStruct.displayTypeDataType, 2) &&
+                         BitOperations.GetBitAtPosition((ushort)primaryDataRangeStruct.displayTypeDataType, 3))
+                {
+                    maximumUnion.max[0] = rw.ReadSingle();
+                    maximumUnion.max[1] = rw.ReadSingle();
+                }
                 else
                 {
                     maximumUnion.arrMaximum[0] = rw.ReadUInt();
@@ -989,7 +996,7 @@ namespace WindOINV3.Serialization.PartObjects
             tempLabelCDC.ptEnd = new Point(m_ptLeftTop.X + primaryDataRangeStruct.point2X, m_ptLeftTop.Y + primaryDataRangeStruct.point2Y);
 
             tempNonNumericalInputCDC.EntityType = eEntityType.E_NUMERICINPUT;
-            m_sPartsName = tempNonNumericalInputCDC.PartName;
+            tempNonNumericalInputCDC.PartName = m_sPartsName;
 
             tempNonNumericalInputCDC.CurrentMode = GetCurrentMode(headerRangeStruct.currentMode);
             tempNonNumericalInputCDC.Comment = m_sComment;
@@ -1876,7 +1883,7 @@ namespace WindOINV3.Serialization.PartObjects
 
 								// A negative dMax cast to uint keeps the same 32-bit pattern as
 								// the signed value, which is what the signed read restores.
-								maximumUnion.arrMaximum[0] = (uint)(objNumericalInputCDC.commonDataOverStruct.dMax);
+								maximumUnion.arrMaximum[0] = unchecked((uint)(long)(objNumericalInputCDC.commonDataOverStruct.dMax));
 								maximumUnion.arrMaximum[1] = 0;
 							}
 							break;
@@ -1912,7 +1919,7 @@ namespace WindOINV3.Serialization.PartObjects
 							}
 							else
 							{
-								minimumUnion.arrMinimum[ 0 ] = (uint)( objNumericalInputCDC.commonDataOverStruct.dMin );
+								minimumUnion.arrMinimum[ 0 ] = unchecked((uint)(long)( objNumericalInputCDC.commonDataOverStruct.dMin ));
 								minimumUnion.arrMinimum[ 1 ] = 0;
 							}
 							break;
@@ -2553,7 +2560,8 @@ namespace WindOINV3.Serialization.PartObjects
 			bw.WriteShort( advanceDataRange1Struct.unitTextID );
 
             bw.WriteShort( objTriggerConditionManagerSO.m_TriggerInfo.m_nSizeOfTriggerCondition );
-            bw.WriteShort( (short)objTriggerConditionManagerSO.m_TriggerInfo.m_nDummy );
+            bw.WriteByte( (byte)objTriggerConditionManagerSO.m_TriggerInfo.m_MembraneSwitch );
+            bw.WriteByte( (byte)objTriggerConditionManagerSO.m_TriggerInfo.m_nDummy );
             objTriggerConditionManagerSO.WriteTriggerData( ref bw );
 
 			WriteDisplayCalculatingDataRange( ref bw );
