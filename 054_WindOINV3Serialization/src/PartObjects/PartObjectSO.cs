@@ -635,7 +635,7 @@ namespace WindOINV3.Serialization.PartObjects
                     x2Point = (short)((rectActBox.Left + rectActBox.Right + textWidth) / 2);
                     break;
                 case eTextAlign.E_ALIGN_RIGHT:
-                    x1Point = (short)(rectActBox.Right - (textWidth - 1));
+                    x1Point = (short)(rectActBox.Right - 1 - (textWidth - 1));
                     x2Point = (short)(rectActBox.Right - 1);
                     break;
                 case eTextAlign.RIGHT_MIDDLE:
