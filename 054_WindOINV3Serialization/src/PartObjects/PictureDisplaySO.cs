@@ -1565,12 +1565,12 @@ namespace WindOINV3.Serialization.PartObjects
             AddDeviceToReadTable(pictureDisplayActionDataRangeStruct.DynamicWidthDevice, readTableSO, true, 1);
             AddDeviceToReadTable(pictureDisplayActionDataRangeStruct.DynamicHeightDevice, readTableSO, true, 1);
             var rotationDataType = 0;
-            // Only the low nibble carries the data type. Codes 1, 2 and 3 read one word from the
+            // Only the low nibble carries the data type. Codes 1, 2 and 9 read one word from the
             // device; every other type reads two.
             rotationDataType = (pictureDisplayActionDataRangeStruct.DynamicDataType & 0x0F);
             // The same length is used for the device-based range values, which therefore read as
             // many words as the source device.
-            uint length = (uint)((rotationDataType == 1) || (rotationDataType == 2) || (rotationDataType == 3 ) ? 1 : 2);
+            uint length = (uint)((rotationDataType == 1) || (rotationDataType == 2) || (rotationDataType == 9 ) ? 1 : 2);
             AddDeviceToReadTable(pictureDisplayActionDataRangeStruct.DynamicSourceDevice, readTableSO, true,length);
             if (BitOperations.GetBitAtPosition(pictureDisplayActionDataRangeStruct.DynamicSpecifyMethod, 0))
             {
