@@ -1150,10 +1150,11 @@ namespace WindOINV3.Serialization.PartObjects
                 WriteDownSwitchData2Struct(bw);
             }
 
-            // The trigger size and dummy fill the 4-byte trigger info block that GetSize counts
-            // with Marshal.SizeOf of m_TriggerInfo.
+            // The trigger size, membrane switch and dummy fill the 4-byte trigger info block that
+            // GetSize counts with Marshal.SizeOf of m_TriggerInfo.
             bw.WriteShort(objTriggerConditionManagerSO.m_TriggerInfo.m_nSizeOfTriggerCondition);//2
-            bw.WriteShort((short)objTriggerConditionManagerSO.m_TriggerInfo.m_nDummy);//2
+            bw.WriteByte((byte)objTriggerConditionManagerSO.m_TriggerInfo.m_MembraneSwitch);//1
+            bw.WriteByte((byte)objTriggerConditionManagerSO.m_TriggerInfo.m_nDummy);//1
             objTriggerConditionManagerSO.WriteTriggerData(ref bw);
         }
 
