@@ -159,9 +159,11 @@ namespace WindOINV3.Serialization.PartObjects
         /// <param name="rw">BinaryReaderEx</param>
         public override void Read(ref BinaryReaderEx rw)
         {
-            // Read always reads the base record, unlike Write, which skips it for multi-function
-            // buttons.
-            base.Read(ref rw);
+            // Like Write, the base record is skipped for multi-function buttons.
+            if (!IsMultiButtonFlag)
+            {
+                base.Read(ref rw);
+            }
 
             // Read PrintButton header
             HeaderRangeStruct.byHeaderSize = rw.ReadByte();
@@ -191,7 +193,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             // Total = base part + header range (struct + aligned name + aligned empty comment) +
             // action range; SetPartsLinkData relies on the base size to locate the print record.
-            return base.GetSize()
+            return (IsMultiButtonFlag ? 0 : base.GetSize())
                 + GetHeadRangeSize()
                 + (UInt32)Marshal.SizeOf(ActionDataRangeStruct);
         }
