@@ -627,7 +627,7 @@ namespace WindOINV3.Serialization.PartObjects
             objPartLabelCDC.ptEnd = new Point(appearanceStruct.leftTopPX + appearanceStruct.width, appearanceStruct.leftTopPY + appearanceStruct.height);
 
             objQRCodeDisplayCDC.EntityType = eEntityType.E_QRCODEDISPLAY;
-            this.m_sPartsName = objQRCodeDisplayCDC.PartName;
+            objQRCodeDisplayCDC.PartName = this.m_sPartsName;
             objQRCodeDisplayCDC.CurrentMode = GetCurrentMode(headerRangeStruct.currentMode);
 
             objQRCodeDisplayCDC.Comment = this.m_sComment;
