@@ -139,9 +139,12 @@ namespace WindOINV3.Serialization.PartObjects
 
         public override void Read(ref BinaryReaderEx br)
         {
-            // Read always reads the inherited data, even though Write can skip it when
-            // IsMultiButtonFlag is set.
-            base.Read(ref br);
+            // The inherited data is read only when Write wrote it, i.e. when IsMultiButtonFlag
+            // is not set.
+            if (!IsMultiButtonFlag)
+            {
+                base.Read(ref br);
+            }
             m_HeaderRangeStruct.headerSize = br.ReadByte();
             m_HeaderRangeStruct.partID = br.ReadByte();
             m_HeaderRangeStruct.partNo = br.ReadShort();
