@@ -108,6 +108,7 @@ namespace WindOINV3.Serialization.PartObjects
 		protected void GetData(ref PartDataCDC partDataCDC)
 		{
 			partDataCDC.PartName = this.m_sPartsName;
+			partDataCDC.Comment = this.m_sComment;
 			partDataCDC.ptStart = this.m_ptLeftTop;
 		}
 
