@@ -137,8 +137,8 @@ namespace WindOINV3.Serialization.PartObjects
         public WordButtonSO(WordButtonSO objWordButtonSO)
         {
             // Only the fields listed for the part ID are copied, and all others keep their
-            // defaults. Struct assignment copies array fields by reference, so the source2 union
-            // shares its arrays with the original in the arithmetic and logical cases.
+            // defaults. The source2 union is copied through its copy constructor, so the copy
+            // gets its own operand arrays in the arithmetic and logical cases.
             this.m_HeaderRangeStruct = objWordButtonSO.m_HeaderRangeStruct;
             this.m_sPartsName = objWordButtonSO.m_sPartsName;
             this.m_sComment = objWordButtonSO.m_sComment;
@@ -150,6 +150,9 @@ namespace WindOINV3.Serialization.PartObjects
                     this.z = objWordButtonSO.z;
                     this.m_WriteCommandActionDataRange1Struct = objWordButtonSO.m_WriteCommandActionDataRange1Struct;
                     this.m_DestinationDeviceInformationStruct = objWordButtonSO.m_DestinationDeviceInformationStruct;
+                    this.m_WriteCommandActionDataRange1Struct = new WRITECOMMANDACTIONDATARANGE1_STRUCT(objWordButtonSO.m_WriteCommandActionDataRange1Struct);
+                    this.m_WriteCommandActionDataRange2Struct = new WRITECOMMANDACTIONDATARANGE2_STRUCT(true);
+                    this.m_WriteCommandActionDataRange2Struct.m_byNoOfTransfer = objWordButtonSO.m_WriteCommandActionDataRange2Struct.m_byNoOfTransfer;
                     // A write command copy gets fresh source2 arrays instead of sharing the
                     // original's.
                     this.m_ArithOrLogCalCommandValueDeviceUnion = new ARITHORLOGCALCOMMANDVALUE_DEVICE_UNION(true);
@@ -167,14 +170,14 @@ namespace WindOINV3.Serialization.PartObjects
                     this.m_iCurrentMode = objWordButtonSO.m_iCurrentMode;
                     this.m_ArithmeticCommandActionDataRangeStruct = objWordButtonSO.m_ArithmeticCommandActionDataRangeStruct;
                     this.m_SourceDeviceInformationStruct = objWordButtonSO.m_SourceDeviceInformationStruct;
-                    this.m_ArithOrLogCalCommandValueDeviceUnion = objWordButtonSO.m_ArithOrLogCalCommandValueDeviceUnion;
+                    this.m_ArithOrLogCalCommandValueDeviceUnion = new ARITHORLOGCALCOMMANDVALUE_DEVICE_UNION(objWordButtonSO.m_ArithOrLogCalCommandValueDeviceUnion);
                     this.m_DestinationDeviceInformationStruct = objWordButtonSO.m_DestinationDeviceInformationStruct;
                     break;
                 case (byte)WORDPARTID.PIDWLC:
                     this.m_iCurrentMode = objWordButtonSO.m_iCurrentMode;
                     this.m_LogicalCommandActionDataRangeStruct = objWordButtonSO.m_LogicalCommandActionDataRangeStruct;
                     this.m_SourceDeviceInformationStruct = objWordButtonSO.m_SourceDeviceInformationStruct;
-                    this.m_ArithOrLogCalCommandValueDeviceUnion = objWordButtonSO.m_ArithOrLogCalCommandValueDeviceUnion;
+                    this.m_ArithOrLogCalCommandValueDeviceUnion = new ARITHORLOGCALCOMMANDVALUE_DEVICE_UNION(objWordButtonSO.m_ArithOrLogCalCommandValueDeviceUnion);
                     this.m_DestinationDeviceInformationStruct = objWordButtonSO.m_DestinationDeviceInformationStruct;
                     break;
                 default:
