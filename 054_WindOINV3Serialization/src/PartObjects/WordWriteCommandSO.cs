@@ -96,20 +96,22 @@ namespace WindOINV3.Serialization.PartObjects
                     m_MoveCommandActionDataRangeStruct = objWordWriteCommandSO.m_MoveCommandActionDataRangeStruct;
                     m_SourceDeviceStruct = objWordWriteCommandSO.m_SourceDeviceStruct;
                     m_DestinationDeviceStruct = objWordWriteCommandSO.m_DestinationDeviceStruct;
+                    m_ReferenceDeviceSourceStruct = objWordWriteCommandSO.m_ReferenceDeviceSourceStruct;
+                    m_ReferenceDeviceDestinationStruct = objWordWriteCommandSO.m_ReferenceDeviceDestinationStruct;
                     break;
                 case (byte)WORDPARTID.PIDWAC:
                     m_iCurrentMode = objWordWriteCommandSO.m_iCurrentMode;
                     m_ArithmeticCommandActionDataRangeStruct = objWordWriteCommandSO.m_ArithmeticCommandActionDataRangeStruct;
                     m_SourceDeviceStruct = objWordWriteCommandSO.m_SourceDeviceStruct;
-                    // The operand arrays are shared with the source object, not duplicated.
-                    m_ArithOrLogCalCommandValueDeviceUnion = objWordWriteCommandSO.m_ArithOrLogCalCommandValueDeviceUnion;
+                    // The operand arrays are duplicated, not shared with the source object.
+                    m_ArithOrLogCalCommandValueDeviceUnion = new ARITHORLOGCALCOMMANDVALUE_DEVICE_UNION(objWordWriteCommandSO.m_ArithOrLogCalCommandValueDeviceUnion);
                     m_DestinationDeviceStruct = objWordWriteCommandSO.m_DestinationDeviceStruct;                    
                     break;
                 case (byte)WORDPARTID.PIDWLC:
                     m_iCurrentMode = objWordWriteCommandSO.m_iCurrentMode;
                     m_LogicalCommandActionDataRangeStruct = objWordWriteCommandSO.m_LogicalCommandActionDataRangeStruct;
                     m_SourceDeviceStruct = objWordWriteCommandSO.m_SourceDeviceStruct;
-                    m_ArithOrLogCalCommandValueDeviceUnion = objWordWriteCommandSO.m_ArithOrLogCalCommandValueDeviceUnion;
+                    m_ArithOrLogCalCommandValueDeviceUnion = new ARITHORLOGCALCOMMANDVALUE_DEVICE_UNION(objWordWriteCommandSO.m_ArithOrLogCalCommandValueDeviceUnion);
                     m_DestinationDeviceStruct = objWordWriteCommandSO.m_DestinationDeviceStruct;
                     break;
             }
