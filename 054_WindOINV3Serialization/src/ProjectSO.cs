@@ -1228,9 +1228,14 @@ namespace WindOINV3.Serialization
 
             fileStream = File.Open(filePath, FileMode.OpenOrCreate, FileAccess.Write);
 
-            SaveData(fileStream);
-
-            fileStream.Close();
+            try
+            {
+                SaveData(fileStream);
+            }
+            finally
+            {
+                fileStream.Close();
+            }
         }
 
         public void SaveProjectDATFile(ProjectSettingCDC objProjectSettingCDC, string projectName = "", string temporaryFolderPath = "")
