@@ -96,8 +96,14 @@ namespace WindOINV3.Serialization
                 File.SetAttributes(strAbsoluteFileName, FileAttributes.Normal);
             // FileMode.Create truncates any previous file so stale trailing data cannot remain.
             objFileStream = File.Open(strAbsoluteFileName, FileMode.Create, FileAccess.Write);
-            SaveData(objFileStream);
-            objFileStream.Close();
+            try
+            {
+                SaveData(objFileStream);
+            }
+            finally
+            {
+                objFileStream.Close();
+            }
         }
         public void SaveData(FileStream filestream)
         {
@@ -143,8 +149,14 @@ namespace WindOINV3.Serialization
             if (File.Exists(strAbsoluteFileName))
                 File.SetAttributes(strAbsoluteFileName, FileAttributes.Normal);
             objFileStream = File.Open(strAbsoluteFileName, FileMode.Open, FileAccess.Read);
-            ReadData(objFileStream);
-            objFileStream.Close();
+            try
+            {
+                ReadData(objFileStream);
+            }
+            finally
+            {
+                objFileStream.Close();
+            }
             GetData(ScriptListWNV, a_projectSettingCDC, isPartLib);
         }
         public void ReadData(FileStream filestream)
