@@ -149,8 +149,8 @@ namespace WindOINV3.Serialization.Shapes
             }
 
             // A polygon array drops the duplicated closing point; a polygon read with pointCount
-            // zero would give a negative size.
-            Point[] polyPoints = new Point[this.IsPolygon() ? (this.pointCount - 1) : this.pointCount];
+            // zero gives an empty array.
+            Point[] polyPoints = new Point[this.IsPolygon() ? Math.Max(0, this.pointCount - 1) : this.pointCount];
             int i = 0;
             foreach (var PolyPoint in this.PolyPoint)
             {
