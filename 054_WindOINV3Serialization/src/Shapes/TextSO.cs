@@ -718,7 +718,7 @@ namespace WindOINV3.Serialization.Shapes
                     }
                     else
                     {
-                        pt.X = (UInt16.MaxValue + (cdcData.PtTextPoint.X - 1));
+                        pt.X = (UInt16.MaxValue + (cdcData.PtTextPoint.X + 1));
                     }
                     break;
                 case eTextAlign.E_ALIGN_CENTER:
