@@ -64,7 +64,7 @@ namespace WindOINV3.Serialization
                         File.SetAttributes(path, FileAttributes.Normal);
                     }
                 }
-                fileStream = File.Open(path, FileMode.OpenOrCreate, FileAccess.Write);
+                fileStream = File.Open(path, FileMode.Create, FileAccess.Write);
 
                 WriteData(fileStream); // Write U2F structure data to file
             }
@@ -285,6 +285,10 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace));
+                headerRangeStruct = new U2F_HEADERRANGE_STRUCT(true);
+                indexTableRangeStruct = new U2F_INDEXTABLERANGE_STRUCT(true);
+                triggerAtrStructList.Clear();
+                soundLibraryDataStructList.Clear();
             }
             finally
             {
@@ -480,9 +484,10 @@ namespace WindOINV3.Serialization
         {
             SOUNDLIBRARYDATA_STRUCT library = new SOUNDLIBRARYDATA_STRUCT();
             string filePath;
-            for (int i = 0; i < soundLibraryDataStructList.Count; i++)
+            uint libraryOffset = 0;
+            for (int i = 0; i < soundLibraryDataStructList.Count; libraryOffset += soundLibraryDataStructList[i].SoundTotalSize, i++)
             {
-                if (indexTableRangeStruct.SoundDataList[i].Storage == 0)
+                if (indexTableRangeStruct.SoundDataList.Where(s => s.SoundDataPointer == libraryOffset).Take(1).Any(s => s.Storage == 0))
                 {
                     library = soundLibraryDataStructList[i];
                     library.FileName = soundLibraryDataStructList[i].FileName;
@@ -506,7 +511,7 @@ namespace WindOINV3.Serialization
                         }
                     }
 
-                    using (FileStream fileStream = File.Open(filePath, FileMode.OpenOrCreate, FileAccess.Write))
+                    using (FileStream fileStream = File.Open(filePath, FileMode.Create, FileAccess.Write))
                     {
                         using (BinaryWriterEx binaryWriter = new BinaryWriterEx(fileStream))
                         {
