@@ -157,7 +157,7 @@ namespace WindOINV3.Serialization
                         //If user has selected only read permission and bit checkbox for devices,
                         //then device should contain data from 0 to 15 only.
 
-                        if (!devProp.IsBit || (devProp.IsBit && readDeviceStruct.m_byBit > 15))
+                        if (devProp.IsBit && readDeviceStruct.m_byBit > 15)
                             isValidDevice = false;
                     }
                     if (isValidDevice)
