@@ -333,13 +333,16 @@ namespace WindOINV4.MonitorEventHandlers
         }
 
         /// <summary>
-        /// Cancelling the close keeps the dialog alive for reuse. CloseBatchMonitorDialog hides it
+        /// Cancelling a close by the user keeps the dialog alive for reuse. CloseBatchMonitorDialog hides it
         /// instead.
         /// </summary>
         private void batchMonitorDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
             this.CloseBatchMonitorDialog();
-            e.Cancel = true;
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+            }
         }
 
         /// <summary>
@@ -385,9 +388,10 @@ namespace WindOINV4.MonitorEventHandlers
         /// </summary>
         private void numericUpDownBit_TextChanged(object sender, EventArgs e)
         {
+            int numberBitValue;
             if (this.batchMonitorDialog.numericUpDownBit.Controls[1].Text != string.Empty)
             {
-                if (int.Parse(this.batchMonitorDialog.numericUpDownBit.Controls[1].Text) > this.batchMonitorDialog.numericUpDownBit.Maximum)
+                if (int.TryParse(this.batchMonitorDialog.numericUpDownBit.Controls[1].Text, out numberBitValue) && (numberBitValue > this.batchMonitorDialog.numericUpDownBit.Maximum))
                 {
                     this.batchMonitorDialog.numericUpDownBit.Value = this.batchMonitorDialog.numericUpDownBit.Maximum;
                     this.batchMonitorDialog.numericUpDownBit.Controls[1].Text = this.batchMonitorDialog.numericUpDownBit.Maximum.ToString(CultureInfo.InvariantCulture);
@@ -403,8 +407,10 @@ namespace WindOINV4.MonitorEventHandlers
 
         private void numericUpDownLength_TextChanged(object sender, EventArgs e)
         {
+            int numberLengthValue;
             if ((this.batchMonitorDialog.numericUpDownLength.Controls[1].Text != string.Empty)
-                && (int.Parse(this.batchMonitorDialog.numericUpDownLength.Controls[1].Text) > this.batchMonitorDialog.numericUpDownLength.Maximum))
+                && int.TryParse(this.batchMonitorDialog.numericUpDownLength.Controls[1].Text, out numberLengthValue)
+                && (numberLengthValue > this.batchMonitorDialog.numericUpDownLength.Maximum))
             {
                 this.batchMonitorDialog.numericUpDownLength.Value = this.batchMonitorDialog.numericUpDownLength.Maximum;
                 this.batchMonitorDialog.numericUpDownLength.Controls[1].Text = this.batchMonitorDialog.numericUpDownLength.Maximum.ToString(CultureInfo.InvariantCulture);
@@ -627,9 +633,9 @@ namespace WindOINV4.MonitorEventHandlers
                 doc = this.GetAndSetProgramFileByTargetIndex(ref tceProgramName, selectedTargetIndex);
                 this.batchMonitorDialog.cmbDeviceType.Items.Clear();
 
-                // doc.PrgFile is read here, so this line needs GetAndSetProgramFileByTargetIndex
-                // to have returned a loaded document.
-                if (this.IsDisableBatchMonitor(doc.PrgFile))
+                // doc.PrgFile is read here when the document is loaded; otherwise the matching
+                // program file from the list is used.
+                if (this.IsDisableBatchMonitor((doc != null) ? doc.PrgFile : this.tceProgramFiles.First(p => p.Name == tceProgramName)))
                 {
                     this.DisableBatchMonitor();
                     return;
@@ -681,7 +687,8 @@ namespace WindOINV4.MonitorEventHandlers
             // no monitoring is possible.
             this.DataSource = new Dictionary<string, MonitorCDC>();
             this.DataSource.Add(string.Empty, new MonitorCDC());
-            this.dataGridViewBody.DataSource = this.DataSource;
+            this.bindingSource.DataSource = this.DataSource.Select(d => d.Value).ToList();
+            this.dataGridViewBody.DataSource = this.bindingSource;
             this.dataGridViewBody.ClearSelection();
             WNVMonitorManager.Instance.BatchDeviceData.MonitorCDCList = this.DataSource;
 

@@ -352,11 +352,14 @@ namespace WindOINV4.MonitorEventHandlers
             try
             {
                 CloseCustomMonitorDialog();
-                // Setting Cancel keeps the form object alive, because CloseCustomMonitorDialog
+                // Setting Cancel on a close by the user keeps the form object alive, because CloseCustomMonitorDialog
                 // only hides it, so the same dialog instance can be shown again by
                 // OpenCustomMonitorDialog. If CloseCustomMonitorDialog throws, Cancel stays false
                 // and the form really closes.
-                e.Cancel = true;
+                if (e.CloseReason == CloseReason.UserClosing)
+                {
+                    e.Cancel = true;
+                }
             }
             catch (Exception ex)
             {
