@@ -152,6 +152,7 @@ namespace WindOINV4.MonitorEventHandlers
                 // several it is built for the multiple-item choices such as overwrite all and skip
                 // all.
                 bool isMultipleOverwrite = true;
+                bool isSkipAll = false;
                 if (this.DeviceListDialog.lstDevice.SelectedItems.Count > 1)
                 {
                     isMultipleOverwrite = false;
@@ -166,6 +167,10 @@ namespace WindOINV4.MonitorEventHandlers
                     {
                         if (DataSource.ContainsKey(deviceAddress))
                         {
+                            if (isSkipAll)
+                            {
+                                continue;
+                            }
                             // The list dialog is hidden while the confirmation box is open, so
                             // only one of the two is on screen at a time.
                             DeviceListDialog.Visible = false;
@@ -205,6 +210,7 @@ namespace WindOINV4.MonitorEventHandlers
                                 case ConfirmationDialogBoxResult.NoToAll:
                                     // For Skip All functionality
                                     this.DeviceListDialog.DialogResult = DialogResult.OK;
+                                    isSkipAll = true;
                                     // Nothing is written for this address; the flag stays false,
                                     // so the loop continues with the next selection.
                                     break;
