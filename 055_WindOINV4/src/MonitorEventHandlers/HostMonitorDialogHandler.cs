@@ -114,6 +114,10 @@ namespace WindOINV4.MonitorEventHandlers
         /// </summary>
         public void RefreshDialog()
         {
+            for (int i = this.hostMonitorDialog.pnlExternalDevices.Controls.Count - 1; i >= 0; i--)
+            {
+                this.hostMonitorDialog.pnlExternalDevices.Controls[i].Dispose();
+            }
             this.hostMonitorDialog.pnlExternalDevices.Controls.Clear();
             this.AddControls();
             // The displayed buttons now match the current connect states, so the pending-change
@@ -202,10 +206,10 @@ namespace WindOINV4.MonitorEventHandlers
         private void hostMonitorDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
             this.CloseHostMonitorDialog();
-            // Cancelling the close keeps the form and its handlers alive so OpenHostMonitorDialog
-            // can show it again; the close path still hides it, saves its bounds and resets the
-            // ribbon button.
-            e.Cancel = true;/*for avoiding the close event of the form*/
+            // Cancelling a user or in-code close keeps the form and its handlers alive so
+            // OpenHostMonitorDialog can show it again; the close path still hides it, saves its
+            // bounds and resets the ribbon button. Owner or application shutdown is not cancelled.
+            e.Cancel = e.CloseReason == CloseReason.UserClosing || e.CloseReason == CloseReason.None;/*for avoiding the close event of the form*/
         }
 
         /// <summary>
