@@ -98,12 +98,16 @@ namespace WindOINV4.MonitorEventHandlers
         #region Constructor
         public ScreenMonitorDialogHandler()
         {
-            MultiLanguage.Default.UpdateStrings(screenMonitorDialog);
+            if (screenMonitorDialog != null)
+            {
+                MultiLanguage.Default.UpdateStrings(screenMonitorDialog);
+            }
         }
 
         public ScreenMonitorDialogHandler(IScreen screenInfo, MonitorDeviceData monitorDeviceData, Form owner) : this()
         {
             this.screenMonitorDialog = new ScreenMonitorDialog();
+            MultiLanguage.Default.UpdateStrings(this.screenMonitorDialog);
 
             if (screenInfo != null)
             {
@@ -406,7 +410,7 @@ namespace WindOINV4.MonitorEventHandlers
 
             // An empty entry, or the "????" / "????????" placeholder for an unread value, just
             // closes the editor without writing anything.
-            if (string.IsNullOrEmpty(this.inputHexValueTextBox) || this.inputValueTextBox == "????" || this.inputValueTextBox == "????????")
+            if (string.IsNullOrEmpty(this.inputHexValueTextBox) || this.inputHexValueTextBox == "????" || this.inputHexValueTextBox == "????????")
             {
                 numericUpDown.Visible = false;
                 return;
@@ -688,9 +692,11 @@ namespace WindOINV4.MonitorEventHandlers
                     MonitorDelegate.Instance.ToSetSimulatorButtonItem(false, "btnScreens");
                 }
 
-                // Saved on every close, including popups, whereas CloseScreenMonitorDialog saves
-                // only for the base screen.
-                SaveScreenDialogInfomation();
+                // Saved only for the base screen, as in CloseScreenMonitorDialog.
+                if (globalMonitorDeviceData.MonitorType == NVMonitorType.BASE_SCREEN_MONITOR)
+                {
+                    SaveScreenDialogInfomation();
+                }
             }
             catch (Exception ex)
             {
@@ -1480,12 +1486,12 @@ namespace WindOINV4.MonitorEventHandlers
         public void dgvMonitors_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             MonitorDataGridView monitorDataGridView = (MonitorDataGridView)((DataGridViewX)sender).Parent;
-            // Indexes are stored even for header double-clicks (-1), and the scroll handler later
+            // Indexes are stored only for cell double-clicks, and the scroll handler later
             // uses them to index columns and rows.
-            this.selectedRowOnDoubleClick = (short)e.RowIndex;
-            this.selectedColumnOnDoubleClick = (short)e.ColumnIndex;
             if (e.ColumnIndex > -1 && e.RowIndex > -1)
             {
+                this.selectedRowOnDoubleClick = (short)e.RowIndex;
+                this.selectedColumnOnDoubleClick = (short)e.ColumnIndex;
                 //Set monitor type
                 IsBatchMonitor = string.Equals(monitorDataGridView.Parent.Name, "BatchMonitorDialog");
                 this.SetControlsInDataGridView(monitorDataGridView, e.ColumnIndex, e.RowIndex, this.DataSource);
@@ -2025,6 +2031,8 @@ namespace WindOINV4.MonitorEventHandlers
                         // After an out-of-range message, focus goes back to the word box so the
                         // user can correct the count.
                         numericUpDownWordCount.Value = numericUpDownWordCount.Minimum;
+                        enterWord = (int)numericUpDownWordCount.Minimum;
+                        this.AddDeviceStructByWordForStringType(this.DataSource[deviceAddress], enterWord, out checkOutOfRange);
                         numericUpDownWordCount.Focus();
                     }
                     else
@@ -2432,8 +2440,8 @@ namespace WindOINV4.MonitorEventHandlers
             {
                 int rowIndex = monitorDataGridView.dataGridView.SelectedCells[0].RowIndex;
                 string cdcdeviceaddress = monitorDataGridView.dataGridView.Rows[rowIndex].Cells["DisplayDeviceAddress"].Value.ToString();
-                // This lookup always uses the non-batch address mapping.
-                cdcdeviceaddress = NV3HelperFunctions.GetDeviceAddressForCDCValues(cdcdeviceaddress, null);
+                // Batch monitors resolve the address against the batch document.
+                cdcdeviceaddress = this.GetDeviceAddressInDataSource(cdcdeviceaddress);
 
                 oldTypeValue = this.DataSource[cdcdeviceaddress].DataTypeValue;
                 // The new type comes from the combo index, not from its text.
