@@ -412,6 +412,7 @@ namespace WindOINV4.MonitorEventHandlers
             if (this.scriptDebuggerDialog != null)
             {
                 this.scriptDebuggerDialog.dnbManager.Bars.Clear();
+                this.scriptDebuggerDialog.Dispose();
             }
 
             this.scriptDebuggerDialog = new ScriptDebuggerDialog();
@@ -806,7 +807,7 @@ namespace WindOINV4.MonitorEventHandlers
                 this.scriptDebuggerDialog.btnContinue.Enabled = false;
                 this.scriptDebuggerDialog.btnStepOver.Enabled = false;
                 this.SetDefaultBackColorOfTxtScript();
-                this.scriptDebuggerDialog.rxtScript.Text = scriptDebugInfoCDC.ScriptData;
+                this.scriptDebuggerDialog.rxtScript.Text = NV3HelperFunctions.ConvertDeviceAddressFromCDCToDisplay(scriptDebugInfoCDC.ScriptData);
                 this.FormatAllScript();
 
                 // Breakpoints are shown in the enabled colour if the script is enabled or is the
@@ -938,6 +939,7 @@ namespace WindOINV4.MonitorEventHandlers
                 // Two statements in a row marked -5 need a forced single step first. The reply to
                 // that step is swallowed by the receive loop, which then sends the real continue.
                 if (scriptDebugInfoCDC.ScriptDebugCodeCDCList[this.previousSelectedIndex].NextChild == -5 
+                    && this.previousSelectedIndex + 1 < scriptDebugInfoCDC.ScriptDebugCodeCDCList.Count
                     && scriptDebugInfoCDC.ScriptDebugCodeCDCList[this.previousSelectedIndex + 1].NextChild == -5)
                 {
                     this.enforceExecuteStepOver = true;
@@ -1496,8 +1498,8 @@ namespace WindOINV4.MonitorEventHandlers
                 else
                 {
                     WNVMonitorManager.Instance.IsScriptDebugMode = false;
-                    this.isStopSendDebuggerInfoServerThread = false;
                     this.isScriptDebugEnd = true;
+                    this.isStopSendDebuggerInfoServerThread = false;
                 }
             }
             else
@@ -1560,8 +1562,8 @@ namespace WindOINV4.MonitorEventHandlers
 
         /// <summary>
         /// Finds the first breakpoint at or after the statement that starts exactly at startByte,
-        /// or returns -1. When there is no exact match, FindIndex gives -1, and the scan then
-        /// starts from index -1, which throws if the list has items.
+        /// or returns -1. When there is no exact match, FindIndex gives -1, the scan is skipped
+        /// and -1 is returned.
         /// </summary>
         private int FindScriptDebugStartIndex(int startByte)
         {
@@ -1570,7 +1572,7 @@ namespace WindOINV4.MonitorEventHandlers
             ScriptHandler.AttachBreakPointsToDebugCode(scriptDebugInfoCDC);
             index = scriptDebugInfoCDC.ScriptDebugCodeCDCList.FindIndex(scriptDebugCode => scriptDebugCode.StartByte == startByte);
 
-            for (; index < scriptDebugInfoCDC.ScriptDebugCodeCDCList.Count; index++)
+            for (; index != -1 && index < scriptDebugInfoCDC.ScriptDebugCodeCDCList.Count; index++)
             {
                 if (scriptDebugInfoCDC.ScriptDebugCodeCDCList[index].IsBreakPoint)
                 {
