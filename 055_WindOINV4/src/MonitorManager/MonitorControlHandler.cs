@@ -562,7 +562,12 @@ namespace WindOINV4.MonitorManager
                 {
                     // The text must be a plain unsigned number here, since Convert.ToUInt32 throws
                     // otherwise.
-                    this.displayedScreenList.Add(Convert.ToUInt32(this.textBoxScreenNo.Text));
+                    uint shownScreenNo = Convert.ToUInt32(this.textBoxScreenNo.Text);
+
+                    if (this.displayedScreenList.Count == 0 || this.displayedScreenList[this.displayedScreenList.Count - 1] != shownScreenNo)
+                    {
+                        this.displayedScreenList.Add(shownScreenNo);
+                    }
                 }
 
                 if (this.displayedScreenList.Count > 20)
@@ -904,8 +909,10 @@ namespace WindOINV4.MonitorManager
             {
                 if (ConfigurationDataBase.Default.GetMonitor64DeviceWarningValueFromFile() != 1)
                 {
-                    var warningDialog = new MonitorWarnningDialog();
-                    warningDialog.ShowDialog(ownerForm);
+                    using (var warningDialog = new MonitorWarnningDialog())
+                    {
+                        warningDialog.ShowDialog(ownerForm);
+                    }
                 }
             }
         }
