@@ -719,8 +719,11 @@ namespace WindOINV4.MonitorManager
                     // GetPositionFromCharIndex gives the top of the position after the last
                     // character, so the height of the last line is added to get the bottom of the
                     // text.
-                    lastIndexPosition.Y += (int)rxtScript.CreateGraphics()
-                        .MeasureString(rxtScript.Lines[rxtScript.Lines.Length - 1], rxtScript.Font, 0, StringFormat.GenericTypographic).Height;
+                    using (Graphics graphics = rxtScript.CreateGraphics())
+                    {
+                        lastIndexPosition.Y += (int)graphics
+                            .MeasureString(rxtScript.Lines[rxtScript.Lines.Length - 1], rxtScript.Font, 0, StringFormat.GenericTypographic).Height;
+                    }
                 }
 
                 // A pointer below the last line hides the tooltip.
@@ -801,10 +804,12 @@ namespace WindOINV4.MonitorManager
                         {
                             if (Instance.ObjectScriptDeviceData.MonitorCDCList.ElementAt(0).Value.DataTypeValue != monitorCDClist[deviceAddress].DataTypeValue)
                             { // If first total index device's type is not same as monitoring device's type, remove all devices, and then add device
-                                if (Instance.ObjectScriptDeviceData.MonitorCDCList.ElementAt(1).Value.DataTypeValue != monitorCDClist[deviceAddress].DataTypeValue)
+                                if (Instance.ObjectScriptDeviceData.MonitorCDCList.Count < 2 || Instance.ObjectScriptDeviceData.MonitorCDCList.ElementAt(1).Value.DataTypeValue != monitorCDClist[deviceAddress].DataTypeValue)
                                 {   // If second total index device's type is not same as monitoring device's type, remove all devices, and then add device
-                                    Instance.ObjectScriptDeviceData.MonitorCDCList.Remove(Instance.ObjectScriptDeviceData.MonitorCDCList.ElementAt(0).Key);
-                                    Instance.ObjectScriptDeviceData.MonitorCDCList.Remove(Instance.ObjectScriptDeviceData.MonitorCDCList.ElementAt(1).Key);
+                                    foreach (string removedKey in Instance.ObjectScriptDeviceData.MonitorCDCList.Keys.Take(2).ToList())
+                                    {
+                                        Instance.ObjectScriptDeviceData.MonitorCDCList.Remove(removedKey);
+                                    }
                                 }
                                 else
                                 { // Else, remove only second total index device, and then add device
