@@ -56,11 +56,12 @@ namespace WindOINV4.SerializationNV3Ver578.Core
                         string temp = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(
                                 deviceAddressStruct, "ALL");
 
-                        // Only items 1 through NoOfData-2 are remapped, so the first and last
-                        // items keep their stored addresses. For example, with NoOfData 5 the
-                        // items 1, 2 and 3 change.
+                        // Every stored item after the first is remapped, so only the first item
+                        // keeps its stored address. For example, with 5 stored items the
+                        // items 1, 2, 3 and 4 change. With the remark (Option bit 8) one fewer
+                        // item than NoOfData is stored.
                         index = 1;                        
-                        for (; index < channelHeaderStruct[iCount].NoOfData - 1; index++)
+                        for (; index < channelDetailArray[iCount].channelDetailForDatalogArray.Count; index++)
                         {
                             eDataType eDataType = new eDataType();
                             // The StringSetList entry at the same index gives each item's data
