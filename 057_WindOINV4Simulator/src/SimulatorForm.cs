@@ -139,7 +139,7 @@ namespace WindOINV4.Simulator
                     {
                         mouseInfo = GetMouseInfo();
                         System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, 0, imageBox.Width, imageBox.Height);
-                        if (IsMouseInBoundary(mouseInfo, rect))
+                        if (IsMouseInBoundary(mouseInfo, rect) || (msg.Msg == 0x0202 && this.isClicked))
                         {
                             // isClicked pairs each press with exactly one release. A release is
                             // sent only after a press was sent inside the image, and a second
@@ -326,6 +326,8 @@ namespace WindOINV4.Simulator
                     SimulatorFormHandler.Default.ScreenZoom = simulatorSettingDialog.ScreenZoom / 100;
                     SimulatorFormHandler.Default.ChangeScreenSizeBySetting();
                 }
+
+                this.simulatorSettingDialog.Dispose();
             }
             catch (System.Exception ex)
             {
