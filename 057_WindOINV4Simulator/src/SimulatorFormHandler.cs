@@ -595,10 +595,20 @@ namespace WindOINV4.Simulator
                 {
                     // The unzoomed frame is kept so that ChangeScreenSizeBySetting can rescale it
                     // later without waiting for the next frame.
+                    Image oldImage = SimulatorWindow.imageBox.Image;
+                    Bitmap oldScreen = screen100_;
                     screen100_ = (Bitmap)e.UserState;
 
                     // Change imageBox's size
                     SimulatorWindow.imageBox.Image = (Image)((screenZoom > 1) ? BitmapConverter.ChangeImageSize(screen100_, screenZoom) : screen100_);
+                    if (oldImage != null && oldImage != oldScreen)
+                    {
+                        oldImage.Dispose();
+                    }
+                    if (oldScreen != null)
+                    {
+                        oldScreen.Dispose();
+                    }
 
                     if (!ProcessDialog.IsDisposed)
                     {
@@ -723,8 +733,11 @@ namespace WindOINV4.Simulator
             
             if(isClearDeviceData)
             {                
-                // This throws if the device folder does not exist yet.
-                Directory.Delete(GetProjectDeviceFilePath(), true);
+                // The device folder may not exist yet if no values were ever saved.
+                if (Directory.Exists(GetProjectDeviceFilePath()))
+                {
+                    Directory.Delete(GetProjectDeviceFilePath(), true);
+                }
                 SetNVProjectModified(true);
             }
         }
@@ -1877,6 +1890,7 @@ namespace WindOINV4.Simulator
                 Directory.CreateDirectory(simulatorDriverPath);
             }
             List<string> localListofAllDriverFile = ConfigurationDataBase.Default.OItypeData.QueryDriverSystemProgram(ProjectInfo.SimulatorProjectSettingCDC.Protocol, AutoMapperHelpCommon.AutoMapperManager.Mapping<SimulatorProjectCDC, ProjectSettingCDC>(ProjectInfo.SimulatorProjectSettingCDC));            
+            driverNameList.Clear();
             for (int i = 0; i < localListofAllDriverFile.Count; i++)
             {                
                 driverName = Path.GetFileNameWithoutExtension(localListofAllDriverFile[i]);
