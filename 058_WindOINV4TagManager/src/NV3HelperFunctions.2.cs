@@ -666,8 +666,8 @@ namespace WindOINV4.TagManager
             bool isValidate = false;
             string tmpCdcDeviceAddress = string.Empty;
 
-            // These lists hold positions for every line, while i restarts at 0 per line, so the
-            // index lookups below only line up for the first line that holds brackets.
+            // These lists are cleared for each line, so their positions line up with i, which
+            // restarts at 0 per line.
             List<int> startIndexesDevices = new List<int>();
             List<int> endIndexesDevices = new List<int>();
 
@@ -685,6 +685,8 @@ namespace WindOINV4.TagManager
                     continue;
                 }
 
+                startIndexesDevices.Clear();
+                endIndexesDevices.Clear();
                 string[] strline = DisassemblyDeviceAddress(addressline, ref startIndexesDevices, ref endIndexesDevices);
                 for (int i = 0; i < strline.Length; i++)
                 {
@@ -704,11 +706,11 @@ namespace WindOINV4.TagManager
                         string firstPart = string.Empty;
                         string secondPart = string.Empty;
                         // Only text before the first "//" is rewritten so addresses in comments
-                        // are kept; RemoveEmptyEntries means a line starting with "//" has its
-                        // comment taken as firstPart, and text after a second "//" is dropped.
+                        // are kept; everything after that "//", including any later "//", is
+                        // kept in secondPart.
                         if (bitAddress.Contains("//"))
                         {
-                            string[] oneOfBitAddress = bitAddress.Split(new string[] { "//" }, StringSplitOptions.RemoveEmptyEntries);
+                            string[] oneOfBitAddress = bitAddress.Split(new string[] { "//" }, 2, StringSplitOptions.None);
                             firstPart = oneOfBitAddress[0];
                             secondPart = "//" + (oneOfBitAddress.Count() > 1 ? oneOfBitAddress[1] : string.Empty);
                         }
