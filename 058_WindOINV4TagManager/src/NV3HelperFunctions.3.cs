@@ -996,22 +996,27 @@ namespace WindOINV4.TagManager
 
             // The global bit separator is temporarily forced to "." while converting, then
             // restored. The lock keeps other converters that lock the same instance from seeing
-            // the temporary value. If an exception is thrown, the separator is not restored.
+            // the temporary value. The separator is restored even if an exception is thrown.
             lock (TCE.TCEManager.Instance)
             {
                 string bitSeprator = StaticVariables.CURRENT_BIT_SEPERATOR;
                 StaticVariables.CURRENT_BIT_SEPERATOR = ".";
 
-                if (doc != null)
+                try
                 {
-                    cdcValueDeviceAddress = GetDeviceAddressForCDCStorage(GetDeviceAddressForTagName(displayDeviceAddress, doc));
+                    if (doc != null)
+                    {
+                        cdcValueDeviceAddress = GetDeviceAddressForCDCStorage(GetDeviceAddressForTagName(displayDeviceAddress, doc));
+                    }
+                    else
+                    {
+                        cdcValueDeviceAddress = GetDeviceAddressForCDCStorage(GetDeviceAddressForTagName(displayDeviceAddress));
+                    }
                 }
-                else
+                finally
                 {
-                    cdcValueDeviceAddress = GetDeviceAddressForCDCStorage(GetDeviceAddressForTagName(displayDeviceAddress));
+                    StaticVariables.CURRENT_BIT_SEPERATOR = bitSeprator;
                 }
-
-                StaticVariables.CURRENT_BIT_SEPERATOR = bitSeprator;
             }
 
             return cdcValueDeviceAddress;
