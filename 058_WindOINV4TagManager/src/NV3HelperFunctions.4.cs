@@ -53,9 +53,9 @@ namespace WindOINV4.TagManager
                     regDevCDC.PortNo = byte.Parse(nPort);
                 }
 
-                // Program files are matched by their display text followed by a space and the port
-                // number. The first document whose name contains that text wins.
-                string hgHostProgramFileDisplayText = TCEProgramFilesInfoForWNV.Instance.HgHostProgramFileDisplayText + " " + nPort;
+                // Program files are matched by their display text followed by a space, the port
+                // number and a colon. The first document whose name contains that text wins.
+                string hgHostProgramFileDisplayText = TCEProgramFilesInfoForWNV.Instance.HgHostProgramFileDisplayText + " " + nPort + ":";
                 if (documents == null)
                 {
                     documents = TCE.TCEManager.Instance.DocMgr.Documents;
@@ -339,9 +339,9 @@ namespace WindOINV4.TagManager
             string stationNo = GetExternalDeviceIDForExternalDeviceName(GetStationNumberFromDeviceAddress(str, false));//获取站号
             Document doc = TCE.TCEManager.Instance.DocMgr.Documents.Values.FirstOrDefault(d => GetExternalDeviceIDForExternalDeviceName(GetExternalDeviceNameFromProgramName(d.PrgFileName)).Equals(stationNo));
 
-            // Throws when no document matches the station, because FirstOrDefault then returns
-            // null.
-            return doc.PrgFile.IsABNativeTag();
+            // Returns false when no document matches the station, because FirstOrDefault then
+            // returns null.
+            return doc != null && doc.PrgFile.IsABNativeTag();
         }
 
         public static bool IsABMicro800TagName(string str)
@@ -349,7 +349,7 @@ namespace WindOINV4.TagManager
             string stationNo = GetExternalDeviceIDForExternalDeviceName(GetStationNumberFromDeviceAddress(str, false));//获取站号
             Document doc = TCE.TCEManager.Instance.DocMgr.Documents.Values.FirstOrDefault(d => GetExternalDeviceIDForExternalDeviceName(GetExternalDeviceNameFromProgramName(d.PrgFileName)).Equals(stationNo));
 
-            return doc.PrgFile.IsABMicro800ControllerTag();
+            return doc != null && doc.PrgFile.IsABMicro800ControllerTag();
         }
 
         public static bool JudgeABMicro800ByteType(string str)
@@ -366,8 +366,8 @@ namespace WindOINV4.TagManager
             UserTagName tag = null;
             string displayTag = string.Empty;
             ABTagMicro800ValidateHelper.ValidateABMicro800ControllerTag(doc, str, out displayTag, out tag, "ALL");
-            // Throws when validation found no tag.
-            return (tag.DataType.Equals("BYTE") || tag.DataType.Equals("SINT") || tag.DataType.Equals("USINT"));
+            // Returns false when validation found no tag.
+            return tag != null && (tag.DataType.Equals("BYTE") || tag.DataType.Equals("SINT") || tag.DataType.Equals("USINT"));
         }
 
         public static bool IsDRAVEVIOString(string str)
@@ -400,13 +400,13 @@ namespace WindOINV4.TagManager
                         doc = TCEManager.Instance.DocMgr.Documents[curDocName];
                         Dictionary<int, string> temp = new Dictionary<int, string>();
                         // Every DRAVEVIO document gets its info reset, but the dialog handler is built
-                        // only from the first DRAVEVIO document. The method returns right after
-                        // creating it.
+                        // only from the first DRAVEVIO document. The loop goes on to the next
+                        // document after creating it.
                         doc.DRAVEVIOInfo = new TCE.ICore.Data.DRAVEVIOInformation(temp);
                         if (TCEManager.Instance.TceEditorForDRAVEVIODlgHandler == null)
                         {
                             TCEManager.Instance.TceEditorForDRAVEVIODlgHandler = new TCE.Handlers.TCEEditorForDRAVEVIODlgHandler(doc);
-                            return;
+                            continue;
                         }
                     }
                 }
