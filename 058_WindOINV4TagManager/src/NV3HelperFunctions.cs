@@ -543,8 +543,9 @@ namespace WindOINV4.TagManager
                     registeredDeviceCDC = SetHighBitStation(devPropery, utn.ID, bitNumber, portNo, 16);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), ex);
             }
             return registeredDeviceCDC;
         }
@@ -625,9 +626,9 @@ namespace WindOINV4.TagManager
             RegisteredDeviceCDC HGDevice = new RegisteredDeviceCDC();
             HGDevice.DeviceID = byte.Parse(devPropery.ID, System.Globalization.NumberStyles.HexNumber);
             // Shifting the 16-bit user-tag ID into the upper half leaves the low 16 bits as a word
-            // offset. For example, ID 3 with offset 16 gives 0x30000. The shift is done in int, so
-            // IDs with bit 15 set turn negative before the cast to ulong.
-            HGDevice.Address = (ulong)(usedDevicID << offset);
+            // offset. For example, ID 3 with offset 16 gives 0x30000. The shift is done in ulong, so
+            // IDs with bit 15 set keep their value without sign extension.
+            HGDevice.Address = ((ulong)usedDevicID << offset);
             // A bit number above 15 lands in the second word of the tag. The low half is set to 1
             // and the bit is rebased, so bit 20 becomes word 1, bit 4.
             if (bit > 15)
