@@ -45,6 +45,7 @@ namespace WindOINV4.TagManager
             bool result = false;
             string tempPath = Path.GetDirectoryName(filePath);
             string backupFilePath = tempPath + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(filePath) + "_backup.tag";
+            bool backupCreated = false;
             try
             {
                 #region write tag file by bytes stream
@@ -54,6 +55,7 @@ namespace WindOINV4.TagManager
                     // failed write. File.Move throws if a backup from an earlier failed run is
                     // still there.
                     File.Move(filePath, backupFilePath);
+                    backupCreated = true;
                 }
                 // On any exception the method logs it and returns false rather than throwing.
                 ByteWrite(filePath, symbolList);
@@ -65,14 +67,19 @@ namespace WindOINV4.TagManager
             }
             finally
             {
-                // If the new file exists, the backup is discarded. If the write left no file, the
-                // backup is moved back so the previous contents come back.
-                if (File.Exists(filePath))
+                // If the write succeeded, or the old file was never moved aside, any backup is
+                // discarded. If the write failed after the backup was made, or left no file, any
+                // partial file is removed and the backup is moved back.
+                if ((result || !backupCreated) && File.Exists(filePath))
                 {
                     File.Delete(backupFilePath);
                 }
                 else if (File.Exists(backupFilePath))
                 {
+                    if (File.Exists(filePath))
+                    {
+                        File.Delete(filePath);
+                    }
                     File.Move(backupFilePath, filePath);
                 }
             }
@@ -148,12 +155,14 @@ namespace WindOINV4.TagManager
                 // read AB tagfile
                 foreach (var doc in TCE.TCEManager.Instance.DocMgr.Documents.Values)
                 {
+                    try
+                    {
                     if (doc.PrgFile.IsABNativeTag())
                     {
                         // read master pgm
                         prgFilePath = tempFolderPath + Path.DirectorySeparatorChar + doc.TagFileName;
-                        // Any exception stops the whole loop and is logged, so documents after the
-                        // failing one are left without tag information.
+                        // An exception is logged for this document only, and the loop goes on
+                        // with the next document.
                         doc.ABTagInformation = ABTagHelper.LoadABTagInfoFromTagFile(prgFilePath);
                     }
                     else if (doc.PrgFile.IsABMicro800ControllerTag())
@@ -170,6 +179,11 @@ namespace WindOINV4.TagManager
                         prgFilePath = tempFolderPath + Path.DirectorySeparatorChar + doc.TagFileName;
                         var tagInfo = TCE.Core.DRAVEVIOTotalFlowHelper.ReadDRAVEVIOTagFile(prgFilePath);
                         doc.DRAVEVIOInfo = new DRAVEVIOInformation(tagInfo);
+                    }
+                    }
+                    catch (Exception docEx)
+                    {
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(docEx.Message, docEx.StackTrace, ErrorType.Exception));
                     }
                     
                 }
@@ -303,9 +317,9 @@ namespace WindOINV4.TagManager
             string allocationNumber = string.Empty;
             foreach (string key in listOfSymbolInfo)
             {
-                // For external files, only keys that start with this port are handled. StartsWith
-                // also matches a longer port such as "12" when the port is "1".
-                if (!bIsExternal || (bIsExternal && key.StartsWith(portNo)))
+                // For external files, only keys that start with this port followed by ":" are
+                // handled.
+                if (!bIsExternal || (bIsExternal && key.StartsWith(portNo + ":")))
                 {
                     if (!map.ContainsKey(key))
                     {
@@ -317,8 +331,8 @@ namespace WindOINV4.TagManager
                         else
                         {
                             NV3Symbol NV2symbol = NV3HelperFunctions.CheckAndAddNewSymbol(key, key, string.Empty, symbolTable, false) as NV3Symbol;
-                            // If no symbol is created, allocationNumber still holds the value from
-                            // the previous key, and the entries are grouped under it.
+                            // If no symbol is created, the key is skipped and left in the caller's
+                            // dictionary.
                             if (null != NV2symbol)
                             {
                                 foreach (DeviceInfo newElement in crossReferenceDict[key])
@@ -326,6 +340,10 @@ namespace WindOINV4.TagManager
                                     newElement.DeviceID = NV2symbol.DeviceCDC.DeviceID.ToString();
                                 }
                                 allocationNumber = NV3HelperFunctions.GetDeviceCommunicationSpecificDeviceAddress(NV2symbol.GetAllocationNumber());
+                            }
+                            else
+                            {
+                                continue;
                             }
                         }
                         if (listOfDeviceWithoutSymbolInfo.ContainsKey(allocationNumber))
