@@ -28,8 +28,8 @@ namespace WindOINV4.TagManager
         #region Constructor
 
         /// <summary>
-        /// This constructor sets no device, so SetDialogInfo shows no parts. Pressing OK would
-        /// dereference a null device.
+        /// This constructor sets no device, so SetDialogInfo shows no parts. Pressing OK then
+        /// closes the dialog without writing an address.
         /// </summary>
         public TCEEditorAddressSettingForAllenBradleyDlgHandler()
         {
@@ -190,14 +190,20 @@ namespace WindOINV4.TagManager
         {
             // Cancel clears the address so the caller can tell it was cancelled. Closing the
             // window any other way leaves the previous value.
-            allenBradleyDevice.AllocationNumberAllenBradleyFormat = string.Empty;
+            if (allenBradleyDevice != null)
+            {
+                allenBradleyDevice.AllocationNumberAllenBradleyFormat = string.Empty;
+            }
             tceAddressSettingDialog.Close();
         }
         private void btnOk_Click(object sender, EventArgs e)
         {
             // Setting focus to OK, This will make Text pending in NumericupDown to reflect
             tceAddressSettingDialog.btnOK.Focus();
-            SetDeviceAddress();
+            if (allenBradleyDevice != null)
+            {
+                SetDeviceAddress();
+            }
             tceAddressSettingDialog.Close();
         }
         /// <summary>
