@@ -557,6 +557,10 @@ namespace WindOINV4.TagManager
                 // The display tag name is derived from the stored address; on a failed
                 // Allen-Bradley check this still runs with the previous stored address.
                 strDeviceTagname = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(strDeviceAddress, true);
+                string comment = string.Empty;
+                Document doc = null;
+                NV3HelperFunctions.GetTagNameAndCommentForDeviceAddress(strDeviceAddress, ref comment, ref doc);
+                this.deviceComment = comment;
             }
             return returnVal;
         }
