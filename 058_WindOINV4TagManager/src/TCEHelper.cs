@@ -126,7 +126,7 @@ namespace WindOINV4.TagManager
                         correctCsvFilePath = ConfigurationManager.ApplicationPath +
                          Path.DirectorySeparatorChar + ConfigurationManager.TCE_ConfigPath +
                          ConfigurationManager.WLR_CSVConfig +
-                         "HG_DeviceListE.csv";
+                         perTempPair.Value;
                     break;
           
                 }
