@@ -31,13 +31,15 @@ namespace WindOINV4.WindLDRManager
         {
             // The pipe server is opened first so it is already listening when the tool starts.
             WCFPipeServerManager.Default.StartWCFPipeServer(handle, instance, WCFPipeServerManager.ServerType.WindLDR);
-            Process cmd = new Process();
-            // Resolved from this assembly's folder, not the working directory, so the tool must
-            // sit in its WINDLDR subfolder.
-            cmd.StartInfo.FileName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar + "WINDLDR" + Path.DirectorySeparatorChar + "WINDLDR.exe";
-            cmd.StartInfo.CreateNoWindow = true;
-            cmd.StartInfo.Arguments = startingParam;
-            cmd.Start();
+            using (Process cmd = new Process())
+            {
+                // Resolved from this assembly's folder, not the working directory, so the tool must
+                // sit in its WINDLDR subfolder.
+                cmd.StartInfo.FileName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar + "WINDLDR" + Path.DirectorySeparatorChar + "WINDLDR.exe";
+                cmd.StartInfo.CreateNoWindow = true;
+                cmd.StartInfo.Arguments = startingParam;
+                cmd.Start();
+            }
         }
     }
 }
