@@ -360,7 +360,7 @@ namespace GartaVan.BACNet.DataClasses
 		/// <summary>
 		/// LifetimeDeviceプロパティ
 		/// </summary>
-		[WNVDevice("Support Device", "BIT_RW")]
+		[WNVDevice("Support Device", "WORD_RW")]
 		public string LifetimeDevice
 		{
 			get { return lifetimeDevice; }
