@@ -962,6 +962,7 @@ namespace GartaVan.BACNet.Dialog
 						return;
 					}
 					strArr = frm.strArr;
+					frm.Dispose();
 					this.updValueNoteOfStateText(strArr);
 					this.bacnetIPMultiStateInputDataList[this.selectIndex].State_Text = strArr;
 					// Setting the count raises CellValueChanged, which resizes the stored
@@ -983,8 +984,8 @@ namespace GartaVan.BACNet.Dialog
 			// Instantiate ComboBox
 			if (e.Control is DataGridViewComboBoxEditingControl)
 			{
-				// Attached on every edit start; CellEndEdit detaches it when a type cell finishes
-				// editing.
+				// Attached on every edit start; CellEndEdit detaches it when a type or value cell
+				// finishes editing.
 				this.cmbType = (DataGridViewComboBoxEditingControl)e.Control;
 				// It is in and leaving
 				this.cmbType.SelectedIndexChanged += new System.EventHandler(this.dataGridViewComboBox_SelectedIndexChanged);
@@ -1216,8 +1217,8 @@ namespace GartaVan.BACNet.Dialog
 			}
 			// Delete event handler / instance, etc.
 			//Release memory held by the handler AddHandler
-			// Only when the current cell is in the type column
-			if (this.dgvBACnetMultiStateInput.CurrentCell.ColumnIndex != ColTypeIndex)
+			// Only when the current cell is in the type or value column
+			if (this.dgvBACnetMultiStateInput.CurrentCell.ColumnIndex != ColTypeIndex && this.dgvBACnetMultiStateInput.CurrentCell.ColumnIndex != ColFixedValIndex)
 			{
 				return;
 			}
