@@ -233,7 +233,7 @@ namespace GartaVan.BACNet.Dialog
             {
                 dataGridViewComboBoxCell.Value = this.bacnetIPNetworkPortData.Reliability;
             }
-            if (this.bacnetIPNetworkPortData.Network_Type != null)
+            if (this.bacnetIPNetworkPortData != null)
             {
                 ((DataGridView)this.dgvBACnetNetworkPort).Rows[6].Cells[this.ColFixedValIndex].Value = (this.bacnetIPNetworkPortData.Out_Of_Service ? "TRUE" : "FALSE");
             }
@@ -676,13 +676,17 @@ namespace GartaVan.BACNet.Dialog
         }
         /// <summary>
         /// DataGridView reuses its editing controls. The handler is therefore attached each time a
-        /// combo editor appears, and CellEndEdit detaches it only when the edit ends in the Type
-        /// column.
+        /// combo editor appears, after it is detached from the previous editor, and CellEndEdit
+        /// also detaches it when the edit ends in the Type column.
         /// </summary>
         private void dgvBACnetNetworkPort_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             if (e.Control is DataGridViewComboBoxEditingControl)
             {
+                if (this.cmbType != null)
+                {
+                    this.cmbType.SelectedIndexChanged -= new System.EventHandler(this.dataGridViewComboBox_SelectedIndexChanged);
+                }
                 this.cmbType = (DataGridViewComboBoxEditingControl)e.Control;
                 this.cmbType.SelectedIndexChanged += new System.EventHandler(this.dataGridViewComboBox_SelectedIndexChanged);
             }
@@ -942,7 +946,7 @@ namespace GartaVan.BACNet.Dialog
         /// </summary>
         private void dgvBACnetNetworkPort_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == this.ColBtnTagName && e.RowIndex > -1 && (e.RowIndex == 6 || e.RowIndex == 8 || e.RowIndex == 9))
+            if (e.ColumnIndex == this.ColBtnTagName && e.RowIndex > -1 && (e.RowIndex == 4 || e.RowIndex == 5 || e.RowIndex == 6))
             {
                 this.currentGridRow = e.RowIndex;
                 if (!((DataGridView)this.dgvBACnetNetworkPort).Rows[this.currentGridRow].Cells[this.ColDeviceIndex].ReadOnly)
