@@ -535,7 +535,7 @@ namespace GartaVan.BACNet.Dialog
 
             // This assignment raises ValueChanged. The first time, it only records the value in
             // inputval_OLD.
-            nudObjID.Value = minID;
+            nudObjID.Value = Math.Max(minID, 0);
         }
 
         private void btnOk_Click(object sender, System.EventArgs e)
@@ -724,6 +724,10 @@ namespace GartaVan.BACNet.Dialog
             // (ValueObject null) is left alone until Leave.
             if (input_char || nudObjID.ValueObject == null)
             {
+                if (nudObjID.ValueObject != null)
+                {
+                    inputval_OLD = nudObjID.Value;
+                }
                 input_char = false;
                 return;
             }
@@ -934,12 +938,15 @@ namespace GartaVan.BACNet.Dialog
         private void nudObjID_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Every character below '0' or above '9' is swallowed, including control characters.
-            // The flag is set even when the key is rejected.
+            // The flag is set only when the key is accepted.
             if (e.KeyChar < '0' || '9' < e.KeyChar)
             {
                 e.Handled = true;
             }
-            input_char = true;
+            else
+            {
+                input_char = true;
+            }
         }
 
 
