@@ -841,6 +841,7 @@ namespace GartaVan.BACNet.Dialog
                 // Every combo cell in the grid goes through this handler, both the Type column and
                 // the fixed-value combos in rows 3, 8, 9 and 10. The handler decides what to
                 // update from the current cell's row and column.
+                this.cmbType.SelectedIndexChanged -= new EventHandler(this.dataGridViewComboBox_SelectedIndexChanged);
                 this.cmbType.SelectedIndexChanged += new EventHandler(this.dataGridViewComboBox_SelectedIndexChanged);
             }
 
@@ -1116,9 +1117,9 @@ namespace GartaVan.BACNet.Dialog
                 return;
 
             // The grid reuses one combo editing control for every combo cell, and a handler is
-            // added each time it is shown. It is only removed here, when an edit ends while the
-            // current cell is in the Type column; edits that end in other columns keep their
-            // subscription.
+            // added each time it is shown after any earlier one is removed. It is also removed
+            // here, when an edit ends while the current cell is in the Type column; edits that end
+            // in other columns keep their single subscription.
             this.cmbType.SelectedIndexChanged -= new EventHandler(this.dataGridViewComboBox_SelectedIndexChanged);
             this.cmbType = null;
 
