@@ -720,7 +720,7 @@ namespace GartaVan.BACNet.Dialog
                 // every index in this class.
                 if (e.ColumnIndex == 0) //Object_Identifier
                 {
-                    if (dgvBACnetList.Rows[index].Cells[e.ColumnIndex].Value != null)
+                    if (dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
                         bacnetIPAnalogInputDataList[index].Object_Identifier = dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                     else
                         bacnetIPAnalogInputDataList[index].Object_Identifier = "";
@@ -728,7 +728,7 @@ namespace GartaVan.BACNet.Dialog
                 }
                 else if (e.ColumnIndex == 1) //Object_Name
                 {
-                    if (dgvBACnetList.Rows[index].Cells[e.ColumnIndex].Value != null)
+                    if (dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
                         bacnetIPAnalogInputDataList[index].Object_Name = dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                     else
                         bacnetIPAnalogInputDataList[index].Object_Name = "";
@@ -739,7 +739,7 @@ namespace GartaVan.BACNet.Dialog
                 }
                 else if (e.ColumnIndex == 3) //Description
                 {
-                    if (dgvBACnetList.Rows[e.RowIndex].Cells[1].Value != null)
+                    if (dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
                         bacnetIPAnalogInputDataList[index].Description = dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                     else
                         bacnetIPAnalogInputDataList[index].Description = "";
@@ -755,7 +755,7 @@ namespace GartaVan.BACNet.Dialog
             {
                 if (e.ColumnIndex == 0) //Object_Identifier
                 {
-                    if (dgvBACnetList.Rows[index].Cells[e.ColumnIndex].Value != null)
+                    if (dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
                         bacnetIPAnalogOutputDataList[index].Object_Identifier = dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                     else
                         bacnetIPAnalogOutputDataList[index].Object_Identifier = "";
@@ -787,7 +787,7 @@ namespace GartaVan.BACNet.Dialog
             {
                 if (e.ColumnIndex == 0) //Object_Identifier
                 {
-                    if (dgvBACnetList.Rows[index].Cells[e.ColumnIndex].Value != null)
+                    if (dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
                         bacnetIPAnalogValueDataList[index].Object_Identifier = dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                     else
                         bacnetIPAnalogValueDataList[index].Object_Identifier = "";
@@ -819,7 +819,7 @@ namespace GartaVan.BACNet.Dialog
             {
                 if (e.ColumnIndex == 0) //Object_Identifier
                 {
-                    if (dgvBACnetList.Rows[index].Cells[e.ColumnIndex].Value != null)
+                    if (dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
                         bacnetIPBinaryInputDataList[index].Object_Identifier = dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                     else
                         bacnetIPBinaryInputDataList[index].Object_Identifier = "";
@@ -849,7 +849,7 @@ namespace GartaVan.BACNet.Dialog
             {
                 if (e.ColumnIndex == 0) //Object_Identifier
                 {
-                    if (dgvBACnetList.Rows[index].Cells[e.ColumnIndex].Value != null)
+                    if (dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
                         bacnetIPBinaryOutputDataList[index].Object_Identifier = dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                     else
                         bacnetIPBinaryOutputDataList[index].Object_Identifier = "";
@@ -881,7 +881,7 @@ namespace GartaVan.BACNet.Dialog
             {
                 if (e.ColumnIndex == 0) //Object_Identifier
                 {
-                    if (dgvBACnetList.Rows[index].Cells[e.ColumnIndex].Value != null)
+                    if (dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
                         bacnetIPBinaryValueDataList[index].Object_Identifier = dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                     else
                         bacnetIPBinaryValueDataList[index].Object_Identifier = "";
@@ -913,7 +913,7 @@ namespace GartaVan.BACNet.Dialog
             {
                 if (e.ColumnIndex == 0) //Object_Identifier
                 {
-                    if (dgvBACnetList.Rows[index].Cells[e.ColumnIndex].Value != null)
+                    if (dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
                         bacnetIPMultiStateInputDataList[index].Object_Identifier = dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                     else
                         bacnetIPMultiStateInputDataList[index].Object_Identifier = "";
@@ -945,7 +945,7 @@ namespace GartaVan.BACNet.Dialog
             {
                 if (e.ColumnIndex == 0) //Object_Identifier
                 {
-                    if (dgvBACnetList.Rows[index].Cells[e.ColumnIndex].Value != null)
+                    if (dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
                         bacnetIPMultiStateOutputDataList[index].Object_Identifier = dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                     else
                         bacnetIPMultiStateOutputDataList[index].Object_Identifier = "";
@@ -977,7 +977,7 @@ namespace GartaVan.BACNet.Dialog
             {
                 if (e.ColumnIndex == 0) //Object_Identifier
                 {
-                    if (dgvBACnetList.Rows[index].Cells[e.ColumnIndex].Value != null)
+                    if (dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
                         bacnetIPMultiStateValueDataList[index].Object_Identifier = dgvBACnetList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                     else
                         bacnetIPMultiStateValueDataList[index].Object_Identifier = "";
