@@ -931,6 +931,7 @@ namespace GartaVan.BACNet.Dialog
                     // The dialog decides the new length. The count below follows the returned
                     // array, not the other way round.
                     strArr = form.strArr;
+                    form.Dispose();
                     updValueNoteOfStateText(strArr);
                     bacnetIPMultiStateValueDataList[selectIndex].State_Text = strArr;
                     // The spinner and Number_Of_States both take the new array length. For
@@ -1134,8 +1135,8 @@ namespace GartaVan.BACNet.Dialog
                 }
             }
 
-            // The handler is detached only when the edit ends in the type column.
-            if (this.dgvBACnetMultiStateValue.CurrentCell.ColumnIndex != ColTypeIndex)
+            // The handler is detached only when the edit ends in the type or fixed-value column.
+            if (this.dgvBACnetMultiStateValue.CurrentCell.ColumnIndex != ColTypeIndex && this.dgvBACnetMultiStateValue.CurrentCell.ColumnIndex != ColFixedValIndex)
             {
                 return;
             }
