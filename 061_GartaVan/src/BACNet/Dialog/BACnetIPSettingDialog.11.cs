@@ -237,11 +237,11 @@ namespace GartaVan.BACNet.Dialog
                                 for (int iExistIndex = 0; iExistIndex < BACnetIPAnalogInputDataList.Count; iExistIndex++)
                                 {
                                     string strBACnetObjIDExist = BACnetIPAnalogInputDataList[iExistIndex].Object_Identifier;
-                                    // The duplicate test compares the identifier text with ==,
-                                    // which is ordinal. "AI_5" and "AI_05" therefore count as
-                                    // different points even though both parse to objID 5. This
-                                    // test runs only on import.
-                                    if (strBACnetObjID == strBACnetObjIDExist)
+                                    // The duplicate test compares the parsed object numbers, so
+                                    // "AI_5" and "AI_05" count as the same point. This test runs
+                                    // only on import.
+                                    int nExist;
+                                    if (strBACnetObjID == strBACnetObjIDExist || (strBACnetObjIDExist != null && strBACnetObjIDExist.StartsWith("AI_") && int.TryParse(strBACnetObjIDExist.Substring(3), out nExist) && nExist == objID))
                                     {
                                         return bRtn;
                                     }

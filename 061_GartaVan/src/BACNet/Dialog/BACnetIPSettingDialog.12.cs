@@ -50,15 +50,16 @@ namespace GartaVan.BACNet.Dialog
             }
 
             // Duplicate identifiers are looked for only on import; a manual check does not compare
-            // against the list. The comparison is exact and case-sensitive, so "AO_1" and "ao_1"
-            // count as different.
+            // against the list. The parsed object numbers are compared, so "AO_1" and "AO_01"
+            // count as the same identifier.
             if (bImport)
             {
                 // check same Object_Identifier
                 for (int iIndex = 0; iIndex < BACnetIPAnalogOutputDataList.Count; iIndex++)
                 {
                     string tempOID = BACnetIPAnalogOutputDataList[iIndex].Object_Identifier;
-                    if (chkOID == tempOID)
+                    int nExist;
+                    if (chkOID == tempOID || (tempOID != null && tempOID.StartsWith("AO_") && int.TryParse(tempOID.Substring(3), out nExist) && nExist == objectID))
                     {
                         return chkResult;
                     }

@@ -67,15 +67,16 @@ namespace GartaVan.BACNet.Dialog
 
             #region Object Identifier 중복
 
-            // The duplicate check runs only in import mode. It is an exact, case-sensitive
-            // comparison against every entry already in BACnetIPAnalogValueDataList, so "AV_1" and
-            // "av_1" are not duplicates.
+            // The duplicate check runs only in import mode. It compares the parsed object number
+            // with every entry already in BACnetIPAnalogValueDataList, so "AV_1" and "AV_01" are
+            // duplicates.
             if (bImport)
             {
                 for (int inx = 0; inx < BACnetIPAnalogValueDataList.Count; inx++)
                 {
                     string tmp = BACnetIPAnalogValueDataList[inx].Object_Identifier;
-                    if (objectIdentifier == tmp)
+                    int nExist;
+                    if (objectIdentifier == tmp || (tmp != null && tmp.StartsWith("AV_") && int.TryParse(tmp.Substring(3), out nExist) && nExist == objID))
                     {
                         return result;
                     }

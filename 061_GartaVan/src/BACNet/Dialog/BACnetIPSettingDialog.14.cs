@@ -53,8 +53,7 @@ namespace GartaVan.BACNet.Dialog
 
             // Duplicates are checked only on import. The row being checked must not be in
             // BACnetIPBinaryInputDataList yet, or it would match itself and always be rejected.
-            // The comparison is on the full identifier text, ordinal and case-sensitive, not on
-            // the parsed number.
+            // The comparison is on the parsed number, so "BI_5" and "BI_05" are duplicates.
             if (bImport)    //インポートファイル読込
             {
                 //インポートファイルのインスタンス番号重複チェック
@@ -62,7 +61,8 @@ namespace GartaVan.BACNet.Dialog
                 for (int l = 0; l < BACnetIPBinaryInputDataList.Count; l++)
                 {
                     string instanceNo_wk1 = BACnetIPBinaryInputDataList[l].Object_Identifier;
-                    if (bacnetBinaryInputInstanceNo == instanceNo_wk1) return result_import;   //重複エラー
+                    int nExist;
+                    if (bacnetBinaryInputInstanceNo == instanceNo_wk1 || (instanceNo_wk1 != null && instanceNo_wk1.StartsWith("BI_") && int.TryParse(instanceNo_wk1.Substring(3), out nExist) && nExist == instanceNo)) return result_import;   //重複エラー
                 }
                 //-----------------------------------------------------
             }

@@ -61,16 +61,16 @@ namespace GartaVan.BACNet.Dialog
                 return bRes_;
             }
 
-            // The duplicate search runs only on import. It compares the full identifier text,
-            // case-sensitively, so "BO_5" and "BO_05" count as different even though both parse to
-            // 5.
+            // The duplicate search runs only on import. It compares the parsed object numbers, so
+            // "BO_5" and "BO_05" count as the same identifier.
             if (bImport)
             {
                 for (int ii = 0; ii < this.BACnetIPBinaryOutputDataList.Count; ii++)
                 {
                     var szExistObjectID = this.BACnetIPBinaryOutputDataList[ii].Object_Identifier;
                     // 既存のObject Idenntierの中に、あります
-                    if (szObject_Identifier1 == szExistObjectID)
+                    int nExist;
+                    if (szObject_Identifier1 == szExistObjectID || (szExistObjectID != null && szExistObjectID.StartsWith("BO_") && int.TryParse(szExistObjectID.Substring(3), out nExist) && nExist == nObject_Identifier))
                     {
                         return bRes_;
                     }

@@ -70,9 +70,10 @@ namespace GartaVan.BACNet.Dialog
                 for (int i = 0; i < this.BACnetIPBinaryValueDataList.Count; i++)
                 {
                     string Object_Identifier_Data = this.BACnetIPBinaryValueDataList[i].Object_Identifier;
-                    // The comparison is on the full identifier string, so an existing entry is
-                    // found only when the text matches exactly.
-                    if (Object_Identifier == Object_Identifier_Data)
+                    // The comparison is on the parsed object number, so "BV_5" and "BV_05"
+                    // match.
+                    int nExist;
+                    if (Object_Identifier == Object_Identifier_Data || (Object_Identifier_Data != null && Object_Identifier_Data.StartsWith("BV_") && int.TryParse(Object_Identifier_Data.Substring(3), out nExist) && nExist == ObjectNo))
                     {
                         return result;
                     }

@@ -61,9 +61,9 @@ namespace GartaVan.BACNet.Dialog
             {
                 return bolresult;
             }
-            // The duplicate check compares identifiers as exact, case-sensitive strings against
-            // every entry already in BACnetIPMultiStateInputDataList. It runs only on import;
-            // manual save does not check for duplicates.
+            // The duplicate check compares the parsed object number with every entry already in
+            // BACnetIPMultiStateInputDataList, so "MI_5" and "MI_05" match. It runs only on
+            // import; manual save does not check for duplicates.
             if (bImport)//导入检查项目时，先检查Object_Identifier是否已经存在,若存在则不再检查其他项目
             {
                 // A match with any existing entry rejects the incoming object before its other
@@ -71,7 +71,8 @@ namespace GartaVan.BACNet.Dialog
                 for (int i = 0; i < this.BACnetIPMultiStateInputDataList.Count; i++)
                 {
                     string szObjceti = this.BACnetIPMultiStateInputDataList[i].Object_Identifier;
-                    if (szObjcet == szObjceti)
+                    int nExist;
+                    if (szObjcet == szObjceti || (szObjceti != null && szObjceti.StartsWith("MI_") && int.TryParse(szObjceti.Substring(3), out nExist) && nExist == intCode))
                     {
                         return bolresult;
                     }

@@ -60,8 +60,8 @@ namespace GartaVan.BACNet.Dialog
             }
 
             // Duplicates are looked for only on import, so in edit mode an identifier equal to one
-            // in BACnetIPMultiStateOutputDataList passes. The match is an exact ordinal string
-            // compare, so "MO_01" and "MO_1" count as different even though both parse to 1.
+            // in BACnetIPMultiStateOutputDataList passes. The parsed object numbers are compared,
+            // so "MO_01" and "MO_1" count as the same identifier.
             if (bImport)
             {
                 // Compares against every entry already in BACnetIPMultiStateOutputDataList.
@@ -69,7 +69,8 @@ namespace GartaVan.BACNet.Dialog
                 {
                     string strObjctIdTmp = this.BACnetIPMultiStateOutputDataList[i].Object_Identifier;
 
-                    if (strObjctId == strObjctIdTmp)
+                    int nExist;
+                    if (strObjctId == strObjctIdTmp || (strObjctIdTmp != null && strObjctIdTmp.StartsWith("MO_") && int.TryParse(strObjctIdTmp.Substring(3), out nExist) && nExist == nOjctIdNum))
                     {
                         return functionReturnValue;
                     }

@@ -62,13 +62,13 @@ namespace GartaVan.BACNet.Dialog
             //Setting中該編號有重複了
             if (bImport == true)
             {
-                // The duplicate scan runs only when importing, and it compares whole identifier
-                // strings with ordinal equality. "MV_7" and "MV_007" both parse to 7 but do not
-                // match here.
+                // The duplicate scan runs only when importing, and it compares parsed object
+                // numbers. "MV_7" and "MV_007" both parse to 7 and match here.
                 for (int i = 0; i < BACnetIPMultiStateValueDataList.Count; i++)
                 {
                     string objectid = BACnetIPMultiStateValueDataList[i].Object_Identifier;
-                    if (objectId == objectid)
+                    int nExist;
+                    if (objectId == objectid || (objectid != null && objectid.StartsWith("MV_") && int.TryParse(objectid.Substring(3), out nExist) && nExist == nNum))
                     {
                         return bRet;
                     }
