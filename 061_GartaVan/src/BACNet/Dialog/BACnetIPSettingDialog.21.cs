@@ -29,7 +29,7 @@ namespace GartaVan.BACNet.Dialog
                 BACnet_TreeInfo bacnet_info = node.Tag as GartaVan.Constants.BACnet_TreeInfo;
                 // A selected node of type None leaves the AnalogInput default in place. Any other
                 // type preselects that type in the dialog.
-                if (bacnet_info.datType != BACnet_DataType.None)
+                if (bacnet_info != null && bacnet_info.datType != BACnet_DataType.None)
                 {
                     dt = bacnet_info.datType;
                 }
