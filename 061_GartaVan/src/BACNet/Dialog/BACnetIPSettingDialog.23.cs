@@ -132,7 +132,7 @@ namespace GartaVan.BACNet.Dialog
                 deviceDataName = this.GetDeviceDataString(deviceDataName);
                 if (_arrStr.Contains(deviceDataName))
                 {
-                    string showError = string.Format(formatErrorItem, "BACnet/IP Settings", BASIC_SETTINGS, BACNetManager.Instance.GetXMLResource("BACNET_Unsubscribed_COV_FREQ_0"), warning);
+                    string showError = string.Format(formatErrorItem, "BACnet/IP Settings", COV_SETTINGS, BACNetManager.Instance.GetXMLResource("BACNET_Unsubscribed_COV_FREQ_0"), warning);
                     this.listViewCheckResult.Items.Add(showError);
                     var dt = new ListViewErrorInfo(BACnet_DataType.None, 0, BACNetManager.Instance.GetXMLResource("BACNET_Unsubscribed_COV_FREQ_0"));
                     this.listViewCheckResult.Items[this.listViewCheckResult.Items.Count - 1].Tag = dt;
