@@ -535,7 +535,7 @@ namespace GartaVan.BACNet.Dialog
                         minusDot = checkVal.Substring(minusDot + 1).IndexOf("-", StringComparison.OrdinalIgnoreCase);
                         if (minusDot != -1)
                         {
-                            return int.Parse(Regex.Replace(checkVal.Substring(floatIndex), @"[^\d]", ""));
+                            return int.Parse(Regex.Replace(checkVal.Substring(floatIndex), @"[^\d]", "")) + 1;
                         }
                         else
                         {
@@ -574,7 +574,7 @@ namespace GartaVan.BACNet.Dialog
                 return;
             }
 
-            ListViewItem selectedItem = this.listViewCheckResult.SelectedItems[0];
+            ListViewItem selectedItem = this.listViewCheckResult.SelectedItems.Count > 0 ? this.listViewCheckResult.SelectedItems[0] : null;
             #region TagがNullならいったん抜ける
             if (selectedItem == null)
             {
