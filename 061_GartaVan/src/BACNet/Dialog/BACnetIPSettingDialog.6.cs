@@ -148,6 +148,22 @@ namespace GartaVan.BACNet.Dialog
                     numList.Add(int.Parse(a[1]));
                 }
             }
+            if (this.bacnetIPMultiStateOutputDataList != null)
+            {
+                for (int i = 0; i < this.bacnetIPMultiStateOutputDataList.Count(); i++)
+                {
+                    var a = this.bacnetIPMultiStateOutputDataList[i].Object_Identifier.Split('_');
+                    numList.Add(int.Parse(a[1]));
+                }
+            }
+            if (this.bacnetIPMultiStateValueDataList != null)
+            {
+                for (int i = 0; i < this.bacnetIPMultiStateValueDataList.Count(); i++)
+                {
+                    var a = this.bacnetIPMultiStateValueDataList[i].Object_Identifier.Split('_');
+                    numList.Add(int.Parse(a[1]));
+                }
+            }
             // Sorting before Distinct matters. The gap search below compares position i with value
             // i, which needs ascending values without duplicates, and Distinct keeps the sorted
             // order.
