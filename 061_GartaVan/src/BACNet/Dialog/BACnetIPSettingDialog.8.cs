@@ -207,7 +207,13 @@ namespace GartaVan.BACNet.Dialog
             {
                 //OKボタンがクリックされたとき、選択されたファイル名を取得
                 string filePath = saveFileDialog.FileName;
-                ExportDataEx(filePath, datType);
+                result = ExportDataEx(filePath, datType);
+                if (result != 0)
+                {
+                    MessageBox.Show(BACNetManager.Instance.GetXMLResource("BACNET_ERROR_MESSAGE_4", "Failed to export all data"),
+                    BACNetManager.Instance.GetMessageBoxTitle(), MessageBoxButtons.OK,
+                    MessageBoxIcon.Error);
+                }
             }
         }
 
