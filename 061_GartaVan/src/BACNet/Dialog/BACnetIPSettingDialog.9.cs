@@ -33,9 +33,9 @@ namespace GartaVan.BACNet.Dialog
             // Handles the import button. The user picks one or more CSV files, every data row is
             // checked and turned into one of nine object types, and each rejected row leaves one
             // entry in listViewCheckResult. The check list is cleared before the file dialog
-            // opens, so cancelling the dialog still empties it. ImportError is set only by the two
-            // catch blocks; together with any check-list entry it selects the failure summary at
-            // the end.
+            // opens, so cancelling the dialog still empties it. ImportError is set by the two
+            // catch blocks and by a missing file; together with any check-list entry it selects
+            // the failure summary at the end.
             bool ImportError = false;
             //check結果表示クリア
             listViewCheckResult.Items.Clear();
@@ -92,6 +92,7 @@ namespace GartaVan.BACNet.Dialog
                         {
                             MessageBox.Show(string.Format(BACNetManager.Instance.GetXMLResource("IDS_ErrorReadingFileString", ""), filepath),
                                 BACNetManager.Instance.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            ImportError = true;
                             // This return still runs the finally block. Objects taken from earlier
                             // files stay imported, the tree is rebuilt, and the summary box
                             // follows this error box. Files after this one are not read.
@@ -2036,6 +2037,14 @@ namespace GartaVan.BACNet.Dialog
                                                     // State_Text takes the resized array itself, so the
                                                     // loop below fills the object's array directly.
                                                     data.State_Text = states_text;
+                                                    if (fieldvalues.Length < FieldIndex + (int)data.Number_Of_States)
+                                                    {
+                                                        var lineMsg = string.Format(dataErrorMsg, currentline);
+                                                        var linemsg = string.Format(errorlineMsg, filename, lineMsg);
+                                                        listViewCheckResult.Items.Add(linemsg);
+                                                        checkerror = true;
+                                                        break;
+                                                    }
                                                     // The loop always runs 32 times and moves FieldIndex
                                                     // on every pass, but it only reads the first
                                                     // Number_Of_States columns. The state-text block is
@@ -2242,6 +2251,14 @@ namespace GartaVan.BACNet.Dialog
                                                     FieldIndex++;
                                                     Array.Resize(ref states_text, (int)data.Number_Of_States);
                                                     data.State_Text = states_text;
+                                                    if (fieldvalues.Length < FieldIndex + (int)data.Number_Of_States)
+                                                    {
+                                                        var lineMsg = string.Format(dataErrorMsg, currentline);
+                                                        var linemsg = string.Format(errorlineMsg, filename, lineMsg);
+                                                        listViewCheckResult.Items.Add(linemsg);
+                                                        checkerror = true;
+                                                        break;
+                                                    }
                                                     // The same fixed 32-column block as for
                                                     // MultiStateInput: only the first Number_Of_States
                                                     // columns are read, but FieldIndex moves 32 places.
@@ -2438,6 +2455,14 @@ namespace GartaVan.BACNet.Dialog
                                                     FieldIndex++;
                                                     Array.Resize(ref states_text, (int)data.Number_Of_States);
                                                     data.State_Text = states_text;
+                                                    if (fieldvalues.Length < FieldIndex + (int)data.Number_Of_States)
+                                                    {
+                                                        var lineMsg = string.Format(dataErrorMsg, currentline);
+                                                        var linemsg = string.Format(errorlineMsg, filename, lineMsg);
+                                                        listViewCheckResult.Items.Add(linemsg);
+                                                        checkerror = true;
+                                                        break;
+                                                    }
                                                     for (int i = 0; i < 32; i++)
                                                     {
                                                         if (i < data.State_Text.Length)
