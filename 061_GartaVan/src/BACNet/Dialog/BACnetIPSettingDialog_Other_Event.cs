@@ -225,7 +225,7 @@ namespace GartaVan.BACNet.Dialog
             this.listViewCheckResult.Items.Add(string.Format(multiLanguageKeyFormat0, "Device", this.bacnetIPDeviceData.Object_Name, "Active_COV_Subscriptions", multiLanguageKeyProtocol12_PropertyRemoved));
             this.listViewCheckResult.Items[this.listViewCheckResult.Items.Count - 1].Tag = new ListViewErrorInfo(Constants.BACnet_DataType.Device, 0, "Active_COV_Subscriptions");
             //Profile_Name: not support in protocol revision 12
-            this.listViewCheckResult.Items.Add(string.Format(multiLanguageKeyFormat0, "Device", this.bacnetIPDeviceData.Object_Name, "Profile_Name", multiLanguageKeyProtocol12_ValueChanged));
+            this.listViewCheckResult.Items.Add(string.Format(multiLanguageKeyFormat0, "Device", this.bacnetIPDeviceData.Object_Name, "Profile_Name", multiLanguageKeyProtocol12_PropertyRemoved));
             this.listViewCheckResult.Items[this.listViewCheckResult.Items.Count - 1].Tag = new ListViewErrorInfo(Constants.BACnet_DataType.Device, 0, "Profile_Name");
 
             //Network Port
