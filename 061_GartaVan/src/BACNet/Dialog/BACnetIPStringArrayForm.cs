@@ -190,6 +190,7 @@ namespace GartaVan.BACNet.Dialog
 
             if (textBox != null)
             {
+                textBox.TextChanged -= new EventHandler(this.TextBox_TextChanged);
                 textBox.TextChanged += new EventHandler(this.TextBox_TextChanged);
             }
         }
