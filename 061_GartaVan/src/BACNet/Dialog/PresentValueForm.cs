@@ -769,7 +769,7 @@ namespace GartaVan.BACNet.Dialog
             {
                 bool isValid = false;
                 if (IsInternalRelayOperandValid(text) ||
-                    IsInputOperandValid(this.textBoxX_Device.Text))
+                    IsInputOperandValid(text))
                 {
                     isValid = true;
                 }
@@ -862,11 +862,11 @@ namespace GartaVan.BACNet.Dialog
             }
             else
             {
-                // AnalogValue with Word, Double or Long writes two addresses after the read
-                // address. Every other value case writes one after. Example: read 100 gives write
-                // 102 with Word and 101 with Integer.
+                // AnalogValue with NoConversion, Double or Long writes two addresses after the read
+                // address, as the write trigger data does. Every other value case writes one after.
+                // Example: read 100 gives write 102 with Double and 101 with Word.
                 if (this.ObjType == BACnet_DataType.AnalogValue &&
-                    (ConvType == CONVERSIONTYPE.Word || ConvType == CONVERSIONTYPE.Double || ConvType == CONVERSIONTYPE.Long))
+                    (ConvType == CONVERSIONTYPE.NoConversion || ConvType == CONVERSIONTYPE.Double || ConvType == CONVERSIONTYPE.Long))
                 {
                     offset = 2;
                 }
