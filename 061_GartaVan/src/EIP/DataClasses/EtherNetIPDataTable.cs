@@ -2039,7 +2039,7 @@ namespace GartaVan.EIP.DataClasses {
             if (CommentVer >= EtherNetIPManager.Instance.SupportCommentVersion) {
                 ushort ConListLen = 0;
                 ConListLen = reader.ReadUInt16();
-                comment_int++;
+                comment_int += 2;
 
                 //ターゲットノード毎にコネクション名を保持出来るように変更
                 for (int i = 0; i < ConListLen; i++) {
