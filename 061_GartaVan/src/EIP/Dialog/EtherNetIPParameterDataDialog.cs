@@ -365,7 +365,7 @@ namespace GartaVan.EIP.Dialog
             if (e.ColumnIndex == (int)EnumRowType.setValue)
             {
                 if (this.treeGridView[e.ColumnIndex, e.RowIndex] is DataGridViewButtonCell
-                    || this.dicCurrentBynaryDataValuePerRow.ContainsKey(e.RowIndex))
+                    && this.dicCurrentBynaryDataValuePerRow.ContainsKey(e.RowIndex))
                 {
                     DataGridViewButtonCell cell = (DataGridViewButtonCell)this.treeGridView[e.ColumnIndex, e.RowIndex];
 
