@@ -20,7 +20,7 @@ namespace GartaVan.EIP.Dialog
             // Every device with a non-zero size is given an address again from the start entered
             // in the allocation dialog. Any earlier assignment is overwritten, and nothing happens
             // if the dialog is not closed with OK.
-            EtherNetIPAllocationDialog frmEtherNetIPAllocation = new EtherNetIPAllocationDialog();
+            using (EtherNetIPAllocationDialog frmEtherNetIPAllocation = new EtherNetIPAllocationDialog())
             if (frmEtherNetIPAllocation.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 string startDevice = frmEtherNetIPAllocation.Device;
