@@ -187,7 +187,8 @@ namespace GartaVan.EIP.Dialog
                             break;
                         }
                         //제품 최소 사이즈보다 작은지 
-                        else if (nNodeDeviceSizeTotal < etherNetIPScanList[i].ConList[j].DeviceSizeMinIN)
+                        else if (nNodeDeviceSizeTotal < etherNetIPScanList[i].ConList[j].DeviceSizeMinIN
+                            && etherNetIPScanList[i].ConList[j].DeviceListIN.Skip(k + 1).All(d => string.IsNullOrEmpty(d.Device)))
                         {
                             strDispTreeObj = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
                             strMessage = string.Format(deviceShortageErrorMessage,
@@ -310,7 +311,8 @@ namespace GartaVan.EIP.Dialog
                             bOutNodeSize = ret= true;
                             break;
                         }
-                        else if (nNodeDeviceSizeTotal<etherNetIPScanList[i].ConList[j].DeviceSizeMinOUT)
+                        else if (nNodeDeviceSizeTotal<etherNetIPScanList[i].ConList[j].DeviceSizeMinOUT
+                            && etherNetIPScanList[i].ConList[j].DeviceListOUT.Skip(k + 1).All(d => string.IsNullOrEmpty(d.Device)))
                         {
                             strDispTreeObj = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
                             strMessage = string.Format(deviceShortageErrorMessage,
@@ -606,13 +608,13 @@ namespace GartaVan.EIP.Dialog
 
         private void listViewCheckResult_MouseClick(object sender, MouseEventArgs e)
         {
-            if (listViewCheckResult.Items.Count <= 0)
+            if (listViewCheckResult.Items.Count <= 0 || listViewCheckResult.SelectedItems.Count == 0)
             {
                 return;
             }
 
-            // SelectedItems[0] throws when the click leaves nothing selected; only a non-empty
-            // Items list is checked.
+            // SelectedItems[0] throws when the click leaves nothing selected; such a click is
+            // ignored above.
             ListViewItem selectItem = listViewCheckResult.SelectedItems[0];
             if (selectItem == null)
             {
