@@ -304,6 +304,7 @@ namespace GartaVan.EIP.Dialog
 			catch (Exception exp)
 			{
 				EtherNetIPManager.Instance.ActAddErrorLog(exp.Message, exp.StackTrace);
+				MessageBox.Show(EtherNetIPManager.Instance.FuncGetMLString("UNKNOWN_ERROR_0", "Unknown error occurs while opening the file. Contact TALVINIA for further assistance."), string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
