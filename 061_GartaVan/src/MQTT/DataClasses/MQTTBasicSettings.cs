@@ -332,6 +332,7 @@ namespace GartaVan.MQTT.DataClasses
             copy.RootCertificate.Certificate = new List<byte[]>(this.RootCertificate.Certificate);
             copy.ClientCertificate.Certificate = new List<byte[]>(this.ClientCertificate.Certificate);
             copy.ClientPrivateKey.Certificate = new List<byte[]>(this.ClientPrivateKey.Certificate);
+            copy.binaryData = new List<byte>(this.binaryData);
             return copy;
         }
 
