@@ -248,11 +248,12 @@ namespace GartaVan.MQTT.DataClasses
 
         /// <summary>
         /// Deep copy: each item is cloned so edits in a dialog copy do not reach the original. The
-        /// shared binaryData list is not copied.
+        /// binaryData list gets its own copy.
         /// </summary>
         public object Clone()
         {
             MQTTPayloadData instance = (MQTTPayloadData)this.MemberwiseClone();
+            instance.binaryData = new List<byte>(binaryData);
             instance.PayloadItems = new List<MQTTPayloadItem>();
             for (int i = 0; i < PayloadItems.Count; i++)
             {
@@ -543,7 +544,7 @@ namespace GartaVan.MQTT.DataClasses
                 {
                     // Device references are read as a fixed 8 bytes, so the generator functions
                     // are expected to emit exactly 8 bytes.
-                    if (DataType == PayloadDataType.Boolean)
+                    if (DataType == PayloadDataType.Boolean || DataType == PayloadDataType.BooleanArray)
                     {
                         FixedValueOrDevice = MQTTManager.Instance.FuncReadToBitDeviceFromBinaryCode(reader.ReadBytes(8));
                     }
@@ -572,6 +573,7 @@ namespace GartaVan.MQTT.DataClasses
         public virtual object Clone()
         {
             MQTTPayloadItem instance = (MQTTPayloadItem)this.MemberwiseClone();
+            instance.binaryData = new List<byte>(binaryData);
             return instance;
         }
 
