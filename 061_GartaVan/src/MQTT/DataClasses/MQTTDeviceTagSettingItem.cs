@@ -99,6 +99,7 @@ namespace GartaVan.MQTT.DataClasses
         public object Clone()
         {
             var clone = (MQTTDeviceTagSettingItem)MemberwiseClone();
+            clone.binaryData = new List<byte>(binaryData);
             clone.DeviceData = (MQTTTopicData)DeviceData.Clone();
             clone.MetricsData = (MQTTMetricsData)MetricsData.Clone();
             return clone;
