@@ -70,6 +70,7 @@ namespace GartaVan.MQTT.DataClasses
         public object Clone()
         {
             var clone = (MQTTDeviceTagSettings)MemberwiseClone();
+            clone.binaryData = new List<byte>(binaryData);
             clone.DeviceTagSettingItems = new List<MQTTDeviceTagSettingItem>();
             for (int i = 0; i < DeviceTagSettingItems.Count; i++)
             {
