@@ -97,6 +97,7 @@ namespace GartaVan.MQTT.DataClasses
         public object Clone()
         {
             MQTTPublishItem instance = (MQTTPublishItem)this.MemberwiseClone();
+            instance.binaryData = new List<byte>(binaryData);
             instance.TopicData = (MQTTTopicData)TopicData.Clone();
             instance.PayloadData = (MQTTPayloadData)PayloadData.Clone();
 

@@ -105,6 +105,7 @@ namespace GartaVan.MQTT.DataClasses
         public object Clone()
         {
             MQTTPublishList instance = (MQTTPublishList)this.MemberwiseClone();
+            instance.binaryData = new List<byte>(binaryData);
             instance.PublishItems = new List<MQTTPublishItem>();
             for (int i = 0; i < PublishItems.Count; i++)
             {

@@ -86,6 +86,7 @@ namespace GartaVan.MQTT.DataClasses
         public object Clone()
         {
             MQTTSubscribeItem instance = (MQTTSubscribeItem)this.MemberwiseClone();
+            instance.binaryData = new List<byte>(binaryData);
             instance.TopicData = (MQTTTopicData)TopicData.Clone();
             instance.PayloadData = (MQTTPayloadData)PayloadData.Clone();
 

@@ -66,6 +66,7 @@ namespace GartaVan.MQTT.DataClasses
         public object Clone()
         {
             MQTTSubscribeList instance = (MQTTSubscribeList)this.MemberwiseClone();
+            instance.binaryData = new List<byte>(binaryData);
             instance.SubscribeItems = new List<MQTTSubscribeItem>();
             for (int i = 0; i < SubscribeItems.Count; i++)
             {
