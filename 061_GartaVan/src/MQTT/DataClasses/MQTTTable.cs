@@ -231,10 +231,10 @@ namespace GartaVan.MQTT.DataClasses
                     if (item.DataType == MQTTPayloadItem.PayloadDataType.Timestamp)
                     {
                         var values = this.PublishList.PublishItems[i].PayloadData.PayloadItems[j].FixedValueOrDevice.Split(',');
-                        // Unlike the other checks there is no length guard, so a timestamp value
-                        // with fewer than two fields, or an unknown name, throws from the index or
-                        // from Enum.Parse.
-                        var format = (MQTTPayloadData.Timestamp.Format)Enum.Parse(typeof(MQTTPayloadData.Timestamp.Format), values[1]);
+                        // A timestamp value with fewer than two fields, or an unknown name, counts
+                        // as not using UTC.
+                        MQTTPayloadData.Timestamp.Format format;
+                        if (values.Length < 2 || !Enum.TryParse(values[1], out format)) continue;
                         if (format == MQTTPayloadData.Timestamp.Format.UTC_YYYYMMDDThhmmssZ) return true;
                         if (format == MQTTPayloadData.Timestamp.Format.UTC_YYYY_MM_DDThh_mm_ssZ) return true;
                     }
