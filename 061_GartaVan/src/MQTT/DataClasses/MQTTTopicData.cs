@@ -160,6 +160,7 @@ namespace GartaVan.MQTT.DataClasses
             // MemberwiseClone copies the strings and format; the item list is rebuilt so the clone
             // does not share items with this instance.
             var obj = (MQTTTopicData)this.MemberwiseClone();
+            obj.binaryData = new List<byte>(this.binaryData);
             obj.TopicItemList = new List<MQTTTopicItem>();
             for (int i = 0; i < this.TopicItemList.Count; i++)
             {
