@@ -98,8 +98,9 @@ namespace GartaVan.MQTT.DataClasses
         /// <returns>Cloned object</returns>
         public object Clone()
         {
-            // A shallow copy is enough because the fields are an enum and an immutable string.
+            // The enum and immutable string are copied shallowly; the binary data list gets its own copy.
             var obj = (MQTTTopicItem)this.MemberwiseClone();
+            obj.binaryData = new List<byte>(binaryData);
             return obj;
         }
         #endregion
