@@ -104,11 +104,11 @@ namespace GartaVan.MQTT.Dialog
 
                         case Payload.FormatType.Value:
                             JValue jValue = GetJValue(node);
-                            // JValue.ToString returns a string without quotes, so they are added
-                            // here to make the text read as a JSON string.
+                            // JValue.ToString returns a string without quotes, so the JSON form
+                            // is used here to quote and escape the text as a JSON string.
                             if (jValue.Type == JTokenType.String)
                             {
-                                this.txtJSON.Text = "\"" + jValue.ToString() + "\"";
+                                this.txtJSON.Text = jValue.ToString(Newtonsoft.Json.Formatting.None);
                             }
                             else if (jValue.Type == JTokenType.Boolean)
                             {
@@ -219,23 +219,30 @@ namespace GartaVan.MQTT.Dialog
                 }
                 else
                 {
-                    switch ((Payload.FormatType)node.Cells[3].Value)
+                    try
                     {
-                        case Payload.FormatType.Object:
-                            JObject objObject = new JObject();
-                            AddJObject(node, objObject);
-                            jobj.Add(node.Cells[1].Value.ToString(), objObject);
-                            break;
+                        switch ((Payload.FormatType)node.Cells[3].Value)
+                        {
+                            case Payload.FormatType.Object:
+                                JObject objObject = new JObject();
+                                AddJObject(node, objObject);
+                                jobj.Add(node.Cells[1].Value.ToString(), objObject);
+                                break;
 
-                        case Payload.FormatType.Array:
-                            JArray objArray = new JArray();
-                            AddJArray(node, objArray);
-                            jobj.Add(node.Cells[1].Value.ToString(), objArray);
-                            break;
+                            case Payload.FormatType.Array:
+                                JArray objArray = new JArray();
+                                AddJArray(node, objArray);
+                                jobj.Add(node.Cells[1].Value.ToString(), objArray);
+                                break;
 
-                        case Payload.FormatType.Value:
-                            jobj.Add(node.Cells[1].Value.ToString(), GetJValue(node));
-                            break;
+                            case Payload.FormatType.Value:
+                                jobj.Add(node.Cells[1].Value.ToString(), GetJValue(node));
+                                break;
+                        }
+                    }
+                    catch (ArgumentException)
+                    {
+                        // A duplicated key is not written; the first occurrence is kept.
                     }
                 }
             }
