@@ -858,23 +858,23 @@ namespace GartaVan.MQTT.Dialog
       // ISO8601 基本形式（秒・UTC）
       if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601BASIC_UTC_SEC_0" ) )
       {
-        return dtTimestamp.AddHours( timeZone ).ToString( "yyyyMMdd'T'HHmmss'Z'" );
+        return dtTimestamp.AddHours( timeZone * -1 ).ToString( "yyyyMMdd'T'HHmmss'Z'" );
       }
 
       // ISO8601 拡張形式（秒・UTC）
       if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601EXTENDED_UTC_SEC_0" ) )
       {
-        return dtTimestamp.AddHours( timeZone ).ToString( "yyyy-MM-dd'T'HH:mm:ss'Z'" );
+        return dtTimestamp.AddHours( timeZone * -1 ).ToString( "yyyy-MM-dd'T'HH:mm:ss'Z'" );
       }
 
       // ISO8601 基本形式（ミリ秒・UTC）
       if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601BASIC_UTC_MSEC_0" ) )
       {
-        return dtTimestamp.AddHours( timeZone ).ToString( "yyyyMMdd'T'HHmmss000'Z'" );
+        return dtTimestamp.AddHours( timeZone * -1 ).ToString( "yyyyMMdd'T'HHmmss000'Z'" );
       }
 
       // ISO8601 拡張形式（ミリ秒・UTC）
-      return dtTimestamp.AddHours( timeZone ).ToString( "yyyy-MM-dd'T'HH:mm:ss.000'Z'" );
+      return dtTimestamp.AddHours( timeZone * -1 ).ToString( "yyyy-MM-dd'T'HH:mm:ss.000'Z'" );
     }
 
     /// <summary>
@@ -955,10 +955,10 @@ namespace GartaVan.MQTT.Dialog
       // 要素が選択されていない状態
       if ( dgvPayload.SelectedRows.Count == 0 )
       {
-        btnNewObject.Enabled = true;
-        btnNewArray.Enabled = true;
-        btnItemBatch.Enabled = true;
-        btnNewValue.Enabled = true;
+        btnNewObject.Enabled = dgvPayload.Nodes.Count == 0;
+        btnNewArray.Enabled = dgvPayload.Nodes.Count == 0;
+        btnItemBatch.Enabled = dgvPayload.Nodes.Count == 0;
+        btnNewValue.Enabled = dgvPayload.Nodes.Count == 0;
         btnEdit.Enabled = false;
         btnDelete.Enabled = false;
         btnDown.Enabled = false;
