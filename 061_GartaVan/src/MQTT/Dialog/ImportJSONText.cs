@@ -500,7 +500,7 @@ namespace GartaVan.MQTT.Dialog
                     // lower-cased because JValue.ToString gives "True" or "False", which JSON does
                     // not accept. For example, a root of true becomes {"Metric":true}, and a root
                     // of [1,2] becomes {"Metric":[1,2]}, which then reaches AddFixedArray.
-                    JObject jobj2 = (JObject)JsonConvert.DeserializeObject("{\"Metric\":" + (jobj["(root)"].Type == JTokenType.String ? "\"" : string.Empty) + (jobj["(root)"].Type == JTokenType.Boolean ? ((JValue)jobj["(root)"]).ToString().ToLower() : jobj["(root)"].ToString()) + (jobj["(root)"].Type == JTokenType.String ? "\"" : string.Empty) + "}");
+                    JObject jobj2 = (JObject)JsonConvert.DeserializeObject("{\"Metric\":" + (jobj["(root)"].Type == JTokenType.String ? JsonConvert.ToString(((JValue)jobj["(root)"]).ToString()) : (jobj["(root)"].Type == JTokenType.Boolean ? ((JValue)jobj["(root)"]).ToString().ToLower() : jobj["(root)"].ToString())) + "}");
                     AddJObject(node, jobj2);
                     return;
                 }
@@ -1080,7 +1080,7 @@ namespace GartaVan.MQTT.Dialog
                                         str,
                                         MQTTManager.Instance.FuncGetMLString("MQTT_SPARKPLUGB_METRIC_0"),
                                         Metrics.FormatType.Metric,
-                                        true,
+                                        isFixed,
                                         dataType,
                                         dataType,
                                         data,
@@ -1098,7 +1098,7 @@ namespace GartaVan.MQTT.Dialog
                                         str,
                                         MQTTManager.Instance.FuncGetMLString("MQTT_FORMAT_VALUE_0"),
                                         Payload.FormatType.Value,
-                                        true,
+                                        isFixed,
                                         dataType,
                                         dataType,
                                         data,
