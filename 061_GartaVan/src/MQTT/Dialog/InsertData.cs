@@ -389,10 +389,10 @@ namespace GartaVan.MQTT.Dialog
                 }
                 else if (this.cmbDataType.Text == MQTTManager.Instance.FuncGetMLString.Invoke("MQTT_SPARKPLUGB_DATATYPE_WORDARRAY_0") || this.cmbDataType.Text == MQTTManager.Instance.FuncGetMLString.Invoke("MQTT_SPARKPLUGB_DATATYPE_INTEGERARRAY_0") || this.cmbDataType.Text == MQTTManager.Instance.FuncGetMLString.Invoke("MQTT_SPARKPLUGB_DATATYPE_DOUBLEARRAY_0") || this.cmbDataType.Text == MQTTManager.Instance.FuncGetMLString.Invoke("MQTT_SPARKPLUGB_DATATYPE_LONGARRAY_0") || this.cmbDataType.Text == MQTTManager.Instance.FuncGetMLString.Invoke("MQTT_SPARKPLUGB_DATATYPE_FLOATARRAY_0") || this.cmbDataType.Text == MQTTManager.Instance.FuncGetMLString.Invoke("MQTT_SPARKPLUGB_DATATYPE_BOOLEANARRAY_0"))
                 {
-                    // A visible bytes label means the previous type was String, so the size is a
-                    // byte count up to 1023. It is reset to 1 so it is not reused as an element
-                    // count.
-                    if (this.lblBytes.Visible)
+                    // A visible bytes label or a maximum above 512 means the last sized type was
+                    // String, so the size is a byte count up to 1023. It is reset to 1 so it is
+                    // not reused as an element count.
+                    if (this.lblBytes.Visible || this.inputSize.MaxValue > 512)
                     {
                         this.inputSize.Value = 1;
                     }
