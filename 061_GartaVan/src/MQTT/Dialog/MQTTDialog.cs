@@ -296,8 +296,10 @@ namespace GartaVan.MQTT.Dialog
                         // Broker type goes first so the panels see the imported type when they
                         // reload.
                         this.SetBrokerType((this.mqttSettingsTable as MQTTTable).BasicSettings.BrokerType);
-                        this.uctrlSettings.ForEach(uctrl => { uctrl.InitializeSettings(mqttSettingsTable); });
-                        this.uctrlSettings.ForEach(uctrl => { uctrl.SetDataToUI(); });
+                        // Every panel reloads, including any that SetValidTab left out of the list.
+                        var allSettings = new List<IUctrlSettingBase> { this.uctrlMQTTBasicSettings, this.uctrlDevices, this.uctrlPublish, this.uctrlSubscribe, this.uctrlDeviceAndTagSetting };
+                        allSettings.ForEach(uctrl => { uctrl.InitializeSettings(mqttSettingsTable); });
+                        allSettings.ForEach(uctrl => { uctrl.SetDataToUI(); });
                         // Importing turns MQTT on even if it was off.
                         this.chkEnableMQTT.Checked = true;
                     });
