@@ -289,7 +289,7 @@ public class UctrlBasicSettings : UctrlSettingBase, IUctrlSettingBase, ISettingI
 		if (rdoIPAddress.Checked)
 		{
 			basicSettings.Format = MQTTBasicSettings.EndpointFormat.IPAddress;
-			basicSettings.IPAddress = txtIPAddress.ToString();
+			basicSettings.IPAddress = txtIPAddress.Text;
 		}
 		else
 		{
