@@ -586,7 +586,7 @@ namespace GartaVan.MQTT.Dialog
                     DeviceNamelst.RemoveAt(e.RowIndex - 1);
                 // Names are compared ignoring case, so "Pump1" and "PUMP1" count as duplicates. An
                 // empty name is never a duplicate and is put back in its slot. A duplicate name is
-                // not put back into the list.
+                // also put back, so the list keeps step with the rows.
                 if (string.IsNullOrEmpty(name) || !DeviceNamelst.Exists(u => string.Equals(u, name, System.StringComparison.OrdinalIgnoreCase)))
                 {
                     if (e.RowIndex > 0)
@@ -594,6 +594,8 @@ namespace GartaVan.MQTT.Dialog
                 }
                 else
                 {
+                    if (e.RowIndex > 0)
+                        DeviceNamelst.Insert(e.RowIndex - 1, name);
                     MessageBox.Show(string.Format(MQTTManager.Instance.FuncGetMLString("MQTT_SPARKPLUGB_MESSAGE_DEVICE_DUPLICATE_0"), name), MQTTManager.Instance.FuncGetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     // Editing is restarted through BeginInvoke so that it runs after CellEndEdit
                     // has finished. Calling BeginEdit from inside this handler would be ended
