@@ -330,7 +330,7 @@ namespace GartaVan.MQTT.Dialog
             if (this.rdoIPAddress.Checked)
             {
                 basicSettings.Format = MQTTBasicSettings.EndpointFormat.IPAddress;
-                basicSettings.IPAddress = this.txtIPAddress.ToString();
+                basicSettings.IPAddress = this.txtIPAddress.Text;
             }
             else
             {
@@ -2147,7 +2147,7 @@ namespace GartaVan.MQTT.Dialog
                 var edgeNode = GetEdgeNodeName();
                 mqttDialog.uctrlDeviceAndTagSetting.dgvDeviceAndTagSetting.Rows[0].Cells[0].Value = edgeNode;
             }
-            else if (mqttBasicSetting.chkSpecifyWithSDMemoryCard.Checked)
+            else if (mqttDialog.uctrlDeviceAndTagSetting.dgvDeviceAndTagSetting.Rows.Count > 0 && mqttBasicSetting.chkSpecifyWithSDMemoryCard.Checked)
             {
                 mqttDialog.uctrlDeviceAndTagSetting.dgvDeviceAndTagSetting.Rows[0].Cells[0].Value = string.Empty;
             }
