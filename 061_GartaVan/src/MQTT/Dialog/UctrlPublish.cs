@@ -931,7 +931,11 @@ namespace GartaVan.MQTT.Dialog
 
                         // Button cells keep their own background colour in both states. Only the
                         // text colour is greyed.
-                        if (!(this.dgvPublish[nColumnIndex, nRowIndex] is DataGridViewButtonCell))
+                        if (nColumnIndex == Column.Topic && this.dgvPublish[nColumnIndex, nRowIndex].ReadOnly)
+                        {
+                            this.dgvPublish[nColumnIndex, nRowIndex].Style.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Control);
+                        }
+                        else if (!(this.dgvPublish[nColumnIndex, nRowIndex] is DataGridViewButtonCell))
                         {
                             this.dgvPublish[nColumnIndex, nRowIndex].Style.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.White);
                         }

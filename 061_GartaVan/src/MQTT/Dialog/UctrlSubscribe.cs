@@ -233,10 +233,13 @@ namespace GartaVan.MQTT.Dialog
 
             while (rowIndex < dgvSubscribe.Rows.Count)
             {
-                // The scan stops at the first row with no topic, control or status. Rows after an
-                // empty row are not validated.
+                // Rows with no topic, control or status are skipped. Rows after an empty row are
+                // still validated.
                 if (IsNoInput(rowIndex))
-                    break;
+                {
+                    rowIndex++;
+                    continue;
+                }
 
                 if (string.IsNullOrEmpty(dgvSubscribe[Column.Topic, rowIndex].Value.ToString()))
                 {
@@ -526,7 +529,9 @@ namespace GartaVan.MQTT.Dialog
                         dgvSubscribe[c, r].Style.ForeColor = Color.FromKnownColor(KnownColor.ControlText);
                         dgvSubscribe[c, r].Style.SelectionForeColor = Color.FromKnownColor(KnownColor.ControlText);
                         // Button cells keep their own back color in both states.
-                        if (!(dgvSubscribe[c, r] is DataGridViewButtonCell))
+                        if (c == Column.Topic && dgvSubscribe[c, r].ReadOnly)
+                            dgvSubscribe[c, r].Style.BackColor = Color.FromKnownColor(KnownColor.Control);
+                        else if (!(dgvSubscribe[c, r] is DataGridViewButtonCell))
                             dgvSubscribe[c, r].Style.BackColor = Color.FromKnownColor(KnownColor.White);
                     }
                 }
