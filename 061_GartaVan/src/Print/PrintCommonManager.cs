@@ -1360,7 +1360,7 @@ namespace GartaVan.Print
 
                 // The write-current-cycle checkbox text is always produced, and the current cycle
                 // itself is shown only when it is enabled.
-                printMQTTMetricsData.WriteCurrentMonitorCycleLabel = FuncGetOutputCheckboxString(mqttDeviceTagSettingItem.MetricsData.UseCurrMonitorCycle, FuncGetMLString("MQTT_SPARKPLUGB_CURRENT_CYCLE_1"));
+                printMQTTMetricsData.WriteCurrentMonitorCycleLabel = FuncGetOutputCheckboxString(mqttDeviceTagSettingItem.MetricsData.UseCurrMonitorCycle, "MQTT_SPARKPLUGB_CURRENT_CYCLE_1");
                 // The current monitor cycle is printed only when the checkbox is set.
                 if (mqttDeviceTagSettingItem.MetricsData.UseCurrMonitorCycle)
                 {
