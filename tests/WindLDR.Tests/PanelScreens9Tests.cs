@@ -85,5 +85,65 @@ namespace WindLDR.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        // Job: a screen holding a multi-function button with two bit write commands is saved as
+        // the editor saves it and read back as the project open reads it, with both commands.
+        [Fact]
+        public void BaseScreenWithAMultiFunctionButton_SavedAndReadBackWithItsCommands()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "pscr_" + Guid.NewGuid().ToString("N"))).FullName;
+            string oiType = ConfigurationDataBase.Default.GetCurrentOITypeString();
+            HGHelper oiTypeHelper = CurrentOITypeHelper.Instance.CurrentOIType;
+            Helper.GetSelectedUser selectedUser = Helper.getSelectedUser;
+            ProjectCDC project = WNVManager.Default.projectCDC;
+            try
+            {
+                if (GlobalFunctions.WindLDRIni == null)
+                {
+                    GlobalFunctions.WindLDRIni = new INIFile(Path.GetTempFileName());
+                }
+                ErrorLogHandler.Instance.ReadValuesFromIniFile();
+                WindOINV3.DialogEventHandlers.CommonDelegateBACnet.Instance.InitializeBACNetManager();
+                ConfigurationDataBase.Default.SetOIType("HG2G-5F");
+                RepresentationManager.Default.Initialize();
+                RepresentationManager.Default.ReadRepresentationData();
+                Helper.getSelectedUser = () => XMLResourceManager.Default.GetMLString("WNV_STATUSBAR_DEFAULT_CURRENT_USER_ACCOUNT_50");
+                WNVManager.Default.projectCDC = project ?? new ProjectCDC();
+                var screen = new DrawScreen(new DrawingPanel());
+                var saved = (ScreenPropertyComponent)screen.GetComponent();
+                saved.Type = "Base Screen";
+                saved.Number = 8;
+                saved.Title = "Pump";
+                var part = (PartObjectComponent)screen.CreateDrawComponent(new Point(10, 10), new Point(69, 39), "MULTIBUTTON").GetComponent();
+                var commands = ((MultiFunctionButtonCDC)part.partDataCDC).LstCommandType;
+                commands.Clear();
+                commands.Add(new BitWriteCommandCDC(1));
+                commands.Add(new BitWriteCommandCDC(2));
+                using (Bitmap bitmap = new Bitmap(100, 60))
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    screen.Components.Paint(g);
+                }
+
+                saved.FilePath = WNVScreenEntityManager.Default.GetFilePathForScreen(saved, folder);
+                SerializationManager.Default.SaveScreen(saved, true);
+                var loaded = new ScreenPropertyComponent();
+                loaded.FilePath = saved.FilePath;
+                loaded.Type = WNVManager.Default.GetScreenTypeFromFileName(Path.GetFileName(saved.FilePath));
+
+                Assert.True(WNVManager.Default.LoadScreen(loaded));
+                var read = (PartObjectComponent)loaded.ComponentsCollection.Single();
+                Assert.Equal(2, ((MultiFunctionButtonCDC)read.partDataCDC).LstCommandType.OfType<BitWriteCommandCDC>().Count());
+                Assert.Equal(new[] { new Point(10, 10), new Point(69, 39) }, new[] { read.StartPoint, read.EndPoint });
+            }
+            finally
+            {
+                WNVManager.Default.projectCDC = project;
+                Helper.getSelectedUser = selectedUser;
+                ConfigurationDataBase.Default.SetOIType(oiType);
+                CurrentOITypeHelper.Instance.CurrentOIType = oiTypeHelper;
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
