@@ -120,5 +120,39 @@ namespace WindLDR.Tests
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void BACnetObjects_ImportedIdentifierWithLeadingZero_RefusedAsDuplicate()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(GartaVans8Tests).TypeHandle);
+            var manager = BACNetManager.Instance;
+            manager.GetXMLResource = (id, text) => id == "IDS_TAGIMPORT_CSV_CHAR" ? "," : string.IsNullOrEmpty(text) ? id + " {0}" : text.Replace("\n", " ");
+            manager.IsDeviceUsed = (text, device) => !string.IsNullOrEmpty(device);
+            FillHost(manager);
+            string path = Path.Combine(Path.GetTempPath(), "GartaVanTests-ai-dup.csv");
+            File.Delete(path);
+
+            var dialog = new BACnetIPSettingDialog();
+            dialog.BACnetIPAnalogInputDataList = new List<BACnetIPAnalogInputData>
+            {
+                new BACnetIPAnalogInputData { Object_Identifier = "AI_1", Object_Name = "Temp" },
+            };
+            dialog.Show();
+            try
+            {
+                RunAnswering(() => typeof(BACnetIPSettingDialog).GetMethod("btnItemANALOGINPUT_Click", Private).Invoke(dialog, new object[] { dialog, EventArgs.Empty }), path);
+                File.WriteAllText(path, File.ReadAllText(path).Replace(",AI_1,Temp,", ",AI_01,Other,"));
+
+                var import = (Button)typeof(BACnetIPSettingDialog).GetField("btnImport", Private).GetValue(dialog);
+                RunAnswering(() => import.PerformClick(), path);
+
+                Assert.Equal(new[] { "AI_1" }, dialog.BACnetIPAnalogInputDataList.Select(a => a.Object_Identifier));
+            }
+            finally
+            {
+                dialog.Close();
+                File.Delete(path);
+            }
+        }
     }
 }
