@@ -154,5 +154,44 @@ namespace WindLDR.Tests
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void BACnetObjects_ImportedMultiStateRowShortOfItsStates_OnlyThatRowRefused()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(GartaVans8Tests).TypeHandle);
+            var manager = BACNetManager.Instance;
+            manager.GetXMLResource = (id, text) => id == "IDS_TAGIMPORT_CSV_CHAR" ? "," : string.IsNullOrEmpty(text) ? id + " {0}" : text.Replace("\n", " ");
+            manager.IsDeviceUsed = (text, device) => !string.IsNullOrEmpty(device);
+            FillHost(manager);
+            string path = Path.Combine(Path.GetTempPath(), "GartaVanTests-mi.csv");
+            File.Delete(path);
+
+            var dialog = new BACnetIPSettingDialog();
+            dialog.BACnetIPBaseData = new BACnetIPBaseData { ProtocolRevision = 1 };
+            dialog.BACnetIPMultiStateInputDataList = new List<BACnetIPMultiStateInputData>
+            {
+                new BACnetIPMultiStateInputData { Object_Identifier = "MI_1", Object_Name = "Mode" },
+                new BACnetIPMultiStateInputData { Object_Identifier = "MI_2", Object_Name = "Fan" },
+            };
+            dialog.Show();
+            try
+            {
+                RunAnswering(() => typeof(BACnetIPSettingDialog).GetMethod("btnItemMULTISTATEINPUT_Click", Private).Invoke(dialog, new object[] { dialog, EventArgs.Empty }), path);
+                // The row of MI_1 declares 20 states but ends after 31 fields.
+                var lines = File.ReadAllLines(path).Select(l => l.Contains(",MI_1,") ? string.Join(",", l.Split(',').Take(31).Select((f, i) => i == 14 ? "20" : f)) : l);
+                File.WriteAllLines(path, lines);
+                dialog.BACnetIPMultiStateInputDataList = new List<BACnetIPMultiStateInputData>();
+
+                var import = (Button)typeof(BACnetIPSettingDialog).GetField("btnImport", Private).GetValue(dialog);
+                RunAnswering(() => import.PerformClick(), path);
+
+                Assert.Equal(new[] { "MI_2" }, dialog.BACnetIPMultiStateInputDataList.Select(a => a.Object_Identifier));
+            }
+            finally
+            {
+                dialog.Close();
+                File.Delete(path);
+            }
+        }
     }
 }
