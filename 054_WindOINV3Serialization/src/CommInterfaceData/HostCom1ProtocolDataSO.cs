@@ -190,14 +190,9 @@ public class HostCom1ProtocolDataSO : ProtocolDataBaseSO
 
   protected void GetProtocol()
   {
-    WindOINV3.CDC.ProjectSettingCDC objProtocol = new WindOINV3.CDC.ProjectSettingCDC();
-    objProtocol.Manufacture = protocolDataStruct.manufacturer;
-    objProtocol.Protocol1 = protocolDataStruct.protocol1;
-    objProtocol.Protocol2 = protocolDataStruct.protocol2;
-    ConfigurationDataBase.Default.OItypeData.QueryProtocolString(ref objProtocol);
     // The static field is shared by all instances and is read by other ports when resolving which
     // protocol a device uses.
-    protocol1 = objProtocol.Protocol;
+    protocol1 = QueryProtocolName(protocolDataStruct);
   }
 
   protected virtual void ReadHostCommCommonDataStruct(BinaryReaderEx br)
@@ -282,12 +277,7 @@ public class HostCom1ProtocolDataSO : ProtocolDataBaseSO
   {
     // Port 1 settings always go to driver index 0, so LstCommunicationDriver must already hold
     // that entry.
-    WindOINV3.CDC.ProjectSettingCDC objProtocol = new WindOINV3.CDC.ProjectSettingCDC();
-    objProtocol.Manufacture = protocolDataStruct.manufacturer;
-    objProtocol.Protocol1 = protocolDataStruct.protocol1;
-    objProtocol.Protocol2 = protocolDataStruct.protocol2;
-    ConfigurationDataBase.Default.OItypeData.QueryProtocolString(ref objProtocol);
-    objProjectSettingCDC.LstCommunicationDriver[0].Protocol = objProtocol.Protocol;
+    objProjectSettingCDC.LstCommunicationDriver[0].Protocol = QueryProtocolName(protocolDataStruct);
     objProjectSettingCDC.LstCommunicationDriver[0].EnablePassThroughCheck = GetPassThroughCheckState(protocolDataStruct.usePathThrough);
     objProjectSettingCDC.LstCommunicationDriver[0].RetryCount = protocolDataStruct.retryCount;
     objProjectSettingCDC.LstCommunicationDriver[0].TimeOut = protocolDataStruct.timeOut;

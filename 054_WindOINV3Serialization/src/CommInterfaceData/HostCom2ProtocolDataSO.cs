@@ -99,7 +99,6 @@ namespace WindOINV3.Serialization.CommInterfaceData
         /// </summary>
         public override void ReadData(ref BinaryReaderEx br)
         {
-            WindOINV3.CDC.ProjectSettingCDC protocol2NameCDC = new ProjectSettingCDC();
             protocolDataStruct.externalDeviceCommNo = br.ReadByte();
             protocolDataStruct.protocol1 = br.ReadByte();
             protocolDataStruct.manufacturer = br.ReadByte();
@@ -137,11 +136,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             // The protocol name is not stored in the file. It is rebuilt from the three codes just
             // read (manufacturer, protocol1, protocol2) through the configuration database, after
             // all fields are in place.
-            protocol2NameCDC.Manufacture = protocolDataStruct.manufacturer;
-            protocol2NameCDC.Protocol1 = protocolDataStruct.protocol1;
-            protocol2NameCDC.Protocol2 = protocolDataStruct.protocol2;
-            ConfigurationDataBase.Default.OItypeData.QueryProtocolString(ref protocol2NameCDC);
-            protocol2 = protocol2NameCDC.Protocol;
+            protocol2 = QueryProtocolName(protocolDataStruct);
 
         }
 
@@ -177,12 +172,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         /// </summary>
         public override void GetProtocolData( ProjectSettingCDC objProjectSettingCDC)
         { 
-            ProjectSettingCDC protocol2NameCDC = new ProjectSettingCDC();
-            protocol2NameCDC.Manufacture = protocolDataStruct.manufacturer;
-            protocol2NameCDC.Protocol1 = protocolDataStruct.protocol1;
-            protocol2NameCDC.Protocol2 = protocolDataStruct.protocol2;
-            ConfigurationDataBase.Default.OItypeData.QueryProtocolString(ref protocol2NameCDC);
-            objProjectSettingCDC.LstCommunicationDriver[1].Protocol = protocol2NameCDC.Protocol;
+            objProjectSettingCDC.LstCommunicationDriver[1].Protocol = QueryProtocolName(protocolDataStruct);
 
             objProjectSettingCDC.LstCommunicationDriver[1].EnablePassThroughCheck = GetPassThroughCheckState(protocolDataStruct.usePathThrough);
             objProjectSettingCDC.LstCommunicationDriver[1].RetryCount = (short)protocolDataStruct.retryCount;

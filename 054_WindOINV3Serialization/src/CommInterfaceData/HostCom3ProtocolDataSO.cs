@@ -139,17 +139,11 @@ namespace WindOINV3.Serialization.CommInterfaceData
             InterfaceBaseSO.ReadDeviceData(ref br, ref this.protocolDataStruct.topDeviceofConnecInfo);
 
             // The manufacturer, protocol1 and protocol2 codes just read are turned back into a
-            // protocol name through the configuration database. A separate settings object is used
-            // here so the member settings object is left untouched.
-            ProjectSettingCDC objProjectSettingCdc = new ProjectSettingCDC();
-            objProjectSettingCdc.Manufacture = this.protocolDataStruct.manufacturer;
-            objProjectSettingCdc.Protocol1 = this.protocolDataStruct.protocol1;
-            objProjectSettingCdc.Protocol2 = this.protocolDataStruct.protocol2;
-            ConfigurationDataBase.Default.OItypeData.QueryProtocolString(ref objProjectSettingCdc);
-            // The protocol name is kept in a static field, so it is shared by every instance and
-            // holds whatever the most recent ReadData produced. GetProtocolData looks the name up
-            // again from this object's own protocol codes.
-            HostCom3ProtocolDataSO.protocol3 = objProjectSettingCdc.Protocol;
+            // protocol name through the configuration database. The name is kept in a static
+            // field, so it is shared by every instance and holds whatever the most recent ReadData
+            // produced. GetProtocolData looks the name up again from this object's own protocol
+            // codes.
+            HostCom3ProtocolDataSO.protocol3 = QueryProtocolName(this.protocolDataStruct);
         }
 
         public override uint GetObjectSize()
@@ -195,12 +189,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         public override void GetProtocolData(WindOINV3.CDC.ProjectSettingCDC objProjectSettingCDC)
         {
             // The protocol name is looked up from this object's own protocol bytes.
-            ProjectSettingCDC objProjectSettingCdc = new ProjectSettingCDC();
-            objProjectSettingCdc.Manufacture = this.protocolDataStruct.manufacturer;
-            objProjectSettingCdc.Protocol1 = this.protocolDataStruct.protocol1;
-            objProjectSettingCdc.Protocol2 = this.protocolDataStruct.protocol2;
-            ConfigurationDataBase.Default.OItypeData.QueryProtocolString(ref objProjectSettingCdc);
-            objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].Protocol = objProjectSettingCdc.Protocol;
+            objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].Protocol = QueryProtocolName(this.protocolDataStruct);
 
             objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].EnablePassThroughCheck = GetPassThroughCheckState(this.protocolDataStruct.usePathThrough);
             objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].RetryCount = this.protocolDataStruct.retryCount;

@@ -157,14 +157,9 @@ namespace WindOINV3.Serialization.CommInterfaceData
             WindOINV3.Serialization.CommInterfaceData.InterfaceBaseSO.ReadDeviceData(ref br, ref this.protocolDataStruct.topDeviceofConnecInfo);
             // Turns the three stored codes back into a protocol name, so the name survives a save
             // and load without being stored in the file.
-            CDC.ProjectSettingCDC projectSettingCDC = new CDC.ProjectSettingCDC();
-            projectSettingCDC.Manufacture = this.protocolDataStruct.manufacturer;
-            projectSettingCDC.Protocol1 = this.protocolDataStruct.protocol1;
-            projectSettingCDC.Protocol2 = this.protocolDataStruct.protocol2;
-            ConfigurationDataBase.Default.OItypeData.QueryProtocolString(ref projectSettingCDC);
             // Kept in a static field, so the last file read sets the protocol for every instance;
             // GetProtocolData looks the name up again from this object's own protocol codes.
-            protocol4 = projectSettingCDC.Protocol;
+            protocol4 = QueryProtocolName(this.protocolDataStruct);
         }
 
         /// <summary>
@@ -212,12 +207,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             // Index NUM_03 is the fourth driver entry, the one for COM4 used throughout this
             // class.
-            CDC.ProjectSettingCDC projectSettingCDC = new CDC.ProjectSettingCDC();
-            projectSettingCDC.Manufacture = this.protocolDataStruct.manufacturer;
-            projectSettingCDC.Protocol1 = this.protocolDataStruct.protocol1;
-            projectSettingCDC.Protocol2 = this.protocolDataStruct.protocol2;
-            ConfigurationDataBase.Default.OItypeData.QueryProtocolString(ref projectSettingCDC);
-            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].Protocol = projectSettingCDC.Protocol;
+            objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].Protocol = QueryProtocolName(this.protocolDataStruct);
             objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].EnablePassThroughCheck = GetPassThroughCheckState(this.protocolDataStruct.usePathThrough);
             objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].RetryCount = this.protocolDataStruct.retryCount;
             objProjectSettingCDC.LstCommunicationDriver[CDC.Constants.NUM_03].TimeOut = this.protocolDataStruct.timeOut;

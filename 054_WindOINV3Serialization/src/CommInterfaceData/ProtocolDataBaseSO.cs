@@ -1,6 +1,7 @@
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
+using WindOINV3.ProjectDB;
 
 namespace WindOINV3.Serialization.CommInterfaceData
 {
@@ -52,6 +53,20 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
         public virtual void WriteData(ref BinaryWriterEx binaryWriter)
         {
+        }
+
+        /// <summary>
+        /// The protocol name for a host record's manufacturer, protocol1 and protocol2 codes, as
+        /// the configuration database maps them. The name itself is not stored in the file.
+        /// </summary>
+        protected static string QueryProtocolName(P2FStructure.PROTOCOL_DATA_STRUCT_HOST protocolData)
+        {
+            ProjectSettingCDC protocolSettingCDC = new ProjectSettingCDC();
+            protocolSettingCDC.Manufacture = protocolData.manufacturer;
+            protocolSettingCDC.Protocol1 = protocolData.protocol1;
+            protocolSettingCDC.Protocol2 = protocolData.protocol2;
+            ConfigurationDataBase.Default.OItypeData.QueryProtocolString(ref protocolSettingCDC);
+            return protocolSettingCDC.Protocol;
         }
 
 
