@@ -240,8 +240,7 @@ namespace GartaVan.BACNet.Dialog
                                     // The duplicate test compares the parsed object numbers, so
                                     // "AI_5" and "AI_05" count as the same point. This test runs
                                     // only on import.
-                                    int nExist;
-                                    if (strBACnetObjID == strBACnetObjIDExist || (strBACnetObjIDExist != null && strBACnetObjIDExist.StartsWith("AI_") && int.TryParse(strBACnetObjIDExist.Substring(3), out nExist) && nExist == objID))
+                                    if (strBACnetObjID == strBACnetObjIDExist || IsSameObjectNumber(strBACnetObjIDExist, "AI_", objID))
                                     {
                                         return bRtn;
                                     }

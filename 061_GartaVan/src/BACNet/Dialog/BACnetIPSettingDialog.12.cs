@@ -58,8 +58,7 @@ namespace GartaVan.BACNet.Dialog
                 for (int iIndex = 0; iIndex < BACnetIPAnalogOutputDataList.Count; iIndex++)
                 {
                     string tempOID = BACnetIPAnalogOutputDataList[iIndex].Object_Identifier;
-                    int nExist;
-                    if (chkOID == tempOID || (tempOID != null && tempOID.StartsWith("AO_") && int.TryParse(tempOID.Substring(3), out nExist) && nExist == objectID))
+                    if (chkOID == tempOID || IsSameObjectNumber(tempOID, "AO_", objectID))
                     {
                         return chkResult;
                     }

@@ -75,8 +75,7 @@ namespace GartaVan.BACNet.Dialog
                 for (int inx = 0; inx < BACnetIPAnalogValueDataList.Count; inx++)
                 {
                     string tmp = BACnetIPAnalogValueDataList[inx].Object_Identifier;
-                    int nExist;
-                    if (objectIdentifier == tmp || (tmp != null && tmp.StartsWith("AV_") && int.TryParse(tmp.Substring(3), out nExist) && nExist == objID))
+                    if (objectIdentifier == tmp || IsSameObjectNumber(tmp, "AV_", objID))
                     {
                         return result;
                     }

@@ -61,8 +61,7 @@ namespace GartaVan.BACNet.Dialog
                 for (int l = 0; l < BACnetIPBinaryInputDataList.Count; l++)
                 {
                     string instanceNo_wk1 = BACnetIPBinaryInputDataList[l].Object_Identifier;
-                    int nExist;
-                    if (bacnetBinaryInputInstanceNo == instanceNo_wk1 || (instanceNo_wk1 != null && instanceNo_wk1.StartsWith("BI_") && int.TryParse(instanceNo_wk1.Substring(3), out nExist) && nExist == instanceNo)) return result_import;   //重複エラー
+                    if (bacnetBinaryInputInstanceNo == instanceNo_wk1 || IsSameObjectNumber(instanceNo_wk1, "BI_", instanceNo)) return result_import;   //重複エラー
                 }
                 //-----------------------------------------------------
             }

@@ -69,8 +69,7 @@ namespace GartaVan.BACNet.Dialog
                 {
                     var szExistObjectID = this.BACnetIPBinaryOutputDataList[ii].Object_Identifier;
                     // 既存のObject Idenntierの中に、あります
-                    int nExist;
-                    if (szObject_Identifier1 == szExistObjectID || (szExistObjectID != null && szExistObjectID.StartsWith("BO_") && int.TryParse(szExistObjectID.Substring(3), out nExist) && nExist == nObject_Identifier))
+                    if (szObject_Identifier1 == szExistObjectID || IsSameObjectNumber(szExistObjectID, "BO_", nObject_Identifier))
                     {
                         return bRes_;
                     }

@@ -72,8 +72,7 @@ namespace GartaVan.BACNet.Dialog
                     string Object_Identifier_Data = this.BACnetIPBinaryValueDataList[i].Object_Identifier;
                     // The comparison is on the parsed object number, so "BV_5" and "BV_05"
                     // match.
-                    int nExist;
-                    if (Object_Identifier == Object_Identifier_Data || (Object_Identifier_Data != null && Object_Identifier_Data.StartsWith("BV_") && int.TryParse(Object_Identifier_Data.Substring(3), out nExist) && nExist == ObjectNo))
+                    if (Object_Identifier == Object_Identifier_Data || IsSameObjectNumber(Object_Identifier_Data, "BV_", ObjectNo))
                     {
                         return result;
                     }

@@ -71,8 +71,7 @@ namespace GartaVan.BACNet.Dialog
                 for (int i = 0; i < this.BACnetIPMultiStateInputDataList.Count; i++)
                 {
                     string szObjceti = this.BACnetIPMultiStateInputDataList[i].Object_Identifier;
-                    int nExist;
-                    if (szObjcet == szObjceti || (szObjceti != null && szObjceti.StartsWith("MI_") && int.TryParse(szObjceti.Substring(3), out nExist) && nExist == intCode))
+                    if (szObjcet == szObjceti || IsSameObjectNumber(szObjceti, "MI_", intCode))
                     {
                         return bolresult;
                     }

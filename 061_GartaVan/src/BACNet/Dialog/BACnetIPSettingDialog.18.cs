@@ -69,8 +69,7 @@ namespace GartaVan.BACNet.Dialog
                 {
                     string strObjctIdTmp = this.BACnetIPMultiStateOutputDataList[i].Object_Identifier;
 
-                    int nExist;
-                    if (strObjctId == strObjctIdTmp || (strObjctIdTmp != null && strObjctIdTmp.StartsWith("MO_") && int.TryParse(strObjctIdTmp.Substring(3), out nExist) && nExist == nOjctIdNum))
+                    if (strObjctId == strObjctIdTmp || IsSameObjectNumber(strObjctIdTmp, "MO_", nOjctIdNum))
                     {
                         return functionReturnValue;
                     }

@@ -67,8 +67,7 @@ namespace GartaVan.BACNet.Dialog
                 for (int i = 0; i < BACnetIPMultiStateValueDataList.Count; i++)
                 {
                     string objectid = BACnetIPMultiStateValueDataList[i].Object_Identifier;
-                    int nExist;
-                    if (objectId == objectid || (objectid != null && objectid.StartsWith("MV_") && int.TryParse(objectid.Substring(3), out nExist) && nExist == nNum))
+                    if (objectId == objectid || IsSameObjectNumber(objectid, "MV_", nNum))
                     {
                         return bRet;
                     }
@@ -715,6 +714,16 @@ namespace GartaVan.BACNet.Dialog
                 bRet = true;
 
             return bRet;
+        }
+
+        /// <summary>
+        /// True when an identifier with the given prefix carries the given object number, so
+        /// "MV_7" and "MV_007" both match 7.
+        /// </summary>
+        private static bool IsSameObjectNumber(string objectIdentifier, string prefix, int objectNumber)
+        {
+            int existingNumber;
+            return objectIdentifier != null && objectIdentifier.StartsWith(prefix) && int.TryParse(objectIdentifier.Substring(prefix.Length), out existingNumber) && existingNumber == objectNumber;
         }
     }
 }
