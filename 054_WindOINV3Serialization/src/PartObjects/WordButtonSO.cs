@@ -148,9 +148,8 @@ namespace WindOINV3.Serialization.PartObjects
                 case (byte)WORDPARTID.PIDWW:
                     this.m_iCurrentMode = objWordButtonSO.m_iCurrentMode;
                     this.z = objWordButtonSO.z;
-                    this.m_WriteCommandActionDataRange1Struct = objWordButtonSO.m_WriteCommandActionDataRange1Struct;
-                    this.m_DestinationDeviceInformationStruct = objWordButtonSO.m_DestinationDeviceInformationStruct;
                     this.m_WriteCommandActionDataRange1Struct = new WRITECOMMANDACTIONDATARANGE1_STRUCT(objWordButtonSO.m_WriteCommandActionDataRange1Struct);
+                    this.m_DestinationDeviceInformationStruct = objWordButtonSO.m_DestinationDeviceInformationStruct;
                     this.m_WriteCommandActionDataRange2Struct = new WRITECOMMANDACTIONDATARANGE2_STRUCT(true);
                     this.m_WriteCommandActionDataRange2Struct.m_byNoOfTransfer = objWordButtonSO.m_WriteCommandActionDataRange2Struct.m_byNoOfTransfer;
                     // A write command copy gets fresh source2 arrays instead of sharing the
