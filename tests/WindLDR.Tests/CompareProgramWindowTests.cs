@@ -7,7 +7,7 @@ using WindLDR.Globals.Constants;
 using WindOINV3.Controls;
 using WINDLDR;
 using Xunit;
-using static WindLDR.Tests.MainForms8Tests;
+using static WindLDR.Tests.LadderEditorWindowTests;
 
 namespace WindLDR.Tests
 {

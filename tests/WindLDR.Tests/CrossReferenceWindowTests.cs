@@ -8,7 +8,7 @@ using CrossReference.Controls;
 using WindLDR.DialogManager;
 using WINDLDR;
 using Xunit;
-using static WindLDR.Tests.MainForms8Tests;
+using static WindLDR.Tests.LadderEditorWindowTests;
 
 namespace WindLDR.Tests
 {

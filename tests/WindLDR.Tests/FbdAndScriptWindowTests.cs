@@ -219,7 +219,7 @@ namespace WindLDR.Tests
             finally
             {
                 File.Delete(path);
-                MainForms8Tests.AnswerNoWhenClosing();
+                LadderEditorWindowTests.AnswerNoWhenClosing();
             }
         }
 
@@ -300,7 +300,7 @@ namespace WindLDR.Tests
             }
             finally
             {
-                MainForms8Tests.AnswerNoWhenClosing();
+                LadderEditorWindowTests.AnswerNoWhenClosing();
             }
         }
 
@@ -356,7 +356,7 @@ namespace WindLDR.Tests
             }
             finally
             {
-                MainForms8Tests.AnswerNoWhenClosing();
+                LadderEditorWindowTests.AnswerNoWhenClosing();
             }
         }
 
@@ -409,7 +409,7 @@ namespace WindLDR.Tests
             finally
             {
                 File.Delete(path);
-                MainForms8Tests.AnswerNoWhenClosing();
+                LadderEditorWindowTests.AnswerNoWhenClosing();
             }
         }
     }

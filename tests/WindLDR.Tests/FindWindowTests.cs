@@ -7,7 +7,7 @@ using WindLDR.DialogManager;
 using WindLDR.Globals.Constants;
 using WINDLDR;
 using Xunit;
-using static WindLDR.Tests.MainForms8Tests;
+using static WindLDR.Tests.LadderEditorWindowTests;
 
 namespace WindLDR.Tests
 {

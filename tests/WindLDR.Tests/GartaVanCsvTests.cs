@@ -80,8 +80,8 @@ namespace WindLDR.Tests
         public void BACnetObjects_ExportedToCSVAndImportedBack_MalformedRowRefused()
         {
             // The program's own delegates (CommonDelegateBACnet.InitializeBACNetManager), as
-            // GartaVans8Tests sets them up; FillHost stands in for the rest.
-            RuntimeHelpers.RunClassConstructor(typeof(GartaVans8Tests).TypeHandle);
+            // BACnetSettingsFileTests sets them up; FillHost stands in for the rest.
+            RuntimeHelpers.RunClassConstructor(typeof(BACnetSettingsFileTests).TypeHandle);
             var manager = BACNetManager.Instance;
             manager.GetXMLResource = (id, text) => id == "IDS_TAGIMPORT_CSV_CHAR" ? "," : string.IsNullOrEmpty(text) ? id + " {0}" : text.Replace("\n", " ");
             manager.IsDeviceUsed = (text, device) => !string.IsNullOrEmpty(device);
@@ -124,7 +124,7 @@ namespace WindLDR.Tests
         [Fact]
         public void BACnetObjects_ImportedIdentifierWithLeadingZero_RefusedAsDuplicate()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(GartaVans8Tests).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(BACnetSettingsFileTests).TypeHandle);
             var manager = BACNetManager.Instance;
             manager.GetXMLResource = (id, text) => id == "IDS_TAGIMPORT_CSV_CHAR" ? "," : string.IsNullOrEmpty(text) ? id + " {0}" : text.Replace("\n", " ");
             manager.IsDeviceUsed = (text, device) => !string.IsNullOrEmpty(device);
@@ -158,7 +158,7 @@ namespace WindLDR.Tests
         [Fact]
         public void BACnetObjects_ImportedMultiStateRowShortOfItsStates_OnlyThatRowRefused()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(GartaVans8Tests).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(BACnetSettingsFileTests).TypeHandle);
             var manager = BACNetManager.Instance;
             manager.GetXMLResource = (id, text) => id == "IDS_TAGIMPORT_CSV_CHAR" ? "," : string.IsNullOrEmpty(text) ? id + " {0}" : text.Replace("\n", " ");
             manager.IsDeviceUsed = (text, device) => !string.IsNullOrEmpty(device);

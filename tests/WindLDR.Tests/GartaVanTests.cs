@@ -31,8 +31,8 @@ namespace WindLDR.Tests
         static GartaVanTests()
         {
             // The program's own delegates (CommonDelegateBACnet/MQTT/EtherNetIP.Initialize*) and the
-            // test tag manager, as GartaVans8Tests sets them up; the rest stand in for the host.
-            RuntimeHelpers.RunClassConstructor(typeof(GartaVans8Tests).TypeHandle);
+            // test tag manager, as BACnetSettingsFileTests sets them up; the rest stand in for the host.
+            RuntimeHelpers.RunClassConstructor(typeof(BACnetSettingsFileTests).TypeHandle);
             var mqtt = MQTTManager.Instance;
             mqtt.FuncConvertToTAGNameFromAllocationNo = d => "@" + d;
             mqtt.FuncConvertAllocationNumber = d => d;

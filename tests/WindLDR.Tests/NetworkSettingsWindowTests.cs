@@ -78,7 +78,7 @@ namespace WindLDR.Tests
             ((ToolStripItem)button.GetType().GetField("View", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button)).PerformClick();
             Assert.Equal(47808, bacnetPort);
             Assert.Equal("Total size of allocable device address: 2888 [word]", eipRemaining);
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // Configuration > Project Setting, shown on its Industrial Ethernet tab.
@@ -177,7 +177,7 @@ namespace WindLDR.Tests
             Assert.Equal("LDR 0100", analogInput.Present_Value_Device);
             Assert.True(analogInput.Present_Value_usedevice);
             Assert.Equal("", PanelConfigurationDialogsTests.ErrorLog());
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // A row of the object's property sheet clicked by its label, then text typed into it.
@@ -189,7 +189,7 @@ namespace WindLDR.Tests
                 root = root.Parent;
             }
             sheet.SelectedGridItem = root.GridItems.Cast<GridItem>().First(item => item.Label == label);
-            MainForms8Tests.TypeInto((TextBox)Find(sheet, c => c is TextBox && c.Visible), text);
+            LadderEditorWindowTests.TypeInto((TextBox)Find(sheet, c => c is TextBox && c.Visible), text);
         }
 
         // Job: EtherNet/IP as a user fills it in (HG1J-4F): a connection point whose device is typed (ZZ9 refused by
@@ -263,7 +263,7 @@ namespace WindLDR.Tests
             Assert.Equal("LDR 0300", scanConnection.DeviceListIN.Single().Device);
             Assert.Equal("LDR 0400", scanConnection.DeviceListOUT.Single().Device);
             Assert.Equal("", ErrorLogButEDSNote());
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // Job: EtherNet/IP's Import takes the settings of another project, picked in the file dialog: a connection
@@ -297,7 +297,7 @@ namespace WindLDR.Tests
                 tab.btnEIPSetting.PerformClick();
                 ProtocolAndOk(settings);
             });
-            MainForms8Tests.AnswerFileDialog(path);
+            LadderEditorWindowTests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
             OpenProjectSetting(main, (settings, tab) =>
             {
@@ -320,7 +320,7 @@ namespace WindLDR.Tests
             Assert.Equal("LDR 0300", typed);
             Assert.Equal("LDR 0200", imported);
             Assert.Equal("", ErrorLogButEDSNote());
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // Job: MQTT's dialog doesn't open under Mono (README); the delegates its opening and OK call, as the program
@@ -369,10 +369,10 @@ namespace WindLDR.Tests
             WNVManager.Default.projectCDC.ProjectSettingCDC.EnableMQTT = true;
             ((MQTTTable)WNVManager.Default.projectCDC.ProjectSettingCDC.MQTTTableLocal).BasicSettings.KeepAlive = 77;
             string path = Path.Combine(Path.GetTempPath(), "MQTT.pn4");
-            MainForms8Tests.AnswerFileDialog(path);
+            LadderEditorWindowTests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
             IMQTTTable imported = null;
-            MainForms8Tests.AnswerFileDialog(path);
+            LadderEditorWindowTests.AnswerFileDialog(path);
             manager.ActionImportMQTTSettings(stream => new MQTTSettingsSerializer().ReadMQTTSettingsTable(stream), table => imported = table);
             Assert.Equal(77, ((MQTTTable)imported).BasicSettings.KeepAlive);
             bool sdCardDialog = false;
@@ -380,7 +380,7 @@ namespace WindLDR.Tests
             manager.ActionShowSDMemoryCard(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, new System.Collections.Generic.List<string>());
             Assert.True(sdCardDialog);
             Assert.Equal("", ErrorLogButEDSNote());
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
     }
 }

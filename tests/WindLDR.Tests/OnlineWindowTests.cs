@@ -12,7 +12,7 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WINDLDR;
 using Xunit;
-using static WindLDR.Tests.MainForms8Tests;
+using static WindLDR.Tests.LadderEditorWindowTests;
 
 namespace WindLDR.Tests
 {
@@ -137,7 +137,7 @@ namespace WindLDR.Tests
 
         // Job: Download (5009) and Upload (5007) with the device stand-in (stubs/PlcDevice) on loopback and the
         // communication settings pointed at it in their dialog (the status bar's COM1), for OpenNet, the PLC of a new
-        // project (its own protocol; the touch controller's, which the window doesn't offer, in Communications9Tests),
+        // project (its own protocol; the touch controller's, which the window doesn't offer, in TouchControllerTransferTests),
         // and for FC5A-D16RX1 (the status bar's PLC list, Yes; FC5AProtocol, the stand-in answering as that model):
         // the typed rung goes down as the code file and comes back as the program the window opens after the upload,
         // with its END and nothing else; on FC5A-D16RX1 Online Edit (5012) of the uploaded program then starts (its IP

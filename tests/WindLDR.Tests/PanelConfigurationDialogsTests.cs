@@ -34,11 +34,11 @@ namespace WindLDR.Tests
         internal static void SaveAndOpen(MainForm main, string name)
         {
             string path = Path.Combine(Path.GetTempPath(), name + ".pn4");
-            MainForms8Tests.AnswerFileDialog(path);
+            LadderEditorWindowTests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
             PrintAndNetworkDialogsWindowTests.Click(main, "btnClose");
             MainWindow.WhenShown<OpenCloseDeleteScreenDialog>(dialog => dialog.btnOk.PerformClick());
-            MainForms8Tests.AnswerFileDialog(path);
+            LadderEditorWindowTests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnOpen");
         }
 
@@ -143,7 +143,7 @@ namespace WindLDR.Tests
             Assert.Equal(new[] { true, true, false, true }, oplogChecks);
             Assert.Equal("LM 0005", oplogTrigger);
             Assert.Equal(log, ErrorLog());
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // Job: Project Setting opens the project's settings (its font tab measures the panel runtime's font files that
@@ -185,7 +185,7 @@ namespace WindLDR.Tests
             });
             Press(main.nvSystemSetup.ButtonProjectSetting);
             Assert.Equal(storage.Concat(new[] { "True", "WNV_EXTERNAL_DEVICE_COMMUNICATION_1_50" }), shown);
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // Job: Picture Manager opens on the project's built-in book; a book made in its book list and a picture imported
@@ -231,7 +231,7 @@ namespace WindLDR.Tests
             PictureLibraryDataCDC made = PanelPictures.Default.PictureBrowserCDC.PictureLibCDCList.Single(b => b.LibraryName == "NewCategory01");
             Assert.Equal(Path.Combine(WNVManager.Default.TemporaryFolderPath, "LIB", "Valve.bmp"), made.PictureReferneceCDCList.Single().PictureFilePath);
             Assert.True(File.Exists(made.PictureReferneceCDCList.Single().PictureFilePath));
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // Job: Recipe opens with each of its controls in sight (none over another); one block, its triggers set in the
@@ -280,7 +280,7 @@ namespace WindLDR.Tests
             Assert.Equal(eAccessTo.MemoryCard, WNVManager.Default.recipeSettingsCDC.RecipeBlockArray[0].AccessTo);
             Assert.NotEmpty(WNVManager.Default.recipeSettingsCDC.RecipeBlockArray[0].WriteTriggerDevice);
             Assert.NotEmpty(WNVManager.Default.recipeSettingsCDC.RecipeBlockArray[0].RecipeChannelArray[0].TargetTopDevice);
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
     }
 }

@@ -36,7 +36,7 @@ namespace WindLDR.Tests
         private static void SaveCloseAndOpen(MainForm main, string name)
         {
             string path = Path.Combine(Path.GetTempPath(), name + ".pn4");
-            MainForms8Tests.AnswerFileDialog(path);
+            LadderEditorWindowTests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
             PrintAndNetworkDialogsWindowTests.Click(main, "btnClose");
             MainWindow.WhenShown<OpenCloseDeleteScreenDialog>(dialog =>
@@ -44,7 +44,7 @@ namespace WindLDR.Tests
                 dialog.lstScreenList.Items[0].Selected = true;
                 dialog.btnOk.PerformClick();
             });
-            MainForms8Tests.AnswerFileDialog(path);
+            LadderEditorWindowTests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnOpen");
         }
 
@@ -81,7 +81,7 @@ namespace WindLDR.Tests
             }
             finally
             {
-                MainForms8Tests.AnswerNoWhenClosing();
+                LadderEditorWindowTests.AnswerNoWhenClosing();
             }
         }
 
@@ -125,7 +125,7 @@ namespace WindLDR.Tests
             }
             finally
             {
-                MainForms8Tests.AnswerNoWhenClosing();
+                LadderEditorWindowTests.AnswerNoWhenClosing();
             }
         }
 
@@ -166,7 +166,7 @@ namespace WindLDR.Tests
             }
             finally
             {
-                MainForms8Tests.AnswerNoWhenClosing();
+                LadderEditorWindowTests.AnswerNoWhenClosing();
             }
         }
     }

@@ -113,7 +113,7 @@ namespace WindLDR.Tests
                     y += 50;
                 }
             }
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // The part at its centre selected with a click (the screen painted), then double-clicked: its dialog opens, where
@@ -173,7 +173,7 @@ namespace WindLDR.Tests
                 PanelPartsWindowTests.Mouse(site, r.X + r.Width / 2, r.Y + r.Height / 2, "OnMouseDown", "OnMouseUp", "OnMouseDown", "OnMouseDoubleClick", "OnMouseUp");
                 Assert.Equal(tool.Description, shown);
             }
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         private static T Page<T>(Form dialog) where T : Control => (T)PanelEditorWindowTests.Find(dialog, c => c is T);
@@ -288,7 +288,7 @@ namespace WindLDR.Tests
             var openedDisplay = (WindOINV3.Common.CDC.DataDisplayCDC.NumericDisplayCDC)((ShapeComponent)opened[5].GetComponent()).partDataCDC;
             Assert.Equal(eDataType.E_DT_BIN32_PLUSMINUS, openedDisplay.DataType); // what the dialog sets for UBIN32(D)
             Edit(opened[5], dialog => { });
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // Job: a pie chart placed, "Float32(F)" chosen as its data type in its properties dialog, OK: the part keeps
@@ -307,14 +307,14 @@ namespace WindLDR.Tests
             string shown = null;
             Edit(pie, dialog => shown = Page<PieChartPropertiesGeneralTabPage>(dialog).cmbDataType.Text);
             Assert.Equal("Float32(F)", shown);
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // The project saved as file (File > Save), closed and opened back (File > Open, its screen 1): the screen's parts.
         private static List<DrawComponent> SaveCloseAndOpen(MainForm main, string file)
         {
             string path = Path.Combine(Path.GetTempPath(), file);
-            MainForms8Tests.AnswerFileDialog(path);
+            LadderEditorWindowTests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
             PrintAndNetworkDialogsWindowTests.Click(main, "btnClose");
             Assert.Empty(WNVScreenEntityManager.Default.ScreenList.List);
@@ -323,7 +323,7 @@ namespace WindLDR.Tests
                 dialog.lstScreenList.Items[0].Selected = true;
                 dialog.btnOk.PerformClick();
             });
-            MainForms8Tests.AnswerFileDialog(path);
+            LadderEditorWindowTests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnOpen");
             return ((DrawScreen)WNVManager.Default.ActiveScreen).Components.List.Cast<DrawComponent>().ToList();
         }
@@ -406,7 +406,7 @@ namespace WindLDR.Tests
             List<DrawComponent> opened = SaveCloseAndOpen(main, "Modes.pn4");
             Assert.Equal(before, opened.Select(kept));
             Assert.Equal(shown, opened.Select(Shown));
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
     }
 }

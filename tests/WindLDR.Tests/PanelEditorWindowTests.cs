@@ -59,7 +59,7 @@ namespace WindLDR.Tests
             Assert.Equal("HG2G-5F", ConfigurationDataBase.Default.GetCurrentOITypeString());
             Assert.Single(WNVScreenEntityManager.Default.ScreenList.List);
             Assert.NotNull(WNVManager.Default.ActiveScreen);
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // Job: the new project's ribbon masks run through every tab (the Online tab's Touch Screen commands found in
@@ -74,7 +74,7 @@ namespace WindLDR.Tests
         {
             Assert.True(main.ribbonPanelWNVView.Controls["ribbonBarWorkSpace"].Enabled);
             Assert.True(main.mainWNVStatusBar.Visible);
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // Job: Home > New Base Screen adds a second base screen through its property dialog and makes it the active one.
@@ -91,7 +91,7 @@ namespace WindLDR.Tests
             RibbonButton(main, "Base Screen").PerformClick();
             Assert.Equal(2, WNVScreenEntityManager.Default.ScreenList.List.Count);
             Assert.NotSame(first, WNVManager.Default.ActiveScreen);
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // Job: the active screen is shown in the screen editor window, its drawing site in the editor's dock bar. (Its
@@ -112,7 +112,7 @@ namespace WindLDR.Tests
                 parent = parent.Parent;
             }
             Assert.Same(main.wnvBar, parent);
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // Job: the parts placed on the screen are listed in the object list beside the screen (a row each, its name and
@@ -146,7 +146,7 @@ namespace WindLDR.Tests
                     .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0) });
             }
             Assert.True(button.IsSelected && !lamp.IsSelected);
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
     }
 }

@@ -36,7 +36,7 @@ namespace WindLDR.Tests
             DataGridView list = main.wnvObjectList1.dataGridViewX;
             Assert.True(list.Rows.Cast<DataGridViewRow>().Single().Selected);
 
-            MainForms8Tests.AnswerFileDialog(Path.Combine(Path.GetTempPath(), "Log.pn4"));
+            LadderEditorWindowTests.AnswerFileDialog(Path.Combine(Path.GetTempPath(), "Log.pn4"));
             PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
             string shown = null;
             MainWindow.ReadMessageBox(text => shown = text);
@@ -45,7 +45,7 @@ namespace WindLDR.Tests
             Assert.Single(list.Rows.Cast<DataGridViewRow>());
             list.Refresh();
             Assert.Equal(before, ErrorLog());
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // Job: the application menu's Options closed with Cancel (the options are applied to the ladder editor's project
@@ -66,7 +66,7 @@ namespace WindLDR.Tests
             PrintAndNetworkDialogsWindowTests.Click(main, "buttonOptions");
             Assert.Equal("", ErrorLog());
             Assert.Equal(toolbar, string.Join(",", main.MainRibbon.QuickToolbarItems.Select(i => i.Name)));
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
             PrintAndNetworkDialogsWindowTests.Click(main, "btnClose");
             PrintAndNetworkDialogsWindowTests.Click(main, "btnExit");
             Assert.Equal("", ErrorLog());

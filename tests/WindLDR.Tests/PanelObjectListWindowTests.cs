@@ -105,7 +105,7 @@ namespace WindLDR.Tests
             Assert.Equal("Start", shown);
 
             string path = Path.Combine(Path.GetTempPath(), "List.pn4");
-            MainForms8Tests.AnswerFileDialog(path);
+            LadderEditorWindowTests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
             PrintAndNetworkDialogsWindowTests.Click(main, "btnClose");
             MainWindow.WhenShown<OpenCloseDeleteScreenDialog>(dialog =>
@@ -113,12 +113,12 @@ namespace WindLDR.Tests
                 dialog.lstScreenList.Items[0].Selected = true;
                 dialog.btnOk.PerformClick();
             });
-            MainForms8Tests.AnswerFileDialog(path);
+            LadderEditorWindowTests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnOpen");
             cdc = (BitButtonCDC)((ShapeComponent)((DrawScreen)WNVManager.Default.ActiveScreen).Components.List.OfType<DrawBitButton>().Single().GetComponent()).partDataCDC;
             Assert.Equal("Start", cdc.PartName);
             Assert.Equal("LM 0001", cdc.SDestinationDevice);
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
     }
 }

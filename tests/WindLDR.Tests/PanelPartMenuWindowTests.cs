@@ -68,7 +68,7 @@ namespace WindLDR.Tests
             Assert.Equal(3, screen.Components.List.OfType<DrawBitButton>().Count());
             Assert.Equal(3, main.wnvObjectList1.dataGridViewX.Rows.Count);
             Clipboard.Clear();
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // Job: the part library: New Library makes a custom library, the bit button's menu entry of that library adds the

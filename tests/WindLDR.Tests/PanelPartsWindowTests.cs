@@ -66,7 +66,7 @@ namespace WindLDR.Tests
             DrawComponent lamp = screen.Components.List.OfType<DrawPilotLamp>().Single();
             Assert.Equal(new Point(40, 40), button.GetRect().Location);
             Assert.Equal(new Point(200, 40), lamp.GetRect().Location);
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // Job: the bit button's properties dialog opened by a double click on the part, its name changed there and OK
@@ -93,7 +93,7 @@ namespace WindLDR.Tests
             site.Refresh();
             Mouse(site, 50, 50, "OnMouseDown", "OnMouseDoubleClick", "OnMouseUp");
             Assert.Equal("Start", ((PartLabelCDC)((ShapeComponent)button.GetComponent()).partDataCDC).PartName);
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // Job: the bit button's destination device typed in its dialog: ZZ9 is refused with the code's message and the
@@ -126,7 +126,7 @@ namespace WindLDR.Tests
             Mouse(site, 50, 50, "OnMouseDown", "OnMouseDoubleClick", "OnMouseUp");
             Assert.Equal("WNV_DYNAMIC_ROTATION_ERROR2_50", refusal);
             Assert.Equal("LM 0000", ((BitButtonCDC)((ShapeComponent)button.GetComponent()).partDataCDC).SDestinationDevice);
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // Job: two overlapping bit buttons; the one placed last (selected) sent behind the other with Home > Send To Back
@@ -149,7 +149,7 @@ namespace WindLDR.Tests
             Assert.Equal(((BitButtonCDC)((ShapeComponent)last).partDataCDC).PartName, row.Cells["ITEM_NAME"].Value.ToString().Trim());
             PanelEditorWindowTests.RibbonButton(main, "Bring To Front").PerformClick();
             Assert.Equal(new[] { first, last }, drawn);
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
     }
 }

@@ -35,7 +35,7 @@ namespace WindLDR.Tests
             MainWindow.WhenShown<ScreenPropertyDialog>(dialog => dialog.btnOk.PerformClick());
             PanelEditorWindowTests.RibbonButton(main, "Base Screen").PerformClick();
             PanelPartsWindowTests.Place(main.nvPartObject.ButtonWNVBitButton, 40, 40);
-            MainForms8Tests.AnswerFileDialog(path);
+            LadderEditorWindowTests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
             PrintAndNetworkDialogsWindowTests.Click(main, "btnClose");
             Assert.Empty(WNVScreenEntityManager.Default.ScreenList.List);
@@ -48,13 +48,13 @@ namespace WindLDR.Tests
                 }
                 dialog.btnOk.PerformClick();
             });
-            MainForms8Tests.AnswerFileDialog(path);
+            LadderEditorWindowTests.AnswerFileDialog(path);
             PrintAndNetworkDialogsWindowTests.Click(main, "btnOpen");
             var screens = WNVScreenEntityManager.Default.ScreenList.List.Cast<DrawScreen>().ToList();
             Assert.Equal(2, screens.Count);
             DrawComponent button = screens.SelectMany(screen => screen.Components.List).OfType<DrawBitButton>().Single();
             Assert.Equal(new Point(40, 40), button.GetRect().Location);
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
     }
 }

@@ -64,7 +64,7 @@ namespace WindLDR.Tests
                 Assert.Equal(Color.White.ToArgb(), WNVManager.Default.ActiveScreen.GetComponent().BackColor.ToArgb());
                 Assert.Equal(Color.White.ToArgb(), shown.GetPixel(10, 10).ToArgb());
             }
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
     }
 }

@@ -60,10 +60,10 @@ namespace WindLDR.Tests
             Assert.True(main.wnvObjectList1.dataGridViewX.Visible);
             Assert.Single(main.wnvObjectList1.dataGridViewX.Rows.Cast<DataGridViewRow>());
             string path = Path.Combine(Path.GetTempPath(), "AfterCancel.pn4");
-            MainForms8Tests.AnswerFileDialog(path);
+            LadderEditorWindowTests.AnswerFileDialog(path);
             QuickAccess(main, "btnSave");
             Assert.True(File.Exists(path));
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // An item of the quick access toolbar clicked as a user clicks it: enabled, its tool strip item (the stand-in's view).
@@ -103,16 +103,16 @@ namespace WindLDR.Tests
                 Control site = ((DrawScreen)WNVManager.Default.ActiveScreen).DrawSite;
                 site.Focus();
                 string path = Path.Combine(Path.GetTempPath(), "Keys.pn4");
-                MainForms8Tests.AnswerFileDialog(path);
+                LadderEditorWindowTests.AnswerFileDialog(path);
                 typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(site, new object[] { Message.Create(site.Handle, 0x100, (IntPtr)Keys.S, IntPtr.Zero), Keys.Control | Keys.S });
                 Assert.True(File.Exists(path));
-                MainForms8Tests.AnswerNoWhenClosing();
+                LadderEditorWindowTests.AnswerNoWhenClosing();
             }
 
             public static void ProjectCheck(MainForm main)
             {
-                MainForms8Tests.AnswerFileDialog(Path.Combine(Path.GetTempPath(), "Check.pn4"));
+                LadderEditorWindowTests.AnswerFileDialog(Path.Combine(Path.GetTempPath(), "Check.pn4"));
                 PrintAndNetworkDialogsWindowTests.Click(main, "btnSave");
                 Assert.True(WNVManager.Default.projectSettingCDC.UserDataSize > 0);
                 // As StartSimulatorProcess runs it.
@@ -127,7 +127,7 @@ namespace WindLDR.Tests
                 Assert.True(main.IsErrorMessageShown);
                 Assert.Equal("WNV_INFO_WINDOW_ERROR_DETECTED_50", shown);
                 Assert.Contains(WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().GetErrorList(), error => error.ErrorMessage == "WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50");
-                MainForms8Tests.AnswerNoWhenClosing();
+                LadderEditorWindowTests.AnswerNoWhenClosing();
             }
         }
     }

@@ -44,7 +44,7 @@ namespace WindLDR.Tests
             Assert.NotNull(page);
             Assert.True(page.Width > 0 && page.Height > 0);
             string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".pjw");
-            MainForms8Tests.AnswerFileDialog(path);
+            LadderEditorWindowTests.AnswerFileDialog(path);
             Click(main, "btnSave");
             Assert.True(System.IO.File.Exists(path));
         }

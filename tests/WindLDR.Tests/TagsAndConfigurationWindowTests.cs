@@ -10,7 +10,7 @@ using WindLDR.Globals.Constants;
 using WindLDR.Globals.WindLDROptions;
 using WINDLDR;
 using Xunit;
-using static WindLDR.Tests.MainForms8Tests;
+using static WindLDR.Tests.LadderEditorWindowTests;
 
 namespace WindLDR.Tests
 {

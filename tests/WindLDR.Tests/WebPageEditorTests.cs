@@ -47,7 +47,7 @@ namespace WindLDR.Tests
             {
                 Assert.Equal("<html>page</html>", client.DownloadString("http://localhost:" + port + "/viewer/edit.htm"));
             }
-            MainForms8Tests.AnswerNoWhenClosing();
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
     }
 }

@@ -1,0 +1,79 @@
+using System.Collections;
+using System.Collections.Generic;
+using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    public class FunctionAreaSettingsTests
+    {
+        // Change of controller to FC6A: the Modbus master settings of the ports it has are taken
+        // over as copies; those of the FC5A communication module ports (3 to 7) are dropped.
+        [Fact]
+        public void ModbusInfo_ConvertedToFC6A()
+        {
+            var port1 = new List<ushort> { 1, 2, 3 };
+            var old = new Hashtable { { 1, port1 }, { 2, new List<ushort> { 4 } }, { 3, new List<ushort> { 5 } }, { 7, new List<ushort> { 6 } } };
+            var functions = new FASFunctions();
+
+            Hashtable fromFC5A = functions.ConvertModbusInfoFC5AtoFC6A(null, null, old);
+            Assert.Equal(2, fromFC5A.Count);
+            Assert.True(fromFC5A.ContainsKey(1) && fromFC5A.ContainsKey(2));
+            Assert.Equal(port1, (List<ushort>)fromFC5A[1]);
+            Assert.NotSame(port1, fromFC5A[1]);
+
+            Hashtable fromFC6A = functions.ConvertModbusInfoFC6AtoFC6A(null, null, old);
+            Assert.Equal(4, fromFC6A.Count);
+            Assert.NotSame(port1, fromFC6A[1]);
+        }
+
+        // Remote host check: auto ping counts as used when a Modbus TCP client request of a
+        // connection (key 7 + connection number, host number in the 5th word of each request)
+        // or a client connection names a remote host.
+        [Fact]
+        public void RemoteHostList_IsUsedAutoPing()
+        {
+            var connections = new[] { new ConnectionSettings(0, ConnectionSettings.HostType.ClientServerMix), new ConnectionSettings(1, ConnectionSettings.HostType.ClientServerMix) };
+            connections[1].Initialize(ConnectionSettings.CommunicationMode.ModbusClient);
+            var modbus = new Hashtable { { 9, new List<ushort> { 0, 0, 0, 0x80, 1, 100, 0, 0 } } };
+            var tables = new List<PLCProtocolTable>();
+            Assert.False(RemoteHostList.IsUsedAutoPing(connections, modbus, tables));
+
+            modbus[9] = new List<ushort> { 0, 0, 0, 0x80, 1, 100, 0, 2 };
+            Assert.True(RemoteHostList.IsUsedAutoPing(connections, modbus, tables));
+
+            modbus.Clear();
+            connections[1].RemoteHostId = 1;
+            Assert.True(RemoteHostList.IsUsedAutoPing(connections, modbus, tables));
+        }
+
+        // Default settings of an FC5A slim controller: the firmware version goes to byte 92, after
+        // the AS-Interface master byte (87) and the counter range (88-91).
+        [Fact]
+        public void FC5ABookDefaults_PutFirmwareVersionAtByte92()
+        {
+            var settings = new FAS_FC5A_Book();
+            settings.FunctionAreaSettingsSize = 320;
+            settings.InitializeFunctionAreaSetting();
+            byte[] bytes = settings.GetFunctionAreaByteArray();
+
+            Assert.Equal(new byte[] { 0xFF, 0xFF, 0xFF, 0xFF }, new[] { bytes[88], bytes[89], bytes[90], bytes[91] });
+            Assert.NotEqual(0, bytes[92]);
+        }
+
+        // Remote host table: a host name longer than 40 bytes is written capped at 40 bytes, so
+        // the offset of the next host still points at that host's record (port, type 0, address).
+        [Fact]
+        public void RemoteHostList_LongNameKeepsNextOffset()
+        {
+            var hosts = new RemoteHostList();
+            hosts.AddRemoteHost(new string('w', 45) + ".example", 80, string.Empty);
+            hosts.AddRemoteHost("192.168.0.1", 502, string.Empty);
+            hosts.GenerateBinaryCodes();
+            List<byte> codes = hosts.BinaryCodes;
+
+            int second = 6 + (codes[10] | (codes[11] << 8));
+            Assert.Equal(new byte[] { 0xF6, 0x01, 0x00, 192, 168, 0, 1 }, codes.GetRange(second, 7).ToArray());
+        }
+    }
+}

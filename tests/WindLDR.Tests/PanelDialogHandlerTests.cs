@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using WindOINV3.CDC;
+using WindOINV3.Common;
+using WindOINV3.DialogEventHandlers;
+using WindOINV3.DialogManager;
+using WindOINV3.PictureManager.Handlers;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    public class PanelDialogHandlerTests
+    {
+        // Handlers show their dialog modally from the constructor: act on it once it is up.
+        private static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    var dialog = form as T;
+                    if (dialog != null && dialog.Visible)
+                    {
+                        timer.Stop();
+                        act(dialog);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        // The screen editor's grid command (WNVScreenEntityManager) hands its GridSettings to this
+        // handler: OK writes the intervals and style back, and GridInterval follows the intervals.
+        [Fact]
+        public void GridSettings_OkWritesTheIntervalsAndStyleBack()
+        {
+            var settings = new GridSettings { HorizontalInterval = 0, VerticalInterval = 10, GridStyle = GridStyle.Dot, GridColor = Color.Red };
+            int shownHorizontal = -1;
+            WhenShown<GridSettingsDialog>(dialog =>
+            {
+                shownHorizontal = dialog.ipHorizontal.Value;
+                dialog.ipHorizontal.Value = 40;
+                dialog.rbLine.Checked = true;
+                dialog.btnOK.PerformClick();
+            });
+
+            new GridSettingsDlgHandler(settings);
+
+            Assert.Equal(20, shownHorizontal);
+            Assert.Equal(40, settings.HorizontalInterval);
+            Assert.Equal(GridStyle.Line, settings.GridStyle);
+            Assert.Equal(new Size(40, 10), settings.GridInterval);
+            Assert.Equal(Color.Red.ToArgb(), settings.GridColor.ToArgb());
+        }
+
+        // The CSV import of the DRAVEVIO settings asks through this handler when an ID stands twice;
+        // the import reads the button pressed from DialogResult.
+        [Fact]
+        public void DravevioImportConfirmation_YesToAllIsReported()
+        {
+            WhenShown<ConformationMessageBox>(dialog => dialog.btnYesToAll.PerformClick());
+
+            var handler = new DRAVEVIOImportConfrimDlgHandler("A", "B", "1", "2");
+
+            Assert.Equal(ConfirmationDialogBoxResult.YesToAll, handler.DialogResult);
+        }
+
+        // The SNS account list adds a Twitter account through this handler: an account whose
+        // tokens match none in the list is appended with the next number and the typed comment.
+        [Fact]
+        public void TwitterAccount_NewAccountIsAppendedWithTheNextNumber()
+        {
+            var list = new SNSAccountListCDC();
+            list.SnsAccountCDCList.Add(new SNSAccountCDC { AccountNo = 3, AccessToken = "t1", AccessTokenSecret = "s1" });
+            var added = new SNSAccountCDC { AccountName = "panel", AccessToken = "t2", AccessTokenSecret = "s2" };
+            WhenShown<TwitterAccountIndividualDialog>(dialog =>
+            {
+                dialog.txtComment.Text = "line 1";
+                dialog.btnOK.PerformClick();
+            });
+
+            var handler = new TwitterAccountIndividualDlgHandler(list, added);
+
+            Assert.Equal(DialogResult.OK, handler.ClickResult);
+            Assert.Equal(1, handler.AddedIndex);
+            Assert.Equal(4, list.SnsAccountCDCList[1].AccountNo);
+            Assert.Equal("line 1", list.SnsAccountCDCList[1].Comment);
+        }
+
+        // The e-mail settings (EmailSNSSettingsDlgHandler) hand a row's AttachFileCDC to this handler: OK on a
+        // block number past 128 shows an error and keeps the dialog open; Cancel then leaves the settings as they were.
+        [Fact]
+        public void EmailAttachFile_CancelAfterAnInvalidBlockNumberKeepsTheSettings()
+        {
+            WindOINV3.CDC.Helper.HelpBtnClicked = (sender, e) => { };
+            var settings = new EmailSettingsAttachFileCDC { AttchedFileOptions = 2, RangeBlocksOption = EmailBlockRangeType.SpecifyBlockNumber, HoursForAlarm = 5 };
+            bool errorShown = false;
+            WhenShown<EmailSettingAttachFileDialog>(dialog =>
+            {
+                dialog.txtSpecifyBlockNumber.Text = "200";
+                MainWindow.ReadMessageBox(text => errorShown = true);
+                dialog.btnOK.PerformClick();
+                dialog.btnCancel.PerformClick();
+            });
+
+            new EmailSettingsAttachFileDlgHandler(settings);
+
+            Assert.True(errorShown);
+            Assert.Equal(2, settings.AttchedFileOptions);
+            Assert.Equal(EmailBlockRangeType.SpecifyBlockNumber, settings.RangeBlocksOption);
+            Assert.Equal(5, settings.HoursForAlarm);
+        }
+    }
+}

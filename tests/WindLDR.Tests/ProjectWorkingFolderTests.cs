@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
+using WindLDR.Globals.Functions;
+using WindLDR.Serialization;
+using WINDLDR;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    /// <summary>
+    /// The project temporary folder: the working folder the main controller makes for a project
+    /// (CreateWorkingDirectory, as OpenCODFile and an upload make it) is where the comment download
+    /// settings are copied from the preferences (CreateCommentDownloadSettingsIniFile).
+    /// </summary>
+    public class ProjectWorkingFolderTests
+    {
+        [Fact]
+        public void CommentDownloadSettingsLandInTheProjectsWorkingFolder()
+        {
+            FieldInfo tempFolder = typeof(LadderSerialiser).GetField("tempFolderPath", BindingFlags.NonPublic | BindingFlags.Static);
+            FieldInfo iniPath = typeof(LadderSerialiser).GetField("iniPath", BindingFlags.NonPublic | BindingFlags.Static);
+            object oldTempFolder = tempFolder.GetValue(null);
+            object oldIniPath = iniPath.GetValue(null);
+            string oldProjectFolder = GlobalFunctions.ProjectTemporaryFolderPath;
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            string preferences = Path.Combine(folder, "WINDLDR.ini");
+            File.WriteAllText(preferences, "[Program Download Dialog]\r\nComment Download RungComments=1\r\n");
+            tempFolder.SetValue(null, folder);
+            iniPath.SetValue(null, preferences);
+            try
+            {
+                // The controller's constructor needs the main window; its folder steps do not.
+                MainController controller = (MainController)FormatterServices.GetUninitializedObject(typeof(MainController).Assembly.GetType("WINDLDR.LDRMainController"));
+                string workingFolder = controller.GetWorkingDirectoryPath();
+                typeof(MainController).GetMethod("CreateCommentDownloadSettingsIniFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(controller, null);
+
+                Assert.StartsWith(folder, workingFolder);
+                Assert.Contains("Comment Download RungComments=1", File.ReadAllText(Path.Combine(workingFolder, "CommentDownloadSettings.ini")));
+            }
+            finally
+            {
+                tempFolder.SetValue(null, oldTempFolder);
+                iniPath.SetValue(null, oldIniPath);
+                GlobalFunctions.ProjectTemporaryFolderPath = oldProjectFolder;
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
