@@ -27,82 +27,82 @@ namespace WindOINV3
 		/// </summary>
 		private void CopyFileDetailsInZNV(ref uint bytesRequired, string destinationFileName, BinaryWriterEx bw, string sourceFile, bool needEncrypt = false, int start = 0, int remain = 0)
 		{
-			uint num = 0u;
-			uint num2 = 0u;
-			char[] array = null;
-			uint num3 = 0u;
-			uint num4 = 0u;
-			byte[] array2 = null;
+			uint nameLength = 0u;
+			uint paddedNameLength = 0u;
+			char[] paddedName = null;
+			uint dataSize = 0u;
+			uint dataOffset = 0u;
+			byte[] fileData = null;
 			short number = 0;
-			short num5 = 0;
+			short writtenNameLength = 0;
 			FileStream fileStream = new FileStream(sourceFile, FileMode.Open, FileAccess.Read);
 			try
 			{
-			num3 = (uint)fileStream.Length;
-			num = (uint)destinationFileName.Length;
+			dataSize = (uint)fileStream.Length;
+			nameLength = (uint)destinationFileName.Length;
 			// Padding always adds 1 to 4 chars, so the name is never flush with its end. Example:
 			// a 10-char name gives 12, and an 8-char name gives 12 as well.
-			num2 = num + 4 - num % 4;
-			array = new char[num2];
-			for (int i = 0; i < num; i++)
+			paddedNameLength = nameLength + 4 - nameLength % 4;
+			paddedName = new char[paddedNameLength];
+			for (int i = 0; i < nameLength; i++)
 			{
-				array[i] = destinationFileName[i];
+				paddedName[i] = destinationFileName[i];
 			}
-			for (uint num6 = num; num6 < num2; num6++)
+			for (uint padIndex = nameLength; padIndex < paddedNameLength; padIndex++)
 			{
-				array[num6] = '\0';
+				paddedName[padIndex] = '\0';
 			}
 			// The padded name length goes to a short, so it only holds while the name stays under
 			// 32767 chars.
-			num5 = (short)num2;
+			writtenNameLength = (short)paddedNameLength;
 			// 24 covers the five uint fields plus the two short fields written below. Example: a
 			// 12-char padded name gives 36.
-			num4 = (uint)(24 + num5);
-			array2 = new byte[(int)num3];
+			dataOffset = (uint)(24 + writtenNameLength);
+			fileData = new byte[(int)dataSize];
 			// A single Read call is trusted to fill the whole buffer; the return value is not
 			// checked.
-			fileStream.Read(array2, 0, (int)num3);
+			fileStream.Read(fileData, 0, (int)dataSize);
 			var ext = Path.GetExtension(sourceFile);
 			// Files whose extension appears in encryptFileList are decrypted before packing. The
 			// .mqt extension always uses key index 0 instead of the index from the list.
 			int index = WindOINV3.CDC.Helper.encryptFileList.FindIndex(f => ext.ToLowerInvariant().Equals(f.Item1));
 			if (index >= 0)
 			{
-				array2 = WNVEncryptionHelper.AESDecrypt(array2, ext == ".mqt" ? 0 : WindOINV3.CDC.Helper.encryptFileList[index].Item3);
+				fileData = WNVEncryptionHelper.AESDecrypt(fileData, ext == ".mqt" ? 0 : WindOINV3.CDC.Helper.encryptFileList[index].Item3);
 			}
 			if (needEncrypt)
 			{
 				// The range start to Length - remain is encrypted in place, so the remain bytes at
 				// the end are left as they are.
-				WNVEncryptionHelper.Encrypt(ref array2, start, array2.Length - remain);
+				WNVEncryptionHelper.Encrypt(ref fileData, start, fileData.Length - remain);
 			}
 			// Length is read again because decryption can change the data size.
-			num3 = (uint)array2.Length;
+			dataSize = (uint)fileData.Length;
 			// When encrypted or decrypted, the checksum must cover the bytes that are written, not
 			// the file on disk.
-			uint num7 = (needEncrypt || index >= 0) ? CalculateChecksumFromByteArray(array2) : CalculateChecksum(sourceFile);
-			uint num8 = CalculateDaysFromCreation(sourceFile);
-			uint num9 = CalculateDaysFromUpdation(sourceFile);
+			uint checksum = (needEncrypt || index >= 0) ? CalculateChecksumFromByteArray(fileData) : CalculateChecksum(sourceFile);
+			uint createdDay = CalculateDaysFromCreation(sourceFile);
+			uint modifiedDay = CalculateDaysFromUpdation(sourceFile);
 			// The field order here is the entry layout the reader expects: offset to data, size,
 			// checksum, created day, modified day, a zero short, name length, name, data.
 			bytesRequired += 4u;
-			bw.WriteUInt(num4);
+			bw.WriteUInt(dataOffset);
 			bytesRequired += 4u;
-			bw.WriteUInt(num3);
+			bw.WriteUInt(dataSize);
 			bytesRequired += 4u;
-			bw.WriteUInt(num7);
+			bw.WriteUInt(checksum);
 			bytesRequired += 4u;
-			bw.WriteUInt(num8);
+			bw.WriteUInt(createdDay);
 			bytesRequired += 4u;
-			bw.WriteUInt(num9);
+			bw.WriteUInt(modifiedDay);
 			bytesRequired += 2u;
 			bw.WriteShort(number);
 			bytesRequired += 2u;
-			bw.WriteShort(num5);
-			bytesRequired += (uint)num5;
-			bw.Write(array);
-			bytesRequired += num3;
-			bw.Write(array2);
+			bw.WriteShort(writtenNameLength);
+			bytesRequired += (uint)writtenNameLength;
+			bw.Write(paddedName);
+			bytesRequired += dataSize;
+			bw.Write(fileData);
 			}
 			finally
 			{
@@ -120,10 +120,10 @@ namespace WindOINV3
 			// The reader goes to offset 2 for the format short and offset 6 for the type byte, so
 			// the order and size of these first fields must not change.
 			bw.WriteShort((short)0);
-			short number = (short)(CurrentOITypeHelper.Instance.CurrentOIType.IsLinuxSeries() ? 2 : 1);
-			bw.WriteShort(number);
-			short number2 = (short)ConfigurationDataBase.Default.OItypeData.QueryPDCode();
-			bw.WriteShort(number2);
+			short fileFormat = (short)(CurrentOITypeHelper.Instance.CurrentOIType.IsLinuxSeries() ? 2 : 1);
+			bw.WriteShort(fileFormat);
+			short productCode = (short)ConfigurationDataBase.Default.OItypeData.QueryPDCode();
+			bw.WriteShort(productCode);
 			if (CurrentOITypeHelper.Instance.CurrentOIType.IsKeepC2fFile())
 			{
 				// The value of the first byte is 2 when the C2F file is kept and 3 otherwise. The
@@ -138,19 +138,19 @@ namespace WindOINV3
 			}
 			// The total must count every entry the body holds: 4 fixed ones, optional runtime and
 			// font, logo pictures, control function, and the project files.
-			short num = Convert.ToInt16(4 + (isDownloadRuntime ? 1 : 0) + (isDownloadFont ? 1 : 0) + (CurrentOITypeHelper.Instance.CurrentOIType.IsStartLogoVisible() ? communicationCDC.LogoPictureFiles.Count : 0) + (CurrentOITypeHelper.Instance.CurrentOIType.IsControlFunctionEnabled() ? 1 : 0) + communicationCDC.m_arrFileNames.Count);
-			bw.WriteShort(num);
-			short number3 = (short)communicationCDC.m_arrFileNames.Count();
-			bw.WriteShort(number3);
+			short totalFileCount = Convert.ToInt16(4 + (isDownloadRuntime ? 1 : 0) + (isDownloadFont ? 1 : 0) + (CurrentOITypeHelper.Instance.CurrentOIType.IsStartLogoVisible() ? communicationCDC.LogoPictureFiles.Count : 0) + (CurrentOITypeHelper.Instance.CurrentOIType.IsControlFunctionEnabled() ? 1 : 0) + communicationCDC.m_arrFileNames.Count);
+			bw.WriteShort(totalFileCount);
+			short projectFileCount = (short)communicationCDC.m_arrFileNames.Count();
+			bw.WriteShort(projectFileCount);
 			bw.WriteUInt(bytesRequired);
-			string text = "ZNV";
-			for (int i = 0; i < text.Length; i++)
+			string fileType = "ZNV";
+			for (int i = 0; i < fileType.Length; i++)
 			{
-				bw.Write(text[i]);
+				bw.Write(fileType[i]);
 			}
 			// The pad loop assumes each char is written as one byte. A password longer than 32
 			// gives a negative count, and then no padding is written.
-			for (int j = 0; j < 16 - text.Length; j++)
+			for (int j = 0; j < 16 - fileType.Length; j++)
 			{
 				bw.WriteByte(0);
 			}
@@ -166,7 +166,7 @@ namespace WindOINV3
 			{
 				bw.WriteByte(0);
 			}
-			if (number == 2)
+			if (fileFormat == 2)
 			{
 				WriteOSAndRuntimeVersion(bw);
 			}
@@ -192,46 +192,46 @@ namespace WindOINV3
 
 		private void DownloadMovieFilesToCFCard(CommunicationCDC communicationCDC, string path)
 		{
-			string text = string.Empty;
+			string fileName = string.Empty;
 			string temporaryFolderPath = Default.TemporaryFolderPath;
 			// Only movie.lst is copied from the temporary MLIB folder, and only when there are
 			// multimedia paths.
-			string path2 = temporaryFolderPath + Path.DirectorySeparatorChar.ToString() + "MLIB" + Path.DirectorySeparatorChar.ToString();
+			string mlibFolder = temporaryFolderPath + Path.DirectorySeparatorChar.ToString() + "MLIB" + Path.DirectorySeparatorChar.ToString();
 			WindOINV3.CDC.MultimediaSettingsCDC multimediaCDC = Default.projectCDC.MultimediaCDC;
-			string folder = string.Empty;
-			string text2 = string.Empty;
+			string destinationFile = string.Empty;
+			string sourceFile = string.Empty;
 			if (multimediaCDC.FilePathList.Count > 0)
 			{
-				text2 = path2 + "movie.lst";
-				text = Path.GetFileName(text2);
-				if (File.Exists(text2))
+				sourceFile = mlibFolder + "movie.lst";
+				fileName = Path.GetFileName(sourceFile);
+				if (File.Exists(sourceFile))
 				{
-					folder = path + text;
-					File.Copy(text2, folder, true);
+					destinationFile = path + fileName;
+					File.Copy(sourceFile, destinationFile, true);
 				}
 			}
 		}
 
 		private void DownloadSoundFilesToCFCard(CommunicationCDC communicationCDC, string path)
 		{
-			string text = string.Empty;
+			string fileName = string.Empty;
 			string temporaryFolderPath = Default.TemporaryFolderPath;
-			string path2 = temporaryFolderPath + Path.DirectorySeparatorChar.ToString() + "SLIB" + Path.DirectorySeparatorChar.ToString();
+			string slibFolder = temporaryFolderPath + Path.DirectorySeparatorChar.ToString() + "SLIB" + Path.DirectorySeparatorChar.ToString();
 			WindOINV3.CDC.SoundSettingsCDC soundSettingsCDC = Default.projectCDC.SoundSettingsCDC;
-			string folder = string.Empty;
-			string text2 = string.Empty;
+			string destinationFile = string.Empty;
+			string sourceFile = string.Empty;
 			for (int i = 0; i < soundSettingsCDC.SoundSettingsList.Count; i++)
 			{
 				// Only sounds saved to the project are copied. A missing source file is skipped
 				// without an error.
 				if (soundSettingsCDC.SoundSettingsList[i].SaveTo == SaveTo.Project)
 				{
-					text2 = path2 + soundSettingsCDC.SoundSettingsList[i].FileName;
-					text = Path.GetFileName(text2);
-					if (File.Exists(text2))
+					sourceFile = slibFolder + soundSettingsCDC.SoundSettingsList[i].FileName;
+					fileName = Path.GetFileName(sourceFile);
+					if (File.Exists(sourceFile))
 					{
-						folder = path + text;
-						File.Copy(text2, folder, true);
+						destinationFile = path + fileName;
+						File.Copy(sourceFile, destinationFile, true);
 					}
 				}
 			}
@@ -246,14 +246,14 @@ namespace WindOINV3
 		private static void DownloadPictureFilesToCFCard(CommunicationCDC communicationCDC, string folder, ref string sourceFileName, ref string destinationFileName)
 		{
 			string fileName = string.Empty;
-			string text = communicationCDC.m_sProjectPath;
+			string projectPath = communicationCDC.m_sProjectPath;
 		
 			// This throws if a listed picture is missing from Lib. The last copied paths are
 			// returned through the ref arguments.
 			foreach (var item in GetPictureFilePathList(communicationCDC))
 			{
 				fileName = Path.GetFileName(item);
-				sourceFileName = text + "Lib\\" + fileName;
+				sourceFileName = projectPath + "Lib\\" + fileName;
 				destinationFileName = folder + "\\" + fileName;
 				File.Copy(sourceFileName, destinationFileName, true);
 			}
@@ -263,28 +263,28 @@ namespace WindOINV3
 		{
 			string extensionList = "bmp,jpg,jpeg,jpe,jfif";
 			var matchingFiles = new List<string>();
-			string text = communicationCDC.m_sProjectPath + "LIB";
-			List<string> list = new List<string>();
+			string libFolder = communicationCDC.m_sProjectPath + "LIB";
+			List<string> pictureFiles = new List<string>();
             foreach (var item in extensionList.Split(','))
 			{
 				var fileExtension = item;
 				// Matching is by lowercase extension. A file that matches more than one extension
 				// could be listed twice, but the listed extensions do not overlap.
-				list.AddRange(Directory.GetFiles(text, "*.*").Where(file => file.ToLowerInvariant().EndsWith("." + fileExtension)).ToList());
+				pictureFiles.AddRange(Directory.GetFiles(libFolder, "*.*").Where(file => file.ToLowerInvariant().EndsWith("." + fileExtension)).ToList());
 			}
 
 			Dictionary<string, PictureCDC> pictureNameToPictureMap = PictureManager.PictureManager.Default.PictureBrowserCDC.PicNameToPicture;
 			PictureCDC value = null;
 			string key = string.Empty;
-			foreach (var item2 in list)
+			foreach (var pictureFile in pictureFiles)
 			{
-				key = Path.GetFileNameWithoutExtension(item2);
+				key = Path.GetFileNameWithoutExtension(pictureFile);
 				// Only pictures that are registered and checked in the picture browser are packed.
 				if (!pictureNameToPictureMap.TryGetValue(key, out value) || value == null || !value.ImageChecked)
 				{
 					continue;
 				}
-				matchingFiles.Add(item2);
+				matchingFiles.Add(pictureFile);
 			}
 			return matchingFiles;
 		}
@@ -321,38 +321,38 @@ namespace WindOINV3
 			int day = lastWriteTime.Day;
 			int month = lastWriteTime.Month;
 			int year = lastWriteTime.Year;
-			uint num = 0u;
+			uint days = 0u;
 			for (int i = 1980; i < year; i++)
 			{
 				if (i % 400 == 0 || (i % 100 != 0 && i % 4 == 0))
 				{
-					num += 366u;
+					days += 366u;
 				}
 				else
 				{
-					num += 365u;
+					days += 365u;
 				}
 			}
-			bool flag = false;
+			bool isLeapYear = false;
 			if (year % 400 == 0 || (year % 100 != 0 && year % 4 == 0))
 			{
-				flag = true;
+				isLeapYear = true;
 			}
-			int[] array = new int[12] { 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
-			int[] array2 = new int[12] { 31, 29, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
+			int[] monthDays = new int[12] { 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
+			int[] leapMonthDays = new int[12] { 31, 29, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
 			for (int j = 0; j < month - 1; j++)
 			{
-				if (flag)
+				if (isLeapYear)
 				{
-					num += (uint)array2[j];
+					days += (uint)leapMonthDays[j];
 				}
 				else
 				{
-					num += (uint)array[j];
+					days += (uint)monthDays[j];
 				}
 			}
-			num += (uint)day;
-			return num - 1;
+			days += (uint)day;
+			return days - 1;
 		}
 
 		/// <summary>
@@ -364,38 +364,38 @@ namespace WindOINV3
 			int day = creationTime.Day;
 			int month = creationTime.Month;
 			int year = creationTime.Year;
-			uint num = 0u;
+			uint days = 0u;
 			for (int i = 1980; i < year; i++)
 			{
 				if (i % 400 == 0 || (i % 100 != 0 && i % 4 == 0))
 				{
-					num += 366u;
+					days += 366u;
 				}
 				else
 				{
-					num += 365u;
+					days += 365u;
 				}
 			}
-			bool flag = false;
+			bool isLeapYear = false;
 			if (year % 400 == 0 || (year % 100 != 0 && year % 4 == 0))
 			{
-				flag = true;
+				isLeapYear = true;
 			}
-			int[] array = new int[12] { 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
-			int[] array2 = new int[12] { 31, 29, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
+			int[] monthDays = new int[12] { 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
+			int[] leapMonthDays = new int[12] { 31, 29, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
 			for (int j = 0; j < month - 1; j++)
 			{
-				if (flag)
+				if (isLeapYear)
 				{
-					num += (uint)array2[j];
+					days += (uint)leapMonthDays[j];
 				}
 				else
 				{
-					num += (uint)array[j];
+					days += (uint)monthDays[j];
 				}
 			}
-			num += (uint)day;
-			return num - 1;
+			days += (uint)day;
+			return days - 1;
 		}
 
 		private uint CalculateChecksum(string sourceFile)
@@ -429,21 +429,21 @@ namespace WindOINV3
 			// Disposing the reader also closes the stream passed in.
 			using (BinaryReaderEx binaryReaderEx = new BinaryReaderEx(stream))
 			{
-				int num = 0;
-				num = (int)stream.Length;
-				num >>= 2;
-				uint num2 = 0u;
-				uint num3 = 0u;
-				if (num > 0)
+				int wordCount = 0;
+				wordCount = (int)stream.Length;
+				wordCount >>= 2;
+				uint checksum = 0u;
+				uint word = 0u;
+				if (wordCount > 0)
 				{
-					num2 = binaryReaderEx.ReadUInt();
+					checksum = binaryReaderEx.ReadUInt();
 				}
-				for (int i = 1; i < num; i++)
+				for (int i = 1; i < wordCount; i++)
 				{
-					num3 = binaryReaderEx.ReadUInt();
-					num2 ^= num3;
+					word = binaryReaderEx.ReadUInt();
+					checksum ^= word;
 				}
-				result = num2;
+				result = checksum;
 				binaryReaderEx.Close();
 			}
 			return result;
@@ -455,31 +455,31 @@ namespace WindOINV3
 		/// </summary>
 		private void GetUserPasswordAndAttributesForHGXG(ref string passwordString)
 		{
-			short i = 0;
+			short groupBits = 0;
 			string userPassword = string.Empty;
 			UserPasswordCDC userPasswordCDC = null;
 			for (int j = 0; j < UserManagerCDC.Instance.UserPasswordCDCArry.Count(); j++)
 			{
 				userPasswordCDC = UserManagerCDC.Instance.UserPasswordCDCArry[j];
-				i = 0;
-				foreach (var item2 in userPasswordCDC.GroupPassword)
+				groupBits = 0;
+				foreach (var groupPassword in userPasswordCDC.GroupPassword)
 				{
-					WindOINV3.Common.BitOperations.SetBitAtPosition(ref i, item2.GroupID, true);
+					WindOINV3.Common.BitOperations.SetBitAtPosition(ref groupBits, groupPassword.GroupID, true);
 				}
-				WindOINV3.Common.BitOperations.SetBitAtPosition(ref i, 0, false);
-				if (1 == userPasswordCDC.GetBit(1, i))
+				WindOINV3.Common.BitOperations.SetBitAtPosition(ref groupBits, 0, false);
+				if (1 == userPasswordCDC.GetBit(1, groupBits))
 				{
 					userPassword = userPasswordCDC.UserPassword;
 					break;
 				}
 			}
-			int num = 0;
+			int charCode = 0;
 			string convertedPasswordString = string.Empty;
 			string tempConvertedPasswordString = string.Empty;
 			for (int k = 0; k < userPassword.Length; k++)
 			{
-				num = userPassword[k];
-				tempConvertedPasswordString = num.ToString("X");
+				charCode = userPassword[k];
+				tempConvertedPasswordString = charCode.ToString("X");
 				convertedPasswordString += tempConvertedPasswordString;
 			}
 			convertedPasswordString = convertedPasswordString.ToUpperInvariant();
@@ -491,7 +491,7 @@ namespace WindOINV3
 		/// </summary>
 		private ulong GetFileSizeFromExtension(string sourcePath)
 		{
-			uint num = 0u;
+			uint totalSize = 0u;
 			if (Directory.Exists(sourcePath))
 			{
 				string[] files = Directory.GetFiles(sourcePath);
@@ -500,16 +500,16 @@ namespace WindOINV3
 					if (Path.HasExtension(path) && ((Path.GetExtension(path) == ".j2f") || (Path.GetExtension(path) == ".k2f")))
 					{
 						FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
-						num += (uint)fileStream.Length;
+						totalSize += (uint)fileStream.Length;
 						fileStream.Close();
 					}
 				}
 			}
 			else
 			{
-				num = 0u;
+				totalSize = 0u;
 			}
-			return num;
+			return totalSize;
 		}
 
 		private bool IsFreeSpaceAvailable(string p, long bytesRequired)
@@ -542,9 +542,9 @@ namespace WindOINV3
 					File.Delete(path);
 				}
 				string[] directories = Directory.GetDirectories(folderPath);
-				foreach (string path2 in directories)
+				foreach (string subDirectory in directories)
 				{
-					Directory.Delete(path2, true);
+					Directory.Delete(subDirectory, true);
 				}
 			}
 			catch (Exception ex)
@@ -597,15 +597,15 @@ namespace WindOINV3
 
 		public bool UploadDataFromPCCF(WindOINV3.CDC.CommunicationCDC communicationCDC)
 		{
-			bool flag = false;
+			bool isReadSucceeded = false;
 			// An empty project version means no project was found on the card, so it fails without
 			// reading.
 			if (!string.IsNullOrEmpty(communicationCDC.m_sProjectVersion))
 			{
-				flag = ReadAllFilesFromZNVFILE(communicationCDC);
+				isReadSucceeded = ReadAllFilesFromZNVFILE(communicationCDC);
 			}
 			ShowListView(XMLResourceManager.Default.GetMLString("WNV_UPLOAD_50"), string.Empty, updateLastItem: false);
-			if (flag)
+			if (isReadSucceeded)
 			{
 				ShowListView(XMLResourceManager.Default.GetMLString("WNV_UPLOAD_50"), XMLResourceManager.Default.GetMLString("WNV_SUCCEEDED_50"), updateLastItem: true);
 				ShowProgess(100);
@@ -614,7 +614,7 @@ namespace WindOINV3
 			{
 				ShowListView(XMLResourceManager.Default.GetMLString("WNV_UPLOAD_50"), XMLResourceManager.Default.GetMLString("WNV_FAILED_50"), updateLastItem: true);
 			}
-			if (flag)
+			if (isReadSucceeded)
 			{
 				this.ShowMessage(this.parentWindow, XMLResourceManager.Default.GetMLString("WNV_UPLOAD_COMPLETE_50"), XMLResourceManager.Default.GetMLString("WNV_ONLINE_MESSAGE_TITLE"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
 				// The project path points at the upload temporary folder until now, and is
@@ -622,7 +622,7 @@ namespace WindOINV3
 				communicationCDC.UploadTemporaryFolderPath = communicationCDC.m_sProjectPath;
 				communicationCDC.m_sProjectPath = communicationCDC.m_sOriginalProjectPath;
 			}
-			return flag;
+			return isReadSucceeded;
 		}
 
 		public bool GetProjectInfoFromZNVFile(string path, ref WindOINV3.CDC.CommunicationCDC communicationCDC)
@@ -635,112 +635,112 @@ namespace WindOINV3
 				{
 					// The skip after the project name is 389 bytes to reach the user count. It
 					// only holds for this layout.
-					int num = 389;
-					int num2 = 1;
+					int userCountOffset = 389;
+					int groupBit = 1;
 					if (binaryReaderEx != null)
 					{
 
 						var fileInfo = new FileInfo(path);
 						communicationCDC.m_sTimeStamp = fileInfo.LastWriteTime.ToString("dd-MMMM-yyyy");
-						byte[] array = null;
+						byte[] buffer = null;
 						input.Seek(2L, SeekOrigin.Begin);
-						short num4 = binaryReaderEx.ReadShort();
+						short fileFormat = binaryReaderEx.ReadShort();
 						input.Seek(6L, SeekOrigin.Begin);
-						byte b = binaryReaderEx.ReadByte();
+						byte typeByte = binaryReaderEx.ReadByte();
 						// The first entry starts at 64, or at 80 with the 16 version bytes of
 						// format 2. It is read here for its size at +4 and its name length at +22.
-						uint num5 = 64u;
-						if (num4 == 2)
+						uint entryOffset = 64u;
+						if (fileFormat == 2)
 						{
-							num5 += 16;
+							entryOffset += 16;
 						}
-						input.Seek(num5, SeekOrigin.Begin);
+						input.Seek(entryOffset, SeekOrigin.Begin);
 						binaryReaderEx.ReadUInt();
-						uint num7 = 0u;
-						num7 = binaryReaderEx.ReadUInt();
-						short num8 = 0;
-						input.Seek(num5 + 20 + 2, SeekOrigin.Begin);
-						num8 = binaryReaderEx.ReadShort();
+						uint entrySize = 0u;
+						entrySize = binaryReaderEx.ReadUInt();
+						short nameLength = 0;
+						input.Seek(entryOffset + 20 + 2, SeekOrigin.Begin);
+						nameLength = binaryReaderEx.ReadShort();
 						// The lengths are checked against the remaining bytes, so a damaged file
 						// gives false instead of a huge allocation.
-						if (num8 < 0 || num8 > input.Length - input.Position)
+						if (nameLength < 0 || nameLength > input.Length - input.Position)
 						{
 							return result;
 						}
-						char[] array2 = new char[num8];
-						binaryReaderEx.Read(array2, 0, num8);
-						if (num7 > input.Length - input.Position)
+						char[] entryName = new char[nameLength];
+						binaryReaderEx.Read(entryName, 0, nameLength);
+						if (entrySize > input.Length - input.Position)
 						{
 							return result;
 						}
-						byte[] array3 = new byte[num7];
-						binaryReaderEx.Read(array3, 0, array3.Length);
+						byte[] entryData = new byte[entrySize];
+						binaryReaderEx.Read(entryData, 0, entryData.Length);
 						binaryReaderEx.Close();
 						input.Close();
 						// Decryption is on for format 2 or type byte 2 or 3, so older format 1
 						// archives are read as stored.
-						using (WNVDecryptionReader dr = new WNVDecryptionReader(array3, 0, 0, num4 == 2 || b == 2 || b == 3))
+						using (WNVDecryptionReader dr = new WNVDecryptionReader(entryData, 0, 0, fileFormat == 2 || typeByte == 2 || typeByte == 3))
 						{
-							array = new byte[100];
+							buffer = new byte[100];
 							dr.Stream.Seek(4L, SeekOrigin.Begin);
-							dr.Br.Read(array, 0, 4);
+							dr.Br.Read(buffer, 0, 4);
 							// Read order matters: skip 4, read 4, skip 4, then read 4 version
 							// bytes in reverse order, then 5 type and protocol bytes. The protocol
 							// bytes come at 2 and 4, and the maker at 3.
 							dr.Stream.Seek(4L, SeekOrigin.Current);
-							dr.Br.Read(array, 0, 4);
-							communicationCDC.m_sProjectVersion = WindOINV3.Serialization.ProjectSO.GetProductVersionForNV4(array[3], array[2], array[1], array[0]);
-							dr.Br.Read(array, 0, 5);
-							communicationCDC.m_eOIType = (WindOINV3.CDC.eOIType)array[0];
-							communicationCDC.m_unOITypeID = array[1];
-							communicationCDC.m_byProtocol1 = array[2];
-							communicationCDC.m_byProtocol2 = array[4];
-							communicationCDC.m_byPLCManufacturer = array[3];
-							ulong num10 = 140uL;
-							dr.Stream.Seek((int)num10, SeekOrigin.Begin);
-							dr.Br.Read(array, 0, 52);
-							communicationCDC.m_sProjectName = WindOINV3.CDC.Helper.ConvertByteArrayToString(array).Trim('\0');
-							int num11 = 0;
-							dr.Stream.Seek(num, SeekOrigin.Current);
-							num11 = dr.Br.ReadByte();
+							dr.Br.Read(buffer, 0, 4);
+							communicationCDC.m_sProjectVersion = WindOINV3.Serialization.ProjectSO.GetProductVersionForNV4(buffer[3], buffer[2], buffer[1], buffer[0]);
+							dr.Br.Read(buffer, 0, 5);
+							communicationCDC.m_eOIType = (WindOINV3.CDC.eOIType)buffer[0];
+							communicationCDC.m_unOITypeID = buffer[1];
+							communicationCDC.m_byProtocol1 = buffer[2];
+							communicationCDC.m_byProtocol2 = buffer[4];
+							communicationCDC.m_byPLCManufacturer = buffer[3];
+							ulong projectNameOffset = 140uL;
+							dr.Stream.Seek((int)projectNameOffset, SeekOrigin.Begin);
+							dr.Br.Read(buffer, 0, 52);
+							communicationCDC.m_sProjectName = WindOINV3.CDC.Helper.ConvertByteArrayToString(buffer).Trim('\0');
+							int userCount = 0;
+							dr.Stream.Seek(userCountOffset, SeekOrigin.Current);
+							userCount = dr.Br.ReadByte();
 							dr.Stream.Seek(18L, SeekOrigin.Current);
-							for (int i = 0; i < num11; i++)
+							for (int i = 0; i < userCount; i++)
 							{
 								// Each user takes 10 bytes (name up to 8, ID at 9), then 2 group
 								// bytes, then 16 password bytes. Names stop at the first zero.
-								dr.Br.Read(array, 0, 10);
+								dr.Br.Read(buffer, 0, 10);
 								var userPasswordCDC = new UserPasswordCDC();
 								userPasswordCDC.UserName = string.Empty;
 								for (int j = 0; j < 8; j++)
 								{
-									if (array[j] == 0)
+									if (buffer[j] == 0)
 									{
 										break;
 									}
-									userPasswordCDC.UserName += Convert.ToChar(array[j]).ToString();
+									userPasswordCDC.UserName += Convert.ToChar(buffer[j]).ToString();
 								}
-								userPasswordCDC.UserID = array[9];
+								userPasswordCDC.UserID = buffer[9];
 								userPasswordCDC.GroupMembershipInfo = 0;
 								userPasswordCDC.GroupMembershipInfo = dr.Br.ReadShort();
-								dr.Br.Read(array, 0, 16);
+								dr.Br.Read(buffer, 0, 16);
 								userPasswordCDC.UserPassword = string.Empty;
 								for (int j = 0; j < 16; j++)
 								{
-									if (array[j] == 0)
+									if (buffer[j] == 0)
 									{
 										break;
 									}
-									userPasswordCDC.UserPassword += Convert.ToChar(array[j]).ToString();
+									userPasswordCDC.UserPassword += Convert.ToChar(buffer[j]).ToString();
 								}
 								// A user in group 1 replaces the whole user list, so only the last
 								// such user is kept.
-								if (1 == userPasswordCDC.GetBit(num2, userPasswordCDC.GroupMembershipInfo))
+								if (1 == userPasswordCDC.GetBit(groupBit, userPasswordCDC.GroupMembershipInfo))
 								{
 									UserManagerCDC.Instance.UserPasswordCDCArry.Clear();
 									UserManagerCDC.Instance.UserPasswordCDCArry.Add(userPasswordCDC);
 								}
 							}
-							array = null;
+							buffer = null;
 							result = true;
 						}
 					}
@@ -758,10 +758,10 @@ namespace WindOINV3
 			if (Directory.Exists(pffullPath))
 			{
 				// The first ZNV or ZNX file in NVDATA is used, and others are ignored.
-				string text = Directory.EnumerateFiles(pffullPath).FirstOrDefault(m => IsZNVFile(m) || IsZNXFile(m));
-				if (!string.IsNullOrEmpty(text))
+				string projectFile = Directory.EnumerateFiles(pffullPath).FirstOrDefault(m => IsZNVFile(m) || IsZNXFile(m));
+				if (!string.IsNullOrEmpty(projectFile))
 				{
-					result = GetProjectInfoFromZNVFile(text, ref communicationCDC);
+					result = GetProjectInfoFromZNVFile(projectFile, ref communicationCDC);
 				}
 				else
 				{
