@@ -46,7 +46,7 @@ namespace WindOINV3
             }
             // Grid visibility is saved here and restored at the end; scroll reset and zoom 1 make
             // the paint cover the whole screen at its native pixel size.
-            bool flag2 = screen.DrawSite.ShowGrid;
+            bool wasGridShown = screen.DrawSite.ShowGrid;
             screen.DrawSite.IsResetScroll = true;
             screen.DrawSite.ShowGrid = false;
             screen.DrawSite.ResetScaleZoom(1);
@@ -148,7 +148,7 @@ namespace WindOINV3
                 screen.Components[i].SetSelected(true);
             }
             screen.DrawSite.IsResetScroll = false;
-            screen.DrawSite.ShowGrid = flag2;
+            screen.DrawSite.ShowGrid = wasGridShown;
             RestoreONOFFStateForPrintOverlayScreens(screen);
             RestoreONOFFStateForPrintScreen(screen);
             }
@@ -420,24 +420,24 @@ namespace WindOINV3
         /// <summary>
         /// This method gets the check box output string
         /// </summary>
-        /// <param name="flag"></param>
+        /// <param name="isChecked"></param>
         /// <param name="resourceKey"></param>
         /// <returns></returns>
-        private string GetOutputCheckboxString(bool flag, string resourceKey)
+        private string GetOutputCheckboxString(bool isChecked, string resourceKey)
         {
             // Uses Unicode ballot-box glyphs so that check states print as text without images.
-            return (flag ? "☑" : "☐") + " " + RemoveSuffix(resourceKey);
+            return (isChecked ? "☑" : "☐") + " " + RemoveSuffix(resourceKey);
         }
 
         /// <summary>
         /// This method gets the radio button output string
         /// </summary>
-        /// <param name="flag"></param>
+        /// <param name="isSelected"></param>
         /// <param name="resourceKey"></param>
         /// <returns></returns>
-        private string GetOutputRadioString(bool flag, string resourceKey)
+        private string GetOutputRadioString(bool isSelected, string resourceKey)
         {
-            return (flag ? "⦿" : "❍") + " " + RemoveSuffix(resourceKey);
+            return (isSelected ? "⦿" : "❍") + " " + RemoveSuffix(resourceKey);
         }
 
         /// <summary>
