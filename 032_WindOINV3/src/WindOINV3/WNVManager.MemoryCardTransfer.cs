@@ -239,8 +239,7 @@ namespace WindOINV3
 
 		private void DownloadWebPageDataToCFCard(CommunicationCDC communicationCDC, string destinationWebPageFolder)
 		{
-			var wnvMgr = Default;
-			WindOINV3.CDC.Helper.CopyFiles(wnvMgr.GetWebPageFolderPath(), destinationWebPageFolder);
+			WindOINV3.CDC.Helper.CopyFiles(Default.GetWebPageFolderPath(), destinationWebPageFolder);
 		}
 
 		private static void DownloadPictureFilesToCFCard(CommunicationCDC communicationCDC, string folder, ref string sourceFileName, ref string destinationFileName)
