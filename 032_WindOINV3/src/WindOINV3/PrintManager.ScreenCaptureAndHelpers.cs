@@ -583,7 +583,7 @@ namespace WindOINV3
             double pageDiag = Math.Sqrt(ScreenW * ScreenW + ScreenH * ScreenH);
             // marginH is scaled against 297, the height of an A4 page in millimetres, to give the
             // number of non-printable millimetres on the screen's physical height.
-            int unpageable = ScreenH * marginH / 297;
+            int unpageable = ScreenH * marginH / WindOINV3.Common.Enums.PrintSettingContants.PAPER_A4_HEIGHT;
 
             // The ratio of pixel diagonal to millimetre diagonal gives pixels per millimetre,
             // which is applied to the usable height to produce a page height in pixels.
