@@ -123,7 +123,6 @@ namespace WindOINV3
                                 if (deviceStringArrays.Length > 1)
                                 {
                                     DRAVEVIOFormatValues dravevioString = DRAVEVIOTotalFlowHelper.SplitDevcie(deviceStringArrays[1]);
-                                    // FA-378491 Start
                                     dravevioString.IsBit = true;
                                     dravevioString.Bit = j.ToString();
                                     // The external ID is put back in front of the formatted device
@@ -134,7 +133,6 @@ namespace WindOINV3
                             }
                             else
                                 cDC.SourceDeviceNameDispaly += "-" + j.ToString().PadLeft(2, '0');
-                                // FA-378491 End
                         }
                         //Store Status
                         if (cDC.StoreStatus == eStoreStatus.E_STORE)
@@ -155,12 +153,12 @@ namespace WindOINV3
                             cDC.LockStateDisplay = locUnLocked;
 
                         //Text
-                        //PBI P-429838 Text contents inclusion print FA-369666 Start
+                        //Text contents inclusion print Start
                         cDC.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, cDC.TextID - 1);
                         // A channel is added only after all its display fields are filled, so
                         // printed rows never show raw enum values.
                         alarmLogSetting.AlarmLogChannelArray.Add(cDC);
-                        //PBI P-429838 Text contents inclusion print FA-369666 End
+                        //Text contents inclusion print End
                     }
                    //問題番号1040011：アラームログ設定、進捗率の各文言を設定 add start
                 }
