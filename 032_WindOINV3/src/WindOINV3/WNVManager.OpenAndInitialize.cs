@@ -472,7 +472,7 @@ namespace WindOINV3
                     }
                 }
 
-                // Fix bug 17302, enable shortcuts according current focused dock container.
+                // Fix bug, enable shortcuts according current focused dock container.
                 EnableTCEAndLibraryShortCutWhenInit();
 
             }
@@ -489,7 +489,7 @@ namespace WindOINV3
             {
                 mainForm.dockContainerPartList.Focus();
                 TCEManager.Instance.EnableDisableShorCuts(false);
-                Windows.PartLibraryManager.Default.EnableDisableShortCuts(true);//2011.12.04 add for fix bug 1238
+                Windows.PartLibraryManager.Default.EnableDisableShortCuts(true);
             }
             else
             {

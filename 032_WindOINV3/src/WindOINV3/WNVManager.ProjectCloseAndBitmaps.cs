@@ -84,7 +84,7 @@ namespace WindOINV3
                 // Reser the initial value to default.
                 Initialize();
 
-                // Create new window after close project successfully. [Issue 1564 [PO60] - WindLDR went wrong when user create new project after forcely downloaded project and then closed the project.]
+                // Create new window after close project successfully. [WindLDR went wrong when user create new project after forcely downloaded project and then closed the project.]
                 WindOINV3.DialogEventHandlers.OITypeDlgHandler psDlg = new WindOINV3.DialogEventHandlers.OITypeDlgHandler(this.objProjectSurrogateCDC, WINDLDR.MainForm.Instance);
                 // A new base screen is created only when the user confirms the OI type dialog.
                 // Cancelling leaves the editor with no project open.
@@ -110,7 +110,7 @@ namespace WindOINV3
                 // reinitialize the monitor manager control tags whenever the project closed (whether it was closed through menu or through WM_QUERYNEWENDING message)
                 WNVMonitorManager.Instance.InitializeMonitorManager();
 
-                //[Issue 234] - Device configuration settings save prompt appears every time user do download project.
+                //Device configuration settings save prompt appears every time user do download project.
                 lastDownloadProjectFilesHashDict.Clear();
 
                 SaveRAC();
@@ -161,7 +161,7 @@ namespace WindOINV3
                 projectModified = false;
                 this.storeSecuritySettingsTopDevice = string.Empty;
                 GlobalFunctions.IsImportSecurityScreens = false;
-                Default.ProjectWindowTreeManager.RemoveCustomizePasswordInputScreensFolder(); //issue #983
+                Default.ProjectWindowTreeManager.RemoveCustomizePasswordInputScreensFolder();
 
                 // Only clipboard contents in this editor's "FORMAT" are cleared. Data other
                 // programs put on the clipboard is left in place.
@@ -234,7 +234,6 @@ namespace WindOINV3
             // that the temp copy is reused, so edits to it survive further reads.
             get
             {
-                /// TC70-5922
                 var src = AppendDirectorySeparator(Application.StartupPath) + layoutFileName;
                 // For WNV4, the source is read from the ConfigurationData folder using only the
                 // file name, but the destination keeps the full layoutFileName.
@@ -274,7 +273,6 @@ namespace WindOINV3
         public void SaveBitmapDataFile(string projectName = "", string temporaryFolderPath = "")
         {
             SerializationManager serializer = SerializationManager.Default;
-            //PC-30
             if (string.IsNullOrEmpty(projectName))
             {
                 serializer.SaveBitmapDataFile(Default.ProjectName, PictureManager.PictureManager.Default.PictureBrowserCDC, string.Empty);
@@ -291,7 +289,6 @@ namespace WindOINV3
         public void SaveCompressedBitmapDataFile(string projectName = "", string temporaryFolderPath = "")
         {
             SerializationManager serializer = SerializationManager.Default;
-            //PC-30
 
             if (string.IsNullOrEmpty(projectName))
             {
@@ -311,7 +308,6 @@ namespace WindOINV3
         {
             SerializationManager serializer = SerializationManager.Default;
 
-            //PC-30
             if (!GlobalFunctions.IsReuseScreen)
             {
                 serializer.ReadBitmapDataFile(projectName, PictureManager.PictureManager.Default.PictureBrowserCDC, tempProjectPath);
@@ -319,7 +315,7 @@ namespace WindOINV3
             else
             {
                 PictureManager.PictureManager.Default.ReuseScreenPictureBrowserCDC = new PictureBrowserCDC();
-                ////Addded for ISSUE 573 to avoid duplicate adding of pictures
+                ////Addded to avoid duplicate adding of pictures
                 PictureManager.PictureManager.Default.ReuseScreenPictureBrowserCDC.IsReuseScreen = true;
                 serializer.ReadBitmapDataFile(projectName, PictureManager.PictureManager.Default.ReuseScreenPictureBrowserCDC, tempProjectPath);
                 PictureManager.PictureManager.Default.ReuseScreenPictureBrowserCDC.IsReuseScreen = false;
@@ -514,7 +510,7 @@ namespace WindOINV3
                 WindOINV3.ProjectDB.ConfigurationDataBase.Default.UpdateIniValue("NV4PREFERENCES.INI", "VIEW", "SHOW_CMD_OBJ", Default.MainRACCDC.DrawCommandObject);
                 WindOINV3.ProjectDB.ConfigurationDataBase.Default.UpdateIniValue("NV4PREFERENCES.INI", "VIEW", "SHOW_CCFRAME", Default.MainRACCDC.ShowCCFrame);
                 WindOINV3.ProjectDB.ConfigurationDataBase.Default.UpdateIniValue("NV4PREFERENCES.INI", "VIEW", "SHOW_FRONT_LAYER", Default.MainRACCDC.IsFrontLayerSelected);
-                WindOINV3.ProjectDB.ConfigurationDataBase.Default.UpdateIniValue("NV4PREFERENCES.INI", "VIEW", "SHOW_ALL_OVERLAY_SCREEN", Default.MainRACCDC.ShowOverlay); //issue 570
+                WindOINV3.ProjectDB.ConfigurationDataBase.Default.UpdateIniValue("NV4PREFERENCES.INI", "VIEW", "SHOW_ALL_OVERLAY_SCREEN", Default.MainRACCDC.ShowOverlay);
                 Configuration.Default.Profiles["NV4PREFERENCES.INI"].Write();
                 Configuration.Default.Profiles["NV4PREFERENCES.INI"].Refresh();
             }

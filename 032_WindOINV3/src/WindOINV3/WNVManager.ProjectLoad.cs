@@ -110,7 +110,6 @@ namespace WindOINV3
 
                     ReadPrintSettingDataFile();
 
-                    // Bug #10601
                     if (Default.IsConverted)
                     {
                         Default.IsFileNewForNV = true;
@@ -278,7 +277,6 @@ namespace WindOINV3
                             }
                         }
 
-                        // bug ticket #7922
                         if (WindOINV3.GlobalLibrary.WNVGlobalHelper.WNVHelperFunction.UnrecoveredTextCount > 0)
                         {
                             var error = new WindLDR.MessageHandler.Error(XMLResourceManager.Default.GetMLString("WNV_INFO_SKIP_UNRECOVERABLE_TEXTDATA_TEXTMANAGER_50"), 
@@ -288,7 +286,7 @@ namespace WindOINV3
                             WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error, true);
                             WNVScreenEntityManager.Default.MainForm.NV3InfoWindow.ShowProjectErrorMessages();
                         }
-                        //CR#7624 for the compatiblity of multilanguage
+                        //for the compatiblity of multilanguage
                         if (ChangeProcessDlgHandler.CharMessageLst.Count > 0)
                         {
                             // Character-conversion messages are moved into the current list and
@@ -404,7 +402,7 @@ namespace WindOINV3
             // leaves it false.
             this.IsLoaded = (result == OpenProjectResult.Success);
 
-            //Bug #10487 Check when is load project okey then clear 
+            //Check when is load project okey then clear 
             WindOINV3.TriggerConditionManager.TriggerConditionManager.Default.TempRegTrigCondtnMap =
                     new Dictionary
                         <ulong,
