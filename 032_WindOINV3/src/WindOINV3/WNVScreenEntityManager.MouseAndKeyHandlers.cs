@@ -468,7 +468,6 @@ namespace WindOINV3
                                 DeleteComponent();
                                 AdjustSerialID_AddOrDelete();
                                 EnableDisableQuickAccessTools();
-                                /* HMIWEB-1319 */
                                 EnableDisableRibbonFormatTabControls();
                             }
                         }
@@ -507,7 +506,6 @@ namespace WindOINV3
                     case Keys.Right:
                     case Keys.Down:
                         EnableDisableHomeTabControl();
-                        /* HMIWEB-1319 */
                         EnableDisableRibbonFormatTabControls();
                         break;
                     default:
@@ -569,7 +567,7 @@ namespace WindOINV3
         }
 
         /// <summary>
-        /// WEBDEV:HMIWEB-2420 For Group Customized Edit Properties.
+        /// For Group Customized Edit Properties.
         /// </summary>
         /// <param name="componentList"></param>
         /// <param name="component"></param>
@@ -735,7 +733,6 @@ namespace WindOINV3
                     Default.MainForm.EnableDisableRibbonFormatTextStyleControls();
                 }
             }
-            /* HMIWEB-1554 */
             mainForm.UpdateRibbonFormatArrangeCoordinates();
             // The arrange coordinates and size fields on the ribbon are refreshed whether or not
             // OK was clicked.

@@ -142,7 +142,7 @@ namespace WindOINV3
             {
                 // The message is shown only while the preference is "0". Confirming with OK stores
                 // "1", which suppresses it on later pastes.
-                if (ConfigurationDataBase.Default.GetValueForIniFileAndAddSection("NV4PREFERENCES.INI", "MESSAGE_CHECKBOX", "COPYTOANOTHERINST", "0") == "0")//WGTWLRV4DLL-635
+                if (ConfigurationDataBase.Default.GetValueForIniFileAndAddSection("NV4PREFERENCES.INI", "MESSAGE_CHECKBOX", "COPYTOANOTHERINST", "0") == "0")
                 {
                     Form ef = (Form)new ExclamationMessageBoxHandler(XMLResourceManager.Default.GetMLString("WNV_PASTE_CONFIRMATION_50")).ExclamationMessageBox;
                     if (ef.DialogResult == DialogResult.OK)
@@ -226,7 +226,7 @@ namespace WindOINV3
             for (int docIndex = 0; docIndex < oldProgramFilesForAll.Count; docIndex++)
             {
                 ProgramFile oldProgramFile = new ProgramFile();
-                oldProgramFile.DeSerialize(oldProgramFilesForAll[docIndex]);//WGTWLRV4DLL-635
+                oldProgramFile.DeSerialize(oldProgramFilesForAll[docIndex]);
 
                 // Program files with no host PLC name are skipped and get no document in the reuse
                 // map.
@@ -280,7 +280,7 @@ namespace WindOINV3
                     // When the limit is reached, merging stops for the remaining groups and
                     // isMaxSecurityGrp is set. UpdateSecurityGroupOfPartsObject then reads that
                     // flag.
-                    if (this.CheckMaxCountOfSecurityGroup())//WGTWLRV4DLL-635
+                    if (this.CheckMaxCountOfSecurityGroup())
                     {
                         this.isMaxSecurityGrp = true;
                         break;
@@ -313,17 +313,17 @@ namespace WindOINV3
                 {
                     if (comp is PartObjectComponent)
                     {
-                        this.UpdateSecurityGroupOfPartsObject(comp); //WGTWLRV4DLL-635
+                        this.UpdateSecurityGroupOfPartsObject(comp);
                     }
                     else if (comp is GroupComponent)
                     {
-                        this.UpdateSecurityGroup(comp); //WGTWLRV4DLL-635
+                        this.UpdateSecurityGroup(comp);
                     }
                 }
             }
             else
             {
-                this.UpdateSecurityGroupOfPartsObject(component); //WGTWLRV4DLL-635
+                this.UpdateSecurityGroupOfPartsObject(component);
             }
         }
 
@@ -546,7 +546,7 @@ namespace WindOINV3
             // Each numerical or character input takes the screen's current serial ID, and the
             // counter is then incremented, so pasted inputs are numbered in paste order for focus
             // order.
-            if (component.ComponentType == "NUMERICALINPUT")//WGTWLRTOOL-32
+            if (component.ComponentType == "NUMERICALINPUT")
             {
                 ((NumericalInputCDC)((PartObjectComponent)component).partDataCDC).SerialId = ((ScreenPropertyComponent)drawScreen.GetComponent()).NumericalInputSerialID;
                 ((ScreenPropertyComponent)drawScreen.GetComponent()).NumericalInputSerialID++;

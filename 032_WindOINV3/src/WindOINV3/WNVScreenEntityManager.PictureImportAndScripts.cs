@@ -12,7 +12,6 @@ namespace WindOINV3
         //register picture data ID after rename
         private void RegisterNewPictureIDForComponents(Dictionary<UInt16, UInt16> OldIDNewID, List<WindOINV3.Common.IComponent> componentList)
         {
-            //2017.7.19 issue 64 
             if (WindLDR.Globals.Functions.GlobalFunctions.IsCopyPaste)
             {
                 // The active screen's number and type are copied into the picture manager only
@@ -88,7 +87,7 @@ namespace WindOINV3
                             {
                                 if (settings.StateDataArray[i].ImageID > 0)
                                 {
-                                    // Modified on JAN-23-2015 to fix the H174703 and H174707. i.e. ImageType was not being changed for Multistate lamp if image type was set to picture type, Not able to open the screen.
+                                    // Modified on JAN-23-2015. i.e. ImageType was not being changed for Multistate lamp if image type was set to picture type, Not able to open the screen.
                                     WindOINV3.CDC.MultiStateLampCDC.STATEDATA_STRUCT Struct = settings.StateDataArray[i];
                                     if (OldIDNewID.TryGetValue((UInt16)(settings.StateDataArray[i].ImageID), out nImgID))
                                     {
@@ -303,7 +302,7 @@ namespace WindOINV3
                             // An ON ID of 0 is skipped, so its existing path and library are left
                             // in place.
                             if (((WindOINV3.CDC.PartImageCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)partObject).partDataCDC).ONImageID
-                                != 0)//bug 31322: NV4.8.0 Symptom: A project comefrom old NV4 ver.1  picture information  lost when opening it in NVv4.8.
+                                != 0)//NV4.8.0 Symptom: A project comefrom old NV4 ver.1  picture information  lost when opening it in NVv4.8.
                             {
                                 if (WindOINV3.PictureManager.PictureManager.Default.ReuseScreenAndCopyPastePictureDataPool.ContainsKey(
                                     (int)((WindOINV3.CDC.PartImageCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)partObject).partDataCDC).ONImageID))//fix add for picture

@@ -233,7 +233,7 @@ namespace WindOINV3
             MaskConditionForFormat(flag);
 
             // Runs after the View mask, so it has the last word on the display and input controls.
-            Default.ShowHideDisplayInputControl();//Bug 3332537
+            Default.ShowHideDisplayInputControl();
 
             WnvStatusBar.Visible = flag;
 

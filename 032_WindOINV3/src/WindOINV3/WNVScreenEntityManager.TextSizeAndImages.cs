@@ -209,7 +209,7 @@ namespace WindOINV3
                                 partLabelCDC.OFFImageID = (ushort)(representation as ComplexRepresentation).FlangeRepresentation.Id;
                             }
 
-                            //FRS - 406-OS-93 : Data Log is not Displaying as Required
+                            //Data Log is not Displaying as Required
                             if (groupComponent.ComponentType == Common.Enums.ComponentTypes.DATALOGDISPLAY)
                             {
                                 UpdateDisplayDataSettings(groupComponent);
@@ -516,7 +516,7 @@ namespace WindOINV3
 
         #endregion
 
-        //For tickmark-480: OI4.2ScreenManager.dll - Unregister previous library component without loading the screen serialization
+        //OI4.2ScreenManager.dll - Unregister previous library component without loading the screen serialization
         private static void RegisterUnregisterImageFromGroup(IComponent state, eEntityType entityType, bool isRegister)//Added isRegister flag to avoid the multiple code for the same task
         {
             foreach (IComponent groupComponent in (state as GroupComponent).ComponentList)
@@ -620,7 +620,7 @@ namespace WindOINV3
             return parentComponent;
         }
 
-        //For tickmark-480: OI4.2ScreenManager.dll - Unregister previous library component without loading the screen serialization
+        //OI4.2ScreenManager.dll - Unregister previous library component without loading the screen serialization
         public void SetImagePropertiesForComponent(IComponent state)
         {
             GroupComponent parentComponent = null;

@@ -669,7 +669,6 @@ namespace WindOINV3
 
         public bool IsUseOpenUserAccountSettings
         {
-            // WO-487
             get
             {
                 // This is true as soon as any entry is flagged true. An empty dictionary gives
@@ -923,7 +922,7 @@ namespace WindOINV3
         {
             try
             {
-                //PC-11336 WindOI-NV: Freeze and crash issue is observed, when the project is about to open
+                //WindOI-NV: Freeze and crash issue is observed, when the project is about to open
                 if (WINDLDR.MainController.Instance.IsOpenFileFromExeOrAppMenu())
                 {
 
