@@ -99,27 +99,27 @@ namespace WindOINV3
             // numbers match the slot positions and may have gaps.
             for (int i = 0; i < subHostCDC.ArrDeviceAddress.Count; i++)
             {
-                string str = subHostCDC.ArrDeviceAddress[i];
+                string deviceAddress = subHostCDC.ArrDeviceAddress[i];
 
                 // Empty slots are not printed.
-                if (str != string.Empty)
+                if (deviceAddress != string.Empty)
                 {
 
-                    string displayStr = str;
+                    string displayStr = deviceAddress;
                     // Addresses stored with "-" or "." as the bit separator are shown with the
                     // current separator; only the first matching separator kind is replaced, and
                     // the raw string is still what goes to GetBW.
-                    if (str.Contains("-"))
+                    if (deviceAddress.Contains("-"))
                     {
-                        displayStr = str.Replace("-", global::Common.Defines.StaticVariables.CURRENT_BIT_SEPERATOR);
+                        displayStr = deviceAddress.Replace("-", global::Common.Defines.StaticVariables.CURRENT_BIT_SEPERATOR);
                     }
-                    else if (str.Contains("."))
+                    else if (deviceAddress.Contains("."))
                     {
-                        displayStr = str.Replace(".", global::Common.Defines.StaticVariables.CURRENT_BIT_SEPERATOR);
+                        displayStr = deviceAddress.Replace(".", global::Common.Defines.StaticVariables.CURRENT_BIT_SEPERATOR);
                     }
 
 
-                    proSettingCDC.SettingList.Add(new PrintProjectSettingCDC.SubHostAddressCDC(i, displayStr, GetBW(str, doc)));
+                    proSettingCDC.SettingList.Add(new PrintProjectSettingCDC.SubHostAddressCDC(i, displayStr, GetBW(deviceAddress, doc)));
                 }
 
             }
