@@ -642,13 +642,13 @@ namespace WindOINV3
                     {
                         string commentGet = string.Empty;
                         com = ",".ToString();
-                        string str = strs[index];
+                        string fieldText = strs[index];
                         // The last field is the comment whether the line has two or three fields;
                         // a line with no comma adds nothing.
                         if (index == 2 && strs.Length == 3 || index == 1 && strs.Length == 2)
                         {
-                            str = TCEManager.Instance.ConvertCommnetForImport(str, com);
-                            commentGet = str;
+                            fieldText = TCEManager.Instance.ConvertCommnetForImport(fieldText, com);
+                            commentGet = fieldText;
                         }
                         if (!string.IsNullOrEmpty(commentGet))
                         {
