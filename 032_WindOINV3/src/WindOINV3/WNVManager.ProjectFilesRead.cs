@@ -75,12 +75,12 @@ namespace WindOINV3
                 {
                     // File names are matched with ordinal case-sensitive comparison, while the
                     // extension check ignores case.
-                    var list = projectCDC.WebPageCDCList.Where(webPage => webPage.FileName == Path.GetFileName(file)).Select(webPage => webPage.FileName).ToList();
+                    var matchingPageNames = projectCDC.WebPageCDCList.Where(webPage => webPage.FileName == Path.GetFileName(file)).Select(webPage => webPage.FileName).ToList();
                     // Only .PAGE files are candidates for deletion. Other files in the setting
                     // folder are always kept.
                     if (string.Equals(Path.GetExtension(file).ToUpperInvariant(), ".PAGE"))
                     {
-                        if (list == null || list.Count == 0)
+                        if (matchingPageNames == null || matchingPageNames.Count == 0)
                         {
                             File.Delete(file);
                         }
