@@ -449,36 +449,36 @@ namespace WindOINV3
                     }
                 }
 
-                List<string> list = WNVScreenEntityManager.Default.ScreenList.List.Where<IDrawScreen>(item => { return item.GetComponent().IsScreenSaved; }).Select<IDrawScreen, string>(item => item.GetComponent().FilePath).ToList();
+                List<string> keptFilePaths = WNVScreenEntityManager.Default.ScreenList.List.Where<IDrawScreen>(item => { return item.GetComponent().IsScreenSaved; }).Select<IDrawScreen, string>(item => item.GetComponent().FilePath).ToList();
 
                 // The security screens are kept only when user account settings are in use. The
                 // sa3026 to sa3033 files below are kept whether or not they are.
                 if (WNVScreenEntityManager.Default.IsUseOpenUserAccountSettings)
                 {
-                    list.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3001));
-                    list.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3021));
-                    list.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3022));
-                    list.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3023));
-                    list.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3024));
-                    list.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3025));
-                    list.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3016));
-                    list.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3017));
-                    list.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3018));
-                    list.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3019));
-                    list.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3034));
-                    list.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3035));
-                    list.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3036));
+                    keptFilePaths.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3001));
+                    keptFilePaths.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3021));
+                    keptFilePaths.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3022));
+                    keptFilePaths.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3023));
+                    keptFilePaths.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3024));
+                    keptFilePaths.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3025));
+                    keptFilePaths.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3016));
+                    keptFilePaths.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3017));
+                    keptFilePaths.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3018));
+                    keptFilePaths.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3019));
+                    keptFilePaths.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3034));
+                    keptFilePaths.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3035));
+                    keptFilePaths.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + Helper.GetHMISecuritySettingsScreenName(3036));
                 }
                 for (int index = 3026; index <= 3033; index++)
                 {
-                    list.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + "sa" + index + ".o2f");
+                    keptFilePaths.Add(TemporaryFolderPath + Path.DirectorySeparatorChar + "sa" + index + ".o2f");
                 }
 
-                foreach (string str in Directory.GetFiles(TemporaryFolderPath))
+                foreach (string filePath in Directory.GetFiles(TemporaryFolderPath))
                 {
-                    if (!list.Contains(str) && !str.ToLowerInvariant().EndsWith(".tag"))
+                    if (!keptFilePaths.Contains(filePath) && !filePath.ToLowerInvariant().EndsWith(".tag"))
                     {
-                        File.Delete(str);
+                        File.Delete(filePath);
                     }
                 }
                 // The fatal error flag is cleared only when both the help-file save and the
@@ -638,9 +638,9 @@ namespace WindOINV3
                     }
                 }
 
-                List<TCE.ICore.Data.DeviceInfo> list = GetNVCrossReferenceData();
+                List<TCE.ICore.Data.DeviceInfo> crossReferenceDevices = GetNVCrossReferenceData();
                 SerializationManager.Default.SaveABTagDataFile(Default.ProjectName, recoveryProjectPath,
-                     SerializationManager.Default.FilterCrossReferenceData(TemporaryFolderPath, NV3SymbolTable, list, true));
+                     SerializationManager.Default.FilterCrossReferenceData(TemporaryFolderPath, NV3SymbolTable, crossReferenceDevices, true));
                 SaveScreensData(recoveryProjectPath);
                 isSaveProjectSuccess = Default.IsSaveWindLDRProject(true, recoveryProjectPath);
                 // Settings are written to the recovery folder only after the WindLDR part saves.
