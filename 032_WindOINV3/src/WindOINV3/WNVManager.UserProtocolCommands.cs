@@ -699,14 +699,14 @@ namespace WindOINV3
         public void UpdateCommandSize(ExtendedListView commandListView, CDC.CommandSettingCDC command, int index, bool isInchingEnabled)
         {
             //update the command size
-            string text = GetUserDataCommandSize(command);
+            string sizeText = GetUserDataCommandSize(command);
             if (isInchingEnabled)
             {
-                commandListView.Items[index].SubItems[8].Text = text;
+                commandListView.Items[index].SubItems[8].Text = sizeText;
             }
             else
             {
-                commandListView.Items[index].SubItems[7].Text = text;
+                commandListView.Items[index].SubItems[7].Text = sizeText;
             }
         }
 
@@ -719,17 +719,17 @@ namespace WindOINV3
             string maxCodeLabel = XMLResourceManager.Default.GetMLString("WNV_COMMAND_MAX_CODE_50");
             //Display value : the size
             short commandSize = (short)ProtocolManager.CalculateCommandSize(command);  // v1.1.0.4
-            string text = string.Empty;
+            string sizeText = string.Empty;
             if (WNVManager.Default.IsVariableDeviceSelected(command))
             {
-                text = maxCodeLabel + commandSize;
+                sizeText = maxCodeLabel + commandSize;
             }
             else
             {
-                text = System.Convert.ToString(commandSize);
+                sizeText = System.Convert.ToString(commandSize);
             }
 
-            return text;
+            return sizeText;
         }
 
         /// <summary>
