@@ -251,10 +251,10 @@ namespace WindOINV3
                 PartObjectComponent comp = component as PartObjectComponent;
                 if (comp != null)
                 {
-                    List<PropertyInfo> list = comp.partDataCDC.GetDeviceAddressListSupportedDeviceProperties();
-                    if (list.Count > 0)
+                    List<PropertyInfo> deviceProperties = comp.partDataCDC.GetDeviceAddressListSupportedDeviceProperties();
+                    if (deviceProperties.Count > 0)
                     {
-                        foreach (PropertyInfo pi in list)
+                        foreach (PropertyInfo pi in deviceProperties)
                         {
                             // Unlike groups, every property is still processed after one fails,
                             // and the result is false if any failed.
@@ -284,10 +284,10 @@ namespace WindOINV3
         private bool IncrementDeviceAddressForComponentLineChart(LineChartCDC lineChartCDC)
         {
             bool retVal = true;
-            List<PropertyInfo> list = lineChartCDC.AxisData.XAxisData.GetDeviceAddressListSupportedDeviceProperties();
-            if (list.Count > 0)
+            List<PropertyInfo> deviceProperties = lineChartCDC.AxisData.XAxisData.GetDeviceAddressListSupportedDeviceProperties();
+            if (deviceProperties.Count > 0)
             {
-                foreach (PropertyInfo pi in list)
+                foreach (PropertyInfo pi in deviceProperties)
                 {
                     if (!IncrementDeviceAddressForLineChartCDCByPropertyInfo(pi, lineChartCDC.AxisData.XAxisData))
                     {
@@ -296,10 +296,10 @@ namespace WindOINV3
                 }
             }
 
-            list = lineChartCDC.AxisData.YAxisData.PenDeviceDataStruct.GetDeviceAddressListSupportedDeviceProperties();
-            if (list.Count > 0)
+            deviceProperties = lineChartCDC.AxisData.YAxisData.PenDeviceDataStruct.GetDeviceAddressListSupportedDeviceProperties();
+            if (deviceProperties.Count > 0)
             {
-                foreach (PropertyInfo pi in list)
+                foreach (PropertyInfo pi in deviceProperties)
                 {
                     if (!IncrementDeviceAddressForLineChartCDCByPropertyInfo(pi, lineChartCDC.AxisData.YAxisData.PenDeviceDataStruct))
                     {
@@ -310,10 +310,10 @@ namespace WindOINV3
 
             foreach (YScaleData yaxisData in lineChartCDC.AxisData.YAxisData.LstYScaleData)
             {
-                list = yaxisData.GetDeviceAddressListSupportedDeviceProperties();
-                if (list.Count > 0)
+                deviceProperties = yaxisData.GetDeviceAddressListSupportedDeviceProperties();
+                if (deviceProperties.Count > 0)
                 {
-                    foreach (PropertyInfo pi in list)
+                    foreach (PropertyInfo pi in deviceProperties)
                     {
                         if (!IncrementDeviceAddressForLineChartCDCByPropertyInfo(pi, yaxisData))
                         {
@@ -323,10 +323,10 @@ namespace WindOINV3
                 }
                 foreach (PenChannelData penChannelData in yaxisData.LstPenChannelDataStruct)
                 {
-                    list = penChannelData.GetDeviceAddressListSupportedDeviceProperties();
-                    if (list.Count > 0)
+                    deviceProperties = penChannelData.GetDeviceAddressListSupportedDeviceProperties();
+                    if (deviceProperties.Count > 0)
                     {
-                        foreach (PropertyInfo pi in list)
+                        foreach (PropertyInfo pi in deviceProperties)
                         {
                             if (!IncrementDeviceAddressForLineChartCDCByPropertyInfo(pi, penChannelData))
                             {
