@@ -367,10 +367,10 @@ namespace WindOINV3
 
         #region Check and validate device addrss for delete
 
-        private void RefreshReplaceStatus(bool flag)
+        private void RefreshReplaceStatus(bool isEnabled)
         {
             // Enables or disables the Replace button on the main form's editing bar.
-            this.mainForm.nvEditing.BtnReplace.Enabled = flag;
+            this.mainForm.nvEditing.BtnReplace.Enabled = isEnabled;
         }
 
         #region ValidateAndReplaceDeviceAddressForComponent
