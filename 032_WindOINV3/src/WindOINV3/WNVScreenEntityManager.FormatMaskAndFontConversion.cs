@@ -24,12 +24,12 @@ namespace WindOINV3
         #region MaskCondition for format
 
         /// <summary>
-        /// The flag only enables or disables the Format panel. The shape style, text style, arrange
-        /// and size groups below are always disabled, whatever the flag is.
+        /// isEnabled only enables or disables the Format panel. The shape style, text style, arrange
+        /// and size groups below are always disabled, whatever isEnabled is.
         /// </summary>
-        private void MaskConditionForFormat(bool flag)
+        private void MaskConditionForFormat(bool isEnabled)
         {
-            ribbonPanelWNVFormat.Enabled = flag;
+            ribbonPanelWNVFormat.Enabled = isEnabled;
             MaskConditionForFormatShapeStyle();
             MaskConditionForFormatTextStyle();
             MaskConditionForFormatArrange();
