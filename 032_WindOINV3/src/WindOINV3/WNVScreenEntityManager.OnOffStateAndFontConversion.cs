@@ -475,17 +475,17 @@ namespace WindOINV3
 
             foreach (EMailAddressCDC addressCDC in emailAddressList)
             {
-                List<EMailAddressCDC> list = WNVManager.Default.projectCDC.EmailAddressBookCDC.EmailAddressList
+                List<EMailAddressCDC> matchingAddresses = WNVManager.Default.projectCDC.EmailAddressBookCDC.EmailAddressList
                     .Where(emailAddress => emailAddress.EmailAddressNo == addressCDC.EmailAddressNo).ToList();
-                if (list.Count > 0)
+                if (matchingAddresses.Count > 0)
                 {
-                    if (list[0].EmailType == EmailType.Device)
+                    if (matchingAddresses[0].EmailType == EmailType.Device)
                     {
-                        result += NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(list[0].TopDeviceAddress, true) + "; ";
+                        result += NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(matchingAddresses[0].TopDeviceAddress, true) + "; ";
                     }
                     else
                     {
-                        result += list[0].EmailAddress + "; ";
+                        result += matchingAddresses[0].EmailAddress + "; ";
                     }
                 }
             }
