@@ -442,7 +442,7 @@ namespace WindOINV3
         /// </summary>
         private bool IsComponentUsedNMFFile(IComponent comp, SortedDictionary<int, PictureCDC> picPool)
         {
-            bool b = false;
+            bool usesNmfFile = false;
             PictureCDC picCDC;
             if (comp is PartObjectComponent)
             {
@@ -454,7 +454,7 @@ namespace WindOINV3
                     {
                         if (picPool.TryGetValue((int)item, out picCDC) && picCDC.PictureFileType == ePictureFileType.E_NMF)
                         {
-                            b = true;
+                            usesNmfFile = true;
                             break;
                         }
                     }
@@ -465,18 +465,18 @@ namespace WindOINV3
                     uint id= tempCDC.IconImageID;
                     if (picPool.TryGetValue((int)id, out picCDC) && picCDC.PictureFileType == ePictureFileType.E_NMF)
                     {
-                        b = true;
+                        usesNmfFile = true;
                     }
                 }
                 else if (dataCDC.ImageType == eImageType.IMAGE_ONOFF_FORMING)
                 {
                     if (picPool.TryGetValue((int)dataCDC.ONImageID, out picCDC) && picCDC.PictureFileType == ePictureFileType.E_NMF)
                     {
-                        b = true;
+                        usesNmfFile = true;
                     }
                     if (picPool.TryGetValue((int)dataCDC.OFFImageID, out picCDC) && picCDC.PictureFileType == ePictureFileType.E_NMF)
                     {
-                        b = true;
+                        usesNmfFile = true;
                     }
                 }
             }
@@ -487,10 +487,10 @@ namespace WindOINV3
                 // lookup.
                 if (picPool.TryGetValue((int)(ushort)pdbcdc.PictureID, out picCDC) && picCDC.PictureFileType == ePictureFileType.E_NMF)
                 {
-                    b = true;
+                    usesNmfFile = true;
                 }
             }
-            return b;
+            return usesNmfFile;
         }
 
         /// <summary>
