@@ -391,7 +391,7 @@ namespace WindOINV3
         /// <returns>return whether the ABTAG or ABBTOTALFLOW tag is used in the given screen</returns>
         public bool IsUseABtagOrDRAVEVIOTotalflowInScreen(IDrawScreen screen)
         {
-            bool flag = false;
+            bool isTagUsed = false;
 
             string strOpAddress;
             string[] iElmentTagAddress;
@@ -408,7 +408,7 @@ namespace WindOINV3
                 // against the tag table.
                 if (DRAVEVIOTotalFlowHelper.IsDRAVEVIOTotalFlowDevice(FoundDeviceStruct.FindDeviceAddressList[i]))
                 {
-                    flag = true;
+                    isTagUsed = true;
                 }
                 else
                 {
@@ -424,18 +424,18 @@ namespace WindOINV3
                         if (SerializationManager.Default.TagInformationBlock.ContainsKey(strOpAddress))
                         {
                             // The stored value, not the key's presence, decides the result, so a
-                            // key mapped to false leaves flag false and the loop goes on.
-                            flag = SerializationManager.Default.TagInformationBlock[strOpAddress];
+                            // key mapped to false leaves isTagUsed false and the loop goes on.
+                            isTagUsed = SerializationManager.Default.TagInformationBlock[strOpAddress];
                         }
                     }
                 }
 
                 // The scan stops at the first address that proves the screen uses such a tag.
-                if (flag)
+                if (isTagUsed)
                     break;
             }
 
-            return flag;
+            return isTagUsed;
         }
         private void OnScreenListItemAdding(object sender, EventArgs e)
         {
