@@ -220,47 +220,47 @@ namespace WindOINV3
                 TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
-        private void ToggleWNVControls(bool flag)
+        private void ToggleWNVControls(bool isEnabled)
         {
             // The communication setting is read again from the INI file before the masks run. The
             // Home and Online masks compare it with "0", so this read must come first.
             WNVManager.Default.CommunicationType = ProjectDB.ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "COMMUNICATIONSETTINGS", "Communicate With", string.Empty);
-            MaskConditionForHome(flag);
-            MaskConditionForConfiguration(flag);
-            MaskConditionForOnLine(flag);
-            MaskConditionForView(flag);
+            MaskConditionForHome(isEnabled);
+            MaskConditionForConfiguration(isEnabled);
+            MaskConditionForOnLine(isEnabled);
+            MaskConditionForView(isEnabled);
 
-            MaskConditionForFormat(flag);
+            MaskConditionForFormat(isEnabled);
 
             // Runs after the View mask, so it has the last word on the display and input controls.
             Default.ShowHideDisplayInputControl();
 
-            WnvStatusBar.Visible = flag;
+            WnvStatusBar.Visible = isEnabled;
 
-            RefreshReplaceStatus(flag);
+            RefreshReplaceStatus(isEnabled);
         }
 
-        private void MaskConditionForHome(bool flag)
+        private void MaskConditionForHome(bool isEnabled)
         {
-            // The Home panel itself stays enabled; only its bars follow flag.
+            // The Home panel itself stays enabled; only its bars follow isEnabled.
             RibbonPanelWNVHome.Enabled = true;
-            RibbonPanelWNVHome.Controls["ribBarWNVClipboard"].Enabled = flag;
-            MaskConditionForHomeClipboard(flag);
-            RibbonPanelWNVHome.Controls["ribBarWNVScreen"].Enabled = flag;
-            MaskConditionForHomeScreens(flag);
-            RibbonPanelWNVHome.Controls["ribBarWNVDrawing"].Enabled = flag;
-            MaskConditionForHomeDrawings(flag);
-            RibbonPanelWNVHome.Controls["ribBarParts"].Enabled = flag;
-            MaskConditionForHomeParts(flag);
-            RibbonPanelWNVHome.Controls["ribBarEditing"].Enabled = flag;
-            MaskConditionForHomeEditing(flag);
-            MaskConditionForHomeProject(flag);
+            RibbonPanelWNVHome.Controls["ribBarWNVClipboard"].Enabled = isEnabled;
+            MaskConditionForHomeClipboard(isEnabled);
+            RibbonPanelWNVHome.Controls["ribBarWNVScreen"].Enabled = isEnabled;
+            MaskConditionForHomeScreens(isEnabled);
+            RibbonPanelWNVHome.Controls["ribBarWNVDrawing"].Enabled = isEnabled;
+            MaskConditionForHomeDrawings(isEnabled);
+            RibbonPanelWNVHome.Controls["ribBarParts"].Enabled = isEnabled;
+            MaskConditionForHomeParts(isEnabled);
+            RibbonPanelWNVHome.Controls["ribBarEditing"].Enabled = isEnabled;
+            MaskConditionForHomeEditing(isEnabled);
+            MaskConditionForHomeProject(isEnabled);
         }
 
         /// <summary>
-        /// Paste depends only on an open screen and EnablePasteMenuitem, not on flag.
+        /// Paste depends only on an open screen and EnablePasteMenuitem, not on isEnabled.
         /// </summary>
-        private void MaskConditionForHomeClipboard(bool flag)
+        private void MaskConditionForHomeClipboard(bool isEnabled)
         {
             if (WNVManager.Default.ActiveScreen == null)
             {
@@ -269,37 +269,37 @@ namespace WindOINV3
             else
                 mainForm.nvClipBoard.ButtonWNVPaste.Enabled = EnablePasteMenuitem();
 
-            // Copy, Cut and Duplicate are always disabled here, whatever flag is.
+            // Copy, Cut and Duplicate are always disabled here, whatever isEnabled is.
             mainForm.nvClipBoard.ButtonWNVCopy.Enabled = false;
             mainForm.nvClipBoard.ButtonWNVCut.Enabled = false;
             mainForm.nvClipBoard.ButtonWNVDuplicate.Enabled = false;
         }
 
-        private void MaskConditionForHomeScreens(bool flag)
+        private void MaskConditionForHomeScreens(bool isEnabled)
         {
-            mainForm.nvHomeScreens.ButtonWNVNew.Enabled = flag;
-            mainForm.nvHomeScreens.ButtonWNVBaseScreen.Enabled = flag;
-            mainForm.nvHomeScreens.ButtonWNVPopupScreen.Enabled = flag;
+            mainForm.nvHomeScreens.ButtonWNVNew.Enabled = isEnabled;
+            mainForm.nvHomeScreens.ButtonWNVBaseScreen.Enabled = isEnabled;
+            mainForm.nvHomeScreens.ButtonWNVPopupScreen.Enabled = isEnabled;
             // The password input screen command also requires the customised password input screen
             // setting.
             mainForm.nvHomeScreens.ButtonWNVPasswordInputScreen.Enabled = 
-                flag ? WindOINV3.CDC.Helper.IsUseCustomizePasswordInputScreen() : false;
-            mainForm.nvHomeScreens.ButtonWNVOpen.Enabled = flag;
-            mainForm.nvHomeScreens.ButtonWNVOpenBaseScreen.Enabled = flag ? Default.ScreenList.List.Any(screen => 
+                isEnabled ? WindOINV3.CDC.Helper.IsUseCustomizePasswordInputScreen() : false;
+            mainForm.nvHomeScreens.ButtonWNVOpen.Enabled = isEnabled;
+            mainForm.nvHomeScreens.ButtonWNVOpenBaseScreen.Enabled = isEnabled ? Default.ScreenList.List.Any(screen => 
             "Base Screen" == ((DrawScreen)screen).GetComponent().Type) : false;
-            mainForm.nvHomeScreens.ButtonWNVOpenPopupScreen.Enabled = flag ? Default.ScreenList.List.Any(screen =>
+            mainForm.nvHomeScreens.ButtonWNVOpenPopupScreen.Enabled = isEnabled ? Default.ScreenList.List.Any(screen =>
             WindOINV3.CDC.Helper.IsNormalPopupScreen(((DrawScreen)screen).GetComponent())) : false;
             mainForm.nvHomeScreens.ButtonWNVOpenPasswordInputScreen.Enabled = 
-                flag ? Default.ScreenList.List.Any(screen => 
+                isEnabled ? Default.ScreenList.List.Any(screen => 
             WindOINV3.CDC.Helper.IsUseCustomizePasswordInputScreen() && WindOINV3.CDC.Helper.IsPasswordInputScreen(((DrawScreen)screen).GetComponent())) : false;
-            mainForm.nvHomeScreens.ButtonWNVDelete.Enabled = flag ? Default.ScreenList.Count > 0 : false;
-            mainForm.nvHomeScreens.ButtonWNVReuse.Enabled = flag;
+            mainForm.nvHomeScreens.ButtonWNVDelete.Enabled = isEnabled ? Default.ScreenList.Count > 0 : false;
+            mainForm.nvHomeScreens.ButtonWNVReuse.Enabled = isEnabled;
             bool isPrevious = false;
             bool isNext = false;
             // Previous and Next compare the active screen with the first and last screens of the
             // same type. Example: base screens B1, B2, B3 with B2 active enable both. With B1
             // active, only Next is enabled. With a single screen of that type, neither is.
-            if (flag && WNVManager.Default.ActiveScreen != null)
+            if (isEnabled && WNVManager.Default.ActiveScreen != null)
             {
                 isPrevious = Default.ScreenList.List.FirstOrDefault(screen =>
                 WNVManager.Default.ActiveScreen.GetComponent().Type == ((DrawScreen)screen).GetComponent().Type)
@@ -317,41 +317,41 @@ namespace WindOINV3
             mainForm.nvHomeScreens.ButtonWNVNext.Enabled = isNext;
         }
 
-        private void MaskConditionForHomeDrawings(bool flag)
+        private void MaskConditionForHomeDrawings(bool isEnabled)
         {
-            // Drawing commands need an open screen, so flag is forced off when there is none.
-            if (flag && WNVManager.Default.ActiveScreen == null)
+            // Drawing commands need an open screen, so isEnabled is forced off when there is none.
+            if (isEnabled && WNVManager.Default.ActiveScreen == null)
             {
-                flag = false;
+                isEnabled = false;
             }
 
-            mainForm.nvDrawing.ButtonWNVShapes.Enabled = flag;
+            mainForm.nvDrawing.ButtonWNVShapes.Enabled = isEnabled;
             // Sub-items of Shapes are switched with the button so they stay consistent with it.
-            EnableDisableSubItem(mainForm.nvDrawing.ButtonWNVShapes, flag);
-            mainForm.nvDrawing.ButtonWNVPicture.Enabled = flag;
-            mainForm.nvDrawing.ButtonWNVText.Enabled = flag;
+            EnableDisableSubItem(mainForm.nvDrawing.ButtonWNVShapes, isEnabled);
+            mainForm.nvDrawing.ButtonWNVPicture.Enabled = isEnabled;
+            mainForm.nvDrawing.ButtonWNVText.Enabled = isEnabled;
         }
 
-        private void MaskConditionForHomeParts(bool flag)
+        private void MaskConditionForHomeParts(bool isEnabled)
         {
-            // Parts also need an open screen, whatever flag says.
-            if (flag && WNVManager.Default.ActiveScreen == null)
+            // Parts also need an open screen, whatever isEnabled says.
+            if (isEnabled && WNVManager.Default.ActiveScreen == null)
             {
-                flag = false;
+                isEnabled = false;
             }
 
-            EnableDisableControlItem((DevComponents.DotNetBar.RibbonBar)RibbonPanelWNVHome.Controls["ribBarParts"], flag);
+            EnableDisableControlItem((DevComponents.DotNetBar.RibbonBar)RibbonPanelWNVHome.Controls["ribBarParts"], isEnabled);
         }
 
-        private void MaskConditionForHomeEditing(bool flag)
+        private void MaskConditionForHomeEditing(bool isEnabled)
         {
-            EnableDisableControlItem((DevComponents.DotNetBar.RibbonBar)RibbonPanelWNVHome.Controls["ribBarEditing"], flag);
+            EnableDisableControlItem((DevComponents.DotNetBar.RibbonBar)RibbonPanelWNVHome.Controls["ribBarEditing"], isEnabled);
 
             // Runs after the bar-wide toggle so it can override individual editing controls.
-            EnableDisableHomeTabEditingControl(flag);
+            EnableDisableHomeTabEditingControl(isEnabled);
         }
 
-        private void EnableDisableHomeTabEditingControl(bool flag)
+        private void EnableDisableHomeTabEditingControl(bool isEnabled)
         {
             if (WNVManager.Default.ActiveScreen == null)
             {
@@ -402,11 +402,11 @@ namespace WindOINV3
             mainForm.nvEditing.BtnGroup.Enabled = false;
         }
 
-        private void MaskConditionForHomeProject(bool flag)
+        private void MaskConditionForHomeProject(bool isEnabled)
         {
             bool conditionTobeTrue = false;
             // The memory-card, target-information and expansion-module commands are enabled only
-            // when the communication setting is "0", regardless of flag.
+            // when the communication setting is "0", regardless of isEnabled.
             conditionTobeTrue = WNVManager.Default.CommunicationType == "0" ? true : false;
 
             mainForm.nvProjects.ButtonWNV3UploadMemoryCard.Enabled = conditionTobeTrue;
@@ -414,54 +414,54 @@ namespace WindOINV3
             mainForm.nvProjects.ButtonDownloadMemoryCardRunning.Enabled = conditionTobeTrue;
             mainForm.nvProjects.ButtonTargetInformation.Enabled = conditionTobeTrue;
             mainForm.nvProjects.ButtonDownloadExpansionModule.Enabled = conditionTobeTrue;
-            mainForm.nvProjects.ButtonProjectData.Enabled = flag;
-            mainForm.nvProjects.ButtonCompare.Enabled = flag;
-            EnableDisableSubItem(mainForm.nvProjects.ButtonCompare, flag);
+            mainForm.nvProjects.ButtonProjectData.Enabled = isEnabled;
+            mainForm.nvProjects.ButtonCompare.Enabled = isEnabled;
+            EnableDisableSubItem(mainForm.nvProjects.ButtonCompare, isEnabled);
             // Reverify is always disabled here.
             mainForm.nvProjects.ButtonReverify.Enabled = false;
         }
 
-        private void MaskConditionForConfiguration(bool flag)
+        private void MaskConditionForConfiguration(bool isEnabled)
         {
-            RibbonPanelWNVConfiguration.Enabled = flag;
+            RibbonPanelWNVConfiguration.Enabled = isEnabled;
             // Each bar and every item in it gets the same value as the panel.
             foreach (WinForms.Control control in RibbonPanelWNVConfiguration.Controls)
             {
-                if (flag)
+                if (isEnabled)
                 {
-                    control.Enabled = flag;
+                    control.Enabled = isEnabled;
                     if (control is DevComponents.DotNetBar.RibbonBar)
                     {
                         foreach (var item in ((DevComponents.DotNetBar.RibbonBar)control).Items)
                         {
-                            ((DevComponents.DotNetBar.BaseItem)item).Enabled = flag;
+                            ((DevComponents.DotNetBar.BaseItem)item).Enabled = isEnabled;
                         }
                     }
                 }
                 else
                 {
-                    control.Enabled = flag;
+                    control.Enabled = isEnabled;
                     if (control is DevComponents.DotNetBar.RibbonBar)
                     {
                         foreach (var item in ((DevComponents.DotNetBar.RibbonBar)control).Items)
                         {
-                            ((DevComponents.DotNetBar.BaseItem)item).Enabled = flag;
+                            ((DevComponents.DotNetBar.BaseItem)item).Enabled = isEnabled;
                         }
                     }
                 }
             }
         }
 
-        private void MaskConditionForOnLine(bool flag)
+        private void MaskConditionForOnLine(bool isEnabled)
         {
             // The Online panel stays enabled; its commands are masked one by one.
             RibbonPanelWNVOnline.Enabled = true;
-            MaskConditionForOnlineTransfer(flag);
-            MaskConditionForOnlineTouchScreen(flag);
-            MaskConditionForOnlineMonitors(flag);
+            MaskConditionForOnlineTransfer(isEnabled);
+            MaskConditionForOnlineTouchScreen(isEnabled);
+            MaskConditionForOnlineMonitors(isEnabled);
         }
 
-        private void MaskConditionForOnlineTransfer(bool flag)
+        private void MaskConditionForOnlineTransfer(bool isEnabled)
         {
             bool conditionTobeTrue = false;
             conditionTobeTrue = WNVManager.Default.CommunicationType == "0" ? true : false;
@@ -469,20 +469,20 @@ namespace WindOINV3
             mainForm.nvTransfer.ButtonWNV3OnlineUploadMemoryCard.Enabled = conditionTobeTrue;
             mainForm.nvTransfer.ButtonOnlineDownloadMemoryCard.Enabled = conditionTobeTrue;
             mainForm.nvTransfer.ButtonOnlineDownloadMemoryCardRunning.Enabled = conditionTobeTrue;
-            mainForm.nvTransfer.ButtonOnlineProjectData.Enabled = flag;
+            mainForm.nvTransfer.ButtonOnlineProjectData.Enabled = isEnabled;
             mainForm.nvTransfer.ButtonDownloadExpansionModule.Enabled = conditionTobeTrue;
         }
 
-        private void MaskConditionForOnlineTouchScreen(bool flag)
+        private void MaskConditionForOnlineTouchScreen(bool isEnabled)
         {
             bool conditionTobeTrue = false;
             conditionTobeTrue = WNVManager.Default.CommunicationType == "0" ? true : false;
 
             mainForm.nvTouchScreen.ButtonOnlineTarget.Enabled = conditionTobeTrue;
             mainForm.nvTouchScreen.ButtonOnlineClear.Enabled = conditionTobeTrue;
-            // Clear is also turned off when flag is false, even if the communication setting is
+            // Clear is also turned off when isEnabled is false, even if the communication setting is
             // "0".
-            if (!flag)
+            if (!isEnabled)
             {
                 mainForm.nvTouchScreen.ButtonOnlineClear.Enabled = false;
             }
@@ -495,37 +495,37 @@ namespace WindOINV3
             (RibbonPanelWNVOnline.Controls["ribbonBarTouchScreen"] as DevComponents.DotNetBar.RibbonBar).Items["itemContainer1"].Enabled = true;
         }
 
-        private void MaskConditionForOnlineMonitors(bool flag)
+        private void MaskConditionForOnlineMonitors(bool isEnabled)
         {
-            (RibbonPanelWNVOnline.Controls["ribbonBarMonitor"] as DevComponents.DotNetBar.RibbonBar).Items["buttonStartMonitor"].Enabled = flag;
+            (RibbonPanelWNVOnline.Controls["ribbonBarMonitor"] as DevComponents.DotNetBar.RibbonBar).Items["buttonStartMonitor"].Enabled = isEnabled;
         }
 
-        private void MaskConditionForView(bool flag)
+        private void MaskConditionForView(bool isEnabled)
         {
-            RibbonPanelWNVView.Enabled = flag;
-            RibbonPanelWNVView.Controls["ribbonBarWorkSpace"].Enabled = flag;
-            MaskConditionForViewWorkSpace(flag);
-            RibbonPanelWNVView.Controls["ribbonBarShowHide"].Enabled = flag;
-            MaskConditionForViewShowHide(flag);
-            RibbonPanelWNVView.Controls["ribbonBarViewScreens"].Enabled = flag;
-            MaskConditionForViewScreens(flag);
-            RibbonPanelWNVView.Controls["ribbonBarZoom"].Enabled = flag;
-            // Zoom and Window commands depend only on an open screen. With flag false, their bar
+            RibbonPanelWNVView.Enabled = isEnabled;
+            RibbonPanelWNVView.Controls["ribbonBarWorkSpace"].Enabled = isEnabled;
+            MaskConditionForViewWorkSpace(isEnabled);
+            RibbonPanelWNVView.Controls["ribbonBarShowHide"].Enabled = isEnabled;
+            MaskConditionForViewShowHide(isEnabled);
+            RibbonPanelWNVView.Controls["ribbonBarViewScreens"].Enabled = isEnabled;
+            MaskConditionForViewScreens(isEnabled);
+            RibbonPanelWNVView.Controls["ribbonBarZoom"].Enabled = isEnabled;
+            // Zoom and Window commands depend only on an open screen. With isEnabled false, their bar
             // is disabled anyway.
             MaskConditionForViewZoom();
-            RibbonPanelWNVView.Controls["ribbonBarWindow"].Enabled = flag;
+            RibbonPanelWNVView.Controls["ribbonBarWindow"].Enabled = isEnabled;
             MaskConditionForViewWindow();
         }
 
-        private void MaskConditionForViewWorkSpace(bool flag)
+        private void MaskConditionForViewWorkSpace(bool isEnabled)
         {
-            EnableDisableControlItem((DevComponents.DotNetBar.RibbonBar)RibbonPanelWNVView.Controls["ribbonBarWorkSpace"], flag);
+            EnableDisableControlItem((DevComponents.DotNetBar.RibbonBar)RibbonPanelWNVView.Controls["ribbonBarWorkSpace"], isEnabled);
         }
 
-        private void MaskConditionForViewShowHide(bool flag)
+        private void MaskConditionForViewShowHide(bool isEnabled)
         {
-            EnableDisableControlItem((DevComponents.DotNetBar.RibbonBar)RibbonPanelWNVView.Controls["ribbonBarShowHide"], flag);
-            if (flag)
+            EnableDisableControlItem((DevComponents.DotNetBar.RibbonBar)RibbonPanelWNVView.Controls["ribbonBarShowHide"], isEnabled);
+            if (isEnabled)
             {
                 // With no open screen, every show/hide option except those set by the bar-wide
                 // toggle is disabled.
@@ -562,12 +562,12 @@ namespace WindOINV3
             }
         }
 
-        private void MaskConditionForViewScreens(bool flag)
+        private void MaskConditionForViewScreens(bool isEnabled)
         {
-            EnableDisableControlItem((DevComponents.DotNetBar.RibbonBar)RibbonPanelWNVView.Controls["ribbonBarViewScreens"], flag);
-            if (flag)
+            EnableDisableControlItem((DevComponents.DotNetBar.RibbonBar)RibbonPanelWNVView.Controls["ribbonBarViewScreens"], isEnabled);
+            if (isEnabled)
             {
-                // Screen state buttons are always disabled here when flag is true.
+                // Screen state buttons are always disabled here when isEnabled is true.
                 mainForm.nvScreens.ButtonReset.Enabled = false;
                 mainForm.nvScreens.ButtonON.Enabled = false;
                 mainForm.nvScreens.TextBoxStateNumber.Enabled = false;
