@@ -513,19 +513,19 @@ namespace WindOINV3
                 WNVManager.Default.ActiveScreen.SelectedComponents.List.Where(com => com is DrawQRCodeDisplay).Count() > 0
                 ))
             {
-                int num = 0;
+                int stateNumber = 0;
                 mainForm.NVRibbonScreens.ButtonReset.Enabled = true;
                 mainForm.NVRibbonScreens.TextBoxStateNumber.Enabled = true;
 
                 try
                 {
-                    // Text that cannot be parsed leaves num at 0. That disables Previous and keeps
+                    // Text that cannot be parsed leaves stateNumber at 0. That disables Previous and keeps
                     // Next enabled.
-                    int.TryParse(mainForm.NVRibbonScreens.TextBoxStateNumber.Text, out num);
+                    int.TryParse(mainForm.NVRibbonScreens.TextBoxStateNumber.Text, out stateNumber);
                     // Previous is enabled above 0 and Next below 32000, so stepping stays within 0
                     // to 32000.
-                    mainForm.NVRibbonScreens.ButtonPreviousScreen.Enabled = num > 0;
-                    mainForm.NVRibbonScreens.ButtonNextScreen.Enabled = num < 32000; 
+                    mainForm.NVRibbonScreens.ButtonPreviousScreen.Enabled = stateNumber > 0;
+                    mainForm.NVRibbonScreens.ButtonNextScreen.Enabled = stateNumber < 32000; 
                 }
                 catch
                 {
