@@ -489,13 +489,13 @@ namespace WindOINV3
                 texts.Add(MainForm.wnvBar.Items[i].Text);
             }
             List<IDrawScreen> screens = new List<IDrawScreen>();
-            string text = string.Empty;
+            string tabText = string.Empty;
             for (int i = 0; i < ScreenList.List.Count; i++)
             {
                 // A screen counts as open when its expected tab text is found exactly among the
                 // bar items, whether or not those items are visible.
-                text = GetScreenDockTabText(ScreenList[i].GetComponent());
-                if (texts.Contains(text))
+                tabText = GetScreenDockTabText(ScreenList[i].GetComponent());
+                if (texts.Contains(tabText))
                 {
                     screens.Add(ScreenList[i]);
                 }
