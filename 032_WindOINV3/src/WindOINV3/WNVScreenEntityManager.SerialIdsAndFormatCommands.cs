@@ -30,24 +30,24 @@ public partial class WNVScreenEntityManager
     {
         if (WNVManager.Default.ActiveScreen != null)
         {
-            List<IDrawComponent> list = WNVManager.Default.ActiveScreen.Components.List;
+            List<IDrawComponent> screenComponents = WNVManager.Default.ActiveScreen.Components.List;
             if (focusOrder == eFocusOrder.HorizontalOrder || focusOrder == eFocusOrder.VerticalOrder)
             {
                 List<int> numericalSerialIds = new List<int>();
                 List<int> characterSerialIds = new List<int>();
-                for (int i = 0; i < list.Count; i++)
+                for (int i = 0; i < screenComponents.Count; i++)
                 {
-                    if (list[i].GetComponent() is PartObjectComponent)
+                    if (screenComponents[i].GetComponent() is PartObjectComponent)
                     {
-                        PartObjectComponent partObjectComponent = (PartObjectComponent)list[i].GetComponent();
+                        PartObjectComponent partObjectComponent = (PartObjectComponent)screenComponents[i].GetComponent();
                         int serialId = 0;
                         if (partObjectComponent.ComponentType == "NUMERICALINPUT")
                         {
-                            for (int j = 0; j < list.Count; j++)
+                            for (int j = 0; j < screenComponents.Count; j++)
                             {
-                                if (list[j].GetComponent() is PartObjectComponent)
+                                if (screenComponents[j].GetComponent() is PartObjectComponent)
                                 {
-                                    PartObjectComponent comparedComponent = (PartObjectComponent)list[j].GetComponent();
+                                    PartObjectComponent comparedComponent = (PartObjectComponent)screenComponents[j].GetComponent();
                                     if (!(comparedComponent.ComponentType == "NUMERICALINPUT"))
                                     {
                                         continue;
@@ -91,11 +91,11 @@ public partial class WNVScreenEntityManager
                             {
                                 continue;
                             }
-                            for (int k = 0; k < list.Count; k++)
+                            for (int k = 0; k < screenComponents.Count; k++)
                             {
-                                if (list[k].GetComponent() is PartObjectComponent)
+                                if (screenComponents[k].GetComponent() is PartObjectComponent)
                                 {
-                                    PartObjectComponent comparedComponent = (PartObjectComponent)list[k].GetComponent();
+                                    PartObjectComponent comparedComponent = (PartObjectComponent)screenComponents[k].GetComponent();
                                     if (!(comparedComponent.ComponentType == "CHARACTERINPUT"))
                                     {
                                         continue;
@@ -143,14 +143,14 @@ public partial class WNVScreenEntityManager
         {
             return;
         }
-        List<IDrawComponent> list = WNVManager.Default.ActiveScreen.Components.List;
+        List<IDrawComponent> screenComponents = WNVManager.Default.ActiveScreen.Components.List;
         int numericalInputCount = 0;
         int characterInputCount = 0;
         // These hold the counts from the previous call. They are read before being overwritten,
         // because the helpers need both the old and new totals.
         int numericalInputSerialID = ((ScreenPropertyComponent)(object)WNVManager.Default.ActiveScreen.GetComponent()).NumericalInputSerialID;
         int characterInputSerialID = ((ScreenPropertyComponent)(object)WNVManager.Default.ActiveScreen.GetComponent()).CharacterInputSerialID;
-        foreach (IDrawComponent item in list)
+        foreach (IDrawComponent item in screenComponents)
         {
             IComponent component = item.GetComponent();
             if (component is PartObjectComponent)
@@ -174,8 +174,8 @@ public partial class WNVScreenEntityManager
             ((ScreenPropertyComponent)(object)WNVManager.Default.ActiveScreen.GetComponent()).CharacterInputSerialID = characterInputCount;
             // Both helpers run even if only one kind changed. When the counts match, the loop only
             // walks the existing IDs and keeps the non-delete behaviour.
-            AdjustSerialID_AddOrDelete_NumericalInput(list, numericalInputCount, numericalInputSerialID);
-            AdjustSerialID_AddOrDelete_CharacterInput(list, characterInputCount, characterInputSerialID);
+            AdjustSerialID_AddOrDelete_NumericalInput(screenComponents, numericalInputCount, numericalInputSerialID);
+            AdjustSerialID_AddOrDelete_CharacterInput(screenComponents, characterInputCount, characterInputSerialID);
             // The focus-order button state is refreshed because the number of inputs may have gone
             // to or from zero.
             MainForm.setBtnFocusOrderState();
