@@ -402,7 +402,7 @@ namespace WindOINV3
         private void ChangePattern(ePattern pattern)
         {
             EditShapeCommand changeState = new EditShapeCommand();
-            bool flag = false;
+            bool isBrushUpdated = false;
             var changedComponents = new DataComponents<IComponent>();
             foreach (IDrawComponent drawComponent in WNVManager.Default.ActiveScreen.SelectedComponents.List)
             {
@@ -420,10 +420,10 @@ namespace WindOINV3
                     ((ClosedShapeComponent)component).SpeclPattern = (int)pattern;
                     // The brush is updated from the first changed shape only. Later shapes do not
                     // trigger it again.
-                    if (!flag)
+                    if (!isBrushUpdated)
                     {
                         changeState.UpdateBrush(component);
-                        flag = true;
+                        isBrushUpdated = true;
                     }
                 }
                 else if (component.ComponentType == "FILL")
@@ -449,10 +449,10 @@ namespace WindOINV3
                         continue;
                     }
                     ((FillComponent)component).SelectedFillPattern = pattern;
-                    if (!flag)
+                    if (!isBrushUpdated)
                     {
                         changeState.UpdateBrush(component);
-                        flag = true;
+                        isBrushUpdated = true;
                     }
                 }
                 // Shapes of other types reach this point too. They are marked selected and listed
