@@ -148,10 +148,10 @@ namespace WindOINV3
         {
             try
             {
-                string s = Path.GetFileName(file);
-                if (Configuration.Default.SetProfileInfo(ConfigType.INI_PROFILE, s))
+                string sifFileName = Path.GetFileName(file);
+                if (Configuration.Default.SetProfileInfo(ConfigType.INI_PROFILE, sifFileName))
                 {
-                    IProfile updatedIni = Configuration.Default.Profiles[s];
+                    IProfile updatedIni = Configuration.Default.Profiles[sifFileName];
                     updatedIni.Name = file;
                     if (File.Exists(updatedIni.ToString()) == false)
                     {
@@ -351,20 +351,20 @@ namespace WindOINV3
             WindOINV4OptionsCDC.Instance.WorkSpaceSetupCDC.ShowImageName = ConfigurationDataBase.Default.GetShowImageNameCheckStatus();
             WindOINV4OptionsCDC.Instance.WorkSpaceSetupCDC.ZoomFactor = ConfigurationDataBase.Default.GetZoomFactor();
 
-            string s = ConfigurationDataBase.Default.GetObjectListDisplayItems();
-            string[] s1 = s.Split(',');
+            string displayItemsSetting = ConfigurationDataBase.Default.GetObjectListDisplayItems();
+            string[] displayItemNames = displayItemsSetting.Split(',');
 
             WindOINV4OptionsCDC.Instance.WorkSpaceSetupCDC.ArrObjectListDisplayItem.Clear();
 
             // Empty entries, such as those from a trailing comma or an empty setting, are skipped.
             // A non-empty name that is not an ObjectListDisplayItem makes Enum.Parse throw.
-            if (s1 != null && s1.Length > 0)
+            if (displayItemNames != null && displayItemNames.Length > 0)
             {
-                for (int i = 0; i < s1.Length; i++)
+                for (int i = 0; i < displayItemNames.Length; i++)
                 {
-                    if (!string.IsNullOrEmpty(s1[i]))
+                    if (!string.IsNullOrEmpty(displayItemNames[i]))
                     {
-                        WindOINV4OptionsCDC.Instance.WorkSpaceSetupCDC.ArrObjectListDisplayItem.Add((ObjectListDisplayItem)Enum.Parse(typeof(ObjectListDisplayItem), s1[i]));
+                        WindOINV4OptionsCDC.Instance.WorkSpaceSetupCDC.ArrObjectListDisplayItem.Add((ObjectListDisplayItem)Enum.Parse(typeof(ObjectListDisplayItem), displayItemNames[i]));
                     }
                 }
             }
