@@ -201,18 +201,18 @@ namespace WindOINV3
                     tc.ArrVisibleByteCode.Clear();
                     // The byte code is copied out of the shared static compiler buffer, as in
                     // UpdateScriptList.
-                    foreach (object obj in WindLDR.ScriptManager.ScriptCompiler.CCode.ArrByteCode)
+                    foreach (object codeByte in WindLDR.ScriptManager.ScriptCompiler.CCode.ArrByteCode)
                     {
-                        tc.ArrVisibleByteCode.Add((byte)obj);
+                        tc.ArrVisibleByteCode.Add((byte)codeByte);
                     }
                 }
                 else
                 {
 
                     tc.ArrInputByteCode.Clear();
-                    foreach (object obj in WindLDR.ScriptManager.ScriptCompiler.CCode.ArrByteCode)
+                    foreach (object codeByte in WindLDR.ScriptManager.ScriptCompiler.CCode.ArrByteCode)
                     {
-                        tc.ArrInputByteCode.Add((byte)obj);
+                        tc.ArrInputByteCode.Add((byte)codeByte);
                     }
                 }
             }
