@@ -199,8 +199,8 @@ namespace WindOINV3
             }
             else if (string.Equals(customAttribute.DeviceType, "Struct"))
             {
-                object obj = devicePropertyInfo.GetValue(objectCDC, null);
-                if (GetOrReplaceFoundDeviceDictInStruct(ref obj, ref foundDeviceIndexList, ref findDeviceStruct))
+                object structValue = devicePropertyInfo.GetValue(objectCDC, null);
+                if (GetOrReplaceFoundDeviceDictInStruct(ref structValue, ref foundDeviceIndexList, ref findDeviceStruct))
                 {
                     isFind = true;
                     AddDeviceInfo(objectCDC, devicePropertyInfo, foundDeviceIndexList, ref findDeviceStruct);
