@@ -445,7 +445,7 @@ namespace WindOINV3
         private bool UpdateAllDownloadKeyButton(IComponent component)
         {
             bool isConverted = false;
-            bool temp = false;
+            bool isItemConverted = false;
             if (component.ComponentType == Common.Enums.ComponentTypes.KEYBUTTON.ToString())
             {
                 isConverted = UpdateDownloadKeyButton(((PartObjectComponent)component).partDataCDC);
@@ -455,18 +455,18 @@ namespace WindOINV3
             {
                 foreach (CDC.PartDataCDC partData in (((PartObjectComponent)component).partDataCDC as CDC.MultiFunctionButtonCDC).LstCommandType)
                 {
-                    temp = UpdateDownloadKeyButton(partData);
+                    isItemConverted = UpdateDownloadKeyButton(partData);
                     // The result is a sticky OR: once any nested button is converted, true is
                     // kept, while every button is still visited and updated.
-                    isConverted = isConverted ? isConverted : temp;
+                    isConverted = isConverted ? isConverted : isItemConverted;
                 }
             }
             else if (component.ComponentType == Common.Enums.ComponentTypes.GROUP.ToString())
             {
                 foreach (IComponent ps in ((GroupComponent)component).ComponentList)
                 {
-                    temp = UpdateAllDownloadKeyButton(ps);
-                    isConverted = isConverted ? isConverted : temp;
+                    isItemConverted = UpdateAllDownloadKeyButton(ps);
+                    isConverted = isConverted ? isConverted : isItemConverted;
                 }
             }
             return isConverted;
