@@ -46,10 +46,10 @@ namespace WindOINV3
                     // count goes down and nothing is added.
                     if (((TextComponent)NewComponent).TextCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
                     {
-                        UpdateTextIdUsedDictionary((int)0, (int)((TextComponent)oldComponent.GetComponent()).TextCDC.TextID, UsedIDCntFlg.Dictionary_Remove);
+                        UpdateTextIdUsedDictionary(0, (int)((TextComponent)oldComponent.GetComponent()).TextCDC.TextID, UsedIDCntFlg.Dictionary_Remove);
                         return;
                     }
-                    UpdateTextIdUsedDictionary((int)((TextComponent)NewComponent).TextCDC.TextID, (int)0, UsedIDCntFlg.Dictionary_Add);
+                    UpdateTextIdUsedDictionary((int)((TextComponent)NewComponent).TextCDC.TextID, 0, UsedIDCntFlg.Dictionary_Add);
                     return;
                 }
                 else if ((((TextComponent)oldComponent.GetComponent()).TextCDC.UseTextBrowser == ((TextComponent)NewComponent).TextCDC.UseTextBrowser) && (((TextComponent)oldComponent.GetComponent()).TextCDC.TextID != ((TextComponent)NewComponent).TextCDC.TextID))
