@@ -366,7 +366,7 @@ namespace WindOINV3
                         BarChartCDC barchartCDC = (com as PartObjectComponent).partDataCDC as BarChartCDC;
                         // The bar chart font type is taken from the current model alone, not from
                         // the old value. The X and Y tick fonts are converted separately.
-                        barchartCDC.FontType = (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled()) ? (byte)50 : (byte)2;
+                        barchartCDC.FontType = (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled()) ? (byte)eFontType.OutlineTypef50 : (byte)BitmapFontType.CJK32;
                         barchartCDC.AxisData.XScalePageStr.Tick_byFontType = ConvertFontIndexOfChart(barchartCDC.AxisData.XScalePageStr.Tick_byFontType, isOldSupportFreeFont);
                         barchartCDC.AxisData.XScalePageStr.TickTextStyle = eTextStyle.E_TS_REGULAR;
                         barchartCDC.AxisData.YScalePageStr.Tick_byFontType = ConvertFontIndexOfChart(barchartCDC.AxisData.YScalePageStr.Tick_byFontType, isOldSupportFreeFont);

@@ -108,7 +108,7 @@ namespace WindOINV3
                 WindOINV3.RepManager.RepresentationManager.Default.PStyleString = "VERTICAL";
             }
             #endregion
-            ((BarChartCDC)destCDC).FontType = ((WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled()) ? (byte)0x32 : (byte)2);
+            ((BarChartCDC)destCDC).FontType = ((WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled()) ? (byte)eFontType.OutlineTypef50 : (byte)BitmapFontType.CJK32);
         }
 
         private void GetSetLastSelectedPropetiesForPieChart(PartLabelCDC defaultSrcCDC, PartLabelCDC destCDC, PartLabelCDC optionsSrcCDC = null)
@@ -162,7 +162,7 @@ namespace WindOINV3
                 destCDC.OnOrSwitchPattern = sourceCDC.OnOrSwitchPattern;
             }
 
-            ((WindOINV3.Common.CDC.LineChartCDC)destCDC).FontType = ((WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled()) ? (byte)0x32 : (byte)2);
+            ((WindOINV3.Common.CDC.LineChartCDC)destCDC).FontType = ((WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled()) ? (byte)eFontType.OutlineTypef50 : (byte)BitmapFontType.CJK32);
         }
 
         private void GetLastSelectedPropertiesForDataDisplay(PartLabelCDC optionsSrcCDC, PartLabelCDC defaultSrcCDC, PartLabelCDC destCDC)

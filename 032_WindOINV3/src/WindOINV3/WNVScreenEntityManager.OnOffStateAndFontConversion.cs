@@ -53,7 +53,7 @@ namespace WindOINV3
             // FontType is overwritten before the tick loop, but the tick size is measured with
             // oldFontType and refit with the new FontType, so capturing oldFontType first is
             // required for the measured size to reflect the source panel.
-            lineChartCDC.FontType = MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? (byte)eFontType.OutlineTypef50 : (byte)2;
+            lineChartCDC.FontType = MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? (byte)eFontType.OutlineTypef50 : (byte)BitmapFontType.CJK32;
 
             //LineChart 內部更動變形只存在日期與光標，沒有縮放功能
             //Date and Time and cursorDate

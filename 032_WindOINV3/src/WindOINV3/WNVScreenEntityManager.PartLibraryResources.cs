@@ -274,7 +274,7 @@ namespace WindOINV3
                     // outline fonts are enabled, and CJK32 when they are not.
                     if (partDataCDC.EntityType == eEntityType.DataDisplay_BarChart)
                     {
-                        (partDataCDC as BarChartCDC).FontType = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? (byte)50 : (byte)BitmapFontType.CJK32;
+                        (partDataCDC as BarChartCDC).FontType = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? (byte)eFontType.OutlineTypef50 : (byte)BitmapFontType.CJK32;
                     }
                 }
                 // The line chart font is compared on its own LineChartCDC.FontType, and it is
@@ -286,7 +286,7 @@ namespace WindOINV3
                     bool IsOutlineFont = Helper.IsOutLineFont((partDataCDC as Common.CDC.LineChartCDC).FontType);
                     ConvertLineChartFontInfoAndSize(component, IsOutlineFont);
                     (partDataCDC as Common.CDC.LineChartCDC).FontType = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ?
-                        (byte)50 : (byte)BitmapFontType.CJK32;
+                        (byte)eFontType.OutlineTypef50 : (byte)BitmapFontType.CJK32;
                 }
             }
         }
