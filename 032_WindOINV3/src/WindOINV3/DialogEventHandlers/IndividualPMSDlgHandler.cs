@@ -370,7 +370,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <returns>Returns true , if the device threshold values is to be updated to the CDC.</returns>
         bool OTNumericUpDownValuesChangedFromBlankToValue()
         {
-            var flag = false;
+            var isChanged = false;
 
             if (OTThresholdValueLV1 == 0 && IndividualPMSDialog.ipOTThersholdLV1.Value > 0)
             {
@@ -386,7 +386,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 return true;
             }
-            return flag;
+            return isChanged;
         }
 
         /// <summary>
@@ -395,7 +395,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <returns>Returns true , if the LV3 checkbox state checked & changes from unchecked.</returns>
         bool OTLevel3CheckBoxStateChangedFromUncheckedToChecked()
         {
-            var flag = false;
+            var isChanged = false;
 
             // Comparison is against OTChkLV3 as recorded when the dialog loaded, not against the
             // previous click.
@@ -406,7 +406,7 @@ namespace WindOINV3.DialogEventHandlers
                     return true;
                 }
             }
-            return flag;
+            return isChanged;
         }
 
         /// <summary>
@@ -415,7 +415,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <returns>Returns true , if the LV2 checkbox state checked & changes from unchecked.</returns>
         bool OTLevel2CheckBoxStateChangedFromUncheckedToChecked()
         {
-            var flag = false;
+            var isChanged = false;
 
             if (OTChkLV2 == CheckState.Unchecked || OTChkLV2 == CheckState.Indeterminate)
             {
@@ -424,7 +424,7 @@ namespace WindOINV3.DialogEventHandlers
                     return true;
                 }
             }
-            return flag;
+            return isChanged;
         }
 
         /// <summary>
@@ -433,7 +433,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <returns>Returns true , if the Report checkbox state checked & changes from unchecked.</returns>
         bool OTReportCheckBoxStateChangedFromUncheckedToChecked()
         {
-            var flag = false;
+            var isChanged = false;
 
             if (OTReportChkBoxState == CheckState.Unchecked || OTReportChkBoxState == CheckState.Indeterminate)
             {
@@ -442,7 +442,7 @@ namespace WindOINV3.DialogEventHandlers
                     return true;
                 }
             }
-            return flag;
+            return isChanged;
         }
 
         /// <summary>
@@ -451,12 +451,12 @@ namespace WindOINV3.DialogEventHandlers
         /// <returns>Returns true , if the device threshold values is to be updated to the CDC.</returns>
         bool OTValueRadioButtonStateChangedFromUncheckedToChecked()
         {
-            var flag = false;
+            var isChanged = false;
             if (((OTRadioValueState == false) && (IndividualPMSDialog.radioValue.Checked == true)))
             {
                 return true;
             }
-            return flag;
+            return isChanged;
         }
 
         /// <summary>
@@ -465,12 +465,12 @@ namespace WindOINV3.DialogEventHandlers
         /// <returns>Returns true , if the Device checkbox state checked & changes from unchecked.</returns>
         bool OTDeviceRadioButtonStateChangedFromUncheckedToChecked()
         {
-            var flag = false;
+            var isChanged = false;
             if (((OTRadioDEVICEState == false) && (IndividualPMSDialog.radioDevice.Checked == true)))
             {
                 return true;
             }
-            return flag;
+            return isChanged;
         }
 
         /// <summary>
