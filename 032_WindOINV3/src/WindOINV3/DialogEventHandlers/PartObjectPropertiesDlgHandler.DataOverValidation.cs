@@ -321,20 +321,20 @@ namespace WindOINV3.DialogEventHandlers
         /// <returns></returns>
         protected bool ValidateMinMaxDevices()
         {
-            bool flag = true;
+            bool isValid = true;
 
             // Stops at the first invalid device, so only one error is reported at a time. Minimum
             // and maximum devices must match the "WORD_R_RW" filter.
             if (ValidateDeviceForDataOverPage(dataOverPropertiesTabPage.chkMinimum, dataOverPropertiesTabPage.txtMinimum, "WORD_R_RW") == false)
             {
-                flag = false;
+                isValid = false;
             }
             else if (ValidateDeviceForDataOverPage(dataOverPropertiesTabPage.chkMaximum, dataOverPropertiesTabPage.txtMaximum, "WORD_R_RW") == false)
             {
-                flag = false;
+                isValid = false;
             }
 
-            return flag;
+            return isValid;
         }
 
         /// <summary>
@@ -346,15 +346,15 @@ namespace WindOINV3.DialogEventHandlers
         /// <returns></returns>
         protected bool ValidateDeviceForDataOverPage(CheckBoxX checkBox, TextBoxX textBox, string filter)
         {
-            bool flag = true;
+            bool isValid = true;
             // For UNKNOWN entities a disabled checkbox is skipped even if it is checked. Other
             // types validate whenever the box is checked.
             if ((newPartLabelCDC.EntityType == eEntityType.UNKNOWN && checkBox.Checked && checkBox.Enabled) ||
                 (newPartLabelCDC.EntityType != eEntityType.UNKNOWN && checkBox.Checked))
             {
-                flag = ValidateSelectedDeviceNameForInvalidCase(textBox, filter, this.dataOverTbItem);
+                isValid = ValidateSelectedDeviceNameForInvalidCase(textBox, filter, this.dataOverTbItem);
             }
-            return flag;
+            return isValid;
         }
 
         /// <summary>

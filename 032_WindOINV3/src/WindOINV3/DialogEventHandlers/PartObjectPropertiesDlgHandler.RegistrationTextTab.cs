@@ -197,8 +197,8 @@ namespace WindOINV3.DialogEventHandlers
 		protected void LoadFontCmbBx()
 		{
 			ConfigurationDataBase.Default.InitialFontComboBox(this.registrationTextPropertiesTabPage.fontCmbBx, ((ScreenEntityCDC)this.newPartLabelCDC).EntityType);
-			bool flag = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled();
-			if (flag)
+			bool isOutlineFontEnabled = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled();
+			if (isOutlineFontEnabled)
 			{
 				this.ShowHideSizeControl(true);
 				this.registrationTextPropertiesTabPage.styleLbl.Visible = false;

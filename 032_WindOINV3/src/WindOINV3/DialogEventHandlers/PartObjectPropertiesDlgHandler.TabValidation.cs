@@ -22,7 +22,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private bool IsInputConditionApply(eEntityType entityType)
         {
-            bool flag = false;
+            bool isApplicable = false;
             // Clock, date, timer and physical-button parts take no input condition. Every other
             // entity type does.
             if (initialPartLabelCDC.EntityType == eEntityType.WNVPhysicalButton ||
@@ -34,14 +34,14 @@ namespace WindOINV3.DialogEventHandlers
                 initialPartLabelCDC.EntityType == eEntityType.ClockDisplay ||
                 initialPartLabelCDC.EntityType == eEntityType.DateDisplay)
             {
-                flag = false;
+                isApplicable = false;
             }
             else
             {
-                flag = true;
+                isApplicable = true;
             }
 
-            return flag;
+            return isApplicable;
         }
 
         protected virtual void ComfirmConditionTab()
