@@ -33,7 +33,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Starts true and turns false at the first of the 32 external device rows that fails
             // validation; later rows are not checked once one has failed.
-            bool flag = true;
+            bool isNetworkTabValid = true;
             // The network table always has 32 external device rows, so row index and device ID
             // index run together.
             for (int deviceId = 0; deviceId < 32; deviceId++)
@@ -53,13 +53,13 @@ namespace WindOINV3.DialogEventHandlers
                         // highlighted.
                         projectSettingDialog.dgvNetworkList.ClearSelection();
                         projectSettingDialog.dgvNetworkList.Rows[deviceId].Selected = true;
-                        flag = false;
+                        isNetworkTabValid = false;
                         break;
                     }
                 }
 
             }
-            return flag;
+            return isNetworkTabValid;
         }
 
         /// <summary>

@@ -653,7 +653,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private bool isTCEChangeToDefaultorNot()
         {
-            bool flag = false;
+            bool isChanged = false;
 
             // Settings are compared in a fixed order and the first difference stops the search;
             // oldNetworkList must have at least as many entries as the current network list.
@@ -666,44 +666,44 @@ namespace WindOINV3.DialogEventHandlers
                    projectSettingCDC.objHostIFNetworkCDC.NetworkList[i].PortNo != oldNetworkList[i].PortNo ||
                    projectSettingCDC.objHostIFNetworkCDC.NetworkList[i].SlaveNo != oldNetworkList[i].SlaveNo)
                 {
-                    flag = true;
+                    isChanged = true;
                     break;
                 }
             }
 
-            if (!flag)
+            if (!isChanged)
             {
                 for (int i = 0; i < tempCommunicationDriverCDCList.Count; ++i)
                 {
                     if (oldProtocol[i] != tempCommunicationDriverCDCList[i].Protocol)
                     {
-                        flag = true;
+                        isChanged = true;
                         break;
                     }
                 }
 
-                if (!flag)
+                if (!isChanged)
                 {
                     if (oldSpecifySlaveNobyDeviceCheck != projectSettingCDC.objHostIFNetworkCDC.SpecifySlaveNobyDeviceCheck ||
                          oldSpecifySlaveNobyDeviceAddress != projectSettingCDC.objHostIFNetworkCDC.SpecifySlaveNobyDeviceAddress)
                     {
-                        flag = true;
+                        isChanged = true;
                     }
                 }
 
-                if (!flag)
+                if (!isChanged)
                 {
                     List<CDC.ParameterInfo> paramList = projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo;
                     // Ethernet parameters are compared by position, so the current list must be at
                     // least as long as the saved one.
                     for (int i = 0; i < oldParameterInfoList.Count; ++i)
                     {
-                        if (!flag)
+                        if (!isChanged)
                         {
                             if (!string.Equals(oldParameterInfoList[i].ABTagFilePath, paramList[i].ABTagFilePath)
                                 || !CheckControllerSame(i))
                             {
-                                flag = true;
+                                isChanged = true;
                                 break;
                             }
                             else
@@ -712,7 +712,7 @@ namespace WindOINV3.DialogEventHandlers
                                 {
                                     if (oldParameterInfoList[i].EthernetParameterList[j] != paramList[i].EthernetParameterList[j])
                                     {
-                                        flag = true;
+                                        isChanged = true;
                                         break;
                                     }
                                 }
@@ -721,7 +721,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
             }
-            return flag;
+            return isChanged;
         }
         #endregion
 

@@ -431,17 +431,17 @@ namespace WindOINV3.DialogEventHandlers
 			{
 				return;
 			}
-			int num = PROTOCOL_INDEX[InterfaceType];
+			int protocolIndex = PROTOCOL_INDEX[InterfaceType];
 			// Stored address, ports and device settings are reset only when the chosen mode
 			// differs from the stored one. This has to run before the caller stores the new mode,
 			// or the comparison would always be equal and nothing would reset.
-			if (OperationModeType != objLocalEthernetProtocolInterface[num].operationMode)
+			if (OperationModeType != objLocalEthernetProtocolInterface[protocolIndex].operationMode)
 			{
-				objLocalEthernetProtocolInterface[num].iPAddressOperationMode = 0uL;
-				objLocalEthernetProtocolInterface[num].portNoTCP = 0;
-				objLocalEthernetProtocolInterface[num].portNoUDP = 0;
-				objLocalEthernetProtocolInterface[num].changeIPAddressAndPortNoDeviceCheckProtocol = eCheckState.E_UNCHECKED;
-				objLocalEthernetProtocolInterface[num].changeIPAddressAndPortNoDeviceProtocol = string.Empty;
+				objLocalEthernetProtocolInterface[protocolIndex].iPAddressOperationMode = 0uL;
+				objLocalEthernetProtocolInterface[protocolIndex].portNoTCP = 0;
+				objLocalEthernetProtocolInterface[protocolIndex].portNoUDP = 0;
+				objLocalEthernetProtocolInterface[protocolIndex].changeIPAddressAndPortNoDeviceCheckProtocol = eCheckState.E_UNCHECKED;
+				objLocalEthernetProtocolInterface[protocolIndex].changeIPAddressAndPortNoDeviceProtocol = string.Empty;
 				// The stored values were reset above, and the visible controls are cleared here to
 				// match them.
 				SetEthernetProtocol123ControlSettingsToDefault();
@@ -587,17 +587,17 @@ namespace WindOINV3.DialogEventHandlers
 		private eCommunicationInterfaceType GetCurrentSelectedInterface()
 		{
 			// With no selection, row 0 is used.
-			int num = 0;
+			int rowIndex = 0;
 			if (projectSettingDialog.lstInterfaceCofigList.SelectedItems.Count > 0 && projectSettingDialog.lstInterfaceCofigList.SelectedItems[0] != null)
 			{
-				num = Convert.ToInt32(projectSettingDialog.lstInterfaceCofigList.SelectedItems[0].Index);
+				rowIndex = Convert.ToInt32(projectSettingDialog.lstInterfaceCofigList.SelectedItems[0].Index);
 			}
 			// The -1 result means no valid interface row. Every caller checks IsProtocolType
 			// before using it as a key.
 			eCommunicationInterfaceType result = (eCommunicationInterfaceType)(-1);
-			if (num < projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
+			if (rowIndex < projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
 			{
-				result = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[num].CommunicationInterfaceType;
+				result = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[rowIndex].CommunicationInterfaceType;
 			}
 			return result;
 		}

@@ -268,11 +268,11 @@ namespace WindOINV3.DialogEventHandlers
                
                 if (WNVMonitorManager.Instance.MonitorMode == MonitorMode.SingleStationOnline || WNVMonitorManager.Instance.MonitorMode == MonitorMode.MultiStationOnline)
                 {
-                    string str8 = ResourceManager.Default.GetMLString("WNV_CLOSE_PROJECT_WHEN_MONITORING_CAPTION_50");
+                    string caption = ResourceManager.Default.GetMLString("WNV_CLOSE_PROJECT_WHEN_MONITORING_CAPTION_50");
                     // The throwaway top-most owner form keeps the prompt above other windows while
                     // monitoring runs.
                     using (Form ownerForm = new Form() { TopMost = true })
-                    if (MessageBox.Show(ownerForm, errorforCommunication, str8, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == System.Windows.Forms.DialogResult.Yes)
+                    if (MessageBox.Show(ownerForm, errorforCommunication, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == System.Windows.Forms.DialogResult.Yes)
                     {
                         WNVMonitorManager.Instance.EndMonitor();
                     }
