@@ -183,7 +183,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // The font-type enable logic runs only when the current operator-panel type has
                 // outline fonts disabled.
-                if (!CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled()) // WPF-38342
+                if (!CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
                 {
                     this.EnableDisableOnYFontTypeChange((byte)this.lineChartPropertyYAxisTabPage.yFontCmbBx.SelectedIndex);
                 }

@@ -283,7 +283,6 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                //CR-23-0371 changes                
                 lineChartPropertyYAxisTabPage.txtMaximum.TextChanged -= TxtValueDataOverMax_TextChanged;
 
                 // The TextChanged handler is detached just before this, so text written back by
@@ -340,7 +339,6 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                //CR-23-0371 changes
                 lineChartPropertyYAxisTabPage.txtMinimum.TextChanged -= TxtValueDataOverMax_TextChanged;
                 
                 // Same pattern as the maximum box. Here the sender is passed through, so the
@@ -429,7 +427,6 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                //CR-23-0371 changes
                 lineChartPropertyYAxisTabPage.txtMinValue.TextChanged -= TxtValueMinMax_TextChanged;
 
                 // The text box is passed explicitly rather than the sender. The helper therefore
@@ -452,7 +449,6 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                //CR-23-0371 changes
                 lineChartPropertyYAxisTabPage.txtMaxValue.TextChanged -= TxtValueMinMax_TextChanged;
 
                 // Mirrors the minimum case. txtMaxValue is formatted only while rbMaxValue is
