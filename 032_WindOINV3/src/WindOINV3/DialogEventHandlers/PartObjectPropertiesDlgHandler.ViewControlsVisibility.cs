@@ -32,7 +32,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (this.newPartLabelCDC.EntityType)
             {
-                //VTS 1378 - Bar meter properties
+                // Bar meter properties
                 case eEntityType.HRZ_LEFT_BAR_METER:   //501
                 case eEntityType.VERTICAL_TOP_BAR_METER: //502
                 case eEntityType.VERTICAL_BOTTOM_BAR_METER: //503

@@ -123,7 +123,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // With a picture selected the OFF colours and pattern do not apply, so
                     // unchecking leaves them disabled instead of re-enabling them.
-                    if (!viewPropertiesTabPage.rdoPicture.Checked) //CR-983 - Bug 719 : On selecting Not Display Image then Wiring Switch and SpecialInput image  is not getting displayed.Moreover Background color also not getting enabled.
+                    if (!viewPropertiesTabPage.rdoPicture.Checked) //On selecting Not Display Image then Wiring Switch and SpecialInput image  is not getting displayed.Moreover Background color also not getting enabled.
                     {
                         viewPropertiesTabPage.lblBackColorOff.Enabled = true;
                         viewPropertiesTabPage.lblForeColorOff.Enabled = true;
@@ -327,7 +327,7 @@ namespace WindOINV3.DialogEventHandlers
                 viewPropertiesTabPage.onGroupPanel.Enabled = true;
                 // Pictures do not use the ON/OFF colour controls, so they are disabled before the
                 // picture is loaded.
-                EnableDisableOffOnControls(false);//CR-983 - Bug 719 : On selecting picture then the folder/PB22 icon background color is green and picture is not getting set after selecting OFF and ON picture from browse window.
+                EnableDisableOffOnControls(false);//On selecting picture then the folder/PB22 icon background color is green and picture is not getting set after selecting OFF and ON picture from browse window.
                 // For special input parts the checkbox is moved out of the OFF group panel onto
                 // the tab page itself. Its location is offset by the panel's position plus 3 and
                 // 20 so it stays in place on screen, and the parent check stops the offset being
@@ -349,7 +349,7 @@ namespace WindOINV3.DialogEventHandlers
                     // selected.
                     viewPropertiesTabPage.pBoxIcon.Visible = !viewPropertiesTabPage.rdoOff.Checked;
                 }
-                else //CR-983 - Bug 719 : On selecting picture then the folder/PB22 icon background color is green and picture is not getting set after selecting OFF and ON picture from browse window.
+                else //On selecting picture then the folder/PB22 icon background color is green and picture is not getting set after selecting OFF and ON picture from browse window.
                 {
                     viewPropertiesTabPage.pBoxIcon.Visible = true;
                 }
