@@ -59,7 +59,7 @@ namespace WindOINV3.DialogEventHandlers
             this.printerTabTabPage = new PrinterTab();
             this.CreateTabPage(ref this.printerTbItem, ref this.printerTbCtrlPanel, this.printerTabTabPage);
             this.printerTbItem.Tag = "TXT=WNV_PRINTER_PRINTERTITLE_50";
-            // Fixed Wo bug #40272 (2169102) Update title of tab "Expansion Module" on Project Settings dialog
+            // Update title of tab "Expansion Module" on Project Settings dialog
             //Added For Analog Module
             this.projectSettingDialog.tabExpansionModule.Tag = "TXT=WNV_PROJECT_SETTINGS_EXPANSION_MODULE_50";
 
@@ -177,22 +177,22 @@ namespace WindOINV3.DialogEventHandlers
             // lxDownloadableprojectsize is formatted near the end of Init.
             this.CreateTabPage(ref this.fontSettingsTabItem, ref this.fontSettingsPanel, this.fontSettingsTabPage);
 
-           // issue #121661 Tag Change start
+           // Tag Change start
             string fontSettingsTag = MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsFontDictionaryEnabled() ? "TXT=WNV_FONT_DICTIONARY_SETTINGS_50" : "TXT=WNV_FONT_SETTINGS_50";
             this.fontSettingsTabItem.Tag = fontSettingsTag;
-           // issue #121661 Tag Change end
+           // Tag Change end
 
             this.projectSettingDialog.tabScreenProperties.Tabs.Add(this.fontSettingsTabItem);
             this.InitFontSettingsTab();
 
-           // REQ-2112059_WebServerCharConv Start
+           // WebServerCharConv Start
             if (MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
             {
                 // The tab is still created and initialized but hidden, so code that reads
                 // fontSettingsTabPage keeps working for panels with outline fonts.
                 this.fontSettingsTabItem.Visible = false;
             } 
-           // REQ-2112059_WebServerCharConv End
+           // WebServerCharConv End
 
             //Initialize Print Setting
             this.projectSettingDialog.tabScreenProperties.Tabs.Add(this.printerTbItem);
@@ -220,7 +220,7 @@ namespace WindOINV3.DialogEventHandlers
 
             this.InitFtpServerInformation();
 
-           // REQ-2112059_WebServerCharConv Start
+           // WebServerCharConv Start
            // Initialize Expansion Module Setting
            if (MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsExpansionModuleVisible())
             {
@@ -235,7 +235,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 this.projectSettingDialog.tabExpansionModule.Visible = false;
             }
-           // REQ-2112059_WebServerCharConv End
+           // WebServerCharConv End
             sntpTab = new SNTPTab();
             CreateTabPage(ref this.sntpTabItem, ref this.sntpTabCtrlPanel, sntpTab);
             this.sntpTabItem.Text = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PROJECT_SETTINGS_SNTP_TIME_TAB_50");
@@ -278,7 +278,7 @@ namespace WindOINV3.DialogEventHandlers
             //handling error: Replacement of an Indexed Property has been attempted exception
             this.fontSettingsTabPage.lxDownloadableprojectsize.Text = string.Format(this.initStringOfDownloadable, this.dwDownloadableProjectsize.ToString("N0", System.Globalization.CultureInfo.InvariantCulture));
                           
-            // jump to "monitoring error check" by "Status Device" NW setting, WO: #33281
+            // jump to "monitoring error check" by "Status Device" NW setting
             if (this.isDlgCalledFromStatusBar)
             {
                 // When opened from the status bar, the dialog jumps to the driver tab and
@@ -296,7 +296,7 @@ namespace WindOINV3.DialogEventHandlers
             WNVScreenEntityManager.Default.BackForNetWorkList.Clear();
             this.projectSettingCDC.objHostIFNetworkCDC.NetworkList.ForEach(r => WNVScreenEntityManager.Default.BackForNetWorkList.Add((NetworkSettingForDeviceCDC)r.Clone()));
 
-            //to clear map for trigger condition for registor when pressing esc key from host driver network settings, to resolve WO#15411688 (#120510)
+            //to clear map for trigger condition for registor when pressing esc key from host driver network settings
             this.projectSettingDialog.FormClosing += new System.Windows.Forms.FormClosingEventHandler(projectSettingDialog_FormClosing);
 
             // Disable Loading of Data in controls
@@ -440,7 +440,7 @@ namespace WindOINV3.DialogEventHandlers
             //Added For Requirement 128
             this.projectSettingDialog.chkExpandDisplayAreaForPartOnTop.Checked = this.projectSettingCDC.ExpandDisplayAreaForPartsOnTop == eCheckState.E_CHECKED;
             // Add END
-            // #100172 (3750144) HG2G not display "DEVICE CONTROL" and "CLOCK INITIALIZE" battery warning
+            // HG2G not display "DEVICE CONTROL" and "CLOCK INITIALIZE" battery warning
             this.projectSettingDialog.chkCompatibleWithHG1B.Checked = this.projectSettingCDC.CompatibleWithHG1B == eCheckState.E_CHECKED;
             //Added For Requirement 136
             this.projectSettingDialog.chkDivideFloatingData.Checked = this.projectSettingCDC.DivideFloatingData == eCheckState.E_CHECKED;

@@ -371,7 +371,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                 }
-                //Fix #66.12 Default GateWay has issues   with IP:
+                //Fix Default GateWay has issues   with IP:
 
                 if ((MultiOITypeCurrentOITypeHelper.Instance.CurrentOIType.IsSupportWifiUSB() &&
                         (this.objLocalEthernetInterface.IsUseLineGateWay == CDC.eCheckState.E_UNCHECKED)) ||

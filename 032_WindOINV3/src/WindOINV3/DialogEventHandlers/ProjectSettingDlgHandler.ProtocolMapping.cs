@@ -528,7 +528,7 @@ namespace WindOINV3.DialogEventHandlers
                 // The form combo index 1 and the reverse flag are the printer settings written
                 // back when USB1 changes while the printer tab is hidden. printerTabTabPage may
                 // not exist yet, hence the null check.
-                printerTabTabPage.cmbFormCombo.SelectedIndex = 1; // Bug 3819
+                printerTabTabPage.cmbFormCombo.SelectedIndex = 1;
                 printerTabTabPage.chkReverse.Checked = false;
             }
 

@@ -205,7 +205,7 @@ namespace WindOINV3.DialogEventHandlers
             projectSettingDialog.txtInput.Leave += new System.EventHandler(this.EditControl_Leave);
             projectSettingDialog.txtInput.TextChanged += new System.EventHandler(this.txtInput_TextChanged);
             projectSettingDialog.ipReceivingTimeOut.Leave += new System.EventHandler(this.EditControl_Leave);
-            projectSettingDialog.ipInchingInterval.Leave += new System.EventHandler(this.EditControl_Leave);   // #544388
+            projectSettingDialog.ipInchingInterval.Leave += new System.EventHandler(this.EditControl_Leave);
             
             // PLC Card
             MemoryCardTabTabPage.chkUseEraseFunction.CheckedChanged += new System.EventHandler(this.chkUseEraseFunction_CheckedChanged);
