@@ -650,24 +650,24 @@ namespace WindOINV3.DialogEventHandlers
             return Convert.ToString(preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].OCThresholdValueLvl1);
         }
         /// <summary>
-        /// Device fields are always blanked, even when flag is true and the controls are being
+        /// Device fields are always blanked, even when enable is true and the controls are being
         /// re-enabled.
         /// </summary>
-        private void EnableDisableControlForBlankThresholdOC(bool flag)
+        private void EnableDisableControlForBlankThresholdOC(bool enable)
         {
             BlankOCThresholdDeviceControls();
-            IndividualPMSDialog.cmbOCDataType.Enabled = flag;
-            IndividualPMSDialog.ckhOCLevel2.Enabled = flag;
-            IndividualPMSDialog.ckhOCLevel3.Enabled = flag;
-            IndividualPMSDialog.txtOCThersholdLV1.Enabled = flag;
-            IndividualPMSDialog.txtOCThersholdLV2.Enabled = flag;
-            IndividualPMSDialog.txtOCThersholdLV3.Enabled = flag;
+            IndividualPMSDialog.cmbOCDataType.Enabled = enable;
+            IndividualPMSDialog.ckhOCLevel2.Enabled = enable;
+            IndividualPMSDialog.ckhOCLevel3.Enabled = enable;
+            IndividualPMSDialog.txtOCThersholdLV1.Enabled = enable;
+            IndividualPMSDialog.txtOCThersholdLV2.Enabled = enable;
+            IndividualPMSDialog.txtOCThersholdLV3.Enabled = enable;
 
-            // The browse buttons are hidden rather than disabled, so they take no space when flag
+            // The browse buttons are hidden rather than disabled, so they take no space when enable
             // is false.
-            IndividualPMSDialog.btnOCThersholdLV1.Visible = flag;
-            IndividualPMSDialog.btnOCThersholdLV2.Visible = flag;
-            IndividualPMSDialog.btnOCThersholdLV3.Visible = flag;
+            IndividualPMSDialog.btnOCThersholdLV1.Visible = enable;
+            IndividualPMSDialog.btnOCThersholdLV2.Visible = enable;
+            IndividualPMSDialog.btnOCThersholdLV3.Visible = enable;
         }
         /// <summary>
         /// Returns ERROR when the selected rows use different threshold types. Callers must handle

@@ -27,9 +27,9 @@ namespace WindOINV3.DialogEventHandlers
                 // single selected row skips both loops.
                 for (int j = i + 1; j < listSelectedRowindexes.Count; j++)
                 {
-                    Boolean flag = preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].stringOTReportDeviceLvl2.Equals(
+                    Boolean isSame = preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].stringOTReportDeviceLvl2.Equals(
                         preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[j]].stringOTReportDeviceLvl2);
-                    if (!flag)
+                    if (!isSame)
                     {
                         return String.Empty;
                     }
@@ -96,9 +96,9 @@ namespace WindOINV3.DialogEventHandlers
             {
                 for (int j = i + 1; j < listSelectedRowindexes.Count; j++)
                 {
-                    Boolean flag = preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].stringOTReportDeviceLvl1.Equals(
+                    Boolean isSame = preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].stringOTReportDeviceLvl1.Equals(
                         preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[j]].stringOTReportDeviceLvl1);
-                    if (!flag)
+                    if (!isSame)
                     {
                         return String.Empty;
                     }
@@ -128,22 +128,22 @@ namespace WindOINV3.DialogEventHandlers
             return System.Convert.ToString(preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].OTThresholdValueLvl1, CultureInfo.CurrentCulture);
         }
 
-        private void EnableDisableControlForBlankThresholdOT(bool flag)
+        private void EnableDisableControlForBlankThresholdOT(bool enable)
         {
-            // The threshold text boxes are always cleared first, whatever the flag is, so stale
+            // The threshold text boxes are always cleared first, whatever enable is, so stale
             // device text does not stay in a control that is about to be disabled.
             BlankOTThresholdDeviceControls();
-            IndividualPMSDialog.cmbDataType.Enabled = flag;
-            IndividualPMSDialog.ckhLevel2.Enabled = flag;
-            IndividualPMSDialog.chkLevel3.Enabled = flag;
-            IndividualPMSDialog.txtOTThersholdLV1.Enabled = flag;
-            IndividualPMSDialog.txtOTThersholdLV2.Enabled = flag;
-            IndividualPMSDialog.txtOTThersholdLV3.Enabled = flag;
+            IndividualPMSDialog.cmbDataType.Enabled = enable;
+            IndividualPMSDialog.ckhLevel2.Enabled = enable;
+            IndividualPMSDialog.chkLevel3.Enabled = enable;
+            IndividualPMSDialog.txtOTThersholdLV1.Enabled = enable;
+            IndividualPMSDialog.txtOTThersholdLV2.Enabled = enable;
+            IndividualPMSDialog.txtOTThersholdLV3.Enabled = enable;
             // The browse buttons are hidden instead of disabled while the threshold text boxes are
             // off.
-            IndividualPMSDialog.btnOTThersholdLV1.Visible = flag;
-            IndividualPMSDialog.btnOTThersholdLV2.Visible = flag;
-            IndividualPMSDialog.btnOTThersholdLV3.Visible = flag;
+            IndividualPMSDialog.btnOTThersholdLV1.Visible = enable;
+            IndividualPMSDialog.btnOTThersholdLV2.Visible = enable;
+            IndividualPMSDialog.btnOTThersholdLV3.Visible = enable;
         }
 
         private eThreshold GetOTThresholdType(List<int> listSelectedRowindexes)
