@@ -338,21 +338,21 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="partLabelCDCLocalCopy"></param>
         protected void OnBrawseButtonClkPotentiometerAndSelSwitch(PartLabelCDC partLabelCDCLocalCopy)
         {
-            ViewBrowserCDC obj = new ViewBrowserCDC(partLabelCDCLocalCopy);
-            RepresentationManager.Default.UpdatePartImageNameInCDC(obj, eModel.NONE);
-            ViewBrowserDlgHandler viewBrowserimpForm = new ViewBrowserDlgHandler(obj, "", eModel.X2020);
+            ViewBrowserCDC viewBrowserCDC = new ViewBrowserCDC(partLabelCDCLocalCopy);
+            RepresentationManager.Default.UpdatePartImageNameInCDC(viewBrowserCDC, eModel.NONE);
+            ViewBrowserDlgHandler viewBrowserimpForm = new ViewBrowserDlgHandler(viewBrowserCDC, "", eModel.X2020);
             if (viewBrowserimpForm.Result == DialogResult.OK)
             {
                 // Position and representation are updated only when the chosen image differs from
                 // the current one, so an unchanged choice keeps the part's geometry.
-                if (partLabelCDCLocalCopy.OFFImageID != obj.OFFImageID || partLabelCDCLocalCopy.ONImageID != obj.ONImageID)
+                if (partLabelCDCLocalCopy.OFFImageID != viewBrowserCDC.OFFImageID || partLabelCDCLocalCopy.ONImageID != viewBrowserCDC.ONImageID)
                 {
                     // The ON image is forced to the same ID as the OFF image, so both states share
                     // the chosen picture.
-                    partLabelCDCLocalCopy.ONImageID = partLabelCDCLocalCopy.OFFImageID = obj.OFFImageID;
+                    partLabelCDCLocalCopy.ONImageID = partLabelCDCLocalCopy.OFFImageID = viewBrowserCDC.OFFImageID;
 
-                    partLabelCDCLocalCopy.ptStart = obj.ptStart;
-                    partLabelCDCLocalCopy.ptEnd = obj.ptEnd;
+                    partLabelCDCLocalCopy.ptStart = viewBrowserCDC.ptStart;
+                    partLabelCDCLocalCopy.ptEnd = viewBrowserCDC.ptEnd;
 
                     RepresentationManager.Default.SetupRepresentationForCommonViewPropertyPage(partLabelCDCLocalCopy, eModel.NONE);
                 }
@@ -374,7 +374,7 @@ namespace WindOINV3.DialogEventHandlers
                 imgList.ImageSize = new Size(imgWidth, imgheight);
 
                 data.m_ImageListOfOnState = imgList;
-                obj.AppearenceStyleToImageData[obj.CurrentAppearanceStyleVB] = data;
+                viewBrowserCDC.AppearenceStyleToImageData[viewBrowserCDC.CurrentAppearanceStyleVB] = data;
                 // The size boxes are reset to the new representation's default and the ranges are
                 // recalculated, so old limits do not apply to the new image.
                 ResetSizeForPotentiometerAndSelSwitch(partLabelCDCLocalCopy);
