@@ -454,8 +454,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private string getDeviceString(string devName)
         {
-            string s = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(devName, true);
-            return s;
+            return WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(devName, true);
         }
         #endregion Operations/Messages
     }
