@@ -268,10 +268,10 @@ namespace WindOINV3.DialogEventHandlers
                     // reads the same under any UI culture. If parsing fails, the minimum becomes 0
                     // and the maximum becomes 100, the same values used when the limit is
                     // unchecked.
-                    double val = 0;
-                    if (double.TryParse(yData.DataOverMin, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out val))
+                    double parsedMin = 0;
+                    if (double.TryParse(yData.DataOverMin, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out parsedMin))
                     {
-                        lineChartPropertyYAxisTabPage.ipMinimum.Value = (decimal)val;
+                        lineChartPropertyYAxisTabPage.ipMinimum.Value = (decimal)parsedMin;
                     }
                     else
                     {
@@ -300,10 +300,10 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 else
                 {
-                    double val = 0;
-                    if (double.TryParse(yData.DataOverMax, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out val))
+                    double parsedMax = 0;
+                    if (double.TryParse(yData.DataOverMax, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out parsedMax))
                     {
-                        lineChartPropertyYAxisTabPage.ipMaximum.Value = (decimal)val;
+                        lineChartPropertyYAxisTabPage.ipMaximum.Value = (decimal)parsedMax;
                     }
                     else
                     {
