@@ -255,9 +255,9 @@ namespace WindOINV3.DialogEventHandlers
                         // The library protocol replaces the whole slot but keeps the slot's user
                         // communication label. A library entry therefore cannot rename USER_COMM1
                         // to USER_COMM3.
-                        string temp = gCompletedUserCommCDC.UserCommunication;
+                        string userCommunicationLabel = gCompletedUserCommCDC.UserCommunication;
                         gCompletedUserCommCDC = userCommCDC;
-                        gCompletedUserCommCDC.UserCommunication = temp;
+                        gCompletedUserCommCDC.UserCommunication = userCommunicationLabel;
                         // Inching is kept only for slot 0, and only on models that support
                         // inching. In every other case the inching commands are dropped, the
                         // interval goes back to 10 and the inching-use text is emptied.
