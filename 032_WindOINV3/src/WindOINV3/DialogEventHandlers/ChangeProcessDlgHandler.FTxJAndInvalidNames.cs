@@ -39,56 +39,56 @@ namespace WindOINV3.DialogEventHandlers
       string programFiles = TCEManager.Instance.DocMgr.Documents.Values.ElementAt<Document>(1).PrgFileName;
       string lscProgram = string.Empty;
       string lscTag = string.Empty;
-      Regex regex1 = new Regex("^([0-9]|([12][0-9])|(3[01]))$", RegexOptions.Compiled);
-      eExternalDeviceCommunication externalDeviceCommunication1 = projectSettingCDC.objHostIFNetworkCDC.NetworkList[0].ExternalDeviceCommunication;
-      if (externalDeviceCommunication1 != eExternalDeviceCommunication.ETHERNET && externalDeviceCommunication1 != eExternalDeviceCommunication.EtherCAT)
+      Regex deviceIdRegex = new Regex("^([0-9]|([12][0-9])|(3[01]))$", RegexOptions.Compiled);
+      eExternalDeviceCommunication deviceZeroCommunication = projectSettingCDC.objHostIFNetworkCDC.NetworkList[0].ExternalDeviceCommunication;
+      if (deviceZeroCommunication != eExternalDeviceCommunication.ETHERNET && deviceZeroCommunication != eExternalDeviceCommunication.EtherCAT)
       {
         // This only runs when device 0 is neither Ethernet nor EtherCAT. FindIndex returns -1 when
         // no Ethernet slot exists; 0 is excluded too, so only a later slot qualifies.
         NV3HelperFunctions.ChangedExtDeviceID = projectSettingCDC.objHostIFNetworkCDC.NetworkList.FindIndex((Predicate<NetworkSettingForDeviceCDC>) (netWork => netWork.ExternalDeviceCommunication == eExternalDeviceCommunication.ETHERNET));
         if (NV3HelperFunctions.ChangedExtDeviceID > 0)
         {
-          string str2 = projectSettingCDC.objHostIFNetworkCDC.NetworkList[0].ExternalDeviceName;
+          string deviceZeroName = projectSettingCDC.objHostIFNetworkCDC.NetworkList[0].ExternalDeviceName;
           // Device 0's network settings are cloned into the first Ethernet slot. The clone keeps
           // device 0's name, which is then corrected below.
           projectSettingCDC.objHostIFNetworkCDC.NetworkList[NV3HelperFunctions.ChangedExtDeviceID] = projectSettingCDC.objHostIFNetworkCDC.NetworkList[0].Clone() as NetworkSettingForDeviceCDC;
           projectSettingCDC.objHostIFNetworkCDC.NetworkList[NV3HelperFunctions.ChangedExtDeviceID].ExternalDeviceID = NV3HelperFunctions.ChangedExtDeviceID;
           // A name that is only a number from 0 to 31 (a default ID-style name) is renamed to the
           // new ID. Any other custom name is kept.
-          projectSettingCDC.objHostIFNetworkCDC.NetworkList[NV3HelperFunctions.ChangedExtDeviceID].ExternalDeviceName = regex1.IsMatch(str2) ? NV3HelperFunctions.ChangedExtDeviceID.ToString() : str2;
+          projectSettingCDC.objHostIFNetworkCDC.NetworkList[NV3HelperFunctions.ChangedExtDeviceID].ExternalDeviceName = deviceIdRegex.IsMatch(deviceZeroName) ? NV3HelperFunctions.ChangedExtDeviceID.ToString() : deviceZeroName;
           projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo[NV3HelperFunctions.ChangedExtDeviceID] = projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo[0].Clone() as ParameterInfo;
-          Document document1 = TCEManager.Instance.DocMgr.Documents.Values.ElementAt<Document>(1);
+          Document deviceZeroDocument = TCEManager.Instance.DocMgr.Documents.Values.ElementAt<Document>(1);
           // Documents are looked up by position, with position 1 holding device 0, so device N
           // sits at index N + 1. The dictionary's enumeration order is relied on to match that
           // layout.
-          Document document2 = TCEManager.Instance.DocMgr.Documents.Values.ElementAt<Document>(NV3HelperFunctions.ChangedExtDeviceID + 1);
-          lscProgram = document2.PrgFileName;
-          lscTag = document2.TagFileName;
-          string str3 = TCEManager.Instance.DocMgr.Documents.ElementAt<KeyValuePair<string, Document>>(NV3HelperFunctions.ChangedExtDeviceID + 1).Key;
+          Document targetDocument = TCEManager.Instance.DocMgr.Documents.Values.ElementAt<Document>(NV3HelperFunctions.ChangedExtDeviceID + 1);
+          lscProgram = targetDocument.PrgFileName;
+          lscTag = targetDocument.TagFileName;
+          string targetDocumentKey = TCEManager.Instance.DocMgr.Documents.ElementAt<KeyValuePair<string, Document>>(NV3HelperFunctions.ChangedExtDeviceID + 1).Key;
           // The two documents swap dictionary entries: the new slot's key now points to device 0's
           // document, and key 1 to the document that was there.
-          TCEManager.Instance.DocMgr.Documents[str3] = document1;
-          string str4 = TCEManager.Instance.DocMgr.Documents.ElementAt<KeyValuePair<string, Document>>(1).Key;
-          TCEManager.Instance.DocMgr.Documents[str4] = document2;
-          if (document1.PrgFile.IsABNativeTag() || document1.PrgFile.IsABMicro800ControllerTag())
+          TCEManager.Instance.DocMgr.Documents[targetDocumentKey] = deviceZeroDocument;
+          string deviceZeroDocumentKey = TCEManager.Instance.DocMgr.Documents.ElementAt<KeyValuePair<string, Document>>(1).Key;
+          TCEManager.Instance.DocMgr.Documents[deviceZeroDocumentKey] = targetDocument;
+          if (deviceZeroDocument.PrgFile.IsABNativeTag() || deviceZeroDocument.PrgFile.IsABMicro800ControllerTag())
           {
-            if ((object) document1.ABTagInformation != null)
+            if ((object) deviceZeroDocument.ABTagInformation != null)
             {
-              FileInfo file1 = ((IEnumerable<FileInfo>) directoryInfo.GetFiles()).ToList<FileInfo>().Find((Predicate<FileInfo>) (u => Path.GetFileName(u.FullName) == document1.TagFileName));
-              FileInfo file2 = ((IEnumerable<FileInfo>) directoryInfo.GetFiles()).ToList<FileInfo>().Find((Predicate<FileInfo>) (u => Path.GetFileName(u.FullName) == document2.TagFileName));
-              if (file1 != null && file2 != null)
+              FileInfo deviceZeroTagFile = ((IEnumerable<FileInfo>) directoryInfo.GetFiles()).ToList<FileInfo>().Find((Predicate<FileInfo>) (u => Path.GetFileName(u.FullName) == deviceZeroDocument.TagFileName));
+              FileInfo targetTagFile = ((IEnumerable<FileInfo>) directoryInfo.GetFiles()).ToList<FileInfo>().Find((Predicate<FileInfo>) (u => Path.GetFileName(u.FullName) == targetDocument.TagFileName));
+              if (deviceZeroTagFile != null && targetTagFile != null)
               {
-                // The temporary name is needed because the two tag files swap places: document2's
-                // file is moved aside first so document1's file can take its name without a
+                // The temporary name is needed because the two tag files swap places: targetDocument's
+                // file is moved aside first so deviceZeroDocument's file can take its name without a
                 // collision.
-                string path2 = Path.DirectorySeparatorChar.ToString() + "temp.tag";
-                string path = WNVManager.Default.TemporaryFolderPath + path2;
+                string tempFileName = Path.DirectorySeparatorChar.ToString() + "temp.tag";
+                string path = WNVManager.Default.TemporaryFolderPath + tempFileName;
                 // File.Move throws if the target exists, so a leftover temp.tag from an earlier
                 // run would stop this swap.
-                File.Move(file2.FullName, path);
-                File.Move(file1.FullName, file2.FullName);
-                // The moved-aside file is deleted here, so after the swap only document1's tag
-                // data remains, under document2's file name.
+                File.Move(targetTagFile.FullName, path);
+                File.Move(deviceZeroTagFile.FullName, targetTagFile.FullName);
+                // The moved-aside file is deleted here, so after the swap only deviceZeroDocument's tag
+                // data remains, under targetDocument's file name.
                 if (File.Exists(path))
                   File.Delete(path);
               }
@@ -99,7 +99,7 @@ namespace WindOINV3.DialogEventHandlers
         }
         else
         {
-          Error error = new Error(string.Format(this.MessOfDeletedExternalID, (object) ((int) externalDeviceCommunication1).ToString(), (object) 0), Severity.Warning, ErrorCategory.WindOIConfigBackupRestore, (object) ProjectDialog.PROJECT_SETTINGS, (string) null);
+          Error error = new Error(string.Format(this.MessOfDeletedExternalID, (object) ((int) deviceZeroCommunication).ToString(), (object) 0), Severity.Warning, ErrorCategory.WindOIConfigBackupRestore, (object) ProjectDialog.PROJECT_SETTINGS, (string) null);
           ChangeProcessDlgHandler.CharMessageLst.Add((IError) error);
         }
       }
@@ -112,35 +112,35 @@ namespace WindOINV3.DialogEventHandlers
           // unchanged when device 0 was not moved.
           if (!string.IsNullOrEmpty(lscProgram) && !string.IsNullOrEmpty(lscTag))
           {
-            nv3Symbol.ExtDeviceType = regex1.IsMatch(nv3Symbol.ExtDeviceType) ? NV3HelperFunctions.ChangedExtDeviceID.ToString() : nv3Symbol.ExtDeviceType;
+            nv3Symbol.ExtDeviceType = deviceIdRegex.IsMatch(nv3Symbol.ExtDeviceType) ? NV3HelperFunctions.ChangedExtDeviceID.ToString() : nv3Symbol.ExtDeviceType;
             // The program file name keeps its part before the first ':' and gets the new device
             // type appended, e.g. "X:0" becomes "X:3".
-            string str2 = lscProgram.Split(":".ToCharArray())[0] + ":" + nv3Symbol.ExtDeviceType;
-            nv3Symbol.SymbolType = str2;
+            string newSymbolType = lscProgram.Split(":".ToCharArray())[0] + ":" + nv3Symbol.ExtDeviceType;
+            nv3Symbol.SymbolType = newSymbolType;
             // A null file name stays null, so unbound symbols do not gain a binding.
-            symbol.ProgramFileName = symbol.ProgramFileName != null ? str2 : null;
+            symbol.ProgramFileName = symbol.ProgramFileName != null ? newSymbolType : null;
             symbol.TagFileName = symbol.TagFileName != null ? lscTag : null;
-            nv3Symbol.DeviceCDC.ProgramFileName = nv3Symbol.DeviceCDC.ProgramFileName != null ? str2 : null;
+            nv3Symbol.DeviceCDC.ProgramFileName = nv3Symbol.DeviceCDC.ProgramFileName != null ? newSymbolType : null;
             nv3Symbol.DeviceCDC.TagFileName = nv3Symbol.DeviceCDC.TagFileName != null ? lscTag : null;
             nv3Symbol.DeviceCDC.PortNo = (byte) NV3HelperFunctions.ChangedExtDeviceID;
             // The first ':'-separated segment of the allocation number is replaced by the new
             // device ID; e.g. with ChangedExtDeviceID 3, "0:D100" becomes "3:D100". A number
             // without ':' is replaced whole by the ID.
             string allocationNumber = symbol.GetAllocationNumber();
-            string str3 = allocationNumber.Split(":".ToCharArray())[0];
-            allocationNumber = NV3HelperFunctions.ChangedExtDeviceID.ToString() + allocationNumber.Substring(str3.Length);
+            string oldDeviceId = allocationNumber.Split(":".ToCharArray())[0];
+            allocationNumber = NV3HelperFunctions.ChangedExtDeviceID.ToString() + allocationNumber.Substring(oldDeviceId.Length);
             symbol.SetAllocationNumber(allocationNumber);
           }
         }
-        else if (nv3Symbol.SymbolType != null && nv3Symbol.SymbolType.Contains(XMLResourceManager.Default.GetMLString("WNV_HOST_50")) && regex1.IsMatch(nv3Symbol.ExtDeviceType))
+        else if (nv3Symbol.SymbolType != null && nv3Symbol.SymbolType.Contains(XMLResourceManager.Default.GetMLString("WNV_HOST_50")) && deviceIdRegex.IsMatch(nv3Symbol.ExtDeviceType))
         {
           // Symbols of the other matching host type take their device type from the first ':'
           // segment of their own allocation number, so it stays consistent with the address.
           nv3Symbol.ExtDeviceType = symbol.GetAllocationNumber().Split(":".ToCharArray())[0];
-          string str2 = nv3Symbol.SymbolType.Split(":".ToCharArray())[0] + ":" + nv3Symbol.ExtDeviceType;
-          nv3Symbol.SymbolType = str2;
-          symbol.ProgramFileName = symbol.ProgramFileName != null ? str2 : null;
-          nv3Symbol.DeviceCDC.ProgramFileName = nv3Symbol.DeviceCDC.ProgramFileName != null ? str2 : null;
+          string newSymbolType = nv3Symbol.SymbolType.Split(":".ToCharArray())[0] + ":" + nv3Symbol.ExtDeviceType;
+          nv3Symbol.SymbolType = newSymbolType;
+          symbol.ProgramFileName = symbol.ProgramFileName != null ? newSymbolType : null;
+          nv3Symbol.DeviceCDC.ProgramFileName = nv3Symbol.DeviceCDC.ProgramFileName != null ? newSymbolType : null;
         }
       }
       for (int index = 0; index < WNVHelperFunction.ValidateDeviceAddressDispMap.Count; ++index)
@@ -148,11 +148,11 @@ namespace WindOINV3.DialogEventHandlers
         Tuple<string, string> key = WNVHelperFunction.ValidateDeviceAddressDispMap.Keys.ElementAt<Tuple<string, string>>(index);
         // Map values whose prefix is a device ID from 0 to 31 get the prefix from the key's first
         // ':' segment. Keys without ':' are skipped.
-        if (key.Item1.Contains(":") && regex1.IsMatch(WNVHelperFunction.ValidateDeviceAddressDispMap[key].Split(":".ToCharArray())[0]))
+        if (key.Item1.Contains(":") && deviceIdRegex.IsMatch(WNVHelperFunction.ValidateDeviceAddressDispMap[key].Split(":".ToCharArray())[0]))
         {
-          string str2 = key.Item1.Split(":".ToCharArray())[0];
-          string str3 = WNVHelperFunction.ValidateDeviceAddressDispMap[key].Split(":".ToCharArray())[0];
-          WNVHelperFunction.ValidateDeviceAddressDispMap[key] = str2 + WNVHelperFunction.ValidateDeviceAddressDispMap[key].Substring(str3.Length);
+          string keyDeviceId = key.Item1.Split(":".ToCharArray())[0];
+          string oldDeviceId = WNVHelperFunction.ValidateDeviceAddressDispMap[key].Split(":".ToCharArray())[0];
+          WNVHelperFunction.ValidateDeviceAddressDispMap[key] = keyDeviceId + WNVHelperFunction.ValidateDeviceAddressDispMap[key].Substring(oldDeviceId.Length);
         }
       }
     }
@@ -170,8 +170,8 @@ namespace WindOINV3.DialogEventHandlers
 
     private void AddTagCommentForControlDevice()
     {
-      string str1 = WindLDR.ConfigurationManagement.ConfigurationManager.ApplicationPath;
-      string controlDeviceFile = str1 + (object) Path.DirectorySeparatorChar + ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "TCE_FILE_PATH", "ControlDeviceFile", string.Empty);
+      string applicationPath = WindLDR.ConfigurationManagement.ConfigurationManager.ApplicationPath;
+      string controlDeviceFile = applicationPath + (object) Path.DirectorySeparatorChar + ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "TCE_FILE_PATH", "ControlDeviceFile", string.Empty);
       Dictionary<string, string> dictionary = WNVManager.Default.ImportCommentForLSMandLSDOrControlDevice(controlDeviceFile);
       // The refresh handler is detached during the bulk delete and re-add so it does not fire once
       // per symbol. It is reattached afterwards.
@@ -188,70 +188,70 @@ namespace WindOINV3.DialogEventHandlers
 
     private void ConvertLogSettingInvalidName(CommonLogCDC logCDC, ProjectDialog dialog, int channelNo = 0)
     {
-      bool flag1 = false;
-      bool flag2 = false;
-      bool flag3 = false;
-      string str = string.Empty;
+      bool batchRenamed = false;
+      bool realTimeRenamed = false;
+      bool lineChartRenamed = false;
+      string settingName = string.Empty;
       switch (dialog)
       {
         case ProjectDialog.DATA_LOG_SETTINGS:
-          str = XMLResourceManager.Default.GetMLString("WNV_DATA_LOG_SETTINGS_50");
+          settingName = XMLResourceManager.Default.GetMLString("WNV_DATA_LOG_SETTINGS_50");
           ChannelDataCDC channelDataCdc = logCDC as ChannelDataCDC;
           if (channelDataCdc.Batch == eCheckState.E_CHECKED && !string.IsNullOrEmpty(channelDataCdc.BatchFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(channelDataCdc.BatchFileName, false))
           {
             // The replacement name carries a two-digit channel number, e.g. channel 5 gives
             // "LOGO05".
             channelDataCdc.BatchFileName = string.Format("LOGO{0}", (object) string.Format("{0:D2}", (object) channelNo));
-            flag1 = true;
+            batchRenamed = true;
           }
           if (channelDataCdc.RealTime == eCheckState.E_CHECKED && !string.IsNullOrEmpty(channelDataCdc.RealTimeFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(channelDataCdc.RealTimeFileName, false))
           {
             channelDataCdc.RealTimeFileName = string.Format("LOGA{0}", (object) string.Format("{0:D2}", (object) channelNo));
-            flag2 = true;
+            realTimeRenamed = true;
             // Line-chart generation adds a third warning for the same real-time rename.
             if (channelDataCdc.CheckGenerateLinechartData == eCheckState.E_CHECKED)
-              flag3 = true;
+              lineChartRenamed = true;
           }
           break;
         case ProjectDialog.OPERATION_LOG_SETTINGS:
-          str = XMLResourceManager.Default.GetMLString("WNV_OPLOG_SETTINGS_50");
+          settingName = XMLResourceManager.Default.GetMLString("WNV_OPLOG_SETTINGS_50");
           OperationLogDataCDC operationLogDataCdc = logCDC as OperationLogDataCDC;
           if (operationLogDataCdc.Batch == eCheckState.E_CHECKED && !string.IsNullOrEmpty(operationLogDataCdc.BatchFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(operationLogDataCdc.BatchFileName, false))
           {
             operationLogDataCdc.BatchFileName = "OPLOGO";
-            flag1 = true;
+            batchRenamed = true;
           }
           if (operationLogDataCdc.RealTime == eCheckState.E_CHECKED && !string.IsNullOrEmpty(operationLogDataCdc.RealTimeFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(operationLogDataCdc.RealTimeFileName, false))
           {
             operationLogDataCdc.RealTimeFileName = "OPLOGA";
-            flag2 = true;
+            realTimeRenamed = true;
             break;
           }
           break;
         case ProjectDialog.ALARM_LOG_SETTINGS:
-          str = XMLResourceManager.Default.GetMLString("WNV_ALARM_LOG_SETTING_DIALOG_50");
+          settingName = XMLResourceManager.Default.GetMLString("WNV_ALARM_LOG_SETTING_DIALOG_50");
           AlarmLogSettingsCDC alarmLogSettingsCdc = logCDC as AlarmLogSettingsCDC;
           if (alarmLogSettingsCdc.CheckBatch == eCheckState.E_CHECKED && !string.IsNullOrEmpty(alarmLogSettingsCdc.BatchFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(alarmLogSettingsCdc.BatchFileName, false))
           {
             alarmLogSettingsCdc.BatchFileName = "ALMHTO";
-            flag1 = true;
+            batchRenamed = true;
           }
           if (alarmLogSettingsCdc.CheckRealTime == eCheckState.E_CHECKED && !string.IsNullOrEmpty(alarmLogSettingsCdc.RealTimeFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(alarmLogSettingsCdc.RealTimeFileName, false))
           {
             alarmLogSettingsCdc.RealTimeFileName = "ALMHTA";
-            flag2 = true;
+            realTimeRenamed = true;
             break;
           }
           break;
       }
       // One error object is built and added once for each renamed setting, so one call can add the
       // same warning up to three times.
-      IError error = (IError) new Error(string.Format(this.InvalidMessOfExtMemoInLogSetting, (object) str), Severity.Warning, ErrorCategory.WindOIConfigBackupRestore, (object) dialog, (string) null);
-      if (flag1)
+      IError error = (IError) new Error(string.Format(this.InvalidMessOfExtMemoInLogSetting, (object) settingName), Severity.Warning, ErrorCategory.WindOIConfigBackupRestore, (object) dialog, (string) null);
+      if (batchRenamed)
         ChangeProcessDlgHandler.CharMessageLst.Add(error);
-      if (flag2)
+      if (realTimeRenamed)
         ChangeProcessDlgHandler.CharMessageLst.Add(error);
-      if (!flag3)
+      if (!lineChartRenamed)
         return;
       ChangeProcessDlgHandler.CharMessageLst.Add(error);
     }
@@ -264,48 +264,48 @@ namespace WindOINV3.DialogEventHandlers
       infoWindowTarget.ComponentType = "KEYBUTTON";
       infoWindowTarget.ComponentID = componentID;
       IError error = (IError) new Error(string.Format(this.InvalidMessOfKeyButton, (object) infoWindowTarget.ScreenType, (object) infoWindowTarget.ScreenNumber.ToString(), (object) keyButtonCDC.PartName), Severity.Warning, ErrorCategory.WindOIScreen, (object) infoWindowTarget, (string) null);
-      string str1 = string.Empty;
-      string str2 = string.Empty;
-      string str3 = string.Empty;
+      string pathPrefix = string.Empty;
+      string fileExtension = string.Empty;
+      string folderPath = string.Empty;
       if ((keyButtonCDC.KeyCode == 65472 || keyButtonCDC.KeyCode == 65474 || keyButtonCDC.KeyCode == 65476) && !string.IsNullOrEmpty(keyButtonCDC.SourcePath))
       {
         string sourcePath = keyButtonCDC.SourcePath;
         // The first three characters are kept as a prefix; the rest is treated as a folder path.
         // SourcePath must therefore be at least 3 characters long.
-        str1 = sourcePath.Substring(0, 3);
+        pathPrefix = sourcePath.Substring(0, 3);
         int startIndex = sourcePath.LastIndexOf('.');
         // Key code 65476 paths have no extension, so the whole remainder counts as the folder. For
         // the others, a path with no '.' is treated the same way.
-        str2 = keyButtonCDC.KeyCode != 65476 && startIndex >= 0 ? sourcePath.Substring(startIndex, sourcePath.Length - startIndex) : string.Empty;
-        str3 = sourcePath.Substring(3, sourcePath.Length - 3 - str2.Length);
-        if (!string.IsNullOrEmpty(str3))
+        fileExtension = keyButtonCDC.KeyCode != 65476 && startIndex >= 0 ? sourcePath.Substring(startIndex, sourcePath.Length - startIndex) : string.Empty;
+        folderPath = sourcePath.Substring(3, sourcePath.Length - 3 - fileExtension.Length);
+        if (!string.IsNullOrEmpty(folderPath))
         {
-          bool flag = false;
+          bool sourceChanged = false;
           // On the older type, separators become backslashes. On the newer type they become
           // forward slashes, and names that are still invalid fall back to the project's CF access
           // folder.
-          if (this.isOldLinuxOIType && str3.Contains("/"))
+          if (this.isOldLinuxOIType && folderPath.Contains("/"))
           {
-            str3 = str3.Replace("/", "\\");
-            keyButtonCDC.SourcePath = str1 + str3 + str2;
-            flag = true;
+            folderPath = folderPath.Replace("/", "\\");
+            keyButtonCDC.SourcePath = pathPrefix + folderPath + fileExtension;
+            sourceChanged = true;
           }
           else if (!this.isOldLinuxOIType)
           {
-            if (str3.Contains("\\"))
+            if (folderPath.Contains("\\"))
             {
-              str3 = str3.Replace("\\", "/");
-              keyButtonCDC.SourcePath = str1 + str3 + str2;
-              flag = true;
+              folderPath = folderPath.Replace("\\", "/");
+              keyButtonCDC.SourcePath = pathPrefix + folderPath + fileExtension;
+              sourceChanged = true;
             }
-            if (WindOINV3.CDC.Helper.IsInvalidLinuxFileName(str3, true))
+            if (WindOINV3.CDC.Helper.IsInvalidLinuxFileName(folderPath, true))
             {
               // The fallback uses the folder setting as a whole and drops the invalid path.
-              keyButtonCDC.SourcePath = str1 + WNVManager.Default.projectSettingCDC.CFAccessFolder + str2;
-              flag = true;
+              keyButtonCDC.SourcePath = pathPrefix + WNVManager.Default.projectSettingCDC.CFAccessFolder + fileExtension;
+              sourceChanged = true;
             }
           }
-          if (flag)
+          if (sourceChanged)
             ChangeProcessDlgHandler.CharMessageLst.Add(error);
         }
       }
@@ -313,32 +313,32 @@ namespace WindOINV3.DialogEventHandlers
       // can rewrite the source and the destination paths.
       if (keyButtonCDC.KeyCode != 65473 && keyButtonCDC.KeyCode != 65475 && keyButtonCDC.KeyCode != 65476 || string.IsNullOrEmpty(keyButtonCDC.DestinationPath))
         return;
-      str1 = keyButtonCDC.DestinationPath.Substring(0, 3);
-      str3 = keyButtonCDC.DestinationPath.Substring(3, keyButtonCDC.DestinationPath.Length - 3);
-      if (string.IsNullOrEmpty(str3))
+      pathPrefix = keyButtonCDC.DestinationPath.Substring(0, 3);
+      folderPath = keyButtonCDC.DestinationPath.Substring(3, keyButtonCDC.DestinationPath.Length - 3);
+      if (string.IsNullOrEmpty(folderPath))
         return;
-      bool flag1 = false;
-      if (this.isOldLinuxOIType && str3.Contains("/"))
+      bool destinationChanged = false;
+      if (this.isOldLinuxOIType && folderPath.Contains("/"))
       {
-        str3 = str3.Replace("/", "\\");
-        keyButtonCDC.DestinationPath = str1 + str3;
-        flag1 = true;
+        folderPath = folderPath.Replace("/", "\\");
+        keyButtonCDC.DestinationPath = pathPrefix + folderPath;
+        destinationChanged = true;
       }
       else if (!this.isOldLinuxOIType)
       {
-        if (str3.Contains("\\"))
+        if (folderPath.Contains("\\"))
         {
-          str3 = str3.Replace("\\", "/");
-          keyButtonCDC.DestinationPath = str1 + str3;
-          flag1 = true;
+          folderPath = folderPath.Replace("\\", "/");
+          keyButtonCDC.DestinationPath = pathPrefix + folderPath;
+          destinationChanged = true;
         }
-        if (WindOINV3.CDC.Helper.IsInvalidLinuxFileName(str3, true))
+        if (WindOINV3.CDC.Helper.IsInvalidLinuxFileName(folderPath, true))
         {
-          keyButtonCDC.DestinationPath = str1 + WNVManager.Default.projectSettingCDC.CFAccessFolder;
-          flag1 = true;
+          keyButtonCDC.DestinationPath = pathPrefix + WNVManager.Default.projectSettingCDC.CFAccessFolder;
+          destinationChanged = true;
         }
       }
-      if (flag1)
+      if (destinationChanged)
         ChangeProcessDlgHandler.CharMessageLst.Add(error);
     }
 
@@ -358,16 +358,16 @@ namespace WindOINV3.DialogEventHandlers
       {
         // The folder separator is a fixed backslash here, while the search above uses the
         // platform's separator.
-        string str1 = WNVManager.Default.TemporaryFolderPath + (object) Path.DirectorySeparatorChar + (object) "LIB\\" + newName;
+        string destPathWithoutExtension = WNVManager.Default.TemporaryFolderPath + (object) Path.DirectorySeparatorChar + (object) "LIB\\" + newName;
         string extension = file.Extension;
-        string destFileName = str1 + extension;
+        string destFileName = destPathWithoutExtension + extension;
         File.Move(file.FullName, destFileName);
       }
     }
 
     private void ConvertComponentFontSize(IComponent com, Size txtSize)
     {
-      int num = 0;
+      int oldLineSpacing = 0;
       float normalLineSpaceDensity = 0.0f;
       switch (com.ComponentType)
       {
@@ -382,7 +382,7 @@ namespace WindOINV3.DialogEventHandlers
               // The line-spacing-to-size ratio and the old spacing are recorded before the resize,
               // because the resize changes FontSizeIndex.
               normalLineSpaceDensity = (float) textComponent.TextCDC.LineSpacing / (float) textComponent.TextCDC.FontSizeIndex;
-              num = (int) textComponent.TextCDC.LineSpacing;
+              oldLineSpacing = (int) textComponent.TextCDC.LineSpacing;
               WNVScreenEntityManager.Default.ConvertComponentFontSizeWithoutWinfont(com, txtSize, normalLineSpaceDensity);
             }
             // Line spacing follows the font support of the old and new types: a fixed table for
@@ -393,7 +393,7 @@ namespace WindOINV3.DialogEventHandlers
             else if (this.isOldSupportFreeFont && !CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
               textComponent.TextCDC.LineSpacing = 0;
             else if (this.isOldSupportFreeFont && CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() && this.diffOutlineSize && !this.diffLineSpacing)
-              textComponent.TextCDC.LineSpacing = num;
+              textComponent.TextCDC.LineSpacing = oldLineSpacing;
             if (textComponent.TextCDC.UseTextArea == eCheckState.E_UNCHECKED)
             {
               WNVScreenEntityManager.Default.ConvertTextCoordinateUseTextAreaOFF(textComponent);
@@ -430,7 +430,7 @@ namespace WindOINV3.DialogEventHandlers
             if (this.isOldSupportFreeFont && CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() && (com.ComponentType != "NUMERICALINPUT" && com.ComponentType != "NUMERICALDISPLAY") && (com.ComponentType != "CHARACTERINPUT" && com.ComponentType != "CALENDAR"))
             {
               normalLineSpaceDensity = (float) partDataCdc.LineSpacing / (float) partDataCdc.OutlineFontSize;
-              num = (int) partDataCdc.LineSpacing;
+              oldLineSpacing = (int) partDataCdc.LineSpacing;
             }
             if (this.diffOutlineSize)
               WNVScreenEntityManager.Default.ConvertComponentFontSizeWithoutWinfont(com, txtSize, normalLineSpaceDensity);
@@ -446,7 +446,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (this.isOldSupportFreeFont && CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() && (this.diffOutlineSize && !this.diffLineSpacing))
             {
-              partDataCdc.LineSpacing = num;
+              partDataCdc.LineSpacing = oldLineSpacing;
               break;
             }
             break;
@@ -465,38 +465,38 @@ namespace WindOINV3.DialogEventHandlers
     private int GetLineNumberOfDisplay(IComponent com)
     {
       // The result is 1 unless the line height is set to Auto.
-      int num = 1;
+      int lineCount = 1;
       short lineHeightOfList = 0;
-      bool flag = false;
+      bool isAutoLineHeight = false;
       PartDataCDC partDataCdc = (com as PartObjectComponent).partDataCDC;
       switch (com.ComponentType)
       {
         case "ALARMLOGDISPLAY":
           lineHeightOfList = (partDataCdc as AlarmLogDisplayCDC).LineHeightOfList;
-          flag = (partDataCdc as AlarmLogDisplayCDC).AdjustHeightManually == eLineHeight.Auto;
+          isAutoLineHeight = (partDataCdc as AlarmLogDisplayCDC).AdjustHeightManually == eLineHeight.Auto;
           break;
         case "ALARMLISTDISPLAY":
           lineHeightOfList = (partDataCdc as AlarmListDisplayCDC).LineHeightOfList;
-          flag = (partDataCdc as AlarmListDisplayCDC).AdjustHeightManually == eLineHeight.Auto;
+          isAutoLineHeight = (partDataCdc as AlarmListDisplayCDC).AdjustHeightManually == eLineHeight.Auto;
           break;
         case "DATALOGDISPLAY":
           lineHeightOfList = (partDataCdc as DataLogDisplayCDC).DotsNumber;
-          flag = (partDataCdc as DataLogDisplayCDC).AdjustHeightManually == eLineHeight.Auto;
+          isAutoLineHeight = (partDataCdc as DataLogDisplayCDC).AdjustHeightManually == eLineHeight.Auto;
           break;
       }
-      if (flag)
+      if (isAutoLineHeight)
       {
         if (this.isOldSupportFreeFont)
         {
           Size textSize = WNV4OutlineFont.GetOutlineTextSize(string.Empty + (object) 'A', partDataCdc.OutlineFontSize, WindOINV3.CDC.Helper.GetFontIndexByFontType(partDataCdc.FontType), false, false, 0);
           // Lines that fit the list height with the spacing between them. For example, height 100,
           // spacing 4 and text height 20 give (100 + 4) / 24 = 4.
-          num = ((int) lineHeightOfList + (int) partDataCdc.LineSpacing) / (textSize.Height + (int) partDataCdc.LineSpacing);
+          lineCount = ((int) lineHeightOfList + (int) partDataCdc.LineSpacing) / (textSize.Height + (int) partDataCdc.LineSpacing);
         }
         else
-          num = (int) ((float) lineHeightOfList / (16f * ((int) partDataCdc.HeightMagnification == 0 ? 0.5f : (float) (int) partDataCdc.HeightMagnification)));
+          lineCount = (int) ((float) lineHeightOfList / (16f * ((int) partDataCdc.HeightMagnification == 0 ? 0.5f : (float) (int) partDataCdc.HeightMagnification)));
       }
-      return num;
+      return lineCount;
     }
   }
 }
