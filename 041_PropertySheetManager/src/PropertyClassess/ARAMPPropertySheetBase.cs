@@ -83,21 +83,21 @@ namespace PropertySheetManager.PropertyClassess
                 "1 (Q0014)",
                 "2 (Q0015)"
             };
-      bool[] array1 = new bool[2] { false, true };
-      this.AddProperty("OperationType", "CONTROLREGSETTING_01", "Control Register Settings", typeof (LDRTextBoxWithButton), array1);
+      bool[] readOnlyFlags = new bool[2] { false, true };
+      this.AddProperty("OperationType", "CONTROLREGSETTING_01", "Control Register Settings", typeof (LDRTextBoxWithButton), readOnlyFlags);
       for (int index = 0; index < this.noOfEditableOperands; ++index)
       {
-        string str1 = string.Empty;
-        this.mapCategory.TryGetValue(index, out str1);
-        if (!string.IsNullOrEmpty(str1))
+        string categoryName = string.Empty;
+        this.mapCategory.TryGetValue(index, out categoryName);
+        if (!string.IsNullOrEmpty(categoryName))
         {
           LDRExpandedProperty propertyInfo = new LDRExpandedProperty(this.propertyInfo);
-          string str2 = "TagName_" + index.ToString();
-          GridProperty _property1 = this.AddTagNameAsParentProperty(str2, str1, (object) propertyInfo, typeof (LDRTextBoxWithButton), this.catetgoryDeviceSetting, Array.Empty<bool>());
+          string tagNamePropertyName = "TagName_" + index.ToString();
+          GridProperty _property1 = this.AddTagNameAsParentProperty(tagNamePropertyName, categoryName, (object) propertyInfo, typeof (LDRTextBoxWithButton), this.catetgoryDeviceSetting, Array.Empty<bool>());
           propertyInfo.AddParentProperty(_property1);
-          GridProperty _property2 = this.AddDeviceAddressProperty("DeviceAddress_" + index.ToString(), str1);
+          GridProperty _property2 = this.AddDeviceAddressProperty("DeviceAddress_" + index.ToString(), categoryName);
           propertyInfo.AddChildProperty(_property2);
-          GridProperty _property3 = this.AddCommentProperty("Comment_" + index.ToString(), str1);
+          GridProperty _property3 = this.AddCommentProperty("Comment_" + index.ToString(), categoryName);
           propertyInfo.AddChildProperty(_property3);
         }
       }
@@ -105,8 +105,8 @@ namespace PropertySheetManager.PropertyClassess
 
     public override void SetPropertyDefValuesAndControls()
     {
-      string str1 = "DeviceAddress_";
-      string str2 = string.Empty;
+      string deviceAddressPrefix = "DeviceAddress_";
+      string operandAddress = string.Empty;
       for (int index = 0; index < this.noOfEditableOperands; ++index)
         this.mapPropertyValue[(object) "OperationType"] = (object) string.Empty;
       this.mapPropertyValue[(object) "Output"] = (object) string.Empty;
@@ -116,20 +116,20 @@ namespace PropertySheetManager.PropertyClassess
       for (int index = 0; index < this.noOfEditableOperands; ++index)
       {
         List<System.Windows.Forms.Control> controlList = new List<System.Windows.Forms.Control>();
-        string _propertyName1 = str1 + index.ToString();
-        str2 = this.RungElement.GetOperand(index + 1).AllocationNumber;
+        string _propertyName1 = deviceAddressPrefix + index.ToString();
+        operandAddress = this.RungElement.GetOperand(index + 1).AllocationNumber;
         // Addresses starting with "U" are shown as an empty device address rather than echoed into
         // the box.
-        if (str2.Length > 1 && str2.Substring(0, 1).Equals("U"))
-          str2 = string.Empty;
-        this.CreateTextBoxControlAndSetPropertyValue(_propertyName1, str2, controlList);
+        if (operandAddress.Length > 1 && operandAddress.Substring(0, 1).Equals("U"))
+          operandAddress = string.Empty;
+        this.CreateTextBoxControlAndSetPropertyValue(_propertyName1, operandAddress, controlList);
         string tagName = this.SymbolTable.GetTagName(this.RungElement.GetOperand(index + 1).AllocationNumber);
         ISymbolTable symbolTable = this.symbolTable;
         string _propertyName2 = "TagName_" + index.ToString();
         // With no registered tag, the address itself is shown as the tag name, and the comment
         // below is then looked up by that text.
         if (tagName == string.Empty)
-          tagName = str2;
+          tagName = operandAddress;
         this.CreateTextBoxControlAndSetPropertyValue(_propertyName2, tagName, controlList);
         string comment = symbolTable.GetComment(this.mapPropertyValue[(object) _propertyName2].ToString());
         string _propertyName3 = "Comment_" + index.ToString();
@@ -154,15 +154,15 @@ namespace PropertySheetManager.PropertyClassess
         EnumDataTypes enumDataTypes = EnumDataTypes.NoDataType;
         this.symbolRefSource = this.rungElement.GetOperandList();
         // Only the first character is read, so "2 (Q0015)" gives channel 2.
-        int num1 = Convert.ToInt32(this.mapPropertyValue[(object) "Output"].ToString().Substring(0, 1));
-        this.rungElement.GetOperand(0).AllocationNumber = num1.ToString();
-        this.symbolRefSource[0].AllocationNumber = num1.ToString();
+        int outputChannel = Convert.ToInt32(this.mapPropertyValue[(object) "Output"].ToString().Substring(0, 1));
+        this.rungElement.GetOperand(0).AllocationNumber = outputChannel.ToString();
+        this.symbolRefSource[0].AllocationNumber = outputChannel.ToString();
         if (this.rungElement.RungElementConfiguration == null)
           this.rungElement.RungElementConfiguration = (IRungElementConfiguration) new ARAMPConfiguration();
         ARAMPConfiguration elementConfiguration = (ARAMPConfiguration) this.rungElement.RungElementConfiguration;
         // Reversible control setting 2 is only kept on channel 1. Switching to channel 2 clears
         // it, and every ramp table entry is reset to direction 0 to match.
-        if (elementConfiguration.ReversibleControl == 2 && num1 == 2)
+        if (elementConfiguration.ReversibleControl == 2 && outputChannel == 2)
         {
           elementConfiguration.ReversibleControl = 0;
           foreach (KeyValuePair<int, RampTableSetting> keyValuePair in elementConfiguration.GetRampTableSettingList())
@@ -172,62 +172,62 @@ namespace PropertySheetManager.PropertyClassess
           }
         }
         List<string> stringList = new List<string>(this.noOfEditableOperands);
-        int num2 = -1;
+        int editedCommentIndex = -1;
         // Index of the comment row being edited, taken from the text after "Comment_"; it stays -1
         // when another property is edited.
         if (this.currentPropertyName.Contains("Comment_"))
-          num2 = int.Parse(this.currentPropertyName.Substring("Comment_".Length));
+          editedCommentIndex = int.Parse(this.currentPropertyName.Substring("Comment_".Length));
         for (int index = 0; index < this.noOfEditableOperands; ++index)
         {
-          TextBoxX controlForName1 = (TextBoxX) this.GetControlForName(index, "TagName_" + index.ToString());
-          TextBoxX controlForName2 = (TextBoxX) this.GetControlForName(index, "DeviceAddress_" + index.ToString());
-          TextBoxX controlForName3 = (TextBoxX) this.GetControlForName(index, "Comment_" + index.ToString());
+          TextBoxX tagNameBox = (TextBoxX) this.GetControlForName(index, "TagName_" + index.ToString());
+          TextBoxX deviceAddressBox = (TextBoxX) this.GetControlForName(index, "DeviceAddress_" + index.ToString());
+          TextBoxX commentBox = (TextBoxX) this.GetControlForName(index, "Comment_" + index.ToString());
           // The comment is saved first and put back afterwards because the tag-name refresh can
           // overwrite the comment box.
-          string text = controlForName3.Text;
+          string commentText = commentBox.Text;
           this.txtTagNameTextChanged(index);
-          controlForName3.Text = text;
+          commentBox.Text = commentText;
           // An empty tag name clears the operand's allocation and skips all validation and symbol
           // registration for that row.
-          if (string.IsNullOrEmpty(controlForName1.Text))
+          if (string.IsNullOrEmpty(tagNameBox.Text))
           {
-            this.rungElement.GetOperand(index + 1).AllocationNumber = controlForName1.Text;
-            this.symbolRefSource[index + 1].AllocationNumber = controlForName1.Text;
+            this.rungElement.GetOperand(index + 1).AllocationNumber = tagNameBox.Text;
+            this.symbolRefSource[index + 1].AllocationNumber = tagNameBox.Text;
           }
-          else if (string.IsNullOrEmpty(controlForName1.Text) && index == 2)
+          else if (string.IsNullOrEmpty(tagNameBox.Text) && index == 2)
           {
-            this.rungElement.GetOperand(index + 1).AllocationNumber = controlForName1.Text;
-            this.symbolRefSource[index + 1].AllocationNumber = controlForName1.Text;
+            this.rungElement.GetOperand(index + 1).AllocationNumber = tagNameBox.Text;
+            this.symbolRefSource[index + 1].AllocationNumber = tagNameBox.Text;
           }
           else
           {
             // When the same tag appears on an earlier row while a comment is being edited, rows
             // after the edited one pick up that tag's stored comment so duplicates show the same
             // text, and the sheet is flagged for a comment refresh.
-            if (num2 != -1 && stringList.Contains(controlForName1.Text))
+            if (editedCommentIndex != -1 && stringList.Contains(tagNameBox.Text))
             {
-              if (index > num2)
-                controlForName3.Text = text = this.symbolTable.GetSymbolFromTagName(controlForName1.Text).GetComment();
+              if (index > editedCommentIndex)
+                commentBox.Text = commentText = this.symbolTable.GetSymbolFromTagName(tagNameBox.Text).GetComment();
               this.canUpdatePropertySheetForComment = true;
             }
-            stringList.Add(controlForName1.Text);
+            stringList.Add(tagNameBox.Text);
             if (!HelperFunctions.CheckforUnregisteredTags(this.symbolTable, new TextBox[1]
             {
-              (TextBox) controlForName1
+              (TextBox) tagNameBox
             }))
               return false;
-            HelperFunctions.FormatConstantValue(this.isTagSymbol, (TextBox) controlForName1, (TextBox) controlForName2, enumDataTypes);
-            string allocationNumber = controlForName2.Text;
-            TagOperand tagOperand = HelperFunctions.GetTagOperand(this.commandID, enumDataTypes, this.symbolTable, index + 1, allocationNumber, false, -1, (TextBox) controlForName1);
+            HelperFunctions.FormatConstantValue(this.isTagSymbol, (TextBox) tagNameBox, (TextBox) deviceAddressBox, enumDataTypes);
+            string allocationNumber = deviceAddressBox.Text;
+            TagOperand tagOperand = HelperFunctions.GetTagOperand(this.commandID, enumDataTypes, this.symbolTable, index + 1, allocationNumber, false, -1, (TextBox) tagNameBox);
             // A D-register source must have room for the whole ramp table: 2 words plus 6 per
             // step. For example, 4 steps need 26 consecutive words from the given address.
             if (allocationNumber.StartsWith("D") && index == 0)
             {
               int noOfSteps = elementConfiguration.NoOfSteps;
-              uint num3 = (uint) (2 + 6 * noOfSteps);
-              if (!TagValidator.Instance.OperandRangeCheck(allocationNumber, EnumDataTypes.NoDataType, num3))
+              uint rampTableWordCount = (uint) (2 + 6 * noOfSteps);
+              if (!TagValidator.Instance.OperandRangeCheck(allocationNumber, EnumDataTypes.NoDataType, rampTableWordCount))
               {
-                HelperFunctions.ShowError(3, controlForName1.Text, string.Empty);
+                HelperFunctions.ShowError(3, tagNameBox.Text, string.Empty);
                 return false;
               }
             }
@@ -238,29 +238,29 @@ namespace PropertySheetManager.PropertyClassess
               return false;
             // Operand number 5 is the second destination. A bit address given there directly must
             // pass the least-digit check.
-            if (tagOperand.OperandNumber.Equals(5) && GlobalFunctions.IsValidAllocationNumber(controlForName1.Text) && !this.CheckForLeastDigitAllocationForD2(tagOperand))
+            if (tagOperand.OperandNumber.Equals(5) && GlobalFunctions.IsValidAllocationNumber(tagNameBox.Text) && !this.CheckForLeastDigitAllocationForD2(tagOperand))
             {
               HelperFunctions.ShowError(16, string.Empty, string.Empty);
-              ((System.Windows.Forms.Control) controlForName1).Focus();
-              controlForName1.SelectAll();
+              ((System.Windows.Forms.Control) tagNameBox).Focus();
+              tagNameBox.SelectAll();
               return false;
             }
             // With no device address typed, the address comes from the symbol already registered
             // under the tag name.
             if (allocationNumber.Equals(string.Empty))
-              allocationNumber = this.symbolTable.GetAllocationNumber(controlForName1.Text.Trim());
+              allocationNumber = this.symbolTable.GetAllocationNumber(tagNameBox.Text.Trim());
             if (!this.isTagSymbol)
             {
-              this.tagManager.AddNewSymbol(-1, controlForName1.Text, string.Empty, allocationNumber, true, (byte) 2, EnumOperandFieldType.PROGRAM);
+              this.tagManager.AddNewSymbol(-1, tagNameBox.Text, string.Empty, allocationNumber, true, (byte) 2, EnumOperandFieldType.PROGRAM);
             }
             else
             {
-              ISymbol symbol = HelperFunctions.CheckAndAddNewSymbol(this.symbolTable, controlForName1.Text, allocationNumber, controlForName3.Text);
+              ISymbol symbol = HelperFunctions.CheckAndAddNewSymbol(this.symbolTable, tagNameBox.Text, allocationNumber, commentBox.Text);
               if (symbol != null)
               {
                 symbol.GetSymbolId();
                 symbol.SetIsUsed(true);
-                symbol.SetComment(text);
+                symbol.SetComment(commentText);
               }
             }
             if (this.GetSymbolRef != null)
@@ -291,14 +291,14 @@ namespace PropertySheetManager.PropertyClassess
     private bool CheckForLeastDigitAllocationForD2(TagOperand destinationTag)
     {
       int remainder;
-      bool flag = true;
+      bool isValid = true;
       if (GlobalFunctions.GetOperandType(destinationTag.AllocationNumber) == EnumOperandTypes.BINARY)
       {
         Math.DivRem(GlobalFunctions.GetAllocationNumberValue(destinationTag.AllocationNumber), 10, out remainder);
         if (remainder != 0)
-          flag = false;
+          isValid = false;
       }
-      return flag;
+      return isValid;
     }
 
     public bool CanAddRepeatCountProperty() => false;
