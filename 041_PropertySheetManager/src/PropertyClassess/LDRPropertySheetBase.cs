@@ -176,9 +176,9 @@ namespace PropertySheetManager.PropertyClassess
 			// earlier one makes Add throw on the duplicate key.
 			propertyInfo.Instrutions.Clear();
 			IConfigurationManager instance = ConfigurationManager.Instance;
-			foreach (int num in currentInstructions)
+			foreach (int cursorId in currentInstructions)
 			{
-				ArrayList instructionName = instance.GetInstructionName(num);
+				ArrayList instructionName = instance.GetInstructionName(cursorId);
 				// A cursor ID the configuration names no instruction for (an instruction the
 				// instruction list doesn't hold) is not offered.
 				if (instructionName.Count == 0)
@@ -187,9 +187,9 @@ namespace PropertySheetManager.PropertyClassess
 				}
 				// The dropdown key is the first name the configuration returns for the cursor ID;
 				// the value is stored as a coil type, not a cursor ID.
-				propertyInfo.Instrutions.Add(instructionName[0].ToString(), GlobalFunctions.GetCoilTypeFromCursorID(num));
+				propertyInfo.Instrutions.Add(instructionName[0].ToString(), GlobalFunctions.GetCoilTypeFromCursorID(cursorId));
 				// The current instruction's entry is the Type the sheet shows and propertyInfo_SetValue reads.
-				if (num == commandID)
+				if (cursorId == commandID)
 				{
 					mapPropertyValue[InstType] = instructionName[0].ToString();
 				}
@@ -238,7 +238,7 @@ namespace PropertySheetManager.PropertyClassess
 		/// </summary>
 		public override EnumDataTypes GetSelectedDataType(EnumDataTypes sDataType, ComboBox cmbDataType)
 		{
-			bool flag = false;
+			bool typeFound = false;
 			string value = HelperFunctions.SelectDataType(sDataType);
 			foreach (object item in cmbDataType.Items)
 			{
@@ -246,10 +246,10 @@ namespace PropertySheetManager.PropertyClassess
 				// equal it.
 				if (((string)item).Contains(value))
 				{
-					flag = true;
+					typeFound = true;
 				}
 			}
-			if (flag)
+			if (typeFound)
 			{
 				return sDataType;
 			}
@@ -345,9 +345,9 @@ namespace PropertySheetManager.PropertyClassess
 			// CalculateMacroD2 is called before operand 1 is read, so a derived override can
 			// update TagName_1 before it is processed and shown.
 			CalculateMacroD2();
-			string text = mapPropertyValue["TagName_1"].ToString();
-			text = HelperFunctions.ProcessTagName(symbolTable, text);
-			SetTagNameAndDeviceAddressAndCommentControlText(1, text);
+			string tagName = mapPropertyValue["TagName_1"].ToString();
+			tagName = HelperFunctions.ProcessTagName(symbolTable, tagName);
+			SetTagNameAndDeviceAddressAndCommentControlText(1, tagName);
 			txtTagNameTextChanged(1);
 		}
 
@@ -378,76 +378,76 @@ namespace PropertySheetManager.PropertyClassess
 		public override bool ValidateNumbericControlValues(string currentPropertyName, string value)
 		{
 			int result = 0;
-			int num = 0;
-			int num2 = 0;
+			int minValue = 0;
+			int maxValue = 0;
 			if (!int.TryParse(value, out result))
 			{
 				MessageBox.Show(XMLResourceManager.Default.GetMLString("IDS_InvalidData", "Invalid Data"), XMLResourceManager.Default.GetMLString("IDS_ERROR", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return false;
 			}
-			// Each property gets an inclusive [num, num2] range. A property not listed here keeps
+			// Each property gets an inclusive [minValue, maxValue] range. A property not listed here keeps
 			// [0, 0], so only 0 passes.
 			switch (currentPropertyName)
 			{
 			case "SlotNumber":
-				num = 0;
+				minValue = 0;
 				// Both parts of each condition must hold: the PLC family test and the exact model.
 				// Those two models allow slots 0–4; all others allow 0–7.
 				if ((GlobalFunctions.IsFC4A(GlobalFunctions.PLCType) && GlobalFunctions.PLCType == EnumPLCTypes.FCU6_T40S4) || (GlobalFunctions.IsFC5ABrick(GlobalFunctions.PLCType) && GlobalFunctions.PLCType == EnumPLCTypes.FCU8_T40P4))
 				{
-					num2 = 4;
+					maxValue = 4;
 				}
 				else
 				{
-					num2 = 7;
+					maxValue = 7;
 				}
 				break;
 			case "DataAddress":
-				num = 0;
-				num2 = 127;
+				minValue = 0;
+				maxValue = 127;
 				break;
 			case "DataSize":
-				num = 1;
-				num2 = 127;
+				minValue = 1;
+				maxValue = 127;
 				break;
 			case "NumOfSource":
-				num = 1;
+				minValue = 1;
 				switch (commandID)
 				{
 				case 1174:
 					// Upper limits depend on the PLC model, e.g. 200 sources for that model on
 					// this command and 255 for the rest.
-					num2 = ((GlobalFunctions.PLCType == EnumPLCTypes.FC5A_C10R2) ? 200 : 255);
+					maxValue = ((GlobalFunctions.PLCType == EnumPLCTypes.FC5A_C10R2) ? 200 : 255);
 					break;
 				case 1221:
-					num2 = ((GlobalFunctions.PLCType == EnumPLCTypes.FC5A_C10R2) ? 50 : 20);
+					maxValue = ((GlobalFunctions.PLCType == EnumPLCTypes.FC5A_C10R2) ? 50 : 20);
 					break;
 				case 1236:
 					// This command needs at least 2 sources, not 1.
-					num = 2;
-					num2 = ((GlobalFunctions.IsFC4A(GlobalFunctions.PLCType) || GlobalFunctions.IsFC5ABrick(GlobalFunctions.PLCType)) ? 5 : 32);
+					minValue = 2;
+					maxValue = ((GlobalFunctions.IsFC4A(GlobalFunctions.PLCType) || GlobalFunctions.IsFC5ABrick(GlobalFunctions.PLCType)) ? 5 : 32);
 					break;
 				}
 				break;
 			case "RepeatCountText":
-				num = 1;
-				num2 = 99;
+				minValue = 1;
+				maxValue = 99;
 				break;
 			// For other commands, IntegerInput keeps [0, 0].
 			case "IntegerInput":
 				if (commandID == 1217)
 				{
-					num = 1;
-					num2 = 256;
+					minValue = 1;
+					maxValue = 256;
 				}
 				else if (commandID == 1268)
 				{
-					num = 1;
-					num2 = 8999;
+					minValue = 1;
+					maxValue = 8999;
 				}
 				break;
 			}
-			if (result < num || result > num2)
+			if (result < minValue || result > maxValue)
 			{
 				MessageBox.Show(XMLResourceManager.Default.GetMLString("IDS_InvalidData", "Invalid Data"), XMLResourceManager.Default.GetMLString("IDS_ERROR", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return false;
@@ -459,7 +459,7 @@ namespace PropertySheetManager.PropertyClassess
 		{
 			foreach (KeyValuePair<int, List<System.Windows.Forms.Control>> mapColControl in mapColControls)
 			{
-				bool flag = false;
+				bool afterConstantAddress = false;
 				foreach (System.Windows.Forms.Control item in mapColControl.Value)
 				{
 					// The Comment and Repeat controls are locked only when they come after a
@@ -467,9 +467,9 @@ namespace PropertySheetManager.PropertyClassess
 					// while walking the list in order.
 					if ((item.Name.Contains("DeviceAddress_") && (GlobalFunctions.GetOperandType(item.Text) == EnumOperandTypes.Constant || string.IsNullOrEmpty(item.Text))) ? true : false)
 					{
-						flag = true;
+						afterConstantAddress = true;
 					}
-					else if ((item.Name.Contains("Comment_") || item.Name.Contains("Repeate") || item.Name.Contains("RepeatCountCheck_")) && flag)
+					else if ((item.Name.Contains("Comment_") || item.Name.Contains("Repeate") || item.Name.Contains("RepeatCountCheck_")) && afterConstantAddress)
 					{
 						SetPropertiesReadOnly(readOnly: true, item.Name);
 					}
@@ -490,12 +490,12 @@ namespace PropertySheetManager.PropertyClassess
 		public List<string> AddAndSelectComPortItem(List<string> listOfResult)
 		{
 			listOfResult.Clear();
-			int num = 0;
-			string empty = string.Empty;
-			string text = string.Empty;
+			int portNumber = 0;
+			string portLabel = string.Empty;
+			string storedPort = string.Empty;
 			if (mapPropertyValue["PortNo"] != null)
 			{
-				text = mapPropertyValue["PortNo"].ToString();
+				storedPort = mapPropertyValue["PortNo"].ToString();
 			}
 			ComboBox comboBox = new ComboBox();
 			HelperFunctions.FillCommPorts(comboBox, commandID);
@@ -505,43 +505,43 @@ namespace PropertySheetManager.PropertyClassess
 			}
 			// If the stored port is still in the new list, it is kept and the operand is not
 			// parsed.
-			if (listOfResult.Contains(text))
+			if (listOfResult.Contains(storedPort))
 			{
-				mapPropertyValue["PortNo"] = text;
+				mapPropertyValue["PortNo"] = storedPort;
 			}
 			else
 			{
-				string text2 = symbolTable.GetTagName(GlobalFunctions.GetAllocationNumberFromOperand(RungElement.GetOperand(0)));
-				if (string.IsNullOrEmpty(text2))
+				string operandTagName = symbolTable.GetTagName(GlobalFunctions.GetAllocationNumberFromOperand(RungElement.GetOperand(0)));
+				if (string.IsNullOrEmpty(operandTagName))
 				{
 					// Without a tag name, the default is "1" on FT1A and "S1" on other PLCs.
-					text2 = (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) ? "1" : "S1");
+					operandTagName = (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) ? "1" : "S1");
 				}
 				if (commandID == 1300 || commandID == 1299)
 				{
 					// Names like "S1" or "C2" are read as server or client plus one digit; only
 					// the second character is parsed, so "S12" yields 1.
-					if (text2[0] == 'S')
+					if (operandTagName[0] == 'S')
 					{
-						empty = XMLResourceManager.Default.GetMLString("SERVER_CONNECTION_0", "Server");
-						int.TryParse(text2.Substring(1, Math.Min(1, text2.Length - 1)), out num);
+						portLabel = XMLResourceManager.Default.GetMLString("SERVER_CONNECTION_0", "Server");
+						int.TryParse(operandTagName.Substring(1, Math.Min(1, operandTagName.Length - 1)), out portNumber);
 					}
-					else if (text2[0] == 'C')
+					else if (operandTagName[0] == 'C')
 					{
-						empty = XMLResourceManager.Default.GetMLString("CLIENT_CONNECTION_0", "Client");
-						int.TryParse(text2.Substring(1, Math.Min(1, text2.Length - 1)), out num);
+						portLabel = XMLResourceManager.Default.GetMLString("CLIENT_CONNECTION_0", "Client");
+						int.TryParse(operandTagName.Substring(1, Math.Min(1, operandTagName.Length - 1)), out portNumber);
 					}
 					else if (!listOfResult.Contains(GlobalFunctions.GetAllocationNumberFromOperand(RungElement.GetOperand(0))) && currentPropertyName != string.Empty)
 					{
-						empty = XMLResourceManager.Default.GetMLString("SERVER_CONNECTION_0", "Server");
+						portLabel = XMLResourceManager.Default.GetMLString("SERVER_CONNECTION_0", "Server");
 						// Takes the last character of the first list entry as the number, so it
 						// only works for single-digit entries.
-						num = Convert.ToInt32(listOfResult[0].Substring(listOfResult[0].ToString().Length - 1));
+						portNumber = Convert.ToInt32(listOfResult[0].Substring(listOfResult[0].ToString().Length - 1));
 					}
 					if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
 					{
-						empty = XMLResourceManager.Default.GetMLString("CONNECTION_0", "Connection");
-						if (text2[0] == 'S' || text2[0] == 'C')
+						portLabel = XMLResourceManager.Default.GetMLString("CONNECTION_0", "Connection");
+						if (operandTagName[0] == 'S' || operandTagName[0] == 'C')
 						{
 							mapPropertyValue["PortNo"] = string.Empty;
 						}
@@ -549,56 +549,56 @@ namespace PropertySheetManager.PropertyClassess
 						{
 							// Takes the text after "Connection " in the first entry, so for
 							// "Connection 3" the number is 3.
-							num = Convert.ToInt32(listOfResult[0].Substring(empty.Length + 1));
+							portNumber = Convert.ToInt32(listOfResult[0].Substring(portLabel.Length + 1));
 						}
 					}
 				}
 				else
 				{
-					empty = XMLResourceManager.Default.GetMLString("IDS_PORT");
+					portLabel = XMLResourceManager.Default.GetMLString("IDS_PORT");
 					// If operand 0's allocation is not numeric, the first port entry is used. If
-					// the list is empty, num stays 0.
-					if (!int.TryParse(GlobalFunctions.GetAllocationNumberFromOperand(RungElement.GetOperand(0)), out num) && listOfResult.Count > 0)
+					// the list is empty, portNumber stays 0.
+					if (!int.TryParse(GlobalFunctions.GetAllocationNumberFromOperand(RungElement.GetOperand(0)), out portNumber) && listOfResult.Count > 0)
 					{
-						num = Convert.ToInt32(listOfResult[0].Substring(empty.Length + 1));
+						portNumber = Convert.ToInt32(listOfResult[0].Substring(portLabel.Length + 1));
 					}
 					if (commandID == 1268)
 					{
-						if (text2[0] == 'S')
+						if (operandTagName[0] == 'S')
 						{
-							empty = XMLResourceManager.Default.GetMLString("SERVER_CONNECTION_0", "Server");
-							int.TryParse(text2.Substring(1, Math.Min(1, text2.Length - 1)), out num);
+							portLabel = XMLResourceManager.Default.GetMLString("SERVER_CONNECTION_0", "Server");
+							int.TryParse(operandTagName.Substring(1, Math.Min(1, operandTagName.Length - 1)), out portNumber);
 						}
-						else if (text2[0] == 'C')
+						else if (operandTagName[0] == 'C')
 						{
-							empty = XMLResourceManager.Default.GetMLString("CLIENT_CONNECTION_0", "Client");
-							int.TryParse(text2.Substring(1, Math.Min(1, text2.Length - 1)), out num);
+							portLabel = XMLResourceManager.Default.GetMLString("CLIENT_CONNECTION_0", "Client");
+							int.TryParse(operandTagName.Substring(1, Math.Min(1, operandTagName.Length - 1)), out portNumber);
 						}
 						else
 						{
-							empty = XMLResourceManager.Default.GetMLString("IDS_PORT");
+							portLabel = XMLResourceManager.Default.GetMLString("IDS_PORT");
 							// Any other tag name is used as the number only when it is all digits.
 							int tagPort;
-							if (int.TryParse(text2.ToString(), out tagPort))
+							if (int.TryParse(operandTagName.ToString(), out tagPort))
 							{
-								num = tagPort;
+								portNumber = tagPort;
 							}
 						}
 					}
-					else if (!listOfResult.Contains(empty + " " + GlobalFunctions.GetAllocationNumberFromOperand(RungElement.GetOperand(0))) && currentPropertyName != string.Empty)
+					else if (!listOfResult.Contains(portLabel + " " + GlobalFunctions.GetAllocationNumberFromOperand(RungElement.GetOperand(0))) && currentPropertyName != string.Empty)
 					{
-						num = Convert.ToInt32(listOfResult[0].Substring(empty.Length + 1));
+						portNumber = Convert.ToInt32(listOfResult[0].Substring(portLabel.Length + 1));
 					}
 					else if ((GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) || GlobalFunctions.IsFC5A(GlobalFunctions.PLCType)) && (commandID == 1224 || commandID == 1225))
 					{
-						num = Convert.ToInt32(listOfResult[0].Substring(empty.Length + 1));
+						portNumber = Convert.ToInt32(listOfResult[0].Substring(portLabel.Length + 1));
 					}
 				}
 				// The rebuilt label must match a list entry exactly, e.g. "Port 2"; otherwise the
 				// port field is cleared instead of showing a value that cannot be chosen.
-				if (listOfResult.Contains(empty + " " + num))
+				if (listOfResult.Contains(portLabel + " " + portNumber))
 				{
-					mapPropertyValue["PortNo"] = empty + " " + num;
+					mapPropertyValue["PortNo"] = portLabel + " " + portNumber;
 				}
 				else
 				{
@@ -818,23 +818,23 @@ namespace PropertySheetManager.PropertyClassess
 		public virtual bool ValidateDependentOperand(string instructionName, EnumDataTypes eDataType, int sDependent, int repeatCount, List<int> dependencyList)
 		{
 			TagValidator instance = TagValidator.Instance;
-			TextBoxX textBoxX = (TextBoxX)base.GetControlForName(sDependent, "TagName_" + sDependent);
-			TextBoxX textBoxX2 = (TextBoxX)base.GetControlForName(sDependent, "DeviceAddress_" + sDependent);
+			TextBoxX tagNameBox = (TextBoxX)base.GetControlForName(sDependent, "TagName_" + sDependent);
+			TextBoxX deviceAddressBox = (TextBoxX)base.GetControlForName(sDependent, "DeviceAddress_" + sDependent);
 			CheckBoxX checker = (CheckBoxX)base.GetControlForName(sDependent, "RepeatCountCheck_" + sDependent);
 			// A missing repeat check box is treated as an unchecked one.
 			if (checker == null)
 			{
 				checker = new CheckBoxX();
 			}
-			TagOperand tag = HelperFunctions.GetTagOperand(commandID, eDataType, symbolTable, sDependent + 1, textBoxX2.Text, checker.Checked, repeatCount, textBoxX);
-			int num = 0;
-			List<TagOperand> list = new List<TagOperand>();
+			TagOperand tag = HelperFunctions.GetTagOperand(commandID, eDataType, symbolTable, sDependent + 1, deviceAddressBox.Text, checker.Checked, repeatCount, tagNameBox);
+			int errorCode = 0;
+			List<TagOperand> dependentTags = new List<TagOperand>();
 			foreach (int item in dependencyList)
 			{
 				// The dependency list holds 1-based operand numbers, while controls are looked up
 				// by 0-based index, so operand 2 maps to TagName_1.
-				TextBoxX textBoxX3 = (TextBoxX)base.GetControlForName(item - 1, "TagName_" + (item - 1));
-				TextBoxX textBoxX4 = (TextBoxX)base.GetControlForName(item - 1, "DeviceAddress_" + (item - 1));
+				TextBoxX dependentTagNameBox = (TextBoxX)base.GetControlForName(item - 1, "TagName_" + (item - 1));
+				TextBoxX dependentAddressBox = (TextBoxX)base.GetControlForName(item - 1, "DeviceAddress_" + (item - 1));
 				CheckBoxX checkBoxX = (CheckBoxX)base.GetControlForName(item - 1, "RepeatCountCheck_" + (item - 1));
 				if (checkBoxX == null)
 				{
@@ -844,34 +844,34 @@ namespace PropertySheetManager.PropertyClassess
 				{
 					// This command takes its dependent value from IntegerInput instead of a
 					// control and treats the checked operand as operand 2.
-					textBoxX3 = (textBoxX4 = new TextBoxX());
-					textBoxX3.Text = (textBoxX4.Text = mapPropertyValue["IntegerInput"].ToString());
+					dependentTagNameBox = (dependentAddressBox = new TextBoxX());
+					dependentTagNameBox.Text = (dependentAddressBox.Text = mapPropertyValue["IntegerInput"].ToString());
 					tag.OperandNumber = 2;
 				}
-				if (textBoxX3 != null)
+				if (dependentTagNameBox != null)
 				{
-					list.Add(HelperFunctions.GetTagOperand(commandID, eDataType, symbolTable, item, textBoxX4.Text, checkBoxX.Checked, repeatCount, textBoxX3));
+					dependentTags.Add(HelperFunctions.GetTagOperand(commandID, eDataType, symbolTable, item, dependentAddressBox.Text, checkBoxX.Checked, repeatCount, dependentTagNameBox));
 				}
 			}
-			foreach (TagOperand item2 in list)
+			foreach (TagOperand dependentTag in dependentTags)
 			{
-				// The first failing dependency's result is kept in num; later ones are not
+				// The first failing dependency's result is kept in errorCode; later ones are not
 				// checked.
-				num = instance.CheckDependency(commandID.ToString(), eDataType, tag.AllocationNumber, item2.AllocationNumber, tag.OperandNumber, item2.OperandNumber);
-				if (num != 0)
+				errorCode = instance.CheckDependency(commandID.ToString(), eDataType, tag.AllocationNumber, dependentTag.AllocationNumber, tag.OperandNumber, dependentTag.OperandNumber);
+				if (errorCode != 0)
 				{
 					break;
 				}
 			}
-			if (num != 0)
+			if (errorCode != 0)
 			{
 				// For operand 2 of an instruction that supports a preset, error 15 is shown in
 				// place of the code returned by the dependency check.
 				if (tag.OperandNumber == 2 && HelperFunctions.DoesInstructionSupportPreset(commandID.ToString()))
 				{
-					num = 15;
+					errorCode = 15;
 				}
-				HelperFunctions.ShowError(num, tag.AllocationNumber, instructionName);
+				HelperFunctions.ShowError(errorCode, tag.AllocationNumber, instructionName);
 				return false;
 			}
 			return true;
