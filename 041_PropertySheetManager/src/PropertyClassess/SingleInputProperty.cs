@@ -813,18 +813,18 @@ namespace PropertySheetManager.PropertyClassess
                                 {
                                     var timerCounterType =
                                         GlobalFunctions.GetOperandTypePrefix(validTimerCounterType);
-                                    var num4 =
+                                    var allocationValue =
                                         GlobalFunctions.GetAllocationNumberValue(operadAddress);
                                     operadAddress =
                                         GlobalFunctions.ConvertStringIntoAllocationNumberFormat(timerCounterType +
-                                                                                                num4);
+                                                                                                allocationValue);
                                     //set new generated value in required object
                                     var tagOperand3 = tagOperand2;
-                                    string str5;
+                                    string convertedAddress;
                                     // A chained assignment puts the converted address into the tag
                                     // box, the address box and the operand at once.
-                                    deviceControl.Text = str5 = deviceAdrControl.Text = operadAddress;
-                                    tagOperand3.AllocationNumber = str5;
+                                    deviceControl.Text = convertedAddress = deviceAdrControl.Text = operadAddress;
+                                    tagOperand3.AllocationNumber = convertedAddress;
                                     mapPropertyValue["DeviceAddress_" + propIndex] = tagOperand2.AllocationNumber;
                                     mapPropertyValue["TagName_" + propIndex] = deviceControl.Text;
                                 }
@@ -850,9 +850,9 @@ namespace PropertySheetManager.PropertyClassess
                                 {
                                     // The format number is sent as an extra operand before the
                                     // device operand. It is also registered as a symbol.
-                                    var empty = new OperandStruct(EnumOperandFieldType.DeviceAddress, false,
+                                    var formatNumberOperand = new OperandStruct(EnumOperandFieldType.DeviceAddress, false,
                                         mapPropertyValue["FormatNumber"].ToString());
-                                    symbolRefSource.Add(empty);
+                                    symbolRefSource.Add(formatNumberOperand);
                                     tagManager.AddNewSymbol(newSymbol.GetSymbolId(),
                                         mapPropertyValue["FormatNumber"].ToString(), string.Empty,
                                         mapPropertyValue["FormatNumber"].ToString(), true, (byte) 2,
@@ -865,22 +865,22 @@ namespace PropertySheetManager.PropertyClassess
                             }
 
                             //add operand for dev address
-                            var empty2 = new OperandStruct();
-                            empty2.EnumOperandFieldType = !isTagSymbol
+                            var deviceOperand = new OperandStruct();
+                            deviceOperand.EnumOperandFieldType = !isTagSymbol
                                 ? EnumOperandFieldType.DeviceAddress
                                 : EnumOperandFieldType.TagName;
                             // With no address typed, the address is resolved from the tag name and
                             // the operand is marked as a tag.
                             if (deviceAdrControl.Text.Trim().Equals(string.Empty))
                             {
-                                empty2.AllocationNumber = symbolTable.GetAllocationNumber(deviceControl.Text.Trim());
-                                empty2.EnumOperandFieldType = EnumOperandFieldType.TagName;
+                                deviceOperand.AllocationNumber = symbolTable.GetAllocationNumber(deviceControl.Text.Trim());
+                                deviceOperand.EnumOperandFieldType = EnumOperandFieldType.TagName;
                             }
                             else
                             {
-                                empty2.AllocationNumber = deviceAdrControl.Text.Trim();
+                                deviceOperand.AllocationNumber = deviceAdrControl.Text.Trim();
                             }
-                            symbolRefSource.Add(empty2);
+                            symbolRefSource.Add(deviceOperand);
                             GetSymbolRef(symbolRefSource, commandID, dataTypeOfOperand);
                         }
                     }
@@ -925,21 +925,21 @@ namespace PropertySheetManager.PropertyClassess
                             //to send unused operand empty for symboltable
                             HelperFunctions.AddEmptyOperandStruct(ref symbolRefSource, commandID);
                             //add operand for dev address
-                            var empty2 = new OperandStruct();
-                            empty2.EnumOperandFieldType = !isTagSymbol
+                            var deviceOperand = new OperandStruct();
+                            deviceOperand.EnumOperandFieldType = !isTagSymbol
                                 ? EnumOperandFieldType.DeviceAddress
                                 : EnumOperandFieldType.TagName;
                             if (deviceAdrControl.Text.Trim().Equals(string.Empty))
                             {
-                                empty2.AllocationNumber = symbolTable.GetAllocationNumber(deviceControl.Text.Trim());
-                                empty2.EnumOperandFieldType = EnumOperandFieldType.TagName;
+                                deviceOperand.AllocationNumber = symbolTable.GetAllocationNumber(deviceControl.Text.Trim());
+                                deviceOperand.EnumOperandFieldType = EnumOperandFieldType.TagName;
                             }
                             else
                             {
-                                empty2.AllocationNumber = deviceAdrControl.Text.Trim();
+                                deviceOperand.AllocationNumber = deviceAdrControl.Text.Trim();
                             }
 
-                            symbolRefSource.Add(empty2);
+                            symbolRefSource.Add(deviceOperand);
                             GetSymbolRef(symbolRefSource, commandID, EnumDataTypes.NoDataType);
                         }
                     }
@@ -1044,8 +1044,8 @@ namespace PropertySheetManager.PropertyClassess
                                 symbolRefSource.Add(new OperandStruct());
                             }
 
-                            var empty3 = new OperandStruct();
-                            empty3.EnumOperandFieldType = isTagSymbol
+                            var symbolOperand = new OperandStruct();
+                            symbolOperand.EnumOperandFieldType = isTagSymbol
                                 ? EnumOperandFieldType.TagName
                                 : EnumOperandFieldType.DeviceAddress;
                             // An address starting with "U" and longer than one character is always
@@ -1053,15 +1053,15 @@ namespace PropertySheetManager.PropertyClassess
                             if ((operadAddress2.Length > 1) &&
                                 operadAddress2.Substring(0, 1) == "U")
                             {
-                                empty3.EnumOperandFieldType = EnumOperandFieldType.TagName;
+                                symbolOperand.EnumOperandFieldType = EnumOperandFieldType.TagName;
                             }
-                            empty3.AllocationNumber = operadAddress2;
-                            symbolRefSource.Add(empty3);
+                            symbolOperand.AllocationNumber = operadAddress2;
+                            symbolRefSource.Add(symbolOperand);
 
                             if (CanAddBitNumbers())
                             {
-                                empty3 = new OperandStruct();
-                                empty3.EnumOperandFieldType = EnumOperandFieldType.DeviceAddress;
+                                symbolOperand = new OperandStruct();
+                                symbolOperand.EnumOperandFieldType = EnumOperandFieldType.DeviceAddress;
 
                                 //if command id ASL/ASR, send Bits number is allocation number.
                                 if (commandID == CMD_ASR || commandID == CMD_ASL ||
@@ -1072,8 +1072,8 @@ namespace PropertySheetManager.PropertyClassess
                                     // text used as both name and address.
                                     tagManager.AddNewSymbol(symbolTableId, mapPropertyValue["bits"].ToString().Trim(), string.Empty, mapPropertyValue["bits"].ToString(),
                                         true, (byte)2, EnumOperandFieldType.DeviceAddress);
-                                    empty3.AllocationNumber = mapPropertyValue["bits"].ToString();
-                                    symbolRefSource.Add(empty3);
+                                    symbolOperand.AllocationNumber = mapPropertyValue["bits"].ToString();
+                                    symbolRefSource.Add(symbolOperand);
                                 }
                             }
 
