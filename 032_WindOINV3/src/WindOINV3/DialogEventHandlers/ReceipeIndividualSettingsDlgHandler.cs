@@ -1367,26 +1367,26 @@ namespace WindOINV3.DialogEventHandlers
                                 for (int j = 0; j < this.ReceipeIndividualSettingsDialog.ipNumberOfData.Value; j++)
                                 {
                                     long templong = 0;
-                                    bool flag1 = true;
-                                    bool flag2 = true;
+                                    bool isWholeNumber = true;
+                                    bool isInRange = true;
                                     if (RecipeDataSettingCDC.RecipeBlockArray[blockno].RecipeChannelArray[channelno].DataType == eDataType.E_DT_FLOAT32)
                                     {
-                                        flag1 = long.TryParse(this.recipeDataArrForMultiSelected[i][j], out templong);
+                                        isWholeNumber = long.TryParse(this.recipeDataArrForMultiSelected[i][j], out templong);
                                     }
-                                    if (flag1)
+                                    if (isWholeNumber)
                                     {
                                         if (RecipeDataSettingCDC.RecipeBlockArray[blockno].RecipeChannelArray[channelno].DisplayType == eDisplayType.Hexadecimal)
                                         {
-                                            flag2 = CheckIfValueInRange(this.recipeDataArrForMultiSelected[i][j], this.ReceipeIndividualSettingsDialog.cmbDataType.SelectedItem.ToString(), true);
+                                            isInRange = CheckIfValueInRange(this.recipeDataArrForMultiSelected[i][j], this.ReceipeIndividualSettingsDialog.cmbDataType.SelectedItem.ToString(), true);
                                         }
                                         else
                                         {
-                                            flag2 = CheckIfValueInRange(this.recipeDataArrForMultiSelected[i][j], this.ReceipeIndividualSettingsDialog.cmbDataType.SelectedItem.ToString(), false);
+                                            isInRange = CheckIfValueInRange(this.recipeDataArrForMultiSelected[i][j], this.ReceipeIndividualSettingsDialog.cmbDataType.SelectedItem.ToString(), false);
                                         }
                                     }
                                     // Values that cannot carry over are zeroed. Values that can
                                     // carry over into Float32 are reformatted as float text.
-                                    if (!flag1 || !flag2)
+                                    if (!isWholeNumber || !isInRange)
                                     {
                                         this.recipeDataArrForMultiSelected[i][j] = "0";
                                     }
@@ -1416,7 +1416,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="dataType">SelectedDatatype</param>
         private void InitDataColumnOfDataList(string dataType)
         {
-            bool flag = false;
+            bool isInRange = false;
 
             if (!dataType.Equals(this.previousDataType))
             {
@@ -1432,29 +1432,29 @@ namespace WindOINV3.DialogEventHandlers
                 for (int i = 0; i < this.recipeDataArr.Count; i++)
                 {
                     long templong = 0;
-                    bool flag1 = true;
+                    bool isWholeNumber = true;
                     // A value written for Float32 survives a type change only if it parses as a
                     // whole number. For example "1.5" fails and is reset to "0", while "12" is
                     // kept.
                     if (this.previousDataType == GetDataType(eDataType.E_DT_FLOAT32))
                     {
-                        flag1 = long.TryParse(this.recipeDataArrForDataTypeChange[i], out templong);
+                        isWholeNumber = long.TryParse(this.recipeDataArrForDataTypeChange[i], out templong);
                     }
-                    if (flag1)
+                    if (isWholeNumber)
                     {
                         if (this.ReceipeIndividualSettingsDialog.radioHexaDecimal.Checked)
                         {
-                            flag = CheckIfValueInRange(this.recipeDataArrForDataTypeChange[i], this.ReceipeIndividualSettingsDialog.cmbDataType.SelectedItem.ToString(), true);
+                            isInRange = CheckIfValueInRange(this.recipeDataArrForDataTypeChange[i], this.ReceipeIndividualSettingsDialog.cmbDataType.SelectedItem.ToString(), true);
                         }
                         else
                         {
-                            flag = CheckIfValueInRange(this.recipeDataArrForDataTypeChange[i], this.ReceipeIndividualSettingsDialog.cmbDataType.SelectedItem.ToString(), false);
+                            isInRange = CheckIfValueInRange(this.recipeDataArrForDataTypeChange[i], this.ReceipeIndividualSettingsDialog.cmbDataType.SelectedItem.ToString(), false);
                         }
                     }
                     // A value that is out of range for the new type, or is a lone "-", is reset to
                     // zero in both the shown list and the working copy, so the two stay the same
                     // length and index.
-                    if (!flag1 || !flag || this.recipeDataArr[i].Trim() == "-")
+                    if (!isWholeNumber || !isInRange || this.recipeDataArr[i].Trim() == "-")
                     {
                         this.recipeDataArr[i] = "0";
                         this.recipeDataArrForDataTypeChange[i] = "0";
