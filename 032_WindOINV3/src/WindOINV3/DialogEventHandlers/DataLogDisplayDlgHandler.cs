@@ -74,18 +74,18 @@ namespace WindOINV3.DialogEventHandlers
 
 		public DataLogDisplayDlgHandler(IComponent component)
 		{
-			bool flag = false;
+			bool isGroup = false;
 			if (component is GroupComponent)
 			{
 				selectedComponent = (GroupComponent)component;
 				base.layerOrderFrontBack = GetLayerForGroup(component);
-				flag = true;
+				isGroup = true;
 			}
 			else
 			{
 				selectedComponent = (DataLogDisplayComponent)component;
 				base.layerOrderFrontBack = selectedComponent.LayerOrder;
-				flag = false;
+				isGroup = false;
 			}
 			base.entityID = selectedComponent.EntityID;
 			// The dialog edits a clone, so Cancel leaves the part's data untouched; the part only
@@ -98,7 +98,7 @@ namespace WindOINV3.DialogEventHandlers
 			// newPartLabelCDC and dataLogDisplayCDC_LocalCopy are the same object, so a change
 			// made through either name is seen by both.
 			newPartLabelCDC = dataLogDisplayCDC_LocalCopy;
-			newPartLabelCDC.IsComplexComponent = flag;
+			newPartLabelCDC.IsComplexComponent = isGroup;
 			newPartLabelCDC.EntityType = eEntityType.E_DATALOGDISPLAY;
 			Init(component);
 		}
@@ -380,12 +380,12 @@ namespace WindOINV3.DialogEventHandlers
 				{
 					for (int i = 0; i < dataLogDisplayLogTabPage.dataDisplayGridView.ColumnCount; i++)
 					{
-						int b = Helper.CompareLabelExampleLength(selectedChannelCDC, WNVManager.Default.MessageBrowserCDC, i, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex, isLonger: false);
+						int labelWidth = Helper.CompareLabelExampleLength(selectedChannelCDC, WNVManager.Default.MessageBrowserCDC, i, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex, isLonger: false);
 						// Row 2 holds the column width and must contain an int, or this cast
 						// throws.
-						int a = (int)dataLogDisplayLogTabPage.dataDisplayGridView.Rows[2].Cells[i].Value;
-						b = Math.Max(b, a);
-						dataLogDisplayLogTabPage.dataDisplayGridView.Rows[2].Cells[i].Value = b;
+						int currentWidth = (int)dataLogDisplayLogTabPage.dataDisplayGridView.Rows[2].Cells[i].Value;
+						labelWidth = Math.Max(labelWidth, currentWidth);
+						dataLogDisplayLogTabPage.dataDisplayGridView.Rows[2].Cells[i].Value = labelWidth;
 					}
 				}
 				CalculateHeight();
@@ -536,12 +536,12 @@ namespace WindOINV3.DialogEventHandlers
 			dgv.Controls.Add(numUpdownForGrid);
 			numUpdownForGrid.Location = dgv.GetCellDisplayRectangle(columnIndex, rowIndex, cutOverflow: true).Location;
 			numUpdownForGrid.MaxValue = 40;
-			int num = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, columnIndex, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex, isLonger: true);
-			if (num >= 3)
+			int labelLength = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, columnIndex, base.formatPropertiesTabPage.FontCmbBx.SelectedIndex, isLonger: true);
+			if (labelLength >= 3)
 			{
 				numUpdownForGrid.MinValue = 3;
 			}
-			else if (num == 2)
+			else if (labelLength == 2)
 			{
 				numUpdownForGrid.MinValue = 2;
 			}
@@ -1047,7 +1047,7 @@ namespace WindOINV3.DialogEventHandlers
 				bool data = true;
 				for (int i = 0; i < count; i++)
 				{
-					int num = i + 1;
+					int columnNumber = i + 1;
 					string labelString = GetLabelString(i);
 					int result = Helper.CompareLabelExampleLength(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, i, selectedIndex, isLonger: false);
 					if (i < dataLogDisplayCDC_LocalCopy.DataSettings.Count)
@@ -1055,7 +1055,7 @@ namespace WindOINV3.DialogEventHandlers
 						result = dataLogDisplayCDC_LocalCopy.DataSettings[i].columnWidth;
 						data = dataLogDisplayCDC_LocalCopy.DataSettings[i].showCondition;
 					}
-					AddDataToDisplayData(i, num, labelString, result, data);
+					AddDataToDisplayData(i, columnNumber, labelString, result, data);
 				}
 			}
 			SetColorToLabelRow();
@@ -1091,32 +1091,32 @@ namespace WindOINV3.DialogEventHandlers
 		/// </summary>
 		private int SetSelectedDateIndex(eDateType dateType)
 		{
-			int num = 0;
+			int dateIndex = 0;
 			switch (dateType)
 			{
 			case eDateType.E_YYMMDD:
-				num = 0;
+				dateIndex = 0;
 				break;
 			case eDateType.E_MMDDYY:
-				num = 1;
+				dateIndex = 1;
 				break;
 			case eDateType.E_DDMMYY:
-				num = 2;
+				dateIndex = 2;
 				break;
 			case eDateType.E_MMDD:
-				num = 3;
+				dateIndex = 3;
 				break;
 			case eDateType.E_DDMM:
-				num = 4;
+				dateIndex = 4;
 				break;
 			case eDateType.E_NOT_DISPLAYED:
-				num = 5;
+				dateIndex = 5;
 				break;
 			default:
-				num = 0;
+				dateIndex = 0;
 				break;
 			}
-			return num;
+			return dateIndex;
 		}
 
 		/// <summary>
@@ -1125,23 +1125,23 @@ namespace WindOINV3.DialogEventHandlers
 		/// </summary>
 		private int SetSelectedTimeIndex(eTime timeType)
 		{
-			int num = 0;
+			int timeIndex = 0;
 			switch (timeType)
 			{
 			case eTime.E_TIME_HH_MM:
-				num = 0;
+				timeIndex = 0;
 				break;
 			case eTime.E_TIME_HH_MM_SS:
-				num = 1;
+				timeIndex = 1;
 				break;
 			case eTime.E_TIME_NOT_DISPLAYED:
-				num = 2;
+				timeIndex = 2;
 				break;
 			default:
-				num = 0;
+				timeIndex = 0;
 				break;
 			}
-			return num;
+			return timeIndex;
 		}
 
 		private void SetSortCDCToUI()
@@ -1214,15 +1214,15 @@ namespace WindOINV3.DialogEventHandlers
 			base.formatPropertiesTabPage.rdiSetSize.Checked = dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_DOTS;
 			base.formatPropertiesTabPage.clrLabel.SelectedColor = dataLogDisplayCDC_LocalCopy.LabelColor;
 			base.formatPropertiesTabPage.clrData.SelectedColor = dataLogDisplayCDC_LocalCopy.DataColor;
-			float num = 0f;
+			float heightMagnification = 0f;
 			// MAG_HALF is handled separately because its enum value cannot be used as a factor;
 			// every other magnification's integer value is the factor.
-			num = ((newPartLabelCDC.HeightMagnification != eMagnification.E_MAGNIFICATION_0_5) ? ((float)(int)newPartLabelCDC.HeightMagnification) : 0.5f);
+			heightMagnification = ((newPartLabelCDC.HeightMagnification != eMagnification.E_MAGNIFICATION_0_5) ? ((float)(int)newPartLabelCDC.HeightMagnification) : 0.5f);
 			base.formatPropertiesTabPage.SizeIntegerInput.Value = dataLogDisplayCDC_LocalCopy.OutlineFontSize;
 			base.formatPropertiesTabPage.integerLineSpacing.Value = dataLogDisplayCDC_LocalCopy.LineSpacing;
 			if (dataLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_NO_OF_LINE)
 			{
-				float num2 = 0f;
+				float maxNumOfLines = 0f;
 				if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
 				{
 					int height = WNV4OutlineFont.GetOutlineTextSize('A'.ToString(), dataLogDisplayCDC_LocalCopy.OutlineFontSize, dataLogDisplayCDC_LocalCopy.FontIndex).Height;
@@ -1230,19 +1230,19 @@ namespace WindOINV3.DialogEventHandlers
 					// the last line needs no trailing gap. For example, 100 dots, spacing 4 and
 					// height 20 give 104 / 24 = 4.33, which is stored as 4 rows.
 					fNoOfLines = (float)(dataLogDisplayCDC_LocalCopy.DotsNumber + dataLogDisplayCDC_LocalCopy.LineSpacing) / (float)(height + dataLogDisplayCDC_LocalCopy.LineSpacing);
-					num2 = Helper.CalculateMaxNumOfLines((int)WNVManager.Default.ActiveScreen.GetComponent().Height, height, isOutlineFont: true, dataLogDisplayCDC_LocalCopy.LineSpacing);
+					maxNumOfLines = Helper.CalculateMaxNumOfLines((int)WNVManager.Default.ActiveScreen.GetComponent().Height, height, isOutlineFont: true, dataLogDisplayCDC_LocalCopy.LineSpacing);
 				}
 				else
 				{
 					// Dot fonts are 16 pixels high multiplied by the height magnification. For
 					// example, 64 dots at magnification 2 give 64 / 32 = 2 rows; at MAG_HALF the
 					// divisor is 8.
-					fNoOfLines = (float)dataLogDisplayCDC_LocalCopy.DotsNumber / (num * 16f);
-					num2 = Helper.CalculateMaxNumOfLines((int)WNVManager.Default.ActiveScreen.GetComponent().Height, 16f * num);
+					fNoOfLines = (float)dataLogDisplayCDC_LocalCopy.DotsNumber / (heightMagnification * 16f);
+					maxNumOfLines = Helper.CalculateMaxNumOfLines((int)WNVManager.Default.ActiveScreen.GetComponent().Height, 16f * heightMagnification);
 				}
 				// MaxValue is set before Value so the stored row count is not clamped by an older,
 				// smaller limit.
-				base.formatPropertiesTabPage.intSetRowsInput.MaxValue = (int)num2;
+				base.formatPropertiesTabPage.intSetRowsInput.MaxValue = (int)maxNumOfLines;
 				base.formatPropertiesTabPage.intSetRowsInput.Value = (int)fNoOfLines;
 			}
 			// Line height is limited to the screen height minus 3.
@@ -1713,7 +1713,7 @@ namespace WindOINV3.DialogEventHandlers
 			{
 				dataLogDisplayLogTabPage.dataDisplayGridView.Columns.Clear();
 			}
-			int num = 4;
+			int rowCount = 4;
 			DataGridViewLabelXColumn dataGridViewLabelXColumn = new DataGridViewLabelXColumn();
 			dataGridViewLabelXColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
 			dataGridViewLabelXColumn.Width = 80;
@@ -1721,7 +1721,7 @@ namespace WindOINV3.DialogEventHandlers
 			// The first column stays hidden until AddColumnsToDGV finds a channel with the log
 			// function OFF.
 			dataLogDisplayLogTabPage.dataDisplayGridView.Columns[0].Visible = false;
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < rowCount; i++)
 			{
 				dataLogDisplayLogTabPage.dataDisplayGridView.Rows.Add();
 			}
