@@ -2688,15 +2688,15 @@ namespace WindOINV3.DialogEventHandlers
                             if (NV3HelperFunctions.IsDRAVEVIOString(tableData))
                             {
                                 int index = tableData.LastIndexOf(":");
-                                string str1 = tableData.Substring(0, index);
-                                string str2 = tableData.Substring(index + 1, (tableData.Length - index - 1));
+                                string devicePrefix = tableData.Substring(0, index);
+                                string typeName = tableData.Substring(index + 1, (tableData.Length - index - 1));
                                 // An DRAVEVIO byte type gets "/n" inserted for sub-channels 0..7. Rows
                                 // 8..15 are drawn disabled with an empty device cell.
-                                if (str2.Equals("Byte"))
+                                if (typeName.Equals("Byte"))
                                 {
                                     if (columnIndex < 8)
                                     {
-                                        device = str1 + "/" + columnIndex.ToString() + ":" + str2;
+                                        device = devicePrefix + "/" + columnIndex.ToString() + ":" + typeName;
                                     }
                                     else
                                     {
@@ -2707,7 +2707,7 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                                 else
                                 {
-                                    device = str1 + "/" + columnIndex.ToString() + ":" + str2;
+                                    device = devicePrefix + "/" + columnIndex.ToString() + ":" + typeName;
                                 }
                             }
                             else if (NV3HelperFunctions.IsABMicro800TagName(tableData))
