@@ -287,7 +287,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 networkPath = this.selectExternalMemoryFolderDialog.cmbDrive.SelectedItem.ToString();
 
-                string str1 = this.selectExternalMemoryFolderDialog.cmbDrive.SelectedItem.ToString().Trim();
+                string selectedDrive = this.selectExternalMemoryFolderDialog.cmbDrive.SelectedItem.ToString().Trim();
 
                 mMappedNetworkPathArr = GetPath();
 
@@ -296,7 +296,7 @@ namespace WindOINV3.DialogEventHandlers
                     string[] drivename = mMappedNetworkPathArr[i].LocalDriveLetter.ToString().Split('\\');
                     // The drive name is split at the backslash, so "Z:\" becomes "Z:" and can
                     // match the trimmed combo text.
-                    if (str1 == drivename[0])
+                    if (selectedDrive == drivename[0])
                     {
                         // For a mapped network drive the UNC path replaces the drive letter in
                         // networkPath; local drives keep the combo text.
