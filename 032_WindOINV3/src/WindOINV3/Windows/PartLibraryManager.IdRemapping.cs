@@ -30,8 +30,8 @@ namespace WindOINV3.Windows
                         {
                             // A 3-state switch or any later SwitchType value rewrites three
                             // notches. Every other type rewrites two.
-                            int num = partDataCdc.SwitchType >= SelectorSwitchCDC.eSW3PST ? 3 : 2;
-                            for (int index = 0; index < num; ++index)
+                            int notchCount = partDataCdc.SwitchType >= SelectorSwitchCDC.eSW3PST ? 3 : 2;
+                            for (int index = 0; index < notchCount; ++index)
                             {
                                 SelectorSwitchCDC.NotchStruct notch = partDataCdc.NotchList[index];
                                 notch.IsTextIDUpdated = false;
@@ -39,8 +39,8 @@ namespace WindOINV3.Windows
                                 // matches. An old ID with no entry in replaceLst throws
                                 // IndexOutOfRangeException. If there are several entries, the
                                 // first one wins.
-                                int num2 = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == (int)notch.TextID)))[0].Item2;
-                                notch.TextID = (ulong)num2;
+                                int newTextId = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == (int)notch.TextID)))[0].Item2;
+                                notch.TextID = (ulong)newTextId;
                                 partDataCdc.NotchList[index] = notch;
                             }
                             // The break ends the switch case after the notches are renumbered. The
@@ -71,14 +71,14 @@ namespace WindOINV3.Windows
                     if (partDataCdc.AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED && partDataCdc.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         partDataCdc.AxisData.XScalePageStr.IsTextIDUpdated = false;
-                        int num = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == partDataCdc.AxisData.XScalePageStr.TextID)))[0].Item2;
-                        partDataCdc.AxisData.XScalePageStr.TextID = num;
+                        int newTextId = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == partDataCdc.AxisData.XScalePageStr.TextID)))[0].Item2;
+                        partDataCdc.AxisData.XScalePageStr.TextID = newTextId;
                     }
                     if (partDataCdc.AxisData.YScalePageStr.ShowLableCheck == eCheckState.E_CHECKED && partDataCdc.YUseTextBrowser == eCheckState.E_CHECKED)
                     {
                         partDataCdc.AxisData.YScalePageStr.IsTextIDUpdated = false;
-                        int num = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == partDataCdc.AxisData.YScalePageStr.TextID)))[0].Item2;
-                        partDataCdc.AxisData.YScalePageStr.TextID = num;
+                        int newTextId = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == partDataCdc.AxisData.YScalePageStr.TextID)))[0].Item2;
+                        partDataCdc.AxisData.YScalePageStr.TextID = newTextId;
                     }
                 }
                 else if (partObjectComponent.ComponentType == "LINECHART")
@@ -90,8 +90,8 @@ namespace WindOINV3.Windows
                     if (partDataCdc.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                     {
                         partDataCdc.AxisData.XAxisData.XScalePageStr.IsTextIDUpdated = false;
-                        int num = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == partDataCdc.AxisData.XAxisData.XScalePageStr.TextID)))[0].Item2;
-                        partDataCdc.AxisData.XAxisData.XScalePageStr.TextID = num;
+                        int newTextId = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == partDataCdc.AxisData.XAxisData.XScalePageStr.TextID)))[0].Item2;
+                        partDataCdc.AxisData.XAxisData.XScalePageStr.TextID = newTextId;
                     }
                     foreach (Y_SCALE_DATA_STRUCT yScaleData in partDataCdc.AxisData.YAxisData.LstYScaleData)
                     {
@@ -101,20 +101,20 @@ namespace WindOINV3.Windows
                         if (scaleInfo.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                         {
                             scaleInfo.YScalePageStr.IsTextIDUpdated = false;
-                            int num = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == scaleInfo.YScalePageStr.TextID)))[0].Item2;
-                            scaleInfo.YScalePageStr.TextID = num;
+                            int newTextId = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == scaleInfo.YScalePageStr.TextID)))[0].Item2;
+                            scaleInfo.YScalePageStr.TextID = newTextId;
                         }
                     }
                 }
                 else if (partObjectComponent.ComponentType == "NUMERICALDISPLAY" && ((ShapeComponent)partObjectComponent).partDataCDC.WithUnit == eCheckState.E_CHECKED)
                 {
-                    int num = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == (int)(((ShapeComponent)partObjectComponent).partDataCDC as NumericDisplayCDC).UnitTextID)))[0].Item2;
-                    (((ShapeComponent)partObjectComponent).partDataCDC as NumericDisplayCDC).UnitTextID = (ulong)num;
+                    int newTextId = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == (int)(((ShapeComponent)partObjectComponent).partDataCDC as NumericDisplayCDC).UnitTextID)))[0].Item2;
+                    (((ShapeComponent)partObjectComponent).partDataCDC as NumericDisplayCDC).UnitTextID = (ulong)newTextId;
                 }
                 else if (partObjectComponent.ComponentType == "NUMERICALINPUT" && ((ShapeComponent)partObjectComponent).partDataCDC.WithUnit == eCheckState.E_CHECKED)
                 {
-                    int num = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == (int)(((ShapeComponent)partObjectComponent).partDataCDC as NumericalInputCDC).UnitTextID)))[0].Item2;
-                    (((ShapeComponent)partObjectComponent).partDataCDC as NumericalInputCDC).UnitTextID = (ulong)num;
+                    int newTextId = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == (int)(((ShapeComponent)partObjectComponent).partDataCDC as NumericalInputCDC).UnitTextID)))[0].Item2;
+                    (((ShapeComponent)partObjectComponent).partDataCDC as NumericalInputCDC).UnitTextID = (ulong)newTextId;
                 }
                 else if (partObjectComponent.ComponentType == "ALARMLISTDISPLAY")
                 {
@@ -128,8 +128,8 @@ namespace WindOINV3.Windows
                             for (int index = 0; index < alarmBlockSetting.objAlarmChannelList.Count; ++index)
                             {
                                 AlarmListDisplayCDC.ALARM_LIST_CHANNEL_DATA_STRUCT alarmChannelDataStruct = alarmBlockSetting.objAlarmChannelList[index];
-                                int num = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == alarmChannelDataStruct.textID)))[0].Item2;
-                                alarmChannelDataStruct.textID = num;
+                                int newTextId = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == alarmChannelDataStruct.textID)))[0].Item2;
+                                alarmChannelDataStruct.textID = newTextId;
                                 alarmBlockSetting.objAlarmChannelList[index] = alarmChannelDataStruct;
                             }
                         }
@@ -146,8 +146,8 @@ namespace WindOINV3.Windows
                             if (partDataCdc.messagelist[index].textID != 0)
                             {
                                 MessageSwitchingDisplayCDC.MESSAGELISTSTRUCT messagelist = partDataCdc.messagelist[index];
-                                int num = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == (int)messagelist.textID)))[0].Item2;
-                                messagelist.textID = (ushort)num;
+                                int newTextId = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == (int)messagelist.textID)))[0].Item2;
+                                messagelist.textID = (ushort)newTextId;
                                 partDataCdc.messagelist[index] = messagelist;
                             }
                         }
@@ -161,8 +161,8 @@ namespace WindOINV3.Windows
                             {
                                 MultiStateLampCDC.STATEDATA_STRUCT stateDataStruct = partDataCdc.StateDataArray[index];
                                 stateDataStruct.IsTextIDUpdated = false;
-                                int num = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == (int)stateDataStruct.TextID)))[0].Item2;
-                                stateDataStruct.TextID = (ulong)num;
+                                int newTextId = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == (int)stateDataStruct.TextID)))[0].Item2;
+                                stateDataStruct.TextID = (ulong)newTextId;
                                 partDataCdc.StateDataArray[index] = stateDataStruct;
                             }
                             // OFFTextID is read from the second state after that state may have
@@ -175,8 +175,8 @@ namespace WindOINV3.Windows
                     else if (partObjectComponent.ComponentType == "MESSAGEDISPLAY")
                     {
                         MessageDisplayCDC partDataCdc = ((ShapeComponent)partObjectComponent).partDataCDC as MessageDisplayCDC;
-                        int num = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == partDataCdc.TextID)))[0].Item2;
-                        partDataCdc.TextID = num;
+                        int newTextId = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == partDataCdc.TextID)))[0].Item2;
+                        partDataCdc.TextID = newTextId;
                     }
                     else if (partObjectComponent.ComponentType == "ALARMLOGDISPLAY")
                     {
@@ -186,8 +186,8 @@ namespace WindOINV3.Windows
                             AlarmLogDisplayCDC.ITEMDATA itemDatum = partDataCdc.ItemDataStruct[iRow];
                             // The lookup reads TextID straight from the list row. itemDatum is the
                             // copy that gets the new value and is then stored back at iRow.
-                            int num = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == partDataCdc.ItemDataStruct[iRow].TextID)))[0].Item2;
-                            itemDatum.TextID = num;
+                            int newTextId = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == partDataCdc.ItemDataStruct[iRow].TextID)))[0].Item2;
+                            itemDatum.TextID = newTextId;
                             partDataCdc.ItemDataStruct[iRow] = itemDatum;
                         }
                     }
@@ -195,10 +195,10 @@ namespace WindOINV3.Windows
                     {
                         (((ShapeComponent)partObjectComponent).partDataCDC as PartLabelCDC).IsOFFTextIDUpdate = false;
                         (((ShapeComponent)partObjectComponent).partDataCDC as PartLabelCDC).IsONTextIDUpdate = false;
-                        int num1 = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == (int)(((ShapeComponent)partObjectComponent).partDataCDC as PartLabelCDC).OFFTextID)))[0].Item2;
-                        (((ShapeComponent)partObjectComponent).partDataCDC as PartLabelCDC).OFFTextID = (ulong)num1;
-                        int num2 = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == (int)(((ShapeComponent)partObjectComponent).partDataCDC as PartLabelCDC).ONTextID)))[0].Item2;
-                        (((ShapeComponent)partObjectComponent).partDataCDC as PartLabelCDC).ONTextID = (ulong)num2;
+                        int newOffTextId = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == (int)(((ShapeComponent)partObjectComponent).partDataCDC as PartLabelCDC).OFFTextID)))[0].Item2;
+                        (((ShapeComponent)partObjectComponent).partDataCDC as PartLabelCDC).OFFTextID = (ulong)newOffTextId;
+                        int newOnTextId = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == (int)(((ShapeComponent)partObjectComponent).partDataCDC as PartLabelCDC).ONTextID)))[0].Item2;
+                        (((ShapeComponent)partObjectComponent).partDataCDC as PartLabelCDC).ONTextID = (ulong)newOnTextId;
                     }
                 }
             }
@@ -207,8 +207,8 @@ namespace WindOINV3.Windows
                 TextComponent textComponent = (TextComponent)com;
                 if (textComponent.TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
-                    int num = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == (int)textComponent.TextCDC.TextID)))[0].Item2;
-                    textComponent.TextCDC.TextID = (ulong)num;
+                    int newTextId = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == (int)textComponent.TextCDC.TextID)))[0].Item2;
+                    textComponent.TextCDC.TextID = (ulong)newTextId;
                 }
             }
         }
@@ -239,12 +239,12 @@ namespace WindOINV3.Windows
 
         private int GetAvilibleScriptID(SortedList<int, IScript> scriptPool)
         {
-            int num;
+            int scriptId;
             // This is a linear search for the smallest positive key not in the pool. ID 0 is never
             // handed out.
-            for (num = 1; scriptPool.ContainsKey(num); ++num)
+            for (scriptId = 1; scriptPool.ContainsKey(scriptId); ++scriptId)
                 ;
-            return num;
+            return scriptId;
         }
 
         private void RefreshScriptIDForComponent(IComponent com, List<Tuple<int, int>> replaceIdLst)
@@ -285,12 +285,12 @@ namespace WindOINV3.Windows
 
         private int GetAvilibleTextID(List<int> textIdLst)
         {
-            int num = 0;
+            int textId = 0;
             if (textIdLst.Count == 0)
-                num = 1;
+                textId = 1;
             else if (textIdLst.Count == Enumerable.Max((IEnumerable<int>)textIdLst))
             {
-                num = textIdLst.Count + 1;
+                textId = textIdLst.Count + 1;
             }
             else
             {
@@ -302,12 +302,12 @@ namespace WindOINV3.Windows
                 {
                     if (textIdLst[index - 1] != index)
                     {
-                        num = index;
+                        textId = index;
                         break;
                     }
                 }
             }
-            return num;
+            return textId;
         }
 
         public void AddPictureToLibrary(List<uint> pictureIdLst, IComponent useComp)
@@ -320,22 +320,22 @@ namespace WindOINV3.Windows
             // is copied into the library only once.
             foreach (ushort pictureId in pictureIdLst.Distinct<uint>().ToList<uint>())
             {
-                PictureCDC pictureCDC1 = new PictureCDC();
+                PictureCDC sourcePicture = new PictureCDC();
                 // Pictures that cannot be found are skipped. They get no map entry, so references
                 // to them are left unchanged.
-                if (PictureManager.PictureManager.Default.TryGetPicture(pictureId, out pictureCDC1))
+                if (PictureManager.PictureManager.Default.TryGetPicture(pictureId, out sourcePicture))
                 {
-                    PictureCDC pictureCDC2 = new PictureCDC(pictureCDC1);
-                    ushort num = pictureCDC1.PictureID;
-                    // pictureCDC2 is a separate object built from pictureCDC1. Renaming, saving
+                    PictureCDC libraryPicture = new PictureCDC(sourcePicture);
+                    ushort oldPictureId = sourcePicture.PictureID;
+                    // libraryPicture is a separate object built from sourcePicture. Renaming, saving
                     // and re-IDing it changes only the library entry. The old ID is captured
                     // first, because AddNewPicIntoPicturePoolAndBrowser overwrites PictureID.
-                    this.RenameLibraryPicture(ref pictureCDC2, ref existNameList);
-                    this.SavePictureFileForLibrary(pictureCDC2);
-                    this.AddNewPicIntoPicturePoolAndBrowser(pictureCDC2);
+                    this.RenameLibraryPicture(ref libraryPicture, ref existNameList);
+                    this.SavePictureFileForLibrary(libraryPicture);
+                    this.AddNewPicIntoPicturePoolAndBrowser(libraryPicture);
                     // The dictionary maps each old ID to its new picture. Add throws if two IDs in
                     // pictureIdLst are the same. The Distinct above prevents that.
-                    newPicWithOldID.Add(num, pictureCDC2);
+                    newPicWithOldID.Add(oldPictureId, libraryPicture);
                 }
             }
             this.RefreshPictureIDForComponent(useComp, newPicWithOldID);
