@@ -14,8 +14,7 @@ namespace WindOINV3.DialogEventHandlers
 {
     /// <summary>
     /// This class handles the Data Log Settings dialog events: one row per channel, each channel
-    /// edited in the individual settings dialog. Written from its callers (the first commit held
-    /// no copy of it).
+    /// edited in the individual settings dialog.
     /// </summary>
     public class DataLogSettingDlgHandler
     {

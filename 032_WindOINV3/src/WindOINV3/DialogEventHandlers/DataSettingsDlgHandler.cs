@@ -13,8 +13,7 @@ namespace WindOINV3.DialogEventHandlers
 {
     /// <summary>
     /// This class handles the Data Settings dialog of a user protocol command: it edits the data
-    /// item at iCurrentDataSettingIndex of a copy of the command. Written from its callers (the
-    /// first commit held no copy of it).
+    /// item at iCurrentDataSettingIndex of a copy of the command.
     /// </summary>
     public class DataSettingsDlgHandler
     {

@@ -15,8 +15,7 @@ namespace WindOINV3.DialogEventHandlers
 {
     /// <summary>
     /// This class handles the Keypad Properties dialog: it edits the keypad's position, size and
-    /// colours on a copy of its CDC, which replaces the component's CDC on OK. Written
-    /// from its callers (the first commit held no copy of it).
+    /// colours on a copy of its CDC, which replaces the component's CDC on OK.
     /// </summary>
     public class KeypadPropertiesDlgHandler
     {
