@@ -240,7 +240,6 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                // issue 20184 - start
                 if (communicationSettingsDialog.cmbAdapter.Enabled)
                 {
                     // The adapter is checked only when it is editable; a dead adapter keeps the
@@ -251,7 +250,6 @@ namespace WindOINV3.DialogEventHandlers
                         return;
                     }
                 }
-                // issue 20184 - end
 
                 SetDialogInformation();
                 communicationSettingsDialog.DialogResult = DialogResult.OK;
