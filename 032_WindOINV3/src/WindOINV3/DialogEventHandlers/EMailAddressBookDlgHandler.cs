@@ -355,7 +355,6 @@ namespace WindOINV3.DialogEventHandlers
         /// <summary>
         /// Kee pSelection For Email Address To Data GridView
         /// Selection Changed event
-        /// Bug #274
         /// </summary>
         private void EmailAddressBCCDataGridView_SelectionChanged(object sender, EventArgs e)
         {
@@ -389,7 +388,6 @@ namespace WindOINV3.DialogEventHandlers
         /// <summary>
         /// Kee pSelection For Email Address To Data GridView
         /// Selection Changed event
-        /// Bug #274
         /// </summary>
         private void EmailAddressCCDataGridView_SelectionChanged(object sender, EventArgs e)
         {
@@ -423,7 +421,6 @@ namespace WindOINV3.DialogEventHandlers
         /// <summary>
         /// Kee pSelection For Email Address To Data GridView
         /// Selection Changed event
-        /// Bug #274
         /// </summary>
         private void EmailAddressToDataGridView_SelectionChanged(object sender, EventArgs e)
         {
@@ -1016,7 +1013,6 @@ namespace WindOINV3.DialogEventHandlers
 
         /// <summary>
         /// We need keep the selection after every Find. This is a function to keep the selection.
-        /// Bug #274
         /// </summary>
         private void EmailDataGridView_SelectionChanged(object sender, EventArgs e)
         {
