@@ -175,7 +175,6 @@ namespace WindOINV3.DialogEventHandlers
                 lineShapeDialog.ipSizeW.Value = selectedComponent.EndPoint.X - selectedComponent.StartPoint.X + 1;
             }
 
-            //Ticket #13178.
             if (selectedComponent.ComponentType == "RECTANGLE" || selectedComponent.ComponentType == "CIRCLE" || selectedComponent.ComponentType == "ARC" || selectedComponent.ComponentType == "PIE")
                 lineShapeDialog.btnLineWidth2.Enabled = false;
 
@@ -184,7 +183,7 @@ namespace WindOINV3.DialogEventHandlers
             // SetDialogInformation later copies this text into the component's Text.
             lineShapeDialog.LineColorPicker.Text = ConfigurationDataBase.Default.OItypeData.QueryColorLabelFromRGB(lineShapeDialog.LineColorPicker.SelectedColor);
 
-            //change the combobox data color to black for the color codes given in the jira issue 12596.
+            //change the combobox data color to black for the color codes given in the jira issue.
             if (lineShapeDialog.LineColorPicker.Text == "010" || lineShapeDialog.LineColorPicker.Text == "011" || lineShapeDialog.LineColorPicker.Text == "012" || lineShapeDialog.LineColorPicker.Text == "013" || lineShapeDialog.LineColorPicker.Text == "014" || lineShapeDialog.LineColorPicker.Text == "255")
             {
                 lineShapeDialog.LineColorPicker.ForeColor = Color.Black;
@@ -373,7 +372,6 @@ namespace WindOINV3.DialogEventHandlers
             lineShapeDialog.btnCancel.Click += new EventHandler(btnCancel_Click);
             lineShapeDialog.btnOk.Click += new EventHandler(btnOk_Click);
 
-            //Ticket #13181
             lineShapeDialog.btnLineWidth1.Click += new EventHandler(btnLineWidth2_Click);
             lineShapeDialog.btnLineWidth2.Click += new EventHandler(btnLineWidth2_Click);
             lineShapeDialog.btnLineWidth3.Click += new EventHandler(btnLineWidth_Click);
@@ -399,7 +397,7 @@ namespace WindOINV3.DialogEventHandlers
 
         public void btnOk_Click(Object sender, EventArgs e)
         {
-            //ticket-14348. Below update_rcOldBoundary(selectedComponent); is used so that -> pts = rect.Left + (crtRect.Width / rect.Width) * (pts.X - rect.Left);
+            //Below update_rcOldBoundary(selectedComponent); is used so that -> pts = rect.Left + (crtRect.Width / rect.Width) * (pts.X - rect.Left);
             //in resizePolyPoints(ShapeComponent ShapeComp) does not cause pts becomes zero when object width is same for modified and previous.
             update_rcOldBoundary(selectedComponent);
 
@@ -421,12 +419,10 @@ namespace WindOINV3.DialogEventHandlers
                 // SetLastSelectedProperties, so the stored last properties come before the point
                 // scaling.
                 ResizePolyPoints(selectedComponent);
-                //Ticket #7494
                 lineShapeDialog.DialogResult = System.Windows.Forms.DialogResult.OK;
                 lineShapeDialog.Close();
             }
 
-            //Ticket - 7217
             WNVScreenEntityManager.Default.MainForm.SelectRibbonShapeStyleControls();
         }
 
@@ -440,13 +436,11 @@ namespace WindOINV3.DialogEventHandlers
 
         public void btnLineWidth_Click(Object sender, EventArgs e)
         {
-            //ticket #13181
             ToggleLineWidthButtons(false);          
         }
 
         public void btnLineWidth2_Click(Object sender, EventArgs e)
         {
-            //ticket #13181
             ToggleLineWidthButtons(true);
         }
 
@@ -480,7 +474,7 @@ namespace WindOINV3.DialogEventHandlers
             }
         }
 
-        /*Ticket #8090 - Value of the point becomes empty, even grater than the minumum value
+        /*Value of the point becomes empty, even grater than the minumum value
         * fix - used the leave event to set the value to the minimum value, after user entered zeros*/
         protected void ipPoint_Leave(object sender, EventArgs e)
         {
@@ -505,7 +499,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             bool isValidSize = true;
 
-            //ticket- 8091-- validate text box is empty or not.
+            //validate text box is empty or not.
             Size size = WindOINV3.ProjectDB.ConfigurationDataBase.Default.ScreeenData.QueryScreenWidthAndHeight("Base Screen");
 
             if (componenttoupdate.ComponentType == "LINE")
@@ -515,7 +509,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     ShowExclamationMessageForPoint(ref isValidSize, lineShapeDialog.ipPoint1X, WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_LINE_PROPERTIES_CORD_X_1_50"), size.Width);
                 }
-                else if (String.IsNullOrEmpty(lineShapeDialog.ipPoint1Y.Text) || lineShapeDialog.ipPoint1Y.Value > size.Height || lineShapeDialog.ipPoint1Y.Value < 0)//Ticket:#7078. validate user input.
+                else if (String.IsNullOrEmpty(lineShapeDialog.ipPoint1Y.Text) || lineShapeDialog.ipPoint1Y.Value > size.Height || lineShapeDialog.ipPoint1Y.Value < 0)//validate user input.
                 {
                     ShowExclamationMessageForPoint(ref isValidSize, lineShapeDialog.ipPoint1Y, WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_LINE_PROPERTIES_CORD_Y_1_50"), size.Height);
                 }
@@ -523,7 +517,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     ShowExclamationMessageForPoint(ref isValidSize, lineShapeDialog.ipPoint2X, WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_LINE_PROPERTIES_CORD_X_2_50"), size.Width);
                 }
-                else if (String.IsNullOrEmpty(lineShapeDialog.ipPoint2Y.Text) || lineShapeDialog.ipPoint2Y.Value > size.Height || lineShapeDialog.ipPoint2Y.Value < 0)//Ticket:#7078. validate user input.
+                else if (String.IsNullOrEmpty(lineShapeDialog.ipPoint2Y.Text) || lineShapeDialog.ipPoint2Y.Value > size.Height || lineShapeDialog.ipPoint2Y.Value < 0)//validate user input.
                 {
                     ShowExclamationMessageForPoint(ref isValidSize, lineShapeDialog.ipPoint2Y, WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_LINE_PROPERTIES_CORD_Y_2_50"), size.Height);
                 }
