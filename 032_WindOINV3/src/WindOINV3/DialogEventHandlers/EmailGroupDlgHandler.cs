@@ -45,7 +45,7 @@ namespace WindOINV3.DialogEventHandlers
         private string errorMessage13 = XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG13_50");
         private string errorMessage14 = XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG14_50");
         private string errorMessage15 = XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG15_50");
-        private string errorMessage32 = XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG32_50");// Bug 4475
+        private string errorMessage32 = XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG32_50");
         #endregion
 
         #region Ctor
@@ -152,7 +152,7 @@ namespace WindOINV3.DialogEventHandlers
             // The available list holds every non-group address that is not already a member.
             leftList = emailList.Where(i => !memEmailAddressNo.Contains(i.EmailAddressNo)).ToList();
 
-            // Fixed bug 824 Can't see accounts in email group window 
+            // Fixed bug Can't see accounts in email group window 
             if (leftList.Count > 255)
             {
                 // The left grid shows at most the first 255 available addresses. Example: with 300
@@ -165,7 +165,6 @@ namespace WindOINV3.DialogEventHandlers
             emailGroupDlg.dataGridViewL.DataSource = bindingSourceMain;
             bindingSourceMain.AllowNew = true;
             emailGroupDlg.dataGridViewL.SelectionChanged += new EventHandler(EmailDataGridView_SelectionChanged);
-            //Bug 4477
             emailGroupDlg.dataGridViewTextBoxColumnL.HeaderText = XMLResourceManager.Default.GetMLString("WNV_EMAIL_ADDRESS_EMAIL_ADDRESS_GROUP_50");
             emailGroupDlg.dataGridViewTextBoxColumnR.HeaderText = XMLResourceManager.Default.GetMLString("WNV_EMAIL_ADDRESS_EMAIL_ADDRESS_GROUP_50");
             emailGroupDlg.commentLeft.HeaderText = XMLResourceManager.Default.GetMLString("WNV_EMAIL_ADDRESS_COMMENT_50");
@@ -568,7 +567,6 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void TxtGroupName_TextChanged(object sender, EventArgs e)
         {
-            // Bug 4477
             String str = ((TextBoxX)sender).Text;
             ((TextBoxX)sender).Text = WNVHelperFunction.RegulateTextForEmail(str);
         }
@@ -691,7 +689,6 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (res && ((memEmailAddressNo.Count) > 100))
             {
-                //Bug 4475
                 res = false;
                 // The message text is formatted with the member count, so errorMessage32 must
                 // contain the {0} placeholder.
