@@ -28,9 +28,7 @@ namespace WindOINV3.DialogEventHandlers
 
         #region Construtors and destructors
 
-        //BUG 9672 BEGIN
         public GOTOScreenCommandPropertiesDlgHandler(IComponent component, bool isCallFromMultiFunction, bool isFocusScreenNo = false)
-        //BUG 9672 END
         {
             // The component must be a PartObjectComponent whose partDataCDC is a
             // GotoScreenButtonCDC. Otherwise the cast below throws.
@@ -50,7 +48,7 @@ namespace WindOINV3.DialogEventHandlers
             newPartLabelCDC.EntityType = (WindOINV3.CDC.eEntityType)btnAdvanceLocationX;
             // This must be set before Init runs, because Init shows the dialog modally and does
             // not return until it closes.
-            this.isFocusScreenNo = isFocusScreenNo;//BUG 9672
+            this.isFocusScreenNo = isFocusScreenNo;
 
             // Both branches end in ShowDialog, so the constructor blocks until the user closes the
             // dialog.
@@ -133,7 +131,6 @@ namespace WindOINV3.DialogEventHandlers
             partObjectPropertiesDialog.ShowDialog();
         }
 
-        //BUG 9359   BEGIN
         private void Init(bool isCallFromMultiFunction)
         {
             // Multi-function variant. It has no trigger or comment tabs and does not reset
@@ -152,7 +149,6 @@ namespace WindOINV3.DialogEventHandlers
             // Added for ver 4.7 to support 20dbc character.
             ((GOTOScreenCommandPropertiesGeneralTabPage)generalTabPage).partNameTxtBx.MaxByteLength = 20;
 
-            //BUG#8257
             generalTabPage.BackColor = partObjectPropertiesDialog.tabControl1.BackColor;
             // The general page is placed directly on the dialog, 5 pixels inside its location,
             // instead of inside a tab.
@@ -169,7 +165,6 @@ namespace WindOINV3.DialogEventHandlers
             // Width is the page width plus twice the page's left margin plus 2. For example, a 500
             // px page with a group panel at X=8 gives 518 px. The height is fixed at 330.
             partObjectPropertiesDialog.Size = new System.Drawing.Size(generalTabPage.Width + (generalTabPage.sourceDataOrSource2GroupPanel.Location.X) * 2 + 2, 330);
-            //End of BUG#8257
 
             SetDeviceImeModeFromAutoChangeIME();
             partObjectPropertiesDialog.tabControl1.Refresh();
@@ -180,7 +175,6 @@ namespace WindOINV3.DialogEventHandlers
 
             partObjectPropertiesDialog.ShowDialog();
         }
-        //BUG 9359     END
 
         void SetDeviceImeModeFromAutoChangeIME()
         {
@@ -296,7 +290,6 @@ namespace WindOINV3.DialogEventHandlers
                 bool isEmptyValueExist = false;
                 bool isContinueSetAttributes = true;
 
-                //BUG#9359
                 if (isCalledFromMultiFunction)
                 {
                     // In multi-function mode, trigger and comment data are skipped, and so are the
@@ -306,13 +299,11 @@ namespace WindOINV3.DialogEventHandlers
                     if (isContinueSetAttributes && m_ValidateChild)
                     {
 
-                        //BUG #9101 BEGIN
                         cdc_LocalCopy.SUseRefDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(generalTabPage.txtReferenceDevice.Text);
                         // The reference device addresses are read from the text boxes at commit
                         // time, so edits made after any earlier sync are kept.
                         cdc_LocalCopy.SUseRefDeviceX = NV3HelperFunctions.GetDeviceAddressForCDCValues(generalTabPage.txtUseRefDeviceX.Text);
                         cdc_LocalCopy.SUseRefDeviceY = NV3HelperFunctions.GetDeviceAddressForCDCValues(generalTabPage.txtUseRefDeviceY.Text);
-                        //BUG #9101 END
 
                         AddDevicesToSymbolTable();
 
@@ -336,7 +327,6 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 else
                 {
-                    //End of BUG#9359
                     ValidationsOnOkButton(ref isEmptyValueExist, ref isContinueSetAttributes);
 
                     // OnBtnOkClick validates the trigger tab. m_ValidateChild is checked only
@@ -351,11 +341,9 @@ namespace WindOINV3.DialogEventHandlers
                             // The copy is marked as modified before it is committed, so the change
                             // gets saved.
                             cdc_LocalCopy.IsModified = true;
-                            //BUG #9101 BEGIN
                             cdc_LocalCopy.SUseRefDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(generalTabPage.txtReferenceDevice.Text);
                             cdc_LocalCopy.SUseRefDeviceX = NV3HelperFunctions.GetDeviceAddressForCDCValues(generalTabPage.txtUseRefDeviceX.Text);
                             cdc_LocalCopy.SUseRefDeviceY = NV3HelperFunctions.GetDeviceAddressForCDCValues(generalTabPage.txtUseRefDeviceY.Text);
-                            //BUG #9101 END
 
                             AddDevicesToSymbolTable();
 
@@ -394,7 +382,7 @@ namespace WindOINV3.DialogEventHandlers
                  new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
-        //BUG#8920 - added param e
+        //added param e
         protected override void tabControl1_SelectedTabChanged(object sender, DevComponents.DotNetBar.TabStripTabChangedEventArgs e)
 
         {// There is nothing to do here because GoToScreen dialog does not have devices tab
