@@ -111,10 +111,8 @@ namespace WindOINV3.DialogEventHandlers
                 gridSettingsDialog.rbTouchPanel.Checked = true;
             }
 
-            //BUG 6173, 6264 begin
             gridSettingsDialog.rbOther.Enabled = false;
             gridSettingsDialog.rbTouchPanel.Enabled = false;
-            //BUG 6173, 6264 end
 
         }
 
