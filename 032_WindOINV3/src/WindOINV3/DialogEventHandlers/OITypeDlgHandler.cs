@@ -629,7 +629,7 @@ namespace WindOINV3.DialogEventHandlers
 				WNVManager.Default.projectSettingCDC.LstCommunicationDriver[2].InterfaceType = notUseInterfaceType;
 
 
-				//#15230, control device does not support
+				//control device does not support
 				if (!(CurrentOITypeHelper.Instance.CurrentOIType.IsControlDeviceEnabled()))
 				{
 					WNVManager.Default.projectSettingCDC.LstCommunicationDriver[3].Protocol = notUseProtocol;
