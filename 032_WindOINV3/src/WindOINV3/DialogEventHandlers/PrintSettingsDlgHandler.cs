@@ -366,7 +366,6 @@ namespace WindOINV3.DialogEventHandlers
         private void InitTreeView()
         {
             this.printSettingDig.treeViewPrintItems.Nodes.Clear();
-            /* CG#08275_WNV4.0.2 */
             printItems = new List<string> {
                     XMLResourceManager.Default.GetMLString("WNV_PRINT_ITEM_COVER_50"),
                     XMLResourceManager.Default.GetMLString("WNV_PROJECT_SETTINGS_50"),
@@ -454,7 +453,7 @@ namespace WindOINV3.DialogEventHandlers
             this.projectSettingPg.chkAutofun.Checked = printCDC.Autorun == eCheckState.E_CHECKED;
             this.projectSettingPg.chkWebServer.Checked = printCDC.WebServer == eCheckState.E_CHECKED;
             this.projectSettingPg.chkFtpServer.Checked = printCDC.FtpServer == eCheckState.E_CHECKED;
-            //*Warning CG#08785_WNV40.0.2_4> Added call to isExpansionModuleVisible function for NV4C.
+            //*Warning > Added call to isExpansionModuleVisible function for NV4C.
             this.projectSettingPg.chkExpansionMod.Visible = CurrentOITypeHelper.Instance.CurrentOIType.IsExpansionModuleVisible();
             this.projectSettingPg.chkExpansionMod.Checked = printCDC.ExpansionModule == eCheckState.E_CHECKED;
             this.projectSettingPg.chkExternalMemory.Checked = printCDC.ExternalMemory == eCheckState.E_CHECKED;
@@ -477,10 +476,10 @@ namespace WindOINV3.DialogEventHandlers
             this.projectSettingPg.chkPrinter.Visible = CurrentOITypeHelper.Instance.CurrentOIType.IsPrintEnable();
             this.projectSettingPg.chkPrinter.Checked = printCDC.Printer == eCheckState.E_CHECKED;
 
-            /*Warning CG #08619/CG#08689_WNV4.0.2_1 > Show Bacnet checkbox for BACnet OI models */
+            /*Warning > Show Bacnet checkbox for BACnet OI models */
             this.projectSettingPg.chkBACnet.Visible = CurrentOITypeHelper.Instance.CurrentOIType.IsBacnetEnabled();
             this.projectSettingPg.chkBACnet.Checked = printCDC.BACnet == eCheckState.E_CHECKED;
-            //Waring CG#08541_WNV4.0.3- Added for MQTT Settings project setting print option
+            //Waring - Added for MQTT Settings project setting print option
             this.projectSettingPg.chkMQTT.Visible = CurrentOITypeHelper.Instance.CurrentOIType.IsMQTTEnabled();
             this.projectSettingPg.chkEtherNetIP.Visible = CurrentOITypeHelper.Instance.CurrentOIType.IsEtherNetIPEnabled();
             this.projectSettingPg.chkEtherNetIP.Checked = printCDC.EtherNetIP == eCheckState.E_CHECKED;
@@ -1691,7 +1690,7 @@ namespace WindOINV3.DialogEventHandlers
             // Screens is the last node. Reading one node too many here would throw.
             this.printCDC.Screens = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
-            //Warning--CG#08611_WNV4.0.3-To edit the login name in print settings cover page
+            //Warning--To edit the login name in print settings cover page
             this.printCDC.ChkTitle = this.coverPg.chkTitle.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             this.printCDC.ChkCreateDate = this.coverPg.chkCreateDate.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             this.printCDC.ChkDeliveryDate = this.coverPg.chkDelivery.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
@@ -1705,7 +1704,7 @@ namespace WindOINV3.DialogEventHandlers
             this.printCDC.ChkFaxNumber = this.coverPg.chkFAX.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             this.printCDC.ChkComment = this.coverPg.chkComment.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
-            //Warning--CG#08611_WNV4.0.3-To edit the login name in print settings cover page
+            //Warning--To edit the login name in print settings cover page
             this.printCDC.Title = this.coverPg.txtTilte.Text;
             this.printCDC.CreateDate = this.coverPg.dateTimePicker1.Text;
             this.printCDC.DeliveryDate = this.coverPg.dateTimePicker2.Text;
@@ -1714,7 +1713,7 @@ namespace WindOINV3.DialogEventHandlers
             this.printCDC.CompanyName = this.coverPg.txtCompanyName.Text;
             this.printCDC.Address = this.coverPg.txtAddress.Text;
             this.printCDC.Department = this.coverPg.txtDepName.Text;
-            //Warning--CG#08611_WNV4.0.3-To edit the login name in print settings cover page
+            //Warning--To edit the login name in print settings cover page
             this.printCDC.CreatorName = this.coverPg.txtName.Text;
             this.printCDC.PhoneNumber = this.coverPg.txtPhoneNo.Text;
             this.printCDC.FaxNumber = this.coverPg.txtFAX.Text;
@@ -1728,7 +1727,7 @@ namespace WindOINV3.DialogEventHandlers
             this.printCDC.Autorun = this.projectSettingPg.chkAutofun.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             this.printCDC.WebServer = this.projectSettingPg.chkWebServer.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             this.printCDC.FtpServer = this.projectSettingPg.chkFtpServer.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
-            //*Warning CG#08785_WNV40.0.2_4> Added call to isExpansionModuleVisible function for NV4C.
+            //*Warning > Added call to isExpansionModuleVisible function for NV4C.
             this.printCDC.ExpansionModule = this.projectSettingPg.chkExpansionMod.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsExpansionModuleVisible() ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             this.printCDC.ExternalMemory = this.projectSettingPg.chkExternalMemory.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             this.printCDC.Email = this.projectSettingPg.chkEmail.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
@@ -1736,13 +1735,12 @@ namespace WindOINV3.DialogEventHandlers
             this.printCDC.OILink = this.projectSettingPg.chkOILink.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             this.printCDC.FontSetting = this.projectSettingPg.chkFontSetting.Checked && !CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             this.printCDC.Printer = this.projectSettingPg.chkPrinter.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsPrintEnable() ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
-            //Warning CG#08244_WNV4.0.2 : Added for BACnet
+            //Warning : Added for BACnet
             this.printCDC.BACnet = this.projectSettingPg.chkBACnet.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsBacnetEnabled() ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             // Ether IP
             this.printCDC.EtherNetIP = this.projectSettingPg.chkEtherNetIP.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsEtherNetIPEnabled() ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
-            /* Warning CG #08730_WNV4.0.2_1 */
             this.printCDC.InternalClock = (this.projectSettingPg.chkInternalClock.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsSNTPSupported()) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
-            //Warning CG#08541_WNV4.0.3-MQTT Settings project setting print option
+            //Warning - MQTT Settings project setting print option
             this.printCDC.MqttSettings = this.projectSettingPg.chkMQTT.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsMQTTEnabled() ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
 
@@ -1795,7 +1793,7 @@ namespace WindOINV3.DialogEventHandlers
             // message.
             bool isValid = true;
             int maxlength = 0;
-            //2---check the input of text box lenght in cover page,CG#08619,CG#08072
+            //2---check the input of text box lenght in cover page
             //check the input of text box lenght in company name
             isValid = this.CheckTextboxMaxlength(this.coverPg.txtCompanyName);
             // maxlength always holds the limit of the last box checked. Because checking stops at
@@ -1922,7 +1920,7 @@ namespace WindOINV3.DialogEventHandlers
 
         /// <summary>
         /// check whether the office version is avaialble in print CDC.IfOutputWord chosen
-        /// Warning CG#08519_WNV4.0.2 > to check if the necessary version of Microsoft Office is installed 
+        /// Warning > to check if the necessary version of Microsoft Office is installed 
         /// to be able to create and save Word documents
         /// </summary>
         /// <returns></returns>
