@@ -729,7 +729,7 @@ namespace WindOINV3.DialogEventHandlers
                     WNVScreenEntityManager.Default.SetLastSelectedProperties(this.newPartLabelCDC.EntityType, this.newPartLabelCDC);
 
                     // check if the value got modified in the dialog, since its a copy object value changed if user doesnt hit ok then value will also reflect in the original object
-                    // done for fixing bug 572876 - copy paste message goes if click on cancel after appearance changed
+                    // done for fixing bug - copy paste message goes if click on cancel after appearance changed
                     if (this.newPartLabelCDC.WinFontOFFCDC.IsModified == true)
                     {
                         this.newPartLabelCDC.WinFontOFFCDC.IsModified = false;
@@ -741,7 +741,7 @@ namespace WindOINV3.DialogEventHandlers
 
 
                     #region to check whether the image got modified or not
-                    // fixes - Bug 450080 - CON Errors seen on selecting Ok for device without PLC.
+                    // fixes - Bug - CON Errors seen on selecting Ok for device without PLC.
                     if (this.newPartLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
                     {
                         // Only the standard image type rebuilds the part list. The no-image and
@@ -1684,7 +1684,6 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         else
                         {
-                            //BUG - 183594 
                             //WNV3.0 - The [OFF Text] button is not available for a value displayed at start-up.
                             this.generalTabPage.offTextBtn.Enabled = true;
                         }                        
