@@ -375,7 +375,7 @@ namespace WindOINV3.DialogEventHandlers
           TextComponent textComponent = com as TextComponent;
           // Font type 16 takes the Windows-font path, which only converts during a zooming
           // conversion.
-          if (textComponent.TextCDC.FontType != (short) 16)
+          if (textComponent.TextCDC.FontType != WindOINV3.Common.Enums.FontInformationConstants.FONT_WINDOWS_TYPE)
           {
             if (this.diffOutlineSize)
             {
@@ -401,7 +401,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             break;
           }
-          if (textComponent.TextCDC.FontType != (short) 16 || !this.isZoomingConversion)
+          if (textComponent.TextCDC.FontType != WindOINV3.Common.Enums.FontInformationConstants.FONT_WINDOWS_TYPE || !this.isZoomingConversion)
             break;
           this.ConvertWindowsFontByComponent(com);
           break;
@@ -423,7 +423,7 @@ namespace WindOINV3.DialogEventHandlers
         case "ALARMLOGDISPLAY":
         case "CALENDAR":
           PartDataCDC partDataCdc = (com as PartObjectComponent).partDataCDC;
-          if (partDataCdc.FontType != (short) 16)
+          if (partDataCdc.FontType != WindOINV3.Common.Enums.FontInformationConstants.FONT_WINDOWS_TYPE)
           {
             // Numeric, character input and calendar parts keep a density of 0, so no line-spacing
             // ratio is passed on for them.
@@ -451,7 +451,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             break;
           }
-          if (partDataCdc.FontType != (short) 16 || !this.isZoomingConversion)
+          if (partDataCdc.FontType != WindOINV3.Common.Enums.FontInformationConstants.FONT_WINDOWS_TYPE || !this.isZoomingConversion)
             break;
           this.ConvertWindowsFontByComponent(com);
           break;
