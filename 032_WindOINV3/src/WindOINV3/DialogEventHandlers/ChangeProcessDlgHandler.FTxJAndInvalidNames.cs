@@ -170,8 +170,7 @@ namespace WindOINV3.DialogEventHandlers
 
     private void AddTagCommentForControlDevice()
     {
-      string applicationPath = WindLDR.ConfigurationManagement.ConfigurationManager.ApplicationPath;
-      string controlDeviceFile = applicationPath + (object) Path.DirectorySeparatorChar + ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "TCE_FILE_PATH", "ControlDeviceFile", string.Empty);
+      string controlDeviceFile = WindLDR.ConfigurationManagement.ConfigurationManager.ApplicationPath + (object) Path.DirectorySeparatorChar + ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "TCE_FILE_PATH", "ControlDeviceFile", string.Empty);
       Dictionary<string, string> dictionary = WNVManager.Default.ImportCommentForLSMandLSDOrControlDevice(controlDeviceFile);
       // The refresh handler is detached during the bulk delete and re-add so it does not fire once
       // per symbol. It is reattached afterwards.
@@ -359,8 +358,7 @@ namespace WindOINV3.DialogEventHandlers
         // The folder separator is a fixed backslash here, while the search above uses the
         // platform's separator.
         string destPathWithoutExtension = WNVManager.Default.TemporaryFolderPath + (object) Path.DirectorySeparatorChar + (object) "LIB\\" + newName;
-        string extension = file.Extension;
-        string destFileName = destPathWithoutExtension + extension;
+        string destFileName = destPathWithoutExtension + file.Extension;
         File.Move(file.FullName, destFileName);
       }
     }
