@@ -83,8 +83,7 @@ namespace PropertySheetManager.PropertyClassess
                 "1 (Q0014)",
                 "2 (Q0015)"
             };
-      bool[] readOnlyFlags = new bool[2] { false, true };
-      this.AddProperty("OperationType", "CONTROLREGSETTING_01", "Control Register Settings", typeof (LDRTextBoxWithButton), readOnlyFlags);
+      this.AddProperty("OperationType", "CONTROLREGSETTING_01", "Control Register Settings", typeof (LDRTextBoxWithButton), new bool[2] { false, true });
       for (int index = 0; index < this.noOfEditableOperands; ++index)
       {
         string categoryName = string.Empty;
