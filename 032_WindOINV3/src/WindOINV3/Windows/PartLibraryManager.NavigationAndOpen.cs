@@ -211,7 +211,6 @@ namespace WindOINV3.Windows
             }
             else
             {
-                //	3195 issue               
                 RepresentationManager.Default.SetPartCurrentNameForPictureRepresentation(this.viewBrowserCDC.EntityType);
                 // The picture branch uses CurrentAppearanceStyle, while the standard branch uses
                 // CurrentAppearanceStyleVB. Each lookup dictionary is keyed by the field its
