@@ -66,17 +66,17 @@ namespace WindOINV3.DialogEventHandlers
             // Fields are editable when they are set in the dialog (device setting off) or when
             // copy-to is on. With device setting on and copy-to off, the values come from the
             // device words and the fields are locked.
-            bool flag = (!ftpServerIndividualDlg.chkSettingForFTP.Checked || ftpServerIndividualDlg.chkCopyToDevice.Checked);
+            bool fieldsEditable = (!ftpServerIndividualDlg.chkSettingForFTP.Checked || ftpServerIndividualDlg.chkCopyToDevice.Checked);
 
-            ftpServerIndividualDlg.txtHostName.Enabled = flag && ftpServerIndividualDlg.rdoHostName.Checked;
-            ftpServerIndividualDlg.ipIPAddress.Enabled = flag && ftpServerIndividualDlg.rdoIPAddress.Checked;
-            ftpServerIndividualDlg.txtUserName.Enabled = flag;
-            ftpServerIndividualDlg.txtPassword.Enabled = flag;
-            ftpServerIndividualDlg.intPortNumber.Enabled = flag;
-            ftpServerIndividualDlg.rdoPasv.Enabled = flag;
-            ftpServerIndividualDlg.rdoActive.Enabled = flag;
-            ftpServerIndividualDlg.intConnTimeout.Enabled = flag;
-            ftpServerIndividualDlg.intTranTimeout.Enabled = flag;
+            ftpServerIndividualDlg.txtHostName.Enabled = fieldsEditable && ftpServerIndividualDlg.rdoHostName.Checked;
+            ftpServerIndividualDlg.ipIPAddress.Enabled = fieldsEditable && ftpServerIndividualDlg.rdoIPAddress.Checked;
+            ftpServerIndividualDlg.txtUserName.Enabled = fieldsEditable;
+            ftpServerIndividualDlg.txtPassword.Enabled = fieldsEditable;
+            ftpServerIndividualDlg.intPortNumber.Enabled = fieldsEditable;
+            ftpServerIndividualDlg.rdoPasv.Enabled = fieldsEditable;
+            ftpServerIndividualDlg.rdoActive.Enabled = fieldsEditable;
+            ftpServerIndividualDlg.intConnTimeout.Enabled = fieldsEditable;
+            ftpServerIndividualDlg.intTranTimeout.Enabled = fieldsEditable;
 
             ftpServerIndividualDlg.lblTopDeviceAddress.Enabled = ftpServerIndividualDlg.chkSettingForFTP.Checked;
             ftpServerIndividualDlg.txtTopDeviceAddress.Enabled = ftpServerIndividualDlg.chkSettingForFTP.Checked;
@@ -196,10 +196,10 @@ namespace WindOINV3.DialogEventHandlers
 			{
 				// This repeats the enable rule from EnableDisableControls for just the host/IP
 				// pair, so a change of radio button does not touch the other controls.
-				bool flag = (!ftpServerIndividualDlg.chkSettingForFTP.Checked || ftpServerIndividualDlg.chkCopyToDevice.Checked);
+				bool fieldsEditable = (!ftpServerIndividualDlg.chkSettingForFTP.Checked || ftpServerIndividualDlg.chkCopyToDevice.Checked);
 
-				ftpServerIndividualDlg.txtHostName.Enabled = flag && ftpServerIndividualDlg.rdoHostName.Checked;
-				ftpServerIndividualDlg.ipIPAddress.Enabled = flag && ftpServerIndividualDlg.rdoIPAddress.Checked;
+				ftpServerIndividualDlg.txtHostName.Enabled = fieldsEditable && ftpServerIndividualDlg.rdoHostName.Checked;
+				ftpServerIndividualDlg.ipIPAddress.Enabled = fieldsEditable && ftpServerIndividualDlg.rdoIPAddress.Checked;
 
 				ftpServerIndividualDlg.lblHostNameRange.Visible = ftpServerIndividualDlg.chkSettingForFTP.Checked && ftpServerIndividualDlg.rdoHostName.Checked;
 				ftpServerIndividualDlg.lblIPAddressRange.Visible = ftpServerIndividualDlg.chkSettingForFTP.Checked && ftpServerIndividualDlg.rdoIPAddress.Checked;
@@ -369,72 +369,72 @@ namespace WindOINV3.DialogEventHandlers
         /// <returns>True: If no errors.</returns>
         private bool Validation()
         {
-            bool flag = true;
+            bool isValid = true;
 
             // With device setting on, only the device addresses and server name are checked. Host,
             // IP and user name are not required, because their values can come from the device.
             if (ftpServerIndividualDlg.chkSettingForFTP.Checked)
             {
-                flag = ValidateTopDeviceAddress();
+                isValid = ValidateTopDeviceAddress();
 
-                if (flag && ftpServerIndividualDlg.chkCopyToDevice.Checked)
+                if (isValid && ftpServerIndividualDlg.chkCopyToDevice.Checked)
                 {
-                    flag = ValidateCopyToDeviceAddress();
+                    isValid = ValidateCopyToDeviceAddress();
                 }
 
 				// Server name should not empty
-				if (flag)
+				if (isValid)
 				{
-					flag = ValidationNoInput(ftpServerIndividualDlg.txtServerName, errorMessage6);
+					isValid = ValidationNoInput(ftpServerIndividualDlg.txtServerName, errorMessage6);
 				}
             }
             else
             {
                 // Server name should not empty
-                flag = ValidationNoInput(ftpServerIndividualDlg.txtServerName, errorMessage6);
+                isValid = ValidationNoInput(ftpServerIndividualDlg.txtServerName, errorMessage6);
 
 				// Only the host name gets a format check. An IP address entry is accepted as shown
 				// by the control.
-				if (flag && ftpServerIndividualDlg.rdoHostName.Checked)
+				if (isValid && ftpServerIndividualDlg.rdoHostName.Checked)
 				{
 					// Host name should not empty
-					flag = ValidationNoInput(ftpServerIndividualDlg.txtHostName, errorMessage18);
+					isValid = ValidationNoInput(ftpServerIndividualDlg.txtHostName, errorMessage18);
 
 					// if not empty then check invalid or not 
-					if (flag)
+					if (isValid)
 					{
-						flag = ValidationInvalidInput(ftpServerIndividualDlg.txtHostName, errorMessage19);
+						isValid = ValidationInvalidInput(ftpServerIndividualDlg.txtHostName, errorMessage19);
 					}
 				}
                 
                 // User name should not empty
-                if (flag)
+                if (isValid)
 				{
-					flag = ValidationNoInput(ftpServerIndividualDlg.txtUserName, errorMessage8);
+					isValid = ValidationNoInput(ftpServerIndividualDlg.txtUserName, errorMessage8);
 				}
             }
 
-            return flag;
+            return isValid;
         }
 
         private bool ValidationNoInput(TextBoxX textBox, string errorMessage)
         {
-            bool flag = true;
+            bool isValid = true;
 
             if (string.IsNullOrEmpty(textBox.Text))
             {
-                flag = false;
+                isValid = false;
 
                 MessageBox.Show(errorMessage, messageTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 textBox.Focus();
             }
 
-            return flag;
+            return isValid;
         }
 
 		private bool ValidationInvalidInput(TextBoxX textBox, string errorMessage)
 		{
-			bool flag = true;
+			bool isValid = true;
 			// Dot-separated labels of letters, digits and inner hyphens; no label may start or end
 			// with '-'. For example, "ftp.example-1.com" matches, while "-a.com", "a..b" and "a."
 			// do not.
@@ -443,37 +443,37 @@ namespace WindOINV3.DialogEventHandlers
 			//Validation for Host name
 			if (!regex.IsMatch(ftpServerIndividualDlg.txtHostName.Text))
 			{
-				flag = false;
+				isValid = false;
 
 				MessageBox.Show(errorMessage, messageTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				textBox.Focus();
 			}
 
-			return flag;
+			return isValid;
 		}
 
         private bool ValidateCopyToDeviceAddress()
         {
-            bool flag = WNVManager.Default.CheckDeviceEmptyOrInvalid(ftpServerIndividualDlg.txtCopyToDevice.Text, "BIT_R_RW", messageTitle, errorMessage9, errorMessage10, false, false);
+            bool isValid = WNVManager.Default.CheckDeviceEmptyOrInvalid(ftpServerIndividualDlg.txtCopyToDevice.Text, "BIT_R_RW", messageTitle, errorMessage9, errorMessage10, false, false);
 
-            if (!flag)
+            if (!isValid)
             {
                 ftpServerIndividualDlg.txtCopyToDevice.Focus();
             }
 
-            return flag;
+            return isValid;
         }
 
         private bool ValidateTopDeviceAddress()
         {
-            bool flag = WNVManager.Default.CheckDeviceEmptyOrInvalidOrOutofRange(ftpServerIndividualDlg.txtTopDeviceAddress.Text, "WORD_R_RW", 67, messageTitle, errorMessage9, errorMessage10, errorMessage14, false, true);
+            bool isValid = WNVManager.Default.CheckDeviceEmptyOrInvalidOrOutofRange(ftpServerIndividualDlg.txtTopDeviceAddress.Text, "WORD_R_RW", 67, messageTitle, errorMessage9, errorMessage10, errorMessage14, false, true);
 
-            if (!flag)
+            if (!isValid)
             {
                 ftpServerIndividualDlg.txtTopDeviceAddress.Focus();
             }
 
-            return flag;
+            return isValid;
         }
 
         /// <summary>
