@@ -551,7 +551,7 @@ namespace WindOINV3.DialogEventHandlers
             try
             {
                 receipeSettingCDC.isMultiFlag = false;
-                bool flag = true;
+                bool isFirstRow = true;
                 ReceipeSettingDialog.listViewSettings.ListViewExDoubleClick(sender, e);
                 int iColumn = ReceipeSettingDialog.listViewSettings.GetColumnNumber();
                 iColumn.ToString();
@@ -615,10 +615,10 @@ namespace WindOINV3.DialogEventHandlers
                                 {
                                     copyRecipeBlockCDC.strCSVFileName = "RCP" + rcpfileName;
                                  }
-                                if (flag)
+                                if (isFirstRow)
                                 {
                                     receipeSettingCDC.RecipeBlockArray[blockRowNo] = copyRecipeBlockCDC;
-                                    flag = false;
+                                    isFirstRow = false;
                                 }
                                 irowNumber++;
                             }
@@ -644,10 +644,10 @@ namespace WindOINV3.DialogEventHandlers
                                     switch (CopyRecipeBlockCDC.TriggerSetting)
                                     {
                                         case eReadWriteProperty.E_RWP_READ:
-                                            if (flag)
+                                            if (isFirstRow)
                                             {
                                                 receipeSettingCDC.RecipeBlockArray[receipeSettingCDC.CurrentBlockNo - 1].TriggerSetting = eReadWriteProperty.E_RWP_WRITE;
-                                                flag = false;
+                                                isFirstRow = false;
                                             }
                                             stext = sWriteData;
                                             if (ReceipeSettingDialog.listViewSettings.Items[irowNumber].SubItems[(iColumn + 1)].Text != string.Empty)
@@ -659,10 +659,10 @@ namespace WindOINV3.DialogEventHandlers
 
                                         case eReadWriteProperty.E_RWP_WRITE:
                                             {
-                                                if (flag)
+                                                if (isFirstRow)
                                                 {
                                                     receipeSettingCDC.RecipeBlockArray[receipeSettingCDC.CurrentBlockNo - 1].TriggerSetting = eReadWriteProperty.E_RWP_READWRITE;
-                                                    flag = false;
+                                                    isFirstRow = false;
                                                 }
                                                 stext = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_READ_WRITE_50");
                                                 ReceipeSettingDialog.listViewSettings.Items[irowNumber].SubItems[(iColumn + 2)].Text = receipeSettingCDC.RecipeBlockArray[receipeSettingCDC.CurrentBlockNo - 1].WriteTriggerDevice;
@@ -671,10 +671,10 @@ namespace WindOINV3.DialogEventHandlers
                                             }
                                         case eReadWriteProperty.E_RWP_READWRITE:
                                             {
-                                                if (flag)
+                                                if (isFirstRow)
                                                 {
                                                     receipeSettingCDC.RecipeBlockArray[receipeSettingCDC.CurrentBlockNo - 1].TriggerSetting = eReadWriteProperty.E_RWP_READ;
-                                                    flag = false;
+                                                    isFirstRow = false;
                                                 }
                                                 stext = sReadData;
                                                 if (ReceipeSettingDialog.listViewSettings.Items[irowNumber].SubItems[(iColumn + 2)].Text != string.Empty)
@@ -855,13 +855,13 @@ namespace WindOINV3.DialogEventHandlers
             #endregion
             // The focused item gives the channel. rowIndex gives the block index, so the grid row
             // is block * 16 + channel. For example, block index 1, channel 4 gives row 20.
-            string[] str = ReceipeSettingDialog.listViewSettings.FocusedItem.SubItems[0].Text.Split('-');
+            string[] blockChannelParts = ReceipeSettingDialog.listViewSettings.FocusedItem.SubItems[0].Text.Split('-');
             int rowInGridNumber = 0;
-            // With no channel part, rowInGridNumber stays 0. Convert.ToInt16(str[1]) below would
+            // With no channel part, rowInGridNumber stays 0. Convert.ToInt16(blockChannelParts[1]) below would
             // then throw on the missing part.
-            if (str.Length > 1)
+            if (blockChannelParts.Length > 1)
             {
-                rowInGridNumber = rowIndex * 16 + Convert.ToInt16(str[1]);
+                rowInGridNumber = rowIndex * 16 + Convert.ToInt16(blockChannelParts[1]);
             }
             list_GridItemValues.Clear();
             ReceipecdcCopy.Modified = true;
@@ -870,8 +870,8 @@ namespace WindOINV3.DialogEventHandlers
                 string text = ReceipeSettingDialog.listViewSettings.Items[rowInGridNumber].SubItems[i].Text;
                 list_GridItemValues.Add(text);
             }
-            ReceipecdcCopy.CurrentBlockNo = Convert.ToInt16(str[0]);
-            ReceipecdcCopy.CurrentChannelNo = Convert.ToInt16(str[1]);
+            ReceipecdcCopy.CurrentBlockNo = Convert.ToInt16(blockChannelParts[0]);
+            ReceipecdcCopy.CurrentChannelNo = Convert.ToInt16(blockChannelParts[1]);
             int channelIndex = ReceipecdcCopy.CurrentChannelNo;
             int blockIndex = ReceipecdcCopy.CurrentBlockNo;
             ReceipecdcCopy.CurrentRowNumber = Convert.ToInt16(rowInGridNumber);
