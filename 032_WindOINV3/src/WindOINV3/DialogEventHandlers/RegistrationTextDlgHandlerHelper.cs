@@ -67,18 +67,18 @@ namespace WindOINV3.DialogEventHandlers
         internal static void LoadAlignTextHorizontalCmbBx(ref ComboBoxEx alignTextHorizontalCmbBx, eTextAlign textAlignHorizontal, eCheckState verticalWriting)
         {
             alignTextHorizontalCmbBx.Items.Clear();
-            string str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_LEFT_50");
-            alignTextHorizontalCmbBx.Items.Add(str);
-            str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_CENTER_50");
-            alignTextHorizontalCmbBx.Items.Add(str);
-            str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_RIGHT_50");
-            alignTextHorizontalCmbBx.Items.Add(str);
+            string itemText = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_LEFT_50");
+            alignTextHorizontalCmbBx.Items.Add(itemText);
+            itemText = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_CENTER_50");
+            alignTextHorizontalCmbBx.Items.Add(itemText);
+            itemText = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_RIGHT_50");
+            alignTextHorizontalCmbBx.Items.Add(itemText);
             // The centre-left entry is offered only when vertical writing is not checked. Its
             // index is valid only while this fourth item is present.
             if(eCheckState.E_CHECKED != verticalWriting)
             {
-                str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_CENTER_LEFT_50");
-                alignTextHorizontalCmbBx.Items.Add(str);
+                itemText = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_CENTER_LEFT_50");
+                alignTextHorizontalCmbBx.Items.Add(itemText);
             }
             SetAlignTextHorizontalCmbBxSelection(ref alignTextHorizontalCmbBx, textAlignHorizontal);
         }
@@ -104,16 +104,16 @@ namespace WindOINV3.DialogEventHandlers
         internal static void LoadStyleCmbBx(ref ComboBoxEx styleCmbBx, eTextStyle textStyle, bool isDrawingText)
         {
             styleCmbBx.Items.Clear();
-            string str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_STYLE_REGULAR_50");
-            styleCmbBx.Items.Add(str);
-            str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_STYLE_BOLD_50");
-            styleCmbBx.Items.Add(str);
+            string itemText = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_STYLE_REGULAR_50");
+            styleCmbBx.Items.Add(itemText);
+            itemText = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_STYLE_BOLD_50");
+            styleCmbBx.Items.Add(itemText);
             // The shadow entry exists only for drawing text. Other parts have two entries, so the
             // SHADOW index is valid only in that case.
             if(isDrawingText)
             {
-                str = XMLResourceManager.Default.GetMLString("WNV_DRAWING_TEXT_PROPERTIES_STYLE_SHADOW_50");
-                styleCmbBx.Items.Add(str);
+                itemText = XMLResourceManager.Default.GetMLString("WNV_DRAWING_TEXT_PROPERTIES_STYLE_SHADOW_50");
+                styleCmbBx.Items.Add(itemText);
             }
             SetStyleCmbBxSelection(ref styleCmbBx, textStyle);
         }
@@ -178,8 +178,8 @@ namespace WindOINV3.DialogEventHandlers
                 // This single entry is read back as CENTER_TOP by GetTextAlignVertical, because
                 // there the list has only one item.
                 alignTextVerticalCmbBx.Items.Clear();
-                string str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_VERTICAL_CENTER_TOP_50");
-                alignTextVerticalCmbBx.Items.Add(str);
+                string itemText = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_VERTICAL_CENTER_TOP_50");
+                alignTextVerticalCmbBx.Items.Add(itemText);
                 alignTextVerticalCmbBx.SelectedIndex = 0;
                 alignTextVerticalCmbBx.Enabled = false;
             }
@@ -194,15 +194,15 @@ namespace WindOINV3.DialogEventHandlers
                        eTextAlign textAlignHorizontal, eCheckState verticalWriting)
         {
             alignTextVerticalCmbBx.Items.Clear();
-            string str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_VERTICAL_TOP_50");
-            alignTextVerticalCmbBx.Items.Add(str);
+            string itemText = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_VERTICAL_TOP_50");
+            alignTextVerticalCmbBx.Items.Add(itemText);
             // The centre entry of the vertical list uses the same text as the horizontal centre
             // entry.
-            str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_CENTER_50");
-            alignTextVerticalCmbBx.Items.Add(str);
-            str = string.Empty;
-            str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_VERTICAL_BOTTOM_50");
-            alignTextVerticalCmbBx.Items.Add(str);
+            itemText = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_CENTER_50");
+            alignTextVerticalCmbBx.Items.Add(itemText);
+            itemText = string.Empty;
+            itemText = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_VERTICAL_BOTTOM_50");
+            alignTextVerticalCmbBx.Items.Add(itemText);
             SetAlignTextVerticalCmbBxSelection(ref alignTextVerticalCmbBx, ref alignTextHorizontalCmbBx, textAlignVertical, textAlignHorizontal, verticalWriting);
         }
         
@@ -288,24 +288,24 @@ namespace WindOINV3.DialogEventHandlers
         internal static void LoadMagnificationCmbBoxes(ref ComboBoxEx magnificationCombobox, eMagnification magnificationValue)
         {
             magnificationCombobox.Items.Clear();
-            string str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_0.5_50");
-            magnificationCombobox.Items.Add(str);
-            str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_1_50");
-            magnificationCombobox.Items.Add(str);
-            str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_2_50");
-            magnificationCombobox.Items.Add(str);
-            str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_3_50");
-            magnificationCombobox.Items.Add(str);
-            str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_4_50");
-            magnificationCombobox.Items.Add(str);
-            str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_5_50");
-            magnificationCombobox.Items.Add(str);
-            str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_6_50");
-            magnificationCombobox.Items.Add(str);
-            str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_7_50");
-            magnificationCombobox.Items.Add(str);
-            str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_8_50");
-            magnificationCombobox.Items.Add(str);
+            string itemText = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_0.5_50");
+            magnificationCombobox.Items.Add(itemText);
+            itemText = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_1_50");
+            magnificationCombobox.Items.Add(itemText);
+            itemText = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_2_50");
+            magnificationCombobox.Items.Add(itemText);
+            itemText = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_3_50");
+            magnificationCombobox.Items.Add(itemText);
+            itemText = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_4_50");
+            magnificationCombobox.Items.Add(itemText);
+            itemText = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_5_50");
+            magnificationCombobox.Items.Add(itemText);
+            itemText = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_6_50");
+            magnificationCombobox.Items.Add(itemText);
+            itemText = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_7_50");
+            magnificationCombobox.Items.Add(itemText);
+            itemText = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_MAGNIFICATION_VALUE_8_50");
+            magnificationCombobox.Items.Add(itemText);
             SetMagnification(magnificationValue, ref magnificationCombobox);
         }
         
