@@ -250,8 +250,8 @@ namespace WindOINV3.DialogEventHandlers
 			      GetKeyLabelFromKeyCode(i);
 			      if (!string.IsNullOrEmpty(KeyButtonCDC_LocalCopy.KeyLabel))
 			      {
-				        string str = "\"" + KeyButtonCDC_LocalCopy.KeyLabel + "\"";
-				        keyButtonPropertiesGeneralTabPage.keyLbl.Text = str;
+				        string quotedLabel = "\"" + KeyButtonCDC_LocalCopy.KeyLabel + "\"";
+				        keyButtonPropertiesGeneralTabPage.keyLbl.Text = quotedLabel;
 			      }
 			
 			      if (KeyButtonCDC_LocalCopy.KeyCode == Constants.DEFAULT_KEY)
@@ -362,8 +362,8 @@ namespace WindOINV3.DialogEventHandlers
 					          if (KeyButtonCDC_LocalCopy.KeyCode != Constants.DEFAULT_KEY)
 					          {
 						            SelectedKeyCode = KeyButtonCDC_LocalCopy.KeyCode;
-						            string str = "\"" + KeyButtonCDC_LocalCopy.KeyLabel + "\"";
-						            keyButtonPropertiesGeneralTabPage.keyLbl.Text = str;
+						            string quotedLabel = "\"" + KeyButtonCDC_LocalCopy.KeyLabel + "\"";
+						            keyButtonPropertiesGeneralTabPage.keyLbl.Text = quotedLabel;
 						            keyButtonPropertiesGeneralTabPage.buttonLbl.Visible = true;
 						            SetDislpayKeyLabel();
 						            RegisterONOFFLabelText();
@@ -1286,16 +1286,16 @@ namespace WindOINV3.DialogEventHandlers
 		    }
 		    protected void SetSelectedLanguageInCDC()
 		    {
-			      string str = keyButtonPropertiesGeneralTabPage.languageCmbBx.SelectedItem.ToString();
-			      if (str.Equals(languageJapanese))
+			      string selectedLanguage = keyButtonPropertiesGeneralTabPage.languageCmbBx.SelectedItem.ToString();
+			      if (selectedLanguage.Equals(languageJapanese))
 				        KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)KeyButtonLanguageType.Japanese;
-			      else if (str.Equals(languageEuropean))
+			      else if (selectedLanguage.Equals(languageEuropean))
 				        KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)KeyButtonLanguageType.European;
-            else if (str.Equals(languageCentral_European))
+            else if (selectedLanguage.Equals(languageCentral_European))
                 KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)KeyButtonLanguageType.Centraleuropean;
-            else if (str.Equals(languageBaltic))
+            else if (selectedLanguage.Equals(languageBaltic))
                 KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)KeyButtonLanguageType.Baltic;
-            else if (str.Equals(languageCyrillic))
+            else if (selectedLanguage.Equals(languageCyrillic))
                 KeyButtonCDC_LocalCopy.KeyButtonLanguageType = (byte)KeyButtonLanguageType.Cyrillic;
 		    }
 		    #endregion
