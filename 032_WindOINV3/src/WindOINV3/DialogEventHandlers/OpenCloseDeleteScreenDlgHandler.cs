@@ -1017,7 +1017,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <returns>boolean.</returns> 
         bool CheckMaxLimit()
         {
-            bool flag = false;
+            bool exceedsLimit = false;
             // Index 0 is the base-screen entry only in Duplicate mode, which is the only mode that
             // calls this method. The check estimates the highest number a duplicate would take as
             // start + copies × selected − 1. For example, start 10 with 3 copies of 2 selected
@@ -1030,7 +1030,7 @@ namespace WindOINV3.DialogEventHandlers
                     // Setting DialogResult to None keeps the modal dialog open after the OK click,
                     // so the user can correct the numbers and try again.
                     this.openCloseDeleteScreenDialog.DialogResult = DialogResult.None;
-                    flag = true;
+                    exceedsLimit = true;
                 }
             }
             else if (this.openCloseDeleteScreenDialog.cmbScreenType.SelectedIndex == 1)
@@ -1039,7 +1039,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     MessageBox.Show(XMLResourceManager.Default.GetMLString("WNV_INVALID_NO_OF_COPIES_50"), XMLResourceManager.Default.GetMLString("WNV_INVALID_NO_OF_COPIES_TITLE_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     this.openCloseDeleteScreenDialog.DialogResult = DialogResult.None;
-                    flag = true;
+                    exceedsLimit = true;
                 }
             }
             else if (this.openCloseDeleteScreenDialog.cmbScreenType.SelectedIndex == 2)
@@ -1052,12 +1052,12 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     MessageBox.Show(XMLResourceManager.Default.GetMLString("WNV_INVALID_NO_OF_COPIES_50"), XMLResourceManager.Default.GetMLString("WNV_INVALID_NO_OF_COPIES_TITLE_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     this.openCloseDeleteScreenDialog.DialogResult = DialogResult.None;
-                    flag = true;
+                    exceedsLimit = true;
                 }
             }
             // Returns true when the requested range goes past the limit. In that case
             // DuplicateScreen does no copying.
-            return flag;
+            return exceedsLimit;
         }
 
         /// <summary>
@@ -1093,12 +1093,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (this.openCloseDeleteScreenDialog.lstScreenList.SelectedIndices.Count > 1)
             {
-                bool flag = false;
+                bool deleteAll = false;
                 for (int i = 0; i < this.openCloseDeleteScreenDialog.lstScreenList.SelectedItems.Count; i++)
                 {
                     string screenTypeName = GetSelectedScreenType(this.openCloseDeleteScreenDialog.lstScreenList.SelectedItems[i]);
 
-                    if (flag == false)
+                    if (deleteAll == false)
                     {
                         // Yes deletes this screen and asks again. No keeps it. Cancel stops and
                         // keeps the dialog open, and screens already deleted stay deleted. OK
@@ -1108,11 +1108,11 @@ namespace WindOINV3.DialogEventHandlers
                         if (DialogResult.Yes == msgResult)
                         {
                             WNVScreenEntityManager.Default.DeleteScreen(Convert.ToInt32(this.openCloseDeleteScreenDialog.lstScreenList.SelectedItems[i].SubItems[0].Text), screenTypeName);
-                            flag = false;
+                            deleteAll = false;
                         }
                         else if (DialogResult.No == msgResult)
                         {
-                            flag = false;
+                            deleteAll = false;
                         }
                         else if (DialogResult.Cancel == msgResult)
                         {
@@ -1122,7 +1122,7 @@ namespace WindOINV3.DialogEventHandlers
                         else if (DialogResult.OK == msgResult)
                         {
                             WNVScreenEntityManager.Default.DeleteScreen(Convert.ToInt32(this.openCloseDeleteScreenDialog.lstScreenList.SelectedItems[i].SubItems[0].Text), screenTypeName);
-                            flag = true;
+                            deleteAll = true;
                         }
                     }
                     else
@@ -2140,13 +2140,13 @@ namespace WindOINV3.DialogEventHandlers
         /// <returns></returns>
         private bool GetDialogResultFunction(ref ConfirmationDialogBoxResult dialogResult)
         {
-            bool flag = false;
+            bool isYesToAll = false;
             // Only YesToAll turns on suppression of further prompts.
             if (dialogResult == ConfirmationDialogBoxResult.YesToAll)
             {
-                flag = true;
+                isYesToAll = true;
             }
-            return flag;
+            return isYesToAll;
         }
 
         /// <summary>
