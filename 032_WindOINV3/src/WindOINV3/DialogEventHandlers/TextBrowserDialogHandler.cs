@@ -1347,7 +1347,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void MultiSelection()
         {
-            int flag = 0;
+            int commonFontIndex = 0;
             Color color = new Color();
 
             // These placeholder strings mark "no cell examined yet". They are turned into empty
@@ -1375,13 +1375,13 @@ namespace WindOINV3.DialogEventHandlers
                         continue;
                     }
                     mDC = this.messageBrowserCDC.GetMessageCDC(cell.ColumnIndex, cell.RowIndex);
-                    // flag ends as the common font index, or -1 when the fonts differ. Index -1
+                    // commonFontIndex ends as the common font index, or -1 when the fonts differ. Index -1
                     // clears the font box.
                     if (firstMDC.FontIndex == mDC.FontIndex)
                     {
-                        flag = mDC.FontIndex;
+                        commonFontIndex = mDC.FontIndex;
 
-                        if ((int)FontNameTypes.Windows == flag)
+                        if ((int)FontNameTypes.Windows == commonFontIndex)
                         {
                             if (string.Equals(firstMDC.WinFontCDC.FaceName, mDC.WinFontCDC.FaceName))
                             {
@@ -1437,7 +1437,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     else
                     {
-                        flag = -1;
+                        commonFontIndex = -1;
                         fontFaceName = string.Empty;
                         size = string.Empty;
                         style = string.Empty;
@@ -1461,7 +1461,7 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                     }
                 }
-                if ((int)FontNameTypes.Windows != flag)
+                if ((int)FontNameTypes.Windows != commonFontIndex)
                 {
                     fontFaceName = string.Empty;
                     size = string.Empty;
@@ -1482,7 +1482,7 @@ namespace WindOINV3.DialogEventHandlers
             this.textManagerDlg.lblSize.Text = size;
             this.textManagerDlg.lblStyle.Text = style;
             this.textManagerDlg.lblCharacterSet.Text = characterSet;
-            this.textManagerDlg.cmbBoxFontName.SelectedIndex = flag;
+            this.textManagerDlg.cmbBoxFontName.SelectedIndex = commonFontIndex;
             this.textManagerDlg.clrPickerTextColor.SelectedColor = color;
             if (charPitch != string.Empty && charPitch != "CharPitch")
             {
@@ -3327,7 +3327,7 @@ namespace WindOINV3.DialogEventHandlers
         private bool isValidColor(string color)
         {
             byte colorIndex;
-            bool flag = false;
+            bool isValid = false;
 
             // The colour must parse as a byte and match a palette label, with leading zeros
             // ignored on both sides. For example, "005" matches a label "5".
@@ -3338,12 +3338,12 @@ namespace WindOINV3.DialogEventHandlers
 
                     if (cInfo.LabelString.Trim().TrimStart('0').Equals(color.TrimStart('0'))) // flag trimming zeroes
                     {
-                        flag = true;
+                        isValid = true;
                         break;
                     }
                 }
             }
-            return flag;
+            return isValid;
         }
 
         /// <summary>
