@@ -227,7 +227,7 @@ namespace WindOINV3
         /// <returns>true:OK</returns>
         public bool ValidateCommandDataSize(eCommandType commandType, CommandSettingCDC commandSettingCDC)
         {
-            bool flag = true;
+            bool isValid = true;
             // The limit is inclusive, so a size of exactly 1500 passes. Above it, the error box is
             // shown and false is returned.
             if (WNVManager.Default.ProtocolManager.CalculateCommandSize(commandSettingCDC) > 1500)
@@ -238,10 +238,10 @@ namespace WindOINV3
                MessageBoxButtons.OK,
                MessageBoxIcon.Error);
 
-                flag = false;
+                isValid = false;
             }
 
-            return flag;
+            return isValid;
 
         }
 
@@ -414,7 +414,7 @@ namespace WindOINV3
         /// <param name="protocolCDC">CDC instance</param>
         public bool GetSaveProtocolName(ref ProtocolCDC protocolCDC)
         {
-            bool flag = true;
+            bool canWrite = true;
 
             // Actor is reset before the path is built, whether or not the save goes ahead.
             protocolCDC.Actor = eActor.E_ACTOR_NONE;
@@ -449,13 +449,13 @@ namespace WindOINV3
                             MessageBoxButtons.OKCancel,
                             MessageBoxIcon.Warning) == DialogResult.Cancel)
                     {
-                        flag = false;
+                        canWrite = false;
                     }
                 }
             }
             // True means the caller may write to ProtocolFilePath. False only when the user
             // declined to overwrite.
-            return flag;
+            return canWrite;
         }
     }
 }
