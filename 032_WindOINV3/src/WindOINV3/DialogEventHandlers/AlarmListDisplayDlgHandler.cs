@@ -3017,7 +3017,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private bool CreateNewScreen(int screenID, int index)
         {
-            bool flag = true;
+            bool isCreated = true;
             // The selection is saved and restored because creating a screen can change the active
             // screen's selected entity.
             this.currentSelectedEntity = (DrawComponent)WNVManager.Default.ActiveScreen.SelectedEntity;
@@ -3039,11 +3039,11 @@ namespace WindOINV3.DialogEventHandlers
             }
             else
             {
-                flag = false;
+                isCreated = false;
             }
             WNVManager.Default.ActiveScreen.SelectedEntity = this.currentSelectedEntity;
             WNVScreenEntityManager.Default.IsInvokedScreenPropFromPropertyDlg = false;
-            return flag;
+            return isCreated;
         }
 
         private string GetScreenTitleByScreenNo(long screenNo, string screenTYpe)
@@ -3063,17 +3063,17 @@ namespace WindOINV3.DialogEventHandlers
 
         private bool IsScreenPresent(int screenId, string SelectedScreenType)
         {
-            bool flag = false;
+            bool isPresent = false;
             Int32 nScreenCount = WNVScreenEntityManager.Default.ScreenList.Count;
             for (int screenCounter = 0; screenCounter < nScreenCount; screenCounter++)
             {
                 if ((((DrawScreen)WNVScreenEntityManager.Default.ScreenList[screenCounter]).GetComponent()).Type == SelectedScreenType && (((DrawScreen)WNVScreenEntityManager.Default.ScreenList[screenCounter]).GetComponent()).Number == screenId)
                 {
-                    flag = true;
+                    isPresent = true;
                     break;
                 }
             }
-            return flag;
+            return isPresent;
         }
 
         private void SetOpationTabData()
