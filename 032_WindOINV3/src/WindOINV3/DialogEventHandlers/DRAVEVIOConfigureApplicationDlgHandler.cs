@@ -661,7 +661,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                string str = string.Empty;
+                string exportLine = string.Empty;
 
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
                 saveFileDialog.Filter = fileFilter;
@@ -680,8 +680,8 @@ namespace WindOINV3.DialogEventHandlers
                             string number = dravevioConfigureApplicationDialog.dataGridView.Rows[row.Index].Cells[numberColumn].Value.ToString();
                             if (!string.IsNullOrEmpty(name))
                             {
-                                str = number + '\t' + name;
-                                txtfile.WriteLine(str);
+                                exportLine = number + '\t' + name;
+                                txtfile.WriteLine(exportLine);
                             }
                         }
                     }
