@@ -285,23 +285,23 @@ namespace WindOINV3.Windows
 		/// <returns>True if the text of the selected component can be edited directly in the list</returns>
 		private bool CanEditText(WindOINV3.Common.IComponent comp)
 		{
-			bool flag = false;
+			bool canEdit = false;
 			if (IsShapeComponent(comp))
 			{
 				if (!comp.ComponentType.ToUpperInvariant().Equals("TEXTCOMPONENT"))
 				{
-					flag = false;
+					canEdit = false;
 				}
 				else
 				{
 					TextComponent textComp = ((TextComponent)comp);
 					if (textComp.TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
 					{
-						flag = false;
+						canEdit = false;
 					}
 					else
 					{
-						flag = true;
+						canEdit = true;
 					}
 				}
 			}
@@ -316,14 +316,14 @@ namespace WindOINV3.Windows
 				{
 					if (partLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
 					{
-						flag = false;
-						return flag;
+						canEdit = false;
+						return canEdit;
 					}
 				}
 				else if (((LineChartCDC)((PartObjectComponent)comp).partDataCDC).AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
 				{
-					flag = false;
-					return flag;
+					canEdit = false;
+					return canEdit;
 				}
 
 				switch (comp.ComponentType.ToUpperInvariant())
@@ -339,24 +339,24 @@ namespace WindOINV3.Windows
 					case "MULTISTATELAMP":
 					case "MESSAGEDISPLAY":
 					case "ALARMLOGDISPLAY":
-						flag = true;
+						canEdit = true;
 						break;
 					case "BARCHART":
-						flag = (((BarChartCDC)partLabelCDC).AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED);
+						canEdit = (((BarChartCDC)partLabelCDC).AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED);
 						break;
 					case "LINECHART":
-						flag = (((LineChartCDC)partLabelCDC).AxisData.XAxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED);
+						canEdit = (((LineChartCDC)partLabelCDC).AxisData.XAxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED);
 						break;
 					case "MESSAGESWITCHINGDISPLAY":
 						// Free text editing is allowed for every switching method except Forbid.
-						flag = !(((MessageSwitchingDisplayCDC)partLabelCDC).SwitchingMethod == eSwitchingMethod.Forbid);
+						canEdit = !(((MessageSwitchingDisplayCDC)partLabelCDC).SwitchingMethod == eSwitchingMethod.Forbid);
 						break;
 					default:
-						flag = false;
+						canEdit = false;
 						break;
 				}
 			}
-			return flag;
+			return canEdit;
 		}
 
 		/// <summary>
