@@ -34,56 +34,56 @@ namespace WINDLDR
 		/// </summary>
 		private void GetFileExtensionAddFileToCFDownloadList(string extension, bool isRecipeDataFileExtension = false)
 		{
-			List<string> list = new List<string>();
+			List<string> filePathList = new List<string>();
 			// Recipe CSVs are regenerated on disk before the folder is listed, so the list
 			// reflects the current recipe settings.
 			if (isRecipeDataFileExtension)
 			{
-				string text = commCDC.m_sProjectPath + "RECIPE";
-				CreateFilesForRecipeData(text);
-				list = Directory.GetFiles(text, string.Format("*.{0}", extension)).ToList();
+				string recipeFolderPath = commCDC.m_sProjectPath + "RECIPE";
+				CreateFilesForRecipeData(recipeFolderPath);
+				filePathList = Directory.GetFiles(recipeFolderPath, string.Format("*.{0}", extension)).ToList();
 			}
 			else if (extension.Equals("bmp,jpg,jpeg,jpe,jfif"))
 			{
-				list = WNVManager.GetPictureFilePathList(commCDC);
+				filePathList = WNVManager.GetPictureFilePathList(commCDC);
 			}
 			else if (extension.Equals("wav"))
 			{
-				string text2 = WNVManager.Default.TemporaryFolderPath + Path.DirectorySeparatorChar + "SLIB" + Path.DirectorySeparatorChar;
+				string soundFolderPath = WNVManager.Default.TemporaryFolderPath + Path.DirectorySeparatorChar + "SLIB" + Path.DirectorySeparatorChar;
 				SoundSettingsCDC soundSettingsCDC = WNVManager.Default.projectCDC.SoundSettingsCDC;
-				string text3 = string.Empty;
+				string soundFilePath = string.Empty;
 				for (int i = 0; i < soundSettingsCDC.SoundSettingsList.Count; i++)
 				{
 					// Only sounds saved to flash and present in the SLIB temp folder are sent.
 					// Missing files are skipped silently.
 					if (soundSettingsCDC.SoundSettingsList[i].SaveTo == SaveTo.Flash)
 					{
-						text3 = text2 + soundSettingsCDC.SoundSettingsList[i].FileName;
-						if (File.Exists(text3))
+						soundFilePath = soundFolderPath + soundSettingsCDC.SoundSettingsList[i].FileName;
+						if (File.Exists(soundFilePath))
 						{
-							list.Add(text3);
+							filePathList.Add(soundFilePath);
 						}
 					}
 				}
 			}
 			else if (extension.Equals("lst"))
 			{
-				string text4 = WNVManager.Default.TemporaryFolderPath + Path.DirectorySeparatorChar + "MLIB" + Path.DirectorySeparatorChar;
+				string multimediaFolderPath = WNVManager.Default.TemporaryFolderPath + Path.DirectorySeparatorChar + "MLIB" + Path.DirectorySeparatorChar;
 				MultimediaSettingsCDC multimediaCDC = WNVManager.Default.projectCDC.MultimediaCDC;
-				string text5 = string.Empty;
+				string movieListFilePath = string.Empty;
 				// The movie list file is sent only when the project has at least one multimedia
 				// path and the file exists.
 				if (multimediaCDC.FilePathList.Count > 0)
 				{
-					text5 = text4 + "movie.lst";
-					if (File.Exists(text5))
+					movieListFilePath = multimediaFolderPath + "movie.lst";
+					if (File.Exists(movieListFilePath))
 					{
-						list.Add(text5);
+						filePathList.Add(movieListFilePath);
 					}
 				}
 			}
 
-			foreach (string item in list)
+			foreach (string item in filePathList)
 			{
 				commCDC.m_arrCFFileNames.Add(item);
 			}
@@ -100,7 +100,7 @@ namespace WINDLDR
 				Helper.RemoveFolder(savingPath);
 			}
 			RecipeDataSettingCDC recipeDataSettingCDC = WNVManager.Default.recipeSettingsCDC;
-			string text = string.Empty;
+			string csvFilePath = string.Empty;
 			Directory.CreateDirectory(savingPath);
 			for (int i = 0; i < recipeDataSettingCDC.RecipeBlockArray.Count; i++)
 			{
@@ -118,8 +118,8 @@ namespace WINDLDR
 					// option, every enabled channel is written.
 					if (recipeChannelCDC.EnableStatus == eEnableStatus.E_ENABLE && (commCDC.m_byOption != 2 || recipeChannelCDC.IsModified))
 					{
-						text = GetRecipeCSVFileName(savingPath, recipeChannelCDC.CSVFileName, i, j);
-						NV3HelperFunctions.WriteCSVFile(recipeChannelCDC.RecipeDataArr, text, recipeChannelCDC.DisplayType);
+						csvFilePath = GetRecipeCSVFileName(savingPath, recipeChannelCDC.CSVFileName, i, j);
+						NV3HelperFunctions.WriteCSVFile(recipeChannelCDC.RecipeDataArr, csvFilePath, recipeChannelCDC.DisplayType);
 					}
 				}
 			}
@@ -132,9 +132,9 @@ namespace WINDLDR
 		/// </summary>
 		private string GetRecipeCSVFileName(string savingPath, string csvFileName, int blockIndex, int channelIndex)
 		{
-			string text2 = string.Empty;
-			text2 = ((!string.IsNullOrEmpty(csvFileName)) ? csvFileName : ("RCP" + (blockIndex * 16 + channelIndex + 1).ToString("0000.##")));
-			return savingPath + Path.DirectorySeparatorChar + text2 + ".CSV";
+			string fileName = string.Empty;
+			fileName = ((!string.IsNullOrEmpty(csvFileName)) ? csvFileName : ("RCP" + (blockIndex * 16 + channelIndex + 1).ToString("0000.##")));
+			return savingPath + Path.DirectorySeparatorChar + fileName + ".CSV";
 		}
 
 		/// <summary>
