@@ -23,7 +23,7 @@ namespace WINDLDR
         /// </summary>
         internal bool SaveDownloaderFile(WindLDR.CommonInterfaces.RungManagement.ILadder ladder, string filePath, string codFileName)
         {
-            bool flag = false;
+            bool isFileWritten = false;
             WindLDR.CommonInterfaces.IZld cZld = new WindLDR.ConfigurationManagement.Zld();
             // The interface returned depends on the currently selected PLC type.
             cZld = cZld.GetInterface(WindLDR.Globals.Functions.GlobalFunctions.PLCType);
@@ -477,13 +477,13 @@ namespace WINDLDR
                         bw = new BinaryWriter(fs);
                         bw.Write(tmpData);
                         bw.Close();
-                        flag = true;
+                        isFileWritten = true;
                     }
                     catch (IOException ex)
                     {
                         System.Windows.Forms.MessageBox.Show("Error in creation of Downloader file.", "Error",
                                 System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-                        flag = false;
+                        isFileWritten = false;
                     }
                     finally
                     {
@@ -499,11 +499,11 @@ namespace WINDLDR
                     // ReadFile returned null, so nothing is written.
                     System.Windows.Forms.MessageBox.Show("Error in creation of Downloader file.", "Error",
                                 System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-                    flag = false;
+                    isFileWritten = false;
                 }
             }
 
-            return flag;
+            return isFileWritten;
         }
         #endregion
 
@@ -523,29 +523,29 @@ namespace WINDLDR
             BinaryReader binaryReader = null;
             try
             {
-                bool flag = false;
+                bool isOpened = false;
                 fileStream = System.IO.File.Open(downloaderFileName, FileMode.Open, FileAccess.Read);
                 binaryReader = new BinaryReader(fileStream);
 
-                long num = fileStream.Length;
-                byte[] numArray = new byte[num];
-                numArray = binaryReader.ReadBytes((int)num);
+                long fileLength = fileStream.Length;
+                byte[] downloaderFileData = new byte[fileLength];
+                downloaderFileData = binaryReader.ReadBytes((int)fileLength);
                 binaryReader.Close();
 
                 byte[] buffer0 = new byte[0], buffer1 = new byte[0];
                 byte[] buffer2 = new byte[0];
-                bool flag1 = false;
+                bool isCorrupted = false;
 
                 byte[] bytes_filever = new byte[2];
                 ushort tagFileVersion = 0;
                 ushort tagFileCount = 0;
                 byte[] bytes_verctrl = new byte[2];
                 ushort tagSystemVersion = 0;
-                if (numArray.Length >= 6)
+                if (downloaderFileData.Length >= 6)
                 {
-                    System.Array.Copy(numArray, 2, bytes_filever , 0, 2);
+                    System.Array.Copy(downloaderFileData, 2, bytes_filever , 0, 2);
                     tagFileVersion = System.BitConverter.ToUInt16(bytes_filever, 0);
-                    System.Array.Copy(numArray, 4, bytes_verctrl, 0, 2);
+                    System.Array.Copy(downloaderFileData, 4, bytes_verctrl, 0, 2);
                     // For type 1 files, bytes 4-5 hold the PLC type written on save. Types 2 and 3
                     // re-read this value from offset 8 below.
                     tagSystemVersion = System.BitConverter.ToUInt16(bytes_verctrl, 0);
@@ -557,23 +557,23 @@ namespace WINDLDR
                 {
                     // With fewer than 20 bytes the count stays 0, and the range check below still
                     // requires bytes 8-19.
-                    if (numArray.Length >= 20)
+                    if (downloaderFileData.Length >= 20)
                     {
                         byte[] tagFileCnt = new byte[2];
-                        System.Array.Copy(numArray, 14, tagFileCnt, 0, 2);
+                        System.Array.Copy(downloaderFileData, 14, tagFileCnt, 0, 2);
                         tagFileCount = System.BitConverter.ToUInt16(tagFileCnt, 0);
                     }
-                    if (!IsRangeInside(numArray, 8, 12 + 24L * tagFileCount))
+                    if (!IsRangeInside(downloaderFileData, 8, 12 + 24L * tagFileCount))
                     {
-                        flag1 = true;
+                        isCorrupted = true;
                     }
                     else
                     {
-                        tagSystemVersion = System.BitConverter.ToUInt16(numArray, 8);
+                        tagSystemVersion = System.BitConverter.ToUInt16(downloaderFileData, 8);
                         buffer0 = new byte[4];
                         buffer1 = new byte[12+24 * tagFileCount];
-                        System.Array.Copy(numArray , 4 ,buffer0 , 0 , buffer0.Length);
-                        System.Array.Copy(numArray , 8 , buffer1 , 0,12+24*tagFileCount);
+                        System.Array.Copy(downloaderFileData , 4 ,buffer0 , 0 , buffer0.Length);
+                        System.Array.Copy(downloaderFileData , 8 , buffer1 , 0,12+24*tagFileCount);
                         // The 16-bit CRC is widened to int, so the stored 4-byte field must have
                         // zero in its upper two bytes.
                         buffer2 = System.BitConverter.GetBytes((int)izld.CalculateCRCccitt(buffer1));
@@ -581,7 +581,7 @@ namespace WINDLDR
                         {
                             if (buffer2[k] != buffer0[k])
                             {
-                                flag1 = true;
+                                isCorrupted = true;
                                 break;
                             }
                         }
@@ -591,23 +591,23 @@ namespace WINDLDR
                 {
                     // Type 2 is the FC6A layout written by SaveDownloaderFile. The CRC at offset 4
                     // covers the 84-byte sector0 at offset 8, so at least 92 bytes are required.
-                    if (numArray.Length < 92)
+                    if (downloaderFileData.Length < 92)
                     {
-                        flag1 = true;
+                        isCorrupted = true;
                     }
                     else
                     {
-                        tagSystemVersion = System.BitConverter.ToUInt16(numArray, 8);
+                        tagSystemVersion = System.BitConverter.ToUInt16(downloaderFileData, 8);
                         buffer0 = new byte[4];
                         buffer1 = new byte[84];
-                        System.Array.Copy(numArray, 4, buffer0, 0, buffer0.Length);
-                        System.Array.Copy(numArray, 8, buffer1, 0, 84);
+                        System.Array.Copy(downloaderFileData, 4, buffer0, 0, buffer0.Length);
+                        System.Array.Copy(downloaderFileData, 8, buffer1, 0, 84);
                         buffer2 = System.BitConverter.GetBytes((int)izld.CalculateCRCccitt(buffer1));
                         for (int k = 0; k < 4; k++)
                         {
                             if (buffer2[k] != buffer0[k])
                             {
-                                flag1 = true;
+                                isCorrupted = true;
                                 break;
                             }
                         }
@@ -617,31 +617,31 @@ namespace WINDLDR
                 {
                     // Type 1 and any other value land here: the first two bytes are the CRC of all
                     // remaining bytes. Files shorter than 6 bytes also land here, with type 0.
-                    if (numArray.Length < 32)
+                    if (downloaderFileData.Length < 32)
                     {
-                        flag1 = true;
+                        isCorrupted = true;
                     }
                     else
                     {
                         buffer0 = new byte[2];
-                        buffer1 = new byte[numArray.Length - 2];
-                        System.Array.Copy(numArray, 0, buffer0, 0, buffer0.Length);
-                        System.Array.Copy(numArray, 2, buffer1, 0, numArray.Length - buffer0.Length);
+                        buffer1 = new byte[downloaderFileData.Length - 2];
+                        System.Array.Copy(downloaderFileData, 0, buffer0, 0, buffer0.Length);
+                        System.Array.Copy(downloaderFileData, 2, buffer1, 0, downloaderFileData.Length - buffer0.Length);
                         buffer2 = System.BitConverter.GetBytes(izld.CalculateCRCccitt(buffer1));
                         for (int k = 0; k < 2; k++)
                         {
                             if (buffer2[k] != buffer0[k])
                             {
-                                flag1 = true;
+                                isCorrupted = true;
                                 break;
                             }
                         }
                     }
                 }
-                if (flag1)
+                if (isCorrupted)
                 {
                     ShowCorruptedFileMessage();
-                    flag = false;
+                    isOpened = false;
                 }
                 else
                 {
@@ -654,16 +654,16 @@ namespace WINDLDR
                             byte[] ndytagSecType = new byte[4];
                             byte[] ndytagOffset = new byte[4];
                             byte[] ndytagSize = new byte[4];
-                            System.Array.Copy(numArray, 20 + tagFileIndex * 24, ndytagSecType, 0, 4);
-                            System.Array.Copy(numArray, 20 + tagFileIndex * 24 + 4, ndytagOffset, 0, 4);
-                            System.Array.Copy(numArray, 20 + tagFileIndex * 24 + 8, ndytagSize, 0, 4);
+                            System.Array.Copy(downloaderFileData, 20 + tagFileIndex * 24, ndytagSecType, 0, 4);
+                            System.Array.Copy(downloaderFileData, 20 + tagFileIndex * 24 + 4, ndytagOffset, 0, 4);
+                            System.Array.Copy(downloaderFileData, 20 + tagFileIndex * 24 + 8, ndytagSize, 0, 4);
                             uint secType = System.BitConverter.ToUInt32(ndytagSecType, 0);
                             uint secOffset = System.BitConverter.ToUInt32(ndytagOffset, 0);
                             uint secSize = System.BitConverter.ToUInt32(ndytagSize, 0);
                             // Only section types 16 and 17 are range-checked and used: 16 is taken
                             // as program data and 17 as comment data. Other entries are skipped,
                             // and a later entry of the same type replaces an earlier one.
-                            if ((secType == 16 || secType == 17) && !IsRangeInside(numArray, secOffset, secSize))
+                            if ((secType == 16 || secType == 17) && !IsRangeInside(downloaderFileData, secOffset, secSize))
                             {
                                 ShowCorruptedFileMessage();
                                 return false;
@@ -671,12 +671,12 @@ namespace WINDLDR
                             if (secType == 16)
                             {
                                 tagFileData2 = new byte[secSize];
-                                System.Array.Copy(numArray, secOffset, tagFileData2, 0, secSize);
+                                System.Array.Copy(downloaderFileData, secOffset, tagFileData2, 0, secSize);
                             }
                             else if (secType == 17)
                             {
                                 plcCmt = new byte[secSize];
-                                System.Array.Copy(numArray, secOffset, plcCmt, 0, secSize);
+                                System.Array.Copy(downloaderFileData, secOffset, plcCmt, 0, secSize);
                             }
                         }
                     }
@@ -690,11 +690,11 @@ namespace WINDLDR
                         // These are fixed positions in sector0 (file offset 8 plus field offset).
                         // 24 is the program offset, 28 the program length, 44 the comment flag, 48
                         // the comment offset and 52 the comment length.
-                        System.Array.Copy(numArray, 24, ndytagOffset0, 0, 4);
-                        System.Array.Copy(numArray, 28, ndytagSize0, 0, 4);
-                        System.Array.Copy(numArray, 44, ndytagCtrlFlg, 0, 4);
-                        System.Array.Copy(numArray, 48, ndytagOffset1, 0, 4);
-                        System.Array.Copy(numArray, 52, ndytagSize1, 0, 4);
+                        System.Array.Copy(downloaderFileData, 24, ndytagOffset0, 0, 4);
+                        System.Array.Copy(downloaderFileData, 28, ndytagSize0, 0, 4);
+                        System.Array.Copy(downloaderFileData, 44, ndytagCtrlFlg, 0, 4);
+                        System.Array.Copy(downloaderFileData, 48, ndytagOffset1, 0, 4);
+                        System.Array.Copy(downloaderFileData, 52, ndytagSize1, 0, 4);
                         // Values of 2^31 or more become negative in the int cast and are then
                         // rejected by IsRangeInside.
                         int sec0Offset0 = (int)System.BitConverter.ToUInt32(ndytagOffset0, 0);
@@ -704,18 +704,18 @@ namespace WINDLDR
                         int sec2Size1 = (int)System.BitConverter.ToUInt32(ndytagSize1, 0);
                         // When the comment flag is not 1, only the comment size is checked,
                         // against offset 0, and no comment bytes are copied.
-                        if (!IsRangeInside(numArray, sec0Offset0, sec0Size0) ||
-                            !IsRangeInside(numArray, sec2Ctrl == 1 ? sec2Offset1 : 0, sec2Size1))
+                        if (!IsRangeInside(downloaderFileData, sec0Offset0, sec0Size0) ||
+                            !IsRangeInside(downloaderFileData, sec2Ctrl == 1 ? sec2Offset1 : 0, sec2Size1))
                         {
                             ShowCorruptedFileMessage();
                             return false;
                         }
                         tagFileData2 = new byte[sec0Size0];
                         plcCmt = new byte[sec2Size1];
-                        System.Array.Copy(numArray, sec0Offset0, tagFileData2, 0, sec0Size0);
+                        System.Array.Copy(downloaderFileData, sec0Offset0, tagFileData2, 0, sec0Size0);
                         if (sec2Ctrl == 1)
                         {
-                            System.Array.Copy(numArray, sec2Offset1, plcCmt, 0, sec2Size1);
+                            System.Array.Copy(downloaderFileData, sec2Offset1, plcCmt, 0, sec2Size1);
                         }
                     }
                     else
@@ -724,7 +724,7 @@ namespace WINDLDR
                         // length minus 32, i.e. the program after the 30-byte header. For example,
                         // a 1032-byte file yields 1000 bytes.
                         tagFileData2 = new byte[buffer1.Length - 30];
-                        System.Array.Copy(numArray, 32, tagFileData2, 0, tagFileData2.Length);
+                        System.Array.Copy(downloaderFileData, 32, tagFileData2, 0, tagFileData2.Length);
                     }
                     // Converting back applies only to supported file and system version pairs, and
                     // it may replace both program and comment data.
@@ -756,7 +756,7 @@ namespace WINDLDR
                             return false;
                         }
 
-                        flag = true;
+                        isOpened = true;
                         mainForm.AddToFileHistory(downloaderFileName);
                     }
                     catch (IOException ex)
@@ -781,7 +781,7 @@ namespace WINDLDR
 
                 } // end else
 
-                return flag;
+                return isOpened;
             }
             catch (IOException ex)
             {
