@@ -734,18 +734,18 @@ namespace WINDLDR
 
                         string strFilePath1 = strSubroutinePath1 + strFile;
 
-                        string str = Path.GetFileNameWithoutExtension(strFile);
+                        string subroutineFileName = Path.GetFileNameWithoutExtension(strFile);
                         // File names are expected as "<number> <name>", such as "12 Init.ldr"
                         // giving number 12 and name "Init"; a name with no space makes IndexOf
                         // return -1 and Substring throw, which the caller reports as an unknown
                         // error.
-                        string str1 = str.Substring(0, str.IndexOf(' ', 0));
+                        string subroutineNumberText = subroutineFileName.Substring(0, subroutineFileName.IndexOf(' ', 0));
                         int subroutineNumber = -1;
 
                         // If the number does not parse it becomes 0 and goes through the
                         // availability check like any other.
-                        int.TryParse(str1, out subroutineNumber);
-                        string strSubroutineName = str.Substring(str1.Length + 1);
+                        int.TryParse(subroutineNumberText, out subroutineNumber);
+                        string strSubroutineName = subroutineFileName.Substring(subroutineNumberText.Length + 1);
                         bool error = true;
 
                         // A number already in use lets the user choose another; cancelling skips
