@@ -2629,19 +2629,19 @@ public bool PrintSettings()
                 float x = actualPageOffset.Left;
                 int lineExtension = 1;
                 float y = 0;
-                string str;
+                string crossReferenceLine;
                 for (int i = startIndex; i < endIndex; i++)
                 {
-                    str = listCrossReferenceStrings[i];
+                    crossReferenceLine = listCrossReferenceStrings[i];
                     // On condition basis i.e printLabelEachitem, allowed details about number of reference.  
-                    if (printSettings.CrossReferenceSettings.PrintLabelForEachItem || (!str.StartsWith(strProgram)))
+                    if (printSettings.CrossReferenceSettings.PrintLabelForEachItem || (!crossReferenceLine.StartsWith(strProgram)))
                     {
 
                         // Fields are split on runs of three spaces. Short lines of two fields or
                         // fewer are drawn as they are.
-                        string[] settings = str.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                        string[] settings = crossReferenceLine.Split(separator, StringSplitOptions.RemoveEmptyEntries);
 
-                        SizeF valueSize = graphicsOject.MeasureString(str, font);
+                        SizeF valueSize = graphicsOject.MeasureString(crossReferenceLine, font);
 
 
 
@@ -2660,7 +2660,7 @@ public bool PrintSettings()
 
                         if (settings.Length <= 2)
                         {
-                            graphicsOject.DrawString(str, font, Brushes.Black, actualPageOffset.Left, y);
+                            graphicsOject.DrawString(crossReferenceLine, font, Brushes.Black, actualPageOffset.Left, y);
                             if (printSettings.CrossReferenceSettings.CrossReferenceOptionSelected != Globals.Enums.CrossReferenceOptions.PerLine)
                             {
                                 x = actualPageOffset.Left;
@@ -2709,8 +2709,8 @@ public bool PrintSettings()
                                     // comment or blank line, to size a repeated line entry.
                                     for (int j = i + 1; j < listCrossReferenceStrings.Count; j++)
                                     {
-                                        string str1 = listCrossReferenceStrings[j];
-                                        if (!string.IsNullOrEmpty(str1) && !str1.Contains(strAddress) && !str1.Contains(strComment) && extensionLabel != 4)
+                                        string followingLine = listCrossReferenceStrings[j];
+                                        if (!string.IsNullOrEmpty(followingLine) && !followingLine.Contains(strAddress) && !followingLine.Contains(strComment) && extensionLabel != 4)
                                         {
                                             extensionLabel++;
                                         }
@@ -2803,10 +2803,10 @@ public bool PrintSettings()
                 int startIndex = (pageCount - 1) * height - 3 > 0 ? (pageCount - 1) * height - 3 : 0;
                 for (int i = startIndex; i < endIndex; i++)
                 {
-                    string str = listTagNameStrings[i];
+                    string tagNameLine = listTagNameStrings[i];
 
                     // This allows extra spaces in Tag Comments. [string.Split Removes the extra spaces.]
-                    string[] settings = str.Split(separator, StringSplitOptions.None);
+                    string[] settings = tagNameLine.Split(separator, StringSplitOptions.None);
                     List<string> list = new List<string>(settings);
 
                     // Any fields after the fourth are joined back into the fourth with the
@@ -2826,7 +2826,7 @@ public bool PrintSettings()
                     
                     
 
-                    SizeF valueSize = graphicsOject.MeasureString(str, font);
+                    SizeF valueSize = graphicsOject.MeasureString(tagNameLine, font);
 
                     // Remove blank space in the string  
                     for (int j = 0; j < settings.Length; j++)
