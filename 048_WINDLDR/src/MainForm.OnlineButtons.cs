@@ -1623,12 +1623,12 @@ namespace WINDLDR
         /// </summary>
         private bool LaunchUpgradeCheck()
         {
-            string str = Directory.GetParent(Application.StartupPath).FullName + @"\UpdateCheck\UpdateCheck.ini";
-            if (File.Exists(str))
+            string updateCheckIniPath = Directory.GetParent(Application.StartupPath).FullName + @"\UpdateCheck\UpdateCheck.ini";
+            if (File.Exists(updateCheckIniPath))
             {
                 try
                 {
-                    if (iniCollection.GetINIFile(str).ReadValue("SETTINGS", "NOTIFY", "F") == "T")
+                    if (iniCollection.GetINIFile(updateCheckIniPath).ReadValue("SETTINGS", "NOTIFY", "F") == "T")
                     {
                         WindLDR.Globals.Functions.GlobalFunctions.LaunchUpgradeCheck(false);
                         return true;

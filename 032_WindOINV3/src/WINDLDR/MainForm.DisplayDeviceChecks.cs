@@ -352,18 +352,18 @@ namespace WINDLDR
                 // InputDigits needs does not fit. That span also depends on the project's
                 // WriteNULLAsEndWhenDigitsMax setting. The returned address is discarded; only the
                 // flag is used.
-                bool flag = false;
+                bool isOutOfRange = false;
 
                 TCE.TCEManager.Instance.IncrementDeviceAddress(oldCDC.DestinationDevice, 
                                                                WindOINV4.TagManager.NV3HelperFunctions.GetCharacterInputDeviceRangeLength(
                                                                (int)oldCDC.InputDigits,
                                                                WNVManager.Default.projectSettingCDC.WriteNULLAsEndWhenDigitsMax),
-                                                               ref flag, 
+                                                               ref isOutOfRange, 
                                                                0, 
                                                                false);
                 // An out-of-range destination is reported with the same empty-device message as a
                 // missing address.
-                if (flag)
+                if (isOutOfRange)
                     emptyDeviceFound = true;
             }
 

@@ -400,12 +400,12 @@ namespace WINDLDR
 
             // textID counts from 1, while GetMessageString takes an index that counts from 0,
             // hence the minus 1.
-            string text = (messageSwitchingCDC as WindOINV3.CDC.PartDataCDC).UseTextBrowser == WindOINV3.CDC.eCheckState.E_CHECKED ?
+            string displayMessage = (messageSwitchingCDC as WindOINV3.CDC.PartDataCDC).UseTextBrowser == WindOINV3.CDC.eCheckState.E_CHECKED ?
                 WindOINV3.WNVManager.Default.MessageBrowserCDC.GetMessageString(WindOINV3.WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (item.textID - 1))
                 : item.message;
 
-            messageSwitchingCDC.DisplayMessage = text;
-            messageSwitchingCDC.OFFLabel = text;
+            messageSwitchingCDC.DisplayMessage = displayMessage;
+            messageSwitchingCDC.OFFLabel = displayMessage;
         }
 
         /// <summary>
@@ -468,8 +468,8 @@ namespace WINDLDR
         {
             try
             {
-                int num;
-                if (!Int32.TryParse(nvScreens.TextBoxStateNumber.Text, out num) && string.IsNullOrEmpty(nvScreens.LastRightStateNumber))
+                int parsedNumber;
+                if (!Int32.TryParse(nvScreens.TextBoxStateNumber.Text, out parsedNumber) && string.IsNullOrEmpty(nvScreens.LastRightStateNumber))
                 {
                     nvScreens.TextBoxStateNumber.Text = "0";
                 }
