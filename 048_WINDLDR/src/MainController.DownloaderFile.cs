@@ -45,8 +45,8 @@ namespace WINDLDR
                     ushort plcType3 = 0;
                     byte[] systemName = new byte[16]; // Initializes as all zero
                     // The system name is "ZLD" in the first three bytes, zero padded to 16 bytes.
-                    string text = ".zld".Substring(1).ToUpperInvariant();
-                    new System.Text.ASCIIEncoding().GetBytes(text).CopyTo(systemName, 0);                    
+                    string systemNameText = ".zld".Substring(1).ToUpperInvariant();
+                    new System.Text.ASCIIEncoding().GetBytes(systemNameText).CopyTo(systemName, 0);                    
                     ushort nKeepOut = 0;
                     int nSectorNo = 1;
                     int nSectorOffset = 96;

@@ -106,18 +106,18 @@ namespace WINDLDR
                 {
                     int ladderId = ladderProgram.ID;
                     int rungNumber = 0;
-                    bool flag = true;
+                    bool instructionFound = true;
 
                     Point point = new Point(0, 0);
                     string listString = xmlResourceManager.GetMLString("IDS_LISTDISP_LADDER_FORMAT");
                     string searchString = xmlResourceManager.GetMLString("IDS_SEARCH");
-                    while (flag)
+                    while (instructionFound)
                     {
                         // FindInstruction advances rungNumber and point by reference. The loop
                         // ends at the first miss.
-                        flag = ladderProgram.FindInstruction(searchInstructionName, parameterSetting, ref rungNumber, ref point);
+                        instructionFound = ladderProgram.FindInstruction(searchInstructionName, parameterSetting, ref rungNumber, ref point);
 
-                        if (flag)
+                        if (instructionFound)
                         {
                             IRung rungObject = ladderProgram.GetRung(rungNumber);
                             IRungElement element = rungObject.GetNonVerticalLineCovering(point);
