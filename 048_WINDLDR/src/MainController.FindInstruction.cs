@@ -1249,7 +1249,7 @@ namespace WINDLDR
             finally
             {
                 // The recovery flag is cleared whether or not the save succeeded.
-                WindOINV4.TagManager.NV3HelperFunctions.isRecoveryExcuting = false; // bug_fix: 977558
+                WindOINV4.TagManager.NV3HelperFunctions.isRecoveryExcuting = false;
             }
         }
 

@@ -103,7 +103,7 @@ namespace WINDLDR
             string tempFolder = LadderSerialiser.TempFolderPath + "\\Temp";
             bool didImportSuccessful = false;
             
-            //NVN-3845: If import program from NV4.20, we will provide message box and operands conversion is enable.
+            //If import program from NV4.20, we will provide message box and operands conversion is enable.
             bool isNeedToShowMigrationMessageBox = false;
             try
             {
@@ -402,7 +402,7 @@ namespace WINDLDR
                     mainForm.importTabItemRestore();
                     mainForm.MainFormStartDraw();
 
-                    //NVN-3845: we will provide message box if migrate operands for program from NV4.20
+                    //we will provide message box if migrate operands for program from NV4.20
                     if (isNeedToShowMigrationMessageBox)
                     {
                         MessageBox.Show(mainForm, XMLResourceManager.Default.GetMLString("INFORMATION_IMPORT_IS_COMPLETED_PATTERN2_0"),
@@ -692,7 +692,7 @@ namespace WINDLDR
                     }
                 }
 
-                //NVN-3274 got this flag while open the project
+                //got this flag while open the project
                 if (PLCTypeDependentFunctionality.Instance.Supports32BitDataStorageSettingsForDeviceSettingsOfFAS())
                 {
                     GlobalFunctions.IsEndianUpperWord = ladder.GetPlc().GetFunctionAreaSettings().IsEndianUpperWord;

@@ -149,7 +149,7 @@ namespace WINDLDR
                     ILadder iLadder = mainForm.ScreenManager.GetMainProgram();
                     foreach (IProgram program in iLadder.AllPrograms)
                     {
-                        // #268940 - Changed Recreate Stack depending on check value
+                        // Changed Recreate Stack depending on check value
                         if (((WindLDR.DataClasses.Program)iLadder).IsFixNoOfColsCheckChanged)
                         {
                             mainForm.ScreenManager.RemoveUndoAndRedoStack(program.ID);
@@ -331,7 +331,7 @@ namespace WINDLDR
             bool result = false;
             SetFileOpeningState(ProjectState.OpeningFile);
 
-            //#160080 - save status of file opened
+            //save status of file opened
             FileInfo fileInfo = new FileInfo(filename);
             // The read-only flag is captured before opening and written back for .pjw and .pn4, so
             // the file status shown afterward matches the file on disk.
@@ -351,7 +351,7 @@ namespace WINDLDR
                             break;
                         }
 
-                        //#160080 - To display file status
+                        //To display file status
                         fileInfo.IsReadOnly = isReadOnly;
                         result = OpenProjectFile(filename, false);
                         break;
@@ -379,7 +379,7 @@ namespace WINDLDR
                     case @".pn4":
                         if (WindOINV3.WNVManager.Default.IsWNV4)
                         {
-                            //#160080 - To display file status
+                            //To display file status
                             fileInfo.IsReadOnly = isReadOnly;
                             result = OpenWNV3Project(filename, false);
                         }
@@ -429,7 +429,7 @@ namespace WINDLDR
                             RefresCrossReferenceData();
                             if (mainForm.GetActiveDocument() != null)
                             {
-                                //#751252 - Subroutine name is not displayed in Crossreference window
+                                //Subroutine name is not displayed in Crossreference window
                                 User32.SetFocus(mainForm.GetActiveDocument().Handle);
                             }
                         }
@@ -684,7 +684,6 @@ namespace WINDLDR
 
             if (result)
             {
-                //#286645
                 WindOINV3.WNVManager.Default.JudgeOpenProject(strfileName, true);
             }
             else

@@ -413,7 +413,7 @@ namespace WINDLDR
 
             string defaultPLCType = string.Empty;
 
-            //IP-175 & IP-176: While loading PLC type info from INI file,
+            //While loading PLC type info from INI file,
             // set PLC configuration to OpenNet if above info is not sudden.
             if (string.IsNullOrEmpty(selectedPLCName))
             {
