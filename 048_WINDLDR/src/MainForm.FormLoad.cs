@@ -906,7 +906,6 @@ namespace WINDLDR
                 }
                 this.toolBarService.SetDefaultQATStateToWindLDROptions(this.defaultQATItems);
 
-                //About Issue 1206
                 this.toolBarService.CurrentScreenTipStyle = screenTipStyle;
 
                 this.EnableDisablePasteButton(true);

@@ -628,7 +628,7 @@ namespace WINDLDR
                         WindOINV3.WNVManager.Default.objProjectSurrogateCDC.SelectedIOType = OITypeDlg.objOI_HOSTType.SelectedOIType;
                         WindOINV3.WNVManager.Default.objProjectSurrogateCDC.SelectedModel = OITypeDlg.objOI_HOSTType.SelectedModel;
                         WindOINV3.WNVManager.Default.objProjectSurrogateCDC.InstallationType = OITypeDlg.objOI_HOSTType.InstallationType;
-                        //#3772 Corrected so that the initialized website is deleted when converting old project
+                        //Corrected so that the initialized website is deleted when converting old project
                         NV4WebPageEditor.DeleteInitialFiles(WindOINV3.WNVManager.Default.GetWebPageFolderPath());
                         MainController.Instance.CompressProject();
                         MainController.Instance.OpenWNV3Project(savedProjectPathFile, false);
@@ -693,19 +693,17 @@ namespace WINDLDR
             {
                 // Detached while the status bar pushes its selection into the ribbon combo box, so
                 // that combo's handler does not fire back. It is reattached below.
-                mainForm.nvScreens.ComboBoxActiveUser.SelectedIndexChanged -= mainForm.ComboBoxActiveUser_SelectedIndexChanged; //Bug #2071 comboBoxActiveUser one-way synchronization.
+                mainForm.nvScreens.ComboBoxActiveUser.SelectedIndexChanged -= mainForm.ComboBoxActiveUser_SelectedIndexChanged; //comboBoxActiveUser one-way synchronization.
                 nvScreens.ComboBoxActiveUser.SelectedIndex = cmbBxItmWNVStbrActiveUser.SelectedIndex;
                 activeUserName = cmbBxItmWNVStbrActiveUser.SelectedItem.ToString();
 
                 // Clear the no-display selection, then redraw the active screen if there is one,
                 // so it shows for the newly selected user.
                 ClearNoDisplaySelection();
-                //NV4:Fix issue 3687 Begin
                 if (WindOINV3.WNVManager.Default.ActiveScreen != null)
                 {
                     WindOINV3.WNVManager.Default.ActiveScreen.DrawSite.ReDrawActiveScreen();
                 }
-                //NV4:Fix issue 3687 End
                 mainForm.nvScreens.ComboBoxActiveUser.SelectedIndexChanged += mainForm.ComboBoxActiveUser_SelectedIndexChanged;
             }
             catch (Exception ex)

@@ -321,7 +321,7 @@ namespace WINDLDR
             // replace it.
             string[] t2FEndianByDBType = ConfigurationDataBase.Default.OItypeData.QueryDriverEndianString(WNVManager.Default.projectSettingCDC.Protocol);
 
-            //#26147 Per CR-029, Endian differences in T2 and F2 storage models, when choosing a NC4 series modular. T2 layout will have default of Big Endian. F2 default to small endian
+            //Per CR-029, Endian differences in T2 and F2 storage models, when choosing a NC4 series modular. T2 layout will have default of Big Endian. F2 default to small endian
             if (CurrentOITypeHelper.Instance.CurrentOIType != null && CurrentOITypeHelper.Instance.CurrentOIType.IsStorageMethodOfNumericDataForControlDeviceSupport() && WNVManager.Default.projectSettingCDC != null && WNVManager.Default.projectSettingCDC.LstCommunicationDriver.Count >= 4)
             {
                 //get the NC4/NS series iO module driver
@@ -333,7 +333,7 @@ namespace WINDLDR
                     // An IO module driver code of "2" (automatic) is turned into "1", so the
                     // switch below sets SmallEndian for it. Codes "0" and "1" pass through
                     // unchanged.
-                    t2FEndianByDBType[0] = t2FEndianByDBType[0] == "2" ? "1" : t2FEndianByDBType[0]; //#26589 IO module T2/F2 Endian setting - force to use F2F layout (in NC4 network unit)
+                    t2FEndianByDBType[0] = t2FEndianByDBType[0] == "2" ? "1" : t2FEndianByDBType[0]; //IO module T2/F2 Endian setting - force to use F2F layout (in NC4 network unit)
                 }
             }
 

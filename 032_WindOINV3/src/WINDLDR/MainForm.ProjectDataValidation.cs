@@ -235,7 +235,7 @@ namespace WINDLDR
                     {
                         isErrorOccur = false;
                     }
-                    WNVManager.ProjectWindowTreeManager.UpdateNodeImageForError("WNV_CONTROL_FUNCTION_SETTING", isErrorOccur); //Bug760: Yellow mark is not shown in the Control Function Setting node when interface error to WindLDR occurs.
+                    WNVManager.ProjectWindowTreeManager.UpdateNodeImageForError("WNV_CONTROL_FUNCTION_SETTING", isErrorOccur); //Yellow mark is not shown in the Control Function Setting node when interface error to WindLDR occurs.
                 }
                 else
                 {
@@ -530,7 +530,7 @@ namespace WINDLDR
                         string strMessage = screenTypeName + " " + drawScreen.GetComponent().Number.ToString() + "\n" + XMLResourceManager.Default.GetMLString("WNV_NUMARICAL_CHARECTER_INPUT_ERROR_50");
                         AddScreenMessage(strMessage, drawScreen, ErrorCategory.Display);
                     }
-                    //// Added for bug 3986 to check same channel is odd or even, total 2 channels in one screen
+                    //// Added to check same channel is odd or even, total 2 channels in one screen
                     string videoDisplayMessage = string.Empty;
                     // Only for these OI types: three or more video displays are an error, and
                     // exactly two must use different channel types.

@@ -128,9 +128,7 @@ namespace WINDLDR
 		/// Enables or disables the width and height inputs for the selected objects
 		/// and sets their minimum and maximum values.
 		/// 
-		/// Req : #6413 ,#6414, #6415
 		/// </summary>
-		/// <remarks>FixForDWINOINV3-355</remarks>
 		public void SetValueAndConditionForWidthHeight(ref bool flagForWidth, ref bool flagForHeight)
 		{
 			bool flag = true;
@@ -142,8 +140,7 @@ namespace WINDLDR
 			bool isExEquilateralWidth = true;
 			Size screenSize = ConfigurationDataBase.Default.ScreeenData.QueryScreenWidthAndHeight("Base Screen");
 			
-			//FixForDWINOINV3-355 //#26933
-			maximumWidth = screenSize.Width + 1;//FixForDWINOINV3-399
+			maximumWidth = screenSize.Width + 1;
 
             // A single selection of a fill or command object sets both flags and leaves flag true,
             // so the inputs end up disabled.
@@ -167,14 +164,13 @@ namespace WINDLDR
                 }
                 else
                 {
-                    //FixForDWINOINV3-355
-                    if (WNVScreenEntityManager.Default.IsEquilateralPolygonDrawObject(cmp) || (cmp.ComponentType == "QRCODEDISPLAY"))//Issue #29437
+                    if (WNVScreenEntityManager.Default.IsEquilateralPolygonDrawObject(cmp) || (cmp.ComponentType == "QRCODEDISPLAY"))
                     {
                         isExEquilateralWidth = false;
                         // Equilateral shapes and QR codes keep width equal to height, so width is
                         // capped by the shorter screen side; for 800x480 that gives 481, and the
                         // height input is turned off below.
-                        maximumWidth = Math.Min(screenSize.Width, screenSize.Height) + 1;//FixForDWINOINV3-399
+                        maximumWidth = Math.Min(screenSize.Width, screenSize.Height) + 1;
                     }
                     flag = false;
 
@@ -218,13 +214,12 @@ namespace WINDLDR
                         flag = false;
                     }
 
-                    //FixForDWINOINV3-355
                     if (WNVScreenEntityManager.Default.IsEquilateralPolygonDrawObject(cmp) || (cmp.ComponentType == "QRCODEDISPLAY"))
                     {
                         // In a multi-selection one equilateral or QR object is enough to cap the
                         // width for all; isExEquilateralWidth is not cleared here, so the height
                         // input stays enabled.
-                        maximumWidth = Math.Min(screenSize.Width, screenSize.Height) + 1;//#26933
+                        maximumWidth = Math.Min(screenSize.Width, screenSize.Height) + 1;
                     }
 
                     if (!WNVScreenEntityManager.Default.IsFillOrCommandObjects(cmp))
@@ -292,7 +287,7 @@ namespace WINDLDR
 			// crossed order used when accumulating minimums above.
 			nvFormatsize.intInptWidth.Minimum = minimumHeight;
 			nvFormatsize.intInptHeight.Minimum = minimumWidth;
-			nvFormatsize.intInptWidth.Maximum = maximumWidth;//FixForDWINOINV3-355
+			nvFormatsize.intInptWidth.Maximum = maximumWidth;
 			nvFormatsize.intInptWidth.ValueChanged += widthChangeEnvent;
 			nvFormatsize.intInptHeight.ValueChanged += heigthChangeEvent;
 		}
@@ -300,9 +295,7 @@ namespace WINDLDR
 		/// <summary>
 		/// if componentType is PolyLine or polygon return true;
 		/// 
-		/// ReqNo : Issue#8236, Issue#8240
 		/// </summary>
-		/// <remarks>FixForDWINOINV3-355</remarks>
 		public bool IsComponentPolyShapeOrEquilateralShapes(Component componentTemp)
 		{
 			if ("POLYLINE" == componentTemp.ComponentType || "POLYGON" == componentTemp.ComponentType || IsComponentEquilateralShapes(componentTemp))
@@ -315,9 +308,7 @@ namespace WINDLDR
 		/// <summary>
 		/// if componentType is Equilateral Shape return true;
 		/// 
-		/// ReqNo : FixForDWINOINV3-355
 		/// </summary>
-		/// <remarks>FixForDWINOINV3-355</remarks>
 		public bool IsComponentEquilateralShapes(Component componentTemp)
 		{
 			if (componentTemp.ComponentType == "TRIANGLE" || componentTemp.ComponentType == "DIAMOND" || componentTemp.ComponentType == "PENTAGON" || componentTemp.ComponentType == "HEXAGON" || componentTemp.ComponentType == "OCTAGON")
@@ -327,9 +318,6 @@ namespace WINDLDR
 			return false;
 		}
 
-		/// <summary>
-		/// #8237, #8238 & 9580, 9590 
-		/// </summary>
 		public void EnableDisableMakeSameWidthHeight()
 		{
 			if (WNVManager.Default.ActiveScreen != null)
@@ -391,7 +379,7 @@ namespace WINDLDR
 
 		#region Save/Save As
 
-		//#27051: Save Project before opening Simulator
+		//Save Project before opening Simulator
 		/// <summary>
 		/// Save project if opened
 		/// </summary>
@@ -481,7 +469,7 @@ namespace WINDLDR
 			return result;
 		}
 
-        // RQ #26997 [NV] Change Yes/No dialog to OK/Cancel in confirm message.
+        // [NV] Change Yes/No dialog to OK/Cancel in confirm message.
         private bool SaveProjectBeforeSimulator()
         {
             bool result = true;
@@ -497,7 +485,7 @@ namespace WINDLDR
 
             return result;
         }
-        //#27051: Save Project before opening Simulator
+        //Save Project before opening Simulator
 
         private bool SaveWNVProject(bool isUpload = false)
 		{
@@ -528,13 +516,12 @@ namespace WINDLDR
 
 			if (!WNVHelpFile.SaveSucceed())
             {
-                // [31475_Issue5]
                 // Show Error message only when needed
                 WNVManager.Default.ShowSaveProjectFaildMessage(true);
             }
 			else
 			{
-				// #31475_Issue2: We need to re-register FileWatcher before extracting files for web page suppress the FileWatcher
+				// We need to re-register FileWatcher before extracting files for web page suppress the FileWatcher
 				WNVManager.Default.UnregisterFileWatcher();
 
 				NV4WebPageEditor.DeleteInitialFiles(WNVManager.Default.GetWebPageFolderPath());
@@ -553,7 +540,7 @@ namespace WINDLDR
 					((Control)(WNVManager.Default.ActiveScreen.DrawSite)).Focus();
 				}
 
-                // RQ 26832 Remove recovery file for NV (If this is the first save, delete a temporary recovery file)
+                // Remove recovery file for NV (If this is the first save, delete a temporary recovery file)
                 if (WNVManager.Default.IsWNV4)
                 {
                     // The recovery file is removed only after a successful save; the path is
@@ -612,7 +599,7 @@ namespace WINDLDR
             }
 
             fFinished = true;
-            // Fixed for Bug #23964: the project was saved after "yes" even when "no" was clicked on the third save.
+            // Fixed for Bug: the project was saved after "yes" even when "no" was clicked on the third save.
             while (fCancel && fFinished)
 			{
 				try

@@ -612,7 +612,7 @@ namespace WINDLDR
             }
         }
 
-        /// <summary> 47742
+        /// <summary>
         /// This function shows/hides the instance of the specified container item.
         /// </summary>
         /// <param name="dockContainerItem"></param>
@@ -643,7 +643,7 @@ namespace WINDLDR
             }
         }
 
-        /// <summary> 47742
+        /// <summary>
         /// This function shows/hides the instance of the specified container item.
         /// </summary>
         /// <param name="dockContainerItem"></param>

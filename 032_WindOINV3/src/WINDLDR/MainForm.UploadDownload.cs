@@ -341,7 +341,7 @@ namespace WINDLDR
                     // the save that follows writes the compressed project there rather than to the
                     // upload location.
                     WNVManager.Default.CurrentProjectFileName = WNVManager.Default.TemporaryFolderPath + Path.DirectorySeparatorChar +
-                                                                Path.GetFileName(WNVManager.Default.CurrentProjectFileName);   // set back the conpressed project name. (issue 059)
+                                                                Path.GetFileName(WNVManager.Default.CurrentProjectFileName);   // set back the conpressed project name.
                     GetSoundLibraryDataRangeData();
                     WNVManager.Default.IsFileNewForNV = false;
                     mainForm.SaveAllProject(true);

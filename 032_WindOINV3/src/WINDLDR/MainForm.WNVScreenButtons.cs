@@ -186,12 +186,10 @@ namespace WINDLDR
                 // Focus goes to the status bar first and then to the active draw site, if there is
                 // one. This leaves keyboard focus on the drawing area after the dialog closes.
                 mainForm.mainWNVStatusBar.Focus();
-                //DR 368062: Starts
                 if (WNVManager.Default.ActiveScreen != null)
                 {
                     WNVManager.Default.ActiveScreen.DrawSite.Focus();
                 }
-                //DR 368062: Ends
             }
             catch (Exception Ex)
             {
@@ -213,9 +211,7 @@ namespace WINDLDR
         private void btnDataLogSettings_Click(object sender, EventArgs e)
         {
             ChannelDataSettingCDC channelbrowserCDC = WNVManager.Default.ChannelDataSettingsCDC;
-            // DR 332285 Starts
             new DataLogSettingDlgHandler(WNVManager.Default.ChannelDataSettingsCDC);
-            // DR 332285 Ends
         }
 
         private void btnDataStorageArea_Click(object sender, EventArgs e)
@@ -223,13 +219,11 @@ namespace WINDLDR
             // After the storage area dialog, focus is moved the same way as after the project
             // settings dialog.
             new DataStorageAreaManagementDlgHandler(WNVManager.Default.projectCDC, true);
-            //DR 368062: Starts
             mainForm.mainWNVStatusBar.Focus();
             if (WNVManager.Default.ActiveScreen != null)
             {
                 WNVManager.Default.ActiveScreen.DrawSite.Focus();
             }
-            //DR 368062: Ends
         }
 
 
@@ -305,12 +299,10 @@ namespace WINDLDR
 
         private void btnReceipeSetting_Click(object sender, EventArgs e)
         {
-            // DR 382997 Start
             WNVManager.Default.recipeSettingsCDC.MonitorPeriod = WNVManager.Default.alarmlogSettingsCDC.MonitorPeriod;
             // The recipe settings take the alarm log monitor period before the dialog opens, so
             // both always open with the same period.
             new ReceipeSettingDlgHandler(WNVManager.Default.recipeSettingsCDC);
-            // DR 382997 End
         }
 
         private void btnOperationLog_click(object sender, EventArgs e)
@@ -452,9 +444,6 @@ namespace WINDLDR
         }
         #endregion
 
-        /// <summary>
-        /// BUG ID 460007 : Start
-        /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void wnvBar_Click(object sender, EventArgs e)
@@ -477,9 +466,6 @@ namespace WINDLDR
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Exception), null);
             }
         }
-        /// <summary>
-        /// BUG ID 460007 : End
-        /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
 
