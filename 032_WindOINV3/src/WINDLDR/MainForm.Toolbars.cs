@@ -359,9 +359,9 @@ namespace WINDLDR
                 // WNVGrid returns null and fills WNVGridList with every item docked in wnvBar
                 // instead.
                 case Toolbars.WNVGrid: // Collecting the docked grid windows
-                    foreach (DockContainerItem item2 in wnvBar.Items)
+                    foreach (DockContainerItem dockedItem in wnvBar.Items)
                     {
-                        WNVGridList.Add(item2);
+                        WNVGridList.Add(dockedItem);
                     }
                     break;
 
@@ -620,21 +620,21 @@ namespace WINDLDR
         {
             DockContainerItem item;
             item = GetToolbarDockContainer(window);
-            foreach (DockContainerItem item2 in wnvBar.Items)
+            foreach (DockContainerItem dockedItem in wnvBar.Items)
             {
-                if (item2 != null)
+                if (dockedItem != null)
                 {
-                    Bar dockBar = item2.ContainerControl as Bar;
+                    Bar dockBar = dockedItem.ContainerControl as Bar;
                     // The grid variant leaves an auto-hidden bar collapsed (AutoHideVisible is set
                     // false), whereas ShowHideDockContainer slides it out.
                     if (dockBar.AutoHide && show == true)
                     {
-                        item2.Visible = show;
+                        dockedItem.Visible = show;
                         dockBar.AutoHideVisible = false;
                     }
                     else
                     {
-                        item2.Visible = show;
+                        dockedItem.Visible = show;
                     }
                     // Ribbon check states are resynchronized after each item, so the ribbon never
                     // lags behind the dock state.
