@@ -1133,11 +1133,11 @@ public bool PrintSettings()
                 subroutinesList.Add(-1);
 
                 //Collect all other subroutines
-                foreach (KeyValuePair<int, string> item1 in ladder.SubroutineInfoList)
+                foreach (KeyValuePair<int, string> subroutineEntry in ladder.SubroutineInfoList)
                 {
                     // Protected subroutines never get pages.
-                    if (ladder.GetSubroutine(item1.Key).IsProtected == false)
-                       subroutinesList.Add(item1.Key);
+                    if (ladder.GetSubroutine(subroutineEntry.Key).IsProtected == false)
+                       subroutinesList.Add(subroutineEntry.Key);
                 }
 
                 for (int subroutineCount = 0; subroutineCount < subroutinesList.Count; subroutineCount++)
