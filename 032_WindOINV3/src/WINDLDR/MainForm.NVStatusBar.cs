@@ -369,12 +369,12 @@ namespace WINDLDR {
             // a non-null Tag and be a ButtonItem, or the cast below yields null. A name missing
             // from the INI keeps the default 0, so that item starts hidden and unchecked.
             foreach( BaseItem item in this.wnvStatusBarContextMenu.Items[ 0 ].SubItems ) {
-                foreach( string str in GlobalFunctions.GetTextPart( item.Tag.ToString( ) , TextPart.DATA_TEXT ).Split( " ".ToCharArray( ) ) ) {
-                    if( !string.IsNullOrEmpty( str ) ) {
+                foreach( string statusItemName in GlobalFunctions.GetTextPart( item.Tag.ToString( ) , TextPart.DATA_TEXT ).Split( " ".ToCharArray( ) ) ) {
+                    if( !string.IsNullOrEmpty( statusItemName ) ) {
                         state = 0;
-                        state = ConfigurationDataBase.Default.GetValueForIniFile( "NV4PREFERENCES.INI" , "WNV3_STATUSBAR_DEFAULT_STATE" , str , state );
+                        state = ConfigurationDataBase.Default.GetValueForIniFile( "NV4PREFERENCES.INI" , "WNV3_STATUSBAR_DEFAULT_STATE" , statusItemName , state );
                         ( item as ButtonItem ).Checked = Convert.ToBoolean( state );
-                        SetVisibilityOfStatusBarItem( Convert.ToBoolean( state ) , str );
+                        SetVisibilityOfStatusBarItem( Convert.ToBoolean( state ) , statusItemName );
                     }
                 }
             }
