@@ -1927,9 +1927,9 @@ public bool PrintSettings()
                     char[] s = allLines[i].ToCharArray();
                     byte nZeroCount = 0;
 
-                    foreach (string str in lineSplitSpace)
+                    foreach (string linePiece in lineSplitSpace)
                     {
-                        if ((str == ""))
+                        if ((linePiece == ""))
                         {
                             nZeroCount++;
                         }
