@@ -131,7 +131,7 @@ namespace WINDLDR
 		/// </summary>
 		public void SetValueAndConditionForWidthHeight(ref bool flagForWidth, ref bool flagForHeight)
 		{
-			bool flag = true;
+			bool noEditableSize = true;
 			int minimumWidth = 0;
 			int minimumHeight = 0;
 			int maximumWidth = 0;
@@ -142,7 +142,7 @@ namespace WINDLDR
 			
 			maximumWidth = screenSize.Width + 1;
 
-            // A single selection of a fill or command object sets both flags and leaves flag true,
+            // A single selection of a fill or command object sets both flags and leaves noEditableSize true,
             // so the inputs end up disabled.
             if (WNVManager.Default.ActiveScreen.SelectedComponents.Count == 1)
             {
@@ -155,10 +155,10 @@ namespace WINDLDR
                 else if (cmp.ComponentType == "TEXTCOMPONENT")
                 {
                     // A text object has an editable size only when its text area is in use;
-                    // otherwise flag stays true and minimums stay 0.
-                    if (((TextComponent)cmp).TextCDC.UseTextArea == eCheckState.E_CHECKED && flag)
+                    // otherwise noEditableSize stays true and minimums stay 0.
+                    if (((TextComponent)cmp).TextCDC.UseTextArea == eCheckState.E_CHECKED && noEditableSize)
                     {
-                        flag = false;
+                        noEditableSize = false;
                         GetMinSize(WNVManager.Default.ActiveScreen.SelectedComponents[0].GetComponent(), ref minimumWidth, ref minimumHeight);
                     }
                 }
@@ -172,7 +172,7 @@ namespace WINDLDR
                         // height input is turned off below.
                         maximumWidth = Math.Min(screenSize.Width, screenSize.Height) + 1;
                     }
-                    flag = false;
+                    noEditableSize = false;
 
                     GetMinSize(WNVManager.Default.ActiveScreen.SelectedComponents[0].GetComponent(), ref minimumWidth, ref minimumHeight);
                 }
@@ -203,15 +203,15 @@ namespace WINDLDR
                         }
                     }
 
-                    // flag stays true, keeping size inputs disabled, only while every object seen
+                    // noEditableSize stays true, keeping size inputs disabled, only while every object seen
                     // is a fill or command object or a text object without a text area.
-                    if (!WNVScreenEntityManager.Default.IsFillOrCommandObjects(cmp) && (cmp.ComponentType != "TEXTCOMPONENT") && flag)
+                    if (!WNVScreenEntityManager.Default.IsFillOrCommandObjects(cmp) && (cmp.ComponentType != "TEXTCOMPONENT") && noEditableSize)
                     {
-                        flag = false;
+                        noEditableSize = false;
                     }
-                    else if (cmp.ComponentType == "TEXTCOMPONENT" && ((TextComponent)cmp).TextCDC.UseTextArea == eCheckState.E_CHECKED && flag)
+                    else if (cmp.ComponentType == "TEXTCOMPONENT" && ((TextComponent)cmp).TextCDC.UseTextArea == eCheckState.E_CHECKED && noEditableSize)
                     {
-                        flag = false;
+                        noEditableSize = false;
                     }
 
                     if (WNVScreenEntityManager.Default.IsEquilateralPolygonDrawObject(cmp) || (cmp.ComponentType == "QRCODEDISPLAY"))
@@ -247,9 +247,9 @@ namespace WINDLDR
                 }
             }
 
-			// flag still true means no selected object has an editable size, so every size input
+			// noEditableSize still true means no selected object has an editable size, so every size input
 			// and the ribbon bar are disabled.
-			if (flag)
+			if (noEditableSize)
 			{
 				nvFormatsize.intInptWidth.Enabled = false;
 				nvFormatsize.intInptHeight.Enabled = false;
