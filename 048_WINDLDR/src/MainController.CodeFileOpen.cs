@@ -131,7 +131,7 @@ namespace WINDLDR
             // The program type is set to Ladder even when reading fails.
             GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
 
-            LDRDocument tempDocument = (mainForm as MainForm).GetActiveDocument();
+            LDRDocument tempDocument = mainForm.GetActiveDocument();
             if (result) {
                 // The project password is checked for every uploaded code file. For a file from
                 // disk it is checked only when the protection mode is 0. A refusal sets Abort on
@@ -140,7 +140,7 @@ namespace WINDLDR
                     //whether program user has a right to access or not is important. That is scanned here in next line. 
                     result = VerifyProjectPassword(ArchiveManager.LoadProjectPassword());
                     if (!result) {
-                        (mainForm as MainForm).FileHistoryDlgResult = System.Windows.Forms.DialogResult.Abort;
+                        mainForm.FileHistoryDlgResult = System.Windows.Forms.DialogResult.Abort;
                     }
                 }
             }
@@ -407,7 +407,7 @@ namespace WINDLDR
                     // A cancelled or wrong password in mode 1 aborts the file history dialog and
                     // shows the protected-file error.
                     if (result == false) {
-                        (mainForm as MainForm).FileHistoryDlgResult = System.Windows.Forms.DialogResult.Abort;//abort
+                        mainForm.FileHistoryDlgResult = System.Windows.Forms.DialogResult.Abort;//abort
                         errorMessage = xmlResourceManager.GetMLString("IDS_OPEN_ERROR_PROTECTED");
                     }
                     break;
@@ -450,8 +450,8 @@ namespace WINDLDR
             ReleaseRungData();
             WindOINV3.WNVManager.Default.UnregisterFileWatcher();
             // The layout is not saved while the main form is hidden for the FT1A touch mode.
-            if (!(mainForm as MainForm).IsMainFormHideForFT1ATouch)
-                (mainForm as MainForm).SaveLayout();
+            if (!mainForm.IsMainFormHideForFT1ATouch)
+                mainForm.SaveLayout();
             mainForm.ScreenManager.DeleteAllViews();
             mainForm.FBDScreenManager.DeleteAllViews();
             mainForm.TagManager.DeleteSymbolTable(a_iLadderDiagramID);

@@ -319,41 +319,41 @@ namespace WINDLDR
                                 // OpenDownloaderFile reads fixed offsets in it (file offset 8 plus
                                 // field offset), so fields must not be reordered or resized.
                                 sector0.AddRange(BitConverter.GetBytes(plcType3));
-                                sector0.AddRange(BitConverter.GetBytes((ushort)version));
-                                sector0.AddRange(BitConverter.GetBytes((int)0));
+                                sector0.AddRange(BitConverter.GetBytes(version));
+                                sector0.AddRange(BitConverter.GetBytes(0));
                                 //Sector1
-                                sector0.AddRange(BitConverter.GetBytes((int)pEditorFileData.Length));
-                                sector0.AddRange(BitConverter.GetBytes((int)nSectorNo));
-                                sector0.AddRange(BitConverter.GetBytes((int)nSectorOffset));
-                                sector0.AddRange(BitConverter.GetBytes((int)pEditorFileData.Length));
+                                sector0.AddRange(BitConverter.GetBytes(pEditorFileData.Length));
+                                sector0.AddRange(BitConverter.GetBytes(nSectorNo));
+                                sector0.AddRange(BitConverter.GetBytes(nSectorOffset));
+                                sector0.AddRange(BitConverter.GetBytes(pEditorFileData.Length));
                                 ushort crc16_cod = cZld.CalculateCRCccitt(pEditorFileData);
                                 sector0.AddRange(BitConverter.GetBytes(crc16_cod));
-                                sector0.AddRange(BitConverter.GetBytes((int)0));
-                                sector0.AddRange(BitConverter.GetBytes((int)0x00));
+                                sector0.AddRange(BitConverter.GetBytes(0));
+                                sector0.AddRange(BitConverter.GetBytes(0x00));
                                 sector0.AddRange(BitConverter.GetBytes(nKeepOut));
                                 //Sector2
-                                sector0.AddRange(BitConverter.GetBytes((int)cmtFlag));
-                                sector0.AddRange(BitConverter.GetBytes((int)nSectorOffset2));
-                                sector0.AddRange(BitConverter.GetBytes((int)cmtFileData.Length));
+                                sector0.AddRange(BitConverter.GetBytes(cmtFlag));
+                                sector0.AddRange(BitConverter.GetBytes(nSectorOffset2));
+                                sector0.AddRange(BitConverter.GetBytes(cmtFileData.Length));
                                 ushort crc16_cmt = cZld.CalculateCRCccitt(cmtFileData);
                                 sector0.AddRange(BitConverter.GetBytes(crc16_cmt));
-                                sector0.AddRange(BitConverter.GetBytes((int)0));
-                                sector0.AddRange(BitConverter.GetBytes((int)0x00));
+                                sector0.AddRange(BitConverter.GetBytes(0));
+                                sector0.AddRange(BitConverter.GetBytes(0x00));
                                 sector0.AddRange(BitConverter.GetBytes(nKeepOut));
                                 //Sector3
                                 sector0.AddRange(BitConverter.GetBytes((int)version));
-                                sector0.AddRange(BitConverter.GetBytes((int)nSectorOffset3));
-                                sector0.AddRange(BitConverter.GetBytes((int)tagFileData.Length));
+                                sector0.AddRange(BitConverter.GetBytes(nSectorOffset3));
+                                sector0.AddRange(BitConverter.GetBytes(tagFileData.Length));
                                 ushort crc16_gtg = cZld.CalculateCRCccitt(tagFileData);
                                 sector0.AddRange(BitConverter.GetBytes(crc16_gtg));
-                                sector0.AddRange(BitConverter.GetBytes((int)0));
-                                sector0.AddRange(BitConverter.GetBytes((int)0x00));
+                                sector0.AddRange(BitConverter.GetBytes(0));
+                                sector0.AddRange(BitConverter.GetBytes(0x00));
                                 sector0.AddRange(BitConverter.GetBytes(nKeepOut));
                                 resultByteList.AddRange(sector0);
                                 // Four zero bytes bring the header to 88. With the 8-byte prefix
                                 // added later, the program starts at file offset 96, which is the
                                 // nSectorOffset written above.
-                                resultByteList.AddRange(BitConverter.GetBytes((int)0));
+                                resultByteList.AddRange(BitConverter.GetBytes(0));
                                 #endregion
                             }
                             #endregion

@@ -173,7 +173,7 @@ namespace WINDLDR
                     {
                         // In Simulation, changeValue stays visible but is disabled for PID, PIDA
                         // and MUX coils.
-                        if ((rungElement.GetCoilType() == (int)CoilTypes.PIDD) || (rungElement.GetCoilType() == (int)CoilTypes.PIDA) || (rungElement.GetCoilType() == (int)CoilTypes.MUX))
+                        if ((rungElement.GetCoilType() == CoilTypes.PIDD) || (rungElement.GetCoilType() == CoilTypes.PIDA) || (rungElement.GetCoilType() == CoilTypes.MUX))
                         {
                             mainForm.ToolBarService.EnableDisableContextMenuItem("changeValue", false);
                         }
@@ -182,7 +182,7 @@ namespace WINDLDR
 
                 // Macro items need both a PLC type that allows user-defined macros and a MACRO
                 // coil. Either failing hides both items.
-                if ((GlobalFunctions.IsEnableUserDefinedMacro(GlobalFunctions.PLCType)) && (rungElement.GetCoilType() == (int)CoilTypes.MACRO))
+                if ((GlobalFunctions.IsEnableUserDefinedMacro(GlobalFunctions.PLCType)) && (rungElement.GetCoilType() == CoilTypes.MACRO))
                 {
                     ShowHideContextMenuItem("DispUserDefinedMacro", true);
                     ShowHideContextMenuItem("UserDefinedMacroOfArgList", true);
@@ -232,7 +232,7 @@ namespace WINDLDR
             ShowHideContextMenuItem("forceRelease", false);
 
             IRungElement rungElement = (mainForm.GetActiveDocument() is LadderEditorPage ? mainForm.ScreenManager.GetSelectedRungElement((mainForm.GetActiveDocument() as LadderEditorPage).DiagramID) : null);
-            bool isMacro = rungElement != null && GlobalFunctions.IsEnableUserDefinedMacro(GlobalFunctions.PLCType) && (rungElement.GetCoilType() == (int)CoilTypes.MACRO);
+            bool isMacro = rungElement != null && GlobalFunctions.IsEnableUserDefinedMacro(GlobalFunctions.PLCType) && (rungElement.GetCoilType() == CoilTypes.MACRO);
             ShowHideContextMenuItem("DispUserDefinedMacro", isMacro);
             ShowHideContextMenuItem("UserDefinedMacroOfArgList", isMacro);
         }
@@ -408,15 +408,15 @@ namespace WINDLDR
             int coilType = rungElement.GetCoilType();
             switch (coilType)
             {
-                case ((int)CoilTypes.PIDD):
-                case ((int)CoilTypes.PIDA):
-                case ((int)CoilTypes.MUX):
+                case (CoilTypes.PIDD):
+                case (CoilTypes.PIDA):
+                case (CoilTypes.MUX):
                     ShowPIDMonitor();
                     break;
                 default:
                     // This uses the same LOAD..LOADNOT and ALT/ALTNOT range as set/reset, plus
                     // OUT. For those coils nothing is shown.
-                    if (!((coilType >= (int)CoilTypes.Load && coilType <= (int)CoilTypes.LoadNot) || coilType == (int)CoilTypes.ALT || coilType == (int)CoilTypes.ALTNOT || coilType == (int)CoilTypes.Out))
+                    if (!((coilType >= CoilTypes.Load && coilType <= CoilTypes.LoadNot) || coilType == CoilTypes.ALT || coilType == CoilTypes.ALTNOT || coilType == CoilTypes.Out))
                     {
                         //The dialogManager variable not used in the following code, indead of using local datamembers..
                         new WindLDR.DialogManager.dialogManager();
@@ -474,24 +474,24 @@ namespace WINDLDR
                             // for the PIDD number.
                             string alloformat = xmlResourceManager.GetMLString("PID_TARGET_FORMAT", "PID [<{0}>; Line:{1}]");
 
-                            if (rungElem.GetCoilType() == (int)CoilTypes.PIDA)
+                            if (rungElem.GetCoilType() == CoilTypes.PIDA)
                             {
                                 alloformat = xmlResourceManager.GetMLString("PIDA_TARGET_FORMAT", "PIDA [<{0}>; Line:{1}]");
                             }
-                            else if (rungElem.GetCoilType() == (int)CoilTypes.PIDD)
+                            else if (rungElem.GetCoilType() == CoilTypes.PIDD)
                             {
                                 alloformat = xmlResourceManager.GetMLString("PIDD_TARGET_FORMAT_0", "PIDD {2} [&lt;{0}&gt; Line:{1}]");
                             }
 
-                            if (rungElem.GetCoilType() != (int)CoilTypes.MUX && rungElem.GetCoilType() != (int)CoilTypes.PIDA
-                                && rungElem.GetCoilType() != (int)CoilTypes.PIDD)
+                            if (rungElem.GetCoilType() != CoilTypes.MUX && rungElem.GetCoilType() != CoilTypes.PIDA
+                                && rungElem.GetCoilType() != CoilTypes.PIDD)
                             {
                                 continue;
                             }
                             string allocationEntry = string.Empty;
 
                             IRungElement rungEle = rungElem;
-                            if (rungElem.GetCoilType() == (int)CoilTypes.PIDD)
+                            if (rungElem.GetCoilType() == CoilTypes.PIDD)
                             {
                                 int pidNumber = ((rungEle.RungElementConfiguration as PIDDSettings)).PiddNumber;
                                 string pidddesc = pidNumber.ToString();

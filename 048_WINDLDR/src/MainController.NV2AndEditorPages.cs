@@ -146,7 +146,7 @@ namespace WINDLDR
 
             // The ID must be set before CloseProject, because the status sender sends nothing
             // unless the ID is the close or exit request.
-            mainForm.CurrentMessageID = (int)WindLDRMessages.WM_CLOSE_PROJECT;
+            mainForm.CurrentMessageID = WindLDRMessages.WM_CLOSE_PROJECT;
             if (mainForm.CloseProject(CloseReason.UserClosing))
             {
                 SendCloseExitProjectMessageStatusToNV2("Yes");
@@ -165,7 +165,7 @@ namespace WINDLDR
 
             // The ID and the closing reason are set before Close, so they are already in place
             // while the closing events raised by Close run.
-            mainForm.CurrentMessageID = (int)WindLDRMessages.WM_EXIT_PROJECT;
+            mainForm.CurrentMessageID = WindLDRMessages.WM_EXIT_PROJECT;
             mainForm.FormClosingReason = CloseReason.FormOwnerClosing;
             mainForm.Close();
 
@@ -354,7 +354,7 @@ namespace WINDLDR
             intVal.Value = value.ToString() + ";" + projectModifed.ToString().ToUpperInvariant();
             dataToSend.Data = intVal.Serialize();
             dataToSend.Tag = string.Empty;
-            dataToSend.MsgID = (int)WindLDRMessages.WM_COMPILE_PROJECT_STATUS;
+            dataToSend.MsgID = WindLDRMessages.WM_COMPILE_PROJECT_STATUS;
             dataToSend.ToAppID = mainForm.NV2IComCommunicator.NV2Handle;
 
             mainForm.NV2IComCommunicator.IComMessenger.SendMsg(dataToSend);
@@ -372,17 +372,17 @@ namespace WINDLDR
                 return;
             }
 
-            if (mainForm.CurrentMessageID == (int)WindLDRMessages.WM_CLOSE_PROJECT)
+            if (mainForm.CurrentMessageID == WindLDRMessages.WM_CLOSE_PROJECT)
             {
                 CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddSentAppInterfaceLog("WindO/I-NV3", "WM_CLOSE_PROJECT_STATUS");
             }
-            else if (mainForm.CurrentMessageID == (int)WindLDRMessages.WM_EXIT_PROJECT)
+            else if (mainForm.CurrentMessageID == WindLDRMessages.WM_EXIT_PROJECT)
             {
                 CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddSentAppInterfaceLog("WindO/I-NV3", "WM_EXIT_PROJECT_STATUS");
             }
 
-            if (mainForm.CurrentMessageID == (int)WindLDRMessages.WM_CLOSE_PROJECT ||
-                mainForm.CurrentMessageID == (int)WindLDRMessages.WM_EXIT_PROJECT)
+            if (mainForm.CurrentMessageID == WindLDRMessages.WM_CLOSE_PROJECT ||
+                mainForm.CurrentMessageID == WindLDRMessages.WM_EXIT_PROJECT)
             {
                 IComMessage dataToSend = new IComMessage();
                 TCE.ICore.Data.IComString intVal = new TCE.ICore.Data.IComString();
@@ -534,7 +534,7 @@ namespace WINDLDR
             intVal.Value = string.Empty;
             dataToSend.Data = intVal.Serialize();
             dataToSend.Tag = string.Empty;
-            dataToSend.MsgID = (int)WindLDRMessages.WM_MONITOR_FUNCTION;
+            dataToSend.MsgID = WindLDRMessages.WM_MONITOR_FUNCTION;
             dataToSend.ToAppID = mainForm.NV2IComCommunicator.NV2Handle;
 
             //Send the message

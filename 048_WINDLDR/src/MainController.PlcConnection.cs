@@ -807,14 +807,14 @@ namespace WINDLDR
             int elemType = rungElement.GetCoilType();
             switch (elemType)
             {
-                case (int)CoilTypes.NormallyOpen:
-                case (int)CoilTypes.NormallyClosed:
-                case (int)CoilTypes.Set:
-                case (int)CoilTypes.Reset:
-                case (int)CoilTypes.RESET_ALLSET:
-                case (int)CoilTypes.RESET_ALLRESET:
-                case (int)CoilTypes.SET_PULSE:
-                case (int)CoilTypes.RESET_PULSE:
+                case CoilTypes.NormallyOpen:
+                case CoilTypes.NormallyClosed:
+                case CoilTypes.Set:
+                case CoilTypes.Reset:
+                case CoilTypes.RESET_ALLSET:
+                case CoilTypes.RESET_ALLRESET:
+                case CoilTypes.SET_PULSE:
+                case CoilTypes.RESET_PULSE:
                     {
                         string allocationNumber = rungElement.GetOperand(0).AllocationNumber;
                         Enums.EnumOperandTypes operandType = GlobalFunctions.GetOperandType(allocationNumber);

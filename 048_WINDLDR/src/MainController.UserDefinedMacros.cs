@@ -407,7 +407,7 @@ namespace WINDLDR
                 return;
             }
 
-            int next_externalMacroNo = (int)sender.GetSelectingMacroNo();
+            int next_externalMacroNo = sender.GetSelectingMacroNo();
             // This is the external form of the event's internal number, and it goes on to
             // CreateNewUserDefineMacro unchanged.
             int next_internalMacroNo = UserDefineMacro.ConvertToExternalNo(e.SelectionInternalMacroNo);

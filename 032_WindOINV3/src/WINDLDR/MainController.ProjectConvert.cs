@@ -344,7 +344,7 @@ namespace WINDLDR
                     {
                         memoryMapEditor = new FBDDataClasses.CircuitDiagram(symbolsTable);
                         IsOpenProject = OpenFBDProjectFile(isBackedupFile, projectName, mainForm.Invoker, tmpFolderPath, ref symbolsTable, memoryMapEditor);
-                        ((memoryMapEditor as FBDDataClasses.CircuitDiagram) as FBDDataClasses.CircuitDiagram).UpdateResourceAllocationInformations();
+                        (memoryMapEditor as FBDDataClasses.CircuitDiagram).UpdateResourceAllocationInformations();
                     }
                     else
                     {
