@@ -853,7 +853,7 @@ namespace WINDLDR
         {
             if (!WindOINV3.WNVManager.Default.IsWNV4)
             {
-                MainController.Instance.OpenFileFromFileHistory(((ButtonItem)(sender as ButtonItem)).Tag.ToString());
+                MainController.Instance.OpenFileFromFileHistory((sender as ButtonItem).Tag.ToString());
                 return;
             }
 

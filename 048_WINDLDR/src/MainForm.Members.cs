@@ -296,8 +296,8 @@ namespace WINDLDR
         /// <summary>True while the panel editor's close or exit project message is being handled.</summary>
         private bool IsCloseOrExitProjectMessage()
         {
-            return this.CurrentMessageID == (int)WindLDRMessages.WM_CLOSE_PROJECT
-                || this.CurrentMessageID == (int)WindLDRMessages.WM_EXIT_PROJECT;
+            return this.CurrentMessageID == WindLDRMessages.WM_CLOSE_PROJECT
+                || this.CurrentMessageID == WindLDRMessages.WM_EXIT_PROJECT;
         }
 
         /// <summary>The bar of the user-defined macro sheet shows its left-most page.</summary>
