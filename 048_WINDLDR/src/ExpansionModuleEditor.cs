@@ -692,7 +692,7 @@ namespace WINDLDR
 
 namespace WINDLDR
 {
-    // Members that only 048_WINDLDR/src/ExpansionModuleEditor.7.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    // Members that only 048_WINDLDR/src/ExpansionModuleEditor.ModuleDisplay.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
     using System;
     using System.Collections.Generic;
     using System.Drawing;
@@ -1419,7 +1419,7 @@ namespace WINDLDR
 
 namespace WINDLDR
 {
-    // Members that only 048_WINDLDR/src/ExpansionModuleEditor.9.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    // Members that only 048_WINDLDR/src/ExpansionModuleEditor.CartridgeParameters.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
     using CommonClasses;
     using DevComponents.DotNetBar;
     using System.Collections.Generic;
