@@ -1057,13 +1057,13 @@ namespace Data.Core
             // The XML is built as text rather than through XmlDocument. Tag and comment are
             // escaped, but the allocation number and the numeric fields are written as they are.
             string stRead = "<?xml version=\"1.0\" encoding=\"utf-8\" standalone=\"yes\"?>\n<TagInfo>\n";
-            string str2 = string.Empty;
+            string crossReferenceXml = string.Empty;
             foreach (KeyValuePair<string, IDevice> mypair in Devices)
             {
                 IDevice Dev = mypair.Value;
                 this.docMgr.setDeviceProp(Dev);
                 // Consider '<' character as a string literal in XML file is changed in Device Check Utliity
-                string str = string.Format("<Device Name=\"{0}\" Tag=\"{1}\" Com=\"{2}\">\n<ChangedTag>\n</ChangedTag>\n<USED>0</USED>\n<DeviceID>{3}</DeviceID>\n<DeviceAddress>{4}</DeviceAddress>\n<PortNo>{5}</PortNo>\n<Bit>{6}</Bit> ", 
+                string deviceXml = string.Format("<Device Name=\"{0}\" Tag=\"{1}\" Com=\"{2}\">\n<ChangedTag>\n</ChangedTag>\n<USED>0</USED>\n<DeviceID>{3}</DeviceID>\n<DeviceAddress>{4}</DeviceAddress>\n<PortNo>{5}</PortNo>\n<Bit>{6}</Bit> ", 
                     Dev.AllocationNo, 
                     this.EscapeXMLChars(Dev.Tag), 
                     this.EscapeXMLChars(Dev.Comment), 
@@ -1079,29 +1079,29 @@ namespace Data.Core
                     // without extension, are written under each device.
                     if (cr.TagFileName == System.IO.Path.GetFileNameWithoutExtension(FileName.Name))
                     {
-                        str2 = cr.Serialize();
-                        str = str + str2;
+                        crossReferenceXml = cr.Serialize();
+                        deviceXml = deviceXml + crossReferenceXml;
                     }
                 }
 
-                stRead = stRead + str + "\n</Device>\n";
+                stRead = stRead + deviceXml + "\n</Device>\n";
             }
             stRead = stRead + "</TagInfo>";
 
             // Convert string to byte array 
-            byte[] array = Encoding.UTF8.GetBytes(stRead);
+            byte[] fileBytes = Encoding.UTF8.GetBytes(stRead);
             // The path separator is hard-coded as a backslash, unlike the
             // Path.DirectorySeparatorChar used when reading.
-            string path2 = path + "\\" + FileName.Name;
-            if (File.Exists(path2))
+            string filePath = path + "\\" + FileName.Name;
+            if (File.Exists(filePath))
             {
-                File.Delete(path2);
+                File.Delete(filePath);
             }
             // Create file
-            using (FileStream fs = new FileStream(path2, FileMode.Create))
+            using (FileStream fs = new FileStream(filePath, FileMode.Create))
             {
                 // Write converted byte array into binary file
-                fs.Write(array, 0, array.Length);
+                fs.Write(fileBytes, 0, fileBytes.Length);
             }
             return true;
 
