@@ -197,25 +197,25 @@ namespace WINDLDR
 
 		private void AdjustingControlsWidth()
 		{
-			int num;
+			int controlWidth;
 			using (global::System.Drawing.Graphics graphics = this.cmbAccessTo.CreateGraphics())
 			{
-				float num2 = 0f;
-				foreach (object obj in this.cmbAccessTo.Items)
+				float maxTextWidth = 0f;
+				foreach (object accessToItem in this.cmbAccessTo.Items)
 				{
 					// This cast requires that the items come from the list bound in
 					// FillAccessToComboBox.
-					RecipeEditor.CmbItemSetAccessTo cmbItemSetAccessTo = (RecipeEditor.CmbItemSetAccessTo)obj;
-					num2 = global::System.Math.Max(num2, graphics.MeasureString(cmbItemSetAccessTo.DispItem, this.cmbAccessTo.Font).Width);
+					RecipeEditor.CmbItemSetAccessTo cmbItemSetAccessTo = (RecipeEditor.CmbItemSetAccessTo)accessToItem;
+					maxTextWidth = global::System.Math.Max(maxTextWidth, graphics.MeasureString(cmbItemSetAccessTo.DispItem, this.cmbAccessTo.Font).Width);
 				}
 				// Widest display text plus 30 pixels: a widest text of 170.6 gives 200. All four
 				// controls share this width so they line up.
-				num = (int)num2 + 30;
+				controlWidth = (int)maxTextWidth + 30;
 			}
-			this.cmbBlockNumber.Width = num;
-			this.txtBlockName.Width = num;
-			this.cmbAccessTo.Width = num;
-			this.cmbActionSetting.Width = num;
+			this.cmbBlockNumber.Width = controlWidth;
+			this.txtBlockName.Width = controlWidth;
+			this.cmbAccessTo.Width = controlWidth;
+			this.cmbActionSetting.Width = controlWidth;
 		}
 
 		/// <summary>
