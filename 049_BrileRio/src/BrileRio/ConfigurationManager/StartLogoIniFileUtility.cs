@@ -21,14 +21,14 @@ namespace WindOINV3.ConfigurationManager
                        
                          while (sr.EndOfStream == false)
                          {
-                             string str = sr.ReadLine();
+                             string iniLine = sr.ReadLine();
                              // Splits only at the first '=', so a value may itself contain '='.
-                             string[] str1 = str.Split(EQUAL_FLAG.ToCharArray(), 2);
-                             if (str1[0].Trim().Equals(key))
+                             string[] keyAndValue = iniLine.Split(EQUAL_FLAG.ToCharArray(), 2);
+                             if (keyAndValue[0].Trim().Equals(key))
                              {
                                  // A line without '=' gives a one-element array, so a key matching
                                  // such a line throws IndexOutOfRangeException.
-                                 val = str1[1].Trim();
+                                 val = keyAndValue[1].Trim();
                                  break;
                              }
                          }
