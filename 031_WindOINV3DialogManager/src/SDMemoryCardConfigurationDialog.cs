@@ -383,8 +383,8 @@ namespace WindOINV3.DialogManager
             // settings file.
             if (dataDownloadExist)
             {
-                string str1 = string.Format(xmlResourceManager.GetMLString("SD_CARD_CONFIG_WARNING_OVERWRITE_0"), selectPath);
-                if (DialogResult.OK != MessageBox.Show(str1, PRODUCT_CAPTION, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning))
+                string overwriteWarning = string.Format(xmlResourceManager.GetMLString("SD_CARD_CONFIG_WARNING_OVERWRITE_0"), selectPath);
+                if (DialogResult.OK != MessageBox.Show(overwriteWarning, PRODUCT_CAPTION, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning))
                 {
                     return;
                 }
