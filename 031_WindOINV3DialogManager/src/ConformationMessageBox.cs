@@ -6,7 +6,7 @@ namespace WindOINV3.DialogManager
     /// <summary>
     /// Confirmation box with Yes, Yes to All, No and Cancel (written from its handlers, 052's
     /// ConfirmationMessageBoxHandler, 023's ConformationMessageBoxHandler and
-    /// DRAVEVIOImportConfrimDlgHandler: the first commit holds no source for this dialog). The
+    /// DRAVEVIOImportConfrimDlgHandler). The
     /// handlers set the caption and lblMessage, take the answer from the button clicked and close the
     /// box; for the monitor question they show the three hidden radio buttons instead.
     /// </summary>

@@ -4,8 +4,7 @@ using System.Windows.Forms;
 namespace WindOINV3.DialogManager
 {
     /// <summary>
-    /// Question box of the screen list (written from CustomMessageBoxHandler and its callers: the
-    /// first commit holds no source for this dialog). The handler sets the caption and lblText;
+    /// Question box of the screen list (written from CustomMessageBoxHandler and its callers). The handler sets the caption and lblText;
     /// the caller takes the answer from ShowDialog: Yes, Yes to All (OK), No or Cancel.
     /// </summary>
     public class CustomMessageBox : Form

@@ -7,7 +7,7 @@ namespace WindOINV3.DialogManager
 
     /// <summary>
     /// Yes/No question box of the panel communication (written from
-    /// CustomWithCheckBoxMessageBoxHandler: the first commit holds no source for this dialog).
+    /// CustomWithCheckBoxMessageBoxHandler).
     /// The handler sets the caption and closes it with Yes or No.
     /// </summary>
     public class CustomWithCheckBoxMessageBox : Form

@@ -5,7 +5,7 @@ namespace WindOINV3.DialogManager
 {
     /// <summary>
     /// Choice of devices from a device list file for the custom monitor (written from
-    /// DeviceListDialogHandler: the first commit holds no source for this dialog). The handler
+    /// DeviceListDialogHandler). The handler
     /// opens the file through btnListFile, lists its devices in lstDevice, enables OK while any is
     /// selected and adds the selected ones on OK.
     /// </summary>

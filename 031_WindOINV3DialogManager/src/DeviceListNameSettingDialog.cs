@@ -8,8 +8,7 @@ using WindOINV3.CDC;
 namespace WindOINV3.DialogManager
 {
     /// <summary>
-    /// Name of a saved device list of the custom monitor (written from CustomMonitorDialogHandler:
-    /// the first commit holds no source for this dialog). A row index below 0 names a new list,
+    /// Name of a saved device list of the custom monitor (written from CustomMonitorDialogHandler). A row index below 0 names a new list,
     /// which is added at the end of MonitorManagerCDC's list files; else the list of that row is
     /// renamed in its place and the file under its old name deleted. The caller writes the list
     /// to "NewName.csv" in the folder given and selects SeledtedRowIndex.

@@ -4,8 +4,7 @@ using System.Windows.Forms;
 namespace WindOINV3.DialogManager
 {
     /// <summary>
-    /// Grid of the screen editor (written from GridSettingsDlgHandler: the first commit holds no source for
-    /// this dialog): grid colour, horizontal and vertical interval in dots, dot or line style, and the grid
+    /// Grid of the screen editor (written from GridSettingsDlgHandler): grid colour, horizontal and vertical interval in dots, dot or line style, and the grid
     /// type (touch panel or other; the handler keeps both type buttons disabled); the intervals keep
     /// GridSettings' bounds, 5 to 100. The handler fills it,
     /// copies it back into the grid settings on OK and closes it.

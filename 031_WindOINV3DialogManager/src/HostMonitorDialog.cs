@@ -5,7 +5,7 @@ namespace WindOINV3.DialogManager
 {
     /// <summary>
     /// Monitor of the host communication with each external device (written from
-    /// HostMonitorDialogHandler: the first commit holds no source for this dialog). The handler
+    /// HostMonitorDialogHandler). The handler
     /// adds one ExternalDeviceButton a device to pnlExternalDevices and writes the device count
     /// into the status bar.
     /// </summary>

@@ -5,7 +5,7 @@ namespace WindOINV3.DialogManager
 {
     /// <summary>
     /// Text manager import question (written from ImportConfirmationDialogHandler and its caller in
-    /// TextBrowserDialogHandler: the first commit holds no source for this dialog). It shows the
+    /// TextBrowserDialogHandler). It shows the
     /// stored entry beside the imported one (font, colour and text); the caller reads DialogResult:
     /// Yes overwrites the entry, Yes to All (OK) overwrites every later conflict too, No skips it and
     /// Cancel stops the import.

@@ -5,8 +5,7 @@ using static WindOINV3.CDC.Helper;
 namespace WindOINV3.DialogManager
 {
     /// <summary>
-    /// The frame of every part's properties dialog (written from its handlers: the first commit
-    /// holds no source for it). The handlers fill tabControl1 with their tab pages, set the title
+    /// The frame of every part's properties dialog (written from its handlers). The handlers fill tabControl1 with their tab pages, set the title
     /// and sizes, and wire the buttons. Some handlers put their general page in place of the tab
     /// control with Controls.RemoveAt(1), so tabControl1 is the second control.
     /// OK and Cancel keep to the bottom right corner, the other buttons to the bottom left, as the handlers size the dialog.

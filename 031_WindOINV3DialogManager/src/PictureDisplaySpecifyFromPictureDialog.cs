@@ -5,7 +5,7 @@ namespace WindOINV3.DialogManager
 {
     /// <summary>
     /// Rotation centre of a picture display picked on the picture itself (written from
-    /// PictureDisplaySpecifyFromPictureDlgHandler: the first commit holds no source for this dialog).
+    /// PictureDisplaySpecifyFromPictureDlgHandler).
     /// The handler sizes the form to the picture, paints it and the crosshair, moves the crosshair
     /// with the mouse, and with the arrow keys through DirectionKeyDownEvent; labelXY shows the offset.
     /// </summary>

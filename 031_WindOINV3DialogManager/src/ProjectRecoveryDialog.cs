@@ -4,8 +4,7 @@ using System.Windows.Forms;
 namespace WindOINV3.DialogManager
 {
     /// <summary>
-    /// List of projects left behind by an abnormal end (written from ProjectRecoveryDialogHandler:
-    /// the first commit holds no source for this dialog). The handler adds one row per file
+    /// List of projects left behind by an abnormal end (written from ProjectRecoveryDialogHandler). The handler adds one row per file
     /// (name, last write time, full path; the path column is hidden and read back on Recover or
     /// Delete) and wires the buttons, the F1 key and the help button.
     /// </summary>

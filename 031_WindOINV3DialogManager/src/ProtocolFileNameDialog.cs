@@ -4,8 +4,7 @@ using System.Windows.Forms;
 namespace WindOINV3.DialogManager
 {
     /// <summary>
-    /// Name of a user communication protocol file (written from ProtocolFileNameDlgHandler: the first commit
-    /// holds no source for this dialog). The handler fills txtProtocolFileName with the protocol's name,
+    /// Name of a user communication protocol file (written from ProtocolFileNameDlgHandler). The handler fills txtProtocolFileName with the protocol's name,
     /// checks the name typed on OK and closes the dialog; Cancel closes it unchanged.
     /// </summary>
     public class ProtocolFileNameDialog : Form

@@ -5,7 +5,7 @@ namespace WindOINV3.DialogManager
 {
     /// <summary>
     /// Monitor of the devices of the screen shown (written from ScreenMonitorDialogHandler and
-    /// WNVMonitorManager: the first commit holds no source for this dialog). It holds the monitor
+    /// WNVMonitorManager). It holds the monitor
     /// list only; the handler fills it, places the dialog and keeps it refreshed.
     /// </summary>
     public class ScreenMonitorDialog : Form

@@ -7,8 +7,7 @@ namespace WindOINV3.DialogManager
 {
     /// <summary>
     /// Progress of the simulator's start and of its association with the ladder program (written
-    /// from SimulatorFormHandler, which creates it through DialogFactory: the first commit holds no
-    /// source for this dialog). The caller moves the bar through BackThread.ReportProgress from any
+    /// from SimulatorFormHandler, which creates it through DialogFactory). The caller moves the bar through BackThread.ReportProgress from any
     /// thread; 100 closes it. While it is open, it asks IsFWProcessWorkCorrectly and
     /// IsMonitorWorkCorrectly every tick: a runtime process that has gone shows the first error
     /// message, a failed monitor the second, and both close the bar and the simulator window.

@@ -8,7 +8,7 @@ namespace WindOINV3.DialogManager
 {
     /// <summary>
     /// Settings of the simulator window (written from SimulatorForm.btnSetting_Click and
-    /// SimulatorFormHandler's start-up reads: the first commit holds no source for this dialog).
+    /// SimulatorFormHandler's start-up reads).
     /// Whether device values are saved and the screen size in percent (100 or 200) are read from
     /// and written to SIMULATORPREFERENCES.INI under the keys of SimulatorINIConstants; the caller
     /// takes SaveDeviceFlg and ScreenZoom after OK.

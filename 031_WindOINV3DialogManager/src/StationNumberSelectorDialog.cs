@@ -7,8 +7,7 @@ namespace WindOINV3.DialogManager
 {
     /// <summary>
     /// Choice of the external device (station) that the ladder program simulates beside the
-    /// panel (written from SimulatorFormHandler's association start: the first commit holds no
-    /// source for this dialog). LoadGridViewData lists the devices, one row each; after OK
+    /// panel (written from SimulatorFormHandler's association start). LoadGridViewData lists the devices, one row each; after OK
     /// GetSelectedDriver returns the device of the selected row.
     /// </summary>
     public class StationNumberSelectorDialog : Form

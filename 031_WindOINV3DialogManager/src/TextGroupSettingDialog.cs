@@ -5,8 +5,7 @@ using static WindOINV3.CDC.Helper;
 namespace WindOINV3.DialogManager
 {
     /// <summary>
-    /// Text group settings of the text manager (written from TextGroupSettingDialogHandler: the
-    /// first commit holds no source for this dialog): the group number, its name and whether it
+    /// Text group settings of the text manager (written from TextGroupSettingDialogHandler): the group number, its name and whether it
     /// is the default group. The handler fills and reads the controls and wires OK and Cancel.
     /// </summary>
     public class TextGroupSettingDialog : Form

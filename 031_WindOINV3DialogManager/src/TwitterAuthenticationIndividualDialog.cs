@@ -4,8 +4,7 @@ using System.Windows.Forms;
 namespace WindOINV3.DialogManager
 {
     /// <summary>
-    /// Twitter sign-in of the SNS account list (written from TwitterAuthenticationIndividualDlgHandler: the
-    /// first commit holds no source for this dialog). Login opens the authorization page; the user types
+    /// Twitter sign-in of the SNS account list (written from TwitterAuthenticationIndividualDlgHandler). Login opens the authorization page; the user types
     /// the PIN shown there, and OK (enabled once a PIN is typed) makes the handler ask for the tokens.
     /// </summary>
     public class TwitterAuthenticationIndividualDialog : Form

@@ -7,8 +7,7 @@ namespace WindOINV3.DialogManager
     using System.Windows.Forms;
 
     /// <summary>
-    /// Upload of the panel's project (written from UploadProjectHandler: the first commit holds no
-    /// source for this dialog). The handler fills the project's name, comment, date and panel
+    /// Upload of the panel's project (written from UploadProjectHandler). The handler fills the project's name, comment, date and panel
     /// type, takes the folder and name to upload to, and the memory card data to upload with it.
     /// </summary>
     public class UploadProjectDialog : Form

@@ -5,8 +5,7 @@ namespace WindOINV3.DialogManager
 {
     /// <summary>
     /// Question shown when a protocol file name already exists (written from
-    /// UserCommConfirmationMessageHandler and ProtocolFileNameDlgHandler: the first commit holds no
-    /// source for this dialog). The handler sets lblMessage; the caller reads the answer from
+    /// UserCommConfirmationMessageHandler and ProtocolFileNameDlgHandler). The handler sets lblMessage; the caller reads the answer from
     /// DialogResult: Yes, No or Cancel, one button each.
     /// </summary>
     public class UserCommConfirmationMessageDialog : Form

@@ -5,8 +5,7 @@ using static WindOINV3.CDC.Helper;
 namespace WindOINV3.DialogManager
 {
     /// <summary>
-    /// Zoom input of the screen editor (written from ZoomSettingsDlgHandler: the first commit
-    /// holds no source for this dialog). The percentage runs from 50 to 400, the range of the
+    /// Zoom input of the screen editor (written from ZoomSettingsDlgHandler). The percentage runs from 50 to 400, the range of the
     /// status bar's zoom slider; the handler loads it, reads it back on OK and closes the dialog.
     /// </summary>
     public class ZoomSettingsDialog : Form

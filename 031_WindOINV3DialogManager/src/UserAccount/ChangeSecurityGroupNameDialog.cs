@@ -11,7 +11,7 @@ namespace WindOINV3.DialogManager.UserAccount
 {
     /// <summary>
     /// Renames one security group of a list (written from its callers, UserPasswordDialogHandler and
-    /// NewSecurityGroupDialogHandler: the first commit holds no source for this dialog). The callers
+    /// NewSecurityGroupDialogHandler). The callers
     /// open it with the group's index in their local list and read the list after it closes: OK
     /// stores the typed name in that entry; an empty name, or the name of another group of the list
     /// (compared after trimming, as the new group check does), is refused with the same messages.
