@@ -281,7 +281,6 @@ namespace FBDDataClasses.Wire
         }
 
         #endregion
-        //#85705
         public ConnectorCloneInfo CloneInfo
         {
             get
@@ -313,7 +312,6 @@ namespace FBDDataClasses.Wire
             if (this.ConnectedWireList.Count > 0)
             {
                 var sourceFB = this.ConnectedWireList[0].SourceConnector.FunctionBlock;
-                //#113889
                 if (sourceFB.FunctionBlockType.Equals(FBType.SOCKET))
                 {
                     // An input socket stands in for a block elsewhere, so the real source block
@@ -369,7 +367,7 @@ namespace FBDDataClasses.Wire
             {
                 IFunctionBlock outboundFB = wire.EndConnector.FunctionBlock;
 
-                //// CNS#113344	[Unintegrated][UFO-4][FBD]: The FBD application hangs, while building the FBD code, in the extended project.
+                //// [Unintegrated][UFO-4][FBD]: The FBD application hangs, while building the FBD code, in the extended project.
                 if (outboundFB.FunctionBlockType.Equals(FBType.PLUG))
                 {
                     outboundFB = (wire.EndConnector.FunctionBlock as PlugSocketEntity).DestinationFB;

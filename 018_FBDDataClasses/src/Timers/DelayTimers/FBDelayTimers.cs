@@ -42,7 +42,7 @@ namespace FBDDataClasses.Timers.DelayTimers
             this.offdelaysetting = "";
             this.ondelaysetting = "";
 
-            // CNS#107834	[UFO-7 FBD] The Line Inversion function is enabled in Input terminal of function block ON delay Timer
+            // [UFO-7 FBD] The Line Inversion function is enabled in Input terminal of function block ON delay Timer
             foreach (var connector in this.InputConnectors)
             {
                 // Every input terminal may be inverted on a timer block; the output's inversion is
@@ -161,7 +161,7 @@ namespace FBDDataClasses.Timers.DelayTimers
                 isValid = false;
                 if (this.errorCount > 0 && GlobalFunctions.EditorMode == EnumEditorMode.Monitor)
                 {
-                    // CNS#104522	[UFO-6] The import was successful, even if the plc code for timer FB has invalid operand. 
+                    // [UFO-6] The import was successful, even if the plc code for timer FB has invalid operand. 
                     this.errorCount = oldErrorCount;
                 }
             }
@@ -353,7 +353,7 @@ namespace FBDDataClasses.Timers.DelayTimers
                     {
                         EnumOperandTypes secondaryOpType = GlobalFunctions.GetOperandType(secondryOperand.AllocationNumber);
 
-                        // CNA#136346	[UFO-8][FBD] App crash is observed when comparing the project with compared project
+                        // [UFO-8][FBD] App crash is observed when comparing the project with compared project
                         // When comparing, the global variable datatype of TIM No needs to reset to not global variable
                         switch (secondaryOpType)
                         {
@@ -374,7 +374,7 @@ namespace FBDDataClasses.Timers.DelayTimers
                 }
                 else
                 {
-                    // CNS#110428	[UF-7]Datatype of global device is changed to Non-global device while comparing.
+                    // [UF-7]Datatype of global device is changed to Non-global device while comparing.
                     if (!string.IsNullOrEmpty(secondryOperand.AllocationNumber) && GlobalFunctions.GetOperandType(secondryOperand.AllocationNumber) == EnumOperandTypes.MediateDevice)
                     {
                         newFunctionBlock.GetOperandStruct(index).AllocationNumber = string.Empty;

@@ -45,7 +45,7 @@ namespace FBDDataClasses.Timers.DelayTimers
             while (index < this.ListOfSecondryOperands.Count)
             {
                 operandDataBuffer = new byte[2];
-                //// CNS#113454	[UFO 8] While downloading, build exception is thrown while processing the TIMC FB instructions that has indirect TP values
+                //// [UFO 8] While downloading, build exception is thrown while processing the TIMC FB instructions that has indirect TP values
                 if (GlobalFunctions.GetOperandType(this.GetOperandStruct(index).AllocationNumber) == EnumOperandTypes.IndirectRegister)
                 {
                     // Indirect-register presets come from pre-built data keyed by this block's

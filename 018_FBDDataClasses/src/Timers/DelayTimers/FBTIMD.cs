@@ -40,7 +40,7 @@ namespace FBDDataClasses.Timers.DelayTimers
             }
 
             operandDataBuffer = new byte[2];
-            //// CNS#113454	[UFO 8] While downloading, build exception is thrown while processing the TIMC FB instructions that has indirect TP values
+            //// [UFO 8] While downloading, build exception is thrown while processing the TIMC FB instructions that has indirect TP values
             if (GlobalFunctions.GetOperandType(this.GetOperandStruct(index).AllocationNumber) == EnumOperandTypes.IndirectRegister)
             {
                 // For an indirect-register preset, the bytes come from the caller's dictionary in

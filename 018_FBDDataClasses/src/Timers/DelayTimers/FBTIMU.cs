@@ -36,7 +36,7 @@ namespace FBDDataClasses.Timers.DelayTimers
             }
 
             operandDataBuffer = new byte[2];
-            //// CNS#113454	[UFO 8] While downloading, build exception is thrown while processing the TIMC FB instructions that has indirect TP values
+            //// [UFO 8] While downloading, build exception is thrown while processing the TIMC FB instructions that has indirect TP values
             if (GlobalFunctions.GetOperandType(this.GetOperandStruct(index).AllocationNumber) == EnumOperandTypes.IndirectRegister)
             {
                 // Indirect-register presets take pre-built bytes from parameters[0], keyed by
