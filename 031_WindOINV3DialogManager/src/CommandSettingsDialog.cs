@@ -7,7 +7,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using Message = System.Windows.Forms.Message;
 
-// UPD_20190612 BUG9037-9038
 using WNVGlobalHelper = WindOINV3.GlobalLibrary.WNVGlobalHelper;
 
 namespace WindOINV3.DialogManager
@@ -32,8 +31,8 @@ namespace WindOINV3.DialogManager
       InitializeComponent();
 
       //------------------------------------------------------
-      // 20090902-00 BUG_628 ヘルプをコードで実装する方法に修正
-      // BUG_625 ヘルプを表示する処理
+      // 20090902-00 ヘルプをコードで実装する方法に修正
+      // ヘルプを表示する処理
       this.HelpButtonClicked += new CancelEventHandler(WindOINV3.CDC.Helper.HelpBtnClicked);
     }
 
