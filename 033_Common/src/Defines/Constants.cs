@@ -367,7 +367,7 @@ namespace Common.Defines
         public const string ID0_DEVICE_TAG_FILE = @"{0} 0:0";
     }
 
-    //TCE-1185 TCE Touch Editor Logic Diagarm Content Identification to enable Logic Diagram option in TCE and WinLDR (HMI, PLC Specification ,Licence)
+    //TCE Touch Editor Logic Diagarm Content Identification to enable Logic Diagram option in TCE and WinLDR (HMI, PLC Specification ,Licence)
     public class PLCTYPECONSTANTS
     {
         public const string FT1A = "FT1A";
