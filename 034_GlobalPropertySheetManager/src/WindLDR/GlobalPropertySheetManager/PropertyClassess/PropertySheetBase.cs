@@ -766,7 +766,7 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
             {
                 Regex reg = new Regex("[^0-9]");
                 isNumber = !reg.IsMatch(inputvalue);
-                //Changing length to 2 digits from existing three. This should be still less as per Issue - 2326 fix.
+                //Changing length to 2 digits from existing three. This should be still less as per Issue fix.
                 if (isNumber && inputvalue.Length < 3)
                 {
                     isNumber = true;
