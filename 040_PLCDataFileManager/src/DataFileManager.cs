@@ -158,7 +158,7 @@ namespace PLCDataFileManager
         /// <param name="e">The <see cref="KeyEventArgs"/> instance containing the event data.</param>
         private void DataFileManagerForm_KeyDown(object sender, KeyEventArgs e)
         {
-            // #336754: Data File Manager - Nothing happens by pressing escape key
+            // Data File Manager - Nothing happens by pressing escape key
             if (e.KeyData == Keys.Escape)
             {
                 // This handler is attached to every child control in the designer, because
@@ -306,7 +306,7 @@ namespace PLCDataFileManager
             this.LoadFolderPathFromIni();
 
             // Load Root Directory
-            // #336650: Data File Manager: Access root SD Memory Card folder
+            // Data File Manager: Access root SD Memory Card folder
             this.LoadFolderAndFilesFromSDCard(this.cmbAddressBox.Text, EnumFileOperation.InitRootDir);
         }
 
@@ -316,7 +316,7 @@ namespace PLCDataFileManager
         /// <param name="listOfFileFolders">List of folders.</param>
         private void InitDirectoryTreeView(List<IFileSystemInformation> listOfFileFolders)
         {
-            //fixed IdList ID: 809324 - Data File Manager crashes
+            //fixed IdList - Data File Manager crashes
             this.CheckMaxFileSizeAndUpdateLog(listOfFileFolders);
 
             this.AdvTreeViewBeginUpdate(this.advDirTreeView);
@@ -325,8 +325,8 @@ namespace PLCDataFileManager
             // IFileSystemInformation type throws InvalidCastException.
             foreach (FileSystemInformation entry in listOfFileFolders)
             {
-                // #336874: folder name is displayed in wrong way
-                // #336835 data file manager: Unexpected behavior of the tree view control
+                // folder name is displayed in wrong way
+                // data file manager: Unexpected behavior of the tree view control
                 if (entry.DataFileType != EnumDataFileType.File && IsFileNameSizeExceed(entry.FileName) == false)
                 {
                     Node n = new Node();
@@ -352,15 +352,15 @@ namespace PLCDataFileManager
         {
             try
             {
-                // #336835 data file manager: Unexpected behavior of the tree view control
+                // data file manager: Unexpected behavior of the tree view control
                 this.AdvTreeViewBeginUpdate(this.advDirTreeView);
 
-                //fixed IdList ID: 809324 - Data File Manager crashes
+                //fixed IdList - Data File Manager crashes
                 this.CheckMaxFileSizeAndUpdateLog(listOfFolderAndList);
 
                 foreach (FileSystemInformation entry in listOfFolderAndList)
                 {
-                    // #336874: folder name is displayed in wrong way
+                    // folder name is displayed in wrong way
                     if (entry.DataFileType != EnumDataFileType.File && IsNodeAllreadyExist(parent, entry.FileName) == false && IsFileNameSizeExceed(entry.FileName) == false)
                     {
                         Node n = new Node();
@@ -466,15 +466,15 @@ namespace PLCDataFileManager
             this.AdvTreeViewBeginUpdate(this.advFilesTreeView);
             this.advFilesTreeView.Nodes.Clear();
 
-            // #336874: folder name is displayed in wrong way
+            // folder name is displayed in wrong way
             try
             {
                 // Folders are added in a first pass and files in a second, so folders always sit
                 // above files in the list.
                 foreach (FileSystemInformation file in listOfFiles)
                 {
-                    // #336835 data file manager: Unexpected behavior of the tree view control
-                    // #336874: folder name is displayed in wrong way
+                    // data file manager: Unexpected behavior of the tree view control
+                    // folder name is displayed in wrong way
                     if (file.DataFileType != EnumDataFileType.File && IsFileNameSizeExceed(file.FileName) == false)
                     {
                         Node n = new Node();
@@ -493,7 +493,7 @@ namespace PLCDataFileManager
 
                 foreach (FileSystemInformation file in listOfFiles)
                 {
-                    // #336835 data file manager: Unexpected behavior of the tree view control 
+                    // data file manager: Unexpected behavior of the tree view control 
                     if (file.DataFileType != EnumDataFileType.Folder && IsFileNameSizeExceed(file.FileName) == false)
                     {
                         Node n = new Node();
@@ -505,7 +505,7 @@ namespace PLCDataFileManager
                         // 1234567 becomes "1,234,567".
                         n.Cells.Add(new Cell(file.FileSizeInBytes.ToString("N0")));
 
-                        // #336651: cellType text needs to be set to include the period.
+                        // cellType text needs to be set to include the period.
                         string cellType = string.Empty;
                         // GetExtension keeps the period: "log.csv" gives ".csv", and a name
                         // without an extension gives "".
@@ -536,7 +536,7 @@ namespace PLCDataFileManager
                 return;
             }
 
-            //fixed IdList ID: 809340 - Data file manager crashes
+            //fixed IdList - Data file manager crashes
             if (parent.Nodes.Count > 0)
             {
                 //Refresh file tree view
@@ -628,7 +628,7 @@ namespace PLCDataFileManager
                 }
             }
 
-            // #336650: Data File Manager: Access root SD Memory Card folder
+            // Data File Manager: Access root SD Memory Card folder
             if (folderPath == string.Empty || (arr.Length != 0 && listOfFolderPath.Count == 0))
             {
                 this.AdvTreeViewBeginUpdate(this.advDirTreeView);
@@ -650,7 +650,7 @@ namespace PLCDataFileManager
                 return;
             }
 
-            //Fixed IdList ID: 809335 - It doesn't display the files in the directory(Folder)
+            //Fixed IdList - It doesn't display the files in the directory(Folder)
             FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
@@ -702,7 +702,7 @@ namespace PLCDataFileManager
         /// <param name="settings">SD Card Data Settings.</param>
         private void UpdateLogWindow(SDCardDataSettings settings)
         {
-            // Bug#336583: Failed files are not included in the log message sometimes
+            // Bug: Failed files are not included in the log message sometimes
             this.UpdateFailedFileInformation(settings);
             int sucessCount = settings.FileSucessCount;
             // The failure count comes from the list, not from FileFailedCount, so it includes the
@@ -722,7 +722,7 @@ namespace PLCDataFileManager
 
             informationMessage.Append("\n");
 
-            // #336651: Info message: Spell fix
+            // Info message: Spell fix
             // Successed: {0} files, Failed: {1} files
             string successFailedMessage = XMLResourceManager.Default.GetMLString("SUCCESSED:_{0]_FILES,_FAILED:__0", "Successed: {0} files, Failed: {1} files");
 
@@ -962,7 +962,7 @@ namespace PLCDataFileManager
             IConnectionManager connectionManager = new DataFileConnectionManager();
             this.connection = connectionManager.GetConnection(GlobalObjects.CommSettings.SelectedConnectionType);
 
-            // #336653: Data file Manager: Single Protocol also supported
+            // Data file Manager: Single Protocol also supported
             if (GlobalObjects.CommSettings.SelectedConnectionType != CommunicationSettings.ConnectionType.Ethernet
                 && !GlobalObjects.CommSettings.SerialComm.IsUSBCdcUsed)
             {
@@ -970,7 +970,7 @@ namespace PLCDataFileManager
                 return false;
             }
 
-            // #336653: Data File Manager: Single Protocol also supported
+            // Data File Manager: Single Protocol also supported
             if (this.connection != null)
             {
                 // Any open connection is closed before Open, so every check starts from a freshly
@@ -1012,7 +1012,7 @@ namespace PLCDataFileManager
             if (deviceTypeCode != GlobalFunctions.GetPLCExtensionTypeCode(EnumPLCTypes.FC5A_SERIES)
                 && deviceTypeCode != GlobalFunctions.GetPLCExtensionTypeCode(EnumPLCTypes.FC6A_SERIES))
             {
-                //#336855: Data File Manager - Support only FC5A/ FC6A
+                // Data File Manager - Support only FC5A/ FC6A
                 string connectPLC = XMLResourceManager.Default.GetMLString("THE_CONNECTED_PLC_DOES_NOT_SUP_0", "The connected PLC does not support SD memory card.");
                 string messageBoxCaption = XMLResourceManager.Default.GetMLString("DATA_FILE_MANAGER_0", "Data File Manager");
                 MessageBox.Show(connectPLC, messageBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1106,7 +1106,7 @@ namespace PLCDataFileManager
             // status again. Answering No reports "running", so callers abandon the operation.
             if (this.protocol.IsPLCRunning())
             {
-                // #336598: PLC running state message is not appropriate
+                // PLC running state message is not appropriate
                 // "While PLC is running, the Data File Manager cannnot be used.
                 // Do you want to stop the PLC?"
                 string message = XMLResourceManager.Default.GetMLString("WHILE_PLC_IS_RUNNING,_THE_DATA_0", "While PLC is running, the Data File Manager cannnot be used. Do you want to stop the PLC?");
@@ -1132,7 +1132,7 @@ namespace PLCDataFileManager
         {
             try
             {
-                //#337186: Data File Manager : 2 Protocol, PLC cannot connect to PC at timeout
+                // Data File Manager : 2 Protocol, PLC cannot connect to PC at timeout
                 if (this.InitializePLCConnection())
                 {
                     if (!this.protocol.IsMemoryCartridgeInserted())
@@ -1326,10 +1326,10 @@ namespace PLCDataFileManager
             this.SetLoadFolderAndFileRequestFlag(true, string.Empty);
             DelGetFolderAndFileList del = (DelGetFolderAndFileList)result.AsyncState;
 
-            // #336942: Data File Manager crashes with 2 FT1A Connected
+            // Data File Manager crashes with 2 FT1A Connected
             this.cardSettings = del.EndInvoke(result);
 
-            // #336859: Data File Manager: SD card setttings to be moved out from Connection Manager
+            // Data File Manager: SD card setttings to be moved out from Connection Manager
             SDCardDataSettings dataSetting = this.cardSettings as SDCardDataSettings;
             if (dataSetting == null)
             {
@@ -1386,7 +1386,7 @@ namespace PLCDataFileManager
                 return;
             }
 
-            // #353885 : Data file manager - Operation Failed message is appeared
+            // Data file manager - Operation Failed message is appeared
             this.UpdateLogWindow(settings);
 
             // The history stores the address box text. Over Ethernet that text carries the
