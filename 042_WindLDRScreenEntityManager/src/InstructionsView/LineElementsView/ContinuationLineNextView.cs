@@ -46,7 +46,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
 			arrowPen.StartCap = LineCap.Square;
 			arrowPen.EndCap = LineCap.Square;
 
-			// 06032008 - CR 000022281 - change LadderLine width based on DPIX after setting LadderCoil Modification
+			// 06032008 - change LadderLine width based on DPIX after setting LadderCoil Modification
             arrowPen.Width = ( float )WindLDROptionsData.LadderPreferences.LadderLineWidth * ( graphicsObject.DpiX / graphicsObject.DpiY );
             
             // Half the coil height rounded up, used as the vertical middle of the arrow; a coil

@@ -47,7 +47,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
 			arrowPen.StartCap = LineCap.Square;
 			arrowPen.EndCap = LineCap.Square;
 
-			// 06032008 - CR 000022281 - change LadderLine width based on DPIX after setting LadderCoil Modification
+			// 06032008 - change LadderLine width based on DPIX after setting LadderCoil Modification
             arrowPen.Width = ( float )WindLDROptionsData.LadderPreferences.LadderLineWidth * ( graphicsObject.DpiX / graphicsObject.DpiY );
 
             // Half the coil height rounded up; a coil height of 9 gives 5.

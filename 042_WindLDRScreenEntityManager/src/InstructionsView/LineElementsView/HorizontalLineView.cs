@@ -45,7 +45,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
 			horzLine.StartCap = LineCap.Square;
 			horzLine.EndCap = LineCap.Square;
 
-			// 06032008 - CR 000022281 - change LadderLine width based on DPIX after setting LadderCoil Modification
+			// 06032008 - change LadderLine width based on DPIX after setting LadderCoil Modification
             horzLine.Width = ( float )WindLDROptionsData.LadderPreferences.LadderLineWidth * ( a_GraphicsObject.DpiX / a_GraphicsObject.DpiY );
             
             // Half the coil height rounded up gives the row middle where the wire runs; 9 gives 5.

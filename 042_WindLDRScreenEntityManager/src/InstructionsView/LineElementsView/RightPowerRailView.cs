@@ -48,7 +48,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
 			vLine.StartCap = LineCap.Square;
 			vLine.EndCap = LineCap.Square;
 
-			// 06032008 - CR 000022281 - change LadderLine width based on DPIX after setting LadderCoil Modification
+			// 06032008 - change LadderLine width based on DPIX after setting LadderCoil Modification
             vLine.Width = ( float )WindLDROptionsData.LadderPreferences.LadderLineWidth * ( a_GraphicsObject.DpiX / a_GraphicsObject.DpiY );
 
 			// Takes back the comment offset added above, so the rail starts at the top of the row

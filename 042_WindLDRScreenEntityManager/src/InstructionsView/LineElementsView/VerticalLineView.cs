@@ -50,7 +50,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
 			vLine.StartCap = System.Drawing.Drawing2D.LineCap.Square;
 			vLine.EndCap = System.Drawing.Drawing2D.LineCap.Square;
 
-			// 06032008 - CR 000022281 - change LadderLine width based on DPIX after setting LadderCoil Modification
+			// 06032008 - change LadderLine width based on DPIX after setting LadderCoil Modification
             vLine.Width = ( float )WindLDROptionsData.LadderPreferences.LadderLineWidth * ( a_GraphicsObject.DpiX / a_GraphicsObject.DpiY );
 
             // Integer division rounds down, unlike the Math.Ceiling used by the horizontal views,
