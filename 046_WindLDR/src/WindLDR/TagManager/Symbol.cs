@@ -340,7 +340,7 @@ namespace WindLDR.TagManager
         public void SetUsedCount(int count)
         {
             _symbolCount = count;
-			// Changes done to fix 'J91U10-4040: Sta060512-0075: BUG : The Used TagName wont be cleared from Tag Summary View when deleted'
+			// Changes done to fix 'BUG : The Used TagName wont be cleared from Tag Summary View when deleted'
 			_isUsed = _symbolCount > 0 ? true : false;
         }
 
