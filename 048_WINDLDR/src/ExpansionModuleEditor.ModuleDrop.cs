@@ -232,7 +232,6 @@ namespace WINDLDR
                         break;
                     }
 
-                    // MANTIS-2978
                     // When Dropping the moudle in the CPU to the right of a rack is last, it is displayed in the middle of a rack.
                     // Then new module be added in right rack though module is dropped in last module.
                     // Because "dragPoint" is not display in moudle frame.

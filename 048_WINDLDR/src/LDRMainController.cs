@@ -1374,7 +1374,7 @@ namespace WINDLDR
                 }
                 else
                 {
-                    //hack to fix bug#RNM00000135
+                    //hack to fix bug
                     mainForm.PropertyWindow.SetPropertyGridDisplay(null, string.Empty);
                     ShowHideUnSupportedInstructionMessage(true);
                 }
@@ -2132,7 +2132,7 @@ namespace WINDLDR
                                 isRet = false;
                             }
                         };
-                    //# - 2624 .[Bug fix] Auto Ping is not supported for ADMemY, Unsuccessful should be displayed if the table setting is incorrect.
+                    //[Bug fix] Auto Ping is not supported for ADMemY, Unsuccessful should be displayed if the table setting is incorrect.
                     if (cm == FunctionAreaSettings.ConnectionSettings.CommunicationMode.ModbusClient
                         || cm == FunctionAreaSettings.ConnectionSettings.CommunicationMode.HostLinkTCPUDP 
                         || cm == FunctionAreaSettings.ConnectionSettings.CommunicationMode.CCLink 

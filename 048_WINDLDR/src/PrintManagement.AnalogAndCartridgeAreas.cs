@@ -597,7 +597,7 @@ namespace WINDLDR
                 commMessages[i + 1, 2] = string.Empty;
                 commMessages[i + 1, 3] = string.Empty;
                 commMessages[i + 1, 4] = string.Empty;
-                //SCR-20866 fix modification on Options
+                //fix modification on Options
                 if (i == 0)
                 {
                     // On these PLC types the module's first port row stays blank, apart from its

@@ -128,7 +128,7 @@ namespace WINDLDR
         private RectangleF printablePageArea;
         private string bitmapFilename;
 
-        //Added to resolve the issue, 3809
+        //Added to resolve the issue
         private int maxPagePrinted;
 
         private int pageNumberToPrint;
@@ -533,7 +533,7 @@ namespace WINDLDR
                 
                 return;
             }
-            //Added to resolve the issue, 3809
+            //Added to resolve the issue
             Graphics g = ppea.Graphics;
             // This is recomputed on every page event, so maxPagePrinted starts from the full page
             // count before the print range narrows it below.
@@ -592,7 +592,7 @@ namespace WINDLDR
                 this.pageNumber = this.pageNumberToPrint = pageNumberToPrint + 1; //Increment the current pagenumber  to the next page
                 Pagecounter = Pagecounter + 1;
             }
-            //Added to resolve the issue 3809
+            //Added to resolve the issue
             //Now since we have the maxPagePrinted value, we can terminate this event.
             if(maxPagePrinted <= Pagecounter)
             {
@@ -657,7 +657,7 @@ namespace WINDLDR
                 
                 if((customPrintPreviewDialog != null) && customPrintPreviewDialog.Visible)
                 {
-                    // Bug fix 3682. This is for resolving the tiff error that is thrown when the print preview tab is activated again.
+                    // Bug fix. This is for resolving the tiff error that is thrown when the print preview tab is activated again.
                     if(customPrintPreviewDialog.pictureBox1.Image != null)
                     {
                         customPrintPreviewDialog.pictureBox1.Image.Dispose();
@@ -682,10 +682,10 @@ namespace WINDLDR
                 // This bitmap exists only to provide a Graphics for counting pages. At 100 dpi one
                 // pixel is one hundredth of an inch, the unit of the page bounds, so an 850 by
                 // 1100 page gives an 850 by 1100 pixel bitmap.
-                Bitmap bitmap = new Bitmap(completePageArea.Width,completePageArea.Height);//Added to resolve the issue 3809
+                Bitmap bitmap = new Bitmap(completePageArea.Width,completePageArea.Height);//Added to resolve the issue
                
                 bitmap.SetResolution(100f, 100f);//Fix for Service Request 159611
-                Graphics bitmapGraphic = Graphics.FromImage(bitmap);//Added to resolve the issue, 3809
+                Graphics bitmapGraphic = Graphics.FromImage(bitmap);//Added to resolve the issue
               
                CalculateMaxPageToBePrinted(bitmapGraphic);//Done to calculated the number of pages that are going to be printed.
                
@@ -703,7 +703,7 @@ namespace WINDLDR
                 // ShowDialog blocks until the preview closes, so the cleanup below runs only
                 // afterwards.
                 customPrintPreviewDialog.ShowDialog();
-                // Bug fix 3682. This is for resolving the tiff error that is thrown when the print preview tab is activated again.
+                // Bug fix. This is for resolving the tiff error that is thrown when the print preview tab is activated again.
                 if(customPrintPreviewDialog.pictureBox1.Image != null)
                 {
                     customPrintPreviewDialog.pictureBox1.Image.Dispose();
@@ -804,7 +804,7 @@ namespace WINDLDR
             }
             if(printItems.ExDataRegisterSettings)
             {
-                PrepareExDataRegisterSettingsData();//Added to resolve the issue, 3846 
+                PrepareExDataRegisterSettingsData();//Added to resolve the issue
             }
             if(printItems.ExDataRegisterSettings)
             {

@@ -324,7 +324,6 @@ namespace WINDLDR
                 Graphics gs = Graphics.FromImage(excelImage);
                 gs.Clear(Color.White);
 
-                //CR:40476 fix
                 gs.SmoothingMode = SmoothingMode.AntiAlias;
                 
                 gs.Transform = transform;
@@ -371,7 +370,7 @@ namespace WINDLDR
                 e.Graphics.CompositingQuality = CompositingQuality.HighQuality;
                 e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
                 e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
-                // CR: 40476 - Printing images with correct border coordinates
+                // Printing images with correct border coordinates
                 int borderFactorX = 10;
                 int borderFactorY = 10;
 

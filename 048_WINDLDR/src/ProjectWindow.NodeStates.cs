@@ -39,7 +39,6 @@ namespace WINDLDR
       /// <param name="keyData">Key Data.</param>
       protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys keyData)
       {
-         // BUG 5319 STARTS
          if (keyData == Keys.F1)
          {
             // F1 help uses the parent node's name when there is a parent, so every child of an
@@ -80,7 +79,6 @@ namespace WINDLDR
 
             }
          }
-         // BUG 5319 ENDS
          else if (this.m_MainForm.GetActiveDocument() != null && this.m_MainForm.GetActiveDocument() is LadderEditorPage)
          {
             (this.m_MainForm.GetActiveDocument() as LadderEditorPage).DummyProcessCmdKey(ref msg, keyData);
@@ -245,7 +243,7 @@ namespace WINDLDR
          {
             if (this.scriptManagerNode != null)
             {
-               this.scriptManagerNode.Enabled = true;       // This has to be enabled by default. It has to be possible to read a recent log from sim erros		// BUG 4603
+               this.scriptManagerNode.Enabled = true;       // This has to be enabled by default. It has to be possible to read a recent log from sim erros
                this.EnableDisableScriptNodes(canEdit);
             }
 
@@ -278,9 +276,9 @@ namespace WINDLDR
          if (PLCTypeDependentFunctionality.Instance.SupportsRecipe())
          {
             this.recipeNode.Enabled = (editorMode == EnumEditorMode.Edit);
-            ((ButtonItem)this.recipeNode.ContextMenu).SubItems[0].Enabled = canEdit;		// BUG 4603
-            ((ButtonItem)this.recipeNode.ContextMenu).SubItems[1].Enabled = canEdit;		// BUG 4603
-            ((ButtonItem)this.recipeNode.ContextMenu).SubItems[2].Enabled = canEdit;		// BUG 4603
+            ((ButtonItem)this.recipeNode.ContextMenu).SubItems[0].Enabled = canEdit;
+            ((ButtonItem)this.recipeNode.ContextMenu).SubItems[1].Enabled = canEdit;
+            ((ButtonItem)this.recipeNode.ContextMenu).SubItems[2].Enabled = canEdit;
             this.EnableDisableRecipeNodes(canEdit);
             // This runs after the edit-only assignment to expansionModuleNode above. For models
             // with recipe support, the node therefore ends up following canEdit, which may include

@@ -39,7 +39,6 @@ namespace WINDLDR
             ISymbolTable symTable = tagManager.GetSymbolTable(symbolTableID);
 
             #region Validation
-            //BMS#05927 - BEGIN
             foreach (GridRow row in this.channelSettingGrid.Rows)
             {
                 // Rows with an empty tag cell are skipped and not counted.
@@ -59,7 +58,6 @@ namespace WINDLDR
                     row.Cells[1].Value.ToString())))
                 {
                     this.channelSettingGrid.SetSelectedCells(((GridContainer)row).RowIndex, 1, 1, 1, true);
-                    //BMS#04665 - END
                     return;
                 }
 
@@ -281,7 +279,6 @@ namespace WINDLDR
         /// </summary>
         public void UpdateForApplicationOperatingMode()
         {
-            //Start : PR-3693
             EnumEditorMode mode = MainController.mainForm.EditorMode;
 
             // These controls are editable only in programming mode.
@@ -299,7 +296,6 @@ namespace WINDLDR
             this.btnAutoWriteSettings.Enabled = ((mode == EnumEditorMode.PROGRAMMING));
             this.btnDuplicteBlock.Enabled = (mode == EnumEditorMode.PROGRAMMING);
             this.btnExportRecipeFile.Enabled = (mode == EnumEditorMode.PROGRAMMING);
-            //End : PR-3693
             this.lblBlockSettings.Enabled = this.lblAccessTo.Enabled =
             this.lblActionSetting.Enabled = this.lblBlockName.Enabled =
             this.lblBlockNumber.Enabled = this.lblBlockSettings.Enabled = (mode == EnumEditorMode.PROGRAMMING);
@@ -307,7 +303,6 @@ namespace WINDLDR
                 this.lblChannelSettings.Enabled = (mode == EnumEditorMode.PROGRAMMING);
             this.lblPLCToRecipe.Enabled = this.lblRecipeToPLC.Enabled = (mode == EnumEditorMode.PROGRAMMING);
 
-			//BMS#04665 - BEGIN
             if (mode == EnumEditorMode.PROGRAMMING)
             {
                 // Trigger controls get their final state here, after the blanket enable above.
@@ -323,12 +318,10 @@ namespace WINDLDR
                     this.chkFileName.Enabled = false;
                 }
             }
-            //BMS#04665 - END
         }
 
         public void RefreshDialog()
         {
-            //BMS#05927
             IRecipeBlock recipe = this.ladder.GetRecipe(BlockEditorNo);
             // The target value is read before FillAccessToComboBox refills the combo, then
             // reapplied afterwards.
@@ -381,15 +374,12 @@ namespace WINDLDR
 
             this.SetEnableDisableConfigureButtonOnGrid();
 
-            //BMS#05927
             AssignChannelSetingData(recipe);
         }
-        //PLC-II #88 -- Space character is not allowed
+        //Space character is not allowed
         private void gridTagNameTextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
 
-            //CPHC#713 START
-            //BMS #004479 -- merged -077577
             if (Char.IsLetterOrDigit(e.KeyChar) ||
                 !Regex.IsMatch(e.KeyChar.ToString(), @"[/\\:*?""<>|#{}%&~\s]") || e.KeyChar == 8)
             {
@@ -413,10 +403,9 @@ namespace WINDLDR
 
         }
 
-        //CPHC#713 END
 
         // Code added for limiting the number of characters if text value
-        // is multilingual, Mantis Issue ID 4237 
+        // is multilingual
         private void gridFileNameTextBox_TextChanged(object sender, EventArgs e)
         {
             // This value indexes both the grid rows and the block's channels, so cell 0 must hold
@@ -440,13 +429,11 @@ namespace WINDLDR
 
             ((GridTextBoxXEditControl)sender).MaxLength = ((TextBoxBase)sender).MaxLength;
             ((GridRow)this.channelSettingGrid.Rows[selectedRow]).Cells[6].Value = textValue;
-            //BMS#20090 - START
             //In ChannelReadWrite class SettingFunctionData fx has not been created, if we 
             //uncheck 'Detail' on toolbar and setting, it leads to an exception.
             //So file name generation has been moved in core code(RecipeBlock class), so that saving part of it
             //will be good to go.
             ((RecipeBlock)this.currentSelectedReceipe).ChannelContents[selectedRow].FileName = textValue;
-            //BMS#20090 - END
         }
     }
 }
