@@ -385,11 +385,10 @@ namespace WindOINV3.ProjectDB {
             }
         }
 
-         //Added for CSP#10196 - Command objects on the screen can be shown in the Any Mistake Dialog
+         //Command objects on the screen can be shown in the Any Mistake Dialog
         public string GetShowCommandsCheckStatus() {
             return Default.GetValueForIniFile("NV4PREFERENCES.INI", "VIEW", "SHOW_CMD_OBJ", String.Empty);
         }
-        //Added for CSP#10232
         public string GetShowOverlayAllCheckStatus() {
             return Default.GetValueForIniFile("NV4PREFERENCES.INI", "VIEW", "SHOW_ALL_OVERLAY_SCREEN", String.Empty);
         }
@@ -464,7 +463,6 @@ namespace WindOINV3.ProjectDB {
             }
         }
 
-        //Added for CSP#10232
         public void SetShowOverlayAllCheckStatus(bool showOverlayAllCheck) {
             try {
                 if (Configuration.Default.Profiles.ContainsKey("NV4PREFERENCES.INI")) {

@@ -45,7 +45,6 @@ namespace WindOINV3.ProjectDB
 
         private string sHG2G5TIniFilePath;
 
-        // Added for #381
         public string RuntimeSysPath   // property
         {
             get { return runtimeSysPath; }

@@ -1458,7 +1458,7 @@ namespace WindOINV3.ProjectDB
 
         #endregion
         /// <summary>
-        /// CR:23061- Support for Ethernet IP 
+        /// Support for Ethernet IP 
         /// This method returns the Script.ini file path.
         /// </summary>
         /// <returns>Script.ini file path.</returns>
@@ -1956,7 +1956,6 @@ namespace WindOINV3.ProjectDB
         #endregion
         #region STD-35249
         /// <summary>
-        /// CR-49012
         /// Query confirmation msg display key ststus
         /// </summary>     
         public bool QueryConfirmationMessageStatuss(eActor eActor)
@@ -1979,7 +1978,7 @@ namespace WindOINV3.ProjectDB
         #endregion
         #region STD-37286 
         /// <summary>
-        /// CR-50768 Remove the pop up window of version up and just show report
+        /// Remove the pop up window of version up and just show report
         /// Query version up confirmation Message Status
         /// </summary>     
         public bool QueryVersionUpConfirmationMessageStatus()
@@ -1989,7 +1988,7 @@ namespace WindOINV3.ProjectDB
         #endregion
         #region STD-39099
         /// <summary>
-        /// UR-5498 Timer window
+        /// Timer window
         /// Query Waiting Time For Version Up
         /// </summary>
         /// <returns></returns>
@@ -1998,7 +1997,7 @@ namespace WindOINV3.ProjectDB
             return ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "CONFIRMATION_MESSAGE_STATUS", "WAITING_TIME", 0);
         }
         /// <summary>
-        /// UR-5498 Timer window
+        /// Timer window
         /// Get Communication Interface Data
         /// </summary>
         /// <param name="communicationInterface"></param>
@@ -2013,7 +2012,7 @@ namespace WindOINV3.ProjectDB
         }
 
         /// <summary>
-        /// UR-5498 Timer window
+        /// Timer window
         /// Get Communication Data
         /// </summary>
         /// <returns></returns>
