@@ -579,7 +579,7 @@ namespace WindOINV4.TagManager
             // A null or empty address returns an empty name and a null refDoc.
             if (!string.IsNullOrEmpty(deviceAddress))
             {
-                // Bug fix-651953: CDC: Cannot update address of new device/point/parameter
+                // Bug fix: CDC: Cannot update address of new device/point/parameter
                 // The below condition check ensures that if the Documents parameter is null(main editing context) it is using the actual Document dictionary, or
                 // it is using the Temporarily stored documents dictionary. This avoids the Programfilename not being found because there are not yet committed to the Actual Document dictionary. 
                 // This is specific to the New Device Address added scenario where we are not committing the changes to the Actual Document dictionary and is stored locally so that we can use it for saving the changes.
@@ -595,7 +595,7 @@ namespace WindOINV4.TagManager
                 {
                     externalDeviceId = deviceParts[0];
                     /// <bug-fix rev = "0.1" >
-                    /// Issue Id: 651441 - Failed to use the device "Host2:0#N2"
+                    /// Failed to use the device "Host2:0#N2"
                     /// As already saved host number is "FTxJ" we are passing FTxJ to the below funciton instead of the  External device name(Trial_1)
                     /// So we need to pass the external device name to the below method
                     /// <bug-fix>
@@ -775,7 +775,7 @@ namespace WindOINV4.TagManager
                     Document doc = TCE.TCEManager.Instance.DocMgr.Documents.Values.ElementAt(programFileIndex);
 
                     /// <bug-fix rev = "0.1" >
-                    /// Issue Id: 651441 - Failed to use the device "Host2:0#F9A1#N100" 
+                    /// Failed to use the device "Host2:0#F9A1#N100" 
                     /// </bug-fix>
                     if(doc != null && doc.PrgFile.IsDRAVEVIOProtocol() && DRAVEVIOTotalFlowHelper.IsDRAVEVIOTotalFlowDevice(deviceAddress))
                     {
@@ -1060,7 +1060,7 @@ namespace WindOINV4.TagManager
                     foreach (Document doc in TCE.TCEManager.Instance.DocMgr.Documents.Values)
                     {
                         /// <bug-fix rev = "0.1" >
-                        /// Issue Id: 652214 - Unable to use the device "System Value:0#date_mon" 
+                        /// Unable to use the device "System Value:0#date_mon" 
                         /// </bug-fix>
                         doc.PrgFile.IsKeepColonFormat = true;
                         validDeviceAddress = GetTALVINIADeviceAddress(doc, ref stationNo, inputDeviceAddress, isCDCStoreDevice);
@@ -1134,7 +1134,7 @@ namespace WindOINV4.TagManager
                     else
                     {
                         /// <bug-fix rev = "0.1" >
-                        /// Issue Id: 652383 - [Invalid operand] error massage when edit the  "N9:1" device address in TALVINIA SmartAppBuilder3.2.2
+                        /// [Invalid operand] error massage when edit the  "N9:1" device address in TALVINIA SmartAppBuilder3.2.2
                         /// </bug-fix>            
                         deviceAddress = isCDCStoreDevice ? operantText : GetDeviceAddressForCDCValues(deviceAddress, doc);
                     }

@@ -159,7 +159,7 @@ namespace WindOINV4.TagManager
                         // shorter replacement does not leave leftover characters.
                         if (!String.IsNullOrEmpty(verifiedAddress) && !verifiedAddress.Equals(cdcDevice))
                         {
-                            tempCondition = tempCondition.Remove(leftBracketIndex+1,cdcDevice.Length); // To fix  CTLG-67803
+                            tempCondition = tempCondition.Remove(leftBracketIndex+1,cdcDevice.Length);
                             tempCondition = tempCondition.Insert(leftBracketIndex + 1, verifiedAddress);
                         }
                         // The condition is written back even when no replacement was made; it then

@@ -545,7 +545,7 @@ namespace WindOINV4.TagManager
                 {
                     strDeviceAddress = FormatDeviceAddress(devProp.Symbol, (UInt64)TCEManager.Instance.TCEHdrEditor.ipAddress.Value, devProp.Digit, devProp, bit);
 
-                    //WUXC-918 WUX-1865 : Support external device network
+                    //Support external device network
                     // if user chooses external device program file : HGxxx:EDxxx --don't need to get ED_ID, just concatenate ED_ID with device address
                     if (selectedHost.Contains(TCEProgramFilesInfoForWNV.Instance.HgHostProgramFileDisplayText))
                     {
