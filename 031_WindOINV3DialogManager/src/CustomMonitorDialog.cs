@@ -4,8 +4,7 @@ using System.Windows.Forms;
 namespace WindOINV3.DialogManager
 {
     /// <summary>
-    /// Monitor of devices that the user lists (written from CustomMonitorDialogHandler: the first
-    /// commit holds no source for this dialog). On the left the saved device lists, on the right
+    /// Monitor of devices that the user lists (written from CustomMonitorDialogHandler). On the left the saved device lists, on the right
     /// the monitor list with the buttons that add devices, scripts and list files to it; the
     /// handler subscribes to every button and fills both grids.
     /// </summary>

@@ -4,8 +4,7 @@ using System.Windows.Forms;
 namespace WindOINV3.DialogManager
 {
     /// <summary>
-    /// One e-mail address of the address book (written from EMailAddressIndividualDlgHandler: the first
-    /// commit holds no source for this dialog): a typed address, or the top device address of a
+    /// One e-mail address of the address book (written from EMailAddressIndividualDlgHandler): a typed address, or the top device address of a
     /// reference device that holds it (its range shown in lblRange), and a comment. The handler fills
     /// it, checks it on OK, keeps the answer in its own DialogResult and closes it.
     /// </summary>

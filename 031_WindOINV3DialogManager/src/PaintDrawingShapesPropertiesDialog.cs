@@ -4,8 +4,7 @@ using System.Windows.Forms;
 namespace WindOINV3.DialogManager
 {
     /// <summary>
-    /// Paint (fill) of the drawing shapes (written from PaintDrawingShapesPropertiesDlgHandler: the first
-    /// commit holds no source for this dialog): foreground and background colour (the button shows the
+    /// Paint (fill) of the drawing shapes (written from PaintDrawingShapesPropertiesDlgHandler): foreground and background colour (the button shows the
     /// colour number), fill pattern, and the X and Y of the point the fill starts from. The handler
     /// checks the point against the screen size, sets DialogResult and closes it; Preview fills at once.
     /// </summary>

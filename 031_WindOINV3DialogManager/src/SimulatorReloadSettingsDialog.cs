@@ -4,8 +4,7 @@ using System.Windows.Forms;
 namespace WindOINV3.DialogManager
 {
     /// <summary>
-    /// Options of the simulator's reload (written from SimulatorFormHandler.StartReload: the first
-    /// commit holds no source for this dialog). Initial says whether the communication driver has
+    /// Options of the simulator's reload (written from SimulatorFormHandler.StartReload). Initial says whether the communication driver has
     /// changed and whether saved device values exist; saved values can be loaded only when they
     /// exist and the driver is the same, and cleared only when they exist. The caller reads both
     /// check boxes after OK.

@@ -4,8 +4,7 @@ using System.Windows.Forms;
 namespace WindOINV3.DialogManager
 {
     /// <summary>
-    /// Device that receives a group name (written from StoreGroupNameToDeviceAddressDlgHandler: the first
-    /// commit holds no source for this dialog): the top word device, typed or picked with the button,
+    /// Device that receives a group name (written from StoreGroupNameToDeviceAddressDlgHandler): the top word device, typed or picked with the button,
     /// and the range it covers in lblTopDeviceAddressRange. The handler checks the device on OK and
     /// closes the dialog.
     /// </summary>

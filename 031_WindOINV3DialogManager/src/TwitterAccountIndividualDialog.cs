@@ -4,8 +4,7 @@ using System.Windows.Forms;
 namespace WindOINV3.DialogManager
 {
     /// <summary>
-    /// Twitter account of the SNS account list (written from TwitterAccountIndividualDlgHandler: the first
-    /// commit holds no source for this dialog). The account name is shown read-only; the comment can be
+    /// Twitter account of the SNS account list (written from TwitterAccountIndividualDlgHandler). The account name is shown read-only; the comment can be
     /// edited. The handler reads the comment on OK and closes the dialog.
     /// </summary>
     public class TwitterAccountIndividualDialog : Form

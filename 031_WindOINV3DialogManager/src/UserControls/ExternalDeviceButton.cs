@@ -4,8 +4,7 @@ using System.Windows.Forms;
 namespace WindOINV3.DialogManager.UserControls
 {
     /// <summary>
-    /// One external device of the host monitor (written from HostMonitorDialogHandler: the first
-    /// commit holds no source for this control): an image button that shows and switches the
+    /// One external device of the host monitor (written from HostMonitorDialogHandler): an image button that shows and switches the
     /// connection, and the device's name beside it.
     /// </summary>
     public class ExternalDeviceButton : UserControl
