@@ -102,14 +102,14 @@ namespace WINDLDR
 		private void SetReadWriteTriggerColumn(string allocNumber, bool isValidDeviceAddress, bool isReadTrigger)
 		{
 			// Column 7 holds the read trigger and column 8 the write trigger.
-			int num = 7;
+			int triggerColumn = 7;
 			if (!isReadTrigger)
 			{
-				num = 8;
+				triggerColumn = 8;
 			}
 			if (isValidDeviceAddress)
 			{
-				string text = allocNumber;
+				string rowAllocNumber = allocNumber;
 				string newAllocNumberForIncrementDecrement = string.Empty;
 				for (int i = 0; i < this.channelSettingGrid.Rows.Count; i++)
 				{
@@ -118,37 +118,37 @@ namespace WINDLDR
 					// step by one on each later row.
 					if (!GlobalFunctions.IsBitDevice(allocNumber) && GlobalFunctions.IsDataRegister(GlobalFunctions.GetOperandTypeFromAllocationNumber(allocNumber)))
 					{
-						text = allocNumber + "." + i.ToString("00");
+						rowAllocNumber = allocNumber + "." + i.ToString("00");
 					}
 					else if (i != 0)
 					{
-						if (!text.Equals(newAllocNumberForIncrementDecrement))
+						if (!rowAllocNumber.Equals(newAllocNumberForIncrementDecrement))
 						{
-							newAllocNumberForIncrementDecrement = text;
-							text = this.tagValidator.GetNewAllocNumberForIncrementDecrement(text, 1);
+							newAllocNumberForIncrementDecrement = rowAllocNumber;
+							rowAllocNumber = this.tagValidator.GetNewAllocNumberForIncrementDecrement(rowAllocNumber, 1);
 						}
 						else
 						{
 							for (int j = 0; j < this.channelSettingGrid.Rows.Count; j++)
 							{
-								((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[j]).Cells[num].Value = string.Empty;
-								((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[j]).Cells[num].Value = null;
+								((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[j]).Cells[triggerColumn].Value = string.Empty;
+								((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[j]).Cells[triggerColumn].Value = null;
 							}
 							return;
 						}
 					}
 					// An increment that returns its input means the address could not advance; the
 					// whole column is then cleared rather than left partly filled.
-					if (!text.Equals(newAllocNumberForIncrementDecrement))
+					if (!rowAllocNumber.Equals(newAllocNumberForIncrementDecrement))
 					{
-						((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[i]).Cells[num].Value = text;
+						((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[i]).Cells[triggerColumn].Value = rowAllocNumber;
 					}
 					else
 					{
 						for (int k = 0; k < this.channelSettingGrid.Rows.Count; k++)
 						{
-							((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[k]).Cells[num].Value = string.Empty;
-							((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[k]).Cells[num].Value = null;
+							((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[k]).Cells[triggerColumn].Value = string.Empty;
+							((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[k]).Cells[triggerColumn].Value = null;
 						}
 						return;
 					}
@@ -158,32 +158,32 @@ namespace WINDLDR
 			// An invalid address clears every row of the trigger column.
 			for (int l = 0; l < this.channelSettingGrid.Rows.Count; l++)
 			{
-				((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[l]).Cells[num].Value = string.Empty;
-				((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[l]).Cells[num].Value = null;
+				((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[l]).Cells[triggerColumn].Value = string.Empty;
+				((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[l]).Cells[triggerColumn].Value = null;
 			}
 		}
 
 		private void FillAccessToComboBox()
 		{
-			List<RecipeEditor.CmbItemSetAccessTo> list = new List<RecipeEditor.CmbItemSetAccessTo>();
+			List<RecipeEditor.CmbItemSetAccessTo> accessToItems = new List<RecipeEditor.CmbItemSetAccessTo>();
 			// Cut-down models only offer the two ROM ranges.
 			if (GlobalFunctions.IsFC6ABookCutDown(GlobalFunctions.PLCType) || GlobalFunctions.IsFC6ABrickCutDown(GlobalFunctions.PLCType))
 			{
-				list.Add(new RecipeEditor.CmbItemSetAccessTo(RecipeEditor.EnumCmbItemAccessTo.InternalMemory_ROMRange1, this.xmlResourceManager.GetMLString("INTERNAL_MEMORY_1", "Internal Memory (ROM-Range 1)")));
-				list.Add(new RecipeEditor.CmbItemSetAccessTo(RecipeEditor.EnumCmbItemAccessTo.InternalMemory_ROMRange2, this.xmlResourceManager.GetMLString("INTERNAL_MEMORY_2", "Internal Memory (ROM-Range 2)")));
+				accessToItems.Add(new RecipeEditor.CmbItemSetAccessTo(RecipeEditor.EnumCmbItemAccessTo.InternalMemory_ROMRange1, this.xmlResourceManager.GetMLString("INTERNAL_MEMORY_1", "Internal Memory (ROM-Range 1)")));
+				accessToItems.Add(new RecipeEditor.CmbItemSetAccessTo(RecipeEditor.EnumCmbItemAccessTo.InternalMemory_ROMRange2, this.xmlResourceManager.GetMLString("INTERNAL_MEMORY_2", "Internal Memory (ROM-Range 2)")));
 			}
 			else
 			{
-				list.Add(new RecipeEditor.CmbItemSetAccessTo(RecipeEditor.EnumCmbItemAccessTo.SDMemoryCard, this.xmlResourceManager.GetMLString("EXTERNAL_MEMORY_1", "SD memory card")));
-				list.Add(new RecipeEditor.CmbItemSetAccessTo(RecipeEditor.EnumCmbItemAccessTo.InternalMemory_UserProgram, this.xmlResourceManager.GetMLString("INTERNAL_MEMORY_0", "Internal Memory (ROM-User program)")));
-				list.Add(new RecipeEditor.CmbItemSetAccessTo(RecipeEditor.EnumCmbItemAccessTo.InternalMemory_ROMRange1, this.xmlResourceManager.GetMLString("INTERNAL_MEMORY_1", "Internal Memory (ROM-Range 1)")));
-				list.Add(new RecipeEditor.CmbItemSetAccessTo(RecipeEditor.EnumCmbItemAccessTo.InternalMemory_ROMRange2, this.xmlResourceManager.GetMLString("INTERNAL_MEMORY_2", "Internal Memory (ROM-Range 2)")));
+				accessToItems.Add(new RecipeEditor.CmbItemSetAccessTo(RecipeEditor.EnumCmbItemAccessTo.SDMemoryCard, this.xmlResourceManager.GetMLString("EXTERNAL_MEMORY_1", "SD memory card")));
+				accessToItems.Add(new RecipeEditor.CmbItemSetAccessTo(RecipeEditor.EnumCmbItemAccessTo.InternalMemory_UserProgram, this.xmlResourceManager.GetMLString("INTERNAL_MEMORY_0", "Internal Memory (ROM-User program)")));
+				accessToItems.Add(new RecipeEditor.CmbItemSetAccessTo(RecipeEditor.EnumCmbItemAccessTo.InternalMemory_ROMRange1, this.xmlResourceManager.GetMLString("INTERNAL_MEMORY_1", "Internal Memory (ROM-Range 1)")));
+				accessToItems.Add(new RecipeEditor.CmbItemSetAccessTo(RecipeEditor.EnumCmbItemAccessTo.InternalMemory_ROMRange2, this.xmlResourceManager.GetMLString("INTERNAL_MEMORY_2", "Internal Memory (ROM-Range 2)")));
 			}
 			// The members are set before DataSource so the binding picks them up. The width is
 			// measured afterwards because it reads the bound items.
 			this.cmbAccessTo.ValueMember = "ValueItem";
 			this.cmbAccessTo.DisplayMember = "DispItem";
-			this.cmbAccessTo.DataSource = list;
+			this.cmbAccessTo.DataSource = accessToItems;
 			this.AdjustingControlsWidth();
 		}
 
@@ -256,17 +256,17 @@ namespace WINDLDR
 		public void FillBlockNumberComboBox(int BlockEditorNo)
 		{
 			this.cmbBlockNumber.Items.Clear();
-			int num;
+			int blockCount;
 			// Cut-down models have 2 recipe blocks and all others have 64.
 			if (GlobalFunctions.IsFC6ABrickCutDown(GlobalFunctions.PLCType) || GlobalFunctions.IsFC6ABookCutDown(GlobalFunctions.PLCType))
 			{
-				num = 2;
+				blockCount = 2;
 			}
 			else
 			{
-				num = 64;
+				blockCount = 64;
 			}
-			for (int i = 1; i <= num; i++)
+			for (int i = 1; i <= blockCount; i++)
 			{
 				this.cmbBlockNumber.Items.Add(i);
 			}
@@ -282,7 +282,7 @@ namespace WINDLDR
 						this.BlockNumber.Add(BlockEditorNo);
 						// FindString matches by prefix, but items are in ascending order, so an
 						// exact number is always the first match while it is present. A block
-						// number outside 1..num, or one used by two recipes, gives -1 here and
+						// number outside 1..blockCount, or one used by two recipes, gives -1 here and
 						// RemoveAt throws.
 						this.cmbBlockNumber.Items.RemoveAt(this.cmbBlockNumber.FindString(recipeBlock.BlockNumber.ToString()));
 					}
