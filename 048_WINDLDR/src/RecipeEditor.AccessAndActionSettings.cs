@@ -149,7 +149,7 @@ namespace WINDLDR
 
             WindLDR.DialogManager.TagNameEditor tagNameEditor = new WindLDR.DialogManager.TagNameEditor(this.tagManager, this.symbolTableID);
             // Column 3 is the same tag column the other handlers read the channel tag from.
-            TagNameIndex = 3;
+            TagNameIndex = TagNameIndexStartDevice;
             tagNameEditor.selectedTag = new SelectedTag(ShowSymbol);
             // The dialog is modal, so the row and column set above stay fixed while it is open.
             tagNameEditor.ShowDialog(this);

@@ -377,19 +377,19 @@ namespace WINDLDR
             
             // 1 means the read trigger and 2 the write trigger. The value is set before ShowDialog
             // and used afterwards to pick which Leave handler runs.
-            TagNameIndex = sender == this.btnReadTrigger ? 1 : 2; 
+            TagNameIndex = sender == this.btnReadTrigger ? TagNameIndexReadTriggerDevice : TagNameIndexWriteTriggerDevice; 
             frmTagNameEditor.selectedTag = new SelectedTag(ShowSymbol); 
             frmTagNameEditor.ShowDialog(this);
 
             // Running the Leave handler once the dialog closes validates and stores whatever the
             // box now holds.
-            if (TagNameIndex == 1)
+            if (TagNameIndex == TagNameIndexReadTriggerDevice)
             {
                 txtReadTrigger_Leave(this.txtReadTrigger, EventArgs.Empty);
                 return;
             }
 
-            if (TagNameIndex == 2)
+            if (TagNameIndex == TagNameIndexWriteTriggerDevice)
             {
                 txtWriteTrigger_Leave(this.txtWriteTrigger, EventArgs.Empty);
                 return;

@@ -230,7 +230,7 @@ namespace WINDLDR
 			}
 			switch (this.TagNameIndex)
 			{
-			case 1:
+			case TagNameIndexReadTriggerDevice:
 				this.txtReadTrigger.Text = symbol.GetTagName();
 				// The text box is filled before SetReadWriteTriggerColumn because the trigger
 				// column is built from its text.
@@ -238,13 +238,13 @@ namespace WINDLDR
 				this.SetReadWriteTriggerColumn(this.txtPLCToReceipe.Text, true, true);
 				this.currentSelectedReceipe.ReadTriggerDevice = this.txtPLCToReceipe.Text;
 				return;
-			case 2:
+			case TagNameIndexWriteTriggerDevice:
 				this.txtWriteTrigger.Text = symbol.GetTagName();
 				this.txtReceipeToPLC.Text = symbol.GetAllocationNumber();
 				this.SetReadWriteTriggerColumn(this.txtReceipeToPLC.Text, true, false);
 				this.currentSelectedReceipe.WriteTriggerDevice = this.txtReceipeToPLC.Text;
 				return;
-			case 3:
+			case TagNameIndexStartDevice:
 				((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[this.rowIndex]).Cells[1].Value = symbol.GetTagName();
 				((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[this.rowIndex]).Cells[3].Value = symbol.GetAllocationNumber();
 				return;
