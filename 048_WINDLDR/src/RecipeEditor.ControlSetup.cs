@@ -36,18 +36,18 @@ namespace WINDLDR
 			for (int i = 0; i < this.channelSettingGrid.Rows.Count; i++)
 			{
 				// Device address cell: it has the TextBox maximum length, and shortcuts are off.
-				TextBoxBase textBoxBase = (TextBoxBase)((global::DevComponents.DotNetBar.SuperGrid.GridTextBoxXEditControl)((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[i]).Cells[3].EditControl);
-				textBoxBase.MaxLength = 32767;
-				textBoxBase.ShortcutsEnabled = false;
+				TextBoxBase deviceAddressTextBox = (TextBoxBase)((global::DevComponents.DotNetBar.SuperGrid.GridTextBoxXEditControl)((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[i]).Cells[3].EditControl);
+				deviceAddressTextBox.MaxLength = 32767;
+				deviceAddressTextBox.ShortcutsEnabled = false;
 				((TextBoxBase)((global::DevComponents.DotNetBar.SuperGrid.GridTextBoxXEditControl)((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[i]).Cells[1].EditControl)).MaxLength = 20;
 				((global::DevComponents.DotNetBar.SuperGrid.GridButtonXEditControl)((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[i]).Cells[2].EditControl).Click += new global::System.EventHandler(this.gridTagEditorButton_Click);
 				global::DevComponents.DotNetBar.SuperGrid.GridButtonXEditControl gridButtonXEditControl = (global::DevComponents.DotNetBar.SuperGrid.GridButtonXEditControl)((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[i]).Cells[4].EditControl;
 				gridButtonXEditControl.Click += new global::System.EventHandler(this.gridConfigureButton_Click);
 				gridButtonXEditControl.Text = this.xmlResourceManager.GetMLString("CONFIGURE_0", "Configure");
 				((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[i]).Cells[4].Value = this.xmlResourceManager.GetMLString("CONFIGURE_0", "Configure");
-				TextBoxBase textBoxBase2 = (TextBoxBase)((global::DevComponents.DotNetBar.SuperGrid.GridTextBoxXEditControl)((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[i]).Cells[5].EditControl);
-				textBoxBase2.MaxLength = 63;
-				textBoxBase2.ShortcutsEnabled = false;
+				TextBoxBase channelNameTextBox = (TextBoxBase)((global::DevComponents.DotNetBar.SuperGrid.GridTextBoxXEditControl)((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[i]).Cells[5].EditControl);
+				channelNameTextBox.MaxLength = 63;
+				channelNameTextBox.ShortcutsEnabled = false;
 				((global::DevComponents.DotNetBar.SuperGrid.GridTextBoxXEditControl)((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[i]).Cells[6].EditControl).ImeMode = global::System.Windows.Forms.ImeMode.Alpha;
 				((global::DevComponents.DotNetBar.SuperGrid.GridTextBoxXEditControl)((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[i]).Cells[6].EditControl).TextChanged += new global::System.EventHandler(this.gridFileNameTextBox_TextChanged);
 				((global::DevComponents.DotNetBar.SuperGrid.GridTextBoxXEditControl)((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[i]).Cells[6].EditControl).KeyPress += new global::System.Windows.Forms.KeyPressEventHandler(this.gridTagNameTextBox_KeyPress);
