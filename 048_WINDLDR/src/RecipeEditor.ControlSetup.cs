@@ -53,7 +53,7 @@ namespace WINDLDR
 				((global::DevComponents.DotNetBar.SuperGrid.GridTextBoxXEditControl)((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[i]).Cells[6].EditControl).KeyPress += new global::System.Windows.Forms.KeyPressEventHandler(this.gridTagNameTextBox_KeyPress);
 				// File name cell: it is limited to 40 characters and uses alphanumeric input mode.
 				global::DevComponents.DotNetBar.SuperGrid.GridTextBoxXEditControl gridTextBoxXEditControl = (global::DevComponents.DotNetBar.SuperGrid.GridTextBoxXEditControl)((global::DevComponents.DotNetBar.SuperGrid.GridRow)this.channelSettingGrid.Rows[i]).Cells[6].EditControl;
-				gridTextBoxXEditControl.MaxLength = 40;
+				gridTextBoxXEditControl.MaxLength = MAX_SIZE_OF_FILENAME;
 				gridTextBoxXEditControl.ShortcutsEnabled = false;
 				gridTextBoxXEditControl.ImeMode = global::System.Windows.Forms.ImeMode.Alpha;
 				// Changing the input mode runs the same handler as a text change.
