@@ -1,58 +1,44 @@
-using System;
+using  CommonInterfaces;
+
 namespace WindLDR.CommonInterfaces.RungManagement
 {
     /// <summary>
-    /// Event data naming the subroutine that was added; the setter lets a handler replace it.
+    /// This interface defines the public set of services ascribed to a sub-routine
     /// </summary>
-    public class SubroutineAddedEventArgs : EventArgs
+    public interface ISubroutine: IProgram, IProgramEditor, System.IComparable<ISubroutine>, ICloneable<ISubroutine>, System.ICloneable
     {
-        private ISubroutine subroutine;
-
-        public SubroutineAddedEventArgs(ISubroutine subroutine)
-        {
-            this.subroutine = subroutine;
-        }
-
-        public ISubroutine Subroutine
-        {
-            get
-            {
-                return subroutine;
-            }
-            set
-            {
-                subroutine = value;
-            }
-        }
-    }
-
-    /// <summary>
-    /// Event data for a subroutine renumbering; the parameterless constructor leaves both old and
-    /// new numbers at 0.
-    /// </summary>
-    public class SubroutineNumberChangedEventArgs : EventArgs
-    {
+        /// <summary>
+        /// Raised with SubroutineNumberChangedEventArgs. Number is settable, so holders of a
+        /// subroutine can observe changes through this event.
+        /// </summary>
+        event System.EventHandler<WindLDR.CommonInterfaces.RungManagement.SubroutineNumberChangedEventArgs> NumberChanged;
 
         /// <summary>
-        /// Change&lt;int&gt; is assigned field by field below, so Change must let OldValue and
-        /// NewValue be set after creation.
+        /// Gets/Sets the number of the sub-routine
         /// </summary>
-        Globals.Structures.Change<int> _change = new Globals.Structures.Change<int>(0, 0);
+        int Number { get; set; }
+        /// <summary>
+        /// Gets/Sets name of the sub-routine
+        /// </summary>
+        string Name { get; set; }
+        /// <summary>
+        /// Gets the Text Information about the sub-routine
+        /// </summary>
+        string DisplayText { get; }
 
-        public SubroutineNumberChangedEventArgs()
-        {
-        }
+        ILadder Ladder { get; }
 
-        public SubroutineNumberChangedEventArgs(int prevNumber, int newNumber)
-        {
-            _change.OldValue = prevNumber;
-            _change.NewValue = newNumber;
-        }
+        IRungElement HeaderElement { get; }
 
-        public Globals.Structures.Change<int> Change
-        {
-            get { return _change; }
-            set { _change = value; }
-        }
+        IRungElement FooterElement { get; }
+
+        /// <summary>
+        /// StartAddress is read-only here, unlike the settable StartAddress on IRung.
+        /// </summary>
+        int StartAddress { get; }
+
+        bool IsProtected { get; set; }
+
+        string Password { get; set; }
     }
 }
