@@ -1,111 +1,190 @@
 using System;
+using System.Collections.Generic;
+using TCE.ICore.Data;
+using TCE.ICore.Interfaces;
+using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Structures;
+
+
 namespace WindLDR.CommonInterfaces.TagManager
 {
     /// <summary>
-    /// Event data for a symbol change; carries the changed symbol and, when given, the application
-    /// that raised it.
+    /// Holds the symbols of one table, indexed by tag name and by allocation number.
     /// </summary>
-    public class SymbolEventArgs : EventArgs
+    public interface ISymbolTable
     {
-        ISymbol changedSymbol;
-
-        Globals.Enums.TALVINIAApplications sourceApplication;
+        /// <summary>
+        /// SymbolTableID
+        /// </summary>
+        int SymbolTableID { get; set; }
 
         /// <summary>
-        /// SourceApplication keeps the enum's default value when this constructor is used.
+        /// Raw bytes of the symbol file.
         /// </summary>
-        public SymbolEventArgs(ISymbol symbol)
-        {
-            changedSymbol = symbol;
-        }
+        List<byte> SymbolFile { get; set; }
 
         /// <summary>
-        /// Use this overload when handlers must tell which application made the change, for example
-        /// to ignore their own events.
+        /// To Check if the Symbol is Existing in the Symbol List
         /// </summary>
-        public SymbolEventArgs(ISymbol symbol, Globals.Enums.TALVINIAApplications sourceApplication)
-        {
-            changedSymbol = symbol;
-            this.sourceApplication = sourceApplication;
-        }
-
-        public ISymbol ChangedSymbol
-        {
-            get { return changedSymbol; }
-            set { changedSymbol = value; }
-        }
-
-        public Globals.Enums.TALVINIAApplications SourceApplication
-        {
-            get { return sourceApplication; }
-            set { sourceApplication = value; }
-        }
-    }
-
-    /// <summary>
-    /// Event data for replacing one symbol with another, identified by integer IDs rather than
-    /// object references.
-    /// </summary>
-    public class SymbolReplaceEventArgs : EventArgs
-    {
-        int oldSymbolID;
-        int newSymbolID;
-
-        public SymbolReplaceEventArgs(int oldSymbolID, int newSymbolID)
-        {
-            OldSymbolID = oldSymbolID;
-            NewSymbolID = newSymbolID;
-        }
-
-        public int OldSymbolID
-        {
-            get { return oldSymbolID; }
-            set { oldSymbolID = value; }
-        }
-
-        public int NewSymbolID
-        {
-            get { return newSymbolID; }
-            set { newSymbolID = value; }
-        }
-    }
-
-    /// <summary>
-    /// Event data for a change to one property of a symbol, with the old and new values held as
-    /// strings.
-    /// </summary>
-    public class PropertyChangedEventArgs : SymbolEventArgs
-    {
-
-        Globals.Enums.SymbolProperty property;
+        /// <param name="searchString"></param>
+        /// <returns></returns>
+        ISymbol Find(string searchString);
 
         /// <summary>
-        /// Starts as an empty-to-empty change so Change is never null before the constructor
-        /// assigns it.
+        /// Lookup by tag name only; GetSymbol accepts either a tag name or an allocation number.
         /// </summary>
-        Globals.Structures.Change<string> change = new Globals.Structures.Change<string>(string.Empty, string.Empty);
+        ISymbol GetSymbolFromTagName(string tagName);
 
         /// <summary>
-        /// Passes null to the base, so ChangedSymbol is null here; handlers must read Property and
-        /// Change instead.
+        /// To Add the Symbol
         /// </summary>
-        public PropertyChangedEventArgs(Globals.Enums.SymbolProperty changedProperty, Globals.Structures.Change<string> change)
-            : base(null)
-        {
-            property = changedProperty;
-            this.change = change;
-        }
+        /// <param name="symbol"></param>
+        void Add(ISymbol symbol);
 
-        public Globals.Enums.SymbolProperty Property
-        {
-            get { return property; }
-            set { property = value; }
-        }
+        /// <summary>
+        /// Checks and Adds the new Allocation number to the Symbol Table
+        /// </summary>
+        /// <param name="newAllocationNumber"></param>
+        /// <returns></returns>
+        string CheckAndAdd(string newAllocationNumber);
 
-        public Globals.Structures.Change<string> Change
-        {
-            get { return change; }
-            set { change = value; }
-        }
+        /// <summary>
+        /// Creates a symbol from its parts, adds it to the table and returns it.
+        /// </summary>
+        ISymbol Add(string tagName, string comment, string allocationNumber);
+
+        void AddRange(IList<ISymbol> symbols);
+
+        string GetComment(string tagName);
+        string GetCommentUsingAllocationNumber(string allocationNumber);
+
+        /// <summary>
+        /// Sets the Comment of the selected tag name
+        /// </summary>
+        /// <param name="tagName">tag name whose comment is to be set</param>
+        /// <param name="comment">Comment to be set</param>
+        void SetComment(string tagName, string comment);
+
+        /// <summary>
+        /// Deletes the symbol from Symbol Table
+        /// </summary>
+        /// <param name="tagName">String containing tag name</param>
+        void Delete(string tagName);
+
+        /// <summary>
+        /// Get the Allocation Number of the required symbol
+        /// </summary>
+        /// <param name="tagName">Symbol tag name</param>
+        /// <returns>Corresponding allocation number</returns>
+        string GetAllocationNumber(string tagName);
+        /// <summary>
+        /// Reverse lookup from an allocation number to its tag name.
+        /// </summary>
+        string GetTagName(string allocationNumber);
+        
+        /// <summary>
+        /// Get the Is Used Flag for the Symbol
+        /// </summary>
+        /// <param name="tagName">Symbol tag name</param>
+        /// <returns>Is Used Flag for the Tag Name</returns>
+        bool GetIsUsed(string tagName);
+
+        void SetIsUsed(string tagName, bool isUsed);
+
+        ISymbol GetSymbol(string tagOrAllocationNumber);
+
+        /// <summary>
+        /// The int result reports whether the device exists, and the symbol that is found comes
+        /// back through the ref parameter.
+        /// </summary>
+        int IsDeviceExisted(string tagName, Data.Core.Document doc, ref ISymbol symbol);
+
+        ISymbol GetSymbolFromAllocationNumber(string allocationNumber);
+
+
+        /// <summary>
+        /// Renames the tag bound to the given allocation number.
+        /// </summary>
+        void ChangeTagName( string tagName, string allocationNumber);
+
+        void ChangeTagNameAndComment(string allocationNumber, string tagName, string comment);
+
+        /// <summary>
+        /// Compares the content of this table with another table.
+        /// </summary>
+        bool CompareTo(ISymbolTable otherSymbolTable);
+
+        /// <summary>
+        /// isTagValue tells whether the first argument is a tag name or an allocation number, and
+        /// the operand field type narrows the match.
+        /// </summary>
+        ISymbol Find(string tagNameOrAllocationNumber, EnumOperandFieldType operandFieldType, bool isTagValue);
+
+        ISymbol GetSymbolFromTagName(string tagName, EnumOperandFieldType operandFieldType);
+
+        /// <summary>
+        /// For Import purpose, Copies the symbol table to the master symbol table
+        /// </summary>
+        /// <param name="symbolTable"></param>
+        bool CopyTo(ISymbolTable symbolTable);
+
+        /// <summary>
+        /// Adds a symbol built from a device.
+        /// </summary>
+        void Add(IDevice device);
+
+        /// <summary>
+        /// When isValidationRequired is true, the new symbol is checked before it is added.
+        /// </summary>
+        void Add(ISymbol newSymbol, bool isValidationRequired);
+
+        event EventHandler<SymbolEventArgs> SymbolDataAdded;
+
+        /// <summary>
+        /// Raised when a tag that has no allocation number is deleted.
+        /// </summary>
+        event EventHandler<SymbolEventArgs> UnallocatedTagDeleted;
+
+        event EventHandler<PropertyChangedEventArgs> SymbolDataUpdated ;
+
+        /// <summary>
+        /// Raised when one symbol replaces another.
+        /// </summary>
+        event EventHandler<SymbolReplaceEventArgs> SymbolDataReplaced ;
+
+        /// <summary>
+        /// To Get the Symbol List
+        /// </summary>
+        /// <returns></returns>
+        IList<ISymbol> GetSymbolList();
+
+        /// <summary>
+        /// Marks each symbol whose allocation number is not a valid device of the current PLC.
+        /// </summary>
+        void UpdateInvalidAllocationNumbersForCurrentPLC();
+
+        /// <summary>
+        /// Converts an operand to its tag name in a form that does not depend on the display
+        /// language.
+        /// </summary>
+        string GetLanguageIndependentTagName(string operand);
+
+        IList<ISymbol> GetSortedSymbolsOnAllocationNo();
+
+        /// <summary>
+        /// The ref flag reports back whether the caller still has to check the device.
+        /// </summary>
+        ISymbol GetTagNameFromValue(string allocationNumber, Data.Core.Document doc, ref bool isNeedCheckDevice);
+
+        /// <summary>
+        /// Empties the tag info kept for the panel editor (NV4) as it was first handed over.
+        /// </summary>
+        void ClearOriginalTagInfoNV4();
+
+        /// <summary>
+        /// Empties the tag info kept for the panel editor (NV4).
+        /// </summary>
+        void ClearTagInfoNV4();
     }
 }
