@@ -138,11 +138,11 @@ namespace WindLDR.Globals.Structures
         /// Assumes both lists hold at least lengthToBeCompared bytes; otherwise an index exception
         /// is thrown.
         /// </summary>
-        bool IsDifferent(List<byte> array1, List<byte> array2, int lengthToBeCompared)
+        bool IsDifferent(List<byte> ownBytes, List<byte> otherBytes, int lengthToBeCompared)
         {
             for (int i = 0; i < lengthToBeCompared; i++)
             {
-                if (array1[i] != array2[i])
+                if (ownBytes[i] != otherBytes[i])
                 {
                     return true;
                 }
