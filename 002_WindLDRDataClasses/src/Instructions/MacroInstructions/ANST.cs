@@ -51,20 +51,20 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 			// "No. 1" and operand 2 reads "No. 3".
 			ValterenAnalogModules valterenAnalogModules = new ValterenAnalogModules(this);
 			int numModule = valterenAnalogModules.GetNumModule();
-			string[] array = new string[numModule];
-			int num = 1;
+			string[] prompts = new string[numModule];
+			int promptNumber = 1;
 			for (int i = 0; i < numModule; i++)
 			{
 				this.GetCommunicationDataItemsInContainer();
 				if (valterenAnalogModules.Module[i].GetEnabled() || valterenAnalogModules.Module[i].IsBlankOperand)
 				{
-					array[num - 1] = "No. " + (i + 1).ToString();
-					num++;
+					prompts[promptNumber - 1] = "No. " + (i + 1).ToString();
+					promptNumber++;
 				}
 			}
 			// An ithOperand beyond the count of qualifying modules lands on a null array slot or
 			// falls outside the array.
-			return array[ithOperand - 1];
+			return prompts[ithOperand - 1];
 		}
 
 		public override EnumOperandFieldType GetOperandFieldType(int ithOperand)
@@ -80,22 +80,22 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 			if (restoration == 1)
 			{
 				int numModule = valterenAnalogModules.GetNumModule();
-				int num = 0;
-				int num2 = 0;
+				int enabledMask = 0;
+				int enabledCount = 0;
 				for (int i = 0; i < numModule; i++)
 				{
 					if (valterenAnalogModules.GetEnabled(i))
 					{
 						// Bit i marks module i as enabled. For example, modules 0 and 2 enabled
 						// gives 1 + 4 = 5, which is written as the mnemonic operand.
-						num |= 1 << i;
-						num2++;
+						enabledMask |= 1 << i;
+						enabledCount++;
 					}
 				}
-				mnemonicList.AddMnemonic(new Mnemonic(this.GetStartPosition(0), this.GetMnemonicSymbol(), num.ToString()));
+				mnemonicList.AddMnemonic(new Mnemonic(this.GetStartPosition(0), this.GetMnemonicSymbol(), enabledMask.ToString()));
 				// One allocation line is written per enabled module, taken from operands 1..n in
 				// order, so operand order must match the order of the enabled bits.
-				for (int j = 0; j < num2; j++)
+				for (int j = 0; j < enabledCount; j++)
 				{
 					mnemonicList.AddMnemonic(new Mnemonic(this.GetStartPosition(0), string.Empty, this.GetOperand(j + 1).AllocationNumber));
 				}
@@ -120,7 +120,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 			}
 			// Cross-reference operand indexes count only enabled modules, starting at 1, which
 			// keeps them aligned with the operand numbering above.
-			int num = 0;
+			int operandIndex = 0;
 			for (int i = 0; i < valterenAnalogModules.GetNumModule(); i++)
 			{
 				if (valterenAnalogModules.GetEnabled(i))
@@ -149,7 +149,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 						operandSize = 27;
 						break;
 					}
-					this.ProcessOperand(num = num + 1, operandSize, 1, EnumDataTypes.Bit, dRallocation, iSymbolTable);
+					this.ProcessOperand(operandIndex = operandIndex + 1, operandSize, 1, EnumDataTypes.Bit, dRallocation, iSymbolTable);
 				}
 			}
 			return this.crossReferenceInfo;
