@@ -417,27 +417,27 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 mnemonicList.AddMnemonic(samplingPeriodValue);
 
                 Mnemonic controlTab = null;
-                String str1 = string.Empty;
+                String controlModeText = string.Empty;
                 // Unknown control mode values are listed as PID, the same as 0.
                 switch (controlSetting.ControlMode)
                 {
                     case 0:
-                        str1 = "PID";
+                        controlModeText = "PID";
                         break;
                     case 1:
-                        str1 = "P";
+                        controlModeText = "P";
                         break;
                     case 2:
-                        str1 = "PI";
+                        controlModeText = "PI";
                         break;
                     case 3:
-                        str1 = "PD";
+                        controlModeText = "PD";
                         break;
                     default:
-                        str1 = "PID";
+                        controlModeText = "PID";
                         break;
                 }
-                controlTab = new Mnemonic(this.GetStartPosition(0), string.Empty, "Control Mode " + str1);
+                controlTab = new Mnemonic(this.GetStartPosition(0), string.Empty, "Control Mode " + controlModeText);
                 mnemonicList.AddMnemonic(controlTab);
 
                 // SP and AT Bias share the tenths flag; for example, a set point of 250 is listed
