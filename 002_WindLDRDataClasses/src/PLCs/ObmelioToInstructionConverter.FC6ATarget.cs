@@ -466,9 +466,9 @@ namespace WindLDR.DataClasses.PLCs
 
                 // Only the low byte of the flag word is decoded. Bits 0 and 1 mean yearly and
                 // monthly, and the remaining bits choose the ON and OFF kinds below.
-                int flag1 = machineCode[codeIndex];
+                int flagBits = machineCode[codeIndex];
                 string flagString = "Yearly  ";
-                if ((flag1 & 0x01) == 0x01)
+                if ((flagBits & 0x01) == 0x01)
                     flagString += "Yes";
                 else
                     flagString += "No";
@@ -478,7 +478,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonicList.AddMnemonic(obmelio);
 
                 flagString = "Monthly  ";
-                if ((flag1 & 0x02) == 0x02)
+                if ((flagBits & 0x02) == 0x02)
                     flagString += "Yes";
                 else
                     flagString += "No";
@@ -492,9 +492,9 @@ namespace WindLDR.DataClasses.PLCs
                 string tempString = string.Empty;
                 // For ON, bit 0x20 (end of month) is checked before 0x04 (day of week), so when
                 // both are set the line shows EOM.
-                if ((flag1 & 0x20) == 0x20)
+                if ((flagBits & 0x20) == 0x20)
                     tempString += "EOM";
-                else if ((flag1 & 0x04) == 0x04)
+                else if ((flagBits & 0x04) == 0x04)
                 {
                     isDOW = true;
                     tempString += "DOW";
@@ -510,11 +510,11 @@ namespace WindLDR.DataClasses.PLCs
                 tempString = string.Empty;
                 // For OFF, both 0x08 and 0x10 set means EOM. 0x10 alone means "On Duration" and
                 // 0x08 alone means day of week. The full-mask test must come first.
-                if ((flag1 & 0x18) == 0x18)
+                if ((flagBits & 0x18) == 0x18)
                     tempString += "EOM";
-                else if ((flag1 & 0x10) == 0x10)
+                else if ((flagBits & 0x10) == 0x10)
                     tempString += "On Duration";
-                else if ((flag1 & 0x08) == 0x08)
+                else if ((flagBits & 0x08) == 0x08)
                 {
                     tempString += "DOW";
                     isOffDOW = true;
