@@ -358,7 +358,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 			else if (pName.StartsWith(Input))
 			{
 				string pAllocationNumber = e.Value.ToString();
-				bool flag = false;
+				bool isValidInput = false;
 				// Input 0 is validated as a device or bit operand, while inputs 1 and above are
 				// validated as word values against the block's data type.
 				if (pIndex == 0)
@@ -367,25 +367,25 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     if (UpdatedAndValidatedInputOutput(e) && enumOperandType != EnumOperandTypes.Invalid)
 					{
 						mapPropertyValue[e.Property.Name] = pAllocationNumber;
-						flag = true;
+						isValidInput = true;
 					}
 					else
 					{
 						//Invalid operand
 						HelperFunctions.ShowError(1,pAllocationNumber, instructionName);
-						flag = false;
+						isValidInput = false;
 					}
 					
 				}
 				else if (pAllocationNumber == string.Empty || IsValidInputConnectorValues(e, pAllocationNumber))
 				{
-					flag = true;
+					isValidInput = true;
 				}
 
 				// An execution input that passed validation, and that names a counter, timer or
 				// plain device, is checked again as if it were the output of a matching output
 				// block, so its address range follows that block's rules.
-				if (pIndex == 0 && flag)
+				if (pIndex == 0 && isValidInput)
 				{
 					FBCommonInterfaces.IFunctionBlock tempFunctionBlock = null;
 					EnumOperandTypes operandType = GlobalFunctions.GetOperandTypeFromAllocationNumber(pAllocationNumber);
@@ -433,7 +433,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 							if(	!HelperFunctions.ValidateOperands(tempFunctionBlock.FunctionBlockName, ((int)((IFBEntity)tempFunctionBlock).FunctionBlockType).ToString(),
 																   EnumDataTypes.NoDataType, true, tempOperand))
 							{
-								flag = false;
+								isValidInput = false;
 								// A failed check here rejects the edit even though the operand
 								// type was valid.
 								tempFunctionBlock = null;
@@ -443,7 +443,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 				}
 				
 
-				if (flag)
+				if (isValidInput)
 				{
 					functionBlock.SetOperandStructValue(pIndex, pAllocationNumber);
 
@@ -538,8 +538,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
         private bool IsValidInputConnectorValues(PropertySpecEventArgs e, string allocationNumber)
         {
             EnumOperandTypes operandType = GlobalFunctions.GetOperandType(allocationNumber);
-            bool flag = false;
-            bool flag1 = false;
+            bool isValid = false;
+            bool errorShown = false;
             switch (operandType)
             {
                case EnumOperandTypes.DataRegister:
@@ -550,12 +550,12 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     {
                         if (TagValidator.Instance.ValidatedInputDeviceAddressRange(allocationNumber, functionBlock.DataType))
                         {
-                            flag = true;
+                            isValid = true;
                         }
                     }
                     else
                     {
-                        flag = false;
+                        isValid = false;
                     }
                     break;
                 }
@@ -578,7 +578,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     {
                         if (TagValidator.Instance.ValidatedInputDeviceAddressRange(allocationNumber, functionBlock.DataType))
                         {
-                            flag = true;
+                            isValid = true;
                         }
                     }
 
@@ -597,14 +597,14 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         {
                             case EnumDataTypes.Word:
                             case EnumDataTypes.Integer:
-                                flag = true;
+                                isValid = true;
                                 break;
                             case EnumDataTypes.Double:
                             case EnumDataTypes.Long:
-                                flag = false;
-                                // flag1 marks that a specific error has already been shown, so the
+                                isValid = false;
+                                // errorShown marks that a specific error has already been shown, so the
                                 // generic one below is skipped.
-                                flag1 = true;
+                                errorShown = true;
                                 HelperFunctions.ShowError(23, allocationNumber,
                                     instructionName);
                                 break;
@@ -613,11 +613,11 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     break;
                 }
             }
-            if (!flag && !flag1)
+            if (!isValid && !errorShown)
             {
                 HelperFunctions.ShowError(1, allocationNumber,instructionName);
             }
-            return flag;
+            return isValid;
             
         }
 		
