@@ -114,12 +114,12 @@ namespace WindLDR.LadderCompiler
 					} 
 					else 
 					{
-						string str2 = this.resourceManager.GetMLString("CONVERSION_ERROR_011");
-						str2 = string.Format(str2, rE.GetSymbolName());
+						string errorText = this.resourceManager.GetMLString("CONVERSION_ERROR_011");
+						errorText = string.Format(errorText, rE.GetSymbolName());
 						IError error2 = new WindLDR.MessageHandler.Error();
 						error2.ProgramName = programName;
 						error2.ProgramID = programID;
-						error2.ErrorMessage = str2;
+						error2.ErrorMessage = errorText;
 						error2.RungIndex = this.rungIndex;
 						error2.ErrorHelpId = 33;
 						error2.ErrorPositionOnRung = rE.GetStartPosition(0);
@@ -426,12 +426,12 @@ namespace WindLDR.LadderCompiler
 					if (this.leftParseTree.GetOperation() == EnumOperation.Coil) 
 					{
 						IRungElement element1 = this.leftParseTree.GetRungElement();
-						string str2 = string.Empty;
+						string leftCommand = string.Empty;
 						if (element1.IsLODEquivalent())
 						{
-							str2 = (element1.IsLODNot()) ? "ANDN" : "AND";
+							leftCommand = (element1.IsLODNot()) ? "ANDN" : "AND";
 						}
-                        mnemonicList.AddMnemonic(element1, str2, this.symbolTable, restoreMacro);
+                        mnemonicList.AddMnemonic(element1, leftCommand, this.symbolTable, restoreMacro);
 					} 
 					else 
 					{
@@ -448,12 +448,12 @@ namespace WindLDR.LadderCompiler
 					if (this.rightParseTree.GetOperation() == EnumOperation.Coil) 
 					{
 						IRungElement element2 = this.rightParseTree.GetRungElement();
-						string str3 = string.Empty;
+						string rightCommand = string.Empty;
 						if (element2.IsLODEquivalent())
 						{
-							str3 = (element2.IsLODNot()) ? "ANDN" : "AND";
+							rightCommand = (element2.IsLODNot()) ? "ANDN" : "AND";
 						}
-                        mnemonicList.AddMnemonic(element2, str3, this.symbolTable, restoreMacro);
+                        mnemonicList.AddMnemonic(element2, rightCommand, this.symbolTable, restoreMacro);
 					} 
 					else 
 					{
@@ -886,7 +886,7 @@ namespace WindLDR.LadderCompiler
 					this.leftParseTree.symbolTable = this.symbolTable;
 					// Same test as for BPS. A middle branch that changes the logic result needs
 					// BRD so that the following branch starts from the pushed value again.
-					bool flag = EnumOperation.OR != this.leftParseTree.GetOperation() && !this.leftParseTree.AllOUTEquivalent() || 
+					bool needsBranchRead = EnumOperation.OR != this.leftParseTree.GetOperation() && !this.leftParseTree.AllOUTEquivalent() || 
 						EnumOperation.OR == this.leftParseTree.GetOperation() && !this.leftParseTree.GetRightTree().AllOUTEquivalent();
 
 					newParseTree = 
@@ -896,7 +896,7 @@ namespace WindLDR.LadderCompiler
 						this.leftParseTree = newParseTree;
 					}
 				
-					if (flag)
+					if (needsBranchRead)
 					{
 						// The read comes after the upper branches and before the lower one,
 						// without popping, so the outer BPP still has its matching entry.
@@ -917,12 +917,12 @@ namespace WindLDR.LadderCompiler
 					if (this.leftParseTree.GetOperation() == EnumOperation.Coil) 
 					{
 						IRungElement element1 = this.leftParseTree.GetRungElement();
-						string str2 = string.Empty;
+						string leftCommand = string.Empty;
 						if (element1.IsLODEquivalent())
 						{
-							str2 = (element1.IsLODNot()) ? "ANDN" : "AND";
+							leftCommand = (element1.IsLODNot()) ? "ANDN" : "AND";
 						}
-						mnemonicList.AddMnemonic(element1, str2, this.symbolTable, restoreMacro);
+						mnemonicList.AddMnemonic(element1, leftCommand, this.symbolTable, restoreMacro);
 					} 
 					else 
 					{
@@ -939,12 +939,12 @@ namespace WindLDR.LadderCompiler
 					if (this.rightParseTree.GetOperation() == EnumOperation.Coil) 
 					{
 						IRungElement element2 = this.rightParseTree.GetRungElement();
-						string str3 = string.Empty;
+						string rightCommand = string.Empty;
 						if (element2.IsLODEquivalent())
 						{
-							str3 = (element2.IsLODNot()) ? "ANDN" : "AND";
+							rightCommand = (element2.IsLODNot()) ? "ANDN" : "AND";
 						}
-						mnemonicList.AddMnemonic(element2, str3, this.symbolTable, restoreMacro);
+						mnemonicList.AddMnemonic(element2, rightCommand, this.symbolTable, restoreMacro);
 					} 
 					else 
 					{
