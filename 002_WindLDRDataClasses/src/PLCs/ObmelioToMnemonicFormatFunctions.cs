@@ -126,7 +126,7 @@ namespace WindLDR.DataClasses.PLCs
             for (i = 0; i < instruction.NumberOfOperands - 1; i++)
             {
                 int numberOfBytes = 0;
-                bool flag = true;
+                bool hasOperand = true;
                 if (i == 0 || i == 2)
                 {
                     string operand = plc.GetMnemonicOperand(machineCode, codeIndex, ref numberOfBytes, (ushort)(subCode1 & 0xf0));
@@ -157,11 +157,11 @@ namespace WindLDR.DataClasses.PLCs
                         // A missing operand still gets an empty entry, so the operand count shown
                         // stays fixed. It uses no bytes, and codeIndex does not move.
                         mnemonic = new Mnemonic(new Point(programAddress + 1 + i, 0), string.Empty);
-                        flag = false;
+                        hasOperand = false;
                     }
                 }
 
-                if (flag)
+                if (hasOperand)
                 {
                     for (int j = 0; j < numberOfBytes; j++)
                     {
@@ -294,53 +294,53 @@ namespace WindLDR.DataClasses.PLCs
             byte subCode1 = machineCode[programAddress + offsetToInstCode + INST_CODE2];
             byte subCode2 = machineCode[programAddress + offsetToInstCode + SUB_CODE1];
             byte extendedCode = machineCode[programAddress + offsetToInstCode + SUB_CODE2];
-            String text1, text2, tmpStr;
+            String sourceTypeText, destinationTypeText, tmpStr;
 
             switch (subCode1 & 0xf0)
             {
                 case WordType:
-                    text1 = "W";
+                    sourceTypeText = "W";
                     break;
                 case IntegerType:
-                    text1 = "I";
+                    sourceTypeText = "I";
                     break;
                 case DoubleType:
-                    text1 = "D";
+                    sourceTypeText = "D";
                     break;
                 case LongType:
-                    text1 = "L";
+                    sourceTypeText = "L";
                     break;
                 case FloatType:
-                    text1 = "F";
+                    sourceTypeText = "F";
                     break;
                 default:
-                    text1 = "W";
+                    sourceTypeText = "W";
                     break;
             }
 
             switch (extendedCode & 0xf0)
             {
                 case WordType:
-                    text2 = "W";
+                    destinationTypeText = "W";
                     break;
                 case IntegerType:
-                    text2 = "I";
+                    destinationTypeText = "I";
                     break;
                 case DoubleType:
-                    text2 = "D";
+                    destinationTypeText = "D";
                     break;
                 case LongType:
-                    text2 = "L";
+                    destinationTypeText = "L";
                     break;
                 case FloatType:
-                    text2 = "F";
+                    destinationTypeText = "F";
                     break;
                 default:
-                    text2 = "W";
+                    destinationTypeText = "W";
                     break;
             }
 
-            tmpStr = plc.SymbolTable.CheckAndAdd(text1 + "TO" + text2);
+            tmpStr = plc.SymbolTable.CheckAndAdd(sourceTypeText + "TO" + destinationTypeText);
             mnemonic = new Mnemonic(new Point(programAddress, 0), instruction.OperatorName, tmpStr);
             for (i = 0; i < instruction.MachineCodeSize; i++)
             {
@@ -710,7 +710,7 @@ namespace WindLDR.DataClasses.PLCs
             machineCodeIndex = instruction.MachineCodeSize + 2 + (wordNumberOfRemoteSettings * 2);
             codeIndex = codeIndex + machineCodeIndex;
 
-            List<byte> list = new List<byte>();
+            List<byte> addressBytes = new List<byte>();
             int totalBytes = 0;
             for(int i=0; i<wordNumberOfRemoteSettings; i++)
             {
@@ -732,7 +732,7 @@ namespace WindLDR.DataClasses.PLCs
                 else if(addrType == 1)
                 {
                     int pos = 0;
-                    list.Clear();
+                    addressBytes.Clear();
                     // Type 1 is a zero-terminated UTF-8 name. pos counts the terminator as well,
                     // so "abc" uses 4 bytes. The loop has no bound other than finding a zero byte.
                     do
@@ -742,10 +742,10 @@ namespace WindLDR.DataClasses.PLCs
                         if (data == 0)
                             break;
                         else
-                            list.Add(data);
+                            addressBytes.Add(data);
                     }while(true);
                     currentBytes += pos;
-                    address = Encoding.UTF8.GetString(list.ToArray());
+                    address = Encoding.UTF8.GetString(addressBytes.ToArray());
                 }
                 else
                 {
