@@ -161,26 +161,26 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 			{
 				return this.mnemonicSymbol;
 			}
-			string text;
+			string symbolText;
 			// The mnemonic symbol must contain "/". The text before it names the read form and the
 			// text after it names the write form; the trigger mode is then appended.
 			if (this.MacroReadWrite == 0)
 			{
-				text = this.mnemonicSymbol.Substring(0, this.mnemonicSymbol.IndexOf("/"));
+				symbolText = this.mnemonicSymbol.Substring(0, this.mnemonicSymbol.IndexOf("/"));
 			}
 			else
 			{
-				text = this.mnemonicSymbol.Substring(this.mnemonicSymbol.IndexOf("/") + 1, this.mnemonicSymbol.Length - this.mnemonicSymbol.IndexOf("/") - 1);
+				symbolText = this.mnemonicSymbol.Substring(this.mnemonicSymbol.IndexOf("/") + 1, this.mnemonicSymbol.Length - this.mnemonicSymbol.IndexOf("/") - 1);
 			}
 			if (this.MacroStartingType == 0)
 			{
-				text += "(SOT)";
+				symbolText += "(SOT)";
 			}
 			else
 			{
-				text += "(LEV)";
+				symbolText += "(LEV)";
 			}
-			return text;
+			return symbolText;
 		}
 
 		private void AppendLod(string TagName, IMnemonicList mnemonicList, ISymbolTable symbolTable, Point startPoint)
@@ -231,16 +231,16 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 			{
 				mnemonicList.AddMnemonic(new Mnemonic(this.GetStartPosition(0), "CMACRO"));
 			}
-			string text = this.GetOperand(5).AllocationNumber;
+			string d1Allocation = this.GetOperand(5).AllocationNumber;
 			Point startPoint = default(Point);
 			startPoint = this.startPosition;
-			string text2 = symbolTable.GetTagName(this.GetOperand(1).AllocationNumber);
+			string tagName = symbolTable.GetTagName(this.GetOperand(1).AllocationNumber);
 			// Emission order matters: LOD S1 and SOTU come first, so SOT mode fires on the rising
 			// edge of S1.
-			this.AppendLod(text2, mnemonicList, symbolTable, startPoint);
+			this.AppendLod(tagName, mnemonicList, symbolTable, startPoint);
 			startPoint = this.startPosition;
 			startPoint.X++;
-			this.AppendSotu(text2, mnemonicList, symbolTable, startPoint);
+			this.AppendSotu(tagName, mnemonicList, symbolTable, startPoint);
 			// In level mode D1+2 is ORed into the start condition so the transfer keeps running.
 			// For example, D1 = "D0100" gives helper tag "D0102".
 			if (this.MacroStartingType == 1)
@@ -250,10 +250,10 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 				// The helper tag keeps the first character of D1 and renumbers it with four
 				// digits, so operands with longer prefixes or numbers above 9999 do not
 				// round-trip.
-				int num = GlobalFunctions.GetAllocationNumberValue(text) + 2;
-				text2 = text[0].ToString() + num.ToString("0000").ToString();
-				this.AddSymbol(text2, symbolTable, false);
-				this.AppendOr(text2, mnemonicList, symbolTable, startPoint);
+				int helperNumber = GlobalFunctions.GetAllocationNumberValue(d1Allocation) + 2;
+				tagName = d1Allocation[0].ToString() + helperNumber.ToString("0000").ToString();
+				this.AddSymbol(tagName, symbolTable, false);
+				this.AppendOr(tagName, mnemonicList, symbolTable, startPoint);
 			}
 			// This X offset is overwritten immediately, so the receive step sits one row down at
 			// the start column.
@@ -261,29 +261,29 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 			startPoint.X += 2;
 			startPoint = this.startPosition;
 			startPoint.Y++;
-			// In SOT mode text2 still holds the tag name of S1 here; in level mode it holds the
+			// In SOT mode tagName still holds the tag name of S1 here; in level mode it holds the
 			// generated helper tag name.
-			this.AppendRxd(text2, mnemonicList, symbolTable, startPoint);
+			this.AppendRxd(tagName, mnemonicList, symbolTable, startPoint);
 			if (this.MacroStartingType == 1)
 			{
 				startPoint = this.startPosition;
 				startPoint.Y += 2;
 				// The level-mode tail resets D1+2, then on LOD D1+1 AND S1 resets D1+1 and sets
 				// D1+2.
-				string text3 = this.GetOperand(5).AllocationNumber;
-				int num2 = GlobalFunctions.GetAllocationNumberValue(text3) + 2;
-				text3 = text3[0].ToString() + num2.ToString("0000");
-				this.AddSymbol(text3, symbolTable, false);
-				text2 = symbolTable.GetTagName(text3);
-				this.AppendRst(text2, mnemonicList, symbolTable, startPoint);
+				string helperAllocation = this.GetOperand(5).AllocationNumber;
+				int helperNumber = GlobalFunctions.GetAllocationNumberValue(helperAllocation) + 2;
+				helperAllocation = helperAllocation[0].ToString() + helperNumber.ToString("0000");
+				this.AddSymbol(helperAllocation, symbolTable, false);
+				tagName = symbolTable.GetTagName(helperAllocation);
+				this.AppendRst(tagName, mnemonicList, symbolTable, startPoint);
 				startPoint = this.startPosition;
 				startPoint.Y += 3;
-				text3 = this.GetOperand(5).AllocationNumber;
-				num2 = GlobalFunctions.GetAllocationNumberValue(text3) + 1;
-				text3 = text3[0].ToString() + num2.ToString("0000");
-				this.AddSymbol(text3, symbolTable, false);
-				text2 = symbolTable.GetTagName(text3);
-				this.AppendLod(text2, mnemonicList, symbolTable, startPoint);
+				helperAllocation = this.GetOperand(5).AllocationNumber;
+				helperNumber = GlobalFunctions.GetAllocationNumberValue(helperAllocation) + 1;
+				helperAllocation = helperAllocation[0].ToString() + helperNumber.ToString("0000");
+				this.AddSymbol(helperAllocation, symbolTable, false);
+				tagName = symbolTable.GetTagName(helperAllocation);
+				this.AppendLod(tagName, mnemonicList, symbolTable, startPoint);
 				startPoint = this.startPosition;
 				startPoint.X++;
 				startPoint.Y += 3;
@@ -293,17 +293,17 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 				startPoint = this.startPosition;
 				startPoint.X += 2;
 				startPoint.Y += 3;
-				this.AppendRst(text2, mnemonicList, symbolTable, startPoint);
+				this.AppendRst(tagName, mnemonicList, symbolTable, startPoint);
 				startPoint = this.startPosition;
 				startPoint.X += 4;
 				startPoint.Y += 3;
-				// text3 already holds D1+1 at this point, so adding 1 yields D1+2 again for the
+				// helperAllocation already holds D1+1 at this point, so adding 1 yields D1+2 again for the
 				// set target.
-				num2 = GlobalFunctions.GetAllocationNumberValue(text3) + 1;
-				text3 = text3[0].ToString() + num2.ToString("0000");
-				this.AddSymbol(text3, symbolTable, false);
-				text2 = symbolTable.GetTagName(text3);
-				this.AppendSet(text2, mnemonicList, symbolTable, startPoint);
+				helperNumber = GlobalFunctions.GetAllocationNumberValue(helperAllocation) + 1;
+				helperAllocation = helperAllocation[0].ToString() + helperNumber.ToString("0000");
+				this.AddSymbol(helperAllocation, symbolTable, false);
+				tagName = symbolTable.GetTagName(helperAllocation);
+				this.AppendSet(tagName, mnemonicList, symbolTable, startPoint);
 			}
 			return true;
 		}
@@ -311,13 +311,13 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 		private void AppendRxd(string TagName, IMnemonicList mnemonicList, ISymbolTable symbolTable, Point startPoint)
 		{
 			// The repeat count defaults to 1 when Rep is empty or does not parse.
-			int num = 1;
+			int repeatCount = 1;
 			OperandStruct operand = new OperandStruct();
 			operand.RepeatFlag = false;
 			operand.EnumOperandFieldType = EnumOperandFieldType.Constant;
 			if (this.GetOperand(3).EnumOperandFieldType != EnumOperandFieldType.EmptyField)
 			{
-				if (!int.TryParse(this.GetOperand(3).AllocationNumber, out num)) num = 1;
+				if (!int.TryParse(this.GetOperand(3).AllocationNumber, out repeatCount)) repeatCount = 1;
 			}
 			UserCommunication userCommunication;
 			if (GlobalFunctions.IsValidServerConnectionString(this.GetOperand(0).AllocationNumber) || GlobalFunctions.IsValidClientConnectionString(this.GetOperand(0).AllocationNumber))
@@ -328,44 +328,44 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 			{
 				userCommunication = new Receive(startPoint);
 			}
-			string text2 = string.Empty;
+			string operandText = string.Empty;
 			userCommunication.SetOperand(0, this.GetOperand(0));
 			if (this.MacroReadWrite == 0)
 			{
 				// Expected receive length: a read returns 7 framing bytes plus 4 per repeated
 				// item. For example, Rep = 3 gives 19; a write only expects the 7-byte reply.
-				text2 = (7 + 4 * num).ToString();
+				operandText = (7 + 4 * repeatCount).ToString();
 			}
 			else
 			{
-				text2 = "7";
+				operandText = "7";
 			}
-			this.AddSymbol(text2, symbolTable, true);
-			operand.AllocationNumber = text2;
+			this.AddSymbol(operandText, symbolTable, true);
+			operand.AllocationNumber = operandText;
 			userCommunication.SetOperand(1, operand);
-			string text3 = this.GetOperand(5).AllocationNumber;
-			text2 = string.Empty;
-			GlobalFunctions.GetAllocationNumberValue(text3);
-			MonitorOperand monitorOperand = new MonitorOperand(text3);
+			string d1Allocation = this.GetOperand(5).AllocationNumber;
+			operandText = string.Empty;
+			GlobalFunctions.GetAllocationNumberValue(d1Allocation);
+			MonitorOperand monitorOperand = new MonitorOperand(d1Allocation);
 			// The receive data destination is D1+1.
 			monitorOperand.IncrementOperand(1u);
 			this.AddSymbol(monitorOperand.OperandString, symbolTable, false);
-			text2 = monitorOperand.OperandString;
-			operand = new OperandStruct(EnumOperandFieldType.TagName, false, text2);
-			operand.AllocationNumber = text2;
+			operandText = monitorOperand.OperandString;
+			operand = new OperandStruct(EnumOperandFieldType.TagName, false, operandText);
+			operand.AllocationNumber = operandText;
 			userCommunication.SetOperand(2, operand);
-			string text4 = this.GetOperand(6).AllocationNumber;
-			text2 = string.Empty;
-			if (!string.IsNullOrEmpty(text4))
+			string d2Allocation = this.GetOperand(6).AllocationNumber;
+			operandText = string.Empty;
+			if (!string.IsNullOrEmpty(d2Allocation))
 			{
-				int allocationNumberValue = GlobalFunctions.GetAllocationNumberValue(text4);
+				int allocationNumberValue = GlobalFunctions.GetAllocationNumberValue(d2Allocation);
 				// The receive status tag is D2+2; if D2 is empty, an empty allocation is passed
 				// on.
-				text2 = text4[0].ToString() + (allocationNumberValue + 2).ToString("0000");
+				operandText = d2Allocation[0].ToString() + (allocationNumberValue + 2).ToString("0000");
 			}
-			this.AddSymbol(text2, symbolTable, false);
-			operand = new OperandStruct(EnumOperandFieldType.TagName, false, text2);
-			operand.AllocationNumber = text2;
+			this.AddSymbol(operandText, symbolTable, false);
+			operand = new OperandStruct(EnumOperandFieldType.TagName, false, operandText);
+			operand.AllocationNumber = operandText;
 			userCommunication.SetOperand(3, operand);
 			int index = 0;
 			userCommunication.SetCommunicationData(index++, "'06'");
@@ -374,9 +374,9 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 			// digits, for example "<D0200 A4 03>".
 			if (this.MacroReadWrite == 0)
 			{
-				string text5 = this.GetOperand(2).AllocationNumber;
+				string readToAllocation = this.GetOperand(2).AllocationNumber;
 				string data = "<{0} A4 {1}>";
-				data = string.Format(data, text5, num.ToString("00"));
+				data = string.Format(data, readToAllocation, repeatCount.ToString("00"));
 				userCommunication.SetCommunicationData(index++, data);
 			}
 			userCommunication.SetCommunicationData(index++, "[BCC XA2 01]");
@@ -448,10 +448,10 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 			for (int i = 0; i < noOfOperands; i++)
 			{
 				this.GetOperand(i);
-				string text = string.Empty;
-				text = this.GetOperand(i).AllocationNumber;
+				string allocationNumber = string.Empty;
+				allocationNumber = this.GetOperand(i).AllocationNumber;
 				int repeatCount = this.GetRepeatCount(i);
-				this.ProcessOperand(i, this.GetNumberOfOcupiedOperands(i, symbolTable), repeatCount, this.GetDataTypeOfEachOperand(i), text, symbolTable);
+				this.ProcessOperand(i, this.GetNumberOfOcupiedOperands(i, symbolTable), repeatCount, this.GetDataTypeOfEachOperand(i), allocationNumber, symbolTable);
 			}
 			return this.crossReferenceInfo;
 		}
