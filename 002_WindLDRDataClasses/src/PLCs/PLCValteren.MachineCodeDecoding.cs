@@ -123,8 +123,8 @@ namespace WindLDR.DataClasses.PLCs
                     // register data. Other models emit the bare mnemonic.
                     if (this.IsFc4a())
                     {
-                        ushort num = GlobalFunctions.MakeWord(machineCode[i + 1], machineCode[i + 2]);
-                        mnemonic.SetRegisterData(num.ToString());
+                        ushort registerData = GlobalFunctions.MakeWord(machineCode[i + 1], machineCode[i + 2]);
+                        mnemonic.SetRegisterData(registerData.ToString());
                     }
                     mnemonic.MachineCodeBytes = (short)instructionInformation.MachineCodeSize;
                     mnemonicList.AddMnemonic(mnemonic);
@@ -226,10 +226,10 @@ namespace WindLDR.DataClasses.PLCs
                     mnemonicList.AddMnemonic(mnemonic);
                     // The preset word for timer n is at timPoints + 2n. For example, timer 3 with
                     // timPoints 256 reads bytes 262 and 263.
-                    ushort num1 = GlobalFunctions.MakeWord(timerInformationData1[index7 * 2 + timPoints1], timerInformationData1[index7 * 2 + timPoints1 + 1]);
+                    ushort timerPreset = GlobalFunctions.MakeWord(timerInformationData1[index7 * 2 + timPoints1], timerInformationData1[index7 * 2 + timPoints1 + 1]);
                     // Attribute bit 2 set means the preset is a data register, formatted as D plus
                     // four digits. Otherwise the preset is printed as a plain number.
-                    tmpString = ((int)timerInformationData1[index7] & 4) <= 0 ? string.Format("{0}", (object)num1) : string.Format("{0}{1:D4}", (object)instance.GetMLString("IDS_DATA_REGISTER_CHAR_D"), (object)num1);
+                    tmpString = ((int)timerInformationData1[index7] & 4) <= 0 ? string.Format("{0}", (object)timerPreset) : string.Format("{0}{1:D4}", (object)instance.GetMLString("IDS_DATA_REGISTER_CHAR_D"), (object)timerPreset);
                     tmpString = this.m_SymbolTable.CheckAndAdd(tmpString);
                     mnemonic = (IMnemonic)new Mnemonic(new Point(programAdress, 0), string.Empty, tmpString);
                     mnemonic.MachineCodeBytes = (short)0;
@@ -287,15 +287,15 @@ namespace WindLDR.DataClasses.PLCs
                         mnemonic.SetMachineCode(index11, machineCode[i + index11]);
                     mnemonic.MachineCodeBytes = (short)instructionInformation.MachineCodeSize;
                     mnemonicList.AddMnemonic(mnemonic);
-                    ushort num2 = GlobalFunctions.MakeWord(counterInformationData1[index10 * 2 + cntPoints1], counterInformationData1[index10 * 2 + cntPoints1 + 1]);
+                    ushort counterPreset = GlobalFunctions.MakeWord(counterInformationData1[index10 * 2 + cntPoints1], counterInformationData1[index10 * 2 + cntPoints1 + 1]);
                     // A register preset takes priority. After that, the three base kinds use one
                     // 16-bit word. Only the 1324-1326 variants get a 32-bit preset. The test
                     // instructionType - 1033 <= 1 covers 1033 and 1034.
                     if (((int)counterInformationData1[index10] & 4) > 0)
-                        tmpString = string.Format("{0}{1:D4}", (object)instance.GetMLString("IDS_DATA_REGISTER_CHAR_D"), (object)num2);
+                        tmpString = string.Format("{0}{1:D4}", (object)instance.GetMLString("IDS_DATA_REGISTER_CHAR_D"), (object)counterPreset);
                     else if (instructionType == (ushort)1023 || instructionType - 1033 <= (ushort)1)
                     {
-                        tmpString = string.Format("{0}", (object)num2);
+                        tmpString = string.Format("{0}", (object)counterPreset);
                     }
                     else
                     {
@@ -303,24 +303,24 @@ namespace WindLDR.DataClasses.PLCs
                         // 2n + 2. These reads are not bounds-checked against the list.
                         ushort usHi = GlobalFunctions.MakeWord(counterInformationData1[index10 * 2 + cntPoints1 + 2], counterInformationData1[index10 * 2 + cntPoints1 + 3]);
                         uint functionAreaByteArray = this.GetFunctionAreaSettings().GetFunctionAreaByteArray()[87];
-                        uint num3;
+                        uint longPreset;
                         // Bit 4 of function-area byte 87 sets the word order. When set, the first
                         // word is the low half. When clear, the first word is the high half. For
                         // example, words 0x0001 and 0x0002 give 0x00020001 when set and 0x00010002
                         // when clear.
                         if (((int)functionAreaByteArray & 16) > 0)
                         {
-                            ushort usLow = num2;
+                            ushort usLow = counterPreset;
                             ushort usHigh = usHi;
-                            num3 = this.MAKELONG(usLow, usHigh);
+                            longPreset = this.MAKELONG(usLow, usHigh);
                         }
                         else
                         {
                             ushort usLow = usHi;
-                            ushort usHigh = num2;
-                            num3 = this.MAKELONG(usLow, usHigh);
+                            ushort usHigh = counterPreset;
+                            longPreset = this.MAKELONG(usLow, usHigh);
                         }
-                        tmpString = string.Format("{0}", (object)num3);
+                        tmpString = string.Format("{0}", (object)longPreset);
                     }
                     tmpString = this.m_SymbolTable.CheckAndAdd(tmpString);
                     mnemonic = (IMnemonic)new Mnemonic(new Point(programAdress, 0), string.Empty, tmpString);
@@ -341,10 +341,10 @@ namespace WindLDR.DataClasses.PLCs
                         mnemonic.SetMachineCode(index13, machineCode[i + index13]);
                     mnemonic.MachineCodeBytes = (short)instructionInformation.MachineCodeSize;
                     mnemonicList.AddMnemonic(mnemonic);
-                    ushort num5 = GlobalFunctions.MakeWord(machineCode[i + 1], machineCode[i + 2]);
+                    ushort presetWord = GlobalFunctions.MakeWord(machineCode[i + 1], machineCode[i + 2]);
                     // Here a set bit 0 in byte 6 means a constant and a clear bit means D. This is
                     // the reverse of the attribute-bit-2 rule used for timers and counters.
-                    tmpString = ((int)machineCode[i + 6] & 1) != 0 ? string.Format("{0}", (object)num5) : string.Format("{0}{1:D4}", (object)instance.GetMLString("IDS_DATA_REGISTER_CHAR_D"), (object)num5);
+                    tmpString = ((int)machineCode[i + 6] & 1) != 0 ? string.Format("{0}", (object)presetWord) : string.Format("{0}{1:D4}", (object)instance.GetMLString("IDS_DATA_REGISTER_CHAR_D"), (object)presetWord);
                     tmpString = this.m_SymbolTable.CheckAndAdd(tmpString);
                     mnemonic = (IMnemonic)new Mnemonic(new Point(programAdress, 0), string.Empty, tmpString);
                     mnemonic.MachineCodeBytes = (short)0;
@@ -357,16 +357,16 @@ namespace WindLDR.DataClasses.PLCs
                     // The first operand is always a data register, taken from the word at offsets
                     // 4-5. The second operand comes from offsets 1-2, and bit 0 of byte 7 chooses
                     // between a constant and D.
-                    ushort num6 = GlobalFunctions.MakeWord(machineCode[i + 4], machineCode[i + 5]);
-                    tmpString = string.Format("{0}{1:D4}", (object)instance.GetMLString("IDS_DATA_REGISTER_CHAR_D"), (object)num6);
+                    ushort firstRegister = GlobalFunctions.MakeWord(machineCode[i + 4], machineCode[i + 5]);
+                    tmpString = string.Format("{0}{1:D4}", (object)instance.GetMLString("IDS_DATA_REGISTER_CHAR_D"), (object)firstRegister);
                     tmpString = this.m_SymbolTable.CheckAndAdd(tmpString);
                     mnemonic = (IMnemonic)new Mnemonic(new Point(programAdress, 0), instructionInformation.OperatorName, tmpString);
                     for (int index14 = 0; index14 < instructionInformation.MachineCodeSize; ++index14)
                         mnemonic.SetMachineCode(index14, machineCode[i + index14]);
                     mnemonic.MachineCodeBytes = (short)instructionInformation.MachineCodeSize;
                     mnemonicList.AddMnemonic(mnemonic);
-                    ushort num7 = GlobalFunctions.MakeWord(machineCode[i + 1], machineCode[i + 2]);
-                    tmpString = ((int)machineCode[i + 7] & 1) != 0 ? string.Format("{0}", (object)num7) : string.Format("{0}{1:D4}", (object)instance.GetMLString("IDS_DATA_REGISTER_CHAR_D"), (object)num7);
+                    ushort secondOperand = GlobalFunctions.MakeWord(machineCode[i + 1], machineCode[i + 2]);
+                    tmpString = ((int)machineCode[i + 7] & 1) != 0 ? string.Format("{0}", (object)secondOperand) : string.Format("{0}{1:D4}", (object)instance.GetMLString("IDS_DATA_REGISTER_CHAR_D"), (object)secondOperand);
                     tmpString = this.m_SymbolTable.CheckAndAdd(tmpString);
                     mnemonic = (IMnemonic)new Mnemonic(new Point(programAdress, 0), string.Empty, tmpString);
                     mnemonic.MachineCodeBytes = (short)0;
@@ -571,64 +571,64 @@ namespace WindLDR.DataClasses.PLCs
                 case 1290:
                     // Byte 9 is a bitmask, and each set bit in bits 0-6 adds one trailing byte.
                     // For example, 0x05 gives two extra bytes. Bit 7 is ignored.
-                    int num8 = (int)machineCode[i + 9];
-                    IMnemonic mnemonic1 = (IMnemonic)new Mnemonic(new Point(programAdress, 0), instructionInformation.OperatorName, this.m_SymbolTable.CheckAndAdd(num8.ToString()));
+                    int moduleMask = (int)machineCode[i + 9];
+                    IMnemonic mnemonic1 = (IMnemonic)new Mnemonic(new Point(programAdress, 0), instructionInformation.OperatorName, this.m_SymbolTable.CheckAndAdd(moduleMask.ToString()));
                     for (int index16 = 0; index16 < instructionInformation.MachineCodeSize; ++index16)
                         mnemonic1.SetMachineCode(index16, machineCode[i + index16]);
-                    int num9 = 0;
+                    int extraByteCount = 0;
                     for (int index17 = 0; index17 < 7; ++index17)
                     {
-                        if ((num8 & 1 << index17) != 0)
-                            ++num9;
+                        if ((moduleMask & 1 << index17) != 0)
+                            ++extraByteCount;
                     }
                     // The extra bytes are counted in the mnemonic's size so that re-encoding keeps
                     // them.
-                    mnemonic1.MachineCodeBytes = (short)((int)instructionInformation.MachineCodeSize + num9);
+                    mnemonic1.MachineCodeBytes = (short)((int)instructionInformation.MachineCodeSize + extraByteCount);
                     mnemonicList.AddMnemonic(mnemonic1);
-                    string tmpString1 = string.Empty;
-                    for (int index18 = 0; index18 < num9; ++index18)
+                    string moduleName = string.Empty;
+                    for (int index18 = 0; index18 < extraByteCount; ++index18)
                     {
                         // Each trailing byte becomes a name operand row. A value outside 1-9
                         // reuses the previous row's string, or an empty string on the first row.
-                        byte num10 = machineCode[i + index18 + 10];
-                        switch (num10)
+                        byte moduleCode = machineCode[i + index18 + 10];
+                        switch (moduleCode)
                         {
                             case 1:
-                                tmpString1 = "L03A1";
+                                moduleName = "L03A1";
                                 break;
                             case 2:
-                                tmpString1 = "L03AP1";
+                                moduleName = "L03AP1";
                                 break;
                             case 3:
-                                tmpString1 = "J2A1";
+                                moduleName = "J2A1";
                                 break;
                             case 4:
-                                tmpString1 = "J4CN1";
+                                moduleName = "J4CN1";
                                 break;
                             case 5:
-                                tmpString1 = "J8C1";
+                                moduleName = "J8C1";
                                 break;
                             case 6:
-                                tmpString1 = "J8AT1";
+                                moduleName = "J8AT1";
                                 break;
                             case 7:
-                                tmpString1 = "K1A1";
+                                moduleName = "K1A1";
                                 break;
                             case 8:
-                                tmpString1 = "K2C1";
+                                moduleName = "K2C1";
                                 break;
                             case 9:
-                                tmpString1 = "K4A1";
+                                moduleName = "K4A1";
                                 break;
                         }
-                        tmpString1 = this.m_SymbolTable.CheckAndAdd(tmpString1);
-                        IMnemonic mnemonic2 = (IMnemonic)new Mnemonic(new Point(programAdress, 0), string.Empty, tmpString1);
+                        moduleName = this.m_SymbolTable.CheckAndAdd(moduleName);
+                        IMnemonic mnemonic2 = (IMnemonic)new Mnemonic(new Point(programAdress, 0), string.Empty, moduleName);
                         mnemonic2.MachineCodeBytes = (short)0;
                         mnemonicList.AddMnemonic(mnemonic2);
                     }
                     // The cursor moves past the fixed part plus one byte per set bit in the mask.
-                    i += instructionInformation.MachineCodeSize + num9;
-                    programAdress += instructionInformation.MachineCodeSize + num9;
+                    i += instructionInformation.MachineCodeSize + extraByteCount;
+                    programAdress += instructionInformation.MachineCodeSize + extraByteCount;
                     break;
                 case 1357:
                     // In byte 9, bit 7 marks the P flag and bits 0-2 carry the main operand, which
@@ -637,17 +637,17 @@ namespace WindLDR.DataClasses.PLCs
                     char portChar = '\0';
                     if ((val & 128) == 128)
                         portChar = 'P';
-                    int num11 = (int)val & 7;
-                    string tmpString3 = num11.ToString();
+                    int mainOperand = (int)val & 7;
+                    string tmpString3 = mainOperand.ToString();
                     IMnemonic mnemonic3 = (IMnemonic)new Mnemonic(new Point(programAdress, 0), instructionInformation.OperatorName, tmpString3);
                     for (byte index20 = 0; (int)index20 < instructionInformation.MachineCodeSize; ++index20)
                         mnemonic3.SetMachineCode((int)index20, machineCode[i + (int)index20]);
                     mnemonic3.MachineCodeBytes = (short)instructionInformation.MachineCodeSize;
                     mnemonicList.AddMnemonic(mnemonic3);
-                    byte num12 = machineCode[i + 10];
+                    byte portOperand = machineCode[i + 10];
                     // The remaining three operands are byte 10 (shown with the port char), word
                     // 11-12, and word 13-14. These values are not entered into the symbol table.
-                    IMnemonic mnemonic4 = (IMnemonic)new Mnemonic(new Point(programAdress, 0), string.Empty, num12.ToString(), portChar);
+                    IMnemonic mnemonic4 = (IMnemonic)new Mnemonic(new Point(programAdress, 0), string.Empty, portOperand.ToString(), portChar);
                     mnemonic4.MachineCodeBytes = (short)0;
                     mnemonicList.AddMnemonic(mnemonic4);
                     ushort num13 = GlobalFunctions.MakeWord(machineCode[i + 11], machineCode[i + 12]);
@@ -679,8 +679,8 @@ namespace WindLDR.DataClasses.PLCs
                     // 11-12.
                     if (this.m_PLCType == EnumPLCTypes.FC5A_Brick)
                     {
-                        ushort num15 = GlobalFunctions.MakeWord(machineCode[i + 11], machineCode[i + 12]);
-                        mnemonic7.SetRegisterData(num15.ToString());
+                        ushort secondRegisterData = GlobalFunctions.MakeWord(machineCode[i + 11], machineCode[i + 12]);
+                        mnemonic7.SetRegisterData(secondRegisterData.ToString());
                     }
                     mnemonic7.MachineCodeBytes = (short)index19;
                     mnemonicList.AddMnemonic(mnemonic7);
@@ -697,42 +697,42 @@ namespace WindLDR.DataClasses.PLCs
                         while (i < machineCode.Length)
                         {
                             int key = 0;
-                            bool flag = false;
+                            bool isKnownBlock = false;
                             // Byte 1 of each block picks the table key. Block types 117 and
                             // 136-138 map to keys 2-5. Any other byte ends the loop, with the
                             // cursor left at that block.
-                            byte num = machineCode[i + 1];
-                            switch (num)
+                            byte blockType = machineCode[i + 1];
+                            switch (blockType)
                             {
                                 case 117:
                                     key = 2;
-                                    flag = true;
+                                    isKnownBlock = true;
                                     break;
                                 case 136:
                                     key = 3;
-                                    flag = true;
+                                    isKnownBlock = true;
                                     break;
                                 case 137:
                                     key = 4;
-                                    flag = true;
+                                    isKnownBlock = true;
                                     break;
                                 case 138:
                                     key = 5;
-                                    flag = true;
+                                    isKnownBlock = true;
                                     break;
                             }
-                            if (flag)
+                            if (isKnownBlock)
                             {
                                 // The word at offsets 3-4 is the block length. It holds (len - 3)
                                 // / 2 entry words starting at offset 6, and the block spans len +
                                 // 3 bytes. For example, len 7 gives 2 entries and an advance of
                                 // 10.
-                                int num16 = (int)GlobalFunctions.MakeWord(machineCode[i + 3], machineCode[i + 4]);
-                                int num17 = (num16 - 3) / 2;
+                                int blockLength = (int)GlobalFunctions.MakeWord(machineCode[i + 3], machineCode[i + 4]);
+                                int entryCount = (blockLength - 3) / 2;
                                 List<ushort> ushortList = new List<ushort>();
                                 if (ushortList != null)
                                 {
-                                    for (int index22 = 0; index22 < num17; ++index22)
+                                    for (int index22 = 0; index22 < entryCount; ++index22)
                                         ushortList.Add(GlobalFunctions.MakeWord(machineCode[i + 6 + index22 * 2], machineCode[i + 7 + index22 * 2]));
                                     // A block with no entries stops the loop without moving
                                     // forward. If the same key appears twice, Hashtable.Add
@@ -740,8 +740,8 @@ namespace WindLDR.DataClasses.PLCs
                                     if (ushortList.Count > 0)
                                     {
                                         modbusInfo.Add((object)key, (object)ushortList);
-                                        i += num16 + 3;
-                                        programAdress += num16 + 3;
+                                        i += blockLength + 3;
+                                        programAdress += blockLength + 3;
                                     }
                                     else
                                         break;
@@ -795,9 +795,9 @@ namespace WindLDR.DataClasses.PLCs
             if ((int)machineCode[programIndex] != 244)
                 return;
             ++programIndex;
-            // num counts from the length word onward. The tag sits at +2..+5 and the payload at
-            // +6..num-1.
-            ushort num = GlobalFunctions.MakeWord(machineCode[programIndex], machineCode[programIndex + 1]);
+            // blockLength counts from the length word onward. The tag sits at +2..+5 and the payload at
+            // +6..blockLength-1.
+            ushort blockLength = GlobalFunctions.MakeWord(machineCode[programIndex], machineCode[programIndex + 1]);
             byte[] bytes = new byte[4];
             for (int index = 0; index < 4; ++index)
                 bytes[index] = machineCode[programIndex + index + 2];
@@ -806,83 +806,83 @@ namespace WindLDR.DataClasses.PLCs
                 if (this.m_SymbolTable.SymbolFile == null)
                     this.m_SymbolTable.SymbolFile = new List<byte>();
                 // For the symbol-file tag, bytes are appended starting from the tag itself. The
-                // count is num - 2, so the tag is included in SymbolFile.
-                for (int index = 0; index < (int)num - 2; ++index)
+                // count is blockLength - 2, so the tag is included in SymbolFile.
+                for (int index = 0; index < (int)blockLength - 2; ++index)
                     this.m_SymbolTable.SymbolFile.Add(machineCode[programIndex + index + 2]);
             }
             else if (Encoding.ASCII.GetString(bytes).Equals("IDED"))
             {
                 List<byte> buffer = new List<byte>();
-                for (int index = 0; index < (int)num - 6; ++index)
+                for (int index = 0; index < (int)blockLength - 6; ++index)
                 {
-                    byte num1 = machineCode[programIndex + 6 + index];
-                    buffer.Add(num1);
+                    byte payloadByte = machineCode[programIndex + 6 + index];
+                    buffer.Add(payloadByte);
                 }
                 ladderProgram.SaveCommendDownloadData(buffer);
             }
             else
             {
-                // The array has num elements but only num - 6 are filled. The trailing zero bytes
+                // The array has blockLength elements but only blockLength - 6 are filled. The trailing zero bytes
                 // are part of the decoded string, so a blank comment still produces a non-empty
                 // string.
-                byte[] numArray = new byte[(int)num];
-                for (int index = 0; index < (int)num - 6; ++index)
-                    numArray[index] = machineCode[programIndex + 6 + index];
-                string str = Encoding.ASCII.GetString(numArray);
-                if (!str.Equals(string.Empty))
-                    ladderProgram.AddRungComment((uint)(programIndex + (int)num), str);
+                byte[] commentBytes = new byte[(int)blockLength];
+                for (int index = 0; index < (int)blockLength - 6; ++index)
+                    commentBytes[index] = machineCode[programIndex + 6 + index];
+                string comment = Encoding.ASCII.GetString(commentBytes);
+                if (!comment.Equals(string.Empty))
+                    ladderProgram.AddRungComment((uint)(programIndex + (int)blockLength), comment);
             }
-            programIndex += (int)num;
+            programIndex += (int)blockLength;
         }
 
         private string GetMnemonicOperandFromRoutine(byte[] machineCode, int idx)
         {
             // This is a 24-bit little-endian direct address taken from bytes idx+2 to idx+4. Byte
             // idx holds the bit number within it.
-            uint num1 = (uint)((int)machineCode[idx + 4] << 16 | (int)machineCode[idx + 3] << 8) | (uint)machineCode[idx + 2];
-            byte num2 = machineCode[idx];
-            string str = string.Empty;
-            ushort[,] numArray = new ushort[1, 1];
+            uint directAddress = (uint)((int)machineCode[idx + 4] << 16 | (int)machineCode[idx + 3] << 8) | (uint)machineCode[idx + 2];
+            byte bitNumber = machineCode[idx];
+            string operand = string.Empty;
+            ushort[,] subRoutineTable = new ushort[1, 1];
             switch (this.m_PLCType)
             {
                 case EnumPLCTypes.FC5A:
-                    numArray = this.SubRoutineAddress10;
+                    subRoutineTable = this.SubRoutineAddress10;
                     break;
                 case EnumPLCTypes.FC4A:
                 case EnumPLCTypes.Fc4a_m40rab:
                 case EnumPLCTypes.Fc4a_m16rat:
                 case EnumPLCTypes.Fc4a_h40rab:
                 case EnumPLCTypes.Fc4a_l24t:
-                    numArray = this.SubRoutineAddress40;
+                    subRoutineTable = this.SubRoutineAddress40;
                     break;
                 case EnumPLCTypes.FC5A_Brick:
-                    numArray = this.SubRoutineAddressFc5aBrick;
+                    subRoutineTable = this.SubRoutineAddressFc5aBrick;
                     break;
             }
             // The table is scanned until the OperandType column holds 255. A type with no table
             // keeps the 1×1 default, so its scan never reaches that terminator.
-            for (int index = 0; numArray[index, this.OperandType] != byte.MaxValue; ++index)
+            for (int index = 0; subRoutineTable[index, this.OperandType] != byte.MaxValue; ++index)
             {
                 // A match on any of the four direct-address columns selects the row. Later matches
                 // overwrite earlier ones, and if nothing matches the result is an empty string.
-                if (num1 == (uint)numArray[index, this.DirectAdrOut] || num1 == (uint)numArray[index, this.DirectAdrOutn] || num1 == (uint)numArray[index, this.DirectAdrSet] || num1 == (uint)numArray[index, this.DirectAdrRst])
+                if (directAddress == (uint)subRoutineTable[index, this.DirectAdrOut] || directAddress == (uint)subRoutineTable[index, this.DirectAdrOutn] || directAddress == (uint)subRoutineTable[index, this.DirectAdrSet] || directAddress == (uint)subRoutineTable[index, this.DirectAdrRst])
                 {
-                    string operandTypePrefix = GlobalFunctions.GetOperandTypePrefix((EnumOperandTypes)numArray[index, this.OperandType]);
+                    string operandTypePrefix = GlobalFunctions.GetOperandTypePrefix((EnumOperandTypes)subRoutineTable[index, this.OperandType]);
                     // Type 9 is numbered in decimal with three digits. All other types convert the
                     // bit to octal and use four digits.
-                    if (numArray[index, this.OperandType] == (ushort)9)
+                    if (subRoutineTable[index, this.OperandType] == (ushort)9)
                     {
-                        int num3 = (int)num2 + (int)numArray[index, this.From];
-                        str = operandTypePrefix + num3.ToString("D3");
+                        int operandNumber = (int)bitNumber + (int)subRoutineTable[index, this.From];
+                        operand = operandTypePrefix + operandNumber.ToString("D3");
                     }
                     else
                     {
-                        int num4 = (int)GlobalFunctions.IntegerToTalviniaOctal((uint)num2) + (int)numArray[index, this.From];
-                        str = operandTypePrefix + num4.ToString("D4");
+                        int operandNumber = (int)GlobalFunctions.IntegerToTalviniaOctal((uint)bitNumber) + (int)subRoutineTable[index, this.From];
+                        operand = operandTypePrefix + operandNumber.ToString("D4");
                     }
                 }
             }
-            return str;
+            return operand;
         }
 
         /// <summary>
