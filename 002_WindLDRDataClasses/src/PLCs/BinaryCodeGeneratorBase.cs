@@ -62,11 +62,11 @@ namespace WindLDR.DataClasses.PLCs
             }
             // The generic path copies the encoded operand into the buffer starting at byte 2,
             // right after the two opcode bytes.
-            byte[] array = new byte[6];
-            int operandObmelioCode = helper.GetOperandObmelioCode(ref array, EnumDataTypes.NoDataType, 255, GlobalFunctions.GetOperandType(operand), operand);
+            byte[] operandCode = new byte[6];
+            int operandObmelioCode = helper.GetOperandObmelioCode(ref operandCode, EnumDataTypes.NoDataType, 255, GlobalFunctions.GetOperandType(operand), operand);
             for (int i = 0; i < operandObmelioCode; i++)
             {
-                mnemonic.SetMachineCode(i + 2, array[i]);
+                mnemonic.SetMachineCode(i + 2, operandCode[i]);
             }
             return 0;
         }
@@ -78,7 +78,7 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessTADDTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
         {
-            int num = 4;
+            int byteCount = 4;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
             // Bit 0 of byte 7 is set only when the operand text is exactly "1".
             if (mnemonic.Operand.Equals("1"))
@@ -88,9 +88,9 @@ namespace WindLDR.DataClasses.PLCs
             // Operand rows are numbered from 1, counted relative to commandIndex.
             for (int i = 0; i < 3; i++)
             {
-                num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, 4, 0);
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, 4, 0);
             }
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 3;
         }
 
@@ -101,30 +101,30 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessFIEXTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex, ushort operatorID)
         {
-            int num = 1;
-            int num2 = 4;
+            int consumedRows = 1;
+            int byteCount = 4;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
             // Bits 4-6 of byte 5 carry the instruction's data type, and operand encoding uses
             // them.
-            byte b = (byte)(mnemonic.GetMachineCode(5) & 0x70);
-            byte b2 = (byte)(mnemonic.GetMachineCode(7) & 0xF0);
-            int num3 = Convert.ToInt32(mnemonic.Operand);
-            if (num3 < 0)
+            byte dataType = (byte)(mnemonic.GetMachineCode(5) & 0x70);
+            byte highNibble = (byte)(mnemonic.GetMachineCode(7) & 0xF0);
+            int operandValue = Convert.ToInt32(mnemonic.Operand);
+            if (operandValue < 0)
             {
                 return 0;
             }
-            mnemonic.SetMachineCode(7, (byte)(b2 | (uint)num3));
+            mnemonic.SetMachineCode(7, (byte)(highNibble | (uint)operandValue));
             // Operator 1341 encodes its operand with data-type code 4 where other operators use 5.
             if (operatorID == 1341)
             {
-                num2 += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, 4, b);
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, 4, dataType);
             }
             else
             {
-                num2 += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, 5, b);
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, 5, dataType);
             }
-            mnemonic.SetMachineCode(2, (byte)(num2 / 2));
-            return num;
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
+            return consumedRows;
         }
 
         /// <summary>
@@ -133,28 +133,28 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessFIFOFTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
         {
-            int num = 4;
-            int num2 = 4;
+            int consumedRows = 4;
+            int byteCount = 4;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
-            byte b = (byte)(mnemonic.GetMachineCode(5) & 0x70);
-            byte b2 = (byte)(mnemonic.GetMachineCode(7) & 0xF0);
-            int num3 = Convert.ToInt32(mnemonic.Operand);
-            if (num3 < 0)
+            byte dataType = (byte)(mnemonic.GetMachineCode(5) & 0x70);
+            byte highNibble = (byte)(mnemonic.GetMachineCode(7) & 0xF0);
+            int operandValue = Convert.ToInt32(mnemonic.Operand);
+            if (operandValue < 0)
             {
                 return 0;
             }
-            mnemonic.SetMachineCode(7, (byte)(b2 | (uint)num3));
+            mnemonic.SetMachineCode(7, (byte)(highNibble | (uint)operandValue));
             // Loop bounds are inclusive-exclusive: i covers rows 1 and 2, j covers rows 3 and 4.
             for (int i = 1; i < 3; i++)
             {
-                num2 += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i, 4, b);
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i, 4, dataType);
             }
             for (int j = 3; j < 5; j++)
             {
-                num2 += helper.ProcessAllocationNumber(mnemonicList, commandIndex, j, 5, b);
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, j, 5, dataType);
             }
-            mnemonic.SetMachineCode(2, (byte)(num2 / 2));
-            return num;
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
+            return consumedRows;
         }
 
         /// <summary>
@@ -164,14 +164,14 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessNDSRCTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
         {
-            int num = 2;
+            int byteCount = 2;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
-            byte b = (byte)(mnemonic.GetMachineCode(5) & 0x70);
-            num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, 4, b);
-            num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 2, 4, b);
-            num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 3, 4, 0);
-            num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 4, 4, 0);
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            byte dataType = (byte)(mnemonic.GetMachineCode(5) & 0x70);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, 4, dataType);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 2, 4, dataType);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 3, 4, 0);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 4, 4, 0);
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 4;
         }
 
@@ -180,13 +180,13 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessPINGTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
         {
-            int num = 2;
+            int byteCount = 2;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
             for (int i = 0; i < 3; i++)
             {
-                num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, 4, 0);
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, 4, 0);
             }
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 3;
         }
 
@@ -195,13 +195,13 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessScriptTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
         {
-            int num = 4;
+            int byteCount = 4;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
             for (int i = 0; i < 2; i++)
             {
-                num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, 4, 0);
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, 4, 0);
             }
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 2;
         }
 
@@ -278,11 +278,11 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumOperandTypes.pDTDec:
                     {
                         mnemonic.SetMachineCode(1, Convert.ToByte((uint)mnemonic.GetMachineCode(1) - 4u));
-                        byte[] array = new byte[6];
-                        int operandObmelioCode = helper.GetOperandObmelioCode(ref array, mnemonic.GetDataType(), helper.Timcnt, EnumOperandTypes.pDTDec, operand2);
+                        byte[] operandCode = new byte[6];
+                        int operandObmelioCode = helper.GetOperandObmelioCode(ref operandCode, mnemonic.GetDataType(), helper.Timcnt, EnumOperandTypes.pDTDec, operand2);
                         for (int j = 0; j < operandObmelioCode; j++)
                         {
-                            mnemonic2.SetMachineCode(j, array[j]);
+                            mnemonic2.SetMachineCode(j, operandCode[j]);
                         }
                         for (int k = 0; k < 2; k++)
                         {
@@ -297,9 +297,9 @@ namespace WindLDR.DataClasses.PLCs
                 // the length is always 3 words. Convert.ToUInt16 throws on values above 65535.
                 case EnumOperandTypes.Constant:
                     {
-                        uint num = (uint)GlobalFunctions.GetMonitorNumber(operand2);
-                        mnemonic2.SetMachineCode(0, GlobalFunctions.LOWBYTE(Convert.ToUInt16(num)));
-                        mnemonic2.SetMachineCode(1, GlobalFunctions.HIBYTE(Convert.ToUInt16(num)));
+                        uint presetValue = (uint)GlobalFunctions.GetMonitorNumber(operand2);
+                        mnemonic2.SetMachineCode(0, GlobalFunctions.LOWBYTE(Convert.ToUInt16(presetValue)));
+                        mnemonic2.SetMachineCode(1, GlobalFunctions.HIBYTE(Convert.ToUInt16(presetValue)));
                         mnemonic2.SetMachineCode(2, 0);
                         mnemonic2.SetMachineCode(3, 0);
                         mnemonic2.MachineCodeBytes = 4;
@@ -322,30 +322,30 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic mnemonic2 = mnemonicList.GetMnemonic(ithCommand + 1);
             string operand = mnemonic.Operand;
             string operand2 = mnemonic2.Operand;
-            byte[] array = new byte[6];
-            int operandObmelioCode = helper.GetOperandObmelioCode(ref array, mnemonic.GetDataType(), helper.Timcnt, GlobalFunctions.GetOperandType(operand), operand);
+            byte[] operandCode = new byte[6];
+            int operandObmelioCode = helper.GetOperandObmelioCode(ref operandCode, mnemonic.GetDataType(), helper.Timcnt, GlobalFunctions.GetOperandType(operand), operand);
             for (int i = 0; i < operandObmelioCode; i++)
             {
-                mnemonic.SetMachineCode(i + 4, array[i]);
+                mnemonic.SetMachineCode(i + 4, operandCode[i]);
             }
             mnemonic.MachineCodeBytes = Convert.ToInt16(4 + operandObmelioCode);
-            int num = 0;
+            int presetLength = 0;
             switch (GlobalFunctions.GetOperandType(operand2))
             {
                 case EnumOperandTypes.pDTDec:
                     {
                         mnemonic.SetMachineCode(1, Convert.ToByte((uint)mnemonic.GetMachineCode(1) - 1u));
-                        array = new byte[6];
-                        num = helper.GetOperandObmelioCode(ref array, mnemonic.GetDataType(), 4, EnumOperandTypes.pDTDec, operand2);
-                        for (int k = 0; k < num; k++)
+                        operandCode = new byte[6];
+                        presetLength = helper.GetOperandObmelioCode(ref operandCode, mnemonic.GetDataType(), 4, EnumOperandTypes.pDTDec, operand2);
+                        for (int k = 0; k < presetLength; k++)
                         {
-                            mnemonic2.SetMachineCode(k, array[k]);
+                            mnemonic2.SetMachineCode(k, operandCode[k]);
                         }
                         for (int l = 0; l < 2; l++)
                         {
-                            mnemonic2.SetMachineCode(l + num, 0);
+                            mnemonic2.SetMachineCode(l + presetLength, 0);
                         }
-                        num += 2;
+                        presetLength += 2;
                         break;
                     }
                 case EnumOperandTypes.Constant:
@@ -355,14 +355,14 @@ namespace WindLDR.DataClasses.PLCs
                         mnemonic2.SetMachineCode(1, GlobalFunctions.HIBYTE(value));
                         mnemonic2.SetMachineCode(2, 0);
                         mnemonic2.SetMachineCode(3, 0);
-                        num = 4;
+                        presetLength = 4;
                         break;
                     }
             }
-            mnemonic2.MachineCodeBytes = Convert.ToInt16(num);
+            mnemonic2.MachineCodeBytes = Convert.ToInt16(presetLength);
             // The word count covers both operand encodings, without a separate header word. For
             // example, 2 + 4 gives 3.
-            mnemonic.SetMachineCode(2, (byte)((operandObmelioCode + num) / 2));
+            mnemonic.SetMachineCode(2, (byte)((operandObmelioCode + presetLength) / 2));
             return result;
         }
 
@@ -372,16 +372,16 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessMOVTypeInstructionOperand(IMnemonicList mnemonicList, int ithCommand, ushort operatorID)
         {
-            int num = 2;
-            bool flag = false;
-            int num2 = 4;
+            int consumedRows = 2;
+            bool isRepeated = false;
+            int byteCount = 4;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(ithCommand);
-            byte b = (byte)(mnemonic.GetMachineCode(5) & 0x70);
-            num2 += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, 4, b);
+            byte dataType = (byte)(mnemonic.GetMachineCode(5) & 0x70);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, 4, dataType);
             if (mnemonicList.GetMnemonic(ithCommand + 1).RepeatChar != 45)
             {
                 mnemonic.SetMachineCode(7, (byte)((mnemonic.GetMachineCode(7) & 0xFE) | 1u));
-                flag = true;
+                isRepeated = true;
             }
             // Operator 1333 encodes its destination with code 4; other move operators use 5.
             int nDataType = 5;
@@ -389,24 +389,24 @@ namespace WindLDR.DataClasses.PLCs
             {
                 nDataType = 4;
             }
-            num2 += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, nDataType, b);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, nDataType, dataType);
             if (mnemonicList.GetMnemonic(ithCommand + 2).RepeatChar != 45)
             {
                 mnemonic.SetMachineCode(7, (byte)((mnemonic.GetMachineCode(7) & 0xFB) | 4u));
-                flag = true;
+                isRepeated = true;
             }
             // When either side repeats, the repeat count is taken from the third operand row,
             // which is folded into byte 6 with the high bit set. That row emits no bytes of its
             // own, and the consumed-row count grows by one.
-            if (flag)
+            if (isRepeated)
             {
                 mnemonicList.GetMnemonic(ithCommand + 3).MachineCodeBytes = 0;
                 string operand = mnemonicList.GetMnemonic(ithCommand + 3).Operand;
                 mnemonic.SetMachineCode(6, (byte)(Convert.ToUInt16(operand) | 0x80u));
-                num++;
+                consumedRows++;
             }
-            mnemonic.SetMachineCode(2, (byte)(num2 / 2));
-            return num;
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
+            return consumedRows;
         }
 
         /// <summary>
@@ -416,45 +416,45 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessIMOVTypeInstructionOperand(IMnemonicList mnemonicList, int ithCommand)
         {
-            int num = 4;
-            bool flag = false;
-            int num2 = 4;
+            int consumedRows = 4;
+            bool isRepeated = false;
+            int byteCount = 4;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(ithCommand);
-            num2 += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, 4, 0);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, 4, 0);
             if (mnemonicList.GetMnemonic(ithCommand + 1).RepeatChar != 45)
             {
                 mnemonic.SetMachineCode(7, (byte)((mnemonic.GetMachineCode(7) & 0xFE) | 1u));
-                flag = true;
+                isRepeated = true;
             }
             mnemonicList.GetMnemonic(ithCommand + 2).MachineCodeBytes = 0;
             if (GlobalFunctions.GetOperandType(mnemonicList.GetMnemonic(ithCommand + 2).Operand) != EnumOperandTypes.pDecLD)
             {
                 mnemonic.SetMachineCode(7, (byte)((mnemonic.GetMachineCode(7) & 0xF7) | 8u));
-                num2 += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 4, 0);
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 4, 0);
             }
-            num2 += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 3, 5, 0);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 3, 5, 0);
             if (mnemonicList.GetMnemonic(ithCommand + 3).RepeatChar != 45)
             {
                 mnemonic.SetMachineCode(7, (byte)((mnemonic.GetMachineCode(7) & 0xFB) | 4u));
-                flag = true;
+                isRepeated = true;
             }
             mnemonicList.GetMnemonic(ithCommand + 4).MachineCodeBytes = 0;
             if (GlobalFunctions.GetOperandType(mnemonicList.GetMnemonic(ithCommand + 4).Operand) != EnumOperandTypes.pDecLD)
             {
                 mnemonic.SetMachineCode(7, (byte)((mnemonic.GetMachineCode(7) & 0xEF) | 0x10u));
-                num2 += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 4, 4, 0);
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 4, 4, 0);
             }
-            if (flag)
+            if (isRepeated)
             {
                 mnemonicList.GetMnemonic(ithCommand + 5).MachineCodeBytes = 0;
                 string operand = mnemonicList.GetMnemonic(ithCommand + 5).Operand;
                 // Here the repeat count goes through Convert.ToByte, so values above 255 throw
                 // rather than truncating.
                 mnemonic.SetMachineCode(6, (byte)(Convert.ToByte(operand) | 0x80u));
-                num++;
+                consumedRows++;
             }
-            mnemonic.SetMachineCode(2, (byte)(num2 / 2));
-            return num;
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
+            return consumedRows;
         }
 
         /// <summary>
@@ -463,15 +463,15 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessICMPTypeInstructionOperand(IMnemonicList mnemonicList, int ithCommand)
         {
-            int num = 2;
+            int byteCount = 2;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(ithCommand);
             byte dataType = (byte)(mnemonic.GetMachineCode(5) & 0x70);
             for (int i = 0; i < 3; i++)
             {
-                num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, i + 1, 4, dataType);
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, i + 1, 4, dataType);
             }
-            num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 4, helper.Timcnt, 255);
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 4, helper.Timcnt, 255);
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 4;
         }
 
@@ -482,43 +482,43 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessCMPTypeInstructionOperand(IMnemonicList mnemonicList, int ithCommand)
         {
-            int num = 3;
-            bool flag = false;
-            int num2 = 4;
+            int consumedRows = 3;
+            bool isRepeated = false;
+            int byteCount = 4;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(ithCommand);
             string operand = mnemonic.Operand;
-            byte b = (byte)(mnemonic.GetMachineCode(5) & 0x70);
+            byte dataType = (byte)(mnemonic.GetMachineCode(5) & 0x70);
             if (operand.Equals(resourceManager.GetMLString("IDS_OR")))
             {
                 mnemonic.SetMachineCode(7, (byte)((mnemonic.GetMachineCode(7) & 0xF7) | 8u));
             }
-            num2 += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, 4, b);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, 4, dataType);
             if (mnemonicList.GetMnemonic(ithCommand + 1).RepeatChar != 45)
             {
                 mnemonic.SetMachineCode(7, (byte)((mnemonic.GetMachineCode(7) & 0xFE) | 1u));
-                flag = true;
+                isRepeated = true;
             }
-            num2 += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 4, b);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 4, dataType);
             if (mnemonicList.GetMnemonic(ithCommand + 2).RepeatChar != 45)
             {
                 mnemonic.SetMachineCode(7, (byte)((mnemonic.GetMachineCode(7) & 0xFD) | 2u));
-                flag = true;
+                isRepeated = true;
             }
-            num2 += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 3, 5, b);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 3, 5, dataType);
             if (mnemonicList.GetMnemonic(ithCommand + 3).RepeatChar != 45)
             {
                 mnemonic.SetMachineCode(7, (byte)((mnemonic.GetMachineCode(7) & 0xFB) | 4u));
-                flag = true;
+                isRepeated = true;
             }
-            if (flag)
+            if (isRepeated)
             {
                 mnemonicList.GetMnemonic(ithCommand + 4).MachineCodeBytes = 0;
                 string operand2 = mnemonicList.GetMnemonic(ithCommand + 4).Operand;
                 mnemonic.SetMachineCode(6, (byte)(Convert.ToUInt16(operand2) | 0x80u));
-                num++;
+                consumedRows++;
             }
-            mnemonic.SetMachineCode(2, (byte)(num2 / 2));
-            return num;
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
+            return consumedRows;
         }
 
         /// <summary>
@@ -526,12 +526,12 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessSFTLTypeInstructionOperand(IMnemonicList mnemonicList, int ithCommand)
         {
-            int num = 2;
-            num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, 4, 255);
-            num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 4, 255);
-            num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 3, 4, 0);
-            num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 4, 4, 0);
-            mnemonicList.GetMnemonic(ithCommand).SetMachineCode(2, (byte)(num / 2));
+            int byteCount = 2;
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, 4, 255);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 4, 255);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 3, 4, 0);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 4, 4, 0);
+            mnemonicList.GetMnemonic(ithCommand).SetMachineCode(2, (byte)(byteCount / 2));
             return 4;
         }
 
@@ -541,36 +541,36 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessROTLTypeInstructionOperand(IMnemonicList mnemonicList, int ithCommand)
         {
-            int num = 4;
+            int byteCount = 4;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(ithCommand);
             byte dataType = (byte)(mnemonic.GetMachineCode(5) & 0x70);
-            num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, helper.Timcnt, dataType);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, helper.Timcnt, dataType);
             mnemonicList.GetMnemonic(ithCommand + 2).MachineCodeBytes = 0;
             string operand = mnemonicList.GetMnemonic(ithCommand + 2).Operand;
             mnemonic.SetMachineCode(7, Convert.ToByte(operand));
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 2;
         }
 
         public virtual int ProcessHexToBCDTypeInstructionOperand(IMnemonicList mnemonicList, int ithCommand)
         {
-            int num = 2;
+            int byteCount = 2;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(ithCommand);
             byte dataType = (byte)(mnemonic.GetMachineCode(5) & 0x70);
-            num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, 4, dataType);
-            num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 5, dataType);
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, 4, dataType);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 5, dataType);
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 2;
         }
 
         public virtual int ProcessBCDLSTypeInstructionOperand(IMnemonicList mnemonicList, int ithCommand)
         {
-            int num = 2;
+            int byteCount = 2;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(ithCommand);
             byte dataType = (byte)(mnemonic.GetMachineCode(5) & 0x70);
-            num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, helper.Timcnt, dataType);
-            num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 4, dataType);
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, helper.Timcnt, dataType);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 4, dataType);
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 2;
         }
 
@@ -580,40 +580,40 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessNDataSetTypeInstructionOperand(IMnemonicList mnemonicList, int ithCommand)
         {
-            int num = 4;
+            int byteCount = 4;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(ithCommand);
-            byte b = (byte)(mnemonic.GetMachineCode(5) & 0x70);
-            int num2 = 1;
-            while (ithCommand + num2 < mnemonicList.GetMnemonicCount() && mnemonicList.GetMnemonic(ithCommand + num2).MnemonicCommand.Length == 0)
+            byte dataType = (byte)(mnemonic.GetMachineCode(5) & 0x70);
+            int operandRow = 1;
+            while (ithCommand + operandRow < mnemonicList.GetMnemonicCount() && mnemonicList.GetMnemonic(ithCommand + operandRow).MnemonicCommand.Length == 0)
             {
-                if (ithCommand + num2 == mnemonicList.GetMnemonicCount() - 1 || mnemonicList.GetMnemonic(ithCommand + num2 + 1).MnemonicCommand.Length != 0)
+                if (ithCommand + operandRow == mnemonicList.GetMnemonicCount() - 1 || mnemonicList.GetMnemonic(ithCommand + operandRow + 1).MnemonicCommand.Length != 0)
                 {
-                    num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, num2, 5, b);
+                    byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, operandRow, 5, dataType);
                 }
                 else
                 {
-                    num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, num2, helper.Timcnt, b);
+                    byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, operandRow, helper.Timcnt, dataType);
                 }
-                num2++;
+                operandRow++;
             }
-            // num2 now indexes the last operand row. Its bytes are moved into the instruction from
+            // operandRow now indexes the last operand row. Its bytes are moved into the instruction from
             // byte 8 and the row itself is emptied.
-            num2--;
-            int machineCodeBytes2 = mnemonicList.GetMnemonic(ithCommand + num2).MachineCodeBytes;
+            operandRow--;
+            int machineCodeBytes2 = mnemonicList.GetMnemonic(ithCommand + operandRow).MachineCodeBytes;
             for (int i = 0; i < machineCodeBytes2; i++)
             {
-                mnemonicList.GetMnemonic(ithCommand).SetMachineCode(8 + i, mnemonicList.GetMnemonic(ithCommand + num2).GetMachineCode(i));
+                mnemonicList.GetMnemonic(ithCommand).SetMachineCode(8 + i, mnemonicList.GetMnemonic(ithCommand + operandRow).GetMachineCode(i));
             }
             mnemonic.MachineCodeBytes = (byte)(mnemonicList.GetMnemonic(ithCommand).MachineCodeBytes + machineCodeBytes2);
-            mnemonicList.GetMnemonic(ithCommand + num2).MachineCodeBytes = 0;
+            mnemonicList.GetMnemonic(ithCommand + operandRow).MachineCodeBytes = 0;
             // The word count is written as a 16-bit value here, but byte 2 is then overwritten by
             // the single-byte form below, so only the low byte remains in byte 2.
-            mnemonic.SetMachineCode(2, GlobalFunctions.LOWBYTE(Convert.ToUInt16(num / 2)));
-            mnemonic.SetMachineCode(3, GlobalFunctions.HIBYTE(Convert.ToUInt16(num / 2)));
+            mnemonic.SetMachineCode(2, GlobalFunctions.LOWBYTE(Convert.ToUInt16(byteCount / 2)));
+            mnemonic.SetMachineCode(3, GlobalFunctions.HIBYTE(Convert.ToUInt16(byteCount / 2)));
             // Byte 7 stores the row count minus one. For example, 3 rows store 2.
-            mnemonic.SetMachineCode(7, (byte)(num2 - 1));
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
-            return num2;
+            mnemonic.SetMachineCode(7, (byte)(operandRow - 1));
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
+            return operandRow;
         }
 
         /// <summary>
@@ -622,14 +622,14 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessHexToASCIITypeInstructionOperand(IMnemonicList mnemonicList, int ithCommand, ushort operatorID)
         {
-            int num = 2;
+            int byteCount = 2;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(ithCommand);
             byte dataType = (byte)(mnemonic.GetMachineCode(5) & 0x70);
             byte dataType2 = (operatorID == 1098) ? (byte)0 : dataType;
-            num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, 4, dataType2);
-            num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 4, dataType);
-            num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 3, 5, dataType);
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, 4, dataType2);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 4, dataType);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 3, 5, dataType);
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 3;
         }
 
@@ -640,9 +640,9 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessCVDTTypeInstructionOperand(IMnemonicList mnemonicList, int ithCommand)
         {
-            int num = 2;
-            bool flag = false;
-            int num2 = 4;
+            int consumedRows = 2;
+            bool isRepeated = false;
+            int byteCount = 4;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(ithCommand);
             string operand = mnemonic.Operand;
             switch (operand[0])
@@ -683,29 +683,29 @@ namespace WindLDR.DataClasses.PLCs
             }
             // The source type comes from byte 5 and the destination type from byte 7. Byte 7 must
             // be set before the repeat bits are ORed into it.
-            byte b = (byte)(mnemonic.GetMachineCode(5) & 0x70);
-            num2 += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, 4, b);
+            byte sourceDataType = (byte)(mnemonic.GetMachineCode(5) & 0x70);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, 4, sourceDataType);
             if (mnemonicList.GetMnemonic(ithCommand + 1).RepeatChar != 45)
             {
                 mnemonic.SetMachineCode(7, (byte)((mnemonic.GetMachineCode(7) & 0xFE) | 1u));
-                flag = true;
+                isRepeated = true;
             }
             byte dataType = (byte)(mnemonic.GetMachineCode(7) & 0x70);
-            num2 += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 5, dataType);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 5, dataType);
             if (mnemonicList.GetMnemonic(ithCommand + 2).RepeatChar != 45)
             {
                 mnemonic.SetMachineCode(7, (byte)((mnemonic.GetMachineCode(7) & 0xFB) | 4u));
-                flag = true;
+                isRepeated = true;
             }
-            if (flag)
+            if (isRepeated)
             {
                 mnemonicList.GetMnemonic(ithCommand + 3).MachineCodeBytes = 0;
                 string operand2 = mnemonicList.GetMnemonic(ithCommand + 3).Operand;
                 mnemonic.SetMachineCode(6, (byte)(Convert.ToUInt16(operand2) | 0x80u));
-                num++;
+                consumedRows++;
             }
-            mnemonic.SetMachineCode(2, (byte)(num2 / 2));
-            return num;
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
+            return consumedRows;
         }
 
         /// <summary>
@@ -714,7 +714,7 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessDISPTypeInstructionOperand(IMnemonicList mnemonicList, int ithCommand, ISymbolTable symbolTable)
         {
-            int num = 4;
+            int byteCount = 4;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(ithCommand);
             byte machineCode = mnemonic.GetMachineCode(5);
             string registerData = mnemonic.GetRegisterData(0);
@@ -728,8 +728,8 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonic.SetMachineCode(7, (byte)((mnemonic.GetMachineCode(7) | 8u) & 0xFFu));
             }
-            num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, helper.Timcnt, 0);
-            num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, helper.Timcnt, 0);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, helper.Timcnt, 0);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, helper.Timcnt, 0);
             mnemonicList.GetMnemonic(ithCommand + 3).MachineCodeBytes = 0;
             // The fourth row is a text field that emits no bytes. An 'H' at position 0 sets bit 5
             // and an 'H' at position 4 sets bit 4. The text must be at least 5 characters.
@@ -742,7 +742,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonic.SetMachineCode(7, (byte)((mnemonic.GetMachineCode(7) | 0x10u) & 0xFFu));
             }
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 3;
         }
 
@@ -752,7 +752,7 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessDGRDTypeInstructionOperand(IMnemonicList mnemonicList, int ithCommand)
         {
-            int num = 4;
+            int byteCount = 4;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(ithCommand);
             byte machineCode = mnemonic.GetMachineCode(5);
             string value = string.Empty;
@@ -764,10 +764,10 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonic.SetMachineCode(7, (byte)((mnemonic.GetMachineCode(7) | 8u) & 0xFFu));
             }
-            num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, helper.Timcnt, 0);
-            num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, helper.Timcnt, 0);
-            num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 3, helper.Timcnt, 0);
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, helper.Timcnt, 0);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, helper.Timcnt, 0);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 3, helper.Timcnt, 0);
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 3;
         }
 
@@ -790,9 +790,9 @@ namespace WindLDR.DataClasses.PLCs
 
         public virtual int ProcessLJMPTypeInstructionOperand(IMnemonicList mnemonicList, int ithCommand)
         {
-            int num = 2;
-            num += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, helper.Timcnt, 0);
-            mnemonicList.GetMnemonic(ithCommand).SetMachineCode(2, (byte)(num / 2));
+            int byteCount = 2;
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, helper.Timcnt, 0);
+            mnemonicList.GetMnemonic(ithCommand).SetMachineCode(2, (byte)(byteCount / 2));
             return 1;
         }
 
@@ -805,33 +805,33 @@ namespace WindLDR.DataClasses.PLCs
         {
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
             byte machineCode = mnemonic.GetMachineCode(5);
-            byte b = 0;
+            byte portOffset = 0;
             switch (OperatorID)
             {
                 case 1090:
                 case 1091:
                     {
                         string operand = mnemonic.Operand;
-                        b = (byte)((Convert.ToInt16(operand) - 1) * 2);
+                        portOffset = (byte)((Convert.ToInt16(operand) - 1) * 2);
                         break;
                     }
                 default:
                     {
                         string operand = mnemonic.Operand;
-                        int num = 0;
+                        int portNumber = 0;
                         if (2 <= operand.Length)
                         {
                             if (operand[0] == 'C')
                             {
-                                num += 8;
+                                portNumber += 8;
                             }
-                            num += int.Parse(operand.Substring(1, 1));
+                            portNumber += int.Parse(operand.Substring(1, 1));
                         }
-                        b = (byte)(((num - 1) * 2) + 16);
+                        portOffset = (byte)(((portNumber - 1) * 2) + 16);
                         break;
                     }
             }
-            machineCode += b;
+            machineCode += portOffset;
             return helper.ProcessTXDTypeInstructionOperand(mnemonicList, commandIndex, machineCode);
         }
 
@@ -840,19 +840,19 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessENCOTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
         {
-            int num = 4;
+            int byteCount = 4;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
             string operand = mnemonic.Operand;
-            int num2 = 0;
+            int operandValue = 0;
             if (operand.Length != 0)
             {
-                num2 = Convert.ToInt32(mnemonic.Operand);
+                operandValue = Convert.ToInt32(mnemonic.Operand);
             }
-            mnemonic.SetMachineCode(6, (byte)(num2 & 0xFF));
-            mnemonic.SetMachineCode(7, (byte)((num2 >> 8) & 0xFF));
-            num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, helper.Timcnt, 0);
-            num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 2, helper.Timcnt, 0);
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            mnemonic.SetMachineCode(6, (byte)(operandValue & 0xFF));
+            mnemonic.SetMachineCode(7, (byte)((operandValue >> 8) & 0xFF));
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, helper.Timcnt, 0);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 2, helper.Timcnt, 0);
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 2;
         }
 
@@ -861,12 +861,12 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessIOREFTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
         {
-            int num = 4;
+            int byteCount = 4;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
             mnemonic.SetMachineCode(6, 129);
             mnemonic.SetMachineCode(7, 1);
-            num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, helper.Timcnt, 0);
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, helper.Timcnt, 0);
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 1;
         }
 
@@ -876,18 +876,18 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessWKTBLTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
         {
-            int num = 4;
-            int num2 = 1;
-            while (commandIndex + num2 < mnemonicList.GetMnemonicCount() && mnemonicList.GetMnemonic(commandIndex + num2).MnemonicCommand.Length == 0)
+            int byteCount = 4;
+            int operandRow = 1;
+            while (commandIndex + operandRow < mnemonicList.GetMnemonicCount() && mnemonicList.GetMnemonic(commandIndex + operandRow).MnemonicCommand.Length == 0)
             {
-                num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, num2, helper.Timcnt, 0);
-                num2++;
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, operandRow, helper.Timcnt, 0);
+                operandRow++;
             }
-            num2--;
+            operandRow--;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
-            mnemonic.SetMachineCode(7, (byte)num2);
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
-            return num2;
+            mnemonic.SetMachineCode(7, (byte)operandRow);
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
+            return operandRow;
         }
 
         /// <summary>
@@ -895,7 +895,7 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessHourTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
         {
-            int num = 4;
+            int byteCount = 4;
             string operand = mnemonicList.GetMnemonic(commandIndex + 1).Operand;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
             if (GlobalFunctions.GetOperandType(operand) != EnumOperandTypes.Constant)
@@ -904,9 +904,9 @@ namespace WindLDR.DataClasses.PLCs
             }
             for (int i = 0; i < 4; i++)
             {
-                num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, 0);
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, 0);
             }
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 4;
         }
 
@@ -916,23 +916,23 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessSTOHTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
         {
-            int num = 2;
+            int byteCount = 2;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
             byte dataType = (byte)(mnemonic.GetMachineCode(5) & 0x70);
-            num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, helper.Timcnt, 32);
-            num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 2, helper.Timcnt, dataType);
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, helper.Timcnt, 32);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 2, helper.Timcnt, dataType);
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 2;
         }
 
         public virtual int ProcessDTIMTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
         {
-            int num = 2;
+            int byteCount = 2;
             for (int i = 0; i < 4; i++)
             {
-                num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, 0);
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, 0);
             }
-            mnemonicList.GetMnemonic(commandIndex).SetMachineCode(2, (byte)(num / 2));
+            mnemonicList.GetMnemonic(commandIndex).SetMachineCode(2, (byte)(byteCount / 2));
             return 4;
         }
 
@@ -941,15 +941,15 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessWKTIMTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
         {
-            int num = 4;
+            int byteCount = 4;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
-            int num2 = Convert.ToInt16(mnemonic.Operand);
-            mnemonic.SetMachineCode(7, (byte)num2);
+            int operandValue = Convert.ToInt16(mnemonic.Operand);
+            mnemonic.SetMachineCode(7, (byte)operandValue);
             for (int i = 0; i < 4; i++)
             {
-                num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, 0);
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, 0);
             }
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 4;
         }
 
@@ -959,28 +959,28 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessPulsTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex, int OperatorID)
         {
-            int num = 2;
+            int byteCount = 2;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
-            int num2 = Convert.ToUInt16(mnemonic.Operand);
-            int num3 = 0;
+            int mode = Convert.ToUInt16(mnemonic.Operand);
+            int modeOffset = 0;
             switch (OperatorID)
             {
                 case 1268:
-                    num3 = ((num2 == 2) ? 1 : ((num2 == 3) ? 10 : 0));
+                    modeOffset = ((mode == 2) ? 1 : ((mode == 3) ? 10 : 0));
                     break;
                 case 1269:
-                    num3 = ((num2 == 2) ? 1 : ((num2 == 3) ? 9 : 0));
+                    modeOffset = ((mode == 2) ? 1 : ((mode == 3) ? 9 : 0));
                     break;
                 case 1270:
-                    num3 = ((num2 == 2) ? 1 : 0);
+                    modeOffset = ((mode == 2) ? 1 : 0);
                     break;
             }
-            mnemonic.SetMachineCode(5, (byte)(mnemonic.GetMachineCode(5) + num3));
+            mnemonic.SetMachineCode(5, (byte)(mnemonic.GetMachineCode(5) + modeOffset));
             for (int i = 0; i < 2; i++)
             {
-                num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, 0);
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, 0);
             }
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 2;
         }
 
@@ -990,11 +990,11 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessEITypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
         {
-            int num = 4;
-            int num2 = Convert.ToInt32(mnemonicList.GetMnemonic(commandIndex + 1).Operand);
-            mnemonicList.GetMnemonic(commandIndex + 1).SetMachineCode(0, (byte)num2);
+            int byteCount = 4;
+            int operandValue = Convert.ToInt32(mnemonicList.GetMnemonic(commandIndex + 1).Operand);
+            mnemonicList.GetMnemonic(commandIndex + 1).SetMachineCode(0, (byte)operandValue);
             mnemonicList.GetMnemonic(commandIndex + 1).SetMachineCode(1, 0);
-            mnemonicList.GetMnemonic(commandIndex).SetMachineCode(2, (byte)(num / 2));
+            mnemonicList.GetMnemonic(commandIndex).SetMachineCode(2, (byte)(byteCount / 2));
             return 1;
         }
 
@@ -1003,22 +1003,22 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessZRNTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
         {
-            int num = 2;
+            int byteCount = 2;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
-            int num2 = Convert.ToInt16(mnemonic.Operand);
-            if (num2 == 2)
+            int mode = Convert.ToInt16(mnemonic.Operand);
+            if (mode == 2)
             {
                 mnemonic.SetMachineCode(5, (byte)(mnemonic.GetMachineCode(5) + 1));
             }
-            else if (num2 == 3)
+            else if (mode == 3)
             {
                 mnemonic.SetMachineCode(5, (byte)(mnemonic.GetMachineCode(5) + 4));
             }
             for (int i = 0; i < 3; i++)
             {
-                num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, 0);
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, 0);
             }
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 3;
         }
 
@@ -1030,7 +1030,7 @@ namespace WindLDR.DataClasses.PLCs
         public virtual int ProcessRUNATypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex, ISymbolTable symbolTable)
         {
             int result = 5;
-            int num = 4;
+            int byteCount = 4;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
             string operand = mnemonic.Operand;
             byte machineCode = mnemonic.GetMachineCode(5);
@@ -1045,7 +1045,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic.SetMachineCode(5, (byte)(machineCode & 0xBF));
                 nDataType_WRITE = false;
             }
-            num = ((!nDataType_WRITE) ? (num + helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, 5, machineCode & 0x30)) : (num + helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, 4, machineCode & 0x30)));
+            byteCount = ((!nDataType_WRITE) ? (byteCount + helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, 5, machineCode & 0x30)) : (byteCount + helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, 4, machineCode & 0x30)));
             byte value = 4;
             // RepeatChar 82 ('R') on row 1 sets bit 0 of byte 7, which otherwise holds 4.
             if (mnemonicList.GetMnemonic(commandIndex + 1).RepeatChar == 82)
@@ -1056,7 +1056,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonic.SetMachineCode(7, (byte)(value & 0xFEu));
             }
-            num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 2, helper.Timcnt, machineCode & 0x30);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 2, helper.Timcnt, machineCode & 0x30);
             // Rows 3 and 5 name symbols whose allocation numbers are folded into the header. Row 3
             // goes into the low 3 bits of byte 5 and row 5 into byte 6; neither row emits bytes.
             mnemonicList.GetMnemonic(commandIndex + 3).MachineCodeBytes = 0;
@@ -1065,12 +1065,12 @@ namespace WindLDR.DataClasses.PLCs
             byte machineCode2 = mnemonic.GetMachineCode(5);
             machineCode2 = (byte)((uint)machineCode2 & 0xF0u);
             mnemonic.SetMachineCode(5, (byte)(machineCode2 | (byte)((uint)allocationNumber & 7u)));
-            num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 4, helper.Timcnt, machineCode & 0x30);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 4, helper.Timcnt, machineCode & 0x30);
             mnemonicList.GetMnemonic(commandIndex + 5).MachineCodeBytes = 0;
             string mnemonicString2 = mnemonicList.GetMnemonic(commandIndex + 5).GetMnemonicString(symbolTable);
             int allocationNumber2 = Convert.ToInt16(symbolTable.GetAllocationNumber(mnemonicString2));
             mnemonic.SetMachineCode(6, (byte)allocationNumber2);
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return result;
         }
 
@@ -1080,7 +1080,7 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessPIDTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
         {
-            int num = 2;
+            int byteCount = 2;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
             if (mnemonic.Operand.Equals("0-50000"))
             {
@@ -1095,9 +1095,9 @@ namespace WindLDR.DataClasses.PLCs
             }
             for (int i = 0; i < 5; i++)
             {
-                num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, 0);
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, 0);
             }
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 5;
         }
 
@@ -1107,7 +1107,7 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessAVRGTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
         {
-            int num = 2;
+            int byteCount = 2;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
             byte machineCode = (byte)(mnemonic.GetMachineCode(5) & 0x70);
             string value = string.Empty;
@@ -1115,9 +1115,9 @@ namespace WindLDR.DataClasses.PLCs
             mnemonic.SetMachineCode(4, Convert.ToByte(value));
             for (int i = 0; i < 5; i++)
             {
-                num = ((i == 2) ? (num + helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, 0)) : (num + helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, machineCode)));
+                byteCount = ((i == 2) ? (byteCount + helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, 0)) : (byteCount + helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, machineCode)));
             }
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 5;
         }
 
@@ -1127,21 +1127,21 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessXYFSTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
         {
-            int num = 4;
+            int byteCount = 4;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
-            byte b = (byte)(mnemonic.GetMachineCode(5) & 0x70);
-            num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, helper.Timcnt, 0);
-            int num2 = 2;
+            byte dataType = (byte)(mnemonic.GetMachineCode(5) & 0x70);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, helper.Timcnt, 0);
+            int operandRow = 2;
             int mnemonicCount = mnemonicList.GetMnemonicCount();
-            while (commandIndex + num2 < mnemonicCount && mnemonicList.GetMnemonic(commandIndex + num2).MnemonicCommand.Length == 0)
+            while (commandIndex + operandRow < mnemonicCount && mnemonicList.GetMnemonic(commandIndex + operandRow).MnemonicCommand.Length == 0)
             {
-                num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, num2, helper.Timcnt, b);
-                num2++;
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, operandRow, helper.Timcnt, dataType);
+                operandRow++;
             }
-            num2--;
-            mnemonic.SetMachineCode(7, (byte)((num2 - 1) / 2));
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
-            return num2;
+            operandRow--;
+            mnemonic.SetMachineCode(7, (byte)((operandRow - 1) / 2));
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
+            return operandRow;
         }
 
         /// <summary>
@@ -1157,8 +1157,8 @@ namespace WindLDR.DataClasses.PLCs
             {
                 return 0;
             }
-            int num = (int.Parse(operand) - 1) << 4 & 0xF0;
-            mnemonic.SetMachineCode(5, (byte)(((uint)num | (uint)machineCode) & 0xFFu));
+            int highNibble = (int.Parse(operand) - 1) << 4 & 0xF0;
+            mnemonic.SetMachineCode(5, (byte)(((uint)highNibble | (uint)machineCode) & 0xFFu));
             return 0;
         }
 
@@ -1213,15 +1213,15 @@ namespace WindLDR.DataClasses.PLCs
                 // previous code, or 0 if no code has been set yet.
                 case 1290:
                     {
-                        int num = Convert.ToInt32(mnemonic.Operand);
-                        mnemonic.SetMachineCode(10, (byte)num);
+                        int moduleMask = Convert.ToInt32(mnemonic.Operand);
+                        mnemonic.SetMachineCode(10, (byte)moduleMask);
                         byte value = 0;
-                        int num2 = 0;
+                        int moduleCount = 0;
                         for (int i = 0; i < 7; i++)
                         {
-                            if ((num & (1 << i)) != 0)
+                            if ((moduleMask & (1 << i)) != 0)
                             {
-                                string operand = mnemonicList.GetMnemonic(commandIndex + num2 + 1).Operand;
+                                string operand = mnemonicList.GetMnemonic(commandIndex + moduleCount + 1).Operand;
                                 if (operand.Equals("L03A1"))
                                 {
                                     value = 1;
@@ -1258,16 +1258,16 @@ namespace WindLDR.DataClasses.PLCs
                                 {
                                     value = 9;
                                 }
-                                mnemonic.SetMachineCode(num2 + 11, value);
-                                mnemonicList.GetMnemonic(commandIndex + num2 + 1).MachineCodeBytes = 0;
-                                num2++;
+                                mnemonic.SetMachineCode(moduleCount + 11, value);
+                                mnemonicList.GetMnemonic(commandIndex + moduleCount + 1).MachineCodeBytes = 0;
+                                moduleCount++;
                             }
                         }
                         // The header has 7 words plus one per module, and the byte length is 11
                         // plus one per module.
-                        mnemonic.SetMachineCode(2, (byte)(7 + num2));
-                        mnemonic.MachineCodeBytes = (short)(11 + num2);
-                        result = num2;
+                        mnemonic.SetMachineCode(2, (byte)(7 + moduleCount));
+                        mnemonic.MachineCodeBytes = (short)(11 + moduleCount);
+                        result = moduleCount;
                         break;
                     }
                 case 1261:
@@ -1289,24 +1289,24 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessKYMTXInstructionOperand(IMnemonicList mnemonicList, int commandID)
         {
-            int num = 2;
+            int byteCount = 2;
             string operand = mnemonicList.GetMnemonic(commandID).Operand;
-            int num2 = 0;
+            int operandValue = 0;
             try
             {
-                num2 = Convert.ToInt32(operand);
+                operandValue = Convert.ToInt32(operand);
             }
             catch
             {
-                num2 = 1;
+                operandValue = 1;
             }
-            byte value = (byte)(num2 + 3);
+            byte value = (byte)(operandValue + 3);
             mnemonicList.GetMnemonic(commandID).SetMachineCode(5, value);
             for (int i = 0; i < 5; i++)
             {
-                num += helper.ProcessAllocationNumber(mnemonicList, commandID, i + 1, 4, 0);
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, commandID, i + 1, 4, 0);
             }
-            mnemonicList.GetMnemonic(commandID).SetMachineCode(2, (byte)(num / 2));
+            mnemonicList.GetMnemonic(commandID).SetMachineCode(2, (byte)(byteCount / 2));
             return 5;
         }
 
@@ -1316,20 +1316,20 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessTemparetureControlModuleInstructionOperand(IMnemonicList mnemonicList, int commandID)
         {
-            byte b = 0;
+            byte channel = 0;
             try
             {
-                b = (byte)Convert.ToInt32(mnemonicList.GetMnemonic(commandID).Operand);
+                channel = (byte)Convert.ToInt32(mnemonicList.GetMnemonic(commandID).Operand);
             }
             catch
             {
-                b = 0;
+                channel = 0;
             }
             if (80 == mnemonicList.GetMnemonic(commandID + 1).RepeatChar)
             {
-                b |= 0x80;
+                channel |= 0x80;
             }
-            mnemonicList.GetMnemonic(commandID).SetMachineCode(10, b);
+            mnemonicList.GetMnemonic(commandID).SetMachineCode(10, channel);
             byte b2 = (byte)Convert.ToInt32(mnemonicList.GetMnemonic(commandID + 1).Operand);
             mnemonicList.GetMnemonic(commandID).SetMachineCode(11, b2);
             mnemonicList.GetMnemonic(commandID + 1).MachineCodeBytes = 0;
@@ -1350,18 +1350,18 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessLCTypeInstructionOperand(IMnemonicList mnemonicList, int commandID)
         {
-            int num = 2;
-            byte b = (byte)(mnemonicList.GetMnemonic(commandID).GetMachineCode(5) & 0x70);
+            int byteCount = 2;
+            byte dataType = (byte)(mnemonicList.GetMnemonic(commandID).GetMachineCode(5) & 0x70);
             for (int i = 0; i < 2; i++)
             {
-                num += helper.ProcessAllocationNumber(mnemonicList, commandID, i + 1, helper.Timcnt, b);
+                byteCount += helper.ProcessAllocationNumber(mnemonicList, commandID, i + 1, helper.Timcnt, dataType);
             }
-            byte b2 = (byte)mnemonicList.GetMnemonic(commandID + 2).MachineCodeBytes;
-            mnemonicList.GetMnemonic(commandID + 2).SetMachineCode(b2, 0);
-            mnemonicList.GetMnemonic(commandID + 2).SetMachineCode(b2 + 1, 0);
-            mnemonicList.GetMnemonic(commandID + 2).MachineCodeBytes = (byte)(b2 + 2);
-            num += 2;
-            mnemonicList.GetMnemonic(commandID).SetMachineCode(2, (byte)(num / 2));
+            byte rowLength = (byte)mnemonicList.GetMnemonic(commandID + 2).MachineCodeBytes;
+            mnemonicList.GetMnemonic(commandID + 2).SetMachineCode(rowLength, 0);
+            mnemonicList.GetMnemonic(commandID + 2).SetMachineCode(rowLength + 1, 0);
+            mnemonicList.GetMnemonic(commandID + 2).MachineCodeBytes = (byte)(rowLength + 2);
+            byteCount += 2;
+            mnemonicList.GetMnemonic(commandID).SetMachineCode(2, (byte)(byteCount / 2));
             return 2;
         }
 
@@ -1371,18 +1371,18 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual int ProcessSumTypeInstructionOprand(IMnemonicList mnemonicList, int commandIndex)
         {
-            int num = 4;
+            int byteCount = 4;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
-            byte b = (byte)(mnemonic.GetMachineCode(5) & 0x70);
+            byte dataType = (byte)(mnemonic.GetMachineCode(5) & 0x70);
             string operand = mnemonic.Operand;
             if ("XOR" == operand.Substring(0, 3))
             {
                 mnemonic.SetMachineCode(7, (byte)((mnemonic.GetMachineCode(7) | 1u) & 0xFFu));
             }
-            num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, 4, b);
-            num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 2, helper.Timcnt, 0);
-            num += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 3, 4, b);
-            mnemonic.SetMachineCode(2, (byte)(num / 2));
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, 4, dataType);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 2, helper.Timcnt, 0);
+            byteCount += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 3, 4, dataType);
+            mnemonic.SetMachineCode(2, (byte)(byteCount / 2));
             return 3;
         }
 
@@ -1625,60 +1625,60 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         protected int ProcessDRBitAccessInstructionOperand(IMnemonicList mnemonicList, int ithCommand, int OperatorID)
         {
-            byte b = 0;
-            byte b2 = 0;
+            byte opcode = 0;
+            byte subCode = 0;
             switch (OperatorID)
             {
                 case 1003:
-                    b = 115;
-                    b2 = 23;
+                    opcode = 115;
+                    subCode = 23;
                     break;
                 case 1004:
-                    b = 115;
-                    b2 = 24;
+                    opcode = 115;
+                    subCode = 24;
                     break;
                 case 1007:
-                    b = 115;
-                    b2 = 25;
+                    opcode = 115;
+                    subCode = 25;
                     break;
                 case 1008:
-                    b = 115;
-                    b2 = 26;
+                    opcode = 115;
+                    subCode = 26;
                     break;
                 case 1039:
-                    b = 112;
-                    b2 = 18;
+                    opcode = 112;
+                    subCode = 18;
                     break;
                 case 1040:
-                    b = 114;
-                    b2 = 19;
+                    opcode = 114;
+                    subCode = 19;
                     break;
                 case 1041:
-                    b = 114;
-                    b2 = 20;
+                    opcode = 114;
+                    subCode = 20;
                     break;
                 case 1042:
-                    b = 114;
-                    b2 = 21;
+                    opcode = 114;
+                    subCode = 21;
                     break;
                 case 1043:
-                    b = 114;
-                    b2 = 22;
+                    opcode = 114;
+                    subCode = 22;
                     break;
                 default:
-                    b = 112;
-                    b2 = 17;
+                    opcode = 112;
+                    subCode = 17;
                     break;
             }
             IMnemonic mnemonic = mnemonicList.GetMnemonic(ithCommand);
-            mnemonic.SetMachineCode(0, b);
+            mnemonic.SetMachineCode(0, opcode);
             mnemonic.SetMachineCode(1, 0);
             mnemonic.SetMachineCode(3, 0);
-            mnemonic.SetMachineCode(4, b2);
+            mnemonic.SetMachineCode(4, subCode);
             string operand = mnemonic.Operand;
-            int num = operand.IndexOf('.');
-            uint monitorNumber = (uint)GlobalFunctions.GetMonitorNumber(operand.Substring(0, num));
-            uint monitorNumber2 = (uint)GlobalFunctions.GetMonitorNumber(operand.Substring(num + 1));
+            int dotIndex = operand.IndexOf('.');
+            uint monitorNumber = (uint)GlobalFunctions.GetMonitorNumber(operand.Substring(0, dotIndex));
+            uint monitorNumber2 = (uint)GlobalFunctions.GetMonitorNumber(operand.Substring(dotIndex + 1));
             mnemonic.SetMachineCode(5, (byte)monitorNumber2);
             mnemonic.SetMachineCode(6, GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD(monitorNumber)));
             mnemonic.SetMachineCode(7, GlobalFunctions.HIBYTE(GlobalFunctions.LOWWORD(monitorNumber)));
