@@ -161,7 +161,7 @@ namespace WindLDR.DataClasses.PLCs
 
 		public override void MachineCodeToMnemonics(byte[] machineCode, ILadder ladder, ISymbolTable symboltable)
 		{
-			uint num = (uint)machineCode.Length;
+			uint decodeEnd = (uint)machineCode.Length;
 			this.m_SymbolTable = symboltable;
 			this.tagValidate = TagValidator.Instance;
 			// The stored offset counts from the start of the code file, but machineCode holds only
@@ -176,7 +176,7 @@ namespace WindLDR.DataClasses.PLCs
 				// not read as instructions.
 				if (offsetOfExDataRegisterSetting < (ulong)((long)((ulong)machineCode.Length)) && machineCode[(int)offsetOfExDataRegisterSetting] != 0)
 				{
-					num = offsetOfExDataRegisterSetting;
+					decodeEnd = offsetOfExDataRegisterSetting;
 				}
 				else
 				{
@@ -189,14 +189,14 @@ namespace WindLDR.DataClasses.PLCs
 				}
 			}
 			IMnemonicList mnemonicList = ((IProgram)ladder).MnemonicList;
-			int num2 = 0;
+			int programAddress = 0;
 			int i = 0;
 			// Each call advances i by the bytes it consumed. A call that returns null without
 			// advancing (unknown type or missing info) leaves i unchanged, so the loop relies on
 			// every reachable type moving the index forward.
-			while (i < (long)((ulong)num))
+			while (i < (long)((ulong)decodeEnd))
 			{
-				IMnemonicList mnemonicList2 = this.MachineCodeLineToMnemonics(ref num2, ref i, machineCode, ladder);
+				IMnemonicList mnemonicList2 = this.MachineCodeLineToMnemonics(ref programAddress, ref i, machineCode, ladder);
 				if (mnemonicList2 != null)
 				{
 					for (int j = 0; j < mnemonicList2.GetMnemonicCount(); j++)
@@ -1267,54 +1267,54 @@ namespace WindLDR.DataClasses.PLCs
 				return;
 			}
 			programIndex += 2;
-			ushort num = GlobalFunctions.MakeWord(machineCode[programIndex], machineCode[programIndex + 1]);
-			num += 2;
-			byte[] array = new byte[4];
+			ushort blockLength = GlobalFunctions.MakeWord(machineCode[programIndex], machineCode[programIndex + 1]);
+			blockLength += 2;
+			byte[] tag = new byte[4];
 			for (int i = 0; i < 4; i++)
 			{
-				array[i] = machineCode[programIndex + i + 2];
+				tag[i] = machineCode[programIndex + i + 2];
 			}
 			// A 4-byte ASCII string can never equal this 8-character literal, so this branch is
 			// never taken as written.
-			if (Encoding.ASCII.GetString(array).Equals("TALVINIA"))
+			if (Encoding.ASCII.GetString(tag).Equals("TALVINIA"))
 			{
 				if (this.m_SymbolTable.SymbolFile == null)
 				{
 					this.m_SymbolTable.SymbolFile = new System.Collections.Generic.List<byte>();
 				}
-				for (int j = 0; j < (int)(num - 2); j++)
+				for (int j = 0; j < (int)(blockLength - 2); j++)
 				{
 					this.m_SymbolTable.SymbolFile.Add(machineCode[programIndex + j + 2]);
 				}
 			}
-			else if (Encoding.ASCII.GetString(array).Equals("IDED"))
+			else if (Encoding.ASCII.GetString(tag).Equals("IDED"))
 			{
-				System.Collections.Generic.List<byte> list = new System.Collections.Generic.List<byte>();
-				for (int k = 0; k < (int)(num - 6); k++)
+				System.Collections.Generic.List<byte> commentData = new System.Collections.Generic.List<byte>();
+				for (int k = 0; k < (int)(blockLength - 6); k++)
 				{
 					byte item = machineCode[programIndex + 6 + k];
-					list.Add(item);
+					commentData.Add(item);
 				}
-				((IProgramEditor)ladderProgram).SaveCommendDownloadData(list);
+				((IProgramEditor)ladderProgram).SaveCommendDownloadData(commentData);
 			}
 			else
 			{
 				// Plain rung comment. Payload text after the 4-byte tag is kept only when it is
 				// non-empty. Because the array is L + 2 bytes long, the text ends with trailing
 				// zero bytes.
-				byte[] array2 = new byte[(int)num];
-				for (int l = 0; l < (int)(num - 6); l++)
+				byte[] commentBytes = new byte[(int)blockLength];
+				for (int l = 0; l < (int)(blockLength - 6); l++)
 				{
-					array2[l] = machineCode[programIndex + 6 + l];
+					commentBytes[l] = machineCode[programIndex + 6 + l];
 				}
-				string mlstring = Encoding.ASCII.GetString(array2);
+				string mlstring = Encoding.ASCII.GetString(commentBytes);
 				if (!mlstring.Equals(string.Empty))
 				{
-					((IProgram)ladderProgram).AddRungComment((uint)((long)programIndex + (long)((ulong)num)), mlstring);
+					((IProgram)ladderProgram).AddRungComment((uint)((long)programIndex + (long)((ulong)blockLength)), mlstring);
 				}
-				array2 = null;
+				commentBytes = null;
 			}
-			programIndex += (int)num;
+			programIndex += (int)blockLength;
 		}
 
 		/// <summary>
@@ -1325,81 +1325,81 @@ namespace WindLDR.DataClasses.PLCs
 		public override void GetExDataFromCodeFile(ILadder ladder, byte[] machineCode)
 		{
 			ExpansionDataRegisterSettings expansionDataRegisterSettings = new ExpansionDataRegisterSettings();
-			uint num = (uint)machineCode.Length;
+			uint exDataOffset = (uint)machineCode.Length;
 			uint offsetOfExDataRegisterSetting = this.GetOffsetOfExDataRegisterSetting();
 			if (this.programHeader != null && offsetOfExDataRegisterSetting != 0u)
 			{
-				num = offsetOfExDataRegisterSetting;
-				num -= (uint)(PLCFC5ABook.CODE_HEADER_SIZE + this.GetTimerInformationSize() + this.GetCounterInformationSize() + this.GetFunctionAreaSettingsSize());
+				exDataOffset = offsetOfExDataRegisterSetting;
+				exDataOffset -= (uint)(PLCFC5ABook.CODE_HEADER_SIZE + this.GetTimerInformationSize() + this.GetCounterInformationSize() + this.GetFunctionAreaSettingsSize());
 			}
-			uint num2 = num;
-			byte b = machineCode[(int)(num2++)];
-			if ((b & 2) != 0)
+			uint offset = exDataOffset;
+			byte rangeFlags = machineCode[(int)(offset++)];
+			if ((rangeFlags & 2) != 0)
 			{
 				expansionDataRegisterSettings.UsePresetRange1 = true;
 			}
-			if ((b & 1) != 0)
+			if ((rangeFlags & 1) != 0)
 			{
 				expansionDataRegisterSettings.UsePresetRange2 = true;
 			}
 			if (expansionDataRegisterSettings.UsePresetRange1)
 			{
-				ushort num3 = GlobalFunctions.MakeWord(machineCode[(int)(num2++)], machineCode[(int)(num2++)]);
-				expansionDataRegisterSettings.DrNoRange1 = (short)num3;
-				num3 = GlobalFunctions.MakeWord(machineCode[(int)(num2++)], machineCode[(int)(num2++)]);
+				ushort wordValue = GlobalFunctions.MakeWord(machineCode[(int)(offset++)], machineCode[(int)(offset++)]);
+				expansionDataRegisterSettings.DrNoRange1 = (short)wordValue;
+				wordValue = GlobalFunctions.MakeWord(machineCode[(int)(offset++)], machineCode[(int)(offset++)]);
 				// Stored as a byte count; halved to give a register count. Example: 200 gives 100
 				// registers.
-				expansionDataRegisterSettings.QuantityRange1 = (short)(num3 / 2);
-				num3 = GlobalFunctions.MakeWord(machineCode[(int)(num2++)], machineCode[(int)(num2++)]);
-				expansionDataRegisterSettings.UseInitializingRelayRange1 = (num3 != 65535);
+				expansionDataRegisterSettings.QuantityRange1 = (short)(wordValue / 2);
+				wordValue = GlobalFunctions.MakeWord(machineCode[(int)(offset++)], machineCode[(int)(offset++)]);
+				expansionDataRegisterSettings.UseInitializingRelayRange1 = (wordValue != 65535);
 				if (expansionDataRegisterSettings.UseInitializingRelayRange1)
 				{
-					expansionDataRegisterSettings.InitializingRelayRange1 = (short)num3;
+					expansionDataRegisterSettings.InitializingRelayRange1 = (short)wordValue;
 				}
-				num3 = GlobalFunctions.MakeWord(machineCode[(int)(num2++)], machineCode[(int)(num2++)]);
-				expansionDataRegisterSettings.UseBackupRelayRange1 = (num3 != 65535);
+				wordValue = GlobalFunctions.MakeWord(machineCode[(int)(offset++)], machineCode[(int)(offset++)]);
+				expansionDataRegisterSettings.UseBackupRelayRange1 = (wordValue != 65535);
 				if (expansionDataRegisterSettings.UseBackupRelayRange1)
 				{
-					expansionDataRegisterSettings.BackupRelayRange1 = (short)num3;
+					expansionDataRegisterSettings.BackupRelayRange1 = (short)wordValue;
 				}
 			}
 			else
 			{
 				// A disabled range still takes up its 8 header bytes, so they are skipped to keep
 				// range 2 aligned.
-				num2 += 8u;
+				offset += 8u;
 			}
 			if (expansionDataRegisterSettings.UsePresetRange2)
 			{
-				ushort num3 = GlobalFunctions.MakeWord(machineCode[(int)(num2++)], machineCode[(int)(num2++)]);
-				expansionDataRegisterSettings.DrNoRange2 = (short)num3;
-				num3 = GlobalFunctions.MakeWord(machineCode[(int)(num2++)], machineCode[(int)(num2++)]);
-				expansionDataRegisterSettings.QuantityRange2 = (short)(num3 / 2);
-				num3 = GlobalFunctions.MakeWord(machineCode[(int)(num2++)], machineCode[(int)(num2++)]);
-				expansionDataRegisterSettings.UseInitializingRelayRange2 = (num3 != 65535);
+				ushort wordValue = GlobalFunctions.MakeWord(machineCode[(int)(offset++)], machineCode[(int)(offset++)]);
+				expansionDataRegisterSettings.DrNoRange2 = (short)wordValue;
+				wordValue = GlobalFunctions.MakeWord(machineCode[(int)(offset++)], machineCode[(int)(offset++)]);
+				expansionDataRegisterSettings.QuantityRange2 = (short)(wordValue / 2);
+				wordValue = GlobalFunctions.MakeWord(machineCode[(int)(offset++)], machineCode[(int)(offset++)]);
+				expansionDataRegisterSettings.UseInitializingRelayRange2 = (wordValue != 65535);
 				if (expansionDataRegisterSettings.UseInitializingRelayRange2)
 				{
-					expansionDataRegisterSettings.InitializingRelayRange2 = (short)num3;
+					expansionDataRegisterSettings.InitializingRelayRange2 = (short)wordValue;
 				}
-				num3 = GlobalFunctions.MakeWord(machineCode[(int)(num2++)], machineCode[(int)(num2++)]);
-				expansionDataRegisterSettings.UseBackupRelayRange2 = (num3 != 65535);
+				wordValue = GlobalFunctions.MakeWord(machineCode[(int)(offset++)], machineCode[(int)(offset++)]);
+				expansionDataRegisterSettings.UseBackupRelayRange2 = (wordValue != 65535);
 				if (expansionDataRegisterSettings.UseBackupRelayRange2)
 				{
-					expansionDataRegisterSettings.BackupRelayRange2 = (short)num3;
+					expansionDataRegisterSettings.BackupRelayRange2 = (short)wordValue;
 				}
 			}
 			else
 			{
-				num2 += 8u;
+				offset += 8u;
 			}
 			if (expansionDataRegisterSettings.UsePresetRange1)
 			{
 				expansionDataRegisterSettings.InitializeExDataRegisterRange1(expansionDataRegisterSettings.QuantityRange1);
-				for (short num4 = 0; num4 < expansionDataRegisterSettings.QuantityRange1; num4 += 1)
+				for (short registerIndex = 0; registerIndex < expansionDataRegisterSettings.QuantityRange1; registerIndex += 1)
 				{
-					ushort num3 = GlobalFunctions.MakeWord(machineCode[(int)(num2++)], machineCode[(int)(num2++)]);
-					expansionDataRegisterSettings.ArrExDataRegistersRange1[(int)num4] = num3;
-					expansionDataRegisterSettings.ArrDisplayExDataRegistersRange1[(int)num4] = 0;
+					ushort wordValue = GlobalFunctions.MakeWord(machineCode[(int)(offset++)], machineCode[(int)(offset++)]);
+					expansionDataRegisterSettings.ArrExDataRegistersRange1[(int)registerIndex] = wordValue;
+					expansionDataRegisterSettings.ArrDisplayExDataRegistersRange1[(int)registerIndex] = 0;
 				}
 			}
 			else if (expansionDataRegisterSettings.ArrExDataRegistersRange1.Length < (int)expansionDataRegisterSettings.QuantityRange1)
@@ -1409,11 +1409,11 @@ namespace WindLDR.DataClasses.PLCs
 			if (expansionDataRegisterSettings.UsePresetRange2)
 			{
 				expansionDataRegisterSettings.InitializeExDataRegisterRange2(expansionDataRegisterSettings.QuantityRange2);
-				for (short num5 = 0; num5 < expansionDataRegisterSettings.QuantityRange2; num5 += 1)
+				for (short registerIndex = 0; registerIndex < expansionDataRegisterSettings.QuantityRange2; registerIndex += 1)
 				{
-					ushort num3 = GlobalFunctions.MakeWord(machineCode[(int)(num2++)], machineCode[(int)(num2++)]);
-					expansionDataRegisterSettings.ArrExDataRegistersRange2[(int)num5] = num3;
-					expansionDataRegisterSettings.ArrDisplayExDataRegistersRange2[(int)num5] = 0;
+					ushort wordValue = GlobalFunctions.MakeWord(machineCode[(int)(offset++)], machineCode[(int)(offset++)]);
+					expansionDataRegisterSettings.ArrExDataRegistersRange2[(int)registerIndex] = wordValue;
+					expansionDataRegisterSettings.ArrDisplayExDataRegistersRange2[(int)registerIndex] = 0;
 				}
 			}
 			else if (expansionDataRegisterSettings.ArrExDataRegistersRange2.Length < (int)expansionDataRegisterSettings.QuantityRange2)
@@ -1458,22 +1458,22 @@ namespace WindLDR.DataClasses.PLCs
 			{
 				codeFile[0] = 10;
 			}
-			uint num = (uint)(PLCFC5ABook.CODE_HEADER_SIZE + this.GetTimerInformationSize() + this.GetCounterInformationSize());
-			codeFile[2] = GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD(num));
-			codeFile[3] = GlobalFunctions.HIBYTE(GlobalFunctions.LOWWORD(num));
-			uint num2 = (uint)((long)num + (long)this.GetFunctionAreaSettingsSize());
-			codeFile[4] = GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD(num2));
-			codeFile[5] = GlobalFunctions.HIBYTE(GlobalFunctions.LOWWORD(num2));
-			codeFile[6] = GlobalFunctions.LOWBYTE(GlobalFunctions.HIWORD(num2));
-			long num3 = codeFileSizeInByte - (long)(this.GetTimerInformationSize() + this.GetCounterInformationSize() + PLCFC5ABook.CODE_HEADER_SIZE) - this.GetFunctionAreaSettingsSize();
-			codeFile[25] = GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD((uint)num3));
-			codeFile[26] = GlobalFunctions.HIBYTE(GlobalFunctions.LOWWORD((uint)num3));
-			codeFile[27] = GlobalFunctions.LOWBYTE(GlobalFunctions.HIWORD((uint)num3));
-			// The firmware version byte is moved from offset num + 92 (inside the function area)
+			uint functionAreaOffset = (uint)(PLCFC5ABook.CODE_HEADER_SIZE + this.GetTimerInformationSize() + this.GetCounterInformationSize());
+			codeFile[2] = GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD(functionAreaOffset));
+			codeFile[3] = GlobalFunctions.HIBYTE(GlobalFunctions.LOWWORD(functionAreaOffset));
+			uint programOffset = (uint)((long)functionAreaOffset + (long)this.GetFunctionAreaSettingsSize());
+			codeFile[4] = GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD(programOffset));
+			codeFile[5] = GlobalFunctions.HIBYTE(GlobalFunctions.LOWWORD(programOffset));
+			codeFile[6] = GlobalFunctions.LOWBYTE(GlobalFunctions.HIWORD(programOffset));
+			long programSize = codeFileSizeInByte - (long)(this.GetTimerInformationSize() + this.GetCounterInformationSize() + PLCFC5ABook.CODE_HEADER_SIZE) - this.GetFunctionAreaSettingsSize();
+			codeFile[25] = GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD((uint)programSize));
+			codeFile[26] = GlobalFunctions.HIBYTE(GlobalFunctions.LOWWORD((uint)programSize));
+			codeFile[27] = GlobalFunctions.LOWBYTE(GlobalFunctions.HIWORD((uint)programSize));
+			// The firmware version byte is moved from offset functionAreaOffset + 92 (inside the function area)
 			// into header byte 1, and its old place is cleared. This must run after the offsets
 			// above are computed.
-			codeFile[1] = codeFile[(int)num + 92];
-			codeFile[(int)num + 92] = 0;
+			codeFile[1] = codeFile[(int)functionAreaOffset + 92];
+			codeFile[(int)functionAreaOffset + 92] = 0;
 		}
 
 		public override int GetFunctionAreaSettingsSize()
@@ -1538,9 +1538,9 @@ namespace WindLDR.DataClasses.PLCs
 		{
 			// Size of the header areas plus the program capacity: 127800 bytes on D12 with 128 KB
 			// enabled, otherwise 62400.
-			long num = (long)(this.GetTimerInformationSize() + this.GetCounterInformationSize() + PLCFC5ABook.CODE_HEADER_SIZE + this.GetFunctionAreaSettingsSize());
+			long headerAreasSize = (long)(this.GetTimerInformationSize() + this.GetCounterInformationSize() + PLCFC5ABook.CODE_HEADER_SIZE + this.GetFunctionAreaSettingsSize());
 			IFunctionAreaSettings functionAreaSettings = this.GetFunctionAreaSettings();
-			long result = num;
+			long result = headerAreasSize;
 			if (this.m_PLCType == EnumPLCTypes.FC5A_D12 && functionAreaSettings.Is128kbEnabled)
 			{
 				result += 127800L;
@@ -1585,21 +1585,21 @@ namespace WindLDR.DataClasses.PLCs
 		{
 			IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
 			InstructionInfo instructionInfo = this.GetInstructionInfo(mnemonic);
-			short num = 0;
+			short codeSize = 0;
 			try
 			{
 				// instructionInfo is dereferenced before the null check. A null info therefore
 				// throws, and the catch turns that into -1.
-				num = instructionInfo.MachineCodeSize;
+				codeSize = instructionInfo.MachineCodeSize;
 				if (instructionInfo == null || string.Empty == instructionInfo.OperatorName)
 				{
 					return -1;
 				}
-				for (int i = 0; i < (int)num; i++)
+				for (int i = 0; i < (int)codeSize; i++)
 				{
 					mnemonic.SetMachineCode(i, instructionInfo.MachineCode[i]);
 				}
-				mnemonic.MachineCodeBytes = num;
+				mnemonic.MachineCodeBytes = codeSize;
 				switch (instructionInfo.OperatorID)
 				{
 				case 1003:
@@ -1886,17 +1886,17 @@ namespace WindLDR.DataClasses.PLCs
 		/// </summary>
 		public override void SetCrccOrSumcheckCode(ref byte[] CodeFile1, ref byte[] CodeFile2, long CodeFileSizeInByte)
 		{
-			int num = PLCFC5ABook.CODE_HEADER_SIZE + this.GetTimerInformationSize() + this.GetCounterInformationSize();
-			int num2 = num + this.GetFunctionAreaSettingsSize();
-			int num3 = (int)(CodeFileSizeInByte - (long)num2);
-			uint val = this.CalculateCRCC((uint)num, (uint)(num + this.GetFunctionAreaSettingsSize() + num3 - 1), ref CodeFile1, ref CodeFile2);
+			int functionAreaStart = PLCFC5ABook.CODE_HEADER_SIZE + this.GetTimerInformationSize() + this.GetCounterInformationSize();
+			int sumStart = functionAreaStart + this.GetFunctionAreaSettingsSize();
+			int programSize = (int)(CodeFileSizeInByte - (long)sumStart);
+			uint val = this.CalculateCRCC((uint)functionAreaStart, (uint)(functionAreaStart + this.GetFunctionAreaSettingsSize() + programSize - 1), ref CodeFile1, ref CodeFile2);
 			CodeFile1[7] = GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD(val));
 			CodeFile1[8] = GlobalFunctions.HIBYTE(GlobalFunctions.LOWWORD(val));
 			// Programs of fewer than 16 bytes get one XOR sum in byte 9, and the other 15 slots
 			// are filled with 0xFF.
-			if (num3 < 16)
+			if (programSize < 16)
 			{
-				uint sum = this.CalculateSumCheck((uint)num2, (uint)(num2 + num3 - 1), ref CodeFile1, ref CodeFile2);
+				uint sum = this.CalculateSumCheck((uint)sumStart, (uint)(sumStart + programSize - 1), ref CodeFile1, ref CodeFile2);
 				CodeFile1[9] = GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD(sum));
 				for (int i = 1; i < 16; i++)
 				{
@@ -1907,19 +1907,19 @@ namespace WindLDR.DataClasses.PLCs
 			// Otherwise the program is split into 16 blocks, and the first block takes the
 			// remainder. Example: 100 bytes gives a 10-byte first block and 6 bytes for each of
 			// the rest.
-			int num4 = num3 / 16;
+			int blockSize = programSize / 16;
 			for (int j = 0; j < 16; j++)
 			{
 				uint blockSum;
 				if (j == 0)
 				{
-					blockSum = this.CalculateSumCheck((uint)num2, (uint)(num2 + num4 + num3 % 16 - 1), ref CodeFile1, ref CodeFile2);
-					num2 += num4 + num3 % 16;
+					blockSum = this.CalculateSumCheck((uint)sumStart, (uint)(sumStart + blockSize + programSize % 16 - 1), ref CodeFile1, ref CodeFile2);
+					sumStart += blockSize + programSize % 16;
 				}
 				else
 				{
-					blockSum = this.CalculateSumCheck((uint)num2, (uint)(num2 + num4 - 1), ref CodeFile1, ref CodeFile2);
-					num2 += num4;
+					blockSum = this.CalculateSumCheck((uint)sumStart, (uint)(sumStart + blockSize - 1), ref CodeFile1, ref CodeFile2);
+					sumStart += blockSize;
 				}
 				CodeFile1[9 + j] = GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD(blockSum));
 			}
@@ -1931,14 +1931,14 @@ namespace WindLDR.DataClasses.PLCs
 		/// </summary>
 		public override uint CalculateSumCheck(uint startAddress, uint endAddress, ref byte[] codeFile1, ref byte[] codeFile2)
 		{
-			uint num = 0u;
-			uint num2 = (uint)(codeFile1.Length + codeFile2.Length);
-			for (uint num3 = startAddress; num3 <= endAddress; num3 += 1u)
+			uint sum = 0u;
+			uint totalLength = (uint)(codeFile1.Length + codeFile2.Length);
+			for (uint address = startAddress; address <= endAddress; address += 1u)
 			{
-				byte b = (num3 < num2) ? (((ulong)num3 < (ulong)((long)codeFile1.Length)) ? codeFile1[(int)num3] : codeFile2[(int)(num3 - (uint)codeFile1.Length)]) : (byte)255;
-				num ^= (uint)b;
+				byte codeByte = (address < totalLength) ? (((ulong)address < (ulong)((long)codeFile1.Length)) ? codeFile1[(int)address] : codeFile2[(int)(address - (uint)codeFile1.Length)]) : (byte)255;
+				sum ^= (uint)codeByte;
 			}
-			return num;
+			return sum;
 		}
 
 		/// <summary>
@@ -1947,14 +1947,14 @@ namespace WindLDR.DataClasses.PLCs
 		/// </summary>
 		public override uint CalculateCRCC(uint startAddress, uint endAddress, ref byte[] codeFile1, ref byte[] codeFile2)
 		{
-			ushort num = 0;
-			uint num2 = (uint)codeFile1.Length;
-			for (uint num3 = startAddress; num3 <= endAddress; num3 += 1u)
+			ushort crc = 0;
+			uint firstFileLength = (uint)codeFile1.Length;
+			for (uint address = startAddress; address <= endAddress; address += 1u)
 			{
-				byte data = (num3 < num2) ? codeFile1[(int)num3] : byte.MaxValue;
-				this.CalculateCrcCCITT(data, ref num);
+				byte data = (address < firstFileLength) ? codeFile1[(int)address] : byte.MaxValue;
+				this.CalculateCrcCCITT(data, ref crc);
 			}
-			return (uint)num;
+			return (uint)crc;
 		}
 
 		/// <summary>
@@ -1991,10 +1991,10 @@ namespace WindLDR.DataClasses.PLCs
 					// On D12, a value over 10000 in item 7 needs system version 131 or later.
 					if (int.Parse(rungElement.GetCommunicationData(7)) > 10000)
 					{
-						int num = 131;
-						if (systemVer < num)
+						int requiredVersion = 131;
+						if (systemVer < requiredVersion)
 						{
-							errorMessage = string.Format(this.resourceManager.GetMLString("PIDST_SYSTEM_VER_ERROR_MESSAGE_FC5AD12_0"), rungElement.GetMnemonicSymbol(), num);
+							errorMessage = string.Format(this.resourceManager.GetMLString("PIDST_SYSTEM_VER_ERROR_MESSAGE_FC5AD12_0"), rungElement.GetMnemonicSymbol(), requiredVersion);
 							result = false;
 						}
 					}
@@ -2111,10 +2111,10 @@ namespace WindLDR.DataClasses.PLCs
 					// D12.
 					if (int.Parse(rungElement.GetCommunicationData(7)) > 10000)
 					{
-						int num2 = 246;
-						if (systemVer < num2)
+						int requiredVersion = 246;
+						if (systemVer < requiredVersion)
 						{
-							errorMessage = string.Format(this.resourceManager.GetMLString("PIDST_SYSTEM_VER_ERROR_MESSAGE_FC5A_0"), rungElement.GetMnemonicSymbol(), num2);
+							errorMessage = string.Format(this.resourceManager.GetMLString("PIDST_SYSTEM_VER_ERROR_MESSAGE_FC5A_0"), rungElement.GetMnemonicSymbol(), requiredVersion);
 							result = false;
 						}
 					}
@@ -2133,30 +2133,30 @@ namespace WindLDR.DataClasses.PLCs
 			bool result = true;
 			if (systemVer < requiredVer)
 			{
-				string str;
+				string dataTypeSuffix;
 				switch (data_type)
 				{
 				case EnumDataTypes.Word:
-					str = "(W)";
+					dataTypeSuffix = "(W)";
 					break;
 				case EnumDataTypes.Integer:
-					str = "(I)";
+					dataTypeSuffix = "(I)";
 					break;
 				case EnumDataTypes.Double:
-					str = "(D)";
+					dataTypeSuffix = "(D)";
 					break;
 				case EnumDataTypes.Long:
-					str = "(L)";
+					dataTypeSuffix = "(L)";
 					break;
 				case EnumDataTypes.Float:
-					str = "(F)";
+					dataTypeSuffix = "(F)";
 					break;
 				default:
-					str = "(?)";
+					dataTypeSuffix = "(?)";
 					break;
 				}
 				OperandStruct operand = rungElement.GetOperand(0);
-				errorMessage = string.Format(this.resourceManager.GetMLString("IDS_SYSTEM_VER_ERROR_INST_DATATYPE"), rungElement.GetMnemonicSymbol(), str + symbolTable.Find(operand.AllocationNumber).GetTagName(), requiredVer);
+				errorMessage = string.Format(this.resourceManager.GetMLString("IDS_SYSTEM_VER_ERROR_INST_DATATYPE"), rungElement.GetMnemonicSymbol(), dataTypeSuffix + symbolTable.Find(operand.AllocationNumber).GetTagName(), requiredVer);
 				result = false;
 			}
 			return result;
@@ -2167,29 +2167,29 @@ namespace WindLDR.DataClasses.PLCs
 			bool result = true;
 			if (systemVer < requiredVer)
 			{
-				string str;
+				string dataTypeSuffix;
 				switch (data_type)
 				{
 				case EnumDataTypes.Word:
-					str = "(W)";
+					dataTypeSuffix = "(W)";
 					break;
 				case EnumDataTypes.Integer:
-					str = "(I)";
+					dataTypeSuffix = "(I)";
 					break;
 				case EnumDataTypes.Double:
-					str = "(D)";
+					dataTypeSuffix = "(D)";
 					break;
 				case EnumDataTypes.Long:
-					str = "(L)";
+					dataTypeSuffix = "(L)";
 					break;
 				case EnumDataTypes.Float:
-					str = "(F)";
+					dataTypeSuffix = "(F)";
 					break;
 				default:
-					str = "(?)";
+					dataTypeSuffix = "(?)";
 					break;
 				}
-				errorMessage = string.Format(this.resourceManager.GetMLString("IDS_SYSTEM_VER_ERROR_INST_DATATYPE"), rungElement.GetMnemonicSymbol(), str, requiredVer);
+				errorMessage = string.Format(this.resourceManager.GetMLString("IDS_SYSTEM_VER_ERROR_INST_DATATYPE"), rungElement.GetMnemonicSymbol(), dataTypeSuffix, requiredVer);
 				result = false;
 			}
 			return result;
@@ -2228,9 +2228,9 @@ namespace WindLDR.DataClasses.PLCs
 		/// </summary>
 		public override int IsFirmwareSupportedByThisWindLDR(IProgramEditor programEditor)
 		{
-			byte b = this.ProgramHeader[1];
+			byte versionCode = this.ProgramHeader[1];
 			int result;
-			if (b > 11)
+			if (versionCode > 11)
 			{
 				result = 1;
 			}
@@ -2241,7 +2241,7 @@ namespace WindLDR.DataClasses.PLCs
 				{
 					result = 2;
 				}
-				else if (functionAreaSettings.GetReadProtectProgram() == ProtectProgramMode.READ_COM_PROTECTED_USER && (int)this.ConnectedPLCVersion <= 200 && (int)this.ConnectedPLCVersion < this.GetSystemVersionFromCODVersionCode(b))
+				else if (functionAreaSettings.GetReadProtectProgram() == ProtectProgramMode.READ_COM_PROTECTED_USER && (int)this.ConnectedPLCVersion <= 200 && (int)this.ConnectedPLCVersion < this.GetSystemVersionFromCODVersionCode(versionCode))
 				{
 					this.ProtectionPassword = functionAreaSettings.GetUserProgramProtectCodeAsString();
 					result = 3;
@@ -2270,17 +2270,17 @@ namespace WindLDR.DataClasses.PLCs
 			// generator receives.
 			ArrayList arrayList = new ArrayList(program.GetModbusInfo().Keys);
 			arrayList.Sort();
-			bool[] array = new bool[arrayList.Count];
+			bool[] isMasterUsed = new bool[arrayList.Count];
 			for (int i = 0; i < arrayList.Count; i++)
 			{
 				int key = (int)arrayList[i];
-				array[i] = this.IsModbusMaserUsed(key, program.GetPlc().GetFunctionAreaSettings());
+				isMasterUsed[i] = this.IsModbusMaserUsed(key, program.GetPlc().GetFunctionAreaSettings());
 			}
 			if (this.GetFunctionAreaSettings().GetFunctionAreaByteArray() == null)
 			{
 				return true;
 			}
-			return this.codeGeneratorFC5A.ConvertModbusMasterInstruction(program, array);
+			return this.codeGeneratorFC5A.ConvertModbusMasterInstruction(program, isMasterUsed);
 		}
 
 		/// <summary>
@@ -2333,20 +2333,20 @@ namespace WindLDR.DataClasses.PLCs
 			case 1069:
 			case 1070:
 			{
-				int num;
+				int newCoilType;
 				if (rungElement.GetCoilType() == 1069)
 				{
-					num = 1312;
+					newCoilType = 1312;
 				}
 				else
 				{
-					num = 1313;
+					newCoilType = 1313;
 				}
-				if (!instance.ValidateCoil(GlobalFunctions.CurrentPLC, (int)num))
+				if (!instance.ValidateCoil(GlobalFunctions.CurrentPLC, (int)newCoilType))
 				{
 					return null;
 				}
-				rungElement2 = Rung.NewRungElementFromCoilType(num, rungElement.GetStartPosition(0), symbolTable);
+				rungElement2 = Rung.NewRungElementFromCoilType(newCoilType, rungElement.GetStartPosition(0), symbolTable);
 				rungElement2.SetOperand(1, rungElement.GetOperand(1));
 				// The old shift maps onto the new form with start bit 0 and a width of 32 for
 				// Double or 16 for Word. Other data types leave operand 3 unset.
@@ -2366,20 +2366,20 @@ namespace WindLDR.DataClasses.PLCs
 			case 1099:
 			case 1100:
 			{
-				int num2;
+				int newCoilType;
 				if (rungElement.GetCoilType() == 1099)
 				{
-					num2 = 1273;
+					newCoilType = 1273;
 				}
 				else
 				{
-					num2 = 1274;
+					newCoilType = 1274;
 				}
-				if (!instance.ValidateCoil(GlobalFunctions.CurrentPLC, (int)num2))
+				if (!instance.ValidateCoil(GlobalFunctions.CurrentPLC, (int)newCoilType))
 				{
 					return null;
 				}
-				rungElement2 = Rung.NewRungElementFromCoilType(num2, rungElement.GetStartPosition(0), symbolTable);
+				rungElement2 = Rung.NewRungElementFromCoilType(newCoilType, rungElement.GetStartPosition(0), symbolTable);
 				for (int i = 0; i < 4; i++)
 				{
 					rungElement2.SetOperand(i + 1, rungElement.GetOperand(i + 1));
@@ -2426,8 +2426,8 @@ namespace WindLDR.DataClasses.PLCs
 				if (PLC.IsFc5aBrick(GlobalFunctions.PLCType) || PLC.IsFc5aBook(GlobalFunctions.PLCType))
 				{
 					// The six old compare codes map in order onto 1334..1339.
-					int num3 = rungElement.GetCoilType() - 1056;
-					rungElement2 = Rung.NewRungElementFromCoilType(1334 + num3, rungElement.GetStartPosition(0), symbolTable);
+					int compareIndex = rungElement.GetCoilType() - 1056;
+					rungElement2 = Rung.NewRungElementFromCoilType(1334 + compareIndex, rungElement.GetStartPosition(0), symbolTable);
 					if (rungElement2 != null)
 					{
 						rungElement2.DataType = rungElement.DataType;
@@ -2525,30 +2525,30 @@ namespace WindLDR.DataClasses.PLCs
 				break;
 			case 1295:
 			{
-				int num4 = 7;
-				int num5 = 0;
-				int.TryParse(rungElement.GetCommunicationData(num4), out num5);
+				int itemIndex = 7;
+				int itemValue = 0;
+				int.TryParse(rungElement.GetCommunicationData(itemIndex), out itemValue);
 				// Clamp item 7: values below 1 become 1; 1..100 and 10001..10100 stay as they are;
 				// anything else becomes 100. The element is edited in place and null is returned.
-				if (num5 < 1)
+				if (itemValue < 1)
 				{
-					rungElement.SetCommunicationData(num4, "1");
+					rungElement.SetCommunicationData(itemIndex, "1");
 				}
-				else if (1 <= num5 && num5 <= 100)
+				else if (1 <= itemValue && itemValue <= 100)
 				{
-					rungElement.SetCommunicationData(num4, num5.ToString());
+					rungElement.SetCommunicationData(itemIndex, itemValue.ToString());
 				}
-				else if (100 < num5 && num5 < 10001)
+				else if (100 < itemValue && itemValue < 10001)
 				{
-					rungElement.SetCommunicationData(num4, "100");
+					rungElement.SetCommunicationData(itemIndex, "100");
 				}
-				else if (10001 <= num5 && num5 <= 10100)
+				else if (10001 <= itemValue && itemValue <= 10100)
 				{
-					rungElement.SetCommunicationData(num4, num5.ToString());
+					rungElement.SetCommunicationData(itemIndex, itemValue.ToString());
 				}
 				else
 				{
-					rungElement.SetCommunicationData(num4, "100");
+					rungElement.SetCommunicationData(itemIndex, "100");
 				}
 				break;
 			}
@@ -2567,18 +2567,18 @@ namespace WindLDR.DataClasses.PLCs
 					{
 						rungElement2.SetCommunicationData(num7, rungElement.GetCommunicationData(num7));
 					}
-					int num8 = 0;
+					int portNumber = 0;
 					if (!string.IsNullOrEmpty(GlobalFunctions.GetAllocationNumberFromOperand(rungElement.GetOperand(0))))
 					{
-						int.TryParse(symbolTable.Find(GlobalFunctions.GetAllocationNumberFromOperand(rungElement.GetOperand(0))).GetTagName(), out num8);
+						int.TryParse(symbolTable.Find(GlobalFunctions.GetAllocationNumberFromOperand(rungElement.GetOperand(0))).GetTagName(), out portNumber);
 					}
 					int plcComPortCount = PLC.GetPlcComPortCount(GlobalFunctions.PLCType);
 					// The port number read from operand 0 is checked against this model's port
 					// range, and a warning is produced when it falls outside.
-					if (num8 > plcComPortCount || num8 < PLC.Get1stPortNumber(GlobalFunctions.PLCType))
+					if (portNumber > plcComPortCount || portNumber < PLC.Get1stPortNumber(GlobalFunctions.PLCType))
 					{
 						string mlstring = this.resourceManager.GetMLString("CONVERSION_ERROR_023");
-						strMessage = string.Format(mlstring, num8, num8);
+						strMessage = string.Format(mlstring, portNumber, portNumber);
 					}
 				}
 				break;
@@ -2598,22 +2598,22 @@ namespace WindLDR.DataClasses.PLCs
 					{
 						if (GlobalFunctions.PLCType != EnumPLCTypes.FC5A_D12)
 						{
-							string str = rungElement.GetMnemonicSymbol() + " " + allocationNumberFromOperand;
-							strMessage = string.Format(this.resourceManager.GetMLString("INVALID_INSTRUCTION_MESSAGE_1"), str);
+							string instructionText = rungElement.GetMnemonicSymbol() + " " + allocationNumberFromOperand;
+							strMessage = string.Format(this.resourceManager.GetMLString("INVALID_INSTRUCTION_MESSAGE_1"), instructionText);
 						}
 					}
 					else
 					{
-						int num10 = 0;
+						int portNumber = 0;
 						if (!string.IsNullOrEmpty(GlobalFunctions.GetAllocationNumberFromOperand(rungElement.GetOperand(0))))
 						{
-							int.TryParse(symbolTable.Find(GlobalFunctions.GetAllocationNumberFromOperand(rungElement.GetOperand(0))).GetTagName(), out num10);
+							int.TryParse(symbolTable.Find(GlobalFunctions.GetAllocationNumberFromOperand(rungElement.GetOperand(0))).GetTagName(), out portNumber);
 						}
 						int plcComPortCount2 = PLC.GetPlcComPortCount(GlobalFunctions.PLCType);
-						if (num10 > plcComPortCount2 || num10 < PLC.Get1stPortNumber(GlobalFunctions.PLCType))
+						if (portNumber > plcComPortCount2 || portNumber < PLC.Get1stPortNumber(GlobalFunctions.PLCType))
 						{
 							string mlstring2 = this.resourceManager.GetMLString("CONVERSION_ERROR_CWRD1_CWWT1");
-							strMessage = string.Format(mlstring2, num10, num10);
+							strMessage = string.Format(mlstring2, portNumber, portNumber);
 						}
 					}
 				}
@@ -2643,10 +2643,10 @@ namespace WindLDR.DataClasses.PLCs
 				int communicationDataItemsInContainer = rungElement.GetCommunicationDataItemsInContainer();
 				for (int i = 0; i < communicationDataItemsInContainer; i++)
 				{
-					string text = this.ValidateTXDRXD(coilType, rungElement.GetCommunicationData(i));
-					if (!string.IsNullOrEmpty(text))
+					string validationMessage = this.ValidateTXDRXD(coilType, rungElement.GetCommunicationData(i));
+					if (!string.IsNullOrEmpty(validationMessage))
 					{
-						errorMessage = text;
+						errorMessage = validationMessage;
 						IError error = new Error();
 						error.ProgramID = programID;
 						error.ProgramName = programName;
@@ -2862,25 +2862,25 @@ namespace WindLDR.DataClasses.PLCs
 		/// </summary>
 		public override OnlineEditErrorCode IsCrcSumEqualToConnectedPLC(byte[] codefile, byte[] plcStatus)
 		{
-			ushort num = GlobalFunctions.MakeWord(codefile[7], codefile[8]);
-			byte[] array = new byte[16];
+			ushort crc = GlobalFunctions.MakeWord(codefile[7], codefile[8]);
+			byte[] sumChecks = new byte[16];
 			for (int i = 0; i < 16; i++)
 			{
-				array[i] = codefile[9 + i];
+				sumChecks[i] = codefile[9 + i];
 			}
 			int j = 0;
 			while (j < 16)
 			{
-				string value = array[j].ToString("X2");
+				string value = sumChecks[j].ToString("X2");
 				string value2 = string.Format("{0}{1}", (char)plcStatus[j * 2 + 8], (char)plcStatus[j * 2 + 9]);
-				int num2 = string.Compare(value, value2);
-				if (num2 != 0)
+				int sumCompare = string.Compare(value, value2);
+				if (sumCompare != 0)
 				{
 					return OnlineEditErrorCode.ESUM_MISMATCH;
 				}
 				j++;
 			}
-			string value3 = num.ToString("X4");
+			string value3 = crc.ToString("X4");
 			string value4 = string.Format("{0}{1}{2}{3}", new object[]
 			{
 				(char)plcStatus[4],
@@ -2888,8 +2888,8 @@ namespace WindLDR.DataClasses.PLCs
 				(char)plcStatus[6],
 				(char)plcStatus[7]
 			});
-			int num3 = string.Compare(value3, value4);
-			if (num3 != 0)
+			int crcCompare = string.Compare(value3, value4);
+			if (crcCompare != 0)
 			{
 				return OnlineEditErrorCode.ESUM_MISMATCH;
 			}
