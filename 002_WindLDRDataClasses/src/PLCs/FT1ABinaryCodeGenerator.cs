@@ -2144,7 +2144,7 @@ namespace WindLDR.DataClasses.PLCs
             String operand = classMnemonic.Operand.Replace("S1", "").Trim();
             byte[] obmelioCodes = new byte[6];
 
-            //defect fix 2701,For multiplex tag if we select any data type as write option then while writing PID instruction 
+            //defect fix,For multiplex tag if we select any data type as write option then while writing PID instruction 
             //with multiplex tag then always the instruction is taking data type as word,so manualy pass parameter to get obmelioCode.
             helper.GetOperandObmelioCode(ref obmelioCodes,
                 EnumDataTypes.Bit,
@@ -2160,7 +2160,7 @@ namespace WindLDR.DataClasses.PLCs
             classMnemonic = mnemonicList.GetMnemonic(jump_size++);
             operand = classMnemonic.Operand.Replace("S2", "").Trim();
 
-            //defect fix 2701,For multiplex tag if we select any data type as write option then while writing PID instruction 
+            //defect fix,For multiplex tag if we select any data type as write option then while writing PID instruction 
             //with multiplex tag then always the instruction is taking data type as word,so manualy pass parameter to get obmelioCode.
             obmelioCodes = new byte[6];
             helper.GetOperandObmelioCode(ref obmelioCodes,
@@ -2177,7 +2177,7 @@ namespace WindLDR.DataClasses.PLCs
             classMnemonic = mnemonicList.GetMnemonic(jump_size++);
             operand = classMnemonic.Operand.Replace("S3", "").Trim();
 
-            //defect fix 2701,For multiplex tag if we select any data type as write option then while writing PID instruction 
+            //defect fix,For multiplex tag if we select any data type as write option then while writing PID instruction 
             //with multiplex tag then always the instruction is taking data type as word,so manualy pass parameter to get obmelioCode.
             obmelioCodes = new byte[6];
             helper.GetOperandObmelioCode(ref obmelioCodes,

@@ -1791,7 +1791,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // Default values for Analog cartridge
             if (GlobalFunctions.IsEnhancedFT1ATouchAnalogSelected)
             {
-                //FIX: issue 1002924-Analog cartridge settings should be enable only for FC6A-MJ
+                //FIX: Analog cartridge settings should be enable only for FC6A-MJ
                 byte[] CRT1 = new byte[16];
                 byte[] CRT2 = new byte[16];
 
@@ -2519,7 +2519,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 for (int loopCount = 0; loopCount < comparisonLoopCount; loopCount++)
                 {
                     ICompareResultRow groupOutputComparisonSetting = new CompareResultRow(LoadString("COMPARISON_SETTINGS_FUNCTION_COMPARISON") + " " + (loopCount + 1).ToString(),
-                                                                                          null, null);  // Fix Bug #692 [Smart:111015001]
+                                                                                          null, null);
 
                     string ladderSetting1_Output;
                     if (outputMode1 == 0)
@@ -2931,7 +2931,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // Type B or C in Fahrenheit reads it as Int32, giving 65535.
             bytearray[0] = arrFunctionAreaSettings[index];
             bytearray[1] = arrFunctionAreaSettings[index + 1];
-            // Fix bug# 1002901
             if (signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_8", "Type B") || signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_12", "Type C"))
             {
                 if (dataType == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
