@@ -1517,8 +1517,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 									}
 									break;
 								}
-								byte[] array3 = array;
-								foreach (byte b in array3)
+								foreach (byte b in array)
 								{
 									buffer[num] = b;
 									num++;
@@ -1531,8 +1530,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 							{
 								byte[] array5 = null;
 								array5 = ((value.DataType != EnumDataTypes.Double) ? BitConverter.GetBytes((ushort)0) : BitConverter.GetBytes(0u));
-								byte[] array6 = array5;
-								foreach (byte b2 in array6)
+								foreach (byte b2 in array5)
 								{
 									buffer[num] = b2;
 									num++;
@@ -1814,8 +1812,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 							OperandStruct operandStructForInputConnector = GetOperandStructForInputConnector(inputConnector);
 							codeGeneratorFT1A.ProcessFunctionBlockOperand(operandStructForInputConnector, out var instructions);
 							array = item2.GetBinarydataForInputConnector(inputConnector.ConnectorNumber, inputConnector.IsInverted, instructions);
-							byte[] array2 = array;
-							foreach (byte data2 in array2)
+							foreach (byte data2 in array)
 							{
 								dataBuffer.Add(data2);
 							}
@@ -1823,8 +1820,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 						else
 						{
 							array = item2.GetBinaryDataForNotConnectedInput(inputConnector.ConnectorNumber, inputConnector.IsInverted);
-							byte[] array2 = array;
-							foreach (byte data3 in array2)
+							foreach (byte data3 in array)
 							{
 								dataBuffer.Add(data3);
 							}
