@@ -1423,61 +1423,61 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public virtual string GetMnemonicOperand(byte[] machineCode, int index, ref int addSize, int datatype)
         {
-            string text = string.Empty;
-            ushort num = (ushort)((machineCode[index + addSize + 1] << 8) | machineCode[index + addSize]);
-            if (num == 49152)
+            string operandText = string.Empty;
+            ushort operandTag = (ushort)((machineCode[index + addSize + 1] << 8) | machineCode[index + addSize]);
+            if (operandTag == 49152)
             {
                 // Types other than those listed still advance addSize but return an empty string.
                 switch ((EnumDataTypes)datatype)
                 {
                     case EnumDataTypes.Word:
-                        text = ((ushort)((machineCode[index + addSize + 3] << 8) | machineCode[index + addSize + 2])).ToString();
+                        operandText = ((ushort)((machineCode[index + addSize + 3] << 8) | machineCode[index + addSize + 2])).ToString();
                         break;
                     case EnumDataTypes.Integer:
                         {
-                            short num2 = (short)((machineCode[index + addSize + 3] << 8) | machineCode[index + addSize + 2]);
-                            string value = $"{num2}";
-                            text = $"{short.Parse(value)}";
+                            short integerValue = (short)((machineCode[index + addSize + 3] << 8) | machineCode[index + addSize + 2]);
+                            string value = $"{integerValue}";
+                            operandText = $"{short.Parse(value)}";
                             break;
                         }
                 }
                 addSize += 4;
             }
-            else if (num == 49153)
+            else if (operandTag == 49153)
             {
                 switch ((EnumDataTypes)datatype)
                 {
                     case EnumDataTypes.pDWORD:
                         {
-                            uint num3 = GlobalFunctions.MakeWord(machineCode[index + addSize + 2], machineCode[index + addSize + 3]);
-                            uint num4 = GlobalFunctions.MakeWord(machineCode[index + addSize + 4], machineCode[index + addSize + 5]);
-                            uint num6 = GlobalFunctions.MakeLong((int)num3, (int)num4);
-                            text = num6.ToString();
+                            uint lowWord = GlobalFunctions.MakeWord(machineCode[index + addSize + 2], machineCode[index + addSize + 3]);
+                            uint highWord = GlobalFunctions.MakeWord(machineCode[index + addSize + 4], machineCode[index + addSize + 5]);
+                            uint unsignedValue = GlobalFunctions.MakeLong((int)lowWord, (int)highWord);
+                            operandText = unsignedValue.ToString();
                             break;
                         }
                     case EnumDataTypes.Long:
                         {
-                            uint num3 = GlobalFunctions.MakeWord(machineCode[index + addSize + 2], machineCode[index + addSize + 3]);
-                            uint num4 = GlobalFunctions.MakeWord(machineCode[index + addSize + 4], machineCode[index + addSize + 5]);
-                            uint num7 = GlobalFunctions.MakeLong((int)num3, (int)num4);
-                            text = $"{(int)num7}";
+                            uint lowWord = GlobalFunctions.MakeWord(machineCode[index + addSize + 2], machineCode[index + addSize + 3]);
+                            uint highWord = GlobalFunctions.MakeWord(machineCode[index + addSize + 4], machineCode[index + addSize + 5]);
+                            uint longValue = GlobalFunctions.MakeLong((int)lowWord, (int)highWord);
+                            operandText = $"{(int)longValue}";
                             break;
                         }
                     case EnumDataTypes.Float:
                         {
-                            uint num3 = GlobalFunctions.MakeWord(machineCode[index + addSize + 2], machineCode[index + addSize + 3]);
-                            uint num4 = GlobalFunctions.MakeWord(machineCode[index + addSize + 4], machineCode[index + addSize + 5]);
-                            uint value3 = GlobalFunctions.MakeLong((int)num3, (int)num4);
-                            text = GlobalFunctions.FormatValue(BitConverter.ToSingle(BitConverter.GetBytes(value3), 0));
+                            uint lowWord = GlobalFunctions.MakeWord(machineCode[index + addSize + 2], machineCode[index + addSize + 3]);
+                            uint highWord = GlobalFunctions.MakeWord(machineCode[index + addSize + 4], machineCode[index + addSize + 5]);
+                            uint value3 = GlobalFunctions.MakeLong((int)lowWord, (int)highWord);
+                            operandText = GlobalFunctions.FormatValue(BitConverter.ToSingle(BitConverter.GetBytes(value3), 0));
                             break;
                         }
                 }
                 addSize += 6;
             }
-            else if (num == 49154)
+            else if (operandTag == 49154)
             {
-                ushort num2 = (ushort)((machineCode[index + addSize + 3] << 8) | machineCode[index + addSize + 2]);
-                text = $"D{num2}";
+                ushort registerNumber = (ushort)((machineCode[index + addSize + 3] << 8) | machineCode[index + addSize + 2]);
+                operandText = $"D{registerNumber}";
                 addSize += 4;
             }
             else
@@ -1487,27 +1487,27 @@ namespace WindLDR.DataClasses.PLCs
                 // number.
                 for (int i = 0; helper.operand_table[i, 0] != 0; i++)
                 {
-                    if (helper.operand_table[i, 2] + helper.operand_table[i, 3] > num || num > helper.operand_table[i, 2] + helper.operand_table[i, 4])
+                    if (helper.operand_table[i, 2] + helper.operand_table[i, 3] > operandTag || operandTag > helper.operand_table[i, 2] + helper.operand_table[i, 4])
                     {
                         continue;
                     }
-                    int num2 = num - (int)helper.operand_table[i, 2] - (int)helper.operand_table[i, 3];
+                    int deviceNumber = operandTag - (int)helper.operand_table[i, 2] - (int)helper.operand_table[i, 3];
                     // Octal devices show each group of 8 as a decade. For example, offset 13
                     // becomes 1*10 + 5 = 15.
                     if (helper.operand_table[i, 1] == helper.Cctal)
                     {
-                        int num8 = num2 / 8;
-                        int num9 = num2 % 8;
-                        num2 = num8 * 10 + num9;
+                        int groupIndex = deviceNumber / 8;
+                        int groupOffset = deviceNumber % 8;
+                        deviceNumber = groupIndex * 10 + groupOffset;
                     }
-                    num2 += (int)helper.operand_table[i, 5];
-                    text = GlobalFunctions.GetOperandTypePrefix((EnumOperandTypes)helper.operand_table[i, 0]) + num2;
+                    deviceNumber += (int)helper.operand_table[i, 5];
+                    operandText = GlobalFunctions.GetOperandTypePrefix((EnumOperandTypes)helper.operand_table[i, 0]) + deviceNumber;
                     break;
                 }
-                text = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(text);
+                operandText = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(operandText);
                 addSize += 2;
             }
-            return text;
+            return operandText;
         }
 
         /// <summary>
@@ -1531,71 +1531,71 @@ namespace WindLDR.DataClasses.PLCs
                 arrayList.Sort();
                 for (int i = 0; i < arrayList.Count; i++)
                 {
-                    List<ushort> list = (List<ushort>)modbusInfo[arrayList[i]];
-                    if (list == null)
+                    List<ushort> requestWords = (List<ushort>)modbusInfo[arrayList[i]];
+                    if (requestWords == null)
                     {
                         continue;
                     }
-                    List<byte> list2 = new List<byte>();
-                    int num = (int)arrayList[i];
+                    List<byte> requestCode = new List<byte>();
+                    int modbusKey = (int)arrayList[i];
                     if (IsModbusMaserUsed[i])
                     {
                         switch ((int)arrayList[i])
                         {
                             case 2:
-                                list2.Add(117);
+                                requestCode.Add(117);
                                 break;
                             case 3:
-                                list2.Add(136);
+                                requestCode.Add(136);
                                 break;
                             case 4:
-                                list2.Add(137);
+                                requestCode.Add(137);
                                 break;
                             case 5:
-                                list2.Add(138);
+                                requestCode.Add(138);
                                 break;
                             case 6:
-                                list2.Add(139);
+                                requestCode.Add(139);
                                 break;
                             case 7:
-                                list2.Add(140);
+                                requestCode.Add(140);
                                 break;
                             case 8:
-                                list2.Add(145);
+                                requestCode.Add(145);
                                 break;
                             case 9:
-                                list2.Add(146);
+                                requestCode.Add(146);
                                 break;
                             case 10:
-                                list2.Add(147);
+                                requestCode.Add(147);
                                 break;
                         }
-                        list2.Add(0);
-                        int count = list.Count;
+                        requestCode.Add(0);
+                        int count = requestWords.Count;
                         // A list of 3 or fewer words is stored with a zero word count.
                         if (count <= 3)
                         {
-                            list2.Add(0);
-                            list2.Add(0);
-                            if (!modbusInfoCode.ContainsKey(num))
+                            requestCode.Add(0);
+                            requestCode.Add(0);
+                            if (!modbusInfoCode.ContainsKey(modbusKey))
                             {
-                                modbusInfoCode.Add(num, list2);
+                                modbusInfoCode.Add(modbusKey, requestCode);
                             }
                             continue;
                         }
                         ushort value = (ushort)count;
-                        list2.Add((byte)((uint)value & 0xFFu));
-                        list2.Add((byte)(((uint)value & 0xFF00u) >> 8));
+                        requestCode.Add((byte)((uint)value & 0xFFu));
+                        requestCode.Add((byte)(((uint)value & 0xFF00u) >> 8));
                         for (int j = 0; j < count; j++)
                         {
-                            ushort value2 = list[j];
-                            list2.Add((byte)((uint)value2 & 0xFFu));
-                            list2.Add((byte)(((uint)value2 & 0xFF00u) >> 8));
+                            ushort value2 = requestWords[j];
+                            requestCode.Add((byte)((uint)value2 & 0xFFu));
+                            requestCode.Add((byte)(((uint)value2 & 0xFF00u) >> 8));
                         }
                         // Only the first entry per key is kept.
-                        if (!modbusInfoCode.ContainsKey(num))
+                        if (!modbusInfoCode.ContainsKey(modbusKey))
                         {
-                            modbusInfoCode.Add(num, list2);
+                            modbusInfoCode.Add(modbusKey, requestCode);
                         }
                     }
                 }
