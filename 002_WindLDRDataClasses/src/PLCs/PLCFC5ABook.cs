@@ -221,7 +221,7 @@ namespace WindLDR.DataClasses.PLCs
 		private IMnemonicList MachineCodeLineToMnemonics(ref int programAddress, ref int index, byte[] machineCode, ILadder ladder)
 		{
 			IMnemonic mnemonic = null;
-			int num = 0;
+			int operandBytes = 0;
 			ushort instructionType = this.GetInstructionType(machineCode, index);
 			// 65535 means no matching instruction type. 65534 marks an embedded comment/data
 			// block; see GetInstructionType, case 33.
@@ -255,7 +255,7 @@ namespace WindLDR.DataClasses.PLCs
 			case 1041:
 			case 1042:
 			case 1043:
-				ObmelioToMnemonicFormatFunctions.LoadGroupImp(mnemonicList, instructionInformation, this.m_SymbolTable, ref programAddress, ref num, ref index, machineCode, this);
+				ObmelioToMnemonicFormatFunctions.LoadGroupImp(mnemonicList, instructionInformation, this.m_SymbolTable, ref programAddress, ref operandBytes, ref index, machineCode, this);
 				break;
 			case 1005:
 			case 1006:
@@ -293,48 +293,48 @@ namespace WindLDR.DataClasses.PLCs
 			case 1325:
 			case 1326:
 			{
-				string text;
-				byte[] array;
+				string devicePrefix;
+				byte[] informationData;
 				EnumOperandTypes enumOperandTypes;
 				ushort num3 = instructionInformation.OperatorID;
 				if (num3 == 1023 || num3 == 1033 || num3 == 1034 || num3 == 1324 || num3 == 1325 || num3 == 1326)
 				{
-					text = this.resourceManager.GetMLString("IDS_COUNTER_CHAR_C");
+					devicePrefix = this.resourceManager.GetMLString("IDS_COUNTER_CHAR_C");
 					enumOperandTypes = EnumOperandTypes.Counter;
-					array = this.CounterInformationData.ToArray();
+					informationData = this.CounterInformationData.ToArray();
 				}
 				else
 				{
-					text = this.resourceManager.GetMLString("IDS_TimerCharacter");
+					devicePrefix = this.resourceManager.GetMLString("IDS_TimerCharacter");
 					enumOperandTypes = EnumOperandTypes.Timer;
-					array = this.TimerInformationData.ToArray();
+					informationData = this.TimerInformationData.ToArray();
 				}
-				int num2 = GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]);
-				string text2 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(text + num2.ToString());
-				text2 = this.m_SymbolTable.CheckAndAdd(text2);
-				Mnemonic mnemonic2 = new Mnemonic(new Point(programAddress, 0), instructionInformation.OperatorName, text2);
+				int deviceNumber = GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]);
+				string deviceName = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(devicePrefix + deviceNumber.ToString());
+				deviceName = this.m_SymbolTable.CheckAndAdd(deviceName);
+				Mnemonic mnemonic2 = new Mnemonic(new Point(programAddress, 0), instructionInformation.OperatorName, deviceName);
 				for (int i = 0; i < (int)instructionInformation.MachineCodeSize; i++)
 				{
 					mnemonic2.SetMachineCode(i, machineCode[index + i]);
 				}
 				mnemonic2.MachineCodeBytes = (short)instructionInformation.MachineCodeSize;
 				mnemonicList.AddMnemonic(mnemonic2);
-				int num10 = 0;
-				byte[] array2 = machineCode;
+				int operandDataType = 0;
+				byte[] operandSource = machineCode;
 				if ((num3 == 1324 || num3 == 1325 || num3 == 1326) && GlobalFunctions.MakeWord(machineCode[index + 6], machineCode[index + 7]) == 49153)
 				{
 					// The double-word counters' preset: a 32-bit constant, upper word first when the
 					// function area says so (as ProcessTIMTypeInstructionOperand writes it).
-					num10 = (int)EnumDataTypes.pDWORD;
+					operandDataType = (int)EnumDataTypes.pDWORD;
 					if (this.GetFunctionAreaSettings().IsEndianUpperWord)
 					{
-						array2 = (byte[])machineCode.Clone();
-						Array.Copy(machineCode, index + 10, array2, index + 8, 2);
-						Array.Copy(machineCode, index + 8, array2, index + 10, 2);
+						operandSource = (byte[])machineCode.Clone();
+						Array.Copy(machineCode, index + 10, operandSource, index + 8, 2);
+						Array.Copy(machineCode, index + 8, operandSource, index + 10, 2);
 					}
 				}
-				string text3 = this.GetMnemonicOperand(array2, index + 6, ref num, num10);
-				if (GlobalFunctions.GetOperandType(text3) == enumOperandTypes)
+				string presetText = this.GetMnemonicOperand(operandSource, index + 6, ref operandBytes, operandDataType);
+				if (GlobalFunctions.GetOperandType(presetText) == enumOperandTypes)
 				{
 					// Double-word variants store two words. Bit 4 of function-area byte 87 chooses
 					// which word comes first. Example: words 0x0001 and 0x0002 give
@@ -342,44 +342,44 @@ namespace WindLDR.DataClasses.PLCs
 					// clear.
 					if (instructionInformation.OperatorID == 1324 || instructionInformation.OperatorID == 1325 || instructionInformation.OperatorID == 1326)
 					{
-						ushort num4 = 0;
-						ushort num5 = 0;
+						ushort lowWord = 0;
+						ushort highWord = 0;
 						if ((this.GetFunctionAreaSettings().GetFunctionAreaByteArray()[87] & 16) > 0)
 						{
-							num4 = GlobalFunctions.MakeWord(array[num2 * 2], array[num2 * 2 + 1]);
-							num5 = GlobalFunctions.MakeWord(array[num2 * 2 + 2], array[num2 * 2 + 3]);
+							lowWord = GlobalFunctions.MakeWord(informationData[deviceNumber * 2], informationData[deviceNumber * 2 + 1]);
+							highWord = GlobalFunctions.MakeWord(informationData[deviceNumber * 2 + 2], informationData[deviceNumber * 2 + 3]);
 						}
 						else
 						{
-							num5 = GlobalFunctions.MakeWord(array[num2 * 2], array[num2 * 2 + 1]);
-							num4 = GlobalFunctions.MakeWord(array[num2 * 2 + 2], array[num2 * 2 + 3]);
+							highWord = GlobalFunctions.MakeWord(informationData[deviceNumber * 2], informationData[deviceNumber * 2 + 1]);
+							lowWord = GlobalFunctions.MakeWord(informationData[deviceNumber * 2 + 2], informationData[deviceNumber * 2 + 3]);
 						}
-						text3 = GlobalFunctions.MakeLong((int)num4, (int)num5).ToString();
+						presetText = GlobalFunctions.MakeLong((int)lowWord, (int)highWord).ToString();
 					}
 					else
 					{
-						ushort num6 = GlobalFunctions.MakeWord(array[num2 * 2], array[num2 * 2 + 1]);
-						text3 = num6.ToString();
+						ushort presetValue = GlobalFunctions.MakeWord(informationData[deviceNumber * 2], informationData[deviceNumber * 2 + 1]);
+						presetText = presetValue.ToString();
 					}
-					// num counts the bytes of the operand taken from the code. 4 fixed bytes are
+					// operandBytes counts the bytes of the operand taken from the code. 4 fixed bytes are
 					// added after this.
-					num = 2;
+					operandBytes = 2;
 				}
 				else
 				{
-					text3 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(text3);
+					presetText = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(presetText);
 				}
-				text3 = this.m_SymbolTable.CheckAndAdd(text3);
-				mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, text3);
-				num += 4;
-				for (int j = 0; j < num; j++)
+				presetText = this.m_SymbolTable.CheckAndAdd(presetText);
+				mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, presetText);
+				operandBytes += 4;
+				for (int j = 0; j < operandBytes; j++)
 				{
 					mnemonic.SetMachineCode(j, machineCode[index + (int)instructionInformation.MachineCodeSize + j]);
 				}
-				mnemonic.MachineCodeBytes = (short)num;
+				mnemonic.MachineCodeBytes = (short)operandBytes;
 				mnemonicList.AddMnemonic(mnemonic);
-				index += (int)instructionInformation.MachineCodeSize + num;
-				programAddress += (int)instructionInformation.MachineCodeSize + num;
+				index += (int)instructionInformation.MachineCodeSize + operandBytes;
+				programAddress += (int)instructionInformation.MachineCodeSize + operandBytes;
 				break;
 			}
 			case 1026:
@@ -387,85 +387,85 @@ namespace WindLDR.DataClasses.PLCs
 			case 1094:
 			case 1095:
 			{
-				string text4 = string.Empty;
+				string devicePrefix = string.Empty;
 				ushort num6 = instructionInformation.OperatorID;
 				if (num6 == 1026 || num6 == 1027)
 				{
-					text4 = "CC";
+					devicePrefix = "CC";
 				}
 				else if (num6 == 1094 || num6 == 1095)
 				{
-					text4 = "TC";
+					devicePrefix = "TC";
 				}
-				int num7 = GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]);
-				string text5 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(text4 + num7.ToString());
-				text5 = this.m_SymbolTable.CheckAndAdd(text5);
-				mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInformation.OperatorName, text5);
+				int deviceNumber = GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]);
+				string deviceName = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(devicePrefix + deviceNumber.ToString());
+				deviceName = this.m_SymbolTable.CheckAndAdd(deviceName);
+				mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInformation.OperatorName, deviceName);
 				for (int k = 0; k < (int)instructionInformation.MachineCodeSize; k++)
 				{
 					mnemonic.SetMachineCode(k, machineCode[index + k]);
 				}
 				mnemonic.MachineCodeBytes = (short)instructionInformation.MachineCodeSize;
 				mnemonicList.AddMnemonic(mnemonic);
-				string text3;
+				string presetText;
 				if (PLCFC5ABook.SP_CNTGE_D <= machineCode[index + 1])
 				{
-					ushort num8 = GlobalFunctions.MakeWord(machineCode[index + 6], machineCode[index + 7]);
-					text3 = num8.ToString();
-					num = 2;
+					ushort presetValue = GlobalFunctions.MakeWord(machineCode[index + 6], machineCode[index + 7]);
+					presetText = presetValue.ToString();
+					operandBytes = 2;
 				}
 				else
 				{
-					text3 = this.GetMnemonicOperand(machineCode, index + 6, ref num, 0);
+					presetText = this.GetMnemonicOperand(machineCode, index + 6, ref operandBytes, 0);
 				}
-				text3 = this.m_SymbolTable.CheckAndAdd(text3);
-				mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, text3);
+				presetText = this.m_SymbolTable.CheckAndAdd(presetText);
+				mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, presetText);
 				// Unlike the timer case, no machine code bytes are copied into this operand
 				// mnemonic; only its byte count is recorded.
-				num += 2;
-				mnemonic.MachineCodeBytes = (short)num;
+				operandBytes += 2;
+				mnemonic.MachineCodeBytes = (short)operandBytes;
 				mnemonicList.AddMnemonic(mnemonic);
-				index += (int)instructionInformation.MachineCodeSize + num;
-				programAddress += (int)instructionInformation.MachineCodeSize + num;
+				index += (int)instructionInformation.MachineCodeSize + operandBytes;
+				programAddress += (int)instructionInformation.MachineCodeSize + operandBytes;
 				break;
 			}
 			case 1092:
 			case 1093:
 			{
-				int num9 = 0;
-				string text3 = this.GetMnemonicOperand(machineCode, index + 4, ref num9, 0);
-				num9 += 4;
-				text3 = this.m_SymbolTable.CheckAndAdd(text3);
-				mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInformation.OperatorName, text3);
-				for (int l = 0; l < num9; l++)
+				int operandSize = 0;
+				string operandText = this.GetMnemonicOperand(machineCode, index + 4, ref operandSize, 0);
+				operandSize += 4;
+				operandText = this.m_SymbolTable.CheckAndAdd(operandText);
+				mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInformation.OperatorName, operandText);
+				for (int l = 0; l < operandSize; l++)
 				{
 					mnemonic.SetMachineCode(l, machineCode[index + l]);
 				}
-				mnemonic.MachineCodeBytes = (short)num9;
+				mnemonic.MachineCodeBytes = (short)operandSize;
 				mnemonicList.AddMnemonic(mnemonic);
-				num += num9;
-				index += num9;
-				num9 = 0;
+				operandBytes += operandSize;
+				index += operandSize;
+				operandSize = 0;
 				// Reads relative to programAddress, not index. That is correct only while both
 				// point at the same instruction start.
 				if ((machineCode[programAddress + 1] & 1) == 1)
 				{
-					ushort num10 = GlobalFunctions.MakeWord(machineCode[index], machineCode[index + 1]);
-					text3 = num10.ToString();
-					num9 = 2;
+					ushort constantValue = GlobalFunctions.MakeWord(machineCode[index], machineCode[index + 1]);
+					operandText = constantValue.ToString();
+					operandSize = 2;
 				}
 				else
 				{
-					text3 = this.GetMnemonicOperand(machineCode, index, ref num9, 0);
+					operandText = this.GetMnemonicOperand(machineCode, index, ref operandSize, 0);
 				}
-				num9 += 2;
-				text3 = this.m_SymbolTable.CheckAndAdd(text3);
-				mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, text3);
-				mnemonic.MachineCodeBytes = (short)num9;
+				operandSize += 2;
+				operandText = this.m_SymbolTable.CheckAndAdd(operandText);
+				mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, operandText);
+				mnemonic.MachineCodeBytes = (short)operandSize;
 				mnemonicList.AddMnemonic(mnemonic);
-				index += num9;
-				num += num9;
-				programAddress += num;
+				index += operandSize;
+				operandBytes += operandSize;
+				programAddress += operandBytes;
 				break;
 			}
 			case 1052:
@@ -475,8 +475,8 @@ namespace WindLDR.DataClasses.PLCs
 			{
 				// For the typed families below, byte 5 holds the data type, and it picks the
 				// matching instruction-info variant. If no variant matches, nothing is consumed.
-				byte b = machineCode[programAddress + 5];
-				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, b);
+				byte dataType = machineCode[programAddress + 5];
+				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, dataType);
 				if (instructionInformation != null)
 				{
 					ObmelioToMnemonicFormatFunctions.MovImp(mnemonicList, instructionInformation, ref programAddress, ref index, 4, machineCode, this);
@@ -488,8 +488,8 @@ namespace WindLDR.DataClasses.PLCs
 			case 1273:
 			case 1274:
 			{
-				byte b = machineCode[programAddress + 5];
-				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, b);
+				byte dataType = machineCode[programAddress + 5];
+				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, dataType);
 				if (instructionInformation != null)
 				{
 					ObmelioToMnemonicFormatFunctions.ImovImp(mnemonicList, instructionInformation, ref programAddress, ref index, 4, machineCode, this);
@@ -503,8 +503,8 @@ namespace WindLDR.DataClasses.PLCs
 			case 1338:
 			case 1339:
 			{
-				byte b = machineCode[programAddress + 5];
-				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, b);
+				byte dataType = machineCode[programAddress + 5];
+				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, dataType);
 				if (instructionInformation != null)
 				{
 					ObmelioToMnemonicFormatFunctions.CmpImp(mnemonicList, instructionInformation, ref programAddress, ref index, 4, machineCode, this, true);
@@ -519,8 +519,8 @@ namespace WindLDR.DataClasses.PLCs
 			case 1067:
 			case 1068:
 			{
-				byte b = machineCode[programAddress + 5];
-				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, b);
+				byte dataType = machineCode[programAddress + 5];
+				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, dataType);
 				if (instructionInformation != null)
 				{
 					ObmelioToMnemonicFormatFunctions.CmpImp(mnemonicList, instructionInformation, ref programAddress, ref index, 4, machineCode, this, false);
@@ -530,8 +530,8 @@ namespace WindLDR.DataClasses.PLCs
 			case 1071:
 			case 1072:
 			{
-				byte b = machineCode[programAddress + 5];
-				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, b);
+				byte dataType = machineCode[programAddress + 5];
+				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, dataType);
 				if (instructionInformation != null)
 				{
 					ObmelioToMnemonicFormatFunctions.SftlImp(mnemonicList, instructionInformation, ref programAddress, ref index, 4, machineCode, this);
@@ -582,8 +582,8 @@ namespace WindLDR.DataClasses.PLCs
 			case 1347:
 			case 1349:
 			{
-				byte b = machineCode[programAddress + 5];
-				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, b);
+				byte dataType = machineCode[programAddress + 5];
+				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, dataType);
 				if (instructionInformation != null)
 				{
 					ObmelioToMnemonicFormatFunctions.HtobImp(mnemonicList, instructionInformation, ref programAddress, ref index, 4, machineCode, this);
@@ -592,8 +592,8 @@ namespace WindLDR.DataClasses.PLCs
 			}
 			case 1350:
 			{
-				byte b = machineCode[programAddress + 5];
-				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, b);
+				byte dataType = machineCode[programAddress + 5];
+				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, dataType);
 				if (instructionInformation != null)
 				{
 					ObmelioToMnemonicFormatFunctions.StohImp(mnemonicList, instructionInformation, ref programAddress, ref index, 5, machineCode, this);
@@ -611,8 +611,8 @@ namespace WindLDR.DataClasses.PLCs
 			case 1331:
 			case 1332:
 			{
-				byte b = machineCode[programAddress + 5];
-				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, b);
+				byte dataType = machineCode[programAddress + 5];
+				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, dataType);
 				if (instructionInformation != null)
 				{
 					// These variants carry 2 more bytes than HtobImp consumes, so both counters
@@ -626,8 +626,8 @@ namespace WindLDR.DataClasses.PLCs
 			case 1115:
 			case 1116:
 			{
-				byte b = machineCode[programAddress + 5];
-				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, b);
+				byte dataType = machineCode[programAddress + 5];
+				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, dataType);
 				if (instructionInformation != null)
 				{
 					ObmelioToMnemonicFormatFunctions.AtobImp(mnemonicList, instructionInformation, ref programAddress, ref index, 4, machineCode, this);
@@ -636,10 +636,10 @@ namespace WindLDR.DataClasses.PLCs
 			}
 			case 1310:
 			{
-				byte b = machineCode[programAddress + 5];
+				byte dataType = machineCode[programAddress + 5];
 				// Only bit 6 of the type byte picks the PID variant; the other bits are ignored
 				// for lookup.
-				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, (byte)(b & 64));
+				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, (byte)(dataType & 64));
 				if (instructionInformation != null)
 				{
 					ObmelioToMnemonicFormatFunctions.PidImp(mnemonicList, instructionInformation, ref programAddress, ref index, 4, machineCode, this);
@@ -648,9 +648,9 @@ namespace WindLDR.DataClasses.PLCs
 			}
 			case 1137:
 			{
-				byte b = machineCode[programAddress + 5];
+				byte dataType = machineCode[programAddress + 5];
 				// Only the upper nibble of the type byte picks the variant.
-				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, (byte)(b & 240));
+				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, (byte)(dataType & 240));
 				if (instructionInformation != null)
 				{
 					ObmelioToMnemonicFormatFunctions.AvrgImp(mnemonicList, instructionInformation, ref programAddress, ref index, 4, machineCode, this);
@@ -660,8 +660,8 @@ namespace WindLDR.DataClasses.PLCs
 			case 1135:
 			case 1136:
 			{
-				byte b = machineCode[programAddress + 5];
-				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, b);
+				byte dataType = machineCode[programAddress + 5];
+				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, dataType);
 				if (instructionInformation != null)
 				{
 					ObmelioToMnemonicFormatFunctions.CvxtyImp(mnemonicList, instructionInformation, ref programAddress, ref index, 4, machineCode, this);
@@ -689,8 +689,8 @@ namespace WindLDR.DataClasses.PLCs
 				break;
 			case 1097:
 			{
-				byte b = machineCode[programAddress + 5];
-				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, b);
+				byte dataType = machineCode[programAddress + 5];
+				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, dataType);
 				if (instructionInformation != null)
 				{
 					ObmelioToMnemonicFormatFunctions.WktblImp(mnemonicList, instructionInformation, ref programAddress, ref index, 4, machineCode, this);
@@ -699,8 +699,8 @@ namespace WindLDR.DataClasses.PLCs
 			}
 			case 1348:
 			{
-				byte b = machineCode[programAddress + 5];
-				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, b);
+				byte dataType = machineCode[programAddress + 5];
+				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, dataType);
 				if (instructionInformation != null)
 				{
 					ObmelioToMnemonicFormatFunctions.SumImp(mnemonicList, instructionInformation, ref programAddress, ref index, 4, machineCode, this);
@@ -714,8 +714,8 @@ namespace WindLDR.DataClasses.PLCs
 				break;
 			case 1134:
 			{
-				byte b = machineCode[programAddress + 5];
-				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, b);
+				byte dataType = machineCode[programAddress + 5];
+				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, dataType);
 				if (instructionInformation != null)
 				{
 					ObmelioToMnemonicFormatFunctions.XyfsImp(mnemonicList, instructionInformation, ref programAddress, ref index, 4, machineCode, this);
@@ -735,9 +735,9 @@ namespace WindLDR.DataClasses.PLCs
 			case 1288:
 			case 1289:
 			{
-				byte b = machineCode[programAddress + 5];
+				byte dataType = machineCode[programAddress + 5];
 				// Only bits 4..5 of the type byte pick the variant.
-				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, (byte)(b & 48));
+				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, (byte)(dataType & 48));
 				if (instructionInformation != null)
 				{
 					ObmelioToMnemonicFormatFunctions.RunaImp(mnemonicList, instructionInformation, ref programAddress, ref index, 4, machineCode, this);
@@ -771,8 +771,8 @@ namespace WindLDR.DataClasses.PLCs
 			{
 				if (instructionType == 1050)
 				{
-					string text6 = this.m_SymbolTable.CheckAndAdd(machineCode[index + 10].ToString());
-					mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInformation.OperatorName, text6);
+					string moduleMaskText = this.m_SymbolTable.CheckAndAdd(machineCode[index + 10].ToString());
+					mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInformation.OperatorName, moduleMaskText);
 				}
 				else
 				{
@@ -790,77 +790,77 @@ namespace WindLDR.DataClasses.PLCs
 			}
 			case 1290:
 			{
-				int num11 = machineCode[index + 10];
-				string text6 = this.m_SymbolTable.CheckAndAdd(num11.ToString());
-				mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInformation.OperatorName, text6);
+				int moduleMask = machineCode[index + 10];
+				string moduleMaskText = this.m_SymbolTable.CheckAndAdd(moduleMask.ToString());
+				mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInformation.OperatorName, moduleMaskText);
 				for (int m = 0; m < (int)instructionInformation.MachineCodeSize; m++)
 				{
 					mnemonic.SetMachineCode(m, machineCode[index + m]);
 				}
-				int num12 = 0;
+				int extraByteCount = 0;
 				for (int m = 0; m < 7; m++)
 				{
-					if ((num11 & 1 << m) != 0)
+					if ((moduleMask & 1 << m) != 0)
 					{
-						num12++;
+						extraByteCount++;
 					}
 				}
-				mnemonic.MachineCodeBytes = (short)(instructionInformation.MachineCodeSize + num12);
+				mnemonic.MachineCodeBytes = (short)(instructionInformation.MachineCodeSize + extraByteCount);
 				mnemonicList.AddMnemonic(mnemonic);
-				string text7 = string.Empty;
-				for (int m = 0; m < num12; m++)
+				string moduleName = string.Empty;
+				for (int m = 0; m < extraByteCount; m++)
 				{
 					// A module code outside 1..9 keeps the previous name; for the first entry that
 					// name is empty.
 					switch (machineCode[index + m + 11])
 					{
 					case 1:
-						text7 = "L03A1";
+						moduleName = "L03A1";
 						break;
 					case 2:
-						text7 = "L03AP1";
+						moduleName = "L03AP1";
 						break;
 					case 3:
-						text7 = "J2A1";
+						moduleName = "J2A1";
 						break;
 					case 4:
-						text7 = "J4CN1";
+						moduleName = "J4CN1";
 						break;
 					case 5:
-						text7 = "J8C1";
+						moduleName = "J8C1";
 						break;
 					case 6:
-						text7 = "J8AT1";
+						moduleName = "J8AT1";
 						break;
 					case 7:
-						text7 = "K1A1";
+						moduleName = "K1A1";
 						break;
 					case 8:
-						text7 = "K2C1";
+						moduleName = "K2C1";
 						break;
 					case 9:
-						text7 = "K4A1";
+						moduleName = "K4A1";
 						break;
 					}
-					text7 = this.m_SymbolTable.CheckAndAdd(text7);
-					mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, text7);
+					moduleName = this.m_SymbolTable.CheckAndAdd(moduleName);
+					mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, moduleName);
 					mnemonic.MachineCodeBytes = 0;
 					mnemonicList.AddMnemonic(mnemonic);
 				}
-				index += (int)instructionInformation.MachineCodeSize + num12;
-				programAddress += (int)instructionInformation.MachineCodeSize + num12;
+				index += (int)instructionInformation.MachineCodeSize + extraByteCount;
+				programAddress += (int)instructionInformation.MachineCodeSize + extraByteCount;
 				break;
 			}
 			case 1357:
 			{
-				byte b = machineCode[index + 10];
+				byte operandByte = machineCode[index + 10];
 				char item = '\0';
-				if ((b & PLCFC5ABook.EIGTH_BIT) == PLCFC5ABook.EIGTH_BIT)
+				if ((operandByte & PLCFC5ABook.EIGTH_BIT) == PLCFC5ABook.EIGTH_BIT)
 				{
 					item = 'P';
 				}
-				string text7 = ((int)(b & 7)).ToString();
-				mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInformation.OperatorName, text7);
+				string operandText = ((int)(operandByte & 7)).ToString();
+				mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInformation.OperatorName, operandText);
 				for (int num14 = 0; num14 < (int)instructionInformation.MachineCodeSize; num14++)
 				{
 					mnemonic.SetMachineCode(num14, machineCode[index + num14]);
@@ -893,13 +893,13 @@ namespace WindLDR.DataClasses.PLCs
 				// The register operand is D0 moved forward by the word at bytes 10..11. Example:
 				// 25 gives D25.
 				MonitorOperand monitorOperand = new MonitorOperand("D0");
-				uint num17 = GlobalFunctions.MakeWord(machineCode[index + 10], machineCode[index + 11]);
-				monitorOperand.IncrementOperand(num17);
+				uint registerOffset = GlobalFunctions.MakeWord(machineCode[index + 10], machineCode[index + 11]);
+				monitorOperand.IncrementOperand(registerOffset);
 				mnemonic.SetRegisterData(GlobalFunctions.ConvertStringIntoAllocationNumberFormat(monitorOperand.OperandString));
 				if (this.IsFc5a())
 				{
-					ushort num18 = GlobalFunctions.MakeWord(machineCode[index + 12], machineCode[index + 13]);
-					mnemonic.SetRegisterData(num18.ToString());
+					ushort secondRegisterData = GlobalFunctions.MakeWord(machineCode[index + 12], machineCode[index + 13]);
+					mnemonic.SetRegisterData(secondRegisterData.ToString());
 				}
 				mnemonic.MachineCodeBytes = (short)instructionInformation.MachineCodeSize;
 				mnemonicList.AddMnemonic(mnemonic);
@@ -913,37 +913,37 @@ namespace WindLDR.DataClasses.PLCs
 				modbusInfo.Clear();
 				try
 				{
-					int num11 = index;
-					while (num11 < machineCode.Length)
+					int scanIndex = index;
+					while (scanIndex < machineCode.Length)
 					{
-						int num12 = 0;
-						bool flag = false;
-						byte b3 = machineCode[num11];
-						switch (b3)
+						int modbusKey = 0;
+						bool isModbusBlock = false;
+						byte blockType = machineCode[scanIndex];
+						switch (blockType)
 						{
 						case 117:
-							num12 = 2;
-							flag = true;
+							modbusKey = 2;
+							isModbusBlock = true;
 							break;
 						case 136:
-							num12 = 3;
-							flag = true;
+							modbusKey = 3;
+							isModbusBlock = true;
 							break;
 						case 137:
-							num12 = 4;
-							flag = true;
+							modbusKey = 4;
+							isModbusBlock = true;
 							break;
 						case 138:
-							num12 = 5;
-							flag = true;
+							modbusKey = 5;
+							isModbusBlock = true;
 							break;
 						case 139:
-							num12 = 6;
-							flag = true;
+							modbusKey = 6;
+							isModbusBlock = true;
 							break;
 						case 140:
-							num12 = 7;
-							flag = true;
+							modbusKey = 7;
+							isModbusBlock = true;
 							break;
 						case 141:
 						case 142:
@@ -951,40 +951,40 @@ namespace WindLDR.DataClasses.PLCs
 						case 144:
 							break;
 						case 145:
-							num12 = 8;
-							flag = true;
+							modbusKey = 8;
+							isModbusBlock = true;
 							break;
 						case 146:
-							num12 = 9;
-							flag = true;
+							modbusKey = 9;
+							isModbusBlock = true;
 							break;
 						case 147:
-							num12 = 10;
-							flag = true;
+							modbusKey = 10;
+							isModbusBlock = true;
 							break;
 						}
-						if (!flag)
+						if (!isModbusBlock)
 						{
 							break;
 						}
 						// The count is read at index, and index moves after each entry, so num11
 						// and index stay equal.
-						int num13 = GlobalFunctions.MakeWord(machineCode[index + 2], machineCode[index + 3]);
-						System.Collections.Generic.List<ushort> list = new System.Collections.Generic.List<ushort>();
-						if (list != null)
+						int wordCount = GlobalFunctions.MakeWord(machineCode[index + 2], machineCode[index + 3]);
+						System.Collections.Generic.List<ushort> modbusWords = new System.Collections.Generic.List<ushort>();
+						if (modbusWords != null)
 						{
-							for (int n = 0; n < num13; n++)
+							for (int n = 0; n < wordCount; n++)
 							{
-								list.Add(GlobalFunctions.MakeWord(machineCode[index + 4 + n * 2], machineCode[index + 4 + n * 2 + 1]));
+								modbusWords.Add(GlobalFunctions.MakeWord(machineCode[index + 4 + n * 2], machineCode[index + 4 + n * 2 + 1]));
 							}
-							if (list.Count <= 0)
+							if (modbusWords.Count <= 0)
 							{
 								break;
 							}
-							modbusInfo.Add(num12, list);
-							index += num13 * 2 + 4;
-							programAddress += num13 * 2 + 4;
-							num11 = index;
+							modbusInfo.Add(modbusKey, modbusWords);
+							index += wordCount * 2 + 4;
+							programAddress += wordCount * 2 + 4;
+							scanIndex = index;
 						}
 					}
 				}
@@ -1004,8 +1004,8 @@ namespace WindLDR.DataClasses.PLCs
 				break;
 			case 1098:
 			{
-				byte b = machineCode[programAddress + 5];
-				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, b);
+				byte dataType = machineCode[programAddress + 5];
+				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, dataType);
 				if (instructionInformation != null)
 				{
 					ObmelioToMnemonicFormatFunctions.NrsImp(mnemonicList, instructionInformation, ref programAddress, ref index, 4, machineCode, this);
@@ -1021,8 +1021,8 @@ namespace WindLDR.DataClasses.PLCs
 				break;
 			case 1344:
 			{
-				byte b = machineCode[programAddress + 5];
-				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, b);
+				byte dataType = machineCode[programAddress + 5];
+				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, dataType);
 				if (instructionInformation != null)
 				{
 					ObmelioToMnemonicFormatFunctions.NDSRCImp(mnemonicList, instructionInformation, ref programAddress, ref index, 4, machineCode, this);
@@ -1032,8 +1032,8 @@ namespace WindLDR.DataClasses.PLCs
 			case 1345:
 			case 1346:
 			{
-				byte b = machineCode[programAddress + 5];
-				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, b);
+				byte dataType = machineCode[programAddress + 5];
+				instructionInformation = this.GetInstructionInformationFromDataType(instructionType, dataType);
 				if (instructionInformation != null)
 				{
 					ObmelioToMnemonicFormatFunctions.TADDImp(mnemonicList, instructionInformation, ref programAddress, ref index, 4, machineCode, this);
