@@ -1053,13 +1053,13 @@ namespace WindLDR.DataClasses.PLCs
 		/// </summary>
 		private ushort GetInstructionType(byte[] pMachineCode, int i)
 		{
-			byte b = pMachineCode[i];
-			if (b == 0)
+			byte opcode = pMachineCode[i];
+			if (opcode == 0)
 			{
-				b = pMachineCode[i + 1];
+				opcode = pMachineCode[i + 1];
 				for (int j = 0; this.insCodes[j].coilId != 0; j++)
 				{
-					if (this.insCodes[j].coilId == b)
+					if (this.insCodes[j].coilId == opcode)
 					{
 						// Timer/counter codes have a flag byte whose position depends on the
 						// length word at bytes 2..3: byte 8 when the length is 4, byte 10 when it
@@ -1067,17 +1067,17 @@ namespace WindLDR.DataClasses.PLCs
 						// other lengths byte 0 is tested, and byte 0 is always 0 here.
 						if (this.insCodes[j].instructionCode == 1019 || this.insCodes[j].instructionCode == 1020 || this.insCodes[j].instructionCode == 1021 || this.insCodes[j].instructionCode == 1022 || this.insCodes[j].instructionCode == 1033 || this.insCodes[j].instructionCode == 1023 || this.insCodes[j].instructionCode == 1034)
 						{
-							ushort num = GlobalFunctions.MakeWord(pMachineCode[i + 2], pMachineCode[i + 3]);
-							int num2 = 0;
-							if (num == 4)
+							ushort lengthWord = GlobalFunctions.MakeWord(pMachineCode[i + 2], pMachineCode[i + 3]);
+							int flagOffset = 0;
+							if (lengthWord == 4)
 							{
-								num2 = 8;
+								flagOffset = 8;
 							}
-							else if (num == 5)
+							else if (lengthWord == 5)
 							{
-								num2 = 10;
+								flagOffset = 10;
 							}
-							if (pMachineCode[i + num2] == 1)
+							if (pMachineCode[i + flagOffset] == 1)
 							{
 								switch (this.insCodes[j].instructionCode)
 								{
@@ -1111,12 +1111,12 @@ namespace WindLDR.DataClasses.PLCs
 			}
 			else
 			{
-				b = pMachineCode[i];
+				opcode = pMachineCode[i];
 				byte b2 = pMachineCode[i + 4];
-				byte b3 = pMachineCode[i + 5];
+				byte typeByte = pMachineCode[i + 5];
 				for (int k = 0; this.m_lstInstructionsInfo[k].OperatorName != null; k++)
 				{
-					if (this.m_lstInstructionsInfo[k].MachineCode[0] == b)
+					if (this.m_lstInstructionsInfo[k].MachineCode[0] == opcode)
 					{
 						switch (this.m_lstInstructionsInfo[k].MachineCode[0])
 						{
@@ -1127,13 +1127,13 @@ namespace WindLDR.DataClasses.PLCs
 							// argument) selects the macro.
 							if (pMachineCode[i + 2] != 0 || pMachineCode[i + 3] != 0)
 							{
-								ulong num3 = GlobalFunctions.MakeDoubleWord(pMachineCode[i + 4], pMachineCode[i + 5], pMachineCode[i + 6], pMachineCode[i + 7]);
-								if (num3 != 0ul)
+								ulong commentMarker = GlobalFunctions.MakeDoubleWord(pMachineCode[i + 4], pMachineCode[i + 5], pMachineCode[i + 6], pMachineCode[i + 7]);
+								if (commentMarker != 0ul)
 								{
 									return 65534;
 								}
-								ushort num4 = GlobalFunctions.MakeWord(pMachineCode[i + 9], pMachineCode[i + 8]);
-								switch (num4)
+								ushort macroCode = GlobalFunctions.MakeWord(pMachineCode[i + 9], pMachineCode[i + 8]);
+								switch (macroCode)
 								{
 								case 0:
 									return 1050;
@@ -1168,14 +1168,14 @@ namespace WindLDR.DataClasses.PLCs
 						case 61:
 							// A type byte of 16 or more selects the extended variants of these two
 							// instructions.
-							if (16 <= b3)
+							if (16 <= typeByte)
 							{
 								return 1355;
 							}
 							return 1090;
 
 						case 62:
-							if (16 <= b3)
+							if (16 <= typeByte)
 							{
 								return 1356;
 							}
@@ -1188,14 +1188,14 @@ namespace WindLDR.DataClasses.PLCs
 						case 135:
 							// These opcodes are shared between several entries, so bytes 4 and 5
 							// must also match before an entry is chosen.
-							if (b2 != this.m_lstInstructionsInfo[k].MachineCode[4] || b3 != this.m_lstInstructionsInfo[k].MachineCode[5])
+							if (b2 != this.m_lstInstructionsInfo[k].MachineCode[4] || typeByte != this.m_lstInstructionsInfo[k].MachineCode[5])
 							{
 								continue;
 							}
 							break;
 
 						case 125:
-							switch (b3)
+							switch (typeByte)
 							{
 							case 0:
 								return 1340;
