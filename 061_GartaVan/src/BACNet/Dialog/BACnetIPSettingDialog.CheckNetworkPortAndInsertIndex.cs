@@ -19,9 +19,9 @@ namespace GartaVan.BACNet.Dialog
         /// </summary>
         private bool CheckNetworkPortData(BACnetIPNetworkPortData bacnetIPNetworkPortData)
         {
-            bool flag = false;
-            bool flag2 = false;
-            string str = BACNetManager.Instance.GetXMLResource("BACNET_ERROR_FORMAT_0", "");
+            bool result = false;
+            bool hasError = false;
+            string rowFormat = BACNetManager.Instance.GetXMLResource("BACNET_ERROR_FORMAT_0", "");
             string errorFormat = BACNetManager.Instance.GetXMLResource("BACNET_ERROR_0", "");
             string emptyFormat = BACNetManager.Instance.GetXMLResource("BACNET_ERROR_1", "");
             string exceedFormat = BACNetManager.Instance.GetXMLResource("BACNET_ERROR_3", "");
@@ -33,101 +33,101 @@ namespace GartaVan.BACNet.Dialog
             {
                 if (Enumerable.Count(System.Text.Encoding.UTF8.GetBytes(bacnetIPNetworkPortData.Object_Name)) > OBJCT_STRLENMAX)
                 {
-                    string str2 = string.Format(str, new object[] { bacnetIPNetworkPortData.Object_Identifier, bacnetIPNetworkPortData.Object_Name, "Object_Name", exceedFormat });
-                    this.listViewCheckResult.Items.Add(str2);
+                    string message = string.Format(rowFormat, new object[] { bacnetIPNetworkPortData.Object_Identifier, bacnetIPNetworkPortData.Object_Name, "Object_Name", exceedFormat });
+                    this.listViewCheckResult.Items.Add(message);
                     ListViewErrorInfo o = new ListViewErrorInfo(BACnet_DataType.Network, 0, "Object_Name", null);
                     // The tag goes on the last item, which is only right because Add always
                     // appends. Keep the Add and the tag next to each other so the row and its
                     // ListViewErrorInfo stay paired.
                     this.listViewCheckResult.Items[this.listViewCheckResult.Items.Count - 1].Tag = o;
-                    flag2 = true;
+                    hasError = true;
                 }
             }
             else
             {
-                string str3 = string.Format(str, new object[] { bacnetIPNetworkPortData.Object_Identifier, bacnetIPNetworkPortData.Object_Name, "Object_Name", emptyFormat });
-                this.listViewCheckResult.Items.Add(str3);
+                string message = string.Format(rowFormat, new object[] { bacnetIPNetworkPortData.Object_Identifier, bacnetIPNetworkPortData.Object_Name, "Object_Name", emptyFormat });
+                this.listViewCheckResult.Items.Add(message);
                 ListViewErrorInfo o = new ListViewErrorInfo(BACnet_DataType.Network, 0, "Object_Name", null);
                 this.listViewCheckResult.Items[this.listViewCheckResult.Items.Count - 1].Tag = o;
-                flag2 = true;
+                hasError = true;
             }
 
             // Unlike the name, an empty description is allowed. Only its UTF-8 byte count is
             // limited.
             if (!string.IsNullOrEmpty(bacnetIPNetworkPortData.Description) && Enumerable.Count(System.Text.Encoding.UTF8.GetBytes(bacnetIPNetworkPortData.Description)) > OBJCT_STRLENMAX)
             {
-                string str4 = string.Format(str, new object[] { bacnetIPNetworkPortData.Object_Identifier, bacnetIPNetworkPortData.Object_Name, "Description", exceedFormat });
-                this.listViewCheckResult.Items.Add(str4);
+                string message = string.Format(rowFormat, new object[] { bacnetIPNetworkPortData.Object_Identifier, bacnetIPNetworkPortData.Object_Name, "Description", exceedFormat });
+                this.listViewCheckResult.Items.Add(message);
                 ListViewErrorInfo o = new ListViewErrorInfo(BACnet_DataType.Network, 0, "Description", null);
                 this.listViewCheckResult.Items[this.listViewCheckResult.Items.Count - 1].Tag = o;
-                flag2 = true;
+                hasError = true;
             }
 
             // The device address is only checked when the port is set to use a device for
             // Out_Of_Service.
             if (bacnetIPNetworkPortData.Out_Of_Service_usedevice)
             {
-                string text = bacnetIPNetworkPortData.Out_Of_Service_Device;
-                bool flag3 = false;
+                string outOfServiceDevice = bacnetIPNetworkPortData.Out_Of_Service_Device;
+                bool deviceErrorReported = false;
 
                 // On HGxG_V machines the text is first checked as an allocation number and then
                 // converted before the common checks below run. If either of these first checks
-                // fails, flag3 skips the common checks, so the same field never gets two rows.
+                // fails, deviceErrorReported skips the common checks, so the same field never gets two rows.
                 if (CommonGlobalFunctions.IsHGxG_VType(BACNetManager.Instance.MachineType))
                 {
-                    if (string.IsNullOrEmpty(text))
+                    if (string.IsNullOrEmpty(outOfServiceDevice))
                     {
-                        string str5 = string.Format(str, new object[] { bacnetIPNetworkPortData.Object_Identifier, bacnetIPNetworkPortData.Object_Name, "Out_Of_Service", emptyFormat });
-                        this.listViewCheckResult.Items.Add(str5);
+                        string message = string.Format(rowFormat, new object[] { bacnetIPNetworkPortData.Object_Identifier, bacnetIPNetworkPortData.Object_Name, "Out_Of_Service", emptyFormat });
+                        this.listViewCheckResult.Items.Add(message);
                         ListViewErrorInfo o = new ListViewErrorInfo(BACnet_DataType.Network, 0, "Out_Of_Service", null);
                         this.listViewCheckResult.Items[this.listViewCheckResult.Items.Count - 1].Tag = o;
-                        flag2 = true;
-                        flag3 = true;
+                        hasError = true;
+                        deviceErrorReported = true;
                     }
-                    else if (!BACNetManager.Instance.IsAllocationNumberForNV4(text))
+                    else if (!BACNetManager.Instance.IsAllocationNumberForNV4(outOfServiceDevice))
                     {
-                        string str6 = string.Format(str, new object[] { bacnetIPNetworkPortData.Object_Identifier, bacnetIPNetworkPortData.Object_Name, "Out_Of_Service", errorFormat });
-                        this.listViewCheckResult.Items.Add(str6);
+                        string message = string.Format(rowFormat, new object[] { bacnetIPNetworkPortData.Object_Identifier, bacnetIPNetworkPortData.Object_Name, "Out_Of_Service", errorFormat });
+                        this.listViewCheckResult.Items.Add(message);
                         ListViewErrorInfo o = new ListViewErrorInfo(BACnet_DataType.Network, 0, "Out_Of_Service", null);
                         this.listViewCheckResult.Items[this.listViewCheckResult.Items.Count - 1].Tag = o;
-                        flag2 = true;
-                        flag3 = true;
+                        hasError = true;
+                        deviceErrorReported = true;
                     }
                     else
                     {
-                        // From here on, text holds the converted form, so the length and operand
+                        // From here on, outOfServiceDevice holds the converted form, so the length and operand
                         // checks below apply to the converted value.
-                        text = BACNetManager.Instance.ConvertAllocationNumberToWindLDR(text, false);
+                        outOfServiceDevice = BACNetManager.Instance.ConvertAllocationNumberToWindLDR(outOfServiceDevice, false);
                     }
                 }
 
                 // Other machine types reach this block with the text exactly as entered.
-                if (!flag3)
+                if (!deviceErrorReported)
                 {
-                    if (string.IsNullOrEmpty(text))
+                    if (string.IsNullOrEmpty(outOfServiceDevice))
                     {
-                        string str7 = string.Format(str, new object[] { bacnetIPNetworkPortData.Object_Identifier, bacnetIPNetworkPortData.Object_Name, "Out_Of_Service", emptyFormat });
-                        this.listViewCheckResult.Items.Add(str7);
+                        string message = string.Format(rowFormat, new object[] { bacnetIPNetworkPortData.Object_Identifier, bacnetIPNetworkPortData.Object_Name, "Out_Of_Service", emptyFormat });
+                        this.listViewCheckResult.Items.Add(message);
                         ListViewErrorInfo o = new ListViewErrorInfo(BACnet_DataType.Network, 0, "Out_Of_Service", null);
                         this.listViewCheckResult.Items[this.listViewCheckResult.Items.Count - 1].Tag = o;
-                        flag2 = true;
+                        hasError = true;
                     }
-                    else if (text.Length > 20 || !IsInternalRelayOperandValid(text))
+                    else if (outOfServiceDevice.Length > 20 || !IsInternalRelayOperandValid(outOfServiceDevice))
                     {
-                        string str8 = string.Format(str, new object[] { bacnetIPNetworkPortData.Object_Identifier, bacnetIPNetworkPortData.Object_Name, "Out_Of_Service", errorFormat });
-                        this.listViewCheckResult.Items.Add(str8);
+                        string message = string.Format(rowFormat, new object[] { bacnetIPNetworkPortData.Object_Identifier, bacnetIPNetworkPortData.Object_Name, "Out_Of_Service", errorFormat });
+                        this.listViewCheckResult.Items.Add(message);
                         ListViewErrorInfo o = new ListViewErrorInfo(BACnet_DataType.Network, 0, "Out_Of_Service", null);
                         this.listViewCheckResult.Items[this.listViewCheckResult.Items.Count - 1].Tag = o;
-                        flag2 = true;
+                        hasError = true;
                     }
                 }
             }
 
-            if (!flag2)
+            if (!hasError)
             {
-                flag = true;
+                result = true;
             }
-            return flag;
+            return result;
         }
 
         /// <summary>
@@ -165,13 +165,13 @@ namespace GartaVan.BACNet.Dialog
         private bool CheckMaxTotalStateTextSize(string[] stringArray, out string errorMessage)
         {
             errorMessage = string.Empty;
-            int num = 0;
+            int totalByteCount = 0;
             Encoding encoding = new UTF8Encoding(false, false);
-            foreach (string str in stringArray)
+            foreach (string stateText in stringArray)
             {
-                num += encoding.GetByteCount(str);
+                totalByteCount += encoding.GetByteCount(stateText);
             }
-            if (0x558 < num)
+            if (0x558 < totalByteCount)
             {
                 errorMessage = BACNetManager.Instance.GetXMLResource("BACNET_ERROR_7", "Total size of Strings exceeds maximum size.");
                 return false;
@@ -182,63 +182,63 @@ namespace GartaVan.BACNet.Dialog
         /// <summary>
         /// Each row of arrayReliability holds a reliability code in column 1, and columns 2 to 10
         /// mark with "1" the object types that allow that code. Any type not listed in the switch
-        /// leaves str empty, so it matches nothing and returns false. Column 1 is read with
+        /// leaves typeMark empty, so it matches nothing and returns false. Column 1 is read with
         /// int.Parse, so a non-numeric entry there throws FormatException.
         /// </summary>
         private bool CheckReliabilityValue(BACnet_DataType type, int ReliabilityVal)
         {
-            bool flag = false;
+            bool isAllowed = false;
             for (int i = 0; i < BACnet_ReliabilityInfo.DefineCount; i++)
             {
-                int num2 = int.Parse(BACnet_ReliabilityInfo.arrayReliability[i, 1]);
-                string str = "";
+                int reliabilityCode = int.Parse(BACnet_ReliabilityInfo.arrayReliability[i, 1]);
+                string typeMark = "";
                 switch (type)
                 {
                     case BACnet_DataType.AnalogInput:
-                        str = BACnet_ReliabilityInfo.arrayReliability[i, 2];
+                        typeMark = BACnet_ReliabilityInfo.arrayReliability[i, 2];
                         break;
 
                     case BACnet_DataType.AnalogOutput:
-                        str = BACnet_ReliabilityInfo.arrayReliability[i, 3];
+                        typeMark = BACnet_ReliabilityInfo.arrayReliability[i, 3];
                         break;
 
                     case BACnet_DataType.AnalogValue:
-                        str = BACnet_ReliabilityInfo.arrayReliability[i, 4];
+                        typeMark = BACnet_ReliabilityInfo.arrayReliability[i, 4];
                         break;
 
                     case BACnet_DataType.BinaryInput:
-                        str = BACnet_ReliabilityInfo.arrayReliability[i, 5];
+                        typeMark = BACnet_ReliabilityInfo.arrayReliability[i, 5];
                         break;
 
                     case BACnet_DataType.BinaryOutput:
-                        str = BACnet_ReliabilityInfo.arrayReliability[i, 6];
+                        typeMark = BACnet_ReliabilityInfo.arrayReliability[i, 6];
                         break;
 
                     case BACnet_DataType.BinaryValue:
-                        str = BACnet_ReliabilityInfo.arrayReliability[i, 7];
+                        typeMark = BACnet_ReliabilityInfo.arrayReliability[i, 7];
                         break;
 
                     case BACnet_DataType.MultiStateInput:
-                        str = BACnet_ReliabilityInfo.arrayReliability[i, 8];
+                        typeMark = BACnet_ReliabilityInfo.arrayReliability[i, 8];
                         break;
 
                     case BACnet_DataType.MultiStateOutput:
-                        str = BACnet_ReliabilityInfo.arrayReliability[i, 9];
+                        typeMark = BACnet_ReliabilityInfo.arrayReliability[i, 9];
                         break;
 
                     case BACnet_DataType.MultiStateValue:
-                        str = BACnet_ReliabilityInfo.arrayReliability[i, 10];
+                        typeMark = BACnet_ReliabilityInfo.arrayReliability[i, 10];
                         break;
                 }
                 // The first row whose code equals ReliabilityVal and is marked for this type ends
                 // the search.
-                if (str == "1" && num2 == ReliabilityVal)
+                if (typeMark == "1" && reliabilityCode == ReliabilityVal)
                 {
-                    flag = true;
+                    isAllowed = true;
                     break;
                 }
             }
-            return flag;
+            return isAllowed;
         }
 
         /// <summary>
@@ -249,26 +249,26 @@ namespace GartaVan.BACNet.Dialog
         /// </summary>
         private bool IsDataRegOperandValid(string devicetxt)
         {
-            bool flag = false;
+            bool isValid = false;
             object symbolTable = BACNetManager.Instance.GetSymbolTable(BACNetManager.Instance.TagManagerWLR, this.symbolTableID);
             if (string.IsNullOrEmpty(devicetxt))
             {
-                return flag;
+                return isValid;
             }
             string allocationNumber = BACNetManager.Instance.IsValidAllocationNumber(devicetxt) ? devicetxt : BACNetManager.Instance.GetAllocationNumber(symbolTable, devicetxt);
             if (string.IsNullOrEmpty(allocationNumber))
             {
-                return flag;
+                return isValid;
             }
             // The device type depends on IsIncludingControlDeviceForNV4, so the same operand can
             // pass on one controller setting and fail on the other.
             NVDeviceTypeOfUniversalComProtocol devicetype = (NVDeviceTypeOfUniversalComProtocol)(BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? 3 : 1);
             if (!BACNetManager.Instance.ValidateDevice(allocationNumber, new List<int> { 8, 0x30 }, devicetype))
             {
-                return flag;
+                return isValid;
             }
-            flag = true;
-            return flag;
+            isValid = true;
+            return isValid;
         }
 
         /// <summary>
@@ -277,24 +277,24 @@ namespace GartaVan.BACNet.Dialog
         /// </summary>
         private bool IsInternalRelayOperandValid(string devicetxt)
         {
-            bool flag = false;
+            bool isValid = false;
             object symbolTable = BACNetManager.Instance.GetSymbolTable(BACNetManager.Instance.TagManagerWLR, this.symbolTableID);
             if (string.IsNullOrEmpty(devicetxt))
             {
-                return flag;
+                return isValid;
             }
             string allocationNumber = BACNetManager.Instance.IsValidAllocationNumber(devicetxt) ? devicetxt : BACNetManager.Instance.GetAllocationNumber(symbolTable, devicetxt);
             if (string.IsNullOrEmpty(allocationNumber))
             {
-                return flag;
+                return isValid;
             }
             NVDeviceTypeOfUniversalComProtocol devicetype = (NVDeviceTypeOfUniversalComProtocol)(BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? 4 : 2);
             if (!BACNetManager.Instance.ValidateDevice(allocationNumber, new List<int> { 4 }, devicetype))
             {
-                return flag;
+                return isValid;
             }
-            flag = true;
-            return flag;
+            isValid = true;
+            return isValid;
         }
 
         /// <summary>
@@ -302,24 +302,24 @@ namespace GartaVan.BACNet.Dialog
         /// </summary>
         private bool IsOutputOperandValid(string devicetxt)
         {
-            bool flag = false;
+            bool isValid = false;
             object symbolTable = BACNetManager.Instance.GetSymbolTable(BACNetManager.Instance.TagManagerWLR, this.symbolTableID);
             if (string.IsNullOrEmpty(devicetxt))
             {
-                return flag;
+                return isValid;
             }
             string allocationNumber = BACNetManager.Instance.IsValidAllocationNumber(devicetxt) ? devicetxt : BACNetManager.Instance.GetAllocationNumber(symbolTable, devicetxt);
             if (string.IsNullOrEmpty(allocationNumber))
             {
-                return flag;
+                return isValid;
             }
             NVDeviceTypeOfUniversalComProtocol devicetype = (NVDeviceTypeOfUniversalComProtocol)(BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? 6 : 2);
             if (!BACNetManager.Instance.ValidateDevice(allocationNumber, new List<int> { 3 }, devicetype))
             {
-                return flag;
+                return isValid;
             }
-            flag = true;
-            return flag;
+            isValid = true;
+            return isValid;
         }
 
         /// <summary>
@@ -327,24 +327,24 @@ namespace GartaVan.BACNet.Dialog
         /// </summary>
         private bool IsInputOperandValid(string devicetxt)
         {
-            bool flag = false;
+            bool isValid = false;
             object symbolTable = BACNetManager.Instance.GetSymbolTable(BACNetManager.Instance.TagManagerWLR, this.symbolTableID);
             if (string.IsNullOrEmpty(devicetxt))
             {
-                return flag;
+                return isValid;
             }
             string allocationNumber = BACNetManager.Instance.IsValidAllocationNumber(devicetxt) ? devicetxt : BACNetManager.Instance.GetAllocationNumber(symbolTable, devicetxt);
             if (string.IsNullOrEmpty(allocationNumber))
             {
-                return flag;
+                return isValid;
             }
             NVDeviceTypeOfUniversalComProtocol devicetype = (NVDeviceTypeOfUniversalComProtocol)(BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? 5 : 2);
             if (!BACNetManager.Instance.ValidateDevice(allocationNumber, new List<int> { 2 }, devicetype))
             {
-                return flag;
+                return isValid;
             }
-            flag = true;
-            return flag;
+            isValid = true;
+            return isValid;
         }
 
         private void toolStripItemDeletAll_Click(object sender, System.EventArgs e)
@@ -377,42 +377,42 @@ namespace GartaVan.BACNet.Dialog
         /// </summary>
         private static int GetInsertObjIndexAnalogInput(int ChkID, List<BACnetIPAnalogInputData> DataList)
         {
-            int num = 0;
+            int insertIndex = 0;
             if (DataList.Count == 0)
             {
-                return num;
+                return insertIndex;
             }
 
-            string n = Regex.Replace(DataList[0].Object_Identifier, "[^\\d]", "");
-            int num2 = -1;
+            string firstDigits = Regex.Replace(DataList[0].Object_Identifier, "[^\\d]", "");
+            int firstID = -1;
             // If the first identifier has no digits, or its digits do not fit in an int, TryParse
             // fails and the new object is appended at the end.
-            if (!int.TryParse(n, out num2))
+            if (!int.TryParse(firstDigits, out firstID))
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
 
-            string m = Regex.Replace(DataList[DataList.Count - 1].Object_Identifier, "[^\\d]", "");
-            int num3 = -1;
-            if (!int.TryParse(m, out num3))
+            string lastDigits = Regex.Replace(DataList[DataList.Count - 1].Object_Identifier, "[^\\d]", "");
+            int lastID = -1;
+            if (!int.TryParse(lastDigits, out lastID))
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
             // Ties with the ends are settled here, before the loop. ChkID equal to the first
             // identifier gives 0, and ChkID equal to the last gives Count.
-            if (ChkID <= num2)
+            if (ChkID <= firstID)
             {
-                num = 0;
-                return num;
+                insertIndex = 0;
+                return insertIndex;
             }
-            if (ChkID >= num3)
+            if (ChkID >= lastID)
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
-            int num4 = -1;
+            int entryID = -1;
             // Only identifiers strictly between the first and last reach this loop. It stops at
             // the first entry larger than ChkID. An unparsable entry or an exact duplicate returns
             // Count, which appends instead of inserting in order.
@@ -420,29 +420,29 @@ namespace GartaVan.BACNet.Dialog
             {
 
 
-                string j = Regex.Replace(DataList[i].Object_Identifier, "[^\\d]", "");
-                num4 = -1;
-                if (!int.TryParse(j, out num4))
+                string entryDigits = Regex.Replace(DataList[i].Object_Identifier, "[^\\d]", "");
+                entryID = -1;
+                if (!int.TryParse(entryDigits, out entryID))
                 {
-                    num = DataList.Count;
+                    insertIndex = DataList.Count;
                     break;
                 }
-                if (num4 == ChkID)
+                if (entryID == ChkID)
                 {
-                    num = DataList.Count;
+                    insertIndex = DataList.Count;
                     break;
                 }
-                if (num4 >= ChkID)
+                if (entryID >= ChkID)
                 {
-                    if (ChkID >= num4)
+                    if (ChkID >= entryID)
                     {
                         continue;
                     }
-                    num = i;
+                    insertIndex = i;
                     break;
                 }
             }
-            return num;
+            return insertIndex;
         }
 
         /// <summary>
@@ -450,63 +450,63 @@ namespace GartaVan.BACNet.Dialog
         /// </summary>
         private static int GetInsertObjIndexAnalogOutput(int ChkID, List<BACnetIPAnalogOutputData> DataList)
         {
-            int num = 0;
+            int insertIndex = 0;
             if (DataList.Count == 0)
             {
-                return num;
+                return insertIndex;
             }
 
-            string n = Regex.Replace(DataList[0].Object_Identifier, "[^\\d]", "");
-            int num2 = -1;
-            if (!int.TryParse(n, out num2))
+            string firstDigits = Regex.Replace(DataList[0].Object_Identifier, "[^\\d]", "");
+            int firstID = -1;
+            if (!int.TryParse(firstDigits, out firstID))
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
 
-            string m = Regex.Replace(DataList[DataList.Count - 1].Object_Identifier, "[^\\d]", "");
-            int num3 = -1;
-            if (!int.TryParse(m, out num3))
+            string lastDigits = Regex.Replace(DataList[DataList.Count - 1].Object_Identifier, "[^\\d]", "");
+            int lastID = -1;
+            if (!int.TryParse(lastDigits, out lastID))
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
-            if (ChkID <= num2)
+            if (ChkID <= firstID)
             {
-                num = 0;
-                return num;
+                insertIndex = 0;
+                return insertIndex;
             }
-            if (ChkID >= num3)
+            if (ChkID >= lastID)
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
-            int num4 = -1;
+            int entryID = -1;
             for (int i = 0; i < DataList.Count; i++)
             {
-                string j = Regex.Replace(DataList[i].Object_Identifier, "[^\\d]", "");
-                num4 = -1;
-                if (!int.TryParse(j, out num4))
+                string entryDigits = Regex.Replace(DataList[i].Object_Identifier, "[^\\d]", "");
+                entryID = -1;
+                if (!int.TryParse(entryDigits, out entryID))
                 {
-                    num = DataList.Count;
+                    insertIndex = DataList.Count;
                     break;
                 }
-                if (num4 == ChkID)
+                if (entryID == ChkID)
                 {
-                    num = DataList.Count;
+                    insertIndex = DataList.Count;
                     break;
                 }
-                if (num4 >= ChkID)
+                if (entryID >= ChkID)
                 {
-                    if (ChkID >= num4)
+                    if (ChkID >= entryID)
                     {
                         continue;
                     }
-                    num = i;
+                    insertIndex = i;
                     break;
                 }
             }
-            return num;
+            return insertIndex;
         }
 
         /// <summary>
@@ -514,64 +514,64 @@ namespace GartaVan.BACNet.Dialog
         /// </summary>
         private static int GetInsertObjIndexAnalogValue(int ChkID, List<BACnetIPAnalogValueData> DataList)
         {
-            int num = 0;
+            int insertIndex = 0;
             if (DataList.Count == 0)
             {
-                return num;
+                return insertIndex;
             }
 
-            string n = Regex.Replace(DataList[0].Object_Identifier, "[^\\d]", "");
-            int num2 = -1;
-            if (!int.TryParse(n, out num2))
+            string firstDigits = Regex.Replace(DataList[0].Object_Identifier, "[^\\d]", "");
+            int firstID = -1;
+            if (!int.TryParse(firstDigits, out firstID))
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
 
-            string m = Regex.Replace(DataList[DataList.Count - 1].Object_Identifier, "[^\\d]", "");
-            int num3 = -1;
+            string lastDigits = Regex.Replace(DataList[DataList.Count - 1].Object_Identifier, "[^\\d]", "");
+            int lastID = -1;
 
-            if (!int.TryParse(m, out num3))
+            if (!int.TryParse(lastDigits, out lastID))
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
-            if (ChkID <= num2)
+            if (ChkID <= firstID)
             {
-                num = 0;
-                return num;
+                insertIndex = 0;
+                return insertIndex;
             }
-            if (ChkID >= num3)
+            if (ChkID >= lastID)
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
-            int num4 = -1;
+            int entryID = -1;
             for (int i = 0; i < DataList.Count; i++)
             {
-                string j = Regex.Replace(DataList[i].Object_Identifier, "[^\\d]", "");
-                num4 = -1;
-                if (!int.TryParse(j, out num4))
+                string entryDigits = Regex.Replace(DataList[i].Object_Identifier, "[^\\d]", "");
+                entryID = -1;
+                if (!int.TryParse(entryDigits, out entryID))
                 {
-                    num = DataList.Count;
+                    insertIndex = DataList.Count;
                     break;
                 }
-                if (num4 == ChkID)
+                if (entryID == ChkID)
                 {
-                    num = DataList.Count;
+                    insertIndex = DataList.Count;
                     break;
                 }
-                if (num4 >= ChkID)
+                if (entryID >= ChkID)
                 {
-                    if (ChkID >= num4)
+                    if (ChkID >= entryID)
                     {
                         continue;
                     }
-                    num = i;
+                    insertIndex = i;
                     break;
                 }
             }
-            return num;
+            return insertIndex;
         }
 
         /// <summary>
@@ -579,65 +579,65 @@ namespace GartaVan.BACNet.Dialog
         /// </summary>
         private static int GetInsertObjIndexBinaryInput(int ChkID, List<BACnetIPBinaryInputData> DataList)
         {
-            int num = 0;
+            int insertIndex = 0;
             if (DataList.Count == 0)
             {
-                return num;
+                return insertIndex;
             }
 
-            string n = Regex.Replace(DataList[0].Object_Identifier, "[^\\d]", "");
-            int num2 = -1;
+            string firstDigits = Regex.Replace(DataList[0].Object_Identifier, "[^\\d]", "");
+            int firstID = -1;
 
-            if (!int.TryParse(n, out num2))
+            if (!int.TryParse(firstDigits, out firstID))
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
 
-            string m = Regex.Replace(DataList[DataList.Count - 1].Object_Identifier, "[^\\d]", "");
-            int num3 = -1;
+            string lastDigits = Regex.Replace(DataList[DataList.Count - 1].Object_Identifier, "[^\\d]", "");
+            int lastID = -1;
 
-            if (!int.TryParse(m, out num3))
+            if (!int.TryParse(lastDigits, out lastID))
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
-            if (ChkID <= num2)
+            if (ChkID <= firstID)
             {
-                num = 0;
-                return num;
+                insertIndex = 0;
+                return insertIndex;
             }
-            if (ChkID >= num3)
+            if (ChkID >= lastID)
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
-            int num4 = -1;
+            int entryID = -1;
             for (int i = 0; i < DataList.Count; i++)
             {
-                string j = Regex.Replace(DataList[i].Object_Identifier, "[^\\d]", "");
-                num4 = -1;
-                if (!int.TryParse(j, out num4))
+                string entryDigits = Regex.Replace(DataList[i].Object_Identifier, "[^\\d]", "");
+                entryID = -1;
+                if (!int.TryParse(entryDigits, out entryID))
                 {
-                    num = DataList.Count;
+                    insertIndex = DataList.Count;
                     break;
                 }
-                if (num4 == ChkID)
+                if (entryID == ChkID)
                 {
-                    num = DataList.Count;
+                    insertIndex = DataList.Count;
                     break;
                 }
-                if (num4 >= ChkID)
+                if (entryID >= ChkID)
                 {
-                    if (ChkID >= num4)
+                    if (ChkID >= entryID)
                     {
                         continue;
                     }
-                    num = i;
+                    insertIndex = i;
                     break;
                 }
             }
-            return num;
+            return insertIndex;
         }
 
         /// <summary>
@@ -645,63 +645,63 @@ namespace GartaVan.BACNet.Dialog
         /// </summary>
         private static int GetInsertObjIndexBinaryOutput(int ChkID, List<BACnetIPBinaryOutputData> DataList)
         {
-            int num = 0;
+            int insertIndex = 0;
             if (DataList.Count == 0)
             {
-                return num;
+                return insertIndex;
             }
 
-            string n = Regex.Replace(DataList[0].Object_Identifier, "[^\\d]", "");
-            int num2 = -1;
-            if (!int.TryParse(n, out num2))
+            string firstDigits = Regex.Replace(DataList[0].Object_Identifier, "[^\\d]", "");
+            int firstID = -1;
+            if (!int.TryParse(firstDigits, out firstID))
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
 
-            string m = Regex.Replace(DataList[DataList.Count - 1].Object_Identifier, "[^\\d]", "");
-            int num3 = -1;
-            if (!int.TryParse(m, out num3))
+            string lastDigits = Regex.Replace(DataList[DataList.Count - 1].Object_Identifier, "[^\\d]", "");
+            int lastID = -1;
+            if (!int.TryParse(lastDigits, out lastID))
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
-            if (ChkID <= num2)
+            if (ChkID <= firstID)
             {
-                num = 0;
-                return num;
+                insertIndex = 0;
+                return insertIndex;
             }
-            if (ChkID >= num3)
+            if (ChkID >= lastID)
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
-            int num4 = -1;
+            int entryID = -1;
             for (int i = 0; i < DataList.Count; i++)
             {
-                string j = Regex.Replace(DataList[i].Object_Identifier, "[^\\d]", "");
-                num4 = -1;
-                if (!int.TryParse(j, out num4))
+                string entryDigits = Regex.Replace(DataList[i].Object_Identifier, "[^\\d]", "");
+                entryID = -1;
+                if (!int.TryParse(entryDigits, out entryID))
                 {
-                    num = DataList.Count;
+                    insertIndex = DataList.Count;
                     break;
                 }
-                if (num4 == ChkID)
+                if (entryID == ChkID)
                 {
-                    num = DataList.Count;
+                    insertIndex = DataList.Count;
                     break;
                 }
-                if (num4 >= ChkID)
+                if (entryID >= ChkID)
                 {
-                    if (ChkID >= num4)
+                    if (ChkID >= entryID)
                     {
                         continue;
                     }
-                    num = i;
+                    insertIndex = i;
                     break;
                 }
             }
-            return num;
+            return insertIndex;
         }
 
         /// <summary>
@@ -709,63 +709,63 @@ namespace GartaVan.BACNet.Dialog
         /// </summary>
         private static int GetInsertObjIndexBinaryValue(int ChkID, List<BACnetIPBinaryValueData> DataList)
         {
-            int num = 0;
+            int insertIndex = 0;
             if (DataList.Count == 0)
             {
-                return num;
+                return insertIndex;
             }
 
-            string n = Regex.Replace(DataList[0].Object_Identifier, "[^\\d]", "");
-            int num2 = -1;
-            if (!int.TryParse(n, out num2))
+            string firstDigits = Regex.Replace(DataList[0].Object_Identifier, "[^\\d]", "");
+            int firstID = -1;
+            if (!int.TryParse(firstDigits, out firstID))
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
 
-            string m = Regex.Replace(DataList[DataList.Count - 1].Object_Identifier, "[^\\d]", "");
-            int num3 = -1;
-            if (!int.TryParse(m, out num3))
+            string lastDigits = Regex.Replace(DataList[DataList.Count - 1].Object_Identifier, "[^\\d]", "");
+            int lastID = -1;
+            if (!int.TryParse(lastDigits, out lastID))
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
-            if (ChkID <= num2)
+            if (ChkID <= firstID)
             {
-                num = 0;
-                return num;
+                insertIndex = 0;
+                return insertIndex;
             }
-            if (ChkID >= num3)
+            if (ChkID >= lastID)
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
-            int num4 = -1;
+            int entryID = -1;
             for (int i = 0; i < DataList.Count; i++)
             {
-                string j = Regex.Replace(DataList[i].Object_Identifier, "[^\\d]", "");
-                num4 = -1;
-                if (!int.TryParse(j, out num4))
+                string entryDigits = Regex.Replace(DataList[i].Object_Identifier, "[^\\d]", "");
+                entryID = -1;
+                if (!int.TryParse(entryDigits, out entryID))
                 {
-                    num = DataList.Count;
+                    insertIndex = DataList.Count;
                     break;
                 }
-                if (num4 == ChkID)
+                if (entryID == ChkID)
                 {
-                    num = DataList.Count;
+                    insertIndex = DataList.Count;
                     break;
                 }
-                if (num4 >= ChkID)
+                if (entryID >= ChkID)
                 {
-                    if (ChkID >= num4)
+                    if (ChkID >= entryID)
                     {
                         continue;
                     }
-                    num = i;
+                    insertIndex = i;
                     break;
                 }
             }
-            return num;
+            return insertIndex;
         }
 
         /// <summary>
@@ -774,63 +774,63 @@ namespace GartaVan.BACNet.Dialog
         /// </summary>
         private static int GetInsertObjIndexMultiStateInput(int ChkID, List<BACnetIPMultiStateInputData> DataList)
         {
-            int num = 0;
+            int insertIndex = 0;
             if (DataList.Count == 0)
             {
-                return num;
+                return insertIndex;
             }
 
-            string n = Regex.Replace(DataList[0].Object_Identifier, "[^\\d]", "");
-            int num2 = -1;
-            if (!int.TryParse(n, out num2))
+            string firstDigits = Regex.Replace(DataList[0].Object_Identifier, "[^\\d]", "");
+            int firstID = -1;
+            if (!int.TryParse(firstDigits, out firstID))
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
 
-            string m = Regex.Replace(DataList[DataList.Count - 1].Object_Identifier, "[^\\d]", "");
-            int num3 = -1;
-            if (!int.TryParse(m, out num3))
+            string lastDigits = Regex.Replace(DataList[DataList.Count - 1].Object_Identifier, "[^\\d]", "");
+            int lastID = -1;
+            if (!int.TryParse(lastDigits, out lastID))
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
-            if (ChkID <= num2)
+            if (ChkID <= firstID)
             {
-                num = 0;
-                return num;
+                insertIndex = 0;
+                return insertIndex;
             }
-            if (ChkID >= num3)
+            if (ChkID >= lastID)
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
-            int num4 = -1;
+            int entryID = -1;
             for (int i = 0; i < DataList.Count; i++)
             {
-                string j = Regex.Replace(DataList[i].Object_Identifier, "[^\\d]", "");
-                num4 = -1;
-                if (!int.TryParse(j, out num4))
+                string entryDigits = Regex.Replace(DataList[i].Object_Identifier, "[^\\d]", "");
+                entryID = -1;
+                if (!int.TryParse(entryDigits, out entryID))
                 {
-                    num = DataList.Count;
+                    insertIndex = DataList.Count;
                     break;
                 }
-                if (num4 == ChkID)
+                if (entryID == ChkID)
                 {
-                    num = DataList.Count;
+                    insertIndex = DataList.Count;
                     break;
                 }
-                if (num4 >= ChkID)
+                if (entryID >= ChkID)
                 {
-                    if (ChkID >= num4)
+                    if (ChkID >= entryID)
                     {
                         continue;
                     }
-                    num = i;
+                    insertIndex = i;
                     break;
                 }
             }
-            return num;
+            return insertIndex;
         }
 
         /// <summary>
@@ -839,63 +839,63 @@ namespace GartaVan.BACNet.Dialog
         /// </summary>
         private static int GetInsertObjIndexMultiStateOutput(int ChkID, List<BACnetIPMultiStateOutputData> DataList)
         {
-            int num = 0;
+            int insertIndex = 0;
             if (DataList.Count == 0)
             {
-                return num;
+                return insertIndex;
             }
 
-            string n = Regex.Replace(DataList[0].Object_Identifier, "[^\\d]", "");
-            int num2 = -1;
-            if (!int.TryParse(n, out num2))
+            string firstDigits = Regex.Replace(DataList[0].Object_Identifier, "[^\\d]", "");
+            int firstID = -1;
+            if (!int.TryParse(firstDigits, out firstID))
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
 
-            string m = Regex.Replace(DataList[DataList.Count - 1].Object_Identifier, "[^\\d]", "");
-            int num3 = -1;
-            if (!int.TryParse(m, out num3))
+            string lastDigits = Regex.Replace(DataList[DataList.Count - 1].Object_Identifier, "[^\\d]", "");
+            int lastID = -1;
+            if (!int.TryParse(lastDigits, out lastID))
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
-            if (ChkID <= num2)
+            if (ChkID <= firstID)
             {
-                num = 0;
-                return num;
+                insertIndex = 0;
+                return insertIndex;
             }
-            if (ChkID >= num3)
+            if (ChkID >= lastID)
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
-            int num4 = -1;
+            int entryID = -1;
             for (int i = 0; i < DataList.Count; i++)
             {
-                string j = Regex.Replace(DataList[i].Object_Identifier, "[^\\d]", "");
-                num4 = -1;
-                if (!int.TryParse(j, out num4))
+                string entryDigits = Regex.Replace(DataList[i].Object_Identifier, "[^\\d]", "");
+                entryID = -1;
+                if (!int.TryParse(entryDigits, out entryID))
                 {
-                    num = DataList.Count;
+                    insertIndex = DataList.Count;
                     break;
                 }
-                if (num4 == ChkID)
+                if (entryID == ChkID)
                 {
-                    num = DataList.Count;
+                    insertIndex = DataList.Count;
                     break;
                 }
-                if (num4 >= ChkID)
+                if (entryID >= ChkID)
                 {
-                    if (ChkID >= num4)
+                    if (ChkID >= entryID)
                     {
                         continue;
                     }
-                    num = i;
+                    insertIndex = i;
                     break;
                 }
             }
-            return num;
+            return insertIndex;
         }
 
         /// <summary>
@@ -904,63 +904,63 @@ namespace GartaVan.BACNet.Dialog
         /// </summary>
         private static int GetInsertObjIndexMultiStateValue(int ChkID, List<BACnetIPMultiStateValueData> DataList)
         {
-            int num = 0;
+            int insertIndex = 0;
             if (DataList.Count == 0)
             {
-                return num;
+                return insertIndex;
             }
 
-            string n = Regex.Replace(DataList[0].Object_Identifier, "[^\\d]", "");
-            int num2 = -1;
-            if (!int.TryParse(n, out num2))
+            string firstDigits = Regex.Replace(DataList[0].Object_Identifier, "[^\\d]", "");
+            int firstID = -1;
+            if (!int.TryParse(firstDigits, out firstID))
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
 
-            string m = Regex.Replace(DataList[DataList.Count - 1].Object_Identifier, "[^\\d]", "");
-            int num3 = -1;
-            if (!int.TryParse(m, out num3))
+            string lastDigits = Regex.Replace(DataList[DataList.Count - 1].Object_Identifier, "[^\\d]", "");
+            int lastID = -1;
+            if (!int.TryParse(lastDigits, out lastID))
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
-            if (ChkID <= num2)
+            if (ChkID <= firstID)
             {
-                num = 0;
-                return num;
+                insertIndex = 0;
+                return insertIndex;
             }
-            if (ChkID >= num3)
+            if (ChkID >= lastID)
             {
-                num = DataList.Count;
-                return num;
+                insertIndex = DataList.Count;
+                return insertIndex;
             }
-            int num4 = -1;
+            int entryID = -1;
             for (int i = 0; i < DataList.Count; i++)
             {
-                string j = Regex.Replace(DataList[i].Object_Identifier, "[^\\d]", "");
-                num4 = -1;
-                if (!int.TryParse(j, out num4))
+                string entryDigits = Regex.Replace(DataList[i].Object_Identifier, "[^\\d]", "");
+                entryID = -1;
+                if (!int.TryParse(entryDigits, out entryID))
                 {
-                    num = DataList.Count;
+                    insertIndex = DataList.Count;
                     break;
                 }
-                if (num4 == ChkID)
+                if (entryID == ChkID)
                 {
-                    num = DataList.Count;
+                    insertIndex = DataList.Count;
                     break;
                 }
-                if (num4 >= ChkID)
+                if (entryID >= ChkID)
                 {
-                    if (ChkID >= num4)
+                    if (ChkID >= entryID)
                     {
                         continue;
                     }
-                    num = i;
+                    insertIndex = i;
                     break;
                 }
             }
-            return num;
+            return insertIndex;
         }
     }
 }
