@@ -53,8 +53,8 @@ namespace GartaVan.EIP.Dialog
                         {
                             // -1 gives the tree text of the whole connection point, while the
                             // error info below still carries j so the device row can be located.
-                            string str2 = GetTreeItemString(EtherNetIP_ObjType.ConnectionList, i, -1);
-                            string strMsg = string.Format(strIdErr, str2);
+                            string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ConnectionList, i, -1);
+                            string strMsg = string.Format(strIdErr, treeItemText);
                             listViewCheckResult.Items.Add(strMsg);
                             // The Tag is attached to the item just added, so Add must stay before
                             // the Tag assignment that reads Items.Count - 1.
@@ -74,8 +74,8 @@ namespace GartaVan.EIP.Dialog
                                 //無効なデバイスアドレスの場合はエラー
                                 if (!EIP.DataClasses.EtherNetIPDataTable.CheckENIPDeviceAddress(strDevName, true))
                                 {
-                                    string str2 = GetTreeItemString(EtherNetIP_ObjType.ConnectionList, i, -1);
-                                    string strMsg = string.Format(strIdErr, str2);
+                                    string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ConnectionList, i, -1);
+                                    string strMsg = string.Format(strIdErr, treeItemText);
                                     listViewCheckResult.Items.Add(strMsg);
                                     ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Base, i, j, EIP.DataClasses.EtherNetIP_ErrCtrl.Device, j);
                                     listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
@@ -104,8 +104,8 @@ namespace GartaVan.EIP.Dialog
                         //無効なデバイスアドレスの場合はエラー
                         if (!EIP.DataClasses.EtherNetIPDataTable.CheckENIPDeviceAddress(strDevName, false))
                         {
-                            string str2 = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
-                            string strMsg = string.Format(strIdErr, str2);
+                            string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
+                            string strMsg = string.Format(strIdErr, treeItemText);
                             listViewCheckResult.Items.Add(strMsg);
                             ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Adapter, i, j, EIP.DataClasses.EtherNetIP_ErrCtrl.ControlRegister, -1);
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
@@ -122,8 +122,8 @@ namespace GartaVan.EIP.Dialog
                                 //無効なデバイスアドレスの場合はエラー
                                 if (!EIP.DataClasses.EtherNetIPDataTable.CheckENIPDeviceAddress(strDevName, true))
                                 {
-                                    string str2 = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
-                                    string strMsg = string.Format(strIdErr, str2);
+                                    string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
+                                    string strMsg = string.Format(strIdErr, treeItemText);
                                     listViewCheckResult.Items.Add(strMsg);
                                     ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Adapter, i, j, EIP.DataClasses.EtherNetIP_ErrCtrl.ControlRegister, -1);
                                     listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
@@ -143,8 +143,8 @@ namespace GartaVan.EIP.Dialog
                                     //無効なデバイスアドレスの場合はエラー
                                     if (!EIP.DataClasses.EtherNetIPDataTable.CheckENIPDeviceAddress(strDevName, false))
                                     {
-                                        string str2 = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
-                                        string strMsg = string.Format(strIdErr, str2);
+                                        string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
+                                        string strMsg = string.Format(strIdErr, treeItemText);
                                         listViewCheckResult.Items.Add(strMsg);
                                         ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Adapter, i, j, EIP.DataClasses.EtherNetIP_ErrCtrl.DeviceIN, k);
                                         listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
@@ -159,8 +159,8 @@ namespace GartaVan.EIP.Dialog
                                             //無効なデバイスアドレスの場合はエラー
                                             if (!EIP.DataClasses.EtherNetIPDataTable.CheckENIPDeviceAddress(strDevName, true))
                                             {
-                                                string str2 = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
-                                                string strMsg = string.Format(strIdErr, str2);
+                                                string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
+                                                string strMsg = string.Format(strIdErr, treeItemText);
                                                 listViewCheckResult.Items.Add(strMsg);
                                                 ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Adapter, i, j, EIP.DataClasses.EtherNetIP_ErrCtrl.DeviceIN, k);
                                                 listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
@@ -187,8 +187,8 @@ namespace GartaVan.EIP.Dialog
                                         //無効なデバイスアドレスの場合はエラー
                                         if (!EIP.DataClasses.EtherNetIPDataTable.CheckENIPDeviceAddress(strDevName, false))
                                         {
-                                            string str2 = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
-                                            string strMsg = string.Format(strIdErr, str2);
+                                            string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
+                                            string strMsg = string.Format(strIdErr, treeItemText);
                                             listViewCheckResult.Items.Add(strMsg);
                                             ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Adapter, i, j, EIP.DataClasses.EtherNetIP_ErrCtrl.DeviceOUT, k);
                                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
@@ -203,8 +203,8 @@ namespace GartaVan.EIP.Dialog
                                                 //無効なデバイスアドレスの場合はエラー
                                                 if (!EIP.DataClasses.EtherNetIPDataTable.CheckENIPDeviceAddress(strDevName, true))
                                                 {
-                                                    string str2 = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
-                                                    string strMsg = string.Format(strIdErr, str2);
+                                                    string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
+                                                    string strMsg = string.Format(strIdErr, treeItemText);
                                                     listViewCheckResult.Items.Add(strMsg);
                                                     ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Adapter, i, j, EIP.DataClasses.EtherNetIP_ErrCtrl.DeviceOUT, k);
                                                     listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
@@ -268,8 +268,8 @@ namespace GartaVan.EIP.Dialog
                     //設定されているデバイス名リストの中に同じ名前があるか
                     if (devAddressedList.Contains(strDevName))
                     {
-                        string str2 = GetTreeItemString(EtherNetIP_ObjType.ConnectionList, i, -1);
-                        string strMsg = string.Format(strIdWar, str2);
+                        string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ConnectionList, i, -1);
+                        string strMsg = string.Format(strIdWar, treeItemText);
                         listViewCheckResult.Items.Add(strMsg);
                         ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Base, i, j, EIP.DataClasses.EtherNetIP_ErrCtrl.Device, j);
                         listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
@@ -292,8 +292,8 @@ namespace GartaVan.EIP.Dialog
                         {
                             // This message passes j to GetTreeItemString, while the start address
                             // message above passes -1.
-                            string str2 = GetTreeItemString(EtherNetIP_ObjType.ConnectionList, i, j);
-                            string strMsg = string.Format(strIdWar, str2);
+                            string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ConnectionList, i, j);
+                            string strMsg = string.Format(strIdWar, treeItemText);
                             listViewCheckResult.Items.Add(strMsg);
                             ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Base, i, j, EIP.DataClasses.EtherNetIP_ErrCtrl.Device, j);
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
@@ -318,8 +318,8 @@ namespace GartaVan.EIP.Dialog
                     strDevName = etherNetIPScanList[i].ConList[j].ControlRegister;
                     if (devAddressedList.Contains(strDevName))
                     {
-                        string str2 = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
-                        string strMsg = string.Format(strIdWar, str2);
+                        string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
+                        string strMsg = string.Format(strIdWar, treeItemText);
                         listViewCheckResult.Items.Add(strMsg);
                         ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Adapter, i, j, EIP.DataClasses.EtherNetIP_ErrCtrl.ControlRegister, -1);
                         listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
@@ -336,8 +336,8 @@ namespace GartaVan.EIP.Dialog
                         strDevName = EtherNetIPManager.Instance.FuncGlobalIncrementOperand(strDevName, 1);
                         if (devAddressedList.Contains(strDevName))
                         {
-                            string str2 = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
-                            string strMsg = string.Format(strIdWar, str2);
+                            string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
+                            string strMsg = string.Format(strIdWar, treeItemText);
                             listViewCheckResult.Items.Add(strMsg);
                             ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Adapter, i, j, EIP.DataClasses.EtherNetIP_ErrCtrl.ControlRegister, -1);
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
@@ -355,8 +355,8 @@ namespace GartaVan.EIP.Dialog
                         //設定されているデバイス名リストの中に同じ名前があるか
                         if (devAddressedList.Contains(strDevName))
                         {
-                            string str2 = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
-                            string strMsg = string.Format(strIdWar, str2);
+                            string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
+                            string strMsg = string.Format(strIdWar, treeItemText);
                             listViewCheckResult.Items.Add(strMsg);
                             ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Adapter, i, j, EIP.DataClasses.EtherNetIP_ErrCtrl.DeviceIN, k);
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
@@ -374,8 +374,8 @@ namespace GartaVan.EIP.Dialog
                             //設定されているデバイス名リストの中に同じ名前があるか
                             if (devAddressedList.Contains(strDevName))
                             {
-                                string str2 = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
-                                string strMsg = string.Format(strIdWar, str2);
+                                string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
+                                string strMsg = string.Format(strIdWar, treeItemText);
                                 listViewCheckResult.Items.Add(strMsg);
                                 ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Adapter, i, j, EIP.DataClasses.EtherNetIP_ErrCtrl.DeviceIN, k);
                                 listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
@@ -398,8 +398,8 @@ namespace GartaVan.EIP.Dialog
                             //設定されているデバイス名リストの中に同じ名前があるか
                             if (devAddressedList.Contains(strDevName))
                             {
-                                string str2 = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
-                                string strMsg = string.Format(strIdWar, str2);
+                                string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
+                                string strMsg = string.Format(strIdWar, treeItemText);
                                 listViewCheckResult.Items.Add(strMsg);
                                 ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Adapter, i, j, EIP.DataClasses.EtherNetIP_ErrCtrl.DeviceOUT, k);
                                 listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
@@ -417,8 +417,8 @@ namespace GartaVan.EIP.Dialog
                                 //設定されているデバイス名リストの中に同じ名前があるか
                                 if (devAddressedList.Contains(strDevName))
                                 {
-                                    string str2 = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
-                                    string strMsg = string.Format(strIdWar, str2);
+                                    string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
+                                    string strMsg = string.Format(strIdWar, treeItemText);
                                     listViewCheckResult.Items.Add(strMsg);
                                     ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Adapter, i, j, EIP.DataClasses.EtherNetIP_ErrCtrl.DeviceOUT, k);
                                     listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
@@ -464,27 +464,27 @@ namespace GartaVan.EIP.Dialog
                 if (etherNetIPScanList[i].UseTarget == 0)
                     continue;
 
-                string str = etherNetIPScanList[i].IpAddress;
+                string ipAddress = etherNetIPScanList[i].IpAddress;
                 // Empty or null IPs become string.Empty and are never added to ipAddressedList, so
                 // blank addresses are never reported here.
-                if (string.IsNullOrEmpty(str))
-                    str = string.Empty;
+                if (string.IsNullOrEmpty(ipAddress))
+                    ipAddress = string.Empty;
 
                 //設定されているIPアドレスリストの中に同じ名前があるか
-                if (ipAddressedList.Contains(str))
+                if (ipAddressedList.Contains(ipAddress))
                 {
                     // -1 for the connection index points the message and the error info at the
                     // scan entry itself.
-                    string str2 = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, -1);
-                    string strMsg = string.Format(strIdErr, str2);
+                    string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, -1);
+                    string strMsg = string.Format(strIdErr, treeItemText);
                     listViewCheckResult.Items.Add(strMsg);
                     ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Adapter, i, -1, EIP.DataClasses.EtherNetIP_ErrCtrl.IPAddress, -1);
                     listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
                     isNgInCheck = true;
                 }
-                else if (!string.IsNullOrEmpty(str)) //リストに要素追加
+                else if (!string.IsNullOrEmpty(ipAddress)) //リストに要素追加
                 {
-                    ipAddressedList.Add(str);
+                    ipAddressedList.Add(ipAddress);
                 }
             }
             if (!isNgInCheck)
@@ -512,25 +512,25 @@ namespace GartaVan.EIP.Dialog
             // UseTarget is 0.
             for (int i = 0; i < etherNetIPScanList.Count(); i++)
             {
-                string str = etherNetIPScanList[i].NodeName;
+                string nodeName = etherNetIPScanList[i].NodeName;
                 // Blank node names are never stored, so several blank entries are not reported as
                 // duplicates.
-                if (string.IsNullOrEmpty(str))
-                    str = string.Empty;
+                if (string.IsNullOrEmpty(nodeName))
+                    nodeName = string.Empty;
 
                 //設定されているNode名リストの中に同じ名前があるか
-                if (nameAddressedList.Contains(str))
+                if (nameAddressedList.Contains(nodeName))
                 {
-                    string str2 = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, -1);
-                    string strMsg = string.Format(strIdErr, str2);
+                    string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, -1);
+                    string strMsg = string.Format(strIdErr, treeItemText);
                     listViewCheckResult.Items.Add(strMsg);
                     ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Adapter, i, -1, EIP.DataClasses.EtherNetIP_ErrCtrl.NodeName, -1);
                     listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
                     isNgInCheck = true;
                 }
-                else if (!string.IsNullOrEmpty(str)) //リストに要素追加
+                else if (!string.IsNullOrEmpty(nodeName)) //リストに要素追加
                 {
-                    nameAddressedList.Add(str);
+                    nameAddressedList.Add(nodeName);
                 }
             }
             if (!isNgInCheck)
@@ -563,17 +563,17 @@ namespace GartaVan.EIP.Dialog
                 // with it unset is ignored.
                 if (etherNetIPConnectionPointList[i].TagNameUse)
                 {
-                    string str = etherNetIPConnectionPointList[i].TagName;
-                    if (string.IsNullOrEmpty(str))
+                    string tagName = etherNetIPConnectionPointList[i].TagName;
+                    if (string.IsNullOrEmpty(tagName))
                         continue;
 
                     // Names are compared in invariant upper case, so "abc" and "ABC" count as the
                     // same tag.
-                    string uppercaseStr = str.ToUpperInvariant();
+                    string uppercaseStr = tagName.ToUpperInvariant();
                     if (tagnameList.Contains(uppercaseStr))
                     {
-                        string str2 = GetTreeItemString(EtherNetIP_ObjType.ConnectionList, i, -1);
-                        string strMsg = string.Format(strIdErr, str2);
+                        string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ConnectionList, i, -1);
+                        string strMsg = string.Format(strIdErr, treeItemText);
                         listViewCheckResult.Items.Add(strMsg);
                         ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Base, i, -1, EIP.DataClasses.EtherNetIP_ErrCtrl.TagName, -1);
                         listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
@@ -595,23 +595,23 @@ namespace GartaVan.EIP.Dialog
             {
                 // Numbers are compared as their decimal text, so 100 and 100 match on any culture
                 // that prints digits the same way.
-                string str = etherNetIPConnectionPointList[i].InstanceNumber.ToString();
-                if (string.IsNullOrEmpty(str))
-                    str = string.Empty;
+                string instanceID = etherNetIPConnectionPointList[i].InstanceNumber.ToString();
+                if (string.IsNullOrEmpty(instanceID))
+                    instanceID = string.Empty;
 
                 //設定されているInstanceIDリストの中に同じ名前があるか
-                if (instanceIDList.Contains(str))
+                if (instanceIDList.Contains(instanceID))
                 {
-                    string str2 = GetTreeItemString(EtherNetIP_ObjType.ConnectionList, i, -1);
-                    string strMsg = string.Format(strIdErr, str2);
+                    string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ConnectionList, i, -1);
+                    string strMsg = string.Format(strIdErr, treeItemText);
                     listViewCheckResult.Items.Add(strMsg);
                     ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Base, i, -1, EIP.DataClasses.EtherNetIP_ErrCtrl.InstanceID, -1);
                     listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
                     isNgInCheck = true;
                 }
-                else if (!string.IsNullOrEmpty(str)) //リストに要素追加
+                else if (!string.IsNullOrEmpty(instanceID)) //リストに要素追加
                 {
-                    instanceIDList.Add(str);
+                    instanceIDList.Add(instanceID);
                 }
             }
 
@@ -651,10 +651,10 @@ namespace GartaVan.EIP.Dialog
                 }
                 else
                 {
-                    // The message format has no {0}, so str2 is passed but does not appear in the
+                    // The message format has no {0}, so treeItemText is passed but does not appear in the
                     // text.
-                    string str2 = GetTreeItemString(EtherNetIP_ObjType.ConnectionList, i, -1);
-                    string strMsg = string.Format(strIdErr, str2);
+                    string treeItemText = GetTreeItemString(EtherNetIP_ObjType.ConnectionList, i, -1);
+                    string strMsg = string.Format(strIdErr, treeItemText);
                     listViewCheckResult.Items.Add(strMsg);
                     ListViewErrorInfoENIP lvei = new ListViewErrorInfoENIP(EtherNetIP_ObjType.Base, i, -1, EIP.DataClasses.EtherNetIP_ErrCtrl.InstanceID, -1);
                     listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = lvei;
