@@ -203,21 +203,21 @@ namespace GartaVan.BACNet.Dialog
             ArrayList arrayList = new ArrayList();
             for (int i = 0; i < BACnet_ReliabilityInfo.DefineCount; i++)
             {
-                string text = BACnet_ReliabilityInfo.arrayReliability[i, 0];
+                string reliabilityName = BACnet_ReliabilityInfo.arrayReliability[i, 0];
                 // int.Parse throws FormatException if the table's value column holds a
                 // non-integer.
-                int num = int.Parse(BACnet_ReliabilityInfo.arrayReliability[i, 1]);
-                string text2 = BACnet_ReliabilityInfo.arrayReliability[i, this.PropIndexChanges_Pending];
+                int reliabilityValue = int.Parse(BACnet_ReliabilityInfo.arrayReliability[i, 1]);
+                string allowedMark = BACnet_ReliabilityInfo.arrayReliability[i, this.PropIndexChanges_Pending];
                 // Only entries flagged "1" are offered in the list. Their values are collected so
                 // the stored Reliability can be checked against them.
-                if (text2 == "1")
+                if (allowedMark == "1")
                 {
                     dataTable.Rows.Add(new object[]
                     {
-                        text,
-                        num
+                        reliabilityName,
+                        reliabilityValue
                     });
-                    arrayList.Add(num);
+                    arrayList.Add(reliabilityValue);
                 }
             }
             dataGridViewComboBoxCell.DataSource = dataTable;
@@ -394,18 +394,18 @@ namespace GartaVan.BACNet.Dialog
             // they keep the port data values written above.
             if (this.bacnetIPBaseData.EnableForeignDevice)
             {
-                string text3 = string.Empty;
+                string bbmdAddressText = string.Empty;
                 // BBMDSettingType 0 takes the address from the IP address data. Any other value
                 // takes it from the host name data.
                 if (this.bacnetIPBaseData.BBMDSettingType == 0)
                 {
                     if (this.bacnetIPBaseData.BBMDIPAddressData.Type == 0)
                     {
-                        text3 = this.bacnetIPBaseData.BBMDIPAddressData.FixedValue.ToString();
+                        bbmdAddressText = this.bacnetIPBaseData.BBMDIPAddressData.FixedValue.ToString();
                     }
                     else if (this.bacnetIPBaseData.BBMDIPAddressData.Device == null)
                     {
-                        text3 = string.Empty;
+                        bbmdAddressText = string.Empty;
                     }
                     else
                     {
@@ -413,7 +413,7 @@ namespace GartaVan.BACNet.Dialog
                         // The end address is the start advanced by the block size minus one, so
                         // the pair names the first and the last address of the block. A size of 1
                         // gives start and end equal.
-                        string text4 = BACNetManager.Instance.IncreaseDeviceAddress(device, BACNetManager.SizeOfBBMDIPAddressDevice - 1u, true, false);
+                        string endDevice = BACNetManager.Instance.IncreaseDeviceAddress(device, BACNetManager.SizeOfBBMDIPAddressDevice - 1u, true, false);
                         NVDeviceTypeOfUniversalComProtocol dev_type = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
                         // The device has to pass type validation against the listed types 8 and 48
                         // before the range check. A device that fails shows the literal "( - )".
@@ -428,66 +428,66 @@ namespace GartaVan.BACNet.Dialog
                             // of range)".
                             if (BACNetManager.Instance.ValidateDeviceByRange(device, -1, BACNetManager.SizeOfBBMDIPAddressDevice, true, false))
                             {
-                                text3 = string.Format("{0} - {1}", device, text4);
+                                bbmdAddressText = string.Format("{0} - {1}", device, endDevice);
                             }
                             else
                             {
-                                text3 = string.Format(BACNetManager.Instance.GetXMLResource("BACNET_OCCUPIED_DEVICE_ADDRESS_0", "({0} - Out of range)"), device);
+                                bbmdAddressText = string.Format(BACNetManager.Instance.GetXMLResource("BACNET_OCCUPIED_DEVICE_ADDRESS_0", "({0} - Out of range)"), device);
                             }
                         }
                         else
                         {
-                            text3 = "( - )";
+                            bbmdAddressText = "( - )";
                         }
                     }
                 }
                 else if (this.bacnetIPBaseData.BBMDHostNameData.Type == 0)
                 {
-                    text3 = this.bacnetIPBaseData.BBMDHostNameData.FixedValue;
+                    bbmdAddressText = this.bacnetIPBaseData.BBMDHostNameData.FixedValue;
                 }
                 else if (this.bacnetIPBaseData.BBMDHostNameData.Device == null)
                 {
-                    text3 = string.Empty;
+                    bbmdAddressText = string.Empty;
                 }
                 else
                 {
-                    string device2 = this.bacnetIPBaseData.BBMDHostNameData.Device;
-                    string text5 = BACNetManager.Instance.IncreaseDeviceAddress(device2, BACNetManager.SizeOfBBMDHostNameDevice - 1u, true, false);
+                    string hostNameDevice = this.bacnetIPBaseData.BBMDHostNameData.Device;
+                    string hostNameEndDevice = BACNetManager.Instance.IncreaseDeviceAddress(hostNameDevice, BACNetManager.SizeOfBBMDHostNameDevice - 1u, true, false);
                     NVDeviceTypeOfUniversalComProtocol dev_type = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
-                    if (BACNetManager.Instance.ValidateDevice(device2, new List<int>
+                    if (BACNetManager.Instance.ValidateDevice(hostNameDevice, new List<int>
                     {
                         8,
                         48
                     }, dev_type))
                     {
-                        if (BACNetManager.Instance.ValidateDeviceByRange(device2, -1, BACNetManager.SizeOfBBMDHostNameDevice, true, false))
+                        if (BACNetManager.Instance.ValidateDeviceByRange(hostNameDevice, -1, BACNetManager.SizeOfBBMDHostNameDevice, true, false))
                         {
-                            text3 = string.Format("{0} - {1}", device2, text5);
+                            bbmdAddressText = string.Format("{0} - {1}", hostNameDevice, hostNameEndDevice);
                         }
                         else
                         {
-                            text3 = string.Format(BACNetManager.Instance.GetXMLResource("BACNET_OCCUPIED_DEVICE_ADDRESS_0", "({0} - Out of range)"), device2);
+                            bbmdAddressText = string.Format(BACNetManager.Instance.GetXMLResource("BACNET_OCCUPIED_DEVICE_ADDRESS_0", "({0} - Out of range)"), hostNameDevice);
                         }
                     }
                     else
                     {
-                        text3 = "( - )";
+                        bbmdAddressText = "( - )";
                     }
                 }
-                if (!string.IsNullOrEmpty(text3))
+                if (!string.IsNullOrEmpty(bbmdAddressText))
                 {
-                    string text6 = string.Empty;
+                    string bbmdPortText = string.Empty;
                     if (this.bacnetIPBaseData.BBMDPortNoType == 0u)
                     {
-                        text6 = this.bacnetIPBaseData.BBMDPortNoValue.ToString();
+                        bbmdPortText = this.bacnetIPBaseData.BBMDPortNoValue.ToString();
                     }
                     else if (this.bacnetIPBaseData.BBMDPortNoDevice != null)
                     {
-                        text6 = this.bacnetIPBaseData.BBMDPortNoDevice;
+                        bbmdPortText = this.bacnetIPBaseData.BBMDPortNoDevice;
                     }
-                    text3 = text3 + ", " + text6;
+                    bbmdAddressText = bbmdAddressText + ", " + bbmdPortText;
                 }
-                ((DataGridView)this.dgvBACnetNetworkPort).Rows[this.PropIndexFD_BBMD_Address].Cells[this.ColFixedValIndex].Value = text3;
+                ((DataGridView)this.dgvBACnetNetworkPort).Rows[this.PropIndexFD_BBMD_Address].Cells[this.ColFixedValIndex].Value = bbmdAddressText;
                 if (this.bacnetIPBaseData.LifetimeType == 0u)
                 {
                     ((DataGridView)this.dgvBACnetNetworkPort).Rows[this.PropIndexFD_Subscription_Lifetime].Cells[this.ColFixedValIndex].Value = this.bacnetIPBaseData.LifetimeForFD.ToString();
@@ -872,35 +872,35 @@ namespace GartaVan.BACNet.Dialog
         /// </summary>
         private string GetDeviceDataString(string strdevice)
         {
-            object obj = null;
+            object symbolTable = null;
             if (BACNetManager.Instance.StartingType == StartType.WindLDR)
             {
-                obj = BACNetManager.Instance.GetSymbolTable(BACNetManager.Instance.TagManagerWLR, -1);
-                if (obj == null)
+                symbolTable = BACNetManager.Instance.GetSymbolTable(BACNetManager.Instance.TagManagerWLR, -1);
+                if (symbolTable == null)
                 {
                     return strdevice;
                 }
             }
-            string text = strdevice;
-            if (text.Length > this.PropIndexIP_DNS_Server)
+            string deviceText = strdevice;
+            if (deviceText.Length > this.PropIndexIP_DNS_Server)
             {
                 return strdevice;
             }
-            string text2 = BACNetManager.Instance.ConvertStringIntoAllocationNumberFormat(text);
+            string allocationNumber = BACNetManager.Instance.ConvertStringIntoAllocationNumberFormat(deviceText);
             // A result of "0" means the text was not in direct allocation-number form, so it is
             // looked up as a tag name in the symbol table.
-            if (text2 == "0")
+            if (allocationNumber == "0")
             {
-                string text3 = BACNetManager.Instance.GetAllocationNumber(obj, text);
-                if (string.IsNullOrEmpty(text3))
+                string tagAllocationNumber = BACNetManager.Instance.GetAllocationNumber(symbolTable, deviceText);
+                if (string.IsNullOrEmpty(tagAllocationNumber))
                 {
                     return strdevice;
                 }
-                return text3;
+                return tagAllocationNumber;
             }
             else
             {
-                return text2;
+                return allocationNumber;
             }
         }
         /// <summary>
@@ -964,14 +964,14 @@ namespace GartaVan.BACNet.Dialog
         {
             string tcedialogDevice = string.Empty;
             NVDeviceTypeOfUniversalComProtocol _devType = NVDeviceTypeOfUniversalComProtocol.ALL;
-            bool flag = BACNetManager.Instance.IsIncludingControlDeviceForNV4();
+            bool isControlDeviceIncluded = BACNetManager.Instance.IsIncludingControlDeviceForNV4();
             if (this.currentGridRow == 4 || this.currentGridRow == 5)
             {
-                _devType = (flag ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord);
+                _devType = (isControlDeviceIncluded ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord);
             }
             else
             {
-                _devType = (flag ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord);
+                _devType = (isControlDeviceIncluded ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord);
             }
             tcedialogDevice = BACNetManager.Instance.GetTCEDialogDevice((((DataGridView)this.dgvBACnetNetworkPort).Rows[this.currentGridRow].Cells[this.ColDeviceIndex].Value != null) ? ((DataGridView)this.dgvBACnetNetworkPort).Rows[this.currentGridRow].Cells[this.ColDeviceIndex].Value.ToString() : string.Empty);
             BACNetManager.Instance.ToShowTagEditor(this, BACNetManager.Instance.TagManagerWLR, -1, _devType, ref tcedialogDevice);
@@ -1042,20 +1042,20 @@ namespace GartaVan.BACNet.Dialog
                         // same result when fed its own output.
                         if (((DataGridView)this.dgvBACnetNetworkPort).Rows[e.RowIndex].Cells[this.ColDeviceIndex].Value != null)
                         {
-                            string text = ((DataGridView)this.dgvBACnetNetworkPort).Rows[e.RowIndex].Cells[this.ColDeviceIndex].Value.ToString();
+                            string statusFlagsDevice = ((DataGridView)this.dgvBACnetNetworkPort).Rows[e.RowIndex].Cells[this.ColDeviceIndex].Value.ToString();
                             if (CommonGlobalFunctions.IsHGxG_VType(BACNetManager.Instance.MachineType))
                             {
-                                text = BACNetManager.Instance.ConvertNV4AllocationNoFromTag(BACNetManager.Instance.TagManagerWLR, text);
-                                text = BACNetManager.Instance.ConvertStringIntoAllocationNumberFormatForNV4(text);
-                                ((DataGridView)this.dgvBACnetNetworkPort).Rows[e.RowIndex].Cells[this.ColDeviceIndex].Value = text;
-                                this.bacnetIPNetworkPortData.Status_Flags_Device = text;
+                                statusFlagsDevice = BACNetManager.Instance.ConvertNV4AllocationNoFromTag(BACNetManager.Instance.TagManagerWLR, statusFlagsDevice);
+                                statusFlagsDevice = BACNetManager.Instance.ConvertStringIntoAllocationNumberFormatForNV4(statusFlagsDevice);
+                                ((DataGridView)this.dgvBACnetNetworkPort).Rows[e.RowIndex].Cells[this.ColDeviceIndex].Value = statusFlagsDevice;
+                                this.bacnetIPNetworkPortData.Status_Flags_Device = statusFlagsDevice;
                                 return;
                             }
                             // On other machines the cell keeps the text set in CellEndEdit. The
                             // data field receives the allocation-number form from
                             // GetDeviceDataString, so cell and data can hold different spellings
                             // of one device.
-                            this.bacnetIPNetworkPortData.Status_Flags_Device = this.GetDeviceDataString(text);
+                            this.bacnetIPNetworkPortData.Status_Flags_Device = this.GetDeviceDataString(statusFlagsDevice);
                             return;
                         }
                         else
@@ -1068,16 +1068,16 @@ namespace GartaVan.BACNet.Dialog
                     case 5:
                         if (((DataGridView)this.dgvBACnetNetworkPort).Rows[e.RowIndex].Cells[this.ColDeviceIndex].Value != null)
                         {
-                            string text2 = ((DataGridView)this.dgvBACnetNetworkPort).Rows[e.RowIndex].Cells[this.ColDeviceIndex].Value.ToString();
+                            string reliabilityDevice = ((DataGridView)this.dgvBACnetNetworkPort).Rows[e.RowIndex].Cells[this.ColDeviceIndex].Value.ToString();
                             if (CommonGlobalFunctions.IsHGxG_VType(BACNetManager.Instance.MachineType))
                             {
-                                text2 = BACNetManager.Instance.ConvertNV4AllocationNoFromTag(BACNetManager.Instance.TagManagerWLR, text2);
-                                text2 = BACNetManager.Instance.ConvertStringIntoAllocationNumberFormatForNV4(text2);
-                                ((DataGridView)this.dgvBACnetNetworkPort).Rows[e.RowIndex].Cells[this.ColDeviceIndex].Value = text2;
-                                this.bacnetIPNetworkPortData.Reliability_Device = text2;
+                                reliabilityDevice = BACNetManager.Instance.ConvertNV4AllocationNoFromTag(BACNetManager.Instance.TagManagerWLR, reliabilityDevice);
+                                reliabilityDevice = BACNetManager.Instance.ConvertStringIntoAllocationNumberFormatForNV4(reliabilityDevice);
+                                ((DataGridView)this.dgvBACnetNetworkPort).Rows[e.RowIndex].Cells[this.ColDeviceIndex].Value = reliabilityDevice;
+                                this.bacnetIPNetworkPortData.Reliability_Device = reliabilityDevice;
                                 return;
                             }
-                            this.bacnetIPNetworkPortData.Reliability_Device = this.GetDeviceDataString(text2);
+                            this.bacnetIPNetworkPortData.Reliability_Device = this.GetDeviceDataString(reliabilityDevice);
                             return;
                         }
                         else
@@ -1088,16 +1088,16 @@ namespace GartaVan.BACNet.Dialog
                     case 6:
                         if (((DataGridView)this.dgvBACnetNetworkPort).Rows[e.RowIndex].Cells[this.ColDeviceIndex].Value != null)
                         {
-                            string text3 = ((DataGridView)this.dgvBACnetNetworkPort).Rows[e.RowIndex].Cells[this.ColDeviceIndex].Value.ToString();
+                            string outOfServiceDevice = ((DataGridView)this.dgvBACnetNetworkPort).Rows[e.RowIndex].Cells[this.ColDeviceIndex].Value.ToString();
                             if (CommonGlobalFunctions.IsHGxG_VType(BACNetManager.Instance.MachineType))
                             {
-                                text3 = BACNetManager.Instance.ConvertNV4AllocationNoFromTag(BACNetManager.Instance.TagManagerWLR, text3);
-                                text3 = BACNetManager.Instance.ConvertStringIntoAllocationNumberFormatForNV4(text3);
-                                ((DataGridView)this.dgvBACnetNetworkPort).Rows[e.RowIndex].Cells[this.ColDeviceIndex].Value = text3;
-                                this.bacnetIPNetworkPortData.Out_Of_Service_Device = text3;
+                                outOfServiceDevice = BACNetManager.Instance.ConvertNV4AllocationNoFromTag(BACNetManager.Instance.TagManagerWLR, outOfServiceDevice);
+                                outOfServiceDevice = BACNetManager.Instance.ConvertStringIntoAllocationNumberFormatForNV4(outOfServiceDevice);
+                                ((DataGridView)this.dgvBACnetNetworkPort).Rows[e.RowIndex].Cells[this.ColDeviceIndex].Value = outOfServiceDevice;
+                                this.bacnetIPNetworkPortData.Out_Of_Service_Device = outOfServiceDevice;
                                 return;
                             }
-                            this.bacnetIPNetworkPortData.Out_Of_Service_Device = this.GetDeviceDataString(text3);
+                            this.bacnetIPNetworkPortData.Out_Of_Service_Device = this.GetDeviceDataString(outOfServiceDevice);
                             return;
                         }
                         else
