@@ -527,16 +527,16 @@ namespace GartaVan.BACNet.Dialog
     /// </summary>
     private void textBoxDeviceIDRegist_Leave(object sender, EventArgs e)
     {
-      string str1 = this.textBoxDeviceIDRegist.Text;
+      string deviceText = this.textBoxDeviceIDRegist.Text;
       if (CommonGlobalFunctions.IsHGxG_VType(BACNetManager.Instance.MachineType))
       {
-        string str2 = BACNetManager.Instance.ConvertNV4AllocationNoFromTag(BACNetManager.Instance.TagManagerWLR, str1);
-        this.textBoxDeviceIDRegist.Text = BACNetManager.Instance.ConvertStringIntoAllocationNumberFormatForNV4(str2);
+        string allocationNumber = BACNetManager.Instance.ConvertNV4AllocationNoFromTag(BACNetManager.Instance.TagManagerWLR, deviceText);
+        this.textBoxDeviceIDRegist.Text = BACNetManager.Instance.ConvertStringIntoAllocationNumberFormatForNV4(allocationNumber);
         this.bacnetIPBaseData.DeviceIDDataRegister = this.textBoxDeviceIDRegist.Text;
       }
       else
       {
-        string deviceDataString = this.GetDeviceDataString(str1);
+        string deviceDataString = this.GetDeviceDataString(deviceText);
         this.textBoxDeviceIDRegist.Text = BACNetManager.Instance.ConvertTagName(BACNetManager.Instance.TagManagerWLR, deviceDataString);
         this.bacnetIPBaseData.DeviceIDDataRegister = deviceDataString;
         // NV4 start redisplays the stored string through ConvertTagName with a null tag manager.
@@ -558,16 +558,16 @@ namespace GartaVan.BACNet.Dialog
     /// </summary>
     private void textBoxPortNumRegist_Leave(object sender, EventArgs e)
     {
-      string str1 = this.textBoxPortNumRegist.Text;
+      string deviceText = this.textBoxPortNumRegist.Text;
       if (CommonGlobalFunctions.IsHGxG_VType(BACNetManager.Instance.MachineType))
       {
-        string str2 = BACNetManager.Instance.ConvertNV4AllocationNoFromTag(BACNetManager.Instance.TagManagerWLR, str1);
-        this.textBoxPortNumRegist.Text = BACNetManager.Instance.ConvertStringIntoAllocationNumberFormatForNV4(str2);
+        string allocationNumber = BACNetManager.Instance.ConvertNV4AllocationNoFromTag(BACNetManager.Instance.TagManagerWLR, deviceText);
+        this.textBoxPortNumRegist.Text = BACNetManager.Instance.ConvertStringIntoAllocationNumberFormatForNV4(allocationNumber);
         this.bacnetIPBaseData.PortNoDataRegister = this.textBoxPortNumRegist.Text;
       }
       else
       {
-        string deviceDataString = this.GetDeviceDataString(str1);
+        string deviceDataString = this.GetDeviceDataString(deviceText);
         this.textBoxPortNumRegist.Text = BACNetManager.Instance.ConvertTagName(BACNetManager.Instance.TagManagerWLR, deviceDataString);
         this.bacnetIPBaseData.PortNoDataRegister = deviceDataString;
         // Outside NV4 the tag-name text from the line above is the final display.
