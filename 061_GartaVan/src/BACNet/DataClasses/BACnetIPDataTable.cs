@@ -756,13 +756,13 @@ namespace GartaVan.BACNet.DataClasses
                 // bytes.
                 reader.ReadByte();
                 // 文字列のバイト数分の配列
-                byte[] str1 = new byte[indexIDSize];
+                byte[] nameBytes = new byte[indexIDSize];
 
                 // BACnetName情報取得
-                str1 = reader.ReadBytes((int)indexIDSize);
+                nameBytes = reader.ReadBytes((int)indexIDSize);
 
                 // 文字に変換
-                rtnString = System.Text.Encoding.UTF8.GetString(str1);
+                rtnString = System.Text.Encoding.UTF8.GetString(nameBytes);
 
                 // Fix値に取得した文字列をセット
                 bacnetIPBaseData.BBMDHostNameData.FixedValue = rtnString;
