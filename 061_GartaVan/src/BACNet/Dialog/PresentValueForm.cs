@@ -675,27 +675,27 @@ namespace GartaVan.BACNet.Dialog
             // Rebuilds the read and write preview fields from textBoxX_Device and rewrites that
             // box in display form. Input objects show only a write address, output objects only a
             // read address, and value objects both.
-            string text = this.textBoxX_Device.Text;
+            string deviceText = this.textBoxX_Device.Text;
             string showtext = this.textBoxX_Device.Text;
             Object oSymbol = BACNetManager.Instance.GetSymbolTable(BACNetManager.Instance.TagManagerWLR, this.symbolTableID);
             string devicename = BACNetManager.Instance.GetAllocationNumber(oSymbol, this.textBoxX_Device.Text);
 
-            // On HGxG_V machines, text becomes the WindLDR form used for validation, while
+            // On HGxG_V machines, deviceText becomes the WindLDR form used for validation, while
             // showtext keeps the NV4 form shown to the user. Text that is not an NV4 allocation
             // number becomes empty, so every check below fails.
             if (Functions.CommonGlobalFunctions.IsHGxG_VType(BACNetManager.Instance.MachineType))
             {
-                text = BACNetManager.Instance.ConvertNV4AllocationNoFromTag(BACNetManager.Instance.TagManagerWLR, text);
+                deviceText = BACNetManager.Instance.ConvertNV4AllocationNoFromTag(BACNetManager.Instance.TagManagerWLR, deviceText);
 
-                if (BACNetManager.Instance.IsAllocationNumberForNV4(text))
+                if (BACNetManager.Instance.IsAllocationNumberForNV4(deviceText))
                 {
-                    showtext = text;
-                    text = BACNetManager.Instance.ConvertAllocationNumberToWindLDR(text, false);
-                    text = GetDeviceDataString(text);
+                    showtext = deviceText;
+                    deviceText = BACNetManager.Instance.ConvertAllocationNumberToWindLDR(deviceText, false);
+                    deviceText = GetDeviceDataString(deviceText);
                 }
                 else
                 {
-                    text = string.Empty;
+                    deviceText = string.Empty;
                 }
 
                 showtext = BACNetManager.Instance.ConvertStringIntoAllocationNumberFormatForNV4(showtext);
@@ -704,12 +704,12 @@ namespace GartaVan.BACNet.Dialog
             else
             {
                 // The received data is converted to allocation number format.
-                text = GetDeviceDataString(text);
+                deviceText = GetDeviceDataString(deviceText);
 
-                this.textBoxX_Device.Text = BACNetManager.Instance.ConvertTagName(BACNetManager.Instance.TagManagerWLR, text);
+                this.textBoxX_Device.Text = BACNetManager.Instance.ConvertTagName(BACNetManager.Instance.TagManagerWLR, deviceText);
                 if (BACNetManager.Instance.StartingType == StartType.NV4)
                 {
-                    this.textBoxX_Device.Text = BACNetManager.Instance.GetDisplayTagName(null, text);
+                    this.textBoxX_Device.Text = BACNetManager.Instance.GetDisplayTagName(null, deviceText);
                 }
             }
 
@@ -723,7 +723,7 @@ namespace GartaVan.BACNet.Dialog
                 this.ObjType == BACnet_DataType.MultiStateOutput ||
                 this.ObjType == BACnet_DataType.MultiStateValue)
             {
-                if (!IsDataRegOperandValid(text))
+                if (!IsDataRegOperandValid(deviceText))
                 {
                     // When the entry is invalid, value objects show blank fields and other objects
                     // show the unavailable text.
@@ -742,7 +742,7 @@ namespace GartaVan.BACNet.Dialog
             }
             else if (this.ObjType == BACnet_DataType.BinaryValue)
             {
-                if (!IsInternalRelayOperandValid(text))
+                if (!IsInternalRelayOperandValid(deviceText))
                 {
                     this.textBoxX_Device_read.Text = "";
                     this.textBoxX_Device_write.Text = "";
@@ -752,8 +752,8 @@ namespace GartaVan.BACNet.Dialog
             else if (this.ObjType == BACnet_DataType.BinaryOutput)
             {
                 bool isValid = false;
-                if (IsInternalRelayOperandValid(text) ||
-                    IsOutputOperandValid(text))
+                if (IsInternalRelayOperandValid(deviceText) ||
+                    IsOutputOperandValid(deviceText))
                 {
                     isValid = true;
                 }
@@ -768,8 +768,8 @@ namespace GartaVan.BACNet.Dialog
             else
             {
                 bool isValid = false;
-                if (IsInternalRelayOperandValid(text) ||
-                    IsInputOperandValid(text))
+                if (IsInternalRelayOperandValid(deviceText) ||
+                    IsInputOperandValid(deviceText))
                 {
                     isValid = true;
                 }
@@ -782,7 +782,7 @@ namespace GartaVan.BACNet.Dialog
                 }
             }
 
-            if (!BACNetManager.Instance.IsValidOperand(text))
+            if (!BACNetManager.Instance.IsValidOperand(deviceText))
             {
                 this.textBoxX_Device_read.Text = strUnavailable;
                 this.textBoxX_Device_write.Text = strUnavailable;
@@ -802,9 +802,9 @@ namespace GartaVan.BACNet.Dialog
                 }
                 else
                 {
-                    this.textBoxX_Device_write.Text = BACNetManager.Instance.GetControlDeviceDisplayRangeDevice(text);
+                    this.textBoxX_Device_write.Text = BACNetManager.Instance.GetControlDeviceDisplayRangeDevice(deviceText);
                 }
-                if (!CheckPresentValueOperandValid(-1, this.ObjType, text, (int)ConvType))
+                if (!CheckPresentValueOperandValid(-1, this.ObjType, deviceText, (int)ConvType))
                 {
                     this.textBoxX_Device_write.Text = "";
                 }
@@ -820,10 +820,10 @@ namespace GartaVan.BACNet.Dialog
                 }
                 else
                 {
-                    this.textBoxX_Device_read.Text = BACNetManager.Instance.GetControlDeviceDisplayRangeDevice(text);
+                    this.textBoxX_Device_read.Text = BACNetManager.Instance.GetControlDeviceDisplayRangeDevice(deviceText);
                 }
                 this.textBoxX_Device_write.Text = strUnavailable;
-                if (!CheckPresentValueOperandValid(-1, this.ObjType, text, (int)ConvType))
+                if (!CheckPresentValueOperandValid(-1, this.ObjType, deviceText, (int)ConvType))
                 {
                     this.textBoxX_Device_read.Text = "";
                 }
@@ -837,9 +837,9 @@ namespace GartaVan.BACNet.Dialog
                 }
                 else
                 {
-                    this.textBoxX_Device_write.Text = BACNetManager.Instance.GetControlDeviceDisplayRangeDevice(text);
+                    this.textBoxX_Device_write.Text = BACNetManager.Instance.GetControlDeviceDisplayRangeDevice(deviceText);
                 }
-                if (!CheckPresentValueOperandValid(-1, this.ObjType, text, (int)ConvType))
+                if (!CheckPresentValueOperandValid(-1, this.ObjType, deviceText, (int)ConvType))
                 {
                     this.textBoxX_Device_write.Text = "";
                 }
@@ -852,10 +852,10 @@ namespace GartaVan.BACNet.Dialog
                 }
                 else
                 {
-                    this.textBoxX_Device_read.Text = BACNetManager.Instance.GetControlDeviceDisplayRangeDevice(text);
+                    this.textBoxX_Device_read.Text = BACNetManager.Instance.GetControlDeviceDisplayRangeDevice(deviceText);
                 }
                 this.textBoxX_Device_write.Text = strUnavailable;
-                if (!CheckPresentValueOperandValid(-1, this.ObjType, text, (int)ConvType))
+                if (!CheckPresentValueOperandValid(-1, this.ObjType, deviceText, (int)ConvType))
                 {
                     this.textBoxX_Device_read.Text = "";
                 }
@@ -873,7 +873,7 @@ namespace GartaVan.BACNet.Dialog
 
                 // The range check runs before composing either field, so an invalid block leaves
                 // both blank.
-                if (!CheckPresentValueOperandValid(-1, this.ObjType, text, (int)ConvType))
+                if (!CheckPresentValueOperandValid(-1, this.ObjType, deviceText, (int)ConvType))
                 {
                     this.textBoxX_Device_read.Text = "";
                     this.textBoxX_Device_write.Text = "";
@@ -883,13 +883,13 @@ namespace GartaVan.BACNet.Dialog
                 if (Functions.CommonGlobalFunctions.IsHGxG_VType(BACNetManager.Instance.MachineType))
                 {
                     this.textBoxX_Device_read.Text = showtext;
-                    string s = BACNetManager.Instance.IncrementOperand(text, offset);
+                    string s = BACNetManager.Instance.IncrementOperand(deviceText, offset);
                     this.textBoxX_Device_write.Text = BACNetManager.Instance.ConvertAllocationNumberToNV4(s);
                 }
                 else
                 {
-                    this.textBoxX_Device_read.Text = BACNetManager.Instance.GetControlDeviceDisplayRangeDevice(text);
-                    this.textBoxX_Device_write.Text = BACNetManager.Instance.IncreaseDeviceAddress(text, offset, true, true);
+                    this.textBoxX_Device_read.Text = BACNetManager.Instance.GetControlDeviceDisplayRangeDevice(deviceText);
+                    this.textBoxX_Device_write.Text = BACNetManager.Instance.IncreaseDeviceAddress(deviceText, offset, true, true);
                 }
             }
 
@@ -904,24 +904,24 @@ namespace GartaVan.BACNet.Dialog
             // The top device is always a data register, whatever ObjType is. Priority is the top
             // address and the write trigger is the next one. Example: top 200 gives priority 200
             // and trigger 201.
-            string text = this.textBoxX_TopDevice.Text;
+            string topDeviceText = this.textBoxX_TopDevice.Text;
             string showtext = this.textBoxX_TopDevice.Text;
             Object oSymbol = BACNetManager.Instance.GetSymbolTable(BACNetManager.Instance.TagManagerWLR, this.symbolTableID);
             string devicename = BACNetManager.Instance.GetAllocationNumber(oSymbol, this.textBoxX_TopDevice.Text);
 
             if (Functions.CommonGlobalFunctions.IsHGxG_VType(BACNetManager.Instance.MachineType))
             {
-                text = BACNetManager.Instance.ConvertNV4AllocationNoFromTag(BACNetManager.Instance.TagManagerWLR, text);
+                topDeviceText = BACNetManager.Instance.ConvertNV4AllocationNoFromTag(BACNetManager.Instance.TagManagerWLR, topDeviceText);
 
-                if (BACNetManager.Instance.IsAllocationNumberForNV4(text))
+                if (BACNetManager.Instance.IsAllocationNumberForNV4(topDeviceText))
                 {
-                    showtext = text;
-                    text = BACNetManager.Instance.ConvertAllocationNumberToWindLDR(text, false);
-                    text = GetDeviceDataString(text);
+                    showtext = topDeviceText;
+                    topDeviceText = BACNetManager.Instance.ConvertAllocationNumberToWindLDR(topDeviceText, false);
+                    topDeviceText = GetDeviceDataString(topDeviceText);
                 }
                 else
                 {
-                    text = string.Empty;
+                    topDeviceText = string.Empty;
                 }
 
                 showtext = BACNetManager.Instance.ConvertStringIntoAllocationNumberFormatForNV4(showtext);
@@ -930,18 +930,18 @@ namespace GartaVan.BACNet.Dialog
             else
             {
                 // The received data is converted to allocation number format.
-                text = GetDeviceDataString(text);
+                topDeviceText = GetDeviceDataString(topDeviceText);
 
-                this.textBoxX_TopDevice.Text = BACNetManager.Instance.ConvertTagName(BACNetManager.Instance.TagManagerWLR, text);
+                this.textBoxX_TopDevice.Text = BACNetManager.Instance.ConvertTagName(BACNetManager.Instance.TagManagerWLR, topDeviceText);
                 if (BACNetManager.Instance.StartingType == StartType.NV4)
                 {
-                    this.textBoxX_TopDevice.Text = BACNetManager.Instance.GetDisplayTagName(null, text);
+                    this.textBoxX_TopDevice.Text = BACNetManager.Instance.GetDisplayTagName(null, topDeviceText);
                 }
             }
 
             // For non-value objects these fields are disabled by ChangeCtrl and show the
             // unavailable text.
-            if (!IsDataRegOperandValid(text))
+            if (!IsDataRegOperandValid(topDeviceText))
             {
                 if (this.ObjType == BACnet_DataType.AnalogValue ||
                     this.ObjType == BACnet_DataType.BinaryValue ||
@@ -958,7 +958,7 @@ namespace GartaVan.BACNet.Dialog
                 return;
             }
 
-            if (!BACNetManager.Instance.IsValidOperand(text))
+            if (!BACNetManager.Instance.IsValidOperand(topDeviceText))
             {
                 if (this.ObjType == BACnet_DataType.AnalogValue ||
                     this.ObjType == BACnet_DataType.BinaryValue ||
@@ -977,7 +977,7 @@ namespace GartaVan.BACNet.Dialog
 
             // Same call as the top device check in the OK handler, so a preview that shows
             // addresses passes that check.
-            if (!CheckPresentValueOperandValid(-1, BACnet_DataType.AnalogValue, text, 1))
+            if (!CheckPresentValueOperandValid(-1, BACnet_DataType.AnalogValue, topDeviceText, 1))
             {
                 this.textBoxX_TopDevice_priority.Text = "";
                 this.textBoxX_TopDevice_write.Text = "";
@@ -987,13 +987,13 @@ namespace GartaVan.BACNet.Dialog
             if (Functions.CommonGlobalFunctions.IsHGxG_VType(BACNetManager.Instance.MachineType))
             {
                 this.textBoxX_TopDevice_priority.Text = showtext;
-                string s = BACNetManager.Instance.IncrementOperand(text, 1);
+                string s = BACNetManager.Instance.IncrementOperand(topDeviceText, 1);
                 this.textBoxX_TopDevice_write.Text = BACNetManager.Instance.ConvertAllocationNumberToNV4(s);
             }
             else
             {
-                this.textBoxX_TopDevice_priority.Text = BACNetManager.Instance.GetControlDeviceDisplayRangeDevice(text);
-                this.textBoxX_TopDevice_write.Text = BACNetManager.Instance.IncreaseDeviceAddress(text, 1, true, true);
+                this.textBoxX_TopDevice_priority.Text = BACNetManager.Instance.GetControlDeviceDisplayRangeDevice(topDeviceText);
+                this.textBoxX_TopDevice_write.Text = BACNetManager.Instance.IncreaseDeviceAddress(topDeviceText, 1, true, true);
             }
         }
 
@@ -1372,19 +1372,19 @@ namespace GartaVan.BACNet.Dialog
                 }
             }
 
-            string text = strdevice;
+            string deviceText = strdevice;
             // Text longer than 20 characters is returned unchanged.
-            if (text.Length > 20)
+            if (deviceText.Length > 20)
             {
                 return strdevice;
             }
 
-            string text2 = BACNetManager.Instance.ConvertStringIntoAllocationNumberFormat(text);
+            string allocationNumber = BACNetManager.Instance.ConvertStringIntoAllocationNumberFormat(deviceText);
             // A result of "0" is treated as not converted. The text is then looked up as a tag
             // name, and the original text is returned if that lookup fails.
-            if (text2 == "0")
+            if (allocationNumber == "0")
             {
-                string devicename = BACNetManager.Instance.GetAllocationNumber(oSymbol, text);
+                string devicename = BACNetManager.Instance.GetAllocationNumber(oSymbol, deviceText);
                 if (string.IsNullOrEmpty(devicename))
                 {
                     return strdevice;
@@ -1395,7 +1395,7 @@ namespace GartaVan.BACNet.Dialog
                 }
             }
 
-            return text2;
+            return allocationNumber;
         }
 
         private string buttonName;
