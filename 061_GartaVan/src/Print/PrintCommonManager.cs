@@ -903,7 +903,7 @@ namespace GartaVan.Print
 
                 // Connection Control
                 printMQTTTable.ConnectionControlLabel = FuncGetMLString("MQTT_CONNECTION_CONTROL_0");
-                printMQTTTable.ConnectionControl = MQTT.MQTTManager.Instance.FuncConvertToTAGNameFromAllocationNo(mqttTable.BasicSettings.ConnectionControl); //Bug #9050 
+                printMQTTTable.ConnectionControl = MQTT.MQTTManager.Instance.FuncConvertToTAGNameFromAllocationNo(mqttTable.BasicSettings.ConnectionControl);
 
                 // ConnectionStatus
                 printMQTTTable.ConnectionStatusLabel = FuncGetMLString("MQTT_CONNECTION_STATUS_0");
@@ -937,7 +937,7 @@ namespace GartaVan.Print
                 SetHostName(printMQTTTable);
 
                 printMQTTTable.PortNumberLabel = FuncGetMLString("MQTT_PORT_NUMBER_0");
-                printMQTTTable.KeepAliveLabel = FuncGetMLString("MQTT_KEEP_ALIVE_0"); //Bug #7616 #7624
+                printMQTTTable.KeepAliveLabel = FuncGetMLString("MQTT_KEEP_ALIVE_0");
                 printMQTTTable.ClientIDLabel = FuncGetMLString("MQTT_CLIENT_ID_0");
                 printMQTTTable.AccountNameLabel = FuncGetMLString("MQTT_ACCOUNT_NAME_0");
                 printMQTTTable.PasswordLabel = FuncGetMLString("MQTT_PASSWORD_0");
@@ -953,7 +953,7 @@ namespace GartaVan.Print
                 // The mask has one asterisk per character of the stored password, so an
                 // 8-character password prints as "********". A null Password throws
                 // NullReferenceException.
-                printMQTTTable.Password = new string('*', mqttTable.BasicSettings.Password.Length); //Bug #9346
+                printMQTTTable.Password = new string('*', mqttTable.BasicSettings.Password.Length);
                 printMQTTTable.RootCertificate = GetImportedOrNotString(mqttTable.BasicSettings.RootCertificate.Imported);
                 printMQTTTable.ClientCertificate = GetImportedOrNotString(mqttTable.BasicSettings.ClientCertificate.Imported);
                 printMQTTTable.ClientPrivateKey = GetImportedOrNotString(mqttTable.BasicSettings.ClientPrivateKey.Imported);
@@ -970,7 +970,7 @@ namespace GartaVan.Print
                 printMQTTTable.EndpointLabel = FuncGetMLString("MQTT_ENDPOINT_0");
 
                 printMQTTTable.PortNumberLabel = FuncGetMLString("MQTT_PORT_NUMBER_0");
-                printMQTTTable.KeepAliveLabel = FuncGetMLString("MQTT_KEEP_ALIVE_0"); //Bug #7616
+                printMQTTTable.KeepAliveLabel = FuncGetMLString("MQTT_KEEP_ALIVE_0");
                 printMQTTTable.ClientIDLabel = FuncGetMLString("MQTT_CLIENT_ID_0");
                 printMQTTTable.RootCertificateLabel = FuncGetMLString("MQTT_ROOT_CERTIFICATE_0");
                 printMQTTTable.ClientCertificateLabel = FuncGetMLString("MQTT_CLIENT_CERTIFICATE_0");
@@ -989,14 +989,14 @@ namespace GartaVan.Print
         {
             // GATE MqttCloudService
             printMQTTTable.MqttCloudService = FuncGetMLString("MQTT_AZURE_IOT_HUB_0");
-            printMQTTTable.MqttConnectMethod = FuncGetMLString("MQTT_USE_SAS_0"); //Bug #7616
+            printMQTTTable.MqttConnectMethod = FuncGetMLString("MQTT_USE_SAS_0");
 
             if (printMQTTTable.SaveLocationOfBrokerDetails == false)
             {
                 printMQTTTable.ConnectionStringLabel = FuncGetMLString("MQTT_CONNECTION_STRING_0");
                 printMQTTTable.HostNameLabel = FuncGetMLString("MQTT_HOST_NAME_0");
                 printMQTTTable.PortNumberLabel = FuncGetMLString("MQTT_PORT_NUMBER_0");
-                printMQTTTable.KeepAliveLabel = FuncGetMLString("MQTT_KEEP_ALIVE_0"); //Bug #7616
+                printMQTTTable.KeepAliveLabel = FuncGetMLString("MQTT_KEEP_ALIVE_0");
                 printMQTTTable.DeviceIdLabel = FuncGetMLString("MQTT_DEVICE_ID_0");
                 printMQTTTable.RootCertificateLabel = FuncGetMLString("MQTT_ROOT_CERTIFICATE_0");
 
@@ -1011,13 +1011,13 @@ namespace GartaVan.Print
         {
             // GATE MqttCloudService
             printMQTTTable.MqttCloudService = FuncGetMLString("MQTT_AZURE_IOT_HUB_0");
-            printMQTTTable.MqttConnectMethod = FuncGetMLString("MQTT_USE_X509_0"); //Bug #7616
+            printMQTTTable.MqttConnectMethod = FuncGetMLString("MQTT_USE_X509_0");
 
             if (printMQTTTable.SaveLocationOfBrokerDetails == false)
             {
                 printMQTTTable.HostNameLabel = FuncGetMLString("MQTT_HOST_NAME_0");
                 printMQTTTable.PortNumberLabel = FuncGetMLString("MQTT_PORT_NUMBER_0");
-                printMQTTTable.KeepAliveLabel = FuncGetMLString("MQTT_KEEP_ALIVE_0"); //Bug #7616
+                printMQTTTable.KeepAliveLabel = FuncGetMLString("MQTT_KEEP_ALIVE_0");
                 printMQTTTable.DeviceIdLabel = FuncGetMLString("MQTT_DEVICE_ID_0");
                 printMQTTTable.AccountNameLabel = FuncGetMLString("MQTT_ACCOUNT_NAME_0");
                 printMQTTTable.RootCertificateLabel = FuncGetMLString("MQTT_ROOT_CERTIFICATE_0");
@@ -1035,12 +1035,12 @@ namespace GartaVan.Print
         {
             // GATE MqttCloudService
             printMQTTTable.MqttCloudService = FuncGetMLString("MQTT_AZURE_IOT_HUB_0");
-            printMQTTTable.MqttConnectMethod = FuncGetMLString("MQTT_CONNECT_TO_IOT_HUB_VIA_DPS_0"); //Bug #7616
+            printMQTTTable.MqttConnectMethod = FuncGetMLString("MQTT_CONNECT_TO_IOT_HUB_VIA_DPS_0");
 
             if (printMQTTTable.SaveLocationOfBrokerDetails == false)
             {
                 printMQTTTable.HostNameLabel = FuncGetMLString("MQTT_HOST_NAME_0");
-                printMQTTTable.KeepAliveLabel = FuncGetMLString("MQTT_KEEP_ALIVE_0"); //Bug #7616
+                printMQTTTable.KeepAliveLabel = FuncGetMLString("MQTT_KEEP_ALIVE_0");
                 printMQTTTable.DeviceIdLabel = FuncGetMLString("MQTT_DEVICE_ID_0");
 
                 printMQTTTable.ServiceEndpointLabel = FuncGetMLString("MQTT_SERVICE_ENDPOINT_0");
@@ -1106,7 +1106,7 @@ namespace GartaVan.Print
                     printMQTTTable.AccountName = mqttTable.BasicSettings.AccountName;
 
                     printMQTTTable.PasswordLabel = FuncGetMLString("MQTT_PASSWORD_0");
-                    printMQTTTable.Password = new string('*', mqttTable.BasicSettings.Password.Length); //Bug #9346
+                    printMQTTTable.Password = new string('*', mqttTable.BasicSettings.Password.Length);
                 }
 
                 printMQTTTable.UseSecureConnectionCheckbox = FuncGetOutputCheckboxString(mqttTable.BasicSettings.UseSecureConnection, "MQTT_USE_SECURE_CONNECTION_0");
