@@ -263,7 +263,7 @@ namespace GartaVan.BACNet.Dialog
             // The device type depends on IsIncludingControlDeviceForNV4, so the same operand can
             // pass on one controller setting and fail on the other.
             NVDeviceTypeOfUniversalComProtocol devicetype = (NVDeviceTypeOfUniversalComProtocol)(BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? 3 : 1);
-            if (!BACNetManager.Instance.ValidateDevice(allocationNumber, new List<int> { 8, 0x30 }, devicetype))
+            if (!BACNetManager.Instance.ValidateDevice(allocationNumber, new List<int> { (int)WindLDROperandTypes.DataRegister, (int)WindLDROperandTypes.NonRetentiveDataRegister }, devicetype))
             {
                 return isValid;
             }
@@ -289,7 +289,7 @@ namespace GartaVan.BACNet.Dialog
                 return isValid;
             }
             NVDeviceTypeOfUniversalComProtocol devicetype = (NVDeviceTypeOfUniversalComProtocol)(BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? 4 : 2);
-            if (!BACNetManager.Instance.ValidateDevice(allocationNumber, new List<int> { 4 }, devicetype))
+            if (!BACNetManager.Instance.ValidateDevice(allocationNumber, new List<int> { (int)WindLDROperandTypes.InternalRelay }, devicetype))
             {
                 return isValid;
             }
@@ -314,7 +314,7 @@ namespace GartaVan.BACNet.Dialog
                 return isValid;
             }
             NVDeviceTypeOfUniversalComProtocol devicetype = (NVDeviceTypeOfUniversalComProtocol)(BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? 6 : 2);
-            if (!BACNetManager.Instance.ValidateDevice(allocationNumber, new List<int> { 3 }, devicetype))
+            if (!BACNetManager.Instance.ValidateDevice(allocationNumber, new List<int> { (int)WindLDROperandTypes.OutputRelay }, devicetype))
             {
                 return isValid;
             }
@@ -339,7 +339,7 @@ namespace GartaVan.BACNet.Dialog
                 return isValid;
             }
             NVDeviceTypeOfUniversalComProtocol devicetype = (NVDeviceTypeOfUniversalComProtocol)(BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? 5 : 2);
-            if (!BACNetManager.Instance.ValidateDevice(allocationNumber, new List<int> { 2 }, devicetype))
+            if (!BACNetManager.Instance.ValidateDevice(allocationNumber, new List<int> { (int)WindLDROperandTypes.InputRelay }, devicetype))
             {
                 return isValid;
             }
