@@ -262,7 +262,7 @@ namespace GartaVan.BACNet.Dialog
             }
             // The device type depends on IsIncludingControlDeviceForNV4, so the same operand can
             // pass on one controller setting and fail on the other.
-            NVDeviceTypeOfUniversalComProtocol devicetype = (NVDeviceTypeOfUniversalComProtocol)(BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? 3 : 1);
+            NVDeviceTypeOfUniversalComProtocol devicetype = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
             if (!BACNetManager.Instance.ValidateDevice(allocationNumber, new List<int> { (int)WindLDROperandTypes.DataRegister, (int)WindLDROperandTypes.NonRetentiveDataRegister }, devicetype))
             {
                 return isValid;
@@ -288,7 +288,7 @@ namespace GartaVan.BACNet.Dialog
             {
                 return isValid;
             }
-            NVDeviceTypeOfUniversalComProtocol devicetype = (NVDeviceTypeOfUniversalComProtocol)(BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? 4 : 2);
+            NVDeviceTypeOfUniversalComProtocol devicetype = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBit : NVDeviceTypeOfUniversalComProtocol.InternalBit;
             if (!BACNetManager.Instance.ValidateDevice(allocationNumber, new List<int> { (int)WindLDROperandTypes.InternalRelay }, devicetype))
             {
                 return isValid;
@@ -313,7 +313,7 @@ namespace GartaVan.BACNet.Dialog
             {
                 return isValid;
             }
-            NVDeviceTypeOfUniversalComProtocol devicetype = (NVDeviceTypeOfUniversalComProtocol)(BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? 6 : 2);
+            NVDeviceTypeOfUniversalComProtocol devicetype = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBitIncludeQ : NVDeviceTypeOfUniversalComProtocol.InternalBit;
             if (!BACNetManager.Instance.ValidateDevice(allocationNumber, new List<int> { (int)WindLDROperandTypes.OutputRelay }, devicetype))
             {
                 return isValid;
@@ -338,7 +338,7 @@ namespace GartaVan.BACNet.Dialog
             {
                 return isValid;
             }
-            NVDeviceTypeOfUniversalComProtocol devicetype = (NVDeviceTypeOfUniversalComProtocol)(BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? 5 : 2);
+            NVDeviceTypeOfUniversalComProtocol devicetype = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBitIncludeI : NVDeviceTypeOfUniversalComProtocol.InternalBit;
             if (!BACNetManager.Instance.ValidateDevice(allocationNumber, new List<int> { (int)WindLDROperandTypes.InputRelay }, devicetype))
             {
                 return isValid;
