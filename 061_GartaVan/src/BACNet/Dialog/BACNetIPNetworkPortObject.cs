@@ -419,8 +419,8 @@ namespace GartaVan.BACNet.Dialog
                         // before the range check. A device that fails shows the literal "( - )".
                         if (BACNetManager.Instance.ValidateDevice(device, new List<int>
                         {
-                            8,
-                            48
+                            (int)WindLDROperandTypes.DataRegister,
+                            (int)WindLDROperandTypes.NonRetentiveDataRegister
                         }, dev_type))
                         {
                             // A valid device whose block runs out of range shows only the start
@@ -456,8 +456,8 @@ namespace GartaVan.BACNet.Dialog
                     NVDeviceTypeOfUniversalComProtocol dev_type = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
                     if (BACNetManager.Instance.ValidateDevice(hostNameDevice, new List<int>
                     {
-                        8,
-                        48
+                        (int)WindLDROperandTypes.DataRegister,
+                        (int)WindLDROperandTypes.NonRetentiveDataRegister
                     }, dev_type))
                     {
                         if (BACNetManager.Instance.ValidateDeviceByRange(hostNameDevice, -1, BACNetManager.SizeOfBBMDHostNameDevice, true, false))
