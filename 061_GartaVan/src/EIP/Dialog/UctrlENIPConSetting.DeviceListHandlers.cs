@@ -150,7 +150,7 @@ namespace GartaVan.EIP.Dialog
             {
                 // Range text is built from the start device and the size in words. For example,
                 // size 0 gives whatever the manager returns for a zero-length increment.
-                string text = EtherNetIPManager.Instance.FuncIncrementOperandText(etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].DeviceListIN[changeRowIndex].Device, (uint)(etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].DeviceListIN[changeRowIndex].Size));
+                string occupiedRange = EtherNetIPManager.Instance.FuncIncrementOperandText(etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].DeviceListIN[changeRowIndex].Device, (uint)(etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].DeviceListIN[changeRowIndex].Size));
 
                 // Keeps the grid cell in step with a stored size of 0, so that the painting
                 // handler blanks it.
@@ -158,7 +158,7 @@ namespace GartaVan.EIP.Dialog
                 {
                     dgvDevListIN.Rows[changeRowIndex].Cells[ColSize].Value = 0;
                 }
-                dgvDevListIN.Rows[changeRowIndex].Cells[ColDeviceOccupied].Value = text;
+                dgvDevListIN.Rows[changeRowIndex].Cells[ColDeviceOccupied].Value = occupiedRange;
             }
             else
             {
@@ -183,13 +183,13 @@ namespace GartaVan.EIP.Dialog
             }
             if (EtherNetIPDataTable.CheckENIPDeviceAddress(etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].DeviceListOUT[changeRowIndex].Device, false))
             {
-                string text = EtherNetIPManager.Instance.FuncIncrementOperandText(etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].DeviceListOUT[changeRowIndex].Device, (uint)(etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].DeviceListOUT[changeRowIndex].Size));
+                string occupiedRange = EtherNetIPManager.Instance.FuncIncrementOperandText(etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].DeviceListOUT[changeRowIndex].Device, (uint)(etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].DeviceListOUT[changeRowIndex].Size));
 
                 if (etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].DeviceListOUT[changeRowIndex].Size == 0)
                 {
                     dgvDevListOUT.Rows[changeRowIndex].Cells[ColSize].Value = 0;
                 }
-                dgvDevListOUT.Rows[changeRowIndex].Cells[ColDeviceOccupied].Value = text;
+                dgvDevListOUT.Rows[changeRowIndex].Cells[ColDeviceOccupied].Value = occupiedRange;
             }
             else
             {
@@ -447,14 +447,14 @@ namespace GartaVan.EIP.Dialog
             List<EtherNetIPDevice> controlDeviceList = new List<EtherNetIPDevice>();
             // The true flag selects the input side. The device list filled here feeds the usage
             // summary that is appended to the total text.
-            int num = (int)EtherNetIPManager.Instance.FuncGetEtherNetIPScanConnAllocetedDeviceSize(etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex], true, out controlDeviceList);
-            string s = string.Empty;
-            string s2 = string.Empty;
-            EtherNetIPManager.Instance.ActCheckControlDeviceUsedCount(controlDeviceList, ref s, ref s2);
+            int totalSize = (int)EtherNetIPManager.Instance.FuncGetEtherNetIPScanConnAllocetedDeviceSize(etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex], true, out controlDeviceList);
+            string strMax = string.Empty;
+            string strMin = string.Empty;
+            EtherNetIPManager.Instance.ActCheckControlDeviceUsedCount(controlDeviceList, ref strMax, ref strMin);
             // The appended text may hold no format items other than {0}, because it is formatted
             // together with the total.
-            string mlstring = EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_SETTING_TOTAL_SIZE_0", "Total data size: {0} [word]") + s;
-            this.labelTotalSizeIN.Text = string.Format(mlstring, num);
+            string mlstring = EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_SETTING_TOTAL_SIZE_0", "Total data size: {0} [word]") + strMax;
+            this.labelTotalSizeIN.Text = string.Format(mlstring, totalSize);
         }
 
         /// <summary>
@@ -479,12 +479,12 @@ namespace GartaVan.EIP.Dialog
             SetColDeviceOccupiedOUT(etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].DeviceListOUT[row].Device, row);
 
             List<EtherNetIPDevice> controlDeviceList = new List<EtherNetIPDevice>();
-            int num = (int)EtherNetIPManager.Instance.FuncGetEtherNetIPScanConnAllocetedDeviceSize(etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex], false, out controlDeviceList);
-            string s = string.Empty;
-            string s2 = string.Empty;
-            EtherNetIPManager.Instance.ActCheckControlDeviceUsedCount(controlDeviceList, ref s, ref s2);
-            string mlstring = EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_SETTING_TOTAL_SIZE_0", "Total data size: {0} [word]") + s;
-            this.labelTotalSizeOUT.Text = string.Format(mlstring, num);
+            int totalSize = (int)EtherNetIPManager.Instance.FuncGetEtherNetIPScanConnAllocetedDeviceSize(etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex], false, out controlDeviceList);
+            string strMax = string.Empty;
+            string strMin = string.Empty;
+            EtherNetIPManager.Instance.ActCheckControlDeviceUsedCount(controlDeviceList, ref strMax, ref strMin);
+            string mlstring = EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_SETTING_TOTAL_SIZE_0", "Total data size: {0} [word]") + strMax;
+            this.labelTotalSizeOUT.Text = string.Format(mlstring, totalSize);
         }
 
         /// <summary>

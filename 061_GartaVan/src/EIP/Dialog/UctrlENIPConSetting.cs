@@ -229,7 +229,7 @@ namespace GartaVan.EIP.Dialog
                 }
             }
 
-            string str = string.Empty;
+            string conPointLabel = string.Empty;
 
             // InstancePoint
             if (etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name == EtherNetIP_NameType.ExclusiveOwnerID ||
@@ -237,14 +237,14 @@ namespace GartaVan.EIP.Dialog
                 etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name == EtherNetIP_NameType.ListenOnlyID
                 )
             {
-                str = EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_INSTANCE_ID_1", "Instance ID:");
+                conPointLabel = EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_INSTANCE_ID_1", "Instance ID:");
             }
             else
             {
-                str = EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_TAG_NAME_1", "CIP Tag:");
+                conPointLabel = EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_TAG_NAME_1", "CIP Tag:");
             }
-            this.labelXConPointIN.Text = str;
-            this.labelXConPointOUT.Text = str;
+            this.labelXConPointIN.Text = conPointLabel;
+            this.labelXConPointOUT.Text = conPointLabel;
 
             if (!SetDataStart)
             {
@@ -388,15 +388,15 @@ namespace GartaVan.EIP.Dialog
             // MaxLength is enforced here as a UTF-8 byte count, not a character count. The text is
             // rebuilt one character at a time, and when a prefix first exceeds the byte limit, the
             // text is cut back to the prefix before it.
-            string str = this.textBoxConPointStrIN.Text;
-            string bef = string.Empty;
-            string bbef = string.Empty;
-            for (int i = 0; i < str.Length; i++)
+            string conPointText = this.textBoxConPointStrIN.Text;
+            string prefix = string.Empty;
+            string previousPrefix = string.Empty;
+            for (int i = 0; i < conPointText.Length; i++)
             {
                 // Example: with MaxLength 4 and "abcé" typed, "abc" is 3 bytes and "abcé" is 5
                 // bytes, so the text becomes "abc".
-                bef += str[i];
-                string strb = bef;
+                prefix += conPointText[i];
+                string strb = prefix;
                 while (!string.IsNullOrEmpty(strb))
                 {
                     // The count is taken as a short, so MaxLength values above short.MaxValue
@@ -406,7 +406,7 @@ namespace GartaVan.EIP.Dialog
                     {
                         // Assigning Text raises TextChanged again. That second pass sees the
                         // shortened text and stores it, so this pass returns without storing.
-                        this.textBoxConPointStrIN.Text = bbef;
+                        this.textBoxConPointStrIN.Text = previousPrefix;
                         return;
                     }
 
@@ -414,7 +414,7 @@ namespace GartaVan.EIP.Dialog
                     // breaks.
                     break;
                 }
-                bbef = bef;
+                previousPrefix = prefix;
             }
 
             this.etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].ConPointStrIN = this.textBoxConPointStrIN.Text;
@@ -426,25 +426,25 @@ namespace GartaVan.EIP.Dialog
         {
             // This uses the same UTF-8 byte limit as the input tag. The output text box's
             // MaxLength is the byte limit.
-            string str = this.textBoxConPointStrOUT.Text;
-            string bef = string.Empty;
-            string bbef = string.Empty;
-            for (int i = 0; i < str.Length; i++)
+            string conPointText = this.textBoxConPointStrOUT.Text;
+            string prefix = string.Empty;
+            string previousPrefix = string.Empty;
+            for (int i = 0; i < conPointText.Length; i++)
             {
-                bef += str[i];
-                string strb = bef;
+                prefix += conPointText[i];
+                string strb = prefix;
                 while (!string.IsNullOrEmpty(strb))
                 {
                     short cnt = Convert.ToInt16(Encoding.UTF8.GetBytes(strb).Count());
                     if (cnt > this.textBoxConPointStrOUT.MaxLength)
                     {
-                        this.textBoxConPointStrOUT.Text = bbef;
+                        this.textBoxConPointStrOUT.Text = previousPrefix;
                         return;
                     }
 
                     break;
                 }
-                bbef = bef;
+                previousPrefix = prefix;
             }
 
             this.etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].ConPointStrOUT = this.textBoxConPointStrOUT.Text;
@@ -576,11 +576,11 @@ namespace GartaVan.EIP.Dialog
                 string strMax = string.Empty;
                 string strMin = string.Empty;
                 EtherNetIPManager.Instance.ActCheckControlDeviceUsedCount(devList, ref strMax, ref strMin);
-                string str = EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_SETTING_TOTAL_SIZE_0", "Total data size: {0} [word]");
+                string totalSizeFormat = EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_SETTING_TOTAL_SIZE_0", "Total data size: {0} [word]");
                 // strMax comes from the used-count check and is appended to the localized format
                 // before {0} is filled in, so it must not contain its own format placeholders.
-                str += strMax;
-                this.labelTotalSizeIN.Text = string.Format(str, totalSizeIN);
+                totalSizeFormat += strMax;
+                this.labelTotalSizeIN.Text = string.Format(totalSizeFormat, totalSizeIN);
             }
             else if (e.ColumnIndex == ColSize)
             {
@@ -603,9 +603,9 @@ namespace GartaVan.EIP.Dialog
                 string strMax = string.Empty;
                 string strMin = string.Empty;
                 EtherNetIPManager.Instance.ActCheckControlDeviceUsedCount(devList, ref strMax, ref strMin);
-                string str = EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_SETTING_TOTAL_SIZE_0", "Total data size: {0} [word]");
-                str += strMax;
-                this.labelTotalSizeIN.Text = string.Format(str, totalSizeIN);
+                string totalSizeFormat = EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_SETTING_TOTAL_SIZE_0", "Total data size: {0} [word]");
+                totalSizeFormat += strMax;
+                this.labelTotalSizeIN.Text = string.Format(totalSizeFormat, totalSizeIN);
             }
         }
 
@@ -648,9 +648,9 @@ namespace GartaVan.EIP.Dialog
                 string strMax = string.Empty;
                 string strMin = string.Empty;
                 EtherNetIPManager.Instance.ActCheckControlDeviceUsedCount(devList, ref strMax, ref strMin);
-                string str = EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_SETTING_TOTAL_SIZE_0", "Total data size: {0} [word]");
-                str += strMax;
-                this.labelTotalSizeOUT.Text = string.Format(str, totalSizeOUT);
+                string totalSizeFormat = EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_SETTING_TOTAL_SIZE_0", "Total data size: {0} [word]");
+                totalSizeFormat += strMax;
+                this.labelTotalSizeOUT.Text = string.Format(totalSizeFormat, totalSizeOUT);
             }
             else if (e.ColumnIndex == ColSize)
             {
@@ -672,9 +672,9 @@ namespace GartaVan.EIP.Dialog
                 string strMax = string.Empty;
                 string strMin = string.Empty;
                 EtherNetIPManager.Instance.ActCheckControlDeviceUsedCount(devList, ref strMax, ref strMin);
-                string str = EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_SETTING_TOTAL_SIZE_0", "Total data size: {0} [word]");
-                str += strMax;
-                this.labelTotalSizeOUT.Text = string.Format(str, totalSizeOUT);
+                string totalSizeFormat = EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_SETTING_TOTAL_SIZE_0", "Total data size: {0} [word]");
+                totalSizeFormat += strMax;
+                this.labelTotalSizeOUT.Text = string.Format(totalSizeFormat, totalSizeOUT);
             }
         }
         #endregion
