@@ -374,7 +374,7 @@ namespace GartaVan.EIP.Dialog
         /// <returns></returns>
         private string GetTreeItemString(EtherNetIP_ObjType type, int nodeSubIndex, int nodeSubSubIndex = -1)
         {
-            string str = string.Empty;
+            string itemText = string.Empty;
             if (type == EtherNetIP_ObjType.ConnectionList)
             {
                 // An index of -1 selects the parent node itself. ConnectionList uses only
@@ -383,32 +383,32 @@ namespace GartaVan.EIP.Dialog
                 // or indexing the Nodes collection will throw.
                 if (nodeSubIndex != -1)
                 {
-                    str = ConPointList_Node.Nodes[nodeSubIndex].Text;
+                    itemText = ConPointList_Node.Nodes[nodeSubIndex].Text;
                 }
                 else
                 {
-                    str = ConPointList_Node.Text;
+                    itemText = ConPointList_Node.Text;
                 }
             }
             else
             {
                 if (nodeSubSubIndex != -1)
                 {
-                    str = ScanList_Node.Nodes[nodeSubIndex].Nodes[nodeSubSubIndex].Text;
+                    itemText = ScanList_Node.Nodes[nodeSubIndex].Nodes[nodeSubSubIndex].Text;
                 }
                 else
                 {
                     if (nodeSubIndex != -1)
                     {
-                        str = ScanList_Node.Nodes[nodeSubIndex].Text;
+                        itemText = ScanList_Node.Nodes[nodeSubIndex].Text;
                     }
                     else
                     {
-                        str = ScanList_Node.Text;
+                        itemText = ScanList_Node.Text;
                     }
                 }
             }
-            return str;
+            return itemText;
         }
 
         /// <summary>
