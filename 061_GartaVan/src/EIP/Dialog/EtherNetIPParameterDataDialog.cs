@@ -1472,7 +1472,7 @@ namespace GartaVan.EIP.Dialog
                 case EnumEDSInputMethodType.textBox:
                     dynamic changedValue = EDSDATAHelper.ConvertToValueFromByteArray(edsParams.data_type, setValueByteArray, readStartByte, readBytes);
 
-                    string str = EDSDATAHelper.ConvertToString(changedValue, edsParams.data_type);
+                    string valueText = EDSDATAHelper.ConvertToString(changedValue, edsParams.data_type);
 
                     bool isVariable = EDSDATA.IsUnDefinedByteData(edsParams.paramKey);
 
@@ -1480,13 +1480,13 @@ namespace GartaVan.EIP.Dialog
                     // opens the bit panel. Other rows get a plain text cell without it.
                     if (isUsingEnum || isVariable)
                     {
-                        treeGridView[columnIndex, rowIndex].Value = str;
+                        treeGridView[columnIndex, rowIndex].Value = valueText;
                     }
                     else
                     {
                         // DropDown Text
                         var cell = new DataGridViewTextBoxCell();
-                        cell.Value = str;
+                        cell.Value = valueText;
                         cell.MaxInputLength = TextBoxCellMaxInputLength;
                         treeGridView[columnIndex, rowIndex] = cell;
                     }
