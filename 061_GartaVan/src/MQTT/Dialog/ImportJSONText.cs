@@ -436,10 +436,10 @@ namespace GartaVan.MQTT.Dialog
                     {
                         // Read errors, such as a locked or missing file, reach the catch below and
                         // show the exception message.
-                        string text = File.ReadAllText(dialog.FileName);
+                        string jsonText = File.ReadAllText(dialog.FileName);
                         // Setting Text in code is not limited by MaxLength, so a long file is
                         // checked here and cut only if the user agrees.
-                        if (text.Length > txtJSON.MaxLength)
+                        if (jsonText.Length > txtJSON.MaxLength)
                         {
                             if (MessageBox.Show(
                                 MQTTManager.Instance.FuncGetMLString("MQTT_WARNING_CHARACTER_LIMIT_0"),
@@ -451,9 +451,9 @@ namespace GartaVan.MQTT.Dialog
                                 return;
                             }
 
-                            text = text.Substring(0, txtJSON.MaxLength);
+                            jsonText = jsonText.Substring(0, txtJSON.MaxLength);
                         }
-                        txtJSON.Text = text;
+                        txtJSON.Text = jsonText;
                     }
                 }
             }
@@ -838,7 +838,7 @@ namespace GartaVan.MQTT.Dialog
                 // Array elements have no keys, so names are generated. SparkPlugB uses 1-based
                 // "MetricN", and payload mode uses 0-based "[N]". For example, the third element
                 // is "Metric3" or "[2]".
-                string str = brokerType == MQTTBasicSettings.BrokerTypes.SparkPlugB ? string.Format("Metric{0}", i + 1) : string.Format(@"[{0}]", i);
+                string elementName = brokerType == MQTTBasicSettings.BrokerTypes.SparkPlugB ? string.Format("Metric{0}", i + 1) : string.Format(@"[{0}]", i);
 
                 if (brokerType == MQTTBasicSettings.BrokerTypes.SparkPlugB && !IfExceedMaxDeviceCount && !IfContainDupMetricName
                     || brokerType != MQTTBasicSettings.BrokerTypes.SparkPlugB)
@@ -851,7 +851,7 @@ namespace GartaVan.MQTT.Dialog
                             {
                                 parent.Nodes.Add(
                                     ID++,
-                                    str,
+                                    elementName,
                                     MQTTManager.Instance.FuncGetMLString("MQTT_SPARKPLUGB_METRIC_0"),
                                     Metrics.FormatType.Metric,
                                     isFixed,
@@ -869,7 +869,7 @@ namespace GartaVan.MQTT.Dialog
                             {
                                 parent.Nodes.Add(
                                     ID++,
-                                    str,
+                                    elementName,
                                     MQTTManager.Instance.FuncGetMLString("MQTT_FORMAT_VALUE_0"),
                                     Payload.FormatType.Value,
                                     isFixed,
@@ -887,7 +887,7 @@ namespace GartaVan.MQTT.Dialog
                             {
                                 parent.Nodes.Add(
                                     ID++,
-                                    str,
+                                    elementName,
                                     MQTTManager.Instance.FuncGetMLString("MQTT_SPARKPLUGB_METRIC_0"),
                                     Metrics.FormatType.Metric,
                                     isFixed,
@@ -905,7 +905,7 @@ namespace GartaVan.MQTT.Dialog
                             {
                                 parent.Nodes.Add(
                                     ID++,
-                                    str,
+                                    elementName,
                                     MQTTManager.Instance.FuncGetMLString("MQTT_FORMAT_VALUE_0"),
                                     Payload.FormatType.Value,
                                     isFixed,
@@ -923,7 +923,7 @@ namespace GartaVan.MQTT.Dialog
                             {
                                 parent.Nodes.Add(
                                     ID++,
-                                    str,
+                                    elementName,
                                     MQTTManager.Instance.FuncGetMLString("MQTT_SPARKPLUGB_METRIC_0"),
                                     Metrics.FormatType.Metric,
                                     isFixed,
@@ -941,7 +941,7 @@ namespace GartaVan.MQTT.Dialog
                             {
                                 parent.Nodes.Add(
                                     ID++,
-                                    str,
+                                    elementName,
                                     MQTTManager.Instance.FuncGetMLString("MQTT_FORMAT_VALUE_0"),
                                     Payload.FormatType.Value,
                                     isFixed,
@@ -959,7 +959,7 @@ namespace GartaVan.MQTT.Dialog
                             {
                                 parent.Nodes.Add(
                                     ID++,
-                                    str,
+                                    elementName,
                                     MQTTManager.Instance.FuncGetMLString("MQTT_SPARKPLUGB_METRIC_0"),
                                     Metrics.FormatType.Metric,
                                     isFixed,
@@ -976,7 +976,7 @@ namespace GartaVan.MQTT.Dialog
                             {
                                 parent.Nodes.Add(
                                     ID++,
-                                    str,
+                                    elementName,
                                     MQTTManager.Instance.FuncGetMLString("MQTT_FORMAT_VALUE_0"),
                                     Payload.FormatType.Value,
                                     isFixed,
@@ -994,11 +994,11 @@ namespace GartaVan.MQTT.Dialog
                             {
                                 // A nested array is handled like a named array, using its
                                 // generated name as the key.
-                                if (!AddFixedArray(parent, new KeyValuePair<string, JToken>(str, (JArray)jarray[i])))
+                                if (!AddFixedArray(parent, new KeyValuePair<string, JToken>(elementName, (JArray)jarray[i])))
                                 {
                                     nodeArray = parent.Nodes.Add(
                                         ID++,
-                                        str,
+                                        elementName,
                                         string.Format(MQTTManager.Instance.FuncGetMLString("MQTT_SPARKPLUGB_FOLDER_1"), ((JArray)jarray[i]).Count),
                                         Metrics.FormatType.Folder,
                                         true,
@@ -1017,7 +1017,7 @@ namespace GartaVan.MQTT.Dialog
                             {
                                 nodeArray = parent.Nodes.Add(
                                     ID++,
-                                    str,
+                                    elementName,
                                     string.Format(MQTTManager.Instance.FuncGetMLString("MQTT_FORMAT_ARRAY_0"), ((JArray)jarray[i]).Count),
                                     Payload.FormatType.Array,
                                     true,
@@ -1036,7 +1036,7 @@ namespace GartaVan.MQTT.Dialog
                             {
                                 nodeObj = parent.Nodes.Add(
                                     ID++,
-                                    str,
+                                    elementName,
                                     string.Format(MQTTManager.Instance.FuncGetMLString("MQTT_SPARKPLUGB_FOLDER_1"), ((JObject)jarray[i]).Count),
                                     Metrics.FormatType.Folder,
                                     true,
@@ -1053,7 +1053,7 @@ namespace GartaVan.MQTT.Dialog
                             {
                                 nodeObj = parent.Nodes.Add(
                                     ID++,
-                                    str,
+                                    elementName,
                                     string.Format(MQTTManager.Instance.FuncGetMLString("MQTT_FORMAT_OBJECT_0"), ((JObject)jarray[i]).Count),
                                     Payload.FormatType.Object,
                                     true,
@@ -1077,7 +1077,7 @@ namespace GartaVan.MQTT.Dialog
                                 {
                                     parent.Nodes.Add(
                                         ID++,
-                                        str,
+                                        elementName,
                                         MQTTManager.Instance.FuncGetMLString("MQTT_SPARKPLUGB_METRIC_0"),
                                         Metrics.FormatType.Metric,
                                         isFixed,
@@ -1095,7 +1095,7 @@ namespace GartaVan.MQTT.Dialog
                                 {
                                     parent.Nodes.Add(
                                         ID++,
-                                        str,
+                                        elementName,
                                         MQTTManager.Instance.FuncGetMLString("MQTT_FORMAT_VALUE_0"),
                                         Payload.FormatType.Value,
                                         isFixed,
@@ -1200,16 +1200,16 @@ namespace GartaVan.MQTT.Dialog
         private void CheckName(TreeGridNode node, TreeGridNode parent, string def)
         {
             //Change the invalid character name and name notation to the new attention name.
-            string str = node.Cells[1].Value.ToString();
-            str = Payload.IncrementName(parent, SubstringNull(str), node);
+            string nodeName = node.Cells[1].Value.ToString();
+            nodeName = Payload.IncrementName(parent, SubstringNull(nodeName), node);
 
             // An empty name, or one over 255 by Payload.CalcString, is replaced by the type name
             // ("Object", "Array" or "Value") passed through IncrementName.
-            if (str.Length == 0 || Payload.CalcString(str) > 255)
+            if (nodeName.Length == 0 || Payload.CalcString(nodeName) > 255)
             {
-                str = Payload.IncrementName(parent, def, node);
+                nodeName = Payload.IncrementName(parent, def, node);
             }
-            node.Cells[1].Value = str;
+            node.Cells[1].Value = nodeName;
         }
 
         /// <summary>Checking node names and force conversion of invalid characters for SPARKPLUGB.</summary>
@@ -1219,16 +1219,16 @@ namespace GartaVan.MQTT.Dialog
         private void CheckMetricName(TreeGridNode node, TreeGridNode parent, string def)
         {
             //Change the invalid character name and name notation to the new attention name.
-            string str = node.Cells[1].Value.ToString();
-            str = Metrics.IncrementName(parent, SubstringNull(str), node);
+            string nodeName = node.Cells[1].Value.ToString();
+            nodeName = Metrics.IncrementName(parent, SubstringNull(nodeName), node);
 
             // SparkPlugB limits names by UTF-8 byte length. For example, 100 characters that each
             // take 3 bytes come to 300 bytes, so the node is renamed to the default name.
-            if (str.Length == 0 || Encoding.UTF8.GetBytes(str).Length > 255)
+            if (nodeName.Length == 0 || Encoding.UTF8.GetBytes(nodeName).Length > 255)
             {
-                str = Metrics.IncrementName(parent, def, node);
+                nodeName = Metrics.IncrementName(parent, def, node);
             }
-            node.Cells[1].Value = str;
+            node.Cells[1].Value = nodeName;
         }
 
         /// <summary>Check string data stored in metrics.</summary>
