@@ -1129,7 +1129,7 @@ namespace GartaVan.MQTT.Dialog
     /// </summary>
     public static string FormatDeviceAddressRange( string device, uint count )
     {
-      string str = device;
+      string rangeText = device;
 
       if ( count != 1 )
       {
@@ -1137,11 +1137,11 @@ namespace GartaVan.MQTT.Dialog
 
         if ( !string.IsNullOrEmpty( tmpDevice ) )
         {
-          str += "-" + tmpDevice;
+          rangeText += "-" + tmpDevice;
         }
       }
 
-      return str;
+      return rangeText;
     }
 
     #endregion
@@ -1602,12 +1602,12 @@ namespace GartaVan.MQTT.Dialog
 
         node.Cells[ Column.Size ].Value = item.ByteSizeOfString;
 
-        string str = node.Cells[ Column.Data ].Value.ToString();
+        string dataText = node.Cells[ Column.Data ].Value.ToString();
         string dataType = node.Cells[ Column.DataType ].Value.ToString();
 
-        GetDisplayString( isFixed, ref dataType, ref str, count, item.ByteSizeOfString );
+        GetDisplayString( isFixed, ref dataType, ref dataText, count, item.ByteSizeOfString );
 
-        node.Cells[ Column.DataDisplay ].Value = str;
+        node.Cells[ Column.DataDisplay ].Value = dataText;
         node.Cells[ Column.DataTypeDisplay ].Value = dataType;
 
         nodes.Add( node );
