@@ -673,7 +673,7 @@ namespace GartaVan.Print
 
                 returnstr = "";
 
-                bool flag = false;
+                bool isTruncated = false;
                 int count = connection.ConfigDataArr.Count;
 
                 // Only the first 18 configuration bytes are printed, followed by "..." when more
@@ -682,7 +682,7 @@ namespace GartaVan.Print
                 if ( count > 18)
                 {
                     count = 18;
-                    flag = true;
+                    isTruncated = true;
                 }
                 for (int i = 0; i < count; i++)
                 {
@@ -691,7 +691,7 @@ namespace GartaVan.Print
                     returnstr += connection.ConfigDataArr[i].ToString("X2") + " ";
                 }
 
-                if (flag == true)
+                if (isTruncated == true)
                 {
                     returnstr += "...";
                 }
@@ -1437,22 +1437,22 @@ namespace GartaVan.Print
         private string GetClientIDValue(MQTTBasicSettings.ClientIDTypes clientIDTypes, string clientID)
         {
             // Explicit IDs and any other type not tested below print unchanged.
-            string str = clientID;
+            string clientIDText = clientID;
 
             if (clientIDTypes == MQTTBasicSettings.ClientIDTypes.OBMELIOAddress)
             {
-                str = FuncGetMLString("MQTT_OBMELIO_ADDRESS_0");
+                clientIDText = FuncGetMLString("MQTT_OBMELIO_ADDRESS_0");
                 // The OBMELIO address text is the localized string with every colon removed.
-                str = str.Replace(":", string.Empty);
+                clientIDText = clientIDText.Replace(":", string.Empty);
             }
             else if (clientIDTypes == MQTTBasicSettings.ClientIDTypes.DataRegister)
             {
                 // A data-register client ID holds an allocation number, which is printed as its
                 // tag name.
-                str = MQTT.MQTTManager.Instance.FuncConvertToTAGNameFromAllocationNo(str);
+                clientIDText = MQTT.MQTTManager.Instance.FuncConvertToTAGNameFromAllocationNo(clientIDText);
             }
 
-            return str;
+            return clientIDText;
         }
 
         /// <summary>
