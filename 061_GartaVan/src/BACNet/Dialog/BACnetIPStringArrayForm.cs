@@ -88,17 +88,17 @@ namespace GartaVan.BACNet.Dialog
         private void BACnetIPStringArrayForm_Load(object sender, EventArgs e)
         {
             // strArr must not be null. A null entry becomes an empty row.
-            foreach (string str in strArr)
+            foreach (string entry in strArr)
             {
                 int rowIndex = this.dgvStringArray.Rows.Add();
 
-                if (str == null)
+                if (entry == null)
                 {
                     this.dgvStringArray.Rows[rowIndex].Cells[1].Value = string.Empty;
                 }
                 else
                 {
-                    this.dgvStringArray.Rows[rowIndex].Cells[1].Value = str;
+                    this.dgvStringArray.Rows[rowIndex].Cells[1].Value = entry;
                 }
             }
 
@@ -158,15 +158,15 @@ namespace GartaVan.BACNet.Dialog
             List<string> tmp = new List<string>();
             for (int i = 0; i < this.dgvStringArray.RowCount; i++)
             {
-                string str = this.dgvStringArray.Rows[i].Cells[1].Value as string;
+                string cellText = this.dgvStringArray.Rows[i].Cells[1].Value as string;
 
-                if (str == null)
+                if (cellText == null)
                 {
                     tmp.Add(string.Empty);
                 }
                 else
                 {
-                    tmp.Add(str);
+                    tmp.Add(cellText);
                 }
             }
             this.strArr = tmp.ToArray();
