@@ -86,11 +86,11 @@ namespace GartaVan.MQTT.DataClasses
         {
             // The sum of the NULL bytes of the terminator plus one is converted to a multiple of 4bytes.
 
-            int num = Encoding.UTF8.GetBytes(str).Length + 1;
-            int result = num;
-            if (num%4 != 0) 
+            int sizeWithTerminator = Encoding.UTF8.GetBytes(str).Length + 1;
+            int result = sizeWithTerminator;
+            if (sizeWithTerminator%4 != 0) 
             {
-                result = num + (4 - (num%4));
+                result = sizeWithTerminator + (4 - (sizeWithTerminator%4));
             }
             return result;
         }
