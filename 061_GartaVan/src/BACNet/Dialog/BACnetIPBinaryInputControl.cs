@@ -1201,14 +1201,14 @@ namespace GartaVan.BACNet.Dialog
             // that lookup comes back empty.
             if (strAllocationNumber == "0")
             {
-                string str = BACNetManager.Instance.GetAllocationNumber(symbolTable, strTempDevice);
-                if (string.IsNullOrEmpty(str))
+                string tagAllocationNumber = BACNetManager.Instance.GetAllocationNumber(symbolTable, strTempDevice);
+                if (string.IsNullOrEmpty(tagAllocationNumber))
                 {
                     return strdevice;
                 }
                 else
                 {
-                    return str;
+                    return tagAllocationNumber;
                 }
             }
             else
