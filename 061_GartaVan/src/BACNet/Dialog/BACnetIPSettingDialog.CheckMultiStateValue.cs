@@ -588,12 +588,12 @@ namespace GartaVan.BACNet.Dialog
             }
 
             // The total State_Text size is checked only in review mode. The reason text comes back
-            // from CheckMaxTotalStateTextSize through str and goes into the message.
+            // from CheckMaxTotalStateTextSize through sizeError and goes into the message.
             if (!bImport)
             {
-                if (!CheckMaxTotalStateTextSize(bacnetIPMultiStateValueData.State_Text, out string str))
+                if (!CheckMaxTotalStateTextSize(bacnetIPMultiStateValueData.State_Text, out string sizeError))
                 {
-                    string strerror = string.Format(errtitle, bacnetIPMultiStateValueData.Object_Identifier, bacnetIPMultiStateValueData.Object_Name, "State_Text", str);
+                    string strerror = string.Format(errtitle, bacnetIPMultiStateValueData.Object_Identifier, bacnetIPMultiStateValueData.Object_Name, "State_Text", sizeError);
                     this.listViewCheckResult.Items.Add(strerror);
                     ListViewErrorInfo item = new ListViewErrorInfo(BACnet_DataType.MultiStateValue, (uint)nNum, "State_Text", 2);
                     this.listViewCheckResult.Items[this.listViewCheckResult.Items.Count - 1].Tag = item;
