@@ -883,8 +883,8 @@ namespace GartaVan.BACNet.Dialog
                 if (Functions.CommonGlobalFunctions.IsHGxG_VType(BACNetManager.Instance.MachineType))
                 {
                     this.textBoxX_Device_read.Text = showtext;
-                    string s = BACNetManager.Instance.IncrementOperand(deviceText, offset);
-                    this.textBoxX_Device_write.Text = BACNetManager.Instance.ConvertAllocationNumberToNV4(s);
+                    string writeDevice = BACNetManager.Instance.IncrementOperand(deviceText, offset);
+                    this.textBoxX_Device_write.Text = BACNetManager.Instance.ConvertAllocationNumberToNV4(writeDevice);
                 }
                 else
                 {
@@ -987,8 +987,8 @@ namespace GartaVan.BACNet.Dialog
             if (Functions.CommonGlobalFunctions.IsHGxG_VType(BACNetManager.Instance.MachineType))
             {
                 this.textBoxX_TopDevice_priority.Text = showtext;
-                string s = BACNetManager.Instance.IncrementOperand(topDeviceText, 1);
-                this.textBoxX_TopDevice_write.Text = BACNetManager.Instance.ConvertAllocationNumberToNV4(s);
+                string writeDevice = BACNetManager.Instance.IncrementOperand(topDeviceText, 1);
+                this.textBoxX_TopDevice_write.Text = BACNetManager.Instance.ConvertAllocationNumberToNV4(writeDevice);
             }
             else
             {
