@@ -99,9 +99,9 @@ namespace GartaVan.MQTT.DataClasses
         public object Clone()
         {
             // The enum and immutable string are copied shallowly; the binary data list gets its own copy.
-            var obj = (MQTTTopicItem)this.MemberwiseClone();
-            obj.binaryData = new List<byte>(binaryData);
-            return obj;
+            var clone = (MQTTTopicItem)this.MemberwiseClone();
+            clone.binaryData = new List<byte>(binaryData);
+            return clone;
         }
         #endregion
     }
