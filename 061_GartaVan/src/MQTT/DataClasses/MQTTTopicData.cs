@@ -159,14 +159,14 @@ namespace GartaVan.MQTT.DataClasses
         {
             // MemberwiseClone copies the strings and format; the item list is rebuilt so the clone
             // does not share items with this instance.
-            var obj = (MQTTTopicData)this.MemberwiseClone();
-            obj.binaryData = new List<byte>(this.binaryData);
-            obj.TopicItemList = new List<MQTTTopicItem>();
+            var clone = (MQTTTopicData)this.MemberwiseClone();
+            clone.binaryData = new List<byte>(this.binaryData);
+            clone.TopicItemList = new List<MQTTTopicItem>();
             for (int i = 0; i < this.TopicItemList.Count; i++)
             {
-                obj.TopicItemList.Add((MQTTTopicItem)this.TopicItemList[i].Clone());
+                clone.TopicItemList.Add((MQTTTopicItem)this.TopicItemList[i].Clone());
             }
-            return obj;
+            return clone;
         }
         #endregion
 
