@@ -1011,14 +1011,14 @@ namespace GartaVan.MQTT.DataClasses
             {
                 if (IsPEMformat(filename) == true)
                 {
-                    var text = GetPEM(filename);
+                    var pemBlocks = GetPEM(filename);
                     // The marker was found but no complete BEGIN/END pair was cut out.
-                    if (text.Count == 0)
+                    if (pemBlocks.Count == 0)
                     {
                         return ResultCode.InvalidPEM;
                     }
 
-                    foreach (var t in text)
+                    foreach (var t in pemBlocks)
                     {
                         string decoded = t.Replace(BeginCertificate, string.Empty)
                                       .Replace(EndCertificate, string.Empty);
@@ -1095,10 +1095,10 @@ namespace GartaVan.MQTT.DataClasses
         {
             List<string> certs = new List<string>();
             int index = 0;
-            var text = File.ReadAllText(filename);
+            var fileText = File.ReadAllText(filename);
             while (true)
             {
-                var pem = SubstringPEM(text, ref index);
+                var pem = SubstringPEM(fileText, ref index);
                 if (string.IsNullOrEmpty(pem))
                 {
                     break;
