@@ -95,7 +95,7 @@ namespace GartaVan.BACNet.DataClasses
                 // Offset in 4-byte words from the start of the block header. With one group: 4
                 // header + 2 count + 2 pad + 8 directory entry = 16 bytes, so the offset is 4.
                 // This is only whole when every earlier record's length is a multiple of 4.
-                UInt32 GroupDatLen = (UInt32)mandatorydatLen / 4; //Byte => DWORD
+                UInt32 GroupDatLen = mandatorydatLen / 4; //Byte => DWORD
                 // The offset is stored low byte first, like the BitConverter fields.
                 binaryData[startidx] = (Byte)(GroupDatLen & 0xff);
                 startidx++;
@@ -217,7 +217,7 @@ namespace GartaVan.BACNet.DataClasses
             for (int i = 0; i < Group_Count; i++)
             {
                 int startidx = listGroupCount[i];
-                UInt32 GroupDatLen = (UInt32)mandatorydatLen / 4; //Byte => DWORD
+                UInt32 GroupDatLen = mandatorydatLen / 4; //Byte => DWORD
                 binaryData[startidx] = (Byte)(GroupDatLen & 0xff);
                 startidx++;
                 binaryData[startidx] = (Byte)((GroupDatLen >> 8) & 0xff);
@@ -323,7 +323,7 @@ namespace GartaVan.BACNet.DataClasses
             for (int i = 0; i < Group_Count; i++)
             {
                 int startidx = listGroupCount[i];
-                UInt32 GroupDatLen = (UInt32)mandatorydatLen / 4; //Byte => DWORD
+                UInt32 GroupDatLen = mandatorydatLen / 4; //Byte => DWORD
                 binaryData[startidx] = (Byte)(GroupDatLen & 0xff);
                 startidx++;
                 binaryData[startidx] = (Byte)((GroupDatLen >> 8) & 0xff);
@@ -432,7 +432,7 @@ namespace GartaVan.BACNet.DataClasses
             for (int i = 0; i < Group_Count; i++)
             {
                 int startidx = listGroupCount[i];
-                UInt32 GroupDatLen = (UInt32)mandatorydatLen / 4; //Byte => DWORD
+                UInt32 GroupDatLen = mandatorydatLen / 4; //Byte => DWORD
                 binaryData[startidx] = (Byte)(GroupDatLen & 0xff);
                 startidx++;
                 binaryData[startidx] = (Byte)((GroupDatLen >> 8) & 0xff);
