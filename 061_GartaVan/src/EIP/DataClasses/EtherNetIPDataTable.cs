@@ -2130,8 +2130,7 @@ namespace GartaVan.EIP.DataClasses {
         /// </summary>
         /// <returns>コネクションポイントが利用しているデバイスを記録した、CrList2_EtherNetIPType_デバイスの型に依存　内容はDeviceInfo[]</returns>
         public object GetUsedDeviceAddress() {
-            object result = EtherNetIPManager.Instance.FuncGetUsedDeviceAddressForCrossRef(this);
-            return result;
+            return EtherNetIPManager.Instance.FuncGetUsedDeviceAddressForCrossRef(this);
         }
 
         /// <summary>
