@@ -836,9 +836,9 @@ namespace GartaVan.EIP.Dialog
                 //スキャンリスト追加済み接続数の取得
                 int conNum = this.etherNetIPScanList.Count();
                 int targetCount = 0;
-                for (int num = 0; num < conNum; num++)
+                for (int scanIndex = 0; scanIndex < conNum; scanIndex++)
                 {
-                    targetCount += this.etherNetIPScanList[num].ConList.Count;
+                    targetCount += this.etherNetIPScanList[scanIndex].ConList.Count;
                 }
                 if (targetCount >= CONNECTION_LIST_MAX)
                 {
