@@ -71,8 +71,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         PushBack();
                     else
                     {
-                        string str1 = xmlResourceManager.GetMLString("}_FOUND_WITHOUT_{_0", "} found without {");
-                        ThrowNewError(DefineConstants.SET_GENERAL, str1);
+                        string unmatchedBraceMessage = xmlResourceManager.GetMLString("}_FOUND_WITHOUT_{_0", "} found without {");
+                        ThrowNewError(DefineConstants.SET_GENERAL, unmatchedBraceMessage);
                     }
 
                     break;
@@ -98,34 +98,34 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     break;
 
                 case -25:
-                    string str2;
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    string errorMessage;
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case -26:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case -27:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case -28:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case -29:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case -30:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case DefineConstants.TT_KW_OFFSETDEV:
@@ -134,73 +134,73 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     break;
 
                 case -32:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case -33:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case -34:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case -35:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case -36:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case -37:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case -38:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case -39:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case -40:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case -41:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case -42:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case -43:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case -44:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case -45:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case DefineConstants.TT_KW_MEMCPY:
@@ -213,8 +213,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 case -69:
                 case -73:
-                    str2 = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    ThrowNewError(DefineConstants.SET_ERROR, str2);
+                    errorMessage = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
+                    ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     break;
 
                 case DefineConstants.TT_KW_STRCUT:
@@ -266,8 +266,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                             if (NextToken() != ';')
                             {
-                                str2 = ";";
-                                ThrowNewError(DefineConstants.SET_EXPECTED, str2);
+                                errorMessage = ";";
+                                ThrowNewError(DefineConstants.SET_EXPECTED, errorMessage);
                             }
                             endByte = m_pCode.GetBinCode().Count;
                             AddScriptDebugCodeCDCToList(line, scriptIndex, m_iChar, CodeType.FUNCTION_OR_ASSIGNMENT);
@@ -350,15 +350,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         private void DataTypeDesignations(int keyWord, eDataType dateType)
         {
             isChangingDataType = true;
-            string str1 = string.Empty;
+            string errorMessage = string.Empty;
             int line = LineNo();
             int scriptFirstIndex = m_iChar - GetKeyWordLength(keyWord);
             AddScriptDebugCodeCDCToList(line, scriptFirstIndex, m_iChar - 1, CodeType.FUNCTION_OR_ASSIGNMENT);
 
             if (usingDataType.Count > 0)
             {
-                str1 = xmlResourceManager.GetMLString("WNV_DATATYPE_SPECIFICATION_NESTED_ERROR_50", "");
-                ThrowNewError(-1, str1);
+                errorMessage = xmlResourceManager.GetMLString("WNV_DATATYPE_SPECIFICATION_NESTED_ERROR_50", "");
+                ThrowNewError(-1, errorMessage);
             }
 
             usingDataType.Push(m_eDataType);
@@ -369,8 +369,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             PushBack();
             if (tmpNt != -50) // '{'
             {
-                str1 = '{'.ToString();
-                ThrowNewError(DefineConstants.SET_EXPECTED, str1);
+                errorMessage = '{'.ToString();
+                ThrowNewError(DefineConstants.SET_EXPECTED, errorMessage);
             }
             Instr();
             m_eDataType = (eDataType)(usingDataType.Pop());
@@ -676,9 +676,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (!IsFound)
                     {
                         ret = false;
-                        string str1 = xmlResourceManager.GetMLString("FUNCTION_IS_NOT_AVAILABLE_FOR__0");
-                        str1 = string.Format("'{0}' " + str1, m_pScriptFunctionCDC.m_sarrFormat[0]);
-                        ThrowNewError(DefineConstants.SET_ERROR, str1);
+                        string errorMessage = xmlResourceManager.GetMLString("FUNCTION_IS_NOT_AVAILABLE_FOR__0");
+                        errorMessage = string.Format("'{0}' " + errorMessage, m_pScriptFunctionCDC.m_sarrFormat[0]);
+                        ThrowNewError(DefineConstants.SET_ERROR, errorMessage);
                     }
                     else
                     {
