@@ -1297,7 +1297,7 @@ namespace WindOINV3.DeviceCommunication
             int fileCountLength = 4;
             int fileListIDLength = 8;
             string sTemp = string.Empty;
-            string str1 = string.Empty;
+            string storageHex = string.Empty;
 
             m_WriteBuffer.Clear();
 
@@ -1320,16 +1320,16 @@ namespace WindOINV3.DeviceCommunication
             //2 - Storage type
             if (!CurrentOITypeHelper.Instance.CurrentOIType.IsSDMemoryCardOrUSB1Enable())
             {
-                str1 = string.Format("{0:X2}", 3);
+                storageHex = string.Format("{0:X2}", 3);
             }
             else
             {
-                str1 = string.Format("{0:X2}", 2);
+                storageHex = string.Format("{0:X2}", 2);
             }
 
-            for (int i = 0; i < str1.Length; i++)
+            for (int i = 0; i < storageHex.Length; i++)
             {
-                m_WriteBuffer.Add(Convert.ToByte(str1[i]));
+                m_WriteBuffer.Add(Convert.ToByte(storageHex[i]));
             }
 
             //04 - source folder length
@@ -1397,7 +1397,7 @@ namespace WindOINV3.DeviceCommunication
             int modifyDateLength = 14;
             int fileTypeLength = 4;
             string temp = string.Empty;
-            string str1 = string.Empty;
+            string storageHex = string.Empty;
 
             DownloadUploadFileInformationCDC model = new DownloadUploadFileInformationCDC();
             m_WriteBuffer.Clear();
@@ -1420,10 +1420,10 @@ namespace WindOINV3.DeviceCommunication
             }
 
             //2 - Get file list Storage
-            str1 = string.Format("{0:X2}", model.Storage);
-            for (int i = 0; i < str1.Length; i++)
+            storageHex = string.Format("{0:X2}", model.Storage);
+            for (int i = 0; i < storageHex.Length; i++)
             {
-                m_WriteBuffer.Add(Convert.ToByte(str1[i]));
+                m_WriteBuffer.Add(Convert.ToByte(storageHex[i]));
             }
 
             //08 - file list ID
@@ -1824,16 +1824,16 @@ namespace WindOINV3.DeviceCommunication
                 temp2 += "\0";
                 uint m_shSendOrReceiveFileStatusCode = (uint)uint.Parse(temp2, NumberStyles.HexNumber);
 
-                string str1 = string.Empty;
+                string fileName = string.Empty;
 
                 dwBytesMoveTemp1 = (uint)(count - 8);
                 dwBytesMoveTemp2 = (uint)(count - 1);
                 for (uint i = 4; i < dwBytesMoveTemp1; i++)
                 {
-                    str1 += Convert.ToChar(m_ReadBuffer[(int)i]).ToString();
+                    fileName += Convert.ToChar(m_ReadBuffer[(int)i]).ToString();
                 }
 
-                if (m_shReceivingSizeOfNextData == 255 && m_shSendOrReceiveFileStatusCode == 255 && String.Compare(str1, "FFFF", true) == 0)
+                if (m_shReceivingSizeOfNextData == 255 && m_shSendOrReceiveFileStatusCode == 255 && String.Compare(fileName, "FFFF", true) == 0)
                 {
                     m_pDeviceCDC.m_bLastFileToProcess = true;
                     m_bExecuteOnce = false;
@@ -1857,17 +1857,17 @@ namespace WindOINV3.DeviceCommunication
                         case 0x0006:
                         case 0x000B:
                         case 0x000C:
-                            m_pDeviceCDC.m_sCFFileName = str1;
+                            m_pDeviceCDC.m_sCFFileName = fileName;
                             break;
                         case 0x0008:
-                            m_pDeviceCDC.m_sCFFileName = str1;
+                            m_pDeviceCDC.m_sCFFileName = fileName;
                             break;
                         case 0x0009:
                             //	SAVE THE FILESIZE
-                            m_pDeviceCDC.m_sCFFileName = str1;
+                            m_pDeviceCDC.m_sCFFileName = fileName;
                             break;
                         case 0x0080:
-                            m_pDeviceCDC.m_sCFFileName = str1;
+                            m_pDeviceCDC.m_sCFFileName = fileName;
                             break;
                         default:
                             break;
