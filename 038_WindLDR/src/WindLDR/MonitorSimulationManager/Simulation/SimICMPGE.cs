@@ -107,17 +107,17 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			// A fixed culture with no user override keeps the comparisons independent of the
 			// machine's regional settings.
 			Comparer comparer = new Comparer(new CultureInfo("es-ES", useUserOverride: false));
-			bool flag = comparer.Compare(data2, data3) < 0;
-			// flag2 is set only when data2 lies strictly between data3 and data1.
-			bool flag2 = comparer.Compare(data3, data2) < 0 && comparer.Compare(data2, data1) < 0;
-			bool flag3 = comparer.Compare(data2, data1) > 0;
+			bool isBelowRange = comparer.Compare(data2, data3) < 0;
+			// isWithinRange is set only when data2 lies strictly between data3 and data1.
+			bool isWithinRange = comparer.Compare(data3, data2) < 0 && comparer.Compare(data2, data1) < 0;
+			bool isAboveRange = comparer.Compare(data2, data1) > 0;
 			// The SK 8150/8151/8152 status bits are written only for the listed controller
 			// families. Other families leave them untouched.
 			if (simulatorPLC.IsFT1A() || simulatorPLC.IsFc5aBook() || simulatorPLC.IsFc5aBrick() || simulatorPLC.IsFc4a())
 			{
-				simulatorPLC.WriteOneBitOperand(EnumOperandTypes.SK, 8150, flag3);
-				simulatorPLC.WriteOneBitOperand(EnumOperandTypes.SK, 8151, flag);
-				simulatorPLC.WriteOneBitOperand(EnumOperandTypes.SK, 8152, flag2);
+				simulatorPLC.WriteOneBitOperand(EnumOperandTypes.SK, 8150, isAboveRange);
+				simulatorPLC.WriteOneBitOperand(EnumOperandTypes.SK, 8151, isBelowRange);
+				simulatorPLC.WriteOneBitOperand(EnumOperandTypes.SK, 8152, isWithinRange);
 			}
 			// Bounds in the wrong order (data1 < data3) raise error 23, but the compare result is
 			// still computed and returned.
