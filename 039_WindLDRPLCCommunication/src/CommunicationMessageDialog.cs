@@ -135,12 +135,12 @@ namespace WindLDR.PLCCommunication
         {
             if (errorMessageId == PlcCommunicationResourceId.IDS_NGCodeFc5aCpuPortError)
             {
-                int num = 120;
-                int num2 = 100;
-                this.lblErrorReason.Size = new Size(this.lblErrorReason.Size.Width + num, this.lblErrorReason.Size.Height + num2);
-                this.btnOK.Location = new Point(this.btnOK.Location.X + num, this.btnOK.Location.Y + num2);
-                this.btnAutomaticDetection.Location = new Point(this.btnAutomaticDetection.Location.X, this.btnAutomaticDetection.Location.Y + num2);
-                base.ClientSize = new Size(base.ClientSize.Width + num, base.ClientSize.Height + num2);
+                int widthIncrease = 120;
+                int heightIncrease = 100;
+                this.lblErrorReason.Size = new Size(this.lblErrorReason.Size.Width + widthIncrease, this.lblErrorReason.Size.Height + heightIncrease);
+                this.btnOK.Location = new Point(this.btnOK.Location.X + widthIncrease, this.btnOK.Location.Y + heightIncrease);
+                this.btnAutomaticDetection.Location = new Point(this.btnAutomaticDetection.Location.X, this.btnAutomaticDetection.Location.Y + heightIncrease);
+                base.ClientSize = new Size(base.ClientSize.Width + widthIncrease, base.ClientSize.Height + heightIncrease);
             }
         }
 
