@@ -44,10 +44,10 @@ namespace WindLDR.ScriptManager.Dialogs
                 columnIndex = column;
             }
 
-            public int Compare(object num1, object num2)
+            public int Compare(object firstItem, object secondItem)
             {
-                ListViewItem p = (ListViewItem)num1;
-                ListViewItem q = (ListViewItem)num2;
+                ListViewItem p = (ListViewItem)firstItem;
+                ListViewItem q = (ListViewItem)secondItem;
 
                 if (columnIndex == 0)
                 {
@@ -58,7 +58,7 @@ namespace WindLDR.ScriptManager.Dialogs
                 }
                 else
                 {
-                    return string.Compare(((ListViewItem)num1).SubItems[columnIndex].Text, ((ListViewItem)num2).SubItems[columnIndex].Text);
+                    return string.Compare(((ListViewItem)firstItem).SubItems[columnIndex].Text, ((ListViewItem)secondItem).SubItems[columnIndex].Text);
                 }
             }
         }
