@@ -229,9 +229,9 @@ namespace WindOINV3.Serialization
 			// end of the list, and here it is the first byte of the -1 terminator.
 			while (true)
 			{
-				byte b = br.ReadByte();
-				// b is a byte, so b < 0 is never true; only values above 5 end the loop.
-				if (b < 0 || b > 5)
+				byte fieldType = br.ReadByte();
+				// fieldType is a byte, so fieldType < 0 is never true; only values above 5 end the loop.
+				if (fieldType < 0 || fieldType > 5)
 				{
 					break;
 				}
@@ -239,21 +239,21 @@ namespace WindOINV3.Serialization
 				DataSettingBaseSO dataSettingBaseSO;
 				// Types 0 and 1 carry an extra display-type byte that picks the char or hex
 				// variant: 0 means char, anything else means hex.
-				if (b == 0 || 1 == b)
+				if (fieldType == 0 || 1 == fieldType)
 				{
-					byte b2 = br.ReadByte();
-					dataSettingBaseSO = CreateParameterSO(b, b2);
-					dataSettingBaseSO.mbydisplayType = b2;
+					byte displayType = br.ReadByte();
+					dataSettingBaseSO = CreateParameterSO(fieldType, displayType);
+					dataSettingBaseSO.mbydisplayType = displayType;
 				}
 				else
 				{
 					byte a_byDisplayType = 0;
-					dataSettingBaseSO = CreateParameterSO(b, a_byDisplayType);
+					dataSettingBaseSO = CreateParameterSO(fieldType, a_byDisplayType);
 				}
 
 				// The type byte has already been consumed, so it is set here. ReadData in the base
 				// class then reads another byte into the same field.
-				dataSettingBaseSO.SetParameterType(b);
+				dataSettingBaseSO.SetParameterType(fieldType);
 				dataSettingBaseSO.ReadData(ref br);
 				arrDataSettingBaseSO.Add(dataSettingBaseSO);
 			}
@@ -333,7 +333,7 @@ namespace WindOINV3.Serialization
 
 			int count = commandSettingCDC.arrDataSettingCDC.Count;
 			DataSettingBaseCDC dataSettingBaseCDC = null;
-			bool flag = false;
+			bool hasCheckedVariableDevice = false;
 			string text = string.Empty;
 			for (int i = 0; i < count; i++)
 			{
@@ -415,13 +415,13 @@ namespace WindOINV3.Serialization
 						}
 					}
 				}
-				else if (eDataSettingType.E_DATA_SETTING_TYPE_VARIABLE_DEVICE == dataSettingBaseCDC.DataSettingType && eCheckState.E_CHECKED == ((DataSettingVariableDeviceCDC)dataSettingBaseCDC).CheckVariable && !flag)
+				else if (eDataSettingType.E_DATA_SETTING_TYPE_VARIABLE_DEVICE == dataSettingBaseCDC.DataSettingType && eCheckState.E_CHECKED == ((DataSettingVariableDeviceCDC)dataSettingBaseCDC).CheckVariable && !hasCheckedVariableDevice)
 				{
-					flag = true;
+					hasCheckedVariableDevice = true;
 				}
 			}
 
-			BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 3, flag);
+			BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 3, hasCheckedVariableDevice);
 		}
 
 		/// <summary>
@@ -453,22 +453,22 @@ namespace WindOINV3.Serialization
 							text = "0" + text;
 						}
 
-						int num3 = text.Length / 2;
-						for (int j = 0; j < num3; j++)
+						int byteCount = text.Length / 2;
+						for (int j = 0; j < byteCount; j++)
 						{
 							list.Add(0);
 						}
 
 						string input = string.Empty;
 						byte b = 0;
-						for (int k = 0; k < num3; k++)
+						for (int k = 0; k < byteCount; k++)
 						{
 							input = string.Empty + text[k * 2] + text[k * 2 + 1];
 							b = byte.Parse(input, System.Globalization.NumberStyles.AllowHexSpecifier);
 							list[k] = b;
 						}
 
-						result = ((!a_bStarDelimeter) ? list[num3 - 1] : list[0]);
+						result = ((!a_bStarDelimeter) ? list[byteCount - 1] : list[0]);
 						break;
 					}
 				}
