@@ -499,10 +499,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 }
                 if (length == 2)
                 {
-                    byte num1;
-                    num1 = bcc[0];
+                    byte firstDigit;
+                    firstDigit = bcc[0];
                     bcc[0] = bcc[1];
-                    bcc[1] = num1;
+                    bcc[1] = firstDigit;
                 }
             }
 
@@ -722,7 +722,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     return false;
                 }
                 int j = 0;
-                bool flag = true;
+                bool isSameDelimiter = true;
                 for (int k = 0; k < element.StartDelimiterLength; k++)
                 {
                     if (((byte)dataBytes[j] & 0xF0) != (int)ReceivedDataType.RXD_CONSTANT)
@@ -731,14 +731,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     }
                     if ((byte)dataBytes[j + 1] != element.StartDelimiter[k])
                     {
-                        flag = false;
+                        isSameDelimiter = false;
                         break;
                     }
                     j += 2;
                 }
                 // Error 5 is set when the delimiter matches another active receive, or when a
                 // non-constant entry is reached before any byte differs.
-                if (flag == true)
+                if (isSameDelimiter == true)
                 {
                     errorCode = USER_COM_ERR_5;
                     return false;
