@@ -476,10 +476,10 @@ namespace WindLDR.Serialization
 
             BookmarkSerializer bookmarkSerializer = new BookmarkSerializer();
 
-            List<BookmarkData> list = new List<BookmarkData>(bookmarkSerializer.Read(filePath, false));
-            for (int i = 0; i < list.Count; i++)
+            List<BookmarkData> bookmarks = new List<BookmarkData>(bookmarkSerializer.Read(filePath, false));
+            for (int i = 0; i < bookmarks.Count; i++)
             {
-                ladder.SetBookmarkData(list[i].BookmarkIndex, list[i].Comment, list[i].RungNumber, list[i].LineNumber);
+                ladder.SetBookmarkData(bookmarks[i].BookmarkIndex, bookmarks[i].Comment, bookmarks[i].RungNumber, bookmarks[i].LineNumber);
             }
 
 
@@ -494,7 +494,7 @@ namespace WindLDR.Serialization
             {
                 BookmarkSerializer bookmarkSerializerSubroutine = new BookmarkSerializer();
 
-                List<BookmarkData> list1 = new List<BookmarkData>(bookmarkSerializerSubroutine.Read(file, false));
+                List<BookmarkData> subroutineBookmarks = new List<BookmarkData>(bookmarkSerializerSubroutine.Read(file, false));
 
                 string strIndex = Path.GetFileNameWithoutExtension(file);
                 strIndex = strIndex.Substring(0, strIndex.IndexOf(" ", 0));
@@ -502,9 +502,9 @@ namespace WindLDR.Serialization
 
                 if (sub != null)
                 {
-                    for (int i = 0; i < list1.Count; i++)
+                    for (int i = 0; i < subroutineBookmarks.Count; i++)
                     {
-                        sub.SetBookmarkData(list1[i].BookmarkIndex, list1[i].Comment, list1[i].RungNumber, list1[i].LineNumber);
+                        sub.SetBookmarkData(subroutineBookmarks[i].BookmarkIndex, subroutineBookmarks[i].Comment, subroutineBookmarks[i].RungNumber, subroutineBookmarks[i].LineNumber);
                     }
                     sub.RecalculateRungStartPixels();
                 }
