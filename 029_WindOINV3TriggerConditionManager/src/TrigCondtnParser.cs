@@ -1237,13 +1237,13 @@ namespace WindOINV3.TriggerConditionManager
 
             // A separate lexer pass over the same text. A NOT must be followed directly by a
             // device, number or string literal. A parenthesis after it fails.
-            TrgCondtnLexAnalyzer obj = new TrgCondtnLexAnalyzer(ref deviceAddress, ignoreCompileError);
-            int nTok = obj.NextToken();
+            TrgCondtnLexAnalyzer lexAnalyzer = new TrgCondtnLexAnalyzer(ref deviceAddress, ignoreCompileError);
+            int nTok = lexAnalyzer.NextToken();
             while (CTRIGLex.END != nTok)
             {
                 if (nTok == CTRIGLex.OP_NOTOP)
                 {
-                    nTok = obj.NextToken();
+                    nTok = lexAnalyzer.NextToken();
                     if (CTRIGLex.DEVICE != nTok && CTRIGLex.NUMBER != nTok && CTRIGLex.FNUMBER != nTok && CTRIGLex.STRINGLITERAL != nTok)
                     {
                         errMessage = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_TRIGGER_INVALIDCONDITION_ERROR_50");
@@ -1251,7 +1251,7 @@ namespace WindOINV3.TriggerConditionManager
                         break;
                     }
                 }
-                nTok = obj.NextToken();
+                nTok = lexAnalyzer.NextToken();
             }
             return isTrue;
         }
