@@ -69,7 +69,7 @@ namespace WindOINV3.Drawing
                 // Mouse coordinates are in view pixels. Resize, reshape and move work in screen
                 // coordinates, so the point is scaled for zoom first; without this a resize at any
                 // zoom other than 100 lands in the wrong place.
-                Point point = this.TransformPointsWithZoom(new Point(e.X, e.Y)); //0061863: Issue in resizing a component with Screen Zoom ON if the screen zoom value is not 100.
+                Point point = this.TransformPointsWithZoom(new Point(e.X, e.Y)); //Issue in resizing a component with Screen Zoom ON if the screen zoom value is not 100.
 
                 #region ResizeComponent
 

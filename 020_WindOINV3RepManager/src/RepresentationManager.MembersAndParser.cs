@@ -1092,7 +1092,7 @@ namespace WindOINV3.RepManager
                 stemp2 = GetCommaSaparatedString(stemp2);
                 string[] aTempData = stemp2.Split(new char[] { ',' });
 
-                //v2.40 Bug 5156 - Part library preview was not display for text switch
+                //v2.40 - Part library preview was not display for text switch
                 string sSwitchId = string.Empty;
                 string sSwitchName = string.Empty;
                 string sOnString = string.Empty;

@@ -216,7 +216,7 @@ namespace WindOINV3.Data.DataObjects
          // gives "Lamp7".
          Name = partDataCDC.PartName + entityID.ToString();
 
-         //Fix Issue-2114 "按鈕元件" Part Label 長度是30 chars, Doc是15 chars
+         //Fix "按鈕元件" Part Label 長度是30 chars, Doc是15 chars
          partDataCDC.PartName = Name;
          // New parts always start in the OFF image state.
          partDataCDC.Image = eImage.E_OFF_IMAGE;
@@ -392,7 +392,7 @@ namespace WindOINV3.Data.DataObjects
          // give "Lamp7". PartName is then overwritten with the combined name.
          Name = partDataCDC.PartName + entityID.ToString();
 
-         //Fix Issue-2114 "按鈕元件" Part Label 長度是30 chars, Doc是15 chars
+         //Fix "按鈕元件" Part Label 長度是30 chars, Doc是15 chars
          partDataCDC.PartName = Name;
 
          //When you place that type part object, it will be refilled with same attributes of the drag drop CDC

@@ -865,7 +865,7 @@ namespace WindLDR.Serialization
 
                 // Seek the END instructio of Main Program to find the boundary
                 // between Main Program and subroutines.
-                ///2014/12/12 for subroutines added by Main Prog(still exist). Bug 4722
+                ///2014/12/12 for subroutines added by Main Prog(still exist).
                 if ( ladder.SubroutineCount > 0 )
                 {
                     l_iEndIndex = ladder.GetPlc().GetProgramEndAddress(

@@ -2056,7 +2056,7 @@ namespace WindOINV3.Serialization
                 projectSettingCDC.StorageMethodOfNumericData = eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FORM_UPPER_WORD_EXCLUDES;
 
             }
-            //Bug 143826: Project I deleted - read back
+            //Project I deleted - read back
             //ShowTouchSwitchIndicator mode changes to LCD Icon,broken due to enum change
             if (1 == m_ExtendedRangeStruct1.CurrentMode)
             {
@@ -2296,7 +2296,7 @@ namespace WindOINV3.Serialization
             projectSettingCDC.StartPartWithSynchromous = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.Miscellany, 3);
-            //Bug 143894: Clear Kpd in SysarValue is 0 - read back
+            //Clear Kpd in SysarValue is 0 - read back
             //  - Instead of KPD control system area into ID number control system area default value, read the same value from project file.
             projectSettingCDC.ClearKpdBitInSysAreaAutomatically = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 

@@ -46,15 +46,15 @@ namespace WindOINV3.Drawing.DrawObjects
             // helpers read the current component.
             this.CalendarComponent = (WindOINV3.Data.DataObjects.PartObjectComponent)this.datacomponent;
             CDC.CalendarCDC _calendarCDC = (CDC.CalendarCDC)this.CalendarComponent.partDataCDC;
-            // Journal #387149 - Lock security should not allow the user at that security level to bypass the Lock object
+            // Lock security should not allow the user at that security level to bypass the Lock object
             if ((!(this.DrawingSite.DrawObject.raccdc != null)
                 || this.DrawingSite.DrawObject.raccdc.IsFrontLayerSelected
                 || (!(this.CalendarComponent.LayerOrder == (CDC.LayerOrderFrontBack.FRONT_LAYER))))
                 && ((this.DrawingSite.IsPartLibScreenPanel)
                 || (CDC.Helper.GetDisplayAuthorityForComponant(_calendarCDC.DisplaySecurity))))
             {
-                //#179532 Issue - The Multi Part generated with legacy WindO/I 3.0 are displayed overlapping each other, But the multi parts generated from WindO/I 3.2 are displaying correctly. 
-                //#181794 Lap low issue - WindO/I 3.2 doesn't display Multi Part and Part library parts correctly, but WindO/I 3.0 display is correct.
+                //Issue - The Multi Part generated with legacy WindO/I 3.0 are displayed overlapping each other, But the multi parts generated from WindO/I 3.2 are displaying correctly. 
+                //Lap low issue - WindO/I 3.2 doesn't display Multi Part and Part library parts correctly, but WindO/I 3.0 display is correct.
                 if (_calendarCDC.CalendarType == CDC.CalendarType.Template)
                 {
                     // Set before base.Paint so that a template calendar is drawn with invisible
@@ -105,7 +105,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         }
                     }
                     break;
-                case CDC.CalendarType.IntegerValue: //Journal- #60765
+                case CDC.CalendarType.IntegerValue:
                     {
                         base.ShowInfo(graphics, calendarCDCInfo,
                             (calendarCDCInfo).UseValueInDeviceText, true, true, true);
@@ -128,7 +128,7 @@ namespace WindOINV3.Drawing.DrawObjects
         }
         #region DrawCalendar
 
-        /// <summary>Journal #73013
+        /// <summary>
         /// This method is used draw calendar
         /// </summary>
         /// <param name="partLabelCDC">PartLabelCDC </param>
@@ -142,7 +142,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
         }
 
-        /// <summary>Journal #73013
+        /// <summary>
         /// This method is used draw calendar
         /// </summary>
         /// <param name="graphics">Graphics g</param>
@@ -297,7 +297,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
         }
 
-        /// <summary>Journal #73013
+        /// <summary>
         /// This method is used to draw the flexible text image.
         /// </summary>
         /// <param name="bitmapFontParamList">List of DrawBitmapFontStruct</param>
@@ -392,7 +392,7 @@ namespace WindOINV3.Drawing.DrawObjects
             return retVal;
         }
 
-        /// <summary>Journal #73013
+        /// <summary>
         /// This method is used to get DrawBitmapFontStruct for each item of the calendar
         /// </summary>
         /// <param name="calendarCDC">Cal</param>
@@ -420,8 +420,8 @@ namespace WindOINV3.Drawing.DrawObjects
 
                     drawText = item.Item1;
 
-                    // Journal #73015 - [Instable]Instable Display - Sometimes Calendar object with 7SegOutline font not display correct.
-                    if (item.Item2 && calendarCDC.FontSizeIndex == 1) //the separator of the calendar should be change full char.Journal #221614 
+                    // [Instable]Instable Display - Sometimes Calendar object with 7SegOutline font not display correct.
+                    if (item.Item2 && calendarCDC.FontSizeIndex == 1) //the separator of the calendar should be change full char.
                     {
                         drawText = WindOINV3.CDC.Helper.ConvertToFullChar(drawText);
                     }
@@ -463,7 +463,7 @@ namespace WindOINV3.Drawing.DrawObjects
             return bitmapFontParamList;
         }
 
-        /// <summary>Journal #73013
+        /// <summary>
         /// This method is used to get all the month, week calendar text box
         /// </summary>
         /// <param name="calendarCDC">CalendarCDC</param>
@@ -521,7 +521,7 @@ namespace WindOINV3.Drawing.DrawObjects
             return showTimeStringBuilder.ToString();
         }
 
-        /// <summary>Journal #73013
+        /// <summary>
         /// This method is used to get the exact year,month,day,hour,minute,second, week day and TT from the calendar string.
         /// </summary>
         /// <param name="item">string</param>
@@ -725,7 +725,7 @@ namespace WindOINV3.Drawing.DrawObjects
             return numberAndSeprator;
         }
 
-        /// <summary>Journal #73013
+        /// <summary>
         /// This method is used to change the current month into different format.
         /// </summary>
         /// <param name="monthFormat">Month Format</param>
@@ -756,7 +756,7 @@ namespace WindOINV3.Drawing.DrawObjects
             return m;
         }
 
-        /// <summary>Journal #73013
+        /// <summary>
         /// This method is used to change the current week format into different format.
         /// </summary>
         /// <param name="weekFormat">Week Format</param>

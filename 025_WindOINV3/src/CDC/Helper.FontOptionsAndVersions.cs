@@ -781,7 +781,6 @@ namespace WindOINV3.CDC
 
 
         /// <summary>
-        /// HMI.Net #3214
         /// バージョン確認
         /// </summary>
         /// <param name="isLinuxFormat"></param>

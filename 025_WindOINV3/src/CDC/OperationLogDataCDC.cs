@@ -60,10 +60,10 @@ namespace WindOINV3.CDC
         /// </summary>
         private UInt64                              m_ulTriggerDeviceID;
         private string                              strCFBatchTriggerDevice;
-        //#1301 In Rear View Two Operation Log BIT device is not clearing  ::Issue Fix
+        //In Rear View Two Operation Log BIT device is not clearing  ::Issue Fix
         private eCheckState                         m_eBatch;
         private eCheckState                         m_eRealTime;
-        //#1518 Add file to device scenario not working :: Issue Fix
+        //Add file to device scenario not working :: Issue Fix
         private eCheckState m_eCheckAddFileToDeviceBatch;
         private UInt64 m_ulAddFileToDeviceBatch;
         private string strAddFileToDeviceBatch;
@@ -74,7 +74,7 @@ namespace WindOINV3.CDC
 
         private string m_strBatchFileName;
         private string m_strRealTimeFileName;
-        //#1564 Operation Log File not updated in CF card :: Issue Fix
+        //Operation Log File not updated in CF card :: Issue Fix
         TextSettingCDC m_TextSettingCDC;
         /// <summary>
         /// Gets or sets the value of Basic mode/Detailed mode for Operation Log. 
@@ -499,7 +499,7 @@ namespace WindOINV3.CDC
             // Every device name string starts empty rather than null, so the cross reference list
             // and address validation never receive null from a freshly built object.
             strCFBatchTriggerDevice = "";
-            //#1301 In Rear View Two Operation Log BIT device is not clearing :: Grid fix
+            //In Rear View Two Operation Log BIT device is not clearing :: Grid fix
             m_eBatch = eCheckState.E_UNCHECKED;
             m_eRealTime = eCheckState.E_UNCHECKED;
 
@@ -573,7 +573,7 @@ namespace WindOINV3.CDC
 
                 m_ulTriggerDeviceID              = a_OperationLogDataCDC.m_ulTriggerDeviceID;
                 strCFBatchTriggerDevice = a_OperationLogDataCDC.strCFBatchTriggerDevice;
-                //#1301 In Rear View Two Operation Log BIT device is not clearing :: Grid fix
+                //In Rear View Two Operation Log BIT device is not clearing :: Grid fix
                 m_eBatch = a_OperationLogDataCDC.m_eBatch;
                 m_eRealTime = a_OperationLogDataCDC.m_eRealTime;
 

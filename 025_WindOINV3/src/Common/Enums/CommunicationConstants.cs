@@ -77,15 +77,15 @@ namespace WindOINV3.Common.Enums
         public const int MONITOR_TIME_CMD_GB = 60000;
         public const int MONITOR_TIME_CMD_GE = 30000;
         public const int MONITOR_TIME_CMD_EE = 30000;
-        public const int MONITOR_TIME_CMD_CN = 30000;  // SIM#26082 - Set Timer
-        public const int MONITOR_TIME_CMD_CL = 30000;  // SIM#26082 - Set Timer
+        public const int MONITOR_TIME_CMD_CN = 30000;  // Set Timer
+        public const int MONITOR_TIME_CMD_CL = 30000;  // Set Timer
         public const int MONITOR_TIME_COMMON = 2000;
         public const int MONITOR_TIME_CMD_LB = 40000;
         /// <summary>
         /// 1800000 ms is 30 minutes, used for the OS transfer, against 60000 ms (1 minute) for a
         /// project transfer.
         /// </summary>
-        public const int MONITOR_TIME_CMD_LC_OS = 1800000;    //SIM#26008 10071248-4
+        public const int MONITOR_TIME_CMD_LC_OS = 1800000;
         public const int MONITOR_TIME_CMD_LC_PROJECT = 60000;
         /// <summary>
         /// FT2J project transfers get three times the normal project timeout, 180000 ms against
@@ -93,7 +93,7 @@ namespace WindOINV3.Common.Enums
         /// </summary>
         public const int MONITOR_TIME_CMD_LC_PROJECT_FT2J = 180000;
 
-        // SIM#25883 - (ExpMod) Target update when expansion module is connected
+        // (ExpMod) Target update when expansion module is connected
         public const int MONITOR_TIME_CMD_LD = 20000;
         public const int MONITOR_TIME_CMD_LE = 1800000;
         /// <summary>
@@ -255,7 +255,7 @@ namespace WindOINV3.Common.Enums
         public const bool F_ABORT_DOWNLOAD_RUNTIME = false;
 
         //Flag for Define internal data area
-        // SIM#26049	Indicates firmware version discrepancy
+        // Indicates firmware version discrepancy
         public const int F_OI_LINK_COMMUNICATION_ERROR_OCCURED = 0x66;  //102;
         public const int F_AI_COMMAND_SKIPPED = 0x67;                  //103;
 
@@ -319,13 +319,13 @@ namespace WindOINV3.Common.Enums
         public const int CF_CARD_OPTION_DOWLNOAD_DATA_WHILE_RUNNING = 31;
         public const int MONITOR = 32;
         //Flag for waiting time of NV2 Change Mode
-        public const int TIMEOUT_CHANGE_MODE = 200000;   //200 seconds  (Task #10100 - OI-Link Monitor Timer Updates)
+        public const int TIMEOUT_CHANGE_MODE = 200000;   //200 seconds  (OI-Link Monitor Timer Updates)
 
         //Wait time before reconnection for command AA.
         public const int COMMAND_AA_WAIT_TIME = 10000;
 
-        // 60000 ms  1 minutes //300000 ms  5 minutes (Task #10100 - OI-Link Monitor Timer Updates)
-        // SIM#25882(Enhancement for OS Change) - After the OS Data tranfer and before OS Downloading we reduce the wait time to 1 miuntes to shutdown the target before power off.
+        // 60000 ms  1 minutes //300000 ms  5 minutes (OI-Link Monitor Timer Updates)
+        // (Enhancement for OS Change) - After the OS Data tranfer and before OS Downloading we reduce the wait time to 1 miuntes to shutdown the target before power off.
         public const int ETHERNET_WAIT_TIME_UNIT = 60000;
 
         //WaveFile Header Contents
@@ -451,7 +451,7 @@ namespace WindOINV3.Common.Enums
         public const string PORT_NAME_ETHERNET_VIA_WEB_SERVER_UNIT = "EthernetViaWebServerUnit";
         public const string PORT_NAME_USB = "USB";
 
-        // SIM #4248 If the user doesn't select the OI Link communication distinguishing bright 
+        // If the user doesn't select the OI Link communication distinguishing bright 
         ///spot, then it should communicate based on ICS.ini file.
         public const string DEFAULT_COMMUNICATE_WITH = "0";
 
@@ -466,10 +466,10 @@ namespace WindOINV3.Common.Enums
         public const string OI_TYPE_HG2G5T = "HG2G-5T";
         public const string OI_TYPE_HG1G = "HG1G";
         public const string OI_TYPE_HG1G_RZ = "HG1G-RZ";
-        public const string OI_TYPE_HG5G4G3GV = "HG5G/4G/3G-V";  // OI_TYPE based on Northbound target types. Task#2611-HG20G/5G/4G Protocol Change/
+        public const string OI_TYPE_HG5G4G3GV = "HG5G/4G/3G-V";  // OI_TYPE based on Northbound target types. HG20G/5G/4G Protocol Change/
         public const string OI_TYPE_HG5G4G3GV_PATH = "HG5G4G3G-V";
         public const string OI_TYPE_HG2GV = "HG2G-V";
-        //Task#1526 Add new targets HG1P and HG1P RZ
+        //Add new targets HG1P and HG1P RZ
         public const string OI_TYPE_HG1P = "HG1P";
         public const string OI_TYPE_HG1P_RZ = "HG1P-RZ";
         public const string OI_TYPE_HG2J_7U = "HG2J-7U"; // Till MICO 1.7 Release Version
@@ -482,7 +482,7 @@ namespace WindOINV3.Common.Enums
         public const string ENDIAN_UPPER = "1";
         public const string ENDIAN_MICROSMART = "2";
 
-        //Task#1699 End - Port changes
+        //End - Port changes
         /* Interface Name*/
         public const string CONF_INTERFACE_NAME_SERIAL1 = "SERIAL1";
         public const string CONF_INTERFACE_NAME_SERIAL2 = "SERIAL2";
@@ -498,7 +498,7 @@ namespace WindOINV3.Common.Enums
         public const string CONF_INTERFACE_NAME_USB2 = "USB2";
         public const string CONF_INTERFACE_NAME_USB1 = "USB1";
 
-        //EO Issue no 3703   cyclic Test 3.4.2.1.2.2.1 [28]
+        //EO   cyclic Test 3.4.2.1.2.2.1 [28]
         /* Operations */
         public const string DOWNLOAD = "DOWNLOAD";
         public const string UPLOAD = "UPLOAD";
@@ -515,7 +515,7 @@ namespace WindOINV3.Common.Enums
         public const string SIMULATOR = "SIMULATOR";   
 
         // Expansion module string
-        public const string EXPANSION_MODULE = "EXPANSION MODULE";  //SIM#25883 - (ExpMod) Target update when expansion module is connected.
+        public const string EXPANSION_MODULE = "EXPANSION MODULE";  //(ExpMod) Target update when expansion module is connected.
 
         // Runtime file name for ZNV Series(V7.F and Q7.F)
         public const string ZNV_RUNTIME_FILE_NAME = "HG2F.BIN";
@@ -524,7 +524,7 @@ namespace WindOINV3.Common.Enums
         public const int SCREEN_ID_Q2F = 0x0016;
         public const int SCREEN_ID_B2F = 0x001D;
 
-        /* TIRM #11532 HG Printer*/
+        /* HG Printer*/
         // A default screen number.
         public const string DEFAULT_SCREEN_NUMBER = "0001";
 
@@ -539,7 +539,7 @@ namespace WindOINV3.Common.Enums
         /// </summary>
         public const int TYPE_FILE = '0';
         public const int TYPE_FOLDER = '1';
-        /* TIRM #11566 - V8 Interchange with Vsion90 to V forever*/
+        /* V8 Interchange with Vsion90 to V forever*/
         public const string MODBUS_TCP_SERVER = "Modbus TCP Server";
 		public const string MODBUS_RTU_MASTER = "Modbus RTU Master";
         public const string COMMAND_SH = "SH";

@@ -99,7 +99,7 @@ namespace WindOINV3.Common.Enums
         public const string THEME_COLORS = "000,006,019,021,023,025,027,029,255,012,020,022,024,026,028,030";
         public const string MONO_COLORS = "000,255,001,002,003,004,005,006,007,008,009,010,011,012,013,014";
         public const string SPECIAL_COLORS = "None,TMC,Transparency";
-        public const string NONE_COLOR_NAME = "0";       // SIM#25653 - Issue 64 - Enhancement Eye dropper tool Step 6
+        public const string NONE_COLOR_NAME = "0";       // Enhancement Eye dropper tool Step 6
 
         // Np.10 - Modified while implementing Common Picture Manager Class
         public const string TEMP_IMAGE_FILE = "TempImageFile.txt";
@@ -114,7 +114,7 @@ namespace WindOINV3.Common.Enums
         public const int THUMBNAIL_MAX_WIDTH = 100;
         public const int THUMBNAIL_MAX_HEIGHT = 100;
 
-        //SIM#26607 - /* If the first characters of file name is "_%", then file name was considered for picture number.*/
+        // /* If the first characters of file name is "_%", then file name was considered for picture number.*/
         public const string INVALID_PREFIX = "_%";
 
         // Maximum length of a picture name.

@@ -546,7 +546,7 @@ namespace WindOINV3.Common.MultiOIType
         }
 
         /// <summary>
-        /// #4003 To support AVI movie, Move the below definitions to the OI profile.
+        /// To support AVI movie, Move the below definitions to the OI profile.
         /// IsDualChannelAndAVIMovie
         /// </summary>
         /// <returns>This is a flag to indicate if the OI suports dual channel</returns>
@@ -591,7 +591,7 @@ namespace WindOINV3.Common.MultiOIType
             return false;
         }
         /// <summary>
-        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
         /// Sleep_AG
         /// </summary>
         public override int Sleep_AG
@@ -654,7 +654,7 @@ namespace WindOINV3.Common.MultiOIType
         }
 
         /// <summary>
-        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
         /// IsSupportSubHost
         /// </summary>
         public override bool IsSupportSubHost()
@@ -664,7 +664,7 @@ namespace WindOINV3.Common.MultiOIType
         }
 
         /// <summary>
-        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
         /// IsSupportFill
         /// </summary>
         public override bool IsSupportFill()
@@ -673,7 +673,7 @@ namespace WindOINV3.Common.MultiOIType
         }
 
         /// <summary>
-        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
         /// IsSupportSelectorSwitch
         /// </summary>
         public override bool IsSupportSelectorSwitch()
@@ -682,7 +682,7 @@ namespace WindOINV3.Common.MultiOIType
         }
 
         /// <summary>
-        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
         /// IsSupportPotentiometer
         /// </summary>
         public override bool IsSupportPotentiometer()
@@ -811,7 +811,7 @@ namespace WindOINV3.Common.MultiOIType
         }
 
         /// <summary>
-        /// #5606 This is a flag to indicate whether the Default Start Logo related UI and process are supported or not.
+        /// This is a flag to indicate whether the Default Start Logo related UI and process are supported or not.
         /// IsStartLogoVisible
         /// </summary>
         /// <returns>This is a flag to indicate whether the Default Start Logo related UI and process are supported or not.</returns>
@@ -887,7 +887,7 @@ namespace WindOINV3.Common.MultiOIType
             return 4;
         }
         /// <summary>
-        /// #6291 [Table sound cassette] In relation to the panel setting, do not display sound cassette.
+        /// [Table sound cassette] In relation to the panel setting, do not display sound cassette.
         /// The visible flag of the controls used to set a font substitute.
         /// lbl25Kor50HzEnvironment
         /// cmbFont
@@ -930,7 +930,7 @@ namespace WindOINV3.Common.MultiOIType
         }
 
         /// <summary>
-        /// #6360 Whether to uses 24BitMap or not.
+        /// Whether to uses 24BitMap or not.
         /// Is24bitSupport
         /// </summary>
         public override bool Is24bitSupport()

@@ -589,7 +589,7 @@ namespace WindOINV3.Common.MultiOIType
         }
 
         /// <summary>
-        /// #4003 To support AVI movie, Move the below definitions to the OI profile.
+        /// To support AVI movie, Move the below definitions to the OI profile.
         /// IsDualChannelAndAVIMovie
         /// </summary>
         /// <returns>This is a flag to indicate if the OI suports dual channel</returns>
@@ -635,7 +635,7 @@ namespace WindOINV3.Common.MultiOIType
             return false;
         }
         /// <summary>
-        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
         /// Sleep_AG
         /// </summary>
         public override int Sleep_AG
@@ -693,7 +693,7 @@ namespace WindOINV3.Common.MultiOIType
         }
 
         /// <summary>
-        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
         /// IsSupportSubHost
         /// </summary>
         public override bool IsSupportSubHost()
@@ -704,7 +704,7 @@ namespace WindOINV3.Common.MultiOIType
         }
          
         /// <summary>
-        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
         /// IsSupportFill
         /// </summary>
         public override bool IsSupportFill()
@@ -713,7 +713,7 @@ namespace WindOINV3.Common.MultiOIType
         }
          
         /// <summary>
-        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
         /// IsSupportSelectorSwitch
         /// </summary>
         public override bool IsSupportSelectorSwitch()
@@ -722,7 +722,7 @@ namespace WindOINV3.Common.MultiOIType
         }
          
         /// <summary>
-        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
         /// IsSupportPotentiometer
         /// </summary>
         public override bool IsSupportPotentiometer()
@@ -851,7 +851,7 @@ namespace WindOINV3.Common.MultiOIType
         }
 
         /// <summary>
-        /// #5606 This is a flag to indicate whether the Default Start Logo related UI and process are supported or not.
+        /// This is a flag to indicate whether the Default Start Logo related UI and process are supported or not.
         /// IsStartLogoVisible
         /// </summary>
         /// <returns>This is a flag to indicate whether the Default Start Logo related UI and process are supported or not.</returns>
@@ -911,7 +911,7 @@ namespace WindOINV3.Common.MultiOIType
             return 2;
         }
         /// <summary>
-        /// #6291 [Table sound cassette] In relation to the panel setting, do not display sound cassette.
+        /// [Table sound cassette] In relation to the panel setting, do not display sound cassette.
         /// The visible flag of the controls used to set a font substitute.
         /// lbl25Kor50HzEnvironment
         /// cmbFont
@@ -955,7 +955,7 @@ namespace WindOINV3.Common.MultiOIType
         }
 
         /// <summary>
-        /// #6360 Whether to uses 24BitMap or not.
+        /// Whether to uses 24BitMap or not.
         /// Is24bitSupport
         /// </summary>
         public override bool Is24bitSupport()

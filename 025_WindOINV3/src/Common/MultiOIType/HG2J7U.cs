@@ -522,7 +522,7 @@ namespace WindOINV3.Common.MultiOIType
         }
 
         /// <summary>
-        /// #4003 To support AVI movie, Move the below definitions to the OI profile.
+        /// To support AVI movie, Move the below definitions to the OI profile.
         /// IsDualChannelAndAVIMovie
         /// </summary>
         /// <returns>This is a flag to indicate if the OI suports dual channel</returns>
@@ -567,7 +567,7 @@ namespace WindOINV3.Common.MultiOIType
             return false;
         }
         /// <summary>
-        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
         /// Sleep_AG
         /// </summary>
         public override int Sleep_AG
@@ -628,7 +628,7 @@ namespace WindOINV3.Common.MultiOIType
         }
 
         /// <summary>
-        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
         /// IsSupportSubHost
         /// </summary>
         public override bool IsSupportSubHost()
@@ -637,7 +637,7 @@ namespace WindOINV3.Common.MultiOIType
         }
 
         /// <summary>
-        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
         /// IsSupportFill
         /// </summary>
         public override bool IsSupportFill()
@@ -646,7 +646,7 @@ namespace WindOINV3.Common.MultiOIType
         }
 
         /// <summary>
-        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
         /// IsSupportSelectorSwitch
         /// </summary>
         public override bool IsSupportSelectorSwitch()
@@ -655,7 +655,7 @@ namespace WindOINV3.Common.MultiOIType
         }
 
         /// <summary>
-        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
         /// IsSupportPotentiometer
         /// </summary>
         public override bool IsSupportPotentiometer()
@@ -778,7 +778,7 @@ namespace WindOINV3.Common.MultiOIType
         }
 
         /// <summary>
-        /// #5606 This is a flag to indicate whether the Default Start Logo related UI and process are supported or not.
+        /// This is a flag to indicate whether the Default Start Logo related UI and process are supported or not.
         /// IsStartLogoVisible
         /// </summary>
         /// <returns>This is a flag to indicate whether the Default Start Logo related UI and process are supported or not.</returns>
@@ -851,7 +851,7 @@ namespace WindOINV3.Common.MultiOIType
             return 4;
         }
         /// <summary>
-        /// #6291 [Table sound cassette] In relation to the panel setting, do not display sound cassette.
+        /// [Table sound cassette] In relation to the panel setting, do not display sound cassette.
         /// The visible flag of the controls used to set a font substitute.
         /// lbl25Kor50HzEnvironment
         /// cmbFont
@@ -892,7 +892,7 @@ namespace WindOINV3.Common.MultiOIType
         }
 
         /// <summary>
-        /// #6360 Whether to uses 24BitMap or not.
+        /// Whether to uses 24BitMap or not.
         /// Is24bitSupport
         /// </summary>
         public override bool Is24bitSupport()

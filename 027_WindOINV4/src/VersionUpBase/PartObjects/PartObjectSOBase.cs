@@ -71,7 +71,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             }
         }
 
-        // #44890 Versionup 32-bit int: Option and Reverse display
+        // Versionup 32-bit int: Option and Reverse display
         private bool isConvertInputTriggerConditionFirstTime;
         private bool isConvertVisibleTriggerConditionFirstTime;
 
@@ -112,7 +112,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             isConvertInputTriggerConditionFirstTime = true;
             isConvertVisibleTriggerConditionFirstTime = true;
 
-            // #44869 Load Old parts alarm display
+            // Load Old parts alarm display
             m_byOTFontSize = 16;
         }
 

@@ -13,19 +13,18 @@ namespace WindOINV4.VersionUpBase.Structures
     public struct INTERFACE_DATA_STRUCT_PROTOCOL123
     {
 
-        // R#2234
         //No problem : OT to A series Download format and CSV
         public byte OperationMode;
         public byte[] DummyArr;
         public uint IPAddress;
         public uint[] Dummy2;
-        //R#3604 : This property is used for csv now - Use WinLDR.Globals.DEVICE_STRUCT
+        //This property is used for csv now - Use WinLDR.Globals.DEVICE_STRUCT
         public UInt16 Port;
         public Int16 Dummy3;
         public DEVICE_STRUCT DeviceStruct; // It dose not used in OT
         public UInt16 LocalPort;
         public Int16 Dummy4;
-        //R#3604 : Hostname is not saved    
+        //Hostname is not saved    
         public uint AcceptableIP; //IPアドレス限定機能に使用する
         public uint[] Dummy5;
         public uint[] Dummy6;
@@ -129,7 +128,7 @@ namespace WindOINV4.VersionUpBase.Structures
     /// </summary>
     public struct INTERFACE_DATA_STRUCT_ETHERNET
     {
-        //R#3604 : 32 for NIC name
+        //32 for NIC name
         public int NoOfNIC;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
         public byte[] HostNameArr;
@@ -137,10 +136,10 @@ namespace WindOINV4.VersionUpBase.Structures
         public int SecondaryDNSServerAddress;
         public int AddressToHost;
         public byte ReferenceOrder;
-        //void* Start R#3527
+        //void* Start
         public byte Dummy;
         public byte[] DummyArr;
-        //R#2739 : Unsupported functions
+        //Unsupported functions
         public byte ForbidWebServerFunction;
         public byte AllowMaintainanceEthernet;
         public byte AllowRemoteControlFunction;
@@ -161,9 +160,8 @@ namespace WindOINV4.VersionUpBase.Structures
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] DummyArray3;
         public DEVICE_STRUCT ParameterOfTerminatingRemoteFunction;
-        //void* End R#3527
+        //void* End
 
-        //R#2234 : bug
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 18)]
         public byte[] DummyArray2;
 
@@ -174,11 +172,10 @@ namespace WindOINV4.VersionUpBase.Structures
         public uint IPAddress;
         public uint SubnetMask;
         public uint DefaultGateway;
-        //void* Start R#3527
+        //void* Start
         public byte DHCP;
-        //R#2234 : bug
         public byte[] DummyArr1;
-        //void* End R#3527
+        //void* End
         public int ForExtensionNIC;
 
         /// <summary>
@@ -188,7 +185,7 @@ namespace WindOINV4.VersionUpBase.Structures
         {
             // One NIC by default.
             this.NoOfNIC = 1;
-            //R#3604 : 32 for NIC name
+            //32 for NIC name
             this.HostNameArr = new byte[32];
             for (int i = 0; i < this.HostNameArr.Length; i++)
                 this.HostNameArr[i] = System.Convert.ToByte('\0');
@@ -224,7 +221,6 @@ namespace WindOINV4.VersionUpBase.Structures
                 this.DummyArray3[i] = System.Convert.ToByte('\0');
             this.ParameterOfTerminatingRemoteFunction = new DEVICE_STRUCT(true);
 
-            //R#2234 : bug
             this.DummyArray2 = new byte[18];
             for (int i = 0; i < this.DummyArray2.Length; i++)
                 this.DummyArray2[i] = System.Convert.ToByte('\0');
@@ -242,13 +238,12 @@ namespace WindOINV4.VersionUpBase.Structures
             this.SubnetMask = 0;   // サブネットマスク: ネットワークアドレスを記述
             this.DefaultGateway = 0;   // デフォルトゲートウェイ : アドレス情報を記述
 
-            //void* Start R#3527
+            //void* Start
             // IP始点アドレスはユーザが指定する
             this.DHCP = 0;
-            //R#2234 : bug
             this.DummyArr1 = new byte[3];
             this.ForExtensionNIC = 0;
-            //void* End R#3527
+            //void* End
         }
     }
 
@@ -258,7 +253,7 @@ namespace WindOINV4.VersionUpBase.Structures
     /// </summary>
     public struct INTERFACE_DATA_STRUCT_ETHERNET_FROM_V150
     {
-        //R#3604 : 32 for NIC name
+        //32 for NIC name
         public int NoOfNIC;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
         public byte[] HostNameArr;
@@ -266,10 +261,10 @@ namespace WindOINV4.VersionUpBase.Structures
         public int SecondaryDNSServerAddress;
         public int AddressToHost;
         public byte ReferenceOrder;
-        //void* Start R#3527
+        //void* Start
         public byte Dummy;
         public byte[] DummyArr;
-        //R#2739 : Unsupported functions
+        //Unsupported functions
         public byte ForbidWebServerFunction;	// Webサーバー機能を許可するか/禁止するか
         public byte AllowMaintainanceEthernet;    // WindEDITER保守Ethernetを許可するか/禁止するか
         public byte AllowRemoteControlFunction; //リモート制御機能
@@ -290,9 +285,8 @@ namespace WindOINV4.VersionUpBase.Structures
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] DummyArray3;
         public DEVICE_STRUCT ParameterOfTerminatingRemoteFunction; //リモートファンクションを終了するためのデバイス
-        //void* End R#3527
+        //void* End
 
-        //R#2234 : bug
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 18)]
         public byte[] DummyArray2;
 
@@ -303,15 +297,14 @@ namespace WindOINV4.VersionUpBase.Structures
         public uint IPAddress;
         public uint SubnetMask;
         public uint DefaultGateway;
-        //void* Start R#3527
+        //void* Start
         public byte DHCP;
-        //R#2234 : bug
         public byte Dummy1;
         /// <summary>
         /// Takes two of the three bytes that were padding after DHCP in the earlier layout.
         /// </summary>
-        public ushort MaintenancePortNumber;   //WindEDITER通信ポート番号 R#2255 
-        //void* End R#3527
+        public ushort MaintenancePortNumber;   //WindEDITER通信ポート番号
+        //void* End
         public int ForExtensionNIC;         //拡張ネットワークIFの情報
         public uint PreferredDNSServer;		//好ましいDNSサーバー
         public uint AlternateDNSServer;		//代替DNSサーバー
@@ -323,7 +316,7 @@ namespace WindOINV4.VersionUpBase.Structures
         public INTERFACE_DATA_STRUCT_ETHERNET_FROM_V150(bool dummy)
         {
             this.NoOfNIC = 1;
-            //R#3604 : 32 for NIC name
+            //32 for NIC name
             this.HostNameArr = new byte[32];
             for (int i = 0; i < this.HostNameArr.Length; i++)
                 this.HostNameArr[i] = System.Convert.ToByte('\0');
@@ -356,7 +349,6 @@ namespace WindOINV4.VersionUpBase.Structures
                 this.DummyArray3[i] = System.Convert.ToByte('\0');
             this.ParameterOfTerminatingRemoteFunction = new DEVICE_STRUCT(true);
 
-            //R#2234 : bug
             this.DummyArray2 = new byte[18];
             for (int i = 0; i < this.DummyArray2.Length; i++)
                 this.DummyArray2[i] = System.Convert.ToByte('\0');
@@ -372,13 +364,13 @@ namespace WindOINV4.VersionUpBase.Structures
             this.SubnetMask = 0;   // サブネットマスク: ネットワークアドレスを記述
             this.DefaultGateway = 0;   // デフォルトゲートウェイ : アドレス情報を記述
 
-            //void* Start R#3527
+            //void* Start
             // IP始点アドレスはユーザが指定する
             this.DHCP = 0;
             this.Dummy1 = 0;
             // 0x09E9 is 2537, the default maintenance port.
             this.MaintenancePortNumber = 0x09E9; //2537;
-            //void* End R#3527
+            //void* End
             this.ForExtensionNIC = 0; //増設NICを示す
             this.PreferredDNSServer = 0;
             this.AlternateDNSServer = 0;
@@ -392,7 +384,7 @@ namespace WindOINV4.VersionUpBase.Structures
     /// </summary>
     public struct INTERFACE_DATA_STRUCT_ETHERNET_FROM_V0202
     {
-        //R#3604 : 32 for NIC name
+        //32 for NIC name
         public int NoOfNIC;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
         public byte[] HostNameArr;
@@ -449,7 +441,7 @@ namespace WindOINV4.VersionUpBase.Structures
         public INTERFACE_DATA_STRUCT_ETHERNET_FROM_V0202(bool dummy)
         {
             this.NoOfNIC = 1;
-            //R#3604 : 32 for NIC name
+            //32 for NIC name
             this.HostNameArr = new byte[32];
             for (int i = 0; i < this.HostNameArr.Length; i++)
                 this.HostNameArr[i] = System.Convert.ToByte('\0');
@@ -482,7 +474,6 @@ namespace WindOINV4.VersionUpBase.Structures
                 this.DummyArray3[i] = System.Convert.ToByte('\0');
             this.ParameterOfTerminatingRemoteFunction = new DEVICE_STRUCT(true);
 
-            //R#2234 : bug
             this.DummyArray2 = new byte[18];
             for (int i = 0; i < this.DummyArray2.Length; i++)
                 this.DummyArray2[i] = System.Convert.ToByte('\0');

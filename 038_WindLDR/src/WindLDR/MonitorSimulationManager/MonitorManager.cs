@@ -278,7 +278,7 @@ namespace WindLDR.MonitorSimulationManager
         /// </summary>
         public bool ReadPLCStatusData(IPLCStatusData plcStatusData, bool forceSupported, INetworkConnectionSettingData networkConnectionSettingData)
         {
-            //Modify Buffer Size for Issue MQQT-1
+            //Modify Buffer Size
             byte[] status = new byte[50];
             bool success = false;
             success = m_Protocol.ReadPLCOperatingStatusWrapper(ref status) >0;

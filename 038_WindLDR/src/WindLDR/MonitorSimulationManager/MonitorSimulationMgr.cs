@@ -479,7 +479,6 @@ namespace WindLDR.MonitorSimulationManager
             // max gap -> 5, span -> 200, Normal span and bit type not in Talvinia or octal format
             if ((int)gap <= maxGap && numberOfAddr <= maxSpan)
             {
-                //JIRA Issue#-MONITORSIM-185 & MQQT-59
                 if (startAddr < newStartAddr)
                 {
                     IMonitorOperand newOperandToMonitor = operandToJoin;

@@ -43,7 +43,6 @@ namespace WindOINV3.Common.CDC.DataDisplayCDC
         /// </summary> 
         private List<int> messageListId;
 
-        //#1100
         private string displaymessage;
 
         /// <summary>
@@ -148,7 +147,6 @@ namespace WindOINV3.Common.CDC.DataDisplayCDC
             }
         }
 
-        //#3012
         private int currentStateNumber;
         public int CurrentStateNumber
         {
@@ -237,7 +235,6 @@ namespace WindOINV3.Common.CDC.DataDisplayCDC
                 }
             }
 
-            //#3012
             this.currentStateNumber = objMessageSwitchingDisplayCDC.currentStateNumber;
         }
 
@@ -271,7 +268,7 @@ namespace WindOINV3.Common.CDC.DataDisplayCDC
             listDev.Add(this.Device3);
             listDev.Add(this.TriggerDevice);
 
-            // #3012 Add Reference or Trigger Device
+            // Add Reference or Trigger Device
             listDev.Add(SReferenceOrTriggerDevice); 
 
             return listDev;
@@ -407,7 +404,6 @@ namespace WindOINV3.Common.CDC.DataDisplayCDC
             /// Initializes a new instance of the <see cref="MESSAGELISTSTRUCT"/> struct.
             /// </summary>
             /// <param name="dummy">if set to <c>true</c> [dummy].</param>
-            //#1992
             public MESSAGELISTSTRUCT(bool dummy)
             {
                 message = string.Empty;

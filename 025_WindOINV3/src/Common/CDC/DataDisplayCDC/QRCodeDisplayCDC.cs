@@ -7,7 +7,7 @@ using GartaVan.NV4Device;
 
 namespace WindOINV3.Common.CDC.DataDisplayCDC
 {
-    // #1820 (S-W3.00) #2141 
+    // (S-W3.00)
     [Serializable]
     public class QRCodeDisplayCDC : PartCommonDataCDC
     {
@@ -153,16 +153,12 @@ namespace WindOINV3.Common.CDC.DataDisplayCDC
             }
         }
 
-        // #3012
-        // #1823
         public bool SetStatusDevice
         {
             get { return setStatusDevice; }
             set { setStatusDevice = value; }
         }
 
-        // #3012
-        // #1823
         [WNVDeviceAttribute("Support Device")]
         public string StatusDevice
         {
