@@ -91,7 +91,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 				}
 				else
 				{
-					simulatorPLC.UserProgramExecutionEror(28);
+					simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.InvalidFloatValue);
 				}
 				break;
 			}
