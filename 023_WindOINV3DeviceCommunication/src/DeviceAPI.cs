@@ -1817,12 +1817,12 @@ namespace WindOINV3.DeviceCommunication
                 temp1 += Convert.ToChar(m_ReadBuffer[0]).ToString();
                 temp1 += Convert.ToChar(m_ReadBuffer[1]).ToString();
                 temp1 += "\0";
-                uint m_shReceivingSizeOfNextData = (uint)uint.Parse(temp1, NumberStyles.HexNumber);
+                uint m_shReceivingSizeOfNextData = uint.Parse(temp1, NumberStyles.HexNumber);
 
                 temp2 += Convert.ToChar(m_ReadBuffer[2]).ToString();
                 temp2 += Convert.ToChar(m_ReadBuffer[3]).ToString();
                 temp2 += "\0";
-                uint m_shSendOrReceiveFileStatusCode = (uint)uint.Parse(temp2, NumberStyles.HexNumber);
+                uint m_shSendOrReceiveFileStatusCode = uint.Parse(temp2, NumberStyles.HexNumber);
 
                 string fileName = string.Empty;
 
