@@ -771,17 +771,17 @@ namespace WindOINV3.CDC
 
         #region Expansion Module
 
-        public static ExpansionModuleSoftwareDataCDC GetExpansionModuleSoftwareInfo(ExpansionModuleCDC dalrivik, PLCTypeCode type)
+        public static ExpansionModuleSoftwareDataCDC GetExpansionModuleSoftwareInfo(ExpansionModuleCDC expansionModule, PLCTypeCode type)
         {
             ExpansionModuleSoftwareDataCDC item = null;
             // Module types other than analog and digital return null.
             if (type == PLCTypeCode.AnalogModule)
             {
-                item = dalrivik.AnalogModuleSoftwareData;
+                item = expansionModule.AnalogModuleSoftwareData;
             }
             else if (type == PLCTypeCode.DigitalModule)
             {
-                item = dalrivik.DigitalModuleSoftwareData;
+                item = expansionModule.DigitalModuleSoftwareData;
             }
 
             return item;
