@@ -826,7 +826,7 @@ namespace WINDLDR
 
 namespace WINDLDR
 {
-    // Members that only 032_WindOINV3/src/WINDLDR/MainController.8.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    // Members that only 032_WindOINV3/src/WINDLDR/MainController.CodeFiles.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
     using System;
     using System.IO;
     using WindOINV3.DialogManager;

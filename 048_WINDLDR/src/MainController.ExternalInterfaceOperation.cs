@@ -447,7 +447,7 @@ namespace WINDLDR
 
 namespace WINDLDR
 {
-    // Members that only 032_WindOINV3/src/WINDLDR/MainController.11.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    // Members that only 032_WindOINV3/src/WINDLDR/MainController.FindString.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
     using System;
     using System.Linq;
     using System.Windows.Forms;

@@ -589,7 +589,7 @@ namespace WINDLDR
 
 namespace WINDLDR
 {
-    // Members that only 032_WindOINV3/src/WINDLDR/MainController.12.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    // Members that only 032_WindOINV3/src/WINDLDR/MainController.PrintAndBackup.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
     using System;
     using System.Collections;
     using System.Collections.Generic;

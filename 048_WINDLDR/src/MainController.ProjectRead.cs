@@ -770,7 +770,7 @@ namespace WINDLDR
 
 namespace WINDLDR
 {
-    // Members that only 032_WindOINV3/src/WINDLDR/MainController.7.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    // Members that only 032_WindOINV3/src/WINDLDR/MainController.ProjectFileOpen.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
     using System;
     using System.Windows.Forms;
     using System.Collections.Generic;

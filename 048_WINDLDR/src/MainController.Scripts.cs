@@ -904,7 +904,7 @@
 
 namespace WINDLDR
 {
-    // Members that only 032_WindOINV3/src/WINDLDR/MainController.13.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    // Members that only 032_WindOINV3/src/WINDLDR/MainController.ScriptsAndSave.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
     using CommonClasses;
     using CommonInterfaces;
     using DevComponents.AdvTree;

@@ -868,7 +868,7 @@ namespace WINDLDR
 
 namespace WINDLDR
 {
-    // Members that only 032_WindOINV3/src/WINDLDR/MainController.10.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    // Members that only 032_WindOINV3/src/WINDLDR/MainController.CrossRefAndWCF.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

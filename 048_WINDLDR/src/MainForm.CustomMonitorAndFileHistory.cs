@@ -701,7 +701,7 @@ namespace WINDLDR
 
 namespace WINDLDR
 {
-    // Members that only 032_WindOINV3/src/WINDLDR/MainForm.15.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    // Members that only 032_WindOINV3/src/WINDLDR/MainForm.FileHistory.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
     using System;
     using System.Collections.Generic;
     using System.Drawing;

@@ -799,7 +799,7 @@ namespace WINDLDR
 
 namespace WINDLDR
 {
-    // Members that only 032_WindOINV3/src/WINDLDR/MainForm.25.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    // Members that only 032_WindOINV3/src/WINDLDR/MainForm.WNVRibbonButtons.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
     using System;
     using System.Windows.Forms;
     using DevComponents.DotNetBar;

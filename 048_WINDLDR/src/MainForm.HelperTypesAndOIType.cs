@@ -120,7 +120,7 @@ namespace WINDLDR
 
 namespace WINDLDR
 {
-    // Members that only 032_WindOINV3/src/WINDLDR/MainForm.30.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    // Members that only 032_WindOINV3/src/WINDLDR/MainForm.OITypeChange.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
     using DevComponents.DotNetBar;
     using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
     using ScriptManager;

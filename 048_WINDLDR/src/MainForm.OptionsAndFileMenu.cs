@@ -791,7 +791,7 @@ namespace WINDLDR
 
 namespace WINDLDR
 {
-    // Members that only 032_WindOINV3/src/WINDLDR/MainForm.14.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    // Members that only 032_WindOINV3/src/WINDLDR/MainForm.FileButtons.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
     using DevComponents.DotNetBar;
     using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
     using System;

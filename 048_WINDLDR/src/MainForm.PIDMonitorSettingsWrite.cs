@@ -324,7 +324,7 @@ namespace WINDLDR
 
 namespace WINDLDR
 {
-    // Members that only 032_WindOINV3/src/WINDLDR/MainForm.13.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    // Members that only 032_WindOINV3/src/WINDLDR/MainForm.IniSettings.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
     using System;
     using System.Drawing;
     using System.Net.NetworkInformation;

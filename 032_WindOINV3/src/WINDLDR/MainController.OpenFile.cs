@@ -734,7 +734,7 @@ namespace WINDLDR
 
 namespace WINDLDR
 {
-    // Members that only 048_WINDLDR/src/MainController.2.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    // Members that only 048_WINDLDR/src/MainController.Transfer.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
     using System;
     using System.Windows.Forms;
     using WindLDR.Globals.ResourceManagement;

@@ -370,7 +370,7 @@ namespace WINDLDR
 
 namespace WINDLDR
 {
-    // Members that only 048_WINDLDR/src/MainForm.5.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    // Members that only 048_WINDLDR/src/MainForm.Constructor.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
     using System;
     using System.Collections;
     using System.Collections.Generic;

@@ -831,7 +831,7 @@ namespace WINDLDR
 
 namespace WINDLDR
 {
-    // Members that only 048_WINDLDR/src/MainForm.15.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    // Members that only 048_WINDLDR/src/MainForm.ProgramSizeBar.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
     using System;
     using System.IO;
     using System.Collections.Generic;
