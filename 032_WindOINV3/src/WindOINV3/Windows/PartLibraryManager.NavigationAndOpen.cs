@@ -55,10 +55,10 @@ namespace WindOINV3.Windows
                         LibNodeType.StandardLibFolder, eType.Key));
                     foreach (var style in availableStyles)
                     {
-                        var num = GetStyleNumber(eType.Key, style);
+                        var styleNumber = GetStyleNumber(eType.Key, style);
                         string nameIcon =
                             GetIconImageIndexByName(
-                                RepresentationManager.Default.ShapeNamesMap[num], eType.Key);
+                                RepresentationManager.Default.ShapeNamesMap[styleNumber], eType.Key);
                         Node subStdSubNode = InitialNode(style, nameIcon, true, true);
                         libTreeNodeList.Add(new LibTreeNodeCollection(subStdSubNode, style, style,
                             LibNodeType.StandardLibNode, eType.Key));
