@@ -299,7 +299,7 @@ namespace WindOINV3.DialogEventHandlers
             var pictureCount = pictureBrowser.PictureLibCDCList.Count;
             var loopI = 0;
             var loopJ = 0;
-            var num = 1;
+            var pictureNumber = 1;
             PictureReferneceCDC pictureRef = null;
             // Every existing name is gathered first, so a generated name never clashes with a
             // picture that appears later in the list.
@@ -324,12 +324,12 @@ namespace WindOINV3.DialogEventHandlers
                             Helper.IsInvalidLinuxFileName(pictureRef.PictureName, false))
                         {
                             var binValid = false;
-                            // Tries Picture1, Picture2 and so on until a name is free. num is not
+                            // Tries Picture1, Picture2 and so on until a name is free. pictureNumber is not
                             // reset between pictures, so each search picks up where the last one
                             // stopped.
                             while (!binValid)
                             {
-                                string picName = string.Format("Picture{0}", num.ToString());
+                                string picName = string.Format("Picture{0}", pictureNumber.ToString());
                                 if (picNameLst.FindIndex(u => u == picName) < 0)
                                 {
                                     ConvertPictureFileName(pictureRef.PictureName, picName);
@@ -339,7 +339,7 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                                 else
                                 {
-                                    num++;
+                                    pictureNumber++;
                                 }
                             }
 
