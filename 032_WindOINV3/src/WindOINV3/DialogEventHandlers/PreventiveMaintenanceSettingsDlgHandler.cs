@@ -539,13 +539,13 @@ namespace WindOINV3.DialogEventHandlers
         /// show threshold error message and focus the invalid item.
         /// </summary>
         /// <param name="rowindex">The row index.</param>
-        /// <param name="flag">The flag.</param>
-        private void showThresholdErrorMessage(int rowindex, int flag)
+        /// <param name="levelPairIndex">The flag.</param>
+        private void showThresholdErrorMessage(int rowindex, int levelPairIndex)
         {
             string levelLower = string.Empty;
             string levelUpper = string.Empty;
             //0-lvl1 & lvl2 1-lvl2 & lvl3
-            if (flag == 0)
+            if (levelPairIndex == 0)
             {
                 levelLower = "1";
                 levelUpper = "2";
