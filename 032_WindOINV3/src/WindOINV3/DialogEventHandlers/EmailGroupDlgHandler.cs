@@ -128,14 +128,14 @@ namespace WindOINV3.DialogEventHandlers
             // a match are dropped here and are therefore not saved again on OK. The right grid
             // follows the order of MemAddressNo.
             List<int> tempMem = new List<int>();
-            foreach (int num in emailGroupCDC.MemAddressNo)
+            foreach (int memberNo in emailGroupCDC.MemAddressNo)
             {
-                foreach (EMailAddressCDC obj in emailList)
+                foreach (EMailAddressCDC emailAddress in emailList)
                 {
-                    if (obj.EmailAddressNo == num)
+                    if (emailAddress.EmailAddressNo == memberNo)
                     {
-                        rightList.Add(obj);
-                        tempMem.Add(num);
+                        rightList.Add(emailAddress);
+                        tempMem.Add(memberNo);
                     }
                 }
             }
