@@ -681,13 +681,13 @@ namespace WindOINV3.DialogEventHandlers
         /// <summary>
         /// shows hide the control on velue change change(advanace and basic).
         /// </summary>
-        private void ShowHindCantrolOnAdvanceandBasicMode(bool flag)
+        private void ShowHindCantrolOnAdvanceandBasicMode(bool isAdvancedMode)
         {
 
-            this.formatPropertiesTabPage.grpLineSpacing.Visible = flag;
-            this.formatPropertiesTabPage.chkdisplaywithsametextandColr.Visible = flag;
-            this.formatPropertiesTabPage.clrdisplaywithsametextandcolor.Visible = flag;
-            ShowHideScrollFormatTabControls(flag);
+            this.formatPropertiesTabPage.grpLineSpacing.Visible = isAdvancedMode;
+            this.formatPropertiesTabPage.chkdisplaywithsametextandColr.Visible = isAdvancedMode;
+            this.formatPropertiesTabPage.clrdisplaywithsametextandcolor.Visible = isAdvancedMode;
+            ShowHideScrollFormatTabControls(isAdvancedMode);
 
         }
 
