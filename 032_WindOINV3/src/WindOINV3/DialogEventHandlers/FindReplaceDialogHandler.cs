@@ -179,7 +179,7 @@ namespace WindOINV3.DialogEventHandlers
             string reqItem = Item;
             int i = 0;
             int j = 0;
-            int flag = 0;
+            int matchFound = 0;
             int ColumnCount = textBrowserDialogHandler.TextManagerDlg.dataGridTextManager.Columns.Count;
             int RowCount = textBrowserDialogHandler.TextManagerDlg.dataGridTextManager.Rows.Count;
             // Commits any cell still being edited so the search reads the value the user sees, not
@@ -199,7 +199,7 @@ namespace WindOINV3.DialogEventHandlers
                             // including case.
                             if (reqItem == textBrowserDialogHandler.TextManagerDlg.dataGridTextManager.Rows[j].Cells[i].Value.ToString())
                             {
-                                flag = 1;
+                                matchFound = 1;
                                 NoOfFounds++;
                                 break;
                             }
@@ -210,7 +210,7 @@ namespace WindOINV3.DialogEventHandlers
                         {
                             if (textBrowserDialogHandler.TextManagerDlg.dataGridTextManager.Rows[j].Cells[i].Value.ToString().Contains(reqItem))
                             {
-                                flag = 1;
+                                matchFound = 1;
                                 NoOfFounds++;
                                 break;
                             }
@@ -224,7 +224,7 @@ namespace WindOINV3.DialogEventHandlers
                             // ignoring case.
                             if (findtext.Length == reqItem.Length && findtext.Equals(reqItem, StringComparison.InvariantCultureIgnoreCase))
                             {
-                                flag = 1;
+                                matchFound = 1;
                                 NoOfFounds++;
                                 break;
                             }
@@ -244,7 +244,7 @@ namespace WindOINV3.DialogEventHandlers
                                     // search text ignoring case before counting it as a hit.
                                     if (bs.Substring(index, reqItem.Length).Equals(reqItem, StringComparison.InvariantCultureIgnoreCase))
                                     {
-                                        flag = 1;
+                                        matchFound = 1;
                                         NoOfFounds++;
                                         break;
                                     }
@@ -257,7 +257,7 @@ namespace WindOINV3.DialogEventHandlers
                 // On a match the inner break leaves j on the matching row and the outer break
                 // below keeps i on its column; both are used for the replacement and for the
                 // resume position.
-                if (flag == 1)
+                if (matchFound == 1)
                 {
                     if (textBrowserDialogHandler.Find == false)// Replace mode: replace the found text
                     {
@@ -310,7 +310,7 @@ namespace WindOINV3.DialogEventHandlers
             // "No match" is reported only if this call found nothing and nothing was found since
             // the last reset. A search that runs off the end after earlier hits goes to the
             // wrap-around branch instead.
-            if (flag == 0 && NoOfFounds == 0)
+            if (matchFound == 0 && NoOfFounds == 0)
             {
                 string msgTitle = string.Empty;
                 if (textBrowserDialogHandler.Find == true)
@@ -343,7 +343,7 @@ namespace WindOINV3.DialogEventHandlers
                         Find(reqItem);
                 }
             }
-            if (flag == 0)
+            if (matchFound == 0)
                 return false;
             else
                 return true;
