@@ -1403,11 +1403,11 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         else if (string.Equals(deviceAttribute.DeviceType, "Struct"))
                         {
-                            object obj = propInfo.GetValue(entityToReplace, null);
-                            WNVScreenEntityManager.Default.GetOrReplaceFoundDeviceDictInStruct(ref obj, ref index, ref findDeviceStruct, changeToDeviceAdd);
+                            object structValue = propInfo.GetValue(entityToReplace, null);
+                            WNVScreenEntityManager.Default.GetOrReplaceFoundDeviceDictInStruct(ref structValue, ref index, ref findDeviceStruct, changeToDeviceAdd);
                             // Struct values are set back because the helper may have replaced the
                             // boxed object.
-                            propInfo.SetValue(entityToReplace, obj, null);
+                            propInfo.SetValue(entityToReplace, structValue, null);
                         }
                         else if (string.Equals(deviceAttribute.DeviceType, "List Struct"))
                         {
@@ -1449,12 +1449,12 @@ namespace WindOINV3.DialogEventHandlers
         private void FindAddReplaceDeviceAddressesInStructList(int currentIndex, string changeToDeviceAddress, ref IList objList)
         {
             List<int> index = new List<int>() { currentIndex };
-            object obj;
+            object structItem;
             for (int i = 0; i < objList.Count; i++)
             {
-                obj = objList[i];
-                WNVScreenEntityManager.Default.GetOrReplaceFoundDeviceDictInStruct(ref obj, ref index, ref findDeviceStruct, changeToDeviceAddress);
-                objList[i] = obj;
+                structItem = objList[i];
+                WNVScreenEntityManager.Default.GetOrReplaceFoundDeviceDictInStruct(ref structItem, ref index, ref findDeviceStruct, changeToDeviceAddress);
+                objList[i] = structItem;
             }
 
         }
