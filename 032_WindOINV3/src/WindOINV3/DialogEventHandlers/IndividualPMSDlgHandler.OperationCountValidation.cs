@@ -394,13 +394,13 @@ namespace WindOINV3.DialogEventHandlers
         #region UpdateOCDeviceValues
 
         /// <summary>
-        /// The flag selects the scope of the check. With 1, level 1 is always required and levels 2
+        /// The levelScope selects the scope of the check. With 1, level 1 is always required and levels 2
         /// and 3 are required only when their check box is ticked. With 2 or 3, only that level is
-        /// checked, and only if it is ticked. Any other flag returns true with no check.
+        /// checked, and only if it is ticked. Any other levelScope returns true with no check.
         /// </summary>
-        private bool ValidateOCReportDeviceControlsForBlank(int flag)
+        private bool ValidateOCReportDeviceControlsForBlank(int levelScope)
         {
-            if (flag == 1)
+            if (levelScope == 1)
             {
                 if (String.IsNullOrEmpty(IndividualPMSDialog.txtOCReportDevice1.Text))
                 {
@@ -426,7 +426,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
             }
-            if (flag == 2)
+            if (levelScope == 2)
             {
                 if (IndividualPMSDialog.ckhOCLevel2.Checked == true)
                 {
@@ -437,7 +437,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
             }
-            if (flag == 3)
+            if (levelScope == 3)
             {
                 if (IndividualPMSDialog.ckhOCLevel3.Checked == true)
                 {
@@ -452,13 +452,13 @@ namespace WindOINV3.DialogEventHandlers
         }
 
         /// <summary>
-        /// This uses the same flag scheme as the report-device check. A blank field shows the
+        /// This uses the same levelScope scheme as the report-device check. A blank field shows the
         /// empty-device message, switches to tab index 1 and focuses the blank text box, so the
         /// user lands on the field to correct.
         /// </summary>
-        private bool ValidateOCDeviceThresholdControlsForBlank(int flag)
+        private bool ValidateOCDeviceThresholdControlsForBlank(int levelScope)
         {
-            if (flag == 1)
+            if (levelScope == 1)
             {
                 if (String.IsNullOrEmpty(IndividualPMSDialog.txtOCThersholdLV1.Text))
                 {
@@ -494,7 +494,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
             }
-            if (flag == 2)
+            if (levelScope == 2)
             {
                 if (IndividualPMSDialog.ckhOCLevel2.Checked == true)
                 {
@@ -508,7 +508,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
             }
-            if (flag == 3)
+            if (levelScope == 3)
             {
                 if (IndividualPMSDialog.ckhOCLevel3.Checked == true)
                 {

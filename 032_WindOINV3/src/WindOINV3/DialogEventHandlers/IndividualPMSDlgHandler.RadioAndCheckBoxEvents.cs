@@ -551,13 +551,13 @@ namespace WindOINV3.DialogEventHandlers
         /// Shows or hides the number of items controls
         /// depending on the multi flag.
         /// </summary>
-        /// <param name="flag">True to show the controls</param>
-        private void SetMultiFlag(bool flag)
+        /// <param name="isMulti">True to show the controls</param>
+        private void SetMultiFlag(bool isMulti)
         {
             //For label...
-            IndividualPMSDialog.ipNumberOfItem.Visible = flag;
+            IndividualPMSDialog.ipNumberOfItem.Visible = isMulti;
             // The label and the number-of-items control are always shown or hidden together.
-            IndividualPMSDialog.lblNo.Visible = flag;
+            IndividualPMSDialog.lblNo.Visible = isMulti;
         }
     }
 }

@@ -214,12 +214,12 @@ namespace WindOINV3.DialogEventHandlers
 
         #region FillDataTypeComboBox
         /// <summary>
-        /// Flag 0 fills the operating-time combo and any other value fills the operation-count
+        /// thresholdTabIndex 0 fills the operating-time combo and any other value fills the operation-count
         /// combo. Clearing first means repeated calls never leave duplicate entries.
         /// </summary>
-        private void FillDataTypeComboBox(int flag)
+        private void FillDataTypeComboBox(int thresholdTabIndex)
         {
-            if (flag == 0)
+            if (thresholdTabIndex == 0)
             {
                 IndividualPMSDialog.cmbDataType.Items.Clear();
                 IndividualPMSDialog.cmbDataType.Items.Add(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50"));
@@ -236,12 +236,12 @@ namespace WindOINV3.DialogEventHandlers
 
         #region SetCDC
         /// <summary>
-        /// Flag only chooses the selected tab. Both tabs are always filled from the same settings
+        /// thresholdTabIndex only chooses the selected tab. Both tabs are always filled from the same settings
         /// object: count first, then time.
         /// </summary>
-        private void SetCDC(CDC.IndividualPMSCDC lIndividualPMSCDC, int flag)
+        private void SetCDC(CDC.IndividualPMSCDC lIndividualPMSCDC, int thresholdTabIndex)
         {
-            if (flag == 0)
+            if (thresholdTabIndex == 0)
             {
                 IndividualPMSDialog.tabThersholdTabControl.SelectedTabIndex = 0;
             }

@@ -476,13 +476,13 @@ namespace WindOINV3.DialogEventHandlers
         /// <summary>
         /// This method is used to Validate Report Device Controls For Blank.
         /// </summary>
-        /// <param name="flag">Validation flag.</param>
+        /// <param name="levelScope">Validation flag.</param>
         /// <returns>Show error if device text box is blank.</returns>
-        bool ValidateOTReportDeviceControlsForBlank(int flag)
+        bool ValidateOTReportDeviceControlsForBlank(int levelScope)
         {
             // The first blank field found shows its error and stops the check, so only one error
             // appears at a time.
-            switch (flag)
+            switch (levelScope)
             {
                 case 1:
                     if (string.IsNullOrEmpty(IndividualPMSDialog.txtReportDevice1.Text))
@@ -553,11 +553,11 @@ namespace WindOINV3.DialogEventHandlers
         /// <summary>
         /// This method is used to Show Device Blank Error.
         /// </summary>
-        /// <param name="flag">Flag for threshold levels.</param>
+        /// <param name="levelScope">Flag for threshold levels.</param>
         /// <returns>Show error if device text is blank.</returns>
-        bool ValidateOTDeviceThresholdControlsForBlank(int flag)
+        bool ValidateOTDeviceThresholdControlsForBlank(int levelScope)
         {
-            switch (flag)
+            switch (levelScope)
             {
                 case 1:
                     if (string.IsNullOrEmpty(IndividualPMSDialog.txtOTThersholdLV1.Text))
