@@ -2853,14 +2853,14 @@ namespace WindOINV3.DialogEventHandlers
         /// <summary>
         /// This method is used for showing or hiding controls in this dialog box.
         /// </summary>
-        /// <param name="flag">flag which represents controls are to be shown is true or flase.</param>
-        void ShowHideControls(bool flag)
+        /// <param name="isVisible">isVisible which represents controls are to be shown is true or flase.</param>
+        void ShowHideControls(bool isVisible)
         {
-            this.openCloseDeleteScreenDialog.lblScreenNo.Visible = flag;
-            this.openCloseDeleteScreenDialog.lblnoofcopies.Visible = flag;
-            this.openCloseDeleteScreenDialog.ipScreenNo.Visible = flag;
+            this.openCloseDeleteScreenDialog.lblScreenNo.Visible = isVisible;
+            this.openCloseDeleteScreenDialog.lblnoofcopies.Visible = isVisible;
+            this.openCloseDeleteScreenDialog.ipScreenNo.Visible = isVisible;
             // The number and copy inputs are shown only for Duplicate.
-            this.openCloseDeleteScreenDialog.ipnoofcopies.Visible = flag;
+            this.openCloseDeleteScreenDialog.ipnoofcopies.Visible = isVisible;
         }
 
         /// <summary>
