@@ -590,42 +590,42 @@ SetCheck(operationLogSettingDialog.chkBoxRealTime, false);
 /// <summary>
 /// Sets Enabled only for the control types listed here. Any other type is ignored without an error.
 /// </summary>
-private void EnableControl(Object sender, bool flag)
+private void EnableControl(Object sender, bool isEnabled)
 {
 if (sender is CheckBoxX )
 {
-((CheckBoxX)sender).Enabled = flag;
+((CheckBoxX)sender).Enabled = isEnabled;
 }
 if (sender is GroupBox)
 {
-((GroupBox)sender).Enabled = flag;
+((GroupBox)sender).Enabled = isEnabled;
 }
 if (sender is ButtonX)
 {
-((ButtonX)sender).Enabled = flag;
+((ButtonX)sender).Enabled = isEnabled;
 }
 if (sender is RadioButton)
 {
-((RadioButton)sender).Enabled = flag;
+((RadioButton)sender).Enabled = isEnabled;
 }
 if (sender is TextBoxX)
 {
-((TextBoxX)sender).Enabled = flag;
+((TextBoxX)sender).Enabled = isEnabled;
 }
 }
 
 /// <summary>
 /// Sets Checked only for CheckBoxX and RadioButton; any other type is ignored.
 /// </summary>
-private void SetCheck(Object sender, bool flag)
+private void SetCheck(Object sender, bool isChecked)
 {
 if (sender is CheckBoxX)
 {
-((CheckBoxX)sender).Checked = flag;
+((CheckBoxX)sender).Checked = isChecked;
 }
 if (sender is RadioButton)
 {
-((RadioButton)sender).Checked = flag;
+((RadioButton)sender).Checked = isChecked;
 }
 }
 
