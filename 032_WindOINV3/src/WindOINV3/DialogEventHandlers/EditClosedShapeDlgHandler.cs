@@ -392,34 +392,34 @@ namespace WindOINV3.DialogEventHandlers
         /// <summary>
         /// Turning the shadow off also resets it to none. Turning it on keeps the current choice.
         /// </summary>
-        private void EnableDisableShadowCombo(bool flag)
+        private void EnableDisableShadowCombo(bool isEnabled)
         {
-            this.ClosedShapeDialog.labelX5.Enabled = flag;
-            this.ClosedShapeDialog.cmbShadow.Enabled = flag;
-            this.ClosedShapeDialog.cmbShadow.SelectedIndex = (!flag) ? 0 : this.ClosedShapeDialog.cmbShadow.SelectedIndex;
+            this.ClosedShapeDialog.labelX5.Enabled = isEnabled;
+            this.ClosedShapeDialog.cmbShadow.Enabled = isEnabled;
+            this.ClosedShapeDialog.cmbShadow.SelectedIndex = (!isEnabled) ? 0 : this.ClosedShapeDialog.cmbShadow.SelectedIndex;
         }
 
         /// <summary>
         /// btnLineType1, the solid line, is never disabled here, so at least one line type can
         /// always be picked.
         /// </summary>
-        private void ToggleLineWidthButtons(bool flag)
+        private void ToggleLineWidthButtons(bool isEnabled)
         {
            
-            this.ClosedShapeDialog.btnLineType2.Enabled = flag;
-            this.ClosedShapeDialog.btnLineType3.Enabled = flag;
-            this.ClosedShapeDialog.btnLineType4.Enabled = flag;
-            this.ClosedShapeDialog.btnLineType5.Enabled = flag;
-            this.ClosedShapeDialog.btnLineType6.Enabled = flag;
+            this.ClosedShapeDialog.btnLineType2.Enabled = isEnabled;
+            this.ClosedShapeDialog.btnLineType3.Enabled = isEnabled;
+            this.ClosedShapeDialog.btnLineType4.Enabled = isEnabled;
+            this.ClosedShapeDialog.btnLineType5.Enabled = isEnabled;
+            this.ClosedShapeDialog.btnLineType6.Enabled = isEnabled;
 
         }
 
-        private void ToggleLineTypeButtons(bool flag)
+        private void ToggleLineTypeButtons(bool isEnabled)
         {
 
 
-            this.ClosedShapeDialog.btnLineWidth3.Enabled = flag;
-            this.ClosedShapeDialog.btnLineWidth4.Enabled = flag;
+            this.ClosedShapeDialog.btnLineWidth3.Enabled = isEnabled;
+            this.ClosedShapeDialog.btnLineWidth4.Enabled = isEnabled;
         }
         #endregion
 
@@ -543,7 +543,7 @@ namespace WindOINV3.DialogEventHandlers
         public bool ValidateSize(ClosedShapeComponent componenttoupdate)
         {
 
-            bool flag = true;
+            bool isValidSize = true;
 
             /*
              * Rectangle's circular radius should be set with respect to component width and height.
@@ -564,32 +564,32 @@ namespace WindOINV3.DialogEventHandlers
                     MessageBox.Show(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_INVALID_ROUND_RADIUS_MESSAGE_50"),
                                     strTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     ClosedShapeDialog.ipRoundRadius.Focus();
-                    flag = false;
+                    isValidSize = false;
                 }
             }
 
             // Y is checked only when X passes, so at most one position warning is shown for each
             // click.
-            if ((((string.IsNullOrEmpty(this.ClosedShapeDialog.ipCordX.Text)) || (this.ClosedShapeDialog.ipCordX.Value > minX || this.ClosedShapeDialog.ipCordX.Value < 0)) && (flag == true)))
+            if ((((string.IsNullOrEmpty(this.ClosedShapeDialog.ipCordX.Text)) || (this.ClosedShapeDialog.ipCordX.Value > minX || this.ClosedShapeDialog.ipCordX.Value < 0)) && (isValidSize == true)))
             {
                 if (MessageBox.Show(string.Format(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PART_OBJECT_PROPERTIES_VIEW_PAGE_ERROR_MESSAGE_FOR_X_OR_Y_INVALID_50"), WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PART_OBJECT_PROPERTIES_VIEW_PAGE_CORD_X_50"), this.ClosedShapeDialog.ipCordX.MinValue, minX), this.ClosedShapeDialog.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                 {
                     this.ClosedShapeDialog.ipCordX.Focus();
-                    flag = false;
+                    isValidSize = false;
                 }
             }
-            else if ((((string.IsNullOrEmpty(this.ClosedShapeDialog.ipCordY.Text)) || (this.ClosedShapeDialog.ipCordY.Value > minY || this.ClosedShapeDialog.ipCordY.Value < 0)) && (flag == true)))
+            else if ((((string.IsNullOrEmpty(this.ClosedShapeDialog.ipCordY.Text)) || (this.ClosedShapeDialog.ipCordY.Value > minY || this.ClosedShapeDialog.ipCordY.Value < 0)) && (isValidSize == true)))
             {
                 if (MessageBox.Show(string.Format(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PART_OBJECT_PROPERTIES_VIEW_PAGE_ERROR_MESSAGE_FOR_X_OR_Y_INVALID_50"), WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PART_OBJECT_PROPERTIES_VIEW_PAGE_CORD_Y_50"), this.ClosedShapeDialog.ipCordY.MinValue, minY), this.ClosedShapeDialog.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                 {
                     this.ClosedShapeDialog.ipCordY.Focus();
-                    flag = false;
+                    isValidSize = false;
                 }
             }
 
 
 
-            return flag;
+            return isValidSize;
         }
         public void btnPreview_Click(object sender, EventArgs e)
         {
