@@ -126,32 +126,32 @@ namespace WindOINV3.DialogEventHandlers
             }
         }
 
-        private void ToggleLineControls(bool flag)
+        private void ToggleLineControls(bool isVisible)
         {
-            lineShapeDialog.lblPoint1.Visible = flag;
-            lineShapeDialog.lblPoint2.Visible = flag;
-            lineShapeDialog.lblPoint1X.Visible = flag;
-            lineShapeDialog.lblPoint1Y.Visible = flag;
-            lineShapeDialog.lblPoint2X.Visible = flag;
-            lineShapeDialog.lblPoint2Y.Visible = flag;
-            lineShapeDialog.ipPoint1X.Visible = flag;
-            lineShapeDialog.ipPoint1Y.Visible = flag;
-            lineShapeDialog.ipPoint2X.Visible = flag;
-            lineShapeDialog.ipPoint2Y.Visible = flag;
+            lineShapeDialog.lblPoint1.Visible = isVisible;
+            lineShapeDialog.lblPoint2.Visible = isVisible;
+            lineShapeDialog.lblPoint1X.Visible = isVisible;
+            lineShapeDialog.lblPoint1Y.Visible = isVisible;
+            lineShapeDialog.lblPoint2X.Visible = isVisible;
+            lineShapeDialog.lblPoint2Y.Visible = isVisible;
+            lineShapeDialog.ipPoint1X.Visible = isVisible;
+            lineShapeDialog.ipPoint1Y.Visible = isVisible;
+            lineShapeDialog.ipPoint2X.Visible = isVisible;
+            lineShapeDialog.ipPoint2Y.Visible = isVisible;
         }
 
-        private void ToggleShapeControls(bool flag)
+        private void ToggleShapeControls(bool isVisible)
         {
-            lineShapeDialog.lblCoordinates.Visible = flag;
-            lineShapeDialog.lblCordX.Visible = flag;
-            lineShapeDialog.lblCordY.Visible = flag;
-            lineShapeDialog.ipCordX.Visible = flag;
-            lineShapeDialog.ipCordY.Visible = flag;
-            lineShapeDialog.lblSize.Visible = flag;
-            lineShapeDialog.lblW.Visible = flag;
-            lineShapeDialog.lblH.Visible = flag;
-            lineShapeDialog.ipSizeH.Visible = flag;
-            lineShapeDialog.ipSizeW.Visible = flag;
+            lineShapeDialog.lblCoordinates.Visible = isVisible;
+            lineShapeDialog.lblCordX.Visible = isVisible;
+            lineShapeDialog.lblCordY.Visible = isVisible;
+            lineShapeDialog.ipCordX.Visible = isVisible;
+            lineShapeDialog.ipCordY.Visible = isVisible;
+            lineShapeDialog.lblSize.Visible = isVisible;
+            lineShapeDialog.lblW.Visible = isVisible;
+            lineShapeDialog.lblH.Visible = isVisible;
+            lineShapeDialog.ipSizeH.Visible = isVisible;
+            lineShapeDialog.ipSizeW.Visible = isVisible;
         }
 
         public void LoadDialogInformation()
@@ -444,13 +444,13 @@ namespace WindOINV3.DialogEventHandlers
             ToggleLineWidthButtons(true);
         }
 
-        private void ToggleLineWidthButtons(bool flag)
+        private void ToggleLineWidthButtons(bool isEnabled)
         {
-            lineShapeDialog.btnLineType3.Enabled = flag;
-            lineShapeDialog.btnLineType2.Enabled = flag;
-            lineShapeDialog.btnLineType4.Enabled = flag;
-            lineShapeDialog.btnLineType6.Enabled = flag;
-            lineShapeDialog.btnLineType5.Enabled = flag;
+            lineShapeDialog.btnLineType3.Enabled = isEnabled;
+            lineShapeDialog.btnLineType2.Enabled = isEnabled;
+            lineShapeDialog.btnLineType4.Enabled = isEnabled;
+            lineShapeDialog.btnLineType6.Enabled = isEnabled;
+            lineShapeDialog.btnLineType5.Enabled = isEnabled;
         }
 
         public void btnLineType_Click(Object sender, EventArgs e)
@@ -485,10 +485,10 @@ namespace WindOINV3.DialogEventHandlers
                 thisControl.Value = thisControl.MinValue;
         }
 
-        private void ToggleLineTypeButtons(bool flag)
+        private void ToggleLineTypeButtons(bool isEnabled)
         {
-            lineShapeDialog.btnLineWidth3.Enabled = flag;
-            lineShapeDialog.btnLineWidth4.Enabled = flag;
+            lineShapeDialog.btnLineWidth3.Enabled = isEnabled;
+            lineShapeDialog.btnLineWidth4.Enabled = isEnabled;
         }
 
         /// <summary>
