@@ -204,7 +204,7 @@ namespace WindOINV3.DialogEventHandlers
         }
         private void StartVersionUP_PartLibrary()
         {
-            bool flag = false;
+            bool isVersionUpSucceeded = false;
             totalVersionUpFileCount = 0;
             foreach (LibPathCollection libFile in versionUplibCollectionList)
             {
@@ -249,9 +249,9 @@ namespace WindOINV3.DialogEventHandlers
             versionUpProgressDialog.progressBar.Maximum = totalVersionUpFileCount;
             foreach (LibPathCollection libFile in versionUplibCollectionList)
             {
-                // The flag is reset for every library, so a failure in one library stops only that
+                // The isVersionUpSucceeded is reset for every library, so a failure in one library stops only that
                 // library's later stages and never the others.
-                flag = true;
+                isVersionUpSucceeded = true;
                 DirectoryInfo di = new DirectoryInfo(libFile.LibPath);
                 FileInfo[] fileInfoArray = di.GetFiles();
                 string libFileName = libFile.LibO2fName;
@@ -259,54 +259,54 @@ namespace WindOINV3.DialogEventHandlers
                 // The stages run oldest first and each one checks against the renamed file from
                 // the previous stage, so a library moves up one format at a time until it reaches
                 // the newest.
-                if (flag && JudgeLibraryVersionByO2fName(libFileName, "2.1.0") == VersionCompareResult.IsLess)
+                if (isVersionUpSucceeded && JudgeLibraryVersionByO2fName(libFileName, "2.1.0") == VersionCompareResult.IsLess)
                 {
                     currentExecutingVersion = Helper.GetCurrentNV4VersionString("2.1.0");
-                    flag = VersionUpForNV0201_PartLibary(libFile.LibPath);
+                    isVersionUpSucceeded = VersionUpForNV0201_PartLibary(libFile.LibPath);
                     // After a stage the next comparison uses the name the stage has just written,
                     // "Library_" plus the executing version, not the name found at scan time.
                     libFileName = GetCurrentO2fFileName();
                 }
-                if (flag && JudgeLibraryVersionByO2fName(libFileName, "2.2.0") == VersionCompareResult.IsLess)
+                if (isVersionUpSucceeded && JudgeLibraryVersionByO2fName(libFileName, "2.2.0") == VersionCompareResult.IsLess)
                 {
                     currentExecutingVersion = Helper.GetCurrentNV4VersionString("2.2.0");
-                    flag = VersionUpForNV0202_PartLibary(libFile.LibPath);
+                    isVersionUpSucceeded = VersionUpForNV0202_PartLibary(libFile.LibPath);
                     libFileName = GetCurrentO2fFileName();
                 }
-                if (flag && JudgeLibraryVersionByO2fName(libFileName, "2.3.0") == VersionCompareResult.IsLess)
+                if (isVersionUpSucceeded && JudgeLibraryVersionByO2fName(libFileName, "2.3.0") == VersionCompareResult.IsLess)
                 {
                     currentExecutingVersion = Helper.GetCurrentNV4VersionString("2.3.0");
-                    flag = VersionUpForNV0203_PartLibary(libFile.LibPath);
+                    isVersionUpSucceeded = VersionUpForNV0203_PartLibary(libFile.LibPath);
                     libFileName = GetCurrentO2fFileName();
                 }
-                if (flag && JudgeLibraryVersionByO2fName(libFileName, "3.0.0") == VersionCompareResult.IsLess)
+                if (isVersionUpSucceeded && JudgeLibraryVersionByO2fName(libFileName, "3.0.0") == VersionCompareResult.IsLess)
                 {
                     currentExecutingVersion = Helper.GetCurrentNV4VersionString("3.0.0");
-                    flag = VersionUpForNV0300_PartLibary(libFile.LibPath);
+                    isVersionUpSucceeded = VersionUpForNV0300_PartLibary(libFile.LibPath);
                     libFileName = GetCurrentO2fFileName();
                 }
-                if (flag && JudgeLibraryVersionByO2fName(libFileName, "3.1.0") == VersionCompareResult.IsLess)
+                if (isVersionUpSucceeded && JudgeLibraryVersionByO2fName(libFileName, "3.1.0") == VersionCompareResult.IsLess)
                 {
                     currentExecutingVersion = Helper.GetCurrentNV4VersionString("3.1.0");
-                    flag = VersionUpForNV0301_PartLibary(libFile.LibPath);
+                    isVersionUpSucceeded = VersionUpForNV0301_PartLibary(libFile.LibPath);
                     libFileName = GetCurrentO2fFileName();
                 }
-                if (flag && JudgeLibraryVersionByO2fName(libFileName, "3.2.0") == VersionCompareResult.IsLess)
+                if (isVersionUpSucceeded && JudgeLibraryVersionByO2fName(libFileName, "3.2.0") == VersionCompareResult.IsLess)
                 {
                     currentExecutingVersion = Helper.GetCurrentNV4VersionString("3.2.0");
-                    flag = VersionUpForNV0302_PartLibary(libFile.LibPath);
+                    isVersionUpSucceeded = VersionUpForNV0302_PartLibary(libFile.LibPath);
                     libFileName = GetCurrentO2fFileName();
                 }
-                if (flag && JudgeLibraryVersionByO2fName(libFileName, "3.3.0") == VersionCompareResult.IsLess)
+                if (isVersionUpSucceeded && JudgeLibraryVersionByO2fName(libFileName, "3.3.0") == VersionCompareResult.IsLess)
                 {
                     currentExecutingVersion = Helper.GetCurrentNV4VersionString("3.3.0");
-                    flag = VersionUpForNV0303_PartLibary(libFile.LibPath);
+                    isVersionUpSucceeded = VersionUpForNV0303_PartLibary(libFile.LibPath);
                     libFileName = GetCurrentO2fFileName();
                 }
-                if (flag && JudgeLibraryVersionByO2fName(libFileName, "3.4.0") == VersionCompareResult.IsLess)
+                if (isVersionUpSucceeded && JudgeLibraryVersionByO2fName(libFileName, "3.4.0") == VersionCompareResult.IsLess)
                 {
                     currentExecutingVersion = Helper.GetCurrentNV4VersionString("3.4.0");
-                    flag = VersionUpForNV0304_PartLibary(libFile.LibPath);
+                    isVersionUpSucceeded = VersionUpForNV0304_PartLibary(libFile.LibPath);
                     libFileName = GetCurrentO2fFileName();
                 }
             }
