@@ -600,47 +600,47 @@ namespace WindOINV3.DialogEventHandlers
         /// Controls are chosen by the sender's control name, so renaming a checkbox breaks this
         /// without any error. The sender must be a CheckBoxX, or the cast throws.
         /// </summary>
-        private void ToggleControls(object sender, bool flag)
+        private void ToggleControls(object sender, bool isEnabled)
         {
             if ((((DevComponents.DotNetBar.Controls.CheckBoxX)sender).Name.ToString() == "chkAutoOFF"))
             {
-                projectSettingDialog.lblTime.Enabled = flag;
-                projectSettingDialog.ipTime.Enabled = flag;
+                projectSettingDialog.lblTime.Enabled = isEnabled;
+                projectSettingDialog.ipTime.Enabled = isEnabled;
             }
             if ((((DevComponents.DotNetBar.Controls.CheckBoxX)sender).Name.ToString() == "chkTouchSound"))
             {
-                projectSettingDialog.chkControlByDevice.Enabled = flag;
-                projectSettingDialog.chkTouchSoundForMech.Enabled = flag;
+                projectSettingDialog.chkControlByDevice.Enabled = isEnabled;
+                projectSettingDialog.chkTouchSoundForMech.Enabled = isEnabled;
             }
             if ((((DevComponents.DotNetBar.Controls.CheckBoxX)sender).Name.ToString() == "chkControlByDevice"))
             {
-                projectSettingDialog.txtControlByDevice.Enabled = flag;
-                projectSettingDialog.btnDevice1.Enabled = flag;
+                projectSettingDialog.txtControlByDevice.Enabled = isEnabled;
+                projectSettingDialog.btnDevice1.Enabled = isEnabled;
             }
             if ((((DevComponents.DotNetBar.Controls.CheckBoxX)sender).Name.ToString() == "chkUseSystemArea"))
             {
-                projectSettingDialog.chkClearKeypadBit.Enabled = flag;
-                projectSettingDialog.lblDevice2.Enabled = flag;
-                projectSettingDialog.txtUseSysAreaDevice.Enabled = flag;
-                projectSettingDialog.chkUseSysArea3_4.Enabled = flag;
-                projectSettingDialog.btnDevice2.Enabled = flag;
+                projectSettingDialog.chkClearKeypadBit.Enabled = isEnabled;
+                projectSettingDialog.lblDevice2.Enabled = isEnabled;
+                projectSettingDialog.txtUseSysAreaDevice.Enabled = isEnabled;
+                projectSettingDialog.chkUseSysArea3_4.Enabled = isEnabled;
+                projectSettingDialog.btnDevice2.Enabled = isEnabled;
             }
             if ((((DevComponents.DotNetBar.Controls.CheckBoxX)sender).Name.ToString() == "chkWriteValueFixPeriod"))
             {
-                projectSettingDialog.lblDevice3.Enabled = flag;
-                projectSettingDialog.txtFixPeriodDevice.Enabled = flag;
-                projectSettingDialog.btnDevice3.Enabled = flag;
-                projectSettingDialog.ipTime3.Enabled = flag;
-                projectSettingDialog.lblTime3.Enabled = flag;
+                projectSettingDialog.lblDevice3.Enabled = isEnabled;
+                projectSettingDialog.txtFixPeriodDevice.Enabled = isEnabled;
+                projectSettingDialog.btnDevice3.Enabled = isEnabled;
+                projectSettingDialog.ipTime3.Enabled = isEnabled;
+                projectSettingDialog.lblTime3.Enabled = isEnabled;
                 // This runs on both enable and disable. Callers that want a different value must
                 // set it after this call.
                 projectSettingDialog.ipTime3.Value = 1;
             }
             if ((((DevComponents.DotNetBar.Controls.CheckBoxX)sender).Name.ToString() == "chkDisableSwitch"))
             {
-                projectSettingDialog.lblDevice4.Enabled = flag;
-                projectSettingDialog.txtDisableDevice.Enabled = flag;
-                projectSettingDialog.btnDevice4.Enabled = flag;
+                projectSettingDialog.lblDevice4.Enabled = isEnabled;
+                projectSettingDialog.txtDisableDevice.Enabled = isEnabled;
+                projectSettingDialog.btnDevice4.Enabled = isEnabled;
             }
         }
         #endregion

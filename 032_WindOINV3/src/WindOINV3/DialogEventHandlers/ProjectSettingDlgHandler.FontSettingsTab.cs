@@ -615,27 +615,27 @@ namespace WindOINV3.DialogEventHandlers
         #endregion
 
         #region Event  Tab Memory Card
-        private void OnSelectUseEraseFunction(bool flag)
+        private void OnSelectUseEraseFunction(bool isEraseFunctionUsed)
         {
-            MemoryCardTabTabPage.chkEraseAllAlarmLogFile.Enabled = flag;
-            MemoryCardTabTabPage.chkEraseAllDataLogFile.Enabled = flag;
-            MemoryCardTabTabPage.chkEraseAllOperationLogFile.Enabled = flag;
+            MemoryCardTabTabPage.chkEraseAllAlarmLogFile.Enabled = isEraseFunctionUsed;
+            MemoryCardTabTabPage.chkEraseAllDataLogFile.Enabled = isEraseFunctionUsed;
+            MemoryCardTabTabPage.chkEraseAllOperationLogFile.Enabled = isEraseFunctionUsed;
             // The screenshot option can only be enabled when the OI type supports it, whatever the
-            // flag is.
-            MemoryCardTabTabPage.chkEraseAllScreenshotFiles.Enabled = CurrentOITypeHelper.Instance.CurrentOIType.IsEraseAllScreenshotFilesEnable() ? flag : false;
-            MemoryCardTabTabPage.lblTriggerDevice.Enabled = flag;
-            MemoryCardTabTabPage.txtTriggerDevice.Enabled = flag;
-            MemoryCardTabTabPage.btnTriggerDevice.Enabled = flag;
+            // isEraseFunctionUsed is.
+            MemoryCardTabTabPage.chkEraseAllScreenshotFiles.Enabled = CurrentOITypeHelper.Instance.CurrentOIType.IsEraseAllScreenshotFilesEnable() ? isEraseFunctionUsed : false;
+            MemoryCardTabTabPage.lblTriggerDevice.Enabled = isEraseFunctionUsed;
+            MemoryCardTabTabPage.txtTriggerDevice.Enabled = isEraseFunctionUsed;
+            MemoryCardTabTabPage.btnTriggerDevice.Enabled = isEraseFunctionUsed;
 
             // Turning the erase function on checks every erase option. The screenshot option is
             // checked only if the OI type supports it, so saved choices are replaced by "all on".
-            if (flag)
+            if (isEraseFunctionUsed)
             {
                 NV3HelperFunctions.UpdateTextBoxValues(MemoryCardTabTabPage.txtTriggerDevice, projectSettingCDC.EraseTriggerDeviceCFCard);
-                MemoryCardTabTabPage.chkEraseAllAlarmLogFile.Checked = flag;
-                MemoryCardTabTabPage.chkEraseAllDataLogFile.Checked = flag;
-                MemoryCardTabTabPage.chkEraseAllOperationLogFile.Checked = flag;
-                MemoryCardTabTabPage.chkEraseAllScreenshotFiles.Checked = CurrentOITypeHelper.Instance.CurrentOIType.IsEraseAllScreenshotFilesEnable() ? flag : false;
+                MemoryCardTabTabPage.chkEraseAllAlarmLogFile.Checked = isEraseFunctionUsed;
+                MemoryCardTabTabPage.chkEraseAllDataLogFile.Checked = isEraseFunctionUsed;
+                MemoryCardTabTabPage.chkEraseAllOperationLogFile.Checked = isEraseFunctionUsed;
+                MemoryCardTabTabPage.chkEraseAllScreenshotFiles.Checked = CurrentOITypeHelper.Instance.CurrentOIType.IsEraseAllScreenshotFilesEnable() ? isEraseFunctionUsed : false;
             }
             else
             {

@@ -223,17 +223,17 @@ namespace WindOINV3.DialogEventHandlers
         }
 
         /// <summary>
-        /// Sets every Host, OILink, extended-host and user protocol to flag. bNA, Wi-Fi and speaker
-        /// are not touched. For CDP the printer depends on model support instead of flag.
+        /// Sets every Host, OILink, extended-host and user protocol to protocolStatus. bNA, Wi-Fi and speaker
+        /// are not touched. For CDP the printer depends on model support instead of protocolStatus.
         /// </summary>
-        private void SetProtocolStatusStruct(bool flag, eCommunicationInterfaceType communicationInterfaceType)
+        private void SetProtocolStatusStruct(bool protocolStatus, eCommunicationInterfaceType communicationInterfaceType)
         {
-            bStructProtocolStatus.bHost1 = flag;
-            bStructProtocolStatus.bHost2 = flag;
-            bStructProtocolStatus.bHost3 = flag;
-            bStructProtocolStatus.bHost4 = flag;
-            bStructProtocolStatus.bOILinkMaster = flag;
-            bStructProtocolStatus.bOILinkSlave = flag;
+            bStructProtocolStatus.bHost1 = protocolStatus;
+            bStructProtocolStatus.bHost2 = protocolStatus;
+            bStructProtocolStatus.bHost3 = protocolStatus;
+            bStructProtocolStatus.bHost4 = protocolStatus;
+            bStructProtocolStatus.bOILinkMaster = protocolStatus;
+            bStructProtocolStatus.bOILinkSlave = protocolStatus;
 
             if (eCommunicationInterfaceType.CDP == communicationInterfaceType)
             {
@@ -241,14 +241,14 @@ namespace WindOINV3.DialogEventHandlers
             }
             else
             {
-                bStructProtocolStatus.bPrinter = flag;
+                bStructProtocolStatus.bPrinter = protocolStatus;
             }
 
 
-            bStructProtocolStatus.bExtendHostCommunication = flag;
-            bStructProtocolStatus.bUserCommunication1 = flag;
-            bStructProtocolStatus.bUserCommunication2 = flag;
-            bStructProtocolStatus.bUserCommunication3 = flag;
+            bStructProtocolStatus.bExtendHostCommunication = protocolStatus;
+            bStructProtocolStatus.bUserCommunication1 = protocolStatus;
+            bStructProtocolStatus.bUserCommunication2 = protocolStatus;
+            bStructProtocolStatus.bUserCommunication3 = protocolStatus;
         }
 
         /// <summary>
