@@ -3523,7 +3523,7 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                 }
                 StreamReader inputfile = null;
-                bool flag = true;
+                bool isRecordValid = true;
                 int workingCellIndex = 1;
                 int lineNO = 0;
                 try
@@ -3535,7 +3535,7 @@ namespace WindOINV3.DialogEventHandlers
                         lineNO = 0;
                         int temp = 0;
                         Encoding eccsv = null;
-                        flag = true;
+                        isRecordValid = true;
 
                         // Filter 1 is the tab format, read as UTF-16LE. The comma and semicolon
                         // formats use the system ANSI code page, matching CreateCsvOrTxtFile.
@@ -3838,23 +3838,23 @@ namespace WindOINV3.DialogEventHandlers
                                         try
                                         {
                                             workingCellIndex = 1;
-                                            if (!this.isValidID(record[0]) && flag)
+                                            if (!this.isValidID(record[0]) && isRecordValid)
                                             {
                                                 string firShowError = errMsg.Replace(Constants.refNVTagLabelCoulmnNumber, workingCellIndex.ToString());
                                                 tempContent = XMLResourceManager.Default.GetMLString(Constants.ImportTextIDErrorMessage).Replace(Constants.ReplaceStrForRuntimeValue, record[0]);
                                                 MessageBox.Show(firShowError.Replace(Constants.refNVTagLabelContentOfErr, tempContent), title, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                                flag = false;
+                                                isRecordValid = false;
                                             }
                                             workingCellIndex = 2;
-                                            if (!this.isValidFontname(record[1]) && flag)
+                                            if (!this.isValidFontname(record[1]) && isRecordValid)
                                             {
                                                 string secShowError = errMsg.Replace(Constants.refNVTagLabelCoulmnNumber, workingCellIndex.ToString());
                                                 tempContent = XMLResourceManager.Default.GetMLString(Constants.ImportFontNameErrorMessage).Replace(Constants.ReplaceStrForRuntimeValue, record[1]);
 
                                                 MessageBox.Show(secShowError.Replace(Constants.refNVTagLabelContentOfErr, tempContent), title, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                                flag = false;
+                                                isRecordValid = false;
                                             }
-                                            if (((((record.Length > Constants.ImportHeadBasicTextParam) && (record[1] != FontNameTypes.Windows.ToString())) || ((record.Length < Constants.ImportWinFontTextParam || record.Length > Constants.ImportMaxWinFontTextParam) && (record[1] == FontNameTypes.Windows.ToString()))) && flag))
+                                            if (((((record.Length > Constants.ImportHeadBasicTextParam) && (record[1] != FontNameTypes.Windows.ToString())) || ((record.Length < Constants.ImportWinFontTextParam || record.Length > Constants.ImportMaxWinFontTextParam) && (record[1] == FontNameTypes.Windows.ToString()))) && isRecordValid))
                                             {
                                                 if ((record.Length > Constants.ImportHeadBasicTextParam) && (record[1] != FontNameTypes.Windows.ToString()))
                                                 {
@@ -3864,62 +3864,62 @@ namespace WindOINV3.DialogEventHandlers
                                                         if (record[i] != string.Empty)
                                                         {
                                                             MessageBox.Show(errMsg.Replace(", Column: {Column number}", " ").Replace(Constants.refNVTagLabelContentOfErr, XMLResourceManager.Default.GetMLString(Constants.TxtMgrInvalidRecordMessage)), title, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                                            flag = false; break;
+                                                            isRecordValid = false; break;
                                                         }
                                                     }
                                                 }
                                                 else
                                                 {
                                                     MessageBox.Show(errMsg.Replace(", Column: {Column number}", " ").Replace(Constants.refNVTagLabelContentOfErr, XMLResourceManager.Default.GetMLString(Constants.TxtMgrInvalidRecordMessage)), title, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                                    flag = false;
+                                                    isRecordValid = false;
                                                 }
                                             }
                                             workingCellIndex = Constants.ImportColIndexIndexOfColorWindowFontType;
-                                            if (!this.isValidColor(record[3]) && flag)
+                                            if (!this.isValidColor(record[3]) && isRecordValid)
                                             {
                                                 string fouthShowError = errMsg.Replace(Constants.refNVTagLabelCoulmnNumber, workingCellIndex.ToString());
                                                 tempContent = XMLResourceManager.Default.GetMLString(Constants.ImportTextColorErrorMessage).Replace(Constants.ReplaceStrForRuntimeValue, record[3]);
                                                 MessageBox.Show(fouthShowError.Replace(Constants.refNVTagLabelContentOfErr, tempContent), title, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                                flag = false;
+                                                isRecordValid = false;
                                             }
                                             //the verification for the windows type font.
-                                            if ((record[1] == FontNameTypes.Windows.ToString()) && flag)
+                                            if ((record[1] == FontNameTypes.Windows.ToString()) && isRecordValid)
                                             {
                                                 workingCellIndex = Constants.ImportColIndexIndexOfFaceNameWindowsFontType;
-                                                if (!this.isValidFaceName(record[4]) && flag)
+                                                if (!this.isValidFaceName(record[4]) && isRecordValid)
                                                 {
                                                     string fifthShowError = errMsg.Replace(Constants.refNVTagLabelCoulmnNumber, workingCellIndex.ToString());
                                                     tempContent = XMLResourceManager.Default.GetMLString(Constants.ImportFaceNameErrorMessage).Replace(Constants.ReplaceStrForRuntimeValue, record[4]);
                                                     MessageBox.Show(fifthShowError.Replace(Constants.refNVTagLabelContentOfErr, tempContent), title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                                                    flag = false;
+                                                    isRecordValid = false;
                                                 }
                                                 workingCellIndex = Constants.ImportColIndexIndexOfCharSetWindowsFontType;
-                                                if (!this.isValidCharSet(record[5]) && flag)
+                                                if (!this.isValidCharSet(record[5]) && isRecordValid)
                                                 {
                                                     string chrsetShowError = errMsg.Replace(Constants.refNVTagLabelCoulmnNumber, workingCellIndex.ToString());
                                                     tempContent = XMLResourceManager.Default.GetMLString(Constants.ImportCharSetErrorMessage).Replace(Constants.ReplaceStrForRuntimeValue, record[5]);
                                                     MessageBox.Show(chrsetShowError.Replace(Constants.refNVTagLabelContentOfErr, tempContent), title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                                                    flag = false;
+                                                    isRecordValid = false;
                                                 }
                                                 workingCellIndex = Constants.ImportColIndexIndexOfSizeWindowsFontType;
-                                                if (!this.isValidFontSize(record[6]) && flag)
+                                                if (!this.isValidFontSize(record[6]) && isRecordValid)
                                                 {
                                                     string sizeShowError = errMsg.Replace(Constants.refNVTagLabelCoulmnNumber, workingCellIndex.ToString());
                                                     tempContent = XMLResourceManager.Default.GetMLString(Constants.ImportFontSizeErrorMessage).Replace(Constants.ReplaceStrForRuntimeValue, record[6]);
 
                                                     MessageBox.Show(sizeShowError.Replace(Constants.refNVTagLabelContentOfErr, tempContent), title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                                                    flag = false;
+                                                    isRecordValid = false;
                                                 }
                                                 workingCellIndex = Constants.ImportColIndexIndexOfStyleWindowsFontType;
-                                                if (!this.isValidFontStyle(record[7]) && flag)
+                                                if (!this.isValidFontStyle(record[7]) && isRecordValid)
                                                 {
                                                     string styleShowError = errMsg.Replace(Constants.refNVTagLabelCoulmnNumber, workingCellIndex.ToString());
                                                     tempContent = XMLResourceManager.Default.GetMLString(Constants.ImportFontStyleErrorMessage).Replace(Constants.ReplaceStrForRuntimeValue, record[7]);
                                                     MessageBox.Show(styleShowError.Replace(Constants.refNVTagLabelContentOfErr, tempContent), title, System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                                    flag = false;
+                                                    isRecordValid = false;
                                                 }
                                             }
 
@@ -3930,7 +3930,7 @@ namespace WindOINV3.DialogEventHandlers
                                         }
                                         catch (Exception ex)
                                         {
-                                            if (flag)
+                                            if (isRecordValid)
                                             {
                                                 errMsg = XMLResourceManager.Default.GetMLString(Constants.TxtMgrErrMsgImportFileLabel);
                                                 errMsg = errMsg.Replace(Constants.refNVTagLabelLinenumber, lineNO.ToString());
@@ -3973,7 +3973,7 @@ namespace WindOINV3.DialogEventHandlers
                     else
                     {
                         exMessage = XMLResourceManager.Default.GetMLString(Constants.TxtMgrErrMsgImportFileLabel);
-                        if (flag)
+                        if (isRecordValid)
                         {
                             //Add Line number and column number and content of error for invalid format.
                             exMessage = exMessage.Replace(Constants.refNVTagLabelLinenumber, lineNO.ToString());
@@ -4361,11 +4361,11 @@ namespace WindOINV3.DialogEventHandlers
         private void DataGridTextManagerMaxCellNotDeleted()
         {
             int minIdx = this.tempminRows;
-            bool flag = false;
+            bool wasEditing = false;
 
             if (this.textManagerDlg.dataGridTextManager.EditingControl != null)
             {
-                flag = true;
+                wasEditing = true;
                 int rowIdx = this.textManagerDlg.dataGridTextManager.CurrentRow.Index;
                 if (minIdx < rowIdx)
                 {
@@ -4400,7 +4400,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Removing rows can end an edit in progress, so the edit is started again before the
             // trim when an editing control was present.
-            if (flag)
+            if (wasEditing)
             {
                 this.textManagerDlg.dataGridTextManager.BeginEdit(true);
             }
