@@ -622,10 +622,10 @@ namespace WindOINV3
         /// Null or empty addresses, Velledex strings, and AB native or Micro800 addresses are left
         /// unchanged and count as success.
         /// </summary>
-        private bool IncrementDeviceAddressForDevices(PropertyInfo devicePropertyInfo, object obj)
+        private bool IncrementDeviceAddressForDevices(PropertyInfo devicePropertyInfo, object propertyOwner)
         {
             bool retVal = true;
-            string strFinalInput = devicePropertyInfo.GetValue(obj, null) as string;
+            string strFinalInput = devicePropertyInfo.GetValue(propertyOwner, null) as string;
             Document cst;
             WindOINV4.TagManager.NV3HelperFunctions.GetProgramFileNameForDeviceAddress(strFinalInput, out cst, true, null);
             if (cst == null || (!cst.PrgFile.IsABNativeTag() && !cst.PrgFile.IsABMicro800ControllerTag()))
@@ -646,11 +646,11 @@ namespace WindOINV3
                     if (IsNewBit)
                     {
                         retVal = false;
-                        devicePropertyInfo.SetValue(obj, strFinalInput, null);
+                        devicePropertyInfo.SetValue(propertyOwner, strFinalInput, null);
                     }
                     else
                     {
-                        devicePropertyInfo.SetValue(obj, strFinalInput, null);
+                        devicePropertyInfo.SetValue(propertyOwner, strFinalInput, null);
                     }
                 }
             }
@@ -661,11 +661,11 @@ namespace WindOINV3
         /// the result within [minValue, maxValue]. For example, value 10 with increment 5 and range
         /// 0..12 gives 15. That is out of range, so the property keeps 10 and false is returned.
         /// </summary>
-        private bool IncrementDeviceAddressForValues(PropertyInfo devicePropertyInfo, object obj, int minValue, int maxValue)
+        private bool IncrementDeviceAddressForValues(PropertyInfo devicePropertyInfo, object propertyOwner, int minValue, int maxValue)
         {
             bool retVal = true;
             Type type = devicePropertyInfo.PropertyType;
-            object result = devicePropertyInfo.GetValue(obj, null);
+            object result = devicePropertyInfo.GetValue(propertyOwner, null);
             if (result != null)
             {
                 // A null value is skipped and counts as success.
@@ -696,7 +696,7 @@ namespace WindOINV3
                             result = Convert.ToInt64(intValue);
                         }
                         // Types other than short, int and long are written back as an int.
-                        devicePropertyInfo.SetValue(obj, result, null);
+                        devicePropertyInfo.SetValue(propertyOwner, result, null);
                     }
                     catch (OverflowException ex)
                     {
@@ -715,15 +715,15 @@ namespace WindOINV3
         /// the attribute, or not of type Support Device, are skipped. Processing stops at the first
         /// overflow, and earlier devices keep their shifted values.
         /// </summary>
-        private bool IncrementDeviceAddressForStruct(ref object obj)
+        private bool IncrementDeviceAddressForStruct(ref object structObject)
         {
             bool retVal = false;
-            foreach (PropertyInfo prpInfo in (obj.GetType()).GetProperties())
+            foreach (PropertyInfo prpInfo in (structObject.GetType()).GetProperties())
             {
                 WNVDeviceAttribute attri = (Attribute.GetCustomAttribute(prpInfo, typeof(WNVDeviceAttribute))) as WNVDeviceAttribute;
                 if (Attribute.IsDefined(prpInfo, typeof(WNVDeviceAttribute)) && string.Equals(attri.DeviceType, "Support Device"))
                 {
-                    retVal = !IncrementDeviceAddressForDevices(prpInfo, obj);
+                    retVal = !IncrementDeviceAddressForDevices(prpInfo, structObject);
                     if (retVal)
                     {
                         break;

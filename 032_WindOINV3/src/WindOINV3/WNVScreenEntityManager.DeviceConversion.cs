@@ -557,7 +557,7 @@ namespace WindOINV3
         /// <summary>
         /// Records the property whose device can no longer be used with the new device property.
         /// </summary>
-        private void CheckAndAddRemoveDeviceInfo(object obj, PropertyInfo propertyInfo, DeviceProperty oldDeviceProp, DeviceProperty newDeviceProp,
+        private void CheckAndAddRemoveDeviceInfo(object propertyOwner, PropertyInfo propertyInfo, DeviceProperty oldDeviceProp, DeviceProperty newDeviceProp,
             WindLDR.Globals.RegisteredDeviceCDC deviceCDC, Dictionary<PropertyInfo, List<string>> needToRemoveDevicePropertyInfoDict)
         {
             WNVDeviceAttribute deviceAttribute = Attribute.GetCustomAttribute(propertyInfo, typeof(WNVDeviceAttribute)) as WNVDeviceAttribute;
@@ -589,13 +589,13 @@ namespace WindOINV3
                 {
                     // Struct-typed properties are searched member by member, through
                     // CheckAndAddRemoveDeviceInfoForStruct.
-                    object structValue = propertyInfo.GetValue(obj, new object[0]);
+                    object structValue = propertyInfo.GetValue(propertyOwner, new object[0]);
                     CheckAndAddRemoveDeviceInfoForStruct(structValue, oldDeviceProp, newDeviceProp, deviceCDC, needToRemoveDevicePropertyInfoDict);
                     return;
                 }
                 if (string.Equals(deviceAttribute.DeviceType, "List Struct"))
                 {
-                    System.Collections.IList structList = propertyInfo.GetValue(obj, new object[0]) as System.Collections.IList;
+                    System.Collections.IList structList = propertyInfo.GetValue(propertyOwner, new object[0]) as System.Collections.IList;
                     for (int i = 0; i < structList.Count; i++)
                     {
                         CheckAndAddRemoveDeviceInfoForStruct(structList[i], oldDeviceProp, newDeviceProp, deviceCDC, needToRemoveDevicePropertyInfoDict);
@@ -604,16 +604,16 @@ namespace WindOINV3
             }
         }
 
-        private void CheckAndAddRemoveDeviceInfoForStruct(object obj, DeviceProperty oldDeviceProp, DeviceProperty newDeviceProp,
+        private void CheckAndAddRemoveDeviceInfoForStruct(object structObject, DeviceProperty oldDeviceProp, DeviceProperty newDeviceProp,
             WindLDR.Globals.RegisteredDeviceCDC deviceCDC, Dictionary<PropertyInfo, List<string>> needToRemoveDevicePropertyInfoDict)
         {
             // Only properties marked with WNVDeviceAttribute are checked. This recurses through
             // nested structs.
-            foreach (PropertyInfo prop in obj.GetType().GetProperties())
+            foreach (PropertyInfo prop in structObject.GetType().GetProperties())
             {
                 if (Attribute.IsDefined(prop, typeof(WNVDeviceAttribute)))
                 {
-                    CheckAndAddRemoveDeviceInfo(obj, prop, oldDeviceProp, newDeviceProp, deviceCDC, needToRemoveDevicePropertyInfoDict);
+                    CheckAndAddRemoveDeviceInfo(structObject, prop, oldDeviceProp, newDeviceProp, deviceCDC, needToRemoveDevicePropertyInfoDict);
                 }
             }
         }
