@@ -1423,8 +1423,8 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (m_ValidateChild)
                 {
-                    bool flag = false;
-                    this.ValidateSelectedDeviceNameForEmpty(numericalDisplayPropertiesgeneraltabpage.txtDisplayDevice, ref flag);
+                    bool isDeviceNameToBeKeptEmpty = false;
+                    this.ValidateSelectedDeviceNameForEmpty(numericalDisplayPropertiesgeneraltabpage.txtDisplayDevice, ref isDeviceNameToBeKeptEmpty);
                 }
 
 
