@@ -76,16 +76,16 @@ namespace WindLDR.DataClasses
         {
             get
             {
-                bool flag = false;
+                bool isUpdateRequired = false;
                 foreach (IProgram Program in ((ILadder)this).AllPrograms)
                 {
-                    flag |= Program.IsCRDataUpdateRequired;
-                    if (flag)
+                    isUpdateRequired |= Program.IsCRDataUpdateRequired;
+                    if (isUpdateRequired)
                     {
                         break;
                     }
                 }
-                return flag;
+                return isUpdateRequired;
             }
             set
             {
