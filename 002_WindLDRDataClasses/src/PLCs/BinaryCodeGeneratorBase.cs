@@ -1330,16 +1330,16 @@ namespace WindLDR.DataClasses.PLCs
                 channel |= 0x80;
             }
             mnemonicList.GetMnemonic(commandID).SetMachineCode(10, channel);
-            byte b2 = (byte)Convert.ToInt32(mnemonicList.GetMnemonic(commandID + 1).Operand);
-            mnemonicList.GetMnemonic(commandID).SetMachineCode(11, b2);
+            byte dot = (byte)Convert.ToInt32(mnemonicList.GetMnemonic(commandID + 1).Operand);
+            mnemonicList.GetMnemonic(commandID).SetMachineCode(11, dot);
             mnemonicList.GetMnemonic(commandID + 1).MachineCodeBytes = 0;
-            ushort num = (ushort)Convert.ToInt32(mnemonicList.GetMnemonic(commandID + 2).Operand);
-            mnemonicList.GetMnemonic(commandID).SetMachineCode(12, (byte)(num & 0xFFu));
-            mnemonicList.GetMnemonic(commandID).SetMachineCode(13, (byte)((num >> 8) & 0xFFu));
+            ushort cycle = (ushort)Convert.ToInt32(mnemonicList.GetMnemonic(commandID + 2).Operand);
+            mnemonicList.GetMnemonic(commandID).SetMachineCode(12, (byte)(cycle & 0xFFu));
+            mnemonicList.GetMnemonic(commandID).SetMachineCode(13, (byte)((cycle >> 8) & 0xFFu));
             mnemonicList.GetMnemonic(commandID + 2).MachineCodeBytes = 0;
-            ushort num2 = (ushort)Convert.ToInt32(mnemonicList.GetMnemonic(commandID + 3).Operand);
-            mnemonicList.GetMnemonic(commandID).SetMachineCode(14, (byte)(num2 & 0xFFu));
-            mnemonicList.GetMnemonic(commandID).SetMachineCode(15, (byte)((num2 >> 8) & 0xFFu));
+            ushort hbNumber = (ushort)Convert.ToInt32(mnemonicList.GetMnemonic(commandID + 3).Operand);
+            mnemonicList.GetMnemonic(commandID).SetMachineCode(14, (byte)(hbNumber & 0xFFu));
+            mnemonicList.GetMnemonic(commandID).SetMachineCode(15, (byte)((hbNumber >> 8) & 0xFFu));
             mnemonicList.GetMnemonic(commandID + 3).MachineCodeBytes = 0;
             return 3;
         }
