@@ -1883,19 +1883,19 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         /// <summary>
-        /// Gets the num.
+        /// Gets the charIndex.
         /// </summary>
-        /// <param name="num">The num.</param>
-        string GetProtectUserProgramPasswordAsString(int num)
+        /// <param name="charIndex">The charIndex.</param>
+        string GetProtectUserProgramPasswordAsString(int charIndex)
         {
             // Password bytes are at 604–619. A zero byte adds nothing but does not end the code,
             // so characters after a zero are still appended.
-            if (functionAreaSettingData[604 + num] == 0)
+            if (functionAreaSettingData[604 + charIndex] == 0)
             {
                 return string.Empty;
             }
 
-            return Convert.ToString((char)functionAreaSettingData[604 + num]);
+            return Convert.ToString((char)functionAreaSettingData[604 + charIndex]);
         }
 
         /// <summary>
@@ -1914,14 +1914,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         /// <summary>
-        /// Gets the num.
+        /// Gets the byteIndex.
         /// </summary>
-        /// <param name="num">The num.</param>
-        string GetLadderProgramPartProtectPasswordAsString(int num)
+        /// <param name="byteIndex">The byteIndex.</param>
+        string GetLadderProgramPartProtectPasswordAsString(int byteIndex)
         {
             // Each part-protect byte is written as a decimal number without padding. Example: 0xFF
             // gives "255" and 7 gives "7".
-            return Convert.ToString(functionAreaSettingData[620 + num]);
+            return Convert.ToString(functionAreaSettingData[620 + byteIndex]);
         }
         /// <summary>
         /// Gets the type of the ladder program partial write protect.
