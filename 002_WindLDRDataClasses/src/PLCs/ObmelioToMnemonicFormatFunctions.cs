@@ -435,8 +435,8 @@ namespace WindLDR.DataClasses.PLCs
             machineCodeIndex += numberOfBytes;
             codeIndex = codeIndex + numberOfBytes;
 
-            ushort num = subCode2;
-            string expValue = plc.SymbolTable.CheckAndAdd(string.Format("{0}",num));
+            ushort shiftCount = subCode2;
+            string expValue = plc.SymbolTable.CheckAndAdd(string.Format("{0}",shiftCount));
             mnemonic = new Mnemonic(new Point(programAddress + 2, 0), string.Empty, expValue);
             mnemonic.MachineCodeBytes = 0;
             mnemonicList.AddMnemonic(mnemonic);
