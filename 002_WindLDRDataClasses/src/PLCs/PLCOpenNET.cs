@@ -1516,7 +1516,7 @@ namespace WindLDR.DataClasses.PLCs
             int count = binaryCodes.Count;
             // The jump length is counted in 16-bit words and rounded up. For example, 5 bytes give
             // 3 words.
-            int num = count / 2;
+            int wordCount = count / 2;
 
             bool isOdd = false;
             if (count % 2 == 1)
@@ -1525,12 +1525,12 @@ namespace WindLDR.DataClasses.PLCs
             }
             if (isOdd)
             {
-                num += 1;
+                wordCount += 1;
             }
             // Each insert goes to index 0, so the bytes end up in the order 99, 0, high, low. For
             // 5 data bytes the output is 99, 0, 0, 3, the data, a 0 pad byte, then 100, 0.
-            binaryCodes.Insert(0, (byte)(num & 0xFF));
-            binaryCodes.Insert(0, (byte)((num & 0xFF00) >> 8));
+            binaryCodes.Insert(0, (byte)(wordCount & 0xFF));
+            binaryCodes.Insert(0, (byte)((wordCount & 0xFF00) >> 8));
             binaryCodes.Insert(0, (byte)0);
             binaryCodes.Insert(0, (byte)99);
             // The pad byte keeps the block word-aligned, which the word count rounded up above
