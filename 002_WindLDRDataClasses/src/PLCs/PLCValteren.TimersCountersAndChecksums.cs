@@ -429,13 +429,13 @@ namespace WindLDR.DataClasses.PLCs
                 if (EnumOperandTypes.DATA_STORAGE_NUMBER == GlobalFunctions.GetOperandType(operand)
                     && (DataType == 0x20 || DataType == 0x30))
                 {
-                    long num = GetMonitorNumber(operand);
+                    long constantValue = GetMonitorNumber(operand);
                     cd.MachineCodeBytes = 0x6;
                     cd.SetMachineCode(0x01, 0x0f);
-                    cd.SetMachineCode(0x02, (LOWBYTE(LOWWORD((uint)num))));
-                    cd.SetMachineCode(0x03, (HIBYTE(LOWWORD((uint)num))));
-                    cd.SetMachineCode(0x04, (LOWBYTE(HIWORD((uint)num))));
-                    cd.SetMachineCode(0x05, (HIBYTE(HIWORD((uint)num))));
+                    cd.SetMachineCode(0x02, (LOWBYTE(LOWWORD((uint)constantValue))));
+                    cd.SetMachineCode(0x03, (HIBYTE(LOWWORD((uint)constantValue))));
+                    cd.SetMachineCode(0x04, (LOWBYTE(HIWORD((uint)constantValue))));
+                    cd.SetMachineCode(0x05, (HIBYTE(HIWORD((uint)constantValue))));
 
                     //Update operand volume
                     byte mneOperand = mnemonicList.GetMnemonic(commandIndex).GetMachineCode(0x03);
@@ -514,7 +514,7 @@ namespace WindLDR.DataClasses.PLCs
             MonitorOperand monitorOperand = new MonitorOperand(operandString);
 
             ushort addrBuff = 0;
-            int num = GlobalFunctions.GetAllocationNumberValue(monitorOperand.OperandString);
+            int allocationNumber = GlobalFunctions.GetAllocationNumberValue(monitorOperand.OperandString);
 
             switch (monitorOperand.GetOperandChar())
             {
@@ -523,46 +523,46 @@ namespace WindLDR.DataClasses.PLCs
                     // Decimal-numbered I/O and M are encoded as (tens plus base) shifted left 3,
                     // ORed with the units digit, so only digits 0 to 7 map cleanly. Example: I12
                     // with base 0 gives (1 << 3) | 2 = 10.
-                    addrBuff = (ushort)((((num / 10) + OperandAddress[0, lType]) << 3) | (num % 10));
+                    addrBuff = (ushort)((((allocationNumber / 10) + OperandAddress[0, lType]) << 3) | (allocationNumber % 10));
                     break;
 
                 case 'Q':
                 case 'Y':
-                    addrBuff = (ushort)((((num / 10) + OperandAddress[1, lType]) << 3) | (num % 10));
+                    addrBuff = (ushort)((((allocationNumber / 10) + OperandAddress[1, lType]) << 3) | (allocationNumber % 10));
                     break;
 
                 case 'M':
                     {
                         // M8000 and above are special relays with their own base.
-                        if (num >= 8000)
+                        if (allocationNumber >= 8000)
                         {
-                            num -= 8000;
-                            addrBuff = (ushort)((((num / 10) + OperandAddress[3, lType]) << 3) | (num % 10));
+                            allocationNumber -= 8000;
+                            addrBuff = (ushort)((((allocationNumber / 10) + OperandAddress[3, lType]) << 3) | (allocationNumber % 10));
                         }
-                        else if (lType == 2 && num >= 1300) //only for D10 ASI internal relays 1300-2299
+                        else if (lType == 2 && allocationNumber >= 1300) //only for D10 ASI internal relays 1300-2299
                         {
-                            num -= 1300;
-                            addrBuff = (ushort)((((num / 10) + ASI_INTERNAL_RELAY) << 3) | (num % 10));
+                            allocationNumber -= 1300;
+                            addrBuff = (ushort)((((allocationNumber / 10) + ASI_INTERNAL_RELAY) << 3) | (allocationNumber % 10));
                         }
                         else
                         {
-                            addrBuff = (ushort)((((num / 10) + OperandAddress[2, lType]) << 3) | (num % 10));
+                            addrBuff = (ushort)((((allocationNumber / 10) + OperandAddress[2, lType]) << 3) | (allocationNumber % 10));
                         }
                         break;
                     }
 
                 case 'R':
                     // R is numbered in octal groups of 8, unlike I, Q and M.
-                    addrBuff = (ushort)((((num / 8) + OperandAddress[4, lType]) << 3) | (num % 8));
+                    addrBuff = (ushort)((((allocationNumber / 8) + OperandAddress[4, lType]) << 3) | (allocationNumber % 8));
                     break;
 
                 case 'T':
                     // Timers and counters take one bit-address block each, with bit offset 0.
-                    addrBuff = (ushort)((num + OperandAddress[5, lType]) << 3);
+                    addrBuff = (ushort)((allocationNumber + OperandAddress[5, lType]) << 3);
                     break;
 
                 case 'C':
-                    addrBuff = (ushort)((num + OperandAddress[6, lType]) << 3);
+                    addrBuff = (ushort)((allocationNumber + OperandAddress[6, lType]) << 3);
                     break;
             }
 
