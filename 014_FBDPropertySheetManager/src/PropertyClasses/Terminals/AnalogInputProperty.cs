@@ -223,7 +223,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Terminals
         /// </summary>
         private bool CheckMinMaxValues(int max, int min)
         {
-            bool flag = true;
+            bool isValid = true;
         if (min >= max)
         {
           string message = XMLResourceManager.Default.GetMLString("MSG_INSTRUCTION_BARGRAPH_ERROR_MESSAGE_0", "Maximum value should be greater than minimum value.");
@@ -234,9 +234,9 @@ namespace FBDPropertySheetManager.PropertyClasses.Terminals
                                 title, 
                                 MessageBoxButtons.OK, 
                                 MessageBoxIcon.Error);
-          flag = false;
+          isValid = false;
         }
-            return flag;
+            return isValid;
     }
     private bool UpadateParametersData(PropertySpecEventArgs e)
     {
