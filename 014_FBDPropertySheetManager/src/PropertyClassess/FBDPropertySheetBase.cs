@@ -1184,7 +1184,7 @@ namespace FBDPropertySheetManager.PropertyClassess
         /// </summary>
         protected bool UpdatedAndValidatedInputOutput(PropertySpecEventArgs e)
         {
-            bool flag = false;
+            bool isValid = false;
             // A throwaway TextBox carries the address text to the helper checks, which take a
             // control.
             System.Windows.Forms.TextBox textBox = new System.Windows.Forms.TextBox();
@@ -1260,19 +1260,19 @@ namespace FBDPropertySheetManager.PropertyClassess
                 }
                 if (this.functionBlock.GetDeviceAddress().Equals(allocationNumber))
                 {
-                    flag = false;
+                    isValid = false;
                 }
                 else if (TagValidator.Instance.ValidatedInputDeviceAddressRange(allocationNumber, this.functionBlock.DataType))
                 {
                     this.mapPropertyValue[e.Property.Name] = e.Value;
-                    flag = true;
+                    isValid = true;
                 }
             }
             else
             {
-                flag = true;
+                isValid = true;
             }
-            return flag;
+            return isValid;
         }
 
 
