@@ -389,18 +389,18 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             }
 
 
-            int num = 0;
+            int totalDataSize = 0;
             // With no sub-parameters, bytes 4 and 5 stay zero.
             if (dataSizeList.Count != 0)
             {
                 for (int conter = 0; conter < dataSizeList.Count; conter++)
                 {
-                    num += Convert.ToInt32(dataSizeList[conter]);
+                    totalDataSize += Convert.ToInt32(dataSizeList[conter]);
                 }
 
                 // The sum is written as a little-endian 16-bit count of 4-byte units. Example:
                 // sizes 12 and 36 give 48 bytes, which is 12 units.
-                byte[] Buffer = BitConverter.GetBytes(num / 4);
+                byte[] Buffer = BitConverter.GetBytes(totalDataSize / 4);
                 this.byteBinaryparameters[4] = Buffer[0];
                 this.byteBinaryparameters[5] = Buffer[1];
             }
@@ -1271,11 +1271,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 
             SetBasicParametersForMSG(ref parameter, "Text", ref codeFileData);
 
-            BinaryCodeGenerator obj = new BinaryCodeGenerator(new FT1ABinaryCodeGenerator());
+            BinaryCodeGenerator binaryCodeGenerator = new BinaryCodeGenerator(new FT1ABinaryCodeGenerator());
             int len = 0;
             // Decodes the operand from the front of the buffer without consuming it; the four
             // removals below do that.
-            string operand1 = obj.GetMnemonicOperand(codeFileData.GetDataBuffer(), 0, ref len, 255);
+            string operand1 = binaryCodeGenerator.GetMnemonicOperand(codeFileData.GetDataBuffer(), 0, ref len, 255);
             if (operand1 != string.Empty)
             {
                 symboltable.CheckAndAdd(operand1);
@@ -1450,9 +1450,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             parameter.ParaType = new ParameterType(MSGInstructionParametersType.WordDevice);
 
             SetBasicParametersForMSG(ref parameter, "Word Device", ref codeFileData);
-            BinaryCodeGenerator obj = new BinaryCodeGenerator(new FT1ABinaryCodeGenerator());
+            BinaryCodeGenerator binaryCodeGenerator = new BinaryCodeGenerator(new FT1ABinaryCodeGenerator());
             int len = 0;
-            string operand1 = obj.GetMnemonicOperand(codeFileData.GetDataBuffer(), 0, ref len, 255);
+            string operand1 = binaryCodeGenerator.GetMnemonicOperand(codeFileData.GetDataBuffer(), 0, ref len, 255);
             if (operand1 != string.Empty)
             {
                 operand1 = symboltable.CheckAndAdd(operand1);
@@ -1525,9 +1525,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             parameter.ParaType = new ParameterType(MSGInstructionParametersType.BitDevice);
             int paraSize = SetBasicParametersForMSG(ref parameter, "Word Device", ref codeFileData);
 
-            BinaryCodeGenerator obj = new BinaryCodeGenerator(new FT1ABinaryCodeGenerator());
+            BinaryCodeGenerator binaryCodeGenerator = new BinaryCodeGenerator(new FT1ABinaryCodeGenerator());
             int len = 0;
-            string operand1 = obj.GetMnemonicOperand(codeFileData.GetDataBuffer(), 0, ref len, 255);
+            string operand1 = binaryCodeGenerator.GetMnemonicOperand(codeFileData.GetDataBuffer(), 0, ref len, 255);
 
             if (operand1 != string.Empty)
             {
