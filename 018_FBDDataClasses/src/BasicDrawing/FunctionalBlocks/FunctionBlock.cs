@@ -1704,7 +1704,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             // Year-month groups hold two on/off rows, and the week table holds three. A group is
             // closed only when it has exactly that many.
             int itr = this.fbType == FBType.YEARTIMER ? 2 : 3;
-            int num = 1;
+            int tabNumber = 1;
 
             if (fbdCompareData.Count == uploadedCompareData.Count)
             {
@@ -1719,7 +1719,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         }
                         else
                         {
-                            GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, fbdCompareColumnsNames, ref num, i);
+                            GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, fbdCompareColumnsNames, ref tabNumber, i);
                         }
                     }
                 }
@@ -1728,7 +1728,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     for (int i = 3; i < fbdCompareColumnsNames.Count; i++)
                     {
                         inputRow = new CompareResultRow(fbdCompareColumnsNames[i].ToString(), isCircuitNull ? fbdCompareData[i].ToString() : "", isPLCNull ? uploadedCompareData[i].ToString() : "");
-                        GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, fbdCompareColumnsNames, ref num, i);
+                        GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, fbdCompareColumnsNames, ref tabNumber, i);
                     }
                 }
 
@@ -1757,12 +1757,12 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         }
                         else
                         {
-                            GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, tempCompareColumnsNames, ref num, i);
+                            GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, tempCompareColumnsNames, ref tabNumber, i);
                         }
                     }
                     if (this.fbType == FBType.YEARTIMER)
                     {
-                        GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, tempCompareColumnsNames, ref num, i);
+                        GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, tempCompareColumnsNames, ref tabNumber, i);
                     }
                 }
                 bool isMinFBDComapareData, isMinPLCComapareData;
@@ -1787,12 +1787,12 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         }
                         else
                         {
-                            GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, tempCompareColumnsNames, ref num, i);
+                            GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, tempCompareColumnsNames, ref tabNumber, i);
                         }
                     }
                     else if (this.fbType == FBType.YEARTIMER)
                     {
-                        GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, tempCompareColumnsNames, ref num, i);
+                        GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, tempCompareColumnsNames, ref tabNumber, i);
                     }
                 }
                 if (weekYearTemproraryParentChildRow.ChildRows.Count == itr)
@@ -1806,18 +1806,18 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         }
 
         /// <summary>
-        /// Sorts one week or year-month column. A column named by the numbered tab label for num
+        /// Sorts one week or year-month column. A column named by the numbered tab label for tabNumber
         /// starts a new tab group and closes the previous one. An on/off setting header starts a
         /// sub-group. Any other column joins the current sub-group.
         /// </summary>
-        private void GetYearData(ICompareResultRow parentRow, ICompareResultRow inputRow, ref ICompareResultRow childRow, ref ICompareResultRow parentChildRow, List<string> tempCompareColumnsNames, ref int num, int j)
+        private void GetYearData(ICompareResultRow parentRow, ICompareResultRow inputRow, ref ICompareResultRow childRow, ref ICompareResultRow parentChildRow, List<string> tempCompareColumnsNames, ref int tabNumber, int j)
         {
             int itr = this.fbType == FBType.YEARTIMER ? 2 : 3;
             if (tempCompareColumnsNames[j].ToString() != XMLResourceManager.Default.GetMLString("SET_ON_SETTINGS_1")
                 && tempCompareColumnsNames[j].ToString() != XMLResourceManager.Default.GetMLString("SET_OFF_SETTINGS_1")
-                && tempCompareColumnsNames[j].ToString() == string.Format(XMLResourceManager.Default.GetMLString("PARAMETER_TABS_01"), num))
+                && tempCompareColumnsNames[j].ToString() == string.Format(XMLResourceManager.Default.GetMLString("PARAMETER_TABS_01"), tabNumber))
             {
-                if (num == 1)
+                if (tabNumber == 1)
                 {
                     childRow = inputRow;
                 }
@@ -1831,7 +1831,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     parentRow.AddChildNode(childRow);
                     childRow = inputRow;
                 }
-                num++;
+                tabNumber++;
             }
             else if (tempCompareColumnsNames[j].ToString() == XMLResourceManager.Default.GetMLString("SET_ON_SETTINGS_1")
                 || tempCompareColumnsNames[j].ToString() == XMLResourceManager.Default.GetMLString("SET_OFF_SETTINGS_1"))
@@ -1862,16 +1862,16 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         /// <summary>
         /// The shown code never calls this method.
         /// </summary>
-        private static void AddData(ICompareResultRow parentRow, ICompareResultRow inputRow, List<string> fbdCompareColumnsNames, ref ICompareResultRow childRow, ref int num, int i)
+        private static void AddData(ICompareResultRow parentRow, ICompareResultRow inputRow, List<string> fbdCompareColumnsNames, ref ICompareResultRow childRow, ref int tabNumber, int i)
         {
             childRow = inputRow;
             parentRow.AddChildNode(childRow);
 
             if (fbdCompareColumnsNames[i].ToString() != XMLResourceManager.Default.GetMLString("SET_ON_SETTINGS_1") &&
                fbdCompareColumnsNames[i].ToString() != XMLResourceManager.Default.GetMLString("SET_OFF_SETTINGS_1") &&
-                fbdCompareColumnsNames[i].ToString() == string.Format(XMLResourceManager.Default.GetMLString("PARAMETER_TABS_01"), num))
+                fbdCompareColumnsNames[i].ToString() == string.Format(XMLResourceManager.Default.GetMLString("PARAMETER_TABS_01"), tabNumber))
             {
-                num++;
+                tabNumber++;
             }
         }
 
@@ -3066,7 +3066,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             xmlResourceManager = XMLResourceManager.Default;
             tagValidator = TagValidator.Instance;
 
-            bool flag = true;
+            bool hasNoErrors = true;
 
             if (!ValidateFBDeviceAddress())
             {
@@ -3137,10 +3137,10 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             }
             if (errorCount > 0)
             {
-                flag = false;
+                hasNoErrors = false;
             }
 
-            return flag;
+            return hasNoErrors;
         }
 
         private bool ValidateAnalogInputFbForDataType(ICircuitDiagram circuitDiagram)
