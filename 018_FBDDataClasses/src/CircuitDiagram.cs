@@ -1602,8 +1602,8 @@ namespace FBDDataClasses
             List<ITextObject> retuningTextObj = new List<ITextObject>();
             foreach (ITextObject temp in textObjList)
             {
-                var obj = temp.DeepClone();
-                retuningTextObj.Add(obj);
+                var clonedTextObject = temp.DeepClone();
+                retuningTextObj.Add(clonedTextObject);
             }
             return retuningTextObj;
         }
