@@ -65,10 +65,10 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
             StringFormat format = new StringFormat();
             format.FormatFlags = StringFormatFlags.NoClip;
             int left = (int) ((double) upperLeft.X + (double) Math.Max(2, (int) WindLDROptionsData.LadderPreferences.LadderLineWidth / 2) * (double) this.GetDPIRatio(graphicsObject));
-            int num = (int) ((double) upperLeft.Y * (double) this.GetDPIRatio(graphicsObject));
+            int top = (int) ((double) upperLeft.Y * (double) this.GetDPIRatio(graphicsObject));
             // The box runs from the inset left edge to the coil width minus one line width. It is
             // tall enough for CommentLinesPerCoil lines, with both edges scaled by the DPI ratio.
-            Rectangle layoutRectangle = new Rectangle(left, num, (int) (((double) upperLeft.X + (double) WindLDROptionsData.LadderPreferences.CoilWidth - (double) WindLDROptionsData.LadderPreferences.LadderLineWidth) * (double) this.GetDPIRatio(graphicsObject)) - left, (int) (((double) upperLeft.Y + (double) WindLDROptionsData.LadderPreferences.CommentLinesPerCoil * (double) WindLDROptionsData.LadderPreferences.AvrageCharacterHeight) * (double) this.GetDPIRatio(graphicsObject)) - num);
+            Rectangle layoutRectangle = new Rectangle(left, top, (int) (((double) upperLeft.X + (double) WindLDROptionsData.LadderPreferences.CoilWidth - (double) WindLDROptionsData.LadderPreferences.LadderLineWidth) * (double) this.GetDPIRatio(graphicsObject)) - left, (int) (((double) upperLeft.Y + (double) WindLDROptionsData.LadderPreferences.CommentLinesPerCoil * (double) WindLDROptionsData.LadderPreferences.AvrageCharacterHeight) * (double) this.GetDPIRatio(graphicsObject)) - top);
             // At most CommentLinesPerCoil lines are drawn, and any text beyond them is dropped. If
             // the comment runs out first, the later passes draw empty strings.
             for (int index = 0; index < WindLDROptionsData.LadderPreferences.CommentLinesPerCoil; ++index)
@@ -101,8 +101,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                     graphicsObject.DrawString(s, WindLDROptionsData.LadderPreferences.ZoomRungFont, brush, (RectangleF) layoutRectangle, format);
                 // Each following line moves down by one average character height scaled by the DPI
                 // ratio. The bottom edge stays fixed, so the box gets shorter with each line.
-                num = (int) ((double) layoutRectangle.Top + (double) WindLDROptionsData.LadderPreferences.AvrageCharacterHeight * (double) this.GetDPIRatio(graphicsObject));
-                layoutRectangle = new Rectangle(layoutRectangle.Left, num, layoutRectangle.Right - layoutRectangle.Left, layoutRectangle.Bottom - num);
+                top = (int) ((double) layoutRectangle.Top + (double) WindLDROptionsData.LadderPreferences.AvrageCharacterHeight * (double) this.GetDPIRatio(graphicsObject));
+                layoutRectangle = new Rectangle(layoutRectangle.Left, top, layoutRectangle.Right - layoutRectangle.Left, layoutRectangle.Bottom - top);
             }
         }
 
