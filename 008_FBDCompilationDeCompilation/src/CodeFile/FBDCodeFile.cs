@@ -1478,16 +1478,16 @@ namespace FBDCompilationDeCompilation.CodeFile
 				{
 					dictionary.TryGetValue(text, out var value);
 					mapDeviceAddressTableInformation = new Dictionary<int, byte[]>();
-					int num = GetStartAdrresForCounterDeviceAddress(text);
+					int bufferOffset = GetStartAdrresForCounterDeviceAddress(text);
 					switch (((IFBEntity)value).FunctionBlockType)
 					{
 					case FBType.CNT:
 					case FBType.CUD:
 					{
-						// num2 tracks the register index for the tag. It advances by 1 per UINT
+						// registerIndex tracks the register index for the tag. It advances by 1 per UINT
 						// operand and by 2 per ULONG operand, even for operands that are neither
 						// AR nor GX.
-						int num2 = i;
+						int registerIndex = i;
 						for (int j = 0; j < value.ListOfSecondryOperands.Count; j++)
 						{
 							EnumOperandTypes operandType = GlobalFunctions.GetOperandType(value.GetOperandStruct(j).AllocationNumber);
@@ -1519,10 +1519,10 @@ namespace FBDCompilationDeCompilation.CodeFile
 								}
 								foreach (byte b in array)
 								{
-									buffer[num] = b;
-									num++;
+									buffer[bufferOffset] = b;
+									bufferOffset++;
 								}
-								byte[] array4 = BitConverter.GetBytes((ushort)num2);
+								byte[] array4 = BitConverter.GetBytes((ushort)registerIndex);
 								array4[1] = 75;
 								mapDeviceAddressTableInformation.Add(j, array4);
 							}
@@ -1532,18 +1532,18 @@ namespace FBDCompilationDeCompilation.CodeFile
 								array5 = ((value.DataType != EnumDataTypes.Double) ? BitConverter.GetBytes((ushort)0) : BitConverter.GetBytes(0u));
 								foreach (byte b2 in array5)
 								{
-									buffer[num] = b2;
-									num++;
+									buffer[bufferOffset] = b2;
+									bufferOffset++;
 								}
 								mapDeviceAddressTableInformation.Add(j, array5);
 							}
 							if (value.DataType == EnumDataTypes.Word)
 							{
-								num2++;
+								registerIndex++;
 							}
 							else if (value.DataType == EnumDataTypes.Double)
 							{
-								num2 += 2;
+								registerIndex += 2;
 							}
 						}
 						mapAllDeviceAddressInfo.Add(text, mapDeviceAddressTableInformation);
@@ -1558,12 +1558,12 @@ namespace FBDCompilationDeCompilation.CodeFile
 						{
 							break;
 						}
-						int num3 = GetStartAdrresForCounterDeviceAddress(text);
+						int slotOffset = GetStartAdrresForCounterDeviceAddress(text);
 						for (int j = 1; j < value.ListOfSecondryOperands.Count; j++)
 						{
 							byte[] bytes = BitConverter.GetBytes((ushort)GlobalFunctions.GetAllocationNumberValue(value.GetOperandStruct(j).AllocationNumber));
-							buffer[num3] = bytes[0];
-							buffer[num3 + 1] = bytes[1];
+							buffer[slotOffset] = bytes[0];
+							buffer[slotOffset + 1] = bytes[1];
 							if (j == 1)
 							{
 								byte b = Convert.ToByte(GlobalFunctions.GetAllocationNumberValue(text.ToString()));
@@ -1575,7 +1575,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 								mapDeviceAddressTableInformation.Add(0, array7);
 								mapAllDeviceAddressInfo.Add(text, mapDeviceAddressTableInformation);
 							}
-							num3 += 2;
+							slotOffset += 2;
 						}
 						break;
 					}
@@ -2198,9 +2198,9 @@ namespace FBDCompilationDeCompilation.CodeFile
 		private IFunctionBlock CreateOutputFromCodeFileData(int index)
 		{
 			IFunctionBlock fBFunctionBlock = FBProvider.Instance.GetFBFunctionBlock(FBType.OUTPUT, new Point(0, 0));
-			int num = index / 18 * 40;
-			int num2 = index % 18;
-			int index2 = num + num2 / 8 * 10 + num2 % 8;
+			int groupBase = index / 18 * 40;
+			int indexInGroup = index % 18;
+			int index2 = groupBase + indexInGroup / 8 * 10 + indexInGroup % 8;
 			return CreateOutputTerminalBlock(index2, fBFunctionBlock);
 		}
 
