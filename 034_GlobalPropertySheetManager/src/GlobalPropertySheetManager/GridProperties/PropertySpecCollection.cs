@@ -124,9 +124,9 @@ namespace GlobalPropertySheetManager.GridProperties
         /// </summary>
         public bool Contains(string name)
         {
-            foreach (object obj in this.innerArray)
+            foreach (object entry in this.innerArray)
             {
-                GridProperty newProperty = (GridProperty)obj;
+                GridProperty newProperty = (GridProperty)entry;
                 if (newProperty.Name == name)
                 {
                     return true;
@@ -162,9 +162,9 @@ namespace GlobalPropertySheetManager.GridProperties
         public int IndexOf(string name)
         {
             int i = 0;
-            foreach (object obj in this.innerArray)
+            foreach (object entry in this.innerArray)
             {
-                GridProperty newProperty = (GridProperty)obj;
+                GridProperty newProperty = (GridProperty)entry;
                 if (newProperty.Name == name)
                 {
                     return i;
