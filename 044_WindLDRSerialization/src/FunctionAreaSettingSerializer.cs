@@ -2907,31 +2907,31 @@ namespace WindLDR.Serialization
             string strFilterTitle = str4Tabs + " +0" + str6space + "+1" + str6space + "+2"
                 + str6space + "+3" + str6space + "+4" + str6space + "+5" + str6space + "+6" + str6space + "+7";
             this.ProcessValues(strFilterTitle, strValue, streamWriter);
-            int num;
+            int filterRowCount;
             if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X12)
             {
-                num = 1;
+                filterRowCount = 1;
             }
             else
             {
                 if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X24)
                 {
-                    num = 2;
+                    filterRowCount = 2;
                 }
                 else
                 {
                     if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X40)
                     {
-                        num = 3;
+                        filterRowCount = 3;
                     }
                     else
                     {
-                        num = ((GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X48) ? 4 : 1);
+                        filterRowCount = ((GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X48) ? 4 : 1);
                     }
                 }
             }
             FT1AInputConfigFilterDevice FilterList = new FT1AInputConfigFilterDevice();
-            for (int iTemp = 0; iTemp < num; iTemp++)
+            for (int iTemp = 0; iTemp < filterRowCount; iTemp++)
             {
                 strValue = string.Empty;
                 strItem = str2Tabs + FilterList[iTemp];
