@@ -68,10 +68,10 @@ namespace WindLDR.Serialization.Instructions.MacroInstructions
             for (int i = 0; i < maxNoAssignableOperands; i++)
             {
                 //convert the flag read into boolean
-                bool flag = (flagAsByte & (1 << i)) != 0;
+                bool isRepeated = (flagAsByte & (1 << i)) != 0;
 
                 //assign the flar to the operand
-                element.SetRepeatFlag(i + 1, flag);
+                element.SetRepeatFlag(i + 1, isRepeated);
             }
 
             //read the reserved flag
