@@ -1847,7 +1847,7 @@ namespace WINDLDR
 
         private void EditorTabPage_MouseWheel(object sender, MouseEventArgs e)
         {
-            int num;
+            int scrollTarget;
             switch (ModifierKeys)
             {
                 case Keys.Control:
@@ -1870,24 +1870,24 @@ namespace WINDLDR
                     // ArgumentOutOfRangeException.
                     if (e.Delta < 0)
                     {
-                        num = this.HorizontalScrollBar.Value + 100;
+                        scrollTarget = this.HorizontalScrollBar.Value + 100;
                     }
                     else
                     {
-                        num = this.HorizontalScrollBar.Value - 100;
+                        scrollTarget = this.HorizontalScrollBar.Value - 100;
                     }
 
-                    if ((num >= HorizontalScrollBar.Minimum) && (num <= HorizontalScrollBar.Maximum))
+                    if ((scrollTarget >= HorizontalScrollBar.Minimum) && (scrollTarget <= HorizontalScrollBar.Maximum))
                     {
-                        HorizontalScrollBar.Value = num;
+                        HorizontalScrollBar.Value = scrollTarget;
                         this.Invalidate();
                     }
 
-                    if (num < HorizontalScrollBar.Minimum)
+                    if (scrollTarget < HorizontalScrollBar.Minimum)
                     {
                         HorizontalScrollBar.Value = HorizontalScrollBar.Minimum;
                     }
-                    if (num > HorizontalScrollBar.Maximum)
+                    if (scrollTarget > HorizontalScrollBar.Maximum)
                     {
                         HorizontalScrollBar.Value = HorizontalScrollBar.Maximum;
                     }
@@ -1898,23 +1898,23 @@ namespace WINDLDR
                     // clamping.
                     if (e.Delta < 0)
                     {
-                        num = this.VerticalScrollBar.Value + 100;
+                        scrollTarget = this.VerticalScrollBar.Value + 100;
                     }
                     else
                     {
-                        num = this.VerticalScrollBar.Value - 100;
+                        scrollTarget = this.VerticalScrollBar.Value - 100;
                     }
 
-                    if ((num >= VerticalScrollBar.Minimum) && (num <= VerticalScrollBar.Maximum))
+                    if ((scrollTarget >= VerticalScrollBar.Minimum) && (scrollTarget <= VerticalScrollBar.Maximum))
                     {
-                        VerticalScrollBar.Value = num;
+                        VerticalScrollBar.Value = scrollTarget;
                     }
 
-                    if (num < VerticalScrollBar.Minimum)
+                    if (scrollTarget < VerticalScrollBar.Minimum)
                     {
                         VerticalScrollBar.Value = VerticalScrollBar.Minimum;
                     }
-                    if (num > VerticalScrollBar.Maximum)
+                    if (scrollTarget > VerticalScrollBar.Maximum)
                     {
                         VerticalScrollBar.Value = VerticalScrollBar.Maximum;
                     }
