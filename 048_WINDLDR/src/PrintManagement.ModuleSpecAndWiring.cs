@@ -605,12 +605,12 @@ namespace WINDLDR
             // On row 0, counting starts just after the CPU module, so the CPU's own I/O and
             // anything before it never shift the expansion addresses. On other rows, counting
             // starts at index 0.
-            int num = row == 0 ? fc6aExpansionModulesInfo.GetCPUModuleIndex() + 1 : 0;
+            int firstModuleIndex = row == 0 ? fc6aExpansionModulesInfo.GetCPUModuleIndex() + 1 : 0;
             // The upper bound is exclusive: modules at indexes before the selected slot's index
             // are summed, and the selected module itself is not. When FC6A_SlotNo is zero or
             // negative the bound is 0, the loop does not run and both offsets stay 0.
             int m_loop_to_with_slot_no = FC6A_SlotNo > 0 ? fc6aExpansionModulesInfo.ConvertSlotNoToModuleIndex(row,FC6A_SlotNo) : 0;
-            for (k = num; k < m_loop_to_with_slot_no; k++)
+            for (k = firstModuleIndex; k < m_loop_to_with_slot_no; k++)
             {
                 string m = this.listOfConfiguredModules[row][k].FC6AExpansionModuleType;
                 // The offsets add up the adjusted counts of every earlier module. For example, if
