@@ -383,7 +383,7 @@ namespace WINDLDR
                 // Pass 0 takes current models and pass 1 takes old ones, so the old-model group
                 // always comes after every current model in the menu.
                 var typPLCInfoList = plcList.PLCInfo.Where((PLCListPLCInfo item) => { return item.isObsoletePLCType == (typeIndex == 1); });
-                var flag = false;
+                var isSupported = false;
                 foreach (var typPLCInfo in typPLCInfoList)
                 {
                     // WNV3 lists only FT1A Touch, and every other invoker never lists it.
@@ -403,14 +403,14 @@ namespace WINDLDR
                     {
                         // Reset for each model so a failed read cannot reuse the previous model's
                         // result.
-                        flag = false;
+                        isSupported = false;
                         if (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.WNV3)
                         {
                             if (GlobalFunctions.WindLDRApplicationIni.Sections.ContainsKey("SupportedPLCTypeForWNV3"))
                             {
                                 // The default of true means a model with no key in the section is
                                 // still listed.
-                                flag = GlobalFunctions.WindLDRApplicationIni.ReadValue("SupportedPLCTypeForWNV3", typPLCInfo.PLCName, true);
+                                isSupported = GlobalFunctions.WindLDRApplicationIni.ReadValue("SupportedPLCTypeForWNV3", typPLCInfo.PLCName, true);
                             }
                             else
                             {
@@ -422,7 +422,7 @@ namespace WINDLDR
                         {
                             if (GlobalFunctions.WindLDRApplicationIni.Sections.ContainsKey("SupportedPLCTypeForWNV4"))
                             {
-                                flag = GlobalFunctions.WindLDRApplicationIni.ReadValue("SupportedPLCTypeForWNV4", typPLCInfo.PLCName, true);
+                                isSupported = GlobalFunctions.WindLDRApplicationIni.ReadValue("SupportedPLCTypeForWNV4", typPLCInfo.PLCName, true);
                             }
                             else
                             {
@@ -434,7 +434,7 @@ namespace WINDLDR
                         {
                             if (GlobalFunctions.WindLDRApplicationIni.Sections.ContainsKey("SupportedPLCTypeForFT2J"))
                             {
-                                flag = GlobalFunctions.WindLDRApplicationIni.ReadValue("SupportedPLCTypeForFT2J", typPLCInfo.PLCName, true);
+                                isSupported = GlobalFunctions.WindLDRApplicationIni.ReadValue("SupportedPLCTypeForFT2J", typPLCInfo.PLCName, true);
                             }
                             else
                             {
@@ -446,7 +446,7 @@ namespace WINDLDR
                         {
                             if (GlobalFunctions.WindLDRApplicationIni.Sections.ContainsKey("SupportedPLCTypeForFT1J"))
                             {
-                                flag = GlobalFunctions.WindLDRApplicationIni.ReadValue("SupportedPLCTypeForFT1J", typPLCInfo.PLCName, true);
+                                isSupported = GlobalFunctions.WindLDRApplicationIni.ReadValue("SupportedPLCTypeForFT1J", typPLCInfo.PLCName, true);
                             }
                             else
                             {
@@ -458,7 +458,7 @@ namespace WINDLDR
                         {
                             if (GlobalFunctions.WindLDRApplicationIni.Sections.ContainsKey("SupportedPLCTypeForWLR"))
                             {
-                                flag = GlobalFunctions.WindLDRApplicationIni.ReadValue("SupportedPLCTypeForWLR", typPLCInfo.PLCName, true);
+                                isSupported = GlobalFunctions.WindLDRApplicationIni.ReadValue("SupportedPLCTypeForWLR", typPLCInfo.PLCName, true);
                             }
                             else
                             {
@@ -473,7 +473,7 @@ namespace WINDLDR
                         return;
                     }
 
-                    if (flag)
+                    if (isSupported)
                     {
                         String PLCDisplayName = typPLCInfo.PLCName;
                         if (typPLCInfo.PLCName == "FT2A Touch")
