@@ -385,7 +385,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // while the date/time stamp is on.
             for (int i = 0; i < tickTimeStampList.Count; i++)
             {
-                bool flag = true;
+                bool isStampShown = true;
                 DateAndTimeDataStampSort sort = DateAndTimeDataStampSort.Middle;
                 if (i == 0)
                 {
@@ -396,7 +396,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     // 359.
                     if (lineChartCDC.AxisData.YAxisData.YAxisCount > 0 && lineChartCDC.AxisData.YAxisData.LstYScaleData[0].YScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED && lineChartCDC.AxisData.YAxisData.LstYScaleData[0].YScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED && lineChartCDC.AxisData.YAxisData.NumericalPosition == eScaleType.Inward && lineChartCDC.DateAndTimeDataInfoCDC.DisplayPosition == eAxisDisplayPosition.Axis)
                     {
-                        flag = false;
+                        isStampShown = false;
                     }
                 }
                 else if (i == tickTimeStampList.Count - 1)
@@ -404,10 +404,10 @@ namespace WindOINV3.Drawing.DrawObjects
                     sort = DateAndTimeDataStampSort.Right;
                     if (lineChartCDC.AxisData.YAxisData.YAxisCount > 1 && lineChartCDC.AxisData.YAxisData.LstYScaleData[1].YScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED && lineChartCDC.AxisData.YAxisData.LstYScaleData[1].YScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED && lineChartCDC.AxisData.YAxisData.NumericalPosition == eScaleType.Inward && lineChartCDC.DateAndTimeDataInfoCDC.DisplayPosition == eAxisDisplayPosition.Axis)
                     {
-                        flag = false;
+                        isStampShown = false;
                     }
                 }
-                if (flag)
+                if (isStampShown)
                 {
                     int tickX = tickTimeStampList[i].X;
                     Tuple<int, int> corXpos = GetDateAndTimeDataStampXPostion(lineChartCDC, lengthOfTime, lengthOfDate, fontWidth, sort, tickX);
