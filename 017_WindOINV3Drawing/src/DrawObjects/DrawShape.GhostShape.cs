@@ -690,10 +690,10 @@ namespace WindOINV3.Drawing.DrawObjects
 
             // The step angle is truncated. Sides 3, 5, 6 and 8 give 120, 72, 60 and 45. The loop
             // adds sides - 1 rotated copies after the start point, so there is one point per side.
-            int num = (int)(360.0 / sides);
+            int stepAngle = (int)(360.0 / sides);
             List<PointF> points = new List<PointF>();
             points.Add(tempStartPointEquiPolygonForMoving);
-            for (int i = num; i < 360; i += num)
+            for (int i = stepAngle; i < 360; i += stepAngle)
             {
                 points.Add(Helper.RotatePoint(tempStartPointEquiPolygonForMoving, tempCenterPointForMovingPolygons, -i));
             }
