@@ -511,26 +511,26 @@ namespace WindOINV3.Drawing.DrawObjects
 
         }
         /// <summary>
-        /// flag marks shapes that have their own outline test. All other shapes, and closed shapes
+        /// hasOutlineTest marks shapes that have their own outline test. All other shapes, and closed shapes
         /// with a special fill pattern, hit anywhere inside the selection or ghost rectangle.
         /// </summary>
         public override bool Hit(Point p)
         {
 
-            bool flag = false;
+            bool hasOutlineTest = false;
             bool isPointOnShape = false;
             Point start, end;
             switch (type)
             {
                 case "LINE":
-                    flag = true;
+                    hasOutlineTest = true;
                     isPointOnShape = isPointOnLine(p, From.Point, To.Point);
                     break;
                 case "RECTANGLE":
                     if (((ClosedShapeComponent)(this.datacomponent)).SpeclPattern == SpecialPattern.NONE)
                     {
                         isPointOnShape = isPointOnRectangle(p);
-                        flag = true;
+                        hasOutlineTest = true;
                     }
                     break;
 
@@ -542,7 +542,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 case "OCTAGON":
                     if (((ClosedShapeComponent)(this.datacomponent)).SpeclPattern == SpecialPattern.NONE)
                     { 
-                        flag = true;
+                        hasOutlineTest = true;
                         // Polygon edges run vertex to vertex, and the last edge closes back to the
                         // first vertex. Testing stops after the first edge hit.
                         for (int i = 0; i < polyList.Count; i++)
@@ -571,12 +571,12 @@ namespace WindOINV3.Drawing.DrawObjects
                     if (((ClosedShapeComponent)(this.datacomponent)).SpeclPattern == SpecialPattern.NONE)
                     { 
                         isPointOnShape |= isPointOnCircle(p);
-                        flag = true;
+                        hasOutlineTest = true;
                     }
                     break;
 
                 case "ARC":
-                    flag = true;
+                    hasOutlineTest = true;
                     isPointOnShape |= isPointOnArc(p);
                     break;
 
@@ -584,7 +584,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     if (((ClosedShapeComponent)(this.datacomponent)).SpeclPattern == SpecialPattern.NONE)
                     {
                         isPointOnShape |= isPointOnPie(p);
-                        flag = true;
+                        hasOutlineTest = true;
                     }
                     break;
 
@@ -593,7 +593,7 @@ namespace WindOINV3.Drawing.DrawObjects
                
                 // A group is hit when any member is hit. The search stops at the first member hit.
                 case "GROUP":
-                    flag = true;
+                    hasOutlineTest = true;
                     {
                         DrawGroupComponent g = (DrawGroupComponent)this;
                         for (int i = 0; i < g.DrawComponentList.Count; i++)
@@ -611,7 +611,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 default:
                     break;
             }
-            if (!flag)
+            if (!hasOutlineTest)
             {
                 if (SelectionRectangle.Contains(p) || ghostRect.Contains(p))
                 {
