@@ -587,7 +587,7 @@ namespace WindLDR.LadderCompiler
 								string operand = tmpMnemonic.Operand;
 
 								operand = operand.Trim('\'');
-								int num = 0;
+								int charCode = 0;
 
 								// The quotes are stripped first. A two-character value starting
 								// with '0' and then a digit keeps that digit, so "05" gives '5'.
@@ -599,8 +599,8 @@ namespace WindLDR.LadderCompiler
 								}
 								else
 								{
-									num = Int32.Parse(operand, System.Globalization.NumberStyles.HexNumber);
-									outData[i] = Convert.ToChar(num);
+									charCode = Int32.Parse(operand, System.Globalization.NumberStyles.HexNumber);
+									outData[i] = Convert.ToChar(charCode);
 								}
 							}
 							catch
