@@ -503,7 +503,7 @@ namespace WindLDR.LadderCompiler
                             for (int count = rungElementList[rungElementIndex].GetNoOfInputPositions() - 1, inputPos = 0;
                                 inputPos < count; inputPos++)
                             {
-                                for (int num = successorList.GetIndexCount(); cnt < num; cnt++)
+                                for (int successorCount = successorList.GetIndexCount(); cnt < successorCount; cnt++)
                                 {
                                     if (rungElementList[successorList.GetIndex(cnt)].GetStartPosition(0).Y
                                         >= rungElementList[rungElementIndex].GetStartPosition(inputPos + 1).Y)
