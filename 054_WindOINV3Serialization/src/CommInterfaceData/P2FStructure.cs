@@ -59,10 +59,10 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public INTERFACE_DATA_STRUCT_PROTOCOL123(INTERFACE_DATA_STRUCT_PROTOCOL123 interfaceDataStruct)
             {
-                var obj = interfaceDataStruct;
+                var source = interfaceDataStruct;
                 // MemberwiseClone is shallow, so the copy shares the byte and uint arrays with the
                 // source; writing to an array element changes both.
-                this = (INTERFACE_DATA_STRUCT_PROTOCOL123)obj.MemberwiseClone();
+                this = (INTERFACE_DATA_STRUCT_PROTOCOL123)source.MemberwiseClone();
             }
         }
 
@@ -78,8 +78,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public INTERFACE_DATA_STRUCT_USB(INTERFACE_DATA_STRUCT_USB interfaceRangeStruct)
             {
-                var obj = interfaceRangeStruct;
-                this = (INTERFACE_DATA_STRUCT_USB)obj.MemberwiseClone();
+                var source = interfaceRangeStruct;
+                this = (INTERFACE_DATA_STRUCT_USB)source.MemberwiseClone();
             }
         }
 
@@ -107,8 +107,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public INTERFACE_DATA_STRUCT_SERIAL(INTERFACE_DATA_STRUCT_SERIAL interfaceRangeStruct)
             {
-                var obj = interfaceRangeStruct;
-                this = (INTERFACE_DATA_STRUCT_SERIAL)obj.MemberwiseClone();
+                var source = interfaceRangeStruct;
+                this = (INTERFACE_DATA_STRUCT_SERIAL)source.MemberwiseClone();
             }
         }
 
@@ -139,8 +139,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public INTERFACE_INDEX_TABLE_DATA_STRUCT(INTERFACE_INDEX_TABLE_DATA_STRUCT interfaceRangeStruct)
             {
-                var obj = interfaceRangeStruct;
-                this = (INTERFACE_INDEX_TABLE_DATA_STRUCT)obj.MemberwiseClone();
+                var source = interfaceRangeStruct;
+                this = (INTERFACE_INDEX_TABLE_DATA_STRUCT)source.MemberwiseClone();
             }
         }
 
@@ -277,8 +277,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public INTERFACE_DATA_STRUCT_ETHERNET(INTERFACE_DATA_STRUCT_ETHERNET interfaceDataStruct)
             {
-                var obj = interfaceDataStruct;
-                this = (INTERFACE_DATA_STRUCT_ETHERNET)obj.MemberwiseClone();
+                var source = interfaceDataStruct;
+                this = (INTERFACE_DATA_STRUCT_ETHERNET)source.MemberwiseClone();
             }
         }
         #endregion
@@ -304,8 +304,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public PROTOCOL_DATA_STRUCT_SUBHOST(PROTOCOL_DATA_STRUCT_SUBHOST protocolDataStruct)
             {
-                var obj = protocolDataStruct;
-                this = (PROTOCOL_DATA_STRUCT_SUBHOST)obj.MemberwiseClone();
+                var source = protocolDataStruct;
+                this = (PROTOCOL_DATA_STRUCT_SUBHOST)source.MemberwiseClone();
             }
         }
         public struct PROTOCOL_DATA_STRUCT_HOST
@@ -387,8 +387,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public PROTOCOL_DATA_STRUCT_HOST(PROTOCOL_DATA_STRUCT_HOST protocolDataStruct)
             {
-                var obj = protocolDataStruct;
-                this = (PROTOCOL_DATA_STRUCT_HOST)obj.MemberwiseClone();
+                var source = protocolDataStruct;
+                this = (PROTOCOL_DATA_STRUCT_HOST)source.MemberwiseClone();
             }
         }
         #endregion
@@ -423,8 +423,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public IP_ADDRESSINFO_STRUCT(IP_ADDRESSINFO_STRUCT ipAddressInfoStruct)
             {
-                var obj = ipAddressInfoStruct;
-                this = (IP_ADDRESSINFO_STRUCT)obj.MemberwiseClone();
+                var source = ipAddressInfoStruct;
+                this = (IP_ADDRESSINFO_STRUCT)source.MemberwiseClone();
             }
         }
         public struct IP_ADDRESS_STRUCT
@@ -462,8 +462,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public IP_ADDRESS_STRUCT(IP_ADDRESS_STRUCT ipAddressStruct)
             {
-                var obj = ipAddressStruct;
-                this = (IP_ADDRESS_STRUCT)obj.MemberwiseClone();
+                var source = ipAddressStruct;
+                this = (IP_ADDRESS_STRUCT)source.MemberwiseClone();
             }
         }
         public struct EXTENSION_DATA_STRUCT
@@ -491,8 +491,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public EXTENSION_DATA_STRUCT(EXTENSION_DATA_STRUCT ipAddressStruct)
             {
-                var obj = ipAddressStruct;
-                this = (EXTENSION_DATA_STRUCT)obj.MemberwiseClone();
+                var source = ipAddressStruct;
+                this = (EXTENSION_DATA_STRUCT)source.MemberwiseClone();
             }
         }
         #endregion
@@ -513,8 +513,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public PROTOCOL_DATA_STRUCT_OILINK(PROTOCOL_DATA_STRUCT_OILINK protocolDataStruct)
             {
-                var obj = protocolDataStruct;
-                this = (PROTOCOL_DATA_STRUCT_OILINK)obj.MemberwiseClone();
+                var source = protocolDataStruct;
+                this = (PROTOCOL_DATA_STRUCT_OILINK)source.MemberwiseClone();
             }
         }
         #endregion
@@ -546,8 +546,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public PROTOCOL_DATA_STRUCT_PRINTER(PROTOCOL_DATA_STRUCT_PRINTER protocolDataStruct)
             {
-                var obj = protocolDataStruct;
-                this = (PROTOCOL_DATA_STRUCT_PRINTER)obj.MemberwiseClone();
+                var source = protocolDataStruct;
+                this = (PROTOCOL_DATA_STRUCT_PRINTER)source.MemberwiseClone();
             }
         }
         #endregion
@@ -620,8 +620,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public INTERFACE_DATA_STRUCT_WIFI(INTERFACE_DATA_STRUCT_WIFI interfaceDataStruct)
             {
-                var obj = interfaceDataStruct;
-                this = (INTERFACE_DATA_STRUCT_WIFI)obj.MemberwiseClone();
+                var source = interfaceDataStruct;
+                this = (INTERFACE_DATA_STRUCT_WIFI)source.MemberwiseClone();
             }
         }
         #endregion
