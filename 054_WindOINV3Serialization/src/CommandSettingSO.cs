@@ -140,16 +140,16 @@ namespace WindOINV3.Serialization
 			int result = 0;
 			try
 			{
-				int num = 0;
+				int dataSettingsSize = 0;
 				int count = arrDataSettingBaseSO.Count;
 				for (int i = 0; i < count; i++)
 				{
-					num += arrDataSettingBaseSO[i].GetObjectSize();
+					dataSettingsSize += arrDataSettingBaseSO[i].GetObjectSize();
 				}
 
 				// Must match exactly what SerializeConfigurationData writes. The 4 is the
 				// terminator int written before the comment.
-				result = objTriggerConditionManagerSO.GetTriggerObjectSize() + Marshal.SizeOf(mTriggerInfo) + (short)Marshal.SizeOf(mConfigurationDataRangeStruct) + Marshal.SizeOf(mCompletedDevice) + Marshal.SizeOf(mStatusDevice) + num + 4 + Helper.Get4nAlignedTextLength(msRxDTxDComment);
+				result = objTriggerConditionManagerSO.GetTriggerObjectSize() + Marshal.SizeOf(mTriggerInfo) + (short)Marshal.SizeOf(mConfigurationDataRangeStruct) + Marshal.SizeOf(mCompletedDevice) + Marshal.SizeOf(mStatusDevice) + dataSettingsSize + 4 + Helper.Get4nAlignedTextLength(msRxDTxDComment);
 			}
 			catch (Exception ex)
 			{
@@ -388,29 +388,29 @@ namespace WindOINV3.Serialization
 					// 0x0D.
 					if (i == count - 1)
 					{
-						DataSettingBaseCDC dataSettingBaseCDC2 = null;
-						int num = count - 2;
-						if (num >= 0)
+						DataSettingBaseCDC precedingDataSettingCDC = null;
+						int precedingIndex = count - 2;
+						if (precedingIndex >= 0)
 						{
-							dataSettingBaseCDC2 = commandSettingCDC.arrDataSettingCDC[num];
+							precedingDataSettingCDC = commandSettingCDC.arrDataSettingCDC[precedingIndex];
 						}
 
-						if (dataSettingBaseCDC2 != null && (eDataSettingType.E_DATA_SETTING_TYPE_CONST_CHAR == dataSettingBaseCDC2.DataSettingType || eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX == dataSettingBaseCDC2.DataSettingType))
+						if (precedingDataSettingCDC != null && (eDataSettingType.E_DATA_SETTING_TYPE_CONST_CHAR == precedingDataSettingCDC.DataSettingType || eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX == precedingDataSettingCDC.DataSettingType))
 						{
 							BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 1, a_bSettingValue: true);
 							BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 2, a_bSettingValue: true);
-							if (eDataSettingType.E_DATA_SETTING_TYPE_CONST_CHAR == dataSettingBaseCDC2.DataSettingType)
+							if (eDataSettingType.E_DATA_SETTING_TYPE_CONST_CHAR == precedingDataSettingCDC.DataSettingType)
 							{
-								text = ((DataSettingConstCharCDC)dataSettingBaseCDC2).Data;
+								text = ((DataSettingConstCharCDC)precedingDataSettingCDC).Data;
 							}
-							else if (eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX == dataSettingBaseCDC2.DataSettingType)
+							else if (eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX == precedingDataSettingCDC.DataSettingType)
 							{
-								text = ((DataSettingConstHexCDC)dataSettingBaseCDC2).Data;
+								text = ((DataSettingConstHexCDC)precedingDataSettingCDC).Data;
 							}
 
 							if (!string.IsNullOrEmpty(text))
 							{
-								mConfigurationDataRangeStruct.m_byRxDEndDelimiter = GetStartEndDelimeter(text, dataSettingBaseCDC2.DataSettingType, a_bStarDelimeter: false);
+								mConfigurationDataRangeStruct.m_byRxDEndDelimiter = GetStartEndDelimeter(text, precedingDataSettingCDC.DataSettingType, a_bStarDelimeter: false);
 							}
 						}
 					}
@@ -646,8 +646,8 @@ namespace WindOINV3.Serialization
 				case 6:
 				{
 					byBinaryCodeArray.Clear();
-					int num = mTriggerData.TriggerDeviceOrValue.ValueArray[0];
-					for (int i = 0; i < num; i++)
+					int byteCount = mTriggerData.TriggerDeviceOrValue.ValueArray[0];
+					for (int i = 0; i < byteCount; i++)
 					{
 						byBinaryCodeArray[i] = br.ReadByte();
 					}
