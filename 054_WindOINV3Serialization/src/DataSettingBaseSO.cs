@@ -63,9 +63,9 @@ namespace WindOINV3.Serialization
 		public void GetHexData(List<byte> byteArray, ref string commandData)
 		{
 			byte[] array = byteArray.ToArray();
-			int num = array.Length;
+			int byteCount = array.Length;
 			byte b = 0;
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < byteCount; i++)
 			{
 				b = array[i];
 				if (string.Format("{0:X}", b).Length % 2 != 0)
