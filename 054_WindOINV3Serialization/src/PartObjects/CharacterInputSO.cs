@@ -727,8 +727,8 @@ namespace WindOINV3.Serialization.PartObjects
 			// The appearance range follows the advanced range, the trigger info block and the
 			// trigger condition data. That is why this method runs after the layer lists and
 			// trigger data are filled in SetData.
-			int num = GetAdvanceDataRangeStructSize() + Marshal.SizeOf(objTriggerConditionManagerSO.m_TriggerInfo) + objTriggerConditionManagerSO.GetTriggerObjectSize();
-			actionDataRange1Struct.appearanceDataPtr = actionDataRange1Struct.advancedDataPtr + num;
+			int advancedAndTriggerSize = GetAdvanceDataRangeStructSize() + Marshal.SizeOf(objTriggerConditionManagerSO.m_TriggerInfo) + objTriggerConditionManagerSO.GetTriggerObjectSize();
+			actionDataRange1Struct.appearanceDataPtr = actionDataRange1Struct.advancedDataPtr + advancedAndTriggerSize;
 		}
 
 		private void SetHeaderRangeStruct(CharacterInputCDC characterInputCDC)
