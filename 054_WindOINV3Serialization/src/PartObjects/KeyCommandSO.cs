@@ -117,26 +117,26 @@ namespace WindOINV3.Serialization.PartObjects
         /// </summary>
         protected virtual uint GetVariableActionDataRangeSize()
         {
-            uint num = 0;
-            num += (uint)Marshal.SizeOf<KeyCommandSO.ACTIONDATARANGE3_STRUCT>(this.m_ActionDataRange3Struct);
+            uint variableRangeSize = 0;
+            variableRangeSize += (uint)Marshal.SizeOf<KeyCommandSO.ACTIONDATARANGE3_STRUCT>(this.m_ActionDataRange3Struct);
             // For line-chart group keys the two byte-count fields hold a group number rather than
             // string lengths, so no path strings follow.
             if (!Helper.IsLineChartGroupKeyButton(m_ActionDataRange1Struct.m_iOnData))
             {
                 if (this.m_ActionDataRange3Struct.m_iSrc_byte != (short)0)
-                    num += (uint)Helper.Get4nAlignedTextLength(this.m_sSourcePath, (Encoding)null);
+                    variableRangeSize += (uint)Helper.Get4nAlignedTextLength(this.m_sSourcePath, (Encoding)null);
                 if (this.m_ActionDataRange3Struct.m_iDst_byte != (short)0)
-                    num += (uint)Helper.Get4nAlignedTextLength(this.m_sDestinationPath, (Encoding)null);
+                    variableRangeSize += (uint)Helper.Get4nAlignedTextLength(this.m_sDestinationPath, (Encoding)null);
             }
             // The interface check sits inside the key-code check, matching the single combined
             // condition in Write and Read.
             if (this.m_ActionDataRange1Struct.m_iOnData == 65474 || this.m_ActionDataRange1Struct.m_iOnData == 65475)
             {
                 if (m_ActionDataRange3Struct.m_iInterface_no == 3)
-                    num += (uint)Marshal.SizeOf<KeyCommandSO.ACTIONDATARANGE4_STRUCT>(this.m_ActionDataRange4Struct);
+                    variableRangeSize += (uint)Marshal.SizeOf<KeyCommandSO.ACTIONDATARANGE4_STRUCT>(this.m_ActionDataRange4Struct);
             }
 
-            return num;
+            return variableRangeSize;
         }
 
         public void GetData(ReadTableSO a_ReadTableSO)
@@ -153,9 +153,9 @@ namespace WindOINV3.Serialization.PartObjects
         {
             this.ScreenCountManager = screenCountManager;
             ScreenCountManager objScreenCountManager = screenCountManager;
-            int num;
-            screenCountManager.KeyButtonCounter = num = objScreenCountManager.KeyButtonCounter + 1;
-            this.EntityId = num;
+            int newEntityId;
+            screenCountManager.KeyButtonCounter = newEntityId = objScreenCountManager.KeyButtonCounter + 1;
+            this.EntityId = newEntityId;
             PartObjectComponent partObjectComponent = new PartObjectComponent(this.EntityId, "KEYCOMMAND");
             PartDataCDC partDataCdc = partObjectComponent.partDataCDC;
             KeyCommandCDC keyCommandCdc = partObjectComponent.partDataCDC as KeyCommandCDC;
@@ -355,36 +355,36 @@ namespace WindOINV3.Serialization.PartObjects
         /// </summary>
         public int GetSubKeyCode(KeyCommandCDC tmpKeyCmdCDC)
         {
-            int num;
+            int subKeyCode;
             switch (tmpKeyCmdCDC.KeyCode)
             {
                 case 65051:
-                    num = 1;
+                    subKeyCode = 1;
                     break;
                 case 65050:
                     // On dual-channel AVI targets, 65050 always stores 1, whatever the setting.
                     // Otherwise the setting maps true to 0 and false to 1.
                     if (CurrentOITypeHelper.Instance.CurrentOIType.IsDualChannelAndAVIMovie())
-                        num = 1;
+                        subKeyCode = 1;
                     else if (tmpKeyCmdCDC.IsMovieAndVideoSettings)
-                        num = 0;
+                        subKeyCode = 0;
                     else
-                        num = 1;
+                        subKeyCode = 1;
                     break;
                 case 65417:
-                    num = tmpKeyCmdCDC.PopupScreenNo;
+                    subKeyCode = tmpKeyCmdCDC.PopupScreenNo;
                     break;
                 case 65458:
                 case 65459:
                 case 65522:
                 case 65523:
-                    num = tmpKeyCmdCDC.ScrollSizeNo;
+                    subKeyCode = tmpKeyCmdCDC.ScrollSizeNo;
                     break;
                 default:
-                    num = 0;
+                    subKeyCode = 0;
                     break;
             }
-            return num;
+            return subKeyCode;
         }
 
         /// <summary>
