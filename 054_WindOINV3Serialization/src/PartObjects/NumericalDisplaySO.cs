@@ -1213,11 +1213,11 @@ namespace WindOINV3.Serialization.PartObjects
             if (m_bIsWindowsFont)
             {
                 this.WriteWindowsFontDataRangeStruct(ref bw, this.displayAst, this.isHex, this.displayPlus, this.displayMinus, this.displayFloat, 0);
-                int num = Helper.GetFontIndexByFontType(this.actionDataRange1Struct.fontType);
-                this.txtEncoding = Helper.GetEncoding(num, eEntityType.E_NUMERICALDISPLAY, (int)this.m_FontOFFData.CharSet, this.isPartLibrary);
+                int fontIndex = Helper.GetFontIndexByFontType(this.actionDataRange1Struct.fontType);
+                this.txtEncoding = Helper.GetEncoding(fontIndex, eEntityType.E_NUMERICALDISPLAY, (int)this.m_FontOFFData.CharSet, this.isPartLibrary);
                 // An empty placeholder string is written before the face name. Read skips it.
-                bw.WriteString(string.Empty, this.txtEncoding, num, false);
-                bw.WriteString(this.faceName, Helper.GetEncodingForFontName(true), num, false);
+                bw.WriteString(string.Empty, this.txtEncoding, fontIndex, false);
+                bw.WriteString(this.faceName, Helper.GetEncodingForFontName(true), fontIndex, false);
             }
         }
 
