@@ -146,25 +146,25 @@ namespace GartaVan.BACNet.DataClasses
             {
                 // Bit layout: 0x40 means protocol revision 1, 0x04 time sync, 0x02 BACnet function
                 // start flag, and 0x01 password in use. The other bits stay 0.
-                byte flag = 0x00;
+                byte statusFlags = 0x00;
 
                 if (bacnetIPBaseData.ProtocolRevision == 1)
                 {
-                    flag |= 0x40;// 协议修订版
+                    statusFlags |= 0x40;// 协议修订版
                 }
                 if (bacnetIPBaseData.EnableTimeSync)
                 {
-                    flag |= 0x04;// 启用同步时间的功能
+                    statusFlags |= 0x04;// 启用同步时间的功能
                 }
                 if (bacnetIPBaseData.UseBACnetFunctionStartFlag)
                 {
-                    flag |= 0x02; // 使用BACnet功能启动标志
+                    statusFlags |= 0x02; // 使用BACnet功能启动标志
                 }
                 if (bacnetIPBaseData.UsePassword)
                 {
-                    flag |= 0x01;// 使用密码
+                    statusFlags |= 0x01;// 使用密码
                 }
-                binaryData.Add(flag); // 词条状态标志设定
+                binaryData.Add(statusFlags); // 词条状态标志设定
                 _num++;
             }
 
@@ -185,14 +185,14 @@ namespace GartaVan.BACNet.DataClasses
 
             // 发送COV通知的功能的生成
             {
-                byte flag = 0x00;
+                byte covFlags = 0x00;
                 // Bit 0x01 is set when the frequency comes from a register rather than a fixed
                 // value, matching the branch below.
                 if (bacnetIPBaseData.UnsubscribedCOVFreqType != 0)
                 {
-                    flag |= 0x01;
+                    covFlags |= 0x01;
                 }
-                binaryData.Add(flag); // 词条状态标志设定
+                binaryData.Add(covFlags); // 词条状态标志设定
                 _num++;
 
                 // 无订阅的COV持续发送频率
@@ -222,38 +222,38 @@ namespace GartaVan.BACNet.DataClasses
                 // 0x04 lifetime from a register, 0x01 BBMD address or host name from a register,
                 // and 0x02 BBMD port from a register. The same conditions choose the forms written
                 // below, so a flag change needs a matching branch change.
-                byte flag = 0x00;
+                byte foreignDeviceFlags = 0x00;
                 if (bacnetIPBaseData.EnableForeignDevice)
                 {
-                    flag |= 0x80;
+                    foreignDeviceFlags |= 0x80;
                 }
                 if (bacnetIPBaseData.BBMDSettingType == EnumFixedValueDeviceDataTypes.hostname_type)
                 {
-                    flag |= 0x08;
+                    foreignDeviceFlags |= 0x08;
                 }
                 if (bacnetIPBaseData.LifetimeType == 1)
                 {
-                    flag |= 0x04;
+                    foreignDeviceFlags |= 0x04;
                 }
                 if (bacnetIPBaseData.BBMDSettingType == EnumFixedValueDeviceDataTypes.hostname_type)
                 {
                     if (bacnetIPBaseData.BBMDHostNameData.Type == 1)
                     {
-                        flag |= 0x01;
+                        foreignDeviceFlags |= 0x01;
                     }
                 }
                 else
                 {
                     if (bacnetIPBaseData.BBMDIPAddressData.Type == 1)
                     {
-                        flag |= 0x01;
+                        foreignDeviceFlags |= 0x01;
                     }
                 }
                 if (bacnetIPBaseData.BBMDPortNoType == 1)
                 {
-                    flag |= 0x02;
+                    foreignDeviceFlags |= 0x02;
                 }
-                binaryData.Add(flag); // 词条状态标志设定
+                binaryData.Add(foreignDeviceFlags); // 词条状态标志设定
                 _num++;
             }
 
@@ -422,14 +422,14 @@ namespace GartaVan.BACNet.DataClasses
 
             // BACnet基础设置
             {
-                byte flag = 0x00;
+                byte networkNumberFlags = 0x00;
                 // Flag 1 means the network number comes from a register. The next byte is
                 // reserved.
                 if (bacnetIPBaseData.NetworkNumberType == 1)
                 {
-                    flag = 1;
+                    networkNumberFlags = 1;
                 }
-                binaryData.Add(flag); // 词条状态标志设定
+                binaryData.Add(networkNumberFlags); // 词条状态标志设定
                 _num++;
 
                 binaryData.AddRange(new byte[] { 0 }); // 保留定值
