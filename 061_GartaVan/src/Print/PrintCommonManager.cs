@@ -346,10 +346,10 @@ namespace GartaVan.Print
                 return "reverse";
             }
         }
-        private string GetACTIVEorNotString(bool flag)
+        private string GetACTIVEorNotString(bool isActive)
         {
             // The ACTIVE and INACTIVE strings are fixed English text, not localized.
-            if (flag == false)
+            if (isActive == false)
             {
                 return "INACTIVE";
             }
