@@ -57,7 +57,7 @@ namespace WindOINV3.DialogManager
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // True marks F1 as handled, so the base class and the focused control never see it.
-            bool flag = true;
+            bool isHandled = true;
             if (keyData == Keys.F1)
             {
                 // The handler receives null event args here.
@@ -65,9 +65,9 @@ namespace WindOINV3.DialogManager
             }
             else
             {
-                flag = base.ProcessCmdKey(ref msg, keyData);
+                isHandled = base.ProcessCmdKey(ref msg, keyData);
             }
-            return flag;
+            return isHandled;
 
         }
 
