@@ -72,10 +72,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             dataMinimumD.IncrementOperand(4);
 
 
-            bool flag = GetOneBitValue(dataCondition, simulatorPLC); // 条件値
+            bool isConditionOn = GetOneBitValue(dataCondition, simulatorPLC); // 条件値
             // Once the condition bit has forced a result, further scans are ignored until that bit
             // goes off.
-            if (flag && this.complete)
+            if (isConditionOn && this.complete)
             {
                 return;
             }
@@ -94,10 +94,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 case Globals.Enums.EnumDataTypes.Integer:
                 case Globals.Enums.EnumDataTypes.Double:
                 case Globals.Enums.EnumDataTypes.Long:
-                    this.NumericDataAverage(simulatorPLC, dataBase1, dataAverage, dataMaximum, dataMinimum, dataMaximumD, dataMinimumD, dataFlag, flag, sampling);
+                    this.NumericDataAverage(simulatorPLC, dataBase1, dataAverage, dataMaximum, dataMinimum, dataMaximumD, dataMinimumD, dataFlag, isConditionOn, sampling);
                     break;
                 case Globals.Enums.EnumDataTypes.Float:
-                    this.RealDataAverage(simulatorPLC, dataBase1, dataAverage, dataMaximumD, dataMinimumD, dataFlag, flag, sampling);
+                    this.RealDataAverage(simulatorPLC, dataBase1, dataAverage, dataMaximumD, dataMinimumD, dataFlag, isConditionOn, sampling);
                     break;
             }
         }
