@@ -3695,7 +3695,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         private byte[] CheckASCII(byte[] rcvBuff, int length, byte[] revDevNo, int dim)
         {
             byte[] edits = null;
-            bool flag = false;
+            bool hasInvalidCharacter = false;
             for (int i = 0; i < length; i++)
             {
                 if (dim == 16)
@@ -3707,7 +3707,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     }
                     else
                     {
-                        flag = true;
+                        hasInvalidCharacter = true;
                         break;
                     }
                 }
@@ -3715,13 +3715,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 {
                     if (rcvBuff[i] < (int)'0' || rcvBuff[i] > (int)'9')
                     {
-                        flag = true;
+                        hasInvalidCharacter = true;
                         break;
                     }
                 }
             }
 
-            if (true == flag)
+            if (true == hasInvalidCharacter)
             {
                 int j = 0;
                 edits = new byte[10];
