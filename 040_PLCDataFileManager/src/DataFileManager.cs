@@ -1229,11 +1229,11 @@ namespace PLCDataFileManager
         /// <summary>
         /// Sets the load folder and file request flag.
         /// </summary>
-        /// <param name="flag">Load folder and file request flag.</param>
+        /// <param name="canSendRequest">Load folder and file request flag.</param>
         /// <param name="folderPath">Folder path.</param>
-        private void SetLoadFolderAndFileRequestFlag(bool flag, string folderPath)
+        private void SetLoadFolderAndFileRequestFlag(bool canSendRequest, string folderPath)
         {
-            if (flag == false)
+            if (canSendRequest == false)
             {
                 if (this.IsHandleCreated)
                 {
@@ -1274,7 +1274,7 @@ namespace PLCDataFileManager
                 }
             }
 
-            this.canSendLoadFolderRequest = flag;
+            this.canSendLoadFolderRequest = canSendRequest;
         }
 
         /// <summary>
