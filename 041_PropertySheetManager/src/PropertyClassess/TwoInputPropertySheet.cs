@@ -897,9 +897,9 @@ namespace PropertySheetManager.PropertyClassess
                         ComboBox dataTypeCB = new ComboBox();
                         HelperFunctions.FillDataTypes(dataTypeCB, commandID);
 
-                        foreach (object obj in dataTypeCB.Items)
+                        foreach (object dataTypeItem in dataTypeCB.Items)
                         {
-                            propertyInfo.ListOfDataTypes.Add(obj.ToString());
+                            propertyInfo.ListOfDataTypes.Add(dataTypeItem.ToString());
                         }
                         // The data type shown comes from the element's stored symbol. If
                         // GetSelectedDataType returns a different value, that type is not among
@@ -932,9 +932,9 @@ namespace PropertySheetManager.PropertyClassess
                             propertyInfo.ListOfRepeatResult.Clear();
                             ComboBox repeateResultCB = new ComboBox();
                             HelperFunctions.FillOutputs(repeateResultCB, commandID, true);
-                            foreach (object obj in repeateResultCB.Items)
+                            foreach (object outputItem in repeateResultCB.Items)
                             {
-                                propertyInfo.ListOfRepeatResult.Add(obj.ToString());
+                                propertyInfo.ListOfRepeatResult.Add(outputItem.ToString());
                             }
                             // The first operand's allocation number must be a plain integer. A
                             // non-numeric value makes Int32.Parse throw. It is used as a 1-based
@@ -975,9 +975,9 @@ namespace PropertySheetManager.PropertyClassess
             ComboBox dataTypeCB = new ComboBox();
             HelperFunctions.FillDataTypes(dataTypeCB, commandID);
 
-            foreach (object obj in dataTypeCB.Items)
+            foreach (object dataTypeItem in dataTypeCB.Items)
             {
-                propertyInfo.ListOfDataTypes.Add(obj.ToString());
+                propertyInfo.ListOfDataTypes.Add(dataTypeItem.ToString());
             }
             EnumDataTypes selectedDataType = GetDataType(operand[CONST_ZERO]);
             EnumDataTypes dataType = GetSelectedDataType(selectedDataType, dataTypeCB);
@@ -996,9 +996,9 @@ namespace PropertySheetManager.PropertyClassess
             dataTypeCB.Items.Clear();
             HelperFunctions.FillDataTypes(dataTypeCB, commandID);
 
-            foreach (object obj in dataTypeCB.Items)
+            foreach (object dataTypeItem in dataTypeCB.Items)
             {
-                propertyInfo.ListOfRepeatResult.Add(obj.ToString());
+                propertyInfo.ListOfRepeatResult.Add(dataTypeItem.ToString());
             }
             selectedDataType = GetDataType(operand[operand.Length - 1]);
             dataType = GetSelectedDataType(selectedDataType, dataTypeCB);
