@@ -336,15 +336,15 @@ namespace WindOINV3.ProjectDB
         /// updated through SetValueForIniFile. In both cases the flag is stored as the string "1"
         /// or "0".
         /// </summary>
-        private void SetValueForSubMonitor(string key, bool flag)
+        private void SetValueForSubMonitor(string key, bool isEnabled)
         {
             if (!Configuration.Default.Profiles["NV4PREFERENCES.INI"].Sections["DEBUGGER"].KeyValueItem.ContainsKey(key))
             {
-                Configuration.Default.Profiles["NV4PREFERENCES.INI"].Sections["DEBUGGER"].KeyValueItem.Add(key, flag ? "1" : "0");
+                Configuration.Default.Profiles["NV4PREFERENCES.INI"].Sections["DEBUGGER"].KeyValueItem.Add(key, isEnabled ? "1" : "0");
             }
             else
             {
-                Default.SetValueForIniFile("NV4PREFERENCES.INI", "DEBUGGER", key, flag ? "1" : "0");
+                Default.SetValueForIniFile("NV4PREFERENCES.INI", "DEBUGGER", key, isEnabled ? "1" : "0");
             }
         }
 
