@@ -227,10 +227,10 @@ namespace Data.Core
 		/// Reuses one gradual per display text so repeated selections do not rebuild it, then
 		/// refills a fresh device table and publishes it in dataTables.
 		/// </summary>
-		private bool PopulateDevice(object obj)
+		private bool PopulateDevice(object deviceProperty)
 		{
 			bool res = false;
-			IDeviceProperty DevProp = (IDeviceProperty)obj;
+			IDeviceProperty DevProp = (IDeviceProperty)deviceProperty;
 
 			lock (this)
 			{
