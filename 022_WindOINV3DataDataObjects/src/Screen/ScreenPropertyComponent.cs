@@ -331,24 +331,24 @@ namespace WindOINV3.Data.DataObjects.Screen
         /// </summary>
         public object Clone()
         {
-            var obj =(ScreenPropertyComponent)MemberwiseClone();
-            obj.ComponentsCollection = new List<IComponent>();
+            var copy =(ScreenPropertyComponent)MemberwiseClone();
+            copy.ComponentsCollection = new List<IComponent>();
             if (componentsCollection != null)
             {
                 foreach (var comp in componentsCollection)
                 {
-                    obj.ComponentsCollection.Add((IComponent)((ICloneable)comp).Clone());
+                    copy.ComponentsCollection.Add((IComponent)((ICloneable)comp).Clone());
                 }
             }
-            obj.OverlayScreenList = new List<OverlayScreens>();
+            copy.OverlayScreenList = new List<OverlayScreens>();
             if (OverlayScreens != null)
             {
                 for (var i = 0; i < OverlayScreens.Count; i++)
                 {
-                    obj.OverlayScreens.Add(new OverlayScreens(OverlayScreens[i]));
+                    copy.OverlayScreens.Add(new OverlayScreens(OverlayScreens[i]));
                 }
             }
-            return obj;
+            return copy;
         }
 
         #endregion
