@@ -502,7 +502,7 @@ namespace WindOINV3.CDC
         }
         public static bool CheckVisibleTriggerType(WindOINV3.Common.IComponent comp)
         {
-            bool flag = false;
+            bool hasVisibleTrigger = false;
             // The type is upper-cased with the invariant culture, so the match ignores case and
             // does not depend on the current culture.
             if (comp.ComponentType.ToUpperInvariant() == "BITBUTTON" || 
@@ -520,14 +520,14 @@ namespace WindOINV3.CDC
                 comp.ComponentType.ToUpperInvariant() == "MESSAGESWITCHINGDISPLAY" ||
                 comp.ComponentType.ToUpperInvariant() == "QRCODEDISPLAY")
             {
-                flag = true;
+                hasVisibleTrigger = true;
             }
-            return flag;
+            return hasVisibleTrigger;
         }
 
         public static bool CheckTriggerType(WindOINV3.Common.IComponent comp)
         {
-            bool flag = false;
+            bool hasTrigger = false;
             // This is an exclusion list: any component type not named here, including an unknown
             // one, returns true.
             if (comp.ComponentType.ToUpperInvariant() != "MULTISTATELAMP" &&
@@ -540,9 +540,9 @@ namespace WindOINV3.CDC
                 comp.ComponentType.ToUpperInvariant() != "DATALOGDISPLAY" &&
                 comp.ComponentType.ToUpperInvariant() != "QRCODEDISPLAY")
             {
-                flag = true;
+                hasTrigger = true;
             }
-            return flag;
+            return hasTrigger;
         }
         public static bool IsSecurityScreen(WindOINV3.Common.IScreen screen)
         {    
@@ -722,7 +722,7 @@ namespace WindOINV3.CDC
         /// <returns></returns>
         public static bool CheckFontInstalledAndUpdateFontNameByOS(ref LOGFONT logfont)
         {
-            bool flag = true;
+            bool isFontInstalled = true;
             try
             {
                 bool isVertivalFont = false;
@@ -741,7 +741,7 @@ namespace WindOINV3.CDC
             // height still goes on to enumeration using the name it already had.
             if (string.IsNullOrEmpty(logfont.lfFaceName) || logfont.lfHeight == 0)
             {
-                flag = false;
+                isFontInstalled = false;
             }
             else
             {
@@ -767,13 +767,13 @@ namespace WindOINV3.CDC
                         case 10://font exists, not TrueType
                             break;
                         default:
-                            flag = false;
+                            isFontInstalled = false;
                             break;
                     }
                 }
                 catch (Exception)
                 {
-                    flag = false;
+                    isFontInstalled = false;
                 }
                 finally
                 {
@@ -781,7 +781,7 @@ namespace WindOINV3.CDC
                 }
             }
 
-            return flag;
+            return isFontInstalled;
         }
 
         /// <summary>
