@@ -200,8 +200,8 @@ namespace WindOINV3.Common
         /// <returns>位的值</returns>
         public static bool GetBitAtPosition(ushort data, int position)
         {
-            ushort flag = 1;
-            return (data & (flag << position)) > 0;
+            ushort bit = 1;
+            return (data & (bit << position)) > 0;
         }
         /// <summary>
         /// 设置数据某个位的值
@@ -211,10 +211,10 @@ namespace WindOINV3.Common
         /// <param name="value">设置的值</param>
         public static void SetBitAtPosition(ref ushort data, int position, bool value)
         {
-            ushort flag = 1;
-            // 65535 minus the flag is the 16-bit mask with only that bit clear. Position 3 gives
+            ushort bit = 1;
+            // 65535 minus the bit is the 16-bit mask with only that bit clear. Position 3 gives
             // 65527 (0xFFF7).
-            data = value ? (ushort)(data | (flag << position)) : (ushort)(data & (65535 - (flag << position)));
+            data = value ? (ushort)(data | (bit << position)) : (ushort)(data & (65535 - (bit << position)));
         }
 
 
