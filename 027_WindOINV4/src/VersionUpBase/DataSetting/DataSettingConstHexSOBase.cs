@@ -72,8 +72,8 @@ namespace WindOINV4.VersionUpBase.DataSetting
             }
             // The padding up to the aligned length is read into the same list so that WriteData
             // reproduces it.
-            int num = Helper.Get4nAlignedTextLength(nStringLength) - nStringLength;
-            for (int i = 0; i < num; i++)
+            int paddingLength = Helper.Get4nAlignedTextLength(nStringLength) - nStringLength;
+            for (int i = 0; i < paddingLength; i++)
             {
                 this.byArray.Add(br.ReadByte());
             }
