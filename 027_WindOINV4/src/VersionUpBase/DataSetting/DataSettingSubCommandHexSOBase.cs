@@ -83,8 +83,8 @@ namespace WindOINV4.VersionUpBase.DataSetting
                 }
                 // The alignment padding is kept inside the entry, so WriteData and GetObjectSize
                 // need no separate padding step.
-                var num = Helper.Get4nAlignedTextLength(this.mnStringLength) - this.mnStringLength;
-                for (int j = 0; j < num; j++)
+                var paddingLength = Helper.Get4nAlignedTextLength(this.mnStringLength) - this.mnStringLength;
+                for (int j = 0; j < paddingLength; j++)
                 {
                     cmdData.Add(br.ReadByte());
                 }
