@@ -95,13 +95,13 @@ namespace WindOINV4.VersionUpBase.DataSetting
         {
             int offsetVariableDevice = 0;
             // Device sizes are not cast to byte here, unlike the sub-command classes.
-            int num = base.GetObjectSize() + (byte)Marshal.SizeOf<byte>(this.byDataType) + (byte)Marshal.SizeOf<byte>(this.byDigits) + (byte)Marshal.SizeOf<byte>(this.byOption) + (byte)Marshal.SizeOf<byte>(this.m_byNumber) + (byte)Marshal.SizeOf<byte>(this.mArrDummy[0]) + (byte)Marshal.SizeOf<byte>(this.mArrDummy[1]) + (byte)Marshal.SizeOf<byte>(this.mArrDummy[2]) + Marshal.SizeOf<DEVICE_STRUCT>(this.mBaseDevice) + Marshal.SizeOf<DEVICE_STRUCT>(this.mOffsetDevice);
+            int fixedSize = base.GetObjectSize() + (byte)Marshal.SizeOf<byte>(this.byDataType) + (byte)Marshal.SizeOf<byte>(this.byDigits) + (byte)Marshal.SizeOf<byte>(this.byOption) + (byte)Marshal.SizeOf<byte>(this.m_byNumber) + (byte)Marshal.SizeOf<byte>(this.mArrDummy[0]) + (byte)Marshal.SizeOf<byte>(this.mArrDummy[1]) + (byte)Marshal.SizeOf<byte>(this.mArrDummy[2]) + Marshal.SizeOf<DEVICE_STRUCT>(this.mBaseDevice) + Marshal.SizeOf<DEVICE_STRUCT>(this.mOffsetDevice);
             if (3 == this.mbyParameterType)
             {
                 offsetVariableDevice = Marshal.SizeOf<DEVICE_STRUCT>(this.mVariableDevice);
             }
 
-            return num + offsetVariableDevice;
+            return fixedSize + offsetVariableDevice;
         }
 
     }
