@@ -272,18 +272,18 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
 		public override uint GetSize()
 		{
-			uint num = base.GetSize();
-			num += (uint)Marshal.SizeOf(m_HeaderRangeStruct);
-			num += (uint)Helper.Get4nAlignedTextLength(m_sPartsNameForPartsData2);
-			num += (uint)Helper.Get4nAlignedTextLength(string.Empty);
-			num += (uint)Marshal.SizeOf(m_ActionDataRange1Struct);
-			num += (uint)Marshal.SizeOf(m_DeviceInformationStruct);
+			uint size = base.GetSize();
+			size += (uint)Marshal.SizeOf(m_HeaderRangeStruct);
+			size += (uint)Helper.Get4nAlignedTextLength(m_sPartsNameForPartsData2);
+			size += (uint)Helper.Get4nAlignedTextLength(string.Empty);
+			size += (uint)Marshal.SizeOf(m_ActionDataRange1Struct);
+			size += (uint)Marshal.SizeOf(m_DeviceInformationStruct);
 			// These are the four range 2 bytes, added as a literal because that struct holds an
 			// array reference.
-			num += 4;
+			size += 4;
 			// Example with no paths and no range 4: base plus 8, two aligned strings, 12, the
 			// device size, 4 and 8.
-			return num + GetVariableActionDataRangeSize();
+			return size + GetVariableActionDataRangeSize();
 		}
 
 		/// <summary>
@@ -292,24 +292,24 @@ namespace WindOINV4.VersionUpBase.PartObjects
 		/// </summary>
 		protected virtual uint GetVariableActionDataRangeSize()
 		{
-			uint num = 0u;
-			num += (uint)Marshal.SizeOf(m_ActionDataRange3Struct);
+			uint size = 0u;
+			size += (uint)Marshal.SizeOf(m_ActionDataRange3Struct);
 			if (m_ActionDataRange3Struct.Src_byte != 0)
 			{
-				num += (uint)Helper.Get4nAlignedTextLength(m_sSourcePath);
+				size += (uint)Helper.Get4nAlignedTextLength(m_sSourcePath);
 			}
 			if (m_ActionDataRange3Struct.Dst_byte != 0)
 			{
-				num += (uint)Helper.Get4nAlignedTextLength(m_sDestinationPath);
+				size += (uint)Helper.Get4nAlignedTextLength(m_sDestinationPath);
 			}
 			if (m_ActionDataRange1Struct.OnData == 65474 || m_ActionDataRange1Struct.OnData == 65475)
 			{
 				if (m_ActionDataRange3Struct.Interface_no == 3)
 				{
-					num += (uint)Marshal.SizeOf(m_ActionDataRange4Struct);
+					size += (uint)Marshal.SizeOf(m_ActionDataRange4Struct);
 				}
 			}
-			return num;
+			return size;
 		}
 
 		public override string GetEntityType()
@@ -521,36 +521,36 @@ namespace WindOINV4.VersionUpBase.PartObjects
 		/// </summary>
 		public override uint GetSize()
 		{
-			uint num = 0u;
+			uint size = 0u;
 			string text = string.Empty;
 			switch (m_HeaderRangeStruct.PartID)
 			{
 			case 50:
-				num = base.GetSize();
-				num += (uint)Marshal.SizeOf(m_HeaderRangeStruct);
-				num += (uint)Helper.Get4nAlignedTextLength(m_sPartsNameForPartsData2);
-				num += (uint)Helper.Get4nAlignedTextLength(text);
+				size = base.GetSize();
+				size += (uint)Marshal.SizeOf(m_HeaderRangeStruct);
+				size += (uint)Helper.Get4nAlignedTextLength(m_sPartsNameForPartsData2);
+				size += (uint)Helper.Get4nAlignedTextLength(text);
 				// Example for 50: base plus header 8, two aligned strings, then 4.
-				return num + (uint)Marshal.SizeOf(m_ChangeScreenActionDataRangeStruct);
+				return size + (uint)Marshal.SizeOf(m_ChangeScreenActionDataRangeStruct);
 			case 70:
-				num = base.GetSize();
-				num += (uint)Marshal.SizeOf(m_HeaderRangeStruct);
-				num += (uint)Helper.Get4nAlignedTextLength(m_sPartsNameForPartsData2);
-				num += (uint)Helper.Get4nAlignedTextLength(text);
-				num += (uint)Marshal.SizeOf(m_OpenScreenActionDataRangeStruct);
-				num += (uint)Marshal.SizeOf(m_UseReferenceDeviceStruct);
-				num += (uint)Marshal.SizeOf(m_UseReferenceDeviceXStruct);
-				return num + (uint)Marshal.SizeOf(m_UseReferenceDeviceYStruct);
+				size = base.GetSize();
+				size += (uint)Marshal.SizeOf(m_HeaderRangeStruct);
+				size += (uint)Helper.Get4nAlignedTextLength(m_sPartsNameForPartsData2);
+				size += (uint)Helper.Get4nAlignedTextLength(text);
+				size += (uint)Marshal.SizeOf(m_OpenScreenActionDataRangeStruct);
+				size += (uint)Marshal.SizeOf(m_UseReferenceDeviceStruct);
+				size += (uint)Marshal.SizeOf(m_UseReferenceDeviceXStruct);
+				return size + (uint)Marshal.SizeOf(m_UseReferenceDeviceYStruct);
 			case 71:
-				num = base.GetSize();
-				num += (uint)Marshal.SizeOf(m_HeaderRangeStruct);
-				num += (uint)Helper.Get4nAlignedTextLength(m_sPartsNameForPartsData2);
-				num += (uint)Helper.Get4nAlignedTextLength(text);
-				num += (uint)Marshal.SizeOf(m_CloseScreenActionDataRangeStruct);
-				return num + (uint)Marshal.SizeOf(m_UseReferenceDeviceStruct);
+				size = base.GetSize();
+				size += (uint)Marshal.SizeOf(m_HeaderRangeStruct);
+				size += (uint)Helper.Get4nAlignedTextLength(m_sPartsNameForPartsData2);
+				size += (uint)Helper.Get4nAlignedTextLength(text);
+				size += (uint)Marshal.SizeOf(m_CloseScreenActionDataRangeStruct);
+				return size + (uint)Marshal.SizeOf(m_UseReferenceDeviceStruct);
 			// For an unknown PartID this returns 0 and does not include base.GetSize().
 			default:
-				return num;
+				return size;
 			}
 		}
 
