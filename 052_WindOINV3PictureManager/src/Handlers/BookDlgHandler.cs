@@ -210,7 +210,7 @@ namespace WindOINV3.PictureManager.Handlers
 
         private bool CheckCategoryName(string categoryName)
         {
-            bool flag = true;
+            bool isNameValid = true;
 
             // Only a name that passes validation is checked for duplicates, so just one error
             // message is shown at most.
@@ -218,17 +218,17 @@ namespace WindOINV3.PictureManager.Handlers
             {
                 if (bookInfoMap.ContainsKey(categoryName))
                 {
-                    flag = false;
+                    isNameValid = false;
                     MessageBox.Show(XMLResourceManager.Default.GetMLString("WNV_PM_DUPLICATE_BOOK_NAME_ERRMSG_50"), XMLResourceManager.Default.GetMLString("WNV_PM_TITLE_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             else
             {
-                flag = false;
+                isNameValid = false;
                 MessageBox.Show(XMLResourceManager.Default.GetMLString("WNV_PM_BOOK_NAME_CANNOT_CONTAIN_ERRMSG_50"), XMLResourceManager.Default.GetMLString("WNV_PM_TITLE_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            return flag;
+            return isNameValid;
         }
 
         private void m_BookDlg_KeyDown(object sender, KeyEventArgs e)
