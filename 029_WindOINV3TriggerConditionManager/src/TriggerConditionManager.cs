@@ -408,7 +408,7 @@ namespace WindOINV3.TriggerConditionManager
                                             objTriggerOperandInfo.strDeviceID, true) + "]";
                                     else if(objTriggerConditionSettingCDC.arrInputOperands.Count > 1)
                                         strData = "[" + NV3HelperFunctions.GetDeviceAddressForCDCValues(
-                                            objTriggerOperandInfo.m_sVal) + "]";
+                                            objTriggerOperandInfo.strDeviceID) + "]";
                                     else
                                         strData = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(
                                             objTriggerOperandInfo.strDeviceID, true);

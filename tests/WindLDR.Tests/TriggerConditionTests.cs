@@ -30,6 +30,23 @@ namespace WindLDR.Tests
         }
 
         [Fact]
+        public void StoredTextOfSeveralOperands_KeepsADeviceGivenOnlyByItsId()
+        {
+            var setting = new TriggerConditionSettingCDC();
+            setting.arrInputOperands.Add(new sTriggerOperandInfo { m_eTriggerOperand = eTriggerOperandType.E_OPERAND_DEVICE, m_sVal = string.Empty, strDeviceID = "LDR100" });
+            setting.arrInputOperands.Add(new sTriggerOperandInfo { m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE, m_dValue = 5 });
+            setting.arrInputOperators.Add(new sTriggerOperatorInfo { m_eOperator = eOperator.E_EQUALS, m_sOperator = "==" });
+            setting.arrInputFormatInfo.Add(new sFormatInfo { m_eTokenType = eTokenType.E_DEVICE_OR_VAL, m_iIndex = 0 });
+            setting.arrInputFormatInfo.Add(new sFormatInfo { m_eTokenType = eTokenType.E_BINARY_OPERATOR, m_iIndex = 0 });
+            setting.arrInputFormatInfo.Add(new sFormatInfo { m_eTokenType = eTokenType.E_DEVICE_OR_VAL, m_iIndex = 1 });
+            string text = string.Empty;
+
+            WindOINV3.TriggerConditionManager.TriggerConditionManager.Default.FormatTriggerCondition(ref text, false, setting);
+
+            Assert.Equal("[LDR100] == 5", text);
+        }
+
+        [Fact]
         public void LogicalNotBeforeADevice_TheDeviceIsTheNextToken()
         {
             string text = "x == !y";
