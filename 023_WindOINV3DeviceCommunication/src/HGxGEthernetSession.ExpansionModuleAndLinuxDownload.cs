@@ -78,14 +78,15 @@ namespace WindOINV3.DeviceCommunication
                             }
                             else
                             {
-                                isSucceeded = m_DeviceAPI.DAPI_FI(item, expansionModuleSoftwareDataCDC);
-                                ExpansionModuleFIMessageState state = (isSucceeded ? ExpansionModuleFIMessageState.DOWNLOAD_SUCCESS : ExpansionModuleFIMessageState.DOWNLOAD_FAIL);
+                                bool isSent = m_DeviceAPI.DAPI_FI(item, expansionModuleSoftwareDataCDC);
+                                ExpansionModuleFIMessageState state = (isSent ? ExpansionModuleFIMessageState.DOWNLOAD_SUCCESS : ExpansionModuleFIMessageState.DOWNLOAD_FAIL);
                                 ShowMessageForUpdateExpansionModule(state, item.SlotNumber, Path.GetFileName(expansionModuleSoftwareDataCDC.PLCSoftwarePath));
-                                if (!isSucceeded)
+                                if (!isSent)
                                 {
                                     // Clearing isAckOfGO makes DownloadOver show the "not fully
                                     // complete" message. The break leaves the remaining slots
                                     // untouched.
+                                    isSucceeded = false;
                                     isAckOfGO = false;
                                     break;
                                 }

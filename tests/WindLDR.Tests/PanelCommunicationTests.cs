@@ -232,6 +232,62 @@ namespace WindLDR.Tests
         }
 
         /// <summary>
+        /// An expansion module update over Ethernet where one slot's module has no software in the
+        /// project and a later slot's module is sent and acknowledged: the update as a whole fails.
+        /// </summary>
+        [Fact]
+        public void ExpansionModuleUpdateFailsWhenASlotHasNoSoftwareThoughALaterSlotIsSent()
+        {
+            TcpListener panel = new TcpListener(IPAddress.Loopback, 0);
+            panel.Start();
+            CommunicationCDC settings = new CommunicationCDC { m_byPortType = 3, m_sCurrentIPAddress = "127.0.0.1" };
+            settings.CurrentMaintenancePortNumber = ((IPEndPoint)panel.LocalEndpoint).Port;
+            string software = Path.GetTempFileName();
+            File.WriteAllBytes(software, new byte[] { 1, 2, 3, 4 });
+            ExpansionModuleCDC modules = new ExpansionModuleCDC();
+            modules.ExpansionModuleDataListFromHMI.Add(new ExpansionModuleDataCDC { SlotNumber = 1, PLCCode = 1, PLCTypeCode = PLCTypeCode.AdapterModule, Version = "1.00" });
+            modules.ExpansionModuleDataListFromHMI.Add(new ExpansionModuleDataCDC { SlotNumber = 2, PLCCode = 2, PLCTypeCode = PLCTypeCode.DigitalModule, Version = "1.00" });
+            modules.DigitalModuleSoftwareData = new ExpansionModuleSoftwareDataCDC { Version = "2.00", PLCSoftwarePath = software };
+            Session session = (Session)System.Activator.CreateInstance(typeof(Session).Assembly.GetType("WindOINV3.DeviceCommunication.HGxGEthernetSession"), settings);
+            DeviceAPI api = (DeviceAPI)session.GetType().GetField("m_DeviceAPI").GetValue(session);
+            api.SetProtocol(eProtocolType.HOSTLINK);
+            api.SetSession(session);
+            string error = string.Empty;
+            try
+            {
+                Assert.True(PortManager.Default.OpenPort(settings, ref error));
+                // The FI command (ENQ ... CR), then the software in one block (STX, 4 bytes, ETX,
+                // checksum): each is acknowledged.
+                Task panelAnswers = Task.Run(() =>
+                {
+                    using (TcpClient connection = panel.AcceptTcpClient())
+                    {
+                        NetworkStream stream = connection.GetStream();
+                        byte[] ack = { 0x06, (byte)'0', (byte)'0', (byte)'F', (byte)'F', 0x0D };
+                        while (stream.ReadByte() != 0x0D)
+                        {
+                        }
+                        stream.Write(ack, 0, ack.Length);
+                        for (int i = 0; i < 7; i++)
+                        {
+                            stream.ReadByte();
+                        }
+                        stream.Write(ack, 0, ack.Length);
+                    }
+                });
+
+                Assert.False(session.DownloadExpansionModuleSoftware(modules, false));
+                Assert.True(panelAnswers.Wait(5000));
+            }
+            finally
+            {
+                PortManager.Default.ClosePort(settings);
+                panel.Stop();
+                File.Delete(software);
+            }
+        }
+
+        /// <summary>
         /// A partner application's request to the editor's TCP server, served as WNVManager's
         /// server thread hands each connection to ClientTcpIpManager, with a correct BCC but a
         /// non-hex device code gets the negative reply, not a closed connection.
