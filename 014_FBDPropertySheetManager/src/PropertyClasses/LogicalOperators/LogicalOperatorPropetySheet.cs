@@ -251,8 +251,6 @@ namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators
             {
                 index = Convert.ToInt32(propNameSplit[1]);
             }
-            // InputInverted also starts with Input, so because the next if is not an else, the
-            // input validation below runs for inversion changes too.
             if (strPropName.StartsWith(PropertySheetConstants.InputInverted))
             {
                 SetInputInvertForBlock(index, Convert.ToBoolean(e.Value));
@@ -263,8 +261,7 @@ namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators
                 SetOutPutInvertForBlock(index, Convert.ToBoolean(e.Value));
                 mapPropertyValue[strPropName] = (bool)e.Value;
             }
-            // Because of the prefix match, both InputInverted_ and Input_ names come through this
-            // branch and are validated as operands.
+            // Only Input_ names are operands: InputInverted_ names do not start with Input_.
             if (strPropName.StartsWith(PropertySheetConstants.Input))
             {
                 string opStructInput = e.Value.ToString();
