@@ -4,6 +4,7 @@ using System.Linq;
 using WindLDR.CommonInterfaces.ScreenEntityManager;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
+using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
@@ -92,6 +93,21 @@ namespace WindLDR.Tests
             Assert.Equal(new[] { "LOD M0010", "OUT M0020" },
                 Enumerable.Range(0, mnemonics.GetMnemonicCount()).Select(i => mnemonics.GetMnemonic(i).MnemonicCommand + " " + mnemonics.GetMnemonic(i).Operand).ToArray());
 
+        }
+
+        // A temperature control module's transfer program, which the conversion adds for the module: its blocks
+        // are read and written by RUNA, six reads and five writes; the first reads block 0 (40 bytes) of slot 1
+        // into D0000, its status in D0189.
+        [Fact]
+        public void TemperatureModule_TransferProgramHoldsItsRUNAInstructions()
+        {
+            var blocks = new TemperatureModuleBlocks(MicroSmartExpansionModuleType.TCUNitDOrelay);
+            blocks.CreateMnemonicList(new SymbolTable(-1), 0, MicroSmartExpansionModuleType.TCUNitDOrelay);
+            var mnemonics = blocks.Mnemonics;
+            var lines = Enumerable.Range(0, mnemonics.GetMnemonicCount()).Select(i => (mnemonics.GetMnemonic(i).MnemonicCommand + " " + mnemonics.GetMnemonic(i).Operand).Trim()).ToList();
+            Assert.Equal(6, lines.Count(line => line == "RUNA READ"));
+            Assert.Equal(5, lines.Count(line => line == "RUNA WRITE"));
+            Assert.Equal(new[] { "D0000", "D0189", "1", "0", "40" }, lines.Skip(lines.IndexOf("RUNA READ") + 1).Take(5));
         }
     }
 }

@@ -1324,6 +1324,7 @@ namespace WindLDR.DataClasses.ExpansionModules
         {
             RunAccess runa = new RunAccess(new System.Drawing.Point(0, 0));
             ValterenAnalogModule.SetParamaterOfRUNA(runa, instructionMode, EnumDataTypes.N, GetStartDataReigsterForBlock(blockNumber), GetRUNAStatusDataRegister(), repeat, slotNumber, blockNumber, GetBlockSize(blockNumber) * 2, symbolTable);
+            runa.AppendMnemonicEx(mnemonicList, string.Empty, symbolTable, 0);
         }
 
         void AppendLOD(IMnemonicList mnemonicList, string device)
