@@ -5,6 +5,7 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.ScreenEntityManager;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions;
+using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DataClasses.Instructions.MacroInstructions;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
@@ -39,6 +40,17 @@ namespace WindLDR.Tests
             Assert.False(pid.ValidateValues(ref error));
             Assert.Equal("150", pid.GetCommunicationData(7));
             Assert.Equal(XMLResourceManager.Default.GetMLString("IDS_OPERANDERROR_100_INT").Replace("{0}", "1").Replace("{1}", "100"), error);
+        }
+
+        // Monitoring a two-source arithmetic: D1 is shown in the width and sign of the data type, as S1 and S2 are.
+        [Fact]
+        public void ArithmeticDestination_IsMonitoredInItsDataType()
+        {
+            var arithmetic = new BinaryArithmetic(new Point(0, 0)) { DataType = EnumDataTypes.Double };
+            Assert.Equal(MonitorTypes.USDec4Byte, arithmetic.GetRawMonitorType(1, "D0010"));
+            Assert.Equal(MonitorTypes.USDec4Byte, arithmetic.GetRawMonitorType(3, "D0020"));
+            arithmetic.DataType = EnumDataTypes.Float;
+            Assert.Equal(MonitorTypes.Float4Byte, arithmetic.GetRawMonitorType(3, "D0020"));
         }
 
         [Fact]

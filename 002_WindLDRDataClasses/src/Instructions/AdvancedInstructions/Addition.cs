@@ -77,8 +77,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 }
             }
 
-            // Unlike the base class, D1 is monitored with the instruction's data type rather than
-            // as a plain word.
+            // D1 is monitored with the instruction's data type, as the sources are.
             if (operandIndex == 1 || operandIndex == 2 || operandIndex == 3)//for normal selection
             {
                 switch (GetDataType())

@@ -132,6 +132,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case (int)OperandIndex.Source1:
                 case (int)OperandIndex.Source2:
+                case (int)OperandIndex.Destination:
                     switch (GetDataType())
                     {
                         case EnumDataTypes.Word:
@@ -147,10 +148,6 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         default:
                             return 0;
                     }
-                // In this base class D1 is always monitored as a plain word, whatever the data
-                // type.
-                case (int)OperandIndex.Destination:
-                    return (int)MonitorTypes.Word;
                 default:
                     return 0;
             }

@@ -73,8 +73,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 }
             }
 
-            // D1 is typed by the data type here, overriding the plain-word result in the base
-            // class.
+            // D1 is typed by the data type here, as the sources are.
             if (operandIndex == (int)OperandIndex.Source1 || operandIndex == (int)OperandIndex.Source2
                     || operandIndex == (int)OperandIndex.Destination)//for normal selection
                 {
