@@ -53,6 +53,19 @@ namespace WindLDR.Tests
             Assert.Equal(MonitorTypes.Float4Byte, arithmetic.GetRawMonitorType(3, "D0020"));
         }
 
+        // Monitoring the XY instructions of double words: an X operand is a word, a timer's as well (XYFS's X0,
+        // CVXTY's S2, CVYTX's D1); a Y operand takes the double word.
+        [Fact]
+        public void XYInstructions_XIsMonitoredAsAWord_WhateverTheDataType()
+        {
+            var format = new XYFormatSet(new Point(0, 0)) { DataType = EnumDataTypes.Double };
+            Assert.Equal(MonitorTypes.USDec2Byte, format.GetRawMonitorType(2, "D0010"));
+            Assert.Equal(MonitorTypes.TimCntCurrentUSDEC2Byte, format.GetRawMonitorType(2, "T0001"));
+            Assert.Equal(MonitorTypes.TimCntCurrentUSDEC4Byte, format.GetRawMonitorType(3, "T0002"));
+            Assert.Equal(MonitorTypes.TimCntCurrentUSDEC2Byte, new ConvertXToY(new Point(0, 0)) { DataType = EnumDataTypes.Long }.GetRawMonitorType(2, "T0001"));
+            Assert.Equal(MonitorTypes.TimCntPresetUSDEC2Byte, new ConvertYToX(new Point(0, 0)) { DataType = EnumDataTypes.Long }.GetRawMonitorType(3, "T0001"));
+        }
+
         [Fact]
         public void UndoStep_MovesToRedo_BookmarksAreNoStep_ANewEditClearsRedo()
         {

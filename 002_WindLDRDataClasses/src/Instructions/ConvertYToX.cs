@@ -65,18 +65,15 @@ namespace WindLDR.DataClasses.Instructions
                                         return 0;
                                 }
 
-                            // D1 is a word, so Word and Integer share a code, as do DoublieInteger
-                            // and Long.
+                            // D1 is a word, so all four data types share a code.
                             case 3:
                                 switch (this.GetDataType())
                                 {
                                     case EnumDataTypes.Word:
                                     case EnumDataTypes.Integer:
-                                        return 27;
-
                                     case EnumDataTypes.Double:
                                     case EnumDataTypes.Long:
-                                        return 29;
+                                        return 27;
 
                                     default:
                                         return 0;

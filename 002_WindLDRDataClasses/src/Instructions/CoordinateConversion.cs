@@ -117,18 +117,15 @@ namespace WindLDR.DataClasses.Instructions
                     {
                         switch (operandIndex)
                         {
-                            // S2 is a word, so Word and Integer share one code and DoublieInteger
-                            // and Long share another.
+                            // S2 is a word, so all four data types share one code.
                             case 2:
                                 switch (this.GetDataType())
                                 {
                                     case EnumDataTypes.Word:
                                     case EnumDataTypes.Integer:
-                                        return 23;
-
                                     case EnumDataTypes.Double:
                                     case EnumDataTypes.Long:
-                                        return 25;
+                                        return 23;
 
                                     default:
                                         return 0;

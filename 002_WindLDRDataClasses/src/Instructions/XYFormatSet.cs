@@ -86,19 +86,17 @@ namespace WindLDR.DataClasses.Instructions
                     {
                         if (1 < operandIndex)
                         {
-                            // X operands are words, so Word and Integer share a code; Y operands
-                            // follow the data type exactly.
+                            // X operands are words, so all four data types share a code; Y
+                            // operands follow the data type exactly.
                             if ((operandIndex % 2) == 0)
                             {
                                 switch (this.GetDataType())
                                 {
                                     case EnumDataTypes.Word:
                                     case EnumDataTypes.Integer:
-                                        return 23;
-
                                     case EnumDataTypes.Double:
                                     case EnumDataTypes.Long:
-                                        return 25;
+                                        return 23;
 
                                     default:
                                         return 0;
