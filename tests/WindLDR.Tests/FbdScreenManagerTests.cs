@@ -83,5 +83,42 @@ namespace WindLDR.Tests
                 }
             }
         }
+
+        // Job: the labels of a comparison block's inputs while it is monitored with values shown in hex. An input
+        // given by a tag name or a negative number is drawn as it is; a constant, one with a fraction too, in hex.
+        [Fact]
+        public void ComparisonBlock_MonitoredInHex_DrawsTagNameNegativeAndFractionInputs()
+        {
+            FBDDataClasses.CircuitDiagram diagram = FbdTests.NewDiagram();
+            IFunctionBlock compare = FBDDataClasses.FBProvider.Instance.GetFBFunctionBlock(FBType.CMP, new Point(120, 40));
+            compare.SetOperandStructValue(1, "Speed");
+            var view = new FBDScreenManager.SpecialFunctionBlock.CMPView((FBDDataClasses.SpecialFunctionBlocks.FBCMP)compare) { SymbolTable = diagram.SymbolTable };
+            var settings = FBDScreenManager.FBDGraphicsSettings.Settings;
+            Graphics oldGraphics = settings.Graphics;
+            var oldMode = settings.EditMode;
+            using (var bitmap = new Bitmap(400, 200))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                try
+                {
+                    settings.Graphics = graphics;
+                    settings.EditMode = WindLDR.Globals.Enums.EnumEditorMode.Monitor;
+                    WindLDR.Globals.Objects.GlobalObjects.IsOperandValuesInDec = false;
+                    compare.DataType = WindLDR.Globals.Enums.EnumDataTypes.Integer;
+                    compare.SetOperandStructValue(2, "-5");
+                    view.Draw(settings, new Rectangle(0, 0, 400, 200), Point.Empty);
+
+                    compare.DataType = WindLDR.Globals.Enums.EnumDataTypes.Float;
+                    compare.SetOperandStructValue(2, "1.5");
+                    view.Draw(settings, new Rectangle(0, 0, 400, 200), Point.Empty);
+                }
+                finally
+                {
+                    settings.Graphics = oldGraphics;
+                    settings.EditMode = oldMode;
+                    WindLDR.Globals.Objects.GlobalObjects.IsOperandValuesInDec = true;
+                }
+            }
+        }
     }
 }

@@ -47,12 +47,12 @@ namespace FBDScreenManager.SpecialFunctionBlock
             }
 
             string sizeString = string.Format("{0}", showString);
-            // (Symbol = 20) in EnumOperandTypes
+            // (Constant = 20) in EnumOperandTypes
             EnumOperandTypes operandType = GlobalFunctions.GetOperandType(operandStruct.AllocationNumber);
-            // Symbol operands keep the text as it is.
-            if (operandType != EnumOperandTypes.SpecialType)
+            // Constant operands keep the text as it is.
+            if (operandType != EnumOperandTypes.Constant)
             {
-                // Every non-Symbol operand is turned into a display string here.
+                // Every non-Constant operand is turned into a display string here.
                 sizeString = GetOperandString(operandStruct.AllocationNumber);
             }
 
@@ -68,9 +68,9 @@ namespace FBDScreenManager.SpecialFunctionBlock
             // if operand type = Expression Builder expression (Expression = 51) then skip the Hex and Dec conversion.
             if (operandType != EnumOperandTypes.Expression)
             {
-                // Because non-Symbol operands always return here, the hex branch below is reached
-                // only for a Symbol operand in hex mode outside edit mode.
-                if (GlobalObjects.IsOperandValuesInDec || FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.Edit || operandType != EnumOperandTypes.SpecialType)
+                // Because non-Constant operands always return here, the hex branch below is reached
+                // only for a Constant operand in hex mode outside edit mode.
+                if (GlobalObjects.IsOperandValuesInDec || FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.Edit || operandType != EnumOperandTypes.Constant)
                 {
                     gs.Graphics.DrawString(sizeString, MyFont, gs.NormalTextColorBrush, actualdrawingRect, MyFormat);
                     MyFont.Dispose();
@@ -80,10 +80,11 @@ namespace FBDScreenManager.SpecialFunctionBlock
                 string stringData = string.Empty;
                 if (!string.IsNullOrEmpty(sizeString))
                 {
-                    // Convert throws if the text is not a number in range, such as a symbol name
-                    // or a negative value for INT. Data types not listed leave stringData empty.
+                    // Convert throws if the text is not a number in range for the data type. Data
+                    // types not listed leave stringData empty.
                     switch (FunctionBlock.DataType)
                     {
+                        case EnumDataTypes.Word:
                         case EnumDataTypes.Integer:
                             stringData = string.Format("{0:X4}", Convert.ToUInt16(sizeString));
                             break;
@@ -94,7 +95,7 @@ namespace FBDScreenManager.SpecialFunctionBlock
                             stringData = string.Format("{0:X8}", Convert.ToUInt32(sizeString));
                             break;
                         case EnumDataTypes.Float:
-                            stringData = string.Format("{0:X8}", Convert.ToInt32(sizeString));
+                            stringData = string.Format("{0:X8}", BitConverter.ToInt32(BitConverter.GetBytes(Convert.ToSingle(sizeString)), 0));
                             break;
                     }
                 }
