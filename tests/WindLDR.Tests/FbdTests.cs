@@ -13,6 +13,7 @@ using Globals.FBD;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals;
 using WindLDR.Globals.Functions;
+using WindLDR.Globals.Structures;
 using WindLDR.TagManager;
 using Xunit;
 
@@ -72,6 +73,38 @@ namespace WindLDR.Tests
                 Assert.Same(blocks[0], wires[0].SourceConnector.FunctionBlock);
                 Assert.Same(blocks[1], wires[0].EndConnector.FunctionBlock);
                 Assert.Same(blocks[2], wires[1].EndConnector.FunctionBlock);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+        [Fact]
+        public void LogBlock_WithFiveOperands_SavedAndReadBackEqual()
+        {
+            CircuitDiagram diagram = NewDiagram();
+            IFunctionBlock log = Place(diagram, FBType.DLOG, 120);
+            // A fifth operand of "0" closes the operand list.
+            log.ListOfSecondryOperands.Add(new OperandStruct(EnumOperandFieldType.ConstantType, false, "0"));
+            log.DataType = EnumDataTypes.Integer;
+
+            string path = Path.GetTempFileName();
+            try
+            {
+                using (var stream = new FileStream(path, FileMode.Create))
+                {
+                    FBPSerialization.Instance.SaveFunctionBlockDiagram(diagram.GetTotalFunctionalBlocks(), diagram.GetWireCount(),
+                        diagram.FBPElements, stream, diagram.SymbolTable, diagram.TextObjectElements);
+                }
+                List<IFBEntity> read;
+                using (var stream = new FileStream(path, FileMode.Open))
+                {
+                    read = FBPSerialization.Instance.ReadFunctionalBlockDiagram(stream, diagram.SymbolTable, 173);
+                }
+
+                IFunctionBlock readLog = read.OfType<IFunctionBlock>().Single();
+                Assert.Equal("0", readLog.GetOperand(4).AllocationNumber);
+                Assert.Equal(EnumDataTypes.Integer, readLog.DataType);
             }
             finally
             {

@@ -188,15 +188,7 @@ namespace FBDSerialization.SpecialFunctionBlocks
 	            }
 	            else
 	            {
-		            // With exactly five operands, the fifth is not read, and the operand from the
-		            // previous pass is set at index 4 again.
-		            if (i == 4 && ioOperands == 5)
-		            {
-                        block.SetOperand(i, op);
-			            break;
-		            }
-		            else
-			            op = this.ReadOperand(binaryReader);
+		            op = this.ReadOperand(binaryReader);
                 }
 
                 // This mirrors the writer's "0" terminator: the fifth operand is stored and
