@@ -266,6 +266,25 @@ namespace WindLDR.Tests
             Assert.Equal(3, read.BlockNumber);
         }
         [Fact]
+        public void ScriptBlock_ConstantScriptIdAbove255_WrittenAndReadBackFromTheCodeFile()
+        {
+            CircuitDiagram diagram = NewDiagram();
+            IFunctionBlock script = FBProvider.Instance.GetFBFunctionBlock(FBType.SCRPT, new Point(20, 40));
+            script.OperandStructure.AllocationNumber = "B0001";
+            script.SetOperandStructValue(0, "300");
+            script.SetOperandStructValue(1, "D0010");
+            // The code file reader hands the block the bytes after its ID, then its own data.
+            byte[] written = script.GetBinaryDataForTypeOptionAndBlockNumber();
+            var data = new DataBuffer();
+            data.Add(script.GetFunctionBlockSpecificBinaryData());
+
+            IFunctionBlock read = FBProvider.Instance.GetFBFunctionBlock(FBType.SCRPT, new Point(20, 40));
+            read.ReadBinaryDataForOptionAndBlockNumberFromCodFile(written.Skip(1).ToArray());
+            read.ReadFunctionBlockSpecificBinaryData(data, ref read, diagram.SymbolTable);
+
+            Assert.Equal("300", read.GetOperandStruct(0).AllocationNumber);
+        }
+        [Fact]
         public void Terminal_DeviceChangedThroughItsPropertySheet()
         {
             CircuitDiagram diagram = NewDiagram();

@@ -16,6 +16,10 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
         /// Script Status
         /// </summary>
         object status;
+        /// <summary>
+        /// Set from bit 5 of the option byte read back from a code file: S1 is not a constant.
+        /// </summary>
+        bool isScriptIdOperand;
 
         /// <summary>
         /// Overloaded constructor for initialising object.
@@ -141,6 +145,15 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
         }
 
         /// <summary>
+        /// Reads what GetBinaryDataForTypeOptionAndBlockNumber wrote, keeping its bit 5 for S1.
+        /// </summary>
+        public override void ReadBinaryDataForOptionAndBlockNumberFromCodFile(byte[] codeFileData)
+        {
+            this.isScriptIdOperand = (codeFileData[0] & 0x20) != 0;
+            base.ReadBinaryDataForOptionAndBlockNumberFromCodFile(codeFileData);
+        }
+
+        /// <summary>
         /// This function returns Binary data for type option and block number.
         /// This function will be used only by functionBlock elements
         /// </summary>
@@ -225,9 +238,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             byte[] tempArray = new byte[2];
             string tempWord = "";
 
-            // A non-zero second byte marks an encoded operand; a zero second byte means a constant
-            // held in the first byte alone, so constants above 255 are not read back this way.
-            if (codeFileData[1] != 0)
+            // An S1 that is not a constant with a non-zero second byte is an encoded operand;
+            // otherwise the two bytes hold the 16-bit value, low byte first.
+            if (this.isScriptIdOperand && codeFileData[1] != 0)
             {
                 tempArray[0] = codeFileData[0];
                 tempArray[1] = codeFileData[1];
@@ -236,7 +249,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             }
             else
             {
-                block.ListOfSecondryOperands[0].AllocationNumber = ((codeFileData[0])).ToString();
+                block.ListOfSecondryOperands[0].AllocationNumber = BitConverter.ToUInt16(new byte[] { codeFileData[0], codeFileData[1] }, 0).ToString();
             }
 
 
