@@ -1303,8 +1303,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         String strMessage = String.Empty;
                         switch (prevToken)
                         {
-                            // LT and GE each emit a compare followed by LOGICAL_NOT, while LE and
-                            // GT emit the compare alone. The signed variants are chosen from the
+                            // LT and LE each emit a compare followed by LOGICAL_NOT, while GT and
+                            // GE emit the compare alone. The signed variants are chosen from the
                             // right operand's m_bSigned.
                             case (Int32)ePatternTypes.LT:
                                 if (type.m_bSigned == (Int32)eNumericValues.ONE)
@@ -1350,7 +1350,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 }
                                 break;
 
-                            case (Int32)ePatternTypes.LE:
+                            case (Int32)ePatternTypes.GE:
                                 if (type.m_bSigned == (Int32)eNumericValues.ONE)
                                 {
                                     GenerateCode((Byte)eInstrOpCode.COMPARE_SIGN_BELOW);
@@ -1370,7 +1370,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 }
                                 break;
 
-                            case (Int32)ePatternTypes.GE:
+                            case (Int32)ePatternTypes.LE:
                                 if (type.m_bSigned == (Int32)eNumericValues.ONE)
                                 {
                                     GenerateCode((Byte)eInstrOpCode.COMPARE_SIGN_ABOVE);
