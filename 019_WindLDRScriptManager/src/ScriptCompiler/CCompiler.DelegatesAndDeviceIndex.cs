@@ -31,12 +31,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     deviceTypeList.Add("ALL");
                     break;
                 case eDeviceFilter.BOOL_ALL:
-                case eDeviceFilter.CONDITION_ON_WORD:
+                case eDeviceFilter.CONDITION_ON_BIT:
+                case eDeviceFilter.CONDITION_OFF_BIT:
                     deviceTypeList.Add("BIT_R_RW");
                     break;
                 case eDeviceFilter.WORD_ALL:
-                case eDeviceFilter.CONDITION_ON_BIT:
-                case eDeviceFilter.CONDITION_OFF_BIT:
+                case eDeviceFilter.CONDITION_ON_WORD:
                     deviceTypeList.Add("WORD_R_RW");
                     break;
                 case eDeviceFilter.BOOL_RW:
