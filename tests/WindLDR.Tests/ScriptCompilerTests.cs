@@ -57,5 +57,13 @@ namespace WindLDR.Tests
             Assert.Equal(0, Compile("break;", out error));
             Assert.Contains("break", error);
         }
+
+        [Fact]
+        public void ComparisonAndLogicalNot_Compile()
+        {
+            Assert.Equal(1, Compile("while (3 < 5) { break; }", out string error));
+            Assert.Equal(1, Compile("while (!3) { break; }", out error));
+            Assert.True(IndexOfCode(CCode.ArrByteCode, CVirtualMachine.InstructionCodes[20]) > 0);
+        }
     }
 }

@@ -692,8 +692,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         {
                             GenerateCode((Byte)eInstrOpCode.ARITHMETIC_MUL);
                         }
-                        // An arithmetic result is not logical, so a following comparison or "!" on
-                        // it raises an error.
+                        // An arithmetic result is not logical, so a comparison or "!" parsed next in
+                        // this loop raises an error.
                         type.m_bOperatorLogical = (Int32)eNumericValues.ZERO;
                         break;
 
@@ -1274,8 +1274,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     case (Int32)DefineConstants.ET_INTEGER:
                     case (Int32)DefineConstants.ET_HEX:
                         // A comparison needs a left side carrying the logical flag. Arithmetic and
-                        // XOR clear that flag and AND/OR set it, so for example "(a + b) < c"
-                        // raises this error.
+                        // XOR clear that flag and AND/OR set it, but each level hands back its first
+                        // operand's flag, so "(a + b) < c" passes while the "(c < d)" in
+                        // "a + b + (c < d)" raises this error.
                         if (type1.m_bOperatorLogical == (Int32)eNumericValues.ZERO)
                         {
                             strErrMsg = xmlResourceManager.GetMLString(

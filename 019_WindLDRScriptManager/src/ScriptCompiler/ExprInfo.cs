@@ -40,7 +40,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             m_nAtribTip = 0;
             m_nAtribLValue = 0;
             m_bSigned = a_bSigned;
-            m_bOperatorLogical = 0;
+            // A new expression may take a comparison or "!" until an arithmetic or XOR operator
+            // clears this.
+            m_bOperatorLogical = 1;
             m_eDeviceType = eDeviceType.E_INVALID_DEVICETYPE;
             m_bIsBitValue = 0;
             // A new expression allows NOT until the compiler clears this.
