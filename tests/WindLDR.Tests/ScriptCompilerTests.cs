@@ -65,5 +65,20 @@ namespace WindLDR.Tests
             Assert.Equal(1, Compile("while (!3) { break; }", out error));
             Assert.True(IndexOfCode(CCode.ArrByteCode, CVirtualMachine.InstructionCodes[20]) > 0);
         }
+
+        [Fact]
+        public void LessOrEqualAndGreaterOrEqual_EmitTheirCompares()
+        {
+            uint[] codes = CVirtualMachine.InstructionCodes;
+            // "<=" is not-above: CMP P/HI, then CMP P/EZ. ">=" is CMP P/HS alone.
+            Assert.Equal(1, Compile("while (3 <= 5) { break; }", out string error));
+            int above = IndexOfCode(CCode.ArrByteCode, codes[18]);
+            Assert.True(above > 0);
+            Assert.Equal(above + 4, IndexOfCode(CCode.ArrByteCode, codes[20], above));
+
+            Assert.Equal(1, Compile("while (3 >= 5) { break; }", out error));
+            Assert.True(IndexOfCode(CCode.ArrByteCode, codes[16]) > 0);
+            Assert.Equal(-1, IndexOfCode(CCode.ArrByteCode, codes[20]));
+        }
     }
 }
