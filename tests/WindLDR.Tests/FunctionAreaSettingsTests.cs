@@ -75,5 +75,20 @@ namespace WindLDR.Tests
             int second = 6 + (codes[10] | (codes[11] << 8));
             Assert.Equal(new byte[] { 0xF6, 0x01, 0x00, 192, 168, 0, 1 }, codes.GetRange(second, 7).ToArray());
         }
+
+        // A copy of a message takes its attachment and the attachment flag along, as a table of
+        // its own.
+        [Fact]
+        public void Email_CopyKeepsItsAttachment()
+        {
+            var email = new Email { IsEmailHasAttachment = true };
+            email.EmailAttachment.ListOfTextBlocks.Add("0,0", "Level");
+
+            var copy = (Email)email.Clone();
+
+            Assert.True(copy.IsEmailHasAttachment);
+            Assert.Equal("Level", copy.EmailAttachment.ListOfTextBlocks["0,0"]);
+            Assert.NotSame(email.EmailAttachment, copy.EmailAttachment);
+        }
     }
 }

@@ -326,7 +326,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         #region ICloneable Members
 
         /// <summary>
-        /// Recipient objects are shared with the copy; data blocks are rebuilt as new objects.
+        /// Recipient objects are shared with the copy; data blocks and attachments are rebuilt as new
+        /// objects.
         /// </summary>
         public object Clone()
         {
@@ -352,6 +353,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
             emailClone.Subject = this.Subject;
             emailClone.Body = this.Body;
+            emailClone.EmailAttachment = this.EmailAttachment.DeepClone();
+            emailClone.IsEmailHasAttachment = this.IsEmailHasAttachment;
 
             // Walks every number ever given out and skips deleted ones, so the copy's blocks are
             // renumbered from 0 in order: 0 and 2 become 0 and 1.
