@@ -211,21 +211,19 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     // Add name : null character is added at the end of address
                     int mi_nameLength = Encoding.UTF8.GetByteCount(ml_tempEmailRecipient.Name);
 
-                    // Caps only the counted length at MaximumEmailName; the bytes written below
-                    // are not cut.
+                    // The name is capped at MaximumEmailName bytes, both in the written bytes
+                    // and in the counted length.
                     if (Emails.MaximumEmailName < mi_nameLength)
                     {
                         mi_nameLength = Emails.MaximumEmailName;
                     }
 
                     byte[] mbyt_nameByteArray = Encoding.UTF8.GetBytes(ml_tempEmailRecipient.Name);
+                    Array.Resize(ref mbyt_nameByteArray, mi_nameLength);
 
                     mli_recipientBinaryCodeList.AddRange(mbyt_nameByteArray);
                     mli_recipientBinaryCodeList.Add(0x00); // null
 
-                    // The length adds the capped name length, but the full encoded name is
-                    // written. A name over 255 UTF-8 bytes therefore writes more bytes than it
-                    // counts, and later offsets point too early.
                     mi_eachLength_i += mi_nameLength + 1; // name length + null termination
                 }
                 else
