@@ -623,8 +623,9 @@ namespace WindLDR.DataClasses.PLCs
 					// result.
 					if (callAddress < GetSubRoutine(ref ladderAddressValue, "OUT" , coilOperand))
 					{
-						// This changes m_PLCType for the whole object, which affects later table
-						// choices such as the operand and subroutine lookups.
+						// This changes m_PLCType for the rest of the decoding, which affects later
+						// table choices such as the operand and subroutine lookups;
+						// MachineCodeToMnemonics puts the model back at the end.
 						m_PLCType = EnumPLCTypes.FC2A;
 					}
 					if (callAddress < GetSubRoutine(ref ladderAddressValue, "MCR" , coilOperand))

@@ -95,6 +95,9 @@ namespace WindLDR.DataClasses.PLCs
       }
 
       int i = 0;
+      // A call below the OUT subroutines switches the model to FC2A for the rest of the decoding
+      // (GetInstructionType); the program's own model is put back once the code is decoded.
+      Globals.Enums.EnumPLCTypes plcType = m_PLCType;
 
       // MachineCodeLineToMnemonics advances i itself. It must move i forward on every call, or
       // this loop never ends.
@@ -111,6 +114,7 @@ namespace WindLDR.DataClasses.PLCs
           }
         }
       }
+      m_PLCType = plcType;
 
       // ファンクションエリアのラング渡りの情報が有効の場合、
       // コードファイルにシンボルコメント領域のデータがあると決めつけて、
