@@ -437,7 +437,7 @@ namespace WindLDR.DataClasses
                 IRungElement rungElement = rungElementList[index];
                 if (CoilTypes.HorizontalLine == rungElement.GetCoilType())
                 {
-                    if (rungElement.GetStartPosition(0).Y == location.Y)
+                    if (rungElement.GetStartPosition(0).Y > location.Y)
                         return -1;
                     if (rungElement.GetStartPosition(0).Y == location.Y
                         && rungElement.GetStartPosition(0).X < location.X

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using CommonClasses.DataClasses;
 using CommonClasses.DataClasses.Instructions.AdvancedInstructions.WeekProgrammer;
+using WindLDR.DataClasses;
+using WindLDR.DataClasses.Instructions.LineElements;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using Xunit;
 
@@ -55,6 +58,19 @@ namespace WindLDR.Tests
             Assert.Equal(new[] { "Monday" }, config.GetParameterData()[0].OnSettingDay);
             Assert.Equal(new TimeSpan(8, 30, 0), config.GetParameterData()[0].OnSettingTime);
             Assert.Equal(new TimeSpan(17, 0, 0), copy.GetParameterData()[0].OFFSettingTime);
+        }
+
+        // A horizontal line drawn over two columns is found from the cell it passes through.
+        [Fact]
+        public void HorizontalLine_FoundFromACellItPassesThrough()
+        {
+            var rung = new Rung(0);
+            var line = new HorizontalLine(new Point(0, 0), 2);
+            rung.AddRungElement(line);
+
+            int index = rung.FindHorizontalLinePassingThrough(new Point(1, 0));
+            Assert.NotEqual(-1, index);
+            Assert.Same(line, rung.GetRungElement(index));
         }
     }
 }
