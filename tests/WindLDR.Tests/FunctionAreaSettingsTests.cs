@@ -1,6 +1,10 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Text;
+using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
 using Xunit;
 
 namespace WindLDR.Tests
@@ -89,6 +93,31 @@ namespace WindLDR.Tests
             Assert.True(copy.IsEmailHasAttachment);
             Assert.Equal("Level", copy.EmailAttachment.ListOfTextBlocks["0,0"]);
             Assert.NotSame(email.EmailAttachment, copy.EmailAttachment);
+        }
+
+        // E-mail table of an FT1A-40 program: an address and a group of it go in under their names, a data
+        // register entry as its number.
+        [Fact]
+        public void Emails_AddressBookEntriesWrittenByTheirKind()
+        {
+            GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X40;
+            var ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FT1A_X40);
+            var group = new EmailGroup("Team", string.Empty);
+            group.Add("ops@example.com");
+            ladder.EmailAddressBook.AddEmailRecipient(new EmailAddressDirect("ops@example.com", string.Empty));
+            ladder.EmailAddressBook.AddEmailRecipient(group);
+            ladder.EmailAddressBook.AddEmailRecipient(new EmailAddressDataRegister("D0100", string.Empty));
+
+            var emails = new Emails();
+            emails.GenerateBinaryCodes(ladder, new List<EmailSizeError>());
+
+            var records = new List<byte> { 0x00 };
+            records.AddRange(Encoding.ASCII.GetBytes("ops@example.com"));
+            records.AddRange(new byte[] { 0x00, 0x01, 1, 1 });
+            records.AddRange(Encoding.ASCII.GetBytes("Team"));
+            records.AddRange(new byte[] { 0x00, 0x02, 100, 0, 0, 0 });
+            Assert.Equal(records, emails.BinaryCodes.GetRange(8 + 2 + 3 * 2, records.Count));
         }
     }
 }

@@ -4,6 +4,7 @@ using WindLDR.CommonInterfaces.ScreenEntityManager;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
+using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
@@ -60,6 +61,40 @@ namespace WindLDR.Tests
                 Assert.True(new LadderSerialiser().ReadLadderDiagram(path, ref readSymbols, read));
                 Assert.Equal(Instructions(ladder), Instructions(read));
                 Assert.Contains(":M0020", Instructions(read)[2]);
+            }
+            finally
+            {
+                File.Delete(path);
+                File.Delete(Path.ChangeExtension(path, ".tag"));
+            }
+        }
+
+        // The e-mail address book saved with the project comes back with each entry's kind (an address, a group
+        // with its members, a data register).
+        [Fact]
+        public void EmailAddressBook_WrittenAsTheProjectSavesAndReadBackEqual()
+        {
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X40;
+            ConfigurationManager.Instance.ResetInstructionDataForLanguageChange();
+            var ladder = new Ladder();
+            ladder.SetPlc(GlobalFunctions.PLCType);
+            var group = new EmailGroup("Team", "Shift");
+            group.Add("ops@example.com");
+            ladder.EmailAddressBook.AddEmailRecipient(new EmailAddressDirect("ops@example.com", "Operator"));
+            ladder.EmailAddressBook.AddEmailRecipient(group);
+            ladder.EmailAddressBook.AddEmailRecipient(new EmailAddressDataRegister("D0100", string.Empty));
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".ldr");
+            try
+            {
+                Assert.True(new LadderSerialiser().WriteLadderDiagram(path, ladder, new SymbolTable(-1)));
+
+                var read = new Ladder();
+                read.SetPlc(GlobalFunctions.PLCType);
+                ISymbolTable readSymbols = new SymbolTable(-1);
+                Assert.True(new LadderSerialiser().ReadLadderDiagram(path, ref readSymbols, read));
+                Assert.True(ladder.EmailAddressBook.CompareTo(read.EmailAddressBook));
+                Assert.IsType<EmailAddressDirect>(read.EmailAddressBook.GetEmailRecipient(0));
             }
             finally
             {

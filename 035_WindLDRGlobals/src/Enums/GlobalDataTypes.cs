@@ -301,13 +301,13 @@ namespace WindLDR.Globals.Enums
         Direct,
         Group,
         DataRegister,
-        EmailGroup,
-        Address,
-        AddressRegister,
-        CircularGroup,
-        DirectAddress,
-        DirectEmail,
-        EmailAddressDirect,
+        EmailGroup = Group,
+        Address = Direct,
+        AddressRegister = DataRegister,
+        CircularGroup = Group,
+        DirectAddress = Direct,
+        DirectEmail = Direct,
+        EmailAddressDirect = Direct,
     }
 
     public enum EmailSizeError
