@@ -119,5 +119,28 @@ namespace WindLDR.Tests
             records.AddRange(new byte[] { 0x00, 0x02, 100, 0, 0, 0 });
             Assert.Equal(records, emails.BinaryCodes.GetRange(8 + 2 + 3 * 2, records.Count));
         }
+
+        // Under the iso-2022-jp character set, a message after one with an attachment still has its subject in
+        // iso-2022-jp.
+        [Fact]
+        public void Emails_SubjectAfterAnAttachmentKeepsTheCharacterSet()
+        {
+            GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X40;
+            var ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FT1A_X40);
+            ladder.GetPlc().GetFunctionAreaSettings().EmailTextCharSet = EmailCharacterSet.ISO2022JP;
+            ladder.EmailAddressBook.AddEmailRecipient(new EmailAddressDirect("ops@example.com", string.Empty));
+            var emails = new Emails();
+            emails.EmailList[0].AddToRecipient("ops@example.com");
+            emails.EmailList[0].Subject = "Log";
+            emails.EmailList[0].IsEmailHasAttachment = true;
+            emails.EmailList[1].AddToRecipient("ops@example.com");
+            emails.EmailList[1].Subject = "温度";
+
+            emails.GenerateBinaryCodes(ladder, new List<EmailSizeError>());
+
+            string subject = "=?iso-2022-jp?B?" + System.Convert.ToBase64String(Encoding.GetEncoding("iso-2022-jp").GetBytes("温度")) + "?=";
+            Assert.Contains(subject, Encoding.GetEncoding("iso-8859-1").GetString(emails.BinaryCodes.ToArray()));
+        }
     }
 }

@@ -476,18 +476,19 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     if (mb_attachFlag)
                     {
                         // make sure that ino binary files get translated as shift_jis
+                        Encoding ml_attachmentEncode = ml_encode;
                         if (s_characterSetString == "iso-2022-jp")
                         {
                             // For iso-2022-jp, the attachment text is encoded with code page 932
-                            // instead. This replaces the encoder for the rest of this call, so
-                            // later messages' subjects and bodies also use 932.
-                            ml_encode = Encoding.GetEncoding(932);
+                            // instead. Only this attachment uses it; later messages' subjects and
+                            // bodies keep the character set's encoder.
+                            ml_attachmentEncode = Encoding.GetEncoding(932);
                         }
 
                         // convert item name string to shift_jis binary
                         string item_name = "data";
-                        ml_binaryAttachment.Add(Convert.ToByte(ml_encode.GetByteCount(item_name)));
-                        ml_binaryAttachment.AddRange(ml_encode.GetBytes(item_name));
+                        ml_binaryAttachment.Add(Convert.ToByte(ml_attachmentEncode.GetByteCount(item_name)));
+                        ml_binaryAttachment.AddRange(ml_attachmentEncode.GetBytes(item_name));
                         ml_binaryAttachment.Add(0x00);
 
                         // add binary attachment row/col
@@ -593,9 +594,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                     }
 
                                     string cellText = ml_attachment.ListOfTextBlocks[cellKey];
-                                    mi_correspondingSizeByte += ml_encode.GetByteCount(cellText);
+                                    mi_correspondingSizeByte += ml_attachmentEncode.GetByteCount(cellText);
 
-                                    byte[] cellTextBinary = ml_encode.GetBytes(cellText);
+                                    byte[] cellTextBinary = ml_attachmentEncode.GetBytes(cellText);
                                     ml_binaryAttachment.AddRange(cellTextBinary);
 
                                     ml_binaryAttachment.Add(0x00);
