@@ -120,6 +120,28 @@ namespace WindLDR.Tests
             Assert.Equal(records, emails.BinaryCodes.GetRange(8 + 2 + 3 * 2, records.Count));
         }
 
+        // An address over 255 bytes is written cut to the 255 bytes its record counts, so the next record
+        // follows it.
+        [Fact]
+        public void Emails_LongAddressCutToItsCountedLength()
+        {
+            GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X40;
+            var ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FT1A_X40);
+            ladder.EmailAddressBook.AddEmailRecipient(new EmailAddressDirect(new string('a', 300) + "@example.com", string.Empty));
+            ladder.EmailAddressBook.AddEmailRecipient(new EmailAddressDirect("ops@example.com", string.Empty));
+
+            var emails = new Emails();
+            emails.GenerateBinaryCodes(ladder, new List<EmailSizeError>());
+
+            var records = new List<byte> { 0x00 };
+            records.AddRange(Encoding.ASCII.GetBytes(new string('a', 255)));
+            records.AddRange(new byte[] { 0x00, 0x00 });
+            records.AddRange(Encoding.ASCII.GetBytes("ops@example.com"));
+            records.Add(0x00);
+            Assert.Equal(records, emails.BinaryCodes.GetRange(8 + 2 + 2 * 2, records.Count));
+        }
+
         // Under the iso-2022-jp character set, a message after one with an attachment still has its subject in
         // iso-2022-jp.
         [Fact]
