@@ -50,6 +50,24 @@ namespace WindLDR.Tests
             diagram.AddEntity(new FBDDataClasses.Wire.Wire(and.OutputConnectors[0], output.InputConnectors[0]), EnumEntityAddAction.NewlyCreatedEntity);
             Assert.Equal(2, diagram.GetWireCount());
 
+            List<IFBEntity> read = SavedAndReadBack(diagram);
+
+            var blocks = read.OfType<IFunctionBlock>().ToList();
+            Assert.Equal(new[] { FBType.INPUT, FBType.AND, FBType.OUTPUT }, blocks.Select(b => b.FunctionBlockType).ToArray());
+            Assert.Equal(new[] { input.OperandStructure.AllocationNumber, and.OperandStructure.AllocationNumber, output.OperandStructure.AllocationNumber },
+                blocks.Select(b => b.OperandStructure.AllocationNumber).ToArray());
+            var wires = read.OfType<IWire>().ToList();
+            Assert.Equal(2, wires.Count);
+            Assert.Same(blocks[0], wires[0].SourceConnector.FunctionBlock);
+            Assert.Same(blocks[1], wires[0].EndConnector.FunctionBlock);
+            Assert.Same(blocks[2], wires[1].EndConnector.FunctionBlock);
+        }
+
+        /// <summary>
+        /// The diagram saved to a file as the project saves it, and read back from it.
+        /// </summary>
+        private static List<IFBEntity> SavedAndReadBack(CircuitDiagram diagram)
+        {
             string path = Path.GetTempFileName();
             try
             {
@@ -58,21 +76,10 @@ namespace WindLDR.Tests
                     FBPSerialization.Instance.SaveFunctionBlockDiagram(diagram.GetTotalFunctionalBlocks(), diagram.GetWireCount(),
                         diagram.FBPElements, stream, diagram.SymbolTable, diagram.TextObjectElements);
                 }
-                List<IFBEntity> read;
                 using (var stream = new FileStream(path, FileMode.Open))
                 {
-                    read = FBPSerialization.Instance.ReadFunctionalBlockDiagram(stream, diagram.SymbolTable, 173);
+                    return FBPSerialization.Instance.ReadFunctionalBlockDiagram(stream, diagram.SymbolTable, 173);
                 }
-
-                var blocks = read.OfType<IFunctionBlock>().ToList();
-                Assert.Equal(new[] { FBType.INPUT, FBType.AND, FBType.OUTPUT }, blocks.Select(b => b.FunctionBlockType).ToArray());
-                Assert.Equal(new[] { input.OperandStructure.AllocationNumber, and.OperandStructure.AllocationNumber, output.OperandStructure.AllocationNumber },
-                    blocks.Select(b => b.OperandStructure.AllocationNumber).ToArray());
-                var wires = read.OfType<IWire>().ToList();
-                Assert.Equal(2, wires.Count);
-                Assert.Same(blocks[0], wires[0].SourceConnector.FunctionBlock);
-                Assert.Same(blocks[1], wires[0].EndConnector.FunctionBlock);
-                Assert.Same(blocks[2], wires[1].EndConnector.FunctionBlock);
             }
             finally
             {
@@ -88,28 +95,9 @@ namespace WindLDR.Tests
             log.ListOfSecondryOperands.Add(new OperandStruct(EnumOperandFieldType.ConstantType, false, "0"));
             log.DataType = EnumDataTypes.Integer;
 
-            string path = Path.GetTempFileName();
-            try
-            {
-                using (var stream = new FileStream(path, FileMode.Create))
-                {
-                    FBPSerialization.Instance.SaveFunctionBlockDiagram(diagram.GetTotalFunctionalBlocks(), diagram.GetWireCount(),
-                        diagram.FBPElements, stream, diagram.SymbolTable, diagram.TextObjectElements);
-                }
-                List<IFBEntity> read;
-                using (var stream = new FileStream(path, FileMode.Open))
-                {
-                    read = FBPSerialization.Instance.ReadFunctionalBlockDiagram(stream, diagram.SymbolTable, 173);
-                }
-
-                IFunctionBlock readLog = read.OfType<IFunctionBlock>().Single();
-                Assert.Equal("0", readLog.GetOperand(4).AllocationNumber);
-                Assert.Equal(EnumDataTypes.Integer, readLog.DataType);
-            }
-            finally
-            {
-                File.Delete(path);
-            }
+            IFunctionBlock readLog = SavedAndReadBack(diagram).OfType<IFunctionBlock>().Single();
+            Assert.Equal("0", readLog.GetOperand(4).AllocationNumber);
+            Assert.Equal(EnumDataTypes.Integer, readLog.DataType);
         }
         private static string Range(string table, string id) =>
             "<" + table + "><StartRange>0</StartRange><EndRange>7</EndRange><BitMinimum>0</BitMinimum><BitMaximum>7</BitMaximum><WordMinimum>0</WordMinimum>" +

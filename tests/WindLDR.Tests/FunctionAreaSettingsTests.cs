@@ -80,6 +80,17 @@ namespace WindLDR.Tests
             Assert.Equal(new byte[] { 0xF6, 0x01, 0x00, 192, 168, 0, 1 }, codes.GetRange(second, 7).ToArray());
         }
 
+        /// <summary>
+        /// The ladder of an FT1A-40 program, the controller whose e-mail table these tests build.
+        /// </summary>
+        private static Ladder Ft1aX40Ladder()
+        {
+            GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X40;
+            var ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FT1A_X40);
+            return ladder;
+        }
+
         // A copy of a message takes its attachment and the attachment flag along, as a table of
         // its own.
         [Fact]
@@ -100,9 +111,7 @@ namespace WindLDR.Tests
         [Fact]
         public void Emails_AddressBookEntriesWrittenByTheirKind()
         {
-            GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X40;
-            var ladder = new Ladder();
-            ladder.SetPlc(EnumPLCTypes.FT1A_X40);
+            Ladder ladder = Ft1aX40Ladder();
             var group = new EmailGroup("Team", string.Empty);
             group.Add("ops@example.com");
             ladder.EmailAddressBook.AddEmailRecipient(new EmailAddressDirect("ops@example.com", string.Empty));
@@ -125,9 +134,7 @@ namespace WindLDR.Tests
         [Fact]
         public void Emails_LongAddressCutToItsCountedLength()
         {
-            GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X40;
-            var ladder = new Ladder();
-            ladder.SetPlc(EnumPLCTypes.FT1A_X40);
+            Ladder ladder = Ft1aX40Ladder();
             ladder.EmailAddressBook.AddEmailRecipient(new EmailAddressDirect(new string('a', 300) + "@example.com", string.Empty));
             ladder.EmailAddressBook.AddEmailRecipient(new EmailAddressDirect("ops@example.com", string.Empty));
 
@@ -147,9 +154,7 @@ namespace WindLDR.Tests
         [Fact]
         public void Emails_SubjectAfterAnAttachmentKeepsTheCharacterSet()
         {
-            GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X40;
-            var ladder = new Ladder();
-            ladder.SetPlc(EnumPLCTypes.FT1A_X40);
+            Ladder ladder = Ft1aX40Ladder();
             ladder.GetPlc().GetFunctionAreaSettings().EmailTextCharSet = EmailCharacterSet.ISO2022JP;
             ladder.EmailAddressBook.AddEmailRecipient(new EmailAddressDirect("ops@example.com", string.Empty));
             var emails = new Emails();

@@ -50,6 +50,16 @@ namespace WindLDR.Tests
             LadderCompilerTests.PlaceInstruction(screens, ladder, 1, 1, CursorTypes.SET, "M0020");
             LadderCompilerTests.PlaceInstruction(screens, ladder, 2, 0, CursorTypes.LOD, "I0001");
             LadderCompilerTests.PlaceInstruction(screens, ladder, 2, 1, CursorTypes.RST, "M0020");
+            Ladder read = WrittenAndReadBack(ladder, symbols);
+            Assert.Equal(Instructions(ladder), Instructions(read));
+            Assert.Contains(":M0020", Instructions(read)[2]);
+        }
+
+        /// <summary>
+        /// The ladder written to a file as the project saves it, and read back from it.
+        /// </summary>
+        private static Ladder WrittenAndReadBack(Ladder ladder, ISymbolTable symbols)
+        {
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".ldr");
             try
             {
@@ -59,8 +69,7 @@ namespace WindLDR.Tests
                 read.SetPlc(GlobalFunctions.PLCType);
                 ISymbolTable readSymbols = new SymbolTable(-1);
                 Assert.True(new LadderSerialiser().ReadLadderDiagram(path, ref readSymbols, read));
-                Assert.Equal(Instructions(ladder), Instructions(read));
-                Assert.Contains(":M0020", Instructions(read)[2]);
+                return read;
             }
             finally
             {
@@ -84,23 +93,9 @@ namespace WindLDR.Tests
             ladder.EmailAddressBook.AddEmailRecipient(new EmailAddressDirect("ops@example.com", "Operator"));
             ladder.EmailAddressBook.AddEmailRecipient(group);
             ladder.EmailAddressBook.AddEmailRecipient(new EmailAddressDataRegister("D0100", string.Empty));
-            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".ldr");
-            try
-            {
-                Assert.True(new LadderSerialiser().WriteLadderDiagram(path, ladder, new SymbolTable(-1)));
-
-                var read = new Ladder();
-                read.SetPlc(GlobalFunctions.PLCType);
-                ISymbolTable readSymbols = new SymbolTable(-1);
-                Assert.True(new LadderSerialiser().ReadLadderDiagram(path, ref readSymbols, read));
-                Assert.True(ladder.EmailAddressBook.CompareTo(read.EmailAddressBook));
-                Assert.IsType<EmailAddressDirect>(read.EmailAddressBook.GetEmailRecipient(0));
-            }
-            finally
-            {
-                File.Delete(path);
-                File.Delete(Path.ChangeExtension(path, ".tag"));
-            }
+            Ladder read = WrittenAndReadBack(ladder, new SymbolTable(-1));
+            Assert.True(ladder.EmailAddressBook.CompareTo(read.EmailAddressBook));
+            Assert.IsType<EmailAddressDirect>(read.EmailAddressBook.GetEmailRecipient(0));
         }
     }
 }
