@@ -32,7 +32,7 @@ namespace WindLDR.Tests
         }
 
         // The instructions of a rung as "mnemonic operand", its rails left out.
-        private static string[] Instructions(MainForm main, int rung, IProgram program = null)
+        internal static string[] Instructions(MainForm main, int rung, IProgram program = null)
         {
             IRung r = (program ?? MainProgram(main)).GetRung(rung);
             return Enumerable.Range(0, r.GetRungElementCount()).Select(r.GetRungElement)

@@ -166,6 +166,49 @@ namespace WindLDR.Tests
                 "IPAddressSettings IP Address Settings");
         }
 
+        // Job: Online Edit (5012) of the program downloaded to the device stand-in (FC5A-D16RX1, its boxes taken as
+        // shown): two contacts placed in an appended rung, one Ctrl+Z takes back the second only.
+        [Fact]
+        public void OnlineEdit_CtrlZ_TakesBackOneEdit()
+        {
+            MainWindow.Run(OnlineEditUndo);
+        }
+
+        public static void OnlineEditUndo(MainForm main)
+        {
+            try
+            {
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.Yes);
+                typeof(DevComponents.DotNetBar.BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(main.MainStatusBar.Items["btnStbrPLCSelection"].SubItems["FC5A-D16RX1"], null);
+                Type(main, "LOD", "X0");
+                CursorRight(main);
+                Type(main, "OUT", "Y0");
+                using (var device = new PlcDeviceStandIn.PlcDevice { TypeCharacter = 'E' })
+                {
+                    PointAt(main, device);
+                    var answer = new Timer { Interval = 100 };
+                    answer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+                    answer.Start();
+                    MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineDownloadProgram);
+                    MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineEdit);
+                    answer.Stop();
+                    Assert.Equal(EnumEditorMode.OnlineEdit, main.EditorMode);
+                    MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.EditAppendRung);
+                    Type(main, "LOD", "X1");
+                    CursorRight(main);
+                    Type(main, "LOD", "X2");
+                    Message message = new Message();
+                    ((LadderEditorPage)Active(main)).DummyProcessCmdKey(ref message, Keys.Control | Keys.Z);
+                    Assert.Equal(new[] { "LOD X0001" }, Instructions(main, 1));
+                }
+            }
+            finally
+            {
+                AnswerNoWhenClosing();
+            }
+        }
+
         // A setting of the grid typed into its cell as a user types it (Mono's grid entry takes the text), the rows
         // of the expandable settings opened to reach it.
         private static void Enter(PropertyGrid grid, string label, string text)

@@ -161,9 +161,6 @@ namespace WINDLDR
                             // mode undoes directly only when the drawing surface has focus.
                             if (!WNVManager.Default.IsWNV4)
                             {
-                                // Undo is invoked twice for the ladder editor on one Ctrl+Z;
-                                // removing one call halves what a single keypress undoes there.
-                                this.btnUndo_Click(null, new EventArgs());
                                 this.btnUndo_Click(null, new EventArgs());
                             }
                             else if (WNVManager.Default.ActiveScreen != null &&
