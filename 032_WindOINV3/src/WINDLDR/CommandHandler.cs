@@ -200,11 +200,11 @@ namespace WINDLDR
         }//ShowOperandDataEditDialog
 
         /// <summary>
-        /// This method calls itself with no exit, so every call ends in a StackOverflowException.
+        /// Converts the program into its code file, as the ribbon's Convert does.
         /// </summary>
         public void ConvertLadder()
         {
-            this.ConvertLadder();
+            MainController.Instance.ConvertProgramToCodeFile();
         }
 
         public void ShowMonitorInstructionDialog(object mainForm, IMonitorSimulationManager monitorSimulationManager, IRungElement rungElement, ISymbolTable symbolTable)
