@@ -628,10 +628,7 @@ namespace WindOINV3.Command
                                 }
                                 else
                                 {
-                                    // This registers the potentiometer representations for every
-                                    // object in state, not just this one. Adding two
-                                    // potentiometers registers each of them twice.
-                                    RegisterImageForPotentiometer();
+                                    RegisterImageForPotentiometer(component);
                                 }
                                 (component as PartObjectComponent).partDataCDC.IsInitialized = true;
                             }
@@ -723,30 +720,27 @@ namespace WindOINV3.Command
         }
 
         /// <summary>
-        /// Looks up each object's potentiometer representation from its OFF image ID, then
-        /// registers its flange and every switch. A missing or simple representation is skipped.
+        /// Looks up the potentiometer's representation from its OFF image ID, then registers its
+        /// flange and every switch. A missing or simple representation is skipped.
         /// </summary>
-        private void RegisterImageForPotentiometer()
+        private void RegisterImageForPotentiometer(IComponent component)
         {
-            foreach (IComponent component in state.List)
+            Representation representation = null;
+            RepManager.RepresentationManager.Default.SetPartCurrentName(eEntityType.E_POTENTIOMETER);
+            representation = RepManager.RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepManager.RepresentationManager.Default.GetPartCurrentName(), (int)(component as PartObjectComponent).partDataCDC.OFFImageID);
+            if (representation != null)
             {
-                Representation representation = null;
-                RepManager.RepresentationManager.Default.SetPartCurrentName(eEntityType.E_POTENTIOMETER);
-                representation = RepManager.RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepManager.RepresentationManager.Default.GetPartCurrentName(), (int)(component as PartObjectComponent).partDataCDC.OFFImageID);
-                if (representation != null)
+                if (representation is ComplexRepresentation)
                 {
-                    if (representation is ComplexRepresentation)
+                    if ((representation as ComplexRepresentation).FlangeRepresentation != null)
                     {
-                        if ((representation as ComplexRepresentation).FlangeRepresentation != null)
+                        RepManager.RepresentationManager.Default.RegisterRepresentation((ushort)(representation as ComplexRepresentation).FlangeRepresentation.Id, eEntityType.E_POTENTIOMETER);
+                    }
+                    if ((representation as ComplexRepresentation).SwitchArray.Length != 0)
+                    {
+                        foreach (RMSwitch value in (representation as ComplexRepresentation).SwitchArray)
                         {
-                            RepManager.RepresentationManager.Default.RegisterRepresentation((ushort)(representation as ComplexRepresentation).FlangeRepresentation.Id, eEntityType.E_POTENTIOMETER);
-                        }
-                        if ((representation as ComplexRepresentation).SwitchArray.Length != 0)
-                        {
-                            foreach (RMSwitch value in (representation as ComplexRepresentation).SwitchArray)
-                            {
-                                RepManager.RepresentationManager.Default.RegisterRepresentation((ushort)value.SwitchRepresentation.Id, eEntityType.E_POTENTIOMETER);
-                            }
+                            RepManager.RepresentationManager.Default.RegisterRepresentation((ushort)value.SwitchRepresentation.Id, eEntityType.E_POTENTIOMETER);
                         }
                     }
                 }
