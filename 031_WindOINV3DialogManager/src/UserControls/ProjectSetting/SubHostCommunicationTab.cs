@@ -165,8 +165,10 @@ namespace WindOINV3.DialogManager.UserControls.ProjectSetting
             this.extendHostCommunicationCDC.Manufacture = byte.Parse(ConfigurationDataBase.Default.HostInfoData.ManufactureItemList[this.cmbProtocol.SelectedIndex]);
             this.extendHostCommunicationCDC.Protocol2 = byte.Parse(ConfigurationDataBase.Default.HostInfoData.Protocol2ItemList[this.cmbProtocol.SelectedIndex]);
 
-            // Setting Checked raises chkStationNoCommError_CheckedChanged, which writes the same
-            // state back.
+            // A change of Checked raises chkEachStationNo_CheckedChanged and
+            // chkStationNoCommError_CheckedChanged, which write the same state back; the first also
+            // enables or disables the per-station button and text box with it.
+            this.chkEachStationNo.Checked = this.extendHostCommunicationCDC.MonitorOfEachStationNoCheckState == eCheckState.E_CHECKED;
             this.chkStationNoCommError.Checked = this.extendHostCommunicationCDC.KeepRunningWithSkipingStationNoCheckState == eCheckState.E_CHECKED;
         }
 
