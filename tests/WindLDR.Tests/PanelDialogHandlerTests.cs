@@ -114,5 +114,20 @@ namespace WindLDR.Tests
             Assert.Equal(EmailBlockRangeType.SpecifyBlockNumber, settings.RangeBlocksOption);
             Assert.Equal(5, settings.HoursForAlarm);
         }
+
+        // The data log settings (DataLogIndividualSettingsDialogHandler) edit several channels at once through this
+        // handler: channels that differ in floating-point use show the box indeterminate, and OK reports -1 for it, so
+        // each channel keeps its own.
+        [Fact]
+        public void DataSettings_MixedFloatingPointIsReportedAsMixed()
+        {
+            WindOINV3.CDC.Helper.HelpBtnClicked = (sender, e) => { };
+            WhenShown<AddEditDataSettings>(dialog => dialog.btnOK.PerformClick());
+
+            var handler = new AddEditDataSettingsHandler(new Advanced_Channel_Range(), new[] { true, false, false, false, true, false, false, false }, true);
+
+            Assert.Equal(DialogResult.OK, handler.AddEditDataSettingsDlg.DialogResult);
+            Assert.Equal(-1, (int)handler.GetAdvRange.FloatingPoints);
+        }
     }
 }

@@ -1021,11 +1021,11 @@ namespace WindOINV3.DialogEventHandlers
                             {
                                 advRangeCopy.Digits = (byte)0;
                             }
-                            if (addEditDataSettingsDlg.ckxFloating.Checked)
+                            if (addEditDataSettingsDlg.ckxFloating.CheckState == CheckState.Checked)
                             {
                                 advRangeCopy.FloatingPoints = eCheckState.E_CHECKED;
                             }
-                            else if (!addEditDataSettingsDlg.ckxFloating.Checked)
+                            else if (addEditDataSettingsDlg.ckxFloating.CheckState == CheckState.Unchecked)
                             {
                                 advRangeCopy.FloatingPoints = eCheckState.E_UNCHECKED;
                             }
