@@ -310,6 +310,41 @@ namespace WindLDR.Tests
             LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
+        // Job: a calendar whose font (0) shows the size combo disabled, with the second size still stored, opened and OK:
+        // its format code is built with the plain spaces of a disabled size, and OK goes through (else Cancel closes it).
+        [Fact]
+        public void Calendar_SecondSizeUnderADisabledSizeCombo_OkGoesThrough()
+        {
+            MainWindow.Run(CalendarDisabledSize, panelEditor: true);
+        }
+
+        public static void CalendarDisabledSize(MainForm main)
+        {
+            DrawComponent calendar = Draw(main.nvPartObject.ButtonCalendar, 5, 60);
+            Data(calendar).FontIndex = 0;
+            Data(calendar).FontSizeIndex = 1;
+            bool saved = false;
+            MainWindow.WhenShown<PartObjectPropertiesDialog>(dialog =>
+            {
+                dialog.btnOk.PerformClick();
+                saved = Data(calendar).IsOkButtonClickedOnDialog;
+                if (!saved)
+                {
+                    dialog.btnCancel.PerformClick();
+                }
+            });
+            MainWindow.ReadMessageBox(text => { });
+            var site = ((DrawScreen)WNVManager.Default.ActiveScreen).DrawSite;
+            Rectangle r = calendar.GetRect();
+            Point at = new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+            PanelPartsWindowTests.Mouse(site, 470, 262, "OnMouseDown", "OnMouseUp");
+            PanelPartsWindowTests.Mouse(site, at.X, at.Y, "OnMouseDown", "OnMouseUp");
+            site.Refresh();
+            PanelPartsWindowTests.Mouse(site, at.X, at.Y, "OnMouseDown", "OnMouseDoubleClick", "OnMouseUp");
+            LadderEditorWindowTests.AnswerNoWhenClosing();
+            Assert.True(saved);
+        }
+
         // The project saved as file (File > Save), closed and opened back (File > Open, its screen 1): the screen's parts.
         private static List<DrawComponent> SaveCloseAndOpen(MainForm main, string file)
         {

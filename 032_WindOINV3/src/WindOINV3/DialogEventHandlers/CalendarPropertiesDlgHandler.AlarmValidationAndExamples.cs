@@ -527,10 +527,11 @@ namespace WindOINV3.DialogEventHandlers
                     formatTextExam = time;
                     break;
             }
-            // When building the code with size index 1, the parts end with the full-width space,
-            // so that is the character searched for. The normal space is used otherwise.
+            // When building the code with the size combo enabled at index 1, the parts end with
+            // the full-width space, so that is the character searched for. The normal space is
+            // used otherwise.
             char calCharSpace = CalendarConst.SPACE_CHAR;
-            if (isGetSOEx && formatPropertiesTabPage.SizeCmbEx.SelectedIndex == 1)
+            if (isGetSOEx && formatPropertiesTabPage.SizeCmbEx.Enabled && formatPropertiesTabPage.SizeCmbEx.SelectedIndex == 1)
             {
                 calCharSpace = CalendarConst.SPACE_FULL_CHAR;
             }
