@@ -70,13 +70,17 @@ namespace WindLDR.Tests
             return null;
         }
 
-        // Job: a part placed on a screen (as the screen places the BITBUTTON tool: its draw part and
-        // its data part on the screen's data) and its properties changed through the handler the
-        // screen's properties switch opens:
-        // OK writes the dialog's copy back into the part.
-        [Fact]
-        public void BitButtonPlacedOnAScreen_PartNameChangedThroughItsPropertiesDialog()
+        private static bool editorStarted;
+
+        // The panel editor as the program's start and a new project leave it: a screen to place parts on.
+        private static DrawScreen UsePanelEditor()
         {
+            // Started once, as the program starts once.
+            if (editorStarted)
+            {
+                return new DrawScreen(new DrawingPanel());
+            }
+            editorStarted = true;
             ConfigurationDataBase database = PanelProfileTests.UseShippedPanelData();
             // As the main form's load has it: the user's temporary folder (it holds the IP address
             // browser file, which the model's start reads and brings up to date), the dialogs' help
@@ -105,6 +109,7 @@ namespace WindLDR.Tests
             // don't ship, so they are not read here).
             database.SetCurrentOITypeAndModel("HG2G-5F", database.OItypeData.QueryAllModels("HG2G-5F")[0]);
             WindOINV3.WNVManager.Default.projectCDC = new ProjectCDC();
+            WindOINV3.WNVManager.Default.MessageBrowserCDC = new MessageBrowserCDC();
             RepresentationManager.Default.Initialize();
             WindOINV3.WNVScreenEntityManager.Default.InitializeDefaultProperties();
             // OK refreshes the part list of the main window's part library for a standard image
@@ -115,7 +120,17 @@ namespace WindLDR.Tests
             Type library = typeof(PartObjectPropertiesDlgHandler).Assembly.GetType("WindOINV3.Windows.PartLibraryManager");
             library.GetMethod("SetSupporttedPartDic").Invoke(library.GetProperty("Default").GetValue(null), null);
             library.GetMethod("InitializeData").Invoke(library.GetProperty("Default").GetValue(null), new object[] { true });
-            var screen = new DrawScreen(new DrawingPanel());
+            return new DrawScreen(new DrawingPanel());
+        }
+
+        // Job: a part placed on a screen (as the screen places the BITBUTTON tool: its draw part and
+        // its data part on the screen's data) and its properties changed through the handler the
+        // screen's properties switch opens:
+        // OK writes the dialog's copy back into the part.
+        [Fact]
+        public void BitButtonPlacedOnAScreen_PartNameChangedThroughItsPropertiesDialog()
+        {
+            var screen = UsePanelEditor();
             IDrawComponent part = screen.CreateDrawComponent(new Point(10, 10), new Point(69, 39), "BITBUTTON");
             var component = (ShapeComponent)part.GetComponent();
             BitButtonCDC before = (BitButtonCDC)component.partDataCDC;
@@ -133,6 +148,36 @@ namespace WindLDR.Tests
             Assert.NotSame(before, after);
             Assert.Equal("Start", after.PartName);
             Assert.True(after.IsOkButtonClickedOnDialog);
+        }
+
+        // Job: two buttons placed on a screen with text IDs 3 and 4 from the text manager, their
+        // group properties dialog opened and the text manager switched off: both IDs are released.
+        [Fact]
+        public void ButtonsGroupDialog_TextManagerSwitchedOffReleasesEachPartsTextIds()
+        {
+            DrawScreen screen = UsePanelEditor();
+            var parts = new System.Collections.Generic.List<WindOINV3.Common.IComponent>();
+            foreach (int id in new[] { 3, 4 })
+            {
+                var part = (ShapeComponent)screen.CreateDrawComponent(new Point(10, 10 + id * 40), new Point(69, 39 + id * 40), "BITBUTTON").GetComponent();
+                part.partDataCDC.UseTextBrowser = eCheckState.E_CHECKED;
+                ((PartLabelCDC)part.partDataCDC).OFFTextID = ((PartLabelCDC)part.partDataCDC).ONTextID = (ulong)id;
+                parts.Add(part);
+            }
+            var counts = WindOINV3.WNVManager.Default.MessageBrowserCDC.TextIDUsedCountDic;
+            counts[2] = 2;
+            counts[3] = 2;
+            WhenShown<PartObjectPropertiesDialog>(dialog =>
+            {
+                Find<CommonRegistrationTextPropertiesTabPage>(dialog.tabControl1.Tabs[1].AttachedControl).useTextManagerChkBx.Checked = false;
+                dialog.btnOk.PerformClick();
+            });
+
+            Activator.CreateInstance(typeof(PartObjectPropertiesDlgHandler).Assembly.GetType("WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers.ButtonAndPilotLampPropertiesDlgHandler"), parts);
+
+            Assert.Equal(eCheckState.E_UNCHECKED, ((ShapeComponent)parts[0]).partDataCDC.UseTextBrowser);
+            Assert.Equal(0, counts[2]);
+            Assert.Equal(0, counts[3]);
         }
     }
 }

@@ -704,8 +704,8 @@ namespace WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers
             }
             else if (newPartLabelCDC.UseTextBrowser == eCheckState.E_UNCHECKED && OldpartDataCDC.UseTextBrowser == eCheckState.E_CHECKED)
             {
-                WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(0, (int)newPartLabelCDC.OFFTextID, UsedIDCntFlg.Decrement);
-                WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(0, (int)newPartLabelCDC.ONTextID, UsedIDCntFlg.Decrement);
+                WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(0, (int)((PartLabelCDC)OldpartDataCDC).OFFTextID, UsedIDCntFlg.Decrement);
+                WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(0, (int)((PartLabelCDC)OldpartDataCDC).ONTextID, UsedIDCntFlg.Decrement);
             }		
         }
         
