@@ -179,5 +179,25 @@ namespace WindLDR.Tests
             Assert.Equal(0, counts[2]);
             Assert.Equal(0, counts[3]);
         }
+
+        // Job: a message display placed on a screen with its text left aligned and centred
+        // vertically, its properties dialog opened, the text manager switched on (vertical centre
+        // then falls back to top) and OK pressed: the text stays left aligned.
+        [Fact]
+        public void MessageDisplay_TextManagerSwitchedOnKeepsTheTextLeftAligned()
+        {
+            var part = (ShapeComponent)UsePanelEditor().CreateDrawComponent(new Point(10, 10), new Point(109, 39), "MESSAGEDISPLAY").GetComponent();
+            part.partDataCDC.TextAlignVertical = eTextAlign.E_ALIGN_CENTER;
+            part.partDataCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_LEFT;
+            WhenShown<PartObjectPropertiesDialog>(dialog =>
+            {
+                Find<MessageDisplayPropertiesGeneralTabPage>(dialog).chkTextManager.Checked = true;
+                dialog.btnOk.PerformClick();
+            });
+
+            Activator.CreateInstance(typeof(PartObjectPropertiesDlgHandler).Assembly.GetType("WindOINV3.DialogEventHandlers.MessageDisplayPropertiesDlgHandler"), part);
+
+            Assert.Equal(eTextAlign.E_ALIGN_LEFT, part.partDataCDC.TextAlignHorizontal);
+        }
     }
 }

@@ -1127,7 +1127,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 this.newPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_TOP;
                 this.LoadAlignTexthorizontalcmbBx(ref formatPropertiesTabPage.AlignTextHorizantalCmbX);
-                this.SetAlignTextHorizontalCmbBXSelection(ref formatPropertiesTabPage.AlignTextVerticalCmbX);
+                this.SetAlignTextHorizontalCmbBXSelection(ref formatPropertiesTabPage.AlignTextHorizantalCmbX);
                 this.newPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_TOP;
             }
             this.SetAlignTextVerticalCmbBXSelection(ref formatPropertiesTabPage.AlignTextVerticalCmbX);
