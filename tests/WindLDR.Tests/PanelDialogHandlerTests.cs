@@ -129,5 +129,36 @@ namespace WindLDR.Tests
             Assert.Equal(DialogResult.OK, handler.AddEditDataSettingsDlg.DialogResult);
             Assert.Equal(-1, (int)handler.GetAdvRange.FloatingPoints);
         }
+
+        // The part properties' trigger condition (PartObjectPropertiesDlgHandlerTriggerCondition) hands its
+        // operand and operator lists to this handler: OK on a device row with no address shows an error and keeps
+        // the dialog open; Cancel then leaves the lists as they were.
+        [Fact]
+        public void TriggerConditionSettings_CancelAfterAnInvalidDeviceKeepsTheCondition()
+        {
+            WindOINV3.CDC.Helper.HelpBtnClicked = (sender, e) => { };
+            var settings = new TriggerConditionSettingCDC();
+            settings.arrInputOperands.Add(new sTriggerOperandInfo { m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE, m_sVal = "1" });
+            settings.arrInputOperands.Add(new sTriggerOperandInfo { m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE, m_sVal = "2" });
+            settings.arrInputOperators.Add(new sTriggerOperatorInfo { m_sOperator = "==" });
+            bool errorShown = false;
+            WhenShown<TriggerConditionSettingsDialogue>(dialog =>
+            {
+                dialog.rbDevice_1.Checked = true;
+                dialog.txtDisplayDevice_1.Text = "";
+                MainWindow.ReadMessageBox(text => errorShown = true);
+                dialog.btnOk.PerformClick();
+                dialog.btnCancel.PerformClick();
+            });
+
+            // The handler is internal to the program: made and shown as the part properties make and show it.
+            Type type = typeof(GridSettingsDlgHandler).Assembly.GetType("WindOINV3.DialogEventHandlers.TriggerConditionSettingsDialogHandler");
+            object handler = Activator.CreateInstance(type, "1==2", eDataType.UnsignedInt, settings, false);
+            type.GetMethod("showTCDialog").Invoke(handler, null);
+
+            Assert.True(errorShown);
+            Assert.Equal(2, settings.arrInputOperands.Count);
+            Assert.Single(settings.arrInputOperators);
+        }
     }
 }

@@ -317,16 +317,16 @@ namespace WindOINV3.DialogEventHandlers
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            // Device addresses are checked before the lists are touched. The lists are still
-            // replaced with empty ones when validation fails, so after a failed OK the caller's
-            // previous operands and operators are gone.
+            // Device addresses are checked before the lists are touched. The lists are replaced
+            // with empty ones only when validation passes, so after a failed OK the caller's
+            // previous operands and operators are kept.
             bool isValidData = ValidateData();
-            if (isFromVisibleCondition)
+            if (isValidData && isFromVisibleCondition)
             {
                 objTriggerConditionSettingsCDC.arrVisibleOperands = new List<sTriggerOperandInfo>();
                 objTriggerConditionSettingsCDC.arrVisibleOperators = new List<sTriggerOperatorInfo>();
             }
-            else
+            else if (isValidData)
             {
                 objTriggerConditionSettingsCDC.arrInputOperands = new List<sTriggerOperandInfo>();
                 objTriggerConditionSettingsCDC.arrInputOperators = new List<sTriggerOperatorInfo>();
