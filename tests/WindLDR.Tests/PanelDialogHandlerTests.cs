@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using WindOINV3.CDC;
 using WindOINV3.Common;
@@ -128,6 +129,32 @@ namespace WindLDR.Tests
 
             Assert.Equal(DialogResult.OK, handler.AddEditDataSettingsDlg.DialogResult);
             Assert.Equal(-1, (int)handler.GetAdvRange.FloatingPoints);
+        }
+
+        // The recipe settings' Write to memory card (ReceipeSettingDlgHandler) hands its settings to this handler: OK
+        // writes a CSV file into the folder's RECIPE folder for each enabled channel of a memory card block, one that
+        // was enabled in the grid with no top device yet too (its file named by block and channel).
+        [Fact]
+        public void RecipeMemoryCard_OkWritesTheFileOfAChannelWithoutATopDevice()
+        {
+            // As an open project has it: its settings (with the BACnet defaults they take), whose memory card folder
+            // the dialog shows.
+            CommonDelegateBACnet.Instance.InitializeBACNetManager();
+            WindOINV3.WNVManager.Default.projectCDC = WindOINV3.WNVManager.Default.projectCDC ?? new ProjectCDC();
+            var recipes = new RecipeDataSettingCDC();
+            recipes.RecipeBlockArray[0].AccessTo = eAccessTo.MemoryCard;
+            recipes.RecipeBlockArray[0].RecipeChannelArray[0].EnableStatus = eEnableStatus.E_ENABLE;
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            WhenShown<ReceipeMemoryCardDriveDialog>(dialog =>
+            {
+                dialog.cmbDrivers.SelectedItem = "/";
+                dialog.txtMemoryCardFolder.Text = folder.TrimStart('/');
+                dialog.btnOK.PerformClick();
+            });
+
+            new ReceipeMemoryCardDriveDlgHandler(recipes, false, 1);
+
+            Assert.True(File.Exists(Path.Combine(folder, "RECIPE", "RCP0001.CSV")));
         }
 
         // The part properties' trigger condition (PartObjectPropertiesDlgHandlerTriggerCondition) hands its

@@ -145,12 +145,7 @@ namespace WindOINV3.DialogEventHandlers
 
                                     }
 
-                                    // A file is written only for channels whose TargetTopDevice is
-                                    // not empty.
-                                    if (receipeSettingCDC.RecipeBlockArray[i].RecipeChannelArray[j].TargetTopDevice != string.Empty)
-                                    {
-                                        NV3HelperFunctions.WriteCSVFile(receipeSettingCDC.RecipeBlockArray[i].RecipeChannelArray[j].RecipeDataArr, sPath, receipeSettingCDC.RecipeBlockArray[i].RecipeChannelArray[j].DisplayType);
-                                    }
+                                    NV3HelperFunctions.WriteCSVFile(receipeSettingCDC.RecipeBlockArray[i].RecipeChannelArray[j].RecipeDataArr, sPath, receipeSettingCDC.RecipeBlockArray[i].RecipeChannelArray[j].DisplayType);
                                 }
                             }
                         }
