@@ -148,5 +148,31 @@ namespace WindLDR.Tests
             Assert.True(button.IsSelected && !lamp.IsSelected);
             LadderEditorWindowTests.AnswerNoWhenClosing();
         }
+
+        // Job: Home > Replace, Font tab, the Windows font of the Text Manager's texts replaced; the confirmation window
+        // closed as its title bar's X closes it (no button chosen) leaves the Text Manager as it was.
+        [Fact]
+        public void ReplaceFont_ConfirmationClosed_LeavesTheTextManager()
+        {
+            MainWindow.Run(ReplaceFontClosed, panelEditor: true);
+        }
+
+        public static void ReplaceFontClosed(MainForm main)
+        {
+            // A text in the editor's default Windows font, the one the dialog looks for first.
+            MessageBrowserCDC texts = WNVManager.Default.MessageBrowserCDC;
+            texts.MessageRefDic[Tuple.Create(0, 0)] = new MessageCDC { Message = "Hello", FontIndex = 8, WinFontCDC = new WindowsFontCDC(WindOINV4OptionsCDC.Instance.LogFont) };
+            MainWindow.WhenShown<ReplaceDialog>(dialog =>
+            {
+                dialog.tbcMain.SelectedTab = dialog.tabFont;
+                dialog.fontFindCmbBx.SelectedValue = (byte)16;
+                dialog.fontSearchRangeTargetCmbBx.SelectedIndex = 1;
+                dialog.btnReplace.PerformClick();
+                dialog.Close();
+            }, DialogResult.Cancel);
+            PanelConfigurationDialogsTests.Press(main.nvEditing.BtnReplace);
+            LadderEditorWindowTests.AnswerNoWhenClosing();
+            Assert.Same(texts, WNVManager.Default.MessageBrowserCDC);
+        }
     }
 }

@@ -2033,7 +2033,7 @@ namespace WindOINV3.DialogEventHandlers
                         {
                             needMessage = false;
                         }
-                        else if (msgBoxHndlr.Result == ConfirmationDialogBoxResult.Cancel)
+                        else if (msgBoxHndlr.Result == ConfirmationDialogBoxResult.Cancel || msgBoxHndlr.Result == ConfirmationDialogBoxResult.None)
                         {
                             isCancelled = true;
                         }
