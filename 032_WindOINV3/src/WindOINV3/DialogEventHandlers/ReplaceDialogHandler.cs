@@ -1236,14 +1236,14 @@ namespace WindOINV3.DialogEventHandlers
                             // Asked for each address until the user chooses Yes to all; the text
                             // shows both addresses with their tags and comments.
                             confirmationMsgBoxHndlr.ShowConformationDialog(dialogConfirmTitle, string.Format(dialogConfirmMessage, RemoveStationNoForControlDevice(findDeviceAddressMultiDriverList[currentIndex]), findDeviceList[currentIndex].Tag, findDeviceList[currentIndex].Comment, RemoveStationNoForControlDevice(deviceAddressToReplace), changeToDevice.Tag, changeToDevice.Comment), false);
-                            if (confirmationMsgBoxHndlr.Result == ConfirmationDialogBoxResult.Cancel)
+                            if (confirmationMsgBoxHndlr.Result == ConfirmationDialogBoxResult.No)
                             {
-                                // Cancel skips this address only.
+                                // No skips this address only.
                                 continue;
                             }
                             else if (confirmationMsgBoxHndlr.Result == ConfirmationDialogBoxResult.Cancel || confirmationMsgBoxHndlr.Result == ConfirmationDialogBoxResult.None)
                             {
-                                // Stop or a closed dialog ends the loop; replacements already made
+                                // Cancel or a closed dialog ends the loop; replacements already made
                                 // are kept and saved below.
                                 isSuccessful = false;
                                 break;
@@ -2022,9 +2022,9 @@ namespace WindOINV3.DialogEventHandlers
                             , targetTextManagerSettings
                             , XMLResourceManager.Default.GetMLString("WNV_RIBBON_HOME_EDITING_REPLACE_REPLACE_CONFIRM_TEXT_MANAGER"));
                         msgBoxHndlr.ShowConformationDialog(dialogMessageTitle, msg, false);
-                        // Cancel leaves the text manager unchanged but reports it as handled, so
+                        // No leaves the text manager unchanged but reports it as handled, so
                         // the "no font found" warning is not shown.
-                        if (msgBoxHndlr.Result == ConfirmationDialogBoxResult.Cancel)
+                        if (msgBoxHndlr.Result == ConfirmationDialogBoxResult.No)
                         {
                             changed = true;
                             isNeedChange = false;
