@@ -661,6 +661,7 @@ namespace WindOINV3.DialogEventHandlers
                                     // The empty placeholder keeps importFiles aligned row by row
                                     // with the target rows.
                                     importFiles.Add(string.Empty);
+                                    index++;
                                     continue;
                                 }
                                 else
@@ -686,6 +687,7 @@ namespace WindOINV3.DialogEventHandlers
                                 else if (messageBox.Result == ConfirmationDialogBoxResult.NoToAll)
                                 {
                                     importFiles.Add(string.Empty);
+                                    index++;
                                     continue;
                                 }
                                 else
@@ -694,8 +696,8 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                             }
                         }
-                        // index follows registeredFiles and is only advanced here, so it does not
-                        // move past rows skipped by the continue statements above.
+                        // index follows registeredFiles; rows skipped by the continue statements
+                        // above advance it there.
                         index++;
                     }
                     else
