@@ -345,6 +345,24 @@ namespace WindLDR.Tests
             Assert.True(saved);
         }
 
+        // Job: a numerical display placed (its decimal symbol the point) and its dialog closed with OK: the symbol combo
+        // shows the point, and the part keeps it.
+        [Fact]
+        public void NumericalDisplaySymbol_PointShownAndKept()
+        {
+            MainWindow.Run(NumericalDisplayPoint, panelEditor: true);
+        }
+
+        public static void NumericalDisplayPoint(MainForm main)
+        {
+            DrawComponent display = Draw(main.nvPartObject.ButtonNumericalDisplay, 5, 60);
+            string shown = null;
+            Edit(display, dialog => shown = Page<NumericalDisplayPropertiesGeneralTab>(dialog).cmbFloatingSymbol.Text);
+            Assert.StartsWith(".", shown);
+            Assert.Equal(eFloatingSymbol.E_PERIOD_SYMBOL, ((WindOINV3.Common.CDC.DataDisplayCDC.NumericDisplayCDC)Data(display)).FloatingSymbol);
+            LadderEditorWindowTests.AnswerNoWhenClosing();
+        }
+
         // The project saved as file (File > Save), closed and opened back (File > Open, its screen 1): the screen's parts.
         private static List<DrawComponent> SaveCloseAndOpen(MainForm main, string file)
         {

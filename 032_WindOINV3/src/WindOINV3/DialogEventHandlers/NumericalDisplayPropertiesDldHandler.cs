@@ -188,7 +188,7 @@ namespace WindOINV3.DialogEventHandlers
             //Floating Symbol
             switch (NumericalDisplayCDC_Original.FloatingSymbol)
             {
-                case eFloatingSymbol.E_COMMA_SYMBOL:
+                case eFloatingSymbol.E_PERIOD_SYMBOL:
                     numericalDisplayPropertiesgeneraltabpage.cmbFloatingSymbol.SelectedIndex = 0;
 
                     break;
@@ -200,7 +200,7 @@ namespace WindOINV3.DialogEventHandlers
                     numericalDisplayPropertiesgeneraltabpage.cmbFloatingSymbol.SelectedIndex = 2;
 
                     break;
-                case eFloatingSymbol.DOT:
+                case eFloatingSymbol.E_COMMA_SYMBOL:
                     numericalDisplayPropertiesgeneraltabpage.cmbFloatingSymbol.SelectedIndex = 3;
 
                     break;
@@ -607,7 +607,7 @@ namespace WindOINV3.DialogEventHandlers
             switch (numericalDisplayPropertiesgeneraltabpage.cmbFloatingSymbol.SelectedIndex)
             {
                 case 0:
-                    NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.E_COMMA_SYMBOL;
+                    NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.E_PERIOD_SYMBOL;
                     break;
                 case 1:
                     NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.E_COLON_SYMBOL;
@@ -616,7 +616,7 @@ namespace WindOINV3.DialogEventHandlers
                     NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.E_SEMICOLON_SYMBOL;
                     break;
                 case 3:
-                    NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.DOT;
+                    NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.E_COMMA_SYMBOL;
                     break;
                 case 4:
                     NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.SLASH;
