@@ -363,6 +363,26 @@ namespace WindLDR.Tests
             LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
+        // Job: a numerical input placed, in advanced mode with the slash as its decimal symbol (as a saved project reads
+        // it): its dialog opens with the slash, the symbol combo's fifth item, chosen, and OK keeps it.
+        [Fact]
+        public void NumericalInputSymbol_SlashShownAndKept()
+        {
+            MainWindow.Run(NumericalInputSlash, panelEditor: true);
+        }
+
+        public static void NumericalInputSlash(MainForm main)
+        {
+            DrawComponent input = Draw(main.nvPartObject.ButtonINumericInput, 5, 60);
+            ((NumericalInputCDC)Data(input)).CurrentMode = eCurrentMode.E_ADVANCED_MODE;
+            ((NumericalInputCDC)Data(input)).FloatingSymbol = eFloatingSymbol.SLASH;
+            int shown = -1;
+            Edit(input, dialog => shown = Page<NumericalInputPropertiesGeneralTabPage>(dialog).cmbFloatingSymbol.SelectedIndex);
+            Assert.Equal(4, shown);
+            Assert.Equal(eFloatingSymbol.SLASH, ((NumericalInputCDC)Data(input)).FloatingSymbol);
+            LadderEditorWindowTests.AnswerNoWhenClosing();
+        }
+
         // The project saved as file (File > Save), closed and opened back (File > Open, its screen 1): the screen's parts.
         private static List<DrawComponent> SaveCloseAndOpen(MainForm main, string file)
         {

@@ -1631,8 +1631,9 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 PopulateFloatingSymbolCombo();
                 // The symbol and error sign enums are used directly as combo indexes, so their
-                // order must match the populate methods.
-                numericalInputPropertiesGeneralTabPage.cmbFloatingSymbol.SelectedIndex = (int)NumericalInputCDC_LocalCopy.FloatingSymbol;
+                // order must match the populate methods; only the slash, whose value lies past the
+                // five symbols, is mapped to its item.
+                numericalInputPropertiesGeneralTabPage.cmbFloatingSymbol.SelectedIndex = NumericalInputCDC_LocalCopy.FloatingSymbol == eFloatingSymbol.SLASH ? 4 : (int)NumericalInputCDC_LocalCopy.FloatingSymbol;
                 PopulateErrorSignCombo();
                 numericalInputPropertiesGeneralTabPage.cmbErrorSign.SelectedIndex = (int)NumericalInputCDC_LocalCopy.ErrorSign;
                 // The digits are set again once the combo selections above have raised their
