@@ -187,5 +187,24 @@ namespace WindLDR.Tests
             Assert.Equal(2, settings.arrInputOperands.Count);
             Assert.Single(settings.arrInputOperators);
         }
+
+        // The screen's properties command hands a paint fill to this handler: a fill without a
+        // pattern is shown with the solid one, and Cancel leaves the fill without a pattern.
+        [Fact]
+        public void PaintFill_CancelLeavesAFillWithoutPatternAsItWas()
+        {
+            var fill = new WindOINV3.Data.DataObjects.FillComponent { SelectedFillPattern = ePattern.E_NONE };
+            ePattern shown = ePattern.E_NONE;
+            WhenShown<PaintDrawingShapesPropertiesDialog>(dialog =>
+            {
+                shown = dialog.patternPicker.SelectedPattern;
+                dialog.btnCancel.PerformClick();
+            });
+
+            new PaintDrawingShapesPropertiesDlgHandler(fill);
+
+            Assert.Equal(ePattern.E_FORE100, shown);
+            Assert.Equal(ePattern.E_NONE, fill.SelectedFillPattern);
+        }
     }
 }

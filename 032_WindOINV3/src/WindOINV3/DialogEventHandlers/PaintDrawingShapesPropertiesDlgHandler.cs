@@ -190,14 +190,15 @@ namespace WindOINV3.DialogEventHandlers
                 paintShapeDialog.backgroundColorPicker.ForeColor = System.Drawing.Color.White;
             }
 
-            // This writes SOLID into the live component as soon as the dialog opens, even if the
-            // user cancels later.
-            if (fillComponent.SelectedFillPattern == WindOINV3.CDC.ePattern.E_NONE) //if the component has no pattern, then we need to load a default pattern from the dialog
+            // Only the picker shows SOLID for a component without a pattern; the live component
+            // keeps its pattern until OK.
+            WindOINV3.CDC.ePattern pattern = fillComponent.SelectedFillPattern;
+            if (pattern == WindOINV3.CDC.ePattern.E_NONE) //if the component has no pattern, then we need to load a default pattern from the dialog
             {
-                fillComponent.SelectedFillPattern = WindOINV3.CDC.ePattern.E_FORE100;
+                pattern = WindOINV3.CDC.ePattern.E_FORE100;
             }
 
-            paintShapeDialog.patternPicker.SelectedPattern = fillComponent.SelectedFillPattern;
+            paintShapeDialog.patternPicker.SelectedPattern = pattern;
             paintShapeDialog.patternPicker.SelectedComponent = fillComponent.ComponentType;
         }
 
