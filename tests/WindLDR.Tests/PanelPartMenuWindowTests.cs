@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -106,6 +107,40 @@ namespace WindLDR.Tests
             // Where it was dropped: the point it was held by under the pointer.
             Assert.Equal(new Point(170, 120), placed.GetRect().Location);
             Assert.Equal("LM 0000", ((WindOINV3.CDC.BitButtonCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)placed.GetComponent()).partDataCDC).SDestinationDevice);
+        }
+
+        // Job: the part library version-up the window's load runs, on a user library saved by the version before (3.3):
+        // its notice answered, the progress dialog's Close is enabled once the library is done and closes it, and the
+        // library's screen file then carries the current version.
+        [Fact]
+        public void PartLibraryVersionUp_OlderLibraryUpgraded_ClosedWhenDone()
+        {
+            MainWindow.Run(VersionUp, panelEditor: true);
+        }
+
+        public static void VersionUp(MainForm main)
+        {
+            string extension = WindOINV3.ProjectDB.ConfigurationDataBase.Default.ProjectData.QueryScreendataFileExtn().ToLower();
+            string library = Directory.CreateDirectory(Path.Combine(WindLDR.Serialization.LadderSerialiser.TempFolderPath, "Library", "Old")).FullName;
+            File.WriteAllText(Path.Combine(library, "Library_0303." + extension), "");
+            MainWindow.ReadMessageBox(text => { });
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<WindOINV3.DialogManager.VersionUpProgressDialog_PartLibrary>().FirstOrDefault(f => f.Visible && f.button_Close.Enabled);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    dialog.button_Close.PerformClick();
+                }
+            };
+            timer.Start();
+
+            object handler = Activator.CreateInstance(typeof(WNVManager).Assembly.GetType("WindOINV3.DialogEventHandlers.PartLibraryVersionUpDlgHandler"));
+            handler.GetType().GetMethod("CheckAndVersionUpPartLib").Invoke(handler, null);
+
+            Assert.Equal(new[] { "Library_030400." + extension }, Directory.GetFiles(library).Select(Path.GetFileName));
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
     }
 }

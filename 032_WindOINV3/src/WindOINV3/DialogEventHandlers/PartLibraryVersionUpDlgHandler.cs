@@ -205,12 +205,14 @@ namespace WindOINV3.DialogEventHandlers
         private void StartVersionUP_PartLibrary()
         {
             bool isVersionUpSucceeded = false;
-            totalVersionUpFileCount = 0;
+            // The final step after all libraries counts one unit.
+            totalVersionUpFileCount = 1;
             foreach (LibPathCollection libFile in versionUplibCollectionList)
             {
-                // Each stage the library is older than adds one unit to the progress maximum; the
-                // 3.2.0 stage adds two because its conversion also calls UpdateProgressBar twice
-                // for the message check on the first screen.
+                // Each stage the library is older than adds a unit per UpdateProgressBar call of a
+                // library's screen file: one for its screen conversion or its rename, one more for
+                // the 3.1.0 and 3.3.0 stages' own step after the conversion, and two more for the
+                // 3.2.0 stage's message check on the first screen.
                 if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "2.1.0") == VersionCompareResult.IsLess)
                 {
                     totalVersionUpFileCount++;
@@ -229,15 +231,15 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "3.1.0") == VersionCompareResult.IsLess)
                 {
-                    totalVersionUpFileCount++;
+                    totalVersionUpFileCount += 2;
                 }
                 if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "3.2.0") == VersionCompareResult.IsLess)
                 {
-                    totalVersionUpFileCount += 2;
+                    totalVersionUpFileCount += 3;
                 }
                 if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "3.3.0") == VersionCompareResult.IsLess)
                 {
-                    totalVersionUpFileCount++;
+                    totalVersionUpFileCount += 2;
                 }
                 if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "3.4.0") == VersionCompareResult.IsLess)
                 {
@@ -310,8 +312,8 @@ namespace WindOINV3.DialogEventHandlers
                     libFileName = GetCurrentO2fFileName();
                 }
             }
-            // This extra step after all libraries brings the bar past the counted total so the
-            // Close button is enabled, even when nothing was counted.
+            // This last step, counted first, brings the bar to the counted total so the Close
+            // button is enabled once every library is done.
             UpdateProgressBar();
         }
 
@@ -464,8 +466,8 @@ namespace WindOINV3.DialogEventHandlers
             finally
             {
                 // This stage calls UpdateProgressBar only in ConvertFilesForNV0302_PartLibary,
-                // which is why it was counted with two units for the message check plus the
-                // screens.
+                // which is why it was counted with two units for the message check plus one for
+                // the screen.
                 if (!isSuccess)
                 {
                     if (GlobalFunctions.DisableLibraryList == null)
