@@ -199,5 +199,23 @@ namespace WindLDR.Tests
 
             Assert.Equal(eTextAlign.E_ALIGN_LEFT, part.partDataCDC.TextAlignHorizontal);
         }
+
+        // Job: a message display with its text right aligned, its properties dialog opened and Left
+        // picked in the format page's horizontal alignment list: OK saves the text left aligned.
+        [Fact]
+        public void MessageDisplay_LeftPickedSavesTheTextLeftAligned()
+        {
+            var part = (ShapeComponent)UsePanelEditor().CreateDrawComponent(new Point(10, 10), new Point(109, 39), "MESSAGEDISPLAY").GetComponent();
+            part.partDataCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_RIGHT;
+            WhenShown<PartObjectPropertiesDialog>(dialog =>
+            {
+                Find<CommonFormatPropertiesTabPage>(dialog).AlignTextHorizantalCmbX.SelectedIndex = 0;
+                dialog.btnOk.PerformClick();
+            });
+
+            Activator.CreateInstance(typeof(PartObjectPropertiesDlgHandler).Assembly.GetType("WindOINV3.DialogEventHandlers.MessageDisplayPropertiesDlgHandler"), part);
+
+            Assert.Equal(eTextAlign.E_ALIGN_LEFT, part.partDataCDC.TextAlignHorizontal);
+        }
     }
 }

@@ -365,7 +365,7 @@ namespace WindOINV3.DialogEventHandlers
             formatPropertiesTabPage.AlignTextVerticalCmbX.Enabled = true;
             switch (currentSelection)
             {
-                case 0:// Right
+                case 2:// Right
                     this.newPartLabelCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_RIGHT;
                     break;
                 case 1:// Center
@@ -378,7 +378,7 @@ namespace WindOINV3.DialogEventHandlers
                         this.newPartLabelCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_CENTER;
                     }
                     break;
-                case 2://Left
+                case 0://Left
                     if (this.newPartLabelCDC.TextAlignVertical == eTextAlign.TOP_WRITING_LIMIT)
                     {
                         this.newPartLabelCDC.TextAlignHorizontal = eTextAlign.LEFT_WRITING_LIMIT;
