@@ -174,5 +174,50 @@ namespace WindLDR.Tests
             LadderEditorWindowTests.AnswerNoWhenClosing();
             Assert.Same(texts, WNVManager.Default.MessageBrowserCDC);
         }
+
+        // Job: a download to one panel (the progress dialog's handler, as the Online tab's Download opens it) that fails
+        // partway: the panel doesn't answer (its box answered), then its temporary font file can't be deleted (a file
+        // of the read-only /proc). Once the transfer has ended (Close relabelled), Close closes the dialog; a dialog
+        // still open two seconds later is stuck, closed here past its own refusal.
+        [Fact]
+        public void Download_FailingPartway_ClosedWithClose()
+        {
+            MainWindow.Run(DownloadFailingPartway, panelEditor: true);
+        }
+
+        public static void DownloadFailingPartway(MainForm main)
+        {
+            var settings = new CommunicationCDC { m_eOIType = eOIType.E_HG2G_5F, m_byPortType = 3, m_eMultiDrop = e_MultiDrop.e_SingleDrop,
+                m_IPAddressCDC = new IPAddressCDC(), m_sDriverFilePath = new System.Collections.Generic.List<string>(), m_sTemporaryFontDownloadFilePath = "/proc/version" };
+            settings.m_IPAddressCDC.m_arrIPAddressBrowserInfo.Add(new IPAddressBrowser { IPAddress = "127.0.0.1" });
+            bool stuck = false;
+            MainWindow.WhenShown<DownloadProgressDialog>(dialog =>
+            {
+                int ended = 0, ticks = 0;
+                var user = new Timer { Interval = 200 };
+                user.Tick += (sender, e) =>
+                {
+                    if (dialog.btnClose.Text == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_CLOSE_50") && ++ended == 2)
+                    {
+                        dialog.btnClose.PerformClick();
+                    }
+                    if (!dialog.Visible)
+                    {
+                        user.Stop();
+                    }
+                    else if (++ticks == 300 || ended == 10)
+                    {
+                        user.Stop();
+                        stuck = true;
+                        dialog.FormClosing += (s, closing) => closing.Cancel = false;
+                        dialog.Close();
+                    }
+                };
+                user.Start();
+            });
+            Activator.CreateInstance(typeof(DownloadProgressDialog).Assembly.GetType("WindOINV3.DialogEventHandlers.DownloadProgressDlgHandler"), "DOWNLOAD", settings, main);
+            LadderEditorWindowTests.AnswerNoWhenClosing();
+            Assert.False(stuck);
+        }
     }
 }

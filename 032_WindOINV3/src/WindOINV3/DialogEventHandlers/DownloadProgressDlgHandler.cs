@@ -51,8 +51,8 @@ namespace WindOINV3.DialogEventHandlers
         /// <summary>
         /// Set true while a worker operation is running. While it is true, the Close button
         /// requests an abort instead of closing, and FormClosing cancels the close. Every worker
-        /// except ShowExpansionModuleDownloadDialog clears it only on its normal path. If one of
-        /// them throws, the flag stays true.
+        /// except ShowExpansionModuleDownloadDialog and the two download workers clears it only on
+        /// its normal path. If one of them throws, the flag stays true.
         /// </summary>
         private bool isExcuting = false;
 
@@ -532,6 +532,8 @@ namespace WindOINV3.DialogEventHandlers
             {
                 //#####{[LOGERROR IN ERRORLOGHANDLER]}#####
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
+                this.isExcuting = false;
+                ShowButton(this.downloadProgressDialog.btnClose, XMLResourceManager.Default.GetMLString("WNV_CLOSE_50"), true);
             }
         }
         void ShowUploadFromPCCFProgressDialog()
@@ -629,6 +631,8 @@ namespace WindOINV3.DialogEventHandlers
             {
                 //#####{[LOGERROR IN ERRORLOGHANDLER]}#####
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
+                this.isExcuting = false;
+                ShowButton(this.downloadProgressDialog.btnClose, XMLResourceManager.Default.GetMLString("WNV_CLOSE_50"), true);
             }
             finally
             {
