@@ -1368,7 +1368,8 @@ namespace WindOINV3.DialogEventHandlers
                 string formText = emailorSNS == EmailOrSNS.EmailSetting ? WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_SETTING_DIALOG_50")
                     : WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_SNS_SETTING_DIALOG");
                 WNVManager.Default.TriggerDeviceButtonClick(emailSettingsDialog.txtBoxTriggerDevice, emailSettingsDialog.cmbBoxTriggerType, emailSettingsDialog.cmbBoxDataType,
-                    emailSettingsCDC_localCopy.EmailSettingsList[selectedRowNum].ObjTriggerConditionCDC,
+                    emailorSNS == EmailOrSNS.EmailSetting ? emailSettingsCDC_localCopy.EmailSettingsList[selectedRowNum].ObjTriggerConditionCDC
+                    : emailSettingsCDC_localCopy.SNSSettingsList[selectedRowNum].ObjTriggerConditionCDC,
                     objTriggerConditionSettingCDC, formText);
                 emailSettingsDialog.dgvEmailList.Refresh();
             }
