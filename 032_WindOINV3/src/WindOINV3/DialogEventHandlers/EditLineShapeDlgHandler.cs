@@ -409,10 +409,10 @@ namespace WindOINV3.DialogEventHandlers
             if (ValidateSize((ShapeComponent)tempShapComponent))
             {
                 SetDialogInformation(selectedComponent);
-                // After a preview the boundary is taken again from the component that has just
-                // been updated.
+                // After a preview the boundary is taken again from the clone made before the
+                // update, as the preview left the component's points where they were.
                 if (isPolyLinePreview)
-                    update_rcOldBoundary(selectedComponent);
+                    update_rcOldBoundary((ShapeComponent)tempShapComponent);
 
                 WNVScreenEntityManager.Default.SetLastSelectedProperties(selectedComponent);
                 // ResizePolyPoints runs after SetDialogInformation and also after
@@ -587,7 +587,7 @@ namespace WindOINV3.DialogEventHandlers
             if (ValidateSize((ShapeComponent)tempShapComponent))
             {
                 // This flag tells OK that a preview has happened, so it takes the old boundary
-                // from the updated component.
+                // again from the component as it stood before OK applied the dialog.
                 isPolyLinePreview = true;
                 ResizePolyPoints((ShapeComponent)tempShapComponent);
 
