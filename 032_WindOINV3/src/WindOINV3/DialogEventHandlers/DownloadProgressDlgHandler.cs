@@ -928,8 +928,9 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         // This path aborts the thread before resetting the device-side progress
                         // state, then re-enables Close at once. Thread.Abort skips the worker's
-                        // later steps, so isExcuting is never cleared.
+                        // later steps, so isExcuting is cleared here.
                         subThread.Abort();
+                        this.isExcuting = false;
                         DeviceCommunicationManager.Default.AbortProgress(false);
                         ShowButton(this.downloadProgressDialog.btnClose, XMLResourceManager.Default.GetMLString("WNV_CLOSE_50"), true);
                     }
