@@ -77,7 +77,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.notchSettingsDlg.clrPkrTextColor.ShowTMCBtn = false;
             }
 
-            // Runs after the label text is chosen above, so localisation can replace it.
+            // The label's tag names no text key, so this pass leaves the text chosen above.
             MultiLanguage.Default.UpdateStrings(this.notchSettingsDlg);
             this.SetDeviceImeModeFromAutoChangeIME();
             this.SetDialogInfo();
