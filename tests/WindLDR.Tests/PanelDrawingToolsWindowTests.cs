@@ -324,23 +324,16 @@ namespace WindLDR.Tests
             Data(calendar).FontIndex = 0;
             Data(calendar).FontSizeIndex = 1;
             bool saved = false;
-            MainWindow.WhenShown<PartObjectPropertiesDialog>(dialog =>
+            MainWindow.ReadMessageBox(text => { });
+            // Read once the handler's OK has run; an OK that failed leaves the dialog to Cancel.
+            Edit(calendar, dialog => dialog.btnOk.Click += (sender, e) =>
             {
-                dialog.btnOk.PerformClick();
                 saved = Data(calendar).IsOkButtonClickedOnDialog;
                 if (!saved)
                 {
                     dialog.btnCancel.PerformClick();
                 }
             });
-            MainWindow.ReadMessageBox(text => { });
-            var site = ((DrawScreen)WNVManager.Default.ActiveScreen).DrawSite;
-            Rectangle r = calendar.GetRect();
-            Point at = new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
-            PanelPartsWindowTests.Mouse(site, 470, 262, "OnMouseDown", "OnMouseUp");
-            PanelPartsWindowTests.Mouse(site, at.X, at.Y, "OnMouseDown", "OnMouseUp");
-            site.Refresh();
-            PanelPartsWindowTests.Mouse(site, at.X, at.Y, "OnMouseDown", "OnMouseDoubleClick", "OnMouseUp");
             LadderEditorWindowTests.AnswerNoWhenClosing();
             Assert.True(saved);
         }
