@@ -72,8 +72,7 @@ namespace WindLDR.Tests
             return ladder;
         }
 
-        [Fact]
-        public void RungCompiledToMnemonics()
+        public LadderCompilerTests()
         {
             // A ladder program: the function block diagram tests leave the program type set to theirs, under
             // which the PLC type takes the diagram's configuration files.
@@ -81,6 +80,11 @@ namespace WindLDR.Tests
             GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X12;
             // The instruction list is read from the configuration data beside the program.
             ConfigurationManager.Instance.ResetInstructionDataForLanguageChange();
+        }
+
+        [Fact]
+        public void RungCompiledToMnemonics()
+        {
             var compiler = new WindLDR.LadderCompiler.LadderCompiler();
 
             var symbols = new SymbolTable(-1);
