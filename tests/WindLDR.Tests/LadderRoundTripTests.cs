@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.ScreenEntityManager;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
@@ -53,6 +54,31 @@ namespace WindLDR.Tests
             Ladder read = WrittenAndReadBack(ladder, symbols);
             Assert.Equal(Instructions(ladder), Instructions(read));
             Assert.Contains(":M0020", Instructions(read)[2]);
+        }
+
+        // A macro instruction's operand marked to repeat (R on its line of the mnemonics) keeps the mark when the
+        // project is saved and opened.
+        [Fact]
+        public void MacroInstructionRepeatFlag_WrittenAsTheProjectSavesAndReadBack()
+        {
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X12;
+            ConfigurationManager.Instance.ResetInstructionDataForLanguageChange();
+            var symbols = new SymbolTable(-1);
+            var tags = new TagProvider();
+            tags.AddSymbolTable(symbols);
+            var ladder = new Ladder();
+            ladder.SetPlc(GlobalFunctions.PLCType);
+            IScreenManager screens = LadderCompilerTests.NewLadderScreen(tags, ladder);
+            screens.InsertRung(-1);
+            LadderCompilerTests.PlaceInstruction(screens, ladder, 0, 0, CursorTypes.LOD, "I0000");
+            LadderCompilerTests.PlaceInstruction(screens, ladder, 0, 1, CursorTypes.PIDST, "D0000");
+            System.Func<Ladder, IRungElement> pid = l => Enumerable.Range(0, l.GetRung(0).GetRungElementCount())
+                .Select(l.GetRung(0).GetRungElement).Single(e => e.GetCoilType() == 1295);
+            pid(ladder).SetRepeatFlag(2, true);
+            var read = pid(WrittenAndReadBack(ladder, symbols));
+            Assert.True(read.GetRepeatFlag(2));
+            Assert.False(read.GetRepeatFlag(1));
         }
 
         /// <summary>

@@ -68,7 +68,16 @@ namespace WindLDR.Serialization.Instructions
                 buffer.Add(GetDataTypeSerializableValue(rungElement.DataType));
 
                 // Write number of operands again select vs. self holding, write out the Repeat flags for all the operands
-                buffer.Add((byte)0);
+                // Bit i holds the repeat flag of operand i + 1, as Read takes it.
+                byte repeats = 0;
+                for (int i = 0; i < rungElement.GetNoOfOperands(); ++i)
+                {
+                    if (rungElement.GetRepeatFlag(i + 1))
+                    {
+                        repeats |= (byte)(1 << i);
+                    }
+                }
+                buffer.Add(repeats);
                 buffer.Add(1);
 
                 // Write Communication data
