@@ -3409,7 +3409,7 @@ namespace WindLDR.Serialization
                 {
                     if (subFolderFile.Extension != ".cus" && subFolderFile.Extension != ".cod")
                     {
-                        while (!IsFileLocked(new FileInfo(subFolderFile.Name)))
+                        while (!IsFileLocked(new FileInfo(subFolderFile.FullName)))
                         {
                             subFolderFile.Delete();
                         }

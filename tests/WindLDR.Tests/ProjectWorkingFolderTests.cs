@@ -2,8 +2,11 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
+using WindLDR.DataClasses;
+using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Serialization;
+using WindLDR.TagManager;
 using WINDLDR;
 using Xunit;
 
@@ -45,6 +48,30 @@ namespace WindLDR.Tests
                 tempFolder.SetValue(null, oldTempFolder);
                 iniPath.SetValue(null, oldIniPath);
                 GlobalFunctions.ProjectTemporaryFolderPath = oldProjectFolder;
+                Directory.Delete(folder, true);
+            }
+        }
+
+        // A save empties the working folder's subfolders of files the project no longer holds (a subroutine deleted
+        // since the last save), so that they are not packed into the project again.
+        [Fact]
+        public void SaveRemovesAStaleSubfolderFileFromTheWorkingFolder()
+        {
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X12;
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string stale = Path.Combine(folder, "work", "Subroutines", "Old.sub");
+            Directory.CreateDirectory(Path.GetDirectoryName(stale));
+            File.WriteAllText(stale, "old");
+            try
+            {
+                var ladder = new Ladder();
+                ladder.SetPlc(GlobalFunctions.PLCType);
+                Assert.True(new LadderSerialiser().SaveProject(Path.Combine(folder, "Test.pjw"), folder, Path.Combine(folder, "work"), ladder, new SymbolTable(-1), null, false, false));
+                Assert.False(File.Exists(stale));
+            }
+            finally
+            {
                 Directory.Delete(folder, true);
             }
         }
