@@ -1,6 +1,7 @@
 using System.IO;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DialogManager;
+using WindLDR.Globals.Enums;
 using WindLDR.Serialization;
 using WindLDR.TagManager;
 using Xunit;
@@ -45,6 +46,17 @@ namespace WindLDR.Tests
             uploaded.Add("D0100", "motor speed", "D0100");
 
             Assert.True(symbols.CompareTo(uploaded));
+        }
+
+        // A constant given a tag but no address is not kept as a tag, and adding it leaves the table as it was.
+        [Fact]
+        public void LadderTags_ConstantWithATagButNoAddressIsNotAdded()
+        {
+            ISymbolTable symbols = new SymbolTable(-1);
+            ISymbol constant = new Symbol("Limit", string.Empty, string.Empty, true);
+            constant.SetSymbolType(EnumOperandFieldType.ConstantType);
+            symbols.Add(constant);
+            Assert.Null(symbols.GetSymbolFromTagName("Limit"));
         }
     }
 }

@@ -177,6 +177,12 @@ namespace WindLDR.TagManager
                 symbol = newSymbol;
             }
 
+            // A "U" number is kept for device symbols only: any other symbol with one is not added.
+            if (symbol == null)
+            {
+                return;
+            }
+
             RegisterSymbol(symbol);
             symbolDataAdded?.Invoke(this, new SymbolEventArgs(symbol));
         }
@@ -264,6 +270,12 @@ namespace WindLDR.TagManager
             else if (!isUnallocatedDevice)
             {
                 symbol = newSymbol;
+            }
+
+            // A "U" number is kept for device symbols only: any other symbol with one is not added.
+            if (symbol == null)
+            {
+                return;
             }
 
             RegisterSymbol(symbol);
