@@ -1,12 +1,21 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using Common.Defines;
+using Config;
 using TagManager;
+using TCE;
+using TCE.ICore.Data;
 using TCE.ICore.Interfaces;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Functions;
+using WindOINV3;
+using WindOINV3.Common.MultiOIType;
 using WindOINV3.ConfigurationManager;
 using WindOINV4.TagManager;
+using WindOINV4.WCFNetNamedPipeService;
 using Xunit;
 
 namespace WindLDR.Tests
@@ -80,6 +89,34 @@ namespace WindLDR.Tests
                 File.Delete(log);
                 File.Delete(path);
             }
+        }
+
+        // Job: the ladder program's tags taken into the panel project's tags
+        // (UpdateNVDeviceByWindLDRTagInfo hands the list to UpdateNVDeviceByTagInfo) on a panel
+        // without the control function: a tag whose device no property of the MICRO/I program
+        // file names (here TceTest.sif's D, M and I, none with "#") takes four digits instead of
+        // stopping the import.
+        [Fact]
+        public void LadderTagWithNoDeviceProperty_DoesNotStopTheImport()
+        {
+            CurrentOITypeHelper.Instance.CurrentOIType = new HG2G5F();
+            TCEProgramFilesInfoForWNV.Instance.HgProgramFileDisplayText = TCEProgramFilesInfoForWNV.Instance.HgProgramFileDisplayText ?? "Display";
+            TCEProgramFilesInfoForWNV.Instance.HgHostProgramFileDisplayText = TCEProgramFilesInfoForWNV.Instance.HgHostProgramFileDisplayText ?? "Host";
+            TCEProgramFilesInfoForWNV.Instance.ControlDeviceText = TCEProgramFilesInfoForWNV.Instance.ControlDeviceText ?? "Control";
+            if (!TCEManager.Instance.DocMgr.Documents.ContainsKey("MICRO/I"))
+            {
+                var configFiles = (Dictionary<string, string>)typeof(ConfigManager).GetField("ConfigFiles", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ConfigManager.Instance);
+                configFiles["TCETEST"] = "TceTest.sif";
+                TCEManager.Instance.SetConfigPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(PanelTagFileTests).Assembly.CodeBase).LocalPath), "TceConfig"));
+                TCEManager.Instance.AddProgramFile(new ProgramFile("MICRO/I") { TagFileName = "MICRO.tag", XRefFileName = "MICRO.xrf", Section = CONST.SIF_SECTION_PLCDEVICE, SIFNodeID = "TCETEST", Type = 2 });
+            }
+            if (WNVManager.Default.NV3SymbolTable == null)
+            {
+                WNVManager.Default.WNV3TagManager.AddSymbolTable(new WindLDR.TagManager.SymbolTable(-1));
+            }
+            var tags = new List<TagInfo> { new TagInfo { Address = "D12", Name = "Speed", Comment = string.Empty } };
+
+            typeof(WNVManager).GetMethod("UpdateNVDeviceByTagInfo", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(WNVManager.Default, new object[] { tags });
         }
     }
 }

@@ -66,7 +66,7 @@ namespace WindOINV3
                 }
                 // A digit count of zero or less, or a default pair with no property because no
                 // match was found, falls back to four digits.
-                uint digit = ret.Value.Digit <= 0 ? (uint)4 : ret.Value.Digit;
+                uint digit = ret.Value == null || ret.Value.Digit <= 0 ? (uint)4 : ret.Value.Digit;
                 string device = CreateNVDeviceFormat(tagInfo.Address, digit, symbol);
                 NV3HelperFunctions.CheckAndAddNewSymbol(tagInfo.Name, device, tagInfo.Comment, string.Empty, string.Empty,
                                             NV3SymbolTable, false, true);
