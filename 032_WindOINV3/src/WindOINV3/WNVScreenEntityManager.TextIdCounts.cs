@@ -126,8 +126,8 @@ namespace WindOINV3
         /// </summary>
         private void GetTextIdCountForAlarmListDisplay(PartLabelCDC newPartDataCDC, PartLabelCDC oldPartDataCDC)
         {            
-            // With the alarm message list on, every old ID is released and every new ID counted,
-            // even when nothing changed.
+            // With the alarm message list on, every old ID that was counted (the old settings
+            // used the list too) is released and every new ID counted, even when nothing changed.
             if (((AlarmListDisplayCDC)newPartDataCDC).MessageSetting == eMessageSetting._USE_ALARM_MESSAGE_LIST)
             {
                 AlarmListDisplayCDC newCDC = newPartDataCDC as AlarmListDisplayCDC;
@@ -138,11 +138,14 @@ namespace WindOINV3
                 // Alarm IDs are not stored per channel: each channel takes the next ID from
                 // StartTextID. Three old channels from StartTextID 100 release IDs 100, 101 and
                 // 102.
-                foreach (AlarmListDisplayCDC.ALARMBLOCKSETTINGS oldBlockSettings in oldCDC.AlarmBlockSetting)
+                if (oldCDC.MessageSetting == eMessageSetting._USE_ALARM_MESSAGE_LIST)
                 {
-                    foreach (AlarmListDisplayCDC.ALARM_LIST_CHANNEL_DATA_STRUCT channel in oldBlockSettings.objAlarmChannelList)
+                    foreach (AlarmListDisplayCDC.ALARMBLOCKSETTINGS oldBlockSettings in oldCDC.AlarmBlockSetting)
                     {
-                        UpdateTextIdUsedDictionary(0, iOldTextIDCounter++, UsedIDCntFlg._TEXTIDNOTUSEDPREVIOUS);
+                        foreach (AlarmListDisplayCDC.ALARM_LIST_CHANNEL_DATA_STRUCT channel in oldBlockSettings.objAlarmChannelList)
+                        {
+                            UpdateTextIdUsedDictionary(0, iOldTextIDCounter++, UsedIDCntFlg._TEXTIDNOTUSEDPREVIOUS);
+                        }
                     }
                 }
 
