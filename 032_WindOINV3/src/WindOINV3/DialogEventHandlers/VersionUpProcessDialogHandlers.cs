@@ -639,7 +639,7 @@ namespace WindOINV3.DialogEventHandlers
                         this.versionUpResult = VersionUpForNV0304();
                     }
                 }
-                else if (CDC.Helper.CompareVersion(oldVersion, currentExecuteProgramVersion) == WNVManagerConstants.VersionCompareResult.IsLess)
+                else if (CDC.Helper.CompareVersion(oldVersion, currentExecuteProgramVersion) != WNVManagerConstants.VersionCompareResult.IsLess)
                 {
                     converted = true;
                     versionUpResult = true;
