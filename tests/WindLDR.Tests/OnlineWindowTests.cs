@@ -135,6 +135,35 @@ namespace WindLDR.Tests
             }
         }
 
+        // Job: the simulated PLC divides a WORD unsigned: LOD M8125 / DIV 65529 2 D10 shows the quotient 32764 in D10
+        // (not 65533, -7 / 2 taken as signed).
+        [Fact]
+        public void Simulation_DivideOfWORD_DividesUnsigned()
+        {
+            MainWindow.Run(DivideUnsigned);
+        }
+
+        public static void DivideUnsigned(MainForm main)
+        {
+            try
+            {
+                Type(main, "LOD", "M8125");
+                CursorRight(main);
+                Type(main, "DIV", "65529" + Environment.NewLine + "2" + Environment.NewLine + "D10");
+                IRungElement divide = Enumerable.Range(0, Rung(main).GetRungElementCount()).Select(Rung(main).GetRungElement)
+                    .First(element => element.GetCoilType() == WindLDR.Globals.Constants.CoilTypes.Divide);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineSimulation);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineStartPLC);
+                Assert.True(Within(5000, () => divide.CurrentValue[3] != 0));
+                Assert.Equal(32764u, divide.CurrentValue[3]);
+                MainController.Instance.ExcuteFileMenuCommand(MenuButtonOptions.OnlineSimulation);
+            }
+            finally
+            {
+                AnswerNoWhenClosing();
+            }
+        }
+
         // Job: Download (5009) and Upload (5007) with the device stand-in (stubs/PlcDevice) on loopback and the
         // communication settings pointed at it in their dialog (the status bar's COM1), for OpenNet, the PLC of a new
         // project (its own protocol; the touch controller's, which the window doesn't offer, in TouchControllerTransferTests),

@@ -131,9 +131,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         }
                         else
                         {
-                            // Despite the names, INT is divided unsigned and the other 16-bit type
-                            // as signed.
-                            if (m_Parameter.DataType == EnumDataTypes.Integer)
+                            // WORD is divided unsigned and INT as signed.
+                            if (m_Parameter.DataType == EnumDataTypes.Word)
                             {
                                 v.ll64BitValue = (ushort)(v1_16bit / v2_16bit);
                                 r.ll64BitValue = (ushort)(v1_16bit % v2_16bit);
@@ -172,7 +171,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         }
                         else
                         {
-                            if (m_Parameter.DataType == EnumDataTypes.Long)
+                            if (m_Parameter.DataType == EnumDataTypes.Double)
                             {
                                 v.ll64BitValue = V1_32bit / V2_32bit;
                                 // The ulong cast keeps the remainder unsigned; a negative int
