@@ -469,7 +469,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
         }
 
-        public bool ReadNWord(EnumOperandTypes a_eOperandType, int a_iAllocationNumber, int a_iDataSize, List<byte> a_lstData)
+        public bool ReadNWord(EnumOperandTypes a_eOperandType, int a_iAllocationNumber, int a_iDataSize, List<ushort> a_lstData)
         {
             List<byte> lstData = new List<byte>();
             // Two bytes are read for each requested word, so a_iDataSize counts words here.
@@ -478,7 +478,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 for (int iIndex = 0; iIndex < a_iDataSize; iIndex++)
                 {
-                    a_lstData.Add((byte)GlobalFunctions.MakeWord(lstData[iIndex*2+1],lstData[iIndex*2]));
+                    a_lstData.Add(GlobalFunctions.MakeWord(lstData[iIndex*2+1],lstData[iIndex*2]));
                 }
             }
             return bRet;

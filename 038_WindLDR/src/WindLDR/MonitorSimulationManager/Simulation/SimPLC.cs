@@ -5207,7 +5207,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// <returns></returns>
         private bool ReadCalendarClock(out string dateTime)
         {
-            List<byte> clockData = new List<byte>();
+            List<ushort> clockData = new List<ushort>();
             dateTime = string.Empty;
             if (m_DeviceMemory.ReadNWord(EnumOperandTypes.CalendarClock, 0, 7, clockData))
             {
