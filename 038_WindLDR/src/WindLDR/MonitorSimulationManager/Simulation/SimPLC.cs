@@ -1419,12 +1419,17 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 }
                 else
                 {
+                    // The interrupt runs between two instructions of the program it breaks into,
+                    // which goes on from its own instruction index and nest count afterwards.
+                    int savedInstructionIndex = instructionIndex;
+                    int savedNestedCount = m_iNestedCount;
                     IncSubRoutineNestedCount();
                     CalcRegister tmp = m_CalcRegister;
                     m_CalcRegister = new CalcRegister();
                     RunUserProgram(address);
                     m_CalcRegister = tmp;
-                    m_iNestedCount = 0;
+                    m_iNestedCount = savedNestedCount;
+                    instructionIndex = savedInstructionIndex;
 
                 }
                 m_bInterruptProg = false;
