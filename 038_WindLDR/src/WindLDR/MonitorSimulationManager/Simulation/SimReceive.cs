@@ -54,7 +54,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             int flagNumber;
             // Each port has its own cancel flag, and the mapping differs between FT1A and other
-            // models. Unknown ports fall back to R8022.
+            // models. Unknown ports fall back to M8022.
             if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
             {
                 switch (UserCommParam.PortNo)
@@ -103,7 +103,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // When the cancel flag is on, every active receive is dropped, not only the one for
             // this instruction.
-            if (simPLC.ReadBitOperand(EnumOperandTypes.ShiftRegister, flagNumber))
+            if (simPLC.ReadBitOperand(EnumOperandTypes.InternalRelay, flagNumber))
             {
                 simPLC.ClearAllActiveRxd();
                 Set16BitValue(a_ReceptionStatusDWord, USER_COM_ERR_RXD_CANCEL, simPLC, EnumOperandTypes.CALOT);
