@@ -142,6 +142,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
             // If CloseHandle fails the status stays Disconnecting, and readers keep waiting.
             if (SimulationGlobals.CloseHandle(COMHandle) == false) return false;
+            COMHandle = (IntPtr)SimulationGlobals.INVALID_HANDLE_VALUE;
             connectionStatus = ConnectionStatus.DisConnected;
             return true;
         }
