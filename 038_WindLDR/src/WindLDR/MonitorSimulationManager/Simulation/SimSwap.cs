@@ -83,8 +83,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 }
 
 
-                // The operand is advanced in place, so after repeated runs its address stays moved
-                // on the shared parameter.
+                // The operands are this scan's copies (GetOperand builds a new one each call), so
+                // the next scan starts again from the stored addresses.
                 if (repeatFlags[0])
                 {
                     operandS.IncrementOperand((uint)increment);
