@@ -316,6 +316,7 @@ namespace WindLDR.ScreenEntityManager
                 }
 
             IRungElement originalRungElement = null;
+            displacedRungElements.Clear();
 
             PreAddRungElement(newRungElement, ref originalRungElement, startPosition, isEditCoil);
 
@@ -345,8 +346,8 @@ namespace WindLDR.ScreenEntityManager
             IRung tempRung1 = rungObject.CreateDeepCopy();
 
             // If the rung refuses the element, the snapshot pushed above is popped so that no undo
-            // entry is left without a matching change. The element removed by PreAddRungElement is
-            // then put back, which leaves the rung as it was.
+            // entry is left without a matching change. The elements removed by PreAddRungElement
+            // and AdjustRungElementPosition are then put back.
             if (!rungObject.AddRungElement(newRungElement))
             {
                 if (undoIsLogged)
@@ -354,6 +355,8 @@ namespace WindLDR.ScreenEntityManager
                         currentUndoStack.PopItem();
 
                 rungObject.AddRungElement(originalRungElement);
+                foreach (IRungElement displacedRungElement in displacedRungElements)
+                    rungObject.AddRungElement(displacedRungElement);
 
                 return false;
             }
@@ -800,7 +803,8 @@ namespace WindLDR.ScreenEntityManager
 
         /// <summary>
         /// Removes the element that occupies the place of the element about to be added
-        /// and returns it in originalRungElement.
+        /// and returns it in originalRungElement; the elements under a wider one are kept in
+        /// displacedRungElements.
         /// </summary>
         public void PreAddRungElement(IRungElement rungElement, ref IRungElement originalRungElement, Point currentStartPosition, bool isEditCoil)
         {
@@ -819,7 +823,10 @@ namespace WindLDR.ScreenEntityManager
                     Point currentPoint = new Point(currentStartPosition.X + index, currentStartPosition.Y);
                     coveringElement = rungObject.GetNonVerticalLineCovering(currentPoint);
                     if (coveringElement != null)
+                    {
                         rungObject.DeleteNonVerticalLineAtPosition(coveringElement.GetStartPosition(0));
+                        displacedRungElements.Add(coveringElement);
+                    }
                 }
             }
             else
@@ -840,7 +847,10 @@ namespace WindLDR.ScreenEntityManager
 
             IRungElement lastColumnElement = rungObject.GetNonVerticalLineCovering(new Point(ladderColumns - 1, rungElementToAdd.StartPosition.Y));
             if (lastColumnElement != null)
+            {
                 rungObject.DeleteNonVerticalLineAtPosition(lastColumnElement.GetStartPosition(0));
+                displacedRungElements.Add(lastColumnElement);
+            }
 
             // The element overflows when its start column plus its width passes the column count.
             // For example, start 8 with width 3 in a 10-column rung gives 11, which is more than
@@ -2413,6 +2423,11 @@ namespace WindLDR.ScreenEntityManager
 
         private bool isRungElementToPaste;
         private bool needUndo;
+        /// <summary>
+        /// The elements that PreAddRungElement and AdjustRungElementPosition delete to make room
+        /// for the element being added, put back if the rung refuses it.
+        /// </summary>
+        private List<IRungElement> displacedRungElements = new List<IRungElement>();
 
         /// <summary>
         /// Serializes the drawing steps of Draw against other users of this lock.

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.ScreenEntityManager;
 using WindLDR.ConfigurationManagement;
@@ -78,6 +79,33 @@ namespace WindLDR.Tests
             // The output's view draws its coil there, and the set coil's view draws another.
             Assert.True(drawn > 0);
             Assert.True(differing > 0);
+        }
+
+        [Fact]
+        public void WideOutput_RefusedAgainstTheRightRail_LeavesTheContactsItWasPlacedOn()
+        {
+            UseLadderPLC();
+            var tags = new TagProvider();
+            tags.AddSymbolTable(new SymbolTable(-1));
+            var ladder = new Ladder();
+            ladder.SetPlc(GlobalFunctions.PLCType);
+            IScreenManager screens = LadderCompilerTests.NewLadderScreen(tags, ladder);
+            screens.InsertRung(-1);
+            foreach (int column in new[] { 0, 1, 2, 3, 4, 7, 8 })
+            {
+                LadderCompilerTests.PlaceInstruction(screens, ladder, 0, column, CursorTypes.LOD, "M0010");
+            }
+            // A two-cell compare at columns 5-6: a four-cell MOV placed at column 0 is moved to column
+            // 6, against the right rail at 10, inside the compare, and the rung refuses it.
+            LadderCompilerTests.PlaceInstruction(screens, ladder, 0, 5, CursorTypes.LCEQ, "D0010");
+            IRung rung = ladder.GetRung(0);
+            string Cells() => string.Join(" ", Enumerable.Range(0, rung.GetRungElementCount())
+                .Select(i => rung.GetRungElement(i).GetCoilType() + "@" + rung.GetRungElement(i).GetStartPosition(0).X));
+            string before = Cells();
+
+            LadderCompilerTests.PlaceInstruction(screens, ladder, 0, 0, CursorTypes.MOV, "D0020");
+
+            Assert.Equal(before, Cells());
         }
     }
 }
