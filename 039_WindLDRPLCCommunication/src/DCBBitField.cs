@@ -66,13 +66,12 @@ namespace WindLDR.PLCCommunication
             if (m_bfInX)
                 m_uBitField |= 0x200;
 
-            // The null flag takes 0x400 and the error-char flag 0x800, so the checks here do not
-            // run in field order.
+            // The error-char flag takes 0x400 and the null flag 0x800, as in the DCB structure.
             if (m_bfNull)
-                m_uBitField |= 0x400;
+                m_uBitField |= 0x800;
 
             if (m_bfErrChar)
-                m_uBitField |= 0x800;
+                m_uBitField |= 0x400;
 
             // Same two-bit packing at bits 12-13; a value of 1 gives 0x1000.
             m_uBitField |= ((((byte)m_fRTSControl2) & 0x3u) << 12);
