@@ -1159,13 +1159,14 @@ namespace WindLDR.ScreenEntityManager
 
                 case UndoRedoActionType.RungListReplace:
                     {
-                        // Bookmarks are removed from the rung handed to redo. Undo moves the
-                        // bookmarks onto the restored rung, and a second set would otherwise come
-                        // back on redo.
-                        currentRung.DeleteAllBookmarks();
+                        // Bookmarks are removed from a copy of the rung handed to redo. Undo moves
+                        // the live rung's bookmarks onto the restored rung, and a second set would
+                        // otherwise come back on redo.
+                        IRung redoRung = currentRung.CreateDeepCopy();
+                        redoRung.DeleteAllBookmarks();
 
                         IActionDataItem dataItem;
-                        dataItem = new ActionDataItem(currentActionDataItem.UndoRedoActionType, currentRung.RungIndex, currentRung.UpperLeft, currentRung, 0);
+                        dataItem = new ActionDataItem(currentActionDataItem.UndoRedoActionType, currentRung.RungIndex, currentRung.UpperLeft, redoRung, 0);
                         currentRedoStack.PushItem(dataItem);
                     }
                     break;
