@@ -9,6 +9,7 @@ using WindOINV3;
 using WindOINV3.Drawing;
 using WindOINV3.Drawing.DrawObjects;
 using WindOINV3.Drawing.Interfaces;
+using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 using WINDLDR;
 using Xunit;
 
@@ -107,6 +108,28 @@ namespace WindLDR.Tests
             // Where it was dropped: the point it was held by under the pointer.
             Assert.Equal(new Point(170, 120), placed.GetRect().Location);
             Assert.Equal("LM 0000", ((WindOINV3.CDC.BitButtonCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)placed.GetComponent()).partDataCDC).SDestinationDevice);
+        }
+
+        // Job: the part library's message switching display list opened (its node double-clicked) after picture 7, which
+        // the part's last-used settings hold, was deleted in the picture manager (which leaves its ID as the last
+        // selected): the settings the listed parts are made from no longer hold picture 7.
+        [Fact]
+        public void PartLibrary_MessageSwitchingDisplayOpenedAfterItsPictureDeleted_DropsThePicture()
+        {
+            MainWindow.Run(OpenAfterPictureDeleted, panelEditor: true);
+        }
+
+        public static void OpenAfterPictureDeleted(MainForm main)
+        {
+            WindOINV3.CDC.PartLabelCDC defaults = WNVScreenEntityManager.Default.DefaultPropertiesContainerCDC.MessageSwitchingDisplayCDC;
+            defaults.OFFImageID = defaults.ONImageID = WNVHelperFunction.LastSelectedOffImageID = WNVHelperFunction.LastSelectedOnImageID = 7;
+            string text = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PART_LIST_MESSAGESWITCHINGDISPLAY");
+            DevComponents.AdvTree.Node node = main.wnvPartLibrary1.treeNavigation.Nodes[0].Nodes.Single(n => n.Text == text);
+            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(main.wnvPartLibrary1.treeNavigation, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
+            Assert.Equal(0, defaults.OFFImageID);
+            Assert.Equal(0, defaults.ONImageID);
+            LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
         // Job: the part library version-up the window's load runs, on a user library saved by the version before (3.3):

@@ -141,7 +141,7 @@ namespace WindOINV3
                     partLabelCDC = m_defaultPropertiesContainerCDC.NumericalDisplayCDC;
                     break;
                 case eEntityType.E_MESSAGESWITCHINGDISPLAY:
-                    partLabelCDC = m_defaultPropertiesContainerCDC.NumericalDisplayCDC;
+                    partLabelCDC = m_defaultPropertiesContainerCDC.MessageSwitchingDisplayCDC;
                     break;
                 case eEntityType.E_CHARACTERINPUT:
                     partLabelCDC = m_defaultPropertiesContainerCDC.CharacterInputCDC;
