@@ -129,6 +129,40 @@ namespace WindLDR.Tests
             LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
+        // Job: two bit buttons grouped (a rectangle dragged round them, Home > Group), the first showing its ON image and
+        // the second its OFF image; the screen previewed (the status bar's Preview) and the preview's lamp button pressed, which
+        // shows every part ON: once the preview is closed, each button shows its own image again.
+        [Fact]
+        public void GroupedButtons_PreviewedOn_KeepTheirOwnImages()
+        {
+            MainWindow.Run(PreviewGroup, panelEditor: true);
+        }
+
+        public static void PreviewGroup(MainForm main)
+        {
+            Place(main.nvPartObject.ButtonWNVBitButton, 40, 40);
+            Place(main.nvPartObject.ButtonWNVBitButton, 200, 40);
+            var screen = (DrawScreen)WNVManager.Default.ActiveScreen;
+            screen.DrawSite.Refresh();
+            Mouse(screen.DrawSite, 5, 5, "OnMouseDown");
+            // The screen ignores moves in the first 150 ms after a press.
+            System.Threading.Thread.Sleep(200);
+            Mouse(screen.DrawSite, 400, 200, "OnMouseMove", "OnMouseUp");
+            PanelEditorWindowTests.RibbonButton(main, "Group").PerformClick();
+            List<ScreenEntityCDC> parts = screen.Components.List.OfType<DrawGroupComponent>().Single().DrawComponentList
+                .Select(c => (ScreenEntityCDC)((WindOINV3.Data.DataObjects.PartObjectComponent)c.GetComponent()).partDataCDC).ToList();
+            parts[0].Image = eImage.E_ON_IMAGE;
+            parts[1].Image = eImage.E_OFF_IMAGE;
+            MainWindow.WhenShown<PreviewDialog>(dialog =>
+            {
+                dialog.btnLamp.PerformClick();
+                dialog.Close();
+            });
+            typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main.btnWNVStbrPreview, null);
+            Assert.Equal(new[] { eImage.E_ON_IMAGE, eImage.E_OFF_IMAGE }, parts.Select(p => p.Image).ToArray());
+            LadderEditorWindowTests.AnswerNoWhenClosing();
+        }
+
         // Job: two overlapping bit buttons; the one placed last (selected) sent behind the other with Home > Send To Back
         // (drawn first, listed first in the object list), then put back on top with Bring To Front.
         [Fact]

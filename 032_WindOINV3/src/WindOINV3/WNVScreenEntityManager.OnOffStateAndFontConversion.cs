@@ -559,17 +559,16 @@ namespace WindOINV3
         }
 
         /// <summary>
-        /// Pops from the stack that SetONOFFStateForComponent filled, in the same depth-first
-        /// traversal. Because a stack returns the last pushed image first, parts receive images in
-        /// reverse of the order saved, so only a single supported part, or parts sharing one image,
-        /// get their own image back. An empty stack leaves the image unchanged.
+        /// Pops from the stack that SetONOFFStateForComponent filled, walking a group's parts
+        /// last to first. A stack returns the last pushed image first, so each part gets back the
+        /// image it saved. An empty stack leaves the image unchanged.
         /// </summary>
         public void RestoreONOFFStateForComponent(IDrawComponent component, bool isNeededToApplyStateOfLamp, ref Stack<eImage> onOFFStack)
         {
             if (component is DrawGroupComponent)
             {
                 //組件為群組
-                foreach (IDrawComponent iDrawComponent in (component as DrawGroupComponent).DrawComponentList)
+                foreach (IDrawComponent iDrawComponent in Enumerable.Reverse((component as DrawGroupComponent).DrawComponentList))
                 {
                     this.RestoreONOFFStateForComponent(iDrawComponent, isNeededToApplyStateOfLamp, ref onOFFStack);
                 }
