@@ -1,15 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Reflection;
-using Common.Defines;
-using Config;
-using Data.Core;
 using GartaVan.BACNet.DataClasses;
 using GartaVan.EIP.DataClasses;
 using GartaVan.MQTT.DataClasses;
-using TCE;
-using TCE.ICore.Data;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.DialogManager;
 using WindOINV3.DialogEventHandlers;
@@ -40,14 +33,7 @@ namespace WindLDR.Tests
             TCEProgramFilesInfoForWNV.Instance.HgProgramFileDisplayText = TCEProgramFilesInfoForWNV.Instance.HgProgramFileDisplayText ?? "Display";
             TCEProgramFilesInfoForWNV.Instance.HgHostProgramFileDisplayText = TCEProgramFilesInfoForWNV.Instance.HgHostProgramFileDisplayText ?? "Host";
             TCEProgramFilesInfoForWNV.Instance.ControlDeviceText = TCEProgramFilesInfoForWNV.Instance.ControlDeviceText ?? "Control";
-            TCEManager tce = TCEManager.Instance;
-            if (!tce.DocMgr.Documents.ContainsKey("PLC"))
-            {
-                var configFiles = (Dictionary<string, string>)typeof(ConfigManager).GetField("ConfigFiles", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ConfigManager.Instance);
-                configFiles["TCETEST"] = "TceTest.sif";
-                tce.SetConfigPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(NetworkTableCheckTests).Assembly.CodeBase).LocalPath), "TceConfig"));
-                tce.AddProgramFile(new ProgramFile("PLC") { TagFileName = "PLC.tag", XRefFileName = "PLC.xrf", Section = CONST.SIF_SECTION_PLCDEVICE, SIFNodeID = "TCETEST", Type = 2 });
-            }
+            TceTests.PlcDocument();
         }
 
         [Fact]

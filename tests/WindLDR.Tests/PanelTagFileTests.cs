@@ -1,12 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using Common.Defines;
-using Config;
 using TagManager;
-using TCE;
-using TCE.ICore.Data;
 using TCE.ICore.Interfaces;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals;
@@ -103,13 +98,7 @@ namespace WindLDR.Tests
             TCEProgramFilesInfoForWNV.Instance.HgProgramFileDisplayText = TCEProgramFilesInfoForWNV.Instance.HgProgramFileDisplayText ?? "Display";
             TCEProgramFilesInfoForWNV.Instance.HgHostProgramFileDisplayText = TCEProgramFilesInfoForWNV.Instance.HgHostProgramFileDisplayText ?? "Host";
             TCEProgramFilesInfoForWNV.Instance.ControlDeviceText = TCEProgramFilesInfoForWNV.Instance.ControlDeviceText ?? "Control";
-            if (!TCEManager.Instance.DocMgr.Documents.ContainsKey("MICRO/I"))
-            {
-                var configFiles = (Dictionary<string, string>)typeof(ConfigManager).GetField("ConfigFiles", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ConfigManager.Instance);
-                configFiles["TCETEST"] = "TceTest.sif";
-                TCEManager.Instance.SetConfigPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(PanelTagFileTests).Assembly.CodeBase).LocalPath), "TceConfig"));
-                TCEManager.Instance.AddProgramFile(new ProgramFile("MICRO/I") { TagFileName = "MICRO.tag", XRefFileName = "MICRO.xrf", Section = CONST.SIF_SECTION_PLCDEVICE, SIFNodeID = "TCETEST", Type = 2 });
-            }
+            TceTests.PlcDocument("MICRO/I");
             if (WNVManager.Default.NV3SymbolTable == null)
             {
                 WNVManager.Default.WNV3TagManager.AddSymbolTable(new WindLDR.TagManager.SymbolTable(-1));

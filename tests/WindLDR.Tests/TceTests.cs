@@ -18,11 +18,14 @@ namespace WindLDR.Tests
     /// </summary>
     public class TceTests
     {
-        private static Document PlcDocument()
+        /// <summary>
+        /// The program file of this name, on TceTest.sif's devices.
+        /// </summary>
+        internal static Document PlcDocument(string name = "PLC")
         {
             TCEManager tce = TCEManager.Instance;
             Document document;
-            if (!tce.DocMgr.Documents.TryGetValue("PLC", out document))
+            if (!tce.DocMgr.Documents.TryGetValue(name, out document))
             {
                 // The program finds Config.xml (configuration file IDs to file names) beside its
                 // executable; the test host's folder has none, so the test gives the configuration
@@ -30,8 +33,8 @@ namespace WindLDR.Tests
                 var configFiles = (Dictionary<string, string>)typeof(ConfigManager).GetField("ConfigFiles", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ConfigManager.Instance);
                 configFiles["TCETEST"] = "TceTest.sif";
                 tce.SetConfigPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(TceTests).Assembly.CodeBase).LocalPath), "TceConfig"));
-                tce.AddProgramFile(new ProgramFile("PLC") { TagFileName = "PLC.tag", XRefFileName = "PLC.xrf", Section = CONST.SIF_SECTION_PLCDEVICE, SIFNodeID = "TCETEST", Type = 2 });
-                document = tce.DocMgr.Documents["PLC"];
+                tce.AddProgramFile(new ProgramFile(name) { TagFileName = "PLC.tag", XRefFileName = "PLC.xrf", Section = CONST.SIF_SECTION_PLCDEVICE, SIFNodeID = "TCETEST", Type = 2 });
+                document = tce.DocMgr.Documents[name];
             }
             return document;
         }
