@@ -22,12 +22,9 @@ namespace WindLDR.Tests
         {
             GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
             GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X12;
-            // Other tests write a cut-down Instructions.xml beside the program (a later build keeps it, being newer).
-            // Without the contact in it, the "not connected" check throws in the compiler's rung loop, which swallows it.
-            string root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..");
-            File.Copy(Path.Combine(root, "004_WindLDR", "ConfigurationData", "Instructions", "Instructions.xml"),
-                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConfigurationData", "Instructions", "Instructions.xml"), true);
-            ConfigurationManager.Instance.ResetInstructionDataForLanguageChange();
+            // Without the contact in the instruction list, the "not connected" check throws in the compiler's rung loop,
+            // which swallows it.
+            LadderCompilerTests.UseShippedInstructionList();
             var symbols = new SymbolTable(-1);
             var tags = new TagProvider();
             tags.AddSymbolTable(symbols);

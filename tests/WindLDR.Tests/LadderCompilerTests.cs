@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using WindLDR.CommonInterfaces.ScreenEntityManager;
 using WindLDR.ConfigurationManagement;
@@ -78,7 +80,18 @@ namespace WindLDR.Tests
             // which the PLC type takes the diagram's configuration files.
             GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
             GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X12;
-            // The instruction list is read from the configuration data beside the program.
+            UseShippedInstructionList();
+        }
+
+        /// <summary>
+        /// The instruction list read from the configuration data beside the program, as shipped: other tests write a
+        /// cut-down Instructions.xml there (a later build keeps it, being newer), which lacks the compiler's mnemonics.
+        /// </summary>
+        internal static void UseShippedInstructionList()
+        {
+            string root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..");
+            File.Copy(Path.Combine(root, "004_WindLDR", "ConfigurationData", "Instructions", "Instructions.xml"),
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConfigurationData", "Instructions", "Instructions.xml"), true);
             ConfigurationManager.Instance.ResetInstructionDataForLanguageChange();
         }
 
