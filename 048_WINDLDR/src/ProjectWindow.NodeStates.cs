@@ -905,7 +905,12 @@ namespace WINDLDR
                else if (fc6AExpModule is FC6ADigitalModule || fc6AExpModule is FC6ASafetyRelayModule)
                {
                   ExpansionModuleEditor expansionModuleEditorForm = this.m_MainForm.FindDocument(-2) as ExpansionModuleEditor;
-                  this.m_MainForm.ShowTCEFromFC6AExpansionEditor(expansionModuleEditorForm.GetStartAddressForDigitalOrSafetyRelayModule(moduleSlot, strucutreListIndex));
+                  // As for a PID module, nothing happens unless the expansion module editor
+                  // document is open.
+                  if (expansionModuleEditorForm != null)
+                  {
+                     this.m_MainForm.ShowTCEFromFC6AExpansionEditor(expansionModuleEditorForm.GetStartAddressForDigitalOrSafetyRelayModule(moduleSlot, strucutreListIndex));
+                  }
                }
                else if (fc6AExpModule is FC6ACommunicationModule)
                {

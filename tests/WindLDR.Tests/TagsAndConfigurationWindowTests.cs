@@ -185,6 +185,34 @@ namespace WindLDR.Tests
         private static System.Collections.Generic.IEnumerable<Control> All(Control control) =>
             control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
+        // Configuration > PLC Type takes FC6A-C16, Configuration > Expansion Module opens the module configuration, and
+        // the digital module FC6A-N08B1 is dropped after the CPU, as the page takes a drop (the dragged module's node,
+        // the pointer past the line's last module).
+        private static ExpansionModuleEditor ModuleDropped(MainForm main)
+        {
+            MainWindow.WhenShown<ItemListDialog>(list =>
+            {
+                ListBox items = list.Controls.OfType<ListBox>().First();
+                items.SelectedIndex = items.Items.IndexOf("FC6A-C16");
+                // The change's question, asked once the list is closed, answered Yes.
+                MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.Yes);
+                list.AcceptButton.PerformClick();
+            });
+            Click(main, "Configuration", "PLC Type");
+            Click(main, "Home", "Configuration");
+            Click(main, "Configuration", "Expansion Module");
+
+            ExpansionModuleEditor editor = (ExpansionModuleEditor)Active(main);
+            ConfigurationPanel line = All(editor).OfType<ConfigurationPanel>().First();
+            DevComponents.AdvTree.Node module = All(editor).OfType<DevComponents.AdvTree.AdvTree>()
+                .SelectMany(tree => tree.Nodes.Cast<DevComponents.AdvTree.Node>()).First(node => node.Name == "FC6A-N08B1");
+            Control last = line.Controls.Cast<Control>().Last();
+            Cursor.Position = line.PointToScreen(new Point(last.Right + 10, last.Top + 10));
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(line, new object[]
+                { new DragEventArgs(new DataObject(module), 0, Cursor.Position.X, Cursor.Position.Y, DragDropEffects.Copy, DragDropEffects.Copy) });
+            return editor;
+        }
+
         // Job: Configuration > PLC Type takes an FC6A (the PLC whose module configuration takes modules), then
         // Configuration > Expansion Module opens the module configuration; a digital module dropped after the CPU, as
         // the page takes a drop (the dragged module's node, the pointer past the line's last module), is added to the
@@ -201,26 +229,7 @@ namespace WindLDR.Tests
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pjw");
             try
             {
-                MainWindow.WhenShown<ItemListDialog>(list =>
-                {
-                    ListBox items = list.Controls.OfType<ListBox>().First();
-                    items.SelectedIndex = items.Items.IndexOf("FC6A-C16");
-                    // The change's question, asked once the list is closed, answered Yes.
-                    MainWindow.WhenShown<Form>(box => box.DialogResult = DialogResult.Yes);
-                    list.AcceptButton.PerformClick();
-                });
-                Click(main, "Configuration", "PLC Type");
-                Click(main, "Home", "Configuration");
-                Click(main, "Configuration", "Expansion Module");
-
-                ExpansionModuleEditor editor = (ExpansionModuleEditor)Active(main);
-                ConfigurationPanel line = All(editor).OfType<ConfigurationPanel>().First();
-                DevComponents.AdvTree.Node module = All(editor).OfType<DevComponents.AdvTree.AdvTree>()
-                    .SelectMany(tree => tree.Nodes.Cast<DevComponents.AdvTree.Node>()).First(node => node.Name == "FC6A-N08B1");
-                Control last = line.Controls.Cast<Control>().Last();
-                Cursor.Position = line.PointToScreen(new Point(last.Right + 10, last.Top + 10));
-                typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(line, new object[]
-                    { new DragEventArgs(new DataObject(module), 0, Cursor.Position.X, Cursor.Position.Y, DragDropEffects.Copy, DragDropEffects.Copy) });
+                ModuleDropped(main);
                 Assert.Equal(",FC6A-C16,FC6A-N08B1", Modules(main));
 
                 AnswerFileDialog(path);
@@ -264,6 +273,34 @@ namespace WindLDR.Tests
             {
                 File.Delete(path);
                 File.Delete(Path.ChangeExtension(path, ".cod"));
+                AnswerNoWhenClosing();
+            }
+        }
+
+        // Job: the module's slot double-clicked in the project window after the module configuration page is closed
+        // leaves the module as it is and the tag editor hidden (it shows the module's first address only from the page).
+        [Fact]
+        public void ProjectWindow_DigitalModuleSlotDoubleClicked_WithTheModulePageClosed()
+        {
+            MainWindow.Run(SlotDoubleClickedWithThePageClosed);
+        }
+
+        public static void SlotDoubleClickedWithThePageClosed(MainForm main)
+        {
+            try
+            {
+                ModuleDropped(main).Close();
+                var tree = (DevComponents.AdvTree.AdvTree)main.ProjectWindow.Controls.Find("trvProjectWindow", true)[0];
+                System.Collections.Generic.IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+                TreeNode slot = Nodes(((TreeView)tree).Nodes).First(n => n.Text.EndsWith("(FC6A-N08B1)"));
+                tree.SelectedNode = (DevComponents.AdvTree.Node)slot;
+                typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(slot, MouseButtons.Left, 2, 0, 0) });
+                Assert.Equal(",FC6A-C16,FC6A-N08B1", Modules(main));
+                Assert.False(main.TagCommentEditorWindow.Visible);
+            }
+            finally
+            {
                 AnswerNoWhenClosing();
             }
         }
