@@ -476,6 +476,10 @@ namespace WINDLDR
         public void btnNewBookmark_Click(object sender, EventArgs e)
         {
             LadderEditorPage screenPage = mainForm.GetActiveDocument() as LadderEditorPage;
+            if (screenPage == null)
+            {
+                return;
+            }
             IDialogManager dialog = new WindLDR.DialogManager.dialogManager();
             IProgram program = mainForm.ScreenManager.GetProgram(screenPage.DiagramID);
 
