@@ -240,8 +240,15 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     lstIPAddressSearchResult = DeviceCommunicationManager.Default.SearchMICRO();
                 }
+            }
+            catch (Exception ex)
+            {
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Developer));
+            }
+            finally
+            {
                 // This stops the spinner animation once the search has finished, whether or not it
-                // actually ran.
+                // actually ran or failed.
                 timer.Stop();
 
                 // Progress value 1 is used only as the signal that the search is done.
@@ -249,10 +256,6 @@ namespace WindOINV3.DialogEventHandlers
                 // thread.
                 if (backGroundWorker != null)
                     backGroundWorker.ReportProgress(1);
-            }
-            catch (Exception ex)
-            {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Developer));
             }
         }
 
