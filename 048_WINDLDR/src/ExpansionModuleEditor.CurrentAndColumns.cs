@@ -451,12 +451,12 @@ namespace WINDLDR
                 case EnumPLCTypes.PLC_SELECT_27_MR:
                 case EnumPLCTypes.PLC_SELECT_28:
                     Allowable5VCurrentForCPU = 1070;
-                    Allowable24VCurrentForCPU = CPUColumnWidth;
+                    Allowable24VCurrentForCPU = 350;
                     break;
                 case EnumPLCTypes.PLC_IE_33:
                 case EnumPLCTypes.PLC_IE_34:
                     Allowable5VCurrentForCPU = 575;
-                    Allowable24VCurrentForCPU = HMIModuleColumnWidth;
+                    Allowable24VCurrentForCPU = 250;
                     break;
 
             }
