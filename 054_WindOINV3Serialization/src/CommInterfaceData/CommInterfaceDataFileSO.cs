@@ -666,12 +666,15 @@ namespace WindOINV3.Serialization.CommInterfaceData
                     SetProtocolDataPointer(ref iProtocolPointer, ref objProtocolDataBaseSO, ref iProtocolDataListCount, 0x07);
                     break;
 
+                // Only the user protocols the interfaces offer have a block, in the order 1, 2, 3,
+                // so user communication 3 is the last block and 2 follows 1 only where 1 is offered.
                 case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
-                    SetProtocolDataPointer(ref iProtocolPointer, ref objProtocolDataBaseSO, ref iProtocolDataListCount, 0x08);
+                    SetProtocolDataPointer(ref iProtocolPointer, ref objProtocolDataBaseSO, ref iProtocolDataListCount,
+                        objProjectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Any(i => i.ArrSelectableProtocols.Contains(eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1)) ? 0x08 : 0x07);
                     break;
 
                 case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3:
-                    SetProtocolDataPointer(ref iProtocolPointer, ref objProtocolDataBaseSO, ref iProtocolDataListCount, 0x09);
+                    SetProtocolDataPointer(ref iProtocolPointer, ref objProtocolDataBaseSO, ref iProtocolDataListCount, iProtocolDataListCount - 1);
                     break;
 
                 default:
