@@ -376,6 +376,30 @@ namespace WindLDR.Tests
             LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
+        // Job: a line chart placed, its pen given its line size from a device and a dashed line type; the project saved and
+        // opened back: the pen keeps its dashed line type.
+        [Fact]
+        public void LineChartPenWithItsSizeFromADevice_SavedAndOpenedBackWithItsLineType()
+        {
+            MainWindow.Run(LineChartPen, panelEditor: true);
+        }
+
+        public static void LineChartPen(MainForm main)
+        {
+            var chart = (WindOINV3.Common.CDC.LineChartCDC)Data(Draw(main.nvPartObject.ButtonLineChart, 5, 60));
+            chart.AxisData.YAxisData.LstYScaleData[0].LstPenChannelDataStruct.Clear();
+            chart.AxisData.YAxisData.LstYScaleData[0].LstPenChannelDataStruct.Add(new WindOINV3.Common.CDC.PEN_CHANNEL_DATA_STRUCT(true)
+            {
+                LogNo = 1,
+                LineType = eLineStyle.E_DASHED,
+                LineSizeValue = eMinMaxMode.E_DEVICE_MINMAX,
+                LineSizeDevice = "LDR 0010"
+            });
+            var opened = (WindOINV3.Common.CDC.LineChartCDC)Data(SaveCloseAndOpen(main, "Pen.pn4").Single());
+            Assert.Equal(eLineStyle.E_DASHED, opened.AxisData.YAxisData.LstYScaleData[0].LstPenChannelDataStruct.Single().LineType);
+            LadderEditorWindowTests.AnswerNoWhenClosing();
+        }
+
         // The project saved as file (File > Save), closed and opened back (File > Open, its screen 1): the screen's parts.
         private static List<DrawComponent> SaveCloseAndOpen(MainForm main, string file)
         {

@@ -112,11 +112,11 @@ namespace WindOINV3.Serialization.PartObjects
                     {
                         penChannelDataStr.LineColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(yAxisInfo.PenDataStructVTypeList[i].LineColor[0]);
                     }
-                    if (!BitOperations.GetBitAtPosition((ushort)yAxisInfo.PenDataStructVTypeList[i].StyleType, 1))
+                    if (!BitOperations.GetBitAtPosition((ushort)yAxisInfo.PenDataStructVTypeList[i].StyleType, 2))
                     {
                         penChannelDataStr.LineSize = this.GetLineSize(yAxisInfo.PenDataStructVTypeList[i].LineSize[0]);
                     }
-                    if (!BitOperations.GetBitAtPosition((ushort)yAxisInfo.PenDataStructVTypeList[i].StyleType, 2))
+                    if (!BitOperations.GetBitAtPosition((ushort)yAxisInfo.PenDataStructVTypeList[i].StyleType, 1))
                     {
                         penChannelDataStr.LineType = this.GetLineStyle(yAxisInfo.PenDataStructVTypeList[i].LineType[0]);
                     }
