@@ -400,6 +400,24 @@ namespace WindLDR.Tests
             LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
+        // Job: a line chart placed, its cursor showing the month and day with no time (time format 0 in the file); the
+        // project saved and opened back: the cursor shows the date alone.
+        [Fact]
+        public void LineChartCursorWithNoTime_SavedAndOpenedBackShowingTheDate()
+        {
+            MainWindow.Run(LineChartCursorDate, panelEditor: true);
+        }
+
+        public static void LineChartCursorDate(MainForm main)
+        {
+            var chart = (WindOINV3.Common.CDC.LineChartCDC)Data(Draw(main.nvPartObject.ButtonLineChart, 5, 60));
+            chart.CursorInfoCDC.ClockType = eClockTypeTrend.MONTH_DATE_DAY_TYPE;
+            chart.CursorInfoCDC.DateType = eDateType.E_MMDDYY;
+            var opened = (WindOINV3.Common.CDC.LineChartCDC)Data(SaveCloseAndOpen(main, "Cursor.pn4").Single());
+            Assert.Equal(eClockTypeTrend.E_DATE_TREND, opened.CursorInfoCDC.ClockType);
+            LadderEditorWindowTests.AnswerNoWhenClosing();
+        }
+
         // The project saved as file (File > Save), closed and opened back (File > Open, its screen 1): the screen's parts.
         private static List<DrawComponent> SaveCloseAndOpen(MainForm main, string file)
         {

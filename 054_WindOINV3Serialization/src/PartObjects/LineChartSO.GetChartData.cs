@@ -377,10 +377,10 @@ namespace WindOINV3.Serialization.PartObjects
             //TimeFormat
             switch (timeFormat)
             {
-                // Time format 0 sets only ClockType and leaves Time unchanged. Codes above 3
-                // change nothing.
+                // Time format 0 (no time) sets only ClockType, to the date alone, and leaves Time
+                // unchanged. Codes above 3 change nothing.
                 case 0:
-                    cdc.ClockType = eClockTypeTrend.E_TIME_TREND;
+                    cdc.ClockType = eClockTypeTrend.E_DATE_TREND;
                     break;
 
                 case 1:
@@ -414,7 +414,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.GetBitAtPosition(dateFormat, (int)eDateFormat.MonthOfYear) == false)
             {
                 // With no day or month bits set, ClockType ends as NoClockSetting. This overrides
-                // the Time value from time format 0.
+                // the date ClockType from time format 0.
                 cdc.ClockType = eClockTypeTrend.NoClockSetting;
             }
             // Each supported combination of the three bits maps to one DateType. For example,
