@@ -110,6 +110,31 @@ namespace WindLDR.Tests
             Assert.Equal("LM 0000", ((WindOINV3.CDC.BitButtonCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)placed.GetComponent()).partDataCDC).SDestinationDevice);
         }
 
+        // Job: a meter whose maximum is the device LDR20 added to a new library from its menu, and the library opened: the
+        // meter read back keeps the device of its last range, which the maximum gives, as the maximum's own.
+        [Fact]
+        public void PartLibrary_MeterWithADeviceMaximumAdded_KeepsItOnItsLastRange()
+        {
+            MainWindow.Run(AddMeterToLibrary, panelEditor: true);
+        }
+
+        public static void AddMeterToLibrary(MainForm main)
+        {
+            PanelPartsWindowTests.Place(main.nvPartObject.ButtonMeter, 40, 40);
+            var meter = (WindOINV3.CDC.MeterCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)((DrawComponent)((DrawScreen)WNVManager.Default.ActiveScreen).Components.List.Single()).GetComponent()).partDataCDC;
+            meter.ValueDeviceMode_Max = WindOINV3.CDC.eMinMaxMode.E_DEVICE_MINMAX;
+            meter.MaxDevice = "LDR 0020";
+            typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main.wnvPartLibrary1.btnNewLib, null);
+            DevComponents.AdvTree.Node node = main.wnvPartLibrary1.treeNavigation.SelectedNode;
+            ClickPartMenu(50, 50, "WNV_PART_LIBRARY_CONTEXTMENU_50", node.Text);
+            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(main.wnvPartLibrary1.treeNavigation, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
+            DrawingPanel library = main.wnvPartLibrary1.panelScreen.Controls.OfType<DrawingPanel>().Single(p => p.Visible);
+            var kept = ((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)library.DrawObject.Components.List.Single().GetComponent()).partDataCDC.KeepDeviceData;
+            Assert.Equal(kept["maxDeviceInfo_Maximum.maxData"], kept["minDeviceInfo_boundryValue.minData" + (meter.NoOfRanges - 1)]);
+            LadderEditorWindowTests.AnswerNoWhenClosing();
+        }
+
         // Job: the part library's message switching display list opened (its node double-clicked) after picture 7, which
         // the part's last-used settings hold, was deleted in the picture manager (which leaves its ID as the last
         // selected): the settings the listed parts are made from no longer hold picture 7.

@@ -1729,11 +1729,11 @@ namespace WindOINV3.Serialization.PartObjects
                 this.arrRangeData[iCounter].ArrDummy[1] = rw.ReadByte();
                 this.arrRangeData[iCounter].ArrDummy[2] = rw.ReadByte();
                 // When this condition holds the boundary is read as two 4-byte values; otherwise
-                // it is read as a device struct. It uses MeterCondition bits 1 and iCounter + 2,
-                // the same bits Write uses.
-                if ((iCounter == (this.rangeDataStruct.NoOfDivision - 1)
-                    && !BitOperations.GetBitAtPosition(this.actionDataRange1Struct.MeterCondition, 1))
-                    || !BitOperations.GetBitAtPosition(this.actionDataRange1Struct.MeterCondition, iCounter + 2))
+                // it is read as a device struct. The last boundary follows MeterCondition bit 1 and
+                // the others bit iCounter + 2, the same bits Write uses.
+                if ((iCounter == (this.rangeDataStruct.NoOfDivision - 1))
+                    ? !BitOperations.GetBitAtPosition(this.actionDataRange1Struct.MeterCondition, 1)
+                    : !BitOperations.GetBitAtPosition(this.actionDataRange1Struct.MeterCondition, iCounter + 2))
                 {
                     if (bBit0 == true && bBit1 == false && bBit2 == true && bBit3 == true) // Float
                     {
