@@ -44,10 +44,11 @@ namespace WindOINV3.Serialization.PartLibraryData
         public override void SetData(DrawObjectCDC drawObjectCDC)
         {
             base.SetData(drawObjectCDC);
-                // Unlike box and ellipse, no second layer struct is counted here, even when Shadow
-                // bit 2 is set.
-                m_LayerDataStruct.LayerDataSize = 24 + GetSpecificObjectSize();
-                m_LayerDataStruct.DataSize = (short)(10 + GetSpecificObjectSize());
+                // As for box and ellipse, a set Shadow bit 2 adds the second layer struct to the
+                // sizes.
+                int iLayerDataStructSize = BitOperations.GetBitAtPosition((ushort)m_LayerDataStruct.Shadow, 2) ? Marshal.SizeOf(m_LayerDataStruct1) : 0;
+                m_LayerDataStruct.LayerDataSize = 24 + GetSpecificObjectSize() + iLayerDataStructSize;
+                m_LayerDataStruct.DataSize = (short)(10 + GetSpecificObjectSize() + iLayerDataStructSize);
                 // Unequal width and height store type 6 for a fan; equal ones store type 3 for an
                 // arc.
                 if (m_LayerDataStruct.Width != m_LayerDataStruct.Height)
