@@ -2063,6 +2063,7 @@ namespace WindOINV3.Serialization
             }
             catch (Exception ex)
             {
+                isSuccess = false;
                 ErrorLog errorLog = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorLog);
             }

@@ -145,5 +145,21 @@ namespace WindLDR.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        // Job: the screen upgrade loads a screen and saves it again in the current layout; a
+        // screen that is neither a base nor a popup screen is not upgraded and is not reported so.
+        [Fact]
+        public void ScreenVersionUp_ScreenOfNeitherTypeIsNotReportedUpgraded()
+        {
+            if (GlobalFunctions.WindLDRIni == null)
+            {
+                GlobalFunctions.WindLDRIni = new INIFile(Path.GetTempFileName());
+            }
+            ErrorLogHandler.Instance.ReadValuesFromIniFile();
+            var screen = new ScreenPropertyComponent();
+            screen.Type = WNVManager.Default.GetScreenTypeFromFileName("XS0001.O2F");
+
+            Assert.False(new ScreenSerializer(screen).VersionUp());
+        }
     }
 }
