@@ -382,5 +382,39 @@ namespace WindLDR.Tests
             Assert.Equal("", ErrorLogButEDSNote());
             LadderEditorWindowTests.AnswerNoWhenClosing();
         }
+
+        // Job: a publish payload's value, as its New Value button opens it (MQTT's dialog, which holds the payload,
+        // doesn't open under Mono): Device chosen, then the Timestamp type with a time zone and format picked; OK
+        // keeps them as the value's data.
+        [Fact]
+        public void MQTT_PublishValue_TimestampKeepsItsZoneAndFormat()
+        {
+            MainWindow.Run(PublishTimestampValue, panelEditor: true);
+        }
+
+        public static void PublishTimestampValue(MainForm main)
+        {
+            MQTTManager manager = MQTTManager.Instance;
+            string picked = null;
+            using (var value = new GartaVan.MQTT.Dialog.Value(GartaVan.MQTT.Dialog.Payload.OperatingMode.Publish))
+            {
+                value.ItemName = "Time";
+                MainWindow.Once<GartaVan.MQTT.Dialog.Value>(dialog =>
+                {
+                    ((CheckBox)Find(dialog, c => c.Name == "rdoDevice")).Checked = true;
+                    Find(dialog, c => c.Name == "cmbDataType").Text = manager.FuncGetMLString("MQTT_DATATYPE_TIMESTAMP_0");
+                    var zone = (ComboBox)Find(dialog, c => c.Name == "cmbTimeZone");
+                    zone.SelectedIndex = 5;
+                    var format = (DevComponents.DotNetBar.Controls.ComboTree)Find(dialog, c => c.Name == "cmbtrFormat");
+                    format.SelectedNode = format.Nodes.Cast<Node>().First(node => node.Text == manager.FuncGetMLString("MQTT_TIMESTAMP_FORMAT_UNIXTIME_0"));
+                    picked = zone.Text + "," + format.Text;
+                    ((Button)Find(dialog, c => c.Name == "btnOK")).PerformClick();
+                });
+                Assert.Equal(DialogResult.OK, value.ShowDialog(main));
+                Assert.True(value.Fixed);
+                Assert.Equal(picked, value.Data);
+            }
+            LadderEditorWindowTests.AnswerNoWhenClosing();
+        }
     }
 }

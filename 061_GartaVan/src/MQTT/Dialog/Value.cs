@@ -213,10 +213,10 @@ namespace GartaVan.MQTT.Dialog
             // it is stored as fixed data.
             if (cmbDataType.Text == MQTTManager.Instance.FuncGetMLString("MQTT_DATATYPE_TIMESTAMP_0"))
             {
-                rdoFixed.Checked = true;
                 // Stored as "zone,format". Value_Load splits this on commas and reads the first
-                // two fields.
+                // two fields. Read before Fixed is checked, whose change resets zone and format.
                 Data = cmbTimeZone.Text + "," + cmbtrFormat.Text;
+                rdoFixed.Checked = true;
             }
             else if (rdoFixed.Checked)
             {
