@@ -234,6 +234,54 @@ namespace WindLDR.Tests
             LadderEditorWindowTests.AnswerNoWhenClosing();
         }
 
+        // Job: Picture Manager renames a picture that a screen uses (its label edited in the picture list); the picture
+        // keeps its one use under the new name, with no error logged.
+        [Fact]
+        public void PictureManager_APictureInUseRenamed_KeepsItsOneUse()
+        {
+            MainWindow.Run(RenameUsed, panelEditor: true);
+        }
+
+        public static void RenameUsed(MainForm main)
+        {
+            string picture = Path.Combine(Path.GetTempPath(), "Gauge.bmp");
+            using (Bitmap bitmap = new Bitmap(8, 8))
+            {
+                bitmap.Save(picture, ImageFormat.Bmp);
+            }
+            MainWindow.Once<PictureManagerDialog>(manager =>
+            {
+                OnceShown(f => f.Controls.OfType<Button>().Any(b => b.Text == "Open"), dialog =>
+                {
+                    dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("*")).Text = picture;
+                    dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                });
+                OnceShown(f => f.GetType() == typeof(Form), host => host.AcceptButton.PerformClick());
+                manager.btnImport.PerformClick();
+                manager.btnClose.PerformClick();
+            });
+            Press(main.nvManager.ButtonPictureManager);
+            SaveAndOpen(main, "Renamed");
+            PanelPictures pictures = PanelPictures.Default;
+            pictures.ActiveScreenNumber = 1;
+            pictures.ActiveScreenType = "Base Screen";
+            pictures.RegisterPicture(new PDBitmapCDC(), pictures.PictureBrowserCDC.PicNameToPicture["Gauge"].PictureID);
+            string log = ErrorLog();
+            MainWindow.Once<PictureManagerDialog>(manager =>
+            {
+                // The list is virtual: its items are read by index.
+                int item = Enumerable.Range(0, manager.lstPictureList.VirtualListSize).Single(i => manager.lstPictureList.Items[i].Text == "Gauge");
+                typeof(ListView).GetMethod("OnAfterLabelEdit", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(manager.lstPictureList, new object[] { new LabelEditEventArgs(item, "Pump") });
+                manager.btnClose.PerformClick();
+            });
+            Press(main.nvManager.ButtonPictureManager);
+            Assert.Equal(log, ErrorLog());
+            PictureReferneceCDC renamed = pictures.PictureBrowserCDC.PictureLibCDCList.SelectMany(b => b.PictureReferneceCDCList).Single(r => r.PictureName == "Pump");
+            Assert.Equal(1, Assert.Single(renamed.EntityReferenceCDCList).ScreenNO);
+            LadderEditorWindowTests.AnswerNoWhenClosing();
+        }
+
         // Job: Recipe opens with each of its controls in sight (none over another); one block, its triggers set in the
         // block's own settings, is kept at OK and through Save and File Open.
         [Fact]

@@ -1544,9 +1544,9 @@ namespace WindOINV3.PictureManager.Handlers
                         else
                         {
                             EditPictureInfo(PictureManagerDlg.lstPictureList.Items[e.Item].Text, e.Label);
-                            // Entity references are copied into the library entry with the same
-                            // picture ID, so screens that use the picture keep their link after
-                            // the rename.
+                            // The renamed entry keeps its entity references, and they are copied
+                            // into any other library entry with the same picture ID, so screens
+                            // that use the picture keep their link after the rename.
                             CopyEntityReferenceCDCInfoForRenamedPicture(pictureReferneceCDC);
                             PictureManagerDlg.lstPictureList.EndUpdate();
                             PictureManagerDlg.lstPictureList.Invalidate(true);
@@ -1605,9 +1605,8 @@ namespace WindOINV3.PictureManager.Handlers
         }
 
         /// <summary>
-        /// Appends the given reference's entity references to every reference with the same ID in
-        /// its library. When the given reference is that same entry, its list is read while it is
-        /// being extended.
+        /// Appends the given reference's entity references to every other reference with the same
+        /// ID in its library. The given reference itself already holds them.
         /// </summary>
         private void CopyEntityReferenceCDCInfoForRenamedPicture(PictureReferneceCDC a_picRefCDC)
         {
@@ -1617,7 +1616,7 @@ namespace WindOINV3.PictureManager.Handlers
                 {
                     foreach (var picReferneceCDC in picLibCDC.PictureReferneceCDCList)
                     {
-                        if (a_picRefCDC.PictureID == picReferneceCDC.PictureID)
+                        if (a_picRefCDC.PictureID == picReferneceCDC.PictureID && picReferneceCDC != a_picRefCDC)
                         {
                             foreach (var entReferenceCDC in a_picRefCDC.EntityReferenceCDCList)
                             {
