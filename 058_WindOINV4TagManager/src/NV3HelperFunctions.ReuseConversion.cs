@@ -94,10 +94,7 @@ namespace WindOINV4.TagManager
                         string tlp1 = Convert.ToInt32(addr.Substring(0, 2), 16).ToString();
                         string tlp2 = Convert.ToInt32(addr.Substring(2, 2), 16).ToString();
                         string tlp3 = Convert.ToInt32(addr.Substring(4, 2), 16).ToString();
-                        // The last two hex digits are parsed as decimal, so "0A" through "0F" or
-                        // any letter here throws a FormatException that is not caught in this
-                        // method.
-                        int checkAttribution = Convert.ToInt32(addr.Substring(6, 2));
+                        int checkAttribution = Convert.ToInt32(addr.Substring(6, 2), 16);
                         int bit = 0;
                         // Bit 255 marks a word access; the TLP string is then built with the bit
                         // flag set to false and bit 0.
